@@ -465,7 +465,7 @@ namespace Jalvavel.Interfaces.Welnovel.FileXLS
                 ResetPercent(-1);
                 while (c.LitNextEntite())
                 {
-                    if (c.type == CamEntitee.CAM_SHAPE)
+                    if (c.type == CamEntitee.CAM_PIECE)
                     {
                         // Matches the first unprocessed element whose name is a prefix of the
                         // shape's PART header, so a header such as "A12-X" is claimed by element

@@ -127,7 +127,7 @@ namespace Jalvavel.Interfaces.Welnovel.Import
             // 
             this.tbPceQty.Border.Class = "TextBoxBorder";
             this.tbPceQty.Border.CornerType = DevComponents.DotNetBar.eCornerType.Square;
-            this.tbPceQty.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.bsSource, "ProductionQuantity", true));
+            this.tbPceQty.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.bsSource, "XlsPceQty", true));
             this.tbPceQty.DisabledBackColor = System.Drawing.Color.White;
             this.tbPceQty.ForeColor = System.Drawing.Color.Black;
             this.tbPceQty.Location = new System.Drawing.Point(87, 84);
@@ -138,7 +138,7 @@ namespace Jalvavel.Interfaces.Welnovel.Import
             // 
             // bsSource
             // 
-            this.bsSource.DataSource = typeof(Jalvavel.Interfaces.Welnovel.ImportOptions);
+            this.bsSource.DataSource = typeof(Jalvavel.Interfaces.Welnovel.Import.ImportOptions);
             // 
             // lbPceQty
             // 
@@ -160,7 +160,7 @@ namespace Jalvavel.Interfaces.Welnovel.Import
             // 
             this.tbPceNam.Border.Class = "TextBoxBorder";
             this.tbPceNam.Border.CornerType = DevComponents.DotNetBar.eCornerType.Square;
-            this.tbPceNam.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.bsSource, "PartName", true));
+            this.tbPceNam.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.bsSource, "XlsPceNam", true));
             this.tbPceNam.DisabledBackColor = System.Drawing.Color.White;
             this.tbPceNam.ForeColor = System.Drawing.Color.Black;
             this.tbPceNam.Location = new System.Drawing.Point(87, 58);
@@ -189,7 +189,7 @@ namespace Jalvavel.Interfaces.Welnovel.Import
             // 
             this.tbAssNam.Border.Class = "TextBoxBorder";
             this.tbAssNam.Border.CornerType = DevComponents.DotNetBar.eCornerType.Square;
-            this.tbAssNam.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.bsSource, "AssemblyName", true));
+            this.tbAssNam.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.bsSource, "XlsAssNam", true));
             this.tbAssNam.DisabledBackColor = System.Drawing.Color.White;
             this.tbAssNam.ForeColor = System.Drawing.Color.Black;
             this.tbAssNam.Location = new System.Drawing.Point(87, 32);
@@ -219,7 +219,7 @@ namespace Jalvavel.Interfaces.Welnovel.Import
             this.iiLine.BackgroundStyle.Class = "DateTimeInputBackground";
             this.iiLine.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
             this.iiLine.ButtonFreeText.Shortcut = DevComponents.DotNetBar.eShortcut.F2;
-            this.iiLine.DataBindings.Add(new System.Windows.Forms.Binding("Value", this.bsSource, "FirstRowIndex", true));
+            this.iiLine.DataBindings.Add(new System.Windows.Forms.Binding("Value", this.bsSource, "XlsStart", true));
             this.iiLine.Location = new System.Drawing.Point(87, 6);
             this.iiLine.LockUpdateCheckedObject = true;
             this.iiLine.MinValue = 0;

@@ -245,7 +245,7 @@ namespace Jalvavel.Interfaces.Welnovel.Import
     }
     public LinkImportUnitMode UnitMode
     {
-      get { return LinkImportUnitMode.millimeter; }
+      get { return LinkImportUnitMode.Metric; }
     }
   }
 }

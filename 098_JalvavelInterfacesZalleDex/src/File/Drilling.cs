@@ -8,7 +8,7 @@ namespace Jalvavel.Interfaces.ZalleDex.File
     /// Punching operation. Head lines use codes 82 and 22 and tail lines use 81 and 21; on a line
     /// they appear as G82, G22, G81 and G21.
     /// </summary>
-    public class Drilling : Tooling<Drilling>
+    public partial class Drilling : Tooling<Drilling>
     {
         /// <summary>
         /// Valeur des lignes head

@@ -98,8 +98,18 @@ namespace Jalvavel.Interfaces.ZalleDex.File
                     continue;
                 }
 
-                // Characters are copied verbatim, spaces included; trimming is left to the parsers
-                // that consume the values.
+                // A space ends the value before it, so a parameter with no letter in the list
+                // (D900 in "Y105.00 D900;") is not read into it; spaces before a value are skipped.
+                if (Char.IsWhiteSpace(c))
+                {
+                    if (prefix != null && prefix.Count > 0)
+                    {
+                        prefixList[(Char)lastChar] = new String(prefix.ToArray());
+                        prefix = null;
+                    }
+                    continue;
+                }
+
                 if (prefix != null)
                     prefix.Add(c);
             }

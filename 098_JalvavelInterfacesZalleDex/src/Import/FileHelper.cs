@@ -2,6 +2,7 @@ using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using ValvoNia.Cad.Cam;
 using ValvoNia.Cad.Cam.Blocs;
+using ValvoNia.Cad.Cam.Toolings;
 using System;
 using Jalvavel.Interfaces.ZalleDex.File;
 
@@ -27,7 +28,7 @@ namespace Jalvavel.Interfaces.ZalleDex.Import
 
 			return new ProfileCam()
 			{
-				Category = Profile_Category.TAS,
+				Category = Profile_Category.PLATE,
 				A = profile.Thickness
 			};
 		}
@@ -38,7 +39,7 @@ namespace Jalvavel.Interfaces.ZalleDex.Import
 
 			return new ProfileCam()
 			{
-				Category = Profile_Category.CAE,
+				Category = Profile_Category.L,
 				H = profile.WebHeight,
 				B = profile.FlangeHeight,
 				A = profile.Thickness

@@ -456,7 +456,7 @@ namespace Jalvavel.Interfaces.ZalleDex.Import
 			this.upImportUnit.MinimumSize = new System.Drawing.Size(250, 20);
 			this.upImportUnit.Name = StringTable.Get(7188);
 			this.upImportUnit.Size = new System.Drawing.Size(250, 20);
-			this.upImportUnit.SP_Type = MeasurementType.Pression;
+			this.upImportUnit.SP_Type = MeasurementType.Pressure;
 			this.upImportUnit.SP_Unite = Unite.mm;
 			this.upImportUnit.SP_UniteObject = 1;
 			this.upImportUnit.TabIndex = 4;

@@ -14,7 +14,7 @@ namespace Jalvavel.Interfaces.ZalleDex.Import
 {
     /// <summary>
     /// Options dialog manager for the import. Column inputs show their spreadsheet column letter as
-    /// a tooltip, but only while the format is AFC.
+    /// a tooltip, but only while the format is Excel.
     /// </summary>
     public class FormImportOptionsManager : FormBaseOptionsManager<FormImportOptions>
     {
@@ -62,7 +62,7 @@ namespace Jalvavel.Interfaces.ZalleDex.Import
                 importOptions.Format = (InterfaceFileFormat)y.SelectedItem;
 
                 // L'affichage se fait normalement avec l'événement SelectedIndexChanged, sauf pour la première fois.
-                if (importOptions.Format == InterfaceFileFormat.AFC)
+                if (importOptions.Format == InterfaceFileFormat.Excel)
                 {
                     SetIntegerInputTooltips(form.Controls);
                 }
@@ -148,11 +148,11 @@ namespace Jalvavel.Interfaces.ZalleDex.Import
 
         /// <summary>
         /// Keeps a single tooltip in step with its input as the value changes. Nothing is shown
-        /// unless the format is AFC.
+        /// unless the format is Excel.
         /// </summary>
         private void IInputValueChanged(object e, EventArgs x)
         {
-            if (importOptions.Format == InterfaceFileFormat.AFC)
+            if (importOptions.Format == InterfaceFileFormat.Excel)
             {
                 IntegerInput iiInput = (IntegerInput)e;
                 if (iiInput.Value >= 0)
@@ -191,7 +191,7 @@ namespace Jalvavel.Interfaces.ZalleDex.Import
         {
             base.Load();
 
-            if (importOptions.Format == InterfaceFileFormat.AFC)
+            if (importOptions.Format == InterfaceFileFormat.Excel)
             {
                 // Tooltips are set after base.Load, once the inputs hold their loaded values.
                 SetIntegerInputTooltips(form.Controls);

@@ -58,7 +58,7 @@ namespace Jalvavel.Interfaces.ZalleDex.Import
         {
             if (!CheckLicense())
             {
-                throw new ProtectException(null);
+                throw new ProtectException((string)null);
             }
 
             int k = 0;
@@ -121,7 +121,7 @@ namespace Jalvavel.Interfaces.ZalleDex.Import
         {
             if (!CheckLicense())
             {
-                throw new ProtectException(null);
+                throw new ProtectException((string)null);
             }
 
             DialogResult dResult;

@@ -326,13 +326,13 @@ namespace Jalvavel.Interfaces.ZalleDex.Import
         }
 
         /// <summary>
-        /// Defaults to xlsx; the CSV separator below only matters when the format is CSV.
+        /// Defaults to Excel (xlsx); the CSV separator below only matters when the format is CSV.
         /// </summary>
-        private ValvoNia.Base.Xls.InterfaceFileFormat format = ValvoNia.Base.Xls.InterfaceFileFormat.Xlsx();
+        private ValvoNia.Base.InterfaceFileFormat format = ValvoNia.Base.InterfaceFileFormat.Excel;
         /// <summary>
         /// Fomat du fichier à importer, xls ou csv.
         /// </summary>
-        public ValvoNia.Base.Xls.InterfaceFileFormat Format
+        public ValvoNia.Base.InterfaceFileFormat Format
         {
             get { return format; }
             set { format = value; }

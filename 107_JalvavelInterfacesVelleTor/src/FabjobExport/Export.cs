@@ -166,27 +166,27 @@ namespace Jalvavel.Interfaces.VelleTor.FabjobExport
                 // With no break data, angles and cut type keep the BarCut defaults.
                 if (cam.Break.Count() > 0)
                 {
-                    // When both end values are zero the start pair is used; otherwise each side
-                    // takes its end value, or zero. For example, end left 45 and end right 0 give
+                    // When both flange values are zero the web pair is used; otherwise each side
+                    // takes its flange value, or zero. For example, flange front 45 and back 0 give
                     // a start angle of 45 and an end angle of 0.
-                    if (cam.Break.GetValue(CutLevel.End, Side.Left) == 0 && cam.Break.GetValue(CutLevel.End, Side.Right) == 0)
+                    if (cam.Break.GetValue(CutLevel.Flange, Side.Front) == 0 && cam.Break.GetValue(CutLevel.Flange, Side.Back) == 0)
                     {
-                        startAngle = cam.Break.GetValue(CutLevel.Start, Side.Left);
-                        endAngle = cam.Break.GetValue(CutLevel.Start, Side.Right);
+                        startAngle = cam.Break.GetValue(CutLevel.Web, Side.Front);
+                        endAngle = cam.Break.GetValue(CutLevel.Web, Side.Back);
                     }
                     else
                     {
-                        if (cam.Break.GetValue(CutLevel.End, Side.Left) != 0)
+                        if (cam.Break.GetValue(CutLevel.Flange, Side.Front) != 0)
                         {
-                            startAngle = cam.Break.GetValue(CutLevel.End, Side.Left);
+                            startAngle = cam.Break.GetValue(CutLevel.Flange, Side.Front);
                         }
                         else
                         {
                             startAngle = 0;
                         }
-                        if (cam.Break.GetValue(CutLevel.End, Side.Right) != 0)
+                        if (cam.Break.GetValue(CutLevel.Flange, Side.Back) != 0)
                         {
-                            endAngle = cam.Break.GetValue(CutLevel.End, Side.Right);
+                            endAngle = cam.Break.GetValue(CutLevel.Flange, Side.Back);
                         }
                         else
                         {
@@ -198,10 +198,10 @@ namespace Jalvavel.Interfaces.VelleTor.FabjobExport
                     // The cut type is always derived from all four raw values, whichever pair
                     // supplied the angles.
                     barCut.CutType = Helper.GetCutType(
-                        cam.Break.GetValue(CutLevel.Start, Side.Left)
-                        , cam.Break.GetValue(CutLevel.Start, Side.Right)
-                        , cam.Break.GetValue(CutLevel.End, Side.Left)
-                        , cam.Break.GetValue(CutLevel.End, Side.Right));
+                        cam.Break.GetValue(CutLevel.Web, Side.Front)
+                        , cam.Break.GetValue(CutLevel.Web, Side.Back)
+                        , cam.Break.GetValue(CutLevel.Flange, Side.Front)
+                        , cam.Break.GetValue(CutLevel.Flange, Side.Back));
                 }
 
                 barInfo.BarCutList.Add(barCut);

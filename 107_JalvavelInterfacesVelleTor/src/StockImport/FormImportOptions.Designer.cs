@@ -73,14 +73,14 @@ namespace Jalvavel.Interfaces.VelleTor.StockImport
             // 
             // upImportUnit
             // 
-            this.upImportUnit.DataBindings.Add(new System.Windows.Forms.Binding("SP_UniteEnum", this.bsOptions, "ImportUnit", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.upImportUnit.DataBindings.Add(new System.Windows.Forms.Binding("SP_Unite", this.bsOptions, "Unit", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this.upImportUnit.Location = new System.Drawing.Point(326, 12);
             this.upImportUnit.MaximumSize = new System.Drawing.Size(250, 20);
             this.upImportUnit.MinimumSize = new System.Drawing.Size(250, 20);
             this.upImportUnit.Name = "upImportUnit";
             this.upImportUnit.Size = new System.Drawing.Size(250, 20);
-            this.upImportUnit.SP_Type = Core.Base.Enums.MeasurementType.NA;
-            this.upImportUnit.SP_Unite = Core.Base.Enums.Unite.NA;
+            this.upImportUnit.SP_Type = ValvoNia.Base.Enums.MeasurementType.NA;
+            this.upImportUnit.SP_Unite = ValvoNia.Base.Enums.Unite.NA;
             this.upImportUnit.SP_UniteObject = 0;
             this.upImportUnit.TabIndex = 2;
             // 
@@ -136,7 +136,7 @@ namespace Jalvavel.Interfaces.VelleTor.StockImport
             // 
             // 
             this.cbxDelUnusedStock.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
-            this.cbxDelUnusedStock.DataBindings.Add(new System.Windows.Forms.Binding("Checked", this.bsOptions, "DelUnusedStock", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.cbxDelUnusedStock.DataBindings.Add(new System.Windows.Forms.Binding("Checked", this.bsOptions, "RemoveUnusedStock", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this.cbxDelUnusedStock.Location = new System.Drawing.Point(24, 107);
             this.cbxDelUnusedStock.Name = "cbxDelUnusedStock";
             this.cbxDelUnusedStock.Size = new System.Drawing.Size(281, 23);

@@ -8,7 +8,6 @@ using Jalvavel.Processes.Api.Model;
 using DevComponents.DotNetBar;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
-using ValvoNia.Base.Structures;
 using Jalvavel.Forms.Plm;
 #endregion
 
@@ -42,10 +41,10 @@ namespace Jalvavel.Interfaces.VelleTor.StockImport
             Form.bsOptions.DataSource = importOptions;
 
             // The unit picker's enabled state follows Param.UniteDefaut, but the picker is hidden
-            // on the next line, so the bound ImportUnit value cannot be changed from this dialog.
+            // on the next line, so the bound Unit value cannot be changed from this dialog.
             Form.upImportUnit.Enabled = !Param.UniteDefaut;
             Form.upImportUnit.Visible = false;
-            // Hidden, yet still bound, so DelUnusedStock keeps whatever value the caller passed
+            // Hidden, yet still bound, so RemoveUnusedStock keeps whatever value the caller passed
             // in.
             Form.cbxDelUnusedStock.Visible = false;
         }

@@ -8,22 +8,18 @@ using ElnoRa.Link;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
-using ValvoNia.Base.Web;
 using ValvoNia.Base.Xls;
-using ValvoNia.Cad.Dimensions;
 using NormeLin.Base.Equivalence;
 using NormeLin.Base.MaterialEquality;
 using NormeLin.Base.ProfileEquality;
 using NormeLin.Plm.Neststk;
-using Jalvavel.Forms.ObjectEditor;
 using Jalvavel.Forms.Plm.Import.Objects;
 using Jalvavel.Interfaces.VelleTor.Base;
 using Jalvavel.Processes.Api.Link;
-using Jalvavel.Processes.Api.Model.ExternalError;
 using Jalvavel.Processes.Api.Model.Link;
 using Jalvavel.Processes.Base.Link;
 using Jalvavel.Processes.Plm.Link;
-using Jalvavel.Processes.Plm.Neststk;
+using Licensing = VelviLor;
 
 namespace Jalvavel.Interfaces.VelleTor.StockImport
 {
@@ -70,7 +66,7 @@ namespace Jalvavel.Interfaces.VelleTor.StockImport
                     // added on top of stock that was not removed.
                     try
                     {
-                        Log.WriteLog(LogEventType.information, "Supression Stock non utilisé", "debug");
+                        Log.WriteLog(LogEventType.Info, "Supression Stock non utilisé", "debug");
 
                         // Rows to delete are selected by a subquery on nestdet for the current
                         // link, so the filter has to be set before Delete() and cleared in
@@ -167,7 +163,7 @@ namespace Jalvavel.Interfaces.VelleTor.StockImport
 
                                 object prf_id = null;
                                 object mat_id = null;
-                                bool profileFound = GetTableIdValue(param.ProfileTable, "PRF_DENORMALIZE", "PRF_ID", clemise, ref prf_id);
+                                bool profileFound = GetTableIdValue(param.ProfileTable, "PRF_DENORMALIZE", "PRF_ID", clemise, out prf_id);
                                 if (!profileFound)
                                 {
                                     // The retry happens only when "HEA" sits after the first
@@ -176,22 +172,20 @@ namespace Jalvavel.Interfaces.VelleTor.StockImport
                                     if (clemise.IndexOf("HEA") > 0)
                                     {
                                         clemise = clemise.Replace("HEA", "HE-A");
-                                        profileFound = GetTableIdValue(param.ProfileTable, "PRF_DENORMALIZE", "PRF_ID", clemise, ref prf_id);
+                                        profileFound = GetTableIdValue(param.ProfileTable, "PRF_DENORMALIZE", "PRF_ID", clemise, out prf_id);
                                     }
                                 }
                                 if (profileFound)
                                 {
 
-                                    // Here the lookup passes MAT_ID as the first column name and
-                                    // MAT_NOM as the second, the reverse of the
-                                    // PRF_DENORMALIZE/PRF_ID order used for profiles.
-                                    if (GetTableIdValue(param.MaterialTable, "MAT_ID", "MAT_NOM", nuance, ref mat_id))
+                                    // The material is looked up by its name (MAT_NAM) for its id (MAT_ID), as the profile above.
+                                    if (GetTableIdValue(param.MaterialTable, "MAT_NAM", "MAT_ID", nuance, out mat_id))
                                     {
 
                                         // && binds first: materials are kept distinct for long
                                         // products only when MebDistinctMaterial is set, but
                                         // always for beams.
-                                        bool matdis = (Param.MebDistinctMaterial && param.NesTyp == NestingType.LongProduct || param.NesTyp == NestingType.Beam);
+                                        bool matdis = (Param.MebDistinctMaterial && param.NesTyp == NestingType.Barre || param.NesTyp == NestingType.Tole);
                                         if (options.NestdetFilter)
                                         {
                                             string mat = Equivalence_Table.GetEquivalenceAndEqualityProfileFilter(prf_id, mat_id, ET_profile, ET_matiere, PEQ_profile, param.BradavanMaterialEquality, matdis);
@@ -212,9 +206,9 @@ namespace Jalvavel.Interfaces.VelleTor.StockImport
                                         imp.NST_CLEMISE_EN_BARRE = string.Empty;
                                         imp.NST_UNI = 0;
                                         imp.NST_LOC = null;
-                                        imp.NST_TYP = (int)ObjectType.Profiles;
+                                        imp.NST_TYP = (int)StockType.Stock;
 
-                                        Log.WriteLog(LogEventType.information, string.Format("importe profil {0}", imp), "debug");
+                                        Log.WriteLog(LogEventType.Info, string.Format("importe profil {0}", imp), "debug");
                                         bradavanNestDorrevikImp.Add(imp);
                                         // continue skips the log calls below; only rows that fail
                                         // a check fall through to them.
@@ -256,7 +250,7 @@ namespace Jalvavel.Interfaces.VelleTor.StockImport
                     NestingRow = nestingRow,
                     GestStorage = param.StorageTable != null && param.StorageTable.Count > 0
                 };
-                Log.WriteLog(LogEventType.information, "Import dans le stock", "debug");
+                Log.WriteLog(LogEventType.Info, "Import dans le stock", "debug");
                 import.Process();
             }
             bgwImport.ReportProgress(100);
@@ -265,7 +259,7 @@ namespace Jalvavel.Interfaces.VelleTor.StockImport
 
         private void AddLogMessage(string msg)
         {
-            Log.WriteLog(LogEventType.information, msg);
+            Log.WriteLog(LogEventType.Info, msg);
         }
 
         public override DialogResult ShowDialogOptions()

@@ -22,6 +22,8 @@ using System.Windows.Forms;
 
 namespace Jalvavel.Interfaces.Pronest.Feedback
 {
+    using Enums = ValvoNia.Base.Enums;
+
     /// <summary>
     /// Imports one feedback file per run on a background worker and records a single feedback row
     /// for the nested bar it names.
@@ -302,7 +304,7 @@ namespace Jalvavel.Interfaces.Pronest.Feedback
 															string message = "";
 															// A failed update is logged and swallowed, so the
 															// steps below, including the commit, still run.
-															bool flag17 = this.feedbacks.UpdateDB(out message, ConnexionManager.PlmMain, 30) != UpdateError.NoError;
+															bool flag17 = this.feedbacks.UpdateDB(ref message, ConnexionManager.PlmMain, 30) != UpdateError.None;
 															if (flag17)
 																throw new Exception(message);
 														}
@@ -405,7 +407,7 @@ namespace Jalvavel.Interfaces.Pronest.Feedback
 				}
 				else
 				{
-					result = Directory.Exists(sDir);
+					result = System.IO.Directory.Exists(sDir);
 				}
 			}
 			return result;
@@ -440,7 +442,7 @@ namespace Jalvavel.Interfaces.Pronest.Feedback
 			// License is checked on every run; a missing license throws instead of importing.
 			bool flag = !this.CheckLicense();
 			if (flag)
-				throw new ProtectException(null);
+				throw new ProtectException((string)null);
 			this.m_parameters = parameters;
 			this.m_fileNames = filePath;
 			// The worker is created once and reused; calling Run again while it is still busy
@@ -461,7 +463,7 @@ namespace Jalvavel.Interfaces.Pronest.Feedback
 			bool flag = !this.CheckLicense();
 			bool flag2 = flag;
 			if (flag2)
-				throw new ProtectException(null);
+				throw new ProtectException((string)null);
 			DialogResult result = DialogResult.None;
 			FormImportOptionsManager formImportOptionsManager = new FormImportOptionsManager(this.m_options, this.m_isReadOnly);
 			try

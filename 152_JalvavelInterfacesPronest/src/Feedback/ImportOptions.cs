@@ -1,3 +1,5 @@
+using Controls = ElnoRa;
+using Core = ValvoNia;
 using System;
 
 namespace Jalvavel.Interfaces.Pronest.Feedback

@@ -81,7 +81,7 @@ namespace Jalvavel.Interfaces.Pronest.Feedback
             // 
             tbFileName.Border.Class = "TextBoxBorder";
             tbFileName.Border.CornerType = eCornerType.Square;
-            tbFileName.DataBindings.Add(new System.Windows.Forms.Binding("Options", bsOptions, "AnswersFileName", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            tbFileName.DataBindings.Add(new System.Windows.Forms.Binding("Text", bsOptions, "FileName", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             tbFileName.DisabledBackColor = System.Drawing.Color.White;
             tbFileName.FocusHighlightColor = System.Drawing.SystemColors.Window;
             tbFileName.FocusHighlightEnabled = true;
@@ -105,7 +105,7 @@ namespace Jalvavel.Interfaces.Pronest.Feedback
             // 
             tbWorkstation.Border.Class = "TextBoxBorder";
             tbWorkstation.Border.CornerType = eCornerType.Square;
-            tbWorkstation.DataBindings.Add(new System.Windows.Forms.Binding("Options", bsOptions, "Workstation", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            tbWorkstation.DataBindings.Add(new System.Windows.Forms.Binding("Text", bsOptions, "WorkstationName", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             tbWorkstation.DisabledBackColor = System.Drawing.Color.White;
             tbWorkstation.FocusHighlightColor = System.Drawing.SystemColors.Window;
             tbWorkstation.FocusHighlightEnabled = true;
@@ -120,7 +120,7 @@ namespace Jalvavel.Interfaces.Pronest.Feedback
             // 
             tbNestingId.Border.Class = "TextBoxBorder";
             tbNestingId.Border.CornerType = eCornerType.Square;
-            tbNestingId.DataBindings.Add(new System.Windows.Forms.Binding("Options", bsOptions, "NestingId", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            tbNestingId.DataBindings.Add(new System.Windows.Forms.Binding("Text", bsOptions, "DataBaseName", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             tbNestingId.DisabledBackColor = System.Drawing.Color.White;
             tbNestingId.FocusHighlightColor = System.Drawing.SystemColors.Window;
             tbNestingId.FocusHighlightEnabled = true;
@@ -153,7 +153,7 @@ namespace Jalvavel.Interfaces.Pronest.Feedback
             //
             ptbBackDur.BackgroundStyle.Class = "TextBoxBorder";
             ptbBackDur.BackgroundStyle.CornerType = eCornerType.Square;
-            ptbBackDur.DataBindings.Add(new System.Windows.Forms.Binding("Options", bsOptions, "Back_durability_filepath", true));
+            ptbBackDur.DataBindings.Add(new System.Windows.Forms.Binding("Text", bsOptions, "BackupDirectory", true));
             ptbBackDur.ForeColor = System.Drawing.SystemColors.ControlText;
             ptbBackDur.Location = new System.Drawing.Point(141, 80);
             ptbBackDur.MandatoryField = false;

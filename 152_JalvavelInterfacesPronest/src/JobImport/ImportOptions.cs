@@ -1,3 +1,4 @@
+using Core = ValvoNia;
 using ElnoRa.Link;
 using ValvoNia.Base.Enums;
 using System;

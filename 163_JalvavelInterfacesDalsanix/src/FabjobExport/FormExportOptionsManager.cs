@@ -1,7 +1,5 @@
 using System.Windows.Forms;
 using Jalvavel.Forms;
-using Jalvavel.Forms.Slide;
-using Jalvavel.Forms.Actions;
 using ElnoRa.Data;
 using ValvoNia.Base;
 using Jalvavel.Forms.Data;

@@ -273,7 +273,7 @@ namespace Jalvavel.Interfaces.Dalsanix.NestingExport
                         }
 
                         // The file is overwritten, not appended, and written as UTF-8.
-                        using (var sw = new StreamWriter(fileName, false, Encoding.UTF8))
+                        using (var sw = new StreamWriter(fileName, false, System.Text.Encoding.UTF8))
                         {
                             sw.Write(nestingString);
                         }

@@ -105,7 +105,7 @@ namespace Jalvavel.Interfaces.Dalsanix.NestingExport {
             // 
             // 
             this.chbChooseFileName.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
-            this.chbChooseFileName.DataBindings.Add(new System.Windows.Forms.Binding("Checked", this.bsOptions, "ChooseFileName", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.chbChooseFileName.DataBindings.Add(new System.Windows.Forms.Binding("Checked", this.bsOptions, "CanChooseFileName", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this.chbChooseFileName.Location = new System.Drawing.Point(164, 12);
             this.chbChooseFileName.Name = "chbChooseFileName";
             this.chbChooseFileName.Size = new System.Drawing.Size(143, 23);

@@ -1,13 +1,13 @@
 namespace Jalvavel.Interfaces.Dalsanix.StockImport
 {
-    using Data.Plm.Nesting;
+    using NormeLin.Plm.Nesting;
     using Forms;
     using Processes.Plm;
     using Service.XmlClass.Request;
     using System;
     using System.Windows.Forms;
-    using Core.Base.Extensions;
-    using Core.Base;
+    using ValvoNia.Base.Extensions;
+    using ValvoNia.Base;
 
     public sealed class FormImportManager : FormBaseDialogManager<FormImport>
     {

@@ -71,7 +71,7 @@ namespace Jalvavel.Interfaces.Dalsanix.StockImport
             // 
             this.textBoxX1.Border.Class = "TextBoxBorder";
             this.textBoxX1.Border.CornerType = DevComponents.DotNetBar.eCornerType.Square;
-            this.textBoxX1.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.bsOptions, "ExceptionPathDirectory", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.textBoxX1.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.bsOptions, "DivaltoUrl", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this.textBoxX1.DisabledBackColor = System.Drawing.Color.White;
             this.textBoxX1.FocusHighlightColor = System.Drawing.SystemColors.Window;
             this.textBoxX1.FocusHighlightEnabled = true;
@@ -107,7 +107,7 @@ namespace Jalvavel.Interfaces.Dalsanix.StockImport
             // 
             this.tbSite.Border.Class = "TextBoxBorder";
             this.tbSite.Border.CornerType = DevComponents.DotNetBar.eCornerType.Square;
-            this.tbSite.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.bsOptions, "Site", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.tbSite.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.bsOptions, "SiteName", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this.tbSite.DisabledBackColor = System.Drawing.Color.White;
             this.tbSite.FocusHighlightColor = System.Drawing.SystemColors.Window;
             this.tbSite.FocusHighlightEnabled = true;

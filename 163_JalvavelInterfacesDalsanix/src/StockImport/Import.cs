@@ -19,6 +19,7 @@ using NormeLin.Plm.Nestdet;
 using NormeLin.Plm.Neststk;
 using Jalvavel.Forms;
 using VelviLor;
+using Licensing = VelviLor;
 using Jalvavel.Processes.Api.Link;
 using Jalvavel.Processes.Api.Model.Link;
 using Jalvavel.Processes.Base.Link;
@@ -124,7 +125,7 @@ namespace Jalvavel.Interfaces.Dalsanix.StockImport
             // When licensing is not initialised, softProtect stays null and CheckLicense always
             // returns false.
             if (Licensing.Manager.Initialized)
-                this.softProtect = Licensing.Manager.CompleteFeatureInfoList[Core.Base.Features.CustomInterface];
+                this.softProtect = Licensing.Manager.CompleteFeatureInfoList[Features.CustomInterface];
 
             options = new ImportOptions();
         }
@@ -220,7 +221,7 @@ namespace Jalvavel.Interfaces.Dalsanix.StockImport
 
                 HashSet<RequestedEntity> requestedEntitiesList = new HashSet<RequestedEntity>();
 
-                if (parameters.Item1.NesTyp == NestingType.Plates)
+                if (parameters.Item1.NesTyp == NestingType.Tole)
                 {
                     List<string> plateWidthList = new List<string>();
                     if (options.PlateWidthList != null && options.PlateWidthList.Length > 0)
@@ -323,7 +324,7 @@ namespace Jalvavel.Interfaces.Dalsanix.StockImport
                                 string profileName = "";
                                 int width = 0;
 
-                                if (parameters.Item1.NesTyp == NestingType.Plates)
+                                if (parameters.Item1.NesTyp == NestingType.Tole)
                                 {
                                     profileName =  stockBarElevationGroup.ProfileName.Left(stockBarElevationGroup.ProfileName.IndexOf("_"));
                                     // Plate names come back as "<profile>_<width>" because the
@@ -352,7 +353,7 @@ namespace Jalvavel.Interfaces.Dalsanix.StockImport
                                 form.AddLogMessage(string.Format("      {0} => {1}", Traduction.TradWord("Matiere"), materialName));
                                 form.AddLogMessage(string.Format("      {0} => {1}", Traduction.TradWord("Peinture"), paintName));
 
-                                if (parameters.Item1.NesTyp == NestingType.Plates)
+                                if (parameters.Item1.NesTyp == NestingType.Tole)
                                     form.AddLogMessage(string.Format("      {0} => {1}", Traduction.TradWord("Largeur"), width));
 
                                 form.AddLogMessage("      ------------------------------------------------------");
@@ -399,7 +400,7 @@ namespace Jalvavel.Interfaces.Dalsanix.StockImport
 
                                     // Plates always require a material match. Bars require one
                                     // only when materials are kept distinct.
-                                    bool filterMaterial = (Param.MebDistinctMaterial && parameters.Item1.NesTyp == NestingType.Bar) || parameters.Item1.NesTyp == NestingType.Plates;
+                                    bool filterMaterial = (Param.MebDistinctMaterial && parameters.Item1.NesTyp == NestingType.Bar) || parameters.Item1.NesTyp == NestingType.Tole;
                                     bool filterPaint = Param.MebDistinctTreatment && parameters.Item1.NesTyp == NestingType.Bar;
 
                                     // A null profile id is logged, but processing continues with
@@ -433,22 +434,22 @@ namespace Jalvavel.Interfaces.Dalsanix.StockImport
                                     if (parameters.Item1.NestDetTable.SelectDataRows(filter).Length == 0)
                                         continue; // Importe uniquement les barres associés au's pièces
 
-                                    var stockType = Core.Base.Enums.StockType.FreeStock;
-                                    // This maps the request enum onto the core enum by name. A
-                                    // value not listed keeps FreeStock.
+                                    var stockType = ValvoNia.Base.Enums.StockType.Stock;
+                                    // This maps the request enum onto this version's stock types
+                                    // (free stock is Stock). A value not listed keeps Stock.
                                     switch (parameters.Item2.SelectedStockType)
                                     {
                                         case Jalvavel.Interfaces.Dalsanix.Service.XmlClass.Request.StockType.FreeStock:
-                                            stockType = Core.Base.Enums.StockType.FreeStock;
+                                            stockType = ValvoNia.Base.Enums.StockType.Stock;
                                             break;
                                         case Jalvavel.Interfaces.Dalsanix.Service.XmlClass.Request.StockType.ProjectStock:
-                                            stockType = Core.Base.Enums.StockType.ProjectStock;
+                                            stockType = ValvoNia.Base.Enums.StockType.Stock_reserve_affaire;
                                             break;
                                         case Jalvavel.Interfaces.Dalsanix.Service.XmlClass.Request.StockType.PurchaseStock:
-                                            stockType = Core.Base.Enums.StockType.PurchaseStock;
+                                            stockType = ValvoNia.Base.Enums.StockType.Commande;
                                             break;
                                         case Jalvavel.Interfaces.Dalsanix.Service.XmlClass.Request.StockType.ProjectPurchaseStock:
-                                            stockType = Core.Base.Enums.StockType.ProjectPurchaseStock;
+                                            stockType = ValvoNia.Base.Enums.StockType.Commande_affaire;
                                             break;
                                     }
 
@@ -463,7 +464,7 @@ namespace Jalvavel.Interfaces.Dalsanix.StockImport
 
                                     // Si on est sur un débit de type plat et qu'on demande l'import en tôles alors on garde la largeur
                                     // afin de pouvoir se servir de cette info lors du stockOut
-                                    if (parameters.Item1.NesTyp == NestingType.Plates)
+                                    if (parameters.Item1.NesTyp == NestingType.Tole)
                                         nestStockImp.NST_WDT = width;
 
                                     bradavanNestDorrevikImp.Add(nestStockImp);
@@ -578,7 +579,7 @@ namespace Jalvavel.Interfaces.Dalsanix.StockImport
                 prf_nam = row.PRF_NAM.ToStringValue();
 
                 // Construction du prf_dorrevik à partir du nom de profilé
-                bool prefixFound = Profile_Factory.GetPrefixe(prf_nam, ref prefix, ref prf_dorrevik);
+                bool prefixFound = Profile_Factory.GetPrefixe(prf_nam, out prefix, out prf_dorrevik);
 
                 // Si on est face à un profilé tube RD on recalcul son nom afin que l'interface récupére bien le bon prefix dans son dictionnaire
                 if (prefixFound && prefix == Param.RectangularTubesPrefix)

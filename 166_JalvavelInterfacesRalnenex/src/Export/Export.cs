@@ -18,17 +18,13 @@ using ValvoNia.Base.Enums;
 using ValvoNia.Base.Attributes;
 using ValvoNia.Base.Collections;
 using ValvoNia.Base.WorkstationType;
-using ValvoNia.Cad.Base;
 using ValvoNia.Base.Exceptions;
 
 using NormeLin;
 using NormeLin.Plm.Part;
 using NormeLin.Plm.Fabdet;
 using NormeLin.Plm.Cam3D;
-using NormeLin.Plm.Cam3D.ProfileItems;
-using NormeLin.Plm.Cam3D.Toolings;
 
-using Jalvavel.Forms.Generated;
 
 using ElnoRa;
 using ElnoRa.Link;
@@ -230,7 +226,7 @@ namespace Jalvavel.Interfaces.Ralnenex.Export
                                     jsonFormatted           = JsonConvert.SerializeObject(obl, Newtonsoft.Json.Formatting.Indented);
                                     jsonFormatted = FixJSonFile(jsonFormatted);
 
-                                    File.WriteAllText(Path.Combine(exportFolderPath, jsonFileName), jsonFormatted, Encoding.UTF8);
+                                    File.WriteAllText(Path.Combine(exportFolderPath, jsonFileName), jsonFormatted, System.Text.Encoding.UTF8);
 
                                     Log.WriteLine(LogEventType.Information, "CADET BLM Export - Export des donnees terminee");
                                 }
@@ -261,7 +257,7 @@ namespace Jalvavel.Interfaces.Ralnenex.Export
                                 else
                                     fileName = GetFileNameFromUser();
                             }
-                            else if (groupType == GroupType.AnyWithOutRename)
+                            else if (groupType == GroupType.Any)
                             {
                                 fileName = GetFileName();
                             }
@@ -276,7 +272,7 @@ namespace Jalvavel.Interfaces.Ralnenex.Export
                             String jsonFormatted2 = JsonConvert.SerializeObject(obl, Newtonsoft.Json.Formatting.Indented);
                             jsonFormatted2 = FixJSonFile(jsonFormatted2);
 
-                            File.WriteAllText(Path.Combine(this.exportFolderPath, fileName), jsonFormatted2, Encoding.UTF8);
+                            File.WriteAllText(Path.Combine(this.exportFolderPath, fileName), jsonFormatted2, System.Text.Encoding.UTF8);
 
                             Log.WriteLine(LogEventType.Information, "CADET BLM Export - Export des donnees terminee");
                         }
@@ -386,7 +382,7 @@ namespace Jalvavel.Interfaces.Ralnenex.Export
                         // part, and all later parts share it, even if their unit differs.
                         if (unit.linear == null)
                         {
-                            if (part.Unit == Unite.Millimeter)
+                            if (part.Unit == Unite.Metrique)
                                 unit.linear = ("MM"); //Millimeter
                             else
                                 unit.linear = ("IN"); //Inch
@@ -440,7 +436,7 @@ namespace Jalvavel.Interfaces.Ralnenex.Export
 
                                 switch (profile.Type)
                                 {
-                                    case SectionType.UProfile:
+                                    case SectionType.U:
                                         psa.type = "PROFILE U";
                                         // For U profiles, width takes the profile height and
                                         // height takes the width, so the machine's axes are the
@@ -453,7 +449,7 @@ namespace Jalvavel.Interfaces.Ralnenex.Export
                                         psa.thickness = profile.GetWebThickness(false);
                                         psa.mirror = "OUI";
                                         break;
-                                    case SectionType.LProfile:
+                                    case SectionType.L:
                                         // An L profile whose legs differ by less than 0.1 is sent
                                         // as an equal-leg angle, with only the side set. Otherwise
                                         // width and height are swapped as for U profiles.
@@ -527,7 +523,7 @@ namespace Jalvavel.Interfaces.Ralnenex.Export
                                     // Only production holes with a non-free geometry, a 3D path
                                     // and at least one reference point are exported. Slot, mark
                                     // and line holes are skipped and get no operation number.
-                                    if (hole.Status == ToolingStatus.ForProduction && hole.Geometry != PartHoleGeometry.Free)
+                                    if (hole.Status == ToolingStatus.Normal && hole.Geometry != PartHoleGeometry.Free)
                                     {
                                         if (hole.Path3D != null && (hole.Path3D.Curves?.Count ?? 0) > 0)
                                         {
@@ -566,7 +562,7 @@ namespace Jalvavel.Interfaces.Ralnenex.Export
                                                             osa.thickness = 5;
                                                             osa.edgesRadius = 0;
                                                             break;
-                                                        case PartHoleGeometry.Rectangular:
+                                                        case PartHoleGeometry.Rectangle:
                                                             osa.type = "EPAULEMENT";
                                                             osa.width = hole.Length + hole.Diameter;
                                                             osa.height = hole.Diameter;
@@ -587,7 +583,7 @@ namespace Jalvavel.Interfaces.Ralnenex.Export
                                                     // signs differ between U and L profiles for the
                                                     // outer faces, so each table has to match the
                                                     // machine's convention for that profile.
-                                                    if (profile.Type == SectionType.UProfile)
+                                                    if (profile.Type == SectionType.U)
                                                     {
                                                         switch (planePos)
                                                         {
@@ -635,7 +631,7 @@ namespace Jalvavel.Interfaces.Ralnenex.Export
                                                     opa.type = "EXTREMITES"; //point 1 de la feature  set to x
                                                     opa.x = unit.SetValDouble(held[0].X);
 
-                                                    if (profile.Type == SectionType.UProfile)
+                                                    if (profile.Type == SectionType.U)
                                                     {
                                                         // U profiles are measured from the other end, so x
                                                         // is the length minus the point's X. For example, a
@@ -651,7 +647,7 @@ namespace Jalvavel.Interfaces.Ralnenex.Export
                                                     opa.xzAngle = 90;
                                                     opa.depth = 0; 
 
-                                                    if ((hole.Geometry == PartHoleGeometry.Rectangular) || (hole.Geometry == PartHoleGeometry.Outer_Machining))
+                                                    if ((hole.Geometry == PartHoleGeometry.Rectangle) || (hole.Geometry == PartHoleGeometry.Outer_Machining))
                                                     {
                                                         // The tool rotation is the hole angle plus 90,
                                                         // wrapped once. For example, 300 becomes 30. An

@@ -1,6 +1,5 @@
 using ValvoNia.Base;
 using NormeLin.Plm;
-using NormeLin.Plm.Entities;
 using Jalvavel.Processes.Api.Model.Link;
 using System;
 
@@ -10,7 +9,7 @@ namespace Jalvavel.Interfaces.Ralnenex.Export
     /// Casts to and from GroupType with no range check.
     /// </summary>
     [Serializable()]
-    public class ExportOptions : LinkOptions
+    public partial class ExportOptions : LinkOptions
     {
         private GroupType groupType;
 

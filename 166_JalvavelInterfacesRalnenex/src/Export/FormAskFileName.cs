@@ -8,11 +8,7 @@ using ElnoRa.Data;
 using NormeLin;
 using DevComponents.DotNetBar.Validator;
 using DevComponents.Editors;
-using ElnoRa.Theming;
 using NormeLin.Plm;
-using NormeLin.Plm.History.Entities;
-using Jalvavel.Interfaces.Ralnenex.Forms;
-using NormeLin.Plm.Entities;
 
 namespace Jalvavel.Interfaces.Ralnenex.Export
 {

@@ -2,15 +2,12 @@ using System;
 using System.Windows.Forms;
 using Jalvavel.Forms;
 using ValvoNia.Base;
-using NormeLin.Entities;
 using NormeLin.Plm;
 using DevComponents.DotNetBar;
 using NormeLin;
-using NormeLin.Plm.History.Entities;
 using ValvoNia.Cad;
 using Jalvavel.Interfaces.Ralnenex.Models;
 using Jalvavel.Interfaces.Ralnenex.Export;
-using NormeLin.Plm.Entities;
 
 namespace Jalvavel.Interfaces.Ralnenex.Export
 {

@@ -72,8 +72,8 @@ namespace Jalvavel.Interfaces.Ralnenex.Export {
             // 
             this.pnlGroup.BackColor = System.Drawing.Color.FromArgb(255, 255, 255);
             this.pnlGroup.CanvasColor = System.Drawing.SystemColors.Control;
-            this.pnlGroup.DataBindings.Add(new System.Windows.Forms.Binding("Value", this.bsOptions, "Selection", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
-            this.pnlGroup.DataBindings.Add(new System.Windows.Forms.Binding("ValueObject", this.bsOptions, "Selection", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.pnlGroup.DataBindings.Add(new System.Windows.Forms.Binding("Value", this.bsOptions, "DataGrouping", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.pnlGroup.DataBindings.Add(new System.Windows.Forms.Binding("ValueObject", this.bsOptions, "DataGrouping", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             // 
             // 
             // 
@@ -96,7 +96,7 @@ namespace Jalvavel.Interfaces.Ralnenex.Export {
             this.pnlGroup.Style.BackColor2SchemePart = DevComponents.DotNetBar.eColorSchemePart.PanelBackground2;
             this.pnlGroup.Style.BackColorGradientAngle = 90;
             this.pnlGroup.Style.BackColorSchemePart = DevComponents.DotNetBar.eColorSchemePart.PanelBackground;
-            this.pnlGroup.Style.Border = DevComponents.DotNetBar.eBorderType.SingleLine;
+            this.pnlGroup.Style.Border = DevComponents.DotNetBar.eStyleBorderType.Solid;
             this.pnlGroup.Style.BorderBottom = DevComponents.DotNetBar.eStyleBorderType.Solid;
             this.pnlGroup.Style.BorderBottomWidth = 1;
             this.pnlGroup.Style.BorderColorSchemePart = DevComponents.DotNetBar.eColorSchemePart.PanelBorder;
@@ -193,7 +193,7 @@ namespace Jalvavel.Interfaces.Ralnenex.Export {
             // FormExportOptions
             // 
             this.ClientSize = new System.Drawing.Size(304, 203);
-            this.ControlBox = false;
+            ((System.Windows.Forms.Form)this).ControlBox = false;
             this.HelpId = 154;
             this.Name = "FormExportOptions";
             this.ShowInTaskbar = false;

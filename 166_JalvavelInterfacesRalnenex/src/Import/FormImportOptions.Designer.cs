@@ -57,7 +57,7 @@ namespace Jalvavel.Interfaces.Ralnenex.Import
             this.upImportUnit.SP_Unite = ValvoNia.Base.Enums.Unite.Metric;
             this.upImportUnit.SP_UniteObject = 0;
             this.upImportUnit.TabIndex = 1;
-            this.upImportUnit.DataBindings.Add(new Binding("Unit", bsOptions, "Unit", true, DataSourceUpdateMode.OnPropertyChanged));
+            this.upImportUnit.DataBindings.Add(new Binding("SP_Unite", bsOptions, "Unit", true, DataSourceUpdateMode.OnPropertyChanged));
             // 
             // chBLM
             // 
@@ -68,13 +68,13 @@ namespace Jalvavel.Interfaces.Ralnenex.Import
             this.chBLM.Style = eDotNetBarStyle.Office2007;
             this.chBLM.TabIndex = 0;
             this.chBLM.Text = "BLM";
-            this.chBLM.DataBindings.Add(new Binding("IsBlm", bsOptions, "IsBlm", true, DataSourceUpdateMode.OnPropertyChanged));
+            this.chBLM.DataBindings.Add(new Binding("Checked", bsOptions, "IsBlm", true, DataSourceUpdateMode.OnPropertyChanged));
             // 
             // notchTransformOptionsControl
             // 
             this.notchTransformOptionsControl.Size = new System.Drawing.Size(326, 221);
             this.notchTransformOptionsControl.TabIndex = 2;
-            this.notchTransformOptionsControl.DataBindings.Add(new Binding("Notch", bsOptions, "Notch", true, DataSourceUpdateMode.OnPropertyChanged));
+            this.notchTransformOptionsControl.DataBindings.Add(new Binding("Value", bsOptions, "NotchTransformOptions", true, DataSourceUpdateMode.OnPropertyChanged));
             this.notchTransformOptionsControl.Location = new System.Drawing.Point(17, 36);
             this.notchTransformOptionsControl.Name = "NotchTransformOptionsControl";
 			// 

@@ -14,7 +14,6 @@ using Jalvavel.Processes.Api.Model.Link;
 using ValvoNia.Base.Extensions;
 using Jalvavel.Processes.Api.Model;
 using System.Collections.Generic;
-using Jalvavel.Forms.Data.Bom;
 
 /// <summary>
 /// Import

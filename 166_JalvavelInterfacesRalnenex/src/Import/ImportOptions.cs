@@ -10,7 +10,7 @@ namespace Jalvavel.Interfaces.Ralnenex.Import
     [Serializable]
     public class ImportOptions : LinkImportFilesOptions, INotifyPropertyChanged
     {
-        private Unite unit = Core.Base.Param.Unite;
+        private Unite unit = ValvoNia.Base.Param.Unite;
         private NotchTransformOptions notchTransformOptions;
         private bool isBlm;
 

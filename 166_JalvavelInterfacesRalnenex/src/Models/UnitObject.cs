@@ -4,7 +4,7 @@ namespace Jalvavel.Interfaces.Ralnenex.Models {
     /// <summary>
     /// Defaults are used when a list sets units to a new UnitObject without further changes.
     /// </summary>
-    public class UnitObject {
+    public partial class UnitObject {
         public UnitObject() {            
             // Null linear is omitted from the output, so no linear unit is sent unless one is
             // assigned.

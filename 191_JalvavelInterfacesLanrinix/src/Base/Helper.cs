@@ -62,7 +62,7 @@ namespace Jalvavel.Interfaces.Lanrinix.Base
 
                 DateTime[] interval = new DateTime[] { firstdayEnddate, lastdayEnddate };
                 retval.Add(interval);
-                return retval.ToArray().Reverse();
+                return Enumerable.Reverse(retval.ToArray());
             }
 
             DateTime firstDayEndDate, lastDayEndDate;
@@ -93,7 +93,7 @@ namespace Jalvavel.Interfaces.Lanrinix.Base
                 retval.Add(interval);
             }
 
-            return retval.ToArray().Reverse();
+            return Enumerable.Reverse(retval.ToArray());
         }
 
         /// <summary>
@@ -153,7 +153,7 @@ namespace Jalvavel.Interfaces.Lanrinix.Base
                 // end it gives back becomes the export end.
                 var lastWeekFirstDay = DateTime.Today.AddDays(-(int)DateTime.Today.DayOfWeek - 6);
                 var lastWeekLastDay = lastWeekFirstDay.AddDays(6);
-                DateTimeFunctions.GetPreviousWeekPeriod(ref lastWeekFirstDay, ref lastWeekLastDay);
+                DateTimeFunctions.GetPreviousWeekPeriod(out lastWeekFirstDay, out lastWeekLastDay);
                 return new ValueTuple<DateTime, DateTime>(startExportDate, lastWeekLastDay);
             }
             else

@@ -24,7 +24,7 @@ namespace Jalvavel.Interfaces.Lanrinix.Base
             SP_DataTable dataTable = default;
             List<string> outputFilePaths = new List<string>();
 
-            Log.WriteLog(LogEventType.Informational, $"Lanrinix Export started");
+            Log.WriteLog(LogEventType.Info, $"Lanrinix Export started");
 
             dataTable = RetrieveDataFromDatabase(initialDate, endDate);
 
@@ -48,13 +48,13 @@ namespace Jalvavel.Interfaces.Lanrinix.Base
                 var path = SaveWorkBook(filteredWorkbook, range[1], exportFolderPath);
                 outputFilePaths.Add(path);
 
-                Log.WriteLog(LogEventType.Informational, $"Workbook {path} successfully saved ({range[0]:dd/MM/yyyy} to {range[1]:dd/MM/yyyy}) - week n°{WeekNumber.GetWeekNumber(range[0])}");
+                Log.WriteLog(LogEventType.Info, $"Workbook {path} successfully saved ({range[0]:dd/MM/yyyy} to {range[1]:dd/MM/yyyy}) - week n°{WeekNumber.GetWeekNumber(range[0])}");
             }
 
             // endDate is reported even when no file was written for some or all weeks.
             latestSuccessfulExportDate = endDate;
 
-            Log.WriteLog(LogEventType.Informational, $"Lanrinix Export finished");
+            Log.WriteLog(LogEventType.Info, $"Lanrinix Export finished");
 
             return outputFilePaths.ToArray();
         }

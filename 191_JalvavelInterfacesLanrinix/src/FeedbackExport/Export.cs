@@ -51,7 +51,7 @@ namespace Jalvavel.Interfaces.Lanrinix.FeedbackExport
         public void Run(ILinkData linkData, IExportThreadingManager exportThreading, string exportFolderPath, ILinkExportParameters parameters)
         {
             if (!CheckLicense())
-                throw new ProtectException(null);
+                throw new ProtectException((string)null);
             // Skips the run when the last success fell in the week just before the current week.
             // Any other gap, including the same week or two or more weeks back, runs the export
             // again.
@@ -65,7 +65,7 @@ namespace Jalvavel.Interfaces.Lanrinix.FeedbackExport
 
             // MinValue.AddDays(1) is valid, so a first run passes the second day of year 1 to
             // ComputeExportDates.
-            var dates = Helper.ComputeExportDates(options.LatestSuccessfulExportDate.AddDays(1d));
+            var dates = Base.Helper.ComputeExportDates(options.LatestSuccessfulExportDate.AddDays(1d));
             DateTime startDate = dates.Item1;
             DateTime endDate = dates.Item2;
                 try
@@ -87,7 +87,7 @@ namespace Jalvavel.Interfaces.Lanrinix.FeedbackExport
         public DialogResult ShowDialogOptions()
         {
             if (!CheckLicense())
-                throw new ProtectException(null);
+                throw new ProtectException((string)null);
             DialogResult dialogResult = DialogResult.None;
             var om = new FormExportOptionsManager(options, readOnly);
             try
@@ -133,7 +133,7 @@ namespace Jalvavel.Interfaces.Lanrinix.FeedbackExport
 
         public bool CheckLicense()
         {
-            return Data.Base.Link.LinkExtensions.CheckFeedbackDataExportLicense(softProtect);
+            return NormeLin.Base.Link.LinkExtensions.CheckFeedbackDataExportLicense(softProtect);
         }
         public void SetReadOnly(bool value)
         {

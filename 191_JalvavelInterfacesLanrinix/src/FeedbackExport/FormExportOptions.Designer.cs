@@ -6,15 +6,15 @@ namespace Jalvavel.Interfaces.Lanrinix.FeedbackExport
 
         private System.ComponentModel.IContainer components;
         public DevComponents.DotNetBar.ButtonX btnExport;
-        public Controls.UntradLabel lblExportDateInterval;
-        public Core.UI.SpDateTimeInput dtpExportDate;
+        public ElnoRa.UntradLabel lblExportDateInterval;
+        public ValvoNia.UI.SpDateTimeInput dtpExportDate;
         public DevComponents.DotNetBar.LabelX lblExportDate;
         private DevComponents.DotNetBar.Controls.GroupPanel gpTest;
         public DevComponents.DotNetBar.Controls.GroupPanel gpDebug;
         public DevComponents.DotNetBar.LabelX lblExportDateDebug;
-        public Core.UI.SpDateTimeInput dtpSelectExportDateDebug;
+        public ValvoNia.UI.SpDateTimeInput dtpSelectExportDateDebug;
         public DevComponents.DotNetBar.ButtonX btnDebugMode;
-        public Controls.UntradLabel lblExportDateIntervalDebug;
+        public ElnoRa.UntradLabel lblExportDateIntervalDebug;
 
         public FormExportOptions()
         {
@@ -39,15 +39,15 @@ namespace Jalvavel.Interfaces.Lanrinix.FeedbackExport
         private void InitializeComponent()
         {
             this.lblExportDate = new DevComponents.DotNetBar.LabelX();
-            this.dtpExportDate = new Core.UI.SpDateTimeInput();
-            this.lblExportDateInterval = new Controls.UntradLabel();
+            this.dtpExportDate = new ValvoNia.UI.SpDateTimeInput();
+            this.lblExportDateInterval = new ElnoRa.UntradLabel();
             this.btnExport = new DevComponents.DotNetBar.ButtonX();
             this.gpTest = new DevComponents.DotNetBar.Controls.GroupPanel();
             this.btnDebugMode = new DevComponents.DotNetBar.ButtonX();
             this.gpDebug = new DevComponents.DotNetBar.Controls.GroupPanel();
             this.lblExportDateDebug = new DevComponents.DotNetBar.LabelX();
-            this.dtpSelectExportDateDebug = new Core.UI.SpDateTimeInput();
-            this.lblExportDateIntervalDebug = new Controls.UntradLabel();
+            this.dtpSelectExportDateDebug = new ValvoNia.UI.SpDateTimeInput();
+            this.lblExportDateIntervalDebug = new ElnoRa.UntradLabel();
             ((System.ComponentModel.ISupportInitialize)(this.stateBar)).BeginInit();
             this.pnlPrincipal.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.dtpExportDate)).BeginInit();

@@ -27,7 +27,7 @@ namespace Jalvavel.Interfaces.Lanrinix.FeedbackExport
 			{
 				DateTime previousWeekStart = default;
 				DateTime previousWeekEnd = DateTime.Now;
-				DateTimeFunctions.GetPreviousWeekPeriod(ref previousWeekStart, ref previousWeekEnd);
+				DateTimeFunctions.GetPreviousWeekPeriod(out previousWeekStart, out previousWeekEnd);
 				{
 					Form.dtpExportDate.Value = previousWeekStart;
 					ShowInvalidDateMessageBox();
@@ -86,7 +86,7 @@ namespace Jalvavel.Interfaces.Lanrinix.FeedbackExport
 			}
 			catch (Exception ex)
 			{
-				Log.WriteLog(ex, "", "", valueTraced: false);
+				Log.WriteLog(ex, "", "");
 				ShowOperationFailedMessageBox(ex.Message);
 			}
 		}
@@ -196,7 +196,7 @@ namespace Jalvavel.Interfaces.Lanrinix.FeedbackExport
 		void ShowOperationFailedMessageBox(string message)
 		{
 			var items = new MessageBoxDescriptionItem[1];
-			items[0] = new MessageBoxDescriptionItem(message, Traduction.TradWord("Erreur") ?? "", SP_Message_Image.ImageError);
+			items[0] = new MessageBoxDescriptionItem(message, Traduction.TradWord("Erreur") ?? "", SP_Message_Image.Error);
 			MessageBox.Show(new MessageBoxDescription(items, System.Windows.Forms.MessageBoxButtons.OK));
 		}
 
@@ -217,7 +217,7 @@ namespace Jalvavel.Interfaces.Lanrinix.FeedbackExport
 				new MessageBoxDescriptionItem(
 					Traduction.TradWord("La date que vous avez choisi ne peut pas être superieur a la date actuelle") + ".",
 					Traduction.TradWord("Date Invalide"),
-					SP_Message_Image.ImageError)
+					SP_Message_Image.Error)
 			}, System.Windows.Forms.MessageBoxButtons.OK));
 		}
 
@@ -229,7 +229,7 @@ namespace Jalvavel.Interfaces.Lanrinix.FeedbackExport
 				new MessageBoxDescriptionItem(
 					Traduction.TradWord("Un fichier a été créé.\nVoulez-vous l'ouvrir ?") + "\n\"" + simpleFileName + "\"",
 					Traduction.TradWord("Question"),
-					SP_Message_Image.ImageQuestion)
+					SP_Message_Image.Question)
 			}, System.Windows.Forms.MessageBoxButtons.YesNo));
 		}
     }

@@ -32,7 +32,7 @@ namespace Jalvavel.Interfaces.Lanrinix.StockExport
         private FeatureInfo softProtect = null;
         private ExportOptions options;
         private IGetDataInterface idataInterface;
-        private Data.Base.Link.Link_Row linkRow;
+        private NormeLin.Base.Link.Link_Row linkRow;
 
         public bool HasOptions
         {
@@ -67,19 +67,19 @@ namespace Jalvavel.Interfaces.Lanrinix.StockExport
             {
                 if (linkRow == null)
                 {
-                    int linkId = Core.Base.Extensions.ObjectExtensions.ToInt32(Data.Base.Param.Param_Factory.ValeurParam(CurrentCompany.ID, "LINK_STOCK_IN", 0));
+                    int linkId = ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(NormeLin.Base.Param.Param_Factory.ValeurParam(CurrentCompany.ID, "LINK_STOCK_IN", 0));
                     if (linkId > 0)
                     {
-                        var t = Data.Base.Link.Link_Factory.GetById(linkId);
+                        var t = NormeLin.Base.Link.Link_Factory.GetById(linkId);
                         linkRow = t.GetFirst();
                     }
                 }
                 if (linkRow != null)
                 {
                     var linkDll = LinkDllLoader.GetDllLoader(StringFunctions.AddSlashToDirectory(Variables.InterfaceFolder) + linkRow.LNK_DLL);
-                    LinkType linkType = (LinkType)linkRow.LNK_TYP.ToEnumType(typeof(LinkType), LinkType.Unknown);
+                    LinkType linkType = (LinkType)linkRow.LNK_TYP.ToEnumType(typeof(LinkType), LinkType.None);
                     // LNK_DLL_ORD falls back to -1 when it is empty or not numeric.
-                    var linkObj = linkDll.LinkObjectCollection.GetItems(linkType, Core.Base.Extensions.ObjectExtensions.ToInt32(linkRow.LNK_DLL_ORD, -1));
+                    var linkObj = linkDll.LinkObjectCollection.GetItems(linkType, ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(linkRow.LNK_DLL_ORD, -1));
                     if (linkObj != null)
                     {
                         if (linkObj.Length > 0)
@@ -103,7 +103,7 @@ namespace Jalvavel.Interfaces.Lanrinix.StockExport
         public void Run(ILinkData linkData, IExportThreadingManager exportThreading, string exportFolderPath, ILinkExportParameters parameters)
         {
             if (!CheckLicense())
-                throw new ProtectException(null);
+                throw new ProtectException((string)null);
             try
             {
 
@@ -281,7 +281,7 @@ namespace Jalvavel.Interfaces.Lanrinix.StockExport
         public DialogResult ShowDialogOptions()
         {
             if (!CheckLicense())
-                throw new ProtectException(null);
+                throw new ProtectException((string)null);
             DialogResult dialogResult = DialogResult.None;
             var om = new FormExportOptionsManager(options, readOnly);
             try
@@ -335,7 +335,7 @@ namespace Jalvavel.Interfaces.Lanrinix.StockExport
 
         public bool CheckLicense()
         {
-            return Data.Base.Link.LinkExtensions.CheckFeedbackDataExportLicense(softProtect);
+            return NormeLin.Base.Link.LinkExtensions.CheckFeedbackDataExportLicense(softProtect);
         }
         public void SetReadOnly(bool value)
         {

@@ -52,7 +52,7 @@ namespace Jalvavel.Interfaces.Pronest.Feedback.File
                     if (rawLine.Length > 2 && !rawLine.StartsWith(Constants.Databases.RowHeaderSignature))
                     {
                         // Rows should be quoted and end with .pnc quoted too
-                        if (rawLine.EndsWith(Constants.Databases.QuoteChar + Constants.Databases.PronestNcExtension + Constants.Databases.QuoteChar))
+                        if (rawLine.EndsWith(Constants.Databases.PronestNcExtension + Constants.Databases.QuoteChar))
                         {
                             // Strip the first and last char, keep the file name
                             String file = Path.GetFileName(rawLine.Substring(1, rawLine.Length - 2));

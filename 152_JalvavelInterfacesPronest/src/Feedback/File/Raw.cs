@@ -8,7 +8,7 @@ namespace Jalvavel.Interfaces.Pronest.Feedback.File
     /// <summary>
     /// One nested part row for the table named by TableName.
     /// </summary>
-    public class Raw
+    public partial class Raw
     {
         public const string TableName = "PRONEST";
 

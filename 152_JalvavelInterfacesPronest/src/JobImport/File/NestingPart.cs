@@ -4,6 +4,7 @@ namespace Jalvavel.Interfaces.Pronest.JobImport.File
     using System.Collections.Generic;
     using System.Diagnostics;
     using ValvoNia.Base;
+    using Enums = ValvoNia.Base.Enums;
 
     /// <summary>
     /// Defines the <see cref="NestingPart" />.
@@ -177,7 +178,7 @@ namespace Jalvavel.Interfaces.Pronest.JobImport.File
                 double.TryParse(value.Replace(NestingsFile.LbLabel, string.Empty), System.Globalization.NumberStyles.Any, NestingsFile.Culture, out res);
             }
 
-            return new Weight(Enums.UOW.LBS, res, true);
+            return new Weight(Enums.UOW.LB, res, true);
         }
         #endregion
 

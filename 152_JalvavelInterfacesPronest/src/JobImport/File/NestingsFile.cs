@@ -233,7 +233,7 @@ namespace Jalvavel.Interfaces.Pronest.JobImport.File
             {
                 // Listings are semicolon-separated and read as Windows-1252 text.
                 workBook.CSVSeparator = ';';
-                List<List<string>> data = workBook.readCSVFile(filePath, Encoding.GetEncoding(1252));
+                List<List<string>> data = workBook.readCSVFile(filePath, System.Text.Encoding.GetEncoding(1252));
                 List<List<string>> nestingLines = null;
                 foreach (List<string> line1 in data)
                 {

@@ -2,6 +2,7 @@ namespace Jalvavel.Interfaces.Pronest.JobImport.File
 {
     using System.Globalization;
     using ValvoNia.Base;
+    using Enums = ValvoNia.Base.Enums;
 
     /// <summary>
     /// Defines the <see cref="Size" />.
@@ -74,7 +75,7 @@ namespace Jalvavel.Interfaces.Pronest.JobImport.File
                 double.TryParse(splitedSize[1], NumberStyles.Any, NestingsFile.Culture, out lengthValue);
             }
 
-            return new Size() { Width = new Measurement(Enums.UOM.INCH, widthValue, true), Length = new Measurement(Enums.UOM.INCH, lengthValue, true) };
+            return new Size() { Width = new Measurement(Enums.UOM.IN, widthValue, true), Length = new Measurement(Enums.UOM.IN, lengthValue, true) };
         }
         #endregion
     }

@@ -5,12 +5,9 @@ namespace Jalvavel.Interfaces.Dalsanix.NestingExport.File {
 	using System.Text;
 	using System.Xml;
 	using ValvoNia.Base;
-	using ValvoNia.Base.Reporting.DataReporting;
-	using NormeLin.Base.Validation;
 	using System.Globalization;
 	using System.Collections.Generic;
 	using ValvoNia.Base.Enums;
-	using NormeLin.Base.Entities;
 	
 	
 	/// <summary>

@@ -41,10 +41,10 @@ namespace Jalvavel.Interfaces.Ralnenex.Import.File
         {
             switch (side)
             {
-                // Left maps to Down and right maps to Up. Changing this flips every hole and notch
+                // Left maps to the lower flange and right to the upper one. Changing this flips every hole and notch
                 // to the other flange.
-                case Side.A: return Niveau.Down;
-                case Side.B: return Niveau.Up;
+                case Side.A: return Niveau.AILE_INF;
+                case Side.B: return Niveau.AILE_SUP;
             }
             throw new ArgumentOutOfRangeException(nameof(side));
         }

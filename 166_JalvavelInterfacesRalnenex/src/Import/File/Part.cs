@@ -161,7 +161,7 @@ namespace Jalvavel.Interfaces.Ralnenex.Import.File
                 notchSide2 = partRowValues[index++];
                 notch = partRowValues[index++];
 
-                result.Notch = Import.File.Notch.FromFile(notch1, notch2, notch, notchSide1, notchSide2);
+                result.Notch = Notch.FromFile(notch1, notch2, notch, notchSide1, notchSide2);
             }
             catch (Exception ex)
             {

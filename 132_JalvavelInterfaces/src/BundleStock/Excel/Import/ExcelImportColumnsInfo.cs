@@ -27,6 +27,8 @@ namespace Jalvavel.Interfaces.BundleStock.Excel.Import
 			base.Add(new ExcelImportColumnInfo(ImportKey.ProfileName, "Nom du profile", 1, true));
 			base.Add(new ExcelImportColumnInfo(ImportKey.Quantity, "Quantité", 4));
 			base.Add(new ExcelImportColumnInfo(ImportKey.Length, "Longueur", 3));
+			// The increment is optional and off unless chosen (the default layout has no increment column; index chosen).
+			base.Add(new ExcelImportColumnInfo(ImportKey.Increment, "Incrément", 5, false) { ImportColumn = false });
 		}
 
 		#endregion Public Constructors
@@ -59,8 +61,6 @@ namespace Jalvavel.Interfaces.BundleStock.Excel.Import
 
 		public ExcelImportColumnInfo IncrementColumnInfo
 		{
-			// Increment has no entry added in the constructor, so its mapping comes only from what
-			// is set later.
 			get { return this.GetColumnInfo(ImportKey.Increment); }
 			set { this.SetColumnInfo(ImportKey.Increment, value); }
 		}

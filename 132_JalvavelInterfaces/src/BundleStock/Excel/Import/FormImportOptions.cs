@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using NormeLin;
 using DevComponents.DotNetBar;
+using DevComponents.DotNetBar.Controls;
 using ElnoRa;
 using ValvoNia.Base;
 using ValvoNia.Base.Xls;
@@ -98,13 +99,13 @@ namespace Jalvavel.Interfaces.BundleStock.Excel.Import
             // 
             // upImportUnit
             // 
-            this.upImportUnit.DataBindings.Add(new System.Windows.Forms.Binding("ImportUnitInt", this.bsOptions, "ImportUnitInt", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.upImportUnit.DataBindings.Add(new System.Windows.Forms.Binding("SP_Unite", this.bsOptions, "Unit", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this.upImportUnit.Location = new System.Drawing.Point(12, 38);
             this.upImportUnit.MaximumSize = new System.Drawing.Size(250, 20);
             this.upImportUnit.MinimumSize = new System.Drawing.Size(250, 20);
             this.upImportUnit.Name = "upImportUnit";
             this.upImportUnit.Size = new System.Drawing.Size(250, 20);
-            this.upImportUnit.SP_Type = ValvoNia.Base.Enums.MeasurementType.Dimensionless;
+            this.upImportUnit.SP_Type = ValvoNia.Base.Enums.MeasurementType.NoDimension;
             this.upImportUnit.SP_Unite = ValvoNia.Base.Enums.Unite.Null;
             this.upImportUnit.SP_UniteObject = 0;
             this.upImportUnit.TabIndex = 1;
@@ -151,7 +152,7 @@ namespace Jalvavel.Interfaces.BundleStock.Excel.Import
             // 
             // excelParams
             // 
-            this.excelParamsCtl.DataBindings.Add(new System.Windows.Forms.Binding("Value", this.bsOptions, "ExcelColumnsToImport", true));
+            this.excelParamsCtl.DataBindings.Add(new System.Windows.Forms.Binding("Value", this.bsOptions, "ColumnSettings", true));
             this.excelParamsCtl.Location = new System.Drawing.Point(37, 146);
             this.excelParamsCtl.Name = "excelParams";
             this.excelParamsCtl.Size = new System.Drawing.Size(313, 155);
@@ -208,7 +209,7 @@ namespace Jalvavel.Interfaces.BundleStock.Excel.Import
             this.tbFirstRowIndex.BackgroundStyle.Class = "DateTimeInputBackground";
             this.tbFirstRowIndex.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
             this.tbFirstRowIndex.ButtonFreeText.Shortcut = DevComponents.DotNetBar.eShortcut.F2;
-            this.tbFirstRowIndex.DataBindings.Add(new System.Windows.Forms.Binding("Value", this.bsOptions, "FirstRowIndex", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.tbFirstRowIndex.DataBindings.Add(new System.Windows.Forms.Binding("Value", this.bsOptions, "StartRowIndex", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this.tbFirstRowIndex.Location = new System.Drawing.Point(118, 91);
             this.tbFirstRowIndex.Name = "tbFirstRowIndex";
             this.tbFirstRowIndex.AllowEmptyState = false;

@@ -93,7 +93,7 @@ namespace Jalvavel.Interfaces.BundleStock.Excel.Import
 		public override string GetFileFilter()
 		{
 			// Falls back to the Office 2003 extension only when no options object exists.
-			return options?.Format.GetDescription() ?? InterfaceFileFormat.OFFICE2003.GetDescription();
+			return options?.Format.GetDescription() ?? InterfaceFileFormat.Excel.GetDescription();
 		}
 
 		#endregion Public Methods
@@ -140,7 +140,7 @@ namespace Jalvavel.Interfaces.BundleStock.Excel.Import
 			try
 			{
 				//Vérouillage
-				if (LockFonction.AddVerrou(BundleStock_Key.TABLE, BundleStock_Key.TABLE, ref tmpLock) != Verrou.Succes) throw new Exception(Traduction.TradWord("Les stocks d'huiles sont en court de modification par un autre utilisateur"));
+				if (LockFonction.AddVerrou(BundleStock_Key.TABLE, BundleStock_Key.TABLE, out tmpLock) != Verrou.LockOk) throw new Exception(Traduction.TradWord("Les stocks d'huiles sont en court de modification par un autre utilisateur"));
 				// Cancelling here happens before anything is deleted, so the existing stock is
 				// left untouched.
 				if (bgwImport.CancellationPending) { e.Cancel = true; return; } // Interruption de la tache en cours
@@ -192,13 +192,13 @@ namespace Jalvavel.Interfaces.BundleStock.Excel.Import
 							bool tmpFind = false;
 
 							//Si le profil existe :
-							if (tmpProfile_Table.GetTableIdValue(Profile_Key.TABLE, Profile_Key.PRF_NAME, tmpWorkBook.readText(tmpCurrentRow, options.ColumnSettings.ProfileNameColumnInfo.ColumnIndex), ref tmpPRF_ID))
+							if (tmpProfile_Table.GetTableIdValue(Profile_Key.PRF_NAME, Profile_Key.PRF_ID, tmpWorkBook.readText(tmpCurrentRow, options.ColumnSettings.ProfileNameColumnInfo.ColumnIndex), out tmpPRF_ID))
 								tmpFind = true;
 							else
 							{
 								// Second attempt with double quotes removed, for cells such as
 								// "HEA200" written with quotes by a CSV export.
-								tmpFind = tmpProfile_Table.GetTableIdValue(Profile_Key.TABLE, Profile_Key.PRF_NAME, tmpWorkBook.readText(tmpCurrentRow, options.ColumnSettings.ProfileNameColumnInfo.ColumnIndex).Replace("\"", ""), ref tmpPRF_ID);
+								tmpFind = tmpProfile_Table.GetTableIdValue(Profile_Key.PRF_NAME, Profile_Key.PRF_ID, tmpWorkBook.readText(tmpCurrentRow, options.ColumnSettings.ProfileNameColumnInfo.ColumnIndex).Replace("\"", ""), out tmpPRF_ID);
 							}
 
 							// Rows whose profile is not found are skipped entirely; only their
@@ -212,10 +212,10 @@ namespace Jalvavel.Interfaces.BundleStock.Excel.Import
 								// with the column disabled every bundle gets a DBNull storage.
 								if (!string.IsNullOrWhiteSpace(tmpStorageName) && options.ColumnSettings.StorageNameColumnInfo.ImportColumn)
 								{
-									if (!tmpStorage_Table.GetTableIdValue(Storage_Key.TABLE, Storage_Key.STR_NAME, tmpStorageName, ref tmpSTR_ID))
+									if (!tmpStorage_Table.GetTableIdValue(Storage_Key.STR_NAME, Storage_Key.STR_ID, tmpStorageName, out tmpSTR_ID))
 									{
 										// Same quote-stripping retry as for the profile name.
-										tmpStorage_Table.GetTableIdValue(Storage_Key.TABLE, Storage_Key.STR_NAME, tmpStorageName.Replace("\"", ""), ref tmpSTR_ID);
+										tmpStorage_Table.GetTableIdValue(Storage_Key.STR_NAME, Storage_Key.STR_ID, tmpStorageName.Replace("\"", ""), out tmpSTR_ID);
 									}
 
 									// Only a non-empty name that matched nothing is logged, so

@@ -11,13 +11,10 @@ using ValvoNia.Base;
 using ValvoNia.Base.Extensions;
 using NormeLin;
 using NormeLin.Base;
-using NormeLin.ReferenceTableNs;
-using NormeLin.Base.ColumnFind;
 using Jalvavel.Forms;
 using Jalvavel.Forms.Base;
 using Jalvavel.Forms.Data;
 using Jalvavel.Forms.Data.Link;
-using Jalvavel.Interfaces.Data.Customer.Properties;
 using VelviLor;
 using NormeLin.Plm;
 using NormeLin.Base.Link;
@@ -26,16 +23,14 @@ using Jalvavel.Processes.Api.Link;
 using Jalvavel.Processes.Api.Model.Link;
 using Jalvavel.Processes.Base.Link;
 
-using ZalneBex.Customer;
-using Jalvavel.Forms.Base.Customer;
 using NormeLin.Base.Customer;
 using ValvoNia.Base.Xls;
 using NormeLin.Base.Lock;
 
 namespace Jalvavel.Interfaces.Data.Customer.Excel.Import
 {
-    [ValvoNia.Base.Attributes.LinkObjectInfo(NormeLin.Base.Link.TablesDefinition.DataLinkType.Customer, ZalneBex.Base.Link.LinkType.Excel, ZalneBex.Base.Link.LinkDirection.Import)]
-    public class Import : BackgroundImport, ILinkImport
+    [ValvoNia.Base.Attributes.LinkObjectInfo(DataLinkType.Customer)]
+    public class Import : BackgroundImport, IDataImport, ILinkImport
     {
         bool _modifierReference = false;
         ImportOptions _Options = null;
@@ -728,14 +723,14 @@ namespace Jalvavel.Interfaces.Data.Customer.Excel.Import
         /// The file type is chosen by extension only, case-insensitive: .xls or .xlsx; any other
         /// extension throws.
         /// </summary>
-        static Core.Base.Xls.SpWorkBook _Read(string sFilePath)
+        static ValvoNia.Base.Xls.SpWorkBook _Read(string sFilePath)
         {
             if (string.IsNullOrWhiteSpace(sFilePath))
             {
                 throw new ArgumentNullException("Le fichier en entrée est null.");
             }
 
-            Core.Base.Xls.SpWorkBook objWorkBook = new Core.Base.Xls.SpWorkBook();
+            ValvoNia.Base.Xls.SpWorkBook objWorkBook = new ValvoNia.Base.Xls.SpWorkBook();
 
             try
             {

@@ -29,7 +29,7 @@ namespace Jalvavel.Interfaces.Plm.Brararo.Imp1
 
 		/// <summary>
 		/// Every text box writes into ImportOptions on each keystroke (OnPropertyChanged), except
-		/// textBoxX9, whose RondDiametre binding uses the default mode and only updates when the
+		/// textBoxX9, whose RondDiameter binding uses the default mode and only updates when the
 		/// field is validated.
 		/// </summary>
 		private void InitializeComponent()
@@ -128,7 +128,7 @@ namespace Jalvavel.Interfaces.Plm.Brararo.Imp1
 			this.textBoxX6.BackColor = System.Drawing.Color.White;
 			this.textBoxX6.Border.Class = "TextBoxBorder";
 			this.textBoxX6.Border.CornerType = DevComponents.DotNetBar.eCornerType.Square;
-			this.textBoxX6.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.bsOptions, "Droite", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+			this.textBoxX6.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.bsOptions, "PartRight", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
 			this.textBoxX6.DisabledBackColor = System.Drawing.Color.White;
 			this.textBoxX6.ForeColor = System.Drawing.Color.Black;
 			this.textBoxX6.Location = new System.Drawing.Point(102, 34);
@@ -139,7 +139,7 @@ namespace Jalvavel.Interfaces.Plm.Brararo.Imp1
 			this.textBoxX5.BackColor = System.Drawing.Color.White;
 			this.textBoxX5.Border.Class = "TextBoxBorder";
 			this.textBoxX5.Border.CornerType = DevComponents.DotNetBar.eCornerType.Square;
-			this.textBoxX5.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.bsOptions, "Gauche", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+			this.textBoxX5.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.bsOptions, "PartLeft", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
 			this.textBoxX5.DisabledBackColor = System.Drawing.Color.White;
 			this.textBoxX5.ForeColor = System.Drawing.Color.Black;
 			this.textBoxX5.Location = new System.Drawing.Point(102, 7);
@@ -199,7 +199,7 @@ namespace Jalvavel.Interfaces.Plm.Brararo.Imp1
 			this.textBoxX7.BackColor = System.Drawing.Color.White;
 			this.textBoxX7.Border.Class = "TextBoxBorder";
 			this.textBoxX7.Border.CornerType = DevComponents.DotNetBar.eCornerType.Square;
-			this.textBoxX7.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.bsOptions, "Oblong_L", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+			this.textBoxX7.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.bsOptions, "SlotLength", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
 			this.textBoxX7.DisabledBackColor = System.Drawing.Color.White;
 			this.textBoxX7.ForeColor = System.Drawing.Color.Black;
 			this.textBoxX7.Location = new System.Drawing.Point(102, 35);
@@ -210,7 +210,7 @@ namespace Jalvavel.Interfaces.Plm.Brararo.Imp1
 			this.textBoxX8.BackColor = System.Drawing.Color.White;
 			this.textBoxX8.Border.Class = "TextBoxBorder";
 			this.textBoxX8.Border.CornerType = DevComponents.DotNetBar.eCornerType.Square;
-			this.textBoxX8.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.bsOptions, "Diametre", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+			this.textBoxX8.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.bsOptions, "SlotDiameter", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
 			this.textBoxX8.DisabledBackColor = System.Drawing.Color.White;
 			this.textBoxX8.ForeColor = System.Drawing.Color.Black;
 			this.textBoxX8.Location = new System.Drawing.Point(102, 9);
@@ -285,7 +285,7 @@ namespace Jalvavel.Interfaces.Plm.Brararo.Imp1
 			this.textBoxX3.BackColor = System.Drawing.Color.White;
 			this.textBoxX3.Border.Class = "TextBoxBorder";
 			this.textBoxX3.Border.CornerType = DevComponents.DotNetBar.eCornerType.Square;
-			this.textBoxX3.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.bsOptions, "NotchRayon", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+			this.textBoxX3.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.bsOptions, "NotchRadius", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
 			this.textBoxX3.DisabledBackColor = System.Drawing.Color.White;
 			this.textBoxX3.ForeColor = System.Drawing.Color.Black;
 			this.textBoxX3.Location = new System.Drawing.Point(102, 67);
@@ -296,7 +296,7 @@ namespace Jalvavel.Interfaces.Plm.Brararo.Imp1
 			this.textBoxX2.BackColor = System.Drawing.Color.White;
 			this.textBoxX2.Border.Class = "TextBoxBorder";
 			this.textBoxX2.Border.CornerType = DevComponents.DotNetBar.eCornerType.Square;
-			this.textBoxX2.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.bsOptions, "NotchLargeur", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+			this.textBoxX2.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.bsOptions, "NotchWidth", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
 			this.textBoxX2.DisabledBackColor = System.Drawing.Color.White;
 			this.textBoxX2.ForeColor = System.Drawing.Color.Black;
 			this.textBoxX2.Location = new System.Drawing.Point(102, 41);
@@ -307,7 +307,7 @@ namespace Jalvavel.Interfaces.Plm.Brararo.Imp1
 			this.textBoxX1.BackColor = System.Drawing.Color.White;
 			this.textBoxX1.Border.Class = "TextBoxBorder";
 			this.textBoxX1.Border.CornerType = DevComponents.DotNetBar.eCornerType.Square;
-			this.textBoxX1.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.bsOptions, "NotchLongueur", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+			this.textBoxX1.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.bsOptions, "NotchLength", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
 			this.textBoxX1.DisabledBackColor = System.Drawing.Color.White;
 			this.textBoxX1.ForeColor = System.Drawing.Color.Black;
 			this.textBoxX1.Location = new System.Drawing.Point(102, 16);
@@ -381,7 +381,7 @@ namespace Jalvavel.Interfaces.Plm.Brararo.Imp1
 			this.tbNuance.BackColor = System.Drawing.Color.White;
 			this.tbNuance.Border.Class = "TextBoxBorder";
 			this.tbNuance.Border.CornerType = DevComponents.DotNetBar.eCornerType.Square;
-			this.tbNuance.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.bsOptions, "Nuance", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+			this.tbNuance.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.bsOptions, "Grade", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
 			this.tbNuance.DisabledBackColor = System.Drawing.Color.White;
 			this.tbNuance.ForeColor = System.Drawing.Color.Black;
 			this.tbNuance.Location = new System.Drawing.Point(102, 14);
@@ -397,15 +397,15 @@ namespace Jalvavel.Interfaces.Plm.Brararo.Imp1
 			this.lblNuance.TabIndex = 0;
 			this.lblNuance.Text = "Nuance";
 			// upImportUnit
-			this.upImportUnit.DataBindings.Add(new System.Windows.Forms.Binding("SP_UniteObject", this.bsOptions, "SP_Unite", true));
-			this.upImportUnit.DataBindings.Add(new System.Windows.Forms.Binding("SP_Unite", this.bsOptions, "SP_Unite", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+			this.upImportUnit.DataBindings.Add(new System.Windows.Forms.Binding("SP_UniteObject", this.bsOptions, "Unit", true));
+			this.upImportUnit.DataBindings.Add(new System.Windows.Forms.Binding("SP_Unite", this.bsOptions, "Unit", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
 			this.upImportUnit.Location = new System.Drawing.Point(26, 12);
 			this.upImportUnit.MaximumSize = new System.Drawing.Size(250, 20);
 			this.upImportUnit.MinimumSize = new System.Drawing.Size(250, 20);
 			this.upImportUnit.Name = "upImportUnit";
 			this.upImportUnit.Size = new System.Drawing.Size(250, 20);
 			this.upImportUnit.SP_Type = ValvoNia.Base.Enums.MeasurementType.Length;
-			this.upImportUnit.SP_Unite = ValvoNia.Base.Enums.Unite.Milimeter;
+			this.upImportUnit.SP_Unite = ValvoNia.Base.Enums.Unite.Metrique;
 			this.upImportUnit.SP_UniteObject = 1;
 			this.upImportUnit.TabIndex = 0;
 			this.upImportUnit.Visible = false;
@@ -444,7 +444,7 @@ namespace Jalvavel.Interfaces.Plm.Brararo.Imp1
 			this.textBoxX9.BackColor = System.Drawing.Color.White;
 			this.textBoxX9.Border.Class = "TextBoxBorder";
 			this.textBoxX9.Border.CornerType = DevComponents.DotNetBar.eCornerType.Square;
-			this.textBoxX9.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.bsOptions, "RondDiametre", true));
+			this.textBoxX9.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.bsOptions, "RondDiameter", true));
 			this.textBoxX9.DisabledBackColor = System.Drawing.Color.White;
 			this.textBoxX9.ForeColor = System.Drawing.Color.Black;
 			this.textBoxX9.Location = new System.Drawing.Point(102, 8);
@@ -479,7 +479,7 @@ namespace Jalvavel.Interfaces.Plm.Brararo.Imp1
 		private System.ComponentModel.IContainer components = null;
 
 		/// <summary>
-		/// Hidden, but both SP_UniteObject and SP_Unite stay bound to SP_Unite, so the unit still
+		/// Hidden, but both SP_UniteObject and SP_Unite stay bound to Unit, so the unit still
 		/// flows to and from the options object.
 		/// </summary>
 		internal ElnoRa.UnitPicker upImportUnit;

@@ -65,7 +65,7 @@ namespace Jalvavel.Interfaces.Plm.Brararo.Imp1
             bgwImport.LogEnabled = true;
 
             // Vérification de la licence logiciel:
-            if (!CheckLicense()) throw new ProtectException(null);
+            if (!CheckLicense()) throw new ProtectException((string)null);
 
             string camFileName = Path.Combine(Variables.TempDirectory, Variables.TempImportCamFileName);
             // Clears the previous run's output, since every part below is appended to this file.
@@ -119,7 +119,7 @@ namespace Jalvavel.Interfaces.Plm.Brararo.Imp1
         public override DialogResult ShowDialogOptions()
         {
             // Vérification de la licence logiciel:
-            if (!CheckLicense()) throw new ProtectException(null);
+            if (!CheckLicense()) throw new ProtectException((string)null);
 
             DialogResult res = DialogResult.None;
             // Opens with the current options object, so edits made in the dialog apply directly to

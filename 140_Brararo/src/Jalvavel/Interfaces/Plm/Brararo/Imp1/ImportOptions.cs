@@ -1,5 +1,6 @@
 using System;
 using ValvoNia.Base;
+using Enums = ValvoNia.Base.Enums;
 using ElnoRa.Link;
 using System.Xml.Serialization;
 

@@ -1,0 +1,11 @@
+namespace Jalvavel.Interfaces.ZalleDex.File
+{
+    /// <summary>
+    /// Type d'usinage lu dans le fichier.
+    /// </summary>
+    public enum ToolingType
+    {
+        Drilling,
+        Marking
+    }
+}
