@@ -1,6 +1,7 @@
 namespace Jalvavel.Interfaces.Garvevan.Sap
 {
     using System.Diagnostics;
+    using ValvoNia.Base.Extensions;
 
     /// <summary>
     /// Debugger view of a bar or part detail.

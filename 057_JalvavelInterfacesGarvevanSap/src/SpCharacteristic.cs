@@ -48,7 +48,7 @@ namespace Jalvavel.Interfaces.Garvevan.Sap
         /// Name comes from Atnam. Only the value field that matches the chosen Type is filled, and
         /// the other keeps its default.
         /// </summary>
-        internal SpCharacteristic(SAPWorkcentreService.Char SAPChar)
+        internal SpCharacteristic(Char SAPChar)
         {
             this.Name = SAPChar.Atnam;
             this.Type = SAPChar.Atfor == "NUM" ? CharacteristicDataType.Alpha : CharacteristicDataType.Numeric;

@@ -1,4 +1,3 @@
-using Jalvavel.SmartReportLayer.OData;
 using System;
 
 namespace Jalvavel.Interfaces.Garvevan.Sap

@@ -1,5 +1,3 @@
-using PriroBex.Base.Sap.ProfileClass;
-using Jalvavel.SmartReportLayer.OData;
 using System;
 using System.Collections.Generic;
 

@@ -102,7 +102,7 @@ namespace Jalvavel.Interfaces.BeltaDex.ImportProject
             // 
             // upImportUnit
             // 
-            this.upImportUnit.DataBindings.Add(new System.Windows.Forms.Binding("SP_Unite", this.bsOptions, "ImportUnit", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.upImportUnit.DataBindings.Add(new System.Windows.Forms.Binding("SP_Unite", this.bsOptions, "Unit", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this.upImportUnit.Location = new System.Drawing.Point(475, 12);
             this.upImportUnit.MaximumSize = new System.Drawing.Size(250, 20);
             this.upImportUnit.MinimumSize = new System.Drawing.Size(250, 20);
@@ -110,7 +110,7 @@ namespace Jalvavel.Interfaces.BeltaDex.ImportProject
             this.upImportUnit.Size = new System.Drawing.Size(250, 20);
             this.upImportUnit.SP_Type = (ValvoNia.Base.Enums.MeasurementType)(MeasurementType.Pos);
             this.upImportUnit.SP_Unite = (ValvoNia.Base.Enums.Unite)(Unite.mm);
-            this.upImportUnit.SP_UniteObject = ((object)(Unite.mm));
+            this.upImportUnit.SP_UniteObject = ((int)(Unite.mm));
             this.upImportUnit.TabIndex = 0;
             this.upImportUnit.Visible = false;
             // 
@@ -154,7 +154,7 @@ namespace Jalvavel.Interfaces.BeltaDex.ImportProject
             this.txtPartRight.BackColor = System.Drawing.Color.White;
             this.txtPartRight.Border.Class = "TextBoxBorder";
             this.txtPartRight.Border.CornerType = DevComponents.DotNetBar.eCornerType.Square;
-            this.txtPartRight.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.bsOptions, "NestPartRight", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.txtPartRight.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.bsOptions, "PartRight", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this.txtPartRight.DisabledBackColor = System.Drawing.Color.White;
             this.txtPartRight.ForeColor = System.Drawing.Color.Black;
             this.txtPartRight.Location = new System.Drawing.Point(102, 41);
@@ -168,7 +168,7 @@ namespace Jalvavel.Interfaces.BeltaDex.ImportProject
             this.txtPartLeft.BackColor = System.Drawing.Color.White;
             this.txtPartLeft.Border.Class = "TextBoxBorder";
             this.txtPartLeft.Border.CornerType = DevComponents.DotNetBar.eCornerType.Square;
-            this.txtPartLeft.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.bsOptions, "NestPartLeft", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.txtPartLeft.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.bsOptions, "PartLeft", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this.txtPartLeft.DisabledBackColor = System.Drawing.Color.White;
             this.txtPartLeft.ForeColor = System.Drawing.Color.Black;
             this.txtPartLeft.Location = new System.Drawing.Point(102, 14);
@@ -264,7 +264,7 @@ namespace Jalvavel.Interfaces.BeltaDex.ImportProject
             // tbmLength2
             // 
             this.tbmLength2.BackColor = System.Drawing.Color.Transparent;
-            this.tbmLength2.DataBindings.Add(new System.Windows.Forms.Binding("SP_Dimension", this.bsOptions, "NestActionSl", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.tbmLength2.DataBindings.Add(new System.Windows.Forms.Binding("SP_Val", this.bsOptions, "NotchLength2", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this.tbmLength2.Location = new System.Drawing.Point(211, 93);
             this.tbmLength2.Margin = new System.Windows.Forms.Padding(0);
             this.tbmLength2.MaximumSize = new System.Drawing.Size(1000, 20);
@@ -280,7 +280,7 @@ namespace Jalvavel.Interfaces.BeltaDex.ImportProject
             // tbmLength1
             // 
             this.tbmLength1.BackColor = System.Drawing.Color.Transparent;
-            this.tbmLength1.DataBindings.Add(new System.Windows.Forms.Binding("SP_Dimension", this.bsOptions, "NestActionSl2", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.tbmLength1.DataBindings.Add(new System.Windows.Forms.Binding("SP_Val", this.bsOptions, "NotchLength1", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this.tbmLength1.Location = new System.Drawing.Point(211, 67);
             this.tbmLength1.Margin = new System.Windows.Forms.Padding(0);
             this.tbmLength1.MaximumSize = new System.Drawing.Size(1000, 20);
@@ -298,7 +298,7 @@ namespace Jalvavel.Interfaces.BeltaDex.ImportProject
             this.tbCode2.BackColor = System.Drawing.Color.White;
             this.tbCode2.Border.Class = "TextBoxBorder";
             this.tbCode2.Border.CornerType = DevComponents.DotNetBar.eCornerType.Square;
-            this.tbCode2.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.bsOptions, "NestActionSl2Code", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.tbCode2.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.bsOptions, "NotchCode2", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this.tbCode2.DisabledBackColor = System.Drawing.Color.White;
             this.tbCode2.ForeColor = System.Drawing.Color.Black;
             this.tbCode2.Location = new System.Drawing.Point(102, 92);
@@ -322,7 +322,7 @@ namespace Jalvavel.Interfaces.BeltaDex.ImportProject
             this.tbCode1.BackColor = System.Drawing.Color.White;
             this.tbCode1.Border.Class = "TextBoxBorder";
             this.tbCode1.Border.CornerType = DevComponents.DotNetBar.eCornerType.Square;
-            this.tbCode1.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.bsOptions, "NestActionSlCode", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.tbCode1.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.bsOptions, "NotchCode1", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this.tbCode1.DisabledBackColor = System.Drawing.Color.White;
             this.tbCode1.ForeColor = System.Drawing.Color.Black;
             this.tbCode1.Location = new System.Drawing.Point(102, 67);
@@ -344,7 +344,7 @@ namespace Jalvavel.Interfaces.BeltaDex.ImportProject
             // tbmToolOverlap
             // 
             this.tbmToolOverlap.BackColor = System.Drawing.Color.Transparent;
-            this.tbmToolOverlap.DataBindings.Add(new System.Windows.Forms.Binding("SP_Dimension", this.bsOptions, "NestActionOverlap", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.tbmToolOverlap.DataBindings.Add(new System.Windows.Forms.Binding("SP_Val", this.bsOptions, "ToolOverlap", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this.tbmToolOverlap.Location = new System.Drawing.Point(102, 14);
             this.tbmToolOverlap.Margin = new System.Windows.Forms.Padding(0);
             this.tbmToolOverlap.MaximumSize = new System.Drawing.Size(1000, 20);
@@ -380,7 +380,7 @@ namespace Jalvavel.Interfaces.BeltaDex.ImportProject
             // chbRectangularTool1
             // 
             this.chbRectangularTool1.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
-            this.chbRectangularTool1.DataBindings.Add(new System.Windows.Forms.Binding("Checked", this.bsOptions, "NestRectangular", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.chbRectangularTool1.DataBindings.Add(new System.Windows.Forms.Binding("Checked", this.bsOptions, "RectangularShapeTool1", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this.chbRectangularTool1.Location = new System.Drawing.Point(326, 64);
             this.chbRectangularTool1.Name = "chbRectangularTool1";
             this.chbRectangularTool1.Size = new System.Drawing.Size(13, 23);
@@ -390,7 +390,7 @@ namespace Jalvavel.Interfaces.BeltaDex.ImportProject
             // chbRectangularTool2
             // 
             this.chbRectangularTool2.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
-            this.chbRectangularTool2.DataBindings.Add(new System.Windows.Forms.Binding("Checked", this.bsOptions, "NestRectangularCode2", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.chbRectangularTool2.DataBindings.Add(new System.Windows.Forms.Binding("Checked", this.bsOptions, "RectangularShapeTool2", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this.chbRectangularTool2.Location = new System.Drawing.Point(326, 90);
             this.chbRectangularTool2.Name = "chbRectangularTool2";
             this.chbRectangularTool2.Size = new System.Drawing.Size(13, 23);

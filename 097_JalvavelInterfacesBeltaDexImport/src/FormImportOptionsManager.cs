@@ -1,3 +1,4 @@
+using Core = ValvoNia;
 using System.Windows.Forms;
 using ElnoRa;
 using Jalvavel.Forms.Data.Link;

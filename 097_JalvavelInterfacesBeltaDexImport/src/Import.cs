@@ -93,7 +93,7 @@ namespace Jalvavel.Interfaces.BeltaDex.ImportProject
             // The licence is checked again here because the background work can start without the
             // options dialog having been shown.
             if (!CheckLicense())
-                throw new ProtectException(null);
+                throw new ProtectException((string)null);
 
             DoProjectImport(filePath, bgwImport, options);
 
@@ -102,7 +102,7 @@ namespace Jalvavel.Interfaces.BeltaDex.ImportProject
         public override DialogResult ShowDialogOptions()
         {
             if (!CheckLicense())
-                throw new ProtectException(null);
+                throw new ProtectException((string)null);
 
             var dRes = DialogResult.None;
             using (var form = new FormImportOptionsManager(options, readOnly))

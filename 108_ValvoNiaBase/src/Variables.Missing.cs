@@ -64,5 +64,12 @@ namespace ValvoNia.Base
         public const string TempImportDstvFolder = "ImportDstv";
         public const string CAM3DPaName_Dstv = "aReportDataDef_M_CAM3Dpa_dstv.def";
         public const string CAM3DPaTeklaSubDirectory = "attributes";
+
+        // Another version's texts that Jalvavel.Interfaces.Zenrera's job export (179) takes its name from; the texts did not come
+        // with the commit (empty, as a screen's text that did not come).
+        public static class Resources
+        {
+            public static string FabjobExportPartListExportTitle => "";
+        }
     }
 }

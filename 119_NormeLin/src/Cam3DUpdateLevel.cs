@@ -171,6 +171,8 @@ namespace NormeLin
         Plm,
         // Other-version level that 166 (Ralnenex export, loading only the parts' Cam3D) names; own value at the end (chosen).
         Minimum,
+        // Other-version level that 179 (Zenrera job export, loading the parts' project structure) names; own value at the end (chosen).
+        ProjectStructure,
 
 	}
 }

@@ -41,7 +41,10 @@ namespace Jalvavel.Interfaces.Plugins.Tests
             // Its constructor asks the licence manager (VelviLor.Manager, over the missing native Sentinel library) for
             // its feature before anything else; past it, a run's worker takes the program's culture (Variables.Culture, read
             // through the hidden strings) and then reads the bar named by the feedback file from the database.
-            var error = Assert.IsType<TargetInvocationException>(Record.Exception(() => item.GetInstance()));
+            // GetInstance fails; after the constructor's error it searches the loaded assemblies, and which error comes out
+            // depends on their order (ElnoRa's types do not all load under Mono), so the constructor is called as it calls it.
+            Assert.NotNull(Record.Exception(() => item.GetInstance()));
+            var error = Assert.Throws<TargetInvocationException>(() => System.Activator.CreateInstance(item.TypeObject));
             Assert.IsType<TypeInitializationException>(error.InnerException);
         }
 

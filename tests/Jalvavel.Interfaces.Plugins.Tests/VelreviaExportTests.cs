@@ -10,17 +10,18 @@ namespace Jalvavel.Interfaces.Plugins.Tests
     // (VelviLor.Manager, over the missing native Sentinel library); their runs then read the PLM database and the
     // customer's ODBC source. What runs before: the loader's listing and the stored options the exports read and write
     // through LinkDllLoader (a password is not: it is stored encrypted with ValvoNia.Single's fixed key, which did not
-    // come with the commit, so setting one throws). The stock import stays out of the build (053's NestDorrevikImport is not built).
+    // come with the commit, so setting one throws). The stock import's constructor stops at the same licence manager.
     public class VelreviaExportTests
     {
         private const string Plugin = "Jalvavel.Interfaces.Velrevia";
 
         [Fact]
-        public void The_loader_finds_the_feedback_export_and_the_job_export()
+        public void The_loader_finds_the_feedback_export_the_job_export_and_the_stock_import()
         {
             LinkDllLoader loader = LinkDllLoader.GetDllLoader(PluginLoader.DllPath(Plugin));
             Assert.Equal("Jalvavel.Interfaces.Velrevia.FeedbackExport.Export", Assert.Single(loader.LinkObjectCollection.GetItems(LinkType.FeedbackDataExport, -1)).TypeObject.FullName);
             Assert.Equal("Jalvavel.Interfaces.Velrevia.StockExport.Export", Assert.Single(loader.LinkObjectCollection.GetItems(LinkType.FabricationJobExport, -1)).TypeObject.FullName);
+            Assert.Equal("Jalvavel.Interfaces.Velrevia.StockImport.Import", Assert.Single(loader.LinkObjectCollection.GetItems(LinkType.NestingStockImport, -1)).TypeObject.FullName);
         }
 
         [Fact]

@@ -3,7 +3,6 @@ using ValvoNia.Base;
 using ValvoNia.Base.Collections;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
-using ValvoNia.UI.Extensions;
 using NormeLin;
 using NormeLin.Plm.Neststk;
 using NormeLin.Plm.Nestdet;
@@ -24,7 +23,7 @@ using System.Windows.Forms;
 namespace Jalvavel.Interfaces.Velrevia.StockImport
 {
   /// Optimization import.
-  public class Import : NestDorrevikImport
+  public class Import : NestDorrevikImport, INestDorrevikImport
   {
     /// Has import options.
     public override bool HasOptions => true;

@@ -21,7 +21,7 @@ namespace Jalvavel.Interfaces.Garvevan.Sap.OdPImport
             base.Dispose(disposing);
         }
 
-        internal SpDateTimeInput dtiImportStartDate;
+        internal ValvoNia.UI.SpDateTimeInput dtiImportStartDate;
         internal DevComponents.DotNetBar.PanelEx pnlDateRange;
         internal DevComponents.DotNetBar.LabelX lblStartDate;
         internal DevComponents.DotNetBar.PanelEx pnlProject;

@@ -5,13 +5,11 @@ using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
 using ValvoNia.Base.Module;
-using ValvoNia.Base.Nesting;
 using ValvoNia.Base.Tools;
 using NormeLin.Plm.GrpFab;
 using NormeLin.Plm.Part;
 using Jalvavel.Forms;
 using Jalvavel.Forms.Data.Link;
-using Jalvavel.Interfaces.FabtrolPro.Properties;
 using Jalvavel.Interfaces.Plm.PartImport;
 using VelviLor;
 using Jalvavel.Processes;
@@ -32,7 +30,7 @@ using Tuple = System.Tuple;
 namespace Jalvavel.Interfaces.FabtrolPro.Job
 {
     #region module Variable
-    public class Import : BackgroundImport, Jalvavel.Processes.Base.Link.IFabricationJobImport
+    public class Import : BackgroundImport, Jalvavel.Processes.Api.Model.Link.IFabricationJobImport
     {
         #region Variable
         /// <summary>
@@ -141,7 +139,7 @@ namespace Jalvavel.Interfaces.FabtrolPro.Job
 
             if (!CheckLicense())
             {
-                throw new VelviLor.ProtectException(null);
+                throw new VelviLor.ProtectException((string)null);
             }
 
             #region Logique de connection, importation de différents fichiers, algorythme, etc...
@@ -597,12 +595,12 @@ namespace Jalvavel.Interfaces.FabtrolPro.Job
         {
             if (!CheckLicense())
             {
-                throw new VelviLor.ProtectException(null);
+                throw new VelviLor.ProtectException((string)null);
             }
 
             var color = DialogResult.None;
 
-            using (var db = new Jalvavel.Interfaces.FabtrolPro.FormImportOptionsManager(_Options, m_readOnly))
+            using (var db = new Jalvavel.Interfaces.FabtrolPro.Job.FormImportOptionsManager(_Options, m_readOnly))
             {
                 db.Load();
                 color = db.ShowDialog();
@@ -627,9 +625,9 @@ namespace Jalvavel.Interfaces.FabtrolPro.Job
                 _Options = reqOptions;
 
                 // The default application unit overrides the unit stored in the options.
-                if (Core.Base.Param.UniteDefaut)
+                if (ValvoNia.Base.Param.UniteDefaut)
                 {
-                    _Options.Unit = Core.Base.Param.Unite;
+                    _Options.Unit = ValvoNia.Base.Param.Unite;
                 }
             }
         }
@@ -652,9 +650,9 @@ namespace Jalvavel.Interfaces.FabtrolPro.Job
             if (_Options == null)
                 _Options = new ImportOptions();
 
-            if (Core.Base.Param.UniteDefaut)
+            if (ValvoNia.Base.Param.UniteDefaut)
             {
-                _Options.Unit = Core.Base.Param.Unite;
+                _Options.Unit = ValvoNia.Base.Param.Unite;
             }
 
             if (!Resolved)

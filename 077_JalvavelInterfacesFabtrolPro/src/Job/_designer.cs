@@ -30,7 +30,7 @@ namespace Jalvavel.Interfaces.FabtrolPro.Job {
                 FabtrolProConnector connector = new FabtrolProConnector(this.importOptions.GetFabtrolConnectionInfo());
                 try {
                     connector.Login(this.importOptions.UserName, this.importOptions.Password);
-                    ElnoRa.MessageBox.Show(ValvoNia.Base.Traduction.TradWord("Connexion établie avec succès."), "Vérification de connexion", ValvoNia.Base.Enums.SP_Message_Image.Ok);
+                    ElnoRa.MessageBox.Show(ValvoNia.Base.Traduction.TradWord("Connexion établie avec succès."), "Vérification de connexion", ValvoNia.Base.Enums.SP_Message_Image.ImageSuccess);
                 } finally {
                     if ((connector != null)) {
                         ((System.IDisposable)(connector)).Dispose();

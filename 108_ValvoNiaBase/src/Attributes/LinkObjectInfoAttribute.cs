@@ -31,4 +31,14 @@ public class LinkObjectInfoAttribute : Attribute
     public LinkObjectInfoAttribute(ProjectObjectTypeLocal type) : this((int)type)
     {
     }
+
+    /// <summary>Link identifiers of another version, named by link object type (value chosen).</summary>
+    public enum LinkObjectType
+    {
+        FabricationJob = 7,
+    }
+
+    public LinkObjectInfoAttribute(LinkObjectType type) : this((int)type)
+    {
+    }
 }

@@ -1794,7 +1794,12 @@ namespace ValvoNia.Base.Enums
         // Other-version member that 046's Evvetia import options give their unit picker; own value (chosen).
         Computer = 38,
         // Other-version member that 107's stock import options give their unit picker; own value (chosen).
-        NA = 39
+        NA = 39,
+        // Other-version member that 097's BeltaDex import options give their unit picker; own value (chosen).
+        Pos = 40,
+        // Other-version members that 142's stock browse grid gives its count and flag columns; own values (chosen).
+        Nombre = 41,
+        Bool = 42
     };
 
     /// <summary>
@@ -2220,7 +2225,12 @@ namespace ValvoNia.Base.Enums
         Rectangulaire = 54,
         Libre = 55,
         /// <summary>Nesting of specific parts (Jalvavel.Interfaces.Bit's DPR export lists its workstations, another version); no part gives its value.</summary>
-        PartSpec = 56 // chosen
+        PartSpec = 56, // chosen
+        // Other-version member: the milling nesting type, for which 101's stock import always applies material equivalences; own value (chosen).
+        FRAISAGE = 57,
+        // Other-version members: the nesting types that 033's stock import refuses (OF) and whose pieces it skips without a stock code (BaP); own values (chosen).
+        BaP = 58,
+        OF = 59
     }
 
     /// <summary>

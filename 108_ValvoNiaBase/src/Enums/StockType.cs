@@ -80,6 +80,8 @@ namespace ValvoNia.Base.Enums
         Part = 58,
         RemainderPart = 59,
         WipPart = 60,
-        NonStandardPart = 61
+        NonStandardPart = 61,
+        // Other-version member that Jalvavel.Interfaces.Zenrera's bar save (179) leaves laminated bars out of its cutting file by; own value (chosen).
+        Lam = 62
     }
 }

@@ -6,15 +6,14 @@ using System.Data.SqlClient;
 using System.IO;
 using System.Text;
 using SmartXLS;
+using LPCAD.CydaRo;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
-using ValvoNia.Base.Qhd;
 using ValvoNia.Base.Xls;
 using ValvoNia.Cad.Cam;
 using NormeLin;
 using NormeLin.Base;
-using NormeLin.Base.Part;
 using NormeLin.Base.Project;
 using NormeLin.Plm.CamBuild;
 using NormeLin.Plm.Select_Part;
@@ -512,7 +511,7 @@ namespace Jalvavel.Interfaces.CydaRo.FileXLS
                 // entity types are read past and are not appended to stb.
                 while (cam.LitNextEntite())
                 {
-                    if (cam.type == CamEntitee.cmPiece)
+                    if (cam.type == CamEntitee.CAM_PIECE)
                     {
                         #region Actualisation info Cam
 

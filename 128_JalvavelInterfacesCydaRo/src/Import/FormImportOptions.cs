@@ -14,7 +14,7 @@ namespace Jalvavel.Interfaces.CydaRo.Import;
 
 /// <summary>
 /// Options dialog for a spreadsheet import. Every field is bound through bsSource to
-/// ImportOptions.InfoEchange, so the values typed here land straight in the options object handed
+/// ImportOptions's Xls* columns, so the values typed here land straight in the options object handed
 /// to the form.
 /// </summary>
 public class FormImportOptions : FormBaseExportOptions
@@ -144,7 +144,7 @@ public class FormImportOptions : FormBaseExportOptions
 		iiLine.BackgroundStyle.Class = "DateTimeInputBackground";
 		iiLine.BackgroundStyle.CornerType = eCornerType.Square;
 		iiLine.ButtonFreeText.Shortcut = eShortcut.F2;
-		iiLine.DataBindings.Add(new Binding("FirstRowIndex", bsSource, "InfoEchange.FirstRowIndex", true));
+		iiLine.DataBindings.Add(new Binding("Value", bsSource, "XlsStart", true));
 		iiLine.Location = new Point(87, 6);
 		iiLine.LockUpdateCheckedObject = true;
 		iiLine.MinValue = 0;
@@ -269,7 +269,7 @@ public class FormImportOptions : FormBaseExportOptions
 		tbPceDes.BackColor = Color.White;
 		tbPceDes.Border.Class = "TextBoxBorder";
 		tbPceDes.Border.CornerType = eCornerType.Square;
-		tbPceDes.DataBindings.Add(new Binding("Text", bsSource, "InfoEchange.PieceDescription", true));
+		tbPceDes.DataBindings.Add(new Binding("Text", bsSource, "XlsPceDes", true));
 		tbPceDes.DisabledBackColor = Color.White;
 		tbPceDes.ForeColor = Color.Black;
 		tbPceDes.Location = new Point(221, 136);
@@ -286,7 +286,7 @@ public class FormImportOptions : FormBaseExportOptions
 		tbPceSur.BackColor = Color.White;
 		tbPceSur.Border.Class = "TextBoxBorder";
 		tbPceSur.Border.CornerType = eCornerType.Square;
-		tbPceSur.DataBindings.Add(new Binding("Text", bsSource, "InfoEchange.PieceSurface", true));
+		tbPceSur.DataBindings.Add(new Binding("Text", bsSource, "XlsPceSur", true));
 		tbPceSur.DisabledBackColor = Color.White;
 		tbPceSur.ForeColor = Color.Black;
 		tbPceSur.Location = new Point(221, 113);
@@ -303,7 +303,7 @@ public class FormImportOptions : FormBaseExportOptions
 		tbPceWgh.BackColor = Color.White;
 		tbPceWgh.Border.Class = "TextBoxBorder";
 		tbPceWgh.Border.CornerType = eCornerType.Square;
-		tbPceWgh.DataBindings.Add(new Binding("Text", bsSource, "InfoEchange.PieceWeight", true));
+		tbPceWgh.DataBindings.Add(new Binding("Text", bsSource, "XlsPceWgh", true));
 		tbPceWgh.DisabledBackColor = Color.White;
 		tbPceWgh.ForeColor = Color.Black;
 		tbPceWgh.Location = new Point(221, 84);
@@ -320,7 +320,7 @@ public class FormImportOptions : FormBaseExportOptions
 		tbPceTrt.BackColor = Color.White;
 		tbPceTrt.Border.Class = "TextBoxBorder";
 		tbPceTrt.Border.CornerType = eCornerType.Square;
-		tbPceTrt.DataBindings.Add(new Binding("Text", bsSource, "InfoEchange.PieceTreat", true));
+		tbPceTrt.DataBindings.Add(new Binding("Text", bsSource, "XlsPceTrt", true));
 		tbPceTrt.DisabledBackColor = Color.White;
 		tbPceTrt.ForeColor = Color.Black;
 		tbPceTrt.Location = new Point(221, 58);
@@ -337,7 +337,7 @@ public class FormImportOptions : FormBaseExportOptions
 		tbPceMat.BackColor = Color.White;
 		tbPceMat.Border.Class = "TextBoxBorder";
 		tbPceMat.Border.CornerType = eCornerType.Square;
-		tbPceMat.DataBindings.Add(new Binding("Text", bsSource, "InfoEchange.PieceMaterial", true));
+		tbPceMat.DataBindings.Add(new Binding("Text", bsSource, "XlsPceMat", true));
 		tbPceMat.DisabledBackColor = Color.White;
 		tbPceMat.ForeColor = Color.Black;
 		tbPceMat.Location = new Point(221, 32);
@@ -354,7 +354,7 @@ public class FormImportOptions : FormBaseExportOptions
 		tbPceQty.BackColor = Color.White;
 		tbPceQty.Border.Class = "TextBoxBorder";
 		tbPceQty.Border.CornerType = eCornerType.Square;
-		tbPceQty.DataBindings.Add(new Binding("Text", bsSource, "InfoEchange.PieceQty", true));
+		tbPceQty.DataBindings.Add(new Binding("Text", bsSource, "XlsPceQty", true));
 		tbPceQty.DisabledBackColor = Color.White;
 		tbPceQty.ForeColor = Color.Black;
 		tbPceQty.Location = new Point(87, 217);
@@ -371,7 +371,7 @@ public class FormImportOptions : FormBaseExportOptions
 		tbPceNam2.BackColor = Color.White;
 		tbPceNam2.Border.Class = "TextBoxBorder";
 		tbPceNam2.Border.CornerType = eCornerType.Square;
-		tbPceNam2.DataBindings.Add(new Binding("Text", bsSource, "InfoEchange.PieceName2", true));
+		tbPceNam2.DataBindings.Add(new Binding("Text", bsSource, "XlsPceNam2", true));
 		tbPceNam2.DisabledBackColor = Color.White;
 		tbPceNam2.ForeColor = Color.Black;
 		tbPceNam2.Location = new Point(87, 188);
@@ -388,7 +388,7 @@ public class FormImportOptions : FormBaseExportOptions
 		tbPceNam.BackColor = Color.White;
 		tbPceNam.Border.Class = "TextBoxBorder";
 		tbPceNam.Border.CornerType = eCornerType.Square;
-		tbPceNam.DataBindings.Add(new Binding("Text", bsSource, "InfoEchange.PieceName", true));
+		tbPceNam.DataBindings.Add(new Binding("Text", bsSource, "XlsPceNam", true));
 		tbPceNam.DisabledBackColor = Color.White;
 		tbPceNam.ForeColor = Color.Black;
 		tbPceNam.Location = new Point(87, 162);
@@ -405,7 +405,7 @@ public class FormImportOptions : FormBaseExportOptions
 		tbAssDes.BackColor = Color.White;
 		tbAssDes.Border.Class = "TextBoxBorder";
 		tbAssDes.Border.CornerType = eCornerType.Square;
-		tbAssDes.DataBindings.Add(new Binding("Text", bsSource, "InfoEchange.AssemblyDescription", true));
+		tbAssDes.DataBindings.Add(new Binding("Text", bsSource, "XlsAssDes", true));
 		tbAssDes.DisabledBackColor = Color.White;
 		tbAssDes.ForeColor = Color.Black;
 		tbAssDes.Location = new Point(87, 136);
@@ -422,7 +422,7 @@ public class FormImportOptions : FormBaseExportOptions
 		tbAssNam.BackColor = Color.White;
 		tbAssNam.Border.Class = "TextBoxBorder";
 		tbAssNam.Border.CornerType = eCornerType.Square;
-		tbAssNam.DataBindings.Add(new Binding("Text", bsSource, "InfoEchange.AssemblyName", true));
+		tbAssNam.DataBindings.Add(new Binding("Text", bsSource, "XlsAssNam", true));
 		tbAssNam.DisabledBackColor = Color.White;
 		tbAssNam.ForeColor = Color.Black;
 		tbAssNam.Location = new Point(87, 110);
@@ -439,7 +439,7 @@ public class FormImportOptions : FormBaseExportOptions
 		tbDwgNam.BackColor = Color.White;
 		tbDwgNam.Border.Class = "TextBoxBorder";
 		tbDwgNam.Border.CornerType = eCornerType.Square;
-		tbDwgNam.DataBindings.Add(new Binding("Text", bsSource, "InfoEchange.DrawingName", true));
+		tbDwgNam.DataBindings.Add(new Binding("Text", bsSource, "XlsDwgNam", true));
 		tbDwgNam.DisabledBackColor = Color.White;
 		tbDwgNam.ForeColor = Color.Black;
 		tbDwgNam.Location = new Point(87, 84);
@@ -456,7 +456,7 @@ public class FormImportOptions : FormBaseExportOptions
 		tbComSrc.BackColor = Color.White;
 		tbComSrc.Border.Class = "TextBoxBorder";
 		tbComSrc.Border.CornerType = eCornerType.Square;
-		tbComSrc.DataBindings.Add(new Binding("Text", bsSource, "InfoEchange.CommentSource", true));
+		tbComSrc.DataBindings.Add(new Binding("Text", bsSource, "XlsComSrc", true));
 		tbComSrc.DisabledBackColor = Color.White;
 		tbComSrc.ForeColor = Color.Black;
 		tbComSrc.Location = new Point(87, 58);
@@ -473,7 +473,7 @@ public class FormImportOptions : FormBaseExportOptions
 		tbComNam.BackColor = Color.White;
 		tbComNam.Border.Class = "TextBoxBorder";
 		tbComNam.Border.CornerType = eCornerType.Square;
-		tbComNam.DataBindings.Add(new Binding("Text", bsSource, "InfoEchange.CommentName", true));
+		tbComNam.DataBindings.Add(new Binding("Text", bsSource, "XlsComNam", true));
 		tbComNam.DisabledBackColor = Color.White;
 		tbComNam.ForeColor = Color.Black;
 		tbComNam.Location = new Point(87, 32);

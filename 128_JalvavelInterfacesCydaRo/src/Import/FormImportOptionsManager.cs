@@ -4,7 +4,6 @@ using ElnoRa;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using NormeLin.Base;
-using NormeLin.Plm.Model;
 using Jalvavel.Forms;
 using Jalvavel.Forms.Data;
 using Jalvavel.Forms.Data.Link;

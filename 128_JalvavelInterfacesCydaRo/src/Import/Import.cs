@@ -8,7 +8,6 @@ using System.Windows.Forms;
 using ElnoRa;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
-using ValvoNia.Cad.Result;
 using Jalvavel.Interfaces.CydaRo.FileXLS;
 using VelviLor;
 using Jalvavel.Processes.Api;

@@ -7,7 +7,6 @@ using ValvoNia.Base.Enums;
 using Jalvavel.Processes.Api;
 using ValvoNia.Base;
 using Jalvavel.Forms.Data.Link;
-using ValvoNia.Cad.Options;
 
 using Jalvavel.Processes.Api.Model;
 using Jalvavel.Processes.Api.Model.Link;

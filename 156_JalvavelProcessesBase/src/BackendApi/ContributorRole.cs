@@ -14,5 +14,7 @@ public enum ContributorRole
     // another version's role (143's PLM main window builds its BackendApiCallerDiagnostic with it to test the diagnostic rights); value chosen
     Supervision = 4,
     // another version's role (060's ProAlpha import builds its BackendApiCallerImportData with it); value chosen
-    COMPANY = 5
+    COMPANY = 5,
+    // another version's role (093's stock file import builds its BackendApiCallerImportData with it); value chosen
+    Service = 6
 }

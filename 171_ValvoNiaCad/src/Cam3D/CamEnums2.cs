@@ -177,7 +177,9 @@ namespace ValvoNia.Cad.Cam3D
         // 116's NCX import: the model that merges the toolpaths of its files (chosen)
         CamByTool = 34,
         // 116's Elrarel import: the model its files are read into (chosen)
-        Elrarel = 35
+        Elrarel = 35,
+        // 179's Zenrera job export: the part models it lists (chosen)
+        Part3D = 36
     }
 
     /// <summary>

@@ -9,7 +9,11 @@ namespace Jalvavel.Processes.Api.Model.Link
     {
         Metric,
         Imperial,
-        FileUnit
+        FileUnit,
+        // Other-version member that 128's CydaRo import answers for an abandoned import; own value (chosen).
+        Mixed = 3,
+        // Other-version member that 142's Cymerel stock browse import (NullImportResult) answers; own value (chosen).
+        Undefined = 4
     }
 
     /// <summary>

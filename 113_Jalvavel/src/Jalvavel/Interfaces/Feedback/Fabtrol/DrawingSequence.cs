@@ -17,5 +17,8 @@ namespace Jalvavel.Interfaces.Feedback.Fabtrol
 
         [TradKeyWord("Nom")]
         Name,
+
+        // The parts are matched on their assembly's sequences (FabTrolWorker.GetPartRow); no screen offers it (chosen value).
+        Sequence = 3,
     }
 }

@@ -13,6 +13,7 @@ using Jalvavel.Interfaces.Feedback.Fabtrol.FabTrolAPI;
 using Jalvavel.Processes.Api.Link;
 using Jalvavel.Processes.Api.Model.Link;
 using Jalvavel.Processes.Base.Link;
+using Licensing = VelviLor;
 
 namespace Jalvavel.Interfaces.Feedback.Fabtrol
 {
@@ -71,9 +72,9 @@ namespace Jalvavel.Interfaces.Feedback.Fabtrol
 				LockKey key = LockKey.Key(linkId.ToString());
 
 				// All export work runs only when AddVerrou returns something other than
-				// Verrou.Locked; on Verrou.Locked the method skips straight to the finally block
+				// Verrou.ErrorLocked; on Verrou.ErrorLocked the method skips straight to the finally block
 				// and the closing log line.
-				if (LockFonction.AddVerrou(NormeLin.Base.Link.LinkExtensions.ObjectType, LockObjectType.LINK_EXPORT, key, ref lockObject) != Verrou.Locked)
+				if (LockFonction.AddVerrou("LINK", "LINK_EXPORT", key, out lockObject) != Verrou.ErrorLocked)
 				{
 					Log.WriteLog(LogEventType.Information, "Is already locked for export");
 

@@ -8,6 +8,8 @@ using Jalvavel.Processes.Api.Model;
 using System;
 using System.Data;
 using System.Windows.Forms;
+using Core = ValvoNia;
+using Controls = ElnoRa;
 
 namespace Jalvavel.Interfaces.Feedback.Fabtrol
 {

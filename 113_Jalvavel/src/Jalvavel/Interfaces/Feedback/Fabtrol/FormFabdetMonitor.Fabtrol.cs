@@ -5,10 +5,11 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
+using Core = ValvoNia;
 
 namespace Jalvavel.Interfaces.Feedback.Fabtrol
 {
-    public class FormFabdetMonitor : FormBaseDialog
+    public partial class FormFabdetMonitor : FormBaseDialog
     {
         private IContainer components = null;
         internal ButtonItem btnOk;

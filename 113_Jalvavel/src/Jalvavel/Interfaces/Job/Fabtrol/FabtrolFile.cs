@@ -261,12 +261,12 @@ namespace Jalvavel.Interfaces.Job.Fabtrol
         #endregion
 
         /// <summary>
-        /// The only entry that selects a reader by format. The PBDTEKLA format goes to the XML
+        /// The only entry that selects a reader by format. The XML format (the PBD Tekla solution file) goes to the XML
         /// solution reader, and every other format is treated as Excel.
         /// </summary>
         public string Read()
         {
-            if (this.options.Format == FabtrolJobImportFileFormat.PBDTEKLA )            
+            if (this.options.Format == FabtrolJobImportFileFormat.XML)
                 return ReadSolution();
             else
                 return ReadExcel();

@@ -2,7 +2,7 @@ using System;
 using Jalvavel;
 using ValvoNia.Base;
 using ValvoNia.Base.DllImport;
-using ValvoNia.Base.DllImport.Btrieve;
+using static ValvoNia.Base.DllImport.Btrieve;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Remoting;
 using NormeLin.Plm;
@@ -187,7 +187,7 @@ namespace Jalvavel.Interfaces.Telvabex.FeedbackImport
                         OnLog(LogEventType.Information, string.Format("Ajout de \"{0}\" fiches", dataSet.Feedback.Rows.Count), "");
 
                         string error = "";
-                        if (dataSet.UpdateDB(ref error, ConnexionManager.PlmMain, 60) != UpdateError.Ok)
+                        if (dataSet.UpdateDB(ref error, ConnexionManager.PlmMain, 60) != UpdateError.None)
                             throw new Exception(error);
                     }
                     catch (Exception ex)

@@ -93,7 +93,7 @@ namespace Jalvavel.Interfaces.Telvabex.FeedbackImport
                     {
                         try
                         {
-                            Directory.ArchiveFile(filePath);
+                            ValvoNia.Base.Directory.ArchiveFile(filePath);
                         }
                         catch (Exception ex)
                         {
@@ -162,7 +162,7 @@ namespace Jalvavel.Interfaces.Telvabex.FeedbackImport
         {
             if (!CheckLicense())
             {
-                throw new ProtectException(null);
+                throw new ProtectException((string)null);
             }
             this.filePath = filePath;
             // One worker is created and reused. RunWorkerAsync throws while it is still busy, so
@@ -181,7 +181,7 @@ namespace Jalvavel.Interfaces.Telvabex.FeedbackImport
         {
             if (!CheckLicense())
             {
-                throw new ProtectException(null);
+                throw new ProtectException((string)null);
             }
             DialogResult result = DialogResult.None;
             FormImportOptionsManager formImportOptionsManager = new FormImportOptionsManager(this.options, this.readOnly);

@@ -104,7 +104,7 @@ namespace Jalvavel.Interfaces.Stock.Peldavia.Imp2.Excel.Import
             this.iiStartImportLineIndex.BackgroundStyle.Class = "DateTimeInputBackground";
             this.iiStartImportLineIndex.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
             this.iiStartImportLineIndex.ButtonFreeText.Shortcut = DevComponents.DotNetBar.eShortcut.F2;
-            this.iiStartImportLineIndex.DataBindings.Add(new System.Windows.Forms.Binding("Value", this.bsOptions, "StartImportLineIndex", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.iiStartImportLineIndex.DataBindings.Add(new System.Windows.Forms.Binding("Value", this.bsOptions, "StartLineIndex", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this.iiStartImportLineIndex.Location = new System.Drawing.Point(250, 9);
             this.iiStartImportLineIndex.MinValue = -1;
             this.iiStartImportLineIndex.Name = "iiStartImportLineIndex";

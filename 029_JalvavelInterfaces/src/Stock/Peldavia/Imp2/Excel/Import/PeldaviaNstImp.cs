@@ -1,10 +1,10 @@
 using ElnoRa.Link;
 using ValvoNia.Base;
 using ValvoNia.Base.Attributes;
+using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
 using NormeLin;
 using NormeLin.Base.Storage;
-using NormeLin.Plm.Base;
 using NormeLin.Plm.Neststk;
 using Jalvavel.Forms;
 using Jalvavel.Forms.Plm.Import.Objects;
@@ -12,8 +12,6 @@ using VelviLor;
 using Jalvavel.Processes.Api.Link;
 using Jalvavel.Processes.Api.Model.Link;
 using Jalvavel.Processes.Base.Link;
-using Jalvavel.Processes.Link;
-using Jalvavel.Processes.Plm.Common;
 using Jalvavel.Processes.Plm.Link;
 using SmartXLS;
 using System;
@@ -25,14 +23,8 @@ using System.Runtime.Serialization;
 using System.Windows.Forms;
 
 namespace Jalvavel.Interfaces.Stock.Peldavia.Imp2.Excel.Import {
-  [LinkObjectInfo(LinkType.Imp,    Id = 0,
-    LabelTrad = "ImportNestingFromExcel",
-    ToolTipTrad = "ImportNestingFromExcelText",
-    Group = LinkGroup.ImportObjects, Img16 = "img_excel1_16",
-    Img32 = "img_excel1_32",
-    Img48 = "img_excel1_48",
-    Img64 = "img_excel1_64")]
-  public class Import : NestDorrevikImport {
+  [LinkObjectInfo(0)]
+  public class Import : NestDorrevikImport, INestDorrevikImport {
 
     private FeatureInfo softProtect;
 
@@ -199,8 +191,8 @@ namespace Jalvavel.Interfaces.Stock.Peldavia.Imp2.Excel.Import {
                     object materialId = DBNull.Value;
                     // The profile is looked up first. A missing material is logged only when the
                     // profile was found, and at most one message is logged per row.
-                    if (GetTableIdValue(profileTable, "PRF_REF1", "PRF_ID", article, ref profileId)) {
-                      if (GetTableIdValue(materialTable, "MAT_NAME", "MAT_ID", material, ref materialId)) {
+                    if (GetTableIdValue(profileTable, "PRF_REF1", "PRF_ID", article, out profileId)) {
+                      if (GetTableIdValue(materialTable, "MAT_NAM", "MAT_ID", material, out materialId)) {
                         NestDorrevikImp bradavanNestDorrevikImp0 = null;
                         if(bradavanNestDorrevikImp == null)
                           bradavanNestDorrevikImp = new List<NestDorrevikImp>();
@@ -210,7 +202,7 @@ namespace Jalvavel.Interfaces.Stock.Peldavia.Imp2.Excel.Import {
                           PRF_ID = (int)profileId,
                           MAT_ID = (int)materialId,
                           NST_CLEMISE_EN_BARRE = "",
-                          NST_TYP = (int)Neststk_type_barre.prf,
+                          NST_TYP = (int)StockType.Stock,
                           NST_QTY = qty,
                           NST_LEN = length,
                           NST_CMT1 = cmt,

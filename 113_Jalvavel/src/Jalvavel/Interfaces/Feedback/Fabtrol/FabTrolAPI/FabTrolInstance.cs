@@ -3,10 +3,10 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using Microsoft.Win32;
+using Directory = System.IO.Directory;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Exceptions;
-using ValvoNia.Base.Utils;
 using Jalvavel.Interfaces.Feedback.Fabtrol.FabTrolAPI.Mapper;
 
 namespace Jalvavel.Interfaces.Feedback.Fabtrol.FabTrolAPI

@@ -9,6 +9,7 @@ using Jalvavel.Interfaces.Feedback.Fabtrol.FabTrolAPI.Mapper.IV38;
 
 namespace Jalvavel.Interfaces.Feedback.Fabtrol.FabTrolAPI
 {
+	using Enums = ValvoNia.Base.Enums;
 	/// <summary>
 	/// Wraps the shared version-specific IFtWorker behind one connection configuration and exposes
 	/// lookup and production-tracking calls that return DataTables.

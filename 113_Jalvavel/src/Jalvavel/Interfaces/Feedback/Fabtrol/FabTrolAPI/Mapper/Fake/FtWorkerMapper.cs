@@ -8,7 +8,7 @@ namespace Jalvavel.Interfaces.Feedback.Fabtrol.FabTrolAPI.Mapper.Fake
 /// DataSet. Every ProdTrack call returns the last quantity passed to SetParamQuantityComplete,
 /// whatever the other parameters were.
 /// </summary>
-public class FtWorkerMapper: IFtWorker
+public partial class FtWorkerMapper: IFtWorker
 {
 DataSet ds;
 IFtConfig config;
