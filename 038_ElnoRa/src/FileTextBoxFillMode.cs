@@ -11,7 +11,10 @@ namespace ElnoRa {
         // Other-version member that 111's PropertyExplorer sets; own value (chosen).
         WithDefaultFolder,
         // Other-version member that 017's 4D import sets on its input-file box; own value (chosen).
-        Simple
+        Simple,
+        // Other-version members that 079's simulation options set on its program box and path cells; own values (chosen).
+        RelativeToBasePath,
+        FillAndResize
     }
 
 }

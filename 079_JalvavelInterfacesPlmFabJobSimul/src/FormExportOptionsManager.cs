@@ -15,6 +15,7 @@ namespace Jalvavel.Interfaces.Plm.FabJobSimulation.Xml
     using ValvoNia.Base.Extensions;
     using NormeLin.Plm.Ws;
     using ColumnHeader = DevComponents.AdvTree.ColumnHeader;
+    using WorkstationType = ValvoNia.Base.WorkstationType;
 
     /// <summary>
     /// Export options manager class.

@@ -77,7 +77,7 @@ namespace Jalvavel.Interfaces.Plm.FabJobSimulation.Xml
                         newRow.WS_ID = (subMefIdIndex > 0) ? (object)subMefIdIndex : DBNull.Value;
                         newRow.FPI_TYP = 'N';
                         // An unrecognised name is stored as the numeric value of
-                        // FabJobPiType.None, while the raw name is still kept in FPI_NAME.
+                        // FabJobPiType.Indeterminate, while the raw name is still kept in FPI_NAME.
                         newRow.FPI_KIND = Convert.ToInt32(StringToFabJobPiType(pi.Name));
                         newRow.FPI_NAME = pi.Name;
                         newRow.FPI_UNIT = pi.Unit;
@@ -174,7 +174,7 @@ namespace Jalvavel.Interfaces.Plm.FabJobSimulation.Xml
                 }
             }
 
-            return FabJobPiType.None;
+            return FabJobPiType.Indeterminate;
         }
     }
 }

@@ -80,7 +80,7 @@ namespace Jalvavel.Interfaces.Torvonix.Stock.Excel.Import
             this.iiProfile.BackgroundStyle.Class = "DateTimeInputBackground";
             this.iiProfile.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
             this.iiProfile.ButtonFreeText.Shortcut = DevComponents.DotNetBar.eShortcut.F2;
-            this.iiProfile.DataBindings.Add(new System.Windows.Forms.Binding("Value", this.bsOptions, "Profile", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.iiProfile.DataBindings.Add(new System.Windows.Forms.Binding("Value", this.bsOptions, "ProfileMaterialColumnIndex", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this.iiProfile.Location = new System.Drawing.Point(122, 14);
             this.iiProfile.MinValue = -1;
             this.iiProfile.Name = "iiProfile";
@@ -93,7 +93,7 @@ namespace Jalvavel.Interfaces.Torvonix.Stock.Excel.Import
             this.iiType.BackgroundStyle.Class = "DateTimeInputBackground";
             this.iiType.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
             this.iiType.ButtonFreeText.Shortcut = DevComponents.DotNetBar.eShortcut.F2;
-            this.iiType.DataBindings.Add(new System.Windows.Forms.Binding("Value", this.bsOptions, "Type", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.iiType.DataBindings.Add(new System.Windows.Forms.Binding("Value", this.bsOptions, "StockTypeColumnIndex", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this.iiType.Location = new System.Drawing.Point(122, 89);
             this.iiType.MinValue = -1;
             this.iiType.Name = "iiType";
@@ -106,7 +106,7 @@ namespace Jalvavel.Interfaces.Torvonix.Stock.Excel.Import
             this.iiQuantity.BackgroundStyle.Class = "DateTimeInputBackground";
             this.iiQuantity.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
             this.iiQuantity.ButtonFreeText.Shortcut = DevComponents.DotNetBar.eShortcut.F2;
-            this.iiQuantity.DataBindings.Add(new System.Windows.Forms.Binding("Value", this.bsOptions, "Quantity", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.iiQuantity.DataBindings.Add(new System.Windows.Forms.Binding("Value", this.bsOptions, "QuantityColumnIndex", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this.iiQuantity.Location = new System.Drawing.Point(122, 64);
             this.iiQuantity.MinValue = -1;
             this.iiQuantity.Name = "iiQuantity";
@@ -119,7 +119,7 @@ namespace Jalvavel.Interfaces.Torvonix.Stock.Excel.Import
             this.iiLength.BackgroundStyle.Class = "DateTimeInputBackground";
             this.iiLength.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
             this.iiLength.ButtonFreeText.Shortcut = DevComponents.DotNetBar.eShortcut.F2;
-            this.iiLength.DataBindings.Add(new System.Windows.Forms.Binding("Value", this.bsOptions, "Length", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.iiLength.DataBindings.Add(new System.Windows.Forms.Binding("Value", this.bsOptions, "LengthColumnIndex", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this.iiLength.Location = new System.Drawing.Point(122, 41);
             this.iiLength.MinValue = -1;
             this.iiLength.Name = "iiLength";
@@ -160,7 +160,7 @@ namespace Jalvavel.Interfaces.Torvonix.Stock.Excel.Import
             // chkShowErrorLog
             // 
             this.chkShowErrorLog.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
-            this.chkShowErrorLog.DataBindings.Add(new System.Windows.Forms.Binding("Checked", this.bsOptions, "IsShowErrorLog", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.chkShowErrorLog.DataBindings.Add(new System.Windows.Forms.Binding("Checked", this.bsOptions, "ShowErrorLog", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this.chkShowErrorLog.Location = new System.Drawing.Point(288, 40);
             this.chkShowErrorLog.Name = "chkShowErrorLog";
             this.chkShowErrorLog.Size = new System.Drawing.Size(263, 20);
@@ -172,7 +172,7 @@ namespace Jalvavel.Interfaces.Torvonix.Stock.Excel.Import
             // 
             this.tbBackupPath.BackgroundStyle.Class = "TextBoxBorder";
             this.tbBackupPath.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
-            this.tbBackupPath.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.bsOptions, "BackupPath", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.tbBackupPath.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.bsOptions, "BackupFolderPath", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this.tbBackupPath.Location = new System.Drawing.Point(24, 149);
             this.tbBackupPath.Name = "tbBackupPath";
             this.tbBackupPath.Size = new System.Drawing.Size(514, 20);

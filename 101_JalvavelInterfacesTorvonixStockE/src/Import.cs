@@ -22,11 +22,12 @@ using Jalvavel.Forms.Plm.Import.Objects;
 using VelviLor;
 using Jalvavel.Processes.Api.Link;
 using Jalvavel.Processes.Api.Model.Link;
+using Jalvavel.Processes.Base.Link;
 using Jalvavel.Processes.Plm.Link;
 
 namespace Jalvavel.Interfaces.Torvonix.Stock.Excel.Import
 {
-    public class Import : NestDorrevikImport
+    public class Import : NestDorrevikImport, INestDorrevikImport
     {
         public delegate bool PostTreatment(NestDorrevikImp nestDorrevikImp, Project_Table projectTable, HashSet<string> bradavanProjectName);
         private Boolean readOnly;
@@ -219,7 +220,7 @@ namespace Jalvavel.Interfaces.Torvonix.Stock.Excel.Import
                                     NestDorrevikImp nstLineImp = new NestDorrevikImp();
 
                                     nstLineImp.NST_TYP = 2; //Nœud de stock = Profile
-                                    nstLineImp.NST_UNI = Unite.Metre;
+                                    nstLineImp.NST_UNI = Unite.Metrique;
 
                                     Boolean success;
 
@@ -228,16 +229,16 @@ namespace Jalvavel.Interfaces.Torvonix.Stock.Excel.Import
                                     // grade. Split always returns at least one element, so index 0
                                     // is present even for an empty cell.
                                     string[] profMatList = workbook.readText(j, options.ProfileMaterialColumnIndex).Split('/');
-                                    if (profMatList.Length > 0 && this.GetTableIdValue(profileTable, "PRF_ID", "PRF_NAM", profMatList[0].Trim(), ref objPrfId))
+                                    if (profMatList.Length > 0 && this.GetTableIdValue(profileTable, "PRF_NAM", "PRF_ID", profMatList[0].Trim(), out objPrfId))
                                         success = true;
                                     else
-                                        success = this.GetTableIdValue(profileTable, "PRF_ID", "PRF_NAM", profMatList[0].Trim().Replace(Constant.XlsBoundary, ""), ref objPrfId);
+                                        success = this.GetTableIdValue(profileTable, "PRF_NAM", "PRF_ID", profMatList[0].Trim().Replace(Constant.XlsBoundary, ""), out objPrfId);
                                     if (success)
                                     {
                                         nstLineImp.PRF_ID = objPrfId;
                                         // A missing grade part (no slash) is handled the same way
                                         // as an unknown grade: the row is logged and skipped.
-                                        if (profMatList.Length > 1 && this.GetTableIdValue(materialTable, "MAT_ID", "MAT_NAM", profMatList[1].Trim(), ref objMatId))
+                                        if (profMatList.Length > 1 && this.GetTableIdValue(materialTable, "MAT_NAM", "MAT_ID", profMatList[1].Trim(), out objMatId))
                                         {
                                             nstLineImp.MAT_ID = objMatId;
 
@@ -317,9 +318,9 @@ namespace Jalvavel.Interfaces.Torvonix.Stock.Excel.Import
                                     // Material equivalences are applied for cutting jobs only when
                                     // materials are kept distinct, and always for milling jobs; in
                                     // that case a row without a material is rejected below.
-                                    Boolean userEquiv = (Param.MebDistinctMaterial && nestSimpleParams.NesTyp == NestingType.COUPE) || nestSimpleParams.NesTyp == NestingType.FRAISAGE;
+                                    Boolean userEquiv = (Param.MebDistinctMaterial && nestSimpleParams.NesTyp == NestingType.Barre) || nestSimpleParams.NesTyp == NestingType.FRAISAGE;
 
-                                    Boolean byTreatment = (Param.MebDistinctTreatment && nestSimpleParams.NesTyp == NestingType.COUPE);
+                                    Boolean byTreatment = (Param.MebDistinctTreatment && nestSimpleParams.NesTyp == NestingType.Barre);
 
                                     string nestDetFilter;
                                     if (CompareFunctions.NullOrDbNull(nstLineImp.PRF_ID))
@@ -341,7 +342,6 @@ namespace Jalvavel.Interfaces.Torvonix.Stock.Excel.Import
                                     //on filtre sur les pièces sans traitement // On devra filtrer ensuite en fonction de la nuance
                                     if (byTreatment)
                                     {
-                                        // The opened parenthesis is not closed within this block.
                                         // When the row has no treatment, the value -99 is used so
                                         // that the filter matches only parts whose TRT_ID equals
                                         // -99.
@@ -350,6 +350,7 @@ namespace Jalvavel.Interfaces.Torvonix.Stock.Excel.Import
                                             nestDetFilter += "TRT_ID = " + nstLineImp.TRT_ID.ToString();
                                         else
                                             nestDetFilter += "TRT_ID = -99";
+                                        nestDetFilter += ")";
                                     }
 
                                     // A supplied post-treatment delegate can veto a row by
@@ -376,7 +377,7 @@ namespace Jalvavel.Interfaces.Torvonix.Stock.Excel.Import
                             // Progress is computed from j - 2, so the first rows of each file
                             // report a small negative percentage; ReportProgress is called only
                             // when the rounded value changes.
-                            Int32 percentNow = (int)Math.Round((j - 2) / (Double)workbook.LastRow * 100);
+                            Int32 percentNow = (int)System.Math.Round((j - 2) / (Double)workbook.LastRow * 100);
                             if (percent != percentNow)
                             {
                                 percent = percentNow;
@@ -394,7 +395,7 @@ namespace Jalvavel.Interfaces.Torvonix.Stock.Excel.Import
                     //déplacer le fichier dans un sous-dossier s'il est défini
                     if (!String.IsNullOrWhiteSpace(options.BackupFolderPath))
                     {
-                        if (Directory.Exists(options.BackupFolderPath))
+                        if (System.IO.Directory.Exists(options.BackupFolderPath))
                         {
                             try
                             {

@@ -86,7 +86,7 @@ namespace Jalvavel.Interfaces.Solvivan.StockFile2WebImport
             // 
             // cbDataSource
             // 
-            this.cbDataSource.DataBindings.Add(new System.Windows.Forms.Binding("SelectedValue", this.bsOptions, "CommTypeInt", true));
+            this.cbDataSource.DataBindings.Add(new System.Windows.Forms.Binding("SelectedValue", this.bsOptions, "FormatTypeInt", true));
             this.cbDataSource.DisplayMember = "Text";
             this.cbDataSource.DrawMode = System.Windows.Forms.DrawMode.OwnerDrawFixed;
             this.cbDataSource.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;

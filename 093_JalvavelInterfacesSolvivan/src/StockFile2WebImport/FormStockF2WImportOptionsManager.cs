@@ -27,7 +27,7 @@ namespace Jalvavel.Interfaces.Solvivan.StockFile2WebImport
             src.DoTrad();
             this.Form.cbDataSource.DataSource = src;
             // Assigned last so the combo already holds its items when the SelectedValue binding
-            // pushes CommTypeInt.
+            // pushes FormatTypeInt.
             this.Form.bsOptions.DataSource = options;
         }
 

@@ -5,21 +5,18 @@ using Jalvavel.Forms;
 using Jalvavel.Logic.Objects.Stock.ExportDataSOLVIVAN;
 using ZalneBex.Exceptions;
 using ZalneBex.Stock;
-using Jalvavel.Solvivan;
 using Jalvavel.Processes.Api.Link;
 using Jalvavel.Processes.Api.Model.Link;
 using Jalvavel.Processes.Base;
 using Jalvavel.Processes.Base.BackendApi;
-using Jalvavel.Processes.Base.StockAct;
-using Jalvavel.Processes.StockProcs;
-using Jalvavel.Processes.SystemActions;
-using Jalvavel.Risorse;
 using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Windows.Forms;
 using System.Xml;
 using System.Xml.Serialization;
+using Directory = System.IO.Directory;
+using Model = ZalneBex;
 
 namespace Jalvavel.Interfaces.Solvivan.StockFile2WebImport
 {
@@ -135,7 +132,7 @@ namespace Jalvavel.Interfaces.Solvivan.StockFile2WebImport
             var stockCaller = new BackendApiCallerImportData(lc, ContributorRole.Service);
             if (stockCaller == null)
             {
-                Log.WriteLog(LogEventType.FatalError, "Could not open backend services", "", "");
+                Log.WriteLog(LogEventType.Fatal, "Could not open backend services", "", "");
                 return;
             }
 
@@ -160,7 +157,7 @@ namespace Jalvavel.Interfaces.Solvivan.StockFile2WebImport
                     switch (item.Priority)
                     {
                         case 1:
-                            var orders = new List<Jalvavel.Logic.Objects.Stock.ExportDataSOLVIVAN.OrderMaterialEnquiry>();
+                            var orders = new List<Jalvavel.Logic.Objects.Stock.ExportDataPNI.OrderMaterialEnquiry>();
                             orders.Add(item.OrderData);
                             r_Orders = stockCaller.ImportStockOrders(orders);
                             // FileSent is set as soon as the service call returns, before the
@@ -193,7 +190,7 @@ namespace Jalvavel.Interfaces.Solvivan.StockFile2WebImport
                             break;
 
                         case 3:
-                            var inputs = new List<Jalvavel.Logic.Objects.Stock.ExportDataSOLVIVAN.InputStockMaterial>();
+                            var inputs = new List<Jalvavel.Logic.Objects.Stock.ExportDataPNI.InputStockMaterial>();
                             inputs.Add(item.InputData);
                             r_StockIO = stockCaller.ImportStockInputs(inputs);
                             item.FileSent = true;
@@ -279,23 +276,23 @@ namespace Jalvavel.Interfaces.Solvivan.StockFile2WebImport
                         // Content is read in the format chosen in the options; a format that is
                         // neither JSON nor XML leaves the data unset, and SendFiles then skips the
                         // file.
-                        if (options.FormatType == Jalvavel.Interfaces.Solvivan.StockCommon.FormatType.GeoJson)
-                            item.OrderData = LoadAsJSon<Jalvavel.Logic.Objects.Stock.ExportDataSOLVIVAN.OrderMaterialEnquiry>(item.FileName);
+                        if (options.FormatType == Jalvavel.Interfaces.Solvivan.StockCommon.FormatType.Json)
+                            item.OrderData = LoadAsJSon<Jalvavel.Logic.Objects.Stock.ExportDataPNI.OrderMaterialEnquiry>(item.FileName);
                         else if (options.FormatType == Jalvavel.Interfaces.Solvivan.StockCommon.FormatType.Xml)
-                            item.OrderData = LoadAsXml<Jalvavel.Logic.Objects.Stock.ExportDataSOLVIVAN.OrderMaterialEnquiry>(item.FileName);
+                            item.OrderData = LoadAsXml<Jalvavel.Logic.Objects.Stock.ExportDataPNI.OrderMaterialEnquiry>(item.FileName);
                         break;
                     case 2:
-                        if (options.FormatType == Jalvavel.Interfaces.Solvivan.StockCommon.FormatType.GeoJson)
+                        if (options.FormatType == Jalvavel.Interfaces.Solvivan.StockCommon.FormatType.Json)
                             item.DeliveryData = LoadAsJSon<Jalvavel.Logic.Objects.Stock.ExportDataSOLVIVAN.DeliveryStockMaterial>(item.FileName);
                         else if (options.FormatType == Jalvavel.Interfaces.Solvivan.StockCommon.FormatType.Xml)
                             item.DeliveryData = LoadAsXml<Jalvavel.Logic.Objects.Stock.ExportDataSOLVIVAN.DeliveryStockMaterial>(item.FileName);
                         break;
 
                     case 3: //input - movement
-                        if (options.FormatType == Jalvavel.Interfaces.Solvivan.StockCommon.FormatType.GeoJson)
-                            item.InputData = LoadAsJSon<Jalvavel.Logic.Objects.Stock.ExportDataSOLVIVAN.InputStockMaterial>(item.FileName);
+                        if (options.FormatType == Jalvavel.Interfaces.Solvivan.StockCommon.FormatType.Json)
+                            item.InputData = LoadAsJSon<Jalvavel.Logic.Objects.Stock.ExportDataPNI.InputStockMaterial>(item.FileName);
                         else if (options.FormatType == Jalvavel.Interfaces.Solvivan.StockCommon.FormatType.Xml)
-                            item.InputData = LoadAsXml<Jalvavel.Logic.Objects.Stock.ExportDataSOLVIVAN.InputStockMaterial>(item.FileName);
+                            item.InputData = LoadAsXml<Jalvavel.Logic.Objects.Stock.ExportDataPNI.InputStockMaterial>(item.FileName);
                         break;
                 }
             }
@@ -426,7 +423,7 @@ namespace Jalvavel.Interfaces.Solvivan.StockFile2WebImport
         public string GetFileFilter()
         {
             // The trailing "|" is part of the filter string passed on to the file dialog.
-            if (options.FormatType == Jalvavel.Interfaces.Solvivan.StockCommon.FormatType.GeoJson)
+            if (options.FormatType == Jalvavel.Interfaces.Solvivan.StockCommon.FormatType.Json)
                 return "JSon files (*.json)|*.json|";
 
             return "XML files (*.xml)|*.xml|";

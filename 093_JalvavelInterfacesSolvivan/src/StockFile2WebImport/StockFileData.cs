@@ -1,3 +1,4 @@
+using Jalvavel.Logic.Objects.Stock.ExportDataPNI;
 using Jalvavel.Logic.Objects.Stock.ExportDataSOLVIVAN;
 using System;
 using System.IO;

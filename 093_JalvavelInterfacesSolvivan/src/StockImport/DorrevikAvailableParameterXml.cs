@@ -1,4 +1,5 @@
 using System;
+using Core = ValvoNia;
 using System.IO;
 using System.Xml.Serialization;
 using System.Xml;
@@ -100,7 +101,7 @@ namespace Jalvavel.Interfaces.Solvivan.StockImport
 				reader = new StringReader(data);
                 // Read through a reader that drops XML namespaces, so input whose namespace
                 // differs from what the serializer expects still maps onto the properties.
-                xmlReader = new Jalvavel.Solvivan.Serialization.NamespaceIgnorantXmlTextReader(reader);
+                xmlReader = new Jalvavel.Pni.Serialization.NamespaceIgnorantXmlTextReader(reader);
 
 				obj = serializer.Deserialize(xmlReader) as GetDorrevikAvailableInputData;
 

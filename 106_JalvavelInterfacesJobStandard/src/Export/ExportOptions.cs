@@ -106,7 +106,7 @@ namespace Jalvavel.Interfaces.Job.Standard.Export
             SourceProjectColumnIndex = -1;
             PartBarCodeColumnIndex = -1;
             CSVSeparator = ";";
-            Format = InterfaceFileFormat.XLSX;
+            Format = InterfaceFileFormat.Excel;
             // The unit comes from the global Param setting at construction time, so later changes
             // to it do not affect options that already exist.
             Unit = Param.Unite;

@@ -1224,7 +1224,7 @@ public class FormExportOptions : global::Jalvavel.Forms.Data.Link.FormBaseExport
     this.upImportUnit.Name = "upImportUnit";
     this.upImportUnit.Size = new global::System.Drawing.Size(250, 20);
     this.upImportUnit.SP_Type = global::ValvoNia.Base.Enums.MeasurementType.Distance;
-    this.upImportUnit.SP_Unite = global::ValvoNia.Base.Enums.Unite.MilliMeter;
+    this.upImportUnit.SP_Unite = global::ValvoNia.Base.Enums.Unite.Metrique;
     this.upImportUnit.SP_UniteObject = 1;
     this.upImportUnit.TabIndex = 1;
     // rbpEncoding

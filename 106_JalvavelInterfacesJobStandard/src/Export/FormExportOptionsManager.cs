@@ -43,12 +43,12 @@ namespace Jalvavel.Interfaces.Job.Standard.Export
             Form.tsPrincipal.SelectedTab = Form.tiGeneral;
             // The encoding choice only applies to delimited CSV output, so the panel is disabled
             // for every other format.
-            Form.rbpEncoding.Enabled = em.Format == InterfaceFileFormat.CsvDelimited;
+            Form.rbpEncoding.Enabled = em.Format == InterfaceFileFormat.CSV;
             // If the stored encoding matches none of these three, all radios stay unchecked until
             // the user picks one.
             Form.rbUnicode.Checked = em.Encoding == EnumEncoding.Unicode;
             Form.rbUTF_Eight.Checked = em.Encoding == EnumEncoding.UTF8;
-            Form.rbUTF8NoBom.Checked = em.Encoding == EnumEncoding.UTF8NoBOM;
+            Form.rbUTF8NoBom.Checked = em.Encoding == EnumEncoding.UTF8NoBom;
         }
 
         private void formatcb_ChangeSelectedIndexChanged(object sender, EventArgs e)
@@ -61,8 +61,8 @@ namespace Jalvavel.Interfaces.Job.Standard.Export
                     em.Format = (InterfaceFileFormat)cb.SelectedItem;
                     // The separator box is only editable for delimited CSV. Leaving Xls removes
                     // every tooltip on the form.
-                    form.tbCSVSeparator.Enabled = (InterfaceFileFormat)cb.SelectedItem == InterfaceFileFormat.CsvDelimited;
-                    if (em.Format == InterfaceFileFormat.Xls)
+                    form.tbCSVSeparator.Enabled = (InterfaceFileFormat)cb.SelectedItem == InterfaceFileFormat.CSV;
+                    if (em.Format == InterfaceFileFormat.Excel)
                     {
                         SetColumnToolTips(form.Controls);
                     }
@@ -70,7 +70,7 @@ namespace Jalvavel.Interfaces.Job.Standard.Export
                     {
                         form.toolTipMgr.RemoveAll();
                     }
-                    Form.rbpEncoding.Enabled = (InterfaceFileFormat)cb.SelectedItem == InterfaceFileFormat.CsvDelimited;
+                    Form.rbpEncoding.Enabled = (InterfaceFileFormat)cb.SelectedItem == InterfaceFileFormat.CSV;
                 }
             }
         }
@@ -143,7 +143,7 @@ namespace Jalvavel.Interfaces.Job.Standard.Export
         /// </summary>
         private void IntegerInput_ValueChanged(object sender, EventArgs e)
         {
-            if (em.Format == InterfaceFileFormat.Xls)
+            if (em.Format == InterfaceFileFormat.Excel)
             {
                 IntegerInput tb = (IntegerInput)sender;
                 if (tb.Value > -1)
@@ -164,7 +164,7 @@ namespace Jalvavel.Interfaces.Job.Standard.Export
         public override void Load()
         {
             base.Load();
-            if (em.Format == InterfaceFileFormat.Xls)
+            if (em.Format == InterfaceFileFormat.Excel)
             {
                 SetColumnToolTips(form.Controls);
             }
@@ -201,7 +201,7 @@ namespace Jalvavel.Interfaces.Job.Standard.Export
             }
             else if (Form.rbUTF8NoBom.Checked)
             {
-                em.Encoding = EnumEncoding.UTF8NoBOM;
+                em.Encoding = EnumEncoding.UTF8NoBom;
             }
             else
             {

@@ -1334,7 +1334,7 @@ namespace Jalvavel.Interfaces.Job.Standard.Import
             this.upImportUnit.Name = "upImportUnit";
             this.upImportUnit.Size = new System.Drawing.Size(250, 20);
             this.upImportUnit.SP_Type = ValvoNia.Base.Enums.MeasurementType.Length;
-            this.upImportUnit.SP_Unite = ValvoNia.Base.Enums.Unite.Millimetre;
+            this.upImportUnit.SP_Unite = ValvoNia.Base.Enums.Unite.Metrique;
             this.upImportUnit.SP_UniteObject = 1;
             this.upImportUnit.TabIndex = 1;
 

@@ -3,7 +3,6 @@ using Jalvavel.Forms.Data.Link;
 using ValvoNia.Base.Xls;
 using Jalvavel.Forms.Data;
 using System.Windows.Forms;
-using Jalvavel.Forms.Data.App;
 using ValvoNia.Base;
 using NormeLin;
 using ElnoRa;
@@ -54,8 +53,8 @@ namespace Jalvavel.Interfaces.Job.Standard.Import
                 if (cbSender.SelectedItem is InterfaceFileFormat)
                 {
                     _option.Format = (InterfaceFileFormat)cbSender.SelectedItem;
-                    this.form.tbCSVSeparator.Enabled = (InterfaceFileFormat)cbSender.SelectedItem == InterfaceFileFormat.csv;
-                    if (_option.Format == InterfaceFileFormat.xls)
+                    this.form.tbCSVSeparator.Enabled = (InterfaceFileFormat)cbSender.SelectedItem == InterfaceFileFormat.CSV;
+                    if (_option.Format == InterfaceFileFormat.Excel)
                     {
                         ManageExcelObjects(this.form.Controls);
                     }
@@ -127,7 +126,7 @@ namespace Jalvavel.Interfaces.Job.Standard.Import
 
         private void ValueChanged(object sender, EventArgs e)
         {
-            if (this._option.Format == InterfaceFileFormat.xls)
+            if (this._option.Format == InterfaceFileFormat.Excel)
             {
                 IntegerInput input = (IntegerInput)sender;
                 this.form.toolTipMgr.SetToolTip(input, ValvoNia.Base.Traduction.TradWord("Colonne excel") + " : " + SmartXLSHelper.GetExcelColumnName(input.Value));
@@ -161,7 +160,7 @@ namespace Jalvavel.Interfaces.Job.Standard.Import
         {
             base.Load();
             // Load refreshes the tooltips for the current values when the format is already Excel.
-            if (_option.Format == InterfaceFileFormat.xls)
+            if (_option.Format == InterfaceFileFormat.Excel)
             {
                 ManageExcelObjects(this.form.Controls);
             }

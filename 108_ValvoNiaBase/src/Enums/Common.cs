@@ -377,6 +377,16 @@ namespace ValvoNia.Base.Enums
         /// Addition des temps de prepa
         /// </summary>
         Saturation = 6,
+
+        // Other-version members: the simulator's indicator names that 079's PIHelper maps (FPI_KIND); own values (chosen).
+        wippeakls = 7,
+        clock_time = 8,
+        cost_value = 9,
+        avg_processing = 10,
+        avg_loss_value = 11,
+        tkt_makespan_total = 12,
+        cost_unit_tu = 13,
+        tkt_throughput_tu = 14,
     }
 
 

@@ -10,6 +10,8 @@ namespace ValvoNia.Base.Tools
         Error,
         Message,
         Data,
-        InitProgressBar
+        InitProgressBar,
+        // Other-version member: a plain progress text (079's simulation import); own value (chosen).
+        Text
     }
 }

@@ -120,5 +120,9 @@ namespace ValvoNia.Base.WorkstationType
         EquivalentCell = 4060,
         Cell = 4061,
         RobotCell = 4062,
+        // Other-version members: the optimizer and production group nodes and the optimizer of 079's simulation options tree; own values (chosen).
+        OptimizerGroup = 4063,
+        ProductionGroup = 4064,
+        Optimizer = 4065,
     }
 }

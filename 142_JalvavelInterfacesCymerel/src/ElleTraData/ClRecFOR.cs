@@ -2,7 +2,7 @@ using System;
 using ValvoNia.Base.DataRelated;
 using ValvoNia.Base.Extensions;
 using NormeLin.Base;
-using NormeLin.PerfIndex;
+using Data = NormeLin;
 using NormeLin.Plm.MetaData;
 
 namespace Jalvavel.Interfaces.Cymerel.ElleTraData

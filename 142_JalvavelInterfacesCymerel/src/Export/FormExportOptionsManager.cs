@@ -17,7 +17,7 @@ namespace Jalvavel.Interfaces.Cymerel.Export {
    /// Options dialog for the export; binds the given ExportOptions to the form and handles
    /// resending a saved export result.
    /// </summary>
-   public sealed class FormExportOptionsManager : FormBaseOptionsManager<FormExportOptions> {
+   public sealed partial class FormExportOptionsManager : FormBaseOptionsManager<FormExportOptions> {
       private ExportOptions exportOptions;
 
       public FormExportOptionsManager(ExportOptions options, bool isReadOnly) : base(isReadOnly) {

@@ -8,6 +8,7 @@ using System;
 using System.Data;
 using System.IO;
 using System.Linq;
+using Data = NormeLin;
 
 namespace Jalvavel.Interfaces.Cymerel.Import
 {

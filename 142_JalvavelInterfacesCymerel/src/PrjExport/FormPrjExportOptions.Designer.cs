@@ -1,3 +1,5 @@
+using Core = ValvoNia;
+
 namespace Jalvavel.Interfaces.Cymerel.PrjExport
 {
     partial class FormPrjExportOptions

@@ -5,6 +5,8 @@ using ElnoRa;
 using ValvoNia.Base;
 using Jalvavel.Forms;
 using VelviLor;
+using Core = ValvoNia;
+using Licensing = VelviLor;
 using Jalvavel.Processes.Api.Link;
 using Jalvavel.Processes.Api.Model.Link;
 using Jalvavel.Processes.Base.Link;

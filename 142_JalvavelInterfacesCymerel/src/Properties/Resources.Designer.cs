@@ -20,7 +20,7 @@ namespace Jalvavel.Interfaces.Cymerel.Properties
     [GeneratedCodeAttribute("System.Resources.Tools.StronglyTypedResourceBuilder", "17.0.0.0")]
     [DebuggerNonUserCodeAttribute()]
     [CompilerGeneratedAttribute()]
-    internal class Resources {
+    internal partial class Resources {
         
         private static ResourceManager resourceMan;
         

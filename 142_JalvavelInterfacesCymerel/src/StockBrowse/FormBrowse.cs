@@ -127,7 +127,7 @@ namespace Jalvavel.Interfaces.Cymerel.StockBrowse
 			dgvBrowse.SupportFiltering = true;
 			dgvBrowse.SupportMove = false;
 			dgvBrowse.TabIndex = 0;
-			dgvBrowse.TradContext = SP_DataGridView.TradCoxtType.NONE;
+			dgvBrowse.TradContext = 0;
 			dgvBrowse.VirtualMode = false;
 			tbDateTime.Anchor = System.Windows.Forms.AnchorStyles.Left;
 			tbDateTime.Border.Class = "TextBoxBorder";

@@ -15,6 +15,9 @@ using String = NstJcc.String;
 
 namespace Jalvavel.Interfaces.Cymerel.StockBrowse
 {
+    // 169 declares a namespace Jalvavel.Resources, which hides the using of this part's Properties for the name Resources.
+    using Resources = Jalvavel.Interfaces.Cymerel.Properties.Resources;
+
     public sealed class FormBrowseManager :
         FormBaseDialogManager<FormBrowse>
     {
@@ -95,20 +98,20 @@ namespace Jalvavel.Interfaces.Cymerel.StockBrowse
             Form.dgvBrowse.Columns.Add(SP_DataGridViewColumn.AddTextBoxColumn(String.Fld_Stock_Drawer, null));
 
             // Quantity
-            var columnDev = SP_DataGridViewColumn.AddTextBoxMesureColumn(String.Fld_Stock_Quantity, String.Fld_Stock_Quantity, Unite.None, MeasurementType.Nombre);
+            var columnDev = SP_DataGridViewColumn.AddTextBoxMesureColumn(String.Fld_Stock_Quantity, String.Fld_Stock_Quantity, Unite.None, MeasurementType.Nombre, false);
             // Quantity, capacity and the up-to-date flag show no decimals and are right aligned.
             columnDev.NbDecimale = 0;
             columnDev.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
             Form.dgvBrowse.Columns.Add(columnDev);
 
             // Max
-            columnDev = SP_DataGridViewColumn.AddTextBoxMesureColumn(String.Fld_Stock_DrawerCapacity, String.Fld_Stock_DrawerCapacity, Unite.None, MeasurementType.None);
+            columnDev = SP_DataGridViewColumn.AddTextBoxMesureColumn(String.Fld_Stock_DrawerCapacity, String.Fld_Stock_DrawerCapacity, Unite.None, MeasurementType.None, false);
             columnDev.NbDecimale = 0;
             columnDev.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
             Form.dgvBrowse.Columns.Add(columnDev);
 
             // Keep it up to date
-            columnDev = SP_DataGridViewColumn.AddTextBoxMesureColumn(String.Fld_Stock_IsTight, String.Fld_Stock_IsTight, Unite.None, MeasurementType.Bool);
+            columnDev = SP_DataGridViewColumn.AddTextBoxMesureColumn(String.Fld_Stock_IsTight, String.Fld_Stock_IsTight, Unite.None, MeasurementType.Bool, false);
             columnDev.NbDecimale = 0;
             columnDev.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
             Form.dgvBrowse.Columns.Add(columnDev);

@@ -295,9 +295,9 @@ namespace Jalvavel.Interfaces.Cymerel.StockBrowse
                     {
                         string itemsForNestingPath = @"sample/api/inventory/itemsForNesting";
 
-                        var baseUrl = WaBaseDataHelper.CheckIfNeedUrlEncoder(itemsForNestingPath, ref finalUrl);
+                        var baseUrl = WaBaseDataHelper.CheckIfNeedUrlEncoder(itemsForNestingPath, out finalUrl);
 
-                        var entryPoint = new WaEntryPointCaller(new WaBaseData("", 0, baseUrl, false, null, null) { UserName = CymerelHelperClass.GetBearerCode(false) }, false, WaEntryPointCaller.AuthMethod.FederatedToken);
+                        var entryPoint = new WaEntryPointCaller(new WaBaseData("", 0, baseUrl, false, null, null) { UserName = CymerelHelperClass.GetBearerCode(false) }, false, WaEntryPointCaller.AuthMethod.Bearer);
 
                         try
                         {

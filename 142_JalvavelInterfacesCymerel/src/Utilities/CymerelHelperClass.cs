@@ -15,6 +15,9 @@ using System.Windows.Forms;
 
 namespace Jalvavel.Interfaces.Cymerel.Utilities
 {
+	// 169 declares a namespace Jalvavel.Resources, which hides the using of this part's Properties for the name Resources.
+	using Resources = Jalvavel.Interfaces.Cymerel.Properties.Resources;
+
 	public static class CymerelHelperClass
 	{
 		public static string ComputeInfinityCode(string strPrf, string strMatCod, double len, bool isRoundPrf, bool isPart = false)
@@ -140,7 +143,7 @@ namespace Jalvavel.Interfaces.Cymerel.Utilities
 			string strEncoded = null;
 			// A null URL means the name could not be resolved, and nothing is sent. A non-empty
 			// strEncoded switches to a URL-encoded post.
-			string strUrl = WaBaseDataHelper.CheckIfNeedUrlEncoder(urlName, ref strEncoded);
+			string strUrl = WaBaseDataHelper.CheckIfNeedUrlEncoder(urlName, out strEncoded);
 			if (strUrl == null)
 			{
 				strErrorMessage = Resources.FeedbackUrlNotFoundMessage;

@@ -50,7 +50,7 @@ namespace Jalvavel.Interfaces.Zenrera.FabjobExport
 		public void Run(ILinkData linkData, IExportThreadingManager exportThreading, string exportFolderPath, ILinkExportParameters parameters)
 		{
 			// CheckLicense currently always returns true.
-			if (!CheckLicense()) throw new ProtectException(null);
+			if (!CheckLicense()) throw new ProtectException((string)null);
 
 			try
 			{

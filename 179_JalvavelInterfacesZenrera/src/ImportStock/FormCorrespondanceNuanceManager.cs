@@ -44,7 +44,7 @@ namespace Jalvavel.Interfaces.Zenrera.ImportStock
 
             Form.dgvChoix.Columns.Add(dgvColumns);
 
-            dbstbColumnProfil = SP_DataGridViewColumn.AddDbSearchTextBoxColumn(nameof(DIPS_PureMechanicalPart.Group),
+            dbstbColumnProfil = ElnoRa.Data.SP_DataGridViewColumn.AddDbSearchTextBoxColumn(nameof(DIPS_PureMechanicalPart.Group),
                 nameof(DIPS_PureMechanicalPart.Index), nameof(DIPS_PureMechanicalPart.Description), nameof(DIPS_PureMechanicalPart.SER_SERVICE), materialTable);
             // The search column edits CorMatId; the displayed CorMat name is resolved separately
             // in the value-changed handler.

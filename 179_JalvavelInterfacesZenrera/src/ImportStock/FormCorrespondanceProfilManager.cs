@@ -1,10 +1,8 @@
-using Sp.Components;
 using ElnoRa;
 using ElnoRa.Data;
 using ValvoNia.Base;
 using ValvoNia.Base.Extensions;
 using NormeLin.Base.Profile;
-using Sp.Document.Cad;
 using Jalvavel.Forms.Data.Link;
 using System;
 using System.Collections.Generic;
@@ -42,7 +40,7 @@ namespace Jalvavel.Interfaces.Zenrera.ImportStock {
             Form.dgvChoix.Columns.Add(colId);
 
             // Colonne IdLibProfil
-            dbstbColumnProfil = SP_DataGridViewColumn.AddDbSearchTextBoxColumn("CLQ_LIB_PROFIL", "Profil original",
+            dbstbColumnProfil = ElnoRa.Data.SP_DataGridViewColumn.AddDbSearchTextBoxColumn("CLQ_LIB_PROFIL", "Profil original",
                 CalqueTablePrmLocal.COLUMN_PRF_ID2_DESC, CalqueTablePrmLocal.COLUMN_PRF_ID2, profileTable, 0);
             // Binding to CorPrf means the column shows the chosen equivalent name, not the
             // original profile.

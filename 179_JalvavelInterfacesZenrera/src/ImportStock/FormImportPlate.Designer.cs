@@ -267,7 +267,7 @@ namespace Jalvavel.Interfaces.Zenrera.ImportStock
                         // 
                         // bsPrfMat
                         // 
-                        this.bsPrfMat.DataSource = typeof(Jalvavel.Processes.Plm.PrfMatLen);
+                        this.bsPrfMat.DataSource = typeof(PrfMatLen);
                         // 
                         // FormImportPlate
                         // 

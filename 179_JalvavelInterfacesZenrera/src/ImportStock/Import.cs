@@ -107,7 +107,7 @@ namespace Jalvavel.Interfaces.Zenrera.ImportStock
         public override DialogResult ShowDialogOptions()
         {
             if (!CheckLicense())
-                throw new ProtectException(null);
+                throw new ProtectException((string)null);
 
             var d = DialogResult.None;
             // The options form is opened read-only when SetReadOnly(true) was called.
@@ -224,7 +224,7 @@ namespace Jalvavel.Interfaces.Zenrera.ImportStock
         private void PerformInterface(object s, DoWorkEventArgs e)
         {
             if (!CheckLicense())
-                throw new ProtectException(null);
+                throw new ProtectException((string)null);
 
             var importParameters = parameters as NestDorrevikImportParameters;
             var p = parameters as NestDorrevikImpImportParameters;
@@ -395,11 +395,11 @@ namespace Jalvavel.Interfaces.Zenrera.ImportStock
                 {
                     if (gestionT is null)
                     {
-                        GestionT gestionTChecked = new GestionT();
+                        GestionT gestionTChecked = new GestionT(null);
                         gestionTChecked.NestdetTable = nestDetTable;
                         gestionT = gestionTChecked.GetGestionT();
                     }
-                    if (gestionT == PartBarState.New)
+                    if (gestionT == PartBarState.T)
                     {
                         if (dtCorrespondanceTI is null)
                             dtCorrespondanceTI = Profile_Factory.GetCorrespondanceTAndI();

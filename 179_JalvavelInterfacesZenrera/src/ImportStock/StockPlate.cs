@@ -1,16 +1,11 @@
 using System;
 using DevComponents.DotNetBar;
-using Sp.Components;
 using ElnoRa.Data;
 using ValvoNia;
-using ValvoNia.Cad.Base;
 using NormeLin;
 using NormeLin.Base;
-using NormeLin.Base.BaseServerVersion;
 using NormeLin.Plm;
 using NormeLin.Plm.Assembly;
-using NormeLin.Plm.Customer;
-using Sp.Document.Cad;
 using Jalvavel.Forms.Data.Link;
 using Jalvavel.Forms.Plm;
 using Jalvavel.Processes.Plm;

@@ -40,5 +40,8 @@ namespace DevComponents.AdvTree
         public bool SortingEnabled { get; set; } = true;
 
         public bool StretchToFill { get; set; }
+
+        /// <summary>The column's area in the header: its width in pixels (the stand-in draws no header row).</summary>
+        public System.Drawing.Rectangle Bounds => new System.Drawing.Rectangle(0, 0, Width.Absolute, 0);
     }
 }

@@ -9,5 +9,8 @@ namespace DevComponents.AdvTree
         public int Relative { get; set; }
 
         public bool AutoSize { get; set; }
+
+        /// <summary>Whether an auto-sized column stays at least as wide as its header.</summary>
+        public bool AutoSizeMinHeader { get; set; }
     }
 }

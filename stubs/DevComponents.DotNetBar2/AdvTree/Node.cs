@@ -49,10 +49,24 @@ namespace DevComponents.AdvTree
             get { return _checked; }
             set
             {
+                _indeterminate = false;
                 if (_checked == value)
                     return;
                 _checked = value;
                 TreeControl?.ShowChecked(this);
+            }
+        }
+
+        private bool _indeterminate;
+
+        /// <summary>The row's check state; Indeterminate is held as unchecked on the tree's row.</summary>
+        public System.Windows.Forms.CheckState CheckState
+        {
+            get { return _indeterminate ? System.Windows.Forms.CheckState.Indeterminate : (Checked ? System.Windows.Forms.CheckState.Checked : System.Windows.Forms.CheckState.Unchecked); }
+            set
+            {
+                Checked = value == System.Windows.Forms.CheckState.Checked;
+                _indeterminate = value == System.Windows.Forms.CheckState.Indeterminate;
             }
         }
 

@@ -37,6 +37,9 @@ namespace DevComponents.DotNetBar
         public string KeyTips { get; set; } = "";
 
         public bool AutoExpandOnClick { get; set; }
+
+        /// <summary>Whether the item's text underlines its access key; the stand-in draws no access keys.</summary>
+        public bool AccessKeyEnabled { get; set; } = true;
         public ePopupSide PopupSide { get; set; }
         public eButtonImageListSelection ImageListSizeSelection { get; set; }
 

@@ -35,6 +35,7 @@ namespace DevComponents.DotNetBar
         BarDockedBorder2,
         BarDockedText,
         MenuText,
-        ColorSchemeText
+        ColorSchemeText,
+        Window
     }
 }

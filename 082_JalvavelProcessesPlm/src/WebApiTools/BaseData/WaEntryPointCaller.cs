@@ -316,7 +316,9 @@ namespace Jalvavel.Processes.Plm.WebApiTools.BaseData
 			[TradKeyWord("Raw")]
 			Raw,
 			[TradKeyWord("Zucchetti")]
-			Zucchetti
+			Zucchetti,
+			// Other-version member that 142's CymerelHelperClass.GetBearerCode passes; own value (chosen): GetBearerToken keeps the raw answer.
+			Microsoft_Cwa5_9
 		}
 
 		public enum AuthMethod
@@ -334,7 +336,9 @@ namespace Jalvavel.Processes.Plm.WebApiTools.BaseData
 			[TradKeyWord("HttpGet")]
 			Get,
 			[TradKeyWord("HttpPost")]
-			Post
+			Post,
+			// Other-version member that 142's CymerelHelperClass.GetBearerCode passes; own value (chosen): GetBearerToken posts for it, as for any call but Get.
+			GetnRunCall
 		}
 	}
 }

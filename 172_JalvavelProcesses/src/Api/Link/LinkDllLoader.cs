@@ -54,7 +54,7 @@ namespace Jalvavel.Processes.Api.Link
                     interfaceList[int.Parse("0")] = "Jalvavel.Processes.Api.Model.Link.IProjectImport";
                     interfaceList[int.Parse("1")] = "Jalvavel.Processes.Base.Link.IProjectExport";
                     interfaceList[int.Parse("2")] = "Jalvavel.Processes.Base.Link.INestDorrevikImport";
-                    interfaceList[int.Parse("3")] = "Jalvavel.Processes.Base.Link.INestingStockExport";
+                    interfaceList[int.Parse("3")] = "Jalvavel.Processes.Base.Link.INestDorrevikExport";
                     interfaceList[int.Parse("4")] = "Jalvavel.Processes.Base.Link.IPlmWorkstationImport";
                     interfaceList[int.Parse("5")] = "Jalvavel.Processes.Base.Link.IPlmWorkstationExport";
                     interfaceList[int.Parse("6")] = "Jalvavel.Processes.Api.Model.Link.IFabricationJobImport";

@@ -1,0 +1,8 @@
+/// <summary>
+/// The piece that the hidden strings of this assembly are read through (as 100's z and 038's cp). It decodes nothing: it
+/// hands the id on to the ResourceStrings runtime linked into this project.
+/// </summary>
+internal static class v
+{
+    public static string fh(int id) => ResourceStrings.Get(id);
+}

@@ -1,0 +1,109 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+using Jalvavel.Interfaces.Solvivan.StockCommon;
+using Jalvavel.Interfaces.Solvivan.StockFile2WebImport;
+using Jalvavel.Processes.Api.Model.Link;
+using ValvoNia.Base.Enums;
+using Xunit;
+
+namespace Jalvavel.Interfaces.Plugins.Tests
+{
+    // Jalvavel.Interfaces.Solvivan: of its links only the stock file import ("stock2web") is in the build; the stock import and
+    // export, the job and project links and the web API wait for 082 pieces that are out. The import ranks each file by the
+    // folder it lies in (order, delivery, input), reads it as JSON or XML and posts it to the stock back-end, whose address is a
+    // PLM database setting: a file it can read goes to that back-end, so the run is tested on a file it cannot read, and the
+    // reading through the import's own steps.
+    public class SolvivanTests
+    {
+        private const string Plugin = "Jalvavel.Interfaces.Solvivan";
+
+        [Fact]
+        public void The_loader_builds_the_stock_file_import_whose_run_leaves_an_unreadable_file_where_it_is()
+        {
+            ILinkImport import = (ILinkImport)PluginLoader.Load(Plugin, LinkType.FeedbackDataImport);
+            string file = Write(NewFolder(), "IN", "mov1.json", "{ not json");
+
+            import.Run(new[] { file }, null);
+
+            // The archive folder stands beside the file's folder; the file, read as no data, is neither sent nor moved.
+            Assert.True(Directory.Exists(Path.GetDirectoryName(file) + "archive"));
+            Assert.True(File.Exists(file));
+            Assert.False(File.Exists(Path.ChangeExtension(file, ".error")));
+        }
+
+        [Fact]
+        public void Files_are_ranked_by_their_folder_read_in_the_chosen_format_and_deliveries_go_before_inputs()
+        {
+            string root = NewFolder();
+            string input = Write(root, "IN", "mov.json", "{ \"Company\": \"C1\", \"Heat_Number\": \"H42\", \"Remnant\": true }");
+            string delivery = Write(root, "OUT", "del.json", "{ \"Delivery_Number\": \"D7\" }");
+            string other = Write(root, "MISC", "x.json", "{}");
+            var import = new StockF2WImport();
+
+            List<StockFileData> files = Load(import, input, delivery, other);
+
+            Assert.Equal(2, files.Count);
+            files.Sort((a, b) => a.GetSortKey().CompareTo(b.GetSortKey()));
+            Assert.Equal(delivery, files[0].FileName);
+            Assert.Equal("D7", files[0].DeliveryData.DeliveryNumber);
+            Assert.Equal("H42", files[1].InputData.HeatNumber);
+            Assert.True(files[1].InputData.Remnant);
+            Assert.Equal(Path.Combine(root, "IN", ".doneFiles", "mov.result"), files[1].GetModifiedFileName(StockFileData.DorrevikFileNameType.Result));
+
+            // In XML the same delivery file is no delivery; an XML one is.
+            import.SetOptions(new StockF2WImportOptions { FormatType = FormatType.Xml });
+            Assert.Null(Load(import, delivery)[0].DeliveryData);
+            string xml = Write(root, "OUT", "del.xml", "<DeliveryStockMaterial><DeliveryNumber>D8</DeliveryNumber><Clear>true</Clear></DeliveryStockMaterial>");
+            StockFileData read = Load(import, xml)[0];
+            Assert.Equal("D8", read.DeliveryData.DeliveryNumber);
+            Assert.True(read.DeliveryData.Clear);
+        }
+
+        [Fact]
+        public void The_options_screen_opens_on_the_links_options_and_refuses_an_empty_folder_name()
+        {
+            var options = new StockF2WImportOptions { FormatType = FormatType.Xml };
+            var manager = new FormStockF2WImportOptionsManager(options, false);
+            try
+            {
+                manager.Load();
+                Assert.Same(options, manager.Form.bsOptions.DataSource);
+                Assert.Equal((int)FormatType.Xml, manager.Form.cbDataSource.SelectedValue);
+                Assert.True(manager.Verify());
+                options.PrxDelivery = "";
+                Assert.False(manager.Verify());
+            }
+            finally
+            {
+                ((IDisposable)manager).Dispose();
+            }
+        }
+
+        // LoadFiles (rank and keep) and LoadFilesData (read) are the run's steps before it sends.
+        private static List<StockFileData> Load(StockF2WImport import, params string[] paths)
+        {
+            var files = (List<StockFileData>)Step(import, "LoadFiles", paths);
+            Step(import, "LoadFilesData", files);
+            return files;
+        }
+
+        private static object Step(StockF2WImport import, string name, object argument)
+        {
+            return typeof(StockF2WImport).GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(import, new[] { argument });
+        }
+
+        private static string NewFolder()
+        {
+            return Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "solvivan-" + Guid.NewGuid().ToString("N"))).FullName;
+        }
+
+        private static string Write(string root, string folder, string name, string text)
+        {
+            string path = Path.Combine(Directory.CreateDirectory(Path.Combine(root, folder)).FullName, name);
+            File.WriteAllText(path, text);
+            return path;
+        }
+    }
+}
