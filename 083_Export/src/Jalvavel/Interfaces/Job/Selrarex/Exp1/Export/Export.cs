@@ -153,13 +153,13 @@ namespace Jalvavel.Interfaces.Job.Selrarex.Exp1.Export
 
 			switch (this.options.Format)
 			{
-				case ValvoNia.Base.Xls.InterfaceFileFormat.ExcelFormat:
+				case ValvoNia.Base.InterfaceFileFormat.Excel:
 					// excel
 					filePath = Path.ChangeExtension(filePath, ".xlsx");
 					workbook.writeXLSX(filePath);
 					break;
 
-				case ValvoNia.Base.Xls.InterfaceFileFormat.CSVFormat:
+				case ValvoNia.Base.InterfaceFileFormat.CSV:
 					// csv
 					filePath = Path.ChangeExtension(filePath, ".csv");
 					// char.Parse throws unless the separator is exactly one character.

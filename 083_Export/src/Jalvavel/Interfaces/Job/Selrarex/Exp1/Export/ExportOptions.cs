@@ -12,12 +12,12 @@ namespace Jalvavel.Interfaces.Job.Selrarex.Exp1.Export
 	{
 		// Champs privés
 		private Unite unit = Param.Unite;
-		private ValvoNia.Base.Xls.InterfaceFileFormat format = ValvoNia.Base.Xls.InterfaceFileFormat.CSVFormat; 
+		private ValvoNia.Base.InterfaceFileFormat format = ValvoNia.Base.InterfaceFileFormat.CSV; 
 		/// <summary>
 		/// Must be a single character, because the export passes it to char.Parse.
 		/// </summary>
 		private string csvSeparator= Param.CSVSeparator;
-        private Core.Base.Collections.SortableBindingList<MaterialCodeInfo> materialCodeInfoList;
+        private SortableBindingList<MaterialCodeInfo> materialCodeInfoList;
 		public const string DefaultStockValue = "Pla k.r.kone R-A";
 		
 		internal static string CurrentCSVSeparator = Param.CSVSeparator; //'defaut=";" 
@@ -46,7 +46,7 @@ namespace Jalvavel.Interfaces.Job.Selrarex.Exp1.Export
 			}
 		}
 
-		public ValvoNia.Base.Xls.InterfaceFileFormat Format
+		public ValvoNia.Base.InterfaceFileFormat Format
 		{
 			get { return format; }
 			set { format = value; }
@@ -68,7 +68,7 @@ namespace Jalvavel.Interfaces.Job.Selrarex.Exp1.Export
 			}
 		}
 
-		public Core.Base.Collections.SortableBindingList<MaterialCodeInfo> MaterialCodeInfoList
+		public SortableBindingList<MaterialCodeInfo> MaterialCodeInfoList
 		{
 			get
 			{

@@ -194,7 +194,7 @@ namespace Jalvavel.Interfaces.Job.Selrarex.Exp1.Export
 		  this.upImportUnit.MinimumSize = new System.Drawing.Size(250, 20);
 		  this.upImportUnit.Name = "upImportUnit";
 		  this.upImportUnit.SP_Type = MeasurementType.Length;
-		  this.upImportUnit.SP_Unite = Unite.Millimetre;
+		  this.upImportUnit.SP_Unite = Unite.Metrique;
 		  this.upImportUnit.SP_UniteObject = 1;
 		  this.upImportUnit.Size = new System.Drawing.Size(250, 20);
 		  this.upImportUnit.TabIndex = 1;
