@@ -33,6 +33,11 @@ namespace ValvoNia.UI
         /// <summary>
         /// Named by 153's transmission export options (another version); own value, handled as Control is not.
         /// </summary>
-        CanGrow
+        CanGrow,
+
+        /// <summary>
+        /// Named by 011's WA handling export options (another version); own value, handled as Control is not.
+        /// </summary>
+        Smallest
     }
 }

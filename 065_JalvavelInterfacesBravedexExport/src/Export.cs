@@ -5,10 +5,6 @@ using Jalvavel.Processes.Api.Link;
 using Jalvavel.Processes.Api.Model.Link;
 using VelviLor;
 using ValvoNia.Base;
-using ValvoNia.Forms;
-using ValvoNia.Base.Key;
-using Jalvavel.Processes.Api.CommonData.Document;
-using Jalvavel.Processes.Api.CommonData.Document.Extensions;
 
 namespace Jalvavel.Interfaces.Bravedex.ExportDivalto
 {

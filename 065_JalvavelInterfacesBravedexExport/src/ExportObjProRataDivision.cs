@@ -79,8 +79,8 @@ namespace Jalvavel.Interfaces.Bravedex.ExportDivalto
         /// <summary>
         /// Returns false and keeps the pending state when there are no projects or no positive
         /// time. Otherwise it spreads the time across the projects by quantity, e.g. 8 hours over
-        /// quantities 3 and 1 gives 6 and 2. Results are added to any earlier batch with the same
-        /// date and time.
+        /// quantities 3 and 1 gives 6 and 2. Results are added to any earlier batch of the same day,
+        /// which GetProRata4Operator reads by its date.
         /// </summary>
         public bool EndProcedure()
         {
@@ -89,11 +89,11 @@ namespace Jalvavel.Interfaces.Bravedex.ExportDivalto
                 return false;
             }
 
-            if (dctProRata.ContainsKey(tmpCurrentDate.ToString("yyyy-MM-dd HH:mm:ss")) == false)
+            if (dctProRata.ContainsKey(tmpCurrentDate.ToString("yyyy-MM-dd")) == false)
             {
-                dctProRata.Add(tmpCurrentDate.ToString("yyyy-MM-dd HH:mm:ss"), new ExportObjProRataDivisionElement());
+                dctProRata.Add(tmpCurrentDate.ToString("yyyy-MM-dd"), new ExportObjProRataDivisionElement());
             }
-            ExportObjProRataDivisionElement elem = dctProRata[tmpCurrentDate.ToString("yyyy-MM-dd HH:mm:ss")];
+            ExportObjProRataDivisionElement elem = dctProRata[tmpCurrentDate.ToString("yyyy-MM-dd")];
             int sumOfPopQty = 0;
             foreach (KeyValuePair<string, int> kVal in dctPrjQty)
             {

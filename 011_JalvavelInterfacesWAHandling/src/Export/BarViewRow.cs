@@ -10,18 +10,14 @@ using ValvoNia.Base;
 using ValvoNia.Base.Collections;
 using ValvoNia.Base.Data;
 using ValvoNia.Base.Extensions;
-using ValvoNia.UI.Controls;
 using NormeLin;
 using NormeLin.Base;
-using NormeLin.CrudActions.Plm;
 using NormeLin.Plm;
 using Jalvavel.Forms.Base;
-using Jalvavel.Forms.Base.Grids;
 using Jalvavel.Forms.Data;
 using Jalvavel.Interfaces.WA.Handling.PathSelector;
 using Jalvavel.Processes.Base;
 using Jalvavel.Processes.Base.Link;
-using Jalvavel.Processes.Base.ObjectSelecting;
 using Jalvavel.Processes.Plm;
 
 

@@ -12,23 +12,13 @@ using ValvoNia.Base.WorkstationType;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
-using ValvoNia.Base.Link;
 
-using ValvoNia.UI.Extensions;
 
 using NormeLin;
-using NormeLin.Base.MaterialCorrespondance;
-using NormeLin.Base.Ws;
-using NormeLin.Base.Bundle;
 
 using NormeLin.Plm;
 using NormeLin.Plm.Bundle;
-using NormeLin.Plm.Coordinate;
-using NormeLin.Plm.Pan;
-using NormeLin.Plm.Profil;
-using NormeLin.Plm.Piece;
 using NormeLin.Plm.Production;
-using NormeLin.Plm.ViewLayout;
 using NormeLin.Plm.Ws;
 using NormeLin.Plm.WSPARAM;
 using NormeLin.Plm.Handling;
@@ -41,7 +31,6 @@ using NormeLin.Base.Tooling;
 using Jalvavel.Forms;
 using Jalvavel.Forms.Base.WA;
 using Jalvavel.Forms.Metro;
-using Jalvavel.Forms.Metro.Ws;
 
 using Jalvavel.Processes;
 using Jalvavel.Processes.Base.Link;

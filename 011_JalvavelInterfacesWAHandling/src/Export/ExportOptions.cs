@@ -1,4 +1,3 @@
-using Jalvavel.Base.Entities.PlmLoad.Borg;
 using NormeLin;
 using Jalvavel.Processes.Api.Model.Link;
 using System;

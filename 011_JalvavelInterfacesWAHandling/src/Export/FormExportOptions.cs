@@ -1,7 +1,5 @@
-using Jalvavel.Base.Entities.PlmLoad.Borg;
 using ValvoNia.UI;
 using NormeLin;
-using Jalvavel.Environment;
 using Jalvavel.Forms;
 using Jalvavel.Processes.Api.Model.Link;
 using System.Windows.Forms;

@@ -1,6 +1,5 @@
 using ValvoNia.UI;
 using NormeLin;
-using Jalvavel.Environment;
 using Jalvavel.Forms;
 using Jalvavel.Processes.Api.Model.Link;
 using System.Windows.Forms;

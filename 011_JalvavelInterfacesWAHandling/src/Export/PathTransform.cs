@@ -8,7 +8,6 @@ using ValvoNia.Base.Extensions;
 using NormeLin;
 using NormeLin.Plm.OptimizeCuttingView;
 using NormeLin.Plm.Production;
-using Jalvavel.Interfaces.WA.Handling.DocAggregator.Kps;
 using Jalvavel.Processes;
 using Jalvavel.Processes.Base;
 using Jalvavel.Processes.Plm;

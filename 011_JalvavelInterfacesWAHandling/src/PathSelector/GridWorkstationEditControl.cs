@@ -53,7 +53,7 @@ namespace Jalvavel.Interfaces.WA.Handling.PathSelector {
         /// Renders the represntation of the workstation in the cell.
         /// </summary>
         /// <param name="g"></param>
-        public override void CellRender(Graphics g) {
+        public override void CellRender(System.Drawing.Graphics g) {
             if (this.workstation != null) {
                 // Rendering is delegated with the edit bounds; the checked state decides the
                 // header fill colour.

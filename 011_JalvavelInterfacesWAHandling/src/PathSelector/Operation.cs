@@ -58,7 +58,7 @@ namespace Jalvavel.Interfaces.WA.Handling.PathSelector {
 
         #region Functionality
 
-        public void Render(Graphics g, Rectangle bounds, Font font) {
+        public void Render(System.Drawing.Graphics g, Rectangle bounds, Font font) {
             RectangleF cell = new RectangleF(bounds.X, bounds.Y,bounds.Width, bounds.Height);
             SizeF stringRect = g.MeasureString(this.Name, font);
             // The name is left aligned and vertically centred: a 17-pixel row with 13-pixel text

@@ -6,7 +6,7 @@ using System.Drawing;
 using System.IO;
 using ValvoNia.Base;
 using ValvoNia.Base.Extensions;
-using ValvoNia.UI.Constants;
+using static ValvoNia.UI.Constants;
 
 namespace Jalvavel.Interfaces.WA.Handling.PathSelector {
     /// <summary>
@@ -78,7 +78,7 @@ namespace Jalvavel.Interfaces.WA.Handling.PathSelector {
 
         #region Functionality
 
-        internal void Render(Graphics g, Rectangle bounds, bool isChecked, Font font) {
+        internal void Render(System.Drawing.Graphics g, Rectangle bounds, bool isChecked, Font font) {
             Pen p = new Pen(Workstation.border_Colored);
             // A 100x200 cell gives a 90x190 box at offset (5,5), since the margin is removed from
             // both sides.

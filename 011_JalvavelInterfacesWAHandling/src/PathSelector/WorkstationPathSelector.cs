@@ -99,7 +99,7 @@ namespace Jalvavel.Interfaces.WA.Handling.PathSelector
 			{
 				this.waitAnim.Color = ColorStyle.Sp2025.DarkBlue;
 
-				if (Variables.SoftStyle != ColorSchemePlm.Dark)
+				if (ValvoNia.UI.Variables.SoftStyle != ColorSchemePlm.Dark)
 				{
 					this.waitAnim.Color = Color.Blue;
 				}

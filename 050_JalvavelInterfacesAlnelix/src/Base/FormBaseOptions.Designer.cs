@@ -220,7 +220,7 @@ namespace Jalvavel.Interfaces.Alnelix.Base
             this.grpNibbling.Text = "Grignotage";
             // chbRectangularTool2
             this.chbRectangularTool2.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
-            this.chbRectangularTool2.DataBindings.Add(new System.Windows.Forms.Binding("Checked", this.bsOptions, "ToolRectangularRight", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.chbRectangularTool2.DataBindings.Add(new System.Windows.Forms.Binding("Checked", this.bsOptions, "RectangularShapeTool2", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this.chbRectangularTool2.Location = new System.Drawing.Point(326, 90);
             this.chbRectangularTool2.Name = "chbRectangularTool2";
             this.chbRectangularTool2.Size = new System.Drawing.Size(13, 23);
@@ -228,7 +228,7 @@ namespace Jalvavel.Interfaces.Alnelix.Base
             this.chbRectangularTool2.TabIndex = 15;
             // chbRectangularTool1
             this.chbRectangularTool1.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
-            this.chbRectangularTool1.DataBindings.Add(new System.Windows.Forms.Binding("Checked", this.bsOptions, "ToolRectangularLeft", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.chbRectangularTool1.DataBindings.Add(new System.Windows.Forms.Binding("Checked", this.bsOptions, "RectangularShapeTool1", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this.chbRectangularTool1.Location = new System.Drawing.Point(326, 64);
             this.chbRectangularTool1.Name = "chbRectangularTool1";
             this.chbRectangularTool1.Size = new System.Drawing.Size(13, 23);
@@ -260,7 +260,7 @@ namespace Jalvavel.Interfaces.Alnelix.Base
             this.lblCode.Text = "Code";
             // tbmLength2
             this.tbmLength2.BackColor = System.Drawing.Color.Transparent;
-            this.tbmLength2.DataBindings.Add(new System.Windows.Forms.Binding("MiseAJourHorsError", this.bsOptions, "ToolLongRight", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.tbmLength2.DataBindings.Add(new System.Windows.Forms.Binding("SP_Val", this.bsOptions, "NotchLength2", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this.tbmLength2.Location = new System.Drawing.Point(211, 93);
             this.tbmLength2.Margin = new System.Windows.Forms.Padding(0);
             this.tbmLength2.MaximumSize = new System.Drawing.Size(1000, 20);
@@ -274,7 +274,7 @@ namespace Jalvavel.Interfaces.Alnelix.Base
             this.tbmLength2.TextBoxForeColor = System.Drawing.Color.Black;
             // tbmLength1
             this.tbmLength1.BackColor = System.Drawing.Color.Transparent;
-            this.tbmLength1.DataBindings.Add(new System.Windows.Forms.Binding("MiseAJourHorsError", this.bsOptions, "ToolLongLeft", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.tbmLength1.DataBindings.Add(new System.Windows.Forms.Binding("SP_Val", this.bsOptions, "NotchLength1", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this.tbmLength1.Location = new System.Drawing.Point(211, 67);
             this.tbmLength1.Margin = new System.Windows.Forms.Padding(0);
             this.tbmLength1.MaximumSize = new System.Drawing.Size(1000, 20);
@@ -289,7 +289,7 @@ namespace Jalvavel.Interfaces.Alnelix.Base
             // tbCode2
             this.tbCode2.Border.Class = "TextBoxBorder";
             this.tbCode2.Border.CornerType = DevComponents.DotNetBar.eCornerType.Square;
-            this.tbCode2.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.bsOptions, "ToolCodeRight", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.tbCode2.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.bsOptions, "NotchCode2", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this.tbCode2.DisabledBackColor = System.Drawing.Color.White;
             this.tbCode2.FocusHighlightColor = System.Drawing.SystemColors.Window;
             this.tbCode2.FocusHighlightEnabled = true;
@@ -310,7 +310,7 @@ namespace Jalvavel.Interfaces.Alnelix.Base
             // tbCode1
             this.tbCode1.Border.Class = "TextBoxBorder";
             this.tbCode1.Border.CornerType = DevComponents.DotNetBar.eCornerType.Square;
-            this.tbCode1.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.bsOptions, "ToolCodeLeft", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.tbCode1.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.bsOptions, "NotchCode1", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this.tbCode1.DisabledBackColor = System.Drawing.Color.White;
             this.tbCode1.FocusHighlightColor = System.Drawing.SystemColors.Window;
             this.tbCode1.FocusHighlightEnabled = true;
@@ -330,7 +330,7 @@ namespace Jalvavel.Interfaces.Alnelix.Base
             this.lblTool1.Text = "Outil 1";
             // tbmToolOverlap
             this.tbmToolOverlap.BackColor = System.Drawing.Color.Transparent;
-            this.tbmToolOverlap.DataBindings.Add(new System.Windows.Forms.Binding("MiseAJourHorsError", this.bsOptions, "NibbleRatio", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.tbmToolOverlap.DataBindings.Add(new System.Windows.Forms.Binding("SP_Val", this.bsOptions, "ToolOverlap", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this.tbmToolOverlap.Location = new System.Drawing.Point(102, 14);
             this.tbmToolOverlap.Margin = new System.Windows.Forms.Padding(0);
             this.tbmToolOverlap.MaximumSize = new System.Drawing.Size(1000, 20);
@@ -386,7 +386,7 @@ namespace Jalvavel.Interfaces.Alnelix.Base
             // txtPartRight
             this.txtPartRight.Border.Class = "TextBoxBorder";
             this.txtPartRight.Border.CornerType = DevComponents.DotNetBar.eCornerType.Square;
-            this.txtPartRight.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.bsOptions, "RightPart", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.txtPartRight.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.bsOptions, "PartRight", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this.txtPartRight.DisabledBackColor = System.Drawing.Color.White;
             this.txtPartRight.FocusHighlightColor = System.Drawing.SystemColors.Window;
             this.txtPartRight.FocusHighlightEnabled = true;
@@ -399,7 +399,7 @@ namespace Jalvavel.Interfaces.Alnelix.Base
             // txtPartLeft
             this.txtPartLeft.Border.Class = "TextBoxBorder";
             this.txtPartLeft.Border.CornerType = DevComponents.DotNetBar.eCornerType.Square;
-            this.txtPartLeft.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.bsOptions, "LeftPart", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.txtPartLeft.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.bsOptions, "PartLeft", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this.txtPartLeft.DisabledBackColor = System.Drawing.Color.White;
             this.txtPartLeft.FocusHighlightColor = System.Drawing.SystemColors.Window;
             this.txtPartLeft.FocusHighlightEnabled = true;

@@ -1,6 +1,7 @@
 using NormeLin;
 using System;
 using System.Data.Common;
+using Jalvavel.Interfaces.Alnelix.Base;
 
 namespace Jalvavel.Interfaces.Alnelix.Data
 {

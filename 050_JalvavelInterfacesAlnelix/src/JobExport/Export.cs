@@ -82,7 +82,7 @@ namespace Jalvavel.Interfaces.Alnelix.JobExport
                 Link_Table table = Link_Factory.GetByAssembly(
                     CurrentCompany.ID,
                     Path.GetFileName(Assembly.GetExecutingAssembly().Location),
-                    LinkType.PlmLink);
+                    LinkType.ProjectImport);
 
                 if (table != null && table.Count > 0)
                 {

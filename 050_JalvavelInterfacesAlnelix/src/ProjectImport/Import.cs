@@ -14,7 +14,6 @@ using Jalvavel.Processes;
 using Jalvavel.Processes.Api.Link;
 using Jalvavel.Processes.Api.Model.Link;
 using Jalvavel.Processes.Base.Interfaces.BeltaDex;
-using Jalvavel.Processes.Data.ERPOrder;
 using Jalvavel.Interfaces.Alnelix.Base;
 using Jalvavel.Interfaces.Alnelix.Data;
 using Jalvavel.Interfaces.Alnelix.ProjectImport;

@@ -26,7 +26,7 @@ namespace Jalvavel.Interfaces.Alnelix.ProjectImport
             // order read.
             this.lastERPOrderId = -1;
             base.ShiftSlots = true;
-            base.ToolDescriptionListData = Resources.Tools;
+            base.ToolDescriptionListData = Properties.Resources.Tools;
             base.SaveAfterRun = true;
         }
 

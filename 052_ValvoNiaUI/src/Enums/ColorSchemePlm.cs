@@ -30,5 +30,7 @@ namespace ValvoNia.UI.Enums
         Custom = 8,
         // Named by QuavoRio's settings (017, another version) as their default; own value (chosen).
         PSSteel = 9,
+        // Named by 011's path selector (another version) for its wait colour; own value (chosen).
+        Dark = 10,
     }
 }

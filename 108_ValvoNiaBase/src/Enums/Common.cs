@@ -1607,7 +1607,9 @@ namespace ValvoNia.Base.Enums
         // Other-version member that 191's Lanrinix stock export logs its run, its file and its end at; own value (chosen).
         ExportStarted = 74,
         // Other-version member that 136's Telvabex feedback import logs its process start and end at; own value (chosen).
-        Process = 75
+        Process = 75,
+        // Other-version member: 050's Alnelix import leaves a process's Stop messages out of its log; own value (chosen).
+        Stop = 76
     }
 
     /// <summary>

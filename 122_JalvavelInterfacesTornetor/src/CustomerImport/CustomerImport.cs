@@ -9,6 +9,7 @@ namespace Jalvavel.Interfaces.Tornetor.CustomerImport {
     using Jalvavel.Processes.Base.Link;
     using System;
     using System.Windows.Forms;
+    using Core = ValvoNia;
 
     /// <summary>
     /// Options must be set through DeserializeOptions or SetOptions before Run, which reads them

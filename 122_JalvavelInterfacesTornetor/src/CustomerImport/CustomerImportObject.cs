@@ -8,6 +8,7 @@ using System;
 using System.Data;
 using System.Data.Odbc;
 using System.Windows.Forms;
+using Controls = ElnoRa;
 
 namespace Jalvavel.Interfaces.Tornetor.CustomerImport
 {
@@ -107,7 +108,7 @@ namespace Jalvavel.Interfaces.Tornetor.CustomerImport
                     Controls.MessageBox.Show(exc);
                 }
 
-                Log.WriteLog(exc, "Error while importing customers from csv file, ODBC link  :" + exc.Message);
+                ValvoNia.Base.Log.WriteLog(exc, "Error while importing customers from csv file, ODBC link  :" + exc.Message);
 
                 return false;
             }
@@ -461,7 +462,7 @@ namespace Jalvavel.Interfaces.Tornetor.CustomerImport
             }
             catch (Exception exc)
             {
-                Log.WriteLog(exc, "Importation adresse nom archives : " + exc.Message);
+                ValvoNia.Base.Log.WriteLog(exc, "Importation adresse nom archives : " + exc.Message);
 
                 return false;
             }

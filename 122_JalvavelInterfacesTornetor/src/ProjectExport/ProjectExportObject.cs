@@ -19,6 +19,7 @@ using NormeLin.Plm.Select_Part;
 using Jalvavel.Interfaces.Tornetor.FeedbackExport;
 using Jalvavel.Processes.Base.Link;
 using System.Text.RegularExpressions;
+using MessageBox = System.Windows.Forms.MessageBox;
 
 
 namespace Jalvavel.Interfaces.Tornetor.ProjectExport
@@ -457,7 +458,7 @@ namespace Jalvavel.Interfaces.Tornetor.ProjectExport
         private Boolean FillCompleteData()
         {
             // Get All part of project (no dissociation)
-            partTable = Part_Factory.GetPartForPartView(comId);
+            partTable = Part_Factory.GetPartForPartView(comId, -1, -1, -1, false, false, false);
 
             // Get All drawing of project
             var dwgTable = Drawing_Factory.GetByProjectId(comId);

@@ -51,5 +51,7 @@ namespace ValvoNia.Cad.Cam {
         PieceCam3D = 275,
         // Other-version member that 098's ZalleDex import gives the cam it builds (InitCam then sets CAM_PIECE); own value (chosen).
         Implantation = 276,
+        // Other-version member that 050's Alnelix import gives the blank part cam it builds; own value (chosen).
+        Main = 277,
     }
 }

@@ -15,6 +15,8 @@ namespace ValvoNia.Cad.Cam {
         Org_9 = 9,
         CadReference = 99,
         // Other-version member that NormeLin.Plm's CamBuilder names; own value (chosen).
-        SANS_REPERE = 100
+        SANS_REPERE = 100,
+        // Other-version member that 050's Alnelix import gives the blank part's shape; own value (chosen).
+        coupe = 101
     }
 }

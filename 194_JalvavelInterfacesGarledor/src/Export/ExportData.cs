@@ -1,6 +1,5 @@
 using ValvoNia.Base.Extensions;
 using NormeLin;
-using NormeLin.Base.Mould;
 using NormeLin.Base.Product;
 using System;
 using System.Collections.Generic;

@@ -141,7 +141,7 @@ namespace Jalvavel.Interfaces.Garledor.Export {
             // 
             // cbComType
             // 
-            cbComType.DataBindings.Add(new System.Windows.Forms.Binding("SelectedItem", this.exportOptionsBindingSource, "ComType", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            cbComType.DataBindings.Add(new System.Windows.Forms.Binding("SelectedItem", this.exportOptionsBindingSource, "CommType", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             cbComType.DisplayMember = "Text";
             cbComType.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             cbComType.DrawMode = System.Windows.Forms.DrawMode.OwnerDrawFixed;
@@ -175,7 +175,7 @@ namespace Jalvavel.Interfaces.Garledor.Export {
             // 
             this.tbEntryPointInp.Border.Class = "TextBoxBorder";
             this.tbEntryPointInp.Border.CornerType = DevComponents.DotNetBar.eCornerType.Square;
-            tbEntryPointInp.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.exportOptionsBindingSource, "ErverIP", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            tbEntryPointInp.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.exportOptionsBindingSource, "EntryPointInp", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this.tbEntryPointInp.DisabledBackColor = System.Drawing.Color.White;
             this.tbEntryPointInp.FocusHighlightColor = System.Drawing.SystemColors.Window;
             this.tbEntryPointInp.FocusHighlightEnabled = true;
@@ -194,7 +194,7 @@ namespace Jalvavel.Interfaces.Garledor.Export {
             this.iiPortNum.BackgroundStyle.Class = "DateTimeInputBackground";
             this.iiPortNum.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
             this.iiPortNum.ButtonFreeText.Shortcut = DevComponents.DotNetBar.eShortcut.F2;
-            iiPortNum.DataBindings.Add(new System.Windows.Forms.Binding("Value", this.exportOptionsBindingSource, "@ServerPort", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            iiPortNum.DataBindings.Add(new System.Windows.Forms.Binding("Value", this.exportOptionsBindingSource, "PcPort", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             iiPortNum.LockUpdateCheckedObject = true;
             iiPortNum.Location = new System.Drawing.Point(124, 37);
             iiPortNum.MaxValue = 65535;
@@ -212,7 +212,7 @@ namespace Jalvavel.Interfaces.Garledor.Export {
             // 
             this.tbPcName.Border.Class = "TextBoxBorder";
             this.tbPcName.Border.CornerType = DevComponents.DotNetBar.eCornerType.Square;
-            tbPcName.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.exportOptionsBindingSource, "ServerName", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            tbPcName.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.exportOptionsBindingSource, "PcName", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this.tbPcName.DisabledBackColor = System.Drawing.Color.White;
             this.tbPcName.FocusHighlightColor = System.Drawing.SystemColors.Window;
             this.tbPcName.FocusHighlightEnabled = true;
@@ -291,7 +291,7 @@ namespace Jalvavel.Interfaces.Garledor.Export {
             // 
             this.spPassword.Border.Class = "TextBoxBorder";
             this.spPassword.Border.CornerType = DevComponents.DotNetBar.eCornerType.Square;
-            spPassword.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.exportOptionsBindingSource, "Password", true));
+            spPassword.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.exportOptionsBindingSource, "UserPwd", true));
             this.spPassword.DisabledBackColor = System.Drawing.Color.White;
             this.spPassword.FocusHighlightColor = System.Drawing.SystemColors.Window;
             this.spPassword.FocusHighlightEnabled = true;

@@ -16,9 +16,9 @@ namespace Jalvavel.Interfaces.Garledor.Export {
 		public FormExportOptionsManager( ExportOptions options, bool isReadOnly ) : base( isReadOnly ) {
 			_params = options;
 
-			Form.cbComType.DisplayMember = "key";
-			Form.cbComType.ValueMember = "item";
-			TradComboList<TradComboListItem> comboList = Tools.TradComboListHelper.GetAll<CommunicationType>();
+			Form.cbComType.DisplayMember = "TradText";
+			Form.cbComType.ValueMember = "Value";
+			TradComboList<TradComboListItem> comboList = ValvoNia.Base.Tools.TradComboListHelper.GetAll<CommunicationType>();
 			comboList.DoTrad();
 			Form.cbComType.DataSource = comboList;
 

@@ -1,6 +1,7 @@
 using Newtonsoft.Json.Serialization;
 using ValvoNia.Base.Enums;
 using Jalvavel.Pni;
+using StockType = Jalvavel.Pni.StockType;
 using System;
 using System.Reflection;
 

@@ -19,5 +19,7 @@ namespace DevComponents.DotNetBar.SuperGrid
         public int RowCount { get; set; }
 
         public int ColumnCount { get; set; }
+
+        public int RowEnd => RowStart + RowCount - 1;
     }
 }

@@ -2,6 +2,7 @@
 // (not served by any registry): a cell of a grid row that holds a value and names the editor that shows it;
 // the grid hands it the mouse presses and clicks made on it.
 using System;
+using System.Drawing;
 using System.Windows.Forms;
 
 namespace DevComponents.DotNetBar.SuperGrid
@@ -27,6 +28,34 @@ namespace DevComponents.DotNetBar.SuperGrid
         public DevComponents.DotNetBar.SuperGrid.Style.CellVisualStyles CellStyles { get; } = new DevComponents.DotNetBar.SuperGrid.Style.CellVisualStyles();
 
         public Type EditorType { get; set; }
+
+        /// <summary>The editor type that draws the cell.</summary>
+        public Type RenderType { get; set; }
+
+        public bool AllowSelection { get; set; } = true;
+
+        /// <summary>The row the cell was added to; null until then.</summary>
+        public GridRow GridRow { get; internal set; }
+
+        public GridPanel GridPanel => GridRow?.GridPanel;
+
+        /// <summary>The cell's index among its row's cells.</summary>
+        public int ColumnIndex { get; internal set; } = -1;
+
+        /// <summary>The stand-in lays out no merged cells, so a cell is never part of a merge.</summary>
+        public bool Merged => false;
+
+        /// <summary>The block of cells the cell stands in: the stand-in merges none, so the cell itself.</summary>
+        public CellRange GetCellRange()
+        {
+            return new CellRange(GridRow?.RowIndex ?? -1, ColumnIndex, 1, 1);
+        }
+
+        /// <summary>The bounds the editor draws the cell in.</summary>
+        public Rectangle GetCellEditBounds(IGridCellEditControl editor)
+        {
+            return Bounds;
+        }
 
         protected virtual void OnMouseDown(MouseEventArgs e)
         {

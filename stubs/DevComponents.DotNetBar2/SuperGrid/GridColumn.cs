@@ -31,6 +31,10 @@ namespace DevComponents.DotNetBar.SuperGrid
 
         public CellMergeMode CellMergeMode { get; set; }
 
+        public ColumnSortMode ColumnSortMode { get; set; } = ColumnSortMode.Single;
+
+        public int Width { get; set; } = 100;
+
         public Type EditorType { get; set; }
 
         public object[] EditorParams { get; set; }

@@ -29,6 +29,9 @@ namespace DevComponents.DotNetBar.SuperGrid
         /// <summary>The stand-in shows the columns in the order they were added, so a column's display index is its index.</summary>
         public int GetDisplayIndex(GridColumn column) => List.IndexOf(column);
 
+        /// <summary>The column shown at a display index: the column at that index, as the stand-in shows them in order.</summary>
+        public GridColumn ColumnAtDisplayIndex(int displayIndex) => this[displayIndex];
+
         protected override void OnInsertComplete(int index, object value)
         {
             Renumber();

@@ -1,10 +1,12 @@
 // Stand-in for DevComponents.DotNetBar.SuperGrid.GridColumnHeader of the DevComponents DotNetBar control library
-// (not served by any registry): the column header row of a grid panel and its group headers.
+// (not served by any registry): the column header row of a grid panel, whether it shows, and its group headers.
 
 namespace DevComponents.DotNetBar.SuperGrid
 {
     public class GridColumnHeader
     {
         public ColumnGroupHeaderCollection GroupHeaders { get; } = new ColumnGroupHeaderCollection();
+
+        public bool Visible { get; set; } = true;
     }
 }

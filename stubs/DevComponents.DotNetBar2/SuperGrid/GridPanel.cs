@@ -7,6 +7,32 @@ namespace DevComponents.DotNetBar.SuperGrid
 {
     public class GridPanel
     {
+        public GridPanel()
+        {
+            Rows.Panel = this;
+        }
+
+        /// <summary>The grid control whose primary panel this is.</summary>
+        public SuperGridControl SuperGrid { get; internal set; }
+
+        public bool MultiSelect { get; set; } = true;
+
+        public bool ShowCheckBox { get; set; }
+
+        public bool CheckBoxes { get; set; }
+
+        public int RowHeaderWidth { get; set; }
+
+        public GridLines GridLines { get; set; } = GridLines.Both;
+
+        public SelectionGranularity SelectionGranularity { get; set; }
+
+        /// <summary>The cell at a row index and a column index.</summary>
+        public GridCell GetCell(int rowIndex, int columnIndex)
+        {
+            return ((GridRow)Rows[rowIndex]).Cells[columnIndex];
+        }
+
         public GridColumnCollection Columns { get; } = new GridColumnCollection();
 
         public GridColumnHeader ColumnHeader { get; } = new GridColumnHeader();

@@ -1,13 +1,26 @@
 // Stand-in for DevComponents.DotNetBar.SuperGrid.GridRow of the DevComponents DotNetBar control library (not served by any
 // registry): a row of cells of a panel; RowIndex is its place among the panel's rows.
-using System.Collections.ObjectModel;
+using DevComponents.DotNetBar.SuperGrid.Style;
 
 namespace DevComponents.DotNetBar.SuperGrid
 {
-    public class GridRow : GridElement
+    public class GridRow : GridContainer
     {
-        public Collection<GridCell> Cells { get; } = new Collection<GridCell>();
+        public GridRow()
+        {
+            Cells = new GridCellCollection(this);
+        }
+
+        public GridCellCollection Cells { get; }
 
         public int RowIndex { get; internal set; } = -1;
+
+        public bool ShowCheckBox { get; set; }
+
+        public int RowHeight { get; set; }
+
+        public RowVisualStyles RowStyles { get; } = new RowVisualStyles();
+
+        public CellVisualStyles CellStyles { get; } = new CellVisualStyles();
     }
 }

@@ -8,7 +8,24 @@ namespace DevComponents.DotNetBar.SuperGrid
 {
     public class SuperGridControl : Control
     {
+        public SuperGridControl()
+        {
+            PrimaryGrid.SuperGrid = this;
+        }
+
         public GridPanel PrimaryGrid { get; } = new GridPanel();
+
+        /// <summary>Raised before a click on a check box changes a tick; the handler may cancel it. The stand-in draws no
+        /// check boxes, so no click reaches it.</summary>
+        public event EventHandler<GridBeforeCheckEventArgs> BeforeCheck;
+
+        /// <summary>Raised after an element's tick changed.</summary>
+        public event EventHandler<GridAfterCheckEventArgs> AfterCheck;
+
+        internal void DoAfterCheck(GridElement item)
+        {
+            AfterCheck?.Invoke(this, new GridAfterCheckEventArgs((item as GridContainer)?.GridPanel, item));
+        }
 
         public FilterExprColors FilterExprColors { get; } = new FilterExprColors();
 

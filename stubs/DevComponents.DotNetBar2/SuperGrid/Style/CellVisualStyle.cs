@@ -14,6 +14,13 @@ namespace DevComponents.DotNetBar.SuperGrid.Style
 
         public Alignment Alignment { get; set; }
 
-        public Background Background { get; set; }
+        private Background background;
+
+        /// <summary>Made on first read, as the library's, so a colour can be set on it straight away.</summary>
+        public Background Background
+        {
+            get { return background ?? (background = new Background()); }
+            set { background = value; }
+        }
     }
 }

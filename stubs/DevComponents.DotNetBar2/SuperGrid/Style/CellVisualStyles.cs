@@ -1,11 +1,13 @@
 // Stand-in for DevComponents.DotNetBar.SuperGrid.Style.CellVisualStyles of the DevComponents DotNetBar control library
-// (not served by any registry): the styles of a cell in its plain, selected and selected-under-the-mouse states.
+// (not served by any registry): the styles of a cell in its plain, empty, selected and selected-under-the-mouse states.
 
 namespace DevComponents.DotNetBar.SuperGrid.Style
 {
     public class CellVisualStyles
     {
         public CellVisualStyle Default { get; } = new CellVisualStyle();
+
+        public CellVisualStyle Empty { get; } = new CellVisualStyle();
 
         public CellVisualStyle Selected { get; } = new CellVisualStyle();
 

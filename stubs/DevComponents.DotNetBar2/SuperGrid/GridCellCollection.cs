@@ -1,0 +1,35 @@
+// Stand-in for DevComponents.DotNetBar.SuperGrid.GridCellCollection of the DevComponents DotNetBar control library
+// (not served by any registry): the cells of a row; each cell added knows its row and its column index.
+using System.Collections.ObjectModel;
+
+namespace DevComponents.DotNetBar.SuperGrid
+{
+    public class GridCellCollection : Collection<GridCell>
+    {
+        private readonly GridRow row;
+
+        public GridCellCollection(GridRow row)
+        {
+            this.row = row;
+        }
+
+        protected override void InsertItem(int index, GridCell item)
+        {
+            base.InsertItem(index, item);
+            item.GridRow = row;
+            Renumber();
+        }
+
+        protected override void RemoveItem(int index)
+        {
+            base.RemoveItem(index);
+            Renumber();
+        }
+
+        private void Renumber()
+        {
+            for (int i = 0; i < Count; i++)
+                this[i].ColumnIndex = i;
+        }
+    }
+}

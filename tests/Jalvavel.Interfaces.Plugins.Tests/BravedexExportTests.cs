@@ -1,0 +1,88 @@
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Threading;
+using System.Windows.Forms;
+using Jalvavel.Interfaces.Bravedex.ExportDivalto;
+using Xunit;
+
+namespace Jalvavel.Interfaces.Plugins.Tests
+{
+    // The export link (Export.cs) stays out of its project: its work (ExportObj) reads the production status report through
+    // 082's PsrCreator, out of 082's build, so the loader finds no link class in the DLL. The tests run what the export
+    // rests on: its date screen, the lines it writes and the day's time split over the HDX projects.
+    public class BravedexExportTests
+    {
+        [Fact]
+        public void The_date_screen_answers_ok_with_the_chosen_range()
+        {
+            using (var manager = new FormExportManager())
+            {
+                manager.Load();
+                manager.Form.DateFrom.Value = new DateTime(2025, 7, 1);
+                manager.Form.DateTo.Value = new DateTime(2025, 7, 3);
+                manager.Form.Shown += (s, e) => manager.Form.btnOk.RaiseClick();
+
+                Assert.Equal(DialogResult.OK, manager.ShowDialog());
+                Assert.Equal(new DateTime(2025, 7, 1), manager.DateStart.Date);
+                Assert.Equal(new DateTime(2025, 7, 3), manager.DateEnd.Date);
+            }
+        }
+
+        [Fact]
+        public void A_line_joins_day_operator_duration_name_code_and_section_and_needs_a_code_and_an_operator()
+        {
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = CultureInfo.InvariantCulture;
+            try
+            {
+                var element = new ExportObjElement
+                {
+                    OperationDate = new DateTime(2025, 7, 3, 10, 20, 0),
+                    OperatorName = "dupont",
+                    Duration = 131,
+                    DataName = "P1-D1",
+                    DataCode = "C1",
+                    Section = "M FAB"
+                };
+                Assert.True(element.IsValid());
+                Assert.Equal("2025-07-03|$|DUPONT|$|131.00|$|P1-D1|$|C1|$|M FAB", element.ToString());
+
+                element.DataCode = "0";
+                Assert.False(element.IsValid());
+                element.DataCode = "C1";
+                element.OperatorName = string.Empty;
+                Assert.False(element.IsValid());
+                Assert.Equal("Operatore non definito.", element.GetInvalidDataDescription());
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
+        }
+
+        [Fact]
+        public void An_operators_time_is_split_over_the_days_projects_by_their_shares()
+        {
+            var division = new ExportObjProRataDivision();
+            // Two bars of the same day: 8 h over quantities 3 and 1, then 2 h for the second project alone.
+            division.BeginProcedure(new DateTime(2025, 7, 3, 8, 0, 0), 8);
+            division.AddProject("P1", "D1", 3);
+            division.AddProject("P2", "D2", 1);
+            Assert.True(division.EndProcedure());
+            division.BeginProcedure(new DateTime(2025, 7, 3, 14, 0, 0), 2);
+            division.AddProject("P2", "D2", 1);
+            Assert.True(division.EndProcedure());
+            // No project: nothing to spread.
+            division.BeginProcedure(new DateTime(2025, 7, 3, 16, 0, 0), 4);
+            Assert.False(division.EndProcedure());
+
+            Dictionary<string, double> split = division.GetProRata4Operator(new DateTime(2025, 7, 3, 9, 30, 0), 5);
+
+            Assert.Equal(2, split.Count);
+            Assert.Equal(3, split["P1|$|D1"]);
+            Assert.Equal(2, split["P2|$|D2"]);
+            Assert.Empty(division.GetProRata4Operator(new DateTime(2025, 7, 4), 5));
+        }
+    }
+}
