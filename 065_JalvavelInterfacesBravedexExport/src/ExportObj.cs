@@ -17,6 +17,9 @@ using Jalvavel.Processes.Plm.Psr;
 using Jalvavel.Psr;
 using Jalvavel.Psr.Serialization;
 using MyDb = NormeLin.ConnexionManager;
+using Directory = System.IO.Directory;
+using Encoding = System.Text.Encoding;
+using Math = System.Math;
 
 namespace Jalvavel.Interfaces.Bravedex.ExportDivalto
 {

@@ -23,6 +23,9 @@ namespace Jalvavel.Psr {
 		Produced,
 
 		[XmlEnum("simulated")]
-		Simulated
+		Simulated,
+		// Other-version members that 082's PsrCreator gives a bar it reads from the feedback (in production, done); own values (chosen).
+		Production,
+		Done
 	}
 }

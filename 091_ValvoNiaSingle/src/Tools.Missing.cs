@@ -42,5 +42,14 @@ namespace ValvoNia.Single
         {
             throw new NotImplementedException("Tools.GetFtpCredentials: which login each kind gives did not come with the commit");
         }
+
+        /// <summary>
+        /// Sets the password of the PNI archives that Jalvavel.Processes.Plm's Pni job export writes and its job import reads
+        /// (082); the password did not come with the commit.
+        /// </summary>
+        public static void SetZipPassword(Ionic.Zip.ZipFile zip)
+        {
+            throw new NotSupportedException("Tools.SetZipPassword: the archive password did not come with the commit");
+        }
     }
 }

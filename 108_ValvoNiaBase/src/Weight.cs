@@ -66,6 +66,9 @@ namespace ValvoNia.Base
             {
                 return ConversionFunctions.GetWeight(value);
             }
+            // Grams and ounces reach kg too (082's PsrObjectSwitchUnit normalises them so).
+            if (UOW == UOW.g) return value / 1000;
+            if (UOW == UOW.oz) return ConversionFunctions.GetWeight(value / 16);
             return value;
         }
 

@@ -9,6 +9,9 @@ namespace Jalvavel.Pni
     public enum ContourType
     {
         Outline,
-        Inline
+        Inline,
+        // Other-version members that 082's Pni Extensions (ToPniContourList/ToPartContourList) writes and reads; own values (chosen).
+        Machined,
+        CutOut
     }
 }

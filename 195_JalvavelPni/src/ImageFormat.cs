@@ -11,6 +11,8 @@ namespace Jalvavel.Pni
         Bmp,
         Emf,
         Jpg,
-        Png
+        Png,
+        // Other-version member: the format of the nesting image 082's Pni job export sends; own value (chosen).
+        Tif = 4
     }
 }

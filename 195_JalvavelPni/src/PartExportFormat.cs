@@ -12,6 +12,12 @@ namespace Jalvavel.Pni
 		[TradKeyWord("DSTV")]
 		DSTV = 1,
 		[TradKeyWord("PIECE CNC")]
-		CNCPart = 2
+		CNCPart = 2,
+		// Other-version member: the format for which 082's Pni job export loads no part table and writes no CNC part; own value (chosen).
+		Legacy = 3,
+		// Other-version member: the format 194's Garledor stock export asks of 082's Pni job export; own value (chosen).
+		PartList = 4,
+		// Other-version member: the format for which 082's Pni project export loads no part table and writes no CNC part; own value (chosen).
+		FjProperty = 5
 	}
 }

@@ -12,6 +12,8 @@ namespace Jalvavel.Pni
         FrontWeb,
         BackWeb,
         TopFlange,
-        BottomFlange
+        BottomFlange,
+        // Other-version member that 082's Pni Extensions (ToPartPlane/ToDstvNiv) maps; own value (chosen).
+        O
     }
 }

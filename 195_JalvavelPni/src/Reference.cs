@@ -12,6 +12,9 @@ namespace Jalvavel.Pni
         TopEdge,
         Previous,
         Axis,
-        BottomEdge
+        BottomEdge,
+        // Other-version members that 082's Pni Extensions (ToReference/ToDstvRef) maps; own values (chosen).
+        W,
+        O
     }
 }

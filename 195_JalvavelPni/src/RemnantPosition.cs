@@ -9,6 +9,8 @@ namespace Jalvavel.Pni
     public enum RemnantPosition
     {
         Pincher,
-        LeadingEdge
+        LeadingEdge,
+        // Other-version member that 082's Pni job export reads a remnant's position as by default (IMT_POS); own value (chosen).
+        Back = 2
     }
 }

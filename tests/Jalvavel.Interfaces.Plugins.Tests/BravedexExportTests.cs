@@ -1,18 +1,50 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Jalvavel.Interfaces.Bravedex.ExportDivalto;
+using Jalvavel.Processes.Api.Link;
+using Jalvavel.Processes.Plm.Pni;
+using ValvoNia.Base.Enums;
+using ValvoNia.Cad.Dstv;
 using Xunit;
 
 namespace Jalvavel.Interfaces.Plugins.Tests
 {
-    // The export link (Export.cs) stays out of its project: its work (ExportObj) reads the production status report through
-    // 082's PsrCreator, out of 082's build, so the loader finds no link class in the DLL. The tests run what the export
-    // rests on: its date screen, the lines it writes and the day's time split over the HDX projects.
+    // The loader finds the feedback export link; building it stops at its constructor's first line, the licence manager
+    // (VelviLor.Manager, over the missing native Sentinel library). Its run then reads the production status report through
+    // 082's PsrCreator (from the database), whose bar names and columns (CpsPsr) and the export's own codes (MachineName,
+    // DataEtEnum, DataSqlDataEtEnum) did not come: it stops there. The tests run what the export rests on: its date screen,
+    // the lines it writes, the day's time split over the HDX projects and the DSTV code PsrCreator gives a bar's profile.
     public class BravedexExportTests
     {
+        private const string Plugin = "Jalvavel.Interfaces.Bravedex.ExportDivalto";
+
+        [Fact]
+        public void The_loader_finds_the_feedback_export_whose_building_stops_at_the_licence_manager()
+        {
+            LinkDllLoader loader = LinkDllLoader.GetDllLoader(PluginLoader.DllPath(Plugin));
+            LinkTypeObject item = Assert.Single(loader.LinkObjectCollection.GetItems(LinkType.FeedbackDataExport, -1));
+            Assert.Equal(typeof(Export).FullName, item.TypeObject.FullName);
+
+            // GetInstance fails; after the constructor's error it searches the loaded assemblies, and which error comes out
+            // depends on their order under Mono, so the constructor is called as it calls it.
+            Assert.NotNull(Record.Exception(() => item.GetInstance()));
+            Assert.IsType<TypeInitializationException>(Assert.Throws<TargetInvocationException>(() => Activator.CreateInstance(item.TypeObject)).InnerException);
+        }
+
+        [Fact]
+        public void A_bars_profile_category_gets_its_dstv_code_and_an_unknown_code_is_refused()
+        {
+            // PsrCreator codes each bar from its profile's category: DstvConverter's DSTV letter, then 082's Pni Extensions.
+            Assert.Equal(DstvProgarlaVel.I, DstvConverter.ConvertPrf_CAM_TO_DSTV(Profile_Category.B).ToDstvProgarlaVel());
+            Assert.Equal(DstvProgarlaVel.L, DstvConverter.ConvertPrf_CAM_TO_DSTV(Profile_Category.L).ToDstvProgarlaVel());
+            Assert.Equal(DstvProgarlaVel.SO, DstvConverter.ConvertPrf_CAM_TO_DSTV(Profile_Category.Null).ToDstvProgarlaVel());
+            Assert.Equal(DstvProfil.PRF_RU, DstvProgarlaVel.RU.ToDstvProfile());
+            Assert.Throws<Exception>(() => DstvProfil.PRF_UNKNOW.ToDstvProgarlaVel());
+        }
         [Fact]
         public void The_date_screen_answers_ok_with_the_chosen_range()
         {

@@ -15,8 +15,8 @@ namespace Jalvavel.Interfaces.Plugins.Tests
 {
     // The loader finds one link in the part, the stock browse project import; building it stops at its constructor's first
     // line, the licence manager (VelviLor.Manager, over the missing native Sentinel library); past it, its names are
-    // CymerelStrings' texts, which did not come, and its run asks the stock web service. The feedback export (082's
-    // PsrCreator, out), the ElleTra feedback import (another version's table API) and the project export are out of the
+    // CymerelStrings' texts, which did not come, and its run asks the stock web service. The feedback export (its
+    // SQL lines are hidden strings), the ElleTra feedback import (another version's table API) and the project export are out of the
     // build. These tests run the feedback file the export writes and its options screen resends from, the codes it
     // computes, the ElleTra record files the import reads, and the stock browse options screen, and stop the export's options screen where it stops.
     public class CymerelTests : IDisposable

@@ -1,31 +1,69 @@
 using System;
+using System.IO;
 using System.Reflection;
 using Jalvavel.Interfaces.Garledor.Export;
 using Jalvavel.Interfaces.Garledor.ExportSendReservation;
 using Jalvavel.Interfaces.Garledor.ImportGetStock;
 using Jalvavel.Processes.Api.Link;
+using Jalvavel.Processes.Plm.Pni;
 using Newtonsoft.Json;
 using ValvoNia.Base.Enums;
 using Xunit;
 
 namespace Jalvavel.Interfaces.Plugins.Tests
 {
-    // Jalvavel.Interfaces.Garledor: its three links stay out of the build. The web API feedback export runs 082's PniPrjExporter,
-    // the stock reservation export 082's PniJobExporter (both in 082's Pni folder, out), the stock import 082 Met's
-    // RecalcPlateNesting (out). What is in: their options and its screen, and the JSON the links exchange with the web service.
+    // Jalvavel.Interfaces.Garledor: the stock reservation export is in (it writes its PNI through 082's PniJobExporter); the web API
+    // feedback export (082's PniPrjExporter, out) and the stock import (082 Met's RecalcPlateNesting, out) stay out. Also in: their
+    // options and its screen, and the JSON the links exchange with the web service.
     public class GarledorTests
     {
         private const string Plugin = "Jalvavel.Interfaces.Garledor";
 
         [Fact]
-        public void The_loader_reads_the_dll_and_finds_none_of_its_three_links()
+        public void The_loader_finds_the_stock_reservation_export_whose_building_stops_at_the_licence_manager()
         {
             LinkDllLoader loader = LinkDllLoader.GetDllLoader(PluginLoader.DllPath(Plugin));
 
             Assert.NotNull(loader);
             Assert.Empty(loader.LinkObjectCollection.GetItems(LinkType.NestingStockImport, -1) ?? new LinkTypeObject[0]);
-            Assert.Empty(loader.LinkObjectCollection.GetItems(LinkType.NestingStockExport, -1) ?? new LinkTypeObject[0]);
             Assert.Empty(loader.LinkObjectCollection.GetItems(LinkType.FeedbackDataExport, -1) ?? new LinkTypeObject[0]);
+            LinkTypeObject item = Assert.Single(loader.LinkObjectCollection.GetItems(LinkType.NestingStockExport, -1));
+            Assert.Equal(typeof(StockExport).FullName, item.TypeObject.FullName);
+
+            // Its constructor asks the licence manager whether it is initialised; the manager's type initializer needs the
+            // licence library (lsapiw32), which is not here. GetInstance then searches the loaded assemblies, so the constructor
+            // is called as it calls it.
+            Assert.NotNull(Record.Exception(() => item.GetInstance()));
+            var error = Assert.Throws<TargetInvocationException>(() => Activator.CreateInstance(item.TypeObject));
+            var cause = Assert.IsType<TypeInitializationException>(error.InnerException);
+            Assert.Equal("VelviLor.Manager", cause.TypeName);
+        }
+
+        [Fact]
+        public void The_job_export_behind_the_reservation_refuses_a_job_without_mef_and_otherwise_stops_at_the_database()
+        {
+            // The export asks 082's PniJobExporter for the first job's MEF as GetPni does, and posts nothing when no PNI file comes.
+            string folder = Path.GetTempPath();
+            string name = Guid.NewGuid().ToString("N") + ".pni";
+            var args = new PniJobExporterArgs { ExportFolderPath = folder, ExportFilename = name, PartExportFormat = Jalvavel.Pni.PartExportFormat.PartList };
+
+            Exception aborted = null;
+            using (var exporter = new PniJobExporter())
+            {
+                exporter.Aborted += (s, e) => aborted = e.Exception;
+
+                args.MefId = 0;
+                exporter.Run(args);
+                Assert.Equal("param.Args.MefId", Assert.IsType<ArgumentNullException>(aborted).ParamName);
+
+                aborted = null;
+                args.MefId = 12;
+                exporter.Run(args);
+                // The MEF's part table is the first query; no database connection is set up here.
+                Assert.NotNull(aborted);
+                Assert.Contains("Part_Factory.GetByMefId", aborted.StackTrace);
+            }
+            Assert.False(File.Exists(Path.Combine(folder, name)));
         }
 
         [Fact]

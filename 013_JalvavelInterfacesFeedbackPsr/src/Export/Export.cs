@@ -12,6 +12,8 @@ using System.Linq;
 using System.IO;
 using ValvoNia.Base;
 using VelviLor;
+using Core = ValvoNia;
+using Directory = System.IO.Directory;
 
 
 namespace Jalvavel.Interfaces.Feedback.Psr.Export

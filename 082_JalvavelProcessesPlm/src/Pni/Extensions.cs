@@ -17,6 +17,12 @@ using Jalvavel.Processes.Base.Nesting;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using Core = ValvoNia;
+using Data = NormeLin;
+using NestingType = ValvoNia.Base.Enums.NestingType;
+using PartPlane = Jalvavel.Pni.PartPlane;
+using StockType = Jalvavel.Pni.StockType;
+using Math = System.Math;
 
 namespace Jalvavel.Processes.Plm.Pni
 {
@@ -85,8 +91,8 @@ namespace Jalvavel.Processes.Plm.Pni
             {
                 bsPrfNam = inventoryItem.Profile,
                 bsMatNam = inventoryItem.Grade,
-                bsPloLen = inventoryItem.Length.ToMetric(),
-                bsPloWdt = inventoryItem.Width.ToMetric(),
+                bsPloLen = inventoryItem.Length.ToMetric(inventoryItem.Length.UOM),
+                bsPloWdt = inventoryItem.Width.ToMetric(inventoryItem.Width.UOM),
                 bsPloPds = inventoryItem.Weight.ToMetric(),
                 bsPloQty = inventoryItem.Quantity,
                 bsPloReusable = true
@@ -106,8 +112,8 @@ namespace Jalvavel.Processes.Plm.Pni
             {
                 Id = inventoryItem.Id,
                 ProfileName = inventoryItem.Profile,
-                Length = inventoryItem.Length.ToMetric(),
-                Width = inventoryItem.Width.ToMetric(),
+                Length = inventoryItem.Length.ToMetric(inventoryItem.Length.UOM),
+                Width = inventoryItem.Width.ToMetric(inventoryItem.Width.UOM),
                 MaterialName = inventoryItem.Grade,
                 Quantity = inventoryItem.Quantity,
                 Warehouse = inventoryItem.Warehouse,
@@ -118,7 +124,7 @@ namespace Jalvavel.Processes.Plm.Pni
                 Comment3 = inventoryItem.Comment3,
                 Project = inventoryItem.Project,
                 Unit = inventoryItem.Length.UOM.ToUnit(),
-                StockType = inventoryItem.StockType.Value,
+                StockType = (ValvoNia.Base.Enums.StockType)inventoryItem.StockType.Value,
                 ItemCode = inventoryItem.ItemCode,
                 Order = inventoryItem.Order,
                 Supplier = inventoryItem.Supplier,
@@ -128,7 +134,7 @@ namespace Jalvavel.Processes.Plm.Pni
 
             // DorrevikPriority is copied only for FLAT stock, and only when it is above 0. Otherwise it
             // keeps its default.
-            if (inventoryItem.DSTVProgarlaVel == DstvProgarlaVel.FLAT)
+            if (inventoryItem.DSTVProgarlaVel == DstvProgarlaVel.B)
             {
                 if (inventoryItem.Priority > 0)
                     barEntity.DorrevikPriority = inventoryItem.Priority;
@@ -171,7 +177,7 @@ namespace Jalvavel.Processes.Plm.Pni
         /// <param name="freeStock">Specify whether the free quantity is used instead of the stock quantity.</param>
         /// <param name="nestingType">Specify the nesting destination type. Default is bar.</param>
         /// <returns>An <see cref="InventoryItem"/> instance.</returns>
-        public static InventoryItem ToInventoryItem(this Neststk_Row neststkRow, bool freeStock, NestingType nestingType = NestingType.BAR)
+        public static InventoryItem ToInventoryItem(this Neststk_Row neststkRow, bool freeStock, NestingType nestingType = NestingType.Barre)
         {
             if (neststkRow == null) throw new ArgumentNullException(nameof(neststkRow));
 
@@ -182,17 +188,17 @@ namespace Jalvavel.Processes.Plm.Pni
 
             var nest = default(Neststk_Table);
 
-            profileCategory = neststkRow.PRF_CAT.ToProfileCategory(Profile_Category.none);
+            profileCategory = neststkRow.PRF_CAT.ToProfileCategory(Profile_Category.Null);
 
             // A row without a usable PRF_CAT takes the category of the first row of its nest
             // table. If that table is empty or missing, the category stays none.
-            if (profileCategory == Profile_Category.none)
+            if (profileCategory == Profile_Category.Null)
             {
                 nest = Neststk_Factory.GetById(neststkRow.NST_ID.ToInt32());
 
                 if (nest != null && nest.Count > 0)
                 {
-                    profileCategory = nest.GetFirst().PRF_CAT.ToProfileCategory(Profile_Category.none);
+                    profileCategory = nest.GetFirst().PRF_CAT.ToProfileCategory(Profile_Category.Null);
                 }
             }
 
@@ -205,7 +211,7 @@ namespace Jalvavel.Processes.Plm.Pni
 
             // Width and thickness are set only on the plate path. Either a plate category or a
             // PLATE nesting request selects it, so a bar category can still be read as a plate.
-            if (profileCategory.IsPlate() || nestingType == NestingType.PLATE)
+            if (profileCategory.IsPlate() || nestingType == NestingType.Tole)
             {
                 inventoryItem.Width.UOM = inventoryItem.Length.UOM;
                 inventoryItem.Width.Value = neststkRow.NST_WDT.ToMeasure(inventoryItem.Width.UOM);
@@ -283,8 +289,8 @@ namespace Jalvavel.Processes.Plm.Pni
             item.HeatNumber = parentNesting.InventoryUsed.HeatNumber;
             item.Location = parentNesting.InventoryUsed.Location;
             // The result is always marked as an offcut, whatever the parent's stock type is.
-            item.StockType = StockType.OffCut;
-            item.Contours = dprOffcutInfo.Contours.ToPniContourList();
+            item.StockType = StockType.Remnant;
+            item.Contours = dprOffcutInfo.Contours?.ConvertAll(c => new PlateContour { Path = c.ToPath3D(0) }).ToPniContourList();
             item.Weight = Math.Round(weight, 4).ToWeight(Param.Unite.ToUOW());
             item.Name = dprOffcutInfo.Id;
 
@@ -823,9 +829,9 @@ namespace Jalvavel.Processes.Plm.Pni
                     {
                         var plateZone = new PlateZone
                         {
-                            Length = nestingZone.Length.ToMetric(),
-                            Position = (nestingZone.Position == null) ? 0 : nestingZone.Position.ToMetric(),
-                            Width = (nestingZone.Width == null) ? defaultWidth : nestingZone.Width.ToMetric()
+                            Length = nestingZone.Length.ToMetric(nestingZone.Length.UOM),
+                            Position = (nestingZone.Position == null) ? 0 : nestingZone.Position.ToMetric(nestingZone.Position.UOM),
+                            Width = (nestingZone.Width == null) ? defaultWidth : nestingZone.Width.ToMetric(nestingZone.Width.UOM)
                         };
 
                         // Clamps stay null when the zone has none.
@@ -856,7 +862,7 @@ namespace Jalvavel.Processes.Plm.Pni
                     var entityClamp = new Data.Plm.PlateNesting.PlateClamp()
                     {
                         IsActive = nestingClamp.IsActive,
-                        Position = nestingClamp.Position.ToMetric()
+                        Position = nestingClamp.Position.ToMetric(nestingClamp.Position.UOM)
                     };
 
                     Entityclamps.Add(entityClamp);
@@ -884,9 +890,9 @@ namespace Jalvavel.Processes.Plm.Pni
                 {
                     var zone = new Zone
                     {
-                        Length = (Measurement)plateZone.Length,
-                        Position = (Measurement)plateZone.Position,
-                        Width = (Measurement)plateZone.Width
+                        Length = new Measurement(targetUnit, plateZone.Length),
+                        Position = new Measurement(targetUnit, plateZone.Position),
+                        Width = new Measurement(targetUnit, plateZone.Width)
                     };
 
                     zone.Length.UOM = targetUnit;
@@ -920,7 +926,7 @@ namespace Jalvavel.Processes.Plm.Pni
                     var clamp = new Clamp
                     {
                         IsActive = plateClamp.IsActive,
-                        Position = (Measurement)plateClamp.Position
+                        Position = new Measurement(targetUnit, plateClamp.Position)
                     };
 
                     clamp.Position.UOM = targetUnit;
@@ -970,17 +976,17 @@ namespace Jalvavel.Processes.Plm.Pni
             // outside it throws instead of defaulting.
             switch (dstvProfile)
             {
-                case DstvProfil.B: return DstvProgarlaVel.FLAT;
-                case DstvProfil.C: return DstvProgarlaVel.CHAMFER;
-                case DstvProfil.I: return DstvProgarlaVel.BEAM;
-                case DstvProfil.U: return DstvProgarlaVel.CHANNEL;
-                case DstvProfil.L: return DstvProgarlaVel.ANGLE;
-                case DstvProfil.M: return DstvProgarlaVel.RPIPE;
-                case DstvProfil.R: return DstvProgarlaVel.CSHAPE;
-                case DstvProfil.O: return DstvProgarlaVel.TPIPE;
-                // S maps to XXX, and XXX maps back to S.
-                case DstvProfil.S: return DstvProgarlaVel.XXX;
-                case DstvProfil.T: return DstvProgarlaVel.T;
+                case DstvProfil.PRF_B: return DstvProgarlaVel.B;
+                case DstvProfil.PRF_C: return DstvProgarlaVel.C;
+                case DstvProfil.PRF_I: return DstvProgarlaVel.I;
+                case DstvProfil.PRF_U: return DstvProgarlaVel.U;
+                case DstvProfil.PRF_L: return DstvProgarlaVel.L;
+                case DstvProfil.PRF_M: return DstvProgarlaVel.M;
+                case DstvProfil.PRF_RU: return DstvProgarlaVel.RU;
+                case DstvProfil.PRF_RO: return DstvProgarlaVel.RO;
+                // S maps to SO, and SO maps back to S.
+                case DstvProfil.PRF_SO: return DstvProgarlaVel.SO;
+                case DstvProfil.PRF_T: return DstvProgarlaVel.T;
             }
 
             throw new Exception($"Unsupported profile code: {dstvProfile.ToString()}");
@@ -997,10 +1003,10 @@ namespace Jalvavel.Processes.Plm.Pni
             switch (dstvNiv)
             {
                 case DstvNiv.O: return PartPlane.O;
-                case DstvNiv.v: return PartPlane.v;
-                case DstvNiv.h: return PartPlane.h;
-                case DstvNiv.o: return PartPlane.o;
-                case DstvNiv.u: return PartPlane.u;
+                case DstvNiv.WEB: return PartPlane.FrontWeb;
+                case DstvNiv.BACK_WEB: return PartPlane.BackWeb;
+                case DstvNiv.TOP_FLANGE: return PartPlane.TopFlange;
+                case DstvNiv.BOTTOM_FLANGE: return PartPlane.BottomFlange;
             }
 
             throw new Exception($"Unsupported niv type: {dstvNiv.ToString()}");
@@ -1017,10 +1023,10 @@ namespace Jalvavel.Processes.Plm.Pni
             switch (dstvRef)
             {
                 case DstvRef.W: return Reference.W;
-                case DstvRef.o: return Reference.o;
+                case DstvRef.TOP_EDGE: return Reference.TopEdge;
                 case DstvRef.O: return Reference.O;
-                case DstvRef.s: return Reference.s;
-                case DstvRef.u: return Reference.u;
+                case DstvRef.AXIS: return Reference.Axis;
+                case DstvRef.BOTTOM_EDGE: return Reference.BottomEdge;
             }
 
             throw new Exception($"Unsupported ref type: {dstvRef.ToString()}");
@@ -1035,16 +1041,16 @@ namespace Jalvavel.Processes.Plm.Pni
         {
             switch (dstvProgarlaVel)
             {
-                case DstvProgarlaVel.BEAM: return DstvProfil.I;
-                case DstvProgarlaVel.CHANNEL: return DstvProfil.U;
-                case DstvProgarlaVel.ANGLE: return DstvProfil.L;
-                case DstvProgarlaVel.RPIPE: return DstvProfil.M;
-                case DstvProgarlaVel.CSHAPE: return DstvProfil.R;
-                case DstvProgarlaVel.TPIPE: return DstvProfil.O;
-                case DstvProgarlaVel.FLAT: return DstvProfil.B;
-                case DstvProgarlaVel.CHAMFER: return DstvProfil.C;
-                case DstvProgarlaVel.T: return DstvProfil.T;
-                case DstvProgarlaVel.XXX: return DstvProfil.S;
+                case DstvProgarlaVel.I: return DstvProfil.PRF_I;
+                case DstvProgarlaVel.U: return DstvProfil.PRF_U;
+                case DstvProgarlaVel.L: return DstvProfil.PRF_L;
+                case DstvProgarlaVel.M: return DstvProfil.PRF_M;
+                case DstvProgarlaVel.RU: return DstvProfil.PRF_RU;
+                case DstvProgarlaVel.RO: return DstvProfil.PRF_RO;
+                case DstvProgarlaVel.B: return DstvProfil.PRF_B;
+                case DstvProgarlaVel.C: return DstvProfil.PRF_C;
+                case DstvProgarlaVel.T: return DstvProfil.PRF_T;
+                case DstvProgarlaVel.SO: return DstvProfil.PRF_SO;
             }
 
             throw new Exception($"Unsupported profile code: {dstvProgarlaVel.ToString()}");
@@ -1060,10 +1066,10 @@ namespace Jalvavel.Processes.Plm.Pni
             switch (partPlane)
             {
                 case PartPlane.O: return DstvNiv.O;
-                case PartPlane.v: return DstvNiv.v;
-                case PartPlane.h: return DstvNiv.h;
-                case PartPlane.o: return DstvNiv.o;
-                case PartPlane.u: return DstvNiv.u;
+                case PartPlane.FrontWeb: return DstvNiv.WEB;
+                case PartPlane.BackWeb: return DstvNiv.BACK_WEB;
+                case PartPlane.TopFlange: return DstvNiv.TOP_FLANGE;
+                case PartPlane.BottomFlange: return DstvNiv.BOTTOM_FLANGE;
             }
 
             throw new Exception($"Unsupported niv move mode: {partPlane.ToString()}");
@@ -1079,10 +1085,10 @@ namespace Jalvavel.Processes.Plm.Pni
             switch (reference)
             {
                 case Reference.W: return DstvRef.W;
-                case Reference.o: return DstvRef.o;
+                case Reference.TopEdge: return DstvRef.TOP_EDGE;
                 case Reference.O: return DstvRef.O;
-                case Reference.s: return DstvRef.s;
-                case Reference.u: return DstvRef.u;
+                case Reference.Axis: return DstvRef.AXIS;
+                case Reference.BottomEdge: return DstvRef.BOTTOM_EDGE;
             }
 
             throw new Exception($"Unsupported ref type: {reference.ToString()}");

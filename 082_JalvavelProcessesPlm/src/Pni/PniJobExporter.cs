@@ -10,8 +10,6 @@ using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
 using ValvoNia.Base.Tools;
 using ValvoNia.Cad.Cam.Blocs;
-using ValvoNia.Cad.Cam3D.ExportCam3DStructure;
-using ValvoNia.Cad.Cam3D.ProjectStructure.Interfaces;
 using ValvoNia.Cad.Dstv;
 using ValvoNia.UI;
 using NormeLin.Base.PlateScrap;
@@ -27,9 +25,16 @@ using Jalvavel.Pni.Base;
 using Jalvavel.Pni.Serialization;
 using Jalvavel.Processes.Plm.Capture;
 using ProjectEntity = Jalvavel.Processes.Base.Nesting.ProjectEntity;
+using Data = NormeLin;
+using Core = ValvoNia;
 
 namespace Jalvavel.Processes.Plm.Pni
 {
+    using Nesting = Jalvavel.Pni.Nesting;
+    using Math = System.Math;
+    using StockType = Jalvavel.Pni.StockType;
+    using Traduction = ValvoNia.Base.Traduction;
+
     /// <summary>
     /// Tâche pour le service de traitement automatisé des PNI.<br/>
     /// Task use for the automatic PNI processing service.
@@ -333,28 +338,28 @@ namespace Jalvavel.Processes.Plm.Pni
         /// <param name="barId">Barre id</param>
         /// <param name="nesting">Nesting</param>
         /// <param name="entityType">Type EntityType</param>
-        private void HandleBarTimes(int barId, Nesting nesting, ProductionEntityType entityType = ProductionEntityType.BAR)
+        private void HandleBarTimes(int barId, Nesting nesting, ProductionEntityType entityType = ProductionEntityType.Bar)
         {
             // The first check already covers barId, nesting and MefId together with the licence.
             // The three checks after it are only reached when all four pass.
             if (!ValvoNia.Base.Module.ModuleManager.Manager.HaveModule(Core.Base.Features.ProductionManager) || barId <= 0 || nesting == null || mParam.Args.MefId <= 0)
             {
-                Log.WriteLog(LogEventType.Value, "Erreur lors du calcul des temps. Une des entrées est null ou *celui ci n'est pas autorisé par la licence* - Manager Module ou barID <= 0 ou NestingID est nul ou MefId <= 0");
+                ValvoNia.Base.Log.WriteLog(LogEventType.Value, "Erreur lors du calcul des temps. Une des entrées est null ou *celui ci n'est pas autorisé par la licence* - Manager Module ou barID <= 0 ou NestingID est nul ou MefId <= 0");
                 return;
             }
             if (barId <= 0)
             {
-                Log.WriteLog(LogEventType.Value, "Erreur lors du calcul des temps. barID <= 0");
+                ValvoNia.Base.Log.WriteLog(LogEventType.Value, "Erreur lors du calcul des temps. barID <= 0");
                 return;
             }
             if (nesting == null)
             {
-                Log.WriteLog(LogEventType.Value, "Erreur lors du calcul des temps. NestingID est nul");
+                ValvoNia.Base.Log.WriteLog(LogEventType.Value, "Erreur lors du calcul des temps. NestingID est nul");
                 return;
             }
             if (mParam.Args.MefId <= 0)
             {
-                Log.WriteLog(LogEventType.Value, "Erreur lors du calcul des temps. MefId <= 0");
+                ValvoNia.Base.Log.WriteLog(LogEventType.Value, "Erreur lors du calcul des temps. MefId <= 0");
                 return;
             }
 
@@ -363,7 +368,7 @@ namespace Jalvavel.Processes.Plm.Pni
                 mBarTime = Data.Plm.Production.Processing_Tooling_Factory.GetMefBarTimes(mParam.Args.MefId);
             if (mBarTime == null || mBarTime.Rows.Count <= 0)
             {
-                Log.WriteLog(LogEventType.Value, "Calcul des temps. Le tableau des temps est vide");
+                ValvoNia.Base.Log.WriteLog(LogEventType.Value, "Calcul des temps. Le tableau des temps est vide");
                 return;
             }
 
@@ -494,7 +499,7 @@ namespace Jalvavel.Processes.Plm.Pni
                 {
                     foreach (Neststk_Row neststkRow in neststkTable)
                     {
-                        InventoryItem inventoryItem = neststkRow.ToInventoryItem();
+                        InventoryItem inventoryItem = neststkRow.ToInventoryItem(false);
                         inventoryItem.Id = itemId++;
                         inventoryItem.NstId = neststkRow.NST_ID.ToInt32();
                         pniObject.InventoryItems.Add(inventoryItem);
@@ -521,7 +526,7 @@ namespace Jalvavel.Processes.Plm.Pni
                         // FindPrimaryKey can return null when the id is not in neststkTable, and
                         // neststkTable may itself be null. The next line then throws.
                         Neststk_Row neststkNestedRow = neststkTable.FindPrimaryKey(nstId);
-                        nestedItem = neststkNestedRow.ToInventoryItem();
+                        nestedItem = neststkNestedRow.ToInventoryItem(false);
                         nestedItem.Id = itemId++;
                         nestedItem.NstId = neststkNestedRow.NST_ID.ToInt32();
                         pniObject.InventoryItems.Add(nestedItem);
@@ -534,7 +539,7 @@ namespace Jalvavel.Processes.Plm.Pni
                     else
                     {
                         Neststk_Row neststkRemnantRow = neststkTable.FindPrimaryKey(rabId);
-                        remnantItem = neststkRemnantRow.ToInventoryItem();
+                        remnantItem = neststkRemnantRow.ToInventoryItem(false);
                         remnantItem.Id = itemId++;
                         remnantItem.NstId = neststkRemnantRow.NST_ID.ToInt32();
                         pniObject.InventoryItems.Add(remnantItem);
@@ -1241,7 +1246,7 @@ namespace Jalvavel.Processes.Plm.Pni
                                     // described twice in the file.
                                     if (item == null)
                                     {
-                                        item = neststkRow.ToInventoryItem(nestingType:nestingType);
+                                        item = neststkRow.ToInventoryItem(false, nestingType);
                                         plateNesting.InventoryUsed = item;
                                     }
                                     else
@@ -1257,8 +1262,8 @@ namespace Jalvavel.Processes.Plm.Pni
                                         if (plateNesting.BundleInfo == null)
                                             plateNesting.BundleInfo = new PniBundleInfo();
 
-                                        plateNesting.BundleInfo.Height = (Measurement)row["BUN_HEIGHT"].ToMeasure(plateNesting.BundleInfo.Height.UOM);
-                                        plateNesting.BundleInfo.Width = (Measurement)row["BUN_WIDTH"].ToMeasure(plateNesting.BundleInfo.Width.UOM);
+                                        plateNesting.BundleInfo.Height.Value = row["BUN_HEIGHT"].ToMeasure(plateNesting.BundleInfo.Height.UOM);
+                                        plateNesting.BundleInfo.Width.Value = row["BUN_WIDTH"].ToMeasure(plateNesting.BundleInfo.Width.UOM);
                                         plateNesting.BundleInfo.Type = row["BUN_TYPE"].ToInt32(0);
                                         plateNesting.BundleInfo.IsManual = row["BUN_ISMANUAL"].ToBoolean(false);
                                         plateNesting.BundleInfo.Painting = row["PCE_CMT7"].ToTrimNullable();
@@ -1266,7 +1271,7 @@ namespace Jalvavel.Processes.Plm.Pni
                                         plateNesting.BundleInfo.QtyHeight = row["BUN_QTYHEIGHT"].ToInt32(0);
                                         plateNesting.BundleInfo.QtyWidth = row["BUN_QTYWIDTH"].ToInt32(0);
 
-                                        HandleBarTimes(row["BUN_ID"].ToInt32(0), plateNesting, ProductionEntityType.BUNDLE);
+                                        HandleBarTimes(row["BUN_ID"].ToInt32(0), plateNesting, ProductionEntityType.Bundle);
                                     }
                                     else
                                     {
@@ -1337,7 +1342,7 @@ namespace Jalvavel.Processes.Plm.Pni
                                         double scrapValue = profile.GetMaxScrapValue();
 
                                         //calculation for estimated remnantweight 
-                                        remnantWeight = Data.Plm.LinearNesting.LinearNestingHelper.GetEstimatedRemnantWeight(barLength, item.Length.ToMetric(), item.Weight.ToMetric());
+                                        remnantWeight = Data.Plm.LinearNesting.LinearNestingHelper.GetEstimatedRemnantWeight(barLength, item.Length.ToMetric(item.Length.UOM), item.Weight.ToMetric());
                                         plateNesting.Remnant = barLength;
                                         // The remnant counts as reusable when the bar length is
                                         // greater than the profile's maximum scrap value. Equal to
@@ -1668,7 +1673,7 @@ namespace Jalvavel.Processes.Plm.Pni
 
                     if (item.DSTVProgarlaVel == DstvProgarlaVel.BP)
                     {
-                        item.Thickness.UOM = ((Neststk_Base_Row)neststkRow).PRF_A.ToUOM();
+                        item.Thickness.UOM = ((Neststk_Row)neststkRow).PRF_A.ToUOM();
                         item.Thickness.Value = ((Neststk_Row)neststkRow).PRF_A.ToMeasure(item.Thickness.UOM);
                     }
 

@@ -28,7 +28,7 @@ namespace Jalvavel.Processes.Plm.Pni
     /// Derived from PartExportFormat, so it has no setter; change the format to turn DSTV export on
     /// or off.
     /// </summary>
-    public bool DstvExport => PartExportFormat == PartExportFormat.Dstv;
+    public bool DstvExport => PartExportFormat == PartExportFormat.DSTV;
 
     public bool WithPreview { get; set; }
 

@@ -14,9 +14,13 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.IO;
+using Core = ValvoNia;
 
 namespace Jalvavel.Processes.Plm.Pni
 {
+    using Nesting = Jalvavel.Pni.Nesting;
+    using Math = System.Math;
+
     /// <summary>
     /// Contains Production Tree Nesting Integration Object and Methods for changing its internal unit from Metric to Imperial or vice versa.
     /// </summary>
@@ -262,13 +266,13 @@ namespace Jalvavel.Processes.Plm.Pni
 
                 if (Param.Unite == Unite.Metric)
                 {
-                    cncPart.UOM = UOM.Millimeter;
+                    cncPart.UOM = UOM.mm;
                 }
                 else
                 {
                     // Imperial lengths are always stored as InchRound128 and metric as Millimeter,
                     // matching ConvertMeasureMent.
-                    cncPart.UOM = UOM.InchRound128;
+                    cncPart.UOM = UOM.@in;
                 }
             }
         }
@@ -292,7 +296,7 @@ namespace Jalvavel.Processes.Plm.Pni
                 // BarLengthUsed is a plain double assumed to be in millimetres; wrapping it in a
                 // Millimeter measurement means it only converts when the target is imperial, and a
                 // metric target leaves it unchanged.
-                nesting.BarLengthUsed = ConvertMeasureMent(new Measurement(UOM.Millimeter, nesting.BarLengthUsed.Value, true)).Value;
+                nesting.BarLengthUsed = ConvertMeasureMent(new Measurement(UOM.mm, nesting.BarLengthUsed.Value, true)).Value;
             }
 
             if (nesting.InventoryUsed != null)
@@ -359,13 +363,13 @@ namespace Jalvavel.Processes.Plm.Pni
 
             if (Param.Unite == Unite.Metric)
             {
-                weight.UOW = UOW.KilogramGram;
+                weight.UOW = UOW.KG;
 
                 weight.Value = valueMetric;
             }
             else
             {
-                weight.UOW = UOW.PoundOunce;
+                weight.UOW = UOW.LB;
 
                 // Kilograms to pounds at 2.20462, rounded to two decimals; for example 10 kg
                 // becomes 22.05 lb.
@@ -484,17 +488,17 @@ namespace Jalvavel.Processes.Plm.Pni
 
             // Normalising to millimetres first lets Meter and FractionalInches be handled like
             // Millimeter and InchRound128.
-            double metricValue = measurement.ToMetric();
+            double metricValue = measurement.ToMetric(measurement.UOM);
 
             if (Param.Unite == Unite.Metric)
             {
-                measurement.UOM = UOM.Millimeter;
+                measurement.UOM = UOM.mm;
 
                 measurement.Value = metricValue;
             }
             else
             {
-                measurement.UOM = UOM.InchRound128;
+                measurement.UOM = UOM.@in;
 
                 // For example 254 mm becomes 10 inches, stored as InchRound128.
                 measurement.Value = metricValue.MmToInches();
@@ -535,14 +539,14 @@ namespace Jalvavel.Processes.Plm.Pni
         {
             // True only when the unit is in the opposite system from Param.Unite; weights already
             // in the target system are left alone.
-            if ((uow == UOW.KilogramGram ||
-                 uow == UOW.Kilogram) &&
+            if ((uow == UOW.KG ||
+                 uow == UOW.kg) &&
                  Param.Unite == Unite.Imperial)
             {
                 return true;
             }
 
-            if ((uow == UOW.PoundOunce || uow == UOW.Pound) &&
+            if ((uow == UOW.LB || uow == UOW.lb) &&
                   (Param.Unite == Unite.Metric))
             {
                 return true;
@@ -560,14 +564,14 @@ namespace Jalvavel.Processes.Plm.Pni
         {
             // Same rule as for weights: only lengths in the opposite system are converted, so
             // running twice changes nothing more.
-            if ((uom == UOM.Millimeter ||
+            if ((uom == UOM.mm ||
                  uom == UOM.Meter) &&
                  Param.Unite == Unite.Imperial)
             {
                 return true;
             }
 
-            if ((uom == UOM.InchRound128 || uom == UOM.FractionalInches) &&
+            if ((uom == UOM.@in || uom == UOM.FractionalInches) &&
                   (Param.Unite == Unite.Metric))
             {
                 return true;

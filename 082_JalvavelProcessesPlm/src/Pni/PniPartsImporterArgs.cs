@@ -1,5 +1,7 @@
 using System;
 using Jalvavel.Pni;
+using Core = ValvoNia;
+using Data = NormeLin;
 
 namespace Jalvavel.Processes.Plm.Pni
 {

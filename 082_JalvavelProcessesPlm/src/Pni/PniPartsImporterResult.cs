@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using Jalvavel.Processes.Api.Model.Link;
 using Jalvavel.Processes.Base.Nesting;
+using Controls = ElnoRa;
+using Core = ValvoNia;
 
 namespace Jalvavel.Processes.Plm.Pni
 {

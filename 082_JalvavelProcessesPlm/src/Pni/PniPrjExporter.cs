@@ -378,7 +378,7 @@ namespace Jalvavel.Processes.Plm.Pni
                                         if (prt != null)
                                         {
 
-                                            if (RParam.Args.PartExportFormat == Jalvavel.Pni.PartExportFormat.DstvNC)
+                                            if (RParam.Args.PartExportFormat == Jalvavel.Pni.PartExportFormat.DSTV)
                                             {
                                                 //convert to dstv.
                                                 var dstvNC = prt.ToDstv(RParam.Args.DstvOptions);

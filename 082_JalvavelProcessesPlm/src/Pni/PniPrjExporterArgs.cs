@@ -46,7 +46,7 @@ namespace Jalvavel.Processes.Plm.Pni
         /// <summary>
         /// Defines whether the export creates a DTSV bundle for the selection
         /// </summary>
-        public bool DstvExport => PartExportFormat == PartExportFormat.Dstv;
+        public bool DstvExport => PartExportFormat == PartExportFormat.DSTV;
 
         /// <summary>
         /// Defines what method controls to be invoked for reporting in the calling class

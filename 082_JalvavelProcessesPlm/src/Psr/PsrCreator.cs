@@ -22,6 +22,8 @@ using ValvoNia.Cad.Dstv;
 using ValvoNia.Services.Cad;
 using NormeLin.Plm.LinearNesting;
 using ValvoNia.Single;
+using Math = System.Math;
+using Helper = Jalvavel.Psr.Helper;
 
 namespace Jalvavel.Processes.Plm.Psr
 {

@@ -145,7 +145,7 @@ namespace Jalvavel.Processes.Plm.Psr
                                 // If the save fails, every flag is set to false and the row count
                                 // is set to 0. This happens even for reports that were populated
                                 // without problems.
-                                if (this.Feedbacks.UpdateDB(ref message) != UpdateError.Sucess)
+                                if (this.Feedbacks.UpdateDB(ref message) != UpdateError.None)
                                 {
                                     int count = this._Result.ElementResult.Count;
                                     this._Result.ElementResult.Clear();
@@ -159,12 +159,12 @@ namespace Jalvavel.Processes.Plm.Psr
                                 // Exceptions from the save, including the one thrown just above,
                                 // are only logged here. They do not reach the outer catch, so
                                 // OnRun still completes normally.
-                                Log.WriteLog(ex, string.Format("Table Size: {0}", this.Feedbacks.Feedback.Rows.Count), "");
+                                ValvoNia.Base.Log.WriteLog(ex, string.Format("Table Size: {0}", this.Feedbacks.Feedback.Rows.Count), "");
                             }
                         }
                         this.Feedbacks = null;
                     }
-                    Log.WriteLog(LogEventType.Information, string.Format("Successfully Completed: {0}", this.Name), "");
+                    ValvoNia.Base.Log.WriteLog(LogEventType.Information, string.Format("Successfully Completed: {0}", this.Name), "");
                 }
                 catch
                 {
@@ -225,7 +225,7 @@ namespace Jalvavel.Processes.Plm.Psr
                     // earlier bars of this report stay in the table.
                     if (!Convert2DateTime(binfo.EndDate, binfo.EndTime, binfo.DurationTimeSpan, out datd, out timd, out dat, out tim, out startDATE, out endDATE))
                     {
-                        Log.WriteLog(LogEventType.Error, "Unable to read enddate " + binfo.NestingName);
+                        ValvoNia.Base.Log.WriteLog(LogEventType.Error, "Unable to read enddate " + binfo.NestingName);
                         return false;
                     }
 
@@ -401,7 +401,7 @@ namespace Jalvavel.Processes.Plm.Psr
                     // fails the whole report.
                     if (!Convert2DateTime(part.EndDate, part.EndTime, TimeSpan.FromSeconds(part.Duration), out tempdatd, out temptimd, out tempdat, out temptim, out startdate, out endDate))
                     {
-                        Log.WriteLog(LogEventType.Error, "Unable to read enddate " + part.Part);
+                        ValvoNia.Base.Log.WriteLog(LogEventType.Error, "Unable to read enddate " + part.Part);
                         return false;
                     }
                     // Integer division happens when Duration and Quantity are integers, e.g. 7 / 2

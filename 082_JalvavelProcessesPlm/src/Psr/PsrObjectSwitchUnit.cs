@@ -8,6 +8,7 @@ using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
 using ValvoNia.Base.Tools;
 using NormeLin.Base.ProfileEquality;
+using Math = System.Math;
 
 namespace Jalvavel.Processes.Plm.Psr
 {
@@ -107,10 +108,10 @@ namespace Jalvavel.Processes.Plm.Psr
             // Values already in the project system, or in a unit not listed, are left as they are.
             if (!IsConvertible(msr.UOM))
                 return msr;
-            double metricValue = msr.ToMetric();
+            double metricValue = msr.ToMetric(msr.UOM);
             if (Param.Unite == Unite.Imperial)
             {
-                msr.UOM = UOM.in_;
+                msr.UOM = UOM.@in;
                 // Lengths are normalised to millimetres first, so feet and centimetres both reach
                 // the target via mm.
                 msr.Value = ConversionFunctions.MmToInches(metricValue);
@@ -196,7 +197,7 @@ namespace Jalvavel.Processes.Plm.Psr
                 case UOM.mm when Param.Unite == Unite.Imperial:
                 case UOM.cm when Param.Unite == Unite.Imperial:
                     return true;
-                case UOM.in_ when Param.Unite == Unite.Metric:
+                case UOM.@in when Param.Unite == Unite.Metric:
                 case UOM.ft when Param.Unite == Unite.Metric:
                     return true;
                 default:

@@ -6,6 +6,7 @@ namespace Jalvavel.Interfaces.Feedback.PSR
     using ValvoNia.Base.Enums;
     using VelviLor;
     using Jalvavel.Processes.Api.Link;
+    using Jalvavel.Processes.Api.Model;
     using Jalvavel.Processes.Api.Model.Link;
     using Jalvavel.Processes.Base.Link;
     using Jalvavel.Processes.Plm.Psr;
@@ -101,7 +102,7 @@ namespace Jalvavel.Interfaces.Feedback.PSR
             // The license is checked on every run, not only at construction, and a failed check
             // throws instead of returning quietly.
             if (!CheckLicense())
-                throw new ProtectException(null);
+                throw new ProtectException((string)null);
 
             this.filePaths = filePath;
             if (this.filePaths == null || this.filePaths.Length == 0)

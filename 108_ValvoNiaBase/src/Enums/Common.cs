@@ -254,6 +254,12 @@ namespace ValvoNia.Base.Enums
         C = 7,
         T = 8,
         SO = 9,
+        // Other-version member that 082's PsrCreator tests a bar's profile code against; no part gives its value (chosen).
+        Q = 10,
+        // Other-version member: the code 082's Pni job export gives plate stock and plate parts (apart from the DSTV codes); own value (chosen).
+        BP = 11,
+        // Other-version member: the flat-stock code for which 194's Garledor stock export sends width and thickness; own value (chosen).
+        FLT = 12,
     }
 
 
@@ -618,6 +624,8 @@ namespace ValvoNia.Base.Enums
         BarToPut = 9,
         NotDefined = 10,
         Yes = 11,
+        // Other-version member: the flange a nested tube of 082's Pni job export falls back to; own value (chosen).
+        Sided = 12,
     }
 
 
@@ -1609,7 +1617,13 @@ namespace ValvoNia.Base.Enums
         // Other-version member that 136's Telvabex feedback import logs its process start and end at; own value (chosen).
         Process = 75,
         // Other-version member: 050's Alnelix import leaves a process's Stop messages out of its log; own value (chosen).
-        Stop = 76
+        Stop = 76,
+        // Other-version member that 082's PsrCreator logs a missing operation-tracking time at; own value (chosen).
+        DATA_NOT_FOUND = 77,
+        // Other-version member that 082's Pni job export logs its time-calculation checks and its zip progress at; own value (chosen).
+        Value = 78,
+        // Other-version member that 100's PSR feedback import logs a run it stops (no processed folder) at; own value (chosen).
+        Abort = 79
     }
 
     /// <summary>
@@ -2242,7 +2256,9 @@ namespace ValvoNia.Base.Enums
         FRAISAGE = 57,
         // Other-version members: the nesting types that 033's stock import refuses (OF) and whose pieces it skips without a stock code (BaP); own values (chosen).
         BaP = 58,
-        OF = 59
+        OF = 59,
+        // Other-version member: the marking nestings whose plate results 082's Pni job export handles apart; own value (chosen).
+        Marking = 60
     }
 
     /// <summary>
@@ -2892,6 +2908,10 @@ namespace ValvoNia.Base.Enums
         XAxisSymetryMatrix = 47,
         YAxisAndZAxisSymetryMatrix = 48,
         YAxisSymetryMatrixAndArchiveMirror = 49,
+        // Other-version members: the rotation texts "A", "B" and "AB" that 082's Pni Extensions (ToPartRetState) reads; own values (chosen).
+        A = 50,
+        B = 51,
+        AB = 52,
     }
 
     /// <summary>

@@ -792,5 +792,7 @@ namespace ValvoNia.Base.Enums
         TX = 621,
         HX = 622,
         ProfilTube = 623,
+        // Other-version name that 082's PsrCreator keeps apart when it weighs a bar's remainder; no part gives its value: chosen.
+        MESH = 624,
     }
 }

@@ -29,6 +29,8 @@ namespace ValvoNia.Base.Enums
         // The name Jalvavel.WorkshopDisplay's FormMainManager (081) warns with when no display is set up: the exclamation image in its 24-pixel size, as Exclamation.
         Exclamation_24 = Warning,
         // Another version's name (191's Lanrinix feedback export shows its success message with it); no member means the same: own value (chosen).
-        ImageSuccess = 10
+        ImageSuccess = 10,
+        // Another version's name (065's Bravedex export shows its no-empty-path message with it); own value (chosen).
+        Checked = 11
     }
 }

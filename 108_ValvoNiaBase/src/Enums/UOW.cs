@@ -11,6 +11,9 @@ namespace ValvoNia.Base.Enums
         kg = 0,
         KG = 1,
         lb = 2,
-        LB = 3
+        LB = 3,
+        // Other-version members: the gram and ounce weights that 082's PsrObjectSwitchUnit converts to the project's system; own values (chosen).
+        g = 4,
+        oz = 5
     }
 }

@@ -20,6 +20,11 @@ namespace ValvoNia.Base.Enums
         FromCAD = 9,
         FromCustom = 10,
         FromRaw = 11,
-        FromSettings = 12
+        FromSettings = 12,
+        // Other-version names of the part weight sources that 082's PsrCreator (GetRealPartWeight) reads; no part gives their values: chosen.
+        SOLROZO = 13,
+        MEM_CUR = 14,
+        ORI_CUR = 15,
+        USER = 16
     }
 }

@@ -43,6 +43,12 @@ namespace ValvoNia.Base.Extensions
 			// Any unit that IsInches treats as imperial, including lb, goes through the inch-to-mm
 			// conversion.
 			if (sourceUnit.IsInches()) result = result.InchesToMm();
+			// Centimetres and feet reach mm too (082's PsrObjectSwitchUnit normalises them so).
+			else if (sourceUnit == UOM.cm) result = result * 10;
+			else if (sourceUnit == UOM.ft) result = (result * 12).InchesToMm();
+			// Metres and fractional inches too (082's PniObjectSwitchUnit normalises them so).
+			else if (sourceUnit == UOM.Meter) result = result * 1000;
+			else if (sourceUnit == UOM.FractionalInches) result = result.InchesToMm();
 			return result;
 		}
 

@@ -17,7 +17,7 @@ namespace NormeLin.Base.ProfileEquality
     /// Shared by every method here: each query method replaces the one static adapter, so Save
     /// writes back through whichever table was loaded last.
     /// </summary>
-    public static class ProfileEquality_Factory
+    public static partial class ProfileEquality_Factory
     {		
         static DbDataAdapter cmdProfileEqualityAdapter;
         

@@ -53,5 +53,7 @@ namespace ValvoNia.Cad.Cam {
         Implantation = 276,
         // Other-version member that 050's Alnelix import gives the blank part cam it builds; own value (chosen).
         Main = 277,
+        // Other-version member: the entity at which 082's Pni job export starts a part's CNC routing in Resultat.cam; own value (chosen).
+        title = 278,
     }
 }

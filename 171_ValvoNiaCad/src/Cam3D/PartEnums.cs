@@ -168,7 +168,10 @@ namespace ValvoNia.Cad.Cam3D
         outside = 12,
         // Other-version names that ElnoRa.Graphics (169: BarNestingPreviewWorkUnitRensaren2D) compares entity data with; no part gives their values: chosen.
         FACE = 13,
-        INTERNAL = 14
+        INTERNAL = 14,
+        // Other-version names that 082's Pni Extensions (ToPniContourList/ToPartContourList) reads and sets; no part gives their values: chosen.
+        None = 15,
+        UnderCut = 16
     }
 
     /// <summary>

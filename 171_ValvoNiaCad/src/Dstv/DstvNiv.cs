@@ -9,6 +9,8 @@ namespace ValvoNia.Cad.Dstv
         TOP_FLANGE = 'o',
         WEB = 'v',
         BOTTOM_FLANGE = 'u',
-        BACK_WEB = 'h'
+        BACK_WEB = 'h',
+        // Other-version member that 082's Pni Extensions (ToPartPlane/ToDstvNiv) maps; its own letter (chosen).
+        O = 'O'
     };
 }

@@ -9,6 +9,9 @@ namespace ValvoNia.Cad.Dstv
         TOP_EDGE = 'o',
         PREVIOUS = ' ',
         AXIS = 's',
-        BOTTOM_EDGE = 'u'
+        BOTTOM_EDGE = 'u',
+        // Other-version members that 082's Pni Extensions (ToReference/ToDstvRef) maps; their own letters (chosen).
+        W = 'W',
+        O = 'O'
     }
 }

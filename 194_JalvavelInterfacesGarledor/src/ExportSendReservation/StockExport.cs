@@ -1,9 +1,8 @@
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
-using ValvoNia.Base.StaticInstance;
+using ValvoNia.Base.Extensions;
 using NormeLin.Base;
 using NormeLin.Plm.Fabjob;
-using NormeLin.Plm.Mef;
 using Jalvavel.Forms.Plm;
 using Jalvavel.Interfaces.Garledor.Export;
 using VelviLor;

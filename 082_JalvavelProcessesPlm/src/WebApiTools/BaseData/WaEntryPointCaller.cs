@@ -328,7 +328,9 @@ namespace Jalvavel.Processes.Plm.WebApiTools.BaseData
 			[TradKeyWord("Base")]
 			Basic,
 			[TradKeyWord("Bearer token")]
-			Bearer
+			Bearer,
+			// Other-version member that 194's Garledor stock export posts with (user and password in its WaBaseData); own value (chosen): no header is added, as for None.
+			HttpPost_WO_UI
 		}
 
 		public enum CallType

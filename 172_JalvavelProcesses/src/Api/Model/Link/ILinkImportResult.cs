@@ -13,7 +13,9 @@ namespace Jalvavel.Processes.Api.Model.Link
         // Other-version member that 128's CydaRo import answers for an abandoned import; own value (chosen).
         Mixed = 3,
         // Other-version member that 142's Cymerel stock browse import (NullImportResult) answers; own value (chosen).
-        Undefined = 4
+        Undefined = 4,
+        // Other-version member: 082's PniPartsImporterResult defaults to it (centimetres); own value (chosen).
+        InCm = 5
     }
 
     /// <summary>
