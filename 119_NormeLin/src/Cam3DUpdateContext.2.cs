@@ -37,6 +37,8 @@ namespace NormeLin
         WithValidation,
         // Other-version mode that Jalvavel.Processes.Plm's CheckWeightAreaProcess (082) names; own value at the end (chosen).
         Offline,
+        // Other-version mode that Jalvavel.Processes.Plm's PniPrjExporter (082) names; own value at the end (chosen).
+        OnlyEntities,
     };
     /// <summary>
     /// Source des données à charger

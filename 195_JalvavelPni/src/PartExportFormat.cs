@@ -18,6 +18,10 @@ namespace Jalvavel.Pni
 		// Other-version member: the format 194's Garledor stock export asks of 082's Pni job export; own value (chosen).
 		PartList = 4,
 		// Other-version member: the format for which 082's Pni project export loads no part table and writes no CNC part; own value (chosen).
-		FjProperty = 5
+		FjProperty = 5,
+		// Other-version member: the format 194's Garledor web API export asks of 082's Pni project export; own value (chosen).
+		BeamsSurfaces = 6,
+		// Other-version member: the default format of 093's Solvivan export options; own value (chosen).
+		Dxf = 7
 	}
 }

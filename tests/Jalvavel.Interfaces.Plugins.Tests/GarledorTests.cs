@@ -12,8 +12,8 @@ using Xunit;
 
 namespace Jalvavel.Interfaces.Plugins.Tests
 {
-    // Jalvavel.Interfaces.Garledor: the stock reservation export is in (it writes its PNI through 082's PniJobExporter); the web API
-    // feedback export (082's PniPrjExporter, out) and the stock import (082 Met's RecalcPlateNesting, out) stay out. Also in: their
+    // Jalvavel.Interfaces.Garledor: the stock reservation export is in (it writes its PNI through 082's PniJobExporter), and the web API
+    // feedback export (through 082's PniPrjExporter); the stock import (082 Met's RecalcPlateNesting, out) stays out. Also in: their
     // options and its screen, and the JSON the links exchange with the web service.
     public class GarledorTests
     {
@@ -26,7 +26,6 @@ namespace Jalvavel.Interfaces.Plugins.Tests
 
             Assert.NotNull(loader);
             Assert.Empty(loader.LinkObjectCollection.GetItems(LinkType.NestingStockImport, -1) ?? new LinkTypeObject[0]);
-            Assert.Empty(loader.LinkObjectCollection.GetItems(LinkType.FeedbackDataExport, -1) ?? new LinkTypeObject[0]);
             LinkTypeObject item = Assert.Single(loader.LinkObjectCollection.GetItems(LinkType.NestingStockExport, -1));
             Assert.Equal(typeof(StockExport).FullName, item.TypeObject.FullName);
 
@@ -37,6 +36,42 @@ namespace Jalvavel.Interfaces.Plugins.Tests
             var error = Assert.Throws<TargetInvocationException>(() => Activator.CreateInstance(item.TypeObject));
             var cause = Assert.IsType<TypeInitializationException>(error.InnerException);
             Assert.Equal("VelviLor.Manager", cause.TypeName);
+        }
+
+        [Fact]
+        public void The_loader_finds_the_web_api_export_whose_building_stops_at_the_licence_manager()
+        {
+            LinkDllLoader loader = LinkDllLoader.GetDllLoader(PluginLoader.DllPath(Plugin));
+
+            LinkTypeObject item = Assert.Single(loader.LinkObjectCollection.GetItems(LinkType.FeedbackDataExport, -1));
+            Assert.Equal(typeof(global::Jalvavel.Interfaces.Garledor.Export.Export).FullName, item.TypeObject.FullName);
+
+            // As the stock export, its constructor asks the licence manager first.
+            Assert.NotNull(Record.Exception(() => item.GetInstance()));
+            var error = Assert.Throws<TargetInvocationException>(() => Activator.CreateInstance(item.TypeObject));
+            Assert.Equal("VelviLor.Manager", Assert.IsType<TypeInitializationException>(error.InnerException).TypeName);
+        }
+
+        [Fact]
+        public void The_project_export_behind_the_web_api_export_wants_projects_or_a_selection_and_otherwise_stops_at_the_database()
+        {
+            using (var exporter = new PniPrjExporter())
+            {
+                Exception aborted = null;
+                exporter.Aborted += (s, e) => aborted = e.Exception;
+
+                exporter.Run(new PniPrjExporterArgs());
+                Assert.Equal("OrderProjects", Assert.IsType<ArgumentNullException>(aborted).ParamName);
+
+                aborted = null;
+                var args = new PniPrjExporterArgs();
+                args.BradavanPrjId.Add(12);
+                PniPrjExporterResult result = exporter.Run(args);
+                // The project's part table is the first query; no database connection is set up here.
+                Assert.NotNull(aborted);
+                Assert.Contains("Part_Factory.GetByProjectId", aborted.StackTrace);
+                Assert.Empty(result.dctResult);
+            }
         }
 
         [Fact]

@@ -17,7 +17,11 @@ using Jalvavel.Pni;
 using Jalvavel.Pni.Serialization;
 using Jalvavel.Processes.Plm.ProductionTree;
 
-using Extensions = ValvoNia.Cad.Cam3D.Extensions;
+using Extensions = Jalvavel.Processes.Plm.Pni.Extensions;
+using Data = NormeLin;
+using Core = ValvoNia;
+using Math = System.Math;
+using Traduction = ValvoNia.Base.Traduction;
 
 namespace Jalvavel.Processes.Plm.Pni
 {
@@ -381,7 +385,7 @@ namespace Jalvavel.Processes.Plm.Pni
                                             if (RParam.Args.PartExportFormat == Jalvavel.Pni.PartExportFormat.DSTV)
                                             {
                                                 //convert to dstv.
-                                                var dstvNC = prt.ToDstv(RParam.Args.DstvOptions);
+                                                var dstvNC = DstvConverter.ToDstv(prt, RParam.Args.DstvOptions);
                                                 if (dstvNC != null)
                                                 {
                                                     // A mismatch between the converted DSTV profile and

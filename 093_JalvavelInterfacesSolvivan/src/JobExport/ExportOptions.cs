@@ -9,7 +9,7 @@ using Jalvavel.Processes.Api.Model.Link;
 using ElnoRa.Link;
 using Jalvavel.Processes.Plm.WebApiTools.BaseData;
 using ValvoNia.Cad.Dstv.Export;
-using Jalvavel.Solvivan;
+using Jalvavel.Pni;
 
 namespace Jalvavel.Interfaces.Solvivan.JobExport
 {

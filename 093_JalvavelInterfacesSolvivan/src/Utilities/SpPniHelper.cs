@@ -47,18 +47,18 @@ namespace Jalvavel.Interfaces.Solvivan.Utilities
                 if (options.EntryPointOut != null)
                 {
                     // When the entry point needs URL encoding, the encoded form comes back through
-                    // the ref argument and is later used to choose the encoded post.
-                    clientKeyOut = WaBaseDataHelper.CheckIfNeedUrlEncoder(options.EntryPointOut, ref entryPointOutEncoded);
+                    // the out argument and is later used to choose the encoded post.
+                    clientKeyOut = WaBaseDataHelper.CheckIfNeedUrlEncoder(options.EntryPointOut, out entryPointOutEncoded);
                 }
                 var wad = new WaBaseData(options.PcName, options.PcPort, clientKeyOut);
 
                 // A bearer token is fetched before every export and stored in UserName; basic
                 // authentication uses the raw credentials instead.
-                if (options.VldAuthMethod == WaEntryPointCaller.AuthMethod.BearerToken)
+                if (options.VldAuthMethod == WaEntryPointCaller.AuthMethod.Bearer)
                     wad.UserName = WaBaseDataHelper.GetBearerToken(options.VldUrl, options.VldUsr, options.VldPwd,
                         options.VldCallType, options.VldBearerType);
 
-                else if (options.VldAuthMethod == WaEntryPointCaller.AuthMethod.BasicAuthentication)
+                else if (options.VldAuthMethod == WaEntryPointCaller.AuthMethod.Basic)
                 {
                     wad.UserName = options.VldUsr;
                     wad.Password = options.VldPwd;

@@ -235,7 +235,10 @@ namespace ValvoNia.Base.Enums
         CHECKING = 140,
         // Other-version members that NormeLin.Plm's ShipExtensions counts as shipping drawing statuses; own values (chosen).
         Created = 141,
-        Updated = 142
+        Updated = 142,
+        // Other-version members that 194's Garledor web API export reads (projects to send) and writes (projects sent); own values (chosen).
+        Validated = 143,
+        Exported = 144
     }
 
     /// <summary>

@@ -19,6 +19,8 @@ namespace NormeLin.Base.Project
         // The table and id column names that NormeLin.Plm's archive script (ComArcGenerator) writes: this table's own.
         public const string TABLE_NAME = "Project";
         public const string COL_I_ID = "COM_ID";
+        // The company id parameter of 194 Garledor web API export's own tooling query (its SQL names @CompanyProductId).
+        public const string PARAM_COMPANY_ID = "@CompanyProductId";
         public event NeedSelectionUpdateHandler NeedUpdateSelection;
 
         List<UpdateData> upd;

@@ -3,7 +3,7 @@ namespace NormeLin.Base.Project_Status_Evol
     /// <summary>
     /// Classe représentant la table PROJECT_STATUS_EVOL et contenant les données lues ou à enregistrer.
     /// </summary>
-    public class Project_Status_Evol_Table : Table<Project_Status_Evol_Row>
+    public partial class Project_Status_Evol_Table : Table<Project_Status_Evol_Row>
     {
         /// <summary>
         /// Créer une instance de la classe en fonction d'une table passée en paramètre

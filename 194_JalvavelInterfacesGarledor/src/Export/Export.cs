@@ -4,20 +4,17 @@ using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
 using ValvoNia.Cad;
-using ValvoNia.UI.Library;
 using NormeLin;
 using NormeLin.Base.Link;
-using NormeLin.Base.Mould;
-using NormeLin.Base.Prepared_Queries;
 using NormeLin.Base.Product;
 using NormeLin.Base.Project;
 using NormeLin.Base.Project_Status_Evol;
 using NormeLin.Base.Project_Toolbom;
-using NormeLin.Plm.ProjectPartExtend;
 using Jalvavel.Forms;
 using Jalvavel.Forms.Data;
 using Jalvavel.Interfaces.Garledor.Export;
 using VelviLor;
+using Licensing = VelviLor;
 using Jalvavel.Pni;
 using Jalvavel.Pni.Base;
 using Jalvavel.Pni.Serialization;
@@ -82,7 +79,7 @@ namespace Jalvavel.Interfaces.Garledor.Export
                     {
                         PniPrjExporterArgs prjExporterArgs = new PniPrjExporterArgs();
                         foreach (Project_Row prjRow in table)
-                            prjExporterArgs.BradavanPrjId.Add(prjRow[Project_Table.COL_ID].ToInt32());
+                            prjExporterArgs.BradavanPrjId.Add(prjRow[Project_Table.COL_I_ID].ToInt32());
                         prjExporterArgs.ExportFolderPath = exportFolderPath;
                         prjExporter.Log += delegate (object sender, LogEventArgs e)
                         {
@@ -162,7 +159,7 @@ namespace Jalvavel.Interfaces.Garledor.Export
                                         // move to Exported; rejected or unreadable ones keep their
                                         // Validated status and are picked up again on the next
                                         // run.
-                                        if (dctExported.ContainsKey(pRow[Project_Table.COL_ID].ToInt32()))
+                                        if (dctExported.ContainsKey(pRow[Project_Table.COL_I_ID].ToInt32()))
                                             pRow.COM_CAT = (int)DrawingStatus.Exported;
                                     }
 

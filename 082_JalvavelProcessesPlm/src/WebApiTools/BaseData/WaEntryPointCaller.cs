@@ -330,7 +330,9 @@ namespace Jalvavel.Processes.Plm.WebApiTools.BaseData
 			[TradKeyWord("Bearer token")]
 			Bearer,
 			// Other-version member that 194's Garledor stock export posts with (user and password in its WaBaseData); own value (chosen): no header is added, as for None.
-			HttpPost_WO_UI
+			HttpPost_WO_UI,
+			// Other-version member that 194's Garledor web API export posts with; own value (chosen): no header is added, as for None.
+			AuthHeaders
 		}
 
 		public enum CallType
