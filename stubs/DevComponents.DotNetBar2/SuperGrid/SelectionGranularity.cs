@@ -1,11 +1,9 @@
 // Stand-in for DevComponents.DotNetBar.SuperGrid.SelectionGranularity of the DevComponents DotNetBar control library
-// (not served by any registry): whether a click selects a cell or its whole row.
+// (not served by any registry): the granularity the callers set (a cell).
 namespace DevComponents.DotNetBar.SuperGrid
 {
     public enum SelectionGranularity
     {
-        Cell,
-        Row,
-        RowWithCellHighlight
+        Cell
     }
 }
