@@ -8,6 +8,8 @@ namespace ElnoRa {
         DataFound,
         DataEditStandard,
         DataEditMandatory,
-        DataView
+        DataView,
+        // Another version's state of a selected cell, which 112's translation screen (FormTradManager) leaves unhighlighted; nothing in this version sets it (chosen).
+        Selected
     }
 }

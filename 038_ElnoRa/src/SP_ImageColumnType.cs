@@ -115,6 +115,7 @@ namespace ElnoRa
         User,
         // The booking column of 112's product dimension list (FormListProductDimensionManager), another version's member; the cell draws no icon for it (chosen)
         ImageBookProduct,
-        Select // the yes/no machining columns of 181's FormExportDDXUProfilesManager, another version's member; the cell draws no icon for it (chosen)
+        Select, // the yes/no machining columns of 181's FormExportDDXUProfilesManager, another version's member; the cell draws no icon for it (chosen)
+        Arrow // the index column of 112's translation screen (FormTradManager), another version's member; the cell draws no icon for it (chosen)
     }
 }

@@ -5,7 +5,7 @@ using DevComponents.DotNetBar;
 using DevComponents.Editors;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
-using Design = ValvoNia.UI.Forms.PropertyGridDesigner;
+using PropertyGridDesigner = ValvoNia.UI.Forms.PropertyGridDesigner;
 
 namespace ElnoRa
 {
@@ -269,7 +269,7 @@ namespace ElnoRa
             // break, before the base prepares the tooltip.
             e.TooltipInfo.BodyText = e.TooltipInfo.BodyText.Replace(
                 "Property_New_Value",
-                Traduction.TradWord(Design.TchAdresseGly.ksip) + System.Environment.NewLine);
+                Traduction.TradWord(PropertyGridDesigner.TchAdresseGly.ksip) + System.Environment.NewLine);
             base.OnPrepareErrorSuperTooltip(e);
             PropertyGridValueChangedEventArgs args =
                 new PropertyGridValueChangedEventArgs(

@@ -119,6 +119,11 @@ namespace ZalneBex.Enums
 		Loading_InvalidReferential = 82,
 		// Other-version members that Jalvavel.Logic's StockMovementRepository and ExceptionMapper name; own values (chosen).
 		StockMovementError = 90,
-		ExistingMachineCharacteristics = 91
+		ExistingMachineCharacteristics = 91,
+		// Other-version member that Jalvavel.Logic's PriceEnquiryExportImport names; own value (chosen).
+		OperationInvalid = 92,
+		// Other-version members that Jalvavel.Logic's StockManagementService names; own values (chosen).
+		WrongArgument = 93,
+		DBOperationFailure = 94
 	}
 }

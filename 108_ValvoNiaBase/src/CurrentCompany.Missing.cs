@@ -11,4 +11,9 @@ public static partial class CurrentCompany
     // The current company's code (another version's member that Jalvavel.Forms.Data's main window hands to the evaluation
     // licence check); nothing in this version sets it, so it stays null until a caller does.
     public static string Code { get; set; }
+
+    // The names UpdateMef (082, another version) hands the part-tool factories' bulk updates as their table and column
+    // (the factories write them into their SQL); nothing in the tree shows their values.
+    public static string Prefix => throw new NotSupportedException("CurrentCompany.Prefix: its value did not come with the commit");
+    public static string Suffix => throw new NotSupportedException("CurrentCompany.Suffix: its value did not come with the commit");
 }

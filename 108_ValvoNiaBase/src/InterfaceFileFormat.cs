@@ -6,6 +6,8 @@ namespace ValvoNia.Base
     public enum InterfaceFileFormat
     {
         CSV,
-        Excel
+        Excel,
+        // The .xlsx workbook that 106's job import names (its file filter); own value (chosen).
+        Excel2016 = 2
     }
 }

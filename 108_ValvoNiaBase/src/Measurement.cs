@@ -68,6 +68,9 @@ namespace ValvoNia.Base
             return value.ToMetric(sourceUnit);
         }
 
+        // The form 082's Pni nestings import reads a measurement in: its value converted to mm from its own unit.
+        public double ToMetric() => ToMetric(unit);
+
         public bool ShouldSerializeUOM()
         {
             return serializeUOM;

@@ -39,4 +39,7 @@ public static partial class Param
     // The sys_param code (sprm_cod) of the cut-mode optimization option that NormeLin.Plm's BilanAnalysis reads;
     // nothing shows the code (chosen: named after itself).
     public const string CutModeOption = "CutModeOption";
+
+    // The row filter FabjobCreator (082) finds a fabrication job's line by: job (MEF_ID), drawing, assembly, part and job order, in the order its caller passes them.
+    public const string cWhereFabdetByIds = "MEF_ID = {0} AND DWG_ID = {1} AND ASS_ID = {2} AND PCE_ID = {3} AND JOB_ID = {4}";
 }

@@ -39,6 +39,10 @@ namespace ValvoNia.Base
         // tree sets it, so the menu stays hidden.
         public static bool HasUpdates { get; set; }
 
+        // The local-settings key under which Jalvavel.Forms.Base's compare screens (112 CompareGraphicsControl) keep their preview options;
+        // nothing shows its text (chosen: the name itself, as BranoLiaInterfaceId).
+        public const string PREVIEW_OPTIONS_COMPARE_GRAPHIC = "PREVIEW_OPTIONS_COMPARE_GRAPHIC";
+
         // The shapes the callers read them by (table names and column names).
         public sealed class NomenclatureDataSet
         {

@@ -173,6 +173,12 @@ namespace NormeLin
         Minimum,
         // Other-version level that 179 (Zenrera job export, loading the parts' project structure) names; own value at the end (chosen).
         ProjectStructure,
+        // Other-version levels that 116's DXF export (Autocad2D) loads its plates' Cam3D with (material and profile, commercial data); own values at the end (chosen).
+        MaterialProfile,
+        MaterialProfileCommercial,
+        // Other-version levels that 116's STEP export loads its parts' and assemblies' Cam3D with; own values at the end (chosen).
+        ProjectFlipState,
+        ProjectFlipStateMachiningDrawing,
 
 	}
 }

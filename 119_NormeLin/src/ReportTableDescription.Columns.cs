@@ -37,5 +37,16 @@ namespace NormeLin
         public string Project_Ref_ColumnName => "Project_Ref";
         public string EntityGuidColumnName => "EntityGuid";
         public string Revision_ColumnName => "Revision";
+
+        // Columns of the unique bar-code report table that NormeLin.Base's ReportBarcode_Table creates and reads (another
+        // version's column descriptors); each is named after its row property (chosen).
+        public string RbcIdColumnName => "RBC_ID";
+        public string RbcKeyColumnName => "RBC_KEY";
+        public string RbcKey1ColumnName => "RBC_KEY1";
+        public string RbcTypColumnName => "RBC_TYP";
+        public string RbcTxtColumnName => "RBC_TXT";
+        public string RbcCodColumnName => "RBC_COD";
+        public string RbcQtyColumnName => "RBC_QTY";
+        public string RbcQrcColumnName => "RBC_QRC";
     }
 }

@@ -6,6 +6,11 @@ namespace Jalvavel.Pni
 	public enum PniPartsImportMode
 	{
 		Cam,
-		Cam3D
+		Cam3D,
+		// Other-version modes that 082's Pni parts import runs by (parts, assemblies, update without overwriting, protocol V4); own values (chosen).
+		Default = 2,
+		Assembly = 3,
+		UpdateAndDontOverwritePart = 4,
+		ProtocoleV4 = 5
 	}
 }

@@ -21,6 +21,8 @@ namespace Jalvavel.Pni
         DrawingOrder,
         DrawingBooked,
         DrawingRemnant,
-        PurchaseNotManaged
+        PurchaseNotManaged,
+        // Other-version member: the stock of a laser plate nesting, whose bar 082's Pni nestings import builds from its contours; own value (chosen).
+        PlateLaser
     }
 }

@@ -22,5 +22,21 @@ namespace SmartXLS
         public int FontSize { get; set; } = 11 * 20;
 
         public bool MergeCells { get; set; }
+
+        public short TopBorder { get; set; }
+
+        public short RightBorder { get; set; }
+
+        public short BottomBorder { get; set; }
+
+        public short LeftBorder { get; set; }
+
+        public short HorizontalInsideBorder { get; set; }
+
+        public short VerticalInsideBorder { get; set; }
+
+        public short HorizontalAlignment { get; set; }
+
+        public short VerticalAlignment { get; set; }
     }
 }

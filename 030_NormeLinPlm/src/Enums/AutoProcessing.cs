@@ -39,6 +39,10 @@ namespace NormeLin.Plm.Enums
         /// </summary>
         [TradKeyWord("Verifier les reperes secondaires")]
         [PartCheckingParam(true)]
-        PartChecking = -1
+        PartChecking = -1,
+        // Other-version members that Jalvavel.Processes.Plm's AutoProcessingConfiguration (082) keeps out of an
+        // import's post-processing; own values (chosen).
+        WG = 5,
+        ER = 6
     }
 }

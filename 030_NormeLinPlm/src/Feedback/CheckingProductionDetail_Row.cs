@@ -8,7 +8,7 @@ using System.Windows.Forms;
 namespace NormeLin.Plm.Feedback
 {
     [DebuggerDisplay("CHJ_ID={this.CHJ_ID}, PCS_ID={this.PCS_ID}, CHD_QTY={this.CHD_QTY}")]
-    public class CheckingProductionDetail_Row : Row
+    public partial class CheckingProductionDetail_Row : Row
     {
         public object CHD_QTY
         {

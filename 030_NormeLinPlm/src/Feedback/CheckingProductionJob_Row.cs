@@ -7,7 +7,7 @@ using System.Linq;
 namespace NormeLin.Plm.Feedback
 {
     [System.Diagnostics.DebuggerDisplay("CHJ_ID={this.CHJ_ID}, CHJ_ACT={this.CHJ_ACT}, EMP_ID={this.EMP_ID}")]
-    public class CheckingProductionJob_Row : Row
+    public partial class CheckingProductionJob_Row : Row
     {
         CheckingProductionDetail_Table _CheckingProductionDetailTable;
         CheckingProduction_Table _CheckingProductionTable;

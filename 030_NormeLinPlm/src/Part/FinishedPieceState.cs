@@ -13,7 +13,9 @@ namespace NormeLin.Plm.Part
         IsMasterPart = Yes,
         Master = Yes,
         // Other-version state that PartActionBase (082) counts as a master part; own value (chosen).
-        IsRegistered = 3
+        IsRegistered = 3,
+        // Other-version state SplitNestdetProcess (082) reads the auto-mark options of a split tube piece under; own value (chosen).
+        TUBE = 4
     }
 
     public enum FinishedPieceState
@@ -26,6 +28,8 @@ namespace NormeLin.Plm.Part
         IsFinished = Yes,
         Finish = Yes,
         // Other-version state that PartActionBase (082) counts as a finished part; own value (chosen).
-        IsRegistered = 3
+        IsRegistered = 3,
+        // Other-version state SplitNestdetProcess (082) reads the auto-mark options of a split, not yet cut piece under; own value (chosen).
+        NOT_DEBITED = 4
     }
 }

@@ -40,5 +40,37 @@ namespace NormeLin.Plm.Select_Part
         {
             throw new NotSupportedException("Select_Part_Factory.GetAssemblyVentilationBySelectId: its body did not come with the commit");
         }
+
+        /// <summary>
+        /// Loads the part rows of the given selection into the table (082's WeightMefBuilder starts an empty one with -1,
+        /// 053's SelectionPart refills its own); its body did not come with the commit.
+        /// </summary>
+        public static void SetById(Select_Part_Table table, int iIdSelection)
+        {
+            throw new NotSupportedException("Select_Part_Factory.SetById: its body did not come with the commit");
+        }
+
+        /// <summary>
+        /// Turns the selection into a job (MEF) under the given name, or a generated one when it is null, and gives the
+        /// new job's id (082's WeightMefBuilder, 053's part selection and nesting screens); its body did not come with the commit.
+        /// </summary>
+        public static int SelectToMef(int iIdSelection, string mefName)
+        {
+            throw new NotSupportedException("Select_Part_Factory.SelectToMef: its body did not come with the commit");
+        }
+
+        /// <summary>
+        /// The bar-code rows of a selection's parts and their instance keys (KEYDI_ID, KEYRI_ID), which 082's
+        /// GenerateReportBarcode prints; their bodies did not come with the commit.
+        /// </summary>
+        public static System.Data.DataTable GetByIdForReportBarcode(int iIdSelection)
+        {
+            throw new NotSupportedException("Select_Part_Factory.GetByIdForReportBarcode: its body did not come with the commit");
+        }
+
+        public static System.Data.DataTable GetInfoKeydiIdKeyriId(int iIdSelection)
+        {
+            throw new NotSupportedException("Select_Part_Factory.GetInfoKeydiIdKeyriId: its body did not come with the commit");
+        }
     }
 }

@@ -221,5 +221,11 @@ namespace NormeLin.Lib.Enums
         /// </summary>
         CustomProfile,
 
+        // Categories of other versions' sections (063's BaseBar, BaseC, BaseChannel, BoxGirder); values chosen.
+        GarlavelBar = 35, // chosen
+        Channel = 36, // chosen
+        ChannelS = 37, // chosen
+        Unknown = 38, // chosen
+
     }
 }

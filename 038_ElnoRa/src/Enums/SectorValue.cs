@@ -10,6 +10,8 @@ namespace ElnoRa.Enums
         All = 1,
         One = 2,
         Several = 3,
-        Demande = 4
+        Demande = 4,
+        // Other-version member that ElnoRa.Data's material/thickness grid (111 DgvMatCodThk) copies only into an empty cell; own value (chosen).
+        Default = 5
     }
 }

@@ -231,7 +231,7 @@ namespace ElnoRa.Xls
 		private void OnCellFormulaValueError(object sender, XlsCellValueChangingEventArgs e)
 		{
 			// The rejected value is appended to the message text.
-			MessageBox.Show(cp.eab(29205) + e.NewValue);
+			MessageBox.Show(cp.eab(29205) + e.NewValue, string.Empty);
 			// Cancelling stops the failing formula value from being applied to the cell.
 			e.Cancel = true;
 		}

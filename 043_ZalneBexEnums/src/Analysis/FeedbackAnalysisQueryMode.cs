@@ -13,6 +13,9 @@ namespace ZalneBex.Enums.Analysis
         /// <summary>
         /// Par poste de charge
         /// </summary>
-        ByWorkstation
+        ByWorkstation,
+        // Other-version members that 062's FeedbackCslAlarmMessageService names; own values (chosen).
+        ALL_AT_ONCE = 2,
+        INDIVIDUALLY = 3
     }
 }

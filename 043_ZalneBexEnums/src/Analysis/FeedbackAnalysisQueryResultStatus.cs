@@ -39,6 +39,8 @@ namespace ZalneBex.Enums.Analysis
         EmptyFeedback = 7,
         IncompleteFeedbackRecord = 8,
         InvalidFeedbackWorkstation = 9,
-        UninitialisedWorkstation = 10
+        UninitialisedWorkstation = 10,
+        // Other-version member that 062's FeedbackCslAlarmMessageService names; own value (chosen).
+        WORKSTATIONS_LIMIT_EXCEEDED = 11
     }
 }

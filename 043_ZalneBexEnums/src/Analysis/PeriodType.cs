@@ -11,6 +11,8 @@ namespace ZalneBex.Enums.Analysis
 		Month = 3,
 		Year = 4,
 		/// <summary>The current day (062's IFeedbackService default, another version); chosen value.</summary>
-		Today = 5
+		Today = 5,
+		/// <summary>An hour (175's analysis helpers, another version); chosen value.</summary>
+		Hour = 6
 	}
 }

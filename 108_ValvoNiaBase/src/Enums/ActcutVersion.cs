@@ -55,6 +55,8 @@ public enum ActcutVersion
     Latest = 10014,
     // Other-version name that Jalvavel.Forms.Data's PLM main window (143, CheckSolrozoCamConnection) reads; no part pins its value (chosen).
     V200 = 10015,
+    // Other-version name that Jalvavel.Processes.Plm's DeleteMefProcess (082) passes to the registry fix when no version parameter is set; no part pins its value (chosen).
+    Act = 10016,
     // Other-version name that 010's plate-nesting export passes when it reads program names without a version: the unknown version.
     NotDefined = ActcutUnknown,
     // The name 082's PlateNestingMenusChecker (DataChecker) gives the unknown version.

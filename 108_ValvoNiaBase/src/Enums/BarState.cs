@@ -37,5 +37,7 @@ public enum BarState
     ToBeLaunched = 26,
     // Other-version members that NormeLin.Plm's Production and Analysis pieces name; own values (chosen).
     LaserCutManual = 28,
-    Class = 29
+    Class = 29,
+    // Other-version member that FabjobCreator (082) marks a web-split (T-splitting or haunch) bar with; own value (chosen).
+    VeloMini = 30
 }

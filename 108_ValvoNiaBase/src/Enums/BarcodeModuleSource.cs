@@ -48,5 +48,10 @@ public enum BarcodeModuleSource
     // Other-version members that Jalvavel.Edition's ReportTableLoader (196) passes as barcode sources; values of their own.
     Command,
 
-    WorkOrder
+    WorkOrder,
+
+    // Other-version sources that 082's GenerateReportBarcode switches on (its part list, its treatment-operation labels); values of their own (chosen).
+    Sep,
+
+    Tol
 }

@@ -166,5 +166,12 @@ public enum BarcodeType
     SpecImageNomPssCtm = 134,
     // Other-version members that Jalvavel.Logic's stock services (Services/Stock) name; own values (chosen).
     StockLabel = 135,
-    StockArticleMovementLabel = 136
+    StockArticleMovementLabel = 136,
+    // Other-version members that 082's GenerateReportBarcode writes or reads its processing and monitoring tokens under; own values (chosen).
+    Ard2 = 137,
+    Fee = 138,
+    Fay = 139,
+    Prn = 140,
+    // Other-version member that 106's job export keys each part's Code 128 bar code under; own value (chosen).
+    Code128 = 141
 }

@@ -25,5 +25,7 @@ public enum CheckingState
     CheckingProgress = InProgress,
     // Other-version members of 082's operation service (a stopped checking) and reader (an unvalidated operation with an end); own values (chosen).
     Stopped = 16,
-    AllHerbBetweenStartDateTimeAndEndDateTimeInParameter = 17
+    AllHerbBetweenStartDateTimeAndEndDateTimeInParameter = 17,
+    // Other-version member (a partial stop) that 145 TimeTrackingRepository names; own value (chosen).
+    StopPartiel = 18
 }

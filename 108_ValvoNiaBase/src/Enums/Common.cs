@@ -15,7 +15,9 @@ namespace ValvoNia.Base.Enums
         [TradKeyWord("Fraisage")]
         Milling = 0,
         [TradKeyWord("Percage")]
-        Drilling = 1
+        Drilling = 1,
+        // Other-version member that 116's DSTV import tests (counterbores in two steps); own value (chosen).
+        TwoSteps = 2
     }
 
     /// <summary>
@@ -238,7 +240,20 @@ namespace ValvoNia.Base.Enums
         Updated = 142,
         // Other-version members that 194's Garledor web API export reads (projects to send) and writes (projects sent); own values (chosen).
         Validated = 143,
-        Exported = 144
+        Exported = 144,
+        // Other-version members: the project states that 141's ProjectManagerStateFilterSelector offers as filter buttons; own values (chosen).
+        Alert = 145,
+        Pending = 146,
+        Expedition = 147,
+        Czar = 148,
+        Stop = 149,
+        Pause = 150,
+        Start = 151,
+        // Other-version members: the drawing states that 053's MefBuilder screen offers in its status filter; own values (chosen).
+        NoDrawing = 152,
+        PreliminaryDrawing = 153,
+        Approved = 154,
+        OldProduction = 155
     }
 
     /// <summary>
@@ -263,6 +278,10 @@ namespace ValvoNia.Base.Enums
         BP = 11,
         // Other-version member: the flat-stock code for which 194's Garledor stock export sends width and thickness; own value (chosen).
         FLT = 12,
+        // Other-version member: the DSTV code whose parts 082's Pni parts import reads as drawings; own value (chosen).
+        IDWG = 13,
+        // Other-version member: the code of the plate stock that 082's Pni nestings import builds plate bars from; own value (chosen).
+        Pla = 14,
     }
 
 
@@ -1232,6 +1251,9 @@ namespace ValvoNia.Base.Enums
         STOCK = 166,
         // Other-version level that Jalvavel.Processes.Plm's AssemblyActionBase (082) runs on when assembly-view rows (AssemblyView_Row) are selected; own value (chosen).
         View = 167,
+        // Other-version levels that Jalvavel.Forms.Base's compare screens (112: FormCompareImportManager builds its rows at Niveau0; CompareGraphicsControl previews Files nodes); own values (chosen).
+        Niveau0 = 168,
+        Files = 169,
     };
 
     /// <summary>
@@ -1374,6 +1396,11 @@ namespace ValvoNia.Base.Enums
         // unreadable LNK_TYP as; own value (chosen).
         [LinkTypeKind(LinkTypeKind.Export)]
         Diffusion = 39,
+        // Other-version export kinds that ElnoRa.Data's ButtonExport (111) lists links for; own values (chosen).
+        [LinkTypeKind(LinkTypeKind.Export)]
+        Connection_Profil = 40,
+        [LinkTypeKind(LinkTypeKind.Export)]
+        Facade_Panel = 41,
     };
 
     /// <summary>
@@ -1626,7 +1653,9 @@ namespace ValvoNia.Base.Enums
         // Other-version member that 082's Pni job export logs its time-calculation checks and its zip progress at; own value (chosen).
         Value = 78,
         // Other-version member that 100's PSR feedback import logs a run it stops (no processed folder) at; own value (chosen).
-        Abort = 79
+        Abort = 79,
+        // Other-version member that 082's Pni parts import logs its timings at; own value (chosen).
+        Speed = 80
     }
 
     /// <summary>
@@ -1828,7 +1857,18 @@ namespace ValvoNia.Base.Enums
         Pos = 40,
         // Other-version members that 142's stock browse grid gives its count and flag columns; own values (chosen).
         Nombre = 41,
-        Bool = 42
+        Bool = 42,
+        // Other-version member that 141's LayoutGamme workstation tree gives the unit converter of its weight columns; own value (chosen).
+        T_Lineique = 43,
+        // Other-version member that ElnoRa.Data's business-length detail panel (111 SpDetailsBizLen) gives its inputs; own value (chosen).
+        Metric = 44,
+        // Other-version member that 143's new-base wizard (FormAssistInitBaseManager) gives its unit picker; own value (chosen).
+        Auto = 45,
+        // Other-version members that Jalvavel.Forms.Base's profile screen (112, FormProfile) gives its area, weight and unit inputs; own values (chosen).
+        Area = 46,
+        LinearWeight = 47,
+        LinearArea = 48,
+        Diameter = 49
     };
 
     /// <summary>
@@ -1907,7 +1947,10 @@ namespace ValvoNia.Base.Enums
         COMPONENT = 63,
         ASSEMBLY_ORIENTATION = 64,
         NOT_DEFINED = 65,
-        PhasePart = 66
+        PhasePart = 66,
+        // Other-version members: the levels 053's MefBuilder screen builds jobs at (the phases of a job) and reads (all); own values (chosen).
+        PhaseJob = 67,
+        All = 68
     }
 
     /// <summary>
@@ -2261,7 +2304,10 @@ namespace ValvoNia.Base.Enums
         BaP = 58,
         OF = 59,
         // Other-version member: the marking nestings whose plate results 082's Pni job export handles apart; own value (chosen).
-        Marking = 60
+        Marking = 60,
+        // Other-version members: the metal nesting type that 082's DeleteMefProcess reads a nesting's type with and the internal nestings it cleans the plate layouts of; own values (chosen).
+        Metal = 61,
+        Internal = 62
     }
 
     /// <summary>
@@ -2942,7 +2988,9 @@ namespace ValvoNia.Base.Enums
         /// </summary>
         BarInTwo = 3,
         // Not-stockable part that NormeLin.Plm's PartView_Row (another version) clears on a quantity change; own value (chosen).
-        NotStockable
+        NotStockable,
+        // Other-version member that 082's Pni parts import gives a part cut from a bar; own value (chosen).
+        DORREVIK = 5
     }
 
     /// <summary>
@@ -3062,7 +3110,9 @@ namespace ValvoNia.Base.Enums
         FromSetting = 5,
         VisibleAndLocked = 6,
         Beyond = 7,
-        Desactiver = 8
+        Desactiver = 8,
+        // Other-version member that Jalvavel.Forms.Plm's FormFunctFamily (053) sets; own value (chosen).
+        AutoHide = 9
     };
 
     /// <summary>

@@ -21,6 +21,8 @@ namespace ValvoNia.Base.Enums
         Destoking = 8,
         Laser = 9,
         // Other-version member that NormeLin.Plm's MefBuilderView names; own value (chosen).
-        BY_LINE_AND_COLUMN_PLM = 10
+        BY_LINE_AND_COLUMN_PLM = 10,
+        // Other-version member that 145 TimeTrackingRepository names; own value (chosen).
+        Chrono = 11
     }
 }

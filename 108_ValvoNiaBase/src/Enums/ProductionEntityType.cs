@@ -60,6 +60,8 @@ namespace ValvoNia.Base.Enums
         BarBundle = 211,
         StockItem = 212,
         PartBundle = 213,
-        BarPack = 214
+        BarPack = 214,
+        // Other-version member (plate nestings) that 145 FeedbackMobileRepository names; own value (chosen).
+        Plate = 215
     }
 }

@@ -794,5 +794,22 @@ namespace ValvoNia.Base.Enums
         ProfilTube = 623,
         // Other-version name that 082's PsrCreator keeps apart when it weighs a bar's remainder; no part gives its value: chosen.
         MESH = 624,
+        // Other-version name that 116's Excel import gives a part with no known profile and no width (a bar); no part gives its value: chosen.
+        Barre = 625,
+        // Other-version name that 116's DSTV import gives an assembly-category shape (stored as Undefined); no part gives its value: chosen.
+        Assemblage = 626,
+        // Other-version names that 082's Pni parts import tells apart (frames, Blum and U-Blum shapes, DSTV P32 profiles); no part gives their values: chosen.
+        CADRE = 627,
+        BLUM = 628,
+        UGLOBLUM = 629,
+        PROFIL_DSTVP32 = 630,
+        // Other-version names whose H may not be smaller than B in 062's StockManagementService; no part gives their values: chosen.
+        PROTECTED_ANGLE = 631,
+        LAMINATED = 632,
+        COMPUTED = 633,
+        // Other-version names that 112's FormProfileManager tells apart (3D profiles with a geometry, connection profiles, custom profiles weighed in total); no part gives their values: chosen.
+        Profile3D = 634,
+        CPro = 635,
+        Custom1 = 636,
     }
 }

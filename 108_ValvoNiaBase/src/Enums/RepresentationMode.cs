@@ -29,6 +29,10 @@ namespace ValvoNia.Base.Enums
         Package = 15,
         Peerless = 16,
         // Other-version name that ElnoRa.Graphics (169: DrafterOptions) starts its representation options with; no part gives its value: chosen.
-        Default = 17
+        Default = 17,
+        // Other-version name that Jalvavel.Forms.Base's CompareGraphicsControl (112) falls back to when the company has no 2D options; no part gives its value: chosen.
+        RECTANGLE = 18,
+        // Other-version name that 116's STEP export hands the modeler's part preview (its 2D mode, unused for a 3D stream); no part gives its value: chosen.
+        Data = 19
     }
 }

@@ -82,6 +82,8 @@ namespace ValvoNia.Base.Enums
         WipPart = 60,
         NonStandardPart = 61,
         // Other-version member that Jalvavel.Interfaces.Zenrera's bar save (179) leaves laminated bars out of its cutting file by; own value (chosen).
-        Lam = 62
+        Lam = 62,
+        // Other-version member: the stock type 082's Pni nestings import gives the bar of a laser plate nesting; own value (chosen).
+        PlateLaser = 63
     }
 }

@@ -13,5 +13,7 @@ namespace ValvoNia.Base.Enums
         Checked = 4,
         UnChecked = 5,
         NotChecked = 6,
+        // Other-version member: the running machine that 141's workstation tile shows (with the alarm dot when it has an alarm text); own value (chosen).
+        Running = 7,
     }
 }

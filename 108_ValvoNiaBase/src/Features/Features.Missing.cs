@@ -30,9 +30,19 @@ namespace ValvoNia.Base
         public static readonly Feature TEKLAImport = new Feature("TEKLAImport", "TEKLAImport", "");
         public static readonly Feature EasyCheck = new Feature("EasyCheck", "EasyCheck", "");
         public static readonly Feature ElrarelImport = new Feature("ElrarelImport", "ElrarelImport", "");
+        public static readonly Feature DSTVImport = new Feature("DSTVImport", "DSTVImport", "");
+        public static readonly Feature DSTVExport = new Feature("DSTVExport", "DSTVExport", "");
+        public static readonly Feature IFCImport = new Feature("IFCImport", "IFCImport", "");
+        public static readonly Feature EXCELImport = new Feature("EXCELImport", "EXCELImport", "");
+        public static readonly Feature DXFExport = new Feature("DXFExport", "DXFExport", "");
+        public static readonly Feature STEPExport = new Feature("STEPExport", "STEPExport", "");
         /// <summary>The ProNest interfaces of Jalvavel.Interfaces.Pronest (152): its feedback and job imports check it before they run or show their options.</summary>
         public static readonly Feature PronestInterface = new Feature("PronestInterface", "PronestInterface", "");
         /// <summary>The FabTrol interfaces (113's feedback export and job import, 077's FabtrolPro job import): each link checks it before it runs or shows its options.</summary>
         public static readonly Feature FABTROLInterface = new Feature("FABTROLInterface", "FABTROLInterface", "");
+        /// <summary>Several facilities (companies): Jalvavel.Forms.Base's company screen (112) lets three companies a licensed seat be created.</summary>
+        public static readonly Feature MultiFacilities = new Feature("MultiFacilities", "MultiFacilities", "");
+        /// <summary>The standard job interface (106): its job export reads its feature info under it when the licence manager is up.</summary>
+        public static readonly Feature StandardERPInterface = new Feature("StandardERPInterface", "StandardERPInterface", "");
     }
 }

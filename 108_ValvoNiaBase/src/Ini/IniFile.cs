@@ -222,7 +222,7 @@ namespace ValvoNia.Base.Ini
                                 {
                                     nom = tableaunomValeur[0].Trim();
 
-                                    if (trimValeurs == TrimValueStyle.Trim)
+                                    if (trimValeurs == TrimValueStyle.Trim || trimValeurs == TrimValueStyle.Both)
                                     {
                                         valeur = tableaunomValeur[1].Trim();
                                     }
@@ -233,6 +233,13 @@ namespace ValvoNia.Base.Ini
                                     else if (trimValeurs == TrimValueStyle.NONE)
                                     {
                                         valeur = tableaunomValeur[1];
+                                    }
+                                    else if (trimValeurs == TrimValueStyle.OnlySurroundingQuotes)
+                                    {
+                                        // Only one pair of double quotes around the value goes; spaces stay.
+                                        valeur = tableaunomValeur[1];
+                                        if (valeur.Length >= 2 && valeur[0] == '"' && valeur[valeur.Length - 1] == '"')
+                                            valeur = valeur.Substring(1, valeur.Length - 2);
                                     }
                                     else
                                     {

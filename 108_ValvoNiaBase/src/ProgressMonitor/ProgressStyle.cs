@@ -6,6 +6,8 @@ namespace ValvoNia.Base.ProgressMonitor
     public enum ProgressStyle
     {
         Horizontal,
-        Vertical
+        Vertical,
+        // Other-version member: the vertical gauge with its percentage that 141's workstation tile draws; own value (chosen).
+        VerticalPercent
     }
 }

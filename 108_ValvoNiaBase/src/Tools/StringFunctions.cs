@@ -237,7 +237,7 @@ namespace ValvoNia.Base.Tools
         /// <param name="substitute">Chaîne de caractère pour remplacer les caractères interdits</param>
         /// <param name="fileName"></param>
         /// <returns></returns>
-        public static string ReplaceInvalidFileChars(string fileName, string substitute)
+        public static string ReplaceInvalidFileChars(this string fileName, string substitute)
         {
             // Clone returns the same string instance, and Replace builds new strings, so the
             // caller's value is not changed. A null fileName throws.

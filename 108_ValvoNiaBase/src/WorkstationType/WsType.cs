@@ -124,5 +124,23 @@ namespace ValvoNia.Base.WorkstationType
         OptimizerGroup = 4063,
         ProductionGroup = 4064,
         Optimizer = 4065,
+        // Other-version members that 141's LayoutGamme (Workstation menus and time rules, Layout connections, LayoutGamme's
+        // grid) names: reference and group-reference workstations, start/stop, quality control, inventory read, the
+        // non-valued and load workstations, ...; no part gives their values: own values (chosen).
+        GroupRef = 4066,
+        Ref = 4067,
+        StartStop = 4068,
+        CQCD = 4069,
+        NotDefined = 4070,
+        InventoryRead = 4071,
+        Lane = 4072,
+        Node = 4073,
+        Tools = 4074,
+        Facility = 4075,
+        Part = 4076,
+        APDA = 4077,
+        APPA = 4078,
+        NotValutable = 4079,
+        Charge = 4080,
     }
 }

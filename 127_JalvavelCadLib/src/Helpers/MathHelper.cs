@@ -8,6 +8,14 @@ namespace Jalvavel.Cad.Lib.Helpers
     public static class MathHelper
     {
         /// <summary>
+        /// An angle in degrees, in radians (063's bent sections read their flange angles in degrees).
+        /// </summary>
+        public static double DegreesToRadians(double degrees)
+        {
+            return degrees * Math.PI / 180.0;
+        }
+
+        /// <summary>
         /// Rounds to the given number of decimals, midpoints away from zero.
         /// </summary>
         public static double Round(double value, int decimals)

@@ -12,7 +12,7 @@ namespace NormeLin.Base.Funct_Fam
 	///<summary>
 	///	factory partielle  de la table de fonctions element ( SP_T_FUNCT_FAM).<br />
 	///</summary>
-	public static class Funct_Fam_Factory
+	public static partial class Funct_Fam_Factory
 	{
 		/// <summary>
 		/// Shared by every reader below: each query overwrites it, and Save writes through

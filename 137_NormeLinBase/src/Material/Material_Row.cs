@@ -15,6 +15,8 @@ namespace NormeLin.Base.Material
 	[System.Diagnostics.DebuggerDisplay("MAT_ID={MAT_ID}, MAT_NAM={MAT_NAM}")]
 	public class Material_Row : Row, SOLVEVAN_Cam3DItem
 	{
+		// The owner-company column FabjobCreator (082) indexes its cached rows by; other version (chosen: the tree's name for a row's company).
+		public const string OWNER_CPY_ID_FIELD_NAME = "CPY_ID";
 
 		#region Champs
 		public object MAT_ID

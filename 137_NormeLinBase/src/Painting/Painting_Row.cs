@@ -11,6 +11,8 @@ namespace NormeLin.Base.Painting
     /// </summary>         
     public class Painting_Row : Row, SOLVEVAN_Cam3DItem
     {
+        // The owner-company column FabjobCreator (082) indexes its cached rows by; other version (chosen: the tree's name for a row's company).
+        public const string OWNER_CPY_ID_FIELD_NAME = "CPY_ID";
         #region Accesseur
         /// <summary>
         /// Champ de la Clé Primaire . PNT_ID non nul 

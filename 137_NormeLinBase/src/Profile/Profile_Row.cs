@@ -31,6 +31,8 @@ namespace NormeLin.Base.Profile
     [DebuggerDisplay("PRF_NAM={this.PRF_NAM}")]
     public class Profile_Row : Row, IProfileDim, SOLVEVAN_ProgressMonitorRow, SOLVEVAN_Cam3DItem
     {
+        // The owner-company column FabjobCreator (082) indexes its cached rows by; other version (chosen: the tree's name for a row's company).
+        public const string OWNER_CPY_ID_FIELD_NAME = "CPY_ID";
         #region "Proprietes"
         /// <summary>Id</summary>
         public object PRF_ID

@@ -31,8 +31,8 @@ namespace NormeLin.Base.ReportBarcode
         /// </returns>
         public bool IsKeyExists(int id)
         {
-            String stringfilter = Edition.ReportBarcodeTable.Pri + id.ToString();
-            // The filter is the Pri prefix followed by the key, so it matches only rows already in
+            String stringfilter = Edition.ReportBarcodeTableDes.RbcIdColumnName + " = " + id.ToString();
+            // The filter is the key column's equality with the key, so it matches only rows already in
             // this in-memory table.
             return Select(stringfilter).Length > 0 ? true : false;
         }
@@ -95,16 +95,16 @@ namespace NormeLin.Base.ReportBarcode
             // The column list omits RBC_QRC, so the QR image column is not created by this
             // description.
             this.nomTable = Edition.ReportBarcodeTableDes.TableSQL;
-            this.CreateKey(Edition.ReportBarcodeTableDes.RBC_ID.ColNam);
+            this.CreateKey(Edition.ReportBarcodeTableDes.RbcIdColumnName);
             this.CreateStandardColumn();
-            this.CreateColumn(Edition.ReportBarcodeTableDes.RBC_KEY.ColNam,
-                              Edition.ReportBarcodeTableDes.RBC_KEY1.ColNam,
-                              Edition.ReportBarcodeTableDes.GUID.ColNam,
-                              Edition.ReportBarcodeTableDes.RBC_TYP.ColNam,
-                              Edition.ReportBarcodeTableDes.RBC_TXT.ColNam,
-                              Edition.ReportBarcodeTableDes.RBC_COD.ColNam,
-                              Edition.ReportBarcodeTableDes.RBC_QTY.ColNam);
-            this.sChampId = Edition.ReportBarcodeTableDes.RBC_ID.ColNam;
+            this.CreateColumn(Edition.ReportBarcodeTableDes.RbcKeyColumnName,
+                              Edition.ReportBarcodeTableDes.RbcKey1ColumnName,
+                              Edition.ReportBarcodeTableDes.GuidColumnName,
+                              Edition.ReportBarcodeTableDes.RbcTypColumnName,
+                              Edition.ReportBarcodeTableDes.RbcTxtColumnName,
+                              Edition.ReportBarcodeTableDes.RbcCodColumnName,
+                              Edition.ReportBarcodeTableDes.RbcQtyColumnName);
+            this.sChampId = Edition.ReportBarcodeTableDes.RbcIdColumnName;
         }
 
         protected override void GoFactorySave()
@@ -205,47 +205,47 @@ namespace NormeLin.Base.ReportBarcode
     {
         public object GUID
         {
-            get { return this[Edition.ReportBarcodeTableDes.GUID.ColNam]; }
-            set { this[Edition.ReportBarcodeTableDes.GUID.ColNam] = value; }
+            get { return this[Edition.ReportBarcodeTableDes.GuidColumnName]; }
+            set { this[Edition.ReportBarcodeTableDes.GuidColumnName] = value; }
         }
         public object RBC_TYP
         {
-            get { return this[Edition.ReportBarcodeTableDes.RBC_TYP.ColNam]; }
-            set { this[Edition.ReportBarcodeTableDes.RBC_TYP.ColNam] = value; }
+            get { return this[Edition.ReportBarcodeTableDes.RbcTypColumnName]; }
+            set { this[Edition.ReportBarcodeTableDes.RbcTypColumnName] = value; }
         }
         public object RBC_KEY
         {
-            get { return this[Edition.ReportBarcodeTableDes.RBC_KEY.ColNam]; }
-            set { this[Edition.ReportBarcodeTableDes.RBC_KEY.ColNam] = value; }
+            get { return this[Edition.ReportBarcodeTableDes.RbcKeyColumnName]; }
+            set { this[Edition.ReportBarcodeTableDes.RbcKeyColumnName] = value; }
         }
         public object RBC_KEY1
         {
-            get { return this[Edition.ReportBarcodeTableDes.RBC_KEY1.ColNam]; }
-            set { this[Edition.ReportBarcodeTableDes.RBC_KEY1.ColNam] = value; }
+            get { return this[Edition.ReportBarcodeTableDes.RbcKey1ColumnName]; }
+            set { this[Edition.ReportBarcodeTableDes.RbcKey1ColumnName] = value; }
         }
         public object RBC_TXT
         {
-            get { return this[Edition.ReportBarcodeTableDes.RBC_TXT.ColNam]; }
-            set { this[Edition.ReportBarcodeTableDes.RBC_TXT.ColNam] = value; }
+            get { return this[Edition.ReportBarcodeTableDes.RbcTxtColumnName]; }
+            set { this[Edition.ReportBarcodeTableDes.RbcTxtColumnName] = value; }
         }
         public object RBC_QRC
         {
-            get { return this[Edition.ReportBarcodeTableDes.RBC_QRC.ColNam]; }
-            set { this[Edition.ReportBarcodeTableDes.RBC_QRC.ColNam] = value; }
+            get { return this[Edition.ReportBarcodeTableDes.RbcQrcColumnName]; }
+            set { this[Edition.ReportBarcodeTableDes.RbcQrcColumnName] = value; }
         }
         public object RBC_ID
         {
-            get { return this[Edition.ReportBarcodeTableDes.RBC_ID.ColNam]; }
+            get { return this[Edition.ReportBarcodeTableDes.RbcIdColumnName]; }
         }
         public object RBC_COD
         {
-            get { return this[Edition.ReportBarcodeTableDes.RBC_COD.ColNam]; }
-            set { this[Edition.ReportBarcodeTableDes.RBC_COD.ColNam] = value; }
+            get { return this[Edition.ReportBarcodeTableDes.RbcCodColumnName]; }
+            set { this[Edition.ReportBarcodeTableDes.RbcCodColumnName] = value; }
         }
         public object RBC_QTY
         {
-            get { return this[Edition.ReportBarcodeTableDes.RBC_QTY.ColNam]; }
-            set { this[Edition.ReportBarcodeTableDes.RBC_QTY.ColNam] = value; }
+            get { return this[Edition.ReportBarcodeTableDes.RbcQtyColumnName]; }
+            set { this[Edition.ReportBarcodeTableDes.RbcQtyColumnName] = value; }
         }
         public ReportBarcode_Row(DataRow dtRow)
             : base(dtRow)

@@ -9,6 +9,8 @@ namespace NormeLin.Base.Treatment
     /// </summary>
     public class Treatment_Row : Row, SOLVEVAN_Cam3DItem
     {
+        // The owner-company column FabjobCreator (082) indexes its cached rows by; other version (chosen: the tree's name for a row's company).
+        public const string OWNER_CPY_ID_FIELD_NAME = "CPY_ID";
         /// <summary>
         /// php_col TRT_ID type=bigint pk=1 ai=1 
         /// </summary>

@@ -65,6 +65,11 @@ namespace ValvoNia.Cad.AutoMark {
         ///   .............  
         /// </summary>
         [TradKeyWord("Ame arriere")]
-        BackWeb
+        BackWeb,
+        // Other-version names that ValvoNia.Services.Cad (055: PartExtensions.AjustAutoMark, EwxConverter) reads; no part gives their values: chosen.
+        UP = 5,
+        DOWN = 6,
+        FRONT = 7,
+        BACK = 8,
     }
 }

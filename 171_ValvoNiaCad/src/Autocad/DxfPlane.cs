@@ -27,5 +27,14 @@ namespace ValvoNia.Cad.Autocad {
 
         [TradKeyWord("Ignore")]
         Ignore,
+
+        // Other-version planes that ElnoRa.Data's layer options (111: AutocadLayerOptionControl, DxfPlaneComboBoxDataCollection) name; own values (chosen).
+        XY = 7,
+        X = 8,
+        ZW = 9,
+        Y = 10,
+        Z = 11,
+        Face = 12,
+        Extrusion = 13,
     }
 }

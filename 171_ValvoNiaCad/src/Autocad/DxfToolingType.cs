@@ -36,6 +36,18 @@ namespace ValvoNia.Cad.Autocad {
         Drilling,
 
         [TradKeyWord("Trou incline")]
-        SloppedHole
+        SloppedHole,
+
+        // Other-version kinds that ElnoRa.Data's layer options (111: AutocadLayerOptionControl, Dxf*ComboBoxDataCollection) name; own values (chosen).
+        Cut = 10,
+        Spindle = 11,
+        EndMill = 12,
+        Engraving = 13,
+        RelievedCornerAdvanced = 14,
+        RelievedCorner = 15,
+        Boring = 16,
+        ExtrudedLine = 17,
+        Tangent = 18,
+        Perpendicular = 19
     }
 }

@@ -55,5 +55,7 @@ namespace ValvoNia.Cad.Cam {
         Main = 277,
         // Other-version member: the entity at which 082's Pni job export starts a part's CNC routing in Resultat.cam; own value (chosen).
         title = 278,
+        // Other-version member: the entity type of the CAM file 082's Pni parts import writes for a part; own value (chosen).
+        EP = 279,
     }
 }

@@ -58,5 +58,8 @@ namespace ValvoNia.Cad.Cam {
         // Other-version members that 098's ZalleDex import gives its holes and marks (web: Dessus, flange: Dessous); own values (chosen).
         Dessus = 43,
         Dessous = 44,
+        // Other-version members that 082's HanchAutoMarkManager gives the haunch's plate program and its marks (sketch and flange levels); own values (chosen).
+        Sketch = 45,
+        Flange = 46,
     }
 }

@@ -96,6 +96,9 @@ namespace ValvoNia.Cad.Cam3D
         CncPart,
         // The type 186's SolrozoCam drafter parses every part buffer as; a value of its own (chosen).
         Busbar = 2,
+        // Other-version members that 082's Pni parts import writes its debug Cam3D files under; own values (chosen).
+        Project = 3,
+        Database = 4,
     }
 
     /// <summary>

@@ -68,7 +68,10 @@ namespace ValvoNia.Cad.Cam3D
         ExtFaceOpen = 5,
         // Other-version names that the ElnoRa.Graphics work units (169, WorkUnits N-Z) read; no part gives their values: chosen.
         Front = 6,
-        Back = 7
+        Back = 7,
+        // Other-version sides that 141's ChamferSelector and GeometryEditor give a chamfer (Droite/Gauche there); own values (chosen).
+        Right = 8,
+        Left = 9
     }
 
     /// <summary>
@@ -122,7 +125,17 @@ namespace ValvoNia.Cad.Cam3D
         // Other-version names that the ElnoRa.Graphics work units (169, WorkUnits N-Z) read; no part gives their values: chosen.
         KRPrep = 25,
         SevenTwo = 26,
-        Symmetric = 27
+        Symmetric = 27,
+        // Other-version names of the drafter's chamfer shapes and gussets that 141's ChamferSelector and GeometryEditor offer; no part gives their values: chosen.
+        Circulaire = 28,
+        Classique = 29,
+        ClassiqueReduit = 30,
+        DemiParabolique = 31,
+        Parabolique = 32,
+        ChanfreinInterne = 33,
+        SimpleGousset = 34,
+        DoubleGousset = 35,
+        HeelGousset = 36
     }
 
     /// <summary>
@@ -211,7 +224,12 @@ namespace ValvoNia.Cad.Cam3D
         Undeformed = 0,
         Deformed = 1,
         // 017 ExportCAM3D (chosen)
-        Folded = 2
+        Folded = 2,
+        // Other-version names that ValvoNia.Services.Cad (055: ComputeScribingProcess) reads; no part gives their values: chosen.
+        Flat = 3,
+        Curved = 4,
+        Morphed = 5,
+        Done = 6,
     }
 
     /// <summary>
@@ -409,7 +427,15 @@ namespace ValvoNia.Cad.Cam3D
         // Other-version members that 166 (Ralnenex export) names; own values (chosen).
         Free = 31,
         Slot_Mark_Line = 32,
-        Outer_Machining = 33
+        Outer_Machining = 33,
+        // Other-version names that ValvoNia.Services.Cad (055: ComputeScribingProcess) reads; no part gives their values: chosen.
+        None = 34,
+        Path = 35,
+        Hexagon = 36,
+        StartRail = 37,
+        MiddleRail = 38,
+        EndRail = 39,
+        CloseRail = 40,
     }
 
     /// <summary>
@@ -477,7 +503,9 @@ namespace ValvoNia.Cad.Cam3D
         None = 16,
         Through = 17,
         // 017 ExportCAM3D (chosen)
-        WorkArea = 18
+        WorkArea = 18,
+        // Other-version names that ValvoNia.Services.Cad (055: PartExtensions.AjustAutoMark, EwxConverter) reads; no part gives their values: chosen.
+        Step = 19,
     }
 
     /// <summary>

@@ -18,6 +18,11 @@ namespace ValvoNia.Cad.Cam3D
 		Code = 9,
 		Fabrication = 10,
 		// Other-version member that 121 (WA.DraneRa.Export) names; own value (chosen).
-		Top = 11
+		Top = 11,
+		// Other-version names that ValvoNia.Services.Cad (055: ComputeScribingProcess) reads; no part gives their values: chosen.
+		Welding = 12,
+		NoTransformation = 13,
+		// Other-version names that ValvoNia.Services.Cad (055: PartExtensions.AjustAutoMark, EwxConverter) reads; no part gives their values: chosen.
+		MOULDED = 14,
 	}
 }

@@ -97,6 +97,22 @@ namespace ValvoNia.Cad.Cam3D
 		// Other-version members that 166 (Ralnenex export) names; own values (chosen).
 		Internal = 58,
 		Opposite_Internal = 59,
-		Opposite_Outer = 60
+		Opposite_Outer = 60,
+		// Other-version names that ValvoNia.Services.Cad (055: ComputeScribingProcess) reads; no part gives their values: chosen.
+		Any = 61,
+		NotIdentify = 62,
+		Other = 63,
+		Composite = 64,
+		XY_P = 65,
+		XY_M = 66,
+		XZ_P = 67,
+		XZ_M = 68,
+		YPlus = 69,
+		YMinus = 70,
+		ZPlus = 71,
+		ZMinus = 72,
+		// Other-version names that ValvoNia.Services.Cad (055: PartExtensions.AjustAutoMark, EwxConverter) reads; no part gives their values: chosen.
+		ZY = 73,
+		Z = 74,
 	}
 }

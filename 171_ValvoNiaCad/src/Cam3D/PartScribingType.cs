@@ -38,6 +38,8 @@ namespace ValvoNia.Cad.Cam3D
 		PROGRAM = 28,
 		DRAWINGARROW = 29,
 		Hand = 30,
-		Drawer = 31
+		Drawer = 31,
+		// Other-version names that ValvoNia.Services.Cad (055: ComputeScribingProcess) reads; no part gives their values: chosen.
+		Auto = 32,
 	};
 }

@@ -63,6 +63,8 @@ namespace ValvoNia.Cad.Cam3D
 		StandardProfile = 32,
 		// 017 ExportCAM3D (chosen)
 		Normal = 33,
-		Type1 = 34
+		Type1 = 34,
+		// Other-version names that ValvoNia.Services.Cad (055: ComputeScribingProcess) reads; no part gives their values: chosen.
+		Bent = 35,
 	}
 }

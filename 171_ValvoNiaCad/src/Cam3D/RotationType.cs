@@ -29,5 +29,7 @@ namespace ValvoNia.Cad.Cam3D
 		RotX = RotateX,
 		RotY = RotateY,
 		RotXY = 17,
+		// Other-version names that ValvoNia.Services.Cad (055: PartExtensions.AjustAutoMark, EwxConverter) reads; no part gives their values: chosen.
+		XatEnd = 18,
 	}
 }

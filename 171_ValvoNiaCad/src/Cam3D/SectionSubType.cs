@@ -38,7 +38,9 @@ namespace ValvoNia.Cad.Cam3D
 		SECTION_PROFILE_ANGLE_BENDING = 27,
 		SECTION_PROFILE_ALL_FOLDING = 28,
 		// Other-version member that 116's STEP import helper (StepImportHelper.FindBaseProfile) names; own value (chosen).
-		FlatBar = 29
+		FlatBar = 29,
+		// Other-version names that ValvoNia.Services.Cad (055: ComputeScribingProcess) reads; no part gives their values: chosen.
+		C2Inverted = 30,
 	}
 
 }

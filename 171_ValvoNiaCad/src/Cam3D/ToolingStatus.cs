@@ -43,6 +43,8 @@ namespace ValvoNia.Cad.Cam3D
 		Codificated = 20,
 		Machined = 21,
 		Planned = 22,
-		Started = 23
+		Started = 23,
+		// Other-version state of the marking toolings that 116's DSTV export leaves out of the part files; own value (chosen).
+		Marking = 24
 	}
 }

@@ -142,6 +142,12 @@ namespace ValvoNia.Cad.Cam3D
 		// Other-version kinds of a nesting's toolings that 116's NestingToolingData collects; no part gives their values: chosen.
 		Stamp = 40,
 		Micro_Joints = 41,
-		Common_Line = 42
+		Common_Line = 42,
+		// Other-version names that ValvoNia.Services.Cad (055: ComputeScribingProcess) reads; no part gives their values: chosen.
+		Extremity = 43,
+		// Other-version names that ValvoNia.Services.Cad (055: PartExtensions.AjustAutoMark, EwxConverter) reads; no part gives their values: chosen.
+		BloqueadoA = 44,
+		BloqueadoB = 45,
+		Symbol = 46,
 	}
 }

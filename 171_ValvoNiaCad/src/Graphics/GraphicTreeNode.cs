@@ -178,7 +178,10 @@ namespace ValvoNia.Cad.Graphics
 		// Other-version names that NormeLin.Plm (030: Cam3DPartRowManager.2.cs) reads; no part gives their values: chosen.
 		LongVersion = 30,
 		// Other-version name that 116's EasyCheck export asks its assembly previews in (chosen).
-		BoundingSphere = 31
+		BoundingSphere = 31,
+		// Other-version names that 116's STEP export asks its part (without markings) and assembly previews in (chosen).
+		NoMarking = 32,
+		AssemblyInfos = 33
 	}
 
 	public enum UpdateMode : int

@@ -122,7 +122,9 @@ namespace ValvoNia.Cad.Ifc
     [TradKeyWord("Nom")]
     ByName,
     [TradKeyWord("Propriete")]
-    ByProperty
+    ByProperty,
+    /// <summary>No description: chosen (another version's member, which 116's IFC options screen sets for drawings named by layer).</summary>
+    Empty = 3
   }
 
   /// <summary>

@@ -31,5 +31,8 @@ namespace ValvoNia.Cad.Import
         BottomFlangeDimensions,
         [TradKeyWord("ERREUR DIMENSIONS INCORRECTES")]
         BackWebDimensions,
+        // Other-version member that 141's CadNomenclatureControl records on a part whose contract the company does not hold; own value (chosen).
+        [TradKeyWord("UnknownContract")]
+        UnknownContract,
     }
 }

@@ -14,6 +14,8 @@ namespace ValvoNia.Cad.Scribing
         [TradKeyWord("Piece Maitre Seulement")]
         MainPartOnly,
         // Other-version name that ValvoNia.Services.Cad (055, ScribingComputationOptions) sets as its default; a value of its own.
-        Webside = 3
+        Webside = 3,
+        // Other-version names that ValvoNia.Services.Cad (055: ComputeScribingProcess) reads; no part gives their values: chosen.
+        Both = 4,
     }
 }

@@ -12,6 +12,9 @@ namespace ValvoNia.Cad.Scribing
         [TradKeyWord("Percages")]
         DrillingHoles,
         // Other-version name that ValvoNia.Services.Cad (055, ScribingComputationOptions) sets as its default; a value of its own.
-        Line = 2
+        Line = 2,
+        // Other-version names that ValvoNia.Services.Cad (055: ComputeScribingProcess) reads; no part gives their values: chosen.
+        Division = 3,
+        FromPart = 4,
     }
 }

@@ -14,6 +14,10 @@ namespace ValvoNia.Cad.Scribing
         [TradKeyWord("Aile inferieure")]
         TransferOnBottomFlange,
         // Other-version name that ValvoNia.Services.Cad (055, ScribingComputationOptions) sets as its default; a value of its own.
-        Out = 3
+        Out = 3,
+        // Other-version names that ValvoNia.Services.Cad (055: ComputeScribingProcess) reads; no part gives their values: chosen.
+        None = 4,
+        TopOfMainPart = 5,
+        BottomOfMainPart = 6,
     }
 }

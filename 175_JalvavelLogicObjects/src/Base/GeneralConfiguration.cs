@@ -83,6 +83,12 @@ namespace Jalvavel.Logic.Objects.Base
         [ParamInitializer("LANGUE_DEFAUT")]
         public Langue MainLanguage => _mainLanguage;
 
+        /// <inheritdoc/>
+        public string InternalBulkMsg { get; }
+
+        /// <inheritdoc/>
+        public string InternalBulkMsgLang2 { get; }
+
         [ParamInitializer("QRCODE_MGT")]
         public bool QRCodeEnabled
         {

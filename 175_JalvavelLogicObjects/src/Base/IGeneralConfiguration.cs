@@ -24,4 +24,11 @@ public interface IGeneralConfiguration : SolveVanBaseConfiguration, ILogicObject
     Unite DefaultStockUnit { get; }
     int DefaultValuationProfileUnit { get; }
     Langue MainLanguage { get; }
+    /// <summary>
+    /// The message formats of the supplier import's error lines (another version's settings, read by 062's
+    /// StockManagementService); no stored parameter of this tree holds them.
+    /// </summary>
+    string InternalBulkMsg { get; }
+    /// <inheritdoc cref="InternalBulkMsg"/>
+    string InternalBulkMsgLang2 { get; }
 }

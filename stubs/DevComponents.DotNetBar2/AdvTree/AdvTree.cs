@@ -47,7 +47,7 @@ namespace DevComponents.AdvTree
             _view.BeforeExpand += (s, e) => e.Cancel = RaiseCancel(BeforeExpand, e.Node, eTreeAction.Expand);
             _view.BeforeCollapse += (s, e) => e.Cancel = RaiseCancel(BeforeCollapse, e.Node, eTreeAction.Collapse);
             _view.NodeMouseClick += (s, e) => { if (e.Node.Tag is Node node) InvokeNodeClick(new TreeNodeMouseEventArgs(node, e.Button, e.Clicks, e.Delta, e.X, e.Y)); };
-            _view.NodeMouseDoubleClick += (s, e) => { if (e.Node.Tag is Node node) NodeDoubleClick?.Invoke(this, new TreeNodeMouseEventArgs(node, e.Button, e.Clicks, e.Delta, e.X, e.Y)); };
+            _view.NodeMouseDoubleClick += (s, e) => { if (e.Node.Tag is Node node) { node.OnNodeDoubleClick(EventArgs.Empty); NodeDoubleClick?.Invoke(this, new TreeNodeMouseEventArgs(node, e.Button, e.Clicks, e.Delta, e.X, e.Y)); } };
             _view.ItemDrag += (s, e) => { if (((TreeNode)e.Item).Tag is Node node) OnBeforeNodeDragStart(new AdvTreeNodeCancelEventArgs(eTreeAction.Mouse, node)); };
             Controls.Add(_view);
         }
@@ -55,6 +55,31 @@ namespace DevComponents.AdvTree
         public event TreeNodeMouseEventHandler NodeClick;
 
         public event TreeNodeMouseEventHandler NodeDoubleClick;
+
+        /// <summary>Raised when a cell stops being the selected cell.</summary>
+        public event AdvTreeCellEventHandler CellUnselected;
+
+        /// <summary>Raised after a cell edit ended and its value was taken.</summary>
+        public event CellEditEventHandler AfterCellEditComplete;
+
+        /// <summary>The first row, at any depth, whose DataKey equals key, or null.</summary>
+        public Node FindNodeByDataKey(object key)
+        {
+            return FindNodeByDataKey(Nodes, key);
+        }
+
+        private static Node FindNodeByDataKey(NodeCollection nodes, object key)
+        {
+            foreach (Node node in nodes)
+            {
+                if (Equals(node.DataKey, key))
+                    return node;
+                Node found = FindNodeByDataKey(node.Nodes, key);
+                if (found != null)
+                    return found;
+            }
+            return null;
+        }
 
         public event CellEditEventHandler BeforeCellEdit;
 
@@ -70,6 +95,15 @@ namespace DevComponents.AdvTree
         /// <summary>Raised for each column the tree creates for a field of its data.</summary>
         public event EventHandler<DevComponents.DotNetBar.Controls.DataColumnEventArgs> DataColumnCreated;
 
+        /// <summary>Raised after a node was dropped under a new parent (this stand-in has no mouse drag).</summary>
+        public event TreeDragDropEventHandler AfterNodeDrop;
+
+        /// <summary>Raised while a node is dragged over a would-be parent; AllowDrop false refuses the drop.</summary>
+        public event TreeDragFeedbackEventHander NodeDragFeedback;
+
+        /// <summary>Raised for each group node the tree creates when it groups its data (GroupingMembers).</summary>
+        public event EventHandler<DevComponents.DotNetBar.Controls.DataNodeEventArgs> GroupNodeCreated;
+
         protected virtual void OnColumnResized(EventArgs e)
         {
             ColumnResized?.Invoke(this, e);
@@ -83,6 +117,22 @@ namespace DevComponents.AdvTree
         protected virtual void OnDataColumnCreated(DevComponents.DotNetBar.Controls.DataColumnEventArgs e)
         {
             DataColumnCreated?.Invoke(this, e);
+        }
+
+        /// <summary>Raised for each node the tree creates for an item of its data.</summary>
+        public event EventHandler<DevComponents.DotNetBar.Controls.DataNodeEventArgs> DataNodeCreated;
+
+        protected virtual void OnDataNodeCreated(DevComponents.DotNetBar.Controls.DataNodeEventArgs e)
+        {
+            DataNodeCreated?.Invoke(this, e);
+        }
+
+        /// <summary>Raised when a cell of a column with a Custom editor is about to be edited; the handler gives the editor.</summary>
+        public event CustomCellEditorEventHandler ProvideCustomCellEditor;
+
+        protected virtual void OnProvideCustomCellEditor(CustomCellEditorEventArgs e)
+        {
+            ProvideCustomCellEditor?.Invoke(this, e);
         }
 
         protected virtual void InvokeNodeClick(TreeNodeMouseEventArgs e)
@@ -335,6 +385,18 @@ namespace DevComponents.AdvTree
             set { _valueMember = value ?? ""; LoadFromDataSource(); }
         }
 
+        private string _groupingMembers = "";
+
+        /// <summary>The item field the bound rows are grouped under: one group node per value, holding the rows with it.</summary>
+        public string GroupingMembers
+        {
+            get { return _groupingMembers; }
+            set { _groupingMembers = value ?? ""; LoadFromDataSource(); }
+        }
+
+        /// <summary>The style of the group nodes.</summary>
+        public DevComponents.DotNetBar.ElementStyle GroupNodeStyle { get; set; }
+
         private void OnBoundListChanged(object sender, System.ComponentModel.ListChangedEventArgs e) => LoadFromDataSource();
 
         private void LoadFromDataSource()
@@ -346,6 +408,7 @@ namespace DevComponents.AdvTree
                 return;
             string[] members = _displayMembers.Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
             Nodes.Clear();
+            var groups = new System.Collections.Generic.Dictionary<string, Node>();
             foreach (object item in list)
             {
                 System.ComponentModel.PropertyDescriptorCollection fields = System.ComponentModel.TypeDescriptor.GetProperties(item);
@@ -360,7 +423,21 @@ namespace DevComponents.AdvTree
                 }
                 if (_valueMember.Length > 0)
                     node.DataKey = fields.Find(_valueMember, true)?.GetValue(item);
-                Nodes.Add(node);
+                OnDataNodeCreated(new DevComponents.DotNetBar.Controls.DataNodeEventArgs(node, item));
+                if (_groupingMembers.Length > 0)
+                {
+                    string key = Convert.ToString(fields.Find(_groupingMembers, true)?.GetValue(item));
+                    if (!groups.TryGetValue(key, out Node group))
+                    {
+                        group = new Node { Text = key };
+                        groups.Add(key, group);
+                        Nodes.Add(group);
+                        GroupNodeCreated?.Invoke(this, new DevComponents.DotNetBar.Controls.DataNodeEventArgs(group, key));
+                    }
+                    group.Nodes.Add(node);
+                }
+                else
+                    Nodes.Add(node);
             }
             Rebuild();
         }
@@ -493,6 +570,9 @@ namespace DevComponents.AdvTree
         public bool SelectionBox { get; set; } = true;
 
         public int NodeSpacing { get; set; } = 3;
+
+        /// <summary>The horizontal space between a node and its cells; kept, the stand-in lays rows out in its own way.</summary>
+        public int NodeHorizontalSpacing { get; set; }
 
         public ElementStyle NodeStyle { get; set; }
 

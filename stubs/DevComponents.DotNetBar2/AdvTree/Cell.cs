@@ -50,6 +50,11 @@ namespace DevComponents.AdvTree
 
         public bool Editable { get; set; } = true;
 
+        /// <summary>Whether the cell shows a check box, and its state; the stand-in keeps them.</summary>
+        public bool CheckBoxVisible { get; set; }
+
+        public bool Checked { get; set; }
+
         public eCellEditorType EditorType { get; set; }
 
         /// <summary>The text shown when the mouse rests on the cell.</summary>

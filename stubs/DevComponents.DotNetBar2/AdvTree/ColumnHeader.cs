@@ -18,6 +18,9 @@ namespace DevComponents.AdvTree
 
         public string Name { get; set; } = "";
 
+        /// <summary>The data field the column shows; the stand-in only keeps it.</summary>
+        public string DataFieldName { get; set; }
+
         public bool Editable { get; set; } = true;
 
         public ColumnWidth Width { get; } = new ColumnWidth();
@@ -40,6 +43,12 @@ namespace DevComponents.AdvTree
         public bool SortingEnabled { get; set; } = true;
 
         public bool StretchToFill { get; set; }
+
+        /// <summary>The longest text the column's cell editor takes (0: no limit).</summary>
+        public int MaxInputLength { get; set; }
+
+        /// <summary>The editor the column's cells are edited with.</summary>
+        public eCellEditorType EditorType { get; set; }
 
         /// <summary>The column's area in the header: its width in pixels (the stand-in draws no header row).</summary>
         public System.Drawing.Rectangle Bounds => new System.Drawing.Rectangle(0, 0, Width.Absolute, 0);

@@ -28,6 +28,16 @@ namespace DevComponents.AdvTree
 
         public string Name { get; set; } = "";
 
+        /// <summary>Runs before the check box of one of the node's cells changes; cancelling keeps the old state.</summary>
+        protected virtual void OnBeforeCellCheck(Cell cell, AdvTreeCellBeforeCheckEventArgs e)
+        {
+        }
+
+        /// <summary>Runs when the tree shows a double click on this node, before its NodeDoubleClick event.</summary>
+        protected internal virtual void OnNodeDoubleClick(System.EventArgs e)
+        {
+        }
+
         public bool Enabled { get; set; } = true;
 
         public bool Selectable { get; set; } = true;
@@ -51,6 +61,10 @@ namespace DevComponents.AdvTree
             {
                 _indeterminate = false;
                 if (_checked == value)
+                    return;
+                AdvTreeCellBeforeCheckEventArgs e = new AdvTreeCellBeforeCheckEventArgs(eTreeAction.Code, Cells[0], value ? System.Windows.Forms.CheckState.Checked : System.Windows.Forms.CheckState.Unchecked);
+                OnBeforeCellCheck(Cells[0], e);
+                if (e.Cancel)
                     return;
                 _checked = value;
                 TreeControl?.ShowChecked(this);
@@ -145,6 +159,55 @@ namespace DevComponents.AdvTree
         }
 
         public void Expand() => Expanded = true;
+
+        /// <summary>Opens the row; the action says what caused it.</summary>
+        public void Expand(eTreeAction action) => Expanded = true;
+
+        /// <summary>The rows beside this one (same parent), before and after it, or null.</summary>
+        public Node PrevNode => Sibling(-1);
+
+        public Node NextNode => Sibling(1);
+
+        private Node Sibling(int offset)
+        {
+            var siblings = Parent != null ? Parent.Nodes : TreeControl?.Nodes;
+            int i = siblings == null ? -1 : siblings.IndexOf(this);
+            return i < 0 || i + offset < 0 || i + offset >= siblings.Count ? null : siblings[i + offset];
+        }
+
+        /// <summary>Takes the row out of its parent (or of the tree).</summary>
+        public void Remove()
+        {
+            if (Parent != null)
+                Parent.Nodes.Remove(this);
+            else
+                TreeControl?.Nodes.Remove(this);
+        }
+
+        /// <summary>The cell of the row that is selected, or null.</summary>
+        public Cell SelectedCell { get; set; }
+
+        /// <summary>Whether a cell of the row is being edited (between BeginEdit and EndEdit).</summary>
+        public bool IsEditing { get; private set; }
+
+        /// <summary>Starts editing the cell at cellIndex; with initialText, the cell starts with that text.</summary>
+        public void BeginEdit(int cellIndex)
+        {
+            SelectedCell = Cells[cellIndex];
+            IsEditing = true;
+        }
+
+        public void BeginEdit(int cellIndex, string initialText)
+        {
+            BeginEdit(cellIndex);
+            Cells[cellIndex].Text = initialText;
+        }
+
+        /// <summary>Ends the edit of the row; cancelEdit is kept for the callers (this stand-in edits no text of its own).</summary>
+        public void EndEdit(bool cancelEdit)
+        {
+            IsEditing = false;
+        }
 
         /// <summary>A new row with this row's texts, name, picture and tag, without its child rows.</summary>
         public virtual Node Copy()

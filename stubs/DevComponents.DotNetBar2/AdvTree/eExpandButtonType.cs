@@ -6,6 +6,7 @@ namespace DevComponents.AdvTree
     {
         Rectangle,
         Triangle,
-        Glyph
+        Glyph,
+        Plus
     }
 }

@@ -184,6 +184,9 @@ namespace DevComponents.DotNetBar
 
         public bool Stretch { get; set; }
 
+        /// <summary>Whether changes the user makes to the bar's layout are kept (the stand-in keeps no layout).</summary>
+        public bool SaveLayoutChanges { get; set; }
+
         public eDotNetBarStyle Style { get; set; }
 
         public bool TabNavigation { get; set; }

@@ -96,7 +96,21 @@ namespace DevComponents.DotNetBar
         /// <summary>Whether the item opens its sub-items when the mouse passes over it.</summary>
         protected bool m_AutoExpand;
 
-        public bool Enabled { get; set; } = true;
+        private bool _enabled = true;
+
+        public event EventHandler EnabledChanged;
+
+        public virtual bool Enabled
+        {
+            get { return _enabled; }
+            set
+            {
+                if (_enabled == value)
+                    return;
+                _enabled = value;
+                EnabledChanged?.Invoke(this, EventArgs.Empty);
+            }
+        }
 
         /// <summary>Whether the item shows its sub-items (a side bar panel is open).</summary>
         public virtual bool Expanded { get; set; }

@@ -41,6 +41,9 @@ namespace DevComponents.DotNetBar
         /// <summary>Whether the item's text underlines its access key; the stand-in draws no access keys.</summary>
         public bool AccessKeyEnabled { get; set; } = true;
         public ePopupSide PopupSide { get; set; }
+
+        /// <summary>Whether the button shows its drop-down part apart from its click part; the stand-in's item opens its menu the same way either way, so this only holds the setting.</summary>
+        public bool SplitButton { get; set; }
         public eButtonImageListSelection ImageListSizeSelection { get; set; }
 
         public eButtonStyle ButtonStyle { get; set; }
@@ -68,7 +71,7 @@ namespace DevComponents.DotNetBar
 
         public List<eShortcut> Shortcuts { get; } = new List<eShortcut>();
 
-        public bool Checked
+        public virtual bool Checked
         {
             get { return _checked; }
             set

@@ -71,6 +71,12 @@ namespace DevComponents.DotNetBar
         /// <summary>Raised when the drop-down closes.</summary>
         public event System.EventHandler PopupClose;
 
+        /// <summary>Raised with a PopupOpenEventArgs after PopupShowing, before the drop-down shows; setting Cancel keeps it closed.</summary>
+        public event System.EventHandler PopupOpen;
+
+        /// <summary>The side the drop-down opens on; the stand-in opens it below the button.</summary>
+        public ePopupSide PopupSide { get; set; }
+
         private bool _checked;
 
         /// <summary>Whether the button shows as pressed; a checked button is drawn sunken.</summary>
@@ -87,7 +93,7 @@ namespace DevComponents.DotNetBar
             }
         }
 
-        /// <summary>Toggles Checked when AutoCheckOnClick is set, then opens the drop-down (unless ShowSubItems is off): raises PopupShowing, then shows the sub-items' controls below the button.</summary>
+        /// <summary>Toggles Checked when AutoCheckOnClick is set, then opens the drop-down (unless ShowSubItems is off): raises PopupShowing and PopupOpen (which may cancel it), then shows the sub-items' controls below the button.</summary>
         protected override void OnClick(System.EventArgs e)
         {
             if (AutoCheckOnClick)
@@ -95,6 +101,9 @@ namespace DevComponents.DotNetBar
             base.OnClick(e);
             if (SubItems.Count == 0 || !ShowSubItems) return;
             PopupShowing?.Invoke(this, System.EventArgs.Empty);
+            var open = new PopupOpenEventArgs();
+            PopupOpen?.Invoke(this, open);
+            if (open.Cancel) return;
             var menu = new ContextMenuStrip();
             foreach (BaseItem item in SubItems)
                 AddPopupControls(menu, item);

@@ -9,6 +9,17 @@ namespace DevComponents.DotNetBar
     {
         public string Name { get; set; } = "";
 
+        /// <summary>Puts every setting of the style (not its Name and Class) back to its default.</summary>
+        public void Reset()
+        {
+            var defaults = new ElementStyle();
+            foreach (var property in typeof(ElementStyle).GetProperties())
+            {
+                if (property.CanRead && property.CanWrite && property.GetIndexParameters().Length == 0 && property.Name != nameof(Name) && property.Name != nameof(Class))
+                    property.SetValue(this, property.GetValue(defaults));
+            }
+        }
+
         public string Class { get; set; } = "";
 
         public string Description { get; set; } = "";
@@ -132,6 +143,39 @@ namespace DevComponents.DotNetBar
                 Font = style.Font;
             if (!style.TextColor.IsEmpty)
                 TextColor = style.TextColor;
+        }
+
+        /// <summary>Takes every setting that the given style sets (a colour that is not empty, a font,
+        /// a corner or border that is not the default) and keeps its own for the others.</summary>
+        public void ApplyStyle(ElementStyle style)
+        {
+            if (style == null)
+                return;
+            ApplyFontStyle(style);
+            if (!style.BackColor.IsEmpty)
+                BackColor = style.BackColor;
+            if (!style.BackColor2.IsEmpty)
+                BackColor2 = style.BackColor2;
+            if (style.BackColorGradientAngle != 0)
+                BackColorGradientAngle = style.BackColorGradientAngle;
+            if (!style.BorderColor.IsEmpty)
+                BorderColor = style.BorderColor;
+            if (style.CornerType != eCornerType.Inherit)
+                CornerType = style.CornerType;
+            if (style.CornerDiameter != 0)
+                CornerDiameter = style.CornerDiameter;
+            if (style.BorderTop != default(eStyleBorderType))
+                BorderTop = style.BorderTop;
+            if (style.BorderBottom != default(eStyleBorderType))
+                BorderBottom = style.BorderBottom;
+            if (style.BorderLeft != default(eStyleBorderType))
+                BorderLeft = style.BorderLeft;
+            if (style.BorderRight != default(eStyleBorderType))
+                BorderRight = style.BorderRight;
+            if (style.TextAlignment != eStyleTextAlignment.Near)
+                TextAlignment = style.TextAlignment;
+            if (style.TextLineAlignment != eStyleTextAlignment.Near)
+                TextLineAlignment = style.TextLineAlignment;
         }
 
         /// <summary>A new style holding the same settings.</summary>

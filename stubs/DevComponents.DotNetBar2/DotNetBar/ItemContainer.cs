@@ -7,6 +7,11 @@ namespace DevComponents.DotNetBar
     {
         public eOrientation LayoutOrientation { get; set; }
 
+        /// <summary>The command the container runs, and what it is given; kept.</summary>
+        public virtual Command Command { get; set; }
+
+        public virtual object CommandParameter { get; set; }
+
         public eOrientation Orientation
         {
             get { return LayoutOrientation; }
@@ -24,6 +29,12 @@ namespace DevComponents.DotNetBar
         public eVerticalItemsAlignment VerticalItemAlignment { get; set; }
 
         public int ItemSpacing { get; set; }
+
+        /// <summary>Whether the items are stretched to the container's width (vertical) or height (horizontal).</summary>
+        public bool ResizeItemsToFit { get; set; }
+
+        /// <summary>The smallest size the container is laid out at.</summary>
+        public System.Drawing.Size MinimumSize { get; set; }
 
         public bool MultiLine { get; set; }
 

@@ -21,5 +21,8 @@ namespace DevComponents.DotNetBar
         public ColorScheme Colors { get; }
 
         public ButtonItemRendererEventArgs ButtonItemRendererEventArgs { get; set; }
+
+        /// <summary>The control that hosts the painted item.</summary>
+        public System.Windows.Forms.Control ContainerControl { get; set; }
     }
 }

@@ -6,6 +6,24 @@ namespace DevComponents.DotNetBar
 {
     public class LabelItem : BaseItem
     {
+        public LabelItem()
+        {
+        }
+
+        public LabelItem(string name)
+        {
+            Name = name;
+        }
+
+        public LabelItem(string name, string text)
+        {
+            Name = name;
+            Text = text;
+        }
+
+        /// <summary>The font of the label's text, or null for the bar's font.</summary>
+        public Font Font { get; set; }
+
         /// <summary>The icon the label shows beside its text, or null.</summary>
         public Icon Icon { get; set; }
 

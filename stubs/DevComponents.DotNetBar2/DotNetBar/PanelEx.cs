@@ -23,6 +23,9 @@ namespace DevComponents.DotNetBar
 
         public Color DisabledBackColor { get; set; } = Color.Empty;
 
+        /// <summary>The result the panel stands for in a dialog (set by designers; the panel does not close its form).</summary>
+        public DialogResult DialogResult { get; set; }
+
         public ItemStyle Style { get; } = new ItemStyle();
 
         protected override void OnPaint(PaintEventArgs e)

@@ -40,6 +40,9 @@ namespace DevComponents.DotNetBar
         /// <summary>Whether ShowTooltip(source) places the tooltip just below the control rather than at the pointer.</summary>
         public bool PositionBelowControl { get; set; } = true;
 
+        /// <summary>The widest a tooltip may grow; the stand-in only keeps it.</summary>
+        public int MaximumWidth { get; set; }
+
         public void SetSuperTooltip(object component, SuperTooltipInfo info)
         {
             if (info == null)

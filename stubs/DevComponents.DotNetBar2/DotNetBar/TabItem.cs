@@ -19,5 +19,17 @@ namespace DevComponents.DotNetBar
         public Control AttachedControl { get; set; }
 
         public System.Drawing.Icon Icon { get; set; }
+
+        /// <summary>The tab's gradient colours and text colour.</summary>
+        public System.Drawing.Color BackColor { get; set; } = System.Drawing.Color.Empty;
+
+        public System.Drawing.Color BackColor2 { get; set; } = System.Drawing.Color.Empty;
+
+        public System.Drawing.Color TextColor { get; set; } = System.Drawing.Color.Empty;
+
+        public eTabItemColor PredefinedColor { get; set; }
+
+        /// <summary>Whether this tab shows its close button (when the strip shows close buttons on tabs).</summary>
+        public bool CloseButtonVisible { get; set; } = true;
     }
 }

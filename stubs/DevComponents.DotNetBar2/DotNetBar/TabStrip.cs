@@ -23,6 +23,11 @@ namespace DevComponents.DotNetBar
 
         public delegate void SelectedTabChangingEventHandler(object sender, TabStripTabChangingEventArgs e);
 
+        /// <summary>Raised when the close button of a tab is pressed (this stand-in draws no close button).</summary>
+        public event TabStrip.UserActionEventHandler TabItemClose;
+
+        public delegate void UserActionEventHandler(object sender, TabStripActionEventArgs e);
+
         public TabsCollection Tabs { get; }
 
         /// <summary>The colours of the tabs.</summary>
@@ -39,6 +44,9 @@ namespace DevComponents.DotNetBar
         public bool CanReorderTabs { get; set; }
 
         public bool CloseButtonVisible { get; set; }
+
+        /// <summary>Whether the tabs show a close button of their own.</summary>
+        public bool CloseButtonOnTabsVisible { get; set; }
 
         public bool ShowFocusRectangle { get; set; }
 

@@ -44,6 +44,9 @@ namespace DevComponents.DotNetBar
 
         public TextBoxX TextBox { get; } = new TextBoxX();
 
+        /// <summary>The second custom button of the item's text box.</summary>
+        public DevComponents.Editors.InputButtonSettings ButtonCustom2 => TextBox.ButtonCustom2;
+
         public override string Text
         {
             get { return TextBox.Text; }

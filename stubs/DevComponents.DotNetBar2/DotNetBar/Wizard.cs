@@ -18,8 +18,8 @@ namespace DevComponents.DotNetBar
         private readonly Panel _footer = new Panel();
         private readonly Button _backButton = new Button();
         private readonly Button _nextButton = new Button();
-        private readonly Button _finishButton = new Button();
-        private readonly Button _cancelButton = new Button();
+        private readonly ButtonX _finishButton = new ButtonX();
+        private readonly ButtonX _cancelButton = new ButtonX();
         private readonly Button _helpButton = new Button();
         private WizardPage _selectedPage;
         private int _headerHeight = 60;
@@ -72,6 +72,13 @@ namespace DevComponents.DotNetBar
         public event CancelEventHandler CancelButtonClick;
 
         public event WizardPageChangeEventHandler WizardPageChanged;
+
+        /// <summary>Raised before another page is shown; Cancel keeps the shown page.</summary>
+        public event WizardCancelPageChangeEventHandler WizardPageChanging;
+
+        public ButtonX FinishButtonControl => _finishButton;
+
+        public ButtonX CancelButtonControl => _cancelButton;
 
         public WizardPageCollection WizardPages { get; }
 
@@ -272,6 +279,9 @@ namespace DevComponents.DotNetBar
             if (page == null || page == _selectedPage)
                 return;
             WizardCancelPageChangeEventArgs e = new WizardCancelPageChangeEventArgs(_selectedPage, page);
+            WizardPageChanging?.Invoke(this, e);
+            if (e.Cancel)
+                return;
             page.OnBeforePageDisplayed(e);
             if (e.Cancel)
                 return;

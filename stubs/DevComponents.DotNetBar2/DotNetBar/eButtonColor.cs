@@ -10,6 +10,7 @@ namespace DevComponents.DotNetBar
         BlueWithBackground,
         OfficeSkyBlue,
         Magenta,
-        BlueOrb
+        BlueOrb,
+        MagentaWithBackground
     }
 }

@@ -68,6 +68,9 @@ namespace DevComponents.DotNetBar
         F11,
         F12,
         ShiftF1,
-        ShiftF2
+        ShiftF2,
+        F7,
+        F8,
+        F9
     }
 }

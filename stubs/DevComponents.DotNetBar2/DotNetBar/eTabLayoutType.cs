@@ -14,6 +14,7 @@ namespace DevComponents.DotNetBar
         SingleLineAutoSize,
         // The spelling 100's Renrimex options screen uses.
         MultilineNoNavigationBox = MultiLineNoNavigationBox,
-        MultiLineWithNavigationBox
+        MultiLineWithNavigationBox,
+        SingleLineFit
     }
 }

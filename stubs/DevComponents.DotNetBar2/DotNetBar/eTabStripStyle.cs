@@ -20,6 +20,7 @@ namespace DevComponents.DotNetBar
         OutlookPanel,
         Office2007Dock,
         Office2010,
-        VS2010
+        VS2010,
+        VS2005Dock
     }
 }

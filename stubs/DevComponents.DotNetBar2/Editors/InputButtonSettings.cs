@@ -46,6 +46,20 @@ namespace DevComponents.Editors
             set { _symbol = value; }
         }
 
+        /// <summary>The side of the host the button stands on.</summary>
+        public DevComponents.DotNetBar.eButtonDisplayPosition DisplayPosition
+        {
+            get { return _button.Dock == DockStyle.Left ? DevComponents.DotNetBar.eButtonDisplayPosition.Left : DevComponents.DotNetBar.eButtonDisplayPosition.Right; }
+            set { _button.Dock = value == DevComponents.DotNetBar.eButtonDisplayPosition.Left ? DockStyle.Left : DockStyle.Right; }
+        }
+
+        /// <summary>The text the button shows.</summary>
+        public string Text
+        {
+            get { return _button.Text; }
+            set { _button.Text = value; }
+        }
+
         public string Tooltip
         {
             get { return _tooltip; }

@@ -1,10 +1,30 @@
 // Stand-in for DevComponents.Editors.IpAddressInput of the DevComponents DotNetBar control library (not
-// served by any registry): the Windows Forms text box.
+// served by any registry): the Windows Forms text box; Value is its text.
+using System;
 using System.Windows.Forms;
 
 namespace DevComponents.Editors
 {
     public class IpAddressInput : TextBox
     {
+        /// <summary>The address as typed; ValueChanged follows each change of it.</summary>
+        public string Value
+        {
+            get { return Text; }
+            set { Text = value ?? ""; }
+        }
+
+        public event EventHandler ValueChanged;
+
+        protected virtual void OnValueChanged(EventArgs e)
+        {
+            ValueChanged?.Invoke(this, e);
+        }
+
+        protected override void OnTextChanged(EventArgs e)
+        {
+            base.OnTextChanged(e);
+            OnValueChanged(e);
+        }
     }
 }

@@ -15,10 +15,33 @@ namespace DevComponents.DotNetBar.SuperGrid
 
         public GridCell(object value)
         {
-            Value = value;
+            this.value = value;
         }
 
-        public object Value { get; set; }
+        private object value;
+
+        public object Value
+        {
+            get { return value; }
+            set
+            {
+                if (Equals(this.value, value))
+                    return;
+                this.value = value;
+                PropertyChanged?.Invoke(this, new System.ComponentModel.PropertyChangedEventArgs("Value"));
+            }
+        }
+
+        /// <summary>Raised when the cell's Value changes.</summary>
+        public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
+
+        /// <summary>The column of the cell's panel at the cell's index; null until the cell is in a row of a panel.</summary>
+        public GridColumn GridColumn => GridPanel != null && ColumnIndex >= 0 && ColumnIndex < GridPanel.Columns.Count ? GridPanel.Columns[ColumnIndex] : null;
+
+        public override void InvalidateRender()
+        {
+            GridRow?.InvalidateRender();
+        }
 
         public bool ReadOnly { get; set; }
 

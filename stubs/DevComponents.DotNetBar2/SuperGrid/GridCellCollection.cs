@@ -13,6 +13,16 @@ namespace DevComponents.DotNetBar.SuperGrid
             this.row = row;
         }
 
+        /// <summary>The cell under the panel's column of that name; null when the panel has no such column.</summary>
+        public GridCell this[string columnName]
+        {
+            get
+            {
+                GridColumn column = row.GridPanel?.Columns[columnName];
+                return column != null && column.ColumnIndex >= 0 && column.ColumnIndex < Count ? this[column.ColumnIndex] : null;
+            }
+        }
+
         protected override void InsertItem(int index, GridCell item)
         {
             base.InsertItem(index, item);

@@ -25,6 +25,8 @@ namespace DevComponents.DotNetBar.SuperGrid
 
         public bool AllowEdit { get; set; } = true;
 
+        public bool ReadOnly { get; set; }
+
         public ColumnAutoSizeMode AutoSizeMode { get; set; }
 
         public CellHighlightMode CellHighlightMode { get; set; }

@@ -10,6 +10,11 @@ namespace DevComponents.DotNetBar.SuperGrid
         /// <summary>The panel the element was added to; null until then.</summary>
         public GridPanel GridPanel { get; internal set; }
 
+        public override void InvalidateRender()
+        {
+            GridPanel?.SuperGrid?.Invalidate();
+        }
+
         public bool Checked
         {
             get { return isChecked; }

@@ -9,5 +9,10 @@ namespace DevComponents.DotNetBar.SuperGrid
         public Rectangle Bounds { get; set; }
 
         public Point LocationRelative { get; set; }
+
+        /// <summary>Asks the grid to draw the element again.</summary>
+        public virtual void InvalidateRender()
+        {
+        }
     }
 }

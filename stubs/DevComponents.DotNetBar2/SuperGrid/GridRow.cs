@@ -19,8 +19,15 @@ namespace DevComponents.DotNetBar.SuperGrid
 
         public int RowHeight { get; set; }
 
+        public object Tag { get; set; }
+
         public RowVisualStyles RowStyles { get; } = new RowVisualStyles();
 
         public CellVisualStyles CellStyles { get; } = new CellVisualStyles();
+
+        /// <summary>Releases the row; the stand-in's row holds nothing to release.</summary>
+        public virtual void Dispose()
+        {
+        }
     }
 }

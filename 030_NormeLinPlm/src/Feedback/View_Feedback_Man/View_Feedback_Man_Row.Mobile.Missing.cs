@@ -1,4 +1,5 @@
 using System;
+using ValvoNia.Base.Extensions;
 
 namespace NormeLin.Plm.Feedback.View_Feedback_Man
 {
@@ -199,6 +200,38 @@ namespace NormeLin.Plm.Feedback.View_Feedback_Man
             get { return this["WS_NAM"]; }
             set { this["WS_NAM"] = value; }
         }
+
+        public object PART_ANY_DOC
+        {
+            get { return this["PART_ANY_DOC"]; }
+            set { this["PART_ANY_DOC"] = value; }
+        }
+
+        public object NESTING_ANY_DOC
+        {
+            get { return this["NESTING_ANY_DOC"]; }
+            set { this["NESTING_ANY_DOC"] = value; }
+        }
+
+        public object PART_INDEX
+        {
+            get { return this["PART_INDEX"]; }
+            set { this["PART_INDEX"] = value; }
+        }
+
+        private GuidAssemblyList guidAssemblies;
+
+        /// <summary>
+        /// The GUID assemblies of the row's processing, loaded once as GuidAssemblyList loads them for the feedback view
+        /// (085's feedback screen keeps its selections in them, 145's time tracking stores the first one on the job).
+        /// </summary>
+        public GuidAssemblyList GuidAssemblies => guidAssemblies ??= GuidAssemblyList.LoadAssemblies(PCS_ID.ToInt32(0));
+
+        /// <summary>The partial production job the row's input goes to (085's feedback screen and 145's repository set it; above 0 when chosen).</summary>
+        public int PartialProductionJobId { get; set; }
+
+        /// <summary>The employee of the row's checking (145's repository filters by it); no part shows its column.</summary>
+        public int EmpId_Checking => throw new NotSupportedException("View_Feedback_Man_Row.EmpId_Checking: no part gives its column.");
 
         /// <summary>The remaining and total quantities as one preformatted text (145's mappers hand it on to the mobile part); no part shows its format.</summary>
         public string RemainingAndTotalQty => throw new NotSupportedException("View_Feedback_Man_Row.RemainingAndTotalQty: no part gives its format.");

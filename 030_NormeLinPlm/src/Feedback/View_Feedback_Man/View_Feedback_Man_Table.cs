@@ -13,7 +13,7 @@ using ValvoNia.Base.Extensions;
 
 namespace NormeLin.Plm.Feedback.View_Feedback_Man
 {
-    public class View_Feedback_Man_Table:Table<View_Feedback_Man_Row>
+    public partial class View_Feedback_Man_Table:Table<View_Feedback_Man_Row>
     {
         #region Attributs
 

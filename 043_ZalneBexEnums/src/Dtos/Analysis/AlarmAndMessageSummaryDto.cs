@@ -8,5 +8,7 @@ namespace ZalneBex.Analysis
 		public int AlarmCount { get; set; }
 
 		public int MessageCount { get; set; }
+		public int WorkstationId { get; set; }
+		public AnalysisPeriodDto AnalysisPeriod { get; set; }
 	}
 }

@@ -8,5 +8,7 @@ namespace ZalneBex.Analysis
 		int AlarmCount { get; set; }
 
 		int MessageCount { get; set; }
+		int WorkstationId { get; set; }
+		AnalysisPeriodDto AnalysisPeriod { get; set; }
 	}
 }

@@ -5,5 +5,7 @@ namespace ZalneBex.Analysis
 	/// </summary>
 	public class KpiByWorkstationDto : IKpiByWorkstationDto
 	{
+		public IKpiKeyResponseDto Key { get; set; }
+		public string Label { get; set; }
 	}
 }

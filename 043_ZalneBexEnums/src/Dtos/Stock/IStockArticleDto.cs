@@ -11,6 +11,7 @@ namespace ZalneBex.Stock
 		bool DeleteThresholdsNotInList { get; set; }
 		IProfileDto EqualityProfile { get; set; }
 		string ExtKey { get; set; }
+		ArticleType ArticleType { get; set; }
 		int Id { get; set; }
 		IMaterialDto Material { get; set; }
 		int? MaterialId { get; set; }

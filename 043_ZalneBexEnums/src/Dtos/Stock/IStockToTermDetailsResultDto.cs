@@ -8,7 +8,7 @@ namespace ZalneBex.Stock
 	public interface IStockToTermDetailsResultDto
 	{
 		double CurrentQuantity { get; set; }
-		double CurrentWeight { get; set; }
+		double? CurrentWeight { get; set; }
 		double Length { get; set; }
 		int StockArticleId { get; set; }
 		double Width { get; set; }

@@ -9,7 +9,7 @@ namespace ZalneBex.Stock
 	{
 		double CurrentQuantity { get; set; }
 		string CurrentQuantityThresholdMessage { get; set; }
-		double CurrentWeight { get; set; }
+		double? CurrentWeight { get; set; }
 		double Length { get; set; }
 		double Width { get; set; }
 

@@ -16,7 +16,7 @@ namespace ZalneBex.Stock
 		bool OnlyProfiles { get; set; }
 		int? ProductId { get; set; }
 		int? ProfileId { get; set; }
-		int StockArticleId { get; set; }
+		int? StockArticleId { get; set; }
 		int? TreatmentId { get; set; }
 		double Width { get; set; }
 		bool WithEquivalentProfile { get; set; }

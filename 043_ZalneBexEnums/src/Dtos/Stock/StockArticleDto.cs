@@ -11,6 +11,7 @@ namespace ZalneBex.Stock
 		public bool DeleteThresholdsNotInList { get; set; }
 		public IProfileDto EqualityProfile { get; set; }
 		public string ExtKey { get; set; }
+		public ArticleType ArticleType { get; set; }
 		public int Id { get; set; }
 		public IMaterialDto Material { get; set; }
 		public int? MaterialId { get; set; }

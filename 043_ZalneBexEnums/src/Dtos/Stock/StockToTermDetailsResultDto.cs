@@ -8,7 +8,7 @@ namespace ZalneBex.Stock
 	public class StockToTermDetailsResultDto : IStockToTermDetailsResultDto
 	{
 		public double CurrentQuantity { get; set; }
-		public double CurrentWeight { get; set; }
+		public double? CurrentWeight { get; set; }
 		public double Length { get; set; }
 		public int StockArticleId { get; set; }
 		public double Width { get; set; }

@@ -9,7 +9,7 @@ namespace ZalneBex.Stock
 	{
 		public double CurrentQuantity { get; set; }
 		public string CurrentQuantityThresholdMessage { get; set; }
-		public double CurrentWeight { get; set; }
+		public double? CurrentWeight { get; set; }
 		public double Length { get; set; }
 		public double Width { get; set; }
 

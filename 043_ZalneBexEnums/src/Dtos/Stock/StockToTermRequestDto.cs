@@ -16,7 +16,7 @@ namespace ZalneBex.Stock
 		public bool OnlyProfiles { get; set; }
 		public int? ProductId { get; set; }
 		public int? ProfileId { get; set; }
-		public int StockArticleId { get; set; }
+		public int? StockArticleId { get; set; }
 		public int? TreatmentId { get; set; }
 		public double Width { get; set; }
 		public bool WithEquivalentProfile { get; set; }

@@ -7,9 +7,9 @@ namespace ZalneBex.Stock
 	{
 		public double? FinalQuantity { get; set; }
 		public string FinalQuantityThresholdMessage { get; set; }
-		public double FinalWeight { get; set; }
-		public double QuantityBooked { get; set; }
-		public double QuantityToBeDelivered { get; set; }
+		public double? FinalWeight { get; set; }
+		public double? QuantityBooked { get; set; }
+		public double? QuantityToBeDelivered { get; set; }
 
 		public double? WeightBooked { get; set; }
 		public double? WeightToBeDelivered { get; set; }

@@ -16,6 +16,7 @@ namespace ZalneBex.Stock
 		public Profile_Category ProfileCategory { get; set; }
 		public int StockArticleId { get; set; }
 		public string StockArticleName { get; set; }
+		public IStockArticleDto StockArticle { get; set; }
 		public int StockArticlesId { get; set; }
 		public int? StorageId { get; set; }
 		public double Width { get; set; }

@@ -15,6 +15,6 @@ namespace ZalneBex.Stock
 
 		public string Name { get; set; }
 
-		public int? SupplierId { get; set; }
+		public int SupplierId { get; set; }
 	}
 }

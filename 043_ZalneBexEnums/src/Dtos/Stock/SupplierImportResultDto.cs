@@ -6,6 +6,7 @@ namespace ZalneBex.Stock
 	public class SupplierImportResultDto : ISupplierImportResultDto
 	{
 		public string Details { get; set; }
+		public string KeyTrad { get; set; }
 		public int LineNumber { get; set; }
 	}
 }

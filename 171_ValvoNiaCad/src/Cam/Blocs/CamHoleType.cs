@@ -99,5 +99,15 @@ namespace ValvoNia.Cad.Cam.Blocs {
         NotchElementFront = 128,
         // Other-version member that 098's ZalleDex import gives its holes; own value (chosen).
         De_base = 129,
+        // Other-version members that 141's DrillingEditor tests a source hole against (the types that offer the full drilling list); own values (chosen).
+        ROUND = 130,
+        COUNTERSUNK = 131,
+        SLOTTED = 132,
+        SLOTTED_COUNTERSUNK = 133,
+        PUNCHED = 134,
+        THREADED = 135,
+        SLOPED = 136,
+        // Other-version member that 116's DSTV import tests a remapped hole against (countersunk on both sides); own value (chosen).
+        HOLE_COUNTERSUNK_BOTH = 137,
     }
 }

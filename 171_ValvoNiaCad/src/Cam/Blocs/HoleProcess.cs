@@ -14,5 +14,10 @@ namespace ValvoNia.Cad.Cam.Blocs {
         EdgeDrill,
 
         Cutting,
+
+        // Other-version members that 116's DSTV import gives a remapped hole (plain, countersunk); own values (chosen).
+        Normal,
+
+        Countersunk,
     }
 }

@@ -7,6 +7,8 @@ namespace ValvoNia.Cad.Cam.Blocs {
         DoNotMachine,
         // States named by NormeLin.Plm's PartView (another version); own values (chosen).
         Deleted,
-        Manual
+        Manual,
+        // State that 116's Excel import (another version) gives the macros of a coped part; own value (chosen).
+        Coping
     }
 }

@@ -19,5 +19,7 @@ namespace ValvoNia.Cad.Cam.Blocs {
         // Other-version members that NormeLin.Plm's ItemAutorisation names; own values (chosen).
         Ok = 20,
         ToSuppress = 21,
+        // State of the line mark that 116's Excel import (another version) adds: not to be changed; own value (chosen).
+        NonModifier = 22,
     }
 }

@@ -11,7 +11,7 @@ namespace ValvoNia.Cad.Cam3D.ProjectStructure;
 /// keeps for it (_Project).
 /// </summary>
 [DebuggerDisplay("ID={this.id} | {this.itemType} [Count={this.Count}, Name={this.name}, Description={this.description}, ContractId={this.contractId}]")]
-public sealed class Project : Cam3DList<ICam3DItem>,
+public sealed partial class Project : Cam3DList<ICam3DItem>,
     IEquatable<Project>,
     ICam3DItemView<ProjectView>
 {

@@ -44,6 +44,9 @@ namespace ValvoNia.Cad.Dstv.Export
 		///	</para>
 		///	</summary>
 		[TradKeyWord("COULEE")]
-		HeatNumber = 4
+		HeatNumber = 4,
+		// Other-version members that 116's DSTV export writes in a bar's comments (all its workstation names; its stock's tracking id); own values (chosen).
+		Custom3 = 5,
+		NestingBarTrackingId = 6
 	}
 }

@@ -31,6 +31,9 @@ namespace ValvoNia.Cad.Dstv.Export
 		/// <para>Custom entered file extension.</para>
 		/// </summary>
 		[TradKeyWord("Personnalise")]
-		CustomFile = 99
+		CustomFile = 99,
+		// Other-version members that 116's DSTV export names its part files with (.exp, .stp); own values (chosen).
+		EXP = 4,
+		STP = 5
 	}
 }

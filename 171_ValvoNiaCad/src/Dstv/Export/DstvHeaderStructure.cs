@@ -36,6 +36,8 @@ namespace ValvoNia.Cad.Dstv.Export
 		/// <para>Display entity if exist.</para>
 		/// </summary>
 		[TradKeyWord("Piece")]
-		Part = 5
+		Part = 5,
+		// Other-version member that 116's DSTV export writes as "part_guid"; own value (chosen).
+		GUID = 6
 	}
 }

@@ -50,6 +50,9 @@ namespace Jalvavel.Graphics
         Area = 34,
         FastLeadcutSolid = 35,
         HeadSaw = 36,
-        Planar = 37
+        Planar = 37,
+        // Other-version names that ValvoNia.Services.Cad (055: ComputeScribingProcess) reads; no part gives their values: chosen.
+        FOLD = 38,
+        VIFOLD = 39,
     }
 }

@@ -162,5 +162,27 @@ namespace Jalvavel.Graphics
         FlangeFaceError = 114,
         Error = 115,
         ModelingProfileError = 116,
+        // Other-version names that Jalvavel.Processes.Plm (082: CadFile ConvertPartToStepFile) reads; no part gives their values: chosen.
+        custo0 = 117,
+        PartExtra_1_Missing = 118,
+        PartExtra_2_Missing = 119,
+        InvalidLine3D = 120,
+        PartHole_1_BarOrigin_Error = 121,
+        PartOffset_1_BarOrigin_Error = 122,
+        PartPoints_2_BarOrigin_Error = 123,
+        PartPoints_3_2dError = 124,
+        PartNotch_1_BarOrigin_Error = 125,
+        // Other-version names that Jalvavel.Processes.Plm (082: WebGL ConvertPartToWebGL) reads; no part gives their values: chosen.
+        EmptyBarGraphics = 126,
+        InvalidBarGraphics = 127,
+        InvalidBaseForGraphics = 128,
+        InvalidCutGraphics = 129,
+        InvalidPartGraphics = 130,
+        BarNotInsideProfile = 131,
+        CutNotInsidePart = 132,
+        ExtrudeError = 133,
+        MovingOrCuttingEntities = 134,
+        ProfileNoValid = 135,
+        SheetNotInProfile = 136,
     }
 }

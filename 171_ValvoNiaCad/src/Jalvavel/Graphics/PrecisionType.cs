@@ -15,5 +15,7 @@ namespace Jalvavel.Graphics
         Graphic = 5,
         // Other-version name that ValvoNia.Services.Cad (055: src/Modeler PartDataComputer) asks hole solids for; no part gives its value: chosen.
         Special = 6,
+        // Other-version names that ValvoNia.Services.Cad (055: ComputeScribingProcess) reads; no part gives their values: chosen.
+        Perfect = 7,
     }
 }

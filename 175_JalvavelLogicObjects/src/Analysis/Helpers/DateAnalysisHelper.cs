@@ -71,7 +71,7 @@ namespace Jalvavel.Logic.Objects.Analysis.Helpers
             {
                 var weekNumber = WeekNumber.GetWeekNumber(date);
                 if (weekNumber is null)
-                    throw new LogicException(ErrorCode.Error, "Week number is null for date ");
+                    throw new LogicException(ZalneBex.Enums.ErrorCode.Error, "Week number is null for date ");
                 // Days are grouped under their week number in visiting order, so the first key is
                 // the week that holds the start date.
                 if (!weekWithDates.ContainsKey(weekNumber))
@@ -98,12 +98,12 @@ namespace Jalvavel.Logic.Objects.Analysis.Helpers
 
             switch (periodType)
             {
-                case PeriodType.NotSet:
+                case PeriodType.Null:
                 case PeriodType.Hour:
                 // Weeks are never stepped here, because week slices come from GetWeekWithDates
                 // instead.
                 case PeriodType.Week:
-                    throw new LogicException(ErrorCode.Argument, $"{periodType} is not supported");
+                    throw new LogicException(ZalneBex.Enums.ErrorCode.Argument, $"{periodType} is not supported");
                 case PeriodType.Day:
                     nextDate = datetime.AddDays(1);
                     return init
@@ -115,7 +115,7 @@ namespace Jalvavel.Logic.Objects.Analysis.Helpers
                         ? (datetime, nextDate)
                         : (nextDate, nextDate.AddMonths(1));
                 default:
-                    throw new LogicException(ErrorCode.Argument, $"{periodType} is not supported");
+                    throw new LogicException(ZalneBex.Enums.ErrorCode.Argument, $"{periodType} is not supported");
             }
         }
 
@@ -125,7 +125,7 @@ namespace Jalvavel.Logic.Objects.Analysis.Helpers
         /// <param name="analysisPeriod">The analysis period.</param>
         /// <returns></returns>
         /// <exception cref="Jalvavel.Logic.Objects.Exceptions.LogicException"></exception>
-        public static List<(DateTime Start, DateTime End, int Id, string Label)> GetDateRangeAnalysisDetailWithLabelList(IAnalysisPeriod analysisPeriod)
+        public static List<(DateTime Start, DateTime End, int Id, string Label)> GetDateRangeAnalysisDetailWithLabelList(this IAnalysisPeriod analysisPeriod)
         {
             if (analysisPeriod is null)
                 return null;
@@ -195,9 +195,9 @@ namespace Jalvavel.Logic.Objects.Analysis.Helpers
             {
                 // Hour and NotSet both throw here, unlike GetLabelAnalysis, which has no matching
                 // detail slice for them.
-                case PeriodType.NotSet:
+                case PeriodType.Null:
                 default:
-                    throw new LogicException(ErrorCode.Argument, $"{periodType} is not supported as analysis period type detail");
+                    throw new LogicException(ZalneBex.Enums.ErrorCode.Argument, $"{periodType} is not supported as analysis period type detail");
                 case PeriodType.Day:
                     return startDate.ToShortDateString();
                 case PeriodType.Week:
@@ -224,7 +224,7 @@ namespace Jalvavel.Logic.Objects.Analysis.Helpers
             // PeriodTypeHelper.GetDateRange.
             switch (periodType)
             {
-                case PeriodType.NotSet:
+                case PeriodType.Null:
                 default:
                     return null;
                 case PeriodType.Hour:
@@ -249,7 +249,7 @@ namespace Jalvavel.Logic.Objects.Analysis.Helpers
         private static int GetMaxIndex(PeriodType periodType)
             => periodType switch
             {
-                PeriodType.NotSet => -1,
+                PeriodType.Null => -1,
                 PeriodType.Hour => 7,
                 PeriodType.Day => 54,
                 PeriodType.Week => 12,
@@ -264,7 +264,7 @@ namespace Jalvavel.Logic.Objects.Analysis.Helpers
         private static int GetMaxIndexAnalysisDetails(PeriodType periodType)
             => periodType switch
             {
-                PeriodType.NotSet => -1,
+                PeriodType.Null => -1,
                 PeriodType.Day => 7,
                 PeriodType.Week => 54,
                 PeriodType.Month => 12,

@@ -56,7 +56,7 @@ namespace Jalvavel.Logic.Objects.Analysis.Helpers
             switch (periodType)
             {
                 // Hour and NotSet both cover a single day, and Day covers a Monday-to-Sunday week.
-                case PeriodType.NotSet:
+                case PeriodType.Null:
                 case PeriodType.Hour:
                     var startDateTime = now.Date;
                     startDate = startDateTime.AddDays(index);

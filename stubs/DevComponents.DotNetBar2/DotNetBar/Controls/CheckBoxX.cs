@@ -11,9 +11,39 @@ namespace DevComponents.DotNetBar.Controls
     {
         public bool FocusCuesEnabled { get; set; } = true;
 
+        /// <summary>The images drawn for the checked and unchecked states instead of the box, or null.</summary>
+        public System.Drawing.Image CheckBoxImageChecked { get; set; }
+
+        public System.Drawing.Image CheckBoxImageUnChecked { get; set; }
+
         private eCheckBoxStyle _checkBoxStyle;
 
         public ElementStyle BackgroundStyle { get; } = new ElementStyle();
+
+        /// <summary>Where the box stands beside the text.</summary>
+        public eCheckBoxPosition CheckBoxPosition
+        {
+            get
+            {
+                switch (CheckAlign)
+                {
+                    case ContentAlignment.MiddleRight: return eCheckBoxPosition.Right;
+                    case ContentAlignment.TopCenter: return eCheckBoxPosition.Top;
+                    case ContentAlignment.BottomCenter: return eCheckBoxPosition.Bottom;
+                    default: return eCheckBoxPosition.Left;
+                }
+            }
+            set
+            {
+                switch (value)
+                {
+                    case eCheckBoxPosition.Right: CheckAlign = ContentAlignment.MiddleRight; break;
+                    case eCheckBoxPosition.Top: CheckAlign = ContentAlignment.TopCenter; break;
+                    case eCheckBoxPosition.Bottom: CheckAlign = ContentAlignment.BottomCenter; break;
+                    default: CheckAlign = ContentAlignment.MiddleLeft; break;
+                }
+            }
+        }
 
         public eDotNetBarStyle Style { get; set; }
 

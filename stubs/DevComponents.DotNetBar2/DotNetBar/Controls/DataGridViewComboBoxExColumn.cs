@@ -6,5 +6,7 @@ namespace DevComponents.DotNetBar.Controls
 {
     public class DataGridViewComboBoxExColumn : DataGridViewComboBoxColumn
     {
+        // The style of the cells' drop-down (116's DSTV import sets DropDownList); the Windows Forms column always lists.
+        public ComboBoxStyle DropDownStyle { get; set; } = ComboBoxStyle.DropDownList;
     }
 }

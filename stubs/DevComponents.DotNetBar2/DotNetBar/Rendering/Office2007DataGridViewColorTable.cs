@@ -8,6 +8,8 @@ namespace DevComponents.DotNetBar.Rendering
     {
         public Color BackgroundColor { get; set; } = SystemColors.AppWorkspace;
 
+        public LinearGradientColorTable ColumnHeaderNormalBackground { get; set; } = new LinearGradientColorTable();
+
         public LinearGradientColorTable ColumnHeaderMouseOverBackground { get; set; } = new LinearGradientColorTable();
 
         public Color ColumnHeaderMouseOverBorder { get; set; } = Color.Empty;

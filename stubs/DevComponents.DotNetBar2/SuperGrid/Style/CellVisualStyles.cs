@@ -12,5 +12,22 @@ namespace DevComponents.DotNetBar.SuperGrid.Style
         public CellVisualStyle Selected { get; } = new CellVisualStyle();
 
         public CellVisualStyle SelectedMouseOver { get; } = new CellVisualStyle();
+
+        public CellVisualStyle ReadOnly { get; } = new CellVisualStyle();
+
+        public CellVisualStyle this[StyleType type]
+        {
+            get
+            {
+                switch (type)
+                {
+                    case StyleType.Empty: return Empty;
+                    case StyleType.Selected: return Selected;
+                    case StyleType.SelectedMouseOver: return SelectedMouseOver;
+                    case StyleType.ReadOnly: return ReadOnly;
+                    default: return Default;
+                }
+            }
+        }
     }
 }
