@@ -37,24 +37,24 @@ namespace ElnoRa.Data.Alridex
             this.siiIndice = new ElnoRa.SpIntegerInput();
             this.lblDestInfo = new DevComponents.DotNetBar.LabelX();
             this.pDestProjet = new DevComponents.DotNetBar.PanelEx();
-            this.dbstDestProjet = new ElnoRa.DBSearchTextBox();
+            this.dbstDestProjet = new ElnoRa.Data.DBSearchTextBox();
             this.lblDestProjet = new DevComponents.DotNetBar.LabelX();
             this.pDestNom = new DevComponents.DotNetBar.PanelEx();
             this.txbDestNom = new ElnoRa.SPTextBox();
             this.lblDestNom = new DevComponents.DotNetBar.LabelX();
             this.pDestPlan = new DevComponents.DotNetBar.PanelEx();
-            this.dbstDestPlan = new ElnoRa.DBSearchTextBox();
+            this.dbstDestPlan = new ElnoRa.Data.DBSearchTextBox();
             this.lblDestPlan = new DevComponents.DotNetBar.LabelX();
             this.pgSource = new DevComponents.DotNetBar.Controls.GroupPanel();
             this.pSourceAssembly = new DevComponents.DotNetBar.PanelEx();
-            this.dbstSourceAssembly = new ElnoRa.DBSearchTextBox();
+            this.dbstSourceAssembly = new ElnoRa.Data.DBSearchTextBox();
             this.lblSourceAssembly = new DevComponents.DotNetBar.LabelX();
             this.pSourcePlan = new DevComponents.DotNetBar.PanelEx();
-            this.dbstSourcePlan = new ElnoRa.DBSearchTextBox();
+            this.dbstSourcePlan = new ElnoRa.Data.DBSearchTextBox();
             this.lblSourcePlan = new DevComponents.DotNetBar.LabelX();
             this.bgwAssemblyCopy = new System.ComponentModel.BackgroundWorker();
             this.pSourceProjet = new DevComponents.DotNetBar.PanelEx();
-            this.dbstSourceProjet = new ElnoRa.DBSearchTextBox();
+            this.dbstSourceProjet = new ElnoRa.Data.DBSearchTextBox();
             this.lblSourceProjet = new DevComponents.DotNetBar.LabelX();
             this.pBottomBarContainer = new DevComponents.DotNetBar.Bar();
             this.btnOk = new DevComponents.DotNetBar.ButtonItem();
@@ -408,7 +408,7 @@ namespace ElnoRa.Data.Alridex
             this.dbstDestPlan.TabIndex = 1;
             this.dbstDestPlan.Table = "DRAWING";
             this.dbstDestPlan.Titre = "PLM_Drawing";
-            this.dbstDestPlan.KeySelected += new ElnoRa.DBSearchTextBox.KeySelectedEventHandler(this.Champ_KeySelected);
+            this.dbstDestPlan.KeySelected += new ElnoRa.Data.DBSearchTextBox.KeySelectedEventHandler(this.Champ_KeySelected);
             this.dbstDestPlan.PropertyChanged += new System.ComponentModel.PropertyChangedEventHandler(this.dbstDestPlan_PropertyChanged);
             this.dbstDestPlan.Enter += new System.EventHandler(this.dbstDestPlan_Enter);
             this.dbstDestPlan.KeyDown += new System.Windows.Forms.KeyEventHandler(this.Control_KeyDown);
@@ -526,7 +526,7 @@ namespace ElnoRa.Data.Alridex
             this.dbstSourceAssembly.TabIndex = 2;
             this.dbstSourceAssembly.Table = "ASSEMBLY";
             this.dbstSourceAssembly.Titre = "NAM_ASSEMBLY";
-            this.dbstSourceAssembly.KeySelected += new ElnoRa.DBSearchTextBox.KeySelectedEventHandler(this.Champ_KeySelected);
+            this.dbstSourceAssembly.KeySelected += new ElnoRa.Data.DBSearchTextBox.KeySelectedEventHandler(this.Champ_KeySelected);
             this.dbstSourceAssembly.PropertyChanged += new System.ComponentModel.PropertyChangedEventHandler(this.Champ_PropertyChanged);
             this.dbstSourceAssembly.Enter += new System.EventHandler(this.dbstSourceAssembly_Enter);
             this.dbstSourceAssembly.KeyDown += new System.Windows.Forms.KeyEventHandler(this.Control_KeyDown);
@@ -597,7 +597,7 @@ namespace ElnoRa.Data.Alridex
             this.dbstSourcePlan.TabIndex = 2;
             this.dbstSourcePlan.Table = "DRAWING";
             this.dbstSourcePlan.Titre = "PLM_Drawing";
-            this.dbstSourcePlan.KeySelected += new ElnoRa.DBSearchTextBox.KeySelectedEventHandler(this.Champ_KeySelected);
+            this.dbstSourcePlan.KeySelected += new ElnoRa.Data.DBSearchTextBox.KeySelectedEventHandler(this.Champ_KeySelected);
             this.dbstSourcePlan.PropertyChanged += new System.ComponentModel.PropertyChangedEventHandler(this.dbstSourcePlan_PropertyChanged);
             this.dbstSourcePlan.Enter += new System.EventHandler(this.dbstSourcePlan_Enter);
             this.dbstSourcePlan.KeyDown += new System.Windows.Forms.KeyEventHandler(this.Control_KeyDown);
@@ -761,16 +761,16 @@ namespace ElnoRa.Data.Alridex
 
         #endregion
 
-        private ElnoRa.DBSearchTextBox dbstDestProjet;
+        private ElnoRa.Data.DBSearchTextBox dbstDestProjet;
         private DevComponents.DotNetBar.LabelX lblDestInfo;
         private DevComponents.DotNetBar.PanelEx pDestProjet;
-        private ElnoRa.DBSearchTextBox dbstDestPlan;
+        private ElnoRa.Data.DBSearchTextBox dbstDestPlan;
         private System.ComponentModel.BackgroundWorker bgwAssemblyCopy;
         private DevComponents.DotNetBar.PanelEx pSourceAssembly;
-        private ElnoRa.DBSearchTextBox dbstSourceAssembly;
+        private ElnoRa.Data.DBSearchTextBox dbstSourceAssembly;
         private DevComponents.DotNetBar.LabelX lblSourceAssembly;
         private DevComponents.DotNetBar.PanelEx pSourcePlan;
-        private ElnoRa.DBSearchTextBox dbstSourcePlan;
+        private ElnoRa.Data.DBSearchTextBox dbstSourcePlan;
         private DevComponents.DotNetBar.LabelX lblSourcePlan;
         private DevComponents.DotNetBar.PanelEx pDestNom;
         private ElnoRa.SPTextBox txbDestNom;
@@ -786,7 +786,7 @@ namespace ElnoRa.Data.Alridex
         private DevComponents.DotNetBar.LabelX lblDestPlan;
         private DevComponents.DotNetBar.LabelX lblDestProjet;
         private DevComponents.DotNetBar.PanelEx pSourceProjet;
-        private ElnoRa.DBSearchTextBox dbstSourceProjet;
+        private ElnoRa.Data.DBSearchTextBox dbstSourceProjet;
         private DevComponents.DotNetBar.LabelX lblSourceProjet;
         private DevComponents.DotNetBar.Bar pBottomBarContainer;
         private DevComponents.DotNetBar.ButtonItem btnOk;

@@ -9,6 +9,7 @@ using NormeLin.Base.Contract;
 using NormeLin.Base.Project;
 using NormeLin.Plm.Assembly;
 using NormeLin.Plm.Drawing;
+using Core = ValvoNia;
 
 namespace ElnoRa.Data.Alridex
 {

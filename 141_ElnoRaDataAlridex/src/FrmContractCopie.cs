@@ -13,7 +13,6 @@ using ValvoNia.Base.Module;
 using NormeLin.Base.Material;
 using NormeLin.Base.Profile;
 using NormeLin.Plm.Part;
-using NormeLin.Plm.SQLDS;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Collections;
 using NormeLin.Plm;

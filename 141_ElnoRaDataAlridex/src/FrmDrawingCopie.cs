@@ -888,7 +888,7 @@ namespace ElnoRa.Data.Alridex
                 this.drawingSource.TabIndex = 2;
                 this.drawingSource.Table = "Drawing";
                 this.drawingSource.Titre = "Drawing";
-                this.drawingSource.KeySelected += new ElnoRa.DBSearchTextBox.KeySelectedEventHandler(this.OnClickKeySelected);
+                this.drawingSource.KeySelected += new ElnoRa.Data.DBSearchTextBox.KeySelectedEventHandler(this.OnClickKeySelected);
                 this.drawingSource.PropertyChanged += new System.ComponentModel.PropertyChangedEventHandler(this.drawingSource_PropertyChanged);
                 this.drawingSource.Enter += new System.EventHandler(this.OnSourceDrawingEntry);
                 this.drawingSource.KeyDown += new System.Windows.Forms.KeyEventHandler(this.OnKeyDown_1);

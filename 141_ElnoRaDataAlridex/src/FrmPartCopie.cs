@@ -23,32 +23,32 @@ namespace ElnoRa.Data.Alridex
 		private DevComponents.DotNetBar.Controls.GroupPanel gpTarget;
 		private DevComponents.DotNetBar.Controls.GroupPanel gpSource;
 		private DevComponents.DotNetBar.PanelEx pnlTargetDrawing;
-		private ElnoRa.Data.Alridex.DBSearchTextBox txtTargetDrawing;
+		private ElnoRa.Data.DBSearchTextBox txtTargetDrawing;
 		private DevComponents.DotNetBar.LabelX lblTargetDrawing;
 		private DevComponents.DotNetBar.PanelEx pnlSourceDrawing;
-		private ElnoRa.Data.Alridex.DBSearchTextBox txtSourceDrawing;
+		private ElnoRa.Data.DBSearchTextBox txtSourceDrawing;
 		private DevComponents.DotNetBar.LabelX lblSourceDrawing;
 		private System.ComponentModel.BackgroundWorker bgwCopy;
 		private DevComponents.DotNetBar.PanelEx pnlSourceAssembly;
-		private ElnoRa.Data.Alridex.DBSearchTextBox txtSourceAssembly;
+		private ElnoRa.Data.DBSearchTextBox txtSourceAssembly;
 		private DevComponents.DotNetBar.LabelX lblSourceAssembly;
 		private DevComponents.DotNetBar.PanelEx pnlSourceProject;
-		private ElnoRa.Data.Alridex.DBSearchTextBox txtSourceProject;
+		private ElnoRa.Data.DBSearchTextBox txtSourceProject;
 		private DevComponents.DotNetBar.LabelX lblSourceProject;
 		private DevComponents.DotNetBar.PanelEx pnlTargetProject;
-		private ElnoRa.Data.Alridex.DBSearchTextBox txtTargetProject;
+		private ElnoRa.Data.DBSearchTextBox txtTargetProject;
 		private DevComponents.DotNetBar.LabelX lblTargetProject;
 		private DevComponents.DotNetBar.PanelEx pnlQuantity;
 		private ElnoRa.SpIntegerInput txtQuantity;
 		private DevComponents.DotNetBar.LabelX lblQuantity;
 		private DevComponents.DotNetBar.PanelEx pnlTargetAssembly;
-		private ElnoRa.Data.Alridex.DBSearchTextBox txtTargetAssembly;
+		private ElnoRa.Data.DBSearchTextBox txtTargetAssembly;
 		private DevComponents.DotNetBar.LabelX lblTargetAssembly;
 		private DevComponents.DotNetBar.PanelEx pnlNewName;
 		private ElnoRa.SPTextBox txtNewName;
 		private DevComponents.DotNetBar.LabelX lblNewName;
 		private DevComponents.DotNetBar.PanelEx pnlSourcePart;
-		private ElnoRa.Data.Alridex.DBSearchTextBox txtSourcePart;
+		private ElnoRa.Data.DBSearchTextBox txtSourcePart;
 		private DevComponents.DotNetBar.LabelX lblSourcePart;
 		private DevComponents.DotNetBar.Bar barAction;
 		private DevComponents.DotNetBar.ButtonItem btnOk;
@@ -379,7 +379,7 @@ namespace ElnoRa.Data.Alridex
 				return;
 			}
 		}
-		private void TxtSourcePart_KeySelected(object sender, ElnoRa.Data.Alridex.KeySelectedEventArgs e)
+		private void TxtSourcePart_KeySelected(object sender, ElnoRa.Data.KeySelectedEventArgs e)
 		{
 			this.UpdateOkButton();
 		}
@@ -595,7 +595,7 @@ namespace ElnoRa.Data.Alridex
 			this.pnlTotal = new DevComponents.DotNetBar.PanelEx();
 			this.gpTarget = new DevComponents.DotNetBar.Controls.GroupPanel();
 			this.pnlTargetAssembly = new DevComponents.DotNetBar.PanelEx();
-			this.txtTargetAssembly = new ElnoRa.Data.Alridex.DBSearchTextBox();
+			this.txtTargetAssembly = new ElnoRa.Data.DBSearchTextBox();
 			this.lblTargetAssembly = new DevComponents.DotNetBar.LabelX();
 			this.pnlNewName = new DevComponents.DotNetBar.PanelEx();
 			this.txtNewName = new ElnoRa.SPTextBox();
@@ -604,23 +604,23 @@ namespace ElnoRa.Data.Alridex
 			this.txtQuantity = new ElnoRa.SpIntegerInput();
 			this.lblQuantity = new DevComponents.DotNetBar.LabelX();
 			this.pnlTargetProject = new DevComponents.DotNetBar.PanelEx();
-			this.txtTargetProject = new ElnoRa.Data.Alridex.DBSearchTextBox();
+			this.txtTargetProject = new ElnoRa.Data.DBSearchTextBox();
 			this.lblTargetProject = new DevComponents.DotNetBar.LabelX();
 			this.pnlTargetDrawing = new DevComponents.DotNetBar.PanelEx();
-			this.txtTargetDrawing = new ElnoRa.Data.Alridex.DBSearchTextBox();
+			this.txtTargetDrawing = new ElnoRa.Data.DBSearchTextBox();
 			this.lblTargetDrawing = new DevComponents.DotNetBar.LabelX();
 			this.gpSource = new DevComponents.DotNetBar.Controls.GroupPanel();
 			this.pnlSourcePart = new DevComponents.DotNetBar.PanelEx();
-			this.txtSourcePart = new ElnoRa.Data.Alridex.DBSearchTextBox();
+			this.txtSourcePart = new ElnoRa.Data.DBSearchTextBox();
 			this.lblSourcePart = new DevComponents.DotNetBar.LabelX();
 			this.pnlSourceProject = new DevComponents.DotNetBar.PanelEx();
-			this.txtSourceProject = new ElnoRa.Data.Alridex.DBSearchTextBox();
+			this.txtSourceProject = new ElnoRa.Data.DBSearchTextBox();
 			this.lblSourceProject = new DevComponents.DotNetBar.LabelX();
 			this.pnlSourceAssembly = new DevComponents.DotNetBar.PanelEx();
-			this.txtSourceAssembly = new ElnoRa.Data.Alridex.DBSearchTextBox();
+			this.txtSourceAssembly = new ElnoRa.Data.DBSearchTextBox();
 			this.lblSourceAssembly = new DevComponents.DotNetBar.LabelX();
 			this.pnlSourceDrawing = new DevComponents.DotNetBar.PanelEx();
-			this.txtSourceDrawing = new ElnoRa.Data.Alridex.DBSearchTextBox();
+			this.txtSourceDrawing = new ElnoRa.Data.DBSearchTextBox();
 			this.lblSourceDrawing = new DevComponents.DotNetBar.LabelX();
 			this.bgwCopy = new System.ComponentModel.BackgroundWorker();
 			this.barAction = new DevComponents.DotNetBar.Bar();
@@ -1057,7 +1057,7 @@ namespace ElnoRa.Data.Alridex
 			this.txtSourcePart.TabIndex = 2;
 			this.txtSourcePart.Table = "qPLM_CheckPart";
 			this.txtSourcePart.Titre = "Part";
-			this.txtSourcePart.KeySelected += new ElnoRa.Data.Alridex.DBSearchTextBox.KeySelectedEventHandler(this.TxtSourcePart_KeySelected);
+			this.txtSourcePart.KeySelected += new ElnoRa.Data.DBSearchTextBox.KeySelectedEventHandler(this.TxtSourcePart_KeySelected);
 			this.txtSourcePart.PropertyChanged += new System.ComponentModel.PropertyChangedEventHandler(this.TxtSourcePart_PropertyChanged);
 			this.txtSourcePart.Enter += new System.EventHandler(this.TxtSourcePart_Enter);
 			this.lblSourcePart.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;

@@ -7,6 +7,7 @@ using ValvoNia.UI;
 using ValvoNia.Base;
 using NormeLin.Base.Project;
 using NormeLin.Base.Contract;
+using Traduction = ValvoNia.Base.Traduction;
 
 namespace ElnoRa.Data.Alridex
 {
@@ -204,8 +205,8 @@ namespace ElnoRa.Data.Alridex
                 }
                 else
                 {
-                    // Without contracts the copy target is NoLevel with key -1 and an empty name.
-                    target = new ContractElement(ValvoNia.Base.Enums.Level.NoLevel, -1, ProjectGuid.Null, "");
+                    // Without contracts the copy target is Level.Null with key -1 and an empty name.
+                    target = new ContractElement(ValvoNia.Base.Enums.Level.Null, -1, ProjectGuid.Null, "");
                 }
                 Contract_Factory.CopieContractElements(source, target, ctrl_NameProjectCopy.Text.Trim(), 1, checkItemImageCopy.Checked);
             }

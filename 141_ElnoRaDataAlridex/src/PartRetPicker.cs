@@ -1,6 +1,7 @@
 using DevComponents.DotNetBar;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
+using ValvoNia.Base.Extensions;
 using Jalvavel.Processes.Api.Model;
 using System;
 using System.Collections.Generic;
@@ -206,7 +207,9 @@ namespace ElnoRa.Data.Alridex
             base.BeginGroup = false;
 
             // Création des boutons
-            _Buttons = new PartRetButton[Enum.GetValues(typeof(PartRetState)).Length];
+            // One button per orientation, Normal to Rotation; PartRetState.Number counts them (108's enum
+            // goes on with members of other versions that the picker does not offer).
+            _Buttons = new PartRetButton[(int)PartRetState.Number];
 
             _Buttons[(int)PartRetState.Normal] = CreatePartRetButton(nameof(PartRetState.Normal), Normal_English, Normal);
             _Buttons[(int)PartRetState.SymetrieX] = CreatePartRetButton(nameof(PartRetState.SymetrieX), Symetry_English, Symetry_X);

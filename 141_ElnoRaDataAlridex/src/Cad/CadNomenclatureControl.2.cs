@@ -31,28 +31,28 @@ namespace ElnoRa.Data.Alridex.Cad
 		/// <param name="vis"></param>
 		private void SetVisibility(bool vis)
 		{
-			if (!deh)
+			if (!_showProfile)
 			{
-				this.dex.Visible = false;
+				this.node5.Visible = false;
 			}
-			if (!dei)
+			if (!_showScale)
 			{
-				this.dfq.Visible = false;
+				this.node15.Visible = false;
 			}
-			if (!deg)
+			if (!_showDimensions)
 			{
-				this.dfx.Visible = false;
-				this.dfz.Visible = false;
+				this.node16.Visible = false;
+				this.node17.Visible = false;
 			}
-			// dev and the quantity input are enabled or disabled together, following dej alone.
-			if (dej)
+			// node7 and the quantity input are enabled or disabled together, following !_lockQty alone.
+			if (!_lockQty)
 			{
-				dev.Enabled = true;
+				node7.Enabled = true;
 				spIntegerInputQuantity.Enabled = true;
 			}
 			else
 			{
-				dev.Enabled = false;
+				node7.Enabled = false;
 				spIntegerInputQuantity.Enabled = false;
 			}
 
@@ -69,21 +69,21 @@ namespace ElnoRa.Data.Alridex.Cad
 		private bool VerifyIsManagedContract()
 		{
 			DataRow drows = null;
-			if (ddx != null)
+			if (_contractTable != null)
 				if (acdtbContract.Text.Length > 0)
 				{
 					// A contract without a project is never treated as managed. The project text
-					// is the key searched in ddx.Rows, so the table needs a primary key set for
+					// is the key searched in _contractTable.Rows, so the table needs a primary key set for
 					// Find to work.
 					if (acdtbProject.Text.Length <= 0)
 						return false;
-					drows = ddx.Rows.Find(acdtbProject.Text);
+					drows = _contractTable.Rows.Find(acdtbProject.Text);
 				}
 			if (drows != null)
 			{
 				// Returns true only when the project's contract-type column differs from the
 				// entered contract text, after trimming both. A missing row, no contract text or
-				// no ddx table gives false.
+				// no _contractTable table gives false.
 				if (drows[Jalvavel.UI.CadStringRef.strContractType].ToString().Trim() != acdtbContract.Text.Trim())
 					return true;
 				return false;
@@ -100,13 +100,13 @@ namespace ElnoRa.Data.Alridex.Cad
 			tbmCalculatedWidth.SP_Val = 0;
 			// Both dimensions are zeroed first, so a part without Cam3D data, without parts or
 			// without a profile shows 0 rather than the previous part's values.
-			if (ddy.CadPart.Cam3D != null)
-				if (ddy.CadPart.Cam3D.ProjectStructure.Parts.Count > 0)
-					if (ddy.CadPart.Cam3D.ProjectStructure.Parts[0] != null)
+			if (_currentCadImportNomenclature.CadPart.Cam3D != null)
+				if (_currentCadImportNomenclature.CadPart.Cam3D.ProjectStructure.Parts.Count > 0)
+					if (_currentCadImportNomenclature.CadPart.Cam3D.ProjectStructure.Parts[0] != null)
 					{
 						// Only the first part of the Cam3D project structure is used for the
 						// displayed length and width.
-						ValvoNia.Cad.Cam3D.ProfileItems.PartProfileItem profile = ddy.CadPart.Cam3D.ProjectStructure.Parts[0].GetPartProfileItem();
+						ValvoNia.Cad.Cam3D.ProfileItems.PartProfileItem profile = _currentCadImportNomenclature.CadPart.Cam3D.ProjectStructure.Parts[0].GetPartProfileItem();
 						if (profile != null)
 						{
 							tbmCalculatedLength.SP_Val = profile.Length;
@@ -136,11 +136,11 @@ namespace ElnoRa.Data.Alridex.Cad
 		{
 			// The comparison stops reselecting the same contract from clearing the choices below
 			// it.
-			if (ddy.Contract != ((AutoCompleteDataTextBox)sender).Text)
+			if (_currentCadImportNomenclature.Contract != ((AutoCompleteDataTextBox)sender).Text)
 			{
-				ddy.Contract = ((AutoCompleteDataTextBox)sender).Text;
+				_currentCadImportNomenclature.Contract = ((AutoCompleteDataTextBox)sender).Text;
 
-				dgj((Control)sender, true);
+				ValidationControl((Control)sender, true);
 
 				//On réinitialise l'affaire
 				acdtbProject.Reset();
@@ -154,7 +154,7 @@ namespace ElnoRa.Data.Alridex.Cad
 		void AccProject_BeforeQuery(object sender, QueryRequiredEventArgs e)
 		{
 			if (Param.Contract)
-				if (!string.IsNullOrEmpty(ddy.Contract))
+				if (!string.IsNullOrEmpty(_currentCadImportNomenclature.Contract))
 				{
 					e.Query = Project_Factory.RequestGetByCpyIdAndContractNameWithoutSubbars(CurrentCompany.ID, acdtbContract.Text, e.Prefix, e.ResultColumnName);
 					return;
@@ -170,27 +170,27 @@ namespace ElnoRa.Data.Alridex.Cad
 		void AccProject_SelectedItemChanged(object sender, EventArgs e)
 		{
 			
-			if (ddy.Project != ((AutoCompleteDataTextBox)sender).Text)
+			if (_currentCadImportNomenclature.Project != ((AutoCompleteDataTextBox)sender).Text)
 			{
-				ddy.Project = ((AutoCompleteDataTextBox)sender).Text;
+				_currentCadImportNomenclature.Project = ((AutoCompleteDataTextBox)sender).Text;
 
 				// Default values are loaded before the part info is refreshed, so the refresh
 				// works on the defaults for the new project.
 				if(!string.IsNullOrEmpty(acdtbProject.Text))
-					if (ddy != null)
-						GetNomenclatureDefaultValues(ddy, dea, true);
+					if (_currentCadImportNomenclature != null)
+						GetNomenclatureDefaultValues(_currentCadImportNomenclature, _lastInputAttribute, true);
 
-				if (!string.IsNullOrEmpty(ddy.Project))
-					if (!string.IsNullOrEmpty(ddy.Part))
+				if (!string.IsNullOrEmpty(_currentCadImportNomenclature.Project))
+					if (!string.IsNullOrEmpty(_currentCadImportNomenclature.Part))
 					{
-						UpdatePartInfos(new List<CadImportNomenclature>() { ddy });
+						UpdatePartInfos(new List<CadImportNomenclature>() { _currentCadImportNomenclature });
 						UpdateUserControl();
 					}
 
 
-				// dgj runs before the lower lookups are reset, so the reset cascade happens after
+				// ValidationControl runs before the lower lookups are reset, so the reset cascade happens after
 				// the change is recorded.
-				dgj((Control)sender, true);
+				ValidationControl((Control)sender, true);
 				//On reset les autres checkeditem
 
 				acdtbDrawing.Reset();
@@ -214,10 +214,10 @@ namespace ElnoRa.Data.Alridex.Cad
 
 		void AccDRAWING_SelectedItemChanged(object sender, EventArgs e)
 		{
-			if (ddy.Drawing != ((AutoCompleteDataTextBox)sender).Text)
+			if (_currentCadImportNomenclature.Drawing != ((AutoCompleteDataTextBox)sender).Text)
 			{
-				ddy.Drawing = ((AutoCompleteDataTextBox)sender).Text;
-				dgj((Control)sender, true);
+				_currentCadImportNomenclature.Drawing = ((AutoCompleteDataTextBox)sender).Text;
+				ValidationControl((Control)sender, true);
 				//On réinitialise les autres checkeditem
 				acdtbAssembly.Reset();
 				acdtbPart.Reset();
@@ -253,10 +253,10 @@ namespace ElnoRa.Data.Alridex.Cad
 		void AccASS_SelectedItemChanged(object sender, EventArgs e)
 		{
 
-			if (ddy.Assembly != ((AutoCompleteDataTextBox)sender).Text)
+			if (_currentCadImportNomenclature.Assembly != ((AutoCompleteDataTextBox)sender).Text)
 			{
-				ddy.Assembly = ((AutoCompleteDataTextBox)sender).Text;
-				dgj((Control)sender, true);
+				_currentCadImportNomenclature.Assembly = ((AutoCompleteDataTextBox)sender).Text;
+				ValidationControl((Control)sender, true);
 				//On réinitialise les autres checkeditem
 				acdtbPart.Reset();
 			}
@@ -268,18 +268,18 @@ namespace ElnoRa.Data.Alridex.Cad
 
 		void AccPiece_SelectedItemChanged(object sender, EventArgs e)
 		{
-			if (ddy.Part != ((AutoCompleteDataTextBox)sender).Text)
+			if (_currentCadImportNomenclature.Part != ((AutoCompleteDataTextBox)sender).Text)
 			{
-				ddy.Part = ((AutoCompleteDataTextBox)sender).Text;
+				_currentCadImportNomenclature.Part = ((AutoCompleteDataTextBox)sender).Text;
 				// Part info is refreshed only when both a project and a part are set. Clearing the
 				// part records the empty value without a refresh.
-				if(!string.IsNullOrEmpty(ddy.Project))
-					if (!string.IsNullOrEmpty(ddy.Part))
+				if(!string.IsNullOrEmpty(_currentCadImportNomenclature.Project))
+					if (!string.IsNullOrEmpty(_currentCadImportNomenclature.Part))
 					{
-						UpdatePartInfos(new List<CadImportNomenclature>() { ddy });
+						UpdatePartInfos(new List<CadImportNomenclature>() { _currentCadImportNomenclature });
 						UpdateUserControl();
 					}
-				dgj((Control)sender, true);
+				ValidationControl((Control)sender, true);
 			}
 		}
 
@@ -318,9 +318,9 @@ namespace ElnoRa.Data.Alridex.Cad
 
 		void DBTBProfile_SpButtonClick(object sender, System.EventArgs e)
 		{
-			// The profile returned by dhb is stored even if it is empty.
-			ddy.Profile = dhb();
-			dgj(dbtbProfile, true);
+			// The profile returned by GetProfile is stored even if it is empty.
+			_currentCadImportNomenclature.Profile = GetProfile();
+			ValidationControl(dbtbProfile, true);
 		}
 
 		void DBTBProfile_SpBeforeSearch(object sender, System.EventArgs e)

@@ -2,23 +2,16 @@ using System;
 using System.ComponentModel;
 using System.Linq;
 using System.Windows.Forms;
-using ElnoRa.Data.Alridex.Cad.Nomenclature;
-using ValvoNia.Base.ArrayHelper;
-using ValvoNia.Base.Database;
 using ValvoNia.Base.Extensions;
-using ValvoNia.Base.Imaging;
-using ValvoNia.Base.LanguageUtilities;
 using ValvoNia.Cad.Cam3D.BaseData;
-using ValvoNia.Cad.Cam3D.Layout.Nomenclature;
 using ValvoNia.Cad.Import;
-using ValvoNia.UI.SpringUI;
 using NormeLin.Base.Material;
 using NormeLin.Base.Painting;
 using NormeLin.Base.Part_Type;
 using NormeLin.Base.Profile;
 using NormeLin.Base.Treatment;
-using Jalvavel.Forms.Base.IconProvider.XML;
 using ZalneBex.Enums;
+using Forms = Jalvavel.Forms;
 
 namespace ElnoRa.Data.Alridex.Cad
 {
@@ -67,7 +60,7 @@ namespace ElnoRa.Data.Alridex.Cad
 
         private void TbMaterial_PropertyChanged(object sender, PropertyChangedEventArgs e)
         {
-            ddy.Material = GetMaterial();
+            _currentCadImportNomenclature.Material = GetMaterial();
             UpdateErrorProvider(dbtbMaterialGrade);
         }
 
@@ -81,7 +74,7 @@ namespace ElnoRa.Data.Alridex.Cad
             if (!string.IsNullOrEmpty(args))
             {
 
-                var material_Row = dec.FindName(args);
+                var material_Row = _materials.FindName(args);
 
                 if (material_Row != null)
                 {
@@ -90,17 +83,17 @@ namespace ElnoRa.Data.Alridex.Cad
                 }
                 else
                 {
-                    if (ddy.Material != null)
-                        if (!string.IsNullOrEmpty(ddy.Material.Name))
+                    if (_currentCadImportNomenclature.Material != null)
+                        if (!string.IsNullOrEmpty(_currentCadImportNomenclature.Material.Name))
                         {
-                            var materialRow = new Material_Row(dec.GetDataTable());
+                            var materialRow = new Material_Row(_materials.GetDataTable());
                             materialRow.SetDefaultValue();
-                            materialRow.MAT_NAM = ddy.Material.Name;
-                            materialRow.MAT_DENS = ddy.Material.Density;
-                            dec.NewRow(materialRow);
-                            dec.FactorySave();
+                            materialRow.MAT_NAM = _currentCadImportNomenclature.Material.Name;
+                            materialRow.MAT_DENS = _currentCadImportNomenclature.Material.Density;
+                            _materials.NewRow(materialRow);
+                            _materials.FactorySave();
                             dbtbMaterialGrade.ValeurCleInt = materialRow.MAT_ID.ToInt32(0);
-                            ddy.Material = GetMaterial();
+                            _currentCadImportNomenclature.Material = GetMaterial();
                             return;
                         }
 
@@ -117,11 +110,11 @@ namespace ElnoRa.Data.Alridex.Cad
         {
             if (dbtbMaterialGrade.ValeurCleInt != null)
             {
-                if (dec.FindPrimaryKey(dbtbMaterialGrade.ValeurCleInt) == null && dbtbMaterialGrade.ValeurCleInt.ToInt32(0) > -1)
-                    dec = Material_Factory.GetAll();
+                if (_materials.FindPrimaryKey(dbtbMaterialGrade.ValeurCleInt) == null && dbtbMaterialGrade.ValeurCleInt.ToInt32(0) > -1)
+                    _materials = Material_Factory.GetAll();
 
 
-                return ((Material)dec.FindPrimaryKey(dbtbMaterialGrade.ValeurCleInt).ToCam3D()).GetView();
+                return ((Material)_materials.FindPrimaryKey(dbtbMaterialGrade.ValeurCleInt).ToCam3D()).GetView();
             }
             else
                 return new MaterialView(new ValvoNia.Cad.Cam3D.BaseData.Material());
@@ -129,19 +122,19 @@ namespace ElnoRa.Data.Alridex.Cad
 
         private void TbTreatment_PropertyChanged(object sender, PropertyChangedEventArgs e)
         {
-            ddy.Treatment = GetTreatment();
+            _currentCadImportNomenclature.Treatment = GetTreatment();
         }
 
         private void TbTreatment_UserControlPreCreation(object sender, EventArgs e)
         {
-            dbtbTreatment.UserControlCreationType = typeof(Forms.Base.FormTreatmentManager);
+            dbtbTreatment.UserControlCreationType = Type.GetType("Jalvavel.Forms.Base.FormTreatmentManager, Jalvavel.Forms.Base"); // 112 still keeps FormTreatmentManager out of its build: named until it comes in
         }
 
         private void TbTreatment_ValueChanged(string args)
         {
             if (!string.IsNullOrEmpty(args))
             {
-                var treat = ded.FindName(args);
+                var treat = _treatments.FindName(args);
 
                 if (treat != null)
                 {
@@ -150,15 +143,15 @@ namespace ElnoRa.Data.Alridex.Cad
                 }
                 else
                 {
-                    if (ddy.Treatment != null)
-                        if (!string.IsNullOrEmpty(ddy.Treatment.Name))
+                    if (_currentCadImportNomenclature.Treatment != null)
+                        if (!string.IsNullOrEmpty(_currentCadImportNomenclature.Treatment.Name))
                         {
-                            var treatmentRow = new Treatment_Row(ded.GetDataTable());
+                            var treatmentRow = new Treatment_Row(_treatments.GetDataTable());
                             treatmentRow.SetDefaultValue();
-                            treatmentRow.TRT_NOM = ddy.Treatment.Name;
-                            ded.NewRow(treatmentRow);
+                            treatmentRow.TRT_NOM = _currentCadImportNomenclature.Treatment.Name;
+                            _treatments.NewRow(treatmentRow);
                             dbtbTreatment.ValeurCleInt = treatmentRow.TRT_ID.ToInt32(0);
-                            ddy.Treatment = GetTreatment();
+                            _currentCadImportNomenclature.Treatment = GetTreatment();
                             return;
                         }
 
@@ -177,10 +170,10 @@ namespace ElnoRa.Data.Alridex.Cad
             {
                 if (dbtbTreatment.ValeurCleInt.ToInt32(0) != 0)
                 {
-                    if (ded.FindPrimaryKey(dbtbTreatment.ValeurCleInt.ToInt32(0)) == null && dbtbTreatment.ValeurCleInt.ToInt32(0) > -1)
-                        ded = Treatment_Factory.GetAll();
+                    if (_treatments.FindPrimaryKey(dbtbTreatment.ValeurCleInt.ToInt32(0)) == null && dbtbTreatment.ValeurCleInt.ToInt32(0) > -1)
+                        _treatments = Treatment_Factory.GetAll();
 
-                    return ((Treatment)ded.FindPrimaryKey(dbtbTreatment.ValeurCleInt.ToInt32(0)).ToCam3D()).GetView();
+                    return ((Treatment)_treatments.FindPrimaryKey(dbtbTreatment.ValeurCleInt.ToInt32(0)).ToCam3D()).GetView();
                 }
             }
 
@@ -189,7 +182,7 @@ namespace ElnoRa.Data.Alridex.Cad
 
         private void TbPainting_PropertyChanged(object sender, PropertyChangedEventArgs e)
         {
-            ddy.Painting = GetPainting();
+            _currentCadImportNomenclature.Painting = GetPainting();
         }
 
         private void TbPainting_UserControlPreCreation(object sender, EventArgs e)
@@ -201,7 +194,7 @@ namespace ElnoRa.Data.Alridex.Cad
         {
             if (!string.IsNullOrEmpty(args))
             {
-                var paint = dee.FindName(args);
+                var paint = _paintings.FindName(args);
 
                 if (paint != null)
                 {
@@ -210,15 +203,15 @@ namespace ElnoRa.Data.Alridex.Cad
                 }
                 else
                 {
-                    if (ddy.Painting != null)
-                        if (!string.IsNullOrEmpty(ddy.Painting.Name))
+                    if (_currentCadImportNomenclature.Painting != null)
+                        if (!string.IsNullOrEmpty(_currentCadImportNomenclature.Painting.Name))
                         {
-                            var paintingRow = new Painting_Row(dee.GetDataTable());
+                            var paintingRow = new Painting_Row(_paintings.GetDataTable());
                             paintingRow.SetDefaultValue();
-                            paintingRow.PNT_NOM = ddy.Painting.Name;
-                            dee.NewRow(paintingRow);
+                            paintingRow.PNT_NOM = _currentCadImportNomenclature.Painting.Name;
+                            _paintings.NewRow(paintingRow);
                             dbtbPainting.ValeurCleInt = paintingRow.PNT_ID.ToInt32(0);
-                            ddy.Painting = GetPainting();
+                            _currentCadImportNomenclature.Painting = GetPainting();
                             return;
                         }
 
@@ -237,10 +230,10 @@ namespace ElnoRa.Data.Alridex.Cad
             {
                 if (dbtbPainting.ValeurCleInt.ToInt32(0) != 0)
                 {
-                    if (dee.FindPrimaryKey(dbtbPainting.ValeurCleInt.ToInt32(0)) == null && dbtbPainting.ValeurCleInt.ToInt32(0) > -1)
-                        dee = Painting_Factory.GetAll();
+                    if (_paintings.FindPrimaryKey(dbtbPainting.ValeurCleInt.ToInt32(0)) == null && dbtbPainting.ValeurCleInt.ToInt32(0) > -1)
+                        _paintings = Painting_Factory.GetAll();
 
-                    return ((Painting)dee.FindPrimaryKey(dbtbPainting.ValeurCleInt.ToInt32(0)).ToCam3D()).GetView();
+                    return ((Painting)_paintings.FindPrimaryKey(dbtbPainting.ValeurCleInt.ToInt32(0)).ToCam3D()).GetView();
                 }
             }
 
@@ -249,7 +242,7 @@ namespace ElnoRa.Data.Alridex.Cad
 
         private void TbPartType_PropertyChanged(object sender, PropertyChangedEventArgs e)
         {
-            ddy.PartType = GetPartType();
+            _currentCadImportNomenclature.PartType = GetPartType();
         }
 
         private void TbPartType_UserControlPreCreation(object sender, EventArgs e)
@@ -261,7 +254,7 @@ namespace ElnoRa.Data.Alridex.Cad
         {
             if (!string.IsNullOrEmpty(args))
             {
-                var partType = def.FindName(args);
+                var partType = _partTypes.FindName(args);
 
                 if (partType != null)
                 {
@@ -281,10 +274,10 @@ namespace ElnoRa.Data.Alridex.Cad
             {
                 if (dbtbPartType.ValeurCleInt.ToInt32(0) != 0)
                 {
-                    if (def.FindPrimaryKey(dbtbPartType.ValeurCleInt.ToInt32(0)) == null && dbtbPartType.ValeurCleInt.ToInt32(0) > -1)
-                        def = Part_Type_Factory.GetAll();
+                    if (_partTypes.FindPrimaryKey(dbtbPartType.ValeurCleInt.ToInt32(0)) == null && dbtbPartType.ValeurCleInt.ToInt32(0) > -1)
+                        _partTypes = Part_Type_Factory.GetAll();
 
-                    return def.FindPrimaryKey(dbtbPartType.ValeurCleInt.ToInt32(0)).PCE_TYP_NAM.ToString();
+                    return _partTypes.FindPrimaryKey(dbtbPartType.ValeurCleInt.ToInt32(0)).PCE_TYP_NAM.ToString();
                 }
             }
 
@@ -297,48 +290,48 @@ namespace ElnoRa.Data.Alridex.Cad
             {
                 if (sender == null || sender == acdtbContract)
                 {
-                    dgj(acdtbContract, true);
+                    ValidationControl(acdtbContract, true);
                 }
             }
 
             if (sender == null || sender == acdtbProject)
             {
-                dgj(acdtbProject, true);
+                ValidationControl(acdtbProject, true);
             }
 
             if (sender == null || sender == acdtbDrawing)
             {
-                dgj(acdtbDrawing, true);
+                ValidationControl(acdtbDrawing, true);
             }
 
             if (sender == null || sender == acdtbAssembly)
             {
-                dgj(acdtbAssembly, true);
+                ValidationControl(acdtbAssembly, true);
             }
 
             if (sender == null || sender == acdtbPart)
             {
-                dgj(acdtbPart, true);
+                ValidationControl(acdtbPart, true);
             }
 
             if (sender == null || sender == spIntegerInputQuantity)
             {
-                dgj(spIntegerInputQuantity, false);
+                ValidationControl(spIntegerInputQuantity, false);
             }
 
             if (sender == null || sender == dbtbProfile)
             {
-                dgj(dbtbProfile, true);
+                ValidationControl(dbtbProfile, true);
             }
 
             if (sender == null || sender == dbtbMaterialGrade)
             {
-                dgj(dbtbMaterialGrade, true);
+                ValidationControl(dbtbMaterialGrade, true);
             }
 
             if (sender == null || sender == dblInputScale)
             {
-                dgj(dblInputScale, false);
+                ValidationControl(dblInputScale, false);
             }
         }
     }

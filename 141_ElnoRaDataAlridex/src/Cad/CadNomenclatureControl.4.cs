@@ -4,15 +4,12 @@ using System.Diagnostics.CodeAnalysis;
 using System.Linq;
 using System.Windows.Forms;
 
-using ElnoRa.Automation;
 using ElnoRa.Data.Alridex.Production;
 using ValvoNia.Base;
 using ValvoNia.Base.Configuration;
 using ValvoNia.Base.Extensions;
-using ValvoNia.Base.Logic;
 using ValvoNia.Cad.Cam3D.BaseData;
 using ValvoNia.Cad.Import;
-using ValvoNia.Logging;
 using ValvoNia.UI;
 using NormeLin;
 using NormeLin.Base.Material;
@@ -22,6 +19,7 @@ using NormeLin.Base.Profile;
 using NormeLin.Base.Project;
 using NormeLin.Base.Treatment;
 using NormeLin.Plm.Part;
+using Traduction = ValvoNia.Base.Traduction;
 
 namespace ElnoRa.Data.Alridex.Cad {
     public partial class CadNomenclatureControl : SpUserControl, ICustomTradItem {
@@ -32,29 +30,29 @@ namespace ElnoRa.Data.Alridex.Cad {
         /// </summary>
         public void UpdateUserControl() {
             if (Param.Contract) {
-                acdtbContract.Text = ddy.Contract;
+                acdtbContract.Text = _currentCadImportNomenclature.Contract;
             }
-            acdtbProject.Text = ddy.Project;
-            acdtbDrawing.Text = ddy.Drawing;
-            acdtbAssembly.Text = ddy.Assembly;
-            acdtbPart.Text = ddy.Part;
+            acdtbProject.Text = _currentCadImportNomenclature.Project;
+            acdtbDrawing.Text = _currentCadImportNomenclature.Drawing;
+            acdtbAssembly.Text = _currentCadImportNomenclature.Assembly;
+            acdtbPart.Text = _currentCadImportNomenclature.Part;
             // Reset runs after the texts are set, so each box starts from the value just loaded.
             acdtbProject.Reset();
             acdtbDrawing.Reset();
             acdtbAssembly.Reset();
             acdtbPart.Reset();
-            var profile = ddy.Profile;
+            var profile = _currentCadImportNomenclature.Profile;
             UpdateProfileSelection(profile?.Name);
-            var material = ddy.Material;
+            var material = _currentCadImportNomenclature.Material;
             UpdateMaterialSelection(material?.Name);
-            var treatment = ddy.Treatment;
+            var treatment = _currentCadImportNomenclature.Treatment;
             UpdateTreatmentSelection(treatment?.Name);
-            var painting = ddy.Painting;
+            var painting = _currentCadImportNomenclature.Painting;
             UpdatePaintingSelection(painting?.Name);
-            UpdatePartTypeSelection(ddy.PartType);
+            UpdatePartTypeSelection(_currentCadImportNomenclature.PartType);
             // Both measured lengths share the unit of the current nomenclature.
-            tbmCalculatedLength.SP_Unite = ddy.Unit;
-            tbmCalculatedWidth.SP_Unite = ddy.Unit;
+            tbmCalculatedLength.SP_Unite = _currentCadImportNomenclature.Unit;
+            tbmCalculatedWidth.SP_Unite = _currentCadImportNomenclature.Unit;
             // Controls are re-enabled and old error marks cleared on every refresh, so call
             // LockReport after this, not before.
             UpdateControlsState(true);
@@ -86,12 +84,12 @@ namespace ElnoRa.Data.Alridex.Cad {
                     }
                     // Matches on part name only; the batch can hold rows from several projects, so
                     // the first row with this name wins.
-                    var part_Row = t.Where((Part_Row x) => x.PCE_NUM == partNomenc.Part).FirstOrDefault();
+                    var part_Row = t.Where((Part_Row x) => x.PCE_NAM?.ToString() == partNomenc.Part).FirstOrDefault();
                     if (part_Row != null) {
-                        // The profile is filled only when deh is set; the other fields have no
+                        // The profile is filled only when _showProfile is set; the other fields have no
                         // such switch.
-                        if (deh && part_Row.PRF_ID.ToInt32() > 0) {
-                            var profile_Row = deb.FindById(part_Row.PRF_ID.ToInt32());
+                        if (_showProfile && part_Row.PRF_ID.ToInt32() > 0) {
+                            var profile_Row = _profiles.FindById(part_Row.PRF_ID.ToInt32());
                             if (profile_Row != null) {
                                 var profile = profile_Row.ToCam3D() as Profile;
                                 // Fields are overwritten only when a row is found and converts;
@@ -101,28 +99,28 @@ namespace ElnoRa.Data.Alridex.Cad {
                             }
                         }
                         if (part_Row.MAT_ID.ToInt32() > 0) {
-                            var material_Row = dec.FindPrimaryKey(part_Row.MAT_ID.ToInt32());
+                            var material_Row = _materials.FindPrimaryKey(part_Row.MAT_ID.ToInt32());
                             if (material_Row != null) {
                                 var material = material_Row.ToCam3D() as Material;
                                 partNomenc.Material = ((material != null) ? material.GetView() : null);
                             }
                         }
                         if (part_Row.TRT_ID.ToInt32() > 0) {
-                            var treatment_Row = ded.FindPrimaryKey(part_Row.TRT_ID.ToInt32());
+                            var treatment_Row = _treatments.FindPrimaryKey(part_Row.TRT_ID.ToInt32());
                             if (treatment_Row != null) {
                                 var treatment = treatment_Row.ToCam3D() as Treatment;
                                 partNomenc.Treatment = ((treatment != null) ? treatment.GetView() : null);
                             }
                         }
                         if (part_Row.PNT_ID.ToInt32() > 0) {
-                            var painting_Row = dee.FindPrimaryKey(part_Row.PNT_ID.ToInt32());
+                            var painting_Row = _paintings.FindPrimaryKey(part_Row.PNT_ID.ToInt32());
                             if (painting_Row != null) {
                                 var painting = painting_Row.ToCam3D() as Painting;
                                 partNomenc.Painting = ((painting != null) ? painting.GetView() : null);
                             }
                         }
                         if (part_Row.PCE_TYP_ID.ToInt32() > 0) {
-                            var part_Type_Row = def.FindPrimaryKey(part_Row.PCE_TYP_ID.ToInt32());
+                            var part_Type_Row = _partTypes.FindPrimaryKey(part_Row.PCE_TYP_ID.ToInt32());
                             if (part_Type_Row != null) {
                                 partNomenc.PartType = part_Type_Row.PCE_TYP_NAM.ToString();
                             }
@@ -153,39 +151,39 @@ namespace ElnoRa.Data.Alridex.Cad {
         public void LockReport() {
             // The BeginUpdate and EndUpdate pair keeps the tree from redrawing after each field is
             // hidden.
-            den.BeginUpdate();
-            deo.Visible = false;
-            dep.Visible = false;
-            der.Visible = false;
-            dev.Visible = false;
-            dfb.Visible = false;
-            dfd.Visible = false;
-            dff.Visible = false;
-            dfh.Visible = false;
-            dfj.Visible = false;
-            dfl.Visible = false;
-            dfo.Visible = false;
+            advTree.BeginUpdate();
+            node1.Visible = false;
+            node2.Visible = false;
+            node3.Visible = false;
+            node7.Visible = false;
+            node8.Visible = false;
+            node9.Visible = false;
+            node10.Visible = false;
+            node11.Visible = false;
+            node12.Visible = false;
+            node13.Visible = false;
+            node14.Visible = false;
             // Project and part stay shown but cannot be edited, and copying an import nomenclature
             // is blocked.
             acdtbProject.Enabled = false;
             acdtbPart.Enabled = false;
             btnCpyNomenclatureImport.Enabled = false;
-            den.EndUpdate();
+            advTree.EndUpdate();
         }
 
         /// <summary>
         /// Only contract, project, drawing and assembly are kept; part is not saved. Nothing is
-        /// written when dek is null.
+        /// written when _lastCadImportNomenclature is null.
         /// </summary>
         public void SaveInput() {
-            if (dek != null) {
+            if (_lastCadImportNomenclature != null) {
                 string lastInputSavingSerialized = new LastInputSaving {
-                    LastContractInput = dek.Contract,
-                    LastProjectInput = dek.Project,
-                    LastDrawingInput = dek.Drawing,
-                    LastAssemblyInput = dek.Assembly
+                    LastContractInput = _lastCadImportNomenclature.Contract,
+                    LastProjectInput = _lastCadImportNomenclature.Project,
+                    LastDrawingInput = _lastCadImportNomenclature.Drawing,
+                    LastAssemblyInput = _lastCadImportNomenclature.Assembly
                 }.GetConfiguration();
-                SpConfiguration.SetAttribute(dea, lastInputSavingSerialized, true);
+                SpConfiguration.SetAttribute(_lastInputAttribute, lastInputSavingSerialized, true);
             }
         }
 
@@ -196,8 +194,8 @@ namespace ElnoRa.Data.Alridex.Cad {
         bool ICustomTradItem.TradSubItems => false;
 
         void ICustomTradItem.DoTrad() {
-            foreach (DevComponents.AdvTree.Node item in den.Nodes) {
-                // Only the top-level nodes of den are translated; child nodes keep their text.
+            foreach (DevComponents.AdvTree.Node item in advTree.Nodes) {
+                // Only the top-level nodes of advTree are translated; child nodes keep their text.
                 item.Text = Traduction.TradWord(item.Text);
             }
             btnCpyNomenclatureImport.Text = Traduction.TradWord(btnCpyNomenclatureImport.Text);

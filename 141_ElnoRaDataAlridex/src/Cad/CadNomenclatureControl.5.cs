@@ -1,8 +1,5 @@
-using ElnoRa.Dialogs.ValueSelect;
-using ElnoRa.Utilities;
 using ValvoNia.Cad.Cam3D.BaseData;
 using ValvoNia.Cad.Import;
-using ValvoNia.Controls;
 using NormeLin.Base.Part_Type;
 using Jalvavel.Forms;
 using System;
@@ -194,14 +191,14 @@ namespace ElnoRa.Data.Alridex.Cad
         }
 
         /// <summary>
-        /// Only raises the copy request; the listener of del carries out the copying. Nothing
+        /// Only raises the copy request; the listener of NomenclatureCopied carries out the copying. Nothing
         /// happens when no listener is attached.
         /// </summary>
         private void copyToAllFiles_Click(object sender, EventArgs e)
         {
-            if (del != null)
+            if (NomenclatureCopied != null)
             {
-                del(this, new NomenclatureCopyEventArgs() { CopyToAllFiles=true});
+                NomenclatureCopied(this, new NomenclatureCopyEventArgs() { CopyToAllFiles=true});
             }
         }
 
@@ -210,9 +207,9 @@ namespace ElnoRa.Data.Alridex.Cad
         /// </summary>
         private void copyToCurrentFile_Click(object sender, EventArgs e)
         {
-            if (del != null)
+            if (NomenclatureCopied != null)
             {
-                del(this, new NomenclatureCopyEventArgs() { CopyToAllFiles = false });
+                NomenclatureCopied(this, new NomenclatureCopyEventArgs() { CopyToAllFiles = false });
             }
         }
 

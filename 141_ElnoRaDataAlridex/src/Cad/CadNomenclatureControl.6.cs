@@ -8,18 +8,11 @@ namespace ElnoRa.Data.Alridex.Cad
     using ValvoNia.Base.Traductions;
     using ValvoNia.Cad.Import;
     using NormeLin.Plm.Part;
-    using ElnoRa.Data.Alridex.CADLink;
     using ValvoNia.Base.Enums;
     using ValvoNia.Base.Extensions;
     using ValvoNia.Cad;
-    using ValvoNia.Cad.Job;
-    using ValvoNia.Cad.ModelView;
     using ValvoNia.UI.Enums;
-    using ValvoNia.UI.Acces.Enums;
-    using ValvoNia.Base.Logs.Interface;
     using ValvoNia.UI;
-    using ValvoNia.UI.Formulaire.Interface;
-    using NormeLin.Plm.Cad.Entity;
     using ElnoRa;
 
     public partial class CadNomenclatureControl : SpUserControl, ICustomTradItem

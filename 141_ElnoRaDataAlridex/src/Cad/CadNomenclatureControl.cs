@@ -9,7 +9,6 @@ using NormeLin.Base.Part_Type;
 using NormeLin.Base.Painting;
 using NormeLin.Base.Part_Type;
 using NormeLin.Base.Treatment;
-using NormeLin.Base.Drawing;
 using NormeLin.Base.Unit;
 using NormeLin.Base.Contract;
 using ValvoNia.Base;
@@ -18,8 +17,9 @@ using ValvoNia.Cad.Import;
 using ValvoNia.Cad.Geometry;
 using ValvoNia.UI;
 using ValvoNia.Base.Enums;
-using ElnoRa.Cad.Mesurator;
 using DevComponents.AdvTree;
+using Traduction = ValvoNia.Base.Traduction;
+using Core = ValvoNia;
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Controls;
 
@@ -418,7 +418,7 @@ namespace ElnoRa.Data.Alridex.Cad
                 }
                 // The mismatch flag is read from the part's error list, not recomputed here. The
                 // project and part boxes show it as long as that entry exists.
-                if (part.HasError(CadImportErrorLevel.Error, CadImportErrorMessage.ContractDoestMatchWithProject))
+                if (part.HasError(CadImportErrorLevel.Error, CadImportErrorMessage.ContractProject))
                 {
                     errorProvider.SetError(acdtbProject, Traduction.TradWord(ControlsTraduction._WrongContract));
                     errorProvider.SetError(acdtbPart, Traduction.TradWord(ControlsTraduction._WrongContract));

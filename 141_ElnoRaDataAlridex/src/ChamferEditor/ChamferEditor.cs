@@ -124,7 +124,7 @@ namespace ElnoRa.Data.Alridex.ChamferEditor
             set
             {
                 // Unite.BadValue is rejected and the stored unit stays unchanged.
-                if (value == Unite.BadValue)
+                if (value == Unite.Null)
                     throw new ArgumentOutOfRangeException("BadValue");
 
                 if (_DefaultUnit != value)
@@ -323,7 +323,7 @@ namespace ElnoRa.Data.Alridex.ChamferEditor
             editorPanel.ResetOnOutsideClick();
             editorPanel.Validate();
 
-            if (editorPanel.Value != null && editorPanel.Value.ChamferType != ChamferModificationType.None)
+            if (editorPanel.Value != null && editorPanel.Value.ChamferType != ChamferModificationType.Unknown)
             {
                 // The extra copy here is taken before the Value setter copies again, so the panel
                 // keeps its own object apart from the control.
@@ -371,7 +371,7 @@ namespace ElnoRa.Data.Alridex.ChamferEditor
         /// </summary>
         protected override void OnValidating(CancelEventArgs e)
         {
-            if ((Value == null) || (Value.ChamferType == ChamferModificationType.None))
+            if ((Value == null) || (Value.ChamferType == ChamferModificationType.Unknown))
             {
                 e.Cancel = true;
             }

@@ -136,7 +136,7 @@ namespace ElnoRa.Data.Alridex.CuttingEditor
             {
                 // Aucune is rejected even when it equals the current value, because the check runs
                 // before the comparison.
-                if (value == Unite.Aucune)
+                if (value == Unite.Null)
                 {
                     throw new ArgumentOutOfRangeException("Aucune n'est pas une valeur valide.");
                 }
@@ -239,12 +239,12 @@ namespace ElnoRa.Data.Alridex.CuttingEditor
         {
             add
             {
-                PropertyChangedEventHandler newValue = null, comparand = this.propertyChangedHandler;
+                PropertyChangedEventHandler newValue = null, comparand = this.propertyChangedHandler, value2;
                 // Lock-free add: retried until no other thread changed the handler between the
                 // read and the exchange.
                 do
                 {
-                    PropertyChangedEventHandler value2 = comparand;
+                    value2 = comparand;
                     newValue = (PropertyChangedEventHandler)System.Delegate.Combine(value2, value);
                     comparand = System.Threading.Interlocked.CompareExchange(ref this.propertyChangedHandler, newValue, value2);
                 }
@@ -252,12 +252,12 @@ namespace ElnoRa.Data.Alridex.CuttingEditor
             }
             remove
             {
-                PropertyChangedEventHandler newValue = null, comparand = this.propertyChangedHandler;
+                PropertyChangedEventHandler newValue = null, comparand = this.propertyChangedHandler, value2;
                 // Same retry loop as add, using Delegate.Remove; removing an unknown handler
                 // leaves the list as it was.
                 do
                 {
-                    PropertyChangedEventHandler value2 = comparand;
+                    value2 = comparand;
                     newValue = (PropertyChangedEventHandler)System.Delegate.Remove(value2, value);
                     comparand = System.Threading.Interlocked.CompareExchange(ref this.propertyChangedHandler, newValue, value2);
                 }

@@ -13,6 +13,7 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
+using Traduction = ValvoNia.Base.Traduction;
 
 namespace ElnoRa.Data.Alridex.CuttingEditor
 {
@@ -150,7 +151,7 @@ namespace ElnoRa.Data.Alridex.CuttingEditor
         {
             // Cancel writes zero through the field editors rather than the bound value, so the
             // reset reaches the CuttingValue through the OnPropertyChanged bindings on
-            // MarginFlangeValue and MarginWebValue.
+            // FlangeAngle and WebAngle.
             this.tbmFlangeValue.SP_Val = 0;
             this.txtWebValue.SP_Val = 0;
             ((TextBoxDropDown)this.customPanel).CloseDropDown();
@@ -232,7 +233,7 @@ namespace ElnoRa.Data.Alridex.CuttingEditor
             // tbmFlangeValue
             // 
             this.tbmFlangeValue.BackColor = System.Drawing.Color.Transparent;
-            this.tbmFlangeValue.DataBindings.Add(new System.Windows.Forms.Binding("Value", this.bdsData, "MarginFlangeValue", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.tbmFlangeValue.DataBindings.Add(new System.Windows.Forms.Binding("SP_Val", this.bdsData, "FlangeAngle", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this.tbmFlangeValue.Location = new System.Drawing.Point(92, 46);
             this.tbmFlangeValue.Margin = new System.Windows.Forms.Padding(0);
             this.tbmFlangeValue.MaximumSize = new System.Drawing.Size(1000, 20);
@@ -253,7 +254,7 @@ namespace ElnoRa.Data.Alridex.CuttingEditor
             // txtWebValue
             // 
             this.txtWebValue.BackColor = System.Drawing.Color.Transparent;
-            this.txtWebValue.DataBindings.Add(new System.Windows.Forms.Binding("Value", this.bdsData, "MarginWebValue", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.txtWebValue.DataBindings.Add(new System.Windows.Forms.Binding("SP_Val", this.bdsData, "WebAngle", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this.txtWebValue.Location = new System.Drawing.Point(92, 17);
             this.txtWebValue.Margin = new System.Windows.Forms.Padding(0);
             this.txtWebValue.MaximumSize = new System.Drawing.Size(1000, 20);

@@ -137,7 +137,7 @@ namespace ElnoRa.Data.Alridex.Drafter
             this.SuspendLayout();
             switch (typeChamfer)
             {
-                case PartChamferType.Aucun:
+                case PartChamferType.Unknown:
                     panel.Visible = false;
                     tbAngle.Enabled = false;
                     tbAngle2.Enabled = false;
@@ -222,7 +222,7 @@ namespace ElnoRa.Data.Alridex.Drafter
                     tbReducHauteurHaut.Visible = false;
                     tbReducHauteurBas.Visible = false;
                     break;
-                case PartChamferType.Chanfrein:
+                case PartChamferType.CHAMFER:
                     panel.Visible = true;
                     tbAngle.Enabled = true;
                     tbAngle2.Enabled = true;
@@ -317,7 +317,7 @@ namespace ElnoRa.Data.Alridex.Drafter
                 chamfers[i].Type = (PartChamferType)spcbUsiType.SpValue;
 
                 // Only Circulaire and Parabolique keep a side. Every other type, or an empty side
-                // combo, stores PartChamferSide.Indefini.
+                // combo, stores PartChamferSide.None.
                 if (spcbSide.SpValue != null)
                 {
                     if (chamfers[i].Type == PartChamferType.Circulaire)
@@ -325,31 +325,31 @@ namespace ElnoRa.Data.Alridex.Drafter
                     else if (chamfers[i].Type == PartChamferType.Parabolique)
                         chamfers[i].Side = (PartChamferSide)spcbSide.SpValue;
                     else
-                        chamfers[i].Side = PartChamferSide.Indefini;
+                        chamfers[i].Side = PartChamferSide.None;
                 }
                 else
                 {
-                    chamfers[i].Side = PartChamferSide.Indefini;
+                    chamfers[i].Side = PartChamferSide.None;
                 }
 
                 // An empty input stores 0. Aucun forces all four main values to 0.
-                chamfers[i].Angle = tbAngle.Value == null || chamfers[i].Type == PartChamferType.Aucun ? 0 : tbAngle.Value.Value;
+                chamfers[i].Angle = tbAngle.Value == null || chamfers[i].Type == PartChamferType.Unknown ? 0 : tbAngle.Value.Value;
 
-                chamfers[i].Angle2 = tbAngle2.Value == null || chamfers[i].Type == PartChamferType.Aucun ? 0 : tbAngle2.Value.Value;
+                chamfers[i].Angle2 = tbAngle2.Value == null || chamfers[i].Type == PartChamferType.Unknown ? 0 : tbAngle2.Value.Value;
 
-                chamfers[i].HeelHeight = tbHeelHeight.Value == null || chamfers[i].Type == PartChamferType.Aucun ? 0 : tbHeelHeight.Value.Value;
+                chamfers[i].HeelHeight = tbHeelHeight.Value == null || chamfers[i].Type == PartChamferType.Unknown ? 0 : tbHeelHeight.Value.Value;
 
-                chamfers[i].HeelPosition = tbHeelPosition.Value == null || chamfers[i].Type == PartChamferType.Aucun ? 0 : tbHeelPosition.Value.Value;
+                chamfers[i].HeelPosition = tbHeelPosition.Value == null || chamfers[i].Type == PartChamferType.Unknown ? 0 : tbHeelPosition.Value.Value;
 
                 // The four reduction values are kept only for Chanfrein and are 0 for every other
                 // type.
-                chamfers[i].ReducAngle1 = tbReducAngleHaut.Value == null || chamfers[i].Type != PartChamferType.Chanfrein ? 0 : tbReducAngleHaut.Value.Value;
+                chamfers[i].ReducAngle1 = tbReducAngleHaut.Value == null || chamfers[i].Type != PartChamferType.CHAMFER ? 0 : tbReducAngleHaut.Value.Value;
 
-                chamfers[i].ReducAngle2 = tbReducAngleBas.Value == null || chamfers[i].Type != PartChamferType.Chanfrein ? 0 : tbReducAngleBas.Value.Value;
+                chamfers[i].ReducAngle2 = tbReducAngleBas.Value == null || chamfers[i].Type != PartChamferType.CHAMFER ? 0 : tbReducAngleBas.Value.Value;
 
-                chamfers[i].ReducHeight1 = tbReducHauteurHaut.Value == null || chamfers[i].Type != PartChamferType.Chanfrein ? 0 : tbReducHauteurHaut.Value.Value;
+                chamfers[i].ReducHeight1 = tbReducHauteurHaut.Value == null || chamfers[i].Type != PartChamferType.CHAMFER ? 0 : tbReducHauteurHaut.Value.Value;
 
-                chamfers[i].ReducHeight2 = tbReducHauteurBas.Value == null || chamfers[i].Type != PartChamferType.Chanfrein ? 0 : tbReducHauteurBas.Value.Value;
+                chamfers[i].ReducHeight2 = tbReducHauteurBas.Value == null || chamfers[i].Type != PartChamferType.CHAMFER ? 0 : tbReducHauteurBas.Value.Value;
             }
 
             // The first chamfer is passed as the sender, even when several were updated.
@@ -408,43 +408,43 @@ namespace ElnoRa.Data.Alridex.Drafter
             // any other result shows the message next to it.
             if (e.PropertyName == nameof(PartChamferView.Type))
             {
-                errorProvider.SetError(spcbUsiType, e.ErrorType == CheckingErrorType.Ok ? null : e.ErrorMessage);
+                errorProvider.SetError(spcbUsiType, e.ErrorType == CheckingErrorType.None ? null : e.ErrorMessage);
             }
             if (e.PropertyName == nameof(PartChamferView.Side))
             {
-                errorProvider.SetError(spcbSide, e.ErrorType == CheckingErrorType.Ok ? null : e.ErrorMessage);
+                errorProvider.SetError(spcbSide, e.ErrorType == CheckingErrorType.None ? null : e.ErrorMessage);
             }
             if (e.PropertyName == nameof(PartChamferView.Angle))
             {
-                errorProvider.SetError(tbAngle, e.ErrorType == CheckingErrorType.Ok ? null : e.ErrorMessage);
+                errorProvider.SetError(tbAngle, e.ErrorType == CheckingErrorType.None ? null : e.ErrorMessage);
             }
             if (e.PropertyName == nameof(PartChamferView.Angle2))
             {
-                errorProvider.SetError(tbAngle2, e.ErrorType == CheckingErrorType.Ok ? null : e.ErrorMessage);
+                errorProvider.SetError(tbAngle2, e.ErrorType == CheckingErrorType.None ? null : e.ErrorMessage);
             }
             if (e.PropertyName == nameof(PartChamferView.HeelHeight))
             {
-                errorProvider.SetError(tbHeelHeight, e.ErrorType == CheckingErrorType.Ok ? null : e.ErrorMessage);
+                errorProvider.SetError(tbHeelHeight, e.ErrorType == CheckingErrorType.None ? null : e.ErrorMessage);
             }
             if (e.PropertyName == nameof(PartChamferView.HeelPosition))
             {
-                errorProvider.SetError(tbHeelPosition, e.ErrorType == CheckingErrorType.Ok ? null : e.ErrorMessage);
+                errorProvider.SetError(tbHeelPosition, e.ErrorType == CheckingErrorType.None ? null : e.ErrorMessage);
             }
             if (e.PropertyName == nameof(PartChamferView.ReducAngle1))
             {
-                errorProvider.SetError(tbReducAngleHaut, e.ErrorType == CheckingErrorType.Ok ? null : e.ErrorMessage);
+                errorProvider.SetError(tbReducAngleHaut, e.ErrorType == CheckingErrorType.None ? null : e.ErrorMessage);
             }
             if (e.PropertyName == nameof(PartChamferView.ReducAngle2))
             {
-                errorProvider.SetError(tbReducAngleBas, e.ErrorType == CheckingErrorType.Ok ? null : e.ErrorMessage);
+                errorProvider.SetError(tbReducAngleBas, e.ErrorType == CheckingErrorType.None ? null : e.ErrorMessage);
             }
             if (e.PropertyName == nameof(PartChamferView.ReducHeight1))
             {
-                errorProvider.SetError(tbReducHauteurHaut, e.ErrorType == CheckingErrorType.Ok ? null : e.ErrorMessage);
+                errorProvider.SetError(tbReducHauteurHaut, e.ErrorType == CheckingErrorType.None ? null : e.ErrorMessage);
             }
             if (e.PropertyName == nameof(PartChamferView.ReducHeight2))
             {
-                errorProvider.SetError(tbReducHauteurBas, e.ErrorType == CheckingErrorType.Ok ? null : e.ErrorMessage);
+                errorProvider.SetError(tbReducHauteurBas, e.ErrorType == CheckingErrorType.None ? null : e.ErrorMessage);
             }
         }
 
@@ -629,7 +629,7 @@ namespace ElnoRa.Data.Alridex.Drafter
                 l_pt_cham1.Add(new Point2D(0, 0));
                 l_pt_cham1.Add(new Point2D(0, (float)FaceThickness));
             }
-            else if (chamfers.First().Side == PartChamferSide.Droite)
+            else if (chamfers.First().Side == PartChamferSide.Right)
             {
                 // Droite keeps the bottom corner and offsets the top. Example: Angle 30° with
                 // thickness 10 gives an offset of tan 30° × 10 ≈ 5.77.
@@ -638,7 +638,7 @@ namespace ElnoRa.Data.Alridex.Drafter
                 l_pt_cham1.Add(new Point2D(0, 0));
                 l_pt_cham1.Add(new Point2D(m_longueur_hauteur, (float)FaceThickness));
             }
-            else if (chamfers.First().Side == PartChamferSide.Gauche)
+            else if (chamfers.First().Side == PartChamferSide.Left)
             {
                 // Gauche mirrors Droite, offsetting the bottom and keeping the top corner.
                 float m_longueur_hauteur = (float)(Math.Tan(Utility.DegreesToRadians(chamfers.First().Angle)) * FaceThickness);
@@ -682,7 +682,7 @@ namespace ElnoRa.Data.Alridex.Drafter
                 // The heel height is clamped to the thickness. Example: thickness 10, heel height
                 // 4, Angle 45° gives a slope run of 6.
                 double ep = FaceThickness > chamfers.First().HeelHeight ? chamfers.First().HeelHeight : FaceThickness;
-                if (chamfers.First().Side == PartChamferSide.Droite)
+                if (chamfers.First().Side == PartChamferSide.Right)
                 {
                     l_pt_cham1.Add(new Point2D(0, 0));
                     float m_longueur_hauteur = (float)(Math.Tan(Utility.DegreesToRadians(chamfers.First().Angle)) * (Math.Abs(FaceThickness - ep)));
@@ -690,7 +690,7 @@ namespace ElnoRa.Data.Alridex.Drafter
                     l_pt_cham1.Add(new Point2D(0, ep));
                     l_pt_cham1.Add(new Point2D(m_longueur_hauteur, (float)FaceThickness));
                 }
-                else if (chamfers.First().Side == PartChamferSide.Gauche)
+                else if (chamfers.First().Side == PartChamferSide.Left)
                 {
                     float m_longueur_hauteur = (float)(Math.Tan(Utility.DegreesToRadians(chamfers.First().Angle)) * (Math.Abs(FaceThickness - ep)));
                     // Gauche puts the slope at the bottom and the vertical heel at the top,

@@ -83,7 +83,7 @@ namespace ElnoRa.Data.Alridex.Drafter
             this.cfSelector.Name = "cfSelector";
             this.cfSelector.Size = new System.Drawing.Size(424, 332);
             this.cfSelector.TabIndex = 4;
-            this.cfSelector.Unite = ValvoNia.Base.Enums.Unite.Millimeter;
+            this.cfSelector.Unite = ValvoNia.Base.Enums.Unite.Metrique;
             // 
             // treeView1
             // 

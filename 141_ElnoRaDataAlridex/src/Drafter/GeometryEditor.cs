@@ -14,16 +14,10 @@ using ValvoNia.Cad.Cam3D.Toolings;
 using ValvoNia.Cad.Geometry;
 using ValvoNia.Cad.Geometry.Geometry2D;
 using ValvoNia.Cad.Geometry.Geometry3D;
-using ValvoNia.Cad.Geometry.Geometry3D.Controls;
-using ValvoNia.Cad.ModelerView;
-using ValvoNia.Cad.ModelerView.Controls;
-using ValvoNia.Cad.PartInstanceData;
-using ValvoNia.Cad.PartProducts.Cam;
-using ValvoNia.Cad.PartTypes;
-using ValvoNia.Cad.PartTypes.Controls;
-using ValvoNia.Cad.Raise;
-using ValvoNia.Cad.Raise.Enums;
 using ValvoNia.UI;
+using ValvoNia.Base.Extensions;
+using Traduction = ValvoNia.Base.Traduction;
+using Log = ValvoNia.Base.Log;
 
 namespace ElnoRa.Data.Alridex.Drafter
 {
@@ -70,7 +64,7 @@ namespace ElnoRa.Data.Alridex.Drafter
                 }
             }
         }
-        Unite unite = Unite.Millimeter;
+        Unite unite = Unite.Metrique;
         /// <summary>
         /// Setting the unit pushes it into every measure input, which is why the constructor
         /// assigns it.
@@ -85,7 +79,7 @@ namespace ElnoRa.Data.Alridex.Drafter
             // true locks the edit groups and the chamfer selector until a node is selected. false
             // unlocks them, but the three edit groups open only when exactly one node is selected.
             this.EnableEditControls(true);
-            this.Unite = Unite.Millimeter;
+            this.Unite = Unite.Metrique;
             this.cfSelector.FaceThickness = 10;
         }
 
@@ -350,7 +344,7 @@ namespace ElnoRa.Data.Alridex.Drafter
                     // Face and Rear turn the path by +90° and -90° about X, and Right by 180°
                     // about Y, all around the bounding-box centre. Other planes are projected to
                     // XY as they are.
-                    if (this.plane == PartPlane.Face)
+                    if (this.plane == PartPlane.Front)
                     {
                         Rotation3D rot = new Rotation3D(Vector3D.AxisX, ValvoNia.Cad.Geometry.Utility.DegreesToRadians(90), translatePathCalc.BoundingBox.GetCenter());
                         translatePathCalc.TransformBy(rot);
@@ -489,7 +483,7 @@ namespace ElnoRa.Data.Alridex.Drafter
             if (showChamferEditor)
             {
                 PartChamferView feature = this.chamfers.Where(c => c.Chamfer.CurvesId.Contains(curveId)).FirstOrDefault();
-                if(feature != null && feature.Type != PartChamferType.None)
+                if(feature != null && feature.Type != PartChamferType.Unknown)
                 {
                     double angle = feature.Angle;
                     if(feature.Side == PartChamferSide.Right)

@@ -1,11 +1,9 @@
 using static ElnoRa.Data.Alridex.DrillingEditor.DrillingEditor;
-using static WinForms.Controls.MagicItemTable.CMagicTable;
 
 namespace ElnoRa.Data.Alridex.DrillingEditor
 {
     /// <summary>
-    /// The event args types are reached through the static imports of DrillingEditor and
-    /// CMagicTable.
+    /// The event args types are reached through the static import of DrillingEditor.
     /// </summary>
     public delegate void SourceDrillingEventHandler(object sender, SourceDrillingEventArgs e);
 

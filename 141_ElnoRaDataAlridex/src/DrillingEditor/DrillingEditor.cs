@@ -60,13 +60,13 @@ namespace ElnoRa.Data.Alridex.DrillingEditor
             if (fullList)
             {
                 // A sloped source never offers the inline choice, even when ShowInline is true.
-                collection = DrillingTypeCollection.GetAll((source.DrillingType != CamHoleType.SLOPED) && showInline, showScribing, showDelete, showNull, false, false);
+                collection = DrillingTypeCollection.GetAll((source.DrillingType != CamHoleType.SLOPED) && showInline, showScribing, showNull, showDelete, false, false);
             }
             else
             {
                 // The reduced list never offers inline or scribing. Only the delete and null
                 // choices still follow their flags.
-                collection = DrillingTypeCollection.GetAll(false, false, showDelete, showNull, false, false);
+                collection = DrillingTypeCollection.GetAll(false, false, showNull, showDelete, false, false);
             }
             collection.DoTrad();
             return collection;
@@ -110,7 +110,7 @@ namespace ElnoRa.Data.Alridex.DrillingEditor
             // An edit is accepted only when the panel value exists, is either a delete marker or
             // has a known hole type, and passes IsDrillingCorrect. The copy keeps later panel
             // edits from reaching the stored value.
-            if ((this.panelEditor.Value != null) && (this.panelEditor.Value.IsDeleteValue || (this.panelEditor.Value.DrillingType != CamHoleType.UNKNOWN)) && this.panelEditor.Value.IsDrillingCorrect())
+            if ((this.panelEditor.Value != null) && (this.panelEditor.Value.IsDeleteValue || (this.panelEditor.Value.DrillingType != CamHoleType.NULL)) && this.panelEditor.Value.IsDrillingCorrect())
             {
                 this.Value = this.panelEditor.Value.Copy();
             }
@@ -193,7 +193,7 @@ namespace ElnoRa.Data.Alridex.DrillingEditor
         {
             // Focus cannot leave the control while it has no value or the hole type is still
             // UNKNOWN.
-            if ((this.Value == null) || (this.Value.DrillingType == CamHoleType.UNKNOWN))
+            if ((this.Value == null) || (this.Value.DrillingType == CamHoleType.NULL))
             {
                 e.Cancel = true;
             }
@@ -248,7 +248,7 @@ namespace ElnoRa.Data.Alridex.DrillingEditor
             set
             {
                 // UNKNOWN is refused so that a newly created value always gets a real unit.
-                if (value == Unite.UNKNOWN)
+                if (value == Unite.Null)
                 {
                     throw new ArgumentOutOfRangeException("value");
                 }

@@ -10,7 +10,6 @@ using System.Drawing;
 using System.ComponentModel;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
-using ValvoNia.Base.Config;
 using DevComponents.DotNetBar.Controls;
 using DevComponents.DotNetBar;
 

@@ -3,7 +3,6 @@ using ValvoNia.Base.Enums;
 using ValvoNia.Base.TradCombos;
 using ValvoNia.Cad;
 using ValvoNia.Cad.Cam.ToolingValue;
-using NormeLin.Plm.DataEntities;
 using System;
 using System.Windows.Forms;
 

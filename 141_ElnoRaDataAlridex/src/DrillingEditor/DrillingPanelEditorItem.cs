@@ -64,7 +64,7 @@ namespace ElnoRa.Data.Alridex.DrillingEditor
             // Texts are translated before the drilling types are assigned, and the type collection
             // is translated separately.
             ElnoRa.SP_Traduction.TradControl(ed);
-            ed.DrillingTypeCollection = DrillingTypeCollection.GetAll();
+            ed.DrillingTypeCollection = DrillingTypeCollection.GetAll(false, false);
             ed.DrillingTypeCollection.DoTrad();
             ed.Dock = DockStyle.Fill;
         }

@@ -1,6 +1,5 @@
 using ValvoNia.Base.Enums;
 using ValvoNia.Cad.Cam.ToolingValue;
-using NormeLin.Plm.DataEntities;
 using System;
 
 namespace ElnoRa.Data.Alridex.DrillingEditor

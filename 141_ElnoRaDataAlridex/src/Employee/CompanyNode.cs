@@ -22,7 +22,7 @@ namespace ElnoRa.Data.Alridex.Employee
         protected override void ResetBinding(string propertyName = null)
         {
             // An empty property name refreshes the name as well.
-            if(String.IsNullOrEmpty(propertyName) || propertyName == Company_Row.cCPY_NAM)
+            if(String.IsNullOrEmpty(propertyName) || propertyName == nameof(Company_Row.CPY_NAM))
                 this.Text = Row.CPY_NAM.ToString().Trim();
         }
     }

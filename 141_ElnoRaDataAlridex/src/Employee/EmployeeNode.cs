@@ -6,7 +6,8 @@ using ValvoNia.Base;
 using NormeLin.Plm.EmpWs;
 using DevComponents.AdvTree;
 using ValvoNia.Base.Enums;
-using ElnoRa.Data.Properties;
+using ElnoRa.Data.Alridex.Properties;
+using ValvoNia.Base.Extensions;
 using DevComponents.DotNetBar;
 using NormeLin.Base.Employee;
 
@@ -72,11 +73,11 @@ namespace ElnoRa.Data.Alridex.Employee
         {
             switch (a)
             {
-                case ExpiryLevel.EXPIRING:
+                case ExpiryLevel.DueToExpire:
                     cellExpiriy.Images.Image = Resources.Warning16x16.ToBitmap();
                     cellExpiriy.Tooltip = Traduction.TradWord("Visa(s) bientôt expiré(s)");
                     break;
-                case ExpiryLevel.EXPIRED:
+                case ExpiryLevel.Expired:
                     cellExpiriy.Images.Image = Resources.Error16x16.ToBitmap();
                     cellExpiriy.Tooltip = Traduction.TradWord("Visa(s) expiré(s)");
                     break;
@@ -98,29 +99,29 @@ namespace ElnoRa.Data.Alridex.Employee
         /// </summary>
         protected override void ResetBinding(DataChanged dataChanged = null)
         {
-            if (dataChanged == null || dataChanged.Source == SourceChanged.EmployeeTable)
+            if (dataChanged == null || dataChanged.Source == SourceChanged.Row)
             {
-                if (dataChanged == null || String.IsNullOrEmpty(dataChanged.PropertyName) || dataChanged.PropertyName == Employee_Row.cEMP_REG_NUM)
+                if (dataChanged == null || String.IsNullOrEmpty(dataChanged.PropertyName) || dataChanged.PropertyName == nameof(Employee_Row.EMP_REG_NUM))
                     this.Text = Row.EMP_REG_NUM.ToString().Trim();
 
                 if (withInfos)
                 {
-                    if (dataChanged == null || String.IsNullOrEmpty(dataChanged.PropertyName) || dataChanged.PropertyName == Employee_Row.cEMP_BADGE_NUM)
+                    if (dataChanged == null || String.IsNullOrEmpty(dataChanged.PropertyName) || dataChanged.PropertyName == nameof(Employee_Row.EMP_BADGE_NUM))
                         cellBadge.Text = Row.EMP_BADGE_NUM.ToString().Trim();
                 }
                 if (withInfos)
                 {
-                    if (dataChanged == null || String.IsNullOrEmpty(dataChanged.PropertyName) || dataChanged.PropertyName == Employee_Row.cEMP_NAME)
+                    if (dataChanged == null || String.IsNullOrEmpty(dataChanged.PropertyName) || dataChanged.PropertyName == nameof(Employee_Row.EMP_NAME))
                         cellLastName.Text = Row.EMP_NAME.ToString().Trim();
                 }
                 if (withInfos)
                 {
-                    if (dataChanged == null || String.IsNullOrEmpty(dataChanged.PropertyName) || dataChanged.PropertyName == Employee_Row.cEMP_1ST_NAME)
+                    if (dataChanged == null || String.IsNullOrEmpty(dataChanged.PropertyName) || dataChanged.PropertyName == nameof(Employee_Row.EMP_1ST_NAME))
                         cellFirstName.Text = Row.EMP_1ST_NAME.ToString().Trim();
                 }
                 if (withInfos)
                 {
-                    if (dataChanged == null || String.IsNullOrEmpty(dataChanged.PropertyName) || dataChanged.PropertyName == Employee_Row.cEMP_TEL)
+                    if (dataChanged == null || String.IsNullOrEmpty(dataChanged.PropertyName) || dataChanged.PropertyName == nameof(Employee_Row.EMP_TEL))
                         cellPhone.Text = Row.EMP_TEL.ToString().Trim();
                 }
                 if (withInfos)
@@ -129,8 +130,8 @@ namespace ElnoRa.Data.Alridex.Employee
                     // property, so a change to either rebuilds the whole list.
                     if (dataChanged == null ||
                         String.IsNullOrEmpty(dataChanged.PropertyName) ||
-                        dataChanged.PropertyName == Employee_Row.cEMP_FUNC ||
-                        dataChanged.PropertyName == Employee_Row.cEMP_APPROVER)
+                        dataChanged.PropertyName == nameof(Employee_Row.EMP_FUNC) ||
+                        dataChanged.PropertyName == nameof(Employee_Row.EMP_SUPER))
                     {
 
                         var approver = new List<string>();
@@ -143,9 +144,9 @@ namespace ElnoRa.Data.Alridex.Employee
                         {
                             foreach (EmployeeFunction e in Enum.GetValues(typeof(EmployeeFunction)))
                             {
-                                // AUCUNE is skipped because HasFlag on a zero-valued flag is
+                                // Undefined is skipped because HasFlag on a zero-valued flag is
                                 // always true.
-                                if (e != EmployeeFunction.AUCUNE)
+                                if (e != EmployeeFunction.Undefined)
                                 {
                                     if (Row.EmployeeFunctions.HasFlag(e))
                                         approver.Add(e.GetTrad());
@@ -159,7 +160,7 @@ namespace ElnoRa.Data.Alridex.Employee
                 {
                     if (dataChanged == null ||
                         String.IsNullOrEmpty(dataChanged.PropertyName) ||
-                        dataChanged.PropertyName == Employee_Row.cEXPIRY)
+                        dataChanged.PropertyName == nameof(Employee_Row.EXPIRY))
                     {
                         if (Row != null && Row.EXPIRY != null)
                         {
@@ -180,14 +181,14 @@ namespace ElnoRa.Data.Alridex.Employee
 
             // Link permissions are shown only when the node was built with a link row; a null
             // LinkRow leaves the approver cell unchanged.
-            if (dataChanged == null || dataChanged.Source == SourceChanged.LinkTable)
+            if (dataChanged == null || dataChanged.Source == SourceChanged.LinkRow)
                 if (this.LinkRow != null)
                 {
                     if (withInfos)
                     {
-                        if (dataChanged == null || String.IsNullOrEmpty(dataChanged.PropertyName) || dataChanged.PropertyName == Employee_Row.cEMW_FBK ||
-                            dataChanged.PropertyName == Employee_Row.cEMW_ALR ||
-                            dataChanged.PropertyName == Employee_Row.cEMW_OPE
+                        if (dataChanged == null || String.IsNullOrEmpty(dataChanged.PropertyName) || dataChanged.PropertyName == nameof(EmpWs_Row.EMW_FBK) ||
+                            dataChanged.PropertyName == nameof(EmpWs_Row.EMW_ALR) ||
+                            dataChanged.PropertyName == nameof(EmpWs_Row.EMW_OPE)
                             )
                         {
                             // Order of the list is inter-service approval, operator, then regular,

@@ -2,6 +2,7 @@ using DevComponents.AdvTree;
 using ElnoRa.Data.Nodes;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
+using ValvoNia.Base.Extensions;
 using WorkstationType = ValvoNia.Base.WorkstationType;
 using NormeLin.Plm.EmpWs;
 using NormeLin.Plm.Ws;
@@ -49,27 +50,27 @@ namespace ElnoRa.Data.Alridex.Employee
         {
             // Workstation fields are refreshed under the EmployeeTable source, the same source the
             // employee node listens to.
-            if (dataChanged == null || dataChanged.Source == SourceChanged.EmployeeTable)
+            if (dataChanged == null || dataChanged.Source == SourceChanged.Row)
             {
                 if (cWsTypeCol == null)
                     cWsTypeCol = WorkstationType.WorkstationTypeCollection.GetAll();
 
-                if (dataChanged == null || String.IsNullOrEmpty(dataChanged.PropertyName) || dataChanged.PropertyName == Ws_Row.cWS_NAM)
+                if (dataChanged == null || String.IsNullOrEmpty(dataChanged.PropertyName) || dataChanged.PropertyName == nameof(Ws_Row.WS_NAM))
                     this.Text = Row.WS_NAM.ToString().Trim();
                 // The icon is looked up by type in the shared collection and converted to a
                 // 16-pixel bitmap.
-                if (dataChanged == null || String.IsNullOrEmpty(dataChanged.PropertyName) || dataChanged.PropertyName == Ws_Row.cWS_TYP)
+                if (dataChanged == null || String.IsNullOrEmpty(dataChanged.PropertyName) || dataChanged.PropertyName == nameof(Ws_Row.WS_TYP))
                     this.Image = cWsTypeCol.GetByWsType(Row.WS_TYP.ToEnumType<WorkstationType.WsType>()).Icon16.ToBitmap();
             }
 
-            if (dataChanged == null || dataChanged.Source == SourceChanged.LinkTable)
+            if (dataChanged == null || dataChanged.Source == SourceChanged.LinkRow)
             {
                 if (this.LinkRow != null)
                 {
                     // Only the inter-service approval and operator flags are shown here, not the
                     // regular flag.
-                    if (dataChanged == null || String.IsNullOrEmpty(dataChanged.PropertyName) || dataChanged.PropertyName == EmpWs_Row.cEMW_FBK ||
-                        dataChanged.PropertyName == EmpWs_Row.cEMW_OPE)
+                    if (dataChanged == null || String.IsNullOrEmpty(dataChanged.PropertyName) || dataChanged.PropertyName == nameof(EmpWs_Row.EMW_FBK) ||
+                        dataChanged.PropertyName == nameof(EmpWs_Row.EMW_OPE))
                     {
 
                         var approver = new List<string>();

@@ -61,7 +61,17 @@ namespace ElnoRa.Data.Alridex.LayoutGamme
     public enum WorkflowMode
     {
         Setting = 0,
-        Production = 1
+        Production = 1,
+        // Other-version members that the layout pieces name (Design: positions saved, anchors shown; Plant: tiles moved
+        // and linked; Read: toolings removed from the row; Write: resize lines drawn; Normal: grips and Delete key;
+        // Filled: start points; Process: formula markers); no piece gives their values: own values (chosen).
+        Design = 2,
+        Plant = 3,
+        Read = 4,
+        Write = 5,
+        Normal = 6,
+        Filled = 7,
+        Process = 8
     }
 
     public delegate void WorkstationCancelEventHandler(object sender, WorkstationCancelEventArgs e);

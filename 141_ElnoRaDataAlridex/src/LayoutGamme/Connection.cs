@@ -76,15 +76,15 @@ namespace ElnoRa.Data.Alridex.LayoutGamme
 		{
 			// A new path id is mirrored into the serialized record so the saved layout points to
 			// the stored row.
-			if(e.PropertyName == ColumnsWsPathView.WSP_ID)
+			if(e.PropertyName == nameof(WsPathViewRow.WSP_ID))
 			{
 				this.connectionXmlSerialize.Id = Convert.ToInt32(this.wsPathRow.WSP_ID);
 				return;
 			}
 			// Group order and the mandatory flag change only the appearance, so only the area of
 			// this line is repainted.
-			if(e.PropertyName == ColumnsWsPathView.WSG_ORD ||
-				e.PropertyName == ColumnsWsPathView.WSP_OBL)
+			if(e.PropertyName == nameof(WsPathViewRow.WSG_ORD) ||
+				e.PropertyName == nameof(WsPathViewRow.WSP_OBL))
 			{
 				this.layout.Invalidate(Rectangle.Round(this.GetUpdateRectangle()));
 			}

@@ -18,7 +18,7 @@ namespace ElnoRa.Data.Alridex.LayoutGamme {
             add {
                 // Take a snapshot of the field. Every retry starts from the value CompareExchange
                 // handed back, not from a fresh read.
-                ConnectionRemovedEventHandler current = bmv;
+                ConnectionRemovedEventHandler current = connectionRemoved;
                 ConnectionRemovedEventHandler previous;
                 do {
                     previous = current;
@@ -29,11 +29,11 @@ namespace ElnoRa.Data.Alridex.LayoutGamme {
                     // The swap only lands if the field still holds the snapshot. Otherwise it
                     // returns what another thread wrote, and the loop combines again on top of
                     // that.
-                    current = Interlocked.CompareExchange(ref bmv, combined, previous);
+                    current = Interlocked.CompareExchange(ref connectionRemoved, combined, previous);
                 } while ((object)current != (object)previous);
             }
             remove {
-                ConnectionRemovedEventHandler current = bmv;
+                ConnectionRemovedEventHandler current = connectionRemoved;
                 ConnectionRemovedEventHandler previous;
                 do {
                     previous = current;
@@ -43,129 +43,129 @@ namespace ElnoRa.Data.Alridex.LayoutGamme {
                     ConnectionRemovedEventHandler reduced = (ConnectionRemovedEventHandler)Delegate.Remove(previous, value);
                     // A retry here stops a concurrent add from being lost when this removal's
                     // result is written.
-                    current = Interlocked.CompareExchange(ref bmv, reduced, previous);
+                    current = Interlocked.CompareExchange(ref connectionRemoved, reduced, previous);
                 } while ((object)current != (object)previous);
             }
         }
 
         /// <summary>
-        /// Same compare-and-swap pattern as ConnectionRemoved, backed by bmw.
+        /// Same compare-and-swap pattern as ConnectionRemoved, backed by connectionDoubleClic.
         /// </summary>
         public event ConnectionDoubleClicEventHandler ConnectionDoubleClic {
             add {
-                ConnectionDoubleClicEventHandler current = bmw;
+                ConnectionDoubleClicEventHandler current = connectionDoubleClic;
                 ConnectionDoubleClicEventHandler previous;
                 do {
                     previous = current;
                     ConnectionDoubleClicEventHandler combined = (ConnectionDoubleClicEventHandler)Delegate.Combine(previous, value);
-                    current = Interlocked.CompareExchange(ref bmw, combined, previous);
+                    current = Interlocked.CompareExchange(ref connectionDoubleClic, combined, previous);
                 } while ((object)current != (object)previous);
             }
             remove {
-                ConnectionDoubleClicEventHandler current = bmw;
+                ConnectionDoubleClicEventHandler current = connectionDoubleClic;
                 ConnectionDoubleClicEventHandler previous;
                 do {
                     previous = current;
                     ConnectionDoubleClicEventHandler reduced = (ConnectionDoubleClicEventHandler)Delegate.Remove(previous, value);
-                    current = Interlocked.CompareExchange(ref bmw, reduced, previous);
+                    current = Interlocked.CompareExchange(ref connectionDoubleClic, reduced, previous);
                 } while ((object)current != (object)previous);
             }
         }
 
         /// <summary>
-        /// Same pattern, backed by bmx.
+        /// Same pattern, backed by layoutWidthChanged.
         /// </summary>
         public event EventHandler LayoutWidthChanged {
             add {
-                EventHandler current = bmx;
+                EventHandler current = layoutWidthChanged;
                 EventHandler previous;
                 do {
                     previous = current;
                     EventHandler combined = (EventHandler)Delegate.Combine(previous, value);
-                    current = Interlocked.CompareExchange(ref bmx, combined, previous);
+                    current = Interlocked.CompareExchange(ref layoutWidthChanged, combined, previous);
                 } while ((object)current != (object)previous);
             }
             remove {
-                EventHandler current = bmx;
+                EventHandler current = layoutWidthChanged;
                 EventHandler previous;
                 do {
                     previous = current;
                     EventHandler reduced = (EventHandler)Delegate.Remove(previous, value);
-                    current = Interlocked.CompareExchange(ref bmx, reduced, previous);
+                    current = Interlocked.CompareExchange(ref layoutWidthChanged, reduced, previous);
                 } while ((object)current != (object)previous);
             }
         }
 
         /// <summary>
-        /// Same pattern, backed by bmy. It stays separate from bmx so width and height subscribers
+        /// Same pattern, backed by layoutHeightChanged. It stays separate from layoutWidthChanged so width and height subscribers
         /// are tracked apart.
         /// </summary>
         public event EventHandler LayoutHeightChanged {
             add {
-                EventHandler current = bmy;
+                EventHandler current = layoutHeightChanged;
                 EventHandler previous;
                 do {
                     previous = current;
                     EventHandler combined = (EventHandler)Delegate.Combine(previous, value);
-                    current = Interlocked.CompareExchange(ref bmy, combined, previous);
+                    current = Interlocked.CompareExchange(ref layoutHeightChanged, combined, previous);
                 } while ((object)current != (object)previous);
             }
             remove {
-                EventHandler current = bmy;
+                EventHandler current = layoutHeightChanged;
                 EventHandler previous;
                 do {
                     previous = current;
                     EventHandler reduced = (EventHandler)Delegate.Remove(previous, value);
-                    current = Interlocked.CompareExchange(ref bmy, reduced, previous);
+                    current = Interlocked.CompareExchange(ref layoutHeightChanged, reduced, previous);
                 } while ((object)current != (object)previous);
             }
         }
 
         /// <summary>
-        /// Same pattern, backed by bmz.
+        /// Same pattern, backed by innerControlDragDrop.
         /// </summary>
         public event DragEventHandler InnerControlDragDrop {
             add {
-                DragEventHandler current = bmz;
+                DragEventHandler current = innerControlDragDrop;
                 DragEventHandler previous;
                 do {
                     previous = current;
                     DragEventHandler combined = (DragEventHandler)Delegate.Combine(previous, value);
-                    current = Interlocked.CompareExchange(ref bmz, combined, previous);
+                    current = Interlocked.CompareExchange(ref innerControlDragDrop, combined, previous);
                 } while ((object)current != (object)previous);
             }
             remove {
-                DragEventHandler current = bmz;
+                DragEventHandler current = innerControlDragDrop;
                 DragEventHandler previous;
                 do {
                     previous = current;
                     DragEventHandler reduced = (DragEventHandler)Delegate.Remove(previous, value);
-                    current = Interlocked.CompareExchange(ref bmz, reduced, previous);
+                    current = Interlocked.CompareExchange(ref innerControlDragDrop, reduced, previous);
                 } while ((object)current != (object)previous);
             }
         }
 
         /// <summary>
-        /// Same pattern, backed by bna. It is kept apart from bmz so drop and drag-over handlers
+        /// Same pattern, backed by innerControlDragOver. It is kept apart from innerControlDragDrop so drop and drag-over handlers
         /// can be wired independently.
         /// </summary>
         public event DragEventHandler InnerControlDragOver {
             add {
-                DragEventHandler current = bna;
+                DragEventHandler current = innerControlDragOver;
                 DragEventHandler previous;
                 do {
                     previous = current;
                     DragEventHandler combined = (DragEventHandler)Delegate.Combine(previous, value);
-                    current = Interlocked.CompareExchange(ref bna, combined, previous);
+                    current = Interlocked.CompareExchange(ref innerControlDragOver, combined, previous);
                 } while ((object)current != (object)previous);
             }
             remove {
-                DragEventHandler current = bna;
+                DragEventHandler current = innerControlDragOver;
                 DragEventHandler previous;
                 do {
                     previous = current;
                     DragEventHandler reduced = (DragEventHandler)Delegate.Remove(previous, value);
-                    current = Interlocked.CompareExchange(ref bna, reduced, previous);
+                    current = Interlocked.CompareExchange(ref innerControlDragOver, reduced, previous);
                 } while ((object)current != (object)previous);
             }
         }

@@ -12,7 +12,7 @@ namespace ElnoRa.Data.Alridex.LayoutGamme;
 public partial class Layout : Panel
 {
     /// <summary>
-    /// Each event here keeps its handlers in a private delegate field (bnb through bng) and changes
+    /// Each event here keeps its handlers in a private delegate field (innerControlDragStart through resizingChanging) and changes
     /// that field with a compare-and-swap loop, so subscribing or unsubscribing from several
     /// threads at once never loses a handler.
     /// </summary>
@@ -22,7 +22,7 @@ public partial class Layout : Panel
         {
             // Read the field once. The loop below retries against this snapshot instead of
             // locking.
-            EventHandler current = bnb;
+            EventHandler current = innerControlDragStart;
             EventHandler previous;
             do
             {
@@ -30,7 +30,7 @@ public partial class Layout : Panel
                 // CompareExchange writes the combined delegate only if the field still holds the
                 // snapshot. It returns what the field held, so a mismatch means another thread
                 // changed it first and the loop tries again with that newer value.
-                current = Interlocked.CompareExchange(ref bnb, (EventHandler)Delegate.Combine(previous, value), previous);
+                current = Interlocked.CompareExchange(ref innerControlDragStart, (EventHandler)Delegate.Combine(previous, value), previous);
             }
             while (current != previous);
         }
@@ -39,160 +39,160 @@ public partial class Layout : Panel
         // last handler leaves the field null.
         remove
         {
-            EventHandler current = bnb;
+            EventHandler current = innerControlDragStart;
             EventHandler previous;
             do
             {
                 previous = current;
                 // Same retry rule as in add: the write only takes effect if no other thread
                 // replaced the field since it was read.
-                current = Interlocked.CompareExchange(ref bnb, (EventHandler)Delegate.Remove(previous, value), previous);
+                current = Interlocked.CompareExchange(ref innerControlDragStart, (EventHandler)Delegate.Remove(previous, value), previous);
             }
             while (current != previous);
         }
     }
 
     /// <summary>
-    /// Same lock-free pattern, over the field bnc.
+    /// Same lock-free pattern, over the field innerControlQueryContinueDrag.
     /// </summary>
     public event QueryContinueDragEventHandler InnerControlQueryContinueDrag
     {
         add
         {
-            QueryContinueDragEventHandler current = bnc;
+            QueryContinueDragEventHandler current = innerControlQueryContinueDrag;
             QueryContinueDragEventHandler previous;
             do
             {
                 previous = current;
-                current = Interlocked.CompareExchange(ref bnc, (QueryContinueDragEventHandler)Delegate.Combine(previous, value), previous);
+                current = Interlocked.CompareExchange(ref innerControlQueryContinueDrag, (QueryContinueDragEventHandler)Delegate.Combine(previous, value), previous);
             }
             while (current != previous);
         }
         remove
         {
-            QueryContinueDragEventHandler current = bnc;
+            QueryContinueDragEventHandler current = innerControlQueryContinueDrag;
             QueryContinueDragEventHandler previous;
             do
             {
                 previous = current;
-                current = Interlocked.CompareExchange(ref bnc, (QueryContinueDragEventHandler)Delegate.Remove(previous, value), previous);
+                current = Interlocked.CompareExchange(ref innerControlQueryContinueDrag, (QueryContinueDragEventHandler)Delegate.Remove(previous, value), previous);
             }
             while (current != previous);
         }
     }
 
     /// <summary>
-    /// Same lock-free pattern, over the field bnd.
+    /// Same lock-free pattern, over the field currentWorkstationChanged.
     /// </summary>
     public event EventHandler CurrentWorkstationChanged
     {
         add
         {
-            EventHandler current = bnd;
+            EventHandler current = currentWorkstationChanged;
             EventHandler previous;
             do
             {
                 previous = current;
-                current = Interlocked.CompareExchange(ref bnd, (EventHandler)Delegate.Combine(previous, value), previous);
+                current = Interlocked.CompareExchange(ref currentWorkstationChanged, (EventHandler)Delegate.Combine(previous, value), previous);
             }
             while (current != previous);
         }
         remove
         {
-            EventHandler current = bnd;
+            EventHandler current = currentWorkstationChanged;
             EventHandler previous;
             do
             {
                 previous = current;
-                current = Interlocked.CompareExchange(ref bnd, (EventHandler)Delegate.Remove(previous, value), previous);
+                current = Interlocked.CompareExchange(ref currentWorkstationChanged, (EventHandler)Delegate.Remove(previous, value), previous);
             }
             while (current != previous);
         }
     }
 
     /// <summary>
-    /// Same lock-free pattern, over the field bne.
+    /// Same lock-free pattern, over the field workstationDoubleClic.
     /// </summary>
     public event EventHandler OpenLayout
     {
         add
         {
-            EventHandler current = bne;
+            EventHandler current = workstationDoubleClic;
             EventHandler previous;
             do
             {
                 previous = current;
-                current = Interlocked.CompareExchange(ref bne, (EventHandler)Delegate.Combine(previous, value), previous);
+                current = Interlocked.CompareExchange(ref workstationDoubleClic, (EventHandler)Delegate.Combine(previous, value), previous);
             }
             while (current != previous);
         }
         remove
         {
-            EventHandler current = bne;
+            EventHandler current = workstationDoubleClic;
             EventHandler previous;
             do
             {
                 previous = current;
-                current = Interlocked.CompareExchange(ref bne, (EventHandler)Delegate.Remove(previous, value), previous);
+                current = Interlocked.CompareExchange(ref workstationDoubleClic, (EventHandler)Delegate.Remove(previous, value), previous);
             }
             while (current != previous);
         }
     }
 
     /// <summary>
-    /// Same lock-free pattern, over the field bnf.
+    /// Same lock-free pattern, over the field gripResizingChanged.
     /// </summary>
     public event GripResizingChangedEventHandler GripResizingChanged
     {
         add
         {
-            GripResizingChangedEventHandler current = bnf;
+            GripResizingChangedEventHandler current = gripResizingChanged;
             GripResizingChangedEventHandler previous;
             do
             {
                 previous = current;
-                current = Interlocked.CompareExchange(ref bnf, (GripResizingChangedEventHandler)Delegate.Combine(previous, value), previous);
+                current = Interlocked.CompareExchange(ref gripResizingChanged, (GripResizingChangedEventHandler)Delegate.Combine(previous, value), previous);
             }
             while (current != previous);
         }
         remove
         {
-            GripResizingChangedEventHandler current = bnf;
+            GripResizingChangedEventHandler current = gripResizingChanged;
             GripResizingChangedEventHandler previous;
             do
             {
                 previous = current;
-                current = Interlocked.CompareExchange(ref bnf, (GripResizingChangedEventHandler)Delegate.Remove(previous, value), previous);
+                current = Interlocked.CompareExchange(ref gripResizingChanged, (GripResizingChangedEventHandler)Delegate.Remove(previous, value), previous);
             }
             while (current != previous);
         }
     }
 
     /// <summary>
-    /// Same lock-free pattern, over the field bng. The cast after Combine or Remove is needed
+    /// Same lock-free pattern, over the field resizingChanging. The cast after Combine or Remove is needed
     /// because both return the base Delegate type.
     /// </summary>
     public event ResizingChangingEventHandler ResizingChanging
     {
         add
         {
-            ResizingChangingEventHandler current = bng;
+            ResizingChangingEventHandler current = resizingChanging;
             ResizingChangingEventHandler previous;
             do
             {
                 previous = current;
-                current = Interlocked.CompareExchange(ref bng, (ResizingChangingEventHandler)Delegate.Combine(previous, value), previous);
+                current = Interlocked.CompareExchange(ref resizingChanging, (ResizingChangingEventHandler)Delegate.Combine(previous, value), previous);
             }
             while (current != previous);
         }
         remove
         {
-            ResizingChangingEventHandler current = bng;
+            ResizingChangingEventHandler current = resizingChanging;
             ResizingChangingEventHandler previous;
             do
             {
                 previous = current;
-                current = Interlocked.CompareExchange(ref bng, (ResizingChangingEventHandler)Delegate.Remove(previous, value), previous);
+                current = Interlocked.CompareExchange(ref resizingChanging, (ResizingChangingEventHandler)Delegate.Remove(previous, value), previous);
             }
             while (current != previous);
         }

@@ -23,17 +23,17 @@ namespace ElnoRa.Data.Alridex.LayoutGamme
         private ConnectionCollection outgoingConnections = new ConnectionCollection();
 
         /// <summary>
-        /// Internal list of registered connections
+        /// Selected connections (SelectedConnections); a connection taken out of the layout leaves it
         /// </summary>
-        private ConnectionCollection registeredConnections = new ConnectionCollection();
+        private ConnectionCollection selectedConnections = new ConnectionCollection();
 
         /// <summary>
-        /// Internal list for workstations connections
+        /// Selected workstations (SelectedWorkstations)
         /// </summary>
-        private WorkstationCollection workstations = new WorkstationCollection();
+        private WorkstationCollection selectedWorkstations = new WorkstationCollection();
 
         /// <summary>
-        /// Internal list for startpoint connections
+        /// Selected start points (SelectedStartPoint)
         /// </summary>
         private StartPointCollection startPoints = new StartPointCollection();
 
@@ -43,28 +43,28 @@ namespace ElnoRa.Data.Alridex.LayoutGamme
         private Single scaleFactor = 1;
 
         /// <summary>
-        /// last mouse position X
+        /// Width of the layout (LayoutWidth); -1 until it is set
         /// </summary>
-        private int lastMousePositionX = -1;
+        private int layoutWidth = -1;
 
         /// <summary>
-        /// last mouse position Y
+        /// Height of the layout (LayoutHeight); -1 until it is set
         /// </summary>
-        private int lastMousePositionY = -1;
+        private int layoutHeight = -1;
 
         /// <summary>
-        /// the status bar message Initial position
+        /// Zoom in percent (Zoom)
         /// </summary>
-        private int statusBarPositionY = 100;
+        private int zoom = 100;
 
         /// <summary>
         /// event handler raised when a production tool is removed.
         /// </summary>
         public event ProductionToolingRemovedEventHandler ProductionToolingRemoved
         {
-            // The public event stores its handlers in bnh.
-            add { bnh += value; }
-            remove { bnh -= value; }
+            // The public event stores its handlers in productionToolingRemoved.
+            add { productionToolingRemoved += value; }
+            remove { productionToolingRemoved -= value; }
         }
 
         /// <summary>
@@ -72,20 +72,20 @@ namespace ElnoRa.Data.Alridex.LayoutGamme
         /// </summary>
         public event WorkstationCancelEventHandler WorkstationRemoving
         {
-            // The public event stores its handlers in bni.
-            add { bni += value; }
-            remove { bni -= value; }
+            // The public event stores its handlers in workstationRemoving.
+            add { workstationRemoving += value; }
+            remove { workstationRemoving -= value; }
         }
 
         /// <summary>
-        /// if the user change the visibility of the item
+        /// Whether several items can be selected at once (MultiSelect)
         /// </summary>
-        private bool infoHidden = true;
+        private bool multipleSelect = true;
 
         /// <summary>
-        /// The size of the current client area of the control.
+        /// Offset from the mouse to the resize grip while the layout is resized.
         /// </summary>
-        private Size newClientSize = Size.Empty;
+        private Size ptToGripSize = Size.Empty;
 
         #endregion
 
@@ -97,7 +97,7 @@ namespace ElnoRa.Data.Alridex.LayoutGamme
         public Layout()
         {
             // Retrieves (gets a reference to) the default instance of the DpiManager class.
-            blt = DpiManager.GetDefault();
+            dpiManager = DpiManager.GetDefault();
 
             // refresh when the outgoing connections change
             this.outgoingConnections.ListChanged += new ListChangedEventHandler(OutgoingConnections_ListChanged);
@@ -134,8 +134,8 @@ namespace ElnoRa.Data.Alridex.LayoutGamme
             // esure to be able to enter keyboard !
             this.TabStop = true;
 
-            // A WorkstationIcon is created once per layout and kept in bnj.
-            bnj = new WorkstationIcon();
+            // A WorkstationIcon is created once per layout and kept in workstationIcon.
+            workstationIcon = new WorkstationIcon();
 
             //Layout WorkstationS Registration
             this.ControlAdded += new System.Windows.Forms.ControlEventHandler(InnerControls_ControlAdded);
@@ -190,30 +190,30 @@ namespace ElnoRa.Data.Alridex.LayoutGamme
             if (workstation != null)
             {
                 // Marks the workstation as placed in the saved layout; removal sets it back to
-                // false unless bma is set.
+                // false unless resettingWorkstations is set.
                 workstation.WorkstationItem.WorkstationXmlSerialize.ShowOnLayout = true;
                 ((DevComponents.DotNetBar.BaseItem)workstation.WorkstationItem).Enabled = false;
 
                 //Add the workstation items to the workstation xml serialization object.
-                if (!blz.WorkstationList.Contains(workstation.WorkstationItem.WorkstationXmlSerialize))
+                if (!layoutXmlSerialize.WorkstationList.Contains(workstation.WorkstationItem.WorkstationXmlSerialize))
                 {
                     // The Contains check keeps a workstation from being listed twice in the saved
                     // layout when the same control is added again.
-                    blz.WorkstationList.Add(workstation.WorkstationItem.WorkstationXmlSerialize);
+                    layoutXmlSerialize.WorkstationList.Add(workstation.WorkstationItem.WorkstationXmlSerialize);
                 }
 
 
                 // handle the connector clicks
-                workstation.ConnectorClick += new ConnectorClickEventHandler(this.ConnectorClicked);
+                workstation.ConnectorClick += new ConnectorClickEventHandler(this.OnConnectionAdding);
 
                 //Handle the event when a production tooling is removed
-                workstation.ProductionToolingRemoved += new ProductionToolingRemovedEventHandler(Workstation_ProductionToolingRemoved);
+                workstation.ProductionToolingRemoved += new ProductionToolingRemovedEventHandler(OnProductionToolingRemoved);
 
                 // tell the startpoints that someone started dragging.
-                workstation.DragStart += new EventHandler(this.WorkstationDragStart);
+                workstation.DragStart += new EventHandler(this.OnInnerControlDragStart);
 
-                // Layout requests from a workstation are passed on through Workstation_OpenLayout.
-                workstation.OpenLayout += new EventHandler(this.Workstation_OpenLayout);
+                // Layout requests from a workstation are passed on through OnOpenLayout.
+                workstation.OpenLayout += new EventHandler(this.OnOpenLayout);
 
                 // Translate the workstation into the selected language
                 ElnoRa.SP_Traduction.TradControl(workstation);
@@ -226,7 +226,7 @@ namespace ElnoRa.Data.Alridex.LayoutGamme
                 if (startpoint != null)
                 {
                     // handle the connector clicks
-                    startpoint.ConnectorClick += new ConnectorClickEventHandler(this.ConnectorClicked);
+                    startpoint.ConnectorClick += new ConnectorClickEventHandler(this.OnConnectionAdding);
                 }
             }
         }
@@ -252,19 +252,19 @@ namespace ElnoRa.Data.Alridex.LayoutGamme
             if (workstation != null)
             {
                 //Remove the statio from the workstation collection
-                if (((Collection<Workstation>)this.workstations).Contains(workstation))
+                if (((Collection<Workstation>)this.selectedWorkstations).Contains(workstation))
                 {
-                    ((Collection<Workstation>)this.workstations).Remove(workstation);
+                    ((Collection<Workstation>)this.selectedWorkstations).Remove(workstation);
                 }
                 // Detaching these handlers keeps the layout from reacting to a workstation after
                 // it has left the layout.
-                workstation.ConnectorClick -= new ConnectorClickEventHandler(this.ConnectorClicked);
-                workstation.ProductionToolingRemoved -= new ProductionToolingRemovedEventHandler(Workstation_ProductionToolingRemoved);
-                workstation.DragStart -= new EventHandler(this.WorkstationDragStart);
-                workstation.OpenLayout -= new System.EventHandler(Workstation_OpenLayout);
-                // While bma is set, the saved layout data is left as it is, so the workstation
+                workstation.ConnectorClick -= new ConnectorClickEventHandler(this.OnConnectionAdding);
+                workstation.ProductionToolingRemoved -= new ProductionToolingRemovedEventHandler(OnProductionToolingRemoved);
+                workstation.DragStart -= new EventHandler(this.OnInnerControlDragStart);
+                workstation.OpenLayout -= new System.EventHandler(OnOpenLayout);
+                // While resettingWorkstations is set, the saved layout data is left as it is, so the workstation
                 // keeps its ShowOnLayout flag and its menu item stays disabled.
-                if (!bma)
+                if (!resettingWorkstations)
                 {
                     workstation.WorkstationItem.WorkstationXmlSerialize.ShowOnLayout = false;
                     ((DevComponents.DotNetBar.BaseItem)workstation.WorkstationItem).Enabled = true;
@@ -283,9 +283,9 @@ namespace ElnoRa.Data.Alridex.LayoutGamme
                     {
                         this.startPoints.Remove(startpoint);
                     }
-                    startpoint.ConnectorClick -= new ConnectorClickEventHandler(this.ConnectorClicked);
-                    // While bma is set, the start point's saved entry is kept in the layout data.
-                    if (!bma)
+                    startpoint.ConnectorClick -= new ConnectorClickEventHandler(this.OnConnectionAdding);
+                    // While resettingWorkstations is set, the start point's saved entry is kept in the layout data.
+                    if (!resettingWorkstations)
                     {
                         //Remove the obect from the start point xml serialize.
                         LayoutXmlSerialize.StartPointList.Remove(startpoint.StartPointXmlSerialize);
@@ -307,16 +307,16 @@ namespace ElnoRa.Data.Alridex.LayoutGamme
             {
                 // The value is written only when it differs, so setting LayoutWidth does not
                 // repeat the same update.
-                if (LayoutWidth != blz.Width)
+                if (LayoutWidth != layoutXmlSerialize.Width)
                 {
-                    LayoutWidth = blz.Width;
+                    LayoutWidth = layoutXmlSerialize.Width;
                 }
             }
             else if (e.PropertyName == "Height")
             {
-                if (LayoutHeight != blz.Height)
+                if (LayoutHeight != layoutXmlSerialize.Height)
                 {
-                    LayoutHeight = blz.Height;
+                    LayoutHeight = layoutXmlSerialize.Height;
                 }
             }
         }
@@ -365,9 +365,9 @@ namespace ElnoRa.Data.Alridex.LayoutGamme
                 this.Controls.SetChildIndex(innerControl, 0);
             }
 
-            // While bmd is set, no synchronous redraw happens on each move, so many changes can be
+            // While isScaling is set, no synchronous redraw happens on each move, so many changes can be
             // made without a repaint for each one.
-            if (!bmd)
+            if (!isScaling)
             {
                 // Refresh paints at once instead of waiting for the next paint message, so
                 // connections follow a control while it is being dragged.
@@ -380,8 +380,8 @@ namespace ElnoRa.Data.Alridex.LayoutGamme
         /// </summary>
         private void innerControl_SizeChanged(object sender, EventArgs e)
         {
-            // Same guard as for location changes: no redraw while bmd is set.
-            if (!bmd)
+            // Same guard as for location changes: no redraw while isScaling is set.
+            if (!isScaling)
             {
                 this.Refresh();
             }
@@ -428,11 +428,11 @@ namespace ElnoRa.Data.Alridex.LayoutGamme
             if (e.ListChangedType == ListChangedType.ItemDeleted || e.ListChangedType == ListChangedType.Reset)
             {
                 // start with the end of the list (what will always return the most recent activated link) - if we reach a link where the start or endpoint is connected to the invalidated control - we are ready.
-                for (int i = this.registeredConnections.Count - 1; i >= 0; i--)
+                for (int i = this.selectedConnections.Count - 1; i >= 0; i--)
                 {
                     // The list is walked from the end so that removing an entry does not shift the
                     // indexes still to be visited.
-                    Connection curCn = this.registeredConnections[i];
+                    Connection curCn = this.selectedConnections[i];
 
                     // if the connection has been taken away by the override of WorkstationCollection_ListChanged we remove them from the registered list to enable new connects
                     if (!outgoingConnections.Contains(curCn))
@@ -440,7 +440,7 @@ namespace ElnoRa.Data.Alridex.LayoutGamme
                         // A registered connection that is no longer among the outgoing connections
                         // is dropped here, or new connections between the same controls would stay
                         // blocked.
-                        this.registeredConnections.Remove(curCn);
+                        this.selectedConnections.Remove(curCn);
                     }
                 }
             }

@@ -19,10 +19,10 @@ namespace ElnoRa.Data.Alridex.LayoutGamme
 
         private void OnConnectionAdding(object sender, ConnectorEventArgs e)
         {
-            // A connection is built in two clicks: the first stores a pending Connection in blu
-            // and adds it to blv at once, the second finalizes it; blu is non-null only between
+            // A connection is built in two clicks: the first stores a pending Connection in connectionInstanceCreated
+            // and adds it to outgoingConnections at once, the second finalizes it; connectionInstanceCreated is non-null only between
             // those clicks.
-            if (blu == null)
+            if (connectionInstanceCreated == null)
             {
                 // Permet d'empêcher de sortir plusieurs chemins du poste de production qui n'est pas une étape
                 if (e.Connector.Control is Workstation workstation && workstation.WorkstationItem.WorkstationType.Type == WorkstationType.WsType.NotValutable)
@@ -32,9 +32,9 @@ namespace ElnoRa.Data.Alridex.LayoutGamme
                 // Permet d'empêcher de sortir plusieurs chemins d'un poste dont le chemin sortant est marqué OBL
                 if (e.Connector.Control is Workstation destination)
                 {
-                    // blv is indexed by workstation here, so the loop sees every connection
+                    // outgoingConnections is indexed by workstation here, so the loop sees every connection
                     // touching it; only those that start at it are checked for the WSP_OBL flag.
-                    foreach (var currentConnection in blv[destination])
+                    foreach (var currentConnection in outgoingConnections[destination])
                     {
                         if (currentConnection.StartConnector.Control != destination) continue;
                         // WSP_OBL is compared through its string form, so only a value printing as
@@ -45,14 +45,14 @@ namespace ElnoRa.Data.Alridex.LayoutGamme
                         }
                     }
                 }
-                blu = new Connection(e.Connector);
-                blv.Add(blu);
+                connectionInstanceCreated = new Connection(e.Connector);
+                outgoingConnections.Add(connectionInstanceCreated);
             }
             else
             {
                 // A second click on the pending start control is ignored and the pending
                 // connection stays open.
-                if (blu.StartConnector.Control == e.Connector.Control)
+                if (connectionInstanceCreated.StartConnector.Control == e.Connector.Control)
                 {
                     return;
                 }
@@ -62,11 +62,11 @@ namespace ElnoRa.Data.Alridex.LayoutGamme
                 if (!(e.Connector.Control is StartPoint))
                 {
                     // On ne peut pas avoir plusieurs étapes
-                    if (blu.StartConnector.Control is StartPoint)
+                    if (connectionInstanceCreated.StartConnector.Control is StartPoint)
                     {
                         // This cast assumes every non-StartPoint connector control is a
                         // Workstation; a different control type would give a null key.
-                        foreach (var currentConnection in blv[e.Connector.Control as Workstation])
+                        foreach (var currentConnection in outgoingConnections[e.Connector.Control as Workstation])
                         {
                             if (currentConnection.StartConnector.Control is StartPoint)
                             {
@@ -76,34 +76,34 @@ namespace ElnoRa.Data.Alridex.LayoutGamme
                     }
 
                     // Si le poste est un centre de charge, son prédécesseur doit être une étape
-                    if (e.Connector.Control is Workstation workstation && workstation.WorkstationViewRow.GetWorkstationType().Type == PartialWorkstationType.PartialWsType.Charge)
+                    if (e.Connector.Control is Workstation workstation && workstation.WorkstationViewRow.GetWorkstationType().Type == WorkstationType.WsType.Charge)
                     {
-                        if (!(blu.StartConnector.Control is StartPoint))
+                        if (!(connectionInstanceCreated.StartConnector.Control is StartPoint))
                         {
                             return;
                         }
                     }
 
                     // Empêcher la connexion d'un noeud de départ au meme noeud d'arrivée
-                    foreach (var currentConnection in blv[e.Connector.Control as Workstation])
+                    foreach (var currentConnection in outgoingConnections[e.Connector.Control as Workstation])
                     {
                         // Rejects a duplicate link with the same start and end; the pending
-                        // connection stays in blv until RemoveCurrentConnexion drops it.
-                        if (currentConnection.StartConnector.Control == blu.StartConnector.Control)
+                        // connection stays in outgoingConnections until RemoveCurrentConnexion drops it.
+                        if (currentConnection.StartConnector.Control == connectionInstanceCreated.StartConnector.Control)
                         {
                             return;
                         }
                     }
 
-                    ConnectionAddingEventArgs _ca = new ConnectionAddingEventArgs(blu.StartConnector, e.Connector);
-                    ConnectionAddedEventArgs _cae = new ConnectionAddedEventArgs(blu);
+                    ConnectionAddingEventArgs _ca = new ConnectionAddingEventArgs(connectionInstanceCreated.StartConnector, e.Connector);
+                    ConnectionAddedEventArgs _cae = new ConnectionAddedEventArgs(connectionInstanceCreated);
                     // Handlers of the adding event fill WsPathRow and ConnectionXmlSerialize on
                     // the args, so the event must be raised before Finalize reads them.
                     OnConnectionAdding(_ca);
-                    blu.Finalize(_ca.WsPathRow, _ca.ConnectionXmlSerialize, e.Connector);
-                    // Clearing blu before raising the added event lets a handler start a new
+                    connectionInstanceCreated.Finalize(_ca.WsPathRow, _ca.ConnectionXmlSerialize, e.Connector);
+                    // Clearing connectionInstanceCreated before raising the added event lets a handler start a new
                     // connection without it being taken as the second click of this one.
-                    blu = null;
+                    connectionInstanceCreated = null;
                     OnConnectionAdded(_cae);
                 }
             }
@@ -131,9 +131,9 @@ namespace ElnoRa.Data.Alridex.LayoutGamme
         private void ScanningBackGroundWithLines(System.Drawing.Graphics g, Color c)
         {
             Pen rp = new Pen(c, 1);
-            // Grid spacing is 25 pixels times bmc; with bmc = 2 lines fall every 50 pixels, the
+            // Grid spacing is 25 pixels times scaleFactor; with scaleFactor = 2 lines fall every 50 pixels, the
             // first at 25, so they sit midway between cell edges.
-            float step = 25 * bmc;
+            float step = 25 * scaleFactor;
 
             for (float i = step / 2; i <= Width; i += step)
             {
@@ -152,17 +152,17 @@ namespace ElnoRa.Data.Alridex.LayoutGamme
 
         private void DrawConnections(System.Drawing.Graphics g)
         {
-            foreach (var connection in blv)
+            foreach (var connection in outgoingConnections)
             {
                 // Sur le switch de modif du layout les connexions peuvent déjà être crées sans avoir été associées dans le tableau des nouvelles connexions --> bug dessin graphique
-                if (connection == null || blw == null) continue;
+                if (connection == null || selectedConnections == null) continue;
                 // Links whose start or end control is hidden are skipped, so collapsed items leave
                 // no dangling lines.
                 if (connection.StartConnector != null && !connection.StartConnector.Control.Visible) continue;
                 if (connection.EndConnector != null && !connection.EndConnector.Control.Visible) continue;
-                // The flag tells Draw whether the link is in blw, the set of new links that are
+                // The flag tells Draw whether the link is in selectedConnections, the set of new links that are
                 // shown greyed.
-                connection.Draw(g, blw.Contains(connection));
+                connection.Draw(g, selectedConnections.Contains(connection));
             }
         }
 
@@ -173,12 +173,12 @@ namespace ElnoRa.Data.Alridex.LayoutGamme
 
         private void RemoveCurrentConnexion()
         {
-            // Only a pending connection that is still in blv is removed; an already finalized one
+            // Only a pending connection that is still in outgoingConnections is removed; an already finalized one
             // is left alone.
-            if (blu != null && blv != null && blv.Contains(blu))
+            if (connectionInstanceCreated != null && outgoingConnections != null && outgoingConnections.Contains(connectionInstanceCreated))
             {
-                blv.Remove(blu);
-                blu = null;
+                outgoingConnections.Remove(connectionInstanceCreated);
+                connectionInstanceCreated = null;
                 Refresh();
             }
         }
@@ -189,25 +189,25 @@ namespace ElnoRa.Data.Alridex.LayoutGamme
             base.Dispose(disposing);
             // Handlers are detached after the base dispose, so events raised during base disposal
             // still reach them.
-            this.ControlRemoved -= Layout_ControlRemoved;
-            this.ControlAdded -= Layout_ControlAdded;
+            this.ControlRemoved -= InnerControls_ControlRemoved;
+            this.ControlAdded -= InnerControls_ControlAdded;
 
             // Dispose des connexions lors de la fermeture du layout
-            if (blv != null)
+            if (outgoingConnections != null)
             {
-                foreach (var con in blv)
+                foreach (var con in outgoingConnections)
                 {
                     // Each connection is disposed before the list is cleared so its drawing
                     // resources are released with the layout.
                     con.Dispose();
                 }
 
-                blv.ListChanged -= CnxCollectionChanged;
-                blv = null;
+                outgoingConnections.ListChanged -= OutgoingConnections_ListChanged;
+                outgoingConnections = null;
             }
 
             LayoutContainer = null;
-            bnj.Dispose();
+            workstationIcon.Dispose();
         }
 
         protected override void OnDragEnter(DragEventArgs drgevent)
@@ -237,7 +237,7 @@ namespace ElnoRa.Data.Alridex.LayoutGamme
                 Size originalSize = buttonItem.Icon.Size;
                 using (Bitmap bitMap = new Bitmap(originalSize.Width, originalSize.Height))
                 {
-                    using (Graphics graphics = Graphics.FromImage(bitMap))
+                    using (System.Drawing.Graphics graphics = System.Drawing.Graphics.FromImage(bitMap))
                     {
                         // The white fill gives the icon an opaque background in the cursor bitmap.
                         graphics.FillRectangle(Brushes.White, new Rectangle(0, 0, originalSize.Width, originalSize.Height));
@@ -246,8 +246,8 @@ namespace ElnoRa.Data.Alridex.LayoutGamme
 
                     // The hotspot is fixed at 16,16, the centre of a 32-pixel icon; other icon
                     // sizes shift it off centre.
-                    bmp = DynamicCursorManager.CreateCursor(bitMap, new Point(16, 16));
-                    Cursor.Current = bmp;
+                    previousCursor = DynamicCursorManager.CreateCursor(bitMap, new Point(16, 16));
+                    Cursor.Current = previousCursor;
                 }
             }
             else
@@ -260,15 +260,15 @@ namespace ElnoRa.Data.Alridex.LayoutGamme
         {
             // The cursor is reapplied on every drag-over because the system resets it during the
             // drag.
-            if (bmp != null) Cursor.Current = bmp;
+            if (previousCursor != null) Cursor.Current = previousCursor;
             base.OnDragOver(drgevent);
         }
 
         protected override void OnDragLeave(EventArgs e)
         {
             base.OnDragLeave(e);
-            if (bmp == null) return;
-            bmp = null;
+            if (previousCursor == null) return;
+            previousCursor = null;
             Cursor.Current = Cursors.Default;
         }
 
@@ -277,9 +277,9 @@ namespace ElnoRa.Data.Alridex.LayoutGamme
             base.OnPaintBackground(e);
             // Nothing beyond the base background is drawn while scaling.
             if (ScaleAction) return;
-            if (bmh) ScanningBackGroundWithLines(e.Graphics, Color.LightGray);
+            if (showGrid) ScanningBackGroundWithLines(e.Graphics, Color.LightGray);
 
-            if (bml == WorkflowMode.Write)
+            if (mode == WorkflowMode.Write)
             {
                 using (Pen resizePen = new Pen(Brushes.DarkGray, 3))
                 {
@@ -287,12 +287,12 @@ namespace ElnoRa.Data.Alridex.LayoutGamme
                     Point endR1 = Point.Empty;
                     Point beginR2 = Point.Empty;
                     Point endR2 = Point.Empty;
-                    // resizeOffset follows the mouse plus bmr, moved back 3 pixels to centre the
+                    // resizeOffset follows the mouse plus ptToGripSize, moved back 3 pixels to centre the
                     // 3-pixel pen on the pointer.
-                    Point resizeOffset = PointToClient(Control.MousePosition) + bmr - new Size(3, 3);
+                    Point resizeOffset = PointToClient(Control.MousePosition) + ptToGripSize - new Size(3, 3);
                     // The two thick lines mark the right and bottom edges; in a resize mode the
                     // moving edge follows the mouse instead of the panel size.
-                    switch (bmq)
+                    switch (resizeAction)
                     {
                         case ResizeAction.HResize:
                             beginR1 = new Point(Width - 3, 0);
@@ -331,17 +331,17 @@ namespace ElnoRa.Data.Alridex.LayoutGamme
 
         protected override void OnPaint(PaintEventArgs e)
         {
-            // bmb guards against re-entrant painting while connections are being drawn.
-            if (bmb) return;
+            // isPainting guards against re-entrant painting while connections are being drawn.
+            if (isPainting) return;
             if (ScaleAction) return;
-            bmb = true;
+            isPainting = true;
             base.OnPaint(e);
             // qualité du dessin
             e.Graphics.SmoothingMode = SmoothingMode.AntiAlias;
             e.Graphics.CompositingQuality = CompositingQuality.HighQuality;
             e.Graphics.InterpolationMode = InterpolationMode.HighQualityBicubic;
             DrawConnections(e.Graphics);
-            bmb = false;
+            isPainting = false;
         }
     }
 }

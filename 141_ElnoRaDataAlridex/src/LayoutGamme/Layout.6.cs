@@ -20,17 +20,16 @@ namespace ElnoRa.Data.Alridex.LayoutGamme
         {
             if (e.KeyData == Keys.Escape)
             {
-                CancelConnection();
+                RemoveCurrentConnexion();
             }
             // Delete is ignored while a mouse move is in progress, so items under an active drag
             // are not removed from beneath it.
             if (isMouseMove == false)
             {
-                if (workflowMode == WorkflowMode.Normal && e.KeyData == Keys.Delete)
+                if (mode == WorkflowMode.Normal && e.KeyData == Keys.Delete)
                 {
-                    // Every start point in startPoints is deleted, not only a selected subset,
-                    // because this list is also what OnMouseDown clears as the start point
-                    // selection.
+                    // startPoints holds the selected start points (SelectedStartPoint); they are
+                    // deleted with the selected workstations and connections.
                     if (selectedConnections.Count > 0 || selectedWorkstations.Count > 0 || startPoints.Count > 0)
                     {
                         //Layout workstation
@@ -97,7 +96,7 @@ namespace ElnoRa.Data.Alridex.LayoutGamme
             if (resizeAction == ResizeAction.Null)
             {
                 //---normal mode ---
-                if (workflowMode == WorkflowMode.Normal)
+                if (mode == WorkflowMode.Normal)
                 {
                     // The grip is a band about 3 pixels wide just inside the bottom edge: with
                     // Height 400 it matches Y from 396 to 398.
@@ -193,7 +192,7 @@ namespace ElnoRa.Data.Alridex.LayoutGamme
 
             bool gripResizing = false;
 
-            if (workflowMode == WorkflowMode.Normal)
+            if (mode == WorkflowMode.Normal)
             {
                 //resize the same layout
                 if (Cursor == Cursors.SizeNWSE)
@@ -235,7 +234,7 @@ namespace ElnoRa.Data.Alridex.LayoutGamme
                 resizeAction = ResizeAction.Null;
 
                 //MultiSelect
-                if (!(ModifierKeys == Keys.Control && (multipleSelect || workflowMode == WorkflowMode.Normal)))
+                if (!(ModifierKeys == Keys.Control && (multipleSelect || mode == WorkflowMode.Normal)))
                 {
                     //remove gene connection select.
                     selectedConnections.Clear();
@@ -297,10 +296,10 @@ namespace ElnoRa.Data.Alridex.LayoutGamme
                 // Compute size based on offset
                 Point point = e.Location + ptToGripSize;
 
-                // Converts pixels to layout units by dividing by _gridSize; with _gridSize 2 and
+                // Converts pixels to layout units by dividing by scaleFactor; with scaleFactor 2 and
                 // an edge at 801 px, the width becomes 400.5 rounded.
-                int newLayoutWidth = (int)ValvoNia.Base.Tools.Math.Round(point.X / _gridSize, false);
-                int newLayoutHeight = (int)ValvoNia.Base.Tools.Math.Round(point.Y / _gridSize, false);
+                int newLayoutWidth = (int)ValvoNia.Base.Tools.Math.Round(point.X / scaleFactor, false);
+                int newLayoutHeight = (int)ValvoNia.Base.Tools.Math.Round(point.Y / scaleFactor, false);
 
 
                 //--check size--
@@ -463,9 +462,9 @@ namespace ElnoRa.Data.Alridex.LayoutGamme
         {
             var X = point.X;
             var Y = point.Y;
-            // Snapping steps are 25 layout units, so with _gridSize 2 a point at X 130 snaps to
+            // Snapping steps are 25 layout units, so with scaleFactor 2 a point at X 130 snaps to
             // 150, the nearest multiple of 50.
-            var gs = 25f * _gridSize;
+            var gs = 25f * scaleFactor;
             var xg = (float)ValvoNia.Base.Tools.Math.Round(X / gs, false) * gs;
             var yg = (float)ValvoNia.Base.Tools.Math.Round(Y / gs, false) * gs;
 
@@ -476,15 +475,15 @@ namespace ElnoRa.Data.Alridex.LayoutGamme
         {
             // Adds a margin of 100 layout units past the far corner of every child control, kept
             // in pixels until the division below.
-            SizeF offSetSize = new SizeF(100 * _gridSize, 100 * _gridSize);
+            SizeF offSetSize = new SizeF(100 * scaleFactor, 100 * scaleFactor);
             Size minSize = new Size(MinWidth, MinHeight);
             foreach (Control ctrl in this.Controls)
             {
                 PointF ptCornerPos = new PointF(ctrl.Location.X + ctrl.Size.Width, ctrl.Location.Y + ctrl.Size.Height) + offSetSize;
 
-                // Divides by _gridSize to turn pixels into layout units, the same units as
+                // Divides by scaleFactor to turn pixels into layout units, the same units as
                 // MinWidth and LayoutWidth.
-                Point pt = Point.Round(new PointF(ptCornerPos.X / _gridSize, ptCornerPos.Y / _gridSize));
+                Point pt = Point.Round(new PointF(ptCornerPos.X / scaleFactor, ptCornerPos.Y / scaleFactor));
 
                 if (minSize.Width < pt.X)
                 {
@@ -503,7 +502,7 @@ namespace ElnoRa.Data.Alridex.LayoutGamme
         {
 
             //Delete all lines connected to startpoint
-            ConnectionCollection conns = startPointToConnectionCollection[startPoint];
+            ConnectionCollection conns = outgoingConnections[startPoint];
             // Walks from the end because DeleteConnection may remove entries from conns during the
             // loop.
             for (int index = conns.Count - 1; index >= 0; index--)
@@ -514,7 +513,7 @@ namespace ElnoRa.Data.Alridex.LayoutGamme
             // The start point is taken out of Controls before Dispose.
             this.Controls.Remove(startPoint);
             startPoint.Dispose();
-            // The map entry for this start point stays in startPointToConnectionCollection and is
+            // The map entry for this start point stays in outgoingConnections and is
             // only emptied here.
             conns.Clear();
         }

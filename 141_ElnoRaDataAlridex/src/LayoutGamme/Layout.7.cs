@@ -17,7 +17,7 @@ namespace ElnoRa.Data.Alridex.LayoutGamme
         {
             // Deleting is ignored while this flag is set or the workflow mode is anything but its
             // default value.
-            if (bmi || bml != default(WorkflowMode))
+            if (readOnly || mode != default(WorkflowMode))
                 return;
 
             if (workstationsItem.CanDelete)
@@ -31,13 +31,13 @@ namespace ElnoRa.Data.Alridex.LayoutGamme
                 {
                     // A pending connection that starts on this workstation is ended first, so it
                     // is not left pointing at a disposed control.
-                    if (blu != null)
-                        if (blu.StartConnector.Control == workstationsItem)
-                            boc();
+                    if (connectionInstanceCreated != null)
+                        if (connectionInstanceCreated.StartConnector.Control == workstationsItem)
+                            RemoveCurrentConnexion();
                     // Clears the parent link in the row before the control is removed and
                     // disposed.
                     workstationsItem.WorkstationViewRow.WsRow.WS_PID = DBNull.Value;
-                    var lists = blv[workstationsItem];
+                    var lists = outgoingConnections[workstationsItem];
                     // Walks backwards so that, if DeleteConnection shrinks this list, no entry is
                     // skipped.
                     for (var i = lists.Count - 1; i >= 0; i--)
@@ -57,9 +57,9 @@ namespace ElnoRa.Data.Alridex.LayoutGamme
         {
             // Same guard as DeleteWorkstation, so connections can't be removed on their own while
             // editing is blocked.
-            if (bmi || bml != default(WorkflowMode))
+            if (readOnly || mode != default(WorkflowMode))
                 return;
-            blv.Remove(connection);
+            outgoingConnections.Remove(connection);
             OnConnectionRemoved(new ConnectionRemovedEventArgs(connection));
             connection.Dispose();
         }
@@ -69,10 +69,10 @@ namespace ElnoRa.Data.Alridex.LayoutGamme
         /// </summary>
         public void ResetWorkstation()
         {
-            bma = true;
+            resettingWorkstations = true;
             foreach (var e in Controls) ((Control)e).Dispose();
             Controls.Clear();
-            bma = false;
+            resettingWorkstations = false;
         }
 
         /// <summary>
@@ -144,15 +144,15 @@ namespace ElnoRa.Data.Alridex.LayoutGamme
         private void ResizeWorkstation(float value)
         {
             // When this flag is set, the caller handles layout suspension and refresh itself.
-            if (!bmj)
+            if (!suspendPainting)
             {
-                bmd = true;
+                isScaling = true;
                 SuspendLayout();
             }
 
-            // The new factor is clamped to 0.1 to 4. For example, with bmc at 2 and value 3, v is
+            // The new factor is clamped to 0.1 to 4. For example, with scaleFactor at 2 and value 3, v is
             // 6, clamped to 4.
-            var v = bmc * value;
+            var v = scaleFactor * value;
             float scale;
 
             if (v > 4f)
@@ -162,18 +162,18 @@ namespace ElnoRa.Data.Alridex.LayoutGamme
 
             // Scale works relative to the current size, so only the ratio is applied. In the
             // example above, 4 / 2 = 2.
-            scale = v / bmc;
+            scale = v / scaleFactor;
             // A ratio of 1 changes nothing, so the call is skipped; a ratio of 0 is never applied.
             if (scale != 1 && scale != 0) Scale(new SizeF(scale, scale));
-            bmc = v;
+            scaleFactor = v;
 
             // Grid positions are recomputed after scaling so they agree with the new factor.
             for (var i = 0; i < Controls.Count; i++)
                 if (Controls[i] is IGridItem gw)
                     gw.UpdateGridLocation();
-            if (!bmj)
+            if (!suspendPainting)
             {
-                bmd = false;
+                isScaling = false;
                 ResumeLayout();
                 Refresh();
             }
@@ -183,25 +183,25 @@ namespace ElnoRa.Data.Alridex.LayoutGamme
         public Workstation AddWorkstation(WorkstationItem workstationItem, Point location, bool toolingListExpand,
             bool centerPoint)
         {
-            // The new item takes its parent from bmo, or has none when bmo is null.
-            if (bmo == null)
+            // The new item takes its parent from parentWorkstation, or has none when parentWorkstation is null.
+            if (parentWorkstation == null)
                 workstationItem.WorkstationViewRow.WsRow.WS_PID = DBNull.Value;
             else
-                workstationItem.WorkstationViewRow.WsRow.WS_PID = bmo.WorkstationViewRow.WS_ID;
+                workstationItem.WorkstationViewRow.WsRow.WS_PID = parentWorkstation.WorkstationViewRow.WS_ID;
 
-            var layout = new Workstation(workstationItem, 1.0f, bnj, ParentLayoutManager.CalledBySupervisor);
+            var layout = new Workstation(workstationItem, 1.0f, workstationIcon, ParentLayoutManager.CalledBySupervisor);
             if (centerPoint)
             {
-                // Centres on location using the unscaled size times bmc, because the scale is
-                // applied afterwards. For example, X 200, width 100 and bmc 0.5 give 175.
+                // Centres on location using the unscaled size times scaleFactor, because the scale is
+                // applied afterwards. For example, X 200, width 100 and scaleFactor 0.5 give 175.
                 layout.Location = new Point(
-                                      (int) ValvoNia.Base.Tools.Math.Round(location.X - layout.Size.Width * bmc / 2f, false),
-                                      (int) ValvoNia.Base.Tools.Math.Round(location.Y - layout.Size.Height * bmc / 2f, false));
+                                      (int) ValvoNia.Base.Tools.Math.Round(location.X - layout.Size.Width * scaleFactor / 2f, false),
+                                      (int) ValvoNia.Base.Tools.Math.Round(location.Y - layout.Size.Height * scaleFactor / 2f, false));
             }
             else
                 layout.Location = location;
 
-            layout.Scale(new SizeF(bmc, bmc));
+            layout.Scale(new SizeF(scaleFactor, scaleFactor));
 
             Controls.Add(layout);
             layout.SetXmlFilePos();
@@ -210,10 +210,10 @@ namespace ElnoRa.Data.Alridex.LayoutGamme
 
         public StartPoint AddStartPoint(StartPointXmlSerialize startPointXmlSerialize, Point location, bool centerPoint)
         {
-            if (bmo == null)
+            if (parentWorkstation == null)
                 startPointXmlSerialize.ParentId = 0;
             else
-                startPointXmlSerialize.ParentId = bmo.WorkstationViewRow.WS_ID.ToInt32(0);
+                startPointXmlSerialize.ParentId = parentWorkstation.WorkstationViewRow.WS_ID.ToInt32(0);
             StartPoint startPoint = null;
             // An existing StartPoint bound to the same object is reused rather than a second one
             // created.
@@ -227,13 +227,13 @@ namespace ElnoRa.Data.Alridex.LayoutGamme
             if (centerPoint)
             {
                 startPoint.Location = new Point(
-                                          (int) ValvoNia.Base.Tools.Math.Round(location.X - startPoint.Size.Width * bmc / 2f, false),
-                                          (int) ValvoNia.Base.Tools.Math.Round(location.Y - startPoint.Size.Height * bmc / 2f, false));
+                                          (int) ValvoNia.Base.Tools.Math.Round(location.X - startPoint.Size.Width * scaleFactor / 2f, false),
+                                          (int) ValvoNia.Base.Tools.Math.Round(location.Y - startPoint.Size.Height * scaleFactor / 2f, false));
             }
             else
                 startPoint.Location = location;
 
-            startPoint.Scale(new SizeF(bmc, bmc));
+            startPoint.Scale(new SizeF(scaleFactor, scaleFactor));
 
             Controls.Add(startPoint);
             startPoint.SetXmlFilePos();
@@ -258,10 +258,10 @@ namespace ElnoRa.Data.Alridex.LayoutGamme
             // Without a parent there is nothing to fit to, so the zoom stays at 100.
             if (Parent == null)
                 return 100;
-            // A 50-unit margin, scaled by bmc, is added. For example, a parent width of 800,
-            // maxWidth 1550 and bmc 1 give 800 / 1600 = 0.5, so the method returns 50.
-            var ratio = Parent.Width / (maxWidth + 50 * bmc);
-            var ratioHeight = Parent.Height / (totalHeight + 50 * bmc);
+            // A 50-unit margin, scaled by scaleFactor, is added. For example, a parent width of 800,
+            // maxWidth 1550 and scaleFactor 1 give 800 / 1600 = 0.5, so the method returns 50.
+            var ratio = Parent.Width / (maxWidth + 50 * scaleFactor);
+            var ratioHeight = Parent.Height / (totalHeight + 50 * scaleFactor);
             // Only zooms out. When the content already fits, the result stays at 100 percent.
             if (ratio < 1 || ratioHeight < 1)
                 return (int) ValvoNia.Base.Tools.Math.Round(Math.Min(ratio, ratioHeight) * 100, false);
@@ -271,9 +271,9 @@ namespace ElnoRa.Data.Alridex.LayoutGamme
 
         public void UnSelectAll(bool refresh = true)
         {
-            blx.Clear();
-            bly.Clear();
-            blw.Clear();
+            selectedWorkstations.Clear();
+            startPoints.Clear();
+            selectedConnections.Clear();
             // Callers doing several changes can pass false and refresh once.
             if (refresh)
                 Refresh();

@@ -13,7 +13,7 @@ namespace ElnoRa.Data.Alridex.LayoutGamme
             // clears the selection.
             if (workstation != null && !Controls.Contains(workstation)) return;
 
-            if (bmm == workstation) return;
+            if (currentWorkstation == workstation) return;
 
             // Earlier selections are cleared first, so after this call at most one workstation is
             // in SelectedWorkstations.
@@ -59,7 +59,7 @@ namespace ElnoRa.Data.Alridex.LayoutGamme
 
         public Connection GetConnection(int startId, int endId)
         {
-            foreach (Connection c in blv)
+            foreach (Connection c in outgoingConnections)
             {
                 // Temporary connections are never returned.
                 if (c.IsTempConnection) continue;

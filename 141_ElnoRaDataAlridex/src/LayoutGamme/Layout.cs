@@ -30,11 +30,11 @@ namespace ElnoRa.Data.Alridex.LayoutGamme {
 		// dpi class
 		private DpiManager dpiManager;
 		// The connections manager
-		private Connection connection;
+		private Connection connectionInstanceCreated;
 		// the attributes
 		private ElnoRa.Data.Alridex.LayoutGamme.Serialization.LayoutXmlSerialize layoutXmlSerialize;
-		private bool isMouseDown;
-		private bool isDragging;
+		private bool resettingWorkstations;
+		private bool isPainting;
 		private bool isScaling;
 		private bool showGrid;
 		private bool readOnly;
@@ -72,9 +72,9 @@ namespace ElnoRa.Data.Alridex.LayoutGamme {
 				// The MouseDown handler is moved from the old container to the new one, so a
 				// container is never subscribed twice.
 				if (layoutContainer != value) {
-					if (layoutContainer != null) layoutContainer.MouseDown -= LayoutContainer_MouseDown;
+					if (layoutContainer != null) layoutContainer.MouseDown -= OnMouseDown;
 					layoutContainer = value;
-					if (layoutContainer != null) layoutContainer.MouseDown += LayoutContainer_MouseDown;
+					if (layoutContainer != null) layoutContainer.MouseDown += OnMouseDown;
 				}
 			}
 		}
@@ -107,10 +107,10 @@ namespace ElnoRa.Data.Alridex.LayoutGamme {
 			set {
 				// Unsubscribe from the old serializer before replacing it, so its changes no
 				// longer reach this control.
-				if (layoutXmlSerialize != null) layoutXmlSerialize.PropertyChanged -= LayoutXmlSerialize_PropertyChanged;
+				if (layoutXmlSerialize != null) layoutXmlSerialize.PropertyChanged -= Control_PropertyChanged;
 				layoutXmlSerialize = value;
 				if (layoutXmlSerialize != null) {
-					layoutXmlSerialize.PropertyChanged += LayoutXmlSerialize_PropertyChanged;
+					layoutXmlSerialize.PropertyChanged += Control_PropertyChanged;
 					// The assignment happens after the new serializer is stored, because the
 					// LayoutWidth setter does nothing while layoutXmlSerialize is null. The setter
 					// then writes the same value back to the serializer.
@@ -127,7 +127,7 @@ namespace ElnoRa.Data.Alridex.LayoutGamme {
 		[DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
 		internal float ScaleFactor {
 			get {
-				return bmc;
+				return scaleFactor;
 			}
 		}
 		[Browsable(false)]
@@ -145,26 +145,26 @@ namespace ElnoRa.Data.Alridex.LayoutGamme {
 		[DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
 		public ConnectionCollection Connections {
 			get {
-				return blv;
+				return outgoingConnections;
 			}
 		}
 		[Browsable(false)]
 		[DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
 		public WorkstationCollection SelectedWorkstations {
-			get {return blx;}
+			get {return selectedWorkstations;}
 			// The selected workstation collection can be replaced as a whole, while the other
 			// selection collections are get-only.
-			set {blx = value;}
+			set {selectedWorkstations = value;}
 		}
 		[Browsable(false)]
 		[DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
 		public ConnectionCollection SelectedConnections {
-			get {return blw;}
+			get {return selectedConnections;}
 		}
 		[Browsable(false)]
 		[DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
 		public StartPointCollection SelectedStartPoint {
-			get {return bly;}
+			get {return startPoints;}
 		}
 		[Browsable(false)]
 		[DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
@@ -186,10 +186,10 @@ namespace ElnoRa.Data.Alridex.LayoutGamme {
 		[Description("Permet de définir s’il est possible de sélectionner plusieurs éléments en même temps.")]
 		public bool MultiSelect {
 			get {
-				return bmk;
+				return multipleSelect;
 			}
 			set {
-				bmk = value;
+				multipleSelect = value;
 			}
 		}
 		[Browsable(true)]
@@ -197,19 +197,19 @@ namespace ElnoRa.Data.Alridex.LayoutGamme {
 		[Description("Zoom du control ( 25 -> 400 ).")]
 		public int Zoom {
 			get {
-				return bmg;
+				return zoom;
 			}
 			set {
-				if (value != bmg) {
+				if (value != zoom) {
 					// The setter accepts 10 to 400 even though the description says 25 and MinZoom
 					// is 25; values outside 10..400 are ignored silently and the zoom stays
 					// unchanged.
 					if (value <= 400 && value >= 10) {
-						bmg = value;
-						// The ratio is relative to the current scale bmc, so the scaling routine
-						// receives a multiplier, not an absolute scale. Going from bmc = 1.0 to
+						zoom = value;
+						// The ratio is relative to the current scale scaleFactor, so the scaling routine
+						// receives a multiplier, not an absolute scale. Going from scaleFactor = 1.0 to
 						// Zoom = 150 passes 1.5.
-						default_ParentLayout_Scale(value / 100.0f / bmc);
+						ResizeWorkstation(value / 100.0f / scaleFactor);
 					}
 				}
 			}
@@ -219,17 +219,17 @@ namespace ElnoRa.Data.Alridex.LayoutGamme {
 		[Description("Largeur du layout.")]
 		public int LayoutWidth {
 			get {
-				return bmf;
+				return layoutWidth;
 			}
 			set {
 				// The size is only stored while a serializer is attached, so setting LayoutWidth
 				// before LayoutXmlSerialize has no effect.
-				if (layoutXmlSerialize != null && bmf != value) {
-					bmf = value;
+				if (layoutXmlSerialize != null && layoutWidth != value) {
+					layoutWidth = value;
 					// The control width is the layout width times the zoom percentage. For
 					// example, 2500 at Zoom 80 gives a width of 2000 pixels.
-					this.Width = (int)ValvoNia.Base.Tools.Math.Round(value * (double)bmg / 100.0d, false);
-					layoutXmlSerialize.Width = bmf;
+					this.Width = (int)ValvoNia.Base.Tools.Math.Round(value * (double)zoom / 100.0d, false);
+					layoutXmlSerialize.Width = layoutWidth;
 					OnLayoutWidthChanged();
 				}
 			}
@@ -239,15 +239,15 @@ namespace ElnoRa.Data.Alridex.LayoutGamme {
 		[Description("Hauteur du layout.")]
 		public int LayoutHeight {
 			get {
-				return bme;
+				return layoutHeight;
 			}
 			set {
-				if (layoutXmlSerialize != null && bme != value) {
-					bme = value;
+				if (layoutXmlSerialize != null && layoutHeight != value) {
+					layoutHeight = value;
 					// Same rule as the width, for example 1500 at Zoom 50 gives a height of 750
 					// pixels.
-					this.Height = (int)ValvoNia.Base.Tools.Math.Round(value * (double)bmg / 100.0d, false);
-					layoutXmlSerialize.Height = bme;
+					this.Height = (int)ValvoNia.Base.Tools.Math.Round(value * (double)zoom / 100.0d, false);
+					layoutXmlSerialize.Height = layoutHeight;
 					OnLayoutHeightChanged();
 				}
 			}
@@ -298,17 +298,17 @@ namespace ElnoRa.Data.Alridex.LayoutGamme {
 		private ConnectionRemovedEventHandler connectionRemoved;
 		private ConnectionDoubleClicEventHandler connectionDoubleClic;
 		private EventHandler currentWorkstationChanged;
-		private EventHandler layoutScaling;
-		private DragEventHandler workstationDragEnter;
-		private DragEventHandler workstationDragDrop;
-		private EventHandler workstationDragLeave;
-		private QueryContinueDragEventHandler workstationQueryContinueDrag;
+		private EventHandler workstationDoubleClic;
+		private DragEventHandler innerControlDragDrop;
+		private DragEventHandler innerControlDragOver;
+		private EventHandler innerControlDragStart;
+		private QueryContinueDragEventHandler innerControlQueryContinueDrag;
 		private EventHandler layoutWidthChanged;
 		private EventHandler layoutHeightChanged;
 		private GripResizingChangedEventHandler gripResizingChanged;
 		private ResizingChangingEventHandler resizingChanging;
 		private ProductionToolingRemovedEventHandler productionToolingRemoved;
-		private WorkstationCancelEventHandler workstationCancel;
+		private WorkstationCancelEventHandler workstationRemoving;
 		private WorkstationIcon workstationIcon;
 		public event ConnectionAddingEventHandler ConnectionAdding {
 			add {

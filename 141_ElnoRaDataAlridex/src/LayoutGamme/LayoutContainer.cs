@@ -15,7 +15,7 @@ namespace ElnoRa.Data.Alridex.LayoutGamme
 
         /// <summary>
         /// Last resize state reported by the child layout; OnPaint draws guide lines from it until
-        /// a state with ResizeAction.None arrives.
+        /// a state with ResizeAction.Null arrives.
         /// </summary>
         private GripResizingChangedEventArgs _childResizingState = null;
 
@@ -166,7 +166,7 @@ namespace ElnoRa.Data.Alridex.LayoutGamme
 
             if (this._childResizingState != null)
             {
-                if (this._childResizingState.ResizeAction != ResizeAction.None)
+                if (this._childResizingState.ResizeAction != ResizeAction.Null)
                 {
                     using (Pen linePen = new Pen(Brushes.DarkGray, 3))
                     {

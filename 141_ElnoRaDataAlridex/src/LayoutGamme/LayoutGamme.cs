@@ -115,7 +115,7 @@ namespace ElnoRa.Data.Alridex.LayoutGamme
                             Cells[i].Text = System.Math.Round(_workstationViewRow.WsRow.FWS_PDS.ToDouble(0.0),2, MidpointRounding.AwayFromZero).ToString();
                             // With the English unit setting the shown number gets a unit suffix;
                             // with other settings the bare number is shown.
-                            if (Param.Unite == Enums.Unite.English)
+                            if (Param.Unite == Unite.Imperial)
                             {
                                 Cells[i].Text += Cx.Ini._txt[14157] + _unitConverter.sLibUnit();
                             }
@@ -150,7 +150,7 @@ namespace ElnoRa.Data.Alridex.LayoutGamme
                         else if (column.DataFieldName == "FWS_LOAD_PDS")
                         {
                             Cells[i].Text = System.Math.Round(_workstationViewRow.WsRow.FWS_LOAD_PDS.ToDouble(0.0), 2, MidpointRounding.AwayFromZero).ToString();
-                            if (Param.Unite == Enums.Unite.English)
+                            if (Param.Unite == Unite.Imperial)
                             {
                                 Cells[i].Text += Cx.Ini._txt[14157] + _unitConverter.sLibUnit();
                             }

@@ -22,20 +22,20 @@ namespace ElnoRa.Data.Alridex.LayoutGamme;
 public partial class Workstation : PictureBox, IGridItem
 {
     #region Private fields
-    float actionCost = 175;
-    float executionWaitingTimeCost = 75;
-    float actionDuration = 30;
-    float executionWaitingTimeDuration = 20;
-    float transportTimeDuration = 8;
-    bool useFastMove = true;
+    float workstationWidth = 175;
+    float spaceY = 75;
+    float toolingBottomMargin = 30;
+    float toolingSpacing = 20;
+    float toolingMarginTop = 8;
+    bool bCanDeleteTooling = true;
     bool bCanOpen = true;
     PointF dragOffset = Point.Empty;
     ToolingCollection toolingCollection = new ToolingCollection();
     ToolingCollection tolingShowedCollection = new ToolingCollection();
     ConnectionCollection connectionCollection = new ConnectionCollection();
     string toolingBoxText = "Liste des\nOutils";
-    float contextBoxWidth = 205;
-    float circleWidth = 1F;
+    float controlHeight = 205;
+    float zoomLevel = 1F;
 
     Color backcolorHeading1 = Color.Gainsboro;
     Color forecolorHeading1 = Color.DarkGray;
@@ -47,10 +47,10 @@ public partial class Workstation : PictureBox, IGridItem
     Color forecolorHeading2 = Color.WhiteSmoke;
     Color backcolorContent = Color.White;
 
-    RectangleF contextBoxBounds = RectangleF.Empty;
-    Rectangle toolingBoxBounds = Rectangle.Empty;
-    float lastScale = -1F;
-    SizeF toolingBoxSize = SizeF.Empty;
+    RectangleF textBounds = RectangleF.Empty;
+    Rectangle imageBounds = Rectangle.Empty;
+    float imageOffset = -1F;
+    SizeF signalSize = SizeF.Empty;
 
     List<ButtonZone> buttonZones = new List<ButtonZone>();
     List<CheckBoxZone> checkBoxZones = new List<CheckBoxZone>();
@@ -67,132 +67,132 @@ public partial class Workstation : PictureBox, IGridItem
     internal Workstation(WorkstationItem workstationItem, float scale, WorkstationIcon workstationIconParam,
         bool isCalledBySupervisor = false)
     {
-        bpk = DpiManager.GetDefault();
+        dpiManager = DpiManager.GetDefault();
 
-        this.bsr = workstationIconParam;
-        this.bsg = isCalledBySupervisor;
+        this.manager = workstationIconParam;
+        this.isCalledBySupervisor = isCalledBySupervisor;
 
         #region Context menu
-        brl = new ButtonItem();
-        brl.Name = "bt_file";
-        brl.Icon = bsr.Document;
-        brl.Text = Traduction.TradWord( "Open the file" );
-        brl.Click += bt_file_Click;
+        openFileMenuItem = new ButtonItem();
+        openFileMenuItem.Name = "bt_file";
+        openFileMenuItem.Icon = manager.Document;
+        openFileMenuItem.Text = Traduction.TradWord( "Open the file" );
+        openFileMenuItem.Click += OnWorstationDoubleClick;
 
-        brm = new ButtonItem();
-        brm.Icon = bsr.Remove;
-        brm.Name = "bt_remove";
-        brm.Text = Traduction.TradWord( "Remove" );
-        brm.Click += bt_remove_Click;
+        removeMenuItem = new ButtonItem();
+        removeMenuItem.Icon = manager.Remove;
+        removeMenuItem.Name = "bt_remove";
+        removeMenuItem.Text = Traduction.TradWord( "Remove" );
+        removeMenuItem.Click += bt_remove_Click;
 
-        brn = new ButtonItem();
-        brn.Icon = bsr.ElnoRa_Data_LayoutGamme_Down;
-        brn.Visible = true;
-        brn.Name = "bt_view_cycle_detail";
-        brn.Text = Traduction.TradWord( "Show the tools" );
-        brn.Click += bt_collapse_ItemPanel_Click;
+        exMenuItem = new ButtonItem();
+        exMenuItem.Icon = manager.ElnoRa_Data_LayoutGamme_Down;
+        exMenuItem.Visible = true;
+        exMenuItem.Name = "bt_view_cycle_detail";
+        exMenuItem.Text = Traduction.TradWord( "Show the tools" );
+        exMenuItem.Click += bt_collapse_ItemPanel_Click;
 
-        bro = new ButtonItem();
-        bro.Icon = bsr.ElnoRa_Data_LayoutGamme_Up;
-        bro.Visible = false;
-        bro.Name = "bt_view_detail";
-        bro.Text = Traduction.TradWord( "Hide the tools" );
-        bro.Click += bt_view_detail_Click;
+        openMenuItem = new ButtonItem();
+        openMenuItem.Icon = manager.ElnoRa_Data_LayoutGamme_Up;
+        openMenuItem.Visible = false;
+        openMenuItem.Name = "bt_view_detail";
+        openMenuItem.Text = Traduction.TradWord( "Hide the tools" );
+        openMenuItem.Click += bt_view_detail_Click;
 
-        brp = new ButtonItem();
-        brp.Icon = bsr.MENUS_TOOLBARS___DATA_Tooling_cycles;
-        brp.Visible = false;
-        brp.Name = "bt_ToolingCycles";
-        brp.Text = Traduction.TradWord( "Tooling cycles" );
-        brp.Click += bt_ToolingCycles_Click;
+        toolingCyclesMenuItem = new ButtonItem();
+        toolingCyclesMenuItem.Icon = manager.MENUS_TOOLBARS___DATA_Tooling_cycles;
+        toolingCyclesMenuItem.Visible = false;
+        toolingCyclesMenuItem.Name = "bt_ToolingCycles";
+        toolingCyclesMenuItem.Text = Traduction.TradWord( "Tooling cycles" );
+        toolingCyclesMenuItem.Click += OnOpenLayout;
 
-        brq = new ButtonItem();
-        brq.BeginGroup = true;
-        brq.Icon = bsr.EditTime;
-        brq.Visible = false;
-        brq.Name = "bt_UpdateHourWs";
-        brq.Text = Traduction.TradWord( "Update the times" );
-        brq.Click += bt_UpdateHourWs_Click;
+        updateTimesMenuItem = new ButtonItem();
+        updateTimesMenuItem.BeginGroup = true;
+        updateTimesMenuItem.Icon = manager.EditTime;
+        updateTimesMenuItem.Visible = false;
+        updateTimesMenuItem.Name = "bt_UpdateHourWs";
+        updateTimesMenuItem.Text = Traduction.TradWord( "Update the times" );
+        updateTimesMenuItem.Click += OnEditWorkstationTimes;
 
-        brr = new ButtonItem();
-        brr.BeginGroup = true;
-        brr.Icon = Resources.Bookmark;
-        brr.Visible = false;
-        brr.Name = "bt_UpdateBookmarks";
-        brr.Text = Traduction.TradWord( "Bookmarks" );
-        brr.Click += bt_UpdateBookmarks_Click;
+        bookmarkMenuItem = new ButtonItem();
+        bookmarkMenuItem.BeginGroup = true;
+        bookmarkMenuItem.Icon = Resources.Bookmark;
+        bookmarkMenuItem.Visible = false;
+        bookmarkMenuItem.Name = "bt_UpdateBookmarks";
+        bookmarkMenuItem.Text = Traduction.TradWord( "Bookmarks" );
+        bookmarkMenuItem.Click += OnBookmark;
 
-        brs = new ButtonItem();
-        brs.BeginGroup = true;
-        brs.Icon = Resources.refresh;
-        brs.Visible = false;
-        brs.Name = "bt_refresh_ws";
-        brs.Text = Traduction.TradWord( "Refresh" );
-        brs.Click += bt_refresh_ws_Click;
+        refreshMenuItem = new ButtonItem();
+        refreshMenuItem.BeginGroup = true;
+        refreshMenuItem.Icon = Resources.refresh;
+        refreshMenuItem.Visible = false;
+        refreshMenuItem.Name = "bt_refresh_ws";
+        refreshMenuItem.Text = Traduction.TradWord( "Refresh" );
+        refreshMenuItem.Click += OnWsRefresh;
 
-        brk = new ButtonItem();
-        brk.PopupOpen += OnContextMenuPopupOpen;
-        brk.AutoExpandOnClick = true;
-        brk.AutoCollapseOnClick = true;
-        brk.Name = "bt_context_menu";
-        brk.Text = "";
+        buttonItem = new ButtonItem();
+        buttonItem.PopupOpen += OnContextMenuPopupOpen;
+        buttonItem.AutoExpandOnClick = true;
+        buttonItem.AutoCollapseOnClick = true;
+        buttonItem.Name = "bt_context_menu";
+        buttonItem.Text = "";
         // The submenu order sets the display order. BeginGroup on the time, bookmark and refresh
         // entries draws a separator before each of them.
-        brk.SubItems.AddRange( new BaseItem[] { brl, brm, brn, bro, brp, brq, brr, brs } );
+        buttonItem.SubItems.AddRange( new BaseItem[] { openFileMenuItem, removeMenuItem, exMenuItem, openMenuItem, toolingCyclesMenuItem, updateTimesMenuItem, bookmarkMenuItem, refreshMenuItem } );
 
-        brj = new ContextMenuBar();
-        brj.AntiAlias = true;
-        brj.Items.AddRange( new BaseItem[] { brk } );
-        brj.Location = new Point( 100, 180 );
-        brj.Name = "contextMenuBar";
+        menuContext = new ContextMenuBar();
+        menuContext.AntiAlias = true;
+        menuContext.Items.AddRange( new BaseItem[] { buttonItem } );
+        menuContext.Location = new Point( 100, 180 );
+        menuContext.Name = "menuContext";
         // The bar size goes through the DPI manager, so the menu follows the screen scaling.
-        brj.Size = bpk.Get( new Size( 281, 25 ) );
-        brj.Stretch = true;
-        brj.Style = eDotNetBarStyle.OfficeMobile2014;
-        brj.TabIndex = 0;
-        brj.TabStop = false;
-        brj.Text = "";
+        menuContext.Size = dpiManager.Get( new Size( 281, 25 ) );
+        menuContext.Stretch = true;
+        menuContext.Style = eDotNetBarStyle.OfficeMobile2014;
+        menuContext.TabIndex = 0;
+        menuContext.TabStop = false;
+        menuContext.Text = "";
         // Attaching the bar to this control opens the submenu on right-click.
-        brj.SetContextMenuEx( this, brk );
+        menuContext.SetContextMenuEx( this, buttonItem );
         #endregion
 
         #region Control zones
-        brx = new ZoneControlManager( this );
-        bry = new ElnoRa.ZoneControl.ZoneControl( brx );
-        brz = new ElnoRa.ZoneControl.ZoneControl( brx );
-        brx.ZoneControleCollection.Add( bry );
-        brx.ZoneControleCollection.Add( brz );
+        zoneControlManager = new ZoneControlManager( this );
+        zoneControl1 = new ElnoRa.ZoneControl.ZoneControl( zoneControlManager );
+        zoneControl2 = new ElnoRa.ZoneControl.ZoneControl( zoneControlManager );
+        zoneControlManager.ZoneControleCollection.Add( zoneControl1 );
+        zoneControlManager.ZoneControleCollection.Add( zoneControl2 );
 
-        bsa = new ButtonZone( brx );
-        bsa.Clic += OnExpandZoneClick;
-        bsa.Icon = bsr.ElnoRa_Data_LayoutGamme_Down;
-        bsa.IconOver = bsr.ElnoRa_Data_LayoutGamme_DownOver;
-        brx.ZoneControleCollection.Add( bsa );
+        buttonZoneMenu = new ButtonZone( zoneControlManager );
+        buttonZoneMenu.Clic += OnIconExpandClick;
+        buttonZoneMenu.Icon = manager.ElnoRa_Data_LayoutGamme_Down;
+        buttonZoneMenu.IconOver = manager.ElnoRa_Data_LayoutGamme_DownOver;
+        zoneControlManager.ZoneControleCollection.Add( buttonZoneMenu );
 
-        bsb = new ImageZone( brx, bsr.DotGreen.ToBitmap(), bsr.DotOrange.ToBitmap(), bsr.DotRed.ToBitmap() );
-        brx.ZoneControleCollection.Add( bsb );
+        checkBoxZone = new ImageZone( zoneControlManager, manager.DotGreen.ToBitmap(), manager.DotOrange.ToBitmap(), manager.DotRed.ToBitmap() );
+        zoneControlManager.ZoneControleCollection.Add( checkBoxZone );
 
-        bru = new SuperTooltip();
-        brt = new SuperTooltipInfo();
-        bru.SetSuperTooltip( bry.Provider, brt );
+        superTooltip = new SuperTooltip();
+        superTooltipInfo = new SuperTooltipInfo();
+        superTooltip.SetSuperTooltip( zoneControl1.Provider, superTooltipInfo );
 
-        brw = new SuperTooltip();
-        brw.MaximumWidth = 58;
-        brw.PositionBelowControl = false;
-        brv = new SuperTooltipInfo();
-        brw.SetSuperTooltip( brz.Provider, brv );
+        superTooltip2 = new SuperTooltip();
+        superTooltip2.MaximumWidth = 58;
+        superTooltip2.PositionBelowControl = false;
+        superTooltipInfo2 = new SuperTooltipInfo();
+        superTooltip2.SetSuperTooltip( zoneControl2.Provider, superTooltipInfo2 );
         #endregion
 
-        this.bql = workstationItem;
-        this.Icon = this.bql.Icon;
+        this.workstationItem = workstationItem;
+        this.Icon = this.workstationItem.Icon;
         this.Name = workstationItem.Name;
         this.Text = workstationItem.Text;
         this.Tag = workstationItem;
 
-        bpz = new Connector( this, ConnectorType.Up );
-        bqa = new Connector( this, ConnectorType.Down );
-        bqb = new Connector( this, ConnectorType.Right );
-        bqc = new Connector( this, ConnectorType.Left );
+        connectorUp = new Connector( this, ConnectorType.Up );
+        connectorDown = new Connector( this, ConnectorType.Down );
+        connectorRight = new Connector( this, ConnectorType.Right );
+        connectorLeft = new Connector( this, ConnectorType.Left );
 
         this.SetStyle( ControlStyles.Selectable, true );
         this.SetStyle( ControlStyles.SupportsTransparentBackColor, true );
@@ -212,16 +212,16 @@ public partial class Workstation : PictureBox, IGridItem
 
         // Subscribe before filling the collection, so the initial tools raise the same change
         // notifications as later additions.
-        this.toolingCollection.ListChanged += OnToolingCollectionListChanged;
-        foreach( WorkstationView.ToolingLink toolingLink in this.bql.WorkstationViewRow.ToolingLinkCollection )
+        this.toolingCollection.ListChanged += OnWorkStationToolingCheckBoxChanged;
+        foreach( WorkstationView.ToolingLink toolingLink in this.workstationItem.WorkstationViewRow.ToolingLinkCollection )
         {
             this.toolingCollection.Add( new ToolingItem( toolingLink.ToolingRow ) );
         }
         // These subscriptions keep the control in step with later edits to the item and its
         // tooling links.
-        this.bql.PropertyChanged += OnWorkstationItemPropertyChanged;
-        this.bql.WorkstationViewRow.ToolingLinkCollection.ListChanged += OnToolingLinkCollectionListChanged;
-        this.MouseDoubleClick += Workstation_MouseDoubleClick;
+        this.workstationItem.PropertyChanged += OnWorkstationItemPropertyChanged;
+        this.workstationItem.WorkstationViewRow.ToolingLinkCollection.ListChanged += OnWorkStationToolingCollectionChanged;
+        this.MouseDoubleClick += OnSizePositionChanged;
 
         // The expanded state is restored from the serialized workstation settings.
         this.Expand = workstationItem.WorkstationXmlSerialize.ToolingItemExpand;
@@ -244,7 +244,7 @@ public partial class Workstation : PictureBox, IGridItem
     {
         add
         {
-            WorkstationPopupOpenEventHandler current = bsp;
+            WorkstationPopupOpenEventHandler current = popupOpenEvent;
             WorkstationPopupOpenEventHandler previous;
             do
             {
@@ -252,13 +252,13 @@ public partial class Workstation : PictureBox, IGridItem
                 // Delegate.Combine with a null previous value returns just the new handler, so the
                 // first subscription needs no special case.
                 WorkstationPopupOpenEventHandler combined = (WorkstationPopupOpenEventHandler)Delegate.Combine( previous, value );
-                current = Interlocked.CompareExchange( ref bsp, combined, previous );
+                current = Interlocked.CompareExchange( ref popupOpenEvent, combined, previous );
             }
             while( !ReferenceEquals( current, previous ) );
         }
         remove
         {
-            WorkstationPopupOpenEventHandler current = bsp;
+            WorkstationPopupOpenEventHandler current = popupOpenEvent;
             WorkstationPopupOpenEventHandler previous;
             do
             {
@@ -266,7 +266,7 @@ public partial class Workstation : PictureBox, IGridItem
                 // Removing a handler that was never added returns the list unchanged, and removing
                 // the last one leaves the field null.
                 WorkstationPopupOpenEventHandler removed = (WorkstationPopupOpenEventHandler)Delegate.Remove( previous, value );
-                current = Interlocked.CompareExchange( ref bsp, removed, previous );
+                current = Interlocked.CompareExchange( ref popupOpenEvent, removed, previous );
             }
             while( !ReferenceEquals( current, previous ) );
         }
@@ -280,25 +280,25 @@ public partial class Workstation : PictureBox, IGridItem
     {
         add
         {
-            WorkstationEventHandler current = bsq;
+            WorkstationEventHandler current = wsRefreshEvent;
             WorkstationEventHandler previous;
             do
             {
                 previous = current;
                 WorkstationEventHandler combined = (WorkstationEventHandler)Delegate.Combine( previous, value );
-                current = Interlocked.CompareExchange( ref bsq, combined, previous );
+                current = Interlocked.CompareExchange( ref wsRefreshEvent, combined, previous );
             }
             while( !ReferenceEquals( current, previous ) );
         }
         remove
         {
-            WorkstationEventHandler current = bsq;
+            WorkstationEventHandler current = wsRefreshEvent;
             WorkstationEventHandler previous;
             do
             {
                 previous = current;
                 WorkstationEventHandler removed = (WorkstationEventHandler)Delegate.Remove( previous, value );
-                current = Interlocked.CompareExchange( ref bsq, removed, previous );
+                current = Interlocked.CompareExchange( ref wsRefreshEvent, removed, previous );
             }
             while( !ReferenceEquals( current, previous ) );
         }
@@ -319,54 +319,54 @@ public partial class Workstation : PictureBox, IGridItem
             // check.
             Layout layout = this.Parent as Layout;
 
-            brn.Visible = IsToolingBoxVisible();
+            exMenuItem.Visible = IsToolingBoxVisible();
             // Refresh is offered only when the workstation was created with isCalledBySupervisor
             // set.
-            brs.Visible = bsg;
+            refreshMenuItem.Visible = isCalledBySupervisor;
             
             // Removal needs both a writable layout and the per-workstation delete permission, and
             // it is shown only in Setting mode.
-            brm.Enabled = ! layout.ReadOnly && bCanDelete;
-            brm.Visible = layout.Mode == WorkflowMode.Setting;
+            removeMenuItem.Enabled = ! layout.ReadOnly && bCanDelete;
+            removeMenuItem.Visible = layout.Mode == WorkflowMode.Setting;
 
-            brl.Enabled = bCanOpen;
+            openFileMenuItem.Enabled = bCanOpen;
 
             // Tooling cycles apply only to reference and group-reference workstations.
-            brp.Visible = bql.WorkstationType.Type == WorkstationType.WsType.GroupRef || 
-                          bql.WorkstationType.Type == WorkstationType.WsType.Ref;
+            toolingCyclesMenuItem.Visible = workstationItem.WorkstationType.Type == WorkstationType.WsType.GroupRef || 
+                          workstationItem.WorkstationType.Type == WorkstationType.WsType.Ref;
 
-            brp.Enabled = bCanConfigureTooling;
+            toolingCyclesMenuItem.Enabled = bCanConfigureTooling;
 
             // Time editing is offered only in Production mode, outside the supervisor context, and
             // never for reference, group, start/stop, CQCD, undefined or inventory-read
             // workstations.
-            brq.Visible = layout.Mode == WorkflowMode.Production && 
-                bql.WorkstationType.Type != WorkstationType.WsType.GroupRef &&
-                bql.WorkstationType.Type != WorkstationType.WsType.Ref &&
-                   bql.WorkstationType.Type != WorkstationType.WsType.StartStop &&
-                   bql.WorkstationType.Type != WorkstationType.WsType.CQCD  &&
-                   bql.WorkstationType.Type != WorkstationType.WsType.NotDefined && 
-                   bql.WorkstationType.Type != WorkstationType.WsType.InventoryRead &&
-                   !this.bsg;
+            updateTimesMenuItem.Visible = layout.Mode == WorkflowMode.Production && 
+                workstationItem.WorkstationType.Type != WorkstationType.WsType.GroupRef &&
+                workstationItem.WorkstationType.Type != WorkstationType.WsType.Ref &&
+                   workstationItem.WorkstationType.Type != WorkstationType.WsType.StartStop &&
+                   workstationItem.WorkstationType.Type != WorkstationType.WsType.CQCD  &&
+                   workstationItem.WorkstationType.Type != WorkstationType.WsType.NotDefined && 
+                   workstationItem.WorkstationType.Type != WorkstationType.WsType.InventoryRead &&
+                   !this.isCalledBySupervisor;
             // Whether times can be saved is decided by the subscribers through the popup event
             // arguments, not by the workstation.
-            brq.Enabled = workstationPopupOpenEventArgs.CanSaveTimes;
+            updateTimesMenuItem.Enabled = workstationPopupOpenEventArgs.CanSaveTimes;
 
             // This uses the same type exclusions as time editing, but it requires the supervisor
             // context instead of excluding it.
             bool bCanManageBookmarks = layout.Mode == WorkflowMode.Production &&
-                bql.WorkstationType.Type != WorkstationType.WsType.GroupRef &&
-                bql.WorkstationType.Type != WorkstationType.WsType.Ref &&
-                   bql.WorkstationType.Type != WorkstationType.WsType.StartStop &&
-                   bql.WorkstationType.Type != WorkstationType.WsType.CQCD &&
-                   bql.WorkstationType.Type != WorkstationType.WsType.NotDefined &&
-                   bql.WorkstationType.Type != WorkstationType.WsType.InventoryRead &&
-                   this.bsg;
+                workstationItem.WorkstationType.Type != WorkstationType.WsType.GroupRef &&
+                workstationItem.WorkstationType.Type != WorkstationType.WsType.Ref &&
+                   workstationItem.WorkstationType.Type != WorkstationType.WsType.StartStop &&
+                   workstationItem.WorkstationType.Type != WorkstationType.WsType.CQCD &&
+                   workstationItem.WorkstationType.Type != WorkstationType.WsType.NotDefined &&
+                   workstationItem.WorkstationType.Type != WorkstationType.WsType.InventoryRead &&
+                   this.isCalledBySupervisor;
             // Bookmarks are shown whenever a parent layout manager exists in supervisor mode, but
             // they stay disabled unless the type rules allow them and BookmarkIndex is negative,
             // so a workstation that already has a bookmark cannot add another.
-            brr.Visible = layout.ParentLayoutManager != null && bsg;
-            brr.Enabled = bCanManageBookmarks && BookmarkIndex < 0;
+            bookmarkMenuItem.Visible = layout.ParentLayoutManager != null && isCalledBySupervisor;
+            bookmarkMenuItem.Enabled = bCanManageBookmarks && BookmarkIndex < 0;
         }
     }
 

@@ -48,11 +48,11 @@ namespace ElnoRa.Data.Alridex.LayoutGamme
 
         private bool CanEditWorkstationTime()
         {
-            return !(bql.WorkstationType.Type == WorkstationType.WsType.Lane
-                     || bql.WorkstationType.Type == WorkstationType.WsType.Node
-                     || bql.WorkstationType.Type == WorkstationType.WsType.Tools
-                     || bql.WorkstationType.Type == WorkstationType.WsType.Facility
-                     || bql.WorkstationType.Type == WorkstationType.WsType.Part);
+            return !(workstationItem.WorkstationType.Type == WorkstationType.WsType.Lane
+                     || workstationItem.WorkstationType.Type == WorkstationType.WsType.Node
+                     || workstationItem.WorkstationType.Type == WorkstationType.WsType.Tools
+                     || workstationItem.WorkstationType.Type == WorkstationType.WsType.Facility
+                     || workstationItem.WorkstationType.Type == WorkstationType.WsType.Part);
         }
 
         private void OnToolingCollectionChanged(object sender, ListChangedEventArgs e)
@@ -61,27 +61,27 @@ namespace ElnoRa.Data.Alridex.LayoutGamme
         }
 
         /// <summary>
-        /// Mirrors the workstation's tooling links into the item list bpw so both keep the same
+        /// Mirrors the workstation's tooling links into the item list toolingCollection so both keep the same
         /// order; an index in the event always refers to the same position in both.
         /// </summary>
         private void OnWorkStationToolingCollectionChanged(object sender, ListChangedEventArgs e)
         {
             if (e.ListChangedType == ListChangedType.ItemAdded)
             {
-                bpw.Add(new ToolingItem(bql.WorkstationViewRow.ToolingLinkCollection[e.NewIndex].ToolingRow));
+                toolingCollection.Add(new ToolingItem(workstationItem.WorkstationViewRow.ToolingLinkCollection[e.NewIndex].ToolingRow));
             }
             else if (e.ListChangedType == ListChangedType.ItemDeleted)
             {
                 // On deletion the link is already gone from the data, so only the mirror list can
                 // be read at NewIndex.
-                bpw.Remove(bpw[e.NewIndex]);
+                toolingCollection.Remove(toolingCollection[e.NewIndex]);
             }
             else if (e.ListChangedType == ListChangedType.ItemMoved)
             {
                 // A move is applied as remove then insert, rebuilding the item from the link now
                 // at NewIndex instead of reusing the old one.
-                bpw.Remove(bpw[e.OldIndex]);
-                bpw.Insert(e.NewIndex, new ToolingItem(bql.WorkstationViewRow.ToolingLinkCollection[e.NewIndex].ToolingRow));
+                toolingCollection.Remove(toolingCollection[e.OldIndex]);
+                toolingCollection.Insert(e.NewIndex, new ToolingItem(workstationItem.WorkstationViewRow.ToolingLinkCollection[e.NewIndex].ToolingRow));
             }
             else if (e.ListChangedType == ListChangedType.ItemChanged)
             {
@@ -92,15 +92,15 @@ namespace ElnoRa.Data.Alridex.LayoutGamme
                     if (e.PropertyDescriptor.Name == TOL_GrpFabEnabled)
                     {
                         ZoneControl.CheckBoxZone checkBoxTmp;
-                        checkBoxTmp = (CheckBoxZone)bsd[e.NewIndex];
+                        checkBoxTmp = (CheckBoxZone)checkBoxZones[e.NewIndex];
                         // The checkbox is shown only while the flag holds a value, so a flag set
                         // back to null hides it.
                         checkBoxTmp.Visible = GetCheckBoxVisibility(WorkstationViewRow.ToolingLinkCollection[e.NewIndex]);
                         if (checkBoxTmp.Visible)
                         {
-                            // The flag is stored as a value whose trimmed text is "1" when
+                            // The flag is stored as a value whose trimmed text is TOL_GrpFabEnabled_True ("x") when
                             // checked; any other text leaves it unchecked.
-                            checkBoxTmp.CheckedValue = WorkstationViewRow.ToolingLinkCollection[e.NewIndex].GrpFabEnabled.ToString().Trim() == "1";
+                            checkBoxTmp.CheckedValue = WorkstationViewRow.ToolingLinkCollection[e.NewIndex].GrpFabEnabled.ToString().Trim() == TOL_GrpFabEnabled_True;
                         }
                     }
                 }
@@ -115,7 +115,7 @@ namespace ElnoRa.Data.Alridex.LayoutGamme
                 return;
             MultiThreading.InvokeMethod(this, new MethodInvoker(delegate
             {
-                if (e.PropertyName == WorkstationViewRow.CPB_Code)
+                if (e.PropertyName == "CPB_Code")
                 {
                 }
             }));
@@ -128,15 +128,15 @@ namespace ElnoRa.Data.Alridex.LayoutGamme
             System.Drawing.Point point = new System.Drawing.Point(e.X, e.Y);
             // The title band opens the workstation, except over any of the four connection
             // anchors, which keep the click for linking.
-            if (!bqj.Contains(point) || bpz.AnchorZone.Contains(e.Location) || bqa.AnchorZone.Contains(e.Location)
-                || bqc.AnchorZone.Contains(e.Location) || bqb.AnchorZone.Contains(e.Location))
+            if (!headerBounds.Contains(point) || connectorUp.AnchorZone.Contains(e.Location) || connectorDown.AnchorZone.Contains(e.Location)
+                || connectorLeft.AnchorZone.Contains(e.Location) || connectorRight.AnchorZone.Contains(e.Location))
                 return;
 
             OnWorstationDoubleClick();
         }
 
         /// <summary>
-        /// Keeps one delete button in bsc and one checkbox in bsd per tooling link, at the same
+        /// Keeps one delete button in buttonZones and one checkbox in checkBoxZones per tooling link, at the same
         /// index as the link, so a click can find its row by index.
         /// </summary>
         private void OnWorkStationToolingCheckBoxChanged(object sender, ListChangedEventArgs e)
@@ -146,28 +146,28 @@ namespace ElnoRa.Data.Alridex.LayoutGamme
 
             if (e.ListChangedType == ListChangedType.ItemAdded)
             {
-                newButtonZone = new ButtonZone(brx);
+                newButtonZone = new ButtonZone(zoneControlManager);
 
                 var toolingItemIcon = newButtonZone;
-                toolingItemIcon.Icon = bsr.DeleteTooling;
-                toolingItemIcon.IconOver = bsr.DeleteTooling_Over;
+                toolingItemIcon.Icon = manager.DeleteTooling;
+                toolingItemIcon.IconOver = manager.DeleteTooling_Over;
                 toolingItemIcon.Clic += OnIconToolingClick;
-                toolingItemIcon.Visible = GetToolingIconVisibility(bql.WorkstationViewRow.ToolingLinkCollection[e.NewIndex]);
-                bsc.Insert(e.NewIndex, toolingItemIcon);
-                brx.ZoneControleCollection.Add(toolingItemIcon);
+                toolingItemIcon.Visible = GetToolingIconVisibility(workstationItem.WorkstationViewRow.ToolingLinkCollection[e.NewIndex]);
+                buttonZones.Insert(e.NewIndex, toolingItemIcon);
+                zoneControlManager.ZoneControleCollection.Add(toolingItemIcon);
 
 
-                newCheckBox = new CheckBoxZone(brx);
+                newCheckBox = new CheckBoxZone(zoneControlManager);
 
 
                 // Starts checked; when the flag has a value, the data change handler later sets
                 // the real state.
                 newCheckBox.CheckedValue = true;
-                newCheckBox.Visible = GetCheckBoxVisibility(bql.WorkstationViewRow.ToolingLinkCollection[e.NewIndex]);
+                newCheckBox.Visible = GetCheckBoxVisibility(workstationItem.WorkstationViewRow.ToolingLinkCollection[e.NewIndex]);
                 newCheckBox.Enabled = GetCheckBoxEnability();
                 newCheckBox.CheckedChanged += OnCheckBoxTimeGrpFabChanged;
-                bsd.Insert(e.NewIndex, newCheckBox);
-                brx.ZoneControleCollection.Add(newCheckBox);
+                checkBoxZones.Insert(e.NewIndex, newCheckBox);
+                zoneControlManager.ZoneControleCollection.Add(newCheckBox);
                 // Each added or removed row changes the tile height, so the anchors and size are
                 // recomputed.
                 SetPictureBoxLocation();
@@ -176,16 +176,16 @@ namespace ElnoRa.Data.Alridex.LayoutGamme
             {
                 // The zones are looked up by the event index before either list is changed, so
                 // both lookups refer to the same row.
-                newButtonZone = (ButtonZone)bsc[e.NewIndex];
+                newButtonZone = (ButtonZone)buttonZones[e.NewIndex];
 
-                brx.ZoneControleCollection.Remove(newButtonZone);
+                zoneControlManager.ZoneControleCollection.Remove(newButtonZone);
 
 
                 CheckBoxZone cbTrs;
-                cbTrs = (CheckBoxZone)bsd[e.NewIndex];
+                cbTrs = (CheckBoxZone)checkBoxZones[e.NewIndex];
 
 
-                bsc.Remove(newButtonZone);
+                buttonZones.Remove(newButtonZone);
 
                 // Handlers are detached before Dispose so a disposed zone cannot raise into this
                 // tile.
@@ -195,9 +195,9 @@ namespace ElnoRa.Data.Alridex.LayoutGamme
 
 
                 cbTrs.CheckedChanged -= OnCheckBoxTimeGrpFabChanged;
-                bsd.Remove(cbTrs);
+                checkBoxZones.Remove(cbTrs);
 
-                brx.ZoneControleCollection.Remove(cbTrs);
+                zoneControlManager.ZoneControleCollection.Remove(cbTrs);
                 cbTrs.Dispose();
                 SetPictureBoxLocation();
             }
@@ -210,7 +210,7 @@ namespace ElnoRa.Data.Alridex.LayoutGamme
         private bool GetToolingIconVisibility(ToolingLink toolingLinkRow)
         {
             Layout layout = Parent as Layout;
-            if (layout != null && !bsg)
+            if (layout != null && !isCalledBySupervisor)
             {
                 // In Read mode every delete button is shown; otherwise only links with displayed
                 // info get one.
@@ -223,13 +223,13 @@ namespace ElnoRa.Data.Alridex.LayoutGamme
 
         private bool GetCheckBoxVisibility(ToolingLink toolingLinkRow)
         {
-            return !toolingLinkRow.GrpFabEnabled.IsNullOrDbNull() && !bsg;
+            return !toolingLinkRow.GrpFabEnabled.IsNullOrDbNull() && !isCalledBySupervisor;
         }
 
         private bool GetCheckBoxEnability()
         {
             Layout layout = Parent as Layout;
-            if (layout != null && !bsg && layout.Mode == WorkflowMode.Setting)
+            if (layout != null && !isCalledBySupervisor && layout.Mode == WorkflowMode.Setting)
                 return true;
             return false;
         }
@@ -241,25 +241,25 @@ namespace ElnoRa.Data.Alridex.LayoutGamme
 
         private void OnIconToolingClick(object sender, EventArgs e)
         {
-            if (!bpr)
+            if (!bCanDeleteTooling)
                 return;
             int index;
             Layout layout = Parent as Layout;
             if (layout == null)
                 return;
-            index = this.bsc.IndexOf(sender as ButtonZone);
+            index = this.buttonZones.IndexOf(sender as ButtonZone);
             if (index < 0)
                 return;
             // In Read mode the tooling is removed from the row directly; in other modes the
             // removal is passed to the production handler with the tooling id.
             if (layout.Mode == WorkflowMode.Read)
             {
-                this.WorkstationViewRow.RemoveTooling(bpw[index].DataRow);
+                this.WorkstationViewRow.RemoveTooling(toolingCollection[index].DataRow);
                 this.Refresh();
                 return;
             }
 
-            OnProductionToolingRemoved(this, Convert.ToInt32(this.bpw[index].DataRow.TOL_ID));
+            OnProductionToolingRemoved(this, Convert.ToInt32(this.toolingCollection[index].DataRow.TOL_ID));
         }
 
         private void OnCheckBoxTimeGrpFabChanged(object sender, EventArgs e)
@@ -274,7 +274,7 @@ namespace ElnoRa.Data.Alridex.LayoutGamme
             layout = Parent as Layout;
             if (layout == null)
                 return;
-            index = bsd.IndexOf(cbTrs);
+            index = checkBoxZones.IndexOf(cbTrs);
             if (index < 0)
                 return;
             // The flag is written back only in Read mode; clicks in other modes change the box but
@@ -283,15 +283,15 @@ namespace ElnoRa.Data.Alridex.LayoutGamme
                 return;
             // A link whose flag is null never gets a value from the checkbox, matching the rule
             // that hides its box.
-            if (!bql.WorkstationViewRow.ToolingLinkCollection[index].GrpFabEnabled.IsNullOrDbNull())
+            if (!workstationItem.WorkstationViewRow.ToolingLinkCollection[index].GrpFabEnabled.IsNullOrDbNull())
             {
                 if (cbTrs.CheckedValue)
                 {
-                    bql.WorkstationViewRow.ToolingLinkCollection[index].GrpFabEnabled = TOL_GrpFabEnabled_True;
+                    workstationItem.WorkstationViewRow.ToolingLinkCollection[index].GrpFabEnabled = TOL_GrpFabEnabled_True;
                 }
                 else
                 {
-                    bql.WorkstationViewRow.ToolingLinkCollection[index].GrpFabEnabled = TOL_GrpFabEnabled_False;
+                    workstationItem.WorkstationViewRow.ToolingLinkCollection[index].GrpFabEnabled = TOL_GrpFabEnabled_False;
                 }
             }
         }
@@ -303,37 +303,37 @@ namespace ElnoRa.Data.Alridex.LayoutGamme
             float height;
 
 
-            // Height is the header plus title band, plus one row of bpp per tooling when expanded;
+            // Height is the header plus title band, plus one row of toolingSpacing per tooling when expanded;
             // e.g. 20 + 30 + 3 * 15 = 95.
-            height = bpo + bpn;
-            if (bqf)
-                height += bpw.Count * bpp;
-            bqe = height;
+            height = toolingBottomMargin + spaceY;
+            if (expand)
+                height += toolingCollection.Count * toolingSpacing;
+            controlHeight = height;
 
             SuspendLayout();
             // Rounds up so a fractional height never clips the last row.
-            Size = Size.Ceiling(new SizeF(bpl, height));
+            Size = Size.Ceiling(new SizeF(workstationWidth, height));
 
             // Inset by one pixel on each side so the border stays inside the client area.
-            bqi = new RectangleF(ClientRectangle.Location.X + 1, ClientRectangle.Location.Y + 1, ClientRectangle.Size.Width - 2, ClientRectangle.Size.Height - 2);
+            controlBounds = new RectangleF(ClientRectangle.Location.X + 1, ClientRectangle.Location.Y + 1, ClientRectangle.Size.Width - 2, ClientRectangle.Size.Height - 2);
 
-            bqj = new RectangleF(bqi.X, bqi.Y, bqi.Width, bpn);
-            bqk = new RectangleF(bqi.X, bqi.Y + bpn, bqi.Width, bpo - 1);
+            headerBounds = new RectangleF(controlBounds.X, controlBounds.Y, controlBounds.Width, spaceY);
+            toolingHeaderBounds = new RectangleF(controlBounds.X, controlBounds.Y + spaceY, controlBounds.Width, toolingBottomMargin - 1);
 
-            brh = bpk.GetX(6f) * bqn;
-            bri = new SizeF(bpk.GetX(16f) * bqn, bpk.GetY(16f) * bqn);
+            imageOffset = dpiManager.GetX(6f) * zoomLevel;
+            signalSize = new SizeF(dpiManager.GetX(16f) * zoomLevel, dpiManager.GetY(16f) * zoomLevel);
 
             middle = (ClientRectangle.X + ClientRectangle.Width) / 2f;
-            textMiddle = (bqj.Y + bqj.Height) / 2f;
+            textMiddle = (headerBounds.Y + headerBounds.Height) / 2f;
 
             // Left and right anchors sit centred on the title band; top and bottom anchors sit
             // centred across the width.
-            bqc.AnchorZone = new RectangleF(ClientRectangle.X, textMiddle - bpq / 2f, bpq, bpq);
+            connectorLeft.AnchorZone = new RectangleF(ClientRectangle.X, textMiddle - toolingMarginTop / 2f, toolingMarginTop, toolingMarginTop);
 
-            bqb.AnchorZone = new RectangleF(ClientRectangle.X + ClientSize.Width - bpq - 1f, textMiddle - bpq / 2f, bpq, bpq);
+            connectorRight.AnchorZone = new RectangleF(ClientRectangle.X + ClientSize.Width - toolingMarginTop - 1f, textMiddle - toolingMarginTop / 2f, toolingMarginTop, toolingMarginTop);
 
-            bpz.AnchorZone = new RectangleF(middle - bpq / 2f, ClientRectangle.Y, bpq, bpq);
-            bqa.AnchorZone = new RectangleF(middle - bpq / 2f, ClientRectangle.Y + ClientSize.Height - bpq - 1f, bpq, bpq);
+            connectorUp.AnchorZone = new RectangleF(middle - toolingMarginTop / 2f, ClientRectangle.Y, toolingMarginTop, toolingMarginTop);
+            connectorDown.AnchorZone = new RectangleF(middle - toolingMarginTop / 2f, ClientRectangle.Y + ClientSize.Height - toolingMarginTop - 1f, toolingMarginTop, toolingMarginTop);
 
             ResumeLayout();
 

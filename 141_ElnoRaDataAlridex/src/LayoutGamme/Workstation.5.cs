@@ -19,6 +19,7 @@ using SPC = ElnoRa.Data.Alridex;
 using ElnoRa.ZoneControl;
 
 using WorkstationView = NormeLin.Plm.WorkstationView;
+using ProgressMonitor = ValvoNia.Base.ProgressMonitor;
 
 namespace ElnoRa.Data.Alridex.LayoutGamme
 {
@@ -72,14 +73,14 @@ namespace ElnoRa.Data.Alridex.LayoutGamme
             {
                 if (layout.Mode == WorkflowMode.Design && this.nonEditString)
                 {
-                    graphics.FillRectangle(Brushes.White, this.leftAnchorConnector.AnchorZone);
-                    graphics.DrawRectangle(this.rectPen, this.leftAnchorConnector.AnchorZone.X, this.leftAnchorConnector.AnchorZone.Y, this.leftAnchorConnector.AnchorZone.Width, this.leftAnchorConnector.AnchorZone.Height);
-                    graphics.FillRectangle(Brushes.White, this.bottomAnchorConnector.AnchorZone);
-                    graphics.DrawRectangle(this.rectPen, this.bottomAnchorConnector.AnchorZone.X, this.bottomAnchorConnector.AnchorZone.Y, this.bottomAnchorConnector.AnchorZone.Width, this.bottomAnchorConnector.AnchorZone.Height);
-                    graphics.FillRectangle(Brushes.White, this.topAnchorConnector.AnchorZone);
-                    graphics.DrawRectangle(this.rectPen, this.topAnchorConnector.AnchorZone.X, this.topAnchorConnector.AnchorZone.Y, this.topAnchorConnector.AnchorZone.Width, this.topAnchorConnector.AnchorZone.Height);
-                    graphics.FillRectangle(Brushes.White, this.rightAnchorConnector.AnchorZone);
-                    graphics.DrawRectangle(this.rectPen, this.rightAnchorConnector.AnchorZone.X, this.rightAnchorConnector.AnchorZone.Y, this.rightAnchorConnector.AnchorZone.Width, this.rightAnchorConnector.AnchorZone.Height);
+                    graphics.FillRectangle(Brushes.White, this.connectorLeft.AnchorZone);
+                    graphics.DrawRectangle(this.rectPen, this.connectorLeft.AnchorZone.X, this.connectorLeft.AnchorZone.Y, this.connectorLeft.AnchorZone.Width, this.connectorLeft.AnchorZone.Height);
+                    graphics.FillRectangle(Brushes.White, this.connectorDown.AnchorZone);
+                    graphics.DrawRectangle(this.rectPen, this.connectorDown.AnchorZone.X, this.connectorDown.AnchorZone.Y, this.connectorDown.AnchorZone.Width, this.connectorDown.AnchorZone.Height);
+                    graphics.FillRectangle(Brushes.White, this.connectorUp.AnchorZone);
+                    graphics.DrawRectangle(this.rectPen, this.connectorUp.AnchorZone.X, this.connectorUp.AnchorZone.Y, this.connectorUp.AnchorZone.Width, this.connectorUp.AnchorZone.Height);
+                    graphics.FillRectangle(Brushes.White, this.connectorRight.AnchorZone);
+                    graphics.DrawRectangle(this.rectPen, this.connectorRight.AnchorZone.X, this.connectorRight.AnchorZone.Y, this.connectorRight.AnchorZone.Width, this.connectorRight.AnchorZone.Height);
                 }
             }
             List<Icon> imageList = new List<Icon>();
@@ -119,18 +120,18 @@ namespace ElnoRa.Data.Alridex.LayoutGamme
             {
                 if (!(this.workstationItem.ProgressValue is null))
                 {
-                    this.versionZoneControl.Bound = new RectangleF(
-                        this.dpiManager.GetX(10) * this.dpiInverseRatio,
-                        this.dpiManager.GetY(11) * this.dpiInverseRatio,
-                        this.dpiInverseRatio * dpiManager.GetX(25),
-                        this.progressBarHeight - this.dpiManager.GetY(20) * this.dpiInverseRatio);
+                    this.zoneControl2.Bound = new RectangleF(
+                        this.dpiManager.GetX(10) * this.zoomLevel,
+                        this.dpiManager.GetY(11) * this.zoomLevel,
+                        this.zoomLevel * dpiManager.GetX(25),
+                        this.spaceY - this.dpiManager.GetY(20) * this.zoomLevel);
 
                     progressMonitorData = this.workstationItem.ProgressValue;
                     progressMonitorData.Style = ProgressMonitor.ProgressStyle.VerticalPercent;
 
-                    using (Font font = new Font(this.Font.FontFamily, this.dpiManager.GetY(8) * this.dpiInverseRatio))
+                    using (Font font = new Font(this.Font.FontFamily, this.dpiManager.GetY(8) * this.zoomLevel))
                     {
-                        progressMonitorData.Draw(graphics, Rectangle.Round(this.versionZoneControl.Bound), font);
+                        progressMonitorData.Draw(graphics, Rectangle.Round(this.zoneControl2.Bound), font);
 
                         // The percentage text is added only when the gauge holds exactly one
                         // value. With several values, the gauge draws them without a caption.
@@ -143,7 +144,7 @@ namespace ElnoRa.Data.Alridex.LayoutGamme
                                 stringFormat.FormatFlags = StringFormatFlags.DirectionVertical;
                                 stringFormat.Trimming = StringTrimming.Character;
 
-                                graphics.DrawString(string.Format($"{ (float)progressMonitorData[0].FillValue }%"), font, System.Drawing.Brushes.Black, this.versionZoneControl.Bound, stringFormat);
+                                graphics.DrawString(string.Format($"{ (float)progressMonitorData[0].FillValue.Value }%"), font, System.Drawing.Brushes.Black, this.zoneControl2.Bound, stringFormat);
                             }
                         }
                     }
@@ -171,7 +172,7 @@ namespace ElnoRa.Data.Alridex.LayoutGamme
                     }
 
 
-                    Font font = new Font(this.Font.FontFamily, this.Font.SizeInPoints * this.dpiInverseRatio, FontStyle.Bold);
+                    Font font = new Font(this.Font.FontFamily, this.Font.SizeInPoints * this.zoomLevel, FontStyle.Bold);
                     SizeF size = graphics.MeasureString(quantityString, font);
 
                     // The quantity text sits just under the status icon row. When no icons are
@@ -179,14 +180,14 @@ namespace ElnoRa.Data.Alridex.LayoutGamme
                     float operationTypeHeight = this.controlBounds.Top + this.imageOffset;
                     if (imageList.Count > 0)
                     {
-                        operationTypeHeight += this.signalSize.Height + this.imageOffset - this.dpiManager.GetY(5) * this.dpiInverseRatio;
+                        operationTypeHeight += this.signalSize.Height + this.imageOffset - this.dpiManager.GetY(5) * this.zoomLevel;
                     }
 
-                    this.errorZoneControl.Bound = new RectangleF(
-                        this.workstationBounds.Right - this.dpiManager.GetX(65) * this.dpiInverseRatio,
+                    this.zoneControl1.Bound = new RectangleF(
+                        this.controlBounds.Right - this.dpiManager.GetX(65) * this.zoomLevel,
                         operationTypeHeight,
-                        this.dpiManager.GetX(60) * this.dpiInverseRatio,
-                        this.dpiManager.GetY(28) * this.dpiInverseRatio);
+                        this.dpiManager.GetX(60) * this.zoomLevel,
+                        this.dpiManager.GetY(28) * this.zoomLevel);
 
                     using (StringFormat stringFormat = new StringFormat())
                     {
@@ -198,7 +199,7 @@ namespace ElnoRa.Data.Alridex.LayoutGamme
                             brush = System.Drawing.Brushes.Red;
                         }
 
-                        graphics.DrawString(quantityString, font, brush, this.errorZoneControl.Bound, stringFormat);
+                        graphics.DrawString(quantityString, font, brush, this.zoneControl1.Bound, stringFormat);
                     }
                 }
             }
@@ -240,14 +241,14 @@ namespace ElnoRa.Data.Alridex.LayoutGamme
 
                 Point bounds = this.Location;
 
-                // The right edge plus a margin of 100 scaled by dpiInverseRatio. With a ratio of
+                // The right edge plus a margin of 100 scaled by zoomLevel. With a ratio of
                 // 1.5, a box at X=400 and width 120 gives x = 400 + 120 + 150 = 670. This is
                 // compared with layout.Width to decide whether the box overflows on the right.
-                x = bounds.X + this.Width + (int)ValvoNia.Base.Tools.Math.Round(100 * this.dpiInverseRatio, false);
+                x = bounds.X + this.Width + (int)ValvoNia.Base.Tools.Math.Round(100 * this.zoomLevel, false);
 
                 bounds = this.Location;
 
-                y = bounds.Y + this.Height + (int)ValvoNia.Base.Tools.Math.Round(100 * this.dpiInverseRatio, false);
+                y = bounds.Y + this.Height + (int)ValvoNia.Base.Tools.Math.Round(100 * this.zoomLevel, false);
 
                 bounds = this.Location;
 
@@ -333,7 +334,7 @@ namespace ElnoRa.Data.Alridex.LayoutGamme
                 }
 
 
-                // The snapped grid position is in scaled pixels. Dividing by dpiInverseRatio
+                // The snapped grid position is in scaled pixels. Dividing by zoomLevel
                 // stores it at unit scale, which is the inverse of the multiplication in
                 // GetXmlFilePos. With ratio 1.5, a grid point of (300, 150) is stored as (200,
                 // 100).
@@ -341,7 +342,7 @@ namespace ElnoRa.Data.Alridex.LayoutGamme
 
 
 
-                Point _new = Point.Round(new PointF(giuntura.X / this.dpiInverseRatio, giuntura.Y / this.dpiInverseRatio));
+                Point _new = Point.Round(new PointF(giuntura.X / this.zoomLevel, giuntura.Y / this.zoomLevel));
                 Point old = new Point(this.workstationItem.WorkstationXmlSerialize.X, this.workstationItem.WorkstationXmlSerialize.Y);
 
                 // The stored item is written only on a real change, so a repeated call with the
@@ -364,12 +365,12 @@ namespace ElnoRa.Data.Alridex.LayoutGamme
         }
 
         /// <summary>
-        /// Restores the screen position from the stored coordinates, scaled by dpiInverseRatio and
+        /// Restores the screen position from the stored coordinates, scaled by zoomLevel and
         /// rounded to whole pixels. It is the reverse of SetXmlFilePos.
         /// </summary>
         internal void GetXmlFilePos()
         {
-            PointF newLoc = new PointF(this.workstationItem.WorkstationXmlSerialize.X * this.dpiInverseRatio, this.workstationItem.WorkstationXmlSerialize.Y * this.dpiInverseRatio);
+            PointF newLoc = new PointF(this.workstationItem.WorkstationXmlSerialize.X * this.zoomLevel, this.workstationItem.WorkstationXmlSerialize.Y * this.zoomLevel);
 
             this.Location = Point.Round(newLoc);
 
@@ -386,9 +387,9 @@ namespace ElnoRa.Data.Alridex.LayoutGamme
             // whenever the control is reparented.
             for (int i = 0; i < this.workstationItem.WorkstationViewRow.ToolingLinkCollection.Count; i++)
             {
-                this.toolingButtonZones[i].Visible = this.IsToolingButtonVisible(this.workstationItem.WorkstationViewRow.ToolingLinkCollection[i]);
-                this.toolingCheckBoxZones[i].Visible = this.IsToolingCheckBoxVisible(this.workstationItem.WorkstationViewRow.ToolingLinkCollection[i]);
-                this.toolingCheckBoxZones[i].Enabled = this.IsToolingCheckBoxEnabled();
+                this.buttonZones[i].Visible = this.GetToolingIconVisibility(this.workstationItem.WorkstationViewRow.ToolingLinkCollection[i]);
+                this.checkBoxZones[i].Visible = this.GetCheckBoxVisibility(this.workstationItem.WorkstationViewRow.ToolingLinkCollection[i]);
+                this.checkBoxZones[i].Enabled = this.GetCheckBoxEnability();
             }
         }
 
@@ -418,21 +419,21 @@ namespace ElnoRa.Data.Alridex.LayoutGamme
 
                         // The anchors are tested in the order top, right, left, bottom. If zones
                         // overlap, only the first match fires.
-                        if (this.topAnchorConnector.AnchorZone.Contains(e.Location))
+                        if (this.connectorUp.AnchorZone.Contains(e.Location))
                         {
-                            OnConnectorClick(this.topAnchorConnector);
+                            OnConnectorClick(this.connectorUp);
                         }
-                        else if (this.rightAnchorConnector.AnchorZone.Contains(e.Location))
+                        else if (this.connectorRight.AnchorZone.Contains(e.Location))
                         {
-                            OnConnectorClick(this.rightAnchorConnector);
+                            OnConnectorClick(this.connectorRight);
                         }
-                        else if (this.leftAnchorConnector.AnchorZone.Contains(e.Location))
+                        else if (this.connectorLeft.AnchorZone.Contains(e.Location))
                         {
-                            OnConnectorClick(this.leftAnchorConnector);
+                            OnConnectorClick(this.connectorLeft);
                         }
-                        else if (this.bottomAnchorConnector.AnchorZone.Contains(e.Location))
+                        else if (this.connectorDown.AnchorZone.Contains(e.Location))
                         {
-                            OnConnectorClick(this.bottomAnchorConnector);
+                            OnConnectorClick(this.connectorDown);
                         }
                     }
 

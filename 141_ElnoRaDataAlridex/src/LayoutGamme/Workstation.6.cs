@@ -28,11 +28,11 @@ namespace ElnoRa.Data.Alridex.LayoutGamme
         protected override void OnMouseDown(MouseEventArgs e)
         {
             // Détermine s'il doit le focus
-            this.bqh = true;
+            this.mouseOver = true;
 
-            // Presses that hit an element of brx skip all selection and move handling here and
+            // Presses that hit an element of zoneControlManager skip all selection and move handling here and
             // only go to the base handler.
-            if (this.brx.HitTest(e.Location) == null)
+            if (this.zoneControlManager.HitTest(e.Location) == null)
             {
                 // Récupère le layout parent
                 Layout layout = this.Parent as Layout;
@@ -44,9 +44,9 @@ namespace ElnoRa.Data.Alridex.LayoutGamme
 
                 if (layout != null)
                 {
-                    // The tile's connection list is cached in bpy at press time; OnLocationChanged
+                    // The tile's connection list is cached in connectionCollection at press time; OnLocationChanged
                     // reads it to invalidate the old connector area while the tile moves.
-                    this.bpy = layout.Connections[this];
+                    this.connectionCollection = layout.Connections[this];
 
                     // Vérifie si le poste click est déjà sélectionné
                     alreadySelected = layout.SelectedWorkstations.Contains(this);
@@ -132,33 +132,33 @@ namespace ElnoRa.Data.Alridex.LayoutGamme
                     }
                 }
                 // Met à jour la position de click
-                if (this.bpv == Point.Empty)
+                if (this.dragOffset == Point.Empty)
                 {
                     // Vérifie si son clique sur les zones "connecteurs"
-                    if (!this.bpz.AnchorZone.Contains(e.Location))
+                    if (!this.connectorUp.AnchorZone.Contains(e.Location))
                     {
-                        if (!this.bqa.AnchorZone.Contains(e.Location))
+                        if (!this.connectorDown.AnchorZone.Contains(e.Location))
                         {
-                            if (!this.bqc.AnchorZone.Contains(e.Location))
+                            if (!this.connectorLeft.AnchorZone.Contains(e.Location))
                             {
-                                if (!this.bqb.AnchorZone.Contains(e.Location))
+                                if (!this.connectorRight.AnchorZone.Contains(e.Location))
                                 {
                                     // A press point is recorded only when the press misses all
                                     // four connector zones and falls inside the top band;
-                                    // otherwise bpv stays empty, so OnMouseMove neither moves the
+                                    // otherwise dragOffset stays empty, so OnMouseMove neither moves the
                                     // tile nor starts a drag.
                                     Point clickLocation = e.Location;
                                     // Vérifie que l'on ne click pas sur la zone de resizing
-                                    if (clickLocation.Y < this.ClientRectangle.Y + this.bpn)
+                                    if (clickLocation.Y < this.ClientRectangle.Y + this.spaceY)
                                     {
                                         // Met à jour l'emplacement du curseur de la souris
-                                        this.bpv = new Point(e.X, e.Y);
+                                        this.dragOffset = new Point(e.X, e.Y);
                                     }
                                     else
                                     {
                                         // This resets to empty so that a press below the band
                                         // leaves no stale move origin behind.
-                                        this.bpv = Point.Empty;
+                                        this.dragOffset = Point.Empty;
                                     }
                                 }
                             }
@@ -181,23 +181,23 @@ namespace ElnoRa.Data.Alridex.LayoutGamme
         protected override void OnLocationChanged(EventArgs e)
         {
             Layout lay = Parent as Layout;
-            if (lay != null && this.bpy.Count > 0)
+            if (lay != null && this.connectionCollection.Count > 0)
             {
                 // Récupère la rectangle à mettre a jour
                 Rectangle oldConns = Rectangle.Empty;
 
                 // Parcourt les connexions du poste
-                for (int i = 0; i < this.bpy.Count; i++)
+                for (int i = 0; i < this.connectionCollection.Count; i++)
                 {
                     // Rectangle.Empty serves as the "no union yet" marker, so the first
                     // connection's rectangle is taken as it is rather than joined with the origin.
                     if (oldConns == Rectangle.Empty)
                     {
-                        oldConns = Rectangle.Round(this.bpy[i].GetUpdateRectangle());
+                        oldConns = Rectangle.Round(this.connectionCollection[i].GetUpdateRectangle());
                     }
                     else
                     {
-                        oldConns = Rectangle.Union(oldConns, Rectangle.Round(this.bpy[i].GetUpdateRectangle()));
+                        oldConns = Rectangle.Union(oldConns, Rectangle.Round(this.connectionCollection[i].GetUpdateRectangle()));
                     }
                 }
 
@@ -221,18 +221,18 @@ namespace ElnoRa.Data.Alridex.LayoutGamme
         /// <param name="e"></param>
         protected override void OnMouseUp(MouseEventArgs e)
         {
-            if (this.brx != null)
+            if (this.zoneControlManager != null)
             {
-                if (this.brx.HitTest(e.Location) == null)
+                if (this.zoneControlManager.HitTest(e.Location) == null)
                 {
                     // Reset la position du curseur de la souris lors d'un click
-                    this.bpv = Point.Empty;
+                    this.dragOffset = Point.Empty;
                     // The position is saved only when the release lands outside every hit-test
-                    // element of brx, which is also when the move origin is cleared.
+                    // element of zoneControlManager, which is also when the move origin is cleared.
                     this.SetXmlFilePos();
                 }
             }
-            this.bqh = true;
+            this.mouseOver = true;
             base.OnMouseUp(e);
         }
 
@@ -246,35 +246,35 @@ namespace ElnoRa.Data.Alridex.LayoutGamme
             Layout layout = this.Parent as Layout;
 
             base.OnMouseMove(e);
-            this.bqh = true;
+            this.mouseOver = true;
 
             if (!layout.ReadOnly)
             {
                 if (layout.Mode == WorkflowMode.Plant)
                 {
                     // Vérifie que la sourie est sur une zone sensible
-                    RectangleF rectK = this.bpz.AnchorZone;
+                    RectangleF rectK = this.connectorUp.AnchorZone;
                     if (rectK.Contains(e.Location))
                     {
                         this.Cursor = Cursors.Cross;
                     }
                     else
                     {
-                        rectK = this.bqa.AnchorZone;
+                        rectK = this.connectorDown.AnchorZone;
                         if (rectK.Contains(e.Location))
                         {
                             this.Cursor = Cursors.Cross;
                         }
                         else
                         {
-                            rectK = this.bqb.AnchorZone;
+                            rectK = this.connectorRight.AnchorZone;
                             if (rectK.Contains(e.Location))
                             {
                                 this.Cursor = Cursors.Cross;
                             }
                             else
                             {
-                                rectK = this.bqc.AnchorZone;
+                                rectK = this.connectorLeft.AnchorZone;
                                 if (rectK.Contains(e.Location))
                                 {
                                     this.Cursor = Cursors.Cross;
@@ -283,25 +283,25 @@ namespace ElnoRa.Data.Alridex.LayoutGamme
                                 {
                                     Point cur = e.Location;
 
-                                    // The band above ClientRectangle.Y + bpn acts as the handle:
-                                    // it shows the move cursor and sets bqg, while the area below
+                                    // The band above ClientRectangle.Y + spaceY acts as the handle:
+                                    // it shows the move cursor and sets startDragMove, while the area below
                                     // it shows the plain arrow.
-                                    if (cur.Y < this.ClientRectangle.Y + this.bpn)
+                                    if (cur.Y < this.ClientRectangle.Y + this.spaceY)
                                     {
-                                        this.bqg = true;
+                                        this.startDragMove = true;
                                         this.Cursor = Cursors.SizeAll;
                                     }
                                     else
                                     {
-                                        this.bqg = false;
+                                        this.startDragMove = false;
                                         this.Cursor = Cursors.Arrow;
                                     }
 
                                     // Vérifie que le début d'un drag&drop n'a pas déjà été envoyé
-                                    if (this.bpv != Point.Empty)
+                                    if (this.dragOffset != Point.Empty)
                                     {
                                         // Met à jour les positions en X et Y du curseur de la souris
-                                        this.Location = Point.Round(new PointF(this.Location.X + (e.X - this.bpv.X), this.Location.Y + (e.Y - this.bpv.Y)));
+                                        this.Location = Point.Round(new PointF(this.Location.X + (e.X - this.dragOffset.X), this.Location.Y + (e.Y - this.dragOffset.Y)));
                                     }
                                 }
                             }
@@ -312,23 +312,23 @@ namespace ElnoRa.Data.Alridex.LayoutGamme
                 {
                     // Outside plant mode there are no connector cursors and no moving, and only
                     // Production mode can start a drag.
-                    this.bqg = false;
+                    this.startDragMove = false;
                     this.Cursor = Cursors.Arrow;
 
-                    if (this.bpv != Point.Empty && layout.Mode == WorkflowMode.Production)
+                    if (this.dragOffset != Point.Empty && layout.Mode == WorkflowMode.Production)
                     {
                         // Squared distance between the current pointer and the recorded press
                         // point; with the press at (10,10) and the pointer at (13,14), this gives
                         // 9 + 16 = 25, so the distance is 5 and no drag starts yet, because the
                         // test is strictly greater than 5.
-                        double ab = Math.Pow((e.X - this.bpv.X), 2) + Math.Pow((e.Y - this.bpv.Y), 2);
+                        double ab = Math.Pow((e.X - this.dragOffset.X), 2) + Math.Pow((e.Y - this.dragOffset.Y), 2);
                         if ((float)Math.Sqrt(ab) > 5)
                         {
                             OnDragStart();
 
                             // Clearing the press point here means one press raises the drag start
                             // at most once, since the guard above needs a non-empty point.
-                            this.bpv = Point.Empty;
+                            this.dragOffset = Point.Empty;
                         }
                     }
                 }
@@ -343,27 +343,27 @@ namespace ElnoRa.Data.Alridex.LayoutGamme
         }
         protected virtual void OnDragStart()
         {
-            if (bsh != null)
+            if (dragStart != null)
             {
-                // Listeners of bsh receive this tile as the sender with empty args.
-                bsh(this, new EventArgs());
+                // Listeners of dragStart receive this tile as the sender with empty args.
+                dragStart(this, new EventArgs());
             }
         }
         protected virtual void OnOpenLayout()
         {
-            if (bsl != null)
+            if (openLayout != null)
             {
-                bsl(this, new EventArgs());
+                openLayout(this, new EventArgs());
             }
         }
         protected virtual void OnProductionToolingRemoved(Workstation workstation, int tolId)
         {
-            if (bso != null)
+            if (toolingRemovedEvent != null)
             {
                 // The event args take this tile and read the Ctrl state at raise time rather than
                 // from the workstation parameter, so the handler can tell a Ctrl-held removal
                 // apart.
-                bso(this, new ProductionToolingRemovedEventArgs(this, tolId, (Control.ModifierKeys == Keys.Control)));
+                toolingRemovedEvent(this, new ProductionToolingRemovedEventArgs(this, tolId, (Control.ModifierKeys == Keys.Control)));
             }
         }
 
@@ -373,7 +373,7 @@ namespace ElnoRa.Data.Alridex.LayoutGamme
         /// <param name="e">Informations de l'évènement</param>
         protected override void OnMouseEnter(EventArgs e)
         {
-            this.bqh = true;
+            this.mouseOver = true;
             base.OnMouseEnter(e);
         }
 
@@ -388,9 +388,9 @@ namespace ElnoRa.Data.Alridex.LayoutGamme
             
             Layout layout;
             // Annulation actions du poste en cours
-            this.bqg = false;
-            // bqh is cleared only on leave; every other mouse event sets it again.
-            this.bqh = false;
+            this.startDragMove = false;
+            // mouseOver is cleared only on leave; every other mouse event sets it again.
+            this.mouseOver = false;
             // Récupère le layout parent
             layout = this.Parent as Layout;
             // Actualisation graphique
@@ -412,19 +412,19 @@ namespace ElnoRa.Data.Alridex.LayoutGamme
         protected override void OnPaint(PaintEventArgs e)
         {
             Layout layout = this.Parent as Layout;
-            // bqm guards against reentry: a paint that starts while this tile is already painting
+            // isPainting guards against reentry: a paint that starts while this tile is already painting
             // is dropped. Nothing is painted while the layout is in a scale action.
-            if (this.bqm == false)
+            if (this.isPainting == false)
             {
                 if (layout != null)
                 {
                     if (!layout.ScaleAction)
                     {
-                        this.bqm = true;
+                        this.isPainting = true;
                         this.MyPaint(e.Graphics);
 
                         base.OnPaint(e);
-                        this.bqm = false;
+                        this.isPainting = false;
                     }
                 }
             }
@@ -509,9 +509,9 @@ namespace ElnoRa.Data.Alridex.LayoutGamme
                 // Convertit le point global en point local
                 p = this.PointToClient(pCentral);
 
-                // A tooling drop is only accepted in the strip of height bpo that lies right below
-                // the top band of height bpn.
-                if (p.Y > this.ClientRectangle.Y + this.bpn && p.Y < this.ClientRectangle.Y + this.bpn + this.bpo)
+                // A tooling drop is only accepted in the strip of height toolingBottomMargin that lies right below
+                // the top band of height spaceY.
+                if (p.Y > this.ClientRectangle.Y + this.spaceY && p.Y < this.ClientRectangle.Y + this.spaceY + this.toolingBottomMargin)
                 {
                     if (drgevent.Data.GetDataPresent(typeof(ToolingItem)))
                     {
@@ -554,9 +554,9 @@ namespace ElnoRa.Data.Alridex.LayoutGamme
         /// </summary>
         protected virtual void OnEditWorkstationTimes()
         {
-            if (bsm != null)
+            if (editWorkstationTimes != null)
             {
-                bsm(this, new WorsktationEventArgs(this));
+                editWorkstationTimes(this, new WorsktationEventArgs(this));
             }
         }
         /// <summary>
@@ -564,9 +564,9 @@ namespace ElnoRa.Data.Alridex.LayoutGamme
         /// </summary>
         protected virtual void OnBookmark()
         {
-            if (bsn != null)
+            if (bookmarkEvent != null)
             {
-                bsn(this, new WorsktationEventArgs(this));
+                bookmarkEvent(this, new WorsktationEventArgs(this));
             }
         }
         /// <summary>
@@ -574,9 +574,9 @@ namespace ElnoRa.Data.Alridex.LayoutGamme
         /// </summary>
         protected virtual void OnWsRefresh()
         {
-            if (bsq != null)
+            if (wsRefreshEvent != null)
             {
-                bsq(this, new WorsktationEventArgs(this));
+                wsRefreshEvent(this, new WorsktationEventArgs(this));
             }
         }
         #endregion

@@ -47,7 +47,7 @@ namespace ElnoRa.Data.Alridex.LayoutGamme
 
 				// The position is recomputed only after all sizes have been updated, because it
 				// depends on them.
-				this.UpdatePosition();
+				this.SetPictureBoxLocation();
 			}
 			
 		}
@@ -59,7 +59,7 @@ namespace ElnoRa.Data.Alridex.LayoutGamme
 			base.Dispose(disposing);
 
 			this.superTooltipInfo = null;
-			this.connections = null;
+			this.connectionCollection = null;
 
 			if (this.buttonZones != null)
 			{
@@ -78,9 +78,9 @@ namespace ElnoRa.Data.Alridex.LayoutGamme
 				// The tooling handler is detached before the item reference is dropped; after that
 				// point it could no longer be reached to unsubscribe.
 				if (this.workstationItem.WorkstationViewRow != null)
-					this.workstationItem.WorkstationViewRow.ToolingLinkCollection.ListChanged -= this.ToolingLinkCollection_ListChanged;
+					this.workstationItem.WorkstationViewRow.ToolingLinkCollection.ListChanged -= this.OnWorkStationToolingCollectionChanged;
 
-				this.workstationItem.PropertyChanged -= WorkstationItem_PropertyChanged;
+				this.workstationItem.PropertyChanged -= OnWorkstationItemPropertyChanged;
 				this.workstationItem = null;
 			}
 
@@ -90,28 +90,28 @@ namespace ElnoRa.Data.Alridex.LayoutGamme
 				this.superTooltip = null;
 			}
 
-			if (this.toolings != null)
+			if (this.toolingCollection != null)
 			{
-				foreach (ToolingItem tooling in this.toolings)
+				foreach (ToolingItem tooling in this.toolingCollection)
 					tooling.Dispose();
 				// The handler is detached before clearing, so Clear does not raise ListChanged
 				// into a control being disposed.
-				this.toolings.ListChanged -= this.Toolings_ListChanged;
-				this.toolings.Clear();
-				this.toolings = null;
+				this.toolingCollection.ListChanged -= this.OnWorkStationToolingCheckBoxChanged;
+				this.toolingCollection.Clear();
+				this.toolingCollection = null;
 			}
 			
-			if (this.contextMenuBar != null)
+			if (this.menuContext != null)
 			{
 				// The context menu is unbound from this control before the menu bar is disposed.
-				this.contextMenuBar.SetContextMenuEx(this, null);
-				this.contextMenuBar.Dispose();
-				this.contextMenuBar = null;
+				this.menuContext.SetContextMenuEx(this, null);
+				this.menuContext.Dispose();
+				this.menuContext = null;
 			}
 
 			if (this.buttonItem != null)
 			{
-				this.buttonItem.PopupOpen -= ButtonItem_PopupOpen;
+				this.buttonItem.PopupOpen -= OnContextMenuPopupOpen;
 				this.buttonItem.Dispose();
 				this.buttonItem = null;
 			}
@@ -125,7 +125,7 @@ namespace ElnoRa.Data.Alridex.LayoutGamme
 			}
 
 			// Free
-			this.workstationIcon = null;
+			this.manager = null;
 		}
 
 		

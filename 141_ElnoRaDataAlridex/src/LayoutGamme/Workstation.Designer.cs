@@ -14,25 +14,25 @@ namespace ElnoRa.Data.Alridex.LayoutGamme
         {
             add
             {
-                DragDropToolingEventHandler current = bsj;
+                DragDropToolingEventHandler current = dragDropTooling;
                 DragDropToolingEventHandler previous;
                 do
                 {
                     previous = current;
                     DragDropToolingEventHandler combined = (DragDropToolingEventHandler)Delegate.Combine(previous, value);
-                    current = Interlocked.CompareExchange(ref bsj, combined, previous);
+                    current = Interlocked.CompareExchange(ref dragDropTooling, combined, previous);
                 }
                 while ((object)current != (object)previous);
             }
             remove
             {
-                DragDropToolingEventHandler current = bsj;
+                DragDropToolingEventHandler current = dragDropTooling;
                 DragDropToolingEventHandler previous;
                 do
                 {
                     previous = current;
                     DragDropToolingEventHandler reduced = (DragDropToolingEventHandler)Delegate.Remove(previous, value);
-                    current = Interlocked.CompareExchange(ref bsj, reduced, previous);
+                    current = Interlocked.CompareExchange(ref dragDropTooling, reduced, previous);
                 }
                 while ((object)current != (object)previous);
             }
@@ -42,25 +42,25 @@ namespace ElnoRa.Data.Alridex.LayoutGamme
         {
             add
             {
-                WorkstationEventHandler current = bsk;
+                WorkstationEventHandler current = worstationDoubleClick;
                 WorkstationEventHandler previous;
                 do
                 {
                     previous = current;
                     WorkstationEventHandler combined = (WorkstationEventHandler)Delegate.Combine(previous, value);
-                    current = Interlocked.CompareExchange(ref bsk, combined, previous);
+                    current = Interlocked.CompareExchange(ref worstationDoubleClick, combined, previous);
                 }
                 while ((object)current != (object)previous);
             }
             remove
             {
-                WorkstationEventHandler current = bsk;
+                WorkstationEventHandler current = worstationDoubleClick;
                 WorkstationEventHandler previous;
                 do
                 {
                     previous = current;
                     WorkstationEventHandler reduced = (WorkstationEventHandler)Delegate.Remove(previous, value);
-                    current = Interlocked.CompareExchange(ref bsk, reduced, previous);
+                    current = Interlocked.CompareExchange(ref worstationDoubleClick, reduced, previous);
                 }
                 while ((object)current != (object)previous);
             }
@@ -70,25 +70,25 @@ namespace ElnoRa.Data.Alridex.LayoutGamme
         {
             add
             {
-                EventHandler current = bsl;
+                EventHandler current = openLayout;
                 EventHandler previous;
                 do
                 {
                     previous = current;
                     EventHandler combined = (EventHandler)Delegate.Combine(previous, value);
-                    current = Interlocked.CompareExchange(ref bsl, combined, previous);
+                    current = Interlocked.CompareExchange(ref openLayout, combined, previous);
                 }
                 while ((object)current != (object)previous);
             }
             remove
             {
-                EventHandler current = bsl;
+                EventHandler current = openLayout;
                 EventHandler previous;
                 do
                 {
                     previous = current;
                     EventHandler reduced = (EventHandler)Delegate.Remove(previous, value);
-                    current = Interlocked.CompareExchange(ref bsl, reduced, previous);
+                    current = Interlocked.CompareExchange(ref openLayout, reduced, previous);
                 }
                 while ((object)current != (object)previous);
             }
@@ -98,25 +98,25 @@ namespace ElnoRa.Data.Alridex.LayoutGamme
         {
             add
             {
-                WorkstationEventHandler current = bsm;
+                WorkstationEventHandler current = editWorkstationTimes;
                 WorkstationEventHandler previous;
                 do
                 {
                     previous = current;
                     WorkstationEventHandler combined = (WorkstationEventHandler)Delegate.Combine(previous, value);
-                    current = Interlocked.CompareExchange(ref bsm, combined, previous);
+                    current = Interlocked.CompareExchange(ref editWorkstationTimes, combined, previous);
                 }
                 while ((object)current != (object)previous);
             }
             remove
             {
-                WorkstationEventHandler current = bsm;
+                WorkstationEventHandler current = editWorkstationTimes;
                 WorkstationEventHandler previous;
                 do
                 {
                     previous = current;
                     WorkstationEventHandler reduced = (WorkstationEventHandler)Delegate.Remove(previous, value);
-                    current = Interlocked.CompareExchange(ref bsm, reduced, previous);
+                    current = Interlocked.CompareExchange(ref editWorkstationTimes, reduced, previous);
                 }
                 while ((object)current != (object)previous);
             }
@@ -126,25 +126,25 @@ namespace ElnoRa.Data.Alridex.LayoutGamme
         {
             add
             {
-                WorkstationEventHandler current = bsn;
+                WorkstationEventHandler current = bookmarkEvent;
                 WorkstationEventHandler previous;
                 do
                 {
                     previous = current;
                     WorkstationEventHandler combined = (WorkstationEventHandler)Delegate.Combine(previous, value);
-                    current = Interlocked.CompareExchange(ref bsn, combined, previous);
+                    current = Interlocked.CompareExchange(ref bookmarkEvent, combined, previous);
                 }
                 while ((object)current != (object)previous);
             }
             remove
             {
-                WorkstationEventHandler current = bsn;
+                WorkstationEventHandler current = bookmarkEvent;
                 WorkstationEventHandler previous;
                 do
                 {
                     previous = current;
                     WorkstationEventHandler reduced = (WorkstationEventHandler)Delegate.Remove(previous, value);
-                    current = Interlocked.CompareExchange(ref bsn, reduced, previous);
+                    current = Interlocked.CompareExchange(ref bookmarkEvent, reduced, previous);
                 }
                 while ((object)current != (object)previous);
             }
@@ -154,25 +154,25 @@ namespace ElnoRa.Data.Alridex.LayoutGamme
         {
             add
             {
-                ProductionToolingRemovedEventHandler current = bso;
+                ProductionToolingRemovedEventHandler current = toolingRemovedEvent;
                 ProductionToolingRemovedEventHandler previous;
                 do
                 {
                     previous = current;
                     ProductionToolingRemovedEventHandler combined = (ProductionToolingRemovedEventHandler)Delegate.Combine(previous, value);
-                    current = Interlocked.CompareExchange(ref bso, combined, previous);
+                    current = Interlocked.CompareExchange(ref toolingRemovedEvent, combined, previous);
                 }
                 while ((object)current != (object)previous);
             }
             remove
             {
-                ProductionToolingRemovedEventHandler current = bso;
+                ProductionToolingRemovedEventHandler current = toolingRemovedEvent;
                 ProductionToolingRemovedEventHandler previous;
                 do
                 {
                     previous = current;
                     ProductionToolingRemovedEventHandler reduced = (ProductionToolingRemovedEventHandler)Delegate.Remove(previous, value);
-                    current = Interlocked.CompareExchange(ref bso, reduced, previous);
+                    current = Interlocked.CompareExchange(ref toolingRemovedEvent, reduced, previous);
                 }
                 while ((object)current != (object)previous);
             }

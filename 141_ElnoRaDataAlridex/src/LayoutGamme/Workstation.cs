@@ -60,10 +60,10 @@ namespace ElnoRa.Data.Alridex.LayoutGamme
 
         public string ToolingBoxText
         {
-            get { return bqd; }
+            get { return toolingBoxText; }
             set
             {
-                bqd = value;
+                toolingBoxText = value;
                 Layout i = (this.Parent as Layout);
                 // During a layout scale action the repaint is skipped; the scaling pass redraws
                 // every tile once instead of each property change forcing its own paint.
@@ -76,8 +76,8 @@ namespace ElnoRa.Data.Alridex.LayoutGamme
 
         public ToolingCollection ToolingList
         {
-            get { return bpw; }
-            set { bpw = value; }
+            get { return toolingCollection; }
+            set { toolingCollection = value; }
         }
 
         public Icon Icon
@@ -142,11 +142,11 @@ namespace ElnoRa.Data.Alridex.LayoutGamme
                         // Collapsed tiles draw no tooling rows, so each row button and check box
                         // gets an empty bound and can no longer be hit by mouse tests at its old
                         // spot.
-                        foreach (ButtonZone bb in bsc)
+                        foreach (ButtonZone bb in buttonZones)
                         {
                             bb.Bound = RectangleF.Empty;                                
                         }
-                        foreach (CheckBoxZone bb in bsd)
+                        foreach (CheckBoxZone bb in checkBoxZones)
                         {
                             bb.Bound = RectangleF.Empty;
                         }
@@ -154,13 +154,13 @@ namespace ElnoRa.Data.Alridex.LayoutGamme
                     // The expanded state is written to the serialized workstation only when the
                     // tile has no layout parent or the layout is editable in design mode, so
                     // viewing a read-only layout never changes saved data.
-                    if (vl == null || (!vl.ReadOnly && vl.Mode == LayoutModeType.Design))
+                    if (vl == null || (!vl.ReadOnly && vl.Mode == WorkflowMode.Design))
                     {
                         this.workstationItem.WorkstationXmlSerialize.ToolingItemExpand = expand;
                     }
                     // Runs after the icons, menu items and bounds are updated, so the new size is
                     // computed from the final expanded state.
-                    this.DefaultSizeChaged();
+                    this.SetPictureBoxLocation();
                 }
             }
         }
@@ -171,7 +171,7 @@ namespace ElnoRa.Data.Alridex.LayoutGamme
             {
                 // The default size is rounded to whole pixels because a control size cannot hold
                 // fractions.
-                return System.Drawing.Size.Round(new SizeF(bpl, bpn + bpo));
+                return System.Drawing.Size.Round(new SizeF(workstationWidth, spaceY + toolingBottomMargin));
             }
         }
 
@@ -235,29 +235,29 @@ namespace ElnoRa.Data.Alridex.LayoutGamme
             }
         }
         private bool expand;
-        private bool flag2;
-        private bool flag3;
+        private bool mouseOver;
+        private bool isPainting;
         private int state;
-        private RectangleF rectangleF;
-        private RectangleF rectangleF2;
-        private RectangleF rectangleF3;
+        private RectangleF controlBounds;
+        private RectangleF headerBounds;
+        private RectangleF toolingHeaderBounds;
         private Icon icon;
         private Connector connectorUp, connectorDown, connectorRight, connectorLeft;
         
         public bool CanDeleteTooling
         {
-            get { return bpr; }
+            get { return bCanDeleteTooling; }
             set
             {
-                if (bpr != value)
+                if (bCanDeleteTooling != value)
                 {
-                    bpr = value;
+                    bCanDeleteTooling = value;
                     // Row buttons are enabled or disabled together with the permission, so a tile
                     // without delete rights shows no active delete buttons; the loop runs only
                     // when the value really changes.
-                    for (int i = 0; i < this.bsc.Count; i++)
+                    for (int i = 0; i < this.buttonZones.Count; i++)
                     {
-                        bsc[i].Enabled = bpr;
+                        buttonZones[i].Enabled = bCanDeleteTooling;
                     }
                 }
             }
@@ -267,24 +267,24 @@ namespace ElnoRa.Data.Alridex.LayoutGamme
 
         public bool CanOpen
         {
-            get { return bps; }
+            get { return bCanOpen; }
             set
             {
-                if (bps != value)
+                if (bCanOpen != value)
                 {
-                    bps = value;
+                    bCanOpen = value;
                 }
             }
         }
 
         public bool CanOpenLayout
         {
-            get { return bse; }
+            get { return bCanOpenLayout; }
             set
             {
-                if (bse != value)
+                if (bCanOpenLayout != value)
                 {
-                    bse = value;
+                    bCanOpenLayout = value;
                 }
             }
         }
@@ -309,23 +309,23 @@ namespace ElnoRa.Data.Alridex.LayoutGamme
 
         public bool CanDelete
         {
-            get { return bsf; }
+            get { return bCanDelete; }
             set
             {
-                if (this.bsf != value)
+                if (this.bCanDelete != value)
                 {
-                    this.bsf = value;
+                    this.bCanDelete = value;
                 }
             }
         }
 
-        private Pen pen;
-        private GraphicsPath path1, path2, path3, path4, path5;
-        private LinearGradientBrush brush1, brush2;
-        private StringFormat stringFormat;
-        private Font font;
+        private Pen rectPen;
+        private GraphicsPath rectPath, rectBorderPath, rectTopPath, rectBottomPath, rectToolingPath;
+        private LinearGradientBrush brushFillPath, brushSelectedFillPath;
+        private StringFormat textFormat;
+        private Font textFont;
         private ContextMenuBar menuContext;
-        private ButtonItem viewHistorique, refreshMenuItem, addHistoryMenuItem, exMenuItem, openMenuItem, unbookmarkMenuItem, specialMenuItem, findInOperationMenuItem, duplicateMenuItem;
+        private ButtonItem openFileMenuItem, refreshMenuItem, removeMenuItem, exMenuItem, openMenuItem, toolingCyclesMenuItem, updateTimesMenuItem, bookmarkMenuItem, buttonItem;
         private SuperTooltipInfo superTooltipInfo;
         private SuperTooltip superTooltip;
         private SuperTooltipInfo superTooltipInfo2;
@@ -340,13 +340,13 @@ namespace ElnoRa.Data.Alridex.LayoutGamme
         private EventHandler dragStart;
         private ConnectorClickEventHandler connectorClick;
         private DragDropToolingEventHandler dragDropTooling;
-        private WorkstationEventHandler dragEnter;
-        private EventHandler dragLeave;
-        private WorkstationEventHandler dragOver;
-        private WorkstationEventHandler dragDrop;
+        private WorkstationEventHandler worstationDoubleClick;
+        private EventHandler openLayout;
+        private WorkstationEventHandler editWorkstationTimes;
+        private WorkstationEventHandler bookmarkEvent;
         private ProductionToolingRemovedEventHandler toolingRemovedEvent;
         private WorkstationPopupOpenEventHandler popupOpenEvent;
-        private WorkstationEventHandler buttonExpandClick;
+        private WorkstationEventHandler wsRefreshEvent;
 
         private WorkstationIcon manager;
 

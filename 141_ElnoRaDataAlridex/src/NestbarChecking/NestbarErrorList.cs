@@ -44,7 +44,7 @@ namespace ElnoRa.Data.Alridex.NestbarChecking
             // Amounts are shown with two decimals as a cost measurement; the unit comes from the
             // stock row in SetTable.
             this._unitConverter.SP_Nb_Decimale = 2;
-            this._unitConverter.SP_Type = MeasurementType.Cout;
+            this._unitConverter.SP_Type = MeasurementType.Money;
         }
 
         #region IErrorList Membres

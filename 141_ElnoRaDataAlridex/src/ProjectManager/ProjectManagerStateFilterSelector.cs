@@ -55,7 +55,7 @@ namespace ElnoRa.Data.Alridex.ProjectManager
 			bool result = false;
 			// All mode defers to the base multi-selection rules, which may allow an empty
 			// selection.
-			if (this.mode == ElnoRa.Data.Alridex.ProjectManager.ProjectManagerStateFilterSelectorMode.All)
+			if (this.mode == ElnoRa.Data.Alridex.ProjectManager.ProjectManagerStateFilterSelectorMode.Standard)
 			{
 				result = base.ManageMultiSelection(newValue);
 			}

@@ -9,6 +9,7 @@ namespace ElnoRa.Data.Alridex.Cad.Autocad
     using ValvoNia.Base.Enums;
     using ElnoRa.Data.Alridex.DrillingEditor;
     using ValvoNia.UI;
+    using Traduction = ValvoNia.Base.Traduction;
 
     /// <summary>
     /// Grid for editing drilling options per colour; columns are added in code because
@@ -55,7 +56,7 @@ namespace ElnoRa.Data.Alridex.Cad.Autocad
         /// </summary>
         private void DrillingsBindingSource_AddingNew(object sender, AddingNewEventArgs e)
         {
-            e.NewObject = new ValvoNia.Cad.Autocad.DrillingOptions(Unite.Millimetre);
+            e.NewObject = new ValvoNia.Cad.Autocad.DrillingOptions(Unite.Metrique);
         }
 
         /// <summary>
