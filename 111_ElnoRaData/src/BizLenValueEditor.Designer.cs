@@ -13,7 +13,7 @@ namespace ElnoRa.Data
         private DevComponents.DotNetBar.ButtonX ButtonClear;
         private DevComponents.DotNetBar.ButtonX ButtonSelectAll;
         private DevComponents.DotNetBar.ButtonX ButtonDelete;
-        private ElnoRa.Data.TexteBoxMesure TexteBoxMesure;
+        private ElnoRa.TexteBoxMesure TexteBoxMesure;
 
         #region Methods
 
@@ -27,7 +27,7 @@ namespace ElnoRa.Data
             this.ButtonClear = new DevComponents.DotNetBar.ButtonX();
             this.ButtonSelectAll = new DevComponents.DotNetBar.ButtonX();
             this.ButtonDelete = new DevComponents.DotNetBar.ButtonX();
-            this.TexteBoxMesure = new ElnoRa.Data.TexteBoxMesure();
+            this.TexteBoxMesure = new ElnoRa.TexteBoxMesure();
 
             this.panelEx1.SuspendLayout();
             this.SuspendLayout();

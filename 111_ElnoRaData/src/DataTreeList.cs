@@ -1,4 +1,5 @@
 using ValvoNia.Base;
+using ValvoNia.Base.Extensions;
 using ValvoNia.UI;
 using System;
 using System.Collections.Generic;

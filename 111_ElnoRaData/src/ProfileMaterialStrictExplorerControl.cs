@@ -18,6 +18,7 @@ using NormeLin.Base.Treatment;
 using NormeLin.Base.Treatment_Strict;
 using NormeLin.Base.Users;
 using Panel = System.Windows.Forms.Panel;
+using Traduction = ValvoNia.Base.Traduction;
 
 namespace ElnoRa.Data
 {

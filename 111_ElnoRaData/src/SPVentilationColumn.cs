@@ -1,4 +1,5 @@
 using System;
+using Core = ValvoNia;
 using System.ComponentModel.Design;
 using System.Windows.Forms;
 using System.Drawing.Design;

@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using ElnoRa.Data.Properties;
 using ValvoNia.Base;
-using ValvoNia.DataTools;
 using DevComponents.DotNetBar;
  
 using DevComponents.DotNetBar.SuperGrid.Style;

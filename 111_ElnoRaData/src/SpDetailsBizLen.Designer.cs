@@ -11,6 +11,7 @@ using ValvoNia.UI;
 using NormeLin;
 using NormeLin.Base.ProfileBizLength;
 using Jalvavel.Processes.Api.Model;
+using Core = ValvoNia;
 
 namespace ElnoRa.Data
 {
@@ -212,15 +213,15 @@ namespace ElnoRa.Data
         {
             this.components = new System.ComponentModel.Container();
             this.sideNav1 = new DevComponents.DotNetBar.PanelEx();
-            this.tb_VW = new ElnoRa.Data.TexteBoxMesure();
+            this.tb_VW = new ElnoRa.TexteBoxMesure();
             this.bizLenSP_DataBindingSource = new System.Windows.Forms.BindingSource(this.components);
-            this.tb_width = new ElnoRa.Data.TexteBoxMesure();
-            this.tbPitch = new ElnoRa.Data.TexteBoxMesure();
-            this.tb_Weight = new ElnoRa.Data.TexteBoxMesure();
-            this.tbHole = new ElnoRa.Data.TexteBoxMesure();
-            this.tb_Height = new ElnoRa.Data.TexteBoxMesure();
-            this.tb_Longueur = new ElnoRa.Data.TexteBoxMesure();
-            this.profileUW = new ElnoRa.Data.TexteBoxMesure();
+            this.tb_width = new ElnoRa.TexteBoxMesure();
+            this.tbPitch = new ElnoRa.TexteBoxMesure();
+            this.tb_Weight = new ElnoRa.TexteBoxMesure();
+            this.tbHole = new ElnoRa.TexteBoxMesure();
+            this.tb_Height = new ElnoRa.TexteBoxMesure();
+            this.tb_Longueur = new ElnoRa.TexteBoxMesure();
+            this.profileUW = new ElnoRa.TexteBoxMesure();
             this.lblHoleSpacing = new DevComponents.DotNetBar.LabelX();
             this.lblVWidth = new DevComponents.DotNetBar.LabelX();
             this.labelX4 = new DevComponents.DotNetBar.LabelX();
@@ -278,7 +279,7 @@ namespace ElnoRa.Data
             this.tb_width.SP_Allow_Negatif = false;
             this.tb_width.SP_Nb_Decimale = 2;
             this.tb_width.SP_Type = ValvoNia.Base.Enums.MeasurementType.Metric;
-            this.tb_width.SP_Unite = ValvoNia.Base.Enums.Unite.Unite;
+            this.tb_width.SP_Unite = ValvoNia.Base.Enums.Unite.Metrique;
             this.tb_width.SP_UniteObject = 0;
             this.tb_width.SP_Val = 0D;
             this.tb_width.TabIndex = 14;
@@ -303,7 +304,7 @@ namespace ElnoRa.Data
             this.tbHole.SP_Allow_Negatif = false;
             this.tbHole.SP_Nb_Decimale = 2;
             this.tbHole.SP_Type = ValvoNia.Base.Enums.MeasurementType.Metric;
-            this.tbHole.SP_Unite = ValvoNia.Base.Enums.Unite.Unite;
+            this.tbHole.SP_Unite = ValvoNia.Base.Enums.Unite.Metrique;
             this.tbHole.SP_UniteObject = 0;
             this.tbHole.SP_Val = 0D;
             this.tbHole.TabIndex = 11;
@@ -324,7 +325,7 @@ namespace ElnoRa.Data
             this.tb_Height.SP_Allow_Negatif = false;
             this.tb_Height.SP_Nb_Decimale = 2;
             this.tb_Height.SP_Type = ValvoNia.Base.Enums.MeasurementType.Metric;
-            this.tb_Height.SP_Unite = ValvoNia.Base.Enums.Unite.Unite;
+            this.tb_Height.SP_Unite = ValvoNia.Base.Enums.Unite.Metrique;
             this.tb_Height.SP_UniteObject = 0;
             this.tb_Height.SP_Val = 0D;
             this.tb_Height.TabIndex = 10;
@@ -345,7 +346,7 @@ namespace ElnoRa.Data
             this.tbPitch.SP_Allow_Negatif = false;
             this.tbPitch.SP_Nb_Decimale = 2;
             this.tbPitch.SP_Type = ValvoNia.Base.Enums.MeasurementType.Metric;
-            this.tbPitch.SP_Unite = ValvoNia.Base.Enums.Unite.Unite;
+            this.tbPitch.SP_Unite = ValvoNia.Base.Enums.Unite.Metrique;
             this.tbPitch.SP_UniteObject = 0;
             this.tbPitch.SP_Val = 0D;
             this.tbPitch.TabIndex = 13;
@@ -366,7 +367,7 @@ namespace ElnoRa.Data
             this.profileUW.SP_Allow_Negatif = false;
             this.profileUW.SP_Nb_Decimale = 2;
             this.profileUW.SP_Type = ValvoNia.Base.Enums.MeasurementType.Metric;
-            this.profileUW.SP_Unite = ValvoNia.Base.Enums.Unite.Unite;
+            this.profileUW.SP_Unite = ValvoNia.Base.Enums.Unite.Metrique;
             this.profileUW.SP_UniteObject = 0;
             this.profileUW.SP_Val = 0D;
             this.profileUW.TabIndex = 8;
@@ -427,7 +428,7 @@ namespace ElnoRa.Data
             this.tb_VW.SP_Allow_Negatif = false;
             this.tb_VW.SP_Nb_Decimale = 2;
             this.tb_VW.SP_Type = ValvoNia.Base.Enums.MeasurementType.Metric;
-            this.tb_VW.SP_Unite = ValvoNia.Base.Enums.Unite.Unite;
+            this.tb_VW.SP_Unite = ValvoNia.Base.Enums.Unite.Metrique;
             this.tb_VW.SP_UniteObject = 0;
             this.tb_VW.SP_Val = 0D;
             this.tb_VW.TabIndex = 15;
@@ -458,7 +459,7 @@ namespace ElnoRa.Data
             this.tb_Weight.SP_Allow_Negatif = false;
             this.tb_Weight.SP_Nb_Decimale = 2;
             this.tb_Weight.SP_Type = ValvoNia.Base.Enums.MeasurementType.Metric;
-            this.tb_Weight.SP_Unite = ValvoNia.Base.Enums.Unite.Unite;
+            this.tb_Weight.SP_Unite = ValvoNia.Base.Enums.Unite.Metrique;
             this.tb_Weight.SP_UniteObject = 0;
             this.tb_Weight.SP_Val = 0D;
             this.tb_Weight.TabIndex = 12;
@@ -489,7 +490,7 @@ namespace ElnoRa.Data
             this.tb_Longueur.SP_Allow_Negatif = false;
             this.tb_Longueur.SP_Nb_Decimale = 2;
             this.tb_Longueur.SP_Type = ValvoNia.Base.Enums.MeasurementType.Metric;
-            this.tb_Longueur.SP_Unite = ValvoNia.Base.Enums.Unite.Unite;
+            this.tb_Longueur.SP_Unite = ValvoNia.Base.Enums.Unite.Metrique;
             this.tb_Longueur.SP_UniteObject = 0;
             this.tb_Longueur.SP_Val = 0D;
             this.tb_Longueur.TabIndex = 9;

@@ -18,7 +18,7 @@ namespace Jalvavel.Forms.Data
     {
       this.ProgressBarType = eCircularProgressType.Donut;
       this.BackColor = Color.Transparent;
-      this.ProgressColor = Constants.ColorStyle.Sp2025.LemonLight;
+      this.ProgressColor = ValvoNia.Base.Constants.ColorStyle.Sp2025.LemonLight;
     }
   }
 }

@@ -18,6 +18,8 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Windows.Forms;
+using Directory = System.IO.Directory;
+using Traduction = ValvoNia.Base.Traduction;
 
 namespace Jalvavel.Forms.Data
 {
@@ -43,38 +45,38 @@ namespace Jalvavel.Forms.Data
             // The language is forced to French before the first translation pass, so the
             // dictionary and titles load in a known language. The language combo changes it later,
             // in Initialize.
-            ValvoNia.Base.Variables.Langue = Langue.French;
+            ValvoNia.Base.Variables.Langue = Langue.FRANCAIS;
             SP_Fonction_Form.ChargeDictionnaireTrad();
             this.Trad();
             // Each generic profile ties a prefix text box to a parameter name. Its dimension
             // values are unit counts, which are converted to millimetres when the profile unit is
             // imperial.
             GenericProfile flats = new GenericProfile(Profile_Category.Flat, "FlatsProfile", this.form.sptbFlatsPrefix);
-            flats.AddDim(ProfileDim.Height, 1);
-            flats.AddDim(ProfileDim.Thickness, 2);
+            flats.AddDim(ProfileDim.H, 1);
+            flats.AddDim(ProfileDim.E, 2);
             this.GenericProfiles.Add(flats);
             // The gusset entries pass an explicit unit, so the saved row keeps that unit whatever
             // unit is current. The other entries fall back to the current unit when the row is
             // built.
-            GenericProfile gussetImperial = new GenericProfile(Profile_Category.Gusset, "GussetImperialProfile", this.form.sptbGussetPrefixImperial, Unite.Imperial);
-            gussetImperial.AddDim(ProfileDim.Thickness, 1);
+            GenericProfile gussetImperial = new GenericProfile(Profile_Category.GUSSET, "GussetImperialProfile", this.form.sptbGussetPrefixImperial, Unite.Imperial);
+            gussetImperial.AddDim(ProfileDim.E, 1);
             this.GenericProfiles.Add(gussetImperial);
-            GenericProfile gussetMetric = new GenericProfile(Profile_Category.Gusset, "GussetMetricProfile", this.form.sptbGussetPrefixMetric, Unite.Metric);
-            gussetMetric.AddDim(ProfileDim.Thickness, 1);
+            GenericProfile gussetMetric = new GenericProfile(Profile_Category.GUSSET, "GussetMetricProfile", this.form.sptbGussetPrefixMetric, Unite.Metric);
+            gussetMetric.AddDim(ProfileDim.E, 1);
             this.GenericProfiles.Add(gussetMetric);
-            GenericProfile squareTube = new GenericProfile(Profile_Category.RectangularTube, "SquareTubeProfile", this.form.sptbSquareTubePrefix);
-            squareTube.AddDim(ProfileDim.Height, 1);
-            squareTube.AddDim(ProfileDim.Width, 1);
-            squareTube.AddDim(ProfileDim.Thickness, 2);
+            GenericProfile squareTube = new GenericProfile(Profile_Category.RectangularTubes, "SquareTubeProfile", this.form.sptbSquareTubePrefix);
+            squareTube.AddDim(ProfileDim.H, 1);
+            squareTube.AddDim(ProfileDim.B, 1);
+            squareTube.AddDim(ProfileDim.E, 2);
             this.GenericProfiles.Add(squareTube);
-            GenericProfile rectangularTube = new GenericProfile(Profile_Category.RectangularTube, "RectangularTubeProfile", this.form.sptbRectangularTubePrefix);
-            rectangularTube.AddDim(ProfileDim.Height, 1);
-            rectangularTube.AddDim(ProfileDim.Width, 2);
-            rectangularTube.AddDim(ProfileDim.Thickness, 3);
+            GenericProfile rectangularTube = new GenericProfile(Profile_Category.RectangularTubes, "RectangularTubeProfile", this.form.sptbRectangularTubePrefix);
+            rectangularTube.AddDim(ProfileDim.H, 1);
+            rectangularTube.AddDim(ProfileDim.B, 2);
+            rectangularTube.AddDim(ProfileDim.E, 3);
             this.GenericProfiles.Add(rectangularTube);
             GenericProfile roundTube = new GenericProfile(Profile_Category.RoundTube, "RoundTubeProfile", this.form.sptbRoundTubePrefix);
-            roundTube.AddDim(ProfileDim.Height, 1);
-            roundTube.AddDim(ProfileDim.Thickness, 2);
+            roundTube.AddDim(ProfileDim.H, 1);
+            roundTube.AddDim(ProfileDim.E, 2);
             this.GenericProfiles.Add(roundTube);
             // The error providers below must exist before Initialize runs, because Initialize
             // clears them.
@@ -173,22 +175,22 @@ namespace Jalvavel.Forms.Data
             // OnPropertyChanged writes every change straight into paramTable, which is saved when
             // the wizard finishes. If a parameter row is missing, its control is simply left
             // unbound.
-            NormeLin.View<Param_Row> view = this.paramTable.GetView(string.Format("PRM_NAM='{0}'", (object) StringFunctions.StringToRowFilter("Unite")), sortDirection: System.ComponentModel.ListSortDirection.Ascending);
+            NormeLin.View<Param_Row> view = this.paramTable.GetView(string.Format("PRM_NAM='{0}'", (object) StringFunctions.StringToRowFilter("Unite")), sortFilterDirection: System.ComponentModel.ListSortDirection.Ascending);
             if (view.Count > 0)
                 this.form.scupUnit.DataBindings.Add(new Binding("SP_Unite", (object) view[0], "PRM_N", true, DataSourceUpdateMode.OnPropertyChanged));
-            view = this.paramTable.GetView(string.Format("PRM_NAM='{0}'", (object) StringFunctions.StringToRowFilter("DefaultUnit")), sortDirection: System.ComponentModel.ListSortDirection.Ascending);
+            view = this.paramTable.GetView(string.Format("PRM_NAM='{0}'", (object) StringFunctions.StringToRowFilter("DefaultUnit")), sortFilterDirection: System.ComponentModel.ListSortDirection.Ascending);
             if (view.Count > 0)
                 this.form.chkDefaultUnit.DataBindings.Add(new Binding("Checked", (object) view[0], "PRM_N", true, DataSourceUpdateMode.OnPropertyChanged));
-            view = this.paramTable.GetView(string.Format("PRM_NAM='{0}'", (object) StringFunctions.StringToRowFilter("Macro_telsazo")), sortDirection: System.ComponentModel.ListSortDirection.Ascending);
+            view = this.paramTable.GetView(string.Format("PRM_NAM='{0}'", (object) StringFunctions.StringToRowFilter("Macro_telsazo")), sortFilterDirection: System.ComponentModel.ListSortDirection.Ascending);
             if (view.Count > 0)
                 this.form.chkMacroTelsazo.DataBindings.Add(new Binding("Checked", (object) view[0], "PRM_N", true, DataSourceUpdateMode.OnPropertyChanged));
-            view = this.paramTable.GetView(string.Format("PRM_NAM='{0}'", (object) StringFunctions.StringToRowFilter("Oxycutting")), sortDirection: System.ComponentModel.ListSortDirection.Ascending);
+            view = this.paramTable.GetView(string.Format("PRM_NAM='{0}'", (object) StringFunctions.StringToRowFilter("Oxycutting")), sortFilterDirection: System.ComponentModel.ListSortDirection.Ascending);
             if (view.Count > 0)
                 this.form.chkOxycutting.DataBindings.Add(new Binding("Checked", (object) view[0], "PRM_N", true, DataSourceUpdateMode.OnPropertyChanged));
-            view = this.paramTable.GetView(string.Format("PRM_NAM='{0}'", (object) StringFunctions.StringToRowFilter("Plasma")), sortDirection: System.ComponentModel.ListSortDirection.Ascending);
+            view = this.paramTable.GetView(string.Format("PRM_NAM='{0}'", (object) StringFunctions.StringToRowFilter("Plasma")), sortFilterDirection: System.ComponentModel.ListSortDirection.Ascending);
             if (view.Count > 0)
                 this.form.chkPlasma.DataBindings.Add(new Binding("Checked", (object) view[0], "PRM_N", true, DataSourceUpdateMode.OnPropertyChanged));
-            view = this.paramTable.GetView(string.Format("PRM_NAM='{0}'", (object) StringFunctions.StringToRowFilter("Milling")), sortDirection: System.ComponentModel.ListSortDirection.Ascending);
+            view = this.paramTable.GetView(string.Format("PRM_NAM='{0}'", (object) StringFunctions.StringToRowFilter("Milling")), sortFilterDirection: System.ComponentModel.ListSortDirection.Ascending);
             if (view.Count > 0)
                 this.form.chkMilling.DataBindings.Add(new Binding("Checked", (object) view[0], "PRM_N", true, DataSourceUpdateMode.OnPropertyChanged));
             this.profileBaseErrorProvider.ClearError();
@@ -364,7 +366,7 @@ namespace Jalvavel.Forms.Data
                 // An indeterminate parent has no single state to give its children.
                 if (e.Cell.Parent.CheckState == CheckState.Indeterminate)
                     return;
-                foreach (Node node in (System.Collections.CollectionBase)e.Cell.Parent.Nodes)
+                foreach (Node node in e.Cell.Parent.Nodes)
                 {
                     if (node.Visible)
                         node.CheckState = e.Cell.Parent.CheckState;
@@ -374,7 +376,7 @@ namespace Jalvavel.Forms.Data
 
         private void SaveProfileRowparameter(Profile_Row row, string parameter)
         {
-            NormeLin.View<Param_Row> view = this.paramTable.GetView(string.Format("PRM_NAM='{0}'", (object)StringFunctions.StringToRowFilter(parameter)), sortDirection: System.ComponentModel.ListSortDirection.Ascending);
+            NormeLin.View<Param_Row> view = this.paramTable.GetView(string.Format("PRM_NAM='{0}'", (object)StringFunctions.StringToRowFilter(parameter)), sortFilterDirection: System.ComponentModel.ListSortDirection.Ascending);
             // A missing parameter row is skipped without an error.
             if (view.Count <= 0)
                 return;
@@ -458,7 +460,7 @@ namespace Jalvavel.Forms.Data
                     // underscore as its separator, and LIKE treats it as a wildcard.
                     if (current.TextBox.Text.Contains("_"))
                         this.profileGussetsErrorProvider.SetError((Control)current.TextBox, Traduction.TradWord("Invalid_prefix"));
-                    else if (this.profileTable.GetView(string.Format("PRF_CAB LIKE '%{0}_'", (object)StringFunctions.StringToRowFilter(current.TextBox.Text + "_")), sortDirection: System.ComponentModel.ListSortDirection.Ascending).Count > 0)
+                    else if (this.profileTable.GetView(string.Format("PRF_CAB LIKE '%{0}_'", (object)StringFunctions.StringToRowFilter(current.TextBox.Text + "_")), sortFilterDirection: System.ComponentModel.ListSortDirection.Ascending).Count > 0)
                         this.profileGussetsErrorProvider.SetError((Control)current.TextBox, Traduction.TradWord("Similar_prefix"));
                     else
                         this.profileGussetsErrorProvider.SetError((Control)current.TextBox, string.Empty);

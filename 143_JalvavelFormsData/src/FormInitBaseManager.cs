@@ -10,6 +10,9 @@ using ValvoNia.UI;
 using NormeLin;
 using DevComponents.DotNetBar;
 using ValvoNia.Base.TradCombos;
+using Log = ValvoNia.UI.Log;
+using Traduction = ValvoNia.Base.Traduction;
+using Variables = ValvoNia.Base.Variables;
 
 namespace Jalvavel.Forms.Data
 {
@@ -139,7 +142,7 @@ namespace Jalvavel.Forms.Data
 
         private void btnOk_Click(object sender, EventArgs e)
         {
-            Log.WriteLogClickButton((BaseItem)this.form.btnBuild);
+            Log.WriteLogClickButton(this.form.btnBuild);
             // A failed check disables Build instead of showing a message.
             if (!this._mMainErrorProvider.HasError && ((ContainerControl)this.form).Validate())
             {
@@ -179,7 +182,7 @@ namespace Jalvavel.Forms.Data
 
         private void btnCancel_Click(object sender, EventArgs e)
         {
-            Log.WriteLogClickButton((BaseItem)this.form.btnCancel);
+            Log.WriteLogClickButton(this.form.btnCancel);
             ((Form)this.form).DialogResult = DialogResult.Cancel;
         }
 

@@ -70,9 +70,14 @@ namespace Jalvavel.Forms.Data
         private Verrou adx;
 
         /// <summary>
-        /// The lock taken on the record being modified (the read-only test reads it; 196's FormEditionManager too).
+        /// The lock taken on the record being modified (the read-only test reads it; 196's FormEditionManager too; 053's FormContractManager sets it).
         /// </summary>
-        protected Verrou Verrou => _verrou;
+        protected Verrou Verrou { get => _verrou; set => _verrou = value; }
+
+        /// <summary>
+        /// True once closing is asked (Action_Quit), as FormStandardForApiManager's IsClosing (053's FormContractManager reads it).
+        /// </summary>
+        protected bool IsClosing => adh;
 
         // The tool buttons disabled while a record is modified, and those that were enabled.
         private List<BaseItem> adz = new List<BaseItem>();

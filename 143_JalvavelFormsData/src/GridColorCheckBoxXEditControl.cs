@@ -11,10 +11,11 @@ namespace Jalvavel.Forms.Data
 	{
 		public GridColorCheckBoxXEditControl()
 		{
+			// 169 declares a namespace Jalvavel.Resources, which hides the using of this part's Properties for the name Resources.
 			// Checked shows the selected image; unchecked shows the not-applicable image.
-			base.CheckBoxImageChecked = Resources.PUCE_Selected;
+			base.CheckBoxImageChecked = Properties.Resources.PUCE_Selected;
 			this.Text = "";
-			this.CheckBoxImageUnChecked = Resources.PUCE_NotApplicable;
+			this.CheckBoxImageUnChecked = Properties.Resources.PUCE_NotApplicable;
 			this.CheckBoxStyle = eCheckBoxStyle.CheckBox;
 			this.CheckBoxPosition = eCheckBoxPosition.Right;
 		}

@@ -137,7 +137,7 @@ namespace Jalvavel.Forms.Data
                 case InstallColumnName:
                     // Install action precedence: an installed service always offers Uninstall;
                     // otherwise the CustomInstall flag picks CustomInstall over plain Install.
-                    gridCell.Value = _ServicesDescription.IsInstalledInWindows ? ActionService.Uninstall : _ServicesDescription.CustomInstall ? ActionService.CustomInstall : ActionService.Install;
+                    gridCell.Value = _ServicesDescription.IsInstalledInWindows ? ActionService.Desinstall : _ServicesDescription.CustomInstall ? ActionService.InstallAndCustom : ActionService.Install;
                     break;
                 case StartModeColumnName:
                     gridCell.Value = _ServicesDescription.StartMode;

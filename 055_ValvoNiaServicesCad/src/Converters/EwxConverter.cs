@@ -1,5 +1,4 @@
 using ValvoNia.Base.Tools;
-using ValvoNia.Base.Models;
 using ValvoNia.Cad.Cam;
 using ValvoNia.Cad.Cam.Interfaces;
 using ValvoNia.Cad.Cam3D;
@@ -12,7 +11,6 @@ using ValvoNia.Cad.Geometry.Geometry3D;
 using ValvoNia.Cad.Tapping;
 using ValvoNia.Cn.Extensions;
 using ValvoNia.Services.Cad.Extensions;
-using ValvoNia.Services.Cad.Helpers;
 using Jalvavel.Processes.Base;
 using System;
 using System.Collections.Generic;
@@ -100,7 +98,7 @@ namespace ValvoNia.Services.Cad.Converters
                             // Tools are matched to the hole by tapped diameter within 0.0001;
                             // holes without a matching tool are left unchanged.
                             TappingTool tool = options.TappingOptions.Tools
-                                .Where(t => Math.Abs(t.TappedDiameter - hol.Diameter) < 0.0001)
+                                .Where(t => System.Math.Abs(t.TappedDiameter - hol.Diameter) < 0.0001)
                                 .FirstOrDefault();
                             if (tool != null)
                             {

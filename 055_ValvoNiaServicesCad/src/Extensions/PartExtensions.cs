@@ -38,7 +38,7 @@ namespace ValvoNia.Services.Cad.Extensions
 
             // The indexer throws if the profile's category has no entry in the face map.
             var face = options.Location.Face.GetFaceForProfileCategories()[part.GetProfile().GetProfileCategory()];
-            var partPlane = PartPlane.NONE;
+            var partPlane = PartPlane.None;
             // Faces other than these four leave the plane at NONE, and the method then returns
             // without moving the mark.
             switch (face)
@@ -57,16 +57,16 @@ namespace ValvoNia.Services.Cad.Extensions
                     break;
             }
             
-            if (partPlane is PartPlane.NONE) return;
+            if (partPlane is PartPlane.None) return;
 
             // Marks are always avoided, and the other toolings are added only when the options ask
             // for them.
-            var marks = MarkToolings.Marks;
-            if (options.Toolings.Drillings) marks |= MarkToolings.Drillings;
-            if (options.Toolings.Inlines) marks |= MarkToolings.Inlines;
+            var marks = MarkToolings.Marking;
+            if (options.Toolings.Drillings) marks |= MarkToolings.Drilling;
+            if (options.Toolings.Inlines) marks |= MarkToolings.Inline;
             if (options.Toolings.Scribing) marks |= MarkToolings.Scribing;
 
-            var polygons = ProcessSolid.Build(part, null, options.Location.Find.EdgeGap, null, null, marks, AutoMarkAngle.HORIZONTAL, new SizeF((float)options.Text.CharacterWidth, (float)options.Text.CharacterHeight), false, partPlane);
+            var polygons = ProcessSolid.Build(part, null, options.Location.Find.EdgeGap, null, null, marks, AutoMarkAngle.Horizontal, new SizeF((float)options.Text.CharacterWidth, (float)options.Text.CharacterHeight), false, partPlane);
             // With no polygons or no location found, the mark keeps its old point.
             if (polygons is null)
                 return;

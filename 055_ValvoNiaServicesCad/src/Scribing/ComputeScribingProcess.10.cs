@@ -439,7 +439,7 @@ namespace ValvoNia.Services.Cad.Scribing
                                                 // 0.001 is taken, which is the face on the original
                                                 // surface. Faces produced by the cuts and the slab's
                                                 // far side have other normals and are skipped.
-                                                List<Face3D> face3Ds2 = Jalvavel.Graphics.EyeshotHelper.GetFaces(solid2);
+                                                List<Face3D> face3Ds2 = ValvoNia.Cad.Graphics.EyeshotHelper.GetFaces(solid2);
                                                 if (face3Ds2 != null &&
                                                     face3Ds2.Count > 0)
                                                 {
@@ -705,7 +705,7 @@ namespace ValvoNia.Services.Cad.Scribing
                                                                                     solid4.Portions != null &&
                                                                                     solid4.Portions.Count > 0)
                                                                                 {
-                                                                                    List<Face3D> face3Ds3 = Jalvavel.Graphics.EyeshotHelper.GetFaces(solid4);
+                                                                                    List<Face3D> face3Ds3 = ValvoNia.Cad.Graphics.EyeshotHelper.GetFaces(solid4);
                                                                                     if (face3Ds3 != null &&
                                                                                         face3Ds3.Count > 0)
                                                                                     {

@@ -49,7 +49,7 @@ namespace ValvoNia.Services.Cad.Scribing
 
                     // Only PROFILE sections get outline and inline cuts. Every other profile type
                     // gets only break and macro cuts, so these two groups never mix on one part.
-                    if (type == Jalvavel.Graphics.ProfileType.PROFILE)
+                    if (type == ValvoNia.Cad.Cam3D.ProfileType.Profile)
                     {
                         if (deformed)
                         {
@@ -95,7 +95,7 @@ namespace ValvoNia.Services.Cad.Scribing
                         if (solidPanel != null)
                         {
 
-                            if (type == Jalvavel.Graphics.ProfileType.PROFILE)
+                            if (type == ValvoNia.Cad.Cam3D.ProfileType.Profile)
                             {
                                 //profile
 
@@ -127,7 +127,7 @@ namespace ValvoNia.Services.Cad.Scribing
                                                                 // On a part that is not deformed, the intersection
                                                                 // replaces the panel. Each later solid then works on
                                                                 // the already intersected panel.
-                                                                tmp = EyeshotHelper.GetSolidByIntersection(solidPanel, solid2, false);
+                                                                tmp = ValvoNia.Cad.Graphics.EyeshotHelper.GetSolidByIntersection(solidPanel, solid2, false);
                                                                 cloneSolids.Add(tmp);
                                                             }
                                                             else if (outSolidData.ElementData.Subtype == ElementSubtype.VIFOLD)
@@ -153,7 +153,7 @@ namespace ValvoNia.Services.Cad.Scribing
                                                                         if (idx < cloneSolids.Count)
                                                                         {
                                                                             var prev = cloneSolids[idx];
-                                                                            tmp = EyeshotHelper.GetSolidByRemoveDifference(solidPanel, prev, solid2, false);
+                                                                            tmp = ValvoNia.Cad.Graphics.EyeshotHelper.GetSolidByRemoveDifference(solidPanel, prev, solid2, false);
                                                                         }
                                                                     }
                                                                 }
@@ -198,7 +198,7 @@ namespace ValvoNia.Services.Cad.Scribing
                                                     {
                                                         foreach (var solid2 in solids2)
                                                         {
-                                                            var tmp = EyeshotHelper.GetSolidByRemove(solidPanel, solid2, false);
+                                                            var tmp = ValvoNia.Cad.Graphics.EyeshotHelper.GetSolidByRemove(solidPanel, solid2, false);
 
                                                             // A null boolean result leaves the panel unchanged.
                                                             // A failed cut is skipped silently rather than
@@ -235,7 +235,7 @@ namespace ValvoNia.Services.Cad.Scribing
                                                             // Break cuts come before macro cuts, and each
                                                             // subtraction works on the result of the previous
                                                             // one.
-                                                            var tmp = EyeshotHelper.GetSolidByRemove(solidPanel, solid2, false);
+                                                            var tmp = ValvoNia.Cad.Graphics.EyeshotHelper.GetSolidByRemove(solidPanel, solid2, false);
 
                                                             if (tmp != null)
                                                                 solidPanel = tmp;
@@ -262,7 +262,7 @@ namespace ValvoNia.Services.Cad.Scribing
                                                     {
                                                         foreach (var solid2 in solids2)
                                                         {
-                                                            var tmp = EyeshotHelper.GetSolidByRemove(solidPanel, solid2, false);
+                                                            var tmp = ValvoNia.Cad.Graphics.EyeshotHelper.GetSolidByRemove(solidPanel, solid2, false);
 
                                                             if (tmp != null)
                                                                 solidPanel = tmp;

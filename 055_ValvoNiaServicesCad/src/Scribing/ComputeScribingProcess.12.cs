@@ -4,11 +4,8 @@ using System.Linq;
 using ValvoNia.Cad.Cam3D;
 using ValvoNia.Cad.Cam3D.BaseData;
 using ValvoNia.Cad.Cam3D.PartData;
-using ValvoNia.Cad.Cam3D.PartFeatures;
 using ValvoNia.Cad.Cam3D.ProfileItems;
 using ValvoNia.Cad.Cam3D.ProjectStructure;
-using ValvoNia.Cad.Cam3D.Services;
-using ValvoNia.Cad.Cam3D.Solid3D;
 using ValvoNia.Cad.Geometry;
 using ValvoNia.Cad.Geometry.Geometry2D;
 using ValvoNia.Cad.Geometry.Geometry3D;
@@ -62,7 +59,7 @@ namespace ValvoNia.Services.Cad.Scribing
 					int faceIndex = partDeformation.GetFaceIndex(face.Outline.MidPoint);
 					if (faceIndex > -1)
 					{
-						n = partDeformation.GetNormal(faceIndex, plane == PartPlane.TOP);
+						n = partDeformation.GetNormal(faceIndex, plane == PartPlane.Top);
 					}
 				}
 			}
@@ -220,7 +217,7 @@ namespace ValvoNia.Services.Cad.Scribing
 						distance = 0;
 					}
 
-					if (plane == PartPlane.BACK || plane == PartPlane.FRONT)
+					if (plane == PartPlane.Back || plane == PartPlane.Front)
 					{
 						width = pro.GetWidth() / 2;
 						distance = -width;
@@ -231,12 +228,12 @@ namespace ValvoNia.Services.Cad.Scribing
 					bool widthIsClear = false;
 					bool distanceIsClear = false;
 
-					if ((pro.Type == SectionType.WITH_WEBPLATE && (plane == PartPlane.TOP || plane == PartPlane.BOTTOM))
-						|| (pro.Type == SectionType.WITH_CHANNELPLATE && (plane == PartPlane.TOP || plane == PartPlane.BOTTOM))
-						|| (pro.Type == SectionType.WITH_BOXFLANGE && plane == PartPlane.BOTTOM)
-						|| (pro.Type == SectionType.WITH_TBEAMFLANGE && (plane == PartPlane.FRONT || plane == PartPlane.BOTTOM)))
+					if ((pro.Type == SectionType.WITH_WEBPLATE && (plane == PartPlane.Top || plane == PartPlane.Bottom))
+						|| (pro.Type == SectionType.WITH_CHANNELPLATE && (plane == PartPlane.Top || plane == PartPlane.Bottom))
+						|| (pro.Type == SectionType.WITH_BOXFLANGE && plane == PartPlane.Bottom)
+						|| (pro.Type == SectionType.WITH_TBEAMFLANGE && (plane == PartPlane.Front || plane == PartPlane.Bottom)))
 					{
-						if (pro.Type == SectionType.WITH_WEBPLATE || pro.Type == SectionType.WITH_CHANNELPLATE || ((pro.Type == SectionType.WITH_BOXFLANGE || pro.Type == SectionType.WITH_TBEAMFLANGE) && plane == PartPlane.BOTTOM))
+						if (pro.Type == SectionType.WITH_WEBPLATE || pro.Type == SectionType.WITH_CHANNELPLATE || ((pro.Type == SectionType.WITH_BOXFLANGE || pro.Type == SectionType.WITH_TBEAMFLANGE) && plane == PartPlane.Bottom))
 						{
 							width -= (pro.GetTopFlangeThickness() + r);
 							width -= clearance;
@@ -244,7 +241,7 @@ namespace ValvoNia.Services.Cad.Scribing
 							widthIsClear = true;
 						}
 
-						if (pro.Type == SectionType.WITH_WEBPLATE || (pro.Type == SectionType.WITH_BOXFLANGE && plane == PartPlane.BOTTOM))
+						if (pro.Type == SectionType.WITH_WEBPLATE || (pro.Type == SectionType.WITH_BOXFLANGE && plane == PartPlane.Bottom))
 						{
 							distance += (pro.GetBottomFlangeThickness() + r);
 							distance += clearance;
@@ -252,7 +249,7 @@ namespace ValvoNia.Services.Cad.Scribing
 							distanceIsClear = true;
 						}
 
-						if (pro.Type == SectionType.WITH_TBEAMFLANGE && plane == PartPlane.FRONT)
+						if (pro.Type == SectionType.WITH_TBEAMFLANGE && plane == PartPlane.Front)
 						{
 							width -= (pro.GetWebThickness() + r);
 							width -= clearance;
@@ -263,13 +260,13 @@ namespace ValvoNia.Services.Cad.Scribing
 
 					if (pro.Type == SectionType.WITH_TBEAMFLANGE || pro.Type == SectionType.WITH_BOXFLANGE)
 					{
-						if ((pro.Type == SectionType.WITH_TBEAMFLANGE && plane == PartPlane.BACK) ||
-							(pro.Type == SectionType.WITH_BOXFLANGE && (plane == PartPlane.FRONT || plane == PartPlane.BACK)))
+						if ((pro.Type == SectionType.WITH_TBEAMFLANGE && plane == PartPlane.Back) ||
+							(pro.Type == SectionType.WITH_BOXFLANGE && (plane == PartPlane.Front || plane == PartPlane.Back)))
 						{
 							width -= pro.GetWebRadius();
 						}
 
-						if (plane == PartPlane.TOP)
+						if (plane == PartPlane.Top)
 						{
 							width -= pro.GetWebRadius();
 

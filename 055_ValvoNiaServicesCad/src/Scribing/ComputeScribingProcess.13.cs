@@ -266,7 +266,7 @@ namespace ValvoNia.Services.Cad.Scribing
                                 // CutBy returning NoIntersection means the marking lies wholly on
                                 // one side of the cut plane and does not cross the segment, so the
                                 // candidate is dropped.
-                                if (isValid && markingSolid.CutBy(cutPlane) == devDept.Geometry.booleanFailureType.NoIntersection)
+                                if (isValid && markingSolid.CutBy(cutPlane) == booleanFailureType.NoIntersection)
                                 {
                                     isValid = false;
                                 }

@@ -6,6 +6,7 @@ using ValvoNia.Cad.Geometry.Geometry3D;
 using ValvoNia.Base;
 using ValvoNia.Services.Cad.AutoMark;
 using ValvoNia.Cad.Graphics;
+using LocalSettings = ValvoNia.Cad.LocalSettings;
 
 
 namespace ValvoNia.Services.Cad.Scribing
@@ -69,7 +70,7 @@ namespace ValvoNia.Services.Cad.Scribing
 
                                 var selectedExtrusion = sd.Solid.GetExtrusion();
 
-                                this.ExtrudedSolid = Jalvavel.Graphics.EyeshotHelper.GetExtrudedSolid(selectedPath, selectedExtrusion, LocalSettings.GraphicOptions.Tolerance);
+                                this.ExtrudedSolid = ValvoNia.Cad.Graphics.EyeshotHelper.GetExtrudedSolid(selectedPath, selectedExtrusion, LocalSettings.GraphicOptions.Tolerance);
                             }
                         }
                     }

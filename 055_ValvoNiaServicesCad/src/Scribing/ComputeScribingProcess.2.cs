@@ -5,7 +5,6 @@ using ValvoNia.Cad.Cam3D.Toolings;
 using ValvoNia.Cad.Geometry.Array;
 using ValvoNia.Cad.Geometry.Geometry3D;
 using ValvoNia.Cad.Graphics;
-using ValvoNia.Cad.UI.Graphics;
 using Jalvavel.Graphics;
 using Jalvavel.Processes;
 using System;
@@ -106,7 +105,7 @@ namespace ValvoNia.Services.Cad.Scribing
 					List<Path3D> scriptures = new List<Path3D>();
 					// Only scribings on the same side as the face's plane are trimmed; the paths
 					// are collected first so the filter runs once per face.
-					var existingScriptures = p.GetToolings().Scribings.Where(c => c.Side == plane.Side);
+					var existingScriptures = p.GetToolings().Scribings.Where(c => c.Plane == plane);
 					foreach (var scripture in existingScriptures)
 					{
 						scriptures.Add(scripture.Path3D);
@@ -197,7 +196,7 @@ namespace ValvoNia.Services.Cad.Scribing
 
 							// Creo il dizionario dei paritItem associati alle partGraphics
 							PartGraphics partGraphics = this.partGraphics[k];
-							if (partGraphics != null && partGraphics.Type == EntityType.PartItem && partGraphics.Id > -1)
+							if (partGraphics != null && partGraphics.Type == Jalvavel.Graphics.EntityType.PartItem && partGraphics.Id > -1)
 							{
 								// dizionario delle parti associate ai PartItem restituiti dall'assemblaggio 
 								if (!this.Parts.ContainsKey(k))

@@ -58,7 +58,7 @@ public partial class ComputeScribingProcess : ApplicationProcess<ComputeScribing
 
                         if (solid != null)
                         {
-                            var listFaces = EyeshotHelper.GetFaces(solid);
+                            var listFaces = ValvoNia.Cad.Graphics.EyeshotHelper.GetFaces(solid);
                             // Solids that return no faces add no entries, so later lookups by this
                             // id must check ContainsKey first.
                             if (listFaces != null && listFaces.Count > 0)
@@ -325,7 +325,7 @@ public partial class ComputeScribingProcess : ApplicationProcess<ComputeScribing
                                                                         // Reference points on an undefined plane have no
                                                                         // normal to follow and are skipped.
                                                                         if (hole.RefPoints.Plane ==
-                                                                            LocalPlane.Undefined)
+                                                                            PartPlane.Undefined)
                                                                         {
                                                                             continue;
                                                                         }

@@ -2,16 +2,11 @@ namespace ValvoNia.Services.Cad.Scribing
 {
     using ValvoNia.Cad;
     using ValvoNia.Cad.Cam3D;
-    using ValvoNia.Cad.Cam3D.Processes;
-    using ValvoNia.Cad.Cam3D.Processes.SubProcesses;
     using ValvoNia.Cad.Cam3D.ProjectStructure;
     using ValvoNia.Cad.Cam3D.Toolings;
     using ValvoNia.Cad.Geometry.Array;
     using ValvoNia.Cad.Geometry.Geometry3D;
     using ValvoNia.Cad.Graphics;
-    using ValvoNia.Cn.Abstract.Models.Automation;
-    using ValvoNia.Cn.Abstract.Models.Automation.Options;
-    using ValvoNia.Cn.Abstract.Models.Automation.Options.xml_deserializable;
     using Jalvavel.Graphics;
     using Jalvavel.Processes;
     using System;
@@ -85,7 +80,7 @@ namespace ValvoNia.Services.Cad.Scribing
                                             // A part that appears in no weld, on either side,
                                             // cannot receive any weld contact lines, so all of its
                                             // faces are skipped early.
-                                            if (weldings.Where(wel => wel.FirstId == partItemId || wel.SecondId == partItemId).ToList().Count == 0)
+                                            if (weldings.Where(wel => wel.MainPartItemId == partItemId || wel.SecondaryPartItemId == partItemId).ToList().Count == 0)
                                             {
                                                 continue;
                                             }
@@ -192,16 +187,16 @@ namespace ValvoNia.Services.Cad.Scribing
                                                                                 }
                                                                                 // Under the weld check, a pair is kept only if some
                                                                                 // weld joins these two exact parts. Either part may
-                                                                                // be FirstId or SecondId.
+                                                                                // be the main or the secondary one.
                                                                                 if (checkWeldings)
                                                                                 {
                                                                                     if (weldings == null)
                                                                                     {
                                                                                         continue;
                                                                                     }
-                                                                                    if (weldings.Where(wel => wel.FirstId == partItemId && wel.SecondId == others).ToList().Count == 0)
+                                                                                    if (weldings.Where(wel => wel.MainPartItemId == partItemId && wel.SecondaryPartItemId == others).ToList().Count == 0)
                                                                                     {
-                                                                                        if (weldings.Where(wel => wel.FirstId == others && wel.SecondId == partItemId).ToList().Count == 0)
+                                                                                        if (weldings.Where(wel => wel.MainPartItemId == others && wel.SecondaryPartItemId == partItemId).ToList().Count == 0)
                                                                                         {
                                                                                             continue;
                                                                                         }
@@ -311,7 +306,7 @@ namespace ValvoNia.Services.Cad.Scribing
                                                                                                                                             // coordinates through the inverse of its matrix, so
                                                                                                                                             // the lines can be marked on the part itself. If the
                                                                                                                                             // matrix cannot be inverted, the curve is dropped.
-                                                                                                                                            if (partMatrix.Inverse(ref remove))
+                                                                                                                                            if (partMatrix.Inverse(out remove))
                                                                                                                                             {
                                                                                                                                                 curve.TransformBy(new Transformation3D(remove));
 
@@ -371,7 +366,7 @@ namespace ValvoNia.Services.Cad.Scribing
                                                                                                                                                 ICurve3D otherCurve = ((ICloneable)line2[0]).Clone() as ICurve3D;
                                                                                                                                                 Matrix mainMatrix = PartMatrices[partItemId];
                                                                                                                                                 Matrix removeOther = null;
-                                                                                                                                                if (PartMatrices[others].Inverse(ref removeOther))
+                                                                                                                                                if (PartMatrices[others].Inverse(out removeOther))
                                                                                                                                                 {
                                                                                                                                                     // Applying this part's matrix and then the inverse
                                                                                                                                                     // of the other part's matrix carries the curve from
@@ -489,7 +484,7 @@ namespace ValvoNia.Services.Cad.Scribing
                                                                                                                                                     ICurve3D curve = converted_inLines.CurveList[curve3d].FromICurve();
                                                                                                                                                     var partMatrix = PartMatrices[partItemId];
                                                                                                                                                     Matrix remove = null;
-                                                                                                                                                    if (partMatrix.Inverse(ref remove))
+                                                                                                                                                    if (partMatrix.Inverse(out remove))
                                                                                                                                                     {
                                                                                                                                                         curve.TransformBy(new Transformation3D(remove));
 

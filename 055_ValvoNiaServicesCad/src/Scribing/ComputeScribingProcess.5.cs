@@ -279,7 +279,7 @@ namespace ValvoNia.Services.Cad.Scribing
                                                                                     // If the station matrix cannot be inverted, the
                                                                                     // outlines stay in world coordinates and inverse
                                                                                     // stays null.
-                                                                                    if (PartMatrices[stationPartID].Inverse(ref inverse))
+                                                                                    if (PartMatrices[stationPartID].Inverse(out inverse))
                                                                                     {
                                                                                         refFaceOutline.TransformBy(new Transformation3D(inverse));
                                                                                         placedOutline.TransformBy(new Transformation3D(inverse));

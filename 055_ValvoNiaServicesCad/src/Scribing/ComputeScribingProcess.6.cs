@@ -26,7 +26,7 @@ namespace ValvoNia.Services.Cad.Scribing
             // These are declared outside the loops but assigned afresh for each curve group before
             // use, so no value carries over from one group to the next.
             Face3D f = null;
-            PartPlane dir = null;
+            PartPlane dir = default;
             bool isBindingPart = false;
             int index = -1;
             List<ICurve3D> cc = null;
@@ -145,7 +145,7 @@ namespace ValvoNia.Services.Cad.Scribing
                                                             {
                                                                 Matrix m = Matrix.Identity(4);
 
-                                                                if (fT.Matrix.Inverse(ref m))
+                                                                if (fT.Matrix.Inverse(out m))
                                                                     rT = new Transformation3D(m);
                                                             }
                                                         }
@@ -316,7 +316,7 @@ namespace ValvoNia.Services.Cad.Scribing
                                                                                         {
                                                                                             Matrix m = Matrix.Identity(4);
 
-                                                                                            if (fT.Matrix.Inverse(ref m))
+                                                                                            if (fT.Matrix.Inverse(out m))
                                                                                                 pth.TransformBy(new Transformation3D(m));
                                                                                         }
                                                                                     }

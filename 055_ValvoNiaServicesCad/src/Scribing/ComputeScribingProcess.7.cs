@@ -78,7 +78,7 @@ namespace ValvoNia.Services.Cad.Scribing
                 // changed.
                 foreach (ICurve3D crv in path.Curves) { ICurve3D crv3 = (ICurve3D)((ICloneable)crv).Clone(); crv3.TransformBy(fromCADtoLocal); orientedPath.Curves.Add(crv3); }
                 PlanarSurface plane = null;
-                orientedPath.IsPlanar(ref plane);
+                orientedPath.IsPlanar(out plane);
                 // Assumes IsPlanar sets plane. If the path is not planar and plane stays null,
                 // this line throws.
                 planeToLocal = plane.CS.FromGlobalToLocal();

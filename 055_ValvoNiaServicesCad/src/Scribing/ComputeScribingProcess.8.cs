@@ -103,7 +103,7 @@ namespace ValvoNia.Services.Cad.Scribing
                                                                     if (!matrixTransformMainToOther.IsIdentity)
                                                                     {
                                                                         Matrix v = Matrix.Identity(4);
-                                                                        if (matrixTransformMainToOther.Matrix.Inverse(ref v))
+                                                                        if (matrixTransformMainToOther.Matrix.Inverse(out v))
                                                                         {
                                                                             point.Item1.TransformBy(new Transformation3D(v).Matrix);
                                                                         }
@@ -197,7 +197,7 @@ namespace ValvoNia.Services.Cad.Scribing
                 }
 
                 PlanarSurface planeInPath3DFirstCopyTransformByOther = null;
-                path3DFirstCopyTransformByOther.IsPlanar(ref planeInPath3DFirstCopyTransformByOther);
+                path3DFirstCopyTransformByOther.IsPlanar(out planeInPath3DFirstCopyTransformByOther);
                 // The copied outline is expected to lie in a plane. The plane found here is used
                 // with no null check, so a non-planar path makes this line throw, and the per-path
                 // catch in ComputeMarkings logs the error.
@@ -223,13 +223,13 @@ namespace ValvoNia.Services.Cad.Scribing
                 // frame. Example: a box from (12, 5) to (40, 9) becomes (0, 0) to (28, 4).
                 Transformation3D transformPlaneToOriginPlane = new Translation3D(new Vector3D(-1d * path3DFirstCopyTransformByOther.BoundingBox.Min));
                 Matrix inverseMatrixPlaneToOriginPlane = null;
-                transformPlaneToOriginPlane.Matrix.Inverse(ref inverseMatrixPlaneToOriginPlane);
+                transformPlaneToOriginPlane.Matrix.Inverse(out inverseMatrixPlaneToOriginPlane);
                 Transformation3D transformOriginPlaneToPlane = new Transformation3D(inverseMatrixPlaneToOriginPlane);
                 path3DFirstCopyTransformByOther.TransformBy(transformPlaneToOriginPlane);
                 // The plane is worked out again after the moves, and its origin is set to the
                 // world origin. This keeps its Z axis valid for the side frames built from the
                 // shifted outline.
-                path3DFirstCopyTransformByOther.IsPlanar(ref planeInPath3DFirstCopyTransformByOther);
+                path3DFirstCopyTransformByOther.IsPlanar(out planeInPath3DFirstCopyTransformByOther);
                 planeInPath3DFirstCopyTransformByOther.CS.Origin = Point3D.Origin; //move system3d plane to origin
 
                 var mm = path3DFirstCopyTransformByOther.BoundingBox.Max;
@@ -277,7 +277,7 @@ namespace ValvoNia.Services.Cad.Scribing
                     {
                         // With OutSide only the Right and Left sides are tried. BothSide and
                         // InSide try all four sides.
-                        if (Side == MarkingSide.BothSide || Side == MarkingSide.InSide || Side == MarkingSide.OutSide && (p == PartPlane.Right || p == PartPlane.Left))
+                        if (Side == MarkingSide.Both || Side == MarkingSide.InSide || Side == MarkingSide.OutSide && (p == PartPlane.Right || p == PartPlane.Left))
                         {
                             if (signedPlanes3DOriginSys[p].Item2 != null)
                             {
@@ -305,7 +305,7 @@ namespace ValvoNia.Services.Cad.Scribing
                                                 // With BothSide, the first location found is
                                                 // returned at once. Otherwise the face loop stops at
                                                 // the first hit, and the next side is tried.
-                                                if (Side != MarkingSide.BothSide || locations.Count != 1)
+                                                if (Side != MarkingSide.Both || locations.Count != 1)
                                                     break;
                                                 else if (locations.Count == 1)
                                                     return locations;

@@ -612,7 +612,7 @@ namespace ValvoNia.Services.Cad.Scribing
                                                     Point3D intersectionPoint = null;
                                                     foreach (var outlineCurve in linkedFace2D.Outline.Curves)
                                                     {
-                                                        if (Segment3D.Intersection((Segment3D)outlineCurve, ray, ref intersectionPoint) == SegmentIntersectionType.Intersecting)
+                                                        if (Segment3D.Intersection((Segment3D)outlineCurve, ray, out intersectionPoint) == SegmentIntersectionType.UniquePoint)
                                                         {
                                                             var distance = Point3D.Distance(intersectionPoint, ray.StartPoint, 8);
                                                             if (distance < minDistance)
@@ -645,7 +645,7 @@ namespace ValvoNia.Services.Cad.Scribing
                                                         Point3D mainIntersectionPoint = null;
                                                         foreach (var outlineCurve in faceOriginal.Outline.Curves)
                                                         {
-                                                            if (Segment3D.Intersection((Segment3D)outlineCurve, mainRay, ref mainIntersectionPoint) == SegmentIntersectionType.Intersecting)
+                                                            if (Segment3D.Intersection((Segment3D)outlineCurve, mainRay, out mainIntersectionPoint) == SegmentIntersectionType.UniquePoint)
                                                             {
                                                                 var distance = Point3D.Distance(mainIntersectionPoint, mainRay.StartPoint, 8);
                                                                 if (distance < minDistance)
@@ -852,7 +852,7 @@ namespace ValvoNia.Services.Cad.Scribing
                                                             Point3D stepIntersectionPoint = null;
                                                             foreach (var outlineCurve in linkedFace2D.Outline.Curves)
                                                             {
-                                                                if (Segment3D.Intersection((Segment3D)outlineCurve, ray, ref stepIntersectionPoint) == SegmentIntersectionType.Intersecting)
+                                                                if (Segment3D.Intersection((Segment3D)outlineCurve, ray, out stepIntersectionPoint) == SegmentIntersectionType.UniquePoint)
                                                                 {
                                                                     var distance = Point3D.Distance(stepIntersectionPoint, ray.StartPoint, 8);
                                                                     if (distance < minDistance)
@@ -879,7 +879,7 @@ namespace ValvoNia.Services.Cad.Scribing
                                                                 Point3D stepMainIntersectionPoint = null;
                                                                 foreach (var outlineCurve in faceOriginal.Outline.Curves)
                                                                 {
-                                                                    if (Segment3D.Intersection((Segment3D)outlineCurve, mainRay, ref stepMainIntersectionPoint) == SegmentIntersectionType.Intersecting)
+                                                                    if (Segment3D.Intersection((Segment3D)outlineCurve, mainRay, out stepMainIntersectionPoint) == SegmentIntersectionType.UniquePoint)
                                                                     {
                                                                         var distance = Point3D.Distance(stepMainIntersectionPoint, mainRay.StartPoint, 8);
                                                                         if (distance < minDistance)

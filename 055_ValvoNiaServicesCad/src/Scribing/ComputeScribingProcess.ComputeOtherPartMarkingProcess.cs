@@ -19,6 +19,7 @@ using Point2D = ValvoNia.Cad.Geometry.Geometry2D.Point2D;
 using Point3D = ValvoNia.Cad.Geometry.Geometry3D.Point3D;
 using Vector3D = ValvoNia.Cad.Geometry.Geometry3D.Vector3D;
 using Plane = devDept.Geometry.Plane;
+using LocalSettings = ValvoNia.Cad.LocalSettings;
 
 namespace ValvoNia.Services.Cad.Scribing
 {
@@ -330,7 +331,7 @@ namespace ValvoNia.Services.Cad.Scribing
                                 // Existing marks are rebuilt as a unit-length extrusion of their
                                 // path along their normalized extrusion direction, whatever their
                                 // original depth.
-                                Solid so = Jalvavel.Graphics.EyeshotHelper.GetExtrudedSolid(path, extr * 1, LocalSettings.GraphicOptions.Tolerance);
+                                Solid so = ValvoNia.Cad.Graphics.EyeshotHelper.GetExtrudedSolid(path, extr * 1, LocalSettings.GraphicOptions.Tolerance);
                                 if(so != null)
                                 {
                                     this.solids.Add(so);

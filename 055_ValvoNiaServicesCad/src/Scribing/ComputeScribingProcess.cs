@@ -139,7 +139,7 @@ namespace ValvoNia.Services.Cad.Scribing
         /// <param name="param"></param>
         protected override void OnRun(RunParam<ComputeScribingProcessRunArgs, ScribingResult> param)
         {
-            OnLog(LogEventType.Notice, Name + ValvoNia.Services.Cad.Intl.Intl.StartProcess, "");
+            OnLog(LogEventType.Info, Name + ValvoNia.Services.Cad.Intl.Intl.StartProcess, "");
             OnStarted(Traduction.TradWord(ValvoNia.Services.Cad.Intl.Intl.ComputeScribingProcess2));
 
             ScribingResult result = null;
@@ -193,7 +193,7 @@ namespace ValvoNia.Services.Cad.Scribing
 
                     // Remove previous automatic scribings and markings
                     foreach (Part part in parts.Where(p => p.GetToolings() != null && p.GetToolings().Count > 0 &&
-                        p.GetToolings().Any(pt => pt.ToolingType == ToolingType.Extremity) &&
+                        p.GetToolings().Any(pt => pt.ToolingType == ValvoNia.Cad.Cam3D.ToolingType.Extremity) &&
                         p.GetToolings().Scribings.Any(scr => scr.Type == PartScribingType.Auto)))
                     {
                         // Auto scribings and welding markings are removed before the stages run,

@@ -9,5 +9,7 @@ namespace Jalvavel.Cad.Cam3D.Exceptions
     /// Initializes a new instance of the <see cref="InvalidProfileDimensionException"/> class.
     /// </summary>
     public InvalidProfileDimensionException() : base("The profile dimensions are not valid.") { }
+
+    public InvalidProfileDimensionException(string message) : base(message) { }
   }
 }

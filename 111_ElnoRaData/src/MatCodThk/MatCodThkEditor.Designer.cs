@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using DevComponents.DotNetBar.Controls;
 using System.Drawing;
-using ElnoRa.Graphics.Forms;
 using ValvoNia.Base;
 
 namespace ElnoRa.Data.MatCodThk

@@ -1,7 +1,6 @@
 using DevComponents.DotNetBar;
 using ValvoNia.UI;
 
-using Jalvavel.Processes.Base.MatCodeThk;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -11,9 +10,7 @@ using ValvoNia.Base.Tools;
 using NormeLin.Base.Material_Cod;
 using ValvoNia.Base;
 using ValvoNia.Base.Extensions;
-using ValvoNia.Base.Windows;
 using System.Drawing;
-using ElnoRa.Graphics.Forms;
 
 namespace ElnoRa.Data.MatCodThk
 {
@@ -107,12 +104,12 @@ namespace ElnoRa.Data.MatCodThk
         {
             bizLenInput.SP_Unite = Param.Unite;
             unitConverter = new UnitConverter();
-            unitConverter.SP_Type = Enums.MeasurementType.LENGTH;
+            unitConverter.SP_Type = ValvoNia.Base.Enums.MeasurementType.Distance;
             matCodInput.Value = DBNull.Value;
             bizLenInput.SP_Val = 0;
             unitConverter.SP_Unite = Param.Unite;
             unitConverter.SP_Nb_Decimale = 2;
-            unitConverter.SP_separation_decimale = Enums.DecimalSeparator.POINT;
+            unitConverter.SP_separation_decimale = ValvoNia.Base.Enums.DecimalSeparator.Dot;
             bizLenInput.SP_Val = 0;
             InitEvents();
         }

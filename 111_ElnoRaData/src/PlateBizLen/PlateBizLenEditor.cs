@@ -242,7 +242,7 @@ public class PlateBizLenEditor : SpUserControl
         this.unitConverter = new UnitConverter();
         this.unitConverter.SP_Nb_Decimale = 2;
         this.unitConverter.SP_separation_decimale = DecimalSeparator.Point;
-        this.unitConverter.SP_Type = MeasurementType.Longueur;
+        this.unitConverter.SP_Type = MeasurementType.Distance;
         this.unitConverter.SP_Unite = Param.Unite;
 
         // Header sizes are scaled once, at construction. Running this again would scale them
@@ -254,7 +254,7 @@ public class PlateBizLenEditor : SpUserControl
         var thicknessColumn = SP_DataGridViewColumn.AddTextBoxMesureColumn(MessageResources.Thickness2, string.Empty);
         thicknessColumn.VideSiZero = false;
         thicknessColumn.Unite = Param.Unite;
-        thicknessColumn.Type = MeasurementType.Longueur;
+        thicknessColumn.Type = MeasurementType.Distance;
         thicknessColumn.AffichageUnite = false;
         thicknessColumn.ReadOnly = true;
         thicknessColumn.DataPropertyName = Resources.ThicknessValuePropertyName;
@@ -586,12 +586,12 @@ public class PlateBizLenEditor : SpUserControl
                         // In Exclusion mode, an Accepted thickness becomes NotAccepted and is
                         // excluded. A NoThickness entry has its exclusion removed. A NotAccepted
                         // entry is left as it is.
-                        if (thickness.Status == PlateBizLenThicknessStatus.Accepted)
+                        if (thickness.Status == PlateBizLenThicknessStatus.Normal)
                         {
-                            thickness.Status = PlateBizLenThicknessStatus.NotAccepted;
+                            thickness.Status = PlateBizLenThicknessStatus.Excluded;
                             excluded.Add(thickness.Value);
                         }
-                        else if (thickness.Status == PlateBizLenThicknessStatus.NoThickness)
+                        else if (thickness.Status == PlateBizLenThicknessStatus.Extra)
                         {
                             included.Add(thickness.Value);
                         }
@@ -911,7 +911,7 @@ public class PlateBizLenEditor : SpUserControl
                     for (var i = 0; i < this.dataGridViewThicknesses.SelectedRow.Count; i++)
                     {
                         var thickness = (PlateBizLenThickness)this.dataGridViewThicknesses.SelectedRow[i].DataBoundItem;
-                        thickness.Status = PlateBizLenThicknessStatus.Accepted;
+                        thickness.Status = PlateBizLenThicknessStatus.Normal;
                         thicknessesRemoved.Add(thickness.Value);
                     }
 
@@ -1142,11 +1142,11 @@ public class PlateBizLenEditor : SpUserControl
             {
                 // Excluded thicknesses are drawn struck through, and NoThickness entries are drawn
                 // in bold.
-                if (thicknessViewModel.Status == PlateBizLenThicknessStatus.NotAccepted)
+                if (thicknessViewModel.Status == PlateBizLenThicknessStatus.Excluded)
                 {
                     e.CellStyle.Font = new Font(e.CellStyle.Font, FontStyle.Strikeout);
                 }
-                else if (thicknessViewModel.Status == PlateBizLenThicknessStatus.NoThickness)
+                else if (thicknessViewModel.Status == PlateBizLenThicknessStatus.Extra)
                 {
                     e.CellStyle.Font = new Font(e.CellStyle.Font, FontStyle.Bold);
                 }

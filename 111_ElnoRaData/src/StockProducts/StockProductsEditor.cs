@@ -14,14 +14,13 @@ using ValvoNia.Base.Extensions;
 using ValvoNia.Base.TradCombos;
 using ValvoNia.Base.Tools;
 using ValvoNia.UI;
+using Log = ValvoNia.Base.Log;
 using NormeLin;
 using NormeLin.Base.Material;
 using NormeLin.Base.Product;
 using NormeLin.Base.Profile;
-using NormeLin.Base.Profile.Type;
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Controls;
-using DevComponents.Tree;
 
 namespace ElnoRa.Data.StockProducts
 {
@@ -266,7 +265,7 @@ namespace ElnoRa.Data.StockProducts
             dgvProducts.Columns.Clear();
 
             DataGridViewTextBoxColumn treatmentColumn =
-                SP_DataGridViewColumn.AddTextBoxColumn("colTreatment", "Traitement");
+                ElnoRa.SP_DataGridViewColumn.AddTextBoxColumn("colTreatment", "Traitement");
             treatmentColumn.ReadOnly = true;
             // The treatment column is bound to Item2 of each Tuple<int, string>, the treatment
             // label. Item1 is the id used for removal.

@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using ValvoNia.UI;
 using ZalneBex.Enums;
-using ZalneBex.Controls;
 using System.ComponentModel;
 using System.ComponentModel.Design;
 using System.Drawing.Design;

@@ -26,7 +26,7 @@ namespace ElnoRa.Data.StockProducts
         #region Attributes
 
         Funct_Fam_Table _functFamTable;
-        NameDuplicator _nameDuplicator = new NameDuplicator(DuplicateMode.Num);
+        NameDuplicator _nameDuplicator = new NameDuplicator(DuplicateMode.Index);
 
         private System.ComponentModel.IContainer components;
         internal DevComponents.AdvTree.ColumnHeader chSys;
@@ -311,7 +311,7 @@ namespace ElnoRa.Data.StockProducts
                     foreach (Funct_Fam_Row row in _functFamTable)
                     {
                         node = null;
-                        FunctFamNode newNode = new FunctFamNode(row);
+                        FunctFamNode newNode = new FunctFamNode(row, null);
                         if (!row.FAM_PID.IsNullOrDbNull())
                             node = FindNodeByDataKey(row.FAM_PID.ToInt32());
 
@@ -377,9 +377,9 @@ namespace ElnoRa.Data.StockProducts
             newRow.FAM_PID = parentId;
             // Name made unique against the declared names, with a numeric suffix in brackets when
             // the base word is already taken.
-            newRow.FAM_NAME = _nameDuplicator.GetNewFileName(Traduction.TradWord("Nouveau"), DuplicateFormat.Brackets);
+            newRow.FAM_NAME = _nameDuplicator.GetNewFileName(Traduction.TradWord("Nouveau"), DuplicateFormat.WithParenthesis);
             _functFamTable.NewRow(newRow);
-            FunctFamNode node = new FunctFamNode(newRow);
+            FunctFamNode node = new FunctFamNode(newRow, null);
             if (parentNode != null)
                 parentNode.Nodes.Add(node);
             else
@@ -395,7 +395,7 @@ namespace ElnoRa.Data.StockProducts
         {
             if (SelectedNodes != null && SelectedNodes.Count > 0)
             {
-                if (MessageBox.Show(Traduction.TradWord("Etes-vous sûr de vouLoir supprimer les nomenclatures choisies ?"), Traduction.TradWord("NOMENCLATURES"), SP_Message_Image.Question, MessageBoxButtons.OKCancel) == DialogResult.OK)
+                if (ElnoRa.MessageBox.Show(Traduction.TradWord("Etes-vous sûr de vouLoir supprimer les nomenclatures choisies ?"), Traduction.TradWord("NOMENCLATURES"), SP_Message_Image.Question, MessageBoxButtons.OKCancel) == DialogResult.OK)
                 {
                     // The selection is copied into a list first because removing nodes changes
                     // SelectedNodes while it is being enumerated.

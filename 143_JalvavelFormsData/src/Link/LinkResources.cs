@@ -61,5 +61,14 @@ namespace Jalvavel.Forms.Data.Link
             }
         }
 
+        // Read by Plm/ExportSelectManager as its export window's title; its text did not come with the commit (not in the .resx), so it reads null.
+        public static string ActionOfProjectExport
+        {
+            get
+            {
+                return ResourceManager.GetString("ActionOfProjectExport", resourceCulture);
+            }
+        }
+
     }
 }

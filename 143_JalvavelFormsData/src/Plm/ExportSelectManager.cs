@@ -140,7 +140,7 @@ namespace Jalvavel.Forms.Data.Plm
 
             _ExportBackGroundWorkerForm = new BackGroundWorkerForm(false, false, false);
             _ExportBackGroundWorkerForm.TradStatusText = false;
-            _ExportBackGroundWorkerForm.Text = Resources.LinkResources.ActionOfProjectExport;
+            _ExportBackGroundWorkerForm.Text = Link.LinkResources.ActionOfProjectExport;
             _ExportBackGroundWorkerForm.DoWork += _ExportBackGroundWorkerForm_DoWork;
             _ExportBackGroundWorkerForm.RunWorkerCompleted += _ExportBackGroundWorkerForm_RunWorkerCompleted;
             _ExportThreading = new ExportThreadingManager(_ExportBackGroundWorkerForm);

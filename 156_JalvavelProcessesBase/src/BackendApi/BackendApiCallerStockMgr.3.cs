@@ -11,7 +11,7 @@ using ValvoNia.Base.Enums;
 
 namespace Jalvavel.Processes.Base.BackendApi
 {
-    internal class BackendApiCallerStockMgr : BackendApiCaller
+    internal partial class BackendApiCallerStockMgr : BackendApiCaller
     {
         public List<IInventoryDto> GetInventoryList(int cpyId, int inventoryId)
         {

@@ -16,7 +16,7 @@ namespace Jalvavel.Processes.Base.BackendApi
     /// Every call checks LogIn first and creates and disposes its own HttpClient, so no client
     /// instance outlives a single request.
     /// </summary>
-    internal class BackendApiCallerStockMgr : BackendApiCaller
+    internal partial class BackendApiCallerStockMgr : BackendApiCaller
     {
         #region Certificate
 

@@ -2,7 +2,6 @@ namespace Jalvavel.Processes.Base.BackendApi
 {
 	using System = global::System;
 	
-	[System.CodeDom.Compiler.GeneratedCode("NSwag", "13.20.0.0 (NJsonSchema v10.9.0.0 (Newtonsoft.Json v11.0.0.0))")]
 	public partial class BaseInfosApiClient : BackendApiClientBase
 	{
 		public async System.Threading.Tasks.Task<System.Collections.Generic.IEnumerable<ZalneBex.Base.PaintingDto>> SavePaintingInfosIfNewAsync(System.Collections.Generic.IEnumerable<ZalneBex.Base.PaintingSaveDto> paintingToSaveList, System.Threading.CancellationToken cancellationToken)
@@ -10,7 +9,7 @@ namespace Jalvavel.Processes.Base.BackendApi
 			var urlBuilder = new System.Text.StringBuilder();
 			urlBuilder.Append(global::aju.lbq(47653));
 			
-			var client = cck;
+			var client = _httpClient;
 			
 			bool disposeClient = false;
 			try
@@ -18,7 +17,7 @@ namespace Jalvavel.Processes.Base.BackendApi
 				var request = new System.Net.Http.HttpRequestMessage();
 				try
 				{
-					var content = new System.Net.Http.StringContent(Newtonsoft.Json.JsonConvert.SerializeObject(paintingToSaveList, ccl.Value));
+					var content = new System.Net.Http.StringContent(Newtonsoft.Json.JsonConvert.SerializeObject(paintingToSaveList, _settings.Value));
 					content.Headers.ContentType = System.Net.Http.Headers.MediaTypeHeaderValue.Parse(global::aju.lbq(47746));
 					request.Content = content;
 					request.Method = new System.Net.Http.HttpMethod(global::aju.lbq(47793));
@@ -107,7 +106,7 @@ namespace Jalvavel.Processes.Base.BackendApi
 			var urlBuilder = new System.Text.StringBuilder();
 			urlBuilder.Append(global::aju.lbq(48470));
 			
-			var client = cck;
+			var client = _httpClient;
 			
 			bool disposeClient = false;
 			try
@@ -115,7 +114,7 @@ namespace Jalvavel.Processes.Base.BackendApi
 				var request = new System.Net.Http.HttpRequestMessage();
 				try
 				{
-					var content = new System.Net.Http.StringContent(Newtonsoft.Json.JsonConvert.SerializeObject(storages, ccl.Value));
+					var content = new System.Net.Http.StringContent(Newtonsoft.Json.JsonConvert.SerializeObject(storages, _settings.Value));
 					content.Headers.ContentType = System.Net.Http.Headers.MediaTypeHeaderValue.Parse(global::aju.lbq(47746));
 					request.Content = content;
 					request.Method = new System.Net.Http.HttpMethod(global::aju.lbq(47793));

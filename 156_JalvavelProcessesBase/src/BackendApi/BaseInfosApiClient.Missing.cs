@@ -15,6 +15,7 @@ namespace Jalvavel.Processes.Base.BackendApi
     public partial class BaseInfosApiClient
     {
         private HttpClient _httpClient;
+        private Lazy<Newtonsoft.Json.JsonSerializerSettings> _settings = new Lazy<Newtonsoft.Json.JsonSerializerSettings>(() => new Newtonsoft.Json.JsonSerializerSettings(), true);
 
         public BaseInfosApiClient(HttpClient httpClient)
         {

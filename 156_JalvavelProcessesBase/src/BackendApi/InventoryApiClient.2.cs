@@ -1,4 +1,3 @@
-using System = global::System;
 using System.Linq;
 
 #pragma warning disable 108 // Disable "CS0108 '{derivedDto}.ToJson()' hides inherited member '{dtoBase}.ToJson()'. Use the new keyword if hiding was intended."
@@ -9,6 +8,7 @@ using System.Linq;
 
 namespace Jalvavel.Processes.Base.BackendApi
 {
+    using System = global::System;
     public partial class InventoryApiClient : BackendApiClientBase
     {
         /// <param name="trackingBarcodeArgs">Parameter for IncreaseOutput.</param>

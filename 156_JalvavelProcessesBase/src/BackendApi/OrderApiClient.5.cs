@@ -8,7 +8,6 @@ using System.Threading;
 using System.Threading.Tasks;
 
 namespace Jalvavel.Processes.Base.BackendApi {
-	[System.CodeDom.Compiler.GeneratedCodeAttribute("NSwag", "13.20.0.0 (NJsonSchema v10.9.0.0 (Newtonsoft.Json v11.0.0.0))")]
 	public partial class OrderApiClient : BackendApiClientBase {
 		public async System.Threading.Tasks.Task<ZalneBex.Stock.OrderDto> GetOrderWithCompanyAndNumberAsync(int companyId, string number, ZalneBex.Enums.Stock.OrderExpandMode? orderExpandMode = null, ZalneBex.Enums.Stock.OrderDetailExpandMode? orderDetailExpandMode = null, ZalneBex.Enums.Stock.TrackingExpandMode? trackingExpandMode = null, ZalneBex.Enums.Stock.CertificateExpandMode? certificateExpandMode = null, ZalneBex.Enums.Stock.DeliveryExpandMode? deliveryExpandMode = null, ZalneBex.Enums.Stock.DeliveryDetailExpandMode? deliveryDetailExpandMode = null, ZalneBex.Enums.Stock.StockArticleExpandMode? stockArticleExpandMode = null, ZalneBex.Enums.Base.ProductExpandMode? productExpandMode = null, System.Threading.CancellationToken cancellationToken = default(System.Threading.CancellationToken)) {
 			var urlBuilder_ = new System.Text.StringBuilder();

@@ -17,7 +17,6 @@ namespace Jalvavel.Processes.Base.BackendApi
     /// <summary>
     /// Admintool API
     /// </summary>
-    [System.CodeDom.Compiler.GeneratedCode("NSwag", "13.20.0.0 (NJsonSchema v10.9.0.0 (Newtonsoft.Json v11.0.0.0))")]
     public partial class PriceEnquiryApiClient : BackendApiClientBase
     {
         /// <summary>Searches all <see cref="T:PelneRen.Server.Stock.PriceEnquiryDto" /></summary>

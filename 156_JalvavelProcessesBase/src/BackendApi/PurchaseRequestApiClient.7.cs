@@ -1,7 +1,6 @@
 namespace Jalvavel.Processes.Base.BackendApi {
 	using System = global::System;
 
-	[global::System.CodeDom.Compiler.GeneratedCode("NSwag", "13.20.0.0 (NJsonSchema v10.9.0.0 (Newtonsoft.Json v11.0.0.0))")]
 	public partial class PurchaseRequestApiClient: BackendApiClientBase {
 				/// <summary>
 				/// Fetches purchase requests matching every non-null filter; a null argument leaves
@@ -11,7 +10,7 @@ namespace Jalvavel.Processes.Base.BackendApi {
 				/// </summary>
 				public async System.Threading.Tasks.Task<System.Collections.Generic.IEnumerable<global::ZalneBex.Stock.PurchaseRequestDto>> FindBackendAsync(System.Nullable<int> companyId, System.Nullable<int> contractId, System.Nullable<int> projectId, System.Nullable<int> nestingId, System.Nullable<global::ZalneBex.Enums.Stock.PurchaseRequestStatusFilter> purchaseRequestStatusFilter, System.Nullable<global::ZalneBex.Enums.Stock.PurchaseRequestProductionChangeFilter> purchaseRequestProductionChangeFilter, System.Nullable<global::ZalneBex.Enums.Stock.PurchaseRequestExpandMode> purchaseRequestExpandMode, System.Nullable<global::ZalneBex.Enums.Stock.PurchaseRequestDetailExpandMode> purchaseRequestDetailExpandMode, System.Nullable<global::ZalneBex.Enums.Stock.ImportStatus> importStatus, System.Nullable<global::ZalneBex.Enums.Stock.StockArticleExpandMode> stockArticleExpandMode, System.Nullable<global::ZalneBex.Enums.Base.ProductExpandMode> productExpandMode, System.Threading.CancellationToken cancellationToken)
 		{
-			var client_ = this.httpClient;
+			var client_ = this._httpClient;
 			// The shared httpClient belongs to the base class, so this flag stays false and the
 			// finally block never disposes it.
 			var disposeClient_ = false;
@@ -174,7 +173,7 @@ namespace Jalvavel.Processes.Base.BackendApi {
 				/// </summary>
 				public async System.Threading.Tasks.Task<System.Collections.Generic.IEnumerable<global::ZalneBex.Stock.PurchaseRequestsByStockArticleDto>> GetPurchaseRequestsByStockArticleAsync(System.Nullable<int> companyId, System.Nullable<int> stockArticleId, System.Nullable<double> length, System.Nullable<double> width, System.Nullable<int> functionalFamilyId, System.Nullable<global::ZalneBex.Enums.Stock.PurchaseRequestByStockArticleExpandMode> purchaseRequestByStockArticleExpandMode, System.Threading.CancellationToken cancellationToken)
 		{
-			var client_ = this.httpClient;
+			var client_ = this._httpClient;
 			var disposeClient_ = false;
 			try
 			{

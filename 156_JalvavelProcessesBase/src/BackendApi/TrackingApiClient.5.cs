@@ -1,7 +1,7 @@
-using System = global::System;
 
 namespace Jalvavel.Processes.Base.BackendApi
 {
+    using System = global::System;
     public partial class TrackingApiClient : BackendApiClientBase
     {
         /// <summary>

@@ -12,20 +12,19 @@ using System.Threading.Tasks;
 
 namespace Jalvavel.Processes.Base.BackendApi
 {
-    [System.CodeDom.Compiler.GeneratedCode("NSwag", "13.20.0.0 (NJsonSchema v10.9.0.0 (Newtonsoft.Json v11.0.0.0))")]
     public partial class WorkstationAnalysisApiClient : BackendApiClientBase
     {
         /// <returns>OK</returns>
         /// <exception cref="ApiException">A server side error occurred.</exception>
         public async System.Threading.Tasks.Task<System.Collections.Generic.IEnumerable<ZalneBex.Analysis.KpiResponseDto>> GetWorkstationKpisAsync(ZalneBex.Analysis.KpiRequestDto kpiRequestDto, System.Threading.CancellationToken cancellationToken)
         {
-            var client_ = bpv;
+            var client_ = _httpClient;
             try
             {
                 using (var request_ = new System.Net.Http.HttpRequestMessage())
                 {
                     var content_ = new System.Net.Http.StringContent(Newtonsoft.Json.JsonConvert.SerializeObject(
-                        kpiRequestDto, bpw.Value));
+                        kpiRequestDto, _settings.Value));
                     content_.Headers.ContentType = System.Net.Http.Headers.MediaTypeHeaderValue.Parse(global::aju.lbq(41296));
                     request_.Content = content_;
                     request_.Method = new System.Net.Http.HttpMethod(global::aju.lbq(41302));
@@ -93,7 +92,7 @@ namespace Jalvavel.Processes.Base.BackendApi
         /// <exception cref="ApiException">A server side error occurred.</exception>
         public async System.Threading.Tasks.Task<System.Collections.Generic.IEnumerable<ZalneBex.Analysis.KpiByPeriodDto>> GetWorkstationKpisByYearAsync(System.Nullable<int> companyId, System.Nullable<int> workstationId, System.Nullable<ZalneBex.Enums.Analysis.PeriodType> periodType, System.Nullable<int> periodIndex, System.Nullable<int> comparePeriodIndex, System.Threading.CancellationToken cancellationToken)
         {
-            var client_ = bpv;
+            var client_ = _httpClient;
             try
             {
                 using (var request_ = new System.Net.Http.HttpRequestMessage())

@@ -1,15 +1,8 @@
 using Newtonsoft.Json;
-using Jalvavel.Processes.Api.SolrozoApi;
-using Jalvavel.Processes.Api.SolrozoApi.Model;
-using Jalvavel.Processes.Api.SolrozoApi.Model.Interfaces;
-using Jalvavel.Processes.Api.SolrozoApi.Utility;
-using Jalvavel.Processes.Api.Factory;
 using Jalvavel.Processes.Api.Model;
 using Jalvavel.Processes.Api.Model.Interfaces;
 using Jalvavel.Processes.Base.BackendService.Clients.Authorization;
 using Jalvavel.Processes.Base.BackendService.Clients.Service;
-using Jalvavel.Processes.Base.Extensions;
-using Jalvavel.Processes.Base.Factory;
 using ZalneBex.Authorization;
 using ZalneBex.Service;
 using System;

@@ -36,7 +36,7 @@ namespace Jalvavel.Processes.Base.BackendService {
                 this.UserPassword = password;
             }
             else
-                throw new ArgumentNullException(nameof(Api.Login));
+                throw new ArgumentNullException("Login");
         }
 
         /// <summary>

@@ -30,6 +30,7 @@ namespace Jalvavel.Processes.Base.BackendService
         public Exception Exception { get; private set; }
         public string RequestUrl { get; private set; }
         public System.Net.HttpStatusCode StatusCode { get; set; }
+        public string ReasonPhrase { get; set; }
         public T Content { get; private set; }
         /// <summary>
         /// Null when there is no content; otherwise the ToString of the content, which for a stream

@@ -22,6 +22,10 @@ namespace Jalvavel.Processes.Base.Nesting
             }
         }
         #endregion
+        // The kind, width and length of the welded piece, by which FabjobCreator (082, another version) finds its stock row.
+        public ValvoNia.Base.Enums.StockType Type { get; set; }
+        public Double Width { get; set; }
+        public Double Length { get; set; }
         /// <summary>
         /// -1 means no stock item is linked yet.
         /// </summary>

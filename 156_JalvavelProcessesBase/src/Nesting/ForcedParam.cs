@@ -7,5 +7,7 @@ public enum ForcedParam
 {
     None,
     All,
-    Partial
+    Partial,
+    // Other-version member: the bars 082's Pni nestings import marks as forced when the nesting set any of their saw, cut or gap settings; own value (chosen).
+    Yes = 3
 }

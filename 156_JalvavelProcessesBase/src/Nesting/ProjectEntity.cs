@@ -85,6 +85,11 @@ namespace Jalvavel.Processes.Base.Nesting
         public List<ProjectEntitySubAssemblyPart> SubAssemblyParts { get; set; }
         public int NedId { get; internal set; }
         public int LmfId { get; internal set; }
+        // The pre-assembly keys FabjobCreator (082, another version) finds a sub-assembly's nesting and job lines by.
+        public int Position { get; set; }
+        public int SequenceNumber { get; set; }
+        public int PartPosition { get; set; }
+        public int PartSequenceNumber { get; set; }
         public string Source { get; internal set; }
         public string ProductName { get; internal set; }
         public int ProductId { get; internal set; }

@@ -10,7 +10,6 @@ using BaseGm          = Jalvavel.Cad.Geometry;
 using NormeLin.Lib.Enums;
 
 using Jalvavel.Cad.Lib.Enums.Geometry;
-using Jalvavel.Cad.Lib.Code;
 using Jalvavel.Cad.Lib.Helpers;
 
 using Jalvavel.Cad.Cam3D.Exceptions;
@@ -129,7 +128,7 @@ namespace Jalvavel.Cad.Cam3D.BaseData.CadProfiles
             list.Add(new Segment(0, h, -w,
                                  0, h, w - rh));
 
-            list.Add(new Arc(PlanarSurface.ZY, new Point3D(0, h - rh, w - rh), new Point3D(0, h, w - rh), new Point3D(0, h - rh, w), CurveOrientationType.CounterClockwise));
+            list.Add(new Arc(PlanarSurface.ZY, new Point3D(0, h - rh, w - rh), new Point3D(0, h, w - rh), new Point3D(0, h - rh, w), CurveOrientationType.Trigonometric));
 
             list.Add(new Segment(0, h - rh, w,
                                  0, -h, w));
@@ -141,7 +140,7 @@ namespace Jalvavel.Cad.Cam3D.BaseData.CadProfiles
                 list.Add(new Segment(0, -h, w,
                                      0, -h, w - th + rf));
 
-                list.Add(new Arc(PlanarSurface.ZY, new Point3D(0, -h + rf, w - th + rf), new Point3D(0, -h, w - th + rf), new Point3D(0, -h + rf, w - th), CurveOrientationType.CounterClockwise));
+                list.Add(new Arc(PlanarSurface.ZY, new Point3D(0, -h + rf, w - th + rf), new Point3D(0, -h, w - th + rf), new Point3D(0, -h + rf, w - th), CurveOrientationType.Trigonometric));
 
                 list.Add(new Segment(0, -h + rf, w - th,
                                      0, +h - th - rw, w - th));
@@ -157,32 +156,32 @@ namespace Jalvavel.Cad.Cam3D.BaseData.CadProfiles
                 // The toe arc runs from an intersection point of the two rf circles outside the
                 // outer face (Z > w) through the bottom-outer corner to the inner-face point.
                 // Without such a point, a fallback arc is used instead.
-                if (cr1.IntersectWith(cr2, out ip1, out ip2, precision) == CircleIntersectionType.Two)
+                if (cr1.IntersectWith(cr2, out ip1, out ip2, precision) == CircleIntersectionType.TwoPoints)
                 {
                     // 2 points of intersection     
                     if ((ip1 != null && ip1.Z > w) || (ip2 != null && ip2.Z > w))
                     {
                         if ((ip1 != null && ip1.Z > w))
                         {
-                            list.Add(new Arc(PlanarSurface.ZY, ip1, new Point3D(0, -h, w), new Point3D(0, -h + d1_3, w - th), CurveOrientationType.CounterClockwise));
+                            list.Add(new Arc(PlanarSurface.ZY, ip1, new Point3D(0, -h, w), new Point3D(0, -h + d1_3, w - th), CurveOrientationType.Trigonometric));
                         }
                         else if (ip2 != null)
                         {
-                            list.Add(new Arc(PlanarSurface.ZY, ip2, new Point3D(0, -h, w), new Point3D(0, -h + d1_3, w - th), CurveOrientationType.CounterClockwise));
+                            list.Add(new Arc(PlanarSurface.ZY, ip2, new Point3D(0, -h, w), new Point3D(0, -h + d1_3, w - th), CurveOrientationType.Trigonometric));
                         }
                         else
                         {
-                            list.Add(new Arc(PlanarSurface.ZY, new Point3D(0, -h + th, w - th), new Point3D(0, -h, w), new Point3D(0, -h + th, w - th), CurveOrientationType.CounterClockwise));
+                            list.Add(new Arc(PlanarSurface.ZY, new Point3D(0, -h + th, w - th), new Point3D(0, -h, w), new Point3D(0, -h + th, w - th), CurveOrientationType.Trigonometric));
                         }
                     }
                     else
                     {
-                        list.Add(new Arc(PlanarSurface.ZY, new Point3D(0, -h + th, w - th), new Point3D(0, -h, w), new Point3D(0, -h + th, w - th), CurveOrientationType.CounterClockwise));
+                        list.Add(new Arc(PlanarSurface.ZY, new Point3D(0, -h + th, w - th), new Point3D(0, -h, w), new Point3D(0, -h + th, w - th), CurveOrientationType.Trigonometric));
                     }
                 }
                 else
                 {
-                    list.Add(new Arc(PlanarSurface.ZY, new Point3D(0, -h + th, w - th), new Point3D(0, -h, w), new Point3D(0, -h + th, w - th), CurveOrientationType.CounterClockwise));
+                    list.Add(new Arc(PlanarSurface.ZY, new Point3D(0, -h + th, w - th), new Point3D(0, -h, w), new Point3D(0, -h + th, w - th), CurveOrientationType.Trigonometric));
                 }
 
             }
@@ -205,7 +204,7 @@ namespace Jalvavel.Cad.Cam3D.BaseData.CadProfiles
                 list.Add(new Segment(0, h - th, w - th - rw,
                                      0, h - th, -w + rf));
 
-                list.Add(new Arc(PlanarSurface.ZY, new Point3D(0, h - th + rf, -w + rf), new Point3D(0, h - th, -w + rf), new Point3D(0, h - th + rf, -w), CurveOrientationType.CounterClockwise));
+                list.Add(new Arc(PlanarSurface.ZY, new Point3D(0, h - th + rf, -w + rf), new Point3D(0, h - th, -w + rf), new Point3D(0, h - th + rf, -w), CurveOrientationType.Trigonometric));
 
                 list.Add(new Segment(0, h - th + rf, -w,
                                      0, h, -w));
@@ -219,32 +218,32 @@ namespace Jalvavel.Cad.Cam3D.BaseData.CadProfiles
 
                 Point3D? ip1, ip2;
 
-                if (cr1.IntersectWith(cr2, out ip1, out ip2, precision) == CircleIntersectionType.Two)
+                if (cr1.IntersectWith(cr2, out ip1, out ip2, precision) == CircleIntersectionType.TwoPoints)
                 {
                     // 2 points of intersection     
                     if ((ip1 != null && ip1.Y > h) || (ip2 != null && ip2.Y > h))
                     {
                         if ((ip1 != null && ip1.Y > h))
                         {
-                            arcBreakPoint = new Arc(PlanarSurface.ZY, ip1, new Point3D(0, h - th, -w + r1), new Point3D(0, h, -w), CurveOrientationType.CounterClockwise);
+                            arcBreakPoint = new Arc(PlanarSurface.ZY, ip1, new Point3D(0, h - th, -w + r1), new Point3D(0, h, -w), CurveOrientationType.Trigonometric);
                         }
                         else if (ip2 != null)
                         {
-                            arcBreakPoint = new Arc(PlanarSurface.ZY, ip2, new Point3D(0, h - th, -w + r1), new Point3D(0, h, -w), CurveOrientationType.CounterClockwise);
+                            arcBreakPoint = new Arc(PlanarSurface.ZY, ip2, new Point3D(0, h - th, -w + r1), new Point3D(0, h, -w), CurveOrientationType.Trigonometric);
                         }
                         else
                         {
-                            arcBreakPoint = new Arc(PlanarSurface.ZY, new Point3D(0, h, -w + th), new Point3D(0, h - th, w - th), new Point3D(0, h, w), CurveOrientationType.CounterClockwise);
+                            arcBreakPoint = new Arc(PlanarSurface.ZY, new Point3D(0, h, -w + th), new Point3D(0, h - th, w - th), new Point3D(0, h, w), CurveOrientationType.Trigonometric);
                         }
                     }
                     else
                     {
-                        arcBreakPoint = new Arc(PlanarSurface.ZY, new Point3D(0, h, -w + th), new Point3D(0, h - th, w - th), new Point3D(0, h, w), CurveOrientationType.CounterClockwise);
+                        arcBreakPoint = new Arc(PlanarSurface.ZY, new Point3D(0, h, -w + th), new Point3D(0, h - th, w - th), new Point3D(0, h, w), CurveOrientationType.Trigonometric);
                     }
                 }
                 else
                 {
-                    arcBreakPoint = new Arc(PlanarSurface.ZY, new Point3D(0, h, -w + th), new Point3D(0, h - th, w - th), new Point3D(0, h, w), CurveOrientationType.CounterClockwise);
+                    arcBreakPoint = new Arc(PlanarSurface.ZY, new Point3D(0, h, -w + th), new Point3D(0, h - th, w - th), new Point3D(0, h, w), CurveOrientationType.Trigonometric);
 
                 }
 

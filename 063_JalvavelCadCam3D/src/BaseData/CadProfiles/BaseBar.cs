@@ -1,7 +1,6 @@
 using Jalvavel.Cad.Cam3D.BaseData.CadProfiles;
 using Jalvavel.Cad.Cam3D.Exceptions;
 using Jalvavel.Cad.Geometry.Curves;
-using Jalvavel.Cad.Geometry.Planes;
 using Jalvavel.Cad.Lib.Helpers;
 using NormeLin.Lib.Enums;
 using System;

@@ -59,8 +59,8 @@ public partial class BaseC : Profile
             return false;
         return true;
     }
-    public override double? GetHeight() => TryGetDim(BaseData.ProfileConstants.H);
-    public override double? GetWidth() => TryGetDim(BaseData.ProfileConstants.W);
+    public override double? GetHeight() => TryGetDim(ProfileConstants.H);
+    public override double? GetWidth() => TryGetDim(ProfileConstants.W);
     public override double? GetTopFlangeWidth() => TryGetDim("WebThickness");
     public override double? GetBottomFlangeWidth() => TryGetDim("WebThickness");
     public override double? GetWebThickness(bool includeRadius = false)

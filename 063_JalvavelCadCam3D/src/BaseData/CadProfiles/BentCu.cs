@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using Jalvavel.Cad.Cam3D.Exceptions;
 using Jalvavel.Cad.Cam3D.ProjectStructure;
+using Jalvavel.Cad.Geometry;
 using Jalvavel.Cad.Geometry.Curves;
 using Jalvavel.Cad.Geometry.Surfaces;
 using Jalvavel.Cad.Lib.Helpers;
@@ -16,7 +17,7 @@ using bp = BaseProfiles;
 [JsonConverter(typeof(Cam3DItemJsonConverter<BentCu>))]
 public sealed class BentCu : BaseC
 {
-    public override ProfileCategory? Category => ProfileCategory.BENT_C;
+    public override ProfileCategory? Category => ProfileCategory.CuBentProfile;
     
     public double Radius
     {
@@ -123,8 +124,8 @@ public sealed class BentCu : BaseC
             new Segment(0, -h2 + r, -w2, 0, -h2 + lh - r, -w2)
         );
         curves.Add(
-            new Arc(PlanarSurface.ZY, new(0, -h2 + lh - r, -w2 + r), new(curves.Last().EndPoint), new(0, -h2 + lh, -w2 + r),
-                CurveOrientationType.COUNTERCLOCKWISE)
+            new Arc(PlanarSurface.ZY, new Point3D(0, -h2 + lh - r, -w2 + r), new Point3D(curves.Last().EndPoint), new Point3D(0, -h2 + lh, -w2 + r),
+                CurveOrientationType.Trigonometric)
         );
         curves.Add(
             new Segment(0, -h2 + lh, -w2 + r, 0, -h2 + lh, -w2 + gap)
@@ -140,43 +141,43 @@ public sealed class BentCu : BaseC
         // Inner bends are clockwise and outer bends counter-clockwise, because the trace runs the
         // inner face in the opposite sense.
         curves.Add(
-            new Arc(PlanarSurface.ZY, new(0, -h2 + lh - t - r, -w2 + t + r), new(curves.Last().EndPoint), new(0, -h2 + lh - t - r, -w2 + t),
-                CurveOrientationType.CLOCKWISE)
+            new Arc(PlanarSurface.ZY, new Point3D(0, -h2 + lh - t - r, -w2 + t + r), new Point3D(curves.Last().EndPoint), new Point3D(0, -h2 + lh - t - r, -w2 + t),
+                CurveOrientationType.Clockwise)
         );
         curves.Add(
             new Segment(0, -h2 + lh - t - r, -w2 + t, 0, -h2 + t + r, -w2 + t)
         );
         curves.Add(
-            new Arc(PlanarSurface.ZY, new(0, -h2 + t + r, -w2 + t + r), new(curves.Last().EndPoint), new(0, -h2 + t, -w2 + t + r),
-                CurveOrientationType.CLOCKWISE)
+            new Arc(PlanarSurface.ZY, new Point3D(0, -h2 + t + r, -w2 + t + r), new Point3D(curves.Last().EndPoint), new Point3D(0, -h2 + t, -w2 + t + r),
+                CurveOrientationType.Clockwise)
         );
         curves.Add(
             new Segment(0, -h2 + t, -w2 + t + r, 0, -h2 + t, w2 - t - r)
         );
         curves.Add(
-            new Arc(PlanarSurface.ZY, new(0, -h2 + t + r, w2 - t - r), new(curves.Last().EndPoint), new(0, -h2 + t + r, w2 - t),
-                CurveOrientationType.CLOCKWISE)
+            new Arc(PlanarSurface.ZY, new Point3D(0, -h2 + t + r, w2 - t - r), new Point3D(curves.Last().EndPoint), new Point3D(0, -h2 + t + r, w2 - t),
+                CurveOrientationType.Clockwise)
         );
         curves.Add(
             new Segment(0, -h2 + t + r, w2 - t, 0, h2 - t - r, w2 - t)
         );
         curves.Add(
-            new Arc(PlanarSurface.ZY, new(0, h2 - t - r, w2 - t - r), new(curves.Last().EndPoint), new(0, h2 - t, w2 - t - r),
-                CurveOrientationType.CLOCKWISE)
+            new Arc(PlanarSurface.ZY, new Point3D(0, h2 - t - r, w2 - t - r), new Point3D(curves.Last().EndPoint), new Point3D(0, h2 - t, w2 - t - r),
+                CurveOrientationType.Clockwise)
         );
         curves.Add(
             new Segment(0, h2 - t, w2 - t - r, 0, h2 - t, -w2 + t + r)
         );
         curves.Add(
-            new Arc(PlanarSurface.ZY, new(0, h2 - t - r, -w2 + t + r), new(curves.Last().EndPoint), new(0, h2 - t - r, -w2 + t),
-                CurveOrientationType.CLOCKWISE)
+            new Arc(PlanarSurface.ZY, new Point3D(0, h2 - t - r, -w2 + t + r), new Point3D(curves.Last().EndPoint), new Point3D(0, h2 - t - r, -w2 + t),
+                CurveOrientationType.Clockwise)
         );
         curves.Add(
             new Segment(0, h2 - t - r, -w2 + t, 0, h2 - lh + t + r, -w2 + t)
         );
         curves.Add(
-            new Arc(PlanarSurface.ZY, new(0, h2 - lh + t + r, -w2 + t + r), new(curves.Last().EndPoint), new(0, h2 - lh + t, -w2 + t + r),
-                CurveOrientationType.CLOCKWISE)
+            new Arc(PlanarSurface.ZY, new Point3D(0, h2 - lh + t + r, -w2 + t + r), new Point3D(curves.Last().EndPoint), new Point3D(0, h2 - lh + t, -w2 + t + r),
+                CurveOrientationType.Clockwise)
         );
         curves.Add(
             new Segment(0, h2 - lh + t, -w2 + t + r, 0, h2 - lh + t, -w2 + gap)
@@ -188,36 +189,36 @@ public sealed class BentCu : BaseC
             new Segment(0, h2 - lh, -w2 + gap, 0, h2 - lh, -w2 + r)
         );
         curves.Add(
-            new Arc(PlanarSurface.ZY, new(0, h2 - lh + r, -w2 + r), new(curves.Last().EndPoint), new(0, h2 - lh + r, -w2),
-                CurveOrientationType.COUNTERCLOCKWISE)
+            new Arc(PlanarSurface.ZY, new Point3D(0, h2 - lh + r, -w2 + r), new Point3D(curves.Last().EndPoint), new Point3D(0, h2 - lh + r, -w2),
+                CurveOrientationType.Trigonometric)
         );
         curves.Add(
             new Segment(0, h2 - lh + r, -w2, 0, h2 - r, -w2)
         );
         curves.Add(
-            new Arc(PlanarSurface.ZY, new(0, h2 - r, -w2 + r), new(curves.Last().EndPoint), new(0, h2, -w2 + r),
-                CurveOrientationType.COUNTERCLOCKWISE)
+            new Arc(PlanarSurface.ZY, new Point3D(0, h2 - r, -w2 + r), new Point3D(curves.Last().EndPoint), new Point3D(0, h2, -w2 + r),
+                CurveOrientationType.Trigonometric)
         );
         curves.Add(
             new Segment(0, h2, -w2 + r, 0, h2, w2 - r)
         );
         curves.Add(
-            new Arc(PlanarSurface.ZY, new(0, h2 - r, w2 - r), new(curves.Last().EndPoint), new(0, h2 - r, w2),
-                CurveOrientationType.COUNTERCLOCKWISE)
+            new Arc(PlanarSurface.ZY, new Point3D(0, h2 - r, w2 - r), new Point3D(curves.Last().EndPoint), new Point3D(0, h2 - r, w2),
+                CurveOrientationType.Trigonometric)
         );
         curves.Add(
             new Segment(0, h2 - r, w2, 0, -h2 + r, w2)
         );
         curves.Add(
-            new Arc(PlanarSurface.ZY, new(0, -h2 + r, w2 - r), new(curves.Last().EndPoint), new(0, -h2, w2 - r),
-                CurveOrientationType.COUNTERCLOCKWISE)
+            new Arc(PlanarSurface.ZY, new Point3D(0, -h2 + r, w2 - r), new Point3D(curves.Last().EndPoint), new Point3D(0, -h2, w2 - r),
+                CurveOrientationType.Trigonometric)
         );
         curves.Add(
             new Segment(0, -h2, w2 - r, 0, -h2, -w2 + r)
         );
         curves.Add(
-            new Arc(PlanarSurface.ZY, new(0, -h2 + r, -w2 + r), new(curves.Last().EndPoint), new(0, -h2 + r, -w2),
-                CurveOrientationType.COUNTERCLOCKWISE)
+            new Arc(PlanarSurface.ZY, new Point3D(0, -h2 + r, -w2 + r), new Point3D(curves.Last().EndPoint), new Point3D(0, -h2 + r, -w2),
+                CurveOrientationType.Trigonometric)
         );
 
         // With Radius 0 every arc collapses to a point, and a lip gap equal to r gives a

@@ -1,21 +1,15 @@
-using Jalvavel.Cad.Cam3D.BaseData.Converters;
-using Jalvavel.Cad.Cam3D.BaseData.CutOperations;
 using Jalvavel.Cad.Cam3D.Exceptions;
 using Jalvavel.Cad.Geometry;
 using Jalvavel.Cad.Geometry.Curves;
 using Jalvavel.Cad.Geometry.Surfaces;
 using Jalvavel.Cad.Lib.Enums.Geometry;
-using Jalvavel.Cad.Lib.Geometry.BoolOp.ClipperLib;
-using Jalvavel.Cad.Lib.Extensions;
 using Jalvavel.Cad.Lib.Helpers;
 using NormeLin.Lib.Extensions;
 using NormeLin.Lib.Enums;
-using Jalvavel.Runtime.Extensions;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text.Json.Serialization;
 using System;
-using Jalvavel.Cad.Cam3D.BaseData.ProfileGuide;
 using Jalvavel.Cad.Cam3D.ProjectStructure;
 using static Jalvavel.Cad.Cam3D.ProjectStructure.ProjectStructure;
 
@@ -28,12 +22,12 @@ public sealed partial class BentCw : BaseC
     /// BentCw inherits Height, Width, Thickness and LipsHeight from BaseC and adds a bend radius
     /// and an inward web step defined by WebGap and WebOffset.
     /// </summary>
-    public override ProfileCategory? Category => ProfileCategory.BentCw;
+    public override ProfileCategory? Category => ProfileCategory.CwBentProfile;
 
     #region DEFS
     public double Radius
     {
-        get => TryGetDim(DefBentCw.Radius);
+        get => TryGetDim(DefBentCw.Radius, 0);
         set
         {
             // Equal values return early, so setting a dimension to its current value never adds a
@@ -58,7 +52,7 @@ public sealed partial class BentCw : BaseC
 
     public double WebGap
     {
-        get => TryGetDim(DefBentCw.WebGap);
+        get => TryGetDim(DefBentCw.WebGap, 0);
         set
         {
             if (value == WebGap)
@@ -79,7 +73,7 @@ public sealed partial class BentCw : BaseC
 
     public double WebOffset
     {
-        get => TryGetDim(DefBentCw.WebOffset);
+        get => TryGetDim(DefBentCw.WebOffset, 0);
         set
         {
             if (value == WebOffset)
@@ -182,7 +176,7 @@ public sealed partial class BentCw : BaseC
             new Point3D(0, -height + thickness + radius, -width + thickness + radius),
             new Point3D(segments.Last().EndPoint),
             new Point3D(0, -height + thickness, -width + thickness + radius),
-            CurveOrientationType.Counterclockwise));
+            CurveOrientationType.Trigonometric));
 
         segments.Add(new Segment(
             new Point3D(0, -height + thickness, -width + thickness + radius),
@@ -193,7 +187,7 @@ public sealed partial class BentCw : BaseC
             new Point3D(0, -height + thickness + radius, width - thickness - radius),
             new Point3D(segments.Last().EndPoint),
             new Point3D(0, -height + thickness + radius, width - thickness),
-            CurveOrientationType.Counterclockwise));
+            CurveOrientationType.Trigonometric));
 
         segments.Add(new Segment(
             new Point3D(0, -height + thickness + radius, width - thickness),
@@ -221,7 +215,7 @@ public sealed partial class BentCw : BaseC
             new Point3D(0, height - thickness - radius, width - thickness - radius),
             new Point3D(segments.Last().EndPoint),
             new Point3D(0, height - thickness, width - thickness - radius),
-            CurveOrientationType.Counterclockwise));
+            CurveOrientationType.Trigonometric));
 
         segments.Add(new Segment(
             new Point3D(0, height - thickness, width - thickness - radius),
@@ -232,7 +226,7 @@ public sealed partial class BentCw : BaseC
             new Point3D(0, height - thickness - radius, -width + thickness + radius),
             new Point3D(segments.Last().EndPoint),
             new Point3D(0, height - thickness - radius, -width + thickness),
-            CurveOrientationType.Counterclockwise));
+            CurveOrientationType.Trigonometric));
 
         segments.Add(new Segment(
             new Point3D(0, height - thickness - radius, -width + thickness),
@@ -307,7 +301,7 @@ public sealed partial class BentCw : BaseC
             CurveOrientationType.Clockwise));
 
         ITrimmedCurve[] elements = segments.ToArray();
-        Path path = new Path(elements);
+        Path path = new Path(elements.ToList());
         // Drops elements that shrink below the precision, such as arcs when radius is 0.
         path.RemoveNullElements(precision);
 

@@ -1,6 +1,4 @@
-using Jalvavel.Cad.Cam3D.BaseData.Converters;
 using Jalvavel.Cad.Cam3D.Exceptions;
-using Jalvavel.Cad.Cam3D.BaseData.ProfileGuide;
 using Jalvavel.Cad.Cam3D.ProjectStructure;
 using Jalvavel.Cad.Geometry;
 using Jalvavel.Cad.Geometry.Curves;
@@ -21,12 +19,12 @@ public sealed partial class BentE1 : Profile
     /// BentE1 is a single bent sheet: a straight web with a top flange and a bottom flange, each
     /// bent at its own angle.
     /// </summary>
-    public override ProfileCategory? Category => ProfileCategory.BentE1;
+    public override ProfileCategory? Category => ProfileCategory.E1BentProfile;
 
     #region DEFS
     public double WebHeight
     {
-        get => TryGetDim(DefBentE1.WebHeight);
+        get => TryGetDim(DefBentE1.WebHeight, 0);
         set
         {
             if (value == WebHeight)
@@ -47,7 +45,7 @@ public sealed partial class BentE1 : Profile
 
     public double TopFlangeWidth
     {
-        get => TryGetDim(DefBentE1.TopFlangeWidth);
+        get => TryGetDim(DefBentE1.TopFlangeWidth, 0);
         set
         {
             if (value == TopFlangeWidth)
@@ -68,7 +66,7 @@ public sealed partial class BentE1 : Profile
 
     public double BottomFlangeWidth
     {
-        get => TryGetDim(DefBentE1.BottomFlangeWidth);
+        get => TryGetDim(DefBentE1.BottomFlangeWidth, 0);
         set
         {
             if (value == BottomFlangeWidth)
@@ -89,7 +87,7 @@ public sealed partial class BentE1 : Profile
 
     public double Thickness
     {
-        get => TryGetDim(DefBentE1.Thickness);
+        get => TryGetDim(DefBentE1.Thickness, 0);
         set
         {
             if (value == Thickness)
@@ -110,7 +108,7 @@ public sealed partial class BentE1 : Profile
 
     public double Radius
     {
-        get => TryGetDim(DefBentE1.Radius);
+        get => TryGetDim(DefBentE1.Radius, 0);
         set
         {
             if (value == Radius)
@@ -131,7 +129,7 @@ public sealed partial class BentE1 : Profile
 
     public double TopFlangeAngle
     {
-        get => TryGetDim(DefBentE1.TopFlangeAngle);
+        get => TryGetDim(DefBentE1.TopFlangeAngle, 0);
         set
         {
             if (value == TopFlangeAngle)
@@ -152,7 +150,7 @@ public sealed partial class BentE1 : Profile
 
     public double BottomFlangeAngle
     {
-        get => TryGetDim(DefBentE1.BottomFlangeAngle);
+        get => TryGetDim(DefBentE1.BottomFlangeAngle, 0);
         set
         {
             if (value == BottomFlangeAngle)

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Text.Json.Serialization;
-using Jalvavel.Cad.Cam3D.BaseData.Converters;
 using Jalvavel.Cad.Cam3D.Exceptions;
 using Jalvavel.Cad.Geometry;
 using Jalvavel.Cad.Geometry.Curves;
@@ -18,7 +17,7 @@ public sealed partial class BentE2 : Profile
     /// <summary>
     /// Gets the profile category.
     /// </summary>
-    public override ProfileCategory? Category => ProfileCategory.BentE2;
+    public override ProfileCategory? Category => ProfileCategory.E2BentProfile;
 
     /// <summary>
     /// Web height, stored under DimensionIndex.BentE2H. Reads 0 when the key is absent, so an unset

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Text.Json.Serialization;
-using Jalvavel.Cad.Cam3D.BaseData.Converters;
 using Jalvavel.Cad.Cam3D.Exceptions;
 using Jalvavel.Cad.Geometry;
 using Jalvavel.Cad.Geometry.Curves;
@@ -18,7 +17,7 @@ public sealed partial class BentW : Profile
     /// <summary>
     /// Gets the profile category.
     /// </summary>
-    public override ProfileCategory? Category => ProfileCategory.BentW;
+    public override ProfileCategory? Category => ProfileCategory.WBentProfile;
 
     /// <summary>
     /// Web height, stored under DimensionIndex.BentW3. Reads 0 when the key is absent.

@@ -22,7 +22,7 @@ namespace Jalvavel.Cad.Cam3D.BaseData.CadProfiles
         public override ProfileCategory? Category
         {
             // The category is fixed for this type and does not depend on any stored dimension.
-            get { return ProfileCategory.BentZ; }
+            get { return ProfileCategory.BentZBeam; }
         }
 
         #endregion GenericBasicMembers

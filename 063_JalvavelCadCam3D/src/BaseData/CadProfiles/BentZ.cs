@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Jalvavel.Cad.Cam3D.BaseData.CadProfiles.Json;
 using Jalvavel.Cad.Cam3D.Exceptions;
 using Jalvavel.Cad.Geometry;
 using Jalvavel.Cad.Geometry.Curves;
@@ -8,7 +7,6 @@ using Jalvavel.Cad.Geometry.Surfaces;
 using Jalvavel.Cad.Lib.Enums.Geometry;
 using Jalvavel.Cad.Lib.Helpers;
 using NormeLin.Lib.Enums;
-using Jalvavel.Enums;
 
 namespace Jalvavel.Cad.Cam3D.BaseData.CadProfiles
 {
@@ -20,7 +18,7 @@ namespace Jalvavel.Cad.Cam3D.BaseData.CadProfiles
         /// <summary>
         /// The category is fixed per class and does not depend on the stored dimensions.
         /// </summary>
-        public override ProfileCategory? Category => ProfileCategory.BentZ;
+        public override ProfileCategory? Category => ProfileCategory.BentZBeam;
 
         public double Height
         {
@@ -265,7 +263,7 @@ namespace Jalvavel.Cad.Cam3D.BaseData.CadProfiles
     {
         #region public
 
-        public override ProfileCategory? Category => ProfileCategory.BentCc;
+        public override ProfileCategory? Category => ProfileCategory.CcBentChannel;
 
         public double Radius
         {
@@ -346,23 +344,23 @@ namespace Jalvavel.Cad.Cam3D.BaseData.CadProfiles
             // consistently while the outline runs inside the lips, across the inner web and back
             // out along the outer skin. In each arc the first point lies bendingRadius away from
             // both of the others.
-            wires.Add (new Arc (PlanarSurface.ZY, new Point3D (0, -halfHeight + profThickness + bendingRadius, -halfWidth + profThickness + bendingRadius), new Point3D (0, -halfHeight + profThickness + bendingRadius, -halfWidth + profThickness), new Point3D (0, -halfHeight + profThickness, -halfWidth + profThickness + bendingRadius), CurveOrientationType.Negative));
+            wires.Add (new Arc (PlanarSurface.ZY, new Point3D (0, -halfHeight + profThickness + bendingRadius, -halfWidth + profThickness + bendingRadius), new Point3D (0, -halfHeight + profThickness + bendingRadius, -halfWidth + profThickness), new Point3D (0, -halfHeight + profThickness, -halfWidth + profThickness + bendingRadius), CurveOrientationType.Clockwise));
             wires.Add (new Segment (0, -halfHeight + profThickness, -halfWidth + profThickness + bendingRadius, 0, -halfHeight + profThickness, halfWidth - profThickness - bendingRadius));
-            wires.Add (new Arc (PlanarSurface.ZY, new Point3D (0, -halfHeight + profThickness + bendingRadius, halfWidth - profThickness - bendingRadius), new Point3D (0, -halfHeight + profThickness, halfWidth - profThickness - bendingRadius), new Point3D (0, -halfHeight + profThickness + bendingRadius, halfWidth - profThickness), CurveOrientationType.Negative));
+            wires.Add (new Arc (PlanarSurface.ZY, new Point3D (0, -halfHeight + profThickness + bendingRadius, halfWidth - profThickness - bendingRadius), new Point3D (0, -halfHeight + profThickness, halfWidth - profThickness - bendingRadius), new Point3D (0, -halfHeight + profThickness + bendingRadius, halfWidth - profThickness), CurveOrientationType.Clockwise));
             wires.Add (new Segment (0, -halfHeight + profThickness + bendingRadius, halfWidth - profThickness, 0, halfHeight - profThickness - bendingRadius, halfWidth - profThickness));
-            wires.Add (new Arc (PlanarSurface.ZY, new Point3D (0, halfHeight - profThickness - bendingRadius, halfWidth - profThickness - bendingRadius), new Point3D (0, halfHeight - profThickness - bendingRadius, halfWidth - profThickness), new Point3D (0, halfHeight - profThickness, halfWidth - profThickness - bendingRadius), CurveOrientationType.Negative));
+            wires.Add (new Arc (PlanarSurface.ZY, new Point3D (0, halfHeight - profThickness - bendingRadius, halfWidth - profThickness - bendingRadius), new Point3D (0, halfHeight - profThickness - bendingRadius, halfWidth - profThickness), new Point3D (0, halfHeight - profThickness, halfWidth - profThickness - bendingRadius), CurveOrientationType.Clockwise));
             wires.Add (new Segment (0, halfHeight - profThickness, halfWidth - profThickness - bendingRadius, 0, halfHeight - profThickness, -halfWidth + profThickness + bendingRadius));
-            wires.Add (new Arc (PlanarSurface.ZY, new Point3D (0, halfHeight - profThickness - bendingRadius, -halfWidth + profThickness + bendingRadius), new Point3D (0, halfHeight - profThickness, -halfWidth + profThickness + bendingRadius), new Point3D (0, halfHeight - profThickness - bendingRadius, -halfWidth + profThickness), CurveOrientationType.Negative));
+            wires.Add (new Arc (PlanarSurface.ZY, new Point3D (0, halfHeight - profThickness - bendingRadius, -halfWidth + profThickness + bendingRadius), new Point3D (0, halfHeight - profThickness, -halfWidth + profThickness + bendingRadius), new Point3D (0, halfHeight - profThickness - bendingRadius, -halfWidth + profThickness), CurveOrientationType.Clockwise));
             wires.Add (new Segment (0, halfHeight - profThickness - bendingRadius, -halfWidth + profThickness, 0, halfHeight - lipsHeight, -halfWidth + profThickness));
             wires.Add (new Segment (0, halfHeight - lipsHeight, -halfWidth + profThickness, 0, halfHeight - lipsHeight, -halfWidth));
             wires.Add (new Segment (0, halfHeight - lipsHeight, -halfWidth, 0, halfHeight - bendingRadius, -halfWidth));
-            wires.Add (new Arc (PlanarSurface.ZY, new Point3D (0, halfHeight - bendingRadius, -halfWidth + bendingRadius), new Point3D (0, halfHeight - bendingRadius, -halfWidth), new Point3D (0, halfHeight, -halfWidth + bendingRadius), CurveOrientationType.Positive));
+            wires.Add (new Arc (PlanarSurface.ZY, new Point3D (0, halfHeight - bendingRadius, -halfWidth + bendingRadius), new Point3D (0, halfHeight - bendingRadius, -halfWidth), new Point3D (0, halfHeight, -halfWidth + bendingRadius), CurveOrientationType.Trigonometric));
             wires.Add (new Segment (0, halfHeight, -halfWidth + bendingRadius, 0, halfHeight, halfWidth - bendingRadius));
-            wires.Add (new Arc (PlanarSurface.ZY, new Point3D (0, halfHeight - bendingRadius, halfWidth - bendingRadius), new Point3D (0, halfHeight, halfWidth - bendingRadius), new Point3D (0, halfHeight - bendingRadius, halfWidth), CurveOrientationType.Positive));
+            wires.Add (new Arc (PlanarSurface.ZY, new Point3D (0, halfHeight - bendingRadius, halfWidth - bendingRadius), new Point3D (0, halfHeight, halfWidth - bendingRadius), new Point3D (0, halfHeight - bendingRadius, halfWidth), CurveOrientationType.Trigonometric));
             wires.Add (new Segment (0, halfHeight - bendingRadius, halfWidth, 0, -halfHeight + bendingRadius, halfWidth));
-            wires.Add (new Arc (PlanarSurface.ZY, new Point3D (0, -halfHeight + bendingRadius, halfWidth - bendingRadius), new Point3D (0, -halfHeight + bendingRadius, halfWidth), new Point3D (0, -halfHeight, halfWidth - bendingRadius), CurveOrientationType.Positive));
+            wires.Add (new Arc (PlanarSurface.ZY, new Point3D (0, -halfHeight + bendingRadius, halfWidth - bendingRadius), new Point3D (0, -halfHeight + bendingRadius, halfWidth), new Point3D (0, -halfHeight, halfWidth - bendingRadius), CurveOrientationType.Trigonometric));
             wires.Add (new Segment (0, -halfHeight, halfWidth - bendingRadius, 0, -halfHeight, -halfWidth + bendingRadius));
-            wires.Add (new Arc (PlanarSurface.ZY, new Point3D (0, -halfHeight + bendingRadius, -halfWidth + bendingRadius), new Point3D (0, -halfHeight, -halfWidth + bendingRadius), new Point3D (0, -halfHeight + bendingRadius, -halfWidth), CurveOrientationType.Positive));
+            wires.Add (new Arc (PlanarSurface.ZY, new Point3D (0, -halfHeight + bendingRadius, -halfWidth + bendingRadius), new Point3D (0, -halfHeight, -halfWidth + bendingRadius), new Point3D (0, -halfHeight + bendingRadius, -halfWidth), CurveOrientationType.Trigonometric));
 
             // RemoveNullElements drops pieces shorter than precision, such as straight runs that
             // shrink to nothing when a dimension equals the sum of the parts beside it.

@@ -17,7 +17,7 @@ namespace Jalvavel.Cad.Cam3D.BaseData.CadProfiles;
 public sealed class BentZz : BentZ
 {
 	/// <inheritdoc cref="Profile.Category"/>
-	public override ProfileCategory? Category => ProfileCategory.BentZz;
+	public override ProfileCategory? Category => ProfileCategory.ZzBentProfile;
 
 	/// <summary>
 	/// Height of the top flange lips
@@ -140,7 +140,7 @@ public sealed class BentZz : BentZ
 		// this order.
 		curves.Add(new Arc(PlanarSurface.ZY, new Point3D(0.0, round - flangeThickness - radius, -webThickness - radius),
 			new Point3D(curves.Last().EndPoint), new Point3D(0.0, round - flangeThickness, -webThickness - radius),
-			CurveOrientationType.CounterClockwise));
+			CurveOrientationType.Trigonometric));
 
 		// A lip is drawn only when it is taller than the flange thickness; a lip equal to the
 		// thickness or lower is treated as no lip.
@@ -157,7 +157,7 @@ public sealed class BentZz : BentZ
 					new Point3D(0.0, round - flangeThickness - radius, -topWidth + webThickness + flangeThickness + radius),
 					new Point3D(curves.Last().EndPoint),
 					new Point3D(0.0, round - flangeThickness - radius, -topWidth + webThickness + flangeThickness),
-					CurveOrientationType.CounterClockwise));
+					CurveOrientationType.Trigonometric));
 			}
 
 			curves.Add(new Segment(0.0, round - flangeThickness - radius, -topWidth + webThickness + flangeThickness, 0.0,
@@ -200,7 +200,7 @@ public sealed class BentZz : BentZ
 		curves.Add(new Arc(PlanarSurface.ZY,
 			new Point3D(0.0, -round + flangeThickness + radius, webThickness + radius),
 			new Point3D(curves.Last().EndPoint), new Point3D(0.0, -round + flangeThickness, webThickness + radius),
-			CurveOrientationType.CounterClockwise));
+			CurveOrientationType.Trigonometric));
 
 		// The bottom flange reaches the other way from the top one, mirroring the top branch
 		// through the origin.
@@ -215,7 +215,7 @@ public sealed class BentZz : BentZ
 					new Point3D(0.0, -round + flangeThickness + radius,
 						bottomWidth - webThickness - flangeThickness - radius),
 					new Point3D(curves.Last().EndPoint), new Point3D(0.0, -round + flangeThickness + radius,
-						bottomWidth - webThickness - flangeThickness), CurveOrientationType.CounterClockwise));
+						bottomWidth - webThickness - flangeThickness), CurveOrientationType.Trigonometric));
 			}
 
 			curves.Add(new Segment(0.0, -round + flangeThickness + radius, bottomWidth - webThickness - flangeThickness,

@@ -11,4 +11,5 @@ public static class EDCommon
     public const string DIAMETER = "DIAMETER";
     public const string RADIUS = "RADIUS";
     public const string THICKNESS1 = "THICKNESS1";
+    public const string WIDTH = "WIDTH";
 }

@@ -1,4 +1,3 @@
-using Jalvavel.Cad.Cam3D.BaseData.Shared;
 using Jalvavel.Cad.Cam3D.Exceptions;
 using Jalvavel.Cad.Cam3D.ProjectStructure;
 using Jalvavel.Cad.Geometry;
@@ -18,7 +17,7 @@ namespace Jalvavel.Cad.Cam3D.BaseData.CadProfiles
         /// <summary>
         /// כותרת הפרוגיל
         /// </summary>
-        public override ProfileCategory? Category => ProfileCategory.Hat;
+        public override ProfileCategory? Category => ProfileCategory.HatProfile;
 
         #region Dimensions
 
@@ -297,23 +296,23 @@ namespace Jalvavel.Cad.Cam3D.BaseData.CadProfiles
                 // Corners bending into the hollow are clockwise and outer corners
                 // counter-clockwise; swapping the orientation would draw the long way round the
                 // centre.
-                curves.Add(new Arc(PlanarSurface.ZY, new Point3D(0, -h + t + r, -w - r), new Point3D(curves.Last().EndPoint), new Point3D(0, -h + t + r, -w), Jalvavel.Cad.Lib.Enums.Geometry.CurveOrientationType.ClockWise)); // radius
+                curves.Add(new Arc(PlanarSurface.ZY, new Point3D(0, -h + t + r, -w - r), new Point3D(curves.Last().EndPoint), new Point3D(0, -h + t + r, -w), Jalvavel.Cad.Lib.Enums.Geometry.CurveOrientationType.Clockwise)); // radius
                 curves.Add(new Segment(0, -h + t + r, -w, 0, h - r, -w));
-                curves.Add(new Arc(PlanarSurface.ZY, new Point3D(0, h - r, -w + r), new Point3D(curves.Last().EndPoint), new Point3D(0, h, -w + r), Jalvavel.Cad.Lib.Enums.Geometry.CurveOrientationType.CounterClockWise)); // radius
+                curves.Add(new Arc(PlanarSurface.ZY, new Point3D(0, h - r, -w + r), new Point3D(curves.Last().EndPoint), new Point3D(0, h, -w + r), Jalvavel.Cad.Lib.Enums.Geometry.CurveOrientationType.Trigonometric)); // radius
                 curves.Add(new Segment(0, h, -w + r, 0, h, w - r));
-                curves.Add(new Arc(PlanarSurface.ZY, new Point3D(0, h - r, w - r), new Point3D(curves.Last().EndPoint), new Point3D(0, h - r, w), Jalvavel.Cad.Lib.Enums.Geometry.CurveOrientationType.CounterClockWise)); // radius
+                curves.Add(new Arc(PlanarSurface.ZY, new Point3D(0, h - r, w - r), new Point3D(curves.Last().EndPoint), new Point3D(0, h - r, w), Jalvavel.Cad.Lib.Enums.Geometry.CurveOrientationType.Trigonometric)); // radius
                 curves.Add(new Segment(0, h - r, w, 0, -h + t + r, w));
-                curves.Add(new Arc(PlanarSurface.ZY, new Point3D(0, -h + t + r, w + r), new Point3D(curves.Last().EndPoint), new Point3D(0, -h + t, w + r), Jalvavel.Cad.Lib.Enums.Geometry.CurveOrientationType.ClockWise)); // radius
+                curves.Add(new Arc(PlanarSurface.ZY, new Point3D(0, -h + t + r, w + r), new Point3D(curves.Last().EndPoint), new Point3D(0, -h + t, w + r), Jalvavel.Cad.Lib.Enums.Geometry.CurveOrientationType.Clockwise)); // radius
                 curves.Add(new Segment(0, -h + t, w + r, 0, -h + t, w + l - t));
                 curves.Add(new Segment(0, -h + t, w + l - t, 0, -h, w + l - t));
                 curves.Add(new Segment(0, -h, w + l - t, 0, -h, w - t + r));
-                curves.Add(new Arc(PlanarSurface.ZY, new Point3D(0, -h + r, w - t + r), new Point3D(curves.Last().EndPoint), new Point3D(0, -h + r, w - t), Jalvavel.Cad.Lib.Enums.Geometry.CurveOrientationType.CounterClockWise)); // radius
+                curves.Add(new Arc(PlanarSurface.ZY, new Point3D(0, -h + r, w - t + r), new Point3D(curves.Last().EndPoint), new Point3D(0, -h + r, w - t), Jalvavel.Cad.Lib.Enums.Geometry.CurveOrientationType.Trigonometric)); // radius
                 curves.Add(new Segment(0, -h + r, w - t, 0, h - t - r, w - t));
-                curves.Add(new Arc(PlanarSurface.ZY, new Point3D(0, h - t - r, w - t - r), new Point3D(curves.Last().EndPoint), new Point3D(0, h - t, w - t - r), Jalvavel.Cad.Lib.Enums.Geometry.CurveOrientationType.ClockWise)); // radius
+                curves.Add(new Arc(PlanarSurface.ZY, new Point3D(0, h - t - r, w - t - r), new Point3D(curves.Last().EndPoint), new Point3D(0, h - t, w - t - r), Jalvavel.Cad.Lib.Enums.Geometry.CurveOrientationType.Clockwise)); // radius
                 curves.Add(new Segment(0, h - t, w - t - r, 0, h - t, -w + t + r));
-                curves.Add(new Arc(PlanarSurface.ZY, new Point3D(0, h - t - r, -w + t + r), new Point3D(curves.Last().EndPoint), new Point3D(0, h - t - r, -w + t), Jalvavel.Cad.Lib.Enums.Geometry.CurveOrientationType.ClockWise)); // radius
+                curves.Add(new Arc(PlanarSurface.ZY, new Point3D(0, h - t - r, -w + t + r), new Point3D(curves.Last().EndPoint), new Point3D(0, h - t - r, -w + t), Jalvavel.Cad.Lib.Enums.Geometry.CurveOrientationType.Clockwise)); // radius
                 curves.Add(new Segment(0, h - t - r, -w + t, 0, -h + r, -w + t));
-                curves.Add(new Arc(PlanarSurface.ZY, new Point3D(0, -h + r, -w + t - r), new Point3D(curves.Last().EndPoint), new Point3D(0, -h, -w + t - r), Jalvavel.Cad.Lib.Enums.Geometry.CurveOrientationType.CounterClockWise)); // radius
+                curves.Add(new Arc(PlanarSurface.ZY, new Point3D(0, -h + r, -w + t - r), new Point3D(curves.Last().EndPoint), new Point3D(0, -h, -w + t - r), Jalvavel.Cad.Lib.Enums.Geometry.CurveOrientationType.Trigonometric)); // radius
                 curves.Add(new Segment(0, -h, -w + t - r, 0, -h, -w - l + t));
             }
 

@@ -1,4 +1,3 @@
-using Jalvavel.Cad.Cam3D.BaseData.Shared;
 using Jalvavel.Cad.Cam3D.Exceptions;
 using Jalvavel.Cad.Geometry;
 using Jalvavel.Cad.Geometry.Curves;
@@ -16,7 +15,7 @@ namespace Jalvavel.Cad.Cam3D.BaseData.CadProfiles
         /// <summary>
         /// כותרת הפרוגיל
         /// </summary>
-        public override ProfileCategory? Category => ProfileCategory.Hexagonal;
+        public override ProfileCategory? Category => ProfileCategory.HexagonalBar;
         
         /// <summary>
         /// CTOR

@@ -17,7 +17,7 @@ public sealed class RectangularBar : BaseBar
     //I - H - WebHeight
     //I - W - BarWidth
     
-    public override ProfileCategory? Category => ProfileCategory.BAR;
+    public override ProfileCategory? Category => ProfileCategory.RectangularBar;
 
     public double Width
     {

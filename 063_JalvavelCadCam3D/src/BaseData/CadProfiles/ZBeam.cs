@@ -1,5 +1,4 @@
 using System.Text.Json.Serialization;
-using Jalvavel.Cad.Cam3D.BaseData.Converters;
 using Jalvavel.Cad.Cam3D.Exceptions;
 using Jalvavel.Cad.Geometry;
 using Jalvavel.Cad.Geometry.Curves;
@@ -20,7 +19,7 @@ public sealed class ZBeam : BaseZ
 
     public double WebRadius
     {
-        get => TryGetDim(ZBeamDimensionNames.WebRadius);
+        get => TryGetDim(ZBeamDimensionNames.WebRadius, 0);
         set
         {
             // Skips the write when the value is unchanged, so reading or setting an equal value
@@ -43,7 +42,7 @@ public sealed class ZBeam : BaseZ
 
     public double FlangeRadius
     {
-        get => TryGetDim(ZBeamDimensionNames.FlangeRadius);
+        get => TryGetDim(ZBeamDimensionNames.FlangeRadius, 0);
         set
         {
             // Same unchanged-value guard as WebRadius.
@@ -137,7 +136,7 @@ public sealed class ZBeam : BaseZ
         curves.Add(new Arc(PlanarSurface.ZY,
             new Point3D(0, H2 - FT - WR, -W2 - WR),
             new Point3D(curves.Last().EndPoint),
-            new Point3D(0, H2 - FT, -W2 - WR), CurveOrientationType.Counterclockwise));
+            new Point3D(0, H2 - FT, -W2 - WR), CurveOrientationType.Trigonometric));
         // Runs along the inner face of the top flange from the web fillet to where the flange-tip
         // rounding starts, FT2 short of the tip.
         curves.Add(new Segment(0, H2 - FT, -W2 - WR, 0, H2 - FT, -FW + W2 + FT2));
@@ -163,7 +162,7 @@ public sealed class ZBeam : BaseZ
             Point3D second = null;
             // Two circles of radius FR meet in two points; the arc center is picked from these.
             // Tangent or disjoint circles fall back to a fixed center below.
-            if (center1.IntersectWith(center2, out first, out second) == CircleIntersectionType.Two)
+            if (center1.IntersectWith(center2, out first, out second) == CircleIntersectionType.TwoPoints)
             {
                 // The outline stops at the flange top (Y = H2), so only an intersection above it
                 // gives an arc that curves back toward that edge.
@@ -216,7 +215,7 @@ public sealed class ZBeam : BaseZ
         curves.Add(new Arc(PlanarSurface.ZY,
             new Point3D(0, -H2 + FT + WR, W2 + WR),
             new Point3D(curves.Last().EndPoint),
-            new Point3D(0, -H2 + FT, W2 + WR), CurveOrientationType.Counterclockwise));
+            new Point3D(0, -H2 + FT, W2 + WR), CurveOrientationType.Trigonometric));
         // Inner face of the bottom flange, mirrored through the origin from the top flange.
         curves.Add(new Segment(0, -H2 + FT, W2 + WR, 0, -H2 + FT, FW - W2 - FT2));
 
@@ -238,7 +237,7 @@ public sealed class ZBeam : BaseZ
 
             Point3D first = null;
             Point3D second = null;
-            if (center1.IntersectWith(center2, out first, out second) == CircleIntersectionType.Two)
+            if (center1.IntersectWith(center2, out first, out second) == CircleIntersectionType.TwoPoints)
             {
                  // Mirror of the top flange: here the chosen center must lie below the bottom edge
                  // (Y < -H2).

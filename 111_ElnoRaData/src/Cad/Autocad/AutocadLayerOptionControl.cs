@@ -1,5 +1,4 @@
 using DevComponents.DotNetBar;
-using ElnoRa.Data.Cad.Hpgl;
 using ValvoNia.Base;
 using ValvoNia.Base.Collections;
 using ValvoNia.Cad.Autocad;

@@ -32,7 +32,7 @@ namespace ElnoRa.Data.Cad.Autocad
         {
             Clear();
 
-            Add(new DxfPlaneComboBoxDataItem(DxfToolingType.Undifined,               DxfPlane.Undifined));
+            Add(new DxfPlaneComboBoxDataItem(DxfToolingType.Undefined,               DxfPlane.Undefined));
             Add(new DxfPlaneComboBoxDataItem(DxfToolingType.Spindle,                 DxfPlane.X));
             Add(new DxfPlaneComboBoxDataItem(DxfToolingType.Spindle,                 DxfPlane.ZW));
             Add(new DxfPlaneComboBoxDataItem(DxfToolingType.Spindle,                 DxfPlane.Y));

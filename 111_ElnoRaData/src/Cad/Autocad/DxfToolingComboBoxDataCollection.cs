@@ -52,10 +52,10 @@ namespace ElnoRa.Data.Cad.Autocad
             {
                 if(!ExportMode)
                 {
-                    if(e==DxfToolingType.Undifined || e==DxfToolingType.Tangent || e==DxfToolingType.Perpendicular)
+                    if(e==DxfToolingType.Undefined || e==DxfToolingType.Tangent || e==DxfToolingType.Perpendicular)
                         continue;
                 }else
-                    if(e==DxfToolingType.Undifined || e==DxfToolingType.ExtrudedLine)
+                    if(e==DxfToolingType.Undefined || e==DxfToolingType.ExtrudedLine)
                         continue;
                 Add(new DxfToolingComboBoxDataItem(e));
             }

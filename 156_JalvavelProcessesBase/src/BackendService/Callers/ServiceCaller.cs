@@ -34,12 +34,12 @@ namespace Jalvavel.Processes.Base.BackendService.Callers
 
             var token = LogIn();
 
-            if (!token.AllRight)
+            if (!token.success)
             {
-                return (token.Response, null);
+                return (token.backendServiceResponse, null);
             }
 
-            using (var http = GetHttpClient(token.ApiToken))
+            using (var http = GetHttpClient(token.accessToken))
             {
                 ConfigurationClient client = new ConfigurationClient(http);
                 // The configuration client is pointed at the configured server and Web API port
@@ -83,13 +83,13 @@ namespace Jalvavel.Processes.Base.BackendService.Callers
 
             var token = LogIn();
 
-            if (!token.AllRight)
+            if (!token.success)
             {
-                return (token.Response, null);
+                return (token.backendServiceResponse, null);
             }
 
             // No server or port is set on this client, unlike GetParameters.
-            using (var http = GetHttpClient(token.ApiToken))
+            using (var http = GetHttpClient(token.accessToken))
             {
                 ConfigurationClient client = new ConfigurationClient(http);
 
@@ -141,12 +141,12 @@ namespace Jalvavel.Processes.Base.BackendService.Callers
             List<IDiagnosticDto> report = null;
             var token = LogIn();
 
-            if (!token.AllRight)
+            if (!token.success)
             {
-                return (token.Response, new List<IDiagnosticDto>());
+                return (token.backendServiceResponse, new List<IDiagnosticDto>());
             }
 
-            using (var http = GetHttpClient(token.ApiToken))
+            using (var http = GetHttpClient(token.accessToken))
             {
                 DiagnosticClient client = new(http);
                 client.SetServer(serverAddress);
@@ -158,7 +158,7 @@ namespace Jalvavel.Processes.Base.BackendService.Callers
                     {
                         // The list is copied from the response content before the response is
                         // disposed.
-                        report = response.Content.Diagnostics.ToList();
+                        report = response.Content.Diagnostics.ToList<IDiagnosticDto>();
                     }
 
                     return (response, report);

@@ -62,7 +62,7 @@ namespace Jalvavel.Processes.Base.BackendService.Clients
                 {
                     if (!query.DisposeResponse)
                         response.Dispose();
-                    return new BackendServiceResponse<T>(statusCode, url, headers, client, query.DisposeResponse ? response : null);
+                    return new BackendServiceResponse<T>(statusCode, url, headers, client, query.DisposeResponse ? response : null) { ReasonPhrase = response.ReasonPhrase };
                 }
 
                 // A stream answer stays open with its response until the caller disposes the result.

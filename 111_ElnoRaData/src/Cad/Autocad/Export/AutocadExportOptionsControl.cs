@@ -6,6 +6,7 @@ using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Controls;
 using ValvoNia.Cad.Autocad.Export;
 using ValvoNia.UI;
+using Core = ValvoNia;
 
 namespace ElnoRa.Data.Cad.Autocad.Export
 {
@@ -48,15 +49,15 @@ namespace ElnoRa.Data.Cad.Autocad.Export
         {
             this.components = new System.ComponentModel.Container();
             this.panelEx1 = new DevComponents.DotNetBar.PanelEx();
-            this.rbpFileType = new ElnoRa.Data.RadioButtonPanel();
+            this.rbpFileType = new ElnoRa.RadioButtonPanel();
             this.rbDxf = new DevComponents.DotNetBar.Controls.CheckBoxX();
             this.rbDwg = new DevComponents.DotNetBar.Controls.CheckBoxX();
             this.cbUnitDefault = new DevComponents.DotNetBar.Controls.CheckBoxX();
             this.bsOptions = new System.Windows.Forms.BindingSource(this.components);
             this.labelX2 = new DevComponents.DotNetBar.LabelX();
-            this.tbmHeaderHeight = new ElnoRa.Data.TexteBoxMesure();
+            this.tbmHeaderHeight = new ElnoRa.TexteBoxMesure();
             this.cbHeader = new DevComponents.DotNetBar.Controls.CheckBoxX();
-            this.tbmScale = new ElnoRa.Data.TexteBoxMesure();
+            this.tbmScale = new ElnoRa.TexteBoxMesure();
             this.cbScale = new DevComponents.DotNetBar.Controls.CheckBoxX();
             this.labelX1 = new DevComponents.DotNetBar.LabelX();
             this.panelEx1.SuspendLayout();
@@ -173,7 +174,7 @@ namespace ElnoRa.Data.Cad.Autocad.Export
             // labelX2
             // 
             this.labelX2.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
-            this.labelX2.DataBindings.Add(new System.Windows.Forms.Binding("Visible", this.bsOptions, "UseHeader", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.labelX2.DataBindings.Add(new System.Windows.Forms.Binding("Visible", this.bsOptions, "CreateHeader", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this.labelX2.Location = new System.Drawing.Point(34, 162);
             this.labelX2.Name = "labelX2";
             this.labelX2.Size = new System.Drawing.Size(75, 23);
@@ -184,7 +185,7 @@ namespace ElnoRa.Data.Cad.Autocad.Export
             // 
             this.tbmHeaderHeight.BackColor = System.Drawing.Color.Transparent;
             this.tbmHeaderHeight.DataBindings.Add(new System.Windows.Forms.Binding("Enabled", this.bsOptions, "HeaderHeightEnabled", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
-            this.tbmHeaderHeight.DataBindings.Add(new System.Windows.Forms.Binding("Visible", this.bsOptions, "UseHeader", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.tbmHeaderHeight.DataBindings.Add(new System.Windows.Forms.Binding("Visible", this.bsOptions, "CreateHeader", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this.tbmHeaderHeight.Location = new System.Drawing.Point(134, 165);
             this.tbmHeaderHeight.Margin = new System.Windows.Forms.Padding(0);
             this.tbmHeaderHeight.MaximumSize = new System.Drawing.Size(1000, 20);
@@ -201,7 +202,7 @@ namespace ElnoRa.Data.Cad.Autocad.Export
             // checkBoxX1
             // 
             this.cbHeader.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
-            this.cbHeader.DataBindings.Add(new System.Windows.Forms.Binding("Checked", this.bsOptions, "UseHeader", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.cbHeader.DataBindings.Add(new System.Windows.Forms.Binding("Checked", this.bsOptions, "CreateHeader", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this.cbHeader.Location = new System.Drawing.Point(9, 133);
             this.cbHeader.Name = "checkBoxX1";
             this.cbHeader.Size = new System.Drawing.Size(100, 23);
@@ -222,7 +223,7 @@ namespace ElnoRa.Data.Cad.Autocad.Export
             this.tbmScale.ObjectValue = 1D;
             this.tbmScale.Size = new System.Drawing.Size(122, 20);
             this.tbmScale.SP_Nb_Decimale = 4;
-            this.tbmScale.SP_Type = Core.Base.Enums.MeasurementType.Scale;
+            this.tbmScale.SP_Type = Core.Base.Enums.MeasurementType.Unitaire;
             this.tbmScale.SP_Type_Int = 8;
             this.tbmScale.SP_Val = 1D;
             this.tbmScale.TabIndex = 1;

@@ -54,7 +54,7 @@ namespace ElnoRa.Data.Cad.Dstv.Export
         internal DevComponents.DotNetBar.Controls.CheckBoxX chkCutHelp;
         internal DevComponents.DotNetBar.Controls.CheckBoxX chkScribingAsPointing;
         private DevComponents.DotNetBar.LabelX lblDigitNumber;
-        private SpIntegerInput iiDigitNumber;
+        private ElnoRa.SpIntegerInput iiDigitNumber;
         internal SpComboBox cboToolMode;
         private DevComponents.DotNetBar.LabelX labelX1;
         internal BindingSource bsToolMode;
@@ -141,7 +141,7 @@ namespace ElnoRa.Data.Cad.Dstv.Export
             this.components = new System.ComponentModel.Container();
             this.pnlMain = new DevComponents.DotNetBar.PanelEx();
             this.lblDigitNumber = new DevComponents.DotNetBar.LabelX();
-            this.iiDigitNumber = new SpIntegerInput();
+            this.iiDigitNumber = new ElnoRa.SpIntegerInput();
             this.bsDstvToolingsOptions = new System.Windows.Forms.BindingSource(this.components);
             this.gpToolings = new DevComponents.DotNetBar.Controls.GroupPanel();
             this.cbMarkRot = new DevComponents.DotNetBar.Controls.CheckBoxX();

@@ -9,6 +9,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
 using System.Xml.Serialization;
+using Traduction = ValvoNia.Base.Traduction;
 
 namespace ElnoRa.Data.Cad.Step.Import
 {
@@ -112,7 +113,7 @@ namespace ElnoRa.Data.Cad.Step.Import
 
         private void bindingSource_AddingNew(object sender, AddingNewEventArgs e)
         {
-            e.NewObject = new IgnoredBlockOptionComboboxItem(FilterType.StartsWith);
+            e.NewObject = new IgnoredBlockOptionComboboxItem(FilterType.StartWith);
         }
         #endregion
 

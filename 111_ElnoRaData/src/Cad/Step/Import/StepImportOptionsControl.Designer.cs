@@ -1,6 +1,5 @@
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
-using ValvoNia.Base.Res;
 using ValvoNia.Cad.Step;
 using ValvoNia.UI;
 using System.ComponentModel;
@@ -123,7 +122,7 @@ namespace ElnoRa.Data.Cad.Step.Import
 			//lblMaxPlateThickness
 			// 
 			this.lblMaxPlateThickness.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
-			this.lblMaxPlateThickness.DataBindings.Add(new System.Windows.Forms.Binding("Enabled", this.bsOptions, "CreateMurs", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+			this.lblMaxPlateThickness.DataBindings.Add(new System.Windows.Forms.Binding("Enabled", this.bsOptions, "ImportPlates", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
 			this.lblMaxPlateThickness.Location = new System.Drawing.Point(25, 84);
 			this.lblMaxPlateThickness.Name = "lblMaxPlateThickness";
 			this.lblMaxPlateThickness.Size = new System.Drawing.Size(132, 23);
@@ -137,7 +136,7 @@ namespace ElnoRa.Data.Cad.Step.Import
 			// lblMinProfileLength
 			// 
 			this.lblMinProfileLength.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
-			this.lblMinProfileLength.DataBindings.Add(new System.Windows.Forms.Binding("Enabled", this.bsOptions, "CreateProfils", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+			this.lblMinProfileLength.DataBindings.Add(new System.Windows.Forms.Binding("Enabled", this.bsOptions, "ImportProfiles", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
 			this.lblMinProfileLength.Location = new System.Drawing.Point(25, 142);
 			this.lblMinProfileLength.Name = "lblMinProfileLength";
 			this.lblMinProfileLength.Size = new System.Drawing.Size(132, 23);
@@ -147,8 +146,8 @@ namespace ElnoRa.Data.Cad.Step.Import
 			// tbmMinLengthProfile
 			// 
 			this.tbmMinLengthProfile.BackColor = System.Drawing.Color.Transparent;
-			this.tbmMinLengthProfile.DataBindings.Add(new System.Windows.Forms.Binding("SP_Nb_Decimale", this.bsOptions, "MinProfileLength", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
-			this.tbmMinLengthProfile.DataBindings.Add(new System.Windows.Forms.Binding("Enabled", this.bsOptions, "CreateProfils", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+			this.tbmMinLengthProfile.DataBindings.Add(new System.Windows.Forms.Binding("SP_Val", this.bsOptions, "MinProfileLength", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+			this.tbmMinLengthProfile.DataBindings.Add(new System.Windows.Forms.Binding("Enabled", this.bsOptions, "ImportProfiles", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
 			this.tbmMinLengthProfile.Location = new System.Drawing.Point(160, 145);
 			this.tbmMinLengthProfile.Margin = new System.Windows.Forms.Padding(0);
 			this.tbmMinLengthProfile.MaximumSize = new System.Drawing.Size(1000, 20);
@@ -166,8 +165,8 @@ namespace ElnoRa.Data.Cad.Step.Import
 			// tbmMaxPlateThickness
 			// 
 			this.tbmMaxPlateThickness.BackColor = System.Drawing.Color.Transparent;
-			this.tbmMaxPlateThickness.DataBindings.Add(new System.Windows.Forms.Binding("SP_Nb_Decimale", this.bsOptions, "MaxPlateThickness", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
-			this.tbmMaxPlateThickness.DataBindings.Add(new System.Windows.Forms.Binding("Enabled", this.bsOptions, "CreateMurs", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+			this.tbmMaxPlateThickness.DataBindings.Add(new System.Windows.Forms.Binding("SP_Val", this.bsOptions, "MaxPlateThickness", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+			this.tbmMaxPlateThickness.DataBindings.Add(new System.Windows.Forms.Binding("Enabled", this.bsOptions, "ImportPlates", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
 			this.tbmMaxPlateThickness.Location = new System.Drawing.Point(160, 87);
 			this.tbmMaxPlateThickness.Margin = new System.Windows.Forms.Padding(0);
 			this.tbmMaxPlateThickness.MaximumSize = new System.Drawing.Size(1000, 20);
@@ -185,7 +184,7 @@ namespace ElnoRa.Data.Cad.Step.Import
 			// tbPrecision
 			// 
 			this.tbPrecision.BackColor = System.Drawing.Color.Transparent;
-			this.tbPrecision.DataBindings.Add(new System.Windows.Forms.Binding("SP_Nb_Decimale", this.bsOptions, "Precision", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+			this.tbPrecision.DataBindings.Add(new System.Windows.Forms.Binding("SP_Val", this.bsOptions, "Precision", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
 			this.tbPrecision.Location = new System.Drawing.Point(157, 6);
 			this.tbPrecision.Margin = new System.Windows.Forms.Padding(0);
 			this.tbPrecision.MaximumSize = new System.Drawing.Size(1000, 20);
@@ -201,7 +200,7 @@ namespace ElnoRa.Data.Cad.Step.Import
 			// chkPlates
 			// 
 			this.chkPlates.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
-			this.chkPlates.DataBindings.Add(new System.Windows.Forms.Binding("Checked", this.bsOptions, "CreateMurs", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+			this.chkPlates.DataBindings.Add(new System.Windows.Forms.Binding("Checked", this.bsOptions, "ImportPlates", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
 			this.chkPlates.Location = new System.Drawing.Point(6, 55);
 			this.chkPlates.Name = "chkPlates";
 			this.chkPlates.Size = new System.Drawing.Size(100, 23);
@@ -212,7 +211,7 @@ namespace ElnoRa.Data.Cad.Step.Import
 			// chkProfiles
 			// 
 			this.chkProfiles.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
-			this.chkProfiles.DataBindings.Add(new System.Windows.Forms.Binding("Checked", this.bsOptions, "CreateProfils", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+			this.chkProfiles.DataBindings.Add(new System.Windows.Forms.Binding("Checked", this.bsOptions, "ImportProfiles", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
 			this.chkProfiles.Location = new System.Drawing.Point(6, 113);
 			this.chkProfiles.Name = "chkProfiles";
 			this.chkProfiles.Size = new System.Drawing.Size(100, 23);
@@ -223,7 +222,7 @@ namespace ElnoRa.Data.Cad.Step.Import
 			// tbmPolygonise
 			// 
 			this.tbmPolygonise.BackColor = System.Drawing.Color.Transparent;
-			this.tbmPolygonise.DataBindings.Add(new System.Windows.Forms.Binding("SP_Nb_Decimale", this.bsOptions, "Polygonisation", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+			this.tbmPolygonise.DataBindings.Add(new System.Windows.Forms.Binding("SP_Val", this.bsOptions, "NurbsLength", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
 			this.tbmPolygonise.Location = new System.Drawing.Point(157, 35);
 			this.tbmPolygonise.Margin = new System.Windows.Forms.Padding(0);
 			this.tbmPolygonise.MaximumSize = new System.Drawing.Size(1000, 20);
@@ -267,7 +266,7 @@ namespace ElnoRa.Data.Cad.Step.Import
 			// tbmMaxAnalysisTime
 			// 
 			this.tbmMaxAnalysisTime.BackColor = System.Drawing.Color.Transparent;
-			this.tbmMaxAnalysisTime.DataBindings.Add(new System.Windows.Forms.Binding("SP_Nb_Decimale", this.bsOptions, "MergeDist", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+			this.tbmMaxAnalysisTime.DataBindings.Add(new System.Windows.Forms.Binding("SP_Val", this.bsOptions, "MaximumAnalysisTime", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
 			this.tbmMaxAnalysisTime.Location = new System.Drawing.Point(160, 29);
 			this.tbmMaxAnalysisTime.Margin = new System.Windows.Forms.Padding(0);
 			this.tbmMaxAnalysisTime.MaximumSize = new System.Drawing.Size(1000, 20);
@@ -276,7 +275,7 @@ namespace ElnoRa.Data.Cad.Step.Import
 			this.tbmMaxAnalysisTime.Name = "tbmMaxAnalysisTime";
 			this.tbmMaxAnalysisTime.Size = new System.Drawing.Size(146, 20);
 			this.tbmMaxAnalysisTime.SP_Nb_Decimale = 0;
-			this.tbmMaxAnalysisTime.SP_Type = ValvoNia.Base.Enums.MeasurementType.Time;
+			this.tbmMaxAnalysisTime.SP_Type = ValvoNia.Base.Enums.MeasurementType.Temps;
 			this.tbmMaxAnalysisTime.SP_Type_Int = 7;
 			this.tbmMaxAnalysisTime.TabIndex = 13;
 			this.tbmMaxAnalysisTime.TextBoxBackColor = System.Drawing.SystemColors.Window;

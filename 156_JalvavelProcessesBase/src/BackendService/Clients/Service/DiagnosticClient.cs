@@ -1,4 +1,3 @@
-using Sp.Base;
 using ZalneBex;
 using System.Threading;
 using System.Threading.Tasks;
@@ -57,7 +56,7 @@ namespace Jalvavel.Processes.Base.BackendService.Clients.Service
             var query = new BackendServiceQuery
             {
                 Url = aju.lbq(36752),
-                Method = System.Net.Http.HttpMethod.Get
+                Method = HttpMethod.Get
             };
 
             // ConfigureAwait(false) keeps the continuation off the caller's context, which the
@@ -98,7 +97,7 @@ namespace Jalvavel.Processes.Base.BackendService.Clients.Service
             var query = new BackendServiceQuery
             {
                 Url = aju.lbq(36851),
-                Method = System.Net.Http.HttpMethod.Get
+                Method = HttpMethod.Get
             };
 
             return await this.CallAsync<GetDiagnosticResponseDto>(query, cancellationToken).ConfigureAwait(false);

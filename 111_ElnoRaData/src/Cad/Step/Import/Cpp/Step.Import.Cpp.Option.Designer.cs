@@ -36,26 +36,26 @@ public class StepCPPOptionsControls : SpUserControl
          this.panelEx = new DevComponents.DotNetBar.PanelEx();
          this.gpGeneral = new DevComponents.DotNetBar.Controls.GroupPanel();
          this.labelX1 = new DevComponents.DotNetBar.LabelX();
-         this.tbmDefaultScale = new ElnoRa.Data.TexteBoxMesure();
+         this.tbmDefaultScale = new ElnoRa.TexteBoxMesure();
          this.bsOptions = new System.Windows.Forms.BindingSource(this.components);
          this.labelX4 = new DevComponents.DotNetBar.LabelX();
          this.lblDefaultScale = new DevComponents.DotNetBar.LabelX();
-         this.tbMacroB = new ElnoRa.Data.TexteBoxMesure();
-         this.tbPreci = new ElnoRa.Data.TexteBoxMesure();
+         this.tbMacroB = new ElnoRa.TexteBoxMesure();
+         this.tbPreci = new ElnoRa.TexteBoxMesure();
          this.labelX3 = new DevComponents.DotNetBar.LabelX();
          this.lblNurbsLength = new DevComponents.DotNetBar.LabelX();
-         this.tbMacroC = new ElnoRa.Data.TexteBoxMesure();
-         this.tbNurbs = new ElnoRa.Data.TexteBoxMesure();
+         this.tbMacroC = new ElnoRa.TexteBoxMesure();
+         this.tbNurbs = new ElnoRa.TexteBoxMesure();
          this.cbTransformT = new DevComponents.DotNetBar.Controls.CheckBoxX();
          this.cbDrillTransform = new DevComponents.DotNetBar.Controls.CheckBoxX();
          this.lblMarkTransformDiam = new DevComponents.DotNetBar.LabelX();
-         this.tbMarkTransformDiam = new ElnoRa.Data.TexteBoxMesure();
+         this.tbMarkTransformDiam = new ElnoRa.TexteBoxMesure();
          this.gp4003 = new DevComponents.DotNetBar.Controls.GroupPanel();
          this.cb4003 = new DevComponents.DotNetBar.Controls.CheckBoxX();
          this.labelX2 = new DevComponents.DotNetBar.LabelX();
          this.cb4003Layer = new DevComponents.DotNetBar.Controls.CheckBoxX();
-         this.sptbPrfx4003H = new ElnoRa.Data.SPTextBox();
-         this.sptbPrfx4003Tube = new ElnoRa.Data.SPTextBox();
+         this.sptbPrfx4003H = new ElnoRa.SPTextBox();
+         this.sptbPrfx4003Tube = new ElnoRa.SPTextBox();
          this.lbl4003PrefixH = new DevComponents.DotNetBar.LabelX();
          this.panelEx.SuspendLayout();
          this.gpGeneral.SuspendLayout();
@@ -157,7 +157,7 @@ public class StepCPPOptionsControls : SpUserControl
          this.tbmDefaultScale.Name = "tbmDefaultScale";
          this.tbmDefaultScale.ObjectValue = ((object)(1D));
          this.tbmDefaultScale.Size = new System.Drawing.Size(146, 20);
-         this.tbmDefaultScale.SP_Type = ValvoNia.Base.Enums.MeasurementType.DBL;
+         this.tbmDefaultScale.SP_Type = ValvoNia.Base.Enums.MeasurementType.Unitaire;
          this.tbmDefaultScale.SP_Type_Int = 8;
          this.tbmDefaultScale.SP_Val = 1D;
          this.tbmDefaultScale.TabIndex = 3;
@@ -503,7 +503,7 @@ public class StepCPPOptionsControls : SpUserControl
     internal DevComponents.DotNetBar.Controls.CheckBoxX cb4003Layer;
 
     internal DevComponents.DotNetBar.LabelX lblMarkTransformDiam;
-    internal ElnoRa.Data.TexteBoxMesure tbMarkTransformDiam;
+    internal TexteBoxMesure tbMarkTransformDiam;
     internal DevComponents.DotNetBar.Controls.CheckBoxX cbDrillTransform;
     internal DevComponents.DotNetBar.LabelX labelX4;
     internal TexteBoxMesure tbMacroB;
@@ -514,8 +514,8 @@ public class StepCPPOptionsControls : SpUserControl
 
     internal DevComponents.DotNetBar.LabelX labelX2;
 
-    internal ElnoRa.Data.SPTextBox sptbPrfx4003Tube;
-    internal ElnoRa.Data.SPTextBox sptbPrfx4003H;
+    internal SPTextBox sptbPrfx4003Tube;
+    internal SPTextBox sptbPrfx4003H;
 
     internal DevComponents.DotNetBar.LabelX lbl4003PrefixH;
 
