@@ -1,18 +1,35 @@
 using System;
 using System.IO;
+using System.Reflection;
 using Jalvavel.Processes.Api.Link;
+using Jalvavel.Processes.Api.Model.Link;
+using ValvoNia.Base.Enums;
 using ValvoNia.Base.Xls;
 using Xunit;
+using ExcelImport = Jalvavel.Interfaces.Plm.Excel.Import.Import;
 using ExcelLinkOptions = Jalvavel.Interfaces.Plm.Excel.Import.ImportOptions;
 
 namespace Jalvavel.Interfaces.Plm.Tests
 {
-    // The Excel import itself is not in the build yet (about a hundred names of another version: Cst.Param, CoupeSite, ...):
-    // what its worker runs for a CSV sheet after the licence check is run here, the link's options as the PLM stores them
-    // (LinkDllLoader.Serialize/Deserialize), SpWorkBook.readCSV with their separator, then the cells of the first row after
-    // StartRowIndex at their columns. Each row then goes to the PLM database (Part_Row, Cst.Param, out).
+    // Building the Excel import stops under Mono at its BackgroundImport's worker form (user32 GetActiveWindow), and its run
+    // checks the EXCELImport feature first. What its worker runs for a CSV sheet is run here, the link's options as the PLM
+    // stores them (LinkDllLoader.Serialize/Deserialize), SpWorkBook.readCSV with their separator, then the cells of the first
+    // row after StartRowIndex at their columns. Each row is then written under the 3DCUT part header keys (Cst.Param), whose
+    // texts did not come with the commit: a run stops there.
     public class ExcelImportTests
     {
+        [Fact]
+        public void The_loader_lists_the_import_under_its_link_id_and_building_it_stops_at_the_worker_form()
+        {
+            LinkDllLoader loader = LinkDllLoader.GetDllLoader(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Jalvavel.Interfaces.Plm.dll"));
+            LinkTypeObject item = Assert.Single(loader.LinkObjectCollection.GetItems(LinkType.ProjectImport, 7));
+            Assert.Equal(typeof(ExcelImport).FullName, item.TypeObject.FullName);
+
+            Assert.NotNull(Record.Exception(() => item.GetInstance()));
+            var error = Assert.Throws<TargetInvocationException>(() => Activator.CreateInstance(item.TypeObject));
+            Assert.IsType<EntryPointNotFoundException>(error.InnerException);
+        }
+
         [Fact]
         public void A_csv_sheet_is_read_at_the_stored_columns_from_the_start_row()
         {

@@ -17,7 +17,7 @@ namespace Jalvavel.Interfaces.Plm.Cam
     /// <summary>
     /// Lien d'importation de fichier dxf depuis Cam
     /// </summary>
-    [LinkObjectInfo(LinkObjectInfoAttribute.View_Normal)]
+    [LinkObjectInfo((int)Common.LinkObjectInfoId.Cam)]
     public class Import : BackgroundImport, IProjectImport
     {
         #region Attributs

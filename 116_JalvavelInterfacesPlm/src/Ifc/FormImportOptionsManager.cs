@@ -365,8 +365,8 @@ namespace Jalvavel.Interfaces.Plm.Ifc
                 // button stays hidden.
                 if (rows != null && rows.Count > 0)
                 {
-                    this.form.cbDstvList.ValueMember = Link_Row.FIELD_PK_ID;
-                    this.form.cbDstvList.DisplayMember = Link_Row.FIELD_LNK_JOB;
+                    this.form.cbDstvList.ValueMember = nameof(Link_Row.LNK_ID);
+                    this.form.cbDstvList.DisplayMember = nameof(Link_Row.LNK_NAM);
                     this.form.cbDstvList.DataSource = rows;
                     // After binding, the selection is cleared so no preset is preselected and
                     // nothing can be applied without an explicit choice.
@@ -382,7 +382,7 @@ namespace Jalvavel.Interfaces.Plm.Ifc
         private void BtnApplyDstvOption_Click(object sender, EventArgs e)
         {
             // Answering No leaves both the options and the preset selection unchanged.
-            if (Controls.MessageBox.Show(Traduction.TradWord("Les options DSTV actuelles vont être écrasées par les nouvelles : Confirmer"), "", SP_Message_Image.Question, MessageBoxButtons.YesNo) == System.Windows.Forms.DialogResult.Yes)
+            if (ElnoRa.MessageBox.Show(Traduction.TradWord("Les options DSTV actuelles vont être écrasées par les nouvelles : Confirmer"), "", SP_Message_Image.Question, MessageBoxButtons.YesNo) == System.Windows.Forms.DialogResult.Yes)
             {
                 if (this.form.cbDstvList.SelectedIndex > -1)
                 {
@@ -498,16 +498,16 @@ namespace Jalvavel.Interfaces.Plm.Ifc
 
             if (this.Form.cboCustomerOption.SelectedItem != null)
             {
-                // Custom enables the property set and property name boxes. Role enables only the
-                // role combo. Any other value disables all three.
+                // ByProperty enables the property set and property name boxes. ByIfcEntity enables
+                // only the role combo. Any other value disables all three.
                 switch (((CustomerOptionItem)this.Form.cboCustomerOption.SelectedItem).CustomerOption)
                 {
-                    case CustomerOption.Custom:
+                    case CustomerOption.ByProperty:
                         this.Form.cboCustomerRole.Enabled = false;
                         this.Form.tbxCustomerNamePSet.Enabled = true;
                         this.Form.tbxCustomerNamePName.Enabled = true;
                         break;
-                    case CustomerOption.Role:
+                    case CustomerOption.ByIfcEntity:
                         this.Form.cboCustomerRole.Enabled = true;
                         this.Form.tbxCustomerNamePSet.Enabled = false;
                         this.Form.tbxCustomerNamePName.Enabled = false;
@@ -522,18 +522,16 @@ namespace Jalvavel.Interfaces.Plm.Ifc
 
             if (this.Form.cboAddressOption.SelectedItem != null)
             {
-                // Only Custom enables the address label property fields. Owner, Designer and
-                // unknown values disable them.
+                // Only ByProperty enables the address label property fields. Other values disable
+                // them.
                 AddressOption selOption = ((AddressOptionItem)this.Form.cboAddressOption.SelectedItem).AddressOption;
                 switch (selOption)
                 {
-                    case AddressOption.Owner:
-                    case AddressOption.Designer:
                     default:
                         this.Form.tbxAddressLabelPSet.Enabled = false;
                         this.Form.tbxAddressLabelPName.Enabled = false;
                         break;
-                    case AddressOption.Custom:
+                    case AddressOption.ByProperty:
                         this.Form.tbxAddressLabelPSet.Enabled = true;
                         this.Form.tbxAddressLabelPName.Enabled = true;
                         break;
@@ -545,13 +543,11 @@ namespace Jalvavel.Interfaces.Plm.Ifc
                 MaterialOption o = ((MaterialOptionItem)this.Form.cboMaterialOption.SelectedItem).MaterialOption;
                 switch (o)
                 {
-                    case MaterialOption.Empty:
-                    case MaterialOption.Text:
                     default:
                         this.Form.tbxMaterialNamePSet.Enabled = false;
                         this.Form.tbxMaterialNamePName.Enabled = false;
                         break;
-                    case MaterialOption.Custom:
+                    case MaterialOption.ByProperty:
                         this.Form.tbxMaterialNamePSet.Enabled = true;
                         this.Form.tbxMaterialNamePName.Enabled = true;
                         break;
@@ -562,13 +558,12 @@ namespace Jalvavel.Interfaces.Plm.Ifc
             {
                 switch (((MaterialTypeOptionItem)this.Form.cboMaterialTypeOption.SelectedItem).MaterialTypeOption)
                 {
-                    case MaterialTypeOption.Text:
-                    case MaterialTypeOption.Empty:
+                    case MaterialTypeOption.NoType:
                     default:
                         this.Form.tbxMaterialTypePSet.Enabled = false;
                         this.Form.tbxMaterialTypePName.Enabled = false;
                         break;
-                    case MaterialTypeOption.Custom:
+                    case MaterialTypeOption.ByProperty:
                         this.Form.tbxMaterialTypePSet.Enabled = true;
                         this.Form.tbxMaterialTypePName.Enabled = true;
                         break;
@@ -580,13 +575,11 @@ namespace Jalvavel.Interfaces.Plm.Ifc
                 FinishOption o = ((FinishOptionItem)this.Form.cboFinishOption.SelectedItem).FinishOption;
                 switch (o)
                 {
-                    case FinishOption.Empty:
-                    case FinishOption.Text:
                     default:
                         this.Form.tbxFinishNamePSet.Enabled = false;
                         this.Form.tbxFinishNamePName.Enabled = false;
                         break;
-                    case FinishOption.Custom:
+                    case FinishOption.ByProperty:
                         this.Form.tbxFinishNamePSet.Enabled = true;
                         this.Form.tbxFinishNamePName.Enabled = true;
                         break;
@@ -595,19 +588,16 @@ namespace Jalvavel.Interfaces.Plm.Ifc
 
             if (this.Form.cboContractOption.SelectedItem != null)
             {
-                // Only Custom uses the property fields. Custom2 is grouped with Empty and Text and
-                // disables them.
+                // Only ByProperty uses the property fields.
                 ContractNameOption o = ((ContractNameItem)this.Form.cboContractOption.SelectedItem).ContractName;
                 switch (o)
                 {
-                    case ContractNameOption.Empty:
-                    case ContractNameOption.Text:
-                    case ContractNameOption.Custom2:
+                    case ContractNameOption.NoContract:
                     default:
                         this.Form.tbxContractNamePSet.Enabled = false;
                         this.Form.tbxContractNamePName.Enabled = false;
                         break;
-                    case ContractNameOption.Custom:
+                    case ContractNameOption.ByProperty:
                         this.Form.tbxContractNamePSet.Enabled = true;
                         this.Form.tbxContractNamePName.Enabled = true;
                         break;
@@ -618,16 +608,12 @@ namespace Jalvavel.Interfaces.Plm.Ifc
             {
                 switch (((ContractDescriptionItem)this.Form.cboContractDescription.SelectedItem).ContractDescription)
                 {
-                    case ContractDescriptionOption.Empty:
-                    case ContractDescriptionOption.Custom:
-                    case ContractDescriptionOption.CustomFirst:
-                    case ContractDescriptionOption.Text:
+                    case ContractDescriptionOption.NoContract:
                         this.Form.tbxContractDescriptionPSet.Enabled = false;
                         this.Form.tbxContractDescriptionPName.Enabled = false;
                         break;
-                    // For contract descriptions, only CustomAll enables the property fields, not
-                    // Custom or CustomFirst.
-                    case ContractDescriptionOption.CustomAll:
+                    // For contract descriptions, only ByProperty enables the property fields.
+                    case ContractDescriptionOption.ByProperty:
                         this.Form.tbxContractDescriptionPSet.Enabled = true;
                         this.Form.tbxContractDescriptionPName.Enabled = true;
                         break;
@@ -640,19 +626,15 @@ namespace Jalvavel.Interfaces.Plm.Ifc
 
             if (this.Form.cboProjectOption.SelectedItem != null)
             {
-                // For project names the rule is the reverse of contracts: Custom2 enables the
-                // property fields, and Custom disables them.
+                // Only ByProperty enables the property fields.
                 ProjectNameOption o = ((ProjectNameOptionItem)this.Form.cboProjectOption.SelectedItem).ProjectName;
                 switch (o)
                 {
-                    case ProjectNameOption.Empty:
-                    case ProjectNameOption.Text:
-                    case ProjectNameOption.Custom:
                     default:
                         this.Form.tbxProjectNamePSet.Enabled = false;
                         this.Form.tbxProjectNamePName.Enabled = false;
                         break;
-                    case ProjectNameOption.Custom2:
+                    case ProjectNameOption.ByProperty:
                         this.Form.tbxProjectNamePSet.Enabled = true;
                         this.Form.tbxProjectNamePName.Enabled = true;
                         break;
@@ -663,17 +645,13 @@ namespace Jalvavel.Interfaces.Plm.Ifc
             {
                 switch (((ProjectDescriptionOptionItem)this.Form.cboProjectDescription.SelectedItem).ProjectDescription)
                 {
-                    case ProjectDescriptionOption.Empty:
-                    case ProjectDescriptionOption.Custom:
-                    case ProjectDescriptionOption.CustomFirst:
-                    case ProjectDescriptionOption.Text:
                     default:
                         this.Form.tbxProjectDescriptionPSet.Enabled = false;
                         this.Form.tbxProjectDescriptionPName.Enabled = false;
                         break;
-                    // Like contract descriptions, only CustomAll enables the project description
+                    // Like contract descriptions, only ByProperty enables the project description
                     // property fields.
-                    case ProjectDescriptionOption.CustomAll:
+                    case ProjectDescriptionOption.ByProperty:
                         this.Form.tbxProjectDescriptionPSet.Enabled = true;
                         this.Form.tbxProjectDescriptionPName.Enabled = true;
                         break;
@@ -685,9 +663,9 @@ namespace Jalvavel.Interfaces.Plm.Ifc
                 ProjectManagerOption selOption = (((ProjectManagerOptionItem)this.Form.cboProjectManagerOption.SelectedItem).ProjectManagerOption);
                 switch (selOption)
                 {
-                    // Custom2 switches the project manager from a role to property fields. Every
+                    // ByProperty switches the project manager from a role to property fields. Every
                     // other value uses the role combo.
-                    case ProjectManagerOption.Custom2:
+                    case ProjectManagerOption.ByProperty:
                         this.Form.cboProjectManagerRole.Enabled = false;
                         this.Form.tbxProjectManagerPSet.Enabled = true;
                         this.Form.tbxProjectManagerPName.Enabled = true;
@@ -705,32 +683,32 @@ namespace Jalvavel.Interfaces.Plm.Ifc
                 DrawingNameOption selOption = ((DrawingNameOptionItem)this.Form.cboDrawingOption.SelectedItem).DrawingName;
                 switch (selOption)
                 {
-                    // Custom takes a name prefix. Contract takes a spatial structure. Tekla and
-                    // unknown values take the name from property fields.
-                    case DrawingNameOption.Custom:
+                    // ByLayer takes a name prefix. BySpatialStructure takes a spatial structure.
+                    // ByProperty and unknown values take the name from property fields.
+                    case DrawingNameOption.ByLayer:
                         this.Form.tbxDrawingNamePrefix.Enabled = true;
                         this.Form.tbxDrawingNamePName.Enabled = false;
                         this.Form.tbxDrawingNamePSet.Enabled = false;
                         this.Form.cboDrawingDescription.Enabled = true;
                         this.Form.cboDrawingSpatialStructure.Enabled = false;
                         // Picking a drawing name option also forces the drawing description
-                        // selection, which overrides any earlier user choice: Custom forces Empty,
-                        // while Contract, Tekla and every other value force Custom. This block
+                        // selection, which overrides any earlier user choice: ByLayer forces Empty,
+                        // while every other value forces ByProperty. This block
                         // must stay above the drawing description block so that block enables its
                         // text boxes from the forced value, not from the old one.
                         this.Form.cboDrawingDescription.SelectedItem = this.drawingDescriptionOptions.GetByValue(
                             (int)DrawingDescriptionOption.Empty);
                         break;
-                    case DrawingNameOption.Contract:
+                    case DrawingNameOption.BySpatialStructure:
                         this.Form.tbxDrawingNamePrefix.Enabled = false;
                         this.Form.cboDrawingDescription.Enabled = false;
                         this.Form.tbxDrawingNamePSet.Enabled = false;
                         this.Form.tbxDrawingNamePName.Enabled = false;
                         this.Form.cboDrawingSpatialStructure.Enabled = true;
                         this.Form.cboDrawingDescription.SelectedItem = this.drawingDescriptionOptions.GetByValue(
-                            (int)DrawingDescriptionOption.Custom);
+                            (int)DrawingDescriptionOption.ByProperty);
                         break;
-                    case DrawingNameOption.Tekla:
+                    case DrawingNameOption.ByProperty:
                     default:
                         this.Form.tbxDrawingNamePrefix.Enabled = false;
                         this.Form.cboDrawingDescription.Enabled = false;
@@ -738,7 +716,7 @@ namespace Jalvavel.Interfaces.Plm.Ifc
                         this.Form.tbxDrawingNamePName.Enabled = true;
                         this.Form.cboDrawingSpatialStructure.Enabled = false;
                         this.Form.cboDrawingDescription.SelectedItem = this.drawingDescriptionOptions.GetByValue(
-                            (int)DrawingDescriptionOption.Custom);
+                            (int)DrawingDescriptionOption.ByProperty);
                         break;
                 }
             }
@@ -748,14 +726,13 @@ namespace Jalvavel.Interfaces.Plm.Ifc
                 DrawingDescriptionOption selOption = ((DrawingDescriptionOptionItem)this.Form.cboDrawingDescription.SelectedItem).DrawingDescription;
                 switch (selOption)
                 {
-                    // Custom and unknown values enable the description property fields. Only Empty
-                    // and Text disable them.
+                    // ByProperty and unknown values enable the description property fields. Only
+                    // Empty disables them.
                     case DrawingDescriptionOption.Empty:
-                    case DrawingDescriptionOption.Text:
                         this.Form.tbxDrawingDescriptionPSet.Enabled = false;
                         this.Form.tbxDrawingDescriptionPName.Enabled = false;
                         break;
-                    case DrawingDescriptionOption.Custom:
+                    case DrawingDescriptionOption.ByProperty:
                     default:
                         this.Form.tbxDrawingDescriptionPSet.Enabled = true;
                         this.Form.tbxDrawingDescriptionPName.Enabled = true;
@@ -768,9 +745,9 @@ namespace Jalvavel.Interfaces.Plm.Ifc
                 DrawingDesignerOption selOption = ((DrawingDesignerOptionItem)this.Form.cboDrawingDesignerOption.SelectedItem).DrawingDesignerOption;
                 switch (selOption)
                 {
-                    // Same rule as the project manager: Custom2 uses property fields, and anything
+                    // Same rule as the project manager: ByProperty uses property fields, and anything
                     // else uses the role combo.
-                    case DrawingDesignerOption.Custom2:
+                    case DrawingDesignerOption.ByProperty:
                         this.Form.cboDrawingDesignerRole.Enabled = false;
                         this.Form.tbxDrawingDesignerNamePSet.Enabled = true;
                         this.Form.tbxDrawingDesignerNamePName.Enabled = true;
@@ -788,13 +765,11 @@ namespace Jalvavel.Interfaces.Plm.Ifc
                 AssemblyNameOption selOption = ((AssemblyNameOptionItem)this.Form.cboAssemblyOption.SelectedItem).AssemblyName;
                 switch (selOption)
                 {
-                    case AssemblyNameOption.Empty:
-                    case AssemblyNameOption.Text:
                     default:
                         this.Form.tbxAssemblyNamePSet.Enabled = false;
                         this.Form.tbxAssemblyNamePName.Enabled = false;
                         break;
-                    case AssemblyNameOption.Custom:
+                    case AssemblyNameOption.ByProperty:
                         this.Form.tbxAssemblyNamePSet.Enabled = true;
                         this.Form.tbxAssemblyNamePName.Enabled = true;
                         break;
@@ -805,7 +780,7 @@ namespace Jalvavel.Interfaces.Plm.Ifc
             {
                 switch (((AssemblyDescriptionOptionItem)this.Form.cboAssemblyDescription.SelectedItem).AssemblyDescription)
                 {
-                    case AssemblyDescriptionOption.Custom:
+                    case AssemblyDescriptionOption.ByProperty:
                         this.Form.tbxAssemblyDescriptionPSet.Enabled = true;
                         this.Form.tbxAssemblyDescriptionPName.Enabled = true;
                         break;
@@ -821,13 +796,11 @@ namespace Jalvavel.Interfaces.Plm.Ifc
                 PartNameOption selOption = ((PartNameOptionItem)this.Form.cboPartOption.SelectedItem).PartName;
                 switch (selOption)
                 {
-                    case PartNameOption.Empty:
-                    case PartNameOption.Text:
                     default:
                         this.Form.tbxPartNamePSet.Enabled = false;
                         this.Form.tbxPartNamePName.Enabled = false;
                         break;
-                    case PartNameOption.Custom:
+                    case PartNameOption.ByProperty:
                         this.Form.tbxPartNamePSet.Enabled = true;
                         this.Form.tbxPartNamePName.Enabled = true;
                         break;
@@ -838,7 +811,7 @@ namespace Jalvavel.Interfaces.Plm.Ifc
             {
                 switch (((PartDescriptionOptionItem)this.Form.cboPartDescription.SelectedItem).PartDescription)
                 {
-                    case PartDescriptionOption.Custom:
+                    case PartDescriptionOption.ByProperty:
                         this.Form.tbxPartDescriptionPSet.Enabled = true;
                         this.Form.tbxPartDescriptionPName.Enabled = true;
                         break;
@@ -853,14 +826,14 @@ namespace Jalvavel.Interfaces.Plm.Ifc
             {
                 switch (((MainPartItem)this.Form.cboPartMainPart.SelectedItem).MainPart)
                 {
-                    // Custom reads the main part from properties. Text uses the fixed name box.
+                    // ByProperty reads the main part from properties. ByName uses the fixed name box.
                     // Any other value disables all three.
-                    case MainPartOption.Custom:
+                    case MainPartOption.ByProperty:
                         this.Form.tbxPartMainPartPSet.Enabled = true;
                         this.Form.tbxPartMainPartPName.Enabled = true;
                         this.Form.tbxPartMainPartName.Enabled = false;
                         break;
-                    case MainPartOption.Text:
+                    case MainPartOption.ByName:
                         this.Form.tbxPartMainPartPSet.Enabled = false;
                         this.Form.tbxPartMainPartPName.Enabled = false;
                         this.Form.tbxPartMainPartName.Enabled = true;
@@ -878,13 +851,11 @@ namespace Jalvavel.Interfaces.Plm.Ifc
                 ProductNameOption selOption = ((ProductNameOptionItem)this.Form.cboProductName.SelectedItem).ProductName;
                 switch (selOption)
                 {
-                    case ProductNameOption.Empty:
-                    case ProductNameOption.Text:
                     default:
                         this.Form.tbxProductNamePSet.Enabled = false;
                         this.Form.tbxProductNamePName.Enabled = false;
                         break;
-                    case ProductNameOption.Custom:
+                    case ProductNameOption.ByProperty:
                         this.Form.tbxProductNamePSet.Enabled = true;
                         this.Form.tbxProductNamePName.Enabled = true;
                         break;
@@ -895,7 +866,7 @@ namespace Jalvavel.Interfaces.Plm.Ifc
             {
                 switch (((ProductDescriptionOptionItem)this.Form.cboProductDescription.SelectedItem).ProductDescription)
                 {
-                    case ProductDescriptionOption.Custom:
+                    case ProductDescriptionOption.ByProperty:
                         this.Form.tbxProductDescriptionPSet.Enabled = true;
                         this.Form.tbxProductDescriptionPName.Enabled = true;
                         break;
@@ -911,7 +882,7 @@ namespace Jalvavel.Interfaces.Plm.Ifc
                 ProductFamilyOption selOption = ((ProductFamilyOptionItem)this.Form.cboProductFamily.SelectedItem).ProductFamily;
                 switch (selOption)
                 {
-                    case ProductFamilyOption.Custom:
+                    case ProductFamilyOption.ByProperty:
                         this.Form.tbxProductFamilyPSet.Enabled = true;
                         this.Form.tbxProductFamilyPName.Enabled = true;
                         break;
@@ -964,7 +935,7 @@ namespace Jalvavel.Interfaces.Plm.Ifc
         {
             // New category rows start with an empty prefix and the standard profile category
             // property set name.
-            e.NewObject = new PrefixCategoryLinkIfcList(String.Empty, Profile_Category.IfcPropertySetName);
+            e.NewObject = new PrefixCategoryLinkIfcList(String.Empty, Profile_Category.Null);
         }
         #endregion
     }

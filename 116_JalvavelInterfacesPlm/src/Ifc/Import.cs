@@ -127,24 +127,25 @@ namespace Jalvavel.Interfaces.Plm.Ifc
                             obj.Log = obj.Log + ih.ffq(73838) + Traduction.TradWord(ih.ffq(74536)) + ih.ffq(74561) + Environment.NewLine + Environment.NewLine;
                             bgwImport.ReportProgress(-1, Traduction.TradWord(ih.ffq(74528)));
                             string content = string.Empty;
-                            OptionProfile optionProfile = OptionProfile.None;
+                            OptionProfile optionProfile = OptionProfile.Custom;
                             obj = importResult;
                             obj.Log = obj.Log + ih.ffq(74589) + Traduction.TradWord(ih.ffq(74502)) + ih.ffq(74621) + Environment.NewLine;
                             // With CheckIfcFileValidity set, content may come back holding
-                            // validation text that is logged below. When the profile is Auto,
-                            // optionProfile returns the profile detected in the file.
-                            if (ifcFile.Check(importOptions.ConverterOptions.CheckIfcFileValidity, importOptions.ConverterOptions.OptionProfile, ref content, ref optionProfile))
+                            // validation text that is logged below. optionProfile returns the
+                            // profile detected in the file (Custom when no known tool is named).
+                            if (ifcFile.Check(importOptions.ConverterOptions.CheckIfcFileValidity, importOptions.ConverterOptions.OptionProfile, out content, out optionProfile))
                             {
-                                // A detected profile is loaded only in Auto mode. It changes
+                                // A detected profile is loaded only in Custom mode (the automatic
+                                // one of this version's IfcFile.Check). It changes
                                 // importOptions for every later file in this run, and for later
                                 // runs too.
-                                if (importOptions.ConverterOptions.OptionProfile == OptionProfile.Auto && optionProfile != OptionProfile.None)
+                                if (importOptions.ConverterOptions.OptionProfile == OptionProfile.Custom && optionProfile != OptionProfile.Custom)
                                 {
                                     importOptions.ConverterOptions.LoadOptionProfile(optionProfile);
                                 }
                                 // Only Ifc2x3 files go on to be converted. Any other version is
                                 // logged as an error and skipped.
-                                if (ifcFile.CheckVersion(IfcVersion.Ifc2x3))
+                                if (ifcFile.CheckVersion(IfcVersion.IFC2X3))
                                 {
                                     // When the authoring tool is not recognised, the user is asked
                                     // whether to go on. MessageBox.Show is called from inside the
@@ -152,7 +153,7 @@ namespace Jalvavel.Interfaces.Plm.Ifc
                                     // answering Yes continues with a warning.
                                     if (!ifcFile.CheckCadVersionFile())
                                     {
-                                        if (Controls.MessageBox.Show(Traduction.TradWord(ih.ffq(74703)) + Environment.NewLine + Traduction.TradWord(ih.ffq(74721)), Traduction.TradWord(ih.ffq(74735)), SP_Message_Image.Warning, MessageBoxButtons.YesNo) == DialogResult.No)
+                                        if (ElnoRa.MessageBox.Show(Traduction.TradWord(ih.ffq(74703)) + Environment.NewLine + Traduction.TradWord(ih.ffq(74721)), Traduction.TradWord(ih.ffq(74735)), SP_Message_Image.Warning, MessageBoxButtons.YesNo) == DialogResult.No)
                                         {
                                             obj = importResult;
                                             obj.Log = obj.Log + ih.ffq(73838) + Traduction.TradWord(ih.ffq(74745)) + ih.ffq(74561) + Environment.NewLine;
@@ -259,7 +260,7 @@ namespace Jalvavel.Interfaces.Plm.Ifc
                         // This test repeats the version filter. If another version were let
                         // through, result would stay null and the file would be dropped with no
                         // log line.
-                        if (ifcFile.Version == IfcVersion.Ifc2x3)
+                        if (ifcFile.Version == IfcVersion.IFC2X3)
                         {
                             result = ifcFile.ConvertToCam3D(importOptions.ConverterOptions);
                         }

@@ -167,7 +167,7 @@ namespace Jalvavel.Interfaces.Plm.Ifc_Api
 			Form.dstvOptionsControl.DstvOptions = importOptions.ConverterOptions.DstvOptions;
 			// The DSTV links are read for the current company only. A null result skips
 			// LoadDstvList and leaves the list empty.
-			dstvLinks = Link_Factory.GetLinkByTypForCompany(CurrentCompany.ID, LinkType.Dstv, null);
+			dstvLinks = Link_Factory.GetLinkByTypForCompany(CurrentCompany.ID, LinkType.None, null);
 			// The DSTV feature licence is checked only once Manager is initialized. Otherwise
 			// chkUseDstv keeps its designer state here, and UpdateControls may still disable it.
 			if (Manager.Initialized)
@@ -364,8 +364,8 @@ namespace Jalvavel.Interfaces.Plm.Ifc_Api
 			// Applying a stored entry overwrites the current DSTV options, so the user must
 			// confirm first. Answering No leaves both the options and the list selection
 			// unchanged.
-			if (Controls.MessageBox.Show(Traduction.TradWord("Attention, Vous allez écraser les options DSTV ?"), "",
-					SP_Message_Image.MsgQuestion, MessageBoxButtons.YesNo) == DialogResult.Yes)
+			if (ElnoRa.MessageBox.Show(Traduction.TradWord("Attention, Vous allez écraser les options DSTV ?"), "",
+					SP_Message_Image.Question, MessageBoxButtons.YesNo) == DialogResult.Yes)
 			{
 				Link_Row selectedOption = this.Form.cbDstvList.SelectedItem as Link_Row;
 
@@ -470,16 +470,16 @@ namespace Jalvavel.Interfaces.Plm.Ifc_Api
 			// Customer
 			if (Form.cboCustomerOption.SelectedItem != null)
 			{
-				// Property-set name fields are enabled only for PSetNamePName, and the role combo
-				// only for OwnerHistory. Every other choice disables all three.
+				// Property-set name fields are enabled only for ByProperty, and the role combo
+				// only for ByIfcEntity. Every other choice disables all three.
 				switch (((CustomerOptionItem)Form.cboCustomerOption.SelectedItem).CustomerOption)
 				{
-					case CustomerOption.PSetNamePName:
+					case CustomerOption.ByProperty:
 						Form.cboCustomerRole.Enabled = false;
 						Form.tbxCustomerNamePSet.Enabled = true;
 						Form.tbxCustomerNamePName.Enabled = true;
 						break;
-					case CustomerOption.OwnerHistory:
+					case CustomerOption.ByIfcEntity:
 						Form.cboCustomerRole.Enabled = true;
 						Form.tbxCustomerNamePSet.Enabled = false;
 						Form.tbxCustomerNamePName.Enabled = false;
@@ -497,7 +497,7 @@ namespace Jalvavel.Interfaces.Plm.Ifc_Api
 			{
 				switch (((AddressOptionItem)Form.cboAddressOption.SelectedItem).AddressOption)
 				{
-					case AddressOption.PSetLabelPName:
+					case AddressOption.ByProperty:
 						Form.tbxAddressLabelPSet.Enabled = true;
 						Form.tbxAddressLabelPName.Enabled = true;
 						break;
@@ -513,7 +513,7 @@ namespace Jalvavel.Interfaces.Plm.Ifc_Api
 			{
 				switch (((MaterialOptionItem)Form.cboMaterialOption.SelectedItem).MaterialOption)
 				{
-					case MaterialOption.PSetNamePName:
+					case MaterialOption.ByProperty:
 						Form.tbxMaterialNamePSet.Enabled = true;
 						Form.tbxMaterialNamePName.Enabled = true;
 						break;
@@ -529,7 +529,7 @@ namespace Jalvavel.Interfaces.Plm.Ifc_Api
 			{
 				switch (((MaterialTypeOptionItem)Form.cboMaterialTypeOption.SelectedItem).MaterialTypeOption)
 				{
-					case MaterialTypeOption.PSetNamePName:
+					case MaterialTypeOption.ByProperty:
 						Form.tbxMaterialTypePSet.Enabled = true;
 						Form.tbxMaterialTypePName.Enabled = true;
 						break;
@@ -545,7 +545,7 @@ namespace Jalvavel.Interfaces.Plm.Ifc_Api
 			{
 				switch (((FinishOptionItem)Form.cboFinishOption.SelectedItem).FinishOption)
 				{
-					case FinishOption.PSetNamePName:
+					case FinishOption.ByProperty:
 						Form.tbxFinishNamePSet.Enabled = true;
 						Form.tbxFinishNamePName.Enabled = true;
 						break;
@@ -561,7 +561,7 @@ namespace Jalvavel.Interfaces.Plm.Ifc_Api
 			{
 				switch (((ContractNameItem)Form.cboContractOption.SelectedItem).ContractName)
 				{
-					case ContractNameOption.PSetDescriptionPName:
+					case ContractNameOption.ByProperty:
 						Form.tbxContractNamePSet.Enabled = true;
 						Form.tbxContractNamePName.Enabled = true;
 						break;
@@ -577,7 +577,7 @@ namespace Jalvavel.Interfaces.Plm.Ifc_Api
 			{
 				switch (((ContractDescriptionItem)Form.cboContractDescription.SelectedItem).ContractDescription)
 				{
-					case ContractDescriptionOption.PSetNamePName:
+					case ContractDescriptionOption.ByProperty:
 						Form.tbxContractDescriptionPSet.Enabled = true;
 						Form.tbxContractDescriptionPName.Enabled = true;
 						break;
@@ -593,7 +593,7 @@ namespace Jalvavel.Interfaces.Plm.Ifc_Api
 			{
 				switch (((ProjectNameOptionItem)Form.cboProjectOption.SelectedItem).ProjectName)
 				{
-					case ProjectNameOption.PSetDescriptionPName:
+					case ProjectNameOption.ByProperty:
 						Form.tbxProjectNamePSet.Enabled = true;
 						Form.tbxProjectNamePName.Enabled = true;
 						break;
@@ -609,7 +609,7 @@ namespace Jalvavel.Interfaces.Plm.Ifc_Api
 			{
 				switch (((ProjectDescriptionOptionItem)Form.cboProjectDescription.SelectedItem).ProjectDescription)
 				{
-					case ProjectDescriptionOption.PSetNamePName:
+					case ProjectDescriptionOption.ByProperty:
 						Form.tbxProjectDescriptionPSet.Enabled = true;
 						Form.tbxProjectDescriptionPName.Enabled = true;
 						break;
@@ -625,15 +625,13 @@ namespace Jalvavel.Interfaces.Plm.Ifc_Api
 			{
 				switch (((ProjectManagerOptionItem)Form.cboProjectManagerOption.SelectedItem).ProjectManagerOption)
 				{
-					case ProjectManagerOption.PSetNamePName:
+					case ProjectManagerOption.ByProperty:
 						Form.cboProjectManagerRole.Enabled = false;
 						Form.tbxProjectManagerPSet.Enabled = true;
 						Form.tbxProjectManagerPName.Enabled = true;
 						break;
-					// Nothing deliberately falls through to default. The manager role combo is
-					// then enabled, unlike the customer block, where the default disables its role
-					// combo.
-					case ProjectManagerOption.Nothing:
+					// The default enables the manager role combo, unlike the customer block, where
+					// the default disables its role combo.
 					default:
 						Form.cboProjectManagerRole.Enabled = true;
 						Form.tbxProjectManagerPSet.Enabled = false;
@@ -645,48 +643,39 @@ namespace Jalvavel.Interfaces.Plm.Ifc_Api
 			// Drawing
 			if (Form.cboDrawingOption.SelectedItem != null)
 			{
-				// SpatialStructure enables the property-set name fields but not the spatial
-				// structure combo. The combo is enabled only for Nothing.
+				// The spatial structure combo is enabled only for BySpatialStructure.
 				switch (((DrawingNameOptionItem)Form.cboDrawingOption.SelectedItem).DrawingName)
 				{
-					case DrawingNameOption.OwnerHistory:
+					case DrawingNameOption.ByLayer:
 						Form.tbxDrawingNamePrefix.Enabled = true;
 						Form.cboDrawingSpatialStructure.Enabled = false;
 						Form.tbxDrawingNamePName.Enabled = false;
-						// Choosing OwnerHistory for the drawing name forces the description to
-						// OwnerHistory. Setting SelectedItem here raises cboDrawingDescription's
+						// Choosing ByLayer for the drawing name forces the description to
+						// Empty. Setting SelectedItem here raises cboDrawingDescription's
 						// SelectedIndexChanged, which calls UpdateControls again while this call
 						// is still running. The nested call sets the same item, so the index does
 						// not change again and the recursion stops after one level.
-						Form.cboDrawingDescription.SelectedItem = drawingDescriptionOptions.GetByValue((int)DrawingDescriptionOption.OwnerHistory);
+						Form.cboDrawingDescription.SelectedItem = drawingDescriptionOptions.GetByValue((int)DrawingDescriptionOption.Empty);
 						Form.cboDrawingDescription.Enabled = true;
 						Form.tbxDrawingNamePSet.Enabled = false;
 						break;
-					case DrawingNameOption.Nothing:
+					case DrawingNameOption.BySpatialStructure:
 						Form.tbxDrawingNamePrefix.Enabled = false;
 						Form.cboDrawingSpatialStructure.Enabled = true;
 						Form.tbxDrawingNamePName.Enabled = false;
-						// Every drawing-name choice except OwnerHistory forces the description to
-						// NameProjectOrAssembly and locks the combo. The user can only pick a
-						// description when the name comes from OwnerHistory.
-						Form.cboDrawingDescription.SelectedItem = drawingDescriptionOptions.GetByValue((int)DrawingDescriptionOption.NameProjectOrAssembly);
+						// Every drawing-name choice except ByLayer forces the description to
+						// ByProperty and locks the combo. The user can only pick a
+						// description when the name comes from the layer.
+						Form.cboDrawingDescription.SelectedItem = drawingDescriptionOptions.GetByValue((int)DrawingDescriptionOption.ByProperty);
 						Form.cboDrawingDescription.Enabled = false;
 						Form.tbxDrawingNamePSet.Enabled = false;
 						break;
-					case DrawingNameOption.SpatialStructure:
-						Form.tbxDrawingNamePrefix.Enabled = false;
-						Form.cboDrawingSpatialStructure.Enabled = false;
-						Form.cboDrawingDescription.SelectedItem = drawingDescriptionOptions.GetByValue((int)DrawingDescriptionOption.NameProjectOrAssembly);
-						Form.cboDrawingDescription.Enabled = false;
-						Form.tbxDrawingNamePSet.Enabled = true;
-						Form.tbxDrawingNamePName.Enabled = true;
-						break;
-					case DrawingNameOption.PSetNamePName:
+					case DrawingNameOption.ByProperty:
 					default:
 						Form.tbxDrawingNamePrefix.Enabled = false;
 						Form.cboDrawingSpatialStructure.Enabled = false;
 						Form.tbxDrawingNamePName.Enabled = true;
-						Form.cboDrawingDescription.SelectedItem = drawingDescriptionOptions.GetByValue((int)DrawingDescriptionOption.NameProjectOrAssembly);
+						Form.cboDrawingDescription.SelectedItem = drawingDescriptionOptions.GetByValue((int)DrawingDescriptionOption.ByProperty);
 						Form.cboDrawingDescription.Enabled = false;
 						Form.tbxDrawingNamePSet.Enabled = true;
 						break;
@@ -698,13 +687,9 @@ namespace Jalvavel.Interfaces.Plm.Ifc_Api
 			{
 				switch (((DrawingDescriptionOptionItem)Form.cboDrawingDescription.SelectedItem).DrawingDescription)
 				{
-					// OwnerHistory and Nothing both leave the description property-set fields
-					// disabled. Every other description value enables them.
-					case DrawingDescriptionOption.OwnerHistory:
-						Form.tbxDrawingDescriptionPSet.Enabled = false;
-						Form.tbxDrawingDescriptionPName.Enabled = false;
-						break;
-					case DrawingDescriptionOption.Nothing:
+					// Empty leaves the description property-set fields disabled. Every other
+					// description value enables them.
+					case DrawingDescriptionOption.Empty:
 						Form.tbxDrawingDescriptionPSet.Enabled = false;
 						Form.tbxDrawingDescriptionPName.Enabled = false;
 						break;
@@ -720,7 +705,7 @@ namespace Jalvavel.Interfaces.Plm.Ifc_Api
 			{
 				switch (((DrawingDesignerOptionItem)Form.cboDrawingDesignerOption.SelectedItem).DrawingDesignerOption)
 				{
-					case DrawingDesignerOption.PSetNamePName:
+					case DrawingDesignerOption.ByProperty:
 						Form.cboDrawingDesignerRole.Enabled = false;
 						Form.tbxDrawingDesignerNamePSet.Enabled = true;
 						Form.tbxDrawingDesignerNamePName.Enabled = true;
@@ -738,7 +723,7 @@ namespace Jalvavel.Interfaces.Plm.Ifc_Api
 			{
 				switch (((AssemblyNameOptionItem)Form.cboAssemblyOption.SelectedItem).AssemblyName)
 				{
-					case AssemblyNameOption.PSetNamePName:
+					case AssemblyNameOption.ByProperty:
 						Form.tbxAssemblyNamePSet.Enabled = true;
 						Form.tbxAssemblyNamePName.Enabled = true;
 						break;
@@ -754,7 +739,7 @@ namespace Jalvavel.Interfaces.Plm.Ifc_Api
 			{
 				switch (((AssemblyDescriptionOptionItem)Form.cboAssemblyDescription.SelectedItem).AssemblyDescription)
 				{
-					case AssemblyDescriptionOption.PSetNamePName:
+					case AssemblyDescriptionOption.ByProperty:
 						Form.tbxAssemblyDescriptionPSet.Enabled = true;
 						Form.tbxAssemblyDescriptionPName.Enabled = true;
 						break;
@@ -770,7 +755,7 @@ namespace Jalvavel.Interfaces.Plm.Ifc_Api
 			{
 				switch (((PartNameOptionItem)Form.cboPartOption.SelectedItem).PartName)
 				{
-					case PartNameOption.PSetNamePName:
+					case PartNameOption.ByProperty:
 						Form.tbxPartNamePSet.Enabled = true;
 						Form.tbxPartNamePName.Enabled = true;
 						break;
@@ -786,7 +771,7 @@ namespace Jalvavel.Interfaces.Plm.Ifc_Api
 			{
 				switch (((PartDescriptionOptionItem)Form.cboPartDescription.SelectedItem).PartDescription)
 				{
-					case PartDescriptionOption.PSetNamePName:
+					case PartDescriptionOption.ByProperty:
 						Form.tbxPartDescriptionPSet.Enabled = true;
 						Form.tbxPartDescriptionPName.Enabled = true;
 						break;
@@ -804,12 +789,12 @@ namespace Jalvavel.Interfaces.Plm.Ifc_Api
 				{
 					// Only one kind of main-part input is active at a time: the property set and
 					// name pair, or a fixed name. Any other option disables all three fields.
-					case MainPartOption.PSetNamePName:
+					case MainPartOption.ByProperty:
 						Form.tbxPartMainPartPSet.Enabled = true;
 						Form.tbxPartMainPartPName.Enabled = true;
 						Form.tbxPartMainPartName.Enabled = false;
 						break;
-					case MainPartOption.Name:
+					case MainPartOption.ByName:
 						Form.tbxPartMainPartPSet.Enabled = false;
 						Form.tbxPartMainPartPName.Enabled = false;
 						Form.tbxPartMainPartName.Enabled = true;
@@ -827,7 +812,7 @@ namespace Jalvavel.Interfaces.Plm.Ifc_Api
 			{
 				switch (((ProductNameOptionItem)Form.cboProductName.SelectedItem).ProductName)
 				{
-					case ProductNameOption.PSetNamePName:
+					case ProductNameOption.ByProperty:
 						Form.tbxProductNamePSet.Enabled = true;
 						Form.tbxProductNamePName.Enabled = true;
 						break;
@@ -843,7 +828,7 @@ namespace Jalvavel.Interfaces.Plm.Ifc_Api
 			{
 				switch (((ProductDescriptionOptionItem)Form.cboProductDescription.SelectedItem).ProductDescription)
 				{
-					case ProductDescriptionOption.PSetNamePName:
+					case ProductDescriptionOption.ByProperty:
 						Form.tbxProductDescriptionPSet.Enabled = true;
 						Form.tbxProductDescriptionPName.Enabled = true;
 						break;
@@ -859,7 +844,7 @@ namespace Jalvavel.Interfaces.Plm.Ifc_Api
 			{
 				switch (((ProductFamilyOptionItem)Form.cboProductFamily.SelectedItem).ProductFamily)
 				{
-					case ProductFamilyOption.PSetNamePName:
+					case ProductFamilyOption.ByProperty:
 						Form.tbxProductFamilyPSet.Enabled = true;
 						Form.tbxProductFamilyPName.Enabled = true;
 						break;
@@ -892,12 +877,11 @@ namespace Jalvavel.Interfaces.Plm.Ifc_Api
 		}
 
 		/// <summary>
-		/// New category rows start with an empty value and the Global profile category, so the
-		/// prefix column always has a category to show.
+		/// New category rows start with an empty value and no profile category (Null).
 		/// </summary>
 		private void OnAddingNewCategories(object sender, System.ComponentModel.AddingNewEventArgs e)
 		{
-			e.NewObject = new PrefixCategoryLinkIfcList(string.Empty, Profile_Category.Global);
+			e.NewObject = new PrefixCategoryLinkIfcList(string.Empty, Profile_Category.Null);
 		}
 	}
 }

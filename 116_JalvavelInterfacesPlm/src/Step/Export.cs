@@ -8,13 +8,11 @@ using ValvoNia.Base.Extensions;
 using ValvoNia.Base.WorkstationType;
 using ValvoNia.Cad;
 using ValvoNia.Cad.Cam3D;
-using ValvoNia.Cad.Cam3D.Extensions;
 using ValvoNia.Cad.Cam3D.ProjectStructure;
 using ValvoNia.Cad.Graphics;
 using ValvoNia.Cad.Graphics.Options;
 using ValvoNia.Services.Cad.Extensions;
 using ValvoNia.Services.Cad.Modeler;
-using ValvoNia.UI.Cad.Options;
 using NormeLin;
 using NormeLin.Plm.Assembly;
 using NormeLin.Plm.Cam3D;
@@ -34,6 +32,7 @@ using System.Data;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using Directory = System.IO.Directory;
 using AssemblyAssembly = ValvoNia.Cad.Cam3D.ProjectStructure.Assembly;
 using PartPart = ValvoNia.Cad.Cam3D.ProjectStructure.Part;
 
@@ -44,7 +43,7 @@ namespace Jalvavel.Interfaces.Plm.Step
     /// from either a manufacturing context (MefId plus workstation list) or a selection, then
     /// writes one STEP or IGES file per entity, per selection or per project.
     /// </summary>
-    [LinkObjectInfo(CoreMenu.STEP)]
+    [LinkObjectInfo((int)Common.LinkObjectInfoId.Step)]
     public class Export : IProjectExport
     {
         public bool HasOptions
@@ -184,9 +183,9 @@ namespace Jalvavel.Interfaces.Plm.Step
             if (!CheckLicense()) throw new ProtectException();
 
             // L'export STEP ne crée pas les fichiers en mode 3D dit "Classique"
-            if (!LocalSettings.GraphicOptions.Activate3DEngine)
+            if (!ValvoNia.Cad.LocalSettings.GraphicOptions.Activate3DEngine)
             {
-                Controls.MessageBox.Show(Traduction.TradWord("L'export a été annulé car l'option 'Activer la nouvelle 3D' n'est pas sélectionnée."), "STEP", SP_Message_Image.Warning, MessageBoxButtons.OK);
+                ElnoRa.MessageBox.Show(Traduction.TradWord("L'export a été annulé car l'option 'Activer la nouvelle 3D' n'est pas sélectionnée."), "STEP", SP_Message_Image.Warning, MessageBoxButtons.OK);
                 return;
             }
 
@@ -593,7 +592,7 @@ namespace Jalvavel.Interfaces.Plm.Step
                         }
                         else
                         {
-                            Modeler3D.GetInstance().GetNewPartPreview(pp, PreviewStyle.InInstance, PreviewStreamFormat.Step, RepresentationMode.Data, ms, views);
+                            Modeler3D.GetInstance().GetNewPartPreview(pp, PreviewStyle._3D, PreviewStreamFormat.STEP, RepresentationMode.Data, ms, views);
                         }
                     }
                 }
@@ -692,7 +691,7 @@ namespace Jalvavel.Interfaces.Plm.Step
                     AssemblyAssembly aa = item.Cam3D.ProjectStructure.Assemblies.FirstOrDefault();
                     if (aa != null)
                     {
-                        Modeler3D.GetInstance().GetNewAssemblyPreview(aa, PreviewStreamFormat.Step, ms, views);
+                        Modeler3D.GetInstance().GetNewAssemblyPreview(aa, PreviewStreamFormat.STEP, ms, views);
                     }
                 }
             }

@@ -1,5 +1,4 @@
 using Jalvavel.Forms.Data.Link;
-using Jalvavel.Interfaces.Plm.Zalmeto.Export;
 using System.Windows.Forms;
 
 namespace Jalvavel.Interfaces.Plm.Step

@@ -29,6 +29,7 @@ namespace Jalvavel.Interfaces.Plm.Autocad2D.Export
 	using System.Windows.Forms;
 	using ValvoNia.Base.WorkstationType;
 	using Jalvavel.Processes.Base;
+	using Directory = System.IO.Directory;
 
 	/// <summary>
 	/// Export DXF dei pezzi piastra

@@ -58,7 +58,7 @@ namespace Jalvavel.Interfaces.Plm.Autocad2D.Export
       this.stateBar.BeginInit();
       this.pnlPrincipal.SuspendLayout();
       this.panel1.SuspendLayout();
-      this.bsOptions.BeginInit();
+      ((System.ComponentModel.ISupportInitialize) this.bsOptions).BeginInit();
       this.SuspendLayout();
       // 
       // stateBar
@@ -211,7 +211,7 @@ namespace Jalvavel.Interfaces.Plm.Autocad2D.Export
       this.stateBar.EndInit();
       this.pnlPrincipal.ResumeLayout(false);
       this.panel1.ResumeLayout(false);
-      this.bsOptions.EndInit();
+      ((System.ComponentModel.ISupportInitialize) this.bsOptions).EndInit();
       this.ResumeLayout(false);
     }
   }

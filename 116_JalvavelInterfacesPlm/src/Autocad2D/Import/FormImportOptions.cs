@@ -261,7 +261,7 @@ namespace Jalvavel.Interfaces.Plm.Autocad2D.Import
             this.upImportUnit.MinimumSize = new System.Drawing.Size(250, 20);
             this.upImportUnit.Name = "upImportUnit";
             this.upImportUnit.SP_Type = ValvoNia.Base.Enums.MeasurementType.Length;
-            this.upImportUnit.SP_Unite = ValvoNia.Base.Enums.Unite.Meter;
+            this.upImportUnit.SP_Unite = ValvoNia.Base.Enums.Unite.Metrique;
             this.upImportUnit.SP_UniteObject = 0;
             this.upImportUnit.Size = new System.Drawing.Size(250, 20);
             this.upImportUnit.TabIndex = 1;

@@ -8,6 +8,7 @@ using IO = System.IO;
 using Linq = System.Linq;
 using Text = System.Text;
 using Xml = System.Xml;
+using Directory = System.IO.Directory;
 #endregion [ Base ]
 #region [ DXR ]
 using System;
@@ -57,7 +58,7 @@ using Jalvavel.Processes.Plm.Link;
 namespace Jalvavel.Interfaces.Plm.Dstv.Export
 {
     #region [ Attributes ]
-    [LinkObjectInfo(LinkObjectTypeEnum.Export)]
+    [LinkObjectInfo((int)Common.LinkObjectInfoId.Dstv)]
     #endregion [ Attributes ]
     public class Export : IProjectExport, ILinkExport, ILinkObject, SOLVEVANReadOnly
     {
@@ -257,10 +258,10 @@ namespace Jalvavel.Interfaces.Plm.Dstv.Export
                             // Tooling data is loaded by default. When Param.GestionGuid is set,
                             // design data is loaded in its place, because the level is overwritten
                             // and not combined with the default.
-                            cam3DPartTableManager.Context.Level = Cam3DUpdateLevel.Resources | Cam3DUpdateLevel.Tooling;
+                            cam3DPartTableManager.Context.Level = Cam3DUpdateLevel.Toolings;
                             if (Param.GestionGuid)
                             {
-                                cam3DPartTableManager.Context.Level = Cam3DUpdateLevel.Resources | Cam3DUpdateLevel.Design;
+                                cam3DPartTableManager.Context.Level = Cam3DUpdateLevel.Full;
                             }
                             cam3DPartTableManager.Load();
 
@@ -278,7 +279,7 @@ namespace Jalvavel.Interfaces.Plm.Dstv.Export
                                     int progress = 0;
                                     using (Cam3DNestBarTableManager cam3DNesBarTableManager = new Cam3DNestBarTableManager(nestBarTable))
                                     {
-                                        cam3DNesBarTableManager.Context.Level = Cam3DUpdateLevel.Resources | Cam3DUpdateLevel.Tooling;
+                                        cam3DNesBarTableManager.Context.Level = Cam3DUpdateLevel.Toolings;
                                         cam3DNesBarTableManager.Load();
 
                                         int barCount = 0;
@@ -512,7 +513,7 @@ namespace Jalvavel.Interfaces.Plm.Dstv.Export
             #endregion Variables
             try
             {
-                Cam3D cam3d = partRow.Cam3D;
+                ValvoNia.Cad.Cam3D.Cam3D cam3d = partRow.Cam3D;
                 if(cam3d != null && cam3d.Type == Cam3DType.Part)
                 {
                     ValvoNia.Cad.Cam3D.ProjectStructure.Part partStructure = cam3d.ProjectStructure.Parts.GetFirst();
@@ -590,42 +591,42 @@ namespace Jalvavel.Interfaces.Plm.Dstv.Export
                                 ValvoNia.Cad.Dstv.Dstv dstvPart = DstvConverter.ToDstv(partStructure, dstvOptions.Export);
                                 if(dstvPart != null)
                                 {
-                                    // Only Custom1 (next workstation name) and Custom2 (next
+                                    // Only NextWSName (next workstation name) and NextWSDes (next
                                     // workstation description) override a header comment. Any
                                     // other setting keeps what the converter produced.
                                     switch(dstvOptions.Export.Header.Comment1)
                                     {
-                                        case DstvHeaderComment.Custom1:
+                                        case DstvHeaderComment.NextWSName:
                                             dstvPart.StEntity.Cmt1 = nextWsName;
                                             break;
-                                        case DstvHeaderComment.Custom2:
+                                        case DstvHeaderComment.NextWSDes:
                                             dstvPart.StEntity.Cmt1 = nextWsDes;
                                             break;
                                     }
                                     switch (dstvOptions.Export.Header.Comment2)
                                     {
-                                        case DstvHeaderComment.Custom1:
+                                        case DstvHeaderComment.NextWSName:
                                             dstvPart.StEntity.Cmt2 = nextWsName;
                                             break;
-                                        case DstvHeaderComment.Custom2:
+                                        case DstvHeaderComment.NextWSDes:
                                             dstvPart.StEntity.Cmt2 = nextWsDes;
                                             break;
                                     }
                                     switch (dstvOptions.Export.Header.Comment3)
                                     {
-                                        case DstvHeaderComment.Custom1:
+                                        case DstvHeaderComment.NextWSName:
                                             dstvPart.StEntity.Cmt3 = nextWsName;
                                             break;
-                                        case DstvHeaderComment.Custom2:
+                                        case DstvHeaderComment.NextWSDes:
                                             dstvPart.StEntity.Cmt3 = nextWsDes;
                                             break;
                                     }
                                     switch (dstvOptions.Export.Header.Comment4)
                                     {
-                                        case DstvHeaderComment.Custom1:
+                                        case DstvHeaderComment.NextWSName:
                                             dstvPart.StEntity.Cmt4 = nextWsName;
                                             break;
-                                        case DstvHeaderComment.Custom2:
+                                        case DstvHeaderComment.NextWSDes:
                                             dstvPart.StEntity.Cmt4 = nextWsDes;
                                             break;
                                     }
@@ -688,38 +689,38 @@ namespace Jalvavel.Interfaces.Plm.Dstv.Export
                                                             // Header rows set to DrawingName take the tuple's
                                                             // drawing name, and only when that name is
                                                             // non-empty.
-                                                            if (dstvOptions.Export.Header.Row1 == DstvHeaderStructure.DrawingName)
+                                                            if (dstvOptions.Export.Header.Row1 == DstvHeaderStructure.Drawing)
                                                             {
                                                                 dstvPart.StEntity.Affaire = filePathData.Item2;
                                                             }
-                                                            if (dstvOptions.Export.Header.Row2 == DstvHeaderStructure.DrawingName)
+                                                            if (dstvOptions.Export.Header.Row2 == DstvHeaderStructure.Drawing)
                                                             {
                                                                 dstvPart.StEntity.Plan = filePathData.Item2;
                                                             }
-                                                            if (dstvOptions.Export.Header.Row3 == DstvHeaderStructure.DrawingName)
+                                                            if (dstvOptions.Export.Header.Row3 == DstvHeaderStructure.Drawing)
                                                             {
                                                                 dstvPart.StEntity.Assemblage = filePathData.Item2;
                                                             }
-                                                            if (dstvOptions.Export.Header.Row4 == DstvHeaderStructure.DrawingName)
+                                                            if (dstvOptions.Export.Header.Row4 == DstvHeaderStructure.Drawing)
                                                             {
                                                                 dstvPart.StEntity.Piece = filePathData.Item2;
                                                             }
                                                         }
                                                         if (!String.IsNullOrEmpty(filePathData.Item3))
                                                         {
-                                                            if (dstvOptions.Export.Header.Row1 == DstvHeaderStructure.AssemblyName)
+                                                            if (dstvOptions.Export.Header.Row1 == DstvHeaderStructure.Assembly)
                                                             {
                                                                 dstvPart.StEntity.Affaire = filePathData.Item3;
                                                             }
-                                                            if (dstvOptions.Export.Header.Row2 == DstvHeaderStructure.AssemblyName)
+                                                            if (dstvOptions.Export.Header.Row2 == DstvHeaderStructure.Assembly)
                                                             {
                                                                 dstvPart.StEntity.Plan = filePathData.Item3;
                                                             }
-                                                            if (dstvOptions.Export.Header.Row3 == DstvHeaderStructure.AssemblyName)
+                                                            if (dstvOptions.Export.Header.Row3 == DstvHeaderStructure.Assembly)
                                                             {
                                                                 dstvPart.StEntity.Assemblage = filePathData.Item3;
                                                             }
-                                                            if (dstvOptions.Export.Header.Row4 == DstvHeaderStructure.AssemblyName)
+                                                            if (dstvOptions.Export.Header.Row4 == DstvHeaderStructure.Assembly)
                                                             {
                                                                 dstvPart.StEntity.Piece = filePathData.Item3;
                                                             }
@@ -824,20 +825,20 @@ namespace Jalvavel.Interfaces.Plm.Dstv.Export
             #endregion Variables
             try
             {
-                Cam3D cam3d = barRowManager.GetCam3D(Cam3DUpdateLevel.Resources | Cam3DUpdateLevel.Tooling);
-                if(cam3d != null && cam3d.Type == Cam3DType.BarNesting)
+                ValvoNia.Cad.Cam3D.Cam3D cam3d = barRowManager.GetCam3D(Cam3DUpdateLevel.Toolings);
+                if(cam3d != null && cam3d.Type == Cam3DType.Cutting)
                 {
                     // Only the first cutting of the optimisation is exported for the bar.
                     BarNesting nesting = cam3d.Optimizing.Cuttings.GetFirst() as BarNesting;
                     DstvBar dstvBarNesting = DstvConverter.ToDstvBar(nesting, dstvOptions.Export, exportFolderPath, exportName);
                     if(dstvBarNesting != null)
                     {
-                        if(dstvOptions.Export.BarHeader.Comment1 == DstvBarHeaderComment.Custom1)
+                        if(dstvOptions.Export.BarHeader.Comment1 == DstvBarHeaderComment.CuttingWsName)
                         {
-                            // Custom1 and Custom2 take the last workstation found for the bar.
+                            // CuttingWsName and CuttingWsDescription take the last workstation found for the bar.
                             dstvBarNesting.BaEntity.Comment1 = wsNames.Last();
                         }
-                        else if(dstvOptions.Export.BarHeader.Comment1 == DstvBarHeaderComment.Custom2)
+                        else if(dstvOptions.Export.BarHeader.Comment1 == DstvBarHeaderComment.CuttingWsDescription)
                         {
                             dstvBarNesting.BaEntity.Comment1 = wsDescriptions.Last();
                         }
@@ -867,11 +868,11 @@ namespace Jalvavel.Interfaces.Plm.Dstv.Export
                             // Any other setting clears the comment.
                             dstvBarNesting.BaEntity.Comment1 = string.Empty;
                         }
-                        if(dstvOptions.Export.BarHeader.Comment2 == DstvBarHeaderComment.Custom1)
+                        if(dstvOptions.Export.BarHeader.Comment2 == DstvBarHeaderComment.CuttingWsName)
                         {
                             dstvBarNesting.BaEntity.Comment2 = wsNames.Last();
                         }
-                        else if(dstvOptions.Export.BarHeader.Comment2 == DstvBarHeaderComment.Custom2)
+                        else if(dstvOptions.Export.BarHeader.Comment2 == DstvBarHeaderComment.CuttingWsDescription)
                         {
                             dstvBarNesting.BaEntity.Comment2 = wsDescriptions.Last();
                         }
@@ -896,11 +897,11 @@ namespace Jalvavel.Interfaces.Plm.Dstv.Export
                         {
                             dstvBarNesting.BaEntity.Comment2 = string.Empty;
                         }
-                        if(dstvOptions.Export.BarHeader.Comment3 == DstvBarHeaderComment.Custom1)
+                        if(dstvOptions.Export.BarHeader.Comment3 == DstvBarHeaderComment.CuttingWsName)
                         {
                             dstvBarNesting.BaEntity.Comment3 = wsNames.Last();
                         }
-                        else if(dstvOptions.Export.BarHeader.Comment3 == DstvBarHeaderComment.Custom2)
+                        else if(dstvOptions.Export.BarHeader.Comment3 == DstvBarHeaderComment.CuttingWsDescription)
                         {
                             dstvBarNesting.BaEntity.Comment3 = wsDescriptions.Last();
                         }
@@ -925,11 +926,11 @@ namespace Jalvavel.Interfaces.Plm.Dstv.Export
                         {
                             dstvBarNesting.BaEntity.Comment3 = string.Empty;
                         }
-                        if(dstvOptions.Export.BarHeader.Comment4 == DstvBarHeaderComment.Custom1)
+                        if(dstvOptions.Export.BarHeader.Comment4 == DstvBarHeaderComment.CuttingWsName)
                         {
                             dstvBarNesting.BaEntity.Comment4 = wsNames.Last();
                         }
-                        else if(dstvOptions.Export.BarHeader.Comment4 == DstvBarHeaderComment.Custom2)
+                        else if(dstvOptions.Export.BarHeader.Comment4 == DstvBarHeaderComment.CuttingWsDescription)
                         {
                             dstvBarNesting.BaEntity.Comment4 = wsDescriptions.Last();
                         }
@@ -1382,11 +1383,11 @@ namespace Jalvavel.Interfaces.Plm.Dstv.Export
                         string barExtension = String.Empty;
                         switch (dstvOptions.Export.File.Extension)
                         {
-                            case DstvFileExtension.NC: barExtension = ".nc"; break;
-                            case DstvFileExtension.NC1: barExtension = ".nc1"; break;
+                            case DstvFileExtension.NcFile: barExtension = ".nc"; break;
+                            case DstvFileExtension.Nc1File: barExtension = ".nc1"; break;
                             case DstvFileExtension.EXP: barExtension = ".exp"; break;
                             case DstvFileExtension.STP: barExtension = ".stp"; break;
-                            case DstvFileExtension.Custom:
+                            case DstvFileExtension.CustomFile:
                                 if (!string.IsNullOrEmpty(dstvOptions.Export.File.CustomExtension))
                                 {
                                     // A custom extension that has no dot gets one, so "dxf"
@@ -1477,12 +1478,12 @@ namespace Jalvavel.Interfaces.Plm.Dstv.Export
                 // without one.
                 switch (dstvOptions.Export.BarFile.Extension)
                 {
-                    case DstvBarsFileExtension.NC:
+                    case DstvBarsFileExtension.BarFile:
                         fileName += ".nc1";
                         break;
                 }
 
-                if (dstvOptions.Export.BarFile.Extension == DstvBarsFileExtension.Custom)
+                if (dstvOptions.Export.BarFile.Extension == DstvBarsFileExtension.CustomFile)
                 {
                     if (!string.IsNullOrEmpty(dstvOptions.Export.BarFile.CustomExtension))
                     {
@@ -1552,11 +1553,11 @@ namespace Jalvavel.Interfaces.Plm.Dstv.Export
                     // The extension rules here are the same as those for per-part files.
                     switch (dstvOptions.Export.File.Extension)
                     {
-                        case DstvFileExtension.NC: fileName += ".nc"; break;
-                        case DstvFileExtension.NC1: fileName += ".nc1"; break;
+                        case DstvFileExtension.NcFile: fileName += ".nc"; break;
+                        case DstvFileExtension.Nc1File: fileName += ".nc1"; break;
                         case DstvFileExtension.EXP: fileName += ".exp"; break;
                         case DstvFileExtension.STP: fileName += ".stp"; break;
-                        case DstvFileExtension.Custom:
+                        case DstvFileExtension.CustomFile:
                             if (!string.IsNullOrEmpty(dstvOptions.Export.File.CustomExtension))
                             {
                                 if (!dstvOptions.Export.File.CustomExtension.Contains("."))

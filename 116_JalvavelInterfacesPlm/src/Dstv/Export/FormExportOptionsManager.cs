@@ -64,9 +64,8 @@ namespace Jalvavel.Interfaces.Plm.Dstv.Export
 
         private void HolesOptions_PropertyChanged(object sender, PropertyChangedEventArgs e)
         {
-            // nameof yields only the last identifier, "Enabled", so any change notification named
-            // Enabled from Holes matches.
-            if (e.PropertyName == nameof(DstvHolesOptions.Duplicates.Enabled))
+            // Only the Enabled notification of Holes matches.
+            if (e.PropertyName == nameof(DstvHolesExportOptions.Enabled))
             {
                 // The nibbling, drillings and tapping tabs are shown only while hole export is
                 // enabled.

@@ -654,7 +654,7 @@ namespace Jalvavel.Interfaces.Plm.Dstv.Import
             int i = 0;
 
             // Récupération des informations des pièces
-            string[] listFiles = Directory.GetFiles(_sFilePath.Substring(0, _sFilePath.LastIndexOf(@"\")), _oOptions.NomenclatureDstvExtension);
+            string[] listFiles = System.IO.Directory.GetFiles(_sFilePath.Substring(0, _sFilePath.LastIndexOf(@"\")), _oOptions.NomenclatureDstvExtension);
             // Reads every NC file matching the extension pattern in the folder of the imported
             // file. One entry is created for each part in each file.
             while (i < listFiles.Length)
@@ -845,7 +845,7 @@ namespace Jalvavel.Interfaces.Plm.Dstv.Import
         /// </summary>
         private void RecupereFichier()
         {
-            Encoding oCompo = Encoding.GetEncoding((int)Param.CodePage);
+            System.Text.Encoding oCompo = System.Text.Encoding.GetEncoding((int)Param.CodePage);
 
             using (StreamReader f = new StreamReader(_sFilePath, oCompo))
             {

@@ -72,14 +72,14 @@ namespace Jalvavel.Interfaces.Plm.Dstv.Import
             // upImportUnit
             // 
             this.upImportUnit.DataBindings.Add(new System.Windows.Forms.Binding("SP_Unite", this.bsOptions, "ImportUnit", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
-            this.upImportUnit.SP_UniteObject = ValvoNia.Base.Enums.Unite.millimètre;
+            this.upImportUnit.SP_UniteObject = (int)ValvoNia.Base.Enums.Unite.Metrique;
             this.upImportUnit.Location = new System.Drawing.Point(335, 13);
             this.upImportUnit.MaximumSize = new System.Drawing.Size(250, 20);
             this.upImportUnit.MinimumSize = new System.Drawing.Size(250, 20);
             this.upImportUnit.Name = "upImportUnit";
             this.upImportUnit.Size = new System.Drawing.Size(250, 20);
             this.upImportUnit.SP_Type = ValvoNia.Base.Enums.MeasurementType.Length;
-            this.upImportUnit.SP_Unite = ValvoNia.Base.Enums.Unite.millimètre;
+            this.upImportUnit.SP_Unite = ValvoNia.Base.Enums.Unite.Metrique;
             this.upImportUnit.TabIndex = 0;
             // 
             // pnlOptions

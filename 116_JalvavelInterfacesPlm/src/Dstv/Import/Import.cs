@@ -79,7 +79,7 @@ namespace Jalvavel.Interfaces.Plm.Dstv.Import
         throw new ProtectException((string) null);
       // The temporary CAM file is deleted first because every record is appended to it; leftovers
       // from a previous run would otherwise be imported again.
-      string str = Path.Combine(Variables.TempDirectory, Variables.TempImportCamFileName);
+      string str = Path.Combine(ValvoNia.Base.Variables.TempDirectory, ValvoNia.Base.Variables.TempImportCamFileName);
       File.Delete(str);
       if (this.importOptions.Nomenclature)
       {
@@ -191,7 +191,7 @@ namespace Jalvavel.Interfaces.Plm.Dstv.Import
               }
               else
               {
-                ProfileCam profileCam = new ProfileCam()
+                ValvoNia.Cad.Cam.Toolings.ProfileCam profileCam = new ValvoNia.Cad.Cam.Toolings.ProfileCam()
                 {
                   Category = Profile_Category.Undefined,
                   Name = "Erreur de dessin",
@@ -206,7 +206,7 @@ namespace Jalvavel.Interfaces.Plm.Dstv.Import
                   // In inch mode the width is read as a feet-and-inch text, rounded to six
                   // decimals, and written back so the Part_Width header holds the converted
                   // number.
-                  if (this.importOptions.Unit == Unite.Pouce)
+                  if (this.importOptions.Unit == Unite.Imperial)
                   {
                     result4 = System.Math.Round(ConversionFunctions.GetPiedPouce(nomenclature.PceWdt), 6);
                     nomenclature.PceWdt = result4.ToString();

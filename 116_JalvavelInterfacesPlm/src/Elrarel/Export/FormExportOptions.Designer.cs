@@ -514,7 +514,7 @@ namespace Jalvavel.Interfaces.Plm.Elrarel.Export
             symmetriesControlRow7.AuthorizeRotation = false;
             symmetriesControlRow7.AuthorizeSymmetryX = true;
             symmetriesControlRow7.AuthorizeSymmetryY = true;
-            symmetriesControlRow7.ProfileType = ValvoNia.Cad.Cam3D.SectionType.Round;
+            symmetriesControlRow7.ProfileType = ValvoNia.Cad.Cam3D.SectionType.Circular;
             symmetriesControlRow8.AuthorizeNone = false;
             symmetriesControlRow8.AuthorizeRotation = true;
             symmetriesControlRow8.AuthorizeSymmetryX = true;

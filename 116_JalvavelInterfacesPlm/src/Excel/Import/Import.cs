@@ -30,6 +30,7 @@ using ValvoNia.Base.Enums;
 using ValvoNia.Base.Exceptions;
 using ValvoNia.Base.Tools;
 using ValvoNia.Cad.Cam.Blocs;
+using ValvoNia.Cad.Cam.Toolings;
 using Jalvavel.Fnc;
 using ValvoNia.Base.Extensions;
 using ValvoNia.Base.Xls;
@@ -182,9 +183,9 @@ namespace Jalvavel.Interfaces.Plm.Excel.Import
             {
                 switch (options.Format)
                 {
-                    case InterfaceFileFormat.csv:
+                    case Core.Base.InterfaceFileFormat.CSV:
                         return "Fichiers csv (MS Excel)|*.csv";
-                    case InterfaceFileFormat.xlsx:
+                    case Core.Base.InterfaceFileFormat.Excel:
                         return "Fichiers xlsx (Excel)|*.xlsx";
                     default:
                         return "Fichiers Excel 97-2003 (*.xls)|*.xls";
@@ -394,7 +395,7 @@ namespace Jalvavel.Interfaces.Plm.Excel.Import
                                     // used; otherwise, or when the conversion gives zero or less,
                                     // the text is read as a plain number. The same rule is applied
                                     // to the width.
-                                    if (options.Unit == Unite.ft_in)
+                                    if (options.Unit == Unite.Imperial)
                                     {
                                         if (ConversionFunctions.CanBePiedPouce(length))
                                             flength = ConversionFunctions.GetPiedPouce(length);
@@ -414,7 +415,7 @@ namespace Jalvavel.Interfaces.Plm.Excel.Import
                                 double fwidth = 0;
                                 if (!String.IsNullOrWhiteSpace(width))
                                 {
-                                    if (options.Unit == Unite.ft_in)
+                                    if (options.Unit == Unite.Imperial)
                                     {
                                         if (ConversionFunctions.CanBePiedPouce(width))
                                             fwidth = ConversionFunctions.GetPiedPouce(width);
@@ -489,35 +490,35 @@ namespace Jalvavel.Interfaces.Plm.Excel.Import
                                 if (string.IsNullOrEmpty(coupeAmeAV))
                                 {
                                     if (part != null)
-                                        coupeAmeAV = Convert.ToString(part.GetManager().Cam.Break.cut[0, (int)CoupeSite.Avant]);
+                                        coupeAmeAV = Convert.ToString(part.GetManager().Cam.Break.cut[0, (int)Side.Front]);
                                 }
                                 string coupeAmeAR = oWB.readText(i, options.CoupeAmeARColumnIndex, "").Trim();
                                 if (string.IsNullOrEmpty(coupeAmeAR))
                                 {
                                     if (part != null)
-                                        coupeAmeAR = Convert.ToString(part.GetManager().Cam.Break.cut[0, (int)CoupeSite.Arriere]);
+                                        coupeAmeAR = Convert.ToString(part.GetManager().Cam.Break.cut[0, (int)Side.Back]);
                                 }
                                 string coupeAileAV = oWB.readText(i, options.CoupeAileAVColumnIndex, "").Trim();
                                 if (string.IsNullOrEmpty(coupeAileAV))
                                 {
                                     if (part != null)
-                                        coupeAileAV = Convert.ToString(part.GetManager().Cam.Break.cut[(int)CoupeIndice.Aile, (int)CoupeSite.Avant]);
+                                        coupeAileAV = Convert.ToString(part.GetManager().Cam.Break.cut[(int)CutLevel.Flange, (int)Side.Front]);
                                 }
                                 string coupeAileAR = oWB.readText(i, options.CoupeAileARColumnIndex, "").Trim();
                                 if (string.IsNullOrEmpty(coupeAileAR))
                                 {
                                     if (part != null)
-                                        coupeAileAR = Convert.ToString(part.GetManager().Cam.Break.cut[(int)CoupeIndice.Aile, (int)CoupeSite.Arriere]);
+                                        coupeAileAR = Convert.ToString(part.GetManager().Cam.Break.cut[(int)CutLevel.Flange, (int)Side.Back]);
                                 }
                                 // Each cut is parsed on its own so that one bad or empty value
                                 // does not stop the other three from being set.
-                                try { cam.Break.cut[(int)CoupeIndice.Ame, (int)CoupeSite.Avant] = double.Parse(coupeAmeAV); }
+                                try { cam.Break.cut[(int)CutLevel.Web, (int)Side.Front] = double.Parse(coupeAmeAV); }
                                 catch { }
-                                try { cam.Break.cut[(int)CoupeIndice.Ame, (int)CoupeSite.Arriere] = double.Parse(coupeAmeAR); }
+                                try { cam.Break.cut[(int)CutLevel.Web, (int)Side.Back] = double.Parse(coupeAmeAR); }
                                 catch { }
-                                try { cam.Break.cut[(int)CoupeIndice.Aile, (int)CoupeSite.Avant] = double.Parse(coupeAileAV); }
+                                try { cam.Break.cut[(int)CutLevel.Flange, (int)Side.Front] = double.Parse(coupeAileAV); }
                                 catch { }
-                                try { cam.Break.cut[(int)CoupeIndice.Aile, (int)CoupeSite.Arriere] = double.Parse(coupeAileAR); }
+                                try { cam.Break.cut[(int)CutLevel.Flange, (int)Side.Back] = double.Parse(coupeAileAR); }
                                 catch { }
 
                                 // HardStamp + Ligne TILT
@@ -541,14 +542,14 @@ namespace Jalvavel.Interfaces.Plm.Excel.Import
                                         {
                                             Text = ligneMark,
                                             Status = MarkStatus.NonModifier,
-                                            Process = MarkProcess.Ligne
+                                            Process = MarkProcess.Scribing
                                         });
                                     else
                                         cam.Mark.Add(new CamMark()
                                         {
                                             Text = ligneMark,
                                             Status = MarkStatus.NonModifier,
-                                            Process = MarkProcess.Aucun
+                                            Process = MarkProcess.None
                                         });
                                 }
 
@@ -628,13 +629,13 @@ namespace Jalvavel.Interfaces.Plm.Excel.Import
                                             // corners starting at the origin; other categories use
                                             // the generated contour.
                                             if (cam.Shape.Category == Profile_Category.Plat ||
-                                                cam.Shape.Category == Profile_Category.Rectangle ||
-                                                cam.Shape.Category == Profile_Category.Carre)
+                                                cam.Shape.Category == Profile_Category.rectangle ||
+                                                cam.Shape.Category == Profile_Category.square)
                                             {
-                                                cam.Outline.Add(new CamContour(Core.Cad.Cam.Niveau.trace, 0, 0, 0));
-                                                cam.Outline.Add(new CamContour(Core.Cad.Cam.Niveau.trace, cam.Shape.Length, 0, 0));
-                                                cam.Outline.Add(new CamContour(Core.Cad.Cam.Niveau.trace, cam.Shape.Length, cam.Shape.Width, 0));
-                                                cam.Outline.Add(new CamContour(Core.Cad.Cam.Niveau.trace, 0, cam.Shape.Width, 0));
+                                                cam.Outline.Add(new CamContour(Core.Cad.Cam.Niveau.AME, 0, 0, 0));
+                                                cam.Outline.Add(new CamContour(Core.Cad.Cam.Niveau.AME, cam.Shape.Length, 0, 0));
+                                                cam.Outline.Add(new CamContour(Core.Cad.Cam.Niveau.AME, cam.Shape.Length, cam.Shape.Width, 0));
+                                                cam.Outline.Add(new CamContour(Core.Cad.Cam.Niveau.AME, 0, cam.Shape.Width, 0));
                                             }
                                             else
                                                 cam.GenereContour(false);
