@@ -22,11 +22,12 @@ using Level = ValvoNia.Base.Enums.Level;
 using MouseButtons = System.Windows.Forms.MouseButtons;
 using Representation2DOptions = ValvoNia.Cad.Graphics.Options.Representation2DOptions;
 using Variables = ValvoNia.Base.Variables;
+using SectionType = ValvoNia.Cad.Cam3D.SectionType;
 
 namespace Jalvavel.Forms.Base
 {
     [Designer(typeof (CompareGraphicsControlDesigner))]
-    public class CompareGraphicsControl : CompareControl
+    public partial class CompareGraphicsControl : CompareControl
     {
 
         #region Public Events/Delegates
@@ -77,25 +78,25 @@ namespace Jalvavel.Forms.Base
             previewLeft.Options.ControlOptions.MenuOptions.Enabled = false;
             previewLeft.Options.ControlOptions.TabOptions.Enabled = false;
             previewLeft.Initialize();
-            previewLeft.AddManager(ManagerType.DESIGN);
+            previewLeft.AddManager(ManagerType.PartPreview);
             if (Param.PreviewEyeshot2D)
-                previewLeft.CreateViewports(ViewportType.G2D_1Viewports, ManagerType.DESIGN);
+                previewLeft.CreateViewports(ViewportType.EyeshotCam2D, ManagerType.PartPreview);
             else
-                previewLeft.CreateViewports(ViewportType.CLASSIC, ManagerType.DESIGN);
+                previewLeft.CreateViewports(ViewportType.CAM2D, ManagerType.PartPreview);
 
             previewRight.Options.LoadFromLocalSettings(Variables.PREVIEW_OPTIONS_COMPARE_GRAPHIC, true);
             previewRight.Options.ControlOptions.MenuOptions.Enabled = false;
             previewRight.Options.ControlOptions.TabOptions.Enabled = false;
             previewRight.Initialize();
-            previewRight.AddManager(ManagerType.DESIGN);
+            previewRight.AddManager(ManagerType.PartPreview);
             if (Param.PreviewEyeshot2D)
-                previewRight.CreateViewports(ViewportType.G2D_1Viewports, ManagerType.DESIGN);
+                previewRight.CreateViewports(ViewportType.EyeshotCam2D, ManagerType.PartPreview);
             else
-                previewRight.CreateViewports(ViewportType.CLASSIC, ManagerType.DESIGN);
+                previewRight.CreateViewports(ViewportType.CAM2D, ManagerType.PartPreview);
 
             // Only the right preview is activated at start; the left one is activated when a file
             // entry is selected.
-            previewRight.Activate(ManagerType.DESIGN, true);
+            previewRight.Activate(ManagerType.PartPreview, true);
             _initOk = true;
         }
 
@@ -223,8 +224,8 @@ namespace Jalvavel.Forms.Base
 
             if (item != null && item.Level == Level.Files)
             {
-                targetPreview.Activate(ManagerType.DESIGN, true);
-                node2Preview.Activate(ManagerType.DESIGN, true);
+                targetPreview.Activate(ManagerType.PartPreview, true);
+                node2Preview.Activate(ManagerType.PartPreview, true);
 
                 // Graphics are requested through UpdateGraphics only when missing, and for at most
                 // one of the two nodes per selection; if the handler leaves them null, that side
@@ -240,7 +241,7 @@ namespace Jalvavel.Forms.Base
 
                 // Anything that is not a part clears the preview, so a stale drawing from the
                 // previous selection is never left on screen.
-                if (item.Graphics != null && item.Graphics.Type == ObjectType.PART)
+                if (item.Graphics != null && item.Graphics.Type == ObjectType.Part)
                 {
                     targetPreview.Graphics = item.Graphics;
 
@@ -249,8 +250,8 @@ namespace Jalvavel.Forms.Base
                     {
                         // Stays ROUND when the part has neither 3D CAM nor 2D CAM data, so the
                         // round-profile settings are the fallback.
-                        SectionType section = SectionType.ROUND;
-                        ValvoNia.Cad.Cam3D.Cam3D cam3D = partGraph.PartGraphics?.CAM3D?.Cam3D;
+                        SectionType section = SectionType.RU;
+                        ValvoNia.Cad.Cam3D.Cam3D cam3D = partGraph.Part?.CAM3D?.Cam3D;
                         // Only the first profile of the 3D CAM data sets the section, so a part
                         // whose later profiles differ is still displayed with the settings of the
                         // first one.
@@ -260,7 +261,7 @@ namespace Jalvavel.Forms.Base
                         }
                         else
                         {
-                            var camData = partGraph.PartGraphics?.CAM;
+                            var camData = partGraph.Part?.CAM;
                             if (camData != null)
                             {
                                 section = camData.Profile.ToProfileSection();
@@ -284,21 +285,21 @@ namespace Jalvavel.Forms.Base
                 // cleared when no node is attached.
                 if (item.NodeAttached != null)
                 {
-                    if (item.NodeAttached.Graphics != null && item.NodeAttached.Graphics.Type == ObjectType.PART)
+                    if (item.NodeAttached.Graphics != null && item.NodeAttached.Graphics.Type == ObjectType.Part)
                     {
                         node2Preview.Graphics = item.NodeAttached.Graphics;
                         var partGraph = node2Preview.Graphics as PartObject;
                         if (partGraph != null)
                         {
-                            SectionType section = SectionType.ROUND;
-                            ValvoNia.Cad.Cam3D.Cam3D cam3D = partGraph.PartGraphics?.CAM3D?.Cam3D;
+                            SectionType section = SectionType.RU;
+                            ValvoNia.Cad.Cam3D.Cam3D cam3D = partGraph.Part?.CAM3D?.Cam3D;
                             if (cam3D != null)
                             {
                                 section = cam3D.BaseData.Profiles[0].Type;
                             }
                             else
                             {
-                                var camData = partGraph.PartGraphics?.CAM;
+                                var camData = partGraph.Part?.CAM;
                                 if (camData != null)
                                 {
                                     section = camData.Profile.ToProfileSection();
@@ -334,7 +335,7 @@ namespace Jalvavel.Forms.Base
         {
             if (grph == null)
                 return;
-            if (grph.Type == ObjectType.PART)
+            if (grph.Type == ObjectType.Part)
             {
                 var part = (PartObject)grph;
 

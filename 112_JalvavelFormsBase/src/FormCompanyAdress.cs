@@ -163,7 +163,7 @@ namespace Jalvavel.Forms.Base
             this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
             this.MinimumSize = new System.Drawing.Size(890, 690);
             this.Name = "FormCompanyAdress";
-            this.PnlRechercheVisible = ValvoNia.Base.Enums.PnlRechercheStatus.Hidden;
+            this.PnlRechercheVisible = ValvoNia.Base.Enums.PnlRechercheStatus.Masque;
             this.Size = new System.Drawing.Size(890, 690);
             this.Titre = "Coordonnees";
             this.Controls.SetChildIndex(this.toolBarDockSiteBottom, 0);

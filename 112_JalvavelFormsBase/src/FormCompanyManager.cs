@@ -1,5 +1,7 @@
 #region Utilisation de
 using System;
+using ValvoNia.Base.Extensions;
+using Core = ValvoNia;
 #endregion
 namespace Jalvavel.Forms.Base
 {
@@ -344,7 +346,7 @@ namespace Jalvavel.Forms.Base
                     Form.profileUpgradeEditor.Type = NormeLin.Base.Equivalence.EquivalenceType.Profile;
                     Form.profileUpgradeEditor.Mode = NormeLin.Base.Equivalence.ExplorerModeEquivalence.Company;
                     Form.profileUpgradeEditor.CompanyTable = companyTable;
-                    Form.profileUpgradeEditor.ProfileTable = NormeLin.Base.Profile.Profile_Factory.GetProfileWithEquivalenceUse(Convert.ToInt32(companyRow.CPY_ID));
+                    Form.profileUpgradeEditor.ProfileTable = NormeLin.Base.Profile.Profile_Factory.GetProfileWithEquivalenceUse(Convert.ToInt32(companyRow.CPY_ID), string.Empty);
                     Form.profileUpgradeEditor.MaterialTable = NormeLin.Base.Material.Material_Factory.GetAll().GetTable();
                     Form.profileUpgradeEditor.ID = Convert.ToInt32(companyRow.CPY_ID);
                     Form.profileUpgradeEditor.EquivalenceTable = profileEquivalenceTable;

@@ -234,7 +234,7 @@ namespace Jalvavel.Forms.Base
             // FormCompareGraphics
             // 
             this.MinimumSize = new System.Drawing.Size(747, 433);
-            this.PnlRechercheVisible = ValvoNia.Base.Enums.PnlRechercheStatus.Hidden;
+            this.PnlRechercheVisible = ValvoNia.Base.Enums.PnlRechercheStatus.Masque;
             this.Size = new System.Drawing.Size(747, 433);
             ((System.ComponentModel.ISupportInitialize)(this.tsButtonBar)).EndInit();
             this.pnlRecherche.ResumeLayout(false);

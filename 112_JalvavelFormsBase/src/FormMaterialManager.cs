@@ -391,7 +391,7 @@ namespace Jalvavel.Forms.Base
 									// stock only.
 									if (ModuleManager.Manager.HaveModule(Features.SuppliesManagement) && Param.StockLinkId <= 0 && StockArticle_Factory.GetByMaterialId(((object)materialRow.MAT_ID).ToInt32(0), (NormeLin.ConnectionFlavorBase)null).Count > 0)
 									{
-										System.Windows.Forms.DialogResult answer = ElnoRa.MessageBox.Show(ValvoNia.Base.Traduction.TradWord(global::bl.bfi(15591)), Traduction.TradWord(base.Form.Titre), SP_Message_Image.Question, MessageBoxButtons.YesNoCancel);
+										System.Windows.Forms.DialogResult answer = ElnoRa.MessageBox.Show(ValvoNia.Base.Traduction.TradWord(global::bl.bfi(15591)), ValvoNia.Base.Traduction.TradWord(base.Form.Titre), SP_Message_Image.Question, MessageBoxButtons.YesNoCancel);
 										if (answer == System.Windows.Forms.DialogResult.Cancel)
 										{
 											return;

@@ -3,6 +3,7 @@ namespace Jalvavel.Forms.Base
     using ElnoRa;
     using ValvoNia.Base;
     using ValvoNia.Base.Enums;
+    using ValvoNia.Base.Extensions;
     using NormeLin.Base;
     using NormeLin.Base.Lock;
     using NormeLin.Base.PlateScrap;
@@ -229,11 +230,11 @@ namespace Jalvavel.Forms.Base
         protected override void AfterOpenAndNew()
         {
             this.SetSortDataSource();
-            // Each grid action needs both the matching right and no EnEcriture lock; for example,
-            // a user with creation rights still cannot add rows while EnEcriture is set.
-            this.Form.dgvPlateScrap.AllowUserToAddRows = this.bDroitCreation && this.Verrou != Verrou.EnEcriture;
-            this.Form.dgvPlateScrap.AllowUserToDeleteRows = this.bDroitSuppression && this.Verrou != Verrou.EnEcriture;
-            this.Form.dgvPlateScrap.AllowUserToChangeEditGrid = this.bDroitModification && this.Verrou != Verrou.EnEcriture;
+            // Each grid action needs both the matching right and no BloqueEnEcriture lock; for example,
+            // a user with creation rights still cannot add rows while BloqueEnEcriture is set.
+            this.Form.dgvPlateScrap.AllowUserToAddRows = this.bDroitCreation && this.Verrou != Verrou.BloqueEnEcriture;
+            this.Form.dgvPlateScrap.AllowUserToDeleteRows = this.bDroitSuppression && this.Verrou != Verrou.BloqueEnEcriture;
+            this.Form.dgvPlateScrap.AllowUserToChangeEditGrid = this.bDroitModification && this.Verrou != Verrou.BloqueEnEcriture;
         }
 
         protected override void AfterSave()

@@ -1185,7 +1185,7 @@ namespace Jalvavel.Forms.Base
             this.unitPicker.Name = "unitPicker";
             this.unitPicker.Size = new System.Drawing.Size(300, 20);
             this.unitPicker.SP_Type = ValvoNia.Base.Enums.MeasurementType.Diameter;
-            this.unitPicker.SP_Unite = ValvoNia.Base.Enums.Unite.Millimetre;
+            this.unitPicker.SP_Unite = ValvoNia.Base.Enums.Unite.Mm;
             this.unitPicker.SP_UniteObject = 1;
             this.unitPicker.TabIndex = 1;
             // 

@@ -31,6 +31,7 @@ using NormeLin.Base.Lock;
 using Jalvavel.Forms.Data;
 using ZalneBex.Enums.Stock;
 using Jalvavel.Processes.Base.ReplaceProcess;
+using Traduction = ValvoNia.Base.Traduction;
 
 namespace Jalvavel.Forms.Base
 {
@@ -475,7 +476,7 @@ namespace Jalvavel.Forms.Base
                 // A box outside the category is nulled and read-only. BeforeSave then writes its
                 // field as 0.
                 C_TBM.isNull = !ContainItem;
-                C_TBM.SP_Allow_Negatif = ContainItem && DimList[item].AllowNegativValue;
+                C_TBM.SP_Allow_Negatif = ContainItem && DimList[item].AllowNegativeValue;
                 C_TBM.ReadOnly = !ContainItem || !DimList[item].Editable;
                 if (ContainItem && tmp)
                 {
@@ -984,7 +985,7 @@ namespace Jalvavel.Forms.Base
             Form.PnlDim.Enabled = _Profiles.Count == 1 && _Current.PRF_VIS.ToInt32() == 1;
             Form.PnlInfos.Enabled = _Profiles.Count == 1;
             Form.profileCatPicker.Enabled = _Profiles.Count == 1 && _Current.PRF_VIS.ToInt32() == 1;
-            Form.unitPicker.Enabled = _Profiles.Count == 1 && Verrou != Verrou.Visu && Function != null && Function.bCreation && Function.bModification && _Current.PRF_VIS.ToInt32() == 1;
+            Form.unitPicker.Enabled = _Profiles.Count == 1 && Verrou != Verrou.LockVisualisationOk && Function != null && Function.bCreation && Function.bModification && _Current.PRF_VIS.ToInt32() == 1;
             if (_Current.PRF_VIS.ToInt32() == 0)
             {
                 Form.tbProfilAuto.Text = Profile_Factory.GetProfileAutoNam(_Current.PRF_NAM.ToString());
@@ -1405,13 +1406,13 @@ namespace Jalvavel.Forms.Base
                                             {
 
                                                 //Check the new StockArticle is not allready use by an active company to avoid merge
-                                                if (StockMovement_Factory.GetByStockArticleId(oldArticle.STA_ID.ToInt32(), company.CPY_ID.ToInt32()).Any())
+                                                if (StockMovement_Factory.GetByStockArticleId(oldArticle.STA_ID.ToInt32(), company.CPY_ID.ToInt32(), null, null).Any())
                                                 {
                                                     // Both the old and the matching new article (same
                                                     // material and treatment) have movements in this
                                                     // company. Replacing would merge their histories, so
                                                     // the whole replacement stops.
-                                                    if (StockMovement_Factory.GetByStockArticleId(newArticle.STA_ID.ToInt32(), company.CPY_ID.ToInt32()).Any())
+                                                    if (StockMovement_Factory.GetByStockArticleId(newArticle.STA_ID.ToInt32(), company.CPY_ID.ToInt32(), null, null).Any())
                                                     {
                                                         ElnoRa.MessageBox.Show(string.Format(Traduction.TradWord("ProfileReplaceCrossDataError"), oldArticle.STA_NAM.ToString(), newArticle.STA_NAM.ToString()), "", SP_Message_Image.Warning, MessageBoxButtons.OK);
                                                         return;

@@ -7,6 +7,7 @@ using NormeLin.Base.Lock;
 using Jalvavel.Forms.Data;
 using ValvoNia.UI;
 using DevComponents.DotNetBar;
+using SP = Jalvavel;
 
 namespace Jalvavel.Forms.Base
 {

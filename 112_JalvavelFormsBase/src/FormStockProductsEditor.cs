@@ -141,7 +141,7 @@ namespace Jalvavel.Forms.Base
             // 
             this.MinimumSize = new System.Drawing.Size(870, 600);
             this.Name = "FormStypeMotorisation";
-            this.PnlRechercheVisible = ValvoNia.Base.Enums.PnlRechercheStatus.Show;
+            this.PnlRechercheVisible = ValvoNia.Base.Enums.PnlRechercheStatus.Visible;
             this.Size = new System.Drawing.Size(870, 600);
             this.Titre = "Editeur de produits";
             this.UseToolsMenu = false;

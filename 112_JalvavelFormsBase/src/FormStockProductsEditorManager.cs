@@ -35,9 +35,8 @@ namespace Jalvavel.Forms.Base
             DisableBtnNew = true;
             DisableBtnDelete = true;
 
-            // int.Parse throws if the stored width is missing or not a number, so the form would
-            // fail to build.
-            Form.stockProductsEditor1.TreatmentPanelWidth = int.Parse(SpConfiguration.GetAttribute("FormStockProductsEditorManager", "TreatmentPanelWidth", true));
+            // The width saved on close (BeforeClose); the panel's own width the first time.
+            Form.stockProductsEditor1.TreatmentPanelWidth = int.Parse(SpConfiguration.GetAttribute("FormStockProductsEditorManager", Form.stockProductsEditor1.TreatmentPanelWidth.ToString(), true));
         } 
         #endregion
 
@@ -67,7 +66,7 @@ namespace Jalvavel.Forms.Base
             // its data.
             InvokeMethod(() => Form.stockProductsEditor1.LoadEditor());
 
-            ReportLoadingProgress(100);
+            ReportLoadingProgress(100, null);
         }
 
         protected override void BeforeClose()

@@ -33,10 +33,10 @@ namespace Jalvavel.Forms.Base
     {
       InitializeComponent();
       // Added here rather than in the designer block because cboUnit only exists once
-      // InitializeComponent has run. The column name comes from Supplier_Row.sUNC_COD instead of a
+      // InitializeComponent has run. The column name comes from nameof(Supplier_Row.SUP_UNIT) instead of a
       // literal. OnPropertyChanged writes the selected unit code into the row as soon as the
       // selection changes, not only when focus leaves.
-      cboUnit.DataBindings.Add(new Binding("Value", bsSupplierRow, Supplier_Row.sUNC_COD, true, DataSourceUpdateMode.OnPropertyChanged));
+      cboUnit.DataBindings.Add(new Binding("Value", bsSupplierRow, nameof(Supplier_Row.SUP_UNIT), true, DataSourceUpdateMode.OnPropertyChanged));
     }
 
     protected override void Dispose(bool disposing)
@@ -618,7 +618,7 @@ namespace Jalvavel.Forms.Base
       this.tsCustomer.Style = DevComponents.DotNetBar.eTabStripStyle.SimulatedTheme;
       this.tsCustomer.TabAlignment = DevComponents.DotNetBar.eTabStripAlignment.Top;
       this.tsCustomer.TabIndex = 6;
-      this.tsCustomer.TabLayoutType = DevComponents.DotNetBar.eTabLayoutType.MultilineWithNavigationBox;
+      this.tsCustomer.TabLayoutType = DevComponents.DotNetBar.eTabLayoutType.MultiLineWithNavigationBox;
       this.tsCustomer.Tabs.Add(this.tiInfo);
       this.tsCustomer.Tabs.Add(this.tiAddresses);
       this.tsCustomer.Tabs.Add(this.tiContacts);

@@ -17,7 +17,7 @@ namespace Jalvavel.Forms.Base.Properties {
     // with the /str option, or rebuild your VS project.
     [GeneratedCodeAttribute("System.Resources.Tools.StronglyTypedResourceBuilder", "17.0.0.0")]
     [DebuggerNonUserCodeAttribute()]
-    internal class Resources {
+    internal partial class Resources {
         
         private static ResourceManager resourceMan;
         

@@ -112,7 +112,7 @@ namespace Jalvavel.Interfaces.Data.Cam3D.Import
 
 				if (_Options.ImportProfile != ImportOptionValue.None)
 				{
-					if (Base.Lock.LockFonction.AddVerrou("Profil", "CHAM3DProThkL3D", ref verrouProfile) != ValvoNia.Base.Enums.Verrou.Ok)
+					if (Base.Lock.LockFonction.AddVerrou("Profil", "CHAM3DProThkL3D", out verrouProfile) != ValvoNia.Base.Enums.Verrou.LockOk)
 						throw new Exception(ValvoNia.Base.Traduction.TradWord("Impossible de verrouiller la table Profil."));
 
 					this.table = Base.Profile.Profile_Factory.GetAll();
@@ -124,7 +124,7 @@ namespace Jalvavel.Interfaces.Data.Cam3D.Import
 
 				if (_Options.ImportMaterial != ImportOptionValue.None)
 				{
-					if (Base.Lock.LockFonction.AddVerrou("Profil", "CMATMatCle", ref verrouMaterial) != ValvoNia.Base.Enums.Verrou.Ok)
+					if (Base.Lock.LockFonction.AddVerrou("Profil", "CMATMatCle", out verrouMaterial) != ValvoNia.Base.Enums.Verrou.LockOk)
 						throw new Exception(ValvoNia.Base.Traduction.TradWord("Impossible de verrouiller la table Profil."));
 
 					this.tableMaterial = Base.Material.Material_Factory.GetAll();
@@ -137,7 +137,7 @@ namespace Jalvavel.Interfaces.Data.Cam3D.Import
 				if (_Options.ImportFoldingParameters != ImportOptionValue.None)
 				{
 					if (Base.Lock.LockFonction.AddVerrou("Profil",
-						"CFOLPRMId", ref verrouFoldingParameters) != ValvoNia.Base.Enums.Verrou.Ok)
+						"CFOLPRMId", out verrouFoldingParameters) != ValvoNia.Base.Enums.Verrou.LockOk)
                         throw new Exception(ValvoNia.Base.Traduction.TradWord("Impossible de verrouiller la table Profil."));
 
                     this.tableFoldingParameters = NormeLin.Plm.FoldingParameters.FoldingParameters_Factory.GetByCpyId(ValvoNia.Base.CurrentCompany.ID);
@@ -554,7 +554,7 @@ namespace Jalvavel.Interfaces.Data.Cam3D.Import
 				if (!this.bgwImport.CancellationPending)
 				{
 					//Récupère l'utilisateur de la tache d'import
-					ValvoNia.Base.CurrentUser.ID = ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(LinkRow.GetUserId(),
+					ValvoNia.Base.CurrentUser.ID = ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(Base.Link.LinkExtensions.GetUserId(LinkRow),
 							ValvoNia.Base.CurrentUser.ID);
 
 					this.bgwImport.ReportProgress(0, ValvoNia.Base.Traduction.TradWord("Mise à jour de la base de donnée."));
