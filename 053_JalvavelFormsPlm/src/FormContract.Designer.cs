@@ -340,7 +340,7 @@ namespace Jalvavel.Forms.Plm
             this.tbmTheoreticalWeightSum.ReadOnly = true;
             this.tbmTheoreticalWeightSum.Size = new System.Drawing.Size(128, 20);
             this.tbmTheoreticalWeightSum.SP_Nb_Decimale = 4;
-            this.tbmTheoreticalWeightSum.SP_Type = ValvoNia.Base.Enums.MeasurementType.Mass;
+            this.tbmTheoreticalWeightSum.SP_Type = ValvoNia.Base.Enums.MeasurementType.Poids;
             this.tbmTheoreticalWeightSum.SP_Type_Int = 1;
             this.tbmTheoreticalWeightSum.TabIndex = 9;
             this.tbmTheoreticalWeightSum.TextBoxBackColor = System.Drawing.Color.White;
@@ -366,7 +366,7 @@ namespace Jalvavel.Forms.Plm
             this.tbmTheoreticalWeight.Name = "tbmTheoreticalWeight";
             this.tbmTheoreticalWeight.Size = new System.Drawing.Size(128, 20);
             this.tbmTheoreticalWeight.SP_Nb_Decimale = 4;
-            this.tbmTheoreticalWeight.SP_Type = ValvoNia.Base.Enums.MeasurementType.Mass;
+            this.tbmTheoreticalWeight.SP_Type = ValvoNia.Base.Enums.MeasurementType.Poids;
             this.tbmTheoreticalWeight.SP_Type_Int = 1;
             this.tbmTheoreticalWeight.TabIndex = 8;
             this.tbmTheoreticalWeight.TextBoxBackColor = System.Drawing.Color.White;
@@ -501,7 +501,7 @@ namespace Jalvavel.Forms.Plm
             this.tbmPoidsNetCpy.Name = "tbmPoidsNetCpy";
             this.tbmPoidsNetCpy.ReadOnly = true;
             this.tbmPoidsNetCpy.Size = new System.Drawing.Size(165, 20);
-            this.tbmPoidsNetCpy.SP_Type = ValvoNia.Base.Enums.MeasurementType.Mass;
+            this.tbmPoidsNetCpy.SP_Type = ValvoNia.Base.Enums.MeasurementType.Poids;
             this.tbmPoidsNetCpy.SP_Type_Int = 1;
             this.tbmPoidsNetCpy.TabIndex = 3;
             this.tbmPoidsNetCpy.TextBoxBackColor = System.Drawing.Color.White;
@@ -526,7 +526,7 @@ namespace Jalvavel.Forms.Plm
             this.tbmPoidsPrdCpy.Name = "tbmPoidsPrdCpy";
             this.tbmPoidsPrdCpy.ReadOnly = true;
             this.tbmPoidsPrdCpy.Size = new System.Drawing.Size(165, 20);
-            this.tbmPoidsPrdCpy.SP_Type = ValvoNia.Base.Enums.MeasurementType.Mass;
+            this.tbmPoidsPrdCpy.SP_Type = ValvoNia.Base.Enums.MeasurementType.Poids;
             this.tbmPoidsPrdCpy.SP_Type_Int = 1;
             this.tbmPoidsPrdCpy.TabIndex = 7;
             this.tbmPoidsPrdCpy.TextBoxBackColor = System.Drawing.SystemColors.Window;
@@ -558,7 +558,7 @@ namespace Jalvavel.Forms.Plm
             this.tbmPoidsCpy.Name = "tbmPoidsCpy";
             this.tbmPoidsCpy.ReadOnly = true;
             this.tbmPoidsCpy.Size = new System.Drawing.Size(165, 20);
-            this.tbmPoidsCpy.SP_Type = ValvoNia.Base.Enums.MeasurementType.Mass;
+            this.tbmPoidsCpy.SP_Type = ValvoNia.Base.Enums.MeasurementType.Poids;
             this.tbmPoidsCpy.SP_Type_Int = 1;
             this.tbmPoidsCpy.TabIndex = 1;
             this.tbmPoidsCpy.TextBoxBackColor = System.Drawing.SystemColors.Window;
@@ -704,7 +704,7 @@ namespace Jalvavel.Forms.Plm
             this.tbmPoidsNet.Name = "tbmPoidsNet";
             this.tbmPoidsNet.ReadOnly = true;
             this.tbmPoidsNet.Size = new System.Drawing.Size(165, 20);
-            this.tbmPoidsNet.SP_Type = ValvoNia.Base.Enums.MeasurementType.Mass;
+            this.tbmPoidsNet.SP_Type = ValvoNia.Base.Enums.MeasurementType.Poids;
             this.tbmPoidsNet.SP_Type_Int = 1;
             this.tbmPoidsNet.TabIndex = 5;
             this.tbmPoidsNet.TextBoxBackColor = System.Drawing.SystemColors.Window;
@@ -740,7 +740,7 @@ namespace Jalvavel.Forms.Plm
             this.tbmPoids.Name = "tbmPoids";
             this.tbmPoids.ReadOnly = true;
             this.tbmPoids.Size = new System.Drawing.Size(165, 20);
-            this.tbmPoids.SP_Type = ValvoNia.Base.Enums.MeasurementType.Mass;
+            this.tbmPoids.SP_Type = ValvoNia.Base.Enums.MeasurementType.Poids;
             this.tbmPoids.SP_Type_Int = 1;
             this.tbmPoids.TabIndex = 2;
             this.tbmPoids.TextBoxBackColor = System.Drawing.SystemColors.Window;
@@ -776,7 +776,7 @@ namespace Jalvavel.Forms.Plm
             this.tbmPoidsPrd.Name = "tbmPoidsPrd";
             this.tbmPoidsPrd.ReadOnly = true;
             this.tbmPoidsPrd.Size = new System.Drawing.Size(165, 20);
-            this.tbmPoidsPrd.SP_Type = ValvoNia.Base.Enums.MeasurementType.Mass;
+            this.tbmPoidsPrd.SP_Type = ValvoNia.Base.Enums.MeasurementType.Poids;
             this.tbmPoidsPrd.SP_Type_Int = 1;
             this.tbmPoidsPrd.TabIndex = 11;
             this.tbmPoidsPrd.TextBoxBackColor = System.Drawing.SystemColors.Window;

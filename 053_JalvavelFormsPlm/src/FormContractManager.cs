@@ -341,7 +341,7 @@ namespace Jalvavel.Forms.Plm
             // The lock key covers the contract, project, drawing, assembly and part selections.
             // Values not selected stay -1.
             LockKey key = LockKey.Key(this.selectedContract.ToString(), this.selectedProject.ToString(), this.selectedDrawing.ToString(), this.selectedAssembly.ToString(), this.selectedPart.ToString());
-            this.Verrou = LockFonction.AddVerrou(base.Name, "FormContract", key, ref this.m_Lock);
+            this.Verrou = LockFonction.AddVerrou(base.Name, "FormContract", key, out this.m_Lock);
         }
 
         private void M_Data_OnAfterInsertRowInDatabase(object sender, NormeLin.SPRowInsertInDatabaseEventArgs e)
@@ -363,11 +363,11 @@ namespace Jalvavel.Forms.Plm
             string trad = null;
             // Creation is cancelled when a contract with the trimmed name already exists for the
             // company. The message key returned in trad is then shown translated.
-            e.Cancel = Contract_Factory.ExisteContractForCompany(this.Form.ecCle0.Text.Trim(), ref trad);
+            e.Cancel = Contract_Factory.ExisteContractForCompany(this.Form.ecCle0.Text.Trim(), out trad);
 
             if (e.Cancel)
             {
-                ElnoRa.MessageBox.Show(Traduction.TradWord(trad), string.Empty, SP_Message_Image.Avert, MessageBoxButtons.OK);
+                ElnoRa.MessageBox.Show(Traduction.TradWord(trad), string.Empty, SP_Message_Image.Warning, MessageBoxButtons.OK);
             }
         }
 

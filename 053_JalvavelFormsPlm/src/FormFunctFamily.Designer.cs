@@ -6,7 +6,6 @@ using Jalvavel.Forms.Data;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using Jalvavel.Forms.Plm.Ship;
 using DevComponents.DotNetBar;
 using DevComponents.Editors;
 
@@ -232,7 +231,7 @@ namespace Jalvavel.Forms.Plm
             this.LabelKey1 = "Descriptif";
             this.MinimumSize = new System.Drawing.Size(730, 391);
             this.Name = "FormFunctFamily";
-            this.PnlRechercheVisible = Core.Base.Enums.PnlRechercheStatus.AutoHide;
+            this.PnlRechercheVisible = ValvoNia.Base.Enums.PnlRechercheStatus.AutoHide;
             this.Size = new System.Drawing.Size(839, 391);
             this.Titre = "Fonction / Familles";
             ((System.ComponentModel.ISupportInitialize)tsButtonBar).EndInit();

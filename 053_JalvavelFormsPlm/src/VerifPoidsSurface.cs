@@ -127,8 +127,8 @@ namespace Jalvavel.Forms.Plm
             // 
             // VerifPoidsSurface
             // 
-            this.AutoScaleDimensions = new System.Drawing.SizeF(96F, 96F);
-            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Dpi;
+            ((System.Windows.Forms.ContainerControl)this).AutoScaleDimensions = new System.Drawing.SizeF(96F, 96F);
+            ((System.Windows.Forms.ContainerControl)this).AutoScaleMode = System.Windows.Forms.AutoScaleMode.Dpi;
             this.ClientSize = new System.Drawing.Size(359, 111);
             this.Controls.Add(this.ROOT);
             this.DoubleBuffered = true;

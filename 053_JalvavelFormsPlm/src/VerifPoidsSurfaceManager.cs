@@ -10,6 +10,8 @@ using System.ComponentModel;
 using ElnoRa.Data;
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.SuperGrid;
+using Core = ValvoNia;
+using Thread = System.Threading.Thread;
 
 namespace Jalvavel.Forms.Plm
 {
@@ -117,7 +119,7 @@ namespace Jalvavel.Forms.Plm
             try
             {
                 // add thread
-                ValvoNia.Base.Threading.ThreadPool.AddThread(Thread.CurrentThread, ThreadType.BACKGROUND_THREAD);
+                ValvoNia.Base.Threading.ThreadPool.AddThread(Thread.CurrentThread, ThreadType.Background);
             }
             catch { }
 

@@ -3,6 +3,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
+using Core = ValvoNia;
 
 namespace Jalvavel.Forms.Plm
 {
@@ -80,13 +81,13 @@ namespace Jalvavel.Forms.Plm
             {
                 // Only rows leaving the current workstation extend the path; each row becomes one
                 // candidate at the next level.
-                drs = wsPathTable.SelectDataRows($"From = {lastTree[j].WsId}");
+                drs = wsPathTable.SelectDataRows($"{WsPath_Table.Col.WS1_ID_COL} = {lastTree[j].WsId}");
                 for (i = 0; i < drs.Length; i++)
                 {
                     dr = drs[i];
                     // A null or DBNull target marks the end of a routing, which is the success
                     // condition.
-                    if (Core.Base.Tools.CompareFunctions.NullOrDbNull(dr[wsPathTable.ToColumn]))
+                    if (Core.Base.Tools.CompareFunctions.NullOrDbNull(dr[WsPath_Table.Col.WS2_ID_COL]))
                     {
                         return true;
                     }
@@ -95,7 +96,7 @@ namespace Jalvavel.Forms.Plm
                     {
                         // A target already on this path throws _MisMatch and is dropped, so cycles
                         // are cut without failing the whole search.
-                        nwTree = new _WsTree(lastTree[j], Core.Base.Extensions.ObjectExtensions.ToInt32(dr[wsPathTable.ToColumn], 0));
+                        nwTree = new _WsTree(lastTree[j], Core.Base.Extensions.ObjectExtensions.ToInt32(dr[WsPath_Table.Col.WS2_ID_COL], 0));
                     }
                     catch (_MisMatch) { }
                     if (nwTree != null)

@@ -18,7 +18,7 @@ using System.Windows.Forms;
 
 namespace Jalvavel.Forms.Plm.AutoProcessing
 {
-    public sealed class FormAutoProcessingConfigManager : FormStandardManager<FormAutoProcessingConfig>
+    public sealed partial class FormAutoProcessingConfigManager : FormStandardManager<FormAutoProcessingConfig>
     {
         #region Private or protected enums
 
@@ -224,16 +224,16 @@ namespace Jalvavel.Forms.Plm.AutoProcessing
         {
             var partTypes = new List<ProcessingPartTypeTarget>();
 
-            // The master checkbox maps to Value, and the finished checkbox maps to Drawing. The
-            // order of the resulting list follows the order of these checks.
+            // The master checkbox maps to Master, and the finished checkbox maps to FinishedPieces.
+            // The order of the resulting list follows the order of these checks.
             if (this.form.chbMaster.Checked == true)
             {
-                partTypes.Add(ProcessingPartTypeTarget.Value);
+                partTypes.Add(ProcessingPartTypeTarget.Master);
             }
 
             if (this.form.chbFinished.Checked == true)
             {
-                partTypes.Add(ProcessingPartTypeTarget.Drawing);
+                partTypes.Add(ProcessingPartTypeTarget.FinishedPieces);
             }
 
             if (this.form.chbOthers.Checked == true)

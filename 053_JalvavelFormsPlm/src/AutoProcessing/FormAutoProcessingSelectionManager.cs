@@ -65,7 +65,7 @@ namespace Jalvavel.Forms.Plm.AutoProcessing
             // property can still hold an earlier pick.
             if (row != null)
             {
-                autoProcessingConfiguration = AutoProcessingConfiguration.Deserialize(row[PartProcesses_Factory.C_PIECECONFIGURATION].ToString());
+                autoProcessingConfiguration = AutoProcessingConfiguration.Deserialize(row.PRC_OPT.ToString());
 
                 form.errorProviderForm.ClearError();
             }

@@ -12,10 +12,12 @@ using Jalvavel.Forms.Data;
 using System;
 using System.Drawing;
 using System.Windows.Forms;
+using Traduction = ValvoNia.Base.Traduction;
+using Variables = ValvoNia.UI.Variables;
 
 namespace Jalvavel.Forms.Plm.ExecutionClass
 {
-    public class FormExecutionClassesManager : FormStandardManager<FormExecutionClasses>
+    public partial class FormExecutionClassesManager : FormStandardManager<FormExecutionClasses>
     {
         private ExecutionClass_Table currentTable;
         private int cpyId = -1;
@@ -41,7 +43,7 @@ namespace Jalvavel.Forms.Plm.ExecutionClass
         protected override void Initialize()
         {
             base.Initialize();
-            cpyId = SpDatabase.Cpy.ForeignKey;
+            cpyId = CurrentCompany.ID;
             ((FormExecutionClasses)form).errorProviderForm.Clear();
             ((FormExecutionClasses)form).tvExecutionClasses.SelectedNode = null;
             ((FormExecutionClasses)form).tbNom.Text = string.Empty;
@@ -67,7 +69,7 @@ namespace Jalvavel.Forms.Plm.ExecutionClass
         protected override void Cancel()
         {
             base.Cancel();
-            // Initialize rereads the company id from SpDatabase.Cpy, which can differ from the id
+            // Initialize rereads the current company's id, which can differ from the id
             // of the table passed to Open.
             Initialize();
             ((FormExecutionClasses)form).errorProviderForm.Clear();

@@ -31,10 +31,13 @@ using System.Drawing;
 using System.Globalization;
 using System.Linq;
 using System.Windows.Forms;
+using DrawingStatusHelper = ValvoNia.UI.DrawingStatusHelper;
+using MethodInvoker = System.Windows.Forms.MethodInvoker;
+using Traduction = ValvoNia.Base.Traduction;
 
 namespace Jalvavel.Forms.Plm.MefBuilder
 {
-	public class FormMefBuilderManager : FormStandardManager<FormMefBuilder>
+	public partial class FormMefBuilderManager : FormStandardManager<FormMefBuilder>
 	{
         public bool UsinageStandard { get; set; }
         public bool UsinageTraitement { get; set; }
@@ -98,7 +101,7 @@ namespace Jalvavel.Forms.Plm.MefBuilder
 			// only for the status line total.
 			unitConverter.SP_Unite = Param.Unite;
 			unitConverter.SP_Nb_Decimale = 2;
-			unitConverter.SP_Type = MeasurementType.Mass;
+			unitConverter.SP_Type = MeasurementType.Poids;
 			ignoreFilters = false;
 
 			DisableBtnDelete = true;
@@ -119,7 +122,7 @@ namespace Jalvavel.Forms.Plm.MefBuilder
                 form.cbiStatusFilter.Items.Add(itemB);
                 ComboBoxItem itemC = DrawingStatusHelper.GetComboBoxStatusFilter(new DrawingStatus[] { DrawingStatus.Approved});
                 form.cbiStatusFilter.Items.Add(itemC);
-                ComboBoxItem itemD = DrawingStatusHelper.GetComboBoxStatusFilter(new DrawingStatus[] { DrawingStatus.Production, DrawingStatus.OldProduction });
+                ComboBoxItem itemD = DrawingStatusHelper.GetComboBoxStatusFilter(new DrawingStatus[] { DrawingStatus.Enproduction, DrawingStatus.OldProduction });
                 form.cbiStatusFilter.Items.Add(itemD);
 
                 // The saved status index defaults to 0, the first item, when nothing is stored.
@@ -689,7 +692,7 @@ namespace Jalvavel.Forms.Plm.MefBuilder
 			// Alias
 			SPTextBoxMesureColumn prb_Pds_Unitaire = new SPTextBoxMesureColumn();
 			prb_Pds_Unitaire.Unite = Param.Unite;
-			prb_Pds_Unitaire.Type = MeasurementType.Mass;
+			prb_Pds_Unitaire.Type = MeasurementType.Poids;
             prb_Pds_Unitaire.ReadOnly = true;
 			prb_Pds_Unitaire.Name = "GBLWeigth";
 			prb_Pds_Unitaire.DataPropertyName = "GBLWeigth";
@@ -1375,7 +1378,7 @@ namespace Jalvavel.Forms.Plm.MefBuilder
                     // The saved grid layout is restored only at the start-up level and only when
                     // no grid filter is active. This keeps a saved layout from overriding the
                     // columns chosen for another level.
-                    if (initialMefBuilderLevel == requestedMefBuilderLevel && form.dgvMefBuilder.BtnApplyFilter.Filter.Value == null)
+                    if (initialMefBuilderLevel == requestedMefBuilderLevel && form.dgvMefBuilder.btnApplyFilter.Filter.Value == null)
                         new SP_ConfigDataGridView(form.dgvMefBuilder).GetConfig();
                 }
             }
