@@ -104,10 +104,10 @@ namespace Jalvavel.Processes.Plm
                 cam.Lire(item.CamString);
 
                 Niveau niveau;
-                // Only Sketch and Flange are handled. Any other level throws.
+                // Only the web (the sketch level) and the flange are handled. Any other level throws.
                 switch (option.HanchLevel)
                 {
-                    case MarkHanchLevel.Sketch:
+                    case MarkHanchLevel.Web:
                         niveau = Niveau.Sketch;
                         break;
                     case MarkHanchLevel.Flange:
@@ -152,9 +152,9 @@ namespace Jalvavel.Processes.Plm
                                             part,
                                             text,
                                             option.HanchEdgeGap,
-                                            markLocation: option.HanchLocation,
+                                            location: option.HanchLocation,
                                             false,
-                                            height: option.GetMarkingHeight(),
+                                            markHeight: option.GetMarkingHeight(),
                                             toolings: option.GetToolings()));
 
                                         // Texts are tried in order and the first one the process

@@ -12,7 +12,7 @@ using Xunit;
 
 namespace Jalvavel.Interfaces.Plugins.Tests
 {
-    // 132 Jalvavel.Interfaces.Data: of its five data imports only the bundle stock (MULCH) Excel import is in the build;
+    // 132 Jalvavel.Interfaces.Data: the bundle stock (MULCH) Excel import (the customer and CAM 3D imports: DataCompareImportsTests);
     // it carries the link id 0 (its LinkObjectInfo names none). Building it stops under Mono at its BackgroundImport's
     // worker form (user32 GetActiveWindow); past it, its run reads the profiles, storages and bundles from the PLM
     // database before it opens the workbook, so the tests read a small workbook as the run does, by the options' mapping.

@@ -1,4 +1,5 @@
 using System;
+using System.Reflection;
 using Jalvavel.Interfaces.Job.Standard.Export;
 using Jalvavel.Interfaces.Job.Standard.Import;
 using Jalvavel.Processes.Api.Link;
@@ -8,21 +9,44 @@ using Xunit;
 
 namespace Jalvavel.Interfaces.Plugins.Tests
 {
-    // 106 Jalvavel.Interfaces.Job.Standard: its two link classes stay out of the build (the job import builds the jobs with
-    // 082's FabjobCreator, the job export writes its bar codes with 082's GenerateReportBarcode: both of another version, out
-    // of 082), so the loader finds no link in the DLL. What is in: the links' stored options and their options screens, which
-    // stop in their designers at hidden strings (the export's ResourceStringTable, 038's SpIntegerInput for the import's).
+    // 106 Jalvavel.Interfaces.Job.Standard: the job export (it writes each part's bar code key with 082's GenerateReportBarcode)
+    // and the job import (it builds the jobs with 082's FabjobCreator) are in; the loader lists both. Building the export stops
+    // at the licence manager, building the import under Mono at its BackgroundImport's worker form (user32); both runs check the licence first. Also in: the links' stored
+    // options and their options screens, which stop in their designers at hidden strings (the export's ResourceStringTable,
+    // 038's SpIntegerInput for the import's).
     public class JobStandardTests
     {
         private const string Plugin = "Jalvavel.Interfaces.Job.Standard";
 
         [Fact]
-        public void The_loader_loads_the_dll_and_finds_no_job_link_while_the_import_and_export_are_out()
+        public void The_loader_finds_the_job_export_whose_building_stops_at_the_licence_manager()
         {
             LinkDllLoader loader = LinkDllLoader.GetDllLoader(PluginLoader.DllPath(Plugin));
             Assert.NotNull(loader);
-            Assert.Empty(loader.LinkObjectCollection.GetItems(LinkType.FabricationJobImport, 0) ?? new LinkTypeObject[0]);
-            Assert.Empty(loader.LinkObjectCollection.GetItems(LinkType.FabricationJobExport, 0) ?? new LinkTypeObject[0]);
+            // the export carries its link identifier (LinkObjectCode.Export), so the loader lists it under that identifier
+            LinkTypeObject item = Assert.Single(loader.LinkObjectCollection.GetItems(LinkType.FabricationJobExport, LinkObjectCode.Export));
+            Assert.Equal(typeof(global::Jalvavel.Interfaces.Job.Standard.Export.Export).FullName, item.TypeObject.FullName);
+
+            // Its constructor asks the licence manager whether it is initialised; the manager's type initializer needs the
+            // licence library, which is not here. GetInstance then searches the loaded assemblies, so the constructor is called as it calls it.
+            Assert.NotNull(Record.Exception(() => item.GetInstance()));
+            var error = Assert.Throws<TargetInvocationException>(() => Activator.CreateInstance(item.TypeObject));
+            Assert.Equal("VelviLor.Manager", Assert.IsType<TypeInitializationException>(error.InnerException).TypeName);
+        }
+
+        [Fact]
+        public void The_loader_finds_the_job_import_whose_building_stops_at_its_worker_form()
+        {
+            LinkDllLoader loader = LinkDllLoader.GetDllLoader(PluginLoader.DllPath(Plugin));
+            Assert.NotNull(loader);
+            // the import carries its link identifier 0 (LinkObjectInfo(0)), so the loader lists it under that identifier
+            LinkTypeObject item = Assert.Single(loader.LinkObjectCollection.GetItems(LinkType.FabricationJobImport, 0));
+            Assert.Equal(typeof(global::Jalvavel.Interfaces.Job.Standard.Import.Import).FullName, item.TypeObject.FullName);
+
+            // Building it stops before its own constructor's licence check, in its base BackgroundImport's worker form (user32).
+            Assert.NotNull(Record.Exception(() => item.GetInstance()));
+            var error = Assert.Throws<TargetInvocationException>(() => Activator.CreateInstance(item.TypeObject));
+            Assert.IsType<EntryPointNotFoundException>(error.InnerException);
         }
 
         [Fact]

@@ -30,12 +30,12 @@ namespace Jalvavel.Processes.Plm.CadFile
             {
                 // Runs on the control's thread; creating the manager and viewports must follow
                 // this order.
-                base.OnInvokeMethod(new System.Windows.Forms.MethodInvoker(delegate()
+                base.OnInvokeMethod(new MethodInvoker(delegate()
                     {
-                        control.AddManager(ManagerType.Assembly); // add manager must be invoked, because use IInvokeRequired for control.SceneManager
+                        control.AddManager(ManagerType.ProjectPreview); // add manager must be invoked, because use IInvokeRequired for control.SceneManager
 
-                        control.Activate(ManagerType.Assembly);
-                        control.CreateViewports(ViewportType.Assembly);
+                        control.Activate(ManagerType.ProjectPreview);
+                        control.CreateViewports(ViewportType.Solid3D);
                     }));
             }
         }
@@ -49,7 +49,7 @@ namespace Jalvavel.Processes.Plm.CadFile
 
                 if (assemblyObject.Parts != null && assemblyObject.Parts.Count > 0)
                 {
-                    base.OnInvokeMethod(new System.Windows.Forms.MethodInvoker(delegate()
+                    base.OnInvokeMethod(new MethodInvoker(delegate()
                         {
                             control.Graphics = assemblyObject;
                         }));

@@ -37,9 +37,9 @@ namespace Jalvavel.Processes.Plm.CadFile
 				// and all three run through OnInvokeMethod.
 				OnInvokeMethod((MethodInvoker)delegate
 				{
-					((GraphicControl)control).AddManager(ManagerType.BarNesting);
-					((GraphicControl)control).CreateViewports(ViewportType.Viewport3D, ManagerType.All, "", DataType.None, "", "");
-					((GraphicControl)control).Activate(ManagerType.BarNesting, true);
+					((GraphicControl)control).AddManager(ManagerType.BarNestingPreview);
+					((GraphicControl)control).CreateViewports(ViewportType.Solid3D, ManagerType.All, "", DataType.None, "", "");
+					((GraphicControl)control).Activate(ManagerType.BarNestingPreview, true);
 				});
 			}
 		}
@@ -48,7 +48,7 @@ namespace Jalvavel.Processes.Plm.CadFile
 		{
 			// Graphics of any other type, or a nesting with no parts, are ignored and the control
 			// keeps whatever it had.
-			if (control != null && viewport != null && graphics is BarNestingObject barNestingObject && ((GraphicsObject)barNestingObject).Type == ObjectType.Bar && ((CuttingNestingObject)barNestingObject).Parts != null && ((CuttingNestingObject)barNestingObject).Parts.Count > 0)
+			if (control != null && viewport != null && graphics is BarNestingObject barNestingObject && ((GraphicsObject)barNestingObject).Type == ObjectType.BarNesting && ((CuttingNestingObject)barNestingObject).Parts != null && ((CuttingNestingObject)barNestingObject).Parts.Count > 0)
 			{
 				OnInvokeMethod((MethodInvoker)delegate
 				{
@@ -65,7 +65,7 @@ namespace Jalvavel.Processes.Plm.CadFile
 				// before its error type is looked at.
 				foreach (NestingPartGraphics value in ((CuttingNestingObject)barNestingObject).Parts.Values)
 				{
-					if (((EntityGraphics)value).Mesh == null)
+					if (value.Mesh == null)
 					{
 						return GraphicEntityErrorType.PartialGraphics;
 					}

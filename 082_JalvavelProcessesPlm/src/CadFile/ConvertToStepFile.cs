@@ -102,9 +102,9 @@ namespace Jalvavel.Processes.Plm.CadFile
 			{
 				OnInvokeMethod((MethodInvoker)delegate
 				{
-					((GraphicControl)control).AddManager(ManagerType.Part);
-					((GraphicControl)control).CreateViewports(ViewportType.Viewport3D, ManagerType.All, "", DataType.None, "", "");
-					((GraphicControl)control).Activate(ManagerType.Part, true);
+					((GraphicControl)control).AddManager(ManagerType.PartPreview);
+					((GraphicControl)control).CreateViewports(ViewportType.Solid3D, ManagerType.All, "", DataType.None, "", "");
+					((GraphicControl)control).Activate(ManagerType.PartPreview, true);
 				});
 			}
 		}

@@ -1,5 +1,3 @@
-using PlmMain = NormeLin.ConnexionManager.PlmMain;
-
 using ValvoNia.Base;
 using ValvoNia.Base.Collections;
 using ValvoNia.Base.Enums;
@@ -9,7 +7,6 @@ using NormeLin.Plm.MefBuilder;
 using NormeLin.Plm.Part;
 using NormeLin.Plm.Select_Part;
 using NormeLin.Plm.Selection;
-using Jalvavel.Processes.Plm.Model;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -229,7 +226,7 @@ namespace Jalvavel.Processes.Plm.MefBuilder
 
                 // The part rows are kept in memory while the batches are built and saved in one
                 // bulk call. Each batch row, by contrast, is saved as soon as it is created.
-                PlmMain.SaveBulk(selectSelectPartsTable, "SELECT_PART", true);
+                NormeLin.ConnexionManager.PlmMain.SaveBulk(selectSelectPartsTable, "SELECT_PART", true);
 
                 i = 0;
 

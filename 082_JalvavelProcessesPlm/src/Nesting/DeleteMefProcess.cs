@@ -9,6 +9,7 @@ using NormeLin.Base.Tooling;
 using NormeLin.Plm.Fabjob;
 using NormeLin.Plm.Nesting;
 using Jalvavel.Processes.Plm.Met;
+using Usinage = ValvoNia.Base.Enums.Usinage;
 
 namespace Jalvavel.Processes.Plm.Nesting
 {
@@ -79,7 +80,7 @@ namespace Jalvavel.Processes.Plm.Nesting
 					Nesting_Table nestings = Nesting_Factory.GetByMefId(mefId);
 
 					// On ne fait le nettoyage des PlateNesting que quand est présent le registre Solrozo
-					if (nestings.Count > 0 && nestings.Any(nesting => nesting.NES_TYP.ToEnumType<NestingType>(NestingType.Metal) == NestingType.Internal) && MaintenancePlanProcess.CheckSolrozoIsPresent() == ExistanceType.ExistantFromRegistry)
+					if (nestings.Count > 0 && nestings.Any(nesting => nesting.NES_TYP.ToEnumType<NestingType>(NestingType.Metal) == NestingType.Internal) && MaintenancePlanProcess.CheckSolrozoIsPresent() == 1)
 					{
 						Param_Table parametersAct = Param_Factory.GetByParameterName("ACTCUT_VERSION");
 						Param_Row parameterAct = null;

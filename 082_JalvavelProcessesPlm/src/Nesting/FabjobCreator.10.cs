@@ -21,9 +21,9 @@ namespace Jalvavel.Processes.Plm.Nesting
             // Runs at most once per creator: gos latches after the first table save that has a
             // real job id (MEF_ID > 0), so the caller's after-save commands are bound and queued
             // only once.
-            if (!gos && gow != null && gow.MEF_ID.ToInt32() > 0 && gqh.Args.DbcExecAfterLastTable != null && gqh.Args.DbcExecAfterLastTable.Count > 0)
+            if (!_IsAc && _Fabjob != null && _Fabjob.MEF_ID.ToInt32() > 0 && _param.Args.DbcExecAfterLastTable != null && _param.Args.DbcExecAfterLastTable.Count > 0)
             {
-                foreach (DbCommand item in gqh.Args.DbcExecAfterLastTable)
+                foreach (DbCommand item in _param.Args.DbcExecAfterLastTable)
                 {
                     foreach (DbParameter val in item.Parameters)
                     {
@@ -31,21 +31,21 @@ namespace Jalvavel.Processes.Plm.Nesting
                         // database just gave the new job.
                         if (val.ParameterName.ToUpperInvariant() == "MEF_ID")
                         {
-                            val.Value = gow.MEF_ID.ToInt32();
+                            val.Value = _Fabjob.MEF_ID.ToInt32();
                         }
                     }
                 }
 
-                goo.dbcExecAfterLastTable.AddRange(gqh.Args.DbcExecAfterLastTable);
-                gos = true;
+                _Db.dbcExecAfterLastTable.AddRange(_param.Args.DbcExecAfterLastTable);
+                _IsAc = true;
             }
         }
 
         private void Database_Saved(object a, EventArgs b)
         {
-            if (gow != null)
+            if (_Fabjob != null)
             {
-                gon = gow.MEF_ID.ToInt32();
+                _nextFabjobID = _Fabjob.MEF_ID.ToInt32();
             }
         }
 
@@ -65,8 +65,8 @@ namespace Jalvavel.Processes.Plm.Nesting
             if (b.Row is Nesting_Row nesting_Row)
             {
                 DbCommand commandForAcceptOrderModificationForNesting = NestItem_Factory.GetCommandForAcceptOrderModificationForNesting(new List<int> { nesting_Row.NES_ID.ToInt32() });
-                goo.dbcExecAfterLastTable.Add(commandForAcceptOrderModificationForNesting);
-                if (gpj != null && gpj.Count > 0)
+                _Db.dbcExecAfterLastTable.Add(commandForAcceptOrderModificationForNesting);
+                if (_NestDorrevikRabTable != null && _NestDorrevikRabTable.Count > 0)
                 {
                     DbCommand commandForAcceptOrderModification = NestDorrevikRab_Factory.GetCommandForAcceptOrderModification(nesting_Row.NES_ID.ToInt32());
                     SpDatabase.dbcExecAfterLastTable.Add(commandForAcceptOrderModification);
@@ -76,9 +76,9 @@ namespace Jalvavel.Processes.Plm.Nesting
 
         private void RelayEvent(object a, EventArgs b)
         {
-            if (gql != null)
+            if (BeforeSave != null)
             {
-                gql(this, b);
+                BeforeSave(this, b);
             }
         }
 
@@ -88,7 +88,7 @@ namespace Jalvavel.Processes.Plm.Nesting
             Nesting_Row nesting_Row;
             Fabdet_Row fabdet_Row;
             // A null input list creates nothing and reports no progress.
-            if (gqh.Args.MefData == null)
+            if (_param.Args.MefData == null)
             {
                 return;
             }
@@ -97,39 +97,39 @@ namespace Jalvavel.Processes.Plm.Nesting
             try
             {
                 int num2 = 0;
-                num = gqh.Args.MefData.Count;
+                num = _param.Args.MefData.Count;
                 // A job with this name already existing is an error, so duplicates are refused
                 // before anything is created.
-                gow = Fabjob_Factory.GetByNam(gqh.Args.MefName).GetFirst();
+                _Fabjob = Fabjob_Factory.GetByNam(_param.Args.MefName).GetFirst();
 
-                if (gow != null)
+                if (_Fabjob != null)
                 {
                     throw new Exception(Traduction.TradWord(1546169554));
                 }
 
                 grd();
-                if (gow == null)
+                if (_Fabjob == null)
                 {
-                    gow = new Fabjob_Row(gox.GetTable())
+                    _Fabjob = new Fabjob_Row(_FabjobTable.GetTable())
                     {
                         USR_IDC = CurrentUser.ID,
                         CPY_ID = CurrentCompany.ID,
-                        MEF_NAM = gqh.Args.MefName,
+                        MEF_NAM = _param.Args.MefName,
                         MEF_USI = 1
                     };
-                    gox.NewRow(gow);
+                    _FabjobTable.NewRow(_Fabjob);
                     // The nesting row takes the job's MEF_ID right after the job row is added, so
                     // that id must exist at this point.
-                    nesting_Row = new Nesting_Row(goz.GetTable())
+                    nesting_Row = new Nesting_Row(_tableNesting.GetTable())
                     {
                         NES_TYP = 0,
                         NES_STA = 0,
                         NES_BON = DBNull.Value,
-                        MEF_ID = gow.MEF_ID
+                        MEF_ID = _Fabjob.MEF_ID
                     };
-                    goz.NewRow(nesting_Row);
+                    _tableNesting.NewRow(nesting_Row);
 
-                    foreach (DataRowView val in gqh.Args.MefData)
+                    foreach (DataRowView val in _param.Args.MefData)
                     {
                         int iD = val[Fields.DWG_ID].ToInt32();
                         int iD2 = val[Fields.ASS_ID].ToInt32();
@@ -138,15 +138,15 @@ namespace Jalvavel.Processes.Plm.Nesting
                         // Read and discarded, so a value that cannot be converted still fails the
                         // line.
                         val[Fields.LMF_MORMAR_KEY].ToInt32();
-                        Fabdet_Row fabdet_Row2 = new Fabdet_Row(goy.GetTable());
-                        fabdet_Row2.MEF_ID = gow.MEF_ID;
+                        Fabdet_Row fabdet_Row2 = new Fabdet_Row(_Fabdet.GetTable());
+                        fabdet_Row2.MEF_ID = _Fabjob.MEF_ID;
                         fabdet_Row2.DWG_ID = iD;
                         fabdet_Row2.ASS_ID = iD2;
                         fabdet_Row2.PCE_ID = num3;
                         fabdet_Row2.LMF_QTY = num4;
                         fabdet_Row2.LMF_MOD = 99;
                         fabdet_Row = fabdet_Row2;
-                        goy.NewRow(fabdet_Row);
+                        _Fabdet.NewRow(fabdet_Row);
                         num2++;
                         // Fraction of input lines processed, scaled onto 0–96 so the last 4% is
                         // left for the save; e.g. 3 of 8 lines gives round(0.375*96) = 36. num is
@@ -156,7 +156,7 @@ namespace Jalvavel.Processes.Plm.Nesting
                     }
 
                     OnProgressChanged(96, Traduction.TradWord(-2139153763), null);
-                    goo.Save();
+                    _Db.Save();
                 }
             }
             finally

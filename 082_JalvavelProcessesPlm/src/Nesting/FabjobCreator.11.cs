@@ -31,16 +31,16 @@ namespace Jalvavel.Processes.Plm.Nesting
     public partial class FabjobCreator : ApplicationProcess<FabjobCreatorArgs, FabjobCreatorResult>, IDisposable
     {
         /// <summary>
-        /// Builds production jobs from Args.MefList: one job row per entry, its nestings, stock
+        /// Builds production jobs from _param.Args.MefList: one job row per entry, its nestings, stock
         /// rows, bar rows, bundles and part rows, then saves all of it in the finally block. A
         /// cancel returns early but still runs the finally block, which then skips the save and
         /// only posts the closing progress messages.
         /// </summary>
         public void CreateMefList()
         {
-            // A zero or negative Args.UserId falls back to the current user, so the creator and
+            // A zero or negative _param.Args.UserId falls back to the current user, so the creator and
             // modifier fields are always filled with a positive id when one is known.
-            int userId = Args.UserId;
+            int userId = _param.Args.UserId;
             if (userId <= 0)
             {
                 userId = CurrentUser.ID;
@@ -48,7 +48,7 @@ namespace Jalvavel.Processes.Plm.Nesting
             // The total is the sum of the entity counts of all jobs. It is the denominator for
             // every progress report, so a zero total means there is nothing to create and nothing
             // is saved.
-            this._totalCount = Args.MefList.Sum((MefEntity ent) => ent.GetEntitiesCount());
+            this._totalCount = _param.Args.MefList.Sum((MefEntity ent) => ent.GetEntitiesCount());
             if (this._totalCount <= 0)
             {
                 // This return happens before the try block, so the finally block does not run, and
@@ -59,9 +59,9 @@ namespace Jalvavel.Processes.Plm.Nesting
             {
                 // The setup steps run inside the try so that their failures are reported and the
                 // finally block still decides about saving.
-                this.BeginCreateMef();
-                this.InitBarsConfigList();
-                foreach (MefEntity mefEntity in Args.MefList)
+                this.grd();
+                this.CheckMefParameters();
+                foreach (MefEntity mefEntity in _param.Args.MefList)
                 {
                     // Cancelling is checked once per job here and once per bar below. Rows already
                     // built are not saved, because the finally block skips the save when Cancel is
@@ -89,12 +89,12 @@ namespace Jalvavel.Processes.Plm.Nesting
                     // For a new import, a job name already stored in the database is an error, and
                     // that job is skipped. When importing into existing jobs, the match is
                     // searched only in the local table that is already loaded.
-                    if (!Args.ImportInExistingMef)
+                    if (!_param.Args.ImportInExistingMef)
                     {
                         existingRow = Fabjob_Factory.GetByNam(mefName, -1).GetFirst();
                         if (existingRow != null)
                         {
-                            this.ReportException(new FabjobCreatorException(mefName, "Erreur lors de la récupération de la mef", true));
+                            this.HandleException(new FabjobCreatorException(mefName, "Erreur lors de la récupération de la mef", true));
                             continue;
                         }
                     }
@@ -102,7 +102,7 @@ namespace Jalvavel.Processes.Plm.Nesting
                     {
                         // Single quotes are doubled because the name is placed inside a DataTable
                         // filter literal. A name such as O'NEIL becomes 'O''NEIL'.
-                        Fabjob_Row[] matchingRows = this._table.Select("MEF_NAM = '" + mefName.Replace("'", "''") + "'");
+                        Fabjob_Row[] matchingRows = this._FabjobTable.Select("MEF_NAM = '" + mefName.Replace("'", "''") + "'");
                         if (matchingRows.Length != 0)
                         {
                             existingRow = matchingRows[0];
@@ -122,35 +122,35 @@ namespace Jalvavel.Processes.Plm.Nesting
                     }
                     else
                     {
-                        row = new Fabjob_Row(this._table.GetTable());
+                        row = new Fabjob_Row(this._FabjobTable.GetTable());
                     }
                     if (row != null)
                     {
                         // A new import fills every header field, cutting text fields to the column
                         // length. An import into an existing job updates only the users and the
                         // production check mode, so the stored description and comments are kept.
-                        if (!Args.ImportInExistingMef)
+                        if (!_param.Args.ImportInExistingMef)
                         {
                             row.CPY_ID = CurrentCompany.ID;
-                            row.MEF_DES = StringExtensions.Left(mefEntity.Description, this._table.GetMaxLength("MEF_DES"));
+                            row.MEF_DES = StringExtensions.Left(mefEntity.Description, this._FabjobTable.GetMaxLength("MEF_DES"));
                             if (ModuleManager.Manager.HaveModule(Features.ProductionManager))
                             {
                                 row.MEF_CHK_PROD = (int)mefEntity.CheckProductionMode;
                             }
                             row.MEF_USI = 1;
-                            row.MEF_CMT = StringExtensions.Left(mefEntity.Comment1, this._table.GetMaxLength("MEF_CMT"));
+                            row.MEF_CMT = StringExtensions.Left(mefEntity.Comment1, this._FabjobTable.GetMaxLength("MEF_CMT"));
                             row.USR_IDC = userId;
-                            row.MEF_CMT3 = StringExtensions.Left(mefEntity.Comment3, this._table.GetMaxLength("MEF_CMT3"));
+                            row.MEF_CMT3 = StringExtensions.Left(mefEntity.Comment3, this._FabjobTable.GetMaxLength("MEF_CMT3"));
                             row.USR_IDM = userId;
-                            row.MEF_CMT2 = StringExtensions.Left(mefEntity.Comment2, this._table.GetMaxLength("MEF_CMT2"));
-                            row.MEF_NAM = StringExtensions.Left(mefName, this._table.GetMaxLength("MEF_NAM"));
+                            row.MEF_CMT2 = StringExtensions.Left(mefEntity.Comment2, this._FabjobTable.GetMaxLength("MEF_CMT2"));
+                            row.MEF_NAM = StringExtensions.Left(mefName, this._FabjobTable.GetMaxLength("MEF_NAM"));
                             row.MEF_XID = mefEntity.ExternalID;
                             row.MEF_DAT_PROD = mefEntity.ProductionDate;
                             // A row is added to the table only when it has no positive id yet.
                             // This keeps a found row from being added twice.
                             if (ObjectExtensions.ToInt32(row.MEF_ID, 0) <= 0)
                             {
-                                this._table.NewRow(row);
+                                this._FabjobTable.NewRow(row);
                             }
                         }
                         else
@@ -167,21 +167,21 @@ namespace Jalvavel.Processes.Plm.Nesting
                     // The main nesting of type NONE is created for a new job, or for any import
                     // that is not into an existing job. For an existing job that already has an id
                     // it stays null, and the branches below must not depend on it then.
-                    if (ObjectExtensions.ToInt32(row.MEF_ID, 0) <= 0 || !Args.ImportInExistingMef)
+                    if (ObjectExtensions.ToInt32(row.MEF_ID, 0) <= 0 || !_param.Args.ImportInExistingMef)
                     {
-                        mainNesting = this.InitMefNesting(row, DBNull.Value, userId, NestingType.NESTING_NONE);
+                        mainNesting = this.grg(row, DBNull.Value, userId, NestingType.Provisoire);
                     }
                     // Without bars, parts are grouped by nesting type, and stock is attached per
                     // type. With bars, the later branch builds one nesting for each bar nesting
                     // number.
                     if (mefEntity.Bars == null || mefEntity.Bars.Count == 0)
                     {
-                        Dictionary<NestingType, List<ProjectEntity>> entitiesByType = this.UpdateMefEntitiesDictionary(mefEntity.Entities);
-                        Dictionary<NestingType, List<StockBarEntity>> stockBarsDictionary = this.UpdateStockBarsDictionary(mefEntity.StockBars);
+                        Dictionary<NestingType, List<ProjectEntity>> entitiesByType = this.gro(mefEntity.Entities);
+                        Dictionary<NestingType, List<StockBarEntity>> stockBarsDictionary = this.CreateStockBarDictionary(mefEntity.StockBars);
                         List<StockBarEntity> plateSheets;
                         // plateSheets stays null when there is no plate stock. The contour check
                         // below handles that null case.
-                        stockBarsDictionary.TryGetValue(NestingType.NESTING_PLATE_2D, out plateSheets);
+                        stockBarsDictionary.TryGetValue(NestingType.Tole, out plateSheets);
                         int sheetIndex = 0;
                         foreach (KeyValuePair<NestingType, List<ProjectEntity>> entitiesEntry in entitiesByType)
                         {
@@ -189,17 +189,17 @@ namespace Jalvavel.Processes.Plm.Nesting
                             // Parts of type NONE, and all parts when no sheets are prepared and
                             // there is no stock at all, go to the main nesting. Every other type
                             // gets its own nesting numbered from the company counter "NESNEED".
-                            if (entitiesEntry.Key == NestingType.NESTING_NONE || (!mefEntity.PrepareSheets && stockBarsDictionary.Count == 0))
+                            if (entitiesEntry.Key == NestingType.None || (!mefEntity.PrepareSheets && stockBarsDictionary.Count == 0))
                             {
                                 nesting = mainNesting;
                             }
                             else
                             {
                                 int nestingCounter = Param_Factory.UpdateCompteurParam(CurrentCompany.ID, "NESNEED");
-                                nesting = this.InitMefNesting(row, nestingCounter, userId, entitiesEntry.Key);
+                                nesting = this.grg(row, nestingCounter, userId, entitiesEntry.Key);
                             }
-                            this.SaveProjectsEntities(row, null, userId, nesting, null, entitiesEntry.Value, null);
-                            if (entitiesEntry.Key != NestingType.NESTING_NONE)
+                            this.CreateFabjobJob(row, null, userId, nesting, null, entitiesEntry.Value, null);
+                            if (entitiesEntry.Key != NestingType.None)
                             {
                                 if (stockBarsDictionary.ContainsKey(entitiesEntry.Key))
                                 {
@@ -210,23 +210,23 @@ namespace Jalvavel.Processes.Plm.Nesting
                                         // nesting.
                                         try
                                         {
-                                            Neststk_Row neststkRow = this.InitMefNeststk(nesting, stockBarEntity);
+                                            Neststk_Row neststkRow = this.CreateNeststkRow(nesting, stockBarEntity);
                                             // A cutting sheet is loaded only when a plate stock
                                             // with the same thickness, treatment and material
                                             // exists and the stock carries contours. sheetIndex
                                             // counts sheets across all types within this job.
-                                            if (plateSheets != null && plateSheets.Exists((StockBarEntity sheet) => sheet.Thickness == stockBarEntity.Thickness && sheet.Treatment == stockBarEntity.Treatment && sheet.Material == stockBarEntity.Material))
+                                            if (plateSheets != null && plateSheets.Exists((StockBarEntity sheet) => sheet.ProfileName == stockBarEntity.ProfileName && sheet.TreatmentName == stockBarEntity.TreatmentName && sheet.MaterialName == stockBarEntity.MaterialName))
                                             {
                                                 List<IPlateContour> contours = stockBarEntity.Contours;
                                                 if (contours != null && contours.Count > 0)
                                                 {
-                                                    this.LoadFinCuttingSheet(ObjectExtensions.ToInt32(nesting.NES_BON, 0), neststkRow, sheetIndex++, stockBarEntity);
+                                                    this.AddPlateOffcut(ObjectExtensions.ToInt32(nesting.NES_BON, 0), neststkRow, sheetIndex++, stockBarEntity);
                                                 }
                                             }
                                         }
                                         catch (Exception ex)
                                         {
-                                            this.ReportException(ex);
+                                            this.HandleException(ex);
                                         }
                                     }
                                 }
@@ -243,14 +243,14 @@ namespace Jalvavel.Processes.Plm.Nesting
                         // With CreateMefEntities, parts are attached to an existing nesting given
                         // by id. A missing id is fatal for the whole run, because it throws
                         // outside the per-bar handler.
-                        if (Args.CreateMefEntities)
+                        if (_param.Args.CreateMefEntities)
                         {
                             if (mefEntity.NestingId > 0)
                             {
                                 string nestingFilter = "NES_ID = ";
                                 int nestingId = mefEntity.NestingId;
                                 nestingFilter += nestingId.ToString();
-                                Nesting_Row[] nestings = this._nestingTable.Select(nestingFilter);
+                                Nesting_Row[] nestings = this._tableNesting.Select(nestingFilter);
                                 if (nestings == null || nestings.Length == 0)
                                 {
                                     throw new Exception("Nesting absent");
@@ -259,9 +259,9 @@ namespace Jalvavel.Processes.Plm.Nesting
                             }
                             // Parts are saved here only while no fabrication detail rows exist
                             // yet. This avoids saving the same part rows twice.
-                            if (this._fabdets.Count == 0)
+                            if (this._Fabdet.Count == 0)
                             {
-                                this.SaveProjectsEntities(row, null, userId, currentNesting, null, mefEntity.Entities, null);
+                                this.CreateFabjobJob(row, null, userId, currentNesting, null, mefEntity.Entities, null);
                             }
                         }
                         // The sort by nesting number and then bar number runs only when some bar
@@ -281,7 +281,7 @@ namespace Jalvavel.Processes.Plm.Nesting
                             });
                         }
                         Dictionary<NestingType, List<BarEntity>> barsByType = new Dictionary<NestingType, List<BarEntity>>();
-                        barsByType.Add(NestingType.NESTING_LINEAR, mefEntity.Bars);
+                        barsByType.Add(NestingType.Barre, mefEntity.Bars);
                         List<BarEntity> bars = mefEntity.Bars;
                         // With two or more bars and no cutting sheet provided for any of them, the
                         // bars are split again into types, including plate. Otherwise every bar is
@@ -290,10 +290,10 @@ namespace Jalvavel.Processes.Plm.Nesting
                         {
                             if (mefEntity.Bars.All((BarEntity barEnt) => !barEnt.IsCuttingSheetProvided()))
                             {
-                                barsByType = this.InitPlateBarsDictionaryFromMef(mefEntity);
+                                barsByType = this.grn(mefEntity);
                             }
                         }
-                        Dictionary<NestingType, List<StockBarEntity>> stockBarsByType = this.UpdateStockBarsDictionary(mefEntity.StockBars);
+                        Dictionary<NestingType, List<StockBarEntity>> stockBarsByType = this.CreateStockBarDictionary(mefEntity.StockBars);
                         Dictionary<int, int> subAssemblyNedIds = new Dictionary<int, int>();
                         int plateIndex = 0;
                         foreach (KeyValuePair<NestingType, List<BarEntity>> barsEntry in barsByType)
@@ -322,7 +322,7 @@ namespace Jalvavel.Processes.Plm.Nesting
                                     // and part name. If none is found the bar fails.
                                     if (profileRow == null)
                                     {
-                                        profileRow = this.GetFirstWeldableCadProfileRow(barEntity.ProfileNames, Args.ResolveBarProfile);
+                                        profileRow = this.gru(barEntity.ProfileNames, _param.Args.ResolveBarProfile);
                                     }
                                     if (profileRow == null)
                                     {
@@ -332,10 +332,10 @@ namespace Jalvavel.Processes.Plm.Nesting
                                         ProjectEntity projectEntity = mefEntity.Entities.Find((ProjectEntity pe) => pe.ProjectId == firstBarPartEntity.ProjectId);
                                         if (projectEntity != null)
                                         {
-                                            Part_Row partByCode = this.GetPartByCode(projectEntity.ProjectId, projectEntity.PartName);
+                                            Part_Row partByCode = this.FindPart(projectEntity.ProjectId, projectEntity.PartName);
                                             if (partByCode != null)
                                             {
-                                                profileRow = this.GetProfile(partByCode.PRF_ID.ToInt32(0));
+                                                profileRow = this.grs(partByCode.PRF_ID.ToInt32(0));
                                                 if (profileRow == null)
                                                 {
                                                     throw new FabjobCreatorException(firstBarPartEntity.ToString(), "Profil de pièce invalide", true);
@@ -351,8 +351,8 @@ namespace Jalvavel.Processes.Plm.Nesting
                                             throw new FabjobCreatorException(firstBarPartEntity.ToString(), "Pièce absente", true);
                                         }
                                     }
-                                    Material_Row material = this.GetMaterial(barEntity.MaterialName, true);
-                                    Treatment_Row treatment = this.GetTreatment(barEntity.TreatmentName);
+                                    Material_Row material = this.grx(barEntity.MaterialName, true);
+                                    Treatment_Row treatment = this.grq(barEntity.TreatmentName);
                                     // A new nesting starts when the nesting number changes, and
                                     // the bar numbering restarts at 1.
                                     if (previousBar == null || previousBar.NestingNumber != barEntity.NestingNumber)
@@ -361,10 +361,10 @@ namespace Jalvavel.Processes.Plm.Nesting
                                         barNumber = 1;
                                         // Without AutoSetNestingNumber, a nesting number already
                                         // used on this workstation is refused. With it, 0 is
-                                        // passed so that InitMefNesting chooses the number.
-                                        if (!Args.AutoSetNestingNumber)
+                                        // passed so that grg(row, DBNull.Value, userId, NestingType.Provisoire) chooses the number.
+                                        if (!_param.Args.AutoSetNestingNumber)
                                         {
-                                            if (this._nestings.FindPrimaryKey(new object[]
+                                            if (this._currentNestingTable.FindPrimaryKey(new object[]
                                             {
                                                 barEntity.NestingNumber
                                             }) != null)
@@ -380,9 +380,9 @@ namespace Jalvavel.Processes.Plm.Nesting
                                         // An import into an existing job reuses the current
                                         // nesting for all later nesting numbers, once that nesting
                                         // is set.
-                                        if (currentNesting == null || !Args.ImportInExistingMef)
+                                        if (currentNesting == null || !_param.Args.ImportInExistingMef)
                                         {
-                                            currentNesting = this.InitMefNesting(row, nestingNumber, userId, nestingType);
+                                            currentNesting = this.grg(row, nestingNumber, userId, nestingType);
                                         }
                                         if (Param.bPreAssemblage)
                                         {
@@ -392,11 +392,11 @@ namespace Jalvavel.Processes.Plm.Nesting
                                             // pieces are moved into the current nesting.
                                             if (mefEntity.Entities.Any((ProjectEntity m) => m.SubAssemblyParts != null && m.SubAssemblyParts.Count > 0))
                                             {
-                                                List<Nestdet_Row> savedNestdets = this.SaveProjectsEntities(row, null, userId, currentNesting, null, mefEntity.Entities, null).ToList();
+                                                List<Nestdet_Row> savedNestdets = this.CreateFabjobJob(row, null, userId, currentNesting, null, mefEntity.Entities, null).ToList();
                                                 HashSet<int> nestingIds = new HashSet<int>();
                                                 List<int> nedIds = new List<int>();
                                                 List<int> lmfIds = new List<int>();
-                                                this._nestdetCreationConnection.Save(null);
+                                                this._Db.Save(null);
                                                 Project_Table projects = Project_Factory.GetOnlyNameIdAndCpyId();
                                                 // The sub-assembly is the first assembly of the
                                                 // company's project named Param.ProjectNameSubBar.
@@ -405,14 +405,14 @@ namespace Jalvavel.Processes.Plm.Nesting
                                                 int subAssemblyId = KeyAss_Factory.GetByComId(projects.Where((Project_Row p) => p.COM_NAM.ToString() == Param.ProjectNameSubBar && p.CPY_ID.ToInt32(0) == CurrentCompany.ID).First().COM_ID.ToInt32(0)).First().ASS_ID.ToInt32(0);
                                                 foreach (ProjectEntity subAssemblyProject in mefEntity.Entities.Where((ProjectEntity m) => m.SubAssemblyParts != null && m.SubAssemblyParts.Count > 0))
                                                 {
-                                                    int nedId = savedNestdets.First((Nestdet_Row n) => n.FAB_POS == subAssemblyProject.Position && n.FAB_SAO == subAssemblyProject.SequenceNumber).NED_ID.ToInt32(0);
+                                                    int nedId = savedNestdets.First((Nestdet_Row n) => n["FAB_POS"].ToInt32(0) == subAssemblyProject.Position && n["FAB_SAO"].ToInt32(0) == subAssemblyProject.SequenceNumber).NED_ID.ToInt32(0);
                                                     subAssemblyProject.NedId = nedId;
-                                                    subAssemblyProject.LmfId = this._fabdets.First((Fabdet_Row f) => f.BAR_POS == subAssemblyProject.PartPosition && f.BAR_SEQ == subAssemblyProject.PartSequenceNumber).LMF_ID.ToInt32(0);
+                                                    subAssemblyProject.LmfId = this._Fabdet.First((Fabdet_Row f) => f["BAR_POS"].ToInt32(0) == subAssemblyProject.PartPosition && f["BAR_SEQ"].ToInt32(0) == subAssemblyProject.PartSequenceNumber).LMF_ID.ToInt32(0);
                                                     foreach (ProjectEntitySubAssemblyPart subAssemblyPart in subAssemblyProject.SubAssemblyParts)
                                                     {
                                                         foreach (ProjectEntityCutLength cutLength in subAssemblyPart.CutLengths)
                                                         {
-                                                            SplitPartAction.SplitOptions splitOptions = new SplitPartAction.SplitOptions(cutLength.CutLenght, cutLength.CutWidth, false);
+                                                            PartAction.Actions.SplitPartAction.SplitOptions splitOptions = new PartAction.Actions.SplitPartAction.SplitOptions(cutLength.CutLenght, cutLength.CutWidth, false);
                                                             SplitNestdetProcessResultItem splitResult = new SplitNestdetProcess(nedId, subAssemblyPart.Quantity, splitOptions, subAssemblyId, false, null).Run().Items.First();
                                                             // Each cut splits the last piece left by the
                                                             // previous cut. For example, two cuts on one part
@@ -458,12 +458,12 @@ namespace Jalvavel.Processes.Plm.Nesting
                                                 foreach (int addedNedId in nedIds)
                                                 {
                                                     Nestdet_Table addedNestdets = Nestdet_Factory.GetById(addedNedId);
-                                                    this._nestdets.AddRowFromTable(addedNestdets, false, null);
+                                                    this._NestdetTable.AddRowFromTable(addedNestdets, false, null);
                                                 }
                                                 foreach (int lmfId in lmfIds)
                                                 {
                                                     Fabdet_Table addedFabdets = Fabdet_Factory.GetById(lmfId);
-                                                    this._fabdets.AddRowFromTable(addedFabdets, false, null);
+                                                    this._Fabdet.AddRowFromTable(addedFabdets, false, null);
                                                 }
                                                 if (subAssemblyNedIds.Count > 0)
                                                 {
@@ -501,10 +501,10 @@ namespace Jalvavel.Processes.Plm.Nesting
                                         // Sheet-metal and extrusion profiles change a non-plate
                                         // nesting to type 2. The type is decided from the first
                                         // bar of the nesting only.
-                                        if (currentNesting.NES_TYP.ToEnumType<NestingType>() != NestingType.NESTING_PLATE_2D)
+                                        if (currentNesting.NES_TYP.ToEnumType<NestingType>() != NestingType.Tole)
                                         {
                                             Profile_Category profileCategory = profileRow.PRF_CAT.ToEnumType<Profile_Category>();
-                                            if (profileCategory == Profile_Category.SHEET_METAL || profileCategory == Profile_Category.ANGULAR_SHEET_METAL || profileCategory == Profile_Category.EXTRUSION)
+                                            if (profileCategory == Profile_Category._6 || profileCategory == Profile_Category.R || profileCategory == Profile_Category._5)
                                             {
                                                 currentNesting.NES_TYP = 2;
                                             }
@@ -526,19 +526,19 @@ namespace Jalvavel.Processes.Plm.Nesting
                                                     {
                                                         try
                                                         {
-                                                            Neststk_Row stockRow = this.InitMefNeststk(currentNesting, stockBarEntity);
-                                                            if (currentNestingType == NestingType.NESTING_PLATE_2D)
+                                                            Neststk_Row stockRow = this.CreateNeststkRow(currentNesting, stockBarEntity);
+                                                            if (currentNestingType == NestingType.Tole)
                                                             {
                                                                 List<IPlateContour> contours = stockBarEntity.Contours;
                                                                 if (contours != null && contours.Count > 0)
                                                                 {
-                                                                    this.LoadFinCuttingSheet(currentNesting.NES_BON.ToInt32(0), stockRow, plateIndex++, stockBarEntity);
+                                                                    this.AddPlateOffcut(currentNesting.NES_BON.ToInt32(0), stockRow, plateIndex++, stockBarEntity);
                                                                 }
                                                             }
                                                         }
                                                         catch (Exception ex)
                                                         {
-                                                            this.ReportException(ex);
+                                                            this.HandleException(ex);
                                                         }
                                                     }
                                                 }
@@ -550,27 +550,27 @@ namespace Jalvavel.Processes.Plm.Nesting
                                     Neststk_Row neststkRow = null;
                                     if (nestingStockBars != null && nestingStockBars.Count > 0)
                                     {
-                                        neststkRow = this.FindNeststk(barEntity, profileRow, materialId, treatmentId);
+                                        neststkRow = this.FindNeststkRow(barEntity, profileRow, materialId, treatmentId);
                                     }
                                     // When importing into an existing job, existing stock rows are
                                     // also searched. When a DDX import finds a match, the bar
                                     // quantity is added to the quantity of that stock row instead
                                     // of creating a new row.
-                                    if (Args.ImportInExistingMef && this._neststks.Count > 0)
+                                    if (_param.Args.ImportInExistingMef && this._NeststkTable.Count > 0)
                                     {
-                                        neststkRow = this.FindNeststk(barEntity, profileRow, materialId, treatmentId);
+                                        neststkRow = this.FindNeststkRow(barEntity, profileRow, materialId, treatmentId);
                                     }
                                     // A stock row is created when none matches, so every bar row
                                     // has a stock row.
                                     if (neststkRow == null)
                                     {
-                                        neststkRow = this.InitNewNeststk(currentNesting.NES_ID, profileRow.PRF_ID, materialId, treatmentId, barEntity);
+                                        neststkRow = this.NewNeststkRow(currentNesting.NES_ID, profileRow.PRF_ID, materialId, treatmentId, barEntity);
                                     }
                                     else
                                     {
-                                        if (Args.ImportInExistingMef)
+                                        if (_param.Args.ImportInExistingMef)
                                         {
-                                            if (Args.IsPniDDXImport)
+                                            if (_param.Args.IsPniDDXImport)
                                             {
                                                 int quantity = ObjectExtensions.ToInt32(neststkRow.NST_QTY, 0);
                                                 quantity += barEntity.Quantity;
@@ -578,7 +578,7 @@ namespace Jalvavel.Processes.Plm.Nesting
                                             }
                                         }
                                     }
-                                    NestBar_Row nestbarRow = new NestBar_Row(this._nestbars.GetTable());
+                                    NestBar_Row nestbarRow = new NestBar_Row(this._nestBarTable.GetTable());
                                     nestbarRow.NES_ID = currentNesting.NES_ID;
                                     nestbarRow.NST_ID = neststkRow.NST_ID;
                                     // An explicit bar number is used as it is. Otherwise the
@@ -595,19 +595,19 @@ namespace Jalvavel.Processes.Plm.Nesting
                                     nestbarRow.BAR_XID = barEntity.ExternalID;
                                     if (!string.IsNullOrWhiteSpace(barEntity.Remark))
                                     {
-                                        nestbarRow.BAR_RMQ = StringExtensions.Left(barEntity.Remark, this._nestbars.GetMaxLength("BAR_RMQ"));
+                                        nestbarRow.BAR_RMQ = StringExtensions.Left(barEntity.Remark, this._nestBarTable.GetMaxLength("BAR_RMQ"));
                                     }
                                     if (!string.IsNullOrWhiteSpace(barEntity.PlateGuid))
                                     {
-                                        nestbarRow.BAR_GUID = StringExtensions.Left(barEntity.PlateGuid, this._nestbars.GetMaxLength("BAR_GUID"));
+                                        nestbarRow.BAR_GUID = StringExtensions.Left(barEntity.PlateGuid, this._nestBarTable.GetMaxLength("BAR_GUID"));
                                     }
                                     nestbarRow.BAR_CTL = barEntity.CutToLength;
-                                    this._nestbars.NewRow(nestbarRow);
+                                    this._nestBarTable.NewRow(nestbarRow);
                                     // Plate bars store their serialized nesting result and are
                                     // always marked 2 for recalculation. Linear bars copy only the
                                     // cutting settings that were given, and are marked 2 or 1
                                     // depending on OptimizeShape.
-                                    if (currentNesting.NES_TYP.ToEnumType<NestingType>() == NestingType.NESTING_PLATE_2D)
+                                    if (currentNesting.NES_TYP.ToEnumType<NestingType>() == NestingType.Tole)
                                     {
                                         nestbarRow.BAR_STAGE = 0;
                                         if (barEntity.Result != null)
@@ -638,7 +638,7 @@ namespace Jalvavel.Processes.Plm.Nesting
                                             nestbarRow.BAR_TEC = (int)barEntity.RemnantPosition.Value;
                                         if (barEntity.OptimizeFlangeCut.HasValue)
                                             nestbarRow.BAR_R90 = (barEntity.OptimizeFlangeCut.Value ? 1 : 0);
-                                        if (Args.OptimizeShape)
+                                        if (_param.Args.OptimizeShape)
                                         {
                                             nestbarRow.BAR_NEED_RECALC = 2;
                                         }
@@ -658,9 +658,9 @@ namespace Jalvavel.Processes.Plm.Nesting
                                     // bar row keeps the id of that bundle.
                                     if (barEntity.BarBundle != null && barEntity.BarBundle.HasBundle)
                                     {
-                                        Treatment_Row bundleTreatment = this.GetTreatment(barEntity.BarBundle.Treatment);
-                                        Painting_Row painting = this.GetPainting(barEntity.BarBundle.Painting);
-                                        Bundle_Row bundleRow = new Bundle_Row(this._bundles.GetTable());
+                                        Treatment_Row bundleTreatment = this.grq(barEntity.BarBundle.Treatment);
+                                        Painting_Row painting = this.grr(barEntity.BarBundle.Painting);
+                                        Bundle_Row bundleRow = new Bundle_Row(this._bundleTable.GetTable());
                                         bundleRow.NES_ID = currentNesting.NES_ID;
                                         bundleRow.BDL_DIM_MAN = 0;
                                         bundleRow.BDL_ORD = nestbarRow.BAR_IDT;
@@ -671,22 +671,22 @@ namespace Jalvavel.Processes.Plm.Nesting
                                         bundleRow.BDL_TYP = 2;
                                         bundleRow.BDL_QTY_HEI = barEntity.BarBundle.QtyHeight;
                                         bundleRow.BDL_QTY_WDT = barEntity.BarBundle.QtyWidth;
-                                        this._bundles.NewRow(bundleRow);
+                                        this._bundleTable.NewRow(bundleRow);
                                         nestbarRow.BDL_ID = bundleRow.BDL_ID;
                                     }
                                     // Scrap pieces are loaded only for plate nestings. Each
                                     // failing piece is reported on its own.
-                                    if (barEntity.BarsScap.Count > 0 && currentNesting.NES_TYP.ToEnumType<NestingType>() == NestingType.NESTING_PLATE_2D)
+                                    if (barEntity.BarsScap.Count > 0 && currentNesting.NES_TYP.ToEnumType<NestingType>() == NestingType.Tole)
                                     {
                                         foreach (BarScrap barScrap in barEntity.BarsScap)
                                         {
                                             try
                                             {
-                                                this.LoadFinCuttingBarScrap(barScrap, nestbarRow, currentNesting, neststkRow);
+                                                this.AddBarScrapOffcut(barScrap, nestbarRow, currentNesting, neststkRow);
                                             }
                                             catch (Exception ex)
                                             {
-                                                this.ReportException(ex);
+                                                this.HandleException(ex);
                                             }
                                         }
                                     }
@@ -694,12 +694,12 @@ namespace Jalvavel.Processes.Plm.Nesting
                                     // The parts are saved after the bar row exists, because they
                                     // refer to it. Work plan batches are then built from the saved
                                     // detail rows.
-                                    Nestdet_Row[] nestdets = this.SaveProjectsEntities(row, barEntity.Entities, userId, currentNesting, nestbarRow, null, profileRow);
+                                    Nestdet_Row[] nestdets = this.CreateFabjobJob(row, barEntity.Entities, userId, currentNesting, nestbarRow, null, profileRow);
                                     if (!string.IsNullOrWhiteSpace(barEntity.Workstation))
                                     {
-                                        this.InitWorkPlanBatchs(barEntity.Workstation, nestbarRow, nestdets);
+                                        this.updateNestbar(barEntity.Workstation, nestbarRow, nestdets);
                                     }
-                                    this.InitStepWorkPlanBatchs(barEntity, nestbarRow);
+                                    this.UpdateBarData(barEntity, nestbarRow);
                                     if (this.WorkPlanBatchCreated != null)
                                     {
                                         this.WorkPlanBatchCreated(this, mefEntity, barEntity);
@@ -707,13 +707,13 @@ namespace Jalvavel.Processes.Plm.Nesting
                                 }
                                 catch (Exception ex)
                                 {
-                                    this.ReportException(ex);
+                                    this.HandleException(ex);
                                 }
                             }
                         }
                         // Runs after all bars with the last nesting that was opened. Nestings
                         // opened earlier do not get these gaps.
-                        this.UpdateNestingGaps(currentNesting, mefEntity.NestingGaps);
+                        this.createNestingGap(currentNesting, mefEntity.NestingGaps);
                     }
                     // The count is appended after the translated text. Only a count is shown, not
                     // the names of the workstations.
@@ -725,26 +725,26 @@ namespace Jalvavel.Processes.Plm.Nesting
             }
             catch (Exception ex)
             {
-                this.ReportException(ex);
+                this.HandleException(ex);
             }
             finally
             {
                 // The save happens only when the run was not cancelled, and only when no exception
                 // handler is set or SaveWithException allows it. Reported errors therefore block
                 // the save unless SaveWithException is set.
-                if (!base.Cancel && (this.mOnException == null || Args.SaveWithException))
+                if (!base.Cancel && (this._allSidePartList == null || _param.Args.SaveWithException))
                 {
                     try
                     {
-                        this.FillDataRows();
+                        this.AdjustNestingAndStock();
                     }
                     catch (Exception ex)
                     {
-                        this.ReportException(ex);
+                        this.HandleException(ex);
                     }
                     // Checked again because a failure in FillDataRows can set the exception
                     // handler.
-                    if (this.mOnException == null || Args.SaveWithException)
+                    if (this._allSidePartList == null || _param.Args.SaveWithException)
                     {
                         int id = CurrentUser.ID;
                         try
@@ -756,7 +756,7 @@ namespace Jalvavel.Processes.Plm.Nesting
                             {
                                 CurrentUser.ID = userId.ToInt32(id);
                             }
-                            this._nestdetCreationConnection.Save(null);
+                            this._Db.Save(null);
                             this.ValidPnKey();
                         }
                         finally

@@ -40,50 +40,50 @@ namespace Jalvavel.Processes.Plm.Nesting
         /// </summary>
         public override void Dispose()
         {
-            if (this.goo != null)
+            if (this._Db != null)
             {
                 // Each handler is removed before the database is disposed, so no save or update
                 // event can call back into this process after disposal. A new delegate over the
                 // same target and method matches the one that was added, so -= removes it.
-                this.goo.OnSaveOK -= new SP_Database.SaveOK(this.gsr);
-                this.goo.OnSaveError -= new SP_Database.SaveError(this.gss);
-                this.goo.BeforeSave -= new SP_Database.BeforeSaveEventHandler(this.gsu);
-                this.goo.RowUpdated -= new EventHandler(this.gsq);
+                this._Db.OnSaveOK -= new SP_Database.SaveOK(this.Database_Saved);
+                this._Db.OnSaveError -= new SP_Database.SaveError(this.Database_SaveError);
+                this._Db.BeforeSave -= new SP_Database.BeforeSaveEventHandler(this.RelayEvent);
+                this._Db.RowUpdated -= new EventHandler(this.Database_TableSaved);
                 // The database is disposed only here, after its handlers are gone. Setting the
                 // field to null stops a second Dispose from detaching or disposing it again.
-                this.goo.Dispose();
-                this.goo = null;
+                this._Db.Dispose();
+                this._Db = null;
             }
 
-            if (this.gox != null)
+            if (this._FabjobTable != null)
             {
                 // Only the handler is detached from gox; gox is not disposed here, only the
                 // reference is dropped.
-                this.gox.OnAfterInsertRowInDatabase -= new AfterInsertRowInDatabase(this.gre);
-                this.gox = null;
+                this._FabjobTable.OnAfterInsertRowInDatabase -= new AfterInsertRowInDatabase(this.OnFabjobRowInsertedInDatabase);
+                this._FabjobTable = null;
             }
 
             // The cached tables are only dereferenced, not disposed, so whatever else still holds
             // them can keep using them.
-            this.goy = null;
-            this.goz = null;
-            this.gpd = null;
-            this.gpe = null;
-            this.gpf = null;
-            this.gpg = null;
-            this.gpk = null;
-            this.gpl = null;
-            this.gpm = null;
-            this.gpn = null;
-            this.gpo = null;
-            this.gpr = null;
-            this.gpt = null;
-            this.gpu = null;
-            this.gpw = null;
-            this.gpx = null;
-            this.gpy = null;
-            this.gqb = null;
-            this.gqc = null;
+            this._Fabdet = null;
+            this._tableNesting = null;
+            this._NestdetTable = null;
+            this._nestItemTable = null;
+            this._nestBarTable = null;
+            this._NeststkTable = null;
+            this._bundleTable = null;
+            this._projectTable = null;
+            this._profileTable = null;
+            this._materialTable = null;
+            this._treatmentTable = null;
+            this._wsTable = null;
+            this._tableGEO = null;
+            this._wsParamGetter = null;
+            this._dictParts = null;
+            this._dictAssemblys = null;
+            this._dictDrawings = null;
+            this._dictKeyAss = null;
+            this._dictKeyDwg = null;
             base.Dispose();
         }
     }

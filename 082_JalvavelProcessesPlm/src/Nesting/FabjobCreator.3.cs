@@ -39,147 +39,147 @@ namespace Jalvavel.Processes.Plm.Nesting
         {
             // A second call replaces the database; handlers are detached first so the old instance
             // releases this process and no save event fires twice.
-            if (goo != null)
+            if (_Db != null)
             {
-                goo.BeforeSave -= gsu;
-                goo.OnSaveOK -= gsr;
-                goo.OnSaveError -= gss;
-                goo.RowUpdated -= gsq;
-                goo.Dispose();
-                goo = null;
+                _Db.BeforeSave -= RelayEvent;
+                _Db.OnSaveOK -= Database_Saved;
+                _Db.OnSaveError -= Database_SaveError;
+                _Db.RowUpdated -= Database_TableSaved;
+                _Db.Dispose();
+                _Db = null;
             }
             // DataSetMode keeps the tables in memory so the dependencies added below can be
             // resolved when everything is saved together.
-            goo = new SP_Database(gop)
+            _Db = new SP_Database(_TransactionManager)
             {
                 DataSetMode = true
             };
-            goo.OnSaveOK += gsr;
-            goo.OnSaveError += gss;
-            goo.RowUpdated += gsq;
-            goo.BeforeSave += gsu;
-            if (!gqh.Args.ImportInExistingMef)
+            _Db.OnSaveOK += Database_Saved;
+            _Db.OnSaveError += Database_SaveError;
+            _Db.RowUpdated += Database_TableSaved;
+            _Db.BeforeSave += RelayEvent;
+            if (!_param.Args.ImportInExistingMef)
             {
                 // Id -1 loads an empty table with the schema only, ready for new rows, when no
                 // existing MEF is being imported into.
-                gox = Fabjob_Factory.GetById(-1);
+                _FabjobTable = Fabjob_Factory.GetById(-1);
                 // Each fabjob row written to the database queues a nestdet update for its MEF, run
                 // after the last table is saved.
-                gox.OnAfterInsertRowInDatabase += OnFabjobRowInsertedInDatabase;
-                goy = Fabdet_Factory.GetById(-1);
-                goz = Nesting_Factory.GetById(-1);
-                gpg = Neststk_Factory.GetById(-1);
+                _FabjobTable.OnAfterInsertRowInDatabase += OnFabjobRowInsertedInDatabase;
+                _Fabdet = Fabdet_Factory.GetById(-1);
+                _tableNesting = Nesting_Factory.GetById(-1);
+                _NeststkTable = Neststk_Factory.GetById(-1);
             }
             else
             {
-                gox = Fabjob_Factory.GetByMefIds(gqh.Args.MefList.Select(m => m.MefId).ToArray());
-                goy = Fabdet_Factory.GetByMefNam(gqh.Args.GetListOfMefName());
-                goz = Nesting_Factory.GetAllNesting(gqh.Args.GetListOfNestingId().AsEnumerable(), null);
-                gpg = Neststk_Factory.GetByNesIds(gqh.Args.GetListOfNestingId().AsEnumerable(), null);
+                _FabjobTable = Fabjob_Factory.GetByMefIds(_param.Args.MefList.Select(m => m.MefId).ToArray());
+                _Fabdet = Fabdet_Factory.GetByMefNam(_param.Args.GetListOfMefName());
+                _tableNesting = Nesting_Factory.GetAllNesting(_param.Args.GetListOfNestingId().AsEnumerable(), null);
+                _NeststkTable = Neststk_Factory.GetByNesIds(_param.Args.GetListOfNestingId().AsEnumerable(), null);
             }
-            gpa = PlateOffcut_Factory.GetById(-1);
-            gpb = PlateOffcut_Factory.GetById(-1);
+            _candidateOffcut = PlateOffcut_Factory.GetById(-1);
+            _usedOffcut = PlateOffcut_Factory.GetById(-1);
             // The second offcut table is renamed so it can sit in the same database as the first
             // without a table name clash.
-            gpb.GetTable().TableName = "PLA_OFF_TMP";
+            _usedOffcut.GetTable().TableName = "PLA_OFF_TMP";
             // Projects are read for the company of the first loaded fabjob, falling back to the
             // current company when none was loaded.
-            gpl = gox.Count != 0
-               ? Project_Factory.GetByCpyId(gox[0].CPY_ID.ToInt32(), true)
+            _projectTable = _FabjobTable.Count != 0
+               ? Project_Factory.GetByCpyId(_FabjobTable[0].CPY_ID.ToInt32(), true)
                : Project_Factory.GetByCpyId(CurrentCompany.ID, true);
             // Keyed by project name so rows can be looked up by COM_NAM.
-            gpl.SetPrimaryKey("COM_NAM");
-            goo.Add(gox);
-            goo.Add(goy);
-            goo.Add(goz);
-            goo.Add(gpg);
-            goo.Add(gpa);
-            goo.Add(gpb);
-            if (gqh.Args.CreateBars)
+            _projectTable.SetPrimaryKey("COM_NAM");
+            _Db.Add(_FabjobTable);
+            _Db.Add(_Fabdet);
+            _Db.Add(_tableNesting);
+            _Db.Add(_NeststkTable);
+            _Db.Add(_candidateOffcut);
+            _Db.Add(_usedOffcut);
+            if (_param.Args.CreateBars)
             {
                 // Only when bars are created do inserted nesting rows need the extra handler.
-                goz.OnAfterInsertRowInDatabase += gst;
-                gpd = !gqh.Args.ImportInExistingMef
+                _tableNesting.OnAfterInsertRowInDatabase += Database_RowInserted;
+                _NestdetTable = !_param.Args.ImportInExistingMef
                     ? Nestdet_Factory.GetById(-1)
-                    : Nestdet_Factory.GetByMefNam(gqh.Args.GetListOfMefName());
-                gpe = NestItem_Factory.GetByNesId(-1);
-                gpf = NestBar_Factory.GetById(-1);
-                gpk = Bundle_Factory.GetById(-1);
-                goo.Add(gpd);
-                goo.Add(gpf);
-                goo.Add(gpe);
-                goo.Add(gpk);
+                    : Nestdet_Factory.GetByMefNam(_param.Args.GetListOfMefName());
+                _nestItemTable = NestItem_Factory.GetByNesId(-1);
+                _nestBarTable = NestBar_Factory.GetById(-1);
+                _bundleTable = Bundle_Factory.GetById(-1);
+                _Db.Add(_NestdetTable);
+                _Db.Add(_nestBarTable);
+                _Db.Add(_nestItemTable);
+                _Db.Add(_bundleTable);
             }
-            goo.AddDependency(goy, "FAB_ID", gox, "FAB_ID", "goy");
-            goo.AddDependency(goz, "FAB_ID", gox, "FAB_ID", "goz");
-            goo.AddDependency(gpg, "NES_ID", goz, "NES_ID", "gpg");
-            if (gqh.Args.CreateBars)
+            _Db.AddDependency(_Fabdet, "FAB_ID", _FabjobTable, "FAB_ID", "goy");
+            _Db.AddDependency(_tableNesting, "FAB_ID", _FabjobTable, "FAB_ID", "goz");
+            _Db.AddDependency(_NeststkTable, "NES_ID", _tableNesting, "NES_ID", "gpg");
+            if (_param.Args.CreateBars)
             {
-                goo.AddDependency(gpb, "DORREVIK_ID", gpf, "DORREVIK_ID", "gpb");
+                _Db.AddDependency(_usedOffcut, "DORREVIK_ID", _nestBarTable, "DORREVIK_ID", "gpb");
                 // This link is registered through SpDatabase rather than goo.
-                SpDatabase.AddDependency(gpg, "DORREVIK_ID", gpa, "DORREVIK_ID", "gpg");
-                goo.AddDependency(gpd, "NES_ID", goz, "NES_ID", "gpd");
-                goo.AddDependency(gpf, "NES_ID", goz, "NES_ID", "gpf");
-                goo.AddDependency(gpk, "NES_ID", goz, "NES_ID", "gpk");
+                SpDatabase.AddDependency(_NeststkTable, "DORREVIK_ID", _candidateOffcut, "DORREVIK_ID", "gpg");
+                _Db.AddDependency(_NestdetTable, "NES_ID", _tableNesting, "NES_ID", "gpd");
+                _Db.AddDependency(_nestBarTable, "NES_ID", _tableNesting, "NES_ID", "gpf");
+                _Db.AddDependency(_bundleTable, "NES_ID", _tableNesting, "NES_ID", "gpk");
                 // Bar rows depend on the nesting, stock and bundle tables through NES_ID, so their
                 // keys are set after those parent rows are inserted.
-                goo.AddDependency(gpf, "NES_ID", gpg, "NES_ID", "gpf");
-                goo.AddDependency(gpf, "NES_ID", gpk, "NES_ID", "gpf");
-                goo.AddDependency(gpe, "DORREVIK_ID", gpf, "DORREVIK_ID", "gpe_gpf");
-                goo.AddDependency(gpe, "BDL_ID", gpd, "BDL_ID", "gpe");
-                gpr = Ws_Factory.GetOnlyUsed(CurrentCompany.ID);
-                gpr.SetPrimaryKey("WS_COD");
-                gpv = Nesting_Factory.GetByCpyId(CurrentCompany.ID, true);
-                gpv.SetPrimaryKey("NES_NAM");
+                _Db.AddDependency(_nestBarTable, "NES_ID", _NeststkTable, "NES_ID", "gpf");
+                _Db.AddDependency(_nestBarTable, "NES_ID", _bundleTable, "NES_ID", "gpf");
+                _Db.AddDependency(_nestItemTable, "DORREVIK_ID", _nestBarTable, "DORREVIK_ID", "gpe_gpf");
+                _Db.AddDependency(_nestItemTable, "BDL_ID", _NestdetTable, "BDL_ID", "gpe");
+                _wsTable = Ws_Factory.GetOnlyUsed(CurrentCompany.ID);
+                _wsTable.SetPrimaryKey("WS_COD");
+                _currentNestingTable = Nesting_Factory.GetByCpyId(CurrentCompany.ID, true);
+                _currentNestingTable.SetPrimaryKey("NES_NAM");
                 // Gap and workstation-part tables are added only when their flags are set, keeping
                 // unused tables out of the save.
-                if (got)
+                if (_MultiThread)
                 {
-                    gph = Nesting_Gap_Factory.GetById(-1);
-                    goo.Add(gph);
-                    goo.AddDependency(gph, "NES_ID", goz, "NES_ID", "gph");
+                    _GapTable = Nesting_Gap_Factory.GetById(-1);
+                    _Db.Add(_GapTable);
+                    _Db.AddDependency(_GapTable, "NES_ID", _tableNesting, "NES_ID", "gph");
                 }
-                if (gou)
+                if (_SaveLater)
                 {
-                    gpi = Nestwspart_Factory.GetByNesId(-1);
-                    goo.Add(gpi);
-                    goo.AddDependency(gpi, "NES_ID", goz, "NES_ID", "gpi");
+                    _NestwsPartTable = Nestwspart_Factory.GetByNesId(-1);
+                    _Db.Add(_NestwsPartTable);
+                    _Db.AddDependency(_NestwsPartTable, "NES_ID", _tableNesting, "NES_ID", "gpi");
                 }
-                if (gqh.Args.MefList != null)
+                if (_param.Args.MefList != null)
                 {
                     // The butt-welding table is needed only if at least one stock bar in any MEF
                     // has butt weldings.
-                    if (gqh.Args.MefList.Any(mef => mef.StockBars != null
+                    if (_param.Args.MefList.Any(mef => mef.StockBars != null
                                                     && mef.StockBars.Any(dorrevik => dorrevik.HasButtWeldings())))
                     {
-                        gpj = NestDorrevikRab_Factory.GetByNesId(-1);
-                        goo.Add(gpj);
-                        goo.AddDependency(gpj, "DORREVIK_ID", gpg, "DORREVIK_ID", "gpj");
-                        goo.AddDependency(gpj, "NES_ID", gpg, "NES_ID", "gpg");
+                        _NestDorrevikRabTable = NestDorrevikRab_Factory.GetByNesId(-1);
+                        _Db.Add(_NestDorrevikRabTable);
+                        _Db.AddDependency(_NestDorrevikRabTable, "DORREVIK_ID", _NeststkTable, "DORREVIK_ID", "gpj");
+                        _Db.AddDependency(_NestDorrevikRabTable, "NES_ID", _NeststkTable, "NES_ID", "gpg");
                     }
                 }
-                if (gqh.Args.MefList != null && gqh.Args.MefList.Count > 0 && gqh.Args.MefList.Any(mef => mef.HasCountry()))
+                if (_param.Args.MefList != null && _param.Args.MefList.Count > 0 && _param.Args.MefList.Any(mef => mef.HasCountry()))
                 {
-                    gpp = Country_Factory.GetAll(null);
-                    goo.Add(gpp);
-                    goo.AddDependency(gpg, "CNT_ID", gpp, "CNT_ID", "gpg");
+                    _countryTable = Country_Factory.GetAll(null);
+                    _Db.Add(_countryTable);
+                    _Db.AddDependency(_NeststkTable, "CNT_ID", _countryTable, "CNT_ID", "gpg");
                 }
-                if (gov)
+                if (_FabjobTableSaved)
                 {
                     // Only MEFs with at least one non-blank job name contribute, but every entity
                     // of such a MEF is taken; the set removes duplicate project and job pairs.
-                    var jobKeys = gqh.Args.MefList
+                    var jobKeys = _param.Args.MefList
                         .Where(mefEnt => mefEnt.Entities.Any(prjEnt => !string.IsNullOrWhiteSpace(prjEnt.JobName)))
                         .SelectMany(mefEnt => mefEnt.Entities.Select(prjEnt => new TabGenericStringString(prjEnt.ProjectName, prjEnt.JobName)));
                     var tabGenericStringStrings = new HashSet<TabGenericStringString>(jobKeys);
-                    gpc = Job_Factory.GetByComNamesAndJobNames(tabGenericStringStrings);
-                    goo.Add(gpc);
+                    _Job = Job_Factory.GetByComNamesAndJobNames(tabGenericStringStrings);
+                    _Db.Add(_Job);
                 }
             }
             // Listeners are told once the schema is complete.
-            if (gqi != null)
+            if (AfterInitialization != null)
             {
-                gqi(this, new EventArgs());
+                AfterInitialization(this, new EventArgs());
             }
         }
         private void OnFabjobRowInsertedInDatabase(object sender, SPRowInsertInDatabaseEventArgs e)
@@ -187,7 +187,7 @@ namespace Jalvavel.Processes.Plm.Nesting
             var fabjob_Row = e.Row as Fabjob_Row;
             if (fabjob_Row != null)
             {
-                goo.dbcExecAfterLastTable.Add(Fabjob_Factory.GetCommandUpdateNestdetForMef(fabjob_Row.MEF_ID.ToInt32(), CurrentCompany.ID, -1));
+                _Db.dbcExecAfterLastTable.Add(Fabjob_Factory.GetCommandUpdateNestdetForMef(fabjob_Row.MEF_ID.ToInt32(), CurrentCompany.ID, -1));
             }
         }
         private int grf()
@@ -206,15 +206,15 @@ namespace Jalvavel.Processes.Plm.Nesting
             // CPT_NES, except for mixed nestings, which get no number.
             if (nestingNumber.ToInt32(0) <= 0)
             {
-                if (nestingType != NestingType.Mixed)
+                if (nestingType != NestingType.Provisoire)
                 {
                     nestingNumber = Param_Factory.UpdateCompteurParam(CurrentCompany.ID, "CPT_NES");
                 }
             }
-            var nesting_Row = new Nesting_Row((System.Data.DataTable)goz.GetTable());
+            var nesting_Row = new Nesting_Row((System.Data.DataTable)_tableNesting.GetTable());
             nesting_Row.MEF_ID = fabjobRow.MEF_ID;
             // Mixed nestings are stored with a null NES_BON whatever number was passed.
-            nesting_Row.NES_BON = nestingType == NestingType.Mixed ? System.DBNull.Value : nestingNumber;
+            nesting_Row.NES_BON = nestingType == NestingType.Provisoire ? System.DBNull.Value : nestingNumber;
             nesting_Row.NES_TYP = (int)nestingType;
             // Every new nesting starts in status 40.
             nesting_Row.NES_STA = 40;
@@ -222,7 +222,7 @@ namespace Jalvavel.Processes.Plm.Nesting
             nesting_Row.USR_IDM = userId;
             // The row is only added to the in-memory table; it reaches the database when goo is
             // saved.
-            goz.NewRow(nesting_Row);
+            _tableNesting.NewRow(nesting_Row);
             return nesting_Row;
         }
         #endregion

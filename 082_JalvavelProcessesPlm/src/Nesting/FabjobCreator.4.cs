@@ -37,7 +37,7 @@ namespace Jalvavel.Processes.Plm.Nesting
             var fabjobId = fabjobRow.MEF_ID.ToInt32(0);
 
             // Validation inversée des assemblages et des items si on ne crée pas de psr et de dep pour les items
-            if (!gqh.Args.CreateMefEntities)
+            if (!_param.Args.CreateMefEntities)
             {
                 // When no extra entities are created, each list stands in for the other if it is
                 // null, so both loops below run over the same items.
@@ -74,7 +74,7 @@ namespace Jalvavel.Processes.Plm.Nesting
                             // Names are cut to 31 characters before lookup, so two names sharing
                             // their first 31 characters resolve to the same project, part,
                             // assembly or drawing.
-                            var projectRow = gpl.FindPrimaryKey(item.ProjectName.Left(31));
+                            var projectRow = _projectTable.FindPrimaryKey(item.ProjectName.Left(31));
                             if (projectRow != null)
                             {
                                 projectId = projectRow.COM_ID.ToInt32(0);
@@ -83,17 +83,17 @@ namespace Jalvavel.Processes.Plm.Nesting
                             }
                             else
                             {
-                                Add(new FabjobCreatorException(item.ProjectName, TradWord(801), true));
+                                HandleException(new FabjobCreatorException(item.ProjectName, Traduction.TradWord(801), true));
                                 // A missing project is recorded and only this item is skipped; the
                                 // rest of the list is still processed.
                                 continue;
                             }
 
                             // Création de la pièce ou recherche de la pièce existante
-                            var partRow = GetPartRow(projectId, item.PartName.Left(31));
+                            var partRow = FindPart(projectId, item.PartName.Left(31));
                             if (partRow == null)
                             {
-                                Add(new FabjobCreatorException(item.PartName, TradWord(782), true));
+                                HandleException(new FabjobCreatorException(item.PartName, Traduction.TradWord(782), true));
                                 // on continue la boucle
                                 continue;
                             }
@@ -107,11 +107,11 @@ namespace Jalvavel.Processes.Plm.Nesting
                             {
                                 // An explicit assembly name wins; without one, the assembly is
                                 // looked up from the part.
-                                item.AssemblyId = GetAssemblyRow(projectId, item.AssemblyName.Left(31));
+                                item.AssemblyId = FindAssemblyId(projectId, item.AssemblyName.Left(31));
                             }
                             else
                             {
-                                item.AssemblyId = GetAssemblyRecord(projectId, item.PartId);
+                                item.AssemblyId = FindKeyAssemblyId(projectId, item.PartId);
                             }
 
                             if (!string.IsNullOrWhiteSpace(item.DrawingName))
@@ -119,15 +119,15 @@ namespace Jalvavel.Processes.Plm.Nesting
                                 // The drawing lookup tries the name, then the description, then
                                 // falls back to the drawing of the assembly found above, so the
                                 // assembly must be resolved first.
-                                item.DrawingId = GetDrawingRow(projectId, item.DrawingName.Left(31));
+                                item.DrawingId = FindDrawingId(projectId, item.DrawingName.Left(31));
                             }
                             else if (!string.IsNullOrWhiteSpace(item.DrawingDescription))
                             {
-                                item.DrawingId = GetDrawingRow(projectId, null, item.DrawingDescription);
+                                item.DrawingId = FindDrawingId(projectId, null, item.DrawingDescription);
                             }
                             else
                             {
-                                item.DrawingId = GetDrawingRecord(projectId, item.AssemblyId);
+                                item.DrawingId = FindKeyDrawingId(projectId, item.AssemblyId);
                             }
 
                             if (!string.IsNullOrWhiteSpace(item.JobName))
@@ -136,9 +136,9 @@ namespace Jalvavel.Processes.Plm.Nesting
                                 // Job, lan and phase are filled only when a job name is given;
                                 // otherwise JobId keeps its earlier value and is written as NULL
                                 // below when it is not positive.
-                                item.JobId = GetJobRow(projectId, item.JobName, item.PhaseName,
+                                item.JobId = FindJobId(projectId, item.JobName, item.PhaseName,
                                     out phaseId);
-                                item.LanId = GetLanRow(projectId, item);
+                                item.LanId = FindJobDetLanId(projectId, item);
                                 item.PhaseId = phaseId;
                             }
 
@@ -146,12 +146,12 @@ namespace Jalvavel.Processes.Plm.Nesting
                             // item may already have JobId, LanId and PhaseId set.
                             if (item.AssemblyId <= 0)
                             {
-                                Add(new FabjobCreatorException(item.AssemblyName, TradWord(782), true));
+                                HandleException(new FabjobCreatorException(item.AssemblyName, Traduction.TradWord(782), true));
                                 continue;
                             }
                             if (item.DrawingId <= 0)
                             {
-                                Add(new FabjobCreatorException(item.DrawingName, TradWord(620), true));
+                                HandleException(new FabjobCreatorException(item.DrawingName, Traduction.TradWord(620), true));
                                 continue;
                             }
 
@@ -169,7 +169,7 @@ namespace Jalvavel.Processes.Plm.Nesting
                                 var filterLine = string.Format(Param.cWhereFabdetByIds, fabjobId,
                                     item.DrawingId, item.AssemblyId, item.PartId, item.JobId);
 
-                                var fabdetRowArray = goy.Select(filterLine);
+                                var fabdetRowArray = _Fabdet.Select(filterLine);
 
                                 if (fabdetRowArray.Length != 0)
                                 {
@@ -187,7 +187,7 @@ namespace Jalvavel.Processes.Plm.Nesting
 
                             if (fabdetRow == null)
                             {
-                                fabdetRow = new Fabdet_Row(goy.GetTable());
+                                fabdetRow = new Fabdet_Row(_Fabdet.GetTable());
                                 {
                                     fabdetRow.DWG_ID = item.DrawingId;
                                     fabdetRow.PCE_ID = item.PartId;
@@ -199,7 +199,7 @@ namespace Jalvavel.Processes.Plm.Nesting
                                     fabdetRow.LMF_QTY = quantity;
                                     // Comments are cut to the column length read from the table,
                                     // so longer text is silently truncated.
-                                    fabdetRow.LMF_CMT = item.Comment1.SetStringCam().Left(goy.GetMaxLength("LMF_CMT"));
+                                    fabdetRow.LMF_CMT = StringFunctions.SetStringCam(item.Comment1).Left(_Fabdet.GetMaxLength("LMF_CMT"));
                                     var comments = item.JobComment;
                                     // The job comment takes precedence; the second comment is used
                                     // only when the job comment is blank.
@@ -212,7 +212,7 @@ namespace Jalvavel.Processes.Plm.Nesting
                                         // Recherche du client pour remplacer [%CLIENT] si existe dans le commentaire
                                         SearchCustomerInJobComment(item);
                                     }
-                                    fabdetRow.LMF_CMT2 = comments.SetStringCam().Left(goy.GetMaxLength("LMF_CMT2"));
+                                    fabdetRow.LMF_CMT2 = StringFunctions.SetStringCam(comments).Left(_Fabdet.GetMaxLength("LMF_CMT2"));
                                     if (item.DeliveryDate != null)
                                     {
                                         fabdetRow.LMF_DAT_DLV = item.DeliveryDate.Value;
@@ -236,7 +236,7 @@ namespace Jalvavel.Processes.Plm.Nesting
                                         }
                                     }
 
-                                    goy.NewRow(fabdetRow);
+                                    _Fabdet.NewRow(fabdetRow);
                                 }
                             }
                             else
@@ -271,7 +271,7 @@ namespace Jalvavel.Processes.Plm.Nesting
                                 if (listItem == null || listItem.Count == 0)
                                 {
                                     // Lors de la validation des sous assemblages qui désassemble les composants avec vue pièce, on ne renseigne pas le nestdet_row
-                                    var nestdet_Row = NestdetRow(fabjobId, item, partRow, userId, nestingRow, nestBarRow);
+                                    var nestdet_Row = CreateNestdetRow(fabjobId, item, partRow, userId, nestingRow, nestBarRow);
                                     nestdet_RowList.Add(nestdet_Row);
                                 }
                             }
@@ -292,7 +292,7 @@ namespace Jalvavel.Processes.Plm.Nesting
                         {
                             var projectId = -1;
 
-                            var projectRow = gpl.FindPrimaryKey(item.ProjectName.Left(31));
+                            var projectRow = _projectTable.FindPrimaryKey(item.ProjectName.Left(31));
                             if (projectRow != null)
                             {
                                 projectId = projectRow.COM_ID.ToInt32(0);
@@ -300,15 +300,15 @@ namespace Jalvavel.Processes.Plm.Nesting
                             }
                             else
                             {
-                                Add(new FabjobCreatorException(item.ProjectName, TradWord(801), true));
+                                HandleException(new FabjobCreatorException(item.ProjectName, Traduction.TradWord(801), true));
                                 continue;
                             }
 
                             // Création de la pièce ou recherche de la pièce existante
-                            var partRow = GetPartRow(projectId, item.PartName.Left(31));
+                            var partRow = FindPart(projectId, item.PartName.Left(31));
                             if (partRow == null)
                             {
-                                Add(new FabjobCreatorException(item.PartName, TradWord(782), true));
+                                HandleException(new FabjobCreatorException(item.PartName, Traduction.TradWord(782), true));
                                 // on continue la boucle
                                 continue;
                             }
@@ -320,27 +320,27 @@ namespace Jalvavel.Processes.Plm.Nesting
                             {
                                 // Unlike the first loop, there are no fallbacks or checks here: a
                                 // blank or unknown drawing or assembly leaves the id as it was.
-                                item.DrawingId = GetDrawingRow(projectId, item.DrawingName.Left(31));
+                                item.DrawingId = FindDrawingId(projectId, item.DrawingName.Left(31));
                             }
 
                             if (!string.IsNullOrWhiteSpace(item.AssemblyName))
                             {
-                                item.AssemblyId = GetAssemblyRow(projectId, item.AssemblyName.Left(31)
+                                item.AssemblyId = FindAssemblyId(projectId, item.AssemblyName.Left(31)
                                 );
                             }
 
                             if (!string.IsNullOrWhiteSpace(item.JobName))
                             {
                                 var phaseId = -1;
-                                item.JobId = GetJobRow(projectId, item.JobName, item.PhaseName,
+                                item.JobId = FindJobId(projectId, item.JobName, item.PhaseName,
                                     out phaseId);
-                                item.LanId = GetLanRow(projectId, item);
+                                item.LanId = FindJobDetLanId(projectId, item);
                                 item.PhaseId = phaseId;
                             }
 
                             SubFilerPath(item);
 
-                            var nestdet_Row = NestdetRow(fabjobId, item, partRow, userId, nestingRow, nestBarRow);
+                            var nestdet_Row = CreateNestdetRow(fabjobId, item, partRow, userId, nestingRow, nestBarRow);
 
                             // A null nesting line stops the whole run and returns only the lines
                             // built so far, and the items after it are neither counted nor
@@ -355,7 +355,7 @@ namespace Jalvavel.Processes.Plm.Nesting
                             if (nestBarRow != null)
                             {
                                 var nestItem_Row = new NestItem_Row(
-                                    gpe.GetTable());
+                                    _nestItemTable.GetTable());
                                 {
                                     // Item order starts at 1 and increases only for items actually
                                     // added to a bar.
@@ -371,7 +371,7 @@ namespace Jalvavel.Processes.Plm.Nesting
                                     // Any flange other than Bottom requests a web split; a bottom
                                     // item still splits when the bar profile is I-shaped and the
                                     // part profile is T-shaped.
-                                    isCncWebSplit = item.Flange != Flange.Bottom;
+                                    isCncWebSplit = item.Flange != Flange.Inf;
 
                                     if (!isCncWebSplit)
                                     {
@@ -381,7 +381,7 @@ namespace Jalvavel.Processes.Plm.Nesting
                                             {
                                                 if (profile_Row.IsI())
                                                 {
-                                                    var emp = GetProfileById(partRow.PRF_ID.ToInt32(0));
+                                                    var emp = grs(partRow.PRF_ID.ToInt32(0));
                                                     if (emp != null)
                                                     {
                                                         if (emp.IsT())
@@ -409,7 +409,7 @@ namespace Jalvavel.Processes.Plm.Nesting
                                             // The flange is stored and the bar is marked VeloMini
                                             // only when this width setting supports T splitting or
                                             // haunch nesting.
-                                            if (lie.GetCncSplitT(tmpSplit) > 0 || lie.GetCncNestingHaunch(tmpSplit) > 0)
+                                            if (WsParamGetter.GetCncSplitT(tmpSplit) > 0 || WsParamGetter.GetCncNestingHaunch(tmpSplit) > 0)
                                             {
                                                 nestItem_Row.ITM_SUP = (int)item.Flange;
                                                 if (nestBarRow.BAR_STATE.ToEnumType<BarState>(0) != BarState.VeloMini)
@@ -422,9 +422,9 @@ namespace Jalvavel.Processes.Plm.Nesting
                                                 // Only NoFlange items on an unsupported setting are
                                                 // reported as critical; other flanges pass without
                                                 // the split.
-                                                if (item.Flange == Flange.NoFlange)
+                                                if (item.Flange == Flange.None)
                                                 {
-                                                    Add(new FabjobCreatorException(item.ToString(), TradWord(783) + "\nPlease call the development if your sa configuration is set like you want for this case.", false) { Critical = true });
+                                                    HandleException(new FabjobCreatorException(item.ToString(), Traduction.TradWord(783) + "\nPlease call the development if your sa configuration is set like you want for this case.", false) { Critical = true });
                                                 }
                                             }
                                         }
@@ -442,7 +442,7 @@ namespace Jalvavel.Processes.Plm.Nesting
                                             }
                                         }
                                     }
-                                    gpe.NewRow(nestItem_Row);
+                                    _nestItemTable.NewRow(nestItem_Row);
                                 }
                             }
 
@@ -452,11 +452,11 @@ namespace Jalvavel.Processes.Plm.Nesting
                                 // when a row already exists, later items with different gaps do
                                 // not change it.
                                 var width_Id = nestdet_Row.WS_ID.ToInt32(0);
-                                var Nestwspart_Row = gpi.FindPrimaryKey(nestingRow.NES_ID, width_Id,
+                                var Nestwspart_Row = _NestwsPartTable.FindPrimaryKey(nestingRow.NES_ID, width_Id,
                                     item.PartId);
                                 if (Nestwspart_Row == null)
                                 {
-                                    Nestwspart_Row = new Nestwspart_Row(gpi.GetTable());
+                                    Nestwspart_Row = new Nestwspart_Row(_NestwsPartTable.GetTable());
                                     Nestwspart_Row.PCE_ID = item.PartId;
                                     Nestwspart_Row.NWP_ECH = item.EdgeGaps.Top;
                                     Nestwspart_Row.NWP_ECG = item.EdgeGaps.Left;
@@ -465,18 +465,18 @@ namespace Jalvavel.Processes.Plm.Nesting
                                     Nestwspart_Row.WS_ID = width_Id;
                                     Nestwspart_Row.NES_ID = nestingRow.NES_ID;
                                     Nestwspart_Row.NWP_ECA = (byte)0;
-                                    gpi.NewRow(Nestwspart_Row);
+                                    _NestwsPartTable.NewRow(Nestwspart_Row);
                                 }
                             }
                         }
 
                         // The counter and callback run for every item, including ones skipped by
                         // continue only before them; skipped items never reach this point.
-                        gqg++;
+                        _tmpcounter++;
 
-                        if (gqk != null)
+                        if (AfterProjectEntityCreated != null)
                         {
-                            gqk(this, item);
+                            AfterProjectEntityCreated(this, item);
                         }
                     }
                 }

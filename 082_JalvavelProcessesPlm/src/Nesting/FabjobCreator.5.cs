@@ -48,7 +48,7 @@ namespace Jalvavel.Processes.Plm.Nesting
             }
 
             Nestdet_Row nestdetRow = null;
-            Nestdet_Row[] nestdetRows = gpd.Select(query);
+            Nestdet_Row[] nestdetRows = _NestdetTable.Select(query);
             if (nestdetRows.Length > 0)
             {
                 nestdetRow = nestdetRows[0] as Nestdet_Row;
@@ -85,10 +85,10 @@ namespace Jalvavel.Processes.Plm.Nesting
                 {
                     // A workstation written on the entity takes priority over the group and bar
                     // lookup, and no secondary workstation is set in that case.
-                    wsId = CalculateWorkstationFromStockText(obj.Workstation, part);
+                    wsId = getWorkstationId(obj.Workstation, part);
                 }
 
-                nestdetRow = new Nestdet_Row(gpd.GetTable())
+                nestdetRow = new Nestdet_Row(_NestdetTable.GetTable())
                 { 
                     NES_ID = nestRow.NES_ID,
                     WS_ID = wsId == -1 ? DBNull.Value : (object) wsId
@@ -132,13 +132,13 @@ namespace Jalvavel.Processes.Plm.Nesting
                 nestdetRow.USR_IDC = userId;
                 nestdetRow.USR_IDM = userId;
 
-                gpd.NewRow(nestdetRow);
+                _NestdetTable.NewRow(nestdetRow);
 
-                if (this.gpm != null)
+                if (this._profileTable != null)
                 {
                     if (part != null)
                     {
-                        var prof = gpm.FindById(part.PRF_ID.ToInt32());
+                        var prof = _profileTable.FindById(part.PRF_ID.ToInt32());
                         if (prof != null)
                         {
                             // Profile-category rows get no GUID.
@@ -150,19 +150,19 @@ namespace Jalvavel.Processes.Plm.Nesting
                     }
                 }
             }
-            else if (!gqh.Args.IsPniDDXImport)
+            else if (!_param.Args.IsPniDDXImport)
             {
                 // Quantities merge into an existing row unless pre-assemblage is on; with it on,
                 // they merge only for parts outside sub-assemblies whose assembly has no other
                 // detail row.
-                if ((!ValvoNia.Base.Param.bPreAssemblage) || (!obj.IsSubAssembly && !gpd.Any(p => p != nestdetRow && p.ASS_ID.ToInt32() == nestdetRow.ASS_ID.ToInt32())))
+                if ((!ValvoNia.Base.Param.bPreAssemblage) || (!obj.IsSubAssembly && !_NestdetTable.Any(p => p != nestdetRow && p.ASS_ID.ToInt32() == nestdetRow.ASS_ID.ToInt32())))
                 {
                     int fcpQty = 0;
                     // Verified rows are matched on a USR_DTI range running from the drawing id
                     // (exclusive) to the assembly id (inclusive), falling back to the entity's ids
                     // when the row has none.
                     string query2 = $"NES_ID = {number} AND USR_DTI > {(nestdetRow.DWG_ID.ToInt32() > 0 ? nestdetRow.DWG_ID.ToInt32() : obj.DrawingId)} AND USR_DTI <= {(nestdetRow.ASS_ID.ToInt32() > 0 ? nestdetRow.ASS_ID.ToInt32() : obj.AssemblyId)} AND PCE_ID = {obj.PartId}";
-                    Fabdet_Row[] fcprows = goy.Select(query2);
+                    Fabdet_Row[] fcprows = _Fabdet.Select(query2);
                     if (fcprows.Length > 0)
                     {
                         fcpQty = fcprows.Sum(fd => fd.LMF_QTY.ToInt32());
@@ -222,11 +222,11 @@ namespace Jalvavel.Processes.Plm.Nesting
                 int grpId = part.GRP_ID.ToInt32(-1);
 
                 // The group table is loaded on first need and kept for later calls.
-                if (gps == null)
+                if (_groupTable == null)
                 {
-                    gps = GrpFab_Factory.GetForCompany(ValvoNia.Base.CurrentCompany.ID);
+                    _groupTable = GrpFab_Factory.GetForCompany(ValvoNia.Base.CurrentCompany.ID);
                 }
-                var groupFabRow = gps.FindPrimaryKey(grpId);
+                var groupFabRow = _groupTable.FindPrimaryKey(grpId);
                 if (groupFabRow != null && groupFabRow.WS_ID.ToInt32() == wsId && !groupFabRow.WS_ID_SEC.IsNullOrDbNull())
                 {
                     wsIdSec = groupFabRow.WS_ID_SEC.ToInt32();
@@ -240,12 +240,12 @@ namespace Jalvavel.Processes.Plm.Nesting
             int wsGrpId = part.GRP_ID.ToInt32(-1);
             if (wsGrpId != -1)
             {
-                if (gps == null)
+                if (_groupTable == null)
                 {
-                    gps = GrpFab_Factory.GetForCompany(ValvoNia.Base.CurrentCompany.ID);
+                    _groupTable = GrpFab_Factory.GetForCompany(ValvoNia.Base.CurrentCompany.ID);
                 }
 
-                var groupFabRow = gps.FindPrimaryKey(wsGrpId);
+                var groupFabRow = _groupTable.FindPrimaryKey(wsGrpId);
 
                 if (groupFabRow != null)
                 {
@@ -255,7 +255,7 @@ namespace Jalvavel.Processes.Plm.Nesting
                     {
                         if (part.PCE_DORREVIK.ToInt32() == 1)
                         {
-                            workstation = GetNotchToolWorkstation(wsGrpId);
+                            workstation = FindWorkstationId(wsGrpId);
                             return;
                         }
                     }
@@ -278,10 +278,10 @@ namespace Jalvavel.Processes.Plm.Nesting
         {
             // Errors are collected rather than thrown; only the first of each distinct message is
             // kept, so repeated failures are reported once.
-            if (gqf == null) { gqf = new List<Exception>(); }
-            if (gqf.Find(ex => ex.Message == e.Message) == null)
+            if (_allSidePartList == null) { _allSidePartList = new List<Exception>(); }
+            if (_allSidePartList.Find(ex => ex.Message == e.Message) == null)
             {
-                gqf.Add(e);
+                _allSidePartList.Add(e);
             }
         }
 
@@ -292,7 +292,7 @@ namespace Jalvavel.Processes.Plm.Nesting
         private Dictionary<NestingType, List<StockBarEntity>> CreateStockBarDictionary(List<StockBarEntity> stockBars)
         {
             // Each stock bar lands in exactly one list; bars that cannot be classified or are not
-            // allowed go under NestingType.Nothing instead of being dropped.
+            // allowed go under NestingType.None instead of being dropped.
             Dictionary<NestingType, List<StockBarEntity>> dic = new Dictionary<NestingType, List<StockBarEntity>>();
 
             foreach (var stock in stockBars)
@@ -301,10 +301,10 @@ namespace Jalvavel.Processes.Plm.Nesting
 
                 try
                 {
-                    stockType = NestingType.Profile;
+                    stockType = NestingType.Barre;
                     // The first lookup is made with the second argument true, the retry after
                     // merging names with false.
-                    Profile_Row profRow = GetProfileRow(stock.ProfileNames, true);
+                    Profile_Row profRow = gru(stock.ProfileNames, true);
 
 
                     if (profRow == null)
@@ -312,7 +312,7 @@ namespace Jalvavel.Processes.Plm.Nesting
                         // When no profile matches, names of any MEF bar sharing a name are merged
                         // into the stock's own list, which changes the stock entity itself, and
                         // the lookup is retried.
-                        foreach (var mef in gqh.Args.MefList)
+                        foreach (var mef in _param.Args.MefList)
                         {
                             foreach(var bar in mef.Bars)
                             {
@@ -323,7 +323,7 @@ namespace Jalvavel.Processes.Plm.Nesting
                                         if (!stock.ProfileNames.Contains(n))
                                             stock.ProfileNames.Add(n);
                                     }
-                                    profRow = GetProfileRow(stock.ProfileNames, false);
+                                    profRow = gru(stock.ProfileNames, false);
                                     if (profRow != null)                                    
                                         break;                                    
                                 }
@@ -350,17 +350,17 @@ namespace Jalvavel.Processes.Plm.Nesting
                             break;
                     }
 
-                    if (allProfiles && gqh.Args.CanCreateBeamNesting)
+                    if (allProfiles && _param.Args.CanCreateBeamNesting)
                     {
-                        stockType = NestingType.Profile;
+                        stockType = NestingType.Barre;
                     }
-                    else if (!allProfiles && gqh.Args.CanCreatePlateNesting)
+                    else if (!allProfiles && _param.Args.CanCreatePlateNesting)
                     {
                         stockType = NestingType.Plate;
                     }
                     else
                     {
-                        stockType = NestingType.Nothing;
+                        stockType = NestingType.None;
                     }
 
                 }
@@ -369,7 +369,7 @@ namespace Jalvavel.Processes.Plm.Nesting
                     // Any failure, including an unknown profile, is collected and the bar is
                     // classified as Nothing so the rest of the list is still processed.
                     HandleException(e);
-                    stockType = NestingType.Nothing;
+                    stockType = NestingType.None;
                 }
 
                 List<StockBarEntity> stockList = null;

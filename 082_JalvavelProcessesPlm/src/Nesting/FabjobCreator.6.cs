@@ -37,7 +37,7 @@ namespace Jalvavel.Processes.Plm.Nesting
                 List<BarEntity> group;
                 try
                 {
-                    nestingType = NestingType.BeamFile;
+                    nestingType = NestingType.Barre;
                     // Tries each candidate profile name of the stock bar, returning null rather
                     // than throwing so the part-based fallback below can run.
                     var profileRow = gru(((StockBarEntity) bar).ProfileNames, true);
@@ -47,13 +47,13 @@ namespace Jalvavel.Processes.Plm.Nesting
                         // throws on a bar with no entities, which the catch turns into
                         // NestingType.None.
                         var firstBarPartEntity = bar.Entities.First();
-                        firstProjectEntity = mef.Entities.Find(entity => entity.Name == firstBarPartEntity.PartName);
+                        firstProjectEntity = mef.Entities.Find(entity => entity.PartName == firstBarPartEntity.PartName);
                         if (firstProjectEntity == null)
                         {
                             throw new FabjobCreatorException(firstBarPartEntity.ToString(), nameof(FabjobCreator) + ": first Part not found", true);
                         }
 
-                        var partRow = gqt(firstProjectEntity.ProjectId, firstProjectEntity.PartName);
+                        var partRow = FindPart(firstProjectEntity.ProjectId, firstProjectEntity.PartName);
                         if (partRow != null)
                         {
                             // A missing or non-numeric PRF_ID becomes 0, and grs throws when no
@@ -75,13 +75,13 @@ namespace Jalvavel.Processes.Plm.Nesting
                     // The category decides the kind, but the job flags can still veto it: a beam
                     // when beam nesting is disabled, or a plate when plate nesting is disabled,
                     // falls to None rather than switching to the other kind.
-                    if (hasCategoryR == false && gqh.Args.CanCreateBeamNesting)
+                    if (hasCategoryR == false && _param.Args.CanCreateBeamNesting)
                     {
-                        nestingType = NestingType.BeamFile;
+                        nestingType = NestingType.Barre;
                     }
-                    else if (hasCategoryR && gqh.Args.CanCreatePlateNesting)
+                    else if (hasCategoryR && _param.Args.CanCreatePlateNesting)
                     {
-                        nestingType = NestingType.MefSheet;
+                        nestingType = NestingType.Tole;
                     }
                     else
                     {
@@ -90,7 +90,7 @@ namespace Jalvavel.Processes.Plm.Nesting
                 }
                 catch (Exception ex)
                 {
-                    grl(ex);
+                    HandleException(ex);
                     nestingType = NestingType.None;
                 }
 
@@ -127,9 +127,9 @@ namespace Jalvavel.Processes.Plm.Nesting
                 List<ProjectEntity> group;
                 try
                 {
-                    nestingType = NestingType.BeamFile;
+                    nestingType = NestingType.Barre;
                     int companyId;
-                    projectRow = gpl.FindPrimaryKey(entity.ProjectName);
+                    projectRow = _projectTable.FindPrimaryKey(entity.ProjectName);
                     if (projectRow != null)
                     {
                         // A missing or non-numeric COM_ID becomes 0, and that value is then used
@@ -141,7 +141,7 @@ namespace Jalvavel.Processes.Plm.Nesting
                         throw new FabjobCreatorException(entity.ProjectName, nameof(FabjobCreator) + ": Project not found", true);
                     }
 
-                    var partRow = gqt(companyId, entity.PartName);
+                    var partRow = FindPart(companyId, entity.PartName);
                     if (partRow == null)
                     {
                         throw new FabjobCreatorException(entity.PartName, nameof(FabjobCreator) + ": Part not found", true);
@@ -150,13 +150,13 @@ namespace Jalvavel.Processes.Plm.Nesting
                     // -1 as the default id makes an unparsable PRF_ID fail in grs with a Profile
                     // not found error, which the catch logs.
                     var hasCategoryR = grs(partRow.PRF_ID.ToInt32(-1)).PRF_CAT.ToString()[0] == 'R';
-                    if (hasCategoryR == false && gqh.Args.CanCreateBeamNesting)
+                    if (hasCategoryR == false && _param.Args.CanCreateBeamNesting)
                     {
-                        nestingType = NestingType.BeamFile;
+                        nestingType = NestingType.Barre;
                     }
-                    else if (hasCategoryR && gqh.Args.CanCreatePlateNesting)
+                    else if (hasCategoryR && _param.Args.CanCreatePlateNesting)
                     {
-                        nestingType = NestingType.MefSheet;
+                        nestingType = NestingType.Tole;
                     }
                     else
                     {
@@ -165,7 +165,7 @@ namespace Jalvavel.Processes.Plm.Nesting
                 }
                 catch (Exception ex)
                 {
-                    grl(ex);
+                    HandleException(ex);
                     nestingType = NestingType.None;
                 }
 
@@ -195,7 +195,7 @@ namespace Jalvavel.Processes.Plm.Nesting
             System.Data.DataRow[] rows = null;
             if (string.IsNullOrWhiteSpace(treatmentName) == false)
             {
-                rows = lib.SelectDataRows(string.Format("TRE_NAM = {0}", StringFunctions.StringToRowFilter(treatmentName)));
+                rows = TreatmentTable.SelectDataRows(string.Format("TRE_NAM = {0}", StringFunctions.StringToRowFilter(treatmentName)));
                 if (rows.Length == 1)
                 {
                     return rows[0].ToSpRow<Treatment_Row>();
@@ -216,7 +216,7 @@ namespace Jalvavel.Processes.Plm.Nesting
             System.Data.DataRow[] rows = null;
             if (string.IsNullOrWhiteSpace(paintingName) == false)
             {
-                rows = lic.SelectDataRows(string.Format("PAI_NAM = {0}", StringFunctions.StringToRowFilter(paintingName)));
+                rows = PaintingTable.SelectDataRows(string.Format("PAI_NAM = {0}", StringFunctions.StringToRowFilter(paintingName)));
                 if (rows.Length == 1)
                 {
                     return rows[0].ToSpRow<Painting_Row>();
@@ -230,7 +230,7 @@ namespace Jalvavel.Processes.Plm.Nesting
 
         private Profile_Row grs(int profileId)
         {
-            var profileRow = lia.FindById(profileId);
+            var profileRow = ProfileTable.FindById(profileId);
             if (profileRow != null)
             {
                 return profileRow;
@@ -259,7 +259,7 @@ namespace Jalvavel.Processes.Plm.Nesting
             {
                 foreach (var profileName in profileNames)
                 {
-                    rows = lia.SelectDataRows(string.Format("PRF_NAM = {0}", StringFunctions.StringToRowFilter(profileName)));
+                    rows = ProfileTable.SelectDataRows(string.Format("PRF_NAM = {0}", StringFunctions.StringToRowFilter(profileName)));
                     if (rows.Length == 1)
                     {
                         profileRow = rows[0].ToSpRow<Profile_Row>();
@@ -303,25 +303,25 @@ namespace Jalvavel.Processes.Plm.Nesting
         /// </summary>
         private void grw()
         {
-            var materials = gqh.Args.GetAllMaterialsUsed();
+            var materials = _param.Args.GetAllMaterialsUsed();
             var materialAdded = false;
-            var materialTable = lhz;
+            var _materialTable = MaterialTables;
             // Keys the table on MAT_NAM, the column the lookups in grx filter on.
-            materialTable.SetPrimaryKey("MAT_NAM");
+            _materialTable.SetPrimaryKey("MAT_NAM");
             if (materials != null)
             {
                 foreach (var materialName in materials)
                 {
                     if (grx(materialName, false) == null)
                     {
-                        var materialRow = new Material_Row(materialTable.GetTable());
+                        var materialRow = new Material_Row(_materialTable.GetTable());
                         // The name is stored in its row-filter form, so later filtered lookups
                         // compare against this escaped text, not the raw name.
                         materialRow.MAT_NAM = StringFunctions.StringToRowFilter(materialName);
                         materialRow.MAT_DES = StringFunctions.StringToRowFilter(materialName);
                         // Default density for an unknown material, a typical steel value in g/cm³.
                         materialRow.MAT_DENS = 7.85;
-                        materialTable.NewRow(materialRow);
+                        _materialTable.NewRow(materialRow);
                         materialAdded = true;
                     }
                 }
@@ -333,16 +333,16 @@ namespace Jalvavel.Processes.Plm.Nesting
                 {
                     // A failed save is swallowed, so the job continues without the new materials
                     // being persisted.
-                    materialTable.FactorySave();
+                    _materialTable.FactorySave();
                 }
                 catch
                 {
-                    this.gpn = null;
+                    this._materialTable = null;
                 }
             }
 
             // gpn is reset on every path, whether or not anything was added or saved.
-            this.gpn = null;
+            this._materialTable = null;
         }
 
         /// <summary>
@@ -354,7 +354,7 @@ namespace Jalvavel.Processes.Plm.Nesting
             System.Data.DataRow[] rows = null;
             if (string.IsNullOrWhiteSpace(materialName) == false)
             {
-                rows = lhz.SelectDataRows(string.Format("MAT_NAM = {0}", StringFunctions.StringToRowFilter(materialName)));
+                rows = MaterialTables.SelectDataRows(string.Format("MAT_NAM = {0}", StringFunctions.StringToRowFilter(materialName)));
                 if (rows.Length == 1)
                 {
                     return rows[0].ToSpRow<Material_Row>();
@@ -373,7 +373,7 @@ namespace Jalvavel.Processes.Plm.Nesting
 
         private Ws_Row gry(string wsName)
         {
-            var wsRow = this.gpr.FindPrimaryKey(wsName);
+            var wsRow = this._wsTable.FindPrimaryKey(wsName);
             if (wsRow != null)
             {
                 return wsRow;

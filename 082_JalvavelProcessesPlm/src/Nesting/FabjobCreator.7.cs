@@ -36,12 +36,12 @@ namespace Jalvavel.Processes.Plm.Nesting
             Profile_Row profileRow, object quantity, object quantityUsed)
         {
             var neststkRow = (Neststk_Row)null;
-            if (gpg.Count <= 0)
+            if (_NeststkTable.Count <= 0)
                 return neststkRow;
             // A negative Id means the bar has no stock row yet, so only the general search is
             // used.
             if (barEntity.Id >= 0)
-                neststkRow = gpg
+                neststkRow = _NeststkTable
                     .FirstOrDefault(r => (int)r.NST_ID == barEntity.Id);
             if (neststkRow == null)
             {
@@ -63,7 +63,7 @@ namespace Jalvavel.Processes.Plm.Nesting
                     filter += " AND NST_LOC = " + StringFunctions.StringToRowFilter(barEntity.Location).SingleQuotes();
                 if (!string.IsNullOrWhiteSpace(barEntity.Warehouse))
                     filter += " AND NST_STR = " + StringFunctions.StringToRowFilter(barEntity.Warehouse).SingleQuotes();
-                var dataRows = gpg.SelectDataRows(filter);
+                var dataRows = _NeststkTable.SelectDataRows(filter);
                 if (dataRows.Length != 0)
                 {
                     // When several rows match, the first one is taken.
@@ -77,9 +77,9 @@ namespace Jalvavel.Processes.Plm.Nesting
         private void AddBarScrapOffcut(BarScrap barScrap, NestBar_Row nestBarRow, 
             Nesting_Row nestingRow, Neststk_Row neststkRow)
         {
-            var materialCodMatRow = LookForMaterialCod_Mat(neststkRow.MAT_ID.ToInt32(0), CurrentCompany.ID);
+            var materialCodMatRow = grv(neststkRow.MAT_ID.ToInt32(0), CurrentCompany.ID);
 
-            var plateOffcutRow = new PlateOffcut_Row(gpb.GetTable());
+            var plateOffcutRow = new PlateOffcut_Row(_usedOffcut.GetTable());
             plateOffcutRow.TRT_ID = neststkRow.TRT_ID;
             plateOffcutRow.PLO_REUSABLE = barScrap.bsPloReusable;
             plateOffcutRow.PLO_LEN = barScrap.bsPloLen;
@@ -96,14 +96,14 @@ namespace Jalvavel.Processes.Plm.Nesting
             plateOffcutRow.PLO_NAM = string.Format("{0}-{1}", nestingRow.NES_BON.ToInt32(0), nestBarRow.BAR_IDT.ToInt32(0));
             plateOffcutRow.CPY_ID = CurrentCompany.ID;
             plateOffcutRow.PRF_ID = neststkRow.PRF_ID;
-            gpb.NewRow(plateOffcutRow);
+            _usedOffcut.NewRow(plateOffcutRow);
         }
 
         private Neststk_Row CreateNeststkRow(Nesting_Row nestingRow, StockBarEntity stockBarEntity)
         {
-            var profileRow = LookForProfiles(stockBarEntity.ProfileNames, false);
-            var materialRow = LookForMaterial(stockBarEntity.MaterialName, true);
-            var treatmentRow = LookForTreatment(stockBarEntity.TreatmentName);
+            var profileRow = gru(stockBarEntity.ProfileNames, false);
+            var materialRow = grx(stockBarEntity.MaterialName, true);
+            var treatmentRow = grq(stockBarEntity.TreatmentName);
             var neststkRow = NewNeststkRow(nestingRow.NES_ID,
                 profileRow.PRF_ID,
                 materialRow != null ? (object)materialRow.MAT_ID : System.DBNull.Value,
@@ -122,8 +122,8 @@ namespace Jalvavel.Processes.Plm.Nesting
 
         private void AddPlateOffcut(int barIdt, Neststk_Row neststkRow, int plateCount, StockBarEntity stockBarEntity)
         {
-            var materialCodMatRow = LookForMaterialCod_Mat(neststkRow.MAT_ID.ToInt32(0), CurrentCompany.ID);
-            var plateOffcutRow = new PlateOffcut_Row(gpa.GetTable());
+            var materialCodMatRow = grv(neststkRow.MAT_ID.ToInt32(0), CurrentCompany.ID);
+            var plateOffcutRow = new PlateOffcut_Row(_candidateOffcut.GetTable());
             plateOffcutRow.PRF_ID = neststkRow.PRF_ID;
             plateOffcutRow.PLO_LEN = neststkRow.NST_LEN;
             plateOffcutRow.PLO_QTY = neststkRow.NST_QTY;
@@ -146,7 +146,7 @@ namespace Jalvavel.Processes.Plm.Nesting
                 var path = contour.Path;
                 // Paths are rounded to 0.01 before they are serialized into PLO_GEO.
                 path.Round(0.01);
-                if (contour.Type == PartContourType.Outer)
+                if (contour.Type == PartContourType.Outline)
                 {
                     geo.Outline = path;
                 }
@@ -162,14 +162,14 @@ namespace Jalvavel.Processes.Plm.Nesting
             neststkRow.NST_GUID = plateOffcutRow.PLO_NAM;
             // PLO_ID is read before gpa.NewRow adds the offcut row.
             neststkRow.PLO_ID = plateOffcutRow.PLO_ID;
-            gpa.NewRow(plateOffcutRow);
+            _candidateOffcut.NewRow(plateOffcutRow);
             neststkRow.NST_FILENAME = plateOffcutRow.PLO_NAM.ToString() + ".PLC";
         }
 
         private Neststk_Row NewNeststkRow(object nestId, object profileId,
             object materialId, object treatmetnId, StockBarEntity barEntity)
         {
-            var neststkRow = new Neststk_Row(gpg.GetTable());
+            var neststkRow = new Neststk_Row(_NeststkTable.GetTable());
             neststkRow.NST_LEN = barEntity.Length;
             neststkRow.NST_TYP = (int)barEntity.StockType;
             neststkRow.NST_WDT = barEntity.Width;
@@ -192,7 +192,7 @@ namespace Jalvavel.Processes.Plm.Nesting
             // The country code is set only for a non-blank country, so a blank one leaves the
             // column unchanged.
             if (!string.IsNullOrWhiteSpace(barEntity.Country))
-                SetCountryCode(neststkRow, barEntity.Country);
+                UpdateCountrySetting(neststkRow, barEntity.Country);
             neststkRow.NST_FILENAME = barEntity.OffcutFileName;
             neststkRow.NST_CTL = barEntity.CutToLength;
             neststkRow.NST_ORD = barEntity.Order;
@@ -200,8 +200,8 @@ namespace Jalvavel.Processes.Plm.Nesting
             neststkRow.NST_GUID = barEntity.OffcutId;
             neststkRow.NST_CMT3 = barEntity.Comment3;
             neststkRow.NST_CLEIMP = barEntity.ItemCode;
-            SetNeststkExtraData(neststkRow, barEntity);
-            gpg.NewRow(neststkRow);
+            createNeststk(neststkRow, barEntity);
+            _NeststkTable.NewRow(neststkRow);
             return neststkRow;
         }
 
@@ -218,14 +218,14 @@ namespace Jalvavel.Processes.Plm.Nesting
                         // Each butt-welded piece is matched to the first stock row in gpg with the
                         // same type whose width and length are within ConstantHelper.Tolerance.
                         // Profile and material are not compared.
-                        var neststkRowK = gpg.FirstOrDefault(r => r.NST_TYP == (int)buttWelding.Type
-                                                                  && Math.Abs(r.NST_WDT - buttWelding.Width) <
+                        var neststkRowK = _NeststkTable.FirstOrDefault(r => r.NST_TYP.ToInt32(0) == (int)buttWelding.Type
+                                                                  && System.Math.Abs(r.NST_WDT.ToDouble(0) - buttWelding.Width) <
                                                                   ConstantHelper.Tolerance
-                                                                  && Math.Abs(r.NST_LEN - buttWelding.Length) <
+                                                                  && System.Math.Abs(r.NST_LEN.ToDouble(0) - buttWelding.Length) <
                                                                   ConstantHelper.Tolerance);
                         if (neststkRowK != null)
                         {
-                            var rabRow = new NestDorrevikRab_Row(gpj.GetTable());
+                            var rabRow = new NestDorrevikRab_Row(_NestDorrevikRabTable.GetTable());
                             // Each matched piece lowers that stock's quantity by one. Nothing
                             // stops it from going below zero, and a piece that matches no row is
                             // skipped without notice.
@@ -238,7 +238,7 @@ namespace Jalvavel.Processes.Plm.Nesting
                             // consumes.
                             rabRow.RAB_ID = neststkRow.NST_ID;
                             rabRow.NST_ID = neststkRowK.NST_ID;
-                            gpj.NewRow(rabRow);
+                            _NestDorrevikRabTable.NewRow(rabRow);
                         }
                     }
                 }

@@ -53,7 +53,7 @@ namespace Jalvavel.Processes.Plm.Nesting
                 }
                 else
                 {
-                    Material_Row matRow = materialTable.GetFirst();
+                    Material_Row matRow = _materialTable.GetFirst();
                     nestDorrevikRow.MAT_ID = matRow.MAT_ID;
                     OnLog(LogEventType.Warning, barName + ": " + ValvoNia.Base.Traduction.TradWord("no grade assigned to the bar") + ", set at random : " + matRow.MAT_NAM, "");
                 }
@@ -63,7 +63,7 @@ namespace Jalvavel.Processes.Plm.Nesting
             // project leaves COM_ID and NST_TYP unchanged.
             if (!String.IsNullOrWhiteSpace(bar.Project))
             {
-                Project_Row finded = projectTable.FindPrimaryKey(bar.Project);
+                Project_Row finded = _projectTable.FindPrimaryKey(bar.Project);
 
                 if (finded != null)
                 {
@@ -94,7 +94,7 @@ namespace Jalvavel.Processes.Plm.Nesting
                 HashSet<double> thicknesses = new HashSet<double>();
                 // Grades and thicknesses are collected from all parts of the run, so pairs that no
                 // single part uses can still get gap rows.
-                foreach(KeyValuePair<int, Part_Table> kvp in dicParts)
+                foreach(KeyValuePair<int, Part_Table> kvp in _dictParts)
                 {
                     foreach(Part_Row partRow in kvp.Value)
                     {
@@ -104,12 +104,12 @@ namespace Jalvavel.Processes.Plm.Nesting
                 }
                 // Workstations come only from bars of this nesting with no COD_PRI; bars without a
                 // workstation count as id 0.
-                HashSet<int> wsIds = new HashSet<int>(nestBarTable.Where(nestBar => (nestBar.COD_PRI == (int?)null && nestBar.NESTING_NO == nestingRow.NESTING_NO)).Select(nestBar => nestBar.WS_ID.ToInt32(0)).Distinct());
+                HashSet<int> wsIds = new HashSet<int>(_nestBarTable.Where(nestBar => (nestBar.NES_ID.ToInt32(0) == nestingRow.NES_ID.ToInt32(0))).Select(nestBar => nestBar.WS_ID.ToInt32(0)).Distinct());
 
                 // Without a workstation no gap row can be keyed, so the run is stopped here.
                 if (wsIds.Count == 0)
                 {
-                    Throw(new FabjobCreatorException(null, "No WS found for nesting process with parts Material.", false));
+                    HandleException(new FabjobCreatorException(null, "No WS found for nesting process with parts Material.", false));
                     return;
                 }
 
@@ -132,14 +132,14 @@ namespace Jalvavel.Processes.Plm.Nesting
                     {
                         foreach (int wsId in wsIds)
                         {
-                            Nesting_Gap_Row gapRow = new Nesting_Gap_Row(nestingGapTable.GetTable());
+                            Nesting_Gap_Row gapRow = new Nesting_Gap_Row(_GapTable.GetTable());
                             gapRow.NES_ID = nestingRow.NES_ID;
                             gapRow.MCTH_ID = matCodThkRow.MCTH_ID;
                             gapRow.WS_ID = wsId;
 
                             if(gap.CommonCutGap == 0 || gap.PartGap == 0)
                             {
-                                WsPlateGap_Row wsPlateGapRow = wsPlateGapTable.FirstOrDefault(wsPlateGap => wsPlateGap.WSPG_CPYID == CurrentCompany.ID);
+                                WsPlateGap_Row wsPlateGapRow = wsPlateGapTable.FirstOrDefault();
 
                                 if(wsPlateGapRow != null)
                                 {
@@ -160,7 +160,7 @@ namespace Jalvavel.Processes.Plm.Nesting
                             // matching plate-gap row leaves that grade, thickness and workstation
                             // without a gap row.
                             if (gapRow.NEG_COMMON != null && gapRow.NEG_PART != null)
-                                nestingGapTable.NewRow(gapRow);
+                                _GapTable.NewRow(gapRow);
                         }
                     }
                 }
@@ -191,7 +191,7 @@ namespace Jalvavel.Processes.Plm.Nesting
         {
             int retValue = -1;
 
-            Ws_Row wsRow = GetRow_Ws(barName);
+            Ws_Row wsRow = gry(barName);
             int grpId = partRow.GRP_ID.ToInt32(0);
 
             if (wsRow != null && grpId > 0)
@@ -199,8 +199,8 @@ namespace Jalvavel.Processes.Plm.Nesting
                 bool bRes = true;
 
                 // An empty or missing group/workstation table allows every group.
-                if (Grp_Ws_Way_Table != null && Grp_Ws_Way_Table.Count > 0)
-                    bRes = Grp_Ws_Way_Table.SelectDataRows(string.Format("GRP_ID = {0} AND WS_ID = {1}", grpId, wsRow.WS_ID.ToInt32(0))).Length != 0;
+                if (GroupGwsTable != null && GroupGwsTable.Count > 0)
+                    bRes = GroupGwsTable.SelectDataRows(string.Format("GRP_ID = {0} AND WS_ID = {1}", grpId, wsRow.WS_ID.ToInt32(0))).Length != 0;
 
                 if (bRes)
                     retValue = wsRow.WS_ID.ToInt32(0);
@@ -218,17 +218,17 @@ namespace Jalvavel.Processes.Plm.Nesting
         /// </summary>
         private void updateNestbar(string barName, NestBar_Row row, Nestdet_Row[] bradavanNestdets)
         {
-            Ws_Row wsRow = GetRow_Ws(barName);
+            Ws_Row wsRow = gry(barName);
 
             if (wsRow != null)
             {
                 bool bRes = true;
 
-                if (bradavanNestdets != null && bradavanNestdets.Length > 0 && Grp_Ws_Way_Table != null && Grp_Ws_Way_Table.Count > 0)
+                if (bradavanNestdets != null && bradavanNestdets.Length > 0 && GroupGwsTable != null && GroupGwsTable.Count > 0)
                 {
-                    foreach (int grpId in DicParts.SelectMany(kvp => kvp.Value).Where(partRow => bradavanNestdets.Any(bradavanRow => bradavanRow.PRT_ID == partRow.PRT_ID)).Select(partRow => partRow.GRP_ID.ToInt32(0)).Distinct().ToList())
+                    foreach (int grpId in DicParts.SelectMany(kvp => kvp.Value).Where(partRow => bradavanNestdets.Any(bradavanRow => bradavanRow.PCE_ID.ToInt32(0) == partRow.PCE_ID.ToInt32(0))).Select(partRow => partRow.GRP_ID.ToInt32(0)).Distinct().ToList())
                     {
-                        bRes = Grp_Ws_Way_Table.SelectDataRows(string.Format("GRP_ID = {0} AND WS_ID = {1}", grpId, wsRow.WS_ID.ToInt32(0))).Length != 0;
+                        bRes = GroupGwsTable.SelectDataRows(string.Format("GRP_ID = {0} AND WS_ID = {1}", grpId, wsRow.WS_ID.ToInt32(0))).Length != 0;
 
                         // One disallowed group is enough to reject the workstation.
                         if (!bRes)

@@ -48,38 +48,38 @@ namespace Jalvavel.Processes.Plm.Nesting
 			value = barEntity.FirstCut;
 			if (!value.HasValue)
 			{
-				nestingBar.BAR_SC = lie.GetSCValue(workstationId);
+				nestingBar.BAR_SC = WsParamGetter.GetSCValue(workstationId);
 			}
 			value = barEntity.SawThickness;
 			if (!value.HasValue)
 			{
-				nestingBar.BAR_SL = lie.GetSLValue(workstationId);
+				nestingBar.BAR_SL = WsParamGetter.GetSLValue(workstationId);
 			}
 			bool? addSawThickness;
 			addSawThickness = barEntity.AddSawThickness;
 			if (!addSawThickness.HasValue)
 			{
-				nestingBar.BAR_ASL = lie.GetAddSawThicknessValue(workstationId);
+				nestingBar.BAR_ASL = WsParamGetter.GetAddSawThicknessValue(workstationId);
 			}
 			value = barEntity.NotParallelGap;
 			if (!value.HasValue)
 			{
-				nestingBar.BAR_SRS = lie.GetSRSValue(workstationId);
+				nestingBar.BAR_SRS = WsParamGetter.GetSRSValue(workstationId);
 			}
 			ValvoNia.Base.Enums.LinearNestingTec? remnantPosition;
 			remnantPosition = barEntity.RemnantPosition;
 			if (!remnantPosition.HasValue)
 			{
-				nestingBar.BAR_TEC = (int)lie.GetRemnantPositionValue(workstationId);
+				nestingBar.BAR_TEC = (int)WsParamGetter.GetRemnantPositionValue(workstationId);
 			}
 			value = barEntity.EndScrap;
 			if (!value.HasValue)
 			{
-				nestingBar.BAR_SP = (int)lie.GetSPValue(workstationId);
+				nestingBar.BAR_SP = (int)WsParamGetter.GetSPValue(workstationId);
 			}
 			// The R90 flag is cleared only when the workstation's optimize-flange-cut value is
 			// exactly zero; a bar with the flag at 0 is never switched on here.
-			if (ObjectExtensions.ToInt32(nestingBar.BAR_R90,0)==1&&lie.GetOptimizeFlangeCutValue(workstationId)==0d)
+			if (ObjectExtensions.ToInt32(nestingBar.BAR_R90,0)==1&&WsParamGetter.GetOptimizeFlangeCutValue(workstationId)==0d)
 			{
 				nestingBar.BAR_R90 = 0;
 			}
@@ -90,31 +90,31 @@ namespace Jalvavel.Processes.Plm.Nesting
 		/// <exception cref="System.Exception">Tous les identifiants de mef doivent être renseignés.</exception>
 		private void CheckMefParameters()
 		{
-			foreach (MefEntity mef in gqh.Args.MefList)
+			foreach (MefEntity mef in _param.Args.MefList)
 			{
 				// With ImportInExistingMef, every mef needs a positive NestingId, and the first
 				// one without it stops the whole check.
-				if (gqh.Args.ImportInExistingMef && mef.NestingId <= 0)
+				if (_param.Args.ImportInExistingMef && mef.NestingId <= 0)
 				{
 					throw new Exception("Tous les identifiants de mef doivent être renseignés.");
 				}
 				// got, gou and gov stay true once set, so each one only records whether at least
 				// one mef has gaps, edge gaps or a job with both name and comment.
-				if (!got)
+				if (!_MultiThread)
 				{
-					got = mef.NestingGaps.Count>0;
+					_MultiThread = mef.NestingGaps.Count>0;
 				}
-				if (!gou)
+				if (!_SaveLater)
 				{
-					gou = mef.Entities.Any(prjEnt=>!prjEnt.EdgeGaps.IsEmpty());
+					_SaveLater = mef.Entities.Any(prjEnt=>!prjEnt.EdgeGaps.IsEmpty());
 				}
-				if (!gov)
+				if (!_FabjobTableSaved)
 				{
-					gov = mef.Entities.Any(prjEnt=>!string.IsNullOrWhiteSpace(prjEnt.JobName)&&!string.IsNullOrWhiteSpace(prjEnt.JobComment));
+					_FabjobTableSaved = mef.Entities.Any(prjEnt=>!string.IsNullOrWhiteSpace(prjEnt.JobName)&&!string.IsNullOrWhiteSpace(prjEnt.JobComment));
 				}
 				// Once all three flags are true the rest of the list cannot change them, so the
 				// loop ends early.
-				if (got && gou && gov)
+				if (_MultiThread && _SaveLater && _FabjobTableSaved)
 				{
 					return;
 				}
@@ -130,9 +130,9 @@ namespace Jalvavel.Processes.Plm.Nesting
 			DataRow[] rows;
 			NormeLin.Base.Country.Country_Row country;
 			country = null;
-			if (gpp!=null && gpp.Count>0)
+			if (_countryTable!=null && _countryTable.Count>0)
 			{
-				rows = gpp.SelectDataRows("CTY_NAM = '"+StringFunctions.StringToRowFilter(countryName.ToUpperInvariant())+"'");
+				rows = _countryTable.SelectDataRows("CTY_NAM = '"+StringFunctions.StringToRowFilter(countryName.ToUpperInvariant())+"'");
 				if (rows.Length!=0)
 				{
 					country = rows[0].ToSpRow<NormeLin.Base.Country.Country_Row>();
@@ -143,9 +143,9 @@ namespace Jalvavel.Processes.Plm.Nesting
 				// When nothing matched, a new row with the upper-cased name is added to gpp, so a
 				// repeated unknown country name is found by the filter on the next call rather
 				// than added twice.
-				country = new NormeLin.Base.Country.Country_Row(gpp.GetTable());
+				country = new NormeLin.Base.Country.Country_Row(_countryTable.GetTable());
 				country.CTY_NAM = countryName.ToUpperInvariant();
-				gpp.NewRow(country);
+				_countryTable.NewRow(country);
 			}
 			if (country != null)
 			{
@@ -171,19 +171,19 @@ namespace Jalvavel.Processes.Plm.Nesting
 			{
 				return;
 			}
-			entity.KeydiId = gra(entity.ProjectId,entity.DrawingId,entity.AssemblyId,entity.AssemblyGuid);
+			entity.KeydiId = FindKeyDrawingGuidId(entity.ProjectId,entity.DrawingId,entity.AssemblyId,entity.AssemblyGuid);
 			// A key of -1 is reported through grl and the method continues, so the part guid is
 			// still tried.
 			if (entity.KeydiId==-1)
 			{
-				grl(new FabjobCreatorException(string.Format("Can't manage the guid : {0}, {1}, {2}",entity,Traduction.TradWord("Guid assemblage"),entity.AssemblyGuid),"",true));
+				HandleException(new FabjobCreatorException(string.Format("Can't manage the guid : {0}, {1}, {2}",entity,Traduction.TradWord("Guid assemblage"),entity.AssemblyGuid),"",true));
 			}
 			if (!string.IsNullOrWhiteSpace(entity.PartGuid) && entity.DrawingId>0 && entity.AssemblyId>0 && entity.PartId>0)
 			{
-				entity.KeyriId = grb(entity.ProjectId,entity.DrawingId,entity.AssemblyId,entity.PartId,entity.PartGuid);
+				entity.KeyriId = FindKeyAssemblyGuidId(entity.ProjectId,entity.DrawingId,entity.AssemblyId,entity.PartId,entity.PartGuid);
 				if (entity.KeyriId==-1)
 				{
-					grl(new FabjobCreatorException(string.Format("Can't manage the guid : {0}, {1}, {2}",entity,Traduction.TradWord("Guid pièce"),entity.PartGuid),"",true));
+					HandleException(new FabjobCreatorException(string.Format("Can't manage the guid : {0}, {1}, {2}",entity,Traduction.TradWord("Guid pièce"),entity.PartGuid),"",true));
 				}
 			}
 		}
@@ -193,7 +193,7 @@ namespace Jalvavel.Processes.Plm.Nesting
 		/// <param name="projectEntity">The project entity.</param>
 		private void UpdateJobComment(ProjectEntity projectEntity)
 		{
-			if (projectEntity==null || string.IsNullOrWhiteSpace(projectEntity.JobComment) || gpc==null)
+			if (projectEntity==null || string.IsNullOrWhiteSpace(projectEntity.JobComment) || _Job==null)
 			{
 				return;
 			}
@@ -203,11 +203,11 @@ namespace Jalvavel.Processes.Plm.Nesting
 			// A positive JobId takes priority, and JobName is only used when there is no id.
 			if (jobId>0)
 			{
-				job = gpc.FindPrimaryKey(jobId);
+				job = _Job.FindPrimaryKey(jobId);
 			}
 			else if (!string.IsNullOrWhiteSpace(projectEntity.JobName))
 			{
-				job = gpc.FindName(projectEntity.ProjectId,projectEntity.JobName);
+				job = _Job.FindName(projectEntity.ProjectId,projectEntity.JobName);
 			}
 			// A job comment is written only when the existing comment is blank after trimming, so
 			// a comment that is already there is never overwritten.
@@ -229,7 +229,7 @@ namespace Jalvavel.Processes.Plm.Nesting
 			}
 			// The reset below runs only when at least one entity in any mef has sub-assembly
 			// parts.
-			foreach (ProjectEntity entity in gqh.Args.MefList.SelectMany(m=>m.Entities))
+			foreach (ProjectEntity entity in _param.Args.MefList.SelectMany(m=>m.Entities))
 			{
 				if (entity.SubAssemblyParts!=null && entity.SubAssemblyParts.Count>0)
 				{
@@ -241,23 +241,23 @@ namespace Jalvavel.Processes.Plm.Nesting
 			{
 				return;
 			}
-			foreach (NormeLin.Plm.Nestdet.Nestdet_Row nestdetRow in gpd)
+			foreach (NormeLin.Plm.Nestdet.Nestdet_Row nestdetRow in _NestdetTable)
 			{
 				se nestdetScope = new se();
 				nestdetScope.nestdet = nestdetRow;
-				if (gqh.Args.MefList.SelectMany(p=>p.Entities).FirstOrDefault(nestdetScope.gwe) != null)
+				if (_param.Args.MefList.SelectMany(p=>p.Entities).FirstOrDefault(nestdetScope.gwe) != null)
 				{
 					nestdetScope.nestdet.NED_QTY = 0;
 				}
 			}
 			// The nestdet quantities are saved before the per-mef fabdet tables are loaded and
 			// saved.
-			goo.Save(null);
-			foreach (int mefId in goy.Select(f=>f.MEF_ID.ToInt32(0)).Distinct())
+			_Db.Save(null);
+			foreach (int mefId in _Fabdet.Select(f=>f.MEF_ID.ToInt32(0)).Distinct())
 			{
 				NormeLin.Plm.Fabdet.Fabdet_Table fabdets;
 				fabdets = NormeLin.Plm.Fabdet.Fabdet_Factory.GetByMefId(mefId);
-				foreach (NormeLin.Plm.Fabdet.Fabdet_Row fabdetRow in goy)
+				foreach (NormeLin.Plm.Fabdet.Fabdet_Row fabdetRow in _Fabdet)
 				{
 					sf fabdetScope = new sf();
 					fabdetScope.fabdet = fabdetRow;
@@ -277,7 +277,7 @@ namespace Jalvavel.Processes.Plm.Nesting
 					}
 					// A matching pre-assembled entity sets the quantity to zero, which replaces
 					// the value copied just above.
-					if (gqh.Args.MefList.SelectMany(p=>p.Entities).Any(fabdetScope.gwh))
+					if (_param.Args.MefList.SelectMany(p=>p.Entities).Any(fabdetScope.gwh))
 					{
 						lmfRow.LMF_QTY = 0;
 					}

@@ -104,12 +104,12 @@ namespace Jalvavel.Processes.Plm.Nesting
 
         public override string Name
         {
-            get { return Resources.FabjobCreator; }
+            get { return Properties.Resources.FabjobCreator; }
         }
 
         public override string Text
         {
-            get { return Resources.FabjobCreator; }
+            get { return Properties.Resources.FabjobCreator; }
         }
 
         /// <summary>

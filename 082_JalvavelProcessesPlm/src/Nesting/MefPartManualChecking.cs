@@ -18,6 +18,8 @@ namespace Jalvavel.Processes.Plm.Nesting
             Profile = 0,
             [System.ComponentModel.Description("Nuance")]
             MaterialGrade = 1,
+            // Other-version member UpdateMef names (the bar's profile differs); own value (chosen).
+            BarProfile = 2,
         }
 
         public List<MefPartDifference> Differences { get; } = new List<MefPartDifference>();

@@ -130,7 +130,7 @@ namespace Jalvavel.Processes.Plm.Nesting
 					// next free suffix for that prefix in the company.
 					string nextPartNameForPrefix = Part_Factory.GetNextPartNameForPrefix(comId, a + "_", null);
 					ContractElement ceDest = new ContractElement(Level.Part, assId);
-					Contract_Factory.CopieContractElements(new ContractElement(Level.FPart, pceId), ceDest, nextPartNameForPrefix, this.m_quantity, false, plmMain, -1);
+					Contract_Factory.CopieContractElements(new ContractElement(Level.Part, pceId), ceDest, nextPartNameForPrefix, this.m_quantity, false, plmMain, -1);
 					// The new part is found again by the name just given to it, so that name must
 					// be unique within the company.
 					int pceId2 = ((Part_Row)Part_Factory.GetByPceNamAndComId(nextPartNameForPrefix, comId, plmMain).GetFirst()).PCE_ID.ToInt32(0);
@@ -191,13 +191,13 @@ namespace Jalvavel.Processes.Plm.Nesting
 							value = strAutoMarkOption;
 						}
 						// Returns false when no sub-assemblies were built; array then stays null.
-						bool flag6 = partView_Row.BuildSplittedProfileSubAssembly(this.m_splitOpts.Cuts, SubAssemblyOptions.FromParam(SubAssemblyTool.PLASMA, this.m_splitOpts.WeldThickness), false, nestDetRow.PCE_NAM.ToString() + value, out array, this.m_splitOpts.FromEnd);
+						bool flag6 = partView_Row.BuildSplittedProfileSubAssembly(this.m_splitOpts.Cuts, SubAssemblyOptions.FromParam(SubAssemblyTool.Cut, this.m_splitOpts.WeldThickness), false, nestDetRow.PCE_NAM.ToString() + value, out array, this.m_splitOpts.FromEnd);
 						if (flag6)
 						{
 							bool flag7 = partView_Row.HasAutoMark();
 							if (flag7)
 							{
-								AutoMarkPartStat autoMarkPartStat = Part_Factory.GetPartStatForAutoMarking(Level.FPart, nestdet_Row.PCE_ID.ToInt32(0), Param.bPreAssemblage)[nestdet_Row.PCE_ID.ToInt32(0)];
+								AutoMarkPartStat autoMarkPartStat = Part_Factory.GetPartStatForAutoMarking(Level.Part, nestdet_Row.PCE_ID.ToInt32(0), Param.bPreAssemblage)[nestdet_Row.PCE_ID.ToInt32(0)];
 								foreach (PartView_Row partView_Row2 in array)
 								{
 									bool flag8 = partView_Row2.GetPartRow().HaveAutoMarks();
@@ -294,14 +294,14 @@ namespace Jalvavel.Processes.Plm.Nesting
 							fabdetRow.FAS_NAM = string.Empty;
 							fabdetRow.ASS_NAM = string.Empty;
 							fabdetRow.DWG_NAM = string.Empty;
-							fabdetRow["DWG_ETA"] = Traduction.TradWord(Traduction.GetTradEnumKeyWord<DrawingStatus>(DrawingStatus.ToDo));
+							fabdetRow["DWG_ETA"] = Traduction.TradWord(Traduction.GetTradEnumKeyWord<DrawingStatus>(DrawingStatus.AProduire));
 						};
 						Fabdet_Table byMefId = Fabdet_Factory.GetByMefId(mefId);
-						Fabdet_Table fabdet_Table = null;
+						Nestdet_Table fabdet_Table = null;
 						// Puts the new part and its sub-assemblies into the production order's
 						// fabrication list, clearing job, phase, assembly and drawing names and
 						// resetting the drawing status to to-do.
-						foreach (Fabdet_Row fabdet_Row in new Fabdet_Table(Part_Factory.GetProdSubassemblyAddInMef(pceId2)))
+						foreach (Fabdet_Row fabdet_Row in new Fabdet_Table((SP_DataTable)Part_Factory.GetProdSubassemblyAddInMef(pceId2)))
 						{
 							Fabdet_Factory.AddToFabjob(mefId, byMefId, fabdet_Row, ref fabdet_Table, action, false);
 						}

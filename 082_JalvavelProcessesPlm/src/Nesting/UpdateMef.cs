@@ -334,7 +334,7 @@ namespace Jalvavel.Processes.Plm.Nesting
                                                                             -1,
                                                                             -1,
                                                                             ProjectGuid.Null,
-                                                                           partToUpdate.PCE_ID.ToInt32())?.FindPceId(partToUpdate.PCE_ID.ToInt32());
+                                                                           partToUpdate.PCE_ID.ToInt32(), null, false)?.FindPceId(partToUpdate.PCE_ID.ToInt32());
                                                      
 
                                                 if (partToUpdate.PartViewRow != null)
@@ -539,7 +539,7 @@ namespace Jalvavel.Processes.Plm.Nesting
                             {
                                 if (ModuleManager.Manager.HaveModule(Features.PlateNesting))
                                 {
-                                    using (PlateNestingCleaner cleaner = new PlateNestingCleaner(new() { fabjob.MEF_ID.ToInt32() }))
+                                    using (PlateNestingCleaner cleaner = new PlateNestingCleaner(new List<int> { fabjob.MEF_ID.ToInt32() }))
                                     {
                                         // A cleaning failure is only logged so the batch removal
                                         // and export below still run.
@@ -558,7 +558,7 @@ namespace Jalvavel.Processes.Plm.Nesting
                             // Nestings are loaded before the save so they can be exported both
                             // before deletion (BeforeSave = true here) and after it from
                             // OnSaveFinish.
-                            _nestingTab = Nesting_Factory.GetByMefIdSansProvisoire(new() { fabjob.MEF_ID.ToInt32() });
+                            _nestingTab = Nesting_Factory.GetByMefIdSansProvisoire(new List<int> { fabjob.MEF_ID.ToInt32() });
 
                             // Marks the batch row for deletion; nothing is written until db.Save
                             // below.

@@ -1,9 +1,6 @@
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
-using ValvoNia.Base.Float;
-using ValvoNia.Base.IO;
-using ValvoNia.Base.Language;
 using ValvoNia.Base.Module;
 using NormeLin.Base.Nesting;
 using NormeLin.Base.Profile;
@@ -456,7 +453,7 @@ namespace Jalvavel.Processes.Plm.Pni
 										partEntity.Priority = sourceEntity.Priority;
 										if (!sourceEntity.EdgeGaps.IsEmpty())
 										{
-											partEntity.EdgeGaps = new EdgeGaps(sourceEntity.EdgeGaps);
+											partEntity.EdgeGaps = new Jalvavel.Processes.Base.Nesting.EdgeGaps(sourceEntity.EdgeGaps);
 										}
 									}
 									stockBar.Entities.Add(partEntity);

@@ -1,3 +1,4 @@
+using Core = ValvoNia;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -157,19 +158,19 @@ namespace Jalvavel.Processes.Plm.Pni
 					var prtPrfitm = prt.GetPartProfileItem();
 					if (prtPrfitm != null)
 					{
-						if (prtPrfitm.Length != part.Length)
+						if (prtPrfitm.Length != part.Length.ToMetric(part.Length.UOM))
 						{
-							prtPrfitm.Length = part.Length;
+							prtPrfitm.Length = part.Length.ToMetric(part.Length.UOM);
 							b_modified = true;
 						}
 
 						if (prtPrfitm.ProfileType == ProfileType.Tube)
 						{
-							if (prtPrfitm.Width != part.Width)
+							if (prtPrfitm.Width != part.Width.ToMetric(part.Width.UOM))
 							{
-								if (part.Width > 0)
+								if (part.Width.ToMetric(part.Width.UOM) > 0)
 								{
-									prtPrfitm.Width = part.Width;
+									prtPrfitm.Width = part.Width.ToMetric(part.Width.UOM);
 									b_modified = true;
 								}
 							}
@@ -301,8 +302,8 @@ namespace Jalvavel.Processes.Plm.Pni
 			Boolean _wasInputCamUsed = false;
 			Boolean _alreadyGeneratedCNCGeometry = false;
 
-			_Length_Profil = currentOrderPart.Length.ToMetric();
-			_Width_Profil = currentOrderPart.Width.ToMetric();
+			_Length_Profil = currentOrderPart.Length.ToMetric(currentOrderPart.Length.UOM);
+			_Width_Profil = currentOrderPart.Width.ToMetric(currentOrderPart.Width.UOM);
 
 			//cam file is already converted in CCam
 			if (_param.Args.Pni.CNCParts.Count > 0)
@@ -454,7 +455,7 @@ namespace Jalvavel.Processes.Plm.Pni
 					}
 					// The application's default unit wins; the unit from the arguments is used
 					// only when the unit is still unknown.
-					if (cam.Shape.Unit == Unite.INCONNU)
+					if (cam.Shape.Unit == Unite.Unknow)
 					{
 						//the value is forced by the app but no default unit
 						cam.Shape.Unit = _param.Args.Unit;
@@ -594,31 +595,31 @@ namespace Jalvavel.Processes.Plm.Pni
 					{
 						cam.WriteHead("PRT_LAR", _Width_Profil.ToString());
 					}
-					cam.WriteHead("PR8", currentOrderPart.Length.UOM.ToUnit() == Unite.MM ? "*****" : "");
+					cam.WriteHead("PR8", currentOrderPart.Length.UOM.ToUnit() == Unite.Mm ? "*****" : "");
 
 					if (!String.IsNullOrEmpty(currentOrderPart.Comment))
 					{
-						cam.WriteHead("PR12", currentOrderPart.Comment.SetStringCam());
+						cam.WriteHead("PR12", StringFunctions.SetStringCam(currentOrderPart.Comment));
 					}
 
 					if (!String.IsNullOrEmpty(currentOrderPart.Comment2))
 					{
-						cam.WriteHead("PR13", currentOrderPart.Comment2.SetStringCam());
+						cam.WriteHead("PR13", StringFunctions.SetStringCam(currentOrderPart.Comment2));
 					}
 
 					if (!String.IsNullOrEmpty(currentOrderPart.Comment3))
 					{
-						cam.WriteHead("PR14", currentOrderPart.Comment3.SetStringCam());
+						cam.WriteHead("PR14", StringFunctions.SetStringCam(currentOrderPart.Comment3));
 					}
 
 					if (!String.IsNullOrEmpty(currentOrderPart.Comment4))
 					{
-						cam.WriteHead("PR15", currentOrderPart.Comment4.SetStringCam());
+						cam.WriteHead("PR15", StringFunctions.SetStringCam(currentOrderPart.Comment4));
 					}
 
 					if (!String.IsNullOrEmpty(currentOrderPart.Comment5))
 					{
-						cam.WriteHead("PR16", currentOrderPart.Comment5.SetStringCam());
+						cam.WriteHead("PR16", StringFunctions.SetStringCam(currentOrderPart.Comment5));
 					}
 
 					if (!String.IsNullOrEmpty(currentOrderPart.ProfileGroup))
@@ -684,7 +685,7 @@ namespace Jalvavel.Processes.Plm.Pni
 
 
 
-					Log.WriteLog(LogEventType.Speed, "_camFile = " + _camFilePath, "", "");
+					ValvoNia.Base.Log.WriteLog(LogEventType.Speed, "_camFile = " + _camFilePath, "", "");
 
 					// All parts are written to the same temp file in append mode, which is why Run
 					// may delete it first.
@@ -701,12 +702,12 @@ namespace Jalvavel.Processes.Plm.Pni
 			Boolean isCncPart = false;
 			CNCPart cncPart = null;
 
-			if (_cam3D == null) _cam3D = new Cam3D(Cam3DType.Piece);
+			if (_cam3D == null) _cam3D = new Cam3D(Cam3DType.Part);
 
 			var prt = _cam3D.ProjectStructure.Parts.FindByName(currentOrderPart.Project, currentOrderPart.Part);
 
-			length = currentOrderPart.Length.ToMetric();
-			width = currentOrderPart.Width.ToMetric();
+			length = currentOrderPart.Length.ToMetric(currentOrderPart.Length.UOM);
+			width = currentOrderPart.Width.ToMetric(currentOrderPart.Width.UOM);
 
 			if (_param.Args.Pni.CNCParts.Count > 0)
 			{
@@ -854,7 +855,7 @@ namespace Jalvavel.Processes.Plm.Pni
 				{
 					Prt.Unit = Param.Unite;
 				}
-				if (Prt.Unit == Unite.INCONNU)
+				if (Prt.Unit == Unite.Unknow)
 				{
 					Prt.Unit = _param.Args.Unit;
 				}
@@ -1484,7 +1485,7 @@ namespace Jalvavel.Processes.Plm.Pni
 			{
 				var ProfileNamePPM = profRow.PRF_NAM.ToString();
 
-				Log.WriteLog(LogEventType.Speed, $"__UpdatePartFromDSTV Grv profile PRF_ID = {profRow.PRF_ID} | PRF_NAM = {ProfileNamePPM}", "", "");
+				ValvoNia.Base.Log.WriteLog(LogEventType.Speed, $"__UpdatePartFromDSTV Grv profile PRF_ID = {profRow.PRF_ID} | PRF_NAM = {ProfileNamePPM}", "", "");
 				var prf = (Core.Cad.Cam3D.BaseData.Profile)profRow.ToCam3D();
 
 				if (prf != null)
@@ -1526,7 +1527,7 @@ namespace Jalvavel.Processes.Plm.Pni
 							_cam3D.BaseData.Profiles.Add(prt_profile);
 						}
 
-						var prt_profileType = prt_profile.Type == SectionType.RND ? ProfileType.Tube : ProfileType.Profile;
+						var prt_profileType = prt_profile.Type == SectionType.Round ? ProfileType.Tube : ProfileType.Profile;
 						// Profile items are shared between parts with the same profile, type,
 						// length and width, with exact double comparison.
 						var prfItm = _cam3D.ProfileItems.PartProfileItems.FirstOrDefault(partPrfitm => partPrfitm.Length == length && partPrfitm.ProfileType == prt_profileType && partPrfitm.Width == width && partPrfitm.ProfileId == prt_profile.Id);
@@ -1555,7 +1556,7 @@ namespace Jalvavel.Processes.Plm.Pni
 				{
 					if (_cam3D == null)
 					{
-						_cam3D = new Cam3D(Cam3DType.Piece);
+						_cam3D = new Cam3D(Cam3DType.Part);
 					}
 					// Jobs are replaced as a whole on each call, while phases are added to any
 					// that exist; compositions hold only quantities.
@@ -1728,7 +1729,7 @@ namespace Jalvavel.Processes.Plm.Pni
 				// The result is built before _UpdatePartsFromDb runs, so a failure while saving
 				// comments back reaches the catch and aborts the run even though the parts were
 				// already converted.
-				param.Result = new PniPartsImporterResult(toDbParts, listCam, false, Api.Model.Link.LinkImportUnitMode.LinkUOMMM, null, exceptions);
+				param.Result = new PniPartsImporterResult(toDbParts, listCam, false, Jalvavel.Processes.Api.Model.Link.LinkImportUnitMode.Metric, null, exceptions);
 
 				sw.Stop();
 

@@ -144,27 +144,27 @@ namespace Jalvavel.Processes.Plm.Report
         {
             switch (barCode)
             {
-                case BarcodeModuleSource.Cde:
+                case BarcodeModuleSource.Packaging:
                     {
                         this.GeneratePackaging();
                     }
                     break;
-                case BarcodeModuleSource.Fap:
+                case BarcodeModuleSource.Shipping:
                     {
                         this.GenerateCarriage();
                     }
                     break;
-                case BarcodeModuleSource.Fpl:
+                case BarcodeModuleSource.NestBarParts:
                     {
                         this.GenerateNestingBar();
                     }
                     break;
-                case BarcodeModuleSource.Pnc:
+                case BarcodeModuleSource.PartLabel:
                     {
                         this.GenerateNestingLabel();
                     }
                     break;
-                case BarcodeModuleSource.Prt:
+                case BarcodeModuleSource.Utilities:
                     {
                         // Prt is the default when no key field is given. It runs five generators
                         // in a row. Each one resets NbProcessed and NbTotal, so the "x/y" progress
@@ -176,17 +176,17 @@ namespace Jalvavel.Processes.Plm.Report
                         this.GenerateFeedbackBreaks();
                     }
                     break;
-                case BarcodeModuleSource.Rbx:
+                case BarcodeModuleSource.Operation:
                     {
                         this.GenerateOperationTypes();
                     }
                     break;
-                case BarcodeModuleSource.Ref:
+                case BarcodeModuleSource.FeedbackBreak:
                     {
                         this.GenerateFeedbackBreaks();
                     }
                     break;
-                case BarcodeModuleSource.Sel:
+                case BarcodeModuleSource.ProjectManager:
                     {
                         this.GenerateSelectParts();
                     }
@@ -196,7 +196,7 @@ namespace Jalvavel.Processes.Plm.Report
                         this.GenerateParts();
                     }
                     break;
-                case BarcodeModuleSource.Ses:
+                case BarcodeModuleSource.NestdetLabelDetails:
                     {
                         this.GenerateNestingLabelDetails();
                     }
@@ -206,12 +206,12 @@ namespace Jalvavel.Processes.Plm.Report
                         this.GenerateAssemblyWeldTreatmentOperationsOperators();
                     }
                     break;
-                case BarcodeModuleSource.Ard:
+                case BarcodeModuleSource.Nesting:
                     {
                         this.GenerateNest();
                     }
                     break;
-                case BarcodeModuleSource.Ard2:
+                case BarcodeModuleSource.ProcessingMonitorMan:
                     {
                         this.GenerateProcessing();
                     }
@@ -241,7 +241,7 @@ namespace Jalvavel.Processes.Plm.Report
 
                 foreach (Employee_Row empRow in employeeTable.Where(emp => !emp.EMP_BADGE_NUM.IsNullOrDbNull()))
                 {
-                    _reportBarcodeTable.NewRow(_sessionGuid, BarcodeType.Prt.GetDescription(), empRow.EMP_ID.ToInt32(0),
+                    _reportBarcodeTable.NewRow(_sessionGuid, BarcodeType.Operator.GetDescription(), empRow.EMP_ID.ToInt32(0),
                                                empRow.EMP_BADGE_NUM.ToStringValue(null), 1);
                 }
             }
@@ -263,7 +263,7 @@ namespace Jalvavel.Processes.Plm.Report
 
                 foreach (Project_Row proRow in projectTable)
                 {
-                    _reportBarcodeTable.NewRow(_sessionGuid, BarcodeType.Pro.GetDescription(), proRow.COM_ID.ToInt32(0), null, 1);
+                    _reportBarcodeTable.NewRow(_sessionGuid, BarcodeType.Project.GetDescription(), proRow.COM_ID.ToInt32(0), null, 1);
                 }
             }
         }
@@ -283,7 +283,7 @@ namespace Jalvavel.Processes.Plm.Report
 
                 foreach (Ws_Row wsRow in wsTable)
                 {
-                    _reportBarcodeTable.NewRow(_sessionGuid, BarcodeType.Ws.GetDescription(), wsRow.WS_ID.ToInt32(0), null, 1);
+                    _reportBarcodeTable.NewRow(_sessionGuid, BarcodeType.Workstation.GetDescription(), wsRow.WS_ID.ToInt32(0), null, 1);
                 }
             }
         }
@@ -303,7 +303,7 @@ namespace Jalvavel.Processes.Plm.Report
 
                 foreach (OperationType_Row otyRow in operationTypeTable)
                 {
-                    _reportBarcodeTable.NewRow(_sessionGuid, BarcodeType.Oty.GetDescription(), otyRow.OTY_ID.ToInt32(0), otyRow.OTY_ID.ToStringValue(null), 1);
+                    _reportBarcodeTable.NewRow(_sessionGuid, BarcodeType.OperationType.GetDescription(), otyRow.OTY_ID.ToInt32(0), otyRow.OTY_ID.ToStringValue(null), 1);
                 }
             }
         }
@@ -324,7 +324,7 @@ namespace Jalvavel.Processes.Plm.Report
 
                 foreach (FeedbackBreak_Row feedBreakRow in feedBreakTable)
                 {
-                    _reportBarcodeTable.NewRow(_sessionGuid, BarcodeType.Ref.GetDescription(), feedBreakRow.FBR_ID.ToInt32(0), feedBreakRow.FBR_ID.ToStringValue(null), 1);
+                    _reportBarcodeTable.NewRow(_sessionGuid, BarcodeType.FeedbackBreak.GetDescription(), feedBreakRow.FBR_ID.ToInt32(0), feedBreakRow.FBR_ID.ToStringValue(null), 1);
                 }
             }
         }
@@ -358,7 +358,7 @@ namespace Jalvavel.Processes.Plm.Report
                     // With GUID management on, an Fpc part row becomes one token per matching key
                     // item, and the row itself never gets a token. If nothing matches, continue
                     // skips the row and no token is written for it.
-                    if (Param.GestionGuid && partRow["BarcodeType"].ToStringValue(null) == BarcodeType.Fpc.GetDescription())
+                    if (Param.GestionGuid && partRow["BarcodeType"].ToStringValue(null) == BarcodeType.PART.GetDescription())
                     {
                         IEnumerable<DataRow> foundRows = keyItemRows.Where(foundPartRow => foundPartRow["KEYDI_ID"].ToInt32(0) == partRow["Fourid"].ToInt32(0)
                                                                                         && foundPartRow["KEYRI_ID"].ToInt32(0) == partRow["Fourel"].ToInt32(0));
@@ -380,7 +380,7 @@ namespace Jalvavel.Processes.Plm.Report
                                     , ConversionFunctions.ToBase36(keyItemRow["ASS_ID"].ToInt32(0))
                                     , ConversionFunctions.ToBase36(keyItemRow["PCE_ID"].ToInt32(0)));
 
-                                _reportBarcodeTable.NewRow(_sessionGuid, BarcodeType.Fpc.GetDescription(), keyItemRow["KEYDI_ID"].ToInt32(0), keyItemRow["KEYRI_ID"].ToInt32(0), value, null, 1);
+                                _reportBarcodeTable.NewRow(_sessionGuid, BarcodeType.PART.GetDescription(), keyItemRow["KEYDI_ID"].ToInt32(0), keyItemRow["KEYRI_ID"].ToInt32(0), value, null, 1);
                             }
                         }
                         continue;
@@ -455,7 +455,7 @@ namespace Jalvavel.Processes.Plm.Report
                     // the loop.
                     NbTotal = processingTable.Rows.Count + 1;
                     // On génére le token
-                    _reportBarcodeTable.NewRow(_sessionGuid, BarcodeType.Ard.GetDescription(), key, null, 1);
+                    _reportBarcodeTable.NewRow(_sessionGuid, BarcodeType.Processing.GetDescription(), key, null, 1);
 
                     foreach (DataRow processingRow in processingTable.Rows)
                     {
@@ -496,7 +496,7 @@ namespace Jalvavel.Processes.Plm.Report
                     // Names in allowedBarcodeTypes are compared with the enum name (ToString), not
                     // with its description. The allowed list has to hold "Fpc" for this branch to
                     // run under a filter.
-                    if (allowedBarcodeTypes == null || allowedBarcodeTypes.Contains(BarcodeType.Fpc.ToString()))
+                    if (allowedBarcodeTypes == null || allowedBarcodeTypes.Contains(BarcodeType.PART.ToString()))
                     {
                         Fabdet_Table fabdetTable = Fabdet_Factory.GetByMefId(key);
                         // The extra +1 is added even though the loop adds no matching token, so
@@ -513,7 +513,7 @@ namespace Jalvavel.Processes.Plm.Report
                                 , ConversionFunctions.ToBase36(fabdetRow.ASS_ID.ToInt32(0))
                                 , ConversionFunctions.ToBase36(fabdetRow.PCE_ID.ToInt32(0)));
 
-                            _reportBarcodeTable.NewRow(_sessionGuid, BarcodeType.Fpc.GetDescription(), fabdetRow.KEYDI_ID.ToInt32(0), fabdetRow.KEYRI_ID.ToInt32(0), value, null, 1);
+                            _reportBarcodeTable.NewRow(_sessionGuid, BarcodeType.PART.GetDescription(), fabdetRow.KEYDI_ID.ToInt32(0), fabdetRow.KEYRI_ID.ToInt32(0), value, null, 1);
                         }
                     }
                 }
@@ -538,7 +538,7 @@ namespace Jalvavel.Processes.Plm.Report
                     // The +1 covers the Nes token for the nest itself.
                     NbTotal = nestBarTable.Rows.Count + 1;
                     // On génére le token
-                    _reportBarcodeTable.NewRow(_sessionGuid, BarcodeType.Nes.GetDescription(), key, null, 1);
+                    _reportBarcodeTable.NewRow(_sessionGuid, BarcodeType.Nesting.GetDescription(), key, null, 1);
 
                     foreach (DataRow nestBarRow in nestBarTable.Rows)
                     {
@@ -594,7 +594,7 @@ namespace Jalvavel.Processes.Plm.Report
                         string value = null;
                         int? fourel = null;
 
-                        if (partRow["BarcodeType"].ToStringValue(null) == BarcodeType.Fpc.GetDescription())
+                        if (partRow["BarcodeType"].ToStringValue(null) == BarcodeType.PART.GetDescription())
                         {
                             IEnumerable<Select_Part_Row> foundRows = null;
                             if (Param.GestionGuid)
@@ -620,7 +620,7 @@ namespace Jalvavel.Processes.Plm.Report
                                         , ConversionFunctions.ToBase36(selectPartRow.ASS_ID.ToInt32(0))
                                         , ConversionFunctions.ToBase36(selectPartRow.PCE_ID.ToInt32(0)));
 
-                                    _reportBarcodeTable.NewRow(_sessionGuid, BarcodeType.Fpc.GetDescription(), selectPartRow.KEYDI_ID.ToInt32(0), selectPartRow.KEYRI_ID.ToInt32(0), value, null, 1);
+                                    _reportBarcodeTable.NewRow(_sessionGuid, BarcodeType.PART.GetDescription(), selectPartRow.KEYDI_ID.ToInt32(0), selectPartRow.KEYRI_ID.ToInt32(0), value, null, 1);
                                 }
                                 continue;
                             }
@@ -644,7 +644,7 @@ namespace Jalvavel.Processes.Plm.Report
 
                             // The token id and sub-id still come from the part row, even though
                             // the value shows zeros for them.
-                            _reportBarcodeTable.NewRow(_sessionGuid, BarcodeType.Fpc.GetDescription(), partRow["Fourid"].ToInt32(0), partRow["Fourel"].ToInt32(0), value, null, 1);
+                            _reportBarcodeTable.NewRow(_sessionGuid, BarcodeType.PART.GetDescription(), partRow["Fourid"].ToInt32(0), partRow["Fourel"].ToInt32(0), value, null, 1);
                         }
                         else
                         {
@@ -681,7 +681,7 @@ namespace Jalvavel.Processes.Plm.Report
                 {
                     // The package quantity becomes the token quantity, so one token can print
                     // several labels.
-                    _reportBarcodeTable.NewRow(_sessionGuid, BarcodeType.Cde.GetDescription(), package.PKG_ID.ToInt32(0), null, package.PKG_QTY.ToInt32(0));
+                    _reportBarcodeTable.NewRow(_sessionGuid, BarcodeType.Package.GetDescription(), package.PKG_ID.ToInt32(0), null, package.PKG_QTY.ToInt32(0));
                 }
             }
         }
@@ -711,7 +711,7 @@ namespace Jalvavel.Processes.Plm.Report
 
                 foreach (var car in carTable)
                 {
-                    _reportBarcodeTable.NewRow(_sessionGuid, BarcodeType.Fap.GetDescription(), car.CAR_ID.ToInt32(0), null, 1);
+                    _reportBarcodeTable.NewRow(_sessionGuid, BarcodeType.Carriage.GetDescription(), car.CAR_ID.ToInt32(0), null, 1);
                 }
             }
 
@@ -732,7 +732,7 @@ namespace Jalvavel.Processes.Plm.Report
                 NbTotal = NbTotal + shipmentTable.Count;
                 foreach (var shp in shipmentTable)
                 {
-                    _reportBarcodeTable.NewRow(_sessionGuid, BarcodeType.Fas.GetDescription(), shp.SHP_ID.ToInt32(0), null, 1);
+                    _reportBarcodeTable.NewRow(_sessionGuid, BarcodeType.Shipment.GetDescription(), shp.SHP_ID.ToInt32(0), null, 1);
                 }
             }
 
@@ -756,7 +756,7 @@ namespace Jalvavel.Processes.Plm.Report
                     NbTotal = NbTotal + packageTable.Count;
                     foreach (var package in packageTable)
                     {
-                        _reportBarcodeTable.NewRow(_sessionGuid, BarcodeType.Cde.GetDescription(), package.PKG_ID.ToInt32(0), null, package["PKG_QTY"].ToInt32(0));
+                        _reportBarcodeTable.NewRow(_sessionGuid, BarcodeType.Package.GetDescription(), package.PKG_ID.ToInt32(0), null, package["PKG_QTY"].ToInt32(0));
                     }
                 }
             }
@@ -770,7 +770,7 @@ namespace Jalvavel.Processes.Plm.Report
                 NbTotal = NbTotal + partCarTable.Rows.Count;
                 foreach (DataRow partRow in partCarTable.Rows)
                 {
-                    _reportBarcodeTable.NewRow(_sessionGuid, BarcodeType.Fab.GetDescription(), partRow["PCE_ID"].ToInt32(0), null, 1);
+                    _reportBarcodeTable.NewRow(_sessionGuid, BarcodeType.Part.GetDescription(), partRow["PCE_ID"].ToInt32(0), null, 1);
                 }
             }
         }
@@ -789,7 +789,7 @@ namespace Jalvavel.Processes.Plm.Report
                 NbTotal = fabsTable.Rows.Count;
                 foreach (DataRow fabRow in fabsTable.Rows)
                 {
-                    _reportBarcodeTable.NewRow(_sessionGuid, BarcodeType.Fab.GetDescription(), fabRow["PCE_ID"].ToInt32(0), null, 1);
+                    _reportBarcodeTable.NewRow(_sessionGuid, BarcodeType.Part.GetDescription(), fabRow["PCE_ID"].ToInt32(0), null, 1);
                 }
             }
         }
@@ -814,7 +814,7 @@ namespace Jalvavel.Processes.Plm.Report
                 {
                     for(int no = 0; no < nesRow["PNO_ID"].ToInt32(); no++)
                     {
-                        _reportBarcodeTable.NewRow(_sessionGuid, BarcodeType.Fab.GetDescription(), nesRow["PCE_ID"].ToInt32(0), null, 1);
+                        _reportBarcodeTable.NewRow(_sessionGuid, BarcodeType.Part.GetDescription(), nesRow["PCE_ID"].ToInt32(0), null, 1);
                     }
                 }
             }
@@ -867,7 +867,7 @@ namespace Jalvavel.Processes.Plm.Report
             {
                 foreach (DataRow fabRow in fabsTable.Rows)
                 {
-                    _reportBarcodeTable.NewRow(_sessionGuid, BarcodeType.Fab.GetDescription(), fabRow["PCE_ID"].ToInt32(0), null, 1);
+                    _reportBarcodeTable.NewRow(_sessionGuid, BarcodeType.Part.GetDescription(), fabRow["PCE_ID"].ToInt32(0), null, 1);
                 }
             }
 
@@ -901,7 +901,7 @@ namespace Jalvavel.Processes.Plm.Report
                         , ConversionFunctions.ToBase36(keydistriRow["PCE_ID"].ToInt32(0)));
 
                     _reportBarcodeTable.NewRow(_sessionGuid
-                        , BarcodeType.Fpc.GetDescription()
+                        , BarcodeType.PART.GetDescription()
                         , keydistriRow["KEYDI_ID"].ToInt32(0), keydistriRow["KEYRI_ID"].ToInt32(0), value, null, 1);
                 }
             }
@@ -941,7 +941,7 @@ namespace Jalvavel.Processes.Plm.Report
                             for (int i = 0; i < repeat; i++)
                             {
                                 _reportBarcodeTable.NewRow(_sessionGuid
-                                                          , BarcodeType.Pfn.GetDescription()
+                                                          , BarcodeType.ProcessingMonitorMan.GetDescription()
                                                           , pfmId
                                                           , null
                                                           , barcodeValue
@@ -978,7 +978,7 @@ namespace Jalvavel.Processes.Plm.Report
 
                 Init();
 
-                BarcodeModuleSource barCodeTypeSource = BarcodeModuleSource.Prt;
+                BarcodeModuleSource barCodeTypeSource = BarcodeModuleSource.Utilities;
                 // The key field name chooses the module only when a key or an object key is also
                 // present. In every other case Prt is used.
                 if (!string.IsNullOrWhiteSpace(_keyFieldName))
@@ -995,7 +995,7 @@ namespace Jalvavel.Processes.Plm.Report
                 {
                     stopWatch = new Stopwatch();
                     stopWatch.Start();
-                    Log.WriteLog(LogEventType.Information, Text + " - Sauvegarde des tokens...\r\n", "", "");
+                    ValvoNia.Base.Log.WriteLog(LogEventType.Information, Text + " - Sauvegarde des tokens...\r\n", "", "");
                     try
                     {
                         // A failed save is logged and swallowed, so the process still reports
@@ -1004,10 +1004,10 @@ namespace Jalvavel.Processes.Plm.Report
                     }
                     catch (Exception exp)
                     {
-                        Log.WriteLog(exp, "", "", false);
+                        ValvoNia.Base.Log.WriteLog(exp, "", "", false);
                     }
                     stopWatch.Stop();
-                    Log.WriteLog(LogEventType.Information, this.Text + string.Format("- GestionBarcodeOnCampus : {0}", stopWatch.ElapsedMilliseconds), "", "");
+                    ValvoNia.Base.Log.WriteLog(LogEventType.Information, this.Text + string.Format("- GestionBarcodeOnCampus : {0}", stopWatch.ElapsedMilliseconds), "", "");
                 }
 
                 if (CheckForCancel()) return;

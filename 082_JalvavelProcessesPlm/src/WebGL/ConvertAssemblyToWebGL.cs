@@ -44,10 +44,10 @@ namespace Jalvavel.Processes.Plm.WebGL
 				this.OnInvokeMethod(() =>
 				{
 
-					this.control.AddManager(ManagerType.mngModel);
-					this.control.Activate(ManagerType.mngModel, true);
+					this.control.AddManager(ManagerType.ProjectPreview);
+					this.control.Activate(ManagerType.ProjectPreview, true);
 
-					this.control.CreateViewports(ViewportType.view3D);
+					this.control.CreateViewports(ViewportType.Solid3D);
 
 				});
 

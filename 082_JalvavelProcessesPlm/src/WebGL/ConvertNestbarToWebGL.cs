@@ -7,12 +7,12 @@ namespace Jalvavel.Processes.Plm.WebGL
 	using NormeLin.Plm;
 	using Jalvavel.Graphics;
 
-	public sealed class ConvertNestbarToWebGL : ConvertToWebGL<NestBar.NestBar_Table>
+	public sealed class ConvertNestbarToWebGL : ConvertToWebGL<NormeLin.Plm.NestBar.NestBar_Table>
 	{
 
 		#region Constructors
 
-		public ConvertNestbarToWebGL(NestBar.NestBar_Table nestbarRows, ConvertToWebGLOptions options = null)
+		public ConvertNestbarToWebGL(NormeLin.Plm.NestBar.NestBar_Table nestbarRows, ConvertToWebGLOptions options = null)
 			: base(nestbarRows, options)
 		{
 		}
@@ -43,10 +43,10 @@ namespace Jalvavel.Processes.Plm.WebGL
 				this.OnInvokeMethod(() =>
 				{
 
-					this.control.AddManager(ManagerType.mngCut);
-					this.control.Activate(ManagerType.mngCut, true);
+					this.control.AddManager(ManagerType.BarNestingPreview);
+					this.control.Activate(ManagerType.BarNestingPreview, true);
 
-					this.control.CreateViewports(ViewportType.view2D);
+					this.control.CreateViewports(ViewportType.Solid2D);
 
 				});
 

@@ -48,7 +48,7 @@ namespace Jalvavel.Processes.Plm.WebGL
                     control.AddManager(ManagerType.Part);
                     control.Activate(ManagerType.Part, true);
                     control.CreateViewports(ElnoRa.Graphics.ViewportType.Perspective,
-                ManagerType.Undefined, "", DataType.STP);
+                ManagerType.Unknown, "", DataType.Step);
                 }));
         }
 
@@ -62,7 +62,7 @@ namespace Jalvavel.Processes.Plm.WebGL
 
                 // Only a whole part or block with a loaded Part is shown; any other object leaves
                 // the control's graphics unchanged.
-                if (partObject.Type == ObjectType.PartOrBlock
+                if (partObject.Type == ObjectType.Part
                  && partObject.Part != null
                 )
                     OnInvokeMethod(new MethodInvoker(delegate()
@@ -78,7 +78,7 @@ namespace Jalvavel.Processes.Plm.WebGL
             {
                 PartObject partObject = graphics as PartObject;
 
-                if (partObject.Type == ObjectType.PartOrBlock
+                if (partObject.Type == ObjectType.Part
                  && partObject.Part != null)
                 {
                     // An attached Error object takes precedence over the part's own ErrorType.

@@ -1,7 +1,6 @@
 using System.IO;
 using ElnoRa.Graphics;
 using NormeLin;
-using Sp.Tools;
 
 namespace Jalvavel.Processes.Plm.WebGL
 {

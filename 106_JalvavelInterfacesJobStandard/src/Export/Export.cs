@@ -1,3 +1,4 @@
+using Core = ValvoNia;
 using ValvoNia.Base;
 using ValvoNia.Base.Attributes;
 using ValvoNia.Base.Extensions;
@@ -10,7 +11,6 @@ using Jalvavel.Forms;
 using VelviLor;
 using Jalvavel.Processes.Api.Link;
 using Jalvavel.Processes.Api.Model.Link;
-using Jalvavel.Processes.Base.Attributes;
 using Jalvavel.Processes.Base.Link;
 using Jalvavel.Processes.Plm.Link;
 using Jalvavel.Processes.Plm.Report;
@@ -99,8 +99,8 @@ namespace Jalvavel.Interfaces.Job.Standard.Export
                 _uc = new UnitConverter();
 
                 _uc.SP_Nb_Decimale = 2;
-                _uc.SP_separation_decimale = Core.Base.Enums.DecimalSeparator.point;
-                _uc.SP_Type = Core.Base.Enums.MeasurementType.Longueur;
+                _uc.SP_separation_decimale = Core.Base.Enums.DecimalSeparator.Dot;
+                _uc.SP_Type = Core.Base.Enums.MeasurementType.Distance;
                 _uc.SP_Unite = _options.Unit;
             }
         }
@@ -144,7 +144,7 @@ namespace Jalvavel.Interfaces.Job.Standard.Export
             // export.
             if (!CheckLicense())
             {
-                throw new ProtectException(null);
+                throw new ProtectException((string)null);
             }
 
             DialogResult result = DialogResult.None;
@@ -253,7 +253,7 @@ namespace Jalvavel.Interfaces.Job.Standard.Export
             // without it.
             if (!CheckLicense())
             {
-                throw new ProtectException(null);
+                throw new ProtectException((string)null);
             }
 
             _exportFolderPath = exportFolderPath;
@@ -528,13 +528,13 @@ namespace Jalvavel.Interfaces.Job.Standard.Export
             // Any other format builds the workbook but saves nothing.
             switch (_options.Format)
             {
-                case Core.Base.Xls.InterfaceFileFormat.Xlsx:
+                case Core.Base.InterfaceFileFormat.Excel:
                     filePath = Path.ChangeExtension(filePath, ResourceStringTable.GetString(34400));
 
                     // on sauvegarde
                     workBook.writeXLSX(filePath);
                     break;
-                case Core.Base.Xls.InterfaceFileFormat.Csv:
+                case Core.Base.InterfaceFileFormat.CSV:
                     filePath = Path.ChangeExtension(filePath, ResourceStringTable.GetString(34385));
                     // Char.Parse throws unless the separator option is exactly one character.
                     workBook.WriteCSV(filePath, Char.Parse(_options.CSVSeparator), _options.Encoding);

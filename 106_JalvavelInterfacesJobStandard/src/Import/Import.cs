@@ -1,5 +1,6 @@
 namespace Jalvavel.Interfaces.Job.Standard.Import
 {
+    using Data = NormeLin;
     using ValvoNia.Base;
     using ValvoNia.Base.Attributes;
     using ValvoNia.Base.Enums;
@@ -15,7 +16,6 @@ namespace Jalvavel.Interfaces.Job.Standard.Import
     using Jalvavel.Processes.Api.Link;
     using Jalvavel.Processes.Api.Model;
     using Jalvavel.Processes.Api.Model.Link;
-    using Jalvavel.Processes.Api.Model.Link.Attributes;
     using Jalvavel.Processes.Base.Link;
     using Jalvavel.Processes.Base.Nesting;
     using Jalvavel.Processes.Plm.Nesting;
@@ -200,7 +200,7 @@ namespace Jalvavel.Interfaces.Job.Standard.Import
                                                     barEntity.Length = workbook.readNumber(startRowIndex, this.imOptions.BarLengthColumnIndex, 0.0);
                                                     barEntity.ProfileName = workbook.readText(startRowIndex, this.imOptions.ProfileNameColumnIndex, "");
                                                     barEntity.Workstation = workbook.readText(startRowIndex, this.imOptions.WorkstationColumnIndex, "");
-                                                    mefEntity1.Bars.Add((StockBarEntity)barEntity);
+                                                    mefEntity1.Bars.Add(barEntity);
                                                 }
                                                 else
                                                     bgwImport.AddLogMessage((Exception)new ElementImportException(barEntity.BarNumber.ToString(), "Quantité à 1"));
@@ -247,9 +247,9 @@ namespace Jalvavel.Interfaces.Job.Standard.Import
 											                // earlier order. It goes straight onto the order
 											                // only while no bar has been read yet.
 											                if (barEntity != null)
-                                                                barEntity.Entities.Add((NestableEntity)projectEntity);
+                                                                barEntity.Entities.Add(projectEntity);
                                                             else
-                                                                mefEntity1.Entities.Add((NestableEntity)projectEntity);
+                                                                mefEntity1.Entities.Add(projectEntity);
                                                         }
                                                     }
                                                 }
@@ -311,7 +311,7 @@ namespace Jalvavel.Interfaces.Job.Standard.Import
                         // A file is moved to the backup folder only after it has been processed
                         // without throwing. Files that fail stay in place so they can be imported
                         // again. If the backup folder is missing, the move is skipped.
-                        if (!string.IsNullOrWhiteSpace(this.imOptions.BackupFolderPath) && Directory.Exists(this.imOptions.BackupFolderPath))
+                        if (!string.IsNullOrWhiteSpace(this.imOptions.BackupFolderPath) && System.IO.Directory.Exists(this.imOptions.BackupFolderPath))
                         {
                             try
                             {
