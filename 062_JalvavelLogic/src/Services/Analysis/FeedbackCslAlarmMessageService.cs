@@ -19,7 +19,7 @@ namespace Jalvavel.Logic.Services.Analysis
     /// Turns repository results for alarms and messages into summary DTOs and chart series per
     /// workstation and period. Each public method builds one query object and maps the result.
     /// </summary>
-    internal class FeedbackCslAlarmMessageService : ServiceBase, IFeedbackCslAlarmMessageService
+    internal partial class FeedbackCslAlarmMessageService : ServiceBase, IFeedbackCslAlarmMessageService
     {
         #region Members
         private readonly IFeedbackCslAlarmMessageRepository
@@ -48,8 +48,8 @@ namespace Jalvavel.Logic.Services.Analysis
                 new List<IAlarmAndMessageSummaryDto>(); // the list to store the data retrieved from the repository
 
             var queryObject = new FeedbackCslAlarmMessageQueryObject(
-                FeedbackAnalysisStatMode.FeedbackUsageTime,
-                FeedbackCslDataViewQuery.ALARM_AND_MESSAGE_SUMMARY, // querying for alarm and message summary
+                FeedbackAnalysisStatMode.Count,
+                FeedbackCslDataViewQuery.AlarmMessageSummary, // querying for alarm and message summary
                 FeedbackAnalysisQueryMode.ALL_AT_ONCE,
                 analysisPeriodList, // int the given period
                 companyId, workstationId, null // for a single company and workstation
@@ -187,8 +187,8 @@ namespace Jalvavel.Logic.Services.Analysis
             var workstations = new int[] { workstationId, compareWorkstationId };
 
             var queryObject = new FeedbackCslAlarmMessageQueryObject(
-                FeedbackAnalysisStatMode.FeedbackUsageTime,
-                FeedbackCslDataViewQuery.ALARM_AND_MESSAGE_SUMMARY, // querying for alarm and message summary
+                FeedbackAnalysisStatMode.Count,
+                FeedbackCslDataViewQuery.AlarmMessageSummary, // querying for alarm and message summary
                 FeedbackAnalysisQueryMode.ALL_AT_ONCE,
                 analysisPeriodList, // int the given period
                 companyId, workstationId, workstations
@@ -294,7 +294,7 @@ namespace Jalvavel.Logic.Services.Analysis
             if (periodType == PeriodType.Day || periodType == PeriodType.Week)
             {
                 throw new LogicException(
-                    ErrorCode.InvalidOperation,
+                    ErrorCode.OperationInvalid,
                     null,
                     string.Format(
                         "[{0}] - This type analysis operation can only support Month/Year !", periodType
@@ -310,8 +310,8 @@ namespace Jalvavel.Logic.Services.Analysis
             );
 
             var queryObject = new FeedbackCslAlarmMessageQueryObject(
-                FeedbackAnalysisStatMode.FeedbackUsageTime,
-                FeedbackCslDataViewQuery.ALARM_AND_MESSAGE_BY_PERIOD,
+                FeedbackAnalysisStatMode.Count,
+                FeedbackCslDataViewQuery.AlarmMessageCountDetail,
                 FeedbackAnalysisQueryMode.ALL_AT_ONCE,
                 data,
                 companyId,
@@ -323,7 +323,7 @@ namespace Jalvavel.Logic.Services.Analysis
 
             return GroupedAlarmAndMessageDetailsMapper.ToDto.GroupedAlarmAndMessageDetailsDto(
                 GetAlarmAndMessageDetails(
-                    FeedbackAnalysisStatMode.FeedbackUsageTime,
+                    FeedbackAnalysisStatMode.Count,
                     repositoryResults 
                 ),
                 0
@@ -337,7 +337,7 @@ namespace Jalvavel.Logic.Services.Analysis
             if (periodType == PeriodType.Day || periodType == PeriodType.Week)
             {
                 throw new LogicException(
-                    ErrorCode.InvalidOperation,
+                    ErrorCode.OperationInvalid,
                     null,
                     string.Format(
                         "[{0}] - This type analysis operation can only support Month/Year !", periodType
@@ -357,8 +357,8 @@ namespace Jalvavel.Logic.Services.Analysis
 
 
             var queryObject = new FeedbackCslAlarmMessageQueryObject(
-                FeedbackAnalysisStatMode.FeedbackUsageTime,
-                FeedbackCslDataViewQuery.ALARM_AND_MESSAGE_BY_PERIOD,
+                FeedbackAnalysisStatMode.Count,
+                FeedbackCslDataViewQuery.AlarmMessageCountDetail,
                 FeedbackAnalysisQueryMode.INDIVIDUALLY,
                 analysisPeriodCollection,
                 companyId,
@@ -372,7 +372,7 @@ namespace Jalvavel.Logic.Services.Analysis
 
             return GroupedAlarmAndMessageDetailsMapper.ToDto.GroupedAlarmAndMessageDetailsDto(
                 GetAlarmAndMessageDetails(
-                    FeedbackAnalysisStatMode.FeedbackUsageTime,
+                    FeedbackAnalysisStatMode.Count,
                     repositoryResults 
                 ),
                 0
@@ -387,7 +387,7 @@ namespace Jalvavel.Logic.Services.Analysis
             if (periodType == PeriodType.Day || periodType == PeriodType.Week)
             {
                 throw new LogicException(
-                    ErrorCode.InvalidOperation,
+                    ErrorCode.OperationInvalid,
                     null,
                     string.Format(
                         "[{0}] - This type analysis operation can only support Month/Year !", periodType
@@ -403,8 +403,8 @@ namespace Jalvavel.Logic.Services.Analysis
             // Active-time mode must stay paired with GetAlarmAndMessageDetailTime below. That
             // method only fills its series when the mode is FeedbackActiveTime.
             var queryObject = new FeedbackCslAlarmMessageQueryObject(
-                FeedbackAnalysisStatMode.FeedbackActiveTime,
-                FeedbackCslDataViewQuery.ALARM_AND_MESSAGE_DETAIL_TIME,
+                FeedbackAnalysisStatMode.Hours,
+                FeedbackCslDataViewQuery.AlarmMessageTimeDetail,
                 FeedbackAnalysisQueryMode.ALL_AT_ONCE,
                 analysisPeriodCollection,
                 companyId,
@@ -417,7 +417,7 @@ namespace Jalvavel.Logic.Services.Analysis
 
             return GroupedAlarmAndMessageDetailsMapper.ToDto.GroupedAlarmAndMessageDetailsDto(
                 GetAlarmAndMessageDetailTime(
-                    FeedbackAnalysisStatMode.FeedbackActiveTime,
+                    FeedbackAnalysisStatMode.Hours,
                     repositoryResults),
                 0
             );
@@ -430,7 +430,7 @@ namespace Jalvavel.Logic.Services.Analysis
             if (periodType == PeriodType.Day || periodType == PeriodType.Week)
             {
                 throw new LogicException(
-                    ErrorCode.InvalidOperation,
+                    ErrorCode.OperationInvalid,
                     null,
                     string.Format(
                         "[{0}] - This type analysis operation can only support Month/Year !", periodType
@@ -444,8 +444,8 @@ namespace Jalvavel.Logic.Services.Analysis
             var singleWorkstations = new int[] { workstationId, compareWorkstationId };
 
             var queryObject = new FeedbackCslAlarmMessageQueryObject(
-                FeedbackAnalysisStatMode.FeedbackActiveTime,
-                FeedbackCslDataViewQuery.ALARM_AND_MESSAGE_DETAIL_TIME,
+                FeedbackAnalysisStatMode.Hours,
+                FeedbackCslDataViewQuery.AlarmMessageTimeDetail,
                 FeedbackAnalysisQueryMode.INDIVIDUALLY,
                 analysisPeriodCollection,
                 companyId,
@@ -460,7 +460,7 @@ namespace Jalvavel.Logic.Services.Analysis
 
             return GroupedAlarmAndMessageDetailsMapper.ToDto.GroupedAlarmAndMessageDetailsDto(
                 GetAlarmAndMessageDetailTime(
-                    FeedbackAnalysisStatMode.FeedbackActiveTime,
+                    FeedbackAnalysisStatMode.Hours,
                     repositoryResults),
                 0
             );
@@ -477,8 +477,8 @@ namespace Jalvavel.Logic.Services.Analysis
 
             // Unlike the other detail methods, the per-type queries do not reject Day or Week.
             var queryObject = new FeedbackCslAlarmMessageQueryObject(
-                FeedbackAnalysisStatMode.FeedbackUsageTime,
-                FeedbackCslDataViewQuery.ALARM_AND_MESSAGE_DETAIL_COUNT_FOR_TYPE,
+                FeedbackAnalysisStatMode.Count,
+                FeedbackCslDataViewQuery.AlarmMessageCountDetailForType,
                 FeedbackAnalysisQueryMode.ALL_AT_ONCE,
                 data, companyId, workstationId
             );
@@ -489,7 +489,7 @@ namespace Jalvavel.Logic.Services.Analysis
 
             return GroupedAlarmAndMessageDetailsMapper.ToDto.GroupedAlarmAndMessageDetailsDto(
                 GetAlarmAndMessageDetailsCountForType(
-                    FeedbackAnalysisStatMode.FeedbackUsageTime,
+                    FeedbackAnalysisStatMode.Count,
                     repositoryResults),
                 0);
         }
@@ -505,8 +505,8 @@ namespace Jalvavel.Logic.Services.Analysis
             var singleWorkstations = new int[] { workstationId, compareWorkstationId };
 
             var queryObject = new FeedbackCslAlarmMessageQueryObject(
-                FeedbackAnalysisStatMode.FeedbackUsageTime,
-                FeedbackCslDataViewQuery.ALARM_AND_MESSAGE_DETAIL_COUNT_FOR_TYPE,
+                FeedbackAnalysisStatMode.Count,
+                FeedbackCslDataViewQuery.AlarmMessageCountDetailForType,
                 FeedbackAnalysisQueryMode.INDIVIDUALLY,
                 analysisPeriodCollection,
                 companyId,
@@ -521,7 +521,7 @@ namespace Jalvavel.Logic.Services.Analysis
 
             return GroupedAlarmAndMessageDetailsMapper.ToDto.GroupedAlarmAndMessageDetailsDto(
                 GetAlarmAndMessageDetailsCountForType(
-                    FeedbackAnalysisStatMode.FeedbackUsageTime,
+                    FeedbackAnalysisStatMode.Count,
                     repositoryResults),
                 0
             );
@@ -537,8 +537,8 @@ namespace Jalvavel.Logic.Services.Analysis
             var analysisPeriodCollection = new List<IAnalysisPeriod>() { analysisPeriod };
 
             var queryObject = new FeedbackCslAlarmMessageQueryObject(
-                FeedbackAnalysisStatMode.FeedbackItemizedList,
-                FeedbackCslDataViewQuery.ALARMS_AND_MESSAGE_DETAILS_ITEMS,
+                FeedbackAnalysisStatMode.ItemDetail,
+                FeedbackCslDataViewQuery.AlarmMessageItemDetail,
                 FeedbackAnalysisQueryMode.ALL_AT_ONCE,
                 analysisPeriodCollection, companyId, workstationId
             );
@@ -616,10 +616,10 @@ namespace Jalvavel.Logic.Services.Analysis
 
                         // A workstation with no data aborts the whole call instead of yielding an
                         // empty series.
-                        if (idStatusResult == FeedbackAnalysisQueryResultStatus.EMPTY)
+                        if (idStatusResult == FeedbackAnalysisQueryResultStatus.EmptyFeedback)
                         {
                             throw new LogicException(
-                                ErrorCode.InvalidOperation,
+                                ErrorCode.OperationInvalid,
                                 "The current workstation has no workstation data associated with !",
                                 null,
                                 null
@@ -655,7 +655,7 @@ namespace Jalvavel.Logic.Services.Analysis
 
                             // Only usage-time mode adds points. In any other mode the series are
                             // added with empty point lists.
-                            if (feedbackStatMode == FeedbackAnalysisStatMode.FeedbackUsageTime)
+                            if (feedbackStatMode == FeedbackAnalysisStatMode.Count)
                             {
                                 // Sum of the all alarms and message
                                 (double alarmCount, double messageCount) =
@@ -726,10 +726,10 @@ namespace Jalvavel.Logic.Services.Analysis
 
                         // No data for a workstation throws here as well, and no partial result is
                         // returned.
-                        if (idStatusResult == FeedbackAnalysisQueryResultStatus.EMPTY)
+                        if (idStatusResult == FeedbackAnalysisQueryResultStatus.EmptyFeedback)
                         {
                             throw new LogicException(
-                                ErrorCode.InvalidOperation,
+                                ErrorCode.OperationInvalid,
                                 "The current workstation has no workstation data associated with !",
                                 null,
                                 null
@@ -763,7 +763,7 @@ namespace Jalvavel.Logic.Services.Analysis
                             // Hours become points only in active-time mode. Otherwise the series
                             // remain empty, but the ComputeFeedbackAlarmsAndMessagesHours call
                             // above still runs for each sub-range.
-                            if (feedbackAnalysisStatMode == FeedbackAnalysisStatMode.FeedbackActiveTime)
+                            if (feedbackAnalysisStatMode == FeedbackAnalysisStatMode.Hours)
                             {
                                 alarmAnalysisDetail
                                     = new AnalysisPeriodPoint();
@@ -832,10 +832,10 @@ namespace Jalvavel.Logic.Services.Analysis
                         }
 
                         // A workstation with no data aborts the call.
-                        if (idStatusResult == FeedbackAnalysisQueryResultStatus.EMPTY)
+                        if (idStatusResult == FeedbackAnalysisQueryResultStatus.EmptyFeedback)
                         {
                             throw new LogicException(
-                                ErrorCode.InvalidOperation,
+                                ErrorCode.OperationInvalid,
                                 "The current workstation has no workstation data associated with !",
                                 null,
                                 null
@@ -853,7 +853,7 @@ namespace Jalvavel.Logic.Services.Analysis
 
                         // In any mode other than usage time nothing is added for the workstation,
                         // not even an empty series, unlike the two methods above.
-                        if (feedbackAnalysisStatMode == FeedbackAnalysisStatMode.FeedbackUsageTime)
+                        if (feedbackAnalysisStatMode == FeedbackAnalysisStatMode.Count)
                         {
                             // One counter is shared by both series, so their indices interleave.
                             // With rows A and B from the example above, A's alarm point gets 1 and

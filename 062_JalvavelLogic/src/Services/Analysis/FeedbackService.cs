@@ -22,7 +22,7 @@ namespace Jalvavel.Logic.Services.Analysis
         /// </summary>
         /// <param name="workstationId">workstation for which to calculate the kpi</param>
         List<IAlarmAndMessageSummaryDto> GetAlarmAndMessageSummariesByWorkstation(int companyId,
-            List<IAnalysisPeriod> analysisPeriods, int workstationId, int compareWorkstationId);
+            List<IAnalysisPeriod> analysisPeriods, int workstationId, int compareWorkstationId = 0);
 
         /// <summary>
         /// get the number of occurence of each alarm and message for the specified company and periods

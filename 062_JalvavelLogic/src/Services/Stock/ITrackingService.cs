@@ -117,9 +117,9 @@ namespace Jalvavel.Logic.Services.Stock
         List<ITrackingDto> GetTrackingsByIds(
             HashSet<int> trackingIdList,
             TrackingExpandMode trackingExpandMode,
-            CertificateExpandMode certificateExpandMode,
-            DeliveryExpandMode deliveryExpandMode,
-            DeliveryDetailExpandMode deliveryDetailExpandMode);
+            CertificateExpandMode certificateExpandMode = CertificateExpandMode.None,
+            DeliveryExpandMode deliveryExpandMode = DeliveryExpandMode.None,
+            DeliveryDetailExpandMode deliveryDetailExpandMode = DeliveryDetailExpandMode.None);
 
         Dictionary<int, ITrackingDto> GetTrackingsByIdsAsDictionary(HashSet<int> trackingIdList);
 

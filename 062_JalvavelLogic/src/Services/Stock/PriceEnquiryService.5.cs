@@ -16,7 +16,6 @@ using Jalvavel.Logic.Mappers.Stock;
 using ValvoNia.Base;
 using System.Runtime.CompilerServices;
 using System.IO;
-using Dependable = ValvoNia.Base.Dependable;
 using Newtonsoft.Json;
 using ValvoNia.Base.Exceptions;
 using System.Diagnostics.CodeAnalysis;
@@ -26,8 +25,10 @@ namespace Jalvavel.Logic.Services.Stock
     /// <inheritdoc cref="IPriceEnquiryService"/>
     internal partial class PriceEnquiryService : ServiceBase, IPriceEnquiryService
     {
+#if PRICEENQUIRY_REPEATED_MEMBERS // repeats the members of the same name in PriceEnquiryService.cs; one copy is built
         private IPriceEnquiryRepository priceEnquiryRepository;
         private Lazy<IBaseInfoService> baseInfoService;
+#endif
 
         #region Public Methods
 
@@ -141,7 +142,7 @@ namespace Jalvavel.Logic.Services.Stock
         }
 
         /// <inheritdoc cref="IPriceEnquiryService.ExportPriceEnquiry(int, int)"/>
-        public (MemoryStream stream, string name) ExportPriceEnquiry(int penId, int langNumber)
+        public (MemoryStream excelStream, string fileName) ExportPriceEnquiry(int penId, int langNumber)
         {
             bool useDefaultUnitParameter = true;
             int penId_ = penId;

@@ -133,9 +133,10 @@ namespace Jalvavel.Logic.Services.Stock
                     ManagerHelper.HasItemsToUpdate<int, IStorageThresholdSave, IStorageThresholdSaveKeyList>(storageThresholdManager))
                 {
                     //refresh storage threshold articles 
-                    stockArticle.StorageThresholds.Clear();
-                    if (ManagerHelper.HasItemsToCreate<int, IStorageThresholdSave, IStorageThresholdSaveKeyList>(storageThresholdManager)) stockArticle.StorageThresholds.AddRange(Mappers.Stock.StorageThresholdMapper.ToDtoList(storageThresholdManager.ToCreateList).Cast<StorageThresholdDto>());
-                    if (ManagerHelper.HasItemsToUpdate<int, IStorageThresholdSave, IStorageThresholdSaveKeyList>(storageThresholdManager)) stockArticle.StorageThresholds.AddRange(Mappers.Stock.StorageThresholdMapper.ToDtoList(storageThresholdManager.ToUpdateList).Cast<StorageThresholdDto>());
+                    var storageThresholds = new List<IStorageThresholdDto>();
+                    if (ManagerHelper.HasItemsToCreate<int, IStorageThresholdSave, IStorageThresholdSaveKeyList>(storageThresholdManager)) storageThresholds.AddRange(Mappers.Stock.StorageThresholdMapper.ToDtoList(storageThresholdManager.ToCreateList).Cast<StorageThresholdDto>());
+                    if (ManagerHelper.HasItemsToUpdate<int, IStorageThresholdSave, IStorageThresholdSaveKeyList>(storageThresholdManager)) storageThresholds.AddRange(Mappers.Stock.StorageThresholdMapper.ToDtoList(storageThresholdManager.ToUpdateList).Cast<StorageThresholdDto>());
+                    stockArticle.StorageThresholds = storageThresholds;
                 }
             }
 

@@ -33,11 +33,11 @@ internal partial class StockManagementService : ServiceBase, IStockManagementSer
                     // Every level returned must reference an article present in the cache; the
                     // indexer throws KeyNotFoundException otherwise. The repository only receives
                     // the cached keys, so this holds as long as it filters by them.
-                    _dto.StockArticle = _cacheDict[_dto.StockArticleId];
+                    _dto.StockArticle = _cacheDict[_dto.StockArticleId] as StockArticleDto;
                     if(_dto.TrackingId > 0 && _useTrackings) {
                         // Once any tracking was found, every positive TrackingId must be in the
                         // dictionary, or the indexer throws.
-                        _dto.Tracking = _trackings![_dto.TrackingId];
+                        _dto.Tracking = _trackings![_dto.TrackingId] as TrackingDto;
                     }
                     stockLevelsDto.Add(_dto);
                 }
@@ -51,7 +51,7 @@ internal partial class StockManagementService : ServiceBase, IStockManagementSer
                     // This dictionary is shared by every transformation call in this request, so
                     // entries stored by one level are visible to the later ones.
                     var _sots = new Dictionary<String, String>();
-                    var _storageIds = new HashSet<Int32>(_level.Select(x => x.StorageId));
+                    var _storageIds = new HashSet<Int32>(_level.Select(x => x.Location.StorageId));
                     var _thresholds = GetStorageThresholds(stockLevelFilterDto.CompanyId, _storageIds);
                     if(_thresholds is not null && _thresholds.Any()) {
                         if(stockLevelFilterDto.StorageDetail) {
@@ -110,7 +110,7 @@ internal partial class StockManagementService : ServiceBase, IStockManagementSer
                         if(_tPlusses is not null && _tPlusses.Any()) {
                             foreach(var _th in _tPlusses) {
                                 var _ph = new StockLevelDto();
-                                _ph.StockArticle = _cacheDict[_th.StockArticleId];
+                                _ph.StockArticle = _cacheDict[_th.StockArticleId] as StockArticleDto;
                                 _ph.Length = _th.Length;
                                 _ph.Width = _th.Width;
                                 if(stockLevelFilterDto.StorageDetail) {

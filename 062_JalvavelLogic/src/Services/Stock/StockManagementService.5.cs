@@ -82,7 +82,7 @@ namespace Jalvavel.Logic.Services.Stock
                     // Profiles and materials are loaded once for all profile articles, using
                     // distinct ids, rather than once per article.
                     List<IProfileDto> profiles = baseInfoService.Value.GetProfilesByIds(profileArticles.Select(x => x.ProfileId.Value).Distinct().ToHashSet());
-                    List<IMaterialDto> materials = baseInfoService.Value.GetMaterialsByIds(profileArticles.Select(x => x.MaterialId.Value).Distinct().ToHashSet());
+                    List<IMaterialDto> materials = baseInfoService.Value.GetMaterialsByIds(profileArticles.Select(x => x.MaterialId.Value).Distinct().ToHashSet(), false, ZalneBex.Enums.Base.MaterialExpandMode.None, -1);
 
                     foreach (IStockArticleWeightDto stockArticleProfile in profileArticles)
                     {

@@ -150,7 +150,7 @@ namespace Jalvavel.Logic.Services.Stock
                         {
                             var stockArticles = stockArticleRepository.GetStockArticles(
                                 new HashSet<int> { sttDetailsRequest.StockArticleId },
-                                isMinimal: false);
+                                false);
 
                             // First() throws on an empty sequence; only a null list is turned into
                             // a null article here.
@@ -190,7 +190,7 @@ namespace Jalvavel.Logic.Services.Stock
                 return null;
             }
 
-            return stockLevel.Select(sl => sl.ToDto()).ToList();
+            return stockLevel.Select(sl => StockLevelMapper.ToDto.StockLevel(sl)).ToList<IStockLevelDto>();
         }
 
         /// <summary>
@@ -224,7 +224,7 @@ namespace Jalvavel.Logic.Services.Stock
 
                     // For these profile categories the H value must not be smaller than the B
                     // value.
-                    if (profil.Category == Core.Base.Enums.Profile_Category.PROTECTED_ANGLE || profil.Category == Core.Base.Enums.Profile_Category.LAMINATED || profil.Category == Core.Base.Enums.Profile_Category.COMPUTED)
+                    if (profil.Category == ValvoNia.Base.Enums.Profile_Category.PROTECTED_ANGLE || profil.Category == ValvoNia.Base.Enums.Profile_Category.LAMINATED || profil.Category == ValvoNia.Base.Enums.Profile_Category.COMPUTED)
                     {
                         if (profil.H < profil.B)
                         {
@@ -250,7 +250,7 @@ namespace Jalvavel.Logic.Services.Stock
                         {
                             stockArticle.MaterialId.GetValueOrDefault()
                         },
-                        isMinimal: false)?.FirstOrDefault();
+                        false)?.FirstOrDefault();
 
 
                     if (profil != null)

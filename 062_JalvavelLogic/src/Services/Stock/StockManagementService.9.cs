@@ -201,7 +201,7 @@ namespace Jalvavel.Logic.Services.Stock
                     // At least one bound is required. A threshold with neither bound would carry
                     // no limit.
                     if (storageThreshold.Minimum is null && storageThreshold.Maximum is null)
-                        throw new LogicException(ZalneBex.Enums.ErrorCode.WrongArgument, innerMessage: $"{nameof(storageThreshold.Minimum)} {nameof(storageThreshold.Maximum)}");
+                        throw new LogicException(ZalneBex.Enums.ErrorCode.WrongArgument, null, $"{nameof(storageThreshold.Minimum)} {nameof(storageThreshold.Maximum)}");
 
                     // Maximum below minimum is rejected only when both are positive. A null or
                     // zero bound on either side skips this check, so Minimum 10 with Maximum 0
@@ -313,7 +313,7 @@ namespace Jalvavel.Logic.Services.Stock
                                                                                                   x.Length == storageThresholdToCreate.Length &&
                                                                                                   x.Width == storageThresholdToCreate.Width);
                             if (sameStorageThreshold is not null)
-                                throw new LogicException(ZalneBex.Enums.ErrorCode.DBOperationFailure, innerMessage: $"Trying to create a storage threshold with same specs as an existing one." +
+                                throw new LogicException(ZalneBex.Enums.ErrorCode.DBOperationFailure, null, $"Trying to create a storage threshold with same specs as an existing one." +
                                                                                                         $" stockArticleId = {sameStorageThreshold.StockArticleId}{Environment.NewLine}" +
                                                                                                         $" companyId = {sameStorageThreshold.CompanyId}{Environment.NewLine}" +
                                                                                                         $" storageId = {sameStorageThreshold.StorageId}{Environment.NewLine}" +

@@ -532,7 +532,7 @@ namespace Jalvavel.Logic.Services.Stock.IO
                         workBook.readCSV(fileContent);
                         break;
                     default:
-                        throw new LogicException(ErrorCode.OperationInvalid,
+                        throw new LogicException(ZalneBex.Enums.ErrorCode.OperationInvalid,
                             "ERR_STOCK_PRICE_RESPONSE_FILEFORMAT_KO",
                             $"The file extension is incorrect : {extension}");
                 }
@@ -592,7 +592,7 @@ namespace Jalvavel.Logic.Services.Stock.IO
                 {
                     // A blank or short first row aborts the whole import, including sheets after
                     // this one. Other problems are only added to result.Errors.
-                    throw new LogicException(ErrorCode.OperationInvalid,
+                    throw new LogicException(ZalneBex.Enums.ErrorCode.OperationInvalid,
                         "ERR_STOCK_PRICE_RESPONSE_HEADER_KO",
                         string.Format("The response header row has {0} cells", rowData.Count));
                 }

@@ -17,7 +17,7 @@ namespace Jalvavel.Logic.Services.Stock.IO
     /// Reads supplier rows, with optional address columns, from XLS, XLSX or CSV content into
     /// untyped rows, using 1-based column numbers from the import options.
     /// </summary>
-    internal static class SupplierImport
+    internal static partial class SupplierImport
     {
         /// <summary>
         /// One imported line; cell values stay untyped (trimmed string, number or null) and are
