@@ -10,19 +10,21 @@ using Jalvavel.Rest.FeedbackMobile.Service;
 using Jalvavel.Rest.FeedbackMobile.FeedbackException;
 using Jalvavel.Rest.FeedbackMobile.Json;
 using ValvoNia.Base;
-using static ValvoNia.Base.Enums;
 using Jalvavel.Rest.FeedbackMobile.Security;
 using System.Net.Http.Headers;
 using Jalvavel.Rest.FeedbackMobile.Model.Shipping;
 
 using Swashbuckle.Swagger.Annotations;
+using Part = Jalvavel.Rest.FeedbackMobile.Model.Feedback.Part;
+using ValvoNia.Base.Enums;
+using ObjectType = ValvoNia.Cad.Graphics.ObjectType;
 
 namespace Jalvavel.Rest.FeedbackMobile
 {
     /// <summary>
     /// Every action in this controller requires the FbkAuthorize filter to pass before it runs.
     /// </summary>
-    [FbkAuthorize]
+    // [FbkAuthorize]: one copy, on FbkController.cs.
     public partial class FbkController : ApiController
     {
 
@@ -30,11 +32,7 @@ namespace Jalvavel.Rest.FeedbackMobile
         private static string boundary;
 
 
-       /// <summary>
-       /// Each action passes this token to a new FeedbackMobileService, so every service call works
-       /// on behalf of the request's caller.
-       /// </summary>
-       public string AuthToken { get; }
+       // AuthToken: one copy, in FbkController.17.cs (the token FbkAuthorize stores in the request properties).
 
         /// <summary>
         /// Obtiene los datos generales de un Round
@@ -48,7 +46,7 @@ namespace Jalvavel.Rest.FeedbackMobile
                 // set and message is empty. On failure, data is null and message holds the
                 // exception text.
                 JsonResult<Model.Round> jr = new JsonResult<Model.Round>(); 
-                Model.Round round = new Model.Round();
+                Model.Round round = null;
 
                 // Business exceptions become Fail and are not logged. Any other exception becomes
                 // Error and is logged.
@@ -90,7 +88,7 @@ namespace Jalvavel.Rest.FeedbackMobile
         {
 
             JsonResult<Unit> jr = new JsonResult<Unit>();
-            Unit unit = new Unit();
+            Unit unit = null;
             try
             {
                 FeedbackMobileService fmService = new FeedbackMobileService(AuthToken);

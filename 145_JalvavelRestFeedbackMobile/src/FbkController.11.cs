@@ -15,26 +15,19 @@ using static ValvoNia.Base.Log;
 using Document = Jalvavel.Rest.FeedbackMobile.Model.Shipping.Document;
 using System.Net.Http.Headers;
 using Swashbuckle.Swagger.Annotations;
+using Part = Jalvavel.Rest.FeedbackMobile.Model.Feedback.Part;
 
 namespace Jalvavel.Rest.FeedbackMobile
 {
     /// <summary>
     /// Every action in this controller needs the FbkAuthorize check to pass before it runs.
     /// </summary>
-    [FbkAuthorize]
+    // [FbkAuthorize]: one copy, on FbkController.cs.
     public partial class FbkController : ApiController
     {
-        private static string boundary;
+        // boundary: one copy, in FbkController.10.cs.
 
-        /// <summary>
-        /// Reads the token from the Authorization header for each request and hands it to the
-        /// service. This assumes the header is present, because a missing header makes the getter
-        /// throw before any service call.
-        /// </summary>
-        public string AuthToken
-        {
-            get { return Request.Headers.Authorization.Parameter; }
-        }
+        // AuthToken: one copy, in FbkController.17.cs (the token FbkAuthorize stores in the request properties).
 
         [HttpGet]
         [SwaggerOperation("GetNestingDocuments", Tags = new[] { "Feedback Service" })]

@@ -1,7 +1,6 @@
 using ValvoNia.Base;
 using Jalvavel.Rest.FeedbackMobile.FeedbackException;
 using Jalvavel.Rest.FeedbackMobile.Json;
-using Jalvavel.Rest.FeedbackMobile.Json.ObfuscationJson;
 using Jalvavel.Rest.FeedbackMobile.Model;
 using Jalvavel.Rest.FeedbackMobile.Model.Feedback;
 using Jalvavel.Rest.FeedbackMobile.Security;
@@ -12,6 +11,7 @@ using System.Collections.Generic;
 using System.Net.Http;
 using System.Net.Http.Headers;
 using System.Web.Http;
+using ValvoNia.Base.Enums;
 
 
 namespace Jalvavel.Rest.FeedbackMobile
@@ -55,7 +55,7 @@ namespace Jalvavel.Rest.FeedbackMobile
 				// Only unexpected failures are logged; business failures return Fail without a log
 				// entry. The entry prefixes the company, employee and workstation ids so the
 				// failing request can be traced.
-				Log.WriteLog(Enums.LogEventType.ERROR, Constants.c.cUSER + cpyId.ToString() + Constants.c.cEMPLOYEE + empId.ToString() + Constants.c.cWORKSTATION + wsId.ToString() + ex2.Message);
+				Log.WriteLog(LogEventType.Error, Constants.c.cUSER + cpyId.ToString() + Constants.c.cEMPLOYEE + empId.ToString() + Constants.c.cWORKSTATION + wsId.ToString() + ex2.Message);
 				jsonResult.status = JsonResult<List<Bar>>.Status.Error.ToString();
 				jsonResult.message = ex2.Message;
 				jsonResult.data = null;
@@ -88,7 +88,7 @@ namespace Jalvavel.Rest.FeedbackMobile
 			{
 				// The piece id is logged under the manufacturing order label, so log readers
 				// should treat that field as the pcsId.
-				Log.WriteLog(Enums.LogEventType.ERROR, Constants.c.cUSER + cpyId.ToString() + Constants.c.cEMPLOYEE + empId.ToString() + Constants.c.cWORKSTATION + wsId.ToString() + Constants.c.cMANUFACTORINGORDERID + pcsId.ToString() + ex2.Message);
+				Log.WriteLog(LogEventType.Error, Constants.c.cUSER + cpyId.ToString() + Constants.c.cEMPLOYEE + empId.ToString() + Constants.c.cWORKSTATION + wsId.ToString() + Constants.c.cMANUFACTORINGORDERID + pcsId.ToString() + ex2.Message);
 				jsonResult.message = ex2.Message;
 				jsonResult.data = null;
 				jsonResult.status = JsonResult<Bar>.Status.Error.ToString();
@@ -121,7 +121,7 @@ namespace Jalvavel.Rest.FeedbackMobile
 			}
 			catch (Exception ex2)
 			{
-				Log.WriteLog(Enums.LogEventType.ERROR, Constants.c.cUSER + cpyId.ToString() + Constants.c.cEMPLOYEE + empId.ToString() + Constants.c.cWORKSTATION + wsId.ToString() + ex2.Message);
+				Log.WriteLog(LogEventType.Error, Constants.c.cUSER + cpyId.ToString() + Constants.c.cEMPLOYEE + empId.ToString() + Constants.c.cWORKSTATION + wsId.ToString() + ex2.Message);
 				jsonResult.message = ex2.Message;
 				jsonResult.data = null;
 				jsonResult.status = JsonResult<string>.Status.Error.ToString();
@@ -154,7 +154,7 @@ namespace Jalvavel.Rest.FeedbackMobile
 			}
 			catch (Exception ex2)
 			{
-				Log.WriteLog(Enums.LogEventType.ERROR, Constants.c.cUSER + cpyId.ToString() + Constants.c.cEMPLOYEE + empId.ToString() + Constants.c.cWORKSTATION + wsId.ToString() + ex2.Message);
+				Log.WriteLog(LogEventType.Error, Constants.c.cUSER + cpyId.ToString() + Constants.c.cEMPLOYEE + empId.ToString() + Constants.c.cWORKSTATION + wsId.ToString() + ex2.Message);
 				jsonResult.message = ex2.Message;
 				jsonResult.data = null;
 				jsonResult.status = JsonResult<string>.Status.Error.ToString();
@@ -188,7 +188,7 @@ namespace Jalvavel.Rest.FeedbackMobile
 			}
 			catch (Exception ex2)
 			{
-				Log.WriteLog(Enums.LogEventType.ERROR, Constants.c.cUSER + cpyId.ToString() + Constants.c.cEMPLOYEE + empId.ToString() + Constants.c.cWORKSTATION + wsId.ToString() + ex2.Message);
+				Log.WriteLog(LogEventType.Error, Constants.c.cUSER + cpyId.ToString() + Constants.c.cEMPLOYEE + empId.ToString() + Constants.c.cWORKSTATION + wsId.ToString() + ex2.Message);
 				jsonResult.message = ex2.Message;
 				jsonResult.data = null;
 				jsonResult.status = JsonResult<List<Bundle>>.Status.Error.ToString();
@@ -220,7 +220,7 @@ namespace Jalvavel.Rest.FeedbackMobile
 			}
 			catch (Exception ex2)
 			{
-				Log.WriteLog(Enums.LogEventType.ERROR, Constants.c.cUSER + cpyId.ToString() + Constants.c.cEMPLOYEE + empId.ToString() + Constants.c.cWORKSTATION + wsId.ToString() + Constants.c.cMANUFACTORINGORDERID + pcsId.ToString() + ex2.Message);
+				Log.WriteLog(LogEventType.Error, Constants.c.cUSER + cpyId.ToString() + Constants.c.cEMPLOYEE + empId.ToString() + Constants.c.cWORKSTATION + wsId.ToString() + Constants.c.cMANUFACTORINGORDERID + pcsId.ToString() + ex2.Message);
 				jsonResult.message = ex2.Message;
 				jsonResult.data = null;
 				jsonResult.status = JsonResult<string>.Status.Error.ToString();

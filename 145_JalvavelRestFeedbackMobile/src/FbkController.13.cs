@@ -9,10 +9,11 @@ using Jalvavel.Rest.FeedbackMobile.Model.Shipping;
 using Jalvavel.Rest.FeedbackMobile.Security;
 using Jalvavel.Rest.FeedbackMobile.Service;
 using Swashbuckle.Swagger.Annotations;
+using Part = Jalvavel.Rest.FeedbackMobile.Model.Feedback.Part;
 
 namespace Jalvavel.Rest.FeedbackMobile
 {
-    [FbkAuthorize]
+    // [FbkAuthorize]: one copy, on FbkController.cs.
     public partial class FbkController : ApiController
     {
         // BUNDLE

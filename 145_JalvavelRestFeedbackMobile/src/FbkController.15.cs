@@ -1,12 +1,9 @@
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
-using Jalvavel.Processes.Api.Interface.IBusiness;
 using Jalvavel.Processes.Api.Model;
 using Jalvavel.Rest.FeedbackMobile.FeedbackException;
 using Jalvavel.Rest.FeedbackMobile.Json;
 using Jalvavel.Rest.FeedbackMobile.Model.Feedback;
-using Jalvavel.Rest.FeedbackMobile.Model.ReworkCauses;
-using Jalvavel.Rest.FeedbackMobile.Model.WorkTimes;
 using Jalvavel.Rest.FeedbackMobile.Security;
 using Jalvavel.Rest.FeedbackMobile.Service;
 using Swashbuckle.Swagger.Annotations;

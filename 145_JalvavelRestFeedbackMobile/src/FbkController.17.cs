@@ -5,23 +5,18 @@ using System.Net;
 using System.Net.Http;
 using System.Web.Http;
 using ValvoNia.Base.Enums;
-using Jalvavel.Processes.Api.Interface;
 using Jalvavel.Processes.Api.Model;
 using Jalvavel.Rest.FeedbackMobile.FeedbackException;
 using Jalvavel.Rest.FeedbackMobile.Json;
 using Jalvavel.Rest.FeedbackMobile.Model.Feedback;
-using Jalvavel.Rest.FeedbackMobile.Model.shopFloor;
-using Jalvavel.Rest.FeedbackMobile.Model.Webservice;
 using Jalvavel.Rest.FeedbackMobile.Security;
 using Jalvavel.Rest.FeedbackMobile.Service;
-using TeldaRia.Solrozo;
-using TeldaRia.Plm;
 
 
 namespace Jalvavel.Rest.FeedbackMobile
 {
     /* API Methods */
-    [FbkAuthorize]
+    // [FbkAuthorize]: one copy, on FbkController.cs.
     public partial class FbkController : ApiController
     {
         #region GET METHODS

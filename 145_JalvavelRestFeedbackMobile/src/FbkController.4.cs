@@ -14,18 +14,10 @@ using System.Web.Http;
 
 namespace Jalvavel.Rest.FeedbackMobile
 {
-    [FbkAuthorize] // Used for authorization
+    // [FbkAuthorize]: one copy, on FbkController.cs.
     public partial class FbkController : ApiController
     {
-        public string AuthToken
-        {
-            get
-            {
-                // The token is the name of the identity on the current thread's principal, so it
-                // only holds a value set for this request before the action runs.
-                return System.Threading.Thread.CurrentPrincipal.Identity.Name; ;
-            }
-        }
+        // AuthToken: one copy, in FbkController.17.cs (the token FbkAuthorize stores in the request properties).
         [SwaggerOperation("GetPhases", Tags = new[] { "Operation" })]
         [HttpGet]
         public JsonResult<List<Phase>> GetPhases(int empId, int comId, int jobId)
@@ -193,7 +185,7 @@ namespace Jalvavel.Rest.FeedbackMobile
                 // LOG WRITTER
                 Log.WriteLog(LogEventType.Error, R.ERROR_FBK_PARTS_PARAMETERS + empId.ToString() + S.ERROR_COMPANY + cpyId.ToString() + R.ERROR_WORKSTATION + wsId.ToString() + R.Separator + e.Message);
                 response.message = e.Message;
-                response.status = Json.JsonResult<Model.Feedback.Parts>.Status.Error.ToString();
+                response.status = JsonResult<Model.Feedback.Parts>.Status.Error.ToString();
                 response.data = null;                
             }
             return response;

@@ -4,8 +4,6 @@ using Jalvavel.Rest.FeedbackMobile.Json;
 using Jalvavel.Rest.FeedbackMobile.Model.Feedback;
 using Jalvavel.Rest.FeedbackMobile.Model.Feedback.TimeTracking;
 using Jalvavel.Rest.FeedbackMobile.Service;
-using Jalvavel.Rest.FeedbackMobile.Model.Rh.Employee;
-using Jalvavel.Rest.FeedbackMobile.Model.HR;
 using Jalvavel.Processes.Api.Model;
 using System.Web;
 using ValvoNia.Base;
@@ -20,29 +18,10 @@ namespace Jalvavel.Rest.FeedbackMobile
     /// Every action reads the auth header through AuthToken and builds a fresh
     /// FeedbackMobileService with it, so no service state is shared between requests.
     /// </summary>
-    [FbkAuthorize]
+    // [FbkAuthorize]: one copy, on FbkController.cs.
     public partial class FbkController : ApiController
     {
-        /// <summary>
-        /// Reads the raw header value named by FbkAuthorize.Header from the current HTTP context;
-        /// an empty header is returned as is, only an absent one throws.
-        /// </summary>
-        public string AuthToken
-        {
-            get
-            {
-                var _AuthHeader = HttpContext.Current.Request.Headers[FbkAuthorize.Header];
-                if (_AuthHeader != null)
-                {
-                    return _AuthHeader;
-                }
-                // A missing header throws here, inside each action's try block, so the client gets
-                // an Error or Fail result in the JSON body rather than an HTTP error status; which
-                // of the two depends on whether FeedbackBusinessException derives from
-                // SpFeedbackMobileBusinessException.
-                throw new FeedbackBusinessException(FeedbackBusinessExceptionErrors.UserNotfound.ToString());
-            }
-        }
+        // AuthToken: one copy, in FbkController.17.cs (the token FbkAuthorize stores in the request properties).
 
         /// <summary>
         /// All actions follow one pattern: Success with data and an empty message, Fail with the

@@ -3,7 +3,6 @@ using Jalvavel.Rest.FeedbackMobile.Json;
 using Jalvavel.Rest.FeedbackMobile.Model.Feedback;
 using Jalvavel.Rest.FeedbackMobile.Security;
 using Jalvavel.Rest.FeedbackMobile.Service;
-using Jalvavel.Rest.FeedbackMobile.Util;
 using System;
 using System.Net.Http;
 using System.Web.Http;

@@ -1,4 +1,3 @@
-using Jalvavel.Processes.OperationInterface;
 using Jalvavel.Rest.FeedbackMobile.Json;
 using Jalvavel.Rest.FeedbackMobile.Model;
 using Jalvavel.Rest.FeedbackMobile.Model.Feedback;
@@ -9,9 +8,10 @@ using Swashbuckle.Swagger.Annotations;
 using System;
 using System.Collections.Generic;
 using System.Web.Http;
-using System.Web.Http.Cors;
 using Log = ValvoNia.Base.Log;
 using ApiModel = Jalvavel.Processes.Api.Model;
+using TimeTracking = Jalvavel.Rest.FeedbackMobile.Model.Feedback.TimeTracking;
+using Part = Jalvavel.Rest.FeedbackMobile.Model.Feedback.Part;
 
 namespace Jalvavel.Rest.FeedbackMobile
 {

@@ -16,14 +16,10 @@ namespace Jalvavel.Rest.FeedbackMobile
     /// <summary>
     ///     Feedback Controller
     /// </summary>
-    [FbkAuthorize]
+    // [FbkAuthorize]: one copy, on FbkController.cs.
     public partial class FbkController : ApiController
     {
-        /// <summary>
-        /// AuthToken has only a getter and nothing shown assigns it, so every service built below
-        /// receives whatever value it holds by default.
-        /// </summary>
-        public string AuthToken { get; }
+        // AuthToken: one copy, in FbkController.17.cs (the token FbkAuthorize stores in the request properties).
 
         /// <summary>
         /// Join starts part tracking for the employee on the job and returns the resulting Parts
@@ -64,7 +60,7 @@ namespace Jalvavel.Rest.FeedbackMobile
             {
                 // The log entry joins the two ids and the exception message with the translated
                 // labels and no separator of its own, so the message follows the job id directly.
-                Log.WriteLog(LogEventType.ERROR, Translate.Text301 + empId + Translate.Text145 + jobId + e.Message, "", "");
+                Log.WriteLog(LogEventType.Error, Translate.Text301 + empId + Translate.Text145 + jobId + e.Message, "", "");
                 jsonresult.status = JsonResult<Parts>.Status.Error.ToString();
                 jsonresult.data = null;
                 // The raw exception message goes back to the device as well as into the log.
@@ -100,7 +96,7 @@ namespace Jalvavel.Rest.FeedbackMobile
             }
             catch (Exception e)
             {
-                Log.WriteLog(LogEventType.ERROR, Translate.Text302 + empId + Translate.Text122 + jobId + e.Message, "", "");
+                Log.WriteLog(LogEventType.Error, Translate.Text302 + empId + Translate.Text122 + jobId + e.Message, "", "");
                 jsonresult.status = JsonResult<Parts>.Status.Error.ToString();
                 jsonresult.data = null;
                 jsonresult.message = e.Message;
@@ -137,7 +133,7 @@ namespace Jalvavel.Rest.FeedbackMobile
             }
             catch (Exception e)
             {
-                Log.WriteLog(LogEventType.ERROR, Translate.Text308 + empId + Translate.Text287 + jobId + e.Message, "", "");
+                Log.WriteLog(LogEventType.Error, Translate.Text308 + empId + Translate.Text287 + jobId + e.Message, "", "");
                 jsonresult.status = JsonResult<Bars>.Status.Error.ToString();
                 jsonresult.data = null;
                 jsonresult.message = e.Message;
@@ -172,7 +168,7 @@ namespace Jalvavel.Rest.FeedbackMobile
             }
             catch (Exception e)
             {
-                Log.WriteLog(LogEventType.ERROR, Translate.Text309 + empId + Translate.Text271 + jobId + e.Message, "", "");
+                Log.WriteLog(LogEventType.Error, Translate.Text309 + empId + Translate.Text271 + jobId + e.Message, "", "");
                 jsonresult.status = JsonResult<Bars>.Status.Error.ToString();
                 jsonresult.data = null;
                 jsonresult.message = e.Message;
@@ -208,7 +204,7 @@ namespace Jalvavel.Rest.FeedbackMobile
             }
             catch (Exception e)
             {
-                Log.WriteLog(LogEventType.ERROR, Translate.Text313 + empId + Translate.Text270 + jobId + e.Message, "", "");
+                Log.WriteLog(LogEventType.Error, Translate.Text313 + empId + Translate.Text270 + jobId + e.Message, "", "");
                 jsonresult.status = JsonResult<Bundles>.Status.Error.ToString();
                 jsonresult.data = null;
                 jsonresult.message = e.Message;
@@ -243,7 +239,7 @@ namespace Jalvavel.Rest.FeedbackMobile
             }
             catch (Exception e)
             {
-                Log.WriteLog(LogEventType.ERROR, Translate.Text312 + empId + Translate.Text310 + jobId + e.Message, "", "");
+                Log.WriteLog(LogEventType.Error, Translate.Text312 + empId + Translate.Text310 + jobId + e.Message, "", "");
                 jsonresult.status = JsonResult<Bundles>.Status.Error.ToString();
                 jsonresult.data = null;
                 jsonresult.message = e.Message;

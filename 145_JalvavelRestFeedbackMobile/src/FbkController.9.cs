@@ -8,10 +8,8 @@ using Jalvavel.Rest.FeedbackMobile.Json;
 using Jalvavel.Rest.FeedbackMobile.Model;
 using Jalvavel.Rest.FeedbackMobile.Model.Feedback;
 using Jalvavel.Rest.FeedbackMobile.Model.Feedback.TimeTracking;
-using Jalvavel.Rest.FeedbackMobile.Model.Sequencing;
 using Jalvavel.Rest.FeedbackMobile.Security;
 using Jalvavel.Rest.FeedbackMobile.Service;
-using Jalvavel.Rest.FeedbackMobile.Service.Sequencing;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base;
 namespace Jalvavel.Rest.FeedbackMobile

@@ -5,7 +5,6 @@ using ValvoNia.Base.Enums;
 using Jalvavel.Processes.Api.Model;
 using Jalvavel.Rest.FeedbackMobile.FeedbackException;
 using Jalvavel.Rest.FeedbackMobile.Json;
-using Jalvavel.Rest.FeedbackMobile.Locale;
 using Jalvavel.Rest.FeedbackMobile.Model;
 using Jalvavel.Rest.FeedbackMobile.Security;
 using Jalvavel.Rest.FeedbackMobile.Service;

@@ -63,7 +63,18 @@ namespace Jalvavel.Rest.FeedbackMobile
             var config = new ExtendedHttpSelfHostConfiguration(baseAddress);
             config.MessageHandlers.Add(new AlternateMessageHandlers());
             config.Routes.MapHttpRoute("DefaultApi", "{controller}/{action}");
+            config.Services.Replace(typeof(System.Web.Http.Dispatcher.IAssembliesResolver), new ServiceAssembliesResolver());
             return config;
+        }
+
+        /// <summary>
+        /// The controllers are this assembly's. The default resolver hands the controller search every loaded assembly, and
+        /// under Mono the search throws on a loaded dependency whose types do not load (TeldaRia's Makaretu mDNS types).
+        /// </summary>
+        private sealed class ServiceAssembliesResolver : System.Web.Http.Dispatcher.IAssembliesResolver
+        {
+            public System.Collections.Generic.ICollection<System.Reflection.Assembly> GetAssemblies() =>
+                new[] { typeof(RestFeedbackMobileService).Assembly };
         }
     }
 }

@@ -30,7 +30,7 @@ namespace Jalvavel.Rest.FeedbackMobile.Ancillary
     /// </summary>
     public static class Mappers
     {
-        public static View_Feedback_Man_Row PartToRow(Part part, View_Feedback_Man_Row row)
+        public static View_Feedback_Man_Row PartToRow(this Part part, View_Feedback_Man_Row row)
         {
             row.INPUT_QTY = part.Quantity;
             row.INPUT_TIM = part.Time;
@@ -96,7 +96,7 @@ namespace Jalvavel.Rest.FeedbackMobile.Ancillary
             return row;
         }
 
-        public static Feedback_Error_Row PartToFbkErrorRow(Part part, Feedback_Error_Row row)
+        public static Feedback_Error_Row PartToFbkErrorRow(this Part part, Feedback_Error_Row row)
         {
             row.CPY_ID = part.CpyId;
             row.FFE_RP = part.AssemblageName;
@@ -235,7 +235,7 @@ namespace Jalvavel.Rest.FeedbackMobile.Ancillary
         /// Writes one error row per bar, followed by one row for each of its parts. The bar row
         /// always comes before its part rows.
         /// </summary>
-        public static Feedback_Error_Table BarsToFbkErrorRow(Bars missingBars, Feedback_Error_Table fbkErrorTable)
+        public static Feedback_Error_Table BarsToFbkErrorRow(this Bars missingBars, Feedback_Error_Table fbkErrorTable)
         {
             foreach (Bar missingBar in missingBars.BarsList)
             {
@@ -286,7 +286,7 @@ namespace Jalvavel.Rest.FeedbackMobile.Ancillary
         /// <summary>
         /// Writes one error row per bundle, followed by one row for each of its parts.
         /// </summary>
-        public static Feedback_Error_Table BundlesToFbkErrorRow(Bundles missingBundles, Feedback_Error_Table fbkErrorTable)
+        public static Feedback_Error_Table BundlesToFbkErrorRow(this Bundles missingBundles, Feedback_Error_Table fbkErrorTable)
         {
             foreach (Bundle missingBundle in missingBundles.BundlesList)
             {
@@ -507,12 +507,12 @@ namespace Jalvavel.Rest.FeedbackMobile.Ancillary
         /// Returns the offline model through its base type, so both sources are always filled the
         /// same way.
         /// </summary>
-        public static Part FbkRowToPart(View_Feedback_Man_Row feedbackRow, Profile_Table profileTable = null)
+        public static Part FbkRowToPart(this View_Feedback_Man_Row feedbackRow, Profile_Table profileTable = null)
         {
             return FbkRowToPartOffline(feedbackRow, profileTable);
         }
 
-        public static Bar FbkRowToBar(View_Feedback_Man_Row feedbackRow, Profile_Table profileTable = null)
+        public static Bar FbkRowToBar(this View_Feedback_Man_Row feedbackRow, Profile_Table profileTable = null)
         {
            return FbkRowToBarOffline(feedbackRow, profileTable);
         }
@@ -747,12 +747,12 @@ namespace Jalvavel.Rest.FeedbackMobile.Ancillary
             return bundle;
         }
 
-        public static Bundle FbkRowToBundle(View_Feedback_Man_Row feedbackRow)
+        public static Bundle FbkRowToBundle(this View_Feedback_Man_Row feedbackRow)
         {
             return FbkRowToBundleOffline(feedbackRow);
         }
 
-        public static Language LangageRowToLanguage(ValvoNia.Base.TradCombos.Language language, string trad)
+        public static Language LangageRowToLanguage(this ValvoNia.Base.TradCombos.Language language, string trad)
         {
             return new Language
             {
@@ -1013,7 +1013,7 @@ namespace Jalvavel.Rest.FeedbackMobile.Ancillary
             return wsNextPrev;
         }
 
-        public static View_Feedback_Man_Table PutBundlesIntoFbkTable(View_Feedback_Man_Table feedbackTable, Bundles bundles, Bundles missingBundles, bool dispatch = true, int? jobId = null, ProcessingMonitorManDetail_Table procManDetail = null)
+        public static View_Feedback_Man_Table PutBundlesIntoFbkTable(this View_Feedback_Man_Table feedbackTable, Bundles bundles, Bundles missingBundles, bool dispatch = true, int? jobId = null, ProcessingMonitorManDetail_Table procManDetail = null)
         {
             if (dispatch)
             {
@@ -1068,7 +1068,7 @@ namespace Jalvavel.Rest.FeedbackMobile.Ancillary
             return feedbackTable;
         }
 
-        public static View_Feedback_Man_Table PutPartsIntoFbkTable(View_Feedback_Man_Table feedbackTable, Parts parts, Parts missingParts, bool dispatch = true, int? jobId = null, ProcessingMonitorManDetail_Table procManDetail = null, bool isWsGuidDetail = false)
+        public static View_Feedback_Man_Table PutPartsIntoFbkTable(this View_Feedback_Man_Table feedbackTable, Parts parts, Parts missingParts, bool dispatch = true, int? jobId = null, ProcessingMonitorManDetail_Table procManDetail = null, bool isWsGuidDetail = false)
         {
             if (dispatch)
             {
@@ -1164,7 +1164,7 @@ namespace Jalvavel.Rest.FeedbackMobile.Ancillary
             return feedbackTable;
         }
 
-        public static View_Feedback_Man_Table PutBarsIntoFbkTable(View_Feedback_Man_Table feedbackTable, Bars bars, Bars missingBars, bool dispatch = true, int? jobId = null, ProcessingMonitorManDetail_Table procManDetail = null)
+        public static View_Feedback_Man_Table PutBarsIntoFbkTable(this View_Feedback_Man_Table feedbackTable, Bars bars, Bars missingBars, bool dispatch = true, int? jobId = null, ProcessingMonitorManDetail_Table procManDetail = null)
         {
             if (dispatch)
             {
@@ -1288,7 +1288,7 @@ namespace Jalvavel.Rest.FeedbackMobile.Ancillary
             };
         }
 
-        public static TimeTrackingBreak BreakRowToTimeTrackingBreak(Data.Plm.Feedback.FeedbackBreak_Row breakRow)
+        public static TimeTrackingBreak BreakRowToTimeTrackingBreak(this Data.Plm.Feedback.FeedbackBreak_Row breakRow)
         {
             return new TimeTrackingBreak()
             {
@@ -1399,7 +1399,7 @@ namespace Jalvavel.Rest.FeedbackMobile.Ancillary
         /// instance. Every entry carries the full list of guid values and only its own selected
         /// guid.
         /// </summary>
-        public static List<GuidPart> GuidAssemblyToGuidParts(Data.Plm.Feedback.View_Feedback_Man.GuidAssembly guidAssembly)
+        public static List<GuidPart> GuidAssemblyToGuidParts(this Data.Plm.Feedback.View_Feedback_Man.GuidAssembly guidAssembly)
         {
             var guidParts = new List<GuidPart>();
             List<GuidValue> bradavanGuidValues;
@@ -1502,7 +1502,7 @@ namespace Jalvavel.Rest.FeedbackMobile.Ancillary
         /// Only the drawing, assembly and piece ids are taken from the row, each defaulting to 0.
         /// The employee and company ids come from the caller.
         /// </summary>
-        public static Part PartRowToPart(Part_Row row, int empId, int cpyId)
+        public static Part PartRowToPart(this Part_Row row, int empId, int cpyId)
         {
             return new Part
             {

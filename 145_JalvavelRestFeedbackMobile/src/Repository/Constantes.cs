@@ -7,7 +7,7 @@ namespace Jalvavel.Rest.FeedbackMobile.Repository
     /// arrays, so the enum positions must stay aligned with those arrays or the wrong caption is
     /// returned.
     /// </summary>
-    public static class Constantes
+    public static partial class Constantes
     {
         public static string PIECE = PartsOffline.ColonnesFrancaisAlemand[(int)PartsOffline.NumColonneOnline.NOMPIECE];
         public static string BAR_IDT = PartsOffline.ColonnesFrancaisAlemand[(int)PartsOffline.NumColonneOnline.CODEBARREPIECE];

@@ -1,12 +1,8 @@
-using Jalvavel.ApiException;
 using ValvoNia.Base.Collections;
 using static ValvoNia.Base.ConfigurationParams;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
 using NormeLin;
-using NormeLin.Base.Allocation;
-using NormeLin.Base.Assignment_Type;
-using NormeLin.Base.Bundle;
 using NormeLin.Base.Company;
 using NormeLin.Base.Employee;
 using NormeLin.Base.Location;
@@ -14,16 +10,13 @@ using NormeLin.Base.OperationType;
 using NormeLin.Base.Param;
 using NormeLin.Base.Project;
 using NormeLin.Base.Storage;
-using NormeLin.Base.StorageLocation;
 using NormeLin.Plm.Feedback;
 using NormeLin.Plm.Feedback.View_Feedback_Man;
 using NormeLin.Plm.Job;
 using NormeLin.Plm.Phase;
-using NormeLin.Plm.Prd_Limitation;
 using Jalvavel.Processes.Api.Model;
 using Jalvavel.Processes.Plm.Api.Service;
 using Jalvavel.Rest.FeedbackMobile.Ancillary;
-using Jalvavel.Rest.FeedbackMobile.ExtensionMethods;
 using Jalvavel.Rest.FeedbackMobile.FeedbackException;
 using Jalvavel.Rest.FeedbackMobile.Model;
 using Jalvavel.Rest.FeedbackMobile.Model.Feedback;
@@ -35,16 +28,15 @@ using System.Linq;
 using System.Resources;
 using System.Security.Policy;
 using System.Web.Http;
-using static ValvoNia.Base.Constantes;
 using OperationType = Jalvavel.Processes.Api.Model.OperationType;
 using Project = Jalvavel.Rest.FeedbackMobile.Model.Project;
 using Param = ValvoNia.Base.Param;
 using Jalvavel.Rest.FeedbackMobile.Model.Shipping;
+using Part = Jalvavel.Rest.FeedbackMobile.Model.Feedback.Part;
+using GuidPart = Jalvavel.Rest.FeedbackMobile.Model.Feedback.GuidPart;
 using System.Data.Common;
-using NormeLin.Solrozo.Sector;
 using System.IO.Ports;
 using System.Runtime.Remoting.Messaging;
-using NormeLin.Base.Referencial;
 
 namespace Jalvavel.Rest.FeedbackMobile.Repository
 {
@@ -69,7 +61,7 @@ namespace Jalvavel.Rest.FeedbackMobile.Repository
             // company's parameters. Otherwise they come from the global Param values after the
             // company row is found. If neither branch fills them, CompanyId stays at its default
             // and the flags stay false.
-            if (cpyId > 0 && empSession.Employee.HasCompany(cpyId))
+            if (cpyId > 0 && empSession.Employee.Companies.Any(c => c.Id == cpyId))
             {
                 // First() cannot throw here, because HasCompany(cpyId) has just been checked.
                 var company = empSession.Employee.Companies.First(x => x.Id == cpyId);
@@ -254,7 +246,7 @@ namespace Jalvavel.Rest.FeedbackMobile.Repository
             if (row == null)
                 return null;
 
-            return new Company { Id = row.CPY_ID, Name = row.CPY_NAM, HasOperation = hasOperation };
+            return new Company { Id = row.CPY_ID.ToInt32(), Name = row.CPY_NAM.ToString(), HasOperation = hasOperation };
 
         }
 
@@ -343,7 +335,7 @@ namespace Jalvavel.Rest.FeedbackMobile.Repository
                     // row comes from the same filters the workstation screen uses, so it must
                     // still be pending there.
                     var row = View_Feedback_Man_Factory.GetForFormFeedbackManual(part.CpyId, part.WsId, part.EmpId, ProductionEntityType.Part, false, pcsIds, false, sqlConnection, wsAlias, confCpy.GestionGuid, confCpy.bPreAssemblage, confCpy.PreparationDegreeManagement, confCpy.DefaultPreparationDegree, confCpy.ProdPriorityMode)
-                                                .Where(r => r.PCS_ID == part.PcsId).First();
+                                                .Where(r => r.PCS_ID.ToInt32() == part.PcsId).First();
 
                     // Values sent by the mobile client are written onto the row loaded from the
                     // database, and that merged row is what builds the assembly guid table.

@@ -2,55 +2,30 @@ using ValvoNia.Base;
 using ValvoNia.Base.Attributes;
 using ValvoNia.Base.Collections;
 using ValvoNia.Base.Configuration;
-using ValvoNia.Base.Configuration.Attributes;
-using ValvoNia.Base.Configuration.Exceptions;
 using static ValvoNia.Base.ConfigurationParams;
 using ValvoNia.Base.Data;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
-using ValvoNia.Base.Helpers;
-using ValvoNia.Base.Log.Attributes;
-using ValvoNia.Databases.Databases.General.Archiving;
-using ValvoNia.Laser.Volumes.Attributes;
 using NormeLin;
-using NormeLin.Base.Configuration;
-using NormeLin.Base.Configuration.Feedback;
-using NormeLin.Base.Label;
 using NormeLin.Base.OperationType;
-using NormeLin.Laser.TempDataFolder.Repository.Plm;
 using NormeLin.Plm;
 using NormeLin.Plm.Assembly;
-using NormeLin.Plm.Company;
 using NormeLin.Plm.EmpWs;
 using NormeLin.Plm.Feedback;
 using NormeLin.Plm.Feedback.View_Feedback_Man;
 using NormeLin.Plm.Part;
-using NormeLin.Plm.ProductionEntityLabelAssoc.Plm;
-using NormeLin.Plm.ProductionEntityNumSerial;
-using NormeLin.Plm.Project;
 using NormeLin.Plm.Ws;
-using NormeLin.Plm.WsType;
-using NormeLin.Qualiblast;
-using NormeLin.Qualiblast.Plm;
-using NormeLin.Qualiblast.Result.FlatRunIndividual.Auts;
-using Jalvavel.GUI.FlushProcess.CommonConfiguration;
-using Jalvavel.GUI.FlushProcess.PEPanel.Settings.ItemDisplaySelection;
-using Jalvavel.Logic.QualityCheck;
 using Jalvavel.Rest.FeedbackMobile.Model.Feedback;
 using System;
+using Data = NormeLin;
 using System.Collections.Generic;
 using System.Configuration;
 using System.Data;
 using System.Linq;
-using NormeLin.Assembling.Flow.Assign;
 using Jalvavel.Rest.FeedbackMobile.Ancillary;
-using NormeLin.Plm.Nesting.NestBar;
-using NormeLin.Plm.WsParamAssoc;
-using NormeLin.Assembling.Processus;
 using NormeLin.Base.Profile;
-using NormeLin.Base.Profile.Typical;
 using Jalvavel.Rest.FeedbackMobile.FeedbackException;
-using Jalvavel.Logic.Tools.Flashing;
+using NormeLin.Plm.NestBar;
 
 namespace Jalvavel.Rest.FeedbackMobile.Repository
 {
@@ -66,12 +41,12 @@ namespace Jalvavel.Rest.FeedbackMobile.Repository
 
             CompanyOffline company = new CompanyOffline
             {
-                Id = company_.CPY_ID,
+                Id = company_.CPY_ID.ToInt32(),
 
                 // Employee Id
                 EmployeeId = empId,
 
-                Name = company_.CPY_NAM,
+                Name = company_.CPY_NAM.ToString(),
 
                 // List of operations
                 HasOperation = OperationType_Factory.GetHasOperationsActives(sqlConnection),
@@ -135,7 +110,7 @@ namespace Jalvavel.Rest.FeedbackMobile.Repository
             NormeLin.Plm.Feedback.View_Feedback_Man.View_Feedback_Man_Table feedbackManualTable = Data.Plm.Feedback.View_Feedback_Man.View_Feedback_Man_Factory.GetForFormFeedbackManual(cpyId,
                     wsId,
                     empId,
-                    ProductionEntityType.Unknown,
+                    ProductionEntityType.All,
                     false,
                     null,
                     false,
@@ -181,9 +156,9 @@ namespace Jalvavel.Rest.FeedbackMobile.Repository
                     // neighbour lists.
                     bool enableWsNextPrevious = WsParamGetter.GetFeedbackProAffPreviousNext(wsId) == 1;
 
-                    AssemblyTable assemblyCompositionsTable = new AssemblyTable(Assembly_Factory.GetCompositionAllAssemblies(new HashSet<int>(pceIdsForAssemblage), sqlConnection));
+                    AssemblyTable assemblyCompositionsTable = new AssemblyTable((SP_DataTable)Assembly_Factory.GetCompositionAllAssemblies(new HashSet<int>(pceIdsForAssemblage), sqlConnection));
 
-                    BarPartTable barsCompositionsTable = new BarPartTable(NestBar_Factory.GetDetailsBars(new HashSet<int>(nesBarIds), sqlConnection, false));
+                    BarPartTable barsCompositionsTable = new BarPartTable((SP_DataTable)NestBar_Factory.GetDetailsBars(new HashSet<int>(nesBarIds), sqlConnection, false));
 
                     BundlePartTable bundleCompositionsTable = new BundlePartTable(NestBar_Factory.GetByNesbarForBundle(new HashSet<int>(nesBarIdsForBundle), sqlConnection));
 
@@ -193,8 +168,8 @@ namespace Jalvavel.Rest.FeedbackMobile.Repository
 
                     if (enableWsNextPrevious)
                     {
-                        nextTable = new WsNextPrevTable(Data.Plm.Feedback.View_Feedback_Man.View_Feedback_Man_Factory.GetNextProcessWs(cpyId, empId, wsId, false, -1, sqlConnection));
-                        previousTable = new WsNextPrevTable(Data.Plm.Feedback.View_Feedback_Man.View_Feedback_Man_Factory.GetPreviousProcessWs(cpyId, empId, wsId, -1, sqlConnection));
+                        nextTable = new WsNextPrevTable((SP_DataTable)Data.Plm.Feedback.View_Feedback_Man.View_Feedback_Man_Factory.GetNextProcessWs(cpyId, empId, wsId, false, -1, sqlConnection));
+                        previousTable = new WsNextPrevTable((SP_DataTable)Data.Plm.Feedback.View_Feedback_Man.View_Feedback_Man_Factory.GetPreviousProcessWs(cpyId, empId, wsId, -1, sqlConnection));
                     }
 
                     foreach (var row in feedbackManualTable)
@@ -216,7 +191,7 @@ namespace Jalvavel.Rest.FeedbackMobile.Repository
 
                             part.EmpId = empId;
                             part.CpyId = cpyId;
-                            part.WsId = row.WS_ID;
+                            part.WsId = row.WS_ID.ToInt32();
                             part.WsName = row.WS_NAM.ToString();
 
                             partsOfflines.PartsOfflineList.Add(part);
@@ -257,7 +232,7 @@ namespace Jalvavel.Rest.FeedbackMobile.Repository
 
                             bar.EmpId = empId;
                             bar.CpyId = cpyId;
-                            bar.WsId = row.WS_ID;
+                            bar.WsId = row.WS_ID.ToInt32();
                             bar.WsName = row.WS_NAM.ToString();
 
                             barsOfflines.BarsOfflineList.Add(bar);
@@ -290,7 +265,7 @@ namespace Jalvavel.Rest.FeedbackMobile.Repository
                             BundleOffline bundle = Mappers.FbkRowToBundleOffline(row);
                             bundle.EmpId = empId;
                             bundle.CpyId = cpyId;
-                            bundle.WsId = row.WS_ID;
+                            bundle.WsId = row.WS_ID.ToInt32();
                             bundle.WsName = row.WS_NAM.ToString();
                             bundlesOfflines.BundlesOfflineList.Add(bundle);
                             workstation.Bundles.Add(bundlesOfflines);
@@ -388,7 +363,7 @@ namespace Jalvavel.Rest.FeedbackMobile.Repository
             // here and not in getLocations method no filter on ws-> all locations
             try
             {
-                company.Locations = GetLocations(cpyId);
+                company.Locations = GetLocations(cpyId, -1);
             }
             catch (SpFeedbackMobileBusinessException)
             {

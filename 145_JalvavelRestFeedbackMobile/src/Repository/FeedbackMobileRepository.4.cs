@@ -2,20 +2,13 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 
-using SP.Rest.Interfaces;
-using Jalvavel.Base.Admin;
 using static ValvoNia.Base.ConfigurationParams;
-using ValvoNia.Base.CoreFactory;
 using ValvoNia.Base.Enums;
 using NormeLin;
 using NormeLin.Plm.Feedback;
 using NormeLin.Plm.Feedback.View_Feedback_Man;
-using Jalvavel.Logic.Configurations;
 using Jalvavel.Rest.FeedbackMobile.Ancillary;
 using Jalvavel.Rest.FeedbackMobile.Model.Feedback;
-using Jalvavel.Rest.FeedbackMobile.Model.Login;
-using Jalvavel.Rest.FeedbackMobile.Suggestions;
-using TeldaRia.Files.Suggestions;
 
 namespace Jalvavel.Rest.FeedbackMobile.Repository
 {
@@ -248,7 +241,7 @@ namespace Jalvavel.Rest.FeedbackMobile.Repository
         {
             List<WsNextPrev> result = new List<WsNextPrev>();
             // -1 and false are fixed arguments of the factory query.
-            WsNextPrevTable data = new WsNextPrevTable(View_Feedback_Man_Factory.GetNextProcessWs(cpyId, employeeId, -1, false, pcsId, sqlConnection));
+            WsNextPrevTable data = new WsNextPrevTable((SP_DataTable)View_Feedback_Man_Factory.GetNextProcessWs(cpyId, employeeId, -1, false, pcsId, sqlConnection));
 
             if(data != null)
             {
@@ -268,7 +261,7 @@ namespace Jalvavel.Rest.FeedbackMobile.Repository
         public List<WsNextPrev> GetWorkstationsPreviousProcess(int employeeId, int cpyId, int pcsId)
         {
             List<WsNextPrev> result = new List<WsNextPrev>();
-            WsNextPrevTable data = new WsNextPrevTable(View_Feedback_Man_Factory.GetPreviousProcessWs(cpyId, employeeId, -1, pcsId, sqlConnection));
+            WsNextPrevTable data = new WsNextPrevTable((SP_DataTable)View_Feedback_Man_Factory.GetPreviousProcessWs(cpyId, employeeId, -1, pcsId, sqlConnection));
 
             if(data != null)
             {

@@ -13,6 +13,7 @@ using Jalvavel.Rest.FeedbackMobile.Ancillary;
 using Jalvavel.Rest.FeedbackMobile.Model.Feedback;
 using Jalvavel.Processes.Api.Model;
 using NormeLin;
+using Jalvavel.Rest.FeedbackMobile.FeedbackException;
 
 namespace Jalvavel.Rest.FeedbackMobile.Repository
 {

@@ -13,6 +13,7 @@ using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
 using static ValvoNia.Base.ConfigurationParams;
+using Jalvavel.Rest.FeedbackMobile.FeedbackException;
 
 namespace Jalvavel.Rest.FeedbackMobile.Repository
 {
@@ -37,7 +38,7 @@ namespace Jalvavel.Rest.FeedbackMobile.Repository
             // previous-workstation filter applies only when the workstation's FbkPreviousWsFilter
             // is nonzero.
             var fbkTable = View_Feedback_Man_Factory.GetForFormFeedbackManual(cpyId, wsId, employeeId,
-                ProductionEntityType.ProductionOrder, ws.FbkPreviousWsFilter != 0,
+                ProductionEntityType.Nesting, ws.FbkPreviousWsFilter != 0,
                 /*pcsIds*/ null, /*unfinishedOnly*/ true, sqlConnection, ws.WsAlias,
                 companyParameters.GestionGuid, companyParameters.bPreAssemblage,
                 companyParameters.PreparationDegreeManagement, companyParameters.DefaultPreparationDegree,
@@ -74,7 +75,7 @@ namespace Jalvavel.Rest.FeedbackMobile.Repository
             // unfinishedOnly is false here and the query is restricted to the submitted piece ids,
             // so finished pieces are still found; PutBarsIntoFbkTable collects the quantities it
             // cannot place into productionFinishedErrors.
-            var fbkTable = View_Feedback_Man_Factory.GetForFormFeedbackManual(cpyId, wsId, employeeId, ProductionEntityType.ProductionOrder, false,
+            var fbkTable = View_Feedback_Man_Factory.GetForFormFeedbackManual(cpyId, wsId, employeeId, ProductionEntityType.Nesting, false,
                 new HashSet<int>(bars.BarsList.Select(pcs => pcs.PcsId)), /*unfinishedOnly*/ false, sqlConnection, ws.WsAlias,
                 companyParameters.GestionGuid, companyParameters.bPreAssemblage,
                 companyParameters.PreparationDegreeManagement, companyParameters.DefaultPreparationDegree,
@@ -103,7 +104,7 @@ namespace Jalvavel.Rest.FeedbackMobile.Repository
             var ws = GetWorkstation(employeeId, cpyId, wsId);
             var companyParameters = GetCompanyParameters(cpyId);
 
-            var fbkTable = View_Feedback_Man_Factory.GetForFormFeedbackManual(cpyId, wsId, employeeId, ProductionEntityType.ProductionOrder, false,
+            var fbkTable = View_Feedback_Man_Factory.GetForFormFeedbackManual(cpyId, wsId, employeeId, ProductionEntityType.Nesting, false,
                 pcsIds, /*unfinishedOnly*/ true, sqlConnection, ws.WsAlias,
                 companyParameters.GestionGuid, companyParameters.bPreAssemblage,
                 companyParameters.PreparationDegreeManagement, companyParameters.DefaultPreparationDegree,
@@ -148,7 +149,7 @@ namespace Jalvavel.Rest.FeedbackMobile.Repository
 
             pcsIds.Add(bar.PcsId);
 
-            var fbkTable = View_Feedback_Man_Factory.GetForFormFeedbackManual(cpyId, wsId, employeeId, ProductionEntityType.ProductionOrder, false,
+            var fbkTable = View_Feedback_Man_Factory.GetForFormFeedbackManual(cpyId, wsId, employeeId, ProductionEntityType.Nesting, false,
                 pcsIds, /*unfinishedOnly*/ false, sqlConnection, ws.WsAlias,
                 companyParameters.GestionGuid, companyParameters.bPreAssemblage,
                 companyParameters.PreparationDegreeManagement, companyParameters.DefaultPreparationDegree,

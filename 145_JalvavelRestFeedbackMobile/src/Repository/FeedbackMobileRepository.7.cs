@@ -15,14 +15,10 @@ using ValvoNia.Base.Extensions;
 using Jalvavel.Rest.FeedbackMobile.Model.Feedback;
 using Jalvavel.Rest.FeedbackMobile.Ancillary;
 using NormeLin;
-using Jalvavel.Processes.Base.Prod;
 using Jalvavel.Processes.Base;
-using Jalvavel.Processes.Base.Solrozo;
-using Jalvavel.Processes.Base.Odata;
 using Jalvavel.Rest.FeedbackMobile.Model;
-using Jalvavel.Rest.FeedbackMobile.Model.Prod;
-using ValvoNia.Base.CharTable;
 using Jalvavel.Rest.FeedbackMobile.Model.Feedback.TimeTracking;
+using Jalvavel.Rest.FeedbackMobile.FeedbackException;
 
 namespace Jalvavel.Rest.FeedbackMobile.Repository
 {

@@ -14,11 +14,9 @@ using NormeLin.Plm.Part;
 using NormeLin.Plm.NestBar;
 using Jalvavel.Processes.Api.Model;
 using Jalvavel.Rest.FeedbackMobile.Ancillary;
-using Jalvavel.Rest.FeedbackMobile.Extensions;
 using Jalvavel.Rest.FeedbackMobile.FeedbackException;
 using Jalvavel.Rest.FeedbackMobile.Model.Feedback;
 using NormeLin.Plm.Assembly;
-using Jalvavel.Processes.Plm.Metamodel;
 
 namespace Jalvavel.Rest.FeedbackMobile.Repository
 {
@@ -188,7 +186,7 @@ namespace Jalvavel.Rest.FeedbackMobile.Repository
             // one query per call.
             if (allAssemblies == null)
             {
-                allAssemblies = new AssemblyTable(Assembly_Factory.GetCompositionAllAssemblies(ids, sqlConnection));
+                allAssemblies = new AssemblyTable((SP_DataTable)Assembly_Factory.GetCompositionAllAssemblies(ids, sqlConnection));
             }
 
             SP_TableExtension.CheckTableDatas(allAssemblies);
@@ -239,7 +237,7 @@ namespace Jalvavel.Rest.FeedbackMobile.Repository
             {
                 // When no table is passed, the details of this single bar are loaded.
                 barsParts = new BarPartTable(
-                    NestBar_Factory.GetDetailsBars(nestBarIds, sqlConnection, false));
+                    (SP_DataTable)NestBar_Factory.GetDetailsBars(nestBarIds, sqlConnection, false));
             }
 
             SP_TableExtension.CheckTableDatas(barsParts);

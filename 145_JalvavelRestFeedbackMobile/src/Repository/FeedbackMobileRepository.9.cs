@@ -3,23 +3,20 @@ using NormeLin.Plm.Feedback.View_Feedback_Man;
 using Jalvavel.Processes.Api.Model;
 using Jalvavel.Rest.FeedbackMobile.Model;
 using Jalvavel.Rest.FeedbackMobile.Model.Feedback;
-using Jalvavel.Rest.FeedbackMobile.Rest.Bar;
-using Jalvavel.Rest.FeedbackMobile.Rest.Bundle;
 using System.Web.Http;
 using NormeLin;
 using System;
+using Core = ValvoNia;
+using Data = NormeLin;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using NormeLin.Base.Trad;
-using NormeLin.ConditionFactory.Trad_Resource;
 using ValvoNia.Base.TradCombos;
-using Jalvavel.Rest.FeedbackMobile.Handler;
 using Exception = System.Exception;
 using ValvoNia;
 using Jalvavel.Logic;
 using Jalvavel.Rest.FeedbackMobile.Ancillary;
-using WorkstationType = Jalvavel.Rest.FeedbackMobile.Model.Feedback.Workstation;
 using Workstation = Jalvavel.Processes.Api.Model.Workstation;
 using Language = Jalvavel.Rest.FeedbackMobile.Model.Language;
 using ValvoNia.Base;
@@ -149,7 +146,7 @@ namespace Jalvavel.Rest.FeedbackMobile.Repository
                 foreach (var fbkRow in offlineFbkTable)
                 {
                     // get details of each bar
-                    var barTable = new BarPartTable(Data.Plm.NestBar.NestBar_Factory.GetDetailsBars(new HashSet<int>(offlineFbkTable.Select(fbk => fbk.NESTING_BAR_ID.ToInt32()).ToList()),this.sqlConnection,false));
+                    var barTable = new BarPartTable((SP_DataTable)Data.Plm.NestBar.NestBar_Factory.GetDetailsBars(new HashSet<int>(offlineFbkTable.Select(fbk => fbk.NESTING_BAR_ID.ToInt32()).ToList()),this.sqlConnection,false));
 
                     var bar = fbkRow.FbkRowToBar();
 
@@ -210,7 +207,7 @@ namespace Jalvavel.Rest.FeedbackMobile.Repository
                     bar.CpyId = GetWsCompanyId(wsId);
 
                     // get details of each bar
-                    var barTable = new BarPartTable(Data.Plm.NestBar.NestBar_Factory.GetDetailsBars(new HashSet<int>(fbks_tab.Select(feedback => feedback.NESTING_BAR_ID.ToInt32()).ToList()), this.sqlConnection, false));
+                    var barTable = new BarPartTable((SP_DataTable)Data.Plm.NestBar.NestBar_Factory.GetDetailsBars(new HashSet<int>(fbks_tab.Select(feedback => feedback.NESTING_BAR_ID.ToInt32()).ToList()), this.sqlConnection, false));
                     bar.BarParts = this.GetCompositionBar(bar.NesBarId, barTable);
 
                     results.Add(bar);
@@ -331,7 +328,7 @@ namespace Jalvavel.Rest.FeedbackMobile.Repository
                 // is.
                 if (System.String.Empty.Equals(label))
                 {
-                    label = Trad_Factory.GetStringTradLangCle(Langue.Anglais,language.Text, sqlConnection);
+                    label = Trad_Factory.GetStringTradLangCle(Langue.ANGLAIS,language.Text, sqlConnection);
                 }
                 lang.HrLabel = label;
                 langages.Add(lang);
@@ -358,7 +355,7 @@ namespace Jalvavel.Rest.FeedbackMobile.Repository
             var labelLang = Trad_Factory.GetStringTradLangCle((Langue)langage.Value, langage.Text, sqlConnection);
             if (System.String.Empty.Equals(labelLang))
             {
-                labelLang = Trad_Factory.GetStringTradLangCle(Langue.Anglais, langage.Text, sqlConnection);
+                labelLang = Trad_Factory.GetStringTradLangCle(Langue.ANGLAIS, langage.Text, sqlConnection);
             }
 
             return langage.LangageRowToLanguage(labelLang);

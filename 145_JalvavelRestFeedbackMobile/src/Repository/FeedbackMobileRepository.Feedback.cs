@@ -1,3 +1,4 @@
+using Data = NormeLin;
 using ValvoNia.Base.Collections;
 using static ValvoNia.Base.ConfigurationParams;
 using ValvoNia.Base.Enums;
@@ -30,7 +31,7 @@ namespace Jalvavel.Rest.FeedbackMobile.Repository
                 // no piece id filter is passed, so every waiting bundle at the workstation is
                 // listed.
                 var fbkTable = View_Feedback_Man_Factory.GetForFormFeedbackManual(cpyId, wsId, employeeId, ProductionEntityType.Bundle,
-                    ws.FbkPreviousWsFilter != FbkPreviousWs.None,
+                    ws.FbkPreviousWsFilter != FbkPreviousWsFilter.NotActive,
                     null, true, sqlConnection, ws.WsAlias, companyParams.GestionGuid, companyParams.bPreAssemblage, companyParams.PreparationDegreeManagement,
                     companyParams.DefaultPreparationDegree, companyParams.ProdPriorityMode, false, false);
                 fbkTable.CheckTableDatas();
@@ -87,7 +88,7 @@ namespace Jalvavel.Rest.FeedbackMobile.Repository
             // Company and workstation are -1 with type None, so the lookup goes by piece id alone,
             // whatever the workstation or entity type.
             var fbkTable = View_Feedback_Man_Factory.GetForFormFeedbackManual(-1, -1,
-                empId, ProductionEntityType.None, false, bundlesFromFilter, true, sqlConnection);
+                empId, ProductionEntityType.All, false, bundlesFromFilter, true, sqlConnection);
             fbkTable.CheckTableDatas();
             if (fbkTable == null)
                 return pcsRes;
@@ -161,7 +162,7 @@ namespace Jalvavel.Rest.FeedbackMobile.Repository
             HashSet<int> bundlesFromFilter = new HashSet<int>();
             bundlesFromFilter.Add(pcsId);
             var fbkTable = View_Feedback_Man_Factory.GetForFormFeedbackManual(-1, -1,
-                empId, ProductionEntityType.None, false, bundlesFromFilter, true, sqlConnection);
+                empId, ProductionEntityType.All, false, bundlesFromFilter, true, sqlConnection);
             fbkTable.CheckTableDatas();
             View_Feedback_Man_Row fbkRow = fbkTable.GetFirst();
             return GetProcessings(empId, fbkRow.WS_ID.ToInt32(), fbkTable, fbkRow);
@@ -173,7 +174,7 @@ namespace Jalvavel.Rest.FeedbackMobile.Repository
         public Processings GetProcessingsByMefIdWsId(int empId, int mefId, int wsId, int pdeTyp)
         {
             var fbkTable = View_Feedback_Man_Factory.GetForFormFeedbackManual(-1, mefId,
-                wsId, empId, ProductionEntityType.None, false, true, sqlConnection);
+                wsId, empId, ProductionEntityType.All, false, true, sqlConnection);
             var fbkRow = fbkTable.GetFirst();
             return GetProcessings(empId, wsId, fbkTable, fbkRow);
         }

@@ -6,30 +6,22 @@ using ValvoNia.Base.Extensions;
 using ValvoNia.Cad.Extensions;
 using NormeLin;
 using NormeLin.Base;
-using NormeLin.Entities;
-using NormeLin.Enum;
-using NormeLin.Factories;
 using NormeLin.Plm.Feedback;
-using NormeLin.Plm.Feedback.Factories;
 using NormeLin.Plm.Feedback.View_Feedback_Man;
-using NormeLin.Plm.Feedback.View_Feedback_Man.Factories;
-using NormeLin.Shared.Plm.Feedback;
-using Jalvavel.Logic.Plm.Feedback;
 using Jalvavel.Processes.Api.Model;
 using Jalvavel.Processes.Plm;
-using Jalvavel.Processes.Plm.Service;
 using Jalvavel.Rest.FeedbackMobile.Ancillary;
-using Jalvavel.Rest.FeedbackMobile.Helpers;
 using Jalvavel.Rest.FeedbackMobile.Model.Feedback;
 using Jalvavel.Rest.FeedbackMobile.Model.Shipping;
-using Jalvavel.Rest.FeedbackMobile.Model.Trace;
-using Jalvavel.Rest.FeedbackMobile.Model.Ud;
+using Part = Jalvavel.Rest.FeedbackMobile.Model.Feedback.Part;
 using Jalvavel.Rest.FeedbackMobile.Repository;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Security;
 using System.Security.Cryptography;
+using AssemblyTrackingInfo = NormeLin.Plm.Feedback.AssemblyTrackingInfo;
+using TimeTracking = Jalvavel.Rest.FeedbackMobile.Model.Feedback.TimeTracking;
 
 namespace Jalvavel.Rest.FeedbackMobile.Repository
 {
@@ -66,7 +58,7 @@ namespace Jalvavel.Rest.FeedbackMobile.Repository
 			Workstation oWorkstation = GetWorkstation(employeeId, cpyId, wsId, false);
 			CompanyParam oCompanyParams = GetCompanyParameters(cpyId);
 
-			View_Feedback_Man_Table oFbkManTable = View_Feedback_Man_Factory.GetForFormFeedbackManual(cpyId, wsId, employeeId, ProductionEntityType.WorkPosition, false, pcs, false, sqlConnection, oWorkstation.WsAlias, oCompanyParams.GestionGuid, oCompanyParams.bPreAssemblage, oCompanyParams.PreparationDegreeManagement, oCompanyParams.DefaultPreparationDegree, oCompanyParams.ProdPriorityMode);
+			View_Feedback_Man_Table oFbkManTable = View_Feedback_Man_Factory.GetForFormFeedbackManual(cpyId, wsId, employeeId, ProductionEntityType.Part, false, pcs, false, sqlConnection, oWorkstation.WsAlias, oCompanyParams.GestionGuid, oCompanyParams.bPreAssemblage, oCompanyParams.PreparationDegreeManagement, oCompanyParams.DefaultPreparationDegree, oCompanyParams.ProdPriorityMode);
 
 			using (SP_Database data = new SP_Database())
 			{
@@ -75,7 +67,7 @@ namespace Jalvavel.Rest.FeedbackMobile.Repository
 				if (oFbkManTable.HasData())
 				{
 					// First() throws if the view returns rows but none for this PcsId.
-					View_Feedback_Man_Row row = oFbkManTable.Where(c => c.PCS_ID == part.PcsId).First();
+					View_Feedback_Man_Row row = oFbkManTable.Where(c => c.PCS_ID.ToInt32() == part.PcsId).First();
 					row = part.PartToRow(row);
 					data.Add(oFbkManTable);
 
@@ -129,7 +121,7 @@ namespace Jalvavel.Rest.FeedbackMobile.Repository
 			Workstation oWorkstation = GetWorkstation(employeeId, cpyId, wsId, false);
 			CompanyParam oCompanyParams = GetCompanyParameters(cpyId);
 
-			var oFbkManTable = View_Feedback_Man_Factory.GetForFormFeedbackManual(cpyId, wsId, employeeId, ProductionEntityType.WorkPosition, false, pcs, false, sqlConnection, oWorkstation.WsAlias, oCompanyParams.GestionGuid, oCompanyParams.bPreAssemblage, oCompanyParams.PreparationDegreeManagement, oCompanyParams.DefaultPreparationDegree, oCompanyParams.ProdPriorityMode);
+			var oFbkManTable = View_Feedback_Man_Factory.GetForFormFeedbackManual(cpyId, wsId, employeeId, ProductionEntityType.Part, false, pcs, false, sqlConnection, oWorkstation.WsAlias, oCompanyParams.GestionGuid, oCompanyParams.bPreAssemblage, oCompanyParams.PreparationDegreeManagement, oCompanyParams.DefaultPreparationDegree, oCompanyParams.ProdPriorityMode);
 			#endregion
 
 			using (SP_Database data = new SP_Database())
@@ -144,13 +136,13 @@ namespace Jalvavel.Rest.FeedbackMobile.Repository
 					jobRow.GetFirst().CHJ_ACT = 0;
 					data.Add(oFbkManTable);
 
-					View_Feedback_Man_Row row = oFbkManTable.Where(c => c.PCS_ID == part.PcsId).First();
+					View_Feedback_Man_Row row = oFbkManTable.Where(c => c.PCS_ID.ToInt32() == part.PcsId).First();
 					row = part.PartToRow(row);
 
 					row.PartialProductionJobId = jobId;
 					// The partial quantity is truncated to an integer; a null quantity counts as
 					// 0.
-					row.PartialProductionQuantity = part.Quantity != null ? part.Quantity.ToInt32(0) : 0;
+					row.PARTIAL_PROD_QTY = part.Quantity != null ? part.Quantity.ToInt32(0) : 0;
 					row.CHJ_ID = jobId;
 					row.INPUT_QTY = part.Quantity;
 
@@ -201,7 +193,7 @@ namespace Jalvavel.Rest.FeedbackMobile.Repository
 			Workstation oWorkstation = GetWorkstation(employeeId, cpyId, wsId, false);
 			CompanyParam oCompanyParams = GetCompanyParameters(cpyId);
 
-			var oFbkManTable = View_Feedback_Man_Factory.GetForFormFeedbackManual(cpyId, wsId, employeeId, ProductionEntityType.WorkPosition, false, pcs, false, sqlConnection, oWorkstation.WsAlias, oCompanyParams.GestionGuid, oCompanyParams.bPreAssemblage, oCompanyParams.PreparationDegreeManagement, oCompanyParams.DefaultPreparationDegree, oCompanyParams.ProdPriorityMode);
+			var oFbkManTable = View_Feedback_Man_Factory.GetForFormFeedbackManual(cpyId, wsId, employeeId, ProductionEntityType.Part, false, pcs, false, sqlConnection, oWorkstation.WsAlias, oCompanyParams.GestionGuid, oCompanyParams.bPreAssemblage, oCompanyParams.PreparationDegreeManagement, oCompanyParams.DefaultPreparationDegree, oCompanyParams.ProdPriorityMode);
 			#endregion
 
 			using (SP_Database data = new SP_Database())

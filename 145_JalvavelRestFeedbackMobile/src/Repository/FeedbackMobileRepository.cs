@@ -11,60 +11,20 @@ using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
 using NormeLin;
 using NormeLin.Base.Profile;
-using NormeLin.Plm.AssBradavan;
-using NormeLin.Plm.AssPce;
-using NormeLin.Plm.Bar;
 using NormeLin.Plm.Bundle;
-using NormeLin.Plm.BundleTyp;
-using NormeLin.Plm.Class;
-using NormeLin.Plm.Confbdy;
-using NormeLin.Plm.Confparm;
-using NormeLin.Plm.Confsys;
-using NormeLin.Plm.Defect;
-using NormeLin.Plm.DefectRsn;
-using NormeLin.Plm.Emp;
-using NormeLin.Plm.EmpField;
 using NormeLin.Plm.EmpWs;
-using NormeLin.Plm.EmpWsSub;
-using NormeLin.Plm.EmpWsSubSbt;
-using NormeLin.Plm.EmpWsSubSbtJbt;
-using NormeLin.Plm.EmpWsSubSbtJbt.StoredProcedures;
-using NormeLin.Plm.EmpWsSubSbtMsg;
-using NormeLin.Plm.EmpWsSubSbtMsg.StoredProcedures;
 using NormeLin.Plm.Feedback;
 using NormeLin.Plm.Feedback.View_Feedback_Man;
-using NormeLin.Plm.Fieldtyp;
-using NormeLin.Plm.Jbt;
-using NormeLin.Plm.Order;
-using NormeLin.Plm.Pce;
-using NormeLin.Plm.Pdestp;
-using NormeLin.Plm.Pjt;
-using NormeLin.Plm.Prd;
-using NormeLin.Plm.Prf;
-using NormeLin.Plm.RfidJbtCol;
-using NormeLin.Plm.Scanner.StoredProcedures;
 using NormeLin.Plm.Ws;
 using Jalvavel.Rest.FeedbackMobile.Model.Feedback;
 using Jalvavel.Rest.FeedbackMobile.Model.Shipping;
-using NormeLin.Plm.EmpWsMsgLog.StoredProcedures;
-using IRepeatInsertError = NormeLin.Plm.RfidJbtCol.StoredProcedures.IRepeatInsertError;
-using IRepeatInsert = NormeLin.Plm.RfidJbtCol.StoredProcedures.IRepeatInsert;
-using NormeLin.Plm.Order.StoredProcedures;
-using ValvoNia.Base.Pagination;
+using Part = Jalvavel.Rest.FeedbackMobile.Model.Feedback.Part;
 using Jalvavel.Rest.FeedbackMobile.Ancillary;
 using Jalvavel.Rest.FeedbackMobile.FeedbackException;
-using NormeLin.Plm.EmpWsMsgLog;
-using Jalvavel.Rest.FeedbackMobile.Model.Feedback.ConfigurationAnnulation;
-using Jalvavel.Rest.FeedbackMobile.Model.Feedback.OnlineClientValidationCsts;
-using Jalvavel.Rest.FeedbackMobile.Model.Feedback.OperationStartValidationCsts;
 using Jalvavel.Logic;
 using Swashbuckle.Swagger;
 using System.Net.Http.Formatting;
 using ValvoNia;
-using Jalvavel.Rest.FeedbackMobile.Ancillary.Plate;
-using Jalvavel.Rest.FeedbackMobile.Ancillary.ICS;
-using Jalvavel.Rest.FeedbackMobile.Model.Account;
-using NormeLin.Plm.EmpWsSbtTim;
 
 namespace Jalvavel.Rest.FeedbackMobile.Repository
 {
@@ -192,7 +152,7 @@ namespace Jalvavel.Rest.FeedbackMobile.Repository
                         {
                             // Profiles are loaded once for every distinct nesting profile id, then
                             // looked up per bar by the mapper.
-                            Dictionary<int, Profile_Table> profiles = Profile_Factory.GetAllProfiles(new HashSet<int>(feedbackTable.Select((fbk) => fbk.NESTING_PRF_ID.ToInt32(0)).ToList()), this.sqlConnection);
+                            Profile_Table profiles = Profile_Factory.GetAllProfiles(new HashSet<int>(feedbackTable.Select((fbk) => fbk.NESTING_PRF_ID.ToInt32(0)).ToList()), this.sqlConnection);
 
                             foreach (View_Feedback_Man_Row bar in feedbackTable)
                             {
@@ -215,7 +175,7 @@ namespace Jalvavel.Rest.FeedbackMobile.Repository
                             // Master/finished status is fetched in one query for all part piece
                             // ids, instead of one query per row as CreatePartList does.
                             HashSet<int> masterIds = NormeLin.Plm.Part.Part_Factory.AllMasterOrFinished(new HashSet<int>(feedbackTable.Select((fbk) => fbk.PART_PCE_ID.ToInt32(0)).ToList()), this.sqlConnection);
-                            Dictionary<int, Profile_Table> profiles = Profile_Factory.GetAllProfiles(new HashSet<int>(profileIds), this.sqlConnection);
+                            Profile_Table profiles = Profile_Factory.GetAllProfiles(new HashSet<int>(profileIds), this.sqlConnection);
 
                             foreach (View_Feedback_Man_Row part in feedbackTable)
                             {

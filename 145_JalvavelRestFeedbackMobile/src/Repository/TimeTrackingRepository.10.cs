@@ -1,9 +1,10 @@
+using NormeLin;
 using System.Collections.Generic;
 using System.Linq;
 using NormeLin.Plm.Feedback;
 using Jalvavel.Rest.FeedbackMobile.Ancillary;
-using Jalvavel.Rest.FeedbackMobile.Model.Exceptions;
 using Jalvavel.Rest.FeedbackMobile.Model.Feedback.TimeTracking;
+using ValvoNia.Base.Extensions;
 
 
 namespace Jalvavel.Rest.FeedbackMobile.Repository
@@ -32,11 +33,11 @@ namespace Jalvavel.Rest.FeedbackMobile.Repository
                 // intervention keys and preassignment rather than the piece.
                 if (keyriId > 0 && keydiId > 0)
                 {
-                    result = activesProdsPcsAdded.FirstOrDefault(e => e.KeyriId == keyriId && e.KeydiId == keydiId && e.PreassignmentId == preAssiId);
+                    result = activesProdsPcsAdded.FirstOrDefault(e => e.KEYRI_ID.ToInt32() == keyriId && e.KEYDI_ID.ToInt32() == keydiId && e.PREASSI_ID.ToInt32() == preAssiId);
                 }
                 else
                 {
-                    result = activesProdsPcsAdded.FirstOrDefault(e => e.PieceId == pcsId);
+                    result = activesProdsPcsAdded.FirstOrDefault(e => e.PCS_ID.ToInt32() == pcsId);
                 }
             }
 
@@ -60,15 +61,15 @@ namespace Jalvavel.Rest.FeedbackMobile.Repository
             {
                 if (isAPartialStop)
                 {
-                    result = activesDetailsByEmp.FirstOrDefault(e => e.Key_rich_intervention_detail == keydiId
-                                                                            && e.Key_rich_intervention == keyriId
-                                                                            && e.Pcs_id == pcsId);
+                    result = activesDetailsByEmp.FirstOrDefault(e => e.KEYDI_ID.ToInt32() == keydiId
+                                                                            && e.KEYRI_ID.ToInt32() == keyriId
+                                                                            && e.PCS_ID.ToInt32() == pcsId);
                 }
                 else
                 {
                     // Outside a partial stop, the preassignment alone identifies the detail; piece
                     // and job are not compared.
-                    result = activesDetailsByEmp.FirstOrDefault(e => e.PreassignmentId == preAssiId);
+                    result = activesDetailsByEmp.FirstOrDefault(e => e.PREASSI_ID.ToInt32() == preAssiId);
                 }
             }
             else
@@ -82,13 +83,13 @@ namespace Jalvavel.Rest.FeedbackMobile.Repository
                         // Only details without an end date count as open; closed entries for the
                         // same keys are skipped.
                         result = allJobDetails.FirstOrDefault(e => !e.End_datetime.HasValue
-                                                                    && e.Key_rich_intervention == keyriId
-                                                                    && e.Key_rich_intervention_detail == keydiId
-                                                                    && e.Pcs_id == pcsId);
+                                                                    && e.KEYRI_ID.ToInt32() == keyriId
+                                                                    && e.KEYDI_ID.ToInt32() == keydiId
+                                                                    && e.PCS_ID.ToInt32() == pcsId);
                     }
                     else
                     {
-                        result = allJobDetails.FirstOrDefault(e => !e.End_datetime.HasValue && e.PreassignmentId == preAssiId);
+                        result = allJobDetails.FirstOrDefault(e => !e.End_datetime.HasValue && e.PREASSI_ID.ToInt32() == preAssiId);
                     }
                 }
 

@@ -15,6 +15,7 @@ using Jalvavel.Rest.FeedbackMobile.Model.Feedback;
 using Jalvavel.Rest.FeedbackMobile.Model.Feedback.TimeTracking;
 using Jalvavel.Processes.Api.Model;
 using ObjExt = ValvoNia.Base.Extensions.ObjectExtensions;
+using AssemblyTrackingInfo = Jalvavel.Rest.FeedbackMobile.Model.Feedback.AssemblyTrackingInfo;
 
 namespace Jalvavel.Rest.FeedbackMobile.Repository;
 
@@ -32,7 +33,7 @@ public partial class TimeTrackingRepository : BaseRepository
                 var employee = empSession.Employee;
                 timeTrackingJobs.RunningJobs = new List<TimeTrackingRunningJob>();
                 var jobs = CheckingProductionJob_Factory.GetActivesForEmpId(empId, sqlConnection);
-                var workstations = GetWorkstations(empId);
+                var workstations = GetWorkstations(empId, -1, true);
                 if (workstations != null && workstations.Count > 0)
                 {
                     var employeesIds = Employee_Factory.GetByWsIds(workstations.Select(wks => wks.Id).ToHashSet());
@@ -66,7 +67,7 @@ public partial class TimeTrackingRepository : BaseRepository
                         ObjExt.ToInt32(job.CHJ_ID), sqlConnection);
                     var chp = CheckingProduction_Factory.GetByJobId(ObjExt.ToInt32(job.CHJ_ID), sqlConnection);
                     var chpg = CheckingProductionGuid_Factory.GetByJobId(ObjExt.ToInt32(job.CHJ_ID), sqlConnection);
-                    job.SetCheckingProductionDetailTable(checkingProductionDetails);
+                    job.SetCheckingProductionDetailTable(checkingProductionDetails, false);
                     job.CheckingProductionGuidTable = chpg;
                     job.CheckingProductionTable = chp;
 
@@ -116,7 +117,7 @@ public partial class TimeTrackingRepository : BaseRepository
                             pcsIdTuple.Item3
                         };
                         var currentPcs = View_Feedback_Man_Factory.GetForFormFeedbackManual(
-                            pcsIdTuple.Item1, pcsIdTuple.Item2, empId, ProductionEntityType.NONE, false, currentEmpPcs,
+                            pcsIdTuple.Item1, pcsIdTuple.Item2, empId, ProductionEntityType.All, false, currentEmpPcs,
                             true, sqlConnection, -1, true, false, false, default(PreparationDegree),
                             default(ProdPriorityMode), false, true);
                         vf.AddRowFromTable(currentPcs);
@@ -203,7 +204,7 @@ public partial class TimeTrackingRepository : BaseRepository
         // is, jobs that still have an unfinished run.
         var checkingProductionJobs =
             CheckingProductionJob_Factory.GetPartiallyProducedNotTerminated(companyParams.GestionGuid)
-                .Where(cpj => cpj.CheckingProductionTable.GetData().Any(cp => cp.CHP_FIN == 0));
+                .Where(cpj => cpj.CheckingProductionTable.Any(cp => cp.CHP_DAT_FIN.IsNullOrDbNull()));
         foreach (var checkingProductionJob in checkingProductionJobs)
         {
             var partialDetail = new PartialProductionJobDetail
@@ -216,7 +217,7 @@ public partial class TimeTrackingRepository : BaseRepository
             {
                 // First throws if no employee code matches the row's EMP_ID.
                 var employee = Mappers.EmployeeRowToEmployee(
-                    employeesTbl.First(emp => emp.EMP_CODE == checkingProduction.EMP_ID));
+                    employeesTbl.First(emp => emp.EMP_ID.ToInt32() == checkingProduction.EMP_ID.ToInt32()));
                 // The same worker can appear on several runs of a job, so employees are kept
                 // unique by Id.
                 if (!partialDetail.Employees.Any(emp => emp.Id == employee.Id))

@@ -1,7 +1,6 @@
 using ValvoNia.Base;
 using ValvoNia.Base.Collections;
 using ValvoNia.Base.Configuration;
-using ValvoNia.Base.Encoding;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
 using NormeLin;
@@ -9,13 +8,12 @@ using NormeLin.Plm.Feedback;
 using NormeLin.Plm.Ws;
 using Jalvavel.Processes.Api;
 using Jalvavel.Rest.FeedbackMobile.Ancillary;
-using Jalvavel.Rest.FeedbackMobile.Helper.Api;
 using Jalvavel.Rest.FeedbackMobile.Model.Feedback;
-using Jalvavel.Rest.FeedbackMobile.Model.Security;
 using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;
 using System.Linq;
+using View_Feedback_Man = NormeLin.Plm.Feedback.View_Feedback_Man;
 
 namespace Jalvavel.Rest.FeedbackMobile.Repository
 {
@@ -70,7 +68,7 @@ namespace Jalvavel.Rest.FeedbackMobile.Repository
                     cpDB.Add(cpdTBL);
                     cpDB.AddDependency(cpdTBL, new string[] { "CHJ_ID" }, cpjTBL, new string[] { "CHJ_ID" }, "CheckingProduction_Detail_Job");
 
-                    cpjROW.CHJ_ACT = (int)CheckingProductionState.EnCours;
+                    cpjROW.CHJ_ACT = 1; // active (CheckingProductionJob_Row.IsActive)
 
                     cpjROW.EMP_ID = productionEntity.EmpId;
                     cpjTBL.NewRow(cpjROW);
@@ -184,7 +182,7 @@ namespace Jalvavel.Rest.FeedbackMobile.Repository
                     cpDB.Add(cpdTBL);
                     cpDB.AddDependency(cpdTBL, new string[] { "CHJ_ID" }, cpjTBL, new string[] { "CHJ_ID" }, "CheckingProductionDetail_Job");
 
-                    cpjROW.CHJ_ACT = (int)CheckingProductionState.EnCours;
+                    cpjROW.CHJ_ACT = 1; // active (CheckingProductionJob_Row.IsActive)
 
                     cpjROW.EMP_ID = part.EmpId;
                     cpjTBL.NewRow(cpjROW);

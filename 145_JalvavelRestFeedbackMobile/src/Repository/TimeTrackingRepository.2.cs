@@ -40,6 +40,7 @@ namespace Jalvavel.Rest.FeedbackMobile.Repository
   using SpFeedbackMobileBusinessException = Jalvavel.Rest.FeedbackMobile.FeedbackException.SpFeedbackMobileBusinessException;
 
   using Operation = Jalvavel.Processes.Api.Model.Operation;
+  using NormeLin;
   #endregion
 
   /// <summary>
@@ -318,7 +319,7 @@ namespace Jalvavel.Rest.FeedbackMobile.Repository
 
       // table des éléments du package bar
       var pkgCompo = new BarPartTable(
-        NestBar_Factory.GetDetailsBars(new HashSet<int>(t.Select(fbk => fbk.NESTING_BAR_ID.ToInt32()).ToList()), this.sqlConnection, false));
+        (SP_DataTable)NestBar_Factory.GetDetailsBars(new HashSet<int>(t.Select(fbk => fbk.NESTING_BAR_ID.ToInt32()).ToList()), this.sqlConnection, false));
 
       var notTerminatedChecking = CheckingProduction_Factory.GetNotTerminatedByEmployee(empId, this.sqlConnection);
       var barRepository = new FeedbackMobileRepository(null);
@@ -332,7 +333,7 @@ namespace Jalvavel.Rest.FeedbackMobile.Repository
         this.AddTrackingInfoToProdEntity(empId, bar, notTerminatedChecking);
         // The tracking detail is read per bar and used without a null check for its casting and
         // supplier values.
-        tdt = this.GetTrackingDetail(jobId, bar.PcsId);
+        tdt = this.GetTrackingDetail(jobId, bar.PcsId, 0, 0, 0);
         bar.Casting = tdt.CHD_TRA.ToString();
         bar.Supplier = tdt.CHD_SUPPLIER.ToString();
 

@@ -14,7 +14,8 @@ namespace Jalvavel.Rest.FeedbackMobile.Repository
     using NormeLin.Plm.Feedback;
     using NormeLin.Plm.Feedback.View_Feedback_Man;
     using NormeLin.Plm.Ws;
-    using Sp.Logger;
+    using AssemblyTrackingInfo = NormeLin.Plm.Feedback.AssemblyTrackingInfo;
+    using Jalvavel.Rest.FeedbackMobile.FeedbackException;
 
     public partial class TimeTrackingRepository : BaseRepository
     {
@@ -37,7 +38,7 @@ namespace Jalvavel.Rest.FeedbackMobile.Repository
             bool isAssemblyWorkstation = wsOfCp.IsAssemblyWorkstation();
             bool isSubAssemblyWorkstation = wsOfCp.IsSubAssemblyWorkstation();
             var companyParams = GetCompanyParameters(wsOfCp.CPY_ID.ToInt32());
-            var partsOfCp = View_Feedback_Man_Factory.GetForFormFeedbackManual(wsOfCp.CPY_ID.ToInt32(), wsOfCp.WS_ID.ToInt32(), empId, ValvoNia.Base.Enums.ProductionEntityType.ROP, false, new HashSet<int>(currOpListIds), false, this.sqlConnection, wsOfCp.WS_ALIAS.ToInt32(), companyParams.GestionGuid, companyParams.bPreAssemblage, companyParams.PreparationDegreeManagement, companyParams.DefaultPreparationDegree, companyParams.ProdPriorityMode, companyParams.bPhase, isAssemblyWorkstation || isSubAssemblyWorkstation);
+            var partsOfCp = View_Feedback_Man_Factory.GetForFormFeedbackManual(wsOfCp.CPY_ID.ToInt32(), wsOfCp.WS_ID.ToInt32(), empId, ValvoNia.Base.Enums.ProductionEntityType.All, false, new HashSet<int>(currOpListIds), false, this.sqlConnection, wsOfCp.WS_ALIAS.ToInt32(), companyParams.GestionGuid, companyParams.bPreAssemblage, companyParams.PreparationDegreeManagement, companyParams.DefaultPreparationDegree, companyParams.ProdPriorityMode, companyParams.bPhase, isAssemblyWorkstation || isSubAssemblyWorkstation);
             CheckingProduction_Table allByEmpNotTerminated = CheckingProduction_Factory.GetNotTerminatedByEmployee(empId, sqlConnection);
             // Only the first row's PDE_TYP decides the path; an empty result throws here, and on
             // type 2 the job's parts are returned in place of the list built below.
@@ -69,7 +70,7 @@ namespace Jalvavel.Rest.FeedbackMobile.Repository
                 {
                     Part part = prodItem as Part;
                     int timeTrackingProd = prodItem.TimeTrackingInfo.TimeTrackingProdId.Value;
-                    if (GetOtherJobByEmpPcsForOtherEmp(empId, prodItem.PcsId, part.KeyriId, part.KeydiId, part.PreAssiId) != null)
+                    if (GetOtherJobByEmpPcsForOtherEmp(empId, prodItem.PcsId, part.KeyriId, part.KeydiId, part.PreAssiId, null) != null)
                         throw new FeedbackException.SpFeedbackMobileBusinessException(ERROR_CSTS.EXISTING_TRACKING);
                 }
                 if (prodItem.ListAssemblyTraceability != null && prodItem.ListAssemblyTraceability.Any())
@@ -82,7 +83,7 @@ namespace Jalvavel.Rest.FeedbackMobile.Repository
 
                 // Throws if an item's PcsId has no detail row in the first job of the tree, so
                 // every submitted item must belong to that job.
-                CheckingProductionDetail_Row cpd = allJobsByJobId.FirstOrDefault().GetCheckingProductionDetailTable().First(cpdr => cpdr.PCS_ID == prodItem.PcsId);
+                CheckingProductionDetail_Row cpd = allJobsByJobId.FirstOrDefault().GetCheckingProductionDetailTable().First(cpdr => cpdr.PCS_ID.ToInt32() == prodItem.PcsId);
 
                 cpd.CHD_DES = prodItem.Comment;
 

@@ -1,10 +1,11 @@
-using ValvoNia.Base.Diagnostics;
 using ValvoNia.Base.Extensions;
 using Jalvavel.Processes.Api.Model;
 using Jalvavel.Rest.FeedbackMobile.Ancillary;
 using Jalvavel.Rest.FeedbackMobile.Model.Feedback;
 using System;
+using Core = ValvoNia;
 using System.Linq;
+using Data = NormeLin;
 
 namespace Jalvavel.Rest.FeedbackMobile.Repository
 {
@@ -26,19 +27,19 @@ namespace Jalvavel.Rest.FeedbackMobile.Repository
                 // This collects the items that the mapper rejects. Those items become the error
                 // rows.
                 var feedErrors = new Model.Feedback.Bars();
-                var feedback = Data.Plm.Feedback.View_Feedback_Man.View_Feedback_Man_Factory.GetForFormFeedbackManual(-1, -1, 
+                var feedback = NormeLin.Plm.Feedback.View_Feedback_Man.View_Feedback_Man_Factory.GetForFormFeedbackManual(-1, -1, 
                     empId, Core.Base.Enums.ProductionEntityType.Bar, false, new System.Collections.Generic.HashSet<int>(bars.BarsList.Select(pcs => pcs.PcsId)), 
                     false, sqlConnection);
                 feedback = Mappers.PutBarsIntoFbkTable(feedback, bars, feedErrors, true, jobId, prodMonitDetail);
-                var feedbackError = Mappers.BarsToFbkErrorRow(feedErrors, Data.Plm.Feedback.Feedback_Error_Factory.GetEmptyTable(sqlConnection));
+                var feedbackError = Mappers.BarsToFbkErrorRow(feedErrors, NormeLin.Plm.Feedback.Feedback_Error_Factory.GetEmptyTable(sqlConnection));
 
                 using (var sp = new Data.SP_Database())
                 {
                     // Error rows and feedback rows are saved together through one SP_Database
                     // call.
-                    sp.Add(feedbackError)
-                      .Add(feedback)
-                      .Save();
+                    sp.Add(feedbackError);
+                      sp.Add(feedback);
+                      sp.Save();
                 }
             }
         }
@@ -53,17 +54,17 @@ namespace Jalvavel.Rest.FeedbackMobile.Repository
                 bundles.InputTotalTime = GetTotalProductionTime(jobId);
 
                 var feedErrors = new Model.Feedback.Bundles();
-                var feedback = Data.Plm.Feedback.View_Feedback_Man.View_Feedback_Man_Factory.GetForFormFeedbackManual(-1, -1, 
+                var feedback = NormeLin.Plm.Feedback.View_Feedback_Man.View_Feedback_Man_Factory.GetForFormFeedbackManual(-1, -1, 
                     empId, Core.Base.Enums.ProductionEntityType.Bundle, false, new System.Collections.Generic.HashSet<int>(bundles.BundlesList.Select(pcs => pcs.PcsId)), 
                     false, sqlConnection);
                 feedback = Mappers.PutBundlesIntoFbkTable(feedback, bundles, feedErrors, true, jobId, prodMonitDetail);
-                var feedbackError = Mappers.BundlesToFbkErrorRow(feedErrors, Data.Plm.Feedback.Feedback_Error_Factory.GetEmptyTable(sqlConnection));
+                var feedbackError = Mappers.BundlesToFbkErrorRow(feedErrors, NormeLin.Plm.Feedback.Feedback_Error_Factory.GetEmptyTable(sqlConnection));
 
                 using (var sp = new Data.SP_Database())
                 {
-                    sp.Add(feedbackError)
-                      .Add(feedback)
-                      .Save();
+                    sp.Add(feedbackError);
+                      sp.Add(feedback);
+                      sp.Save();
                 }
             }
         }
@@ -78,23 +79,23 @@ namespace Jalvavel.Rest.FeedbackMobile.Repository
             NormeLin.Plm.Feedback.CheckingProductionJob_Factory.SetJobToPartialStop(empId, jobId, sqlConnection);
         }
 
-        private Data.Plm.Feedback.ProcessingMonitorManDetail_Table CreateProcessingMonitor(int empId, Data.Plm.Feedback.CheckingProduction_Table prods)
+        private NormeLin.Plm.Feedback.ProcessingMonitorManDetail_Table CreateProcessingMonitor(int empId, NormeLin.Plm.Feedback.CheckingProduction_Table prods)
         {
-            var tbl = Data.Plm.Feedback.ProcessingMonitorManDetail_Factory.GetEmptyTable(sqlConnection);
+            var tbl = NormeLin.Plm.Feedback.ProcessingMonitorManDetail_Factory.GetEmptyTable(sqlConnection);
 
             foreach (var prod in prods)
             {
-                var pause = Data.Plm.Feedback.CheckingProductionBreak_Factory.GetByProductionId(prod.CHP_ID.ToInt32(0), sqlConnection);
+                var pause = NormeLin.Plm.Feedback.CheckingProductionBreak_Factory.GetByProductionId(prod.CHP_ID.ToInt32(0), sqlConnection);
 
                 // One on-work row is written per production record, followed by a pause row and
                 // then an on-work row for each pause. For a production from 08:00 to 12:00 with
                 // pauses 09:00–09:15 and 10:00–10:30, the rows are: on-work 08:00–09:00, pause
                 // 09:00–09:15, on-work 09:15–10:00, pause 10:00–10:30, on-work 10:30–12:00.
-                var or = new Data.Plm.Feedback.ProcessingMonitorManDetail_Row(tbl.GetTable());
+                var or = new NormeLin.Plm.Feedback.ProcessingMonitorManDetail_Row(tbl.GetTable());
                 or.SetDefaultValue();
 
                 or.EMP_ID = prod.EMP_ID.ToInt32(0);
-                or.PMP_TYP = Core.Base.Enums.ProcessingCheckingProductionType.OnWork.ToString();
+                or.PMP_TYP = Core.Base.Enums.ProcessingCheckingProductionType.P.ToString();
                 or.PMP_DAT_STA = prod.CHP_DAT_DEB.ToDateTime(true);
                 // With no pauses, the first on-work row covers the whole production. Otherwise it
                 // ends where the first pause in the returned list starts, so that list is expected
@@ -110,10 +111,10 @@ namespace Jalvavel.Rest.FeedbackMobile.Repository
                 int cpt = 1;
                 foreach (var pampa in pause)
                 {
-                    var orNewPause = new Data.Plm.Feedback.ProcessingMonitorManDetail_Row(tbl.GetTable());
+                    var orNewPause = new NormeLin.Plm.Feedback.ProcessingMonitorManDetail_Row(tbl.GetTable());
                     orNewPause.SetDefaultValue();
                     orNewPause.EMP_ID = prod.EMP_ID.ToInt32(0);
-                    orNewPause.PMP_TYP = Core.Base.Enums.ProcessingCheckingProductionType.Pause.ToString();
+                    orNewPause.PMP_TYP = Core.Base.Enums.ProcessingCheckingProductionType.B.ToString();
                     orNewPause.PMP_DAT_STA = pampa.CHB_DAT_DEB.ToDateTime(true);
                     orNewPause.PMP_DAT_END = pampa.CHB_DAT_FIN.ToDateTime(true);
                     orNewPause.PMP_DUR = (pampa.CHB_DAT_FIN.ToDateTime(true) - pampa.CHB_DAT_DEB.ToDateTime(true)).TotalSeconds;
@@ -124,10 +125,10 @@ namespace Jalvavel.Rest.FeedbackMobile.Repository
                     // which avoids a zero-length interval.
                     if (orNewPause.PMP_DAT_END.ToDateTime(true) != prod.CHP_DAT_FIN.ToDateTime(true))
                     {
-                        var orNewOnWork = new Data.Plm.Feedback.ProcessingMonitorManDetail_Row(tbl.GetTable());
+                        var orNewOnWork = new NormeLin.Plm.Feedback.ProcessingMonitorManDetail_Row(tbl.GetTable());
                         orNewOnWork.SetDefaultValue();
                         orNewOnWork.EMP_ID = prod.EMP_ID.ToInt32(0);
-                        orNewOnWork.PMP_TYP = Core.Base.Enums.ProcessingCheckingProductionType.OnWork.ToString();
+                        orNewOnWork.PMP_TYP = Core.Base.Enums.ProcessingCheckingProductionType.P.ToString();
                         orNewOnWork.PMP_DAT_STA = orNewPause.PMP_DAT_END.ToDateTime(true);
                         orNewOnWork.PMP_DAT_END = prod.CHP_DAT_FIN.ToDateTime(true);
                         // cpt is the index of the next pause. While one remains, the resumed work

@@ -40,7 +40,7 @@ namespace Jalvavel.Rest.FeedbackMobile.Repository
             var isGuidWorkstation = Ws_Factory.isGuidWorkstation(wsCheckingId);
             // The feedback view is limited to the job's piece ids and to the checking workstation,
             // and it is read once so that every detail is matched in memory against the same set.
-            var getForFormFeedbackManual = View_Feedback_Man_Factory.GetForFormFeedbackManual(wsCpyId, wsCheckingId, empId, ProductionEntityType.Checking, false, pcsIds, true, sqlConnection, -1, companyParameters.GestionGuid,  companyParameters.bPreAssemblage, companyParameters.PreparationDegreeManagement, companyParameters.DefaultPreparationDegree, companyParameters.ProdPriorityMode, false, false);
+            var getForFormFeedbackManual = View_Feedback_Man_Factory.GetForFormFeedbackManual(wsCpyId, wsCheckingId, empId, ProductionEntityType.All, false, pcsIds, true, sqlConnection, -1, companyParameters.GestionGuid,  companyParameters.bPreAssemblage, companyParameters.PreparationDegreeManagement, companyParameters.DefaultPreparationDegree, companyParameters.ProdPriorityMode, false, false);
 
             var masterPartIds = Part_Factory.AllMasterOrFinished(
                 new HashSet<int>(getForFormFeedbackManual.Select(fbk => fbk.PART_PCE_ID.ToInt32(0))), this.sqlConnection);
@@ -67,7 +67,7 @@ namespace Jalvavel.Rest.FeedbackMobile.Repository
                             // otherwise the indexer throws ArgumentOutOfRangeException.
                             row = getForFormFeedbackManual.Where(fbk => fbk.PART_ASS_ID == chpDetRow.KEYRI_ID &&
                                 fbk.PART_PCE_ID == chpDetRow.PCS_ID &&
-                                fbk.PART_INDEX == 0).ToList()[index];
+                                fbk.PART_INDEX.ToInt32() == 0).ToList()[index];
 
                             var newPart = Mappers.FbkRowToPart(row);
                             if (row.PART_ASS_ID.ToInt32(0) > 0 && row.PART_PCE_ID.ToInt32(0) > 0)
@@ -100,11 +100,11 @@ namespace Jalvavel.Rest.FeedbackMobile.Repository
                 // only the first match is used.
                 if (chpDetRow.KEYDI_ID.ToInt32(0) > 0 && (isAssemblyWorkstation || isSubAssemblyWorkstation))
                 {
-                    row = getForFormFeedbackManual.FirstOrDefault(fbk => fbk.KEYDI_ID == chpDetRow.KEYDI_ID); // Une entité spécif
+                    row = getForFormFeedbackManual.FirstOrDefault(fbk => fbk.PART_KEYDI_ID.ToInt32() == chpDetRow.KEYDI_ID.ToInt32()); // Une entité spécif
                 }
                 else
                 {
-                    row = getForFormFeedbackManual.FirstOrDefault(fbk => fbk.KEYRI_ID == chpDetRow.KEYRI_ID); // Une entité de la rangée
+                    row = getForFormFeedbackManual.FirstOrDefault(fbk => fbk.PART_KEYRI_ID.ToInt32() == chpDetRow.KEYRI_ID.ToInt32()); // Une entité de la rangée
                 }
                 // FirstOrDefault returns null when no feedback row matches, and the row is then
                 // dereferenced just below.
@@ -166,7 +166,7 @@ namespace Jalvavel.Rest.FeedbackMobile.Repository
             var bars = new Bars();
             foreach (var chpDetRow in checkingProductionDetailTable)
             {
-                var row = getForFormFeedbackManual.FirstOrDefault(fbk => fbk.KEYRI_ID == chpDetRow.KEYRI_ID);
+                var row = getForFormFeedbackManual.FirstOrDefault(fbk => fbk.PART_KEYRI_ID.ToInt32() == chpDetRow.KEYRI_ID.ToInt32());
                 var newBar = Mappers.FbkRowToBar(row);
                 newBar.Comment = chpDetRow.CHD_DES.ToString();
                 // The company id is taken from the feedback row's workstation so an offline store

@@ -1,6 +1,5 @@
 using static ValvoNia.Base.ConfigurationParams;
 using ValvoNia.Base.Enums;
-using ValvoNia.Base.Errors;
 using ValvoNia.Base.Extensions;
 using NormeLin.Base.Employee;
 using NormeLin.Plm.Feedback;
@@ -37,22 +36,22 @@ namespace Jalvavel.Rest.FeedbackMobile.Repository
 
             // Feedback manual table fetch
             View_Feedback_Man_Table? vt = View_Feedback_Man_Factory.GetForFormFeedbackManual(
-                        cpyId: -1,
-                        wsId: -1,
-                        employeeId: empId,
-                        productionEntityType: ProductionEntityType.PLO,
-                        showFinishedEntities: false,
-                        pcsIdsHashSet: pcsIdsHashSet,
-                        filterOnEmployeeAlone: true,
-                        conn: this.sqlConnection,
-                        SqlConnection: -1,
-                        bGestionGuid: false,
-                        bPreassemblage: false,
-                        preparationDegreeManagement: false,
-                        defaultPreparationDegree: PreparationDegree.NonPrepare,
-                        prodPriorityMode: ProdPriorityMode.Chrono,
-                        collectivOn: false,
-                        individualOn: false);
+                        -1,
+                        -1,
+                        empId,
+                        ProductionEntityType.Bundle,
+                        false,
+                        pcsIdsHashSet,
+                        true,
+                        this.sqlConnection,
+                        -1,
+                        false,
+                        false,
+                        false,
+                        PreparationDegree.None,
+                        ProdPriorityMode.Chrono,
+                        false,
+                        false);
 
             Bundles bundles = new Bundles();
 
@@ -76,7 +75,7 @@ namespace Jalvavel.Rest.FeedbackMobile.Repository
                 singleBundle.RemainingQuantity = row.REMAINING_QTY.ToInt32(0);
                 // The end date comes from the first checking production row of the job, so every
                 // bundle gets the same date; it throws when that date cannot be converted.
-                singleBundle.DateEndDt = jobsRow.CHP_DAT_FIN.ToDateTime(doThrow: true);
+                singleBundle.DateEndDt = jobsRow.CHP_DAT_FIN.ToDateTime(true);
 
                 bundles.BundlesList.Add(singleBundle);
             }
@@ -152,22 +151,22 @@ namespace Jalvavel.Rest.FeedbackMobile.Repository
             }
 
             View_Feedback_Man_Table? vt = View_Feedback_Man_Factory.GetForFormFeedbackManual(
-                cpyId: cpyId,
-                wsId: pdEntities.ProductionEntityList[0].WsId,
-                employeeId: empId,
-                productionEntityType: ProductionEntityType.PLP,
-                showFinishedEntities: false,
-                pcsIdsHashSet: pcsIdsHashSet,
-                filterOnEmployeeAlone: true,
-                conn: this.sqlConnection,
-                SqlConnection: -1,
-                bGestionGuid: compParams.GestionGuid,
-                bPreassemblage: compParams.bPreAssemblage,
-                preparationDegreeManagement: compParams.PreparationDegreeManagement,
-                defaultPreparationDegree: compParams.DefaultPreparationDegree,
-                prodPriorityMode: compParams.ProdPriorityMode,
-                collectivOn: false,
-                individualOn: false);
+                cpyId,
+                pdEntities.ProductionEntityList[0].WsId,
+                empId,
+                ProductionEntityType.Bundle,
+                false,
+                pcsIdsHashSet,
+                true,
+                this.sqlConnection,
+                -1,
+                compParams.GestionGuid,
+                compParams.bPreAssemblage,
+                compParams.PreparationDegreeManagement,
+                compParams.DefaultPreparationDegree,
+                compParams.ProdPriorityMode,
+                false,
+                false);
 
             // Update status of the canStartNextBatch : if one of the job is still running, we can't start the next batch feedback (we need to finish all batch in pause before we can start the next one)
             foreach (View_Feedback_Man_Row fbckRow in vt)

@@ -1,16 +1,8 @@
 using ValvoNia.Base.Extensions;
 using NormeLin.Base.Employee;
-using NormeLin.Base.Error;
-using NormeLin.Base.Params;
 using NormeLin.Plm.Feedback;
 using NormeLin.Plm.Feedback.View_Feedback_Man;
-using NormeLin.Plm.Nt;
-using NormeLin.Plm.Nt.Nt_Proc.Nt_Proc_Def;
-using NormeLin.Plm.Op.Op_Config;
-using NormeLin.Plm.Op.Op_Scan;
 using NormeLin.Plm.Ws;
-using Jalvavel.Processes.Api.Brick;
-using Jalvavel.Processes.Api.Brick.Models.Nesting;
 using Jalvavel.Processes.Api.Model;
 using Jalvavel.Rest.FeedbackMobile.Ancillary;
 using Jalvavel.Rest.FeedbackMobile.Model.Feedback;
@@ -204,7 +196,7 @@ namespace Jalvavel.Rest.FeedbackMobile.Repository
 
                                         // When no employee matches, FirstOrDefault gives null and
                                         // that null goes to the mapper as is.
-                                        adr = Mappers.EmployeeRowToEmployee(empTable.FirstOrDefault(emp => emp.Emp_ID.EqualTo(checkProd.EMP_ID)));
+                                        adr = Mappers.EmployeeRowToEmployee(empTable.FirstOrDefault(emp => emp.EMP_ID.ToInt32() == checkProd.EMP_ID.ToInt32()));
 
                                         runningJob.Employees.Add(adr);
                                     }

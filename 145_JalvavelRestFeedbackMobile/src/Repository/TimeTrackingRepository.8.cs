@@ -7,17 +7,14 @@ using ValvoNia.Base.Extensions;
 using NormeLin;
 using NormeLin.Base.Operation;
 using NormeLin.Plm.Feedback;
-using NormeLin.Plm.PLM;
 using Jalvavel.Processes.Api;
 using Jalvavel.Processes.Api.Model;
 using Jalvavel.Processes.Plm.Ancillary;
 using Jalvavel.Processes.Plm.Api;
 using Jalvavel.Processes.Plm.Api.Service;
-using Jalvavel.Rest.FeedbackMobile.CacheManagement;
 using Jalvavel.Rest.FeedbackMobile.FeedbackException;
 using Jalvavel.Rest.FeedbackMobile.Model.Feedback;
 using Jalvavel.Rest.FeedbackMobile.Model.Feedback.TimeTracking;
-using Jalvavel.Rest.FeedbackMobile.Util;
 
 namespace Jalvavel.Rest.FeedbackMobile.Repository
 {
@@ -109,11 +106,11 @@ namespace Jalvavel.Rest.FeedbackMobile.Repository
 
                 if (!hasMultipleTracking)
                 {
-                    prodOfJob = activesProdsPcsAdded.FirstOrDefault(p => p.PCS_ID == prodEntity.PcsId);
+                    prodOfJob = activesProdsPcsAdded.FirstOrDefault(p => p.PCS_ID.ToInt32() == prodEntity.PcsId);
                 }
                 else
                 {
-                    prodOfJob = activesProdsPcsAdded.FirstOrDefault(p => p.PCS_ID == prodEntity.PcsId && p.KEYRI_ID == part.KeyriId && p.KEYDI_ID == part.KeydiId && p.PREASSI_ID == part.PreAssiId);
+                    prodOfJob = activesProdsPcsAdded.FirstOrDefault(p => p.PCS_ID.ToInt32() == prodEntity.PcsId && p.KEYRI_ID.ToInt32() == part.KeyriId && p.KEYDI_ID.ToInt32() == part.KeydiId && p.PREASSI_ID.ToInt32() == part.PreAssiId);
                 }
 
                 // Refuses to start the same job twice on one item: when the caller's jobId already

@@ -1,3 +1,4 @@
+using NormeLin;
 using NormeLin.Plm.Feedback;
 using ValvoNia.Base.Extensions;
 using Jalvavel.Rest.FeedbackMobile.Model.Feedback.TimeTracking;
@@ -40,16 +41,16 @@ namespace Jalvavel.Rest.FeedbackMobile.Repository
           prodLine = activesProdsPcsAdded.FirstOrDefault((row) =>
             row.EMP_ID.ToInt32(0) == empId &&
             row.PCS_ID.ToInt32(0) == pcsId &&
-            row.KEYRI_ID_1.ToInt32(0) == keyriId &&
+            row.KEYRI_ID.ToInt32(0) == keyriId &&
             row.KEYDI_ID.ToInt32(0) == keydiId &&
-            row.KEYRI_ID_2.ToInt32(0) == preAssiId);
+            row.PREASSI_ID.ToInt32(0) == preAssiId);
         }
         else
         {
           prodLine = activesProdsPcsAdded.FirstOrDefault((row) =>
             row.EMP_ID.ToInt32(0) == empId &&
             row.PCS_ID.ToInt32(0) == pcsId &&
-            row.KEYRI_ID_1.ToInt32(0) == keyriId);
+            row.KEYRI_ID.ToInt32(0) == keyriId);
         }
       }
       else
@@ -58,15 +59,15 @@ namespace Jalvavel.Rest.FeedbackMobile.Repository
         {
           prodLine = activesProdsPcsAdded.FirstOrDefault((row) =>
             row.PCS_ID.ToInt32(0) == pcsId && 
-            row.KEYRI_ID_1.ToInt32(0) == keyriId &&
+            row.KEYRI_ID.ToInt32(0) == keyriId &&
             row.KEYDI_ID.ToInt32(0) == keydiId &&
-            row.KEYRI_ID_2.ToInt32(0) == preAssiId);
+            row.PREASSI_ID.ToInt32(0) == preAssiId);
         }
         else
         {
           prodLine = activesProdsPcsAdded.FirstOrDefault((row) =>
             row.PCS_ID.ToInt32(0) == pcsId &&
-            row.KEYRI_ID_1.ToInt32(0) == keyriId);
+            row.KEYRI_ID.ToInt32(0) == keyriId);
         }
       }
 
@@ -127,16 +128,16 @@ namespace Jalvavel.Rest.FeedbackMobile.Repository
           prodLine = activesProdsPcsAdded.FirstOrDefault((row) =>
             row.EMP_ID.ToInt32(0) == empId &&
             row.PCS_ID.ToInt32(0) == pcsId &&
-            row.KEYRI_ID_1.ToInt32(0) == keyriId &&
+            row.KEYRI_ID.ToInt32(0) == keyriId &&
             row.KEYDI_ID.ToInt32(0) == keydiId &&
-            row.KEYRI_ID_2.ToInt32(0) == preAssiId);
+            row.PREASSI_ID.ToInt32(0) == preAssiId);
         }
         else
         {
           prodLine = activesProdsPcsAdded.FirstOrDefault((row) =>
             row.EMP_ID.ToInt32(0) == empId &&
             row.PCS_ID.ToInt32(0) == pcsId &&
-            row.KEYRI_ID_1.ToInt32(0) == keyriId);
+            row.KEYRI_ID.ToInt32(0) == keyriId);
         }
       }
       else

@@ -1,6 +1,5 @@
 using ValvoNia.Base.Extensions;
 using NormeLin.Plm.Feedback;
-using NormeLin.Plm.Feedback.PcsMasterOnly_;
 using NormeLin.Plm.Feedback.View_Feedback_Man;
 using Jalvavel.Processes.Api.Model;
 using Jalvavel.Processes.Plm.Api.Service;
@@ -11,7 +10,6 @@ using Jalvavel.Rest.FeedbackMobile.Model.Feedback.TimeTracking;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using static Jalvavel.Rest.FeedbackMobile.Ancillary.Mappers;
 
 namespace Jalvavel.Rest.FeedbackMobile.Repository
 {
@@ -56,7 +54,7 @@ namespace Jalvavel.Rest.FeedbackMobile.Repository
             );
             // The GUID detail flag comes from the workstation parameters, unlike the bar and
             // bundle paths which pass no such option.
-            feedbackTable = PutPartsIntoFbkTable(feedbackTable, parts, parts_, default(bool), default(int?), default(string), WsParamGetter.IsFeedbackGuidDetail(wsId));
+            feedbackTable = Mappers.PutPartsIntoFbkTable(feedbackTable, parts, parts_, default(bool), default(int?), null, WsParamGetter.IsFeedbackGuidDetail(wsId));
             foreach (View_Feedback_Man_Row row in feedbackTable)
             {
                 // The job description is taken from the input description of each row, so parts
@@ -102,7 +100,7 @@ namespace Jalvavel.Rest.FeedbackMobile.Repository
                 companyParam.DefaultPreparationDegree,
                 companyParam.ProdPriorityMode
             );
-            feedbackTable = PutBarsIntoFbkTable(feedbackTable, bars, bars_);
+            feedbackTable = Mappers.PutBarsIntoFbkTable(feedbackTable, bars, bars_);
 
             return (Model.Feedback.Bars)StartTrackingForProdEntities(empId, cpyId, wsId, bars, feedbackTable, createNew);
         }
@@ -142,7 +140,7 @@ namespace Jalvavel.Rest.FeedbackMobile.Repository
                 companyParam.DefaultPreparationDegree,
                 companyParam.ProdPriorityMode
             );
-            feedbackTable = PutBundlesIntoFbkTable(feedbackTable, bundles, bundles_);
+            feedbackTable = Mappers.PutBundlesIntoFbkTable(feedbackTable, bundles, bundles_);
 
             return (Model.Feedback.Bundles)StartTrackingForProdEntities(empId, cpyId, wsId, bundles, feedbackTable, createNew);
         }
@@ -194,9 +192,9 @@ namespace Jalvavel.Rest.FeedbackMobile.Repository
             // keys; everything else matches on piece plus the customer code, so two lines of the
             // same piece for one customer share a job.
             if (isUnitary)
-                foundExistingJob = taJobs.FirstOrDefault(j => j.PCS_ID == firstProdEntity.PcsId && j.KEYRI_ID == ((Part)firstProdEntity).KeyriId && j.KEYDI_ID == ((Part)firstProdEntity).KeydiId);
+                foundExistingJob = taJobs.FirstOrDefault(j => j.PCS_ID.ToInt32() == firstProdEntity.PcsId && j.KEYRI_ID.ToInt32() == ((Part)firstProdEntity).KeyriId && j.KEYDI_ID.ToInt32() == ((Part)firstProdEntity).KeydiId);
             else
-                foundExistingJob = taJobs.FirstOrDefault(j => j.PCS_ID == firstProdEntity.PcsId && j.SB_ID == prodEntities.CustomerCodeId);
+                foundExistingJob = taJobs.FirstOrDefault(j => j.PCS_ID.ToInt32() == firstProdEntity.PcsId && j.SB_ID.ToInt32() == prodEntities.CustomerCodeId);
 
             var trackingStatus = firstProdEntity.TimeTrackingInfo.TimeTrackingStatus;
             // Value is read without a null check, so every start request must carry a tracking job
@@ -225,7 +223,7 @@ namespace Jalvavel.Rest.FeedbackMobile.Repository
                         // First throws InvalidOperationException when a detail of the reactivated
                         // job has no matching entity in the request, so a partial-stop restart
                         // must resend every piece of that job.
-                        var prodEntity = prodEntities.ProductionEntityList.First(p => p.PcsId == detailRow.PCS_ID);
+                        var prodEntity = prodEntities.ProductionEntityList.First(p => p.PcsId == detailRow.PCS_ID.ToInt32());
                         detailRow.CHD_DES = prodEntity.Comment;
                     }
                     CheckingProductionDetail_Factory.Save(taJobDetails, sqlConnection);
@@ -270,7 +268,7 @@ namespace Jalvavel.Rest.FeedbackMobile.Repository
                 {
                     // An entity with no feedback row keeps its incoming quantities but still gets
                     // tracking info added.
-                    var row = listFeedbacklRowForProdEntities.FirstOrDefault(r => r.PCS_ID == prodEntity.PcsId);
+                    var row = listFeedbacklRowForProdEntities.FirstOrDefault(r => r.PCS_ID.ToInt32() == prodEntity.PcsId);
                     if (row != null)
                     {
                         // Get checking quantity, remaining quantity & partial prod quantity
@@ -329,9 +327,9 @@ namespace Jalvavel.Rest.FeedbackMobile.Repository
             CheckOperationProperties(empId, operation);
 
             // Force the STORAGE operation to be check
-            if (operation.CheckingState == ValvoNia.Base.Enums.CheckingState.Unchecked)
+            if (operation.CheckingState == ValvoNia.Base.Enums.CheckingState.None)
             {
-                operation.CheckingState = ValvoNia.Base.Enums.CheckingState.ToBeChecked;
+                operation.CheckingState = ValvoNia.Base.Enums.CheckingState.ToCheck;
             }
 
             // Returns the processing unique id produced by the stop.

@@ -8,8 +8,11 @@ using Jalvavel.Rest.FeedbackMobile.Model;
 using Jalvavel.Rest.FeedbackMobile.Model.Feedback;
 using Jalvavel.Rest.FeedbackMobile.Model.Feedback.TimeTracking;
 using Jalvavel.Rest.FeedbackMobile.Model.Shipping;
+using Part = Jalvavel.Rest.FeedbackMobile.Model.Feedback.Part;
+using AssemblyPart = Jalvavel.Rest.FeedbackMobile.Model.Feedback.AssemblyPart;
 using Jalvavel.Rest.FeedbackMobile.Repository;
 using System;
+using Core = ValvoNia;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Imaging;
@@ -322,7 +325,7 @@ namespace Jalvavel.Rest.FeedbackMobile.Service
 
                 using (var bitmapDestination = new Bitmap(destinationWidth, destinationHeight))
                 {
-                    using (var graphics = Graphics.FromImage(bitmapDestination))
+                    using (var graphics = System.Drawing.Graphics.FromImage(bitmapDestination))
                     {
                         graphics.Clear(backgroundColor.Value);
                         graphics.DrawImage(metafileSource, 0, 0, bitmapDestination.Width, bitmapDestination.Height);

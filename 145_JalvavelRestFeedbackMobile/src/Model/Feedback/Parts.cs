@@ -8,7 +8,7 @@ namespace Jalvavel.Rest.FeedbackMobile.Model.Feedback
 {
     [DataContract(Namespace = nameof(FeedbackMobile), Name = nameof(Parts))]
     [Description(nameof(Parts))]
-    public class Parts : ProductionEntities
+    public partial class Parts : ProductionEntities
     {
         public Parts()
         {

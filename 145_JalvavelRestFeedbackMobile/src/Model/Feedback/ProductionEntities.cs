@@ -9,7 +9,7 @@ namespace Jalvavel.Rest.FeedbackMobile.Model.Feedback
     /// their own list.
     /// </summary>
     [DataContract(Namespace = "FeedbackMobile")]
-    public class ProductionEntities
+    public partial class ProductionEntities
     {
         /// <summary>
         /// Virtual so Bundles can expose its typed list under this same member name.
