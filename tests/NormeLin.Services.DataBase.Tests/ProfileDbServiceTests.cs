@@ -22,7 +22,7 @@ namespace NormeLin.Services.DataBase.Tests
     /// </summary>
     public class ProfileDbServiceTests
     {
-        private static IServiceProvider Services()
+        internal static IServiceProvider Services()
         {
             var store = Guid.NewGuid().ToString();
             var services = new ServiceCollection();

@@ -9,7 +9,7 @@ using System;
 using System.Collections.Generic;
 using System.Threading;
 using System.Threading.Tasks;
-using static ZalneBex.Default.Entities.Common.FunctionalFamily.FunctionalFamilyResults;
+using static NormeLin.Services.DataBase.FunctionalFamilies.FunctionalFamilyResults;
 
 namespace NormeLin.Services.DataBase.FunctionalFamilies;
 

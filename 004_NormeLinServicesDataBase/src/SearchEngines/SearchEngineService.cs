@@ -18,7 +18,7 @@ public class SearchEngineService : ISearchEngineService, IService
     }
 
     public async Task<Result<GetLocationUrlResponse>> GetLocationUrl(string city, string country, string address1,
-        string address2)
+        string address2, CancellationToken cancellationToken = default)
     {
         _logger.LogTrace("");
         // A null URL from SearchEngine.GetLocationUrl is the only failure path and maps to an

@@ -1,5 +1,7 @@
 using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.Infrastructure;
+using ZalneBex.Default.Entities.Common.AddressType;
+using ZalneBex.Default.Entities.Common.FunctionalFamily;
 using ZalneBex.Default.Entities.Common.Profile;
 
 namespace NormeLin.Services.SqlData;
@@ -11,7 +13,7 @@ namespace NormeLin.Services.SqlData;
 /// </summary>
 public class DataInMemoryModelCustomizer(ModelCustomizerDependencies dependencies) : ModelCustomizer(dependencies)
 {
-    public static readonly IReadOnlySet<Type> KeptEntityTypes = new HashSet<Type> { typeof(ProfileEntity) };
+    public static readonly IReadOnlySet<Type> KeptEntityTypes = new HashSet<Type> { typeof(ProfileEntity), typeof(AddressTypeEntity), typeof(FunctionalFamilyEntity) };
 
     public override void Customize(ModelBuilder modelBuilder, DbContext context)
     {

@@ -5,10 +5,14 @@ using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.DependencyInjection.Extensions;
 using NormeLin.Lib.Parameters;
+using NormeLin.Services.DataBase.AddressTypes;
+using NormeLin.Services.DataBase.FunctionalFamilies;
 using NormeLin.Services.DataBase.Profiles;
 using NormeLin.Services.SqlData;
 using ZalneBex.Core;
 using ZalneBex.Core.SqlData;
+using ZalneBex.Default.Entities.Common.AddressType;
+using ZalneBex.Default.Entities.Common.FunctionalFamily;
 using ZalneBex.Default.Entities.Common.Profile;
 
 namespace NormeLin.Services;
@@ -31,10 +35,14 @@ public static class DataSqlInMemoryMocking
         services.AddScoped<IDbContext>(serviceProvider => serviceProvider.GetRequiredService<DataDbContext>());
         services.AddScoped<IUnitOfWork, SqlUnitOfWork>();
         services.AddScoped<IProfileRepository, ProfileInMemoryRepository>();
+        services.AddScoped<IAddressTypeRepository, AddressTypeInMemoryRepository>();
+        services.AddScoped<IFunctionalFamilyRepository, FunctionalFamilyInMemoryRepository>();
         services.AddAutoMapper(typeof(ProfileEntityMapper).Assembly);
         services.TryAddSingleton(typeof(IApplicationParameterService<DataParameters>), typeof(DataInMemoryParameterService<DataParameters>));
 
         services.AddDataService<DbProfileService, ProfileLink, ProfileEntity>();
+        services.AddDataService<DbAddressTypeService, AddressTypeLink, AddressTypeEntity>();
+        services.AddDataService<DbFunctionalFamilyService, FunctionalFamilyLink, FunctionalFamilyEntity>();
         return services;
     }
 }

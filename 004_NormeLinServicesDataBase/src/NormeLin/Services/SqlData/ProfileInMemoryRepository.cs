@@ -8,8 +8,8 @@ using ZalneBex.Default.Enums;
 namespace NormeLin.Services.SqlData;
 
 /// <summary>
-/// IProfileRepository over the in-memory DataDbContext, through LINQ. The in-memory store holds the profiles only:
-/// no parts, production entities, stock articles, thresholds or profile equivalences refer to them.
+/// IProfileRepository over the in-memory DataDbContext, through LINQ. The in-memory store holds no table that refers to a profile:
+/// no parts, production entities, stock articles, thresholds or profile equivalences.
 /// </summary>
 public class ProfileInMemoryRepository(IDbContext dbContext) : SqlRepository<ProfileEntity>(dbContext), IProfileRepository
 {
