@@ -9,6 +9,7 @@ using Jalvavel.Processes.Api.Model;
 using Jalvavel.Processes.Plm.WebApiTools.BaseData;
 using System;
 using System.Windows.Forms;
+using Core = ValvoNia;
 
 namespace Jalvavel.Interfaces.Solvivan
 {
@@ -42,15 +43,15 @@ namespace Jalvavel.Interfaces.Solvivan
         this.options = options;
         // The formats are translated before binding so that the combo shows localized labels.
         var exportFormatCollection = ExportFormatCollection.GetAll();
-        _ = exportFormatCollection.DoTrad();
+        exportFormatCollection.DoTrad();
         this.Form.cbFormat.DataSource = exportFormatCollection;
         this.Form.dstvHeaderOptions.Options = this.options.DstvOptions.Header;
         this.Form.dstvToolingsOptions.Options = this.options.DstvOptions.Toolings;
         this.Form.superTabControl.SelectedTab = this.Form.stiExport;
-        this.Form.cbComType.DisplayMember = nameof(TradComboListItem.LocalizedLabel);
-        this.Form.cbComType.ValueMember = nameof(TradComboListItem.Id);
+        this.Form.cbComType.DisplayMember = nameof(TradComboListItem.TradText);
+        this.Form.cbComType.ValueMember = nameof(TradComboListItem.Value);
         var comTypeCollection= Core.Base.Tools.TradComboListHelper.GetAll<CommunicationType>();
-        _ = comTypeCollection.DoTrad();
+        comTypeCollection.DoTrad();
         this.Form.cbComType.DataSource = comTypeCollection;
         // Bound last, after the combo data sources are set, so the bound values select existing
         // entries.

@@ -4,14 +4,16 @@ using System.IO;
 using System.Reflection;
 using Jalvavel.Interfaces.Solvivan.StockCommon;
 using Jalvavel.Interfaces.Solvivan.StockFile2WebImport;
+using Jalvavel.Processes.Api.Link;
 using Jalvavel.Processes.Api.Model.Link;
 using ValvoNia.Base.Enums;
 using Xunit;
 
 namespace Jalvavel.Interfaces.Plugins.Tests
 {
-    // Jalvavel.Interfaces.Solvivan: of its links only the stock file import ("stock2web") is in the build; the stock import and
-    // export, the job and project links and the web API wait for 082 pieces that are out. The import ranks each file by the
+    // Jalvavel.Interfaces.Solvivan: of its links the stock file import ("stock2web"), the job export and the project export are in
+    // the build; the stock import and export, the job and project imports and the web API wait for pieces that are out. The two
+    // exports ask the licence manager in their constructors, before anything of theirs runs. The import ranks each file by the
     // folder it lies in (order, delivery, input), reads it as JSON or XML and posts it to the stock back-end, whose address is a
     // PLM database setting: a file it can read goes to that back-end, so the run is tested on a file it cannot read, and the
     // reading through the import's own steps.
@@ -31,6 +33,33 @@ namespace Jalvavel.Interfaces.Plugins.Tests
             Assert.True(Directory.Exists(Path.GetDirectoryName(file) + "archive"));
             Assert.True(File.Exists(file));
             Assert.False(File.Exists(Path.ChangeExtension(file, ".error")));
+        }
+
+        [Fact]
+        public void The_loader_finds_the_job_export_whose_building_stops_at_the_licence_manager()
+        {
+            AssertStopsAtLicenceManager(LinkType.FabricationJobExport, typeof(global::Jalvavel.Interfaces.Solvivan.JobExport.JobExport));
+        }
+
+        [Fact]
+        public void The_loader_finds_the_project_export_whose_building_stops_at_the_licence_manager()
+        {
+            AssertStopsAtLicenceManager(LinkType.ProjectExport, typeof(global::Jalvavel.Interfaces.Solvivan.ProjectExport.ProjectExport));
+        }
+
+        // The constructor asks the licence manager whether it is initialised; the manager's type initializer needs the licence
+        // library (lsapiw32), which is not here. GetInstance then searches the loaded assemblies, so only its failure is checked,
+        // and the cause through the constructor itself.
+        private static void AssertStopsAtLicenceManager(LinkType linkType, Type linkClass)
+        {
+            LinkDllLoader loader = LinkDllLoader.GetDllLoader(PluginLoader.DllPath(Plugin));
+
+            Assert.NotNull(loader);
+            LinkTypeObject item = Assert.Single(loader.LinkObjectCollection.GetItems(linkType, -1));
+            Assert.Equal(linkClass.FullName, item.TypeObject.FullName);
+            Assert.NotNull(Record.Exception(() => item.GetInstance()));
+            var error = Assert.Throws<TargetInvocationException>(() => Activator.CreateInstance(item.TypeObject));
+            Assert.Equal("VelviLor.Manager", Assert.IsType<TypeInitializationException>(error.InnerException).TypeName);
         }
 
         [Fact]

@@ -203,7 +203,7 @@ namespace Jalvavel.Forms.Plm.Webview
 
                                     var powerShellScriptRunnerProcessArgs = new PowerShellScriptRunnerProcessArgs() { ScriptPath = scriptPath, ScriptArguments = $@"-CertificatePath ""{sslFolderPath}""" };
 
-                                    form.StartLogMode(isCommandLine: false);
+                                    form.StartLogMode();
                                     PowerShellScriptRunnerProcessResult bwResult = (PowerShellScriptRunnerProcessResult)form.RunWorkerAsync(powerShellScriptRunnerProcessArgs);
                                 }
                             }

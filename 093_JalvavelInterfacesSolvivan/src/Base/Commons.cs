@@ -112,27 +112,4 @@ namespace Jalvavel.Interfaces.Solvivan.Base
 
     }
   }
-
-  #region Export Format
-  public class ExportFormatItem : Core.Base.TradComboListItem
-  {
-
-  }
-
-  public class ExportFormatCollection : Core.Base.TradComboList<ExportFormatItem>
-  {
-    #region Methods
-    public static ExportFormatCollection GetAll()
-    {
-      ExportFormatCollection exportFormatCollection = new ExportFormatCollection();
-      // One item per enum value, with the enum's integer as the item id.
-      foreach (PartExportFormat format in Enum.GetValues(typeof(PartExportFormat)))
-      {
-        _ = exportFormatCollection.AddNewItem((int)format, Core.Base.Traduction.GetTradEnumKeyWord(format));
-      }
-      return exportFormatCollection;
-    }
-    #endregion
-  }
-  #endregion
 }

@@ -189,7 +189,7 @@ namespace Jalvavel.Interfaces.Solvivan.JobExport
             // 
             // 
             this.chkUsePrjName.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
-            this.chkUsePrjName.DataBindings.Add(new System.Windows.Forms.Binding("Checked", this.bsOptions, "UseProjectName", true));
+            this.chkUsePrjName.DataBindings.Add(new System.Windows.Forms.Binding("Checked", this.bsOptions, "UsePrjNameInFileName", true));
             this.chkUsePrjName.Location = new System.Drawing.Point(12, 139);
             this.chkUsePrjName.Name = "chkUsePrjName";
             this.chkUsePrjName.Size = new System.Drawing.Size(293, 23);
@@ -228,7 +228,7 @@ namespace Jalvavel.Interfaces.Solvivan.JobExport
             // 
             this.tbPath.Border.Class = "TextBoxBorder";
             this.tbPath.Border.CornerType = DevComponents.DotNetBar.eCornerType.Square;
-            this.tbPath.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.bsOptions, "DirectoryPath", true));
+            this.tbPath.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.bsOptions, "FilePath", true));
             this.tbPath.DisabledBackColor = System.Drawing.Color.White;
             this.tbPath.FocusHighlightColor = System.Drawing.SystemColors.Window;
             this.tbPath.FocusHighlightEnabled = true;
@@ -280,7 +280,7 @@ namespace Jalvavel.Interfaces.Solvivan.JobExport
             // 
             // cbComType
             // 
-            this.cbComType.DataBindings.Add(new System.Windows.Forms.Binding("SelectedItem", this.bsOptions, "SelectedCommunication", true));
+            this.cbComType.DataBindings.Add(new System.Windows.Forms.Binding("SelectedIndex", this.bsOptions, "CommTypeInt", true));
             this.cbComType.DisplayMember = "Text";
             this.cbComType.DrawMode = System.Windows.Forms.DrawMode.OwnerDrawFixed;
             this.cbComType.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
@@ -313,7 +313,7 @@ namespace Jalvavel.Interfaces.Solvivan.JobExport
             // 
             this.tbEntryPointInp.Border.Class = "TextBoxBorder";
             this.tbEntryPointInp.Border.CornerType = DevComponents.DotNetBar.eCornerType.Square;
-            this.tbEntryPointInp.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.bsOptions, "EntryPoint", true));
+            this.tbEntryPointInp.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.bsOptions, "EntryPointOut", true));
             this.tbEntryPointInp.DisabledBackColor = System.Drawing.Color.White;
             this.tbEntryPointInp.FocusHighlightColor = System.Drawing.SystemColors.Window;
             this.tbEntryPointInp.FocusHighlightEnabled = true;
@@ -332,7 +332,7 @@ namespace Jalvavel.Interfaces.Solvivan.JobExport
             this.iiPortNum.BackgroundStyle.Class = "TextBoxBorder";
             this.iiPortNum.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
             this.iiPortNum.ButtonFreeText.Shortcut = DevComponents.DotNetBar.eShortcut.F2;
-            this.iiPortNum.DataBindings.Add(new System.Windows.Forms.Binding("Visible", this.bsOptions, "PcUsed", true));
+            this.iiPortNum.DataBindings.Add(new System.Windows.Forms.Binding("Value", this.bsOptions, "PcPort", true));
             this.iiPortNum.Location = new System.Drawing.Point(123, 61);
             this.iiPortNum.LockUpdateCheckedObject = true;
             this.iiPortNum.MaxValue = 65535;
@@ -350,7 +350,7 @@ namespace Jalvavel.Interfaces.Solvivan.JobExport
             // 
             this.tbPcName.Border.Class = "TextBoxBorder";
             this.tbPcName.Border.CornerType = DevComponents.DotNetBar.eCornerType.Square;
-            this.tbPcName.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.bsOptions, "PcIpAdress", true));
+            this.tbPcName.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.bsOptions, "PcName", true));
             this.tbPcName.DisabledBackColor = System.Drawing.Color.White;
             this.tbPcName.FocusHighlightColor = System.Drawing.SystemColors.Window;
             this.tbPcName.FocusHighlightEnabled = true;
@@ -385,7 +385,7 @@ namespace Jalvavel.Interfaces.Solvivan.JobExport
             // 
             // 
             this.cbExpTooling.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
-            this.cbExpTooling.DataBindings.Add(new System.Windows.Forms.Binding("Checked", this.bsOptions, "ExportToolings", true));
+            this.cbExpTooling.DataBindings.Add(new System.Windows.Forms.Binding("Checked", this.bsOptions, "ExportTooling", true));
             this.cbExpTooling.Location = new System.Drawing.Point(39, 84);
             this.cbExpTooling.Name = "cbExpTooling";
             this.cbExpTooling.Size = new System.Drawing.Size(93, 15);
@@ -431,7 +431,7 @@ namespace Jalvavel.Interfaces.Solvivan.JobExport
             // 
             // 
             this.chbPreview.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
-            this.chbPreview.DataBindings.Add(new System.Windows.Forms.Binding("Checked", this.bsOptions, "Preview", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.chbPreview.DataBindings.Add(new System.Windows.Forms.Binding("Checked", this.bsOptions, "WithPreview", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this.chbPreview.Location = new System.Drawing.Point(39, 63);
             this.chbPreview.Name = "chbPreview";
             this.chbPreview.Size = new System.Drawing.Size(57, 15);
@@ -454,7 +454,7 @@ namespace Jalvavel.Interfaces.Solvivan.JobExport
             // 
             // 
             this.cbNote2BarName.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
-            this.cbNote2BarName.DataBindings.Add(new System.Windows.Forms.Binding("Checked", this.bsOptions, "UseJobDescForFileName", true));
+            this.cbNote2BarName.DataBindings.Add(new System.Windows.Forms.Binding("Checked", this.bsOptions, "Note2BarName", true));
             this.cbNote2BarName.Location = new System.Drawing.Point(39, 126);
             this.cbNote2BarName.Name = "cbNote2BarName";
             this.cbNote2BarName.Size = new System.Drawing.Size(179, 15);
@@ -470,7 +470,7 @@ namespace Jalvavel.Interfaces.Solvivan.JobExport
             // 
             // 
             this.cbUnitEntity.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
-            this.cbUnitEntity.DataBindings.Add(new System.Windows.Forms.Binding("Checked", this.bsOptions, "ExportEntireProject", true));
+            this.cbUnitEntity.DataBindings.Add(new System.Windows.Forms.Binding("Checked", this.bsOptions, "EntityUnit", true));
             this.cbUnitEntity.Location = new System.Drawing.Point(39, 105);
             this.cbUnitEntity.Name = "cbUnitEntity";
             this.cbUnitEntity.Size = new System.Drawing.Size(73, 15);

@@ -10,7 +10,7 @@ using Jalvavel.Processes.Api.Link;
 using Jalvavel.Processes.Api.Model.Link;
 using Jalvavel.Processes.Base.Link;
 using Jalvavel.Processes.Plm.Link;
-using Jalvavel.Processes.Plm.Solvivan;
+using Jalvavel.Processes.Plm.Pni;
 using System;
 using System.Collections.Generic;
 using System.Reflection;
@@ -45,7 +45,7 @@ namespace Jalvavel.Interfaces.Solvivan.JobExport
             // Without an initialized licence manager softProtect stays null, so CheckLicense fails
             // and both Run and the options dialog throw ProtectException.
             if (Manager.Initialized)
-                this.softProtect = Manager.CompleteFeatureInfoList[ValvoNia.Base.Features.SOLVIVANImport];
+                this.softProtect = Manager.CompleteFeatureInfoList[ValvoNia.Base.Features.PNIImport];
             this.options = new ExportOptions();
         }
         #endregion
@@ -84,10 +84,10 @@ namespace Jalvavel.Interfaces.Solvivan.JobExport
                     return;
                 }
 
-                SolvivanJobExporterResult processResult = null;
-                using (SolvivanJobExporter process = new SolvivanJobExporter())
+                PniJobExporterResult processResult = null;
+                using (PniJobExporter process = new PniJobExporter())
                 {
-                    SolvivanJobExporterArgs processParam = new SolvivanJobExporterArgs()
+                    PniJobExporterArgs processParam = new PniJobExporterArgs()
                     {
                         MefId = mefIntId.Value,
                         Note2BarName = options.Note2BarName,
@@ -103,7 +103,7 @@ namespace Jalvavel.Interfaces.Solvivan.JobExport
                     // When results go over the web, the exporter is asked not to save the job file
                     // as well.
                     if (options.CommType != CommunicationType.File)
-                        processParam.SaveSolvivanFile = false;
+                        processParam.SavePniFile = false;
                     process.ProgressChanged += (sender, e) =>
                     {
                         if (exportThreading != null)
@@ -143,15 +143,15 @@ namespace Jalvavel.Interfaces.Solvivan.JobExport
                     bool webResult = false;
                     // A missing object or file name leaves webResult false, which is reported as a
                     // communication problem instead of an exception.
-                    if (processResult != null && processResult.SolvivanObject != null && !string.IsNullOrEmpty(processResult.FileName))
+                    if (processResult != null && processResult.PniObject != null && !string.IsNullOrEmpty(processResult.FileName))
                     {
                         switch (this.options.CommType)
                         {
                             case CommunicationType.Web:
-                                webResult = SpSolvivanHelper.ExportWeb(processResult.SolvivanObject, exportThreading, this.options);
+                                webResult = SpPniHelper.ExportWeb(processResult.PniObject, exportThreading, this.options);
                                 break;
                             case CommunicationType.File:
-                                webResult = SpSolvivanHelper.ExportFile(processResult.SolvivanObject, processResult.FileName, exportThreading, this.options);
+                                webResult = SpPniHelper.ExportFile(processResult.PniObject, processResult.FileName, exportThreading, this.options);
                                 break;
                         }
                     }

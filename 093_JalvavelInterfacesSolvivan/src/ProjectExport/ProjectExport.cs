@@ -177,7 +177,7 @@ namespace Jalvavel.Interfaces.Solvivan.ProjectExport
             // threading manager is given, to its message list.
             if (!exportOk)
             {
-              Log.WriteLog(LogEventType.ERROR, "str18370", string.Empty, string.Empty);
+              Log.WriteLog(LogEventType.Error, "str18370", string.Empty, string.Empty);
               if (exportThreading != null)
               {
                 exportThreading.AddLogMessage("str18370");

@@ -16,5 +16,7 @@ public enum ContributorRole
     // another version's role (060's ProAlpha import builds its BackendApiCallerImportData with it); value chosen
     COMPANY = 5,
     // another version's role (093's stock file import builds its BackendApiCallerImportData with it); value chosen
-    Service = 6
+    Service = 6,
+    // another version's role (053's WebviewHelper tells the web page an Admin from a User by it); value chosen
+    Admin = 7
 }

@@ -3,7 +3,6 @@ namespace Jalvavel.Processes.Base.BackendApi
     using System = global::System;
 
 
-    [global::System.CodeDom.Compiler.GeneratedCode("NSwag", "13.20.0.0 (NJsonSchema v10.9.0.0 (Newtonsoft.Json v11.0.0.0))")]
     public partial class OrderApiClient : BackendApiClientBase
     {
         /// <summary>

@@ -27,72 +27,72 @@ namespace Jalvavel.Processes.Base.BackendApi
                 // Name and value are each escaped separately, so a reserved character in a value
                 // cannot break the query string. The value is formatted with the invariant culture
                 // so it does not change with the thread's culture.
-                urlBuilder.Append(System.Uri.EscapeDataString(aju.lbq(12087))).Append(aju.lbq(12077)).Append(System.Uri.EscapeDataString(gcv(companyId, System.Globalization.CultureInfo.InvariantCulture))).Append(aju.lbq(12075));
+                urlBuilder.Append(System.Uri.EscapeDataString(aju.lbq(12087))).Append(aju.lbq(12077)).Append(System.Uri.EscapeDataString(ConvertToString(companyId, System.Globalization.CultureInfo.InvariantCulture))).Append(aju.lbq(12075));
             }
 
             if (contractId != null)
             {
-                urlBuilder.Append(System.Uri.EscapeDataString(aju.lbq(12073))).Append(aju.lbq(12077)).Append(System.Uri.EscapeDataString(gcv(contractId, System.Globalization.CultureInfo.InvariantCulture))).Append(aju.lbq(12075));
+                urlBuilder.Append(System.Uri.EscapeDataString(aju.lbq(12073))).Append(aju.lbq(12077)).Append(System.Uri.EscapeDataString(ConvertToString(contractId, System.Globalization.CultureInfo.InvariantCulture))).Append(aju.lbq(12075));
             }
 
             if (projectId != null)
             {
-                urlBuilder.Append(System.Uri.EscapeDataString(aju.lbq(12126))).Append(aju.lbq(12077)).Append(System.Uri.EscapeDataString(gcv(projectId, System.Globalization.CultureInfo.InvariantCulture))).Append(aju.lbq(12075));
+                urlBuilder.Append(System.Uri.EscapeDataString(aju.lbq(12126))).Append(aju.lbq(12077)).Append(System.Uri.EscapeDataString(ConvertToString(projectId, System.Globalization.CultureInfo.InvariantCulture))).Append(aju.lbq(12075));
             }
 
             if (supplierId != null)
             {
-                urlBuilder.Append(System.Uri.EscapeDataString(aju.lbq(12116))).Append(aju.lbq(12077)).Append(System.Uri.EscapeDataString(gcv(supplierId, System.Globalization.CultureInfo.InvariantCulture))).Append(aju.lbq(12075));
+                urlBuilder.Append(System.Uri.EscapeDataString(aju.lbq(12116))).Append(aju.lbq(12077)).Append(System.Uri.EscapeDataString(ConvertToString(supplierId, System.Globalization.CultureInfo.InvariantCulture))).Append(aju.lbq(12075));
             }
 
             if (orderStatusFilter != null)
             {
-                urlBuilder.Append(System.Uri.EscapeDataString(aju.lbq(12105))).Append(aju.lbq(12077)).Append(System.Uri.EscapeDataString(gcv(orderStatusFilter, System.Globalization.CultureInfo.InvariantCulture))).Append(aju.lbq(12075));
+                urlBuilder.Append(System.Uri.EscapeDataString(aju.lbq(12105))).Append(aju.lbq(12077)).Append(System.Uri.EscapeDataString(ConvertToString(orderStatusFilter, System.Globalization.CultureInfo.InvariantCulture))).Append(aju.lbq(12075));
             }
 
             if (orderProductionChangeFilter != null)
             {
-                urlBuilder.Append(System.Uri.EscapeDataString(aju.lbq(12151))).Append(aju.lbq(12077)).Append(System.Uri.EscapeDataString(gcv(orderProductionChangeFilter, System.Globalization.CultureInfo.InvariantCulture))).Append(aju.lbq(12075));
+                urlBuilder.Append(System.Uri.EscapeDataString(aju.lbq(12151))).Append(aju.lbq(12077)).Append(System.Uri.EscapeDataString(ConvertToString(orderProductionChangeFilter, System.Globalization.CultureInfo.InvariantCulture))).Append(aju.lbq(12075));
             }
 
             if (orderExpandMode != null)
             {
-                urlBuilder.Append(System.Uri.EscapeDataString(aju.lbq(12187))).Append(aju.lbq(12077)).Append(System.Uri.EscapeDataString(gcv(orderExpandMode, System.Globalization.CultureInfo.InvariantCulture))).Append(aju.lbq(12075));
+                urlBuilder.Append(System.Uri.EscapeDataString(aju.lbq(12187))).Append(aju.lbq(12077)).Append(System.Uri.EscapeDataString(ConvertToString(orderExpandMode, System.Globalization.CultureInfo.InvariantCulture))).Append(aju.lbq(12075));
             }
 
             if (orderDetailExpandMode != null)
             {
-                urlBuilder.Append(System.Uri.EscapeDataString(aju.lbq(12171))).Append(aju.lbq(12077)).Append(System.Uri.EscapeDataString(gcv(orderDetailExpandMode, System.Globalization.CultureInfo.InvariantCulture))).Append(aju.lbq(12075));
+                urlBuilder.Append(System.Uri.EscapeDataString(aju.lbq(12171))).Append(aju.lbq(12077)).Append(System.Uri.EscapeDataString(ConvertToString(orderDetailExpandMode, System.Globalization.CultureInfo.InvariantCulture))).Append(aju.lbq(12075));
             }
 
             if (trackingExpandMode != null)
             {
-                urlBuilder.Append(System.Uri.EscapeDataString(aju.lbq(12213))).Append(aju.lbq(12077)).Append(System.Uri.EscapeDataString(gcv(trackingExpandMode, System.Globalization.CultureInfo.InvariantCulture))).Append(aju.lbq(12075));
+                urlBuilder.Append(System.Uri.EscapeDataString(aju.lbq(12213))).Append(aju.lbq(12077)).Append(System.Uri.EscapeDataString(ConvertToString(trackingExpandMode, System.Globalization.CultureInfo.InvariantCulture))).Append(aju.lbq(12075));
             }
 
             if (certificateExpandMode != null)
             {
-                urlBuilder.Append(System.Uri.EscapeDataString(aju.lbq(12194))).Append(aju.lbq(12077)).Append(System.Uri.EscapeDataString(gcv(certificateExpandMode, System.Globalization.CultureInfo.InvariantCulture))).Append(aju.lbq(12075));
+                urlBuilder.Append(System.Uri.EscapeDataString(aju.lbq(12194))).Append(aju.lbq(12077)).Append(System.Uri.EscapeDataString(ConvertToString(certificateExpandMode, System.Globalization.CultureInfo.InvariantCulture))).Append(aju.lbq(12075));
             }
 
             if (deliveryExpandMode != null)
             {
-                urlBuilder.Append(System.Uri.EscapeDataString(aju.lbq(11785))).Append(aju.lbq(12077)).Append(System.Uri.EscapeDataString(gcv(deliveryExpandMode, System.Globalization.CultureInfo.InvariantCulture))).Append(aju.lbq(12075));
+                urlBuilder.Append(System.Uri.EscapeDataString(aju.lbq(11785))).Append(aju.lbq(12077)).Append(System.Uri.EscapeDataString(ConvertToString(deliveryExpandMode, System.Globalization.CultureInfo.InvariantCulture))).Append(aju.lbq(12075));
             }
 
             if (deliveryDetailExpandMode != null)
             {
-                urlBuilder.Append(System.Uri.EscapeDataString(aju.lbq(11830))).Append(aju.lbq(12077)).Append(System.Uri.EscapeDataString(gcv(deliveryDetailExpandMode, System.Globalization.CultureInfo.InvariantCulture))).Append(aju.lbq(12075));
+                urlBuilder.Append(System.Uri.EscapeDataString(aju.lbq(11830))).Append(aju.lbq(12077)).Append(System.Uri.EscapeDataString(ConvertToString(deliveryDetailExpandMode, System.Globalization.CultureInfo.InvariantCulture))).Append(aju.lbq(12075));
             }
 
             if (stockArticleExpandMode != null)
             {
-                urlBuilder.Append(System.Uri.EscapeDataString(aju.lbq(11852))).Append(aju.lbq(12077)).Append(System.Uri.EscapeDataString(gcv(stockArticleExpandMode, System.Globalization.CultureInfo.InvariantCulture))).Append(aju.lbq(12075));
+                urlBuilder.Append(System.Uri.EscapeDataString(aju.lbq(11852))).Append(aju.lbq(12077)).Append(System.Uri.EscapeDataString(ConvertToString(stockArticleExpandMode, System.Globalization.CultureInfo.InvariantCulture))).Append(aju.lbq(12075));
             }
 
             if (productExpandMode != null)
             {
-                urlBuilder.Append(System.Uri.EscapeDataString(aju.lbq(11888))).Append(aju.lbq(12077)).Append(System.Uri.EscapeDataString(gcv(productExpandMode, System.Globalization.CultureInfo.InvariantCulture))).Append(aju.lbq(12075));
+                urlBuilder.Append(System.Uri.EscapeDataString(aju.lbq(11888))).Append(aju.lbq(12077)).Append(System.Uri.EscapeDataString(ConvertToString(productExpandMode, System.Globalization.CultureInfo.InvariantCulture))).Append(aju.lbq(12075));
             }
 
             // Removes exactly one character from the end of the builder, which is always the last
@@ -103,7 +103,7 @@ namespace Jalvavel.Processes.Base.BackendApi
 
             // The shared client is reused for every call. Disposal covers only the request and
             // response, never the client.
-            var client = gcr;
+            var client = _httpClient;
             using (var request = new System.Net.Http.HttpRequestMessage())
             {
                 request.Method = new System.Net.Http.HttpMethod(aju.lbq(11934));
@@ -198,14 +198,14 @@ namespace Jalvavel.Processes.Base.BackendApi
                 // duplicates are sent as given. For example, ids 4 and 9 produce two pairs, with 4
                 // first.
                 foreach (var item in trackingIds)
-                { urlBuilder.Append(System.Uri.EscapeDataString(aju.lbq(11831))).Append(aju.lbq(12077)).Append(System.Uri.EscapeDataString(gcv(item, System.Globalization.CultureInfo.InvariantCulture))).Append(aju.lbq(12075)); }
+                { urlBuilder.Append(System.Uri.EscapeDataString(aju.lbq(11831))).Append(aju.lbq(12077)).Append(System.Uri.EscapeDataString(ConvertToString(item, System.Globalization.CultureInfo.InvariantCulture))).Append(aju.lbq(12075)); }
             }
 
             // Same single-character trim as in GetOrdersAsync. With no ids, it removes the last
             // character of the base path.
             urlBuilder.Length--;
 
-            var client = gcr;
+            var client = _httpClient;
             using (var request = new System.Net.Http.HttpRequestMessage())
             {
                 request.Method = new System.Net.Http.HttpMethod(aju.lbq(11934));

@@ -12,14 +12,14 @@ namespace Jalvavel.Processes.Base.BackendApi
 			// Sends the enquiries as one request and returns the saved records on success. Every
 			// other outcome ends in an exception: an ApiException, or an ApiException carrying the
 			// parsed error body.
-			var client_ = gyp;
+			var client_ = _httpClient;
 			try
 			{
 				using (var request_ = new global::System.Net.Http.HttpRequestMessage())
 				{
 					// The whole collection becomes a single request body. A null collection is
 					// still sent: Json.NET writes it as the JSON literal null.
-					var content_ = new global::System.Net.Http.StringContent(global::Newtonsoft.Json.JsonConvert.SerializeObject(priceEnquiries, gyq.Value));
+					var content_ = new global::System.Net.Http.StringContent(global::Newtonsoft.Json.JsonConvert.SerializeObject(priceEnquiries, _settings.Value));
 					content_.Headers.ContentType = global::System.Net.Http.Headers.MediaTypeHeaderValue.Parse(global::aju.lbq(13613));
 					request_.Content = content_;
 					request_.Method = new global::System.Net.Http.HttpMethod(global::aju.lbq(13660));
@@ -33,7 +33,7 @@ namespace Jalvavel.Processes.Base.BackendApi
                     {
                         // The value is formatted with the invariant culture so the query text does
                         // not change with the machine's locale.
-                        url_.Append(global::System.Uri.EscapeDataString(global::aju.lbq(13585))).Append(global::aju.lbq(13617)).Append(global::System.Uri.EscapeDataString(gyt(saveSuppliers, global::System.Globalization.CultureInfo.InvariantCulture))).Append(global::aju.lbq(13615)); 
+                        url_.Append(global::System.Uri.EscapeDataString(global::aju.lbq(13585))).Append(global::aju.lbq(13617)).Append(global::System.Uri.EscapeDataString(ConvertToString(saveSuppliers, global::System.Globalization.CultureInfo.InvariantCulture))).Append(global::aju.lbq(13615)); 
                     }
                     // This always removes exactly one character. The last thing appended to the
                     // builder on either path must therefore be a trailing separator that is meant
@@ -136,12 +136,12 @@ namespace Jalvavel.Processes.Base.BackendApi
         {
             // Saves one enquiry with its details and returns the single saved record. Request
             // building and error handling follow the collection variant.
-            var client_ = gyp;
+            var client_ = _httpClient;
             try
             {
                 using (var request_ = new global::System.Net.Http.HttpRequestMessage())
                 {
-                    var content_ = new global::System.Net.Http.StringContent(global::Newtonsoft.Json.JsonConvert.SerializeObject(saveDto, gyq.Value));
+                    var content_ = new global::System.Net.Http.StringContent(global::Newtonsoft.Json.JsonConvert.SerializeObject(saveDto, _settings.Value));
                     content_.Headers.ContentType = global::System.Net.Http.Headers.MediaTypeHeaderValue.Parse(global::eho.gjzy(2258));
                     request_.Content = content_;
                     request_.Method = new global::System.Net.Http.HttpMethod(global::eho.gjzy(2279));
@@ -151,7 +151,7 @@ namespace Jalvavel.Processes.Base.BackendApi
                     url_.Append(global::eho.gjzy(2396));
                     if (saveSuppliers != null)
                     {
-                        url_.Append(global::System.Uri.EscapeDataString(global::eho.gjzy(2448))).Append(global::eho.gjzy(2466)).Append(global::System.Uri.EscapeDataString(gyt(saveSuppliers, global::System.Globalization.CultureInfo.InvariantCulture))).Append(global::eho.gjzy(2478)); 
+                        url_.Append(global::System.Uri.EscapeDataString(global::eho.gjzy(2448))).Append(global::eho.gjzy(2466)).Append(global::System.Uri.EscapeDataString(ConvertToString(saveSuppliers, global::System.Globalization.CultureInfo.InvariantCulture))).Append(global::eho.gjzy(2478)); 
                     }
                     // As above, exactly one trailing character is cut, so the final appended piece
                     // must be a droppable separator.
@@ -206,7 +206,7 @@ namespace Jalvavel.Processes.Base.BackendApi
                             throw new ApiException<global::ZalneBex.Exceptions.ErrorResponse>(global::eho.gjzy(2762), (int)response_.StatusCode, objectResponse_.Text, headers_, objectResponse_.Object, null);
                         }
                         else
-                        if (status_ == StockTraceabilityApiClient.jos(481))
+                        if (status_ == global::StockTraceabilityApiClient.jos(481))
                         {
                             var objectResponse_ = await ReadObjectResponseAsync<global::ZalneBex.Exceptions.ErrorResponse>(response_, headers_, cancellationToken).ConfigureAwait(false);
                             if (objectResponse_.Object == null)
