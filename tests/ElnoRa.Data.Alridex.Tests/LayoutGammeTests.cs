@@ -34,6 +34,10 @@ namespace ElnoRa.Data.Alridex.Tests
             // Positions snap to the 25-pixel grid of the layout.
             Assert.Equal(new Point(50, 50), new Point(saved.GetStartPointXmlSerialize(0).X, saved.GetStartPointXmlSerialize(0).Y));
             Assert.Equal(new Point(300, 100), new Point(saved.GetStartPointXmlSerialize(1).X, saved.GetStartPointXmlSerialize(1).Y));
+            // The saved text (UTF-16, as the writer emits it) reads back with its start points, through both readers.
+            string xml = LayoutXmlSerialize.Serialize(saved);
+            Assert.Equal(new[] { 0, 1 }, LayoutXmlSerialize.Deserialize(xml).StartPointList.Select(s => s.Id));
+            Assert.Equal(300, layout.Deserialize(layout.Serialize(saved)).GetStartPointXmlSerialize(1).X);
         }
 
         [Fact]

@@ -125,7 +125,7 @@ namespace ElnoRa.Data.Alridex.LayoutGamme
                 var strXMLData = new XmlSerializer(typeof(LayoutXmlSerialize));
                 // On any failure an empty layout comes back instead of null, so callers never get
                 // null from this method.
-                using (var memory = new System.IO.MemoryStream(new System.Text.UTF8Encoding().GetBytes(xml)))
+                using (var memory = new System.IO.MemoryStream(new System.Text.UnicodeEncoding().GetBytes(xml)))
                 {
                     data = (LayoutXmlSerialize) strXMLData.Deserialize(memory);
                     memory.Close();

@@ -248,7 +248,7 @@ namespace ElnoRa.Data.Alridex.LayoutGamme.Serialization
                 try
                 {
                     XmlSerializer deserializer = new XmlSerializer(typeof(LayoutXmlSerialize));
-                    using (System.IO.MemoryStream ms = new System.IO.MemoryStream((new System.Text.UTF8Encoding()).GetBytes(xml)))
+                    using (System.IO.MemoryStream ms = new System.IO.MemoryStream((new System.Text.UnicodeEncoding()).GetBytes(xml)))
                     {
                         workstationXmlSerialize = (LayoutXmlSerialize)deserializer.Deserialize(ms);
                         ms.Close();
