@@ -15,13 +15,10 @@ namespace Jalvavel.Rest.FeedbackMobile
     /// <summary>
     /// Controller for shipping
     /// </summary>
-    [FbkAuthorize]
+    // [FbkAuthorize]: one copy, on ShpController.cs.
     public partial class ShpController : ApiController
     {
-        /// <summary>
-        /// Current authentication token
-        /// </summary>
-        public string AuthToken { get { var header = Request.Headers.Authorization; return header?.Parameter; } }
+        // AuthToken: one copy, in ShpController.8.cs (the token FbkAuthorize stores in the request properties).
         /// <summary>
         /// Return the carriages
         /// </summary>

@@ -10,6 +10,8 @@ using Jalvavel.Rest.FeedbackMobile.Service;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using Jalvavel.Rest.FeedbackMobile.Model.Shipping;
+using CarriageStatus = Jalvavel.Rest.FeedbackMobile.Model.Shipping.CarriageStatus;
+using PackageStatus = Jalvavel.Rest.FeedbackMobile.Model.Shipping.PackageStatus;
 using Swashbuckle.Swagger.Annotations;
 
 namespace Jalvavel.Rest.FeedbackMobile
@@ -18,14 +20,10 @@ namespace Jalvavel.Rest.FeedbackMobile
     /// Every action passes through FbkAuthorize before its body runs, so AuthToken below is read
     /// only for requests that filter let through.
     /// </summary>
-    [FbkAuthorize]
+    // [FbkAuthorize]: one copy, on ShpController.cs.
     public partial class ShpController : ApiController
     {
-        /// <summary>
-        /// Throws if the request has no Authorization header; each action reads this inside its
-        /// try, so a missing header comes back as an Error result instead of an unhandled failure.
-        /// </summary>
-        public string AuthToken => Request.Headers.Authorization.ToString();
+        // AuthToken: one copy, in ShpController.8.cs (the token FbkAuthorize stores in the request properties).
         
         [HttpGet]
         [SwaggerOperation("GetCarriageStatus", Tags = new[] { "Shipping Service" })]

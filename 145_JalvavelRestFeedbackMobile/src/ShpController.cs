@@ -1,12 +1,10 @@
 using Jalvavel.Processes.Api.Model;
 using Jalvavel.Rest.FeedbackMobile.FeedbackException;
-using Jalvavel.Rest.FeedbackMobile.FeedbackExceptions;
 using Jalvavel.Rest.FeedbackMobile.Json;
 using Jalvavel.Rest.FeedbackMobile.Model;
 using Jalvavel.Rest.FeedbackMobile.Model.Shipping;
 using Jalvavel.Rest.FeedbackMobile.Security;
 using Jalvavel.Rest.FeedbackMobile.Service;
-using Jalvavel.Rest.FeedbackMobile.Utils;
 using Swashbuckle.Swagger.Annotations;
 using System;
 using System.Collections.Generic;
@@ -22,7 +20,7 @@ namespace Jalvavel.Rest.FeedbackMobile
     [FbkAuthorize]
     public partial class ShpController : ApiController
     {
-        public string AuthToken { get { return Request.Headers.Authorization.Parameter; } }
+        // AuthToken: one copy, in ShpController.8.cs (the token FbkAuthorize stores in the request properties).
 
         [HttpGet, SwaggerOperation("ResetSessionTimeout", Tags = new[] { "Shipping Service" })]
         public JsonResult<string> ResetSessionTimeout()

@@ -5,10 +5,8 @@ namespace Jalvavel.Rest.FeedbackMobile
     using System.Net.Http;
     using System.Web.Http;
     using Jalvavel.Rest.FeedbackMobile.Json;
-    using Jalvavel.Rest.FeedbackMobile.Json.Deserializer.FeedbackMobile;
     using Jalvavel.Rest.FeedbackMobile.Model;
     using Jalvavel.Rest.FeedbackMobile.FeedbackException;
-    using Jalvavel.Rest.FeedbackMobile.Json.Serializer.FeedbackMobile;
     using Swashbuckle.Swagger.Annotations;
 	using Jalvavel.Rest.FeedbackMobile.Service;
     using Jalvavel.Rest.FeedbackMobile.Security;
@@ -63,7 +61,7 @@ namespace Jalvavel.Rest.FeedbackMobile
 			{
 				// Any other exception is logged with the request parameters and returned as Error.
 				// ex.Message goes back to the client as is.
-				ValvoNia.Base.Log.WriteLog(LogEventType.error, "GetAvailableShipmentCompositionByShpIdCom error with params : shpId " + shpId + " comId " + comId + ex.Message, "", "");
+				ValvoNia.Base.Log.WriteLog(LogEventType.Error, "GetAvailableShipmentCompositionByShpIdCom error with params : shpId " + shpId + " comId " + comId + ex.Message, "", "");
 				jsonResult.message = ex.Message;
 				jsonResult.status = JsonResult <List<ShipmentDetail>>.Status.Error.ToString();
 				jsonResult.data = null;
@@ -105,7 +103,7 @@ namespace Jalvavel.Rest.FeedbackMobile
 			catch (Exception ex)
 			{
 				// The log text names the operation and cpyId so the failing request can be traced.
-				ValvoNia.Base.Log.WriteLog(LogEventType.error, "GetAvailableCarriageComposition error with params : cpyId " + cpyId + ex.Message, "", "");
+				ValvoNia.Base.Log.WriteLog(LogEventType.Error, "GetAvailableCarriageComposition error with params : cpyId " + cpyId + ex.Message, "", "");
 				jsonResult.message = ex.Message;
 				jsonResult.status = JsonResult <List<Shipment>>.Status.Error.ToString();
 				jsonResult.data = null;
@@ -146,7 +144,7 @@ namespace Jalvavel.Rest.FeedbackMobile
 			{
 				// The log labels the company id "OrgUnits", so search the log under that name for
 				// this endpoint.
-				ValvoNia.Base.Log.WriteLog(LogEventType.error, "GetProjects error with params : empId " + empId + ",OrgUnits :" + cpyId + ex.Message, "", "");
+				ValvoNia.Base.Log.WriteLog(LogEventType.Error, "GetProjects error with params : empId " + empId + ",OrgUnits :" + cpyId + ex.Message, "", "");
 				jsonResult.message = ex.Message;
 				jsonResult.status = JsonResult <List<Project>>.Status.Error.ToString();
 				jsonResult.data = null;
@@ -185,7 +183,7 @@ namespace Jalvavel.Rest.FeedbackMobile
 			}
 			catch (Exception ex)
 			{
-				ValvoNia.Base.Log.WriteLog(LogEventType.error, "GetSousTraitant error with params : empId " + empId + ",cpyId :" + cpyId + ex.Message, "", "");
+				ValvoNia.Base.Log.WriteLog(LogEventType.Error, "GetSousTraitant error with params : empId " + empId + ",cpyId :" + cpyId + ex.Message, "", "");
 				jsonResult.message = ex.Message;
 				jsonResult.status = JsonResult <List<Site>>.Status.Error.ToString();
 				jsonResult.data = null;
@@ -225,7 +223,7 @@ namespace Jalvavel.Rest.FeedbackMobile
 			}
 			catch (Exception ex)
 			{
-				ValvoNia.Base.Log.WriteLog(LogEventType.error, "GetFabJobs error with params : empId " + empId + ",cpyId :" + cpyId + ex.Message, "", "");
+				ValvoNia.Base.Log.WriteLog(LogEventType.Error, "GetFabJobs error with params : empId " + empId + ",cpyId :" + cpyId + ex.Message, "", "");
 				jsonResult.message = ex.Message;
 				jsonResult.status = JsonResult <List<Project>>.Status.Error.ToString();
 				jsonResult.data = null;
@@ -265,7 +263,7 @@ namespace Jalvavel.Rest.FeedbackMobile
 			catch (Exception ex)
 			{
 				// Both empId and shipmentId are logged so the failing shipment can be found.
-				ValvoNia.Base.Log.WriteLog(LogEventType.error, "GetShipmentStatus error with params : empId " + empId + ",shipmentId :" + shipmentId + ex.Message, "", "");
+				ValvoNia.Base.Log.WriteLog(LogEventType.Error, "GetShipmentStatus error with params : empId " + empId + ",shipmentId :" + shipmentId + ex.Message, "", "");
 				jsonResult.message = ex.Message;
 				jsonResult.status = JsonResult <List<ShipmentStatus>>.Status.Error.ToString();
 				jsonResult.data = null;

@@ -25,6 +25,8 @@ namespace ValvoNia.Base.Enums
         SOLROZO = 13,
         MEM_CUR = 14,
         ORI_CUR = 15,
-        USER = 16
+        USER = 16,
+        // Other-version name that 145's shipping service takes as a new shipment's weight type; no part gives its value: chosen.
+        Theorical = 17
     }
 }

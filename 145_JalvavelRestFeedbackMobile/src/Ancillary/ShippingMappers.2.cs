@@ -1,3 +1,4 @@
+using ValvoNia.Base.Extensions;
 using NormeLin;
 using NormeLin.Base.Address;
 using NormeLin.Base.Country;

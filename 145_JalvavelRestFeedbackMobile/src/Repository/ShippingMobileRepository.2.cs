@@ -11,11 +11,11 @@ using NormeLin;
 using NormeLin.Plm.Ship.Package;
 using NormeLin.Plm.Ship.PackageStatus;
 using NormeLin.Plm.Ship.PackageDet;
-using NormeLin.Base.User;
 using NormeLin.Base.Users;
 using Jalvavel.Processes.Api.Model;
 using ValvoNia.Base;
 using ValvoNia.Base.Extensions;
+using Jalvavel.Rest.FeedbackMobile.FeedbackException;
 
 namespace Jalvavel.Rest.FeedbackMobile.Repository
 {
@@ -165,7 +165,7 @@ namespace Jalvavel.Rest.FeedbackMobile.Repository
 
             foreach (int id in shpIds)
             {
-                Shipment_Row shpRow = shpTable.FirstOrDefault(x => x.SHP_ID == id);
+                Shipment_Row shpRow = shpTable.FirstOrDefault(x => x.SHP_ID.ToInt32() == id);
                 // Ids not found among this company's shipments are skipped and never reach the
                 // delete commands.
                 if (shpRow != null)
@@ -218,7 +218,7 @@ namespace Jalvavel.Rest.FeedbackMobile.Repository
 
             foreach (int id in pkgIds)
             {
-                Package_Row pkgRow = pkgTable.FirstOrDefault(x => x.PKG_ID == id);
+                Package_Row pkgRow = pkgTable.FirstOrDefault(x => x.PKG_ID.ToInt32() == id);
                 // Ids not found among this company's packages are skipped and never reach the
                 // delete commands.
                 if (pkgRow != null)

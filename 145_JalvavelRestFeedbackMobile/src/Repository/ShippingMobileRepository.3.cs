@@ -38,7 +38,7 @@ namespace Jalvavel.Rest.FeedbackMobile.Repository
             List<int> forgetIds = new List<int>();
             foreach (int carId in carIds)
             {
-                Carriage_Row currentCarriage = table.FirstOrDefault(x => x.CAR_ID == carId);
+                Carriage_Row currentCarriage = table.FirstOrDefault(x => x.CAR_ID.ToInt32() == carId);
                 if (currentCarriage != null)
                 {
                     // Loads whose CAR_ASK_CDE_ALZ_ID is 2 or 4 go to the sent-or-delivered delete
@@ -206,7 +206,7 @@ namespace Jalvavel.Rest.FeedbackMobile.Repository
         {
             Shipment_Table shipmentTable = null;
             // KGS is returned when shpId is zero or negative, or when no shipment has that id.
-            WeightType weightShp = WeightType.KGS;
+            WeightType weightShp = WeightType.kg;
             if (shipmentTable == null || shipmentTable.Count <= 0)
             {
                 if (shpId > 0)

@@ -8,15 +8,11 @@ using Jalvavel.Rest.FeedbackMobile.Model;
 using Jalvavel.Rest.FeedbackMobile.Model.Shipping;
 using ValvoNia.Base.Enums;
 using System.Collections.Generic;
-using Jalvavel.Rest.FeedbackMobile.Operations.ShippingOperation;
-using NormeLin.Base.ProjectView;
 using static ValvoNia.Base.ConfigurationParams;
 using NormeLin.Plm.Drawing;
-using Jalvavel.Rest.FeedbackMobile.ConfigurationParameters;
 using ValvoNia.Base.Extensions;
 using NormeLin.Plm.Ship.Package;
 using NormeLin.Plm.Ship.PackageDet;
-using Jalvavel.Rest.FeedbackMobile.Business;
 using NormeLin.Plm.Ship.ShipmentDet;
 using System;
 using System.Linq;
@@ -39,7 +35,7 @@ namespace Jalvavel.Rest.FeedbackMobile.Repository
         /// <param name="comId">The identifier.</param>
         /// <param name="wgtTyp">The weight type</param>
         /// <returns></returns>
-        public List<PackageDetail> GetAvailablePackageComposition(int comId, WeightType wgtTyp = WeightType.NETWEIGHT)
+        public List<PackageDetail> GetAvailablePackageComposition(int comId, WeightType wgtTyp = WeightType.Net)
         {
             // The false flag is the only difference from the current composition, which passes
             // true.
@@ -71,7 +67,7 @@ namespace Jalvavel.Rest.FeedbackMobile.Repository
         /// <param name="comId">The identifier.</param>
         /// <param name="wgtTyp">The weight type</param>
         /// <returns></returns>
-        public List<PackageDetail> GetCurrentPackageComposition(int comId, WeightType wgtTyp = WeightType.NETWEIGHT)
+        public List<PackageDetail> GetCurrentPackageComposition(int comId, WeightType wgtTyp = WeightType.Net)
         {
             var assemblies = PackageComponentView_Factory.GetAllAssembliesByComId(comId, null, true, sqlConnection, wgtTyp);
             var parts = PackageComponentView_Factory.GetAllPartsByComId(comId, null, true, sqlConnection, wgtTyp);
@@ -109,7 +105,7 @@ namespace Jalvavel.Rest.FeedbackMobile.Repository
         /// <param name="pceAssExclusion">if set to <c>true</c> [pce ass exclusion].</param>
         /// <param name="wgtTyp">The weight type</param>
         /// <returns></returns>
-        public List<ShipmentDetail> GetAvailableShipmentComposition(int comId, int? shpId, bool filterParent = false, bool pceAssExclusion = true, WeightType wgtTyp = WeightType.NETWEIGHT)
+        public List<ShipmentDetail> GetAvailableShipmentComposition(int comId, int? shpId, bool filterParent = false, bool pceAssExclusion = true, WeightType wgtTyp = WeightType.Net)
         {
             // Unlike the current composition, this call gets no null fallback for parts before the
             // assemblies are appended.
@@ -136,9 +132,9 @@ namespace Jalvavel.Rest.FeedbackMobile.Repository
 
             var toReturn = ShippingMappers.ShipmentComponentTableToShipmentDet(rt, shpId, pceAssExclusion);
             var listPckg = ShippingMappers.ShipmentComponentPkgTableToShipmentDet(
-                connection: sqlConnection,
-                packageView_Table: pkgs,
-                nonShipped:true,
+                sqlConnection: sqlConnection,
+                pkgTbl: pkgs,
+                filter:true,
                 shpId: shpId);
             // Package entries follow the individual components in the result.
             toReturn.AddRange(listPckg);
@@ -156,7 +152,7 @@ namespace Jalvavel.Rest.FeedbackMobile.Repository
         /// <param name="pceAssExclusion">if set to <c>true</c> [pce ass exclusion].</param>
         /// <param name="wgtTyp">The weight type</param>
         /// <returns></returns>
-        public List<ShipmentDetail> GetCurrentShipmentComposition(int comId, int? shpId, bool filterParent = false, bool pceAssExclusion = true, WeightType wgtTyp = WeightType.NETWEIGHT)
+        public List<ShipmentDetail> GetCurrentShipmentComposition(int comId, int? shpId, bool filterParent = false, bool pceAssExclusion = true, WeightType wgtTyp = WeightType.Net)
         {
             var nonExistingParts = ShipmentComponentView_Factory.GetAllPartsForComId(
                                             comId:comId,
@@ -186,9 +182,9 @@ namespace Jalvavel.Rest.FeedbackMobile.Repository
             var pkgs = PackageView_Factory.GetByComIdWithUsedQuantities(comId, sqlConnection);
             
             var  toReturn = ShippingMappers.ShipmentComponentTableToShipmentDet(rt, shpId, pceAssExclusion);
-            var listPckg = ShippingMappers.ShipmentComponentPkgTableToShipmentDet(connection: sqlConnection,
-                                                                                    packageView_Table: pkgs, 
-                                                                                    nonShipped: true, 
+            var listPckg = ShippingMappers.ShipmentComponentPkgTableToShipmentDet(sqlConnection: sqlConnection,
+                                                                                    pkgTbl: pkgs, 
+                                                                                    filter: true, 
                                                                                     shpId: shpId);
             toReturn.AddRange(listPckg);
             return toReturn;
@@ -220,11 +216,11 @@ namespace Jalvavel.Rest.FeedbackMobile.Repository
             {
                 // Only the component table matching the package composition is loaded, so detail
                 // rows of the other kind find no match below and are not checked.
-                if (pckgTyp == PackageComposition.PART)
+                if (pckgTyp == PackageComposition.Parts)
                 {
                     pkgDetTable.PartTable = (PackageComponentView_Table)pkgRow.COM_ID.ToInt32().GetParts();
                 }
-                else if (pckgTyp == PackageComposition.ASSEMBLY)
+                else if (pckgTyp == PackageComposition.Assemblies)
                 {
                     pkgDetTable.AssemblyTable = (PackageComponentView_Table)pkgRow.COM_ID.ToInt32().GetAssemblies();
                 }
@@ -334,7 +330,7 @@ namespace Jalvavel.Rest.FeedbackMobile.Repository
 
         public List<Fabjob> GetFabJobs(int cpyId)
         {
-            return ShippingMappers.FabjobTableToFabjob(FabjobFactory.GetOnlyNameIdByCpyId(cpyId, connection: sqlConnection));
+            return ShippingMappers.FabjobTableToFabjob(FabjobFactory.GetOnlyNameIdByCpyId(cpyId, cnxObject: sqlConnection));
         }
         #endregion
     }

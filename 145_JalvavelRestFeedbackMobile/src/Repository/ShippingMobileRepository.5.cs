@@ -10,7 +10,6 @@ using NormeLin.Plm.Ship.PackageStatus;
 using ValvoNia.Base.Extensions;
 using System;
 using System.Collections.Generic;
-using NormeLin.Plm.Inventary.Kit;
 
 namespace Jalvavel.Rest.FeedbackMobile.Repository
 {

@@ -2,84 +2,31 @@ using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
 using ValvoNia.Base.Tools;
 using NormeLin;
-using NormeLin.Base.Language;
 using NormeLin.Base.Project;
 using NormeLin.Base.Trad;
 using NormeLin.Plm.Ship;
-using NormeLin.Plm.Ship.ActivityStatus;
 using NormeLin.Plm.Ship.Carriage;
-using NormeLin.Plm.Ship.CarriageCompany;
-using NormeLin.Plm.Ship.CarriageDetailsView;
-using NormeLin.Plm.Ship.CarriageFileView;
-using NormeLin.Plm.Ship.ContainerType;
-using NormeLin.Plm.Ship.FileView;
-using NormeLin.Plm.Ship.ModesView;
 using NormeLin.Plm.Ship.Package;
 using NormeLin.Plm.Ship.PackageDet;
-using NormeLin.Plm.Ship.PackageFileView;
 using NormeLin.Plm.Ship.PackageType;
 using NormeLin.Plm.Ship.PackageView;
-using NormeLin.Base.Cpy;
-using com.devdept.eyedraw.storage;
 using ValvoNia.Base;
 using NormeLin.Plm.Ship.ShipmentDet;
-using NormeLin.Plm.Ship.ShipmentView;
-using Jalvavel.Logic.Invoker.Ancillary;
-using Jalvavel.Logic.Invoker.Plm.Ancillary;
-using Jalvavel.Processes.Plm.Ship.Print.PackagingReport;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using NormeLin.Base.CpyAdr;
 using System.Drawing.Imaging;
-using NormeLin.Plm.Ship.ReplAssembly;
-using NormeLin.Bud.Ext.Trk.Document;
-using Jalvavel.Processes.Plm.Ship.Print.ShipmentNote;
-using ValvoNia.Base.WebExtensions;
-using Jalvavel.Processes.Plm.Cad.Print;
 using ValvoNia.Cad;
-using Jalvavel.Logic.Invoker.Plm;
-using NormeLin.Base.CpyGrp;
 using NormeLin.Base.Resource;
 using Jalvavel.Rest.FeedbackMobile.Ancillary;
 using Jalvavel.Rest.FeedbackMobile.Model.Shipping;
-using Jalvavel.Stmp.Client;
-using ValvoNia.Base.Config;
-using Jalvavel.Logic.Base.Activity.Ancillary;
-using NormeLin.Bud.DsPart.Ancillary;
-using NormeLin.Bud.Ext.Serial;
-using NormeLin.Bud.WkfInst.Ancillary;
-using NormeLin.Plm.Ship.FileView.Enum;
-using NormeLin.Plm.Ship.Item;
-using NormeLin.Plm.Ship.Item.Ancillary;
-using NormeLin.Plm.Ship.PackagePart;
-using NormeLin.Plm.Ship.PackagePart.Enums;
-using NormeLin.Plm.Ship.ShipmentPart;
-using NormeLin.Plm.Ship.ShipmentPart.Ancillary;
-using Jalvavel.Logic.Base.Email;
-using Jalvavel.Logic.Invoker;
 using Jalvavel.Processes;
 using Jalvavel.Processes.Plm.Ship;
-using Jalvavel.Processes.Plm.Ship.Enums;
-using Jalvavel.Processes.Plm.Ship.Print;
-using Jalvavel.Processes.Plm.Ship.Print.Commons;
-using Jalvavel.Rest.FeedbackMobile.Ancillary.Exceptions;
 using Jalvavel.Rest.FeedbackMobile.Model;
 using Jalvavel.Rest.FeedbackMobile.Model.Feedback;
-using Jalvavel.Rest.FeedbackMobile.Model.ShippingCommonInputs;
-using Jalvavel.Stmp.Core;
-using Jalvavel.Trad;
 using System.Runtime.CompilerServices;
-using NormeLin.Bud.WkfInst.UserAct;
 using NormeLin.Plm;
 using NormeLin.Plm.Ship.PackageComponentView;
-using NormeLin.Plm.Ship.PackageComponentView.ClassGeneric;
-using NormeLin.Plm.Ship.UnitTable.ClassGeneric;
-using NormeLin.Plm.Ship.UnitTables;
-using NormeLin.Asset.Ancillary;
-using NormeLin.Base.Resource.Enums;
-using Jalvavel.Logic.Base.ApiInvoker;
-using Jalvavel.Logic.Base.ApiInvoker.Class;
 
 namespace Jalvavel.Rest.FeedbackMobile.Repository
 {
@@ -106,7 +53,7 @@ namespace Jalvavel.Rest.FeedbackMobile.Repository
                 {
                     // The weights passed in are deltas, not totals. UpdateWeight is given only the
                     // change, so a package that gained 2 items of 1.5 kg gross passes 3.0.
-                    shipmentRow.UpdateWeight(grsWeight: dltGrsWgt, netWeight: dltNetWgt);
+                    shipmentRow.UpdateWeight(grsWgtDelta: dltGrsWgt, netWgtDelta: dltNetWgt);
 
                     #region Update shipment grossweight, netweight
                     // The check runs after the weight update so that it sees the new totals. It is
@@ -121,11 +68,11 @@ namespace Jalvavel.Rest.FeedbackMobile.Repository
                         // The carriage is looked up by the single shipment id. Only the first
                         // carriage found is updated.
                         carriageTable = NormeLin.Plm.Ship.Carriage.Carriage_Factory
-                            .GetCarriageByShpIds(shpIds: new HashSet<int>() { shipmentRow.SHP_ID.ToInt32() }, sqlConnection: sqlConnection);
+                            .GetCarriageByShpIds(shpIdsHs: new HashSet<int>() { shipmentRow.SHP_ID.ToInt32() }, cnxObject: sqlConnection);
                         carriageRow = carriageTable.FirstOrDefault();
                         if (carriageRow != null)
                         {
-                            carriageRow.UpdateWeight(grsWeight: dltGrsWgt, netWeight: dltNetWgt, sqlConnection: sqlConnection);
+                            carriageRow.UpdateWeight(grsWgtDelta: dltGrsWgt, netWgtDelta: dltNetWgt, cnxObject: sqlConnection);
                         }
 
                     }
@@ -136,11 +83,11 @@ namespace Jalvavel.Rest.FeedbackMobile.Repository
                     SP_Database sP_Database = new SP_Database();
                     try
                     {
-                        sP_Database.Add(table: shipmentDetTable);
-                        sP_Database.Add(table: shipmentTable);
+                        sP_Database.Add(tbl: shipmentDetTable);
+                        sP_Database.Add(tbl: shipmentTable);
                         // carriageTable is added even when no carriage row was found. In that case
                         // it is the empty table the factory returned.
-                        sP_Database.Add(table: carriageTable);
+                        sP_Database.Add(tbl: carriageTable);
                         // All three tables are saved together, so the weight, check and detail
                         // changes land as one unit.
                         sP_Database.Save();
@@ -217,7 +164,7 @@ namespace Jalvavel.Rest.FeedbackMobile.Repository
                 }
                 else
                 {
-                    pckDetRow = new PackageDet_Row(table: pkgChanges.PkgDetTable.GetTable());
+                    pckDetRow = new PackageDet_Row(dt: pkgChanges.PkgDetTable.GetTable());
                     pckDetRow = ShippingMappers.PackageDetToPackageDetRow(packageDetail, pckDetRow);
                     pkgChanges.PkgDetTable.NewRow(pckDetRow);
                 }
@@ -290,7 +237,7 @@ namespace Jalvavel.Rest.FeedbackMobile.Repository
                 }
                 else
                 {
-                    pckDetRow = new PackageDet_Row(table: pkgDetTable.GetTable());
+                    pckDetRow = new PackageDet_Row(dt: pkgDetTable.GetTable());
                     pckDetRow = ShippingMappers.PackageDetToPackageDetRow(packageDetail, pckDetRow);
 
                     pkgDetTable.NewRow(pckDetRow);
@@ -332,14 +279,14 @@ namespace Jalvavel.Rest.FeedbackMobile.Repository
 
                 #region Init
                 NormeLin.Plm.Ship.Package.Package_Table pkgTable = NormeLin.Plm.Ship.Package.Package_Factory
-                    .GetById(id: pkgId, sqlConnection: sqlConnection);
+                    .GetById(pkgId: pkgId, cnxObject: sqlConnection);
                 if (companyId != null)
                 {
                     int cpyId = companyId.Value;
                     // When a company is given, the package types are loaded for that company
                     // before the check.
                     pkgTable.PackageTypeTable = NormeLin.Plm.Ship.PackageType.PackageType_Factory.GetByCpyId
-                        (companyId: cpyId);
+                        (cpyId: cpyId);
                 }
                 pkgTable.DisableBeforeSave = true;
                 NormeLin.Plm.Ship.Package.Package_Row pkgRow = pkgTable.FirstOrDefault();
@@ -350,7 +297,7 @@ namespace Jalvavel.Rest.FeedbackMobile.Repository
                     pkgRow.PKG_CMP = pkgCompType;
                 }
                 // Weight is applied before the check so that the check validates the new totals.
-                pkgRow.UpdateWeight(grsWeight: dltGrsWgt, netWeight: dltNetWgt);
+                pkgRow.UpdateWeight(grsWgtDelta: dltGrsWgt, netWgtDelta: dltNetWgt);
                 #endregion
 
                 #region Update package part and assembly
@@ -377,7 +324,7 @@ namespace Jalvavel.Rest.FeedbackMobile.Repository
                 if (pkgRow.COM_ID != null && pkgRow.COM_ID != DBNull.Value)
                 {
                     NormeLin.Base.Project.Project_Row project = NormeLin.Base.Project.Project_Factory
-                   .GetById(id: pkgRow.COM_ID.ToInt32()).FirstOrDefault();
+                   .GetById(COM_ID: pkgRow.COM_ID.ToInt32()).FirstOrDefault();
                     #region Updates
 
                     // The project's maximum package weight is copied onto the row so that the
@@ -402,22 +349,22 @@ namespace Jalvavel.Rest.FeedbackMobile.Repository
 
                 try
                 {
-                    sP_Database.Add(table: pkgDetTable);
+                    sP_Database.Add(tbl: pkgDetTable);
 
                     // The shipment is read inside the try block, so the database object is
                     // disposed even if this lookup throws.
                     NormeLin.Plm.Ship.Shipment.Shipment_Table shpTable = NormeLin.Plm.Ship.Shipment.Shipment_Factory
-                    .GetShipmentByPkgIds(pkgIds: new HashSet<int>() { pkgId },
-                    sqlConnection: sqlConnection);
+                    .GetShipmentByPkgIds(pkgIdsHs: new HashSet<int>() { pkgId },
+                    cnxObject: sqlConnection);
 
-                    sP_Database.Add(table: pkgTable);
+                    sP_Database.Add(tbl: pkgTable);
 
                     NormeLin.Plm.Ship.Shipment.Shipment_Row shpRow = shpTable.FirstOrDefault();
                     if (shpRow != null)
                     {
                         NormeLin.Plm.Ship.ShipmentDet.ShipmentDet_Table shipmentDetTable
                             = NormeLin.Plm.Ship.ShipmentDet.ShipmentDet_Factory
-                            .GetByShpId(shpRow.SHP_ID.ToInt32(), sqlConnection: sqlConnection);
+                            .GetByShpId(shpRow.SHP_ID.ToInt32(), cnxObject: sqlConnection);
 
                         NormeLin.Plm.Ship.ShipmentDet.ShipmentDet_Row shipmentDetRow
                             = shipmentDetTable.Select("CONTAINER_ID=" + pkgId)
@@ -425,11 +372,11 @@ namespace Jalvavel.Rest.FeedbackMobile.Repository
                         if (shipmentDetRow != null)
                         {
                             shipmentDetRow.SHP_DET_CHK = pkgRow.PKG_CHK;
-                            sP_Database.Add(table: shipmentDetTable);
+                            sP_Database.Add(tbl: shipmentDetTable);
                         }
                         // The same delta is applied at each level, so package, shipment and
                         // carriage all move by the same amount.
-                        shpRow.UpdateWeight(grsWeight: dltGrsWgt, netWeight: dltNetWgt);
+                        shpRow.UpdateWeight(grsWgtDelta: dltGrsWgt, netWgtDelta: dltNetWgt);
                         #region Check of shipment
                         if (true)
                         {
@@ -440,20 +387,20 @@ namespace Jalvavel.Rest.FeedbackMobile.Repository
 
                         #endregion
 
-                        sP_Database.Add(table: shpTable);
+                        sP_Database.Add(tbl: shpTable);
 
                         #region Update of Carriage
                         if (true)
                         {
                             NormeLin.Plm.Ship.Carriage.Carriage_Table carTable = NormeLin.Plm.Ship.Carriage.Carriage_Factory
-                                .GetCarriageByShpIds(shpIds: new HashSet<int>() { shpRow.SHP_ID.ToInt32() }, sqlConnection: sqlConnection);
+                                .GetCarriageByShpIds(shpIdsHs: new HashSet<int>() { shpRow.SHP_ID.ToInt32() }, cnxObject: sqlConnection);
                             NormeLin.Plm.Ship.Carriage.Carriage_Row carRow = carTable.FirstOrDefault();
                             if (carRow != null)
                             {
                                 // Only the first carriage is updated, and it is saved only when
                                 // one exists.
-                                carRow.UpdateWeight(grsWeight: dltGrsWgt, netWeight: dltNetWgt, sqlConnection: sqlConnection);
-                                sP_Database.Add(table: carTable);
+                                carRow.UpdateWeight(grsWgtDelta: dltGrsWgt, netWgtDelta: dltNetWgt, cnxObject: sqlConnection);
+                                sP_Database.Add(tbl: carTable);
                             }
 
                         }

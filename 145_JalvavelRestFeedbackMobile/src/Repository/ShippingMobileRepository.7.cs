@@ -100,7 +100,7 @@ namespace Jalvavel.Rest.FeedbackMobile.Repository
                                                                                   r.CRC == row.crc &&
                                                                                   r.REF == row.reference &&
                                                                                   r.SEQ == row.seq &&
-                                                                                  r.SHP_ID == shipmentId &&
+                                                                                  r.SHP_ID.ToInt32() == shipmentId &&
                                                                                   r.TG_UPC == row.upc &&
                                                                                   r.UPC_VWP == row.vwap);
                 if (existingRow != null)
@@ -157,7 +157,7 @@ namespace Jalvavel.Rest.FeedbackMobile.Repository
                                                                                   r.ID_CAL == row.cal &&
                                                                                   r.CRC == row.crc &&
                                                                                   r.COMM_KEY == row.origin &&
-                                                                                  r.PKG_ID == pkgId &&
+                                                                                  r.PKG_ID.ToInt32() == pkgId &&
                                                                                   r.COMM_KEY == row.origin &&
                                                                                   r.REF == row.reference &&
                                                                                   r.SEQ == row.seq &&
@@ -214,7 +214,7 @@ namespace Jalvavel.Rest.FeedbackMobile.Repository
                                                                             r.ID_CAL == row.cal &&
                                                                             r.CRC == row.crc &&
                                                                             r.COMM_KEY == row.origin &&
-                                                                            r.PKG_ID == pkgId &&
+                                                                            r.PKG_ID.ToInt32() == pkgId &&
                                                                             r.COMM_KEY == row.origin &&
                                                                             r.REF == row.reference &&
                                                                             r.SEQ == row.seq &&
@@ -263,7 +263,7 @@ namespace Jalvavel.Rest.FeedbackMobile.Repository
             {
                 // Only shipments actually linked to this carriage are removed and counted. Unknown
                 // ids change nothing.
-                CarriageShp_Row existingRow = carShipTable.FirstOrDefault(s => s.SHP_ID == shipment.ShipmentId);
+                CarriageShp_Row existingRow = carShipTable.FirstOrDefault(s => s.SHP_ID.ToInt32() == shipment.ShipmentId);
                 if (existingRow != null)
                 {
                     // Only positive weights are subtracted. The values come from the request, not
@@ -331,7 +331,7 @@ namespace Jalvavel.Rest.FeedbackMobile.Repository
                                                                                   r.CRC == row.crc &&
                                                                                   r.REF == row.reference &&
                                                                                   r.SEQ == row.seq &&
-                                                                                  r.SHP_ID == shipmentId &&
+                                                                                  r.SHP_ID.ToInt32() == shipmentId &&
                                                                                   r.TG_UPC == row.upc &&
                                                                                   r.UPC_VWP == row.vwap);
                 if(existingRow != null)

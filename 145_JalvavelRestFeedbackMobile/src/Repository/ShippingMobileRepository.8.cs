@@ -52,7 +52,7 @@ namespace Jalvavel.Rest.FeedbackMobile.Repository
 	    foreach (var packageDetail in packageDetails)
 	    {
 		// Locate the existing pkg composition
-		PackageDet_Row existing = pkgChanges.PkgDetTable.FirstOrDefault(pd => pd.PACKAGE_DETAIL_ID == packageDetail.PackageDetailId);
+		PackageDet_Row existing = pkgChanges.PkgDetTable.FirstOrDefault(pd => pd.PKG_DET_ID.ToInt32() == packageDetail.PackageDetailId);
 		// locate this composition in the super-pkg table, and update it
 		// with the new quantity
 		if (existing != null) {

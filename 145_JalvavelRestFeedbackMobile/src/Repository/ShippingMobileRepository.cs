@@ -4,7 +4,6 @@ using NormeLin.Base.Customer;
 using NormeLin.Base.Param;
 using NormeLin.Base.Project;
 using NormeLin.Base.Project_Address;
-using NormeLin.Base.Shipment;
 using NormeLin.Plm.Ship.Shipment;
 using Jalvavel.Processes.Api.Model;
 using Jalvavel.Rest.FeedbackMobile.Ancillary;
@@ -15,6 +14,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Param = ValvoNia.Base.Param;
+using Data = NormeLin;
 
 namespace Jalvavel.Rest.FeedbackMobile.Repository
 {

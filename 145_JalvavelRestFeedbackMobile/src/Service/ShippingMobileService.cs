@@ -2,6 +2,8 @@ using ValvoNia.Base.Enums;
 using Jalvavel.Processes.Api.Model;
 using Jalvavel.Rest.FeedbackMobile.Model;
 using Jalvavel.Rest.FeedbackMobile.Model.Shipping;
+using CarriageStatus = Jalvavel.Rest.FeedbackMobile.Model.Shipping.CarriageStatus;
+using PackageStatus = Jalvavel.Rest.FeedbackMobile.Model.Shipping.PackageStatus;
 using Jalvavel.Rest.FeedbackMobile.Repository;
 using System.Collections.Generic;
 using System.IO;
@@ -230,7 +232,7 @@ namespace Jalvavel.Rest.FeedbackMobile.Service
         /// <returns></returns>
         public List<ShipmentDetail> GetAvailableShipmentComposition(int comId)
         {
-            return shippingMobileRepository.GetAvailableShipmentComposition(comId);
+            return shippingMobileRepository.GetAvailableShipmentComposition(comId, null);
         }
 
         /// <summary>
