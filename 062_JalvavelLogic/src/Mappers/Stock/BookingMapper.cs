@@ -20,7 +20,7 @@ namespace Jalvavel.Logic.Mappers.Stock
     /// the save shapes. Every single-item mapper returns null for null input. The list mappers
     /// return null for null or empty input.
     /// </summary>
-    internal static class BookingMapper
+    internal static partial class BookingMapper
     {
         internal static List<IBooking> ToPocoList(this IEnumerable<IBookingDto> bookingDtos)
         {

@@ -157,7 +157,7 @@ namespace Jalvavel.Logic.Services.Analysis
                         DashboadCardDto start = new DashboadCardDto()
                         {
                             Type = DashboardCardType.Project,
-                            SubType = DashboardCardSubType.ProjectStartDate,
+                            SubType = DashboardCardSubType.ProjectStart,
                             Id = project.Id,
                             Status = ToDashboardCardSubStatus(project.Status),
                             Label = project.Name,
@@ -174,7 +174,7 @@ namespace Jalvavel.Logic.Services.Analysis
                         DashboadCardDto end = new DashboadCardDto()
                         {
                             Type = DashboardCardType.Project,
-                            SubType = DashboardCardSubType.ProjectEndDate,
+                            SubType = DashboardCardSubType.ProjectEnd,
                             Id = project.Id,
                             Status = ToDashboardCardSubStatus(project.Status),
                             Label = project.Name,
@@ -191,7 +191,7 @@ namespace Jalvavel.Logic.Services.Analysis
                         DashboadCardDto productionStart = new DashboadCardDto()
                         {
                             Type = DashboardCardType.Project,
-                            SubType = DashboardCardSubType.ProjectProductionStartDate,
+                            SubType = DashboardCardSubType.ProjectProductionStart,
                             Id = project.Id,
                             Status = ToDashboardCardSubStatus(project.Status),
                             Label = project.Name,
@@ -208,7 +208,7 @@ namespace Jalvavel.Logic.Services.Analysis
                         DashboadCardDto productionEnd = new DashboadCardDto()
                         {
                             Type = DashboardCardType.Project,
-                            SubType = DashboardCardSubType.ProjectProductionEndDate,
+                            SubType = DashboardCardSubType.ProjectProductionEnd,
                             Id = project.Id,
                             Status = ToDashboardCardSubStatus(project.Status),
                             Label = project.Name,
@@ -258,7 +258,7 @@ namespace Jalvavel.Logic.Services.Analysis
                         DashboadCardDto productionStart = new DashboadCardDto()
                         {
                             Type = DashboardCardType.Drawing,
-                            SubType = DashboardCardSubType.DrawingStartDate,
+                            SubType = DashboardCardSubType.DrawingProductionStart,
                             Id = dwg.Id,
                             Status = ToDashboardCardSubStatus(dwg.Status),
                             Label = dwg.Name,
@@ -276,7 +276,7 @@ namespace Jalvavel.Logic.Services.Analysis
                         DashboadCardDto productionEnd = new DashboadCardDto()
                         {
                             Type = DashboardCardType.Drawing,
-                            SubType = DashboardCardSubType.DrawingEndDate,
+                            SubType = DashboardCardSubType.DrawingProductionEnd,
                             Id = dwg.Id,
                             Status = ToDashboardCardSubStatus(dwg.Status),
                             Label = dwg.Name,
@@ -293,7 +293,7 @@ namespace Jalvavel.Logic.Services.Analysis
 
         private void LoadDashboardPhases()
         {
-            // Up to two cards per phase. Their Status is always Undefined, because no phase status
+            // Up to two cards per phase. Their Status is always Unknown, because no phase status
             // is mapped.
             List<IPhase> phases = projectManagerService.Value.GetPhasesForDashboardPOCO(companyId, startDate, endDate);
 
@@ -308,9 +308,9 @@ namespace Jalvavel.Logic.Services.Analysis
                         DashboadCardDto productionStart = new DashboadCardDto()
                         {
                             Type = DashboardCardType.Phase,
-                            SubType = DashboardCardSubType.PhaseStartDate,
+                            SubType = DashboardCardSubType.PhaseProductionStart,
                             Id = fas.Id,
-                            Status = DashboardCardSubStatus.Undefined,
+                            Status = DashboardCardSubStatus.Unknown,
                             Label = fas.Name,
                             Date = fas.ProductionStartDate.Value,
                             Projects = new List<ProjectDto> { new ProjectDto { Id = fas.ProjectId, Name = fas.ProjectName } }
@@ -325,9 +325,9 @@ namespace Jalvavel.Logic.Services.Analysis
                         DashboadCardDto productionEnd = new DashboadCardDto()
                         {
                             Type = DashboardCardType.Phase,
-                            SubType = DashboardCardSubType.PhaseEndDate,
+                            SubType = DashboardCardSubType.PhaseProductionEnd,
                             Id = fas.Id,
-                            Status = DashboardCardSubStatus.Undefined,
+                            Status = DashboardCardSubStatus.Unknown,
                             Label = fas.Name,
                             Date = fas.ProductionEndDate.Value,
                             Projects = new List<ProjectDto> { new ProjectDto { Id = fas.ProjectId, Name = fas.ProjectName } }
@@ -381,7 +381,7 @@ namespace Jalvavel.Logic.Services.Analysis
                             IDashboadCardDto productionStart = new DashboadCardDto()
                             {
                                 Type = DashboardCardType.Job,
-                                SubType = DashboardCardSubType.JobStartDate,
+                                SubType = DashboardCardSubType.JobProduction,
                                 Id = job.Id,
                                 Status = ToDashboardCardSubStatus(job.Status),
                                 Label = job.Name,
@@ -435,7 +435,7 @@ namespace Jalvavel.Logic.Services.Analysis
                             IDashboadCardDto productionEnd = new DashboadCardDto()
                             {
                                 Type = DashboardCardType.Job,
-                                SubType = DashboardCardSubType.JobEndDate,
+                                SubType = DashboardCardSubType.JobDelivery,
                                 Id = job.Id,
                                 Status = ToDashboardCardSubStatus(job.Status),
                                 Label = job.Name,
@@ -509,7 +509,7 @@ namespace Jalvavel.Logic.Services.Analysis
                             IDashboadCardDto productionStart = new DashboadCardDto()
                             {
                                 Type = DashboardCardType.Fabjob,
-                                SubType = DashboardCardSubType.FabjobStartDate,
+                                SubType = DashboardCardSubType.FabjobStart,
                                 Id = fab.Id,
                                 Status = ToDashboardCardSubStatus(fab.Status),
                                 Label = fab.Name,
@@ -564,7 +564,7 @@ namespace Jalvavel.Logic.Services.Analysis
                             IDashboadCardDto productionEnd = new DashboadCardDto()
                             {
                                 Type = DashboardCardType.Fabjob,
-                                SubType = DashboardCardSubType.FabjobEndDate,
+                                SubType = DashboardCardSubType.FabjobEnd,
                                 Id = fab.Id,
                                 Status = ToDashboardCardSubStatus(fab.Status),
                                 Label = fab.Name,
@@ -633,7 +633,7 @@ namespace Jalvavel.Logic.Services.Analysis
                             IDashboadCardDto departure = new DashboadCardDto()
                             {
                                 Type = DashboardCardType.ShippingCarriage,
-                                SubType = DashboardCardSubType.ShippingCarriageLoadingDate,
+                                SubType = DashboardCardSubType.CarriageDepartureForecast,
                                 Id = carriage.Id,
                                 Status = ToDashboardCardSubStatus(carriage.Status),
                                 Label = carriage.Name,
@@ -675,7 +675,7 @@ namespace Jalvavel.Logic.Services.Analysis
                             IDashboadCardDto preparation = new DashboadCardDto()
                             {
                                 Type = DashboardCardType.ShippingCarriage,
-                                SubType = DashboardCardSubType.ShippingCarriagePreparationDate,
+                                SubType = DashboardCardSubType.CarriagePreparation,
                                 Id = carriage.Id,
                                 Status = ToDashboardCardSubStatus(carriage.Status),
                                 Label = carriage.Name,
@@ -732,7 +732,7 @@ namespace Jalvavel.Logic.Services.Analysis
                             IDashboadCardDto departure = new DashboadCardDto()
                             {
                                 Type = DashboardCardType.ShippingShipment,
-                                SubType = DashboardCardSubType.ShippingShipmentLoadingDate,
+                                SubType = DashboardCardSubType.ShipmentDepartureForecast,
                                 Id = shipment.Id,
                                 Status = ToDashboardCardSubStatus(shipment.Status),
                                 Label = shipment.Name,
@@ -774,7 +774,7 @@ namespace Jalvavel.Logic.Services.Analysis
                             IDashboadCardDto preparation = new DashboadCardDto()
                             {
                                 Type = DashboardCardType.ShippingShipment,
-                                SubType = DashboardCardSubType.ShippingShipmentPreparationDate,
+                                SubType = DashboardCardSubType.ShipmentPreparation,
                                 Id = shipment.Id,
                                 Status = ToDashboardCardSubStatus(shipment.Status),
                                 Label = shipment.Name,
@@ -832,7 +832,7 @@ namespace Jalvavel.Logic.Services.Analysis
                             IDashboadCardDto departure = new DashboadCardDto()
                             {
                                 Type = DashboardCardType.ShippingPackage,
-                                SubType = DashboardCardSubType.ShippingPackageLoadingDate,
+                                SubType = DashboardCardSubType.PackageDepartureForecast,
                                 Id = pkg.Id,
                                 Status = ToDashboardCardSubStatus(pkg.Status),
                                 Label = pkg.Number,
@@ -874,7 +874,7 @@ namespace Jalvavel.Logic.Services.Analysis
                             IDashboadCardDto preparation = new DashboadCardDto()
                             {
                                 Type = DashboardCardType.ShippingPackage,
-                                SubType = DashboardCardSubType.ShippingPackagePreparationDate,
+                                SubType = DashboardCardSubType.PackagePreparation,
                                 Id = pkg.Id,
                                 Status = ToDashboardCardSubStatus(pkg.Status),
                                 Label = pkg.Number,
@@ -917,7 +917,7 @@ namespace Jalvavel.Logic.Services.Analysis
                         IDashboadCardDto delivery = new DashboadCardDto()
                         {
                             Type = DashboardCardType.SuppliesOrder,
-                            SubType = DashboardCardSubType.SuppliesOrderDeliveryDate,
+                            SubType = DashboardCardSubType.Order,
                             Id = order.Id,
                             Status = ToDashboardCardSubStatus(order.Status),
                             Label = order.Number,
@@ -1032,18 +1032,18 @@ namespace Jalvavel.Logic.Services.Analysis
         }
 
         /// <summary>
-        /// Maps a drawing status to a card status. Undefined and any value not listed stay
-        /// Undefined.
+        /// Maps a drawing status to a card status. Null (no status) and any value not listed stay
+        /// Unknown.
         /// </summary>
         internal static DashboardCardSubStatus ToDashboardCardSubStatus(DrawingStatus drawingStatus)
         {
-            DashboardCardSubStatus status = DashboardCardSubStatus.Undefined;
+            DashboardCardSubStatus status = DashboardCardSubStatus.Unknown;
 
             switch (drawingStatus)
             {
-                case DrawingStatus.Undefined:
+                case DrawingStatus.Null:
                     break;
-                case DrawingStatus.Stopped:
+                case DrawingStatus.Stop:
                     status = DashboardCardSubStatus.DrawingStopped;
                     break;
                 case DrawingStatus.Frequency:
@@ -1055,7 +1055,7 @@ namespace Jalvavel.Logic.Services.Analysis
                 case DrawingStatus.TechCnt:
                     status = DashboardCardSubStatus.DrawingTechnical;
                     break;
-                case DrawingStatus.Started:
+                case DrawingStatus.Start:
                     status = DashboardCardSubStatus.DrawingStarted;
                     break;
                 case DrawingStatus.Delivered:
@@ -1072,16 +1072,16 @@ namespace Jalvavel.Logic.Services.Analysis
         }
 
         /// <summary>
-        /// Unlike drawings, an Undefined job status maps to the separate JobUndefined value. Only
-        /// values outside the listed ones fall back to Undefined.
+        /// Unlike drawings, an UNKNOWN job status maps to the separate JobUndefined value. Only
+        /// values outside the listed ones fall back to Unknown.
         /// </summary>
         internal static DashboardCardSubStatus ToDashboardCardSubStatus(JobStatus jobStatus)
         {
-            DashboardCardSubStatus status = DashboardCardSubStatus.Undefined;
+            DashboardCardSubStatus status = DashboardCardSubStatus.Unknown;
 
             switch (jobStatus)
             {
-                case JobStatus.Undefined:
+                case JobStatus.UNKNOWN:
                     status = DashboardCardSubStatus.JobUndefined;
                     break;
                 case JobStatus.Stopped:
@@ -1101,11 +1101,11 @@ namespace Jalvavel.Logic.Services.Analysis
         }
 
         /// <summary>
-        /// A fabjob status not listed here, including any future value, falls back to Undefined.
+        /// A fabjob status not listed here, including any future value, falls back to Unknown.
         /// </summary>
         internal static DashboardCardSubStatus ToDashboardCardSubStatus(FabjobStatusValue fabjobStatus)
         {
-            DashboardCardSubStatus status = DashboardCardSubStatus.Undefined;
+            DashboardCardSubStatus status = DashboardCardSubStatus.Unknown;
 
             switch (fabjobStatus)
             {
@@ -1142,11 +1142,11 @@ namespace Jalvavel.Logic.Services.Analysis
         }
 
         /// <summary>
-        /// Every listed package status has its own card status. Anything else becomes Undefined.
+        /// Every listed package status has its own card status. Anything else becomes Unknown.
         /// </summary>
         internal static DashboardCardSubStatus ToDashboardCardSubStatus(PackageStatus packageStatus)
         {
-            DashboardCardSubStatus status = DashboardCardSubStatus.Undefined;
+            DashboardCardSubStatus status = DashboardCardSubStatus.Unknown;
 
             switch (packageStatus)
             {
@@ -1199,7 +1199,7 @@ namespace Jalvavel.Logic.Services.Analysis
         /// </summary>
         internal static DashboardCardSubStatus ToDashboardCardSubStatus(OrderStatusValue orderStatus)
         {
-            DashboardCardSubStatus status = DashboardCardSubStatus.Undefined;
+            DashboardCardSubStatus status = DashboardCardSubStatus.Unknown;
 
             switch (orderStatus)
             {
@@ -1214,7 +1214,7 @@ namespace Jalvavel.Logic.Services.Analysis
                     break;
                 case OrderStatusValue.Undefined:
                 default:
-                    status = DashboardCardSubStatus.Undefined;
+                    status = DashboardCardSubStatus.Unknown;
                     break;
             }
             return status;

@@ -95,7 +95,7 @@ namespace Jalvavel.Logic.Services.Base
             {
                 exportItem = BuildStockExchangeData(exportParamDto, purchaseRequestDto);
                 exportItem.ActionType = "ADD";
-                filePrefix = string.Format("{0}_{1}", LinkWDataAction.PurchaseMaterialEnquiry.ConfigString(), purchaseRequestDto.Number);
+                filePrefix = string.Format("{0}_{1}", LinkWDataAction.PurReqEx.ConfigString(), purchaseRequestDto.Number);
                 streamData = Object2StreamData(exportItem, exportParamDto.FormatXml);
             }
             catch
@@ -105,7 +105,7 @@ namespace Jalvavel.Logic.Services.Base
             if (streamData != null)
             {
                 var result = CallExternalEntryPoint(exportParamDto, exportParamDto.UrlPurchReq, streamData, filePrefix);
-                CreateWebDataFeedback(exportParamDto, streamData, result.Item1, result.Item2, result.Item3, LinkWDataAction.PurchaseMaterialEnquiry, LinkWDataActionType.Update, purchaseRequestDto.Id);
+                CreateWebDataFeedback(exportParamDto, streamData, result.Item1, result.Item2, result.Item3, LinkWDataAction.PurReqEx, LinkWDataActionType.Update, purchaseRequestDto.Id);
             }
             return true;
         }
@@ -131,7 +131,7 @@ namespace Jalvavel.Logic.Services.Base
             {
                 exportItem = BuildStockExchangeData(exportParamDto, purchaseRequestDto, true);
                 exportItem.ActionType = "DEL";
-                filePrefix = string.Format("{0}_{1}", LinkWDataAction.PurchaseMaterialEnquiry.ConfigString(), purchaseRequestDto.Number);
+                filePrefix = string.Format("{0}_{1}", LinkWDataAction.PurReqEx.ConfigString(), purchaseRequestDto.Number);
                 streamData = Object2StreamData(exportItem, exportParamDto.FormatXml);
             }
             catch
@@ -141,7 +141,7 @@ namespace Jalvavel.Logic.Services.Base
             if (streamData != null)
             {
                 var result = CallExternalEntryPoint(exportParamDto, exportParamDto.UrlPurchReq, streamData, filePrefix);
-                CreateWebDataFeedback(exportParamDto, streamData, result.Item1, result.Item2, result.Item3, LinkWDataAction.PurchaseMaterialEnquiry);
+                CreateWebDataFeedback(exportParamDto, streamData, result.Item1, result.Item2, result.Item3, LinkWDataAction.PurReqEx);
             }
             return true;
         }
@@ -168,9 +168,9 @@ namespace Jalvavel.Logic.Services.Base
                 exportItem = BuildStockExchangeData(exportParamDto, orderDto);
                 // The order is sent as "UPD" once an order export was already logged for this id,
                 // and as "ADD" otherwise. This overrides the "UPD" default set by the builder.
-                exportItem.ActionType = linkWebDataService.Value.ActionHasBeenExecuted(LinkWDataAction.OrderMaterialEnquiry, orderDto.Id) ? "UPD" : "ADD";
+                exportItem.ActionType = linkWebDataService.Value.ActionHasBeenExecuted(LinkWDataAction.Order, orderDto.Id) ? "UPD" : "ADD";
                 streamData = Object2StreamData(exportItem, exportParamDto.FormatXml);
-                filePrefix = string.Format("{0}_{1}", LinkWDataAction.OrderMaterialEnquiry.ConfigString(), orderDto.Number);
+                filePrefix = string.Format("{0}_{1}", LinkWDataAction.Order.ConfigString(), orderDto.Number);
             }
             catch
             {
@@ -179,7 +179,7 @@ namespace Jalvavel.Logic.Services.Base
             if (streamData != null)
             {
                 var result = CallExternalEntryPoint(exportParamDto, exportParamDto.UrlOrder, streamData, filePrefix);
-                CreateWebDataFeedback(exportParamDto, streamData, result.Item1, result.Item2, result.Item3, LinkWDataAction.OrderMaterialEnquiry, LinkWDataActionType.Update, orderDto.Id);
+                CreateWebDataFeedback(exportParamDto, streamData, result.Item1, result.Item2, result.Item3, LinkWDataAction.Order, LinkWDataActionType.Update, orderDto.Id);
             }
             return true;
         }
@@ -205,7 +205,7 @@ namespace Jalvavel.Logic.Services.Base
             {
                 exportItem = BuildStockExchangeData(exportParamDto, orderDto, true);
                 exportItem.ActionType = "DEL";
-                filePrefix = string.Format("{0}_{1}", LinkWDataAction.OrderMaterialEnquiry.ConfigString(), orderDto.Number);
+                filePrefix = string.Format("{0}_{1}", LinkWDataAction.Order.ConfigString(), orderDto.Number);
                 streamData = Object2StreamData(exportItem, exportParamDto.FormatXml);
             }
             catch
@@ -215,7 +215,7 @@ namespace Jalvavel.Logic.Services.Base
             if (streamData != null)
             {
                 var result = CallExternalEntryPoint(exportParamDto, exportParamDto.UrlOrder, streamData, filePrefix);
-                CreateWebDataFeedback(exportParamDto, streamData, result.Item1, result.Item2, result.Item3, LinkWDataAction.DeliveryNote);
+                CreateWebDataFeedback(exportParamDto, streamData, result.Item1, result.Item2, result.Item3, LinkWDataAction.Delivery);
             }
             return true;
         }
@@ -248,7 +248,7 @@ namespace Jalvavel.Logic.Services.Base
                     exportItem = BuildStockExchangeDataInp(exportParamDto, reloadedMov);
                     exportItem.ActionType = "ADD";
                     streamData = Object2StreamData(exportItem, exportParamDto.FormatXml);
-                    filePrefix = string.Format("{0}_{1}", LinkWDataAction.StockInputMovement.ConfigString(), reloadedMov.Id);
+                    filePrefix = string.Format("{0}_{1}", LinkWDataAction.Receipt.ConfigString(), reloadedMov.Id);
                 }
             }
             catch
@@ -258,7 +258,7 @@ namespace Jalvavel.Logic.Services.Base
             if (streamData != null)
             {
                 var result = CallExternalEntryPoint(exportParamDto, exportParamDto.UrlReceipt, streamData, filePrefix);
-                CreateWebDataFeedback(exportParamDto, streamData, result.Item1, result.Item2, result.Item3, LinkWDataAction.StockInputMovement, LinkWDataActionType.Update, movDto.Id);
+                CreateWebDataFeedback(exportParamDto, streamData, result.Item1, result.Item2, result.Item3, LinkWDataAction.Receipt, LinkWDataActionType.Update, movDto.Id);
             }
             return true;
         }
@@ -291,7 +291,7 @@ namespace Jalvavel.Logic.Services.Base
                     reloadedMov.Projects = movDto.Projects;
                     exportItem = BuildStockExchangeDataOut(exportParamDto, reloadedMov);
                     exportItem.ActionType = "ADD";
-                    filePrefix = string.Format("{0}_{1}", LinkWDataAction.StockOutputMovement.ConfigString(), reloadedMov.Id);
+                    filePrefix = string.Format("{0}_{1}", LinkWDataAction.Issue.ConfigString(), reloadedMov.Id);
                     streamData = Object2StreamData(exportItem, exportParamDto.FormatXml);
                 }
             }
@@ -302,7 +302,7 @@ namespace Jalvavel.Logic.Services.Base
             if (streamData != null)
             {
                 var result = CallExternalEntryPoint(exportParamDto, exportParamDto.UrlIssue, streamData, filePrefix);
-                CreateWebDataFeedback(exportParamDto, streamData, result.Item1, result.Item2, result.Item3, LinkWDataAction.StockOutputMovement, LinkWDataActionType.Update, movDto.Id);
+                CreateWebDataFeedback(exportParamDto, streamData, result.Item1, result.Item2, result.Item3, LinkWDataAction.Issue, LinkWDataActionType.Update, movDto.Id);
             }
             return true;
         }
@@ -369,9 +369,9 @@ namespace Jalvavel.Logic.Services.Base
                 && internalMovStockExchangeData.OutputItem != null)
             {
                 var xData = Object2StreamData(internalMovStockExchangeData, exportParamDto.FormatXml);
-                filePrefix = string.Format("{0}_{1}", LinkWDataAction.InternalStockMovement.ConfigString(), movDtoInp.Id);
+                filePrefix = string.Format("{0}_{1}", LinkWDataAction.InternalMov.ConfigString(), movDtoInp.Id);
                 var result = CallExternalEntryPoint(exportParamDto, exportParamDto.UrlInternalMov, xData, filePrefix);
-                CreateWebDataFeedback(exportParamDto, xData, result.Item1, result.Item2, result.Item3, LinkWDataAction.InternalStockMovement, LinkWDataActionType.Update, movDtoInp.Id);
+                CreateWebDataFeedback(exportParamDto, xData, result.Item1, result.Item2, result.Item3, LinkWDataAction.InternalMov, LinkWDataActionType.Update, movDtoInp.Id);
             }
             return true;
         }
@@ -406,7 +406,7 @@ namespace Jalvavel.Logic.Services.Base
                     {
                         eI.InputItem.ActionType = "DAS";
                     }
-                    filePrefix = string.Format("{0}_{1}", LinkWDataAction.DeliveryNote.ConfigString(), deliveryDto.Number);
+                    filePrefix = string.Format("{0}_{1}", LinkWDataAction.Delivery.ConfigString(), deliveryDto.Number);
                     streamData = Object2StreamData(exportItem, exportParamDto.FormatXml);
                 }
                 catch
@@ -416,7 +416,7 @@ namespace Jalvavel.Logic.Services.Base
                 if (streamData != null)
                 {
                     var result = CallExternalEntryPoint(exportParamDto, exportParamDto.UrlDelivery, streamData, filePrefix);
-                    CreateWebDataFeedback(exportParamDto, streamData, result.Item1, result.Item2, result.Item3, LinkWDataAction.DeliveryNote, LinkWDataActionType.Update, deliveryDto.Id);
+                    CreateWebDataFeedback(exportParamDto, streamData, result.Item1, result.Item2, result.Item3, LinkWDataAction.Delivery, LinkWDataActionType.Update, deliveryDto.Id);
                 }
                 ts.Complete();
             }
@@ -446,10 +446,10 @@ namespace Jalvavel.Logic.Services.Base
             {
                 // Orders are looked up from the certificate's tracking ids. Each delivery of each
                 // order is built against the certificate and sent as its own message.
-                var iOrder = orderService.Value.GetOrders(trackindIds.ToArray());
+                var iOrder = orderService.Value.GetOrders(trackindIds.ToArray(), OrderStatusFilter.None, OrderExpandMode.None, OrderDetailExpandMode.None, TrackingExpandMode.None, CertificateExpandMode.None, DeliveryExpandMode.None, DeliveryDetailExpandMode.None, StockArticleExpandMode.None, ZalneBex.Enums.Base.ProductExpandMode.None);
                 foreach (var order in iOrder)
                 {
-                    var iDelivery = deliveryService.Value.GetDeliveryByOrderIds(new HashSet<int> { order.Id });
+                    var iDelivery = deliveryService.Value.GetDeliveryByOrderIds(new HashSet<int> { order.Id }, DeliveryExpandMode.None, DeliveryDetailExpandMode.None, TrackingExpandMode.None, CertificateExpandMode.None, OrderExpandMode.None, OrderDetailExpandMode.None, StockArticleExpandMode.None, null);
                     foreach (var delivery in iDelivery)
                     {
                         string streamData = null;
@@ -468,7 +468,7 @@ namespace Jalvavel.Logic.Services.Base
                             {
                                 eI.InputItem.ActionType = "DAS";
                             }
-                            filePrefix = string.Format("{0}_{1}", LinkWDataAction.DeliveryNote.ConfigString(), delivery.Number);
+                            filePrefix = string.Format("{0}_{1}", LinkWDataAction.Delivery.ConfigString(), delivery.Number);
                             streamData = Object2StreamData(exportItem, exportParamDto.FormatXml);
                         }
                         catch
@@ -478,7 +478,7 @@ namespace Jalvavel.Logic.Services.Base
                         if (streamData != null)
                         {
                             var result = CallExternalEntryPoint(exportParamDto, exportParamDto.UrlDelivery, streamData, filePrefix);
-                            CreateWebDataFeedback(exportParamDto, streamData, result.Item1, result.Item2, result.Item3, LinkWDataAction.DeliveryNote, LinkWDataActionType.Update, delivery.Id);
+                            CreateWebDataFeedback(exportParamDto, streamData, result.Item1, result.Item2, result.Item3, LinkWDataAction.Delivery, LinkWDataActionType.Update, delivery.Id);
                         }
                     }
                 }
@@ -531,9 +531,9 @@ namespace Jalvavel.Logic.Services.Base
             {
                 foreach (var act in bradavanExportItems)
                 {
-                    string filePrefix = string.Format("{0}_{1}", LinkWDataAction.InventoryMaterial.ConfigString(), act.Item2);
+                    string filePrefix = string.Format("{0}_{1}", LinkWDataAction.Inventory.ConfigString(), act.Item2);
                     var result = CallExternalEntryPoint(exportParamDto, exportParamDto.UrlInventory, act.Item1, filePrefix);
-                    CreateWebDataFeedback(exportParamDto, act.Item1, result.Item1, result.Item2, result.Item3, LinkWDataAction.InventoryMaterial);
+                    CreateWebDataFeedback(exportParamDto, act.Item1, result.Item1, result.Item2, result.Item3, LinkWDataAction.Inventory);
                 }
             }
             return true;
@@ -893,7 +893,7 @@ namespace Jalvavel.Logic.Services.Base
             UOM curUM = GetCurrentUm();
             exportItem.Project = auxData.GetComDescOrCntDesc();
             exportItem.UnitaryPrice = movData.Price == null ? 0 : Math.Round(movData.Price.Value, 3);
-            exportItem.TotalPrice = movData.Amount == null ? 0 : Math.Round(movData.Amount.Value, 3);
+            exportItem.TotalPrice = movData.Amount == null ? 0 : Math.Round(movData.Amount, 3);
             exportItem.ValuationUnit = auxData.UntDesc;
             // A movement with an origin is sent as a remnant.
             exportItem.Remnant = movData.OriginId == null ? false : true;
@@ -931,7 +931,7 @@ namespace Jalvavel.Logic.Services.Base
             }
             exportItem.Employee = movData.UserName == null ? "" : movData.UserName;
             exportItem.UnitaryPrice = movData.Price == null ? 0 : Math.Round(movData.Price.Value, 3);
-            exportItem.TotalPrice = movData.Amount == null ? 0 : Math.Round(movData.Amount.Value, 3);
+            exportItem.TotalPrice = movData.Amount == null ? 0 : Math.Round(movData.Amount, 3);
             ExportStockAuxData auxData = new ExportStockAuxData();
             CheckContract(movData.ContractId, movData.Contract, auxData);
             CheckProject(movData.ProjectId, movData.Project, auxData);
@@ -1110,7 +1110,7 @@ namespace Jalvavel.Logic.Services.Base
                             // profile and material fields below can use it.
                             if (orderDetail.StockArticleId != null && orderDetail.StockArticleId > 0)
                             {
-                                var bradavanSAD = stockManagementService.Value.GetStockArticlesByIds(new HashSet<int>() { orderDetail.StockArticleId.Value });
+                                var bradavanSAD = stockManagementService.Value.GetStockArticlesByIds(new HashSet<int>() { orderDetail.StockArticleId.Value }, StockArticleExpandMode.None, ZalneBex.Enums.Base.ProductExpandMode.None);
                                 if (bradavanSAD != null && bradavanSAD.Count > 0)
                                 {
                                     orderDetail.StockArticle = bradavanSAD[0] as ZalneBex.Stock.StockArticleDto;
@@ -1151,9 +1151,9 @@ namespace Jalvavel.Logic.Services.Base
                         }
                         else
                         {
-                            if (item.Tracking != null)
+                            if (item.Trackings?.Count > 0)
                             {
-                                eleExp.InputItem.IDTraceability = item.Tracking.Id.ToString();
+                                eleExp.InputItem.IDTraceability = item.Trackings[0].Id.ToString();
                             }
                         }
                         eleExp.InputItem.Division = exportParam.DivisionCode;
@@ -1321,7 +1321,7 @@ namespace Jalvavel.Logic.Services.Base
                     itemExp.ProductItem.Width.UOM = curUM;
                     // Inventory prices are sent unrounded, unlike the other record types.
                     itemExp.UnitaryPrice = itm.Price == null ? 0 : itm.Price.Value;
-                    itemExp.TotalPrice = itm.Amount == null ? 0 : itm.Amount.Value;
+                    itemExp.TotalPrice = itm.Amount == null ? 0 : itm.Amount;
                     itemExp.Project = auxData.GetComDescOrCntDesc();
                     if (itm.Tracking != null)
                     {
@@ -1523,7 +1523,7 @@ namespace Jalvavel.Logic.Services.Base
 
         private IProjectDto GetProjectId(int cpyId, int prjId)
         {
-            var iPrj = projectManagerService.Value.GetProjects(cpyId);
+            var iPrj = projectManagerService.Value.GetProjects(cpyId, ZalneBex.Enums.ProjectManager.ProjectStatusFilter.None);
             if (iPrj != null)
             {
                 return iPrj.Find(o => o.Id == prjId);
@@ -1533,7 +1533,7 @@ namespace Jalvavel.Logic.Services.Base
 
         private IEmployeeDto GetEmployeId(int cpyId, int empId)
         {
-            var iEmp = projectManagerService.Value.GetEmployees(cpyId);
+            var iEmp = projectManagerService.Value.GetEmployees(cpyId, null, null, ZalneBex.Enums.ProjectManager.EmployeeFilter.None);
             if (iEmp != null)
             {
                 return iEmp.Find(o => o.Id == empId);

@@ -135,7 +135,7 @@ namespace Jalvavel.Logic.Services.Base
             }
 
             var existingOrderList = orderService.Value.GetOrdersByNumbers(objectUsedToProcessImport.orderNumbersByCompany,
-                    OrderExpandMode.BillingAddress, OrderDetailExpandMode.WithExtendedInfo);
+                    OrderExpandMode.Addresses, OrderDetailExpandMode.WithExtendedInfo, TrackingExpandMode.None, CertificateExpandMode.None, DeliveryExpandMode.None, DeliveryDetailExpandMode.None, StockArticleExpandMode.None, ZalneBex.Enums.Base.ProductExpandMode.None);
 
             if (existingOrderList == null)
             {
@@ -149,12 +149,12 @@ namespace Jalvavel.Logic.Services.Base
             var objectUsedToProcessImport2 = new
             {
                 suppliersByCompany = stockManagementService.Value.GetSuppliersByCompanyPOCO(null),    //Get suppliers by company
-                projects = projectManagerService.Value.GetProjects(cpyFilter: projectFiltered ?? -1),                  //Get all projects
-                employees = projectManagerService.Value.GetEmployees(),             //Get all employees
-                materials = baseInfoService.Value.GetMaterials(),                           //Get all materials
+                projects = projectManagerService.Value.GetProjects(projectFiltered ?? -1, ZalneBex.Enums.ProjectManager.ProjectStatusFilter.None),                  //Get all projects
+                employees = projectManagerService.Value.GetEmployees(null, null, null, ZalneBex.Enums.ProjectManager.EmployeeFilter.None),             //Get all employees
+                materials = baseInfoService.Value.GetMaterials(MaterialExpandMode.None, -1),                           //Get all materials
                 stockArticles = stockManagementService.Value.GetStockArticlesPOCO(-1, -1, -1, -1, -1, false, true, false, null, null, -1),                   //Get all stock articles
 
-                products = baseInfoService.Value.GetAllProducts(),  //Get all products
+                products = baseInfoService.Value.GetAllProducts(ZalneBex.Enums.Base.ProductExpandMode.None),  //Get all products
 
                 units = baseInfoService.Value.GetActiveUnits(),                        //Get all units
                 profiles = baseInfoService.Value.GetProfiles(),                         //Get all profiles
@@ -246,7 +246,7 @@ namespace Jalvavel.Logic.Services.Base
             var importedOrders = new List<IOrderDto>();
             if (importedOrderIdList.Any())
             {
-                importedOrders.AddRange(orderService.Value.GetOrdersByIds(importedOrderIdList, OrderExpandMode.BillingAddress, OrderDetailExpandMode.WithExtendedInfo));
+                importedOrders.AddRange(orderService.Value.GetOrdersByIds(importedOrderIdList, OrderExpandMode.Addresses, OrderDetailExpandMode.WithExtendedInfo, TrackingExpandMode.None, CertificateExpandMode.None, DeliveryExpandMode.None, DeliveryDetailExpandMode.None, StockArticleExpandMode.None, ZalneBex.Enums.Base.ProductExpandMode.None));
             }
             if (addCancelOrderList.Any())
             {
@@ -629,7 +629,7 @@ namespace Jalvavel.Logic.Services.Base
                 CheckMandatoryProperty(deliveryToImport.DeliveryNumber, "Numéro de livraison");
             }
 
-            var existingOrders = orderService.Value.GetOrdersByNumbers(objectUsedToProcessImport.suppliersByCompany, OrderExpandMode.BillingAddress, OrderDetailExpandMode.Details)
+            var existingOrders = orderService.Value.GetOrdersByNumbers(objectUsedToProcessImport.suppliersByCompany, OrderExpandMode.Addresses, OrderDetailExpandMode.Details, TrackingExpandMode.None, CertificateExpandMode.None, DeliveryExpandMode.None, DeliveryDetailExpandMode.None, StockArticleExpandMode.None, ZalneBex.Enums.Base.ProductExpandMode.None)
                              ?? new List<IOrderDto>();
 
             var orderListToDelivery = new HashSet<int>();
@@ -651,13 +651,13 @@ namespace Jalvavel.Logic.Services.Base
             var objectUsedToProcessImport2 = new
             {
                 units = baseInfoService.Value.GetActiveUnits(),                        //Get all units
-                storages = baseInfoService.Value.GetStorages(),                 //Get all storages
-                locations = baseInfoService.Value.GetLocations(),               //Get all locations
+                storages = baseInfoService.Value.GetStorages(-1),                 //Get all storages
+                locations = baseInfoService.Value.GetLocations(-1, null),               //Get all locations
             };
 
             //Prepare list of deliveries to create
             var myDeliveries = new List<DeliveryDto>();
-            var deliveryEntryList = deliveryService.Value.GetDeliveryByOrderIds(orderListToDelivery, DeliveryExpandMode.Details, DeliveryDetailExpandMode.Trackings);
+            var deliveryEntryList = deliveryService.Value.GetDeliveryByOrderIds(orderListToDelivery, DeliveryExpandMode.Details, DeliveryDetailExpandMode.Trackings, TrackingExpandMode.None, CertificateExpandMode.None, OrderExpandMode.None, OrderDetailExpandMode.None, StockArticleExpandMode.None, null);
             var cancelDelivPerCompanyEntryDict = new Dictionary<int, List<CancelDeliveriesDto>>();
 
             foreach (var deliveryToImport in deliveryToImportList)
@@ -740,7 +740,7 @@ namespace Jalvavel.Logic.Services.Base
                 // trackings not kept.
                 foreach (var cancelDelivPerCompanyEntry in cancelDelivPerCompanyEntryDict)
                 {
-                    deliveryService.Value.CancelDeliveries(cancelDelivPerCompanyEntry.Key, cancelDelivPerCompanyEntry.Value, keepTracking:false);
+                    deliveryService.Value.CancelDeliveries(cancelDelivPerCompanyEntry.Key, cancelDelivPerCompanyEntry.Value, null);
                 }
 
                 foreach (var deliveryToSave in myDeliveries)
@@ -790,7 +790,7 @@ namespace Jalvavel.Logic.Services.Base
 
             //Return list of imported stock deliveries
             return importedDeliveryIdList.Any()
-                ? deliveryService.Value.GetDeliveryByIds(importedDeliveryIdList, DeliveryExpandMode.Details, DeliveryDetailExpandMode.None)
+                ? deliveryService.Value.GetDeliveryByIds(importedDeliveryIdList, DeliveryExpandMode.Details, DeliveryDetailExpandMode.None, TrackingExpandMode.None, CertificateExpandMode.None, OrderExpandMode.None, OrderDetailExpandMode.None, StockArticleExpandMode.None, null)
                 : new List<IDeliveryDto>();
 
             //Prepare cancellation of all trackings of an existing delivery
@@ -1112,10 +1112,10 @@ namespace Jalvavel.Logic.Services.Base
                     "Arguments invalides pour ImportStockInputs");
             }
             var myMovements = new List<IStockMovementDto>();
-            var storages = baseInfoService.Value.GetStorages();                 //Get all storages
-            var locations = baseInfoService.Value.GetLocations();               //Get all locations
+            var storages = baseInfoService.Value.GetStorages(-1);                 //Get all storages
+            var locations = baseInfoService.Value.GetLocations(-1, null);               //Get all locations
             var profiles = baseInfoService.Value.GetProfiles();                         //Get all profiles
-            var materials = baseInfoService.Value.GetMaterials();                           //Get all materials
+            var materials = baseInfoService.Value.GetMaterials(MaterialExpandMode.None, -1);                           //Get all materials
             var suppliers = stockManagementService.Value.GetAllSuppliers(SupplierExpandMode.None);                    //Get all suppliers
 
             foreach (var dataInp in dataMovInp)
@@ -1162,8 +1162,8 @@ namespace Jalvavel.Logic.Services.Base
                 stockMovement.MvtType = StockMovementType.Input;
                 stockMovement.Profile = (ProfileDto)profiles.Find(o => o.Name == dataInp.ProductItem.Profile);
                 stockMovement.Quantity = dataInp.ProductItem.Quantity;
-                stockMovement.Length = dataInp.ProductItem.Length;
-                stockMovement.Width = dataInp.ProductItem.Width;
+                stockMovement.Length = (double)dataInp.ProductItem.Length;
+                stockMovement.Width = (double)dataInp.ProductItem.Width;
                 stockMovement.Weight = dataInp.ProductItem.Weight;
                 stockMovement.Price = dataInp.UnitaryPrice;
                 stockMovement.Amount = dataInp.TotalPrice;
@@ -1192,12 +1192,12 @@ namespace Jalvavel.Logic.Services.Base
                 // the entry fails.
                 var stckArt = stockManagementService.Value.GetOrCreateStockArticle((int?)stockMovement.Profile.Id,
                    (int?)stockMovement.Material.Id, null, null, null,
-                    null);
+                    null, null);
 
                 if (stckArt == null)
                 {
                     stckArt = stockManagementService.Value.CreateStockArticle((int?)stockMovement.Profile.Id,
-                        (int?)stockMovement.Material.Id);
+                        (int?)stockMovement.Material.Id, null, null, null, null);
                 }
 
                 if (stckArt == null)
@@ -1224,7 +1224,7 @@ namespace Jalvavel.Logic.Services.Base
                     // IDTraceability names an existing tracking by numeric id. Non-numeric text
                     // becomes 0 and is reported as not found.
                     stockMovement.Tracking = (TrackingDto)trackingService.Value.GetTrackingsByIds(
-                            new HashSet<int>() { dataInp.IDTraceability.ToInt32(0) })
+                            new HashSet<int>() { dataInp.IDTraceability.ToInt32(0) }, TrackingExpandMode.None)
                         ?.FirstOrDefault();
                     if (stockMovement.Tracking == null)
                     {
@@ -1381,7 +1381,7 @@ namespace Jalvavel.Logic.Services.Base
         /// </summary>
         private IProjectDto GetProjectId(int cpyId, string projectName)
         {
-            var projects = projectManagerService.Value.GetProjects(cpyId);
+            var projects = projectManagerService.Value.GetProjects(cpyId, ZalneBex.Enums.ProjectManager.ProjectStatusFilter.None);
             return projects?.Find(o => o.Name.ToUpper() == projectName.ToUpper());
         }
 
@@ -1390,7 +1390,7 @@ namespace Jalvavel.Logic.Services.Base
         /// </summary>
         private IEmployeeDto GetEmployeId(int cpyId, string employeName)
         {
-            var employees = projectManagerService.Value.GetEmployees(cpyId);
+            var employees = projectManagerService.Value.GetEmployees(cpyId, null, null, ZalneBex.Enums.ProjectManager.EmployeeFilter.None);
             if (employees != null)
             {
                 var employeNameUpper = employeName.ToUpper();

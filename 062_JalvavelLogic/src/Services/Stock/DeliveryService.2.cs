@@ -54,11 +54,11 @@ namespace Jalvavel.Logic.Services.Stock
 
                 // Each lookup runs only when its flag is set, so disabled parts cost no service
                 // call.
-                var trackingList = (isExpandTrackingEnabled == true) ? trackingService.Value.GetTrackingsByDeliveryDetailIds(deliveryDetailListIdsToExpandTracking, trackingExpandMode, certificateExpandMode, deliveryExpandMode) : null;
+                var trackingList = (isExpandTrackingEnabled == true) ? trackingService.Value.GetTrackingsByDeliveryDetailIds(deliveryDetailListIdsToExpandTracking, trackingExpandMode, certificateExpandMode, deliveryExpandMode, DeliveryDetailExpandMode.None) : null;
 
                 var deliveryDetailProjectList = (isExpandDeliveryDetailProjectsEnabled == true) ? GetDeliveryDetailProjectsByDldIds(deliveryDetailListIdsToExpandTracking) : null;
 
-                var stockArticleIdDictionary = (isExpandStockArticlesEnabled == true) ? stockManagementService.Value.GetStockArticlesByIdsAsDictionary(stockArticleIdsToExpand, stockArticleExpandMode) : null;
+                var stockArticleIdDictionary = (isExpandStockArticlesEnabled == true) ? stockManagementService.Value.GetStockArticlesByIdsAsDictionary(stockArticleIdsToExpand, stockArticleExpandMode, ZalneBex.Enums.Base.ProductExpandMode.None) : null;
 
                 var isTrackingListValid = trackingList != null && trackingList.Any();
 
@@ -129,7 +129,7 @@ namespace Jalvavel.Logic.Services.Stock
 
             // Stays null when every delivery is new, so the lookups below have to guard against
             // null.
-            var deliveryDictionary = (!deliveryIdList.Any()) ? null : GetDeliveryByIds(deliveryIdList);
+            var deliveryDictionary = (!deliveryIdList.Any()) ? null : GetDeliveryByIds(deliveryIdList, DeliveryExpandMode.None, DeliveryDetailExpandMode.None, TrackingExpandMode.None, CertificateExpandMode.None, OrderExpandMode.None, OrderDetailExpandMode.None, StockArticleExpandMode.None);
 
             foreach (var deliveryToPrepareGrouppedByCompany in deliveryToPrepareGrouppedByCompanyList)
             {
@@ -187,7 +187,7 @@ namespace Jalvavel.Logic.Services.Stock
                     if (deliveryToPrepare.Id <= 0 || deliveryToPrepare.Number != ((deliveryToPrepareDto != null) ? deliveryToPrepareDto.Number : null))
                     {
                         // Numbers only need to be unique within the same order.
-                        var existingDelivery = GetDeliveryByNumber(deliveryToPrepare.OrderId, deliveryToPrepare.Number);
+                        var existingDelivery = GetDeliveryByNumber(deliveryToPrepare.OrderId, deliveryToPrepare.Number, DeliveryExpandMode.None, DeliveryDetailExpandMode.None, TrackingExpandMode.None, CertificateExpandMode.None, OrderExpandMode.None, OrderDetailExpandMode.None, StockArticleExpandMode.None, null);
 
                         if (existingDelivery != null) throw new LogicException(ErrorCode.DuplicateValue, message: string.Format("Another delivery with the number '{0}' is created for this Order!{1}Order ID:{2}", existingDelivery.Number, Environment.NewLine, deliveryToPrepare.OrderId));
                     }
@@ -226,7 +226,7 @@ namespace Jalvavel.Logic.Services.Stock
 
             // All referenced articles are loaded in one call, with no expansion, for the dimension
             // check below.
-            var stockArticleDictionary = stockManagementService.Value.GetStockArticlesByIdsAsDictionary(stockArticleIdList, StockArticleExpandMode.None);
+            var stockArticleDictionary = stockManagementService.Value.GetStockArticlesByIdsAsDictionary(stockArticleIdList, StockArticleExpandMode.None, ZalneBex.Enums.Base.ProductExpandMode.None);
 
             // Length and Width are overwritten with the values the coherence check returns.
             // Whether the detail is linked to an order detail (OrderDetailId > 0) is passed into
@@ -234,7 +234,7 @@ namespace Jalvavel.Logic.Services.Stock
             foreach (var deliveryDetail in deliveryDetailToPrepareList)
             {
                 (deliveryDetail.Length, deliveryDetail.Width, _) = CheckStockArticleDimensionsPlateOffcutCoherence(stockArticleDictionary, null, deliveryDetail.StockArticleId.Value, true, deliveryDetail.Length, deliveryDetail.Width,
-                    deliveryDetail.OrderDetailId > 0, null, null);
+                    deliveryDetail.OrderDetailId > 0, null, null, null);
             }
         }
         #endregion

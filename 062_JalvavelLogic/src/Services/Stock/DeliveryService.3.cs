@@ -18,6 +18,8 @@ using ZalneBex.Enums;
 using ZalneBex.Enums.Nesting;
 using ZalneBex.Enums.Stock;
 using ZalneBex.Base;
+using ZalneBex.Enums.Base;
+using ZalneBex.Fabjob;
 using ZalneBex.Nesting;
 using ZalneBex.Stock;
 
@@ -163,7 +165,7 @@ namespace Jalvavel.Logic.Services.Stock
             // back the delivery, trackings, movements, bookings and nesting changes together.
             using (TransactionScope scope = GetTransactionScope(transactionToken))
             {
-                IDelivery delivery = deliveryDto.ToPoco();
+                IDelivery delivery = DeliveryMapper.ToPoco.DeliveryDto(deliveryDto);
 
                 // Articles with an id of zero or less are unsaved. Each one is resolved to an
                 // existing or new stock article, and its id is copied onto the detail before the
@@ -175,7 +177,7 @@ namespace Jalvavel.Logic.Services.Stock
                     {
                         var stockArticle = stockManagementService.Value
                                 // Do not fill tracking in stock article on delivery - Will depend on munber_tracking
-                                .GetOrCreateStockArticle(det.StockArticle.ToDto(), true);
+                                .GetOrCreateStockArticle(StockArticleMapper.ToDto.StockArticle(det.StockArticle), true);
 
                         // The detail is rewired only when the resolved id differs. The POCO is
                         // replaced so later code sees the stored article, including its
@@ -185,21 +187,22 @@ namespace Jalvavel.Logic.Services.Stock
                         {
                             det.StockArticle.Id = stockArticle.Id;
                             det.StockArticleId = stockArticle.Id;
-                            det.StockArticle = stockArticle.ToPoco();
+                            det.StockArticle = StockArticleMapper.ToPoco.StockArticleDto(stockArticle);
                         }
                     }
                 }
 
                 // Get Order
-                IOrder order = orderService.Value.GetOrderById(
+                IOrder order = OrderMapper.ToPoco.OrderDto(orderService.Value.GetOrderById(
                     delivery.OrderId,
                     orderExpandMode.GetValueOrDefault(),
                     orderDetailExpandMode.GetValueOrDefault(),
-                    expandTracking: TrackingExpandMode.None,
-                    expandCertificate: CertificateExpandMode.None,
-                    expandDelivery: DeliveryExpandMode.Basic,
-                    expandDeliveryDetail: DeliveryDetailExpandMode.Basic,
-                    expandStockArticleExpandMode: StockArticleExpandMode.None).ToPoco();
+                    trackingExpandMode: TrackingExpandMode.None,
+                    certificateExpandMode: CertificateExpandMode.None,
+                    deliveryExpandMode: DeliveryExpandMode.Basic,
+                    deliveryDetailExpandMode: DeliveryDetailExpandMode.Basic,
+                    stockArticleExpandMode: StockArticleExpandMode.None,
+                    productExpandMode: ProductExpandMode.None));
 
                 // Only orders in process accept deliveries. The check runs after the article
                 // creation above, but a throw here still rolls that creation back.
@@ -222,7 +225,13 @@ namespace Jalvavel.Logic.Services.Stock
                 // Get order detail
                 var exisitingOrderDetails = orderService.Value.GetOrderDetailByOrderIds(
                     new HashSet<int> { delivery.OrderId },
-                    OrderDetailExpandMode.DeliveredQuantity);
+                    OrderDetailExpandMode.DeliveredQuantity,
+                    TrackingExpandMode.None,
+                    CertificateExpandMode.None,
+                    DeliveryExpandMode.None,
+                    DeliveryDetailExpandMode.None,
+                    StockArticleExpandMode.None,
+                    ProductExpandMode.None);
 
                 // Order detail projects (ODPs) of the whole order. They are loaded once and
                 // changed in memory; the changes are only persisted in the save calls after the
@@ -623,7 +632,7 @@ namespace Jalvavel.Logic.Services.Stock
 
                 // The delivery must be saved before trackings are built, because trackings and
                 // movements below match details through the generated delivery detail ids.
-                PrepareDelivery(new List<IDelivery>() { delivery });
+                PrepareDelivery(new List<IDelivery>() { delivery }, isImportProcess);
                 PrepareDeliveryDetail(delivery.Details.Cast<IDeliveryDetail>().ToList());
 
                 // Save in BDD
@@ -755,7 +764,7 @@ namespace Jalvavel.Logic.Services.Stock
                         Length = tracking.Length,
                         Width = tracking.Width,
                         Quantity = (double)tracking.Quantity.Value, // Cannot be null
-                        Tracking = tracking.ToPoco(),
+                        Tracking = TrackingMapper.ToPoco.TrackingDto(tracking),
                         TrackingId = tracking.Id,
                         Weight = tracking.Weight
                     };
@@ -972,7 +981,7 @@ namespace Jalvavel.Logic.Services.Stock
                         // failure here is swallowed and only disables the output export.
                         try
                         {
-                            untrackedStockMovements = outputMovements.Select(x => x.ToDto()).ToList();
+                            untrackedStockMovements = outputMovements.Select(x => StockMovementMapper.ToDto.StockMovement(x)).ToList();
                             createdStockMovementProjects = outputStockMovementToCreate;
                         }
                         catch { }
@@ -1221,7 +1230,7 @@ namespace Jalvavel.Logic.Services.Stock
                                             if (relatedOrderDetail != null)
                                             {
                                                 relatedOrderDetail.ProductionChange = OrderDetailProductionChange.None;
-                                                updatedOrderDetails.Add(relatedOrderDetail.ToPoco());
+                                                updatedOrderDetails.Add(OrderMapper.ToPoco.OrderDetailDto(relatedOrderDetail));
                                                 orderIds.Add(relatedOrderDetail.OrderId);
                                             }
                                         }
@@ -1262,7 +1271,7 @@ namespace Jalvavel.Logic.Services.Stock
                 if (updatedOrderDetails.Any())
                 {
                     orderService.Value.UpdateOrderDetailsPOCO(updatedOrderDetails);
-                    orderService.Value.UpdateOrderFromDetails(orderIds, valuationEnabled);
+                    orderService.Value.UpdateOrderFromDetails(orderIds, valuationEnabled, false);
                 }
 
                 // Clear unused neststk
@@ -1303,18 +1312,18 @@ namespace Jalvavel.Logic.Services.Stock
                 }
 
                 // Get modified order from database
-                delivery.Order = orderService.Value.GetOrderById(
+                delivery.Order = OrderMapper.ToPoco.OrderDto(orderService.Value.GetOrderById(
                     delivery.OrderId,
                     orderExpandMode.GetValueOrDefault(),
                     orderDetailExpandMode.GetValueOrDefault(),
-                    expandTracking: TrackingExpandMode.None,
-                    expandCertificate: CertificateExpandMode.None,
-                    expandDelivery: DeliveryExpandMode.Basic,
-                    expandDeliveryDetail: DeliveryDetailExpandMode.Basic,
-                    expandStockArticleExpandMode: StockArticleExpandMode.None)
-                    .ToPoco();
+                    trackingExpandMode: TrackingExpandMode.None,
+                    certificateExpandMode: CertificateExpandMode.None,
+                    deliveryExpandMode: DeliveryExpandMode.Basic,
+                    deliveryDetailExpandMode: DeliveryDetailExpandMode.Basic,
+                    stockArticleExpandMode: StockArticleExpandMode.None,
+                    productExpandMode: ProductExpandMode.None));
 
-                IDeliveryDto result = delivery.ToDto();
+                IDeliveryDto result = DeliveryMapper.ToDto.Delivery(delivery);
 
                 // Assign trackings to delivery detail from linked tracking events for POST WebApi to be able to generate stickers
                 foreach (var deliveryDetail in result.Details)

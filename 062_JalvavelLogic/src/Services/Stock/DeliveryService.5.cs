@@ -44,7 +44,7 @@ internal partial class DeliveryService
         List<IStockMovement> stmList = stockMovementService.Value.GetStockMovementsByDeliveryDetailIdsPOCO(dldIdList);
         List<ITracking> trkList = trackingService.Value.GetTrackingsByDeliveryDetailIdsPOCO(dldIdList);
         List<IBooking> bookingList = bookingService.Value.GetBookingsByTrackingIdsPOCO([.. trkList.Select(trk => trk.Id)]);
-        List<IOrderDetail> orderDetailList = orderService.Value.GetOrderDetailListPOCO([.. deliveryDetailList.Select(x => x.OrderDetailId)]);
+        List<IOrderDetail> orderDetailList = orderService.Value.GetOrderDetailListPOCO([.. deliveryDetailList.Where(x => x.OrderDetailId.HasValue).Select(x => x.OrderDetailId.Value)]);
         List<INeststk> neststkList = nestingStockService.Value.GetNeststkByCleImpIdsPOCO(ValvoNia.Base.Enums.StockType.CommissionDetail, [.. bookingList.Select(boo => boo.Id)], true);
         // Parcours des livraisons à annuler
         foreach (int dlvId in delIdList)
@@ -67,7 +67,7 @@ internal partial class DeliveryService
                     {
                         // Only the first movement of the delivery line is used, even when several
                         // trackings of that line are cancelled.
-                        IStockMovement? stm = stmList.FirstOrDefault(stm => stm.DeliveryDetailId == dld.Id);
+                        IStockMovement? stm = stmList.FirstOrDefault(stm => stm.OriginId == dld.Id);
                         if (stm != null)
                         {
                             List<IBooking> bookingsToUnbook = [.. bookingList.Where(boo => boo.TrackingId == trk.Id)];
@@ -114,7 +114,7 @@ internal partial class DeliveryService
                                             {
                                                 bookingToDeleteList.Add(boo);
                                                 qtyToDecrease -= boo.Quantity;
-                                                INeststk? nst = neststkList?.FirstOrDefault(x => x.CleImpId == boo.Id);
+                                                INeststk? nst = neststkList?.FirstOrDefault(x => x.OriginId.ToInt32(0) == boo.Id);
                                                 if (nst != null)
                                                 {
                                                     // A fully released booking hands its nesting stock
@@ -146,7 +146,7 @@ internal partial class DeliveryService
                                             {
                                                 boo.Quantity -= qtyToDecrease;
                                                 bookingToUpdateList.Add(boo.ToSaveDto());
-                                                INeststk? nst = neststkList?.FirstOrDefault(x => x.CleImpId == boo.Id);
+                                                INeststk? nst = neststkList?.FirstOrDefault(x => x.OriginId.ToInt32(0) == boo.Id);
                                                 if (nst != null)
                                                 {
                                                     // A partly released booking keeps its autocaled row
@@ -299,8 +299,8 @@ internal partial class DeliveryService
             // The origin passed on depends on whether this cancel was started from deleting a
             // stock movement.
             DeleteStockMovementsByIdsOrigin origin = fromDeleteStockMovement
-                ? DeleteStockMovementsByIdsOrigin.StockMovement
-                : DeleteStockMovementsByIdsOrigin.Delivery;
+                ? DeleteStockMovementsByIdsOrigin.FromCancelDeliveriesAfterDefault
+                : DeleteStockMovementsByIdsOrigin.FromCancelDeliveries;
             stockMovementService.Value.DeleteStockMovementsByIdsPOCO(stmToDeleteList.First().CompanyId, stmToDeleteListIds, origin);
         }
         // Nesting stock is saved before deletions and type changes, and unlocked rows are saved
@@ -351,7 +351,7 @@ internal partial class DeliveryService
             List<IOrderDto> ordDtoList = [];
             foreach (int ordId in orderDetailToUpdateList.Select(dld => dld.OrderId).Distinct())
             {
-                IOrderDto ordDto = orderService.Value.GetOrderById(ordId, OrderExpandMode.Statuses);
+                IOrderDto ordDto = orderService.Value.GetOrderById(ordId, OrderExpandMode.Statuses, OrderDetailExpandMode.None, TrackingExpandMode.None, CertificateExpandMode.None, DeliveryExpandMode.None, DeliveryDetailExpandMode.None, StockArticleExpandMode.None, ZalneBex.Enums.Base.ProductExpandMode.None);
                 // A fully delivered order falls back to its latest other status from history, or
                 // New if none exists; statuses are cleared so the update does not rewrite history.
                 if (ordDto.Status == OrderStatusValue.FullyDelivered)
@@ -374,7 +374,7 @@ internal partial class DeliveryService
             output.UpdatedOrders = new List<OrderDto>();
             foreach (IOrderDto ordDto in ordDtoList)
             {
-                output.UpdatedOrders.Add(orderService.Value.UpdateOrder(ordDto) as OrderDto);
+                output.UpdatedOrders.Add(orderService.Value.UpdateOrder(ordDto, false) as OrderDto);
             }
         }
         // Project links are updated or removed before their delivery lines, and lines before their

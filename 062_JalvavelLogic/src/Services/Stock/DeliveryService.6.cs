@@ -59,7 +59,7 @@ namespace Jalvavel.Logic.Services.Stock
             {
                 return null;
             }
-            return deliveryDetailProjectDtos.ToList();
+            return deliveryDetailProjectDtos.ToList<IDeliveryDetailProjectDto>();
         }
 
         public List<IDeliveryDetailProject> GetDeliveryDetailProjectsByDldIdsPOCO(HashSet<int> dldIds)
@@ -91,7 +91,7 @@ namespace Jalvavel.Logic.Services.Stock
             List<IDeleteDocumentInfoDto> docsToDelete = deliveryIds.Select(id => new DeleteDocumentInfoDto
             {
                 Origin = DocumentOrigins.Delivery,
-                Key1 = id,
+                OriginKey1 = id,
                 CompanyId = companyId
             }).ToList<IDeleteDocumentInfoDto>();
 

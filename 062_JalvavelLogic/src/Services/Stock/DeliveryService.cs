@@ -86,7 +86,7 @@ namespace Jalvavel.Logic.Services.Stock
                     // or less) are left out. Example: order ids 5, 5 and 0 give the lookup set
                     // {5}.
                     var deliveryOrderIdSet = deliveryToExpandList.Where(dlv => dlv.OrderId > 0).Select(dlv => dlv.OrderId).ToHashSet();
-                    orderList = orderService.Value.GetOrdersByIds(deliveryOrderIdSet, orderExpandMode, orderDetailExpandMode);
+                    orderList = orderService.Value.GetOrdersByIds(deliveryOrderIdSet, orderExpandMode, orderDetailExpandMode, TrackingExpandMode.None, CertificateExpandMode.None, DeliveryExpandMode.None, DeliveryDetailExpandMode.None, StockArticleExpandMode.None, ZalneBex.Enums.Base.ProductExpandMode.None);
                 }
                 List<IEmployeeDto> employeeList = null;
                 if (expandDeliveryEmployee)
@@ -115,8 +115,8 @@ namespace Jalvavel.Logic.Services.Stock
                     // documents back to deliveries using the same ref type.
                     var deliveryOrigins = deliveryToExpandList.Select(dlv => new DocLinkDto
                     {
-                        DocId = dlv.Id,
-                        DocRefType = (int)FixedDocumentRefTypes.Tracking
+                        Key1 = dlv.Id,
+                        Origin = ZalneBex.Enums.Documents.DocumentOrigins.Delivery
                     }).ToList<IDocLinkDto>();
 
                     documentsList = documentService.Value.GetDocumentsByOrigins(cpyId.Value, deliveryOrigins);
@@ -162,7 +162,7 @@ namespace Jalvavel.Logic.Services.Stock
                     {
                         // A document linked to several deliveries in the batch is attached to each
                         // of them. Only links of the same ref type used in the lookup count.
-                        deliveryToExpand.Documents = documentsList.Where(doc => doc.DocLinks.Any(dl => dl.DocId == deliveryToExpand.Id && dl.DocRefType == (int)FixedDocumentRefTypes.Tracking)).Select(doc => doc as DocumentDto).ToList();
+                        deliveryToExpand.Documents = documentsList.Where(doc => doc.Origin == ZalneBex.Enums.Documents.DocumentOrigins.Delivery && doc.OriginKey1 == deliveryToExpand.Id).Select(doc => doc as DocumentDto).ToList();
                     }
                 }
             }

@@ -43,7 +43,7 @@ internal partial class PriceEnquiryService : ServiceBase, IPriceEnquiryService {
         }
 
         var priceEnquiryList
-            = GetPriceEnquiriesByIds(priceResponseAutoSelection.PriceEnquiryIdList
+            = GetPriceEnquiriesByIds(priceResponseAutoSelection.PriceEnquiryIdList.ToHashSet()
                 , PriceEnquiryExpandMode.Details
                 , PriceEnquiryDetailExpandMode.StockArticle
                 | PriceEnquiryDetailExpandMode.Responses

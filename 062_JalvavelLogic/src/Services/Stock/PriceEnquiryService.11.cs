@@ -53,7 +53,7 @@ namespace Jalvavel.Logic.Services.Stock
             };
             context.useDefaultUnitParameter = SpConfiguration.Value.GeneralConfiguration.UseDefaultUnit;
             // Only the first enquiry is used, though the set holds a single id.
-            context.priceEnquiry = this.GetPriceEnquiriesByIds(penIds, PriceEnquiryExpandMode.General)?.FirstOrDefault<IPriceEnquiryDto>();
+            context.priceEnquiry = this.GetPriceEnquiriesByIds(penIds, PriceEnquiryExpandMode.General, PriceEnquiryDetailExpandMode.None, PriceResponseExpandMode.None)?.FirstOrDefault<IPriceEnquiryDto>();
             // A missing enquiry stops here, before the address and details lookups that depend on
             // its company id.
             if (context.priceEnquiry == null)
@@ -62,7 +62,7 @@ namespace Jalvavel.Logic.Services.Stock
       {
         context.priceEnquiry.CompanyId
       })?.FirstOrDefault<IAddressDto>();
-            context.priceEnquiryDetails = this.GetPriceEnquiryDetailsByPriceEnquiryIds(penIds, PriceEnquiryDetailExpandMode.General);
+            context.priceEnquiryDetails = this.GetPriceEnquiryDetailsByPriceEnquiryIds(penIds, PriceEnquiryDetailExpandMode.General, PriceResponseExpandMode.None);
             List<IPriceEnquiryDetailDto> priceEnquiryDetails = context.priceEnquiryDetails;
             // An enquiry with no details cannot be exported and is reported as a business error.
             if (priceEnquiryDetails == null || !priceEnquiryDetails.Any<IPriceEnquiryDetailDto>())
@@ -101,7 +101,7 @@ namespace Jalvavel.Logic.Services.Stock
                 IPriceEnquiryDto priceEnquiry = this.GetPriceEnquiriesByIds(new HashSet<int>()
                 {
                     context.penId.Value
-                }, PriceEnquiryExpandMode.PENDs, PriceEnquiryDetailExpandMode.General | PriceEnquiryDetailExpandMode.PRRs)?.FirstOrDefault<IPriceEnquiryDto>();
+                }, PriceEnquiryExpandMode.PENDs, PriceEnquiryDetailExpandMode.General | PriceEnquiryDetailExpandMode.PRRs, PriceResponseExpandMode.None)?.FirstOrDefault<IPriceEnquiryDto>();
                 if (priceEnquiry == null)
                     throw this.GetBusinessErrorLogicException(default(BusinessErrorMessageEnum), string.Format(ok.clk(2987), (object)context.penId.Value));
                 context.existingPen = priceEnquiry;
@@ -114,7 +114,7 @@ namespace Jalvavel.Logic.Services.Stock
                 IPriceEnquiryDto priceEnquiry = this.GetPriceEnquiryByPriceEnquiryDetailIds(new HashSet<int>()
                 {
                     context.pendId.Value
-                }, PriceEnquiryExpandMode.PENDs, PriceEnquiryDetailExpandMode.General | PriceEnquiryDetailExpandMode.PRRs)?.FirstOrDefault<IPriceEnquiryDto>();
+                }, PriceEnquiryExpandMode.PENDs, PriceEnquiryDetailExpandMode.General | PriceEnquiryDetailExpandMode.PRRs, PriceResponseExpandMode.None)?.FirstOrDefault<IPriceEnquiryDto>();
                 if (priceEnquiry == null)
                     throw this.GetBusinessErrorLogicException(default(BusinessErrorMessageEnum), string.Format(ok.clk(2965), (object)context.pendId.Value));
                 context.existingPen = priceEnquiry;
@@ -152,9 +152,9 @@ namespace Jalvavel.Logic.Services.Stock
             else
                 productionChangeChoiceList.Add(StockProductionChangeChoice.StandardProduction);
             productionChangeChoiceList.Add(StockProductionChangeChoice.Cancel);
-            // Tuple order is nesting number, current quantity, previous quantity, matching the
+            // Tuple order is nesting number, previous quantity, current quantity, matching the
             // element names.
-            return (productionChangeMessage, productionChangeChoiceList, nestingNumber, quantity, previousQuantity);
+            return (productionChangeMessage, productionChangeChoiceList, nestingNumber, previousQuantity, quantity);
         }
         private static void SetProductionChangesNo(
           ref PriceEnquiryService.bq saveContext,

@@ -1,3 +1,4 @@
+using ValvoNia.Base.Extensions;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -61,13 +62,13 @@ namespace Jalvavel.Logic.Services.Stock
 
                         if (expandStockArticle)
                         {
-                            articleList = stockManagementService.Value.GetStockArticlesByIds(articleIdsHashset, StockArticleExpandMode.None);
+                            articleList = stockManagementService.Value.GetStockArticlesByIds(articleIdsHashset, StockArticleExpandMode.None, ZalneBex.Enums.Base.ProductExpandMode.None);
                         }
 
                         List<PurchaseRequestDetailDto> pudList = null;
                         if (expandPurchaseRequestDetail)
                         {
-                            pudList = purchaseRequestService.Value.GetPurchaseRequestDetails(pudIdsHashset.ToArray(), PurchaseRequestDetailExpandMode.None);
+                            pudList = purchaseRequestService.Value.GetPurchaseRequestDetails(pudIdsHashset.ToArray(), PurchaseRequestDetailExpandMode.None, StockArticleExpandMode.None, ZalneBex.Enums.Base.ProductExpandMode.None);
                         }
 
                         List<Objects.Nesting.INeststk> nstList = null;
@@ -75,7 +76,7 @@ namespace Jalvavel.Logic.Services.Stock
                         {
                             // The nesting query reuses the purchase-request detail ids; details
                             // without a purchase-request detail can never be marked as linked.
-                            nstList = nestingStockService.Value.GetNeststkByCleImpIdsPOCO(StockType.Assembly, pudIdsHashset, withDelete: false);
+                            nstList = nestingStockService.Value.GetNeststkByCleImpIdsPOCO(StockType.Assembly, pudIdsHashset, false);
                         }
 
                         List<IPriceResponseDto> priceResponseList = null;
@@ -143,7 +144,7 @@ namespace Jalvavel.Logic.Services.Stock
                                     // Only presence matters here: a matching nesting entry sets
                                     // true, none sets false, and details without a
                                     // purchase-request detail keep their existing value.
-                                    priceEnquiryDetailToExpand.IsPudLinkedNst = nstList.FirstOrDefault(x => x.CleImpId == priceEnquiryDetailToExpand.PurchaseRequestDetailId) != null;
+                                    priceEnquiryDetailToExpand.IsPudLinkedNst = nstList.FirstOrDefault(x => x.OriginId.ToInt32(0) == priceEnquiryDetailToExpand.PurchaseRequestDetailId) != null;
                                 }
                             }
 

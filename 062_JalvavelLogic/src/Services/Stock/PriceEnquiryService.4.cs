@@ -92,6 +92,7 @@ namespace Jalvavel.Logic.Services.Stock
 
             // These fields are reset on every call, so results from an earlier call never leak
             // into this one, even when nothing below runs.
+            this.priceEnquiryManager = priceEnquiryManager;
             hasEmptyWeights = false;
             stockArticleDictionary = null;
             detailEmptyWeightList = new List<IPriceEnquiryDetailSave>();
@@ -134,7 +135,7 @@ namespace Jalvavel.Logic.Services.Stock
                 {
                     priceEnquiryManager.StockArticleToCreateKeyList =
                         stockManagementService.Value.CheckStockArticlesToCreatePOCO(
-                            stockArticleList);
+                            stockArticleList.Cast<IStockArticleToCreateDto>());
                 }
 
                 if (purchaseRequestDetailToUpdate.Any()) 

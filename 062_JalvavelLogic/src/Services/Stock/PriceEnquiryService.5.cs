@@ -220,7 +220,7 @@ namespace Jalvavel.Logic.Services.Stock
                     if (responseToPrepare.Id > 0)
                     {
                         // Check if id is valid
-                        CheckIdForCreateOrUpdate(responseToPrepare.Id, isCreateAllowed, isUpdateAllowed);
+                        CheckIdForCreateOrUpdate(responseToPrepare.Id, isCreateAllowed, isUpdateAllowed, null);
 
                         // Check if corresponding response exist
                         if (existingResponse == null)
@@ -296,7 +296,7 @@ namespace Jalvavel.Logic.Services.Stock
                     {
                         { existingPriceEnquiryDetail.StockArticleId, existingPriceEnquiryDetail.StockArticle }
                     };
-                    (double formatMinLength, double formatMinWidth, _) = CheckStockArticleDimensionsPlateOffcutCoherence(existingStockArticleDtoDic, null, existingPriceEnquiryDetail.StockArticleId, true, responseToPrepare.Length, responseToPrepare.Width, true);
+                    (double formatMinLength, double formatMinWidth, _) = CheckStockArticleDimensionsPlateOffcutCoherence(existingStockArticleDtoDic, null, existingPriceEnquiryDetail.StockArticleId, true, responseToPrepare.Length, responseToPrepare.Width, true, null, null, null);
 
                     // Apply the length checked against the format
                     responseToPrepare.Length = formatMinLength;

@@ -150,7 +150,7 @@ namespace Jalvavel.Logic.Services.Stock
                         if (pend.ProductionChange == PriceEnquiryDetailProductionChange.Ordered
                             || pend.ProductionChange == PriceEnquiryDetailProductionChange.Produced)
                         {
-                            var productionChangeMessageAndChoices = ServiceManager.Stock.GetProductionChangeMessageAndChoices(pend);
+                            var productionChangeMessageAndChoices = GetProductionChangeMessageAndChoices(pend);
                             priceEnquiryDetailToProcessProductionChange
                                 .Details.Add(new PriceEnquiryDetailToProcessProductionChangeDto()
                                 {

@@ -93,7 +93,7 @@ namespace Jalvavel.Logic.Services.Stock
             IPriceEnquiryDto priceEnquiry = GetPriceEnquiriesByIds(new HashSet<int>()
       {
         priceEnquiryId
-      }, PriceEnquiryExpandMode.Responses, PriceEnquiryDetailExpandMode.Full)?.FirstOrDefault();
+      }, PriceEnquiryExpandMode.Responses, PriceEnquiryDetailExpandMode.Full, PriceResponseExpandMode.None)?.FirstOrDefault();
             if (priceEnquiry == null)
             {
                 throw GetBusinessErrorLogicException(BusinessErrorMessageEnum.Unknown_PriceEnquiry, string.Format(ok.clk(27634), priceEnquiryId));

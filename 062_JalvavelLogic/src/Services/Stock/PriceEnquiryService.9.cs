@@ -202,8 +202,8 @@ namespace Jalvavel.Logic.Services.Stock
 											!nst.OriginId.Contains(detail.PurchaseRequestDetailId.ToString()) && //In case 2 Stock from the same nesting are merged on the same order
 											nst.StockType == StockType.Nesting &&
 											nst.CleId == detail.PurchaseRequestDetail.PurchaseRequestClientId &&
-											nst.ImpId == detail.PurchaseRequestDetail.PurchaseRequestNestingId &&
-											nst.MatId == detail.PurchaseRequestDetail.PurchaseRequestMaterialId &&
+											nst.NestingId == detail.PurchaseRequestDetail.PurchaseRequestNestingId &&
+											nst.MaterialId == detail.PurchaseRequestDetail.PurchaseRequestMaterialId &&
 											nst.OriginId.Contains(CommonTools.CommonStartChar.ToString()) &&
 											nst.Location == detail.PurchaseRequestDetail.PurchaseRequestLocation &&
 											nst.Rack == detail.PurchaseRequestDetail.PurchaseRequestRack &&
@@ -337,7 +337,8 @@ namespace Jalvavel.Logic.Services.Stock
 				orderDetails.AddRange(orderService.Value.SaveOrderDetails(
 					priceEnquiry.CompanyId,
 					newOrder.Id,
-					orderDetailsForUpdateSupplier));
+					orderDetailsForUpdateSupplier,
+					false));
 			}
 
 			// This pass finds booking stock whose whole quantity is covered by saved order lines
@@ -528,7 +529,7 @@ namespace Jalvavel.Logic.Services.Stock
 										var newItems = items.Select(nestItem =>
 										{
 											nestItem.Id = 0;
-											nestItem.NestBarId = createdBar.Id;
+											nestItem.BarId = createdBar.Id;
 											return nestItem;
 										}).ToList();
 										nestingService.Value.CreateNestingItems(newItems, new List<int> { bar.NestingId });
