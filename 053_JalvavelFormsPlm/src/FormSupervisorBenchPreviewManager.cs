@@ -55,12 +55,12 @@ namespace Jalvavel.Forms.Plm
             Form.vptSupervisor.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ActivateSelection = false;
             Form.vptSupervisor.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ActivateDraft = false;
             Form.vptSupervisor.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.Dimensioning = false;
-            Form.vptSupervisor.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.Style = GraphicStyle.ShadedWithWireframe;
+            Form.vptSupervisor.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.Style = GraphicStyle.ShadedWireframe;
             // Initialize must come before AddManager and CreateViewports, which work on the
             // initialized control.
             Form.vptSupervisor.Initialize();
-            Form.vptSupervisor.AddManager(ManagerType.Bench);
-            Form.vptSupervisor.CreateViewports(ViewportType.G3D, ManagerType.Bench, "", DataType.Bench, "", "");
+            Form.vptSupervisor.AddManager(ElnoRa.Graphics.ManagerType.SupervisorPreview);
+            Form.vptSupervisor.CreateViewports(ViewportType.Solid3D, ElnoRa.Graphics.ManagerType.SupervisorPreview, "", DataType.Bench, "", "");
         }
 
         private void SetGraphics(GraphicsObject graphics)
@@ -120,8 +120,8 @@ namespace Jalvavel.Forms.Plm
             InitializeViewport();
             LoadRenderingConfiguration();
             // The G3D viewport must be active and selected before graphics are assigned.
-            Form.vptSupervisor.Activate(ManagerType.Bench, true);
-            Form.vptSupervisor.SelectViewport(Form.vptSupervisor.GetViewport(ViewportType.G3D));
+            Form.vptSupervisor.Activate(ElnoRa.Graphics.ManagerType.SupervisorPreview, true);
+            Form.vptSupervisor.SelectViewport(Form.vptSupervisor.GetViewport(ViewportType.Solid3D));
             Form.Text = bench.WSB_LIB.ToString();
             Cam3D cam3D = bench.GetManager(benchDatas?.ToList()).Cam3D;
             if (cam3D != null)
@@ -131,7 +131,7 @@ namespace Jalvavel.Forms.Plm
                 // deactivated and empty.
                 if (graphics != null && graphics is BenchObject)
                 {
-                    Form.vptSupervisor.Activate(ManagerType.Bench, true);
+                    Form.vptSupervisor.Activate(ElnoRa.Graphics.ManagerType.SupervisorPreview, true);
                     SetGraphics(graphics);
                 }
                 else

@@ -9,7 +9,6 @@ using NormeLin.Plm.WsParam_Profile;
 using NormeLin.Plm.WsParamView;
 using NormeLin.Plm.WorkstationView;
 using Jalvavel.Forms.Data;
-using Jalvavel.Forms.Plm.Analysis;
 using Jalvavel.Forms.Properties;
 using Jalvavel.Processes;
 using Jalvavel.Processes.Plm;
@@ -41,7 +40,7 @@ namespace Jalvavel.Forms.Plm
             // declines.
             if (Form.tsBtnCancel.Enabled) return;
 
-            var item = fyn.FindByNam(Resources.WSPRM_SIMULATION);
+            var item = m_wsParamViewTable.FindByNam(Resources.WSPRM_SIMULATION);
 
             if (item == null)
                 return;
@@ -83,23 +82,12 @@ namespace Jalvavel.Forms.Plm
 
         #region wsParam actions
 
-        private void btnGetPlateFiles_Click(object sender, System.EventArgs e)
-        {
-
-            Form.btnGetPlateFiles.Visible = false;
-
-            Form.btnGetRobotFiles.Visible = false;
-
-            Form.btnImportPalettizingConfig.Visible = false;
-
-        }
-
         void bntProfileAddLine_Click(object sender, EventArgs e)
         {
-            var newRow = new WsParam_Profile_Row(fza.GetTable());
-            newRow.WS_ID = fxy.WS_ID;
+            var newRow = new WsParam_Profile_Row(m_wsParamProfileTable.GetTable());
+            newRow.WS_ID = m_currentWorkstation.WS_ID;
             newRow.WSPR_CAT = Resources.CHISEL_POSITION_TABLE;
-            fza.NewRow(newRow);
+            m_wsParamProfileTable.NewRow(newRow);
             return;
         }
 
@@ -117,14 +105,14 @@ namespace Jalvavel.Forms.Plm
                 // Skips a category that already has at least one row, so repeated clicks never add
                 // duplicates. The category text is placed inside quotes in the filter expression
                 // unescaped.
-                if (fza.SelectDataRows($"WSPR_CAT = '{toImport[i].ToString()}'").Length>0)
+                if (m_wsParamProfileTable.SelectDataRows($"WSPR_CAT = '{toImport[i].ToString()}'").Length>0)
                     continue;
 
-                var newRow = new WsParam_Profile_Row(fza.GetTable());
+                var newRow = new WsParam_Profile_Row(m_wsParamProfileTable.GetTable());
 
-                newRow.WS_ID = fxy.WS_ID;
+                newRow.WS_ID = m_currentWorkstation.WS_ID;
                 newRow.WSPR_CAT = toImport[i].ToString();
-                fza.NewRow(newRow);
+                m_wsParamProfileTable.NewRow(newRow);
 
             }
             Form.dgvParamProfile.Refresh();
@@ -217,13 +205,13 @@ namespace Jalvavel.Forms.Plm
         {
             // A missing workstation id becomes 0 through ToInt32(0), so rows would be imported
             // under id 0.
-            var imp = new TradWSAlrImporter(filePaths) { WsId = fxy.WsRow.WS_ID.ToInt32(0) };
+            var imp = new TradWSAlrImporter(filePaths) { WsId = m_currentWorkstation.WsRow.WS_ID.ToInt32(0) };
             imp.Load();
 
             // The binding source is re-read from the data store after the load so the grid shows
             // the imported rows.
-            fym = Trad_Ws_Alr_Factory.GetByWS_ID(fxy.WsRow.WS_ID.ToInt32(0));
-            Form.bsWsAlrTable.DataSource = fym;
+            m_tradWsAlrTable = Trad_Ws_Alr_Factory.GetByWS_ID(m_currentWorkstation.WsRow.WS_ID.ToInt32(0));
+            Form.bsWsAlrTable.DataSource = m_tradWsAlrTable;
         }
 
         void ImportRensarenAlr(string path, List<string> cultures)
@@ -234,15 +222,15 @@ namespace Jalvavel.Forms.Plm
 
                 args.RensarenIpAddress = path;
                 args.CulturesToImport = cultures;
-                args.WsId = fxy.WsRow.WS_ID.ToInt32(0);
+                args.WsId = m_currentWorkstation.WsRow.WS_ID.ToInt32(0);
 
                 form.RunWorkerAsync(args);
             }
 
             // Reloaded after the process form is disposed, so the grid reflects whatever the
             // import wrote.
-            fym = Trad_Ws_Alr_Factory.GetByWS_ID(fxy.WsRow.WS_ID.ToInt32(0));
-            Form.bsWsAlrTable.DataSource = fym;
+            m_tradWsAlrTable = Trad_Ws_Alr_Factory.GetByWS_ID(m_currentWorkstation.WsRow.WS_ID.ToInt32(0));
+            Form.bsWsAlrTable.DataSource = m_tradWsAlrTable;
         }
 
         void ControlTradWsAlrGrid()
@@ -299,20 +287,20 @@ namespace Jalvavel.Forms.Plm
             Form.btnRefresh.Enabled = false;
             Form.btnDumpMemory.Enabled = false;
             // Only brand 0 goes on; a missing brand becomes -1 and stops here.
-            if (fxy.WsRow.WS_BRAND.ToInt32(-1) != 0)
+            if (m_currentWorkstation.WsRow.WS_BRAND.ToInt32(-1) != 0)
                 return;
 
             // An address of eight characters or fewer is treated as not set.
-            if (fxy.WsRow.WS_IP_ADDRESS.ToString().Length <= 8)
+            if (m_currentWorkstation.WsRow.WS_IP_ADDRESS.ToString().Length <= 8)
                 return;
 
             // A new token source is created on each call; the task started here is bound to its
             // token so it can be cancelled.
-            fzu = new CancellationTokenSource();
-            fzv = fzu.Token;
-            fzt = new Task(gho, fzv);
+            m_rightTransferCancelSource = new CancellationTokenSource();
+            m_rightTransferCancelToken = m_rightTransferCancelSource.Token;
+            m_rightTransferTask = new Task(gho, m_rightTransferCancelToken);
 
-            fzt.Start();
+            m_rightTransferTask.Start();
 
         }
 

@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using NormeLin.Plm;
+using WsParamView = NormeLin.Plm.WsParamView;
 using Jalvavel.Forms.Data;
 using ValvoNia.Base;
 using ValvoNia.UI;
@@ -351,7 +352,7 @@ namespace Jalvavel.Forms.Plm
                 // every linked row, since Contains of an empty string is always true. Des, Nam and
                 // Cmt must not be null here, or ToUpper throws. Des is compared in its translated
                 // form, the way the user sees it.
-                if (wsParamViewRow.LinkedNode != null && (Traduction.TradWord(wsParamViewRow.Des).ToUpper().Contains(searchedText) || wsParamViewRow.Nam.ToUpper().Contains(searchedText) || wsParamViewRow.Cmt.ToUpper().Contains(searchedText)))
+                if (wsParamViewRow.LinkedNode != null && (ValvoNia.Base.Traduction.TradWord(wsParamViewRow.Des).ToUpper().Contains(searchedText) || wsParamViewRow.Nam.ToUpper().Contains(searchedText) || wsParamViewRow.Cmt.ToUpper().Contains(searchedText)))
                 {
                     // LinkedNode is expected to be an SpPropertyNode of this row type, because
                     // node.FullPath is read on the next line without a null check.

@@ -6,14 +6,13 @@ using NormeLin.Base.Tooling;
 using NormeLin.Plm;
 using NormeLin.Plm.Ws;
 using Jalvavel.Forms.Data;
-using Jalvavel.Forms.Plm.Analysis;
-using Jalvavel.Forms.Plm.Xls;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using Core = ValvoNia;
 
 namespace Jalvavel.Forms.Plm
 {
@@ -26,7 +25,7 @@ namespace Jalvavel.Forms.Plm
             // mode. Each typed mode limits the lookup to one workstation kind. Undefined lists
             // every workstation of the company. A mode with no case leaves the previous query in
             // place.
-            switch (workstationMode)
+            switch (m_formMode)
             {
                 case FormWorkstationMode.Stock:
                     Form.ecCle1.Requete = Ws_Factory.RequeteWsTypeForCompany(Convert.ToInt32(Form.ecCle0.ValeurCleInt), WorkstationType.WsType.SpecialLoadingPlatform);
@@ -50,11 +49,11 @@ namespace Jalvavel.Forms.Plm
             // An empty or non-numeric company key becomes -1 and is still passed to the existence
             // check. Cancelling keeps focus on the key until an existing workstation is entered.
             // The check fills sError with the text that is then translated and shown.
-            e.Cancel = !Ws_Factory.ExisteWorkstationForCompany(Form.ecCle0.ValeurCleInt.ToInt32(-1), Form.ecCle1.Text.Trim(), ref sError);
+            e.Cancel = !Ws_Factory.ExisteWorkstationForCompany(Form.ecCle0.ValeurCleInt.ToInt32(-1), Form.ecCle1.Text.Trim(), out sError);
 
             if (e.Cancel)
             {
-                Controls.MessageBox.Show(ValvoNia.Base.Traduction.TradWord(sError), "", Core.Base.Enums.SP_Message_Image.Critical, MessageBoxButtons.OK);
+                Controls.MessageBox.Show(ValvoNia.Base.Traduction.TradWord(sError), "", Core.Base.Enums.SP_Message_Image.Error, MessageBoxButtons.OK);
             }
         }
 
@@ -72,11 +71,11 @@ namespace Jalvavel.Forms.Plm
             {
                 // Rensaren and XBlade CNC machines are read over the network, so they need an IP
                 // address. Other machines import alarm translations from files the user selects.
-                if (workstation.IsRensarenOrXBladeCnc)
+                if (m_currentWorkstation.IsRensarenOrXBladeCnc)
                 {
                     if (string.IsNullOrEmpty(Form.ipAddressInput.Value))
                     {
-                        Controls.MessageBox.Show(Core.Base.Traduction.TradWord("Workstation's ip adress is empty."), Core.Base.Traduction.TradWord("Error"), Core.Base.Enums.SP_Message_Image.Critical, MessageBoxButtons.OK);
+                        Controls.MessageBox.Show(Core.Base.Traduction.TradWord("Workstation's ip adress is empty."), Core.Base.Traduction.TradWord("Error"), Core.Base.Enums.SP_Message_Image.Error, MessageBoxButtons.OK);
                     }
                     else
                     {
@@ -136,7 +135,7 @@ namespace Jalvavel.Forms.Plm
             {
                 // The plate button also needs edit mode and the TTSTimer licence. The robot button
                 // needs neither.
-                Form.btnGetPlateFiles.Enabled = m_Function.bModification && Licensing.Manager.HaveAutorisation(Features.TTSTimer) && bIsRobot;
+                Form.btnGetPlateFiles.Enabled = m_getAllFunction.bModification && VelviLor.Manager.HaveAutorisation(Features.TTSTimer) && bIsRobot;
             }
         }
 
@@ -156,7 +155,7 @@ namespace Jalvavel.Forms.Plm
 
                     if (tooling != null)
                     {
-                        if (workstation.AddTooling(tooling))
+                        if (m_currentWorkstation.AddTooling(tooling))
                         {
                             Form.lvTooling.Items.Remove(selectedItem);
                             Form.lvWorkstationTooling.Items.Add(selectedItem);
@@ -183,7 +182,7 @@ namespace Jalvavel.Forms.Plm
 
                     if (oRow != null)
                     {
-                        NormeLin.Plm.WorkstationView.ToolingLink oLink = workstation.ToolingLinkCollection[oRow];
+                        NormeLin.Plm.WorkstationView.ToolingLink oLink = m_currentWorkstation.ToolingLinkCollection[oRow];
 
                         if (oLink != null)
                         {
@@ -217,12 +216,12 @@ namespace Jalvavel.Forms.Plm
             // Rebuilds both lists from the full tooling table. A linked tooling goes to the
             // workstation list and every other one goes to the available list. With no view table
             // both lists keep their current items.
-            if (m_WorkstationViewTable != null)
+            if (m_workstationTable != null)
             {
                 Form.lvWorkstationTooling.Items.Clear();
                 Form.lvTooling.Items.Clear();
 
-                foreach (Tooling_Row tooling in m_WorkstationViewTable.ToolingTable)
+                foreach (Tooling_Row tooling in m_workstationTable.ToolingTable)
                 {
                     System.Windows.Forms.ListViewItem listViewItem = new System.Windows.Forms.ListViewItem(tooling.TOL_NAM.ToString());
 
@@ -231,7 +230,7 @@ namespace Jalvavel.Forms.Plm
                     listViewItem.Name = tooling.TOL_NAM.ToString();
                     listViewItem.Tag = tooling;
 
-                    NormeLin.Plm.WorkstationView.ToolingLink oLink = workstation.ToolingLinkCollection[tooling];
+                    NormeLin.Plm.WorkstationView.ToolingLink oLink = m_currentWorkstation.ToolingLinkCollection[tooling];
 
                     if (oLink != null)
                     {
@@ -340,7 +339,7 @@ namespace Jalvavel.Forms.Plm
 
                 if (oRow != null)
                 {
-                    NormeLin.Plm.WorkstationView.ToolingLink oLink = workstation.ToolingLinkCollection[oRow];
+                    NormeLin.Plm.WorkstationView.ToolingLink oLink = m_currentWorkstation.ToolingLinkCollection[oRow];
 
                     if (oLink != null)
                     {
@@ -355,7 +354,7 @@ namespace Jalvavel.Forms.Plm
                                 return;
                             }
 
-                            SelectTemplateFormManager frmSelectTemplateF = new SelectTemplateFormManager(orderID, Convert.ToInt32(workstation.WS_ID), oLink.ToolingRow);
+                            SelectTemplateFormManager frmSelectTemplateF = new SelectTemplateFormManager(orderID, Convert.ToInt32(m_currentWorkstation.WS_ID), oLink.ToolingRow);
 
                             frmSelectTemplateF.Load();
 
@@ -435,7 +434,7 @@ namespace Jalvavel.Forms.Plm
 
                 oRow = (Tooling_Row)selectedItem.Tag;
 
-                workstation.RemoveTooling(oRow);
+                m_currentWorkstation.RemoveTooling(oRow);
             }
         }
 

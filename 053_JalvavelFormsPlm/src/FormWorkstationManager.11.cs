@@ -1,27 +1,16 @@
 #region Imports
 
-using DevComponents.DotNetBar.Command;
 using ElnoRa.Data;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
-using ValvoNia.Base.Objects;
-using ValvoNia.Model.Const;
-using ValvoNia.Model.Enums;
-using NormeLin.Base.Endpoint;
 using NormeLin.Base.Link;
-using NormeLin.Base.Machine;
 using NormeLin.Plm.WorkstationView;
 using NormeLin.Plm.WsLink;
 using NormeLin.Plm.WsTool;
 using Jalvavel.Forms.Base;
 using Jalvavel.Forms.Data;
-using Jalvavel.Forms.Plm.Security;
-using VelviLor.Base.Contracts;
-using VelviLor.Base.Enums;
 using ZalneBex;
-using TeldaRia.PLM.SigfoxService;
-using TeldaRia.PLM.SigfoxService.DataContract;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -74,7 +63,7 @@ namespace Jalvavel.Forms.Plm
             System.Collections.Generic.Dictionary<int, System.Collections.Generic.List<int>> ldic =
                 new System.Collections.Generic.Dictionary<int, System.Collections.Generic.List<int>>();
             // GetChanges returns null when nothing changed, so no update is queued in that case.
-            DataTable LdtChanges = this.fxw.WsToolTable.GetDataTable().GetChanges();
+            DataTable LdtChanges = this.m_workstationTable.WsToolTable.GetDataTable().GetChanges();
             if (LdtChanges != null)
             {
                 foreach (DataRow LdrowWS in LdtChanges.Rows)
@@ -162,7 +151,7 @@ namespace Jalvavel.Forms.Plm
             else
                 requete_temp = string.Format(Forms.Plm.Properties.Resources.in_li, requete_temp);
 
-            Form.dbstbExport.Requete = NormeLin.Base.Link.Link_Factory.RequestLinkForCompany(fyu, ValvoNia.Base.Enums.LinkType.Workstation_To_Machine, requete_temp, true);
+            Form.dbstbExport.Requete = NormeLin.Base.Link.Link_Factory.RequestLinkForCompany(m_companyId, ValvoNia.Base.Enums.LinkType.Workstation_To_Machine, requete_temp, true);
         }
         private void FormWorkstationManager_CommandType(object sender, EventArgs e)
         {
@@ -170,7 +159,7 @@ namespace Jalvavel.Forms.Plm
 
             Form.dbstbTypeSuivi.Requete =
                 NormeLin.Plm.Feedback.Feedback_Type.Feedback_Type_Factory.sRequeteIdNamFeedbackTypeForCompany(
-                    fyu);
+                    m_companyId);
         }
 
         #endregion

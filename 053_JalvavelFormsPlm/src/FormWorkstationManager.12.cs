@@ -4,11 +4,10 @@ using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Controls;
 using ElnoRa;
 using ValvoNia.Base;
+using ValvoNia.Base.Extensions;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.TradCombos;
-using NormeLin.Plm.Plm_Workstation;
 using Jalvavel.Forms.Data;
-using Jalvavel.Logic.WorkstationManager;
 
 namespace Jalvavel.Forms.Plm
 {
@@ -35,25 +34,25 @@ namespace Jalvavel.Forms.Plm
 
             //Col Etat
             {
-                // fze is a form field rather than a local, so after this method runs it refers to
+                // m_dynamicInsertColumn is a form field rather than a local, so after this method runs it refers to
                 // the state column of the hole grid; other members can reach that column through
                 // it.
-                fze = new DataGridViewCheckBoxXColumn();
+                m_dynamicInsertColumn = new DataGridViewCheckBoxXColumn();
                 // With ThreeState off, the cell holds only checked or unchecked, and each state
                 // maps to one of the two images set below.
-                fze.ThreeState = false;
-                fze.Checked = false;
-                fze.CheckBoxImageUnChecked = ElnoRa.Data.Alridex.Properties.Resources.Normal.ToBitmap();
-                fze.CheckBoxPosition = eCheckBoxPosition.Bottom;
-                fze.CheckBoxImageChecked = ElnoRa.Data.Alridex.Properties.Resources.GrayNormal.ToBitmap();
-                fze.DataPropertyName = @"Etat";
+                m_dynamicInsertColumn.ThreeState = false;
+                m_dynamicInsertColumn.Checked = false;
+                m_dynamicInsertColumn.CheckBoxImageUnChecked = ElnoRa.Data.Alridex.Properties.Resources.Normal.ToBitmap();
+                m_dynamicInsertColumn.CheckBoxPosition = eCheckBoxPosition.Bottom;
+                m_dynamicInsertColumn.CheckBoxImageChecked = ElnoRa.Data.Alridex.Properties.Resources.GrayNormal.ToBitmap();
+                m_dynamicInsertColumn.DataPropertyName = @"Etat";
                 // The state column is display only; its value comes from the bound Etat property
                 // and is not edited in the grid.
-                fze.ReadOnly = true;
-                fze.Width = 40;
-                fze.MinimumWidth = 40;
+                m_dynamicInsertColumn.ReadOnly = true;
+                m_dynamicInsertColumn.Width = 40;
+                m_dynamicInsertColumn.MinimumWidth = 40;
 
-                this.Form.dgvWsHoleParamset.Columns.Add(fze);
+                this.Form.dgvWsHoleParamset.Columns.Add(m_dynamicInsertColumn);
             }
 
             //Col Id_Hole_Typ
@@ -69,8 +68,8 @@ namespace Jalvavel.Forms.Plm
                 var sp_C_Id_Tool = ElnoRa.Data.SP_DataGridViewColumn.AddDbSearchTextBoxColumn(@"C_Id_Tool", @"Tool", @"Workstation", false);
                 sp_C_Id_Tool.HeaderText = ElnoRa.SP_Traduction.GetDescriptionForTableColonne(@"Workstation", @"Tool").TradWord();
                 // The tool search column of the hole grid and the ToleranceConstructor column of
-                // the cut grid share the same fyi table source.
-                sp_C_Id_Tool.SPTable = fyi;
+                // the cut grid share the same m_materialTable table source.
+                sp_C_Id_Tool.SPTable = m_materialTable;
                 this.Form.dgvWsHoleParamset.Columns.Add(sp_C_Id_Tool);
             }
 
@@ -275,24 +274,24 @@ namespace Jalvavel.Forms.Plm
 
             //Col - Etat
             {
-                // fzr and fzs are kept as form fields because each column has an Enter handler
+                // m_lidMachineColumn and m_lidMachineColumn2 are kept as form fields because each column has an Enter handler
                 // attached; a rebuild makes new columns and attaches the handlers to them.
-                this.fzr = ElnoRa.Data.SP_DataGridViewColumn.AddDbSearchTextBoxColumn(@"Etat", @"Cut_Tat", @"Workstation", true, 170);
-                this.fzr.HeaderText = ElnoRa.SP_Traduction.GetDescriptionForTableColonne(@"Workstation", @"Cut_Tat").TradWord();
-                this.fzr.SPTable = fyl;
+                this.m_lidMachineColumn = ElnoRa.Data.SP_DataGridViewColumn.AddDbSearchTextBoxColumn(@"Etat", @"Cut_Tat", @"Workstation", true, 170);
+                this.m_lidMachineColumn.HeaderText = ElnoRa.SP_Traduction.GetDescriptionForTableColonne(@"Workstation", @"Cut_Tat").TradWord();
+                this.m_lidMachineColumn.SPTable = m_materialTypTable;
                 // Each rebuild creates a new column object, so this handler goes onto a fresh
                 // column every time and the new column receives it once.
-                this.fzr.Enter += FullyTextBox_Enter;
-                this.Form.dgvWsCutParamset.Columns.Add(fzr);
+                this.m_lidMachineColumn.Enter += FullyTextBox_Enter;
+                this.Form.dgvWsCutParamset.Columns.Add(m_lidMachineColumn);
             }
 
             //Col Id_ToleranceConstructor
             {
-                this.fzs = ElnoRa.Data.SP_DataGridViewColumn.AddDbSearchTextBoxColumn(@"Id_ToleranceConstructor", @"ToleranceConstructor", @"Workstation", true, 170);
-                this.fzs.HeaderText = ElnoRa.SP_Traduction.GetDescriptionForTableColonne(@"Workstation", @"ToleranceConstructor").TradWord();
-                this.fzs.SPTable = fyi;
-                this.fzs.Enter += FullyTextBox1_Enter;
-                this.Form.dgvWsCutParamset.Columns.Add(fzs);
+                this.m_lidMachineColumn2 = ElnoRa.Data.SP_DataGridViewColumn.AddDbSearchTextBoxColumn(@"Id_ToleranceConstructor", @"ToleranceConstructor", @"Workstation", true, 170);
+                this.m_lidMachineColumn2.HeaderText = ElnoRa.SP_Traduction.GetDescriptionForTableColonne(@"Workstation", @"ToleranceConstructor").TradWord();
+                this.m_lidMachineColumn2.SPTable = m_materialTable;
+                this.m_lidMachineColumn2.Enter += FullyTextBox1_Enter;
+                this.Form.dgvWsCutParamset.Columns.Add(m_lidMachineColumn2);
             }
 
             //Col Cut_Width

@@ -5,7 +5,6 @@ using ElnoRa;
 using ElnoRa.Data;
 using NormeLin.Base.Treatment;
 using NormeLin.Base.Painting;
-using NormeLin.ModelPlm;
 using NormeLin.Plm.WsBench;
 using NormeLin.Plm.WorkstationView;
 using Jalvavel.Forms.Data;
@@ -82,7 +81,7 @@ namespace Jalvavel.Forms.Plm
                 dbCol = ElnoRa.Data.SP_DataGridViewColumn.AddDbSearchTextBoxColumn(WsTreatment_Rows.TREA_COD, WsTreatment_Rows.TREA_LIB, WsTreatment_Rows.TREA_COD, false);
                 // The search column looks up treatment codes in this table and shows the matching
                 // label.
-                dbCol.SPTable = (NormeLin.SOLVEVAN_Table)fyj;
+                dbCol.SPTable = (NormeLin.SOLVEVAN_Table)m_treatmentTable;
                 dbCol.HeaderText = Traduction.TradWord(SP_Traduction.GetDescriptionForTableColonne(WsTreatment_Rows.TREA_COD, WsTreatment_Rows.TREA_LIB, 0));
                 Form.dgvWsTreatmentParamset.Columns.Add(dbCol);
 
@@ -112,7 +111,7 @@ namespace Jalvavel.Forms.Plm
                 dbCol = ElnoRa.Data.SP_DataGridViewColumn.AddDbSearchTextBoxColumn(WsPainting_Rows.PAI_COD, WsPainting_Rows.PAI_LIB, WsPainting_Rows.PAI_COD, false);
                 // The search column looks up painting codes in this table and shows the matching
                 // label.
-                dbCol.SPTable = (NormeLin.SOLVEVAN_Table)fyk;
+                dbCol.SPTable = (NormeLin.SOLVEVAN_Table)m_paintingTable;
                 dbCol.HeaderText = Traduction.TradWord(SP_Traduction.GetDescriptionForTableColonne(WsPainting_Rows.PAI_COD, WsPainting_Rows.PAI_LIB, 0));
                 Form.dgvWsPaintingParamset.Columns.Add(dbCol);
 
@@ -250,8 +249,8 @@ namespace Jalvavel.Forms.Plm
                                     if(!wsBenchDeleted)
                                     {
                                         /// the first time, remove existed information
-                                        if(fyg.Count > 0)
-                                            fyg.Delete(false);
+                                        if(m_wsBenchTable.Count > 0)
+                                            m_wsBenchTable.Delete(false);
 
                                         /// if delete done, don't remove again
                                         wsBenchDeleted = true;
@@ -259,7 +258,7 @@ namespace Jalvavel.Forms.Plm
 
                                     // The row is built against the bench table so that its columns
                                     // match the grid built in InitFormDataGridViewWsBench.
-                                    WsBench_Row row = new WsBench_Row(fyg.GetTable());
+                                    WsBench_Row row = new WsBench_Row(m_wsBenchTable.GetTable());
                                     row.WSB_COD      = numCat;
                                     row.WSB_LIB      = libCat;
                                     row.WSB_LEN      = length;
@@ -275,7 +274,7 @@ namespace Jalvavel.Forms.Plm
                                     row.WSB_TYP = (int)WsBenchType.LaserCutting;
 
                                     /// New Row
-                                    fyg.NewRow(row);
+                                    m_wsBenchTable.NewRow(row);
                                 }
                                 catch { }
                             }

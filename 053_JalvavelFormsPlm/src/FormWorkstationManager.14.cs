@@ -18,7 +18,6 @@ using Jalvavel.Hmi;
 using Jalvavel.Hmi.Gateway.Api.Model;
 using Jalvavel.Hmi.Gateway.Model;
 using Jalvavel.Hmi.Processes;
-using Jalvavel.Processes.Plm.Fnc;
 using MessageBox = ElnoRa.MessageBox;
 
 namespace Jalvavel.Forms.Plm
@@ -38,12 +37,12 @@ namespace Jalvavel.Forms.Plm
 
             // Existing benches are cleared first so a repeated import does not stack duplicates;
             // the delete is skipped when the table is already empty.
-            if (spTableBen.Count > 0)
-                spTableBen.Delete(false);
+            if (m_wsBenchTable.Count > 0)
+                m_wsBenchTable.Delete(false);
 
             foreach (KeyValuePair<string, HandlingElementConfiguration> current in plantConfig.LocalHandlingElements)
             {
-                WsBench_Row rowBench = new WsBench_Row(spTableBen.GetTable());
+                WsBench_Row rowBench = new WsBench_Row(m_wsBenchTable.GetTable());
                 // The position limits go to two columns: the minimum to WSB_PMIN and the maximum
                 // to WSB_WID.
                 rowBench.WSB_PMIN = current.Value.PositionLimits.Min;
@@ -68,7 +67,7 @@ namespace Jalvavel.Forms.Plm
                     rowBench.WSB_POS_ROLLS = string.Join(@";", current.Value.Arms);
                 // Every imported bench gets type 3, whatever its previous type was.
                 rowBench.WSB_TYP = 3;
-                spTableBen.NewRow(rowBench);
+                m_wsBenchTable.NewRow(rowBench);
             }
         }
         /// <summary>
@@ -82,8 +81,8 @@ namespace Jalvavel.Forms.Plm
                 return;
             FncToolFile fncToolFile = new FncToolFile(Form.ofdFncFile.FileName);
             fncToolFile.Parse();
-            WorkstationType workstationType = wsCollection[spRow.WS_TYP.ToInt32(0)];
-            WsParamView_Row rowCuttingTechnoValue = spTablerParamView.FindByNam(@"_INTERNAL_WsParamEN_CuttingTechnology");
+            WorkstationType workstationType = wsCollection[m_currentWorkstation.WS_TYP.ToInt32(0)];
+            WsParamView_Row rowCuttingTechnoValue = m_wsParamViewTable.FindByNam(@"_INTERNAL_WsParamEN_CuttingTechnology");
             WksCuttingTechno wsCuttingTechno = (rowCuttingTechnoValue != null) ? (WksCuttingTechno)rowCuttingTechnoValue.Val.ToInt32(0) : WksCuttingTechno.Undefined;
 
             List<FncToolFileRow> allRows = new List<FncToolFileRow>();
@@ -136,12 +135,12 @@ namespace Jalvavel.Forms.Plm
                         // then reused for the rest of the file.
                         if (materialCodes == null)
                         {
-                            if (spTableMatType != null && spTableMatType.Count > 0)
+                            if (m_materialTypTable != null && m_materialTypTable.Count > 0)
                             {
                                 // The codes come from the distinct material code types in the
                                 // material type table. When that table is empty or has no usable
                                 // type, the default material code list is used instead.
-                                var matTypes = spTableMatType.Where(matTyp => !matTyp.MAT_TYP_COD_TYP.IsNullOrDbNull()).Select(matTyp => matTyp.MAT_TYP_COD_TYP.ToEnumType<MaterialCodeType>(MaterialCodeType.Nothing)).Distinct().ToList();
+                                var matTypes = m_materialTypTable.Where(matTyp => !matTyp.MAT_TYP_COD_TYP.IsNullOrDbNull()).Select(matTyp => matTyp.MAT_TYP_COD_TYP.ToEnumType<MaterialCodeType>(MaterialCodeType.Nothing)).Distinct().ToList();
                                 if (matTypes.Any())
                                 {
                                     materialCodes = new List<FncMaterialCode>();
@@ -172,7 +171,7 @@ namespace Jalvavel.Forms.Plm
                 // This pass decides what happens to the oxy rows when the station cannot cut. If
                 // it can cut, the first oxy row found sets hasDeviceRows and the loop stops. If it
                 // cannot, all oxy rows are removed.
-                var allWSCanHandle = IsCuttingWorkstation(spRow.GetWorkstationType());
+                var allWSCanHandle = IsCuttingWorkstation(m_currentWorkstation.GetWorkstationType());
                 List<FncToolFileRow> forDevices = new List<FncToolFileRow>();
                 foreach (var row in allRows)
                 {
@@ -210,7 +209,7 @@ namespace Jalvavel.Forms.Plm
         /// </summary>
         private void SetParam(string name, object value)
         {
-            var row = spTablerParamView.FindByNam(name);
+            var row = m_wsParamViewTable.FindByNam(name);
             if (row != null)
                 row.Val = value;
         }
@@ -222,7 +221,7 @@ namespace Jalvavel.Forms.Plm
         /// </summary>
         private void ImportParam()
         {
-            bool allowWsCutParams = IsCuttingWorkstation(spRow.GetWorkstationType());
+            bool allowWsCutParams = IsCuttingWorkstation(m_currentWorkstation.GetWorkstationType());
 
             var ipRmt = new GetMachineConfigProcessParams
             {
@@ -323,24 +322,24 @@ namespace Jalvavel.Forms.Plm
                     // value. An empty or null answer leaves the existing rows untouched.
                     if (data != null && data.Count > 0)
                     {
-                        spTableParam = WsParamParamset_Factory.GetEmptyTable();
+                        m_wsParamParamsetTable = WsParamParamset_Factory.GetEmptyTable();
                         // The station's previous rows are deleted before the new ones are built
                         // and saved. If the save fails, the old rows are already gone.
-                        WsParamParamset_Factory.DeleteByWsId(spRow.WsRow.WS_ID.ToInt32(0));
+                        WsParamParamset_Factory.DeleteByWsId(m_currentWorkstation.WsRow.WS_ID.ToInt32(0));
                         foreach (KeyValuePair<string, MachineParameter> item in data)
                         {
-                            WsParamParamset_Row row = new WsParamParamset_Row(spTableParam.GetTable())
+                            WsParamParamset_Row row = new WsParamParamset_Row(m_wsParamParamsetTable.GetTable())
                             {
-                                WS_ID = spRow.WsRow.WS_ID,
+                                WS_ID = m_currentWorkstation.WsRow.WS_ID,
                                 WSPP_KEY = item.Key,
                                 WSPP_CAT = item.Value.Category,
                                 WSPP_VAL = item.Value.Value,
                                 WSPP_V_MIN = item.Value.MinimumValue,
                                 WSPP_V_MAX = item.Value.MaximumValue
                             };
-                            spTableParam.NewRow(row);
+                            m_wsParamParamsetTable.NewRow(row);
                         }
-                        spTableParam.FactorySave();
+                        m_wsParamParamsetTable.FactorySave();
                     }
                 }
             }

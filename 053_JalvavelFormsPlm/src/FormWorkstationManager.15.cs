@@ -8,18 +8,14 @@ using NormeLin.Plm.WsHoleParamset;
 using System.Collections.Generic;
 using NormeLin.Base.Material_Typ;
 using System.Linq;
-using NormeLin.Base.MaterialFormat;
 using Jalvavel.Fnc.Tools;
 using Jalvavel.Fnc.Enums;
 using NormeLin.Base.Material;
 using NormeLin.Plm.WsWeldingTime;
-using ElnoRa.Grid;
 using ValvoNia.Base;
 using ValvoNia.Base.Extensions;
-using NormeLin.Plm.WsZone;
 using ElnoRa;
 using static ValvoNia.Base.Traduction;
-using ElnoRa.CustomXamGrid_Manager;
 
 namespace Jalvavel.Forms.Plm
 {
@@ -32,7 +28,7 @@ namespace Jalvavel.Forms.Plm
             {
                 // The result is read as bit flags: bit 1 means the file holds cut rows and bit 2
                 // means it holds hole rows. A file can set both bits.
-                int typeFile = CheckIsSingleTypeFile(fxy, fyb, rows);
+                int typeFile = CheckIsSingleTypeFile(m_currentWorkstation, m_wsHoleParamsetTable, rows);
                 #region Update hole technology
                 if ((typeFile & 2) == 2)
                     Form.tsGeneral.SelectedTab = Form.tiWsHoleParamset;
@@ -43,7 +39,7 @@ namespace Jalvavel.Forms.Plm
                 {
                     // Existing cut settings are removed before the import, so the file replaces
                     // them rather than merging with them.
-                    fxz.Delete(false);
+                    m_wsCutParamsetTable.Delete(false);
                     foreach (var item in rows)
                     {
                         // Only oxy rows feed the cut table. Plasma rows also pass this check,
@@ -63,7 +59,7 @@ namespace Jalvavel.Forms.Plm
                     // Existing cut settings are replaced only on OK; Cancel leaves them untouched.
                     if (ElnoRa.MessageBox.Show(string.Format(TradWord("075_00022"), string.Format("078_00038", rows.Count, totalDeleted)) + Environment.NewLine + TradWord("000_00180") + Environment.NewLine + TradWord("078_00039"), TradWord("000_00108"), ValvoNia.Base.Enums.SP_Message_Image.Warning, MessageBoxButtons.OKCancel) == DialogResult.OK)
                     {
-                        fxz.Delete(false);
+                        m_wsCutParamsetTable.Delete(false);
                         foreach (var item in rows)
                         {
                             if (item is FncToolFileRowOxy)
@@ -82,7 +78,7 @@ namespace Jalvavel.Forms.Plm
         /// </summary>
         private void ImportRowTechCut(FncToolFileRowOxy row)
         {
-            WsCutParamsetRow cutRow = new WsCutParamsetRow(fxz.GetTable());
+            WsCutParamsetRow cutRow = new WsCutParamsetRow(m_wsCutParamsetTable.GetTable());
             #region Standard
             cutRow.WSC_TYP = row.Type;
             cutRow.WSC_VIT = row.Vit;
@@ -104,7 +100,7 @@ namespace Jalvavel.Forms.Plm
                 cutRow.WSC_AMP = oxyRow.Amp;
                 if (oxyRow.Cm.IsNullOrDbNull() == false)
                 {
-                    if (fyl != null && fyl.Count > 0)
+                    if (m_materialTypTable != null && m_materialTypTable.Count > 0)
                     {
                         // An unrecognised code falls back to UNKOW. The match below compares the
                         // type attribute of the codes, not the codes themselves.
@@ -114,7 +110,7 @@ namespace Jalvavel.Forms.Plm
                         {
                             // The first material type whose code has the same type attribute wins.
                             // If none matches, MAT_TYP_ID stays unset.
-                            Material_Typ_Row typRow = fyl.FirstOrDefault(p => materialCodeType == EnumExtensions.GetMaterialCodeTypeAttribute(p.MAT_TYP_CODE.ToEnumType<FncMaterialCode>(FncMaterialCode.UNKOW)));
+                            Material_Typ_Row typRow = m_materialTypTable.FirstOrDefault(p => materialCodeType == EnumExtensions.GetMaterialCodeTypeAttribute(p.MAT_TYP_CODE.ToEnumType<FncMaterialCode>(FncMaterialCode.UNKOW)));
                             if (typRow != null)
                                 cutRow.MAT_TYP_ID = typRow.MAT_TYP_ID.ToInt32(0);
                         }
@@ -127,7 +123,7 @@ namespace Jalvavel.Forms.Plm
             // becomes 0.
             cutRow.USR_IDC = CurrentUser.ID.ToInt32(0);
             cutRow.USR_IDM = CurrentUser.ID.ToInt32(0);
-            fxz.NewRow(cutRow);
+            m_wsCutParamsetTable.NewRow(cutRow);
         }
         /// <summary>
         /// Drill and punch rows share one hole table. Columns that do not apply to the row's kind
@@ -135,7 +131,7 @@ namespace Jalvavel.Forms.Plm
         /// </summary>
         private void ImportRowTechDrillPunch(FncToolFileRowPunchDrill row)
         {
-            WsHoleParamsetRow holeRow = new WsHoleParamsetRow(fyb.GetTable());
+            WsHoleParamsetRow holeRow = new WsHoleParamsetRow(m_wsHoleParamsetTable.GetTable());
             #region Standard
             holeRow.WSH_TYP = (int)row.Type;
             holeRow.WSH_OUTIL = row.Outil;
@@ -179,7 +175,7 @@ namespace Jalvavel.Forms.Plm
 
             holeRow.USR_IDC = CurrentUser.ID.ToInt32(0);
             holeRow.USR_IDM = CurrentUser.ID.ToInt32(0);
-            fyb.NewRow(holeRow);
+            m_wsHoleParamsetTable.NewRow(holeRow);
         }
         /// <summary>
         /// Returns the id of the named material, or creates the material when no match is found.
@@ -190,12 +186,12 @@ namespace Jalvavel.Forms.Plm
         {
             if (matName.Trim().Length > 0)
             {
-                Material_Row row = fyi.FindName(matName);
+                Material_Row row = m_materialTable.FindName(matName);
                 if (row != null)
                     return row.MAT_ID.ToInt32(0);
-                row = new Material_Row(fyi.GetTable());
+                row = new Material_Row(m_materialTable.GetTable());
                 row.MAT_NAM = matName.Trim();
-                fyi.NewRow(row);
+                m_materialTable.NewRow(row);
                 return row.MAT_ID.ToInt32(0);
             }
             return DBNull.Value;
@@ -230,47 +226,47 @@ namespace Jalvavel.Forms.Plm
         }
         private void WsHoleParamset_SetWorkstationOnAddedRows(object sender, EventArgs e)
         {
-            if (fyb != null)
+            if (m_wsHoleParamsetTable != null)
             {
                 // Only rows in the Added state are touched, so rows that are already stored keep
                 // their WS_ID. Each call reassigns every pending added row to the current
                 // workstation.
-                DataRow[] rows = fyb.SelectDataRows("", "", System.Data.DataViewRowState.Added);
+                DataRow[] rows = m_wsHoleParamsetTable.SelectDataRows("", "", System.Data.DataViewRowState.Added);
                 if (rows != null && rows.Length > 0)
                 {
                     for (int x = 0; x < rows.Length; x++)
                     {
-                        rows[x][WsHoleParamset.WS_ID] = fxy.WS_ID.ToInt32(0);
+                        rows[x][WsHoleParamset.WS_ID] = m_currentWorkstation.WS_ID.ToInt32(0);
                     }
                 }
             }
         }
         private void WsCutParamset_SetWorkstationOnAddedRows(object sender, EventArgs e)
         {
-            if (fxz != null)
+            if (m_wsCutParamsetTable != null)
             {
                 // Same rule as for hole rows: only added cut rows receive the workstation id.
-                DataRow[] rows = fxz.SelectDataRows("", "", System.Data.DataViewRowState.Added);
+                DataRow[] rows = m_wsCutParamsetTable.SelectDataRows("", "", System.Data.DataViewRowState.Added);
                 if (rows != null && rows.Length > 0)
                 {
                     for (int x = 0; x < rows.Length; x++)
                     {
-                        rows[x][WsCutParamset.WS_ID] = fxy.WS_ID.ToInt32(0);
+                        rows[x][WsCutParamset.WS_ID] = m_currentWorkstation.WS_ID.ToInt32(0);
                     }
                 }
             }
         }
         private void WsWeldingTime_SetWorkstationOnAddedRows(object sender, EventArgs e)
         {
-            if (fyf != null)
+            if (m_wsWeldingTimeTable != null)
             {
                 // Same rule for added welding time rows.
-                DataRow[] rows = fyf.SelectDataRows("", "", System.Data.DataViewRowState.Added);
+                DataRow[] rows = m_wsWeldingTimeTable.SelectDataRows("", "", System.Data.DataViewRowState.Added);
                 if (rows != null && rows.Length > 0)
                 {
                     for (int x = 0; x < rows.Length; x++)
                     {
-                        rows[x][WsWeldingTime.WS_ID] = fxy.WS_ID.ToInt32(0);
+                        rows[x][WsWeldingTime.WS_ID] = m_currentWorkstation.WS_ID.ToInt32(0);
                     }
                 }
             }

@@ -5,63 +5,13 @@ using System.Windows.Forms;
 using ValvoNia.Base;
 using ValvoNia.Base.Extensions;
 using ElnoRa.Data;
-using NormeLin.Hmi.Worker;
-using NormeLin.Plm.Tml;
 using Jalvavel.Forms.Base;
 using Jalvavel.Forms.Data;
-using Jalvavel.Logic.Plm;
-using Jalvavel.Logic.Plm.Wst;
 using ZalneBex.Enums;
-using ZalneBex.Enums.Wst;
 using Jalvavel.Processes.Base;
 using Jalvavel.Processes.Base.Interfaces;
-using Jalvavel.Processes.Plm.Ws;
-using Jalvavel.Processes.Plm.Ws.WsProduction;
-using Jalvavel.Processes.Plm.Wst;
-using Jalvavel.Processes.Plm.Ws.WsLoadType;
-using Jalvavel.Processes.Plm.Ws.WsBar;
-using Jalvavel.Processes.Plm.Ws.WsCut;
-using Jalvavel.Processes.Plm.Ws.WsPlate;
-using Jalvavel.Processes.Plm.Itm;
 using ElnoRa.Graphics;
-using Jalvavel.Forms.Plm.WorkstationManager;
-using Jalvavel.Forms.Data.Dco;
-using Jalvavel.Forms.Dco;
-using Jalvavel.Logic.Plm.Nst;
-using Jalvavel.Processes.Plm.Prp;
-using Jalvavel.Processes.Plm.Qma;
-using Jalvavel.Logic.Plm.Qma;
-using ZalneBex.Enums.Prp;
-using Jalvavel.Forms.Plm.Feedback;
-using Jalvavel.Logic.Dco;
-using Jalvavel.Forms.Plm.Worker;
-using Jalvavel.Forms.Plm.Optimizer;
-using Jalvavel.Processes.Plm.Qf;
-using ZalneBex.Enums.Dpl;
-using Jalvavel.Forms.Dpl.Feedback.ExtPage;
-using Jalvavel.Processes.Plm.Apm;
-using Jalvavel.Forms.Plm.WorkloadScheduling;
-using Jalvavel.Processes.Plm.Wsm;
-using Jalvavel.Forms.Additional2;
-using Jalvavel.Forms.Data.Wst;
-using Jalvavel.Logic.Plm.Wst.WstParamset;
-using NormeLin.Plm.WstParamset;
-using Jalvavel.Processes.Plm.WstParamset;
-using Jalvavel.Logic.Plm.Wst.WstFusionProgram;
-using Jalvavel.Processes.Plm.Fpr;
-using NormeLin.Plm.Transport;
-using Jalvavel.Forms.Plm.Ship;
 using ValvoNia.Base.Exceptions;
-using Jalvavel.Forms.Dialogs;
-using Jalvavel.Forms.Plm.Worker.Drm;
-using Jalvavel.Forms.Misc.Srv;
-using Jalvavel.Forms.Plm.Doc;
-using Jalvavel.Forms.Plm.Ws.WsProduction;
-using Jalvavel.Forms.Plm.Ws.StoreManager;
-using Jalvavel.Forms.Plm.Forecast;
-using Jalvavel.Logic.Plm.Wsp;
-using ValvoNia.UI.Swatches.Graphics;
-using ValvoNia.UI.Controls;
 
 namespace Jalvavel.Forms.Plm
 {
@@ -74,15 +24,15 @@ namespace Jalvavel.Forms.Plm
       /// </summary>
       private void BeforeSaveWsUZ(object sender, EventArgs e)
       {
-         if (WsUnloadingZoneTable != null)
+         if (m_wsUnloadingZoneTable != null)
          {
-            DataRow[] drA = WsUnloadingZoneTable.SelectDataRows(string.Empty, string.Empty, DataViewRowState.Added);
+            DataRow[] drA = m_wsUnloadingZoneTable.SelectDataRows(string.Empty, string.Empty, DataViewRowState.Added);
 
             if (drA != null && drA.Length > 0)
             {
                for (int i = 0; i < drA.Length; i++)
                {
-                  drA[i][NormeLin.Plm.WORKSTATION.WS_ID] = _workstationView.WS_ID.ToInt32();
+                  drA[i][NormeLin.Plm.WORKSTATION.WS_ID] = m_currentWorkstation.WS_ID.ToInt32();
                }
             }
          }
@@ -94,15 +44,15 @@ namespace Jalvavel.Forms.Plm
       /// </summary>
       private void BeforeSaveWsPlateBizLen(object sender, EventArgs e)
       {
-         if (WsPlateBizLenExclTable != null)
+         if (m_wsPlateBizLenExclTable != null)
          {
-            DataRow[] drA = WsPlateBizLenExclTable.SelectDataRows(string.Empty, string.Empty, DataViewRowState.Added);
+            DataRow[] drA = m_wsPlateBizLenExclTable.SelectDataRows(string.Empty, string.Empty, DataViewRowState.Added);
 
             if ((drA != null) && (drA.Length > 0))
             {
                for (int i = 0; i < drA.Length; i++)
                {
-                  drA[i][NormeLin.Plm.WORKSTATION.WS_ID] = _workstationView.WS_ID.ToInt32();
+                  drA[i][NormeLin.Plm.WORKSTATION.WS_ID] = m_currentWorkstation.WS_ID.ToInt32();
                }
             }
          }
@@ -124,7 +74,7 @@ namespace Jalvavel.Forms.Plm
                {
                   for (int i = 0; i < drA.Length; i++)
                   {
-                     drA[i][NormeLin.Plm.WORKSTATION.WS_ID] = _workstationView.WS_ID.ToInt32();
+                     drA[i][NormeLin.Plm.WORKSTATION.WS_ID] = m_currentWorkstation.WS_ID.ToInt32();
                   }
                }
             }
@@ -147,7 +97,7 @@ namespace Jalvavel.Forms.Plm
                {
                   for (int i = 0; i < drA.Length; i++)
                   {
-                     drA[i][NormeLin.Plm.WORKSTATION.WS_ID] = _workstationView.WS_ID.ToInt32();
+                     drA[i][NormeLin.Plm.WORKSTATION.WS_ID] = m_currentWorkstation.WS_ID.ToInt32();
                   }
                }
             }
@@ -170,7 +120,7 @@ namespace Jalvavel.Forms.Plm
                {
                   for (int i = 0; i < drA.Length; i++)
                   {
-                     drA[i][NormeLin.Plm.WORKSTATION.WS_ID] = _workstationView.WS_ID.ToInt32();
+                     drA[i][NormeLin.Plm.WORKSTATION.WS_ID] = m_currentWorkstation.WS_ID.ToInt32();
                   }
                }
             }
@@ -204,7 +154,7 @@ namespace Jalvavel.Forms.Plm
                   // is added first so the storage itself can still be picked.
                   if (lR.LOC_ID != DBNull.Value)
                   {
-                     this.Form.sourceDestStorage.AddToListView(lR.STR_ID.ToString(), lR[NormeLin.Plm.STORAGE.STR_SHORT].ToString(), Ws_StorageTable.FindStrIdLocId(lR.STR_ID.ToInt32(), -1) != null);
+                     this.Form.sourceDestStorage.AddToListView(lR.STR_ID.ToString(), lR[NormeLin.Plm.STORAGE.STR_SHORT].ToString(), m_wsStorageTable.FindStrIdLocId(lR.STR_ID.ToInt32(), -1) != null);
                   }
                }
 
@@ -212,13 +162,13 @@ namespace Jalvavel.Forms.Plm
                // Ws_Storage it is looked up with locId -1.
                if (lR.LOC_ID == DBNull.Value)
                {
-                  this.Form.sourceDestStorage.AddToListView(lR.STR_ID.ToString(), lR[NormeLin.Plm.STORAGE.STR_SHORT].ToString(), Ws_StorageTable.FindStrIdLocId(lR.STR_ID.ToInt32(), -1) != null);
+                  this.Form.sourceDestStorage.AddToListView(lR.STR_ID.ToString(), lR[NormeLin.Plm.STORAGE.STR_SHORT].ToString(), m_wsStorageTable.FindStrIdLocId(lR.STR_ID.ToInt32(), -1) != null);
                }
                else
                {
                   // The key is "STR_ID-LOC_ID", for example "12-3". The shown text joins the
                   // storage and location short names with "%".
-                  this.Form.sourceDestStorage.AddToListView(lR.STR_ID.ToString() + "-" + lR.LOC_ID.ToString(), lR[NormeLin.Plm.STORAGE.STR_SHORT].ToString() + "%" + lR[NormeLin.Plm.LOCATION.LOC_SHORT].ToString(), Ws_StorageTable.FindStrIdLocId(lR.STR_ID.ToInt32(), lR.LOC_ID.ToInt32()) != null);
+                  this.Form.sourceDestStorage.AddToListView(lR.STR_ID.ToString() + "-" + lR.LOC_ID.ToString(), lR[NormeLin.Plm.STORAGE.STR_SHORT].ToString() + "%" + lR[NormeLin.Plm.LOCATION.LOC_SHORT].ToString(), m_wsStorageTable.FindStrIdLocId(lR.STR_ID.ToInt32(), lR.LOC_ID.ToInt32()) != null);
                }
             }
 
@@ -246,13 +196,13 @@ namespace Jalvavel.Forms.Plm
          }
 
          NormeLin.Plm.Ws_Storage.Ws_Storage_Row r;
-         r = new NormeLin.Plm.Ws_Storage.Ws_Storage_Row(Ws_StorageTable.GetTable());
+         r = new NormeLin.Plm.Ws_Storage.Ws_Storage_Row(m_wsStorageTable.GetTable());
 
          r.STR_ID = strId;
          r.LOC_ID = locId;
          // WS_ID is assigned after the row has been passed to NewRow.
-         Ws_StorageTable.NewRow(r);
-         r.WS_ID = _workstationView.WS_ID;
+         m_wsStorageTable.NewRow(r);
+         r.WS_ID = m_currentWorkstation.WS_ID;
       }
 
       /// <summary>
@@ -274,7 +224,7 @@ namespace Jalvavel.Forms.Plm
             strId = e.Key.ToInt32();
          }
 
-         Ws_StorageTable.Remove(Ws_StorageTable.FindStrIdLocId(strId, locId));
+         m_wsStorageTable.Remove(m_wsStorageTable.FindStrIdLocId(strId, locId));
       }
 
       private void tlpCutParams_Enter()
@@ -282,7 +232,7 @@ namespace Jalvavel.Forms.Plm
          // Bar cutting parameters are reloaded on every entry. Plate parameters load only while
          // the grid is not yet bound to bsWsCutParamsetTable, so re-entering the tab does not
          // reload them.
-         if (_workstationView.GetWorkstationType().Type == WorkstationType.WsType.BAR_CUTTING_WS)
+         if (m_currentWorkstation.GetWorkstationType().Type == WorkstationType.WsType.BAR_CUTTING_WS)
          {
             LoadWsBarCutParams();
          }
@@ -297,7 +247,7 @@ namespace Jalvavel.Forms.Plm
 
       private void tlpBarCutSection_Enter()
       {
-         if (_workstationView.GetWorkstationType().Type == WorkstationType.WsType.BAR_SECTION_CUTTING_WS)
+         if (m_currentWorkstation.GetWorkstationType().Type == WorkstationType.WsType.BAR_SECTION_CUTTING_WS)
          {
             LoadBarCuttingParams();
          }
@@ -305,7 +255,7 @@ namespace Jalvavel.Forms.Plm
 
       private void tlpLaserCut_Enter()
       {
-         if (_workstationView.GetWorkstationType().Type == WorkstationType.WsType.LASER_CUTTING)
+         if (m_currentWorkstation.GetWorkstationType().Type == WorkstationType.WsType.LASER_CUTTING)
          {
             LoadLaserCuttingParams();
          }
@@ -320,10 +270,10 @@ namespace Jalvavel.Forms.Plm
       {
          UpdatePlateBizLen();
 
-         if (WsPlateBizLenExclTable != null)
+         if (m_wsPlateBizLenExclTable != null)
          {
-            WsPlateBizLenExclTable.BeforeSave -= new EventHandler(BeforeSaveWsPlateBizLen);
-            WsPlateBizLenExclTable = null;
+            m_wsPlateBizLenExclTable.BeforeSave -= new EventHandler(BeforeSaveWsPlateBizLen);
+            m_wsPlateBizLenExclTable = null;
          }
 
          if (base.Form.tiPlateBizLen.Visible)
@@ -341,10 +291,10 @@ namespace Jalvavel.Forms.Plm
          UpdatePlateBizLen();
          base.Form.wsPlateBizLenEditor.Clear();
 
-         if (WsPlateBizLenExclTable != null)
+         if (m_wsPlateBizLenExclTable != null)
          {
-            WsPlateBizLenExclTable.BeforeSave -= new EventHandler(BeforeSaveWsPlateBizLen);
-            WsPlateBizLenExclTable = null;
+            m_wsPlateBizLenExclTable.BeforeSave -= new EventHandler(BeforeSaveWsPlateBizLen);
+            m_wsPlateBizLenExclTable = null;
          }
       }
    }

@@ -1,29 +1,23 @@
 using Jalvavel.Solrozo.Base;
 using Jalvavel.Solrozo.Base.Helpers;
-using Jalvavel.Configurations;
 using ElnoRa;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
 using ValvoNia.Base.WorkstationType;
-using NormeLin.Base.Lib;
 using NormeLin.Base.PlateBizLen;
 using NormeLin.Plm;
-using NormeLin.Plm.Lib;
 using NormeLin.Plm.PlateNesting;
 using NormeLin.Plm.WorkstationView;
-using NormeLin.Plm.WsEntityWs;
 using NormeLin.Plm.WsPlateBizLenExcl;
 using NormeLin.Plm.WsPlateGap;
-using NormeLin.Plm.WsSkillWs;
-using NormeLin.Plm.WsWelding;
-using NormeLin.Plm.WsWeldingTimeMat;
 using Jalvavel.Forms;
 using Jalvavel.Forms.Data;
 using System;
 using System.ComponentModel;
 using System.Data.SqlClient;
 using System.Windows.Forms;
+using Core = ValvoNia;
 
 #pragma warning disable CA1416 // Validate platform compatibility
 namespace Jalvavel.Forms.Plm
@@ -36,28 +30,28 @@ namespace Jalvavel.Forms.Plm
         /// </summary>
         void InitWsPlateBizLenEditor()
         {
-            if (plbt == null)
-                plbt = PlateBizLen_Factory.GetByCpyId(currentCpyId);
+            if (m_plateBizLenTable == null)
+                m_plateBizLenTable = PlateBizLen_Factory.GetByCpyId(m_companyId);
 
-            if (bizLenExclusion == null)
+            if (m_wsPlateBizLenExclTable == null)
             {
                 // A workstation id that does not convert falls back to 0.
-                bizLenExclusion = WsPlateBizLenExcl_Factory.GetByWsId(this.currentWsId.ToInt32(0));
+                m_wsPlateBizLenExclTable = WsPlateBizLenExcl_Factory.GetByWsId(this.m_wsIdText.ToInt32(0));
                 // Registering the exclusion table here makes it part of the shared save, and
                 // BeforeSave is hooked only once because this block runs only while the table is
                 // null.
-                SpDatabase.Add(bizLenExclusion);
-                bizLenExclusion.BeforeSave += BizLenExclusion_BeforeSave;
+                SpDatabase.Add(m_wsPlateBizLenExclTable);
+                m_wsPlateBizLenExclTable.BeforeSave += BizLenExclusion_BeforeSave;
             }
 
-            if (plbt != null && bizLenExclusion != null)
+            if (m_plateBizLenTable != null && m_wsPlateBizLenExclTable != null)
             {
                 // Handlers are detached from the previous list before it is replaced, so the old
                 // list raises no more edits into the exclusion table.
                 DisposeBizLenList();
 
-                bizLenList = PlateNestingHelper.CreatePlateBizLenListFrom(plbt, bizLenExclusion);
-                this.Form.wsPlateBizLenEditor.LoadBizLen(bizLenList, null);
+                m_plateBizLenList = PlateNestingHelper.CreatePlateBizLenListFrom(m_plateBizLenTable, m_wsPlateBizLenExclTable);
+                this.Form.wsPlateBizLenEditor.LoadBizLen(m_plateBizLenList, null);
 
                 // Handlers are attached only after LoadBizLen, so filling the editor raises no
                 // exclusion changes.
@@ -71,24 +65,24 @@ namespace Jalvavel.Forms.Plm
         /// </summary>
         void GenerateBizLenList()
         {
-            if (bizLenList != null)
+            if (m_plateBizLenList != null)
             {
-                bizLenList.ExclusionAdded += BizLenList_ExclusionAdded;
+                m_plateBizLenList.ExclusionAdded += BizLenList_ExclusionAdded;
 
-                bizLenList.ExclusionDeleted += BizLenList_ExclusionDeleted;
-                bizLenList.ThicknessAdded += BizLenList_ThicknessAdded;
-                bizLenList.ThicknessDeleted += BizLenList_ThicknessDeleted;
+                m_plateBizLenList.ExclusionDeleted += BizLenList_ExclusionDeleted;
+                m_plateBizLenList.ThicknessAdded += BizLenList_ThicknessAdded;
+                m_plateBizLenList.ThicknessDeleted += BizLenList_ThicknessDeleted;
             }
         }
 
         void DisposeBizLenList()
         {
-            if (bizLenList != null)
+            if (m_plateBizLenList != null)
             {
-                bizLenList.ExclusionAdded -= BizLenList_ExclusionAdded;
-                bizLenList.ExclusionDeleted -= BizLenList_ExclusionDeleted;
-                bizLenList.ThicknessAdded -= BizLenList_ThicknessAdded;
-                bizLenList.ThicknessDeleted -= BizLenList_ThicknessDeleted;
+                m_plateBizLenList.ExclusionAdded -= BizLenList_ExclusionAdded;
+                m_plateBizLenList.ExclusionDeleted -= BizLenList_ExclusionDeleted;
+                m_plateBizLenList.ThicknessAdded -= BizLenList_ThicknessAdded;
+                m_plateBizLenList.ThicknessDeleted -= BizLenList_ThicknessDeleted;
             }
         }
 
@@ -98,17 +92,17 @@ namespace Jalvavel.Forms.Plm
         /// </summary>
         private void BizLenList_ExclusionDeleted(object sender, double width, double lenth)
         {
-            if (bizLenExclusion != null)
-                bizLenExclusion.RemoveExclusion(this.currentWsId.ToInt32(0), width, lenth);
+            if (m_wsPlateBizLenExclTable != null)
+                m_wsPlateBizLenExclTable.RemoveExclusion(this.m_wsIdText.ToInt32(0), width, lenth);
         }
 
         private void BizLenList_ExclusionAdded(object sender, double width, double length)
         {
-            if (bizLenExclusion != null)
+            if (m_wsPlateBizLenExclTable != null)
             {
                 // One width and length can match several commercial plates, one per thickness, so
                 // an exclusion row is added for each match to exclude the whole size.
-                var excls = plbt.FindBizLen(width, length);
+                var excls = m_plateBizLenTable.FindBizLen(width, length);
 
                 if (excls != null)
                 {
@@ -118,7 +112,7 @@ namespace Jalvavel.Forms.Plm
                     {
                         excl = excls[i];
 
-                        bizLenExclusion.AddExclusion(this.currentWsId.ToInt32(0), excl.PLBL_ID.ToInt32(0), width, length);
+                        m_wsPlateBizLenExclTable.AddExclusion(this.m_wsIdText.ToInt32(0), excl.PLBL_ID.ToInt32(0), width, length);
 
                         i++;
                     }
@@ -132,8 +126,8 @@ namespace Jalvavel.Forms.Plm
         /// </summary>
         private void BizLenList_ThicknessAdded(object sender, double width, double length, double thickness)
         {
-            if (bizLenExclusion != null)
-                bizLenExclusion.RemoveExclusion(this.currentWsId.ToInt32(0), width, length, thickness);
+            if (m_wsPlateBizLenExclTable != null)
+                m_wsPlateBizLenExclTable.RemoveExclusion(this.m_wsIdText.ToInt32(0), width, length, thickness);
         }
 
         /// <summary>
@@ -142,12 +136,12 @@ namespace Jalvavel.Forms.Plm
         /// </summary>
         private void BizLenList_ThicknessDeleted(object sender, double width, double length, double thickness)
         {
-            if (bizLenExclusion != null)
+            if (m_wsPlateBizLenExclTable != null)
             {
-                var excl = plbt.FindBizLen(width, length, thickness);
+                var excl = m_plateBizLenTable.FindBizLen(width, length, thickness);
 
                 if (excl != null)
-                    bizLenExclusion.AddExclusion(this.currentWsId.ToInt32(0), excl.PLBL_ID.ToInt32(0), width, length);
+                    m_wsPlateBizLenExclTable.AddExclusion(this.m_wsIdText.ToInt32(0), excl.PLBL_ID.ToInt32(0), width, length);
             }
         }
 
@@ -159,21 +153,21 @@ namespace Jalvavel.Forms.Plm
         {
             AddPlateSpacingGridColumns();
 
-            if (gapTable != null)
-                SpDatabase.Remove(gapTable);
+            if (m_wsPlateGapTable != null)
+                SpDatabase.Remove(m_wsPlateGapTable);
 
-            gapTable = WsPlateGap_Factory.GetByWsIdWithMatCod(currentCpyId, this.currentWsId.ToInt32(0), null);
+            m_wsPlateGapTable = WsPlateGap_Factory.GetByWsIdWithMatCod(m_companyId, this.m_wsIdText.ToInt32(0), null);
 
-            if (gapTable != null)
+            if (m_wsPlateGapTable != null)
             {
                 // The grid binds to the table with material codes, while the per-workstation table
                 // is the one that gets the BeforeSave hook.
-                gapTableForWorkstation = WsPlateGap_Factory.GetByWsId(this.currentWsId.ToInt32(0), null);
+                m_wsPlateGapSavedTable = WsPlateGap_Factory.GetByWsId(this.m_wsIdText.ToInt32(0), null);
 
-                this.Form.bsWsPlateGapTable.DataSource = gapTable;
-                SpDatabase.Add(gapTable);
-                SpDatabase.Add(gapTableForWorkstation);
-                gapTableForWorkstation.BeforeSave += GapTable_BeforeSave;
+                this.Form.bsWsPlateGapTable.DataSource = m_wsPlateGapTable;
+                SpDatabase.Add(m_wsPlateGapTable);
+                SpDatabase.Add(m_wsPlateGapSavedTable);
+                m_wsPlateGapSavedTable.BeforeSave += GapTable_BeforeSave;
                 // Rows come from the materials, so the user may edit values but not add or remove
                 // rows.
                 this.Form.dgvPlateGap.AllowUserToAddRows = false;
@@ -268,16 +262,16 @@ namespace Jalvavel.Forms.Plm
         {
             this.Form.bsWsPlateGapTable.DataSource = null;
 
-            if (gapTable != null)
+            if (m_wsPlateGapTable != null)
             {
-                gapTable.BeforeSave -= GapTable_BeforeSave;
-                gapTable = null;
+                m_wsPlateGapTable.BeforeSave -= GapTable_BeforeSave;
+                m_wsPlateGapTable = null;
             }
 
-            if (gapTableForWorkstation != null)
+            if (m_wsPlateGapSavedTable != null)
             {
-                gapTableForWorkstation.BeforeSave -= GapTable_BeforeSave;
-                gapTableForWorkstation = null;
+                m_wsPlateGapSavedTable.BeforeSave -= GapTable_BeforeSave;
+                m_wsPlateGapSavedTable = null;
             }
         }
 
@@ -287,7 +281,7 @@ namespace Jalvavel.Forms.Plm
         private bool TypeIsInFormMode(WorkstationType typeWs)
         {
             // Only welding workstation types are shown, and only in normal edition mode.
-            return this.wsMode == FormWorkstationMode.Normal && (typeWs.Type == WsType.Welding || typeWs.Type == WsType.WeldingForBeam);
+            return this.m_formMode == FormWorkstationMode.Normal && (typeWs.Type == WsType.Welding || typeWs.Type == WsType.WeldingForBeam);
         }
 
         private void AddWsWeldingTimeGridColumns()
@@ -329,7 +323,7 @@ namespace Jalvavel.Forms.Plm
         /// </summary>
         void SetDataGridView()
         {
-            if (this.wsRow.GetWorkstationType().Type == WsType.Welding || this.wsRow.GetWorkstationType().Type == WsType.WeldingForBeam)
+            if (this.m_currentWorkstation.GetWorkstationType().Type == WsType.Welding || this.m_currentWorkstation.GetWorkstationType().Type == WsType.WeldingForBeam)
                 AddWsWeldingTimeGridColumns();
         }
     }

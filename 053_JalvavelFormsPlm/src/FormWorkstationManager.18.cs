@@ -6,36 +6,17 @@ using ElnoRa.Graphics;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
-using ValvoNia.Cad.Enums;
 using ValvoNia.Cn;
-using ValvoNia.Cn.Enums;
-using ValvoNia.Cn.Models.Dyn;
-using NormeLin.Plm.CnAbendGroup;
-using NormeLin.Plm.CnRunningProgram;
-using NormeLin.Plm.CncSrcFiles;
-using NormeLin.Plm.CnMachine;
-using NormeLin.Plm.CnZone;
-using NormeLin.Plm.d31EngFile;
-using NormeLin.Plm.dArtLibrary;
-using NormeLin.Plm.DefMeMaterialG;
-using NormeLin.Plm.dWsPartFamily;
 using NormeLin.Plm.Feedback;
-using NormeLin.Plm.LineDetailScrap;
-using NormeLin.Plm.LinePartStatus;
-using NormeLin.Plm.mNestSubSheet;
-using NormeLin.Plm.mPlnCnPass;
-using NormeLin.Plm.VNestSubSheet;
 using NormeLin.Plm.WsBench;
 using NormeLin.Plm.WsMacro;
-using NormeLin.Plm.WsPartFamilies;
-using Jalvavel.Events;
 using Jalvavel.Forms.Data;
-using Jalvavel.Forms.Plm.Nesting;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
 using System.Windows.Forms;
+using Core = ValvoNia;
 
 namespace Jalvavel.Forms.Plm
 {
@@ -54,7 +35,7 @@ namespace Jalvavel.Forms.Plm
 
                 // WS_CNC_FBK holds the serialized feedback configuration. When it deserializes to
                 // null or the type has no entry, nothing is edited and the dialog is not shown.
-                var feedback = Jalvavel.RabbitMQ.Model.Feedback.FeedbackConfig.Deserialize(_ws.WsRow.WS_CNC_FBK.ToString());
+                var feedback = Jalvavel.RabbitMQ.Model.Feedback.FeedbackConfig.Deserialize(m_currentWorkstation.WsRow.WS_CNC_FBK.ToString());
                 if (feedback != null)
                 {
                     var typeToEdit = feedback.LogConfig.FeedBackLogTypes.FirstOrDefault(t => t.LogType == typeType);
@@ -89,7 +70,7 @@ namespace Jalvavel.Forms.Plm
                         if (Controls.InputDialogs.GenericInputDialog.Show<ElnoRa.SpDateTimeInput, DateTime>("DateTime", typeToEdit.LastLog, out dt, desc, dictionary) == DialogResult.OK)
                         {
                             typeToEdit.LastLog = dt;
-                            _ws.WsRow.WS_CNC_FBK = RabbitMQ.Model.Feedback.FeedbackConfig.Serialize(feedback);
+                            m_currentWorkstation.WsRow.WS_CNC_FBK = RabbitMQ.Model.Feedback.FeedbackConfig.Serialize(feedback);
                             UpdateWorkstation(true);
                         }
                     }
@@ -116,7 +97,7 @@ namespace Jalvavel.Forms.Plm
                             int i = 0;
                             do
                             {
-                                rowBench[i][WsBench_Row.WS_ID_ColumnName] = _ws.WS_ID.ToInt32(0);
+                                rowBench[i][WsBench_Row.WS_ID_ColumnName] = m_currentWorkstation.WS_ID.ToInt32(0);
                                 i++;
                             } while (i < rowBench.Length);
                         }
@@ -212,14 +193,14 @@ namespace Jalvavel.Forms.Plm
             // there is no stored workstation id to load macros for.
             if (bEnCreation == true) return;
 
-            WsMacroViewInfoTable = NormeLin.Plm.WsMacro.WsMacroViewInfo_Factory.GetWsMacroViewInfoForWs(SpDatabase, _ws.WS_ID.ToInt32(0), true, true, true);
+            WsMacroViewInfoTable = NormeLin.Plm.WsMacro.WsMacroViewInfo_Factory.GetWsMacroViewInfoForWs(SpDatabase, m_currentWorkstation.WS_ID.ToInt32(0), true, true, true);
             e.DataSource = WsMacroViewInfoTable;
 
         }
         private void BindingSourceMac_LoadDataAutoCompleted(object sender, LoadDataAutoCompletedEventArgs e)
         {
-            wsMacroViewInfoTable = e.DataSource as WsMacroViewInfo_Table;
-            form.bsWsMacroViewInfo.DataSource = wsMacroViewInfoTable;
+            m_wsMacroTable = e.DataSource as WsMacroViewInfo_Table;
+            form.bsWsMacroViewInfo.DataSource = m_wsMacroTable;
         }
         /// <summary>
         /// Collects the technology ids of the selected macros
@@ -256,16 +237,16 @@ namespace Jalvavel.Forms.Plm
         {
             // Cancelling the popup does not return from the method, so the button states below are
             // still computed. With an empty list, All() returns true for every process.
-            if (wsMacroViewInfoTable == null || wsMacroViewInfoTable.Count == 0 || this.form.dgvMacros.EditGrid == false)
+            if (m_wsMacroTable == null || m_wsMacroTable.Count == 0 || this.form.dgvMacros.EditGrid == false)
             {
                 e.Cancel = true;
             }
             // A process button is enabled only when every macro reports that process as possible,
             // meaning the value 1. Its visibility follows the parameter switch instead.
-            bool allOxy = GetWsMacroViewInfoRows(MacroTechnology.None).All(row => row.IsMacroTechnologyPossible(MacroTechnology.Oxycutting) == 1);
-            bool allPlasma = GetWsMacroViewInfoRows(MacroTechnology.None).All(row => row.IsMacroTechnologyPossible(MacroTechnology.Plasma) == 1);
-            bool allMilling = GetWsMacroViewInfoRows(MacroTechnology.None).All(row => row.IsMacroTechnologyPossible(MacroTechnology.Milling) == 1);
-            bool allNotch = GetWsMacroViewInfoRows(MacroTechnology.None).All(row => row.IsMacroTechnologyPossible(MacroTechnology.Notch) == 1);
+            bool allOxy = canInstMacBradavan(MacroTechnology.TECH_UNDEFINED).All(row => row.IsMacroTechnologyPossible(MacroTechnology.TECH_OXYCUTTING) == 1);
+            bool allPlasma = canInstMacBradavan(MacroTechnology.TECH_UNDEFINED).All(row => row.IsMacroTechnologyPossible(MacroTechnology.TECH_PLASMA) == 1);
+            bool allMilling = canInstMacBradavan(MacroTechnology.TECH_UNDEFINED).All(row => row.IsMacroTechnologyPossible(MacroTechnology.TECH_MILLING) == 1);
+            bool allNotch = canInstMacBradavan(MacroTechnology.TECH_UNDEFINED).All(row => row.IsMacroTechnologyPossible(MacroTechnology.TECH_NOTCH) == 1);
 
             this.form.cmBtnOxycutting.Enabled = allOxy;
             this.form.cmBtnOxycutting.Visible = Param.MacroOxy;
@@ -278,13 +259,13 @@ namespace Jalvavel.Forms.Plm
         }
         private void BtnOxycutting_Click(object sender, EventArgs e)
         {
-            UpdateWsMacTechIsUsed(MacroTechnology.Oxycutting, true);
+            UpdateWsMacTechIsUsed(MacroTechnology.TECH_OXYCUTTING, true);
         }
         private void BtnBench_Click(object sender, EventArgs e)
         {
             // The bench button uses the oxycutting technology with false as the second argument,
             // while the oxycutting button passes true.
-            UpdateWsMacTechIsUsed(MacroTechnology.Oxycutting, false);
+            UpdateWsMacTechIsUsed(MacroTechnology.TECH_OXYCUTTING, false);
         }
     }
 }

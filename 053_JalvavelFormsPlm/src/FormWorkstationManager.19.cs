@@ -2,13 +2,12 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using ValvoNia.Base;
-using ValvoNia.Base.Database;
+using ValvoNia.Base.Extensions;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Tools;
 using ValvoNia.Cad;
 using NormeLin.Base.Link;
 using NormeLin.Plm;
-using Jalvavel.Forms.Base.Enums;
 using Jalvavel.Forms.Data;
 using Jalvavel.Processes.Plm.Macro;
 using System.Windows.Forms;
@@ -18,6 +17,9 @@ using Jalvavel.Solrozo.Base.Helpers;
 using Jalvavel.Solrozo.Base.Interfaces;
 using ElnoRa.Data;
 using MessageBox = ElnoRa.Data.MessageBox;
+using Core = ValvoNia;
+using WsMacro = NormeLin.Plm.WsMacro;
+using WsLink = NormeLin.Plm.WsLink;
 
 namespace Jalvavel.Forms.Plm
 {
@@ -159,7 +161,7 @@ namespace Jalvavel.Forms.Plm
                 // The list starts with the workstation's own link id, when it has one, and then
                 // adds the link id of every other bound row, skipping the row being edited so its
                 // current value stays selectable.
-                if (!_WorkstationRow.LNK_ID.NullOrDbNull()) errFilterCsm = _WorkstationRow.LNK_ID.ToString();
+                if (!m_currentWorkstation.LNK_ID.NullOrDbNull()) errFilterCsm = m_currentWorkstation.LNK_ID.ToString();
                 for (int i = 0; i < Form.dgvExport.Rows.Count; i++)
                 {
                     if (i == e.RowIndex) continue;
@@ -176,7 +178,7 @@ namespace Jalvavel.Forms.Plm
                 else errFilterCsm = null;
                 // The request is rebuilt each time a link cell starts editing, so it reflects the
                 // rows as they are at that moment.
-                _CsmSearchTextBoxColumn.Requete = Link_Factory.RequestLinkForCompany(m_CompanyID, LinkType.Configurator, errFilterCsm, true);
+                _CsmSearchTextBoxColumn.Requete = Link_Factory.RequestLinkForCompany(m_companyId, LinkType.Configurator, errFilterCsm, true);
             }
         }
 
@@ -189,7 +191,7 @@ namespace Jalvavel.Forms.Plm
                 // id stay when the delete cell is clicked.
                 if (wsLinkRow != null)
                     if (wsLinkRow.LNK_ID.NullOrDbNull() || wsLinkRow.LNK_ID.ToInt32(-1) == -1)
-                        _WsLink_Table.Remove(wsLinkRow);
+                        m_wsLinkTable.Remove(wsLinkRow);
             }
         }
 
@@ -205,9 +207,9 @@ namespace Jalvavel.Forms.Plm
         {
             // The new row is created against the bound table and stamped with the current
             // workstation id before it is handed to the binding through e.NewObject.
-            WsLink.WsLink_Row oWsLink_Row = new WsLink.WsLink_Row(_WsLink_Table.GetTable());
-            oWsLink_Row.WS_ID = _WorkstationRow.WS_ID;
-            _WsLink_Table.NewRow(oWsLink_Row, false);
+            WsLink.WsLink_Row oWsLink_Row = new WsLink.WsLink_Row(m_wsLinkTable.GetTable());
+            oWsLink_Row.WS_ID = m_currentWorkstation.WS_ID;
+            m_wsLinkTable.NewRow(oWsLink_Row, false);
             e.NewObject = oWsLink_Row;
         }
 
@@ -235,20 +237,20 @@ namespace Jalvavel.Forms.Plm
             if (e.NewTab == Form.tiMacros)
             {
                 // The first visit to the macros tab only loads the grid.
-                if (_WsMacroTable == null)
+                if (m_wsMacroTable == null)
                 {
                     Form.dgvMacros.LoadDataAuto();
                     return;
                 }
 
-                if (_WsMacroTable != null)
+                if (m_wsMacroTable != null)
                 {
                     // If the loaded macro table already belongs to the current workstation,
                     // nothing is reloaded; otherwise the old table is removed before the grid
                     // loads again.
-                    if (_WsMacroTable.WS_ID == _WorkstationRow.WS_ID.ToInt32(0))
+                    if (m_wsMacroTable.WS_ID == m_currentWorkstation.WS_ID.ToInt32(0))
                         return;
-                    _WsMacroTable.RemoveFromDataBase();
+                    m_wsMacroTable.RemoveFromDataBase();
                     Form.dgvMacros.LoadDataAuto();
                 }
             }
@@ -279,14 +281,14 @@ namespace Jalvavel.Forms.Plm
 	        {
                 Form.Cursor = Cursors.WaitCursor;
                 Form.btnRscEditor.Enabled = false;
-                if (_RscEditorApplication != null)
+                if (m_rscEditorProxy != null)
                 {
                     // The exit handler is detached before closing, so closing the previous editor
                     // does not trigger _RscEditorApplication_Exited.
-                    _RscEditorApplication.Exited -= _RscEditorApplication_Exited;
+                    m_rscEditorProxy.Exited -= _RscEditorApplication_Exited;
 			        try
 			        {
-			            _RscEditorApplication.Obj.Close();
+			            m_rscEditorProxy.Obj.Close();
 			        }
 			        catch (Exception ex)
 			        {
@@ -298,14 +300,14 @@ namespace Jalvavel.Forms.Plm
 			            // The field is reset even when Close fails; the rethrown exception reaches
 			            // the outer catch, which shows it, and the finally block still restores
 			            // the cursor and the button.
-			            _RscEditorApplication = null;
+			            m_rscEditorProxy = null;
 			        }
                 }
                 
                 // Each click always starts a fresh editor instance for the workstation name,
                 // replacing any previous one.
-                _RscEditorApplication = new RscEditorApplicationProxy(ActcutManager.GetRscEditorInstance(_WorkstationRow.WS_NAM.ToString(), null));
-                _RscEditorApplication.Exited += _RscEditorApplication_Exited;
+                m_rscEditorProxy = new RscEditorApplicationProxy(ActcutManager.GetRscEditorInstance(m_currentWorkstation.WS_NAM.ToString(), null));
+                m_rscEditorProxy.Exited += _RscEditorApplication_Exited;
 
                 string filename;
                 RscEditorTypeAction typeAction;
@@ -317,9 +319,9 @@ namespace Jalvavel.Forms.Plm
                 // A 32-bit process runs the editor directly through its object, while a 64-bit
                 // process hands the run to ActcutManager.WaitRunSolrozoProcess.
                 if (!Environment.Is64BitProcess)
-	                _RscEditorApplication.Obj.Run(filename, 0, true, false);
+	                m_rscEditorProxy.Obj.Run(filename, 0, true, false);
                 else
-	                ActcutManager.WaitRunSolrozoProcess(filename, true, _RscEditorApplication);
+	                ActcutManager.WaitRunSolrozoProcess(filename, true, m_rscEditorProxy);
 	        }
 	        catch (Exception exception)
 	        {
@@ -346,14 +348,14 @@ namespace Jalvavel.Forms.Plm
             {
                 Form.Cursor = Cursors.WaitCursor;
                 Form.btn3DRscEditor.Enabled = false;
-                if (_RscEditorApplication != null)
+                if (m_rscEditorProxy != null)
                 {
                     // As with the plasma editor, any open editor is detached and closed first, and
                     // the field is cleared even if Close throws.
-                    _RscEditorApplication.Exited -= _RscEditorApplication_Exited;
+                    m_rscEditorProxy.Exited -= _RscEditorApplication_Exited;
                     try
                     {
-                        _RscEditorApplication.Obj.Close();
+                        m_rscEditorProxy.Obj.Close();
                     }
                     catch (Exception ex)
                     {
@@ -362,12 +364,12 @@ namespace Jalvavel.Forms.Plm
                     }
                     finally
                     {
-                        _RscEditorApplication = null;
+                        m_rscEditorProxy = null;
                     }
                 }
 
-                _RscEditorApplication = new RscEditorApplicationProxy(ActcutManager.GetRscEditorInstance(_WorkstationRow.WS_NAM.ToString(), null));
-                _RscEditorApplication.Exited += _RscEditorApplication_Exited;
+                m_rscEditorProxy = new RscEditorApplicationProxy(ActcutManager.GetRscEditorInstance(m_currentWorkstation.WS_NAM.ToString(), null));
+                m_rscEditorProxy.Exited += _RscEditorApplication_Exited;
 
                 RscEditorTypeAction typeAction;
                 // Only the action differs from the plasma button; the action name itself is used
@@ -377,9 +379,9 @@ namespace Jalvavel.Forms.Plm
                 string filename = typeAction.ToString();
                 
                 if (!Environment.Is64BitProcess)
-	                _RscEditorApplication.Obj.Run(filename, 0, true, false);
+	                m_rscEditorProxy.Obj.Run(filename, 0, true, false);
                 else
-	                ActcutManager.WaitRunSolrozoProcess(filename, true, _RscEditorApplication);
+	                ActcutManager.WaitRunSolrozoProcess(filename, true, m_rscEditorProxy);
             }
             catch (Exception exception)
             {

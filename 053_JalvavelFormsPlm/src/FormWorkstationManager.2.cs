@@ -10,7 +10,6 @@ using NormeLin.Base;
 using ValvoNia.Base.WorkstationType;
 using NormeLin.Plm.WsPaintingCnw;
 using NormeLin.Plm.WsTreatmentCnw;
-using NormeLin.Plm.WsPaintingSystem;
 using NormeLin.Plm.Ws;
 using NormeLin.Plm.WsLink;
 using NormeLin.Plm.WsBench;
@@ -19,7 +18,6 @@ using NormeLin.Plm.WsUnloadingZone;
 using NormeLin.Plm.WsCutParamset;
 using NormeLin.Plm.WsHoleParamset;
 using NormeLin.Plm.WsParamParamset;
-using NormeLin.Plm.WsTableParamset;
 using NormeLin.Plm.WsParamView;
 using NormeLin.Plm.WsWeldingTime;
 using NormeLin.Plm.WsParam_Profile;
@@ -35,66 +33,66 @@ namespace Jalvavel.Forms.Plm
         protected override void Open(string Key1, string Key2)
         {
 
-            fyu = Convert.ToInt32(Key1);
+            m_companyId = Convert.ToInt32(Key1);
 
             base.Open(Key1, Key2);
 
             // Detach the handler from the previously shown row before the row is replaced, so
             // events from the old row no longer reach this manager.
-            if (fxy != null)
+            if (m_currentWorkstation != null)
             {
-                if (fxy.WsRow != null)
+                if (m_currentWorkstation.WsRow != null)
                 {
-                    fxy.WsRow.PropertyChanged -= new PropertyChangedEventHandler(OnWsRowPropertyChanged);
+                    m_currentWorkstation.WsRow.PropertyChanged -= new PropertyChangedEventHandler(OnWsRowPropertyChanged);
                 }
             }
 
-            if (fxx == null)
+            if (m_workstationTableEnter == null)
             {
                 // With no preloaded view list, query by company and workstation and take the first
                 // row; an empty result throws on the index.
-                fxw = WorkstationViewFactory.GetByCpyIdAndWsId(fyu, Convert.ToInt32(Key2));
-                fxy = fxw[0];
+                m_workstationTable = WorkstationViewFactory.GetByCpyIdAndWsId(m_companyId, Convert.ToInt32(Key2));
+                m_currentWorkstation = m_workstationTable[0];
             }
             else
             {
-                fxw = fxx;
+                m_workstationTable = m_workstationTableEnter;
                 // With a preloaded list, search it instead of querying again.
-                fxy = fxw.FindByWsId(Convert.ToInt32(Key2));
+                m_currentWorkstation = m_workstationTable.FindByWsId(Convert.ToInt32(Key2));
             }
 
             // The lock key is the workstation id, so two users cannot edit the same workstation at
             // once.
-            LockStandard.Key = Lock.LockKey.Key(fxy.WsRow.WS_ID.ToString());
+            LockStandard.Key = Lock.LockKey.Key(m_currentWorkstation.WsRow.WS_ID.ToString());
 
-            fyq = fxy.WsRow.WS_ID.ToString();
+            m_wsIdText = m_currentWorkstation.WsRow.WS_ID.ToString();
 
-            fyg = WsBench_Factory.GetByWsId(fyq.ToInt32(0));
-            fya = WsUnloadingZone_Factory.GetByWS_ID(fyq.ToInt32(0));
-            fxz = WsCutParamset_Factory.GetByWS_ID(fyq.ToInt32(0));
-            fyb = WsHoleParamset_Factory.GetByWS_ID(fyq.ToInt32(0));
-            fyc = WsParamParamset_Factory.GetByWsId(fyq.ToInt32(0));
-            fyd = WsTreatmentCnw_Factory.GetByWsIdWithoutPrimaryKey(fyq.ToInt32(0));
-            fye = WsPaintingCnw_Factory.GetByWsIdWithoutPrimaryKey(fyq.ToInt32(0));
-            fyf = WsWeldingTime_Factory.GetByWsId(fyq.ToInt32(0));
-            fym = Trad_Ws_Alr_Factory.GetByWS_ID(fyq.ToInt32(0));
-            fza = WsParam_Profile_Factory.GetByWsId(fxy.WS_ID.ToInt32(-1));
-            fyh = WsLink_Factory.GetByWsId(fxy.WS_ID.ToInt32(-1));
+            m_wsBenchTable = WsBench_Factory.GetByWsId(m_wsIdText.ToInt32(0));
+            m_wsUnloadingZoneTable = WsUnloadingZone_Factory.GetByWS_ID(m_wsIdText.ToInt32(0));
+            m_wsCutParamsetTable = WsCutParamset_Factory.GetByWS_ID(m_wsIdText.ToInt32(0));
+            m_wsHoleParamsetTable = WsHoleParamset_Factory.GetByWS_ID(m_wsIdText.ToInt32(0));
+            m_wsParamParamsetTable = WsParamParamset_Factory.GetByWsId(m_wsIdText.ToInt32(0));
+            m_wsTreatmentCnwTable = WsTreatmentCnw_Factory.GetByWsIdWithoutPrimaryKey(m_wsIdText.ToInt32(0));
+            m_wsPaintingCnwTable = WsPaintingCnw_Factory.GetByWsIdWithoutPrimaryKey(m_wsIdText.ToInt32(0));
+            m_wsWeldingTimeTable = WsWeldingTime_Factory.GetByWsId(m_wsIdText.ToInt32(0));
+            m_tradWsAlrTable = Trad_Ws_Alr_Factory.GetByWS_ID(m_wsIdText.ToInt32(0));
+            m_wsParamProfileTable = WsParam_Profile_Factory.GetByWsId(m_currentWorkstation.WS_ID.ToInt32(-1));
+            m_wsLinkTable = WsLink_Factory.GetByWsId(m_currentWorkstation.WS_ID.ToInt32(-1));
 
-            fyn = WsParamView_Factory.GetByWsId(fxy.WsRow);
-            this.Form.wsParamViewRow = fyn;
+            m_wsParamViewTable = WsParamView_Factory.GetByWsId(m_currentWorkstation.WsRow);
+            this.Form.wsParamViewRow = m_wsParamViewTable;
 
             // Telsazo machines show an extra panel, and show the IP panel only when the stored
             // address is longer than 8 characters.
-            if (fxy.WsRow.WS_BRAND.ToEnumType<WorkstationBrand>() == WorkstationBrand.Telsazo)
+            if (m_currentWorkstation.WsRow.WS_BRAND.ToEnumType<WorkstationBrand>() == WorkstationBrand.Telsazo)
             {
-                if (fxy.WsRow.WS_IP_ADDRESS.ToString().Length > 8) this.Form.pnlTelsazoIp.Visible = true;
+                if (m_currentWorkstation.WsRow.WS_IP_ADDRESS.ToString().Length > 8) this.Form.pnlTelsazoIp.Visible = true;
             }
-            if (fxy.WsRow.WS_BRAND.ToEnumType<WorkstationBrand>() == WorkstationBrand.Telsazo) this.Form.pnlTelsazo.Visible = true;
+            if (m_currentWorkstation.WsRow.WS_BRAND.ToEnumType<WorkstationBrand>() == WorkstationBrand.Telsazo) this.Form.pnlTelsazo.Visible = true;
             
             // The in-use check is skipped for users where IsUserSelbeRel is set.
             if (!CurrentUser.IsUserSelbeRel)
-                fzl = Ws_Factory.WsAlreadyUse(fxy.WS_ID.ToInt32(-1));
+                m_wsAlreadyUsed = Ws_Factory.WsAlreadyUse(m_currentWorkstation.WS_ID.ToInt32(-1));
         
         }
 
@@ -104,54 +102,54 @@ namespace Jalvavel.Forms.Plm
         /// </summary>
         protected override void New(string Key1, string Nom)
         {
-            fyu = Convert.ToInt32(Key1);
+            m_companyId = Convert.ToInt32(Key1);
 
             base.New(Key1, Nom);
 
-            if (fxx == null)
+            if (m_workstationTableEnter == null)
             {
-                fxw = WorkstationViewFactory.GetByCpyIdAndWsId(fyu, -1);
+                m_workstationTable = WorkstationViewFactory.GetByCpyIdAndWsId(m_companyId, -1);
             }
             else
             {
-                fxw = fxx;
+                m_workstationTable = m_workstationTableEnter;
             }
 
             WsType MyType = WsType.None;
-            if (fyv == FormWorkstationMode.Stock)
+            if (m_formMode == FormWorkstationMode.Stock)
             {
-                MyType = WsType.UnKnown;
+                MyType = WsType.Unknown;
             }
-            else if (fyv == FormWorkstationMode.Site)
+            else if (m_formMode == FormWorkstationMode.Site)
             {
                 MyType = WsType.SpType;
             }
-            else if (fyv == FormWorkstationMode.Departement)
+            else if (m_formMode == FormWorkstationMode.Departement)
             {
                 MyType = WsType.ZalviTroType;
             }
-            fxy = fxw.AddNew(Nom, MyType);
+            m_currentWorkstation = m_workstationTable.AddNew(Nom, MyType);
 
             // -1 stands for the unsaved workstation, so each factory returns an empty set ready
             // for new rows.
-            fyq = "-1";
-            fyg = WsBench_Factory.GetByWsId(-1);
-            fya = WsUnloadingZone_Factory.GetByWS_ID(-1);
-            fxz = WsCutParamset_Factory.GetByWS_ID(-1);
-            fyb = WsHoleParamset_Factory.GetByWS_ID(-1);
-            fyc = WsParamParamset_Factory.GetByWsId(-1);
-            fyd = WsTreatmentCnw_Factory.GetByWsIdWithoutPrimaryKey(-1);
-            fye = WsPaintingCnw_Factory.GetByWsIdWithoutPrimaryKey(-1);
-            fyf = WsWeldingTime_Factory.GetByWsId(-1);
-            fym = Trad_Ws_Alr_Factory.GetByWS_ID(-1);
-            fza = WsParam_Profile_Factory.GetByWsId(-1);
-            fyh = WsLink_Factory.GetByWsId(-1);
-            fyn = WsParamView_Factory.GetByWsId(fxy.WsRow);
+            m_wsIdText = "-1";
+            m_wsBenchTable = WsBench_Factory.GetByWsId(-1);
+            m_wsUnloadingZoneTable = WsUnloadingZone_Factory.GetByWS_ID(-1);
+            m_wsCutParamsetTable = WsCutParamset_Factory.GetByWS_ID(-1);
+            m_wsHoleParamsetTable = WsHoleParamset_Factory.GetByWS_ID(-1);
+            m_wsParamParamsetTable = WsParamParamset_Factory.GetByWsId(-1);
+            m_wsTreatmentCnwTable = WsTreatmentCnw_Factory.GetByWsIdWithoutPrimaryKey(-1);
+            m_wsPaintingCnwTable = WsPaintingCnw_Factory.GetByWsIdWithoutPrimaryKey(-1);
+            m_wsWeldingTimeTable = WsWeldingTime_Factory.GetByWsId(-1);
+            m_tradWsAlrTable = Trad_Ws_Alr_Factory.GetByWS_ID(-1);
+            m_wsParamProfileTable = WsParam_Profile_Factory.GetByWsId(-1);
+            m_wsLinkTable = WsLink_Factory.GetByWsId(-1);
+            m_wsParamViewTable = WsParamView_Factory.GetByWsId(m_currentWorkstation.WsRow);
 
             // A new workstation has no stored parameters, so they are created here before the form
             // binds them.
-            fyn.CreateParameters();
-            this.Form.wsParamViewRow = fyn;
+            m_wsParamViewTable.CreateParameters();
+            this.Form.wsParamViewRow = m_wsParamViewTable;
         }
     }
 }

@@ -21,6 +21,8 @@ using Jalvavel.Solrozo.Base.Helpers;
 using Jalvavel.Solrozo.Base.Model;
 
 using MessageBox = ElnoRa.Data.MessageBox;
+using WorkstationView = NormeLin.Plm.WorkstationView;
+using WsHoleParamset = NormeLin.Plm.WsHoleParamset;
 
 namespace Jalvavel.Forms.Plm
 {
@@ -43,20 +45,20 @@ namespace Jalvavel.Forms.Plm
                 Form.Cursor = Cursors.WaitCursor;
                 Form.btnCutMachine.Enabled = false;
 
-                if (fzk != default)
+                if (m_rscEditorProxy != default)
                 {
                     // The Exited handler is detached before closing so that shutting down the old
                     // editor does not raise RscEditorApplication_Exited for an instance that is
                     // being replaced on purpose.
-                    fzk.Exited -= RscEditorApplication_Exited;
+                    m_rscEditorProxy.Exited -= RscEditorApplication_Exited;
 
                     // If closing the old editor throws, the error is logged and rethrown as
                     // InvalidOperationException, which the outer catch shows to the user; the
-                    // finally still clears fzk, so no new editor is started and the next click
+                    // finally still clears m_rscEditorProxy, so no new editor is started and the next click
                     // begins with no instance.
                     try
                     {
-                        fzk.Obj.Close();
+                        m_rscEditorProxy.Obj.Close();
                     }
                     catch (Exception ex)
                     {
@@ -64,14 +66,14 @@ namespace Jalvavel.Forms.Plm
                         throw new InvalidOperationException(aps.aicm(107364));
                     }
                     finally
-                    { fzk = default; }
+                    { m_rscEditorProxy = default; }
                 }
 
                 // The editor instance is looked up by the workstation name of the current row, so
-                // fxy must be set before any of these handlers run.
-                fzk = new RscEditorApplicationProxy(ActcutManager.GetRscEditorInstance(fxy.WS_NAM.ToString()));
+                // m_currentWorkstation must be set before any of these handlers run.
+                m_rscEditorProxy = new RscEditorApplicationProxy(ActcutManager.GetRscEditorInstance(m_currentWorkstation.WS_NAM.ToString()));
 
-                fzk.Exited += RscEditorApplication_Exited;
+                m_rscEditorProxy.Exited += RscEditorApplication_Exited;
                 // The action name (Execute, New or Quit) is what gets passed to the editor as its
                 // run argument.
                 solrozoFile = rscEditorTypeAction.ToString();
@@ -81,9 +83,9 @@ namespace Jalvavel.Forms.Plm
                 // in, so the Run call on the object is only made in-process when the bitness
                 // allows it.
                 if (Environment.Is64BitProcess == false)
-                    fzk.Obj.Run(solrozoFile);
+                    m_rscEditorProxy.Obj.Run(solrozoFile);
                 else
-                    ActcutManager.WaitRunSolrozoProcess(solrozoFile, true, fzk);
+                    ActcutManager.WaitRunSolrozoProcess(solrozoFile, true, m_rscEditorProxy);
             }
             catch (Exception ex)
             {
@@ -108,13 +110,13 @@ namespace Jalvavel.Forms.Plm
                 Form.Cursor = Cursors.WaitCursor;
                 Form.btnCutMachine.Enabled = false;
 
-                if (fzk != default)
+                if (m_rscEditorProxy != default)
                 {
-                    fzk.Exited -= RscEditorApplication_Exited;
+                    m_rscEditorProxy.Exited -= RscEditorApplication_Exited;
 
                     try
                     {
-                        fzk.Obj.Close();
+                        m_rscEditorProxy.Obj.Close();
                     }
                     catch (Exception ex)
                     {
@@ -122,18 +124,18 @@ namespace Jalvavel.Forms.Plm
                         throw new InvalidOperationException(aps.aicm(107421));
                     }
                     finally
-                    { fzk = default; }
+                    { m_rscEditorProxy = default; }
                 }
 
-                fzk = new RscEditorApplicationProxy(ActcutManager.GetRscEditorInstance(fxy.WS_NAM.ToString()));
+                m_rscEditorProxy = new RscEditorApplicationProxy(ActcutManager.GetRscEditorInstance(m_currentWorkstation.WS_NAM.ToString()));
 
-                fzk.Exited += RscEditorApplication_Exited;
+                m_rscEditorProxy.Exited += RscEditorApplication_Exited;
                 solrozoFile = rscEditorTypeAction.ToString();
 
                 if (Environment.Is64BitProcess == false)
-                    fzk.Obj.Run(solrozoFile);
+                    m_rscEditorProxy.Obj.Run(solrozoFile);
                 else
-                    ActcutManager.WaitRunSolrozoProcess(solrozoFile, true, fzk);
+                    ActcutManager.WaitRunSolrozoProcess(solrozoFile, true, m_rscEditorProxy);
                 
             }
             catch (Exception ex)
@@ -161,13 +163,13 @@ namespace Jalvavel.Forms.Plm
                 Form.Cursor = Cursors.WaitCursor;
                 sendersMenu.Enabled = false;
 
-                if (fzk != default)
+                if (m_rscEditorProxy != default)
                 {
-                    fzk.Exited -= RscEditorApplication_Exited;
+                    m_rscEditorProxy.Exited -= RscEditorApplication_Exited;
 
                     try
                     {
-                        fzk.Obj.Close();
+                        m_rscEditorProxy.Obj.Close();
                     }
                     catch (Exception ex)
                     {
@@ -175,18 +177,18 @@ namespace Jalvavel.Forms.Plm
                         throw new InvalidOperationException(aps.aicm(107016));
                     }
                     finally
-                    { fzk = default; }
+                    { m_rscEditorProxy = default; }
                 }
 
-                fzk = new RscEditorApplicationProxy(ActcutManager.GetRscEditorInstance(fxy.WS_NAM.ToString()));
+                m_rscEditorProxy = new RscEditorApplicationProxy(ActcutManager.GetRscEditorInstance(m_currentWorkstation.WS_NAM.ToString()));
 
-                fzk.Exited += RscEditorApplication_Exited;
+                m_rscEditorProxy.Exited += RscEditorApplication_Exited;
                 solrozoFile = rscEditorTypeAction.ToString();
 
                 if (Environment.Is64BitProcess == false)
-                    fzk.Obj.Run(solrozoFile);
+                    m_rscEditorProxy.Obj.Run(solrozoFile);
                 else
-                    ActcutManager.WaitRunSolrozoProcess(solrozoFile, true, fzk);
+                    ActcutManager.WaitRunSolrozoProcess(solrozoFile, true, m_rscEditorProxy);
             }
             catch (Exception ex)
             {
@@ -214,7 +216,7 @@ namespace Jalvavel.Forms.Plm
 
             if (!Form.tsBtnCancel.Enabled)
             {
-                if (SaveWsHoleParamset(fxy, fyb))
+                if (SaveWsHoleParamset(m_currentWorkstation, m_wsHoleParamsetTable))
                 {
                     Form.tsGeneral.SelectedTab = Form.tiWsHoleParamset;
                 }
@@ -344,8 +346,8 @@ namespace Jalvavel.Forms.Plm
         }
 
         /// <summary>
-        /// Saves the plate gap values in fzi after pending edits are resolved; HmiExecute does the
-        /// same. If fzi is null or the edits are still pending, nothing happens.
+        /// Saves the plate gap values in m_wsPlateGapTable after pending edits are resolved; HmiExecute does the
+        /// same. If m_wsPlateGapTable is null or the edits are still pending, nothing happens.
         /// </summary>
         private void HmiQuit(object sender, EventArgs e)
         {
@@ -356,12 +358,12 @@ namespace Jalvavel.Forms.Plm
 
             if (!Form.tsBtnCancel.Enabled)
             {
-                if (fzi != null)
+                if (m_wsPlateGapTable != null)
                 {
                     Action action = delegate
                     {
                         var wsPlateGapTadp = new WsPlateGapTableAdapter(NormeLinBase);
-                        wsPlateGapTadp.SaveValue(fzi);
+                        wsPlateGapTadp.SaveValue(m_wsPlateGapTable);
                     };
 
                     try
@@ -390,12 +392,12 @@ namespace Jalvavel.Forms.Plm
 
             if (!Form.tsBtnCancel.Enabled)
             {
-                if (fzi != null)
+                if (m_wsPlateGapTable != null)
                 {
                     Action action = delegate
                     {
                         var wsPlateGapTadp = new WsPlateGapTableAdapter(NormeLinBase);
-                        wsPlateGapTadp.SaveValue(fzi);
+                        wsPlateGapTadp.SaveValue(m_wsPlateGapTable);
                     };
 
                     try

@@ -14,6 +14,7 @@ namespace Jalvavel.Forms.Plm
 	using MessageBox = ElnoRa.MessageBox;
 	using WsParamView = NormeLin.Plm.WsParamView;
 	using Ws_Storage = NormeLin.Plm.Ws_Storage;
+	using Core = ValvoNia;
 
 	public partial class FormWorkstationManager : FormStandardManager<FormWorkstation>
     {
@@ -63,7 +64,7 @@ namespace Jalvavel.Forms.Plm
                 if (ck != null)
                 {
                     // Throws KeyNotFoundException if config.LogType has no entry in logTypeDic.
-                    ck.Checked = logTypeDic[config.LogType].IsActive;
+                    ck.Checked = m_logTypeConfigs[config.LogType].IsActive;
                 }
             }
 
@@ -124,12 +125,12 @@ namespace Jalvavel.Forms.Plm
         private void CheckIfChange()
         {
             bool init = false;
-            foreach (var item in logTypeDic.Keys)
+            foreach (var item in m_logTypeConfigs.Keys)
             {
                 var chkbox = Form.Controls.Find(FormWorkstation.CHECKBOX_PARAM_PREFIX + item.ToString(), true).FirstOrDefault() as DevComponents.DotNetBar.Controls.CheckBoxX;
                 if (chkbox != null)
                 {
-                    if (chkbox.Checked != logTypeDic[item].IsActive)
+                    if (chkbox.Checked != m_logTypeConfigs[item].IsActive)
                     {
                         init = true;
                         break;
@@ -140,7 +141,7 @@ namespace Jalvavel.Forms.Plm
                 {
                     // The tag holds the start date that FillLogAlert set, so the comparison uses
                     // that stored value rather than the label text.
-                    if (filed.Tag.ToDateTime(true) != logTypeDic[item].StartDate)
+                    if (filed.Tag.ToDateTime(true) != m_logTypeConfigs[item].StartDate)
                     {
                         init = true;
                         break;
@@ -152,9 +153,9 @@ namespace Jalvavel.Forms.Plm
                 string json;
                 // Only Rensaren or XBlade CNCs get the configuration; on other workstations a
                 // detected change is not sent.
-                if (this.workstationRow.IsRensarenOrXBladeCnc)
+                if (this.m_currentWorkstation.IsRensarenOrXBladeCnc)
                 {
-                    json = RabbitMQ.Model.Feedback.FeedbackConfig.Serialize(RabbitMQ.Model.Feedback.FeedbackConfig.Initialize(logTypeDic));
+                    json = RabbitMQ.Model.Feedback.FeedbackConfig.Serialize(RabbitMQ.Model.Feedback.FeedbackConfig.Initialize(m_logTypeConfigs));
                     LoadFbkConfigOnWs(json, false);
                     Form.pnlRemonte.Enabled = true;
                 }
@@ -176,13 +177,13 @@ namespace Jalvavel.Forms.Plm
                 if (file.Type == Processes.Plm.Cnc.CncDllType.None || file.Type == Processes.Plm.Cnc.CncDllType.Unknown)
                     return;
 
-                Ini.IniFile ini = Ini.IniXmlManager.Open(XmlHelper.GetXmlDocument(workstationRow.WsRow.WS_POSTPRO_OPT.ToString()));
+                Ini.IniFile ini = Ini.IniXmlManager.Open(XmlHelper.GetXmlDocument(m_currentWorkstation.WsRow.WS_POSTPRO_OPT.ToString()));
                 string postprocessingPrefix = ini.GetString("Options", "PrefixPrgName", "");
                 // FilesCount becomes SecPos in the CNC arguments and falls back to 0 when the
                 // option is absent.
                 int filesCount = ini.GetInt("Options", "FilesCount", default);
 
-                row = wsParamView.FindByNam("Handler"); 
+                row = m_wsParamViewTable.FindByNam("Handler"); 
                 // A DB number is read only for this exact handler file; for any other handler, or
                 // when the value does not parse, NumDB stays 0.
                 if (row != null && row.Val.ToString() == "SP_Handler_v135.5.txt") 
@@ -195,12 +196,12 @@ namespace Jalvavel.Forms.Plm
                 {
                     Processes.Plm.CncMessageCommand.CncSetPPCParamsProcessArgs ppcParamsProcessArgs = new Processes.Plm.CncMessageCommand.CncSetPPCParamsProcessArgs
                     {
-                        WsId = workstationRow.WsRow.WS_ID.ToInt32(default),
+                        WsId = m_currentWorkstation.WsRow.WS_ID.ToInt32(default),
                         PrefixPack = postprocessingPrefix,
                         SecPos = filesCount,
-                        IpAddress = workstationRow.WsRow.WS_IP_ADDRESS.ToString(),
+                        IpAddress = m_currentWorkstation.WsRow.WS_IP_ADDRESS.ToString(),
                         NumDB = numDb,
-                        WsType = (int)workstationRow.GetWorkstationType().Type,
+                        WsType = (int)m_currentWorkstation.GetWorkstationType().Type,
                     };
 
                     using (FormProcess form = new FormProcess(ppcParamsProcess, false, true, false, false))
@@ -266,7 +267,7 @@ namespace Jalvavel.Forms.Plm
                     // and storage are left unchanged.
                     if (!string.IsNullOrEmpty(configFile))
                     {
-                        WsParamView.WsParamView_Row row = wsParamView.FindByNam("Dimensioner configurtion");
+                        WsParamView.WsParamView_Row row = m_wsParamViewTable.FindByNam("Dimensioner configurtion");
 
                         if (row != null)
                         {
@@ -278,7 +279,7 @@ namespace Jalvavel.Forms.Plm
 
                         currentLocation = Location.Location_Factory.GetStorageAndLocation(userCode);
 
-                        wsStorage = Ws_Storage.Ws_Storage_Factory.GetByWsId(workstationRow.WS_ID.ToInt32(default));
+                        wsStorage = Ws_Storage.Ws_Storage_Factory.GetByWsId(m_currentWorkstation.WS_ID.ToInt32(default));
                         // Storage is reloaded for this workstation before pallet templates are
                         // migrated onto it.
                         MigratePalletTemplateOnStorage();
@@ -313,7 +314,7 @@ namespace Jalvavel.Forms.Plm
             {
                 List<string> allFilesCandidat = null;
 
-                if (workstationRow.IsRensarenCnc)
+                if (m_currentWorkstation.IsRensarenCnc)
                 {
                     // Rensaren CNCs take a list of files; other CNCs pick a single file, and a
                     // cancelled dialog leaves a null entry that the loop below skips.
@@ -324,7 +325,7 @@ namespace Jalvavel.Forms.Plm
                     string fileName = null;
                     OpenFileDialog dlg = new OpenFileDialog();
 
-                    if (workstationRow.IsXBladeCnc)
+                    if (m_currentWorkstation.IsXBladeCnc)
                     {
                         dlg.Filter = "Fichier texte macro XBlade|*.tpl";
                     }
@@ -346,10 +347,10 @@ namespace Jalvavel.Forms.Plm
                 {
 					if (!string.IsNullOrEmpty(file))
 					{
-						int wsId = this.workstationRow.WS_ID.ToInt32(default);
+						int wsId = this.m_currentWorkstation.WS_ID.ToInt32(default);
 						string operationName = "Réception de la macro";
 
-						Processes.Plm.Macro.MacroFileImporterArgs iArgs = new Processes.Plm.Macro.MacroFileImporterArgs(file, wsId, true, workstationRow.IsPegasoCnc(true));
+						Processes.Plm.Macro.MacroFileImporterArgs iArgs = new Processes.Plm.Macro.MacroFileImporterArgs(file, wsId, true, m_currentWorkstation.IsPegasoCnc(true));
 						Processes.Plm.Macro.MacroFileImporterProcess agentImport = new Processes.Plm.Macro.MacroFileImporterProcess(false);
 
 						bool succes = false;

@@ -16,46 +16,20 @@ using ValvoNia.Cad;
 using ValvoNia.Single;
 using ValvoNia.UI;
 using NormeLin;
-using NormeLin.Base.Machine_At;
 using NormeLin.Base.Material;
 using NormeLin.Base.Material_Typ;
-using NormeLin.Plm.Machine_At_Macro;
 using NormeLin.Plm.Nesting;
-using NormeLin.Plm.WorkloadScheduling;
-using NormeLin.Plm.WorkstationCutType;
-using NormeLin.Plm.WsCut;
 using NormeLin.Plm.WsCutParamset;
-using NormeLin.Plm.WsDimCutVariation;
 using NormeLin.Plm.WsMacro;
 using NormeLin.Plm.WsPlateGap;
-using NormeLin.Plm.WsPost;
-using NormeLin.Plm.WsShape;
-using NormeLin.Plm.WsSpotParamset;
-using NormeLin.Plm.WsSpotWeldingParamset;
-using NormeLin.Plm.WsSpotWeldingParamset.StructureWsSpotWeldingParamset;
-using NormeLin.Plm.WsSpotWeldingParamsetTable;
-using NormeLin.Plm.WsSpotWeldingParamsetZone;
-using NormeLin.Plm.WsTp;
 using NormeLin.Plm.WorkstationView;
 using Jalvavel.Forms.Base;
 using Jalvavel.Forms.Data;
-using Jalvavel.Forms.Plm.Actcut;
-using Jalvavel.Forms.Plm.WsMacro;
-using ZalneBex.Tools;
 using Jalvavel.Processes;
 using Jalvavel.Processes.Plm;
 using Jalvavel.Processes.Plm.Cnc;
-using Jalvavel.Processes.Plm.WorkloadScheduling;
-using Jalvavel.Processes.Plm.WsPost;
-using Jalvavel.Processes.Plm.WsSpotWeldingParamset;
-using Jalvavel.Processes.Plm.WsShape;
-using Jalvavel.Processes.Plm.WsTp;
-using Jalvavel.Processes.Plm.WsMacro;
 using ValvoNia.Cn;
 using ValvoNia.UI.Cad;
-using NormeLin.Plm.WorkstationCutType.StructureWorkstationCutType;
-using NormeLin.Plm.WorkloadScheduling.StructureProductionItem;
-using Jalvavel.Forms.Plm.WorkstationCutType;
 using ValvoNia.Services.Cad;
 using Jalvavel.Hmi.Processes;
 
@@ -107,17 +81,17 @@ namespace Jalvavel.Forms.Plm
             {
                 // When the machine reports no macro, the user is told and an empty list is
                 // returned.
-                ElnoRa.MessageBox.Show(Traduction.TradWord("Aucune macro trouvée"), Traduction.TradWord(Hmi.Processes.HmiText.Title), (SP_Message_Image)4, MessageBoxButtons.OK);
+                ElnoRa.MessageBox.Show(ValvoNia.Base.Traduction.TradWord("Aucune macro trouvée"), ValvoNia.Base.Traduction.TradWord(Hmi.Processes.HmiText.Title), (SP_Message_Image)4, MessageBoxButtons.OK);
             }
 
             return filePath;
         }
 
         /// <summary>
-        /// Collects the bound rows of the macros grid selection. With MacroTechnology.None every
+        /// Collects the bound rows of the macros grid selection. With MacroTechnology.TECH_UNDEFINED every
         /// row is taken; otherwise only rows whose technologies include the given one are kept.
         /// </summary>
-        private List<WsMacroViewInfo_Row> canInstMacBradavan(MacroTechnology macroTechnology = MacroTechnology.None)
+        private List<WsMacroViewInfo_Row> canInstMacBradavan(MacroTechnology macroTechnology = MacroTechnology.TECH_UNDEFINED)
         {
             WsMacroViewInfo_Row _row = null;
 
@@ -128,7 +102,7 @@ namespace Jalvavel.Forms.Plm
                 _row = Form.dgvMacros.SelectedRow[j].DataBoundItem as WsMacroViewInfo_Row;
                 if (_row != null)
                 {
-                    if (macroTechnology == MacroTechnology.None)
+                    if (macroTechnology == MacroTechnology.TECH_UNDEFINED)
                     {
                         toInstallMacBradavan.Add(_row);
                     }
@@ -160,8 +134,8 @@ namespace Jalvavel.Forms.Plm
         #region Evènements
         private void btnPostproConfig_Click(object sender, EventArgs e)
         {
-            Log.WriteLogClickButton(Form.btnPostproConfig);
-            CncDllFileHelper.OpenOptionsPostPro(fxy.WsRow, Form.cbDllPostpro.SelectedItem as ICncDllFile, Form.cbDllTrans.SelectedItem as ICncDllFile, isReadOnly);
+            ValvoNia.Base.Log.WriteLogClickButton(Form.btnPostproConfig);
+            CncDllFileHelper.OpenOptionsPostPro(m_currentWorkstation.WsRow, Form.cbDllPostpro.SelectedItem as ICncDllFile, Form.cbDllTrans.SelectedItem as ICncDllFile, isReadOnly);
         }
 
         /// <summary>
@@ -198,7 +172,7 @@ namespace Jalvavel.Forms.Plm
                                 var nf = formManager.SelectedIniSection.ExtractInNewFile(Param.iniSectionPostproInWork);
                                 var valeurPrec = XmlHelper.GetXmlDocument();
                                 IniXmlManager.SaveIn(nf, valeurPrec);
-                                fxy.WsRow.WS_POSTPRO_OPT = XmlHelper.SetXmlDocument(valeurPrec);
+                                m_currentWorkstation.WsRow.WS_POSTPRO_OPT = XmlHelper.SetXmlDocument(valeurPrec);
                             }
                         }
                     }
@@ -231,8 +205,8 @@ namespace Jalvavel.Forms.Plm
                     var fb = new FolderBrowserDialog();
                     if (fb.ShowDialog() == DialogResult.OK)
                     {
-                        var xmlDoc = XmlHelper.GetXmlDocument(((object)fxy.WsRow.WS_POSTPRO_OPT).ToString());
-                        var machName = ((object)fxy.WsRow.WS_NAM).ToString().Trim();
+                        var xmlDoc = XmlHelper.GetXmlDocument(((object)m_currentWorkstation.WsRow.WS_POSTPRO_OPT).ToString());
+                        var machName = ((object)m_currentWorkstation.WsRow.WS_NAM).ToString().Trim();
                         // A blank or whitespace station name falls back to a fixed name, so the
                         // file becomes "Station.ini" in the chosen folder.
                         if (string.IsNullOrEmpty(machName))
@@ -278,8 +252,8 @@ namespace Jalvavel.Forms.Plm
 
         private void btnTransConfig_Click(object sender, EventArgs e)
         {
-            Log.WriteLogClickButton(Form.btnTransConfig);
-            CncDllFileHelper.OpenOptionsTransmission(fxy.WsRow, Form.cbDllTrans.SelectedItem as ICncDllFile, Form.cbDllPostpro.SelectedItem as ICncDllFile, isReadOnly);
+            ValvoNia.Base.Log.WriteLogClickButton(Form.btnTransConfig);
+            CncDllFileHelper.OpenOptionsTransmission(m_currentWorkstation.WsRow, Form.cbDllTrans.SelectedItem as ICncDllFile, Form.cbDllPostpro.SelectedItem as ICncDllFile, isReadOnly);
         }
 
         private void dgvWsCutParamset_SelectionChanged(object sender, EventArgs e)
@@ -300,17 +274,17 @@ namespace Jalvavel.Forms.Plm
             {
                 // With a material set, the thickness lookup is limited to the material types of
                 // that material, keyed by MatTypId and showing Thk.
-                fzr.ModeRequete = true;
-                fzr.Requete = Material_Typ_Factory.GetQueryByMatId(matId);
-                fzr.ChampCle = Material_TypColumns.MatTypId;
-                fzr.ChampAffiche = Material_TypColumns.Thk;
+                m_lidMachineColumn.ModeRequete = true;
+                m_lidMachineColumn.Requete = Material_Typ_Factory.GetQueryByMatId(matId);
+                m_lidMachineColumn.ChampCle = Material_TypColumns.MatTypId;
+                m_lidMachineColumn.ChampAffiche = Material_TypColumns.Thk;
             }
             else
             {
                 // Without a material, query mode is switched off so the lookup is no longer
                 // narrowed.
-                fzr.ModeRequete = false;
-                fzr.Requete = null;
+                m_lidMachineColumn.ModeRequete = false;
+                m_lidMachineColumn.Requete = null;
             }
         }
         #endregion
@@ -330,15 +304,15 @@ namespace Jalvavel.Forms.Plm
             {
                 // The material lookup lists only materials of that type, keyed by MatId and
                 // showing Typ.
-                fzs.ModeRequete = true;
-                fzs.Requete = Material_Factory.GetQueryByMatTypId(matTypId);
-                fzs.ChampAffiche = MaterialColumns.Typ;
-                fzs.ChampCle = MaterialColumns.MatId;
+                m_lidMachineColumn2.ModeRequete = true;
+                m_lidMachineColumn2.Requete = Material_Factory.GetQueryByMatTypId(matTypId);
+                m_lidMachineColumn2.ChampAffiche = MaterialColumns.Typ;
+                m_lidMachineColumn2.ChampCle = MaterialColumns.MatId;
             }
             else
             {
-                fzs.ModeRequete = false;
-                fzs.Requete = null;
+                m_lidMachineColumn2.ModeRequete = false;
+                m_lidMachineColumn2.Requete = null;
             }
         }
 
@@ -348,7 +322,7 @@ namespace Jalvavel.Forms.Plm
         /// </summary>
         private void ShowActcutCompare()
         {
-            var formManager = new FormActcutCompareTechnoParamsManager(fxy, fzi);
+            var formManager = new FormActcutCompareTechnoParamsManager(m_currentWorkstation, m_wsPlateGapTable);
 
             formManager.SetUseToolsMenu(false);
             OpenModalManagedForm(formManager, false);
@@ -361,13 +335,13 @@ namespace Jalvavel.Forms.Plm
                 try
                 {
                     // The plate gap set is removed from the database list before being reloaded.
-                    // The finally block adds fzj back in every case, so if the reload throws, the
+                    // The finally block adds m_wsPlateGapSavedTable back in every case, so if the reload throws, the
                     // previous set is added again.
-                    SpDatabase.Remove(fzj);
-                    fzj = WsPlateGap_Factory.GetByWsId(fyq.ToInt32(0));
+                    SpDatabase.Remove(m_wsPlateGapSavedTable);
+                    m_wsPlateGapSavedTable = WsPlateGap_Factory.GetByWsId(m_wsIdText.ToInt32(0));
                 }
                 catch { }
-                finally { SpDatabase.Add(fzj); }
+                finally { SpDatabase.Add(m_wsPlateGapSavedTable); }
                 // The plate gap tab is brought forward so the reloaded values are visible.
                 if (Form.tsGeneral.SelectedTab != Form.tiPlateGap)
                 {
@@ -380,7 +354,7 @@ namespace Jalvavel.Forms.Plm
         /// </summary>
         private void ShowActcutCompare3D()
         {
-            var formManager = new FormSolrozoCompare3DTechnoParamsManager(fxy, fzi);
+            var formManager = new FormSolrozoCompare3DTechnoParamsManager(m_currentWorkstation, m_wsPlateGapTable);
 
             formManager.SetUseToolsMenu(false);
             OpenModalManagedForm(formManager, false);
@@ -392,11 +366,11 @@ namespace Jalvavel.Forms.Plm
                 try
                 {
                     // Remove, reload and re-add in this order, as in the 2D compare.
-                    SpDatabase.Remove(fzj);
-                    fzj = WsPlateGap_Factory.GetByWsId(fyq.ToInt32(0));
+                    SpDatabase.Remove(m_wsPlateGapSavedTable);
+                    m_wsPlateGapSavedTable = WsPlateGap_Factory.GetByWsId(m_wsIdText.ToInt32(0));
                 }
                 catch { }
-                finally { SpDatabase.Add(fzj); }
+                finally { SpDatabase.Add(m_wsPlateGapSavedTable); }
                 if (Form.tsGeneral.SelectedTab != Form.tiPlateGap)
                 {
                     Form.tsGeneral.SelectedTab = Form.tiPlateGap;

@@ -3,12 +3,10 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using Newtonsoft.Json;
-using NormeLin.Plm.PlmMachine;
 using NormeLin.Plm.WorkstationView;
 using NormeLin.Plm.WsHoleParamset;
 using Jalvavel.Fnc.Tools;
 using Jalvavel.Forms.Data;
-using Jalvavel.Forms.Plm.Actcut;
 using Jalvavel.Hmi;
 using Jalvavel.Hmi.Processes;
 using Jalvavel.Logic.Services.Melbevan;
@@ -33,11 +31,11 @@ namespace Jalvavel.Forms.Plm
             {
                 bool connexionError = false;
 
-                if (fxy.IsRensarenOrXBladeCnc)
+                if (m_currentWorkstation.IsRensarenOrXBladeCnc)
                 {
                     // Only the address is passed to the helper. Disposal at the end of the block
                     // releases the connection before the text box is updated.
-                    using (HmiHelper hmiHelper = new HmiHelper(fxy.WsRow.WS_IP_ADDRESS.ToString(), null, null, null, default(HmiServiceLifecycleStage)))
+                    using (HmiHelper hmiHelper = new HmiHelper(m_currentWorkstation.WsRow.WS_IP_ADDRESS.ToString(), null, null, null, default(HmiServiceLifecycleStage)))
                     {
                         var ms = hmiHelper.GetMachineStatus();
                         // An empty or missing Rensaren version counts as a connection failure, even
@@ -66,7 +64,7 @@ namespace Jalvavel.Forms.Plm
 
                     // Port 8500 and the value 2 are fixed here. A null instance means the machine
                     // could not be reached.
-                    using (MelbevanApi melbevan = MelbevanApi.GetInstance(fxy.WsRow.WS_IP_ADDRESS.ToString(), 8500, 2))
+                    using (MelbevanApi melbevan = MelbevanApi.GetInstance(m_currentWorkstation.WsRow.WS_IP_ADDRESS.ToString(), 8500, 2))
                     {
                         if (melbevan is not null)
                         {
@@ -139,8 +137,8 @@ namespace Jalvavel.Forms.Plm
                     var serializeObject = JsonConvert.SerializeObject(getConfig.MachineConfiguration);
                     // The JSON is stored as UTF-16 bytes, so it must be read back with
                     // Encoding.Unicode.
-                    fxy.WsRow.WS_TELSAZO = System.Text.Encoding.Unicode.GetBytes(serializeObject);
-                    fxy.WsRow.WS_CN_SERIAL = getConfig.MachineConfiguration.SerialNumber;
+                    m_currentWorkstation.WsRow.WS_TELSAZO = System.Text.Encoding.Unicode.GetBytes(serializeObject);
+                    m_currentWorkstation.WsRow.WS_CN_SERIAL = getConfig.MachineConfiguration.SerialNumber;
                 }
             }
         }

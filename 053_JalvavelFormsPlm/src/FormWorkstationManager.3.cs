@@ -4,48 +4,33 @@ using DevComponents.DotNetBar;
 using DlhSoft.Windows.Data;
 using ElnoRa.Data;
 using ValvoNia.Base;
-using ValvoNia.Base.Cad3D;
+using ValvoNia.Base.Extensions;
 using ValvoNia.Base.Collections;
 using ValvoNia.Base.Data;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Module;
 using ValvoNia.Base.Traductions;
-using ValvoNia.Base.Trading;
 using ValvoNia.Cad.DDX;
 using ValvoNia.Services.Cad;
-using ValvoNia.UI.Data.Cad;
-using ValvoNia.Versions.Service;
 using NormeLin;
 using NormeLin.Base;
 using NormeLin.Base.Company;
 using NormeLin.Base.Link;
 using NormeLin.Base.Location;
-using NormeLin.Base.Location.Storage;
-using NormeLin.Base.Machiningpack;
 using NormeLin.Base.Material;
 using NormeLin.Base.Material_Typ;
 using NormeLin.Base.Painting;
-using NormeLin.Base.Tag;
-using NormeLin.Base.Tag.Representations;
 using NormeLin.Base.Treatment;
-using NormeLin.Data.Versions;
-using NormeLin.Edition;
-using NormeLin.Edition.Configuration;
 using Jalvavel.Edition;
 using Jalvavel.Forms.Data;
-using Jalvavel.Forms.Plm.Base.Nesting;
-using Jalvavel.Forms.Plm.Barcodes;
-using Jalvavel.Forms.Plm.Plan;
-using Jalvavel.Forms.Plm.Storage;
 using VelviLor;
 using ZalneBex;
 using Jalvavel.Processes.Plm;
-using Jalvavel.Processes.Plm.Configuration.Ws;
-using Jalvavel.Processes.Plm.Paletization;
 using System;
 using System.ComponentModel;
 using System.Drawing.Design;
 using System.Windows.Forms;
+using Core = ValvoNia;
 
 #endregion
 
@@ -59,8 +44,8 @@ namespace Jalvavel.Forms.Plm
         {
             // Clearing these forces the storage block below to reload locations for the record now
             // opened instead of reusing the previous one.
-            fzc = null;
-            fzd = null;
+            m_trashLocationTable = null;
+            m_wsStorageTable = null;
 
             form.tbConnexion.Text = string.Empty;
             form.tbTELSAZOType.Text = string.Empty;
@@ -71,49 +56,49 @@ namespace Jalvavel.Forms.Plm
 
             InitializeBeforeBinding();
 
-            fxu = Link_Factory.GetLinkByTypForCompany(fyu, LinkType.TimeNCost);
+            m_linkTable = Link_Factory.GetLinkByTypForCompany(m_companyId, LinkType.TimeNCost);
 
             if (Param.SubContracting)
             {
-                // gam is only recomputed when subcontracting is on. Otherwise it keeps whatever
+                // m_wsUsedOnLayout is only recomputed when subcontracting is on. Otherwise it keeps whatever
                 // value it already held.
-                gam = NormeLin.Plm.WsPath.WsPath_Factory.IsWsUsedOnLayout(fxy.WS_ID.ToInt32());
+                m_wsUsedOnLayout = NormeLin.Plm.WsPath.WsPath_Factory.IsWsUsedOnLayout(m_currentWorkstation.WS_ID.ToInt32());
             }
 
-            form.chbContractor.Enabled = gam;
+            form.chbContractor.Enabled = m_wsUsedOnLayout;
 
             Form.dbstbLabelReport.ModeRequete = true;
 
-            Form.dbstbLabelReport.Requete = Jalvavel.Edition.ReportCRFull_Factory.GetQueryByCpyUserNLic(fyu, Core.Base.TradCombos.ReportModule.LabelPieceReport);
+            Form.dbstbLabelReport.Requete = Jalvavel.Edition.ReportCRFull_Factory.GetQueryByCpyUserNLic(m_companyId, Core.Base.TradCombos.ReportModule.LabelPieceReport);
 
             Form.dbstbFeedbackRemainLabelReport.ModeRequete = true;
 
-            Form.dbstbFeedbackRemainLabelReport.Requete = Jalvavel.Edition.ReportCRFull_Factory.GetQueryByCpyUserNLic(fyu, Core.Base.TradCombos.ReportModule.FeedbackRemainLabelReport);
+            Form.dbstbFeedbackRemainLabelReport.Requete = Jalvavel.Edition.ReportCRFull_Factory.GetQueryByCpyUserNLic(m_companyId, Core.Base.TradCombos.ReportModule.FeedbackRemainLabelReport);
 
             Form.dbstbPackagingLabelReport.ModeRequete = true;
 
-            Form.dbstbPackagingLabelReport.Requete = Jalvavel.Edition.ReportCRFull_Factory.GetQueryByCpyUserNLic(fyu, Core.Base.TradCombos.ReportModule.PackagingLabelReport);
+            Form.dbstbPackagingLabelReport.Requete = Jalvavel.Edition.ReportCRFull_Factory.GetQueryByCpyUserNLic(m_companyId, Core.Base.TradCombos.ReportModule.PackagingLabelReport);
 
             Form.dbstbWsAlias.ModeRequete = true;
 
             // ToInt32(-1) supplies -1 when the row has no WS_ID yet, as with a new entry.
-            Form.dbstbWsAlias.Command = NormeLin.Plm.Ws.Ws_Factory.GetCommandForCncWsList(fyu, new int[] { fxy.WsRow.WS_ID.ToInt32(-1) });
+            Form.dbstbWsAlias.Command = NormeLin.Plm.Ws.Ws_Factory.GetCommandForCncWsList(m_companyId, new int[] { m_currentWorkstation.WsRow.WS_ID.ToInt32(-1) });
 
-            Form.dbstbExport.Requete = Link_Factory.RequestLinkForCompany(fyu, LinkType.TimeNCost);
+            Form.dbstbExport.Requete = Link_Factory.RequestLinkForCompany(m_companyId, LinkType.TimeNCost);
 
-            // The export grid and the link editor share the same query and the same table fxu, so
+            // The export grid and the link editor share the same query and the same table m_linkTable, so
             // they show the same rows.
-            fyy.Requete = Form.dbstbExport.Requete;
+            m_wsAliasSearchColumn.Requete = Form.dbstbExport.Requete;
 
-            fyy.SPTable = fxu;
+            m_wsAliasSearchColumn.SPTable = m_linkTable;
 
-            fyh.LinkTable = fxu;
+            m_wsLinkTable.LinkTable = m_linkTable;
 
             Form.dbstbAssemblyCategory.ModeRequete = false;
 
             Form.gpContractor.Enabled = true;
 
-            Form.dbstbContractorCompany.Enabled = fxy.WS_CON.ToBoolean(false);
+            Form.dbstbContractorCompany.Enabled = m_currentWorkstation.WS_CON.ToBoolean(false);
 
             // The contractor fields are pointless without subcontracting or with at most one
             // company, so they are hidden as well as disabled.
@@ -130,120 +115,120 @@ namespace Jalvavel.Forms.Plm
             {
                 Form.dbstbContractorCompany.ModeRequete = true;
 
-                Form.dbstbContractorCompany.Requete = NormeLin.Base.Company.Company_Factory.GetQueryCompanyContractorForDbstb(fyu);
+                Form.dbstbContractorCompany.Requete = NormeLin.Base.Company.Company_Factory.GetQueryCompanyContractorForDbstb(m_companyId);
 
                 // Feedback detail is available only once a contractor company is chosen. A null id
                 // reads as 0, which leaves it disabled.
-                Form.chbFbkDet.Enabled = fxy.WS_CON_CPY_ID.ToInt32(0) > 0;
+                Form.chbFbkDet.Enabled = m_currentWorkstation.WS_CON_CPY_ID.ToInt32(0) > 0;
             }
 
             LoadWorkstationTables();
 
-            fxv.PropertyList = fyn;
+            m_paramExplorer.PropertyList = m_wsParamViewTable;
 
-            fxv.BuildPropertyExplorer();
+            m_paramExplorer.BuildPropertyExplorer();
 
-            fxv.SetReadOnly(isReadOnly);
+            m_paramExplorer.SetReadOnly(isReadOnly);
 
-            fxw.AddToDataBase(SpDatabase);
+            m_workstationTable.AddToDataBase(SpDatabase);
 
-            SpDatabase.Add(fyn.WsParamTable);
+            SpDatabase.Add(m_wsParamViewTable.WsParamTable);
 
-            SpDatabase.Add(fyh);
+            SpDatabase.Add(m_wsLinkTable);
 
-            Form.bsWsLinkTable.DataSource = fyh;
+            Form.bsWsLinkTable.DataSource = m_wsLinkTable;
 
-            fyh.AddingNew += new System.ComponentModel.AddingNewEventHandler(this.WsLinkTable_AddingNew);
+            m_wsLinkTable.AddingNew += new System.ComponentModel.AddingNewEventHandler(this.WsLinkTable_AddingNew);
 
-            ((NormeLin.Table<NormeLin.Plm.WsTreatmentCnw.WsTreatmentCnw_Row>)fyd).AddingNew += new System.ComponentModel.AddingNewEventHandler(this.WsTreatmentCnwTable_AddingNew);
+            ((NormeLin.Table<NormeLin.Plm.WsTreatmentCnw.WsTreatmentCnw_Row>)m_wsTreatmentCnwTable).AddingNew += new System.ComponentModel.AddingNewEventHandler(this.WsTreatmentCnwTable_AddingNew);
 
-            ((NormeLin.Table<NormeLin.Plm.WsPaintingCnw.WsPaintingCnw_Row>)fye).AddingNew += new System.ComponentModel.AddingNewEventHandler(this.WsPaintingCnwTable_AddingNew);
+            ((NormeLin.Table<NormeLin.Plm.WsPaintingCnw.WsPaintingCnw_Row>)m_wsPaintingCnwTable).AddingNew += new System.ComponentModel.AddingNewEventHandler(this.WsPaintingCnwTable_AddingNew);
 
-            fxw.WsParamTable = fyn.WsParamTable;
+            m_workstationTable.WsParamTable = m_wsParamViewTable.WsParamTable;
 
-            fyn.BuildOnWstypChanged += new System.EventHandler(this.WsParamView_BuildOnWstypChanged);
+            m_wsParamViewTable.BuildOnWstypChanged += new System.EventHandler(this.WsParamView_BuildOnWstypChanged);
 
             RefreshDdxExportOptions();
 
             RefreshAutoMarkOptions();
 
             // Text boxes are capped at the database column lengths so a save cannot overflow them.
-            Form.tbName.MaxLength = fxw.WsTable.WS_NAM_LENGTH;
+            Form.tbName.MaxLength = m_workstationTable.WsTable.WS_NAM_LENGTH;
 
-            Form.tbDes.MaxLength = fxw.WsTable.WS_DES_LENGTH;
+            Form.tbDes.MaxLength = m_workstationTable.WsTable.WS_DES_LENGTH;
 
-            Form.bsWsParamProfileTable.DataSource = fza;
+            Form.bsWsParamProfileTable.DataSource = m_wsParamProfileTable;
 
-            SpDatabase.Add(fza);
+            SpDatabase.Add(m_wsParamProfileTable);
 
-            ((NormeLin.Table<NormeLin.Plm.Ws.Ws_Row>)fxw.WsTable).OnAfterInsertRowInDatabase += new NormeLin.AfterInsertRowInDatabase(this.WsTable_OnAfterInsertRowInDatabase);
+            ((NormeLin.Table<NormeLin.Plm.Ws.Ws_Row>)m_workstationTable.WsTable).OnAfterInsertRowInDatabase += new NormeLin.AfterInsertRowInDatabase(this.WsTable_OnAfterInsertRowInDatabase);
 
-            fyl = NormeLin.Base.Material_Typ.Material_Typ_Factory.GetAll();
+            m_materialTypTable = NormeLin.Base.Material_Typ.Material_Typ_Factory.GetAll();
 
-            fyi = NormeLin.Base.Material.Material_Factory.GetAll();
+            m_materialTable = NormeLin.Base.Material.Material_Factory.GetAll();
 
-            fyj = NormeLin.Base.Treatment.Treatment_Factory.GetAll();
+            m_treatmentTable = NormeLin.Base.Treatment.Treatment_Factory.GetAll();
 
-            fyk = NormeLin.Base.Painting.Painting_Factory.GetAll();
+            m_paintingTable = NormeLin.Base.Painting.Painting_Factory.GetAll();
 
-            SpDatabase.Add(fyi);
+            SpDatabase.Add(m_materialTable);
 
-            SpDatabase.Add(fyj);
+            SpDatabase.Add(m_treatmentTable);
 
-            SpDatabase.Add(fyk);
+            SpDatabase.Add(m_paintingTable);
 
-            SpDatabase.Add(fxz);
+            SpDatabase.Add(m_wsCutParamsetTable);
 
-            Form.bsWsCutParamsetTable.DataSource = fxz;
+            Form.bsWsCutParamsetTable.DataSource = m_wsCutParamsetTable;
 
-            fxz.BeforeSave += WsCutParamsetTable_BeforeSave;
+            m_wsCutParamsetTable.BeforeSave += WsCutParamsetTable_BeforeSave;
 
-            SpDatabase.Add(fyb);
+            SpDatabase.Add(m_wsHoleParamsetTable);
 
-            Form.bsWsHoleParamsetTable.DataSource = fyb;
+            Form.bsWsHoleParamsetTable.DataSource = m_wsHoleParamsetTable;
 
-            fyb.BeforeSave += WsHoleParamsetTable_BeforeSave;
+            m_wsHoleParamsetTable.BeforeSave += WsHoleParamsetTable_BeforeSave;
 
-            SpDatabase.Add(fya);
+            SpDatabase.Add(m_wsUnloadingZoneTable);
 
-            Form.bsUnloadingZone.DataSource = fya;
+            Form.bsUnloadingZone.DataSource = m_wsUnloadingZoneTable;
 
-            fya.BeforeSave += UnloadingZoneTable_BeforeSave;
+            m_wsUnloadingZoneTable.BeforeSave += UnloadingZoneTable_BeforeSave;
 
-            SpDatabase.Add(fyf);
+            SpDatabase.Add(m_wsWeldingTimeTable);
 
-            Form.bsWsWeldingTimeTable.DataSource = fyf;
+            Form.bsWsWeldingTimeTable.DataSource = m_wsWeldingTimeTable;
 
-            fyf.BeforeSave += WsWeldingTimeTable_BeforeSave;
+            m_wsWeldingTimeTable.BeforeSave += WsWeldingTimeTable_BeforeSave;
 
-            SpDatabase.Add(fyd);
+            SpDatabase.Add(m_wsTreatmentCnwTable);
 
-            Form.bsWsTreatmentCnwTable.DataSource = fyd;
+            Form.bsWsTreatmentCnwTable.DataSource = m_wsTreatmentCnwTable;
 
-            fyd.BeforeSave += WsTreatmentCnwTable_BeforeSave;
+            m_wsTreatmentCnwTable.BeforeSave += WsTreatmentCnwTable_BeforeSave;
 
-            SpDatabase.Add(fye);
+            SpDatabase.Add(m_wsPaintingCnwTable);
 
-            Form.bsWsPaintingCnwTable.DataSource = fye;
+            Form.bsWsPaintingCnwTable.DataSource = m_wsPaintingCnwTable;
 
-            fye.BeforeSave += WsPaintingCnwTable_BeforeSave;
+            m_wsPaintingCnwTable.BeforeSave += WsPaintingCnwTable_BeforeSave;
 
-            SpDatabase.Add(fyg);
+            SpDatabase.Add(m_wsBenchTable);
 
-            Form.bsWsBench.DataSource = fyg;
+            Form.bsWsBench.DataSource = m_wsBenchTable;
 
-            fyg.BeforeSave += WsBenchTable_BeforeSave;
+            m_wsBenchTable.BeforeSave += WsBenchTable_BeforeSave;
 
             // Links both parameter sets to the material table through MAT_ID.
-            SpDatabase.AddDependency(fxz, new string[] { "MAT_ID" }, fyi, new string[] { "MAT_ID" }, "");
+            SpDatabase.AddDependency(m_wsCutParamsetTable, new string[] { "MAT_ID" }, m_materialTable, new string[] { "MAT_ID" }, "");
 
-            SpDatabase.AddDependency(fyb, new string[] { "MAT_ID" }, fyi, new string[] { "MAT_ID" }, "");
+            SpDatabase.AddDependency(m_wsHoleParamsetTable, new string[] { "MAT_ID" }, m_materialTable, new string[] { "MAT_ID" }, "");
 
-            SpDatabase.Add(fym);
+            SpDatabase.Add(m_tradWsAlrTable);
 
             InitializeAlarmTable();
 
-            Form.bsWsAlrTable.DataSource = fym;
+            Form.bsWsAlrTable.DataSource = m_tradWsAlrTable;
 
             RefreshAlarmList();
 
@@ -259,52 +244,52 @@ namespace Jalvavel.Forms.Plm
 
             // In read-only mode the grids receive a fresh Function instead of the form's own, so
             // they do not inherit the form's rights.
-            fyt = Function;
+            m_getAllFunction = Function;
 
             if (isReadOnly)
             {
-                fyt = new Function();
+                m_getAllFunction = new Function();
             }
 
-            Form.dgvWsCutParamset.Function = fyt;
-            Form.dgvUnloadingZone.Function = fyt;
-            Form.dgvWsHoleParamset.Function = fyt;
-            Form.dgvWsTreatmentParamset.Function = fyt;
-            Form.dgvWsPaintingParamset.Function = fyt;
-            Form.dgvWsWeldingTime.Function = fyt;
-            Form.dgvExport.Function = fyt;
+            Form.dgvWsCutParamset.Function = m_getAllFunction;
+            Form.dgvUnloadingZone.Function = m_getAllFunction;
+            Form.dgvWsHoleParamset.Function = m_getAllFunction;
+            Form.dgvWsTreatmentParamset.Function = m_getAllFunction;
+            Form.dgvWsPaintingParamset.Function = m_getAllFunction;
+            Form.dgvWsWeldingTime.Function = m_getAllFunction;
+            Form.dgvExport.Function = m_getAllFunction;
 
-            ((ButtonItem)Form.btnDeleteXlsFile).Enabled = fyt.bModification;
+            ((ButtonItem)Form.btnDeleteXlsFile).Enabled = m_getAllFunction.bModification;
 
             // Parameter-set import is never offered for paint robots, even with modification
             // rights.
-            Form.btnImportParamset.Enabled = fyt.bModification && !(fxy.GetWorkstationType().Type == WorkstationType.WsType.PaintRobot);
+            Form.btnImportParamset.Enabled = m_getAllFunction.bModification && !(m_currentWorkstation.GetWorkstationType().Type == WorkstationType.WsType.PaintRobot);
 
-            Form.dgvPlateGap.Function = fyt;
+            Form.dgvPlateGap.Function = m_getAllFunction;
 
-            Form.cbSelectType.Visible = fyv == FormWorkstationMode.Workstation;
-            Form.lblSelectType.Visible = fyv == FormWorkstationMode.Workstation;
+            Form.cbSelectType.Visible = m_formMode == FormWorkstationMode.Workstation;
+            Form.lblSelectType.Visible = m_formMode == FormWorkstationMode.Workstation;
 
-            Form.pnlContractor.Visible = Param.SubContracting && fyv == FormWorkstationMode.Workstation;
+            Form.pnlContractor.Visible = Param.SubContracting && m_formMode == FormWorkstationMode.Workstation;
 
             Form.tiStorage.Visible = false;
 
-            // The type cannot be changed while fzl is set or in read-only mode.
-            Form.cbSelectType.Enabled = !fzl && !isReadOnly;
+            // The type cannot be changed while m_wsAlreadyUsed is set or in read-only mode.
+            Form.cbSelectType.Enabled = !m_wsAlreadyUsed && !isReadOnly;
 
-            if (HasStorage(fxy.GetWorkstationType().Type))
+            if (HasStorage(m_currentWorkstation.GetWorkstationType().Type))
             {
-                if (fzc == null)
+                if (m_trashLocationTable == null)
                 {
-                    fzc = Location_Factory.GetStorageAndLocation(fyu);
-                    fzd = NormeLin.Plm.Ws_Storage.Ws_Storage_Factory.GetByWsId(fxy.WS_ID.ToInt32());
+                    m_trashLocationTable = Location_Factory.GetStorageAndLocation(m_companyId);
+                    m_wsStorageTable = NormeLin.Plm.Ws_Storage.Ws_Storage_Factory.GetByWsId(m_currentWorkstation.WS_ID.ToInt32());
                     Form.sourceDestStorage.EnTeteSource = Core.Base.Traduction.TradWord("Emplacement sur storage");
-                    SpDatabase.Add(fzd);
+                    SpDatabase.Add(m_wsStorageTable);
                     FillStorageLocations();
                 }
 
                 // The storage tab is shown only if the storage locations were actually loaded.
-                Form.tiStorage.Visible = fzc != null;
+                Form.tiStorage.Visible = m_trashLocationTable != null;
                 Form.btnImportPalettizingConfig.Visible = true;
                 // Pallet options require a storage-type workstation and the palletization module.
                 Form.lblPallet.Enabled = Core.Base.Module.ModuleManager.Manager.HaveModule(Features.Palletization);
@@ -331,36 +316,36 @@ namespace Jalvavel.Forms.Plm
             // The dump button may be visible but starts disabled.
             form.btnDumpMemory.Enabled = false;
 
-            if (fxy.GetWorkstationType().Type == WorkstationType.WsType.Cutting || fxy.GetWorkstationType().Type == WorkstationType.WsType.Drilling)
+            if (m_currentWorkstation.GetWorkstationType().Type == WorkstationType.WsType.Cutting || m_currentWorkstation.GetWorkstationType().Type == WorkstationType.WsType.Drilling)
             {
                 Form.btnGetPlateFiles.Visible = false;
                 Form.btnGetRobotFiles.Visible = true;
                 // Robot files apply only to TELSAZO cutting or drilling machines.
-                Form.btnGetRobotFiles.Enabled = fxy.WsRow.IsTelsazoMachine();
+                Form.btnGetRobotFiles.Enabled = m_currentWorkstation.WsRow.IsTelsazoMachine();
             }
-            else if (fxy.GetWorkstationType().Type == WorkstationType.WsType.Assembly)
+            else if (m_currentWorkstation.GetWorkstationType().Type == WorkstationType.WsType.Assembly)
             {
                 Form.btnGetRobotFiles.Visible = false;
                 Form.btnGetPlateFiles.Visible = true;
                 // Plate files need modification rights, the TTSTimer authorisation and a TELSAZO
                 // machine. Any missing condition disables the button.
-                Form.btnGetPlateFiles.Enabled = (!fyt.bModification) ? false : (Licensing.Manager.HaveAutorisation(Features.TTSTimer) ? fxy.WsRow.IsTelsazoMachine() : false);
+                Form.btnGetPlateFiles.Enabled = (!m_getAllFunction.bModification) ? false : (VelviLor.Manager.HaveAutorisation(Features.TTSTimer) ? m_currentWorkstation.WsRow.IsTelsazoMachine() : false);
             }
 
             Form.btnRefresh.Enabled = true;
 
-            Form.tiRemonte.Visible = fyv == FormWorkstationMode.Workstation;
+            Form.tiRemonte.Visible = m_formMode == FormWorkstationMode.Workstation;
 
-            UpdateCncFeedback(fxy.WsRow.WS_CNC_FBK.ToString(), false);
+            UpdateCncFeedback(m_currentWorkstation.WsRow.WS_CNC_FBK.ToString(), false);
 
-            if (fxy != null && fxy.WsRow != null)
-            { fxy.WsRow.PropertyChanged += new System.ComponentModel.PropertyChangedEventHandler(this.WsRow_PropertyChanged); }
+            if (m_currentWorkstation != null && m_currentWorkstation.WsRow != null)
+            { m_currentWorkstation.WsRow.PropertyChanged += new System.ComponentModel.PropertyChangedEventHandler(this.WsRow_PropertyChanged); }
 
             // Detaches Form_HandleCreated so it does not run after this initialisation.
             Form.HandleCreated -= Form_HandleCreated;
 
             // Macros cannot be imported while the record is still being created.
-            Form.btnImportMacros.Enabled = bEnCreation == false && fyt.bModification;
+            Form.btnImportMacros.Enabled = bEnCreation == false && m_getAllFunction.bModification;
 
             Form.dgvMacros.CanEditGrid = true;
 
@@ -370,8 +355,8 @@ namespace Jalvavel.Forms.Plm
 
             Form.dgvMacros.AllowUserToChangeEditGrid = true;
 
-            // Macros load only when fyo is set.
-            if (fyo != null)
+            // Macros load only when m_wsMacroTable is set.
+            if (m_wsMacroTable != null)
             {
                 form.dgvMacros.LoadDataAuto();
             }
@@ -381,7 +366,7 @@ namespace Jalvavel.Forms.Plm
 
         void RefreshDdxExportOptions()
         {
-            NormeLin.Plm.WsParamView.WsParamView_Row activationDDX = fyn.FindByNam(WsPlmParam.WS_ACTIVE_DDX_TO_ISO_CONVERSION);
+            NormeLin.Plm.WsParamView.WsParamView_Row activationDDX = m_wsParamViewTable.FindByNam(WsPlmParam.WS_ACTIVE_DDX_TO_ISO_CONVERSION);
 
             if (activationDDX != null)
             {
@@ -396,7 +381,7 @@ namespace Jalvavel.Forms.Plm
             {
                 form.tiDDX.Visible = true;
 
-                form.dDXExportOptionControl.Options = fxy.WsRow.WS_DDX_OPT_Ewx;
+                form.dDXExportOptionControl.Options = m_currentWorkstation.WsRow.WS_DDX_OPT_Ewx;
 
                 if (form.dDXExportOptionControl.Options == null)
                 {
@@ -421,7 +406,7 @@ namespace Jalvavel.Forms.Plm
         {
             // Writes the whole options object back to the row on any property change in the
             // control.
-            fxy.WsRow.WS_DDX_OPT_Ewx = form.dDXExportOptionControl.Options;
+            m_currentWorkstation.WsRow.WS_DDX_OPT_Ewx = form.dDXExportOptionControl.Options;
         }
 
         private void DdxActivationParam_PropertyChanged(object a, PropertyChangedEventArgs b)
@@ -433,7 +418,7 @@ namespace Jalvavel.Forms.Plm
         {
             bool test = false;
 
-            NormeLin.Plm.WsParamView.WsParamView_Row markingProfilParams = fyn.FindByNam(WsPlmParam.WS_AUTOMATIC_MARKING_PROFILES);
+            NormeLin.Plm.WsParamView.WsParamView_Row markingProfilParams = m_wsParamViewTable.FindByNam(WsPlmParam.WS_AUTOMATIC_MARKING_PROFILES);
 
             if ((markingProfilParams?.Val.ToBoolean(false) == true))
             {
@@ -459,7 +444,7 @@ namespace Jalvavel.Forms.Plm
 
                             Form.tiAutomark.Visible = true;
 
-                            Form.autoMarkProfileOptions.Options = fxy.WsRow.GetAutoMarkOptions();
+                            Form.autoMarkProfileOptions.Options = m_currentWorkstation.WsRow.GetAutoMarkOptions();
 
                             Form.autoMarkProfileOptions.PropertyChanged += AutoMarkProfileOptions_PropertyChanged;
                         }
@@ -483,7 +468,7 @@ namespace Jalvavel.Forms.Plm
             // A null option set is ignored, so the row keeps its last stored marking options.
             if (Form.autoMarkProfileOptions.Options != null)
             {
-                fxy.WsRow.SetAutoMarkOptions(Form.autoMarkProfileOptions.Options);
+                m_currentWorkstation.WsRow.SetAutoMarkOptions(Form.autoMarkProfileOptions.Options);
             }
         }
 

@@ -14,34 +14,34 @@ namespace Jalvavel.Forms.Plm
         {
             NormeLin.Plm.WsParamView.WsParamView_Row paramRow;
 
-            fzp = false;
+            m_rscEditor3DEnabled = false;
 
             // Only when the detected cutting version converts to 1000 is "3dToolId" checked; a "0"
             // value there enables the 3D buttons without looking at "3dUseRscEditor".
             if ((int)Jalvavel.Solrozo.Base.Helpers.ActcutManager.DetectedVersion == 1000)
             {
-                paramRow = fyn.FindByNam("3dToolId");
+                paramRow = m_wsParamViewTable.FindByNam("3dToolId");
                 if (paramRow != null)
                 {
                     if (paramRow.Val.ToString() == "0")
-                        fzp = true;
+                        m_rscEditor3DEnabled = true;
                 }
             }
 
             // Reached when the version is not 1000 or "3dToolId" is missing or not "0"; a missing
             // "3dUseRscEditor" row leaves the buttons disabled.
-            if (!fzp)
+            if (!m_rscEditor3DEnabled)
             {
-                paramRow = fyn.FindByNam("3dUseRscEditor");
+                paramRow = m_wsParamViewTable.FindByNam("3dUseRscEditor");
                 if (paramRow != null)
                 {
                     if (paramRow.Val.ToString() == "0")
-                        fzp = true;
+                        m_rscEditor3DEnabled = true;
                 }
             }
 
-            // fzp keeps the last computed 3D state after this method returns.
-            Control3D(fzp);
+            // m_rscEditor3DEnabled keeps the last computed 3D state after this method returns.
+            Control3D(m_rscEditor3DEnabled);
 
         }        
 
@@ -61,11 +61,11 @@ namespace Jalvavel.Forms.Plm
         /// </summary>
         private void WsPaintingCnw_AddingNew(object sender, AddingNewEventArgs e)
         {
-            NormeLin.Plm.WsPaintingCnw.WsPaintingCnw_Row newRow = new NormeLin.Plm.WsPaintingCnw.WsPaintingCnw_Row((System.Data.DataTable)fye.GetTable());
-            newRow.WS_ID = fxy.WsRow.WS_ID;
-            // WS_ID is set before the row is handed to fye, so the new painting row is always tied
+            NormeLin.Plm.WsPaintingCnw.WsPaintingCnw_Row newRow = new NormeLin.Plm.WsPaintingCnw.WsPaintingCnw_Row((System.Data.DataTable)m_wsPaintingCnwTable.GetTable());
+            newRow.WS_ID = m_currentWorkstation.WsRow.WS_ID;
+            // WS_ID is set before the row is handed to m_wsPaintingCnwTable, so the new painting row is always tied
             // to the current workstation.
-            fye.NewRow(newRow, false);
+            m_wsPaintingCnwTable.NewRow(newRow, false);
             e.NewObject = newRow;
         }
 
@@ -74,11 +74,11 @@ namespace Jalvavel.Forms.Plm
         /// </summary>
         private void WsTreatmentCnw_AddingNew(object sender, AddingNewEventArgs e)
         {
-            NormeLin.Plm.WsTreatmentCnw.WsTreatmentCnw_Row newRow = new NormeLin.Plm.WsTreatmentCnw.WsTreatmentCnw_Row((System.Data.DataTable)fyd.GetTable());
-            newRow.WS_ID = fxy.WsRow.WS_ID;
-            // Same order as the painting rows: WS_ID is set before the row is added to fyd and
+            NormeLin.Plm.WsTreatmentCnw.WsTreatmentCnw_Row newRow = new NormeLin.Plm.WsTreatmentCnw.WsTreatmentCnw_Row((System.Data.DataTable)m_wsTreatmentCnwTable.GetTable());
+            newRow.WS_ID = m_currentWorkstation.WsRow.WS_ID;
+            // Same order as the painting rows: WS_ID is set before the row is added to m_wsTreatmentCnwTable and
             // returned to the binding source.
-            fyd.NewRow(newRow, false);
+            m_wsTreatmentCnwTable.NewRow(newRow, false);
             e.NewObject = newRow;
         }
 
@@ -142,28 +142,28 @@ namespace Jalvavel.Forms.Plm
 
             // A used workstation stays editable and skips the site checks, with canDelete left as
             // the base set it.
-            if (NormeLin.Plm.Ws.Ws_Factory.UsedWorkstation(ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(fxy.WsRow.WS_ID, -1)))
+            if (NormeLin.Plm.Ws.Ws_Factory.UsedWorkstation(ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(m_currentWorkstation.WsRow.WS_ID, -1)))
                 return false;
 
-            // Administrators and the special user keep fyx null, so it is queried again on each
+            // Administrators and the special user keep m_siteRight null, so it is queried again on each
             // call.
-            if (fyx == null)
+            if (m_siteRight == null)
             {
                 if (ValvoNia.Base.CurrentUser.IsAdministrator || ValvoNia.Base.CurrentUser.IsUserSelbeRel)
-                    fyx = null;
+                    m_siteRight = null;
                 else
-                    fyx = NormeLin.Base.Site_Usergroup.Site_Usergroup_Factory.GetRightForUser(fyu, ValvoNia.Base.CurrentUser.ID);
+                    m_siteRight = NormeLin.Base.Site_Usergroup.Site_Usergroup_Factory.GetRightForUser(m_companyId, ValvoNia.Base.CurrentUser.ID);
             }
 
             // NcData mode, or a workstation without WS_PID when no site rights apply, is read-only
             // and cannot be deleted.
-            if (fyw == ElnoRa.Data.Alridex.LayoutGamme.WorkflowMode.NcData || (fxy.WsRow.WS_PID == DBNull.Value && fyx == null))
+            if (m_workflowMode == ElnoRa.Data.Alridex.LayoutGamme.WorkflowMode.NcData || (m_currentWorkstation.WsRow.WS_PID == DBNull.Value && m_siteRight == null))
             {
                 canDelete = false;
                 return true;
             }
 
-            if (fyx != null)
+            if (m_siteRight != null)
             {
 
 
@@ -172,13 +172,13 @@ namespace Jalvavel.Forms.Plm
                 int siteId = -1;
 
                 siteValue = NormeLin.Plm.Ws.Ws_Factory.GetSiteForWorkstation()
-                                  .Rows.Find(ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(fxy.WS_ID, -1));
+                                  .Rows.Find(ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(m_currentWorkstation.WS_ID, -1));
 
                 if (siteValue != null)
                 {
                     siteId = ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(siteValue[ValvoNia.Base.FieldName.SiteID], -1);
 
-                    DataRow rightValue = fyx.Rows.Find(siteId);
+                    DataRow rightValue = m_siteRight.Rows.Find(siteId);
 
                     if (rightValue != null)
                         canEdit = ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(rightValue[ValvoNia.Base.FieldName.R], 0) == 1;

@@ -33,9 +33,9 @@ namespace Jalvavel.Forms.Plm
 
             // End-point stations are only accepted when the factory allows that type for this
             // station id, with -1 standing in when the id is not yet numeric.
-            if (fxy.GetWorkstationType().Type == WorkstationType.WsType.END_POINT)
+            if (m_currentWorkstation.GetWorkstationType().Type == WorkstationType.WsType.END_POINT)
             {
-                if (!Ws_Factory.CanSetEndPointType(fxy.WS_ID.ToInt32(-1)))
+                if (!Ws_Factory.CanSetEndPointType(m_currentWorkstation.WS_ID.ToInt32(-1)))
                 {
                     SetError(Form.cbSelectType, aps.aicm(74406), true);
                 }
@@ -43,9 +43,9 @@ namespace Jalvavel.Forms.Plm
 
             // An end-point station ends nothing downstream, so its end flag is forced to 0 before
             // saving.
-            if (fxy.GetWorkstationType().Type == WorkstationType.WsType.END_POINT)
+            if (m_currentWorkstation.GetWorkstationType().Type == WorkstationType.WsType.END_POINT)
             {
-                fxy.WS_END = 0;
+                m_currentWorkstation.WS_END = 0;
             }
 
             #endregion Type Borne Fin Bloquée
@@ -54,9 +54,9 @@ namespace Jalvavel.Forms.Plm
 
             // Park stations need at least one storage entry; the storage tab is brought forward so
             // the user sees the error.
-            if (fxy.GetWorkstationType().Type == WorkstationType.WsType.PA_PARK)
+            if (m_currentWorkstation.GetWorkstationType().Type == WorkstationType.WsType.PA_PARK)
             {
-                if (fzd.Count == 0)
+                if (m_wsStorageTable.Count == 0)
                 {
                     Form.tsGeneral.SelectedTab = Form.tiStorage;
                     SetError(Form.sourceDestStorage, aps.aicm(74378), true);
@@ -69,14 +69,14 @@ namespace Jalvavel.Forms.Plm
 
             // The export link is checked only when one is set and links are loaded; a link missing
             // from the local list is fetched from the database by id.
-            if (CompareFunctions.NullOrDbNull(fxy.LNK_ID) == false)
+            if (CompareFunctions.NullOrDbNull(m_currentWorkstation.LNK_ID) == false)
             {
-                if (fxu != null && fxu.Count > 0)
+                if (m_linkTable != null && m_linkTable.Count > 0)
                 {
-                    Link_Row l = fxu.FindPrimaryKey(fxy.LNK_ID);
+                    Link_Row l = m_linkTable.FindPrimaryKey(m_currentWorkstation.LNK_ID);
                     if (l == null)
                     {
-                        l = Link_Factory.GetById(fxy.LNK_ID.ToInt32(0), null).GetFirst();
+                        l = Link_Factory.GetById(m_currentWorkstation.LNK_ID.ToInt32(0), null).GetFirst();
                     }
                     // The stored link type is parsed into LinkType by name, so only project-export
                     // links are checked against the station type.
@@ -97,7 +97,7 @@ namespace Jalvavel.Forms.Plm
                                     {
                                         // A null Workstations list means the export puts no limit
                                         // on station types.
-                                        if (px.Workstations.Contains(fxy.GetWorkstationType().Type) == false)
+                                        if (px.Workstations.Contains(m_currentWorkstation.GetWorkstationType().Type) == false)
                                         {
                                             SetError(Form.dbstbExport, aps.aicm(74450), true);
                                             Form.tsGeneral.SelectedTab = Form.tiGeneral;
@@ -185,10 +185,10 @@ namespace Jalvavel.Forms.Plm
 
             // This is recomputed on every save; the manual parameters are only filled in for an
             // existing station without the production manager module whose tool table changed.
-            fzb = (false == ModuleManager.Manager.HaveModule(Features.ProductionManager)) && this.fxw.WsToolTable.IsUpdate(false);
+            m_addTypCnwGrp = (false == ModuleManager.Manager.HaveModule(Features.ProductionManager)) && this.m_workstationTable.WsToolTable.IsUpdate(false);
             if (bEnCreation == false)
             {
-                if (fzb)
+                if (m_addTypCnwGrp)
                 {
                     gch();
                 }
@@ -197,16 +197,16 @@ namespace Jalvavel.Forms.Plm
 
             #region Controllers
 
-            if (fzi != null)
+            if (m_wsPlateGapTable != null)
             {
                 #region Supprimés
 
                 // The plate gap table is taken out of the shared database set while its rows are
                 // copied; AfterSave accepts the changes and adds it back.
-                SpDatabase.Remove(fzi);
+                SpDatabase.Remove(m_wsPlateGapTable);
                 // Only deleted and modified rows are visited; unchanged and added rows are left as
                 // they are.
-                DataRow[] rows = fzi.SelectDataRows(string.Empty, string.Empty, DataViewRowState.Deleted | DataViewRowState.ModifiedCurrent);
+                DataRow[] rows = m_wsPlateGapTable.SelectDataRows(string.Empty, string.Empty, DataViewRowState.Deleted | DataViewRowState.ModifiedCurrent);
                 if (rows.Length > 0)
                 {
                     foreach (DataRow row in rows)
@@ -216,33 +216,33 @@ namespace Jalvavel.Forms.Plm
                         {
                             // The plate gap key is station id, machine type id and 3D machine,
                             // with 0 used for missing values.
-                            wspgr = this.fzj.FindPrimaryKey(fyq.ToInt32(0), row[aps.aicm(74009)].ToInt32(0), row[aps.aicm(74081)].ToInt32(0));
+                            wspgr = this.m_wsPlateGapSavedTable.FindPrimaryKey(m_wsIdText.ToInt32(0), row[aps.aicm(74009)].ToInt32(0), row[aps.aicm(74081)].ToInt32(0));
                         }
                         else
                         {
                             // Deleted rows throw on their current values, so the key is read from
                             // the original version.
-                            wspgr = this.fzj.FindPrimaryKey(fyq.ToInt32(0), row[aps.aicm(74009), DataRowVersion.Original].ToInt32(0), row[aps.aicm(74081), DataRowVersion.Original].ToInt32(0));
+                            wspgr = this.m_wsPlateGapSavedTable.FindPrimaryKey(m_wsIdText.ToInt32(0), row[aps.aicm(74009), DataRowVersion.Original].ToInt32(0), row[aps.aicm(74081), DataRowVersion.Original].ToInt32(0));
                         }
 
                         // A gap row with no stored match is created only for live rows, and the
                         // grid row gets the station id too.
                         if (wspgr == null && row.RowState != DataRowState.Deleted)
                         {
-                            wspgr = new WsPlateGap_Row((DataTable)(this.fzj.GetTable()));
+                            wspgr = new WsPlateGap_Row((DataTable)(this.m_wsPlateGapSavedTable.GetTable()));
 
                             wspgr.MCTH_ID = row[aps.aicm(74009)];
                             wspgr.WSPG_3D_MACHINE = row[aps.aicm(74081)];
-                            wspgr.WS_ID = fxy.WS_ID;
+                            wspgr.WS_ID = m_currentWorkstation.WS_ID;
 
-                            row[aps.aicm(74097)] = fxy.WS_ID;
-                            this.fzj.NewRow(wspgr);
+                            row[aps.aicm(74097)] = m_currentWorkstation.WS_ID;
+                            this.m_wsPlateGapSavedTable.NewRow(wspgr);
                         }
                         // A row whose values are all null is removed from the stored gaps instead
                         // of being saved empty.
                         if (row.ToSpRow<WsPlateGap_Row>().IsAllNull() == true)
                         {
-                            this.fzj.Remove(wspgr);
+                            this.m_wsPlateGapSavedTable.Remove(wspgr);
                         }
                         else
                         {
@@ -260,7 +260,7 @@ namespace Jalvavel.Forms.Plm
             }
             // An unloading zone is invalid when its minimum length is above its maximum or it has
             // no name; missing lengths count as 0.
-            if (fya.Count > 0)
+            if (m_wsUnloadingZoneTable.Count > 0)
             {
                 #region Controllers
                 for (int i = 0; i < this.Form.dgvUnloadingZone.Rows.Count; i++)
@@ -284,7 +284,7 @@ namespace Jalvavel.Forms.Plm
                 }
                 #endregion Controllers
             }
-            if (fyd.Count > 0)
+            if (m_wsTreatmentCnwTable.Count > 0)
             {
                 #region Verify Duplicate Treatments Parameters Profile
                 // The same first-copy rule as the parameter profiles, but treatment sets match on
@@ -321,7 +321,7 @@ namespace Jalvavel.Forms.Plm
                 Form.dgvWsTreatmentParamset.Refresh();
                 #endregion Verify Duplicate Treatments Parameters Profile
             }
-            if (fye.Count > 0)
+            if (m_wsPaintingCnwTable.Count > 0)
             {
                 #region Verify Duplicate Painting Parameters Profile
                 // Painting sets follow the treatment rule: match on cell 0 and cancel on any
@@ -357,11 +357,11 @@ namespace Jalvavel.Forms.Plm
                 Form.dgvWsPaintingParamset.Refresh();
                 #endregion Verify Duplicate Painting Parameters Profile
             }
-            if (fyo != null)
+            if (m_wsMacroTable != null)
             {
                 // Macros are saved first so definitions they still reference are not taken for
                 // unused ones in the cleanup that follows.
-                fyo.Save();
+                m_wsMacroTable.Save();
                 // Delete Unused Macro Definitions
                 MacroDef_Factory.DeleteUnusedMacroDefinitions(null);
             }
@@ -382,7 +382,7 @@ namespace Jalvavel.Forms.Plm
             {
                 // A new station has its id only after saving, so the lock key is set here for
                 // later edits.
-                LockStandard.Key = NormeLin.Base.Lock.LockKey.Key(fxy.WsRow.WS_ID.ToString());
+                LockStandard.Key = NormeLin.Base.Lock.LockKey.Key(m_currentWorkstation.WsRow.WS_ID.ToString());
             }
             else
             {
@@ -393,56 +393,56 @@ namespace Jalvavel.Forms.Plm
 
             #region Bench Entry & Exit Params
 
-            if (fyn != null)
+            if (m_wsParamViewTable != null)
             {
                 // A missing entry parameter counts as false, the same as an explicit false value.
-                WsParamView_Row wspvr = fyn.FindByNam(aps.aicm(76770));
+                WsParamView_Row wspvr = m_wsParamViewTable.FindByNam(aps.aicm(76770));
                 if (wspvr != null)
                 {
                     if (wspvr.Val.ToBoolean(false))
                     {
-                        fxy.BENCH_ENTRY = aps.aicm(76306);
+                        m_currentWorkstation.BENCH_ENTRY = aps.aicm(76306);
                     }
                     else
                     {
-                        fxy.BENCH_ENTRY = aps.aicm(76308);
+                        m_currentWorkstation.BENCH_ENTRY = aps.aicm(76308);
                     }
                 }
                 else
                 {
-                    fxy.BENCH_ENTRY = aps.aicm(76308);
+                    m_currentWorkstation.BENCH_ENTRY = aps.aicm(76308);
                 }
                 // The exit flag follows the same rule as the entry flag, with the same two values.
-                WsParamView_Row wspvr2 = fyn.FindByNam(aps.aicm(76313));
+                WsParamView_Row wspvr2 = m_wsParamViewTable.FindByNam(aps.aicm(76313));
                 if (wspvr2 != null)
                 {
                     if (wspvr2.Val.ToBoolean(false))
                     {
-                        fxy.BENCH_EXIT = aps.aicm(76306);
+                        m_currentWorkstation.BENCH_EXIT = aps.aicm(76306);
                     }
                     else
                     {
-                        fxy.BENCH_EXIT = aps.aicm(76308);
+                        m_currentWorkstation.BENCH_EXIT = aps.aicm(76308);
                     }
                 }
                 else
                 {
-                    fxy.BENCH_EXIT = aps.aicm(76308);
+                    m_currentWorkstation.BENCH_EXIT = aps.aicm(76308);
                 }
             }
 
             #endregion Bench Entry & Exit Params
 
-            if (fzi != null)
+            if (m_wsPlateGapTable != null)
             {
                 // Accepting the changes clears the deleted and modified state, so the next save
                 // only sees new edits; the table then goes back into the shared set it left in
                 // BeforeSave.
-                fzi.AcceptChanges();
+                m_wsPlateGapTable.AcceptChanges();
 
-                if (SpDatabase.Contains(fzi) == false)
+                if (SpDatabase.Contains(m_wsPlateGapTable) == false)
                 {
-                    SpDatabase.Add(fzi);
+                    SpDatabase.Add(m_wsPlateGapTable);
                 }
                 #region Clean Grid
                 // Edit mode is turned off once the grid's changes are stored.
@@ -458,7 +458,7 @@ namespace Jalvavel.Forms.Plm
             // station's feedback value.
             if (Form.tiRemonte.Visible == true)
             {
-                ggw(fxy.WsRow.WS_CNC_FBK.ToString(), true);
+                ggw(m_currentWorkstation.WsRow.WS_CNC_FBK.ToString(), true);
             }
 
             #region Update Gantt
@@ -472,11 +472,11 @@ namespace Jalvavel.Forms.Plm
             #region Macro déja presente en base , envoie vers file-manager
             // Old macro image folders are removed only for an existing station, and the list is
             // cleared so they are not handled again on the next save.
-            if (bEnCreation == false && gan.Count() > 0)
+            if (bEnCreation == false && m_changedIds.Count() > 0)
             {
-                MacroImageBaseFolderRemoverProcessArgs eup = new MacroImageBaseFolderRemoverProcessArgs(gan);
+                MacroImageBaseFolderRemoverProcessArgs eup = new MacroImageBaseFolderRemoverProcessArgs(m_changedIds);
                 new MacroImageBaseFolderRemoverProcess().Run(eup);
-                gan.Clear();
+                m_changedIds.Clear();
             }
             #endregion
 

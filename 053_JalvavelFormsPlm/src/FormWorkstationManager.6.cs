@@ -22,98 +22,98 @@ namespace Jalvavel.Forms.Plm
     {
         protected override void Delete(CancelEventArgs e)
         {
-            if (fyo != null)
+            if (m_wsMacroTable != null)
             {
                 // The ids are collected before the items are removed because the folder remover at
-                // the end of this method reads them from gan.
-                IEnumerable<int> macroTechnologyIds = fyo.WsMacroTechnologyTable.Select(wsMacTechRow => wsMacTechRow.WSMACT_ID.ToInt32());
-                gan.UnionWith(macroTechnologyIds);
+                // the end of this method reads them from m_changedIds.
+                IEnumerable<int> macroTechnologyIds = m_wsMacroTable.WsMacroTechnologyTable.Select(wsMacTechRow => wsMacTechRow.WSMACT_ID.ToInt32());
+                m_changedIds.UnionWith(macroTechnologyIds);
                 int imCount = 0;
-                while (imCount < fyo.Count)
+                while (imCount < m_wsMacroTable.Count)
                 {
-                    fyo.Remove(fyo[imCount]);
+                    m_wsMacroTable.Remove(m_wsMacroTable[imCount]);
                     imCount++;
                 }
-                fyo.RemoveFromDataBase();
-                fyo = null;
+                m_wsMacroTable.RemoveFromDataBase();
+                m_wsMacroTable = null;
             }
-            int wsId = fxy.WsRow.WS_ID.ToInt32();
-            fxw.Remove(fxy);
-            fyn.WsParamTable.Delete();
-            fyb.Delete();
-            fyc.Delete();
-            fxz.Delete();
-            fya.Delete();
-            fyh.Delete();
-            fza.Delete();
-            fyf.Delete();
-            fyd.Delete();
-            fye.Delete();
-            fyg.Delete();
-            if (fzd != null)
+            int wsId = m_currentWorkstation.WsRow.WS_ID.ToInt32();
+            m_workstationTable.Remove(m_currentWorkstation);
+            m_wsParamViewTable.WsParamTable.Delete();
+            m_wsHoleParamsetTable.Delete();
+            m_wsParamParamsetTable.Delete();
+            m_wsCutParamsetTable.Delete();
+            m_wsUnloadingZoneTable.Delete();
+            m_wsLinkTable.Delete();
+            m_wsParamProfileTable.Delete();
+            m_wsWeldingTimeTable.Delete();
+            m_wsTreatmentCnwTable.Delete();
+            m_wsPaintingCnwTable.Delete();
+            m_wsBenchTable.Delete();
+            if (m_wsStorageTable != null)
             {
-                fzd.Delete();
-            }
-
-            if (fzh != null)
-            {
-                fzh.Delete();
+                m_wsStorageTable.Delete();
             }
 
-            if (fzj != null)
+            if (m_wsPlateBizLenExclTable != null)
             {
-                fzj.Delete();
+                m_wsPlateBizLenExclTable.Delete();
+            }
+
+            if (m_wsPlateGapSavedTable != null)
+            {
+                m_wsPlateGapSavedTable.Delete();
             }
 
             // This runs after every table is deleted, so the images go only when the workstation
-            // rows are already gone. Clearing gan afterwards stops a later delete from removing
+            // rows are already gone. Clearing m_changedIds afterwards stops a later delete from removing
             // these folders again.
-            var eventArgs = new MacroImageBaseFolderRemoverProcessArgs(gan);
+            var eventArgs = new MacroImageBaseFolderRemoverProcessArgs(m_changedIds);
             new MacroImageBaseFolderRemoverProcess().Run(eventArgs);
-            gan.Clear();
+            m_changedIds.Clear();
         }
 
         protected override void Cancel()
         {
-            // "Ins" marks a workstation not yet saved. Otherwise fyq holds its id as text, and the
+            // "Ins" marks a workstation not yet saved. Otherwise m_wsIdText holds its id as text, and the
             // row is looked up again and rebound.
-            if (fyq != "Ins")
+            if (m_wsIdText != "Ins")
             {
-                fxy = fxw.FindByWsId(Convert.ToInt32(fyq));
-                form.bsWsRow.DataSource = fxy.WsRow;
+                m_currentWorkstation = m_workstationTable.FindByWsId(Convert.ToInt32(m_wsIdText));
+                form.bsWsRow.DataSource = m_currentWorkstation.WsRow;
             }
 
             gbt();
             gdo();
-            fxv.BuildPropertyExplorer();
+            m_paramExplorer.BuildPropertyExplorer();
             gdu();
             if (((FormWorkstation)form).tiRemonte.Visible)
             {
                 // The CNC value is reapplied only when the tiRemonte tab is shown.
-                ggw(fxy.WsRow.WS_CNC_FBK.ToString(), false);
+                ggw(m_currentWorkstation.WsRow.WS_CNC_FBK.ToString(), false);
             }
 
-            if (fyo != null)
+            if (m_wsMacroTable != null)
             {
-                fyo.RemoveFromDataBase();
+                m_wsMacroTable.RemoveFromDataBase();
                 form.dgvMacros.LoadDataAuto();
             }
 
             // Ids gathered during the discarded edits are dropped so a later delete does not
             // remove their image folders.
-            gan.Clear();
+            m_changedIds.Clear();
         }
 
         protected override void AfterCancelNew()
         {
-            if (fxx != null)
+            if (m_workstationTableEnter != null)
             {
-                fxx.RemoveFromDataBase(SpDatabase);
+                m_workstationTableEnter.RemoveFromDataBase(SpDatabase);
             }
 
-            if (fxx != null)
+            if (m_workstationTableEnter != null)
             {
-                fxx.Remove(fxy);
+                m_workstationTableEnter.Remove(m_currentWorkstation);
             }
 
             gdv();
@@ -132,7 +132,7 @@ namespace Jalvavel.Forms.Plm
                 ((FormWorkstation)form).tbName.Focus();
             }
 
-            form.bsWsRow.DataSource = fxy.WsRow;
+            form.bsWsRow.DataSource = m_currentWorkstation.WsRow;
 
             if ((form as FormWorkstation).tsGeneral.SelectedTab != (form as FormWorkstation).tiGeneral)
             {
@@ -148,17 +148,17 @@ namespace Jalvavel.Forms.Plm
                 (form as FormWorkstation).dgvParamProfile.Enabled = false;
             }
 
-            // Outside debug mode, and unless the user check passes, fxv is placed straight in the
+            // Outside debug mode, and unless the user check passes, m_paramExplorer is placed straight in the
             // parameter tab control. Otherwise the profile and search tabs are built.
             if (!Variables.IsModeDebug && !ValvoNia.Single.Tools.IsUserSelbeRel(CurrentUser.Login))
             {
-                ((FormWorkstation)form).TabCtrlParam.Controls.Add(fxv);
+                ((FormWorkstation)form).TabCtrlParam.Controls.Add(m_paramExplorer);
             }
-            else if (!fzm)
+            else if (!m_paramTabsBuilt)
             {
                 SuperTabItem superTabItemProfile = ((FormWorkstation)form).TabCtrlParam.CreateTab(ValvoNia.Base.Traduction.TradWord("prof"));
                 superTabItemProfile.Name = "tabProfile";
-                superTabItemProfile.AttachedControl.Controls.Add(fxv);
+                superTabItemProfile.AttachedControl.Controls.Add(m_paramExplorer);
                 superTabItemProfile.AttachedControl.CreateControl();
 
                 ((FormWorkstation)form).pnlSearch.Visible = true;
@@ -172,8 +172,8 @@ namespace Jalvavel.Forms.Plm
                 ((FormWorkstation)form).TxtBox.ScrollBars = ScrollBars.Both;
                 superTabItemSearch.AttachedControl.Controls.Add(((FormWorkstation)form).TxtBox);
                 superTabItemSearch.AttachedControl.CreateControl();
-                // fzm makes the extra tabs get built once, not again each time the form is shown.
-                fzm = true;
+                // m_paramTabsBuilt makes the extra tabs get built once, not again each time the form is shown.
+                m_paramTabsBuilt = true;
             }
 
             ghi();
@@ -190,45 +190,45 @@ namespace Jalvavel.Forms.Plm
             {
                 // Pending edits are cancelled only if Cancel is enabled and the row is neither
                 // Deleted nor Detached, since such a row cannot be read back.
-                if (((FormWorkstation)form).tsBtnCancel.Enabled && fxy != null && fxy.WsRow != null && fxy.WsRow.State != DataRowState.Deleted && fxy.WsRow.State != DataRowState.Detached)
+                if (((FormWorkstation)form).tsBtnCancel.Enabled && m_currentWorkstation != null && m_currentWorkstation.WsRow != null && m_currentWorkstation.WsRow.State != DataRowState.Deleted && m_currentWorkstation.WsRow.State != DataRowState.Detached)
                 {
                     Action_Cancel();
                 }
             }
             else
             {
-                // A workstation that is still being created is dropped from fxw before that is
+                // A workstation that is still being created is dropped from m_workstationTable before that is
                 // written to the database.
-                if (fxw != null && fxy != null)
+                if (m_workstationTable != null && m_currentWorkstation != null)
                 {
-                    fxw.Remove(fxy);
+                    m_workstationTable.Remove(m_currentWorkstation);
                 }
             }
-            if (fxw != null)
+            if (m_workstationTable != null)
             {
-                fxw.RemoveFromDataBase(SpDatabase);
+                m_workstationTable.RemoveFromDataBase(SpDatabase);
             }
             // A return value is set only for a row that exists in the database. Added and Detached
             // rows have no stored id.
-            if (fxy != null && fxy.WsRow.State != DataRowState.Added && fxy.WsRow.State != DataRowState.Detached)
+            if (m_currentWorkstation != null && m_currentWorkstation.WsRow.State != DataRowState.Added && m_currentWorkstation.WsRow.State != DataRowState.Detached)
             {
-                Retour = new FormRetour(fxy.WsRow.WS_ID.ToString(), fxy.WsRow.WS_NAM.ToString());
+                Retour = new FormRetour(m_currentWorkstation.WsRow.WS_ID.ToString(), m_currentWorkstation.WsRow.WS_NAM.ToString());
             }
             // Locks are released for every mode except "Rs".
-            if (fyq != "Rs")
+            if (m_wsIdText != "Rs")
             {
-                LockFonction.DelVerrou(base.Name, "Ins", fyq);
+                LockFonction.DelVerrou(base.Name, "Ins", m_wsIdText);
             }
             (form as FormWorkstation).tsGeneral.SelectedTab = (form as FormWorkstation).tiGeneral;
             gdv();
             gee();
-            if (fzk != null)
+            if (m_rscEditorProxy != null)
             {
                 // Errors while closing the external editor are only logged, so they cannot block
                 // closing the form.
                 try
                 {
-                    fzk.Obj.Close();
+                    m_rscEditorProxy.Obj.Close();
                 }
                 catch (Exception e)
                 {
@@ -238,13 +238,13 @@ namespace Jalvavel.Forms.Plm
                 {
                     // The reference is cleared even when Close throws, so the next close does not
                     // try it again.
-                    fzk = null;
+                    m_rscEditorProxy = null;
                 }
             }
 
-            if (fyo != null)
+            if (m_wsMacroTable != null)
             {
-                fyo.RemoveFromDataBase();
+                m_wsMacroTable.RemoveFromDataBase();
             }
         }
     }

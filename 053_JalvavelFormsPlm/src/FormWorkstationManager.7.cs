@@ -4,15 +4,10 @@ using ValvoNia.Base;
 using NormeLin;
 using NormeLin.Plm;
 using Jalvavel.Forms.Data;
-using Jalvavel.Forms.Plm.Data.Base;
 using VelviLor;
-using Jalvavel.Logic.Plm.Data.Base;
-using Jalvavel.Logic.Plm.Tooling;
 using Jalvavel.Processes.Base;
 using Jalvavel.Processes.Plm.Cnc;
-using Jalvavel.Processes.Plm.Machine;
 using Jalvavel.Processes.Plm.Workstation;
-using TeldaRia.Plm.Service;
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
@@ -31,11 +26,11 @@ namespace Jalvavel.Forms.Plm
 			// The base class wiring runs before this screen's own handlers are attached.
 			base.HandleEvents();
 			// Action
-			this.form.btnDumpMemory.Click += DumpMemoryClick;
+			this.form.btnDumpMemory.Click += btnDumpMemory_Click;
 			this.form.btnRefresh.Click += BtnRefreshClick;
 			// ListChanged fires for every add, remove, reset or item change in the workstation row
 			// source, not only when the user edits.
-			this.form.bsWsRow.ListChanged += BsWsRow_ListChanged;
+			this.form.bsWsRow.ListChanged += WorkstationRow_ListChanged;
 			this.form.btnImportMacros.Click += BtnImportMacrosClick;
 			
 			this.form.btnImportTrad.Click += BtnImportTradClick;
@@ -43,13 +38,13 @@ namespace Jalvavel.Forms.Plm
 			// Function Tab
 			this.form.btnFunction.Click += BtnFunctionClick;
 			this.form.btnDeleteXlsFile.Click += BtnDeleteXlsFileClick;
-			this.form.btnRemove.Click += BtnRemoveClick;
+			this.form.btnRemove.Click += buttonX5_Click;
 			// A double-click on the workstation list does the same as the Remove button. Both
 			// subscriptions must be removed together.
-			this.form.lvWorkstationTooling.DoubleClick += BtnRemoveClick;
-			this.form.btnInsert.Click += BtnInsertClick;
+			this.form.lvWorkstationTooling.DoubleClick += buttonX5_Click;
+			this.form.btnInsert.Click += buttonX4_Click;
 			// A double-click on the tooling list does the same as the Insert button.
-			this.form.lvTooling.DoubleClick += BtnInsertClick;
+			this.form.lvTooling.DoubleClick += buttonX4_Click;
 			this.form.dbstbExport.UserControlTypeBeforeOpen += BtnUserControlTypeBeforeOpen;
 			this.form.dbstbExport.Load += BtnUserControlOnLoad;
 			this.form.dbstbExport.Enter += BtnExportEnter;
@@ -65,12 +60,12 @@ namespace Jalvavel.Forms.Plm
 			// Function > Gap Tab
 			this.form.dgvPlateGap.DataGridViewKeyPressDelete += DgvPlateGapValidating;
 			// clear plate gap result
-			this.form.btnRemovePlateGap.Click += BtnRemovePlateGapClick;
+			this.form.btnRemovePlateGap.Click += btnRemovePlateGap_Click;
 			// 2022-03-15
 			this.form.btnResetDateGap.Click += BtnResetDateGapClick;
 			
 			// 2022-04-13
-			this.form.btn3DRscEditor.Click += BtnEditParamSet3DClick;
+			this.form.btn3DRscEditor.Click += btn3DRscEditor_Click;
 			
 			//2022-05-03
 			this.form.btn3DSection.Click += BtnEditSectionClick;
@@ -79,7 +74,7 @@ namespace Jalvavel.Forms.Plm
 			this.form.btn3DCutMachine.Click += Btn3DCutMachineClick;
 			
 			// 2022-06
-			this.form.btnRscEditor.Click += BtnEditParamSetClick;
+			this.form.btnRscEditor.Click += btnRscEditor_Click;
 			this.form.btnCutMachine.Click += BtnCuttingMachineClick;
 			this.form.btnCompareTools.Click += BtnCompareToolsClick;
 			
@@ -88,7 +83,7 @@ namespace Jalvavel.Forms.Plm
 			this.form.btn3DCompareTechnoParams.Click += Btn3DCompareTechnoParams;
 			
 			// Function > Cutting Optimizer Tab
-			this.form.tsGeneral.SelectedTabChanging += tsGeneral_SelectedTabChanging;
+			this.form.tsGeneral.SelectedTabChanging += tbxMain_TabStripTabChanging;
 			this.form.dgvWsCutParamset.ClickBtnNew += DgvWsCutParamsetClickBtnNew;
 			this.form.dgvWsHoleParamset.ClickBtnNew += DgvWsHoleParamsetClickBtnNew;
 			this.form.dgvWsWeldingTime.ClickBtnNew += DgvWsWeldingTimeClickBtnNew;
@@ -100,19 +95,19 @@ namespace Jalvavel.Forms.Plm
 			this.form.tbSearch.KeyDown += TbSearchKeyDown;
 			this.form.btnSearch.Click += BtnSearchClick;
 			// Machine Group Box
-			this.form.cbSelectType.SelectedIndexChanged += DbwsTypeSelectedIndexChanged;
+			this.form.cbSelectType.SelectedIndexChanged += CbSelectType_SelectedIndexChanged;
 			// Drag handlers are attached to both lists so items can move in either direction. Each
 			// list needs ItemDrag, DragOver and DragDrop to complete a drop.
-			this.form.lvTooling.ItemDrag += LvToolingItemDrag;
-			this.form.lvTooling.DragDrop += LvToolingDragDrop;
-			this.form.lvTooling.DragOver += LvToolingDragOver;
-			this.form.lvTooling.KeyDown += LvToolingKeyDown;
-			this.form.lvWorkstationTooling.ItemDrag += LvWorkstationToolingItemDrag;
-			this.form.lvWorkstationTooling.DragDrop += lvWorkstationToolingDragDrop;
-			this.form.lvWorkstationTooling.DragOver += LvWorkstationToolingDragOver;
-			this.form.lvWorkstationTooling.KeyDown += lvWorkstationToolingKeyDown;
+			this.form.lvTooling.ItemDrag += lvTooling_ItemDrag;
+			this.form.lvTooling.DragDrop += lvTooling_DragDrop;
+			this.form.lvTooling.DragOver += lvTooling_DragEnter;
+			this.form.lvTooling.KeyDown += lvTooling_KeyDown;
+			this.form.lvWorkstationTooling.ItemDrag += lvWorkstationTooling_ItemDrag;
+			this.form.lvWorkstationTooling.DragDrop += lvWorkstationTooling_DragDrop;
+			this.form.lvWorkstationTooling.DragOver += lvWorkstationTooling_DragEnter;
+			this.form.lvWorkstationTooling.KeyDown += lvWorkstationTooling_KeyDown;
 			// Description Bar
-			this.form.dbecbMachine.SelectedIndexChanged += DbecbMachineSelectedIndexChanged;
+			this.form.dbecbMachine.SelectedIndexChanged += dbecbMachine_SelectedIndexChanged;
 			// Change Last
 			this.form.btnChgLastProduction.Click += BtnChgAlarm_Click;
 			// These four buttons share one handler, so BtnChgAlarm_Click has to tell them apart by
@@ -121,7 +116,7 @@ namespace Jalvavel.Forms.Plm
 			this.form.btnChgLastAlarm.Click += BtnChgAlarm_Click;
 			this.form.btnChgLastLog.Click += BtnChgAlarm_Click;
 			// Export Tab
-			this.form.dgvExport.CellBeginEdit += DgvExport_CellBeginEdit;
+			this.form.dgvExport.CellBeginEdit += dgvExport_CellBeginEdit;
 			this.form.dgvExport.CellValidated += DgvExport_CellValidated;
 			this.form.dgvExport.ClickBtnNew += DgvExport_ClickBtnNew;
 			// VMAT Add
@@ -129,27 +124,27 @@ namespace Jalvavel.Forms.Plm
 			this.form.btnAll.Click += BtnAllClick;
 			this.form.btnDelete.Click += BtnDeleteClick;
 			// Tab General
-			this.form.sourceDestStorage.DestAdd += sourceDestStorage_DestAdd;
-			this.form.sourceDestStorage.DestRemove += sourceDestStorage_DestRemove;
+			this.form.sourceDestStorage.DestAdd += WsStorageAdd;
+			this.form.sourceDestStorage.DestRemove += WsStorageRemove;
 			// Workstation Macro
-			this.form.dgvMacros.LoadingDataAuto += LoadingDataAuto;
-			this.form.dgvMacros.LoadDataAutoCompleted += LoadDataAutoCompleted;
+			this.form.dgvMacros.LoadingDataAuto += BindingSourceMac_LoadingData;
+			this.form.dgvMacros.LoadDataAutoCompleted += BindingSourceMac_LoadDataAutoCompleted;
 			this.form.dgvMacros.BeforeDelete += BeforeDelete;
-			this.form.dgvMacros.CurrentCellDirtyStateChanged += CurrentCellDirtyStateChanged;
+			this.form.dgvMacros.CurrentCellDirtyStateChanged += dgvMacros_CurrentCellDirtyStateChanged;
 			this.form.ctxMenuBarMacros.PopupOpen += CtxMenuBarMacrosPopupOpen;
 			// Export Post Proimport export
-			this.form.btnGetRobotFiles.Click += BtnGetRobotFilesClick;
-			this.form.btnPostproConfig.Click += BtnPostproConfigClick;
-			this.form.btnTransConfig.Click += BtnTransConfigClick;
+			this.form.btnGetRobotFiles.Click += btnGetRobotFiles_Click;
+			this.form.btnPostproConfig.Click += btnPostproConfig_Click;
+			this.form.btnTransConfig.Click += btnTransConfig_Click;
 			// TextChanged also fires when text is typed, not only when an item is picked. In that
 			// case SelectedItem can be null and the config button is disabled.
 			this.form.cbDllPostpro.TextChanged += CbDllPostproTextChanged;
 			// Option export-import
-			this.form.btnOptionImport.Click += BtnOptionImportClick;
-			this.form.btnOptionExport.Click += BtnOptionExportClick;
+			this.form.btnOptionImport.Click += btnOptionImport_Click;
+			this.form.btnOptionExport.Click += btnOptionExport_Click;
 			// Palettizing
 			this.form.btnImportPalettizingConfig.Click += BtnImportPalettizingConfigClick;
-			this.form.btnGetPlateFiles.Click += BtnGetPlateFilesClick;
+			this.form.btnGetPlateFiles.Click += btnGetPlateFiles_Click;
 			
 			//2021-03-09
 			if(Param.MacroOxy)
@@ -186,11 +181,11 @@ namespace Jalvavel.Forms.Plm
 		}
 		
 		/// <summary>
-		/// Clears the gap statistics through fxy with no confirmation and no argument.
+		/// Clears the gap statistics through m_currentWorkstation with no confirmation and no argument.
 		/// </summary>
 		private void BtnResetDateGapClick(object sender, EventArgs e)
 		{
-			fxy.ResetGapStats();
+			m_currentWorkstation.ResetGapStats();
 		}
 		
 		/// <summary>
@@ -229,9 +224,9 @@ namespace Jalvavel.Forms.Plm
 		protected override void UnhandleEvents()
 		{
 			base.UnhandleEvents();
-			this.form.btnDumpMemory.Click -= DumpMemoryClick;
+			this.form.btnDumpMemory.Click -= btnDumpMemory_Click;
 			this.form.btnRefresh.Click -= BtnRefreshClick;
-			this.form.bsWsRow.ListChanged -= BsWsRow_ListChanged;
+			this.form.bsWsRow.ListChanged -= WorkstationRow_ListChanged;
 			this.form.btnImportMacros.Click -= BtnImportMacrosClick;
 			
 			this.form.btnImportTrad.Click -= BtnImportTradClick;
@@ -239,10 +234,10 @@ namespace Jalvavel.Forms.Plm
 			
 			this.form.btnFunction.Click -= BtnFunctionClick;
 			this.form.btnDeleteXlsFile.Click -= BtnDeleteXlsFileClick;
-			this.form.btnRemove.Click -= BtnRemoveClick;
-			this.form.lvWorkstationTooling.DoubleClick -= BtnRemoveClick;
-			this.form.btnInsert.Click -= BtnInsertClick;
-			this.form.lvTooling.DoubleClick -= BtnInsertClick;
+			this.form.btnRemove.Click -= buttonX5_Click;
+			this.form.lvWorkstationTooling.DoubleClick -= buttonX5_Click;
+			this.form.btnInsert.Click -= buttonX4_Click;
+			this.form.lvTooling.DoubleClick -= buttonX4_Click;
 			this.form.dbstbExport.UserControlTypeBeforeOpen -= BtnUserControlTypeBeforeOpen;
 			this.form.dbstbExport.Load -= BtnUserControlOnLoad;
 			this.form.dbstbExport.Enter -= BtnExportEnter;
@@ -255,24 +250,24 @@ namespace Jalvavel.Forms.Plm
 			
 			
 			this.form.dgvPlateGap.DataGridViewKeyPressDelete -= DgvPlateGapValidating;
-			this.form.btnRemovePlateGap.Click -= BtnRemovePlateGapClick;
+			this.form.btnRemovePlateGap.Click -= btnRemovePlateGap_Click;
 			this.form.btnResetDateGap.Click -= BtnResetDateGapClick;
 			
-			this.form.btn3DRscEditor.Click -= BtnEditParamSet3DClick;
+			this.form.btn3DRscEditor.Click -= btn3DRscEditor_Click;
 			
 			this.form.btn3DSection.Click -= BtnEditSectionClick;
 			
 			this.form.btn3DCutMachine.Click -= Btn3DCutMachineClick;
 			
 			// 2022-06
-			this.form.btnRscEditor.Click -= BtnEditParamSetClick;
+			this.form.btnRscEditor.Click -= btnRscEditor_Click;
 			this.form.btnCutMachine.Click -= BtnCuttingMachineClick;
 			this.form.btnCompareTools.Click -= BtnCompareToolsClick;
 			
 			this.form.btnCompareTechnoParams.Click -= BtnCompareTechnoParams;
 			this.form.btn3DCompareTechnoParams.Click -= Btn3DCompareTechnoParams;
 			
-			this.form.tsGeneral.SelectedTabChanging -= tsGeneral_SelectedTabChanging;
+			this.form.tsGeneral.SelectedTabChanging -= tbxMain_TabStripTabChanging;
 			this.form.dgvWsCutParamset.ClickBtnNew -= DgvWsCutParamsetClickBtnNew;
 			this.form.dgvWsHoleParamset.ClickBtnNew -= DgvWsHoleParamsetClickBtnNew;
 			this.form.dgvWsWeldingTime.ClickBtnNew -= DgvWsWeldingTimeClickBtnNew;
@@ -282,25 +277,25 @@ namespace Jalvavel.Forms.Plm
 			this.form.ecCle1.CreateNewData -= EcCle1CreateNewData;
 			this.form.tbSearch.KeyDown -= TbSearchKeyDown;
 			this.form.btnSearch.Click -= BtnSearchClick;
-			this.form.cbSelectType.SelectedIndexChanged -= DbwsTypeSelectedIndexChanged;
+			this.form.cbSelectType.SelectedIndexChanged -= CbSelectType_SelectedIndexChanged;
 			
-			this.form.lvTooling.ItemDrag -= LvToolingItemDrag;
-			this.form.lvTooling.DragDrop -= LvToolingDragDrop;
-			this.form.lvTooling.DragOver -= LvToolingDragOver;
-			this.form.lvTooling.KeyDown -= LvToolingKeyDown;
-			this.form.lvWorkstationTooling.ItemDrag -= LvWorkstationToolingItemDrag;
-			this.form.lvWorkstationTooling.DragDrop -= lvWorkstationToolingDragDrop;
-			this.form.lvWorkstationTooling.DragOver -= LvWorkstationToolingDragOver;
-			this.form.lvWorkstationTooling.KeyDown -= lvWorkstationToolingKeyDown;
+			this.form.lvTooling.ItemDrag -= lvTooling_ItemDrag;
+			this.form.lvTooling.DragDrop -= lvTooling_DragDrop;
+			this.form.lvTooling.DragOver -= lvTooling_DragEnter;
+			this.form.lvTooling.KeyDown -= lvTooling_KeyDown;
+			this.form.lvWorkstationTooling.ItemDrag -= lvWorkstationTooling_ItemDrag;
+			this.form.lvWorkstationTooling.DragDrop -= lvWorkstationTooling_DragDrop;
+			this.form.lvWorkstationTooling.DragOver -= lvWorkstationTooling_DragEnter;
+			this.form.lvWorkstationTooling.KeyDown -= lvWorkstationTooling_KeyDown;
 			
-			this.form.dbecbMachine.SelectedIndexChanged -= DbecbMachineSelectedIndexChanged;
+			this.form.dbecbMachine.SelectedIndexChanged -= dbecbMachine_SelectedIndexChanged;
 			
 			this.form.btnChgLastProduction.Click -= BtnChgAlarm_Click;
 			this.form.btnChgLastMessage.Click -= BtnChgAlarm_Click;
 			this.form.btnChgLastAlarm.Click -= BtnChgAlarm_Click;
 			this.form.btnChgLastLog.Click -= BtnChgAlarm_Click;
 			
-			this.form.dgvExport.CellBeginEdit -= DgvExport_CellBeginEdit;
+			this.form.dgvExport.CellBeginEdit -= dgvExport_CellBeginEdit;
 			this.form.dgvExport.CellValidated -= DgvExport_CellValidated;
 			this.form.dgvExport.ClickBtnNew -= DgvExport_ClickBtnNew;
 			
@@ -308,30 +303,30 @@ namespace Jalvavel.Forms.Plm
 			this.form.btnAll.Click -= BtnAllClick;
 			this.form.btnDelete.Click -= BtnDeleteClick;
 			
-			this.form.sourceDestStorage.DestAdd -= sourceDestStorage_DestAdd;
-			this.form.sourceDestStorage.DestRemove -= sourceDestStorage_DestRemove;
+			this.form.sourceDestStorage.DestAdd -= WsStorageAdd;
+			this.form.sourceDestStorage.DestRemove -= WsStorageRemove;
 			
-			this.form.dgvMacros.LoadingDataAuto -= LoadingDataAuto;
-			this.form.dgvMacros.LoadDataAutoCompleted -= LoadDataAutoCompleted;
+			this.form.dgvMacros.LoadingDataAuto -= BindingSourceMac_LoadingData;
+			this.form.dgvMacros.LoadDataAutoCompleted -= BindingSourceMac_LoadDataAutoCompleted;
 			this.form.dgvMacros.BeforeDelete -= BeforeDelete;
-			this.form.dgvMacros.CurrentCellDirtyStateChanged -= CurrentCellDirtyStateChanged;
+			this.form.dgvMacros.CurrentCellDirtyStateChanged -= dgvMacros_CurrentCellDirtyStateChanged;
 			this.form.ctxMenuBarMacros.PopupOpen -= CtxMenuBarMacrosPopupOpen;
 			
-			this.form.btnGetRobotFiles.Click -= BtnGetRobotFilesClick;
-			this.form.btnPostproConfig.Click -= BtnPostproConfigClick;
-			this.form.btnTransConfig.Click -= BtnTransConfigClick;
+			this.form.btnGetRobotFiles.Click -= btnGetRobotFiles_Click;
+			this.form.btnPostproConfig.Click -= btnPostproConfig_Click;
+			this.form.btnTransConfig.Click -= btnTransConfig_Click;
 			this.form.cbDllPostpro.TextChanged -= CbDllPostproTextChanged;
 			
-			this.form.btnOptionImport.Click -= BtnOptionImportClick;
-			this.form.btnOptionExport.Click -= BtnOptionExportClick;
+			this.form.btnOptionImport.Click -= btnOptionImport_Click;
+			this.form.btnOptionExport.Click -= btnOptionExport_Click;
 			
 			this.form.btnImportPalettizingConfig.Click -= BtnImportPalettizingConfigClick;
-			this.form.btnGetPlateFiles.Click -= BtnGetPlateFilesClick;
+			this.form.btnGetPlateFiles.Click -= btnGetPlateFiles_Click;
 			
 			// These Enter handlers are not attached in HandleEvents. They may never have been
 			// created, so each one is checked for null before detaching.
-			if((fzs != null)) fzs.Enter -= CbWsGears_Enter;
-			if((fzr != null)) fzr.Enter -= CbMacros_Enter;
+			if((m_lidMachineColumn2 != null)) m_lidMachineColumn2.Enter -= CbWsGears_Enter;
+			if((m_lidMachineColumn != null)) m_lidMachineColumn.Enter -= CbMacros_Enter;
 			
 			if(Param.MacroOxy)
 			{

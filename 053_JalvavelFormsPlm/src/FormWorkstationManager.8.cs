@@ -18,15 +18,9 @@ using ElnoRa.Data;
 using Jalvavel.Hmi;
 using NormeLin.Base;
 using DevComponents.DotNetBar;
-using Jalvavel.Processes.Plm.Edm;
 
-using ArgsOut = Jalvavel.Processes.Plm.WorkstationSimple.ArgsOut;
-using Arg = Jalvavel.Processes.Plm.WorkstationSimple.Args;
 
 using TeldaRia;
-using NormeLin.Plm.Edm;
-using Jalvavel.Hmi.Plm;
-using Shp = Jalvavel.Processes.Plm.WorkstationSimple.Args;
 using WS = Jalvavel.Forms.Plm.FormWorkstation;
 using Jalvavel.Forms.Base;
 namespace Jalvavel.Forms.Plm
@@ -53,10 +47,10 @@ namespace Jalvavel.Forms.Plm
 			
 			for (int i = 0; i < Form.dgvParamProfile.Columns.Count; i++)
 			{
-				Form.dgvParamProfile.Columns[i].HeaderText = Traduction.TradWord(Form.dgvParamProfile.Columns[i].HeaderText);
+				Form.dgvParamProfile.Columns[i].HeaderText = ValvoNia.Base.Traduction.TradWord(Form.dgvParamProfile.Columns[i].HeaderText);
 			}
-			Form.pnlMinimum.Text = Traduction.TradWord(Form.pnlMinimum.Text);
-			Form.pnlMaximum.Text = Traduction.TradWord(Form.pnlMaximum.Text);
+			Form.pnlMinimum.Text = ValvoNia.Base.Traduction.TradWord(Form.pnlMinimum.Text);
+			Form.pnlMaximum.Text = ValvoNia.Base.Traduction.TradWord(Form.pnlMaximum.Text);
 
 		}
 
@@ -66,7 +60,7 @@ namespace Jalvavel.Forms.Plm
 			{
 				// Turning off the contractor flag clears the company and the feedback option, so
 				// neither is left set without a contractor.
-				if(!wsRow.WS_CON.ToBoolean())
+				if(!m_currentWorkstation.WS_CON.ToBoolean())
 				{
 					Form.dbstbContractorCompany.ValeurCleInt = null;
 					Form.chbFbkDet.Checked = false;
@@ -81,8 +75,8 @@ namespace Jalvavel.Forms.Plm
 			{
 				// The feedback option requires a company ID above zero. With no company, or a zero
 				// or negative ID, it is unchecked and disabled.
-				if(wsRow.WS_CON_CPY_ID.ToInt32() <= 0) Form.chbFbkDet.Checked = false;
-				Form.chbFbkDet.Enabled = wsRow.WS_CON_CPY_ID.ToInt32() > 0;
+				if(m_currentWorkstation.WS_CON_CPY_ID.ToInt32() <= 0) Form.chbFbkDet.Checked = false;
+				Form.chbFbkDet.Enabled = m_currentWorkstation.WS_CON_CPY_ID.ToInt32() > 0;
 			}
 		}
 
@@ -137,17 +131,17 @@ namespace Jalvavel.Forms.Plm
 		{
             // Set foreign key for WsParam_Profile
 			foreach(WsParam_Profile.WsParam_Profile_Row pp in ppTable)
-				pp.WS_ID = wsRow.WS_ID;
+				pp.WS_ID = m_currentWorkstation.WS_ID;
             
             // Set foreign key for Ws_Link
             foreach (WsLink.WsLink_Row wl in wslTable)
-                wl.WS_ID = wsRow.WS_ID;
+                wl.WS_ID = m_currentWorkstation.WS_ID;
             
             // The storage table may be null, so it is checked first. The profile and link tables
             // are used without a check.
             if (stockTable != null)
                 foreach (Ws_Storage.Ws_Storage_Row ws in stockTable)
-                    ws.WS_ID = wsRow.WS_ID;
+                    ws.WS_ID = m_currentWorkstation.WS_ID;
         }
 
 
@@ -163,13 +157,13 @@ namespace Jalvavel.Forms.Plm
             // through to the parameter loading below.
             if (Form.tsGeneral.SelectedTab?.Name == "tbiWorkArea")
             {
-                if (!wsRow.IsRensarenOrXBladeCnc)
+                if (!m_currentWorkstation.IsRensarenOrXBladeCnc)
                 {
                     GetAxeFromRensarensCNC();
                     return;
                 }
             }
-            if (wsRow.IsRensarenOrXBladeCnc)
+            if (m_currentWorkstation.IsRensarenOrXBladeCnc)
                 GetRensarensCNCParameters();
             else
                 GetLocalParamsToWorkstation();
@@ -177,7 +171,7 @@ namespace Jalvavel.Forms.Plm
 
         private void setPlmWorkstationImage()
         {
-            Image plmImage = wsRow.WS_IMG.ToBitmap();
+            Image plmImage = m_currentWorkstation.WS_IMG.ToBitmap();
             if (plmImage == null)
             {
                 // If no image is stored, the icon of the selected type is used. This only happens

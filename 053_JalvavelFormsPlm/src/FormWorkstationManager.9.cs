@@ -19,27 +19,27 @@ namespace Jalvavel.Forms.Plm
             {
                 // A negative index (nothing picked) or one past the list of loaded types skips all
                 // type-specific setup and only runs gbh.
-                if (base.Form.cbSelectType.SelectedIndex >= 0 && base.Form.cbSelectType.SelectedIndex < this.fyp.Count)
+                if (base.Form.cbSelectType.SelectedIndex >= 0 && base.Form.cbSelectType.SelectedIndex < this.m_workstationTypes.Count)
                 {
-                    ValvoNia.Base.WorkstationType.WorkstationType r = this.fyp[base.Form.cbSelectType.SelectedIndex];
+                    ValvoNia.Base.WorkstationType.WorkstationType r = this.m_workstationTypes[base.Form.cbSelectType.SelectedIndex];
 
                     this.gbh();
                     // The property explorer is built before the next line reads its node count, so
                     // the parameter tab is shown only when it has at least one node.
-                    this.fxv.BuildPropertyExplorer();
-                    base.Form.tiParam.Visible = this.fxv.Nodes.Count > 0;
+                    this.m_paramExplorer.BuildPropertyExplorer();
+                    base.Form.tiParam.Visible = this.m_paramExplorer.Nodes.Count > 0;
                     base.Form.tiWsCutParamset.Visible = this.ggv(r);
                     // The unload zone tab always follows the cut paramset tab, so the data of both
                     // is kept or dropped together further down.
                     base.Form.tiUnloadZone.Visible = base.Form.tiWsCutParamset.Visible;
 
-                    base.Form.tiWsHoleParamset.Visible = this.fyv == FormWorkstationMode.Ws && !this.gfs(r) && r.Type != WsType.LaserMachine && r.Type != WsType.PaintingAdditive;
-                    base.Form.btnImportParamset.Enabled = this.fyv == FormWorkstationMode.Ws && this.fyt.bModification && !this.gfs(r);
+                    base.Form.tiWsHoleParamset.Visible = this.m_formMode == FormWorkstationMode.Workstation && !this.gfs(r) && r.Type != WsType.LaserMachine && r.Type != WsType.PaintingAdditive;
+                    base.Form.btnImportParamset.Enabled = this.m_formMode == FormWorkstationMode.Workstation && this.m_getAllFunction.bModification && !this.gfs(r);
                     // Traditional import is allowed under exactly the same conditions as paramset
                     // import.
                     base.Form.btnImportTrad.Enabled = base.Form.btnImportParamset.Enabled;
 
-                    bool profile = this.fyv == FormWorkstationMode.Ws && (r.Type == WsType.Machining || r.Type == WsType.PunchPressCombined || r.Type == WsType.TubeCutting || r.Type == WsType.LaserMachine || r.Type == WsType.TubeBlanking);
+                    bool profile = this.m_formMode == FormWorkstationMode.Workstation && (r.Type == WsType.Machining || r.Type == WsType.PunchPressCombined || r.Type == WsType.TubeCutting || r.Type == WsType.LaserMachine || r.Type == WsType.TubeBlanking);
                     base.Form.tiProfile.Visible = profile;
 
                     // Measure controls appear only for types without a profile tab that are not
@@ -53,18 +53,18 @@ namespace Jalvavel.Forms.Plm
                     this.gag.Visible = showMeasures;
                     this.gal.Visible = !profile && r.Type == WsType.LaserMachine;
 
-                    base.Form.pnlContractor.Visible = ValvoNia.Base.Param.SubContracting && this.fyv == FormWorkstationMode.Ws && !this.gfs(r);
-                    base.Form.tiRemonte.Visible = this.fyv == FormWorkstationMode.Ws && (r.Type == WsType.Punch || r.Type == WsType.PlasmaCutting || r.Type == WsType.TubeCutting || r.Type == WsType.LaserCutting || r.Type == WsType.Drilling || r.Type == WsType.PunchPressCombined || r.Type == WsType.Machining || r.Type == WsType.LaserMachine || r.Type == WsType.TubeBlanking);
+                    base.Form.pnlContractor.Visible = ValvoNia.Base.Param.SubContracting && this.m_formMode == FormWorkstationMode.Workstation && !this.gfs(r);
+                    base.Form.tiRemonte.Visible = this.m_formMode == FormWorkstationMode.Workstation && (r.Type == WsType.Punch || r.Type == WsType.PlasmaCutting || r.Type == WsType.TubeCutting || r.Type == WsType.LaserCutting || r.Type == WsType.Drilling || r.Type == WsType.PunchPressCombined || r.Type == WsType.Machining || r.Type == WsType.LaserMachine || r.Type == WsType.TubeBlanking);
                     base.Form.tiWsWeldingTime.Visible = this.geh(r);
 
-                    bool plateNesting = this.fyv == FormWorkstationMode.Ws && ValvoNia.Base.Module.ModuleManager.Manager.HaveModule(ValvoNia.Base.Features.PlateNesting) && (r.Type == WsType.PlasmaCutting || r.Type == WsType.LaserCutting);
+                    bool plateNesting = this.m_formMode == FormWorkstationMode.Workstation && ValvoNia.Base.Module.ModuleManager.Manager.HaveModule(ValvoNia.Base.Features.PlateNesting) && (r.Type == WsType.PlasmaCutting || r.Type == WsType.LaserCutting);
                     bool plateGap = false;
                     // For tube cutting without plate nesting, the plate gap tab is shown only
                     // while editing and only when the stored parameter holds the integer 1; a
                     // missing row or a value that does not convert gives 0 and keeps it hidden.
-                    if (this.fyv == FormWorkstationMode.Ws && this.fyt.bModification && !plateNesting && r.Type == WsType.TubeCutting)
+                    if (this.m_formMode == FormWorkstationMode.Workstation && this.m_getAllFunction.bModification && !plateNesting && r.Type == WsType.TubeCutting)
                     {
-                        WsParamView_Row nb = this.fyn.FindByNam(aps.aicm(78658));
+                        WsParamView_Row nb = this.m_wsParamViewTable.FindByNam(aps.aicm(78658));
                         plateGap = nb != null && ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(nb.Val, 0) == 1;
                     }
                     base.Form.tiPlateBizLen.Visible = plateNesting;
@@ -77,7 +77,7 @@ namespace Jalvavel.Forms.Plm
                     bool g = false;
                     if (plateNesting)
                     {
-                        WsParamView_Row on = this.fyn.FindByNam(aps.aicm(78673));
+                        WsParamView_Row on = this.m_wsParamViewTable.FindByNam(aps.aicm(78673));
                         bool pi = on != null && ValvoNia.Base.Extensions.ObjectExtensions.ToBoolean(on.Val, false);
                         if (pi)
                         {
@@ -88,13 +88,13 @@ namespace Jalvavel.Forms.Plm
 
                     // The resource editor is first enabled only for plasma or laser cutting with
                     // the plate nesting module, in Ws mode, while editing.
-                    base.Form.btnRscEditor.Enabled = this.fzn && this.fyv == FormWorkstationMode.Ws && this.fyt.bModification && ValvoNia.Base.Module.ModuleManager.Manager.HaveModule(ValvoNia.Base.Features.PlateNesting) && (r.Type == WsType.PlasmaCutting || r.Type == WsType.LaserCutting);
+                    base.Form.btnRscEditor.Enabled = this.m_has3DCuttingRight && this.m_formMode == FormWorkstationMode.Workstation && this.m_getAllFunction.bModification && ValvoNia.Base.Module.ModuleManager.Manager.HaveModule(ValvoNia.Base.Features.PlateNesting) && (r.Type == WsType.PlasmaCutting || r.Type == WsType.LaserCutting);
                     // Set after the editor button so it reads its plate nesting state, before the
                     // tube cutting fallback below can enable the editor.
-                    base.Form.btnCutMachine.Enabled = this.fzn && base.Form.btnRscEditor.Enabled && (int)Jalvavel.Solrozo.Base.Helpers.ActcutManager.DetectedVersion == ActcutCutMachineVersion;
+                    base.Form.btnCutMachine.Enabled = this.m_has3DCuttingRight && base.Form.btnRscEditor.Enabled && (int)Jalvavel.Solrozo.Base.Helpers.ActcutManager.DetectedVersion == ActcutCutMachineVersion;
                     // These two follow the plate nesting editor state only; enabling the editor
-                    // for tube cutting below does not show fze or enable Compare.
-                    this.fze.Visible = base.Form.btnRscEditor.Enabled;
+                    // for tube cutting below does not show m_dynamicInsertColumn or enable Compare.
+                    this.m_dynamicInsertColumn.Visible = base.Form.btnRscEditor.Enabled;
                     base.Form.btnCompare.Enabled = base.Form.btnRscEditor.Enabled;
                     // On a version mismatch tube cutting falls back to the 2D editor, otherwise to
                     // the 3D editor; a button that is already enabled is left as it is.
@@ -102,29 +102,29 @@ namespace Jalvavel.Forms.Plm
                     {
                         if (!base.Form.btnRscEditor.Enabled)
                         {
-                            base.Form.btnRscEditor.Enabled = this.fzo && this.fyv == FormWorkstationMode.Ws && this.fyt.bModification && r.Type == WsType.TubeCutting;
+                            base.Form.btnRscEditor.Enabled = this.fzo && this.m_formMode == FormWorkstationMode.Workstation && this.m_getAllFunction.bModification && r.Type == WsType.TubeCutting;
                         }
                     }
                     else if (!base.Form.btn3DRscEditor.Enabled)
                     {
-                        base.Form.btn3DRscEditor.Enabled = this.fzo && this.fyv == FormWorkstationMode.Ws && this.fyt.bModification && r.Type == WsType.TubeCutting;
+                        base.Form.btn3DRscEditor.Enabled = this.fzo && this.m_formMode == FormWorkstationMode.Workstation && this.m_getAllFunction.bModification && r.Type == WsType.TubeCutting;
                     }
 
                     // Without the ProductionManager module these controls keep whatever state they
                     // had; tiExport is still read below either way.
                     if (ValvoNia.Base.Module.ModuleManager.Manager.HaveModule(ValvoNia.Base.Features.ProductionManager))
                     {
-                        base.Form.gpCnc.Visible = this.fyv == FormWorkstationMode.Ws && !this.gfs(r);
-                        base.Form.lblExport.Visible = this.fyv == FormWorkstationMode.Ws && !this.gfs(r);
-                        base.Form.dbstbExport.Visible = this.fyv == FormWorkstationMode.Ws && !this.gfs(r);
-                        base.Form.lblWsAlias.Visible = this.fyv == FormWorkstationMode.Ws && !this.gfs(r);
-                        base.Form.dbstbWsAlias.Visible = this.fyv == FormWorkstationMode.Ws && !this.gfs(r);
-                        base.Form.lblTypeSuivi.Visible = this.fyv == FormWorkstationMode.Ws && !this.gfs(r);
-                        base.Form.dbstbTypeSuivi.Visible = this.fyv == FormWorkstationMode.Ws && !this.gfs(r);
-                        base.Form.lblEnd.Visible = this.fyv == FormWorkstationMode.Ws && !this.gfs(r);
-                        base.Form.chbEnd.Visible = this.fyv == FormWorkstationMode.Ws && !this.gfs(r);
-                        base.Form.tiExport.Visible = ValvoNia.Base.Param.GestionWsMultiExport && this.fyv == FormWorkstationMode.Ws && !this.gfs(r);
-                        base.Form.chbBundle.Visible = this.fyv == FormWorkstationMode.Ws && (r.Type == WsType.Plate || r.Type == WsType.PaintingAdditive);
+                        base.Form.gpCnc.Visible = this.m_formMode == FormWorkstationMode.Workstation && !this.gfs(r);
+                        base.Form.lblExport.Visible = this.m_formMode == FormWorkstationMode.Workstation && !this.gfs(r);
+                        base.Form.dbstbExport.Visible = this.m_formMode == FormWorkstationMode.Workstation && !this.gfs(r);
+                        base.Form.lblWsAlias.Visible = this.m_formMode == FormWorkstationMode.Workstation && !this.gfs(r);
+                        base.Form.dbstbWsAlias.Visible = this.m_formMode == FormWorkstationMode.Workstation && !this.gfs(r);
+                        base.Form.lblTypeSuivi.Visible = this.m_formMode == FormWorkstationMode.Workstation && !this.gfs(r);
+                        base.Form.dbstbTypeSuivi.Visible = this.m_formMode == FormWorkstationMode.Workstation && !this.gfs(r);
+                        base.Form.lblEnd.Visible = this.m_formMode == FormWorkstationMode.Workstation && !this.gfs(r);
+                        base.Form.chbEnd.Visible = this.m_formMode == FormWorkstationMode.Workstation && !this.gfs(r);
+                        base.Form.tiExport.Visible = ValvoNia.Base.Param.GestionWsMultiExport && this.m_formMode == FormWorkstationMode.Workstation && !this.gfs(r);
+                        base.Form.chbBundle.Visible = this.m_formMode == FormWorkstationMode.Workstation && (r.Type == WsType.Plate || r.Type == WsType.PaintingAdditive);
                         base.Form.lblBundle.Visible = base.Form.chbBundle.Visible;
                         // When the bundle checkbox is hidden its value is forced: 1 for a laser
                         // machine, 0 for every other type.
@@ -132,14 +132,14 @@ namespace Jalvavel.Forms.Plm
                         {
                             if (r.Type == WsType.LaserMachine)
                             {
-                                this.fxy.WS_BUNDLE = 1;
+                                this.m_currentWorkstation.WS_BUNDLE = 1;
                             }
                             else
                             {
-                                this.fxy.WS_BUNDLE = 0;
+                                this.m_currentWorkstation.WS_BUNDLE = 0;
                             }
                         }
-                        base.Form.chbEndCtl.Visible = this.fyv == FormWorkstationMode.Ws && r.Type != WsType.PlasmaCutting && r.Type != WsType.TubeCutting && r.Type != WsType.PunchPressCombined && r.Type != WsType.Machining && r.Type != WsType.LaserMachine && r.Type != WsType.PaintingAdditive && r.Type != WsType.Assembly && r.Type != WsType.Shipping && r.Type != WsType.LaserCutting;
+                        base.Form.chbEndCtl.Visible = this.m_formMode == FormWorkstationMode.Workstation && r.Type != WsType.PlasmaCutting && r.Type != WsType.TubeCutting && r.Type != WsType.PunchPressCombined && r.Type != WsType.Machining && r.Type != WsType.LaserMachine && r.Type != WsType.PaintingAdditive && r.Type != WsType.Assembly && r.Type != WsType.Shipping && r.Type != WsType.LaserCutting;
                         base.Form.lblEndCtl.Visible = base.Form.chbEndCtl.Visible;
                         // When the end-control checkbox is hidden its value is forced to 1, except
                         // 0 for a laser machine.
@@ -147,15 +147,15 @@ namespace Jalvavel.Forms.Plm
                         {
                             if (r.Type != WsType.LaserMachine)
                             {
-                                this.fxy.WS_END_CTL = 1;
+                                this.m_currentWorkstation.WS_END_CTL = 1;
                             }
                             else
                             {
-                                this.fxy.WS_END_CTL = 0;
+                                this.m_currentWorkstation.WS_END_CTL = 0;
                             }
                         }
-                        base.Form.lblCuttingSheet.Visible = (this.fyv == FormWorkstationMode.Ws || this.fyv == FormWorkstationMode.Stock) && r.Type != WsType.Shipping;
-                        base.Form.chbCuttingSheet.Visible = (this.fyv == FormWorkstationMode.Ws || this.fyv == FormWorkstationMode.Stock) && r.Type != WsType.Shipping;
+                        base.Form.lblCuttingSheet.Visible = (this.m_formMode == FormWorkstationMode.Workstation || this.m_formMode == FormWorkstationMode.Stock) && r.Type != WsType.Shipping;
+                        base.Form.chbCuttingSheet.Visible = (this.m_formMode == FormWorkstationMode.Workstation || this.m_formMode == FormWorkstationMode.Stock) && r.Type != WsType.Shipping;
                         // A hidden cutting sheet checkbox must not stay checked.
                         if (!base.Form.chbCuttingSheet.Visible)
                         {
@@ -167,64 +167,64 @@ namespace Jalvavel.Forms.Plm
                     // rows discarded with Delete(false) and each visible tab has its data loaded.
                     if (!base.Form.tiExport.Visible)
                     {
-                        this.fyh.Delete(false);
+                        this.m_wsLinkTable.Delete(false);
                     }
                     if (base.Form.tiWsCutParamset.Visible)
                     {
                         this.gdr();
                     }
-                    else if (this.fxz != null)
+                    else if (this.m_wsCutParamsetTable != null)
                     {
-                        this.fxz.Delete(false);
+                        this.m_wsCutParamsetTable.Delete(false);
                     }
-                    if (!base.Form.tiUnloadZone.Visible && this.fya != null)
+                    if (!base.Form.tiUnloadZone.Visible && this.m_wsUnloadingZoneTable != null)
                     {
-                        this.fya.Delete(false);
+                        this.m_wsUnloadingZoneTable.Delete(false);
                     }
-                    if (!base.Form.tiWsHoleParamset.Visible && this.fyb != null)
+                    if (!base.Form.tiWsHoleParamset.Visible && this.m_wsHoleParamsetTable != null)
                     {
-                        this.fyb.Delete(false);
+                        this.m_wsHoleParamsetTable.Delete(false);
                     }
                     if (base.Form.tiWsTreatment.Visible)
                     {
                         this.gds();
                     }
-                    else if (this.fyd != null)
+                    else if (this.m_wsTreatmentCnwTable != null)
                     {
-                        this.fyd.Delete(false);
+                        this.m_wsTreatmentCnwTable.Delete(false);
                     }
                     if (base.Form.tiWsPainting.Visible)
                     {
                         this.gdt();
                     }
-                    else if (this.fye != null)
+                    else if (this.m_wsPaintingCnwTable != null)
                     {
-                        this.fye.Delete(false);
+                        this.m_wsPaintingCnwTable.Delete(false);
                     }
                     if (base.Form.tiWsWeldingTime.Visible)
                     {
                         this.gej();
                     }
-                    else if (this.fyf != null)
+                    else if (this.m_wsWeldingTimeTable != null)
                     {
-                        this.fyf.Delete(false);
+                        this.m_wsWeldingTimeTable.Delete(false);
                     }
-                    if (!base.Form.tiProfile.Visible && this.fza != null)
+                    if (!base.Form.tiProfile.Visible && this.m_wsParamProfileTable != null)
                     {
-                        this.fza.Delete(false);
+                        this.m_wsParamProfileTable.Delete(false);
                     }
 
                     // Tooling applies only to Ws mode with a type for which gfs is false;
                     // otherwise the link is reset to DBNull and the tab hidden, yet shipping still
                     // calls gcf with true.
-                    if (!this.gfs(r) && this.fyv == FormWorkstationMode.Ws)
+                    if (!this.gfs(r) && this.m_formMode == FormWorkstationMode.Workstation)
                     {
                         base.Form.tiTooling.Visible = true;
                         this.gcf(true);
                     }
                     else
                     {
-                        this.fxy.LNK_ID = DBNull.Value;
+                        this.m_currentWorkstation.LNK_ID = DBNull.Value;
                         this.gce();
                         base.Form.tiTooling.Visible = false;
                         if (r.Type == WsType.Shipping)
@@ -246,17 +246,17 @@ namespace Jalvavel.Forms.Plm
                     {
                         this.gdw();
                     }
-                    else if (this.fzh != null)
+                    else if (this.m_wsPlateBizLenExclTable != null)
                     {
-                        this.fzh.Delete(false);
+                        this.m_wsPlateBizLenExclTable.Delete(false);
                     }
                     if (base.Form.tiPlateGap.Visible)
                     {
                         this.gef();
                     }
-                    else if (this.fzi != null)
+                    else if (this.m_wsPlateGapTable != null)
                     {
-                        this.fzj.Delete(false);
+                        this.m_wsPlateGapSavedTable.Delete(false);
                     }
 
                     // The robot files button is visible for tube and laser cutting, but enabled
@@ -264,7 +264,7 @@ namespace Jalvavel.Forms.Plm
                     if (r.Type == WsType.TubeCutting || r.Type == WsType.LaserCutting)
                     {
                         base.Form.btnGetRobotFiles.Visible = true;
-                        base.Form.btnGetRobotFiles.Enabled = this.fxy.WsRow.IsTelsazoMachine();
+                        base.Form.btnGetRobotFiles.Enabled = this.m_currentWorkstation.WsRow.IsTelsazoMachine();
                     }
                     else
                     {
@@ -275,7 +275,7 @@ namespace Jalvavel.Forms.Plm
                         base.Form.btnGetPlateFiles.Visible = true;
                         // Plate files also need editing rights and the TTSTimer authorisation, not
                         // only a matching machine.
-                        base.Form.btnGetPlateFiles.Enabled = this.fyt.bModification && VelviLor.Manager.HaveAutorisation(ValvoNia.Base.Features.TTSTimer) && this.fxy.WsRow.IsTelsazoMachine();
+                        base.Form.btnGetPlateFiles.Enabled = this.m_getAllFunction.bModification && VelviLor.Manager.HaveAutorisation(ValvoNia.Base.Features.TTSTimer) && this.m_currentWorkstation.WsRow.IsTelsazoMachine();
                     }
                     else
                     {
@@ -283,7 +283,7 @@ namespace Jalvavel.Forms.Plm
                     }
 
                     // Storage depends on gay for the selected type and is shown only in Ws mode.
-                    base.Form.tiStorage.Visible = this.fyv == FormWorkstationMode.Ws && this.gay(r.Type);
+                    base.Form.tiStorage.Visible = this.m_formMode == FormWorkstationMode.Workstation && this.gay(r.Type);
                 }
                 else
                 {

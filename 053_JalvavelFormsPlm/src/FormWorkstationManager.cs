@@ -37,18 +37,14 @@ using NormeLin.Plm.WsParam_Profile;
 
 using ValvoNia.Base.WorkstationType;
 using Jalvavel.Processes.Plm;
-using ValvoNia.Base.Helpers;
 using ValvoNia.Base.Enums;
 using Jalvavel.Processes.Plm.Cnc;
 using NormeLin.Base.Location;
-using WorkstationErrorBase = ElnoRa.Data.Alridex.LayoutGamme.WorkstationErrorBase;
 using NormeLin.Plm.Ws_Storage;
 using DevComponents.DotNetBar.Controls;
 using NormeLin.Base.PlateBizLen;
 using NormeLin.Plm.WsPlateBizLenExcl;
-using DevComponents.Editors.IntegerInput;
 using NormeLin.Plm.WsPlateGap;
-using ValvoNia.Base.DataLog;
 using DataGridView = System.Windows.Forms.DataGridView;
 
 using Jalvavel.Solrozo.Base.Interfaces;

@@ -11,6 +11,9 @@ namespace Jalvavel.Forms.Plm {
 
 		Site = 1000,
 
-		Departement = 2000
+		Departement = 2000,
+
+		// Other-version member: the mode of a workstation being created (only cut, bending, machined-part and gussetting types may then be chosen); own value (chosen).
+		New = 3000
 	}
 }

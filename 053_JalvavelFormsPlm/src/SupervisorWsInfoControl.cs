@@ -183,7 +183,7 @@ namespace Jalvavel.Forms.Plm
             // DateTime.MinValue stands for no feedback date, and the label is left empty.
             if (workstationItem.WSSupervisorData.FeedbackEndDate != DateTime.MinValue)
             {
-                lbFeedbackInfo.Text = workstationItem.WSSupervisorData.FeedbackEndDate.ToString(Variables.Culture);
+                lbFeedbackInfo.Text = workstationItem.WSSupervisorData.FeedbackEndDate.ToString(ValvoNia.Base.Variables.Culture);
             }
             else
             {
@@ -403,7 +403,7 @@ namespace Jalvavel.Forms.Plm
                     buttonItemContextMenu.AutoExpandOnClick = true;
                     //btn_ShowBench
                     ButtonItem buttonItemShowBench = new ButtonItem();
-                    buttonItemShowBench.Text = Traduction.TradWord("Show bench");
+                    buttonItemShowBench.Text = ValvoNia.Base.Traduction.TradWord("Show bench");
 
                     buttonItemShowBench.Name = "btn_ShowBench";
                     buttonItemShowBench.ImageFixedSize = new Size(16, 14);

@@ -33,7 +33,7 @@ namespace Jalvavel.Forms.Plm.Palletizing.Model
 
                 if (reader.NodeType == XmlNodeType.Element)
                 {
-                    string element = GetElement(reader, ref text);
+                    string element = GetElement(reader, out text);
                     if (!string.IsNullOrEmpty(element) && !string.IsNullOrEmpty(text))
                     {
                         if (element.ToLowerInvariant() == "idpallet")

@@ -192,7 +192,7 @@ namespace Jalvavel.Forms.Plm.Palletizing.Model
                     {
                         // An empty idx element leaves the previous coordinate in place rather than
                         // clearing it.
-                        BaseItem.GetElement(reader, ref idx);
+                        BaseItem.GetElement(reader, out idx);
                         if (!string.IsNullOrEmpty(idx))
                         {
                             idxToSet = idx;
@@ -200,7 +200,7 @@ namespace Jalvavel.Forms.Plm.Palletizing.Model
                     }
                     else if (reader.Name.ToLowerInvariant() == "idy")
                     {
-                        BaseItem.GetElement(reader, ref idy);
+                        BaseItem.GetElement(reader, out idy);
                         if (!string.IsNullOrEmpty(idy))
                         {
                             idyToSet = idy;

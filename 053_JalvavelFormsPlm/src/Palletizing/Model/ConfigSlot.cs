@@ -61,7 +61,7 @@ namespace Jalvavel.Forms.Plm.Palletizing.Model
         if (reader.NodeType == XmlNodeType.Element)
         {
           // Try get element
-          var currentElement = NormeLin.Plm.Palletizing.BaseItem.GetElement(reader, ref currentValue);
+          var currentElement = NormeLin.Plm.Palletizing.BaseItem.GetElement(reader, out currentValue);
           // Only elements with a non-empty value are dispatched. Element names are matched
           // case-insensitively through ToLowerInvariant.
           if (!string.IsNullOrEmpty(currentElement) && !string.IsNullOrEmpty(currentValue))
