@@ -11,8 +11,11 @@ using System.Windows.Forms;
 
 namespace Jalvavel.Forms.Data
 {
-    using Core.Base.Enums;
     using DevComponents.Editors.DateTimeAdv;
+    // ElnoRa and ValvoNia.UI both hold these inputs: the fields (FormServices.cs) are of these ones.
+    using SpIntegerInput = ElnoRa.SpIntegerInput;
+    using SpComboBox = ElnoRa.SpComboBox;
+    using SpDateTimeInput = ValvoNia.UI.SpDateTimeInput;
 
     public partial class FormServices : FormStandard
     {
@@ -938,7 +941,7 @@ namespace Jalvavel.Forms.Data
             this.textBoxX7.TabIndex = 21;
             // bsR3DStatusResp
             this.bsR3DStatusResp.AllowNew = false;
-            this.bsR3DStatusRenormeLinSource = typeof(TeldaRia.ServiceContracts.Refresh3DGetStatusResponse);
+            this.bsR3DStatusResp.DataSource = typeof(TeldaRia.ServiceContracts.Refresh3DGetStatusResponse);
             // textBoxX6
             this.textBoxX6.Border.Class = "TextBoxBorder";
             this.textBoxX6.Border.CornerType = DevComponents.DotNetBar.eCornerType.Square;
@@ -2198,7 +2201,7 @@ namespace Jalvavel.Forms.Data
             this.HelpId = 178;
             this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
             this.Name = "FormServices";
-            this.PnlRechercheVisible = Core.Base.Enums.PnlRechercheStatus.Collapse;
+            this.PnlRechercheVisible = ValvoNia.Base.Enums.PnlRechercheStatus.Collapsed;
             this.Size = new System.Drawing.Size(1058, 684);
             this.Titre = "Service";
             this.Controls.SetChildIndex(this.toolBarDockSiteBottom, 0);
@@ -2264,178 +2267,24 @@ namespace Jalvavel.Forms.Data
 
         #endregion
 
-        private SpListView slvServices;
-        private ImageList statusImages;
+        // The other designer fields are declared once, in FormServices.cs (it held the same ones).
 
         #region Controles AdvTab Config
-        private PanelEx pnlConfigMaintenancePlan;
-        private PathTextBox ptbBackupPath;
         private LabelX lblPlanBackupPath;
-        private PanelEx pnlConfigBase;
-        private PanelEx pnlRecurrence;
-        private PanelEx pnlWeekRecurrence;
-        private SpDateTimeInput dtiWeekRecurrenceHour;
-        private LabelX labelX18;
-        private LabelX labelX19;
-        private LabelX labelX20;
-        private LabelX labelX22;
-        private CheckBoxX chbSunday;
-        private CheckBoxX chbMonday;
-        private CheckBoxX chbSaturday;
-        private LabelX labelX21;
-        private LabelX labelX23;
-        private CheckBoxX chbTuesday;
-        private CheckBoxX chbFriday;
-        private LabelX labelX24;
-        private LabelX labelX15;
-        private CheckBoxX chbWednesday;
-        private CheckBoxX chbThursday;
-        private LabelX labelX25;
-        private PanelEx pnlMinutesRecurrence;
         private LabelX lblRecintv;
-        private LabelX labelX1;
-        private SpIntegerInput iiRecIntv;
-        private PanelEx pnlRecurrenceType;
-        private CheckBoxX chbRecurrenceTypeDisable;
-        private CheckBoxX chbRecurrenceTypeWeeks;
-        private CheckBoxX chbRecurrenceTypeMinutes;
-        private LabelX labelX12;
         private LabelX lblMaxBackupDays;
-        private SpIntegerInput iiMaxBackupDays;
         private PanelEx pnlConfigConnection;
-        internal PanelEx pnlPlmValue;
-        private ButtonX btnCopyPlmValues;
-        internal PanelEx pnlLicenceServer;
-        private LabelX lblProtKeySrv;
-        private SpComboBox cbProtKeySrv;
-        internal PanelEx pnlDataBase;
-        private LabelX labelX16;
-        private DBChooserControl dbChooserControl;
-        private LabelX labelX17;
-        private ButtonX btnSendParams;
-        internal PanelEx pnlRefresh3DBG;
-        private BindingSource bsR3DStatusResp;
-        private SPTextBox textBoxX7;
-        private SPTextBox textBoxX6;
-        private LabelX labelX5;
-        private PanelEx pnlRefresh3DTitle;
-        private ButtonX btnLogR3D;
-        private ButtonX btnRunR3D;
-        private ButtonX btnGetR3DStatus;
-        private TabStrip tsBG;
-        private TabItem tiRefresh3DBG;
-        private TabItem tiEmptyBG;
-        private ProgressBarX progressBarX1;
-        private LabelX labelX6;
-        private LabelX labelX14;
-        private SpDateTimeInput diEnd;
-        private LabelX labelX13;
-        private SpDateTimeInput diStart;
-        private LabelX labelX26;
-        private LabelX labelX11;
-        private SPTextBox textBoxX5;
-        private LabelX labelX10;
-        private SPTextBox textBoxX4;
-        private LabelX labelX9;
-        private SPTextBox textBoxX3;
-        private LabelX labelX8;
-        private SPTextBox textBoxX2;
-        private LabelX labelX7;
-        private SPTextBox textBoxX1;
-        private PanelEx pnlGeneral;
 
         #endregion
         #region Controls Config CNC
-        private Splitter splitter1;
-        private TabStrip tsServicesMain;
-        private TabItem tiServicesGeneral;
-        private TabItem tiServicesLocal;
-        private PanelEx pnlLocal;
-        private ButtonX btnRefreshLocal;
-        private ControlContainerItem controlContainerItem1;
-        private ControlContainerItem controlContainerItem2;
-        private SuperGridControl sgServiceApps;
-        private BindingSource bsServiceAppList;
-        private TabItem tiMessagerie;
-        private PanelEx pnMessagerie;
         #endregion Controles AdvTab Config
         #region Controle Messagerie
-        private GroupPanel gpActiver;
-        private ButtonX btnRabbitDeploy;
-        private ButtonX btnRabbitInstall;
-        private ButtonX btnResetServerName;
-        private SPTextBox txRabbitServerName;
-        private LabelX lblRabbitOptionInstalled;
-        private LabelX lblRabbitOptionEnabled;
-        private GroupPanel gpMessagerieConfig;
-        private LabelX lblRabbitUsersReady;
-        private LabelX lblRabbitServiceRunning;
-        private LabelX lblRabbitVersion;
-        private LabelX lblServerEdition;
-        private LabelX lblServerName;
-        private ButtonX btnAdmin;
-        private LabelX lblServerNameValue;
-        private LabelX lblRabbitServiceRunningValue;
-        private LabelX lblRabbitVersionValue;
-        private LabelX lblServerEditionValue;
-        private LabelX lblRabbitUsersReadyValue;
-        private ImageList ilColHeaders;
-        private ButtonX btnResetRabbit;
       
         #endregion Controle Messagerie
 
-        private ButtonItem btnApiConfig;
-        private DevComponents.AdvTree.ColumnHeader chLink;
-        private DevComponents.AdvTree.ColumnHeader chOptions;
-        private DevComponents.AdvTree.Node node1;
         private DevComponents.AdvTree.NodeConnector nodeConnector2;
-        private ElementStyle elementStyle1;
-        private ButtonItem btnBuildCertificate;
-        private PanelEx pnlItfService;
-        private SpTreeView advInterfaceServiceTree;
-        private PanelEx pnlConfigFeedback;
-        private LabelX labelX3;
-        private LabelX labelX28;
-        private SPTextBox tbProxyPassword;
-        private SPTextBox tbProxyUser;
-        private PanelEx pnlConfigTop;
-        private TabStrip tsConfigService;
-        private TabItem tiConfigInterfaceService;
-        private TabItem tiFeedbackContract;
-        private TabItem tiConfigMaintenancePlan;
-        private TabItem tiEmpty;
-        private SuperTabControl stcServiceDetails;
-        private SuperTabControlPanel stcpConfig;
-        private TabItem tiConfigCncServiceContract;
-        private PanelEx pnlCncService;
-        private DBSearchTextBox dbstbWs;
-        private LabelX lblWs;
-        private DBSearchTextBox dbstbEmployee;
-        private LabelX lblEmployee;
 
         
-        private SuperTabItem tiConfig;
         private SuperTabControlPanel ps;
-        private ItemPanel ipDiag;
-        private SuperTabItem tiDiag;
-        private SuperTabControlPanel stcpNewConfig;
-        private PanelEx pnlMainNewConfig;
-        private PanelEx pnlDbParamsNewConfig;
-        private DBChooserControl dbccNew;
-        private LabelX labelX30;
-        private PanelEx pnlBtnsNewConfig;
-        private PanelEx pnlLicNewConfig;
-        private LabelX labelX4;
-        private SpComboBox spcbNewLicServer;
-        private SuperTabItem tiNewConfig;
-        private SPTextBox sptbNewDbPassword;
-        private SPTextBox sptbNewDbUser;
-        private LabelX labelX27;
-        private LabelX labelX2;
-        private LabelX labelX29;
-        private ButtonX btnNewCopyPlmValues;
-        private ButtonX btnNewSendParam;
-        private ButtonX btnUseThisBE;
-        private ButtonItem btnUseThisBECustom;
     }
 }

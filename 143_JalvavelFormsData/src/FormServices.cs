@@ -8,23 +8,13 @@ using DevComponents.DotNetBar.SuperGrid;
 using ElnoRa;
 using ElnoRa.Data;
 using ValvoNia;
-using ValvoNia.Converters;
-using ValvoNia.Data;
 using ValvoNia.Single;
 using ValvoNia.UI;
 using NormeLin;
 using Jalvavel.Forms.Properties;
-using Jalvavel.Logic.Objects.Service;
-using ZalneBex.Data.Mapper;
-using ZalneBex.Data.Service;
 using ZalneBex.Enums;
 using TeldaRia;
-using TeldaRia.Api.Data;
-using TeldaRia.Contract;
-using TeldaRia.Maintenance.Command;
-using TeldaRia.Maintenance.Data;
 
-using ProxBase= ZalneBex.Data.ProxyBase;
 
 namespace Jalvavel.Forms.Data {
     [DesignTimeVisible(false)]

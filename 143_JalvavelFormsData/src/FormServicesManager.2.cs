@@ -8,28 +8,12 @@ using System.ServiceModel;
 using System.Threading;
 using System.Windows.Forms;
 using ValvoNia.Base;
-using ValvoNia.Base.Base;
-using ValvoNia.Base.Interface;
-using ValvoNia.Base.Reflexion;
 using ValvoNia.UI.Enums;
 using NormeLin.Base;
-using NormeLin.Base.BL.B2B;
-using NormeLin.Base.BL.ElsEntity;
-using NormeLin.Base.BL.Service;
-using NormeLin.Base.Clients;
-using NormeLin.Base.Converters;
-using NormeLin.Base.Developper;
 using NormeLin.Base.Employee;
-using NormeLin.Base.Entity;
-using NormeLin.Base.Global;
 using NormeLin.Base.Link;
-using NormeLin.Base.Mails;
-using NormeLin.Base.Model;
-using NormeLin.Base.User;
-using Jalvavel.Forms.Data.FileData.GenerateCSV;
 using Jalvavel.Logic.Objects;
 using ZalneBex;
-using ZalneBex.Data;
 using TeldaRia.Clients;
 using TeldaRia.ServiceParams;
 using DevComponents.AdvTree;
@@ -39,8 +23,6 @@ using Jalvavel.Logic.Objects.Base;
 using Log = ValvoNia.Base.Log;
 using ValvoNia.Base.TradCombos;
 using ValvoNia.Base.Extensions;
-using ValvoNia.Base.RabbitMQ;
-using ValvoNia.Base.Query;
 
 namespace Jalvavel.Forms.Data
 {
@@ -70,7 +52,7 @@ namespace Jalvavel.Forms.Data
                 }
                 catch (Exception exc)
                 {
-                    Controls.Data.MessageBox.Show(exc);
+                    ElnoRa.Data.MessageBox.Show(exc);
                 }
             }
         }
@@ -268,7 +250,7 @@ namespace Jalvavel.Forms.Data
             }
         }
 
-        private void OnFormStandardManagerOnControlKeySelected(object sender, Controls.Data.KeySelectedEventArgs e)
+        private void OnFormStandardManagerOnControlKeySelected(object sender, ElnoRa.Data.KeySelectedEventArgs e)
         {
             Form.btnSendParams.Enabled = true;
             // Changing the workstation clears the employee, because that employee may not belong
@@ -336,9 +318,9 @@ namespace Jalvavel.Forms.Data
                 // puts the first server found back in as the text.
                 if ((int)((sender as DevComponents.DotNetBar.Controls.ComboBoxEx).Items[idx] as ComboItem).Tag == -1)
                 {
-                    Log.WriteLog(Core.Base.Enums.LogEventType.Status, ck.bhx(42587), "", "");
+                    Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Information, ck.bhx(42587), "", "");
                     Form.Cursor = Cursors.WaitCursor;
-                    sl = Licensing.Manager.GetLicenseServerList();
+                    sl = VelviLor.Manager.GetLicenseServerList();
                     Form.Cursor = Cursors.Arrow;
                     FillServerLicList(sl);
                     return;

@@ -73,7 +73,7 @@ namespace Jalvavel.Forms.Data
                 {
                     // A failed call shows the exception text and, when present, its inner
                     // exception text on a second line.
-                    MessageBox.Show(this.Form,
+                    System.Windows.Forms.MessageBox.Show(this.Form,
                                     Traduction.TradWord("Connexion au service impossible") + Environment.NewLine +
                                      String.Format("StatusCode : {0}", chkLogin.StatusCode) + Environment.NewLine +
                                      "Url : " + chkLogin.RequestUrl + Environment.NewLine +
@@ -84,14 +84,14 @@ namespace Jalvavel.Forms.Data
                 }
                 else if (chkLogin.IsSuccess == false)
                 {
-                    MessageBox.Show(this.Form, Traduction.TradWord("Connexion au service impossible") + Environment.NewLine +
+                    System.Windows.Forms.MessageBox.Show(this.Form, Traduction.TradWord("Connexion au service impossible") + Environment.NewLine +
                                                String.Format("StatusCode : {0}", chkLogin.StatusCode) + Environment.NewLine +
                                                "Url : " + chkLogin.RequestUrl + Environment.NewLine +
                                                "Message : " + chkLogin.ContentMessage, "Erreur", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
                 else if (svc.IsLoggedIn().Item1 == false)
                 {
-                    MessageBox.Show(this.Form, Traduction.TradWord("Connexion au service impossible"), "Erreur", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    System.Windows.Forms.MessageBox.Show(this.Form, Traduction.TradWord("Connexion au service impossible"), "Erreur", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 }
                 
             }
@@ -111,11 +111,11 @@ namespace Jalvavel.Forms.Data
                 }
 
                 // config params
-                RetrieveLocalParams(qv);
+                LoadServiceParameters(qv);
                 base.Form.dbccNew.InitialValues(localParams.SqlDatabase, localParams.SqlServerName);
                 base.Form.sptbNewDbUser.Text = localParams.SqlUser;
                 base.Form.sptbNewDbPassword.Text = localParams.SqlPassword;
-                RetrieveLicenceServers(new List<string>() { localParams.LicenceServer });
+                FillServerLicList(new List<string>() { localParams.LicenceServer });
             }
 
             // Discovery restarts for this service name so the diagnostic view reflects the new
@@ -161,7 +161,7 @@ namespace Jalvavel.Forms.Data
             if (reset)
             {
 
-                this.RetrieveLocalParams(qv);
+                this.LoadServiceParameters(qv);
 
             }
 
@@ -236,7 +236,7 @@ namespace Jalvavel.Forms.Data
             using (MDNSDiscoverer mDNSDiscoverer = new MDNSDiscoverer())
             {
                 // each time 1 backend is found in the network, we execute the code below
-                mDNSDiscoverer.OnServiceDiscovered = new Action<MDNSService>(MDNSDiscoverer_OnServiceDiscovered);
+                mDNSDiscoverer.OnServiceDiscovered = new Action<MDNSService>(AddMdnsService);
                 mDNSDiscoverer.StartDiscovery();
                 // The discoverer lives only inside this using block, so this one-second pause is
                 // the only window in which announced backends reach qr; shortening it drops slower

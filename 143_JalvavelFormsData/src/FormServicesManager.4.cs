@@ -35,8 +35,8 @@ namespace Jalvavel.Forms.Data
                 // A channel is created afresh on each load, and qt and qs are replaced together so
                 // that ShowParameters and ReadParameters work on the configuration of the service
                 // just chosen.
-                qt = Clients.ConfigurationClient.CreateChannel(address);
-                qs = qt.GetConfiguration();
+                qt = TeldaRia.Clients.ConfigurationClient.CreateChannel(address);
+                qs = (BaseServiceParams)qt.GetConfiguration();
                 // The shared fields (database, licence server, recurrence) are shown before the
                 // switch, because every parameter type fills them; the switch only adds the
                 // contract-specific tab.
@@ -47,28 +47,28 @@ namespace Jalvavel.Forms.Data
                 switch (qs)
                 {
                     case BackgroundTasksServiceParams _:
-                        SelectContractTab(ServiceContractType.Backend);
+                        SelectContractTab(ServiceContractType.BackgroundTasksContract);
                         ShowBackendParameters();
                         break;
                     case Refresh3DServiceParams _:
-                        SelectContractTab(ServiceContractType.Refresh3D);
+                        SelectContractTab(ServiceContractType.Refresh3DContract);
                         ui();
                         break;
                     case FeedbackServiceParams _:
-                        SelectContractTab(ServiceContractType.Feedback);
+                        SelectContractTab(ServiceContractType.FeedbackContract);
                         uk();
                         break;
                     case MaintenancePlanServiceParams _:
-                        SelectContractTab(ServiceContractType.MaintenancePlan);
+                        SelectContractTab(ServiceContractType.MaintenancePlanContract);
                         ShowMaintenancePlanParameters();
                         break;
                     case InterfaceServiceParams _:
-                        SelectContractTab(ServiceContractType.Interface);
-                        tz();
+                        SelectContractTab(ServiceContractType.InterfaceServiceContract);
+                        LoadInterfaceServiceParams();
                         break;
                     case CncServiceParams _:
-                        SelectContractTab(ServiceContractType.Cnc);
-                        ug();
+                        SelectContractTab(ServiceContractType.CncServiceContract);
+                        LoadCncServiceParams();
                         break;
                 }
             }
@@ -112,11 +112,11 @@ namespace Jalvavel.Forms.Data
                     // is never empty.
                     if (!string.IsNullOrWhiteSpace(localParams.LicenceServer))
                     {
-                        te(new List<string>() { localParams.LicenceServer });
+                        FillServerLicList(new List<string>() { localParams.LicenceServer });
                     }
                     else
                     {
-                        te(new List<string>() { "srv002" });
+                        FillServerLicList(new List<string>() { "srv002" });
                     }
                 }
 
@@ -136,11 +136,11 @@ namespace Jalvavel.Forms.Data
                     Form.sptbNewDbPassword.Text = localParams.SqlPassword ?? "";
                     if (!string.IsNullOrWhiteSpace(localParams.LicenceServer))
                     {
-                        te(new List<string>() { localParams.LicenceServer });
+                        FillServerLicList(new List<string>() { localParams.LicenceServer });
                     }
                     else
                     {
-                        te(new List<string>() { "srv002" });
+                        FillServerLicList(new List<string>() { "srv002" });
                     }
                 }
 
@@ -152,28 +152,28 @@ namespace Jalvavel.Forms.Data
         /// With no arguments, this shows the empty configuration tab. name is only read for
         /// BackendService, where it decides whether the "use this backend" button is shown.
         /// </summary>
-        void SelectContractTab(ServiceContractType contractType = ServiceContractType.Unknown, string name = null)
+        void SelectContractTab(ServiceContractType contractType = ServiceContractType.UnknownContract, string name = null)
         {
             switch (contractType)
             {
-                case ServiceContractType.Refresh3D:
+                case ServiceContractType.Refresh3DContract:
                     ResetTabs();
                     Form.tsConfigService.SelectedTab = Form.tiEmpty;
                     Form.tsBG.SelectedTab = Form.tiRefresh3DBG;
                     break;
-                case ServiceContractType.Feedback:
+                case ServiceContractType.FeedbackContract:
                     ResetTabs();
                     Form.tsConfigService.SelectedTab = Form.tiFeedbackContract; 
                     break;
-                case ServiceContractType.MaintenancePlan:
+                case ServiceContractType.MaintenancePlanContract:
                     ResetTabs();
                     Form.tsConfigService.SelectedTab = Form.tiConfigMaintenancePlan;
                     break;
-                case ServiceContractType.Interface:
+                case ServiceContractType.InterfaceServiceContract:
                     ResetTabs();
                     Form.tsConfigService.SelectedTab = Form.tiConfigInterfaceService;
                     break;
-                case ServiceContractType.Cnc:
+                case ServiceContractType.CncServiceContract:
                     ResetTabs();
                     Form.tsConfigService.SelectedTab = Form.tiConfigCncServiceContract;
                     // The same tab item is assigned to both strips here, unlike the Refresh3D
@@ -238,7 +238,7 @@ namespace Jalvavel.Forms.Data
                 if (qt.NeedProtection)
                 {
                     Form.pnlLicenceServer.Visible = true;
-                    sl(hosts);
+                    setProtKeysServersComboBox(hosts);
                 }
                 else
                 {
@@ -256,12 +256,12 @@ namespace Jalvavel.Forms.Data
                             Form.chbRecurrenceTypeDisable.Checked = true;
                             Form.chbRecurrenceTypeWeeks.Checked = false;
                             break;
-                        case RecurrenceType.InMinutes:
+                        case RecurrenceType.Minutes:
                             Form.chbRecurrenceTypeMinutes.Checked = true;
                             Form.chbRecurrenceTypeDisable.Checked = false;
                             Form.chbRecurrenceTypeWeeks.Checked = false;
                             break;
-                        case RecurrenceType.InWeeks:
+                        case RecurrenceType.Weeks:
                             Form.chbRecurrenceTypeMinutes.Checked = false;
                             Form.chbRecurrenceTypeWeeks.Checked = true;
                             Form.chbRecurrenceTypeDisable.Checked = false;
@@ -320,11 +320,11 @@ namespace Jalvavel.Forms.Data
             // recurrence is disabled, whatever the Disable box shows.
             if (Form.chbRecurrenceTypeMinutes.Checked)
             {
-                qs.RecurrenceType = RecurrenceType.InMinutes;
+                qs.RecurrenceType = RecurrenceType.Minutes;
             }
             else if (Form.chbRecurrenceTypeWeeks.Checked)
             {
-                qs.RecurrenceType = RecurrenceType.InWeeks;
+                qs.RecurrenceType = RecurrenceType.Weeks;
             }
             else
             {
@@ -345,7 +345,7 @@ namespace Jalvavel.Forms.Data
 
         void ShowBackendParameters()
         {
-            SelectContractTab(ServiceContractType.Backend);
+            SelectContractTab(ServiceContractType.BackgroundTasksContract);
         }
         
         void ShowMaintenancePlanParameters()
@@ -357,7 +357,7 @@ namespace Jalvavel.Forms.Data
                 Form.iiMaxBackupDays.Value = mMaintenancePlanServiceParams.BackupHistoryDay;
                 Form.ptbBackupPath.Text = mMaintenancePlanServiceParams.BackupPath;
             }
-            SelectContractTab(ServiceContractType.MaintenancePlan);
+            SelectContractTab(ServiceContractType.MaintenancePlanContract);
         }
 
         void ReadMaintenancePlanParameters()

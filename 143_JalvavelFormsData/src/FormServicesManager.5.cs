@@ -111,7 +111,7 @@ namespace Jalvavel.Forms.Data
             }
             // Runs for every call, including when the params are not interface params or no links
             // are saved.
-            this.tr(ServiceContractType.Interface, null);
+            this.SelectContractTab(ServiceContractType.InterfaceServiceContract, null);
         }
 
         private void FillInterfaceServiceTree()
@@ -175,7 +175,7 @@ namespace Jalvavel.Forms.Data
             node1.Nodes.Add(node2);
             // Other link types end with the link node only, so LoadInterfaceServiceParams must not
             // reach into their child nodes.
-            if (linkType != LinkType.FabjobServiceCycle)
+            if (linkType != LinkType.FabJobProductionImport)
             {
                 return;
             }
@@ -222,7 +222,7 @@ namespace Jalvavel.Forms.Data
             integerInput.ShowUpDown = true;
             // Wheel input is off so scrolling the tree does not change the time.
             integerInput.InputMouseWheelEnabled = false;
-            integerInput.ValueChanged += this.vs;
+            integerInput.ValueChanged += this.base_Form_numPortMDnsService_ValueChanged;
             integerInput.Increment = 1;
             integerInput.Tag = cell2;
             base.Form.advInterfaceServiceTree.Controls.Add(integerInput);
@@ -337,7 +337,7 @@ namespace Jalvavel.Forms.Data
                 base.Form.dbstbWs.ValeurCleInt = cncServiceParam.WsId;
                 base.Form.dbstbEmployee.ValeurCleInt = cncServiceParam.EmpId;
             }
-            this.tr(ServiceContractType.Cnc, null);
+            this.SelectContractTab(ServiceContractType.CncServiceContract, null);
         }
 
         private void SaveCncServiceParams()
@@ -360,7 +360,7 @@ namespace Jalvavel.Forms.Data
 
         private void LoadStandardServiceParams()
         {
-            this.tr(ServiceContractType.Standard, null);
+            this.SelectContractTab(ServiceContractType.Standard, null);
         }
     }
 }

@@ -23,7 +23,7 @@ namespace Jalvavel.Forms.Data
 		/// </summary>
 		private void RunServiceBusAssistant()
 		{
-			Log.WriteLog(LogEventType.Information, "RunSrvBusAssistant", "", "");
+			ValvoNia.Base.Log.WriteLog(LogEventType.Information, "RunSrvBusAssistant", "", "");
 			string text = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SrvBusAssistant.exe");
 			if (File.Exists(text))
 			{
@@ -44,7 +44,7 @@ namespace Jalvavel.Forms.Data
 				}
 				catch (Exception exception)
 				{
-					Log.WriteLog(exception, "", "", false);
+					ValvoNia.Base.Log.WriteLog(exception, "", "", false);
 				}
 			}
 		}
@@ -56,7 +56,7 @@ namespace Jalvavel.Forms.Data
 			if (s is Process && process.ExitCode == 0)
 			{
 				this.rx = false;
-				this.rv = null;
+				this._statusDico = null;
 				// Control access must be marshalled back to the UI thread, hence the invoke.
 				this.InvokeMethod(new MethodInvoker(delegate
 				{
@@ -77,13 +77,13 @@ namespace Jalvavel.Forms.Data
 			}
 			// Reconnects only when the host actually changes, so repeated text events with the
 			// same host do nothing.
-			if (this.rs != text)
+			if (this._serverName != text)
 			{
 				base.Form.errorProviderForm.ClearError();
-				this.rs = text;
+				this._serverName = text;
 				// Short-circuit order matters: settings are loaded only after the address lookup
 				// succeeds.
-				if (this.ry && this.GetIP(this.rs) && this.LoadRabbitSettings())
+				if (this.ry && this.GetIP(this._serverName) && this.LoadRabbitSettings())
 				{
 					((Control)base.Form.btnResetServerName).Enabled = false;
 					this.rx = true;
@@ -106,7 +106,7 @@ namespace Jalvavel.Forms.Data
 		}
 		private void base_Form_numPortMDnsService_ValueChanged(object s, EventArgs e)
 		{
-			SpIntegerInput integerInput = (SpIntegerInput)s;
+			ElnoRa.SpIntegerInput integerInput = (ElnoRa.SpIntegerInput)s;
 			Cell cell = (Cell)((Control)integerInput).Tag;
 			cell.Text = ((DevComponents.Editors.IntegerInput)integerInput).Value.ToString();
 			// The key comes from the TagString three levels above the cell; a value that cannot be

@@ -35,11 +35,11 @@ namespace Jalvavel.Forms.Data
         {
             // Detaches the search end handler first, so one search result is processed only once
             // even if more notifications arrive.
-            ConfigurationClient.ReportSearchEnd -= SearchServices_RunWorkerCompleted;
+            ConfigurationClient.ReportSearchEnd -= ConfigurationClient_ReportSearchEnd;
 
             Func<ServiceIdentity> funca = () =>
             {
-                this.folddiscoveredMDNSService = new List<MDNSService>();
+                this.qr = new List<MDNSService>();
                 return null;
             };
 
@@ -55,7 +55,7 @@ namespace Jalvavel.Forms.Data
             };
             Func<ServiceIdentity> funcd = () =>
             {
-                this.folddiscoveredServices = new Dictionary<ServiceIdentity, EndpointAddress>();
+                this.qq = new Dictionary<ServiceIdentity, EndpointAddress>();
                 return null;
             };
             Func<ServiceIdentity> funce = () =>
@@ -66,7 +66,7 @@ namespace Jalvavel.Forms.Data
 
             Func<ServiceIdentity> funcf = () =>
             {
-                loadGUI();
+                DisplayServices();
                 return null;
             };
             Func<ServiceIdentity> funcg = () =>
@@ -77,7 +77,7 @@ namespace Jalvavel.Forms.Data
 
             Func<ServiceIdentity> funch = () =>
             {
-                ConfigurationClient.ReportSearchProgress -= SearchServices_ProgressChanged;
+                ConfigurationClient.ReportSearchProgress -= DataBaseServicesManager_ReportSearchProgress;
                 return null;
             };
 
@@ -110,7 +110,7 @@ namespace Jalvavel.Forms.Data
                     {
                         //cet object est récupéré lors de la recherche des services par le processus de 
                         //recherche multicast via le clientCallback
-                        this.fselectedBaseSvcEdpt = edpt;
+                        this.qu = edpt;
                         // The selected item is kept so later code can know which row was chosen
                         // after the selection changes.
                         this.lviSelectedItem = this.Form.slvServices.ListView.SelectedItems[0];
@@ -122,9 +122,9 @@ namespace Jalvavel.Forms.Data
                         {
                             // If loading the configuration or the GUI throws, the error is
                             // swallowed and the details panel keeps its previous enabled state.
-                            setBaseServiceConfiguration(fselectedBaseSvcEdpt);
+                            LoadServiceConfiguration(qu);
 
-                            loadBaseGUI(fselectedBaseSvcEdpt);
+                            loadBaseGUI(qu);
 
                             this.Form.stcServiceDetails.Enabled = true;
                         }
@@ -144,7 +144,7 @@ namespace Jalvavel.Forms.Data
                         {
                             //cet object est récupéré lors de la recherche des services par le processus de 
                             //recherche multicast via le clientCallback
-                            this.fselectedMDNSSvcItem = mdnsSvc;
+                            this.qv = mdnsSvc;
                             this.lviSelectedItem = this.Form.slvServices.ListView.SelectedItems[0];
 
                             //Ceci mets a jour le formatage des items
@@ -153,9 +153,9 @@ namespace Jalvavel.Forms.Data
                             try
                             {
 
-                                setMDNSServiceConfiguration(fselectedMDNSSvcItem);
+                                LoadServiceParameters(qv);
 
-                                loadMDNSGUI(fselectedMDNSSvcItem);
+                                loadMDNSGUI(qv);
 
                                 this.Form.stcServiceDetails.Enabled = true;
                             }
@@ -230,7 +230,7 @@ namespace Jalvavel.Forms.Data
             }
         }
 
-        private void dbChooserControl_ChoosedDBNameEvent(object sender, ChoosedDBNameEventArgs e)
+        private void dbChooserControl_ChoosedDBNameEvent(object sender, EventArgs e)
         {
             List<string> sltd = new List<string>() { };
 
@@ -331,49 +331,49 @@ namespace Jalvavel.Forms.Data
         /// <param name="e"></param>
         void btnSendBaseParams_Click(object sender, EventArgs e)
         {
-            if (fselectedBaseSvcEdpt != null)
+            if (qu != null)
             {
                 try
                 {
                     // Shared base settings are copied from the form first, then the fields of the
                     // concrete params type; a type matching none of these branches is sent with
                     // its base settings only.
-                    setBaseServiceParams();
+                    ReadParameters();
 
-                    if (this.fcurrentServiceParams is BackgroundTasksServiceParams)
+                    if (this.qs is BackgroundTasksServiceParams)
                     {
                         setBackgroundTasksServiceParams();
                     }
                     else
                     {
-                        if (this.fcurrentServiceParams is Refresh3DServiceParams)
+                        if (this.qs is Refresh3DServiceParams)
                         {
                             set3DRefreshServiceParams();
                         }
                         else
                         {
-                            if (this.fcurrentServiceParams is FeedbackServiceParams)
+                            if (this.qs is FeedbackServiceParams)
                             {
                                 setFeedbackServiceParams();
 
                             }
                             else
                             {
-                                if (this.fcurrentServiceParams is MaintenancePlanServiceParams)
+                                if (this.qs is MaintenancePlanServiceParams)
                                 {
-                                    setMaintenancePlanServiceParams();
+                                    ReadMaintenancePlanParameters();
                                 }
                                 else
                                 {
-                                    if (this.fcurrentServiceParams is InterfaceServiceParams)
+                                    if (this.qs is InterfaceServiceParams)
                                     {
-                                        setINterfaceServiceParams();
+                                        SaveInterfaceServiceParams();
                                     }
                                     else
                                     {
-                                        if (this.fcurrentServiceParams is CncServiceParams)
+                                        if (this.qs is CncServiceParams)
                                         {
-                                            setCNCServiceParams();
+                                            SaveCncServiceParams();
                                         }
                                     }
                                 }
@@ -384,11 +384,11 @@ namespace Jalvavel.Forms.Data
                     // The send button is disabled only after a successful send, and the
                     // configuration is read again from the service so the form shows what the
                     // service kept.
-                    ConfigurationClient.SetConfiguration(fselectedBaseSvcEdpt, fcurrentServiceParams);
+                    ConfigurationClient.SetConfiguration(qu, qs);
 
                     Form.btnSendParams.Enabled = false;
 
-                    setBaseServiceConfiguration(fselectedBaseSvcEdpt);
+                    LoadServiceConfiguration(qu);
                 }
                 catch (Exception ex)
                 {
@@ -406,15 +406,15 @@ namespace Jalvavel.Forms.Data
 
         private void btnRefresh3D_Click(object sender, EventArgs e)
         {
-            if (fselectedBaseSvcEdpt != null)
+            if (qu != null)
             {
                 try
                 {
                     // Gets the current 3D refresh state from the selected service; binding it to
                     // the source fires ListChanged, which updates the progress bar.
-                    fcurrent3DRefreshState = Refresh3DClient.GetStatus(fselectedBaseSvcEdpt);
+                    fcurrent3DRefreshState = Refresh3DClient.GetStatus(qu);
 
-                    this.Form.bsR3DStatusRenormeLinSource = fcurrent3DRefreshState;
+                    this.Form.bsR3DStatusResp.DataSource = fcurrent3DRefreshState;
                 }
                 catch (Exception ex)
                 {
@@ -427,21 +427,21 @@ namespace Jalvavel.Forms.Data
         {
             // Stays Failed unless the service returns a status; no selected endpoint means no
             // call.
-            PerformApplicationLevelRefresh3DStatus applicationLevelRefresh3DStatus = PerformApplicationLevelRefresh3DStatus.Failed;
+            PerformApplicationLevelRefresh3DStatus applicationLevelRefresh3DStatus = PerformApplicationLevelRefresh3DStatus.Error;
 
-            if (fselectedBaseSvcEdpt != null)
+            if (qu != null)
             {
                 try
                 {
-                    applicationLevelRefresh3DStatus = Refresh3DClient.PerformApplicationLevelRefresh3D(fselectedBaseSvcEdpt);
+                    applicationLevelRefresh3DStatus = Refresh3DClient.PerformApplicationLevelRefresh3D(qu);
 
                     switch (applicationLevelRefresh3DStatus)
                     {
-                        case PerformApplicationLevelRefresh3DStatus.Failed:
+                        case PerformApplicationLevelRefresh3DStatus.Error:
                             break;
                         case PerformApplicationLevelRefresh3DStatus.NotNeeded:
                             break;
-                        case PerformApplicationLevelRefresh3DStatus.Performed:
+                        case PerformApplicationLevelRefresh3DStatus.OK:
                             break;
                     }
                 }

@@ -587,7 +587,7 @@ namespace Jalvavel.Forms.Data
 
         protected void OpenModalManagedForm(ManagedForm managedForm, bool suspendBinding=false)
         {
-            OpenModalManagedForm(managedForm, suspendBinding, null);
+            OpenModalManagedForm(managedForm, suspendBinding, (Function)null);
         }
 
         protected virtual void OnOpenFormShown(SpFormManager<SpForm> formManager, ManagedForm managedForm)

@@ -34,6 +34,12 @@ namespace Jalvavel.Forms.Data
         // The rights of SetDroits and the AutoCreation the key box had when creation was asked.
         private Function m_Function;
         private bool m_creation, m_modification, m_delete;
+
+        // Another version's names for the same three rights (112's bundle stock and plate scrap managers, 053's
+        // flat-standard and tool screens read and set them; the bundle stock screen hands them on to its editor).
+        public bool bDroitCreation { get => m_creation; set => m_creation = value; }
+        public bool bDroitModification { get => m_modification; set => m_modification = value; }
+        public bool bDroitSuppression { get => m_delete; set => m_delete = value; }
         private bool m_AutoCreation;
         private bool m_ManageRightsForm;
         private string m_Text;
@@ -54,6 +60,30 @@ namespace Jalvavel.Forms.Data
         /// Bindings are suspended while a save runs on the worker (FormPartManager of 053 sets it).
         /// </summary>
         protected bool SuspendBindingWhenThreadedSave { get; set; }
+
+        private bool _suspendBindingNormeLinBase;
+
+        /// <summary>
+        /// Another version's switch (112's users-management screen around its import dialog, 053's project screen around a
+        /// table swap): true suspends the bindings of the screen's binding sources, false resumes them, as the threaded
+        /// save suspends them.
+        /// </summary>
+        protected bool SuspendBindingNormeLinBase
+        {
+            get { return _suspendBindingNormeLinBase; }
+            set
+            {
+                _suspendBindingNormeLinBase = value;
+                if (_bindingSources != null)
+                    foreach (System.Windows.Forms.BindingSource bindingSource in _bindingSources)
+                    {
+                        if (value)
+                            bindingSource.SuspendBinding();
+                        else
+                            bindingSource.ResumeBinding();
+                    }
+            }
+        }
 
         // History (undo/redo): whether it is kept, and the current position (-1: nothing kept).
         private bool aej;
@@ -203,6 +233,15 @@ namespace Jalvavel.Forms.Data
         protected void OpenModalManagedForm(ManagedForm managedForm, bool suspendBinding, Function function)
         {
             throw new NotImplementedException("FormStandardManager.OpenModalManagedForm: its body did not come with the commit");
+        }
+
+        /// <summary>
+        /// Another version's overload that opens the sub-screen under a title (112's bundle stock screen, 053's project
+        /// screen call it); like the overload above, its body did not come.
+        /// </summary>
+        protected void OpenModalManagedForm(ManagedForm managedForm, bool suspendBinding, string title)
+        {
+            throw new NotImplementedException("FormStandardManager.OpenModalManagedForm (with a title): its body did not come with the commit");
         }
 
         /// <summary>
