@@ -48,15 +48,15 @@ namespace Jalvavel.Logic.Services.Nesting
             // read them from the company configuration.
             SpConfiguration.Value?.GetCompanyConfiguration(nestingNestingStockDto.CompanyId).LoadParameters(ParameterType.AutomaticProductionAcceptance, ParameterType.LevelManagement);
             // Without a configuration, level management counts as off.
-            var stockLevelManagement = SpConfiguration.Value?.GetCompanyConfiguration(nestingNestingStockDto.CompanyId)?.LevelManagement ?? StockLevelManagement.Ohne;
-            var isStockLevelContract = stockLevelManagement == StockLevelManagement.Damit;
+            var stockLevelManagement = SpConfiguration.Value?.GetCompanyConfiguration(nestingNestingStockDto.CompanyId)?.LevelManagement ?? StockLevelManagement.Project;
+            var isStockLevelContract = stockLevelManagement == StockLevelManagement.Contract;
             var stockAutomaticComment = SpConfiguration.Value?.GetCompanyConfiguration(nestingNestingStockDto.CompanyId)?.StockAutomaticComment;
 
             var nstToSaveList = default(List<INeststk>);
             var nstOtherNestingList = default(List<INeststk>);
             var barToSaveList = default(List<INestBar>);
             var barOtherNestingList = default(List<INestBar>);
-            var odtListDto = default(OrderDetailListData);
+            var odtListDto = default(List<IOrderDetailDto>);
             var odtOtherNestingList = default(List<IOrderDetail>);
             var odpToSaveList = default(OrderDetailProjectList);
             var odpOtherNestingList = default(OrderDetailProjectList);
@@ -105,7 +105,7 @@ namespace Jalvavel.Logic.Services.Nesting
                 // grants none.
                 if (nDto.StockArticle != null && nDto.StockArticle.Id <= 0)
                 {
-                    var sa = stockManagementService.Value.GetOrCreateStockArticle(nDto.StockArticle, checkForCCRights: false);
+                    var sa = stockManagementService.Value.GetOrCreateStockArticle(nDto.StockArticle);
                     if (sa != null)
                     {
                         // The entry is rewritten only when the resolved id differs from its
@@ -122,7 +122,7 @@ namespace Jalvavel.Logic.Services.Nesting
             
             // Null results become empty lists, so the production and origin queries below can run
             // without null checks.
-            nstToSaveList = GetNestingStocksPOCO(nestingNestingStockDto.CompanyId, insertKey: -1, nestingNestingStockDto.Id) ?? new List<INeststk>();
+            nstToSaveList = GetNestingStocksPOCO(nestingNestingStockDto.CompanyId, fabjobId: -1, nestingNestingStockDto.Id) ?? new List<INeststk>();
             barToSaveList = nestingService.Value.GetNestingBarsByNesIdsPOCO(new List<int> { nestingNestingStockDto.Id }, true) ?? new List<INestBar>();
             // Null or non-numeric OtherNestingId values convert to 0 and are filtered out. The set
             // keeps each linked job once. For example, 12, 12 and null give {12}.
@@ -151,13 +151,13 @@ namespace Jalvavel.Logic.Services.Nesting
             // query.
             var odpOrderDetailIds = odpToSaveList.Select(odp => odp.OrderDetailId).ToList();
             odpOrderDetailIds.AddRange(nestingNestingStockDto.NestingStockDtoList.Where(nst => nst.StockType == StockType.Production).Select(nst => nst.SourceOrderDetailId));
-            odpOrderDetailIds.AddRange(nstToSaveList.Where(nst => nst.StockType == StockType.Order).Select(nst => nst.SourceOrderDetailId));
+            odpOrderDetailIds.AddRange(nstToSaveList.Where(nst => nst.StockType == StockType.Commande).Select(nst => nst.SourceOrderDetailId));
             odtListDto = orderService.Value.GetOrderDetailList(odpOrderDetailIds.ToHashSet());
             
             // Parent and offcut stock with a positive origin id point to source stock. Their
             // origin ids, from both incoming and saved entries, decide which bookings are looked
             // up.
-            var nstToOdpIds = nestingNestingStockDto.NestingStockDtoList.Where(nst => ObjectExtensions.ToInt32(nst.OriginId, 0) > 0 && (nst.StockType == StockType.Parent || nst.StockType == StockType.Offcut)).Select(nst => ObjectExtensions.ToInt32(nst.OriginId, 0)).ToList();
+            var nstToOdpIds = nestingNestingStockDto.NestingStockDtoList.Where(nst => ObjectExtensions.ToInt32(nst.OriginId, 0) > 0 && (nst.StockType == StockType.Parent || nst.StockType == StockType.Chute_stock)).Select(nst => ObjectExtensions.ToInt32(nst.OriginId, 0)).ToList();
             nstToOdpIds.AddRange(nstToSaveList.Where(nst =>
                 {
                     if (ObjectExtensions.ToInt32(nst.OriginId, 0) > 0)
@@ -165,7 +165,7 @@ namespace Jalvavel.Logic.Services.Nesting
                         switch (nst.StockType)
                         {
                             case StockType.Parent:
-                            case StockType.Offcut:
+                            case StockType.Chute_stock:
                                 return true;
                             default:
                                 return false;
@@ -181,7 +181,7 @@ namespace Jalvavel.Logic.Services.Nesting
             // then added to the same list, so the next query covers the equivalent stocks as well.
             var bookingList = bookingService.Value.GetBookingsAndEquivalentsByNestingId(nestingNestingStockDto.Id, nstToOdpIds.ToHashSet());
             if (bookingList != null && bookingList.Count > 0)
-                nstToOdpIds.AddRange(bookingList.Select(bkg => bkg.StockId));
+                nstToOdpIds.AddRange(bookingList.Select(bkg => bkg.Id));
             // The id list can hold repeats from several sources; the set passes each id once.
             booToSaveList = bookingService.Value.GetBookingByIdsPOCO(nstToOdpIds.ToHashSet());
             // These steps share the lists gathered above and run in this fixed order. Stock and

@@ -21,10 +21,6 @@ namespace Jalvavel.Logic.Services.Nesting
 {
     internal partial class NestingStockService : ServiceBase, INestingStockService
     {
-        private INestingRepository nestingRepository;
-        private Lazy<INestingService> nestingService;
-        private Lazy<IFabjobService> fabjobService;
-
         /// <summary>
         /// Returns null, without calling the repository, when the list is null or empty.
         /// </summary>
@@ -71,7 +67,7 @@ namespace Jalvavel.Logic.Services.Nesting
             neststkSaved.BarsQuantity = 0;
 
             // Process Bars Part
-            var barsLinked = nestingService.Value.GetNestingBarsByNesIds(new() { neststkUpdated.NestingId }, false);
+            var barsLinked = nestingService.Value.GetNestingBarsByNesIds(new List<int> { neststkUpdated.NestingId }, false);
 
             var quantityToTransfert = quantityToSplitInto;
 
@@ -105,7 +101,8 @@ namespace Jalvavel.Logic.Services.Nesting
                     var barCreated = nestingService.Value.CreateNestingBar(newBar);
                     // The cut bar's items are copied onto the new bar, so both halves keep the
                     // same nesting items.
-                    var nestingItemsForBarClone = nestingService.Value.GetNestingItemsByBarIds(new() { bar.Id }).Select(x => x with { NestBarId = barCreated.Id }).ToList();
+                    // The items are read afresh for this copy, so each is pointed at the new bar in place.
+                    var nestingItemsForBarClone = nestingService.Value.GetNestingItemsByBarIds(new List<int> { bar.Id }).Select(x => { x.BarId = barCreated.Id; return x; }).ToList();
                     nestingService.Value.CreateNestingItems(nestingItemsForBarClone, new() { bar.NestingId });
                     quantityToTransfert = 0;
                 }
@@ -137,9 +134,9 @@ namespace Jalvavel.Logic.Services.Nesting
                 var dicOfFabJobsToUpdatePfc = fabjobService.Value.GetFabJobDictionaryByNestingIds(fabJobIdsToUpdatePFC);
                 if (dicOfFabJobsToUpdatePfc is not null)
                 {
-                    // Only nestings that map to a fabjob are flagged for the production full
-                    // check.
-                    var fabJobIds = dicOfFabJobsToUpdatePfc.Where(x => x.Value is not null).Select(x => x.Key).ToHashSet();
+                    // Only the fabjobs of nestings that map to one are flagged for the production
+                    // full check (the dictionary is keyed by nesting id).
+                    var fabJobIds = dicOfFabJobsToUpdatePfc.Where(x => x.Value is not null).Select(x => x.Value.Id).ToHashSet();
                     if (fabJobIds is not null)
                     {
                         if (fabJobIds.Any())
@@ -232,12 +229,12 @@ namespace Jalvavel.Logic.Services.Nesting
             {
                 // Only entries still of unmanaged purchase type are loaded, so ids already
                 // converted or of another type are ignored.
-                var neststks = nestingRepository.GetNestingStocksByIds(neststkIds, new() { StockType.UnmanagedPurchase });
+                var neststks = nestingRepository.GetNestingStocksByIds(neststkIds, new() { StockType.Approvisionnement_Non_Gere });
                 if (neststks is not null && neststks.Any())
                 {
                     foreach (var neststk in neststks)
                     {
-                        neststk.StockType = StockType.Purchase;
+                        neststk.StockType = StockType.Approvisionnement;
                     }
 
                     using TransactionScope scope = GetTransactionScope(transactionToken);

@@ -16,7 +16,7 @@ namespace Jalvavel.Logic.Services.Nesting
     /// Combines nesting data with stock handling. Only the constructor is shown here, so the class
     /// adds no behaviour of its own beyond holding its dependencies.
     /// </summary>
-    class NestingStockService : ServiceBase, INestingStockService
+    partial class NestingStockService : ServiceBase, INestingStockService
     {
 
         readonly IPurchaseRequestRepository purchaseRequestRepository;
