@@ -3,6 +3,7 @@ using System.IO;
 using System.Linq;
 using Jalvavel.Interfaces.Plm.Step;
 using Jalvavel.Processes.Api.Link;
+using Jalvavel.Processes.Api.Model.Link;
 using ValvoNia.Cad.Import;
 using ValvoNia.Cad.Step;
 using Xunit;
@@ -10,12 +11,35 @@ using StepLinkOptions = Jalvavel.Interfaces.Plm.Step.ImportOptions;
 
 namespace Jalvavel.Interfaces.Plm.Tests
 {
-    // The STEP import itself is not in the build yet (141's CadNomenclatureControl and its import screens are out): what it
-    // runs first for each file is run here, the link's options as the PLM stores them (LinkDllLoader.Serialize/Deserialize),
-    // with the user attribute mapping it builds its dictionary from, then StepFile.Read. GenerateParts, next, stops at the
-    // hidden strings: each new part checks its nomenclature, whose errors read 171's hidden-string runtime (jm.fwd).
+    // Building the STEP import stops under Mono at its BackgroundImport's worker form (user32 GetActiveWindow); its run checks
+    // the STEPImport feature, then shows its import screen (FormImportStep). What it runs first for each file is run here, the
+    // link's options as the PLM stores them (LinkDllLoader.Serialize/Deserialize), with the user attribute mapping it builds
+    // its dictionary from, then StepFile.Read. GenerateParts, next, stops at the hidden strings: each new part checks its
+    // nomenclature, whose errors read 171's hidden-string runtime (jm.fwd).
     public class StepImportTests
     {
+        [Fact]
+        public void The_loader_lists_the_import_under_its_link_id_and_building_it_stops_at_the_worker_form()
+        {
+            LinkDllLoader loader = LinkDllLoader.GetDllLoader(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Jalvavel.Interfaces.Plm.dll"));
+            LinkTypeObject item = Assert.Single(loader.LinkObjectCollection.GetItems(ValvoNia.Base.Enums.LinkType.ProjectImport, 11));
+            Assert.Equal(typeof(Jalvavel.Interfaces.Plm.Step.Import).FullName, item.TypeObject.FullName);
+
+            var error = Assert.Throws<System.Reflection.TargetInvocationException>(() => Activator.CreateInstance(item.TypeObject));
+            Assert.IsType<EntryPointNotFoundException>(error.InnerException);
+        }
+
+        // The import's run opens its screen through FormImportStepManager, as here; building the screen stops at its
+        // dimensioning toolbar (169's ToolbarDimensioning), whose resources are read through 169's hidden strings.
+        [Fact]
+        public void The_import_screen_opened_through_its_manager_stops_at_the_dimensioning_toolbar_resources()
+        {
+            Exception error = Record.Exception(() => new FormImportStepManager(new CadImportFileCollection(), new StepLinkOptions(), false));
+            Assert.NotNull(error);
+            Assert.Contains("ToolbarDimensioning", error.ToString());
+            Assert.Contains("ResourceStrings", error.ToString());
+        }
+
         [Fact]
         public void A_faceted_solid_is_read_with_the_stored_options_and_the_parts_stop_at_the_hidden_strings()
         {

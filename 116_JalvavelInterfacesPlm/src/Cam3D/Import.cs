@@ -12,6 +12,7 @@ using ValvoNia.Base;
 using ValvoNia;
 using ValvoNia.Cad.Cam3D;
 using Jalvavel.Processes.Api.Link;
+using Core = ValvoNia;
 
 namespace Jalvavel.Interfaces.Plm.Cam3D
 {
@@ -227,7 +228,7 @@ namespace Jalvavel.Interfaces.Plm.Cam3D
 
                     // Only the header is read first, so version and type can be rejected cheaply
                     // before a full load.
-                    Cam3DFile file = Cam3DFile.OpenHeader(filePath[i], ref isOpen, Cam3DObjectType.MsObjectType_Check);
+                    Cam3DFile file = Cam3DFile.OpenHeader(filePath[i], out isOpen, Cam3DObjectType.MsObjectType_Check);
 
                     // Every status other than Accepted logs an error, marks the result as failed
                     // and moves on to the next file.
@@ -352,7 +353,7 @@ namespace Jalvavel.Interfaces.Plm.Cam3D
                             {
                                 if (file.Debug)
                                 {
-                                    file = Cam3DFile.OpenDebug(filePath[i], ref isOpen, Cam3DObjectType.MsObjectType_Check);
+                                    file = Cam3DFile.OpenDebug(filePath[i], out isOpen, Cam3DObjectType.MsObjectType_Check);
                                 }
                                 else
                                 {
@@ -391,7 +392,7 @@ namespace Jalvavel.Interfaces.Plm.Cam3D
                             {
                                 if (file.Debug)
                                 {
-                                    file = Cam3DFile.OpenDebug(filePath[i], ref isOpen, Cam3DObjectType.MsObjectType_Check);
+                                    file = Cam3DFile.OpenDebug(filePath[i], out isOpen, Cam3DObjectType.MsObjectType_Check);
                                 }
                                 else
                                 {
@@ -437,7 +438,7 @@ namespace Jalvavel.Interfaces.Plm.Cam3D
                             // Tekla 7 files are handled here.
                             if (file.Debug)
                             {
-                                file = Cam3DFile.OpenDebug(filePath[i], ref isOpen, Cam3DObjectType.MsObjectType_Check);
+                                file = Cam3DFile.OpenDebug(filePath[i], out isOpen, Cam3DObjectType.MsObjectType_Check);
                             }
                             else
                             {

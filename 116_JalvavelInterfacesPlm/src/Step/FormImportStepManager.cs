@@ -24,7 +24,6 @@ using ValvoNia.Cad.Cam3D.ProjectStructure;
 using ValvoNia.UI;
 using ValvoNia.Base.Attributes;
 using ElnoRa.Graphics;
-using ElnoRa.Headers;
 using ElnoRa.Graphics.Viewports;
 using ElnoRa.Data.Alridex.Cad;
 using NormeLin.Base.Profile;
@@ -32,9 +31,11 @@ using Jalvavel.Forms;
 using Jalvavel.Forms.Data;
 using Jalvavel.Graphics;
 using ValvoNia.UI.Cad.Controls;
-using ValvoNia.UI.Cad.Helpers;
 
 using UC = ElnoRa;
+using Core = ValvoNia;
+using ManagerType = ElnoRa.Graphics.ManagerType;
+using Log = ValvoNia.Base.Log;
 
 using devDept.Eyeshot;
 using devDept.Eyeshot.Entities;
@@ -42,13 +43,9 @@ using devDept.Eyeshot.Control;
 using devDept.Graphics;
 using devDept.Geometry;
 
-using Backface = devDept.Eyeshot.Backface;
 
 using System.Drawing;
 using ValvoNia.UI.Cad;
-using ValvoNia.UI.Cad.NormeLinGridView;
-using ZalneBex.DataView;
-using ValvoNia.Base.Enums.Plm;
 using ElnoRa.Data;
 
 using System.Windows.Forms.VisualStyles;
@@ -57,6 +54,8 @@ using System.Windows.Forms.VisualStyles;
 
 namespace Jalvavel.Interfaces.Plm.Step
 {
+    using Cam3D = ValvoNia.Cad.Cam3D.Cam3D;
+
     public sealed class FormImportStepManager : Jalvavel.Forms.FormBaseDialogManager<FormImportStep>
     {
         #region Enumerations

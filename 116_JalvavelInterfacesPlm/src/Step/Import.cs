@@ -16,7 +16,6 @@ namespace Jalvavel.Interfaces.Plm.Step
     using ValvoNia.Cad.Step;
     using ValvoNia.Cad.Import;
     using NormeLin.Base.Profile;
-    using Jalvavel.Fnc.Law;
     using Jalvavel.Forms.Data.Link;
     using VelviLor;
     using Jalvavel.Processes.Api.Link;

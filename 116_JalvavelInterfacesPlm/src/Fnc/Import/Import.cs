@@ -20,6 +20,7 @@ using Jalvavel.Processes.Api.Model.Link;
 
 using Jalvavel.Fnc;
 using Jalvavel.Fnc.Entity;
+using Core = ValvoNia;
 
 namespace Jalvavel.Interfaces.Plm.Fnc.Import
 {
@@ -166,10 +167,10 @@ namespace Jalvavel.Interfaces.Plm.Fnc.Import
                                 Profile_Row row = rowPrf[0];
                                 PrfEntity prf = new PrfEntity();
                                 prf.P = row.PRF_NAM.ToString();
-                                prf.TA = row.PRF_A;
-                                prf.TB = row.PRF_E;
-                                prf.SA = row.PRF_H;
-                                prf.SB = row.PRF_B;
+                                prf.TA = ConversionFunctions.ToDouble(row.PRF_A);
+                                prf.TB = ConversionFunctions.ToDouble(row.PRF_E);
+                                prf.SA = ConversionFunctions.ToDouble(row.PRF_H);
+                                prf.SB = ConversionFunctions.ToDouble(row.PRF_B);
                                 // The profile code comes from the part header, not the database
                                 // row, so the added entry keeps the code used in the file.
                                 prf.CP = partODF.Head.ProfilCode;
@@ -199,7 +200,7 @@ namespace Jalvavel.Interfaces.Plm.Fnc.Import
                         k++;
                         // Progress restarts for each file; with 4 parts, reports go 25, 50, 75,
                         // 100, then the next file's message resets the bar to 0.
-                        int iPct = (int)Math.Round(((double)k / j) * 100.0);
+                        int iPct = (int)System.Math.Round(((double)k / j) * 100.0);
                         bgwImport.ReportProgress(iPct, message);
                     }
 
