@@ -108,7 +108,7 @@ namespace Jalvavel.Forms.Base {
             // A missing increment or length counts as 0, so an empty increment never blocks
             // saving; for example, an increment of 12 on a length of 10 is refused.
             if (this.bundleStockRow != null && this.bundleStockRow.BDS_INC.ToDouble(0d) > this.bundleStockRow.BDS_LEN.ToDouble(0d))
-                base.SetError(this.form.tbmBDS_INC, Resources.Id(25352), true);
+                base.SetError(this.form.tbmBDS_INC, global::Resources.Id(25352), true);
         }
     }
 }

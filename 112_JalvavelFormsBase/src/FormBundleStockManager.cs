@@ -1,7 +1,7 @@
-using SP_DataGridViewColumn = ElnoRa.SP_DataGridViewColumn;
-using Traduction = ValvoNia.Base.Traduction;
 namespace Jalvavel.Forms.Base
 {
+    using SP_DataGridViewColumn = ElnoRa.SP_DataGridViewColumn;
+    using Traduction = ValvoNia.Base.Traduction;
     using System;
     using System.Windows.Forms;
     using DevComponents.AdvTree;

@@ -22,12 +22,14 @@ using Traduction = ValvoNia.Base.Traduction;
 
 namespace Jalvavel.Forms.Base
 {
+	using Resources = Jalvavel.Forms.Base.Properties.Resources;
+
 	/// <summary>
 	/// Drives the directory import wizard: connect to a domain, build an organisational unit tree
 	/// and a user list from it, then add or update rows in the users table on a background worker
 	/// and save once at the end.
 	/// </summary>
-	public sealed class FormImportAdUsersManager : FormManager<FormImportAdUsers>
+	public sealed partial class FormImportAdUsersManager : FormManager<FormImportAdUsers>
 	{
 		public FormImportAdUsersManager(Users_Table usersTable)
 		{

@@ -13,6 +13,7 @@ using Jalvavel.Forms.Data;
 using NormeLin.Base.MaterialEquality;
 using NormeLin.Base.Material;
 using NormeLin.Base.Lock;
+using SP_DataGridViewColumn = ElnoRa.Data.SP_DataGridViewColumn;
 
 namespace Jalvavel.Forms.Base
 {

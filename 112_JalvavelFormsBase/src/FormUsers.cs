@@ -14,7 +14,7 @@ namespace Jalvavel.Forms.Base
     /// compile time.
     /// </summary>
     [System.ComponentModel.DesignTimeVisible(false)]
-    public sealed class FormUsers : FormStandard
+    public sealed partial class FormUsers : FormStandard
     {
         private System.ComponentModel.IContainer components;
         internal BindingSource bsUsersRow;

@@ -29,7 +29,7 @@ namespace Jalvavel.Forms.Base
     /// <summary>
     /// Manager of the users form
     /// </summary>
-    public class FormUsersManager : FormStandardManager<FormUsers>
+    public partial class FormUsersManager : FormStandardManager<FormUsers>
     {
         /// <summary>
         /// Users table
@@ -173,7 +173,7 @@ namespace Jalvavel.Forms.Base
         private void OnEcCle0CreateDataEvent(object sender, System.ComponentModel.CancelEventArgs e)
         {
             string retour = null;
-            e.Cancel = Users_Factory.ExistingUser(this.Form.ecCle0.Text.Trim(), ref retour);
+            e.Cancel = Users_Factory.ExistingUser(this.Form.ecCle0.Text.Trim(), out retour);
             if (e.Cancel)
             {
                 MessageBox.Show(Traduction.TradWord(retour), string.Empty, SP_Message_Image.Warning, MessageBoxButtons.OK);

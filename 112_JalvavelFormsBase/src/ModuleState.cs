@@ -2,7 +2,7 @@ using System;
 
 namespace Jalvavel.Forms.Base
 {
-  internal class ModuleState
+  internal partial class ModuleState
   {
     #region Fields
 

@@ -14,6 +14,7 @@ namespace Jalvavel.Forms.Base.WA
     using ValvoNia.Base.Extensions;
     using ValvoNia.Base.Enums;
     using ValvoNia.UI;
+    using Traduction = ValvoNia.Base.Traduction;
 
     /// <summary>
     /// Manager for the dialog shown when a scanned stock bar does not match the planned bar; the
