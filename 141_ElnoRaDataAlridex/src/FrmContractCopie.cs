@@ -16,6 +16,8 @@ using NormeLin.Plm.Part;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Collections;
 using NormeLin.Plm;
+using Core = ValvoNia;
+using Traduction = ValvoNia.Base.Traduction;
 
 namespace ElnoRa.Data.Alridex
 {

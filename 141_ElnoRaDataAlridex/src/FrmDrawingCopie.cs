@@ -13,6 +13,7 @@ using NormeLin.Base.Contract;
 using NormeLin.Base.Project;
 using NormeLin.Plm.Drawing;
 using NormeLin.Plm.Part;
+using Traduction = ValvoNia.Base.Traduction;
 
 namespace ElnoRa.Data.Alridex
 {
@@ -201,12 +202,12 @@ namespace ElnoRa.Data.Alridex
 
                         // The target is always addressed at project level (LEVEL2). The drawing
                         // name is passed separately to each copy call.
-                        ContractElement cibleCe = new ContractElement(Level.LEVEL2, Convert.ToInt32(projectCible.ValeurCleInt), ProjectGuid.Null, projectCible.Text.Trim());
+                        ContractElement cibleCe = new ContractElement(Level.Project, Convert.ToInt32(projectCible.ValeurCleInt), ProjectGuid.Null, projectCible.Text.Trim());
                         if (this._contractElementDefCollection == null)
                         {
                             // With no collection, the source drawing is the one chosen in
                             // drawingSource and the copy gets the typed target name.
-                            Contract_Factory.CopieContractElements(new ContractElement(Level.LEVEL3, Convert.ToInt32(drawingSource.ValeurCleInt), ProjectGuid.Null, drawingSource.Text.Trim()), cibleCe, drawingCible.Text.Trim(), qte, false, null, -1);
+                            Contract_Factory.CopieContractElements(new ContractElement(Level.Drawing, Convert.ToInt32(drawingSource.ValeurCleInt), ProjectGuid.Null, drawingSource.Text.Trim()), cibleCe, drawingCible.Text.Trim(), qte, false, null, -1);
                         }
                         else
                         {
@@ -490,9 +491,9 @@ namespace ElnoRa.Data.Alridex
                               {
                                     if (elements.HaveSameLevel())
                                     {
-                                          if (elements[0].SelectedLevel == Level.LEVEL3)
+                                          if (elements[0].SelectedLevel == Level.Drawing)
                                           {
-                                                if (elements[0].SelectedTopLevel == TopLevel.Null)
+                                                if (elements[0].SelectedTopLevel == ValvoNia.Base.Enums.TopLevel.None)
                                                 {
                                                       this.projectCible.Requete = Project_Factory.sRequeteIdNamProjectForCompany(CurrentCompany.ID, true);
 

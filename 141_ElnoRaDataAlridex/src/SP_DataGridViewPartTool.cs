@@ -227,12 +227,12 @@ namespace ElnoRa.Data.Alridex
             LongTimeSpanEditColumn colCycleTime;
             DevComponents.DotNetBar.Controls.DataGridViewComboBoxExColumn colMachine;
             TradComboList<TradComboListItem> TraductionCategories;
-            _colNom = ElnoRa.SP_DataGridViewColumn.AddDbSearchTextBoxColumn(Work_Tooling_Row.cFLD_TOL_NOM, SP_Text_Column.cTEMPLATE, Tooling_Row.cFLD_TOL_NOM,
+            _colNom = ElnoRa.Data.SP_DataGridViewColumn.AddDbSearchTextBoxColumn(Work_Tooling_Row.cFLD_TOL_NOM, Tooling_Row.cFLD_TOL_NOM, SP_Text_Column.cTEMPLATE,
                 Tooling_Factory.sRequeteToolingSansCorrespondanceForCompany(CurrentCompany.ID), _ToollingTable, 0);
             _colNom.MinimumWidth = 100;
             Columns.Add(_colNom);
 
-            IntegerInputColumn colEnCours = SP_DataGridViewColumn.AddIntegerInputColumn(PartTool_Row.cFLD_TOL_QTE, SP_Text_Column.cTEMPLATE, false);
+            IntegerInputColumn colEnCours = ElnoRa.SP_DataGridViewColumn.AddIntegerInputColumn(PartTool_Row.cFLD_TOL_QTE, SP_Text_Column.cTEMPLATE, false);
             Columns.Add(colEnCours);
 
             Columns.Add(ElnoRa.SP_DataGridViewColumn.AddDoubleColumn(PartTool_Row.cFLD_TOL_SETUP_MIN, PartTool_Row.cFLD_TOL_SETUP_MIN, DataGridViewColumnSortMode.NotSortable));
@@ -241,7 +241,7 @@ namespace ElnoRa.Data.Alridex
             Columns.Add(ElnoRa.SP_DataGridViewColumn.AddDoubleColumn(PartTool_Row.cFLD_TOL_RUN_MIN, PartTool_Row.cFLD_TOL_RUN_MIN, DataGridViewColumnSortMode.NotSortable));
             Columns.Add(ElnoRa.SP_DataGridViewColumn.AddDoubleColumn(PartTool_Row.cFLD_TOL_RUN_MIN_DISPLAY, PartTool_Row.cFLD_TOL_RUN_MIN_DISPLAY, DataGridViewColumnSortMode.NotSortable));
 
-            Columns.Add(SP_DataGridViewColumn.AddTextBoxColumn(PartTool_Row.cFLD_TOL_CAL_NAME, SP_Text_Column.cTEMPLATE, false, true, 31));
+            Columns.Add(ElnoRa.SP_DataGridViewColumn.AddTextBoxColumn(PartTool_Row.cFLD_TOL_CAL_NAME, SP_Text_Column.cTEMPLATE, false, true, 31));
 
             colCycleTime = new LongTimeSpanEditColumn();
             colCycleTime.CellValueType = ElnoRa.ValueType.IntTime;
@@ -271,7 +271,7 @@ namespace ElnoRa.Data.Alridex
             }
             else
             {
-                TraductionCategories = ValvoNia.Base.Tools.TradComboListHelper.GetAll<PartToolings>(PartToolings.SousTraitance);
+                TraductionCategories = ValvoNia.Base.Tools.TradComboListHelper.GetAll<PartToolings>(PartToolings.SubContract);
             }
 
             TraductionCategories.DoTrad();
@@ -292,7 +292,7 @@ namespace ElnoRa.Data.Alridex
                 colPercPce.AddColumnValue(Colors.Gray.Normal, ElnoRa.SP_DataGridViewColumn.cFLD_PERCENT_PCE, Traduction.TradWord(Base_Column.cTEMPLATE_PERCENT_PCE));
                 colPercPce.TotalColumn = ElnoRa.SP_DataGridViewColumn.cFLD_PERCENT_PCE;
                 colPercPce.HeaderText = Traduction.TradWord(Plan_Projet.cTradPctPce);
-                colPercPce.TooltipType = Controls.SPTooltipMessageColumn.SPTooltipType.PercentPce;
+                colPercPce.TooltipType = SPTooltipMessageColumn.PercentPce;
                 colPercPce.ActiveTooltip = true;
                 Columns.Add(colPercPce);
             }

@@ -336,7 +336,7 @@ namespace ElnoRa.Data.Alridex
                 // At project level with shippings and no level 2, the first column takes 438 (2 ×
                 // 219), the width of both level columns. If a level 3 element is also present, the
                 // later check below sets it back to 146.
-                if (level == ValvoNia.Base.Enums.Level.Projet && Level2 == null && withShippings)
+                if (level == ValvoNia.Base.Enums.Level.Project && Level2 == null && withShippings)
                 {
                     w1 = 438;
                 }

@@ -1,6 +1,7 @@
 using ElnoRa.Data.Alridex.Properties;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
+using ValvoNia.Base.Extensions;
 using System;
 using System.ComponentModel;
 using System.Drawing;

@@ -67,11 +67,11 @@ namespace ElnoRa.Data.Alridex.Plan
                 }
                 if (UnderlyingResource.RSC_TYP.ToInt32(0) == Convert.ToInt32(ResourceType.Workstation))
                 {
-                    if (UnderlyingResource.RSC_SUB_TYP.ToInt32(0) == Convert.ToInt32(ResourceWsSubType.Site))
+                    if (UnderlyingResource.RSC_SUB_TYP.ToInt32(0) == Convert.ToInt32(WsType.Site))
                     {
                         return ResourceTypeEx.Site;
                     }
-                    else if (UnderlyingResource.RSC_SUB_TYP.ToInt32(0) == Convert.ToInt32(ResourceWsSubType.Department))
+                    else if (UnderlyingResource.RSC_SUB_TYP.ToInt32(0) == Convert.ToInt32(WsType.Department))
                     {
                         return ResourceTypeEx.Department;
                     }
@@ -203,7 +203,7 @@ namespace ElnoRa.Data.Alridex.Plan
 
             switch ((ResourceType)(this._sourceRow.RSC_TYP))
             {
-                case ResourceType.Undef:
+                case ResourceType.Undefined:
                     {
                         this.Image = Resources.UndefinedResource32.ToBitmap();
                         break;
@@ -217,7 +217,7 @@ namespace ElnoRa.Data.Alridex.Plan
                     {
                         // Workstation icons come from the sub-type; an unknown sub-type falls back
                         // to WsType.Undef, and if no icon matches, the node keeps no image.
-                        WorkstationType wsType = _wsIcons.GetByWsType((WsType)this._sourceRow.RSC_SUB_TYP.ToEnumType(typeof(WsType), WsType.Undef));
+                        WorkstationType wsType = _wsIcons.GetByWsType((WsType)this._sourceRow.RSC_SUB_TYP.ToEnumType(typeof(WsType), WsType.Unknown));
 
                         if (wsType != null)
                         {
@@ -226,7 +226,7 @@ namespace ElnoRa.Data.Alridex.Plan
                         break;
                     }
 
-                case ResourceType.Labor:
+                case ResourceType.Employe:
                     {
                         this.Image = Resources.Employe.ToBitmap();
                         break;

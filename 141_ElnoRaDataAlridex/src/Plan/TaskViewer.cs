@@ -274,7 +274,7 @@ namespace ElnoRa.Data.Alridex.Plan
                     ni.UpdateBinding(e.PropertyDescriptor.Name);
                 // A predecessor change alters the links, so the network items are rebuilt; a
                 // config change keeps the current items and only recomputes the schedule.
-                if(e.PropertyDescriptor.Name == nameof(Task_Row.TSK_PREDECESSORS))
+                if(e.PropertyDescriptor.Name == nameof(Task_Row.PRED_LIST))
                     LoadTaskTable(true);
                 else if (e.PropertyDescriptor.Name == nameof(Task_Row.TSK_CONFIG))
                     LoadTaskTable(false);

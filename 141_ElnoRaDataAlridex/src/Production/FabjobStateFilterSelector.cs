@@ -13,7 +13,7 @@ namespace ElnoRa.Data.Alridex.Production
     /// Permet de sélectionner un filtre sur le status de MEF
     /// </summary>
     [Description("Permet de sélectionner un filtre sur le status de MEF.")]
-    class FabjobStateFilterSelector : EnumSelectorItem<MefStatusFilter>
+    partial class FabjobStateFilterSelector : EnumSelectorItem<MefStatusFilter>
     {
         #region Public Constructors
 

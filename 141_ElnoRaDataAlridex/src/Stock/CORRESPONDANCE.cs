@@ -11,7 +11,9 @@ namespace ElnoRa.Data.Alridex.Stock
         /// Standard (0) is the default mode.
         /// </summary>
         Standard = 0,
-        Import = 1
+        Import = 1,
+        // chosen: the horizontal bar of another version (StockPurchaseRequestsStatusSelector lays its buttons out in a row and offers no None button)
+        Horizontal = 2
     }
 
     /// <summary>

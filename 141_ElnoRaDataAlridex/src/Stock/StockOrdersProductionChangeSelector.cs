@@ -27,8 +27,8 @@ namespace ElnoRa.Data.Alridex.Stock
             // breaks the icon lookup.
             m_rm ??= new System.Resources.ResourceManager(this.GetType().FullName, typeof(StockOrdersProductionChangeSelector).Assembly);
             // Labels are fixed strings here, not values from the enum translation.
-            AddNewButton(OrderProductionChangeFilter.WithoutChange, "Sans modification", m_rm.GetObject(OrderProductionChangeFilter.WithoutChange.ToString()) as Icon, DevComponents.DotNetBar.eShortcut.F10, false);
-            AddNewButton(OrderProductionChangeFilter.WithChange, "Avec modification", m_rm.GetObject(OrderProductionChangeFilter.WithChange.ToString()) as Icon, DevComponents.DotNetBar.eShortcut.F11, false);
+            AddNewButton(OrderProductionChangeFilter.OnlyNoChanges, "Sans modification", m_rm.GetObject(OrderProductionChangeFilter.OnlyNoChanges.ToString()) as Icon, DevComponents.DotNetBar.eShortcut.F10, false);
+            AddNewButton(OrderProductionChangeFilter.OnlyChanged, "Avec modification", m_rm.GetObject(OrderProductionChangeFilter.OnlyChanged.ToString()) as Icon, DevComponents.DotNetBar.eShortcut.F11, false);
         }
 
 

@@ -28,8 +28,8 @@ namespace ElnoRa.Data.Alridex.Stock
             m_rm ??= new System.Resources.ResourceManager(this.GetType().FullName, typeof(StockPriceEnquiriesProductionChangeSelector).Assembly);
             // Labels are fixed strings, and they differ from the purchase request selector's
             // wording.
-            AddNewButton(PriceEnquiryProductionChangeFilter.WithoutChange, "Sans modification", m_rm.GetObject(PriceEnquiryProductionChangeFilter.WithoutChange.ToString()) as Icon, DevComponents.DotNetBar.eShortcut.F10, false);
-            AddNewButton(PriceEnquiryProductionChangeFilter.WithChange, "Avec modification", m_rm.GetObject(PriceEnquiryProductionChangeFilter.WithChange.ToString()) as Icon, DevComponents.DotNetBar.eShortcut.F11, false);
+            AddNewButton(PriceEnquiryProductionChangeFilter.OnlyNoChanges, "Sans modification", m_rm.GetObject(PriceEnquiryProductionChangeFilter.OnlyNoChanges.ToString()) as Icon, DevComponents.DotNetBar.eShortcut.F10, false);
+            AddNewButton(PriceEnquiryProductionChangeFilter.OnlyChanged, "Avec modification", m_rm.GetObject(PriceEnquiryProductionChangeFilter.OnlyChanged.ToString()) as Icon, DevComponents.DotNetBar.eShortcut.F11, false);
         }
 
 

@@ -27,8 +27,8 @@ namespace ElnoRa.Data.Alridex.Stock
             // breaks the icon lookup.
             m_rm ??= new System.Resources.ResourceManager(this.GetType().FullName, typeof(StockPurchaseRequestsProductionChangeSelector).Assembly);
             // Labels are fixed French strings rather than translated enum values.
-            AddNewButton(PurchaseRequestProductionChangeFilter.WithoutChange, "Sans changement", m_rm.GetObject(PurchaseRequestProductionChangeFilter.WithoutChange.ToString()) as Icon, DevComponents.DotNetBar.eShortcut.F10, false);
-            AddNewButton(PurchaseRequestProductionChangeFilter.WithChange, "Avec changement", m_rm.GetObject(PurchaseRequestProductionChangeFilter.WithChange.ToString()) as Icon, DevComponents.DotNetBar.eShortcut.F11, false);
+            AddNewButton(PurchaseRequestProductionChangeFilter.OnlyNoChanges, "Sans changement", m_rm.GetObject(PurchaseRequestProductionChangeFilter.OnlyNoChanges.ToString()) as Icon, DevComponents.DotNetBar.eShortcut.F10, false);
+            AddNewButton(PurchaseRequestProductionChangeFilter.OnlyChanged, "Avec changement", m_rm.GetObject(PurchaseRequestProductionChangeFilter.OnlyChanged.ToString()) as Icon, DevComponents.DotNetBar.eShortcut.F11, false);
         }
 
 

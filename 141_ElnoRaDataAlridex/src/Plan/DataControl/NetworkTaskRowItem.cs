@@ -102,7 +102,7 @@ namespace ElnoRa.Data.Alridex.Plan.DataControl
         {
             bool result = false;
             // The column checked is TSK_NAME while the value read is TSK_NAM.
-            if (string.IsNullOrEmpty(propertyName) || propertyName == nameof(Task_Columns.TSK_NAME))
+            if (string.IsNullOrEmpty(propertyName) || propertyName == nameof(Task_Row.TSK_NAM))
             {
                 // A null name shows as empty text, and the same text is used as the visible
                 // content.
@@ -110,32 +110,32 @@ namespace ElnoRa.Data.Alridex.Plan.DataControl
                 Content = DisplayedText;
                 result = true;
             }
-            if (string.IsNullOrEmpty(propertyName) || propertyName == nameof(Task_Columns.TSK_DURATION))
+            if (string.IsNullOrEmpty(propertyName) || propertyName == nameof(Task_Row.TSK_DURATION))
             {
                 // Duration is stored in hours; null becomes zero effort, so 2.5 gives an effort of
                 // 2 hours 30 minutes.
                 Effort = row.TSK_DURATION == null ? TimeSpan.FromHours(0d) : TimeSpan.FromHours(row.TSK_DURATION.ToDouble(0d));
                 result = true;
             }
-            if (string.IsNullOrEmpty(propertyName) || propertyName == nameof(Task_Columns.TSK_EARLY_START))
+            if (string.IsNullOrEmpty(propertyName) || propertyName == nameof(Task_Row.TSK_EARLY_START))
             {
                 // Null and database null both map to null, leaving the date unset instead of
                 // failing the conversion.
                 SpEarlyStart = row.TSK_EARLY_START.IsNullOrDbNull() ? null : (DateTime?)row.TSK_EARLY_START.ToDateTime(true);
                 result = true;
             }
-            if (string.IsNullOrEmpty(propertyName) || propertyName == nameof(Task_Columns.TSK_LATE_START))
+            if (string.IsNullOrEmpty(propertyName) || propertyName == nameof(Task_Row.TSK_LATE_START))
             {
                 SpLateStart = row.TSK_LATE_START.IsNullOrDbNull() ? null : (DateTime?)row.TSK_LATE_START.ToDateTime(true);
                 result = true;
 
             }
-            if (string.IsNullOrEmpty(propertyName) || propertyName == nameof(Task_Columns.TSK_EARLY_FINISH))
+            if (string.IsNullOrEmpty(propertyName) || propertyName == nameof(Task_Row.TSK_EARLY_FINISH))
             {
                 SpEarlyFinish = row.TSK_EARLY_FINISH.IsNullOrDbNull() ? null : (DateTime?)row.TSK_EARLY_FINISH.ToDateTime(true);
                 result = true;
             }
-            if (string.IsNullOrEmpty(propertyName) || propertyName == nameof(Task_Columns.TSK_LATE_FINISH))
+            if (string.IsNullOrEmpty(propertyName) || propertyName == nameof(Task_Row.TSK_LATE_FINISH))
             {
                 SpLateFinish = row.TSK_LATE_FINISH.IsNullOrDbNull() ? null : (DateTime?)row.TSK_LATE_FINISH.ToDateTime(true);
                 result = true;
