@@ -17,7 +17,6 @@ using NormeLin.Base.Treatment;
 using Jalvavel.Forms.Properties;
 using ElnoRa;
 using System.Linq;
-using NormeLin.Base.Pref;
 using NormeLin.Plm.Part;
 using ValvoNia.Base.Enums;
 using NormeLin.Base.Lock;
@@ -143,11 +142,11 @@ namespace Jalvavel.Forms.Plm
 			lockRequete = new LockRequete(Resources.TBL_ASSEMBLY, assemblyIds, Name); 
 			if(lockRequete.Add(true))
 			{
-					Verrou=ValvoNia.Base.Enums.Verrou.VerrouPose;
+					Verrou=ValvoNia.Base.Enums.Verrou.LockOk;
 			}
 			else
 			{
-				Verrou=ValvoNia.Base.Enums.Verrou.Erreur;
+				Verrou=ValvoNia.Base.Enums.Verrou.ErrorLocked;
 			}
         }
 

@@ -460,13 +460,13 @@ namespace Jalvavel.Forms.Plm
         protected override void FormVisible()
         {
             // Adding and deleting dimensions need an unlocked form plus the matching right.
-            form.btnDelete.Enabled = Verrou != Verrou.Locked && bDroitSuppression;
-            form.BtnAddEpaisseurs.Enabled = Verrou != Verrou.Locked && bDroitCreation;
-            form.btnAddLargeurs.Enabled = Verrou != Verrou.Locked && bDroitCreation;
+            form.btnDelete.Enabled = Verrou != Verrou.BloqueEnEcriture && bDroitSuppression;
+            form.BtnAddEpaisseurs.Enabled = Verrou != Verrou.BloqueEnEcriture && bDroitCreation;
+            form.btnAddLargeurs.Enabled = Verrou != Verrou.BloqueEnEcriture && bDroitCreation;
             form.dgvLargesPlats.Focus();
             // Editing cells requires an unlocked form and all three function rights: creation,
             // modification and deletion.
-            form.dgvLargesPlats.Enabled = Verrou != Verrou.Locked && Function.bCreation && Function.bModification && Function.bDelete;
+            form.dgvLargesPlats.Enabled = Verrou != Verrou.BloqueEnEcriture && Function.bCreation && Function.bModification && Function.bDelete;
         }
 
         protected override void Cancel()

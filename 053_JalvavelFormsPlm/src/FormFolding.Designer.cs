@@ -350,8 +350,8 @@ namespace Jalvavel.Forms.Plm {
 			this.folingRayDataGridViewTextBoxColumn.NbDecimale = 2;
 			this.folingRayDataGridViewTextBoxColumn.Resizable = System.Windows.Forms.DataGridViewTriState.True;
 			this.folingRayDataGridViewTextBoxColumn.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Automatic;
-			this.folingRayDataGridViewTextBoxColumn.Type = ValvoNia.Base.Enums.MeasurementType.Metre;
-			this.folingRayDataGridViewTextBoxColumn.Unite = ValvoNia.Base.Enums.Unite.Millimetre;
+			this.folingRayDataGridViewTextBoxColumn.Type = ValvoNia.Base.Enums.MeasurementType.Meter;
+			this.folingRayDataGridViewTextBoxColumn.Unite = ValvoNia.Base.Enums.Unite.Mm;
 			this.folingRayDataGridViewTextBoxColumn.VideSiZero = true;
 			// 
 			// kFactorDataGridViewTextBoxColumn
@@ -364,8 +364,8 @@ namespace Jalvavel.Forms.Plm {
 			this.kFactorDataGridViewTextBoxColumn.NbDecimale = 2;
 			this.kFactorDataGridViewTextBoxColumn.Resizable = System.Windows.Forms.DataGridViewTriState.True;
 			this.kFactorDataGridViewTextBoxColumn.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Automatic;
-			this.kFactorDataGridViewTextBoxColumn.Type = ValvoNia.Base.Enums.MeasurementType.Metre;
-			this.kFactorDataGridViewTextBoxColumn.Unite = ValvoNia.Base.Enums.Unite.Millimetre;
+			this.kFactorDataGridViewTextBoxColumn.Type = ValvoNia.Base.Enums.MeasurementType.Meter;
+			this.kFactorDataGridViewTextBoxColumn.Unite = ValvoNia.Base.Enums.Unite.Mm;
 			this.kFactorDataGridViewTextBoxColumn.VideSiZero = true;
 			// 
 			// tKFDataGridViewTextBoxColumn

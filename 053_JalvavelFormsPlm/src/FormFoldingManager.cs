@@ -259,7 +259,7 @@ namespace Jalvavel.Forms.Plm
       if (e.KeyData == Keys.Delete)
       {
         // A locked form ignores Delete, so cells cannot be cleared while the record is locked.
-        if (this.Verrou == ValvoNia.Base.Enums.Verrou.Verrouille)
+        if (this.Verrou == ValvoNia.Base.Enums.Verrou.BloqueEnEcriture)
         {
           return;
         }
@@ -332,7 +332,7 @@ namespace Jalvavel.Forms.Plm
     {
       // Adds one row per profile type, including the null entry, with no check against rows
       // already in the table. Pressing the button twice gives duplicate categories.
-      foreach (TradCombos.ProfileType tft in ValvoNia.Base.TradCombos.ProfileTypeCollection.GetAllWithNullValue())
+      foreach (ValvoNia.Base.TradCombos.ProfileType tft in ValvoNia.Base.TradCombos.ProfileTypeCollection.GetAllWithNullValue())
       {
         FoldingParameters_Row row = new FoldingParameters_Row(this.mFoldingParameters_Table.GetTable());
         row.CPY_ID = this.mCpyId;

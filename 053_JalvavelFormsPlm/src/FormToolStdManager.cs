@@ -100,7 +100,7 @@ namespace Jalvavel.Forms.Plm
             base.FormVisible();
             // A locked record removes all three rights after the base setup, and the grid flags
             // are set again from them, so a lock cannot be overridden by those settings.
-            if (Verrou == Verrou.Verroue)
+            if (Verrou == Verrou.BloqueEnEcriture)
             {
                 this.bDroitModification = false;
                 this.bDroitCreation = false;

@@ -37,7 +37,7 @@ namespace Jalvavel.Forms.Plm.RabbitMQ
             ChampObligatoire(Form.tbTitle);
 
             LockStandard = new LockStandard(base.Name, Tsl.aicm(96));
-            Form.btnPreview.Image = Resources.Find.ToBitmap();
+            Form.btnPreview.Image = Properties.Resources.Find.ToBitmap();
         }
         #endregion
 
