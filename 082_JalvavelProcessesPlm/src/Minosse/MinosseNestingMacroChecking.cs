@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
+using NestingType = Jalvavel.Fnc.BarBlock.NestingType;
 using ValvoNia.Cad.Cam3D.BaseData;
 using NormeLin;
 using NormeLin.Base.ToolMill;
@@ -12,7 +13,7 @@ using Jalvavel.Fnc.BarBlock;
 using Jalvavel.Fnc.Entity;
 using Jalvavel.Fnc.Parameters;
 using Jalvavel.Processes.Plm.Minosse.FncConvert;
-using Jalvavel.Processes.Plm.Tools;
+using Core = ValvoNia;
 using ValvoNia.UI;
 
 namespace Jalvavel.Processes.Plm.Minosse

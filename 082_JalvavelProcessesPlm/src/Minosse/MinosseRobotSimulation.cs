@@ -14,6 +14,7 @@ using NormeLin.Plm.Ws;
 using NormeLin.Plm.WSPARAM;
 using Jalvavel.Fnc;
 using Jalvavel.Fnc.Entity;
+using BarBlock = Jalvavel.Fnc.BarBlock;
 using Jalvavel.Processes.Plm.Melbevan;
 using Jalvavel.Processes.Plm.Minosse.FncConvert;
 using System;

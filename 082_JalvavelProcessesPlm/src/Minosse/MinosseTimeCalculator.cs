@@ -1,5 +1,8 @@
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
+using ValvoNia.Base.Extensions;
+using NormeLin.Plm.LinearNesting;
+using NestingType = Jalvavel.Fnc.BarBlock.NestingType;
 using ValvoNia.Cad.Cam3D;
 using ValvoNia.Cad.Cam3D.ProjectStructure;
 using NormeLin.Plm;

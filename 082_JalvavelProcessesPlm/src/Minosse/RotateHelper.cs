@@ -9,6 +9,7 @@ using ValvoNia.Cn.Extensions;
 using NormeLin.Plm.LinearNesting;
 using NormeLin.Plm.OptimizeCuttingView;
 using System.ComponentModel;
+using PartBreakType = ValvoNia.Cad.Cam3D.PartBreakType;
 
 namespace Jalvavel.Processes.Plm.Minosse
 {
@@ -58,7 +59,7 @@ namespace Jalvavel.Processes.Plm.Minosse
             {
                 if (part.GetToolings().Macros != null)
                 {
-                    foreach (PartMacro macro in part.GetToolings().Macros)
+                    foreach (ValvoNia.Cad.Cam3D.Toolings.PartMacro macro in part.GetToolings().Macros)
                     {
                         // The first flag turns right-side macros and the second left-side ones;
                         // AllMacros sets both.

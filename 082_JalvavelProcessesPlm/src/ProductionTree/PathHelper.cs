@@ -508,7 +508,7 @@ namespace Jalvavel.Processes.Plm.ProductionTree {
                 int wsIdSrc = trfToDo.Machine.InternalMachine.WsId;
                 int mefId = SourcePPM.ProcessProductionData.MefId;
                 bool updatedOn = false;
-                NormeLin.Plm.Production.Processing_Row pcsOn = inBarPE.CreateProcessFromSim(atRow, wsIdSrc, 1, mefId, trfToDo.Toolings, trfToDo.PassThrough, ref updatedOn);
+                NormeLin.Plm.Production.Processing_Row pcsOn = inBarPE.CreateProcessFromSim(atRow, wsIdSrc, 1, mefId, trfToDo.Toolings, trfToDo.PassThrough, out updatedOn);
 
                 if (bradavanIdRootGrp == null) {
                     bradavanIdRootGrp = new List<int>();
@@ -568,7 +568,7 @@ namespace Jalvavel.Processes.Plm.ProductionTree {
             foreach (NormeLin.Plm.Grp_Ws_Way.WayValid_Row row in pe.WayValidTable.Where((NormeLin.Plm.Grp_Ws_Way.WayValid_Row p) => p.GWW_WAY.ToInt32(0) == way && p.GWW_LEVEL.ToInt32(0) > level)) {
                 int wsId = row.WS_ID.ToInt32(0);
                 bool updated = false;
-                NormeLin.Plm.Production.Processing_Row pcs = pe.CreateProcess(parentPcs, wsId, 1, way, toolIds, level + 1, mefId, ref updated, skipToolings, false, false);
+                NormeLin.Plm.Production.Processing_Row pcs = pe.CreateProcess(parentPcs, wsId, 1, way, toolIds, level + 1, mefId, out updated, skipToolings, false, false);
                 if (updated) {
                     // The result is discarded. The call is kept only for its effect on the
                     // offspring list.
@@ -596,7 +596,7 @@ namespace Jalvavel.Processes.Plm.ProductionTree {
                 // Item1.Item2 of the level key is the workstation id.
                 int wsId = btoolID[i].Item1.Item2;
                 List<ValueTuple<int, int, int, int, bool, bool>> tools = btoolID[i].Item2;
-                childPcs = parentPE.CreateProcessFromSim(origPcs, wsId, 1, mefId, tools, false, ref updatedOn);
+                childPcs = parentPE.CreateProcessFromSim(origPcs, wsId, 1, mefId, tools, false, out updatedOn);
                 if ((childPcs != null) && !updatedOn) {
                     origPcs = childPcs;
                 }
@@ -744,7 +744,7 @@ namespace Jalvavel.Processes.Plm.ProductionTree {
             int wsId = trf.Machine.InternalMachine.WsId;
             bool passThrough = trf.PassThrough;
             bool isTransform = false;
-            NormeLin.Plm.Production.Processing_Row pcs = pe.FindNextProcessing(null, wsId, ref isTransform);
+            NormeLin.Plm.Production.Processing_Row pcs = pe.FindNextProcessing(null, wsId, out isTransform);
             if (pcs != null) {
                 if (!passThrough) {
                     rta.Add(new ProcessingTtsTime() { PcsId = pcs.PCS_ID.ToInt32(0), StartTime = trf.StartTime, EndTime = trf.EndTime });

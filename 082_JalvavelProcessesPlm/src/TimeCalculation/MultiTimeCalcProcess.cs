@@ -1,5 +1,7 @@
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
+using ValvoNia.Base.Extensions;
+using Core = ValvoNia;
 using NormeLin;
 using NormeLin.Base;
 using NormeLin.Plm.FabjobPi;

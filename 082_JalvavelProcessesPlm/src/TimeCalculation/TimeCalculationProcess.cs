@@ -176,7 +176,7 @@ namespace Jalvavel.Processes.Plm.TimeCalculation
             }
             catch (Exception ex)
             {
-                Log.WriteLog(ex, this.GetType().Name + "_GetPartTimeCalc");
+                ValvoNia.Base.Log.WriteLog(ex, this.GetType().Name + "_GetPartTimeCalc");
             }
             return calc;
         }
@@ -214,7 +214,7 @@ namespace Jalvavel.Processes.Plm.TimeCalculation
             }
             catch (Exception ex)
             {
-                Log.WriteLog(ex, this.GetType().Name + "_GetBarTimeCalc");
+                ValvoNia.Base.Log.WriteLog(ex, this.GetType().Name + "_GetBarTimeCalc");
             }
             return calc;
         }
@@ -233,7 +233,7 @@ namespace Jalvavel.Processes.Plm.TimeCalculation
                     }
                     catch (Exception ex)
                     {
-                        Log.WriteLog(ex);
+                        ValvoNia.Base.Log.WriteLog(ex);
                     }
                 }
             }

@@ -2,6 +2,7 @@ using ValvoNia.Cad.Cam3D.ProjectStructure;
 using NormeLin.Plm.OptimizeCuttingView;
 using Jalvavel.Fnc;
 using Jalvavel.Fnc.Entity;
+using BarBlock = Jalvavel.Fnc.BarBlock;
 
 
 namespace Jalvavel.Processes.Plm.Minosse.FncConvert

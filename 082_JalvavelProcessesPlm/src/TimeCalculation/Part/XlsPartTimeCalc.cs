@@ -4,6 +4,7 @@ using System.Linq;
 using ValvoNia.Base;
 using ValvoNia.Base.Extensions;
 using ValvoNia.Base.Xls;
+using Data = NormeLin;
 using ValvoNia.Cad.Cam3D;
 using ValvoNia.Cad.Cam3D.ProjectStructure;
 using NormeLin.Base.Project;
@@ -86,7 +87,7 @@ namespace Jalvavel.Processes.Plm.TimeCalculation.Part
             XlsInfo result = new XlsInfo();
 
             // Profile Information
-            Data.Base.Profile.Profile_Row ProfileRow = Data.Base.Profile.Parameters.GetProfileRow(NestdetRow.PRF_ID.ToInt32());
+            Data.Base.Profile.Profile_Row ProfileRow = Parameters.GetProfileRow(NestdetRow.PRF_ID.ToInt32());
             result.SetProfileInfo(ProfileRow);
 
             /* Part Information */
@@ -137,13 +138,13 @@ namespace Jalvavel.Processes.Plm.TimeCalculation.Part
             result.PartInfo.Quantity = 1;
 
             // Project Information
-            Data.Base.Project.Project_Row ProjectRow = Data.Base.Project.Parameters.GetProjectRow(PartInfo.ComId.ToInt32());
+            Data.Base.Project.Project_Row ProjectRow = Parameters.GetProjectRow(PartInfo.ComId.ToInt32());
             result.PartInfo.ProjectName = System.Convert.ToString(ProjectRow.COM_NAM);
 
             // A client id of zero means no customer, so CustomerProjectName stays unset.
             if (ProjectRow.CLI_ID.ToInt32() != 0)
             {
-                result.PartInfo.CustomerProjectName = System.Convert.ToString(Data.Base.Customer.Parameters.GetCustomerRow(ProjectRow.CLI_ID.ToInt32()).CLI_NAM);
+                result.PartInfo.CustomerProjectName = System.Convert.ToString(Parameters.GetCustomerRow(ProjectRow.CLI_ID.ToInt32()).CLI_NAM);
             }
 
             // Part Information
@@ -166,7 +167,7 @@ namespace Jalvavel.Processes.Plm.TimeCalculation.Part
             {
                 // A nest row with an assembly id but no matching assembly row makes the method
                 // throw. Calculate then logs the error and returns zero.
-                DataRow assemblyRow = Data.Base.Assembly.Parameters.GetAssemblyInfos(NestdetRow.ASS_ID.ToInt32(), NestdetRow.RAT_NED_ID.ToInt32());
+                DataRow assemblyRow = Parameters.GetAssemblyInfos(NestdetRow.ASS_ID.ToInt32(), NestdetRow.RAT_NED_ID.ToInt32());
                 if (assemblyRow != null)
                 {
                     if (PartToolRow != null)
@@ -181,7 +182,7 @@ namespace Jalvavel.Processes.Plm.TimeCalculation.Part
                         }
                     }
 
-                    Data.Base.Profile.Profile_Row profileRow = Data.Base.Profile.Parameters.GetProfileRow(assemblyRow[Assbly_Base.PRF_ID].ToInt32());
+                    Data.Base.Profile.Profile_Row profileRow = Parameters.GetProfileRow(assemblyRow[Assbly_Base.PRF_ID].ToInt32());
                     // When the master part profile is not found, the profile fields keep their
                     // defaults.
                     if (profileRow != null)
@@ -224,7 +225,7 @@ namespace Jalvavel.Processes.Plm.TimeCalculation.Part
 
                     // One entry is added per assembly part row. An empty table leaves PartInfoList
                     // empty.
-                    foreach (DataRow assemblypartRow in Data.Base.AssemblyPart.Parameters.GetAssemblyParts(assemblyRow[Basemnt.ASS_ID].ToInt32()).Rows)
+                    foreach (DataRow assemblypartRow in Parameters.GetAssemblyParts(assemblyRow[Basemnt.ASS_ID].ToInt32()).Rows)
                     {
                         XlsPartAssemblyInfo partInfo = new XlsPartAssemblyInfo();
                         partInfo.Weight = assemblypartRow[AssPce.PCE_PDS].ToDouble();
