@@ -9,7 +9,7 @@ using ObvaTec.Tools;
 
 namespace NormeLin.Services.DataBase;
 
-public abstract class BaseDbDomainService<TRepository, TEntity, TDomainLink>(
+public abstract partial class BaseDbDomainService<TRepository, TEntity, TDomainLink>(
 	TRepository repository,
 	IMapper mapper,
 	IUnitOfWork unitOfWork,

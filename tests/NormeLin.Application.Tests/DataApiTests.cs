@@ -38,6 +38,17 @@ namespace NormeLin.Application.Tests
             SigningCredentials = new SigningCredentials(new SymmetricSecurityKey(Key), SecurityAlgorithms.HmacSha256),
         });
 
+        private sealed class SignedIn : ZalneBex.Core.SqlData.IDbInfo
+        {
+            public string DatabaseServer => "";
+            public string DatabaseName => "Data";
+            public string DatabaseUser => "";
+            public string DatabasePassword => "";
+            public int? UserId => 3;
+            public bool IsDatabaseConfigured() => false;
+            public string GetConnectionString() => "";
+        }
+
         private static StringContent Json(string json) => new(json, Encoding.UTF8, "application/json");
 
         [Fact]
@@ -68,6 +79,33 @@ namespace NormeLin.Application.Tests
             Assert.Contains("IPE 220", articleBody);
             Assert.Equal(HttpStatusCode.BadRequest, unknown.StatusCode);
             Assert.Contains($"Aucun profil de stock défini pour le profil '{profileId + 1000}'", await unknown.Content.ReadAsStringAsync());
+        }
+
+        [Fact]
+        public async Task ALocation_IsAnsweredByItsRoute_AndDeletedThroughIt()
+        {
+            await using var data = new WebApplicationFactory<GarteVia.Data.API.Program>().WithWebHostBuilder(b => Bearer(b).UseSetting("useDb", "true"));
+            using var client = data.CreateClient();
+            client.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Bearer", Token());
+            var location = new ZalneBex.Default.Entities.Common.Location.LocationEntity { Name = "BAY 7", StorageId = 1 };
+            using (var scope = data.Services.CreateScope())
+            {
+                // The program's store, as the signed-in user 3 writes to it (outside a request no user is signed in).
+                using var db = new NormeLin.Services.SqlData.DataDbContext(
+                    scope.ServiceProvider.GetRequiredService<Microsoft.EntityFrameworkCore.DbContextOptions<NormeLin.Services.SqlData.DataDbContext>>(), new SignedIn());
+                db.Add(location);
+                await db.SaveChangesAsync();
+            }
+
+            var read = await client.GetAsync($"/api/Location/{location.Id}");
+            var deleted = await client.DeleteAsync($"/api/Location/{location.Id}");
+            var again = await client.GetAsync($"/api/Location/{location.Id}");
+
+            var body = await read.Content.ReadAsStringAsync();
+            Assert.True(read.IsSuccessStatusCode, body);
+            Assert.Contains("BAY 7", body);
+            Assert.True(deleted.IsSuccessStatusCode, await deleted.Content.ReadAsStringAsync());
+            Assert.False(again.IsSuccessStatusCode);
         }
     }
 }

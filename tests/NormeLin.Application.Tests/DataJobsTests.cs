@@ -8,6 +8,12 @@ using GarteVia.Core.SqlData;
 using MediatR;
 using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.DependencyInjection;
+using AutoMapper;
+using FluentValidation;
+using NormeLin.HttpServices.AddressTypes.Endpoints.GetAll;
+using NormeLin.HttpServices.Companies.Endpoints.GetAll;
+using NormeLin.HttpServices.FunctionalFamilies.Dto;
+using NormeLin.HttpServices.Locations.Endpoints.GetById;
 using NormeLin.HttpServices.Profiles.Dto;
 using NormeLin.HttpServices.Profiles.Endpoints.Add;
 using NormeLin.HttpServices.Profiles.Endpoints.Delete;
@@ -17,6 +23,8 @@ using NormeLin.HttpServices.Profiles.Endpoints.GetProfileIdForStock;
 using NormeLin.HttpServices.Profiles.Endpoints.Update;
 using NormeLin.HttpServices.Units.Dto;
 using NormeLin.Services;
+using NormeLin.Services.DataBase.FunctionalFamilies;
+using NormeLin.Services.SqlData;
 using Xunit;
 
 namespace NormeLin.Application.Tests
@@ -149,6 +157,56 @@ namespace NormeLin.Application.Tests
 
             Assert.Equal(metric.Id, result.Value.ProfileIdDictionary[metric.Id]);
             Assert.Null(result.Value.ProfileIdDictionary[imperial.Id]);
+        }
+
+        private async Task Stored(params object[] rows)
+        {
+            using var scope = program.CreateScope();
+            var db = scope.ServiceProvider.GetRequiredService<DataDbContext>();
+            db.AddRange(rows);
+            await db.SaveChangesAsync();
+        }
+
+        [Fact]
+        public async Task ListAddressTypes_GivesTheStoredTypesAsDtos()
+        {
+            await Stored(new ZalneBex.Default.Entities.Common.AddressType.AddressTypeEntity { Name = "Invoicing" });
+
+            var result = await Sender().Send(new GetAllAddressTypeQueryDto());
+
+            Assert.Contains(result.Value.Items, type => type.Name == "Invoicing" && type.Id > 0 && type.CreationUserId == 3);
+        }
+
+        [Fact]
+        public async Task ListCompanies_GivesTheStoredCompaniesAsDtos()
+        {
+            await Stored(new ZalneBex.Default.Entities.Common.Company.CompanyEntity { Name = "North works", Description = "Plant 2", ColorCode = "" });
+
+            var result = await Sender().Send(new GetAllCompanyQueryDto());
+
+            Assert.Contains(result.Value.Items, company => company.Name == "North works" && company.Description == "Plant 2" && company.Id > 0);
+        }
+
+        [Fact]
+        public void FunctionalFamilyDto_IsRefusedOverTheNameColumn_AndMapsToItsLinkOtherwise()
+        {
+            var scope = program.CreateScope().ServiceProvider;
+            var validator = scope.GetRequiredService<IValidator<DataFunctionalFamilyDto>>();
+            var family = new DataFunctionalFamilyDto { Name = "BOLTS", Description = "M12", FamilyType = FunctionalFamilyTypeDto.Bolt };
+
+            var link = scope.GetRequiredService<IMapper>().Map<FunctionalFamilyLink>(family);
+
+            Assert.True(validator.Validate(family).IsValid);
+            Assert.False(validator.Validate(family with { Name = new string('B', 32) }).IsValid);
+            Assert.Equal(("BOLTS", NormeLin.Lib.Enums.FunctionalFamilyType.Bolt), (link.Data.Name, link.Data.FamilyType));
+        }
+
+        [Fact]
+        public async Task GetLocation_OfNoId_IsRefusedByItsRequestValidator()
+        {
+            var result = await Sender().Send(new GetLocationByIdQueryDto(0));
+
+            Assert.IsAssignableFrom<IValidationResult>(result);
         }
     }
 }

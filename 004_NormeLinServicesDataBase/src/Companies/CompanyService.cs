@@ -25,7 +25,7 @@ public record CompanyDescriptionData(string Name, string Description)
 /// Database service for companies; the shared repository, mapper and unit-of-work handling comes
 /// from the base class.
 /// </summary>
-public class DbCompanyService : BaseDbIdDomainService<ICompanyRepository, CompanyEntity, CompanyLink>, IDbCompanyService
+public partial class DbCompanyService : BaseDbIdDomainService<ICompanyRepository, CompanyEntity, CompanyLink>, IDbCompanyService
 {
 	private readonly ILogger<DbCompanyService> _logger;
 

@@ -5,13 +5,10 @@ using GarteVia.Core.Extensions.Data;
 using GarteVia.Core.Messaging;
 using GarteVia.Core.SqlData.Extensions.Data;
 using GarteVia.Core.SqlData.Services.Database;
-using NormeLin.Services.DataBase.SupplierAddresses;
-using NormeLin.Services.DataBase.SupplierContacts;
 using NormeLin.Services.DataBase.Suppliers;
 using ZalneBex.Core;
 using ZalneBex.Default.Entities.Common.Address;
 using ZalneBex.Default.Entities.Common.Location;
-using ZalneBex.Default.Entities.Materials;
 using ZalneBex.Default.Entities.Stock.StorageThreshold;
 using System.Linq.Expressions;
 using Location = NormeLin.Locations.Location;
@@ -95,8 +92,8 @@ public class DbLocationService : BaseDbIdDomainService<ILocationRepository, Loca
 		{
 			if (existingLocation == null)
 			{
-				return Result.Failure<PreparedEntity<RepositoryLocation>>(BaseDbServiceError.ArgumentNullError(existingLocation,
-																											  nameof(existingLocation)));
+				return Result.Failure<PreparedEntity<RepositoryLocation>>(BaseDbServiceError.ArgumentNullError(nameof(existingLocation),
+																											  nameof(PrepareLocationEntityForUpdate)));
 			}
 
 			// Validation problems are returned as a successful result with no Entity set; callers
@@ -129,7 +126,7 @@ public class DbLocationService : BaseDbIdDomainService<ILocationRepository, Loca
 		return Result.Success(prepared);
 	}
 
-	public override async Task<Result<IReadOnlyList<LocationLink>>> GetAll(int? companyId = null, bool? isDefault = null, CancellationToken cancellationToken = default)
+	public async Task<Result<IReadOnlyList<LocationLink>>> GetAll(int? companyId = null, bool? isDefault = null, CancellationToken cancellationToken = default)
 	{
 		_logger.LogTrace($"{nameof(GetAll)}");
 
@@ -140,7 +137,7 @@ public class DbLocationService : BaseDbIdDomainService<ILocationRepository, Loca
 							cancellationToken);
 	}
 
-	public override async Task<IReadOnlyList<RepositoryLocation>> GetAllAsEntityList(int? companyId,
+	public async Task<IReadOnlyList<RepositoryLocation>> GetAllAsEntityList(int? companyId,
 																				   bool? isDefault,
 																				   CancellationToken cancellationToken)
 	{

@@ -1,5 +1,7 @@
 using AutoMapper;
 using ZalneBex.Default.Entities.Common.Location;
+// The domain types as another version named them (Data.<Domain>.<Type>), joined to this tree's NormeLin namespaces.
+using Data = NormeLin;
 
 namespace NormeLin.Services.DataBase.Locations;
 

@@ -1,6 +1,8 @@
 using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.Infrastructure;
 using ZalneBex.Default.Entities.Common.AddressType;
+using ZalneBex.Default.Entities.Common.Company;
+using ZalneBex.Default.Entities.Common.Location;
 using ZalneBex.Default.Entities.Common.FunctionalFamily;
 using ZalneBex.Default.Entities.Common.Profile;
 
@@ -13,7 +15,7 @@ namespace NormeLin.Services.SqlData;
 /// </summary>
 public class DataInMemoryModelCustomizer(ModelCustomizerDependencies dependencies) : ModelCustomizer(dependencies)
 {
-    public static readonly IReadOnlySet<Type> KeptEntityTypes = new HashSet<Type> { typeof(ProfileEntity), typeof(AddressTypeEntity), typeof(FunctionalFamilyEntity) };
+    public static readonly IReadOnlySet<Type> KeptEntityTypes = new HashSet<Type> { typeof(ProfileEntity), typeof(AddressTypeEntity), typeof(FunctionalFamilyEntity), typeof(CompanyEntity), typeof(LocationEntity) };
 
     public override void Customize(ModelBuilder modelBuilder, DbContext context)
     {

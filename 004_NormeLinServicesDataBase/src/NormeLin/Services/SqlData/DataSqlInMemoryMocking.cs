@@ -6,13 +6,17 @@ using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.DependencyInjection.Extensions;
 using NormeLin.Lib.Parameters;
 using NormeLin.Services.DataBase.AddressTypes;
+using NormeLin.Services.DataBase.Companies;
 using NormeLin.Services.DataBase.FunctionalFamilies;
+using NormeLin.Services.DataBase.Locations;
 using NormeLin.Services.DataBase.Profiles;
 using NormeLin.Services.SqlData;
 using ZalneBex.Core;
 using ZalneBex.Core.SqlData;
 using ZalneBex.Default.Entities.Common.AddressType;
+using ZalneBex.Default.Entities.Common.Company;
 using ZalneBex.Default.Entities.Common.FunctionalFamily;
+using ZalneBex.Default.Entities.Common.Location;
 using ZalneBex.Default.Entities.Common.Profile;
 
 namespace NormeLin.Services;
@@ -37,12 +41,16 @@ public static class DataSqlInMemoryMocking
         services.AddScoped<IProfileRepository, ProfileInMemoryRepository>();
         services.AddScoped<IAddressTypeRepository, AddressTypeInMemoryRepository>();
         services.AddScoped<IFunctionalFamilyRepository, FunctionalFamilyInMemoryRepository>();
+        services.AddScoped<ICompanyRepository, CompanyInMemoryRepository>();
+        services.AddScoped<ILocationRepository, LocationInMemoryRepository>();
         services.AddAutoMapper(typeof(ProfileEntityMapper).Assembly);
         services.TryAddSingleton(typeof(IApplicationParameterService<DataParameters>), typeof(DataInMemoryParameterService<DataParameters>));
 
         services.AddDataService<DbProfileService, ProfileLink, ProfileEntity>();
         services.AddDataService<DbAddressTypeService, AddressTypeLink, AddressTypeEntity>();
         services.AddDataService<DbFunctionalFamilyService, FunctionalFamilyLink, FunctionalFamilyEntity>();
+        services.AddDataService<DbCompanyService, CompanyLink, CompanyEntity>();
+        services.AddDataService<DbLocationService, LocationLink, LocationEntity>();
         return services;
     }
 }

@@ -1,5 +1,4 @@
 using GarteVia.Core.SqlData;
-using GarteVia.Core.SqlData.Enums;
 using NormeLin.HttpServices.FunctionalFamilies.Dto;
 using NormeLin.Services.DataBase.FunctionalFamilies;
 using NormeLin.FunctionalFamilies;
@@ -13,12 +12,15 @@ namespace NormeLin.Application.FunctionalFamilies.Mappers;
 public class FunctionalFamilyDtoMapper : Profile
 {
   public FunctionalFamilyDtoMapper() {
-    // The whole DTO maps into the nested functionalFamily member, so AutoMapper also needs a map
+    // The whole DTO maps into the nested Data member, so AutoMapper also needs a map
     // from DataFunctionalFamilyDto to that member's type.
     CreateMap<DataFunctionalFamilyDto, FunctionalFamilyLink>()
       .ForMember(
-        dest => dest.functionalFamily,
+        dest => dest.Data,
         opt => opt.MapFrom(src => src)
       );
+
+    // The map of the nested member's type, as the comment above asks (the enums through 160's enum mappers).
+    CreateMap<DataFunctionalFamilyDto, FunctionalFamily>();
   }
 }

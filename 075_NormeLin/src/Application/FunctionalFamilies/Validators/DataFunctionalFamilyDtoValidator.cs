@@ -1,5 +1,3 @@
-using NormeLin.Enums;
-using GarteVia.Core.SqlData.UpdateDelete.Service.Validating;
 using FluentValidation;
 using GarteVia.Core.SqlData.Extensions.Data;
 using NormeLin.HttpServices.FunctionalFamilies.Dto;

@@ -6,7 +6,7 @@ using NormeLin.Services.DataBase.Locations;
 namespace NormeLin.Application.Locations.Mappers;
 
 /// <inheritdoc />
-public class LocationDtoMapper : Profile
+public partial class LocationDtoMapper : Profile
 {
     
 }

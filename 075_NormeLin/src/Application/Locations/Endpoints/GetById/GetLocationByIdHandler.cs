@@ -1,5 +1,6 @@
 using AutoMapper;
 using Microsoft.Extensions.Logging;
+using NormeLin.HttpServices.Locations.Dto;
 using NormeLin.HttpServices.Locations.Endpoints.GetById;
 using NormeLin.Locations;
 using NormeLin.Services.DataBase.Locations;
