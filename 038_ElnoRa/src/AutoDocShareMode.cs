@@ -10,6 +10,9 @@ namespace ElnoRa {
         // The names Jalvavel.Forms.Data's FormStandardManager (143) docks with: alone, next to the panels of the site, as a tab.
         Independent = ShareNone,
         AddToExisting = ShareSite,
-        AddToExistingInTab = ShareTab
+        AddToExistingInTab = ShareTab,
+        // Other-version members that Jalvavel.Forms.Base's users-management designer (112) sets; own values (chosen).
+        Shared = 3,
+        Exclusive = 4
     }
 }

@@ -8,6 +8,10 @@ namespace ElnoRa {
         // The name Jalvavel.Forms.Data's FormStandardManager (143) reads for a form docked outside its host (it takes it as DockMode.External).
         FullScreen = External,
         // The name 196's report-set screen (FormEdition) sets; the only reader (FormStandardManager) tests FullScreen alone.
-        Manual
+        Manual,
+        // Other-version members that Jalvavel.Forms.Base's users-management and solrozo CAM configuration designers (112)
+        // set; own values (chosen).
+        Standard = 3,
+        None = 4
     }
 }

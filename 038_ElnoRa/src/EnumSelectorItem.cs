@@ -14,7 +14,7 @@ namespace ElnoRa
     [DefaultBindingProperty("Value")]
     [DefaultProperty("Value")]
     [DefaultEvent("ValueChanged")]
-    public abstract class EnumSelectorItem<T> : ItemContainer, INotifyPropertyChanged, ICustomTradItem
+    public abstract partial class EnumSelectorItem<T> : ItemContainer, INotifyPropertyChanged, ICustomTradItem
         where T : struct,
                   IComparable,
                   IConvertible,

@@ -7,6 +7,8 @@ namespace ElnoRa
     {
         Value = 0,
         Pourcentage = 1,
-        ValuePourcentage = 2
+        ValuePourcentage = 2,
+        // chosen: another version's tooltip of the part percentage (141's part tool grid); the bar cell's tooltip switch has no case for it
+        PercentPce = 3
     }
 }

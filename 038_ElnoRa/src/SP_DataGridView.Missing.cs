@@ -117,6 +117,13 @@ namespace ElnoRa
             get { return apx.SelectedRows; }
         }
 
+        // Another version's name that 112's material-equality screen reads: the inner grid's selected cells.
+        [Browsable(false)]
+        public DataGridViewSelectedCellCollection SelectedCells
+        {
+            get { return apx.SelectedCells; }
+        }
+
         [Browsable(false)]
         public Function Function
         {

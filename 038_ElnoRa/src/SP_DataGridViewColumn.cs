@@ -20,7 +20,7 @@ namespace ElnoRa
     /// Overloads call each other, so the settings of the inner call come first and the outer call
     /// overrides them.
     /// </summary>
-    public static class SP_DataGridViewColumn
+    public static partial class SP_DataGridViewColumn
     {
         /// <summary>
         /// Récupère dans la table Traduction la description d'une colonne selon son nom

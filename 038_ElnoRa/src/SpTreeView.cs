@@ -24,7 +24,7 @@ namespace ElnoRa
     /// <summary>
     /// Cet advtree apporte enable wait anim, message overlay et swith to read only
     /// </summary>
-    public class SpTreeView : AdvTree, SOLVEVANReadOnly
+    public partial class SpTreeView : AdvTree, SOLVEVANReadOnly
     {
 		private const string DebugPathSeparator = ".";
 		private const string DebugPathPrefix = "Path: ";

@@ -11,6 +11,8 @@ namespace ElnoRa {
         // chosen: another version's unit that 141's WeldingTimesEditor sets; the conversions know only the first three
         TimeSpan = 4,
         // chosen: another version's unit that 141's FbkTypEmployeePanelEditor and 085's manual bar screen set; the conversions know only the first three
-        Time = 5
+        Time = 5,
+        // chosen: another version's unit that 141's part tool grid sets on its cycle-time column; the conversions know only the first three
+        IntTime = 6
     }
 }

@@ -100,6 +100,9 @@ namespace ZalneBex.Enums
 		Unknown = 102,
 		NoResultAvailable = 103,
 		// StockMovementService.SaveInternalMovements (chosen)
-		INVALID_DATE = 104
+		INVALID_DATE = 104,
+		// Other-version members that Jalvavel.Logic's import/export data services name; own values (chosen).
+		BusinessRejection = 105,
+		ProgrammingError = 106
 	}
 }

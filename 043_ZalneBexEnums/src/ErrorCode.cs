@@ -124,6 +124,9 @@ namespace ZalneBex.Enums
 		OperationInvalid = 92,
 		// Other-version members that Jalvavel.Logic's StockManagementService names; own values (chosen).
 		WrongArgument = 93,
-		DBOperationFailure = 94
+		DBOperationFailure = 94,
+		// Other-version members that Jalvavel.Logic's import/export data services name; own values (chosen).
+		ProgrammingError = 95,
+		ExistingParentObject = 96
 	}
 }

@@ -28,6 +28,8 @@ namespace ValvoNia.UI
         public SizeF AutoScaleDimensions
         {
             get { return base.AutoScaleDimensions; }
+            // The designer value of another version (141's FrmAssemblyCopie sets it); EndScale puts its own back when the handle is created.
+            set { base.AutoScaleDimensions = value; }
         }
 
         public SpOffice2007Form()

@@ -34,8 +34,9 @@ namespace ValvoNia.Base
     public static int ID
     {
       get => _id;
-      // The setters are internal, so only this assembly can change the identity. All the state is
-      // static and shared by the whole process.
+      // The id's setter is internal, so only this assembly can change the identity (the users screen of
+      // Jalvavel.Forms.Base, 112, sets the name, login and multi-company flag of the current user it edits). All the
+      // state is static and shared by the whole process.
       internal set => _id = value;
     }
 
@@ -45,7 +46,7 @@ namespace ValvoNia.Base
     public static string Name
     {
       get => _name;
-      internal set => _name = value;
+      set => _name = value;
     }
 
     /// <summary>
@@ -54,7 +55,7 @@ namespace ValvoNia.Base
     public static string Login
     {
       get => _login;
-      internal set => _login = value;
+      set => _login = value;
     }
 
 		/// <summary>
@@ -72,7 +73,7 @@ namespace ValvoNia.Base
     public static bool IsUserMultiCompany
     {
       get => _isUserMultiCompany;
-      internal set => _isUserMultiCompany = value;
+      set => _isUserMultiCompany = value;
     }
 
     /// <summary>

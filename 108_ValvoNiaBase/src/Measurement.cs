@@ -11,7 +11,7 @@ namespace ValvoNia.Base
     /// </summary>
     [DebuggerDisplay("{this.Value} {this.UOM}")]
     [Serializable]
-    public class Measurement
+    public partial class Measurement
     {
         private bool serializeUOM = true;
 

@@ -43,6 +43,15 @@ namespace ValvoNia.Base
         // nothing shows its text (chosen: the name itself, as BranoLiaInterfaceId).
         public const string PREVIEW_OPTIONS_COMPARE_GRAPHIC = "PREVIEW_OPTIONS_COMPARE_GRAPHIC";
 
+        // The CAM (3DCUT) import of 116 (Cam/Import.cs, another version): the file-dialog filter of its files and the two CAM header keys it
+        // reads (the profile name, and the marker of a profile imported for analysis, which it also writes as the analysis' error code).
+        // The keys are CAM header keys, hidden strings as CCam's own (171 CCam.HeadKeys.cs), whose ids did not come: reading one throws.
+        // The filter is chosen: CCam files as the other CAM imports list them (089's "cam File (*.cam)|*.cam"; the temporary CAM files
+        // of this class are .cam too).
+        public const string FILTER_IMPORT_CAM = "cam File (*.cam)|*.cam";
+        public static string CAM_Key_ProfileName => throw new NotSupportedException("Variables.CAM_Key_ProfileName: its hidden-string id did not come with the commit");
+        public static string CAM_Key_Imported_Analysed => throw new NotSupportedException("Variables.CAM_Key_Imported_Analysed: its hidden-string id did not come with the commit");
+
         // The shapes the callers read them by (table names and column names).
         public sealed class NomenclatureDataSet
         {

@@ -17,7 +17,7 @@ using DevComponents.DotNetBar;
 namespace ElnoRa.Data
 {
     [DefaultBindingProperty("ValeurCleInt")]
-    public class DBSearchTextBox : SpUserControl, INotifyPropertyChanged
+    public partial class DBSearchTextBox : SpUserControl, INotifyPropertyChanged
     {
         #region Private
 

@@ -7,6 +7,18 @@ namespace ElnoRa.Data
     public static class SP_DataGridViewColumn
     {
         #region AddColumn
+        /// <summary>
+        /// Another version's overload: a picker column on a query given as a command (112's material-equality screen),
+        /// keyed, bound and named by the column name as the (name, table, auto-creation) overload is, showing the given
+        /// field; no table, so the header is the column name's translation.
+        /// </summary>
+        public static DbSearchTextBoxColumn AddDbSearchTextBoxColumn(string sNomColonne, System.Data.Common.DbCommand command, string sNomColonneAffiche)
+        {
+            DbSearchTextBoxColumn cmb = new DbSearchTextBoxColumn("", sNomColonne, sNomColonneAffiche, true, command);
+            ElnoRa.SP_DataGridViewColumn.SetColumn(cmb, sNomColonne);
+            return cmb;
+        }
+
         public static DbSearchTextBoxColumn AddDbSearchTextBoxColumn(string sNomColonne, string sNomTable, bool AutoCreation, int context = 0)
         {
             // In this overload the key and display fields are the same column, so the cell shows

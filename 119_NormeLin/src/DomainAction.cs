@@ -9,6 +9,8 @@ namespace NormeLin
     None = 0,
     Add = 1,
     Update = 2,
-    Keep = 3
+    Keep = 3,
+    Fetched = 4, // chosen (004's company mapper marks the links it reads with it)
+    Unchanged = 5 // chosen (004's location mapper marks the links it reads with it)
   }
 }

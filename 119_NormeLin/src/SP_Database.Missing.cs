@@ -1,5 +1,5 @@
-// A member of SP_Database that no piece holds: the question Jalvavel.Forms.Data's FormStandardManager (143) asks after
-// ending the edits of its bindings, to know whether there is anything to save.
+// Members of SP_Database that no piece holds: the question Jalvavel.Forms.Data's FormStandardManager (143) asks after
+// ending the edits of its bindings, to know whether there is anything to save, and another version's AddDependency form.
 namespace NormeLin
 {
 	public partial class SP_Database
@@ -10,6 +10,15 @@ namespace NormeLin
 		public bool Has_RowChanged()
 		{
 			return GetRowsChangedCount() > 0;
+		}
+
+		/// <summary>
+		/// Another version's form with the kind of relation (112's users-management screen): this version's dependencies
+		/// carry no kind, so it hands on to the one-column form, unnamed.
+		/// </summary>
+		public void AddDependency(SOLVEVAN_Table linkedTable, string linkedCol, SOLVEVAN_Table referenceTable, string referenceCol, SqlBuilderRelationType relationType)
+		{
+			AddDependency(linkedTable, linkedCol, referenceTable, referenceCol, "");
 		}
 	}
 }

@@ -43,6 +43,18 @@ namespace Jalvavel.Fnc
             throw new NotSupportedException("CFnc.ConvertToCam: its body did not come with the commit");
         }
 
+        /// <summary>The conversion with the naming options of 116's FNC import (which head field names the project, drawing, assembly and part).</summary>
+        public List<CCam> ConvertToCam(CamConvertOptions options)
+        {
+            throw new NotSupportedException("CFnc.ConvertToCam: its body did not come with the commit");
+        }
+
+        /// <summary>The file's profile of that name (its P field), or null: 116's FNC import then adds the profile from the database.</summary>
+        public Jalvavel.Fnc.Entity.PrfEntity GetProfile(string name)
+        {
+            return this.Profiles.Find(p => p.P == name);
+        }
+
         public ValvoNia.Cad.Cam3D.Cam3D ConvertToCam3D(object options = null)
         {
             throw new NotSupportedException("CFnc.ConvertToCam3D: its body did not come with the commit");
@@ -70,6 +82,29 @@ namespace Jalvavel.Fnc
         public Jalvavel.Fnc.Entity.PartEntity GetPart(string projectName, string partName)
         {
             return this.Parts.Find(p => p.Head.Contract == projectName && p.Head.Mark == partName);
+        }
+
+        /// <summary>The part with this mark, whatever its project, or null (Jalvavel.Processes.Plm's MinosseTimeCalculator, 082, shares a part
+        /// between the bars of one program by its mapped name).</summary>
+        public Jalvavel.Fnc.Entity.PartEntity GetPart(string partName)
+        {
+            return this.Parts.Find(p => p.Head.Mark == partName);
+        }
+
+        /// <summary>The file's name tables (profile, material, bar and part names as the program knows them); one per file, so that
+        /// each program maps its names on its own (Jalvavel.Processes.Plm's MinosseTimeCalculator, 082).</summary>
+        public Jalvavel.Fnc.Lut.FncLut Lut { get; } = new Jalvavel.Fnc.Lut.FncLut();
+
+        /// <summary>Whether the file already lists a profile of this name (Jalvavel.Processes.Plm's MinosseTimeCalculator, 082, adds each once).</summary>
+        public bool ContainProfile(string profileName)
+        {
+            return this.Profiles.Exists(p => p.P == profileName);
+        }
+
+        /// <summary>Whether the file already lists a material of this name (Jalvavel.Processes.Plm's MinosseTimeCalculator, 082, adds each once).</summary>
+        public bool ContainMaterial(string materialName)
+        {
+            return this.Materials.Exists(m => m.M == materialName);
         }
 
         /// <summary>The bars that hold the part (Jalvavel.Processes.Plm's MinosseLogMessage, 082); how a bar's blocks name their part is in no piece.</summary>

@@ -32,6 +32,8 @@ namespace Jalvavel.Fnc
         Scribing = 512,
         Outline = 1024,
         Handling = 2048,
+        // Other-version member: the conversion of a part without its geometry (Jalvavel.Processes.Plm's MinosseTimeCalculator, 082); own value (chosen).
+        NoGeometry = 4096,
     }
 
     public enum FncEntitee
@@ -125,6 +127,8 @@ namespace Jalvavel.Fnc
         Millimeter = 0,
         Inch = 1,
         InchFraction = 2,
+        // Other-version member that Jalvavel.Processes.Plm's MinosseNestingMacroChecking (082) sets a bar's unit to; own value (chosen).
+        mm = 3,
     }
 
     public enum RensarenStep

@@ -21,5 +21,10 @@ namespace ElnoRa.Graphics
         Algrebraic = 11,
         // Other-version name that Jalvavel.Viewer (114: SelbeRelViewerManager) opens IFC files with; a value of its own: chosen.
         Ifc = 12,
+        // Other-version name that Jalvavel.Forms.Plm (053: FormSupervisorBenchPreviewManager) creates its bench viewport with; a value of its own: chosen.
+        Bench = 13,
+        // Other-version names that Jalvavel.Interfaces.Plm's STEP import screen (116: FormImportStepManager) creates its 3D and 2D viewports with; values of their own: chosen.
+        Graphics3D = 14,
+        Graphics2D = 15,
     }
 }

@@ -42,5 +42,7 @@ namespace ElnoRa.Graphics
         HandleEntities = 1 << 23,
         // Other-version manager that Jalvavel.WorkshopDisplay (081: Project3DItemControl) adds and activates for a project's 3D view; left out of All, a bit of its own: chosen.
         Modeling = 1 << 24,
+        // Other-version manager that Jalvavel.Interfaces.Plm's STEP import screen (116: FormImportStepManager) adds and activates; left out of All, a bit of its own: chosen.
+        EyeshotManager = 1 << 25,
     }
 }

@@ -37,5 +37,8 @@ namespace ElnoRa.Graphics
         MultipleViewports = 1 << 20,
         // Other-version view that Jalvavel.WorkshopDisplay (081: Project3DItemControl) creates and selects; left out of All, a bit of its own: chosen.
         Perspective = 1 << 21,
+        // Other-version Eyeshot 3D and 2D viewports that Jalvavel.Interfaces.Plm's STEP import screen (116: FormImportStepManager) creates and looks up; left out of All, bits of their own: chosen.
+        ViewportEyeshot3D = 1 << 22,
+        ViewportEyeshot2D = 1 << 23,
     }
 }

@@ -45,6 +45,12 @@ namespace TeldaRia
         [EnumMember]
         [TradKeyWord("CncServiceContract")]
         CncServiceContract = 0x100,
+        // Other-version members that Jalvavel.Forms.Data's services screen (143) names: the back-end services found by mDNS, and the
+        // plain service whose configuration shows no contract tab; own values (chosen).
+        [EnumMember]
+        BackendService = 0x200, // chosen
+        [EnumMember]
+        Standard = 0x400, // chosen
     }
 
     /// <summary>

@@ -40,5 +40,12 @@ namespace NormeLin.Plm.Enums
         Item = 33,
         // Another version's filter that Jalvavel.Processes.Plm's Analysis/GenerateTracabilityFolder (082) passes to the casting query; own value (chosen).
         ALL = 34,
+        // Other-version filters that 141's ProjectAnalysisFilterSelector offers among its additional filters; own values (chosen),
+        // no table field given (a query built on one of them has no column to filter on).
+        OperatingSystem = 35,
+        Order = 36,
+        Analytical = 37,
+        CPT = 38,
+        Subject = 39,
     }
 }

@@ -158,7 +158,7 @@ namespace NormeLin.Plm.FabjobPi
 		}
 	}
 
-	public class FabjobPi_Row : Row
+	public partial class FabjobPi_Row : Row
 	{
 		public object FPI_ID { get { return this["FPI_ID"]; } set { this["FPI_ID"] = value; } }
 		public object MEF_ID { get { return this["MEF_ID"]; } set { this["MEF_ID"] = value; } }

@@ -8,5 +8,7 @@ namespace NormeLin.Plm.LinearNesting
         No,
         T,
         GroupMacro,
+        // Other-version member: the bars without T management whose times 082's MinosseTimeCalculator computes; own value (chosen).
+        None = 3,
     }
 }

@@ -17,6 +17,9 @@ namespace NormeLin.Plm.Part
         public const string PCE_ID_S = "PCE_ID";
         public const string BAR_ID_S = "BAR_ID";
         public const string PDE_KEY_1_S = "PDE_KEY_1";
+        // The revision-number column that 141's part tool grid (another version) writes on a tool change: the project's revision
+        // total that ComNbRev reads.
+        public const string cFLD_COM_NB_REV = CommProp.TOT_NB_REV.Name;
 
         private Material_Row exl { get => _MaterialRow; set => _MaterialRow = value; }
         private Product_Row exn { get => _ProductRow; set => _ProductRow = value; }

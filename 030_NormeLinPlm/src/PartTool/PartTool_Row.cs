@@ -16,7 +16,7 @@ namespace NormeLin.Plm.PartTool
     /// Summary shown in the debugger for quick inspection of a row.
     /// </summary>
     [System.Diagnostics.DebuggerDisplay("PCE_ID={this.PCE_ID}, TOL_ID={this.TOL_ID}, PTO_QTY={this.PTO_QTY}, PTO_TIM={this.PTO_TIM}, TOL_COR={this.TOL_COR}")]
-    public class PartTool_Row : PartTool_Base_Row, IReadOnlyPropertyObject
+    public partial class PartTool_Row : PartTool_Base_Row, IReadOnlyPropertyObject
     {
         public object PTO_REV
         {

@@ -25,5 +25,8 @@ namespace NormeLin.Plm.WSPARAM
         FncParam = 9,
         IntParameter = 10,
         Standard = 11,
+        // Other-version members that Jalvavel.Processes.Plm's TimeCalcNestingProcess (082) reads END_WITH_S and MC_CONFIG_NAME by; own values (chosen).
+        Bool = 12,
+        Text = 13,
     }
 }

@@ -6,7 +6,10 @@ namespace ElnoRa.Stock {
     /// </summary>
     public enum StockKindFilter {
         [Description("Stock")]Stock,
-        [Description("Consommable")]Consumable
+        [Description("Consommable")]Consumable,
+        // Other-version kinds that 141's StockKindFilterSelector offers; own values (chosen).
+        ClientStock = 2,
+        AqStock = 3
 
     }
 }

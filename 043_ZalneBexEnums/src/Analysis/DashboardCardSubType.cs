@@ -26,6 +26,8 @@ namespace ZalneBex.Enums.Analysis
 		PhaseProductionEnd,
 		CarriagePreparation,
 		ShipmentPreparation,
-		PackagePreparation
+		PackagePreparation,
+		// Other-version milestone that Jalvavel.Logic's DashboardService gives a drawing's delivery date; own value (chosen).
+		DrawingDeliveryDate = 21
 	}
 }

@@ -16,6 +16,10 @@ namespace ZalneBex.Enums.Feedback
 		[TradKeyWordAttribute("Enerreur")]
 		Error = 4,
 		[TradKeyWordAttribute("A valider")]
-		ToBeChecked = 8
+		ToBeChecked = 8,
+		// Other-version members that 141's stock filter selectors (ElnoRa.Data.Alridex.Stock) offer; own values (chosen).
+		All = 16,
+		Late = 32,
+		NoLate = 64
 	}
 }

@@ -10,6 +10,10 @@ namespace ZalneBex.Enums.ProjectManager
 		ToProduce,
 		Merge,
 		// Other-version member that NormeLin.Plm's JobMapper falls back to for an unreadable status; own value (chosen).
-		UNKNOWN = 4
+		UNKNOWN = 4,
+		// Other-version members that Jalvavel.Logic's DashboardService maps to card statuses; own values (chosen).
+		Stopped = 5,
+		Started = 6,
+		Delivered = 7
 	}
 }

@@ -15,6 +15,11 @@ namespace ZalneBex.Enums.Stock
 		[Description("Contrat")]
 		Contract = 1,
 		[Description("Article de stock")]
-		StockArticle = 2
+		StockArticle = 2,
+		// Other-version members that 141's stock filter selectors (ElnoRa.Data.Alridex.Stock) offer; own values (chosen).
+		All = 3,
+		OnlySatisfied = 4,
+		OnlyUnsatisfied = 5,
+		OnlyPartiallySatisfied = 6
 	}
 }

@@ -16,6 +16,10 @@ namespace ZalneBex.Enums.Stock
 		/// <summary>Same as None (the spelling Jalvavel.Logic's stock services use).</summary>
 		NONE = None,
 		// Other-version members that Jalvavel.Logic's stock services (Services/Stock) name; own values (chosen).
-		Heat = 8
+		Heat = 8,
+		// Other-version members that Jalvavel.Logic's import/export data services name; own values (chosen).
+		CertificateType = 16,
+		// Other-version member that Jalvavel.Processes.Base's stock caller (BackendApiCallerStockMgr.3) names as its default; own value (chosen).
+		Minimal = 32
 	}
 }

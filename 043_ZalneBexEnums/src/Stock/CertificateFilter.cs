@@ -17,6 +17,12 @@ namespace ZalneBex.Enums.Stock
 		[Description("Article de stock")]
 		StockArticle,
 		[Description("ID Tracabilite")]
-		TrackingID
+		TrackingID,
+		// Other-version members that 141's stock filter selectors (ElnoRa.Data.Alridex.Stock) offer; own values (chosen).
+		All = 4,
+		Late = 5,
+		NoLate = 6,
+		Done = 7,
+		NotDone = 8
 	}
 }

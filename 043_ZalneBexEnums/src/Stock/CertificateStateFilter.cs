@@ -11,6 +11,9 @@ namespace ZalneBex.Enums.Stock
 		[Description("Aucun")]
 		None = -1,
 		[Description("Certificat manquant")]
-		MissingCertificate = 0
+		MissingCertificate = 0,
+		// Other-version members that 141's stock filter selectors (ElnoRa.Data.Alridex.Stock) offer; own values (chosen).
+		All = 1,
+		Unread = 2
 	}
 }

@@ -34,6 +34,9 @@ namespace ZalneBex.Enums.Stock
 		Projects = 262144,
 		Product = 524288,
 		PurchaseRequestDetail = 1048576,
-		Project = 2097152
+		Project = 2097152,
+		// Other-version members that Jalvavel.Logic's import/export data services name; own values (chosen).
+		WithExtendedInfo = 4194304,
+		Details = 8388608
 	}
 }

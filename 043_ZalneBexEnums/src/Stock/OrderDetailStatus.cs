@@ -16,6 +16,9 @@ namespace ZalneBex.Enums.Stock
 		FullyDelivered = 3,
 		New = 4,
 		Finished = 5,
-		Active = 6
+		Active = 6,
+		// Other-version members that Jalvavel.Logic's import/export data services name; own values (chosen).
+		Completed = 7,
+		Open = 8
 	}
 }

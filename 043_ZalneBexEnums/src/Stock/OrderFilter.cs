@@ -14,6 +14,11 @@ namespace ZalneBex.Enums.Stock
 		[Description("Contrat")]
 		Contract = 1,
 		[Description("Fournisseur")]
-		Supplier = 2
+		Supplier = 2,
+		// Other-version members that 141's stock filter selectors (ElnoRa.Data.Alridex.Stock) offer; own values (chosen).
+		All = 3,
+		OnlySatisfied = 4,
+		OnlyUnsatisfied = 5,
+		OnlyPartiallySatisfied = 6
 	}
 }

@@ -16,6 +16,10 @@ namespace ZalneBex.Enums.Stock
 		[TradKeyWordAttribute("Solde_")]
 		Cleared = 4,
 		/// <summary>Order filter named by NormeLin.Base (another version); no part gives its value.</summary>
-		ALL_ORD = 8
+		ALL_ORD = 8,
+		// Other-version members that 141's stock filter selectors (ElnoRa.Data.Alridex.Stock) offer; own values (chosen).
+		All = 16,
+		Satisfied = 32,
+		UnSatisfied = 64
 	}
 }

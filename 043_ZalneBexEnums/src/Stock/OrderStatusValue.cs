@@ -26,6 +26,11 @@ namespace ZalneBex.Enums.Stock
 		New = 8,
 		INPROGRESS = 9,
 		ValidatedOrder = 10,
-		InProgress = 11
+		InProgress = 11,
+		// Other-version members that Jalvavel.Logic's DashboardService maps to card statuses; own values (chosen).
+		Ordered = 12,
+		PartStocked = 13,
+		Stocked = 14,
+		Undefined = 15
 	}
 }

@@ -12,6 +12,12 @@ namespace ZalneBex.Enums.Stock
 		[Description("Affaire")]
 		Project = 0,
 		[Description("Contrat")]
-		Contract = 1
+		Contract = 1,
+		// Other-version members that 141's stock filter selectors (ElnoRa.Data.Alridex.Stock) offer; own values (chosen).
+		All = 2,
+		Late = 3,
+		NoLate = 4,
+		Done = 5,
+		NotDone = 6
 	}
 }

@@ -24,6 +24,12 @@ namespace ZalneBex.Enums.Stock
 		/// <summary>No status given, as None (062's PriceEnquiryRepository, another version's name).</summary>
 		Undefined = None,
 		// Other-version members that Jalvavel.Logic's stock services (Services/Stock) name; own values (chosen).
-		CurrencyPriceEnquiry = 16
+		CurrencyPriceEnquiry = 16,
+		// Other-version members that 141's stock filter selectors (ElnoRa.Data.Alridex.Stock) offer; own values (chosen).
+		Warning = 32,
+		Open = 64,
+		OldWarning = 128,
+		Done = 256,
+		Closed = 512
 	}
 }

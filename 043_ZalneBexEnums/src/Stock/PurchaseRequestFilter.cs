@@ -12,6 +12,10 @@ namespace ZalneBex.Enums.Stock
 		[Description("Affaire")]
 		Project = 0,
 		[Description("Contrat")]
-		Contract = 1
+		Contract = 1,
+		// Other-version members that 141's stock filter selectors (ElnoRa.Data.Alridex.Stock) offer; own values (chosen).
+		All = 2,
+		OnlyNormals = 3,
+		OnlyExpress = 4
 	}
 }

@@ -14,6 +14,9 @@ namespace ZalneBex.Enums.Stock
 		[TradKeyWordAttribute("Valide_")]
 		Validated = 2,
 		[TradKeyWordAttribute("Solde_")]
-		Cleared = 4
+		Cleared = 4,
+		// Other-version members that 141's stock filter selectors (ElnoRa.Data.Alridex.Stock) offer; own values (chosen).
+		Total = 8,
+		PartialRealized = 16
 	}
 }

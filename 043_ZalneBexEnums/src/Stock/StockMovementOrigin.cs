@@ -54,6 +54,8 @@ namespace ZalneBex.Enums.Stock
         // A movement made by the movement generator (Jalvavel.Logic's StockMovementRepository, another version); own value (chosen).
         MOVEMENT_GENERATOR = 40,
         // A movement made for a packaging list (Jalvavel.Logic's ShipmentService, another version); own value (chosen).
-        PackagingList = 41
+        PackagingList = 41,
+        // Other-version members that Jalvavel.Logic's import/export data services name; own values (chosen).
+        WebService = 42
     }
 }

@@ -20,6 +20,9 @@ namespace ZalneBex.Enums.Stock
         Weight = 3,
         Link = 4,
         // A share given as a percentage (Jalvavel.Logic's ShipmentService, another version); own value (chosen).
-        Percentage = 5
+        Percentage = 5,
+        // Other-version members that Jalvavel.Logic's import/export data services name; own values (chosen).
+        Manual = 6,
+        Automatic = 7
     }
 }

@@ -24,6 +24,8 @@ namespace ZalneBex.Enums.Stock
         IN = Input,
         OUT = Output,
         // Another version's name of Output (Jalvavel.Logic's ShipmentService).
-        Exit = Output
+        Exit = Output,
+        // Other-version members that Jalvavel.Logic's import/export data services name; own values (chosen).
+        None = 9
     }
 }

@@ -47,6 +47,23 @@ namespace ZalneBex.Enums.Stock
         /// <summary>Same as TooLong (Jalvavel.Logic's stock services).</summary>
         REMNANT_TOO_LONG = TooLong,
         // Other-version member that Jalvavel.Logic's stock services name; own value (chosen).
-        WRONG_FORMAT = 0b0000_0001_0000_0000
+        WRONG_FORMAT = 0b0000_0001_0000_0000,
+        // Another version's names that Jalvavel.Forms.Base's stock reference screens (112, WA) test the check result for,
+        // joined where they name the same outcome: the profile, the material, a bar too short, no stock found.
+        ProfileNotExpected = WrongProfile,
+        MaterialNotExpected = WrongMaterial,
+        LengthTooSmall = TooShort,
+        StockNotFound = NotFound,
+        // Other-version members of the same screens that no member here names; own values (chosen), each its own bit.
+        LengthTooSmallForRemnant = 0b0000_0010_0000_0000,
+        IsRemnantUnknown = 0b0000_0100_0000_0000,
+        IsReturnRemnant = 0b0000_1000_0000_0000,
+        ScanError = 0b0001_0000_0000_0000,
+        ProfileMatIssue = 0b0010_0000_0000_0000,
+        MatForStockIssue = 0b0100_0000_0000_0000,
+        LmatOrRmatIssue = 0b1000_0000_0000_0000,
+        LengthIssue = 0b0001_0000_0000_0000_0000,
+        RmatIssue = 0b0010_0000_0000_0000_0000,
+        LmatIssue = 0b0100_0000_0000_0000_0000
     }
 }

@@ -41,4 +41,30 @@ public class LinkObjectInfoAttribute : Attribute
     public LinkObjectInfoAttribute(LinkObjectType type) : this((int)type)
     {
     }
+
+    public LinkObjectInfoAttribute(LinkImportOrExport type) : this((int)type)
+    {
+    }
+
+    public LinkObjectInfoAttribute(LinkObjects type) : this((int)type)
+    {
+    }
+}
+
+/// <summary>
+/// Link identifiers of another version, named by link (116's STEP import gives StepImport). Value chosen: 11, the STEP links'
+/// identifier (116's LinkObjectInfoId.Step, which its STEP export gives).
+/// </summary>
+public enum LinkObjects
+{
+    StepImport = 11, // chosen
+}
+
+/// <summary>
+/// Link identifiers of another version, named by direction (116's 3DCUT export gives Export). Value chosen: 0, the 3DCUT
+/// links' identifier (116's LinkObjectInfoId.Cam, which its CAM import gives).
+/// </summary>
+public enum LinkImportOrExport
+{
+    Export = 0, // chosen
 }

@@ -9,6 +9,8 @@ namespace ValvoNia.Base.Enums
         WithArea = 3,
         Link_Profile = 4,
         FilterOutContractual = 5,
-        OnlyPartUsed = 6
+        OnlyPartUsed = 6,
+        // Other-version member that 141's copy dialogs (FrmContractCopie, FrmPartCopie) read parts with; own value (chosen).
+        None = 7
     }
 }

@@ -253,7 +253,12 @@ namespace ValvoNia.Base.Enums
         NoDrawing = 152,
         PreliminaryDrawing = 153,
         Approved = 154,
-        OldProduction = 155
+        OldProduction = 155,
+        // Other-version members that Jalvavel.Logic's DashboardService maps to card statuses; own values (chosen).
+        Frequency = 156,
+        Available = 157,
+        TechCnt = 158,
+        Delivered = 159
     }
 
     /// <summary>
@@ -434,7 +439,9 @@ namespace ValvoNia.Base.Enums
         Update, // Modification (filtre), modification ou ajout (base)
         Delete, // Suppression
         UpdateQuantity, // quantité (filtre) or UpdateQPF (base)
-        UpdateAndUpdateQuantity
+        UpdateAndUpdateQuantity,
+        // Other-version member: the kanban fabdets that 082's ProcessProcessingFabdet tells apart; own value (chosen).
+        Kanban = 5
     }
 
     /// <summary>
@@ -1254,6 +1261,12 @@ namespace ValvoNia.Base.Enums
         // Other-version levels that Jalvavel.Forms.Base's compare screens (112: FormCompareImportManager builds its rows at Niveau0; CompareGraphicsControl previews Files nodes); own values (chosen).
         Niveau0 = 168,
         Files = 169,
+        // Other-version levels that 141's contract copy dialog (FrmContractCopie) tests its source elements for; own values (chosen).
+        None = 170,
+        Undefine = 171,
+        Package = 172,
+        Collective = 173,
+        Greenware = 174,
     };
 
     /// <summary>
@@ -1285,6 +1298,10 @@ namespace ValvoNia.Base.Enums
         RecoveryScraps = 15,
         SwiftWithOptimization = 16,
         Unknown = 17,
+        // Other-version members that Jalvavel.Processes.Plm's Minosse checking and time calculation (082) read a bar's technology as; own values (chosen).
+        Technology108 = 18,
+        Technology110 = 19,
+        Rotation_ONLY = 20,
     };
 
     /// <summary>
@@ -1655,7 +1672,13 @@ namespace ValvoNia.Base.Enums
         // Other-version member that 100's PSR feedback import logs a run it stops (no processed folder) at; own value (chosen).
         Abort = 79,
         // Other-version member that 082's Pni parts import logs its timings at; own value (chosen).
-        Speed = 80
+        Speed = 80,
+        // Other-version member that 082's ProcessProcessingFabdet logs its start at; own value (chosen).
+        Important = 81,
+        // Other-version member that 053's bench preview (FormSupervisorBenchPreviewManager) logs a loaded rendering configuration at; own value (chosen).
+        UserActivity = 82,
+        // Other-version member that Jalvavel.Logic's NestingStockService (062) logs the dropping of id-0 stock articles at; own value (chosen).
+        LogPerformance = 83
     }
 
     /// <summary>
@@ -1678,7 +1701,14 @@ namespace ValvoNia.Base.Enums
         /// <summary>
         /// Debug => Log info + trace + debug
         /// </summary>
-        Debug = 3
+        Debug = 3,
+        // Another version's names that Jalvavel.Forms.Base's local settings screen (112) offers, joined by what each
+        // level logs: fatal errors only, errors and warnings, information and trace, and (offered in debug mode only)
+        // everything.
+        Critical = Minimum,
+        Error = Normal,
+        Information = Detailed,
+        Sql = Debug
     }
 
     /// <summary>
@@ -1724,6 +1754,12 @@ namespace ValvoNia.Base.Enums
         Sirio = 13,
         // Other-version member: the virtual robot that Jalvavel.Processes.Plm's MinosseProgram (082) simulates on by default; own value (chosen).
         Virtual = 14,
+        // Other-version member: the machine that 082's nesting time calculation (TimeCalcNestingProcess) simulates on; own value (chosen).
+        EC = 15,
+        // Other-version member: no machine, the default of 082's MinosseNestingMacroChecking.GetFncFile; own value (chosen).
+        None = 16,
+        // Other-version member: the single-phase Gebhardt machine, which takes a bar's parts in reverse order (082's MinosseNestingMacroChecking); own value (chosen).
+        GebhardtSinglePhase = 17,
     }
 
     /// <summary>
@@ -1868,7 +1904,9 @@ namespace ValvoNia.Base.Enums
         Area = 46,
         LinearWeight = 47,
         LinearArea = 48,
-        Diameter = 49
+        Diameter = 49,
+        // Other-version member that 116's STEP import options screen gives a unit input; own value (chosen).
+        Undefined = 50
     };
 
     /// <summary>
@@ -2002,7 +2040,14 @@ namespace ValvoNia.Base.Enums
         NotUsed = 120,
         // Other-version members that NormeLin.Plm's Production and Analysis pieces name; own values (chosen).
         Undefined = 121,
-        None = 122
+        None = 122,
+        // Other-version states that 141's FabjobStateFilterSelector offers; own values (chosen).
+        Planified = 123,
+        Start = 124,
+        Active = 125,
+        Delivered = 126,
+        Closed = 127,
+        Ready = 128
 
     }
 
@@ -2307,7 +2352,11 @@ namespace ValvoNia.Base.Enums
         Marking = 60,
         // Other-version members: the metal nesting type that 082's DeleteMefProcess reads a nesting's type with and the internal nestings it cleans the plate layouts of; own values (chosen).
         Metal = 61,
-        Internal = 62
+        Internal = 62,
+        // Other-version member: the bar nestings whose times 082's TimeCalcNestingProcess computes per workstation; own value (chosen).
+        NestingWs = 63,
+        // Other-version member: the multiple nestings on a cell whose times 082's TimeCalculationProcess reads from the stored nesting information; own value (chosen).
+        Multiple = 64
     }
 
     /// <summary>
@@ -2449,6 +2498,18 @@ namespace ValvoNia.Base.Enums
         None = -11,
         // Other-version check flags that ElnoRa's SP_ImageCell tests (NotCompliant by equality); own values (chosen).
         NotCompliant = -12,
+        // Other-version statuses that Jalvavel.Logic's DashboardService maps to card statuses (compared by equality); own values outside the flag bits (chosen).
+        Draft = -13,
+        PartiallyDeclared = -14,
+        Declared = -15,
+        Planned = -16,
+        Launched = -17,
+        Approaching = -18,
+        Available = -19,
+        Arrived = -20,
+        ProcessingInProgress = -21,
+        ProcessingDone = -22,
+        Closed = -23,
         ModifiedSinceImport = 0x20000000,
         UndefinedLabourTime = 0x40000000,
         FlowTntError = unchecked((int)0x80000000)
@@ -2875,7 +2936,9 @@ namespace ValvoNia.Base.Enums
         MANUAL,
         AUTO,
         // Other-version mode that 082's AssemblyMasterPartChecker (DataChecker) tests; own value (chosen).
-        Cost
+        Cost,
+        // Other-version mode that 141's part copy dialog (FrmPartCopie) tests; own value (chosen).
+        No
     }
 
     /// <summary>
@@ -2961,6 +3024,18 @@ namespace ValvoNia.Base.Enums
         A = 50,
         B = 51,
         AB = 52,
+        // Other-version members that Jalvavel.Processes.Plm's MinosseNestingMacroChecking (082) keys its parts by; own values (chosen).
+        Disable = 53,
+        RotatedOf90 = 54,
+        XSymmetricRotation = 55,
+        YSymmetricRotation = 56,
+        // Other-version members by which 082's Minosse RotateHelper and RotatePartToolingManager turn a part's macros and end toolings; own values (chosen).
+        RightMacros = 57,
+        LeftMacros = 58,
+        AllMacros = 59,
+        StandardS1S2S3 = 60,
+        StandardS3S2S1 = 61,
+        Abba = 62,
     }
 
     /// <summary>
@@ -3112,7 +3187,10 @@ namespace ValvoNia.Base.Enums
         Beyond = 7,
         Desactiver = 8,
         // Other-version member that Jalvavel.Forms.Plm's FormFunctFamily (053) sets; own value (chosen).
-        AutoHide = 9
+        AutoHide = 9,
+        // Other-version members that Jalvavel.Forms.Base's bundle stock editor and local settings screen (112) set; own values (chosen).
+        Invisible = 10,
+        Hide = 11
     };
 
     /// <summary>

@@ -62,6 +62,9 @@ namespace ValvoNia.Base.Enums
         PartBundle = 213,
         BarPack = 214,
         // Other-version member (plate nestings) that 145 FeedbackMobileRepository names; own value (chosen).
-        Plate = 215
+        Plate = 215,
+        // Other-version kinds that Jalvavel.Processes.Plm's TimeCalculationProcess (082) tells apart; own values (chosen).
+        PartAssemblyTest = 216,
+        Manual = 217
     }
 }

@@ -811,5 +811,7 @@ namespace ValvoNia.Base.Enums
         Profile3D = 634,
         CPro = 635,
         Custom1 = 636,
+        // Other-version name among the sections whose cuts 116's CAM import analyses again (tube, panel, U channel); no part gives its value: chosen.
+        U_Channel = 637,
     }
 }

@@ -31,6 +31,8 @@ namespace ValvoNia.Base.Enums
         // Another version's name (191's Lanrinix feedback export shows its success message with it); no member means the same: own value (chosen).
         ImageSuccess = 10,
         // Another version's name (065's Bravedex export shows its no-empty-path message with it); own value (chosen).
-        Checked = 11
+        Checked = 11,
+        // The name Jalvavel.Forms.Base's stock reference screen (112, WA) asks its remnant question with, as Info.
+        Information_Image = Info
     }
 }

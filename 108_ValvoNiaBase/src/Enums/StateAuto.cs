@@ -16,6 +16,8 @@ namespace ValvoNia.Base.Enums
         // Other-version members that NormeLin.Plm's LinearNesting and LinearAuto pieces name; own values (chosen).
         None = 3,
         Forced = 4,
-        Response = 5
+        Response = 5,
+        // Other-version member that 141's PartCommonCutPicker falls back to (no state picked); own value (chosen).
+        Null = 6
     }
 }

@@ -84,6 +84,8 @@ namespace ValvoNia.Base.Enums
         // Other-version member that Jalvavel.Interfaces.Zenrera's bar save (179) leaves laminated bars out of its cutting file by; own value (chosen).
         Lam = 62,
         // Other-version member: the stock type 082's Pni nestings import gives the bar of a laser plate nesting; own value (chosen).
-        PlateLaser = 63
+        PlateLaser = 63,
+        // Other-version member: the parent stock rows whose origin (a booking) Jalvavel.Logic's NestingStockService (062) looks up with offcuts (Chute_stock); own value (chosen).
+        Parent = 64
     }
 }

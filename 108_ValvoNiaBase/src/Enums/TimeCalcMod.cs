@@ -22,6 +22,8 @@ namespace ValvoNia.Base.Enums
         /// <summary>
         /// Ne pas calculer les temps
         /// </summary>
-        Disabled = 3
+        Disabled = 3,
+        // Other-version member: times from the workstation's spreadsheet only (082's TimeCalculationProcess); own value (chosen).
+        Xls = 4
     }
 }

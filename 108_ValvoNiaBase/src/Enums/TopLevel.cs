@@ -13,6 +13,8 @@ namespace ValvoNia.Base.Enums
         /// <summary>Dimensions top level (NormeLin.Plm JobDetails_Row, another version); own value (chosen).</summary>
         Dimensions = 4,
         // Other-version names that NormeLin.Plm (030: Part.Factory.Part.cs) reads; no part gives their values: chosen.
-        TopLevel = 5
+        TopLevel = 5,
+        // Other-version name that 141's copy dialogs (FrmAssemblyCopie, FrmPartCopie, FrmDrawingCopie) accept a selection under (no top level); own value (chosen).
+        None = 6
     }
 }

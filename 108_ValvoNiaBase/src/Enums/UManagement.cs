@@ -29,5 +29,8 @@ namespace ValvoNia.Base.Enums
         Centre = 13,
         Rotated = 14,
         Unknown = 15,
+        // Other-version members that Jalvavel.Processes.Plm's MinosseNestingMacroChecking (082) reads a bar's U management as; own values (chosen).
+        Null = 16,
+        Nested = 17,
     }
 }

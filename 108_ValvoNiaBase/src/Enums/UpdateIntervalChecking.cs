@@ -7,6 +7,9 @@ namespace ValvoNia.Base.Enums
     {
         Never = 0,
         Weekly,
-        Monthly
+        Monthly,
+        // Other-version members that Jalvavel.Forms.Base's local settings screen (112) offers; own values (chosen).
+        Everyday = 3,
+        Everytime = 4
     }
 }

@@ -304,6 +304,16 @@ namespace ValvoNia.Base.Enums
         // The machinings that Jalvavel.Logic's BaseInfoService asks toolings of for paintings (Z3D, Treatment) and treatments (Polishing); own values (chosen).
         Z3D,
         Polishing,
-        Treatment
+        Treatment,
+        // Other-version machinings that Jalvavel.Processes.Plm's time calculation (082 TimeCalculationProcess, XlsPartTimeCalc) picks its
+        // calculators by; own values (chosen).
+        Undefined,
+        Decoupage,
+        Perceuse,
+        ChanfreinF,
+        Peinture,
+        Pointage,
+        Tronconnage,
+        RefAssy
     }
 }

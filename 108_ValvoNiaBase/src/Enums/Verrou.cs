@@ -23,6 +23,9 @@ namespace ValvoNia.Base.Enums
         Modifiable = Add,
         BloqueEnEcriture = LockVisualisationOk,
         // The name Jalvavel.Forms.Base's FormHolidaysManager (112) gives the read-only lock.
-        READONLY = ReadOnly
+        READONLY = ReadOnly,
+        // Other-version member: the consult-only lock that Jalvavel.Forms.Base's bundle stock screen (112) tests for; 053's
+        // FormScribingCompanyOptionsManager names it beside ReadOnly, so it is its own; own value (chosen).
+        Consulter = 8
     }
 }

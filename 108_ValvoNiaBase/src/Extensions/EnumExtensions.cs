@@ -14,7 +14,7 @@ namespace ValvoNia.Base.Extensions
 	/// table field, material code) of enum members, and turns status filter arrays into
 	/// comma-separated integer lists.
 	/// </summary>
-	public static class EnumExtensions
+	public static partial class EnumExtensions
 	{
 		#region Traduction
 

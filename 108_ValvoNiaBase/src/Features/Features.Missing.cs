@@ -36,6 +36,8 @@ namespace ValvoNia.Base
         public static readonly Feature EXCELImport = new Feature("EXCELImport", "EXCELImport", "");
         public static readonly Feature DXFExport = new Feature("DXFExport", "DXFExport", "");
         public static readonly Feature STEPExport = new Feature("STEPExport", "STEPExport", "");
+        public static readonly Feature FNCImport = new Feature("FNCImport", "FNCImport", "");
+        public static readonly Feature STEPImport = new Feature("STEPImport", "STEPImport", "");
         /// <summary>The ProNest interfaces of Jalvavel.Interfaces.Pronest (152): its feedback and job imports check it before they run or show their options.</summary>
         public static readonly Feature PronestInterface = new Feature("PronestInterface", "PronestInterface", "");
         /// <summary>The FabTrol interfaces (113's feedback export and job import, 077's FabtrolPro job import): each link checks it before it runs or shows its options.</summary>

@@ -9,7 +9,7 @@ namespace ValvoNia.Base
     /// </summary>
     [Serializable]
     [XmlRoot("GlobalOptions")]
-    public class GlobalOptions : ICloneable
+    public partial class GlobalOptions : ICloneable
     {
         /// <summary>
         /// Level of the log written by Log.
@@ -47,6 +47,12 @@ namespace ValvoNia.Base
         /// no robot feature is licensed).
         /// </summary>
         public bool UseSimulationRobot3D { get; set; }
+
+        /// <summary>
+        /// Folder of the 3D robot simulation that 082's nesting time calculation (TimeCalcNestingProcess) hands to its
+        /// time calculator.
+        /// </summary>
+        public string SimulationRobot3DFolder { get; set; }
 
         /// <summary>
         /// How often the updater (120's UpdateChecker) looks for a new version; the local settings screen reads and writes it.

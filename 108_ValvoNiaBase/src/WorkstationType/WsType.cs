@@ -142,5 +142,27 @@ namespace ValvoNia.Base.WorkstationType
         APPA = 4078,
         NotValutable = 4079,
         Charge = 4080,
+        // Other-version members that 053's workstation screen (FormWorkstationManager) tells workstation kinds apart by
+        // (its tabs, creatable types and cutting checks); no part gives their values: own values (chosen).
+        LaserMachine = 4081,
+        TubeCutting = 4082,
+        PlasmaCutting = 4083,
+        Shipping = 4084,
+        PaintingAdditive = 4085,
+        PunchPressCombined = 4086,
+        Machining = 4087,
+        WeldingForBeam = 4088,
+        Welding = 4089,
+        TubeBlanking = 4090,
+        ZalviTroType = 4091,
+        SpType = 4092,
+        Render_painting = 4093,
+        Punch = 4094,
+        Plaser = 4095,
+        MachinedPartsWorkstation = 4096,
+        Gussetting = 4097,
+        Gantry_render = 4098,
+        Friction = 4099,
+        Bending = 4111,
     }
 }

@@ -16,6 +16,10 @@ namespace Jalvavel.Fnc.BarBlock
         Pusher = 4,
         PusherBundle = 5,
         PlateHolder = 6,
+        // Other-version members that Jalvavel.Processes.Plm's MinosseNestingMacroChecking (082) sets a bar's carriage to; own values (chosen).
+        None = 7,
+        End = 8,
+        After = 9,
     }
 
     /// <summary>
@@ -28,6 +32,8 @@ namespace Jalvavel.Fnc.BarBlock
         Speed = 2,
         ManualSelection = 3,
         ConsumableSelection = 5,
+        // Other-version member that Jalvavel.Processes.Plm's MinosseNestingMacroChecking (082) sets every bar to; own value (chosen).
+        Critep20 = 6,
     }
 
     public enum ProcessType
@@ -64,6 +70,10 @@ namespace Jalvavel.Fnc.BarBlock
         Null = -1,
         WebOnRollsPlane = 0,
         FlangeOnRollsPlane = 1,
+        // Other-version members that Jalvavel.Processes.Plm's Minosse checking and time calculation (082) set; own values (chosen).
+        Nested = 2,
+        Mark = 3,
+        Negativo = 4,
     }
 
     public enum TecMode
@@ -71,6 +81,11 @@ namespace Jalvavel.Fnc.BarBlock
         Null = -1,
         PincherScrap = 0, //(SCARTO A PINZA)
         LeadingEdgeScrap = 1, //(SCARTO CON ANTICIPO)
+        // Other-version members that Jalvavel.Processes.Plm's Minosse checking and time calculation (082) set; own values (chosen).
+        Technology110 = 2,
+        Unique = 3,
+        RotationOnly = 4,
+        None = 5,
     }
 
     public enum R90Type
@@ -78,6 +93,9 @@ namespace Jalvavel.Fnc.BarBlock
         Disable = 0, // (DISABILITATA)
         Enable = 1, // (ABILITATA)
         EnableForSawWithTooling = 2, // (ABILITATA PER SEGA CON CARROPONTE)
+        // Other-version members that Jalvavel.Processes.Plm's MinosseNestingMacroChecking (082) sets by the bar's R90 flag; own values (chosen).
+        Standard = 3,
+        NonPositioned = 4,
     }
 
     public interface IBarEntityBlock

@@ -15,5 +15,9 @@ namespace Jalvavel.Fnc.BarBlock
         NestingPlates = 98,
         Package = 99,
         LpProgramLbWithAngles = 100,
+        // Other-version members that Jalvavel.Processes.Plm's Minosse checking and time calculation (082) set a bar's nesting to; own values (chosen).
+        Usual = 101,
+        Unique = 102,
+        DirectMacro = 103,
     }
 }

@@ -6,7 +6,7 @@ namespace NormeLin.Base.Lock
     /// Identifies a locked record by up to five string parts. Unused parts are empty strings, so
     /// Key("7") and Key("7", "") compare equal.
     /// </summary>
-    public class LockKey
+    public partial class LockKey
     {
         #region Path Properties
 

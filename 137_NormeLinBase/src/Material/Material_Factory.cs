@@ -9,7 +9,7 @@ using ZalneBex.Enums.Base;
 
 namespace NormeLin.Base.Material
 {
-    public static class Material_Factory
+    public static partial class Material_Factory
     {
         static DbDataAdapter po;
 

@@ -16,6 +16,8 @@ namespace NormeLin.Base.Tooling
         #region Colonnes de la table
         // the column that WorkstationView relates the tool table and the workstation-tool table (WSTOOL: WS_ID, TOL_ID) on
         public const string CODE_COL = "TOL_ID";
+        // The tool-name column under another version's name (141's part tool grid shows it in its tool search column).
+        public const string cFLD_TOL_NOM = "TOL_NAM";
 
         // The workstation-tool id of another version that NormeLin.Plm's production compares (chosen: the column named after itself).
         public object WST_ID => this["WST_ID"];

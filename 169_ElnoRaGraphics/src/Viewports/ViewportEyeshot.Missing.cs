@@ -260,5 +260,29 @@ namespace ElnoRa.Graphics.Viewports
             entity.Visible = visible;
             RefreshViewport(false);
         }
+
+        // Jalvavel.Interfaces.Plm's STEP import screen (116 FormImportStepManager, another version) isolates the part picked in
+        // its file tree when the file holds several parts, and zooms on it; no piece holds these routines.
+
+        /// <summary>Whether the viewport can isolate items: it can (it hides the entities outside them).</summary>
+        public bool IsolateAvailable => true;
+
+        /// <summary>
+        /// Shows only the top-level entities that hold the items (the item itself, or a block reference of its assembly path);
+        /// null shows every entity again.
+        /// </summary>
+        public void IsolateSelected(System.Collections.Generic.List<SelectedItem> items)
+        {
+            foreach (Entity entity in Entities)
+            {
+                entity.Visible = items == null || items.Any(i => i.Item == entity || (i.Parents != null && i.Parents.Contains(entity as BlockReference)));
+            }
+        }
+
+        /// <summary>Zooms on the selected entities (leaves included: the zoom reads each entity's Selected); margin chosen: 0.</summary>
+        public void ZoomFitSelectedLeaves()
+        {
+            ZoomFit(Entities, true, 0);
+        }
     }
 }

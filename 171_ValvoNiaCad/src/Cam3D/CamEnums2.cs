@@ -179,7 +179,13 @@ namespace ValvoNia.Cad.Cam3D
         // 116's Elrarel import: the model its files are read into (chosen)
         Elrarel = 35,
         // 179's Zenrera job export: the part models it lists (chosen)
-        Part3D = 36
+        Part3D = 36,
+        // 116's CAM3D import: the exporters whose files it opens (Tekla 7, Catia 5, SolidWorks) (chosen)
+        MsCam3DTypesTekla7 = 37,
+        MsCam3DTypesCatia5 = 38,
+        MsCam3DTypesSolidWorks = 39,
+        // 116's STEP import screen: the model it builds for a complex part (chosen)
+        Step = 40
     }
 
     /// <summary>

@@ -30,7 +30,16 @@ namespace ValvoNia.Cad.Cam3D
         /// <summary>
         /// The current file version is greater than CAM3D software version, but major version are not compatible
         /// </summary>
-        MajorGreater
+        MajorGreater,
+        // Other-version statuses that 116's CAM3D import tells apart (nothing in this version returns them); own values (chosen).
+        Accepted = 6,
+        TooRecentForDll = 7,
+        TooOldForDll = 8,
+        NotThisObjectType = 9,
+        NotRecognizedTekla = 10,
+        NoExportTeklaVersionReplacedBySP = 11,
+        CatiaUnknownOrSerializeNotKnown = 12,
+        CouldNotReadTeklaInMemory = 13
     }
 
     /// <summary>
@@ -99,6 +108,8 @@ namespace ValvoNia.Cad.Cam3D
         // Other-version members that 082's Pni parts import writes its debug Cam3D files under; own values (chosen).
         Project = 3,
         Database = 4,
+        // Other-version member that 116's CAM3D import opens its files as; own value (chosen).
+        MsObjectType_Check = 5,
     }
 
     /// <summary>

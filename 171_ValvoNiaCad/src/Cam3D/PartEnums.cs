@@ -27,6 +27,8 @@ namespace ValvoNia.Cad.Cam3D
         Web = 13,
         /// <summary>Named by Jalvavel.Interfaces.Dorlafen's Xml3DConverter (012, another version); no part gives its value (chosen).</summary>
         Flanges = 14,
+        // Other-version member: the right break that Jalvavel.Processes.Plm's RotateHelper (082, Minosse) takes beside Left; own value (chosen).
+        Right = 15,
     }
 
     /// <summary>

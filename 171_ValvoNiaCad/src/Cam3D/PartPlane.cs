@@ -114,5 +114,8 @@ namespace ValvoNia.Cad.Cam3D
 		// Other-version names that ValvoNia.Services.Cad (055: PartExtensions.AjustAutoMark, EwxConverter) reads; no part gives their values: chosen.
 		ZY = 73,
 		Z = 74,
+		// Other-version names that Jalvavel.Processes.Plm's RotatePartToolingManager (082, Minosse) swaps when it turns a part end for end; own values (chosen).
+		StartCapEnd = 75,
+		EndCapStart = 76,
 	}
 }

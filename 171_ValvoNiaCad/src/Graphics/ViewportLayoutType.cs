@@ -103,7 +103,13 @@ namespace ValvoNia.Cad.Graphics
     Wireframe = 20,
     // Other-version names that Jalvavel.Viewer (114: ViewerOptions) starts its 2D and 3D styles with; no part gives their values: chosen.
     Flat = 21,
-    RenderShaded = 22
+    RenderShaded = 22,
+    // Other-version names that Jalvavel.Forms.Base's local settings screen (112) lists as the 3D display styles: the
+    // wire-frame one under another spelling, as Wireframe; the others, no part gives their values: chosen.
+    WireFrame = Wireframe,
+    HiddenLines = 23,
+    NormalShading = 24,
+    Realistic = 25
   }
 
 	public enum ModellingType : int
@@ -284,6 +290,15 @@ namespace ValvoNia.Cad.Graphics
     Ground = 11,
     Other = 12,
     Iso = 13,
-    Rotation = 14
+    Rotation = 14,
+    // Other-version names that Jalvavel.Forms.Base's local settings screen (112) lists as the screenshot and
+    // start views; no part gives their values: chosen.
+    Trimetric = 15,
+    PlusX = 16,
+    MinusX = 17,
+    PlusY = 18,
+    MinusY = 19,
+    PlusZ = 20,
+    MinusZ = 21
   }
 }

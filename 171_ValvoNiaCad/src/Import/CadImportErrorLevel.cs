@@ -6,6 +6,8 @@ namespace ValvoNia.Cad.Import
     public enum CadImportErrorLevel
     {
         Warning,
-        Error
+        Error,
+        // Other-version level that 116's STEP import screen tells apart; a value of its own (chosen).
+        Critical = 2
     }
 }

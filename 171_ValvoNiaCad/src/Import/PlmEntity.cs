@@ -16,6 +16,12 @@ namespace ValvoNia.Cad.Import
         [TradKeyWord("Assemblage")]
         Assembly,
         [TradKeyWord("Piece")]
-        Part
+        Part,
+        // Other-version entities that 116's STEP import lists in its user-property choices (PlmPropertyComboBoxDataCollection); no part gives their values: chosen.
+        None = 5,
+        PLMProjectJobTechOverviewDesignation = 6,
+        KBLPostProcessorGCode = 7,
+        TechFunctionTLI = 8,
+        KBLProcessOperation = 9
     }
 }

@@ -29,6 +29,18 @@ namespace ValvoNia.Cad.Import
         [TradKeyWord("Traitement")]
         Treatment,
         [TradKeyWord("Piece maitre")]
-        MasterPart
+        MasterPart,
+        // Other-version properties that 116's STEP import lists in its user-property choices (PlmPropertyComboBoxDataCollection); no part gives their values: chosen.
+        GUID = 11,
+        Designation = 12,
+        OrdinalIndex = 13,
+        TextContent = 14,
+        Anchoring = 15,
+        IntermediatePosType = 16,
+        IntermediatePosRef = 17,
+        Length = 18,
+        RefSideOffset = 19,
+        TriggerTextBeforeName = 20,
+        TriggerTliOverlapType = 21
     }
 }

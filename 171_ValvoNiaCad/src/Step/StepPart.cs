@@ -14,7 +14,7 @@ namespace ValvoNia.Cad.Step
     /// One solid body from a STEP exchange file, with its layer, assembly placement, analysis
     /// results and user attributes; it fills the part's profile and size from the selected result.
     /// </summary>
-    public class StepPart : CadImportPart
+    public partial class StepPart : CadImportPart
     {
         public StepFile StepFile
         {

@@ -22,5 +22,8 @@ namespace Jalvavel.Logic.Objects.Stock
         IContract Contract { set; get; }
 
         double Quantity { get; set; }
+
+        // Other-version member that Jalvavel.Logic's DeliveryService (.3) reads; no provider or mapper of this version fills it.
+        bool IsPlateOffCut { get; set; }
     }
 }

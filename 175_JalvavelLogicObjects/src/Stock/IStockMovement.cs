@@ -57,5 +57,8 @@ namespace Jalvavel.Logic.Objects.Stock
         string CertificateNumber { get; set; }
         string CertificateTypeText { get; set; }
         string HeatsText { get; set; }
+
+        // Other-version member that Jalvavel.Logic's DeliveryService (.5) reads; no provider or mapper of this version fills it.
+        int? ParentStockMovementId { get; set; }
     }
 }

@@ -417,5 +417,8 @@ namespace Jalvavel.Logic.Objects.Stock
             // object.
             return (IStockMovement)this.MemberwiseClone();
         }
+
+        // Other-version member that Jalvavel.Logic's DeliveryService (.5) reads; no provider or mapper of this version fills it.
+        public int? ParentStockMovementId { get; set; }
     }
 }

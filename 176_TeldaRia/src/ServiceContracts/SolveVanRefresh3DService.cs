@@ -17,6 +17,9 @@ namespace TeldaRia.ServiceContracts
         InProgress,
         [EnumMember]
         Error,
+        // Other-version member that Jalvavel.Forms.Data's services screen (143) names (no run was needed); own value (chosen).
+        [EnumMember]
+        NotNeeded = 3, // chosen
     }
 
     /// <summary>

@@ -630,6 +630,11 @@ namespace DevComponents.AdvTree
             return _view.GetNodeAt(x, y)?.Tag as Node;
         }
 
+        public Node GetNodeAt(Point p)
+        {
+            return GetNodeAt(p.X, p.Y);
+        }
+
         public Cell GetCellAt(int x, int y)
         {
             Node node = GetNodeAt(x, y);

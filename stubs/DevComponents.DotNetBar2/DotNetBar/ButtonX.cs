@@ -29,6 +29,13 @@ namespace DevComponents.DotNetBar
 
         public Size ImageFixedSize { get; set; }
 
+        /// <summary>Where the text sits; set on the button's own text alignment.</summary>
+        public eButtonTextAlignment TextAlignment
+        {
+            get { return TextAlign == ContentAlignment.MiddleLeft ? eButtonTextAlignment.Left : TextAlign == ContentAlignment.MiddleRight ? eButtonTextAlignment.Right : eButtonTextAlignment.Center; }
+            set { TextAlign = value == eButtonTextAlignment.Left ? ContentAlignment.MiddleLeft : value == eButtonTextAlignment.Right ? ContentAlignment.MiddleRight : ContentAlignment.MiddleCenter; }
+        }
+
         /// <summary>The size of the button's symbol; the stand-in draws no symbol.</summary>
         public float SymbolSize { get; set; }
 

@@ -42,6 +42,12 @@ namespace DevComponents.DotNetBar
 
         public bool ReserveLeftSpace { get; set; }
 
+        /// <summary>The image list the items take their pictures from by index.</summary>
+        public System.Windows.Forms.ImageList Images { get; set; }
+
+        /// <summary>Whether items are stretched to the panel's width (nothing is drawn).</summary>
+        public bool ResizeItemsToFit { get; set; } = true;
+
         public BaseItem ItemTemplate { get; set; }
 
         public BindingDefCollection ItemTemplateBindings { get; } = new BindingDefCollection();

@@ -5,10 +5,8 @@ using System.Windows.Forms;
 
 namespace DevComponents.DotNetBar
 {
-    public class LabelX : Label
+    public class LabelX : BaseItemControl
     {
-        public ElementStyle BackgroundStyle { get; } = new ElementStyle();
-
         public bool WordWrap { get; set; }
 
         /// <summary>

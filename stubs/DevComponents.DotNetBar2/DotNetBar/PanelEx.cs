@@ -12,6 +12,9 @@ namespace DevComponents.DotNetBar
         /// <summary>Whether a docked panel's text is kept within the panel's bounds.</summary>
         public bool TextDockConstrained { get; set; } = true;
 
+        /// <summary>Set while the panel's children are being switched, so the panel is not repainted half-done.</summary>
+        public bool SuspendPaint { get; set; }
+
         public PanelEx()
         {
             SetStyle(ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer | ControlStyles.ResizeRedraw, true);

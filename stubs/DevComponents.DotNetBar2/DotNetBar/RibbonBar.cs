@@ -6,6 +6,11 @@ namespace DevComponents.DotNetBar
 {
     public class RibbonBar : Control
     {
+        /// <summary>Drops the cached size of the bar's content so the next layout measures it again; the stand-in caches none.</summary>
+        public void ResetCachedContentSize()
+        {
+        }
+
         public RibbonBar()
         {
             Items = new SubItemsCollection(item => item.Owner = this);

@@ -59,6 +59,24 @@ namespace DevComponents.DotNetBar
             }
         }
 
+        /// <summary>
+        /// Adds a tab with the given text and a panel filling the control as its attached control, and returns it; the
+        /// first tab is selected.
+        /// </summary>
+        public SuperTabItem CreateTab(string text)
+        {
+            var panel = new SuperTabControlPanel { Dock = DockStyle.Fill };
+            var tab = new SuperTabItem { Text = text, AttachedControl = panel };
+            panel.TabItem = tab;
+            panel.Visible = false;
+            Controls.Add(panel);
+            panel.BringToFront();
+            Tabs.Add(tab);
+            if (_selectedTab == null)
+                SelectTab(tab, eEventSource.Code);
+            return tab;
+        }
+
         private void OnTabAdded(BaseItem item)
         {
             item.VisibleChanged += (s, e) => RefreshStrip();

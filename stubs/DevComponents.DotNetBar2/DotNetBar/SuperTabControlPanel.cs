@@ -7,5 +7,8 @@ namespace DevComponents.DotNetBar
     public class SuperTabControlPanel : Panel
     {
         public SuperTabItem TabItem { get; set; }
+
+        /// <summary>The colour scheme the panel is painted with (the stand-in paints as a plain panel).</summary>
+        public eDotNetBarStyle ColorSchemeStyle { get; set; }
     }
 }

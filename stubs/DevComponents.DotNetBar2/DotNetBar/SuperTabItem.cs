@@ -15,6 +15,8 @@ namespace DevComponents.DotNetBar
 
         public Icon Icon { get; set; }
 
+        public Image Image { get; set; }
+
         public ImageAlignment ImageAlignment { get; set; }
     }
 }

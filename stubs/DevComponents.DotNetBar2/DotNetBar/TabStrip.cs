@@ -43,6 +43,9 @@ namespace DevComponents.DotNetBar
 
         public bool CanReorderTabs { get; set; }
 
+        /// <summary>A fixed size for every tab (0 in a dimension: that dimension follows the text); this stand-in keeps the value.</summary>
+        public Size FixedTabSize { get; set; }
+
         public bool CloseButtonVisible { get; set; }
 
         /// <summary>Whether the tabs show a close button of their own.</summary>

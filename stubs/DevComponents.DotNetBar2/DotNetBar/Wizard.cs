@@ -270,6 +270,7 @@ namespace DevComponents.DotNetBar
                 _selectedPage = page;
                 page.Visible = true;
                 page.BringToFront();
+                KeepFooterSecond();
             }
             UpdateChrome();
         }
@@ -291,6 +292,7 @@ namespace DevComponents.DotNetBar
             _selectedPage = page;
             page.Visible = true;
             page.BringToFront();
+            KeepFooterSecond();
             UpdateChrome();
             WizardPageChangeEventArgs changed = new WizardPageChangeEventArgs(oldPage, page);
             page.OnAfterPageDisplayed(changed);
@@ -349,6 +351,15 @@ namespace DevComponents.DotNetBar
         /// Each interior page fills the area between the header and the footer; an exterior one (a
         /// welcome or closing page) the area above the footer, over the header.
         /// </summary>
+        /// <summary>
+        /// The shown page stays first (in front of the header, which an exterior page covers) and the button footer
+        /// second, where the callers find the buttons (Controls[1].Controls[i]: help, cancel, finish, next, back).
+        /// </summary>
+        private void KeepFooterSecond()
+        {
+            Controls.SetChildIndex(_footer, 1);
+        }
+
         private void LayoutPages()
         {
             int bottom = System.Math.Max(_header.Height, ClientSize.Height - _footer.Height);

@@ -36,6 +36,7 @@ namespace DevComponents.DotNetBar
         BarDockedText,
         MenuText,
         ColorSchemeText,
-        Window
+        Window,
+        BarDockedBackground2
     }
 }

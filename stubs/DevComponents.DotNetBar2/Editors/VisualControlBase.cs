@@ -9,5 +9,8 @@ namespace DevComponents.Editors
     public class VisualControlBase : TextBox
     {
         public ElementStyle BackgroundStyle { get; } = new ElementStyle();
+
+        // The back colour when disabled (141's copy dialogs set it on their integer inputs): held, as the other DotNetBar controls here hold theirs.
+        public System.Drawing.Color DisabledBackColor { get; set; } = System.Drawing.Color.Empty;
     }
 }

@@ -17,6 +17,21 @@ namespace DevComponents.DotNetBar.SuperGrid
 
         public bool MultiSelect { get; set; } = true;
 
+        /// <summary>How the active row's header shows it (nothing is drawn).</summary>
+        public ActiveRowIndicatorStyle ActiveRowIndicatorStyle { get; set; }
+
+        /// <summary>Whether a bound data source makes its own columns (the stand-in makes none).</summary>
+        public bool AutoGenerateColumns { get; set; } = true;
+
+        /// <summary>The text row shown above the column header.</summary>
+        public GridTextRow Caption { get; } = new GridTextRow();
+
+        /// <summary>Whether the user may drag columns to reorder them.</summary>
+        public ColumnDragBehavior ColumnDragBehavior { get; set; }
+
+        /// <summary>What a click on a column group header does.</summary>
+        public ColumnHeaderClickBehavior ColumnGroupHeaderClickBehavior { get; set; }
+
         public bool ShowCheckBox { get; set; }
 
         public bool CheckBoxes { get; set; }

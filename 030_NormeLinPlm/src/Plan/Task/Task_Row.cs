@@ -15,7 +15,7 @@ using Math = System.Math;
 
 namespace NormeLin.Plm.Plan.Task
 {
-    public class Task_Row : Row, IDataErrorInfo
+    public partial class Task_Row : Row, IDataErrorInfo
     {
         NormeLin.Plm.Plan.Task.TaskLinks links;
         object _linksBs;

@@ -38,5 +38,6 @@ namespace ZalneBex.Base
 		public string ZipCode { get; set; }
 
 		public string FullAddress { get; set; }
+
 	}
 }

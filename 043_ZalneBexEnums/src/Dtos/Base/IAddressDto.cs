@@ -16,5 +16,8 @@ namespace ZalneBex.Base
 		string ZipCode { get; set; }
 
 		string FullAddress { get; set; }
+
+		// The contact e-mail that AddressDto holds and Jalvavel.Logic's PriceEnquiryService (.11) prints on an exported enquiry.
+		string Email { get; set; }
 	}
 }

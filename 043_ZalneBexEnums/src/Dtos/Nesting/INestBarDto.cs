@@ -118,5 +118,8 @@ namespace ZalneBex.Nesting
 		int? Typology { get; set; }
 
 		int? Umanagement { get; set; }
+
+		// Another version's copy of a bar that Jalvavel.Logic's PriceEnquiryService (.9) splits; written from that caller.
+		object Clone();
 	}
 }

@@ -5,7 +5,7 @@ namespace ZalneBex.Nesting
 	/// <summary>
 	/// The nesting stock lines the back-end saved (BackendApiCallerNesting.SaveNestingStockList).
 	/// </summary>
-	public interface INestingStockDtoList : IList<NestingStockDto>
+	public interface INestingStockDtoList : IList<NeststkDto>
 	{
 	}
 }

@@ -3,7 +3,7 @@ namespace ZalneBex.Nesting
 	/// <summary>
 	/// A nested bar.
 	/// </summary>
-	public class NestBarDto : INestBarDto
+	public class NestBarDto : INestBarDto, System.ICloneable
 	{
 		public int AllowBothCut { get; set; }
 
@@ -122,5 +122,8 @@ namespace ZalneBex.Nesting
 		public int? ContractId { get; set; }
 
 		public int? ProjectId { get; set; }
+
+		// Another version's copy of a bar that Jalvavel.Logic's PriceEnquiryService (.9) splits (a shallow copy: the caller then gives it its own id, number and quantity).
+		public object Clone() => MemberwiseClone();
 	}
 }

@@ -6,13 +6,13 @@ namespace ZalneBex.Nesting
 	/// The nesting stock lines the back-end saved (BackendApiCallerNesting.SaveNestingStockList: empty, or filled from
 	/// the client's answer).
 	/// </summary>
-	public class NestingStockDtoList : List<NestingStockDto>, INestingStockDtoList
+	public class NestingStockDtoList : List<NeststkDto>, INestingStockDtoList
 	{
 		public NestingStockDtoList()
 		{
 		}
 
-		public NestingStockDtoList(IEnumerable<NestingStockDto> collection) : base(collection)
+		public NestingStockDtoList(IEnumerable<NeststkDto> collection) : base(collection)
 		{
 		}
 	}

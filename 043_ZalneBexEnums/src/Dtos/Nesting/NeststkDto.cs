@@ -52,5 +52,11 @@ namespace ZalneBex.Nesting
 		public int? StockArticleId { get; set; }
 
 		public int? TrackingId { get; set; }
+
+		// Other-version members that 062's NestingStockService reads (the nesting another row is taken from; the order
+		// line a production row comes from); nothing of this version fills them.
+		public int? OtherNestingId { get; set; }
+
+		public int SourceOrderDetailId { get; set; }
 	}
 }

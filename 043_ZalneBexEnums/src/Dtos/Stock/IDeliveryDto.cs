@@ -32,5 +32,8 @@ namespace ZalneBex.Stock
 		DeliveryDetailDtoList Details { get; set; }
 
 		List<DocumentDto> Documents { get; set; }
+
+		// Other-version member that Jalvavel.Logic's DeliveryService (.3) reads; no provider or mapper of this version fills it.
+		ZalneBex.ProjectManager.ProjectDto DirectOutputProject { get; set; }
 	}
 }

@@ -22,5 +22,8 @@ namespace ZalneBex.Stock
 		int NestingStockId { get; set; }
 		int? OrderId { get; set; }
 		int Paid { get; set; }
+
+		// Other-version member that Jalvavel.Logic's DeliveryService (.3) reads; no provider or mapper of this version fills it.
+		string MachineCode { get; set; }
 	}
 }

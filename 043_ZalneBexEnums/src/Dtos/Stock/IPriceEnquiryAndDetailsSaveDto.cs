@@ -6,5 +6,10 @@ namespace ZalneBex.Stock
 	public interface IPriceEnquiryAndDetailsSaveDto
 	{
 		int? EmployeeId { get; set; }
+
+		// Other-version member that Jalvavel.Logic's PriceEnquiryService (.6) saves (the enquiry and its lines).
+		IPriceEnquirySaveDto PriceEnquiry { get; set; }
+
+		System.Collections.Generic.IEnumerable<IPriceEnquiryDetailSaveDto> Details { get; set; }
 	}
 }

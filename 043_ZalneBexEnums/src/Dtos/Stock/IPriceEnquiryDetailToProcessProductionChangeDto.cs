@@ -12,5 +12,12 @@ namespace ZalneBex.Stock
 		double Quantity { get; set; }
 		string StockArticleName { get; set; }
 		double Width { get; set; }
+
+		// Other-version member that Jalvavel.Logic's PriceEnquiryService (.7, the production change offered on a line) fills.
+		int? NestingNumber { get; set; }
+
+		ZalneBex.Enums.Stock.StockProductionChangeMessage Message { get; set; }
+
+		System.Collections.Generic.List<ZalneBex.Enums.Stock.StockProductionChangeChoice> AvailableProductionChangeChoiceList { get; set; }
 	}
 }

@@ -24,5 +24,8 @@ namespace ZalneBex.Stock
 		IEnumerable<IPriceEnquirySupplierDto> Suppliers { get; set; }
 
 		HashSet<int> SupplierIds { get; set; }
+
+		// Other-version member that Jalvavel.Logic's PriceEnquiryService (.3: a data area it fills when none is given) reads; no mapper or provider of this version fills it.
+		string DataArea { get; set; }
 	}
 }

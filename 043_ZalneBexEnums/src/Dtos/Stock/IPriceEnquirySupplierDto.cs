@@ -14,5 +14,8 @@ namespace ZalneBex.Stock
 		string SupplierName { get; set; }
 
 		bool IsToExportAtMail { get; set; }
+
+		// Other-version member that Jalvavel.Logic's PriceEnquiryService (.9, the chosen responses an order is made from) reads; no mapper or provider of this version fills it.
+		System.Collections.Generic.List<int> ResponseIdForNewOrderList { get; set; }
 	}
 }

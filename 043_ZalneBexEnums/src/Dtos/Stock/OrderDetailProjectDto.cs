@@ -22,5 +22,8 @@ namespace ZalneBex.Stock
 		public int NestingStockId { get; set; }
 		public int? OrderId { get; set; }
 		public int Paid { get; set; }
+
+		// Other-version member that Jalvavel.Logic's DeliveryService (.3) reads; no provider or mapper of this version fills it.
+		public string MachineCode { get; set; }
 	}
 }

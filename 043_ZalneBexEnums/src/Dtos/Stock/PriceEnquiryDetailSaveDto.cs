@@ -5,7 +5,7 @@ namespace ZalneBex.Stock
 	/// <summary>
 	/// A data object of the stock services (Jalvavel.Logic).
 	/// </summary>
-	public class PriceEnquiryDetailSaveDto : IPriceEnquiryDetailSaveDto
+	public class PriceEnquiryDetailSaveDto : IPriceEnquiryDetailSaveDto, IStockArticleToCreateDto
 	{
 		public string Comment { get; set; }
 		public int Id { get; set; }
@@ -26,5 +26,12 @@ namespace ZalneBex.Stock
 		public int StockArticleId { get; set; }
 
 		public string NewStockArticleExternalKey { get; set; }
+
+		// A line is also an article to create (Jalvavel.Logic's PriceEnquiryService .4 hands its lines to the stock article
+		// check, as another version's lines were); its ids are not nullable here, an absent one being 0.
+		int? IStockArticleToCreateDto.MaterialId { get => MaterialId; set => MaterialId = value ?? 0; }
+		int? IStockArticleToCreateDto.ProductId { get => ProductId; set => ProductId = value ?? 0; }
+		int? IStockArticleToCreateDto.ProfileId { get => ProfileId; set => ProfileId = value ?? 0; }
+		int? IStockArticleToCreateDto.TreatmentId { get => TreatmentId; set => TreatmentId = value ?? 0; }
 	}
 }

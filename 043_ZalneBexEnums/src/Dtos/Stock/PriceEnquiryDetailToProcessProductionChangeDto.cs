@@ -12,5 +12,12 @@ namespace ZalneBex.Stock
 		public double Quantity { get; set; }
 		public string StockArticleName { get; set; }
 		public double Width { get; set; }
+
+		// Other-version member that Jalvavel.Logic's PriceEnquiryService (.7, the production change offered on a line) fills.
+		public int? NestingNumber { get; set; }
+
+		public ZalneBex.Enums.Stock.StockProductionChangeMessage Message { get; set; }
+
+		public System.Collections.Generic.List<ZalneBex.Enums.Stock.StockProductionChangeChoice> AvailableProductionChangeChoiceList { get; set; }
 	}
 }

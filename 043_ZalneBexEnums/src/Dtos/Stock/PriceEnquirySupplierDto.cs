@@ -14,5 +14,8 @@ namespace ZalneBex.Stock
 		public string SupplierName { get; set; }
 
 		public bool IsToExportAtMail { get; set; }
+
+		// Other-version member that Jalvavel.Logic's PriceEnquiryService (.9, the chosen responses an order is made from) reads; no mapper or provider of this version fills it.
+		public System.Collections.Generic.List<int> ResponseIdForNewOrderList { get; set; }
 	}
 }

@@ -31,5 +31,16 @@ namespace ZalneBex.Stock
 
 		public int PurchaseRequestClientId { get; set; }
 		public int PurchaseRequestMaterialId { get; set; }
+
+		// Other-version member that Jalvavel.Logic's PriceEnquiryService (.9, the storage place a request line's nesting stock is matched on) reads; no mapper or provider of this version fills it.
+		public string PurchaseRequestLocation { get; set; }
+
+		public string PurchaseRequestRack { get; set; }
+
+		public string PurchaseRequestColumn { get; set; }
+
+		public string PurchaseRequestShelf { get; set; }
+
+		public string PurchaseRequestZone { get; set; }
 	}
 }

@@ -75,8 +75,12 @@ namespace DevComponents.DotNetBar.Controls
             }
         }
 
+        /// <summary>Raised when the user clicks the box, before its check state changes.</summary>
+        public event CheckBoxXChangeEventHandler CheckedChanging;
+
         protected override void OnClick(EventArgs e)
         {
+            CheckedChanging?.Invoke(this, new CheckBoxXChangeEventArgs(this, eEventSource.Mouse));
             if (_checkBoxStyle == eCheckBoxStyle.RadioButton && !Checked)
                 Checked = true;
             base.OnClick(e);

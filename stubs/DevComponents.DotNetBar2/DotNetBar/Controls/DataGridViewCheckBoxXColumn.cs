@@ -16,5 +16,13 @@ namespace DevComponents.DotNetBar.Controls
         public Image CheckBoxImageIndeterminate { get; set; }
 
         public eCheckBoxPosition CheckBoxPosition { get; set; }
+
+        // The values stored for the checked, unchecked and indeterminate states (141's assembly tool grid stores 1, 0 and -1):
+        // those of the Windows Forms column.
+        public object CheckValueChecked { get => TrueValue; set => TrueValue = value; }
+
+        public object CheckValueUnchecked { get => FalseValue; set => FalseValue = value; }
+
+        public object CheckValueIndeterminate { get => IndeterminateValue; set => IndeterminateValue = value; }
     }
 }

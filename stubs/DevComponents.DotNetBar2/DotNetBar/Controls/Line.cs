@@ -7,6 +7,12 @@ namespace DevComponents.DotNetBar.Controls
 {
     public class Line : Control
     {
+        public Line()
+        {
+            // The designers lay lines on their panels with a transparent background.
+            SetStyle(ControlStyles.SupportsTransparentBackColor, true);
+        }
+
         protected override void OnPaint(PaintEventArgs e)
         {
             base.OnPaint(e);

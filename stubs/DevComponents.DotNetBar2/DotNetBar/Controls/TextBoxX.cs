@@ -45,6 +45,9 @@ namespace DevComponents.DotNetBar.Controls
 
         public Color WatermarkColor { get; set; } = SystemColors.GrayText;
 
+        /// <summary>When the watermark hides (kept; this stand-in draws no watermark).</summary>
+        public eWatermarkBehavior WatermarkBehavior { get; set; } = eWatermarkBehavior.HideOnFocus;
+
         public bool PreventEnterBeep { get; set; }
 
         public Color DisabledBackColor { get; set; } = Color.Empty;

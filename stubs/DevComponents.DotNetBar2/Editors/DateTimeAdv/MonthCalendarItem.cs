@@ -30,6 +30,9 @@ namespace DevComponents.Editors.DateTimeAdv
 
         public bool TodayButtonVisible { get; set; }
 
+        /// <summary>Whether the calendar part is shown (an input showing only the time hides it).</summary>
+        public bool Visible { get; set; } = true;
+
         public bool ClearButtonVisible { get; set; }
 
         /// <summary>Whether a click on a day closes the drop-down calendar.</summary>

@@ -9,6 +9,15 @@ namespace devDept.Eyeshot
             Item = item;
         }
 
+        /// <summary>An entity reached through the block references above it (its assembly path).</summary>
+        public SelectedItem(System.Collections.Generic.Stack<devDept.Eyeshot.Entities.BlockReference> parents, object item)
+        {
+            Parents = parents;
+            Item = item;
+        }
+
         public object Item { get; set; }
+
+        public System.Collections.Generic.Stack<devDept.Eyeshot.Entities.BlockReference> Parents { get; set; }
     }
 }

@@ -1,0 +1,23 @@
+namespace ElnoRa
+{
+    public static partial class SP_DataGridViewColumn
+    {
+        // chosen: the field that 141's part tool grid's percentage bar (another version) reads and totals; no row of this version carries it
+        public const string cFLD_PERCENT_PCE = "PERCENT_PCE";
+
+        /// <summary>
+        /// Another version's measure column by name, header and unit (112's plate scrap screen): bound to and named after
+        /// the column, the header used as given, as the (name, header, unit, type, show unit) overload does.
+        /// </summary>
+        public static SPTextBoxMesureColumn AddTextBoxMesureColumn(string sNomColonne, string headerText, ValvoNia.Base.Enums.Unite unite)
+        {
+            return new SPTextBoxMesureColumn
+            {
+                DataPropertyName = sNomColonne,
+                HeaderText = headerText,
+                Name = sNomColonne,
+                Unite = unite
+            };
+        }
+    }
+}

@@ -1,0 +1,16 @@
+using DevComponents.DotNetBar;
+
+namespace ElnoRa
+{
+    public partial class SpTreeView
+    {
+        /// <summary>
+        /// Another version's name of the tree's context menu (112's users-management screen sets it): the Menu property.
+        /// </summary>
+        public ContextMenuBar ContextMenuBar
+        {
+            get => Menu;
+            set => Menu = value;
+        }
+    }
+}

@@ -1,0 +1,17 @@
+using System.Data.Common;
+using System.Linq;
+
+namespace NormeLin.Base.Material
+{
+    public static partial class Material_Factory
+    {
+        /// <summary>
+        /// Another version's overload taking the ids as an array (112's material-equality screen builds its first
+        /// pickers with new int[] { 0 }): the list overload with the same ids; null as the list overload takes it.
+        /// </summary>
+        public static DbCommand GetCommandNotInIdList(int[] idList)
+        {
+            return GetCommandNotInIdList(idList?.ToList());
+        }
+    }
+}

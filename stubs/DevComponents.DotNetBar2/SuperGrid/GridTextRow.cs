@@ -1,0 +1,13 @@
+// Stand-in for DevComponents.DotNetBar.SuperGrid.GridTextRow of the DevComponents DotNetBar control library
+// (not served by any registry): a row of a grid panel that shows a text, such as its caption.
+namespace DevComponents.DotNetBar.SuperGrid
+{
+    public class GridTextRow
+    {
+        public string Text { get; set; } = "";
+
+        public bool AllowSelection { get; set; } = true;
+
+        public int RowHeight { get; set; }
+    }
+}
