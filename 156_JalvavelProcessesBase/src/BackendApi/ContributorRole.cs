@@ -18,5 +18,7 @@ public enum ContributorRole
     // another version's role (093's stock file import builds its BackendApiCallerImportData with it); value chosen
     Service = 6,
     // another version's role (053's WebviewHelper tells the web page an Admin from a User by it); value chosen
-    Admin = 7
+    Admin = 7,
+    // another version's role (143's services screen reads a service's local parameters through BackendApiCallerDiagnostic with it); value chosen
+    Backend = 8
 }

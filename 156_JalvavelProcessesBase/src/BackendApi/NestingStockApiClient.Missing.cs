@@ -18,9 +18,9 @@ namespace Jalvavel.Processes.Base.BackendApi
             _httpClient = httpClient;
         }
 
-        public IEnumerable<NestingStockDto> SaveNestingStockListRequest(string transactionToken, NestingNestingStockDto nestingNestingStockDto)
+        public IEnumerable<NeststkDto> SaveNestingStockListRequest(string transactionToken, NestingNestingStockDto nestingNestingStockDto)
         {
-            return Task.Run(() => SendAsync<List<NestingStockDto>>(_httpClient, "POST", Query("api/sp/backend/nesting/nestingstocks", Value("transactionToken", transactionToken)), nestingNestingStockDto, CancellationToken.None)).GetAwaiter().GetResult();
+            return Task.Run(() => SendAsync<List<NeststkDto>>(_httpClient, "POST", Query("api/sp/backend/nesting/nestingstocks", Value("transactionToken", transactionToken)), nestingNestingStockDto, CancellationToken.None)).GetAwaiter().GetResult();
         }
 
         public string DeleteUnusedNestingStock(int nestingId)
