@@ -12,4 +12,6 @@ internal static class StockTraceabilityApiClient
   public static string lej(int id) => ResourceStrings.Get(id);
 
   public static string lcc(int id) => ResourceStrings.Get(id);
+
+  public static string jos(int id) => ResourceStrings.Get(id);
 }

@@ -43,8 +43,10 @@ namespace Jalvavel.Processes.Base.Tests
             yield return new object[] { "inventory", (Func<HttpClient, Task>)(c => new InventoryApiClient(c).IncreaseOutputAsync(new TrackingBarcodeArgsDto(), CancellationToken.None)) };
             yield return new object[] { "order", (Func<HttpClient, Task>)(c => new OrderApiClient(c).GetOrderWithIdAsync(1)) };
             yield return new object[] { "price enquiry", (Func<HttpClient, Task>)(c => new PriceEnquiryApiClient(c).GetExplicitAsync(1, "PE1", null, null, null)) };
+            yield return new object[] { "price enquiry and details save", (Func<HttpClient, Task>)(c => new PriceEnquiryApiClient(c).SavePriceEnquiryAndItemsAsync(true, new PriceEnquiryAndDetailsSaveDto { PriceEnquiry = new PriceEnquirySaveDto() }, CancellationToken.None)) };
             yield return new object[] { "purchase request", (Func<HttpClient, Task>)(c => new PurchaseRequestApiClient(c).GetPurchaseRequestForNumberAsync(1, "PR1", null, null, null, null, null, CancellationToken.None)) };
             yield return new object[] { "stock management", (Func<HttpClient, Task>)(c => new StockManagementApiClient(c).PatchStorageThresholdsAsync(1, 2, new StorageThresholdSaveDto[0], false, CancellationToken.None)) };
+            yield return new object[] { "stock to term details", (Func<HttpClient, Task>)(c => new StockManagementApiClient(c).StockToTermDetailsAsync(new StockToTermDetailsRequestDto(), null, CancellationToken.None)) };
             yield return new object[] { "tracking", (Func<HttpClient, Task>)(c => new TrackingApiClient(c).TrackingListAsync(new TrackingListFilterDto(), CancellationToken.None)) };
             yield return new object[] { "workstation analysis", (Func<HttpClient, Task>)(c => new WorkstationAnalysisApiClient(c).GetWorkstationKpisAsync(new KpiRequestDto(), CancellationToken.None)) };
             yield return new object[] { "diagnostic", (Func<HttpClient, Task>)(c => new DiagnosticClient(c).GetDiagnosticInfoAsync()) };

@@ -1,6 +1,5 @@
 namespace Jalvavel.Processes.Base.BackendApi
 {
-    [global::System.CodeDom.Compiler.GeneratedCodeAttribute("NSwag", "13.20.0.0 (NJsonSchema v10.9.0.0 (Newtonsoft.Json v11.0.0.0))")]
     public partial class PriceEnquiryApiClient : BackendApiClientBase
     {
         /// <returns>OK</returns>

@@ -9,7 +9,6 @@ using System.Net.Http;
 using System.Threading.Tasks;
 namespace Jalvavel.Processes.Base.BackendApi
 {
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("NSwag", "13.20.0.0 (NJsonSchema v10.9.0.0 (Newtonsoft.Json v11.0.0.0))")]
     public partial class PriceEnquiryApiClient : Jalvavel.Processes.Base.BackendApi.BackendApiClientBase
     {
 

@@ -2,7 +2,6 @@ namespace Jalvavel.Processes.Base.BackendApi
 {
     using System = global::System;
 
-    [System.CodeDom.Compiler.GeneratedCode("NSwag", "13.20.0.0 (NJsonSchema v10.9.0.0 (Newtonsoft.Json v11.0.0.0))")]
     public partial class StockManagementApiClient : Jalvavel.Processes.Base.BackendApi.BackendApiClientBase
     {
         public async global::System.Threading.Tasks.Task<global::ZalneBex.Stock.StockToTermDetailsResultDto> StockToTermDetailsAsync(global::ZalneBex.Stock.StockToTermDetailsRequestDto stockToTermDetailsRequest, int? langNumber, global::System.Threading.CancellationToken cancellationToken)
@@ -24,7 +23,7 @@ namespace Jalvavel.Processes.Base.BackendApi
             using (var request_ = new global::System.Net.Http.HttpRequestMessage())
             {
                 {
-                    global::System.Net.Http.StringContent content_ = new global::System.Net.Http.StringContent(Newtonsoft.Json.JsonConvert.SerializeObject(stockToTermDetailsRequest, Settings.Value));
+                    global::System.Net.Http.StringContent content_ = new global::System.Net.Http.StringContent(Newtonsoft.Json.JsonConvert.SerializeObject(stockToTermDetailsRequest, _settings.Value));
                     content_.Headers.ContentType = global::System.Net.Http.Headers.MediaTypeHeaderValue.Parse(global::StringTable.Get(21047));
                     request_.Content = content_;
                     request_.Method = new global::System.Net.Http.HttpMethod(global::StringTable.Get(20079));
