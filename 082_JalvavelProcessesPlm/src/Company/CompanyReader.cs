@@ -64,7 +64,7 @@ namespace Jalvavel.Processes.Plm.Company
         /// </summary>
         /// <param name="idc"></param>
         /// <returns></returns>
-        private Api.Model.Company GetCompanyById(int idc)
+        private Jalvavel.Processes.Api.Model.Company GetCompanyById(int idc)
         {
 
             var companies = this.FillCompanies(Company_Factory.GetById(idc, this.m_Param.Args.CnxObject));
@@ -78,7 +78,7 @@ namespace Jalvavel.Processes.Plm.Company
         /// <summary>
         /// Empty or null table with CompanyId at zero gives an empty list, not an error.
         /// </summary>
-        private List<Api.Model.Company> GetCompanyByEmpId(int empId)
+        private List<Jalvavel.Processes.Api.Model.Company> GetCompanyByEmpId(int empId)
         {
 
             return this.FillCompanies(Company_Factory.GetByEmpId(empId, this.m_Param.Args.CnxObject));
@@ -89,7 +89,7 @@ namespace Jalvavel.Processes.Plm.Company
         /// </summary>
         /// <param name="cmpTbl"></param>
         /// <returns></returns>
-        private List<Api.Model.Company> FillCompanies(Company_Table cmpTbl)
+        private List<Jalvavel.Processes.Api.Model.Company> FillCompanies(Company_Table cmpTbl)
         {
             // A missing table throws only when a company id was asked for; otherwise the loop
             // below runs on it.
@@ -101,14 +101,14 @@ namespace Jalvavel.Processes.Plm.Company
                 }
             }
 
-            var retCompanies = new List<Api.Model.Company>();
+            var retCompanies = new List<Jalvavel.Processes.Api.Model.Company>();
 
             // A null table with CompanyId at zero reaches this loop and fails here.
             foreach (var cmpRow in cmpTbl)
             {
                 if (cmpRow != null)
                 {
-                    var retCompany = cmpRow.ToCompany(m_Param.Args.OptionsToLoad);
+                    var retCompany = Mappers.CompanyRowToCompany(cmpRow, m_Param.Args.OptionsToLoad);
 
                     // With a company id, only the first non-null row is kept.
                     if (this.m_Param.Args.CompanyId > 0)
@@ -145,8 +145,8 @@ namespace Jalvavel.Processes.Plm.Company
             {
                 this.ResetNbProcessed();
 
-                Api.Model.Company retCompany = null;
-                List<Api.Model.Company> retCompanies = null;
+                Jalvavel.Processes.Api.Model.Company retCompany = null;
+                List<Jalvavel.Processes.Api.Model.Company> retCompanies = null;
 
                 // The given company is returned unchanged when no id lookup is needed and no
                 // options are requested.
@@ -205,7 +205,7 @@ namespace Jalvavel.Processes.Plm.Company
                                   }
                           }
                           // A single company is still returned as a list of one.
-                          this.m_Param.Result.Companies = new List<Api.Model.Company> { retCompany };
+                          this.m_Param.Result.Companies = new List<Jalvavel.Processes.Api.Model.Company> { retCompany };
                         }
                         
                     }

@@ -16,7 +16,7 @@ namespace Jalvavel.Processes.Plm.Company
         private int m_EmployeeId;
 
         // private Company
-        private Api.Model.Company m_Company;
+        private Jalvavel.Processes.Api.Model.Company m_Company;
 
         // private object descriptor
         private CompanyOptionType m_OptionsToLoad;
@@ -64,7 +64,7 @@ namespace Jalvavel.Processes.Plm.Company
         /// <summary>
         /// Store Company
         /// </summary> 
-        public Api.Model.Company Company
+        public Jalvavel.Processes.Api.Model.Company Company
         {
             get
             {

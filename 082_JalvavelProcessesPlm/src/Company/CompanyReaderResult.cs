@@ -10,12 +10,12 @@ namespace Jalvavel.Processes.Plm.Company
     public class CompanyReaderResult
     {
         // Company
-        private List<Api.Model.Company> m_Companies;
+        private List<Jalvavel.Processes.Api.Model.Company> m_Companies;
 
         /// <summary>
         /// Companies of the reader result
         /// </summary>
-        public List<Api.Model.Company> Companies
+        public List<Jalvavel.Processes.Api.Model.Company> Companies
         {
             get
             {
@@ -28,7 +28,7 @@ namespace Jalvavel.Processes.Plm.Company
             }
         }
 
-        public Api.Model.Company GetFirst()
+        public Jalvavel.Processes.Api.Model.Company GetFirst()
         {
             // Null when the list is null or empty.
             return ( this.Companies is { Count: > 0 }) ? this.Companies.First() : null;

@@ -28,13 +28,15 @@ using Jalvavel.Processes.Plm.Feedback;
 using Jalvavel.Processes.Plm.Link;
 using Jalvavel.Processes.Plm.ProgressMonitor;
 using ElnoRa;
+using Directory = System.IO.Directory;
+using ProgressBarLevel = NormeLin.Base.Enums.ProgressBarLevel;
 
 namespace Jalvavel.Processes.Plm.Production
 {
 	/// <summary>
 	/// Process d'export de la production (réalisation sous formes de DXF et CSV)
 	/// </summary>
-	public class ExportToProductionProcess : ApplicationProcess<ExportToProductionArgs, ExportToProductionResult>, IExportThreadingManager, IMethodInvoker
+	public partial class ExportToProductionProcess : ApplicationProcess<ExportToProductionArgs, ExportToProductionResult>, IExportThreadingManager, IMethodInvoker
 	{
 		#region variables
 
@@ -1172,7 +1174,7 @@ namespace Jalvavel.Processes.Plm.Production
 		/// The delegate is called straight away on the current thread, not marshalled to the UI
 		/// thread.
 		/// </summary>
-		public void InvokMethod(MethodInvoker methodInvoker)
+		public void InvokMethod(System.Windows.Forms.MethodInvoker methodInvoker)
 		{
 			if (methodInvoker is not null) {
 				methodInvoker();

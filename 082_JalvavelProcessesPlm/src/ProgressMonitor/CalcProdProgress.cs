@@ -1,6 +1,5 @@
 using ValvoNia.Base;
 using NormeLin.Plm.Fabjob;
-using NormeLin.Plm.Schedule;
 using System;
 using System.Collections.Generic;
 using NormeLin.Base.Extensions;
@@ -10,11 +9,7 @@ using ValvoNia.Base.TradCombos;
 using ValvoNia.Base.Tools;
 using NormeLin.Base.Enums;
 using NormeLin.Base.Project;
-using NormeLin.Plm.ProductionTree.Objects;
-using ValvoNia.Base.Queries;
 using ValvoNia.Base.ProgressMonitor;
-using ValvoNia.Base.Bar;
-using NormeLin.Base.Bar;
 
 namespace Jalvavel.Processes.Plm.ProgressMonitor
 {

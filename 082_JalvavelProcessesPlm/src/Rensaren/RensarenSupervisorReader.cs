@@ -2,8 +2,6 @@
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
-using ValvoNia.Cad.Base;
-using ValvoNia.Cad.Base.Models.Drawing;
 using NormeLin.Base;
 using Jalvavel.Hmi;
 using Jalvavel.Processes.Api;
@@ -11,8 +9,6 @@ using Jalvavel.Processes.Api.Model;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using static ValvoNia.Base.PushStatus;
-using static ValvoNia.Base.Specials;
 #endregion
 
 
@@ -95,9 +91,9 @@ public class RensarenSupervisorReader : ApplicationProcess<RensarenSupervisorRea
             // A status without a Rensaren version, or no status at all, marks the machine in error,
             // but an item is still added.
             if (string.IsNullOrWhiteSpace(machineStatus?.RensarenVersion))
-                wsItem.WsItemStatus = WsItemStatus.ERROR;
+                wsItem.WsItemStatus = WsItemStatus.Error;
             else
-                wsItem.WsItemStatus = WsItemStatus.ON;
+                wsItem.WsItemStatus = WsItemStatus.Online;
 
             // With no status the program and alarm fields keep the item's defaults.
             if (machineStatus != null)
@@ -194,7 +190,7 @@ public class RensarenSupervisorReader : ApplicationProcess<RensarenSupervisorRea
             }
 
             // Blade fields are only set for saws; other types keep the item's defaults.
-            if (wsArg.WsType == WorkstationType.WsType.SAW) // on complète les infos de la lame.
+            if (wsArg.WsType == ValvoNia.Base.WorkstationType.WsType.Saw) // on complète les infos de la lame.
             {
                 wsItem.BladeLife = 0;
                 wsItem.BladeMaxLife = 0;

@@ -1,6 +1,7 @@
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using System.Collections.Generic;
+using WorkstationType = ValvoNia.Base.WorkstationType;
 
 namespace Jalvavel.Processes.Plm.Rensaren;
 

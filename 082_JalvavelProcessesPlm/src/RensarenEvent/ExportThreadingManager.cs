@@ -85,7 +85,7 @@ namespace Jalvavel.Processes.Plm.RensarenEvent
         }
         
 
-        public void InvokMethod(MethodInvoker methodInvoker)
+        public void InvokMethod(System.Windows.Forms.MethodInvoker methodInvoker)
         {
             // Runs the delegate synchronously on the calling thread; a null delegate throws.
             methodInvoker();

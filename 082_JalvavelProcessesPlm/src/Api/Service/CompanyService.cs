@@ -82,13 +82,13 @@ namespace Jalvavel.Processes.Plm.Api.Service
                 // exclusive; ids at or above that limit keep only their ID and Name.
                 if (CurrentCompany.ID > 0)
                 {
-                    if (CurrentCompany.ID < Constants.IdMultiSociete)
+                    if (CurrentCompany.ID < ValvoNia.Base.Configuration.Constants.IdMultiSociete)
                     {
                         // Each option is assigned only when present, so an option the company
                         // lacks keeps its previous session value rather than being reset.
-                        if (company.HasOption(CompanyOptionType.AutoMarking))
+                        if (company.HasOption(CompanyOptionType.AutoMark))
                         {
-                            CurrentCompany.AutoMarkingOptions = company.GetOption(CompanyOptionType.AutoMarking).Value;
+                            CurrentCompany.AutoMarkingOptions = company.GetOption(CompanyOptionType.AutoMark).Value;
                         }
 
                         if (company.HasOption(CompanyOptionType.WeldSymbol))
@@ -126,9 +126,9 @@ namespace Jalvavel.Processes.Plm.Api.Service
                             CurrentCompany.DrafterOptions = company.GetOption(CompanyOptionType.Drafter).Value;
                         }
 
-                        if (company.HasOption(CompanyOptionType.ProbingAssign))
+                        if (company.HasOption(CompanyOptionType.ProbingAssignment))
                         {
-                            CurrentCompany.ProbingAssignOptions = company.GetOption(CompanyOptionType.ProbingAssign).Value;
+                            CurrentCompany.ProbingAssignOptions = company.GetOption(CompanyOptionType.ProbingAssignment).Value;
                         }
 
                         if (company.HasOption(CompanyOptionType.CuttingZone))
