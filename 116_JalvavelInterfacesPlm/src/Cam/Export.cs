@@ -18,6 +18,9 @@ using System.Collections.Generic;
 using System.IO;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
+using Licensing = VelviLor;
+using Directory = System.IO.Directory;
+using Math = System.Math;
 
 namespace Jalvavel.Interfaces.Plm.Cam
 {
