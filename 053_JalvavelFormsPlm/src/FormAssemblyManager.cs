@@ -39,6 +39,9 @@ using System.Drawing;
 using System.Threading;
 using System.Windows.Forms;
 using MessageBox = ElnoRa.MessageBox;
+using MethodInvoker = System.Windows.Forms.MethodInvoker;
+using Traduction = ValvoNia.Base.Traduction;
+using ChartControl = ElnoRa.Chart.ChartControl;
 
 namespace Jalvavel.Forms.Plm
 {
@@ -504,7 +507,7 @@ namespace Jalvavel.Forms.Plm
 			// The weights, surface and part counts come back through ref parameters in this exact
 			// order: net, surface, gross, CAD, product, part count, distinct part count. Swapping
 			// arguments would silently mislabel the fields.
-			Assembly_Factory.GetPoidsSurfaceInAss((int)this.assemblyViewRow.ASS_ID, ref netWeight, ref surface, ref grossWeight, ref cadWeight, ref productWeight, ref num2, ref num3);
+			Assembly_Factory.GetPoidsSurfaceInAss((int)this.assemblyViewRow.ASS_ID, out netWeight, out surface, out grossWeight, out cadWeight, out productWeight, out num2, out num3);
 			base.Form.tbmNetWeight.SP_Val = netWeight;
 			base.Form.tbmProductWeight.SP_Val = productWeight;
 			base.Form.tbmSurface.SP_Val = surface;
@@ -974,12 +977,12 @@ namespace Jalvavel.Forms.Plm
 				// so the whole drawing is covered rather than only this assembly. The LockKey
 				// carries the full contract, project, drawing, assembly and part path. Ids that
 				// are not selected are passed as "-1".
-				base.Verrou = NormeLin.Base.Lock.LockFonction.AddVerrou(this.Name, "clé = '" + this.m_SelectedDrawing.ToString() + "' OR clé1 = '" + this.m_SelectedDrawing.ToString() + "' OR clé2 = '" + this.m_SelectedDrawing.ToString() + "'", lockKey, ref this.m_Lock);
+				base.Verrou = NormeLin.Base.Lock.LockFonction.AddVerrou(this.Name, "clé = '" + this.m_SelectedDrawing.ToString() + "' OR clé1 = '" + this.m_SelectedDrawing.ToString() + "' OR clé2 = '" + this.m_SelectedDrawing.ToString() + "'", lockKey, out this.m_Lock);
 				return;
 			}
 			// If the view lock cannot be taken, no edit lock is requested and the form falls back
-			// to the warning lock state.
-			base.Verrou = Verrou.VerrouWarning;
+			// to the read-only lock state (BloqueEnEcriture).
+			base.Verrou = Verrou.BloqueEnEcriture;
 		}
 
 		private void LoadSummaryTreeInBackground()

@@ -253,7 +253,7 @@ namespace Jalvavel.Forms.Plm
             this.tbmPoids.ReadOnly = true;
             this.tbmPoids.Size = new System.Drawing.Size(126, 20);
             this.tbmPoids.SP_Nb_Decimale = 4;
-            this.tbmPoids.SP_Type = ValvoNia.Base.Enums.MeasurementType.MASSE;
+            this.tbmPoids.SP_Type = ValvoNia.Base.Enums.MeasurementType.Weight;
             this.tbmPoids.SP_Type_Int = 1;
             this.tbmPoids.TabIndex = 14;
             this.tbmPoids.TextBoxBackColor = System.Drawing.Color.White;

@@ -444,7 +444,7 @@ namespace Jalvavel.Forms.Plm
         }
 		#endregion
 		/// <summary>
-		/// Takes the record lock on the part; on failure Verrou is set to Lock.
+		/// Takes the record lock on the part; on failure Verrou is set to BloqueEnEcriture.
 		/// </summary>
 		void SetLockRequest()
 		{
@@ -455,7 +455,7 @@ namespace Jalvavel.Forms.Plm
             // table it is treated as granted.
             if (partviewTableEnter == null)
             {
-               bLockVisu=LockFonction.SetLockVisuForElement(Level._0_ASSEMBLY, base.Name, selectedPart);
+               bLockVisu=LockFonction.SetLockVisuForElement(Level.Part, base.Name, selectedPart);
             }
 
             if (bLockVisu)
@@ -465,7 +465,7 @@ namespace Jalvavel.Forms.Plm
                 lockKey = LockKey.Key(selectedContract.ToString(), selectedProject.ToString(), selectedDrawing.ToString(), selectedAssembly.ToString(), selectedPart.ToString());
                 Verrou = LockFonction.AddVerrou(base.Name, Tables.PCE, lockKey, out m_Lock);
 
-                if (Verrou != Verrou.NoLock)
+                if (Verrou != Verrou.ErrorLocked)
                 {
                     // Without pre-assembly, a simple part also locks its linked documents; if that
                     // fails the record lock is released again, so both locks are held or neither.
@@ -477,7 +477,7 @@ namespace Jalvavel.Forms.Plm
                             if (!lockRequete.Add(true))
                             {
                                 LockFonction.DelVerrou(m_Lock);
-                                Verrou = Verrou.Lock;
+                                Verrou = Verrou.BloqueEnEcriture;
                                 return;
                             }                            
                         }
@@ -486,7 +486,7 @@ namespace Jalvavel.Forms.Plm
             }
             else
             {
-                Verrou = Verrou.Lock;
+                Verrou = Verrou.BloqueEnEcriture;
             }           
         }
 		void ecCle0_Enter(object sender, System.EventArgs e)
