@@ -52,6 +52,21 @@ namespace ValvoNia.Base
         public static string CAM_Key_ProfileName => throw new NotSupportedException("Variables.CAM_Key_ProfileName: its hidden-string id did not come with the commit");
         public static string CAM_Key_Imported_Analysed => throw new NotSupportedException("Variables.CAM_Key_Imported_Analysed: its hidden-string id did not come with the commit");
 
+        // The 3DCUT export of 116 (Cam/Export.cs, another version): the CAM header keys it reads and writes (project, drawing, component,
+        // assembly, pallet and job headers; the notching flag and the notching file), CAM header keys as CAM_Key_* above, whose ids did
+        // not come: reading one throws; and the notching files' extensions and folder, which nothing shows: they throw too.
+        public static string TabProjectHdr => throw new NotSupportedException("Variables.TabProjectHdr: its hidden-string id did not come with the commit");
+        public static string TabDrawingHdr => throw new NotSupportedException("Variables.TabDrawingHdr: its hidden-string id did not come with the commit");
+        public static string TabComponentHdr => throw new NotSupportedException("Variables.TabComponentHdr: its hidden-string id did not come with the commit");
+        public static string TabAssemblyHdr => throw new NotSupportedException("Variables.TabAssemblyHdr: its hidden-string id did not come with the commit");
+        public static string TabPalett => throw new NotSupportedException("Variables.TabPalett: its hidden-string id did not come with the commit");
+        public static string TabJob => throw new NotSupportedException("Variables.TabJob: its hidden-string id did not come with the commit");
+        public static string TabGrugeage => throw new NotSupportedException("Variables.TabGrugeage: its hidden-string id did not come with the commit");
+        public static string TabGrugeageFile => throw new NotSupportedException("Variables.TabGrugeageFile: its hidden-string id did not come with the commit");
+        public static string OPTION_TUG => throw new NotSupportedException("Variables.OPTION_TUG: the notching file's extension is in no part");
+        public static string OPTION_TUGC => throw new NotSupportedException("Variables.OPTION_TUGC: the notching file's extension is in no part");
+        public static string OPTION_TUG_FOLDER => throw new NotSupportedException("Variables.OPTION_TUG_FOLDER: the notching files' folder is in no part");
+
         // The shapes the callers read them by (table names and column names).
         public sealed class NomenclatureDataSet
         {

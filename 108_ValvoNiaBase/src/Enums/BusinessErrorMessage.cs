@@ -72,5 +72,8 @@ public enum BusinessErrorMessage
     ERREUR,
 
     // 082's OperationService (another version) refuses to stop a checking that is not in progress; own value (chosen).
-    StartCheckingHasNotBeenCalled
+    StartCheckingHasNotBeenCalled,
+
+    // 082's CompanyReader refuses an asked company id that no row holds; own value (chosen).
+    CompanyNotFound
 }

@@ -258,7 +258,10 @@ namespace ValvoNia.Base.Enums
         Frequency = 156,
         Available = 157,
         TechCnt = 158,
-        Delivered = 159
+        Delivered = 159,
+        // Other-version members: the drawing statuses for which 082's ExportToProductionProcess reports a nesting's shop drawing as not up to date; own values (chosen).
+        InProgress = 160,
+        Terminated = 161
     }
 
     /// <summary>
@@ -1418,6 +1421,11 @@ namespace ValvoNia.Base.Enums
         Connection_Profil = 40,
         [LinkTypeKind(LinkTypeKind.Export)]
         Facade_Panel = 41,
+        // Other-version kinds: the process-and-method and workstation export links that 082's ExportToProductionProcess runs; own values (chosen).
+        [LinkTypeKind(LinkTypeKind.Export)]
+        ProcessAndMethod = 42,
+        [LinkTypeKind(LinkTypeKind.Export)]
+        WorkStation = 43,
     };
 
     /// <summary>
@@ -1678,7 +1686,9 @@ namespace ValvoNia.Base.Enums
         // Other-version member that 053's bench preview (FormSupervisorBenchPreviewManager) logs a loaded rendering configuration at; own value (chosen).
         UserActivity = 82,
         // Other-version member that Jalvavel.Logic's NestingStockService (062) logs the dropping of id-0 stock articles at; own value (chosen).
-        LogPerformance = 83
+        LogPerformance = 83,
+        // Other-version member that 082's RensarenEvent ExportThreadingManager writes its export log lines at; own value (chosen).
+        LE_DEBUG = 84
     }
 
     /// <summary>
@@ -2356,7 +2366,10 @@ namespace ValvoNia.Base.Enums
         // Other-version member: the bar nestings whose times 082's TimeCalcNestingProcess computes per workstation; own value (chosen).
         NestingWs = 63,
         // Other-version member: the multiple nestings on a cell whose times 082's TimeCalculationProcess reads from the stored nesting information; own value (chosen).
-        Multiple = 64
+        Multiple = 64,
+        // Other-version members: the primary (and split primary) nestings whose drawings 082's ExportToProductionProcess checks before a production export; own values (chosen).
+        PrimaryNesting = 65,
+        PrimaryNestingSplit = 66
     }
 
     /// <summary>

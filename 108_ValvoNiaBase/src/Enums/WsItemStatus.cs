@@ -15,5 +15,10 @@ namespace ValvoNia.Base.Enums
         NotChecked = 6,
         // Other-version member: the running machine that 141's workstation tile shows (with the alarm dot when it has an alarm text); own value (chosen).
         Running = 7,
+        // Other-version members that 082's WorkstationMonitorReader sets (own values).
+        Started = 8, // chosen
+        Online = 9, // chosen
+        Offline = 10, // chosen
+        UnDefined = 11, // chosen
     }
 }

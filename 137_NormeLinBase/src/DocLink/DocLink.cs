@@ -12,7 +12,7 @@ namespace NormeLin.Base.DocLink
     /// <summary>
     /// A document revision range owned by one company; all four values take part in equality.
     /// </summary>
-    public class DocLink
+    public partial class DocLink
     {
         #region PROPRETE
 

@@ -8,7 +8,7 @@ using System.Data;
 
 namespace NormeLin.Base.DocLink
 {
-    public class DocLink_Table : Table<DocLink_Row>
+    public partial class DocLink_Table : Table<DocLink_Row>
     {
         private Dictionary<string, string> sourceDestColumnsNames = null;
         public Dictionary<string, string> SourceDestColumnsNames { get => sourceDestColumnsNames; set => sourceDestColumnsNames = value; }

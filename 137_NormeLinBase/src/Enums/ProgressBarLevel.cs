@@ -43,6 +43,11 @@ namespace NormeLin.Base.Enums
         MiseProduction_CALCUL_CENTER = 45,
         // Other-version levels that Jalvavel.Processes.Plm's FeedbackProcess (082) updates progress with; own values (chosen).
         Production = 46,
-        Handling = 47
+        Handling = 47,
+        // Other-version levels: the fabrication (and its detail), project section and fabrication-job levels that 082's CalcProdProgress and ExportToProductionProcess compute progress at; own values (chosen).
+        Fabrication = 48,
+        FabricationDetail = 49,
+        ProjectSection = 50,
+        Mef = 51
     }
 }

@@ -24,6 +24,8 @@ namespace NormeLin.Base.Enums
         AllSuccessiveTypesRounded = 10,
         // Types that NormeLin.Plm's PartView (another version) starts its tables with; own values (chosen).
         Product,
-        ComNbRev
+        ComNbRev,
+        // The markup type that Jalvavel.Forms.Plm's part-product manager (053, another version) starts with; own value (chosen).
+        CatalogMajoration = 13
     }
 }

@@ -19,5 +19,11 @@ namespace NormeLin.Base.Site_Usergroup
         private static string SP_DELETE_SITE_USERGROUP_ALL => throw new NotSupportedException("Site_Usergroup_Factory.SP_DELETE_SITE_USERGROUP_ALL: its body did not come with the commit");
 
         private static string SP_COUNT_SITE_USERGROUP => throw new NotSupportedException("Site_Usergroup_Factory.SP_COUNT_SITE_USERGROUP: its body did not come with the commit");
+
+        /// <summary>
+        /// The rights table of a user in a company (one row per site/link it grants, its view right in R_V), which 053's workflow screens
+        /// and 082's ExportToProductionProcess read for users who are not administrators; its query did not come with the commit.
+        /// </summary>
+        public static System.Data.DataTable GetRightForUser(int cpyId, int usrId) => throw new NotSupportedException("Site_Usergroup_Factory.GetRightForUser: its query did not come with the commit");
     }
 }

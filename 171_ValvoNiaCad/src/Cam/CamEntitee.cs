@@ -57,5 +57,12 @@ namespace ValvoNia.Cad.Cam {
         title = 278,
         // Other-version member: the entity type of the CAM file 082's Pni parts import writes for a part; own value (chosen).
         EP = 279,
+        // Other-version members: the blocks 116's 3DCUT export (Cam/Export.cs) groups a CAM file's entities by (part/plate header block,
+        // cutting-pallet header block, machining block, operation, pallet); own values (chosen).
+        ENT_BLOC_ENTETE = 280,
+        ENT_BLOC_PALETTE = 281,
+        ENT_USINAGE = 282,
+        ENT_OPERATION = 283,
+        ENT_PALETTE = 284,
     }
 }

@@ -20,6 +20,17 @@ namespace DevComponents.Editors
         /// <summary>The button that switches the input to free-text entry.</summary>
         public InputButtonSettings ButtonFreeText { get; } = new InputButtonSettings();
 
+        public DoubleInput()
+        {
+            ButtonCustom = new InputButtonSettings(this, e => ButtonCustomClick?.Invoke(this, e));
+        }
+
+        /// <summary>Raised by a click on the custom button.</summary>
+        public event EventHandler ButtonCustomClick;
+
+        /// <summary>The custom button at the right edge, hidden until made visible.</summary>
+        public InputButtonSettings ButtonCustom { get; }
+
         public double MinValue { get; set; } = double.MinValue;
 
         public double MaxValue { get; set; } = double.MaxValue;
