@@ -7,6 +7,7 @@ using ValvoNia.Base.Tools;
 using NormeLin;
 using ZalneBex.Enums;
 using Jalvavel.Processes.Plm.ProgressMonitor;
+using StockType = ValvoNia.Base.TradCombos.StockType;
 
 using System;
 using System.Collections;

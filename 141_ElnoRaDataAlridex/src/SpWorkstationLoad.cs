@@ -11,6 +11,7 @@ using static ValvoNia.UI.Constants;
 using NormeLin.Plm.Ws;
 using System;
 using System.Drawing;
+using Math = System.Math;
 
 // Ignore Spelling: Ws
 namespace ElnoRa.Data.Alridex

@@ -24,6 +24,15 @@ namespace Jalvavel.Processes.Plm.ProgressMonitor
         // Other-version member that ProgressMonitorHelper.GetProgressMonitorData switches on (stock types of a scheduling view); own value (chosen).
         Scheduling = 100,
         // Other-version member that 141's ProgressMonitorManager falls back to for a view with no progress type of its own; own value (chosen).
-        Materiel = 101
+        Materiel = 101,
+        // Other-version members that 141's ShippingProgressMonitorManager switches on (stock-type column bar, achieved work/quantity bars,
+        // deleted quantity/time bars); own values (chosen).
+        Col = 102, // chosen
+        AchvWork = 103, // chosen
+        AchvNbr = 104, // chosen
+        AchvNbrWork = 105, // chosen
+        ProgressNbr = 106, // chosen
+        ProgressTime = 107, // chosen
+        ProgressNbrTime = 108 // chosen
     }
 }

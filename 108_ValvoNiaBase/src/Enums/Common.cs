@@ -1916,7 +1916,9 @@ namespace ValvoNia.Base.Enums
         LinearArea = 48,
         Diameter = 49,
         // Other-version member that 116's STEP import options screen gives a unit input; own value (chosen).
-        Undefined = 50
+        Undefined = 50,
+        // Other-version member that 141's ShippingProgressMonitorManager gives the converter of its time bar captions; own value (chosen).
+        M = 51
     };
 
     /// <summary>

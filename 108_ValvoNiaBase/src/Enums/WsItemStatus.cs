@@ -20,5 +20,7 @@ namespace ValvoNia.Base.Enums
         Online = 9, // chosen
         Offline = 10, // chosen
         UnDefined = 11, // chosen
+        // Other-version member 082's CutliteSupervisorReader sets on a station that does not answer (own value).
+        DisconnectedWithNoError = 12, // chosen
     }
 }

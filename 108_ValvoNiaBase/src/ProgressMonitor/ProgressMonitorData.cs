@@ -12,7 +12,7 @@ namespace ValvoNia.Base.ProgressMonitor
     /// Progression bar can be viewed as an horizontal or
     /// vertical.
     /// </summary>
-    public class ProgressMonitorData : CollectionBase
+    public partial class ProgressMonitorData : CollectionBase
     {
         private bool waitingData;
         private string text = string.Empty;
