@@ -764,7 +764,7 @@ namespace NormeLin
 		/// previous one lost its connection. This is a no-op when one is already active, so calls
 		/// do not nest.
 		/// </summary>
-		internal void DebuteTransaction()
+		public void DebuteTransaction()
 		{
 			try
 			{
@@ -783,7 +783,7 @@ namespace NormeLin
 		/// The transaction is cleared whether or not Commit throws, so a failed commit cannot be
 		/// reused or committed twice.
 		/// </summary>
-		internal void CommitTransaction()
+		public void CommitTransaction()
 		{
 			try
 			{
@@ -803,7 +803,7 @@ namespace NormeLin
 		/// <summary>
 		/// Same as commit: the field is reset even if Rollback throws.
 		/// </summary>
-		internal void RollBackTransaction()
+		public void RollBackTransaction()
 		{
 			try
 			{

@@ -9,5 +9,9 @@ namespace Jalvavel.Hmi.Models
         Other,
         Alarm,
         Message,
+        // Other-version members 082's TradAlrRensarenImportProcess names (status texts left out of the import; the
+        // negative kind stored as TWA_I_TYP 0); this version's parser sets neither.
+        Status = 3, // chosen
+        Negative = 4, // chosen
     }
 }
