@@ -1,14 +1,21 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Transactions;
+using Jalvavel.Logic.Configuration;
 using Jalvavel.Logic.Objects.Fabjob;
 using Jalvavel.Logic.Objects.Nesting;
+using Jalvavel.Logic.Objects.Stock;
 using Jalvavel.Logic.Objects.Providers.Fabjob;
 using Jalvavel.Logic.Objects.Providers.Nesting;
 using Jalvavel.Logic.Repositories.Fabjob;
 using Jalvavel.Logic.Repositories.Nesting;
 using Jalvavel.Logic.Services.Fabjob;
 using Jalvavel.Logic.Services.Nesting;
+using Jalvavel.Logic.Services.Stock;
+using ValvoNia.Base.Enums;
+using ZalneBex.Nesting;
+using ZalneBex.Stock;
 using Xunit;
 
 namespace Jalvavel.Logic.Tests
@@ -76,6 +83,128 @@ namespace Jalvavel.Logic.Tests
         public void A_cut_bar_asks_the_production_check_of_its_nestings_fabjob()
         {
             Assert.Equal(new[] { 90 }, new Split(4).FabjobsChecked.ToArray());
+        }
+
+        // A save of nesting 5 with one stored row (id 100, two bars) and one row asked, through NestingStockService,
+        // NestingService and NestingRepository over in-memory providers (the order, booking and purchase request services
+        // answer as fakes), inside an outer transaction.
+        private sealed class Save
+        {
+            public readonly List<INeststk> RowsUpdated = new List<INeststk>();
+            public readonly List<INeststk> RowsCreated = new List<INeststk>();
+            public readonly List<INestBar> BarsUpdated = new List<INestBar>();
+            public readonly List<IBooking> BookingsSaved = new List<IBooking>();
+            public readonly HashSet<int> BookingsDeleted = new HashSet<int>();
+            public readonly List<IPurchaseRequest> RequestsCreated = new List<IPurchaseRequest>();
+            public readonly List<PurchaseRequestDetail> LinesSaved = new List<PurchaseRequestDetail>();
+            public TransactionStatus OuterStatus;
+
+            private sealed class Service : NestingStockService
+            {
+                public Service(INestingRepository repository, INestingService nesting, IPurchaseRequestService purchase, IOrderService order, IBookingService booking)
+                    : base(null, repository, null, new Lazy<INestingService>(() => nesting), null, new Lazy<IPurchaseRequestService>(() => purchase),
+                        new Lazy<IBookingService>(() => booking), null, new Lazy<IOrderService>(() => order), null, null, null, null)
+                {
+                    // No configuration: level management and the automatic comment count as off.
+                    SpConfiguration = new Lazy<SolveVanConfiguration>(() => null);
+                }
+            }
+
+            public Save(Neststk stored, NeststkDto asked, DateTime provisionalDate, params IBooking[] bookings)
+            {
+                var nesting = InterfaceFake<INestingProvider>.Create(new Dictionary<string, Func<object[], object>>
+                {
+                    { "GetNestingStocks", a => new List<INeststk> { stored } },
+                    { "GetNestingBarsByNesIds", a => new List<INestBar>
+                        {
+                            new NestBar { Id = 1, NestingId = 5, Quantity = 3, NestDorrevikId = 100 },
+                            new NestBar { Id = 2, NestingId = 5, Quantity = 1, NestDorrevikId = 100 }
+                        } },
+                    { "UpdateNestingStocks", a => { RowsUpdated.AddRange((List<INeststk>)a[0]); return a[0]; } },
+                    { "CreateNestingStocks", a => { ((List<INeststk>)a[0]).ForEach(n => n.Id = 201); RowsCreated.AddRange((List<INeststk>)a[0]); return a[0]; } },
+                    { "UpdateNestingBars", a => { BarsUpdated.AddRange((List<INestBar>)a[0]); return null; } },
+                    { "ManageNestingStock", a => null }
+                });
+                var order = InterfaceFake<IOrderService>.Create(new Dictionary<string, Func<object[], object>>
+                {
+                    { "GetOrderDetailProjectsForNestingByIdsPOCO", a => new OrderDetailProjectList() },
+                    { "GetOrderDetailList", a => new List<IOrderDetailDto>() }
+                });
+                var booking = InterfaceFake<IBookingService>.Create(new Dictionary<string, Func<object[], object>>
+                {
+                    { "GetBookingsAndEquivalentsByNestingId", a => bookings.ToList() },
+                    { "GetBookingByIdsPOCO", a => bookings.ToList() },
+                    { "SaveBookingsPOCO", a => { var list = (List<IBooking>)a[0]; list.Where(b => b.Id == 0).ToList().ForEach(b => b.Id = 600); BookingsSaved.AddRange(list); return list; } },
+                    { "DeleteBookings", a => { BookingsDeleted.UnionWith((HashSet<int>)a[0]); return 1; } }
+                });
+                var purchase = InterfaceFake<IPurchaseRequestService>.Create(new Dictionary<string, Func<object[], object>>
+                {
+                    { "HasAutoNumberPattern", a => true },
+                    { "CreatePurchaseRequestPOCO", a => { var pur = (IPurchaseRequest)a[0]; pur.Id = 70; RequestsCreated.Add(pur); return pur; } },
+                    { "SavePurchaseRequestDetailsPOCO", a => { var lines = (PurchaseRequestDetailList)a[1]; lines.ForEach(l => l.Id = 80); LinesSaved.AddRange(lines); return lines; } }
+                });
+                var repository = new NestingRepository(nesting);
+                var service = new Service(repository, new NestingService(repository, null), purchase, order, booking);
+
+                using (var outer = new TransactionScope())
+                {
+                    service.SaveNestingStockList(new NestingNestingStockDto { Id = 5, CompanyId = 1, ProvisionalDate = provisionalDate, NestingStockDtoList = new NestingStockDtoList { asked } });
+                    // The save's own scope joins this one; had it not completed, disposing it would have aborted it.
+                    OuterStatus = Transaction.Current.TransactionInformation.Status;
+                }
+            }
+        }
+
+        // Row 100 holds 10 reserved for the nesting on the free booking 500 (tracking 7); the nesting now uses 4.
+        [Fact]
+        public void A_save_using_part_of_a_free_booking_books_that_part_on_a_new_row_that_takes_the_bars()
+        {
+            var date = new DateTime(2026, 12, 1);
+            var save = new Save(new Neststk { Id = 100, NestingId = 5, Quantity = 10, StockType = StockType.Stock_reserve_Plan, OriginId = "500" },
+                new NeststkDto { Id = 100, NestingId = 5, Quantity = 4, StockType = StockType.Stock_reserve_Plan, OriginId = 500 }, date,
+                new Booking { Id = 500, CompanyId = 1, Quantity = 10, Tracking = new Tracking { Id = 7 }, Origin = ZalneBex.Enums.Stock.BookingOrigins.Manuel });
+
+            Assert.Equal(TransactionStatus.Active, save.OuterStatus);
+            // The free booking keeps 6; the used 4 go to a new booking of the nesting, dated by it.
+            Assert.Equal(new[] { (500, 6d, (int?)null), (600, 4d, (int?)5) }, save.BookingsSaved.Select(b => (b.Id, b.Quantity, b.NestingId)).ToArray());
+            Assert.Equal(date, save.BookingsSaved[1].BookingDateTime);
+            // The stored row keeps 6; the new row holds the used 4 on the new booking, and the bars follow it.
+            Assert.Equal((100, 6), (save.RowsUpdated.Single().Id, save.RowsUpdated.Single().Quantity.Value));
+            var created = save.RowsCreated.Single();
+            Assert.Equal((4, "600", StockType.Stock_reserve_Plan), (created.Quantity.Value, created.OriginId, created.StockType.Value));
+            Assert.Equal(new[] { (1, 201), (2, 201) }, save.BarsUpdated.Select(b => (b.Id, b.NestDorrevikId.Value)).ToArray());
+        }
+
+        // Row 100 holds a supply of 10 on no purchase line; the nesting now asks 4 of it for project 3.
+        [Fact]
+        public void A_supply_row_on_no_line_puts_the_asked_part_on_a_new_line_of_the_nestings_request()
+        {
+            var save = new Save(new Neststk { Id = 100, NestingId = 5, Quantity = 10, StockType = StockType.Approvisionnement },
+                new NeststkDto { Id = 100, NestingId = 5, Quantity = 4, StockType = StockType.Approvisionnement, ProjectId = 3, StockArticleId = 9 }, DateTime.Today);
+
+            Assert.Equal(TransactionStatus.Active, save.OuterStatus);
+            var request = save.RequestsCreated.Single();
+            Assert.Equal((5, (int?)3, ZalneBex.Enums.Stock.PurchaseRequestStatusValue.Pending), (request.NestingId.Value, request.ProjectId, request.Status));
+            var line = save.LinesSaved.Single();
+            Assert.Equal((70, 4d, (int?)9, 1), (line.PurchaseRequestId, line.Quantity, line.StockArticleId, line.PurchaseRequestDetailNumber));
+            // The stored row stays free with the rest; a new row holds the asked 4 on the saved line.
+            Assert.Equal((6, (string)null), (save.RowsUpdated.Single().Quantity.Value, save.RowsUpdated.Single().OriginId));
+            var created = save.RowsCreated.Single();
+            Assert.Equal((4, "80", (int?)3), (created.Quantity.Value, created.OriginId, created.ProjectId));
+        }
+
+        // Row 100 holds an offcut of 10 reserved by the nesting's own booking 500 (tracking 7); the nesting no longer uses it.
+        [Fact]
+        public void A_released_offcut_goes_back_to_offcut_stock_of_its_tracking_and_the_nestings_booking_is_deleted()
+        {
+            var save = new Save(new Neststk { Id = 100, NestingId = 5, Quantity = 10, StockType = StockType.Stock_chute_plan, OriginId = "500", ProjectId = 3 },
+                new NeststkDto { Id = 100, NestingId = 5, Quantity = 0, StockType = StockType.Stock_chute_plan, OriginId = 500 }, DateTime.Today,
+                new Booking { Id = 500, CompanyId = 1, NestingId = 5, Quantity = 10, Tracking = new Tracking { Id = 7 }, Origin = ZalneBex.Enums.Stock.BookingOrigins.Nesting });
+
+            var row = save.RowsUpdated.Single();
+            Assert.Equal((StockType.Chute_stock, "7", (int?)null), (row.StockType.Value, row.OriginId, row.ProjectId));
+            Assert.Equal(new[] { 500 }, save.BookingsDeleted.ToArray());
+            Assert.Empty(save.BookingsSaved);
         }
     }
 }

@@ -33,6 +33,7 @@ namespace Jalvavel.Logic.Services.Nesting
             #endregion
 
             if (nestingNestingStockDto == null || nestingNestingStockDto.NestingStockDtoList == null) { throw new ArgumentNullException("<unreadable>"); }
+            this.nestingNestingStockDto = nestingNestingStockDto;
         
             if (nestingNestingStockDto.NestingStockDtoList.Any(nst => nst.StockArticle != null || (nst.StockArticle?.Id > 0)))
             {
@@ -42,37 +43,37 @@ namespace Jalvavel.Logic.Services.Nesting
                 nestingNestingStockDto.NestingStockDtoList.RemoveAll(nst => nst.StockArticle != null && nst.StockArticle.Id == 0);
             }
 
-            var updateODP = false;
+            updateODP = false;
 
             // Loads the production acceptance and level parameters first, so the lookups below
             // read them from the company configuration.
             SpConfiguration.Value?.GetCompanyConfiguration(nestingNestingStockDto.CompanyId).LoadParameters(ParameterType.AutomaticProductionAcceptance, ParameterType.LevelManagement);
             // Without a configuration, level management counts as off.
             var stockLevelManagement = SpConfiguration.Value?.GetCompanyConfiguration(nestingNestingStockDto.CompanyId)?.LevelManagement ?? StockLevelManagement.Project;
-            var isStockLevelContract = stockLevelManagement == StockLevelManagement.Contract;
-            var stockAutomaticComment = SpConfiguration.Value?.GetCompanyConfiguration(nestingNestingStockDto.CompanyId)?.StockAutomaticComment;
+            isStockLevelContract = stockLevelManagement == StockLevelManagement.Contract;
+            stockAutomaticComment = SpConfiguration.Value?.GetCompanyConfiguration(nestingNestingStockDto.CompanyId)?.StockAutomaticComment;
 
-            var nstToSaveList = default(List<INeststk>);
-            var nstOtherNestingList = default(List<INeststk>);
-            var barToSaveList = default(List<INestBar>);
-            var barOtherNestingList = default(List<INestBar>);
-            var odtListDto = default(List<IOrderDetailDto>);
-            var odtOtherNestingList = default(List<IOrderDetail>);
-            var odpToSaveList = default(OrderDetailProjectList);
-            var odpOtherNestingList = default(OrderDetailProjectList);
-            var updateBOO = default(bool);
-            var booToSaveList = default(List<IBooking>);
-            var booToDeleteList = new HashSet<int>();
-            var updateNST = default(bool);
-            var nstToDeleteList = new HashSet<int>();
-            var updateBAR = default(bool);
-            var nesToUpdateList = new HashSet<int>();
-            var lockToAddList = new List<(string lockKey, string lockValue)>();
+            nstToSaveList = default(List<INeststk>);
+            nstOtherNestingList = default(List<INeststk>);
+            barToSaveList = default(List<INestBar>);
+            barOtherNestingList = default(List<INestBar>);
+            odtListDto = default(List<IOrderDetailDto>);
+            odtOtherNestingList = default(List<IOrderDetail>);
+            odpToSaveList = default(OrderDetailProjectList);
+            odpOtherNestingList = default(OrderDetailProjectList);
+            updateBOO = default(bool);
+            booToSaveList = default(List<IBooking>);
+            booToDeleteList = new HashSet<int>();
+            updateNST = default(bool);
+            nstToDeleteList = new HashSet<int>();
+            updateBAR = default(bool);
+            nesToUpdateList = new HashSet<int>();
+            lockToAddList = new List<(string lockKey, string lockValue)>();
             // Negative insert keys number new rows that have no database id yet. They start at -1.
-            var nstInsertKey = -1;
-            var odpInsertKey = -1;
-            var booInsertKey = -1;
-            var nestingStockManager = new NestingStockManager
+            nstInsertKey = -1;
+            odpInsertKey = -1;
+            booInsertKey = -1;
+            nestingStockManager = new NestingStockManager
                                       {
                                           OrderToSetProductionChangeList = new HashSet<int>(),
                                           OrderDetailToSetProductionReducedList = new HashSet<int>(),
