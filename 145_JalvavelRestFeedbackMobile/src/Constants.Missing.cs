@@ -15,5 +15,11 @@ namespace Jalvavel.Rest.FeedbackMobile
             public const string cWORKSTATION = nameof(cWORKSTATION);
             public const string cMANUFACTORINGORDERID = nameof(cMANUFACTORINGORDERID);
         }
+
+        /// <summary>
+        /// The database's message for a save that would duplicate a name, which the shipping repository turns into a
+        /// business error: nothing shows its text, so its key (chosen).
+        /// </summary>
+        public const string SQL_SERVICE_PROCEDURE_DUPLICATION = nameof(SQL_SERVICE_PROCEDURE_DUPLICATION);
     }
 }

@@ -7,7 +7,7 @@ namespace NormeLin.Plm.EmpWs
     /// Shows the five stored columns; the joined station and company fields are left out.
     /// </summary>
     [DebuggerDisplay("EMP_ID={this.EMP_ID}, WS_ID={this.WS_ID}, EMW_FBK={this.EMW_FBK}, EMW_OPE={this.EMW_OPE}, EMW_ALR={this.EMW_ALR}")]
-    public class EmpWs_Row : Row
+    public partial class EmpWs_Row : Row
     {
         /// <summary>
         /// Values are untyped objects and may be DBNull for unset columns.

@@ -30,7 +30,7 @@ namespace NormeLin.Plm.Ws
     using System.Data.Common;
 
     [System.Diagnostics.DebuggerDisplay("WS_NAM={this.WS_NAM}, WS_ID={this.WS_ID}, WS_BRAND={this.WS_BRAND}, WS_IP_ADDRESS={this.WS_IP_ADDRESS}, WS_BKMRK={this.WS_BKMRK}")]
-    public class Ws_Row : Row, IReadOnlyPropertyObject, IRowHasLinkedResource, SOLVEVAN_ProgressMonitorRow
+    public partial class Ws_Row : Row, IReadOnlyPropertyObject, IRowHasLinkedResource, SOLVEVAN_ProgressMonitorRow
     {
         /// <summary>Name of the workstation id column (the workstation view relates its tables on it).</summary>
         public const string WS_ID_COL = "WS_ID";

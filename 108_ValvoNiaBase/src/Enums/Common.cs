@@ -2059,7 +2059,11 @@ namespace ValvoNia.Base.Enums
         Active = 125,
         Delivered = 126,
         Closed = 127,
-        Ready = 128
+        Ready = 128,
+        // Other-version states that Jalvavel.Processes.Plm's CheckProductionMef (082) casts the job's MEF_STA to; own values (chosen).
+        InProgress = 129, // chosen
+        Exported = 130, // chosen
+        Waiting = 131 // chosen
 
     }
 
@@ -2194,7 +2198,15 @@ namespace ValvoNia.Base.Enums
         MessageGroup_OWNER = 17,
         PRIVATE_CHAT = 18,
         Contact = 19,
-        Application = 20
+        Application = 20,
+        // Other-version members that Jalvavel.Forms.Plm's message-group and message-standard screens (053) name; own values (chosen).
+        Reference = 21, // chosen
+        UserGroup = 22, // chosen
+        Equipment = 23, // chosen
+        Machine = 24, // chosen
+        PPM = 25, // chosen
+        WSREAL = 26, // chosen
+        WSMASTERY = 27 // chosen
     }
 
     /// <summary>
@@ -2371,7 +2383,9 @@ namespace ValvoNia.Base.Enums
         Multiple = 64,
         // Other-version members: the primary (and split primary) nestings whose drawings 082's ExportToProductionProcess checks before a production export; own values (chosen).
         PrimaryNesting = 65,
-        PrimaryNestingSplit = 66
+        PrimaryNestingSplit = 66,
+        // Other-version member: the standard nesting type whose workstations and parameters 126's FormControlMef hands its job update; own value (chosen).
+        NEST_STANDARD = 67 // chosen
     }
 
     /// <summary>
@@ -2419,7 +2433,10 @@ namespace ValvoNia.Base.Enums
         // Other-version checks that NormeLin.Plm's carriage, package and shipment rows ask for; own values (chosen).
         ExceptWeight = 4,
         Area = 5,
-        Inner = 6
+        Inner = 6,
+        // Other-version checks that 145's shipping repository asks a package for (a package save, a composition change).
+        Default = 7, // chosen
+        COMPO_LINES = 8 // chosen
     }
 
     /// <summary>

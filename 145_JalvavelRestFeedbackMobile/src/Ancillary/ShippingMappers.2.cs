@@ -121,7 +121,7 @@ namespace Jalvavel.Rest.FeedbackMobile.Ancillary
                 {
                     // If CTY_ID is null or DBNull, this looks for a country with that same id
                     // value, and usually finds none.
-                    var countryRow = countryTable.FirstOrDefault((country) => country.CTY_ID == addressRow.CTY_ID);
+                    var countryRow = countryTable.FirstOrDefault((country) => country.CTY_ID.ToInt32() == addressRow.CTY_ID.ToInt32());
                     if (countryRow != null)
                         address.CountryName = (string)countryRow.CTY_NAM;
                 }
@@ -149,7 +149,7 @@ namespace Jalvavel.Rest.FeedbackMobile.Ancillary
                 {
                     // FirstOrDefault gives null when the address is missing from addressTable, and
                     // AddressRowToAddress does not accept a null row.
-                    address = AddressRowToAddress(addressTable.FirstOrDefault((adr) => adr.ADR_ID == projectAddressRow.ADR_ID), countryTable);
+                    address = AddressRowToAddress(addressTable.FirstOrDefault((adr) => adr.ADR_ID.ToInt32() == projectAddressRow.ADR_ID.ToInt32()), countryTable);
                     projectAddress = ProjectAddressRowToAddress(projectAddressRow);
                     address.AddressDescr = projectAddress.AddressDescr;
                     address.AddressName = projectAddress.AddressName;
@@ -229,8 +229,8 @@ namespace Jalvavel.Rest.FeedbackMobile.Ancillary
                     // If the carriage's vehicle is not in vehicleTable (for instance, it belongs
                     // to another company when filtering by cpyId), vehicleRow is null and the next
                     // line throws when it reads VHC_CLS_ID.
-                    vehicleRow = vehicleTable.FirstOrDefault((vhc) => vhc.VHC_ID == carriageRow.VHC_ID);
-                    vehicleClassRow = vehicleClassTable.FirstOrDefault((vhcCls) => vhcCls.VHC_CLS_ID == vehicleRow.VHC_CLS_ID);
+                    vehicleRow = vehicleTable.FirstOrDefault((vhc) => vhc.VHC_ID.ToInt32() == carriageRow.VHC_ID.ToInt32());
+                    vehicleClassRow = vehicleClassTable.FirstOrDefault((vhcCls) => vhcCls.VHC_CLS_ID.ToInt32() == vehicleRow.VHC_CLS_ID.ToInt32());
                 }
                 else
                 {
@@ -238,7 +238,7 @@ namespace Jalvavel.Rest.FeedbackMobile.Ancillary
                     // class is used.
                     if (carriageRow.VHC_CLS_ID != null && carriageRow.VHC_CLS_ID != DBNull.Value)
                     {
-                        vehicleClassRow = vehicleClassTable.FirstOrDefault((vhcCls) => vhcCls.VHC_CLS_ID == carriageRow.VHC_CLS_ID);
+                        vehicleClassRow = vehicleClassTable.FirstOrDefault((vhcCls) => vhcCls.VHC_CLS_ID.ToInt32() == carriageRow.VHC_CLS_ID.ToInt32());
                     }
                 }
 
@@ -249,7 +249,7 @@ namespace Jalvavel.Rest.FeedbackMobile.Ancillary
                 {
                     // If no row in addressTable matches, null is passed to AddressRowToAddress,
                     // which reads its columns without a null check.
-                    carriage.Address = AddressRowToAddress(addressTable.FirstOrDefault((adr) => adr.ADR_ID == carriageRow.ADR_ID), countryTable);
+                    carriage.Address = AddressRowToAddress(addressTable.FirstOrDefault((adr) => adr.ADR_ID.ToInt32() == carriageRow.ADR_ID.ToInt32()), countryTable);
                 }
 
                 carriage.Vehicules = vehicules;

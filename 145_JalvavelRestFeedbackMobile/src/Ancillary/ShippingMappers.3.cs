@@ -69,7 +69,7 @@ namespace Jalvavel.Rest.FeedbackMobile.Ancillary
 
                 // The first class row with a matching id is used, so if ids repeat, the later rows
                 // are ignored.
-                var vehClassRow = vehiculeClassTable.Where(v => v.VHC_CLS_ID == vehRow.VHC_CLS_ID).FirstOrDefault();
+                var vehClassRow = vehiculeClassTable.Where(v => v.VHC_CLS_ID.ToInt32() == vehRow.VHC_CLS_ID.ToInt32()).FirstOrDefault();
                 if (vehClassRow.VHC_CLS_NAM != null && vehClassRow.VHC_CLS_NAM != DBNull.Value)
                     veh.VehicleClassName = vehClassRow.VHC_CLS_NAM.ToString();
                 if (vehClassRow.VHC_CLS_MOD != null && vehClassRow.VHC_CLS_MOD != DBNull.Value)

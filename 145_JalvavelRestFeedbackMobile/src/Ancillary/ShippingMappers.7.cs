@@ -46,15 +46,15 @@ namespace Jalvavel.Rest.FeedbackMobile.Ancillary
                 foreach (var packageRow in packageTable)
                 {
                     Project_Row projectRow = null;
-                    // A package whose PRJ_NUM matches no project gets a null projectRow, and the
+                    // A package whose COM_ID matches no project gets a null projectRow, and the
                     // project-based fallbacks below then do nothing.
                     if (projectTable != null && projectTable.Count > 0)
                     {
-                        projectRow = projectTable.FirstOrDefault(p => p.PRJ_NUM == packageRow.PRJ_NUM);
+                        projectRow = projectTable.FirstOrDefault(p => p.COM_ID.ToInt32() == packageRow.COM_ID.ToInt32());
                     }
                     // Assumes the package type lookup returned a table. A null table here throws
                     // ArgumentNullException from FirstOrDefault.
-                    var packageTypeRow = packageTypeTable.FirstOrDefault(pt => pt.PKG_TYP_ID == packageRow.PKG_TYP_ID);
+                    var packageTypeRow = packageTypeTable.FirstOrDefault(pt => pt.PKG_TYP_ID.ToInt32() == packageRow.PKG_TYP_ID.ToInt32());
 
                     var package = PackageRowToPackage(packageRow, projectRow, packageTypeRow);
 

@@ -45,7 +45,7 @@ namespace Jalvavel.Rest.FeedbackMobile.Ancillary
             foreach (var shipmentRow in shipmentTable)
             {
                 if (carriageTable != null)
-                    carriageRow = carriageTable.FirstOrDefault(x => x.CAR_ID == shipmentRow.CAR_ID);
+                    carriageRow = carriageTable.FirstOrDefault(x => x.CAR_ID.ToInt32() == shipmentRow.CAR_ID.ToInt32());
 
                 // The address list is reassigned per shipment only when prjAdresses is given;
                 // otherwise every shipment keeps AddressesProject at the model's default.

@@ -184,7 +184,7 @@ namespace Jalvavel.Rest.FeedbackMobile.Repository
                     // The shipment's weights are taken off its carriage. For example, a carriage
                     // at 500 gross that holds a 120 gross shipment ends at 380.
                     Carriage_Row carRow = (from o in carTable
-                                           where o.CAR_ID == shpRow.CAR_ID
+                                           where o.CAR_ID.ToInt32() == shpRow.CAR_ID.ToInt32()
                                            select o).FirstOrDefault();
 
                     if (carRow != null)
@@ -237,7 +237,7 @@ namespace Jalvavel.Rest.FeedbackMobile.Repository
                     // The package's weights are taken off its shipment. For example, a shipment at
                     // 80 net that holds a 15 net package ends at 65.
                     Shipment_Row shpRow = (from o in shpTable
-                                           where o.SHP_ID == pkgRow.SHP_ID
+                                           where o.SHP_ID.ToInt32() == pkgRow.SHP_ID.ToInt32()
                                            select o).FirstOrDefault();
 
                     if (shpRow != null)

@@ -91,7 +91,7 @@ namespace Jalvavel.Rest.FeedbackMobile.Repository
         /// <returns></returns>
         public List<PartInstance> GetPartInstanceInfos(int comId)
         {
-            PartInstanceTable partsD = new PartInstanceTable(Drawing_Factory.GetPartInstancesInfos(comId, sqlConnection));
+            PartInstanceTable partsD = new PartInstanceTable((SP_DataTable)Drawing_Factory.GetPartInstancesInfos(comId, sqlConnection));
             return ShippingMappers.PartInstanceTableToPartInstance(partsD);
         }
 
@@ -112,14 +112,14 @@ namespace Jalvavel.Rest.FeedbackMobile.Repository
             ShipmentComponentView_Table all_parts =
                 ShipmentComponentView_Factory.GetAllPartsForComId(
                     comId:comId, 
-                    cpyId:null,
-                    nonShipped:false,
-                    sqlConnection:sqlConnection, wgtTyp:wgtTyp);
+                    wsId:null,
+                    joinShp:false,
+                    cnxObject:sqlConnection, wgtTyp:wgtTyp);
             foreach (var asse in ShipmentComponentView_Factory.GetAllAssembliesForComId(
-                comId:comId, 
-                cpyId:null,
-                nonShipped: false,
-                sqlConnection: sqlConnection, wgtTyp: wgtTyp))
+                id:comId, 
+                wsId:null,
+                joinShp: false,
+                cnxObject: sqlConnection, wgtTyp: wgtTyp))
                 all_parts.Add(asse);
 
             ShipmentComponentView_Table rt = all_parts;
@@ -156,14 +156,14 @@ namespace Jalvavel.Rest.FeedbackMobile.Repository
         {
             var nonExistingParts = ShipmentComponentView_Factory.GetAllPartsForComId(
                                             comId:comId,
-                                            cpyId:null,
-                                            nonShipped:true,
-                                            sqlConnection:sqlConnection, wgtTyp:wgtTyp);
+                                            wsId:null,
+                                            joinShp:true,
+                                            cnxObject:sqlConnection, wgtTyp:wgtTyp);
             var assemblies = ShipmentComponentView_Factory.GetAllAssembliesForComId(
-                    comId:comId,
-                    cpyId:null,
-                    nonShipped:true,
-                    sqlConnection:sqlConnection, wgtTyp:wgtTyp);
+                    id:comId,
+                    wsId:null,
+                    joinShp:true,
+                    cnxObject:sqlConnection, wgtTyp:wgtTyp);
 
             ShipmentComponentView_Table rt;
             // Same null fallback as the package composition: assemblies alone when no parts come
@@ -218,11 +218,11 @@ namespace Jalvavel.Rest.FeedbackMobile.Repository
                 // rows of the other kind find no match below and are not checked.
                 if (pckgTyp == PackageComposition.Parts)
                 {
-                    pkgDetTable.PartTable = (PackageComponentView_Table)pkgRow.COM_ID.ToInt32().GetParts();
+                    pkgDetTable.PartTable = (PackageComponentView_Table)PackageEltMgr.GetParts(pkgRow.COM_ID.ToInt32());
                 }
                 else if (pckgTyp == PackageComposition.Assemblies)
                 {
-                    pkgDetTable.AssemblyTable = (PackageComponentView_Table)pkgRow.COM_ID.ToInt32().GetAssemblies();
+                    pkgDetTable.AssemblyTable = (PackageComponentView_Table)PackageEltMgr.GetAssemblies(pkgRow.COM_ID.ToInt32());
                 }
 
                 foreach (PackageDet_Row detRow in pkgDetTable)
@@ -279,9 +279,9 @@ namespace Jalvavel.Rest.FeedbackMobile.Repository
             // The row is checked with its detail rows before anything is written, so a failed
             // check saves nothing.
             pkgRow.Check(force: true, 
-                        checkingType: PackageCheckingType.Default,
+                        chkType: PackageCheckingType.Default,
                         packageDetTable:pkgDetTable,
-                        connection:sqlConnection);
+                        cnxObject:sqlConnection);
             try
             {
                 // Details and the package header are saved together in one Save call.

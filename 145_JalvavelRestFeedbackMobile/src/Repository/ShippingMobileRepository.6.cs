@@ -47,7 +47,7 @@ namespace Jalvavel.Rest.FeedbackMobile.Repository
             {
                 // The shipment is loaded for update, so it is locked for the rest of this save.
                 NormeLin.Plm.Ship.Shipment.Shipment_Table shipmentTable = NormeLin.Plm.Ship.Shipment.Shipment_Factory
-                    .GetById(id: shipmentId, isForUpdate: true, sqlConnection: sqlConnection);
+                    .GetById(iIdShipment: shipmentId, cnxObject: sqlConnection);
                 NormeLin.Plm.Ship.Shipment.Shipment_Row shipmentRow = shipmentTable.FirstOrDefault();
                 if (shipmentRow != null)
                 {
@@ -59,7 +59,7 @@ namespace Jalvavel.Rest.FeedbackMobile.Repository
                     // The check runs after the weight update so that it sees the new totals. It is
                     // forced, and it reads the detail rows as they stand in memory, before they
                     // are saved.
-                    shipmentRow.Check(isForced: true, packageCheckingType: 0, detailTable: shipmentDetTable.ToArray(), isBuyAndSell: true, isLapAndSell: false);
+                    shipmentRow.Check(force: true, chkType: 0, shipmentDetRows: shipmentDetTable.ToArray());
                     #endregion
 
                     #region UPdate carriage grossweight, netweight
@@ -153,8 +153,8 @@ namespace Jalvavel.Rest.FeedbackMobile.Repository
                 // A line is identified by the part id together with the master-item flag. The same
                 // part id with a different flag becomes a separate line.
                 PackageDet_Row pckDetRow = pkgChanges.PkgDetTable.FirstOrDefault(pr =>
-                                  pr.PKG_PART_ID.ToIntParsed() == packageDetail.PackagePartId
-                                  && pr.PKG_PART_IS_MSTR_ITEM.ToBoolParsed() == packageDetail.PackagePartIsMasterItem);
+                                  pr.PKG_PART_ID.ToInt32() == packageDetail.PackagePartId
+                                  && pr.PKG_PART_IS_MSTR_ITEM.ToBoolean() == packageDetail.PackagePartIsMasterItem);
                 if (pckDetRow != null)
                 {
                     // An existing line's quantity is replaced, not added to. The weight below is
@@ -229,8 +229,8 @@ namespace Jalvavel.Rest.FeedbackMobile.Repository
                 #endregion
                 #region Update Or create PackageDetail row
                 PackageDet_Row pckDetRow = pkgDetTable.FirstOrDefault(pr =>
-                                  pr.PKG_PART_ID.ToIntParsed() == packageDetail.PackagePartId
-                                  && pr.PKG_PART_IS_MSTR_ITEM.ToBoolParsed() == packageDetail.PackagePartIsMasterItem);
+                                  pr.PKG_PART_ID.ToInt32() == packageDetail.PackagePartId
+                                  && pr.PKG_PART_IS_MSTR_ITEM.ToBoolean() == packageDetail.PackagePartIsMasterItem);
                 if (pckDetRow != null)
                 {
                     pckDetRow.PKG_DET_QTY = packageDetail.PackageDetailQty;
@@ -305,16 +305,16 @@ namespace Jalvavel.Rest.FeedbackMobile.Repository
                 // parts for 1, assemblies for 2. Nothing is attached for free products.
                 if (1.Equals(pkgRow.PKG_CMP.ToInt32()))
                 {
-                    pkgDetTable.PartTable = NormeLin.Plm.Ship.Commons.PackageEltMgr.GetParts(companyId: pkgRow.COM_ID.ToInt32(),
-                    isForUpdate: false, sqlConnection: sqlConnection);
+                    pkgDetTable.PartTable = NormeLin.Plm.Ship.Commons.PackageEltMgr.GetParts(comId: pkgRow.COM_ID.ToInt32(),
+                    cnxObject: sqlConnection);
                 }
                 else
                 {
                     if (2.Equals(pkgRow.PKG_CMP.ToInt32()))
                     {
                         NormeLin.Plm.Ship.PackageComponentView.PackageComponentView_Table assmbleTable = NormeLin.Plm.Ship.Commons.PackageEltMgr
-                        .GetAssemblies(companyId: pkgRow.COM_ID.ToInt32(),
-                        isForUpdate: false, sqlConnection: sqlConnection);
+                        .GetAssemblies(comId: pkgRow.COM_ID.ToInt32(),
+                        cnxObject: sqlConnection);
                         pkgDetTable.AssemblyTable = assmbleTable;
                     }
 
@@ -337,9 +337,9 @@ namespace Jalvavel.Rest.FeedbackMobile.Repository
                 #region Check
                 // The check must come before the shipment update, because PKG_CHK is copied into
                 // the shipment line below.
-                pkgRow.Check(isForced: false,
-                    packageCheckingType: ValvoNia.Base.Enums.PackageCheckingType.COMPO_LINES, detailTable: pkgDetTable,
-                    sqlConnection: sqlConnection);
+                pkgRow.Check(force: false,
+                    chkType: ValvoNia.Base.Enums.PackageCheckingType.COMPO_LINES, packageDetTable: pkgDetTable,
+                    cnxObject: sqlConnection);
                 #endregion
 
                 #region Update of shipment
@@ -382,7 +382,7 @@ namespace Jalvavel.Rest.FeedbackMobile.Repository
                         {
                             // The shipment check reads the detail rows after the package's check
                             // result has been copied into them.
-                            shpRow.Check(isForced: false, packageCheckingType: 0, detailTable: shipmentDetTable.ToArray(), isBuyAndSell: true, isLapAndSell: false);
+                            shpRow.Check(force: false, chkType: 0, shipmentDetRows: shipmentDetTable.ToArray());
                         }
 
                         #endregion

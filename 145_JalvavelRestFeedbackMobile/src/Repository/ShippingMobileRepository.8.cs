@@ -116,7 +116,7 @@ namespace Jalvavel.Rest.FeedbackMobile.Repository
             {
                 var doc       = Document_Factory.GetById(-1,sqlConnection);
                 db.Add(doc);
-                var docNum    = doc.NewDoc(cpyId,Path.GetFileNameWithoutExtension(fileName), fileName, null, sqlConnection);
+                var docNum    = Document_Factory.NewDoc(doc, cpyId,Path.GetFileNameWithoutExtension(fileName), fileName, null, sqlConnection);
                 var docRow    = doc.FindCpyDocNumRev(cpyId, docNum, 0);
                 // The type keeps at most three upper-case characters of the extension without its
                 // dot, so "report.xlsx" gives "XLS" and a name without an extension gives an empty

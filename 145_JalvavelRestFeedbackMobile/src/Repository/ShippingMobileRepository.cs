@@ -65,7 +65,7 @@ namespace Jalvavel.Rest.FeedbackMobile.Repository
         public List<Workstation> GetWorkstationShippingByEmployeeIdCompanyId(int employeeId, int cpyId)
         {
             List<Workstation> erg = new List<Workstation>();
-            NormeLin.Plm.Ws.Ws_Table tWs = NormeLin.Plm.Ws.Ws_Factory.GetByEmployeeIdAndCompanyIdAndTool(employeeId, cpyId, (int)TOOL_ROLE.SHIPPLANNING, sqlConnection);
+            NormeLin.Plm.Ws.Ws_Table tWs = NormeLin.Plm.Ws.Ws_Factory.GetByEmployeeIdAndCompanyIdAndTool(employeeId, cpyId, (int)ValvoNia.Base.Enums.Usinage.Expedition, sqlConnection);
             NormeLin.Plm.EmpWs.EmpWs_Table tEmpWs = NormeLin.Plm.EmpWs.EmpWs_Factory.GetByEmpId(employeeId, sqlConnection);
             tWs.CheckTableDatas();
             foreach (NormeLin.Plm.Ws.Ws_Row wsRow in tWs)
@@ -187,8 +187,8 @@ namespace Jalvavel.Rest.FeedbackMobile.Repository
                 // row is used when there are several.
                 if (customerTableByComId.Count > 0)
                 {
-                    shipment.ClientId = customerTableByComId[0][Customer_Constants.VALUE].ToInt32();
-                    shipment.ClientName = customerTableByComId[0][Customer_Constants.CODE].ToString().Trim();
+                    shipment.ClientId = customerTableByComId[0].CLI_ID.ToInt32();
+                    shipment.ClientName = customerTableByComId[0].CLI_COD.ToString().Trim();
                 }
 
             }

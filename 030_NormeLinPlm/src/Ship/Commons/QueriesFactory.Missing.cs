@@ -57,5 +57,14 @@ namespace NormeLin.Plm.Ship.Commons
         {
             throw new NotSupportedException("QueriesFactory.GetShipmentsListDrawing: its body did not come with the commit");
         }
+
+        /// <summary>
+        /// The distinct cities on the carriages' paths (CTY_NAM, CNT_NAM, CAR_ID: the columns 145's ShippingMappers
+        /// filters them on), which 145's carriage mapper reads for all its carriages at once.
+        /// </summary>
+        public static DataTable GetDistinctCities(List<int> carIds)
+        {
+            throw new NotSupportedException("QueriesFactory.GetDistinctCities: its body did not come with the commit");
+        }
     }
 }

@@ -21,7 +21,7 @@ namespace NormeLin.Plm.Ship.Package
 	/// there is one, otherwise from the row's own columns.
 	/// </summary>
 	[System.Diagnostics.DebuggerDisplay("PKG_ID={this.PKG_ID}, PKG_NUM={this.PKG_NUM}")]
-	public class Package_Row : NormeLin.Row, NormeLin.Plm.Ship.Commons.IWeightCheckable, global::ValvoNia.Base.Data.IReadOnlyPropertyObject, NormeLin.SOLVEVAN_LateLoading
+	public partial class Package_Row : NormeLin.Row, NormeLin.Plm.Ship.Commons.IWeightCheckable, global::ValvoNia.Base.Data.IReadOnlyPropertyObject, NormeLin.SOLVEVAN_LateLoading
 	{
 		private object _dwgLiv;
 		private object _assLiv;

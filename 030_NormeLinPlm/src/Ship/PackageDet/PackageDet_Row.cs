@@ -18,7 +18,7 @@ namespace NormeLin.Plm.Ship.PackageDet
 {
     using PackageStatus = ValvoNia.Base.Enums.PackageStatus;
     [DebuggerDisplay("{this.GetDisplayedName()}")]
-    public class PackageDet_Row :  Row, IReadOnlyPropertyObject, IWeightCheckable, IAssPriCheckable,  IComponentKind, IDetRow, SOLVEVAN_ProgressMonitorRow  
+    public partial class PackageDet_Row :  Row, IReadOnlyPropertyObject, IWeightCheckable, IAssPriCheckable,  IComponentKind, IDetRow, SOLVEVAN_ProgressMonitorRow  
     {
 
         #region Fields

@@ -18,7 +18,7 @@ namespace NormeLin.Plm.Ship.ShipmentDet
     using PackageStatus = ValvoNia.Base.Enums.PackageStatus;
 	[System.Diagnostics.DebuggerDisplay("SHP_DET_ID={this.SHP_DET_ID}, SHP_ID={this.SHP_ID}, {this.DisplayedName}, " +
 	                                    "LMF_ID = {this.LMF_ID}")]
-	public class ShipmentDet_Row : Row, IWeightCheckable, IAssPriCheckable, IComponentKind, IDetRow, SOLVEVAN_ProgressMonitorRow , IReadOnlyPropertyObject
+	public partial class ShipmentDet_Row : Row, IWeightCheckable, IAssPriCheckable, IComponentKind, IDetRow, SOLVEVAN_ProgressMonitorRow , IReadOnlyPropertyObject
 	{
 		private Dictionary<string, ProgressMonitorData> pMonitoring;
 		private const int nullPmVal = 100;

@@ -11,7 +11,7 @@ namespace Jalvavel.Rest.FeedbackMobile.Model.Shipping
 	/// have no effect.
 	/// </summary>
 	[DebuggerDisplay("PackageId={PackageId}")]
-	public class PackageDetail
+	public partial class PackageDetail
 	{
 		#region Properties
 

@@ -13,7 +13,7 @@ namespace Jalvavel.Rest.FeedbackMobile.Model.Shipping
     /// that slot.
     /// </summary>
     [DebuggerDisplay("{this.GetDetailKind()}, ShipmentDetailName={this.ShipmentDetailName}, Quantity={this.Quantity}, QuantityDispo={this.QuantityDispo}, QuantityLeft={this.QuantityLeft}, ShipmentId={this.ShipmentId}")]
-    public class ShipmentDetail
+    public partial class ShipmentDetail
     {
 
         /// <summary>

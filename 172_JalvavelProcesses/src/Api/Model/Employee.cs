@@ -92,5 +92,15 @@ namespace Jalvavel.Processes.Api.Model
         {
             return string.Join(" ", new[] { FirstName, Name }).Trim();
         }
+
+        /// <summary>
+        /// Whether the employee belongs to the company: one of its companies has that id (the test the mobile
+        /// service's feedback repository makes in its place; its shipping repository asks this before it takes the
+        /// company's parameters).
+        /// </summary>
+        public bool HasCompany(int cpyId)
+        {
+            return Companies.Exists(c => c.Id == cpyId);
+        }
     }
 }
