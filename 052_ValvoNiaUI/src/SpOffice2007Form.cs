@@ -23,6 +23,8 @@ namespace ValvoNia.UI
         public AutoScaleMode AutoScaleMode
         {
             get { return base.AutoScaleMode; }
+            // The designer value of another version (126's FormControlMef sets it); EndScale puts its own back when the handle is created.
+            set { base.AutoScaleMode = value; }
         }
         [Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public SizeF AutoScaleDimensions

@@ -39,6 +39,8 @@ namespace NormeLin
         Offline,
         // Other-version mode that Jalvavel.Processes.Plm's PniPrjExporter (082) names; own value at the end (chosen).
         OnlyEntities,
+        // Other-version mode that Jalvavel.Processes.Plm's CheckProductionMef (082) loads its nest details' Cam3D with (data only); own value at the end (chosen).
+        DataOnly,
     };
     /// <summary>
     /// Source des données à charger

@@ -179,6 +179,8 @@ namespace NormeLin
         // Other-version levels that 116's STEP export loads its parts' and assemblies' Cam3D with; own values at the end (chosen).
         ProjectFlipState,
         ProjectFlipStateMachiningDrawing,
+        // Other-version level that Jalvavel.Processes.Plm's CheckProductionMef (082) loads its nest details' Cam3D with; own value at the end (chosen).
+        ProductionManager,
 
 	}
 }

@@ -11,6 +11,7 @@ namespace NormeLin
     Update = 2,
     Keep = 3,
     Fetched = 4, // chosen (004's company mapper marks the links it reads with it)
-    Unchanged = 5 // chosen (004's location mapper marks the links it reads with it)
+    Unchanged = 5, // chosen (004's location mapper marks the links it reads with it)
+    Nothing = 6 // chosen (004's material-type mapper marks the links it reads with it)
   }
 }

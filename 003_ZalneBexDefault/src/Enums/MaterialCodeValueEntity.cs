@@ -8,5 +8,6 @@ public enum MaterialCodeValueEntity : byte
 	MidSteel = 0,
 	Inox = 1,
 	Aluminum = 2,
-	None = 3
+	None = 3,
+	Other = 4 // chosen (the stored form of 032's MaterialCodeValue.Other)
 }

@@ -15,7 +15,9 @@ namespace NormeLin.Plm.CamBuild
 		public enum BarUpdateMode
 		{
 			Update,
-			Delete
+			Delete,
+			// Other-version member: the mode 053's MefWsUpdater rebuilds the bars of a job's schedulings in (chosen).
+			Scheduling
 		}
 
 		private Dictionary<int, int> _dicBonPri;

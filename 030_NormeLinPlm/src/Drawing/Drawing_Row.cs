@@ -19,7 +19,7 @@ using Jalvavel.Logic.Objects;
 namespace NormeLin.Plm.Drawing
 {
     [DebuggerDisplay("{this.DWG_ID}, {this.DWG_NAM}, {this.DWG_SRC}, {this.COM_NAM}")]
-    public class Drawing_Row : Drawing_Base_Row, SOLVEVAN_ProgressMonitorRow, SOLVEVAN_LateLoading, IRowForFTScheduling, IReadOnlyPropertyObject
+    public partial class Drawing_Row : Drawing_Base_Row, SOLVEVAN_ProgressMonitorRow, SOLVEVAN_LateLoading, IRowForFTScheduling, IReadOnlyPropertyObject
     {
         /// <summary>
         /// Upper bound on drawing count.

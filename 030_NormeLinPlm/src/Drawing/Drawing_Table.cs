@@ -23,7 +23,7 @@ namespace NormeLin.Plm.Drawing
     /// nesting and fabrication commands to run after the row commands, updates shipping data and
     /// notifies selection listeners.
     /// </summary>
-    public class Drawing_Table : Table<Drawing_Row>
+    public partial class Drawing_Table : Table<Drawing_Row>
     {
         #region Members
         private Drawing_Rev_Table _drawingRevTable;

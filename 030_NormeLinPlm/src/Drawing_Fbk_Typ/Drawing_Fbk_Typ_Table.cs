@@ -3,7 +3,7 @@ using ValvoNia.Base.Extensions;
 
 namespace NormeLin.Plm.Drawing_Fbk_Typ
 {
-    public class Drawing_Fbk_Typ_Table : Table<Drawing_Fbk_Typ_Row>, ITableForFeedbackType
+    public partial class Drawing_Fbk_Typ_Table : Table<Drawing_Fbk_Typ_Row>, ITableForFeedbackType
     {
         public Drawing_Fbk_Typ_Table(SP_DataTable dt) : base(dt) { }
 

@@ -8,7 +8,7 @@ using System.Data.Common;
 
 namespace NormeLin.Plm.Drawing_Status_Evol
 {
-    public class Drawing_Status_Evol_Table : Table<Drawing_Status_Evol_Row>
+    public partial class Drawing_Status_Evol_Table : Table<Drawing_Status_Evol_Row>
     {
         #region Constructeurs
         public Drawing_Status_Evol_Table(SP_DataTable dt)

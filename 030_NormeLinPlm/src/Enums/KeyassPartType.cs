@@ -32,6 +32,9 @@ namespace NormeLin.Plm.Enums
         /// because they may be persisted.
         /// </summary>
         [TradKeyWord("Approvisionnement seul")]
-        SupplyOnly = 4
+        SupplyOnly = 4,
+        // Other-version members that 053's part screen (FormPartManager) compares the part's kind with; own values.
+        Model = 5, // chosen
+        BuyForFabrication = 6 // chosen
     }
 }

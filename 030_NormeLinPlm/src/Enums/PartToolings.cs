@@ -9,6 +9,8 @@ namespace NormeLin.Plm.Enums
     {
         [TradKeyWord("Usiner")] ToProcess = 0,
         [TradKeyWord("Ne pas usiner")] DoNotProcess = 1,
-        [TradKeyWord("Sous-traitance")] SubContract = 2
+        [TradKeyWord("Sous-traitance")] SubContract = 2,
+        // Other-version member that 112's treatment screen (FormTreatmentManager) leaves out of its tooling list.
+        Ghost = 3 // chosen
     }
 }

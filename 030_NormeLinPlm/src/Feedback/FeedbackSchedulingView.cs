@@ -20,7 +20,7 @@ using NormeLin.Plm.Phase_Fbk_Typ;
 
 namespace NormeLin.Plm.Feedback
 {
-    public class FeedbackSchedulingView : SortableBindingList<FeedbackSchedulingViewRow>
+    public partial class FeedbackSchedulingView : SortableBindingList<FeedbackSchedulingViewRow>
     {
         // Names of the row's read-only columns; FDB_TYP_NAM is the row's property, the others are named after themselves (chosen).
         public const string Columns_FDB_TYP_NAM = "FDB_TYP_NAM";

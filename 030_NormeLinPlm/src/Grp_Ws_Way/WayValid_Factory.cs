@@ -189,7 +189,7 @@ namespace NormeLin.Plm.Grp_Ws_Way
         }
     }
 
-    public class WayValid_Row : Row
+    public partial class WayValid_Row : Row
     {        
         public object ID
         {

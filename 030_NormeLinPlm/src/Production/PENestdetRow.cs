@@ -45,7 +45,7 @@ namespace NormeLin.Plm.Production
     /// Rows are matched by NED_ID, so the quantity and the guid list play no part in equality.
     /// </summary>
     [DebuggerDisplay("NED_ID={this.NED_ID}, Qty={this.Qty}")]
-    public class PENestdetRow : IEquatable<PENestdetRow>
+    public partial class PENestdetRow : IEquatable<PENestdetRow>
     {
         int mintQty;
         Nestdet_Row mRow;

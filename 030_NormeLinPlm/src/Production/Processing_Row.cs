@@ -9,7 +9,7 @@ using System.Diagnostics;
 namespace NormeLin.Plm.Production
 {
     [DebuggerDisplay("PCS_ID={this.PCS_ID}, PDE_ID={this.PDE_ID}, MEF_ID={this.MEF_ID}, WS_ID={this.WS_ID}, PCS_WS_TYP={this.PCS_WS_TYP}, PCS_QTY={this.PCS_QTY}")]
-    public class Processing_Row : Row
+    public partial class Processing_Row : Row
     {
         // The column and relation names ProductionEntity_Part (another version) reads processing rows by: the
         // columns of this row, and the processing-to-source relation ProcessProductionManager reads (PCT_USE: chosen).

@@ -28,5 +28,7 @@ namespace NormeLin.Plm.WSPARAM
         // Other-version members that Jalvavel.Processes.Plm's TimeCalcNestingProcess (082) reads END_WITH_S and MC_CONFIG_NAME by; own values (chosen).
         Bool = 12,
         Text = 13,
+        // The KPI target of another version that 141's WorkstationFeedbackKpiFactory reads a parameter row by; GetValue lists no column for it.
+        Target = 14, // chosen
     }
 }

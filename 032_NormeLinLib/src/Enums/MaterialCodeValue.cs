@@ -9,5 +9,6 @@ namespace NormeLin.Lib.Enums
         Inox,
         Aluminum,
         None,
+        Other = 4, // chosen (119's MaterialType defaults to it)
     }
 }

@@ -261,7 +261,11 @@ namespace ValvoNia.Base.Enums
         Delivered = 159,
         // Other-version members: the drawing statuses for which 082's ExportToProductionProcess reports a nesting's shop drawing as not up to date; own values (chosen).
         InProgress = 160,
-        Terminated = 161
+        Terminated = 161,
+        // Other-version members: the drawing statuses in which 053's drawing screen asks before a save and then locks the form; own values (chosen).
+        Fabrication = 162,
+        Preparation = 163,
+        Final = 164
     }
 
     /// <summary>
@@ -1688,7 +1692,9 @@ namespace ValvoNia.Base.Enums
         // Other-version member that Jalvavel.Logic's NestingStockService (062) logs the dropping of id-0 stock articles at; own value (chosen).
         LogPerformance = 83,
         // Other-version member that 082's RensarenEvent ExportThreadingManager writes its export log lines at; own value (chosen).
-        LE_DEBUG = 84
+        LE_DEBUG = 84,
+        // Other-version member that 079's simulation export (FormExportManager) writes its run's log lines at; own value (chosen).
+        ExportProcess = 85
     }
 
     /// <summary>
@@ -3178,7 +3184,9 @@ namespace ValvoNia.Base.Enums
         /// </summary>  
         HoursMinutesSecondes = 1,
         // Format that the feedback week rows of another version name (NormeLin.Plm FbkWeekRow); value chosen.
-        Days = 2
+        Days = 2,
+        // Other-version member: the decimal-hours entry that 053's ProjectScheduling Helper converts durations for; own value (chosen).
+        Decimal = 3
     }
 
     public enum PlateOffcutStatus

@@ -65,6 +65,12 @@ namespace ValvoNia.Base.Enums
         Plate = 215,
         // Other-version kinds that Jalvavel.Processes.Plm's TimeCalculationProcess (082) tells apart; own values (chosen).
         PartAssemblyTest = 216,
-        Manual = 217
+        Manual = 217,
+        // Other-version kinds that 082's NewProductionTreeHelper names its bars and bar segments by; own values (chosen).
+        None = 218,
+        BarSegment = 219,
+        Order = 220,
+        Batch = 221,
+        Barcode = 222
     }
 }

@@ -314,6 +314,16 @@ namespace ValvoNia.Base.Enums
         Peinture,
         Pointage,
         Tronconnage,
-        RefAssy
+        RefAssy,
+        // Other-version machinings whose tooling times 082's NewProductionTreeHelper sums by kind; own values (chosen).
+        CoupeDroite,
+        TrouMachoire,
+        Letttrage,
+        CoupeSpecial,
+        PercageRectoVerso,
+        MarquageRectoVerso,
+        AlesageRectoVerso,
+        RepereGravage,
+        GravageRectoVerso
     }
 }

@@ -26,6 +26,12 @@ namespace ValvoNia.Base.Enums
         READONLY = ReadOnly,
         // Other-version member: the consult-only lock that Jalvavel.Forms.Base's bundle stock screen (112) tests for; 053's
         // FormScribingCompanyOptionsManager names it beside ReadOnly, so it is its own; own value (chosen).
-        Consulter = 8
+        Consulter = 8,
+        // Other-version member: the lock level under which Jalvavel.Forms.Base's assembly-category screen (112) refuses to
+        // remove prefix rows; own value (chosen).
+        Suppression = 9,
+        // Other-version member: a delete asked from the menu, during which Jalvavel.Forms.Base's standard-lengths screen
+        // (112) leaves the Delete key to it; own value (chosen).
+        MENU_CALL_DELETE = 10
     }
 }

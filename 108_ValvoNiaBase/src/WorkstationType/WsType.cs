@@ -164,5 +164,13 @@ namespace ValvoNia.Base.WorkstationType
         Gantry_render = 4098,
         Friction = 4099,
         Bending = 4111,
+        // Other-version members: the loading, unloading and edge-side workstations that 082's NewProductionTreeHelper keeps out of the layout's machines; own values (chosen).
+        Loading = 4112,
+        Unloading = 4113,
+        EdgeSide = 4114,
+        // Other-version member: the kind whose icon 079's simulation export shows on a project it cannot simulate; own value (chosen).
+        ErrorType = 4115,
+        // Other-version member: the profile workstation kind that 116's plate section nesting export gives as its workstations; own value (chosen).
+        Profile = 4116, // chosen
     }
 }

@@ -7,7 +7,7 @@ namespace Jalvavel.Forms.Properties
     [global::System.Runtime.CompilerServices.CompilerGenerated]
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Resources.Tools.StronglyTypedResourceBuilder", "17.0.0.0")]
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    public class Resources
+    public partial class Resources
     {
         private static ResourceManager resourceMan;
 

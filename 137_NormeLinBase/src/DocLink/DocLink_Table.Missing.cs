@@ -5,6 +5,12 @@ namespace NormeLin.Base.DocLink
     public partial class DocLink_Table
     {
         /// <summary>
+        /// The usage-entity column of another version that 053's drawing screen fills on a new drawing's document links
+        /// (FormDrawingManager); the table holds no column of that name: its own name (chosen).
+        /// </summary>
+        public const string colUSE_ENT = "USE_ENT"; // chosen
+
+        /// <summary>
         /// The head of the lock query that another version's part screen (Jalvavel.Forms.Plm's FormPartViewBaseManager, 053)
         /// completes with a part id to lock the part's linked documents. No part shows the query, so it is not written here.
         /// </summary>

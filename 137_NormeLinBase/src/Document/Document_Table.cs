@@ -8,7 +8,7 @@ using ValvoNia.Base.Extensions;
 namespace NormeLin.Base.Document
 {
     /// <summary>Definition Table de la table Document.</summary>
-  public class Document_Table : Table<Document_Row>
+  public partial class Document_Table : Table<Document_Row>
   {
         /// <summary>le champ DOC_ID de la table DOCUMENT.</summary>
     public const string DOC_ID = "DOC_ID";

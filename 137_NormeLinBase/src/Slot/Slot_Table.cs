@@ -3,7 +3,7 @@ using NormeLin;
 
 namespace NormeLin.Base.Slot
 {
-    public class Slot_Table : NormeLin.Table<Slot_Row>
+    public partial class Slot_Table : NormeLin.Table<Slot_Row>
     {
         //! Propriétés
         public int SLO_NAM_LENGTH = 31;

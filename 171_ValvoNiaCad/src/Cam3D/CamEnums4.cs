@@ -260,6 +260,8 @@ namespace ValvoNia.Cad.Cam3D
         Right_middle_outside = 22,
         // Other-version names that 121 (WA.DraneRa.Export) reads; no part gives their values: chosen.
         FaceAndFrontStop = 23,
-        XOriginTopSideEndScrap = 24
+        XOriginTopSideEndScrap = 24,
+        // Other-version name that 116's PartUtils (Transformations' default origin) reads: chosen.
+        rotatedFromCad = 25 // chosen
     }
 }

@@ -41,5 +41,7 @@ namespace ValvoNia.Cad.Cam3D
 		Drawer = 31,
 		// Other-version names that ValvoNia.Services.Cad (055: ComputeScribingProcess) reads; no part gives their values: chosen.
 		Auto = 32,
+		// Other-version name that 116's PartUtils (MacrosToScribings) sets: chosen.
+		TypeF = 33, // chosen
 	};
 }

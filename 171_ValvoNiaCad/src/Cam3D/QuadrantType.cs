@@ -15,5 +15,7 @@ namespace ValvoNia.Cad.Cam3D
 		FrontHorizontal = 7,
 		Vertical = 8,
 		Right = 9,
+		// Other-version name that 116's PartUtils (Transformations' default quadrant) reads: chosen.
+		rotate180 = 10, // chosen
 	}
 }

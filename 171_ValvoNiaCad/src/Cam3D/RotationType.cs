@@ -31,5 +31,10 @@ namespace ValvoNia.Cad.Cam3D
 		RotXY = 17,
 		// Other-version names that ValvoNia.Services.Cad (055: PartExtensions.AjustAutoMark, EwxConverter) reads; no part gives their values: chosen.
 		XatEnd = 18,
+		// Other-version names that 116's PartUtils (SetTransformation) adds: chosen.
+		rotate90 = 19, // chosen
+		rotate135 = 20, // chosen
+		rotate180 = 21, // chosen
+		rotate270 = 22, // chosen
 	}
 }

@@ -198,5 +198,8 @@ namespace ValvoNia.Cad.Cam3D
 		Cylinder = 84,
 		CrossSection = 85,
 		ConicShape = 86,
+		// Other-version names that 116's PartUtils (SetTransformation) names: chosen.
+		Mast = 87, // chosen
+		FSection = 88, // chosen
 	}
 }

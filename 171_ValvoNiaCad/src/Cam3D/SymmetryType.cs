@@ -23,6 +23,11 @@ namespace ValvoNia.Cad.Cam3D
 		// Other-version names that 121 (WA.DraneRa.Export) reads.
 		X = SymmetryX,
 		Y = SymmetryY,
-		Both = SymmetryXY
+		Both = SymmetryXY,
+		// Other-version names that 116's PartUtils (SetTransformation) compares: chosen.
+		noSymmetry = 10, // chosen
+		mirrorX = 11, // chosen
+		mirrorY = 12, // chosen
+		mirrorXY = 13, // chosen
 	}
 }

@@ -41,6 +41,8 @@ namespace ValvoNia.Cad.Cam3D
 		// 017 ExportCAM3D (chosen)
 		Center = 6,
 		// 017 ExportCAM3D (chosen)
-		Tekla = 7
+		Tekla = 7,
+		// Other-version name that 116's PartUtils (MacrosToScribings) sets: chosen.
+		FromCAD = 8 // chosen
 	};
 }

@@ -18,6 +18,13 @@ namespace DevComponents.AdvTree
             Text = text;
         }
 
+        /// <summary>A cell with its text, drawn in the given style.</summary>
+        public Cell(string text, ElementStyle style)
+            : this(text)
+        {
+            StyleNormal = style;
+        }
+
         public string Text { get; set; }
 
         public object Tag { get; set; }

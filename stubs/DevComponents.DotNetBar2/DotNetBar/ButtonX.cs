@@ -48,6 +48,9 @@ namespace DevComponents.DotNetBar
         /// <summary>Whether a click opens the drop-down of sub-items; the stand-in's button has no drop-down.</summary>
         public bool AutoExpandOnClick { get; set; }
 
+        /// <summary>Whether the button shows a split arrow for its sub-items; this stand-in keeps the value.</summary>
+        public bool SplitButton { get; set; }
+
         /// <summary>Whether a click opens the drop-down of sub-items.</summary>
         public bool ShowSubItems { get; set; } = true;
 

@@ -36,6 +36,47 @@ namespace DevComponents.DotNetBar
         public Font TabFont { get; set; }
         public Image TabCloseButtonHot { get; set; }
 
+        /// <summary>The space around each tab's text; this stand-in keeps the values (the type is the chart stand-in's padding
+        /// class: a DevComponents.DotNetBar.Padding would clash with System.Windows.Forms.Padding in the callers' files).</summary>
+        public DevComponents.DotNetBar.Charts.Style.Padding ItemPadding { get; } = new DevComponents.DotNetBar.Charts.Style.Padding();
+
+        /// <summary>The side the tabs stand on; this stand-in keeps the value.</summary>
+        public eTabStripAlignment TabAlignment { get; set; }
+
+        /// <summary>Selects the next visible tab after the selected one; false when there is none.</summary>
+        public bool SelectNextTab()
+        {
+            for (int i = SelectedTabIndex + 1; i < Tabs.Count; i++)
+            {
+                if (Tabs[i].Visible)
+                {
+                    SelectTab(Tabs[i], eEventSource.Code);
+                    return true;
+                }
+            }
+            return false;
+        }
+
+        /// <summary>Selects the visible tab before the selected one; false when there is none.</summary>
+        public bool SelectPreviousTab()
+        {
+            for (int i = SelectedTabIndex - 1; i >= 0; i--)
+            {
+                if (Tabs[i].Visible)
+                {
+                    SelectTab(Tabs[i], eEventSource.Code);
+                    return true;
+                }
+            }
+            return false;
+        }
+
+        /// <summary>Lays the tabs out again.</summary>
+        public void RecalcLayout()
+        {
+            RefreshStrip();
+        }
+
         public event EventHandler<SuperTabStripSelectedTabChangingEventArgs> SelectedTabChanging;
         public event EventHandler<SuperTabStripSelectedTabChangedEventArgs> SelectedTabChanged;
 

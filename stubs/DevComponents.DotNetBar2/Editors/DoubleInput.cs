@@ -1,7 +1,8 @@
 // Stand-in for DevComponents.Editors.DoubleInput of the DevComponents DotNetBar control library (not
 // served by any registry): the Windows Forms text box (unlike NumericUpDown, it takes the minimum height
 // that the application gives it); Value reads and writes its text as a number kept between MinValue and
-// MaxValue, and a change of the number raises ValueChanged.
+// MaxValue, and a change of the number raises ValueChanged; ButtonClear empties it (AllowEmptyState) unless
+// a ButtonClearClick handler cancels.
 using System;
 using System.Globalization;
 using System.Windows.Forms;
@@ -23,6 +24,24 @@ namespace DevComponents.Editors
         public DoubleInput()
         {
             ButtonCustom = new InputButtonSettings(this, e => ButtonCustomClick?.Invoke(this, e));
+            ButtonClear = new InputButtonSettings(this, OnButtonClearClick);
+        }
+
+        /// <summary>Raised by a click on the clear button; unless a handler cancels it, the box is emptied (when it may stand empty).</summary>
+        public event System.ComponentModel.CancelEventHandler ButtonClearClick;
+
+        /// <summary>The clear button at the right edge, hidden until made visible.</summary>
+        public InputButtonSettings ButtonClear { get; }
+
+        /// <summary>Whether the box may stand empty.</summary>
+        public bool AllowEmptyState { get; set; } = true;
+
+        private void OnButtonClearClick(EventArgs e)
+        {
+            var cancel = new System.ComponentModel.CancelEventArgs();
+            ButtonClearClick?.Invoke(this, cancel);
+            if (!cancel.Cancel && AllowEmptyState)
+                Text = "";
         }
 
         /// <summary>Raised by a click on the custom button.</summary>

@@ -115,13 +115,5 @@ namespace DevComponents.Editors
         }
 
         public eDotNetBarStyle Style { get; set; }
-
-        public void BeginInit()
-        {
-        }
-
-        public void EndInit()
-        {
-        }
     }
 }

@@ -6,11 +6,21 @@ using DevComponents.DotNetBar;
 
 namespace DevComponents.Editors
 {
-    public class VisualControlBase : TextBox
+    public class VisualControlBase : TextBox, System.ComponentModel.ISupportInitialize
     {
         public ElementStyle BackgroundStyle { get; } = new ElementStyle();
 
         // The back colour when disabled (141's copy dialogs set it on their integer inputs): held, as the other DotNetBar controls here hold theirs.
         public System.Drawing.Color DisabledBackColor { get; set; } = System.Drawing.Color.Empty;
+
+        // The designers' initialisation brackets (141's TimeLineViewToolBar, 053's FormEditOperation call them through this type):
+        // nothing is deferred here.
+        public void BeginInit()
+        {
+        }
+
+        public void EndInit()
+        {
+        }
     }
 }

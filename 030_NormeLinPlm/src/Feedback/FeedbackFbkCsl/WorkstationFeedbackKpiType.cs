@@ -17,5 +17,8 @@ namespace NormeLin.Plm.Feedback.FeedbackFbkCsl
 
         // The remnant KPI that GetWorkstationKpi reads (another version); value chosen.
         REMNANT = 2,
+
+        // The quality KPI of another version whose gauge colours 141's WorkstationFeedbackKpiFactory swaps (a higher value is worse).
+        qualifitem = 3, // chosen
     }
 }

@@ -7,7 +7,7 @@ using Math = System.Math;
 
 namespace NormeLin.Plm.Feedback.Feedback_Type
 {
-    public class Feedback_Type_Table : Table<Feedback_Type_Row>
+    public partial class Feedback_Type_Table : Table<Feedback_Type_Row>
     {
         public Feedback_Type_Table(SP_DataTable dt) : base(dt) { sChampId = "FDB_TYP_ID"; }
         public Feedback_Type_Table() { sChampId = "FDB_TYP_ID"; }

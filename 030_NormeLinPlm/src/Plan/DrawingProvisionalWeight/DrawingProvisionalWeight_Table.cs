@@ -2,7 +2,7 @@ using ValvoNia.Base;
 
 namespace NormeLin.Plm.Plan.DrawingProvisionalWeight
 {
-    public class DrawingProvisionalWeight_Table : Table<DrawingProvisionalWeight_Row>
+    public partial class DrawingProvisionalWeight_Table : Table<DrawingProvisionalWeight_Row>
     {
         
         public const string TABLE_NAME = "DRAWING_PROVISIONAL_WEIGHT";

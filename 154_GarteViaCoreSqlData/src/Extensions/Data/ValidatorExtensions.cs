@@ -11,7 +11,7 @@ using System.Reflection;
 
 namespace GarteVia.Core.SqlData.Extensions.Data;
 
-public static class ValidatorExtensions
+public static partial class ValidatorExtensions
 {
     /// <summary>
     /// Registers one scoped validator per concrete IUpdateIdData type found in the assembly, plus

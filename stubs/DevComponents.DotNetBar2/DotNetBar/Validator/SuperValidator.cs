@@ -42,6 +42,16 @@ namespace DevComponents.DotNetBar.Validator
             return valid;
         }
 
+        /// <summary>Takes the failed marks (highlight and error message) off every control.</summary>
+        public void ClearFailedValidations()
+        {
+            foreach (Control control in _validators.Keys)
+            {
+                Highlighter?.SetHighlightColor(control, eHighlightColor.None);
+                ErrorProvider?.SetError(control, "");
+            }
+        }
+
         private void OnControlValidating(object sender, CancelEventArgs e)
         {
             if (ValidationType != eValidationType.Immediate && ValidationType != eValidationType.ValidatingEventPerControl)

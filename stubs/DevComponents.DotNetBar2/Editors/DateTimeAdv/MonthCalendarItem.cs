@@ -37,5 +37,10 @@ namespace DevComponents.Editors.DateTimeAdv
 
         /// <summary>Whether a click on a day closes the drop-down calendar.</summary>
         public bool DayClickAutoClosePopup { get; set; } = true;
+
+        /// <summary>Whether week numbers are shown, counted by WeekOfYearRule (141's timeline tool bar sets them): held.</summary>
+        public bool ShowWeekNumbers { get; set; }
+
+        public System.Globalization.CalendarWeekRule WeekOfYearRule { get; set; } = System.Globalization.CalendarWeekRule.FirstDay;
     }
 }

@@ -13,4 +13,6 @@ public sealed class UserEntity : BaseIdEntity
     public string? UserRefreshToken { get; set; }
     public DateTime? RefreshTokenExpiry { get; set; }
     public Guid? UserGuid { get; set; }
+    /// <summary>The user's display name (USER's USR_NAM), which 004's contact service shows as the creation and modification user names.</summary>
+    public string? Name { get; set; }
 }
