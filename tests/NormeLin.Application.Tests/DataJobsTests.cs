@@ -202,6 +202,42 @@ namespace NormeLin.Application.Tests
         }
 
         [Fact]
+        public async Task AddCountry_ThenUpdateIt_ChangesTheStoredCountry()
+        {
+            var added = await Sender().Send(new NormeLin.HttpServices.Countries.Endpoints.Add.AddCountryCommandDto(new("BELGIA")));
+            Assert.True(added.IsSuccess, added.Error?.Message);
+
+            var updated = await Sender().Send(new NormeLin.HttpServices.Countries.Endpoints.Update.UpdateCountryCommandDto(added.Value.Id, new("BELGIUM")));
+            var read = await Sender().Send(new NormeLin.HttpServices.Countries.Endpoints.GetById.GetCountryByIdQueryDto(added.Value.Id));
+
+            Assert.True(added.Value.Id > 0);
+            Assert.True(updated.IsSuccess, updated.Error?.Message);
+            Assert.Equal(("BELGIUM", 3), (read.Value.Name, read.Value.CreationUserId));
+        }
+
+        [Fact]
+        public async Task ListAddresses_GivesTheStoredAddressesAsDtos()
+        {
+            await Stored(new ZalneBex.Default.Entities.Common.Address.AddressEntity { AddressLine1 = "12 QUAY ROAD", City = "GHENT", CountryId = 4, Type = ZalneBex.Default.Enums.AddressTypeValueEntity.Supplier });
+
+            var result = await Sender().Send(new NormeLin.HttpServices.Addresses.Endpoints.GetAll.GetAllAddressQueryDto());
+
+            Assert.Contains(result.Value.Items, address => address.AddressLine1 == "12 QUAY ROAD" && address.City == "GHENT" && address.CountryId == 4
+                && address.Type == NormeLin.HttpServices.Addresses.Dto.AddressTypeValueDto.Supplier && address.Id > 0);
+        }
+
+        [Fact]
+        public async Task ListContacts_GivesTheStoredContactsAsDtos()
+        {
+            await Stored(new ZalneBex.Default.Entities.Common.Contact.ContactEntity { Name = "VAN DAM", FirstName = "Eva", SupplierId = 8, ContactTitle = ZalneBex.Default.Enums.ContactTitleEntity.Mrs });
+
+            var result = await Sender().Send(new NormeLin.HttpServices.Contacts.Endpoints.GetAll.GetAllContactQueryDto());
+
+            Assert.Contains(result.Value.Items, contact => contact.Name == "VAN DAM" && contact.FirstName == "Eva" && contact.SupplierId == 8
+                && contact.ContactTitle == NormeLin.HttpServices.Contacts.Dto.ContactTitleDto.Mrs && contact.Id > 0);
+        }
+
+        [Fact]
         public async Task GetLocation_OfNoId_IsRefusedByItsRequestValidator()
         {
             var result = await Sender().Send(new GetLocationByIdQueryDto(0));

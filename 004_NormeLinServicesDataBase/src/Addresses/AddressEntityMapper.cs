@@ -2,6 +2,8 @@ using System;
 using AutoMapper;
 using NormeLin.Addresses;
 using ZalneBex.Default.Entities.Common.Address;
+// The domain types as another version named them (Data.<Domain>.<Type>), joined to this tree's NormeLin namespaces.
+using Data = NormeLin;
 
 namespace NormeLin.Services.DataBase.Addresses;
 

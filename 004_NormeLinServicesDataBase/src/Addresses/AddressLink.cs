@@ -1,5 +1,4 @@
 using System;
-using GarteVia.Core.Helpers;
 using NormeLin.Addresses;
 
 namespace NormeLin.Services.DataBase.Addresses;

@@ -2,7 +2,6 @@ using AutoMapper;
 using Microsoft.Extensions.Logging;
 using GarteVia.Core.Messaging;
 using NormeLin.Addresses;
-using NormeLin.Extensions;
 using NormeLin.Services.DataBase.AddressTypes;
 using NormeLin.Services.DataBase.Countries;
 using ObvaTec.Errors;
@@ -14,7 +13,7 @@ using FluentValidation;
 
 namespace NormeLin.Services.DataBase.Addresses;
 
-public class DbAddressService : BaseDbIdDomainService<IAddressRepository, AddressEntity, AddressLink>, IDbAddressService
+public partial class DbAddressService : BaseDbIdDomainService<IAddressRepository, AddressEntity, AddressLink>, IDbAddressService
 {
     private readonly ILogger<DbAddressService> _logger;
     private readonly IValidator<Address> _addressValidator;
@@ -197,9 +196,9 @@ public class DbAddressService : BaseDbIdDomainService<IAddressRepository, Addres
     /// Loads addresses by the given ids and passes ValidateOnGetByAsync to GetByIds, so the
     /// requested names are filled in on the loaded links.
     /// </summary>
-    public async Task<Result<IReadOnlyList<AddressLink>>> GetBySupplierIdAsLinkList( IEnumerable<int> ids, AddressLink.AdditionalProperties? additionalProperties = null, CancellationToken cancellationToken = default )
+    public async Task<Result<IReadOnlyList<AddressLink>>> GetByIds( IEnumerable<int> ids, AddressLink.AdditionalProperties? additionalProperties = null, CancellationToken cancellationToken = default )
     {
-        _logger.LogTrace( "GetBySupplierIdAsLinkList" );
+        _logger.LogTrace( "GetByIds" );
         var response = await GetByIds(
             ids,
             null,

@@ -1,7 +1,8 @@
 using AutoMapper;
-using NormeLin.Services.DataBase.Blueprints;
-using NormeLin.Services.DataBase.Packaging;
-using NormeLin.Services.DataBase.Supplier;
+// The domain types as another version named them (Data.<Domain>.<Type>), joined to this tree's NormeLin namespaces.
+using Data = NormeLin;
+// The entities as another version named them (Model.Default.Entities...), joined to this tree's ZalneBex namespaces.
+using Model = ZalneBex;
 
 namespace NormeLin.Services.DataBase.Contacts;
 

@@ -1,5 +1,7 @@
 using System;
 using NormeLin.Lib.Enums;
+// The domain types as another version named them (Data.<Domain>.<Type>), joined to this tree's NormeLin namespaces.
+using Data = NormeLin;
 
 namespace NormeLin.Services.DataBase.Contacts;
 

@@ -1,4 +1,3 @@
-using GarteVia.Core.SqlData.DataBase.Enums;
 using NormeLin.Lib.Enums;
 using ZalneBex.Default.Enums;
 

@@ -1,6 +1,5 @@
 using NormeLin.Lib.Enums;
 using ZalneBex.Default.Enums;
-using GarteVia.Core.SqlData.DataBase.Enums;
 
 namespace NormeLin.Services.DataBase.Contacts;
 

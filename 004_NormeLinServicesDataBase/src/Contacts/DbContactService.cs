@@ -140,7 +140,7 @@ public partial class DbContactService : BaseDbIdDomainService<IContactRepository
       return await Task.FromResult<Result>(Result.Success());
     }
 
-    public new async Task<Result<IReadOnlyList<ContactLink>>> GetByCustomerId(
+    public async Task<Result<IReadOnlyList<ContactLink>>> GetAll(
       int? supplierId,
       int? customerId,
       int? blueprintId,
@@ -173,11 +173,11 @@ public partial class DbContactService : BaseDbIdDomainService<IContactRepository
       return Result.NotFound<IReadOnlyList<ContactLink>>(DbContactService.Only1IdResponse());
     }
 
-    public async Task<Result<IReadOnlyList<ContactLink>>> GetByCustomerId(
+    public async Task<Result<IReadOnlyList<ContactLink>>> GetByContactTypeIds(
       IEnumerable<int> ids,
       ContactType contactType,
-      CancellationToken cancellationToken,
-      ContactLink.AdditionalProperties? additionalProperties = null)
+      ContactLink.AdditionalProperties? additionalProperties,
+      CancellationToken cancellationToken)
     {
       this.logger.LogTrace("DataBase - GetByCustomerId - IEnumerable<int> ids");
       // Each contact is fetched by type with tracking off, and the requested user names are filled

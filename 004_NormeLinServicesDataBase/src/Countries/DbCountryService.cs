@@ -6,72 +6,18 @@ using Microsoft.AspNetCore.Http;
 using Microsoft.Extensions.Logging;
 using GarteVia.Core.Exceptions;
 using GarteVia.Core.Extensions;
-using GarteVia.Core.Mapping.Attributes;
+using GarteVia.Core.Extensions.Data;
 using GarteVia.Core.Messaging;
-using GarteVia.Core.SqlData.Linq.Extensions;
-using GarteVia.Core.SqlData.Query;
-using GarteVia.Core.SqlData.Query.Filtering;
-using GarteVia.Core.SqlData.Query.Paging;
-using GarteVia.Core.SqlData.Query.Sorting;
-using NormeLin.DataAccess;
-using NormeLin.DataAccess.Repository.Common;
 using NormeLin.FunctionalFamilies;
-using NormeLin.Linq.Extensions;
-using NormeLin.Query.Extensions;
 using NormeLin.Services.DataBase.Addresses;
 using NormeLin.Services.DataBase.FunctionalFamilies;
 using NormeLin.Services.DataBase.Materials;
 using NormeLin.Services.DataBase.Suppliers;
-using NormeLin.Services.DataBase.SupplierAddresses;
-using NormeLin.Supplier;
 using NormeLin.Toolings;
 using ZalneBex.Core;
-using ZalneBex.Core.Constants;
-using ZalneBex.Core.Entities.Common;
-using ZalneBex.Core.Entities.Common.Country;
-using ZalneBex.Core.Entities.Common.Terms;
-using ZalneBex.Core.Entities.Fileshares.Items;
-using ZalneBex.Core.Entities.Preferences;
-using ZalneBex.Core.Entities.Settings;
-using ZalneBex.Core.Entities.Supplier.Addresses;
-using ZalneBex.Core.Entities.Supplier.Companies;
-using ZalneBex.Core.Entities.Supplier.Companies.Contacts;
-using ZalneBex.Core.Entities.Supplier.Conditions;
-using ZalneBex.Core.Entities.Supplier.Distributors;
-using ZalneBex.Core.Entities.Supplier.Family;
-using ZalneBex.Core.Entities.Supplier.Groups;
-using ZalneBex.Core.Entities.Supplier.Manufacturers;
-using ZalneBex.Core.Messaging;
-using ZalneBex.Core.Specification;
-using ZalneBex.Core.Specification.Schemata;
 using ZalneBex.Default.Entities.Common.Country;
-using ZalneBex.Core.Entities.Supplier.Others;
-using ZalneBex.Core.Entities.Supplier.Payments;
-using ZalneBex.Core.Entities.Supplier.Terms;
-using ZalneBex.Core.Specification.Supplier.Addresses;
-using ZalneBex.Core.Specification.Supplier.Companies;
-using ZalneBex.Core.Specification.Supplier.Companies.Contacts;
-using ZalneBex.Core.Specification.Supplier.Conditions;
-using ZalneBex.Core.Specification.Supplier.Distributors;
-using ZalneBex.Core.Specification.Supplier.Family;
-using ZalneBex.Core.Specification.Supplier.Groups;
-using ZalneBex.Core.Specification.Supplier.Manufacturers;
-using ZalneBex.Default.Entities.Supplier.Addresses;
-using ZalneBex.Default.Entities.Supplier.Companies;
-using ZalneBex.Default.Entities.Supplier.Conditions;
-using ZalneBex.Default.Entities.Supplier.Contacts;
-using ZalneBex.Default.Entities.Supplier.Distributors;
-using ZalneBex.Default.Entities.Supplier.Family;
-using ZalneBex.Default.Entities.Supplier.Groups;
-using ZalneBex.Default.Entities.Supplier.Manufacturers;
-using ZalneBex.Default.Specification.Supplier.Addresses;
-using ZalneBex.Default.Specification.Supplier.Companies;
-using ZalneBex.Default.Specification.Supplier.Companies.Contacts;
-using ZalneBex.Default.Specification.Supplier.Conditions;
-using ZalneBex.Default.Specification.Supplier.Distributors;
-using ZalneBex.Default.Specification.Supplier.Family;
-using ZalneBex.Default.Specification.Supplier.Groups;
-using ZalneBex.Default.Specification.Supplier.Manufacturers;
+// The domain types as another version named them (Data.<Domain>.<Type>), joined to this tree's NormeLin namespaces.
+using Data = NormeLin;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -86,7 +32,7 @@ namespace NormeLin.Services.DataBase.Countries;
 /// Database service for the country reference list, validating, mapping and saving countries in
 /// bulk through the shared repository and unit of work.
 /// </summary>
-public class DbCountryService
+public partial class DbCountryService
    : BaseDbIdDomainService<ICountryRepository, CountryEntity, CountryLink>, IDbCountryService
 {
    private readonly ILogger<DbCountryService> _logger;
@@ -124,7 +70,7 @@ public class DbCountryService
 
       // Failures are appended to model.Validations. A failure result here returns early, before
       // any lookup or mapping.
-      var validationResult = DbSupplierService.ValidateDomain<IValidator<Data.Countries.Country>, Data.Countries.Country>(
+      var validationResult = ValidateDomain<IValidator<Data.Countries.Country>, Data.Countries.Country>(
          _countryValidator,
          countryToPrepare,
          model.Validations);
@@ -172,7 +118,7 @@ public class DbCountryService
    /// <summary>
    /// Create path: passes id 0 and no existing list, because a new country has nothing to match.
    /// </summary>
-   private async Task<Result<PreparedEntity<CountryEntity>>> PrepareCountryAsync(
+   public async Task<Result<PreparedEntity<CountryEntity>>> PrepareCountryEntityForAdd(
       Data.Countries.Country countryToPrepare,
       CancellationToken cancellationToken)
    {
@@ -192,7 +138,7 @@ public class DbCountryService
    /// Update path: the caller supplies the id and the list loaded beforehand, so one query serves
    /// the whole batch.
    /// </summary>
-   private async Task<Result<PreparedEntity<CountryEntity>>> PrepareCountryAsync(
+   public async Task<Result<PreparedEntity<CountryEntity>>> PrepareCountryEntityForUpdate(
       Data.Countries.Country countryToPrepare,
       int id,
       IReadOnlyList<CountryEntity>? existingCountryList,
@@ -212,7 +158,7 @@ public class DbCountryService
 
    #region Bulk Create
 
-   public async Task<Result<IReadOnlyList<CountryLink>>> CreateCountriesAsync(
+   public async Task<Result<IReadOnlyList<CountryLink>>> Add(
       IEnumerable<CountryLink> countryList,
       CancellationToken cancellationToken)
    {
@@ -240,7 +186,7 @@ public class DbCountryService
       // times in the input.
       var ctyIdsToLoad = countryList
          .Where(country => country.Id > 0)
-         .Select(sup => sup.Id)
+         .Select(sup => sup.Id!.Value)
          .ToHashSet();
 
       IReadOnlyList<CountryEntity>? existingCountryList = null;
@@ -253,13 +199,13 @@ public class DbCountryService
             = await GetByIdsAsEntityList(ctyIdsToLoad, false, cancellationToken);
       }
 
+      await PrepareCountryList(countryList, isCreateAllowed, isUpdateAllowed, existingCountryList, createList, updateList, validations, cancellationToken);
+
       // Any failure rejects the whole batch before anything is added or saved, so a partial batch
       // is never written.
       if (validations.Any())
       {
-         return Result.ValidationFailure<IReadOnlyList<CountryLink>>(
-            validations,
-            "Suppliers could not be prepared.");
+         return validations.AsValidationResult<IReadOnlyList<CountryLink>>();
       }
 
       // Adds and updates are only staged here. Nothing reaches the database until the single
@@ -273,14 +219,14 @@ public class DbCountryService
       // Links come back with created records first, then updated ones, not in input order. For
       // example, input [update 5, new A] returns [A, 5].
       return Result.Success<IReadOnlyList<CountryLink>>(
-         createList.Concat(updateList).Select(ToLink).ToList());
+         createList.Concat(updateList).Select(Mapper.Map<CountryLink>).ToList());
    }
 
    #endregion Bulk Create
 
    #region Bulk Update
 
-   public async Task<Result<IReadOnlyList<CountryLink>>> UpdateCountriesAsync(
+   public async Task<Result<IReadOnlyList<CountryLink>>> Update(
       IEnumerable<CountryLink> countryList,
       CancellationToken cancellationToken)
    {

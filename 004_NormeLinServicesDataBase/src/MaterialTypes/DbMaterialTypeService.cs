@@ -4,20 +4,13 @@ using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.Logging;
 using GarteVia.Core.Messaging;
-using GarteVia.Core.Platform.SearchObjects;
 using NormeLin.Services.DataBase.Addresses;
 using NormeLin.Services.DataBase.Companies;
 using NormeLin.Services.DataBase.FunctionalFamilies;
 using NormeLin.Services.DataBase.Materials;
-using NormeLin.Services.DataBase.MaterialTempHistory;
 using NormeLin.Services.DataBase.Suppliers;
-using NormeLin.Services.DataBase.SupplierTypes;
-using NormeLin.Services.DataBase.TreatmentToolings;
-using ObvaTec.EntityExtensions;
 using ZalneBex.Core;
 using ZalneBex.Core.Extensions;
-using ZalneBex.Core.HelperClasses;
-using ZalneBex.Default.Entities.Common.Functionalities.FunctionalityType;
 using ZalneBex.Default.Entities.Common.MaterialType;
 using System;
 using System.Collections.Generic;
@@ -25,13 +18,12 @@ using System.Linq;
 using System.Linq.Expressions;
 using System.Threading;
 using System.Threading.Tasks;
-using static ObvaTec.States.SpExecutionState;
 using MaterialTypeDomain = NormeLin.MaterialTypes.MaterialType;
 using ValidatedEntitiesParams = (System.Collections.Generic.List<ZalneBex.Default.Entities.Common.MaterialType.MaterialTypeEntity> MaterialTypeToAddList, System.Collections.Generic.List<ZalneBex.Default.Entities.Common.MaterialType.MaterialTypeEntity> MaterialTypeToUpdateList);
 
 namespace NormeLin.Services.DataBase.MaterialTypes
 {
-    public class DbMaterialTypeService : BaseDbIdDomainService<IMaterialTypeRepository, MaterialTypeEntity, MaterialTypeLink>, IDbMaterialTypeService
+    public partial class DbMaterialTypeService : BaseDbIdDomainService<IMaterialTypeRepository, MaterialTypeEntity, MaterialTypeLink>, IDbMaterialTypeService
     {
         #region Private Fields
         private readonly ILogger<DbMaterialTypeService> _logger;
@@ -54,11 +46,10 @@ namespace NormeLin.Services.DataBase.MaterialTypes
         #endregion Public Constructors
         #region Public Methods
 
-        public async Task<Result<IReadOnlyList<MaterialTypeLink>>> CreateAsync(IEnumerable<MaterialTypeLink> materialTypeList, CancellationToken cancellationToken = default)
+        public async Task<Result<IReadOnlyList<MaterialTypeLink>>> Add(IEnumerable<MaterialTypeLink> materialTypeList, CancellationToken cancellationToken = default)
         {
             _logger.LogTrace("CreateAsync : ");
-            // Same flags as UpdateAsync: create allowed and update not, so both routes prepare
-            // items as new.
+            // Create allowed and update not, so every item is prepared as new.
             return await this.SaveAllAsync(materialTypeList, true, false, cancellationToken);
             
         }
@@ -71,9 +62,9 @@ namespace NormeLin.Services.DataBase.MaterialTypes
         }
 
 
-        public async Task<IReadOnlyDictionary<int, MaterialTypeEntity>?> GetByIds(IEnumerable<int> ids, CancellationToken cancellationToken = default)
+        public async Task<IReadOnlyDictionary<int, MaterialTypeEntity>?> GetIndexedByIds(IEnumerable<int> ids, CancellationToken cancellationToken = default)
         {
-            _logger.LogTrace("GetByIds : ");
+            _logger.LogTrace("GetIndexedByIds : ");
             var toBeReturne= await Repository.GetByIds(ids,cancellationToken, false);
             // A null repository result is passed on as null rather than an empty dictionary.
             if (toBeReturne != null)
@@ -83,10 +74,10 @@ namespace NormeLin.Services.DataBase.MaterialTypes
             return null;
         }
 
-        public async Task<Result<IReadOnlyList<MaterialTypeLink>>> UpdateAsync(IEnumerable<MaterialTypeLink> materialTypeList, CancellationToken cancellationToken = default)
+        public async Task<Result<IReadOnlyList<MaterialTypeLink>>> Update(IEnumerable<MaterialTypeLink> materialTypeList, CancellationToken cancellationToken = default)
         {
             _logger.LogTrace(" : ");
-            return await this.SaveAllAsync(materialTypeList, true, false, cancellationToken);
+            return await this.SaveAllAsync(materialTypeList, false, true, cancellationToken);
         }
         #endregion Public Methods
 
@@ -98,7 +89,7 @@ namespace NormeLin.Services.DataBase.MaterialTypes
             var preparedGlFunctionFamily = new PreparedEntity<MaterialTypeEntity>();
             // Validation failures from the shared validator end preparation at once with a Failure
             // result carrying its error.
-            var validations = DbSupplierService.ValidateDomain(this._materialTypeValidator, materialTypeToPrepare, preparedGlFunctionFamily.Validations);
+            var validations = ValidateDomain(this._materialTypeValidator, materialTypeToPrepare, preparedGlFunctionFamily.Validations);
             if (validations.IsFailure)
             {
                 return await Task.FromResult(Result.Failure<PreparedEntity<MaterialTypeEntity>>(validations.Error));
@@ -142,7 +133,7 @@ namespace NormeLin.Services.DataBase.MaterialTypes
 
             await this.Repository.Add(MaterialTypeToAddList, cancellationToken);
             await this.Repository.Update(MaterialTypeToUpdateList, cancellationToken);
-            await this.Repository.UnitOfWork.SaveChangesAsync(cancellationToken);
+            await this.UnitOfWork.SaveChangesAsync(cancellationToken);
             // The success value is the caller's input list materialised with ToList, not the saved
             // entities, so any ids or values assigned during saving are not reflected in it.
             return Result.Success<IReadOnlyList<MaterialTypeLink>>(materialTypeList.ToList());
@@ -178,7 +169,7 @@ namespace NormeLin.Services.DataBase.MaterialTypes
                 // isCreateAllowed true prepares every item as new and never looks up an existing
                 // row, while a call with it false requires each id to be among the loaded
                 // entities.
-                var result = await this.PrepareAsync(supplierDLink, !isCreateAllowed, supplierDLink.Id, existingMaterialTypeList, cancellationToken);
+                var result = await this.PrepareAsync(supplierDLink.Data, !isCreateAllowed, supplierDLink.Id ?? 0, existingMaterialTypeList, cancellationToken);
 
                 if (!result.IsSuccess)
                 {

@@ -3,9 +3,6 @@ using AutoMapper;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.Logging;
 using GarteVia.Core.SqlData.Services.Database;
-using GarteVia.Core.SqlData.Services.Database.Exceptions;
-using Jalvavel.DbUtils.HttpServices.Exceptions;
-using ZalneBex.Default.Entities.Common.Role;
 using ZalneBex.Default.Entities.Common.User;
 
 namespace NormeLin.Services.DataBase.Users;

@@ -1,10 +1,15 @@
 using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.Infrastructure;
+using ZalneBex.Default.Entities.Common.Address;
 using ZalneBex.Default.Entities.Common.AddressType;
 using ZalneBex.Default.Entities.Common.Company;
+using ZalneBex.Default.Entities.Common.Contact;
+using ZalneBex.Default.Entities.Common.Country;
 using ZalneBex.Default.Entities.Common.Location;
+using ZalneBex.Default.Entities.Common.MaterialType;
 using ZalneBex.Default.Entities.Common.FunctionalFamily;
 using ZalneBex.Default.Entities.Common.Profile;
+using ZalneBex.Default.Entities.Common.User;
 
 namespace NormeLin.Services.SqlData;
 
@@ -15,7 +20,7 @@ namespace NormeLin.Services.SqlData;
 /// </summary>
 public class DataInMemoryModelCustomizer(ModelCustomizerDependencies dependencies) : ModelCustomizer(dependencies)
 {
-    public static readonly IReadOnlySet<Type> KeptEntityTypes = new HashSet<Type> { typeof(ProfileEntity), typeof(AddressTypeEntity), typeof(FunctionalFamilyEntity), typeof(CompanyEntity), typeof(LocationEntity) };
+    public static readonly IReadOnlySet<Type> KeptEntityTypes = new HashSet<Type> { typeof(ProfileEntity), typeof(AddressTypeEntity), typeof(FunctionalFamilyEntity), typeof(CompanyEntity), typeof(LocationEntity), typeof(CountryEntity), typeof(AddressEntity), typeof(ContactEntity), typeof(UserEntity), typeof(MaterialTypeEntity) };
 
     public override void Customize(ModelBuilder modelBuilder, DbContext context)
     {

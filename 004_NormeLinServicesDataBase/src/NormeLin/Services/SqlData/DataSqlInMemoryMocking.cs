@@ -5,19 +5,29 @@ using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.DependencyInjection.Extensions;
 using NormeLin.Lib.Parameters;
+using NormeLin.Services.DataBase.Addresses;
 using NormeLin.Services.DataBase.AddressTypes;
 using NormeLin.Services.DataBase.Companies;
+using NormeLin.Services.DataBase.Contacts;
+using NormeLin.Services.DataBase.Countries;
 using NormeLin.Services.DataBase.FunctionalFamilies;
 using NormeLin.Services.DataBase.Locations;
+using NormeLin.Services.DataBase.MaterialTypes;
 using NormeLin.Services.DataBase.Profiles;
+using NormeLin.Services.DataBase.Users;
 using NormeLin.Services.SqlData;
 using ZalneBex.Core;
 using ZalneBex.Core.SqlData;
+using ZalneBex.Default.Entities.Common.Address;
 using ZalneBex.Default.Entities.Common.AddressType;
 using ZalneBex.Default.Entities.Common.Company;
+using ZalneBex.Default.Entities.Common.Contact;
+using ZalneBex.Default.Entities.Common.Country;
 using ZalneBex.Default.Entities.Common.FunctionalFamily;
 using ZalneBex.Default.Entities.Common.Location;
+using ZalneBex.Default.Entities.Common.MaterialType;
 using ZalneBex.Default.Entities.Common.Profile;
+using ZalneBex.Default.Entities.Common.User;
 
 namespace NormeLin.Services;
 
@@ -43,6 +53,11 @@ public static class DataSqlInMemoryMocking
         services.AddScoped<IFunctionalFamilyRepository, FunctionalFamilyInMemoryRepository>();
         services.AddScoped<ICompanyRepository, CompanyInMemoryRepository>();
         services.AddScoped<ILocationRepository, LocationInMemoryRepository>();
+        services.AddScoped<ICountryRepository, CountryInMemoryRepository>();
+        services.AddScoped<IAddressRepository, AddressInMemoryRepository>();
+        services.AddScoped<IContactRepository, ContactInMemoryRepository>();
+        services.AddScoped<IUserRepository, UserInMemoryRepository>();
+        services.AddScoped<IMaterialTypeRepository, MaterialTypeInMemoryRepository>();
         services.AddAutoMapper(typeof(ProfileEntityMapper).Assembly);
         services.TryAddSingleton(typeof(IApplicationParameterService<DataParameters>), typeof(DataInMemoryParameterService<DataParameters>));
 
@@ -51,6 +66,12 @@ public static class DataSqlInMemoryMocking
         services.AddDataService<DbFunctionalFamilyService, FunctionalFamilyLink, FunctionalFamilyEntity>();
         services.AddDataService<DbCompanyService, CompanyLink, CompanyEntity>();
         services.AddDataService<DbLocationService, LocationLink, LocationEntity>();
+        services.AddDataService<DbCountryService, CountryLink, CountryEntity>();
+        services.AddDataService<DbAddressService, AddressLink, AddressEntity>();
+        services.AddDataService<DbContactService, ContactLink, ContactEntity>();
+        services.AddDataService<DbMaterialTypeService, MaterialTypeLink, MaterialTypeEntity>();
+        // The user service is of 154's id-service kind, not a domain service: registered under its interface.
+        services.AddScoped<IDbUserService, DbUserService>();
         return services;
     }
 }

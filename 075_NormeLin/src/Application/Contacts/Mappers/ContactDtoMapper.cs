@@ -3,10 +3,6 @@ using GarteVia.Core.SqlData;
 using GarteVia.Core.SqlData.Dto;
 using NormeLin.Contacts;
 using NormeLin.HttpServices.Contacts.Dto;
-using NormeLin.HttpServices.Contacts.Dto.LocalizedNames;
-using NormeLin.HttpServices.Contacts.Endpoints.Create;
-using NormeLin.HttpServices.Contacts.Endpoints.SetLocalizedNames;
-using NormeLin.HttpServices.Contacts.Endpoints.Update;
 using NormeLin.Services.DataBase.Contacts;
 
 namespace NormeLin.Application.Contacts.Mappers;
@@ -24,8 +20,12 @@ public class ContactDtoMapper : Profile
             .ConvertUsing((src, ctx) => EnumExtension.AsEnum<ContactLink.AdditionalProperties>(src));
 
         // AdditionalProperties comes from GetAllAdditionalProperties on the link; every other
-        // member is matched by name.
+        // member is matched by name, on the link and its Data.
+        // The contact's own fields are on the link's Data (as the address mapper takes them): mended, the list gave
+        // empty contacts.
+        CreateMap<Contact, ContactDto>();
         CreateMap<ContactLink, ContactDto>()
+            .IncludeMembers(i => i.Data)
             .ForMember(dto => dto.AdditionalProperties, opt => opt.MapFrom(i => i.GetAllAdditionalProperties()));
     }
 }

@@ -2,8 +2,6 @@ using GarteVia.Core.SqlData.Extensions.Data;
 using FluentValidation;
 using NormeLin.Contacts;
 using NormeLin.HttpServices.Contacts.Dto;
-using NormeLin.HttpServices.Contacts.Endpoints.Create;
-using NormeLin.HttpServices.Contacts.Endpoints.Update;
 using NormeLin.Services.DataBase.Contacts;
 
 namespace NormeLin.Application.Contacts.Validators;

@@ -1,5 +1,4 @@
 using NormeLin.Countries;
-using GarteVia.Core.SqlData.UpdateDelete.Service.Validating;
 using FluentValidation;
 using GarteVia.Core.SqlData.Extensions.Data;
 using NormeLin.HttpServices.Countries.Dto;

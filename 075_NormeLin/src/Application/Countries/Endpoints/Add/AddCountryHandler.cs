@@ -12,7 +12,7 @@ namespace NormeLin.Application.Countries.Endpoints.Add;
 /// Adds a country through IDbCountryService; the DTO type arguments must match those of
 /// AddCountryEndpoint.
 /// </summary>
-public class AddCountryHandler(
+public partial class AddCountryHandler(
         ILogger<AddCountryHandler> logger,
         IMapper mapper,
         IDbCountryService dbService

@@ -12,7 +12,7 @@ namespace NormeLin.Application.Countries.Endpoints.Update;
 /// Applies a country update through IDbCountryService; the generic arguments must match those of
 /// UpdateCountryEndpoint.
 /// </summary>
-public class UpdateCountryHandler(
+public partial class UpdateCountryHandler(
         ILogger<UpdateCountryHandler> logger,
         IMapper mapper,
         IDbCountryService dbService
