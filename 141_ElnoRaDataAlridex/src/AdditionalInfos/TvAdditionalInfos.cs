@@ -10,7 +10,7 @@ namespace ElnoRa.Data.Alridex.AdditionalInfos
     /// Tree of a component's additional metadata properties, registered in the shared database so
     /// that they follow the project table's component id.
     /// </summary>
-    public class TvAdditionalInfos : PropertyExplorer<MetaDataParamView_Row>
+    public partial class TvAdditionalInfos : PropertyExplorer<MetaDataParamView_Row>
     {
         #region Constructors
         public TvAdditionalInfos()

@@ -6,7 +6,7 @@ using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using ValvoNia.UI;
 using DevComponents.Instrumentation;
-using ValvoNia.UI.Constants;
+using static ValvoNia.UI.Constants;
 using System.Windows.Forms.Design;
 using System.Drawing.Design;
 using ValvoNia.Base;
@@ -206,15 +206,15 @@ namespace ElnoRa.Data.Alridex.Analysis
             {
                 GaugeCustomLabel label;
 
-                // The maximum label is created once and then reused on later rebuilds.
+                // The maximum label is created once and then reused on later rebuilds; its text follows the current maximum.
                 if ( customMaxLabel == null )
                 {
 
                     customMaxLabel = new GaugeCustomLabel();
                     customMaxLabel.Value = circularGauge1.MaxValue;
-                    customMaxLabel.Text = ((int)_maxValue).ToString();
                     ((GaugeItem)(this.customMaxLabel)).Visible = true;
                 }
+                customMaxLabel.Text = ((int)_maxValue).ToString();
 
                 // For every major tick mark but the last ... because it is at the MAX position where we just handled it.
                 for ( int i = 1; i < circularGauge1.MajorTickMarks.Interval; i++)

@@ -1,7 +1,6 @@
 using DevComponents.DotNetBar;
 using ElnoRa;
 using ValvoNia.UI;
-using ZalneBex.Ui.Analysis.WorkstationFeedback;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -2,6 +2,7 @@ using NormeLin.Plm.Feedback.FeedbackFbkCsl;
 using NormeLin.Plm.WSPARAM;
 using ElnoRa.Data.Alridex.Analysis;
 using ValvoNia.Base;
+using ValvoNia.Base.Extensions;
 using System;
 using System.Collections.Generic;
 

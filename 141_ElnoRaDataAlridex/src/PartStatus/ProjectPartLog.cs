@@ -254,7 +254,7 @@ namespace ElnoRa.Data.Alridex.PartStatus
     /// added between BeginDataUpdate and EndDataUpdate, so the grid updates once at the end instead
     /// of after every row.
     /// </summary>
-    internal void InjectData(PartLog_Table partLogTable, NormeLin.Base.Users.Users_Table userTable)
+    public void InjectData(PartLog_Table partLogTable, NormeLin.Base.Users.Users_Table userTable)
     {
       this.partLogTable = partLogTable;
       this.sgProjectPartLog.PrimaryGrid.BeginDataUpdate();

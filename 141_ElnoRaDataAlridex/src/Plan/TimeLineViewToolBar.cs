@@ -112,7 +112,7 @@ namespace ElnoRa.Data.Alridex.Plan
             this.ButtonNext = new DevComponents.DotNetBar.ButtonItem();
             this.ButtonPrevious = new DevComponents.DotNetBar.ButtonItem();
             this.ButtonToday = new DevComponents.DotNetBar.ButtonItem();
-            ((DevComponents.Editors.VisualControlBase)this.mainDateSelector).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)this.mainDateSelector).BeginInit();
             ((DevComponents.Editors.VisualControlBase)this.mainPeriodNumericUpDown).BeginInit();
             // 
             // _MainBar
@@ -327,7 +327,7 @@ namespace ElnoRa.Data.Alridex.Plan
             this.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
             this.TabIndex = 1;
             this.TabStop = false;
-            ((DevComponents.Editors.VisualControlBase)this.mainDateSelector).EndInit();
+            ((System.ComponentModel.ISupportInitialize)this.mainDateSelector).EndInit();
             ((DevComponents.Editors.VisualControlBase)this.mainPeriodNumericUpDown).EndInit();
         }
         #region Event related
