@@ -7,9 +7,6 @@ using DevComponents.DotNetBar;
 
 using System.Windows.Forms;
 using ElnoRa;
-using ValvoNia.UI.Backstage;
-using ValvoNia.UI.Backstage.Export;
-using ValvoNia.UI.Backstage.Log;
 using ValvoNia.Base;
 using ValvoNia.Base.Extensions;
 using ValvoNia.Base.Tools;
@@ -28,7 +25,6 @@ using Jalvavel.Processes.Base;
 
 using NormeLin.Base.Lock;
 using NormeLin.Plm.Assembly;
-using NormeLin.Base.MasterFileReference;
 
 namespace Jalvavel.Forms.Base
 {
@@ -443,7 +439,7 @@ namespace Jalvavel.Forms.Base
         void btnRemoveMaster_Click(object sender, EventArgs e)
         {
             // Removing rows is blocked when the lock level is Suppression.
-            if (this.Verrou == Core.Base.Enums.Verrou.Suppression) return;
+            if (this.Verrou == ValvoNia.Base.Enums.Verrou.Suppression) return;
            
             // SelectedRows is walked from the last row to the first, so removing a row doesn't
             // shift the rows still waiting to be removed.
@@ -486,7 +482,7 @@ namespace Jalvavel.Forms.Base
 
         void btnRemovePart_Click(object sender, EventArgs e)
         {
-            if (this.Verrou == Core.Base.Enums.Verrou.Suppression) return;
+            if (this.Verrou == ValvoNia.Base.Enums.Verrou.Suppression) return;
 
             for (int i = this.form.dgvAssPart.SelectedRows.Count - 1; i >= 0; i--)
             {

@@ -25,6 +25,10 @@ using Jalvavel.Forms.Base.Properties;
 
 namespace Jalvavel.Forms.Base
 {
+	// 143's namespace Jalvavel.Resources takes the plain name Resources; the grid columns are 038's (111 holds another SP_DataGridViewColumn).
+	using Resources = Jalvavel.Forms.Base.Properties.Resources;
+	using SP_DataGridViewColumn = ElnoRa.SP_DataGridViewColumn;
+
 	public class FormStorageManager : FormStandardManager<FormStorage>
 	{
 		private List<string> bradavanLocationName = new List<string>();
@@ -86,7 +90,7 @@ namespace Jalvavel.Forms.Base
 			SpDatabase.Add(storageTable);
 			SpDatabase.Add(locationTable);
 			SpDatabase.Add(prefLocationTable);
-			SpDatabase.AddDependency(locationTable, new [] { C_Constants.fldLOC_ID }, storageTable, new [] { C_Constants.fldLOC_ID }, "");
+			SpDatabase.AddDependency(locationTable, new [] { Location_Table.Description.Fields.LOC_ID }, storageTable, new [] { Location_Table.Description.Fields.LOC_ID }, "");
 
 			//valores padrão dos campos de texto para se adequar a máscara
 			Form.tbStrNam.MaxLength = 31;
@@ -237,7 +241,7 @@ namespace Jalvavel.Forms.Base
 
 						foreach(DataRow row in rows)
 						{
-							tt.Filter = C_Constants.fldLOC_ID + " = " + row[C_Constants.fldLOC_ID, DataRowVersion.Original].ToString();
+							tt.Filter = Location_Table.Description.Fields.LOC_ID + " = " + row[Location_Table.Description.Fields.LOC_ID, DataRowVersion.Original].ToString();
 							// Only the first matching slot per deleted location is detached from
 							// it.
 							Slot_Row slFirst = tt.GetFirst() as Slot_Row;
@@ -389,7 +393,7 @@ namespace Jalvavel.Forms.Base
 		{
 			if(this.Form.tabStripLocation.Tabs.Count > 0)
 			{
-				SuperTabItem tabItem = this.Form.tabStripLocation.SelectedTab;
+				SuperTabItem tabItem = (SuperTabItem)this.Form.tabStripLocation.SelectedTab;
 				Location_Row locationRow = (tabItem == null ? null : tabItem.Tag) as Location_Row;
 				if(locationRow != null)
 				{
@@ -501,7 +505,7 @@ namespace Jalvavel.Forms.Base
 
 		private void locationRow_PropertyChanged(object sender, PropertyChangedEventArgs e) 
 		{
-			if(e.PropertyName == C_Constants.fldLOC_NAM)	
+			if(e.PropertyName == Location_Table.Description.Fields.LOC_NAM)	
 			{
 				// Keeps the selected tab's caption and tooltip in step with the name being typed.
 				// This assumes the changing row is the one on the selected tab.
@@ -593,7 +597,7 @@ namespace Jalvavel.Forms.Base
 		{
 			if(Form.tabStripLocation.Tabs.Count > 0)
 			{
-				SuperTabItem superTabItem = this.Form.tabStripLocation.SelectedTab;
+				SuperTabItem superTabItem = (SuperTabItem)this.Form.tabStripLocation.SelectedTab;
 				Location_Row locationRow = (superTabItem == null ? null : superTabItem.Tag) as Location_Row;
 				if(locationRow != null)
 				{

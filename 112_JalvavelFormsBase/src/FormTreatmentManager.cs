@@ -22,6 +22,10 @@ using System.Windows.Forms;
 
 namespace Jalvavel.Forms.Base
 {
+	// 169 declares a namespace Jalvavel.Resources, which hides the using of this part's Properties for the name Resources.
+	using Resources = Jalvavel.Forms.Base.Properties.Resources;
+	using Traduction = ValvoNia.Base.Traduction;
+
 	/// <summary>
 	/// Classe de gestion d'un formulaire <see cref="FormTreatment"/>.
 	/// </summary>
