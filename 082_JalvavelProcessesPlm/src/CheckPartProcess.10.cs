@@ -237,11 +237,11 @@ namespace Jalvavel.Processes.Plm
                     }
                     catch
                     {
-                        throw new ca(new cb { ErrorType = bz.PartSolidModeling });
+                        throw new PartCheckingException(new PartCheckingError { ErrorType = bz.PartSolidModeling });
                     }
                     return;
                 }
-                throw new ca(new cb { ErrorType = bz.PartSolidModeling });
+                throw new PartCheckingException(new PartCheckingError { ErrorType = bz.PartSolidModeling });
             }
 
             /// <summary>

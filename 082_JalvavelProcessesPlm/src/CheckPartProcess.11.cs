@@ -92,7 +92,7 @@ namespace Jalvavel.Processes.Plm
                         {
                             // Any failure while grouping is reported as a modelling error on the
                             // solid being read, rather than surfacing as a raw exception.
-                            throw new CheckPartProcess.ca(new CheckPartProcess.cb()
+                            throw new CheckPartProcess.PartCheckingException(new CheckPartProcess.PartCheckingError()
                             {
                                 ErrorType = CheckPartProcess.bz.ToolingSolidModeling,
                                 ElementData = solidData.ElementData
@@ -307,7 +307,7 @@ namespace Jalvavel.Processes.Plm
                             {
                                 // Any failure for one marking stops the whole pass and is reported
                                 // as a modelling error on that marking's element.
-                                throw new CheckPartProcess.ca(new CheckPartProcess.cb()
+                                throw new CheckPartProcess.PartCheckingException(new CheckPartProcess.PartCheckingError()
                                 {
                                     ErrorType = CheckPartProcess.bz.ToolingSolidModeling,
                                     ElementData = current.ElementData
@@ -365,7 +365,7 @@ namespace Jalvavel.Processes.Plm
                             {
                                 // A failure stops the pass and is reported on the scribing element
                                 // being processed.
-                                throw new CheckPartProcess.ca(new CheckPartProcess.cb()
+                                throw new CheckPartProcess.PartCheckingException(new CheckPartProcess.PartCheckingError()
                                 {
                                     ErrorType = CheckPartProcess.bz.ToolingSolidModeling,
                                     ElementData = current.ElementData
@@ -453,7 +453,7 @@ namespace Jalvavel.Processes.Plm
                             {
                                 // A failure stops the pass and is reported as a modelling error on
                                 // the milling element being processed.
-                                throw new CheckPartProcess.ca(new CheckPartProcess.cb()
+                                throw new CheckPartProcess.PartCheckingException(new CheckPartProcess.PartCheckingError()
                                 {
                                     ErrorType = CheckPartProcess.bz.ToolingSolidModeling,
                                     ElementData = current.ElementData

@@ -254,7 +254,7 @@ namespace Jalvavel.Processes.Plm
                             }
                             else
                             {
-                                throw new CheckPartProcess.ca(new CheckPartProcess.cb
+                                throw new CheckPartProcess.PartCheckingException(new CheckPartProcess.PartCheckingError
                                 {
                                     ErrorType = CheckPartProcess.bz.PartSolidModeling
                                 });
@@ -262,7 +262,7 @@ namespace Jalvavel.Processes.Plm
                         }
                         else
                         {
-                            throw new CheckPartProcess.ca(new CheckPartProcess.cb
+                            throw new CheckPartProcess.PartCheckingException(new CheckPartProcess.PartCheckingError
                             {
                                 ErrorType = CheckPartProcess.bz.PartSolidModeling
                             });
@@ -270,13 +270,13 @@ namespace Jalvavel.Processes.Plm
                     }
                     result2 = result;
                 }
-                catch (CheckPartProcess.ca ex)
+                catch (CheckPartProcess.PartCheckingException ex)
                 {
                     throw ex;
                 }
                 catch (Exception)
                 {
-                    throw new CheckPartProcess.ca(new CheckPartProcess.cb
+                    throw new CheckPartProcess.PartCheckingException(new CheckPartProcess.PartCheckingError
                     {
                         ErrorType = CheckPartProcess.bz.System
                     });

@@ -43,14 +43,14 @@ namespace Jalvavel.Processes.Plm {
 			// cached by an earlier pass.
 			ProductionData.GrpWsWayTable = null;
 
-			Owner.ProcessProductionData.NestdetTable.SetWorkstationFromGrpFab(new Lazy<GrpFab_Table>(GetGrpFabTable));
+			processProductionManager.ProcessProductionData.NestdetTable.SetWorkstationFromGrpFab(new Lazy<GrpFab_Table>(grpfabTable));
 
 			if (ProductionData.NestdetTable != null)
 				foreach (var nestdetRow in ProductionData.NestdetTable)
 				{
 					// Part entities are found by type Presser plus NED_ID. A missing id becomes 0
 					// through ToInt32(0), so it can only match an entity keyed 0.
-					var productionEntity = ProductionData.ProductionEntityTable.GetProductionEntityRow(ProductionEntityType.Presser, nestdetRow.NED_ID.ToInt32(0));
+					var productionEntity = ProductionData.ProductionEntityTable.GetProductionEntityRow(ProductionEntityType.Part, nestdetRow.NED_ID.ToInt32(0));
 
 					if (productionEntity != null)
 					{
@@ -68,7 +68,7 @@ namespace Jalvavel.Processes.Plm {
 					}
 					else
 					{
-						var productionEntityInfo = ProductionData.ProductionEntityTable.CreateProductionEntity(ProductionEntityType.Presser, nestdetRow, ProductionData);
+						var productionEntityInfo = ProductionData.ProductionEntityTable.CreateProductionEntity(ProductionEntityType.Part, nestdetRow, ProductionData);
 						productionEntityInfo.PDE_BOO_NEED_CHECK = 1;
 						productionEntityInfo.Check = true;
 					}
@@ -77,13 +77,13 @@ namespace Jalvavel.Processes.Plm {
 			if (ProductionData.NestbarTable != null)
 			{
 				foreach (var nestbarRow in ProductionData.NestbarTable)
-				{ ApplyOnNestbar(nestbarRow); }
+				{ InitNestBar(nestbarRow); }
 
 				// Bundles are regenerated and validated only when some already exist. A job with
 				// no bundles gets no bundle or panel entities from this method.
 				if (ProductionData.BundleTable.Count > 0)
 				{
-					ApplyCreatorOnBundle(ProductionData.NestbarTable);
+					InitNestBar(ProductionData.NestbarTable);
 
 					using (var bc = new BundleCreator(
 						ProductionData.OptimizeCuttingViewTable, Ws_Factory.GetShotBlastingBeforeCutting(null), Ws_Factory.GetStorageForWsCut(), Painting_Factory.GetAll().GetLotUnit(), ProductionData.BundleTable,
@@ -103,11 +103,11 @@ namespace Jalvavel.Processes.Plm {
 					{
 						ProductionEntity bundlePe = null;
 
-						var productionEntityBundleRow = ProductionData.ProductionEntityTable.GetProductionEntityRow(ProductionEntityType.Netterie, bundleRow.BDL_ID.ToInt32(0));
+						var productionEntityBundleRow = ProductionData.ProductionEntityTable.GetProductionEntityRow(ProductionEntityType.Bundle, bundleRow.BDL_ID.ToInt32(0));
 						if (productionEntityBundleRow != null) bundlePe = productionEntityBundleRow.ProductionEntity;
 						else
 						{
-							bundlePe = ProductionData.ProductionEntityTable.CreateProductionEntity(ProductionEntityType.Netterie, bundleRow, ProductionData);
+							bundlePe = ProductionData.ProductionEntityTable.CreateProductionEntity(ProductionEntityType.Bundle, bundleRow, ProductionData);
 							bundlePe.PDE_BOO_NEED_CHECK = 1;
 						}
 
@@ -126,7 +126,7 @@ namespace Jalvavel.Processes.Plm {
 								// Assumes every bar in the bundle already has a Nest entity from
 								// ApplyOnNestbar. If one is missing, .ProductionEntity throws on
 								// the null row.
-								var barPe = ProductionData.ProductionEntityTable.GetProductionEntityRow(ProductionEntityType.Nest, barRow.BAR_ID.ToInt32(0)).ProductionEntity;
+								var barPe = ProductionData.ProductionEntityTable.GetProductionEntityRow(ProductionEntityType.Bar, barRow.BAR_ID.ToInt32(0)).ProductionEntity;
 
 								// For the Netterie entity each bar counts once, whatever its
 								// BAR_QTY.
@@ -142,11 +142,11 @@ namespace Jalvavel.Processes.Plm {
 					{
 						ProductionEntity panelPe = null;
 
-						var productionPanelBundleRow = ProductionData.ProductionEntityTable.GetProductionEntityRow(ProductionEntityType.Panel, bundleRow.BDL_ID.ToInt32(0));
+						var productionPanelBundleRow = ProductionData.ProductionEntityTable.GetProductionEntityRow(ProductionEntityType.Packet, bundleRow.BDL_ID.ToInt32(0));
 						if (productionPanelBundleRow != null) panelPe = productionPanelBundleRow.ProductionEntity;
 						else
 						{
-							panelPe = ProductionData.ProductionEntityTable.CreateProductionEntity(ProductionEntityType.Panel, bundleRow, ProductionData);
+							panelPe = ProductionData.ProductionEntityTable.CreateProductionEntity(ProductionEntityType.Packet, bundleRow, ProductionData);
 							panelPe.PDE_BOO_NEED_CHECK = 1;
 						}
 
@@ -160,7 +160,7 @@ namespace Jalvavel.Processes.Plm {
 							{
 								var barRow = nestbarRow.ToSpRow<NestBar_Row>();
 
-								var barPe = ProductionData.ProductionEntityTable.GetProductionEntityRow(ProductionEntityType.Nest, barRow.BAR_ID.ToInt32(0)).ProductionEntity;
+								var barPe = ProductionData.ProductionEntityTable.GetProductionEntityRow(ProductionEntityType.Bar, barRow.BAR_ID.ToInt32(0)).ProductionEntity;
 
 								// Panel totals scale by BAR_QTY. Example: a 12 kg bar with BAR_QTY
 								// 3 adds 36 kg.
@@ -182,11 +182,11 @@ namespace Jalvavel.Processes.Plm {
 						if (nestbarSelectedRows == null || nestbarSelectedRows.Length == 0) continue;
 
 						ProductionEntity productionEntityDorrevikBarRow = null;
-						var productionEntityDorrevikDorrevikRow = ProductionData.ProductionEntityTable.GetProductionEntityRow(ProductionEntityType.Dorrevik, (neststkRow.NST_ID).ToInt32(0));
+						var productionEntityDorrevikDorrevikRow = ProductionData.ProductionEntityTable.GetProductionEntityRow(ProductionEntityType.Stock, (neststkRow.NST_ID).ToInt32(0));
 						if (productionEntityDorrevikDorrevikRow != null) productionEntityDorrevikBarRow = productionEntityDorrevikDorrevikRow.ProductionEntity;
 						else
 						{
-							productionEntityDorrevikBarRow = ProductionData.ProductionEntityTable.CreateProductionEntity(ProductionEntityType.Dorrevik, neststkRow, ProductionData);
+							productionEntityDorrevikBarRow = ProductionData.ProductionEntityTable.CreateProductionEntity(ProductionEntityType.Stock, neststkRow, ProductionData);
 							productionEntityDorrevikBarRow.PDE_BOO_NEED_CHECK = 1;
 						}
 						productionEntityDorrevikBarRow.Check = true;
@@ -198,7 +198,7 @@ namespace Jalvavel.Processes.Plm {
 
 						foreach (var nestbarInStock in nestbarSelectedRows)
 						{
-							var productionBarInStockRow = ProductionData.ProductionEntityTable.GetProductionEntityRow(ProductionEntityType.Nest, nestbarInStock["BAR_ID"].ToInt32(0));
+							var productionBarInStockRow = ProductionData.ProductionEntityTable.GetProductionEntityRow(ProductionEntityType.Bar, nestbarInStock["BAR_ID"].ToInt32(0));
 							productionEntityDorrevikBarRow.PDE_QTY = productionEntityDorrevikBarRow.PDE_QTY.ToInt32(0) + nestbarInStock["BAR_QTY"].ToInt32(0);
 							productionEntityDorrevikBarRow.PDE_NB_PART_UNI = productionEntityDorrevikBarRow.PDE_NB_PART_UNI.ToDouble(0) + nestbarInStock["BAR_QTY"].ToInt32(0) * productionBarInStockRow.PDE_NB_PART_UNI.ToDouble(0);
 						}
@@ -241,7 +241,7 @@ namespace Jalvavel.Processes.Plm {
 				foreach (var pdeId in productionsId)
 				{
 					var productionEntity = ProductionData.ProductionEntityTable.FindPrimaryKey(pdeId);
-					ProductionChanged(productionEntity.ProductionEntity, productionsChanged);
+					ValidNestPlate(productionEntity.ProductionEntity, productionsChanged);
 				}
 
 				#region Child subassembly
@@ -249,7 +249,7 @@ namespace Jalvavel.Processes.Plm {
 				// Recherche des ensembles qui sont déjà dans la production, et qui sont liés à des sousensembles allant être mis en fabrication
 				// Marquage comme le doit à a vérification pour provoquer le reclassement d'apres 
 				// Concerne les ensembles contribuant aux sousensembles
-				if (Owner.ProcessProductionData.SubAssemblyTable != null && Owner.ProcessProductionData.SubAssemblyTable.Count > 0)
+				if (processProductionManager.ProcessProductionData.SubAssemblyTable != null && processProductionManager.ProcessProductionData.SubAssemblyTable.Count > 0)
 				{
 					// Rows flagged 2 mark sub-assemblies. Assemblies linked to them through
 					// SubAssemblyTable get flagged 1 so they are recalculated as well.
@@ -275,7 +275,7 @@ namespace Jalvavel.Processes.Plm {
 								if (productionFabjobRow.PDE_BOO_NEED_CHECK.ToInt32(0) == 0)
 								{
 									productionFabjobRow.PDE_BOO_NEED_CHECK = 1;
-									ProductionChanged(productionFabjobRow.ProductionEntity, productionsChanged);
+									ValidNestPlate(productionFabjobRow.ProductionEntity, productionsChanged);
 								}
 							}
 						}
@@ -378,7 +378,7 @@ namespace Jalvavel.Processes.Plm {
 					// Stock entities get one storage processing per storage workstation. Its
 					// quantity copies the Dorrevik entity's totals, and each bar gets a link row
 					// holding that bar's quantity.
-					var stockProductionRows = ProductionData.ProductionEntityTable.SelectDataRows($"PDE_TYP = {(int)ProductionEntityType.Dorrevik}");
+					var stockProductionRows = ProductionData.ProductionEntityTable.SelectDataRows($"PDE_TYP = {(int)ProductionEntityType.Stock}");
 					if (stockProductionRows != null)
 						foreach (var productionEntityRow in stockProductionRows)
 						{
@@ -418,7 +418,7 @@ namespace Jalvavel.Processes.Plm {
 							foreach (var barBelongStockRow in neststkSelectedRow)
 							{
 								Processing_Prod_Entity_Row processingStockProdEntity = null;
-								var productionEntityBarRow = ProductionData.ProductionEntityTable.GetProductionEntityRow(ProductionEntityType.Nest, barBelongStockRow["BAR_ID"].ToInt32(0));
+								var productionEntityBarRow = ProductionData.ProductionEntityTable.GetProductionEntityRow(ProductionEntityType.Bar, barBelongStockRow["BAR_ID"].ToInt32(0));
 								// Assumes every bar in the stock has a Nest entity. A missing one
 								// makes productionEntityBarRow null, and reading PDE_ID then
 								// throws.
@@ -449,7 +449,7 @@ namespace Jalvavel.Processes.Plm {
 
 			// Netterie (bundle) entities are processed for their full quantity with no parent
 			// processing and no forced workstation (-1).
-			var productionRows = ProductionData.ProductionEntityTable.SelectDataRows($"PDE_TYP = {(int)ProductionEntityType.Netterie}");
+			var productionRows = ProductionData.ProductionEntityTable.SelectDataRows($"PDE_TYP = {(int)ProductionEntityType.Bundle}");
 
 			if (productionRows != null)
 			{
@@ -475,7 +475,7 @@ namespace Jalvavel.Processes.Plm {
 						ProductionData.ProductionEntityTable, nestbar => nestbar.BAR_ID, production_entity => production_entity.PDE_KEY_1, (nestbar, production_entity) => new { nestbar, production_entity })
 					join bundle in ProductionData.BundleTable on a.nestbar.BDL_ID equals bundle.BDL_ID into jointure
 					from bundle in jointure.DefaultIfEmpty()
-					where a.production_entity.PDE_TYP.ToInt32(0) == (int)ProductionEntityType.Nest
+					where a.production_entity.PDE_TYP.ToInt32(0) == (int)ProductionEntityType.Bar
 						&& a.production_entity.PDE_BOO_NEED_CHECK.ToInt32(0) == 1
 						&& a.nestbar.NST_ID != DBNull.Value
 						&& (a.nestbar.BDL_ID == DBNull.Value || bundle.BDL_TYP.ToInt32(0) > 1)
@@ -485,7 +485,7 @@ namespace Jalvavel.Processes.Plm {
 				var filterBarIds = new HashSet<int>();
 				foreach (var barId in barIds)
 				{
-					var barProductionRow = ProductionData.ProductionEntityTable.GetProductionEntityRow(ProductionEntityType.Nest, barId.BarId);
+					var barProductionRow = ProductionData.ProductionEntityTable.GetProductionEntityRow(ProductionEntityType.Bar, barId.BarId);
 					if (barProductionRow.ProductionEntity.Check)
 					{
 						barProductionEntities.Add(barProductionRow.ProductionEntity);
@@ -523,7 +523,7 @@ namespace Jalvavel.Processes.Plm {
 				join ws in ProductionData.WsTable on nestbar.WS_ID equals ws.WS_ID into joinWs
 				from nestbarws in joinWs.DefaultIfEmpty()
 				join nestitem in ProductionData.NestItemTable on nestbar.BAR_ID equals nestitem.BAR_ID
-				join nestbarssbar in ProductionData.NestbarTable on nestitem.SSBAR_ID equals nestbarssbar.BAR_ID into jointure
+				join nestbarssbar in ProductionData.NestbarTable on nestitem.BAR_IDS equals nestbarssbar.BAR_ID into jointure
 				from nestbarssbar in jointure.DefaultIfEmpty()
 				join nestitemssbar in ProductionData.NestItemTable on (nestbarssbar != null ? nestbarssbar.BAR_ID : 0) equals nestitemssbar.BAR_ID into jointure2
 				from nestitemssbar in jointure2.DefaultIfEmpty()
@@ -545,7 +545,7 @@ namespace Jalvavel.Processes.Plm {
 				join itemQty in itemQtyByNestdet on nestdet.NED_ID equals itemQty.NedId into jointure
 				join production_entity in ProductionData.ProductionEntityTable on nestdet.NED_ID equals production_entity.PDE_KEY_1
 				from newItemQty in jointure.DefaultIfEmpty()
-				where production_entity.PDE_TYP.ToInt32(0) == (int)ProductionEntityType.Presser
+				where production_entity.PDE_TYP.ToInt32(0) == (int)ProductionEntityType.Part
 					&& production_entity.PDE_BOO_NEED_CHECK.ToInt32(0) == 1
 					&& nestdet.NED_QTY.ToInt32(0) > (newItemQty != null ? newItemQty.NedQty : 0)
 				orderby nestdet["NES_ID"], nestdet["NED_QTY"] descending
@@ -555,7 +555,7 @@ namespace Jalvavel.Processes.Plm {
 			foreach (var remaining in remainingNestdets)
 			{
 				var remainingNestdetRow = ProductionData.NestdetTable.FindPrimaryKey(remaining.NedId);
-				var nestdetProductionRow = ProductionData.ProductionEntityTable.GetProductionEntityRow(ProductionEntityType.Presser, remainingNestdetRow.NED_ID.ToInt32(0));
+				var nestdetProductionRow = ProductionData.ProductionEntityTable.GetProductionEntityRow(ProductionEntityType.Part, remainingNestdetRow.NED_ID.ToInt32(0));
 				if (nestdetProductionRow.ProductionEntity.Check)
 					remainingQtyByProduction.Add(nestdetProductionRow.ProductionEntity, remainingNestdetRow.NED_QTY.ToInt32(0) - remaining.ItemQty);
 			}
@@ -601,7 +601,7 @@ namespace Jalvavel.Processes.Plm {
 					// Exported processing ids are collected so the export side can be told about
 					// the removal.
 					if (emptyProcessing.PCS_EXP.ToInt32(0) == 1)
-						Owner.BradavanPcsIdExport.Add(emptyProcessing.PCS_ID.ToInt32(0));
+						processProductionManager.BradavanPcsIdExport.Add(emptyProcessing.PCS_ID.ToInt32(0));
 
 					if (ProductionData.ProcessingMonitorMan != null)
 					{
@@ -689,7 +689,7 @@ namespace Jalvavel.Processes.Plm {
 							}
 					}
 
-					Owner.DeleteProcess(emptyProcessing);
+					processProductionManager.DeleteProcess(emptyProcessing);
 				}
 
 			var emptyToolingRows = ProductionData.ProcessingToolingTable.SelectDataRows("PCT_QTY = 0");
@@ -751,14 +751,14 @@ namespace Jalvavel.Processes.Plm {
 
 			ProductionData.CheckBundlePacket();
 			var pproc = new ProcessProcessingFabdet();
-			pproc.ProcessProductionData = Owner.ProcessProductionData;
+			pproc.ProcessProductionData = processProductionManager.ProcessProductionData;
 			pproc.CanRedo = this.CanRedo;
 			pproc.Run();
 			if (pproc.NeedRestart)
 				CheckAndRecallProduction();
 
-			NeedRedoControl = pproc.NeedRedoControl;
-			if (NeedRedoControl == false)
+			needRedo = pproc.NeedRedoControl;
+			if (needRedo == false)
 			{
 				var emc = new Jalvavel.Processes.Plm.Feedback.DecreaseProcessingList();
 				foreach (var processing in ProductionData.ProcessingTable)

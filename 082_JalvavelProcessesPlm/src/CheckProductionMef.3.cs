@@ -36,8 +36,8 @@ namespace Jalvavel.Processes.Plm
 
             // Items whose linked operations of kind 0, 1 or 2 belong to another item; the second
             // query walks the same links the other way, so both sides are collected.
-            var corres_1 = from correspForPlate in ProcessProductionData.ProcessingProdEntityTable
-                           join processing in ProcessProductionData.ProcessingTable on correspForPlate.PCS_ID equals processing.PCS_ID
+            var corres_1 = from correspForPlate in ProductionData.ProcessingProdEntityTable
+                           join processing in ProductionData.ProcessingTable on correspForPlate.PCS_ID equals processing.PCS_ID
                            where correspForPlate.PDE_ID.ToInt32() == productionEntity.PDE_ID.ToInt32() && (processing.PCS_KIND == 0 || processing.PCS_KIND == 1 || processing.PCS_KIND == 2)
 
                            select new { PdeId = processing.PDE_ID.ToInt32() };
@@ -46,8 +46,8 @@ namespace Jalvavel.Processes.Plm
             {
                 pdeIdList.Add(row.PdeId);
             }
-            var corres_2 = from correspForPlate in ProcessProductionData.ProcessingProdEntityTable
-                           join processing in ProcessProductionData.ProcessingTable on correspForPlate.PCS_ID equals processing.PCS_ID
+            var corres_2 = from correspForPlate in ProductionData.ProcessingProdEntityTable
+                           join processing in ProductionData.ProcessingTable on correspForPlate.PCS_ID equals processing.PCS_ID
                            where processing.PDE_ID.ToInt32() == productionEntity.PDE_ID.ToInt32() && (processing.PCS_KIND == 0 || processing.PCS_KIND == 1 || processing.PCS_KIND == 2)
 
                            select new { PdeId = correspForPlate.PDE_ID.ToInt32() };
@@ -63,7 +63,7 @@ namespace Jalvavel.Processes.Plm
             // handles both.
             foreach (int pdeIdInList in pdeIdList)
             {
-                Production_Entity_Row? productionPlate = ProcessProductionData.ProductionEntityTable.FindPrimaryKey(pdeIdInList);
+                Production_Entity_Row? productionPlate = ProductionData.ProductionEntityTable.FindPrimaryKey(pdeIdInList);
                 ValidNestPlate(productionPlate.ProductionEntity, start);
             }
         }
@@ -78,7 +78,7 @@ namespace Jalvavel.Processes.Plm
             #region Lecture / InitializeTable
             // An existing bar keeps its record and only takes the nested quantity, with part count
             // and weight worked out again from it.
-            Production_Entity_Row? tpeRow = ProcessProductionData.ProductionEntityTable.GetProductionEntityRow(ProductionEntityType.Bar, nbrRow.BAR_ID.ToInt32());
+            Production_Entity_Row? tpeRow = ProductionData.ProductionEntityTable.GetProductionEntityRow(ProductionEntityType.Bar, nbrRow.BAR_ID.ToInt32());
             if (tpeRow != null)
             {
                 ret = tpeRow.ProductionEntity as ProductionEntity_Bar;
@@ -99,7 +99,7 @@ namespace Jalvavel.Processes.Plm
             else
             {
                 // A bar with no record yet is created from the nest row and flagged for a check.
-                ProductionEntity productionEntity = ProcessProductionData.ProductionEntityTable.CreateProductionEntity(ProductionEntityType.Bar, nbrRow, ProcessProductionData);
+                ProductionEntity productionEntity = ProductionData.ProductionEntityTable.CreateProductionEntity(ProductionEntityType.Bar, nbrRow, ProductionData);
                 ret = productionEntity as ProductionEntity_Bar;
                 if (ret != null)
                 {
@@ -124,7 +124,7 @@ namespace Jalvavel.Processes.Plm
                     continue;
                 }
 
-                Production_Entity_Row? tpeRow = ProcessProductionData.ProductionEntityTable.GetProductionEntityRow(ProductionEntityType.Bar, nbrRow.BAR_ID.ToInt32());
+                Production_Entity_Row? tpeRow = ProductionData.ProductionEntityTable.GetProductionEntityRow(ProductionEntityType.Bar, nbrRow.BAR_ID.ToInt32());
 
                 if (tpeRow != null)
                 {
@@ -194,7 +194,7 @@ namespace Jalvavel.Processes.Plm
         #region Specific default subprocedures
         private GrpFab_Table grpfabTable()
         {
-            return aov.ProcessProductionData.GrpFabTable;
+            return ProductionData.GrpFabTable;
         }
         #endregion
     }

@@ -16,6 +16,8 @@ using Jalvavel.Logic;
 using ValvoNia.Base.Module;
 using ValvoNia.Base.Collections;
 using ValvoNia.Base.Extensions;
+using Cam3DUpdateMode = NormeLin.Cam3DUpdateMode;
+using ProgressBarLevel = NormeLin.Base.Enums.ProgressBarLevel;
 
 namespace Jalvavel.Processes.Plm
 {
@@ -88,7 +90,7 @@ namespace Jalvavel.Processes.Plm
         {
             get { return needReinitTTSTime; }
         }
-        private ProcessProductionData MefData { get { return processProductionManager.ProcessProductionData; } }
+        private ProcessProductionData ProductionData { get { return processProductionManager.ProcessProductionData; } }
         /// <summary>
         /// Voir BaseMroProcessing.NeedRedo
         /// </summary>
@@ -272,12 +274,12 @@ namespace Jalvavel.Processes.Plm
                                     {
                                         // FastSvg is switched on only around the save and always
                                         // switched back off, even if the save throws.
-                                        MefData.ProcessingMonitor.FastSvg = true;//Loop performance optimization
+                                        ProductionData.ProcessingMonitor.FastSvg = true;//Loop performance optimization
                                         db.Save();
                                     }
                                     finally
                                     {
-                                        MefData.ProcessingMonitor.FastSvg = false;//Loop performance optimization
+                                        ProductionData.ProcessingMonitor.FastSvg = false;//Loop performance optimization
                                     }
                                 }
                                 catch (Exception ex)

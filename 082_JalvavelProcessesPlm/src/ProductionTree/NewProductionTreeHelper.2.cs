@@ -7,21 +7,15 @@ using ValvoNia.Base.Extensions;
 using ValvoNia.Base.Tools;
 using ValvoNia.Cad.Cam3D.BaseData;
 using ValvoNia.Cn;
-using ValvoNia.LockManager;
 using NormeLin;
-using NormeLin.Base.Language;
 using NormeLin.Base.Profile;
-using NormeLin.Plm.Label;
 using NormeLin.Plm.NestBar;
 using NormeLin.Plm.NestItem;
 using NormeLin.Plm.Nestdet;
 using NormeLin.Plm.Production;
-using NormeLin.Plm.Production.Bar;
-using NormeLin.Plm.Production.Bundle;
 using Jalvavel.Fnc;
 using Jalvavel.Fnc.Entity;
 using Jalvavel.Logic;
-using Jalvavel.Processes.Plm.Met.RecalcPlateNesting;
 using Jalvavel.Processes.Plm.TimeCalculation;
 using Jalvavel.ActionScript;
 
@@ -70,14 +64,14 @@ namespace Jalvavel.Processes.Plm.ProductionTree
             IProcessingTimeCalculation oldTimeCalculator = ProductionEntity.TimeCalculator;
 
             // inits
-            dhr(default(ProgressArgType), 75000, Traduction.TradWord("ps_oc_af_lpwd"));
+            RaiseOnProgress(default(ProgressArgType), 75000, Traduction.TradWord("ps_oc_af_lpwd"));
 
             try
             {
                 var normelin = new SP_Database();
 
-                dgk = new ProcessProductionManager(plmJId, normelin, new HanchAutoMarkManager());
-                tp = new TimeCalculationProcess(plmJId, dgk, null);
+                prodDataManager = new ProcessProductionManager(plmJId, normelin, new HanchAutoMarkManager());
+                tp = new TimeCalculationProcess(plmJId, prodDataManager, null);
                 ProductionEntity.TimeCalculator = tp;
 
                 if (jobFab != null) 
@@ -87,64 +81,64 @@ namespace Jalvavel.Processes.Plm.ProductionTree
                     {
                         if (Variables.IsModeDebugTech)
                         {
-                            dhr(default(ProgressArgType), 76000, "MET_HappeningHistory_0 + MET_HappeningInput_0");
+                            RaiseOnProgress(default(ProgressArgType), 76000, "MET_HappeningHistory_0 + MET_HappeningInput_0");
                             if (Variables.NewProductionTreeHelperForHandling)
                             {
-                                dhr(default(ProgressArgType), 76000, "General's Save");
+                                RaiseOnProgress(default(ProgressArgType), 76000, "General's Save");
                             }
                         }
                         // With OnlyCurrentPath the production data is loaded in full. Otherwise it
                         // starts empty, limited to the filtered bars, and the path processing is
                         // simulated.
-                        dgk.ProcessProductionData.Load(plmJId, true, false);
+                        prodDataManager.ProcessProductionData.Load(plmJId, true, false);
                     }
                     else
                     {
                         if (Variables.IsModeDebugTech)
                         {
-                            dhr(default(ProgressArgType), 76000, "MET_HappeningHistory_0 + MET_HappeningInput_0 filtered");
+                            RaiseOnProgress(default(ProgressArgType), 76000, "MET_HappeningHistory_0 + MET_HappeningInput_0 filtered");
                         }
 
                         // The bar filter has to be set before InitEmpty so the load respects it.
-                        dgk.ProcessProductionData.FilterBarId = FilteredBarIds; // Filter load for files if filtered nest
-                        dgk.ProcessProductionData.InitEmpty(plmJId, dhr);
+                        prodDataManager.ProcessProductionData.FilterBarId = FilteredBarIds; // Filter load for files if filtered nest
+                        prodDataManager.ProcessProductionData.InitEmpty(plmJId, RaiseOnProgress);
 
                         if (Variables.IsModeDebugTech)
                         {
                             // fill dic => Simulation of the path processing
-                            dhr(default(ProgressArgType), 76000, "MET_HappeningInput_0 + MET_Simulation");
+                            RaiseOnProgress(default(ProgressArgType), 76000, "MET_HappeningInput_0 + MET_Simulation");
                         }
 
-                        dgk.InitSimulationPathProcessingForMef();
+                        prodDataManager.InitSimulationPathProcessingForMef();
                     }
                 }
 
-                dgi = null;
+                siDataTable = null;
                 if (jobFab != null && jobFab.OnlyCurrentPath)
                 {
                     // Feedback processing info is only used for the current path. In every other
                     // case it stays null.
-                    dgi = Processing_Factory.GetFeedbackProcessingInfoForPeBar(plmJId);
+                    siDataTable = Processing_Factory.GetFeedbackProcessingInfoForPeBar(plmJId);
                 }
                 else
                 {
-                    dgi = null;
+                    siDataTable = null;
                 }
 
                 // Profiles are loaded only when the cache is empty, so a cache already filled by
                 // an earlier call is reused as is.
-                if (dgn == null || dgn.Count <= 0)
+                if (prfSubAssemblyUccDictionary == null || prfSubAssemblyUccDictionary.Count <= 0)
                 {
                     // Upload dicProfiles
-                    dhr(default(ProgressArgType), 77000, Traduction.TradWord("ps_oc_af_pldd"));
+                    RaiseOnProgress(default(ProgressArgType), 77000, Traduction.TradWord("ps_oc_af_pldd"));
 
                     SortableBindingList<Profile_Row> bradavanProfileRow =
                         Profile_Factory.GetByIds(
                             new HashSet<int>(
-                                dgk.ProcessProductionData.NestbarTable
+                                prodDataManager.ProcessProductionData.NestbarTable
                                                          .Where(er => er.PRF_ID != DBNull.Value)
                                                          .Select(ex => ex.PRF_ID.ToInt32())));
-                    dgn = new Dictionary<int, PrfEntity>();
+                    prfSubAssemblyUccDictionary = new Dictionary<int, PrfEntity>();
                     foreach (Profile_Row profileRow in bradavanProfileRow)
                     {
                         int prfId = profileRow.PRF_ID.ToInt32();
@@ -152,24 +146,24 @@ namespace Jalvavel.Processes.Plm.ProductionTree
 
                         // Profiles that do not convert to Cam3D are skipped, and a duplicate id
                         // keeps the first entry instead of throwing.
-                        if (cam3dProfile != null && !dgn.ContainsKey(prfId))
-                            dgn.Add(prfId, FncConverter.ToFnc(cam3dProfile));
+                        if (cam3dProfile != null && !prfSubAssemblyUccDictionary.ContainsKey(prfId))
+                            prfSubAssemblyUccDictionary.Add(prfId, FncConverter.ToFnc(cam3dProfile));
                     }
                 }
 
-                List<ProductionEntity_Bundle> lstpeBdl = dgk.GetBundlePEList();
-                List<ProductionEntity_Bar> lstpeBar = dgk.GetSingleBarPEList();
+                List<ProductionEntity_Bundle> lstpeBdl = prodDataManager.GetBundlePEList();
+                List<ProductionEntity_Bar> lstpeBar = prodDataManager.GetSingleBarPEList();
 
-                dgs = lstpeBdl.Count + lstpeBar.Count;
+                idMefOuv = lstpeBdl.Count + lstpeBar.Count;
                 // An empty production list aborts here, before any batch is created; this also
                 // keeps the division below from dividing by zero.
-                if (dgs <= 0) throw new Exception("ProductionEntity.Count <= 0");
+                if (idMefOuv <= 0) throw new Exception("ProductionEntity.Count <= 0");
 
                 // Progress budget of 850000 is split evenly across all bundles and single bars.
                 // For example, 10 entities give a step of 85000 each, starting from 77000 and
                 // ending near 927000. Integer division drops the remainder.
-                dgt = 850000 / dgs;
-                dgu = 77000;
+                previousWorkshopId = 850000 / idMefOuv;
+                nextWorkshopId = 77000;
 
                 string progMessage = Traduction.TradWord("ps_oc_af_ecf");
                 // Process bundles
@@ -191,8 +185,8 @@ namespace Jalvavel.Processes.Plm.ProductionTree
                         jobFab.Batches.Add(batch);
 
                         // text summary
-                        dgu += dgt;
-                        dhr(default(ProgressArgType), dgu, string.Format(progMessage, peBundle.DisplayName, Traduction.TradWord("ps_oc_af_p")));
+                        nextWorkshopId += previousWorkshopId;
+                        RaiseOnProgress(default(ProgressArgType), nextWorkshopId, string.Format(progMessage, peBundle.DisplayName, Traduction.TradWord("ps_oc_af_p")));
 
                         foreach (ProductionEntity_Bar peBar in peBundle.BradavanProductionEntityBar)
                         {
@@ -202,7 +196,7 @@ namespace Jalvavel.Processes.Plm.ProductionTree
                             if (row == null)
                                 continue;
 
-                            Serialization.Bar peBarSerialization = addPeBarToProject(project, batch, peBundle.NestId, row);
+                            Serialization.Bar peBarSerialization = GetFromNestBar(project, batch, peBundle.NestId, row);
 
                             // Paper labels are skipped in handling mode. In that mode only the
                             // bars and operations are added.
@@ -214,10 +208,10 @@ namespace Jalvavel.Processes.Plm.ProductionTree
 
                         // A progress value of -1 sends the message without moving the progress
                         // bar.
-                        dhr(default(ProgressArgType), -1, string.Format(progMessage, peBundle.DisplayName, Traduction.TradWord("ps_oc_af_d")));
+                        RaiseOnProgress(default(ProgressArgType), -1, string.Format(progMessage, peBundle.DisplayName, Traduction.TradWord("ps_oc_af_d")));
 
                         // Add a bundle
-                        addNestAndOperationsToProject(
+                        LoadProductionTree(
                             project, batch, plmJId, -1, -1, peBundle, null, new List<int>(),
                             bdlIdGroup, partIdGroup, prfIdGroup, optBarCapacity, jobFab);
 
@@ -247,10 +241,10 @@ namespace Jalvavel.Processes.Plm.ProductionTree
                     foreach (ProductionEntity_Bar peBar in lstpeBar)
                     {
                         // text summary
-                        dgu += dgt;
-                        dhr(default(ProgressArgType), dgu, string.Format(progMessage, peBar.DisplayName, Traduction.TradWord("ps_oc_af_p")));
+                        nextWorkshopId += previousWorkshopId;
+                        RaiseOnProgress(default(ProgressArgType), nextWorkshopId, string.Format(progMessage, peBar.DisplayName, Traduction.TradWord("ps_oc_af_p")));
 
-                        singlesBarsBatch = new Serialization.Batch(plmJId, peBar.NestId, GetBundleIdWithBarIdForSingleBars(), true);
+                        singlesBarsBatch = new Serialization.Batch(plmJId, peBar.NestId, GetDrillingToolKeyCount(), true);
                         jobFab.Batches.Add(singlesBarsBatch);
 
                         NestBar_Row row = peBar.RowAttached as NestBar_Row;
@@ -258,7 +252,7 @@ namespace Jalvavel.Processes.Plm.ProductionTree
                         // return null for this bar.
                         if (row != null)
                         {
-                            Serialization.Bar peBarSerialization = addPeBarToProject(project, singlesBarsBatch, peBar.NestId, row);
+                            Serialization.Bar peBarSerialization = GetFromNestBar(project, singlesBarsBatch, peBar.NestId, row);
 
                             if (!Variables.NewProductionTreeHelperForHandling)
                             {
@@ -266,10 +260,10 @@ namespace Jalvavel.Processes.Plm.ProductionTree
                             }
                         }
 
-                        dhr(default(ProgressArgType), -1, string.Format(progMessage, peBar.DisplayName, Traduction.TradWord("ps_oc_af_d")));
+                        RaiseOnProgress(default(ProgressArgType), -1, string.Format(progMessage, peBar.DisplayName, Traduction.TradWord("ps_oc_af_d")));
 
                         // Add a bundle
-                        insertedBarCount = addNestAndOperationsToProject(
+                        insertedBarCount = AddTransFormsIntoBars(
                             project, singlesBarsBatch, singlesBarsBatch.RootBars.GetById(peBar.BarId.ToString()), plmJId, -1, -1, false, peBar, null, new List<int>(),
                             bdlIdGroup, partIdGroup, prfIdGroup, optBarCapacity, peBar, jobFab, -1, null, 0).Item1;
 
@@ -319,7 +313,7 @@ namespace Jalvavel.Processes.Plm.ProductionTree
                                 break;
                         }
 
-                        dhr(
+                        RaiseOnProgress(
                             line,
                             -1,
                             string.Format("{0} : {1}",
@@ -356,7 +350,7 @@ namespace Jalvavel.Processes.Plm.ProductionTree
 
             // Items are selected by BAR_IDT through a DataTable filter expression. The id is
             // inserted as is, so it has to be a numeric literal.
-            NestItem_Row[] itemList = dgk.ProcessProductionData.NestItemTable.Select($"BAR_IDT = {batchId}");
+            NestItem_Row[] itemList = prodDataManager.ProcessProductionData.NestItemTable.Select($"BAR_IDT = {batchId}");
 
             foreach (NestItem_Row nestItemRow in itemList)
             {
@@ -376,14 +370,14 @@ namespace Jalvavel.Processes.Plm.ProductionTree
                     }
                     else
                     {
-                        part = createPartForProject(project, nestItemRow, nestdetRow);
+                        part = GetFromNestdet(project, nestItemRow, nestdetRow);
                     }
 
                     // One BarPart is added per unit of ITM_QTY. A missing or non-numeric quantity
                     // counts as 0, which adds nothing.
                     for (uint i = 0; i < ObjectExtensions.ToInt32(nestItemRow.ITM_QTY, 0); i++)
                         peBarSerialization.BarParts.Add(new Serialization.BarPart(
-                            part, ObjectExtensions.ToInt32(nestItemRow.ITM_ORD, 0), getItemRowInfos(nestItemRow)));
+                            part, ObjectExtensions.ToInt32(nestItemRow.ITM_ORD, 0), GetPceNafor(nestItemRow)));
                 }
                 else if (ObjectExtensions.ToInt32(nestItemRow.BAR_IDS, -1) > 0)
                 {

@@ -21,7 +21,7 @@ namespace Jalvavel.Processes.Plm.ProductionTree
 
             #region 1. wayErrorList - список маршрутов из WayError
             if (Variables.IsModeDebugTech)
-                ReportProgress(ProgressArgType.Info, 100, "--- --- --- --- --- 1. Start -wayErrorList- " + productionEntity.DisplayName);
+                RaiseOnProgress(ProgressArgType.Info, 100, "--- --- --- --- --- 1. Start -wayErrorList- " + productionEntity.DisplayName);
             var wayError = new List<int>();
             foreach (var we in productionEntity.WayError)
                 if (!wayError.Contains(we.Way))
@@ -30,13 +30,13 @@ namespace Jalvavel.Processes.Plm.ProductionTree
 
             #region 2. wayWarningList - список маршрутов не реализуемых по WorkShop
             if (Variables.IsModeDebugTech)
-                ReportProgress(ProgressArgType.Info, 100, "--- --- --- --- --- 2. Start -wayWarningList- " + productionEntity.DisplayName);
+                RaiseOnProgress(ProgressArgType.Info, 100, "--- --- --- --- --- 2. Start -wayWarningList- " + productionEntity.DisplayName);
 
             // A loading area overrides the start point only when no previous level was given, and
             // only if its level read from the first matching row is not negative.
             if (loadingAreaWS > 0 && prsyraNo < 0)
             {
-                var tmpList = productionEntity.WayValidTable4Sim.AsEnumerable().Where(w => w.WS_ID == loadingAreaWS);
+                var tmpList = productionEntity.WayValidTable4Sim.AsEnumerable().Where(w => w.WS_ID.ToInt32() == loadingAreaWS);
                 // FirstOrDefault yields 0 when no row has the loading-area workstation, so the
                 // start then moves to level 0 at that workstation.
                 var levelMax = tmpList.Select(w => w.GWW_LEVEL.ToInt32()).FirstOrDefault();
@@ -64,14 +64,14 @@ namespace Jalvavel.Processes.Plm.ProductionTree
 
             #region 3. wayList - список маршрутов подходящих для симуляции
             var w0 = productionEntity.WayValidTable4Sim.AsEnumerable()
-                .Where(w => excluded.Contains(w.GWW_WAY))
+                .Where(w => excluded.Contains(w.GWW_WAY.ToInt32()))
                 .Select(w => w.GWW_WAY.ToInt32()).Distinct().Where(wwz => excluded.Contains(wwz));
 
 
             // Routes with a row at the start level and workstation are kept only when at least one
             // of those rows has WS_EXC set to 0 or more, since null counts as -1.
             var w1 = productionEntity.WayValidTable4Sim.AsEnumerable()
-                .Where(w => w.GWW_LEVEL == prsyraNo && w.WS_ID == prevWs)
+                .Where(w => w.GWW_LEVEL.ToInt32() == prsyraNo && w.WS_ID.ToInt32() == prevWs)
                 .Select(w => new
                 {
                     way = w.GWW_WAY.ToInt32(),
@@ -92,11 +92,11 @@ namespace Jalvavel.Processes.Plm.ProductionTree
                 .Distinct().ToList();
 
             if (Variables.IsModeDebugTech)
-                ReportProgress(ProgressArgType.Info, 100, "--- --- --- --- --- 3. Start -wayList- " + productionEntity.DisplayName);
+                RaiseOnProgress(ProgressArgType.Info, 100, "--- --- --- --- --- 3. Start -wayList- " + productionEntity.DisplayName);
             // The kept routes are handed on as a set, so a route listed twice is passed once.
             var wayList = productionEntity.GetWayListMax4Sim(new HashSet<int>(w1));
             if (Variables.IsModeDebugTech)
-                ReportProgress(ProgressArgType.Info, 100, "--- --- --- --- --- 3. Close -wayList- " + productionEntity.DisplayName);
+                RaiseOnProgress(ProgressArgType.Info, 100, "--- --- --- --- --- 3. Close -wayList- " + productionEntity.DisplayName);
             #endregion
 
             // prsyraNo is returned because the loading area may have replaced the level given by

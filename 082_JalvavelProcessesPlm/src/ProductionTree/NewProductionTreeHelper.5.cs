@@ -1,6 +1,7 @@
 using NormeLin.Plm.Production;
 using NormeLin.Plm.NestBar;
 using ValvoNia.Base;
+using Data = NormeLin;
 using ValvoNia.Base.Extensions;
 using ValvoNia.Base.Tools;
 using System;
@@ -20,7 +21,7 @@ namespace Jalvavel.Processes.Plm.ProductionTree
         private static void LoadProductionTree(Project project, Batch batch, int level, int prsyraNo, int wayNum, ProductionEntity_Bundle productionEntity, Processing_Row prevProcessingRow, List<int> prevAllowedTooling, List<int> wsAllowedList, List<int> wsExcludedList, List<int> excludedTooling, int barId, FabricationJob job)
         {
             if (Variables.IsModeDebugTech)
-                ReportProgress(default(ProgressArgType), 100, "Way:");
+                RaiseOnProgress(default(ProgressArgType), 100, "Way:");
             HashSet<int> ways = null;
             // In OnlyCurrentPath mode the routes come from those already recorded on the entity,
             // and existing processings are read back rather than rebuilt.
@@ -33,10 +34,10 @@ namespace Jalvavel.Processes.Plm.ProductionTree
             }
             else
             {
-                (ways, prsyraNo, _) = GetWaysCurrentRound(productionEntity, prsyraNo, wayNum, wsAllowedList, wsExcludedList, barId);
+                (ways, prsyraNo, _) = GetWaySimList(productionEntity, prsyraNo, wayNum, wsAllowedList, wsExcludedList, barId);
             }
             if (Variables.IsModeDebugTech)
-                ReportProgress(default(ProgressArgType), 100, "Ways picked from db. Len:");
+                RaiseOnProgress(default(ProgressArgType), 100, "Ways picked from db. Len:");
             foreach (int way in ways)
             {
                 #region PickBarContexts
@@ -55,14 +56,14 @@ namespace Jalvavel.Processes.Plm.ProductionTree
                 // Processings left from an earlier build are cleared before each route is rebuilt;
                 // in OnlyCurrentPath mode they are kept because they are the ones being read.
                 if(job == null || !job.OnlyCurrentPath)
-                    ProcessManager.DeleteProcesses(productionEntity);
+                    prodDataManager.DeleteProcesses(productionEntity);
                 #endregion PreventProcessingExistance
 
                 #region MachineParams
                 // Only rows with GWW_WAY equal to 1000 for this route supply the tool list and the
                 // level options.
                 List<Data.Plm.Grp_Ws_Way.WayValid_Row> wsMachinesAllowed = productionEntity.WayValidTable4Sim.AsEnumerable()
-                    .Where(r => r.WS_ID == way && r.GWW_WAY == 1000).ToList();
+                    .Where(r => r.WS_ID.ToInt32() == way && r.GWW_WAY.ToInt32() == 1000).ToList();
                 List<int> listTools = wsMachinesAllowed.Select(r => r.TOL_ID.ToInt32()).Distinct().ToList();
                 // An empty or null allowed list allows every machine; the excluded list is applied
                 // on top of it.
@@ -73,7 +74,7 @@ namespace Jalvavel.Processes.Plm.ProductionTree
                 // Tuple layout: level, tool, TOL_VIR, USI_QTY, GWW_USI, USI_CUT, GWW_OBL. Rows
                 // with tool id 0 or lower are dropped.
                 List<(int, int, int, int, int, bool, bool)> addedOptions = wMach.Where(add => add.TOL_ID.ToInt32() > 0).Select(@add => (@add.GWW_LEVEL.ToInt32(), @add.TOL_ID.ToInt32(), @add.TOL_VIR.ToInt32(), @add.USI_QTY.ToInt32(), @add.GWW_USI.ToInt32(), @add.USI_CUT.ToBoolean(), @add.GWW_OBL.ToBoolean())).ToList();
-                IEnumerable<Data.Plm.Grp_Ws_Way.WayValid_Row> wMachines2Ways = productionEntity.WayValidTable4Sim.AsEnumerable().Where(w => w.GWW_WAY == way);
+                IEnumerable<Data.Plm.Grp_Ws_Way.WayValid_Row> wMachines2Ways = productionEntity.WayValidTable4Sim.AsEnumerable().Where(w => w.GWW_WAY.ToInt32() == way);
                 // Machines with id -1 and levels at or below prsyraNo are left out, so a
                 // recursive call resumes after the machine that split the bar.
                 var machines2Ways = wMachines2Ways.GroupBy(w => new { Ws = w.WS_ID.ToInt32(), Way = w.GWW_WAY.ToInt32(), Level = w.GWW_LEVEL.ToInt32() }).Where(s => s.Key.Ws != -1 && s.Key.Level > prsyraNo);
@@ -119,7 +120,7 @@ namespace Jalvavel.Processes.Plm.ProductionTree
                         {
                             // Tools already on the found processing are added to the running tool
                             // list without duplicates.
-                            System.Data.DataRow[] ptList = ProcessManager.ProcessProductionData.ProcessingToolingTable
+                            System.Data.DataRow[] ptList = prodDataManager.ProcessProductionData.ProcessingToolingTable
                                 .SelectDataRows($"PCS_ID = {processing_Row.PCS_ID.ToInt32()}");
                             foreach (System.Data.DataRow row in ptList)
                                 if (!processingTools.Contains(row["TOL_ID"].ToInt32()))
@@ -161,8 +162,8 @@ namespace Jalvavel.Processes.Plm.ProductionTree
 
                     #region MachineJob
 
-                    IEnumerable<Processing_Tooling_Row> processingToolings4Display = ProcessManager.GetProcessingToolings4Processing(processing_Row.PCS_ID.ToInt32(), true);
-                    GetPcsToolingRequiredTimes(processingToolings4Display, out double drillingTime, out double cuttingTime, out double copingTime, out double markingTime, out double scribingTime);
+                    IEnumerable<Processing_Tooling_Row> processingToolings4Display = prodDataManager.GetProcessingToolings4Processing(processing_Row.PCS_ID.ToInt32(), true);
+                    GetTimes(processingToolings4Display, out double drillingTime, out double cuttingTime, out double copingTime, out double markingTime, out double scribingTime);
 
                     List<int> processingToolsDisplay =
                         processingToolings4Display.Select(pct => pct.TOL_ID.ToInt32()).Distinct().ToList();
@@ -182,9 +183,9 @@ namespace Jalvavel.Processes.Plm.ProductionTree
                             Bar internalBar = barContext.InBar.InternalBar;
                             // Each transform writes to a fresh copy of the internal bar; the text
                             // records the root bar, entity, way and level it came from.
-                            Bar outInternalBar = internalBar.Copy(NextBarId().ToString(), string.Format(
+                            Bar outInternalBar = internalBar.Copy(GetMarkingCount().ToString(), string.Format(
                                     "pe(b:{0}) pcs: {1} barPe:{2} way:{3} level:{4}",
-                                    barContext.RootBar.BarRefId, GetEntityName(productionEntity),
+                                    barContext.RootBar.BarRefId, GetFormatedBarName(productionEntity),
                                     barContext.InBar.InternalBar.PeInstance,
                                     wayNum4Machine, wayLevel));
                             batch.AllBars.Add(outInternalBar);
@@ -198,9 +199,9 @@ namespace Jalvavel.Processes.Plm.ProductionTree
                             transformMachine.ToolingTime.ScribingTime = scribingTime;
 
                             bool done = false;
-                            if (job != null && job.OnlyCurrentPath && JobProcessTable != null)
+                            if (job != null && job.OnlyCurrentPath && siDataTable != null)
                             {
-                                System.Data.DataRow[] dr = JobProcessTable.Select($"(PCS_ID = {processing_Row.PCS_ID})");
+                                System.Data.DataRow[] dr = siDataTable.Select($"(PCS_ID = {processing_Row.PCS_ID})");
                                 // A job transform is done when JPR_TRANSFORM is 0 or lower on the
                                 // first row for this processing; with no row, done stays false.
                                 if (dr.Length > 0)
@@ -211,7 +212,7 @@ namespace Jalvavel.Processes.Plm.ProductionTree
                                                                 transformMachine.MachineName,
                                                                 barContext.InBar.BarRefId, outBar.BarRefId),
                                                                 barContext.InBar, transformMachine,
-                                                                getTransformMode())
+                                                                GetProfilCount())
                             {
                                 Toolings = usedMachines,
                                 DidTransform = didTransform,
@@ -238,8 +239,8 @@ namespace Jalvavel.Processes.Plm.ProductionTree
                 if (didTransform)
                 {
                     if (Variables.IsModeDebugTech)
-                        ReportProgress(default(ProgressArgType), 100, "Processing children");
-                    foreach (ProcessProductionManager.CoupleProductionEntityQty pcsChild in ProcessManager.GetProcessingOffSpringPEList(processing_Row))
+                        RaiseOnProgress(default(ProgressArgType), 100, "Processing children");
+                    foreach (ProcessProductionManager.CoupleProductionEntityQty pcsChild in prodDataManager.GetProcessingOffSpringPEList(processing_Row))
                     {
                         if (pcsChild.PE is ProductionEntity_Bar peBarChild)
                         {
@@ -261,7 +262,7 @@ namespace Jalvavel.Processes.Plm.ProductionTree
                                 // The recursive call uses the wider overload; wayLevel and
                                 // machineId here are those of the splitting machine, because the
                                 // loop broke on it.
-                                LoadProductionTree(project, batch, parentBarRef, level, wayLevel, machineId, true,
+                                AddTransFormsIntoBars(project, batch, parentBarRef, level, wayLevel, machineId, true,
                                     pcsChild.PE, origProcRow, processingTools, wsAllowedList, wsExcludedList,
                                     excludedTooling, barId, peBarChild, job, -1, null, 0);
                             }
@@ -273,7 +274,7 @@ namespace Jalvavel.Processes.Plm.ProductionTree
             // Processings made while building are removed again at the end, except in
             // OnlyCurrentPath mode.
             if(job == null || !job.OnlyCurrentPath)
-                ProcessManager.DeleteProcesses(productionEntity);
+                prodDataManager.DeleteProcesses(productionEntity);
         }
     }
 }

@@ -79,7 +79,7 @@ namespace Jalvavel.Processes.Plm.ProductionTree
                  // to find the level itself.
                  var doGetLevel = level < 0 && loadingAreaWsId > 0;
                  // Resolution Niveau PE
-                 var resolutionPe = Get_R_Pe(currentProduit, level, currentWsId, wsAllowedList, wsExcludedList, loadingAreaWsId);
+                 var resolutionPe = GetWaySimList(currentProduit, level, currentWsId, wsAllowedList, wsExcludedList, loadingAreaWsId);
                  rootleaftobecutways = resolutionPe.Item1;
                  level = resolutionPe.Item2;
                  // Route resolution asked to prune this branch: nothing is built and the caller is
@@ -90,7 +90,7 @@ namespace Jalvavel.Processes.Plm.ProductionTree
                  if (level >= 0 && doGetLevel)
                  {
                      var processingLevels =
-                         Get_ProcessingLevels_From_PeWayLevel(currentProduit, level);
+                         GetOperSimList(currentProduit, level);
                      if (processingLevels?.Count > 0)
                      {
                          previousBarRef.InternalBar.ToolingsOnLevelsBeforeLoadingArea = processingLevels;
@@ -111,13 +111,13 @@ namespace Jalvavel.Processes.Plm.ProductionTree
                      var way = wayValid4SimRowCur.GWW_WAY.ToInt32(0);
                      if (way != debut)
                      {
-                         Log.WriteLine($"Debut {debut} {GetString(wayValidList4SimCurrent)}");
+                         Log.WriteLine($"Debut {debut} {DescribeWayLevels(wayValidList4SimCurrent)}");
                          wayValidList4SimCurrent.Clear();
                          debut = way;
                      }
                      wayValidList4SimCurrent.Add(wayValid4SimRowCur);
                  }
-                 Log.WriteLine($"Debut {debut} {GetString(wayValidList4SimCurrent)}");
+                 Log.WriteLine($"Debut {debut} {DescribeWayLevels(wayValidList4SimCurrent)}");
              }
 
              foreach (var way in rootleaftobecutways)
@@ -132,7 +132,7 @@ namespace Jalvavel.Processes.Plm.ProductionTree
                  {
                      // Processings from the previous route are cleared so that each simulated
                      // route starts from an empty set.
-                     MachinReferenceData.DeleteProcesses(currentProduit);
+                     prodDataManager.DeleteProcesses(currentProduit);
                  }
                  List<WayValid_Row> wayValidsAll;
                  if (onlyCurrentPath)
@@ -154,7 +154,7 @@ namespace Jalvavel.Processes.Plm.ProductionTree
                  var mashes = wayValidList.Select(end => (end.GWW_LEVEL.ToInt32(0), end.TOL_ID.ToInt32(-1),end.TOL_VIR.ToInt32(0),end.USI_QTY.ToInt32(0),end.GWW_USI.ToInt32(0),end.USI_CUT.ToBoolean(false),end.GWW_OBL.ToBoolean(false))).ToList();
                  if (Variables.IsModeDebugTech)
                  {
-                     Log.WriteLine($"{currentProduit.DisplayName}  CheminTransformer: N{count} Way:{way} Level:{level + 1} {GetString(wayValidsAll)}");
+                     Log.WriteLine($"{currentProduit.DisplayName}  CheminTransformer: N{count} Way:{way} Level:{level + 1} {DescribeWayLevels(wayValidsAll)}");
                  }
 
                  var wayToolIds = wayValidList.Select(wd => wd.TOL_ID.ToInt32(0)).Where(ent => ent > 0).ToList();
@@ -237,7 +237,7 @@ namespace Jalvavel.Processes.Plm.ProductionTree
                              var skippedToolIds = tolIds.Except(levelToolIds).ToList();
                              // Toolings of this workstation that belong to other routes are given
                              // default columns (quantity 1, not cut, not obligatory).
-                             var wsMachinesToolings = MachinReferenceData.ProcessProductionData.WstoolTable.Where(wtt => wtt.WS_ID.ToInt32(0) == wsId).Select(wtt => wtt.TOL_ID.ToInt32(0)).Intersect(skippedToolIds).Select(ent => (ent, 0, 1, 0, false, false)).ToList();
+                             var wsMachinesToolings = prodDataManager.ProcessProductionData.WstoolTable.Where(wtt => wtt.WS_ID.ToInt32(0) == wsId).Select(wtt => wtt.TOL_ID.ToInt32(0)).Intersect(skippedToolIds).Select(ent => (ent, 0, 1, 0, false, false)).ToList();
                              var mashesIntial = levelAndOrderedColumns.Where(e => e.Item1 <= 0);
                              if (mashesIntial.Any())
                              {
@@ -253,7 +253,7 @@ namespace Jalvavel.Processes.Plm.ProductionTree
 
                              if (fabricationJob != null && fabricationJob.OnlyCurrentPath)
                              {
-                                 newProcessing = currentProduit.FindNextProcessing(previousProcessing, wsId, ref pass);
+                                 newProcessing = currentProduit.FindNextProcessing(previousProcessing, wsId, out pass);
                                  // No matching existing processing keeps the previous one, and the
                                  // step then adds no transform.
                                  if (newProcessing == null)
@@ -262,14 +262,14 @@ namespace Jalvavel.Processes.Plm.ProductionTree
                                  }
                                  else
                                  {
-                                     var processingToolings0 = MachinReferenceData.ProcessProductionData.ProcessingToolingTable.SelectDataRows($"PCS_ID = {newProcessing.PCS_ID.ToInt32(0)}");
+                                     var processingToolings0 = prodDataManager.ProcessProductionData.ProcessingToolingTable.SelectDataRows($"PCS_ID = {newProcessing.PCS_ID.ToInt32(0)}");
                                      foreach (var processingTooling in processingToolings0)
                                      {
                                          // Toolings of the found processing are added to the done
                                          // list so that child entities skip routes that use them
                                          // again.
-                                         if (toolingIds.IndexOf(processingTooling[Descriptors.TOL_ID].ToInt32(0)) < 0)
-                                             toolingIds.Add(processingTooling[Descriptors.TOL_ID].ToInt32(0));
+                                         if (toolingIds.IndexOf(processingTooling[Processing_Tooling_Cst.TOL_ID].ToInt32(0)) < 0)
+                                             toolingIds.Add(processingTooling[Processing_Tooling_Cst.TOL_ID].ToInt32(0));
                                      }
                                  }
                              }
@@ -280,7 +280,7 @@ namespace Jalvavel.Processes.Plm.ProductionTree
                                  {
                                      skipToolings.Add(new SkipTooling(skippedToolId, 0));
                                  }
-                                 newProcessing = currentProduit.CreateProcess(previousProcessing3, wsId, 1, wayNum, toolingIds, wayLevel, orderQty, ref pass, skipToolings, false, true);
+                                 newProcessing = currentProduit.CreateProcess(previousProcessing3, wsId, 1, wayNum, toolingIds, wayLevel, orderQty, out pass, skipToolings, false, true);
                              }
 
                              // A transform is only added when the step gave a new processing.
@@ -289,7 +289,7 @@ namespace Jalvavel.Processes.Plm.ProductionTree
                                  previousProcessing3 = newProcessing;
                                  // A processing without toolings is also treated as a
                                  // pass-through, and a pass-through never ends the walk.
-                                 passThrough |= MachinReferenceData.GetProcessingToolings4Processing(newProcessing.PCS_ID.ToInt32(0), true).Count() <= 0;
+                                 passThrough |= prodDataManager.GetProcessingToolings4Processing(newProcessing.PCS_ID.ToInt32(0), true).Count() <= 0;
                                  if (passThrough)
                                      pass = false;
                                  var wsCurrent = p.Layout.GetMachineOrUnloadingAreaById(wsId);
@@ -336,9 +336,9 @@ namespace Jalvavel.Processes.Plm.ProductionTree
                                      {
                                          // The new bar is named after the entity's incoming bar,
                                          // not after the bar of the previous step.
-                                         var barCopy = previousBarRef2.InternalBar.Copy(NextExportNumber().ToString(),
+                                         var barCopy = previousBarRef2.InternalBar.Copy(GetMarkingCount().ToString(),
                                              string.Format(SerializationStrings.Bar4U, previousBarRef.BarRefId,
-                                                 GetPeDisplayName(currentProduit), previousBarRef2.InternalBar.PeInstance, wayNum, wayLevel));
+                                                 GetFormatedBarName(currentProduit), previousBarRef2.InternalBar.PeInstance, wayNum, wayLevel));
                                          b.AllBars.Add(barCopy);
                                          nextBarRef = new BarRef(barCopy, false);
                                          if (isLeaf)
@@ -353,8 +353,8 @@ namespace Jalvavel.Processes.Plm.ProductionTree
                                      double nombreDeMarquages = 0;
                                      double nombreDeTracages = 0;
                                      var processingToolings =
-                                         MachinReferenceData.GetProcessingToolings4Processing(newProcessing.PCS_ID.ToInt32(0), true);
-                                     GetToolingTimes(processingToolings, out nombreDePerçages, out nombreDeCoupes, out nombreDeCoupages, out nombreDeMarquages, out nombreDeTracages);
+                                         prodDataManager.GetProcessingToolings4Processing(newProcessing.PCS_ID.ToInt32(0), true);
+                                     GetTimes(processingToolings, out nombreDePerçages, out nombreDeCoupes, out nombreDeCoupages, out nombreDeMarquages, out nombreDeTracages);
                                      var transformWs = new TransformMachine(wsCurrent);
                                      transformWs.ToolingTime.DrillingTime = nombreDePerçages;
                                      transformWs.ToolingTime.CuttingTime = nombreDeCoupes;
@@ -364,9 +364,9 @@ namespace Jalvavel.Processes.Plm.ProductionTree
                                      var done = false;
                                      if (fabricationJob != null && fabricationJob.OnlyCurrentPath)
                                      {
-                                         if (CabProcessingGridRoutesLines_Grps != null)
+                                         if (siDataTable != null)
                                          {
-                                             var cabottv = CabProcessingGridRoutesLines_Grps.Select(
+                                             var cabottv = siDataTable.Select(
                                                  "PCS_ID_GPU = " + newProcessing.PCS_ID);
                                              if (cabottv.Length > 0)
                                              {
@@ -380,7 +380,7 @@ namespace Jalvavel.Processes.Plm.ProductionTree
                                      var transform = new Transform(
                                          string.Format(SerializationStrings.Transform4W, transformWs.MachineName,
                                              previousBarRef2.BarRefId, nextBarRef.BarRefId),
-                                         previousBarRef2, transformWs, CreateVisitor());
+                                         previousBarRef2, transformWs, GetProfilCount());
                                      transform.DidTransform = pass;
                                      transform.PassThrough = passThrough;
                                      transform.Done = done;
@@ -419,8 +419,8 @@ namespace Jalvavel.Processes.Plm.ProductionTree
                                  double nombreDeTracages = 0;
 
                                  var processingToolings =
-                                     MachinReferenceData.GetProcessingToolings4Processing(newProcessing.PCS_ID.ToInt32(0), true);
-                                 GetToolingTimes(processingToolings, out nombreDePerçages, out nombreDeCoupes, out nombreDeCoupages, out nombreDeMarquages, out nombreDeTracages);
+                                     prodDataManager.GetProcessingToolings4Processing(newProcessing.PCS_ID.ToInt32(0), true);
+                                 GetTimes(processingToolings, out nombreDePerçages, out nombreDeCoupes, out nombreDeCoupages, out nombreDeMarquages, out nombreDeTracages);
                                  var transformWs = new TransformMachine(wsCurrent);
                                  transformWs.ToolingTime.DrillingTime = nombreDePerçages;
                                  transformWs.ToolingTime.CuttingTime = nombreDeCoupes;
@@ -433,9 +433,9 @@ namespace Jalvavel.Processes.Plm.ProductionTree
                                  {
                                      if (fabricationJob.OnlyCurrentPath)
                                      {
-                                         if (CabProcessingGridRoutesLines_Grps != null)
+                                         if (siDataTable != null)
                                          {
-                                             var cabottv = CabProcessingGridRoutesLines_Grps.Select(
+                                             var cabottv = siDataTable.Select(
                                                  "PCS_ID_GPU = " + newProcessing.PCS_ID);
                                              if (cabottv.Length > 0)
                                              {
@@ -451,7 +451,7 @@ namespace Jalvavel.Processes.Plm.ProductionTree
                                  var systBarRef = new Transform(
                                      string.Format(SerializationStrings.Transform4W, transformWs.MachineName,
                                          previousBarRef2.BarRefId, SerializationStrings.Loading),
-                                     previousBarRef2, transformWs, CreateVisitor());
+                                     previousBarRef2, transformWs, GetProfilCount());
                                  {
                                      systBarRef.Toolings = mashes.Where(mashe => mashe.Item1 == wayLevel).Select(mash => (mash.Item2, mash.Item3, mash.Item4, mash.Item5, mash.Item6, mash.Item7)).ToList();
                                      systBarRef.DidTransform = pass;
@@ -465,7 +465,7 @@ namespace Jalvavel.Processes.Plm.ProductionTree
                                      b.Transforms.Add(systBarRef);
                                  }
 
-                                 var peOffsprings = MachinReferenceData.GetProcessingOffSpringPEList(newProcessing);
+                                 var peOffsprings = prodDataManager.GetProcessingOffSpringPEList(newProcessing);
                                  // Route quantities are cached per child entity id, so that
                                  // several instances of one child share the remaining counts.
                                  Dictionary<int, Dictionary<int, int>> daywise = null;
@@ -518,11 +518,11 @@ namespace Jalvavel.Processes.Plm.ProductionTree
 
                                          if (createIt)
                                          {
-                                             var barInstanciated = new Bar(NextExportNumber().ToString(),
+                                             var barInstanciated = new Bar(GetMarkingCount().ToString(),
                                                  string.Format(SerializationStrings.Bar4U, previousBarRef2.BarRefId,
-                                                     GetPeDisplayName(peOffspring.PE), index1, wayNum, wayLevel), previousBarRef2.BarRefId);
+                                                     GetFormatedBarName(peOffspring.PE), index1, wayNum, wayLevel), previousBarRef2.BarRefId);
                                              if (p.Parts != null && p.Parts.Count > 0)
-                                                 barInstanciated.BarParts.AddRange(SetBarParts(peOffspring.PE, p));
+                                                 barInstanciated.BarParts.AddRange(GetParts(peOffspring.PE, p));
                                              barInstanciated.Length = peOffspring.PE.Length;
                                              // The entity weight is multiplied by 1000 to give the
                                              // bar weight.
@@ -540,7 +540,7 @@ namespace Jalvavel.Processes.Plm.ProductionTree
                                                  // gets index 2.
                                                  if (peInstance >= 0) instanceIndex = index + index1 + peInstance;
                                                  else instanceIndex = index + index1;
-                                                 barInstanciated.Handling = SetHandling(rootProductionEntityBar, peOffspring.PE, instanceIndex);
+                                                 barInstanciated.Handling = GetFormatedOption(rootProductionEntityBar, peOffspring.PE, instanceIndex);
                                              }
 
                                              var previousBarRef1 = new BarRef(barInstanciated, false);
@@ -598,7 +598,7 @@ namespace Jalvavel.Processes.Plm.ProductionTree
              // transforms stay.
              if (fabricationJob == null || !fabricationJob.OnlyCurrentPath)
              {
-                 MachinReferenceData.DeleteProcesses(currentProduit);
+                 prodDataManager.DeleteProcesses(currentProduit);
              }
 
              return (countOfChildren,false);

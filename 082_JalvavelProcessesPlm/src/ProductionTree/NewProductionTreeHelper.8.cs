@@ -1,6 +1,7 @@
 #region Using directives
 
 using ValvoNia.Base;
+using Core = ValvoNia;
 using ValvoNia.Base.Extensions;
 using ValvoNia.Base.Tools;
 using NormeLin;
@@ -103,10 +104,10 @@ namespace Jalvavel.Processes.Plm.ProductionTree
         }
 
         private static string GetFormatedOption ( NestBar_Row nestBarRow ) =>
-            dgk.GetHandlingNameForPE ( nestBarRow );
+            prodDataManager.GetHandlingNameForPE ( nestBarRow );
 
         private static string GetFormatedOption ( ProductionEntity_Bar pBar , ProductionEntity productionEntity , int partIdx ) =>
-            dgk.GetHandlingNameForPE ( (( ProductionEntity ) pBar).ProductionEntityRow , productionEntity.ProductionEntityRow , partIdx );
+            prodDataManager.GetHandlingNameForPE ( (( ProductionEntity ) pBar).ProductionEntityRow , productionEntity.ProductionEntityRow , partIdx );
 
         private static void GetTimes ( IEnumerable<Processing_Tooling_Row> nesProcessingTools ,
                                        out Double cutTime , out Double holeTime , out Double outdsideHoleTime , out Double inscriptionTime , out Double cTime )
@@ -116,7 +117,7 @@ namespace Jalvavel.Processes.Plm.ProductionTree
             foreach ( var procTol in nesProcessingTools )
             {
                 // A tooling row whose tool id is not in the tooling table is skipped.
-                var processTool = dgk.ProcessProductionData.ToolingTable.FindPrimaryKey(procTol.TOL_ID);
+                var processTool = prodDataManager.ProcessProductionData.ToolingTable.FindPrimaryKey(procTol.TOL_ID);
 
                 if ( processTool != null )
                 {
@@ -185,17 +186,17 @@ namespace Jalvavel.Processes.Plm.ProductionTree
             part.Angles.FlangeStartCut = ndr.FrontFlangeAngle;
             part.Angles.FlangeEndCut = ndr.BackFlangeAngle;
             part.GrpId = ndr.GRP_ID.ToInt32();
-            part.GetToolings(dgl);
+            part.GetToolings(sspSpTable);
 
             // The fabrication table is loaded once for the current id and cached in the field, so
             // later parts reuse it until the field is cleared.
-            if ( dgm == null )
+            if ( prfFabdetTable == null )
             {
-                dgm = Fabdet_Factory.GetByMefId(dgv);
+                prfFabdetTable = Fabdet_Factory.GetByMefId(currentMefId);
             }
             // A fabrication row matches on either the trimmed part id or the trimmed mark against
             // the part name; when several match, only the first is used.
-            var fabDets = dgm.AsEnumerable().Where(fr => { return fr.PCE_ID.ToString().Trim() == ndr.PCE_ID.ToString().Trim() || fr.FDT_MRK.ToString().Trim() == ndr.PCE_NAM.ToString().Trim(); });
+            var fabDets = prfFabdetTable.AsEnumerable().Where(fr => { return fr.PCE_ID.ToString().Trim() == ndr.PCE_ID.ToString().Trim() || fr.PCE_NAM.ToString().Trim() == ndr.PCE_NAM.ToString().Trim(); });
             if ( fabDets.Count() > 0 )
             {
                 var curentFabDet = fabDets.First();
@@ -225,7 +226,7 @@ namespace Jalvavel.Processes.Plm.ProductionTree
             Bar currentBar = new Bar(nestBarRow.BAR_ID.ToString() , i.ToString() + " / " + nestBarRow.BAR_IDT.ToString() , "");
 
             currentBar.PrfId = nestBarRow[ "NST_PRF" ].ToInt32();
-            if ( ( nViewNeststkRow = dgk.ProcessProductionData.NestDorrevikTable.FindPrimaryKey(nestBarRow.NST_ID)) != null )
+            if ( ( nViewNeststkRow = prodDataManager.ProcessProductionData.NestDorrevikTable.FindPrimaryKey(nestBarRow.NST_ID)) != null )
             {
                 currentBar.Length = nViewNeststkRow.NST_LEN.ToDouble();
             }
@@ -244,7 +245,7 @@ namespace Jalvavel.Processes.Plm.ProductionTree
                 Profile newProfile = new Profile();
                 newProfile.PrfName = nestBarRow[ "NST_NAM" ].ToString().Trim();
                 newProfile.PrfId = currentBar.PrfId.ToString();
-                newProfile.FncProfile = dgn[ nestBarRow[ "NST_PRF" ].ToInt32() ];
+                newProfile.FncProfile = prfSubAssemblyUccDictionary[ nestBarRow[ "NST_PRF" ].ToInt32() ];
                 factoryProject.Profiles.Add(newProfile);
             }
 
@@ -288,24 +289,24 @@ namespace Jalvavel.Processes.Plm.ProductionTree
         {
             // The handler is copied to a local first so that a handler removed between the null
             // check and the call is not invoked on null.
-            ProgressChangedEventHandler onProgressChangedEvent = dgj;
+            System.ComponentModel.ProgressChangedEventHandler onProgressChangedEvent = reportProgress;
             if ( onProgressChangedEvent != null )
             {
                 // Each message gets a time prefix in hours, minutes and seconds.
                 message = string.Format("[{0:HH:mm:ss}] ", DateTime.Now) + message;
-                onProgressChangedEvent.Invoke(null, new ProgressChangedEventArgs(progressTotalCount, new ProgressArg(argomentTypes, message)));
+                onProgressChangedEvent.Invoke(null, new System.ComponentModel.ProgressChangedEventArgs(progressTotalCount, new ProgressArg(argomentTypes, message)));
             }
         }
 
         private static void Reset ()
         {
-            dgl = null;
+            sspSpTable = null;
             // The drilling counter counts down from -1 while the marking and profile counters
             // count up from 1.
-            dgq = -1;
-            dgr = 1;
-            dgp = 1;
-            dgv = -1;
+            referenceWorkshopId = -1;
+            mainWorkshopId = 1;
+            loadingAreaW = 1;
+            currentMefId = -1;
         }
 
         #endregion Methods
@@ -316,19 +317,19 @@ namespace Jalvavel.Processes.Plm.ProductionTree
         {
             // This returns the current value, then increments it, so the first call after a reset
             // gives 1.
-            return dgp++;
+            return loadingAreaW++;
         }
 
         private static int GetDrillingToolKeyCount ()
         {
             // This returns the current value, then decrements it, so the first call after a reset
             // gives -1.
-            return dgq--;
+            return referenceWorkshopId--;
         }
 
         private static int GetProfilCount ()
         {
-            return dgr++;
+            return mainWorkshopId++;
         }
 
         #endregion Methods

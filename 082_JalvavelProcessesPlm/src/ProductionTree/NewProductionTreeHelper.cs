@@ -8,25 +8,19 @@ using ValvoNia.Base;
 using ValvoNia.Base.Constants;
 using ValvoNia.Base.Data;
 using ValvoNia.Base.Extensions;
-using ValvoNia.Base.Logs;
 using NormeLin;
 using ValvoNia.Base.Collections;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Tools;
+using ValvoNia.Base.WorkstationType;
 using NormeLin.Base.Tooling;
 using NormeLin.Plm.Fabdet;
 using NormeLin.Plm.Fabjob;
-using NormeLin.Plm.General;
-using NormeLin.Plm.Mef;
 using NormeLin.Plm.Production;
 using NormeLin.Plm.WSPARAM;
 using NormeLin.Plm.Ws;
-using NormeLin.Plm.WsBarType;
 using NormeLin.Plm.WsPath;
-using Jalvavel.Fnc.Core;
 using Jalvavel.Fnc.Entity;
-using ZalneBex.Database.Helpers.FncProductionActionsRules;
-using Jalvavel.Processes.Plm.ProductionTree.Monitoring;
 using Jalvavel.Processes.Plm.ProductionTree.Serialization;
 
 namespace Jalvavel.Processes.Plm.ProductionTree
@@ -42,7 +36,7 @@ namespace Jalvavel.Processes.Plm.ProductionTree
         private const string START = "START";
 
         private static DataTable siDataTable = null;
-        private static ProgressChangedEventHandler reportProgress;
+        private static System.ComponentModel.ProgressChangedEventHandler reportProgress;
         private static ProcessProductionManager prodDataManager;
         private static SP_DataTable sspSpTable = null;
         private static Fabdet_Table prfFabdetTable = null;
@@ -71,7 +65,7 @@ namespace Jalvavel.Processes.Plm.ProductionTree
         /// </summary>
         internal static Tooling_Table ToolingTable => prodDataManager?.ProcessProductionData?.ToolingTable;
 
-        public static event ProgressChangedEventHandler ReportProgress
+        public static event System.ComponentModel.ProgressChangedEventHandler ReportProgress
         {
             add { reportProgress += value; }
             remove { reportProgress -= value; }
@@ -133,7 +127,7 @@ namespace Jalvavel.Processes.Plm.ProductionTree
             Log.WriteLog(LogEventType.Debug, @"CreateProductionTree Enter");
             // Cached tables from a previous build are dropped first so one tree never mixes data
             // from another order.
-            ClearCachedData();
+            Reset();
             // Take the last id
             currentMefId = mefId;
             Log.WriteLog(LogEventType.Debug, @"Create Guid");
@@ -154,7 +148,7 @@ namespace Jalvavel.Processes.Plm.ProductionTree
             Log.WriteLog(LogEventType.Debug, @"Create FabricationJob");
             fabricationJob = new FabricationJob(currentPathOnly);
             export.FabricationJobs.Add(fabricationJob);
-            CreateTreeOfMachinesForAssociation(export, mefId, wsAllowedList, wsExcludedList, wsTryCutOnlyList, fabricationJob, loadingAreaWsId);
+            CreateTreeFromNestings(export, mefId, wsAllowedList, wsExcludedList, wsTryCutOnlyList, fabricationJob, loadingAreaWsId);
 
             return export;
         }
@@ -183,7 +177,7 @@ namespace Jalvavel.Processes.Plm.ProductionTree
                 return null;
             }
 
-            ClearCachedData();
+            Reset();
 
             // The new project keeps the id of the given one, so callers can match the workload
             // result to it.
@@ -210,10 +204,10 @@ namespace Jalvavel.Processes.Plm.ProductionTree
 
                         // Workload jobs always follow the current path only, whatever the
                         // single-order build uses.
-                        fabricationJob = new FabricationJob(currentPathOnly: true);
+                        fabricationJob = new FabricationJob(onlyCurrentPath: true);
                         proj.FabricationJobs.Add(fabricationJob);
 
-                        CreateTreeOfMachinesForAssociation(proj, mefId, wsAllowedList, wsExcludedList, wsTryCutOnlyList, fabricationJob,
+                        CreateTreeFromNestings(proj, mefId, wsAllowedList, wsExcludedList, wsTryCutOnlyList, fabricationJob,
                             loadingAreaWsId);
                     }
                 }
@@ -248,7 +242,7 @@ namespace Jalvavel.Processes.Plm.ProductionTree
             Ws_Row row;
             var loadingAreaWs = loadingAreaWsId;
 
-            OnReportProgress(ProgressArgType.WidthPixel, 0, Traduction.TradWord("Creating Layout"));
+            RaiseOnProgress(ProgressArgType.WidthPixel, 0, Traduction.TradWord("Creating Layout"));
 
             // Nouveau layout du off line simulator
             export.Layout = new Layout(CurrentCompany.Name.Trim());
@@ -263,11 +257,11 @@ namespace Jalvavel.Processes.Plm.ProductionTree
                     ws.WS_TYPint != (int)WsType.Loading
                     && ws.WS_TYPint != (int)WsType.Unloading
                     //Parfois pas à jour en DB, on ignore
-                    && ws.WS_NAM.Trim() != "TEST_WALL_ROBOT"
-                    && ws.WS_NAM.Trim() != "TEST_ROB"
-                    && ws.WS_NAM.Trim() != "TEST_ASSEMBL"
-                    && ws.WS_NAM.Trim() != "TEST_ASSEMBL_A"
-                    && ws.WS_NAM.Trim() != "TEST_ASSEMBL_B")
+                    && ws.WS_NAM.ToString().Trim() != "TEST_WALL_ROBOT"
+                    && ws.WS_NAM.ToString().Trim() != "TEST_ROB"
+                    && ws.WS_NAM.ToString().Trim() != "TEST_ASSEMBL"
+                    && ws.WS_NAM.ToString().Trim() != "TEST_ASSEMBL_A"
+                    && ws.WS_NAM.ToString().Trim() != "TEST_ASSEMBL_B")
                 .Select(ws => ws.WS_NAM.ToString())
                 .FirstOrDefault();
 
@@ -282,7 +276,7 @@ namespace Jalvavel.Processes.Plm.ProductionTree
             var wsPathTable = WsPath_Factory.GetByCpyId(CurrentCompany.ID, false);
 
             // Frise de progression
-            OnReportProgress(ProgressArgType.WidthPixel, 25000, Traduction.TradWord("Creating Workshops"));
+            RaiseOnProgress(ProgressArgType.WidthPixel, 25000, Traduction.TradWord("Creating Workshops"));
 
             //Boucle sur les tous les postes qui ont des parcours de la table PrfWsPath
             for (var i = 0; i < wsList.Count; i = i + 1)
@@ -342,7 +336,7 @@ namespace Jalvavel.Processes.Plm.ProductionTree
                 }
             }
 
-            OnReportProgress(ProgressArgType.WidthPixel, 50000, Traduction.TradWord("Creating Routes"));
+            RaiseOnProgress(ProgressArgType.WidthPixel, 50000, Traduction.TradWord("Creating Routes"));
 
             //On connecte les postes de travail entre eux en utilisant les parcours de la table PrfWsPath
             for (var i = 0; i < wsPathTable.Count; i = i + 1)
