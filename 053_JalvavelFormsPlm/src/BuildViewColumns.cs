@@ -25,7 +25,7 @@ namespace Jalvavel.Forms.Plm
     /// <summary>
     /// Classe de construction : Colonnes
     /// </summary>
-    public static class BuildViewColumns
+    public static partial class BuildViewColumns
     {
         /// <summary>
         /// Adds a read-only measure column whose header is translated and whose values are shown in

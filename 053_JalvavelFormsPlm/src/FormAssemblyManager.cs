@@ -840,8 +840,8 @@ namespace Jalvavel.Forms.Plm
 		/// </summary>
 		private void FreeLocks(bool tout)
 		{
-			((DataGridView) base.Form.dgvAssemblyTool).EndEdit();
-			((DataGridView) base.Form.dgvPartTool).EndEdit();
+			base.Form.dgvAssemblyTool.EndEdit();
+			base.Form.dgvPartTool.EndEdit();
 			base.Form.dgvGuid.EndEdit();
 
 			if (this.assemblyViewRow != null)
@@ -1002,14 +1002,14 @@ namespace Jalvavel.Forms.Plm
 
 		public void LoadSummaryTree()
 		{
-			(base.Form.nodeProfileCat.Nodes as CollectionBase).Clear();
+			base.Form.nodeProfileCat.Nodes.Clear();
 			this.m_SummaryView = SummaryView_Factory.GetForAssemblyByProfileCategory((int)this.assemblyViewRow.ASS_ID, this.fromArchive);
 			foreach (SummaryView_Row current in this.m_SummaryView)
 			{
 				Node profileCatNode = this.GetProfileCatNode(current);
 				base.Form.nodeProfileCat.Nodes.Add(profileCatNode);
 			}
-			(base.Form.nodeProfile.Nodes as CollectionBase).Clear();
+			base.Form.nodeProfile.Nodes.Clear();
 			foreach (SummaryView_Row current2 in SummaryView_Factory.GetForAssembly((int)this.assemblyViewRow.ASS_ID, this.fromArchive))
 			{
 				Node profileNode = this.GetProfileNode(current2);
@@ -1041,7 +1041,7 @@ namespace Jalvavel.Forms.Plm
 				else
 				{
 					num = summaryView_Row.CUM_PCE_PDS.ToDouble(0.0);
-					chartMeasure = ValvoNia.Base.Enums.ChartMeasure.Weight;
+					chartMeasure = ValvoNia.Base.Enums.ChartMeasure.WeightKilo;
 				}
 
                 PiePoint item = new PiePoint(summaryView_Row.PRF_CAT.ToString(), (double)num, default(System.Nullable<Color>));
@@ -1251,7 +1251,7 @@ namespace Jalvavel.Forms.Plm
 				{
 					{
 						"EntityType",
-						this.assemblyViewRow.ELE_TYPE.ToString()
+						this.assemblyViewRow.ASS_TYP.ToString()
 					}
 				}, "ASS_ID", new object[]
 				{
@@ -1454,7 +1454,7 @@ namespace Jalvavel.Forms.Plm
 
 		public void LoadSummaryLengths()
 		{
-			(this.form.tvSyntheseLongueur.Nodes as CollectionBase).Clear();
+			this.form.tvSyntheseLongueur.Nodes.Clear();
 			DataTable partQuantitiesByLengthRange = SummaryView_Factory.GetPartQuantitiesByLengthRange((int)this.assemblyViewRow.ASS_ID, this.m_Converter.SP_Unite, this.fromArchive, Level.Assembly);
 			List<PiePoint> list = new List<PiePoint>();
 			this.m_LengthsChart.Title = Traduction.TradWord("Longueurs");
@@ -1486,7 +1486,7 @@ namespace Jalvavel.Forms.Plm
 
 		public void LoadSummaryWeight()
 		{
-			(base.Form.tvSyntheseWeight.Nodes as CollectionBase).Clear();
+			base.Form.tvSyntheseWeight.Nodes.Clear();
 			DataTable partQuantitiesByWeightRange = SummaryView_Factory.GetPartQuantitiesByWeightRange((int)this.assemblyViewRow.ASS_ID, this.m_Converter.SP_Unite, this.fromArchive, Level.Assembly);
 			List<PiePoint> list = new List<PiePoint>();
 			((BaseChart)this.m_WeightsChart).Title = Traduction.TradWord("Poids");

@@ -139,7 +139,7 @@ namespace Jalvavel.Forms.Plm
 
 			// The lock is set after the common values are loaded; if it fails the state is set to
 			// error rather than throwing.
-			lockRequete = new LockRequete(Resources.TBL_ASSEMBLY, assemblyIds, Name); 
+			lockRequete = new LockRequete(Jalvavel.Forms.Properties.Resources.TBL_ASSEMBLY, assemblyIds, Name); 
 			if(lockRequete.Add(true))
 			{
 					Verrou=ValvoNia.Base.Enums.Verrou.LockOk;
@@ -318,19 +318,19 @@ namespace Jalvavel.Forms.Plm
 		/// </summary>
 		public void BuildColumns()
 		{
-			Form.dgvAssembly.Columns.Add(ElnoRa.Data.SP_DataGridViewColumn.AddDbSearchTextBoxColumn("ASS_CD", Resources.GRID_REFERENCE, true));
+			Form.dgvAssembly.Columns.Add(ElnoRa.Data.SP_DataGridViewColumn.AddDbSearchTextBoxColumn("ASS_CD", Jalvavel.Forms.Properties.Resources.GRID_REFERENCE, true));
             Form.dgvAssembly.Columns.Add(ElnoRa.SP_DataGridViewColumn.AddTextBoxColumn("Ass_Des", "Description"));
-			Form.dgvAssembly.Columns.Add(ElnoRa.SP_DataGridViewColumn.AddTextBoxColumn("Ass_Com1", Resources.GRID_SHIPNAME + " 1", false, true));
-            Form.dgvAssembly.Columns.Add(ElnoRa.SP_DataGridViewColumn.AddTextBoxColumn("Ass_Cmt2", Resources.GRID_SHIPNAME + " 2", false, true));
-            Form.dgvAssembly.Columns.Add(ElnoRa.SP_DataGridViewColumn.AddTextBoxColumn("Ass_Cmt3", Resources.GRID_SHIPNAME + " 3", false, true));
-			Form.dgvAssembly.Columns.Add(ElnoRa.SP_DataGridViewColumn.AddTextBoxColumn("Ass_Liv", Resources.GRID_ASSEMBLY_DELIVERYDATE, false, true));
+			Form.dgvAssembly.Columns.Add(ElnoRa.SP_DataGridViewColumn.AddTextBoxColumn("Ass_Com1", Jalvavel.Forms.Properties.Resources.GRID_SHIPNAME + " 1", false, true));
+            Form.dgvAssembly.Columns.Add(ElnoRa.SP_DataGridViewColumn.AddTextBoxColumn("Ass_Cmt2", Jalvavel.Forms.Properties.Resources.GRID_SHIPNAME + " 2", false, true));
+            Form.dgvAssembly.Columns.Add(ElnoRa.SP_DataGridViewColumn.AddTextBoxColumn("Ass_Cmt3", Jalvavel.Forms.Properties.Resources.GRID_SHIPNAME + " 3", false, true));
+			Form.dgvAssembly.Columns.Add(ElnoRa.SP_DataGridViewColumn.AddTextBoxColumn("Ass_Liv", Jalvavel.Forms.Properties.Resources.GRID_ASSEMBLY_DELIVERYDATE, false, true));
             // The lookup columns are kept as fields so UpdateField can find their index and
             // repaint them.
-            assemblyCategoryColumn = ElnoRa.Data.SP_DataGridViewColumn.AddDbSearchTextBoxColumn("ASS_CAT_ID", Resources.GRID_ASSEMBLY_CATEG, "ASS_CAT_LIB", Assembly_Category_Factory.GetAll());
+            assemblyCategoryColumn = ElnoRa.Data.SP_DataGridViewColumn.AddDbSearchTextBoxColumn("ASS_CAT_ID", Jalvavel.Forms.Properties.Resources.GRID_ASSEMBLY_CATEG, "ASS_CAT_LIB", Assembly_Category_Factory.GetAll());
             Form.dgvAssembly.Columns.Add(assemblyCategoryColumn);
-            treatmentColumn = ElnoRa.Data.SP_DataGridViewColumn.AddDbSearchTextBoxColumn("Trt_Id", Resources.GRID_TREATMENT, "TRT_CD", Treatment_Factory.GetAll());
+            treatmentColumn = ElnoRa.Data.SP_DataGridViewColumn.AddDbSearchTextBoxColumn("Trt_Id", Jalvavel.Forms.Properties.Resources.GRID_TREATMENT, "TRT_CD", Treatment_Factory.GetAll());
             Form.dgvAssembly.Columns.Add(treatmentColumn);
-			paintingColumn = ElnoRa.Data.SP_DataGridViewColumn.AddDbSearchTextBoxColumn("PNT_ID", Resources.GRID_PAINTING, "PNT_CD", Painting_Factory.GetAll());
+			paintingColumn = ElnoRa.Data.SP_DataGridViewColumn.AddDbSearchTextBoxColumn("PNT_ID", Jalvavel.Forms.Properties.Resources.GRID_PAINTING, "PNT_CD", Painting_Factory.GetAll());
 			Form.dgvAssembly.Columns.Add(paintingColumn);
 		}
 		

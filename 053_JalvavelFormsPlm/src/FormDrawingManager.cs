@@ -36,8 +36,6 @@ using NormeLin.Plm.PartTool;
 using NormeLin.Plm.Plan.DrawingProvisionalWeight;
 using NormeLin.Plm.SummaryView;
 using Jalvavel.Forms.Data;
-using Jalvavel.Forms.Plm.Plan;
-using Jalvavel.Forms.Plm.ProjectScheduling;
 using ZalneBex;
 using Jalvavel.Processes.Base.Nesting;
 using Jalvavel.Processes.Plm.TemplatedEntities;
@@ -50,6 +48,10 @@ using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using ProfileTypeCollection = ValvoNia.Base.TradCombos.ProfileTypeCollection;
+using Traduction = ValvoNia.Base.Traduction;
+using ChartControl = ElnoRa.Chart.ChartControl;
+using Core = ValvoNia;
+using DateTimeInputColumn = DevComponents.DotNetBar.Controls.DataGridViewDateTimeInputColumn;
 
 #endregion using
 
@@ -315,7 +317,7 @@ namespace Jalvavel.Forms.Plm
       _unitConverter = new ValvoNia.Base.Tools.UnitConverter();
       _unitConverter.SP_Unite = ValvoNia.Base.Param.Unite;
       _unitConverter.SP_Nb_Decimale = 2;
-      _unitConverter.SP_Type = ValvoNia.Base.Enums.MeasurementType.Long;
+      _unitConverter.SP_Type = ValvoNia.Base.Enums.MeasurementType.Length;
 
       this.Form.tsSynthese.SelectedTab = this.Form.tiSyntheseProfil;
       Form.dgvPartTool.Columns["PRT_ID"].Visible = false;
@@ -445,7 +447,7 @@ namespace Jalvavel.Forms.Plm
           {
             // A new or changed end-of-production date also raises the flag, comparing the Original
             // and Current row versions.
-            if (!Object.Equals(_drawingRow.DataRow[Drawing_Table.rowDWG_FIN_PROD, DataRowVersion.Original], _drawingRow.DataRow[Drawing_Table.rowDWG_FIN_PROD, DataRowVersion.Current]))
+            if (!Object.Equals(_drawingRow.DataRow[nameof(Drawing_Row.DWG_FIN_PROD), DataRowVersion.Original], _drawingRow.DataRow[nameof(Drawing_Row.DWG_FIN_PROD), DataRowVersion.Current]))
             {
               FlagDrawingFeedbackTypeChanged = true;
             }
@@ -641,7 +643,7 @@ namespace Jalvavel.Forms.Plm
 
         if (ValvoNia.Base.Param.GestionRevision)
         {
-          Form.dgvStatus.Columns.Add(ElnoRa.SP_DataGridViewColumn.AddTextBoxColumn(Drawing_Table.rowDWG_ID, "int", 50));
+          Form.dgvStatus.Columns.Add(ElnoRa.SP_DataGridViewColumn.AddTextBoxColumn(nameof(Drawing_Row.DWG_ID), "int", 50));
         }
         Form.dgvStatus.Columns.Add(ElnoRa.SP_DataGridViewColumn.AddTextBoxColumn(Drawing_Table.rowSTA_NAM, "nvarchar(24)", true, ValvoNia.Base.Traduction.TradWord(""), 160));
         Form.dgvStatus.Columns.Add(ElnoRa.SP_DataGridViewColumn.AddTextBoxColumn(Drawing_Table.rowSTA_ENT, "nvarchar(64)", 120));
@@ -692,14 +694,14 @@ namespace Jalvavel.Forms.Plm
       {
         #region Initialisation du tableau des provisoires
 
-        Form.dgvProvisional.Columns.Add(ElnoRa.SP_DataGridViewColumn.AddTextBoxColumn(DrawingProvisionalWeight_Table.rowDPR_DAT, Drawing_Table.tableDrawingProvisionalWeight, true, ValvoNia.Base.Traduction.TradWord("Date")));
+        Form.dgvProvisional.Columns.Add(ElnoRa.SP_DataGridViewColumn.AddTextBoxColumn(DrawingProvisionalWeight_Table.DPR_DAT, DrawingProvisionalWeight_Table.TABLE_NAME, true, ValvoNia.Base.Traduction.TradWord("Date")));
 
         Form.dgvProvisional.SetNewRowReadOnlyProperty("DPR_ID");
 
-        DateTimeInputColumn column = ElnoRa.SP_DataGridViewColumn.AddDateTimeInputColumn(DrawingProvisionalWeight_Table.rowDPR_PDS, Drawing_Table.tableDrawingProvisionalWeight, false, false, false, default(eDateTimeSelectorVisibility));
+        DateTimeInputColumn column = ElnoRa.SP_DataGridViewColumn.AddDateTimeInputColumn(DrawingProvisionalWeight_Table.DPR_PDS, DrawingProvisionalWeight_Table.TABLE_NAME, false, false, false, default(eDateTimeSelectorVisibility));
         column.HeaderText = ValvoNia.Base.Traduction.TradWord("Poids Position");
         Form.dgvProvisional.Columns.Add(column);
-        Form.dgvProvisional.Columns.Add(ElnoRa.SP_DataGridViewColumn.AddTextBoxMesureColumn(DrawingProvisionalWeight_Table.rowDPR_QTY, Drawing_Table.tableDrawingProvisionalWeight, ValvoNia.Base.Traduction.TradWord("Quantité"), Param.Unite, Core.Base.Enums.MeasurementType.Weight, true));
+        Form.dgvProvisional.Columns.Add(ElnoRa.SP_DataGridViewColumn.AddTextBoxMesureColumn(DrawingProvisionalWeight_Table.DPR_QTY, DrawingProvisionalWeight_Table.TABLE_NAME, ValvoNia.Base.Traduction.TradWord("Quantité"), Param.Unite, Core.Base.Enums.MeasurementType.Weight, true));
 
         _tableProvWeight = DrawingProvisionalWeight_Factory.GetByDrawingId(_drawingRow.DWG_ID.ToInt32(0));
 
@@ -707,7 +709,7 @@ namespace Jalvavel.Forms.Plm
 
         SpDatabase.Add(_tableProvWeight);
 
-        SpDatabase.AddDependency(_tableProvWeight, new string[] { DrawingProvisionalWeight_Table.rowDWG_ID }, _tableDwg, new string[] { Drawing_Table.rowDWG_ID }, string.Empty);
+        SpDatabase.AddDependency(_tableProvWeight, new string[] { DrawingProvisionalWeight_Table.DWG_ID }, _tableDwg, new string[] { nameof(Drawing_Row.DWG_ID) }, string.Empty);
 
         _feedbackTypes = Feedback_Type_Factory.GetByCpyId(_cpyId);
 
@@ -729,7 +731,7 @@ namespace Jalvavel.Forms.Plm
 
         SetupDwgFBk();
 
-        _feedbackSchedulingView = new FeedbackSchedulingView(FeedbackDataIdentifier.DrawingFeedbacks, _feedbackTypes, _drawingFbkTypeTable, _drawingRow, FeedbackSchedulingViewMode.Modify, PlanProjectType.Drawing, false);
+        _feedbackSchedulingView = new FeedbackSchedulingView(FeedbackDataIdentifier.Drawing, _feedbackTypes, _drawingFbkTypeTable, _drawingRow, FeedbackSchedulingViewMode.Editable, PlanProjectType.Drawing, false);
 
         Form.dgvFbkDrawing.EditGrid = ShowFeedbackTypTable;
         _feedbackSchedulingView.IsReadOnly = !ShowFeedbackTypTable;
@@ -792,8 +794,8 @@ namespace Jalvavel.Forms.Plm
         if (_drawingRow.MAT_ID.ToInt32(0) > 0)
         {
           //Filling the material's combobox text manually because the MAT_ID is in the same line as the MAT_NAM
-          if (_tableDwg.GetTable().Columns.Contains(Drawing_Table.MAT_NAM))
-            _drawingRow[Drawing_Table.MAT_NAM] = Material_Factory.GetById(_drawingRow.MAT_ID.ToInt32(0)).FirstOrDefault().MAT_NAM;
+          if (_tableDwg.GetTable().Columns.Contains(nameof(Drawing_Row.MAT_NAM)))
+            _drawingRow[nameof(Drawing_Row.MAT_NAM)] = Material_Factory.GetById(_drawingRow.MAT_ID.ToInt32(0)).FirstOrDefault().MAT_NAM;
         }
 
         if (_drawingRow.TRT_ID.ToInt32(0) > 0)
@@ -1111,7 +1113,7 @@ namespace Jalvavel.Forms.Plm
 
       Form.cbiQty.Text = Traduction.TradWord(Form.cbiQty.Text);
       Form.cbiPoids.Text = Traduction.TradWord(Form.cbiPoids.Text);
-      ((DevComponents.Editors.NumericInputBase)Form.iiCoefMajo).ButtonClear.Tooltip = Traduction.TradWord(((DevComponents.Editors.NumericInputBase)Form.iiCoefMajo).ButtonClear.Tooltip);
+      Form.iiCoefMajo.ButtonClear.Tooltip = Traduction.TradWord(Form.iiCoefMajo.ButtonClear.Tooltip);
     }
 
     #region Private methods & events
@@ -1218,10 +1220,10 @@ namespace Jalvavel.Forms.Plm
       if (res)
       {
         id = LockKey.Key(_idContract.ToString(), _idProject.ToString(), _idDrawing.ToString(), _idAssembly.ToString(), _idPart.ToString());
-        Verrou = LockFonction.AddVerrou(Name, "plDrawing", id, ref m_Lock);
+        Verrou = LockFonction.AddVerrou(Name, "plDrawing", id, out m_Lock);
       }
       else
-        Verrou = Core.Base.Enums.Verrou.Visu;
+        Verrou = Core.Base.Enums.Verrou.BloqueEnEcriture;
     }
 
     private void dbstbTraitement_Load(object sender, System.EventArgs e)
@@ -1249,44 +1251,44 @@ namespace Jalvavel.Forms.Plm
     /// </summary>
     private void _drawingRow_PropertyChanged(object sender, PropertyChangedEventArgs e)
     {
-      if (e.PropertyName == NormeLin.Plm.Drawing.Drawing_Table.rowMAT_ID)
+      if (e.PropertyName == nameof(Drawing_Row.MAT_ID))
       {
-        if (_tableDwg.GetTable().Columns.Contains(Drawing_Table.MAT_NAM))
+        if (_tableDwg.GetTable().Columns.Contains(nameof(Drawing_Row.MAT_NAM)))
         {
-          _drawingRow[Drawing_Table.MAT_NAM] = Form.dbstbMaterial.Text;
+          _drawingRow[nameof(Drawing_Row.MAT_NAM)] = Form.dbstbMaterial.Text;
         }
       }
-      else if (e.PropertyName == Drawing_Table.rowTRT_ID)
+      else if (e.PropertyName == nameof(Drawing_Row.TRT_ID))
       {
         if (_tableDwg.GetTable().Columns.Contains("TRT_NAM"))
         {
           _drawingRow["TRT_NAM"] = Form.dbstbTreatment.Text;
         }
       }
-      else if (e.PropertyName == Drawing_Table.rowPNT_ID)
+      else if (e.PropertyName == nameof(Drawing_Row.PNT_ID))
       {
         if (_tableDwg.GetTable().Columns.Contains("PNT_NAM"))
         {
           _drawingRow["PNT_NAM"] = Form.dbstbPainting.Text;
         }
       }
-      else if (e.PropertyName == Drawing_Table.rowDWG_CAT)
+      else if (e.PropertyName == nameof(Drawing_Row.DWG_CAT))
       {
         BindIntToStatus();
       }
-      else if (e.PropertyName == Drawing_Table.rowEXC_CLS_ID)
+      else if (e.PropertyName == nameof(Drawing_Row.EXC_CLS_ID))
       {
         SetupEXc();
       }
-      else if (e.PropertyName == Drawing_Table.rowPRE_DEG_ID)
+      else if (e.PropertyName == nameof(Drawing_Row.DWG_DEG_PREP))
       {
         SetupPreparaionDegree();
       }
-      else if (e.PropertyName == Drawing_Table.rowDWG_MAJO)
+      else if (e.PropertyName == nameof(Drawing_Row.DWG_MAJO))
       {
         SetupCoefMajo();
       }
-      else if (e.PropertyName == Drawing_Table.rowDWG_FUN_FAM)
+      else if (e.PropertyName == nameof(Drawing_Row.FAM_ID))
       {
         SetupFunctionalFamily();
       }
@@ -1483,11 +1485,11 @@ namespace Jalvavel.Forms.Plm
           }
           else
           {
-            type = ChartMeasure.Weight;
+            type = ChartMeasure.WeightKilo;
             qty = (double)sum.CUM_PCE_PDS.ToDouble(0);
           }
 
-          values.Add(new PiePoint((sum.PRF_CAT).ToString(), qty) { Formatter = ChartControl.GetFormatter(type) });
+          values.Add(new PiePoint((sum.PRF_CAT).ToString(), qty, null) { Formatter = ChartControl.GetFormatter(type) });
 
         }
       }
@@ -1527,7 +1529,7 @@ namespace Jalvavel.Forms.Plm
 
       // The same converter is switched between length and weight, so each value is formatted right
       // after its type is set.
-      _unitConverter.SP_Type = ValvoNia.Base.Enums.MeasurementType.Long;
+      _unitConverter.SP_Type = ValvoNia.Base.Enums.MeasurementType.Length;
 
       cellLength = new Cell(string.Format("{0} {1}", _unitConverter.SetVal((double)summaryViewRow.CUM_PCE_LEN.ToDouble(0)), _unitConverter.sLibUnit()), this.Form.elementStyleFar);
       cellQty = new Cell(summaryViewRow.CUM_PCE_QTY.ToDouble(0).ToString(), this.Form.elementStyleFar);
@@ -1591,7 +1593,7 @@ namespace Jalvavel.Forms.Plm
           string pointText = string.Format("{0} - {1} {2}", (pointValue - 1), pointValue, (this._unitConverter.SP_Unite == Core.Base.Enums.Unite.Metric) ? "cm" : "in");
           long qty = sum["SUM_QTY"].ToInt64(0);
           double weightValue = ValvoNia.Base.Tools.Math.Round(sum["SUM_LENGTH"].ToDouble(0), 2, false);
-          values.Add(new PiePoint(pointText, qty));
+          values.Add(new PiePoint(pointText, qty, null));
 
           Node nodeLength = new Node();
           nodeLength.Text = pointText;
@@ -1633,7 +1635,7 @@ namespace Jalvavel.Forms.Plm
           }
           long qty = sum["SUM_QTY"].ToInt64(0);
           double weightValue = System.Math.Round(sum["SUM_WEIGHT"].ToDouble(0), 2);
-          values.Add(new PiePoint(pointText, qty));
+          values.Add(new PiePoint(pointText, qty, null));
 
           Node nodeWeight = new Node();
           nodeWeight.Text = pointText;
@@ -1753,10 +1755,10 @@ namespace Jalvavel.Forms.Plm
       Form.dgvFbkDrawing.Columns.Add(txtExtCode);
 
       //Column for the type of Feedback
-      txtParent = ElnoRa.Data.SP_DataGridViewColumn.AddDbSearchTextBoxColumn(Drawing_Fbk_Typ_Table.FBT_ID, Drawing_Fbk_Typ_Table.tableDrawing_Fbk_Typ, Drawing_Fbk_Typ_Table.rowFBT_ID_TRANSLATED, _feedbackTypes);
+      txtParent = ElnoRa.Data.SP_DataGridViewColumn.AddDbSearchTextBoxColumn(nameof(Drawing_Fbk_Typ_Row.FDB_TYP_ID), Drawing_Fbk_Typ_Table.tableDrawing_Fbk_Typ, Drawing_Fbk_Typ_Table.rowFBT_ID_TRANSLATED, _feedbackTypes);
       txtParent.HeaderText = Traduction.TradWord(Drawing_Table.rowDLFBK_TYPE);
       txtParent.ReadOnly = true;
-      txtParent.DataPropertyName = Drawing_Fbk_Typ_Table.FBT_ID;
+      txtParent.DataPropertyName = nameof(Drawing_Fbk_Typ_Row.FDB_TYP_ID);
       Form.dgvFbkDrawing.Columns.Add(txtParent);
 
       Jalvavel.Forms.Plm.ProjectScheduling.Helper.AddColumnDuration(this.Form.dgvFbkDrawing, Jalvavel.Forms.Plm.ProjectScheduling.Helper.SetColumnForecastTitle(), "RFBK_DURX_FORCAST", "USE_FORECAST_X_DURATION", false, false, false);

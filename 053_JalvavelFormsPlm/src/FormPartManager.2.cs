@@ -1,38 +1,31 @@
 using ElnoRa.Data.Alridex.Blueprints;
 using ValvoNia.Base;
 using ValvoNia.Base.Extensions;
-using ValvoNia.Base.Measures;
 using ValvoNia.Base.Module;
 using ValvoNia.Cad;
 using ValvoNia.Services.Cad;
 using ValvoNia.UI;
 using ValvoNia.UI.Cad;
 using NormeLin;
-using NormeLin.Base.Doc;
 using NormeLin.Base.DocLink;
 using NormeLin.Base.Lock;
-using NormeLin.Base.NumPool;
 using NormeLin.Base.Project;
-using NormeLin.Plm.Attachment;
 using NormeLin.Plm.Enums;
 using NormeLin.Plm.Part;
 using NormeLin.Plm.PartTool;
 using NormeLin.Plm.PartView;
 using Jalvavel.Forms.Base;
-using Jalvavel.Forms.Base.Enums;
 using Jalvavel.Forms.Data;
-using Jalvavel.Forms.Divers;
-using ZalneBex.Plm.Enums;
 using Jalvavel.Processes.Plm.Blueprints;
-using Jalvavel.Processes.Plm.KeyAss;
 using Jalvavel.Processes.Plm.TemplatedEntities;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
-using static ValvoNia.Base.Enums;
+using ValvoNia.Base.Enums;
 using MessageBox = ElnoRa.MessageBox;
+using Traduction = ValvoNia.Base.Traduction;
 
 namespace Jalvavel.Forms.Plm
 {
@@ -44,7 +37,7 @@ namespace Jalvavel.Forms.Plm
             // taken before the save alters the row.
             if(this.partviewRow.GetPartRow().IsFieldUpdate("PROP_OBJET") )
             {
-                this.BackUpLastPkgInfos = this.partviewRow.GetPartRow().ToProjectEntity(true);
+                this.isRenamed = this.partviewRow.GetPartRow().ToProjectEntity(true);
             }
             // AJRVALIDATION
             GenerateKeyassCableKind();
@@ -63,7 +56,7 @@ namespace Jalvavel.Forms.Plm
                 if ((Old == KeyassPartType.Model) != (New == KeyassPartType.Model))
                 {
                     // Only the first project row is checked and changed.
-                    var pr = projectTable.First();
+                    var pr = projects.First();
                     // The reset applies only when COM_TYP holds a value and that value is 0. A
                     // null or DBNull COM_TYP keeps COM_CALC_PROD unchanged.
                     if (!pr.COM_TYP.IsNullOrDbNull() && pr.COM_TYP.ToInt32(0) == 0)
@@ -76,11 +69,11 @@ namespace Jalvavel.Forms.Plm
         }
         protected override void BeforeCancel()
         {
-            // SetForm is detached before the values are reverted, so the rollback does not refire
+            // PartView_PropertyChanged is detached before the values are reverted, so the rollback does not refire
             // form updates. Cancel attaches it again on the rebound row, so the two must stay
             // paired.
             if (this.Form.bsPartView.Current != null)
-                ((PartView_Row)this.Form.bsPartView.Current).PropertyChanged -= this.SetForm;
+                ((PartView_Row)this.Form.bsPartView.Current).PropertyChanged -= this.PartView_PropertyChanged;
 
             // The form leaves the Blueprints tab before cancelling, because Cancel may dispose the
             // blueprint manager that tab shows.
@@ -114,7 +107,7 @@ namespace Jalvavel.Forms.Plm
                         this.Form.bsSubAssembly.DataSource = partviewRow.SubAssemblyRowCollection;
 
                         if (this.Form.bsPartView.Current != null)
-                            ((PartView_Row)this.Form.bsPartView.Current).PropertyChanged += this.SetForm;
+                            ((PartView_Row)this.Form.bsPartView.Current).PropertyChanged += this.PartView_PropertyChanged;
                     }
 
                 this.Form.bsGUID.ResetBindings(true);
@@ -131,7 +124,7 @@ namespace Jalvavel.Forms.Plm
             {
                 // The handler is detached and the table removed and nulled. This makes
                 // LoadAttachments build a fresh table instead of reusing edited rows.
-                this.docLinkTable.ListChanged -= this.UpdateUsedCounter;
+                this.docLinkTable.ListChanged -= this.docLink_ListChanged;
                 this.SpDatabase.Remove(this.docLinkTable);
                 this.docLinkTable = null;
             }
@@ -139,7 +132,7 @@ namespace Jalvavel.Forms.Plm
                 LoadAttachments();
 
             //Bool pour les blueprints
-            if (Param.BlueprintManagement && this._BlueprintManager != null)
+            if (Param.BlueprintManagement && this.blueprintManager != null)
             {
                 // Loaded blueprint content is thrown away, and the manager is rebuilt on the next
                 // visit. Otherwise the current manager is rebound, or re-initialised without
@@ -147,15 +140,15 @@ namespace Jalvavel.Forms.Plm
                 if (_bIsContentLoaded)
                 {
                     _bIsContentLoaded = false;
-                    this._BlueprintManager.Dispose();
-                    this._BlueprintManager = null;
+                    this.blueprintManager.Dispose();
+                    this.blueprintManager = null;
                 }
                 else if (this.Form.tsGeneral.SelectedTab == this.Form.tiBlueprints)
                 {
-                    BindBlueprint();
+                    LoadBlueprint();
                 }
                 else
-                    Form.blueprintEditor.Init(_BlueprintManager, BlueprintEditor.OperationMode.NotReload, (partviewRow.PCE_ID.ToInt32(0)));
+                    Form.blueprintEditor.Init(blueprintManager, BlueprintEditor.OperationMode.NotReload, (partviewRow.PCE_ID.ToInt32(0)));
             }
         }
         protected override void AfterCancelNew()
@@ -234,40 +227,40 @@ namespace Jalvavel.Forms.Plm
             if (Param.GestionProduit)
                 this.Form.ecCle1.CreateNewData += this.ecCle1_CreateNewData;
             if (Param.GestionNormeEN1090)
-                this.Form.dbstbExcCls.Load += this.dbstbExcCls_Load;
+                this.Form.dbstbExcCls.Load += this.updateFontExecutionClass;
 
             // 4175504 Modif nom du bouton quand on change de type : début
-            this.Form.cbMacroCuttingChoice.SelectedIndexChanged += this.changelblMacroCutNom;
+            this.Form.cbMacroCuttingChoice.SelectedIndexChanged += this.OnMacroCuttingChoiceChanged;
 
             Form.btnNextGrp.Click += btnGoNextGrp_Click;
-            Form.rbpAme.PropertyChanged += rbpAme_PropertyChanged;
+            Form.rbpAme.PropertyChanged += OnFrontReferenceChanged;
             Form.dgvSubAssembly.CellFormatting += dgvSubAssembly_CellFormatting;
 
-            Form.dbstbMaterial.Load += dbstbMaterial_Load;
-            Form.dbstbProfile.Load += dbstbProfile_Load;
-            Form.dbstbType.Load += dbstbType_Load;
-            Form.dbstbPainting.Load += dbstbPainting_Load;
-            Form.dbstbTreatment.Load += dbstbTreatment_Load;
-            Form.cbType.SelectedValueChanged += cbType_SelectedValueChanged;
-            Form.dbstbGrpFab.Enter += dbstbGrpFab_enter;
-            Form.rbpAileInf.PropertyChanged += rbpAileInf_PropertyChanged;
-            Form.rbpAileSup.PropertyChanged += rbpAileSup_PropertyChanged;
-            Form.rbpAmeArriere.PropertyChanged += rbpAmeArriere_PropertyChanged;
-            Form.tsGeneral.SelectedTabChanging += Container_SelectedTabChanging;
-            Form.tsGeneral.SelectedTabChanged += tsGeneral_SelectedTabChanged;
-            Form.dbstbGrpFab.Validated += dbstbGrpFab_Validated;
-            Form.tbDescription.QueryRequired += tbDescription_QueryRequired;
-            Form.partPreview.DoubleClick += partPreview_DoubleClick;
-            Form.revisionPreview.DoubleClick += revisionPreview_DoubleClick;
+            Form.dbstbMaterial.Load += MaterialEditor_OnEvent_PopulateForRequest;
+            Form.dbstbProfile.Load += dbstbProfile_OnEvent_PopulateForRequest;
+            Form.dbstbType.Load += PartTypeEditor_OnEvent_PopulateForRequest;
+            Form.dbstbPainting.Load += PaintingEditor_OnEvent_PopulateForRequest;
+            Form.dbstbTreatment.Load += TreatmentEditor_OnEvent_PopulateForRequest;
+            Form.cbType.SelectedValueChanged += OnTypeChanged;
+            Form.dbstbGrpFab.Enter += BeforeSelectedGrpFab;
+            Form.rbpAileInf.PropertyChanged += OnBottomReferenceChanged;
+            Form.rbpAileSup.PropertyChanged += OnTopReferenceChanged;
+            Form.rbpAmeArriere.PropertyChanged += OnLeftReferenceChanged;
+            Form.tsGeneral.SelectedTabChanging += OnTabStrip_TabRequestChange;
+            Form.tsGeneral.SelectedTabChanged += OnTabStrip_TabSelected;
+            Form.dbstbGrpFab.Validated += AfterSelectProfil;
+            Form.tbDescription.QueryRequired += OnDescriptionQueryRequired;
+            Form.partPreview.DoubleClick += OnOpenDrawing;
+            Form.revisionPreview.DoubleClick += ShowFicheDebit;
 
             // Any change to the four cutting lengths or the two angles recomputes the total
             // length.
-            this.Form.tbmCuttingA.PropertyChanged += this.TotalLengthCalculator;
-            this.Form.tbmCuttingB.PropertyChanged += this.TotalLengthCalculator;
-            this.Form.tbmCuttingC.PropertyChanged += this.TotalLengthCalculator;
-            this.Form.tbmCuttingD.PropertyChanged += this.TotalLengthCalculator;
-            this.Form.tbmCuttingAlpha.PropertyChanged += this.TotalLengthCalculator;
-            this.Form.tbmCuttingBeta.PropertyChanged += this.TotalLengthCalculator;
+            this.Form.tbmCuttingA.PropertyChanged += this.fdq;
+            this.Form.tbmCuttingB.PropertyChanged += this.fdq;
+            this.Form.tbmCuttingC.PropertyChanged += this.fdq;
+            this.Form.tbmCuttingD.PropertyChanged += this.fdq;
+            this.Form.tbmCuttingAlpha.PropertyChanged += this.fdq;
+            this.Form.tbmCuttingBeta.PropertyChanged += this.fdq;
 
         }
     }

@@ -8,27 +8,19 @@ namespace Jalvavel.Forms.Plm {
   using ValvoNia;
   using ValvoNia.Base;
   using ValvoNia.Base.Extensions;
-  using ValvoNia.Base.Enums.User;
-  using ValvoNia.UI.Extensions;
 
   using ElnoRa;
   using ElnoRa.Data;
   using ElnoRa.Data.Alridex.Blueprints;
 
-  using Jalvavel.Logic.Custom;
 
   using NormeLin.Plm.Part;
-  using NormeLin.Base.Site;
-  using NormeLin.Base.ToolCatalog;
   using NormeLin.Base.Profile;
   using NormeLin.Base.DocLink;
   using NormeLin.Base.Project;
   using NormeLin.Base.Users;
 
   using NormeLin.Plm.Assembly;
-  using NormeLin.Plm.Painting;
-  using NormeLin.Plm.Double;
-  using NormeLin.Plm.Fabrication;
   using NormeLin.Plm.PartView;
 
   using Jalvavel.Processes.Plm;
@@ -45,45 +37,45 @@ namespace Jalvavel.Forms.Plm {
     #region Dispose
     protected override void UnhandleEvents() {
       base.UnhandleEvents();
-      Form.dbstbMaterial.Load -= new EventHandler(this.dbstbMaterial_Load);
-      Form.dbstbProfile.Load -= new EventHandler(this.dbstbProfile_Load);
-      Form.dbstbType.Load -= new EventHandler(this.dbstbType_Load);
-      Form.dbstbGrpFab.Validated -= new EventHandler(this.dbstbGrpFab_Validated);
-      Form.dbstbGrpFab.Enter -= new EventHandler(this.dbstbGrpFab_Enter);
-      Form.dbstbPainting.Load -= new EventHandler(this.dbstbPainting_Load);
-      Form.tbDescription.QueryRequired -= new QueryRequiredEventHandler(this.tbDescription_QueryRequired);
-      Form.dbstbTreatment.Load -= new EventHandler(this.dbstbTreatment_Load);
+      Form.dbstbMaterial.Load -= new EventHandler(this.MaterialEditor_OnEvent_PopulateForRequest);
+      Form.dbstbProfile.Load -= new EventHandler(this.dbstbProfile_OnEvent_PopulateForRequest);
+      Form.dbstbType.Load -= new EventHandler(this.PartTypeEditor_OnEvent_PopulateForRequest);
+      Form.dbstbGrpFab.Validated -= new EventHandler(this.AfterSelectProfil);
+      Form.dbstbGrpFab.Enter -= new EventHandler(this.BeforeSelectedGrpFab);
+      Form.dbstbPainting.Load -= new EventHandler(this.PaintingEditor_OnEvent_PopulateForRequest);
+      Form.tbDescription.QueryRequired -= new QueryRequiredEventHandler(this.OnDescriptionQueryRequired);
+      Form.dbstbTreatment.Load -= new EventHandler(this.TreatmentEditor_OnEvent_PopulateForRequest);
 
-      Form.tbmCuttingA.PropertyChanged -= new PropertyChangedEventHandler(this.tbmCutting_PropertyChanged);
-      Form.tbmCuttingB.PropertyChanged -= new PropertyChangedEventHandler(this.tbmCutting_PropertyChanged);
-      Form.tbmCuttingAlpha.PropertyChanged -= new PropertyChangedEventHandler(this.tbmCutting_PropertyChanged);
-      Form.tbmCuttingBeta.PropertyChanged -= new PropertyChangedEventHandler(this.tbmCutting_PropertyChanged);
-      Form.tbmCuttingC.PropertyChanged -= new PropertyChangedEventHandler(this.tbmCutting_PropertyChanged);
-      Form.tbmCuttingD.PropertyChanged -= new PropertyChangedEventHandler(this.tbmCutting_PropertyChanged);
+      Form.tbmCuttingA.PropertyChanged -= new PropertyChangedEventHandler(this.fdq);
+      Form.tbmCuttingB.PropertyChanged -= new PropertyChangedEventHandler(this.fdq);
+      Form.tbmCuttingAlpha.PropertyChanged -= new PropertyChangedEventHandler(this.fdq);
+      Form.tbmCuttingBeta.PropertyChanged -= new PropertyChangedEventHandler(this.fdq);
+      Form.tbmCuttingC.PropertyChanged -= new PropertyChangedEventHandler(this.fdq);
+      Form.tbmCuttingD.PropertyChanged -= new PropertyChangedEventHandler(this.fdq);
 
-      Form.cbMacroCuttingChoice.SelectedIndexChanged -= new EventHandler(this.cbMacroCuttingChoice_SelectedIndexChanged);
-      Form.cbType.SelectedValueChanged -= new EventHandler(this.cbType_SelectedValueChanged);
+      Form.cbMacroCuttingChoice.SelectedIndexChanged -= new EventHandler(this.OnMacroCuttingChoiceChanged);
+      Form.cbType.SelectedValueChanged -= new EventHandler(this.OnTypeChanged);
 
-      Form.partPreview.DoubleClick -= new EventHandler(this.partPreview_DblClick);
-      Form.revisionPreview.DoubleClick -= new EventHandler(this.revisionPreview_DblClick);
+      Form.partPreview.DoubleClick -= new EventHandler(this.OnOpenDrawing);
+      Form.revisionPreview.DoubleClick -= new EventHandler(this.ShowFicheDebit);
 
-      Form.dgvSubAssembly.CellFormatting -= new NormeLinGridViewCellFormattingEventHandler(this.OnCellFormatting);
-      Form.btnNextGrp.Click -= new EventHandler(this.OnNextGroup);
-      Form.tsGeneral.SelectedTabChanged -= new DevComponents.DotNetBar.TabStrip.SelectedTabChangedEventHandler(this.tsGeneral_SelectedTabChanged);
-      Form.tsGeneral.SelectedTabChanging -= new DevComponents.DotNetBar.TabStrip.SelectedTabChangingEventHandler(this.tsGeneral_SelectedTabChanging);
+      Form.dgvSubAssembly.CellFormatting -= new NormeLinGridViewCellFormattingEventHandler(this.dgvSubAssembly_CellFormatting);
+      Form.btnNextGrp.Click -= new EventHandler(this.btnGoNextGrp_Click);
+      Form.tsGeneral.SelectedTabChanged -= new DevComponents.DotNetBar.TabStrip.SelectedTabChangedEventHandler(this.OnTabStrip_TabSelected);
+      Form.tsGeneral.SelectedTabChanging -= new DevComponents.DotNetBar.TabStrip.SelectedTabChangingEventHandler(this.OnTabStrip_TabRequestChange);
 
-      Form.rbpAme.PropertyChanged -= new PropertyChangedEventHandler(this.OnRbpAmePropertyChanged);
-      Form.rbpAmeArriere.PropertyChanged -= new PropertyChangedEventHandler(this.OnRbpAmeArrierePropertyChanged);
-      Form.rbpAileSup.PropertyChanged -= new PropertyChangedEventHandler(this.OnRbpAileSupPropertyChanged);
-      Form.rbpAileInf.PropertyChanged -= new PropertyChangedEventHandler(this.OnRbpAileInfPropertyChanged);
+      Form.rbpAme.PropertyChanged -= new PropertyChangedEventHandler(this.OnFrontReferenceChanged);
+      Form.rbpAmeArriere.PropertyChanged -= new PropertyChangedEventHandler(this.OnLeftReferenceChanged);
+      Form.rbpAileSup.PropertyChanged -= new PropertyChangedEventHandler(this.OnTopReferenceChanged);
+      Form.rbpAileInf.PropertyChanged -= new PropertyChangedEventHandler(this.OnBottomReferenceChanged);
 
       // The property-changed hook sits on the current part-view row, not on the binding source, so
       // it can only be detached while a current row exists.
       if (Form.bsPartView.Current != null) {
-        ((PartView_Row)Form.bsPartView.Current).PropertyChanged -= new PropertyChangedEventHandler(this.partview_PropertyChanged);
+        ((PartView_Row)Form.bsPartView.Current).PropertyChanged -= new PropertyChangedEventHandler(this.PartView_PropertyChanged);
       }
       if (Param.GestionRevision) {
-        Form.bsPartRev.CurrentItemChanged -= new EventHandler(this.bsPartRev_CurrentItemChanged);
+        Form.bsPartRev.CurrentItemChanged -= new EventHandler(this.bsPartRev_CurrentChanged);
       }
       // The key field's new-data hook is only wired when product management is on, so it is only
       // detached under the same setting.
@@ -91,7 +83,7 @@ namespace Jalvavel.Forms.Plm {
         Form.ecCle1.CreateNewData -= new System.ComponentModel.CancelEventHandler(this.ecCle1_CreateNewData);
       }
       if (Param.GestionNormeEN1090) {
-        Form.dbstbExcCls.Load -= new System.EventHandler(this.dbstbExcCls_Load);
+        Form.dbstbExcCls.Load -= new System.EventHandler(this.updateFontExecutionClass);
       }
       // The list-changed hook is attached after attachments load, so before the first load there
       // is no table to detach from.
@@ -106,7 +98,7 @@ namespace Jalvavel.Forms.Plm {
     /// </summary>
     public override bool Dispose() {
       Form.partPreview.Dispose();
-      if (fca != null) fca.Dispose();
+      if (blueprintManager != null) blueprintManager.Dispose();
       if (Form.tiRevision.Visible) Form.revisionPreview.Dispose();
       return base.Dispose();
     }
@@ -125,7 +117,7 @@ namespace Jalvavel.Forms.Plm {
       base.AfterSave();
       // The part's profile category may have changed with the save, so the profile lookup query is
       // rebuilt from it.
-      base.Form.dbstbProfile.Requete = Profile_Factory.GetProfileQuery(fbo.PRF_CAT.ToString());
+      base.Form.dbstbProfile.Requete = Profile_Factory.GetProfileQuery(profile.PRF_CAT.ToString());
       // A PCE_MAN value of 1 adds the second word to the label; any other value or an empty one
       // gives the single word.
       if (this.partviewRow.GetPartRow().PCE_MAN.ToInt32(0) == 1) {
@@ -135,19 +127,19 @@ namespace Jalvavel.Forms.Plm {
         base.Form.labelX8.Text = Traduction.TradWord("Rapide");
       }
       if (Param.GestionLogPiece) {
-        fbu = PartLog_Factory.GetPartLog(this.
+        partLogs = PartLog_Factory.GetPartLog(this.
           SelectedPart);
         // The user list is fetched once and reused on later saves, as long as it is not empty.
-        if (fbv.IsNullOrEmpty()) fbv = Users_Factory.GetAll(null);
-        Form.partLog.InjectData(fbu, fbv);
+        if (users == null || users.Count == 0) users = Users_Factory.GetAll(null);
+        Form.partLog.InjectData(partLogs, users);
         Form.tiHistory.Visible = true;
       }
       if (Param.BlueprintManagement) {
         // The flag set when a default blueprint was created for the part is cleared once saving is
         // done.
         fcb = false;
-        if (fca != null) {
-          Form.blueprintEditor.Init(fca, BlueprintEditor.OperationMode.SingleManagedPart, this.partviewRow.PCE_ID.ToInt32(0));
+        if (blueprintManager != null) {
+          Form.blueprintEditor.Init(blueprintManager, BlueprintEditor.OperationMode.SingleManagedPart, this.partviewRow.PCE_ID.ToInt32(0));
         }
       }
     }
@@ -200,58 +192,58 @@ namespace Jalvavel.Forms.Plm {
     /// document table afterwards.
     /// </summary>
     private void LoadBlueprint() {
-      if (fca == null) {
+      if (blueprintManager == null) {
         // Attachments are loaded first because the manager takes the attachment control's document
         // table and the doc-link table.
         LoadAttachments();
-        if (fbx == null) {
-          fbx = Blueprint_Factory.GetByComIds(new HashSet<int> {
+        if (blueprints == null) {
+          blueprints = Blueprint_Factory.GetByComIds(new HashSet<int> {
             this.partviewRow.GetPartRow().COM_ID.ToInt32(0)});
-          this.SpDatabase.Add(fbx);
+          this.SpDatabase.Add(blueprints);
           // Blueprint rows follow the part table through PCE_ID, so saving parts keeps the linked
           // blueprints consistent.
           this.SpDatabase.AddDependency(this.partviewTable.GetPartTable(), new string[] {
-            PCE_Part_Base_Table.PCE_ID_str}, fbx, new string[] {
-            PCE_Part_Base_Table.PCE_ID_str}, "");
+            PartCol.PCE_ID}, blueprints, new string[] {
+            PartCol.PCE_ID}, "");
 
         }
-        if (fby == null) {
-          fby = BlueprintRev_Factory.GetByComIds(new HashSet<int> {
+        if (blueprintRevisions == null) {
+          blueprintRevisions = BlueprintRev_Factory.GetByComIds(new HashSet<int> {
             this.selectedProject});
-          this.SpDatabase.Add(fby);
+          this.SpDatabase.Add(blueprintRevisions);
         }
-        if (fbz == null) {
+        if (blueprintEvents == null) {
           var bluId = this.partviewRow.BPR_ID.ToInt32(0);
-          fbz = BlueprintEvent_Factory.GetByBlueprintId(bluId);
-          this.SpDatabase.Add(fbz);
-          this.SpDatabase.AddDependency(fbz, new string[] {
-            PCE_Part_Base_Table.PCE_ID_str}, fbx, new string[] {
-            PCE_Part_Base_Table.PCE_ID_str}, "");
+          blueprintEvents = BlueprintEvent_Factory.GetByBlueprintId(bluId);
+          this.SpDatabase.Add(blueprintEvents);
+          this.SpDatabase.AddDependency(blueprintEvents, new string[] {
+            PartCol.PCE_ID}, blueprints, new string[] {
+            PartCol.PCE_ID}, "");
         }
-        this.fca = new BlueprintManager(
-          fbx, fby,
+        this.blueprintManager = new BlueprintManager(
+          blueprints, blueprintRevisions,
           this.partviewRow.PartViewTable.GetAssemblyTable(),
           this.partviewRow.PartViewTable.GetPartTable(),
           Form.dlAttachments.DocTable,
           docLinkTable,
-          fbz,
+          blueprintEvents,
           this.SpDatabase
         );
         // Blueprint data is prepared only for the selected project.
-        fca.EnsuresReady(new HashSet<int> {
+        blueprintManager.EnsuresReady(new HashSet<int> {
           this.selectedProject});
-        fca.EnableAutoLogging(BlueprintEventProcess.SinglePartManagement);
+        blueprintManager.EnableAutoLogging(BlueprintEventProcess.Manual);
       }
       else {
-        fca.DocumentTable = Form.dlAttachments.DocTable;
+        blueprintManager.DocumentTable = Form.dlAttachments.DocTable;
       }
       // A part with no blueprint id gets a default blueprint before the editor opens, and the flag
       // records that it was created here.
       if (this.partviewRow.BPR_ID.IsNullOrDbNull()) {
         fcb = true;
-        this.fca.NewDefaultBlueprintForPart(this.partviewRow.PCE_ID.ToInt32(0));
+        this.blueprintManager.NewDefaultBlueprintForPart(this.partviewRow.PCE_ID.ToInt32(0));
       }
-      Form.blueprintEditor.Init(fca, BlueprintEditor.OperationMode.SingleManagedPart, this.partviewRow.PCE_ID.ToInt32(0));
+      Form.blueprintEditor.Init(blueprintManager, BlueprintEditor.OperationMode.SingleManagedPart, this.partviewRow.PCE_ID.ToInt32(0));
     }
 
     #endregion
@@ -296,7 +288,7 @@ namespace Jalvavel.Forms.Plm {
     #region General management
     protected override void PartrowPropertyChanged(object sender, PropertyChangedEventArgs e) {
       // An empty or null weight is passed on to the tool grid as 0.
-      if (e.PropertyName == PartView_Row.columnname.PCE_PDS) {
+      if (e.PropertyName == nameof(PartView_Row.PCE_PDS)) {
         if (this.partviewRow.PCE_PDS != System.DBNull.Value && this.partviewRow.PCE_PDS != null) {
           Form.dgvPartTool.Poids = Convert.ToDouble(this.partviewRow.PCE_PDS);
         }
@@ -305,24 +297,24 @@ namespace Jalvavel.Forms.Plm {
         }
         // The weight is one of the properties that decide whether the part counts as a template,
         // so that state is computed again here.
-        fbq = this.partviewRow.IsTemplatePart();
+        trackTemplateChanges = this.partviewRow.IsTemplatePart();
       }
-      if (e.PropertyName == PartView_Row.columnname.PCE_MAN) {
+      if (e.PropertyName == PartViewCol.PCE_MAN) {
         this.UpdateMACManagement();
       }
 
-      if (e.PropertyName == PartView_Row.columnname.COM_ID) {
+      if (e.PropertyName == PartViewCol.COM_ID) {
         this.UpdateCentralHandle();
       }
 
-      if (e.PropertyName == PartView_Row.columnname.PCE_DRS) {
+      if (e.PropertyName == PartViewCol.PCE_DRS) {
         this.UpdateSeismic();
       }
 
       // A change to any templated property can change whether the part is a template, so the state
       // is refreshed.
       if (PartView_Row.TemplatedPartProperties.Contains(e.PropertyName)) {
-        fbq = this.partviewRow.IsTemplatePart();
+        trackTemplateChanges = this.partviewRow.IsTemplatePart();
       }
     }
     #endregion

@@ -11,24 +11,16 @@ using ElnoRa;
 using NormeLin.Base;
 using NormeLin.Base.Company;
 using NormeLin.Base.Profile;
-using ZalneBex.Common;
 using ValvoNia.Cad.Cam.Blocs;
 using NormeLin.Plm.Part;
-using NormeLin.Plm.Matiere;
 using ValvoNia.Cad.Geometry;
 using ValvoNia.Cad.Geometry.Geometry3D;
 using ValvoNia.Base.Tools;
 using ValvoNia.Base.Enums;
-using NormeLin.Base.EnumDiverse;
-using NormeLin.Plm.Treatment;
 using NormeLin.Plm.PartView;
 using Path = System.Windows.Shapes.Path;
 using NormeLin.Plm.GrpFab;
-using NormeLin.Plm.Spec;
 using Jalvavel.Forms.Base;
-using NormeLin.Base.Piece;
-using NormeLin.Plm.TransferLs.Filtress;
-using ElnoRa.Graphics.GridPIA;
 using Control = System.Windows.Forms.Control;
 
 namespace Jalvavel.Forms.Plm
@@ -41,9 +33,9 @@ namespace Jalvavel.Forms.Plm
             // The box is cleared first, so with no profile it stays empty instead of showing the
             // previous profile's dimensions.
             Form.tbProfilDim.Text = "";
-            if (m_CatProfileRow != null)
+            if (profile != null)
             {
-                foreach (KeyValuePair<ProfileDim, string> keyValuePair in m_CatProfileRow.GetDimListAndValueForProfile())
+                foreach (KeyValuePair<ProfileDim, string> keyValuePair in profile.GetDimListAndValueForProfile())
                 {
                     string dimName = Traduction.TradWord(Traduction.GetTradEnumKeyWord(keyValuePair.Key));
                     // Each dimension goes on its own line as "name: value", in the order the
@@ -69,15 +61,15 @@ namespace Jalvavel.Forms.Plm
 
             // The grid tool and this screen share the same profile row, so both always refer to
             // one profile.
-            Form.dgvPartTool.Profile_Row = m_CatProfileRow = profilRow;
-            if (m_CatProfileRow != null)
+            Form.dgvPartTool.Profile_Row = profile = profilRow;
+            if (profile != null)
             {
                 // The perimeter panel is shown only for profile categories U, T, L and M. It is
                 // hidden for every other category and when there is no profile.
-                Form.grpPnlPerimetre.Visible = m_CatProfileRow.PRF_CAT.ToString() == "U"
-                                               || m_CatProfileRow.PRF_CAT.ToString() == "T"
-                                               || m_CatProfileRow.PRF_CAT.ToString() == "L"
-                                               || m_CatProfileRow.PRF_CAT.ToString() == "M";
+                Form.grpPnlPerimetre.Visible = profile.PRF_CAT.ToString() == "U"
+                                               || profile.PRF_CAT.ToString() == "T"
+                                               || profile.PRF_CAT.ToString() == "L"
+                                               || profile.PRF_CAT.ToString() == "M";
             }
             else
             {
@@ -85,9 +77,9 @@ namespace Jalvavel.Forms.Plm
             }
             // While a part is being created, the profile search is not limited to the current
             // category, so any profile can be chosen.
-            if (m_CatProfileRow != null && !bEnCreation)
+            if (profile != null && !bEnCreation)
             {
-                Form.dbstbProfile.Requete = Profile_Factory.GetProfileQuery( m_CatProfileRow.PRF_CAT.ToString());
+                Form.dbstbProfile.Requete = Profile_Factory.GetProfileQuery( profile.PRF_CAT.ToString());
             }
             else
             {
@@ -98,11 +90,11 @@ namespace Jalvavel.Forms.Plm
             WriteProfilDimInTextBox();
             // Only custom profiles carry their own geometry blob. Standard categories are not
             // drawn in the watcher here.
-            if (m_CatProfileRow?.GetCategory() == Profile_Category.CustomProfile)
+            if (profile?.GetCategory() == Profile_Category.Custom)
             {
-                if (!m_CatProfileRow.PRF_GEO.IsNullOrDbNull())
+                if (!profile.PRF_GEO.IsNullOrDbNull())
                 {
-                    List<Path3D> paths3D = PathSerializer.GetPath3DListFromBytes((byte[])m_CatProfileRow.PRF_GEO);
+                    List<Path3D> paths3D = PathSerializer.GetPath3DListFromBytes((byte[])profile.PRF_GEO);
                     Form.sP_ProfileCatWatcher1.SetGeometries(paths3D);
                 }
             }
@@ -174,7 +166,7 @@ namespace Jalvavel.Forms.Plm
                 // whether the automatic pick changed it.
                 Form.dgvPartTool.ValGrpFabBefore = ((Part_Base_Row)partviewRow.GetPartRow()).GRP_ID;
                 partviewRow.GetPartRow().SetGrpProfil(
-                    partviewTable.GetPartTable().DsGrpProfilAuto, m_CatProfileRow, Form.tbmPoids.SP_Val, true, false);
+                    partviewTable.GetPartTable().DsGrpProfilAuto, profile, Form.tbmPoids.SP_Val, true, false);
                 // The cast to object makes this a reference comparison, not a value comparison.
                 // Two boxed copies of the same group id can therefore count as different, which
                 // marks the group as forced.
@@ -315,35 +307,35 @@ namespace Jalvavel.Forms.Plm
             {
                 if (partviewRow.HaveGuid)
                 {
-                    m_GUIDColumnInt = SP_DataGridViewColumn.AddTextBoxColumn("Int", "System.String", true);
-                    m_GUIDColumnInt.HeaderText = Traduction.TradWord("Internal ID");
-                    m_GUIDColumnInt.AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
+                    firstTextColumn = ElnoRa.SP_DataGridViewColumn.AddTextBoxColumn("Int", "System.String", true);
+                    firstTextColumn.HeaderText = Traduction.TradWord("Internal ID");
+                    firstTextColumn.AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
                     // The 55 and 45 fill weights split the grid width between the two columns,
                     // giving the internal ID 55% and the external ID 45%.
-                    m_GUIDColumnInt.FillWeight = 55f;
+                    firstTextColumn.FillWeight = 55f;
 
-                    m_GUIDColumnExt = SP_DataGridViewColumn.AddTextBoxColumn("Ext", "System.String", true);
-                    m_GUIDColumnExt.HeaderText = Traduction.TradWord("External ID ");
-                    m_GUIDColumnExt.AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
-                    m_GUIDColumnExt.FillWeight = 45f;
+                    secondTextColumn = ElnoRa.SP_DataGridViewColumn.AddTextBoxColumn("Ext", "System.String", true);
+                    secondTextColumn.HeaderText = Traduction.TradWord("External ID ");
+                    secondTextColumn.AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
+                    secondTextColumn.FillWeight = 45f;
 
                     // The data source is bound before the columns are added, so the row count
                     // checked below reflects the GUID list.
                     Form.bsGUID.DataSource = partviewRow.GuidList;
 
 
-                    m_GUIDColumnInt.Resizable = DataGridViewTriState.False;
-                    Form.dgvGUID.Columns.Add(m_GUIDColumnInt);
-                    m_GUIDColumnExt.Resizable = DataGridViewTriState.False;
-                    Form.dgvGUID.Columns.Add(m_GUIDColumnExt);
+                    firstTextColumn.Resizable = DataGridViewTriState.False;
+                    Form.dgvGUID.Columns.Add(firstTextColumn);
+                    secondTextColumn.Resizable = DataGridViewTriState.False;
+                    Form.dgvGUID.Columns.Add(secondTextColumn);
 
                     if (!partviewRow.HaveInternalGuid)
                     {
-                        m_GUIDColumnInt.Visible = false;
+                        firstTextColumn.Visible = false;
                     }
                     if (!partviewRow.HaveExternalGuid)
                     {
-                        m_GUIDColumnExt.Visible = false;
+                        secondTextColumn.Visible = false;
                     }
 
                     // The tab stays hidden when neither kind of GUID applies or when the list has
@@ -374,10 +366,10 @@ namespace Jalvavel.Forms.Plm
             if (partviewRow != null)
                 if (partviewRow.GetPartRow() != null)
                 {
-                    PercageRef percageRef = ValvoNia.Cad.Cam.Blocs.PercageRef.Empty;
-                    PercageRef indicatorAileSup = ValvoNia.Cad.Cam.Blocs.PercageRef.Empty;
-                    PercageRef indicatorAileInf = ValvoNia.Cad.Cam.Blocs.PercageRef.Empty;
-                    PercageRef indicatorAmeArriere = ValvoNia.Cad.Cam.Blocs.PercageRef.Empty;
+                    PercageRef percageRef = ValvoNia.Cad.Cam.Blocs.PercageRef.None;
+                    PercageRef indicatorAileSup = ValvoNia.Cad.Cam.Blocs.PercageRef.None;
+                    PercageRef indicatorAileInf = ValvoNia.Cad.Cam.Blocs.PercageRef.None;
+                    PercageRef indicatorAmeArriere = ValvoNia.Cad.Cam.Blocs.PercageRef.None;
                     bool aileSup = false;
                     bool aileInf = false;
                     bool ameArriere = false;
@@ -387,20 +379,20 @@ namespace Jalvavel.Forms.Plm
                     if (partviewRow.PRF_CAT.ToString() != "C" && partviewRow.PRF_CAT.ToString() != "PT")
                     {
                         partviewRow.GetPartRow().GetPercageReference(
-                            ref percageRef, ref indicatorAileSup, ref indicatorAileInf, ref indicatorAmeArriere,
-                            ref ame, ref aileSup, ref aileInf, ref ameArriere);
+                            out percageRef, out indicatorAileSup, out indicatorAileInf, out indicatorAmeArriere,
+                            out ame, out aileSup, out aileInf, out ameArriere);
                     }
 
                     // Each radio button is enabled only when the part row reports that face, then
                     // given its indicator. The web gets the same treatment last.
                     Form.rbpAme.Enabled = ame;
                     Form.rbpAileSup.Enabled = aileSup;
-                    fdh(Form.rbpAileSup, indicatorAileSup);
+                    SetPercageRef(Form.rbpAileSup, indicatorAileSup);
                     Form.rbpAileInf.Enabled = aileInf;
-                    fdh(Form.rbpAileInf, indicatorAileInf);
+                    SetPercageRef(Form.rbpAileInf, indicatorAileInf);
                     Form.rbpAmeArriere.Enabled = ameArriere;
-                    fdh(Form.rbpAmeArriere, indicatorAmeArriere);
-                    fdh(Form.rbpAme, percageRef);
+                    SetPercageRef(Form.rbpAmeArriere, indicatorAmeArriere);
+                    SetPercageRef(Form.rbpAme, percageRef);
                 }
         }
 

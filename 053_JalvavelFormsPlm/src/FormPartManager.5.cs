@@ -20,14 +20,14 @@ namespace Jalvavel.Forms.Plm
         /// </summary>
         private void fdq(object sender, PropertyChangedEventArgs e)
         {
-            if (fbo == null)
+            if (profile == null)
                 return;
             TexteBoxMesure texteBoxMesure = sender as TexteBoxMesure;
             // Length, WebH and FlangeH are refreshed before the edit is applied so the macro works
             // from the current part and profile; null becomes zero.
             partviewRow.PartCuttingMacro.Length = ConversionFunctions.ZeroSiNull(partviewRow.PCE_LEN);
-            partviewRow.PartCuttingMacro.WebH = ConversionFunctions.ZeroSiNull(fbo.PRF_H);
-            partviewRow.PartCuttingMacro.FlangeH = ConversionFunctions.ZeroSiNull(fbo.PRF_B);
+            partviewRow.PartCuttingMacro.WebH = ConversionFunctions.ZeroSiNull(profile.PRF_H);
+            partviewRow.PartCuttingMacro.FlangeH = ConversionFunctions.ZeroSiNull(profile.PRF_B);
             // Combo index is offset by one because fds adds no entry for the first enum value;
             // index 0 maps to the second member, index 2 to the fourth.
             PartCuttingMacro partCuttingMacro = (PartCuttingMacro)Enum.ToObject(typeof(PartCuttingMacro), Form.cbMacroCuttingChoice.SelectedIndex + 1);
@@ -106,7 +106,7 @@ namespace Jalvavel.Forms.Plm
                 // A cam still at its default type is initialised from length, width and unit
                 // before the cut is applied, so GenereContour has geometry to work on.
                 if (cam.type == default(CamEntitee))
-                    cam.InitCam(fbo, Convert.ToDouble(partviewRow.PCE_LEN), Convert.ToDouble(partviewRow.PCE_WDT), (Unite)Convert.ToInt32(partviewRow.PCE_UNI), true);
+                    cam.InitCam(profile, Convert.ToDouble(partviewRow.PCE_LEN), Convert.ToDouble(partviewRow.PCE_WDT), (Unite)Convert.ToInt32(partviewRow.PCE_UNI), true);
                 ((Part_Base_Row)partviewRow.GetPartRow()).GetManager(false).Cam.Break.cut = partviewRow.PartCuttingMacro.Cut;
                 ((Part_Base_Row)partviewRow.GetPartRow()).GetManager(false).Cam.GenereContour(true);
                 // The 3D view is refreshed from the cam after the contour is regenerated, so it

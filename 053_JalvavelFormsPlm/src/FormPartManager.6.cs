@@ -19,21 +19,21 @@ namespace Jalvavel.Forms.Plm
 
 		private void UpdateQty()
 		{
-			if( fbn != null )
-				for( PartTool_Row row = this.fbn.GetLast(); row != null; row = this.fbn.GetPrevious() )
+			if( partTools != null )
+				for( PartTool_Row row = this.partTools.GetLast(); row != null; row = this.partTools.GetPrevious() )
 					if( (int)row.PTO_QTY == 0 )
-						fbn.DeleteRowCourant();
+						partTools.DeleteRowCourant();
 		}
 
 		private void UpdateStatus()
 		{
 			Boolean hasToCalculKeyhole = false;
 			Boolean hasToCalculLeadCut = false;
-			if( fbn != null )
+			if( partTools != null )
 			{
 				// Only rows in the ModifiedCurrent state are examined, so added or deleted tool
 				// rows never trigger a machining status update.
-				DataRow[] rows = fbn.SelectDataRows( String.Empty, String.Empty, DataViewRowState.ModifiedCurrent );
+				DataRow[] rows = partTools.SelectDataRows( String.Empty, String.Empty, DataViewRowState.ModifiedCurrent );
 				if( rows.Length > 0 )
 				{
 					foreach( DataRow row in rows )
@@ -42,7 +42,7 @@ namespace Jalvavel.Forms.Plm
 							PartTool_Row ptoRow = row.ToSpRow<PartTool_Row>();
 							// A PTO_USI of -1 means no machining is linked, so there is no status
 							// to update.
-							if( ptoRow.IsFieldUpdate( ptoRow.PTO_QTY ) && ptoRow.PTO_USI.ToInt32() != -1 )
+							if( ptoRow.IsFieldUpdate( nameof(ptoRow.PTO_QTY) ) && ptoRow.PTO_USI.ToInt32() != -1 )
 							{
 								ValvoNia.Base.Enums.Usinage corrUsinage = Tooling_Factory.GetCorrUsinage( ptoRow.TOL_ID.ToInt32() );
 								ValvoNia.Base.SousUsinage correspond = ValvoNia.Base.Usinage.GetUsinageMaitreByCorrespondance( (int)corrUsinage );
@@ -59,10 +59,10 @@ namespace Jalvavel.Forms.Plm
 									//On enleve l'usinage courant en Sous-Usinage "dernier"
 									if( correspond.Correspondance == (int)corrUsinage )
 									{
-										// The company tooling is fetched lazily and cached in fbt
+										// The company tooling is fetched lazily and cached in toolings
 										// for later rows.
-										if( fbt == null ) fbt = Tooling_Factory.GetToolingForCompany( CurrentCompany.ID );
-										var sousUsinages = fbt.GetSousUsinageNotDefinedForUsinageMaitre( (Usinage_Maitre)correspond.Correspondance );
+										if( toolings == null ) toolings = Tooling_Factory.GetToolingForCompany( CurrentCompany.ID );
+										var sousUsinages = toolings.GetSousUsinageNotDefinedForUsinageMaitre( (Usinage_Maitre)correspond.Correspondance );
 										foreach( ValvoNia.Base.Enums.Usinage es in sousUsinages )
 										{
 											partviewRow.GetPartRow().GetManager().Cam.UpdateStatus( ptoRow.PTO_USI.ToInt32(), es );
@@ -133,9 +133,9 @@ namespace Jalvavel.Forms.Plm
 			if( e.NewTab == form.tiPreview )
 				UpdateGeometries();
 			if( e.NewTab == form.tiRevision )
-				InitializeRevision();
+				InitializeRevisionPreview();
 			if( e.NewTab == Form.tiBlueprints )
-				LoadBlueprints();
+				LoadBlueprint();
 		}
 
 		#endregion

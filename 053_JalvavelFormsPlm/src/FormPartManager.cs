@@ -2,6 +2,8 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 using ElnoRa.Graphics.Options;
+using ValvoNia.Cad.Graphics.Options;
+using Licensing = VelviLor;
 using ValvoNia.Base;
 using ValvoNia.Base.Extensions;
 using ValvoNia.Base.Tools;
@@ -125,8 +127,8 @@ namespace Jalvavel.Forms.Plm
 
       SuspendBindingWhenThreadedSave = true;
 
-      Form.cbType.DisplayMember = nameof(TradComboListItem.DisplayText);
-      Form.cbType.ValueMember = nameof(TradComboListItem.ValueMember);
+      Form.cbType.DisplayMember = nameof(TradComboListItem.TradText);
+      Form.cbType.ValueMember = nameof(TradComboListItem.Value);
 
       TradComboList<TradComboListItem> cbItems = null;
       cbItems = TradComboListHelper.GetAll<KeyassPartType>();
@@ -135,7 +137,7 @@ namespace Jalvavel.Forms.Plm
       // the full list loaded just before.
       if (!Param.SubContracting)
       {
-        cbItems = TradComboListHelper.GetAll<KeyassPartType>(KeyassPartType.Subcontracted);
+        cbItems = TradComboListHelper.GetAll<KeyassPartType>(KeyassPartType.SubContract);
       }
 
       cbItems.DoTrad();
@@ -145,7 +147,7 @@ namespace Jalvavel.Forms.Plm
       // Convert.ToInt32 turns the flag into 1 when subcontracting is on and 0 when it is off.
       Form.dbstbSupplier.Requete = Supplier_Factory.GetAllSubSuppliers(Convert.ToInt32(Param.SubContracting));
 
-      fdv();
+      UpdateSupplierVisibility();
     }
 
 
@@ -230,7 +232,7 @@ namespace Jalvavel.Forms.Plm
         {
           // Detached under the same AlertPartProduction test used to attach in AfterOpenAndNew.
           partviewTable.GetPartTable().PartUpdateProduction -=
-            new PartUpdateProductionEventHandler(fdy);
+            new PartUpdateProductionEventHandler(OnUpdatePartProduction);
         }
       }
 
@@ -258,7 +260,7 @@ namespace Jalvavel.Forms.Plm
 
       if (Form.tiChecked.Visible)
       {
-        Form.partErrorList.SetTable((Part_Base_Row)partviewRow.GetPartRow(), partChecks);
+        Form.partErrorList.SetTable(partviewRow.GetPartRow(), partChecks);
         Form.partErrorList.LoadTree();
       }
 
@@ -270,16 +272,16 @@ namespace Jalvavel.Forms.Plm
       #region Suivi des outillages
 
       partTools = PartTool_Factory.GetByPceId(SelectedPart, false);
-      // The standard machining is copied from the part table before fco runs.
+      // The standard machining is copied from the part table before Init_Profil runs.
       partTools.UsiStandard = partviewTable.GetPartTable().UsinageStandard;
-      fco();
+      Init_Profil();
 
       #endregion
 
       #region Initialisation du tableau golab
 
       Form.II_QTY.Enabled =
-        !partviewRow.IsReadOnlyProperty(PartViewTable.IdFields);
+        !partviewRow.IsReadOnlyProperty(PartViewCol.PCE_QTE);
 
       #endregion
 
@@ -297,17 +299,17 @@ namespace Jalvavel.Forms.Plm
           // Attached only when production alerts are on. BeforeClose removes it under the same
           // test.
           partviewTable.GetPartTable().PartUpdateProduction +=
-            new PartUpdateProductionEventHandler(fdy);
+            new PartUpdateProductionEventHandler(OnUpdatePartProduction);
         }
       }
 
       base.AfterOpenAndNew();
 
-      fcx();
-      fcz();
+      InitSubAssembly();
+      Init_GUID();
 
       // The table is named after PartTool before it joins SpDatabase.
-      partTools.GetTable().TableName = nameof(PartTool);
+      partTools.GetTable().TableName = nameof(NormeLin.Plm.PartTool);
       SpDatabase.Add(partTools);
 
       // Subscribed only when revisions are managed or the part is a template part, the two cases
@@ -328,12 +330,12 @@ namespace Jalvavel.Forms.Plm
 
         if (Form.tiRevision.Visible)
         {
-          fdj();
-          Form.bsPartRev.CurrentItemChanged += fdm;
+          InitializeRevisionPreview();
+          Form.bsPartRev.CurrentItemChanged += bsPartRev_CurrentChanged;
           Form.dgvRevision.RowHeadersVisible = false;
           Form.dgvRevision.Columns.Add(ElnoRa.SP_DataGridViewColumn.AddTextBoxColumn(Part_Rev.V_REV, Part_Rev.Name, true, Traduction.TradWord("Revision"), 50));
           Form.dgvRevision.Columns.Add(ElnoRa.SP_DataGridViewColumn.AddTextBoxColumn(Part_Rev.TODEL, Part_Rev.Name, true, Traduction.TradWord("Canceled"), 50));
-          Form.dgvRevision.Columns.Add(ElnoRa.SP_DataGridViewColumn.AddTextBoxColumn(Part_Rev.BOM_LIB_0, User.Name, true, Traduction.TradWord("PB_Libell"), 75));
+          Form.dgvRevision.Columns.Add(ElnoRa.SP_DataGridViewColumn.AddTextBoxColumn(Part_Rev.BOM_LIB_0, Users_Table.Description.Name, true, Traduction.TradWord("PB_Libell"), 75));
           Form.dgvRevision.Columns.Add(ElnoRa.SP_DataGridViewColumn.AddTextBoxColumn(Part_Rev.DAT_CRE, Part_Rev.Name, true, Traduction.TradWord("Creation Date"), 130));
           Form.bsPartRev.DataSource = partrevtable;
           Form.dgvRevision.DataSource = Form.bsPartRev;
@@ -360,19 +362,19 @@ namespace Jalvavel.Forms.Plm
 
       Form.dgvPartTool.SetTable(partTools, partviewRow);
 
-      fda();
+      PercageReference_Show();
 
       if (Param.GestionNormeEN1090)
       {
-        fef();
+        updateFontExecutionClass();
       }
 
       if (Param.PreparationDegreeManagement)
       {
-        feg();
+        updateFontPreparationDegree();
       }
 
-      fdi();
+      InitializePartPreview();
 
       #region gestion historique
 

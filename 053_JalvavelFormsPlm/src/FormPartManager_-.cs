@@ -5,6 +5,7 @@ using System.IO;
 using ElnoRa;
 using ElnoRa.Graphics;
 using ElnoRa.Graphics.Options;
+using ValvoNia.Cad.Graphics.Options;
 
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
@@ -48,7 +49,7 @@ namespace Jalvavel.Forms.Plm
 		{
 			if (e.PropertyName == global::aps.aicm(79404))
 			{
-				UpdatePercageReference(Niveau.Front);
+				UpdatePercageReference(Niveau.AME);
 			}
 		}
 
@@ -56,7 +57,7 @@ namespace Jalvavel.Forms.Plm
 		{
 			if (e.PropertyName == global::aps.aicm(79389))
 			{
-				UpdatePercageReference(Niveau.Top);
+				UpdatePercageReference(Niveau.AILE_SUP);
 			}
 		}
 
@@ -64,7 +65,7 @@ namespace Jalvavel.Forms.Plm
 		{
 			if (e.PropertyName == global::aps.aicm(79459))
 			{
-				UpdatePercageReference(Niveau.Bottom);
+				UpdatePercageReference(Niveau.AILE_INF);
 			}
 		}
 
@@ -72,7 +73,7 @@ namespace Jalvavel.Forms.Plm
 		{
 			if (e.PropertyName == global::aps.aicm(79473))
 			{
-				UpdatePercageReference(Niveau.Left);
+				UpdatePercageReference(Niveau.AME_ARRIERE);
 			}
 		}
 
@@ -86,23 +87,23 @@ namespace Jalvavel.Forms.Plm
 			{
 				case 0:
 				{
-					return PercageRef.AucunPercage;
+					return PercageRef.None;
 				}
 				case 1:
 				{
-					return PercageRef.AileSup;
+					return PercageRef.Haut;
 				}
 				case 2:
 				{
-					return PercageRef.AmeArriere;
+					return PercageRef.Milieu;
 				}
 				case 3:
 				{
-					return PercageRef.AileInf;
+					return PercageRef.Bas;
 				}
 			}
 			// Any index outside 0 to 3, including an unselected panel, falls back to no drilling.
-			return PercageRef.AucunPercage;
+			return PercageRef.None;
 		}
 
 		/// <summary>
@@ -112,16 +113,16 @@ namespace Jalvavel.Forms.Plm
 		{
 			switch (percageRef)
 			{
-				case PercageRef.AucunPercage:
+				case PercageRef.None:
 					panel.Value = 0;
 					break;
-				case PercageRef.AileSup:
+				case PercageRef.Haut:
 					panel.Value = 1;
 					break;
-				case PercageRef.AmeArriere:
+				case PercageRef.Milieu:
 					panel.Value = 2;
 					break;
-				case PercageRef.AileInf:
+				case PercageRef.Bas:
 					panel.Value = 3;
 					break;
 			}
@@ -129,7 +130,7 @@ namespace Jalvavel.Forms.Plm
 
 		/// <summary>
 		/// The company-wide representation options take precedence over any value already held in
-		/// fce. A wireframe default is used only when neither gives one.
+		/// representation2DOptions. A wireframe default is used only when neither gives one.
 		/// </summary>
 		private void InitializePartPreview()
 		{
@@ -140,25 +141,25 @@ namespace Jalvavel.Forms.Plm
 			base.Form.partPreview.Options.ControlOptions.TabOptions.Enabled = false;
 			if (preview2DOptions != null)
 			{
-				fce = preview2DOptions.RepresentationOptions;
+				representation2DOptions = preview2DOptions.RepresentationOptions;
 			}
-			if (fce == null)
+			if (representation2DOptions == null)
 			{
-				fce = new Representation2DOptions(RepresentationMode.Wireframe);
+				representation2DOptions = new Representation2DOptions(RepresentationMode.Wireframe);
 			}
 			// The preview is initialized and its manager added before the viewports are created
 			// and activated. The first refresh depends on that state.
 			base.Form.partPreview.Initialize();
-			base.Form.partPreview.AddManager(ManagerType.Part2D);
+			base.Form.partPreview.AddManager(ManagerType.PartPreview);
 			if (!Param.PreviewEyeshot2D)
 			{
-				base.Form.partPreview.CreateViewports(ViewportType.Part2D, ManagerType.Part2D, "", DataType.Undefined, "", "");
+				base.Form.partPreview.CreateViewports(ViewportType.CAM2D, ManagerType.PartPreview, "", DataType.Unknown, "", "");
 			}
 			else
 			{
-				base.Form.partPreview.CreateViewports(ViewportType.Part3D, ManagerType.Part2D, "", DataType.Undefined, "", "");
+				base.Form.partPreview.CreateViewports(ViewportType.EyeshotCam2D, ManagerType.PartPreview, "", DataType.Unknown, "", "");
 			}
-			base.Form.partPreview.Activate(ManagerType.Part2D, true);
+			base.Form.partPreview.Activate(ManagerType.PartPreview, true);
 			RefreshPartPreview();
 			// Only the row that is current at initialization gets the handler. A row that becomes
 			// current later does not refresh this preview.
@@ -170,7 +171,7 @@ namespace Jalvavel.Forms.Plm
 
 		/// <summary>
 		/// Same setup as the part preview, except the viewports are created for all managers. Both
-		/// methods write the shared fce field.
+		/// methods write the shared representation2DOptions field.
 		/// </summary>
 		private void InitializeRevisionPreview()
 		{
@@ -181,23 +182,23 @@ namespace Jalvavel.Forms.Plm
 			base.Form.revisionPreview.Options.ControlOptions.TabOptions.Enabled = false;
 			if (preview2DOptions != null)
 			{
-				fce = preview2DOptions.RepresentationOptions;
+				representation2DOptions = preview2DOptions.RepresentationOptions;
 			}
-			if (fce == null)
+			if (representation2DOptions == null)
 			{
-				fce = new Representation2DOptions(RepresentationMode.Wireframe);
+				representation2DOptions = new Representation2DOptions(RepresentationMode.Wireframe);
 			}
 			base.Form.revisionPreview.Initialize();
-			base.Form.revisionPreview.AddManager(ManagerType.Part2D);
+			base.Form.revisionPreview.AddManager(ManagerType.PartPreview);
 			if (!Param.PreviewEyeshot2D)
 			{
-				base.Form.revisionPreview.CreateViewports(ViewportType.Part2D, ManagerType.All, "", DataType.Undefined, "", "");
+				base.Form.revisionPreview.CreateViewports(ViewportType.CAM2D, ManagerType.All, "", DataType.Unknown, "", "");
 			}
 			else
 			{
-				base.Form.revisionPreview.CreateViewports(ViewportType.Part3D, ManagerType.All, "", DataType.Undefined, "", "");
+				base.Form.revisionPreview.CreateViewports(ViewportType.EyeshotCam2D, ManagerType.All, "", DataType.Unknown, "", "");
 			}
-			base.Form.revisionPreview.Activate(ManagerType.Part2D, true);
+			base.Form.revisionPreview.Activate(ManagerType.PartPreview, true);
 			RefreshRevisionPreview();
 		}
 
@@ -219,7 +220,7 @@ namespace Jalvavel.Forms.Plm
 					base.Form.partPreview.Graphics = (GraphicsObject)((Part_Base_Row)partView_Row.GetPartRow()).Graphics;
 					// The representation options follow the part's profile category, so profile
 					// sections display differently.
-					base.Form.partPreview.Options.RepresentationOptions = fce.GetByProfil(CamConverter.ToProfileSection(partView_Row.PRF_CAT, SectionType.G));
+					base.Form.partPreview.Options.RepresentationOptions = representation2DOptions.GetByProfil(CamConverter.ToProfileSection(partView_Row.PRF_CAT, SectionType.I));
 				}
 			}
 		}
@@ -245,7 +246,7 @@ namespace Jalvavel.Forms.Plm
 			if (part_Rev_Row != null)
 			{
 				base.Form.revisionPreview.Graphics = (GraphicsObject)((Part_Base_Row)part_Rev_Row).Graphics;
-				base.Form.revisionPreview.Options.RepresentationOptions = fce.GetByProfil(CamConverter.ToProfileSection(((Part_Base_Row)part_Rev_Row).PCE_CAT, SectionType.G));
+				base.Form.revisionPreview.Options.RepresentationOptions = representation2DOptions.GetByProfil(CamConverter.ToProfileSection(((Part_Base_Row)part_Rev_Row).PCE_CAT, SectionType.I));
 			}
 		}
 

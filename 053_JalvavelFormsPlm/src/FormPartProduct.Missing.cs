@@ -15,6 +15,8 @@ namespace Jalvavel.Forms.Plm
         public const string PCE_CLA = "PCE_CLA";
         public const string PCE_CODE = "PCE_CODE";
         public const string PCE_NRM = "PCE_NRM";
+        // The part's key column, through which the part screen (FormPartManager) ties a part's blueprints to it.
+        public const string PCE_ID = "PCE_ID";
     }
 
     /// <summary>
@@ -25,6 +27,24 @@ namespace Jalvavel.Forms.Plm
     {
         public const string PRD_ID = "PRD_ID";
         public const string PCE_QTE = "PCE_QTE";
+        // The part row's properties whose changes the part screen (FormPartManager.PartrowPropertyChanged) follows.
+        public const string PCE_MAN = "PCE_MAN";
+        public const string COM_ID = "COM_ID";
+        public const string PCE_DRS = "PCE_DRS";
+    }
+
+    /// <summary>
+    /// Column names of the part-revision table that another version's part screen (FormPartManager) shows in its revision
+    /// grid, as Part_Rev; in no part. Name is 030's Part_Rev_Table.Name; the columns are each the name the code gives them
+    /// (chosen): 030's revision row does not hold them under these names, so those cells stay empty at run time.
+    /// </summary>
+    internal static class Part_Rev
+    {
+        public const string Name = NormeLin.Plm.Part_Rev.Part_Rev_Table.Name;
+        public const string V_REV = "V_REV";
+        public const string TODEL = "TODEL";
+        public const string BOM_LIB_0 = "BOM_LIB_0";
+        public const string DAT_CRE = "DAT_CRE";
     }
 
     /// <summary>

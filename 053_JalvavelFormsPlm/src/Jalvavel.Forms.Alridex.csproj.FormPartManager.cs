@@ -1,5 +1,4 @@
 using DevComponents.DotNetBar.Controls;
-using DlhSoft.ProjectData.GanttChart;
 using Ionic.Zip;
 using ElnoRa;
 using ElnoRa.Data;
@@ -9,16 +8,11 @@ using ValvoNia.Base.Extensions;
 using ValvoNia.Base.Tools;
 using NormeLin;
 using NormeLin.Plm.Part;
-using NormeLin.Plm.Error_lib;
 using NormeLin.Plm.Enums;
 using NormeLin.Plm.Fabjob;
-using NormeLin.Plm.List;
-using NormeLin.Plm.Sys;
 using NormeLin.Plm.PartTool;
 using NormeLin.Plm;
 using NormeLin.Plm.PartView;
-using NormeLin.Plm.Project;
-using NormeLin.Plm.Rework;
 using Jalvavel.Forms.Plm.Import;
 using ZalneBex;
 using Jalvavel.Pni;
@@ -307,7 +301,7 @@ namespace Jalvavel.Forms.Plm
                 SelectedPart = Convert.ToInt32(part_Row.PCE_ID.ToString());
                 // Tool rows attached while the part was unsaved now receive its new ID, so they
                 // are linked to the saved part.
-                foreach (PartTool_Row partTool_Row in fbn)
+                foreach (PartTool_Row partTool_Row in partTools)
                 {
                     partTool_Row.PCE_ID = part_Row.PCE_ID;
                 }

@@ -144,7 +144,7 @@ namespace Jalvavel.Forms.Plm
         private DevComponents.DotNetBar.LabelX labelX12;
         private ElnoRa.CommentControl commentControl1;
         internal DevComponents.DotNetBar.TabItem tiHistory;
-        internal ElnoRa.Data.Alridex.PartStatus.PartLog partLog;
+        internal ElnoRa.Data.Alridex.PartStatus.ProjectPartLog partLog;
         /// <summary>
         /// Validator declared for the quantity field, next to the II_QTY range limits.
         /// </summary>

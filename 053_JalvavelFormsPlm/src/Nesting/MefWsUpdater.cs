@@ -196,7 +196,7 @@ namespace Jalvavel.Forms.Plm.Nesting
             // for the link.
             var cbbu = new CamBuilderBarUpdate(keys, CamBuilderBarUpdate.BarUpdateMode.Scheduling);
             cbbu.Build();
-            LinkHelper.RunLinkExport(_exportManager, dr, null, false);
+            Jalvavel.Processes.Base.Link.LinkHelper.RunLinkExport(_exportManager, dr, null, false);
         }
     }
 }

@@ -50,7 +50,7 @@ namespace Jalvavel.Forms.Plm.ProjectScheduling {
 
             // (Double) Secondes To Heures (Double)
             return Math.Round(LongTimeSpanEdit.ObjectToTimeSpan(obj,
-                ValueType.TotaldHoursToSec).TotalHours, 0);
+                ValueType.Seconds).TotalHours, 0);
         }
 
         /// <summary>
@@ -175,7 +175,7 @@ namespace Jalvavel.Forms.Plm.ProjectScheduling {
                 // A zero duration is shown as an empty cell, like the empty string from
                 // GetDurationFromOptionStringEmpty.
                 col.IfZeroShowEmpty = true;
-                col.CellValueType = ValueType.TotaldHoursToSec;
+                col.CellValueType = ValueType.Seconds;
 
                 dgv.Columns.Add(col);
             }

@@ -185,7 +185,7 @@ namespace Jalvavel.Forms.Plm.RabbitMQ
                     break;
 
                 case MessageTypeEx.Employee:
-                    Form.pictureBox1.Image = ElnoRa.Data.Alridex.Plan.Resources.Employe.ToBitmap();
+                    Form.pictureBox1.Image = Jalvavel.Forms.Plm.Properties.Resources.Employee.ToBitmap();
                     break;
 
                 case MessageTypeEx.Reference:

@@ -226,7 +226,7 @@ namespace Jalvavel.Forms.Plm.RabbitMQ
             this.FermetureSurAutreSaisie = true;
             this.MinimumSize = new System.Drawing.Size(800, 600);
             this.Name = "FormMessageStandard";
-            this.PnlRechercheVisible = ValvoNia.Base.Enums.PnlRechercheStatus.Disable;
+            this.PnlRechercheVisible = ValvoNia.Base.Enums.PnlRechercheStatus.Desactiver;
             this.Size = new System.Drawing.Size(800, 600);
             this.Titre = "Messages standards";
             this.UseMessageButton = false;

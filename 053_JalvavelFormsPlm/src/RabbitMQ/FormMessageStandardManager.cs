@@ -16,7 +16,7 @@ namespace Jalvavel.Forms.Plm.RabbitMQ
     /// <summary>
     /// manager de la fiche standard de message.
     /// </summary>
-    public class FormMessageStandardManager : FormStandardManager<FormMessageStandard>
+    public partial class FormMessageStandardManager : FormStandardManager<FormMessageStandard>
     {
         /// <summary>
         /// message affiché lorsqu'aucun type de message n'est disponible.
@@ -375,7 +375,7 @@ namespace Jalvavel.Forms.Plm.RabbitMQ
 
                 switch (Form.messageStandard.SelectedGroupType)
                 {
-                    case MessageTypeEx.Group:
+                    case MessageTypeEx.MessageGroupe:
                         gsRow.MGP_ID = Form.messageStandard.SelectedMessageGroupId;
                         break;
                     case MessageTypeEx.User:
@@ -420,7 +420,7 @@ namespace Jalvavel.Forms.Plm.RabbitMQ
                 {
                     groupId = MessageGroupsTable.FindPrimaryKey(gsRow.MGP_ID.ToInt32(-1))?.MGP_ID.ToInt32(-1) ?? -1;
                 }
-                MessageTypeEx groupType = MessageTypeEx.Group;
+                MessageTypeEx groupType = MessageTypeEx.MessageGroupe;
 
                 Int32 targetId = gsRow.WS_ID.ToInt32(-1);
 

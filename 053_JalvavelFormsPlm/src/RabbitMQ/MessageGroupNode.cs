@@ -37,8 +37,8 @@ namespace Jalvavel.Forms.Plm.RabbitMQ
 				MessageGroup_Row messageGroupRow = UnderlyingMessageGroup;
 				if (messageGroupRow == null)
 				{
-					// A node without a row counts as a plain Group.
-					return MessageTypeEx.Group;
+					// A node without a row counts as a plain message group.
+					return MessageTypeEx.MessageGroupe;
 				}
 				return (MessageTypeEx)messageGroupRow.MGP_TYP.ToInt32(0);
 			}
@@ -77,7 +77,7 @@ namespace Jalvavel.Forms.Plm.RabbitMQ
 			{
 				HashSet<MessageTypeEx> hashSet = new HashSet<MessageTypeEx>();
 				hashSet.Add(TypeEx);
-				IEnumerator enumerator = ((CollectionBase)base.Nodes).GetEnumerator();
+				IEnumerator enumerator = base.Nodes.GetEnumerator();
 				try
 				{
 					while (enumerator.MoveNext())
@@ -108,7 +108,7 @@ namespace Jalvavel.Forms.Plm.RabbitMQ
 			underlyingMessageGroup = messageGroupRow;
 			switch (TypeEx)
 			{
-			case MessageTypeEx.Group:
+			case MessageTypeEx.MessageGroupe:
 				base.Image = Jalvavel.Forms.Plm.Properties.Resources.Groupe_Ressources.ToBitmap();
 				break;
 			case MessageTypeEx.Workstation:
@@ -126,7 +126,7 @@ namespace Jalvavel.Forms.Plm.RabbitMQ
 				base.Image = ElnoRa.Data.Properties.Resources.User.ToBitmap();
 				break;
 			case MessageTypeEx.UserGroup:
-				base.Image = ElnoRa.Data.Alridex.Plan.Resources.Employe.ToBitmap();
+				base.Image = Jalvavel.Forms.Plm.Properties.Resources.Employee.ToBitmap();
 				break;
 			// Only kinds outside the listed cases get the row name as text and an extra cell, so a
 			// null row never reaches this branch.
@@ -161,7 +161,7 @@ namespace Jalvavel.Forms.Plm.RabbitMQ
 				{
 					if (ancestry.Count == 1 && descendants.Count == 1)
 					{
-						return ancestry.Contains(MessageTypeEx.Group);
+						return ancestry.Contains(MessageTypeEx.MessageGroupe);
 					}
 					return false;
 				}

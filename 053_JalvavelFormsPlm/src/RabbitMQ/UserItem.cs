@@ -19,7 +19,7 @@ namespace Jalvavel.Forms.Plm.RabbitMQ
 			{
 				userRow = NewRow;
 				Icon = ElnoRa.Data.Properties.Resources.User;
-				itemType = MessageElementType.Access;
+				itemType = MessageElementType.User;
 				((DevComponents.DotNetBar.BaseItem)this).Text = ((object)userRow.USR_LOG).ToString();
 				itemSubType = 0;
 				this.Enabled = Available;

@@ -233,8 +233,8 @@ namespace Jalvavel.Forms.Plm.RabbitMQ
             {
                 iEmployeeRow = NewRow;
                 Text = string.Format(Tsl.aicm(32), iEmployeeRow.EMP_BADGE_NUM);
-                Icon = ElnoRa.Data.Alridex.Plan.Resources.Employe;
-                itemType = MessageElementType.Personnel;
+                Icon = Jalvavel.Forms.Plm.Properties.Resources.Employee;
+                itemType = MessageElementType.Employe;
                 // Employees have no sub type, so it is kept at 0.
                 itemSubType = 0;
                 Enabled = Available;
