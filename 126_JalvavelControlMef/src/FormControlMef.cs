@@ -45,6 +45,9 @@ using Jalvavel.Processes.Api.Model.Link;
 using Jalvavel.Processes.Plm;
 using Jalvavel.Processes.Plm.Link;
 using Jalvavel.Processes.Plm.Nesting;
+using Variables = ValvoNia.Base.Variables;
+using Usinage = ValvoNia.Base.Enums.Usinage;
+using LinkHelper = Jalvavel.Forms.Data.Link.LinkHelper;
 
 namespace Jalvavel.ControlMef
 {
@@ -183,8 +186,8 @@ namespace Jalvavel.ControlMef
 					// company being processed.
 					CurrentCompany.ID = companyRow.CPY_ID.ToInt32(0);
 					CurrentCompany.Name = companyRow.CPY_NAM.ToString();
-					CurrentCompany.UsiCutting = Tooling_Factory.GetToolingForCorrespondance(CurrentCompany.ID, Usinage.CoupeDecoupe);
-					CurrentCompany.UsiOutline = Tooling_Factory.GetToolingForCorrespondance(CurrentCompany.ID, Usinage.Contourage);
+					CurrentCompany.UsiCutting = Tooling_Factory.GetToolingForCorrespondance(CurrentCompany.ID, Usinage.Cutting);
+					CurrentCompany.UsiOutline = Tooling_Factory.GetToolingForCorrespondance(CurrentCompany.ID, Usinage.Outline);
 					Fabjob_Table fabjobTable = Fabjob_Factory.GetForControlGlobal(companyRow.CPY_ID.ToInt32(0));
 
 					// A company with no jobs leaves the progress bar and status untouched.
