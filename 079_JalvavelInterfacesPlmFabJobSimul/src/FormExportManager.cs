@@ -834,13 +834,13 @@ namespace Jalvavel.Interfaces.Plm.FabJobSimulation.Xml
         {
           Project project = simContexts[i].SimProject;
 
-          List<FabricationJob> FabricationJobs = project.FabricationJobs;
+          List<Jalvavel.Processes.Plm.ProductionTree.Serialization.FabricationJob> FabricationJobs = project.FabricationJobs;
           // Each built project is expected to hold exactly one fabrication job; anything else
           // aborts the whole export.
           if (FabricationJobs.Count != 1)
             throw new InvalidOperationException("A corriger");
 
-          FabricationJob FabricationJob = FabricationJobs[0];
+          Jalvavel.Processes.Plm.ProductionTree.Serialization.FabricationJob FabricationJob = FabricationJobs[0];
 
           if (FabricationJob.Batches.Count <= 0)
             simContexts.RemoveAt(i);

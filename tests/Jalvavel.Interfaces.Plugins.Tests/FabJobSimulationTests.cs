@@ -6,12 +6,13 @@ using Jalvavel.Processes.Api.Model.Link;
 using Jalvavel.Processes.Base.Link;
 using Jalvavel.Processes.Plm.ProductionTree.Serialization;
 using ValvoNia.Base.Enums;
+using System.Reflection;
 using Xunit;
 
 namespace Jalvavel.Interfaces.Plugins.Tests
 {
-    // The simulation export (link type 11) stays out of the build: its run screen's manager builds the production trees
-    // with 082's NewProductionTreeHelper.BuildTree and PathHelper, which are out of 082, and its form is in no part. The
+    // The simulation export (link type 11) builds the production trees with 082's NewProductionTreeHelper and PathHelper
+    // on its run screen (FormExport, written: the form is in no part); building the link stops at the licence manager. The
     // import link (type 10) loads and runs nothing of its own. The tests run what the export's run does after the
     // simulator: ImportHelper reads the simulator's response file into the exported tree; and the options as the link stores them.
     public class FabJobSimulationTests : IDisposable
@@ -31,6 +32,20 @@ namespace Jalvavel.Interfaces.Plugins.Tests
             Assert.Equal("STRING_SIMULATION_INTERFACE", import.Name);
             Assert.False(import.HasOptions);
             Assert.False(import.SingleFile);
+        }
+
+        [Fact]
+        public void The_loader_finds_the_simulation_export_whose_building_stops_at_the_licence_manager()
+        {
+            LinkDllLoader loader = LinkDllLoader.GetDllLoader(PluginLoader.DllPath(Plugin));
+            LinkTypeObject item = Assert.Single(loader.LinkObjectCollection.GetItems(LinkType.FabJobSimulationExport, -1));
+            Assert.Equal(typeof(Export).FullName, item.TypeObject.FullName);
+
+            // its constructor reads the licence manager first (VelviLor.Manager, over the missing native Sentinel library),
+            // so the run screen is never reached here; GetInstance then searches the loaded assemblies, whose error depends
+            // on their order under Mono, so the constructor is called as it calls it
+            Assert.NotNull(Record.Exception(() => item.GetInstance()));
+            Assert.IsType<TypeInitializationException>(Assert.Throws<TargetInvocationException>(() => Activator.CreateInstance(item.TypeObject)).InnerException);
         }
 
         private static Project ExportedTree()

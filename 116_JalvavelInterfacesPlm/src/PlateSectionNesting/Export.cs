@@ -111,7 +111,7 @@ namespace Jalvavel.Interfaces.Plm.PlateSectionNesting
             // Both licences must pass; the CAM licence is checked first and the nesting licence
             // only if it passes.
             if (!this.CheckLicense())
-                throw new ProtectException(null);
+                throw new ProtectException((string)null);
 
             // The plate nesting export runs first, before the nestings are read and the CAM export
             // starts.
