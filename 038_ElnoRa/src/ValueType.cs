@@ -13,6 +13,10 @@ namespace ElnoRa {
         // chosen: another version's unit that 141's FbkTypEmployeePanelEditor and 085's manual bar screen set; the conversions know only the first three
         Time = 5,
         // chosen: another version's unit that 141's part tool grid sets on its cycle-time column; the conversions know only the first three
-        IntTime = 6
+        IntTime = 6,
+        // chosen: another version's unit that 053's standard-tool editor sets on its tool-time input; the conversions know only the first three
+        Int = 7,
+        // chosen: another version's unit that 053's standard-tools screen sets on its cycle-time column; the conversions know only the first three
+        TimeOnly = 8
     }
 }

@@ -26,5 +26,7 @@ namespace ElnoRa.Graphics
         // Other-version names that Jalvavel.Interfaces.Plm's STEP import screen (116: FormImportStepManager) creates its 3D and 2D viewports with; values of their own: chosen.
         Graphics3D = 14,
         Graphics2D = 15,
+        // Other-version name that Jalvavel.Processes.Plm (082: ComputeAssemblyBoundingBox) creates its assembly viewport with; a value of its own: chosen.
+        Project = 16,
     }
 }

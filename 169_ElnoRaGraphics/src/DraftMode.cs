@@ -25,5 +25,10 @@ namespace ElnoRa.Graphics
         // names of another version for "no mode", added with their own values
         Null,
         NONE,
+        // Other-version draft modes that Jalvavel.Interfaces.Plm's DXF import screen (116: FormImportAutocadManager) sets
+        AddLine, // chosen
+        AddArc3Points, // chosen
+        AddArcCenterStartEnd, // chosen
+        RemoveEntity, // chosen
     }
 }

@@ -15,5 +15,8 @@ namespace ElnoRa.Graphics
         void RotateViewport(double angle);
 
         void DrawOpenedCross(List<ValvoNia.Cad.Geometry.Geometry3D.Point3D> points);
+
+        // Other-version member that Jalvavel.Interfaces.Plm's DXF import screen (116: FormImportAutocadManager) reads: the drawing's layers.
+        devDept.Eyeshot.LayerKeyedCollection GetLayers();
     }
 }

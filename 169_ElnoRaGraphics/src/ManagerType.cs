@@ -44,5 +44,7 @@ namespace ElnoRa.Graphics
         Modeling = 1 << 24,
         // Other-version manager that Jalvavel.Interfaces.Plm's STEP import screen (116: FormImportStepManager) adds and activates; left out of All, a bit of its own: chosen.
         EyeshotManager = 1 << 25,
+        // Other-version manager that Jalvavel.Interfaces.Plm's DXF import screen (116: FormImportAutocadManager) adds and activates; left out of All, a bit of its own.
+        Autocad2DModeler = 1 << 26, // chosen
     }
 }

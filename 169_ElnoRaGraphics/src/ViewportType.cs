@@ -40,5 +40,8 @@ namespace ElnoRa.Graphics
         // Other-version Eyeshot 3D and 2D viewports that Jalvavel.Interfaces.Plm's STEP import screen (116: FormImportStepManager) creates and looks up; left out of All, bits of their own: chosen.
         ViewportEyeshot3D = 1 << 22,
         ViewportEyeshot2D = 1 << 23,
+        // Other-version 2D viewports that Jalvavel.Interfaces.Plm's DXF import screen (116: FormImportAutocadManager) creates and looks up; left out of All, bits of their own.
+        Autocad2D = 1 << 24, // chosen
+        Autocad2DViewport = 1 << 25, // chosen
     }
 }

@@ -327,7 +327,7 @@ namespace NormeLin.Plm.Assembly
         {
             this["ASS_LEN"] = length;
             this["ASS_WDT"] = width;
-            this["ASS_DEP"] = depth;
+            this["ASS_DEPTH"] = depth;
         }
         #endregion
 

@@ -27,7 +27,7 @@ namespace NormeLin.Plm.Assembly
 	/// Assembly table: column layout, revision history on save, fabrication jobs flagged for
 	/// machining recalculation, and change notices to selection listeners once the save succeeds.
 	/// </summary>
-	public class Assembly_Table : Table<Assembly_Row>, SOLVEVAN_Cam3DTableItem, SOLVEVAN_Cam3DManagerItem
+	public partial class Assembly_Table : Table<Assembly_Row>, SOLVEVAN_Cam3DTableItem, SOLVEVAN_Cam3DManagerItem
     {
 		// The names ProductionEntity_Part (another version) reads the assembly rows by: Description.Fields'.
 		public const string ASS_ID = Description.Fields.ASS_ID;

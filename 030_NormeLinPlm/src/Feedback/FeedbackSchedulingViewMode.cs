@@ -8,6 +8,8 @@ namespace NormeLin.Plm.Feedback
         Editable,
         Aggregate,
         // The mode FeedbackSchedulingView of another version names; value chosen.
-        Individual
+        Individual,
+        // The mode 053's phase screen (FormPhaseManager) opens its feedback view in, of another version; own value (chosen).
+        ValidationOnly = 3 // chosen
     }
 }

@@ -3230,7 +3230,9 @@ namespace ValvoNia.Base.Enums
         AutoHide = 9,
         // Other-version members that Jalvavel.Forms.Base's bundle stock editor and local settings screen (112) set; own values (chosen).
         Invisible = 10,
-        Hide = 11
+        Hide = 11,
+        // Other-version member that Jalvavel.Forms.Plm's standard-tool editor FormToolStdEdit (053) sets; own value (chosen).
+        Auto = 12
     };
 
     /// <summary>

@@ -35,6 +35,7 @@ namespace ValvoNia.Base
         public static readonly Feature IFCImport = new Feature("IFCImport", "IFCImport", "");
         public static readonly Feature EXCELImport = new Feature("EXCELImport", "EXCELImport", "");
         public static readonly Feature DXFExport = new Feature("DXFExport", "DXFExport", "");
+        public static readonly Feature DXFImport = new Feature("DXFImport", "DXFImport", "");
         public static readonly Feature STEPExport = new Feature("STEPExport", "STEPExport", "");
         public static readonly Feature FNCImport = new Feature("FNCImport", "FNCImport", "");
         public static readonly Feature STEPImport = new Feature("STEPImport", "STEPImport", "");

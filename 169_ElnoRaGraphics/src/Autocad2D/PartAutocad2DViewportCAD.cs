@@ -15,7 +15,7 @@ using Core = ValvoNia;
 namespace ElnoRa.Graphics.Autocad2D
 {
     [DesignTimeVisible(false)]
-    public sealed class PartAutocad2DViewportCAD : ViewportAutocad2D, IGraphicAutocad2DModeler
+    public sealed partial class PartAutocad2DViewportCAD : ViewportAutocad2D, IGraphicAutocad2DModeler
     {
         private List<Core.Cad.Geometry.Geometry3D.Point3D> bse;
         public PartAutocad2DViewportCAD(GraphicManager manager, string name = "") : base(manager, name)

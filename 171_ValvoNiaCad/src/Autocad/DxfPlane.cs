@@ -36,5 +36,10 @@ namespace ValvoNia.Cad.Autocad {
         Z = 11,
         Face = 12,
         Extrusion = 13,
+        // Other-version planes that 116's DXF import screen (FormImportAutocadManager) names; own values.
+        AnyPlane = 14, // chosen
+        NoPlane = 15, // chosen
+        Web = 16, // chosen
+        Profile = 17, // chosen
     }
 }

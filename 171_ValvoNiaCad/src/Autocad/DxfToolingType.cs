@@ -48,6 +48,12 @@ namespace ValvoNia.Cad.Autocad {
         Boring = 16,
         ExtrudedLine = 17,
         Tangent = 18,
-        Perpendicular = 19
+        Perpendicular = 19,
+        // Other-version kinds that 116's DXF import screen (FormImportAutocadManager) names; own values.
+        None = 20, // chosen
+        CutOut = 21, // chosen
+        Folding = 22, // chosen
+        SlottedHole = 23, // chosen
+        Mark = 24, // chosen
     }
 }

@@ -201,5 +201,8 @@ namespace ValvoNia.Cad.Cam3D
 		// Other-version names that 116's PartUtils (SetTransformation) names: chosen.
 		Mast = 87, // chosen
 		FSection = 88, // chosen
+		// Other-version names that 116's DXF import screen (FormImportAutocadManager) names.
+		ProfileT = 89, // chosen
+		ProfileL = 90, // chosen
 	}
 }

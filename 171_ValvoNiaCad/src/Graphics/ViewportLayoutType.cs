@@ -109,7 +109,9 @@ namespace ValvoNia.Cad.Graphics
     WireFrame = Wireframe,
     HiddenLines = 23,
     NormalShading = 24,
-    Realistic = 25
+    Realistic = 25,
+    // Other-version name that 116's DXF import screen (FormImportAutocadManager) sets its 2D viewport to.
+    Autocad = 26 // chosen
   }
 
 	public enum ModellingType : int

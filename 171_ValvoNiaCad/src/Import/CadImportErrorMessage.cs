@@ -34,5 +34,10 @@ namespace ValvoNia.Cad.Import
         // Other-version member that 141's CadNomenclatureControl records on a part whose contract the company does not hold; own value (chosen).
         [TradKeyWord("UnknownContract")]
         UnknownContract,
+        // Other-version members that 116's DXF import screen (FormImportAutocadManager) shows on a cut button; own values.
+        NoCutWeb = 12, // chosen
+        NoCutTopFlange = 13, // chosen
+        NoCutBottomFlange = 14, // chosen
+        NoCutBackWeb = 15, // chosen
     }
 }

@@ -48,6 +48,9 @@ namespace ValvoNia.UI.Cad.Controls
         /// <summary>Raised before the context menu opens.</summary>
         public event EventHandler ContextMenuPopupOpen;
 
+        /// <summary>Raised after a part node was added to a file (written from 116's DXF import screen, which hands the new node on; no piece of this version shows the tree adding one, so it is not raised here).</summary>
+        public event EventHandler<CadTreeviewControlNodeAddedEventArgs> NewPartAdded;
+
         /// <summary>Raised after a part was removed from its file.</summary>
         public event EventHandler PartDeleted;
 

@@ -22,6 +22,8 @@ namespace DevComponents.DotNetBar
 
         public bool Focused => TextBox.Focused;
 
+        public void SelectAll() => TextBox.SelectAll();
+
         public int MaxLength
         {
             get { return TextBox.MaxLength; }

@@ -9,6 +9,7 @@ namespace DevComponents.DotNetBar
         Green,
         Lemon,
         Red,
+        Yellow,
         System
     }
 }

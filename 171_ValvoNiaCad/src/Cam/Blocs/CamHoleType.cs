@@ -109,5 +109,8 @@ namespace ValvoNia.Cad.Cam.Blocs {
         SLOPED = 136,
         // Other-version member that 116's DSTV import tests a remapped hole against (countersunk on both sides); own value (chosen).
         HOLE_COUNTERSUNK_BOTH = 137,
+        // Other-version members that 116's DXF import screen (FormImportAutocadManager) gives its drilling and slotted-hole toolings; own values.
+        Thru = 138, // chosen
+        Slotted = 139, // chosen
     }
 }

@@ -11,5 +11,12 @@ namespace devDept.Eyeshot
             : base(Plane.XY, new Point3D(x, y, z), value, height)
         {
         }
+
+        /// <summary>The attribute's value: the text it shows.</summary>
+        public string Value
+        {
+            get => TextString;
+            set => TextString = value;
+        }
     }
 }
