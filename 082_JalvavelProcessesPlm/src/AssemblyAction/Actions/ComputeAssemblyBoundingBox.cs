@@ -75,13 +75,12 @@ namespace Jalvavel.Processes.Plm.AssemblyAction.Actions
             {
                 if (viewport != null && viewport is IGraphicComputer)
                 {
-                    // The current values seed the ref arguments. If the viewport is not an
-                    // IGraphicComputer, the dimensions are left unchanged. Depth is passed in the
-                    // height position.
+                    // If the viewport is not an IGraphicComputer, the dimensions are left
+                    // unchanged. Depth is passed in the height position.
                     var length = _updateDimensionsOptions.Length;
                     var height = _updateDimensionsOptions.Depth;
                     var width = _updateDimensionsOptions.Width;
-                    (viewport as IGraphicComputer).GetBoundingBox(ref length, ref width, ref height);
+                    (viewport as IGraphicComputer).GetBoundingBox(out length, out width, out height);
 
                     _updateDimensionsOptions.Length = length;
                     _updateDimensionsOptions.Width = width;
@@ -116,9 +115,9 @@ namespace Jalvavel.Processes.Plm.AssemblyAction.Actions
             {
                 OnInvokeMethod(delegate
                 {
-                    control.AddManager(ManagerType.Viewport3D);
-                    control.Activate(ManagerType.Viewport3D, true);
-                    control.CreateViewports(ViewportType.Viewport3D, ManagerType.All,
+                    control.AddManager(ManagerType.AssemblyPreview);
+                    control.Activate(ManagerType.AssemblyPreview, true);
+                    control.CreateViewports(ViewportType.Solid3D, ManagerType.All,
                         string.Empty, DataType.Project, "", "");
                 });
             }
@@ -156,7 +155,7 @@ namespace Jalvavel.Processes.Plm.AssemblyAction.Actions
             if (graphics is ProjectPreviewObject)
             {
                 var assemblyObject = graphics as ProjectPreviewObject;
-                if (assemblyObject.Type == ObjectType.Assembly &&
+                if (assemblyObject.Type == ObjectType.ProjectPreview &&
                     assemblyObject.Parts != null && assemblyObject.Parts.Count > 0)
                 {
                     foreach (var part in assemblyObject.Parts.Values)
@@ -167,7 +166,7 @@ namespace Jalvavel.Processes.Plm.AssemblyAction.Actions
                             return GraphicEntityErrorType.PartialGraphics;
                         }
 
-                        if (part.ErrorType != EntityErrorType.OK)
+                        if (part.ErrorType != EntityErrorType.None)
                         {
                             _updateDimensionsOptions.IsValid = false;
                             return GraphicEntityErrorType.InvalidGraphics;
