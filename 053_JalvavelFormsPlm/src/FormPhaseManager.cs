@@ -129,7 +129,7 @@ namespace Jalvavel.Forms.Plm
             table_PhaseWork.NewRow(row_Phase);
             // The name is cut to the column length before assignment, so a long name passed in is
             // truncated rather than rejected.
-            Nom = Tools.StringFunctions.SP_Substring(Nom, 0, table_PhaseWork.FAS_NAM_LENGTH);
+            Nom = ValvoNia.Base.Tools.StringFunctions.SP_Substring(Nom, 0, table_PhaseWork.FAS_NAM_LENGTH);
             row_Phase.FAS_NAM = Nom;
             // Key1 is the project identifier and becomes the phase's COM_ID; it must parse as an
             // integer or Convert throws.
@@ -175,7 +175,7 @@ namespace Jalvavel.Forms.Plm
             // must have been loaded (only when licensed), and the project's planning level must be
             // production scheduling. This flag drives tab visibility, grid editing and the
             // feedback view.
-            this.m_isProductionScheduling = this.fbSpecializedFeedbackManagement == true && row_Project != null && row_Project.COM_PLAN_MGT_LVL.ToEnumType<PlanProjectType>() == PlanProjectType.ProductionScheduling;
+            this.m_isProductionScheduling = this.fbSpecializedFeedbackManagement == true && row_Project != null && row_Project.COM_PLAN_MGT_LVL.ToEnumType<PlanProjectType>() == PlanProjectType.Phase;
 
             SpDatabase.Add(table_PhaseWork);
             form.tbDescription.MaxLength = table_PhaseWork.FAS_DES_LENGTH;
@@ -200,12 +200,12 @@ namespace Jalvavel.Forms.Plm
                 this.SetUpFeedbackSchedulingView();
 
                 view_Feedback = new FeedbackSchedulingView(
-                    FeedbackDataIdentifier.PhaseFeedbackDefinition,
+                    FeedbackDataIdentifier.Phase,
                     this.table_FeedbackType,
                     this.itable_PhaseFeedbackType,
                     this.row_Phase,
                     FeedbackSchedulingViewMode.ValidationOnly,
-                    PlanProjectType.ProductionScheduling,
+                    PlanProjectType.Phase,
                     false);
                 this.view_Feedback.IsReadOnly = false;
                 // During creation the phase has no database identifier yet, so the view is allowed
@@ -230,7 +230,7 @@ namespace Jalvavel.Forms.Plm
             }
             // Repeats the production scheduling test from AfterOpenAndNew rather than reading
             // m_isProductionScheduling; view_Feedback is only built when that test holds.
-            if (this.fbSpecializedFeedbackManagement == true && row_Project != null && row_Project.COM_PLAN_MGT_LVL.ToEnumType<PlanProjectType>() == PlanProjectType.ProductionScheduling)
+            if (this.fbSpecializedFeedbackManagement == true && row_Project != null && row_Project.COM_PLAN_MGT_LVL.ToEnumType<PlanProjectType>() == PlanProjectType.Phase)
             {
                 // Only views created in creation mode are re-bound here: the saved row's FAS_ID
                 // becomes the view's origin and the grid is re-enabled for editing.
@@ -335,7 +335,7 @@ namespace Jalvavel.Forms.Plm
         protected override void Cancel()
         {
             base.Cancel();
-            if (this.fbSpecializedFeedbackManagement == true && this.view_Feedback != null && row_Project != null && row_Project.COM_PLAN_MGT_LVL.ToEnumType<PlanProjectType>() == PlanProjectType.ProductionScheduling)
+            if (this.fbSpecializedFeedbackManagement == true && this.view_Feedback != null && row_Project != null && row_Project.COM_PLAN_MGT_LVL.ToEnumType<PlanProjectType>() == PlanProjectType.Phase)
                 this.view_Feedback.Refresh();
         }
         #endregion
@@ -431,9 +431,9 @@ namespace Jalvavel.Forms.Plm
             {
                 // Only a window that owns its table takes a view lock. If that fails the status is
                 // set to Open and no primary key lock is requested.
-                if (LockFonction.SetLockVisuForElement(Level.lvl6, Name, Convert.ToInt32(row_Phase.FAS_ID)) == false)
+                if (LockFonction.SetLockVisuForElement(Level.Phase, Name, Convert.ToInt32(row_Phase.FAS_ID)) == false)
                 {
-                    Verrou = Verrou.Open;
+                    Verrou = Verrou.BloqueEnEcriture;
                     return;
                 }
             }
@@ -443,7 +443,7 @@ namespace Jalvavel.Forms.Plm
 
             // The key lock is added on table "FAS" with the phase id, and its state is stored in
             // Verrou; m_Lock receives the lock.
-            Verrou = LockFonction.AddVerrou(Name, "FAS", key, ref m_Lock);
+            Verrou = LockFonction.AddVerrou(Name, "FAS", key, out m_Lock);
         }
         #endregion
 
@@ -483,7 +483,7 @@ namespace Jalvavel.Forms.Plm
             {
                 this.m_haveBeenLoaded = true;
                 // Both totals start at 0 and are filled by reference.
-                Phase_Factory.GetPoidsSurfaceInPhase(phaseId, ref poids, ref area);
+                Phase_Factory.GetPoidsSurfaceInPhase(phaseId, out poids, out area);
                 this.form.tbmWeight.SP_Val = poids;
                 this.form.tbmArea.SP_Val = area;
             }
@@ -495,19 +495,19 @@ namespace Jalvavel.Forms.Plm
         {
             // The type identifier column is added first; the profile column next to it shows
             // FBK_TPE_NAM looked up from table_FeedbackType by FBK_TPE_ID.
-            var feedbackTypeColumn = ElnoRa.SP_DataGridViewColumn.AddTextBoxColumn(FeedbackViewDataMembers.FeedbackTypeIdentifier, "FBK_TPE_DES", true, false, false);
+            var feedbackTypeColumn = ElnoRa.SP_DataGridViewColumn.AddTextBoxColumn(nameof(FeedbackSchedulingViewRow.FeedbackType), "FBK_TPE_DES", true, false, false);
             this.form.dgvFbkPhase.Columns.Add(feedbackTypeColumn);
 
-            var feedbackProfileCol = ElnoRa.Data.SP_DataGridViewColumn.AddDbSearchTextBoxColumn(FeedbackViewDataMembers.FeedbackProfileIdentifier, "FBK_TPE_ID", "FBK_TPE_NAM", this.table_FeedbackType);
+            var feedbackProfileCol = ElnoRa.Data.SP_DataGridViewColumn.AddDbSearchTextBoxColumn(nameof(FeedbackSchedulingViewRow.FDB_TYP_ID), "FBK_TPE_ID", "FBK_TPE_NAM", this.table_FeedbackType);
             feedbackProfileCol.HeaderText = ValvoNia.Base.Traduction.TradWord("Type de message");
             feedbackProfileCol.ReadOnly = true;
-            feedbackProfileCol.DataPropertyName = FeedbackViewDataMembers.FeedbackProfileIdentifier;
+            feedbackProfileCol.DataPropertyName = nameof(FeedbackSchedulingViewRow.FDB_TYP_ID);
             this.form.dgvFbkPhase.Columns.Add(feedbackProfileCol);
 
             // Adds the forecast duration column bound to the estimated value.
             ProjectScheduling.Helper.AddColumnDuration(this.form.dgvFbkPhase,
                                                                 ProjectScheduling.Helper.SetColumnForecastTitle(),
-                                                                FeedbackViewDataMembers.ForecastDuration,
+                                                                nameof(FeedbackSchedulingViewRow.Duration),
                                                                 SuperDataMembers.Estimated,
                                                                 false,
                                                                 false,

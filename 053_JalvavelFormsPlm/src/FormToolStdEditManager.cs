@@ -27,7 +27,7 @@ namespace Jalvavel.Forms.Plm {
             // Subcontracted-part categories are loaded only when subcontracting is enabled;
             // otherwise the combo and its label are hidden.
             if (Param.SubContracting) {
-                var itemSubContract = TradCombos.ToolStdSubContractPartCollection.GetAll();
+                var itemSubContract = ValvoNia.Base.TradCombos.ToolStdSubContractPartCollection.GetAll();
                 itemSubContract.DoTrad();
 
                 Form.cbTOS_CAT.DisplayMember = "ToString";
@@ -42,7 +42,7 @@ namespace Jalvavel.Forms.Plm {
             Form.cbToolStdUsi.ValueMember = "Column1";
             // Without subcontracting only the TOS tooling kind is offered; with it the full list
             // replaces this one.
-            var item = TradComboListHelper.GetAll<PartToolings>(PartToolings.TOS);
+            var item = TradComboListHelper.GetAll<PartToolings>(PartToolings.SubContract);
             if (Param.SubContracting) {
                 item = TradComboListHelper.GetAll<PartToolings>();
             }

@@ -60,7 +60,7 @@ namespace Jalvavel.Forms.Plm
             // Without subcontracting, the list is built with SUBCONTRACT passed as an argument,
             // and the provider column below is added.
             if (!Param.SubContracting)
-                tooltyle = TradComboListHelper.GetAll<PartToolings>(PartToolings.SUBCONTRACT);
+                tooltyle = TradComboListHelper.GetAll<PartToolings>(PartToolings.SubContract);
 
             tooltyle.DoTrad();
             ctPartTooling.DataSource = tooltyle;
@@ -79,8 +79,8 @@ namespace Jalvavel.Forms.Plm
             {
                 // The provider column is bound to the Id column and shows no dropdown, so it can
                 // only display the provider matched to each row's Id.
-                DataGridViewComboBoxColumn ctPartProvider = SP_DataGridViewColumn.AddTradComboBoxColumn("provider", ToolStd_Cols.Id,
-                                                                                                      TradCombos.ToolStdSubContractPartCollection.GetAll(),
+                DataGridViewComboBoxColumn ctPartProvider = ElnoRa.SP_DataGridViewColumn.AddTradComboBoxColumn("provider", ToolStd_Cols.Id,
+                                                                                                      ValvoNia.Base.TradCombos.ToolStdSubContractPartCollection.GetAll(),
                                                                                                       DataGridViewComboBoxDisplayStyle.Nothing);
                 ctPartProvider.HeaderText = Traduction.TradWord("provider");
                 ctPartProvider.ReadOnly = true;
@@ -196,9 +196,9 @@ namespace Jalvavel.Forms.Plm
                 // loads.
                 frm.IdCompany = Convert.ToInt32(Form.ecCle0.ValeurCle);
                 if (ecp == -1)
-                    frm.ecCle0_KeySelected(this, new Controls.Data.KeySelectedEventArgs("0"));
+                    frm.ecCle0_KeySelected(this, new ElnoRa.Data.KeySelectedEventArgs("0"));
                 else
-                    frm.ecCle0_KeySelected(this, new Controls.Data.KeySelectedEventArgs(Traduction.TradWord(Titre), ecp.ToString()));
+                    frm.ecCle0_KeySelected(this, new ElnoRa.Data.KeySelectedEventArgs(Traduction.TradWord(Titre), ecp.ToString()));
 
                 // Runs modally, so the grid is reloaded only after the editor closes, showing
                 // whatever it saved.
