@@ -32,6 +32,9 @@ using Log = ValvoNia.Base.Log;
 
 namespace Jalvavel.Interfaces.Plm.Autocad2D.Import
 {
+    using Traduction = ValvoNia.Base.Traduction;
+    using Resources = Jalvavel.Interfaces.Plm.Properties.Resources;
+
     public sealed partial class FormImportAutocadManager : FormBaseDialogManager<FormImportAutocad>
     {
         #region Fields

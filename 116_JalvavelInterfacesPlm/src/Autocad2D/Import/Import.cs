@@ -9,13 +9,14 @@ using ValvoNia.Base.Utils;
 using ValvoNia.Cad.Autocad;
 using ValvoNia.Cad.Cam3D;
 using ValvoNia.Cad.Import;
-using NormeLin.Base.Link.Dal;
 using Jalvavel.Forms.Data.Link;
 using VelviLor;
 using Jalvavel.Processes.Api.Model.Link;
 
 namespace Jalvavel.Interfaces.Plm.Autocad2D.Import
 {
+    using Cam3D = ValvoNia.Cad.Cam3D.Cam3D;
+
     [LinkObjectInfo(14)]
     public class Import : BackgroundImport, IProjectImport, ILinkImport, ILinkDataImport, ILinkObject
     {
@@ -79,7 +80,7 @@ namespace Jalvavel.Interfaces.Plm.Autocad2D.Import
 
                 if (!CheckLicense())
                 {
-                    throw new ProtectException(null);
+                    throw new ProtectException((string)null);
                 }
 
                 for (int i = 0; i < filePath.Length; i++)
@@ -171,7 +172,7 @@ namespace Jalvavel.Interfaces.Plm.Autocad2D.Import
         {
             if (!CheckLicense())
             {
-                throw new ProtectException(null);
+                throw new ProtectException((string)null);
             }
 
             DialogResult res = DialogResult.None;
