@@ -867,6 +867,10 @@ namespace Jalvavel.Solrozo.Base{
       [Description("L")]  Laser,
       [Description("J")]  Waterjet,
       [Description("F")]  Milling,
+      // Other-version member that the 4.0.1 CAM wrapper (123) names; own value (chosen: the next after Milling).
+      TP,
+      // Other-version member that the 4.0.2 CAM wrapper (135) names; own value (chosen: the next after TP).
+      TubeLogic,
     }
     public enum TrapDoorType {
       Manual = 10,

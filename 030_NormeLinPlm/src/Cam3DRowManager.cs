@@ -11,7 +11,7 @@ using ZalneBex.Enums;
 
 namespace NormeLin.Plm
 {
-    public abstract class Cam3DRowManager : SOLVEVAN_Cam3DRowManager
+    public abstract class Cam3DRowManager : SOLVEVAN_Cam3DRowManager, IHasCam3D
     {
         #region Lock
         protected object lockUpdate3D = new object();

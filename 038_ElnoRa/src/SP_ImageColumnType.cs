@@ -116,6 +116,9 @@ namespace ElnoRa
         // The booking column of 112's product dimension list (FormListProductDimensionManager), another version's member; the cell draws no icon for it (chosen)
         ImageBookProduct,
         Select, // the yes/no machining columns of 181's FormExportDDXUProfilesManager, another version's member; the cell draws no icon for it (chosen)
-        Arrow // the index column of 112's translation screen (FormTradManager), another version's member; the cell draws no icon for it (chosen)
+        Arrow, // the index column of 112's translation screen (FormTradManager), another version's member; the cell draws no icon for it (chosen)
+        WelderApproval, // the status column of 053's welder-approvals screen (FormWelderManagementManager), another version's member; the cell draws no icon for it (chosen)
+        BinaryImage, // the photo column of 053's production quantity feedback screen (FormProductionQtyFeedbackManager), another version's member; the cell draws no icon for it (chosen)
+        Lock // the lock column of 085's operations grid (OperationHelper), another version's member; the cell draws no icon for it (chosen)
     }
 }

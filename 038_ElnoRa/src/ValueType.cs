@@ -17,6 +17,8 @@ namespace ElnoRa {
         // chosen: another version's unit that 053's standard-tool editor sets on its tool-time input; the conversions know only the first three
         Int = 7,
         // chosen: another version's unit that 053's standard-tools screen sets on its cycle-time column; the conversions know only the first three
-        TimeOnly = 8
+        TimeOnly = 8,
+        // chosen: another version's unit that 053's production quantity feedback screen sets on its duration columns; the conversions know only the first three
+        ShortTimeSpan = 9
     }
 }

@@ -207,7 +207,7 @@ namespace ValvoNia.UI
                 WorkerThread = new Thread(new ThreadStart(OnDoWork));
                 // A background thread does not keep the process alive when the forms close.
                 WorkerThread.IsBackground = true;
-                WorkerThread.CurrentCulture = Variables.Culture;
+                WorkerThread.CurrentCulture = ValvoNia.Base.Variables.Culture;
                 this.m_IsBusy = true;
                 this.WorkerArgument = argument;
                 try
@@ -237,7 +237,7 @@ namespace ValvoNia.UI
         public void CancelAsync(bool Abord)
         {
             // Both checks run before the busy test, so they throw even when nothing is running.
-            if (!this.WorkerSupportsCancellation) throw new Exception(Resources.s467);
+            if (!this.WorkerSupportsCancellation) throw new Exception(Properties.Resources.s467);
             if (this.m_Join) throw new Exception("Cancel : Action rejetée, impossible d'annuler une opération en cours d'attente...");
             if (this.IsBusy)
             {

@@ -4,8 +4,8 @@ using System.Net;
 namespace ValvoNia.Single
 {
     /// <summary>
-    /// The password hash that must match the stored hashes, and the support password check; the tree
-    /// does not show their algorithm, so they throw (sign-in is not rebuilt, and no check is bypassed).
+    /// The password hash that must match the stored hashes (198's PasswordHasher.LegacyHash), and the support password
+    /// check; the tree does not show the support password, so that check answers no (no check is bypassed).
     /// </summary>
     public static partial class Tools
     {
@@ -13,19 +13,24 @@ namespace ValvoNia.Single
         // tree shows where it is.
         public static string MefTask => throw new NotSupportedException("Tools.MefTask: its body did not come with the commit");
 
-        public static string Hash(string password)
-        {
-            throw new NotSupportedException("Tools.Hash: its body did not come with the commit");
-        }
+        /// <summary>
+        /// The hash written to the user table's USR_PWD (137's Users_Row) and compared at sign-in: the same unsalted hash that
+        /// the authentication service (031's DbUserService) checks the column against, so it is that one under this name.
+        /// </summary>
+        public static string Hash(string password) => Jalvavel.Single.Helpers.PasswordHasher.LegacyHash(password);
 
         /// <summary>
         /// The support user's login (143's sign-in dialog and 126's FormControlMef show it); empty where none is configured.
         /// </summary>
         public static string UserSelbeRel => Secrets.UserSelbeRel;
 
+        /// <summary>
+        /// The support account's password check (137's sign-in asks it before letting the support login in); the password did
+        /// not come with the commit, so it always answers no.
+        /// </summary>
         public static bool IsPasswordSelbeRel(string password)
         {
-            throw new NotSupportedException("Tools.IsPasswordSelbeRel: its body did not come with the commit");
+            return false;
         }
 
         // FTP members of another version that Jalvavel.Forms' sample-image editor (120 FormEditSpInfoImageManager) and the

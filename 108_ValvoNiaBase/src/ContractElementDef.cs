@@ -9,7 +9,7 @@ namespace ValvoNia.Base
     /// </summary>
     [Serializable]
     [DebuggerDisplay("SelectedLevel={this.SelectedLevel}, SelectedTopLevel={this.SelectedTopLevel}")]
-    public class ContractElementDef
+    public partial class ContractElementDef
     {
         #region Fields
 

@@ -8,6 +8,10 @@ namespace ValvoNia.Base
         CSV,
         Excel,
         // The .xlsx workbook that 106's job import names (its file filter); own value (chosen).
-        Excel2016 = 2
+        Excel2016 = 2,
+        // The formats 164's Seldelio feedback exports (Fb1, Fb2) and job export (Exp3) write and offer: .XLS workbook, text with separators, .xlsx workbook.
+        XLS = 3, // chosen
+        txt = 4, // chosen
+        XLSX = 5 // chosen
     }
 }

@@ -24,6 +24,9 @@ public static partial class Param
         throw new NotSupportedException("Param.GetSemelleProfilePrefix: its body did not come with the commit");
     }
 
+    // The separator of the CSV files the job exports write (083's ExportOptions: "defaut=\";\"").
+    public static string CSVSeparator { get; set; } = ";";
+
     public static string EntityNamePartSeparator => throw new NotSupportedException("Param.EntityNamePartSeparator: its body did not come with the commit");
 
     // The separator GarraNix's (020) feedback header line is joined with when written as text.

@@ -7,7 +7,7 @@ namespace ValvoNia.Base
     /// as "PHASE", and PackageManagementEnabled, stored as "PKG_MANAGEMENT"), and the service reads those two properties
     /// right after loading.
     /// </summary>
-    public static class Parameters
+    public static partial class Parameters
     {
         public const string HAS_PHASE_AND_JOB_MODULE = "PhaseAndJobEnabled";
         public const string HAS_PACKAGE_MODULE = "PackageManagementEnabled";

@@ -99,5 +99,9 @@ namespace ValvoNia.Base
         {
             public static string FabjobExportPartListExportTitle => "";
         }
+
+        // The second temporary CAM file into which 116's StruCAD and Kiss imports rewrite the first (TempImportCamFileName) before
+        // swapping them; nothing shows its name (chosen, beside the first).
+        public static string TempImportCamFileName2 => "ImportCam2.cam";
     }
 }

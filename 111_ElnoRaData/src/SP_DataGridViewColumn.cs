@@ -4,7 +4,7 @@ using System.Windows.Forms;
 
 namespace ElnoRa.Data
 {
-    public static class SP_DataGridViewColumn
+    public static partial class SP_DataGridViewColumn
     {
         #region AddColumn
         /// <summary>

@@ -41,6 +41,8 @@ namespace NormeLin
         OnlyEntities,
         // Other-version mode that Jalvavel.Processes.Plm's CheckProductionMef (082) loads its nest details' Cam3D with (data only); own value at the end (chosen).
         DataOnly,
+        // Other-version mode that Jalvavel.Processes.Plm's ReplaceMaterialProcess (082) updates its parts' statistics in only when needed; own value at the end.
+        UpdateStatIfNecessary, // chosen
     };
     /// <summary>
     /// Source des données à charger

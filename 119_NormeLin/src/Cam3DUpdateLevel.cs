@@ -182,5 +182,9 @@ namespace NormeLin
         // Other-version level that Jalvavel.Processes.Plm's CheckProductionMef (082) loads its nest details' Cam3D with; own value at the end (chosen).
         ProductionManager,
 
+        // Other-version level that 116's NordaVan export loads its single parts at; own value at the end (chosen).
+        Base,
+        // Other-version member: the level 116's Zalmeto export loads its parts' CAM3D at; own value.
+        Default_7 = 128, // chosen
 	}
 }

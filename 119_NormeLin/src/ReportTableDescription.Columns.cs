@@ -48,5 +48,12 @@ namespace NormeLin
         public string RbcCodColumnName => "RBC_COD";
         public string RbcQtyColumnName => "RBC_QTY";
         public string RbcQrcColumnName => "RBC_QRC";
+
+        // Columns of the preview-plate rows (ReportPreviewPlate_Factory.GetReportPreviewPlateInfos: RPP_ID, RPP_TYP, RPP_IMG)
+        // that 082's GenerateReportPreviewPlate reads through ReportPreviewPlateTableDes (another version's descriptors):
+        // the row's id, its preview type and its value (the image's base name).
+        public string ID => "RPP_ID";
+        public string PreviewEntity => "RPP_TYP";
+        public string ValueColumnName => "RPP_IMG";
     }
 }

@@ -196,7 +196,14 @@ namespace Jalvavel.Forms.Data
         private void EnableRibbonMenu(bool enabled) { throw Lost("EnableRibbonMenu"); }
         private void ApplyUserGroupParameters(bool value) { throw Lost("ApplyUserGroupParameters"); }
         private void ApplyLoginChange(int userId, int companyId) { throw Lost("ApplyLoginChange"); }
-        private void SetButtonImportAndExport() { throw Lost("SetButtonImportAndExport"); }
+        /// <summary>
+        /// Run by the constructor, before any menu exists: the window starts with no import button; the menu's import row
+        /// makes it (AddItemRibbonBar) and ActionMenu refreshes it once made.
+        /// </summary>
+        private void SetButtonImportAndExport()
+        {
+            ButtonImport = null;
+        }
         private void RemoveVideControl() { throw Lost("RemoveVideControl"); }
         private void AddVideControl() { throw Lost("AddVideControl"); }
         private void RefreshInfoPanels() { throw Lost("RefreshInfoPanels"); }
@@ -204,7 +211,15 @@ namespace Jalvavel.Forms.Data
         private void OnLogIn(bool value1, bool value2) { throw Lost("OnLogIn"); }
         private void InitTradUser(int userId, int companyId) { throw Lost("InitTradUser"); }
         private void InitTrad() { throw Lost("InitTrad"); }
-        private void CreateBradavanButtonItem() { throw Lost("CreateBradavanButtonItem"); }
+        /// <summary>
+        /// Run by the constructor ("creates the button lists"): the lists of the menu's buttons and custom menu items start
+        /// empty; CreateMenu fills the first from the database rows.
+        /// </summary>
+        private void CreateBradavanButtonItem()
+        {
+            bradavanButtonItem.Clear();
+            bradavanCstmMenuBaseItem.Clear();
+        }
         private string BuildApplicationTitle(bool colored) { throw Lost("BuildApplicationTitle"); }
         private void Record_SelectionChanged() { throw Lost("Record_SelectionChanged"); }
 

@@ -51,6 +51,11 @@ namespace TeldaRia
         BackendService = 0x200, // chosen
         [EnumMember]
         Standard = 0x400, // chosen
+        // The names the PLM main window (184's SelbeRelPlm) gives the same contracts.
+        Refresh3DServicesContract = Refresh3DContract,
+        FeedbackServicesContract = FeedbackContract,
+        BackgroundTasksServicesContract = BackgroundTasksContract,
+        ProdTallyServicesContract = ProdTallyContract,
     }
 
     /// <summary>
@@ -90,6 +95,9 @@ namespace TeldaRia
         // The state the mobile REST service (145) cancels its web API on (a licence removed); own value (chosen), above Critical.
         [EnumMember]
         Removed = Critical + 1,
+        // The state the PLM main window (184's SelbeRelPlm) leaves a service out of its count for (no answer); own value (chosen).
+        [EnumMember]
+        Unavailable = Removed + 1,
     }
 
     /// <summary>

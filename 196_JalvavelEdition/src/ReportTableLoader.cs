@@ -28,7 +28,7 @@ namespace Jalvavel.Edition
     /// <summary>
     /// Class that manages data table population for reporting purpose
     /// </summary>
-    public class ReportTableLoader : IDisposable
+    public partial class ReportTableLoader : IDisposable
     {
         #region Public
 

@@ -185,6 +185,8 @@ namespace Jalvavel.Edition
     {
         SelectPart,
         ProjectFilter,
+        // Other-version kind 082's GenerateReportDoc reads (the whole monitor, no filter); own value (chosen).
+        Global,
     }
 
     public delegate void GetDataPartLabelEventHandler(object sender, GetDataPartLabelEventArgs e);

@@ -15,6 +15,10 @@ namespace Jalvavel.Solrozo.Base.Enums
         /// <summary>
         /// Chute trou
         /// </summary>
-        Hole = 3
+        Hole = 3,
+        // Other-version names that the 4.0.1 CAM wrapper (123) reads; no part pins their values (chosen, each its own).
+        ReUsable = 4,
+        // Other-version name that the 4.0.2 CAM wrapper (135) gives its offcuts; own value (chosen).
+        Standard = 5,
     }
 }

@@ -21,6 +21,10 @@ namespace Jalvavel.Solrozo.Base.Model
         /// <summary>
         /// New : afin de differencier les items ajouter dans ACTCUT
         /// </summary>
-        Added = 2
+        Added = 2,
+
+        // Other-version member: the state a palletizing configuration item (053's Palletizing/Interface GenericConfigParams)
+        // starts in, before it is compared; own value (chosen).
+        Unknown = 3
     }
 }

@@ -22,6 +22,10 @@ namespace Jalvavel.Solrozo.Base.Model
         ByToolCode = 2,
         // Other-version members that NormeLin.Plm (NestingExtensions) names; own values (chosen).
         FromPlm = 3,
-        Nuance = 4
+        Nuance = 4,
+        // Other-version member that the 4.0.1 CAM wrapper (123) compares its tools by; own value (chosen).
+        ByCode = 5,
+        // Other-version member that the 4.0.2 CAM wrapper (135) starts its tool comparison with; own value (chosen).
+        None = 6
     }
 }

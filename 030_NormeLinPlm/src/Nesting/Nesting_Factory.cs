@@ -24,7 +24,7 @@ namespace NormeLin.Plm.Nesting
     /// <summary>
     /// Methodes statiques de reclassement des données.
     /// </summary>
-    public static class Nesting_Factory
+    public static partial class Nesting_Factory
     {
         #region membre
         /// <summary>

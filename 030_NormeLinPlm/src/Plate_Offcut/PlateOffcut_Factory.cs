@@ -19,7 +19,7 @@ namespace NormeLin.Plm.Plate_Offcut
     /// recent query left behind, so a table should be saved before any other query in this class
     /// runs.
     /// </summary>
-    public static class PlateOffcut_Factory
+    public static partial class PlateOffcut_Factory
     {
         /// <summary>
         /// SelectCommand de l'adapter utilisé pour récupérer la dernière table.

@@ -18,7 +18,7 @@ using Core = ValvoNia;
 namespace NormeLin.Plm.Select_Part
 {
 	[DebuggerDisplay("{DebuggerDisplay,nq}")]
-	public class Select_Part_Row : Row, System.ComponentModel.IDataErrorInfo, SOLVEVAN_ProgressMonitorRow, IReadOnlyPropertyObject 
+	public partial class Select_Part_Row : Row, System.ComponentModel.IDataErrorInfo, SOLVEVAN_ProgressMonitorRow, IReadOnlyPropertyObject 
 	{
         private const int MajorationQuantityThreshold = 100;
 

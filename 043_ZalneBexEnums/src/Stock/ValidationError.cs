@@ -64,6 +64,8 @@ namespace ZalneBex.Enums.Stock
         LmatOrRmatIssue = 0b1000_0000_0000_0000,
         LengthIssue = 0b0001_0000_0000_0000_0000,
         RmatIssue = 0b0010_0000_0000_0000_0000,
-        LmatIssue = 0b0100_0000_0000_0000_0000
+        LmatIssue = 0b0100_0000_0000_0000_0000,
+
+        BadStep = 0b1000_0000_0000_0000_0000 // chosen
     }
 }

@@ -49,6 +49,11 @@ public class LinkObjectInfoAttribute : Attribute
     public LinkObjectInfoAttribute(LinkObjects type) : this((int)type)
     {
     }
+
+    /// <summary>A link identifier given as a link type (164's Seldelio bar export gives LinkType.Export).</summary>
+    public LinkObjectInfoAttribute(ValvoNia.Base.Enums.LinkType type) : this((int)type)
+    {
+    }
 }
 
 /// <summary>

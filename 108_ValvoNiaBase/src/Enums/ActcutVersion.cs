@@ -57,8 +57,17 @@ public enum ActcutVersion
     V200 = 10015,
     // Other-version name that Jalvavel.Processes.Plm's DeleteMefProcess (082) passes to the registry fix when no version parameter is set; no part pins its value (chosen).
     Act = 10016,
+    // Other-version name that Jalvavel.SolrozoCam.Wrapper's SolrozoCamBase (048) passes for the 4.x engine's bin folder; no part pins its value (chosen).
+    Gen4 = 10017,
     // Other-version name that 010's plate-nesting export passes when it reads program names without a version: the unknown version.
     NotDefined = ActcutUnknown,
     // The name 082's PlateNestingMenusChecker (DataChecker) gives the unknown version.
-    Unknow = ActcutUnknown
+    Unknow = ActcutUnknown,
+    // The name 082's PlateOffcutsReader gives the unknown version.
+    Unknown = ActcutUnknown,
+    // Other-version name that the 4.0.1 CAM wrapper (123) passes for its bin folder; no part pins its value (chosen).
+    Version4_0_1 = 10018,
+    // Other-version name that the PLM main window (184's SelbeRelPlm) compares the detected version with (the multi-company
+    // WPM install); no part pins its value (chosen, apart from the numbers above).
+    Multi = 10050
 }

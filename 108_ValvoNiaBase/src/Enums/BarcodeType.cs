@@ -173,5 +173,9 @@ public enum BarcodeType
     Fay = 139,
     Prn = 140,
     // Other-version member that 106's job export keys each part's Code 128 bar code under; own value (chosen).
-    Code128 = 141
+    Code128 = 141,
+    // Other-version members that 082's GenerateReportNestdetLabelDetails keys a nested part's label under (by its id, or by its
+    // multi-database key); own values (chosen).
+    ProdEntity_Nestdet = 142,
+    MultiDatabaseLabel = 143
 }

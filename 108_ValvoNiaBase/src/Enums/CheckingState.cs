@@ -27,5 +27,8 @@ public enum CheckingState
     Stopped = 16,
     AllHerbBetweenStartDateTimeAndEndDateTimeInParameter = 17,
     // Other-version member (a partial stop) that 145 TimeTrackingRepository names; own value (chosen).
-    StopPartiel = 18
+    StopPartiel = 18,
+    // Other-version members that 082's operation view models name (a row not in checking, a pending row); own values (chosen).
+    NoChecking = 19,
+    Pending = 20
 }

@@ -1274,6 +1274,8 @@ namespace ValvoNia.Base.Enums
         Package = 172,
         Collective = 173,
         Greenware = 174,
+        // Other-version member: the level of a project's contract element in 082's GenerateReportPartMonitor; own value.
+        Position = 175, // chosen
     };
 
     /// <summary>
@@ -1430,6 +1432,8 @@ namespace ValvoNia.Base.Enums
         ProcessAndMethod = 42,
         [LinkTypeKind(LinkTypeKind.Export)]
         WorkStation = 43,
+        // Other-version kind that the PLM main window (184's SelbeRelPlm) refreshes its import button with; own value (chosen).
+        Local = 44,
     };
 
     /// <summary>
@@ -1516,6 +1520,8 @@ namespace ValvoNia.Base.Enums
         Success = 7,
         // The names the callers use for the same levels.
         Information = Info,
+        // The name the 4.0.1 CAM wrapper (123) logs its information lines with (this enum names its levels' other spellings so).
+        Inform = Info,
         Message = Info,
         ErrorMessage = Error,
         Sender = Info,
@@ -1546,6 +1552,13 @@ namespace ValvoNia.Base.Enums
         LOG_TRACE = Trace,
         /// <summary>Connection parameters log entry (NormeLin.Base ConnectionProvider); named by NormeLin.Base (another version); no part gives its value.</summary>
         Parameters = 9,
+        // The name the PLM main window (184's SelbeRelPlm) logs its start-up steps with.
+        ApplicationAction = Info,
+        // The name 082's report processes log their status lines with.
+        Statut = Info,
+        // The names the 4.0.2 CAM wrapper (135) logs its assembly-resolve and custom-field lines with (chosen: the levels they tell).
+        FrameworkInReleaseValue = Debug,
+        TToData = Trace,
         // The names NormeLin.Base's UpdateDatabase uses for the same levels.
         ValvoNia_DLL_Trace_Debug = Debug,
         ValvoNia_DLL_Trace_Info = Info,
@@ -1694,7 +1707,23 @@ namespace ValvoNia.Base.Enums
         // Other-version member that 082's RensarenEvent ExportThreadingManager writes its export log lines at; own value (chosen).
         LE_DEBUG = 84,
         // Other-version member that 079's simulation export (FormExportManager) writes its run's log lines at; own value (chosen).
-        ExportProcess = 85
+        ExportProcess = 85,
+        // Named by GarteVia.API (177: the OAuth provider's log-in line; 147: the console's address lines); no part gives their values.
+        SuccessAudit = 86, // chosen
+        Ready = 87, // chosen
+        // Named by GarteVia.API (177: its embedded files and cache, the stock traceability controller); no part gives their values.
+        LogAlways = 88, // chosen
+        Informative = 89, // chosen
+        // Other-version member that 116's ZalmeTix export logs its pauses under; own value.
+        cUserInput = 90, // chosen
+        // Named by GarteVia.Cn.API's OWIN logger (105) for an error of another module; no part gives its value.
+        ExternalModuleError = 91, // chosen
+        // Other-version member that 116's Meba export logs under; own value.
+        Screen = 92, // chosen
+        // Other-version member that 082's GenerateReportPreviewPlate logs its start and end at; own value.
+        DebugLevel1 = 93, // chosen
+        // Other-version member that 023's ExportThreadingManager writes its export log lines at; own value.
+        Notify = 94, // chosen
     }
 
     /// <summary>
@@ -1740,7 +1769,12 @@ namespace ValvoNia.Base.Enums
         None = 0,
         File = 1,
         Console = 2,
-        EventLog = 4
+        EventLog = 4,
+        // Named by GarteVia.API (177's OWIN logger under IIS, 147's console start); no part gives their values.
+        TextFile = 8, // chosen
+        Intelligent = 16, // chosen
+        // Named by the PLM main window (184's SelbeRelPlm logs to the database); no part gives its value.
+        Database = 32 // chosen
     }
 
     /// <summary>
@@ -1924,7 +1958,19 @@ namespace ValvoNia.Base.Enums
         // Other-version member that 116's STEP import options screen gives a unit input; own value (chosen).
         Undefined = 50,
         // Other-version member that 141's ShippingProgressMonitorManager gives the converter of its time bar captions; own value (chosen).
-        M = 51
+        M = 51,
+        // Other-version names that the 4.0.1 CAM wrapper (123) reads; no part pins their values (chosen, each its own).
+        BaseUnitInSP_Unite = 52,
+        // Other-version member that 116's NordaVan export converts its tooling positions with; own value.
+        ToolingPositioning = 53, // chosen
+        // Other-version members that 116's SDS2 and PCS import options screens set on their unit pickers; own values.
+        Lenght = 54, // chosen
+        POSITION_MESURE = 55, // chosen
+        // Other-version member that the 4.0.2 CAM wrapper (135) gives its unit converter; own value.
+        AG_PLAT = 56, // chosen
+        // Other-version members that 059's Ixrevio import options screen gives its tool inputs (BendLength) and unit picker (Unknown); own values.
+        BendLength = 57, // chosen
+        Unknown = 58, // chosen
     };
 
     /// <summary>
@@ -3232,7 +3278,9 @@ namespace ValvoNia.Base.Enums
         Invisible = 10,
         Hide = 11,
         // Other-version member that Jalvavel.Forms.Plm's standard-tool editor FormToolStdEdit (053) sets; own value (chosen).
-        Auto = 12
+        Auto = 12,
+        // Other-version member that Jalvavel.Forms.Plm's web dashboard FormDashboardWeb (053) sets; own value (chosen).
+        FORCE_VISIBLE = 13
     };
 
     /// <summary>

@@ -110,5 +110,17 @@ namespace ValvoNia.Base.Enums
         [Description("F12")]
         [TradKeyWord("F12")]
         F12 = 30,
+        StartWork = 31, // chosen
+        Stop = 32, // chosen
+        Final_Rework = 33, // chosen
+        Rework = 34, // chosen
+        PauseWork = 35, // chosen
+        Final_Defect = 36, // chosen
+        Final_NOK = 37, // chosen
+        Final_OK = 38, // chosen
+        Final_Good = 39, // chosen
+        Defect = 40, // chosen
+        OK = 41, // chosen
+        FixItDone = 42, // chosen
     }
 }

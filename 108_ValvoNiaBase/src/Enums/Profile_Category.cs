@@ -813,5 +813,13 @@ namespace ValvoNia.Base.Enums
         Custom1 = 636,
         // Other-version name among the sections whose cuts 116's CAM import analyses again (tube, panel, U channel); no part gives its value: chosen.
         U_Channel = 637,
+        // Other-version names that 116's StruCAD import gives the file's shapes (UB and UC beams, unequal angle, square, round and oval tubes, plate); own values (chosen).
+        UB = 638,
+        UC = 639,
+        UA = 640,
+        TUBE_SQR = 641,
+        TUBE_RND = 642,
+        TUBE_OVL = 643,
+        My = 644,
     }
 }

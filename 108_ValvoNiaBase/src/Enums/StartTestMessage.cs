@@ -6,6 +6,8 @@ namespace ValvoNia.Base.Enums
     public enum StartTestMessage
     {
         SawingMacro = 1,
-        Macro
+        Macro,
+        // Other-version member the PLM main window (184's SelbeRelPlm) tests (a macro file problem); own value (chosen).
+        MacroFiles = 3
     }
 }

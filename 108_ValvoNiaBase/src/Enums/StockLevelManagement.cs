@@ -22,6 +22,8 @@ namespace ValvoNia.Base.Enums
         ManagementWithWarehouse = 11,
         // Another version's names of Project and Contract (Jalvavel.Logic's ServiceBase).
         ByProject = Project,
-        ByContract = Contract
+        ByContract = Contract,
+        // The level 053's stock context falls back to when the company parameter is absent (another version's name); own value (chosen).
+        OwnStockLevelManagement = 12
     }
 }

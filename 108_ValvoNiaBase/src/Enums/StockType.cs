@@ -86,6 +86,14 @@ namespace ValvoNia.Base.Enums
         // Other-version member: the stock type 082's Pni nestings import gives the bar of a laser plate nesting; own value (chosen).
         PlateLaser = 63,
         // Other-version member: the parent stock rows whose origin (a booking) Jalvavel.Logic's NestingStockService (062) looks up with offcuts (Chute_stock); own value (chosen).
-        Parent = 64
+        Parent = 64,
+        // Other-version names that the 4.0.1 CAM wrapper (123) reads; no part pins their values (chosen, each its own).
+        Chute = 65,
+        FichePerceuse = 66,
+        Tole = 67,
+        // Other-version names that the 4.0.2 CAM wrapper (135) reads; no part pins their values (chosen, each its own).
+        FlatStock = 68,
+        CAD_Plate = 69,
+        PreCutPlate = 70,
     }
 }

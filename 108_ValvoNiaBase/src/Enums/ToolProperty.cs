@@ -19,6 +19,11 @@ namespace ValvoNia.Base.Enums
         // Flags the 3.10 (014) and 3.5 (190) Drafters read (a horizontal tool, a helical-milling tool); chosen as the
         // next free flags.
         Horizontal = 32,
-        HMilling = 64
+        HMilling = 64,
+        // The flag the 4.0.1 CAM wrapper (123) gives a custom (helical-milling prefixed) drill; chosen as the next free flag.
+        Custom = 128
+        ,
+        // The flag the 4.0.2 CAM wrapper (135) reads for a two-axis compensated tool; chosen as the next free flag.
+        TwoAxisCompensation = 256
     }
 }

@@ -65,6 +65,24 @@ namespace ValvoNia.Base.Enums
         HoleMilling = 36,
         CutWaste = 37,
         CutChamfer = 38,
-        MarkingPunch = 39
+        MarkingPunch = 39,
+        // The tool kind 116's Velsato export gives a tool that sets none (another version); own value (chosen).
+        None = 40, // chosen
+        // The tool kinds the 4.0.1 CAM wrapper (123) reads its tool lists by; own values (chosen).
+        HandDrill = 41,
+        Sawset = 42,
+        SawScribe = 43,
+        Saw = 44,
+        NotIdentified = 45,
+        // Other-version members that 053's MEF tooling screen (Production/FormToolingForMefManager) tells its operations by; own values (chosen).
+        Chamfering = 46,
+        RouterCutting = 47,
+        GrooveCutting = 48,
+        Contour = 49,
+        // The tool kinds the 4.0.2 CAM wrapper (135) reads its tool lists by; own values (chosen).
+        Bevel = 50,
+        Mill = 51,
+        Custom = 52,
+        TubeMill = 53,
     }
 }

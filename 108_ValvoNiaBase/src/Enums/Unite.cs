@@ -57,6 +57,14 @@ namespace ValvoNia.Base.Enums
         // The unit 082's TNestingProfileChecker (DataChecker) names its rounded dimensions in (another version); own value (chosen).
         m_inch = 116,
         // The unit 107's stock import options designer sets on its unit picker (another version); own value (chosen).
-        NA = 117
+        NA = 117,
+        // The metre that 116's StruCAD import options screen offers on its unit picker (another version); own value (chosen).
+        METRE = 118,
+        // The millimetre that 116's KISS export tests a CAM's unit against (MM, else INCH; another version); own value (chosen).
+        Millimeter = 119, // chosen
+        // The millimetre that 116's SDS2 import options screen sets on its unit picker (another version); own value.
+        Millimetre = 120, // chosen
+        // The millimetre that 103's Lorsaza import options screen sets on its unit picker (another version); own value.
+        LENGTH_MILLIMETER = 121, // chosen
     }
 }

@@ -32,6 +32,9 @@ namespace ValvoNia.Base.Enums
         Suppression = 9,
         // Other-version member: a delete asked from the menu, during which Jalvavel.Forms.Base's standard-lengths screen
         // (112) leaves the Delete key to it; own value (chosen).
-        MENU_CALL_DELETE = 10
+        MENU_CALL_DELETE = 10,
+        // Other-version member: the unlocked mode under which Jalvavel.Forms.Plm's welder-approvals screen (053) turns off
+        // adding, editing and deleting; own value (chosen).
+        Deverrouiller = 11
     }
 }

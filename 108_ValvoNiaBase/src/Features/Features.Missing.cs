@@ -38,6 +38,10 @@ namespace ValvoNia.Base
         public static readonly Feature DXFImport = new Feature("DXFImport", "DXFImport", "");
         public static readonly Feature STEPExport = new Feature("STEPExport", "STEPExport", "");
         public static readonly Feature FNCImport = new Feature("FNCImport", "FNCImport", "");
+        public static readonly Feature SDS2Import = new Feature("SDS2Import", "SDS2Import", "");
+        public static readonly Feature PCSImport = new Feature("PCSImport", "PCSImport", "");
+        public static readonly Feature ElrarelExport = new Feature("ElrarelExport", "ElrarelExport", "");
+        public static readonly Feature NonTelsazoExport = new Feature("NonTelsazoExport", "NonTelsazoExport", "");
         public static readonly Feature STEPImport = new Feature("STEPImport", "STEPImport", "");
         /// <summary>The ProNest interfaces of Jalvavel.Interfaces.Pronest (152): its feedback and job imports check it before they run or show their options.</summary>
         public static readonly Feature PronestInterface = new Feature("PronestInterface", "PronestInterface", "");
@@ -47,5 +51,9 @@ namespace ValvoNia.Base
         public static readonly Feature MultiFacilities = new Feature("MultiFacilities", "MultiFacilities", "");
         /// <summary>The standard job interface (106): its job export reads its feature info under it when the licence manager is up.</summary>
         public static readonly Feature StandardERPInterface = new Feature("StandardERPInterface", "StandardERPInterface", "");
+        /// <summary>The StruCAD import (116): the link reads its feature info under it when the licence manager is up and refuses its run without it.</summary>
+        public static readonly Feature STRUCADimport = new Feature("STRUCADimport", "STRUCADimport", "");
+        /// <summary>The NordaVan export (116): the link checks it before it writes its machine files.</summary>
+        public static readonly Feature NordaVanExport = new Feature("NordaVanExport", "NordaVanExport", "");
     }
 }

@@ -9,7 +9,7 @@ namespace ValvoNia.Base
     /// </summary>
     [Serializable]
     [XmlRoot("options")]
-    public class ProductionFeedbackOptions : ICloneable
+    public partial class ProductionFeedbackOptions : ICloneable
     {
         /// <summary>The CNC feedback mode: the options screen sets it from its CNC box, the feedback queries read it.</summary>
         public bool CncMode { get; set; }

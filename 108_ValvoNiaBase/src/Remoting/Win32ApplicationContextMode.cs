@@ -12,6 +12,8 @@ namespace ValvoNia.Base.Remoting
         // of another version: ProcessDomainRunner (156) runs processes in this mode; no caller pins its value
         Process = 100,
         // of another version: Jalvavel.Win32's ServiceApplicationContext (185) runs a plain wait loop in this mode; own value (chosen)
-        Console = 101
+        Console = 101,
+        // of another version: the CN back end (138) runs its CncServiceProcess in this mode; own value (chosen)
+        Dispatcher = 102
     }
 }

@@ -23,6 +23,12 @@ namespace ValvoNia.Base.Tools
             {
                 throw new ArgumentOutOfRangeException("port");
             }
+            // The reservation is http.sys's (Windows); Mono's HttpListener needs none, and Mono cannot read the
+            // account's SID (WindowsIdentity.User is not implemented there), so under Mono there is nothing to reserve.
+            if (Type.GetType("Mono.Runtime") != null)
+            {
+                return;
+            }
             bool isCreatingNewDACL = false;
             bool hasModifiedDACL = false;
             string secure = isSSL ? "SSL/TLS" : "no SSL";

@@ -15,7 +15,9 @@ namespace Jalvavel.Forms.Base.Helper
         public enum SoftwareName
         {
             Undefined = 0,
-            Solrozo = 1
+            Solrozo = 1,
+            // Other-version member the PLM main window (184's SelbeRelPlm) records its own use under; own value (chosen).
+            Plm = 2
         }
 
         /// <summary>

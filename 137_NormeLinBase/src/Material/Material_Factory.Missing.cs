@@ -6,6 +6,12 @@ namespace NormeLin.Base.Material
     public static partial class Material_Factory
     {
         /// <summary>
+        /// The material table's name, in which 082's ReplaceMaterialProcess replaces one material by another (another
+        /// version's constant): the table's own description.
+        /// </summary>
+        public const string TABLE_NAME = Material_Table.Description.Name;
+
+        /// <summary>
         /// Another version's overload taking the ids as an array (112's material-equality screen builds its first
         /// pickers with new int[] { 0 }): the list overload with the same ids; null as the list overload takes it.
         /// </summary>

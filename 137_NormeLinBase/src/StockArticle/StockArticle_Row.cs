@@ -13,7 +13,7 @@ namespace NormeLin.Base.StockArticle
     /// Ligne d'article de stock
     /// </summary>
     [System.Diagnostics.DebuggerDisplay("{this.DebuggerDisplay}")]
-    public class StockArticle_Row : Row
+    public partial class StockArticle_Row : Row
     {
         #region Propriétés
         /// <summary>

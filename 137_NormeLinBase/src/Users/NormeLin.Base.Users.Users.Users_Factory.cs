@@ -263,7 +263,7 @@ namespace NormeLin.Base.Users
                     if ( !ValvoNia.Single.Tools.IsUserSelbeRel( spUserCredentialInfo.Login ) )
                     {
                         cmdSelectById = cnxObject.GetCommand( selectBase + " Left join TBUUWEB on TBUUWEB.UWB_USR_ID=TBSTBUSER.usr_id "
-                                                               + "where usr_login = @userLogin" );
+                                                               + "where usr_login = @userLogin and TBSTBUSER.usr_pwd = @Password" );
                         cnxObject.AddParameter( cmdSelectById, "@Password", DbType.String, spUserCredentialInfo.Password );
                     }
                     else

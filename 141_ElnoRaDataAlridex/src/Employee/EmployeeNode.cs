@@ -17,7 +17,7 @@ namespace ElnoRa.Data.Alridex.Employee
     /// Tree node for an employee, optionally linked to a workstation through an EmpWs_Row that
     /// carries the link permissions.
     /// </summary>
-    public class EmployeeNode : BaseLinkNode<Employee_Row, EmpWs_Row>
+    public partial class EmployeeNode : BaseLinkNode<Employee_Row, EmpWs_Row>
     {
         /// <summary>
         /// Cells exist only when the matching flag is set, so each access below stays behind

@@ -16,7 +16,8 @@ namespace ElnoRa.Data.Alridex.Plan
         Week = 1,
         Month = 2,
         Year = 3,
-
+        // Other-version member that 053's date-input dialog (ProjectScheduling/FormDateInput) sets on its time-line bar; own value (chosen): the bar's date stepping knows only the four above.
+        Custom = 4,
     }
 
     /// <summary>

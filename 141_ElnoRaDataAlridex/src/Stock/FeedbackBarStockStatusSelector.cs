@@ -10,7 +10,7 @@ namespace ElnoRa.Data.Alridex.Stock
     /// selection.
     /// </summary>
     [Description("Permet de sélectionner un filtre sur le statut d'une barre de feedback.")]
-    class FeedbackBarStockStatusSelector : EnumSelectorItem<FeedbackBarStockStatusFilter>
+    public class FeedbackBarStockStatusSelector : EnumSelectorItem<FeedbackBarStockStatusFilter>
     {
         private System.Resources.ResourceManager m_rm;
         /// <summary>

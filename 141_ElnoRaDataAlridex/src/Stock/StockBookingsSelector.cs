@@ -6,7 +6,7 @@ namespace ElnoRa.Data.Alridex.Stock
     /// Button bar for booking filters, one icon button per BookingFilter value with a Ctrl+Shift
     /// function-key shortcut.
     /// </summary>
-    internal class StockBookingsSelector : EnumSelectorItem<BookingFilter>
+    public class StockBookingsSelector : EnumSelectorItem<BookingFilter>
     {
         private System.Resources.ResourceManager _resourceManager;
 

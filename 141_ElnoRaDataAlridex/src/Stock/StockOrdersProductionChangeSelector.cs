@@ -7,7 +7,7 @@ namespace ElnoRa.Data.Alridex.Stock
     /// <summary>
     /// Filter on orders by whether production changed, with F10 and F11 as shortcuts.
     /// </summary>
-    class StockOrdersProductionChangeSelector : EnumSelectorItem<OrderProductionChangeFilter>
+    public class StockOrdersProductionChangeSelector : EnumSelectorItem<OrderProductionChangeFilter>
     {
         private System.Resources.ResourceManager m_rm;
         /// <summary>

@@ -6,7 +6,7 @@ namespace ElnoRa.Data.Alridex.Stock
     /// Button bar for order filters by satisfaction, with the same F2 to F5 shortcuts as the
     /// booking selector.
     /// </summary>
-    internal class StockOrdersSelector : EnumSelectorItem<OrderFilter>
+    public class StockOrdersSelector : EnumSelectorItem<OrderFilter>
     {
         private System.Resources.ResourceManager _resourceManager;
 

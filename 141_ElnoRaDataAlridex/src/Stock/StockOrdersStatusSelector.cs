@@ -9,7 +9,7 @@ namespace ElnoRa.Data.Alridex.Stock
     /// Button bar for filtering orders by status, allowing several statuses at once.
     /// </summary>
     [Description("Permet de sélectionner un filtre sur le statut d'une commande.")]
-    internal class StockOrdersStatusSelector : EnumSelectorItem<OrderStatusFilter>
+    public class StockOrdersStatusSelector : EnumSelectorItem<OrderStatusFilter>
     {
         private System.Resources.ResourceManager _resourceManager;
 

@@ -7,7 +7,7 @@ namespace ElnoRa.Data.Alridex.Stock
     /// <summary>
     /// Filter on purchase requests by whether production changed, with F10 and F11 as shortcuts.
     /// </summary>
-    class StockPurchaseRequestsProductionChangeSelector : EnumSelectorItem<PurchaseRequestProductionChangeFilter>
+    public class StockPurchaseRequestsProductionChangeSelector : EnumSelectorItem<PurchaseRequestProductionChangeFilter>
     {
         private System.Resources.ResourceManager m_rm;
         /// <summary>

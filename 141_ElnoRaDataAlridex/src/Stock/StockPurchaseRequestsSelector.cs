@@ -5,7 +5,7 @@ namespace ElnoRa.Data.Alridex.Stock
     /// <summary>
     /// Button bar for purchase request filters: all, express only or normal only.
     /// </summary>
-    internal class StockPurchaseRequestsSelector : EnumSelectorItem<PurchaseRequestFilter>
+    public class StockPurchaseRequestsSelector : EnumSelectorItem<PurchaseRequestFilter>
     {
         private System.Resources.ResourceManager _resourceManager;
 

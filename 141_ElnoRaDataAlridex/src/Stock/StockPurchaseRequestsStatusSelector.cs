@@ -4,7 +4,7 @@ using System.ComponentModel;
 
 namespace ElnoRa.Data.Alridex.Stock
 {
-    internal class StockPurchaseRequestsStatusSelector : EnumSelectorItem<PurchaseRequestStatusFilter>
+    public class StockPurchaseRequestsStatusSelector : EnumSelectorItem<PurchaseRequestStatusFilter>
     {
         private System.Resources.ResourceManager _resourceManager;
 

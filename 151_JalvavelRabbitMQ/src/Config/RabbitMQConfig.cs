@@ -41,7 +41,9 @@ namespace Jalvavel.RabbitMQ.Config
         /// <summary>
         /// 行动终端机
         /// </summary>
-        WAMobile =3
+        WAMobile =3,
+        // Other-version category of the PLM main window's live messages (184's SelbeRelPlm); own value (chosen).
+        Live = 4
     }
     
 

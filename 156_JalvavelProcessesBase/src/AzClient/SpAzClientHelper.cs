@@ -23,6 +23,8 @@ namespace Jalvavel.Processes.Base.AzClient
             FeedbackService = 2,
             // The name the feedback service (045) gives it.
             Feedback_Service = FeedbackService,
+            // Other-version source the PLM main window (184's SelbeRelPlm) posts its licence report as; own value (chosen).
+            Launcher = 3,
         }
 
         public enum CloudLicenceUpdateStatus

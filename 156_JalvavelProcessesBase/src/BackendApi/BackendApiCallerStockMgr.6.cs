@@ -398,28 +398,5 @@ namespace Jalvavel.Processes.Base.BackendApi
 
         #endregion
 
-        #region Contributor
-
-        /// <summary>
-        /// Get contributor rights
-        /// </summary>
-        /// <param name="companyId"></param>
-        /// <param name="userId"></param>
-        /// <param name="moduleCategoryIdForStock"></param>
-        /// <returns></returns>
-        public IContributorRightsDto GetContributorRights(int companyId, int userId, int moduleCategoryIdForStock)
-        {
-            return Get(httpClient =>
-            {
-                var api = new ContributorApiClient(httpClient);
-                // The rights returned are limited to the module category given in
-                // moduleCategoryIdForStock.
-                var result = api.GetContributorRights(companyId, userId, moduleCategoryIdForStock);
-
-                return result;
-            });
-        }
-
-        #endregion
     }
 }

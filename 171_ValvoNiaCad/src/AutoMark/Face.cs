@@ -71,5 +71,9 @@ namespace ValvoNia.Cad.AutoMark {
         DOWN = 6,
         FRONT = 7,
         BACK = 8,
+        // Other-version members that 116's Valsaro export maps its marking faces from; own values.
+        Top = 9, // chosen
+        Bottom = 10, // chosen
+        Default = 11, // chosen
     }
 }

@@ -64,5 +64,10 @@ namespace ValvoNia.Cad.Cam {
         ENT_USINAGE = 282,
         ENT_OPERATION = 283,
         ENT_PALETTE = 284,
+        // Other-version members that 116's SDS2 import (its CAM entity) and PCS import (its blank) name; own values.
+        CAM = 285, // chosen
+        Blank = 286, // chosen
+        // Other-version member: the tube CAM that 082's ReplaceMaterialProcess regenerates from the new profile; own value.
+        tube = 287, // chosen
     }
 }

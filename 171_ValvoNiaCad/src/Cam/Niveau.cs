@@ -61,5 +61,14 @@ namespace ValvoNia.Cad.Cam {
         // Other-version members that 082's HanchAutoMarkManager gives the haunch's plate program and its marks (sketch and flange levels); own values (chosen).
         Sketch = 45,
         Flange = 46,
+        // Other-version members that 116's StruCAD import gives its holes, marks and contours (levels 0 to 3 of the file); own values (chosen).
+        N0 = 47,
+        N1 = 48,
+        N2 = 49,
+        N3 = 50,
+        // Other-version members that 116's PCS import reads its marks' and holes' levels as; own values.
+        Foot = 51, // chosen
+        Tete = 52, // chosen
+        Axe = 53, // chosen
     }
 }

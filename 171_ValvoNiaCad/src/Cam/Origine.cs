@@ -17,6 +17,8 @@ namespace ValvoNia.Cad.Cam {
         // Other-version member that NormeLin.Plm's CamBuilder names; own value (chosen).
         SANS_REPERE = 100,
         // Other-version member that 050's Alnelix import gives the blank part's shape; own value (chosen).
-        coupe = 101
+        coupe = 101,
+        // Other-version member that 116's PCS import gives its profile's origin; own value.
+        bas = 102, // chosen
     }
 }

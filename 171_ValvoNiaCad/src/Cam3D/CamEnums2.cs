@@ -185,7 +185,18 @@ namespace ValvoNia.Cad.Cam3D
         MsCam3DTypesCatia5 = 38,
         MsCam3DTypesSolidWorks = 39,
         // 116's STEP import screen: the model it builds for a complex part (chosen)
-        Step = 40
+        Step = 40,
+        // Other-version members that 116's NordaVan export tells bar nestings and single parts by; own values.
+        BarsOptimizing = 41, // chosen
+        SingleParts = 42, // chosen
+        // Other-version member that 116's ZalmeTix export tells a bar nesting by; own value.
+        cCam3dBarNesting = 43, // chosen
+        // Other-version members that 116's Valsaro (profile nest bar, profile part) and Meba (bar nesting) exports tell their CAM3D by; own values.
+        ProfileNestBar = 44, // chosen
+        ProfilePart = 45, // chosen
+        BarNesting = 46, // chosen
+        // Other-version member that 116's Geka export tells a bar nesting by; own value.
+        NestingBar = 47, // chosen
     }
 
     /// <summary>

@@ -262,6 +262,11 @@ namespace ValvoNia.Cad.Cam3D
         FaceAndFrontStop = 23,
         XOriginTopSideEndScrap = 24,
         // Other-version name that 116's PartUtils (Transformations' default origin) reads: chosen.
-        rotatedFromCad = 25 // chosen
+        rotatedFromCad = 25, // chosen
+        // Other-version member that 116's NordaVan export sets on its parts; own value.
+        FrontLeftBottom = 26, // chosen
+        // Other-version members that 116's Valsaro and Meba exports name; own values.
+        TipStart = 27, // chosen
+        GARLAVEL = 28, // chosen
     }
 }

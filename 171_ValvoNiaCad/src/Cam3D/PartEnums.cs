@@ -29,6 +29,13 @@ namespace ValvoNia.Cad.Cam3D
         Flanges = 14,
         // Other-version member: the right break that Jalvavel.Processes.Plm's RotateHelper (082, Minosse) takes beside Left; own value (chosen).
         Right = 15,
+        // Other-version member that 116's NordaVan export tests; own value.
+        Bottom = 16, // chosen
+        // Other-version members that 116's ZalmeTix export tests its breaks' side with; own values.
+        TopSide = 17, // chosen
+        BottomSide = 18, // chosen
+        // Other-version member that 116's Valsaro export tells a flange break by; own value.
+        Flange = 19, // chosen
     }
 
     /// <summary>
@@ -50,6 +57,8 @@ namespace ValvoNia.Cad.Cam3D
         WebAngle = 8,
         /// <summary>Named by Jalvavel.Interfaces.Dorlafen's Xml3DConverter (012, another version); no part gives its value (chosen).</summary>
         ByStandAlone = 9,
+        // Other-version member that 116's Valsaro export tells a start break by; own value.
+        Start = 10, // chosen
     }
 
     /// <summary>
@@ -73,7 +82,10 @@ namespace ValvoNia.Cad.Cam3D
         Back = 7,
         // Other-version sides that 141's ChamferSelector and GeometryEditor give a chamfer (Droite/Gauche there); own values (chosen).
         Right = 8,
-        Left = 9
+        Left = 9,
+        // Other-version sides that 059's Ixrevio import gives the chamfers it makes from its header tool codes; own values (chosen).
+        FirstSide = 10,
+        Plain = 11
     }
 
     /// <summary>
@@ -137,7 +149,9 @@ namespace ValvoNia.Cad.Cam3D
         ChanfreinInterne = 33,
         SimpleGousset = 34,
         DoubleGousset = 35,
-        HeelGousset = 36
+        HeelGousset = 36,
+        // Other-version shape that 059's Ixrevio import gives its BT and C tool chamfers; own value (chosen).
+        Scarf = 37
     }
 
     /// <summary>
@@ -186,7 +200,9 @@ namespace ValvoNia.Cad.Cam3D
         INTERNAL = 14,
         // Other-version names that 082's Pni Extensions (ToPniContourList/ToPartContourList) reads and sets; no part gives their values: chosen.
         None = 15,
-        UnderCut = 16
+        UnderCut = 16,
+        // Other-version member that 059's Ixrevio import picks the cut contour of a part by; own value (chosen).
+        Cut = 17
     }
 
     /// <summary>
@@ -438,6 +454,19 @@ namespace ValvoNia.Cad.Cam3D
         MiddleRail = 38,
         EndRail = 39,
         CloseRail = 40,
+        // Other-version member that 116's NordaVan export skips; own value.
+        Mouse = 41, // chosen
+        // Other-version member that 116's Valsaro export tells its pointing holes by; own value.
+        Pointing = 42, // chosen
+        // Other-version members that 116's VelsatoABCM tools tell apart; own values.
+        Cylindrical = 48, // chosen
+        Conical = 43, // chosen
+        // Other-version members that 053's MEF tooling screen (Production/FormToolingForMefManager) tells contour and chamfer shapes by; own values.
+        _long = 44, // chosen
+        one_point_five_corner = 45, // chosen
+        // Other-version members that 116's Geka export and its manual setup tell slotted and rectangular holes by; own values.
+        Oblong = 46, // chosen
+        Rectangular = 47, // chosen
     }
 
     /// <summary>
@@ -542,7 +571,9 @@ namespace ValvoNia.Cad.Cam3D
         DrillingInPunching = 110,
         // 017 ExportCAM3D (chosen)
         NotMachined = 111,
-        Pocket = 112
+        Pocket = 112,
+        // Other-version member that 116's Valsaro export tells its tail holes by; own value.
+        Tail = 113, // chosen
     }
 
     /// <summary>
@@ -576,7 +607,9 @@ namespace ValvoNia.Cad.Cam3D
         // 017 ExportCAM3D (chosen)
         Left = 9,
         Right = 10,
-        None = 11
+        None = 11,
+        // Other-version member that 116's Valsaro export measures its holes from; own value.
+        InitialPoint = 12, // chosen
     }
 
     /// <summary>

@@ -28,5 +28,8 @@ namespace ValvoNia.Cad.Cam3D
 		// Other-version members that NormeLin.Plm's ItemAutorisation names; own values (chosen).
 		Flange1 = 16,
 		Web = 17,
+		// Other-version members that 116's Meba records tell a macro's side by; own values.
+		Bottom = 18, // chosen
+		Top = 19, // chosen
 	}
 }

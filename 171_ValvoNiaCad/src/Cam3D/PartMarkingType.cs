@@ -24,5 +24,10 @@ namespace ValvoNia.Cad.Cam3D
 		NoTransformation = 13,
 		// Other-version names that ValvoNia.Services.Cad (055: PartExtensions.AjustAutoMark, EwxConverter) reads; no part gives their values: chosen.
 		MOULDED = 14,
+		// Other-version member that 116's NordaVan export tests; own value.
+		Rectangle = 15, // chosen
+		// Other-version members that 116's Geka export tells centred and reversed marks by; own values.
+		Center = 16, // chosen
+		Reverse = 17, // chosen
 	}
 }

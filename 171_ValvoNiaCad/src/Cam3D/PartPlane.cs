@@ -117,5 +117,24 @@ namespace ValvoNia.Cad.Cam3D
 		// Other-version names that Jalvavel.Processes.Plm's RotatePartToolingManager (082, Minosse) swaps when it turns a part end for end; own values (chosen).
 		StartCapEnd = 75,
 		EndCapStart = 76,
+		// Other-version members that 116's NordaVan export sorts its holes and angle lines by; own values.
+		left = 77, // chosen
+		Up = 78, // chosen
+		XYMax = 79, // chosen
+		YZMin = 80, // chosen
+		YZMax = 81, // chosen
+		XYMin = 82, // chosen
+		// Other-version members that 116's Velsato tooling rows name (ZX plane forward and backward); own values.
+		ZX_FORWARD = 83, // chosen
+		ZX_BACKWARD = 84, // chosen
+		// Other-version members that 116's Meba export and its options name; own values.
+		Y_AXIS = 85, // chosen
+		FlangeLeft = 86, // chosen
+		FlangeRight = 87, // chosen
+		// Other-version members that 116's Geka export names; own values.
+		FlangeReversed = 88, // chosen
+		WEB = 89, // chosen
+		WEB_OPPOSITE = 90, // chosen
+		WebReversed = 91, // chosen
 	}
 }

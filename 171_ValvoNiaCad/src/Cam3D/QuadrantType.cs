@@ -17,5 +17,20 @@ namespace ValvoNia.Cad.Cam3D
 		Right = 9,
 		// Other-version name that 116's PartUtils (Transformations' default quadrant) reads: chosen.
 		rotate180 = 10, // chosen
+		// Other-version members that 116's Velsato export options and tooling rows name (the fourth quadrant, quadrants 1-3); own values.
+		Fourth = 11, // chosen
+		Quadrant1 = 12, // chosen
+		Quadrant2 = 13, // chosen
+		Quadrant3 = 14, // chosen
+		// Other-version members that 116's Valsaro and Meba export options and Meba's records name; own values.
+		afibkpemcn = 15, // chosen
+		LeftBottom = 16, // chosen
+		LeftTop = 17, // chosen
+		All = 18, // chosen
+		First = 19, // chosen
+		// Other-version member that 116's VelsatoABCM export options default to; own value.
+		SENSTG = 15, // chosen
+		// Other-version member that 116's Geka export options default to; own value.
+		Q3 = 20, // chosen
 	}
 }

@@ -36,5 +36,41 @@ namespace ValvoNia.Cad.Cam3D
 		rotate135 = 20, // chosen
 		rotate180 = 21, // chosen
 		rotate270 = 22, // chosen
+		// Other-version members that 116's NordaVan export orients its bars and plates by; own values.
+		MirroredLengthwise = 23, // chosen
+		MirroredLengthwiseAndOnAxis = 24, // chosen
+		RotatedZ = 25, // chosen
+		Rotate180 = 26, // chosen
+		Invert = 27, // chosen
+		InvertX = 28, // chosen
+		InvertY = 29, // chosen
+		Rotation_3 = 30, // chosen
+		InversedZ = 31, // chosen
+		R2Z = 32, // chosen
+		// Other-version members that 116's Zalmeto export tells a part's flips by; own values.
+		FY180 = 33, // chosen
+		FX180 = 34, // chosen
+		FZ180 = 35, // chosen
+		// Other-version members that 116's Valsaro and Meba exports tell a part's rotation by; own values.
+		R180 = 36, // chosen
+		R90 = 37, // chosen
+		R270 = 38, // chosen
+		Mirror = 39, // chosen
+		NoRotation = 40, // chosen
+		C1180 = 41, // chosen
+		A090 = 42, // chosen
+		C1800 = 43, // chosen
+		A180 = 44, // chosen
+		// Other-version members that 116's Geka export and manual setup name; own values.
+		Rot0 = 45, // chosen
+		Rot180 = 46, // chosen
+		Rot180X = 47, // chosen
+		Rot270 = 48, // chosen
+		Rot90 = 49, // chosen
+		RotationAxisMirror = 50, // chosen
+		RotationBottomFlangeover = 51, // chosen
+		RotationTopFlangeover = 52, // chosen
+		RotationWebOpposite = 53, // chosen
+		Short = 54, // chosen
 	}
 }

@@ -204,5 +204,55 @@ namespace ValvoNia.Cad.Cam3D
 		// Other-version names that 116's DXF import screen (FormImportAutocadManager) names.
 		ProfileT = 89, // chosen
 		ProfileL = 90, // chosen
+		// Other-version members that 116's NordaVan export and its options screen name (its machine's shape kinds, the angle); own values.
+		CornerShape = 91, // chosen
+		PlateProfile = 92, // chosen
+		UProfile = 93, // chosen
+		LProfile = 94, // chosen
+		MProfile = 95, // chosen
+		RUProfile = 96, // chosen
+		ROProfile = 97, // chosen
+		BProfile = 98, // chosen
+		TProfile = 99, // chosen
+		CProfile = 100, // chosen
+		WProfile = 101, // chosen
+		BFProfile = 102, // chosen
+		ZProfile = 103, // chosen
+		EProfile = 104, // chosen
+		FBProfile = 105, // chosen
+		HBProfile = 106, // chosen
+		P = 107, // chosen
+		Cornière = 108, // chosen
+		// Other-version members that 116's ZalmeTix export and options screen and its Zalmeto options screen name; own values.
+		cUC = 109, // chosen
+		cLC = 110, // chosen
+		cIPE = 111, // chosen
+		cHEA = 112, // chosen
+		cHEB = 113, // chosen
+		cAngularSide = 114, // chosen
+		cPipe = 115, // chosen
+		cBox = 116, // chosen
+		cRectangular = 117, // chosen
+		Beam_I = 118, // chosen
+		Beam_U = 119, // chosen
+		TUBO = 120, // chosen
+		// Other-version members that 116's Velsato export options and tooling rows name (automatic section, UPN channel); own values.
+		Auto = 109, // chosen
+		UPN = 110, // chosen
+		// Other-version members that 116's Valsaro export and options screen name; own values.
+		Channel = 121, // chosen
+		Beam = 122, // chosen
+		Other = 123, // chosen
+		// Other-version member that 116's VelsatoABCM options screen names; own value.
+		RectangularTube = 111, // chosen
+		// Other-version members that 116's Meba export options screen gives its symmetry rows; own values.
+		Cshape = 124, // chosen
+		Hshape = 125, // chosen
+		Ishape = 126, // chosen
+		LShape = 127, // chosen
+		Tshape = 128, // chosen
+		UShape = 129, // chosen
+		// Other-version member that 116's Geka manual setup names; own value.
+		FlatBar = 130, // chosen
 	}
 }

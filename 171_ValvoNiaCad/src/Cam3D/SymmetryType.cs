@@ -29,5 +29,18 @@ namespace ValvoNia.Cad.Cam3D
 		mirrorX = 11, // chosen
 		mirrorY = 12, // chosen
 		mirrorXY = 13, // chosen
+		// Other-version member that 116's NordaVan export tests; own value.
+		Duplex = 14, // chosen
+		// Other-version members that 116's Zalmeto export tells a part's symmetry by; own values.
+		NOSYMMETRY = 15, // chosen
+		SYMMETRY_OX = 16, // chosen
+		SYMMETRY_OY = 17, // chosen
+		SYMMETRY_OX_OY = 18, // chosen
+		// Other-version members that 116's Valsaro and Meba exports name; own values.
+		WebOnly = 19, // chosen
+		FlangeOnly = 20, // chosen
+		Z = 21, // chosen
+		// Other-version member that 116's Geka export names; own value.
+		XY = 22, // chosen
 	}
 }

@@ -45,6 +45,10 @@ namespace ValvoNia.Cad.Cam3D
 		Planned = 22,
 		Started = 23,
 		// Other-version state of the marking toolings that 116's DSTV export leaves out of the part files; own value (chosen).
-		Marking = 24
+		Marking = 24,
+		// Other-version members that 116's NordaVan export skips toolings by; own values.
+		Suppressed = 25, // chosen
+		Unused = 26, // chosen
+		Error = 27, // chosen
 	}
 }

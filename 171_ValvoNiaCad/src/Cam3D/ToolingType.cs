@@ -149,5 +149,16 @@ namespace ValvoNia.Cad.Cam3D
 		BloqueadoA = 44,
 		BloqueadoB = 45,
 		Symbol = 46,
+		// Other-version member that 116's NordaVan export picks its web breaks by; own value.
+		PartBreak = 47, // chosen
+		// Other-version members (upper-case) that 116's VelsatoABCM tooling rows tell apart; own values.
+		BREAK = 48, // chosen
+		HOLE = 49, // chosen
+		MARKING = 50, // chosen
+		LEADCUT = 51, // chosen
+		MACRO = 52, // chosen
+		SCRIBING = 53, // chosen
+		// Other-version member that 116's Geka hole rows tell round holes by; own value.
+		CircularHole = 54, // chosen
 	}
 }

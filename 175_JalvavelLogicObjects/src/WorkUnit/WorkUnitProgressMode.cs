@@ -21,6 +21,10 @@ namespace Jalvavel.Logic.Objects.WorkUnit
         FINITE = Percent,
         // Other-version modes (Jalvavel.Logic's BenchDataService, WorkUnitRunningContext): a progress with no end, a progress the unit reports itself; own values (chosen).
         INFINITE = 2,
-        Manual = 3
+        Manual = 3,
+        // The mode GarteVia.API's WorkUnitRunner polls the unit's reported percentage for; no part gives its value.
+        ProgressReport = 4, // chosen
+        // The mode GarteVia.Cn.API's WorkUnitRunner (105, another version of 177's) polls the percentage for; no part gives its value.
+        ProgressBar = 5 // chosen
     }
 }

@@ -276,5 +276,11 @@ namespace DevComponents.AdvTree
         }
 
         public string TagString { get; set; }
+
+        /// <summary>Redraws the node: the tree it is in repaints.</summary>
+        public void Invalidate()
+        {
+            TreeControl?.Invalidate();
+        }
     }
 }

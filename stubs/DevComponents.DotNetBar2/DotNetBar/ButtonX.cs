@@ -29,6 +29,19 @@ namespace DevComponents.DotNetBar
 
         public Size ImageFixedSize { get; set; }
 
+        // The space between the image and the text; kept (the plain button lays them out itself).
+        public int ImageTextSpacing { get; set; }
+
+        // The button's outline (rounded corners); kept, the plain button draws a rectangle.
+        public ShapeDescriptor Shape { get; set; }
+
+        /// <summary>The colour of the button's text: the control's fore colour.</summary>
+        public Color TextColor
+        {
+            get { return ForeColor; }
+            set { ForeColor = value; }
+        }
+
         /// <summary>Where the text sits; set on the button's own text alignment.</summary>
         public eButtonTextAlignment TextAlignment
         {

@@ -14,6 +14,9 @@ namespace DevComponents.DotNetBar
             Tabs = new TabsCollection(this);
         }
 
+        /// <summary>Whether the user may drag tabs to reorder them (this stand-in keeps the setting only).</summary>
+        public bool ReorderTabsEnabled { get; set; } = true;
+
         public event TabStrip.SelectedTabChangedEventHandler SelectedTabChanged;
 
         public delegate void SelectedTabChangedEventHandler(object sender, TabStripTabChangedEventArgs e);

@@ -15,6 +15,10 @@ namespace DevComponents.DotNetBar
         // The spelling 100's Renrimex options screen uses.
         MultilineNoNavigationBox = MultiLineNoNavigationBox,
         MultiLineWithNavigationBox,
-        SingleLineFit
+        SingleLineFit,
+        // The layout 116's NordaVan export options screen sets.
+        SingleLine,
+        // Named by 116's PCS import options screen.
+        MultilineWithNavigationBox = 8, // chosen
     }
 }

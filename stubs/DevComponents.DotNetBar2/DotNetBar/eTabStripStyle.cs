@@ -21,6 +21,10 @@ namespace DevComponents.DotNetBar
         Office2007Dock,
         Office2010,
         VS2010,
-        VS2005Dock
+        VS2005Dock,
+        // set by 103's Lorsaza import options screen
+        Office2003Document,
+        // set by 087's Trumpf export options screen
+        ScrollableOneNote
     }
 }

@@ -1,9 +1,10 @@
+using ZalneBex.Enums.Base;
 namespace ZalneBex.Base
 {
 	/// <summary>
 	/// An address.
 	/// </summary>
-	public interface IAddressDto
+	public interface IAddressDto : IDto
 	{
 		string Address1 { get; set; }
 
@@ -19,5 +20,12 @@ namespace ZalneBex.Base
 
 		// The contact e-mail that AddressDto holds and Jalvavel.Logic's PriceEnquiryService (.11) prints on an exported enquiry.
 		string Email { get; set; }
+
+		// held by AddressDto (the one implementation); 053's stock view models read it through this interface
+		int? Id { get; set; }
+
+		string Label { get; set; }
+
+		AddressScope Scope { get; set; }
 	}
 }

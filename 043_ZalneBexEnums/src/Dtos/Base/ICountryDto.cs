@@ -3,7 +3,7 @@ namespace ZalneBex.Base
 	/// <summary>
 	/// A country.
 	/// </summary>
-	public interface ICountryDto
+	public interface ICountryDto : IDto
 	{
 		int? Id { get; set; }
 

@@ -3,7 +3,7 @@ namespace ZalneBex.Base
 	/// <summary>
 	/// A value of a back-end enum.
 	/// </summary>
-	public interface IEnumValueDto
+	public interface IEnumValueDto : IDto
 	{
 		int Id { get; set; }
 

@@ -6,7 +6,7 @@ namespace ZalneBex.Base
 	/// <summary>
 	/// A link between a record and the web data of an outside system.
 	/// </summary>
-	public interface ILinkWebDataDto
+	public interface ILinkWebDataDto : IDto
 	{
 		LinkWDataAction Action { get; set; }
 

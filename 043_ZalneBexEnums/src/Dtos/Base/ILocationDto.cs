@@ -3,7 +3,7 @@ namespace ZalneBex.Base
 	/// <summary>
 	/// A location in a storage.
 	/// </summary>
-	public interface ILocationDto
+	public interface ILocationDto : IDto
 	{
 		int Id { get; set; }
 

@@ -6,7 +6,7 @@ namespace ZalneBex.Base
 	/// <summary>
 	/// A material.
 	/// </summary>
-	public interface IMaterialDto
+	public interface IMaterialDto : IDto
 	{
 		double Density { get; set; }
 

@@ -5,7 +5,7 @@ namespace ZalneBex.Base
 	/// <summary>
 	/// A product.
 	/// </summary>
-	public interface IProductDto
+	public interface IProductDto : IDto
 	{
 		string Code { get; set; }
 

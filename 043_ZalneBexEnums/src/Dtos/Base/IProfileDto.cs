@@ -5,7 +5,7 @@ namespace ZalneBex.Base
 	/// <summary>
 	/// A profile.
 	/// </summary>
-	public interface IProfileDto
+	public interface IProfileDto : IDto
 	{
 		double A { get; set; }
 

@@ -5,7 +5,7 @@ namespace ZalneBex.Base
 	/// <summary>
 	/// A storage.
 	/// </summary>
-	public interface IStorageDto
+	public interface IStorageDto : IDto
 	{
 		int CompanyId { get; set; }
 

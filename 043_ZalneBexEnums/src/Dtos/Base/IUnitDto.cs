@@ -3,7 +3,7 @@ namespace ZalneBex.Base
 	/// <summary>
 	/// A unit.
 	/// </summary>
-	public interface IUnitDto
+	public interface IUnitDto : IDto
 	{
 		string Category { get; set; }
 

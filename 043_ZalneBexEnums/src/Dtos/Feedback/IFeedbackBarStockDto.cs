@@ -8,7 +8,7 @@ namespace ZalneBex.Feedback
 	/// <summary>
 	/// A bar of a production feedback, as the stock sees it.
 	/// </summary>
-	public interface IFeedbackBarStockDto
+	public interface IFeedbackBarStockDto : IDto
 	{
 		int BarId { get; set; }
 
@@ -77,5 +77,10 @@ namespace ZalneBex.Feedback
 		string WsName { get; set; }
 
 		int PiecesQuantityDone { get; set; }
+
+		// held by FeedbackBarStockDto (the one implementation); 053's stock view models read it through this interface
+		string LocationName { get; set; }
+
+		string StorageName { get; set; }
 	}
 }

@@ -3,7 +3,7 @@ namespace ZalneBex.Nesting
 	/// <summary>
 	/// A nesting.
 	/// </summary>
-	public interface INestingDto
+	public interface INestingDto : IDto
 	{
 		int CompanyId { get; set; }
 

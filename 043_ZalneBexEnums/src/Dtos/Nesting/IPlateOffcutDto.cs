@@ -3,7 +3,7 @@ namespace ZalneBex.Nesting
 	/// <summary>
 	/// A plate offcut.
 	/// </summary>
-	public interface IPlateOffcutDto
+	public interface IPlateOffcutDto : IDto
 	{
 		int Id { get; set; }
 

@@ -5,7 +5,7 @@ namespace ZalneBex.ProjectManager
 	/// <summary>
 	/// A contract.
 	/// </summary>
-	public interface IContractDto
+	public interface IContractDto : IDto
 	{
 		string Description { get; set; }
 

@@ -6,7 +6,7 @@ namespace ZalneBex.ProjectManager
 	/// <summary>
 	/// A project.
 	/// </summary>
-	public interface IProjectDto
+	public interface IProjectDto : IDto
 	{
 		int CompanyId { get; set; }
 

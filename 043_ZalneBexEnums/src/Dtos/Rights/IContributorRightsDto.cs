@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+
 namespace ZalneBex.Rights
 {
 	/// <summary>
@@ -6,5 +8,10 @@ namespace ZalneBex.Rights
 	public interface IContributorRightsDto
 	{
 		bool Visible { get; set; }
+
+		// held by ContributorRightsDto (the one implementation); 053's stock context reads them through this interface
+		bool IsAdmin { get; set; }
+
+		Dictionary<int, ModuleFunctionRightsDto> ModuleFunctionRights { get; set; }
 	}
 }

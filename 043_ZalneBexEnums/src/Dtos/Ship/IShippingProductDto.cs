@@ -7,7 +7,7 @@ namespace ZalneBex.Ship
 	/// <summary>
 	/// A product to ship.
 	/// </summary>
-	public interface IShippingProductDto
+	public interface IShippingProductDto : IDto
 	{
 		int? ContractId { get; set; }
 
@@ -20,5 +20,30 @@ namespace ZalneBex.Ship
 		int? StockArticleId { get; set; }
 
 		List<StockLevelDto> StockLevelBookingToDestockList { get; set; }
+
+		// held by ShippingProductDto (the one implementation); 053's stock view models read it through this interface
+		string AssemblyName { get; set; }
+
+		string ContractName { get; set; }
+
+		string DrawingName { get; set; }
+
+		int? PackageDetailId { get; set; }
+
+		int? PackageId { get; set; }
+
+		string PackageNumber { get; set; }
+
+		int? ProductId { get; set; }
+
+		string ProductName { get; set; }
+
+		string ProjectName { get; set; }
+
+		int? ShipmentDetailId { get; set; }
+
+		int? ShipmentId { get; set; }
+
+		string ShipmentName { get; set; }
 	}
 }

@@ -10,7 +10,7 @@ namespace ZalneBex.Stock
 	/// <summary>
 	/// A stock booking.
 	/// </summary>
-	public interface IBookingDto
+	public interface IBookingDto : IDto
 	{
 		DateTime BookingDateTime { get; set; }
 		string Comment1 { get; set; }

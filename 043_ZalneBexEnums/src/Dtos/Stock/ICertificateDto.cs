@@ -8,7 +8,7 @@ namespace ZalneBex.Stock
 	/// <summary>
 	/// A material certificate.
 	/// </summary>
-	public interface ICertificateDto
+	public interface ICertificateDto : IDto
 	{
 		IEnumValueDto CertificateType { get; set; }
 		int CompanyId { get; set; }

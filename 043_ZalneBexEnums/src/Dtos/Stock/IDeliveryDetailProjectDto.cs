@@ -5,7 +5,7 @@ namespace ZalneBex.Stock
 	/// <summary>
 	/// A data object of the stock services (Jalvavel.Logic Services/Stock).
 	/// </summary>
-	public interface IDeliveryDetailProjectDto
+	public interface IDeliveryDetailProjectDto : IDto
 	{
 		IContractDto Contract { get; set; }
 		int? ContractId { get; set; }

@@ -8,7 +8,7 @@ namespace ZalneBex.Stock
 	/// <summary>
 	/// A stock delivery (BackendApiCallerImportData.ImportStockDeliveries).
 	/// </summary>
-	public interface IDeliveryDto
+	public interface IDeliveryDto : IDto
 	{
 		string Comment1 { get; set; }
 		string Comment2 { get; set; }

@@ -7,7 +7,7 @@ namespace ZalneBex.Stock
 	/// <summary>
 	/// A data object of the stock services (Jalvavel.Logic Services/Stock).
 	/// </summary>
-	public interface IInventoryDto
+	public interface IInventoryDto : IDto
 	{
 		double Amount { get; set; }
 		string CertificateNumber { get; set; }

@@ -5,7 +5,7 @@ namespace ZalneBex.Stock
 	/// <summary>
 	/// A data object of the stock services (Jalvavel.Logic Services/Stock).
 	/// </summary>
-	public interface IOrderApprovalDto
+	public interface IOrderApprovalDto : IDto
 	{
 		DateTime DateTime { get; set; }
 		int OrderId { get; set; }

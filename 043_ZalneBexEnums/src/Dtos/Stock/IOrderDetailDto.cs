@@ -8,7 +8,7 @@ namespace ZalneBex.Stock
 	/// <summary>
 	/// A data object of the stock services (Jalvavel.Logic Services/Stock).
 	/// </summary>
-	public interface IOrderDetailDto
+	public interface IOrderDetailDto : IDto
 	{
 		double? AdditionalCost { get; set; }
 		double? Amount { get; set; }

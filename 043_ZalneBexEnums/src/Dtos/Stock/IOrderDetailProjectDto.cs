@@ -6,7 +6,7 @@ namespace ZalneBex.Stock
 	/// <summary>
 	/// A data object of the stock services (Jalvavel.Logic Services/Stock).
 	/// </summary>
-	public interface IOrderDetailProjectDto
+	public interface IOrderDetailProjectDto : IDto
 	{
 		ContractDto Contract { get; set; }
 		int? ContractId { get; set; }

@@ -8,7 +8,7 @@ namespace ZalneBex.Stock
 	/// <summary>
 	/// A supplier order.
 	/// </summary>
-	public interface IOrderDto
+	public interface IOrderDto : IDto
 	{
 		OrderApprovalStatus ApprovalStatus { get; set; }
 		IAddressDto BillingAddress { get; set; }

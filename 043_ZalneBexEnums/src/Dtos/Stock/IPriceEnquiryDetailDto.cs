@@ -6,7 +6,7 @@ namespace ZalneBex.Stock
 	/// <summary>
 	/// A data object of the stock services (Jalvavel.Logic Services/Stock).
 	/// </summary>
-	public interface IPriceEnquiryDetailDto
+	public interface IPriceEnquiryDetailDto : IDto
 	{
 		string Comment { get; set; }
 		bool HasResponses { get; set; }

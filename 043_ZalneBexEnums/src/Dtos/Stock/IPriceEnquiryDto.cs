@@ -8,7 +8,7 @@ namespace ZalneBex.Stock
 	/// <summary>
 	/// A data object of the stock services (Jalvavel.Logic Services/Stock).
 	/// </summary>
-	public interface IPriceEnquiryDto
+	public interface IPriceEnquiryDto : IDto
 	{
 		string Comment1 { get; set; }
 		string Comment2 { get; set; }

@@ -3,7 +3,7 @@ namespace ZalneBex.Stock
 	/// <summary>
 	/// A data object of the stock services (Jalvavel.Logic Services/Stock).
 	/// </summary>
-	public interface IPriceEnquirySupplierDto
+	public interface IPriceEnquirySupplierDto : IDto
 	{
 		int NewOrderEmployeeId { get; set; }
 		string NewOrderNumber { get; set; }

@@ -5,7 +5,7 @@ namespace ZalneBex.Stock
 	/// <summary>
 	/// A data object of the stock services (Jalvavel.Logic Services/Stock).
 	/// </summary>
-	public interface IPriceResponseDto
+	public interface IPriceResponseDto : IDto
 	{
 		double Amount { get; set; }
 		string Comment { get; set; }

@@ -5,7 +5,7 @@ namespace ZalneBex.Stock
 	/// <summary>
 	/// A data object of the stock services (Jalvavel.Logic Services/Stock).
 	/// </summary>
-	public interface IPurchaseRequestDetailDto
+	public interface IPurchaseRequestDetailDto : IDto
 	{
 		int Id { get; set; }
 		ImportStatus ImportStatus { get; set; }

@@ -10,7 +10,7 @@ namespace ZalneBex.Stock
 	/// <summary>
 	/// A purchase request.
 	/// </summary>
-	public interface IPurchaseRequestDto
+	public interface IPurchaseRequestDto : IDto
 	{
 		string Comment1 { get; set; }
 		string Comment2 { get; set; }

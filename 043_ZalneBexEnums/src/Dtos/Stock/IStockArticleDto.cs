@@ -6,7 +6,7 @@ namespace ZalneBex.Stock
 	/// <summary>
 	/// A stock article.
 	/// </summary>
-	public interface IStockArticleDto
+	public interface IStockArticleDto : IDto
 	{
 		bool DeleteThresholdsNotInList { get; set; }
 		IProfileDto EqualityProfile { get; set; }

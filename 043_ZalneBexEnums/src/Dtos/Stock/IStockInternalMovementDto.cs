@@ -6,7 +6,7 @@ namespace ZalneBex.Stock
 	/// <summary>
 	/// A data object of the stock services (Jalvavel.Logic Services/Stock).
 	/// </summary>
-	public interface IStockInternalMovementDto
+	public interface IStockInternalMovementDto : IDto
 	{
 		List<StockInternalMovementBookingDto> Bookings { get; set; }
 		int CompanyId { get; set; }

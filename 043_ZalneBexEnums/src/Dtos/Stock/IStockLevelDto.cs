@@ -8,7 +8,7 @@ namespace ZalneBex.Stock
 	/// <summary>
 	/// A data object of the stock services (Jalvavel.Logic Services/Stock).
 	/// </summary>
-	public interface IStockLevelDto : System.ICloneable
+	public interface IStockLevelDto : IDto, System.ICloneable
 	{
 		double AvailableQuantity { get; set; }
 		double BookedQuantity { get; set; }

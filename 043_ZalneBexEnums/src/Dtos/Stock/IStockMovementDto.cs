@@ -10,7 +10,7 @@ namespace ZalneBex.Stock
 	/// <summary>
 	/// A stock movement of the stock back-end.
 	/// </summary>
-	public interface IStockMovementDto : System.ICloneable
+	public interface IStockMovementDto : IDto, System.ICloneable
 	{
 		double Amount { get; set; }
 		int CompanyId { get; set; }

@@ -6,7 +6,7 @@ namespace ZalneBex.Stock
 	/// <summary>
 	/// A project that a stock movement is allotted to.
 	/// </summary>
-	public interface IStockMovementProjectDto
+	public interface IStockMovementProjectDto : IDto
 	{
 		StockMovementProjectAllocationType AllocationType { get; set; }
 		int Order { get; set; }

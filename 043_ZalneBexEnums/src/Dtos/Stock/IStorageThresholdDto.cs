@@ -5,7 +5,7 @@ namespace ZalneBex.Stock
 	/// <summary>
 	/// A data object of the stock services (Jalvavel.Logic Services/Stock).
 	/// </summary>
-	public interface IStorageThresholdDto
+	public interface IStorageThresholdDto : IDto
 	{
 		int CompanyId { get; set; }
 		int Id { get; set; }

@@ -6,7 +6,7 @@ namespace ZalneBex.Stock
 	/// <summary>
 	/// A supplier.
 	/// </summary>
-	public interface ISupplierDto
+	public interface ISupplierDto : IDto
 	{
 		string Code { get; set; }
 		string Description { get; set; }

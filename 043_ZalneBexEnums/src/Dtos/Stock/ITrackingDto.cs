@@ -8,7 +8,7 @@ namespace ZalneBex.Stock
 	/// <summary>
 	/// A data object of the stock services (Jalvavel.Logic Services/Stock).
 	/// </summary>
-	public interface ITrackingDto : System.ICloneable
+	public interface ITrackingDto : IDto, System.ICloneable
 	{
 		double? BatchPrice { get; set; }
 		ICertificateDto Certificate { get; set; }
@@ -40,5 +40,8 @@ namespace ZalneBex.Stock
 		int? StockMovementId { get; set; }
 		double? Weight { get; set; }
 		double Width { get; set; }
+
+		// held by TrackingDto (the one implementation); 053's stock view models read it through this interface
+		TrackingOriginDtoList TrackingOrigins { get; set; }
 	}
 }

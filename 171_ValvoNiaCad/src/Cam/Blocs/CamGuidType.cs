@@ -6,6 +6,9 @@ namespace ValvoNia.Cad.Cam.Blocs {
         Assembly,
         Part,
         Import,
-        NotSet
+        NotSet,
+        // Other-version members that 116's SDS2 import gives its orientation and matrix GUID blocks; own values.
+        ORIENT = 4, // chosen
+        MATRIX = 5, // chosen
     }
 }

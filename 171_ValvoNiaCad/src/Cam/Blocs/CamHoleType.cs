@@ -112,5 +112,16 @@ namespace ValvoNia.Cad.Cam.Blocs {
         // Other-version members that 116's DXF import screen (FormImportAutocadManager) gives its drilling and slotted-hole toolings; own values.
         Thru = 138, // chosen
         Slotted = 139, // chosen
+        // Other-version members that 116's StruCAD import gives its round, oblong, rectangular holes and its pointings; own values.
+        Round = 140, // chosen
+        Oblong = 141, // chosen
+        Rectangular = 142, // chosen
+        Pointing = 143, // chosen
+        // Other-version members that 116's PCS import gives its holes by tool code; own values.
+        SmallRollerStacking = 144, // chosen
+        LargeRollerStacking = 145, // chosen
+        AutomaticDrilling = 146, // chosen
+        Tapping = 147, // chosen
+        t = 148, // chosen
     }
 }

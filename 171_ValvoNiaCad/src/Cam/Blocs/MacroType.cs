@@ -49,5 +49,8 @@ namespace ValvoNia.Cad.Cam.Blocs {
         Saw = 14,
         // Other-version members that NormeLin.Plm's ItemAutorisation names; own values (chosen).
         Drilling = 15,
+        // Other-version members whose names 116's ZalmeTix export compares its part macros' names with; own values.
+        MCRindustrie = 16, // chosen
+        MCRindustrieD = 17, // chosen
     }
 }

@@ -15,6 +15,10 @@ namespace ValvoNia.Cad.Cam.Blocs {
         /// <summary>Named only by CCam.29 (GetDefaultHoleReference), a piece of another version, as its default; the character '0' in the same code scheme.</summary>
         zero = 48,
         // Other-version names that NormeLin.Plm (030: Part_Row.3.cs) reads; no part gives their values: chosen.
-        None = 49
+        None = 49,
+        // Other-version member that 116's StruCAD import gives its holes' reference; own value (chosen).
+        H = 50,
+        // Other-version member that 116's PCS import gives its holes' reference; own value.
+        cg = 78, // chosen
     }
 }

@@ -24,5 +24,8 @@ namespace DevComponents.DotNetBar.Controls
         public object CheckValueUnchecked { get => FalseValue; set => FalseValue = value; }
 
         public object CheckValueIndeterminate { get => IndeterminateValue; set => IndeterminateValue = value; }
+
+        // The state a new cell starts in (085's operations grid starts its rows unchecked); kept.
+        public CheckState CheckState { get; set; }
     }
 }

@@ -9,6 +9,10 @@ namespace DevComponents.DotNetBar.Layout
     {
         public Control Control { get; set; }
 
+        public Size ControlSize { get; set; }
+
+        public bool TextVisible { get; set; } = true;
+
         internal override void Arrange(Rectangle bounds)
         {
             if (Control != null)

@@ -20,6 +20,8 @@ namespace DevComponents.DotNetBar.Layout
 
         public Size MinSize { get; set; }
 
+        public System.Windows.Forms.Padding Padding { get; set; }
+
         /// <summary>Places the item (and what it holds) in the given rectangle of the layout control.</summary>
         internal abstract void Arrange(Rectangle bounds);
     }

@@ -27,6 +27,9 @@ namespace DevComponents.Editors.DateTimeAdv
 
         public bool IsInputReadOnly { get; set; }
 
+        // Whether the watermark text shows while the input is empty (053's stock inventory dialogs turn it off); the stand-in draws no watermark.
+        public bool WatermarkEnabled { get; set; } = true;
+
         private bool _popupCalendarOpen;
 
         /// <summary>

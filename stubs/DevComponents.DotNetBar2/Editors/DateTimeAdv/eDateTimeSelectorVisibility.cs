@@ -8,6 +8,8 @@ namespace DevComponents.Editors.DateTimeAdv
         DateSelector,
         TimeSelector,
         Both,
-        Hidden
+        Hidden,
+        // Set by 053's welder-approval renewal date columns: the selectors follow the input's format.
+        Auto
     }
 }

@@ -21,6 +21,10 @@ namespace Jalvavel.Processes.Api.Model.Enums
         [Description("Happy")]
         Happy = 5,
         // Other-version members that ElnoRa's SP_ImageCell shows icons for; own values (chosen).
-        NotGood = 1
+        NotGood = 1,
+        // Other-version members that 085's mood selector tags its four icons with; own values (chosen).
+        SuperHappy = 6,
+        SuperUnhappy = 7,
+        Unhappy = 8
     }
 }

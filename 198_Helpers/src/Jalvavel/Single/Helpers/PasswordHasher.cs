@@ -13,6 +13,7 @@ public static class PasswordHasher
 	private const int _keySize = 32;
     private const int _iterations = 100000;
 
+#if NET
     /// <summary>
     /// Hashes a password.
     /// </summary>
@@ -29,6 +30,8 @@ public static class PasswordHasher
 		return Convert.ToHexString(hash) + "-" + Convert.ToHexString(salt);
 	}
 
+#endif
+
 	/// <summary>
 	/// Hashes a password the unsalted way of the older user table (SP_User), so that the result can be
 	/// compared with the stored value as it is: the same password always gives the same text.
@@ -37,8 +40,18 @@ public static class PasswordHasher
 	/// <returns>HEX ENCODED HASHED PASSWORD</returns>
 	public static string LegacyHash(string password)
 	{
+#if NET
 		return Convert.ToHexString(SHA512.HashData(System.Text.Encoding.UTF8.GetBytes(password)));
+#else
+		// .NET Framework (ValvoNia.Single's Tools.Hash) has neither call: the same upper-case hex of the same SHA-512.
+		using (var sha = SHA512.Create())
+		{
+			return BitConverter.ToString(sha.ComputeHash(System.Text.Encoding.UTF8.GetBytes(password))).Replace("-", string.Empty);
+		}
+#endif
 	}
+
+#if NET
 
 	/// <summary>
 	/// Verifies a password against a hash.
@@ -66,4 +79,5 @@ public static class PasswordHasher
 		// Runs in time independent of where bytes differ; unequal lengths return false.
 		return CryptographicOperations.FixedTimeEquals(hash, inputHash);
 	}
+#endif
 }
