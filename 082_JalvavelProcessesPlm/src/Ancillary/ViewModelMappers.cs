@@ -6,6 +6,9 @@ using System.Linq;
 
 namespace Jalvavel.Processes.Plm.Ancillary
 {
+    // Operation here is the Api model's class: the namespace Jalvavel.Processes.Plm.Operation would hide it (alias inside the namespace wins).
+    using Operation = Jalvavel.Processes.Api.Model.Operation;
+
     /// <summary>
     /// Extension helpers turning service models into view-model collections.
     /// </summary>

@@ -5,7 +5,6 @@ using ValvoNia.Cad;
 using ValvoNia.Single;
 using NormeLin.Base.Tooling;
 using NormeLin.Plm.Ws;
-using ZalneBex.Ws;
 using Jalvavel.Processes.Base;
 using Jalvavel.Processes.Plm.Macro.Helpers;
 using System;

@@ -14,10 +14,7 @@ using ValvoNia.Cad;
 using ValvoNia.Cad.Cam3D;
 using ValvoNia.Cad.Macro.Ini;
 using NormeLin;
-using NormeLin.Base.Exceptions;
 using NormeLin.Plm.WsMacro;
-using Jalvavel.Logic.Base.Enums;
-using Jalvavel.Logic.Base.Tools;
 using Jalvavel.Processes.Plm.Macro.Helpers;
 
 namespace Jalvavel.Processes.Plm.Macro

@@ -3,7 +3,6 @@ using ValvoNia.Base.Enums;
 using ValvoNia.Cad.Cam3D;
 using ValvoNia.Cad.Macro;
 using ValvoNia.Cad.Macro.Ini;
-using ValvoNia.Cad.Macro.Xml;
 using NormeLin.Plm.WsMacro;
 using Jalvavel.Processes.Plm.Macro.Helpers;
 using ValvoNia.Cad;

@@ -6,7 +6,6 @@ using NormeLin.Plm;
 using NormeLin.Plm.WsMacro;
 using Jalvavel.Processes.Base;
 using Jalvavel.Processes.Plm.Import.Objects;
-using Jalvavel.Processes.Plm.NotchTool.Macros;
 using Jalvavel.Processes.Plm.ProductionTree.Serialization;
 
 namespace Jalvavel.Processes.Plm.Macro

@@ -2,7 +2,6 @@ using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Exceptions;
 using ValvoNia.Base.Extensions;
-using ValvoNia.Base.Progressing;
 using ValvoNia.Base.Tools;
 using NormeLin;
 using NormeLin.Plm.WsMacro;

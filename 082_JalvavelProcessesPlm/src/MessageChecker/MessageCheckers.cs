@@ -4,6 +4,7 @@ using System.Linq;
 using System.Data ;
 
 using ElnoRa.Messages;
+using Core = ValvoNia;
 
 using ValvoNia.Base;
 using ValvoNia.Base.Extensions;

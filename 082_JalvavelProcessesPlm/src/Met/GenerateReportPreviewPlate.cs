@@ -10,6 +10,8 @@ using NormeLin.Base.ReportPreviewPlate;
 using ValvoNia.Base.Extensions;
 using System.IO;
 using Jalvavel.Solrozo.Base.Helpers;
+using static NormeLin.Edition;
+using PreviewEntity = NormeLin.Base.PreviewEntity;
 
 namespace Jalvavel.Processes.Plm.Met
 {
@@ -170,7 +172,7 @@ namespace Jalvavel.Processes.Plm.Met
 
                         // One bulk insert for all rows. A failure here aborts the whole process
                         // through the catch, and no row from this run is saved.
-                        ConnexionManager.PlmMain.SaveBulk(tblGetReportPreviewPlate, ReportPreviewPlateTableDes.TableName);
+                        ConnexionManager.PlmMain.SaveBulk(tblGetReportPreviewPlate, ReportPreviewPlateTableDes.TableName, false);
 
 
                     }

@@ -5,7 +5,6 @@ using ValvoNia.Base.Extensions;
 using ValvoNia.Base.Module;
 using ValvoNia.Base.Profile;
 using ValvoNia.Cad.Cam;
-using ValvoNia.Services.Cad.Model;
 using NormeLin;
 using NormeLin.Base.Equivalence;
 using NormeLin.Base.Lock;
@@ -14,9 +13,7 @@ using NormeLin.Base.Product;
 using NormeLin.Base.Profile;
 using NormeLin.Base.StockArticle;
 using NormeLin.Plm.Cam3D;
-using NormeLin.Plm.Machine;
 using NormeLin.Plm.Nesting;
-using NormeLin.Plm.PartsMachine;
 using NormeLin.Plm.Plate_Offcut;
 using NormeLin.Plm.Production;
 using Jalvavel.Processes.Base;
@@ -78,7 +75,7 @@ namespace Jalvavel.Processes.Plm.ReplaceProcess
                 // anymore.
                 var newPartIds = Part_Factory.GetPartWithMaterial(oldMaterial.MAT_ID.ToInt32());
                 var productionPEIds = Production_Entity_Factory.GetToUpdateWeightForMatId(oldMaterial.MAT_ID.ToInt32());
-                var ploResult = PlateOffcut_Factory.GetPlateOffcuts(matId: oldMaterial.MAT_ID.ToInt32());
+                var ploResult = PlateOffcut_Factory.GetPlateOffcuts(-1, -1, oldMaterial.MAT_ID.ToInt32(), -1, -1, -1);
                 var ploIds = ploResult.Select(plt => plt.PLO_ID.ToInt32()).ToArray();
 
                 // Every write below shares this transaction, and nothing is kept unless the final
@@ -257,7 +254,7 @@ namespace Jalvavel.Processes.Plm.ReplaceProcess
                     // are updated only when needed.
                     _3dManager.Context.Level = Cam3DUpdateLevel.Cad3DData;
                     _3dManager.Context.ToolingsSource = Cam3DUpdateToolingsSource.FromUser;
-                    _3dManager.Context.Mode = Cam3DUpdateMode.UpdateStatIfNecessary;
+                    _3dManager.Context.Mode = NormeLin.Cam3DUpdateMode.UpdateStatIfNecessary;
 
                     _3dManager.Load();
                     OnProgressChanged(progress, Traduction.TradWord(nameof(NameGen._InProgress)));

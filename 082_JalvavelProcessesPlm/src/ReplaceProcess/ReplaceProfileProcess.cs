@@ -18,7 +18,6 @@ using System.Linq;
 using Jalvavel.Processes.Base.ReplaceProcess;
 using ValvoNia.Base.Enums;
 using NormeLin.Base.Material;
-using NormeLin.Base.Profile.Profile;
 using NormeLin.Base.Product;
 
 namespace Jalvavel.Processes.Plm.ReplaceProcess
@@ -186,8 +185,8 @@ namespace Jalvavel.Processes.Plm.ReplaceProcess
 		{
 			// The profile is taken from the row-based context table and the material from the
 			// CAM-based one; both lookups use the part's current ids.
-			var profileRow = tm.Context.GetTable(NormeLin.Cam3DUpdateContextSource.UpdateFromRow).Rows.Find(rowManager.PartRow.PRF_ID).ToSpRow<Profile_Row>();
-			var materialRow = tm.Context.GetTable(NormeLin.Cam3DUpdateContextSource.UpdateFromCam3D).Rows.Find(rowManager.PartRow.MAT_ID).ToSpRow<Material_Row>();
+			var profileRow = tm.Context.GetTable(NormeLin.Cam3DUpdateContextSource.Profile).Rows.Find(rowManager.PartRow.PRF_ID).ToSpRow<Profile_Row>();
+			var materialRow = tm.Context.GetTable(NormeLin.Cam3DUpdateContextSource.Material).Rows.Find(rowManager.PartRow.MAT_ID).ToSpRow<Material_Row>();
 
 			var cam = rowManager.Cam;
 

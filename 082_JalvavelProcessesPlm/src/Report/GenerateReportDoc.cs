@@ -9,7 +9,7 @@ using ValvoNia.Base.Enums;
 
 using NormeLin;
 using NormeLin.Base.ReportDoc;
-using NormeLin.Edition;
+using static NormeLin.Edition;
 using NormeLin.Plm.Select_Part;
 using Jalvavel.Edition;
 

@@ -7,7 +7,6 @@ using ValvoNia.Base.Tools;
 
 using NormeLin;
 using NormeLin.Base.Filter;
-using NormeLin.Plm.ProductionTree.ProdEntity_Nestdet;
 using NormeLin.Plm.Report.Report_Nestdet_Label_Details;
 
 using Jalvavel.Edition;
@@ -126,7 +125,7 @@ namespace Jalvavel.Processes.Plm.Report
                                     // A QR failure is only logged, and the row is still added
                                     // without an image, so a single bad code does not abort the
                                     // whole report.
-                                    Log.WriteLog(err, "");
+                                    ValvoNia.Base.Log.WriteLog(err, "");
                                 }
                             }
 

@@ -86,7 +86,7 @@ namespace Jalvavel.Processes.Plm.Report
             Select_Part_Table tbl;
             DataView partsToUpdate;
 
-            if (_data.DataType == DataPartMonitorType.Select)
+            if (_data.DataType == DataPartMonitorType.SelectPart)
             {
                 // The data is a select.
 
@@ -95,7 +95,7 @@ namespace Jalvavel.Processes.Plm.Report
 
                 partsToUpdate = Select_Part_Factory.GetDataMonitor(data.SlcId);
             }
-            else if (_data.DataType == DataPartMonitorType.Project)
+            else if (_data.DataType == DataPartMonitorType.ProjectFilter)
             {
                 // The data is a project.
 

@@ -5,11 +5,8 @@ using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
 using NormeLin;
-using NormeLin.SOLVEVAN.Reference;
 using NormeLin.Plm;
-using NormeLin.Plm.Select_Bar;
 using NormeLin.Plm.Select_Part;
-using NormeLin.Plm.WpStock;
 using Jalvavel.Edition;
 using Jalvavel.Processes.Base;
 
@@ -195,16 +192,16 @@ namespace Jalvavel.Processes.Plm.Report
 
                 // The monitor's DataType decides which concrete type it is cast to; a mismatch
                 // throws InvalidCastException, caught below.
-                if (data.DataType == DataPartMonitorType.Part)
+                if (data.DataType == DataPartMonitorType.SelectPart)
                 {
                     var SelectPart = (SelectPartDataMonitor)data;
 
                     this.listOfLevel = NormeLin.Plm.Select_Part.Select_Part_Factory.GetLevelsBySelectId(SelectPart.SlcId);
 
-                    Select_Part_Row spr = NormeLin.Plm.Select_Part.Select_Part_Factory.GetById(SelectPart.SlcId);
+                    Select_Part_Table spr = NormeLin.Plm.Select_Part.Select_Part_Factory.GetById(SelectPart.SlcId);
 
                 }
-                else if (data.DataType == DataPartMonitorType.Project)
+                else if (data.DataType == DataPartMonitorType.ProjectFilter)
                 {
                     var ProjectFilterDataMonitor = (ProjectFilterDataMonitor)data;
 

@@ -10,6 +10,9 @@ using Jalvavel.Processes.Plm.Api.Service;
 
 namespace Jalvavel.Processes.Plm.ViewModels
 {
+    // Operation here is the Api model's class: the namespace Jalvavel.Processes.Plm.Operation would hide it (alias inside the namespace wins).
+    using Operation = Jalvavel.Processes.Api.Model.Operation;
+
     /// <summary>
     /// Selectable list of operations for time and attendance entry; every item added is linked back
     /// to this list.

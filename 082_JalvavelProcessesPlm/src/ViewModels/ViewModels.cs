@@ -7,15 +7,16 @@ using System.Runtime.CompilerServices;
 using System.Linq;
 using ValvoNia.Base.Extensions;
 using ValvoNia.Base.Collections;
-using ValvoNia.Base.Listener;
 using Jalvavel.Processes.Plm.Api.Service;
 using Jalvavel.Processes.Api.Model;
 using Jalvavel.Processes.Api.Model.Interfaces;
-using ValvoNia.Base.Settings;
 using ValvoNia.Base.Enums;
 
 namespace Jalvavel.Processes.Plm.ViewModels
 {
+    // Operation here is the Api model's class: the namespace Jalvavel.Processes.Plm.Operation would hide it (alias inside the namespace wins).
+    using Operation = Jalvavel.Processes.Api.Model.Operation;
+
     [DebuggerDisplay("Selected={this.Selected}, Id={this.Id}, Name={this.Name}")]
     internal class OperationViewModel : ViewModelBase<Operation>, ValvoNia.Base.Data.IReadOnlyPropertyObject
     {

@@ -5,37 +5,17 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using Jalvavel.Processes.Api.Model;
-using Jalvavel.Processes.Api.Model.Contracts;
 using ValvoNia.Base.Configuration;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
-using ValvoNia.Base.SerializationBinder;
-using ValvoNia.Base.Xml;
 using ValvoNia.Services.Cad.Modeler;
-using NormeLin.Plm.Rm;
-using NormeLin.SqlEntityProcessor;
 using Jalvavel.Edition;
 using Jalvavel.Logic;
-using Jalvavel.Logic.Media;
 using Jalvavel.Logic.Objects;
-using Jalvavel.Logic.Objects.Model.Rm;
-using Jalvavel.Logic.Objects.Model.Rm.Phase.Lotto;
-using Jalvavel.Logic.Objects.Model.Rm.ProductOrder;
-using Jalvavel.Processes.Base.Dxf3D;
-using Jalvavel.Processes.Plm.Customization;
 using Jalvavel.Processes.Plm.ProductionTree;
 using Jalvavel.Processes.Plm.ProductionTree.Serialization;
-using Jalvavel.Processes.StandardRm;
-using Jalvavel.Processes.StandardRm.Settings;
-using Jalvavel.Processes.StandardRm.Settings.General;
-using Jalvavel.Processes.StandardRm.Settings.PosCre;
-using Jalvavel.Processes.StandardRm.Settings.ProdOrder;
 using Jalvavel.Psr;
-using Jalvavel.Psr.Packing.Plm;
-using Jalvavel.Psr.Plm;
-using Jalvavel.Psr.Render;
 using SolrozoPathHelperReader = Jalvavel.Solrozo.Base.Helpers.SolrozoPathHelper;
-using ExistResult = Jalvavel.Logic.Objects.Model.Rm.Plate.ExistResult;
 using NormeLin.Base.Link;
 using Jalvavel.Processes.Base.Link;
 using Jalvavel.Processes.Plm.Link;
@@ -129,7 +109,8 @@ namespace Jalvavel.Processes.Plm.Cnc.Service
         {
             // Every message is written at Error level with a fixed prefix, whatever its real
             // severity.
-            Core.Base.Log.WriteLog(LogEventType.Error, "LogServiceTmp " + message, "", "");
+            // Core.Base is another version's name of ValvoNia.Base.
+            ValvoNia.Base.Log.WriteLog(LogEventType.Error, "LogServiceTmp " + message, "", "");
         }
 
         /// <summary>
