@@ -25,7 +25,7 @@ namespace GarteVia.Cn.API
             {
                 // The child scope gets its own registrations for these params, with no HTTP
                 // configuration, logger or control service.
-                Startup.ConfigureIoC(builder: builder, httpConfiguration: null, logger: null, dbParams: currentDbParams, contributor: currentContributor, cncService: null);
+                Startup.ConfigureIoC(diContainerBuilder: builder, config: null, logger: null, dbParams: currentDbParams, contributor: currentContributor, cncService: null);
             });
         }
     }

@@ -1,6 +1,7 @@
 namespace GarteVia.Cn.API
 {
-    using System;
+    using ILogger = Microsoft.Owin.Logging.ILogger;
+using System;
     using System.Diagnostics;
     using System.IO;
     using System.Web.Hosting;

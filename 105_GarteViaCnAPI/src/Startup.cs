@@ -1,3 +1,4 @@
+using ILogger = Microsoft.Owin.Logging.ILogger;
 using Autofac;
 using Autofac.Integration.Owin;
 using Autofac.Integration.WebApi;
@@ -5,7 +6,6 @@ using Microsoft.AspNet.SignalR;
 using Microsoft.IdentityModel.Tokens;
 using Microsoft.Owin;
 using Microsoft.Owin.Cors;
-using Microsoft.Owin.Extensions;
 using Microsoft.Owin.Logging;
 using Microsoft.Owin.Security.Jwt;
 using Microsoft.Owin.Security.OAuth;
@@ -181,9 +181,9 @@ namespace GarteVia.Cn.API
 
                 Variables.LogArgs = true;
                 Log.StartSession(
-                    target: LogTarget.File,
-                    logPath: logFilePath,
-                    logSessionName: "apache");
+                    targets: LogTarget.File,
+                    filePath: logFilePath,
+                    eventSource: "apache");
             }
         }
 
@@ -274,8 +274,11 @@ namespace GarteVia.Cn.API
                 diContainerBuilder.Register(c => Contributor.FromToken(c)).As<IContributor>().InstancePerRequest();
             }
 
-            var logicAssy = Assembly.Load(new AssemblyName("Sp.Logic"));
-            var backEndLogicAssy = Assembly.Load(new AssemblyName("Sp.Logic.BackEnd"));
+            // The assemblies of another version's names, joined to this tree's: "Sp.Logic" held ConnectionProvider and the
+            // providers (NormeLin.Base here), "Sp.Logic.BackEnd" the other providers (NormeLin.Plm) and the scope factory (this
+            // assembly), "Sp.Logic.Shared" the configuration, repositories, services and work units (Jalvavel.Logic).
+            var logicAssy = Assembly.Load(new AssemblyName("NormeLin.Base"));
+            var backEndLogicAssy = Assembly.Load(new AssemblyName("NormeLin.Plm"));
             diContainerBuilder
                 .RegisterAssemblyTypes(logicAssy)
                 .Where(t => t == typeof(ConnectionProvider))
@@ -289,7 +292,7 @@ namespace GarteVia.Cn.API
                 .PropertiesAutowired()
                 .PerCall();
 
-            var sharedLocalAssy = Assembly.Load(new AssemblyName("Sp.Logic.Shared"));
+            var sharedLocalAssy = Assembly.Load(new AssemblyName("Jalvavel.Logic"));
             diContainerBuilder
                 .RegisterAssemblyTypes(sharedLocalAssy)
                 .Where(t => t == typeof(SpConfiguration))
@@ -320,7 +323,7 @@ namespace GarteVia.Cn.API
                 .PerCall();
 
 
-            var shAssy = Assembly.Load(new AssemblyName("Sp.Logic.BackEnd"));
+            var shAssy = Assembly.Load(new AssemblyName("GarteVia.Cn.API"));
             diContainerBuilder
                 .RegisterAssemblyTypes(shAssy)
                 .Where(t => t == typeof(IsolatedLifetimeScopeFactory))

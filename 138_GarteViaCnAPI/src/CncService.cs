@@ -3,7 +3,6 @@ using System.Threading;
 using System.Threading.Tasks;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
-using ValvoNia.Base.Logging;
 using ValvoNia.Base.Module;
 using ValvoNia.Base.Remoting;
 using ValvoNia.Base.ScheduleTimer;
@@ -85,8 +84,10 @@ namespace GarteVia.Cn.API
 						// throwEx false makes failures inside the domain come back without being
 						// thrown here; the catch below only covers failures while setting up or
 						// disposing the runner.
-						using (var process = new ProcessDomainRunner<CncServiceProcess>(throwEx: false,
-							mode: Win32ApplicationContextMode.Dispatcher))
+						// Another version's runner took throwEx and mode; this version's Run never throws (it logs and
+						// returns null), as throwEx: false asks, and takes the mode as applicationContextMode.
+						using (var process = new ProcessDomainRunner<CncServiceProcess>(
+							applicationContextMode: Win32ApplicationContextMode.Dispatcher))
 						{
 							var args = new CncServiceProcessArgs();
 							var result = (CncServiceProcessResult)process.Run(args);

@@ -23,7 +23,9 @@ namespace GarteVia.Cn.API
         {
             // The IP and port switches are read in every mode, so install, console and service
             // runs all parse them the same way.
-            bool interactiveMode = Environment.UserInteractive;
+            // Mono's Environment.UserInteractive is always false and its ServiceBase.Run only prints "Use mono-service", so
+            // under Mono the interactive (console) path runs.
+            bool interactiveMode = Environment.UserInteractive || Type.GetType("Mono.Runtime") != null;
             IPAddress forcedIp = ForcedIpParameter(args);
             var forcedPort = ForcedPortParameter(args);
 
@@ -202,7 +204,7 @@ namespace GarteVia.Cn.API
                 // Only the first /F: argument is considered; later ones are ignored.
                 if (oneValue.ToUpperInvariant().StartsWith("/F:"))
                 {
-                    IPAddress.TryParse(oneValue.Substring(5).Trim(), out forcedIp);
+                    IPAddress.TryParse(oneValue.Substring(3).Trim(), out forcedIp);
                     break;
                 }
             }
@@ -222,7 +224,7 @@ namespace GarteVia.Cn.API
                 if (oneValue.ToUpperInvariant().StartsWith("/P:"))
                 {
                     // Only the first /P: argument is considered; later ones are ignored.
-                    UInt16.TryParse(oneValue.Substring(7).Trim(), out forcedPort);
+                    UInt16.TryParse(oneValue.Substring(3).Trim(), out forcedPort);
                     break;
                 }
             }

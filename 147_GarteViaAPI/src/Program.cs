@@ -28,8 +28,9 @@ namespace GarteVia.API
         private static void Main(string[] args)
         {
             // A non-interactive session means the service control manager started the process, so
-            // it must run as a service.
-            bool serviceHostMode = !Environment.UserInteractive;
+            // it must run as a service. Mono's Environment.UserInteractive is always false and its
+            // ServiceBase.Run only prints "Use mono-service", so under Mono the console host runs.
+            bool serviceHostMode = !Environment.UserInteractive && Type.GetType("Mono.Runtime") == null;
             ValvoNia.Base.Tools.IPAddress ipAddress = ForcedIpParameter(args);
             ushort portNumber = ForcedPortParameter(args);
 
@@ -194,7 +195,7 @@ namespace GarteVia.API
                 if (!valueString.ToUpperInvariant().StartsWith("/IP:"))
                     continue;
 
-                ValvoNia.Base.Tools.IPAddress.TryParse(valueString.Substring(5).Trim(), out result);
+                ValvoNia.Base.Tools.IPAddress.TryParse(valueString.Substring(4).Trim(), out result);
                 break;
             }
             return result;
@@ -213,9 +214,8 @@ namespace GarteVia.API
                 if (!valueString.ToUpperInvariant().StartsWith("/PORT:"))
                     continue;
 
-                // Substring(7) skips one character past the six-character "/PORT:" prefix. A
-                // failed parse sets the port to 0 rather than keeping the default.
-                ushort.TryParse(valueString.Substring(7).Trim(), out result);
+                // A failed parse sets the port to 0 rather than keeping the default.
+                ushort.TryParse(valueString.Substring(6).Trim(), out result);
                 break;
             }
 

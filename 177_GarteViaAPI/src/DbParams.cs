@@ -6,8 +6,6 @@ using Microsoft.Owin;
 using Jalvavel.Logic.Objects;
 using GarteVia.API.Helper;
 using NormeLin.Base;
-using NormeLin.Base.Models;
-using NormeLin.Base.Models.Base;
 using NormeLin.Base.Providers.Base;
 using ValvoNia.Base;
 using System.Diagnostics;
@@ -55,14 +53,14 @@ namespace GarteVia.API
                 {
                     // The as-cast yields null if ExtractDbParams returns another IDbParams type,
                     // and the next line would then throw.
-                    dbParam = Extensions.ExtractDbParams(owinContext) as DbParams;
+                    dbParam = Helper.Extensions.ExtractDbParams(owinContext) as DbParams;
                     // User lookup needs all four connection values; otherwise ids stay at their
                     // defaults of 0.
                     if(!string.IsNullOrWhiteSpace(dbParam.DbServer) && !string.IsNullOrWhiteSpace(dbParam.DbDatabase) && !string.IsNullOrWhiteSpace(dbParam.DbUser) && !string.IsNullOrWhiteSpace(dbParam.DbPassword))
                     {
                         try
                         {
-                            using (var userProvider = new UserProvider(dbParam) { ConnectionProvider = new Data.Base.Providers.ConnectionProvider(dbParam) })
+                            using (var userProvider = new UserProvider(dbParam) { ConnectionProvider = new NormeLin.Base.Providers.ConnectionProvider(dbParam) })
                             {
                                 // Roles outside these cases, including null, leave the user ids
                                 // unset.

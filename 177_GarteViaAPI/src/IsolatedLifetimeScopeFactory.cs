@@ -1,11 +1,8 @@
 using System.Web;
 using Autofac;
 using ValvoNia.Base;
-using NormeLin.Entities;
 using Jalvavel.Logic.Objects;
-using Jalvavel.Logic.Services.Company;
 using Jalvavel.Logic.Services.WorkUnit;
-using Jalvavel.Logic.Services.Module;
 
 namespace GarteVia.API {
 	/// <summary>

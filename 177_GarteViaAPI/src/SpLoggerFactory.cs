@@ -1,3 +1,4 @@
+using ILogger = Microsoft.Owin.Logging.ILogger;
 using System.Web;
 using Microsoft.Owin.Logging;
 using ValvoNia.Base;

@@ -1,3 +1,4 @@
+using ILogger = Microsoft.Owin.Logging.ILogger;
 using System;
 using Microsoft.Owin;
 using Owin;
@@ -67,7 +68,7 @@ namespace GarteVia.API {
 			if(HostingEnvironment.IsHosted) {
 				string logPath = Path.Combine(HostingEnvironment.ApplicationPhysicalPath, ak.gu(14698));
 				Variables.LogArgs = true;
-				Log.StartSession(Core.Base.Enums.LogTarget.TextFile, logPath, ak.gu(14901));
+				Log.StartSession(ValvoNia.Base.Enums.LogTarget.TextFile, logPath, ak.gu(14901));
 			}
 		}
 
@@ -98,46 +99,46 @@ namespace GarteVia.API {
 	}
 
 	internal static class Extensions {
-		internal static Core.Base.Enums.LogEventType ToSpLogEventType(this TraceEventType eventType) {
+		internal static ValvoNia.Base.Enums.LogEventType ToSpLogEventType(this TraceEventType eventType) {
 			// Both branches map the same way; Stop, Suspend, Resume, Transfer and unknown values
 			// all become Info.
 			if((int)eventType <= 256) {
 				switch(eventType) {
 					case TraceEventType.Critical:
-					return Core.Base.Enums.LogEventType.Critical;
+					return ValvoNia.Base.Enums.LogEventType.Critical;
 					case TraceEventType.Error:
-					return Core.Base.Enums.LogEventType.Error;
+					return ValvoNia.Base.Enums.LogEventType.Error;
 					case TraceEventType.Warning:
-					return Core.Base.Enums.LogEventType.Warning;
+					return ValvoNia.Base.Enums.LogEventType.Warning;
 					case TraceEventType.Information:
-					return Core.Base.Enums.LogEventType.Info;
+					return ValvoNia.Base.Enums.LogEventType.Info;
 					case TraceEventType.Verbose:
-					return Core.Base.Enums.LogEventType.Debug;
+					return ValvoNia.Base.Enums.LogEventType.Debug;
 					case TraceEventType.Start:
-					return Core.Base.Enums.LogEventType.Info;
+					return ValvoNia.Base.Enums.LogEventType.Info;
 					default:
-					return Core.Base.Enums.LogEventType.Info;
+					return ValvoNia.Base.Enums.LogEventType.Info;
 				}
 			} else {
 				switch(eventType) {
 					case TraceEventType.Critical:
-					return Core.Base.Enums.LogEventType.Critical;
+					return ValvoNia.Base.Enums.LogEventType.Critical;
 					case TraceEventType.Error:
-					return Core.Base.Enums.LogEventType.Error;
+					return ValvoNia.Base.Enums.LogEventType.Error;
 					case TraceEventType.Warning:
-					return Core.Base.Enums.LogEventType.Warning;
+					return ValvoNia.Base.Enums.LogEventType.Warning;
 					case TraceEventType.Information:
-					return Core.Base.Enums.LogEventType.Info;
+					return ValvoNia.Base.Enums.LogEventType.Info;
 					case TraceEventType.Verbose:
-					return Core.Base.Enums.LogEventType.Debug;
+					return ValvoNia.Base.Enums.LogEventType.Debug;
 					case TraceEventType.Start:
-					return Core.Base.Enums.LogEventType.Info;
+					return ValvoNia.Base.Enums.LogEventType.Info;
 					case TraceEventType.Stop:
 					case TraceEventType.Suspend:
 					case TraceEventType.Resume:
 					case TraceEventType.Transfer:
 					default:
-					return Core.Base.Enums.LogEventType.Info;
+					return ValvoNia.Base.Enums.LogEventType.Info;
 				}
 			}
 		}

@@ -1,3 +1,4 @@
+using ILogger = Microsoft.Owin.Logging.ILogger;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -25,7 +26,6 @@ using ZalneBex.Enums;
 using ValvoNia.Base.Enums;
 using System.Web;
 using System.Web.Hosting;
-using GarteVia.API.Services.Events;
 using NormeLin.Base.Providers;
 using Jalvavel.Logic.Configuration;
 using Jalvavel.Logic.Repositories;
@@ -43,7 +43,7 @@ using Api = GarteVia.API;
 
 namespace GarteVia.API
 {
-    public class Startup
+    public partial class Startup
     {
         public static string ModuleName => nameof(API);
 
@@ -193,12 +193,16 @@ namespace GarteVia.API
             }
 
 
-            var assemblyData = Assembly.Load(new AssemblyName("NormeLin"));
-            var assemblyLogic = Assembly.Load(new AssemblyName("Sp.Logic"));
+            // "NormeLin" was the name of the data assembly that held the connection provider and the providers: here they are
+            // NormeLin.Base (ConnectionProvider, ProviderBase and its providers) and NormeLin.Plm (the other providers).
+            var assemblyData = Assembly.Load(new AssemblyName("NormeLin.Plm"));
+            var assemblyDataBase = Assembly.Load(new AssemblyName("NormeLin.Base"));
+            // "Sp.Logic" was the name of the assembly that holds SpConfiguration, RepositoryBase, ServiceBase and the work units: Jalvavel.Logic here.
+            var assemblyLogic = Assembly.Load(new AssemblyName("Jalvavel.Logic"));
 
             //NormeLin
             diContainerBuilder
-                .RegisterAssemblyTypes(assemblyData)
+                .RegisterAssemblyTypes(assemblyDataBase)
                 .Where(t => t == typeof(ConnectionProvider))
                 .AsImplementedInterfaces()
                 .PerCall();
@@ -206,7 +210,7 @@ namespace GarteVia.API
             //Sp.Logic
             //register and autowire of Object (IStreamObject, IChannelObject...)
             diContainerBuilder
-                .RegisterAssemblyTypes(assemblyData, assemblyLogic)
+                .RegisterAssemblyTypes(assemblyData, assemblyDataBase, assemblyLogic)
                 .Where(t => t.IsSubclassOf(typeof(ProviderBase)))
                 .AsImplementedInterfaces()
                 .PropertiesAutowired(PropertyWiringOptions.None)
@@ -214,7 +218,7 @@ namespace GarteVia.API
 
             //Sp.Logic
 
-            var assemblySpLogic = Assembly.Load(new AssemblyName("Sp.Logic"));
+            var assemblySpLogic = Assembly.Load(new AssemblyName("Jalvavel.Logic"));
 
             //all SpConfiguration - it is with ability to property injection 
             diContainerBuilder

@@ -1,3 +1,4 @@
+using Logic = Jalvavel.Logic;
 using Jalvavel.Logic.Objects;
 using Swashbuckle.Swagger.Annotations;
 using System;

@@ -1,7 +1,6 @@
 using Autofac;
 using Microsoft.AspNet.SignalR;
 using Newtonsoft.Json;
-using GarteVia.Cn.API.Controllers.V1;
 using Jalvavel.Logic.Objects;
 using Jalvavel.Logic.Objects.WorkUnit;
 using Jalvavel.Logic.Services.WorkUnit;

@@ -5,7 +5,6 @@ using ValvoNia.Base;
 using Jalvavel.Logic.Objects.Rights;
 using Jalvavel.Logic.Services.Base;
 using ZalneBex.Enums;
-using ZalneBex.Users;
 using Swashbuckle.Swagger.Annotations;
 using System;
 using System.Net;
@@ -16,7 +15,6 @@ using System.Web.Http;
 using Jalvavel.Logic.Objects;
 using ValvoNia.Base.Enums;
 using ZalneBex;
-using ZalneBex.Projects;
 using ZalneBex.Rights;
 using ZalneBex.Enums.Base;
 

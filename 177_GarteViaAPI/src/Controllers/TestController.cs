@@ -3,8 +3,6 @@ using Microsoft.Owin.Logging;
 using Swashbuckle.Swagger.Annotations;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
-using ValvoNia.Base.Objects;
-using ValvoNia.Base.Resources.Languages;
 using Jalvavel.Logic.Objects;
 using Jalvavel.Logic.Services.Diag;
 using ZalneBex;

@@ -1,4 +1,3 @@
-using GarteVia.API.Models;
 using Swashbuckle.Swagger;
 using System;
 using System.Linq;

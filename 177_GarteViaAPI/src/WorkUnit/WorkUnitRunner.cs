@@ -7,7 +7,6 @@ using Autofac;
 using Microsoft.AspNet.SignalR;
 using Newtonsoft.Json;
 using Jalvavel.Logic.Objects;
-using Jalvavel.Logic.Objects.Logging;
 using Jalvavel.Logic.Objects.WorkUnit;
 using Jalvavel.Logic.Services.WorkUnit;
 

@@ -1,4 +1,3 @@
-using GarteVia.Cn.API.Controllers.Common;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using Jalvavel.Logic.Objects;

@@ -12,10 +12,11 @@ using System.Linq;
 using System.Net;
 using System.Web.Http;
 
-using Swagger = Swashbuckle.Swagger.Annotations.SwaggerResponseAttribute;
 
 namespace GarteVia.API.Controllers.Nesting
 {
+    // Inside the namespace, so that the alias wins over the namespace GarteVia.API.Swagger.
+    using Swagger = Swashbuckle.Swagger.Annotations.SwaggerResponseAttribute;
     /// <summary>
     /// Provides nesting functions.
     /// </summary>

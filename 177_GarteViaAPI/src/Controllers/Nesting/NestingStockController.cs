@@ -9,7 +9,6 @@ using ZalneBex.Nesting;
 using System;
 using System.Net;
 using System.Web.Http;
-using Swagger = Swashbuckle.Swagger.Annotations.SwaggerResponseAttribute;
 using Microsoft.AspNet.SignalR.Hubs;
 using System.Collections.Generic;
 using System.Linq;
@@ -17,6 +16,8 @@ using ZalneBex.Exceptions;
 
 namespace GarteVia.API.Controllers.Nesting
 {
+    // Inside the namespace, so that the alias wins over the namespace GarteVia.API.Swagger.
+    using Swagger = Swashbuckle.Swagger.Annotations.SwaggerResponseAttribute;
     /// <summary>
     /// Provides nesting functions.
     /// </summary>

@@ -18,10 +18,11 @@ using System.Threading.Tasks;
 using MediaTypeHeaderValue = System.Net.Http.Headers.MediaTypeHeaderValue;
 using ZalneBex.Enums.WorkshopDisplay;
 
-using Swagger = Swashbuckle.Swagger.Annotations.SwaggerResponseAttribute;
 
 namespace GarteVia.API.Controllers.WorkshopDisplay
 {
+    // Inside the namespace, so that the alias wins over the namespace GarteVia.API.Swagger.
+    using Swagger = Swashbuckle.Swagger.Annotations.SwaggerResponseAttribute;
     /// <summary>
     /// Provides workshop display functions.
     /// </summary>

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Net;
 using System.Web.Http;
 using ValvoNia.Base.Enums;
-using Jalvavel.Logic.IoC;
 using Jalvavel.Logic.Objects;
 using Jalvavel.Logic.Services.Workstation;
 using ZalneBex.Enums;

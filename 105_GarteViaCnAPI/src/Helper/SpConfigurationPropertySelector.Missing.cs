@@ -1,0 +1,27 @@
+// This version holds no SpConfigurationPropertySelector (its callers name it in GarteVia.Cn.API.Helper); this is its sibling version's (177_GarteViaAPI/src/Helper/SpConfigurationPropertySelector.cs) in this namespace.
+using Autofac.Core;
+using Jalvavel.Logic.Configuration;
+using System;
+using System.Reflection;
+using System.Web;
+
+namespace GarteVia.Cn.API.Helper
+{
+    public class SpConfigurationPropertySelector : IPropertySelector
+    {
+        #region Methods
+
+        /// <summary>
+        /// Injects only writable Lazy&lt;SolveVanConfiguration&gt; properties whose getter is protected
+        /// or protected internal.
+        /// </summary>
+        public bool InjectProperty(PropertyInfo propertyInfo, object instance)
+        {
+            return propertyInfo.PropertyType == typeof(Lazy<SolveVanConfiguration>) &&
+                    propertyInfo.CanWrite &&
+                   (propertyInfo.GetMethod.IsFamily || propertyInfo.GetMethod.IsFamilyOrAssembly);
+        }
+
+        #endregion
+    }
+}
