@@ -1,10 +1,7 @@
 using Solrozo.BaseUI.DescriptionEditor;
-using Jalvavel.Solrozo.Base.SolrozoApp;
 using Jalvavel.Solrozo.Base.Helpers;
-using Jalvavel.Solrozo.Base.ImportExport.Interfaces;
 using Jalvavel.Solrozo.Base.Interfaces;
 using Jalvavel.Solrozo.Base.Model;
-using Jalvavel.Solrozo.Base.Parameters;
 using Jalvavel.SolrozoCam.Wrapper.Interface;
 using Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam;
 using ValvoNia.Base;
@@ -17,8 +14,9 @@ using System.Linq;
 using System.Reflection;
 using System.Runtime;
 using Wpm.Implement.Manager;
-using Wpm.Implement.ModelSetting;
 using Wpm.Schema.Kernel;
+using IContext = Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam.IContext;
+using IEntity = Wpm.Implement.Manager.IEntity;
 
 namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Implementation
 {
@@ -116,7 +114,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Implementation
 				_currentDomain.AssemblyResolve += CurrentDomain_AssemblyResolve;
 			}
             // A CodePage of -1 leaves the encoder null, so Encoder returns null for that setting.
-            if (Param.CodePage != -1)
+            if ((int)Param.CodePage != -1)
             {
                 encoder = new ExportEncoder();
             }

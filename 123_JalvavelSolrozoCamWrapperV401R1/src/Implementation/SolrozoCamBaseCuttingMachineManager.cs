@@ -6,6 +6,8 @@ using System.Linq;
 using Jalvavel.SolrozoCam.Wrapper.Model;
 using Wpm.Schema.Kernel;
 using Jalvavel.SolrozoCam.Wrapper.V401.R1.ImplementationSolrozoCam;
+using ICutMachine = Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam.ICutMachine;
+using ICut3DMachine = Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam.ICut3DMachine;
 
 namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Implementation
 {
@@ -13,7 +15,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Implementation
     /// Base manager: it builds the machine list and the tool class queries from the two keys that
     /// subclasses supply. In the base itself both keys are null.
     /// </summary>
-    public class SolrozoCamBaseCuttingMachineManager : SolrozoCamBase, ISolrozoCamCuttingMachineManager
+    public partial class SolrozoCamBaseCuttingMachineManager : SolrozoCamBase, ISolrozoCamCuttingMachineManager
     {
         #region Attributs
 

@@ -4,12 +4,11 @@ using System.IO;
 using System.Linq;
 using System.Threading;
 using Actcut.NestingManager;
-using Solrozo.BaseUI.Utils;
 using Wpm.Implement.Manager;
-using Wpm.Implement.ModelSetting;
+using Jalvavel.SolrozoCam.Plugin.V401.R1.DimensionManagementSample;
+using Directory = System.IO.Directory;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base;
-using Jalvavel.SolrozoCam.Plugin.V401.R1.DimensionManagementSample;
 
 namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Implementation
 {

@@ -35,9 +35,9 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Implementation
 		{
 			// Two decimals, length measurement and the configured unit determine the unit text
 			// used in the generated names.
-			Converter = new Core.Base.Tools.UnitConverter();
+			Converter = new ValvoNia.Base.Tools.UnitConverter();
 			Converter.SP_Nb_Decimale = 2;
-			Converter.SP_Type = Core.Base.Enums.MeasurementType.Length;
+			Converter.SP_Type = ValvoNia.Base.Enums.MeasurementType.Length;
 			Converter.SP_Unite = ValvoNia.Base.Param.Unite;
 		}
 		public SolrozoCamMaterialManager(Jalvavel.SolrozoCam.Wrapper.Interface.ISolrozoCamContext solrozoCamContext)

@@ -9,7 +9,7 @@ using Jalvavel.Solrozo.Base.Helpers;
 using Jalvavel.Solrozo.Base.Interfaces;
 using Jalvavel.Solrozo.Base.Model;
 using Jalvavel.Solrozo.Base.Params;
-using Jalvavel.SolrozoCam.Wrapper.Enums.SolrozoCam;
+using static Jalvavel.SolrozoCam.Wrapper.Enums.SolrozoCam;
 using ValvoNia.Base.Extensions;
 using ValvoNia.Base.Helpers;
 using ValvoNia.Base.Tools;

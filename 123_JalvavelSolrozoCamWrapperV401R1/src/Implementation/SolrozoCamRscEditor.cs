@@ -9,7 +9,7 @@ using Actcut.ResourceModel;
 using ARsc40;
 using Jalvavel.Solrozo.Base;
 using Jalvavel.Solrozo.Base.Model;
-using Jalvavel.SolrozoCam.Wrapper.Enums.SolrozoCam;
+using static Jalvavel.SolrozoCam.Wrapper.Enums.SolrozoCam;
 using Jalvavel.SolrozoCam.Wrapper.Interface;
 using Jalvavel.SolrozoCam.Wrapper.Model;
 using ValvoNia.Base;
@@ -25,7 +25,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Implementation
     /// <summary>
     /// SolrozoCamRscEditor
     /// </summary>
-    public class SolrozoCamRscEditor : SolrozoCamBase, ISolrozoCamRscEditor
+    public partial class SolrozoCamRscEditor : SolrozoCamBase, ISolrozoCamRscEditor
     {
         #region Variables
 

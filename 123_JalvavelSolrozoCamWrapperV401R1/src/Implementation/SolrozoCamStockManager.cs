@@ -5,23 +5,21 @@ using System.Windows.Forms;
 using Jalvavel.SolrozoCam.Wrapper.Interface;
 using Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam;
 using Wpm.Implement.Manager;
-using Jalvavel.SolrozoCam.Wrapper.Enums.SolrozoCam;
+using static Jalvavel.SolrozoCam.Wrapper.Enums.SolrozoCam;
 using Jalvavel.SolrozoCam.Wrapper.V401.R1.ImplementationSolrozoCam;
 using Jalvavel.Solrozo.Base.Model;
 using Jalvavel.Solrozo.Base.Enums;
-using Jalvavel.SolrozoCam.Wrapper.V401.R1.Drafter;
 using ValvoNia.Base.TradCombos;
 using ValvoNia.Base.Tools;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
-using Wpm.Implement.ModelSetting;
 using IEntity = Wpm.Implement.Manager.IEntity;
 using IEntityList = Wpm.Implement.Manager.IEntityList;
 using StockType = ValvoNia.Base.Enums.StockType;
 
 namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Implementation
 {
-    public class SolrozoCamStockManager : SolrozoCamBase, ISolrozoCamStockManager
+    public partial class SolrozoCamStockManager : SolrozoCamBase, ISolrozoCamStockManager
     {
         #region Field
         const string constSheetTable = "_SHEET";

@@ -9,7 +9,7 @@ using Solrozo.BaseUI.Utils;
 using Jalvavel.Solrozo.Base;
 using Jalvavel.Solrozo.Base.Helpers;
 using Jalvavel.Solrozo.Base.Model;
-using Jalvavel.SolrozoCam.Wrapper.Enums.SolrozoCam;
+using static Jalvavel.SolrozoCam.Wrapper.Enums.SolrozoCam;
 using Jalvavel.SolrozoCam.Wrapper.Interface;
 using Jalvavel.SolrozoCam.Wrapper.Model;
 using System;

@@ -12,9 +12,9 @@ using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Tools;
 using Wpm.Implement.Manager;
-using Wpm.Implement.ModelSetting;
 using Wpm.Schema.Kernel;
 using IContext = Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam.IContext;
+using IEntity = Wpm.Implement.Manager.IEntity;
 
 namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Implementation
 {
@@ -49,7 +49,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Implementation
             }
 
             // A code page of -1 means no encoder is created, and Encoder then returns null.
-            if (Param.CodePage != -1)
+            if ((int)Param.CodePage != -1)
             {
                 encoder = new ExportEncoder();
             }

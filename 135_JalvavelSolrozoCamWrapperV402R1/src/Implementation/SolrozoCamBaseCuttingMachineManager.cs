@@ -6,10 +6,12 @@ using Jalvavel.SolrozoCam.Wrapper.Model;
 using Wpm.Schema.Kernel;
 using Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam;
 using Jalvavel.SolrozoCam.Wrapper.V402.R1.ImplementationSolrozoCam;
+using ICutMachine = Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam.ICutMachine;
+using ICut3DMachine = Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam.ICut3DMachine;
 
 namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Implementation
 {
-    public class SolrozoCamBaseCuttingMachineManager : SolrozoCamBase, ISolrozoCamCuttingMachineManager
+    public partial class SolrozoCamBaseCuttingMachineManager : SolrozoCamBase, ISolrozoCamCuttingMachineManager
     {
         /// <summary>
         ///     Clé de la valeur à renvoyer lors d'une recherche des classes d'outillages associées aux machines "SolrozoCamBaseCuttingMachine"

@@ -34,9 +34,9 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Implementation
         /// </summary>
         public SolrozoCamMaterialManager()
         {
-            oHolca = new Core.Base.Tools.UnitConverter();
-            oHolca.SP_Type = Core.Base.Enums.MeasurementType.Length;
-            oHolca.SP_Unite = Core.Base.Param.Unite;
+            oHolca = new ValvoNia.Base.Tools.UnitConverter();
+            oHolca.SP_Type = ValvoNia.Base.Enums.MeasurementType.Length;
+            oHolca.SP_Unite = ValvoNia.Base.Param.Unite;
             oHolca.SP_Nb_Decimale = 2;
         }
 

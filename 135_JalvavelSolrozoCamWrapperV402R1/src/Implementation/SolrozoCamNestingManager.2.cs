@@ -13,7 +13,7 @@ using Jalvavel.Solrozo.Base.SqLite.SqliteEntityLoader;
 using Jalvavel.Solrozo.Base.SqLite.SqlLoaderModel;
 using Jalvavel.SolrozoCam.Wrapper.Checker;
 using Jalvavel.SolrozoCam.Wrapper.Enums;
-using Jalvavel.SolrozoCam.Wrapper.Enums.SolrozoCam;
+using static Jalvavel.SolrozoCam.Wrapper.Enums.SolrozoCam;
 using Jalvavel.SolrozoCam.Wrapper.Helpers.Nesting;
 using Jalvavel.SolrozoCam.Wrapper.Holing;
 using Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam;

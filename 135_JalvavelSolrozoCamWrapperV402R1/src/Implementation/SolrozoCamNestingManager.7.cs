@@ -9,7 +9,7 @@ using Exception = System.Exception;
 using System.IO;
 using Wpm.Implement.Manager;
 using ValvoNia.Base.Tools;
-using Jalvavel.SolrozoCam.Wrapper.Enums.SolrozoCam;
+using static Jalvavel.SolrozoCam.Wrapper.Enums.SolrozoCam;
 using ValvoNia.Base.Extensions;
 using Jalvavel.Solrozo.Base.Helpers;
 using Jalvavel.Solrozo.Base.Interfaces;

@@ -3,7 +3,7 @@ using Actcut.ResourceModel;
 using ARsc40;
 using Jalvavel.Solrozo.Base;
 using Jalvavel.Solrozo.Base.Model;
-using Jalvavel.SolrozoCam.Wrapper.Enums.SolrozoCam;
+using static Jalvavel.SolrozoCam.Wrapper.Enums.SolrozoCam;
 using Jalvavel.SolrozoCam.Wrapper.Interface;
 using Jalvavel.SolrozoCam.Wrapper.Model;
 using ValvoNia.Base;
@@ -24,7 +24,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Implementation
     /// constructors reloads the machine through MachineManager from the context and the machine Id,
     /// so nothing is cached between calls and both properties must be set first.
     /// </summary>
-    public class SolrozoCamRscEditor : SolrozoCamBase, ISolrozoCamRscEditor
+    public partial class SolrozoCamRscEditor : SolrozoCamBase, ISolrozoCamRscEditor
     {
         #region Members
 
@@ -962,7 +962,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Implementation
                             }
                             toolG.Type = toolType;
 
-                            if (toolCodes.MainCode != string.Empty)
+                            if (toolCodes.MainCode.ToString() != string.Empty)
                                 toolG.MainCode = toolCodes.MainCode;
 
                             // A name that starts with '*' marks a disabled tool. A null name

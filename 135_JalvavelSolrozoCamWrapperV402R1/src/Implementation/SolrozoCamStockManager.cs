@@ -6,7 +6,6 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Implementation
     using System.Text;
     using ValvoNia.Base.TradCombos;
     using ValvoNia.Base.Extensions;
-    using Jalvavel.Solrozo.Base.Russification;
     using Jalvavel.Solrozo.Base.Model;
     using Jalvavel.Solrozo.Base.Enums;
     using Wpm.Implement.Manager;
@@ -18,8 +17,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Implementation
     using ValvoNia.Base.Enums;
     using ValvoNia.Base.Tools;
     using System.Windows.Forms;
-    using Jalvavel.SolrozoCam.Wrapper.Helper.SolrozoCam;
-    using Jalvavel.SolrozoCam.Wrapper.Enums.SolrozoCam;
+    using static Jalvavel.SolrozoCam.Wrapper.Enums.SolrozoCam;
     using StockType = ValvoNia.Base.Enums.StockType;
     using Entity = Wpm.Implement.Manager.Entity;
 

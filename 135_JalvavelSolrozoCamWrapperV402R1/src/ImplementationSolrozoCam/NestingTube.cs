@@ -1,5 +1,4 @@
 using Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam;
-using Actcut.TubeModelManager;
 using Actcut.TubeNestingManager;
 
 namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.ImplementationSolrozoCam

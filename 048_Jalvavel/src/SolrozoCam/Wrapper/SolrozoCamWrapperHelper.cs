@@ -191,7 +191,7 @@ namespace Jalvavel.SolrozoCam.Wrapper
 
             // Rendu en bitmap pour dimensionner la sortie EMF
             using (var bitmap = svgDoc.Draw())
-            using (var g = Graphics.FromImage(bitmap))
+            using (var g = System.Drawing.Graphics.FromImage(bitmap))
             {
                 // The bitmap's device context gives the metafile its reference resolution. It is
                 // released only after the metafile is disposed.
@@ -199,7 +199,7 @@ namespace Jalvavel.SolrozoCam.Wrapper
 
                 // Création de l’EMF
                 using (var metafile = new Metafile(emfPath, hdc))
-                using (var gMeta = Graphics.FromImage(metafile))
+                using (var gMeta = System.Drawing.Graphics.FromImage(metafile))
                 {
                     svgDoc.Draw(gMeta);
                 }

@@ -16,17 +16,17 @@ namespace Jalvavel.SolrozoCam.Wrapper.Enums
         /// <summary>
         /// Indicates the permission levels allowed for the dynamic descriptions of a data structure
         /// </summary>
-        public enum FieldDescriptionEditableType : long { NoEditable = 0, AllSection = 1, OnlyCurrentSection = 2, OnlyComplete = 3, OnlyNoComplete = 4 }
+        public enum FieldDescriptionEditableType : long { NoEditable = 0, AllSection = 1, OnlyCurrentSection = 2, OnlyComplete = 3, OnlyNoComplete = 4, /* other-version names that the 4.0.1 wrapper (123) sets; no part pins their values: chosen, each its own */ No = 5, /* the 4.0.2 wrapper's (135) name: chosen */ NonEditable = 6 }
 
         /// <summary>
         /// Indicates the type of a dynamic description of a data structure
         /// </summary>
-        public enum FieldDescriptionType : long { String = 0, Double = 1, Int = 2, Boolean = 3, Date = 4, Link = 5, Lookup = 6, Enum = 7, Image = 8, Binary = 9, AttachedFile = 10 }
+        public enum FieldDescriptionType : long { String = 0, Double = 1, Int = 2, Boolean = 3, Date = 4, Link = 5, Lookup = 6, Enum = 7, Image = 8, Binary = 9, AttachedFile = 10, /* other-version names that the 4.0.1 wrapper (123) sets; no part pins their values: chosen, each its own */ Text = 11, Integer = 12 }
 
         /// <summary>
         /// Indicates the permission of visibility of a dynamic description of a data structure
         /// </summary>
-        public enum FieldDescriptionVisibilityType : long { Invisible = 0, AllSection = 1, OnlyCurrentSection = 2 }
+        public enum FieldDescriptionVisibilityType : long { Invisible = 0, AllSection = 1, OnlyCurrentSection = 2, /* other-version names that the 4.0.1 wrapper (123) sets; no part pins their values: chosen, each its own */ Visible = 3, Hidden = 4, /* the 4.0.2 wrapper's (135) name: chosen */ Normal = 5 }
 
         /// <summary>
         /// Status of a machine parameter relative to the shared machine and part libraries.
@@ -37,6 +37,16 @@ namespace Jalvavel.SolrozoCam.Wrapper.Enums
             Modified, // modified during creation mode and saved for all machines
             Created, // added during creation mode and saved for all machines
             ToFix, // probleme of synchronization machine & part librarie
+            // Other-version names that the 4.0.1 wrapper (123) sets; no part pins their values (chosen, each its own).
+            OK = 4,
+            NotInitialized = 5,
+            WrongConfiguration = 6,
+            Fixed = 7,
+            // Other-version names that the 4.0.2 wrapper (135) sets; own values (chosen).
+            Modify = 8,
+            ToDelete = 9,
+            NotFound = 10,
+            Exist = 11,
         }
         public enum MachineParameterType
         {
@@ -48,6 +58,11 @@ namespace Jalvavel.SolrozoCam.Wrapper.Enums
             ParamDouble = ParamString + 2,
             ParamLong = ParamDouble + 3,
             ParamBool = ParamLong + 1,
+            // Other-version names that the 4.0.1 wrapper (123) sets; no part pins their values (chosen, each its own).
+            String = 8,
+            Double = 9,
+            Long = 10,
+            Bool = 11,
         }
         #endregion
 

@@ -4,11 +4,11 @@ using Jalvavel.Solrozo.Base;
 using Jalvavel.Solrozo.Base.Interfaces;
 using Jalvavel.Solrozo.Base.Model;
 using Jalvavel.SolrozoCam.Wrapper.Enums;
-using Jalvavel.SolrozoCam.Wrapper.Enums.SolrozoCam;
+using static Jalvavel.SolrozoCam.Wrapper.Enums.SolrozoCam;
 using Jalvavel.SolrozoCam.Wrapper.Interface;
 using Jalvavel.SolrozoCam.Wrapper.Model;
 using Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam;
-using ValvoNia.Cad.Utility;
+using ValvoNia.Base;
 using System.Collections.Generic;
 
 namespace Jalvavel.SolrozoCam.Wrapper.Implementation
@@ -129,7 +129,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.Implementation
 
         #region "Exported methods"
 
-        public bool PartExportFromCam3D(ISolrozoCamCuttingMachineManager cuttingMachineManager, Cam3D partCam3D, SolrozoCamConstants.Drafter.ExportPartAction partAction, string partGuid, string previewFile, SolrozoCamDrafterToolingGrants toolingGrants, string materialCodeName, List<Core.Base.StartingPoint> bradavanStartingPoints, out List<RemoteTool> partTools)
+        public bool PartExportFromCam3D(ISolrozoCamCuttingMachineManager cuttingMachineManager, Cam3D partCam3D, SolrozoCamConstants.Drafter.ExportPartAction partAction, string partGuid, string previewFile, SolrozoCamDrafterToolingGrants toolingGrants, string materialCodeName, List<StartingPoint> bradavanStartingPoints, out List<RemoteTool> partTools)
         {
             // Assigned before the ternary because an out parameter must be set on every path,
             // including the one without a backend.

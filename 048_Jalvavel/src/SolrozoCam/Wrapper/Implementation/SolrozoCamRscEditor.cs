@@ -131,7 +131,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.Implementation
         /// <summary>
         /// Reports no slave tool whenever no editor exists.
         /// </summary>
-        public bool IsSlaveToolPresent(string parentIdentString, Core.Base.Enums.ToolType[] toolTypes)
+        public bool IsSlaveToolPresent(string parentIdentString, params ToolType[] toolTypes)
         {
             return m_solrozoCamRscEditor == null ? false : m_solrozoCamRscEditor.IsSlaveToolPresent(parentIdentString, toolTypes);
         }

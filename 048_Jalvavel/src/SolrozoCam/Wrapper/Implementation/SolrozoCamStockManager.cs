@@ -4,7 +4,7 @@ using Jalvavel.SolrozoCam.Wrapper.Enums;
 using Jalvavel.SolrozoCam.Wrapper.Interface;
 using Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam;
 using ValvoNia.Base;
-using ValvoNia.Base.Log;
+using static ValvoNia.Base.Log;
 using System.Collections.Generic;
 
 namespace Jalvavel.SolrozoCam.Wrapper.Implementation

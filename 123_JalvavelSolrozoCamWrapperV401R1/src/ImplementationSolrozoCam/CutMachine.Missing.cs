@@ -1,0 +1,20 @@
+// Written for this version (no piece of 4.0.1 holds it), as the 4.1.3 wrapper (042) has it; the callers here name it.
+using Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam;
+
+namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.ImplementationSolrozoCam
+{
+    /// <summary>
+    /// Wraps the resource manager's cut machine so that callers do not depend on its type.
+    /// </summary>
+    internal class CutMachine : ICutMachine
+    {
+        private Actcut.ResourceManager.ICutMachine cutMachine;
+
+        public CutMachine(Actcut.ResourceManager.ICutMachine cutMachine)
+        {
+            this.cutMachine = cutMachine;
+        }
+
+        public object InternalCutMachine => cutMachine;
+    }
+}

@@ -1,0 +1,20 @@
+// Written for this version (no piece of 4.0.1 holds it), as the 4.1.3 wrapper (042) has it; the callers here name it.
+using Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam;
+
+namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.ImplementationSolrozoCam
+{
+    /// <summary>
+    /// Wraps a host entity. The value is returned as object and callers cast it back.
+    /// </summary>
+    internal class Entity : IEntity
+    {
+        private Wpm.Implement.Manager.IEntity entity;
+
+        public Entity(Wpm.Implement.Manager.IEntity entity)
+        {
+            this.entity = entity;
+        }
+
+        public object InternalEntity => entity;
+    }
+}

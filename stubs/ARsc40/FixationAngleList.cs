@@ -1,0 +1,9 @@
+// Stand-in for ARsc40 (the CAM engine's resource editor automation library, 4.x), which no registry serves: only what the CAM wrapper calls.
+using System.Collections.Generic;
+
+namespace ARsc40
+{
+    public class FixationAngleList : List<FixationAngle>
+    {
+    }
+}

@@ -1,0 +1,24 @@
+// Stand-in for ARsc40 (the CAM engine's resource editor automation library, 4.x), which no registry serves: only what the CAM wrapper calls.
+using System.Collections.Generic;
+
+namespace ARsc40
+{
+    /// <summary>A tool: its codes, sizes, fixation angles, post-processor parameters and slave tool.</summary>
+    public class Tool
+    {
+        public int ClassToolCode { get; set; }
+        public string Code { get; set; }
+        public string Name { get; set; }
+        public double Diameter { get; set; }
+        public double Width { get; set; }
+        public FixationAngleList FixationAngleList { get; } = new FixationAngleList();
+        public bool HasFixationAngles => FixationAngleList.Count > 0;
+        public List<Parameter> PPCParameters { get; } = new List<Parameter>();
+        public int NbPPCParameters => PPCParameters.Count;
+        public string AdditionalIdentString { get; set; } = string.Empty;
+        public Tool SlaveTool { get; set; }
+
+        /// <summary>The post-processor parameter by its number, from 1.</summary>
+        public Parameter get_PPCParameter(int number) => number >= 1 && number <= PPCParameters.Count ? PPCParameters[number - 1] : null;
+    }
+}

@@ -1,0 +1,18 @@
+// Stand-in for Actcut.ResourceManager (the CAM engine's resource manager), which no registry serves: only what the CAM wrapper calls.
+using Wpm.Implement.Manager;
+
+namespace Actcut.ResourceManager
+{
+    public interface ICutMachine
+    {
+        long Id { get; }
+        string Name { get; }
+        IEntity Entity { get; }
+        ARsc40.Techno Techno { get; }
+        ICutMachineResource GetCutMachineResource(bool readOnly);
+        IEntityList QualitySetEntityList { get; }
+        IEntityList MaterialSetEntityList { get; }
+        IEntityList ToolClassEntityList { get; }
+        IEntityList AngleEntityList { get; }
+    }
+}

@@ -1,0 +1,15 @@
+// Stand-in for Wpm.Implement.Manager (the CAM engine's model manager), which no registry serves: only what the CAM wrapper calls.
+using Wpm.Schema.Kernel;
+
+namespace Wpm.Implement.Manager
+{
+    public interface IContext
+    {
+        IEntityManager EntityManager { get; }
+        IKernel Kernel { get; }
+        IModel Model { get; }
+        long UserId { get; }
+        IParameterSetManager ParameterSetManager { get; }
+        ITransaction CreateTransaction();
+    }
+}

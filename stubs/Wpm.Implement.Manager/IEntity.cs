@@ -1,0 +1,27 @@
+// Stand-in for Wpm.Implement.Manager (the CAM engine's model manager), which no registry serves: only what the CAM wrapper calls.
+namespace Wpm.Implement.Manager
+{
+    public interface IEntity
+    {
+        long Id { get; }
+        int Id32 { get; }
+        string EntityTypeKey { get; }
+        string DefaultValue { get; }
+        Wpm.Schema.Kernel.IEntityType EntityType { get; }
+        IEntity ImplementedEntity { get; }
+        Wpm.Schema.Kernel.IEntityType ImplementedEntityType { get; }
+        IContext Context { get; }
+        bool Complete { get; set; }
+        object GetFieldValue(string fieldKey);
+        string GetFieldValueAsString(string fieldKey);
+        int GetFieldValueAsInt(string fieldKey);
+        long GetFieldValueAsLong(string fieldKey);
+        double GetFieldValueAsDouble(string fieldKey);
+        bool GetFieldValueAsBoolean(string fieldKey);
+        IEntity GetFieldValueAsEntity(string fieldKey);
+        void SetFieldValue(string fieldKey, object value);
+        bool Save();
+        bool Save(ITransaction transaction);
+        bool Delete();
+    }
+}

@@ -1,0 +1,9 @@
+// Stand-in for Wpm.Implement.Manager (the CAM engine's model manager), which no registry serves: only what the CAM wrapper calls.
+namespace Wpm.Implement.Manager
+{
+    public interface ITransaction
+    {
+        void Save();
+        void DeleteEntity(IEntity entity);
+    }
+}

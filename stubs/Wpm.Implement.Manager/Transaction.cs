@@ -1,0 +1,20 @@
+// Stand-in for Wpm.Implement.Manager (the CAM engine's model manager), which no registry serves: only what the CAM wrapper calls.
+namespace Wpm.Implement.Manager
+{
+    /// <summary>Each entity is saved when it is saved; a transaction keeps the deletions asked of it until it is saved.</summary>
+    public class Transaction : ITransaction
+    {
+        public Transaction(IContext context) { Context = context; }
+        public IContext Context { get; }
+        public void Save()
+        {
+            foreach (var entity in deleted) entity.Delete();
+            deleted.Clear();
+        }
+
+        /// <summary>The entity is deleted when the transaction is saved.</summary>
+        public void DeleteEntity(IEntity entity) => deleted.Add(entity);
+
+        private readonly System.Collections.Generic.List<IEntity> deleted = new System.Collections.Generic.List<IEntity>();
+    }
+}
