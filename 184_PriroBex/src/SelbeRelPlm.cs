@@ -59,13 +59,17 @@ using Jalvavel.RabbitMQ.Helper;
 using TeldaRia;
 using TeldaRia.Clients;
 using TeldaRia.ServiceParams;
+using Log = ValvoNia.Base.Log;
+using Traduction = ValvoNia.Base.Traduction;
+using Variables = ValvoNia.Base.Variables;
+using Directory = System.IO.Directory;
 using DirPlateOffcutFactory = NormeLin.Plm.PlateOffcutDir.PlateOffcut_Factory;
 using DirPlateOffcutRow = NormeLin.Plm.PlateOffcutDir.PlateOffcut_Row;
 using DirPlateOffcutTable = NormeLin.Plm.PlateOffcutDir.PlateOffcut_Table;
 
 namespace PriroBex
 {
-    class SelbeRelPlm : SpFormRibbonDroitManager, IMainForm
+    partial class SelbeRelPlm : SpFormRibbonDroitManager, IMainForm
     {
         internal const string DisplayModuleName = @"SelbeRel";
         internal const string ModuleName = @"SelbeRel PLM";
@@ -600,7 +604,7 @@ namespace PriroBex
             }
 
             // The multi-company context has no feedback of its own to check.
-            if (CurrentCompany.ID == ValvoNia.Base.Constants.IdMultiSociete)
+            if (CurrentCompany.ID == ValvoNia.Base.Configuration.Constants.IdMultiSociete)
             {
                 return;
             }
@@ -626,7 +630,7 @@ namespace PriroBex
 
             int countAlert = 0;
             int countWarning = 0;
-            FeedbackFbkRaw_Factory.GetFeebackLateInfos(CurrentCompany.ID, ref countAlert, ref countWarning);
+            FeedbackFbkRaw_Factory.GetFeebackLateInfos(CurrentCompany.ID, out countAlert, out countWarning);
             // The dialog opens only when at least one alert or warning count is positive.
             if (countAlert > 0 || countWarning > 0)
             {
@@ -1174,7 +1178,7 @@ namespace PriroBex
         {
             var plateOffcutPath = string.Empty;
             // The multi-company entry has no offcut directory of its own and counts as success.
-            if (plmCompanyId == ValvoNia.Base.Constants.IdMultiSociete)
+            if (plmCompanyId == ValvoNia.Base.Configuration.Constants.IdMultiSociete)
             {
                 return true;
             }
