@@ -1,4 +1,3 @@
-using ElnoRa.Common;
 using ElnoRa.Graphics;
 using ValvoNia.Base;
 using ValvoNia.Base.Configuration;

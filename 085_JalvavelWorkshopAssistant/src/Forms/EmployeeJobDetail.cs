@@ -1,3 +1,4 @@
+using View_Feedback_Man = NormeLin.Plm.Feedback.View_Feedback_Man;
 using ValvoNia.Base.Collections;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;

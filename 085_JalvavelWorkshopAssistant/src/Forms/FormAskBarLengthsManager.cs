@@ -1,3 +1,4 @@
+using View_Feedback_Man = NormeLin.Plm.Feedback.View_Feedback_Man;
 using System;
 using System.Linq;
 using System.Windows.Forms;
@@ -5,7 +6,6 @@ using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
 using ValvoNia.Base.Tools;
-using ValvoNia.Base.Variables;
 using ValvoNia.UI;
 using NormeLin.Plm.Feedback;
 using NormeLin.Plm.WSPARAM;

@@ -9,7 +9,6 @@ using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
 using ValvoNia.Base.Tools;
-using ValvoNia.Base.Variables;
 using ValvoNia.UI;
 using NormeLin.Base.Location;
 using NormeLin.Base.Material;

@@ -4,7 +4,6 @@ using ValvoNia.Base;
 using ValvoNia.Base.Collections;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
-using ValvoNia.UI.Base.Extensions;
 using NormeLin.Base.DocLink;
 using NormeLin.Plm.Assembly;
 using Jalvavel.Forms;

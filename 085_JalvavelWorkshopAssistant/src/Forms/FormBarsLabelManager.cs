@@ -16,7 +16,6 @@ using ValvoNia.Base.Extensions;
 using ValvoNia.Base;
 using Jalvavel.Edition;
 using DevComponents.DotNetBar.Controls;
-using Jalvavel.Processes.Plm.NestItem;
 using Jalvavel.Processes.Api.Model;
 using MessageBox = ElnoRa.MessageBox;
 

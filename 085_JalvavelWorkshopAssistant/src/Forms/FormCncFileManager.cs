@@ -1,3 +1,4 @@
+using Core = ValvoNia;
 using ElnoRa;
 using ValvoNia.Base;
 using ValvoNia.Base.Extensions;
@@ -70,13 +71,13 @@ namespace Jalvavel.WorkshopAssistant.Forms
                 // With three rows the tabs read 3, 2, 1, followed by the original tab.
                 i++;
                 tabItem.Tag = row;
-                tabItem.Text = string.Format(Resources.MSG_NC_NOTHING, i, row.WS_NAM.ToString().Trim()) + " - " + row.DATC.ToString();
+                tabItem.Text = string.Format(Properties.Resources.MSG_NC_NOTHING, i, row.WS_NAM.ToString().Trim()) + " - " + row.DATC.ToString();
                 Form.tsCncFile.Tabs.Insert(0, tabItem);
             }
 
             var tabOriginalItem = new DevComponents.DotNetBar.TabItem();
 
-            tabOriginalItem.Text = Resources.CAPTION_NC_ORIGINAL;
+            tabOriginalItem.Text = Properties.Resources.CAPTION_NC_ORIGINAL;
             // The original tab is added last and has no Tag. The selection handler relies on that
             // to tell it apart from stored programs.
             Form.tsCncFile.Tabs.Add(tabOriginalItem);
@@ -131,7 +132,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
                     // An unknown code page falls back to the system default encoding. The same
                     // encoding is passed to the builder and used to read the file back, so both
                     // sides match.
-                    if (Param.CodePage == Core.Base.Enums.CodePage.unknown)
+                    if (Param.CodePage == Core.Base.Enums.CodePage.Undefined)
                     {
                         fileEncoding = Encoding.Default;
                     }

@@ -58,7 +58,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
             // OK is the default; it becomes Cancel only when the mood is mandatory and still
             // NotDefined.
             DialogResult = DialogResult.OK;
-            if(_moodMandatory && (_employee.TodayMoodValue == EmployeeMood.NotDefined))
+            if(_moodMandatory && (_employee.TodayMoodValue == EmployeeMood.Undefined /* NotDefined in another version */))
             {
                 DialogResult = DialogResult.Cancel;
             }
@@ -179,14 +179,14 @@ namespace Jalvavel.WorkshopAssistant.Forms
             rmEmployeeMood.Diameter = 120;
             rmEmployeeMood.EmployeeId = -1;
             rmEmployeeMood.ForeColor = System.Drawing.Color.Transparent;
-            rmEmployeeMood.Image = Resources.mood_image_unknown;
+            rmEmployeeMood.Image = Properties.Resources.mood_image_unknown;
             rmEmployeeMood.Location = new System.Drawing.Point(28, 32);
             rmEmployeeMood.Margin = new Padding(0);
             rmEmployeeMood.MenuType = DevComponents.DotNetBar.eRadialMenuType.Circular;
             rmEmployeeMood.Name = "rmEmployeeMood";
             rmEmployeeMood.Size = new System.Drawing.Size(48, 48);
             rmEmployeeMood.TabIndex = 34;
-            rmEmployeeMood.Value = Processes.Api.Model.Enums.EmployeeMood.NotDefined;
+            rmEmployeeMood.Value = Processes.Api.Model.Enums.EmployeeMood.Undefined; // NotDefined in another version
             // 
             // FormEmployeeMood
             // 

@@ -10,34 +10,23 @@ using Jalvavel.Forms.Base;
 using Jalvavel.Forms.Data;
 using Jalvavel.Forms.Plm;
 using ElnoRa;
-using ElnoRa.Attributes;
 using ValvoNia.Base;
 using ValvoNia.Base.Attributes;
 using ValvoNia.Base.Collections;
 using ValvoNia.Base.Enums;
-using ValvoNia.Base.Reflection;
 using ValvoNia.Base.Configuration;
 using ValvoNia.UI;
-using NormeLin.Attributes;
-using NormeLin.Venus.Discr;
-using Jalvavel.Forms.Venus.MagasiParts;
-using Jalvavel.Forms.Venus.PartPalette;
 using Jalvavel.Processes;
 using Jalvavel.Processes.Plm;
-using ValvoNia.UI.Interfaces;
 using ElnoRa.Data;
 using NormeLin;
 using NormeLin.Base;
 using NormeLin.Plm.Feedback;
-using NormeLin.Plm.Feedback.Main;
-using NormeLin.Plm.Feedback.Prod;
-using ValvoNia.Base.Diagnostics;
 using Jalvavel.Forms.Metro;
 using static NormeLin.Plm.Feedback.View_Feedback_Man;
 using static Jalvavel.WorkshopAssistant.Modules.Context;
 using Jalvavel.WorkshopAssistant.Modules;
 using Jalvavel.WorkshopAssistant.Labels;
-using Jalvavel.WorkshopAssistant.Forms.FormProductionFeedback;
 
 namespace Jalvavel.WorkshopAssistant.Forms
 {

@@ -12,7 +12,6 @@ using System.ComponentModel;
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Keyboard;
 using System.Windows.Forms;
-using ElnoRa.Keyboard;
 using ValvoNia.Base.Extensions;
 using Jalvavel.Processes.Plm.ViewModels;
 using Jalvavel.Processes.Api.Model;

@@ -10,27 +10,16 @@ using ElnoRa.Data;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
-using ValvoNia.Graphics;
 using NormeLin.Base.Location;
-using NormeLin.Plm.Business_Referential.Bdd.Components.Applications.Composants.Technique;
-using NormeLin.Plm.Business_Referential.Bdd.Components.ComposantsClasses.Technique;
-using NormeLin.Plm.DeliveryLine.Bundle;
-using NormeLin.Plm.Enum.FeedbackCcn.AnalyzePoint;
 using NormeLin.Plm.Feedback.View_Feedback_Man;
 using Jalvavel.Forms.Metro;
 using Jalvavel.Forms.Plm.Feedback;
-using Jalvavel.Forms.Plm.Product;
 using Jalvavel.Forms.Plm.Stock;
 using ZalneBex.Enums.Feedback;
 using Jalvavel.Processes.Api.Model;
 using Jalvavel.Processes.Base.BackendApi;
-using Jalvavel.Processes.Feedback;
-using Jalvavel.Processes.Plm.Interfaces;
-using Jalvavel.Processes.Service.API.Controllers.Stock.BackendStock.Dto;
 using Jalvavel.WorkshopAssistant.Modules;
 using Jalvavel.WorkshopAssistant.ScanMode;
-using SpScanCNC;
-using SpScanCNC.Modele.Feedbacks;
 using MessageBox = ElnoRa.MessageBox;
 
 namespace Jalvavel.WorkshopAssistant.Forms

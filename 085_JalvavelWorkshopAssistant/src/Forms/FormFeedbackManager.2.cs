@@ -15,9 +15,7 @@ using ValvoNia.Base;
 using ElnoRa;
 using Jalvavel.Processes.Plm.ViewModels;
 using NormeLin.Plm.Production;
-using NormeLin.Plm.Common;
 using ValvoNia.Base.Collections;
-using NormeLin.Plm.Process;
 using NormeLin.Plm;
 using NormeLin.Plm.WSPARAM;
 

@@ -15,7 +15,6 @@ using ValvoNia.Base.Collections;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
 using ValvoNia.Base.Traductions;
-using ValvoNia.Base.Variables;
 
 using NormeLin;
 using NormeLin.Base.Enums;
@@ -28,7 +27,6 @@ using Jalvavel.Forms;
 using Jalvavel.Forms.Base.WA;
 using Jalvavel.Forms.Metro;
 
-using ZalneBex.Messages;
 using Jalvavel.Processes.Plm.Report;
 
 using Jalvavel.WorkshopAssistant.Modules;

@@ -21,7 +21,6 @@ namespace Jalvavel.WorkshopAssistant.Forms
     using Jalvavel.Forms;
     using Jalvavel.Forms.Base;
     using Jalvavel.Forms.Base.WA;
-    using Jalvavel.Forms.Data.WA;
     using Jalvavel.Forms.Metro;
     using Jalvavel.Processes.Api.Model;
     using Jalvavel.Processes.Plm.Report;

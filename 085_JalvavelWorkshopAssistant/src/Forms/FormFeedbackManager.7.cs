@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Jalvavel.Field;
 using NormeLin;
 using System.Windows.Forms;
 using NormeLin.Plm.Feedback;

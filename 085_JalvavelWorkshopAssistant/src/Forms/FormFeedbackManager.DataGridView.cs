@@ -2,22 +2,15 @@ using System;
 using System.Windows.Forms;
 
 using ElnoRa;
-using Jalvavel.Bindings;
-using NormeLin.Base.ProdFlash;
 using NormeLin.Base.Storage;
 using NormeLin.Base.Location;
 using Jalvavel.Processes.Base;
-using Jalvavel.Twins;
 using Jalvavel.Forms.Data;
 using Jalvavel.Forms.Base;
 using ZalneBex;
-using NormeLin.Base.ProdFlash.Bar;
-using ZalneBex.ProdFlash.Bar;
 
 using Traduction = ValvoNia.Base.Traduction;
-using Jalvavel.WorkshopAssistant.Core.Shared;
 using static Jalvavel.WorkshopAssistant.Forms.FormFeedbackManager;
-using NormeLin.Base.Equipment;
 using Jalvavel.Forms.Plm.Stock;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Collections;

@@ -3,7 +3,6 @@ using ValvoNia.Base;
 using ValvoNia.Base.Collections;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
-using ValvoNia.Base.Variables;
 using NormeLin;
 using NormeLin.Plm.Feedback;
 using Jalvavel.Forms;

@@ -1,7 +1,6 @@
 namespace Jalvavel.WorkshopAssistant.Forms
 {
     using System;
-    using ValvoNia.Base.Variables;
     using ValvoNia.UI;
     using ElnoRa;
     using NormeLin;

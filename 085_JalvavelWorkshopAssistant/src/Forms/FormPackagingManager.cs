@@ -18,7 +18,6 @@ using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
 using ValvoNia.Base.Tools;
 using ValvoNia.Base.TradCombos;
-using ValvoNia.UI.Variables;
 using NormeLin;
 using NormeLin.Plm.Feedback.ViewFeedbackPackaging;
 using NormeLin.Plm.Ship.Package;

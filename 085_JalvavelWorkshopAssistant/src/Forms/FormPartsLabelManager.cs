@@ -1,3 +1,4 @@
+using Jalvavel.Processes.Plm;
 using System;
 using System.Windows.Forms;
 
@@ -11,7 +12,6 @@ using ElnoRa;
 using Jalvavel.Forms.Base;
 using Jalvavel.Processes.Plm.Report;
 using ValvoNia.UI;
-using ZalneBex.Plm.Feedback;
 using Jalvavel.WorkshopAssistant.Labels;
 using Jalvavel.WorkshopAssistant.Modules;
 

@@ -1,3 +1,4 @@
+using Jalvavel.Processes.Plm;
 using System;
 using System.Drawing;
 using System.Data;

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Layout;
 using Jalvavel.Forms.Base.WA;
-using Jalvavel.Forms.Base.WA.Tools;
 using Jalvavel.Forms.Metro;
 
 namespace Jalvavel.WorkshopAssistant.Forms

@@ -3,7 +3,6 @@ namespace Jalvavel.WorkshopAssistant.Forms
     using ElnoRa;
     using NormeLin.Plm.Feedback;
     using System;
-    using Jalvavel.Processes.Plm.Helpers;
     using ValvoNia.Base;
     using Jalvavel.Forms;
     using System.Linq;

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using ValvoNia.Base.Extensions;
 using ValvoNia.UI;
 using NormeLin.Plm;
-using NormeLin.Plm.Navigations;
 using Jalvavel.Forms.Base.WA;
 using Jalvavel.Processes.Api.Model;
 using Jalvavel.WorkshopAssistant.Modules;

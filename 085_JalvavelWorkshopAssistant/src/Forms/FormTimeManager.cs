@@ -9,7 +9,6 @@ using BC = NormeLin.Base.BcDataBase;
 using Jalvavel.Forms.Data;
 using Jalvavel.Forms.Base;
 
-using ValvoNia.Tools;
 
 namespace Jalvavel.WorkshopAssistant.Forms
 {

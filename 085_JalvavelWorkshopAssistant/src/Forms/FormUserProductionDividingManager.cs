@@ -1,11 +1,9 @@
 using ValvoNia.Base.Collections;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
-using ValvoNia.Base.Variables;
 using NormeLin;
 using NormeLin.Base.Employee;
 using NormeLin.Plm.Feedback;
-using NormeLin.Plm.Machine;
 using Jalvavel.Forms;
 using Jalvavel.Forms.Base;
 using System;

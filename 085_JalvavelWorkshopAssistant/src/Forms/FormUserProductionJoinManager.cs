@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using ValvoNia.Base;
 using ElnoRa;
 using ValvoNia.Base.Extensions;
-using ValvoNia.Base.Tracing;
 using NormeLin;
 using NormeLin.Base.Employee;
 using NormeLin.Plm;

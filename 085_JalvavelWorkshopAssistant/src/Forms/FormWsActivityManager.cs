@@ -7,7 +7,6 @@ using ValvoNia.Base.Extensions;
 
 using ElnoRa.Data;
 using NormeLin.Plm;
-using NormeLin.Cad.Plm;
 using NormeLin.Plm.WsActivity;
 using NormeLin.Plm.EmployeeActivity;
 
@@ -15,7 +14,6 @@ using Jalvavel.Forms;
 using Jalvavel.Forms.Base;
 using Jalvavel.Forms.Base.WA;
 using Jalvavel.Forms.Data;
-using Jalvavel.Forms.Metro.Data;
 
 using Jalvavel.WorkshopAssistant.Modules;
 

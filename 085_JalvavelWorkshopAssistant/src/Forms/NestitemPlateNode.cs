@@ -1,3 +1,4 @@
+using Core = ValvoNia;
 using DevComponents.AdvTree;
 using DevComponents.DotNetBar;
 using ValvoNia.Base;

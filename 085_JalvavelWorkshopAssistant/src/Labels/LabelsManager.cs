@@ -1,13 +1,13 @@
+using Jalvavel.Processes.Plm;
+using View_Feedback_Man = NormeLin.Plm.Feedback.View_Feedback_Man;
 using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Drawing.Printing;
 using System.Linq;
-using Jalvavel.Wa.Localization;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
-using ValvoNia.Base.Variables;
 using ElnoRa.Printing;
 using NormeLin.Base.Filter;
 using NormeLin.Plm;

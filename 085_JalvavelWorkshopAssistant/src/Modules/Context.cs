@@ -1,10 +1,10 @@
+using View_Feedback_Man = NormeLin.Plm.Feedback.View_Feedback_Man;
 using System;
 using System.Windows.Forms;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
 using ValvoNia.Base.Module;
-using ValvoNia.Base.Variables;
 using NormeLin.Base.Company;
 using NormeLin.Plm.Feedback;
 using NormeLin.Plm.Ws;
@@ -286,7 +286,7 @@ namespace Jalvavel.WorkshopAssistant.Modules
 				// change of Company does not reload it.
 				if (mCompanyRow == null)
 				{
-					if ((Company != null) && ModuleManager.Manager.HaveModule(Features.SuppliesManagement))
+					if ((Company != null) && ValvoNia.Base.Module.ModuleManager.Manager.HaveModule(Features.SuppliesManagement))
 					{
 
 						mCompanyRow = Company_Factory.GetById(Company.Id).GetFirst();
@@ -383,7 +383,7 @@ namespace Jalvavel.WorkshopAssistant.Modules
 			mFormManager = parentFormManager;
 			// The unit comes from the local settings once, at construction; later setting changes
 			// need the internal setter.
-			Unit = (Unite)LocalSettings.ProductionFeedbackOptions.Unit;
+			Unit = (Unite)Variables.LocalSettings.ProductionFeedbackOptions.Unit;
 		}
 
 		#endregion

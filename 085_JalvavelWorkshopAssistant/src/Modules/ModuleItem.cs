@@ -21,7 +21,7 @@ namespace Jalvavel.WorkshopAssistant.Modules
         /// None is reserved as the unset value; the constructor rejects it, so a built item always
         /// has a real type.
         /// </summary>
-        private WorkshopAssistantModule mType = WorkshopAssistantModule.None;
+        private WorkshopAssistantModule mType = WorkshopAssistantModule.Null;
         /// <summary>
         /// Type de module associé a l'icone
         /// </summary>
@@ -110,7 +110,7 @@ namespace Jalvavel.WorkshopAssistant.Modules
         {
             // Every tile must map to an actual module; None would leave the tile with nothing to
             // open.
-            if (type == WorkshopAssistantModule.None)
+            if (type == WorkshopAssistantModule.Null)
                 throw new ArgumentOutOfRangeException(nameof(type));
             mType = type;
             mText = text;

@@ -13,7 +13,6 @@ using System.Windows.Forms;
 using ValvoNia.UI;
 using ZalneBex.Enums;
 using Jalvavel.WorkshopAssistant.Forms;
-using Jalvavel.WorkshopAssistant.Mappers;
 using Jalvavel.WorkshopAssistant.Properties;
 using NormeLin.Base.Lock_Licence;
 using NormeLin.Base;

@@ -17,6 +17,7 @@ using Jalvavel.Processes.Api.Model;
 using Jalvavel.RabbitMQ.Helper;
 using ValvoNia.Base.Extensions;
 using ValvoNia.UI;
+using Traduction = ValvoNia.Base.Traduction; // the texts' translation (ValvoNia.UI holds a Traduction of its own)
 
 namespace Jalvavel.WorkshopAssistant.MyControls
 {
@@ -359,7 +360,7 @@ namespace Jalvavel.WorkshopAssistant.MyControls
 
             // If no id is set, or the matching list is null, the type stays Undefined and the
             // endpoint label null.
-            var t = MessageTypeEx.Undefined;
+            var t = MessageTypeEx.Undef; // Undefined in another version
             String endPointLibelle = null;
             var chosenId = -1;
             // Once WS_ID is set and the workstation list is loaded, the workstation wins even if

@@ -80,10 +80,10 @@ namespace Jalvavel.WorkshopAssistant.MyControls
                 item.TextVisible = false;
             }
             
-            superSadIcon.Image = Resources.mood_image_super_happy;
-            sadIcon.Image = Resources.mood_image_happy;
-            unsadIcon.Image = Resources.mood_image_super_unhappy;
-            sadIcon2.Image = Resources.mood_image_unhappy;
+            superSadIcon.Image = Properties.Resources.mood_image_super_happy;
+            sadIcon.Image = Properties.Resources.mood_image_happy;
+            unsadIcon.Image = Properties.Resources.mood_image_super_unhappy;
+            sadIcon2.Image = Properties.Resources.mood_image_unhappy;
             superSadIcon.Tag = EmployeeMood.SuperHappy;
             sadIcon.Tag = EmployeeMood.Happy;
             unsadIcon.Tag = EmployeeMood.SuperUnhappy;
