@@ -17,6 +17,7 @@ using ValvoNia.Base.Enums;
 
 namespace Jalvavel.Forms.Plm
 {
+    using Traduction = ValvoNia.Base.Traduction;
     /// <summary>
     /// This manager drives the priority editor. It loads projects or drawings depending on the
     /// priority mode, locks each record on its first priority change, and saves all changes in the
@@ -121,10 +122,10 @@ namespace Jalvavel.Forms.Plm
             {
                 case ProdPriorityMode.None:
                     break;
-                case ProdPriorityMode.Global:
+                case ProdPriorityMode.Project:
                     name = "PRIORITY";
                     break;
-                case ProdPriorityMode.PerZone:
+                case ProdPriorityMode.Drawing:
                     name = "PRIORITY_FAB";
                     // In per-zone mode the project column shows the drawing's project name,
                     // because the rows are drawings.
@@ -196,7 +197,7 @@ namespace Jalvavel.Forms.Plm
         {
             var mode = Param.ProdPriorityMode;
 
-            if (mode == ProdPriorityMode.Global)
+            if (mode == ProdPriorityMode.Project)
             {
                 tbPro = NormeLin.Base.Project.Project_Factory.GetProjectWithoutStandardWithPri(CurrentCompany.ID);
                 ea.DataSource = this.tbPro;
@@ -211,7 +212,7 @@ namespace Jalvavel.Forms.Plm
                 }
             }
 
-            if (mode == ProdPriorityMode.PerZone)
+            if (mode == ProdPriorityMode.Drawing)
             {
                 tbDrw = NormeLin.Plm.Drawing.Drawing_Factory.GetDrawingWithPri(CurrentCompany.ID);
                 ea.DataSource = this.tbDrw;
@@ -311,7 +312,7 @@ namespace Jalvavel.Forms.Plm
                     var verrou = NormeLin.Base.Lock.LockFonction.AddVerrou(this.Form.Name, "aa", key, out lck);
                     // When the lock cannot be taken (a lock problem, or another user already holds
                     // it), the row is not written and no lock is recorded.
-                    if (verrou != Verrou.ProblemeVerrou && verrou != Verrou.DejaVerrouille)
+                    if (verrou != Verrou.ErrorLocked && verrou != Verrou.LockVisualisationOk)
                     {
                         try
                         {
@@ -357,7 +358,7 @@ namespace Jalvavel.Forms.Plm
                 {
                     NormeLin.Base.Lock.Lock lck = null;
                     var verrou = NormeLin.Base.Lock.LockFonction.AddVerrou(this.Form.Name, "aa", key, out lck);
-                    if (verrou != Verrou.ProblemeVerrou && verrou != Verrou.DejaVerrouille)
+                    if (verrou != Verrou.ErrorLocked && verrou != Verrou.LockVisualisationOk)
                     {
                         try
                         {

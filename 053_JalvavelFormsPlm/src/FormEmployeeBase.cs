@@ -193,7 +193,7 @@ namespace Jalvavel.Forms.Plm
 			this.gpAccount.StyleMouseDown.CornerType = eCornerType.Square;
 			this.gpAccount.StyleMouseOver.CornerType = eCornerType.Square;
 			this.gpAccount.TabIndex = 1;
-			this.employeeFunctionsList1.DataBindings.Add(new System.Windows.Forms.Binding("EmployeeFunctionsList", this.bsUsersRow, "EmployeeFunctionsList", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+			this.employeeFunctionsList1.DataBindings.Add(new System.Windows.Forms.Binding("EmployeeFunctions", this.bsUsersRow, "EmployeeFunctions", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
 			this.employeeFunctionsList1.Location = new System.Drawing.Point(365, 46);
 			this.employeeFunctionsList1.Name = "employeeFunctionsList1";
 			this.employeeFunctionsList1.Size = new System.Drawing.Size(169, 170);

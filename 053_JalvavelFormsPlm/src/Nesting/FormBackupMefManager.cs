@@ -378,7 +378,7 @@ namespace Jalvavel.Forms.Plm.Nesting
             }
         }
 
-        public void InvokMethod(MethodInvoker methodInvoker)
+        public void InvokMethod(System.Windows.Forms.MethodInvoker methodInvoker)
         {
             Form.InvokeMethod(methodInvoker);
         }

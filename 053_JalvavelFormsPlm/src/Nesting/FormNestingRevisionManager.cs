@@ -1,7 +1,6 @@
 namespace Jalvavel.Forms.Plm.Nesting
 {
 	using NormeLin;
-	using NormeLin.Spv;
 	using NormeLin.Plm.Nesting;
 	using NormeLin.Plm.Plan;
 	using NormeLin.Plm.Nesting_Revision;

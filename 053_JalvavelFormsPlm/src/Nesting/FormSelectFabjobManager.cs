@@ -64,7 +64,7 @@ namespace Jalvavel.Forms.Plm.Nesting
         {
             base.Trad();
 
-            this.Form.Text = Traduction.TradWord(this.Form.Text);
+            this.Form.Text = ValvoNia.Base.Traduction.TradWord(this.Form.Text);
 
         }
                
@@ -81,7 +81,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 
         private void btnOk_Click(Object sender, EventArgs e)
         {
-            Log.WriteLogClickButton(this.Form.btnOk);
+            ValvoNia.UI.Log.WriteLogClickButton(this.Form.btnOk);
             try
             {
                 // A missing or unconvertible key becomes -1, which is the same value as no
@@ -97,7 +97,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 
         private void btnCancel_Click(Object sender, EventArgs e)
         {
-            Log.WriteLogClickButton(this.Form.btnCancel);
+            ValvoNia.UI.Log.WriteLogClickButton(this.Form.btnCancel);
             try
             {
                 this.Form.DialogResult = DialogResult.Cancel;

@@ -4,7 +4,6 @@ using DevComponents.AdvTree;
 using DevComponents.DotNetBar;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
-using ValvoNia.Base.LogService;
 using ValvoNia.Base.Tools;
 using ElnoRa.Data;
 using Jalvavel.Forms;

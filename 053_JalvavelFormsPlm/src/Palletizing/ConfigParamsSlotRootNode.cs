@@ -12,7 +12,7 @@ namespace Jalvavel.Forms.Plm.Palletizing
         /// <summary>
         /// The enum's integer value is passed to the base as the node's numeric key.
         /// </summary>
-        public ConfigParamsSlotRootNode(string name, string text, Enums.SolrozoConfigItemType rootType) : base(name, text, (int)rootType)
+        public ConfigParamsSlotRootNode(string name, string text, ValvoNia.Base.Enums.SolrozoConfigItemType rootType) : base(name, text, (int)rootType)
         {
             this.Editable = false;
             // The image key is the enum member's name, so an image with that name must exist.

@@ -18,7 +18,6 @@ using Jalvavel.Forms.Data;
 using Jalvavel.Forms.Plm.Nesting;
 using Jalvavel.Forms.Plm.Palletizing.Interface;
 using Jalvavel.Forms.Plm.Palletizing.Helper;
-using Jalvavel.Forms.Plm.Ship;
 using Jalvavel.Forms.Plm.Properties;
 using ElnoRa;
 using System;

@@ -2,11 +2,8 @@ using ElnoRa;
 using ElnoRa.Data;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
-using ValvoNia.Base.Helpers;
 using Jalvavel.Forms.Data;
 using Jalvavel.Forms.Plm.Webview;
-using ZalneBex.RibbonRight;
-using Jalvavel.Processes.Plm.Webview;
 using System;
 
 namespace Jalvavel.Forms.Plm.Production

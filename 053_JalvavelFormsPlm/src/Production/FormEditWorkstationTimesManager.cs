@@ -328,11 +328,11 @@ namespace Jalvavel.Forms.Plm.Production
                         if (lockKey == null)
                         {
                             key = LockKey.Key("", "", pcsId.ToString());
-                            v = LockFonction.AddVerrou(Form.Name, "Processing_Table", key, ref lockKey);
+                            v = LockFonction.AddVerrou(Form.Name, "Processing_Table", key, out lockKey);
                             // Any result other than Defaut or OK means the lock was refused. The
                             // edit is then undone, the cell is made read-only and the row is
                             // reloaded from the database by its id.
-                            if (v != Verrou.Defaut && v != Verrou.OK)
+                            if (v != Verrou.No && v != Verrou.LockOk)
                             {
                                 try
                                 {

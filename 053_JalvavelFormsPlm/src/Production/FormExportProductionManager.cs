@@ -3,7 +3,6 @@ using DevComponents.DotNetBar.SuperGrid;
 using ElnoRa;
 using ElnoRa.Link;
 using ValvoNia.Base;
-using ValvoNia.Base.Cad;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
 using ValvoNia.Base.Tools;
@@ -28,6 +27,8 @@ using UI = ValvoNia.UI;
 
 namespace Jalvavel.Forms.Plm.Production
 {
+    using Traduction = ValvoNia.Base.Traduction;
+    using Variables = ValvoNia.Base.Variables;
     public class FormExportProductionManager : FormManager<FormExportProduction>
     {
         NormeLin.Plm.Nesting.Nesting_Table nestingTable;
@@ -288,7 +289,7 @@ namespace Jalvavel.Forms.Plm.Production
             {
                 Log.WriteLog(ex);
                 form.btnOK.Enabled = false;
-                Controls.MessageBox.Show(ex.Message, Traduction.TradWord("Erreur"), SP_Message_Image.Error);
+                ElnoRa.MessageBox.Show(ex.Message, Traduction.TradWord("Erreur"), SP_Message_Image.Error);
             }
         }
 
@@ -528,13 +529,13 @@ namespace Jalvavel.Forms.Plm.Production
 
         private void BtnCancel_Click(object sender, EventArgs e)
         {
-            UI.Log.WriteLogClickButton(form.btnCancel);
+            ValvoNia.UI.Log.WriteLogClickButton(form.btnCancel);
             (Form as Form).DialogResult = DialogResult.Cancel;
         }
 
         private void BtnOK_Click(object sender, EventArgs e)
         {
-            UI.Log.WriteLogClickButton(form.btnOK);
+            ValvoNia.UI.Log.WriteLogClickButton(form.btnOK);
             (Form as Form).DialogResult = DialogResult.OK;
             // Clearing both caches here makes NestingSelected and ExportSelected rebuild from the
             // check states at the moment OK was pressed.
@@ -661,7 +662,7 @@ namespace Jalvavel.Forms.Plm.Production
 
         private void BtnOptions_Click(object sender, EventArgs e)
         {
-            UI.Log.WriteLogClickButton(form.btnOptions);
+            ValvoNia.UI.Log.WriteLogClickButton(form.btnOptions);
             // Leaves when there is no usable link or options object. currentLink and
             // currentLinkObject were set by the last selection handler.
             if ((form.splvExport.ListView.SelectedItems.Count != 1 || currentLink == null) && currentLinkObject == null)
@@ -696,7 +697,7 @@ namespace Jalvavel.Forms.Plm.Production
             }
             catch (System.Exception ex)
             {
-                Controls.Data.MessageBox.Show(ex);
+                ElnoRa.Data.MessageBox.Show(ex);
             }
             finally
             {

@@ -57,7 +57,7 @@ namespace Jalvavel.Forms.Plm.Production
 
         void _loadCells()
         {
-            List<ElnoRa.Data.Alridex.ProjectEntityNode> bradavanNodes = ElnoRa.Data.Alridex.PartToolingMonitorTreeHelper.CreatePartToolingNodes(_dataPpp, false);
+            List<ElnoRa.Data.Alridex.ProjectEntityNode> bradavanNodes = PartToolingMonitorTreeHelper.CreatePartToolingNodes(_dataPpp, false);
 
             // CreatePartToolingNodes runs on the calling thread, but adding the nodes to the tree
             // has to happen on the UI thread, hence the Invoke.
@@ -78,7 +78,7 @@ namespace Jalvavel.Forms.Plm.Production
         {
             PartToolingProdLoader partToolingLoader = new PartToolingProdLoader();
 
-            e.Result = partToolingLoader.Run(new PartToolingProdLoaderArgs() { CpyId = CurrentCompany.ID, AnalysisFilterObject= new NormeLin.Plm.Analysis.AnalysisFilterObject() { PceId = _pceId, Level = ProjectAnalysisFilter.TasksResourceProduction } });
+            e.Result = partToolingLoader.Run(new PartToolingProdLoaderArgs() { CpyId = CurrentCompany.ID, AnalysisFilterObject= new NormeLin.Plm.Analysis.AnalysisFilterObject() { PceId = _pceId, Level = ProjectAnalysisFilter.Part } });
         }
 
         /// <summary>
@@ -90,7 +90,7 @@ namespace Jalvavel.Forms.Plm.Production
         {
             if (e.Error != null)
             {
-                Controls.Data.MessageBox.Show(e.Error);
+                ElnoRa.Data.MessageBox.Show(e.Error);
 
                 Form.DialogResult = DialogResult.Cancel;
             }

@@ -19,6 +19,7 @@ using Jalvavel.Forms.Base;
 
 namespace Jalvavel.Forms.Plm.Production
 {
+    using Traduction = ValvoNia.Base.Traduction;
     public sealed class FormToolingForMefManager : FormBaseDialogManager<FormToolingForMef>
     {
         #region MEMBERS
@@ -191,12 +192,12 @@ namespace Jalvavel.Forms.Plm.Production
                             // operation row is still added.
                             switch (enumType2)
                             {
-                                case PartHoleGeometry.square:
+                                case PartHoleGeometry.Square:
                                     cell.Text += string.Format(global::aps.aicm(384120), Traduction.TradWord(global::aps.aicm(384083)));
                                     cell.Text += string.Format(global::aps.aicm(384007), Traduction.TradWord(global::aps.aicm(384023)), desc);
                                     break;
 
-                                case PartHoleGeometry.round:
+                                case PartHoleGeometry.Round:
                                     cell.Text += string.Format(global::aps.aicm(384120), Traduction.TradWord(global::aps.aicm(384165)));
                                     // The stored value is halved here, so a stored 20 is shown as
                                     // 10 in the user's unit.

@@ -7,7 +7,6 @@ using ValvoNia.Base;
 using ValvoNia.Base.Data;
 using ValvoNia.Base.Extensions;
 using ValvoNia.Base.Tools;
-using Jalvavel.Forms.Plm.Plan;
 using Jalvavel.Processes.Base.Nesting;
 using System;
 using System.Collections.Generic;
@@ -17,6 +16,7 @@ using System.Drawing;
 
 namespace Jalvavel.Forms.Plm.Production
 {
+    using MefNode = ElnoRa.Data.Alridex.Production.MefNode;
     public static class PartToolingMonitorTreeHelper
     {       
         /// <summary>

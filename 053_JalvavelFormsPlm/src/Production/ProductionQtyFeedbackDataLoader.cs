@@ -58,7 +58,7 @@ namespace Jalvavel.Forms.Plm.Production
     private int _iDwgId = -1;
     private int _iAssId = -1;
     private int _iPceId = -1;
-    private Level m_Level = Level.Com;
+    private Level m_Level = Level.Project;
     #endregion
 
     #region Constructors
@@ -126,19 +126,19 @@ namespace Jalvavel.Forms.Plm.Production
         Level m_Level = this.m_Level;
         switch (m_Level)
         {
-          case Level.Com:
+          case Level.Project:
             // Affichage des données du projet
-            theDataToReturn = View_Feedback_Man_Factory.GetForPartFeedbackManual(CurrentCompany.ID, this.m_ComId);
+            theDataToReturn = View_Feedback_Man_Factory.GetForPartFeedbackManual(CurrentCompany.ID, this.m_ComId, -1, -1, -1);
             break;
-          case Level.Dwg:
+          case Level.Drawing:
             // Affichage des données du plan
-            theDataToReturn = View_Feedback_Man_Factory.GetForPartFeedbackManual(CurrentCompany.ID, this.m_ComId, this._iDwgId);
+            theDataToReturn = View_Feedback_Man_Factory.GetForPartFeedbackManual(CurrentCompany.ID, this.m_ComId, this._iDwgId, -1, -1);
             break;
-          case Level.Ass:
+          case Level.Assembly:
             // Affichage des données de l'assemblage
-            theDataToReturn = View_Feedback_Man_Factory.GetForPartFeedbackManual(CurrentCompany.ID, this.m_ComId, this._iDwgId,this._iAssId);
+            theDataToReturn = View_Feedback_Man_Factory.GetForPartFeedbackManual(CurrentCompany.ID, this.m_ComId, this._iDwgId,this._iAssId, -1);
             break;
-          case Level.Pce:
+          case Level.Part:
             // Affichage des données de la pièce
             theDataToReturn = View_Feedback_Man_Factory.GetForPartFeedbackManual(CurrentCompany.ID, this.m_ComId, this._iDwgId,_iAssId, _iPceId);
             break;

@@ -32,7 +32,7 @@ namespace Jalvavel.Forms.Plm.ProjectScheduling
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(FormConfigureProjectSchedulingFilter));
             this.components = new System.ComponentModel.Container();
             this.pnlMainFormControl = new DevComponents.DotNetBar.PanelEx();
-            this.tlpFilterItems = new ElnoRa.Data.SP_TableLayoutPanel();
+            this.tlpFilterItems = new ElnoRa.SpTableLayoutPanel();
             this.pnlMainFormControlProject = new DevComponents.DotNetBar.PanelEx();
             this.lstvProject = new DevComponents.DotNetBar.Controls.ListViewEx();
             this.colProjectName = new System.Windows.Forms.ColumnHeader();
@@ -522,7 +522,7 @@ namespace Jalvavel.Forms.Plm.ProjectScheduling
         internal DevComponents.DotNetBar.ButtonItem btnRAZ;
         internal DevComponents.DotNetBar.ButtonItem btnApply;
         internal DevComponents.DotNetBar.ButtonItem btnQuit;
-        internal ElnoRa.Data.SP_TableLayoutPanel tlpFilterItems;
+        internal ElnoRa.SpTableLayoutPanel tlpFilterItems;
         internal System.Windows.Forms.ImageList imagListEtat;
         private DevComponents.DotNetBar.Controls.GroupPanel pnlMainFormControlInfosGen;
         internal System.Windows.Forms.Panel pnlInfosGen;

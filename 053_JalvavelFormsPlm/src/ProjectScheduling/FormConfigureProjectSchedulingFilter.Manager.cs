@@ -1,17 +1,14 @@
 using System.Linq;
 using DevComponents.DotNetBar;
-using ElnoRa.Filter;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using ValvoNia.Base;
 using ValvoNia.Base.Extensions;
-using Sp.Services.Base;
 using System.Reflection;
 using DevComponents.DotNetBar.Layout;
 using DevComponents.DotNetBar.Rendering;
 using NormeLin.Base.Project;
-using NormeLin.Base.ProjectBase;
 
 namespace Jalvavel.Forms.Plm.ProjectScheduling
 {

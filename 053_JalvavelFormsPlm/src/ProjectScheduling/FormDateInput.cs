@@ -14,6 +14,7 @@ using ValvoNia.Base.Tools;
 
 namespace Jalvavel.Forms.Plm.ProjectScheduling
 {
+    using BaseItem = DevComponents.DotNetBar.BaseItem;
     public class FormDateInput : FormBaseDialog
     {
         #region Constructors

@@ -2,7 +2,6 @@ using DevComponents.DotNetBar.Controls;
 using ElnoRa;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
-using NormeLin.Plm.Model;
 using Jalvavel.Forms.Data;
 using System;
 using System.Windows.Forms;

@@ -1,6 +1,5 @@
 using System;
 using ValvoNia.Base.Enums;
-using ZalneBex.Plm.BillOfMaterial;
 
 namespace Jalvavel.Forms.Plm.Stock
 {

@@ -57,7 +57,7 @@ namespace Jalvavel.Forms.Plm.Stock
         /// an optional sensor column and quantities shown in the chosen unit.
         /// </summary>
         internal static void PrintTrackings(SP_DataGridView dgv, ImageList ilCheckBoxImages, bool isProductManagementEnabled,
-            Unite displayUnit = Unite.Code)
+            Unite displayUnit = Unite.Undefined)
         {
             dgv.Function = GetModificationOnlyFunction();
 

@@ -22,7 +22,7 @@ namespace Jalvavel.Forms.Plm.Stock
              , ImageList       ilCheckBoxImages
              , StockLevelManagement  stockLevelManagement
              , bool            isProductManagementEnabled
-             , Unite displayUnit = Unite.UNITE_INCONNUE
+             , Unite displayUnit = Unite.Undefined
             )
         {
             DataGridViewCheckBoxXColumn colMarquage;
@@ -238,7 +238,7 @@ namespace Jalvavel.Forms.Plm.Stock
         /// Builds the certificate tracking grid, which follows each acceptance certificate from
         /// stock entry to issue. Only existing rows can be modified here.
         /// </summary>
-        internal static void CertificateTrackings(SP_DataGridView dgv, bool isProductManagementEnabled, Unite displayUnit = Unite.UNITE_INCONNUE, ImageList ilCheckBoxImages = null)
+        internal static void CertificateTrackings(SP_DataGridView dgv, bool isProductManagementEnabled, Unite displayUnit = Unite.Undefined, ImageList ilCheckBoxImages = null)
         {
             DataGridViewCheckBoxXColumn colMarquage;
             DataGridViewTextBoxColumn colType;

@@ -1,3 +1,4 @@
+using Core = ValvoNia;
 using ElnoRa;
 using ValvoNia.Base;
 using Jalvavel.Fnc;
@@ -204,7 +205,7 @@ namespace Jalvavel.Forms.Plm.Stock
         /// </summary>
         private static Core.Base.Enums.Unite ResolveDisplayUnit(Core.Base.Enums.Unite unit)
         {
-            return unit == Core.Base.Enums.Unite.Aucunes ? Param.DefaultStockUnit : unit;
+            return unit == Core.Base.Enums.Unite.Undefined ? Param.DefaultStockUnit : unit;
         }
 
         /// <summary>
@@ -212,7 +213,7 @@ namespace Jalvavel.Forms.Plm.Stock
         /// minimum, supply time, maximum. The status and stock-code columns appear only when their
         /// parameters are given.
         /// </summary>
-        internal static void StorageThresholds(SP_DataGridView dgv, Core.Base.Enums.Unite displayUnit = Core.Base.Enums.Unite.Aucunes, ImageList ilCheckBoxImages = null, bool showStockArticle = false, bool readOnly = false)
+        internal static void StorageThresholds(SP_DataGridView dgv, Core.Base.Enums.Unite displayUnit = Core.Base.Enums.Unite.Undefined, ImageList ilCheckBoxImages = null, bool showStockArticle = false, bool readOnly = false)
         {
             // Edit rights come from readOnly through GetStorageThresholdFunction. EditGrid enables
             // editing while CanEditGrid is turned off.

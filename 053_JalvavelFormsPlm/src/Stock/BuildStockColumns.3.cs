@@ -282,7 +282,7 @@ namespace Jalvavel.Forms.Plm.Stock
         /// </summary>
         /// <param name="dgv">Datagridview</param>
         /// <param name="ilCheckBoxImages">Image list for checkbox images</param>
-        internal static void PurchaseRequestDetailsForImport(SP_DataGridView dgv, bool isProductManagementEnabled, bool readOnly = false, ImageList ilCheckBoxImages = null, Unite displayUnit = Unite.Aucune)
+        internal static void PurchaseRequestDetailsForImport(SP_DataGridView dgv, bool isProductManagementEnabled, bool readOnly = false, ImageList ilCheckBoxImages = null, Unite displayUnit = Unite.Undefined)
         {
             DataGridViewCheckBoxXColumn checkBoxColumn;
 

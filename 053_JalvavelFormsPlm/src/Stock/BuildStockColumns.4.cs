@@ -1,3 +1,4 @@
+using Core = ValvoNia;
 using ElnoRa;
 using ZalneBex.Enums.Stock;
 using static ValvoNia.Base.Traduction;
@@ -5,26 +6,16 @@ using System;
 using System.Drawing.Design;
 using System.Windows.Forms;
 using ZalneBex.Enums;
-using ElnoRa.Images;
 using ElnoRa.Data;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Collections;
 using ValvoNia.Base;
-using Jalvavel.CalculatingProcesses.Plm.Base.TaskCalc_Components;
-using Jalvavel.Processes.Plm.UoWs.Stock.StockUow.Output;
-using Jalvavel.Processes.Plm.UoWs.Stock.PurchaseRequestsDetailsImport;
-using NormeLinForms;
-using ElnoRa.Progress;
 using NormeLin.Base;
 using ZalneBex.Enums.Base;
 using NormeLin.Plm;
 using ValvoNia.Cn;
 using ElnoRa.Data.Alridex;
 using ValvoNia.Base.Extensions;
-using NormeLinForms.Plm;
-using ValvoNia.Base.Extensions.Messages;
-using ZalneBex.Entities.Single.DynamicModels;
-using ZalneBex.Entities.Single;
 using ZalneBex;
 using Jalvavel.Forms;
 using Jalvavel.Hmi;
@@ -36,21 +27,21 @@ namespace Jalvavel.Forms.Plm.Stock
     /// </summary>
     internal static partial class BuildStockColumns
     {
-        internal static void PurchaseRequestDetailsImportSelection(SP_DataGridView dgv, bool isProductManagementEnabled, bool readOnly = false, Unite displayUnit = Unite.INDEFINI)
+        internal static void PurchaseRequestDetailsImportSelection(SP_DataGridView dgv, bool isProductManagementEnabled, bool readOnly = false, Unite displayUnit = Unite.Undefined)
         {
             // Builds the base grid without the Selection column, then puts the import flag in
             // front of it. This must run after the base build so that inserting at index 0 places
             // the flag before every base column.
             PurchaseRequestDetails(dgv, false, isProductManagementEnabled, readOnly, displayUnit);
 
-            var coImported = Controls.SP_DataGridViewColumn.AddTextBoxColumn("IsImportSelected", "IsImportSelected");
+            var coImported = ElnoRa.SP_DataGridViewColumn.AddTextBoxColumn("IsImportSelected", "IsImportSelected");
             // Insert at 0, not Add, so the import choice is the leftmost column.
             dgv.Columns.Insert(0, coImported);
             coImported.DataPropertyName = "IsImportSelected";
             coImported.HeaderText = Traduction.TradWord("Importer");
         }
 
-        internal static void PurchaseRequestDetails(SP_DataGridView dgv, bool withImportedColumn, bool isProductManagementEnabled, bool readOnly = false, Unite displayUnit = Unite.INDEFINI, bool withProductionChangeColumn = false)
+        internal static void PurchaseRequestDetails(SP_DataGridView dgv, bool withImportedColumn, bool isProductManagementEnabled, bool readOnly = false, Unite displayUnit = Unite.Undefined, bool withProductionChangeColumn = false)
         {
             // Rights come from readOnly. Create, delete and modify are granted only when readOnly
             // is false.
@@ -67,7 +58,7 @@ namespace Jalvavel.Forms.Plm.Stock
             {
                 // This column is added before any other, so freezing it keeps it visible at the
                 // left edge while the rest scroll horizontally.
-                var co1v = Controls.SP_DataGridViewColumn.AddImageColumn("Selection", SP_ImageColumnType.Valider, true, Traduction.TradWord("Sélection"));
+                var co1v = ElnoRa.SP_DataGridViewColumn.AddImageColumn("Selection", SP_ImageColumnType.Valider, true, Traduction.TradWord("Sélection"));
                 co1v.Frozen = true; dgv.Columns.Add(co1v);
             }
 
@@ -75,24 +66,24 @@ namespace Jalvavel.Forms.Plm.Stock
             {
                 // Added after Selection and before Reference. When both flags are set, the order
                 // is Selection, Stock, Reference.
-                var co1p = Controls.SP_DataGridViewColumn.AddImageColumn("Stock", SP_ImageColumnType.Production, true);
+                var co1p = ElnoRa.SP_DataGridViewColumn.AddImageColumn("Stock", SP_ImageColumnType.Production, true);
                 dgv.Columns.Add(co1p);
             }
 
-            var co1r = Controls.SP_DataGridViewColumn.AddTextBoxColumn("Reference", "CoPrh_Id");
+            var co1r = ElnoRa.SP_DataGridViewColumn.AddTextBoxColumn("Reference", "CoPrh_Id");
             dgv.Columns.Add(co1r);
             co1r.DataPropertyName = "CoPrh_Id"; co1r.HeaderText = Traduction.TradWord("Référence");
             co1r.Width = 80;
 
-            var co1m = Controls.SP_DataGridViewColumn.AddTextBoxColumn("Mfile", "CoPrh_CodeMFile");
+            var co1m = ElnoRa.SP_DataGridViewColumn.AddTextBoxColumn("Mfile", "CoPrh_CodeMFile");
             dgv.Columns.Add(co1m);
             co1m.DataPropertyName = "CoPrh_CodeMFile";
 
-            var co3 = Controls.SP_DataGridViewColumn.AddTextBoxColumn("CoPraArtId", "CoPraArt_Id");
+            var co3 = ElnoRa.SP_DataGridViewColumn.AddTextBoxColumn("CoPraArtId", "CoPraArt_Id");
             dgv.Columns.Add(co3);
             co3.DataPropertyName = "CoPraArt_Id";
 
-            var co4 = Controls.SP_DataGridViewColumn.AddTextBoxColumn("CoPraArtLibelle", "CodePrd_Libelle");
+            var co4 = ElnoRa.SP_DataGridViewColumn.AddTextBoxColumn("CoPraArtLibelle", "CodePrd_Libelle");
             dgv.Columns.Add(co4);
             co4.DataPropertyName = "CodePrd_Libelle";
 
@@ -100,17 +91,17 @@ namespace Jalvavel.Forms.Plm.Stock
             {
                 // Exists only when product management is enabled. Code that looks this column up
                 // by name must allow for its absence.
-                var cTxDicoProduction = Controls.SP_DataGridViewColumn.AddTextBoxColumn("CoPrh_DicoProduction", "CoPrh_DicoProduction");
+                var cTxDicoProduction = ElnoRa.SP_DataGridViewColumn.AddTextBoxColumn("CoPrh_DicoProduction", "CoPrh_DicoProduction");
                 cTxDicoProduction.DataPropertyName = "CoPrh_DicoProduction";
                 dgv.Columns.Add(cTxDicoProduction);
             }
 
-            var coef = Controls.SP_DataGridViewColumn.AddTextBoxColumn("CoefUcToUs", "CoefUcToUs");
+            var coef = ElnoRa.SP_DataGridViewColumn.AddTextBoxColumn("CoefUcToUs", "CoefUcToUs");
             coef.DataPropertyName = "CoefUcToUs";
             coef.HeaderText = Traduction.TradWord("Coefficient");
             dgv.Columns.Add(coef);
 
-            var co6a = Controls.SP_DataGridViewColumn.AddTextBoxMesureColumn("LastMontantHov", "CoPrh_Montant");
+            var co6a = ElnoRa.SP_DataGridViewColumn.AddTextBoxMesureColumn("LastMontantHov", "CoPrh_Montant");
             dgv.Columns.Add(co6a);
             // The name is overwritten here, so the column is found as "MontantHo", not by the
             // first argument given to the factory.
@@ -124,7 +115,7 @@ namespace Jalvavel.Forms.Plm.Stock
             co6a.VideSiZero = true;
             co6a.ReadOnly = true;
 
-            var co6amod = Controls.SP_DataGridViewColumn.AddTextBoxMesureColumn("MontantHovModifie", "CoPrh_MontantModifie");
+            var co6amod = ElnoRa.SP_DataGridViewColumn.AddTextBoxMesureColumn("MontantHovModifie", "CoPrh_MontantModifie");
             dgv.Columns.Add(co6amod);
             // As with MontantHo, the final column name is "MontantModifie".
             co6amod.Name = "MontantModifie";
@@ -150,12 +141,12 @@ namespace Jalvavel.Forms.Plm.Stock
 
             dgv.CanEditGrid = false;
 
-            var co2 = Controls.SP_DataGridViewColumn.AddTextBoxColumn("Libelle", "CoPrh_Libelle");
+            var co2 = ElnoRa.SP_DataGridViewColumn.AddTextBoxColumn("Libelle", "CoPrh_Libelle");
             co2.DataPropertyName = "CoPrh_Libelle";
             co2.HeaderText = Traduction.TradWord("Libellé");
             dgv.Columns.Add(co2);
 
-            var co4 = Controls.SP_DataGridViewColumn.AddTextBoxColumn("Designation", "CoPrp_IntituleArt");
+            var co4 = ElnoRa.SP_DataGridViewColumn.AddTextBoxColumn("Designation", "CoPrp_IntituleArt");
             co4.DataPropertyName = "CoPrp_IntituleArt";
             co4.HeaderText = Traduction.TradWord("Désignation");
             dgv.Columns.Add(co4);
@@ -164,28 +155,28 @@ namespace Jalvavel.Forms.Plm.Stock
             // average monthly consumption with it. Any other mode gets neither column.
             if (stockLevelManagement == StockLevelManagement.WithoutConsumption)
             {
-                var co6 = Controls.SP_DataGridViewColumn.AddTextBoxColumn("Stockmin", "OpThr_StockMin");
+                var co6 = ElnoRa.SP_DataGridViewColumn.AddTextBoxColumn("Stockmin", "OpThr_StockMin");
                 co6.DataPropertyName = "OpThr_StockMin";
                 dgv.Columns.Add(co6);
             }
             else if (stockLevelManagement == StockLevelManagement.WithConsumption)
             {
-                var co8 = Controls.SP_DataGridViewColumn.AddTextBoxColumn("ConsommationMensuelleMoyenne", "ConsommationMensuelleMoyenne");
+                var co8 = ElnoRa.SP_DataGridViewColumn.AddTextBoxColumn("ConsommationMensuelleMoyenne", "ConsommationMensuelleMoyenne");
                 co8.DataPropertyName = "ConsommationMensuelleMoyenne";
                 dgv.Columns.Add(co8);
             }
 
-            var co7 = Controls.SP_DataGridViewColumn.AddTextBoxColumn("Stockactu", "OpThr_Stock");
+            var co7 = ElnoRa.SP_DataGridViewColumn.AddTextBoxColumn("Stockactu", "OpThr_Stock");
             co7.DataPropertyName = "OpThr_Stock";
             dgv.Columns.Add(co7);
 
-            var co9 = Controls.SP_DataGridViewColumn.AddTextBoxColumn("QteCmd", "CoPrna_QteCmd");
+            var co9 = ElnoRa.SP_DataGridViewColumn.AddTextBoxColumn("QteCmd", "CoPrna_QteCmd");
             dgv.Columns.Add(co9);
             co9.DataPropertyName = "CoPrna_QteCmd";
             co9.Width = 80;
             co9.HeaderText = Traduction.TradWord("Quantité cdée");
 
-            var co12 = Controls.SP_DataGridViewColumn.AddTextBoxColumn("QteRecu", "CoPrna_QteRecu");
+            var co12 = ElnoRa.SP_DataGridViewColumn.AddTextBoxColumn("QteRecu", "CoPrna_QteRecu");
             dgv.Columns.Add(co12);
             co12.DataPropertyName = "CoPrna_QteRecu";
             co12.HeaderText = Traduction.TradWord("Qté recue");

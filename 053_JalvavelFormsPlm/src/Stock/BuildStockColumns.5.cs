@@ -16,12 +16,12 @@ namespace Jalvavel.Forms.Plm.Stock
         /// certificate flag come first, then code, designation, stock, received, quantity, optional
         /// valuation and supplier.
         /// </summary>
-        internal static void Orders(SP_DataGridView dgv, StockLevelManagement stockLevelManagement, bool isValuationEnabled, bool readOnly = false, bool withCertificateFlag = false, Unite displayUnit = Unite.ND, bool withProductionChangeColumn = false)
+        internal static void Orders(SP_DataGridView dgv, StockLevelManagement stockLevelManagement, bool isValuationEnabled, bool readOnly = false, bool withCertificateFlag = false, Unite displayUnit = Unite.Undefined, bool withProductionChangeColumn = false)
         {
             dgv.Function = GetOrdersFunction(readOnly);
 
             // Resolves the unit before the quantity column is built, since that column takes its
-            // Unite from it; Unite.ND is the default passed in.
+            // Unite from it; Unite.Undefined is the default passed in.
             displayUnit = GetDisplayUnit(displayUnit);
 
             //Boutons & Cases a cocher

@@ -5,7 +5,6 @@ using DevComponents.DotNetBar.SuperGrid.Style;
 using DevComponents.DotNetBar.Controls;
 
 using ElnoRa;
-using Jalvavel.Forms.Data.Warehouse;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 

@@ -9,7 +9,7 @@ namespace Jalvavel.Forms.Plm.Stock
   /// Builds the column set and row rules for each stock-management grid. Each method adds columns
   /// to the grid it receives, so it should run once per grid.
   /// </summary>
-  internal static class BuildStockColumns
+  internal static partial class BuildStockColumns
   {
     #region Constants
 

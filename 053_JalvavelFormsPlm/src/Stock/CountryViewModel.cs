@@ -20,7 +20,7 @@ namespace Jalvavel.Forms.Plm.Stock
         public bool HasError { get { return false; } }
         public override int Id
         {
-            get { return ModelObject.Id; }
+            get { return ModelObject.Id.GetValueOrDefault(); }
         }
         public string Name
         {

@@ -139,7 +139,7 @@ namespace Jalvavel.Forms.Plm.Stock
             // differs from the profile's unit and an equality profile name exists.
             this.StockArticleName = deliveryDetail.StockArticle.Name;
 
-			if (displayUnit != Unite.Default)
+			if (displayUnit != Unite.Undefined)
             {
                 // check if valid unit
                 if(deliveryDetail.StockArticle.Profile != null && displayUnit != deliveryDetail.StockArticle.Profile.Unit)

@@ -32,7 +32,7 @@ namespace Jalvavel.Forms.Plm.Stock
         [TradKeyWord("Nom")]
         public override string DisplayName
         {
-            get { return ModelObject.DisplayText; }
+            get { return ModelObject.TranslatedText; }
         }
 
         public EnumValueViewModel(IEnumValueDto enumValue)

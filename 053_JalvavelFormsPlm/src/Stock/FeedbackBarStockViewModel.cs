@@ -4,7 +4,6 @@ using ValvoNia.Base.Attributes;
 using ValvoNia.Base.Controls;
 using ValvoNia.Base.Data;
 using ValvoNia.Base.Extensions;
-using ValvoNia.ValvoNia;
 using Jalvavel.Forms.Plm.Stock.ViewModels;
 using ZalneBex.Base;
 using ZalneBex.Enums.Feedback;

@@ -1,3 +1,4 @@
+using Core = ValvoNia;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

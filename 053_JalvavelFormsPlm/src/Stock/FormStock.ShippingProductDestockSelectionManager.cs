@@ -12,9 +12,7 @@ using ValvoNia.Base.Extensions;
 using Jalvavel.Forms.Plm.Stock.Contexts;
 using Jalvavel.Forms.Plm.Stock.ViewModels;
 using ZalneBex.Enums;
-using ZalneBex.ProjectManager.DtoFilters;
 using ZalneBex.Stock;
-using ZalneBex.Stock.DtoFilters;
 using Jalvavel.Processes.Api.Model.ViewModels;
 using Jalvavel.Processes.Base.BackendApi;
 

@@ -380,43 +380,43 @@ namespace Jalvavel.Forms.Plm.Stock
             Form.stbcValuationUnit.Enabled = usedType != StockArticleUsedTypes.Product;
         }
 
-        private void TreatmentsListRequired(object sender, Controls.SelectTextBox.EntitiesListRequiredEventArgs e)
+        private void TreatmentsListRequired(object sender, ElnoRa.SelectTextBox.EntitiesListRequiredEventArgs e)
         {
             var treatments = BaseInfoApiCaller.GetTreatmentsList(TreatmentExpandMode.None);
             e.Entities = TreatmentViewModelList.ToViewModelObjectList(treatments);
         }
 
-        private void MaterialsListRequired(object sender, Controls.SelectTextBox.EntitiesListRequiredEventArgs e)
+        private void MaterialsListRequired(object sender, ElnoRa.SelectTextBox.EntitiesListRequiredEventArgs e)
         {
             var materials = BaseInfoApiCaller.GetMaterialsList(MaterialExpandMode.None);
             e.Entities = MaterialViewModelList.ToViewModelObjectList(materials);
         }
 
-        private void ProfilesListRequired(object sender, Controls.SelectTextBox.EntitiesListRequiredEventArgs e)
+        private void ProfilesListRequired(object sender, ElnoRa.SelectTextBox.EntitiesListRequiredEventArgs e)
         {
             var profiles = BaseInfoApiCaller.GetProfilesOfDefaultStockUnit();
             e.Entities = ProfileViewModelList.ToViewModelObjectList(profiles);
         }
 
-        private void UnitsListRequired(object sender, Controls.SelectTextBox.EntitiesListRequiredEventArgs e)
+        private void UnitsListRequired(object sender, ElnoRa.SelectTextBox.EntitiesListRequiredEventArgs e)
         {
             var units = BaseInfoApiCaller.GetActiveUnitsList();
             e.Entities = UnitViewModelList.ToViewModelObjectList(units);
         }
 
-        private void ProductListRequired(object sender, Controls.SelectTextBox.EntitiesListRequiredEventArgs e)
+        private void ProductListRequired(object sender, ElnoRa.SelectTextBox.EntitiesListRequiredEventArgs e)
         {
             var products = BaseInfoApiCaller.GetProductList(ProductExpandMode.ArticleInfo);
             e.Entities = ProductViewModelList.ToViewModelObjectList(products);
         }
 
-        private void StorageListRequired(object sender, Controls.SelectTextBox.EntitiesListRequiredEventArgs e)
+        private void StorageListRequired(object sender, ElnoRa.SelectTextBox.EntitiesListRequiredEventArgs e)
         {
             var storages = BaseInfoApiCaller.GetStoragesList(CpyId);
             e.Entities = StorageViewModelList.ToViewModelObjectList(storages);
         }
 
-        private void LocationListRequired(object sender, Controls.SelectTextBox.EntitiesListRequiredEventArgs e)
+        private void LocationListRequired(object sender, ElnoRa.SelectTextBox.EntitiesListRequiredEventArgs e)
         {
             // -1 is passed as the storage id when no storage is chosen. The location list is then
             // not narrowed to one storage.
@@ -714,7 +714,7 @@ namespace Jalvavel.Forms.Plm.Stock
             }
         }
 
-        private void DgvThresholds_BeginLoadDataAuto(object sender, Controls.BeginLoadDataAutoEventArgs e)
+        private void DgvThresholds_BeginLoadDataAuto(object sender, ElnoRa.BeginLoadDataAutoEventArgs e)
         {
             // Unhooks the old list before the grid replaces it. Without this, a discarded list
             // would keep firing save and count updates.
@@ -752,14 +752,14 @@ namespace Jalvavel.Forms.Plm.Stock
             }
         }
 
-        private void DgvThresholds_LoadingDataAuto(object sender, Controls.LoadingDataAutoEventArgs e)
+        private void DgvThresholds_LoadingDataAuto(object sender, ElnoRa.LoadingDataAutoEventArgs e)
         {
             var dataSource = GetDataSource();
 
             e.DataSource = dataSource;
         }
 
-        private void DgvThresholds_LoadDataAutoCompleted(object sender, Controls.LoadDataAutoCompletedEventArgs e)
+        private void DgvThresholds_LoadDataAutoCompleted(object sender, ElnoRa.LoadDataAutoCompletedEventArgs e)
         {
             // On a load error the previous list reference is kept and the error is shown.
             if (e.Error != null)

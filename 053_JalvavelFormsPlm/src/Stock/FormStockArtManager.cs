@@ -2,15 +2,10 @@ using ElnoRa;
 using ValvoNia.Base;
 using ValvoNia.Base.Collections;
 using ValvoNia.Base.Enums;
-using ValvoNia.Base.Traductors;
-using ValvoNia.UI.Images;
 using ValvoNia.UI.Properties;
-using NormeLin.Base.Exceptions;
 using Jalvavel.Forms.Data;
-using Jalvavel.Forms.Plm.Input;
 using Jalvavel.Forms.Plm.Stock.Contexts;
 using Jalvavel.Forms.Plm.Stock.ViewModels;
-using Jalvavel.Logic.Model.Operators;
 using Jalvavel.Processes.Api.Model.ViewModels;
 using Jalvavel.Processes.Base.BackendApi;
 using System;
@@ -148,7 +143,7 @@ namespace Jalvavel.Forms.Plm.Stock
         {
             if (e.Error != null)
             {
-                Controls.Data.MessageBox.Show(e.Error);
+                ElnoRa.Data.MessageBox.Show(e.Error);
             }
             // This runs on success and on failure, so the controls are enabled again and the count
             // is refreshed even after an error.

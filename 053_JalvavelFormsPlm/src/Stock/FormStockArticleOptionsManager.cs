@@ -5,11 +5,8 @@ using ValvoNia.Base.Collections;
 using ValvoNia.Cad;
 using NormeLin.Base;
 using Jalvavel.Forms.Data;
-using Jalvavel.Forms.Navigation;
 using Jalvavel.Forms.Plm.Stock.Contexts;
 using Jalvavel.Forms.Plm.Stock.ViewModels;
-using Jalvavel.Logic.Plm.Linq;
-using Jalvavel.Logic.Plm.Query;
 using ZalneBex.Base;
 using ZalneBex.Enums.Base;
 using ZalneBex.Enums.Stock;
@@ -17,7 +14,6 @@ using ZalneBex.Stock;
 using Jalvavel.Processes.Api.Model.ViewModels;
 using Jalvavel.Processes.Base.BackendApi;
 using Jalvavel.Processes.Plm;
-using Jalvavel.Processes.Plm.Access.Lists;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -130,12 +126,12 @@ namespace Jalvavel.Forms.Plm.Stock
 			LoadDataInDgv();
 		}
 
-		protected override void OnOpenFormShown(SpFormManager<SpForm> formManager, Controls.ManagedForm managedForm)
+		protected override void OnOpenFormShown(SpFormManager<SpForm> formManager, ElnoRa.ManagedForm managedForm)
 		{
 			base.OnOpenFormShown(formManager, managedForm);
 		}
 
-		protected override void OnOpenFormClosed(SpFormManager<SpForm> formManager, Controls.ManagedForm managedForm)
+		protected override void OnOpenFormClosed(SpFormManager<SpForm> formManager, ElnoRa.ManagedForm managedForm)
 		{
 			base.OnOpenFormClosed(formManager, managedForm);
 

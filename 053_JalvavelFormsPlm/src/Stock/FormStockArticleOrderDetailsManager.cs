@@ -9,7 +9,6 @@ using Jalvavel.Forms.Plm.Stock.ViewModels;
 using ZalneBex.Enums.Stock;
 using ZalneBex.Stock;
 using Jalvavel.Processes.Api.Model.ViewModels;
-using Jalvavel.Processes.Plm.Base;
 using System;
 using System.Net;
 using System.Windows.Forms;
@@ -133,7 +132,7 @@ namespace Jalvavel.Forms.Plm.Stock {
             return this.Form.dgvOrderDetails.EnableWaitAnim;
         }
 
-        void SelectedTabChanged(object sender, Controls.Data.SelectedTabChangedEventArgs e) {
+        void SelectedTabChanged(object sender, ElnoRa.Data.SelectedTabChangedEventArgs e) {
             BackActionResearch();
         }
 
@@ -224,10 +223,10 @@ namespace Jalvavel.Forms.Plm.Stock {
                 // A 404 from the back end is taken as "no order lines for this article" and is not
                 // shown to the user; any other status is reported.
                 if (ex.StatusCode != HttpStatusCode.NotFound) {
-                    Controls.MessageBox.Show(ex);
+                    ElnoRa.MessageBox.Show(ex);
                 }
             } catch (Exception ex) {
-                Controls.MessageBox.Show(ex);
+                ElnoRa.MessageBox.Show(ex);
             }
             // Every path that leaves the list null (a back-end 404, any other failure, or a null
             // conversion result) ends here, so the grid always gets a list, empty but carrying the

@@ -37,7 +37,7 @@ namespace Jalvavel.Forms.Plm.Stock
         /// <summary>
         /// Zone Chutes Plaques
         /// </summary>
-        internal Controls.SPTextBox tbxPlateOffcutName;
+        internal ElnoRa.SPTextBox tbxPlateOffcutName;
         /// <summary>
         /// Bouton Raffraichir Traçabilités.
         /// </summary>

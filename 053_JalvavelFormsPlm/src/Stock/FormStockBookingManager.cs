@@ -70,49 +70,49 @@ namespace Jalvavel.Forms.Plm.Stock
             this.ArrangeControlsPositions();
         }
 
-        private void Stb_EntitiesListRequired_Profile(object sender, SelectTextBox.EntitiesListRequiredEventArgs e)
+        private void Stb_EntitiesListRequired_Profile(object sender, ElnoRa.SelectTextBox.EntitiesListRequiredEventArgs e)
         {
             var entities = this.BaseInfoApiCaller.GetProfilesOfDefaultStockUnit();
             e.Entities = Jalvavel.Forms.Plm.Stock.ViewModels.ProfileViewModelList.ToViewModelObjectList(entities);
         }
 
-        private void Stb_EntitiesListRequired_Material(object sender, SelectTextBox.EntitiesListRequiredEventArgs e)
+        private void Stb_EntitiesListRequired_Material(object sender, ElnoRa.SelectTextBox.EntitiesListRequiredEventArgs e)
         {
             var entities = this.BaseInfoApiCaller.GetMaterialsList();
             e.Entities = Jalvavel.Forms.Plm.Stock.ViewModels.MaterialViewModelList.ToViewModelObjectList(entities);
         }
 
-        private void Stb_EntitiesListRequired_Treatment(object sender, SelectTextBox.EntitiesListRequiredEventArgs e)
+        private void Stb_EntitiesListRequired_Treatment(object sender, ElnoRa.SelectTextBox.EntitiesListRequiredEventArgs e)
         {
             var entities = this.BaseInfoApiCaller.GetTreatmentsList();
             e.Entities = Jalvavel.Forms.Plm.Stock.ViewModels.TreatmentViewModelList.ToViewModelObjectList(entities);
         }
 
-        private void Stb_EntitiesListRequired_Product(object sender, SelectTextBox.EntitiesListRequiredEventArgs e)
+        private void Stb_EntitiesListRequired_Product(object sender, ElnoRa.SelectTextBox.EntitiesListRequiredEventArgs e)
         {
             var entities = this.BaseInfoApiCaller.GetProductList();
             e.Entities = Jalvavel.Forms.Plm.Stock.ViewModels.ProductViewModelList.ToViewModelObjectList(entities);
         }
 
-        private void Stb_EntitiesListRequired_Contract(object sender, SelectTextBox.EntitiesListRequiredEventArgs e)
+        private void Stb_EntitiesListRequired_Contract(object sender, ElnoRa.SelectTextBox.EntitiesListRequiredEventArgs e)
         {
             var entities = this.stockBookingContext.StockMgrApiCaller.GetContractsList(this.CpyId);
             e.Entities = Jalvavel.Forms.Plm.Stock.ViewModels.ContractViewModelList.ToViewModelObjectList(entities);
         }
 
-        private void Stb_EntitiesListRequired_Project(object sender, SelectTextBox.EntitiesListRequiredEventArgs e)
+        private void Stb_EntitiesListRequired_Project(object sender, ElnoRa.SelectTextBox.EntitiesListRequiredEventArgs e)
         {
             var entities = this.stockBookingContext.StockMgrApiCaller.GetProjectsList(this.CpyId);
             e.Entities = Jalvavel.Forms.Plm.Stock.ViewModels.ProjectViewModelList.ToViewModelObjectList(entities);
         }
 
-        private void Stb_EntitiesListRequired_Storage(object sender, SelectTextBox.EntitiesListRequiredEventArgs e)
+        private void Stb_EntitiesListRequired_Storage(object sender, ElnoRa.SelectTextBox.EntitiesListRequiredEventArgs e)
         {
             var entities = this.BaseInfoApiCaller.GetStoragesList(this.CpyId);
             e.Entities = Jalvavel.Forms.Plm.Stock.ViewModels.StorageViewModelList.ToViewModelObjectList(entities);
         }
 
-        private void Stb_EntitiesListRequired_Location(object sender, SelectTextBox.EntitiesListRequiredEventArgs e)
+        private void Stb_EntitiesListRequired_Location(object sender, ElnoRa.SelectTextBox.EntitiesListRequiredEventArgs e)
         {
             // Without a chosen storage, -1 is sent as the storage id.
             var storageId = -1;
@@ -131,7 +131,7 @@ namespace Jalvavel.Forms.Plm.Stock
             e.Entities = Jalvavel.Forms.Plm.Stock.ViewModels.LocationViewModelList.ToViewModelObjectList(entities);
         }
 
-        private void Stb_EntitiesListRequired_PlateOffcut(object sender, SelectTextBox.EntitiesListRequiredEventArgs e)
+        private void Stb_EntitiesListRequired_PlateOffcut(object sender, ElnoRa.SelectTextBox.EntitiesListRequiredEventArgs e)
         {
             this.Form.errorProviderForm.SetError(this.Form.stbcPlateOffcut, string.Empty);
 
@@ -171,7 +171,7 @@ namespace Jalvavel.Forms.Plm.Stock
             }
         }
 
-        private void Stb_EntitiesListRequired_Tracking(object sender, SelectTextBox.EntitiesListRequiredEventArgs e)
+        private void Stb_EntitiesListRequired_Tracking(object sender, ElnoRa.SelectTextBox.EntitiesListRequiredEventArgs e)
         {
             this.Form.errorProviderForm.SetError(this.Form.stbcTracking, string.Empty);
 

@@ -12,15 +12,12 @@ using ValvoNia.Base.Extensions;
 using NormeLin.Base.Param;
 using Jalvavel.Forms;
 using Jalvavel.Forms.Data;
-using Jalvavel.Forms.Plm.Plan;
 using Jalvavel.Forms.Plm.Stock.Contexts;
 using Jalvavel.Forms.Plm.Stock.ViewModels;
-using Jalvavel.Forms.ViewModels;
 using ZalneBex.Enums;
 using ZalneBex.Enums.Base;
 using ZalneBex.Enums.ProjectManager;
 using ZalneBex.Enums.Stock;
-using ZalneBex.Enums.Traceability.Stock;
 using ZalneBex.Stock;
 using Jalvavel.Processes.Api.Model.ViewModels;
 using Jalvavel.Processes.Base.BackendApi;
@@ -34,8 +31,6 @@ using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 
-using ElnoRa.Data.MouseMenu;
-using ZalneBex.Enums.Core;
 using System.Collections.ObjectModel;
 #endregion
 

@@ -9,7 +9,6 @@ using Jalvavel.Forms.Plm.Stock.Contexts;
 using ZalneBex.Enums.Stock;
 using ZalneBex.Stock;
 using Jalvavel.Processes.Api.Model.ViewModels;
-using Jalvavel.Processes.Api.Model.Data;
 using Jalvavel.Processes.Base.BackendApi;
 using System.ComponentModel;
 using Jalvavel.Forms.Plm.Stock.ViewModels;
@@ -105,7 +104,7 @@ namespace Jalvavel.Forms.Plm.Stock
         /// On an HTTP 404 the list stays empty with no message. Any other failure is shown to the
         /// user, and an empty list is still returned so the selector never gets null.
         /// </summary>
-        private void mpv(object sender, SelectTextBox.EntitiesListRequiredEventArgs e)
+        private void mpv(object sender, ElnoRa.SelectTextBox.EntitiesListRequiredEventArgs e)
         {
             SupplierViewModelList suppliers = null;
 
@@ -126,7 +125,7 @@ namespace Jalvavel.Forms.Plm.Stock
             e.Entities = suppliers ?? new SupplierViewModelList(false);
         }
 
-        private void mpw(object sender, SelectTextBox.EntitiesListRequiredEventArgs e)
+        private void mpw(object sender, ElnoRa.SelectTextBox.EntitiesListRequiredEventArgs e)
         {
             EnumValueViewModelList enumValues = null;
 
@@ -148,7 +147,7 @@ namespace Jalvavel.Forms.Plm.Stock
             e.Entities = enumValues ?? new EnumValueViewModelList(false);
         }
 
-        private void mpx(object sender, SelectTextBox.EntitiesListRequiredEventArgs e)
+        private void mpx(object sender, ElnoRa.SelectTextBox.EntitiesListRequiredEventArgs e)
         {
             CountryViewModelList countries = null;
 

@@ -12,11 +12,9 @@ namespace Jalvavel.Forms.Plm.Stock
     using ValvoNia.Base.Configuration;
     using ValvoNia.Base.Enums;
     using ValvoNia.Base.Extensions;
-    using NormeLin.PlmAgent;
     using Jalvavel.Forms.Data;
     using Jalvavel.Forms.Plm.Stock.Contexts;
     using Jalvavel.Forms.Plm.Stock.ViewModels;
-    using ZalneBex.BackendApi.Model;
     using ZalneBex.Enums.Stock;
     using ZalneBex.Stock;
     using Jalvavel.Processes.Api.Model.ViewModels;

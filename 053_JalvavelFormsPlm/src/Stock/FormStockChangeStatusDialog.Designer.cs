@@ -1,3 +1,4 @@
+using Traduction = ValvoNia.Base.Traduction;
 using ValvoNia.Base;
 using ValvoNia.UI;
 using DevComponents.DotNetBar;

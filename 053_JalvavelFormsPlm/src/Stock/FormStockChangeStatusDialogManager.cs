@@ -1,3 +1,4 @@
+using Core = ValvoNia;
 using ValvoNia.Base;
 using Jalvavel.Forms.Plm.Stock.Contexts;
 using Jalvavel.Forms.Plm.Stock.ViewModels;
@@ -96,7 +97,7 @@ namespace Jalvavel.Forms.Plm.Stock
             // the user moved forward; the seconds since opening keep it at or before Now.
             if (Form.dtiDate.Value > DateTime.Now)
             {
-                Controls.MessageBox.Show(Traduction.TradWord("La date doit être inférieure ou égale à la date du jour."), Form.TitleText, Core.Base.Enums.SP_Message_Image.Hand_stop, MessageBoxButtons.OK);
+                ElnoRa.MessageBox.Show(Traduction.TradWord("La date doit être inférieure ou égale à la date du jour."), Form.TitleText, Core.Base.Enums.SP_Message_Image.Error, MessageBoxButtons.OK);
                 return;
             }
             // A list without items, or an item of another type, gives null here and the dialog
@@ -113,7 +114,7 @@ namespace Jalvavel.Forms.Plm.Stock
             }
             else
             {
-                Controls.MessageBox.Show(Traduction.TradWord("Aucun statut sélectionné."), Form.TitleText, Core.Base.Enums.SP_Message_Image.Hand_stop, MessageBoxButtons.OK);
+                ElnoRa.MessageBox.Show(Traduction.TradWord("Aucun statut sélectionné."), Form.TitleText, Core.Base.Enums.SP_Message_Image.Error, MessageBoxButtons.OK);
             }
         }
 
@@ -123,7 +124,7 @@ namespace Jalvavel.Forms.Plm.Stock
             Close();
         }
 
-        void StbcEmployeeOntEntitiesListRequired(object sender, Controls.SelectTextBox.EntitiesListRequiredEventArgs e)
+        void StbcEmployeeOntEntitiesListRequired(object sender, ElnoRa.SelectTextBox.EntitiesListRequiredEventArgs e)
         {
             e.Entities = _employeeList;
         }

@@ -74,7 +74,7 @@ namespace Jalvavel.Forms.Plm.Stock
 
         }
 
-        private void OnSupplierEntitiesListRequired(object sender, SelectTextBox.EntitiesListRequiredEventArgs e)
+        private void OnSupplierEntitiesListRequired(object sender, ElnoRa.SelectTextBox.EntitiesListRequiredEventArgs e)
         {
             // Only the copied order's company suppliers are offered, fetched again on each
             // request.

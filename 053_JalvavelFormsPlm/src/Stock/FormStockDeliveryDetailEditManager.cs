@@ -1,4 +1,3 @@
-using ElnoRa.DataGraphicalRepresentation;
 using ElnoRa.SelectTextBox;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;

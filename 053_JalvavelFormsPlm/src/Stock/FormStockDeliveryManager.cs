@@ -5,11 +5,8 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using ElnoRa;
-using ElnoRa.Base;
 using ElnoRa.Data;
 using ElnoRa.Data.Documents;
-using ElnoRa.Data.Documents.Base;
-using ElnoRa.Data.Documents.Functions;
 using ElnoRa.SelectTextBox;
 using ValvoNia.Base;
 using ValvoNia.Base.Collections;
@@ -19,7 +16,6 @@ using ValvoNia.Base.Tools;
 using ValvoNia.UI;
 using NormeLin.Plm;
 using Jalvavel.Forms.Data;
-using Jalvavel.Forms.Documentation.HtmlHelp.Storage;
 using Jalvavel.Forms.Plm.Stock.Contexts;
 using Jalvavel.Forms.Plm.Stock.ViewModels;
 using ZalneBex;
@@ -32,14 +28,9 @@ using Jalvavel.Processes.Api.Model.ViewModels;
 using Jalvavel.Processes.Base.BackendApi;
 using DevComponents.DotNetBar;
 using Jalvavel.Forms;
-using Jalvavel.Forms.Plm.Stock.StockCertificateKit;
-using ElnoRa.Data.Solid.Order;
-using ZalneBex.Enums.Documentation;
 using System.Collections;
-using Jalvavel.Forms.Plm.Stock.Tracking;
 using System.Transactions;
 using ZalneBex.Documents;
-using ElnoRa.Data.Base;
 
 namespace Jalvavel.Forms.Plm.Stock
 {

@@ -10,29 +10,15 @@ using ValvoNia.Base;
 using ValvoNia.Base.Collections;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
-using ValvoNia.UI.Cad.Ribbon;
-using ValvoNia.UI.Data;
-using NormeLin.Base.Enums.Plm.Stock;
 using Jalvavel.Forms.Data;
 using Jalvavel.Forms.Plm.Stock.Contexts;
 using Jalvavel.Forms.Plm.Stock.ViewModels;
-using ZalneBex.Plm.Stock.DTO;
 using ZalneBex.Stock;
 using Jalvavel.Processes.Api;
-using NormeLinUI;
 using Jalvavel.Forms.Plm.Documentation;
-using Jalvavel.HmiUI.Stat;
-using ValvoNia.UI.Data.Base;
 using Jalvavel.Forms.Plm.Nesting;
-using ValvoNia.Cad.Base.Enums;
-using ElnoRa.Graphics.List;
-using ValvoNia.UI.Base;
-using ValvoNia.CrossPlatform.Base.Enums;
-using NormeLin.Base.Enums.Plm.Plan;
-using NormeLin.Base.Enums.Plm.Dorrevik;
 using ValvoNia.Cad;
 using Jalvavel.Processes.Plm.Stock;
-using Jalvavel.HmiUI.Plm.Stock;
 
 namespace Jalvavel.Forms.Plm.Stock
 {

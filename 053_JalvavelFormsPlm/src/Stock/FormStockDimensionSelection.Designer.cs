@@ -8,9 +8,9 @@ namespace Jalvavel.Forms.Plm.Stock
         internal DevComponents.DotNetBar.ButtonItem btnOk;
         internal DevComponents.DotNetBar.ButtonItem btnCancel;
         internal DevComponents.DotNetBar.PanelEx pnlFill;
-        internal Controls.SP_DataGridView dgvAvailableStock;
+        internal ElnoRa.SP_DataGridView dgvAvailableStock;
         internal DevComponents.DotNetBar.Bar barTools;
-        internal Controls.SelectTextBox.SelectTextBoxControl stbcContract;
+        internal ElnoRa.SelectTextBox.SelectTextBoxControl stbcContract;
         internal System.Windows.Forms.BindingSource bsAvailableStock;
         private System.ComponentModel.IContainer components;
         internal DevComponents.DotNetBar.LabelItem lblSpace;
@@ -21,9 +21,9 @@ namespace Jalvavel.Forms.Plm.Stock
         internal DevComponents.DotNetBar.LabelItem lblLocation;
         internal DevComponents.DotNetBar.ControlContainerItem controlContainerContract;
         internal DevComponents.DotNetBar.ControlContainerItem controlContainerProject;
-        internal Controls.SelectTextBox.SelectTextBoxControl stbcProject;
+        internal ElnoRa.SelectTextBox.SelectTextBoxControl stbcProject;
         internal DevComponents.DotNetBar.ControlContainerItem controlContainerLocation;
-        internal Controls.SelectTextBox.SelectTextBoxControl stbcLocation;
+        internal ElnoRa.SelectTextBox.SelectTextBoxControl stbcLocation;
         internal DevComponents.DotNetBar.CheckBoxItem chkTolerance;
         internal DevComponents.DotNetBar.ButtonItem btnSearch;
 
@@ -43,7 +43,7 @@ namespace Jalvavel.Forms.Plm.Stock
             btnOk = new DevComponents.DotNetBar.ButtonItem();
             btnCancel = new DevComponents.DotNetBar.ButtonItem();
             pnlFill = new DevComponents.DotNetBar.PanelEx();
-            dgvAvailableStock = new Controls.SP_DataGridView();
+            dgvAvailableStock = new ElnoRa.SP_DataGridView();
             bsAvailableStock = new System.Windows.Forms.BindingSource(components);
             barTools = new DevComponents.DotNetBar.Bar();
             stbcContract = new ElnoRa.SelectTextBox.SelectTextBoxControl();

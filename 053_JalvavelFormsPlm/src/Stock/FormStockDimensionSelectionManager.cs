@@ -106,19 +106,19 @@ namespace Jalvavel.Forms.Plm.Stock
 
         #endregion
 
-        private void OnContractEntityListRequired(object sender, SelectTextBox.EntitiesListRequiredEventArgs e)
+        private void OnContractEntityListRequired(object sender, ElnoRa.SelectTextBox.EntitiesListRequiredEventArgs e)
         {
             var apiList = _stockContext.StockMgrApiCaller.GetContractsList(_stockContext.CompanyId, Model.Enums.ProjectManager.ContractExpandMode.None);
             e.Entities = ViewModels.ContractViewModelList.ToViewModelObjectList(apiList, false);
         }
         
-        private void OnProjectEntityListRequired(object sender, SelectTextBox.EntitiesListRequiredEventArgs e)
+        private void OnProjectEntityListRequired(object sender, ElnoRa.SelectTextBox.EntitiesListRequiredEventArgs e)
         {
             var apiList = _stockContext.StockMgrApiCaller.GetProjectsList(_stockContext.CompanyId, Model.Enums.ProjectManager.ProjectStatusFilter.None);
             e.Entities = ViewModels.ProjectViewModelList.ToViewModelObjectList(apiList, false);
         }
 
-        private void OnLocationEntityListRequired(object sender, SelectTextBox.EntitiesListRequiredEventArgs e)
+        private void OnLocationEntityListRequired(object sender, ElnoRa.SelectTextBox.EntitiesListRequiredEventArgs e)
         {
             // -1 is passed as the location to exclude, so the full location list is requested.
             int exceptionalLocationId = -1;

@@ -99,42 +99,42 @@ namespace Jalvavel.Forms.Plm.Stock
     }
 
     #region Auto complete search
-    private void OnProfileEntitiesListRequired(object sender, Controls.SelectTextBox.EntitiesListRequiredEventArgs e)
+    private void OnProfileEntitiesListRequired(object sender, ElnoRa.SelectTextBox.EntitiesListRequiredEventArgs e)
     {
       var list = this.BaseInfoApiCaller.GetProfilesOfDefaultStockUnit();
 
       e.Entities = ProfileViewModelList.ToViewModelObjectList(list);
     }
 
-    private void OnMaterialEntitiesListRequired(object sender, Controls.SelectTextBox.EntitiesListRequiredEventArgs e)
+    private void OnMaterialEntitiesListRequired(object sender, ElnoRa.SelectTextBox.EntitiesListRequiredEventArgs e)
     {
       var list = this.BaseInfoApiCaller.GetMaterialsList();
 
       e.Entities = MaterialViewModelList.ToViewModelObjectList(list);
     }
 
-    private void OnTreatmentEntitiesListRequired(object sender, Controls.SelectTextBox.EntitiesListRequiredEventArgs e)
+    private void OnTreatmentEntitiesListRequired(object sender, ElnoRa.SelectTextBox.EntitiesListRequiredEventArgs e)
     {
       var list = this.BaseInfoApiCaller.GetTreatmentsList();
 
       e.Entities = TreatmentViewModelList.ToViewModelObjectList(list);
     }
 
-    private void OnProductEntitiesListRequired(object sender, Controls.SelectTextBox.EntitiesListRequiredEventArgs e)
+    private void OnProductEntitiesListRequired(object sender, ElnoRa.SelectTextBox.EntitiesListRequiredEventArgs e)
     {
       var list = this.BaseInfoApiCaller.GetProductList();
 
       e.Entities = ProductViewModelList.ToViewModelObjectList(list);
     }
 
-    private void OnStorageEntitiesListRequired(object sender, Controls.SelectTextBox.EntitiesListRequiredEventArgs e)
+    private void OnStorageEntitiesListRequired(object sender, ElnoRa.SelectTextBox.EntitiesListRequiredEventArgs e)
     {
       var list = this.BaseInfoApiCaller.GetStoragesList(this.CpyId);
 
       e.Entities = StorageViewModelList.ToViewModelObjectList(list);
     }
 
-    private void OnLocationEntitiesListRequired(object sender, Controls.SelectTextBox.EntitiesListRequiredEventArgs e)
+    private void OnLocationEntitiesListRequired(object sender, ElnoRa.SelectTextBox.EntitiesListRequiredEventArgs e)
     {
       // -1 stands for no storage chosen, which is also used when the storage id is 0 or below.
       var storageId = -1;
@@ -155,7 +155,7 @@ namespace Jalvavel.Forms.Plm.Stock
       e.Entities = LocationViewModelList.ToViewModelObjectList(list);
     }
 
-    private void OnTrackingEntitiesListRequired(object sender, Controls.SelectTextBox.EntitiesListRequiredEventArgs e)
+    private void OnTrackingEntitiesListRequired(object sender, ElnoRa.SelectTextBox.EntitiesListRequiredEventArgs e)
     {
       this.Form.errorProviderForm.SetError(this.Form.stbcTracking, string.Empty);
 
@@ -188,23 +188,23 @@ namespace Jalvavel.Forms.Plm.Stock
         }
         else
         {
-          Controls.MessageBox.Show(ex);
+          ElnoRa.MessageBox.Show(ex);
         }
       }
       catch (Exception ex)
       {
-        Controls.MessageBox.Show(ex);
+        ElnoRa.MessageBox.Show(ex);
       }
     }
 
-    private void OnUnitEntitiesListRequired(object sender, Controls.SelectTextBox.EntitiesListRequiredEventArgs e)
+    private void OnUnitEntitiesListRequired(object sender, ElnoRa.SelectTextBox.EntitiesListRequiredEventArgs e)
     {
       var list = this.BaseInfoApiCaller.GetActiveUnitsList();
 
       e.Entities = UnitViewModelList.ToViewModelObjectList(list);
     }
 
-    private void OnContractEntitiesListRequired(object sender, Controls.SelectTextBox.EntitiesListRequiredEventArgs e)
+    private void OnContractEntitiesListRequired(object sender, ElnoRa.SelectTextBox.EntitiesListRequiredEventArgs e)
     {
       var list = this.stockContext.StockMgrApiCaller.GetContractsList(this.CpyId, ContractExpandMode.None);
 
@@ -290,7 +290,7 @@ namespace Jalvavel.Forms.Plm.Stock
 
     #region Event Heat
 
-    private void OnSupplierEntitiesListRequired(object sender, Controls.SelectTextBox.EntitiesListRequiredEventArgs e)
+    private void OnSupplierEntitiesListRequired(object sender, ElnoRa.SelectTextBox.EntitiesListRequiredEventArgs e)
     {
       SupplierViewModelList suppliers = null;
 
@@ -302,19 +302,19 @@ namespace Jalvavel.Forms.Plm.Stock
       {
         if (apiEx.StatusCode != HttpStatusCode.NotFound)
         {
-          Controls.MessageBox.Show(apiEx);
+          ElnoRa.MessageBox.Show(apiEx);
         }
       }
       catch (Exception ex)
       {
-        Controls.MessageBox.Show(ex);
+        ElnoRa.MessageBox.Show(ex);
       }
 
       // On any error an empty list is returned, so the selector never receives null.
       e.Entities = suppliers ?? new SupplierViewModelList();
     }
 
-    private void OnCertificateTypeEntitiesListRequired(object sender, Controls.SelectTextBox.EntitiesListRequiredEventArgs e)
+    private void OnCertificateTypeEntitiesListRequired(object sender, ElnoRa.SelectTextBox.EntitiesListRequiredEventArgs e)
     {
       EnumValueViewModelList list = null;
 
@@ -326,18 +326,18 @@ namespace Jalvavel.Forms.Plm.Stock
       {
         if (apiEx.StatusCode != HttpStatusCode.NotFound)
         {
-          Controls.MessageBox.Show(apiEx);
+          ElnoRa.MessageBox.Show(apiEx);
         }
       }
       catch (Exception ex)
       {
-        Controls.MessageBox.Show(ex);
+        ElnoRa.MessageBox.Show(ex);
       }
 
       e.Entities = list ?? new EnumValueViewModelList();
     }
 
-    private void OnCertificateCountryEntitiesListRequired(object sender, Controls.SelectTextBox.EntitiesListRequiredEventArgs e)
+    private void OnCertificateCountryEntitiesListRequired(object sender, ElnoRa.SelectTextBox.EntitiesListRequiredEventArgs e)
     {
       CountryViewModelList countries = null;
 
@@ -349,12 +349,12 @@ namespace Jalvavel.Forms.Plm.Stock
       {
         if (apiEx.StatusCode != HttpStatusCode.NotFound)
         {
-          Controls.MessageBox.Show(apiEx);
+          ElnoRa.MessageBox.Show(apiEx);
         }
       }
       catch (Exception ex)
       {
-        Controls.MessageBox.Show(ex);
+        ElnoRa.MessageBox.Show(ex);
       }
 
       e.Entities = countries ?? new CountryViewModelList();
@@ -471,7 +471,7 @@ namespace Jalvavel.Forms.Plm.Stock
       });
     }
 
-    private void OnProjectEntitiesListRequired(object sender, Controls.SelectTextBox.EntitiesListRequiredEventArgs e)
+    private void OnProjectEntitiesListRequired(object sender, ElnoRa.SelectTextBox.EntitiesListRequiredEventArgs e)
     {
       var projects = this.stockContext.StockMgrApiCaller.GetProjectsList(this.CpyId, ProjectStatusFilter.Opened);
 
@@ -827,7 +827,7 @@ namespace Jalvavel.Forms.Plm.Stock
         return;
       }
 
-      var panel = Controls.ErrorProvider.GetContainerPanelEx(this.Form.errorProviderForm.Highlighter.ContainerControl);
+      var panel = ElnoRa.ErrorProvider.GetContainerPanelEx(this.Form.errorProviderForm.Highlighter.ContainerControl);
 
       if (panel == null)
       {
@@ -946,40 +946,40 @@ namespace Jalvavel.Forms.Plm.Stock
       base.ClearDataBindings();
 
       this.Form.bsViewModel.DataSource = this.stockInputViewModel;
-      this.AddViewModelDataBinding(this.Form.stbcProfile, nameof(Controls.SelectTextBox.SelectedEntity), nameof(StockInput.Profile));
+      this.AddViewModelDataBinding(this.Form.stbcProfile, nameof(ElnoRa.SelectTextBox.SelectTextBoxControl.SelectedEntity), nameof(StockInput.Profile));
       this.AddViewModelDataBinding(this.Form.tbmLength, nameof(StockInputViewModel.Length));
       this.AddViewModelDataBinding(this.Form.tbmWidth, nameof(StockInputViewModel.Width));
 
       this.AddViewModelDataBinding(this.Form.dtiDate, nameof(Control.Text), nameof(StockInputViewModel.InputDateTime));
-      this.AddViewModelDataBinding(this.Form.stbcStorage, nameof(Controls.SelectTextBox.SelectedEntity), nameof(StockInputViewModel.Storage));
+      this.AddViewModelDataBinding(this.Form.stbcStorage, nameof(ElnoRa.SelectTextBox.SelectTextBoxControl.SelectedEntity), nameof(StockInputViewModel.Storage));
 
       // Certificate
-      this.AddDataBinding(this.Form.stbcCertificateType, nameof(Controls.SelectTextBox.SelectedEntity), this.Form.bsCertificateViewModel, nameof(CertificateViewModel.EnumCertificateType));
-      this.AddDataBinding(this.Form.stbcCertificateCountry, nameof(Controls.SelectTextBox.SelectedEntity), this.Form.bsCertificateViewModel, nameof(CertificateViewModel.Country));
+      this.AddDataBinding(this.Form.stbcCertificateType, nameof(ElnoRa.SelectTextBox.SelectTextBoxControl.SelectedEntity), this.Form.bsCertificateViewModel, nameof(CertificateViewModel.EnumCertificateType));
+      this.AddDataBinding(this.Form.stbcCertificateCountry, nameof(ElnoRa.SelectTextBox.SelectTextBoxControl.SelectedEntity), this.Form.bsCertificateViewModel, nameof(CertificateViewModel.Country));
       this.AddDataBinding(this.Form.dtiControlDate, nameof(Control.Text), this.Form.bsCertificateViewModel, nameof(CertificateViewModel.ControlDate));
       this.AddDataBinding(this.Form.dtiShippingDate, nameof(Control.Text), this.Form.bsCertificateViewModel, nameof(CertificateViewModel.ShippingDate));
       this.AddViewModelDataBinding(this.Form.tbmPrice, nameof(StockInputViewModel.Price));
       this.AddViewModelDataBinding(this.Form.tbmAmount, nameof(StockInputViewModel.Amount));
-      this.AddDataBinding(this.Form.stbcSupplier, nameof(Controls.SelectTextBox.SelectedEntity), this.Form.bsCertificateViewModel, nameof(CertificateViewModel.Supplier));
+      this.AddDataBinding(this.Form.stbcSupplier, nameof(ElnoRa.SelectTextBox.SelectTextBoxControl.SelectedEntity), this.Form.bsCertificateViewModel, nameof(CertificateViewModel.Supplier));
       this.AddDataBinding(this.Form.tbxNumber, nameof(Control.Text), this.Form.bsCertificateViewModel, nameof(CertificateViewModel.BatchNumber));
 
 
       this.AddViewModelDataBinding(this.Form.tbmWeight, nameof(StockInputViewModel.Weight));
-      this.AddViewModelDataBinding(this.Form.stbcUnit, nameof(Controls.SelectTextBox.SelectedEntity), nameof(StockInputViewModel.Unit));
+      this.AddViewModelDataBinding(this.Form.stbcUnit, nameof(ElnoRa.SelectTextBox.SelectTextBoxControl.SelectedEntity), nameof(StockInputViewModel.Unit));
 
-      this.AddViewModelDataBinding(this.Form.stbcMaterial, nameof(Controls.SelectTextBox.SelectedEntity), nameof(StockInputViewModel.Material));
-      this.AddViewModelDataBinding(this.Form.stbcTreatment, nameof(Controls.SelectTextBox.SelectedEntity), nameof(StockInputViewModel.Treatment));
+      this.AddViewModelDataBinding(this.Form.stbcMaterial, nameof(ElnoRa.SelectTextBox.SelectTextBoxControl.SelectedEntity), nameof(StockInputViewModel.Material));
+      this.AddViewModelDataBinding(this.Form.stbcTreatment, nameof(ElnoRa.SelectTextBox.SelectTextBoxControl.SelectedEntity), nameof(StockInputViewModel.Treatment));
 
       this.AddViewModelDataBinding(this.Form.tbxNewTrackingRollingNumber, nameof(Control.Text), nameof(StockInputViewModel.NewTrackingRollingNumber));
-      this.AddViewModelDataBinding(this.Form.stbcProject, nameof(Controls.SelectTextBox.SelectedEntity), nameof(StockInput.Project));
-      this.AddViewModelDataBinding(this.Form.stbcContract, nameof(Controls.SelectTextBox.SelectedEntity), nameof(StockInput.Contract));
+      this.AddViewModelDataBinding(this.Form.stbcProject, nameof(ElnoRa.SelectTextBox.SelectTextBoxControl.SelectedEntity), nameof(StockInput.Project));
+      this.AddViewModelDataBinding(this.Form.stbcContract, nameof(ElnoRa.SelectTextBox.SelectTextBoxControl.SelectedEntity), nameof(StockInput.Contract));
       this.Form.bsCertificateViewModel.DataSource = certificateViewModel;
 
-      this.AddViewModelDataBinding(this.Form.stbcProduct, nameof(Controls.SelectTextBox.SelectedEntity), nameof(StockInput.Product));
+      this.AddViewModelDataBinding(this.Form.stbcProduct, nameof(ElnoRa.SelectTextBox.SelectTextBoxControl.SelectedEntity), nameof(StockInput.Product));
       this.AddViewModelDataBinding(this.Form.iiInputQuantity, nameof(StockInputViewModel.InputQuantity), nameof(StockInputViewModel.InputQuantity));
 
-      this.AddViewModelDataBinding(this.Form.stbcLocation, nameof(Controls.SelectTextBox.SelectedEntity), nameof(StockInputViewModel.Location));
-      this.AddViewModelDataBinding(this.Form.stbcTracking, nameof(Controls.SelectTextBox.SelectedEntity), nameof(StockInputViewModel.Tracking));
+      this.AddViewModelDataBinding(this.Form.stbcLocation, nameof(ElnoRa.SelectTextBox.SelectTextBoxControl.SelectedEntity), nameof(StockInputViewModel.Location));
+      this.AddViewModelDataBinding(this.Form.stbcTracking, nameof(ElnoRa.SelectTextBox.SelectTextBoxControl.SelectedEntity), nameof(StockInputViewModel.Tracking));
     }
 
     private void InitializeHeatsGrid()
@@ -1188,7 +1188,7 @@ namespace Jalvavel.Forms.Plm.Stock
           // On failure only the busy flag is cleared. The cursor and the disabled tabs are left as
           // they are.
           this.packageHasBeenChanged = false;
-          Controls.MessageBox.Show(t.Exception);
+          ElnoRa.MessageBox.Show(t.Exception);
 
           return;
         }

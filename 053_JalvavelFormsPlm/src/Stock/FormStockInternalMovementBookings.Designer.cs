@@ -1,3 +1,4 @@
+using Core = ValvoNia;
 using System.Drawing;
 using System.Windows.Forms;
 using DevComponents.DotNetBar;

@@ -12,7 +12,6 @@ using ZalneBex.Stock;
 using Jalvavel.Processes.Api.Model.Interfaces;
 using Jalvavel.Processes.Api.Model.ViewModels;
 using Jalvavel.Processes.Base.BackendApi;
-using Jalvavel.Processes.Base.Extensions;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -561,7 +560,7 @@ namespace Jalvavel.Forms.Plm.Stock
                     // other API errors are shown and the previous list is kept.
                     if (((ApiException<string>)ex).Result != ErrorCode.NotLicense.ToString())
                     {
-                        Controls.Data.MessageBox.Show(e.Error);
+                        ElnoRa.Data.MessageBox.Show(e.Error);
                     } else
                         inventories = e.DataSource as InventoryViewModelList;
                 }

@@ -10,7 +10,6 @@ using ElnoRa;
 using ValvoNia.Base;
 using Jalvavel.Forms.Data;
 using Jalvavel.Processes.Base.BackendApi;
-using Jalvavel.Processes.Base.BackendApi.Auth;
 using Jalvavel.Processes.Plm.Stock;
 using ErrorProvider = ElnoRa.ErrorProvider;
 using MessageBox = ElnoRa.MessageBox;
@@ -185,7 +184,7 @@ namespace Jalvavel.Forms.Plm.Stock
                     // Covers a locked target during either the delete or the write.
                     if (ex is IOException)
                     {
-                        MessageBox.Show(Traduction.TradWord("The file is currently used by another process"), Traduction.TradWord("The file is locked"), ValvoNia.Base.Enums.SP_Message_Image.Error_Rouge);
+                        MessageBox.Show(Traduction.TradWord("The file is currently used by another process"), Traduction.TradWord("The file is locked"), ValvoNia.Base.Enums.SP_Message_Image.Error);
                     }
                     else
                     {

@@ -1,3 +1,5 @@
+using SpDateTimeInput = ElnoRa.SpDateTimeInput;
+using SpComboBox = ElnoRa.SpComboBox;
 using DevComponents.DotNetBar;
 using global::ElnoRa;
 using global::ValvoNia.UI;

@@ -801,34 +801,34 @@ public class FormStockLevelsManager : FormStandardForApiManager<FormStockLevels>
         if (b.PropertyName == nameof(CriteriaCheckBoxXType.Checked))
             _critEqualityDetail.Enabled = _critDimensionDetail.Checked;
     }
-    private void TrSelect_ProfileList_EntitiesListRequired(object a, SelectTextBox.EntitiesListRequiredEventArgs b)
+    private void TrSelect_ProfileList_EntitiesListRequired(object a, ElnoRa.SelectTextBox.EntitiesListRequiredEventArgs b)
     {
         // Profiles are fetched for the current display unit, which is why the cache is cleared
         // when the unit changes.
         var bradavan = _bkdApiCallerInfo.GetProfilesForUnit(_stockContext.DisplayUnit);
         b.Entities = ProfileViewModelList.ToViewModelObjectList(bradavan);
     }
-    private void TrSelect_MaterialList_EntitiesListRequired(object a, SelectTextBox.EntitiesListRequiredEventArgs b)
+    private void TrSelect_MaterialList_EntitiesListRequired(object a, ElnoRa.SelectTextBox.EntitiesListRequiredEventArgs b)
     {
         var bradavan = _bkdApiCallerInfo.GetMaterialsList(MaterialExpandMode.ForAll);
         b.Entities = MaterialViewModelList.ToViewModelObjectList(bradavan);
     }
-    private void TrSelect_TreatmentList_EntitiesListRequired(object a, SelectTextBox.EntitiesListRequiredEventArgs b)
+    private void TrSelect_TreatmentList_EntitiesListRequired(object a, ElnoRa.SelectTextBox.EntitiesListRequiredEventArgs b)
     {
         var bradavan = _bkdApiCallerInfo.GetTreatmentsList(TreatmentExpandMode.ForList);
         b.Entities = TreatmentViewModelList.ToViewModelObjectList(bradavan);
     }
-    private void TrSelect_ProductList_EntitiesListRequired(object a, SelectTextBox.EntitiesListRequiredEventArgs b)
+    private void TrSelect_ProductList_EntitiesListRequired(object a, ElnoRa.SelectTextBox.EntitiesListRequiredEventArgs b)
     {
         var bradavan = _bkdApiCallerInfo.GetProductList(ProductExpandMode.Simple);
         b.Entities = ProductViewModelList.ToViewModelObjectList(bradavan);
     }
-    private void TrSelect_StorageList_EntitiesListRequired(object a, SelectTextBox.EntitiesListRequiredEventArgs b)
+    private void TrSelect_StorageList_EntitiesListRequired(object a, ElnoRa.SelectTextBox.EntitiesListRequiredEventArgs b)
     {
         var bradavan = _bkdApiCallerInfo.GetStoragesList(_companyId);
         b.Entities = StorageViewModelList.ToViewModelObjectList(bradavan);
     }
-    private void TrSelect_LocationList_EntitiesListRequired(object a, SelectTextBox.EntitiesListRequiredEventArgs b)
+    private void TrSelect_LocationList_EntitiesListRequired(object a, ElnoRa.SelectTextBox.EntitiesListRequiredEventArgs b)
     {
         // A storage id of 0 is sent when no storage is chosen.
         var bradavan = _bkdApiCallerInfo.GetLocationsList(_companyId, _critStorage != null && _critStorage.Id > 0 ? _critStorage.Id.Value : 0);
@@ -838,7 +838,7 @@ public class FormStockLevelsManager : FormStandardForApiManager<FormStockLevels>
     /// One handler serves both the contract and the project criterion and picks the list by
     /// management mode.
     /// </summary>
-    private void onCriteriaEntitiesListRequired(object a, SelectTextBox.EntitiesListRequiredEventArgs b)
+    private void onCriteriaEntitiesListRequired(object a, ElnoRa.SelectTextBox.EntitiesListRequiredEventArgs b)
     {
         if (_stockContext.StockLevelManagement == StockLevelManagement.Contract)
         {

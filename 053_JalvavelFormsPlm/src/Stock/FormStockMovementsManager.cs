@@ -644,37 +644,37 @@ namespace Jalvavel.Forms.Plm.Stock
             _withInventoryMove.CriteriaControl.BackColor = Colors.Yellow.Normal;
         }
 
-        private void OnEcMatEntitiesListRequired(object sender, SelectTextBox.EntitiesListRequiredEventArgs e)
+        private void OnEcMatEntitiesListRequired(object sender, ElnoRa.SelectTextBox.EntitiesListRequiredEventArgs e)
         {
             var profileDtos = _campaignContext.BaseInfoApiCaller.GetProfilesOfDefaultStockUnit();
             e.Entities = ProfileViewModelList.ToViewModelObjectList(profileDtos, false);
         }
 
-        private void OnEcMatMvtEntitiesListRequired(object sender, SelectTextBox.EntitiesListRequiredEventArgs e)
+        private void OnEcMatMvtEntitiesListRequired(object sender, ElnoRa.SelectTextBox.EntitiesListRequiredEventArgs e)
         {
             var materialDtos = _campaignContext.BaseInfoApiCaller.GetMaterialsList(MaterialExpandMode.UseCompanyProduct);
             e.Entities = MaterialViewModelList.ToViewModelObjectList(materialDtos, false);
         }
 
-        private void OnEcTreatEntitiesListRequired(object sender, SelectTextBox.EntitiesListRequiredEventArgs e)
+        private void OnEcTreatEntitiesListRequired(object sender, ElnoRa.SelectTextBox.EntitiesListRequiredEventArgs e)
         {
             var treatmentDtos = _campaignContext.BaseInfoApiCaller.GetTreatmentsList(TreatmentExpandMode.UseCompanyProduct);
             e.Entities = TreatmentViewModelList.ToViewModelObjectList(treatmentDtos, false);
         }
 
-        private void OnProductEntitiesListRequired(object sender, SelectTextBox.EntitiesListRequiredEventArgs e)
+        private void OnProductEntitiesListRequired(object sender, ElnoRa.SelectTextBox.EntitiesListRequiredEventArgs e)
         {
             var productListDtos = _campaignContext.BaseInfoApiCaller.GetProductList(ProductExpandMode.UseCompanyProduct);
             e.Entities = ProductViewModelList.ToViewModelObjectList(productListDtos, false);
         }
 
-        private void OnEcTreatMoveEntitiesListRequired(object sender, SelectTextBox.EntitiesListRequiredEventArgs e)
+        private void OnEcTreatMoveEntitiesListRequired(object sender, ElnoRa.SelectTextBox.EntitiesListRequiredEventArgs e)
         {
             var storageDtos = _campaignContext.BaseInfoApiCaller.GetStoragesList(_companyId);
             e.Entities = StorageViewModelList.ToViewModelObjectList(storageDtos, false);
         }
 
-        private void OnEcMvtMatEntitiesListRequired(object sender, SelectTextBox.EntitiesListRequiredEventArgs e)
+        private void OnEcMvtMatEntitiesListRequired(object sender, ElnoRa.SelectTextBox.EntitiesListRequiredEventArgs e)
         {
             var locationDtos =
                 _campaignContext.BaseInfoApiCaller.GetLocationsList(_companyId, _treatmof?.Id > 0 ? (int)_treatmof.Id : 0);

@@ -1,3 +1,4 @@
+using Core = ValvoNia;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -5,13 +6,11 @@ using System.Linq;
 using System.Windows.Forms;
 using ElnoRa.Graphics;
 using ElnoRa.SelectTextBox;
-using ElnoRa.SelectTextBox.Filters;
 using ValvoNia.Base;
 using ValvoNia.Base.Collections;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
 using Jalvavel.Forms.Data;
-using Jalvavel.Forms.Plm.Projects;
 using Jalvavel.Forms.Plm.Stock.Contexts;
 using Jalvavel.Forms.Plm.Stock.ViewModels;
 using ZalneBex;
@@ -582,7 +581,7 @@ namespace Jalvavel.Forms.Plm.Stock
         /// no longer shown do not drive this form. Resetting isReadOnly makes the next SetReadOnly
         /// apply its rights again.
         /// </summary>
-        public void CurrentOrderDetailChange(OrderDetailViewModel viewModelobject)
+        internal void CurrentOrderDetailChange(OrderDetailViewModel viewModelobject)
         {
             if (orderDetailViewModel != null)
             {

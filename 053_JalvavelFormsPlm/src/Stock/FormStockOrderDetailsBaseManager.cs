@@ -265,7 +265,7 @@ namespace Jalvavel.Forms.Plm.Stock
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void OnStbcEmployeeEntitiesListRequired(object sender, SelectTextBox.EntitiesListRequiredEventArgs e)
+        private void OnStbcEmployeeEntitiesListRequired(object sender, ElnoRa.SelectTextBox.EntitiesListRequiredEventArgs e)
         {
             List<IEmployeeDto> employees = _stockOrderContext.StockMgrApiCaller.GetEmployeesList(CpyId, null, null, EmployeeFilter.Active);
             e.Entities = EmployeeViewModelList.ToViewModelObjectList(employees, false);

@@ -5,8 +5,6 @@ using Jalvavel.Forms.Plm.Stock.Contexts;
 using ZalneBex;
 using ZalneBex.Plm;
 using Jalvavel.Processes.Plm.Stock;
-using TeldaRia.Plm;
-using static Jalvavel.Forms.Plm.Stock.StockOrderHelper;
 
 namespace Jalvavel.Forms.Plm.Stock
 {

@@ -1,3 +1,4 @@
+using Core = ValvoNia;
 using Jalvavel.Forms.Plm.Stock.TradCombos;
 using System;
 using System.ComponentModel;

@@ -21,8 +21,6 @@ using ValvoNia.Base.Extensions;
 using ValvoNia.UI;
 using NormeLin.Base;
 using NormeLin.Plm;
-using Jalvavel.Fnc.SpZip;
-using Jalvavel.Fnc.SpZip.Enums;
 using Jalvavel.Forms;
 using Jalvavel.Forms.Data;
 using Jalvavel.Forms.Plm.Stock.Contexts;
@@ -35,9 +33,7 @@ using ZalneBex.Stock;
 using Jalvavel.Processes;
 using Jalvavel.Processes.Api.Model.ViewModels;
 using Jalvavel.Processes.Base.BackendApi;
-using Jalvavel.Processes.Plm.Services;
 using Jalvavel.Processes.Plm.Stock;
-using TeldaRia.Exchange;
 using Jalvavel.Forms.Plm.Stock.ViewModels;
 
 namespace Jalvavel.Forms.Plm.Stock

@@ -1,8 +1,8 @@
+using Core = ValvoNia;
 using ElnoRa;
 using ElnoRa.Data;
 using ElnoRa.Data.Alridex.ProjectManager;
 using ElnoRa.Data.Alridex.Stock;
-using ZalneBex.DataDescriptions;
 using ZalneBex.Enums;
 
 namespace Jalvavel.Forms.Plm.Stock

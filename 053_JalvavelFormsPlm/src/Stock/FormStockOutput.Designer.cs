@@ -1,3 +1,4 @@
+using Core = ValvoNia;
 using System;
 using System.Windows.Forms;
 using System.Drawing;

@@ -16,7 +16,6 @@ using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
 using Jalvavel.Forms.Base;
-using Jalvavel.Forms.Data.Base;
 using ZalneBex.Base;
 using ZalneBex.Enums.Base;
 using ZalneBex.Enums.ProjectManager;

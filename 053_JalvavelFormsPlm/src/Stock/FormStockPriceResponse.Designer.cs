@@ -1,3 +1,4 @@
+using Core = ValvoNia;
 using ElnoRa;
 using Jalvavel.Forms.Data;
 
@@ -700,14 +701,14 @@ namespace Jalvavel.Forms.Plm.Stock
         internal DevComponents.DotNetBar.PanelEx pnlTop;
         internal DevComponents.DotNetBar.PanelEx pnlResponses;
         internal DevComponents.DotNetBar.PanelEx pnlDetails;
-        internal Controls.SelectTextBox.SelectTextBoxControl stbcSupplier;
+        internal ElnoRa.SelectTextBox.SelectTextBoxControl stbcSupplier;
         internal DevComponents.DotNetBar.LabelX lblSupplier;
         internal SPTextBox tbSupplierReference;
         internal DevComponents.DotNetBar.LabelX lblSupplierReference;
         internal SP_DataGridView dgvResponses;
         internal System.Windows.Forms.BindingSource bsDetails;
         internal System.Windows.Forms.BindingSource bsResponses;
-        internal Controls.SelectTextBox.SelectTextBoxControl stbcUnit;
+        internal ElnoRa.SelectTextBox.SelectTextBoxControl stbcUnit;
         internal DevComponents.DotNetBar.LabelX lblUnit;
         internal DevComponents.DotNetBar.ButtonX btnApply;
         internal System.Windows.Forms.ImageList ilCheckBoxImages;

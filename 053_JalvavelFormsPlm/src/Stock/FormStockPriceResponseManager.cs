@@ -1,3 +1,4 @@
+using Core = ValvoNia;
 using DevComponents.DotNetBar;
 using ElnoRa;
 using ValvoNia.Base;
@@ -145,7 +146,7 @@ namespace Jalvavel.Forms.Plm.Stock
             Form.dgvDetails.LoadDataAuto();
         }
 
-        private void SuppliersListRequired(object sender, SelectTextBox.EntitiesListRequiredEventArgs e)
+        private void SuppliersListRequired(object sender, ElnoRa.SelectTextBox.EntitiesListRequiredEventArgs e)
         {
             if (_supplierList == null)
             {
@@ -160,7 +161,7 @@ namespace Jalvavel.Forms.Plm.Stock
 
         private void SelectedSupplierChangedEventHandler(object sender, PropertyChangedEventArgs e)
         {
-            if (e.PropertyName != nameof(SelectTextBox.SelectedEntity)) return;
+            if (e.PropertyName != nameof(ElnoRa.SelectTextBox.SelectedEntity)) return;
 
             // The reference edited for the previous supplier is copied back into the enquiry's
             // supplier list before the binding moves to the new supplier.
@@ -205,22 +206,22 @@ namespace Jalvavel.Forms.Plm.Stock
             Form.tsBtnSave.Enabled = true;
         }
 
-        private void Details_BeginLoadDataAutoEventArgs(object sender, Controls.BeginLoadDataAutoEventArgs e)
+        private void Details_BeginLoadDataAutoEventArgs(object sender, ElnoRa.BeginLoadDataAutoEventArgs e)
         {
             UpdateDgvEnable();
         }
 
-        private void Details_LoadingDataAuto(object sender, Controls.LoadingDataAutoEventArgs e)
+        private void Details_LoadingDataAuto(object sender, ElnoRa.LoadingDataAutoEventArgs e)
         {
             ISortableBindingList dataSource = GetSelectedSupplierPriceResponses();
             e.DataSource = dataSource;
         }
 
-        private void Details_LoadDataAutoCompleted(object sender, Controls.LoadDataAutoCompletedEventArgs e)
+        private void Details_LoadDataAutoCompleted(object sender, ElnoRa.LoadDataAutoCompletedEventArgs e)
         {
             if (e.Error != null)
             {
-                Controls.Data.MessageBox.Show(e.Error);
+                ElnoRa.Data.MessageBox.Show(e.Error);
             }
 
             // Clearing the current response here lets the CurrentChanged handler treat the first
@@ -241,22 +242,22 @@ namespace Jalvavel.Forms.Plm.Stock
             UpdateDgvEnable();
         }
 
-        private void Responses_BeginLoadDataAutoEventArgs(object sender, Controls.BeginLoadDataAutoEventArgs e)
+        private void Responses_BeginLoadDataAutoEventArgs(object sender, ElnoRa.BeginLoadDataAutoEventArgs e)
         {
             UpdateDgvEnable();
         }
 
-        private void Responses_LoadingDataAuto(object sender, Controls.LoadingDataAutoEventArgs e)
+        private void Responses_LoadingDataAuto(object sender, ElnoRa.LoadingDataAutoEventArgs e)
         {
             ISortableBindingList dataSource = GetSelectedDetailsPriceResponses();
             e.DataSource = dataSource;
         }
 
-        private void Responses_LoadDataAutoCompleted(object sender, Controls.LoadDataAutoCompletedEventArgs e)
+        private void Responses_LoadDataAutoCompleted(object sender, ElnoRa.LoadDataAutoCompletedEventArgs e)
         {
             if (e.Error != null)
             {
-                Controls.Data.MessageBox.Show(e.Error);
+                ElnoRa.Data.MessageBox.Show(e.Error);
             }
 
             if (Form.bsResponses.DataSource != null)
@@ -279,7 +280,7 @@ namespace Jalvavel.Forms.Plm.Stock
             Form.dgvResponses.LoadDataAuto();
         }
 
-        private void UnitsListRequired(object sender, SelectTextBox.EntitiesListRequiredEventArgs e)
+        private void UnitsListRequired(object sender, ElnoRa.SelectTextBox.EntitiesListRequiredEventArgs e)
         {
             e.Entities = UnitViewModelList.ToViewModelObjectList(_priceEnquiryContext.BaseInfoApiCaller.GetActiveUnitsList(), true);
         }

@@ -9,8 +9,6 @@ using ElnoRa.Data;
 using ValvoNia.Base;
 using ValvoNia.Base.Collections;
 using ValvoNia.Base.Enums;
-using ValvoNia.UI.Helpers.Data;
-using Jalvavel.Control.Plm.MasterData.Stock;
 using Jalvavel.Forms.Data;
 using Jalvavel.Forms.Plm.Stock.Contexts;
 using Jalvavel.Forms.Plm.Stock.ViewModels;
@@ -52,7 +50,7 @@ namespace Jalvavel.Forms.Plm.Stock
         #region Global objects event handlers
 
         #region SelectTextBoxes
-        private void Form_EmployeeStbcEntitiesListRequired(object sender, SelectTextBox.EntitiesListRequiredEventArgs e)
+        private void Form_EmployeeStbcEntitiesListRequired(object sender, ElnoRa.SelectTextBox.EntitiesListRequiredEventArgs e)
         {
             // The employee list is fetched each time the selector asks for it, including internal
             // and external employees.

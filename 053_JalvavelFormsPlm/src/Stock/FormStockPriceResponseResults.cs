@@ -1,3 +1,4 @@
+using Core = ValvoNia;
 using ValvoNia;
 using ValvoNia.Base;
 using ValvoNia.Base.Extensions;

@@ -3,7 +3,6 @@ namespace Jalvavel.Forms.Plm.Stock
   using ValvoNia.Base;
   using Jalvavel.Forms.Base;
   using Jalvavel.Forms.Data;
-  using Jalvavel.Forms.Data.Etc;
   using Jalvavel.Forms.Plm.Stock.Contexts;
   using Jalvavel.Forms.Plm.Stock.ViewModels;
   using ZalneBex.Enums.Stock;

@@ -2,7 +2,6 @@ namespace Jalvavel.Forms.Plm.Stock
  {
   using Jalvavel.Forms.Base;
   using Jalvavel.Forms.Data;
-  using Jalvavel.Forms.Data.Etc;
   using Jalvavel.Forms.Plm.Stock;
   using Jalvavel.Forms.Plm.Stock.Contexts;
   using Jalvavel.Forms.Plm.Stock.ViewModels;

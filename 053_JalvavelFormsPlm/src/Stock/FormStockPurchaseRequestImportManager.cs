@@ -1,13 +1,11 @@
+using Core = ValvoNia;
 using DevComponents.DotNetBar;
-using DevComponents.DotNetBar.Keyboard;
 using ElnoRa;
 using ValvoNia.Base;
 using ValvoNia.Base.Collections;
 using Jalvavel.Forms.Base;
 using Jalvavel.Forms.Data;
 using Jalvavel.Forms.Plm.Analysis.Employee;
-using Jalvavel.Forms.Plm.Logistic.Project;
-using Jalvavel.Forms.Plm.Purchase.Supplier;
 using Jalvavel.Forms.Plm.Stock.Contexts;
 using Jalvavel.Forms.Plm.Stock.ViewModels;
 using System;
@@ -52,7 +50,7 @@ namespace Jalvavel.Forms.Plm.Stock
 
             DisableBtnDelete = true;
 
-            Form.stockPurchaseRequestsStatusSelector.Mode = Controls.Data.Plm.Stock.StockPurchaseRequestsStatusSelectorMode.Filter;
+            Form.stockPurchaseRequestsStatusSelector.Mode = ElnoRa.Data.Alridex.Stock.StockPurchaseRequestsStatusSelectorMode.Filter;
             // The status filter accepts a single value and starts on open requests.
             Form.stockPurchaseRequestsStatusSelector.MultiSelection = false;
             Form.stockPurchaseRequestsStatusSelector.SetSelectedValues(Model.Enums.Stock.PurchaseRequestStatusFilter.Opened);
@@ -109,11 +107,11 @@ namespace Jalvavel.Forms.Plm.Stock
                 // without a message. Any other failure is reported and also falls back to an empty
                 // list.
                 if (exc.StatusCode != HttpStatusCode.NotFound)
-                    Controls.MessageBox.Show(exc);
+                    ElnoRa.MessageBox.Show(exc);
             }
             catch (Exception ex)
             {
-                Controls.MessageBox.Show(ex);
+                ElnoRa.MessageBox.Show(ex);
             }
 
             return result ?? new PurchaseRequestViewModelList(false);
@@ -169,11 +167,11 @@ namespace Jalvavel.Forms.Plm.Stock
                     catch (Processes.Base.BackendApi.ApiException exc)
                     {
                         if (exc.StatusCode != HttpStatusCode.NotFound)
-                            Controls.MessageBox.Show(exc);
+                            ElnoRa.MessageBox.Show(exc);
                     }
                     catch (Exception ex)
                     {
-                        Controls.MessageBox.Show(ex);
+                        ElnoRa.MessageBox.Show(ex);
                     }
                 }
             }
@@ -284,7 +282,7 @@ namespace Jalvavel.Forms.Plm.Stock
         private void ooe(object sender, LoadDataAutoCompletedEventArgs args)
         {
             if (args.Error != null)
-                Controls.Data.MessageBox.Show(args.Error);
+                ElnoRa.Data.MessageBox.Show(args.Error);
             else
                 onj = args.DataSource as PurchaseRequestViewModelList;
 
@@ -322,7 +320,7 @@ namespace Jalvavel.Forms.Plm.Stock
         private void ooh(object sender, LoadDataAutoCompletedEventArgs args)
         {
             if (args.Error != null)
-                Controls.Data.MessageBox.Show(args.Error);
+                ElnoRa.Data.MessageBox.Show(args.Error);
             else
                 onk = args.DataSource as PurchaseRequestDetailViewModelList;
 
@@ -378,7 +376,7 @@ namespace Jalvavel.Forms.Plm.Stock
             oob();
         }
 
-        private void ooo(object sender, Controls.SelectTextBox.EntitiesListRequiredEventArgs args)
+        private void ooo(object sender, ElnoRa.SelectTextBox.EntitiesListRequiredEventArgs args)
         {
             // The employee list is requested with the Locked employee filter.
             var employees = oni.StockMgrApiCaller.GetEmployeesList(CpyId, null, null, Model.Enums.ProjectManager.EmployeeFilter.Locked);
@@ -386,14 +384,14 @@ namespace Jalvavel.Forms.Plm.Stock
             args.Entities = Stock.ViewModels.EmployeeViewModelList.ToViewModelObjectList(employees, false);
         }
 
-        private void oop(object sender, Controls.SelectTextBox.EntitiesListRequiredEventArgs args)
+        private void oop(object sender, ElnoRa.SelectTextBox.EntitiesListRequiredEventArgs args)
         {
             var contracts = oni.StockMgrApiCaller.GetContractsList(CpyId, Model.Enums.ProjectManager.ContractExpandMode.None);
 
             args.Entities = ContractViewModelList.ToViewModelObjectList(contracts, false);
         }
 
-        private void ooq(object sender, Controls.SelectTextBox.EntitiesListRequiredEventArgs args)
+        private void ooq(object sender, ElnoRa.SelectTextBox.EntitiesListRequiredEventArgs args)
         {
             // Only projects with the Working status are offered.
             var projects = oni.StockMgrApiCaller.GetProjectsList(CpyId, Model.Enums.ProjectManager.ProjectStatusFilter.Working);
@@ -421,7 +419,7 @@ namespace Jalvavel.Forms.Plm.Stock
 
             // Cancelling the confirmation dialog cancels the save. Nothing is sent to the back
             // end.
-            if (Controls.MessageBox.Show(msgTitleTxt, formTitleTxt, Core.Base.Enums.SP_Message_Image.Question, MessageBoxButtons.OKCancel) == DialogResult.Cancel)
+            if (ElnoRa.MessageBox.Show(msgTitleTxt, formTitleTxt, Core.Base.Enums.SP_Message_Image.Question, MessageBoxButtons.OKCancel) == DialogResult.Cancel)
                 e.Cancel = true;
 
             base.BeforeSave(e);
@@ -539,7 +537,7 @@ namespace Jalvavel.Forms.Plm.Stock
             }
             catch (Exception ex)
             {
-                Controls.MessageBox.Show(ex);
+                ElnoRa.MessageBox.Show(ex);
             }
 
             return base.DoSave();

@@ -8,7 +8,6 @@ using ValvoNia.Base;
 using ElnoRa.Data.Alridex.ProjectManager;
 using Jalvavel.Forms;
 using Jalvavel.Forms.Data;
-using Jalvavel.Forms.Plm.Edition2;
 using System;
 using System.ComponentModel;
 using System.Drawing;

@@ -200,14 +200,14 @@ namespace Jalvavel.Forms.Plm.Stock
 
         #region -- Event Handling --
 
-        private void StbcStorage_EntitiesListRequired(object sender, SelectTextBox.EntitiesListRequiredEventArgs e)
+        private void StbcStorage_EntitiesListRequired(object sender, ElnoRa.SelectTextBox.EntitiesListRequiredEventArgs e)
         {
             var bradavanStorages = BaseInfoApiCaller.GetStoragesList(CpyId);
 
             e.Entities = StorageViewModelList.ToViewModelObjectList(bradavanStorages, false);
         }
 
-        private void StbcLocation_EntitiesListRequired(object sender, SelectTextBox.EntitiesListRequiredEventArgs e)
+        private void StbcLocation_EntitiesListRequired(object sender, ElnoRa.SelectTextBox.EntitiesListRequiredEventArgs e)
         {
             // -1 is passed when no storage is selected, so the location list is not restricted to
             // a storage.

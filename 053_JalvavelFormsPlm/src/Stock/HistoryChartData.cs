@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Windows.Forms.DataVisualization.Charting;
 using NormeLin.Base.StockMovement;
 using ZalneBex.Enums.Stock;
 using ValvoNia.Base.Enums;
@@ -7,7 +8,6 @@ using ValvoNia.Base.Extensions;
 using ValvoNia.Base.Tools;
 using NormeLin.Base.Product;
 using NormeLin.Base.ProductDimension;
-using System.Windows.Forms.DataVisualization.Charting;
 
 using ValvoNia.Base;
 
@@ -119,7 +119,7 @@ namespace Jalvavel.Forms.Plm.Stock {
 			// Cas du premier point
 			if(startPoint == 0) {
 				// Calcul du stock fictif d'ouverture début (négatif si besoin)
-				if(row.STM_TYP.ToString() == StockMovementType.In.GetDescription()) { currentStock = currentStock + (row.STM_QTY.ToInt32() * barWeight); } else { currentStock = currentStock - (row.STM_QTY.ToInt32() * barWeight); }
+				if(row.STM_TYP.ToString() == StockMovementType.Input.GetDescription()) { currentStock = currentStock + (row.STM_QTY.ToInt32() * barWeight); } else { currentStock = currentStock - (row.STM_QTY.ToInt32() * barWeight); }
 
 				dataPoint.LegendText = "Ouverture";
 			}

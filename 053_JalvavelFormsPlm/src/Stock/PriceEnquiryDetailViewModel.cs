@@ -1,3 +1,4 @@
+using Core = ValvoNia;
 #region
 
 using System;

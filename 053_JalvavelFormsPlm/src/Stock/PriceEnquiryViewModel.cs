@@ -215,10 +215,10 @@ namespace Jalvavel.Forms.Plm.Stock
                 SetPropertyValue(() => new PropertySetter<IPriceEnquiryDto>(this, nameof(Status)),
                     value, nameof(Status), true);
                 // IntStatus is a numeric view of Status, so bindings to it must be told about the
-                // change. Only InProgress and Closed raise that notification.
+                // change. Only Pending (in progress) and Closed raise that notification.
                 switch (value)
                 {
-                    case PriceEnquiryStatusValue.InProgress:
+                    case PriceEnquiryStatusValue.Pending:
                         RaisePropertyChanged(nameof(IntStatus));
                         break;
                     case PriceEnquiryStatusValue.Closed:

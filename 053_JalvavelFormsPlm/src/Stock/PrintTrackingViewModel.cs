@@ -1,13 +1,11 @@
 using DevComponents.DotNetBar.Validator;
 using DevComponents.Editors;
-using ElnoRa.Measure;
 using ValvoNia.Base;
 using ValvoNia.Base.Attributes;
 using ValvoNia.Base.Data;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
 using NormeLin.Base.Enums;
-using Jalvavel.Hmi.Base;
 using ZalneBex.ProjectManager;
 using ZalneBex.Stock;
 using Jalvavel.Processes.Api.Model.ViewModels;

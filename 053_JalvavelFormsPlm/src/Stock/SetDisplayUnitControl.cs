@@ -23,7 +23,7 @@ namespace Jalvavel.Forms.Plm.Stock
             // The setter returns early when the value equals the current field, so this only
             // re-syncs the buttons and notifies listeners if Default differs from the field's
             // initial value. The designer already checks the Default button.
-            SelectedUnit = Unite.Default;
+            SelectedUnit = Unite.Undefined;
         }
 
         private void Button_Click(object sender, EventArgs e)
@@ -43,7 +43,7 @@ namespace Jalvavel.Forms.Plm.Stock
                 if (btnSetUnitImperial.Checked == true)
                     SelectedUnit = Unite.Imperial;
                 else
-                    SelectedUnit = Unite.Default;
+                    SelectedUnit = Unite.Undefined;
             }
         }
 
@@ -67,7 +67,7 @@ namespace Jalvavel.Forms.Plm.Stock
                     // The buttons are updated here too, so setting the unit from code keeps the
                     // checked button in step.
                     btnSetUnitMetric .Checked    = _selectedUnit == Unite.Metric;
-                    btnSetUnitDefault.Checked    = _selectedUnit == Unite.Default;
+                    btnSetUnitDefault.Checked    = _selectedUnit == Unite.Undefined;
                     btnSetUnitImperial .Checked  = _selectedUnit == Unite.Imperial;
                     NotifyUI("SelectedUnit");
                 }

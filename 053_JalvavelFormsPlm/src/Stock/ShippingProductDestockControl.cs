@@ -6,7 +6,6 @@ namespace Jalvavel.Forms.Plm.Stock
     using ValvoNia.Base.Extensions;
     using ValvoNia.UI;
     using Jalvavel.Forms.Plm.Nesting;
-    using Jalvavel.Forms.Plm.Ship;
     using Jalvavel.Forms.Plm.Stock.Contexts;
     using ZalneBex.Ship;
     using ZalneBex.Stock;
@@ -543,7 +542,7 @@ namespace Jalvavel.Forms.Plm.Stock
         {
             components = new System.ComponentModel.Container();
             System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle1 = new System.Windows.Forms.DataGridViewCellStyle();
-            dgvShippingProducts = new Controls.SP_DataGridView();
+            dgvShippingProducts = new ElnoRa.SP_DataGridView();
             bsShippingProducts = new System.Windows.Forms.BindingSource(this.components);
             ((System.ComponentModel.ISupportInitialize)dgvShippingProducts).BeginInit();
             ((System.ComponentModel.ISupportInitialize)bsShippingProducts).BeginInit();

@@ -11,7 +11,6 @@ using Jalvavel.Forms.Plm.Stock.ViewModels;
 using ZalneBex.ProjectManager;
 using ZalneBex.Ship;
 using Jalvavel.Processes.Api.Model.ViewModels;
-using Jalvavel.Processes.Plm.Model.Stock;
 
 namespace Jalvavel.Forms.Plm.Stock
 {
@@ -160,7 +159,7 @@ namespace Jalvavel.Forms.Plm.Stock
                 {
                     this.project = new ProjectViewModel(new ProjectDto
                     {
-                        Id = this.ModelObject.ProjectId,
+                        Id = this.ModelObject.ProjectId.GetValueOrDefault(),
                         Name = this.ModelObject.ProjectName
                     });
                 }

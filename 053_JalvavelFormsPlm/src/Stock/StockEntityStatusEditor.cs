@@ -1,3 +1,5 @@
+using SpDateTimeInput = ElnoRa.SpDateTimeInput;
+using SpComboBox = ElnoRa.SpComboBox;
 using DevComponents.DotNetBar;
 using DevComponents.Editors;
 using DevComponents.Editors.DateTimeAdv;

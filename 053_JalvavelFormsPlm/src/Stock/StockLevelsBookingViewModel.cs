@@ -6,7 +6,6 @@ using ValvoNia.Base.Data;
 using ValvoNia.Base.Enums;
 using ZalneBex.Nesting;
 using ZalneBex.Stock;
-using Jalvavel.Processes.Api.Model.References;
 using Jalvavel.Processes.Api.Model.ViewModels;
 
 namespace Jalvavel.Forms.Plm.Stock

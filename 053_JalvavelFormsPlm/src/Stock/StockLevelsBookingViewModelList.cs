@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using ZalneBex.Model;
 using ZalneBex.Stock;
 using Jalvavel.Processes.Api.Model.ViewModels;
 

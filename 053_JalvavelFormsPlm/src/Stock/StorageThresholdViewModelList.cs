@@ -3,7 +3,6 @@ using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using Jalvavel.Forms.Plm;
 using ZalneBex.Base;
-using ZalneBex.Model;
 using ZalneBex.Stock;
 using System.Linq;
 using Jalvavel.Processes.Api.Model.ViewModels;

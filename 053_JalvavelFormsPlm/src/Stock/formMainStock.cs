@@ -62,7 +62,7 @@ namespace Jalvavel.Forms.Plm.Stock
         /// <summary>
         /// Set as the form's DockingExtender; every control's dock properties are read through it.
         /// </summary>
-        internal Controls.SpDockingExtender spDockingExtender;
+        internal ElnoRa.SpDockingExtender spDockingExtender;
         internal ImageList ilDock;
         internal BindingSource bsProject;
         internal BindingSource bsFabJobTable;
@@ -126,7 +126,7 @@ namespace Jalvavel.Forms.Plm.Stock
             this.bsFabJobTable = new BindingSource(psc);
             this.bgwfAddToCompo = new Forms.BackGroundWorkerForm(psc);
             this.ilDock = new ImageList(psc);
-            this.stockViewSelector = new Controls.Data.Plm.Stock.StockViewSelector();
+            this.stockViewSelector = new ElnoRa.Data.Alridex.Stock.StockViewSelector();
             this.btnRefresh = new DevComponents.DotNetBar.ButtonItem();
             this.btnFind = new DevComponents.DotNetBar.ButtonItem();
             this.btnEdition = new DevComponents.DotNetBar.ButtonItem();

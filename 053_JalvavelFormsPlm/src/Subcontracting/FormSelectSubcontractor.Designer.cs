@@ -127,7 +127,7 @@ namespace Jalvavel.Forms.Plm.Subcontracting {
             this.dbstbSubcontractor.Champ = "title";
             this.dbstbSubcontractor.ChampCle = "id";
             this.dbstbSubcontractor.ChampDefaultSort = "title";
-            this.dbstbSubcontractor.DataBindings.Add(new System.Windows.Forms.Binding("ValeurInt32", this.bsSubcontractor, "id", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.dbstbSubcontractor.DataBindings.Add(new System.Windows.Forms.Binding("ValeurCleInt", this.bsSubcontractor, "id", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this.dbstbSubcontractor.ForbiddenChar = null;
             this.dbstbSubcontractor.GetValRequete = false;
             this.dbstbSubcontractor.HasEmptyRow = false;

@@ -384,7 +384,7 @@ namespace Jalvavel.Forms.Plm.Welder
             this.tbNorm.BackgroundStyle.Class = "TextBoxBorder";
             this.tbNorm.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
             this.tbNorm.ButtonDropDown.Visible = true;
-            this.tbNorm.ColumnDisplay = ElnoRa.Data.Alridex.EnumEditor.ColumnDisplay.ValueTxt;
+            this.tbNorm.ColumnDisplay = ElnoRa.Data.Alridex.EnumEditor.ColumnDisplay.ValueAndText;
             this.tbNorm.DataBindings.Add(new System.Windows.Forms.Binding("SelectedItems", this.bsWelderApprovalRow, "Norm", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             // 
             // 
@@ -517,7 +517,7 @@ namespace Jalvavel.Forms.Plm.Welder
             this.tsGeneral.Style = DevComponents.DotNetBar.eTabStripStyle.SimulatedTheme;
             this.tsGeneral.TabAlignment = DevComponents.DotNetBar.eTabStripAlignment.Left;
             this.tsGeneral.TabIndex = 0;
-            this.tsGeneral.TabLayoutType = DevComponents.DotNetBar.eTabLayoutType.MultilineWithNavigationBox;
+            this.tsGeneral.TabLayoutType = DevComponents.DotNetBar.eTabLayoutType.MultiLineWithNavigationBox;
             this.tsGeneral.Tabs.Add(this.tiGeneral);
             this.tsGeneral.Tabs.Add(this.tiInfo);
             this.tsGeneral.Tabs.Add(this.tiTest);
@@ -730,7 +730,7 @@ namespace Jalvavel.Forms.Plm.Welder
             this.tbShieldingGasValid.BackgroundStyle.Class = "TextBoxBorder";
             this.tbShieldingGasValid.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
             this.tbShieldingGasValid.ButtonDropDown.Visible = true;
-            this.tbShieldingGasValid.ColumnDisplay = ElnoRa.Data.Alridex.EnumEditor.ColumnDisplay.ValueTxt;
+            this.tbShieldingGasValid.ColumnDisplay = ElnoRa.Data.Alridex.EnumEditor.ColumnDisplay.ValueAndText;
             this.tbShieldingGasValid.DataBindings.Add(new System.Windows.Forms.Binding("SelectedItems", this.bsWelderApprovalRow, "ShieldingGasValid", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             // 
             // 
@@ -773,7 +773,7 @@ namespace Jalvavel.Forms.Plm.Welder
             this.tbMatGrpValid.BackgroundStyle.Class = "TextBoxBorder";
             this.tbMatGrpValid.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
             this.tbMatGrpValid.ButtonDropDown.Visible = true;
-            this.tbMatGrpValid.ColumnDisplay = ElnoRa.Data.Alridex.EnumEditor.ColumnDisplay.ValueTxt;
+            this.tbMatGrpValid.ColumnDisplay = ElnoRa.Data.Alridex.EnumEditor.ColumnDisplay.ValueAndText;
             this.tbMatGrpValid.DataBindings.Add(new System.Windows.Forms.Binding("SelectedItems", this.bsWelderApprovalRow, "MatGrpValid", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             // 
             // 
@@ -975,7 +975,7 @@ namespace Jalvavel.Forms.Plm.Welder
             this.tbShieldingGas.BackgroundStyle.Class = "TextBoxBorder";
             this.tbShieldingGas.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
             this.tbShieldingGas.ButtonDropDown.Visible = true;
-            this.tbShieldingGas.ColumnDisplay = ElnoRa.Data.Alridex.EnumEditor.ColumnDisplay.ValueTxt;
+            this.tbShieldingGas.ColumnDisplay = ElnoRa.Data.Alridex.EnumEditor.ColumnDisplay.ValueAndText;
             this.tbShieldingGas.DataBindings.Add(new System.Windows.Forms.Binding("SelectedItems", this.bsWelderApprovalRow, "ShieldingGas", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             // 
             // 
@@ -1020,7 +1020,7 @@ namespace Jalvavel.Forms.Plm.Welder
             this.tbMatGrp.BackgroundStyle.Class = "TextBoxBorder";
             this.tbMatGrp.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
             this.tbMatGrp.ButtonDropDown.Visible = true;
-            this.tbMatGrp.ColumnDisplay = ElnoRa.Data.Alridex.EnumEditor.ColumnDisplay.ValueTxt;
+            this.tbMatGrp.ColumnDisplay = ElnoRa.Data.Alridex.EnumEditor.ColumnDisplay.ValueAndText;
             this.tbMatGrp.DataBindings.Add(new System.Windows.Forms.Binding("SelectedItems", this.bsWelderApprovalRow, "MatGrp", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             // 
             // 

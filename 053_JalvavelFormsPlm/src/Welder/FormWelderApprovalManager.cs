@@ -13,13 +13,13 @@ using NormeLin.Base.Lock;
 using NormeLin.Plm.WelderApproval;
 using NormeLin.Plm.WelderApprovalDet;
 using NormeLin.Plm.WelderApprovalRenewal;
-using SP_Logic;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
+using DateTimeInputColumn = DevComponents.DotNetBar.Controls.DataGridViewDateTimeInputColumn;
 
 namespace Jalvavel.Forms.Plm.Welder
 {
@@ -119,13 +119,13 @@ namespace Jalvavel.Forms.Plm.Welder
             EnumEditor control = (EnumEditor)sender;
             // Selections from the test-side editors are stored in Provided mode. CheckKeyValid
             // stores the same enum ids in Validated mode, so the two sides stay separate records.
-            _WelderApprovalDetTable.SetSelectedItems(_WelderApprovalRow.WAPP_ID.ToInt32(), WelderApprovalMode.Provided, control.EnumId, control.SelectedItems);       
+            _WelderApprovalDetTable.SetSelectedItems(_WelderApprovalRow.WAPP_ID.ToInt32(), WelderApprovalMode.Test, control.EnumId, control.SelectedItems);       
         }
 
         private void CheckKeyValid(object sender, EventArgs e)
         {
             EnumEditor control = (EnumEditor)sender;
-            _WelderApprovalDetTable.SetSelectedItems(_WelderApprovalRow.WAPP_ID.ToInt32(), WelderApprovalMode.Validated, control.EnumId, control.SelectedItems);       
+            _WelderApprovalDetTable.SetSelectedItems(_WelderApprovalRow.WAPP_ID.ToInt32(), WelderApprovalMode.Validity, control.EnumId, control.SelectedItems);       
         }
 
         private void form_KeySelected(object sender, KeySelectedEventArgs e)
@@ -171,7 +171,7 @@ namespace Jalvavel.Forms.Plm.Welder
             e.NewObject = newrenrow;
         }
 
-        private void Form_DataGridViewClic(object sender, Controls.NormeLinGridViewClicEventArgs e)
+        private void Form_DataGridViewClic(object sender, ElnoRa.NormeLinGridViewClicEventArgs e)
         {
             if (e.Type == DataGridViewHitTestType.Cell)
             {
@@ -220,7 +220,7 @@ namespace Jalvavel.Forms.Plm.Welder
                 var enumList = new EnumItemCollection(enumitemList.ToList());
                 // Only enums flagged for numeric sort are reordered. The others keep the order the
                 // factory returns.
-                if (EnumExtensions.HasNumericSort((WeldingEnumId)item.EnumId))
+                if (NormeLin.Base.EnumTable.EnumExtensions.HasNumericSort((WeldingEnumId)item.EnumId))
                 {
                     enumList.NumericSort();
                 }
@@ -234,7 +234,7 @@ namespace Jalvavel.Forms.Plm.Welder
             {
                 var enumitemList = Enum_Factory.GetWeldingEnum(item.EnumId).AsEnumerable();
                 var enumList = new EnumItemCollection(enumitemList.ToList());
-                if (EnumExtensions.HasNumericSort((WeldingEnumId)item.EnumId))
+                if (NormeLin.Base.EnumTable.EnumExtensions.HasNumericSort((WeldingEnumId)item.EnumId))
                 {
                     enumList.NumericSort();
                 }
@@ -254,7 +254,7 @@ namespace Jalvavel.Forms.Plm.Welder
                 {
                     if (_WelderApprovalDetTable.Count > 0)
                     {
-                        item.SelectedItems = _WelderApprovalDetTable.GetSelectedItems(_WelderApprovalRow.WAPP_ID.ToInt32(), WelderApprovalMode.Provided, item.EnumId, item.ShowText);
+                        item.SelectedItems = _WelderApprovalDetTable.GetSelectedItems(_WelderApprovalRow.WAPP_ID.ToInt32(), WelderApprovalMode.Test, item.EnumId, item.ShowText);
                     }
                 }
 
@@ -266,7 +266,7 @@ namespace Jalvavel.Forms.Plm.Welder
                 {
                     if (_WelderApprovalDetTable.Count > 0)
                     {
-                        item.SelectedItems = _WelderApprovalDetTable.GetSelectedItems(_WelderApprovalRow.WAPP_ID.ToInt32(), WelderApprovalMode.Validated, item.EnumId, item.ShowText);
+                        item.SelectedItems = _WelderApprovalDetTable.GetSelectedItems(_WelderApprovalRow.WAPP_ID.ToInt32(), WelderApprovalMode.Validity, item.EnumId, item.ShowText);
                     }
                 }
             }
@@ -282,9 +282,9 @@ namespace Jalvavel.Forms.Plm.Welder
         /// </summary>
         private void AddColumns()
         {
-            DateTimeInputColumn dtcolumnIssueDate = SP_DataGridViewColumn.AddDateTimeInputColumn("RENEWAL_DATE", string.Empty, false, false, false, DevComponents.Editors.DateTimeAdv.eDateTimeSelectorVisibility.Auto);
-            DateTimeInputColumn dtcolumnExpiryDate = SP_DataGridViewColumn.AddDateTimeInputColumn("RENEWAL_EXPIRY", string.Empty, false, false, false, DevComponents.Editors.DateTimeAdv.eDateTimeSelectorVisibility.Auto);
-            SP_TextBoxDataGridViewColumn textboxcolumnVisaNumb = SP_DataGridViewColumn.AddSPTextBoxColumn("RENEWAL_VISA_NUMB", string.Empty);
+            DateTimeInputColumn dtcolumnIssueDate = ElnoRa.SP_DataGridViewColumn.AddDateTimeInputColumn("RENEWAL_DATE", string.Empty, false, false, false, DevComponents.Editors.DateTimeAdv.eDateTimeSelectorVisibility.Auto);
+            DateTimeInputColumn dtcolumnExpiryDate = ElnoRa.SP_DataGridViewColumn.AddDateTimeInputColumn("RENEWAL_EXPIRY", string.Empty, false, false, false, DevComponents.Editors.DateTimeAdv.eDateTimeSelectorVisibility.Auto);
+            SP_TextBoxDataGridViewColumn textboxcolumnVisaNumb = ElnoRa.SP_DataGridViewColumn.AddSPTextBoxColumn("RENEWAL_VISA_NUMB", string.Empty);
             textboxcolumnVisaNumb.CharacterCasing = CharacterCasing.Upper;
             dtcolumnExpiryDate.Width = 150;
 
@@ -468,7 +468,7 @@ namespace Jalvavel.Forms.Plm.Welder
             form.tbTestNumber.Select();
             form.tbTestNumber.Focus();
             // In read-only lock mode, renewals cannot be edited, added or removed.
-            if (Verrou == Verrou.Lecture)
+            if (Verrou == Verrou.BloqueEnEcriture)
             {
                 Form.dgvRenewals.AllowUserToChangeEditGrid = false;
                 Form.dgvRenewals.AllowUserToAddRows = false;

@@ -4,7 +4,6 @@ using DevComponents.AdvTree;
 using DevComponents.DotNetBar;
 using DevComponents.Editors;
 using ElnoRa;
-using Jalvavel.Forms.Plm.Ship;
 
 namespace Jalvavel.Forms.Plm.Welder
 {
@@ -280,7 +279,7 @@ namespace Jalvavel.Forms.Plm.Welder
             this.spDockingExtender.GetSpDockProperties(this.pnlEmployeeList).DockSite = System.Windows.Forms.DockStyle.Left;
             this.spDockingExtender.GetSpDockProperties(this.pnlEmployeeList).ImageIndex = 1;
             this.spDockingExtender.GetSpDockProperties(this.pnlEmployeeList).Orientation = DevComponents.DotNetBar.eOrientation.Vertical;
-            this.spDockingExtender.GetSpDockProperties(this.pnlEmployeeList).ShareMode = ElnoRa.AutoDocShareMode.NewBar;
+            this.spDockingExtender.GetSpDockProperties(this.pnlEmployeeList).ShareMode = ElnoRa.AutoDocShareMode.ShareNone;
             this.spDockingExtender.GetSpDockProperties(this.pnlEmployeeList).StateButton = this.btnShowEmployeeList;
             this.spDockingExtender.GetSpDockProperties(this.pnlEmployeeList).Title = "";
             this.pnlEmployeeList.Style.Alignment = System.Drawing.StringAlignment.Center;
@@ -446,7 +445,7 @@ namespace Jalvavel.Forms.Plm.Welder
             this.spDockingExtender.GetSpDockProperties(this.pnlApprovals).DockPanel = null;
             this.spDockingExtender.GetSpDockProperties(this.pnlApprovals).DockSite = System.Windows.Forms.DockStyle.Fill;
             this.spDockingExtender.GetSpDockProperties(this.pnlApprovals).ImageIndex = -1;
-            this.spDockingExtender.GetSpDockProperties(this.pnlApprovals).ShareMode = ElnoRa.AutoDocShareMode.SameBar;
+            this.spDockingExtender.GetSpDockProperties(this.pnlApprovals).ShareMode = ElnoRa.AutoDocShareMode.ShareTab;
             this.spDockingExtender.GetSpDockProperties(this.pnlApprovals).StateButton = null;
             this.spDockingExtender.GetSpDockProperties(this.pnlApprovals).Title = "";
             this.pnlApprovals.Style.Alignment = System.Drawing.StringAlignment.Center;
@@ -598,7 +597,7 @@ namespace Jalvavel.Forms.Plm.Welder
             this.Icon = ((System.Drawing.Icon)(resources.GetObject("")));
             this.LabelKey1 = "";
             this.Name = "";
-            this.PnlRechercheVisible = ValvoNia.Base.Enums.PnlRechercheStatus.Hidden;
+            this.PnlRechercheVisible = ValvoNia.Base.Enums.PnlRechercheStatus.Masque;
             this.spDockingExtender.GetSpDockProperties(this).ConfigSerializationName = "";
             this.spDockingExtender.GetSpDockProperties(this).DockPanel = null;
             this.spDockingExtender.GetSpDockProperties(this).ImageIndex = -1;

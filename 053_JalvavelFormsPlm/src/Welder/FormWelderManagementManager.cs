@@ -45,7 +45,7 @@ namespace Jalvavel.Forms.Plm.Welder
         #region Constructors
         public FormWelderManagementManager()
         {
-            function = CurrentUser.GetFunctionByType(typeof(Jalvavel.Forms.Plm.Employee.FormEmployeeManager));
+            function = CurrentUser.GetFunctionByType(typeof(Jalvavel.Forms.Plm.FormEmployeeManager));
             // The button stays disabled when the current user has no access to the employee
             // function. onOpenEmployee checks the same condition.
             base.Form.btnEmployeeListOpenEmployee.Enabled = this.function != null;
@@ -116,7 +116,7 @@ namespace Jalvavel.Forms.Plm.Welder
                 
                 for (int i = 0; i < dataRowsWappIdsToDelete.Length; i++)
                 {
-                    int wappId = dataRowsWappIdsToDelete[i][WelderApproval_Row_Base.WAPP_ID_FWNAME, DataRowVersion.Original].ToInt32();
+                    int wappId = dataRowsWappIdsToDelete[i][WelderApproval_Row._.WAPP_ID, DataRowVersion.Original].ToInt32();
                     this.lWappIdDetToDelete.Add(wappId);
                 }
 
@@ -382,7 +382,7 @@ namespace Jalvavel.Forms.Plm.Welder
         private void LoadColumns()
         {
             //Statut
-            ElnoRa.SP_ImageColumn column0 = SP_DataGridViewColumn.AddImageColumn("WAPP_STATUS", ElnoRa.SP_ImageColumnType.WelderApproval, true, ValvoNia.Base.Traduction.TradWord("Status"));
+            ElnoRa.SP_ImageColumn column0 = ElnoRa.SP_DataGridViewColumn.AddImageColumn("WAPP_STATUS", ElnoRa.SP_ImageColumnType.WelderApproval, true, ValvoNia.Base.Traduction.TradWord("Status"));
             // The frozen columns stay visible while the user scrolls sideways, so they must be
             // added before the unfrozen ones.
             column0.Frozen = true;
@@ -399,48 +399,48 @@ namespace Jalvavel.Forms.Plm.Welder
             this.Form.dgvApprovals.Columns.Add(this.dbscDbSearchNom);
 
             //relation
-            DataGridViewColumn column1 = SP_DataGridViewColumn.AddTextBoxColumn("WAPP_ID", "Int", true);
+            DataGridViewColumn column1 = ElnoRa.SP_DataGridViewColumn.AddTextBoxColumn("WAPP_ID", "Int", true);
             column1.Frozen = true;
             this.Form.dgvApprovals.Columns.Add(column1);
 
             //no.
-            DataGridViewColumn column2 = SP_DataGridViewColumn.AddTextBoxColumn("WAPP_TEST_NUMBER", ElnoRa.Data.SP_DataGridViewColumn.STRINGS_FWNAME, true);
+            DataGridViewColumn column2 = ElnoRa.SP_DataGridViewColumn.AddTextBoxColumn("WAPP_TEST_NUMBER", ElnoRa.Data.SP_DataGridViewColumn.STRINGS_FWNAME, true);
             column2.Frozen = true;
             column2.HeaderText = ValvoNia.Base.Traduction.TradWord(ElnoRa.Data.Alridex.Welder.SP_DbWelderColumnName.WAPP_TEST_NUMBER);
             this.Form.dgvApprovals.Columns.Add(column2);
 
             //Belonging Employee Reference
-            DataGridViewColumn column3 = SP_DataGridViewColumn.AddTextBoxColumn("Belonging_EMP_REG_NUM", ElnoRa.Data.SP_DataGridViewColumn.STRINGS_FWNAME, true);
+            DataGridViewColumn column3 = ElnoRa.SP_DataGridViewColumn.AddTextBoxColumn("Belonging_EMP_REG_NUM", ElnoRa.Data.SP_DataGridViewColumn.STRINGS_FWNAME, true);
             column3.HeaderText = ValvoNia.Base.Traduction.TradWord(ElnoRa.Data.Alridex.Welder.SP_DbWelderColumnName.EMP_REG_NUM);
             this.Form.dgvApprovals.Columns.Add(column3);
 
             //Belonging Employee First Name
-            DataGridViewColumn column4 = SP_DataGridViewColumn.AddTextBoxColumn("Belonging_EMP_FIRST_NAME", ElnoRa.Data.SP_DataGridViewColumn.STRINGS_FWNAME, true);
+            DataGridViewColumn column4 = ElnoRa.SP_DataGridViewColumn.AddTextBoxColumn("Belonging_EMP_FIRST_NAME", ElnoRa.Data.SP_DataGridViewColumn.STRINGS_FWNAME, true);
             column4.HeaderText = ValvoNia.Base.Traduction.TradWord(ElnoRa.Data.Alridex.Welder.SP_DbWelderColumnName.EMP_FIRST_NAME);
             this.Form.dgvApprovals.Columns.Add(column4);
 
             //Comment
-            DataGridViewColumn column6 = SP_DataGridViewColumn.AddTextBoxColumn("WAPP_COMMENT", ElnoRa.Data.SP_DataGridViewColumn.STRINGS_FWNAME, true);
+            DataGridViewColumn column6 = ElnoRa.SP_DataGridViewColumn.AddTextBoxColumn("WAPP_COMMENT", ElnoRa.Data.SP_DataGridViewColumn.STRINGS_FWNAME, true);
             column6.HeaderText = ValvoNia.Base.Traduction.TradWord(ElnoRa.Data.Alridex.Welder.SP_DbWelderColumnName.WAPP_COMMENT);
             this.Form.dgvApprovals.Columns.Add(column6);
 
             //REL_SHORT_REFERENCE
-            DataGridViewColumn column9 = SP_DataGridViewColumn.AddTextBoxColumn("REL_SHORT_REFERENCE", ElnoRa.Data.SP_DataGridViewColumn.STRINGS_FWNAME, true);
+            DataGridViewColumn column9 = ElnoRa.SP_DataGridViewColumn.AddTextBoxColumn("REL_SHORT_REFERENCE", ElnoRa.Data.SP_DataGridViewColumn.STRINGS_FWNAME, true);
             column9.HeaderText = ValvoNia.Base.Traduction.TradWord(ElnoRa.Data.Alridex.Welder.SP_DbWelderColumnName.REL_SHORT_REFERENCE);
             this.Form.dgvApprovals.Columns.Add(column9);
 
             //REL_REFERENCE_NUMBER
-            DataGridViewColumn column10 = SP_DataGridViewColumn.AddTextBoxColumn("REL_REFERENCE_NUMBER", ElnoRa.Data.SP_DataGridViewColumn.STRINGS_FWNAME, true);
+            DataGridViewColumn column10 = ElnoRa.SP_DataGridViewColumn.AddTextBoxColumn("REL_REFERENCE_NUMBER", ElnoRa.Data.SP_DataGridViewColumn.STRINGS_FWNAME, true);
             column10.HeaderText = ValvoNia.Base.Traduction.TradWord(ElnoRa.Data.Alridex.Welder.SP_DbWelderColumnName.REL_REFERENCE_NUMBER);
             this.Form.dgvApprovals.Columns.Add(column10);
 
             //REL_TITLE
-            DataGridViewColumn column11 = SP_DataGridViewColumn.AddTextBoxColumn("REL_TITLE", ElnoRa.Data.SP_DataGridViewColumn.STRINGS_FWNAME, true);
+            DataGridViewColumn column11 = ElnoRa.SP_DataGridViewColumn.AddTextBoxColumn("REL_TITLE", ElnoRa.Data.SP_DataGridViewColumn.STRINGS_FWNAME, true);
             column11.HeaderText = ValvoNia.Base.Traduction.TradWord(ElnoRa.Data.Alridex.Welder.SP_DbWelderColumnName.REL_TITLE);
             this.Form.dgvApprovals.Columns.Add(column11);
 
             //Test Date
-            ElnoRa.SPTextBoxMesureColumn column5 = SP_DataGridViewColumn.AddTextBoxMesureColumn("WAPP_TEST_DATE", "Int");
+            ElnoRa.SPTextBoxMesureColumn column5 = ElnoRa.SP_DataGridViewColumn.AddTextBoxMesureColumn("WAPP_TEST_DATE", "Int");
             // With VideSiZero false, a zero value is still shown rather than left blank.
             column5.VideSiZero = false;
             column5.Unite = Param.Unite;
@@ -450,7 +450,7 @@ namespace Jalvavel.Forms.Plm.Welder
             this.Form.dgvApprovals.Columns.Add(column5);
 
             //REL_ALLOW_BASE_NOM_THICK
-            ElnoRa.SPTextBoxMesureColumn column15 = SP_DataGridViewColumn.AddTextBoxMesureColumn("REL_ALLOW_BASE_NOM_THICK", "Int");
+            ElnoRa.SPTextBoxMesureColumn column15 = ElnoRa.SP_DataGridViewColumn.AddTextBoxMesureColumn("REL_ALLOW_BASE_NOM_THICK", "Int");
             column15.VideSiZero = false;
             column15.Unite = Param.Unite;
             column15.Type = ValvoNia.Base.Enums.MeasurementType.Distance;
@@ -459,7 +459,7 @@ namespace Jalvavel.Forms.Plm.Welder
             this.Form.dgvApprovals.Columns.Add(column15);
 
             //REL_ALLOW_BASE_NOM_DIAM
-            ElnoRa.SPTextBoxMesureColumn column16 = SP_DataGridViewColumn.AddTextBoxMesureColumn("REL_ALLOW_BASE_NOM_DIAM", "Int");
+            ElnoRa.SPTextBoxMesureColumn column16 = ElnoRa.SP_DataGridViewColumn.AddTextBoxMesureColumn("REL_ALLOW_BASE_NOM_DIAM", "Int");
             column16.VideSiZero = false;
             column16.Unite = Param.Unite;
             column16.Type = ValvoNia.Base.Enums.MeasurementType.Distance;
@@ -468,12 +468,12 @@ namespace Jalvavel.Forms.Plm.Welder
             this.Form.dgvApprovals.Columns.Add(column16);
 
             //ACM Code
-            DataGridViewColumn column18 = SP_DataGridViewColumn.AddTextBoxColumn("ACM_FIRST_CODE", ElnoRa.Data.SP_DataGridViewColumn.STRINGS_FWNAME, true);
+            DataGridViewColumn column18 = ElnoRa.SP_DataGridViewColumn.AddTextBoxColumn("ACM_FIRST_CODE", ElnoRa.Data.SP_DataGridViewColumn.STRINGS_FWNAME, true);
             column18.HeaderText = ValvoNia.Base.Traduction.TradWord("Food");
             this.Form.dgvApprovals.Columns.Add(column18);
 
             //ACM Code Description
-            DataGridViewColumn column19 = SP_DataGridViewColumn.AddTextBoxColumn("ACM_DESCRIPTION", ElnoRa.Data.SP_DataGridViewColumn.STRINGS_FWNAME, true);
+            DataGridViewColumn column19 = ElnoRa.SP_DataGridViewColumn.AddTextBoxColumn("ACM_DESCRIPTION", ElnoRa.Data.SP_DataGridViewColumn.STRINGS_FWNAME, true);
             column19.HeaderText = ValvoNia.Base.Traduction.TradWord("ACM Code Description");
             this.Form.dgvApprovals.Columns.Add(column19);
 
@@ -704,7 +704,7 @@ namespace Jalvavel.Forms.Plm.Welder
             {
                 // This cast assumes the selected node is an EmployeeNode. The only caller checks
                 // that first.
-                this.welderApprovalTable.Filter = string.Format(NormeLin.Plm.WelderApproval.WelderApproval_Row_Base.SQL_FILTER_EMP_ID_CWNAME, ((EmployeeNode)this.Form.tvEmployee.SelectedNode).Row.EMP_ID.ToInt32());
+                this.welderApprovalTable.Filter = string.Format(NormeLin.Plm.WelderApproval.WelderApproval_Row.SQL_FILTER_EMP_ID_CWNAME, ((EmployeeNode)this.Form.tvEmployee.SelectedNode).Row.EMP_ID.ToInt32());
             }
         }
         #endregion ActivateFilter
@@ -792,7 +792,7 @@ namespace Jalvavel.Forms.Plm.Welder
                 // missing.
                 if (this.welderApprovalTable.RemovedItem.State == DataRowState.Deleted)
                 {
-                    int empId = this.welderApprovalTable.RemovedItem.DataRow[WelderApproval_Row_Base.EMP_ID_FWNAME, DataRowVersion.Original].ToInt32(-1);
+                    int empId = this.welderApprovalTable.RemovedItem.DataRow[WelderApproval_Row._.EMP_ID, DataRowVersion.Original].ToInt32(-1);
                     ElnoRa.Data.Alridex.Employee.EmployeeNode deletedEmpNode = this.Form.tvEmployee.FindNodeByName(ElnoRa.Data.Alridex.Employee.EmployeeNode.EMP_NODE_PREFIX_FWNAME + empId.ToString()) as ElnoRa.Data.Alridex.Employee.EmployeeNode;
 
                     if (deletedEmpNode != null)
@@ -828,11 +828,11 @@ namespace Jalvavel.Forms.Plm.Welder
             {
                 // The expired approvals are passed under the extra-info key, where the
                 // late-loading manager uses them to flag rows.
-                e.Data.Add(LateLoadingManager.DATA_KEY_EXTRA_INFO, NormeLin.Plm.WelderApproval.WelderApproval_Factory.GetExpiredApproval(e.Connection)); //Récupérer les approvals périmés
+                e.Data.Add(WelderApproval_Row._.EXPIRY, NormeLin.Plm.WelderApproval.WelderApproval_Factory.GetExpiredApproval(e.Connection)); //Récupérer les approvals périmés
             }
             else if (e.Table is Employee_Table)
             {
-                e.Data.Add(LateLoadingManager.DATA_KEY_EXTRA_INFO, NormeLin.Base.Employee.Employee_Factory.GetExpiredApproval(e.Connection)); //Récupérer les approvals périmés
+                e.Data.Add("ComputedState", NormeLin.Base.Employee.Employee_Factory.GetExpiredApproval(e.Connection)); //Récupérer les approvals périmés
             }
         }
 

@@ -5,6 +5,7 @@ using Jalvavel.Forms.Plm.Palletizing.Model;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using ValvoNia.Base.Extensions;
 
 namespace Jalvavel.Forms.Plm.Palletizing.Helper
 {

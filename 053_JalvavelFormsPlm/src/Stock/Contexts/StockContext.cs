@@ -1,3 +1,4 @@
+using Core = ValvoNia;
 using System;
 using System.Linq;
 using System.Collections.Generic;
@@ -65,7 +66,7 @@ namespace Jalvavel.Forms.Plm.Stock.Contexts
                     // The first employee returned becomes the default. The loaded flag is set even
                     // when the list is null or empty, so a user without employees is queried only
                     // once and gets null.
-                    var employees = StockMgrApiCaller.GetEmployeesList(CompanyId, UserId);
+                    var employees = StockMgrApiCaller.GetEmployeesList(CompanyId, UserId, null, ZalneBex.Enums.ProjectManager.EmployeeFilter.None);
                     if (employees != null && employees.Count > 0) 
                         defaultEmployee = employees.First();
                     defaultEmployeeLoaded = true;
@@ -542,13 +543,13 @@ namespace Jalvavel.Forms.Plm.Stock.Contexts
         /// Retrieve the stock Input function.
         /// </summary>
         /// <returns></returns>
-        public Core.Base.Function GetStockInputFunction() => GetFunction(ModuleFunctionKeys.StockInputs);
+        public Core.Base.Function GetStockInputFunction() => GetFunction(ModuleFunctionKeys.StockInput);
 
         /// <summary>
         /// Retrieve the stock output function.
         /// </summary>
         /// <returns></returns>
-        public Core.Base.Function GetStockOutputFunction() => GetFunction(ModuleFunctionKeys.StockOutputs);
+        public Core.Base.Function GetStockOutputFunction() => GetFunction(ModuleFunctionKeys.StockOutput);
 
         /// <summary>
         /// Retrive the movement function.
@@ -561,31 +562,31 @@ namespace Jalvavel.Forms.Plm.Stock.Contexts
         /// </summary>
         /// <param name="defaultFunction"></param>
         /// <returns></returns>
-        public Core.Base.Function GetBookingFunction(Core.Base.Function defaultFunction = null) => GetFunction(ModuleFunctionKeys.StockReservation, defaultFunction);
+        public Core.Base.Function GetBookingFunction(Core.Base.Function defaultFunction = null) => GetFunction(ModuleFunctionKeys.Bookings, defaultFunction);
 
         /// <summary>
         /// Retrieve the option function.
         /// </summary>
         /// <param name="defaultFunction"></param>
         /// <returns></returns>
-        public Core.Base.Function GetOptionFunction(Core.Base.Function defaultFunction = null) => GetFunction(ModuleFunctionKeys.StockReservation, defaultFunction);
+        public Core.Base.Function GetOptionFunction(Core.Base.Function defaultFunction = null) => GetFunction(ModuleFunctionKeys.Bookings, defaultFunction);
 
         /// <summary>
         /// Retrieve th order function.
         /// </summary>
         /// <returns></returns>
-        public Core.Base.Function GetOrderFunction() => GetFunction(ModuleFunctionKeys.StockOrder);
+        public Core.Base.Function GetOrderFunction() => GetFunction(ModuleFunctionKeys.Orders);
 
         /// <summary>
         /// Retrieve the delivery function.
         /// </summary>
         /// <returns></returns>
-        public Core.Base.Function GetDeliveryFunction() => GetFunction(ModuleFunctionKeys.StockDelivery);
+        public Core.Base.Function GetDeliveryFunction() => GetFunction(ModuleFunctionKeys.OrderDelivery);
 
         /// <summary>
         /// Retrieve the price response function.
         /// </summary>
         /// <returns></returns>
-        public Core.Base.Function GetPriceResponseFunction() => GetFunction(ModuleFunctionKeys.StockPriceResponse);
+        public Core.Base.Function GetPriceResponseFunction() => GetFunction(ModuleFunctionKeys.PriceResponse);
     }
 }

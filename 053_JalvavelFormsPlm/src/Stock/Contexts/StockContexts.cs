@@ -5,26 +5,14 @@ using ValvoNia.Base;
 using ValvoNia.Cad;
 using NormeLin.Plm;
 using Jalvavel.Forms.Data.Plm;
-using Jalvavel.Forms.Plm.Bom;
-using Jalvavel.Forms.Plm.Design;
-using Jalvavel.Forms.Plm.Plm.Contexts;
-using Jalvavel.Forms.Plm.Stock.Controls;
-using Jalvavel.Forms.Plm.Stock.ExtensionMethods;
-using Jalvavel.Forms.Plm.Stock.UI;
 using Jalvavel.Forms.Plm.Stock.ViewModels;
 using Jalvavel.Hmi;
 using Jalvavel.Logic;
-using ZalneBex.CadFliter;
 using ZalneBex.Plm;
 using ZalneBex.Rights;
 using ZalneBex.Stock;
-using ZalneBex.Stock.Export;
-using ZalneBex.Stock.ProductionOrder;
-using ZalneBex.Stock.ViewModels;
-using ZalneBex.Stock.Consultations;
 using Jalvavel.Processes;
 using Jalvavel.Processes.Plm;
-using Jalvavel.Processes.Stock;
 using TeldaRia;
 
 

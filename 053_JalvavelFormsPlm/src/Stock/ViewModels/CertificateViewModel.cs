@@ -84,7 +84,7 @@ namespace Jalvavel.Forms.Plm.Stock.ViewModels
         public string Number
         {
             get => ModelObject.Number;
-            set { SetPropertyValue(()=>new PropertySetter<ICertificateDto>(this, Jalvavel.aps.aicm(256643)), value); }
+            set { SetPropertyValue(()=>new PropertySetter<ICertificateDto>(this, global::aps.aicm(256643)), value); }
         }
 
         /// <summary>
@@ -97,7 +97,7 @@ namespace Jalvavel.Forms.Plm.Stock.ViewModels
                 if (ModelObject.CompanyId != value)
                 {
                     ModelObject.CompanyId = value;
-                    RaisePropertyChanged(Jalvavel.aps.aicm(256650));
+                    RaisePropertyChanged(global::aps.aicm(256650));
                 }
             }
         }
@@ -105,13 +105,13 @@ namespace Jalvavel.Forms.Plm.Stock.ViewModels
         public DateTime? ShippingDateTime
         {
             get => ModelObject.ShippingDateTime;
-            set { SetPropertyValue(()=>new PropertySetter<ICertificateDto>(this, Jalvavel.aps.aicm(256596)), value); }
+            set { SetPropertyValue(()=>new PropertySetter<ICertificateDto>(this, global::aps.aicm(256596)), value); }
         }
 
         public DateTime? ControlDateTime
         {
             get => ModelObject.ControlDateTime;
-            set { SetPropertyValue(()=>new PropertySetter<ICertificateDto>(this, Jalvavel.aps.aicm(256613)), value); }
+            set { SetPropertyValue(()=>new PropertySetter<ICertificateDto>(this, global::aps.aicm(256613)), value); }
         }
 
         /// <summary>
@@ -120,7 +120,7 @@ namespace Jalvavel.Forms.Plm.Stock.ViewModels
         private string m_HeatNumbers;
         public string HeatNumbers { get => m_HeatNumbers; set { if (m_HeatNumbers != value) {
                     m_HeatNumbers = value;
-                    RaisePropertyChanged(Jalvavel.aps.aicm(256693));
+                    RaisePropertyChanged(global::aps.aicm(256693));
                 } } }
 
         /// <summary>
@@ -152,7 +152,7 @@ namespace Jalvavel.Forms.Plm.Stock.ViewModels
                         {
                             supplier = m_supplierVM.ModelObject as SupplierDto;
                         }
-                    SetPropertyValue(() => new PropertySetter<ICertificateDto>(this, Jalvavel.aps.aicm(256705)), supplier);
+                    SetPropertyValue(() => new PropertySetter<ICertificateDto>(this, global::aps.aicm(256705)), supplier);
                 }
             }
         }
@@ -241,7 +241,7 @@ namespace Jalvavel.Forms.Plm.Stock.ViewModels
                         {
                             cnt = m_countryVM.ModelObject as CountryDto;
                         }
-                    SetPropertyValue(() => new PropertySetter<ICertificateDto>(this, Jalvavel.aps.aicm(256615)), cnt);
+                    SetPropertyValue(() => new PropertySetter<ICertificateDto>(this, global::aps.aicm(256615)), cnt);
                     // CountryId is kept in step with the country object. Clearing the country sets
                     // it to null.
                     ModelObject.CountryId = cnt?.Id; 
@@ -295,7 +295,7 @@ namespace Jalvavel.Forms.Plm.Stock.ViewModels
                         {
                             certfType = m_certificateTypeVM.ModelObject as EnumValueDto;
                         }
-                    SetPropertyValue(() => new PropertySetter<ICertificateDto>(this, Jalvavel.aps.aicm(256663)), certfType);
+                    SetPropertyValue(() => new PropertySetter<ICertificateDto>(this, global::aps.aicm(256663)), certfType);
                 }
             }
         }
@@ -314,7 +314,7 @@ namespace Jalvavel.Forms.Plm.Stock.ViewModels
         /// </summary>
         public CertificateViewModel(bool isValuationEnabled, ICertificateDto certificate)
         {
-            if (certificate == null) throw new ArgumentNullException(Jalvavel.aps.aicm(256711));
+            if (certificate == null) throw new ArgumentNullException(global::aps.aicm(256711));
             m_valuationEnabled=isValuationEnabled;
             _modelObject = certificate;
         }

@@ -74,7 +74,7 @@ namespace Jalvavel.Forms.Plm.Stock.ViewModels
         internal ContactViewModelList ViewModelList { get => _viewModelList; set => _viewModelList = value; }
         public bool HasError => false;
 
-        public override int Id => ModelObject.Id;
+        public override int Id => ModelObject.Id.GetValueOrDefault();
 
         public string Name => ModelObject.Name;
 
@@ -95,7 +95,7 @@ namespace Jalvavel.Forms.Plm.Stock.ViewModels
         /// </summary>
         public ContactViewModel(IContactDto contact)
         {
-            if (contact == null) throw new ArgumentNullException(Jalvavel.aps.aicm(256680));
+            if (contact == null) throw new ArgumentNullException(global::aps.aicm(256680));
             _modelObject = contact;
         }
 

@@ -14,9 +14,6 @@ using ZalneBex.Stock;
 using Jalvavel.Processes.Api.Model.ViewModels;
 using ElnoRa.Data;
 using ValvoNia.Base;
-using ValvoNia.Base.Diagnostics;
-using ZalneBex.Parameters;
-using ZalneBex.Supply;
 using TeldaRia;
 
 namespace Jalvavel.Forms.Plm.Stock.ViewModels

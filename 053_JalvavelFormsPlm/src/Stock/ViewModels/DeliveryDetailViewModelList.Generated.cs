@@ -2,7 +2,6 @@ using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using Jalvavel.Forms.Data;
 using ZalneBex.Stock;
-using ZalneBex.Stock.Helper;
 using System.Collections.Generic;
 using System.Linq;
 namespace Jalvavel.Forms.Plm.Stock.ViewModels

@@ -12,7 +12,6 @@ using ValvoNia.Base.Utils;
 using ZalneBex;
 using ZalneBex.Base;
 
-using Jalvavel.Logic.Plm;
 
 namespace Jalvavel.Forms.Plm.Stock.ViewModels
 {

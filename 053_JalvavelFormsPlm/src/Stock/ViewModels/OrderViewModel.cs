@@ -588,14 +588,14 @@ namespace Jalvavel.Forms.Plm.Stock.ViewModels
         /// </summary>
         public bool IsApproved()
         {
-            return this.ModelObject.ApprovalStatus == OrderApprovalStatus.APPROVED;
+            return this.ModelObject.ApprovalStatus == OrderApprovalStatus.Approved;
         }
         /// <summary>
         /// Only a VALIDATED order is blocked from deletion. Every other status allows it.
         /// </summary>
         public bool CanDeleteObject()
         {
-            if (this.Status == OrderStatusValue.VALIDATED)
+            if (this.Status == OrderStatusValue.Validated)
             {
                 return false;
             }

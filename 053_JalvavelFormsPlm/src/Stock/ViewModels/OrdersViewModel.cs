@@ -8,7 +8,6 @@ using ZalneBex.Base;
 using ZalneBex.Enums.Stock;
 using ZalneBex.Stock;
 using Jalvavel.Processes.Api.Model.ViewModels;
-using Jalvavel.Processes.Api.Model.ViewModels.Catalog;
 using ValvoNia.Base.Extensions;
 
 namespace Jalvavel.Forms.Plm.Stock.ViewModels
@@ -16,7 +15,7 @@ namespace Jalvavel.Forms.Plm.Stock.ViewModels
     /// <summary>
     /// OrderStatus List
     /// </summary>
-    internal class OrderStatusViewModelList : ViewModelObjectList<OrderStatusViewModel, Model.Stock.IOrderStatusDto>
+    internal class OrderStatusViewModelList : ViewModelObjectList<OrderStatusViewModel, ZalneBex.Stock.IOrderStatusDto>
     {
         /// <summary>
         /// Constructor
@@ -328,7 +327,7 @@ namespace Jalvavel.Forms.Plm.Stock.ViewModels
     /// <summary>
     /// Order List
     /// </summary>
-    internal class OrderViewModelList : ViewModelObjectList<OrderViewModel, Model.Stock.IOrderDto>
+    internal class OrderViewModelList : ViewModelObjectList<OrderViewModel, ZalneBex.Stock.IOrderDto>
     {
         /// <summary>
         /// Constructor

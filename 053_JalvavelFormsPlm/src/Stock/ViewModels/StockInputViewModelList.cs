@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using ZalneBex.Stock;
-using ZalneBex.TypeCharacteristics;
 using Jalvavel.Processes.Api.Model.ViewModels;
 
 

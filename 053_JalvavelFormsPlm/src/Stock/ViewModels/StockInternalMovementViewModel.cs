@@ -1,3 +1,4 @@
+using Core = ValvoNia;
 namespace Jalvavel.Forms.Plm.Stock.ViewModels
 {
     using ValvoNia.Base.Extensions;
@@ -344,7 +345,7 @@ namespace Jalvavel.Forms.Plm.Stock.ViewModels
             {
                 // The equality profile is shown only when the requested unit differs from the
                 // profile's own unit and is known; otherwise the profile's own name is kept.
-                if (this.stockArticle.EqualityProfile != null && displayUnit != this.stockArticle.Profile.Unit && (displayUnit != Core.Base.Enums.Unite.Inconnu))
+                if (this.stockArticle.EqualityProfile != null && displayUnit != this.stockArticle.Profile.Unit && (displayUnit != Core.Base.Enums.Unite.Undefined))
                 {
                     this.ProfileNameDisplay = this.stockArticle.EqualityProfile.Name;
                 }

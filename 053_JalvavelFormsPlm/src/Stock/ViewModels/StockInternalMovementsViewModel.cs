@@ -3,7 +3,6 @@ using ValvoNia.Base.Data;
 using ValvoNia.Base.Extensions;
 using ZalneBex.Base;
 using ZalneBex.Stock;
-using Jalvavel.Processes.Api.Model.Core;
 using Jalvavel.Processes.Api.Model.ViewModels;
 using System;
 using System.Runtime.CompilerServices;

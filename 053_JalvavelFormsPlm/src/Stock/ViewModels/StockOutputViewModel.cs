@@ -2,7 +2,6 @@ using ValvoNia.Base.Attributes;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
 using ZalneBex.Base;
-using ZalneBex.Base.Cst;
 using System;
 using System.ComponentModel;
 using System.Diagnostics;

@@ -660,7 +660,7 @@ namespace Jalvavel.Forms.Plm.Stock.ViewModels
 
         #region Constructors
 
-        public TrackingViewModel(bool isValuationEnabled, Unite displayUnit = Unite.Millimeter)
+        public TrackingViewModel(bool isValuationEnabled, Unite displayUnit = Unite.Mm)
         {
             _isValuationEnabled = isValuationEnabled;
             // A new record starts with an empty TrackingDto. Members that read
@@ -669,7 +669,7 @@ namespace Jalvavel.Forms.Plm.Stock.ViewModels
             _displayUnit = displayUnit;
         }
 
-        public TrackingViewModel(bool isValuationEnabled, ITrackingDto tracking, Unite displayUnit = Unite.Millimeter)
+        public TrackingViewModel(bool isValuationEnabled, ITrackingDto tracking, Unite displayUnit = Unite.Mm)
         {
             // The record must exist up front. Other members read ModelObject without null checks.
             if (tracking == null) throw new ArgumentNullException("tracking");

@@ -1,7 +1,7 @@
+using Core = ValvoNia;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using NormeLin.Stock;
 using ZalneBex.Stock;
 using Jalvavel.Processes.Api.Model.ViewModels;
 
@@ -46,7 +46,7 @@ namespace Jalvavel.Forms.Plm.Stock.ViewModels
 
         internal List<String> mandatoryFields = new List<String>();
 
-        public TrackingViewModelList(Core.Base.Enums.Unite displayUnit = Core.Base.Enums.Unite.m, Boolean readOnly=false, Boolean forMultiple=false)
+        public TrackingViewModelList(Core.Base.Enums.Unite displayUnit = Core.Base.Enums.Unite.Metric, Boolean readOnly=false, Boolean forMultiple=false)
         {
             _readOnly = readOnly;
             _canEdit = forMultiple;
@@ -148,7 +148,7 @@ namespace Jalvavel.Forms.Plm.Stock.ViewModels
         /// <summary>
         /// A null source gives null rather than an empty list.
         /// </summary>
-        internal static TrackingViewModelList ToViewModelObjectList(IEnumerable<ZalneBex.Stock.ITrackingDto> trackingsList, bool isValuationEnabled, Core.Base.Enums.Unite displayUnit = Core.Base.Enums.Unite.m, Boolean readOnly = false, Boolean forMultiple = false)
+        internal static TrackingViewModelList ToViewModelObjectList(IEnumerable<ZalneBex.Stock.ITrackingDto> trackingsList, bool isValuationEnabled, Core.Base.Enums.Unite displayUnit = Core.Base.Enums.Unite.Metric, Boolean readOnly = false, Boolean forMultiple = false)
         {
             TrackingViewModelList viewModelList = null;
 
@@ -170,7 +170,7 @@ namespace Jalvavel.Forms.Plm.Stock.ViewModels
         /// source list. Number, Quantity, IsMultiple and TrackingIndex are then taken from the
         /// source view model and override whatever the constructor set from the clone.
         /// </summary>
-        internal static TrackingViewModelList ToViewModelObjectList(TrackingViewModelList trackingsList, bool isValuationEnabled, Core.Base.Enums.Unite displayUnit = Core.Base.Enums.Unite.m, Boolean readOnly = false, Boolean forMultiple = false)
+        internal static TrackingViewModelList ToViewModelObjectList(TrackingViewModelList trackingsList, bool isValuationEnabled, Core.Base.Enums.Unite displayUnit = Core.Base.Enums.Unite.Metric, Boolean readOnly = false, Boolean forMultiple = false)
         {
             TrackingViewModelList viewModelList = null;
 

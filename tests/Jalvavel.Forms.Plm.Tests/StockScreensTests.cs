@@ -1,0 +1,61 @@
+using System.Windows.Forms;
+using Jalvavel.Forms.Plm.Stock;
+using Xunit;
+
+namespace Jalvavel.Forms.Plm.Tests
+{
+    public class StockScreensTests
+    {
+        // The purchase-request copy dialog, as the purchase-requests list opens it (new manager, Load, then its OK button):
+        // a blank number leaves it open with no number; a typed number is handed back as typed, with OK.
+        [Fact]
+        public void Copy_purchase_request_dialog_hands_back_only_a_typed_number()
+        {
+            using (var dialog = new FormStockCopyPurchaseRequestDialogManager())
+            {
+                dialog.Load();
+                dialog.Form.tbxPurchaseRequestNumber.Text = "  ";
+                dialog.Form.btnOk.RaiseClick();
+                Assert.Null(dialog.NewNumber);
+                Assert.NotEqual(DialogResult.OK, dialog.Form.DialogResult);
+
+                dialog.Form.tbxPurchaseRequestNumber.Text = "PR-0042 ";
+                dialog.Form.btnOk.RaiseClick();
+                Assert.Equal("PR-0042 ", dialog.NewNumber);
+                Assert.Equal(DialogResult.OK, dialog.Form.DialogResult);
+            }
+        }
+
+        // The stock screens' unit button: Default, Metric, Imperial are exclusive; Default hands on "no unit chosen"
+        // (Undefined), which StockContext.GetDisplayUnit replaces by the parameters' unit.
+        [Fact]
+        public void Display_unit_buttons_are_exclusive_and_default_means_no_unit_chosen()
+        {
+            var control = new SetDisplayUnitControl();
+            control.btnSetUnitImperial.RaiseClick();
+            Assert.Equal(ValvoNia.Base.Enums.Unite.Imperial, control.SelectedUnit);
+            Assert.False(control.btnSetUnitDefault.Checked);
+
+            control.btnSetUnitDefault.RaiseClick();
+            Assert.Equal(ValvoNia.Base.Enums.Unite.Undefined, control.SelectedUnit);
+            Assert.False(control.btnSetUnitImperial.Checked);
+        }
+
+        // A price enquiry's numeric status (the grids bind IntStatus) is announced when the status turns to Pending (the
+        // "in progress" status, which the other version called InProgress) or Closed, and not for the others.
+        [Fact]
+        public void Price_enquiry_announces_its_numeric_status_only_when_pending_or_closed()
+        {
+            var enquiry = new PriceEnquiryViewModel(new ZalneBex.Stock.PriceEnquiryDto());
+            var changed = new System.Collections.Generic.List<string>();
+            enquiry.PropertyChanged += (sender, e) => changed.Add(e.PropertyName);
+
+            enquiry.Status = ZalneBex.Enums.Stock.PriceEnquiryStatusValue.Validated;
+            Assert.DoesNotContain(nameof(PriceEnquiryViewModel.IntStatus), changed);
+
+            enquiry.Status = ZalneBex.Enums.Stock.PriceEnquiryStatusValue.Pending;
+            Assert.Contains(nameof(PriceEnquiryViewModel.IntStatus), changed);
+            Assert.Equal((int)ZalneBex.Enums.Stock.PriceEnquiryStatusValue.Pending, enquiry.IntStatus);
+        }
+    }
+}
