@@ -99,7 +99,7 @@ namespace Jalvavel.Interfaces.Plm.Kiss
             // stops before anything is written.
             string fileFullName = Path.Combine(Variables.TempDirectory, Variables.TempExportCamFileName);
 
-            if (!File.Exists(fileFullName)) { throw new FileNotFoundException(); }
+            if (!System.IO.File.Exists(fileFullName)) { throw new FileNotFoundException(); }
 
             fileFullPath = exportFolderPath;
 

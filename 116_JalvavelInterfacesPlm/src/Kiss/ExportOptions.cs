@@ -1,6 +1,5 @@
 using System;
 
-using ValvoNia.UI.Cad.Export;
 using Jalvavel.Processes.Api.Model.Link;
 
 

@@ -7,6 +7,7 @@ using Jalvavel.Interfaces.Plm.Pcs.Import;
 using System;
 using System.Collections.Generic;
 using System.IO;
+using ProfileCam = ValvoNia.Cad.Cam.Toolings.ProfileCam;
 
 namespace Jalvavel.Interfaces.Plm.Pcs
 {

@@ -3,7 +3,6 @@ using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using Jalvavel.Forms.Data.Link;
 using Jalvavel.Processes.Plm;
-using Jalvavel.Processes.Plm.Provider;
 using System.Windows.Forms;
 
 namespace Jalvavel.Interfaces.Plm.Tallalor

@@ -35,6 +35,7 @@ using Jalvavel.Processes.Api.Model;
 using Jalvavel.Processes.Api.Model.Link;
 using Jalvavel.Processes.Base.Link;
 using Jalvavel.Processes.Plm.Link;
+using ToolingType = ValvoNia.Cad.Cam3D.ToolingType;
 
 namespace Jalvavel.Interfaces.Plm.Geka.Export
 {

@@ -1,4 +1,5 @@
 using Jalvavel.Processes.Api.Model.Link;
+using Core = ValvoNia;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

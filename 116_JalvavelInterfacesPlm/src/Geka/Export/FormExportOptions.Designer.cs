@@ -1,3 +1,5 @@
+using Core = ValvoNia;
+
 namespace Jalvavel.Interfaces.Plm.Geka.Export
 {
     using System;

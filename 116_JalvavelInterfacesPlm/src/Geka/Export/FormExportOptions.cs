@@ -10,10 +10,8 @@ using ValvoNia.Cad.Export;
 using ValvoNia.UI;
 using Jalvavel.Forms;
 using ValvoNia.Cad;
-using ValvoNia.Cad.Manufacturing.Xml;
 using ValvoNia.UI.Cad.Controls;
 using Jalvavel.Forms.Data.Link;
-using ValvoNia.Cad.Nesting;
 
 namespace Jalvavel.Interfaces.Plm.Geka.Export
 {

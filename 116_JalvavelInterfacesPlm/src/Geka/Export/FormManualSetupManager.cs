@@ -1,5 +1,6 @@
 using DevComponents.DotNetBar;
 using ValvoNia.Cad.Cam3D;
+using Core = ValvoNia;
 using ValvoNia.UI;
 using Jalvavel.Forms;
 using System;

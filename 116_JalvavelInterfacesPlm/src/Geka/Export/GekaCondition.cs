@@ -10,7 +10,9 @@ namespace Jalvavel.Interfaces.Plm.Geka.Export
 		/// Geka Mach and Unit share these names with other namespaces; qualify them when both are
 		/// imported.
 		/// </summary>
-		DPS, ALFA, GT
+		DPS, ALFA, GT,
+		// Other-version member that the export writes its GK header for; own value.
+		GK = 3, // chosen
 	}
 
 	/// <summary>
@@ -36,6 +38,8 @@ namespace Jalvavel.Interfaces.Plm.Geka.Export
 
 		Saw,
 
-		Auto
+		Auto,
+		// Other-version member: no cutting technique (neither shear nor saw); own value.
+		None = 3, // chosen
 	}
 }

@@ -1,12 +1,10 @@
 using Jalvavel.Interfaces.Plm.Kiss.Common;
-using PriroBex.Dao;
-using PriroBex.Database.Enums;
-using PriroBex.Services;
 using System;
 using System.Collections.Generic;
 
 namespace Jalvavel.Interfaces.Plm.Kiss.File
 {
+    using Resources = Jalvavel.Interfaces.Plm.Kiss.Common.Resources;
     /* Format : Fields      : X : Length :
        'A'    :             :   : 1      : Tag id
               : Code        :   : 16     : Material code

@@ -3,6 +3,7 @@ using System;
 
 namespace Jalvavel.Interfaces.Plm.Kiss.File
 {
+    using Resources = Jalvavel.Interfaces.Plm.Kiss.Common.Resources;
     /* Format : Fields      : X : Length :
        'A'    :             :   : 1      : Tag id
               : Description :   : 10     : Description

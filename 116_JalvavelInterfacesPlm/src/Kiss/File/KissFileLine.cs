@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using NormeLin.Plm.MetaEntities;
 
 namespace Jalvavel.Interfaces.Plm.Kiss.File
 {

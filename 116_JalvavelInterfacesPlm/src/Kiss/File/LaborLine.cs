@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using ValvoNia.Base.Extensions;
-using NormeLin.Plm.Entities.Kiss.File;
-using NormeLin.Plm.MetaEntities;
 
 namespace Jalvavel.Interfaces.Plm.Kiss.File
 {

@@ -8,7 +8,7 @@ using ValvoNia.Base.Enums;
 using ValvoNia.Base.Exceptions;
 using ValvoNia.Base.Extensions;
 using ValvoNia.Base.WorkstationType;
-using ValvoNia.Cad.Base;
+using Licensing = VelviLor;
 using ValvoNia.Cad.Cam3D.Optimizing;
 using NormeLin;
 using NormeLin.Plm.Cam3D;
@@ -73,7 +73,7 @@ namespace Jalvavel.Interfaces.Plm.Meba.Export
             // The licence check sits outside the try, so a ProtectException reaches the caller
             // instead of being logged by the catch below.
             if (!CheckLicense())
-                throw new Licensing.ProtectException(null);
+                throw new Licensing.ProtectException((string)null);
 
             try
             {

@@ -1,4 +1,5 @@
 using ValvoNia.UI;
+using Core = ValvoNia;
 using ValvoNia.UI.Cad.Controls;
 
 namespace Jalvavel.Interfaces.Plm.Meba.Export

@@ -9,7 +9,7 @@ using Jalvavel.Forms.Data.Link;
 using ElnoRa.Data;
 using Jalvavel.Forms;
 using ValvoNia.Cn;
-using Jalvavel.Forms.Plm;
+using SP_DataGridViewColumn = ElnoRa.SP_DataGridViewColumn;
 
 namespace Jalvavel.Interfaces.Plm.Meba.Export
 {

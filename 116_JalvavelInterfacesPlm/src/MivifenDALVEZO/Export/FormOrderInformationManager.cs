@@ -4,7 +4,7 @@ using Jalvavel.Forms;
 using System;
 using Jalvavel.Solrozo.Base;
 
-namespace Jalvavel.Interfaces.Plm.MivifenDALVEZO.Export
+namespace Jalvavel.Interfaces.Plm.ZalmeTix.Export
 {
     /// <summary>
     /// Manages the order information dialog. Information holds the entered values after OK and

@@ -1,4 +1,4 @@
-namespace Jalvavel.Interfaces.Plm.MivifenDALVEZO.Export
+namespace Jalvavel.Interfaces.Plm.ZalmeTix.Export
 {
     /// <summary>
     /// Marked serializable so the values can be stored and passed back later to pre-fill the

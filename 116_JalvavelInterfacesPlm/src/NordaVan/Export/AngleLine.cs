@@ -13,6 +13,9 @@ using System.Text;
 
 namespace Jalvavel.Interfaces.Plm.NordaVan.Export
 {
+    using Math = System.Math;
+    using Encoding = System.Text.Encoding;
+    using ToolingType = ValvoNia.Cad.Cam3D.ToolingType;
     public static class AngleLine
     {
         public static void Run(Part part, ExportOptions options, string exportFolderPath)

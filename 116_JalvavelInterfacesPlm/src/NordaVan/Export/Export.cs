@@ -11,7 +11,6 @@ using ValvoNia.Base.Extensions;
 using ValvoNia.Base.WorkstationType;
 using ValvoNia.Cad.Cam3D;
 using ValvoNia.Cad.Cam3D.BaseData;
-using ValvoNia.Cad.Cam3D.BasicData;
 using ValvoNia.Cad.Cam3D.Cam3DItemData;
 using ValvoNia.Cad.Cam3D.Optimizing;
 using ValvoNia.Cad.Cam3D.ProjectStructure;
@@ -23,7 +22,6 @@ using NormeLin.Plm.Cam3D;
 using NormeLin.Plm.NestBar;
 using NormeLin.Plm.Nesting;
 using NormeLin.Plm.Part;
-using NormeLin.Plm.Project;
 using NormeLin.Plm.Ws;
 using VelviLor;
 using Jalvavel.Processes.Api.Link;
@@ -41,6 +39,8 @@ using System.Windows.Forms;
 
 namespace Jalvavel.Interfaces.Plm.NordaVan.Export
 {
+    using Cam3D = ValvoNia.Cad.Cam3D.Cam3D;
+    using Directory = System.IO.Directory;
   [LinkObjectInfo(22)]
   public class Export : IProjectExport
   {
@@ -326,7 +326,7 @@ namespace Jalvavel.Interfaces.Plm.NordaVan.Export
 
       try
       {
-        Cam3D cam3D = (barRow.GetManager() as NestBarRowManager).Cam3D;
+        Cam3D cam3D = (barRow.GetManager() as Cam3DNestBarRowManager).Cam3D;
 
 
         // Only bars from bar optimizing are written, and only the first cutting of the

@@ -1,4 +1,5 @@
 using ValvoNia.Cad;
+using Core = ValvoNia;
 using Jalvavel.Processes.Api.Model.Link;
 using System.Xml.Serialization;
 

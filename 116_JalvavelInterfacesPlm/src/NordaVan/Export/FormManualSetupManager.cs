@@ -13,7 +13,6 @@ using ValvoNia.Base.Tools;
 using ValvoNia.UI;
 using NormeLin.Plm;
 using Jalvavel.Forms;
-using Jalvavel.Forms.Plm;
 using Jalvavel.Processes;
 using Jalvavel.Processes.Plm;
 

@@ -17,6 +17,8 @@ using System.IO;
 
 namespace Jalvavel.Interfaces.Plm.NordaVan.Export
 {
+    using Encoding = System.Text.Encoding;
+    using ToolingType = ValvoNia.Cad.Cam3D.ToolingType;
     public static class PlatePunching
     {
         public static void Run(Part part, ExportOptions options, string exportFolderPath)

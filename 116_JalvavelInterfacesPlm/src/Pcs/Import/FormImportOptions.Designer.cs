@@ -264,7 +264,7 @@ namespace Jalvavel.Interfaces.Plm.Pcs.Import
             this.upImportUnit.Size = new System.Drawing.Size(250, 20);
             this.upImportUnit.SP_Type = ValvoNia.Base.Enums.MeasurementType.POSITION_MESURE;
             this.upImportUnit.SP_Unite = ValvoNia.Base.Enums.Unite.MILLIMETRE;
-            this.upImportUnit.SP_UniteObject = null;
+            this.upImportUnit.SP_UniteObject = 0;
             this.upImportUnit.TabIndex = 0;
             // ts
             this.ts.AutoSelectAttachedControl = true;

@@ -6,7 +6,6 @@ using ValvoNia.Cad.Cam;
 using ValvoNia.Cad.Cam.Blocs;
 using ValvoNia.Cad.Dstv;
 using ValvoNia.Cad.Geometry.Array;
-using ValvoNia.Cad.Topologie;
 using NormeLin;
 using NormeLin.Plm;
 using Jalvavel.Forms.Data.Link;
@@ -404,7 +403,7 @@ namespace Jalvavel.Interfaces.Plm.Sds2.Import
 
                             // Appends to the file cleared at the start of the import, so all parts
                             // of all files end up in one CAM file.
-                            cam.Ecrire_Entite_In_File(file: Path.Combine(Variables.TempDirectory, Variables.TempImportCamFileName), append: true);
+                            cam.Ecrire_Entite_In_File(Path.Combine(Variables.TempDirectory, Variables.TempImportCamFileName), true);
                         }
 
                         partmark = part.PartMark;

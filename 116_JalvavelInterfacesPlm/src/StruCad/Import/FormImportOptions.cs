@@ -266,7 +266,7 @@ namespace Jalvavel.Interfaces.Plm.StruCad.Import
             this.upImportUnit.Size = new System.Drawing.Size(250, 20);
             this.upImportUnit.SP_Type = ValvoNia.Base.Enums.MeasurementType.Length;
             this.upImportUnit.SP_Unite = ValvoNia.Base.Enums.Unite.METRE;
-            this.upImportUnit.SP_UniteObject = ValvoNia.Base.Enums.Unite.METRE;
+            this.upImportUnit.SP_UniteObject = (int)ValvoNia.Base.Enums.Unite.METRE;
             this.upImportUnit.TabIndex = 2;
             // 
             // ts

@@ -6,17 +6,13 @@ using devDept.Geometry;
 using ValvoNia.Base;
 using ValvoNia.Base.Attributes;
 using ValvoNia.Base.Enums;
-using ValvoNia.Base.Features;
 using ValvoNia.Cad.Cam;
-using ValvoNia.Cad.Geos;
 using Jalvavel.Forms;
 using Jalvavel.Forms.Data.Link;
 using Jalvavel.Processes.Api.Link;
 using Jalvavel.Processes.Api.Model.Link;
 using VelviLor;
-using ZalneBex.Data;
 using Jalvavel.Processes.Base;
-using Jalvavel.Processes.Base.Models.Projects.PlmBusiness;
 
 namespace Jalvavel.Interfaces.Plm.StruCad.Import
 {

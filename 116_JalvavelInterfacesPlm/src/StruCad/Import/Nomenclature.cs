@@ -1,4 +1,3 @@
-using ValvoNia.Base.Types;
 
 namespace Jalvavel.Interfaces.Plm.StruCad.Import
 {

@@ -8,6 +8,7 @@ using ValvoNia.Base.Enums;
 using ValvoNia.Base.Profile;
 using ValvoNia.Cad.Cam;
 using ValvoNia.Cad.Cam.Blocs;
+using ValvoNia.Cad.Cam.Toolings;
 
 namespace Jalvavel.Interfaces.Plm.StruCad.Import
 {
@@ -118,7 +119,7 @@ namespace Jalvavel.Interfaces.Plm.StruCad.Import
                 {
                     str3 = stringList[index1 + 1].Trim();
                 }
-                if (str2.Length >= 10 && str2.Substring(2, 8) == "(CONTRACT")
+                if (str2.Length >= 11 && str2.Substring(2, 9) == "(CONTRACT")
                 {
                     // Fields 3 and 6 of the split CONTRACT line hold the contract and the mark.
                     // Fewer than 7 tokens throws.
@@ -126,13 +127,13 @@ namespace Jalvavel.Interfaces.Plm.StruCad.Import
                     this.Contract = strArray[3].ToUpper();
                     this.Mark = strArray[6].ToUpper();
                 }
-                else if (str2.Length >= 10 && str2.Substring(2, 8) == "(QUAN_ASS")
+                else if (str2.Length >= 11 && str2.Substring(2, 9) == "(QUAN_ASS")
                     this.Quantity = Convert.ToInt32(str3);
-                else if (str2.Length >= 12 && str2.Substring(2, 10) == "(STOCK_SIZE")
+                else if (str2.Length >= 13 && str2.Substring(2, 11) == "(STOCK_SIZE")
                     this.StockSize = str3.ToUpper();
-                else if (str2.Length >= 7 && str2.Substring(2, 5) == "(GRADE")
+                else if (str2.Length >= 8 && str2.Substring(2, 6) == "(GRADE")
                     this.Grade = str3.ToUpper();
-                else if (str2.Length >= 7 && str2.Substring(2, 5) == "(SHAPE")
+                else if (str2.Length >= 8 && str2.Substring(2, 6) == "(SHAPE")
                 {
                     this.Shape = str3;
                 }
@@ -194,7 +195,7 @@ namespace Jalvavel.Interfaces.Plm.StruCad.Import
                                 this.MitreFLVersion12.B = Convert.ToDouble(strArray[1]);
                         }
                     }
-                    else if (str2.Length >= 14 && str2.Substring(2, 12) == "DRILLING_DATA")
+                    else if (str2.Length >= 15 && str2.Substring(2, 13) == "DRILLING_DATA")
                     {
                         var result = 0.0;
                         // The count is on the next line and the hole rows start one line later, at
@@ -250,7 +251,7 @@ namespace Jalvavel.Interfaces.Plm.StruCad.Import
                                 this.DrillDataList.Add(drillData);
                         }
                     }
-                    else if (str2.Length >= 13 && str2.Substring(2, 11) == "PROFILE_DATA")
+                    else if (str2.Length >= 14 && str2.Substring(2, 12) == "PROFILE_DATA")
                     {
                         string[] strArray = null;
                         // Profile rows start directly after the count line, at +2, unlike the
@@ -269,7 +270,7 @@ namespace Jalvavel.Interfaces.Plm.StruCad.Import
                             this.ProfileList.Add(profile);
                         }
                     }
-                    else if (str2.Length >= 13 && str2.Substring(1, 12) == "P_DWG_OUTLINE")
+                    else if (str2.Length >= 14 && str2.Substring(1, 13) == "P_DWG_OUTLINE")
                     {
                         var contourData = new ContourData();
                         // The loop always runs exactly once because of the break. Each outline
@@ -319,7 +320,7 @@ namespace Jalvavel.Interfaces.Plm.StruCad.Import
                             this.MarkingDataList.Add(markingData);
                         }
                     }
-                    else if (str2.Length >= 14 && str2.Substring(0, 14) == "(P_DWG_SCRIBING")
+                    else if (str2.Length >= 15 && str2.Substring(0, 15) == "(P_DWG_SCRIBING")
                     {
                         var scribeData = new ScribeData();
                         scribeData.FaceLabel = stringList[index1 + 2].Replace("\"", "");

@@ -5,6 +5,7 @@ using Jalvavel.Fnc.Parameters;
 using Jalvavel.Interfaces.Plm.Telsazo.ExportTelsazo;
 using ValvoNia.Base.Collections;
 using ValvoNia.Base.Extensions;
+using Core = ValvoNia;
 
 namespace Jalvavel.Interfaces.Plm.Telsazo.Export
 {

@@ -5,7 +5,6 @@ using ElnoRa.Link;
 using ValvoNia.Base;
 using ValvoNia.Base.Attributes;
 using ValvoNia.Base.Collections;
-using ValvoNia.Base.DAL;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Exceptions;
 using ValvoNia.Base.Extensions;
@@ -24,15 +23,11 @@ using NormeLin.Base;
 using NormeLin.Plm.NestBar;
 using NormeLin.Plm.Nesting;
 using NormeLin.Plm.Part;
-using NormeLin.Plm.TransformedPart;
 using NormeLin.Plm.Ws;
 using Jalvavel.Forms;
 using Jalvavel.Forms.Data;
-using Jalvavel.Forms.Plm.Sa;
 using Jalvavel.Hmi;
 using Jalvavel.Interfaces.Plm.Common;
-using Jalvavel.Interfaces.Plm.Common.Attributes;
-using Jalvavel.Interfaces.Plm.Common.Toolings;
 using VelviLor;
 using Jalvavel.Processes.Api.Link;
 using Jalvavel.Processes.Api.Model.Link;
@@ -50,9 +45,15 @@ using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using System.Xml.Serialization;
+using Math = System.Math;
+using Encoding = System.Text.Encoding;
+using MessageBox = ElnoRa.MessageBox;
+using ToolingType = ValvoNia.Cad.Cam3D.ToolingType;
 namespace Jalvavel.Interfaces.Plm.Valsaro.Export
 {
-    [LinkObjectInfo(interfaceDistantId: 34)]
+    using Cam3D = ValvoNia.Cad.Cam3D.Cam3D;
+
+    [LinkObjectInfo(34)]
     public class Export : IProjectExport
     {
         #region Fields 
@@ -688,7 +689,7 @@ namespace Jalvavel.Interfaces.Plm.Valsaro.Export
         {
             if (!CheckLicense())
             {
-                throw new ProtectException(null);
+                throw new ProtectException((string)null);
             }
 
             try
@@ -1174,7 +1175,7 @@ namespace Jalvavel.Interfaces.Plm.Valsaro.Export
 
                         // Tooling positions come back along the whole bar, with the chosen
                         // rotations and the tip start as origin.
-                        var toolingsInPositions = new NestingToolingData(_nesting, rotations, _options.Quadrant, originType, offset: null).NestingToolings;
+                        var toolingsInPositions = new NestingToolingData(_nesting, rotations, _options.Quadrant, originType, barOffset: null).NestingToolings;
 
                         foreach (var tuple in toolingsInPositions)
                         {

@@ -13,6 +13,8 @@ namespace Jalvavel.Interfaces.Plm.Velsato.Export
 		/// </summary>
 		Siemens840Di,
 		Fagor,
-		OceanClipper
+		OceanClipper,
+		// Named by the tooling row (Usi) for no machine (another version); own value (chosen).
+		None = 3, // chosen
 	}
 }

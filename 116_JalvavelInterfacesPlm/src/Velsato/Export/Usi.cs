@@ -3,7 +3,6 @@ using ValvoNia.Cad.Cam3D.Toolings;
 using System.Collections.Generic;
 using System.Linq;
 using ValvoNia.Cad.Cam3D.Optimizing;
-using ValvoNia.UI.Cad.Cam3D.Toolings;
 
 namespace Jalvavel.Interfaces.Plm.Velsato.Export
 {

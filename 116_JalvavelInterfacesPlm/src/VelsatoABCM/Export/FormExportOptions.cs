@@ -5,7 +5,6 @@ using NormeLin.Base;
 
 using Jalvavel.Forms.Data.Link;
 
-using ValvoNia.UI.Cad.ResultExportation;
 
 namespace Jalvavel.Interfaces.Plm.VelsatoABCM.Export
 {

@@ -15,6 +15,7 @@ using ValvoNia.Base.Enums;
 using ValvoNia.Base.Exceptions;
 using ValvoNia.Base.Extensions;
 using ValvoNia.Cad;
+using MacroType = ValvoNia.Cad.Cam.Blocs.MacroType;
 using ValvoNia.Cad.Cam3D;
 using ValvoNia.Cad.Cam3D.BaseData;
 using ValvoNia.Cad.Cam3D.Optimizing;

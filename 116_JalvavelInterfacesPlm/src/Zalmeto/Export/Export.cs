@@ -31,6 +31,9 @@ using Jalvavel.Processes.Base.Link;
 using Jalvavel.Processes.Plm.Link;
 using Exception = System.Exception;
 using Vector3D = ValvoNia.Cad.Geometry.Geometry3D.Vector3D;
+using Core = ValvoNia;
+using Encoding = System.Text.Encoding;
+using Math = System.Math;
 
 #endregion
 
