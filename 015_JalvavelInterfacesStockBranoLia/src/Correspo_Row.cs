@@ -2,13 +2,10 @@ using System;
 using System.Linq;
 using System.Data;
 using System.Windows.Forms;
-using Jalvavel.Interfaces.Base.Extensions;
 using ValvoNia.Base.Extensions;
 using DevComponents.Editors.DateTimeAdv;
 using NormeLin;
 using ZalneBex.Enums;
-using NormeLin.Jobs;
-using ZalneBex.Observables;
 using ValvoNia.Base.Data;
 
 namespace Jalvavel.Interfaces.Stock.BranoLia

@@ -9,7 +9,6 @@ using ValvoNia.Base.Tools;
 using NormeLin;
 using NormeLin.MySQL;
 using NormeLin.Plm;
-using NormeLin.Plm.Constants;
 using NormeLin.Plm.Enums;
 using static Jalvavel.Interfaces.Stock.BranoLia.BranoLiaConstante;
 

@@ -1,5 +1,4 @@
 using System.Windows.Forms;
-using Jalvavel.Processes.PLM.LTS;
 
 namespace Jalvavel.Interfaces.Lorbevia
 {

@@ -1,7 +1,6 @@
 using ValvoNia.Base.Extensions;
 using Jalvavel.Forms.Data.Link;
 using Jalvavel.Processes.Api.Model;
-using Jalvavel.Processes.PLM.LTS;
 using System;
 using System.Windows.Forms;
 

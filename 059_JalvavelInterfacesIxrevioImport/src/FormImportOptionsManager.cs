@@ -6,7 +6,6 @@ using Jalvavel.Forms.Data;
 using Jalvavel.Forms.Data.Link;
 using Jalvavel.Processes.Api.Model;
 using Jalvavel.Processes.Api.Model.Link;
-using Jalvavel.Processes.Api.Operators;
 
 using System;
 using System.Collections.Generic;

@@ -3,7 +3,6 @@ using ValvoNia.Base.Tools;
 using ValvoNia.Cad.Autocad;
 using ValvoNia.Cad.Cam3D;
 using ValvoNia.Cad.Cam3D.BaseData;
-using ValvoNia.Cad.Cam3D.Parts;
 using ValvoNia.Cad.Cam3D.ProjectStructure;
 using ValvoNia.Cad.Cam3D.Toolings;
 using ValvoNia.Cad.Geometry.Geometry3D;
@@ -42,7 +41,7 @@ namespace Jalvavel.Interfaces.Ixrevio.Import
         /// </summary>
         public Import()
         {
-            softProtect = Licensing.Manager.CompleteFeatureInfoList[Core.Base.Features.CustomInterface];
+            softProtect = VelviLor.Manager.CompleteFeatureInfoList[ValvoNia.Base.Features.CustomInterface];
             this.options = new IxrevioImportOptions();
         }
 
@@ -451,7 +450,7 @@ namespace Jalvavel.Interfaces.Ixrevio.Import
                     {
                         double distanceFromStartPoint = ConversionFunctions.StringToDouble(tool);
 
-                        result = new PartChamfer(PartChamferType.Symetric, PartChamferSide.FirstSide);
+                        result = new PartChamfer(PartChamferType.Symmetric, PartChamferSide.FirstSide);
                         result.Angle = this.options.ToolB;
 
                         result.HeelHeight = profile.GetWebThickness(false) - distanceFromStartPoint;
@@ -578,7 +577,7 @@ namespace Jalvavel.Interfaces.Ixrevio.Import
                 {
                     double distanceFromStartPoint = ConversionFunctions.StringToDouble(tool);
 
-                    result = new PartChamfer(PartChamferType.Symetric, PartChamferSide.FirstSide);
+                    result = new PartChamfer(PartChamferType.Symmetric, PartChamferSide.FirstSide);
                     result.Angle = this.options.ToolLM;
 
                     result.HeelHeight = distanceFromStartPoint;
@@ -612,7 +611,7 @@ namespace Jalvavel.Interfaces.Ixrevio.Import
                 {
                     double distanceFromStartPoint = ConversionFunctions.StringToDouble(tool);
 
-                    result = new PartChamfer(PartChamferType.Symetric, PartChamferSide.FirstSide);
+                    result = new PartChamfer(PartChamferType.Symmetric, PartChamferSide.FirstSide);
                     result.Angle = this.options.ToolR;
 
                     result.HeelHeight = distanceFromStartPoint;

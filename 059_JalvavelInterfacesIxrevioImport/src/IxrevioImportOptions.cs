@@ -110,33 +110,33 @@ namespace Jalvavel.Interfaces.Ixrevio.Import
         public void LoadHeader()
         {
             baseImportOptions.HeaderOptions.HeaderTable.Clear();
-            baseImportOptions.HeaderOptions.HeaderTable.Add(new Core.Cad.Autocad.HeaderValueRow(0, Core.Base.Traduction.TradWord("Name PIH Map"), "PIH_MAP_NAME"));
-            baseImportOptions.HeaderOptions.HeaderTable.Add(new Core.Cad.Autocad.HeaderValueRow(1, Core.Base.Traduction.TradWord("Writing PIH Map"), "PIH_MAP_NAME"));
-            baseImportOptions.HeaderOptions.HeaderTable.Add(new Core.Cad.Autocad.HeaderValueRow(2, Core.Base.Traduction.TradWord("Result Corner"), "PIH_MAP_NAME"));
-            baseImportOptions.HeaderOptions.HeaderTable.Add(new Core.Cad.Autocad.HeaderValueRow(3, Core.Base.Traduction.TradWord("Creation Date"), "PIH_MAP_NAME"));
+            baseImportOptions.HeaderOptions.HeaderTable.Add(new ValvoNia.Cad.Autocad.HeaderValueRow(0, ValvoNia.Base.Traduction.TradWord("Name PIH Map"), "PIH_MAP_NAME"));
+            baseImportOptions.HeaderOptions.HeaderTable.Add(new ValvoNia.Cad.Autocad.HeaderValueRow(1, ValvoNia.Base.Traduction.TradWord("Writing PIH Map"), "PIH_MAP_NAME"));
+            baseImportOptions.HeaderOptions.HeaderTable.Add(new ValvoNia.Cad.Autocad.HeaderValueRow(2, ValvoNia.Base.Traduction.TradWord("Result Corner"), "PIH_MAP_NAME"));
+            baseImportOptions.HeaderOptions.HeaderTable.Add(new ValvoNia.Cad.Autocad.HeaderValueRow(3, ValvoNia.Base.Traduction.TradWord("Creation Date"), "PIH_MAP_NAME"));
             // Numeric defaults in these rows, such as "1,8", use a comma as decimal separator and
             // are kept as text.
-            baseImportOptions.HeaderOptions.HeaderTable.Add(new Core.Cad.Autocad.HeaderValueRow(4, Core.Base.Traduction.TradWord("N° Map"), "M1  N°"));
-            baseImportOptions.HeaderOptions.HeaderTable.Add(new Core.Cad.Autocad.HeaderValueRow(5, Core.Base.Traduction.TradWord("Map Metier index"), "PIH_MAP_NAME"));
-            baseImportOptions.HeaderOptions.HeaderTable.Add(new Core.Cad.Autocad.HeaderValueRow(6, Core.Base.Traduction.TradWord("Map N° revision"), "PIH_MAP_NAME"));
-            baseImportOptions.HeaderOptions.HeaderTable.Add(new Core.Cad.Autocad.HeaderValueRow(7, Core.Base.Traduction.TradWord("Date creation"), "DATE"));
-            baseImportOptions.HeaderOptions.HeaderTable.Add(new Core.Cad.Autocad.HeaderValueRow(8, Core.Base.Traduction.TradWord("Date of last revision"), "YYMMDD"));
-            baseImportOptions.HeaderOptions.HeaderTable.Add(new Core.Cad.Autocad.HeaderValueRow(9, Core.Base.Traduction.TradWord(StringResources.LookupString(15865)), StringResources.LookupString(15822)));
+            baseImportOptions.HeaderOptions.HeaderTable.Add(new ValvoNia.Cad.Autocad.HeaderValueRow(4, ValvoNia.Base.Traduction.TradWord("N° Map"), "M1  N°"));
+            baseImportOptions.HeaderOptions.HeaderTable.Add(new ValvoNia.Cad.Autocad.HeaderValueRow(5, ValvoNia.Base.Traduction.TradWord("Map Metier index"), "PIH_MAP_NAME"));
+            baseImportOptions.HeaderOptions.HeaderTable.Add(new ValvoNia.Cad.Autocad.HeaderValueRow(6, ValvoNia.Base.Traduction.TradWord("Map N° revision"), "PIH_MAP_NAME"));
+            baseImportOptions.HeaderOptions.HeaderTable.Add(new ValvoNia.Cad.Autocad.HeaderValueRow(7, ValvoNia.Base.Traduction.TradWord("Date creation"), "DATE"));
+            baseImportOptions.HeaderOptions.HeaderTable.Add(new ValvoNia.Cad.Autocad.HeaderValueRow(8, ValvoNia.Base.Traduction.TradWord("Date of last revision"), "YYMMDD"));
+            baseImportOptions.HeaderOptions.HeaderTable.Add(new ValvoNia.Cad.Autocad.HeaderValueRow(9, ValvoNia.Base.Traduction.TradWord(StringResources.LookupString(15865)), StringResources.LookupString(15822)));
             // The block name is set midway through the rows; it does not depend on the rows added
             // before or after it.
             baseImportOptions.HeaderOptions.HeaderBlocName = "IXREVIO_PIH_MAP_NAME";
-            baseImportOptions.HeaderOptions.HeaderTable.Add(new Core.Cad.Autocad.HeaderValueRow(10, Core.Base.Traduction.TradWord("IXREVIO plane drawing n°"), "MO/015481/ETU/INST/0002"));
-            baseImportOptions.HeaderOptions.HeaderTable.Add(new Core.Cad.Autocad.HeaderValueRow(11, Core.Base.Traduction.TradWord("IXREVIO dwg last revision #"), "E"));
+            baseImportOptions.HeaderOptions.HeaderTable.Add(new ValvoNia.Cad.Autocad.HeaderValueRow(10, ValvoNia.Base.Traduction.TradWord("IXREVIO plane drawing n°"), "MO/015481/ETU/INST/0002"));
+            baseImportOptions.HeaderOptions.HeaderTable.Add(new ValvoNia.Cad.Autocad.HeaderValueRow(11, ValvoNia.Base.Traduction.TradWord("IXREVIO dwg last revision #"), "E"));
             // Rows 15 and 16 are added before 12 to 14, so table order differs from index order;
             // any code that reads by position rather than by index sees 15 and 16 first.
-            baseImportOptions.HeaderOptions.HeaderTable.Add(new Core.Cad.Autocad.HeaderValueRow(15, Core.Base.Traduction.TradWord("Concrete Bloc height pillar "), "1,8"));
-            baseImportOptions.HeaderOptions.HeaderTable.Add(new Core.Cad.Autocad.HeaderValueRow(16, Core.Base.Traduction.TradWord("Average height measure"), "00,00"));
-            baseImportOptions.HeaderOptions.HeaderTable.Add(new Core.Cad.Autocad.HeaderValueRow(12, Core.Base.Traduction.TradWord("High Cable Column on overhead (m)"), "6,7"));
-            baseImportOptions.HeaderOptions.HeaderTable.Add(new Core.Cad.Autocad.HeaderValueRow(13, Core.Base.Traduction.TradWord("Total Cable Column on overhead (m)"), "13,4"));
-            baseImportOptions.HeaderOptions.HeaderTable.Add(new Core.Cad.Autocad.HeaderValueRow(14, Core.Base.Traduction.TradWord("High conductor pillar"), "6,4"));
-            baseImportOptions.HeaderOptions.HeaderTable.Add(new Core.Cad.Autocad.HeaderValueRow(17, Core.Base.Traduction.TradWord("Total Pillars Columns Heigth"), "Total Pillars Columns Heigth"));
-            baseImportOptions.HeaderOptions.HeaderTable.Add(new Core.Cad.Autocad.HeaderValueRow(18, Core.Base.Traduction.TradWord("Total Pylon height from civil engineeing level to bottum of crosarm"), "Total Pylon height from civil engineeing level to bottum of crosarm"));
-            baseImportOptions.HeaderOptions.HeaderTable.Add(new Core.Cad.Autocad.HeaderValueRow(19, Core.Base.Traduction.TradWord("Last Purpose"), "Last Purpose"));
+            baseImportOptions.HeaderOptions.HeaderTable.Add(new ValvoNia.Cad.Autocad.HeaderValueRow(15, ValvoNia.Base.Traduction.TradWord("Concrete Bloc height pillar "), "1,8"));
+            baseImportOptions.HeaderOptions.HeaderTable.Add(new ValvoNia.Cad.Autocad.HeaderValueRow(16, ValvoNia.Base.Traduction.TradWord("Average height measure"), "00,00"));
+            baseImportOptions.HeaderOptions.HeaderTable.Add(new ValvoNia.Cad.Autocad.HeaderValueRow(12, ValvoNia.Base.Traduction.TradWord("High Cable Column on overhead (m)"), "6,7"));
+            baseImportOptions.HeaderOptions.HeaderTable.Add(new ValvoNia.Cad.Autocad.HeaderValueRow(13, ValvoNia.Base.Traduction.TradWord("Total Cable Column on overhead (m)"), "13,4"));
+            baseImportOptions.HeaderOptions.HeaderTable.Add(new ValvoNia.Cad.Autocad.HeaderValueRow(14, ValvoNia.Base.Traduction.TradWord("High conductor pillar"), "6,4"));
+            baseImportOptions.HeaderOptions.HeaderTable.Add(new ValvoNia.Cad.Autocad.HeaderValueRow(17, ValvoNia.Base.Traduction.TradWord("Total Pillars Columns Heigth"), "Total Pillars Columns Heigth"));
+            baseImportOptions.HeaderOptions.HeaderTable.Add(new ValvoNia.Cad.Autocad.HeaderValueRow(18, ValvoNia.Base.Traduction.TradWord("Total Pylon height from civil engineeing level to bottum of crosarm"), "Total Pylon height from civil engineeing level to bottum of crosarm"));
+            baseImportOptions.HeaderOptions.HeaderTable.Add(new ValvoNia.Cad.Autocad.HeaderValueRow(19, ValvoNia.Base.Traduction.TradWord("Last Purpose"), "Last Purpose"));
         }
 
         /// <summary>

@@ -5,7 +5,6 @@ using Jalvavel.Interfaces.Plm.Dstv.Import;
 using VelviLor;
 using Jalvavel.Processes.Api.Link;
 using Jalvavel.Processes.Api.Model;
-using Jalvavel.Processes.Api.Model.Cad;
 using Jalvavel.Processes.Api.Model.Link;
 using System;
 using System.ComponentModel;
@@ -56,7 +55,7 @@ namespace Jalvavel.Interfaces.Lorsaza.Import
 		{
 			bgwImport.LogEnabled = true;
 			// Without a valid licence nothing is read or written.
-			if(!CheckLicense()) throw new ProtectException(null);
+			if(!CheckLicense()) throw new ProtectException((string)null);
 			for(int i = 0; i < filePath.Length; i++)
 			{
 				if(bgwImport.CancellationPending) {e.Cancel = true; return;}
@@ -90,19 +89,19 @@ namespace Jalvavel.Interfaces.Lorsaza.Import
 									if(boEntity.D == 0)
 									{
 										//FW BW TF BF
-										if(boEntity.Niv == DstvNiv.TopFlange && options.DiameterTF > 0)
+										if(boEntity.Niv == DstvNiv.TOP_FLANGE && options.DiameterTF > 0)
 										{
 											boEntity.D = options.DiameterTF;
 										}
-										else if(boEntity.Niv == DstvNiv.BottomFlange && options.DiameterBF > 0)
+										else if(boEntity.Niv == DstvNiv.BOTTOM_FLANGE && options.DiameterBF > 0)
 										{
 											boEntity.D = options.DiameterBF;
 										}
-										else if(boEntity.Niv == DstvNiv.FrontWeb && options.DiameterFW > 0)
+										else if(boEntity.Niv == DstvNiv.WEB && options.DiameterFW > 0)
 										{
 											boEntity.D = options.DiameterFW;
 										}
-										else if(boEntity.Niv == DstvNiv.BackWeb && options.DiameterBW > 0)
+										else if(boEntity.Niv == DstvNiv.BACK_WEB && options.DiameterBW > 0)
 										{
 											boEntity.D = options.DiameterBW;
 										}
@@ -136,7 +135,7 @@ namespace Jalvavel.Interfaces.Lorsaza.Import
 
 		public override DialogResult ShowDialogOptions()
 		{
-			if(!CheckLicense()) throw new ProtectException(null);
+			if(!CheckLicense()) throw new ProtectException((string)null);
 			DialogResult result = DialogResult.None;
 			using(FormImportOptionsManager form = new FormImportOptionsManager(options, readOnly))
 			{

@@ -4,19 +4,13 @@ using System.ComponentModel;
 using NormeLin;
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Controls;
-using NormeLin.Simulations;
 using NormeLin.Base;
 using Jalvavel.Forms.Data;
 using Jalvavel.Forms;
 using ZalneBex.Enums;
 using ElnoRa;
 using ElnoRa.Data;
-using NormeLin.Plm.Prices;
-using NormeLin.Simulations.Documents;
 using NormeLin.Plm;
-using NormeLin.Plm.DBModels;
-using NormeLin.Timetables;
-using ZalneBex.Plm.Enums;
 
 namespace Jalvavel.Interfaces.Stock.BranoLia.Import
 {

@@ -13,7 +13,6 @@ using ValvoNia.Base;
 using ValvoNia.Base.Collections;
 using ValvoNia.Base.Extensions;
 using ElnoRa;
-using ValvoNia.UI.Utils;
 using NormeLin.MySQL;
 using ValvoNia.Base.Module;
 using NormeLin;

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using DevComponents.DotNetBar;
-using Sp.Common;
 using Jalvavel.Forms;
 using ZalneBex;
 

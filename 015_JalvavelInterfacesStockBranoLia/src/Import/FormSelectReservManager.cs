@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Sp.Common;
 using Jalvavel.Forms;
 using ZalneBex;
 

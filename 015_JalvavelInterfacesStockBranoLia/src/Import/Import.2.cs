@@ -24,7 +24,6 @@ using NormeLin.Plm.LinearNesting;
 using NormeLin.Plm.Nestdet;
 using Jalvavel.Forms;
 using Jalvavel.Forms.Plm.Import.Objects;
-using Jalvavel.Interfaces.Plm.NestDorrevik_Import;
 using Jalvavel.Processes.Base.Link;
 using Jalvavel.Processes.Plm.Link;
 

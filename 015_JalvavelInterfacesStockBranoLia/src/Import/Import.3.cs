@@ -8,7 +8,6 @@ using ValvoNia.Base.Extensions;
 using Jalvavel.Processes.Plm;
 using Jalvavel.Processes.Plm.Link;
 using Jalvavel.Processes.Base.Link;
-using Jalvavel.Processes.Base.Link.Parameters;
 using Jalvavel.Forms;
 using ElnoRa.Data;
 using ElnoRa;

@@ -1,7 +1,6 @@
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
-using ValvoNia.Base.Model;
 using ValvoNia.Base.Tools;
 using ValvoNia.UI;
 using NormeLin;
@@ -12,7 +11,6 @@ using NormeLin.Plm.NestBar;
 using NormeLin.Plm.Neststk;
 using NormeLin.Plm.Nestdet;
 using NormeLin.Plm.Nesting;
-using NormeLin.Plm.NestingAtelier;
 using NormeLin.Plm.Plate_Offcut;
 using Jalvavel.Forms.Plm.Import.Objects;
 using Jalvavel.Interfaces.Stock.BranoLia;
@@ -24,7 +22,6 @@ using ElnoRa;
 using System;
 using System.Data;
 using System.Windows.Forms;
-using Jalvavel.Forms.Plm.Data.Control;
 using MessageBox = ElnoRa.MessageBox;
 namespace Jalvavel.Interfaces.Stock.BranoLia.Import
 {

@@ -1,17 +1,12 @@
-using ElnoRa.SingleSearch;
 using ValvoNia.Base;
 using ValvoNia.Base.Collections;
 using ValvoNia.Base.Extensions;
-using ValvoNia.Base.Query;
 using ValvoNia.Base.Utils;
 using ValvoNia.Single;
 using NormeLin;
-using NormeLin.Plm.Base;
 using NormeLin.Plm.Neststk;
-using Jalvavel.Forms.Base.Dialogs;
 using Jalvavel.Forms.Plm.Import.Objects;
 using VelviLor;
-using ZalneBex.Plm.Enums;
 using Jalvavel.Processes.Base.Link;
 using System;
 using System.Collections.Generic;

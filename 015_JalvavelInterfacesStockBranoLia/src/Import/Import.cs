@@ -9,33 +9,22 @@ using ValvoNia;
 using ValvoNia.Base.Collections;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Tools;
-using ValvoNia.Single.Const;
 using NormeLin;
 using NormeLin.Base.Location;
 using NormeLin.Base.Material;
-using NormeLin.Base.PmsMquantity;
 using NormeLin.Base.Profile;
 using NormeLin.Base.Storage;
 using NormeLin.Base.Treatment;
 using NormeLin.MySQL;
 using NormeLin.Plm.Neststk;
 using NormeLin.Plm.NestDorrevikRab;
-using NormeLin.PmsDTable;
-using NormeLin.PmsDTaux;
-using NormeLin.PmsFTable;
-using NormeLin.PmsMap;
-using NormeLin.PmsMquantity;
-using NormeLin.Sqlite;
 using Jalvavel.Forms;
 using Jalvavel.Forms.Data;
 using Jalvavel.Forms.Plm.Import.Objects;
-using Jalvavel.Processes.Api.DbArrow.Link;
-using Jalvavel.Processes.Api.DbArrow.Model.Link;
 using Jalvavel.Processes.Api.Link;
 using Jalvavel.Processes.Api.Model.Link;
 using Jalvavel.Processes.Base.Link;
 using Jalvavel.Processes.Plm.Link;
-using Jalvavel.Tools;
 
 namespace Jalvavel.Interfaces.Stock.BranoLia.Import
 {

@@ -3,7 +3,6 @@ using Jalvavel.Forms;
 using Jalvavel.Forms.Base;
 using Jalvavel.Forms.Data;
 using Jalvavel.Forms.Data.Link;
-using Jalvavel.Forms.Help;
 using Jalvavel.Processes.Base;
 using Jalvavel.Processes.Base.Link;
 using ZalneBex.Enums;

@@ -1,8 +1,5 @@
 using NormeLin;
 using NormeLin.Base.Link;
-using NormeLin.Plm.Base.Interfaces.Others;
-using NormeLin.Plm.Help;
-using NormeLin.Plm.Link;
 using Jalvavel.Forms.Base;
 using Jalvavel.Forms.Data.Link;
 using Jalvavel.Interfaces.Stock.BranoLia.ImportStockInfo;

@@ -1,7 +1,6 @@
 using Jalvavel.Forms;
 using Jalvavel.Processes;
 using Jalvavel.Processes.Api.Model;
-using Jalvavel.Processes.Object;
 using System;
 using System.Data;
 using System.Linq;

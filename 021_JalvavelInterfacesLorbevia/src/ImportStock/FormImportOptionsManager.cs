@@ -1,5 +1,4 @@
 using Jalvavel.Forms;
-using Jalvavel.Forms.Res;
 
 namespace Jalvavel.Interfaces.Lorbevia.ImportStock
 {

@@ -1,11 +1,7 @@
 using Newtonsoft.Json;
 using ValvoNia.Base;
 using ValvoNia.Base.Extensions;
-using NormeLin.Base.CntStatus;
 using NormeLin.Base.Company;
-using NormeLin.Plm.Prj;
-using Jalvavel.Interfaces.Sysaro.Helpers;
-using Jalvavel.Interfaces.Sysaro.Properties;
 using Jalvavel.Processes;
 using System;
 using System.Collections.Generic;

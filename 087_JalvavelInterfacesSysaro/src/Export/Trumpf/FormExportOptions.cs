@@ -1,8 +1,6 @@
 using Jalvavel.Forms.Data.Link;
-using Jalvavel.Forms.Data.Math;
 using ElnoRa.Data.Cad.Autocad.Export;
 using ValvoNia.Cad.Autocad;
-using ValvoNia.Base.Helpers;
 
 namespace Jalvavel.Interfaces.Sysaro.Export.Trumpf
 {

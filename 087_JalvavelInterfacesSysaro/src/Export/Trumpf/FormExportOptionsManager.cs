@@ -1,6 +1,5 @@
 using DevComponents.DotNetBar;
 using ValvoNia.Base;
-using NormeLin.Base.Client_Project;
 using NormeLin.Base.Material;
 using NormeLin.Base.Profile;
 using NormeLin.Base.Treatment;

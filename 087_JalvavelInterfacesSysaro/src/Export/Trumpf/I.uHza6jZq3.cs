@@ -21,7 +21,6 @@ using NormeLin.Plm.Part;
 using VelviLor;
 using Jalvavel.Processes.Api.Link;
 using Jalvavel.Processes.Api.Model.Link;
-using Jalvavel.Processes.Api.Model.Plm;
 using Jalvavel.Processes.Base.Link;
 using Jalvavel.Processes.Plm.Link;
 
@@ -89,7 +88,7 @@ namespace Jalvavel.Interfaces.Sysaro.Export.Trumpf
 							// Each order writes into its own subfolder named after the order. With
 							// no name, files go straight into exportFolderPath.
 							folderPath = Path.Combine(exportFolderPath, mefName.ToString());
-							Directory.CreateDirectory(folderPath);
+							System.IO.Directory.CreateDirectory(folderPath);
 						}
 						if (!string.IsNullOrEmpty(exportFolderPath) && mefId > -1 && projectExportParameters.WsIdList != null && projectExportParameters.WsIdList.Count > 0 && projectExportParameters.WsIdList[0] > -1)
 						{

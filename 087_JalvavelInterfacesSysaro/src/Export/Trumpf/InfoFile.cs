@@ -1,4 +1,3 @@
-using ValvoNia.Ac.AutocadIntergration.ProjectStructureExtensions;
 using ValvoNia.Cad.Cam3D.ProjectStructure;
 using System.Text;
 

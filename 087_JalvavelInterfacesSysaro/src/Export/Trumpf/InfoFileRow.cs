@@ -1,4 +1,3 @@
-using ValvoNia.Ac.AutocadIntergration.ProjectStructureExtensions;
 using ValvoNia.Cad.Cam3D.ProjectStructure;
 using ValvoNia.Base;
 using System.Linq;
@@ -75,7 +74,7 @@ namespace Jalvavel.Interfaces.Sysaro.Export.Trumpf
             // The file name is the first letter of the project name plus the part name, e.g.
             // project "Alpha" and part "P12" give "AP12"; an empty project name throws.
             fileName = string.Concat(projectName[0].ToString(), part.Name);
-            fileName = Tools.StringFunctions.ReplaceInvalidFileChars(fileName, "_");
+            fileName = ValvoNia.Base.Tools.StringFunctions.ReplaceInvalidFileChars(fileName, "_");
             // Thickness is formatted with at most two decimals, e.g. project "alpha" at 1.5 gives
             // "ALPHA-1.5"; a thickness of 0 gives "ALPHA-".
             name = string.Format("{0}-{1:#.##}", projectName.ToUpper(), thickness);

@@ -13,7 +13,7 @@ namespace Jalvavel.Interfaces.Sysaro.Feedback.File
     /// One data row of a semicolon-separated feedback export, with the workstation, the source file
     /// and the row's index in that file.
     /// </summary>
-    public class TecnomaRaw
+    public partial class TecnomaRaw
     {
         /// <summary>
         /// Minimum column count checked by the constructor. Rows are read with ten fields, and
@@ -171,7 +171,7 @@ namespace Jalvavel.Interfaces.Sysaro.Feedback.File
             string temp = Path.GetTempFileName();
             try
             {
-                File.Copy(fileName, temp, true);
+                System.IO.File.Copy(fileName, temp, true);
                 List<TecnomaRaw> resultList = new List<TecnomaRaw>();
                 using (SpWorkBook wb = new SpWorkBook())
                 {
@@ -232,7 +232,7 @@ namespace Jalvavel.Interfaces.Sysaro.Feedback.File
             }
             finally
             {
-                File.Delete(temp);
+                System.IO.File.Delete(temp);
             }
         }
     }

@@ -348,7 +348,7 @@ namespace Jalvavel.Interfaces.Sysaro.Feedback.Import {
         /// <param name="parameters">Paramètres d'dllImport.</param>
         public void Run(string[] filePath, ILinkImportParameters parameters) {
             if (!CheckLicense())
-                throw new ProtectException(null);
+                throw new ProtectException((string)null);
 
             this.parameters = parameters;
             this.filePath = filePath;
@@ -372,7 +372,7 @@ namespace Jalvavel.Interfaces.Sysaro.Feedback.Import {
         /// <returns></returns>
         public DialogResult ShowDialogOptions() {
             if (!CheckLicense())
-                throw new ProtectException(null);
+                throw new ProtectException((string)null);
             return DialogResult.None;
         }
 

@@ -13,15 +13,15 @@ namespace Jalvavel.Interfaces.Feedback.Seldelio.Fb1.Excel
         /// The default unit is read from Param.Unite when the options object is created, not when
         /// it is used.
         /// </summary>
-        Core.Base.Enums.Unite unit = Param.Unite;
-        public Core.Base.Enums.Unite Unit 
+        ValvoNia.Base.Enums.Unite unit = Param.Unite;
+        public ValvoNia.Base.Enums.Unite Unit 
         {
             get { return unit; }
             set { unit = value; }
         }
 
-        Core.Base.Xls.InterfaceFileFormat format;
-        public Core.Base.Xls.InterfaceFileFormat Format
+        ValvoNia.Base.InterfaceFileFormat format;
+        public ValvoNia.Base.InterfaceFileFormat Format
         {
             get{ return format; }
             set{ format = value; }

@@ -1,6 +1,7 @@
 using System;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Xls;
+using ValvoNia.Base;
 using Jalvavel.Processes.Api.Model.Link;
 using Param = ValvoNia.Base.Param;
 namespace Jalvavel.Interfaces.Feedback.Seldelio.Fb2.Excel

@@ -18,7 +18,7 @@ namespace Jalvavel.Interfaces.Feedback.Seldelio.Fb2.Excel
             // The options object is bound directly, so edits in the dialog change the same
             // ExportOptions instance the exporter holds.
             Form.bsOptions.DataSource = this.exportOptions;
-            Form.cbFormat.DataSource = Enum.GetValues(typeof(Core.Base.Xls.InterfaceFileFormat));
+            Form.cbFormat.DataSource = Enum.GetValues(typeof(ValvoNia.Base.InterfaceFileFormat));
             Form.cbFormat.SelectedItem = this.exportOptions.Format;
             // The unit picker is disabled when Param.UniteDefaut forces a unit, and is hidden in
             // any case.
@@ -51,12 +51,12 @@ namespace Jalvavel.Interfaces.Feedback.Seldelio.Fb2.Excel
             // overwriting the stored format.
             if (format.SelectedItem != null)
             {
-                if (format.SelectedItem is Core.Base.Xls.InterfaceFileFormat fileFormat)
+                if (format.SelectedItem is ValvoNia.Base.InterfaceFileFormat fileFormat)
                 {
                     exportOptions.Format = fileFormat;
                     // The CSV separator box is only editable while CSV is the chosen format;
                     // choosing any other format greys it out but keeps its value.
-                    Form.tbCSVSeparator.Enabled = (Core.Base.Xls.InterfaceFileFormat)format.SelectedItem == Core.Base.Xls.InterfaceFileFormat.CSV;
+                    Form.tbCSVSeparator.Enabled = (ValvoNia.Base.InterfaceFileFormat)format.SelectedItem == ValvoNia.Base.InterfaceFileFormat.CSV;
                 }
             }
         }

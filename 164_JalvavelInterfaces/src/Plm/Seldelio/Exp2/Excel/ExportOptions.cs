@@ -5,7 +5,7 @@ using Io = System.IO;
 using ObjectExtensions =
     ValvoNia.Base.Extensions.ObjectExtensions;
 using Param = ValvoNia.Base.Param;
-using ValvoNia.Base.Services;
+using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Xls;
 

@@ -1,5 +1,5 @@
 using System;
-using ValvoNia.Base.Services;
+using ValvoNia.Base;
 using ValvoNia.Base.Xls;
 using ValvoNia.Base.Enums;
 using Jalvavel.Forms.Data.Link;

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 
 using ValvoNia.Base.Extensions;
-using ValvoNia.Base.Services;
+using ValvoNia.Base;
 
 namespace Jalvavel.Interfaces.Plm.Seldelio.Exp2.Excel
 {

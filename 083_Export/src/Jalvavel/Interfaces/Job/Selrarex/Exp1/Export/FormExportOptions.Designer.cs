@@ -9,7 +9,7 @@ using ValvoNia.Base.Enums;
 
 namespace Jalvavel.Interfaces.Job.Selrarex.Exp1.Export
 {
-	public class FormExportOptions : Jalvavel.Forms.Data.Link.FormBaseExportOptions
+	public partial class FormExportOptions : Jalvavel.Forms.Data.Link.FormBaseExportOptions
 	{
 		public FormExportOptions()
 		{
