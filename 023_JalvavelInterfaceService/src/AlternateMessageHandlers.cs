@@ -1,4 +1,3 @@
-using NormeLin.Plm.Language;
 using System.Net.Http;
 using System.Threading;
 using System.Threading.Tasks;

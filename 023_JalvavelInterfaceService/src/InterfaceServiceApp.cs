@@ -1,15 +1,10 @@
-using ElnoRa.Processes;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Tools;
 using NormeLin.Base.Company;
 using NormeLin.Base.Param;
-using NormeLin.Plm.Language;
-using Jalvavel.InterfaceService.Code.RabbitMQ.Model;
 using Jalvavel.InterfaceService.MessageServiceRequest;
 using VelviLor;
-using Jalvavel.Processes.Base.Sys;
-using Jalvavel.Processes.Plm.Sys;
 using TeldaRia;
 using TeldaRia.ServiceContracts;
 using TeldaRia.ServiceParams;

@@ -1,10 +1,8 @@
-using ElnoRa.Processes;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Tools;
 using NormeLin.Base.Company;
 using NormeLin.Base.Param;
-using NormeLin.Plm.Language;
 using VelviLor;
 using TeldaRia;
 using System.ServiceProcess;

@@ -3,7 +3,6 @@ using Microsoft.AspNet.SignalR.Hubs;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Tools;
-using NormeLin.Plm.Language;
 
 namespace Jalvavel.InterfaceService
 {

@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
-using Jalvavel.InterfaceService.Core;
-using NormeLin.Interface;
 using TeldaRia;
 using Jalvavel.RabbitMQ;
 using Jalvavel.RabbitMQ.Helper;

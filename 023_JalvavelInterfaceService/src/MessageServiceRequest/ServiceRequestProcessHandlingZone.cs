@@ -9,7 +9,6 @@ using NormeLin.Base.Tooling;
 using NormeLin.Plm.Assembly;
 using NormeLin.Plm.Drawing;
 using NormeLin.Plm.Part;
-using NormeLin.Plm.Project;
 using NormeLin.Plm.Ws;
 using Jalvavel.Processes.Api.Link;
 using Jalvavel.Processes.Api.Model.Link;

@@ -45,7 +45,7 @@ namespace Jalvavel.InterfaceService.MessageServiceRequest
                 }
                 else
                 {
-                    result.Status = MessageCommandStatus.Failed;
+                    result.Status = MessageCommandStatus.Error; // Failed in another version of 151
                     Log.WriteLog(LogEventType.Warning, "MessageRequest sent to ServiceRequestReturnTransmission not of type MessageSendTransmission", "", "");
                 }
             }
@@ -54,7 +54,7 @@ namespace Jalvavel.InterfaceService.MessageServiceRequest
                 // Any exception stops the loop, so entries before the failing one stay updated
                 // while later ones are left as they were.
                 result.Result = ex.Message;
-                result.Status = MessageCommandStatus.Failed;
+                result.Status = MessageCommandStatus.Error; // Failed in another version of 151
                 Log.WriteLog(ex, "Erreur", "Une erreur s'est produite dans la requête de retour de transmission", false);
             }
             return result;
