@@ -492,6 +492,8 @@ namespace Jalvavel.Solrozo.Base{
       [TradKeyWord("Aucune")]                 None                = 0,
       [TradKeyWord("Minimiser la perte")]     MinimizeLoss        = 1,
       [TradKeyWord("Minimiser les placements")]MinimizeNesting     = 2,
+      // Other-version member: the expected value of 082's AutoMultiplicityChecker when it is made without one; own value (chosen).
+      Uncheck = -1,
     }
     #endregion
     #region ;;;;;;;;;;;;;;;;;;;;; Bin
@@ -871,6 +873,8 @@ namespace Jalvavel.Solrozo.Base{
       TP,
       // Other-version member that the 4.0.2 CAM wrapper (135) names; own value (chosen: the next after TP).
       TubeLogic,
+      // Other-version member that the 4.1.3 CAM wrapper (042) names; own value (chosen: the next after TubeLogic).
+      MULTITUB,
     }
     public enum TrapDoorType {
       Manual = 10,

@@ -25,6 +25,12 @@ namespace ElnoRa
 
         private bool stringAlphaNumeric;
 
+        /// <summary>
+        /// True while the bound list is processing (between its ProcessStarting and ProcessEnded, which this grid follows
+        /// in anh).
+        /// </summary>
+        public bool IsProcessing => anh;
+
         public SP_DataGridView()
         {
             InitializeComponent();
@@ -103,6 +109,19 @@ namespace ElnoRa
         {
             get { return apx.CurrentCell; }
             set { apx.CurrentCell = value; }
+        }
+
+        [Browsable(false)]
+        public Control EditingControl
+        {
+            get { return apx.EditingControl; }
+        }
+
+        [Browsable(false)]
+        public int FirstDisplayedScrollingRowIndex
+        {
+            get { return apx.FirstDisplayedScrollingRowIndex; }
+            set { apx.FirstDisplayedScrollingRowIndex = value; }
         }
 
         [Browsable(false)]

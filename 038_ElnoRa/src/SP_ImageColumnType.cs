@@ -119,6 +119,7 @@ namespace ElnoRa
         Arrow, // the index column of 112's translation screen (FormTradManager), another version's member; the cell draws no icon for it (chosen)
         WelderApproval, // the status column of 053's welder-approvals screen (FormWelderManagementManager), another version's member; the cell draws no icon for it (chosen)
         BinaryImage, // the photo column of 053's production quantity feedback screen (FormProductionQtyFeedbackManager), another version's member; the cell draws no icon for it (chosen)
-        Lock // the lock column of 085's operations grid (OperationHelper), another version's member; the cell draws no icon for it (chosen)
+        Lock, // the lock column of 085's operations grid (OperationHelper), another version's member; the cell draws no icon for it (chosen)
+        Pack75 // the package image column of 085's shipping screen (FormPackagingManager), another version's member; the cell draws no icon for it (chosen)
     }
 }

@@ -1,3 +1,4 @@
+using DevComponents.DotNetBar.Keyboard;
 
 namespace ElnoRa
 {

@@ -127,6 +127,8 @@ namespace ZalneBex.Enums
 		DBOperationFailure = 94,
 		// Other-version members that Jalvavel.Logic's import/export data services name; own values (chosen).
 		ProgrammingError = 95,
-		ExistingParentObject = 96
+		ExistingParentObject = 96,
+		// Other-version member that GarteVia.API's BackendApiController names (a post without its file part); own value (chosen).
+		InvalidPost = 97
 	}
 }

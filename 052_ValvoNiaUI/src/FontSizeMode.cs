@@ -38,6 +38,11 @@ namespace ValvoNia.UI
         /// <summary>
         /// Named by 011's WA handling export options (another version); own value, handled as Control is not.
         /// </summary>
-        Smallest
+        Smallest,
+
+        /// <summary>
+        /// Named by 085's main window (another version); own value, handled as Control is not.
+        /// </summary>
+        AllWidth
     }
 }

@@ -28,5 +28,7 @@ namespace ElnoRa.Graphics
         Graphics2D = 15,
         // Other-version name that Jalvavel.Processes.Plm (082: ComputeAssemblyBoundingBox) creates its assembly viewport with; a value of its own: chosen.
         Project = 16,
+        // Other-version data that 085's preview window shows in its workshop views; a value of its own: chosen.
+        ProductionTime = 17,
     }
 }

@@ -46,5 +46,11 @@ namespace ElnoRa.Graphics
         EyeshotManager = 1 << 25,
         // Other-version manager that Jalvavel.Interfaces.Plm's DXF import screen (116: FormImportAutocadManager) adds and activates; left out of All, a bit of its own.
         Autocad2DModeler = 1 << 26, // chosen
+        // Other-version workshop views that 085's preview window registers (zone, waiting, machine and workshop); no manager
+        // of this part handles them (PreviewControl.AddManager refuses them); bits of their own: chosen.
+        Zone = 1 << 27,
+        Wait = 1 << 28,
+        Machine = 1 << 29,
+        Workshop = 1 << 30,
     }
 }

@@ -43,5 +43,8 @@ namespace ElnoRa.Graphics
         // Other-version 2D viewports that Jalvavel.Interfaces.Plm's DXF import screen (116: FormImportAutocadManager) creates and looks up; left out of All, bits of their own.
         Autocad2D = 1 << 24, // chosen
         Autocad2DViewport = 1 << 25, // chosen
+        // Other-version layouts (two and four views) that 085's preview window creates; left out of All, bits of their own: chosen.
+        Twos = 1 << 26,
+        Fours = 1 << 27,
     }
 }

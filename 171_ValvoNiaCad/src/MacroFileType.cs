@@ -32,6 +32,34 @@ namespace ValvoNia.Cad {
         DotNet,
         Mcr,
         Mvb,
-        Python
+        Python,
+
+        // Other-version kinds that Jalvavel.Processes.Plm's Macro processes (082) import and export; values of their own. The four
+        // ini files are named after the macro tables they fill (MACRO, MAC_FONCTION, MAC_OPERATION; chosen), their image folders after the member.
+        [Description("MACRO.ini")]
+        MACRO,
+
+        [Description("MAC_FONCTION.ini")]
+        MACFONCTION,
+
+        [Description("MAC_OPERATION.ini")]
+        MACOPERATION,
+
+        [Description("CONSOMMABLE.ini")]
+        CONSOMMABLE,
+
+        // Other-version kinds that 082's macro file reference and importer tell apart by the file's path or technology; values of their own.
+        Notch,
+        Pamet,
+        Bcl,
+        Element,
+        Water,
+        Laser,
+        Induction,
+        Profile,
+        Folder,
+        Xml,
+        Phxml,
+        Lis
     }
 }

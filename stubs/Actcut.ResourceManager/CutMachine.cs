@@ -25,6 +25,8 @@ namespace Actcut.ResourceManager
         /// <summary>The machine's resource, as last saved (values set and not saved are dropped).</summary>
         public ICutMachineResource GetCutMachineResource(bool readOnly) => resource.Read();
 
+        public ICutMachineResource GetCutMachineResource() => resource.Read();
+
         // The machine's linked entities of the model: its quality and material sets, tool classes and angles, by the
         // machine field they carry (type keys chosen, as the wrapper's tool class key _CUT_MACHINE_TOOLCLASS).
         public IEntityList QualitySetEntityList => Linked("_ALMACAM_QUALITY_SET");

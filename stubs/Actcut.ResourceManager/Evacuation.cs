@@ -2,7 +2,7 @@
 namespace Actcut.ResourceManager
 {
     /// <summary>A machine's evacuation: its trap doors, as set.</summary>
-    public class Evacuation
+    public class Evacuation : IRscEvacuation
     {
         public EvacuationTrap EvacuationTrap { get; } = new EvacuationTrap();
     }

@@ -10,6 +10,8 @@ namespace Actcut.ResourceManager
         IEntity Entity { get; }
         ARsc40.Techno Techno { get; }
         ICutMachineResource GetCutMachineResource(bool readOnly);
+        /// <summary>The 4.1.3 wrapper's (042) form, without the read-only flag.</summary>
+        ICutMachineResource GetCutMachineResource();
         IEntityList QualitySetEntityList { get; }
         IEntityList MaterialSetEntityList { get; }
         IEntityList ToolClassEntityList { get; }

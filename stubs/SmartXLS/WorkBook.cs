@@ -1,6 +1,7 @@
 // Stand-in for SmartXLS.WorkBook (SmartXLS is not served by any registry). It holds the cells in
 // memory, reads and writes CSV, reads the values, formulas and defined names of .xlsx files and writes their values.
-// It does not calculate formulas (recalc keeps the last values) and cannot read or write the
+// It calculates the plain formulas set through setFormula (numbers, references, defined names and arithmetic)
+// when they are read; it has no functions, recalc keeps the last values of formulas read from files, and it cannot read or write the
 // binary .xls format: those calls throw NotSupportedException.
 using System;
 using System.Collections.Generic;
@@ -21,12 +22,16 @@ namespace SmartXLS
         public const int TypeLogical = 4;
         public const int TypeError = 5;
 
+        private readonly HashSet<object> _reading = new HashSet<object>();
+
         private sealed class CellData
         {
             public int Type;
             public string Text;
             public double Number;
             public string Formula;
+            // Set by setFormula: the value is worked out from the formula when it is read.
+            public bool Calculate;
         }
 
         private sealed class SheetData
@@ -142,11 +147,127 @@ namespace SmartXLS
             {
                 return 0;
             }
+            if (cell.Calculate && cell.Formula != null)
+            {
+                // A formula that reaches itself again is refused, as a spreadsheet's circular reference.
+                if (_reading.Contains(cell))
+                    throw new FormatException("Circular reference: " + cell.Formula);
+                _reading.Add(cell);
+                try
+                {
+                    return new FormulaReader(this, sheet, cell.Formula).Read();
+                }
+                finally
+                {
+                    _reading.Remove(cell);
+                }
+            }
             if (cell.Type == TypeNumber || cell.Type == TypeLogical)
             {
                 return cell.Number;
             }
             return double.Parse(cell.Text, NumberStyles.Any, CultureInfo.CurrentCulture);
+        }
+
+        /// <summary>
+        /// Works out a formula set by setFormula: numbers, cell references (A1 or R1C1), defined names,
+        /// + - * / ^, signs and brackets. Anything else (functions, text) throws FormatException.
+        /// </summary>
+        private sealed class FormulaReader
+        {
+            private readonly WorkBook _book;
+            private readonly int _sheet;
+            private readonly string _text;
+            private int _pos;
+
+            public FormulaReader(WorkBook book, int sheet, string formula)
+            {
+                _book = book;
+                _sheet = sheet;
+                _text = formula.TrimStart('=');
+            }
+
+            public double Read()
+            {
+                double value = Sum();
+                Skip();
+                if (_pos < _text.Length)
+                    throw new FormatException("Unexpected '" + _text[_pos] + "' in formula: " + _text);
+                return value;
+            }
+
+            private void Skip()
+            {
+                while (_pos < _text.Length && char.IsWhiteSpace(_text[_pos]))
+                    _pos++;
+            }
+
+            private bool Take(char c)
+            {
+                Skip();
+                if (_pos < _text.Length && _text[_pos] == c)
+                {
+                    _pos++;
+                    return true;
+                }
+                return false;
+            }
+
+            private double Sum()
+            {
+                double value = Product();
+                while (true)
+                {
+                    if (Take('+')) value += Product();
+                    else if (Take('-')) value -= Product();
+                    else return value;
+                }
+            }
+
+            private double Product()
+            {
+                double value = Power();
+                while (true)
+                {
+                    if (Take('*')) value *= Power();
+                    else if (Take('/')) value /= Power();
+                    else return value;
+                }
+            }
+
+            private double Power()
+            {
+                double value = Unary();
+                return Take('^') ? Math.Pow(value, Power()) : value;
+            }
+
+            private double Unary()
+            {
+                if (Take('-')) return -Unary();
+                if (Take('+')) return Unary();
+                if (Take('('))
+                {
+                    double value = Sum();
+                    if (!Take(')'))
+                        throw new FormatException("Missing ')' in formula: " + _text);
+                    return value;
+                }
+                Skip();
+                int start = _pos;
+                if (_pos < _text.Length && (char.IsDigit(_text[_pos]) || _text[_pos] == '.'))
+                {
+                    while (_pos < _text.Length && (char.IsDigit(_text[_pos]) || _text[_pos] == '.'))
+                        _pos++;
+                    return double.Parse(_text.Substring(start, _pos - start), CultureInfo.InvariantCulture);
+                }
+                while (_pos < _text.Length && (char.IsLetterOrDigit(_text[_pos]) || _text[_pos] == '_' || _text[_pos] == '$' || _text[_pos] == '!'))
+                    _pos++;
+                if (_pos == start)
+                    throw new FormatException("Formula ends early: " + _text);
+                string name = _text.Substring(start, _pos - start);
+                RangeRef r = _book.Resolve(name);
+                return _book.getNumber(r.Sheet < 0 ? _sheet : r.Sheet, r.Row1, r.Col1);
+            }
         }
 
         public double getNumber(string rangeName)
@@ -230,6 +351,16 @@ namespace SmartXLS
                 cell.Type = TypeText;
             }
             cell.Formula = formula;
+            cell.Calculate = true;
+        }
+
+        public void setFormula(int row, int col, string formula) => setFormula(Sheet, row, col, formula);
+
+        /// <summary>Names a reference such as Sheet1!$A$1 (a name given again points at the new reference).</summary>
+        public void setDefinedName(string name, string formula)
+        {
+            definedNames.RemoveAll(pair => string.Equals(pair.Key, name, StringComparison.OrdinalIgnoreCase));
+            definedNames.Add(new KeyValuePair<string, string>(name, formula));
         }
 
         /// <summary>The stand-in has no calculation engine: cells keep their last values.</summary>
@@ -296,9 +427,16 @@ namespace SmartXLS
             return getFormulaRange(rangeName);
         }
 
-        /// <summary>Turns "B3" into row 2, column 1 (zero-based).</summary>
+        /// <summary>Turns "B3" (or "R3C2") into row 2, column 1 (zero-based).</summary>
         private static void ParseCell(string reference, out int row, out int col)
         {
+            var r1c1 = System.Text.RegularExpressions.Regex.Match(reference, @"^R(\d+)C(\d+)$", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+            if (r1c1.Success)
+            {
+                row = int.Parse(r1c1.Groups[1].Value, CultureInfo.InvariantCulture) - 1;
+                col = int.Parse(r1c1.Groups[2].Value, CultureInfo.InvariantCulture) - 1;
+                return;
+            }
             int i = 0;
             col = 0;
             while (i < reference.Length && char.IsLetter(reference[i]))

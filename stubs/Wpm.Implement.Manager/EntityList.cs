@@ -22,7 +22,7 @@ namespace Wpm.Implement.Manager
         public IQueryType QueryType { get; } = new QueryType();
 
         /// <summary>Reads the matching entities, in the order of the sorts added to the query (by field value, as text or number).</summary>
-        public void Fill(bool withDeleted)
+        public void Fill(bool bExcludeObsoletes)
         {
             IEnumerable<IEntity> result = query();
             foreach (var sort in ((QueryType)QueryType).Sorts.AsEnumerable().Reverse())

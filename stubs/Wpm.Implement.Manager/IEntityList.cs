@@ -7,7 +7,7 @@ namespace Wpm.Implement.Manager
     {
         int Count { get; }
         IQueryType QueryType { get; }
-        void Fill(bool withDeleted);
+        void Fill(bool bExcludeObsoletes);
         void Fill();
     }
 }

@@ -32,6 +32,12 @@ namespace Wpm.Implement.Manager
 
         public bool BackupZip(IContext context, SaveModelType saveModelType, IEnumerable<IEntity> entities, string fileName, string comment) => BackupZip(context, saveModelType, entities, fileName, comment, null);
 
+        /// <summary>The 4.1.3 wrapper's (042) form: the entities, the file and a comment (a complete save).</summary>
+        public bool BackupZip(IContext context, IEnumerable<IEntity> entities, string fileName, string comment) => BackupZip(context, SaveModelType.Complete, entities, fileName, comment, null);
+
+        /// <summary>The 4.1.1 wrapper's (040) form: the entities and the file (a complete save, no comment).</summary>
+        public bool BackupZip(IContext context, IEnumerable<IEntity> entities, string fileName) => BackupZip(context, SaveModelType.Complete, entities, fileName, null, null);
+
         public bool BackupZip(IContext context, SaveModelType saveModelType, IEnumerable<IEntity> entities, string fileName, string comment, object progress)
         {
             if (File.Exists(fileName)) File.Delete(fileName);

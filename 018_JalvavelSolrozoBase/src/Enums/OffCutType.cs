@@ -20,5 +20,7 @@ namespace Jalvavel.Solrozo.Base.Enums
         ReUsable = 4,
         // Other-version name that the 4.0.2 CAM wrapper (135) gives its offcuts; own value (chosen).
         Standard = 5,
+        // Other-version name that the 4.1.3 CAM wrapper (042) gives the sheet records it creates; own value (chosen).
+        TYPE_SCRAP = 6,
     }
 }

@@ -26,6 +26,8 @@ namespace Jalvavel.Solrozo.Base.Model
         // Other-version member that the 4.0.1 CAM wrapper (123) compares its tools by; own value (chosen).
         ByCode = 5,
         // Other-version member that the 4.0.2 CAM wrapper (135) starts its tool comparison with; own value (chosen).
-        None = 6
+        None = 6,
+        // Other-version member that the 4.1.3 CAM wrapper (042) gives the tools it reads from a machine; own value (chosen).
+        KEEP = 7
     }
 }

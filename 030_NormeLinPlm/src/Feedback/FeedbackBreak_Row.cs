@@ -9,6 +9,16 @@ namespace NormeLin.Plm.Feedback
 	public class FeedbackBreak_Row : Row
 	{
 		/// <summary>
+		/// The names 085's break choice binds its grid column to and titles it with (another version): the id column's name
+		/// and the reason-code caption's translation key.
+		/// </summary>
+		public enum Property
+		{
+			FBR_ID,
+			BreakPauseReasonCode
+		}
+
+		/// <summary>
 		/// Field name of FeedbackBreak.FBR_ID.
 		/// </summary>
 		public object FBR_ID

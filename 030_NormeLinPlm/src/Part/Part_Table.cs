@@ -52,6 +52,11 @@ namespace NormeLin.Plm.Part
         public const string PNT_NOM = "PNT_NOM";
         public const string PCE_TYP_NAM = "PCE_TYP_NAM";
         public const string PRF_DES = "PRF_DES";
+        // Columns of a part's X drillings that 082's LinearAuto Algo reads (other-version members, named as the other constants here).
+        public const string PUN_POS_X_FieldName = "PUN_POS_X";
+        public const string PUN_MIN_X_FieldName = "PUN_MIN_X";
+        public const string PUN_MAX_X_FieldName = "PUN_MAX_X";
+        public const string PUN_TYP_FieldName = "PUN_TYP";
         public static class Cols
         {
             public const string PRF_PRS = "PRF_PRS";

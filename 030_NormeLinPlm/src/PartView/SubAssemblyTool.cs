@@ -4,5 +4,7 @@ namespace NormeLin.Plm.PartView
     {
         Break,
         Cut,
+        // the beam break-down dialog's starting preset (053); FromParam gives it the break tool's values (chosen)
+        NONE,
     }
 }

@@ -8,6 +8,11 @@ namespace NormeLin.Plm.WsMacro
         TECH_OXYCUTTING,
         TECH_PLASMA,
         TECH_MILLING,
-        TECH_NOTCH
+        TECH_NOTCH,
+        // Other-version technologies that 082's MacroFileReference gives its folder, xml and lis macro files; own values (chosen).
+        Totem,
+        Format,
+        Cnc,
+        PhLis
     }
 }

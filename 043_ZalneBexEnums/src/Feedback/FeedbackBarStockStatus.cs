@@ -27,6 +27,9 @@ namespace ZalneBex.Enums.Feedback
 		Anomaly = 104,
 		Output = 105,
 		Pending = 106,
-		Novalidated = 107
+		Novalidated = 107,
+		// A bar whose stock output is missing and one whose feedback failed (053's automatic stock outputs: FeedbackBarStockViewModel); own values (chosen).
+		OutputMissing = 108,
+		FeedbackFailed = 109
 	}
 }

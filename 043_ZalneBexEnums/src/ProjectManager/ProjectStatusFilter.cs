@@ -16,6 +16,8 @@ namespace ZalneBex.Enums.ProjectManager
 		ToProduce = 16,
 		Production = 32,
 		Finished = 64,
-		Archived = 128
+		Archived = 128,
+		/// <summary>The projects still running (not aborted, finished or archived); the default filter GarteVia.API's project and nesting routes name (another version).</summary>
+		AnyActive = Creation | Evaluation | Purchase | ToProduce | Production
 	}
 }

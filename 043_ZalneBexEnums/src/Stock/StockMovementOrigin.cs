@@ -56,6 +56,9 @@ namespace ZalneBex.Enums.Stock
         // A movement made for a packaging list (Jalvavel.Logic's ShipmentService, another version); own value (chosen).
         PackagingList = 41,
         // Other-version members that Jalvavel.Logic's import/export data services name; own values (chosen).
-        WebService = 42
+        WebService = 42,
+        // A set's movements and a recovery's (053's stock movement view model tells their origin; another version); own values (chosen).
+        Set = 43,
+        Recover = 44
     }
 }

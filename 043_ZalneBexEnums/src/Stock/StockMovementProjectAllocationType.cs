@@ -23,6 +23,9 @@ namespace ZalneBex.Enums.Stock
         Percentage = 5,
         // Other-version members that Jalvavel.Logic's import/export data services name; own values (chosen).
         Manual = 6,
-        Automatic = 7
+        Automatic = 7,
+        // The provisional and definitive allocations that 053's stock movement project view model shows (another version); own values (chosen).
+        Provisional = 8,
+        Definitive = 9
     }
 }

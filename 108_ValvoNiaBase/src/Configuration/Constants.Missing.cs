@@ -30,5 +30,21 @@ namespace ValvoNia.Base.Configuration
         public const string ATTR_CNF_FORM_SORTCOLUMN_SEG = "FormSortColumn_";
         public const string ATTR_CNF_FORM_SORTCOLUMNORDER_SEG = "FormSortColumnOrder_";
         public const string ATTR_CNF_COL_WIDTHS_LINK_IMPORT_SEG = "ColWidthsLinkImport";
+
+        // Written piece: the parameter names that 085's start reads through Param_Factory.ValeurParam: the base folder (the name
+        // 137's Param_Factory reads it under) and the database version ("BASE_VERSION", as 162's diagnostics name it); and the
+        // section, key and two values under which 085's options screen keeps the preview mode in the local ini file (no part gives
+        // them: chosen; the options screen reads a value whose second character is 'A' as AConfig).
+        public const string ParamBaseFolder = "BASE_FOLDER";
+
+        public const string ParamBaseVersion = "BASE_VERSION";
+
+        public const string GlobalFieldSection = "GLOBAL";
+
+        public const string PreviewMode = "PREVIEW_MODE";
+
+        public const string Dpc = "DPC";
+
+        public const string AConfig = "AACONFIG";
     }
 }

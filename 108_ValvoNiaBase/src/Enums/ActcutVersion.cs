@@ -69,5 +69,8 @@ public enum ActcutVersion
     Version4_0_1 = 10018,
     // Other-version name that the PLM main window (184's SelbeRelPlm) compares the detected version with (the multi-company
     // WPM install); no part pins its value (chosen, apart from the numbers above).
-    Multi = 10050
+    Multi = 10050,
+    // Other-version name that 082's AutoMultiplicityChecker compares the detected version with (the version whose machines the
+    // resource editor checks); no part pins its value (chosen).
+    Final = 10051
 }

@@ -10,6 +10,8 @@ namespace ValvoNia.Base.Enums
         Enabled = 1,
         // The names the setup assistant uses for archiving switched on (kept plain or encrypted).
         PlainCollect = Enabled,
-        EncryCollect = Enabled
+        EncryCollect = Enabled,
+        // Other-version mode under which 082's message checkers (MessageCheckers) also count the download services; own value (chosen).
+        VPLManager = 2
     }
 }

@@ -177,5 +177,13 @@ public enum BarcodeType
     // Other-version members that 082's GenerateReportNestdetLabelDetails keys a nested part's label under (by its id, or by its
     // multi-database key); own values (chosen).
     ProdEntity_Nestdet = 142,
-    MultiDatabaseLabel = 143
+    MultiDatabaseLabel = 143,
+    // Other-version members that the workshop assistant (085) reads: a cut label scanned at sign-in, a stop code on the break
+    // choice, an encoded badge, and the operation-start and operation-in-stock tokens of its barcode extensions; own values
+    // (chosen; no description, so their name is their prefix).
+    CutLabel = 144,
+    Arret = 145,
+    Encoded = 146,
+    OpeIn = 147,
+    OpeStock = 148
 }

@@ -999,7 +999,9 @@ namespace ValvoNia.Base.Enums
         [Description("Automatique")]
         Automatic = 0,
         [Description("Manual")]
-        Manual = 1
+        Manual = 1,
+        // The source the workshop assistant (085) records its badge feedback under (another version); own value (chosen).
+        Sp = 2
     }
 
 
@@ -1434,6 +1436,8 @@ namespace ValvoNia.Base.Enums
         WorkStation = 43,
         // Other-version kind that the PLM main window (184's SelbeRelPlm) refreshes its import button with; own value (chosen).
         Local = 44,
+        // Other-version link type whose company links 082's message checkers (MessageCheckers) list; own value (chosen).
+        StampManager = 45,
     };
 
     /// <summary>
@@ -1542,6 +1546,8 @@ namespace ValvoNia.Base.Enums
         DebugLog = Debug,
         // The name 082's EmployeeReader uses for the same level.
         DevDebugMessage = Debug,
+        // The name the 4.1.3 CAM wrapper (042) traces its routines' starts with.
+        TraceFunction = Trace,
         // The name the mobile REST service (145) uses for a start-up information line.
         Launch = Info,
         // The name VelviLor's EMS5 helper uses for the line its EMS 5.3 twin logs as Error.
@@ -1724,6 +1730,11 @@ namespace ValvoNia.Base.Enums
         DebugLevel1 = 93, // chosen
         // Other-version member that 023's ExportThreadingManager writes its export log lines at; own value.
         Notify = 94, // chosen
+        // Other-version members that 082's macro image remover (Macro) logs its end and its timings at; own values.
+        StartEnd = 95, // chosen
+        PerformanceMark = 96, // chosen
+        PerformanceMeasure = 97, // chosen
+        PerformanceReset = 98, // chosen
     }
 
     /// <summary>
@@ -1753,7 +1764,10 @@ namespace ValvoNia.Base.Enums
         Critical = Minimum,
         Error = Normal,
         Information = Detailed,
-        Sql = Debug
+        Sql = Debug,
+        // The name 085's options screen (another version) offers between Information and Error: errors and warnings, as
+        // Normal logs them.
+        Warning = Normal
     }
 
     /// <summary>
@@ -1971,6 +1985,14 @@ namespace ValvoNia.Base.Enums
         // Other-version members that 059's Ixrevio import options screen gives its tool inputs (BendLength) and unit picker (Unknown); own values.
         BendLength = 57, // chosen
         Unknown = 58, // chosen
+        // Other-version member that the 4.1.3 CAM wrapper (042) gives its unit converter; own value.
+        standard = 59, // chosen
+        // Other-version member that the 4.0.3 CAM wrapper (080) gives its unit converter; own value.
+        ENTIER = 60, // chosen
+        // Other-version member that the 4.1.2 R2 CAM wrapper (102) gives its unit converter; own value.
+        Comment = 61, // chosen
+        // Other-version member that 116's Tecnometal import options screen gives its unit picker; own value.
+        Null = 62, // chosen
     };
 
     /// <summary>
@@ -2294,7 +2316,10 @@ namespace ValvoNia.Base.Enums
         /// <summary>No mood state; named by NormeLin.Base Employee_Factory (another version); no part gives its value.</summary>
         None = 3,
         /// <summary>The mood state 082's EmployeeService (another version) assumes when no mood is recorded today; no part gives its value (chosen).</summary>
-        Presence = 4
+        Presence = 4,
+        /// <summary>The mood states the workshop assistant (085) names (another version): asked when leaving the menu, and a predefined mood; own values (chosen).</summary>
+        AskOnClose = 5,
+        Predefined = 6
     }
 
     /// <summary>
@@ -2437,7 +2462,9 @@ namespace ValvoNia.Base.Enums
         PrimaryNesting = 65,
         PrimaryNestingSplit = 66,
         // Other-version member: the standard nesting type whose workstations and parameters 126's FormControlMef hands its job update; own value (chosen).
-        NEST_STANDARD = 67 // chosen
+        NEST_STANDARD = 67, // chosen
+        // Other-version member: the nesting type whose stock 074's nesting import reads with the plate material equivalences (as Metal with the bar ones); own value (chosen).
+        Electromenager = 68
     }
 
     /// <summary>
@@ -2594,6 +2621,11 @@ namespace ValvoNia.Base.Enums
         ProcessingInProgress = -21,
         ProcessingDone = -22,
         Closed = -23,
+        // Carriage statuses of another version (departure planned, planning complete, applied, applied complete) that ElnoRa.Data.Alridex's CarriageRowTaskItem compares CAR_STA with; own values (chosen).
+        BahnCAR_Pl = -24,
+        BahnCAR_Pl_Comp = -25,
+        BahnCAR_Apply = -26,
+        BahnCAR_Apply_Comp = -27,
         ModifiedSinceImport = 0x20000000,
         UndefinedLabourTime = 0x40000000,
         FlowTntError = unchecked((int)0x80000000)
@@ -3347,7 +3379,10 @@ namespace ValvoNia.Base.Enums
         // Other-version members that NormeLin.Plm's LinearNestingBarAuto and ProfileAutoCollection name; own values (chosen).
         Priority = 5,
         Before = 6,
-        After = 7
+        After = 7,
+        // Other-version members that 082's LinearAuto Algo and InterfaceServiceProcess name; own values (chosen).
+        ManyBarManyPartWithResolutionPce = 8,
+        MaxNumber = 9
     }
     /// <summary>
     /// Positionnement du palpage d'une ame

@@ -821,5 +821,20 @@ namespace ValvoNia.Base.Enums
         TUBE_RND = 642,
         TUBE_OVL = 643,
         My = 644,
+        // Other-version names that 074's Excel stock import tests a profile by (any round, crown sector, components, plates, beads); chosen.
+        Rond_quelconque = 645,
+        Secteur_de_couronne = 646,
+        Composants = 647,
+        Plaques = 648,
+        Perles = 649,
+        // Other-version name: the entry of 082's cutting zone options that a category without its own takes (CutCheckingZoneManager.GetForPart); chosen.
+        Default = 650,
+        // Other-version names: the paired-profile and cladding categories, which 141's cutting-zone tab list offers no zone set for; no part gives their values (chosen).
+        PAIRE = 651,
+        REVETEMENT = 652,
+        // Other-version names that 116's Tecnometal import tells its sections by (zinc-coated steel, U channel, angles); no part gives their values (chosen).
+        LE_Acier_Zinc = 653,
+        U_P = 654,
+        Cornieres = 655,
     }
 }

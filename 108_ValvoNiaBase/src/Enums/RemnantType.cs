@@ -8,6 +8,8 @@ namespace ValvoNia.Base.Enums
         Length = 0,
         Percent = 1,
         // Other-version member that NormeLin.Plm's ProfileAuto names; own value (chosen).
-        aucun = 2
+        aucun = 2,
+        // Other-version member that 082's LinearAuto Algo names; own value (chosen).
+        RemainingAverageLength = 3
     }
 }

@@ -95,5 +95,11 @@ namespace ValvoNia.Base.Enums
         FlatStock = 68,
         CAD_Plate = 69,
         PreCutPlate = 70,
+        // Other-version names that 074's Excel stock import gives a row's stock type (its default, and the plate type it tests); chosen.
+        LINEAR = 71,
+        PLATE = 72,
+        // Other-version names that the 4.1.3 CAM wrapper (042) orders the sheets it hands the engine by; chosen.
+        TYPE_SLAB = 73,
+        TYPE_UGS = 74,
     }
 }

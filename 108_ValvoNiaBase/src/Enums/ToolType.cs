@@ -84,5 +84,8 @@ namespace ValvoNia.Base.Enums
         Mill = 51,
         Custom = 52,
         TubeMill = 53,
+        // Other-version members that the 4.1.3 CAM wrapper (042) reads a machine's tools by; own values (chosen).
+        NGRABBER = 54,
+        EXTERNAL_MILLING_HEAD = 55,
     }
 }

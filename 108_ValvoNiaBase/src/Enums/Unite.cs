@@ -66,5 +66,8 @@ namespace ValvoNia.Base.Enums
         Millimetre = 120, // chosen
         // The millimetre that 103's Lorsaza import options screen sets on its unit picker (another version); own value.
         LENGTH_MILLIMETER = 121, // chosen
+        // The display units that 053's stock view models hand to their tracking (StockLevelViewModel, StockInputViewModel; another version); own values.
+        Unit = 122, // chosen
+        Number = 123, // chosen
     }
 }

@@ -324,6 +324,8 @@ namespace ValvoNia.Base.Enums
         MarquageRectoVerso,
         AlesageRectoVerso,
         RepereGravage,
-        GravageRectoVerso
+        GravageRectoVerso,
+        // Other-version machining whose workstations 082's InitializeMacrosFromWorkstationsProcess imports macro files for; own value (chosen).
+        COR
     }
 }

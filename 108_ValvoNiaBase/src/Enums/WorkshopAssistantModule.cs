@@ -10,5 +10,7 @@ namespace ValvoNia.Base.Enums
         Options=2,
         Packaging=3,
         WsActivity=4,
+        // Other-version module that 085's options screen never offers as the start module; own value (chosen).
+        RunCancel=5,
     }
 }

@@ -51,5 +51,8 @@ namespace ValvoNia.Base.Exceptions
 
         /// <summary>Named by the FabTrol export's (113) ExportErrorException for an error the user must act on; a value of its own (chosen).</summary>
         USER = 12,
+
+        /// <summary>Named by 082's message checkers (MessageCheckers) for an exception of no type; a value of its own (chosen).</summary>
+        None = 13,
     }
 }

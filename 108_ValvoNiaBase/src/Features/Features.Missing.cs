@@ -55,5 +55,9 @@ namespace ValvoNia.Base
         public static readonly Feature STRUCADimport = new Feature("STRUCADimport", "STRUCADimport", "");
         /// <summary>The NordaVan export (116): the link checks it before it writes its machine files.</summary>
         public static readonly Feature NordaVanExport = new Feature("NordaVanExport", "NordaVanExport", "");
+        /// <summary>The SollaVio interfaces (034): its stock import, feedback export and job links check it before they run or show their options.</summary>
+        /// <summary>The Tecnometal import (116): the link reads its feature info under it and refuses its options and run without it.</summary>
+        public static readonly Feature TMETALImport = new Feature("TMETALImport", "TMETALImport", "");
+        public static readonly Feature SOLLAVIOInterface = new Feature("SOLLAVIOInterface", "SOLLAVIOInterface", "");
     }
 }

@@ -33,6 +33,18 @@ namespace ValvoNia.Base.Tools
             Maximize = 3
         }
 
+        /// <summary>The flags of keybd_event (user32's KEYEVENTF_EXTENDEDKEY and KEYEVENTF_KEYUP).</summary>
+        [Flags]
+        public enum KeyEventF : uint
+        {
+            ExtendedKey = 0x0001,
+            KeyUp = 0x0002
+        }
+
+        /// <summary>Synthesizes a key press or release (085's main window turns Caps Lock off with it).</summary>
+        [DllImport("user32.dll")]
+        public static extern void keybd_event(byte bVk, byte bScan, KeyEventF dwFlags, UIntPtr dwExtraInfo);
+
         [DllImport("kernel32.dll", CharSet = CharSet.Unicode, SetLastError = true)]
         public static extern bool SetDllDirectory(string lpPathName);
 

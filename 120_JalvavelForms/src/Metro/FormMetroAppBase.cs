@@ -51,6 +51,20 @@ public class FormMetroAppBase : MetroAppForm
         set => _mainPanel = value;
     }
     /// <summary>
+    /// The form's metro shell (its title bar and tabs): the first MetroShell among its controls, or null.
+    /// </summary>
+    [Browsable(false)]
+    public MetroShell MetroShell
+    {
+        get
+        {
+            foreach (Control control in Controls)
+                if (control is MetroShell shell)
+                    return shell;
+            return null;
+        }
+    }
+    /// <summary>
     /// Formulaire de base.
     /// </summary>
     public FormMetroAppBase()

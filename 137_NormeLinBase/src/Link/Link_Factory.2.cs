@@ -11,7 +11,8 @@ namespace NormeLin.Base.Link
         public static LinkImportManager GetStockLinkManager(int cpyId, ConnectionFlavorBase cnxObject = null)
         {
             // Only the first link of the type is used, even when the company has several.
-            var tblLnk = GetLinkByTypForCompany(cpyId, ValvoNia.Base.Enums.LinkType.InterfaceStock, cnxObject);
+            // The stock information link (another version's InterfaceStock): its dll answers IStockInfoImport (LinkDllLoader's slot 15).
+            var tblLnk = GetLinkByTypForCompany(cpyId, ValvoNia.Base.Enums.LinkType.StockInfoImport, cnxObject);
             if (tblLnk != null && tblLnk.Count > 0)
                 return new LinkImportManager(tblLnk.GetFirst());
             return null;

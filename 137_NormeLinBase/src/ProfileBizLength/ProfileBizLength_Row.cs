@@ -15,6 +15,18 @@ namespace NormeLin.Base.ProfileBizLength
             get { return this["PBL"]; }
             set { this["PBL"] = value; }
         }
+        /// <summary>The company the stock length belongs to (set by the SollaVio stock import (034)).</summary>
+        public Object CPY_ID
+        {
+            get { return this["CPY_ID"]; }
+            set { this["CPY_ID"] = value; }
+        }
+        /// <summary>The profile the stock length is for (set by the SollaVio stock import (034)).</summary>
+        public Object PRF_ID
+        {
+            get { return this["PRF_ID"]; }
+            set { this["PRF_ID"] = value; }
+        }
         public Object PBL_PRF_CAT
         {
             get { return this["PBL_PRF_CAT"]; }

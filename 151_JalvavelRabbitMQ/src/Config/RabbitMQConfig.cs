@@ -43,7 +43,9 @@ namespace Jalvavel.RabbitMQ.Config
         /// </summary>
         WAMobile =3,
         // Other-version category of the PLM main window's live messages (184's SelbeRelPlm); own value (chosen).
-        Live = 4
+        Live = 4,
+        // Other-version category of the workshop assistant's machine messages (085's FormMainManager); own value (chosen).
+        Machine = 5
     }
     
 

@@ -20,5 +20,7 @@ public enum ContributorRole
     // another version's role (053's WebviewHelper tells the web page an Admin from a User by it); value chosen
     Admin = 7,
     // another version's role (143's services screen reads a service's local parameters through BackendApiCallerDiagnostic with it); value chosen
-    Backend = 8
+    Backend = 8,
+    // Other-version role that 082's message checkers (MessageCheckers) ask the backend's local parameters under; own value (chosen).
+    DIAGNOSTICOBJECTS = 9
 }

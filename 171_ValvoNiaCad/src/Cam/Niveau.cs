@@ -70,5 +70,8 @@ namespace ValvoNia.Cad.Cam {
         Foot = 51, // chosen
         Tete = 52, // chosen
         Axe = 53, // chosen
+        // Other-version members that 116's Tecnometal import reads its surface and inner levels as; own values.
+        Surfa = 54, // chosen
+        Inter = 55, // chosen
     }
 }

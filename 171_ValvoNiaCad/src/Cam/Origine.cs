@@ -20,5 +20,7 @@ namespace ValvoNia.Cad.Cam {
         coupe = 101,
         // Other-version member that 116's PCS import gives its profile's origin; own value.
         bas = 102, // chosen
+        // Other-version member that 116's Tecnometal import gives its angles' origin; own value.
+        Inline = 103, // chosen
     }
 }

@@ -24,6 +24,11 @@ namespace ValvoNia.Cad.Cam3D
 		Marquage,
 		// Other-version names that the ElnoRa.Graphics work units (169, WorkUnits N-Z) read; no part gives their values: chosen.
 		Connection = 13,
-		MarkingSign = 14
+		MarkingSign = 14,
+		// Other-version groups (codes 1-4) that 082's MacroFileReference reads macros into; own values (chosen).
+		Line = 15,
+		Bevel = 16,
+		Caliper = 17,
+		Hole = 18
 	}
 }

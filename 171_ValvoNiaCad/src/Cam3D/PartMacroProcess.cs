@@ -32,6 +32,8 @@ namespace ValvoNia.Cad.Cam3D
 		// Other-version names that NormeLin.Plm (030: Part_Row.12.cs, Part_Row.7.cs) reads; no part gives their values: chosen.
 		Bending = 13,
 		Laser2D = 14,
-		Nothing = 15
+		Nothing = 15,
+		// Other-version process (equipment code 3) that 082's MacroFileReference reads macros of; own value (chosen).
+		GeneralCutting = 16
 	}
 }

@@ -39,5 +39,7 @@ namespace ValvoNia.Cad.Cam3D
 		Codificated = 26,
 		/// <summary>Named by Jalvavel.Interfaces.Dorlafen's Xml3DConverter (012, another version); no part gives its value (chosen).</summary>
 		SimpleTemplate = 27,
+		/// <summary>Other-version kind of the operation macros whose notches 082's NotchTool replaces by tool holes; own value (chosen).</summary>
+		OPERATION = 28,
 	}
 }

@@ -136,5 +136,7 @@ namespace ValvoNia.Cad.Cam3D
 		WEB = 89, // chosen
 		WEB_OPPOSITE = 90, // chosen
 		WebReversed = 91, // chosen
+		// Other-version member (side code 4) that 082's MacroFileReference reads; own value.
+		W = 92, // chosen
 	}
 }

@@ -111,7 +111,12 @@ namespace ValvoNia.Cad.Graphics
     NormalShading = 24,
     Realistic = 25,
     // Other-version name that 116's DXF import screen (FormImportAutocadManager) sets its 2D viewport to.
-    Autocad = 26 // chosen
+    Autocad = 26, // chosen
+    // Other-version names that 085's options screen lists as the 2D/3D preview styles (with Flat); no part gives their
+    // values: chosen.
+    FlatLowLevel = 27,
+    Shaded = 28,
+    ShadedWithEdges = 29
   }
 
 	public enum ModellingType : int

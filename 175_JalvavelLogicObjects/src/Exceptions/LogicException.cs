@@ -19,6 +19,11 @@ namespace Jalvavel.Logic.Objects.Exceptions
 		public ErrorCode ErrorCode { get; private set; }
 
 		/// <summary>
+		/// Whether the back-end API logs the failure as critical (GarteVia.API's BackendApiController); not critical unless set.
+		/// </summary>
+		public bool IsCritical { get; set; }
+
+		/// <summary>
 		/// Builds the exception from its error code alone, with no message (062's StockMovementRepository).
 		/// </summary>
 		public LogicException(ErrorCode errorCode)

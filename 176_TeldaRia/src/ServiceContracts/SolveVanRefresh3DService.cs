@@ -39,7 +39,10 @@ namespace TeldaRia.ServiceContracts
         Unknown,
         // Other-version state that the 3D refresh service (068) sets when a run ends; own value (chosen).
         [EnumMember]
-        Completed
+        Completed,
+        // Other-version status that 082's message checkers (MessageCheckers) report as an error (the service has no queue); own value (chosen).
+        [EnumMember]
+        NoQueue
     }
 
     /// <summary>

@@ -160,6 +160,14 @@ namespace DevComponents.AdvTree
         public ColumnHeaderCollection Columns { get; } = new ColumnHeaderCollection();
 
         /// <summary>The selected row, or null; setting a row selects it (the tree is redrawn first when the row is not shown yet).</summary>
+        // Takes the node out of the selection (053's pallet compare screen clears the other tree's selection so): the
+        // stand-in's tree holds one selected node, which is cleared when it is the one given.
+        public void DeselectNode(Node node, eTreeAction action)
+        {
+            if (node != null && SelectedNode == node)
+                SelectedNode = null;
+        }
+
         public Node SelectedNode
         {
             get { return _view.SelectedNode?.Tag as Node; }
@@ -184,6 +192,9 @@ namespace DevComponents.AdvTree
         public bool SelectionFocusAware { get; set; } = true;
 
         public bool ShowToolTips { get; set; } = true;
+
+        // Whether typing selects the node whose text starts with the keys (053's stock-element picker turns it off): held, no search is run here.
+        public bool KeyboardSearchEnabled { get; set; } = true;
 
         /// <summary>Whether a selected row is marked across all its columns (nothing is drawn).</summary>
         public bool FullRowSelect { get; set; }

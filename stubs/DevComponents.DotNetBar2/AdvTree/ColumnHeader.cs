@@ -18,6 +18,9 @@ namespace DevComponents.AdvTree
 
         public string Name { get; set; } = "";
 
+        /// <summary>The column's name as the column lists give it (053's pallet and slot compare screens set it beside Name); the stand-in only keeps it.</summary>
+        public string ColumnName { get; set; } = "";
+
         /// <summary>The data field the column shows; the stand-in only keeps it.</summary>
         public string DataFieldName { get; set; }
 

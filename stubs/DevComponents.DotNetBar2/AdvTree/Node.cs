@@ -218,6 +218,9 @@ namespace DevComponents.AdvTree
             return copy;
         }
 
+        // Expands the node and all below it, the action naming who asked (053's pallet compare screen expands from code).
+        public void ExpandAll(eTreeAction action) => ExpandAll();
+
         /// <summary>Opens the row and every row under it.</summary>
         public void ExpandAll()
         {

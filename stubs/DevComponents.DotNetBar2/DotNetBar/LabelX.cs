@@ -9,6 +9,9 @@ namespace DevComponents.DotNetBar
     {
         public bool WordWrap { get; set; }
 
+        /// <summary>Whether the text is read as DotNetBar markup (the stand-in draws the text as it is).</summary>
+        public bool EnableMarkup { get; set; } = true;
+
         /// <summary>
         /// The horizontal alignment of the one-line text.
         /// </summary>

@@ -1,7 +1,7 @@
 // Stand-in for DevComponents.DotNetBar.SuperTabStrip of the DevComponents DotNetBar control library (not
 // served by any registry): a strip of tabs; tabs drawn at a fixed size when FixedTabSize is set. It shows a
 // button per visible tab, raises SelectedTabChanging (which may cancel) and SelectedTabChanged when the
-// selection moves, and with AutoSelectAttachedControl shows only the selected tab's AttachedControl.
+// selection moves, TabItemClose (which may cancel) and TabRemoved when a tab is closed, and with AutoSelectAttachedControl shows only the selected tab's AttachedControl.
 using System;
 using System.Drawing;
 using System.Windows.Forms;
@@ -16,7 +16,12 @@ namespace DevComponents.DotNetBar
 
         public SuperTabStrip()
         {
-            Tabs = new SubItemsCollection(item => RefreshStrip());
+            Tabs = new SubItemsCollection(item =>
+            {
+                if (item is SuperTabItem tab)
+                    tab.TabStrip = this;
+                RefreshStrip();
+            });
             Controls.Add(_strip);
         }
 
@@ -35,6 +40,10 @@ namespace DevComponents.DotNetBar
         public Font SelectedTabFont { get; set; }
         public Font TabFont { get; set; }
         public Image TabCloseButtonHot { get; set; }
+        public Image TabCloseButtonPressed { get; set; }
+
+        /// <summary>Whether tabs show a close button (an "x" beside each tab whose CloseButtonVisible is set).</summary>
+        public bool CloseButtonOnTabsVisible { get; set; }
 
         /// <summary>The space around each tab's text; this stand-in keeps the values (the type is the chart stand-in's padding
         /// class: a DevComponents.DotNetBar.Padding would clash with System.Windows.Forms.Padding in the callers' files).</summary>
@@ -78,6 +87,25 @@ namespace DevComponents.DotNetBar
         }
 
         public event EventHandler<SuperTabStripSelectedTabChangingEventArgs> SelectedTabChanging;
+        public event EventHandler<SuperTabStripTabItemCloseEventArgs> TabItemClose;
+        public event EventHandler<SuperTabStripTabRemovedEventArgs> TabRemoved;
+
+        /// <summary>Closes a tab as its close button does: TabItemClose may cancel; otherwise the tab leaves the strip
+        /// (the next visible tab is selected if it was selected) and TabRemoved is raised.</summary>
+        public void CloseTab(SuperTabItem tab)
+        {
+            if (tab == null || !Tabs.Contains(tab))
+                return;
+            var closing = new SuperTabStripTabItemCloseEventArgs(tab, eEventSource.Code);
+            TabItemClose?.Invoke(this, closing);
+            if (closing.Cancel)
+                return;
+            if (tab == SelectedTab && !SelectNextTab())
+                SelectPreviousTab();
+            Tabs.Remove(tab);
+            RefreshStrip();
+            TabRemoved?.Invoke(this, new SuperTabStripTabRemovedEventArgs(tab, eEventSource.Code));
+        }
         public event EventHandler<SuperTabStripSelectedTabChangedEventArgs> SelectedTabChanged;
 
         public BaseItem SelectedTab
@@ -140,6 +168,12 @@ namespace DevComponents.DotNetBar
                 var button = new ToolStripButton(item.Text) { Checked = item == SelectedTab };
                 button.Click += (s, e) => SelectTab(tab, eEventSource.Mouse);
                 _strip.Items.Add(button);
+                if (CloseButtonOnTabsVisible && item is SuperTabItem closable && closable.CloseButtonVisible)
+                {
+                    var close = new ToolStripButton("x");
+                    close.Click += (s, e) => CloseTab(closable);
+                    _strip.Items.Add(close);
+                }
             }
         }
     }

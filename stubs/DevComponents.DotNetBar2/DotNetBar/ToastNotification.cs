@@ -14,9 +14,18 @@ namespace DevComponents.DotNetBar
 
         public static Color ToastForeColor { get; set; } = Color.White;
 
+        /// <summary>The toasts' font; null keeps the parent's.</summary>
+        public static Font ToastFont { get; set; }
+
         public static eToastGlowColor DefaultToastGlowColor { get; set; } = eToastGlowColor.Blue;
 
         public static System.Windows.Forms.Padding ToastMargin { get; set; } = new System.Windows.Forms.Padding(0);
+
+        /// <summary>The form with an image and a glow colour: the stand-in shows the message alone.</summary>
+        public static void Show(Control parent, string message, Image image, int timeoutInterval, eToastGlowColor glowColor, eToastPosition toastPosition)
+        {
+            Show(parent, message, timeoutInterval, toastPosition);
+        }
 
         public static void Show(Control parent, string message, int timeoutInterval, eToastPosition toastPosition)
         {
@@ -32,6 +41,8 @@ namespace DevComponents.DotNetBar
                 ForeColor = ToastForeColor,
                 Padding = new System.Windows.Forms.Padding(8),
             };
+            if (ToastFont != null)
+                toast.Font = ToastFont;
             parent.Controls.Add(toast);
             toast.BringToFront();
 

@@ -9,6 +9,7 @@ namespace DevComponents.DotNetBar
         DoubleLine,
         Single,
         Etched,
-        RaisedInner
+        RaisedInner,
+        Sunken
     }
 }

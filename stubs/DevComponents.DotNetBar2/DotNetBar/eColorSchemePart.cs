@@ -37,6 +37,8 @@ namespace DevComponents.DotNetBar
         MenuText,
         ColorSchemeText,
         Window,
-        BarDockedBackground2
+        BarDockedBackground2,
+        HeaderStandard,
+        HeaderDockSiteBackground
     }
 }

@@ -71,6 +71,8 @@ namespace DevComponents.DotNetBar
         ShiftF2,
         F7,
         F8,
-        F9
+        F9,
+        CtrlShiftV,
+        AltBackSpace
     }
 }

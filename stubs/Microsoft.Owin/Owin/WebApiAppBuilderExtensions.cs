@@ -38,7 +38,7 @@ namespace Owin
                 IOwinRequest owinRequest = context.Request;
                 using (var request = new HttpRequestMessage(new HttpMethod(owinRequest.Method), owinRequest.Uri))
                 {
-                    if (owinRequest.Body != null && owinRequest.Method != "GET" && owinRequest.Method != "HEAD")
+                    if (owinRequest.Body != null)
                     {
                         request.Content = new StreamContent(owinRequest.Body);
                     }

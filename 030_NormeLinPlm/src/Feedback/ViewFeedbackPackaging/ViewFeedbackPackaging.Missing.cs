@@ -2,8 +2,9 @@ using System;
 
 namespace NormeLin.Plm.Feedback.ViewFeedbackPackaging
 {
-    // The view name, the check column name and the label-info columns that the packaging table reads;
-    // nothing in the tree shows them: each throws NotSupportedException when reached.
+    // The view name and the label-info columns that the packaging table reads; nothing in the tree shows them:
+    // each throws NotSupportedException when reached. The check member is the row's CheckState, the name its
+    // setter notifies and 085's shipping screen binds its check column to.
     internal static class ServerTable
     {
         public static string ViewFeedbackPackaging => throw new NotSupportedException("ServerTable.ViewFeedbackPackaging: its body did not come with the commit");
@@ -11,7 +12,7 @@ namespace NormeLin.Plm.Feedback.ViewFeedbackPackaging
 
     internal static class ViewFeedbackPackaging_Cols
     {
-        public static string IsChecked => throw new NotSupportedException("ViewFeedbackPackaging_Cols.IsChecked: its body did not come with the commit");
+        public static string IsChecked => nameof(ViewFeedbackPackaging_Row.CheckState);
     }
 
     internal static class FDT_INFO_ADD

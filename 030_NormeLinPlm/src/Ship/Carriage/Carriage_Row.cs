@@ -676,6 +676,23 @@ namespace NormeLin.Plm.Ship.Carriage
             : base(dt)
         {
         }
+        /// <summary>
+        /// Departure signature column of another version, named by ElnoRa.Data.Alridex's
+        /// CarriageRowTaskItem among the columns whose change moves the carriage's bar.
+        /// </summary>
+        public object CAR_DEP_SIG
+        {
+            get { return this["CAR_DEP_SIG"]; }
+            set { this["CAR_DEP_SIG"] = value; }
+        }
+        /// <summary>
+        /// The vehicle row this carriage is related to through the data relation of this name
+        /// (CarriageRowTaskItem follows it by name); null where the data set holds no such relation.
+        /// </summary>
+        public Vehicle_Row Vehicle
+        {
+            get { return DataRow.GetParentRow(nameof(Vehicle)).ToSpRow() as Vehicle_Row; }
+        }
         void CheckVehicle()
         {
             Carriage_Table table = this.Table as Carriage_Table;

@@ -94,6 +94,16 @@ namespace NormeLin.Plm.Ship.Vehicle
             set { this["VHC_TYP"] = value; }
         }
         
+        /// <summary>
+        /// The resource row this vehicle is related to through the data relation of this name
+        /// (ElnoRa.Data.Alridex's CarriageRowTaskItem follows it by name); null where the data set
+        /// holds no such relation.
+        /// </summary>
+        public NormeLin.Plm.WorkResource.Resource.Resource_Row Resource
+        {
+            get { return DataRow.GetParentRow(nameof(Resource)).ToSpRow() as NormeLin.Plm.WorkResource.Resource.Resource_Row; }
+        }
+
         public Vehicle_Row(DataRow dtRow) : base(dtRow)
 		{
 		}

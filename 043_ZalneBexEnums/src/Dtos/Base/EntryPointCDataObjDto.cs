@@ -25,5 +25,16 @@ namespace ZalneBex.Base
 
 			this.RawData = System.Convert.ToBase64String(System.Text.Encoding.UTF8.GetBytes(strData));
 		}
+
+		/// <summary>
+		/// The text back from its Base64 (as the entry point's data object reads it); null when there is no payload.
+		/// </summary>
+		public string GetCData()
+		{
+			if (this.RawData == null)
+				return null;
+
+			return System.Text.Encoding.UTF8.GetString(System.Convert.FromBase64String(this.RawData));
+		}
 	}
 }

@@ -34,5 +34,14 @@ namespace ZalneBex.Base
 		public bool UseHttps { get; set; }
 
 		public string UserName { get; set; }
+
+		/// <summary>
+		/// A copy of the call, as the logic object's Clone makes it: the payload objects are shared with the original
+		/// (the back-end API's entry point route answers on a copy of the call it was given).
+		/// </summary>
+		public object Clone()
+		{
+			return MemberwiseClone();
+		}
 	}
 }

@@ -10,5 +10,7 @@ namespace ZalneBex.Base
 		ZalneBex.Enums.EntryPointCaller.MediaType MediaType { get; set; }
 
 		void SetCData(string strData, ZalneBex.Enums.EntryPointCaller.MediaType mediaType);
+
+		string GetCData();
 	}
 }

@@ -8,5 +8,7 @@ namespace ZalneBex.Stock
 	public class AutoStockOutputResponseDto : IAutoStockOutputResponseDto
 	{
 		public List<AutoStockOutputResultDto> Results { get; set; }
+
+		public ZalneBex.Enums.ErrorCode ErrorCode { get; set; } = ZalneBex.Enums.ErrorCode.None;
 	}
 }

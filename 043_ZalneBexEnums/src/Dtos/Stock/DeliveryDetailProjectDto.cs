@@ -15,5 +15,7 @@ namespace ZalneBex.Stock
 		public IProjectDto Project { get; set; }
 		public int? ProjectId { get; set; }
 		public double Quantity { get; set; }
+
+		public double QuantityToDeliver { get; set; }
 	}
 }

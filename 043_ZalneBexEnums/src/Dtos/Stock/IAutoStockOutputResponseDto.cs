@@ -9,5 +9,8 @@ namespace ZalneBex.Stock
 	public interface IAutoStockOutputResponseDto
 	{
 		List<AutoStockOutputResultDto> Results { get; set; }
+
+		/// <summary>Why a run gave no results (the back-end API's auto stock output route answers it); None when nothing failed.</summary>
+		ZalneBex.Enums.ErrorCode ErrorCode { get; set; }
 	}
 }

@@ -15,5 +15,8 @@ namespace ZalneBex.Stock
 		IProjectDto Project { get; set; }
 		int? ProjectId { get; set; }
 		double Quantity { get; set; }
+
+		// the quantity still to deliver to the project (053's delivery view models book it and check the delivered quantity against it)
+		double QuantityToDeliver { get; set; }
 	}
 }

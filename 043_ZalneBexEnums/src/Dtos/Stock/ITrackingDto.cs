@@ -13,6 +13,11 @@ namespace ZalneBex.Stock
 		double? BatchPrice { get; set; }
 		ICertificateDto Certificate { get; set; }
 		int? CertificateId { get; set; }
+
+		// the certificate's number and whether the tracking has one (053's TrackingViewModel shows them)
+		string CertificateNumber { get; set; }
+
+		bool CertificateFlag { get; set; }
 		string Code { get; set; }
 		string Comment { get; set; }
 		int CompanyId { get; set; }

@@ -10,5 +10,8 @@ namespace ZalneBex.Stock
 		int? TrackingId { get; set; }
 
 		int TrackingIdOriginId { get; set; }
+
+		// the origin tracking itself (053's TrackingOriginViewModel shows and sets it)
+		TrackingDto TrackingIdOrigin { get; set; }
 	}
 }

@@ -11,5 +11,8 @@ namespace ZalneBex.Stock
 		public DateTime DateTime { get; set; }
 		public TrackingExpandMode ExpandMode { get; set; }
 		public int StockMovementId { get; set; }
+
+		/// <summary>The tracking number scanned with the movement (the back-end API's barcode route logs it).</summary>
+		public string TrackingNumber { get; set; }
 	}
 }

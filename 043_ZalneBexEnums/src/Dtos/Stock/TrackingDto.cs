@@ -13,6 +13,10 @@ namespace ZalneBex.Stock
 		public double? BatchPrice { get; set; }
 		public ICertificateDto Certificate { get; set; }
 		public int? CertificateId { get; set; }
+
+		public string CertificateNumber { get; set; }
+
+		public bool CertificateFlag { get; set; }
 		public string Code { get; set; }
 		public string Comment { get; set; }
 		public int CompanyId { get; set; }

@@ -8,5 +8,7 @@ namespace ZalneBex.Stock
 		public int? TrackingId { get; set; }
 
 		public int TrackingIdOriginId { get; set; }
+
+		public TrackingDto TrackingIdOrigin { get; set; }
 	}
 }

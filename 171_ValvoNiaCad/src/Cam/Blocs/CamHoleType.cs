@@ -123,5 +123,16 @@ namespace ValvoNia.Cad.Cam.Blocs {
         AutomaticDrilling = 146, // chosen
         Tapping = 147, // chosen
         t = 148, // chosen
+        // Other-version kind of the tool-number hole that 082's notch TriangularTool lays before its drill hole; own value.
+        KHB_ExcMac = 149, // chosen
+        // Other-version members that 116's Tecnometal import gives its holes by the file's type and DC columns; own values.
+        Depression = 150, // chosen
+        NormeFileteVis = 151, // chosen
+        EnfoncementFileteVis = 152, // chosen
+        TroussagePoincon = 153, // chosen
+        DeuxFacesSouduresCanette = 154, // chosen
+        FlowDrill = 155, // chosen
+        PersonnalisePointCirculaire = 156, // chosen
+        Oblongs = 157, // chosen
     }
 }

@@ -33,6 +33,15 @@ namespace ValvoNia.Cad.Cam.Blocs {
         Back = 22,
         // Chamfer sides that NormeLin.Plm's PartTool_Factory (another version) counts; own values (chosen).
         Left,
-        Right
+        Right,
+        // Other-version chamfer kinds by letter that 116's Tecnometal import gives its contour points (CH11 ... CH1x records); own values (chosen).
+        A = 25,
+        B = 26,
+        C = 27,
+        D = 28,
+        E = 29,
+        G = 30,
+        H = 31,
+        L = 32,
     }
 }

@@ -12,5 +12,7 @@ namespace ValvoNia.Cad.Cam.Blocs {
         Pending = 4,
         // Other-version members that NormeLin.Plm's ItemAutorisation names; own values (chosen).
         ToDelete = 5,
+        // Other-version state of the drill hole that 082's notch TriangularTool lays; own value (chosen).
+        Found = 6,
     }
 }

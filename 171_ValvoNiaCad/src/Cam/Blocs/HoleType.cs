@@ -15,6 +15,9 @@ namespace ValvoNia.Cad.Cam.Blocs {
 
         Probing,
 
-        LeadIn
+        LeadIn,
+
+        // Other-version kind of the holes that 082's notch TriangularTool lays inside the profile; own value (chosen).
+        Internal
     }
 }

@@ -47,6 +47,9 @@ namespace DevComponents.DotNetBar.Controls
 
         public eDotNetBarStyle Style { get; set; }
 
+        /// <summary>Size of the check sign box; this stand-in draws the standard check box and keeps the value.</summary>
+        public Size CheckSignSize { get; set; } = new Size(13, 13);
+
         /// <summary>The colour of the check box's text.</summary>
         public Color TextColor
         {

@@ -25,6 +25,9 @@ namespace DevComponents.DotNetBar.Controls
 
         public object CheckValueIndeterminate { get => IndeterminateValue; set => IndeterminateValue = value; }
 
+        // The value a new cell starts with (053's resource grid gives "Y"); kept.
+        public object CheckValue { get; set; }
+
         // The state a new cell starts in (085's operations grid starts its rows unchecked); kept.
         public CheckState CheckState { get; set; }
     }

@@ -11,6 +11,17 @@ namespace DevComponents.DotNetBar.Controls
         public bool CloseButtonVisible { get; set; } = true;
         public bool OptionsButtonVisible { get; set; } = true;
 
+        private Image image;
+        /// <summary>The image shown left of the text.</summary>
+        public Image Image
+        {
+            get { return image; }
+            set { image = value; Invalidate(); }
+        }
+
+        /// <summary>The caption of the options button.</summary>
+        public string OptionsText { get; set; } = "Options";
+
         protected override void OnTextChanged(System.EventArgs e)
         {
             base.OnTextChanged(e);
@@ -20,7 +31,13 @@ namespace DevComponents.DotNetBar.Controls
         protected override void OnPaint(PaintEventArgs e)
         {
             base.OnPaint(e);
-            TextRenderer.DrawText(e.Graphics, Text, Font, ClientRectangle, ForeColor, TextFormatFlags.VerticalCenter | TextFormatFlags.WordBreak);
+            Rectangle textArea = ClientRectangle;
+            if (image != null)
+            {
+                e.Graphics.DrawImage(image, 2, (Height - image.Height) / 2, image.Width, image.Height);
+                textArea = new Rectangle(image.Width + 4, 0, System.Math.Max(0, Width - image.Width - 4), Height);
+            }
+            TextRenderer.DrawText(e.Graphics, Text, Font, textArea, ForeColor, TextFormatFlags.VerticalCenter | TextFormatFlags.WordBreak);
         }
     }
 }

@@ -13,6 +13,12 @@ namespace DevComponents.DotNetBar.Layout
 
         public bool TextVisible { get; set; } = true;
 
+        internal override void ShowContent(bool show)
+        {
+            if (Control != null)
+                Control.Visible = show;
+        }
+
         internal override void Arrange(Rectangle bounds)
         {
             if (Control != null)

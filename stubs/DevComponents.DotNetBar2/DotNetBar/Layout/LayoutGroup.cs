@@ -13,6 +13,12 @@ namespace DevComponents.DotNetBar.Layout
 
         public eLayoutPosition TextPosition { get; set; }
 
+        internal override void ShowContent(bool show)
+        {
+            foreach (LayoutItemBase item in Items)
+                item.ShowContent(show && item.Visible);
+        }
+
         internal override void Arrange(Rectangle bounds)
         {
             var rows = new List<List<LayoutItemBase>>();
@@ -20,6 +26,8 @@ namespace DevComponents.DotNetBar.Layout
             int x = 0;
             foreach (LayoutItemBase item in Items)
             {
+                if (!item.Visible)
+                    continue;
                 int w = ItemWidth(item, bounds.Width);
                 if (row.Count > 0 && x + w > bounds.Width)
                 {

@@ -22,6 +22,20 @@ namespace DevComponents.DotNetBar.Layout
 
         public System.Windows.Forms.Padding Padding { get; set; }
 
+        private bool visible = true;
+
+        /// <summary>Whether the item shows: a hidden item takes no room in its group, and what it holds is hidden.</summary>
+        public bool Visible
+        {
+            get { return visible; }
+            set { visible = value; ShowContent(value); }
+        }
+
+        /// <summary>Shows or hides what the item holds.</summary>
+        internal virtual void ShowContent(bool show)
+        {
+        }
+
         /// <summary>Places the item (and what it holds) in the given rectangle of the layout control.</summary>
         internal abstract void Arrange(Rectangle bounds);
     }

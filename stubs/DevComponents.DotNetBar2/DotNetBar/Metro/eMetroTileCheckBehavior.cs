@@ -6,6 +6,8 @@ namespace DevComponents.DotNetBar.Metro
     {
         None,
         CheckOnClick,
-        Checkable
+        Checkable,
+        // Named by 085's shipping screen: the tile is checked by a right click.
+        RightButtonClick
     }
 }

@@ -13,7 +13,7 @@ namespace Jalvavel.Processes.Api.Model.ViewModels
     /// <summary>
     /// Represents the CompanyViewModelList as a new view model object list for company.
     /// </summary>
-    internal class CompanyViewModelList : ViewModelObjectList<CompanyViewModel, ICompanyDto>
+    public class CompanyViewModelList : ViewModelObjectList<CompanyViewModel, ICompanyDto>
     {
         private bool _isReadOnly;
         /// <summary>
@@ -46,7 +46,7 @@ namespace Jalvavel.Processes.Api.Model.ViewModels
         /// <summary>
         /// Converts a ICompanyDto to ViewModelObjectList for company.
         /// </summary>
-        internal static CompanyViewModelList ToViewModelObjectList(IEnumerable<ICompanyDto> companiesList, bool readOnly = false)
+        public static CompanyViewModelList ToViewModelObjectList(IEnumerable<ICompanyDto> companiesList, bool readOnly = false)
         {
             CompanyViewModelList cvmList = null;
 
@@ -68,7 +68,7 @@ namespace Jalvavel.Processes.Api.Model.ViewModels
     /// Represent the new view model object for company.
     /// </summary>
     [DebuggerDisplay("Id={this.Id}, Name={this.Name}")]
-    internal class CompanyViewModel : ViewModelObjectBase<ICompanyDto>, IReadOnlyPropertyObject
+    public class CompanyViewModel : ViewModelObjectBase<ICompanyDto>, IReadOnlyPropertyObject
     {
         #region Member variables
         private ICompanyDto _copy;

@@ -3,7 +3,7 @@ namespace Jalvavel.Processes.Api.Model.ViewModels
     /// <summary>
     /// saveFunc is supplied by the caller, and its result is handed back through the out parameter.
     /// </summary>
-    internal interface IViewModelObjectSaveable
+    public interface IViewModelObjectSaveable
     {
         /// <summary>
         /// When the user wants us to save the changes that he's made

@@ -1,0 +1,21 @@
+namespace NormeLin.Plm.Feedback.View_Feedback_Man
+{
+    /// <summary>
+    /// The entered storage and location columns of the feedback view that 082's post-processor input values and 085's
+    /// feedback screen read; each reads the view's column of its name, as the columns of View_Feedback_Man_Row.Columns.cs do.
+    /// </summary>
+    public partial class View_Feedback_Man_Row
+    {
+        public object INPUT_STR
+        {
+            get { return this["INPUT_STR"]; }
+            set { this["INPUT_STR"] = value; }
+        }
+
+        public object INPUT_LOC
+        {
+            get { return this["INPUT_LOC"]; }
+            set { this["INPUT_LOC"] = value; }
+        }
+    }
+}

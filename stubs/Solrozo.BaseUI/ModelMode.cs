@@ -1,0 +1,6 @@
+// Stand-in for Solrozo.BaseUI (the CAM engine's base user-interface and kernel helpers), which no registry serves: only what the CAM wrapper calls.
+namespace Solrozo.BaseUI.DescriptionEditor
+{
+    /// <summary>How the 4.1.0 wrapper (067) opens an entity type's fields for editing.</summary>
+    public enum ModelMode { Edit = 0 }
+}
