@@ -1,17 +1,13 @@
-using ValvoNia.Base.DllImport.CncDll;
+using static ValvoNia.Base.DllImport.CncDll;
 using ValvoNia.Base.DynamicDll;
 using ValvoNia.Base.Ini;
 using ValvoNia.UI.Remoting;
 using Jalvavel.Processes.Api.Model.Link;
-using Jalvavel.Processes.Base.LinkTransmission;
 using Jalvavel.Processes.Plm.Cnc;
 using System.IO;
-using Jalvavel.Processes.Api.Link.Intf;
 using System;
 using System.Xml;
-using Jalvavel.Processes.Plm.Volume.Tools;
 using Jalvavel.Processes.Base.Link;
-using Jalvavel.Processes.Plm.Link.Objects.Postpro;
 
 namespace Jalvavel.Processes.Plm.Cnc
 {

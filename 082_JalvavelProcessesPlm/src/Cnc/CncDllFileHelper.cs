@@ -1,34 +1,22 @@
+using static ValvoNia.Base.DllImport.CncDll;
 using ValvoNia.Base;
-using ValvoNia.Base.DllImport.CncDll;
 using ValvoNia.Base.DynamicDll;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Ini;
-using ValvoNia.Base.Service;
 using ValvoNia.Base.Tools;
 using ValvoNia.UI.Remoting;
 using NormeLin.Plm.Ws;
-using Jalvavel.Processes.Api.Model.StockReserv;
 using Jalvavel.Processes.Base.Link;
-using Jalvavel.Processes.Plm.CamInfo;
 using Jalvavel.Processes.Plm.Cnc;
-using Jalvavel.Processes.Plm.NcObj;
-using Jalvavel.Processes.Plm.Object;
-using Jalvavel.Processes.Plm.Volume;
-using Jalvavel.Processes.Plm.Volume.Tools;
-using Jalvavel.Processes.Service;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Windows.Forms;
 using System.Xml;
-using Jalvavel.Processes.Api.Link.Intf;
 using Jalvavel.Processes.Api.Link;
-using Jalvavel.Processes.Base.LinkTransmission;
-using Jalvavel.Processes.Base.Serializable;
 using ElnoRa.Link;
 using Jalvavel.Processes.Api.Model;
-using ElnoRa.Cnc;
 
 namespace Jalvavel.Processes.Plm.Cnc
 {
@@ -162,8 +150,8 @@ namespace Jalvavel.Processes.Plm.Cnc
         {
             if (lnkTypes.Count == 0)
             {
-                lnkTypes.Add(LinkType.ModelPostPro);
-                lnkTypes.Add(LinkType.ModelTransmission);
+                lnkTypes.Add(LinkType.PostPro);
+                lnkTypes.Add(LinkType.Transmission);
             }
 
             try
@@ -188,12 +176,12 @@ namespace Jalvavel.Processes.Plm.Cnc
                 while (i < linkObjects.Length)
                 {
                     var linkObj = linkObjects[i];
-                    if (linkObj.Type == ValvoNia.Base.Enums.LinkType.ModelPostPro)
+                    if (linkObj.Type == ValvoNia.Base.Enums.LinkType.PostPro)
                     {
                         lnkPostpro = (ILinkPostPro)linkObj.GetInstance();
                         return new CncDllFilePostproNew(name, desc, version, lnkPostpro);
                     }
-                    else if (linkObj.Type == ValvoNia.Base.Enums.LinkType.ModelTransmission)
+                    else if (linkObj.Type == ValvoNia.Base.Enums.LinkType.Transmission)
                     {
                         ILinkTransmission lnkTransmission = null;
                         lnkTransmission = (ILinkTransmission)linkObj.GetInstance();

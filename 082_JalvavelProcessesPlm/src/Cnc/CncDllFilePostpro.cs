@@ -1,21 +1,9 @@
-using Jalvavel.ActionScript.COM;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
-using ValvoNia.Base.Service;
-using ValvoNia.Services.Cad.Base.Messages;
-using ZalneBex.Caospl;
 using Jalvavel.Processes.Api.Model;
 using Jalvavel.Processes.Api.Model.Link;
-using Jalvavel.Processes.Api.Model.Message;
 using Jalvavel.Processes.Base.Link;
-using Jalvavel.Processes.Plm.CamInfo;
 using Jalvavel.Processes.Plm.Cnc;
-using Jalvavel.Processes.Plm.Link.Objects.Postpro;
-using Jalvavel.Processes.Plm.NcObj;
-using Jalvavel.Processes.Plm.Object;
-using Jalvavel.Processes.Plm.Volume;
-using Jalvavel.Processes.Plm.Volume.Tools;
-using Jalvavel.Processes.Service;
 
 namespace Jalvavel.Processes.Plm.Cnc
 {

@@ -141,7 +141,7 @@ public class CncDllFilePostproNew : CncDllFilePostpro
             HeatNumber = process.ViewFeedbackManRow.INPUT_CST.ToString(),
             Storage = process.ViewFeedbackManRow.INPUT_STR.ToString(),
             Location = process.ViewFeedbackManRow.INPUT_LOC.ToString(),
-            Length = process.ViewFeedbackManRow.INPUT_BAR_LEN
+            Length = ValvoNia.Base.Extensions.ObjectExtensions.ToDouble(process.ViewFeedbackManRow.INPUT_BAR_LEN, 0)
         };
     }
 }

@@ -1,9 +1,9 @@
+using static ValvoNia.Base.DllImport.CncDll;
 using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Xml;
 using ValvoNia.Base;
-using ValvoNia.Base.DllImport.CncDll;
 using ValvoNia.Base.DynamicDll;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Ini;

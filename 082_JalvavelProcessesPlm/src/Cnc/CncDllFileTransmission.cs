@@ -1,5 +1,5 @@
+using static ValvoNia.Base.DllImport.CncDll;
 using ValvoNia.Base;
-using ValvoNia.Base.DllImport.CncDll;
 using ValvoNia.Base.DynamicDll;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Ini;

@@ -1,8 +1,8 @@
+using static ValvoNia.Base.DllImport.CncDll;
 using System;
 using System.IO;
 using System.Xml;
 using ValvoNia.Base;
-using ValvoNia.Base.DllImport.CncDll;
 using ValvoNia.Base.DynamicDll;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Ini;

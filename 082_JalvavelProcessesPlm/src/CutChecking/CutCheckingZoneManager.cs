@@ -1,3 +1,4 @@
+using Core = ValvoNia;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using SmartXLS;
@@ -518,19 +519,19 @@ namespace Jalvavel.Processes.Plm.CutChecking
 		#region Properties
 
 		public WorkBook WorkBook { get { return this._workBook; } }
-		public double PartLength { get { return GetValue(); } set { SetValue(value); } }
-		public double ProfileHeight { get { return GetValue(); } set { SetValue(value); } }
+		public double PartLength { get { return GetValue("CUTTINGLENGTH"); } set { SetValue(value, "CUTTINGLENGTH"); } }
+		public double ProfileHeight { get { return GetValue("PROFILEHEIGHT"); } set { SetValue(value, "PROFILEHEIGHT"); } }
 
-		public double Var1 { get { return GetValue(); } set { SetValue(value); } }
-		public double Var2 { get { return GetValue(); } set { SetValue(value); } }
-		public double Var3 { get { return GetValue(); } set { SetValue(value); } }
-		public double Var4 { get { return GetValue(); } set { SetValue(value); } }
+		public double Var1 { get { return GetValue("VAR1"); } set { SetValue(value, "VAR1"); } }
+		public double Var2 { get { return GetValue("VAR2"); } set { SetValue(value, "VAR2"); } }
+		public double Var3 { get { return GetValue("VAR3"); } set { SetValue(value, "VAR3"); } }
+		public double Var4 { get { return GetValue("VAR4"); } set { SetValue(value, "VAR4"); } }
 
 		/// <summary>
 		/// HX_TEST is driven by the hole list while UseHoleList is true, so direct writes are
 		/// refused then.
 		/// </summary>
-		public double HxTest { get { return GetValue(); } set { if (this.UseHoleList) throw new InvalidOperationException(); else SetValue(value); } }
+		public double HxTest { get { return GetValue("HX_TEST"); } set { if (this.UseHoleList) throw new InvalidOperationException(); else SetValue(value, "HX_TEST"); } }
 		public CutCheckingZoneDefList ZoneDefList
 		{
 			get

@@ -8,9 +8,7 @@ using Jalvavel.ActionScript;
 using Jalvavel.Solrozo.Base;
 using Jalvavel.Solrozo.Base.Helpers;
 using PelneRen.Client;
-using PelneRen.CommonSigned.Gammes;
 using ElnoRa.Graphics;
-using ElnoRa.Graphics.Operation;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
@@ -20,55 +18,33 @@ using ValvoNia.Cad;
 using ValvoNia.Services.Cad;
 using NormeLin;
 using NormeLin.Base;
-using NormeLin.Base.Constants;
-using NormeLin.Base.DataException;
 using NormeLin.Base.Link;
 using NormeLin.Base.MaterialEquality;
 using NormeLin.Base.Param;
-using NormeLin.Base.ParamPost;
 using NormeLin.Base.Tooling;
 using NormeLin.Plm;
-using NormeLin.Plm.ActionScript;
 using NormeLin.Plm.Fabjob;
-using NormeLin.Plm.Gamme;
-using NormeLin.Plm.Global;
-using NormeLin.Plm.Layer;
 using NormeLin.Plm.LinearAuto;
-using NormeLin.Plm.Post;
 using NormeLin.Plm.Production;
-using NormeLin.Plm.Stocks;
 using NormeLin.Plm.Ws;
-using NormeLin.Plm.WsLang;
 using Jalvavel.Edition;
 using Jalvavel.Fnc;
 using VelviLor;
 using Jalvavel.Logic;
 using Jalvavel.Logic.Objects;
 using ZalneBex;
-using ZalneBex.JsonFile;
 using Jalvavel.Pni;
 using Jalvavel.Processes.Api.Link;
 using Jalvavel.Processes.Api.Model;
 using Jalvavel.Processes.Api.Model.Link;
 using Jalvavel.Processes.Base.Link;
-using Jalvavel.Processes.Plm.ActionScript;
-using Jalvavel.Processes.Plm.Chinage;
-using Jalvavel.Processes.Plm.Deburring;
-using Jalvavel.Processes.Plm.DoubleLight;
-using Jalvavel.Processes.Plm.Gammes;
-using Jalvavel.Processes.Plm.ImportTool;
 using Jalvavel.Processes.Plm.Met;
 using Jalvavel.Processes.Plm.Melbevan;
 using Jalvavel.Processes.Plm.Nesting;
 using Jalvavel.Processes.Plm.Nesting.LinearAuto;
 using Jalvavel.Processes.Plm.Rensaren;
-using Jalvavel.Processes.Plm.Process;
 using Jalvavel.Processes.Plm.Production;
-using Jalvavel.Processes.Plm.RabbitMQ;
-using Jalvavel.Processes.Plm.SmartBend;
-using Jalvavel.Processes.Plm.SmartWeld;
 using Jalvavel.Psr;
-using Jalvavel.Psr.Library.Origine.Post.Base;
 using Jalvavel.RabbitMQ;
 using Jalvavel.RabbitMQ.Model;
 using TeldaRia;
@@ -83,6 +59,7 @@ using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
 using System.Xml.Serialization;
+using Core = ValvoNia;
 
 #endregion
 
@@ -134,7 +111,7 @@ namespace Jalvavel.Processes.Plm.InterfaceService
             this.NbProcessed = 0;
             if (m_Param.Args.LinkIds != null && m_Param.Args.LinkIds.Count > 0)
             {
-                this.OnLog(LogEventType.Exec, $"Link ids:  {string.Join(",", m_Param.Args.LinkIds)}", string.Empty);
+                this.OnLog(LogEventType.Info, $"Link ids:  {string.Join(",", m_Param.Args.LinkIds)}", string.Empty);
             }
 
             // LinkIds is passed to the HashSet constructor without a null check, so a null list
@@ -160,7 +137,7 @@ namespace Jalvavel.Processes.Plm.InterfaceService
                 {
                     // Only links of type CncProgram whose assembly offers the service import
                     // interface are imported; every other link is logged and skipped.
-                    if (lnkRow.LNK_TYP.ToEnumType<LinkType>() != LinkType.CncProgram || lnkRow.CheckAssembly(typeof(IServiceFabricationJobImport)) == false)
+                    if (lnkRow.LNK_TYP.ToEnumType<LinkType>() != LinkType.FabJobProductionImport || lnkRow.CheckAssembly(typeof(IServiceFabricationJobImport)) == false)
                     {
                         this.OnLog(Core.Base.Enums.LogEventType.Warning, $"Import of CncProgram type isn't available in WS interface {lnkRow}", string.Empty);
                         continue;
@@ -172,8 +149,8 @@ namespace Jalvavel.Processes.Plm.InterfaceService
                     if (CurrentCompany.ID != lnkRow.CPY_ID.ToInt32())
                     {
                         CurrentCompany.ID = lnkRow.CPY_ID.ToInt32(0);
-                        CurrentCompany.UsiCutting = Tooling_Factory.GetToolingForCorrespondance(CurrentCompany.ID, Usinage.Plasma);
-                        CurrentCompany.UsiOutline = Tooling_Factory.GetToolingForCorrespondance(CurrentCompany.ID, Usinage.Outline);
+                        CurrentCompany.UsiCutting = Tooling_Factory.GetToolingForCorrespondance(CurrentCompany.ID, ValvoNia.Base.Enums.Usinage.Cutting);
+                        CurrentCompany.UsiOutline = Tooling_Factory.GetToolingForCorrespondance(CurrentCompany.ID, ValvoNia.Base.Enums.Usinage.Outline);
                         Param.sBaseFolder = m_Param.Args.PlmBaseFolder;
                         Param_Factory.InitParamCompany();
                         Param_Factory.InitParamCompany_Winsteel(true);
@@ -210,7 +187,7 @@ namespace Jalvavel.Processes.Plm.InterfaceService
             }
             else
             {
-                this.OnLog(LogEventType.Exec, $"No datachange interface available", string.Empty);
+                this.OnLog(LogEventType.Info, $"No datachange interface available", string.Empty);
             }
         }
 
@@ -232,7 +209,7 @@ namespace Jalvavel.Processes.Plm.InterfaceService
                 LinkType linkType = lnkRow.LNK_TYP.ToEnumType<LinkType>();
                 string interfaceName = LinkDllLoader.InterfaceList[(int)linkType];
 
-                ILinkImport iLinkImport = LinkHelper.GetLinkImport(lnkRow);
+                ILinkImport iLinkImport = Jalvavel.Processes.Base.Link.LinkHelper.GetLinkImport(lnkRow);
                 IFabricationJobImport lnkImport = null;
                 if (iLinkImport is { } && iLinkImport is IFabricationJobImport)
                 {
@@ -257,7 +234,7 @@ namespace Jalvavel.Processes.Plm.InterfaceService
                 string[] hdrFilesSourceDir = null;
                 if (!string.IsNullOrEmpty(linkDirName))
                 {
-                    int level = 0;
+                    SearchOption level = SearchOption.TopDirectoryOnly;
                     if (lnkImport is ILinkFileSearchOptions)
                     {
                         var lnkFileSearchOptions = lnkImport as ILinkFileSearchOptions;
@@ -270,7 +247,7 @@ namespace Jalvavel.Processes.Plm.InterfaceService
 
                 if (hdrFilesSourceDir != null && hdrFilesSourceDir.Length != 0)
                 {
-                    this.OnLog(LogEventType.Exec, $"Import of {lnkRow.LNK_NAM} with path '{dllPath}'", string.Empty);
+                    this.OnLog(LogEventType.Info, $"Import of {lnkRow.LNK_NAM} with path '{dllPath}'", string.Empty);
                     // At most 100 files are handled per link in one run; with 250 matching files,
                     // 100 are imported now and the other 150 wait for later runs.
                     int maxNbFiles = hdrFilesSourceDir.Length > 100 ? 100 : hdrFilesSourceDir.Length;
@@ -280,14 +257,14 @@ namespace Jalvavel.Processes.Plm.InterfaceService
                         string hdrFile = hdrFilesSourceDir[i];
                         string hdrFileProcessed = MoveFileToProcessedDirectory(hdrFile);
                         string[] paramFiles = new string[] { hdrFileProcessed };
-                        this.OnLog(LogEventType.Exec, $"Import file {hdrFileProcessed}", string.Empty);
+                        this.OnLog(LogEventType.Info, $"Import file {hdrFileProcessed}", string.Empty);
                         // The skip has to come after the rename attempt but before Run, because
                         // Run must never receive a null path.
                         if (string.IsNullOrEmpty(hdrFileProcessed)) continue;
 
                         try
                         {
-                            lnkImport.Run(paramFiles);
+                            lnkImport.Run(paramFiles, null);
 
                             bool isMefReturned = false;
                             CuttingSheetImportInfoList mefResults = null;
@@ -447,14 +424,14 @@ namespace Jalvavel.Processes.Plm.InterfaceService
             {
                 if (m_ProductionResult.GetMefIds().Count > 0)
                 {
-                    Log.WriteLog(LogEventType.Exec, "Processing of mefs created by AGI import", "");
+                    ValvoNia.Base.Log.WriteLog(LogEventType.Info, "Processing of mefs created by AGI import", "");
                     this.CheckProfileGroup();
                     this.CheckProductionMefs();
                     this.ExportMefsToProduction();
                 }
                 else
                 {
-                    Log.WriteLog(LogEventType.Information, "The mef list is empty", "");
+                    ValvoNia.Base.Log.WriteLog(LogEventType.Information, "The mef list is empty", "");
                 }
 
                 m_ProductionResult = null;
@@ -466,7 +443,7 @@ namespace Jalvavel.Processes.Plm.InterfaceService
             var bradavanMefIds = m_ProductionResult?.GetMefIds();
             if (bradavanMefIds?.Count > 0)
             {
-                Log.WriteLog(LogEventType.Information, $"Check of the mefs to recut {string.Join(",", bradavanMefIds)}", "");
+                ValvoNia.Base.Log.WriteLog(LogEventType.Information, $"Check of the mefs to recut {string.Join(",", bradavanMefIds)}", "");
 
                 CheckProductionMef check = new CheckProductionMef();
                 try
@@ -497,7 +474,7 @@ namespace Jalvavel.Processes.Plm.InterfaceService
                     m_CheckMefErrorParams = new UpdateMefParams();
                 }
                 List<int> bradavanMef = mefIdList.GetMefIds();
-                Log.WriteLog(LogEventType.Information, "Check of the profile group index error for mefIds " + string.Join(",", bradavanMef), "");
+                ValvoNia.Base.Log.WriteLog(LogEventType.Information, "Check of the profile group index error for mefIds " + string.Join(",", bradavanMef), "");
                 Jalvavel.Processes.Plm.Nesting.UpdateMef dialog = new Jalvavel.Processes.Plm.Nesting.UpdateMef();
                 try
                 {
@@ -562,7 +539,7 @@ namespace Jalvavel.Processes.Plm.InterfaceService
 
         private void ExportToProduction(int mefId, Dictionary<int, string> mefNames)
         {
-            Log.WriteLog(LogEventType.Information, "Post of mef " + mefId.ToString(), "");
+            ValvoNia.Base.Log.WriteLog(LogEventType.Information, "Post of mef " + mefId.ToString(), "");
             ExportToProductionProcess process = new ExportToProductionProcess();
             try
             {
@@ -626,7 +603,7 @@ namespace Jalvavel.Processes.Plm.InterfaceService
                     {
                         if (info.NestingType == NestingType.Rectangle)
                         {
-                            Log.WriteLog(LogEventType.Information, "Recalc plate nesting : " + info.MefId.ToString(), "", "");
+                            ValvoNia.Base.Log.WriteLog(LogEventType.Information, "Recalc plate nesting : " + info.MefId.ToString(), "", "");
                             using (var process = new Jalvavel.Processes.Plm.Met.RecalcPlateNesting())
                             {
                                 MaterialEqualityList items = null;
@@ -701,7 +678,7 @@ namespace Jalvavel.Processes.Plm.InterfaceService
                             throw new NotSupportedException();
                         }
 
-                        profileAutoCollection.CreateSolutionInOptimizeCuttingViewTable(linearAuto);
+                        profileAutoCollection.CreateSolutionInOptimizeCuttingViewTable(linearAuto, 0);
                     }
                     nestingAutoData.Save();
                 }
@@ -714,7 +691,7 @@ namespace Jalvavel.Processes.Plm.InterfaceService
             {
                 // Errors are logged per nesting so that one failed nesting does not stop the
                 // others in the loop.
-                Log.WriteLog(LogEventType.Error, $"InterfaceServiceProcess : [LinearNestingAuto0] Error for automatic nesting {nesId}: {ex.Message}", "", "");
+                ValvoNia.Base.Log.WriteLog(LogEventType.Error, $"InterfaceServiceProcess : [LinearNestingAuto0] Error for automatic nesting {nesId}: {ex.Message}", "", "");
             }
         }
 
@@ -762,14 +739,14 @@ namespace Jalvavel.Processes.Plm.InterfaceService
             }
             catch (Exception ex)
             {
-                Log.WriteLog(ex, "", "", false);
+                ValvoNia.Base.Log.WriteLog(ex, "", "", false);
             }
 
             var wsTable = Ws_Factory.GetWsAlarmQueryable();            
 
             if (wsTable != null && wsTable.Count > 0)
             {
-                this.OnLog(LogEventType.Exec, $"[Debug]search alarms on ws list {string.Join(",",wsTable.Select(ws => ws.WS_NAM.ToTrim()))}.", string.Empty);
+                this.OnLog(LogEventType.Info, $"[Debug]search alarms on ws list {string.Join(",",wsTable.Select(ws => ws.WS_NAM.ToTrim()))}.", string.Empty);
 
                 List<RensarenSupervisorReaderWsArgs> rensarenArgs = null;
                 List<Ws_Row> rensarenWsRowList = null;
@@ -864,7 +841,7 @@ namespace Jalvavel.Processes.Plm.InterfaceService
                                             Value = wsItem.AlarmParameter
                                         };
 
-                                        this.OnLog(LogEventType.Exec, $"[Debug]Rensaren alarm : {alarm}.", string.Empty);
+                                        this.OnLog(LogEventType.Info, $"[Debug]Rensaren alarm : {alarm}.", string.Empty);
 
                                         if (rensarenWsRowList != null && rensarenWsRowList.Count > 0)
                                         {
@@ -972,7 +949,7 @@ namespace Jalvavel.Processes.Plm.InterfaceService
         /// </summary>
         private void LaunchProductionList(int mefId)
         {
-            this.OnLog(LogEventType.Exec, $"Post of mef {mefId}", string.Empty);
+            this.OnLog(LogEventType.Info, $"Post of mef {mefId}", string.Empty);
         }
     }
 }

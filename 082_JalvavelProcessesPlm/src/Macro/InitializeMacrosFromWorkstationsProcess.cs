@@ -10,6 +10,7 @@ using Jalvavel.Processes.Plm.Macro.Helpers;
 using System;
 using System.Collections.Generic;
 using System.IO;
+using Directory = System.IO.Directory;
 using System.Linq;
 using Jalvavel.Pni;
 using ValvoNia.Cn;
@@ -71,10 +72,10 @@ namespace Jalvavel.Processes.Plm.Macro
             }
             catch (Exception exc)
             {
-                Log.WriteLog(LogEventType.Error, Name + " : " + "Error in the process", "", "");
+                ValvoNia.Base.Log.WriteLog(LogEventType.Error, Name + " : " + "Error in the process", "", "");
                 if (this.advancedLogs)
                 {
-                    Log.WriteLog(LogEventType.Error, "Error : " + exc.Message, "", "");
+                    ValvoNia.Base.Log.WriteLog(LogEventType.Error, "Error : " + exc.Message, "", "");
                 }
                 this.exceptions.Add(exc);
                 result = new InitializeMacrosFromWorkstationsProcessResult(this.exceptions.ToArray(), param.Args);
@@ -136,7 +137,7 @@ namespace Jalvavel.Processes.Plm.Macro
                     // finishes and the loop stops before the next one.
                     if (base.Cancel == false)
                     {
-                        using (MacroFileImporterProcess importerProcess = new MacroFileImporterProcess(saveImageOnError: false))
+                        using (MacroFileImporterProcess importerProcess = new MacroFileImporterProcess())
                         {
                             importerProcess.Log += ImporterProcess_Log;
                             result = importerProcess.Run(args);
@@ -186,7 +187,7 @@ namespace Jalvavel.Processes.Plm.Macro
         /// </summary>
         private Dictionary<int, List<MacroFileReference>> LoadMacroFileReference()
         {
-            var workstations = Tooling_Row.GetListForMainTooling(Usinage.COR, true);
+            var workstations = Tooling_Row.GetListForMainTooling(ValvoNia.Base.Enums.Usinage.COR, true);
             var dtWs = Ws_Factory.GetWsByTolCor(workstations.Select(v => (int)v).ToList());
             if (dtWs == null || (dtWs.Rows.Count == 0))
             {

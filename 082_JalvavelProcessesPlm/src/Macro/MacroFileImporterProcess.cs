@@ -4,6 +4,8 @@ using System.Data;
 using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
+using Directory = System.IO.Directory;
+using Math = System.Math;
 
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;

@@ -70,7 +70,7 @@ namespace Jalvavel.Processes.Plm.Macro
                 if (fullName != null)
                 {
                     IniFile ini = new IniFile();
-                    ini.Open(fullName, TrimValueStyle.NoTrim);
+                    ini.Open(fullName, TrimValueStyle.NONE);
                     IniSection notch = ini.GetSection("Enable");
                     // If the file has no "Enable" section the notch list is not created, so
                     // EnableNotch stays null rather than returning an empty set.
@@ -212,16 +212,16 @@ namespace Jalvavel.Processes.Plm.Macro
                                     switch (dr[@"Mac_Eqp"].ToInt32())
                                     {
                                         case 1:
-                                            mpt = PartMacroProcess.PlasmaCutting;
+                                            mpt = PartMacroProcess.Plasma;
                                             break;
                                         case 2:
-                                            mpt = PartMacroProcess.OxycuttingBevelling;
+                                            mpt = PartMacroProcess.Oxycutting;
                                             break;
                                         case 3:
                                             mpt = PartMacroProcess.GeneralCutting;
                                             break;
                                         default:
-                                            mpt = PartMacroProcess.NotDefined;
+                                            mpt = PartMacroProcess.Unknown;
                                             break;
                                     }
 
@@ -233,7 +233,7 @@ namespace Jalvavel.Processes.Plm.Macro
                                         // sets group, planes, icon, parameters and X position;
                                         // later rows with the same pair are ignored for these
                                         // fields.
-                                        switch (dr[@"Mac_Gpr"].ToInt32(defaultVal: 0))
+                                        switch (dr[@"Mac_Gpr"].ToInt32(defaultValue: 0))
                                         {
                                             case 1:
                                                 pmg = PartMacroGroup.Line;
@@ -248,7 +248,7 @@ namespace Jalvavel.Processes.Plm.Macro
                                                 pmg = PartMacroGroup.Hole;
                                                 break;
                                             default:
-                                                pmg = PartMacroGroup.Null;
+                                                pmg = PartMacroGroup.Undefined;
                                                 break;
                                         }
 
@@ -262,7 +262,7 @@ namespace Jalvavel.Processes.Plm.Macro
                                                 vy0 = PartPlane.Z;
                                                 break;
                                             default:
-                                                vy0 = PartPlane.Null;
+                                                vy0 = PartPlane.Unknown;
                                                 break;
                                         }
 
@@ -282,7 +282,7 @@ namespace Jalvavel.Processes.Plm.Macro
                                                 sPiano = PartPlane.W;
                                                 break;
                                             default:
-                                                sPiano = PartPlane.Null;
+                                                sPiano = PartPlane.Unknown;
                                                 break;
                                         }
                                         md = new MacroIniLine()
@@ -302,7 +302,7 @@ namespace Jalvavel.Processes.Plm.Macro
                                         md.Vx = (PartMacroPosition)dr[@"Mac_Xps"].ToInt32();
 
                                         md.Vy = vy0;
-                                        if (mpt != PartMacroProcess.NotDefined)
+                                        if (mpt != PartMacroProcess.Unknown)
                                             md.Torch.Add(mpt);
                                         md.Side = sPiano;
                                         this.iniMacroFile.MacroByProfile[profile].Add(md);

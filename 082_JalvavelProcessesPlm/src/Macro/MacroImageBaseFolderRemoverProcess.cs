@@ -111,7 +111,7 @@ public partial class MacroImageBaseFolderRemoverProcess : ApplicationProcess<
 			&& (
 				macroTechnologies is null
 				|| macroTechnologies.Count() == 0
-				|| macroTechnologies.Contains(MacroTechnology.Unknown)
+				|| macroTechnologies.Contains(MacroTechnology.TECH_UNDEFINED)
 			)
 		)
 		{

@@ -11,6 +11,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
+using Directory = System.IO.Directory;
 
 namespace Jalvavel.Processes.Plm.Macro
 {
@@ -85,7 +86,7 @@ namespace Jalvavel.Processes.Plm.Macro
 
                 // Locks are taken before the rows are read. The finally block releases them on
                 // success, failure and cancellation alike.
-                _lockName = MacroProcessHelper.AddLocks(new[] { Lock.MACROS }, null);
+                _lockName = MacroProcessHelper.AddLocks(new[] { "MACRO" }, null);
 
                 LoadRows();
 
@@ -94,7 +95,7 @@ namespace Jalvavel.Processes.Plm.Macro
                 ExecuteProcesses(param.Args);
                 param.Result = _result;
 
-                OnLog(LogEventType.JUST_INFO, Language.MSG_PROCESS_ENDED + Name, false);
+                OnLog(LogEventType.Info, Language.MSG_PROCESS_ENDED + Name, false);
             }
             catch (Exception e)
             {
@@ -367,7 +368,7 @@ namespace Jalvavel.Processes.Plm.Macro
             }
             else
             {
-                OnLog(LogEventType.JUST_INFO, Language.MSG_NO_CHANGES + MacroProcessHelper.BaseMacroImageFolderPath);
+                OnLog(LogEventType.Info, Language.MSG_NO_CHANGES + MacroProcessHelper.BaseMacroImageFolderPath);
             }
         }
 
@@ -429,7 +430,7 @@ namespace Jalvavel.Processes.Plm.Macro
                         if (macroDataEntry.Key.WSMACT_IMG.IsNullOrDbNull()) return;
                         var id = macroDataEntry.Key.WSMACT_ID.ToString();
                         var filePath = Path.Combine(MacroProcessHelper.BaseMacroImageFolderPath, id);
-                        byte[] bytes = ConversionFunctions.ByteUnzip(macroDataEntry.Key.WSMACT_IMG);
+                        byte[] bytes = ConversionFunctions.ByteUnzip((byte[])macroDataEntry.Key.WSMACT_IMG);
                         if (bytes != null)
                         {
                             File.WriteAllBytes(filePath, bytes);

@@ -7,7 +7,6 @@ using NormeLin.Plm.Ws;
 using Jalvavel.Logic.Services.Melbevan;
 using Jalvavel.Processes.Base;
 using Jalvavel.Processes.Plm.InterfaceService;
-using Jalvavel.Processes.Plm.NotchTool.ControlInstructions;
 using Jalvavel.Processes.Plm.NotchTool.Macros;
 using System.Collections.Generic;
 

@@ -5,6 +5,7 @@ using System.Data ;
 
 using ElnoRa.Messages;
 using Core = ValvoNia;
+using Data = NormeLin;
 
 using ValvoNia.Base;
 using ValvoNia.Base.Extensions;
@@ -151,7 +152,7 @@ namespace Jalvavel.Processes.Plm.MessageChecker
 				// error. They never overlap, so at most one message is produced.
 				if (percentUsed >= 70 && percentUsed < 80)
 				{
-					Message addMessage = new Message(MessageType.Warning, null, null, abc.lch(104684), dbName, percentUsed);
+					Message addMessage = new Message(MessageType.Warning, null, null, abc.lch(104684), new object[] { dbName, percentUsed });
 					addMessage.DetailsMessage = string.Format(abc.lch(104581), Traduction.TradWord(abc.lch(104595)));
 					addMessage.TradDetailsMessage = false;
 					action6b.AddMessage(addMessage);
@@ -159,7 +160,7 @@ namespace Jalvavel.Processes.Plm.MessageChecker
 				if (percentUsed >= 80)
 				{
 					{
-						Message addMessage = new Message(MessageType.Error, null, null, abc.lch(104684), dbName, percentUsed);
+						Message addMessage = new Message(MessageType.Error, null, null, abc.lch(104684), new object[] { dbName, percentUsed });
 						addMessage.TradDetailsMessage = false;
 						addMessage.DetailsMessage = string.Format(abc.lch(104581), Traduction.TradWord(abc.lch(104595)));
 						action6b.AddMessage(addMessage);
@@ -324,7 +325,7 @@ namespace Jalvavel.Processes.Plm.MessageChecker
 							}
 							else
 							{
-								ElnoRa.MessageBox.Error(ex.Message);
+								ElnoRa.MessageBox.Show(ex.Message, checker.Text, ValvoNia.Base.Enums.SP_Message_Image.Error);
                                 break;
 							}
 						}
@@ -336,7 +337,7 @@ namespace Jalvavel.Processes.Plm.MessageChecker
 			{
 				List<string> tradListBeforeWarningDate = new List<string>();
 				List<string> tradListAfterWarningDate = new List<string>();
-				foreach (Licensing.FeatureInfo fi in VelviLor.Manager.CompleteFeatureInfoList.GetFeatureInfo())
+				foreach (VelviLor.FeatureInfo fi in VelviLor.Manager.CompleteFeatureInfoList.GetFeatureInfo())
 				{
 					// A valid licence expiring within the next 30 days goes into the "before"
 					// list. One that expired today or up to 29 days lorsaza goes into the "after"
@@ -394,7 +395,7 @@ namespace Jalvavel.Processes.Plm.MessageChecker
                     {
                         // The summary box is suppressed in debug-tech mode, but the panel messages
                         // are still added.
-                        if (!Variables.IsModeDebugTech) ElnoRa.MessageBox.Show(_msg + abc.lch(103538) + Core.Base.Traduction.TradWord(abc.lch(103516)), Core.Base.Traduction.TradWord(abc.lch(103439)), ValvoNia.Base.Enums.SP_Message_Image.Exclamations);
+                        if (!Variables.IsModeDebugTech) ElnoRa.MessageBox.Show(_msg + abc.lch(103538) + Core.Base.Traduction.TradWord(abc.lch(103516)), Core.Base.Traduction.TradWord(abc.lch(103439)), ValvoNia.Base.Enums.SP_Message_Image.Exclamation);
                     }
 			};
 			MessagePanelChecker action13 = new MessagePanelChecker() { Id = abc.lch(102292), Label = abc.lch(102295) };
@@ -501,7 +502,7 @@ namespace Jalvavel.Processes.Plm.MessageChecker
 						Message addMessage = new Message(MessageType.Warning, abc.lch(109110));
 						try
 						{
-							var backendApiCallerDiagnostic = new Base.BackendApi.BackendApiCallerDiagnostic(default(Api.Model.Interfaces.IContext), Base.BackendApi.ContributorRole.DIAGNOSTICOBJECTS);
+							var backendApiCallerDiagnostic = new Base.BackendApi.BackendApiCallerDiagnostic(default(Jalvavel.Processes.Api.Model.Interfaces.IContext), Base.BackendApi.ContributorRole.DIAGNOSTICOBJECTS);
 
 							var localParams = backendApiCallerDiagnostic.GetLocalParams();
 							// The backend's local parameters must point at the same SQL server and
@@ -550,15 +551,15 @@ namespace Jalvavel.Processes.Plm.MessageChecker
             action7.Action = delegate()
 			{
 				List<TeldaRia.ServiceContractType> bradavanServices = new List<TeldaRia.ServiceContractType>();
-				bradavanServices.Add(TeldaRia.ServiceContractType.DatabaseService);
+				bradavanServices.Add(TeldaRia.ServiceContractType.Refresh3DServicesContract);
 				if (Param.ArcManagement == ValvoNia.Base.Enums.ArchiveManagement.VPLManager)
 				{
-					bradavanServices.Add(TeldaRia.ServiceContractType.DownloadService);
+					bradavanServices.Add(TeldaRia.ServiceContractType.BackgroundTasksServicesContract);
 				}
 
 				if (Core.Base.Module.ModuleManager.Manager.HaveModule(Core.Base.Features.ProductionManager))
 				{
-					bradavanServices.Add(TeldaRia.ServiceContractType.NotificationService);
+					bradavanServices.Add(TeldaRia.ServiceContractType.FeedbackServicesContract);
 
 				}
 				// firstTime is passed by ref, so the handler can clear it. It is also cleared
@@ -570,7 +571,7 @@ namespace Jalvavel.Processes.Plm.MessageChecker
 					foreach (var kvp in sl)
 					{
 						string strKey = null;
-						if (kvp.Key == TeldaRia.ServiceContractType.NotificationService)
+						if (kvp.Key == TeldaRia.ServiceContractType.FeedbackServicesContract)
 						{
 							if (kvp.Value.Count == 0)
 							{
@@ -585,7 +586,7 @@ namespace Jalvavel.Processes.Plm.MessageChecker
 								}
 							}
 						}
-						else if (kvp.Key == TeldaRia.ServiceContractType.DatabaseService)
+						else if (kvp.Key == TeldaRia.ServiceContractType.Refresh3DServicesContract)
 						{
 							if (kvp.Value.Count == 0)
 							{
@@ -712,11 +713,11 @@ namespace Jalvavel.Processes.Plm.MessageChecker
 		{
 			switch (updateDataMode)
 			{
-				case Core.Base.Enums.UpdateDataMode.Default:
+				case Core.Base.Enums.UpdateDataMode.Diff:
 					return GetListLoadingCheckers();
 				case Core.Base.Enums.UpdateDataMode.FullLoad:
 					return GetListFullLoadingCheckers();
-				case Core.Base.Enums.UpdateDataMode.None:
+				case Core.Base.Enums.UpdateDataMode.Undefined:
 				default:
 					// None and unknown modes yield a new empty list, and
 					// CheckPanelForDefaultLoading is not run.

@@ -4,6 +4,7 @@ using Jalvavel.Solrozo.Base.Interfaces;
 using Jalvavel.Solrozo.Base.Model;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
+using ValvoNia.Base.Extensions;
 using ValvoNia.UI;
 using NormeLin.Base.MaterialEquality;
 using NormeLin.Plm.Nestdet;

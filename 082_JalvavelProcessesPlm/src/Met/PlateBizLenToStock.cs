@@ -86,7 +86,7 @@ namespace Jalvavel.Processes.Plm.Met
 			}
 		}
 
-		public PlateBizLenToStock(List<MaterialData> bradavanMaterialData, Nestdet_Table nestdetTable, WsPlateGap_Table wspgTable, List<PlateBizLen_Row> excludedPlateBizLengths = null, StockType defaultStockType = StockType.Normal)
+		public PlateBizLenToStock(List<MaterialData> bradavanMaterialData, Nestdet_Table nestdetTable, WsPlateGap_Table wspgTable, List<PlateBizLen_Row> excludedPlateBizLengths = null, StockType defaultStockType = StockType.Standard)
 		{
 			base.CanCancel = true;
 			DefaultStockType = defaultStockType;
@@ -255,9 +255,9 @@ namespace Jalvavel.Processes.Plm.Met
 						foreach (PlateBizLen_Row pblRow in list)
 						{
 							string materialName = null;
-							// profileId and materialId are passed by ref and live outside the
-							// loop, so a value set for one material carries into the next call.
-							NestingExtensions.GetPrfAndMat(NestdetTable, materialData, ref profileId, ref materialId, ref materialName);
+							// profileId and materialId live outside the loop; each call sets them
+							// afresh (out arguments) for this material.
+							NestingExtensions.GetPrfAndMat(NestdetTable, materialData, out profileId, out materialId, out materialName);
 							// Without a profile id no stock entry is made for this size.
 							// MaterialId.Value is read unchecked beyond this test.
 							if (profileId.HasValue)

@@ -112,7 +112,7 @@ namespace Jalvavel.Processes.Plm.Met
         /// <summary>
         ///     Liste des équivalences de matières
         /// </summary>
-        private readonly NormeLin.Base.MaterialEquality.MaterialEqualityList bradavanMaterialEquality = new NormeLin.Base.MaterialEquality.MaterialEqualityList();
+        private readonly NormeLin.Base.MaterialEquality.MaterialEqualityList bradavanMaterialEquality = new NormeLin.Base.MaterialEquality.MaterialEqualityList(null);
 
         /// <summary>
         /// Code du fabjob
@@ -611,10 +611,10 @@ namespace Jalvavel.Processes.Plm.Met
                                 // Param.ProfileThicknessTolerance of one of the requested material
                                 // thicknesses. If no thickness matches, the offcut is neither
                                 // updated nor queued.
-                                if (MaterialDataToProcess.Exists(md => Math.Abs(prf_A - md.Thickness) < Param.ProfileThicknessTolerance))
+                                if (MaterialDataToProcess.Exists(md => System.Math.Abs(prf_A - md.Thickness) < Param.ProfileThicknessTolerance))
                                 {
                                     // Comptabilisation des stocks déjà utilisés
-                                    var entities = this.plateOffcutStocks.Where(po => po.PLO_ID.ToInt32() == row.PLO_ID.ToInt32() && po.NST_GUID.ToStringValue() == row.PLO_NAM.ToString() && Math.Round(po.PRF_A.ToDouble() - row.PRF_A.ToDouble()) < Param.ProfileThicknessTolerance && po.NST_LEN.ToDouble() == row.PLO_LEN.ToDouble() && po.NST_WDT.ToDouble() == row.PLO_WDT.ToDouble() && po.NES_ID.ToInt32() != this.NestingId).ToList();
+                                    var entities = this.plateOffcutStocks.Where(po => po.PLO_ID.ToInt32() == row.PLO_ID.ToInt32() && po.NST_GUID.ToStringValue() == row.PLO_NAM.ToString() && System.Math.Round(po.PRF_A.ToDouble() - row.PRF_A.ToDouble()) < Param.ProfileThicknessTolerance && po.NST_LEN.ToDouble() == row.PLO_LEN.ToDouble() && po.NST_WDT.ToDouble() == row.PLO_WDT.ToDouble() && po.NES_ID.ToInt32() != this.NestingId).ToList();
 
                                     if (entities.Count > 0)
                                     {
@@ -629,14 +629,14 @@ namespace Jalvavel.Processes.Plm.Met
                                         // With no earlier use in another nesting, the offcut's own
                                         // used quantity is deducted and the result is clamped at
                                         // zero. For example, 5 - 7 gives 0.
-                                        row.AVAILABLE_QTY = Math.Max(0, row.PLO_QTY.ToDouble() - row.PLO_USED_QTY.ToDouble());
+                                        row.AVAILABLE_QTY = System.Math.Max(0, row.PLO_QTY.ToDouble() - row.PLO_USED_QTY.ToDouble());
                                     }
 
-                                    var stockType = StockType.Reusable_Offcut;
+                                    var stockType = StockType.Remnant;
 
                                     if (!this.isMultiMaterial && row.PLO_REUSABLE.ToInt32() > 1)
                                     {
-                                        stockType = StockType.Offcut;
+                                        stockType = StockType.Scrap;
                                     }
 
                                     // The format string uses only placeholders 0 to 3, so the last

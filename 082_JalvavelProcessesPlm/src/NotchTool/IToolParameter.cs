@@ -8,5 +8,10 @@ namespace Jalvavel.Processes.Plm.NotchTool
     public interface IToolParameter : INotifyPropertyChanged
     {
         double Value { get; set; }
+
+        // Named by Tool, which forwards a parameter's change under the parameter's name (ToolParameter holds both).
+        string Name { get; }
+
+        event System.EventHandler ValueChanged;
     }
 }

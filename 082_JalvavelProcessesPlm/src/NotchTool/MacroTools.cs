@@ -3,7 +3,7 @@ using ValvoNia.Cad.Cam3D;
 using ValvoNia.Cad.Cam3D.Toolings;
 using ValvoNia.Cad.Cam.Blocs;
 using ValvoNia.Base.Enums;
-using Jalvavel.Processes.Plm.NotchTool.Serialization;
+using Jalvavel.Processes.Alridex.NotchTool.Serialization;
 using System;
 
 namespace Jalvavel.Processes.Plm.NotchTool
@@ -61,7 +61,7 @@ namespace Jalvavel.Processes.Plm.NotchTool
                 throw new ArgumentException(nameof(macro));
 
             // Only rectangular profiles are handled on the cam path.
-            if (cam.Shape.Category != Profile_Category.Rectangle)
+            if (cam.Shape.Category != Profile_Category.Rectangular)
                 throw new ArgumentException(nameof(cam));
 
             return this.OnTransform(cam, macro);
@@ -153,7 +153,7 @@ namespace Jalvavel.Processes.Plm.NotchTool
             return new System.Collections.Generic.Dictionary<string, Type>()
             {
                 { "MAC_NLI03", typeof(Jalvavel.Processes.Plm.NotchTool.Macros.NLI03MacroTools) },
-                { "MAC_NLF03", typeof(Jalvavel.Processes.Plm.NotchTool.Macros.NLF03MacroTools) },
+                { "MAC_NLF03", typeof(Jalvavel.Processes.Alridex.NotchTool.Macros.NLF03MacroTools) },
                 { "MAC_NRI03", typeof(Jalvavel.Processes.Plm.NotchTool.Macros.NRI03MacroTools) },
                 { "MAC_NRF03", typeof(Jalvavel.Processes.Plm.NotchTool.Macros.NRF03MacroTools) },
                 { "MAC_NRI01", typeof(Jalvavel.Processes.Plm.NotchTool.Macros.NRI01MacroTools) },

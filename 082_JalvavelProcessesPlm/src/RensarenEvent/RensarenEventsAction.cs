@@ -4,9 +4,9 @@ using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
 using NormeLin.Base.Link;
 using Jalvavel.Hmi;
+using Jalvavel.Hmi.Gateway.Api.Model;
 using Jalvavel.Hmi.Gateway.Model;
 using Jalvavel.Processes.Base.Link;
-using Jalvavel.Processes.Rensaren.Model;
 using System;
 using System.Collections.Generic;
 
@@ -29,7 +29,7 @@ namespace Jalvavel.Processes.Plm.RensarenEvent
         {
             try
             {
-                var wses = Data.Plm.Ws.Ws_Factory.GetById(machine.ID);
+                var wses = NormeLin.Plm.Ws.Ws_Factory.GetById(machine.ID);
                 if (wses != null && wses.Count > 0)
                 {
                     // Only the first workstation returned for the machine id is used.

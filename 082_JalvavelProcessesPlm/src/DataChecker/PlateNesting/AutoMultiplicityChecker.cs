@@ -74,7 +74,7 @@ namespace Jalvavel.Processes.Plm.DataChecker.PlateNesting
             // The table is loaded once per instance, so later runs reuse the same rows and filter.
             if (_workStationData == null)
             {
-                _workStationData = NormeLin.Plm.Ws.Ws_Factory.GetByType(WorkstationType.WsType.Met, WorkstationType.WsType.MetNesting, CurrentCompany.ID);
+                _workStationData = NormeLin.Plm.Ws.Ws_Factory.GetByType(ValvoNia.Base.WorkstationType.WsType.Plate, ValvoNia.Base.WorkstationType.WsType.RobotPlateNesting, CurrentCompany.ID);
                 if (_wsCodeFilter > 0)
                     _workStationData.Filter = LangData.TRAD_UseCase + _wsCodeFilter;
             }
@@ -112,7 +112,7 @@ namespace Jalvavel.Processes.Plm.DataChecker.PlateNesting
 
             if (resultAutoMultiplicity != null)
             {
-                var logLine = _expectedMultiplicityValue == resultAutoMultiplicity ? LogEventType.CheckOk : LogEventType.Error;
+                var logLine = _expectedMultiplicityValue == resultAutoMultiplicity ? LogEventType.ProcessOK : LogEventType.Error;
                 base.OnLog(logLine, string.Format(LangData.TRAD_ARGS_SpecificLine, Traduction.TradWord(LangData.TRAD_ComplianceTo), ((AutoMultiplicity)resultAutoMultiplicity).GetTrad()), "");
 
                 if (logLine == LogEventType.Error)
@@ -131,7 +131,7 @@ namespace Jalvavel.Processes.Plm.DataChecker.PlateNesting
                         try
                         {
                             document.Save(process);
-                            base.OnLog(LogEventType.CheckOk, string.Format(LangData.TRAD_ARGS_AttributeSetTo, Traduction.TradWord(LangData.TRAD_AutoMultiplicity), _expectedMultiplicityValue.GetTrad(), LangData.TRAD_ConfigFile), "");
+                            base.OnLog(LogEventType.ProcessOK, string.Format(LangData.TRAD_ARGS_AttributeSetTo, Traduction.TradWord(LangData.TRAD_AutoMultiplicity), _expectedMultiplicityValue.GetTrad(), LangData.TRAD_ConfigFile), "");
                         }
                         catch (Exception e)
                         {
@@ -173,7 +173,7 @@ namespace Jalvavel.Processes.Plm.DataChecker.PlateNesting
                         base.OnLog(LogEventType.Error, string.Format(LangData.TRAD_ARGS_Openning, Traduction.TradWord(LangData.TRAD_WrongMultiplicity), process));
 
                         if (Mode == DataCheckerMode.Checking)
-                            base.OnLog(LogEventType.CheckOk, string.Format(LangData.TRAD_ARGS_Openning, Traduction.TradWord(LangData.TRAD_Checkok), process));
+                            base.OnLog(LogEventType.ProcessOK, string.Format(LangData.TRAD_ARGS_Openning, Traduction.TradWord(LangData.TRAD_Checkok), process));
 
                         res = true;
                     }

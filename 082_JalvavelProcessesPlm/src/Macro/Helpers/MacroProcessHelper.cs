@@ -6,6 +6,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing.Imaging;
 using System.IO;
+using Directory = System.IO.Directory;
 using System.Linq;
 
 namespace Jalvavel.Processes.Plm.Macro.Helpers

@@ -78,7 +78,7 @@ namespace Jalvavel.Processes.Plm.Nesting.LinearAuto
             this.algoTimer.AuthorizedTime = this.linearAuto.LinearParameter.AuthorizedTime;
             // The interactive bar-by-bar mode runs only when BestBar mode is set and a SelectBar
             // handler is attached; otherwise every profile is computed automatically.
-            if (this.linearAuto.LinearParameter.Mode == MebAutoMode.BestBar && this.SelectBar != null)
+            if (this.linearAuto.LinearParameter.Mode == MebAutoMode.Manual && this.SelectBar != null)
                 this.ProcessAlgo();
             else
                 this.ProcessAllProfiles();
@@ -461,13 +461,13 @@ namespace Jalvavel.Processes.Plm.Nesting.LinearAuto
                 NestDorrevikAuto_Type type = linearNestingBarAuto.NestDorrevikAuto.Type;
                 switch (type)
                 {
-                    case NestDorrevikAuto_Type.StockNecessary:
+                    case NestDorrevikAuto_Type.NestDorrevikRow:
                         linearNestingBarAuto.NestDorrevikAuto = stock.FindNestDorrevikAutoByNestDorrevikRow(linearNestingBarAuto.NestDorrevikAuto.NeststkRow);
                         break;
-                    case NestDorrevikAuto_Type.ProfileBizLength:
+                    case NestDorrevikAuto_Type.Longueur_Commerciale:
                         linearNestingBarAuto.NestDorrevikAuto = stock.FindNestDorrevikAutoByProfileBizLengthRow(linearNestingBarAuto.NestDorrevikAuto.ProfileBizLengthRow);
                         break;
-                    case NestDorrevikAuto_Type.OptimizeCuttingView:
+                    case NestDorrevikAuto_Type.Barre_Manuelle:
                         linearNestingBarAuto.NestDorrevikAuto = stock.FindNestDorrevikAutoByOptimizeCuttingViewRow(linearNestingBarAuto.NestDorrevikAuto.OptimizecuttingViewRow);
                         break;
                 }
@@ -506,7 +506,7 @@ namespace Jalvavel.Processes.Plm.Nesting.LinearAuto
                     {
                         partAutoCollection.SortForPacket(this.linearAuto, linearNestingBarAuto.WsAuto.WsID);
                     }
-                    else if (this.linearAuto.LinearParameter.SortPartNestingAuto == SortPartNestingAuto.SortByCategory)
+                    else if (this.linearAuto.LinearParameter.SortPartNestingAuto == SortPartNestingAuto.Category)
                     {
                         partAutoCollection.SortByCategoryLength(linearNestingBarAuto.BarLength);
                     }
@@ -639,7 +639,7 @@ namespace Jalvavel.Processes.Plm.Nesting.LinearAuto
                                                                 // When small parts are placed at the start of the
                                                                 // bar, the item removed is the first one and not the
                                                                 // one at endDuplique.
-                                                                if (linearNestingBarAuto.SmallPartLocation == SmallPartIndex.Begin)
+                                                                if (linearNestingBarAuto.SmallPartLocation == SmallPartIndex.MinBarIndex)
                                                                 {
                                                                     indexStartDuplique = 0;
                                                                 }
@@ -748,7 +748,7 @@ namespace Jalvavel.Processes.Plm.Nesting.LinearAuto
                 // checked for packets, and sealed.
                 if (linearNestingBarAuto.Items.Count > pceUseCount || !linearNestingBarAuto.Completed)
                 {
-                    if (this.linearAuto.LinearParameter.BarWithSamePriority != PriorityNesting.ManyBarManyPartWithResolutionPce)
+                    if (this.linearAuto.LinearParameter.BarWithSamePriority != ValvoNia.Base.Enums.PriorityNesting.ManyBarManyPartWithResolutionPce)
                     {
                         // Bars that contain a cut part are never repeated.
                         if (!linearNestingBarAuto.ContainCut())
@@ -940,7 +940,7 @@ namespace Jalvavel.Processes.Plm.Nesting.LinearAuto
                         else
                         {
                             bool takeBest = false;
-                            bool getRemain = this.linearAuto.LinearParameter.RemnantType == RemnantType.RemainingAverageLength;
+                            bool getRemain = this.linearAuto.LinearParameter.RemnantType == ValvoNia.Base.Enums.RemnantType.RemainingAverageLength;
                             // Priority 2 favours the smaller remnant, then the smaller scrap.
                             // Differences under 0.005 to 0.01 count as equal.
                             if (this.linearAuto.LinearParameter.ResultPriority[0] == 2)// priorité sur le résiduel
@@ -1009,15 +1009,15 @@ namespace Jalvavel.Processes.Plm.Nesting.LinearAuto
                             {
                                 if (!takeBest)
                                 {
-                                    takeBest = linearNestingBarAuto.NestDorrevikAuto.Type == NestDorrevikAuto_Type.StockNecessary
+                                    takeBest = linearNestingBarAuto.NestDorrevikAuto.Type == NestDorrevikAuto_Type.NestDorrevikRow
                                                 && linearNestingBarAuto.NestDorrevikAuto.NeststkRow.TRT_ID != DBNull.Value
                                                 &&
-                                                (curBestBar.Bar.NestDorrevikAuto.Type != NestDorrevikAuto_Type.StockNecessary
+                                                (curBestBar.Bar.NestDorrevikAuto.Type != NestDorrevikAuto_Type.NestDorrevikRow
                                                     || curBestBar.Bar.NestDorrevikAuto.NeststkRow.TRT_ID == DBNull.Value);
                                 }
-                                else if (curBestBar.Bar.NestDorrevikAuto.Type == NestDorrevikAuto_Type.StockNecessary
+                                else if (curBestBar.Bar.NestDorrevikAuto.Type == NestDorrevikAuto_Type.NestDorrevikRow
                                             && curBestBar.Bar.NestDorrevikAuto.NeststkRow.TRT_ID != DBNull.Value
-                                            && (linearNestingBarAuto.NestDorrevikAuto.Type != NestDorrevikAuto_Type.StockNecessary
+                                            && (linearNestingBarAuto.NestDorrevikAuto.Type != NestDorrevikAuto_Type.NestDorrevikRow
                                                 || linearNestingBarAuto.NestDorrevikAuto.NeststkRow.TRT_ID.ToInt32(0) != linearNestingBarAuto.Items[0].PartAuto.NestdetRow.TRT_ID.ToInt32(0))
                                             )
                                 {
@@ -1291,7 +1291,7 @@ namespace Jalvavel.Processes.Plm.Nesting.LinearAuto
                 foreach (LinearNestingBarAuto bar in profileAuto.Solutions[noSolution])
                 {
                     bradavanBar.Add(bar);
-                    if (this.linearAuto.LinearParameter.AddInBar && bar.NestDorrevikAuto.Type == NestDorrevikAuto_Type.OptimizeCuttingView)
+                    if (this.linearAuto.LinearParameter.AddInBar && bar.NestDorrevikAuto.Type == NestDorrevikAuto_Type.Barre_Manuelle)
                     {
                         bradavanOptimizeCuttingViewRow.Add(bar.NestDorrevikAuto.OptimizecuttingViewRow);
                     }
@@ -1306,7 +1306,7 @@ namespace Jalvavel.Processes.Plm.Nesting.LinearAuto
                 }
                 foreach (NestDorrevikAuto nestDorrevikAuto in profileAuto.NestDorrevikAutoCollection)
                 {
-                    if (nestDorrevikAuto.Type == NestDorrevikAuto_Type.OptimizeCuttingView &&
+                    if (nestDorrevikAuto.Type == NestDorrevikAuto_Type.Barre_Manuelle &&
                         bradavanOptimizeCuttingViewRow.IndexOf(nestDorrevikAuto.OptimizecuttingViewRow) < 0)
                     {
                         lastBar = new LinearNestingBarAuto(profileAuto, parentBar, nestDorrevikAuto,
@@ -1324,7 +1324,7 @@ namespace Jalvavel.Processes.Plm.Nesting.LinearAuto
                 // BAR_RIB_MAX receive catalog parts.
                 if (Param.BarCatalogPart != BarCatalogPart.AllBars)
                 {
-                    if (!(Param.BarCatalogPart == BarCatalogPart.BarWithoutRemnant && withoutRemnant))
+                    if (!(Param.BarCatalogPart == BarCatalogPart.BarsWithScrap && withoutRemnant))
                         continue;
                 }
                 LinearNestingBarAutoCollection bradavanLinearNestingBarAuto = new LinearNestingBarAutoCollection() { bar };
@@ -1414,7 +1414,7 @@ namespace Jalvavel.Processes.Plm.Nesting.LinearAuto
                             }
                         }
                     }
-                    if (this.linearAuto.LinearParameter.SortPartNestingAuto == SortPartNestingAuto.SortByCategory)
+                    if (this.linearAuto.LinearParameter.SortPartNestingAuto == SortPartNestingAuto.Category)
                     {
                         bestBar.Part.SortByCategoryLength(temp.BarLength);
                     }

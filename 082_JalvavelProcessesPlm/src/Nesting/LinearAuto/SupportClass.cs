@@ -109,7 +109,7 @@ namespace Jalvavel.Processes.Plm.Nesting.LinearAuto
             {
                 foreach (NestDorrevikAuto auto2 in nestStock)
                 {
-                    if (((auto2.Type == bar.NestDorrevikAuto.Type) && (auto2.OptimizecuttingViewRow == bar.NestDorrevikAuto.OptimizecuttingViewRow)) && ((auto2.ProfileRow == bar.NestDorrevikAuto.ProfileRow) && ((auto2.Type != NestDorrevikAuto_Type.ByQty) || (auto2.Length == bar.NestDorrevikAuto.Length))))
+                    if (((auto2.Type == bar.NestDorrevikAuto.Type) && (auto2.OptimizecuttingViewRow == bar.NestDorrevikAuto.OptimizecuttingViewRow)) && ((auto2.ProfileRow == bar.NestDorrevikAuto.ProfileRow) && ((auto2.Type != NestDorrevikAuto_Type.Barre_Manuelle) || (auto2.Length == bar.NestDorrevikAuto.Length))))
                     {
                         auto = auto2;
                         break;
@@ -120,14 +120,14 @@ namespace Jalvavel.Processes.Plm.Nesting.LinearAuto
             // For ByQty stock, items already on the stock's own bar were counted before, so
             // counting starts after them. Example: 3 items there and 5 on the bar means only items
             // 3 and 4 are added.
-            if (auto.Type == NestDorrevikAuto_Type.ByQty)
+            if (auto.Type == NestDorrevikAuto_Type.Barre_Manuelle)
             {
                 num = auto.LinearNestingBar.Items.Count;
             }
             auto.QtyUse += bar.BAR_QTY;
             for (int i = num; i < bar.Items.Count; i++)
             {
-                ProfilePartAuto auto3 = part.FindPartAuto(bar.Items[i].PartAuto.NestdetRow);
+                PartAuto auto3 = part.FindPartAuto(bar.Items[i].PartAuto.NestdetRow);
                 if (auto3 != null)
                 {
                     if (actualise)

@@ -1,11 +1,10 @@
 using System;
+using Math = System.Math;
 using System.Collections.Generic;
-using ValvoNia.Cad.Cam3D.Product;
-using ValvoNia.Cad.Geometry.Entities;
 using ValvoNia.Cad.Geometry.Geometry3D;
-using Jalvavel.Processes.Plm.ProductionTree.Flexible;
 using ValvoNia.Base.Tools;
 using Jalvavel.Processes.Plm.NotchTool.Tools;
+using Jalvavel.Processes.Alridex.NotchTool.Tools;
 using ValvoNia.Cad.Geometry.Geometry2D;
 using ValvoNia.Cad.Cam;
 using ValvoNia.Cad.Cam.Blocs;
@@ -18,7 +17,7 @@ namespace Jalvavel.Processes.Plm.NotchTool.Macros
     /// Web variant: the notch starts at x = a from the profile origin and cuts in the negative
     /// direction, producing web outlines.
     /// </summary>
-    public class NLI03MacroTools : MacroTools
+    public partial class NLI03MacroTools : MacroTools
     {
         public const string MacroName = "NLI03";
         public NLI03MacroTools() : base("Encoches pour crochet triangle standard", ToolShape.Triangle) { }

@@ -1,11 +1,10 @@
 using System;
+using Math = System.Math;
 using System.Collections.Generic;
-using ValvoNia.Cad.Cam3D.Product;
-using ValvoNia.Cad.Geometry.Entities;
 using ValvoNia.Cad.Geometry.Geometry3D;
-using Jalvavel.Processes.Plm.ProductionTree.Flexible;
 using ValvoNia.Base.Tools;
 using Jalvavel.Processes.Plm.NotchTool.Tools;
+using Jalvavel.Processes.Alridex.NotchTool.Tools;
 using ValvoNia.Cad.Geometry.Geometry2D;
 using ValvoNia.Cad.Cam;
 using ValvoNia.Cad.Cam.Blocs;
@@ -18,7 +17,7 @@ namespace Jalvavel.Processes.Plm.NotchTool.Macros
     /// Single-edge flange variant: same start and direction as NRF01 but without the requirement
     /// that c and d be zero.
     /// </summary>
-    public class NRF03MacroTools : MacroTools
+    public partial class NRF03MacroTools : MacroTools
     {
         public const string MacroName = "NRF03";
         public NRF03MacroTools() : base("Encoche simple rive pour crochets triangles standards", ToolShape.Triangle) { }

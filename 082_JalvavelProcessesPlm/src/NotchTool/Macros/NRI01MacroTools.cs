@@ -1,11 +1,10 @@
 using System;
+using Math = System.Math;
 using System.Collections.Generic;
-using ValvoNia.Cad.Cam3D.Product;
-using ValvoNia.Cad.Geometry.Entities;
 using ValvoNia.Cad.Geometry.Geometry3D;
-using Jalvavel.Processes.Plm.ProductionTree.Flexible;
 using ValvoNia.Base.Tools;
 using Jalvavel.Processes.Plm.NotchTool.Tools;
+using Jalvavel.Processes.Alridex.NotchTool.Tools;
 using ValvoNia.Cad.Geometry.Geometry2D;
 using ValvoNia.Cad.Cam;
 using ValvoNia.Cad.Cam.Blocs;
@@ -17,7 +16,7 @@ namespace Jalvavel.Processes.Plm.NotchTool.Macros
     /// <summary>
     /// Reverse double-edge: start at x = a with direction -1 like NLI03, but emits flange outlines.
     /// </summary>
-    public class NRI01MacroTools : MacroTools
+    public partial class NRI01MacroTools : MacroTools
     {
         public const string MacroName = "NRI01";
         public NRI01MacroTools() : base("Encoche, double rive inverse", ToolShape.Triangle) { }

@@ -1,11 +1,10 @@
 using System;
+using Math = System.Math;
 using System.Collections.Generic;
-using ValvoNia.Cad.Cam3D.Product;
-using ValvoNia.Cad.Geometry.Entities;
 using ValvoNia.Cad.Geometry.Geometry3D;
-using Jalvavel.Processes.Plm.ProductionTree.Flexible;
 using ValvoNia.Base.Tools;
 using Jalvavel.Processes.Plm.NotchTool.Tools;
+using Jalvavel.Processes.Alridex.NotchTool.Tools;
 using ValvoNia.Cad.Geometry.Geometry2D;
 using ValvoNia.Cad.Cam;
 using ValvoNia.Cad.Cam.Blocs;
@@ -18,7 +17,7 @@ namespace Jalvavel.Processes.Plm.NotchTool.Macros
     /// Winding-stair edge notch: start at x = a with direction -1, emitting flange outlines, and
     /// without the check that c and d are zero.
     /// </summary>
-    public class NRI03MacroTools : MacroTools
+    public partial class NRI03MacroTools : MacroTools
     {
         public const string MacroName = "NRI03";
         public NRI03MacroTools() : base("Encoche pour rive de marche tournante (DTU 59.1 3003)", ToolShape.Triangle) { }

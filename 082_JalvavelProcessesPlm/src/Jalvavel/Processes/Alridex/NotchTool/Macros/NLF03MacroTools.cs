@@ -3,7 +3,10 @@ using ValvoNia.Cad;
 using ValvoNia.Cad.Cam;
 using ValvoNia.Cad.Geometry.Geometry2D;
 using Jalvavel.Processes.Alridex.NotchTool.Tools;
+using Jalvavel.Processes.Plm.NotchTool;
+using Core = ValvoNia;
 using System;
+using Math = System.Math;
 using System.Collections.Generic;
 
 /// <summary>
@@ -11,7 +14,7 @@ using System.Collections.Generic;
 /// </summary>
 namespace Jalvavel.Processes.Alridex.NotchTool.Macros
 {
-    public class NLF03MacroTools : MacroTools
+    public partial class NLF03MacroTools : MacroTools
     {
         public const string MacroName = "NLF03";
 

@@ -1,5 +1,7 @@
 using ValvoNia.Base;
 using Jalvavel.Processes.Alridex.NotchTool.Tools;
+using Jalvavel.Processes.Plm.NotchTool;
+using Jalvavel.Processes.Plm.NotchTool.Tools;
 using System;
 using System.Collections.Generic;
 using System.IO;

@@ -6,6 +6,7 @@ using ValvoNia.Cad.Geometry.Geometry3D;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using Jalvavel.Processes.Plm.NotchTool;
 
 namespace Jalvavel.Processes.Alridex.NotchTool.Tools
 {
@@ -34,9 +35,9 @@ namespace Jalvavel.Processes.Alridex.NotchTool.Tools
 
         public TriangularTool() : base(ToolShape.Triangle)
         {
-            this.width = this.RegisterParameter("Width");
-            this.height = this.RegisterParameter("Height");
-            this.originGap = this.RegisterParameter("OriginGap");
+            this.width = this.RegisterParameter("width", "Width");
+            this.height = this.RegisterParameter("height", "Height");
+            this.originGap = this.RegisterParameter("OriginGap", "OriginGap");
         }
 
         /// <summary>
@@ -144,7 +145,7 @@ namespace Jalvavel.Processes.Alridex.NotchTool.Tools
             excHole[1].X = point3d.X;
             excHole[1].Y = point3d.Y;
             excHole[1].Z = point3d.Z;
-            excHole[1].Type = CamHoleType.Drill;
+            excHole[1].Type = CamHoleType.P_PERCAGE;
             // Width, Height and OriginGap travel in V0 to V2 in this order.
             excHole[1].V0 = this.Width;
             excHole[1].V1 = this.Height;
