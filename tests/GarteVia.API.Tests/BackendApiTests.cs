@@ -7,7 +7,7 @@ using Xunit;
 
 namespace GarteVia.API.Tests
 {
-    public class BackendApiTests
+    public partial class BackendApiTests
     {
         private static readonly OwinHost Host = StartHost();
 

@@ -2,8 +2,10 @@ using System.Collections.Generic;
 using System.Net;
 using System.Net.Http;
 using System.Reflection;
+using System.Security.Claims;
 using System.Threading;
 using System.Web.Http;
+using System.Web.Http.Controllers;
 using System.Web.Http.Dispatcher;
 using Autofac;
 using Autofac.Integration.WebApi;
@@ -19,7 +21,9 @@ namespace GarteVia.Cn.API.Tests
         {
             internal readonly LocalParams Params = new LocalParams { SqlServerName = "127.0.0.1", SqlDatabase = "PLM" };
 
-            public bool PerformReccuringTask() => false;
+            internal int Runs;
+
+            public bool PerformReccuringTask() => ++Runs > 0;
 
             public ILocalParams GetLocalParams() => Params;
 
@@ -55,6 +59,36 @@ namespace GarteVia.Cn.API.Tests
 
                 // The controllers that take the caller's contributor (version, rights ...) read its OWIN context key through the
                 // hidden strings (af.fx) and stop there, as expected.
+            }
+        }
+
+        [Fact]
+        public void HandlingControllerRunsTheRecurringTaskOnlyForASignedInCaller()
+        {
+            // A controller on BackendApiController, with the caller's contributor and database settings handed in
+            // (ConfigureIoC's own parameters) and the program's OWIN logger.
+            Jalvavel.Logic.Objects.ApplicationConfig.Instance.ApplicationName = "GarteVia.Cn.API.Host";
+            var config = new HttpConfiguration { IncludeErrorDetailPolicy = IncludeErrorDetailPolicy.Always };
+            config.Services.Replace(typeof(IAssembliesResolver), new OwnAssembly());
+            config.MapHttpAttributeRoutes();
+            var builder = new ContainerBuilder();
+            var service = new ControlService();
+            Startup.ConfigureIoC(builder, config, new SpLogger("test"), new DbParams { DbDatabase = "PLM" },
+                new Contributor { Subject = "op", Role = "operator" }, service);
+            config.DependencyResolver = new AutofacWebApiDependencyResolver(builder.Build());
+
+            using (var invoker = new HttpMessageInvoker(new HttpServer(config)))
+            {
+                // A protected route: refused without a signed-in caller, run with one.
+                var refused = invoker.SendAsync(new HttpRequestMessage(HttpMethod.Post, "http://127.0.0.1/api/sp/backend/handling/performreccuringtask"), CancellationToken.None).Result;
+                Assert.Equal(HttpStatusCode.Unauthorized, refused.StatusCode);
+                Assert.Equal(0, service.Runs);
+
+                var request = new HttpRequestMessage(HttpMethod.Post, "http://127.0.0.1/api/sp/backend/handling/performreccuringtask");
+                request.SetRequestContext(new HttpRequestContext { Configuration = config, Principal = new ClaimsPrincipal(new ClaimsIdentity("Bearer")) });
+                var run = invoker.SendAsync(request, CancellationToken.None).Result;
+                Assert.True(run.StatusCode == HttpStatusCode.OK, run.Content.ReadAsStringAsync().Result);
+                Assert.Equal(1, service.Runs);
             }
         }
     }

@@ -64,7 +64,7 @@ namespace GarteVia.Cn.API.Controllers
             {
                 Log.WriteLog(ex);
             }
-            else if (!((ex is LogicException lEx) && (lEx.ErrorCode == ErrorCode.UserNotAuthorizedForResource)))
+            else if (!((ex is LogicException lEx) && (lEx.ErrorCode == ErrorCode.Forbidden)))
             {
                 Log.WriteLog(ex);
             }
@@ -86,7 +86,7 @@ namespace GarteVia.Cn.API.Controllers
 
         protected internal IHttpActionResult DeleteNotFound()
         {
-            return Content(HttpStatusCode.NotFound, ErrorCode.AccessTokenNotFound.ToString());
+            return Content(HttpStatusCode.NotFound, ErrorCode.NotFound.ToString());
         }
 
         protected internal IHttpActionResult NoContent()
@@ -110,7 +110,7 @@ namespace GarteVia.Cn.API.Controllers
             string fileName = null;
 
             if (!Request.Content.IsMimeMultipartContent())
-                throw new LogicException(ErrorCode.LogicException, "Unsupported media type. Required MIME type is 'multipart/form-data'");
+                throw new LogicException(ErrorCode.InvalidPost, "Unsupported media type. Required MIME type is 'multipart/form-data'");
 
             multipartContent = new MultipartMemoryStreamProvider();
             Request.Content.ReadAsMultipartAsync(multipartContent).Wait();
@@ -124,7 +124,7 @@ namespace GarteVia.Cn.API.Controllers
                     if (fileContent.Length > 0)
                         break;
                     else
-                        throw new LogicException(ErrorCode.LogicException, "No file was uploaded");
+                        throw new LogicException(ErrorCode.InvalidPost, "No file was uploaded");
                 }
             }
             return (fileName, fileContent);
@@ -137,7 +137,7 @@ namespace GarteVia.Cn.API.Controllers
             MultipartMemoryStreamProvider multipartContent;
 
             if (!Request.Content.IsMimeMultipartContent())
-                throw new LogicException(ErrorCode.LogicException, "Unsupported media type. Required MIME type is 'multipart/form-data'");
+                throw new LogicException(ErrorCode.InvalidPost, "Unsupported media type. Required MIME type is 'multipart/form-data'");
             multipartContent = new MultipartMemoryStreamProvider();
             Request.Content.ReadAsMultipartAsync(multipartContent).Wait();
 
@@ -154,7 +154,7 @@ namespace GarteVia.Cn.API.Controllers
                         if (dtoWithFile.FileContent.Length > 0)
                             continue;
                         else
-                            throw new LogicException(ErrorCode.LogicException, "No file to upload delivered");
+                            throw new LogicException(ErrorCode.InvalidPost, "No file to upload delivered");
                     }
 
                 }

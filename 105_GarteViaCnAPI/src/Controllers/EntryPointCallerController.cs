@@ -6,7 +6,6 @@ using ValvoNia.Base.Enums;
 using Jalvavel.Logic.Objects;
 using Jalvavel.Logic.Objects.Base;
 using Jalvavel.Logic.Services.Base;
-using Jalvavel.Logic.Traits.Impl.ApiExceptions;
 using ZalneBex.Diag;
 using Logic = Jalvavel.Logic;
 using Log = ValvoNia.Base.Log;
@@ -42,9 +41,9 @@ namespace GarteVia.Cn.API.Controllers
         [Route("execwebapicall")]
         [HttpPost]
         [Authorize]
-        [Swashbuckle.Swagger.Annotations.SwaggerResponse(HttpStatusCode.OK, type: typeof(Model.Base.EntryPointCallerResultDataDto))]
+        [Swashbuckle.Swagger.Annotations.SwaggerResponse(HttpStatusCode.OK, type: typeof(ZalneBex.Base.EntryPointCallerResultDataDto))]
         [Swashbuckle.Swagger.Annotations.SwaggerResponse(HttpStatusCode.BadRequest, type: typeof(string))]
-        public IHttpActionResult ExecWebApiCall([FromBody] Model.Base.EntryPointCallerResultDataDto callParam)
+        public IHttpActionResult ExecWebApiCall([FromBody] ZalneBex.Base.EntryPointCallerResultDataDto callParam)
         {
 
             int entryPointCallerTestId = 0;
@@ -53,7 +52,7 @@ namespace GarteVia.Cn.API.Controllers
             {
                 return Content(HttpStatusCode.BadRequest,new EntryPointCallerResultData());
             }
-            var responseData=callParam.Clone() as Model.Base.EntryPointCallerResultDataDto;
+            var responseData=callParam.Clone() as ZalneBex.Base.EntryPointCallerResultDataDto;
             var baseDataId = 0;
             responseData.Response.RawData = null;
             responseData.Exception = null;
@@ -68,7 +67,7 @@ namespace GarteVia.Cn.API.Controllers
                     if (entryPointCallerTestId > 0)
                     {
                         bool operationIsPost;
-                        if (callParam.CallType == Model.Enums.EntryPointCaller.CallType.Get)
+                        if (callParam.CallType == ZalneBex.Enums.EntryPointCaller.CallType.Get)
                         {
                             operationIsPost = false;
                         }

@@ -60,7 +60,7 @@ namespace GarteVia.Cn.API.Controllers
 
             if (contributorRights != null)
                 return Ok(contributorRights);
-            return Content(HttpStatusCode.NotFound, ErrorCode.AccessTokenNotFound.ToString());
+            return Content(HttpStatusCode.NotFound, ErrorCode.NotFound.ToString());
         }
     }
 }

@@ -47,9 +47,9 @@ namespace GarteVia.API.Controllers
             // Check if exception thrown by SpLogic and save Exception to logEntry 
             switch (ex)
             {
-                // Conflicts are logged in full, since they do not go through the critical-level
-                // check below.
-                case ConflictException c:
+                // Conflicts (the logic exceptions the mapper answers with 409) are logged in full,
+                // since they do not go through the critical-level check below.
+                case LogicException c when errorResponse.StatusCode == HttpStatusCode.Conflict:
                     Log.WriteLog(ex);
                     break;
                 // Logic exceptions that are not critical are only mapped and returned, with no log
@@ -99,7 +99,7 @@ namespace GarteVia.API.Controllers
         /// <returns>Json Response</returns>
         protected internal IHttpActionResult DeleteNotFound()
         {
-            return Content(HttpStatusCode.NotFound, ErrorCode.NoDataFound.ToString());
+            return Content(HttpStatusCode.NotFound, ErrorCode.NotFound.ToString());
         }
 
         /// <summary>

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Net;
 using System.Web;
 using System.Web.Http;
-using GarteVia.API.Providers.Interface;
 using ValvoNia.Base;
 using Jalvavel.Logic.Objects;
 using Jalvavel.Logic.Objects.Base;
@@ -19,7 +18,7 @@ namespace GarteVia.API.Controllers
 {
     /// <summary>
     /// Serves the shared reference data under one route prefix. Every action carries Authorize, so
-    /// only signed-in callers reach it. The read actions answer 404 with the ErrorCode.Query name
+    /// only signed-in callers reach it. The read actions answer 404 with the ErrorCode.NotFound name
     /// when nothing comes back. The save and delete actions turn any exception into a 500 through
     /// ExceptionContent.
     /// </summary>
@@ -73,9 +72,9 @@ namespace GarteVia.API.Controllers
             if (companies != null && companies.Count > 0)
             { return Ok(companies); }
 
-            // The 404 body is the name of the ErrorCode.Query value as a plain string, not an
+            // The 404 body is the name of the ErrorCode.NotFound value as a plain string, not an
             // ErrorResponse. Clients that check the status code depend on this shape.
-            return Content(HttpStatusCode.NotFound, ErrorCode.Query.ToString());
+            return Content(HttpStatusCode.NotFound, ErrorCode.NotFound.ToString());
         }
         #endregion
 
@@ -99,7 +98,7 @@ namespace GarteVia.API.Controllers
             if (contacts != null && contacts.Count > 0)
             { return Ok(contacts); }
 
-            return Content(HttpStatusCode.NotFound, ErrorCode.Query.ToString());
+            return Content(HttpStatusCode.NotFound, ErrorCode.NotFound.ToString());
         }
         #endregion
 
@@ -119,7 +118,7 @@ namespace GarteVia.API.Controllers
             if (profiles != null && profiles.Count > 0)
             { return Ok(profiles); }
 
-            return Content(HttpStatusCode.NotFound, ErrorCode.Query.ToString());
+            return Content(HttpStatusCode.NotFound, ErrorCode.NotFound.ToString());
         }
 
         [Route("profiles/defaultstockunit"), HttpGet, Authorize]
@@ -137,7 +136,7 @@ namespace GarteVia.API.Controllers
             if (profiles != null && profiles.Count > 0)
             { return Ok(profiles); }
 
-            return Content(HttpStatusCode.NotFound, ErrorCode.Query.ToString());
+            return Content(HttpStatusCode.NotFound, ErrorCode.NotFound.ToString());
         }
 
         [Route("profiles/forunit"), HttpGet, Authorize]
@@ -156,7 +155,7 @@ namespace GarteVia.API.Controllers
             if (profiles != null && profiles.Count > 0)
             { return Ok(profiles); }
 
-            return Content(HttpStatusCode.NotFound, ErrorCode.Query.ToString());
+            return Content(HttpStatusCode.NotFound, ErrorCode.NotFound.ToString());
         }
         #endregion
 
@@ -176,7 +175,7 @@ namespace GarteVia.API.Controllers
             if (materials != null && materials.Count > 0)
             { return Ok(materials); }
 
-            return Content(HttpStatusCode.NotFound, ErrorCode.Query.ToString());
+            return Content(HttpStatusCode.NotFound, ErrorCode.NotFound.ToString());
         }
 
         [Route("materials/save"), HttpPost, Authorize]
@@ -199,7 +198,7 @@ namespace GarteVia.API.Controllers
                 if (savedMaterials != null && savedMaterials.Count > 0)
                 { return Ok(savedMaterials); }
 
-                return Content(HttpStatusCode.NotFound, ErrorCode.Query.ToString());
+                return Content(HttpStatusCode.NotFound, ErrorCode.NotFound.ToString());
             }
             catch (Exception ex)
             {
@@ -244,7 +243,7 @@ namespace GarteVia.API.Controllers
             if (materialTypes != null && materialTypes.Count > 0)
             { return Ok(materialTypes); }
 
-            return Content(HttpStatusCode.NotFound, ErrorCode.Query.ToString());
+            return Content(HttpStatusCode.NotFound, ErrorCode.NotFound.ToString());
         }
 
         [Route("materialtypes/save"), HttpPost, Authorize]
@@ -263,7 +262,7 @@ namespace GarteVia.API.Controllers
                 if (savedMaterialTypes != null && savedMaterialTypes.Count > 0)
                 { return Ok(savedMaterialTypes); }
 
-                return Content(HttpStatusCode.NotFound, ErrorCode.Query.ToString());
+                return Content(HttpStatusCode.NotFound, ErrorCode.NotFound.ToString());
             }
             catch (Exception ex)
             {
@@ -303,7 +302,7 @@ namespace GarteVia.API.Controllers
             if (materialCodes != null && materialCodes.Count > 0)
             { return Ok(materialCodes); }
 
-            return Content(HttpStatusCode.NotFound, ErrorCode.Query.ToString());
+            return Content(HttpStatusCode.NotFound, ErrorCode.NotFound.ToString());
         }
         #endregion
 
@@ -332,7 +331,7 @@ namespace GarteVia.API.Controllers
             if (locations != null && locations.Count > 0)
             { return Ok(locations); }
 
-            return Content(HttpStatusCode.NotFound, ErrorCode.Query.ToString());
+            return Content(HttpStatusCode.NotFound, ErrorCode.NotFound.ToString());
         }
 
         [Route("defaultlocation"), HttpGet, Authorize]
@@ -350,7 +349,7 @@ namespace GarteVia.API.Controllers
             if (locations != null && locations.Count > 0)
             { return Ok(locations); }
 
-            return Content(HttpStatusCode.NotFound, ErrorCode.Query.ToString());
+            return Content(HttpStatusCode.NotFound, ErrorCode.NotFound.ToString());
         }
 
         /// <summary>
@@ -418,7 +417,7 @@ namespace GarteVia.API.Controllers
             if (storages != null && storages.Count > 0)
             { return Ok(storages); }
 
-            return Content(HttpStatusCode.NotFound, ErrorCode.Query.ToString());
+            return Content(HttpStatusCode.NotFound, ErrorCode.NotFound.ToString());
         }
 
         [Route("storages/save"), HttpPost, Authorize]
@@ -464,7 +463,7 @@ namespace GarteVia.API.Controllers
             if (treatments != null && treatments.Count > 0)
             { return Ok(treatments); }
 
-            return Content(HttpStatusCode.NotFound, ErrorCode.Query.ToString());
+            return Content(HttpStatusCode.NotFound, ErrorCode.NotFound.ToString());
         }
 
         [Route("treatments/save"), HttpPost, Authorize]
@@ -486,7 +485,7 @@ namespace GarteVia.API.Controllers
                 if (savedTreatments != null && savedTreatments.Count > 0)
                 { return Ok(savedTreatments); }
 
-                return Content(HttpStatusCode.NotFound, ErrorCode.Query.ToString());
+                return Content(HttpStatusCode.NotFound, ErrorCode.NotFound.ToString());
             }
             catch (Exception ex)
             {
@@ -533,7 +532,7 @@ namespace GarteVia.API.Controllers
             if (units != null && units.Count > 0)
             { return Ok(units); }
 
-            return Content(HttpStatusCode.NotFound, ErrorCode.Query.ToString());
+            return Content(HttpStatusCode.NotFound, ErrorCode.NotFound.ToString());
         }
         #endregion
 
@@ -554,7 +553,7 @@ namespace GarteVia.API.Controllers
             if (users != null && users.Count > 0)
             { return Ok(users); }
 
-            return Content(HttpStatusCode.NotFound, ErrorCode.Query.ToString());
+            return Content(HttpStatusCode.NotFound, ErrorCode.NotFound.ToString());
         }
         #endregion
 
@@ -584,7 +583,7 @@ namespace GarteVia.API.Controllers
             if (enums != null && enums.Count > 0)
             { return Ok(enums); }
 
-            return Content(HttpStatusCode.NotFound, ErrorCode.Query.ToString());
+            return Content(HttpStatusCode.NotFound, ErrorCode.NotFound.ToString());
         }
 
         #endregion
@@ -604,7 +603,7 @@ namespace GarteVia.API.Controllers
             if (products != null && products.Count > 0)
             { return Ok(products); }
 
-            return Content(HttpStatusCode.NotFound, ErrorCode.Query.ToString());
+            return Content(HttpStatusCode.NotFound, ErrorCode.NotFound.ToString());
         }
 
         #endregion
@@ -622,7 +621,7 @@ namespace GarteVia.API.Controllers
             if (functionalFamilies != null && functionalFamilies.Count > 0)
                 return Ok(functionalFamilies);
 
-            return Content(HttpStatusCode.NotFound, ErrorCode.Query.ToString());
+            return Content(HttpStatusCode.NotFound, ErrorCode.NotFound.ToString());
 
         }
 
@@ -642,7 +641,7 @@ namespace GarteVia.API.Controllers
             if (modules != null && modules.Count > 0)
                 return Ok(modules);
 
-            return Content(HttpStatusCode.NotFound, ErrorCode.Query.ToString());
+            return Content(HttpStatusCode.NotFound, ErrorCode.NotFound.ToString());
 
         }
 
@@ -661,7 +660,7 @@ namespace GarteVia.API.Controllers
             if (countries != null && countries.Count > 0)
                 return Ok(countries);
 
-            return Content(HttpStatusCode.NotFound, ErrorCode.Query.ToString());
+            return Content(HttpStatusCode.NotFound, ErrorCode.NotFound.ToString());
 
         }
 
@@ -686,7 +685,7 @@ namespace GarteVia.API.Controllers
                 if (savedCountries != null && savedCountries.Any())
                     return Ok(savedCountries); 
                 else
-                    return Content(HttpStatusCode.NotFound, ErrorCode.Query.ToString());
+                    return Content(HttpStatusCode.NotFound, ErrorCode.NotFound.ToString());
             }
             catch (Exception ex)
             {
@@ -725,7 +724,7 @@ namespace GarteVia.API.Controllers
             if (addresses != null && addresses.Any())
                 return Ok(addresses);
 
-            return Content(HttpStatusCode.NotFound, ErrorCode.Query.ToString());
+            return Content(HttpStatusCode.NotFound, ErrorCode.NotFound.ToString());
 
         }
         #endregion
@@ -744,7 +743,7 @@ namespace GarteVia.API.Controllers
             if (paintings != null && paintings.Any())
                 return Ok(paintings);
 
-            return Content(HttpStatusCode.NotFound, ErrorCode.Query.ToString());
+            return Content(HttpStatusCode.NotFound, ErrorCode.NotFound.ToString());
 
         }
 
@@ -768,7 +767,7 @@ namespace GarteVia.API.Controllers
                 if (savedPaintings != null && savedPaintings.Any())
                     return Ok(savedPaintings);
                 else
-                    return Content(HttpStatusCode.NotFound, ErrorCode.Query.ToString());
+                    return Content(HttpStatusCode.NotFound, ErrorCode.NotFound.ToString());
             }
             catch (Exception ex)
             {
@@ -798,25 +797,25 @@ namespace GarteVia.API.Controllers
         [Route("tooling/toolingformachining"), HttpGet, Authorize]
         [SwaggerResponse(HttpStatusCode.OK, null, typeof(List<ToolingDto>))]
         [SwaggerResponse(HttpStatusCode.NotFound, null, typeof(string))]
-        public IHttpActionResult GetToolingForMachining(int companyId = -1, ValvoNia.Base.Enums.Usinage machining = Core.Base.Enums.Usinage.None)
+        public IHttpActionResult GetToolingForMachining(int companyId = -1, ValvoNia.Base.Enums.Usinage machining = ValvoNia.Base.Enums.Usinage.Aucun)
         {
             // The machining value is logged as its integer, so log entries show the number and not
             // the enum name.
             Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Trace, $"BaseInfosController.GetToolingForMachining  called for companyId : {companyId} machining : {Convert.ToInt32(machining)} by Subject:{contributor.Subject} Role:{contributor.Role}", GetType().Name);
-            // companyId defaults to -1 and machining defaults to Usinage.None. Both are forwarded
+            // companyId defaults to -1 and machining defaults to Usinage.Aucun. Both are forwarded
             // unchanged.
             var toolings = baseInfoService.GetToolingForMachining(companyId, machining);
 
             if (toolings != null && toolings.Any())
                 return Ok(toolings);
 
-            return Content(HttpStatusCode.NotFound, ErrorCode.Query.ToString());
+            return Content(HttpStatusCode.NotFound, ErrorCode.NotFound.ToString());
 
         }
         [Route("tooling/hastoolingformachining"), HttpGet, Authorize]
         [SwaggerResponse(HttpStatusCode.OK, null, typeof(bool))]
         [SwaggerResponse(HttpStatusCode.NotFound, null, typeof(string))]
-        public IHttpActionResult HasToolingForMachining(int companyId = -1, ValvoNia.Base.Enums.Usinage machining = Core.Base.Enums.Usinage.None)
+        public IHttpActionResult HasToolingForMachining(int companyId = -1, ValvoNia.Base.Enums.Usinage machining = ValvoNia.Base.Enums.Usinage.Aucun)
         {
             Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Trace, $"BaseInfosController.HasToolingForMachining  called for companyId : {companyId} machining : {Convert.ToInt32(machining)} by Subject:{contributor.Subject} Role:{contributor.Role}", GetType().Name);
             // This action always answers 200 with the boolean from the service, even when it is
@@ -850,7 +849,7 @@ namespace GarteVia.API.Controllers
             if (weeks != null && weeks.Any())
                 return Ok(weeks);
 
-            return Content(HttpStatusCode.NotFound, ErrorCode.Query.ToString());
+            return Content(HttpStatusCode.NotFound, ErrorCode.NotFound.ToString());
 
         }
         #endregion

@@ -6,10 +6,9 @@ using System.Linq;
 using System.Net;
 using System.Web.Http;
 using ZalneBex.Base;
+using ZalneBex.Stock;
 using Jalvavel.Logic.Mappers.Exceptions;
 using Jalvavel.Logic.Services.Base;
-using Jalvavel.Logic.Services.Beltatia.Pricing;
-using Jalvavel.Logic.Services.Beltatia.Sp.ServiceImpl;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using ZalneBex.Enums;
@@ -56,11 +55,11 @@ namespace GarteVia.API.Controllers
             // A null result from the service is treated like an empty list.
             paramList = values?.ToList();
 
-            // An empty or null result gives 404 with the NoDataFound code name as body.
+            // An empty or null result gives 404 with the NotFound code name as body.
             if (paramList != null && paramList.Count > 0)
                 return Ok(paramList);
 
-            return Content(HttpStatusCode.NotFound, ErrorCode.NoDataFound.ToString());
+            return Content(HttpStatusCode.NotFound, ErrorCode.NotFound.ToString());
         }
 
         [Route("stock/deliveries")]
@@ -84,7 +83,7 @@ namespace GarteVia.API.Controllers
             if (config != null)
                 return Ok(config);
 
-            return Content(HttpStatusCode.NotFound, ErrorCode.NoDataFound.ToString());
+            return Content(HttpStatusCode.NotFound, ErrorCode.NotFound.ToString());
         }
     }
 }

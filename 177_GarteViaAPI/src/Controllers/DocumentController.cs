@@ -111,7 +111,7 @@ namespace GarteVia.API.Controllers
             if (documents != null && documents.Count > 0)
                 return Ok(documents);
             else
-                return Content(HttpStatusCode.NotFound, ErrorCode.COU_NOT_GET_NO_DOCUMENT.ToString());
+                return Content(HttpStatusCode.NotFound, ErrorCode.NotFound.ToString());
         }
 
         [Route("doc")]
@@ -126,7 +126,7 @@ namespace GarteVia.API.Controllers
             IDocumentDto document = documentService.GetDocument(documentId);
 
             if (document == null)
-                return Content(HttpStatusCode.NotFound, ErrorCode.COU_NOT_GET_NO_DOCUMENT.ToString());
+                return Content(HttpStatusCode.NotFound, ErrorCode.NotFound.ToString());
             else
                 return Ok(document);
         }
@@ -152,7 +152,7 @@ namespace GarteVia.API.Controllers
             }
 
             if (documentsCreated == null)
-                return Content(HttpStatusCode.NotFound, ErrorCode.COU_NOT_GET_NO_DOCUMENT.ToString());
+                return Content(HttpStatusCode.NotFound, ErrorCode.NotFound.ToString());
             else
                 return Ok(documentsCreated);
         }
@@ -178,7 +178,7 @@ namespace GarteVia.API.Controllers
             }
 
             if (documentsUpdated == null)
-                return Content(HttpStatusCode.NotFound, ErrorCode.COU_NOT_GET_NO_DOCUMENT.ToString());
+                return Content(HttpStatusCode.NotFound, ErrorCode.NotFound.ToString());
             else
                 return Ok(documentsUpdated);
         }

@@ -9,6 +9,7 @@ using Jalvavel.Logic.Objects.Base;
 using Jalvavel.Logic.Services.Base;
 using ZalneBex.Base;
 using ZalneBex.Enums;
+using ZalneBex.Enums.EntryPointCaller;
 using Swashbuckle.Swagger.Annotations;
 
 namespace GarteVia.API.Controllers
@@ -65,7 +66,7 @@ namespace GarteVia.API.Controllers
 
                     if (ePCallerId > 0)
                     {
-                        if (callParam.CallType == EntryPointCaller.CallType.Get)
+                        if (callParam.CallType == CallType.Get)
                         {
                             finalResult.Response.SetCData(entryPointCallerService.HttpGet(ePCallerId, callParam.AdditionalParameter), finalResult.Response.MediaType);
                         }

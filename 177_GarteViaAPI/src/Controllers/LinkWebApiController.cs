@@ -7,9 +7,7 @@ using ZalneBex.Enums;
 using ZalneBex.Enums.LinkWebData;
 using ZalneBex.Base;
 using ZalneBex.Exceptions;
-using ZalneBex.Objects;
 using ZalneBex.Stock;
-using ZalneBex.Tables.Base;
 using Swashbuckle.Swagger.Annotations;
 using System;
 using System.Collections.Generic;
@@ -83,7 +81,7 @@ namespace GarteVia.API.Controllers
         [SwaggerResponse(HttpStatusCode.OK, type: typeof(IEnumerable<LinkWebDataDto>))]
         [SwaggerResponse(HttpStatusCode.NotFound, type: typeof(string))]
         public IHttpActionResult GetWebDataList(DateTime startDate, DateTime endDate, 
-                                                LinkWDataAction linkWDataAction = LinkWDataAction.Invalid, LinkWDataFluxShow linkWDataFluxShow = LinkWDataFluxShow.NotElaborated, 
+                                                LinkWDataAction linkWDataAction = LinkWDataAction.Unknown, LinkWDataFluxShow linkWDataFluxShow = LinkWDataFluxShow.All, 
                                                 string inTextFilter = null)
         {
             Log.WriteLog(LogEventType.Information, $"LinkWebApiController, GetWebDataList({contributor.Subject},{contributor.Role})", GetType().Name);

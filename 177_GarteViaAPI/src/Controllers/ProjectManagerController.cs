@@ -30,19 +30,19 @@ namespace GarteVia.API.Controllers {
 		[Route("contracts"), HttpGet, Authorize]
 		[SwaggerResponse(HttpStatusCode.OK, null, typeof(IEnumerable<ContractDto>))]
 		[SwaggerResponse(HttpStatusCode.NotFound, null, typeof(string))]
-		public IHttpActionResult GetContracts(int companyId=-1, ContractExpandMode contractExpandMode= ContractExpandMode.Basic) {
+		public IHttpActionResult GetContracts(int companyId=-1, ContractExpandMode contractExpandMode= ContractExpandMode.None) {
 			Log.WriteLog(LogEventType.Info, $"ProjectManager.GetContracts(user={contributor.Subject}, role={contributor.Role})", GetType().Name);
 
 			List<IContractDto> retContracts = projectManagerService.GetContracts(companyId, contractExpandMode);
 			if(retContracts != null && retContracts.Count > 0) {
 				return Ok(retContracts);
 			}
-			return Content(HttpStatusCode.NotFound, ErrorCode.Unknow.ToString());
+			return Content(HttpStatusCode.NotFound, ErrorCode.UnknownError.ToString());
 		}
 		[Route("projects"), HttpGet, Authorize]
 		[SwaggerResponse(HttpStatusCode.OK, null, typeof(IEnumerable<ProjectDto>))]
 		[SwaggerResponse(HttpStatusCode.NotFound, null, typeof(string))]
-		public IHttpActionResult GetProjects(int companyId=-1, ProjectStatusFilter projectStatusFilter= ProjectStatusFilter.Open) {
+		public IHttpActionResult GetProjects(int companyId=-1, ProjectStatusFilter projectStatusFilter= ProjectStatusFilter.AnyActive) {
 			Log.WriteLog(LogEventType.Info, $"ProjectManager.GetProjects(user={contributor.Subject}, role={contributor.Role}, projectStatusFilter={projectStatusFilter})", GetType().Name);
 
 			List<IProjectDto> retProjects = null;
@@ -51,12 +51,12 @@ namespace GarteVia.API.Controllers {
 			if(retProjects != null && retProjects.Count > 0) {
 				return Ok(retProjects);
 			}
-			return Content(HttpStatusCode.NotFound, ErrorCode.Unknow.ToString());
+			return Content(HttpStatusCode.NotFound, ErrorCode.UnknownError.ToString());
 		}
 		[Route("employees"), HttpGet, Authorize]
 		[SwaggerResponse(HttpStatusCode.OK, null, typeof(IEnumerable<EmployeeDto>))]
 		[SwaggerResponse(HttpStatusCode.NotFound, null, typeof(string))]
-		public IHttpActionResult GetEmployees(int companyId = -1, int userId = -1, int employeeFunction =-1, EmployeeFilter employeeFilter = EmployeeFilter.Active) {
+		public IHttpActionResult GetEmployees(int companyId = -1, int userId = -1, int employeeFunction =-1, EmployeeFilter employeeFilter = EmployeeFilter.CurrentDate) {
 			Log.WriteLog(LogEventType.Info, $"ProjectManager.GetEmployees(user={contributor.Subject}, role={contributor.Role})", GetType().Name);
 
 			int? wCompanyId = (companyId > 0) ? (int?)companyId : null;
@@ -69,7 +69,7 @@ namespace GarteVia.API.Controllers {
 			if(retEmployees != null && retEmployees.Count > 0) {
 				return Ok(retEmployees);
 			}
-			return Content(HttpStatusCode.NotFound, ErrorCode.Unknow.ToString());
+			return Content(HttpStatusCode.NotFound, ErrorCode.UnknownError.ToString());
 		}
 		[Route("drawings"), HttpGet, Authorize]
 		[SwaggerResponse(HttpStatusCode.OK, null, typeof(IEnumerable<DrawingDto>))]
@@ -81,7 +81,7 @@ namespace GarteVia.API.Controllers {
 			if(retDrawings != null && retDrawings.Count > 0) {
 				return Ok(retDrawings);
 			}
-			return Content(HttpStatusCode.NotFound, ErrorCode.Unknow.ToString());
+			return Content(HttpStatusCode.NotFound, ErrorCode.UnknownError.ToString());
 		}
 		[Route("phases"), HttpGet, Authorize]
 		[SwaggerResponse(HttpStatusCode.OK, null, typeof(IEnumerable<PhaseDto>))]
@@ -93,7 +93,7 @@ namespace GarteVia.API.Controllers {
 			if(retPhases != null && retPhases.Count > 0) {
 				return Ok(retPhases);
 			}
-			return Content(HttpStatusCode.NotFound, ErrorCode.Unknow.ToString());
+			return Content(HttpStatusCode.NotFound, ErrorCode.UnknownError.ToString());
 		}
 		[Route("jobs"), HttpGet, Authorize]
 		[SwaggerResponse(HttpStatusCode.OK, null, typeof(IEnumerable<JobDto>))]
@@ -105,7 +105,7 @@ namespace GarteVia.API.Controllers {
 			if(retJobs != null && retJobs.Count > 0) {
 				return Ok(retJobs);
 			}
-			return Content(HttpStatusCode.NotFound, ErrorCode.Unknow.ToString());
+			return Content(HttpStatusCode.NotFound, ErrorCode.UnknownError.ToString());
 		}
 
 	}

@@ -49,7 +49,7 @@ namespace GarteVia.API.Controllers
             ZalneBex.Rights.IContributorRightsDto ret = null;
 
             Log.WriteLog(LogEventType.Information, $"Verify user: {contributor.Subject} rights to role: {contributor.Role}", this.GetType().Name);
-            ErrorCode er = ErrorCode.Contributor_Not_Found;
+            ErrorCode er = ErrorCode.NotFound;
 
             int userId = rightsArgs.UserId;
             int employeeId = rightsArgs.EmployeeId;

@@ -107,7 +107,7 @@ namespace GarteVia.API.Repositories
                 }
                 else
                 {
-                    validationError = ValidationError.LinkProjectMissing;
+                    validationError = ValidationError.NoStockInterface;
                 }
             }
 

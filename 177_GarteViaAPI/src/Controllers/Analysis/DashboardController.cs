@@ -33,7 +33,7 @@ namespace GarteVia.API.Controllers.Analysis
         [SwaggerResponse(HttpStatusCode.NotFound, Type = typeof(string))]
         public IHttpActionResult GetDashboardCards(int companyId, DateTime? date = null)
         {
-            Core.Base.Log.WriteLog(Core.Base.Enums.LogEventType.Information, $"Getting dashboard cards for companyId:{companyId}, date {date}, user is {contributor.Subject} with role: {contributor.Role}", GetType().Name);
+            ValvoNia.Base.Log.WriteLog(LogEventType.Information, $"Getting dashboard cards for companyId:{companyId}, date {date}, user is {contributor.Subject} with role: {contributor.Role}", GetType().Name);
 
             var cards = dashboardService.GetDashboardCards(companyId, date);
 
@@ -42,7 +42,7 @@ namespace GarteVia.API.Controllers.Analysis
                 return Ok(cards);
             }
 
-            return Content(HttpStatusCode.NotFound, ErrorCode.ResourceNotFound.ToString());
+            return Content(HttpStatusCode.NotFound, ErrorCode.NotFound.ToString());
         }
     }
 }

@@ -11,7 +11,6 @@ using ZalneBex.Analysis;
 using ZalneBex.Enums;
 using ZalneBex.Enums.Analysis;
 using ZalneBex.Exceptions;
-using ZalneBex.Workstation.AgilityOEE;
 using Swashbuckle.Swagger.Annotations;
 
 namespace GarteVia.API.Controllers.Analysis
@@ -61,7 +60,7 @@ namespace GarteVia.API.Controllers.Analysis
         [SwaggerResponse(HttpStatusCode.InternalServerError, null, typeof(ErrorResponse))]
         [SwaggerResponse(HttpStatusCode.BadRequest)]
         [SwaggerResponse(HttpStatusCode.UnsupportedMediaType)]
-        public IHttpActionResult GetAlarmsAndMessagesSummary(int companyId = -1, int workstationId = -1, PeriodType periodType = PeriodType.CurrentShift, int periodIndex = 0, int comparePeriodIndex = 0)
+        public IHttpActionResult GetAlarmsAndMessagesSummary(int companyId = -1, int workstationId = -1, PeriodType periodType = PeriodType.Hour, int periodIndex = 0, int comparePeriodIndex = 0)
         {
             try
             {
@@ -75,13 +74,13 @@ namespace GarteVia.API.Controllers.Analysis
                 // The cast needs the service to hand back a List of IAlarmAndMessageSummaryDto;
                 // any other collection type throws InvalidCastException, which the catch turns
                 // into an error response.
-                alarmsAndMessages =(List<IAlarmAndMessageSummaryDto>)this.feedbackCslAlarmsMessagesService.GetAlarmAndMessageSummaries(companyId, workstationId, Logic.Objects.Analysis.Helpers.PeriodTypeHelper.ToAnalysisPeriod(periodType, periodIndex, comparePeriodIndex).ToList());
+                alarmsAndMessages =(List<IAlarmAndMessageSummaryDto>)this.feedbackCslAlarmsMessagesService.GetAlarmAndMessageSummaries(companyId, workstationId, Jalvavel.Logic.Objects.Analysis.Helpers.PeriodTypeHelper.ToAnalysisPeriod(periodType, periodIndex, comparePeriodIndex).ToList());
 
-                // Both null and an empty list end as 404 with the NOT_FOUND code as text in the
+                // Both null and an empty list end as 404 with the NotFound code as text in the
                 // body.
                 if (alarmsAndMessages == null || alarmsAndMessages.Count() == 0)
                 {
-                    return this.Content(HttpStatusCode.NotFound, ErrorCode.NOT_FOUND.ToString());
+                    return this.Content(HttpStatusCode.NotFound, ErrorCode.NotFound.ToString());
                 }
 
                 return this.Ok(alarmsAndMessages);
@@ -105,7 +104,7 @@ namespace GarteVia.API.Controllers.Analysis
         [SwaggerResponse(HttpStatusCode.InternalServerError, null, typeof(ErrorResponse))]
         [SwaggerResponse(HttpStatusCode.BadRequest)]
         [SwaggerResponse(HttpStatusCode.UnsupportedMediaType)]
-        public IHttpActionResult GetAlarmsAndMessagesSummaryByWorkstation(int companyId = -1, PeriodType periodType = PeriodType.CurrentShift, int periodIndex = 0, int workstationId = -1, int compareWorkstationId = 0)
+        public IHttpActionResult GetAlarmsAndMessagesSummaryByWorkstation(int companyId = -1, PeriodType periodType = PeriodType.Hour, int periodIndex = 0, int workstationId = -1, int compareWorkstationId = 0)
         {
             try
             {
@@ -115,11 +114,11 @@ namespace GarteVia.API.Controllers.Analysis
 
                 // Only a single analysis period is built, with no compare index; the comparison
                 // here is between workstationId and compareWorkstationId.
-                alarmsAndMessages = (List<IAlarmAndMessageSummaryDto>) this.feedbackCslAlarmsMessagesService.GetAlarmAndMessageSummariesByWorkstation(companyId, new List<Logic.Objects.Analysis.IAnalysisPeriod>() { Logic.Objects.Analysis.Helpers.PeriodTypeHelper.ToAnalysisPeriod(periodType, periodIndex) }, workstationId, compareWorkstationId);
+                alarmsAndMessages = (List<IAlarmAndMessageSummaryDto>) this.feedbackCslAlarmsMessagesService.GetAlarmAndMessageSummariesByWorkstation(companyId, new List<Jalvavel.Logic.Objects.Analysis.IAnalysisPeriod>() { Jalvavel.Logic.Objects.Analysis.Helpers.PeriodTypeHelper.ToAnalysisPeriod(periodType, periodIndex) }, workstationId, compareWorkstationId);
 
                 if (alarmsAndMessages == null || alarmsAndMessages.Count() == 0)
                 {
-                    return this.Content(HttpStatusCode.NotFound, ErrorCode.NOT_FOUND.ToString());
+                    return this.Content(HttpStatusCode.NotFound, ErrorCode.NotFound.ToString());
                 }
 
                 return this.Ok(alarmsAndMessages);
@@ -141,7 +140,7 @@ namespace GarteVia.API.Controllers.Analysis
         [SwaggerResponse(HttpStatusCode.InternalServerError, null, typeof(ErrorResponse))]
         [SwaggerResponse(HttpStatusCode.BadRequest)]
         [SwaggerResponse(HttpStatusCode.UnsupportedMediaType)]
-        public IHttpActionResult GetAlarmsAndMessagesDetailsCountByPeriod(int companyId = -1, int workstationId = -1, PeriodType periodType = PeriodType.Minutes30, int periodIndex = 0, int comparePeriodIndex = 0)
+        public IHttpActionResult GetAlarmsAndMessagesDetailsCountByPeriod(int companyId = -1, int workstationId = -1, PeriodType periodType = PeriodType.Hour, int periodIndex = 0, int comparePeriodIndex = 0)
         {
             try
             {
@@ -157,7 +156,7 @@ namespace GarteVia.API.Controllers.Analysis
                 // NullReferenceException and reaches the catch in place of a 404.
                 if (alarmsAndMessages.Count == 0)
                 {
-                    return this.Content(HttpStatusCode.NotFound, ErrorCode.NOT_FOUND.ToString());
+                    return this.Content(HttpStatusCode.NotFound, ErrorCode.NotFound.ToString());
                 }
 
                 return this.Ok(alarmsAndMessages);
@@ -179,7 +178,7 @@ namespace GarteVia.API.Controllers.Analysis
         [SwaggerResponse(HttpStatusCode.InternalServerError, null, typeof(ErrorResponse))]
         [SwaggerResponse(HttpStatusCode.BadRequest)]
         [SwaggerResponse(HttpStatusCode.UnsupportedMediaType)]
-        public IHttpActionResult GetAlarmsAndMessagesDetailsCountByWorkstation(int companyId = -1, PeriodType periodType = PeriodType.Minutes30, int periodIndex = 0, int workstationId = -1, int compareWorkstationId = -1)
+        public IHttpActionResult GetAlarmsAndMessagesDetailsCountByWorkstation(int companyId = -1, PeriodType periodType = PeriodType.Hour, int periodIndex = 0, int workstationId = -1, int compareWorkstationId = -1)
         {
             try
             {
@@ -193,7 +192,7 @@ namespace GarteVia.API.Controllers.Analysis
 
                 if (alarmsAndMessages.Count == 0)
                 {
-                    return this.Content(HttpStatusCode.NotFound, ErrorCode.NOT_FOUND.ToString());
+                    return this.Content(HttpStatusCode.NotFound, ErrorCode.NotFound.ToString());
                 }
 
                 return this.Ok(alarmsAndMessages);
@@ -215,7 +214,7 @@ namespace GarteVia.API.Controllers.Analysis
         [SwaggerResponse(HttpStatusCode.InternalServerError, null, typeof(ErrorResponse))]
         [SwaggerResponse(HttpStatusCode.BadRequest)]
         [SwaggerResponse(HttpStatusCode.UnsupportedMediaType)]
-        public IHttpActionResult GetAlarmsAndMessagesDetailsTimeByPeriod(int companyId = -1, int workstationId = -1, PeriodType periodType = PeriodType.Minutes30, int periodIndex = 0, int comparePeriodIndex = 0)
+        public IHttpActionResult GetAlarmsAndMessagesDetailsTimeByPeriod(int companyId = -1, int workstationId = -1, PeriodType periodType = PeriodType.Hour, int periodIndex = 0, int comparePeriodIndex = 0)
         {
             try
             {
@@ -231,7 +230,7 @@ namespace GarteVia.API.Controllers.Analysis
                 // Same empty-only check as the count actions; a null list is handled by the catch.
                 if (alarmsAndMessages.Count == 0)
                 {
-                    return this.Content(HttpStatusCode.NotFound, ErrorCode.NOT_FOUND.ToString());
+                    return this.Content(HttpStatusCode.NotFound, ErrorCode.NotFound.ToString());
                 }
 
                 return this.Ok(alarmsAndMessages);
@@ -253,7 +252,7 @@ namespace GarteVia.API.Controllers.Analysis
         [SwaggerResponse(HttpStatusCode.InternalServerError, null, typeof(ErrorResponse))]
         [SwaggerResponse(HttpStatusCode.BadRequest)]
         [SwaggerResponse(HttpStatusCode.UnsupportedMediaType)]
-        public IHttpActionResult GetAlarmsAndMessagesDetailsTimeByWorkstation(int companyId = -1, PeriodType periodType = PeriodType.Minutes30, int periodIndex = 0, int workstationId = -1, int compareWorkstationId = -1)
+        public IHttpActionResult GetAlarmsAndMessagesDetailsTimeByWorkstation(int companyId = -1, PeriodType periodType = PeriodType.Hour, int periodIndex = 0, int workstationId = -1, int compareWorkstationId = -1)
         {
             try
             {
@@ -265,7 +264,7 @@ namespace GarteVia.API.Controllers.Analysis
 
                 if (alarmsAndMessages.Count == 0)
                 {
-                    return this.Content(HttpStatusCode.NotFound, ErrorCode.NOT_FOUND.ToString());
+                    return this.Content(HttpStatusCode.NotFound, ErrorCode.NotFound.ToString());
                 }
 
                 return this.Ok(alarmsAndMessages);
@@ -286,7 +285,7 @@ namespace GarteVia.API.Controllers.Analysis
         [SwaggerResponse(HttpStatusCode.InternalServerError, null, typeof(ErrorResponse))]
         [SwaggerResponse(HttpStatusCode.BadRequest)]
         [SwaggerResponse(HttpStatusCode.UnsupportedMediaType)]
-        public IHttpActionResult GetAlarmsAndMessagesDetailsCountForTypeByPeriod(int companyId = -1, int workstationId = -1, PeriodType periodType = PeriodType.CurrentShift, int periodIndex = 0, int comparePeriodIndex = 0)
+        public IHttpActionResult GetAlarmsAndMessagesDetailsCountForTypeByPeriod(int companyId = -1, int workstationId = -1, PeriodType periodType = PeriodType.Hour, int periodIndex = 0, int comparePeriodIndex = 0)
         {
             try
             {
@@ -300,7 +299,7 @@ namespace GarteVia.API.Controllers.Analysis
 
                 if (alarmsAndMessages.Count == 0)
                 {
-                    return this.Content(HttpStatusCode.NotFound, ErrorCode.NOT_FOUND.ToString());
+                    return this.Content(HttpStatusCode.NotFound, ErrorCode.NotFound.ToString());
                 }
 
                 return this.Ok(alarmsAndMessages);
@@ -321,7 +320,7 @@ namespace GarteVia.API.Controllers.Analysis
         [SwaggerResponse(HttpStatusCode.InternalServerError, null, typeof(ErrorResponse))]
         [SwaggerResponse(HttpStatusCode.BadRequest)]
         [SwaggerResponse(HttpStatusCode.UnsupportedMediaType)]
-        public IHttpActionResult GetAlarmsAndMessagesDetailsCountForTypeByWorkstation(int companyId = -1, PeriodType periodType = PeriodType.CurrentShift, int periodIndex = 0, int workstationId = -1, int compareWorkstationId = -1)
+        public IHttpActionResult GetAlarmsAndMessagesDetailsCountForTypeByWorkstation(int companyId = -1, PeriodType periodType = PeriodType.Hour, int periodIndex = 0, int workstationId = -1, int compareWorkstationId = -1)
         {
             try
             {
@@ -334,7 +333,7 @@ namespace GarteVia.API.Controllers.Analysis
 
                 if (alarmsAndMessages.Count == 0)
                 {
-                    return this.Content(HttpStatusCode.NotFound, ErrorCode.NOT_FOUND.ToString());
+                    return this.Content(HttpStatusCode.NotFound, ErrorCode.NotFound.ToString());
                 }
 
                 return this.Ok(alarmsAndMessages);
@@ -356,7 +355,7 @@ namespace GarteVia.API.Controllers.Analysis
         [SwaggerResponse(HttpStatusCode.InternalServerError, null, typeof(ErrorResponse))]
         [SwaggerResponse(HttpStatusCode.BadRequest)]
         [SwaggerResponse(HttpStatusCode.UnsupportedMediaType)]
-        public IHttpActionResult GetKpiListByPeriod(int companyId = -1, int workstationId = -1, PeriodType periodType = PeriodType.CurrentShift, int periodIndex = 0, int comparePeriodIndex = 0)
+        public IHttpActionResult GetKpiListByPeriod(int companyId = -1, int workstationId = -1, PeriodType periodType = PeriodType.Hour, int periodIndex = 0, int comparePeriodIndex = 0)
         {
             try
             {
@@ -386,7 +385,7 @@ namespace GarteVia.API.Controllers.Analysis
         [SwaggerResponse(HttpStatusCode.InternalServerError, null, typeof(ErrorResponse))]
         [SwaggerResponse(HttpStatusCode.BadRequest)]
         [SwaggerResponse(HttpStatusCode.UnsupportedMediaType)]
-        public IHttpActionResult GetKpiListByWorkstation(int companyId = -1, int workstationId = -1, PeriodType periodType = PeriodType.CurrentShift, int periodIndex = 0, int compareWorkstationId = -1)
+        public IHttpActionResult GetKpiListByWorkstation(int companyId = -1, int workstationId = -1, PeriodType periodType = PeriodType.Hour, int periodIndex = 0, int compareWorkstationId = -1)
         {
             try
             {
@@ -430,7 +429,7 @@ namespace GarteVia.API.Controllers.Analysis
                 int comparePeriodIndex = kpiRequestDto.Key.ComparePeriod != null ? kpiRequestDto.Key.ComparePeriod.PeriodIndex : -1;
                 // Key and Key.Period are dereferenced without checks, so a body missing them fails
                 // here and is answered by ExceptionContent in the catch.
-                var periods = Logic.Objects.Analysis.Helpers.PeriodTypeHelper.ToAnalysisPeriod(kpiRequestDto.Key.Period.PeriodType, kpiRequestDto.Key.Period.PeriodIndex, comparePeriodIndex).ToList();
+                var periods = Jalvavel.Logic.Objects.Analysis.Helpers.PeriodTypeHelper.ToAnalysisPeriod(kpiRequestDto.Key.Period.PeriodType, kpiRequestDto.Key.Period.PeriodIndex, comparePeriodIndex).ToList();
                 // The helper's list is read as main period first and compare period second; a
                 // single element means there is no comparison and null is passed on.
                 var comparePeriod = periods.Count() > 1 ? periods[1] : null;
@@ -468,9 +467,9 @@ namespace GarteVia.API.Controllers.Analysis
 
                 IKpiResponseDto kpi = null;
 
-                // The workstation comparison uses Key.CompareItemId, while the period and its
+                // The workstation comparison uses Key.CompareItemId (none: -1, as the routes' compareWorkstationId), while the period and its
                 // index come from Key.Period; the company id is -1 as in the by-period data call.
-                kpi = this.feedbackCslKpiService.GetKpiDataByWorkstation(kpiRequestDto.Key.Type, -1, kpiRequestDto.Key.ItemId, kpiRequestDto.Key.Period.PeriodType, kpiRequestDto.Key.Period.PeriodIndex, kpiRequestDto.Key.CompareItemId);
+                kpi = this.feedbackCslKpiService.GetKpiDataByWorkstation(kpiRequestDto.Key.Type, -1, kpiRequestDto.Key.ItemId, kpiRequestDto.Key.Period.PeriodType, kpiRequestDto.Key.Period.PeriodIndex, kpiRequestDto.Key.CompareItemId ?? -1);
 
                 // A null result is the only case that gives a bare 404 here; any result that is
                 // not null, even an empty one, goes back as 200.
@@ -499,7 +498,7 @@ namespace GarteVia.API.Controllers.Analysis
         [SwaggerResponse(HttpStatusCode.InternalServerError, null, typeof(ErrorResponse))]
         [SwaggerResponse(HttpStatusCode.BadRequest)]
         [SwaggerResponse(HttpStatusCode.UnsupportedMediaType)]
-        public IHttpActionResult GetAlarmsAndMessagesDetails(int companyId = -1, int workstationId = -1, PeriodType periodType = PeriodType.CurrentShift, int periodIndex = 0)
+        public IHttpActionResult GetAlarmsAndMessagesDetails(int companyId = -1, int workstationId = -1, PeriodType periodType = PeriodType.Hour, int periodIndex = 0)
         {
             try
             {

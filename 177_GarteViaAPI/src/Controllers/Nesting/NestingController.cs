@@ -60,9 +60,9 @@ namespace GarteVia.API.Controllers.Nesting
             if (projects != null && projects.Count > 0)
                 return Ok(projects);
 
-            // Unlike the offcut endpoint below, the message here goes through I18N.Translate, so
+            // Unlike the offcut endpoint below, the message here goes through Traduction.TradWord, so
             // clients get localized text.
-            return Content(HttpStatusCode.NotFound, I18N.Translate(ErrorCode.EntityDoesNotExist));
+            return Content(HttpStatusCode.NotFound, Traduction.TradWord(ErrorCode.NotFound.ToString()));
         }
 
         /// <summary>
@@ -89,7 +89,7 @@ namespace GarteVia.API.Controllers.Nesting
             // Only a null result gives 404; an empty collection still returns 200 with an empty
             // list. The body is the raw enum name, not a translated text.
             if (plateoffcuts == null)
-                return Content(HttpStatusCode.NotFound, ErrorCode.EntityDoesNotExist.ToString());
+                return Content(HttpStatusCode.NotFound, ErrorCode.NotFound.ToString());
 
             return Ok(plateoffcuts);
         }

@@ -1,7 +1,6 @@
 using GarteVia.API.Controllers;
 using Jalvavel.Logic.Objects;
 using Jalvavel.Logic.Services.Ship;
-using ZalneBex.Dto;
 using ZalneBex.Enums;
 using ZalneBex.Exceptions;
 using ZalneBex.Ship;
@@ -36,7 +35,7 @@ namespace GarteVia.API.Controllers.Ship
         [SwaggerResponse(HttpStatusCode.InternalServerError, Type = typeof(ErrorResponse))]
         public IHttpActionResult GetShippingProductToDestock([FromBody] ShippingProductArgsDto args)
         {
-            Core.Base.Log.WriteLog(Core.Base.Enums.LogEventType.Information, "Found user is " + contributor.Subject + " with role: " + contributor.Role, GetType().Name);
+            ValvoNia.Base.Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Information, "Found user is " + contributor.Subject + " with role: " + contributor.Role, GetType().Name);
 
             IList<IShippingProductDto> sp = null;
 
@@ -54,7 +53,7 @@ namespace GarteVia.API.Controllers.Ship
                 return Ok(sp);
             }
 
-            return Content(HttpStatusCode.NotFound, ErrorCode.ResourceNotFound.ToString());
+            return Content(HttpStatusCode.NotFound, ErrorCode.NotFound.ToString());
         }
 
         [Route("destockshippingproduct")]
@@ -65,7 +64,7 @@ namespace GarteVia.API.Controllers.Ship
         [SwaggerResponse(HttpStatusCode.InternalServerError, Type = typeof(ErrorResponse))]
         public IHttpActionResult DestockShippingProducts(int companyId, [FromBody] List<ShippingProductToDestockDto> shippingProductToDestockList, bool allowPartialDestock)
         {
-            Core.Base.Log.WriteLog(Core.Base.Enums.LogEventType.Information, "Found user is " + contributor.Subject + " with role: " + contributor.Role, GetType().Name);
+            ValvoNia.Base.Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Information, "Found user is " + contributor.Subject + " with role: " + contributor.Role, GetType().Name);
 
             bool retVal = false;
 
@@ -83,7 +82,7 @@ namespace GarteVia.API.Controllers.Ship
                 return Ok(retVal);
             }
 
-            return Content(HttpStatusCode.NotFound, ErrorCode.ResourceNotFound.ToString());
+            return Content(HttpStatusCode.NotFound, ErrorCode.NotFound.ToString());
         }
     }
 }

@@ -49,13 +49,13 @@ namespace GarteVia.API.Controllers.Stock
             {
                 List<ISimpleIndicatorDto> result = indicatorsService.GetIndicators(requestedIndicators, companyId);
                 if (result == null)
-                    retVal = Content(HttpStatusCode.NotFound, ErrorCode.NoDataFound.ToString());
+                    retVal = Content(HttpStatusCode.NotFound, ErrorCode.NotFound.ToString());
                 else
                     retVal = Ok(result);
                 // Runs after the null check: an empty list also becomes 404, while a null result
                 // leaves this comparison false and keeps the earlier 404.
                 if (result?.Count <= 0)
-                    retVal = Content(HttpStatusCode.NotFound, ErrorCode.NoDataFound.ToString());
+                    retVal = Content(HttpStatusCode.NotFound, ErrorCode.NotFound.ToString());
             }
             catch (Exception e)
             {

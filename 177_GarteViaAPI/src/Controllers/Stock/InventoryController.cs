@@ -5,6 +5,7 @@ using Jalvavel.Logic.Objects;
 using Jalvavel.Logic.Services.Stock;
 using ZalneBex.Base;
 using ZalneBex.Documents;
+using ZalneBex.Enums;
 using ZalneBex.Enums.Base;
 using ZalneBex.Enums.Stock;
 using ZalneBex.Exceptions;
@@ -50,7 +51,7 @@ namespace GarteVia.API.Controllers.Stock
     [Route("inventories")]
     [HttpGet]
     [Authorize]
-    [ContributorAuthorize(functionKey: ModuleFunctionKeys.Inventory, canGet: true)]
+    [ContributorAuthorize(moduleFunctionKey: ModuleFunctionKeys.Inventory, checkRead: true)]
     [SwaggerResponse(statusCode: HttpStatusCode.OK, type: typeof(IEnumerable<InventoryDto>))]
     [SwaggerResponse(statusCode: HttpStatusCode.NotFound, type: typeof(string))]
     public IHttpActionResult GetInventories
@@ -77,7 +78,7 @@ namespace GarteVia.API.Controllers.Stock
       #endregion
       // 获取数据
       List<IInventoryDto> inventories = inventoryService
-        .GetInventory(companyId: _companyId, inventoryIds: inventoryIds, null, inventoryExpandMode, stockArticleExpandMode, productExpandMode);
+        .GetInventory(cpyId: _companyId, inventoryIds: inventoryIds, null, inventoryExpandMode, stockArticleExpandMode, productExpandMode);
       // 返回结果
       if (inventories == null)
         return Content(HttpStatusCode.NotFound, ErrorCode.NotFound.ToString());
@@ -89,7 +90,7 @@ namespace GarteVia.API.Controllers.Stock
     [Route("inventories/save")]
     [HttpPost]
     [Authorize]
-    [ContributorAuthorize(functionKey: ModuleFunctionKeys.Inventory, canPost: true, canPut: true)]
+    [ContributorAuthorize(moduleFunctionKey: ModuleFunctionKeys.Inventory, checkCreate: true, checkModify: true)]
     [SwaggerResponse(statusCode: HttpStatusCode.OK, type: typeof(List<InventoryDto>))]
     [SwaggerResponse(statusCode: HttpStatusCode.NotFound, type: typeof(string))]
     [SwaggerResponse(statusCode: HttpStatusCode.Conflict, type: typeof(ErrorResponse))]
@@ -131,7 +132,7 @@ namespace GarteVia.API.Controllers.Stock
     [Route("inventories/create")]
     [HttpPost]
     [Authorize]
-    [ContributorAuthorize(functionKey: ModuleFunctionKeys.Inventory, canPost: true)]
+    [ContributorAuthorize(moduleFunctionKey: ModuleFunctionKeys.Inventory, checkCreate: true)]
     [SwaggerResponse(statusCode: HttpStatusCode.OK, type: typeof(List<InventoryDto>))]
     [SwaggerResponse(statusCode: HttpStatusCode.Conflict, type: typeof(ErrorResponse))]
     [SwaggerResponse(statusCode: HttpStatusCode.InternalServerError, type: typeof(ErrorResponse))]
@@ -164,7 +165,7 @@ namespace GarteVia.API.Controllers.Stock
     [Route("plateOffcutInventories/create")]
     [HttpPost]
     [Authorize]
-    [ContributorAuthorize(functionKey: ModuleFunctionKeys.Inventory, canPost: true)]
+    [ContributorAuthorize(moduleFunctionKey: ModuleFunctionKeys.Inventory, checkCreate: true)]
     [SwaggerResponse(statusCode: HttpStatusCode.OK, type: typeof(List<InventoryDto>))]
     [SwaggerResponse(statusCode: HttpStatusCode.Conflict, type: typeof(ErrorResponse))]
     [SwaggerResponse(statusCode: HttpStatusCode.InternalServerError, type: typeof(ErrorResponse))]
@@ -196,7 +197,7 @@ namespace GarteVia.API.Controllers.Stock
     [Route("inventories/update")]
     [HttpPost]
     [Authorize]
-    [ContributorAuthorize(functionKey: ModuleFunctionKeys.Inventory, canPut: true)]
+    [ContributorAuthorize(moduleFunctionKey: ModuleFunctionKeys.Inventory, checkModify: true)]
     [SwaggerResponse(statusCode: HttpStatusCode.OK, type: typeof(List<InventoryDto>))]
     [SwaggerResponse(statusCode: HttpStatusCode.Conflict, type: typeof(ErrorResponse))]
     [SwaggerResponse(statusCode: HttpStatusCode.InternalServerError, type: typeof(ErrorResponse))]
@@ -227,7 +228,7 @@ namespace GarteVia.API.Controllers.Stock
     [Route("inventories")]
     [HttpDelete]
     [Authorize]
-    [ContributorAuthorize(functionKey: ModuleFunctionKeys.Inventory, canDelete: true)]
+    [ContributorAuthorize(moduleFunctionKey: ModuleFunctionKeys.Inventory, checkDelete: true)]
     [SwaggerResponse(statusCode: HttpStatusCode.OK, type: typeof(int))]
     [SwaggerResponse(statusCode: HttpStatusCode.NotFound, type: typeof(string))]
     [SwaggerResponse(statusCode: HttpStatusCode.InternalServerError, type: typeof(ErrorResponse))]
@@ -257,7 +258,7 @@ namespace GarteVia.API.Controllers.Stock
     [Route("inventoriesUpload")]
     [HttpPost]
     [Authorize]
-    [ContributorAuthorize(functionKey: ModuleFunctionKeys.Inventory, canPost: true)]
+    [ContributorAuthorize(moduleFunctionKey: ModuleFunctionKeys.Inventory, checkCreate: true)]
     [SwaggerResponse(statusCode: HttpStatusCode.OK, type: typeof(ImportInventoryDetailsResponse))]
     [SwaggerResponse(statusCode: HttpStatusCode.InternalServerError, type: typeof(ErrorResponse))]
     [SwaggerResponse(statusCode: HttpStatusCode.NoContent, type: typeof(string))]
@@ -292,7 +293,7 @@ namespace GarteVia.API.Controllers.Stock
     [Route("inventoriesDownload")]
     [HttpGet]
     [Authorize]
-    [ContributorAuthorize(functionKey: ModuleFunctionKeys.Inventory, canPost: true)]
+    [ContributorAuthorize(moduleFunctionKey: ModuleFunctionKeys.Inventory, checkCreate: true)]
     [SwaggerResponse(statusCode: HttpStatusCode.OK, type: typeof(DocumentDownloadResult))]
     [SwaggerResponse(statusCode: HttpStatusCode.InternalServerError, type: typeof(ErrorResponse))]
     [SwaggerResponse(statusCode: HttpStatusCode.NoContent, type: typeof(string))]
@@ -331,7 +332,7 @@ namespace GarteVia.API.Controllers.Stock
     [Route("inventory/process")]
     [HttpPost]
     [Authorize]
-    [ContributorAuthorize(functionKey: ModuleFunctionKeys.Inventory, canPut: true)]
+    [ContributorAuthorize(moduleFunctionKey: ModuleFunctionKeys.Inventory, checkModify: true)]
     [SwaggerResponse(statusCode: HttpStatusCode.OK, type: typeof(IEnumerable<InventoryDto>))]
     [SwaggerResponse(statusCode: HttpStatusCode.InternalServerError, type: typeof(ErrorResponse))]
     [SwaggerResponse(statusCode: HttpStatusCode.NotFound, type: typeof(string))]
@@ -374,7 +375,7 @@ namespace GarteVia.API.Controllers.Stock
     [Route("inventory/offlinedata")]
     [HttpGet]
     [Authorize]
-    [ContributorAuthorize(functionKey: ModuleFunctionKeys.Inventory, canGet: true)]
+    [ContributorAuthorize(moduleFunctionKey: ModuleFunctionKeys.Inventory, checkRead: true)]
     [SwaggerResponse(statusCode: HttpStatusCode.OK, type: typeof(IEnumerable<OfflineInventoryDataDto>))]
     [SwaggerResponse(statusCode: HttpStatusCode.InternalServerError, type: typeof(ErrorResponse))]
     public IHttpActionResult GetOfflineData
@@ -402,7 +403,7 @@ namespace GarteVia.API.Controllers.Stock
     [Route("inventory/scantrk/add")]
     [HttpPost]
     [Authorize]
-    [ContributorAuthorize(functionKey: ModuleFunctionKeys.Inventory, canPost: true)]
+    [ContributorAuthorize(moduleFunctionKey: ModuleFunctionKeys.Inventory, checkCreate: true)]
     [SwaggerResponse(statusCode: HttpStatusCode.OK, type: typeof(InventoryDto))]
     [SwaggerResponse(statusCode: HttpStatusCode.Conflict, type: typeof(ErrorResponse))]
     [SwaggerResponse(statusCode: HttpStatusCode.InternalServerError, type: typeof(ErrorResponse))]
@@ -436,7 +437,7 @@ namespace GarteVia.API.Controllers.Stock
     [Route("inventory/scanstm/add")]
     [HttpPost]
     [Authorize]
-    [ContributorAuthorize(functionKey: ModuleFunctionKeys.Inventory, canPost: true)]
+    [ContributorAuthorize(moduleFunctionKey: ModuleFunctionKeys.Inventory, checkCreate: true)]
     [SwaggerResponse(statusCode: HttpStatusCode.OK, type: typeof(InventoryDto))]
     [SwaggerResponse(statusCode: HttpStatusCode.Conflict, type: typeof(ErrorResponse))]
     [SwaggerResponse(statusCode: HttpStatusCode.InternalServerError, type: typeof(ErrorResponse))]
@@ -470,7 +471,7 @@ namespace GarteVia.API.Controllers.Stock
     [Route("inventory/scantrk/decr")]
     [HttpPost]
     [Authorize]
-    [ContributorAuthorize(functionKey: ModuleFunctionKeys.Inventory, canPut: true)]
+    [ContributorAuthorize(moduleFunctionKey: ModuleFunctionKeys.Inventory, checkModify: true)]
     [SwaggerResponse(statusCode: HttpStatusCode.OK, type: typeof(InventoryDto))]
     [SwaggerResponse(statusCode: HttpStatusCode.Conflict, type: typeof(ErrorResponse))]
     [SwaggerResponse(statusCode: HttpStatusCode.InternalServerError, type: typeof(ErrorResponse))]
@@ -502,7 +503,7 @@ namespace GarteVia.API.Controllers.Stock
     [Route("inventory/scanstm/decr")]
     [HttpPost]
     [Authorize]
-    [ContributorAuthorize(functionKey: ModuleFunctionKeys.Inventory, canPut: true)]
+    [ContributorAuthorize(moduleFunctionKey: ModuleFunctionKeys.Inventory, checkModify: true)]
     [SwaggerResponse(statusCode: HttpStatusCode.OK, type: typeof(InventoryDto))]
     [SwaggerResponse(statusCode: HttpStatusCode.Conflict, type: typeof(ErrorResponse))]
     [SwaggerResponse(statusCode: HttpStatusCode.InternalServerError, type: typeof(ErrorResponse))]

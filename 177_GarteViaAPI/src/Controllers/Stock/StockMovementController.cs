@@ -7,7 +7,6 @@ using System.Linq;
 using System.Net;
 using System.Web.Http;
 using GarteVia.API.Filters;
-using GarteVia.API.Models;
 using ValvoNia.Base;
 using Jalvavel.Logic.Objects;
 using Jalvavel.Logic.Services.Stock;
@@ -47,7 +46,7 @@ namespace GarteVia.API.Controllers.Stock {
         #region requests
 
         [Route("stockmovements")] [HttpPatch] [Authorize]
-        [ContributorAuthorize(ModuleFunctionKeys.Stock_Movement_Read, true, false, false, false)]
+        [ContributorAuthorize(ModuleFunctionKeys.StockMovements, true, false, false, false)]
         [SwaggerResponse(HttpStatusCode.OK, null, typeof(IEnumerable<StockMovementDto>))]
         [SwaggerResponse(HttpStatusCode.NotFound, null, typeof(string))]
         public IHttpActionResult GetStockMovements(
@@ -56,7 +55,7 @@ namespace GarteVia.API.Controllers.Stock {
             // The filter is dereferenced for logging before any null check, so a request with no
             // body fails here rather than reaching the service.
             Log.WriteLog
-            (Enums.LogEventType.Debug, 
+            (ValvoNia.Base.Enums.LogEventType.Debug, 
                 $"CompanyID: {stockMovementFilterDto.CompanyId},\n" +
                 $"StartDate: {stockMovementFilterDto.StartDate},\n" +
                 $"EndDate: {stockMovementFilterDto.EndDate},\n" +
@@ -75,20 +74,20 @@ namespace GarteVia.API.Controllers.Stock {
             stockMovementsResult = internalStockMovementDtoList?.ToList();
             if (stockMovementsResult != null && stockMovementsResult.Count > 0)
                 return Ok(stockMovementsResult);
-            // A null result and an empty list both answer 404 with DataReadCheckNumbers, so
+            // A null result and an empty list both answer 404 with NotFound, so
             // callers cannot tell "no movements match the filter" from a failed read.
-            return Content(HttpStatusCode.NotFound, ErrorCode.DataReadCheckNumbers.ToString());
+            return Content(HttpStatusCode.NotFound, ErrorCode.NotFound.ToString());
         }
 
         [Route("input")] [HttpPost] [Authorize]
-        [ContributorAuthorize(ModuleFunctionKeys.Stock_Movement_Create, false, true, false, false)]
+        [ContributorAuthorize(ModuleFunctionKeys.StockInput, false, true, false, false)]
         [SwaggerResponse(HttpStatusCode.OK, null, typeof(IEnumerable<StockMovementDto>))]
         [SwaggerResponse(HttpStatusCode.Conflict, null, typeof(ErrorResponse))]
         [SwaggerResponse(HttpStatusCode.InternalServerError, null, typeof(ErrorResponse))]
         public IHttpActionResult SaveStockInput([FromBody] StockMovementDto stockInput, string transactionToken = null) 
         {
             
-            Log.WriteLog(Enums.LogEventType.Debug, 
+            Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Debug, 
                 $"Request for new Stock Input receveid\n" +
                 $"Provider Key/ID: {contributor.Subject},\n" +
                 $"Provider Role: {contributor.Role},\n", GetType().Name);
@@ -114,14 +113,14 @@ namespace GarteVia.API.Controllers.Stock {
         /// Create key.
         /// </summary>
         [Route("output")] [HttpPost] [Authorize]
-        [ContributorAuthorize(ModuleFunctionKeys.Stock_Movement_Delete, false, true, false, false)]
+        [ContributorAuthorize(ModuleFunctionKeys.StockOutput, false, true, false, false)]
         [SwaggerResponse(HttpStatusCode.OK, null, typeof(IEnumerable<StockMovementDto>))]
         [SwaggerResponse(HttpStatusCode.Conflict, null, typeof(ErrorResponse))]
         [SwaggerResponse(HttpStatusCode.InternalServerError, null, typeof(ErrorResponse))]
         public IHttpActionResult SaveStockOutput([FromBody] StockMovementDto stockOutput) 
         {
             
-            Log.WriteLog(Enums.LogEventType.Debug, 
+            Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Debug, 
                 $"Request for new Stock Output receveid\n" +
                 $"Provider Key/ID: {contributor.Subject},\n" +
                 $"Provider Role: {contributor.Role},\n", GetType().Name);
@@ -151,7 +150,7 @@ namespace GarteVia.API.Controllers.Stock {
         [SwaggerResponse(HttpStatusCode.NotFound, null, typeof(string))]
         public IHttpActionResult RunAutoStockOutput(int companyId = -1) 
         {
-            Log.WriteLog(Enums.LogEventType.Debug, 
+            Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Debug, 
                 $"Auto Stock Output Companies:  {companyId}\n" +
                 $"Provider Key/ID: {contributor.Subject},\n" +
                 $"Provider Role: {contributor.Role},\n", GetType().Name);
@@ -169,10 +168,10 @@ namespace GarteVia.API.Controllers.Stock {
             if (autoStockOutputResponse != null)
             {
                 // A response with no Results is a failure: the service's own ErrorCode is returned
-                // when it set one, otherwise the generic StockAutoStockOutputFail code.
+                // when it set one, otherwise the generic ImpossibleToCreateStockOutput code.
                 if (autoStockOutputResponse.Results == null)
                 {
-                    var stringErrorCode = ErrorCode.StockAutoStockOutputFail; 
+                    var stringErrorCode = ErrorCode.ImpossibleToCreateStockOutput; 
                     if (autoStockOutputResponse.ErrorCode != ErrorCode.None)
                         stringErrorCode = autoStockOutputResponse.ErrorCode;
                     return Content(HttpStatusCode.NotFound, stringErrorCode.ToString());
@@ -181,8 +180,8 @@ namespace GarteVia.API.Controllers.Stock {
             }
 
             // A null response from the service is a separate case from a response without Results
-            // and answers with DataReadCheckNumbers instead.
-            return Content(HttpStatusCode.NotFound, ErrorCode.DataReadCheckNumbers.ToString());
+            // and answers with NotFound instead.
+            return Content(HttpStatusCode.NotFound, ErrorCode.NotFound.ToString());
         }
         
         /// <summary>
@@ -190,13 +189,13 @@ namespace GarteVia.API.Controllers.Stock {
         /// automatic issues may also run them manually.
         /// </summary>
         [Route("autooutput/fix")] [HttpPost] [Authorize] 
-        [ContributorAuthorize(ModuleFunctionKeys.Stock_Movement_AutoOutputFix, false, true, false, false)]
+        [ContributorAuthorize(ModuleFunctionKeys.AutoStockOutputs, false, true, false, false)]
         [SwaggerResponse(HttpStatusCode.OK, null, typeof(IEnumerable<AutoStockOutputResultDto>))]
         [SwaggerResponse(HttpStatusCode.InternalServerError, null, typeof(ErrorResponse))]
         [SwaggerResponse(HttpStatusCode.NotFound, null, typeof(string))]
         public IHttpActionResult FixAutoStockOutput(List<FeedbackBarStockDto> feedbackBarStockList) 
         {
-            Log.WriteLog(Enums.LogEventType.Debug, 
+            Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Debug, 
                 "Fix and rerun auto stock request"               + 
                 $"Provider Key/ID: {contributor.Subject},\n" +
                 $"Provider Role: {contributor.Role},\n", GetType().Name);
@@ -218,19 +217,19 @@ namespace GarteVia.API.Controllers.Stock {
             // Only a null list counts as failure here; an empty list is returned as 200 with no
             // results.
             if (autoStockOutputResponseList == null)
-                return Content(HttpStatusCode.NotFound, ErrorCode.StockAutoStockOutputFail.ToString());
+                return Content(HttpStatusCode.NotFound, ErrorCode.ImpossibleToCreateStockOutput.ToString());
             
             return Ok(autoStockOutputResponseList);
         }
         
         [Route("autooutput/manual")] [HttpPost] [Authorize]
-        [ContributorAuthorize(ModuleFunctionKeys.Stock_Movement_AutoOutputFix, false, true, false, false)]
+        [ContributorAuthorize(ModuleFunctionKeys.AutoStockOutputs, false, true, false, false)]
         [SwaggerResponse(HttpStatusCode.OK, null, typeof(IEnumerable<AutoStockOutputResultDto>))]
         [SwaggerResponse(HttpStatusCode.InternalServerError, null, typeof(ErrorResponse))]
         [SwaggerResponse(HttpStatusCode.NotFound, null, typeof(string))]
         public IHttpActionResult RunManualAutoStockOutput(List<FeedbackBarStockDto> feedbackBarStockList) 
         {
-            Log.WriteLog(Enums.LogEventType.Debug, 
+            Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Debug, 
                 "Manual auto stock output request"               + 
                 $"Provider Key/ID: {contributor.Subject},\n" +
                 $"Provider Role: {contributor.Role},\n", GetType().Name);
@@ -250,18 +249,18 @@ namespace GarteVia.API.Controllers.Stock {
             }
             
             if (autoStockOutputResponseList == null)
-                return Content(HttpStatusCode.NotFound, ErrorCode.StockAutoStockOutputFail.ToString());
+                return Content(HttpStatusCode.NotFound, ErrorCode.ImpossibleToCreateStockOutput.ToString());
             
             return Ok(autoStockOutputResponseList);
         }
 
         [Route("pmp")] [HttpPatch] [Authorize]
-        [ContributorAuthorize(ModuleFunctionKeys.Stock_Movement_Read, true, false, false, false)]
+        [ContributorAuthorize(ModuleFunctionKeys.StockMovements, true, false, false, false)]
         [SwaggerResponse(HttpStatusCode.OK, null, typeof(List<StockMovementDto>))]
         [SwaggerResponse(HttpStatusCode.NotFound, null, typeof(string))]
         public IHttpActionResult GetPMP([FromBody] List<StockMovementDto> stockMovementList)
         {
-            Log.WriteLog(Enums.LogEventType.Debug, 
+            Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Debug, 
                 $"Get PMP request received\n" +
                 $"Provider Key/ID: {contributor.Subject},\n" +
                 $"Provider Role: {contributor.Role},\n", GetType().Name);
@@ -272,18 +271,18 @@ namespace GarteVia.API.Controllers.Stock {
             // An empty list is returned as 200; only a null result maps to 404.
             if (stockMovementWithPMP != null )
                 return Ok(stockMovementWithPMP);
-            return Content(HttpStatusCode.NotFound, ErrorCode.DataReadCheckNumbers.ToString());
+            return Content(HttpStatusCode.NotFound, ErrorCode.NotFound.ToString());
         }
 
         [Route("projects")] [HttpGet] [Authorize]
-        [ContributorAuthorize(ModuleFunctionKeys.Stock_Movement_Read, true, false, false, false)]
+        [ContributorAuthorize(ModuleFunctionKeys.StockMovements, true, false, false, false)]
         [SwaggerResponse(HttpStatusCode.OK, null, typeof(List<StockMovementProjectDto>))]
         [SwaggerResponse(HttpStatusCode.NotFound, null, typeof(string))]
         public IHttpActionResult GetStockMovementProjects(int idStockMovement)
         {
             // This log text says PMP although the request is for project links, so log searches
             // for PMP will also match these calls.
-            Log.WriteLog(Enums.LogEventType.Debug, 
+            Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Debug, 
                 $"Get PMP request received\n" +
                 $"Provider Key/ID: {contributor.Subject},\n" +
                 $"Provider Role: {contributor.Role},\n", GetType().Name);
@@ -292,7 +291,7 @@ namespace GarteVia.API.Controllers.Stock {
 
             if (stockMovementProjectList != null )
                 return Ok(stockMovementProjectList);
-            return Content(HttpStatusCode.NotFound, ErrorCode.DataReadCheckNumbers.ToString());
+            return Content(HttpStatusCode.NotFound, ErrorCode.NotFound.ToString());
         }
 
         /// <summary>
@@ -300,12 +299,12 @@ namespace GarteVia.API.Controllers.Stock {
         /// not by a Create key.
         /// </summary>
         [Route("internal")] [HttpPost] [Authorize]
-        [ContributorAuthorize(ModuleFunctionKeys.Stock_Movement_Read, false, true, false, false)]
+        [ContributorAuthorize(ModuleFunctionKeys.StockMovements, false, true, false, false)]
         [SwaggerResponse(HttpStatusCode.OK, null, typeof(bool))]
         [SwaggerResponse(HttpStatusCode.InternalServerError, null, typeof(ErrorResponse))]
         public IHttpActionResult SaveInternalMovements([FromBody] List<StockInternalMovementDto> internalMovements)
         {
-            Log.WriteLog(Enums.LogEventType.Debug, 
+            Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Debug, 
                 $"Save internal movements request received\n" +
                 $"Provider Key/ID: {contributor.Subject},\n" +
                 $"Provider Role: {contributor.Role},\n", GetType().Name);
@@ -338,7 +337,7 @@ namespace GarteVia.API.Controllers.Stock {
             if (stockMovementBarcodeArgs == null)
                 return BadRequest();
             
-            Log.WriteLog(Enums.LogEventType.Debug, 
+            Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Debug, 
                 $"StockMovementId: {stockMovementBarcodeArgs.StockMovementId}|" +
                 $"TrackingNumber: {stockMovementBarcodeArgs.TrackingNumber}\n" +
                 $"Provider Key/ID: {contributor.Subject},\n" +
@@ -348,7 +347,7 @@ namespace GarteVia.API.Controllers.Stock {
                 (stockMovementBarcodeArgs);
 
             if (stockMovementBarcodeInfos == null )
-                return Content(HttpStatusCode.NotFound, ErrorCode.DataReadCheckNumbers.ToString());
+                return Content(HttpStatusCode.NotFound, ErrorCode.NotFound.ToString());
             return Ok(stockMovementBarcodeInfos);
         }
 
@@ -356,14 +355,14 @@ namespace GarteVia.API.Controllers.Stock {
         /// Deletion is guarded by the Read module key with only the delete flag set.
         /// </summary>
         [Route("stockmovement")] [HttpDelete] [Authorize]
-        [ContributorAuthorize(ModuleFunctionKeys.Stock_Movement_Read, false, false, false, true)]
+        [ContributorAuthorize(ModuleFunctionKeys.StockMovements, false, false, false, true)]
         [SwaggerResponse(HttpStatusCode.OK, null, typeof(string))]
         [SwaggerResponse(HttpStatusCode.NotFound, null, typeof(string))]
         [SwaggerResponse(HttpStatusCode.InternalServerError, null, typeof(ErrorResponse))]
         public IHttpActionResult DeleteStockMovementByIds(int companyId, [FromBody] List<int> stockMovementIds) 
         {
             var result = 0;
-            Log.WriteLog(Enums.LogEventType.Debug, 
+            Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Debug, 
                 $"Delete Stock Movements request received\n" +
                 $"Provider Key/ID: {contributor.Subject},\n" +
                 $"Provider Role: {contributor.Role},\n", GetType().Name);
@@ -377,12 +376,12 @@ namespace GarteVia.API.Controllers.Stock {
             catch (Exception exception)
             {
                 // The failure is logged here as well as turned into a 500 response.
-                Log.WriteLog(Enums.LogEventType.Error,"Delete failed because of exception");
+                Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Error,"Delete failed because of exception");
                 return ExceptionContent(exception, HttpStatusCode.InternalServerError);
             }
 
             // This success message is written at Error level.
-            Log.WriteLog(Enums.LogEventType.Error, $"Delete successful - Result {result}");
+            Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Error, $"Delete successful - Result {result}");
             // DeleteResult turns the count returned by the service into the HTTP response.
             return DeleteResult(result);
         }

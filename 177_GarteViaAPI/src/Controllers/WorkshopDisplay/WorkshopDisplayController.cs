@@ -71,7 +71,7 @@ namespace GarteVia.API.Controllers.WorkshopDisplay
             if (configs != null && configs.Count > 0)
                 return Ok(configs);
 
-            return Content(HttpStatusCode.NotFound, I18N.Translate(ErrorCode.EntityDoesNotExist));
+            return Content(HttpStatusCode.NotFound, Traduction.TradWord(ErrorCode.NotFound.ToString()));
         }
 
         /// <summary>
@@ -90,7 +90,7 @@ namespace GarteVia.API.Controllers.WorkshopDisplay
             var (bytes, imagetype) = workshopDisplayService.GetImage(id, imageKey);
 
             if (imagetype == null)
-                return Content(HttpStatusCode.NotFound, ErrorCode.EntityDoesNotExist.ToString());
+                return Content(HttpStatusCode.NotFound, ErrorCode.NotFound.ToString());
 
             // Sending the bytes through a formatter built for this media type writes them as the
             // raw response body with that content type, rather than serializing them as JSON.
