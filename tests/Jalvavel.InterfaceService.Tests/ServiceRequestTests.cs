@@ -32,6 +32,24 @@ namespace Jalvavel.InterfaceService.Tests
             Assert.Null(empty.Result);
         }
 
+        // A handling zone's "export this piece" request: arguments of another command are refused; a request whose
+        // workstation cannot be read (no PLM database here) answers an error carrying the reason, and no export runs.
+        [Fact]
+        public void HandlingZoneRequestAnswersAnErrorWhenItCannotExport()
+        {
+            var handler = new ServiceRequestProcessHandlingZone();
+
+            MessageCommandResult refused = handler.ProcessCommand(new MessageCommandArgs(), 7);
+            Assert.Equal(MessageCommand.CommandProcessHandlingZone, refused.MessageCommand);
+            Assert.Equal(MessageCommandStatus.Error, refused.Status);
+            Assert.Null(refused.Result);
+
+            var request = new MessageCommandProcessHandlingZone { Project = "P1", Drawing = "D1", Assembly = "A1", Piece = "1001" };
+            MessageCommandResult failed = handler.ProcessCommand(request, 7);
+            Assert.Equal(MessageCommandStatus.Error, failed.Status);
+            Assert.False(string.IsNullOrEmpty(failed.Result as string));
+        }
+
         public class UploadController : ApiController
         {
             [SwaggerConsumes("multipart/form-data")]

@@ -18,6 +18,7 @@ using Jalvavel.RabbitMQ.Helper;
 using Jalvavel.RabbitMQ.Model;
 using System;
 using System.Xml.Serialization;
+using Usinage = ValvoNia.Base.Enums.Usinage;
 
 namespace Jalvavel.InterfaceService.MessageServiceRequest
 {
@@ -29,7 +30,7 @@ namespace Jalvavel.InterfaceService.MessageServiceRequest
         public override MessageCommandResult ProcessCommand(MessageCommandArgs serviceCommand, int wsId)
         {
             Ws_Table wsTable = null;
-            var result = new MessageCommandResult() { MessageCommand = MessageCommand.ProcessHandlingZone };
+            var result = new MessageCommandResult() { MessageCommand = MessageCommand.CommandProcessHandlingZone };
             try
             {
                 if (serviceCommand is MessageCommandProcessHandlingZone commandProcessHandlingZone)
@@ -40,9 +41,9 @@ namespace Jalvavel.InterfaceService.MessageServiceRequest
 
                     wsTable = Ws_Factory.GetById(wsId);
 
-                    if (wsTable != null && !wsTable.IsNull() && CurrentCompany.ID != wsTable[0].CPY_ID)
+                    if (wsTable != null && !wsTable.IsNull() && CurrentCompany.ID != wsTable[0].CPY_ID.ToInt32())
                     {
-                        CurrentCompany.ID = wsTable[0].CPY_ID;
+                        CurrentCompany.ID = wsTable[0].CPY_ID.ToInt32();
                         CurrentCompany.UsiCutting = Tooling_Factory.GetToolingForCorrespondance(CurrentCompany.ID, Usinage.Cutting);
                         CurrentCompany.UsiOutline = Tooling_Factory.GetToolingForCorrespondance(CurrentCompany.ID, Usinage.Outline);
                         Param_Factory.InitParamCompany();
@@ -51,7 +52,7 @@ namespace Jalvavel.InterfaceService.MessageServiceRequest
 
                     if (wsTable != null && !wsTable.IsNull())
                     {
-                        linkId = wsTable[0].LNK_ID;
+                        linkId = wsTable[0].LNK_ID.ToInt32();
                     }
 
                     Part_Row partRow = Part_Factory.GetByPceNamAndComNam(commandProcessHandlingZone.Project, commandProcessHandlingZone.Piece).GetFirst();
@@ -93,7 +94,7 @@ namespace Jalvavel.InterfaceService.MessageServiceRequest
             if (linkTable != null && !linkTable.IsNull())
             {
                 Link_Row linkRow = linkTable.GetFirst();
-                LinkType linkType = (LinkType)linkRow.LNK_TYP.ToEnumType(typeof(LinkType), LinkType.Undefined);
+                LinkType linkType = (LinkType)linkRow.LNK_TYP.ToEnumType(typeof(LinkType), LinkType.None);
 
                 switch (linkType)
                 {
