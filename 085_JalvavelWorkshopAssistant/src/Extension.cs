@@ -17,7 +17,7 @@ namespace Jalvavel.WorkshopAssistant
 
         public static string Mid(this string value, int start)
         {
-            return StringExtensions.Mid(value, start);
+            return ValvoNia.Base.WA.Extensions.StringExtensions.Mid(value, start);
         }
 
         public static int MidInt(this string value, int start)
@@ -28,12 +28,12 @@ namespace Jalvavel.WorkshopAssistant
         public static int InnerId(this string value)
         {
             // The number starts just after a prefix as long as the Emp barcode description.
-            return value.MidInt(BarcodeType.Emp.GetDescription().Length);
+            return value.MidInt(BarcodeType.Operator.GetDescription().Length);
         }
 
         public static int InnerBase36Id(this string value)
         {
-            return (int) value.Mid(BarcodeType.Emp.GetDescription().Length).FromBase36();
+            return (int) value.Mid(BarcodeType.Operator.GetDescription().Length).FromBase36();
         }
 
         public static int ParseFirstBase36Id(this string value)
@@ -54,14 +54,22 @@ namespace Jalvavel.WorkshopAssistant
                 .FromBase36();
         }
 
+        /// <summary>
+        /// Reads a base-36 text (the ids the tracking and stock-movement codes carry).
+        /// </summary>
+        public static long FromBase36(this string value)
+        {
+            return ConversionFunctions.FromBase36(value);
+        }
+
         public static string InnerValue(this string value)
         {
-            return StringExtensions.InnerValue(value);
+            return ValvoNia.Base.WA.Extensions.StringExtensions.InnerValue(value);
         }
 
         public static string InnerCastValue(this string value)
         {
-            return StringExtensions.InnerCastValue(value);
+            return ValvoNia.Base.WA.Extensions.StringExtensions.InnerCastValue(value);
         }
 
         /// <summary>
@@ -118,7 +126,7 @@ namespace Jalvavel.WorkshopAssistant
             {
                 // Every occurrence of the Ope prefix text is removed, not only a leading one; the
                 // rest is split on the separator, and each part is read as base 36.
-                value = value.Replace(BarcodeType.Ope.GetDescription(), string.Empty);
+                value = value.Replace(BarcodeType.Operator.GetDescription(), string.Empty);
                 var parts = value.Split(new[] { SpCommonProcess.BARCODE_INFOS_SEPARATOR }, StringSplitOptions.None);
                 if (parts.Length > 0)
                 {
@@ -151,7 +159,7 @@ namespace Jalvavel.WorkshopAssistant
             var result1 = -1;
             if (!String.IsNullOrWhiteSpace(value))
             {
-                value = value.Replace(BarcodeType.StockMvt.GetDescription(), string.Empty);
+                value = value.Replace(BarcodeType.StockMovement.GetDescription(), string.Empty);
                 var parts = value.Split(new[] { SpCommonProcess.BARCODE_INFOS_SEPARATOR }, StringSplitOptions.None);
                 if (parts.Length > 0)
                 {

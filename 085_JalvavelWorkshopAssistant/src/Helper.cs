@@ -15,6 +15,7 @@ using Jalvavel.WorkshopAssistant.Forms;
 using ElnoRa;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.WA;
+using ValvoNia.Base.WA.Extensions;
 using ValvoNia.Base.Module;
 using ZalneBex.Enums;
 using Jalvavel.Processes.Api.Model;
@@ -170,7 +171,7 @@ namespace Jalvavel.WorkshopAssistant
 
         internal static BarcodeType GetBarcodeType(string barCode)
         {
-            return WaHelper.GetBarcodeType(barCode);
+            return ValvoNia.Base.WA.WaHelper.GetBarcodeType(barCode);
         }
 
         /// <summary>
@@ -181,7 +182,7 @@ namespace Jalvavel.WorkshopAssistant
         {
             var result = default(ProdFbkBarcodeAction);
 
-            if (GetBarcodeType(barCode) == BarcodeType.ActionBarcode)
+            if (GetBarcodeType(barCode) == BarcodeType.Action)
             {
                 foreach (ProdFbkBarcodeAction value in Enum.GetValues(typeof(ProdFbkBarcodeAction)))
                 {
@@ -390,12 +391,12 @@ namespace Jalvavel.WorkshopAssistant
         internal static void AlertEmployeeAttendance(IWaTimeAttendanceForm waMainForm, string action, Employee employee)
         {
             // The toast duration also sets how long the UI stays disabled.
-            var timeout = LocalSettings.ProductionFeedbackOptions.TimeAttendanceNotificationDelay;
+            var timeout = Variables.LocalSettings.ProductionFeedbackOptions.TimeAttendanceNotificationDelay;
             var essai = EmployeeActivity_Factory.GetActivityInfo(employee.Id);
 
             // An employee with no activity info shows a duration of zero.
             var todayAttendanceDuration = essai?.TodayAttendanceDuration ?? 0;
-            var todayAttendanceDurationStr = todayAttendanceDuration.TimeSpanToString(forceVisibilityInFloatFormat: true, forceFractionalSeconds: false, showTraduction: false).FromFloatInTimeSpan().TimeSpanToString();
+            var todayAttendanceDurationStr = ConversionFunctions.TimeSpanToString(TimeSpan.FromSeconds(todayAttendanceDuration));
 
             var reaError = waMainForm.IsReaderDisabled;
             var reaErrorMsg = waMainForm.ReaderDisableLabel;

@@ -33,6 +33,8 @@ using System.Windows.Forms;
 using ElnoRa.Data;
 using DevComponents.DotNetBar.Schedule;
 using Variables = ValvoNia.Base.Variables;
+using Log = ValvoNia.Base.Log;
+using Constants = ValvoNia.Base.Configuration.Constants;
 
 namespace Jalvavel.WorkshopAssistant
 {
@@ -88,7 +90,7 @@ namespace Jalvavel.WorkshopAssistant
 
         internal void Run(string[] args)
         {
-            Core.UI.Variables.InitStyle();
+            ValvoNia.UI.Variables.InitStyle();
 
             // Cancelling the database choice ends Run before any flag, setting or window is
             // handled.
@@ -186,7 +188,7 @@ namespace Jalvavel.WorkshopAssistant
             Variables.Langue = (Langue)Variables.LocalSettings.ProductionFeedbackOptions.Language;
             Param.Unite = (Unite)Variables.LocalSettings.ProductionFeedbackOptions.Unit;
 
-            CultureInfo old_ci = Core.Base.Traduction.GetCultureFromLangEnum(Variables.Langue);
+            CultureInfo old_ci = ValvoNia.Base.Traduction.GetCultureFromLangEnum(Variables.Langue);
             // The thread culture follows the chosen language but always uses "." as the decimal
             // separator. The application culture below is set separately from Variables.Culture.
             old_ci.NumberFormat.NumberDecimalSeparator = ".";
@@ -200,7 +202,7 @@ namespace Jalvavel.WorkshopAssistant
             Application.ApplicationExit += Application_ApplicationExit;
             ScheduleSettings.CurrentCulture = Variables.Culture;
 
-            Core.UI.Traduction.HandleDotNetBarLocalizationKeys();
+            ValvoNia.UI.Traduction.HandleDotNetBarLocalizationKeys();
 
             string baseVersion = Param_Factory.ValeurParam(Constants.ParamBaseVersion, "0").ToString();
             string connectionString = Param_Factory.ValeurParam(Constants.ParamBaseVersion, string.Empty).ToString();
@@ -294,9 +296,9 @@ namespace Jalvavel.WorkshopAssistant
             switch (type)
             {
                 case ManagerType.Part:
-                case ManagerType.Assembly:
-                case ManagerType.Nest:
-                case ManagerType.NestLit:
+                case ManagerType.AssemblyPreview:
+                case ManagerType.BarNestingPreview:
+                case ManagerType.PlateNestingPreview:
                     break;
                 default:
                     throw new ArgumentOutOfRangeException("ManagerType not supported in preview");
@@ -333,17 +335,17 @@ namespace Jalvavel.WorkshopAssistant
                         gObj = GetPlmPartGraphics(itmId);
                         break;
 
-                    case ManagerType.Assembly:
+                    case ManagerType.AssemblyPreview:
                         gObj = GetAssemblyGraphics(itmId);
                         break;
 
-                    case ManagerType.Nest:
+                    case ManagerType.BarNestingPreview:
                         gObj = GetNestBarGraphics(itmId);
                         break;
-                    case ManagerType.NestLit:
+                    case ManagerType.PlateNestingPreview:
                         gObj = GetNestBarGraphics(itmId);
                         break;
-                    case ManagerType.Profil:
+                    case ManagerType.Profile:
                         break;
                     default:
                         break;

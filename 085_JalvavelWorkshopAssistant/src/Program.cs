@@ -58,8 +58,8 @@ namespace Jalvavel.WorkshopAssistant
                         _app.Dispose();
                 }
 
-                Traduction.UnhandleDotNetBarLocalizationKeys();
-                Log.EndSession();
+                ValvoNia.UI.Traduction.UnhandleDotNetBarLocalizationKeys();
+                ValvoNia.Base.Log.EndSession();
             }
 
             if (RunOnExit.ProcessToRun != null)

@@ -17,7 +17,7 @@ public static class AlertHelper
     {
         // The message template and its translated lead word come from resources, so wording
         // follows the user's language.
-        using (FormConfirm formConfirm = new FormConfirm(string.Format(Resources.CodeA0n[50], global::ValvoNia.Base.Traduction.TradWord(Resources.CodeA0n[51]), barCode), Variables.AppName, confirmModeType: ConfirmMode.Warning))
+        using (FormConfirm formConfirm = new FormConfirm(string.Format(global::Resources.CodeA0n[50], global::ValvoNia.Base.Traduction.TradWord(global::Resources.CodeA0n[51]), barCode), Variables.AppName, mode: ConfirmMode.Warning))
         {
             formConfirm.StartPosition = FormStartPosition.CenterParent;
             formConfirm.Font = owner.Font;
@@ -27,7 +27,7 @@ public static class AlertHelper
 
     public static void AlertUnavailableItem(BarcodeType barcodeType, Form owner)
     {
-        using FormConfirm formConfirm = new FormConfirm(string.Format(Resources.CodeA0n[52], global::ValvoNia.Base.Traduction.TradWord(Resources.CodeA0n[53]), barcodeType.GetTrad()), Variables.AppName, confirmModeType: ConfirmMode.Warning);
+        using FormConfirm formConfirm = new FormConfirm(string.Format(global::Resources.CodeA0n[52], global::ValvoNia.Base.Traduction.TradWord(global::Resources.CodeA0n[53]), barcodeType.GetTrad()), Variables.AppName, mode: ConfirmMode.Warning);
         formConfirm.StartPosition = FormStartPosition.CenterParent;
         formConfirm.Font = owner.Font;
         formConfirm.ShowDialog(owner);

@@ -137,7 +137,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
             {
                 return new FormPackagingManager(context);
             }, (DevComponents.DotNetBar.Metro.eMetroTileColor)1, Jalvavel.WorkshopAssistant.Properties.Resources.shipping_package, ActionFunctionKey.F3, true));
-            this.moduleManager.AddModule(new ModuleItem(WorkshopAssistantModule.ManageWsInProgress, "Activité atelier", delegate (Context context)
+            this.moduleManager.AddModule(new ModuleItem(WorkshopAssistantModule.WsActivity, "Activité atelier", delegate (Context context)
             {
                 return context.CncMode || ValvoNia.Base.Variables.LocalSettings.ProductionFeedbackOptions.Menu;
             }, delegate (Context context)
@@ -147,7 +147,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
             {
                 return new FormWsActivityManager(context);
             }, (DevComponents.DotNetBar.Metro.eMetroTileColor)2, Jalvavel.WorkshopAssistant.Properties.Resources.WsActivity, ActionFunctionKey.F4, true));
-            this.moduleManager.AddModule(new ModuleItem(WorkshopAssistantModule.ModuleOptions, "Paramétrages", delegate (Context context)
+            this.moduleManager.AddModule(new ModuleItem(WorkshopAssistantModule.Options, "Paramétrages", delegate (Context context)
             {
                 return context.CncMode || ValvoNia.Base.Variables.LocalSettings.ProductionFeedbackOptions.Menu;
             }, delegate (Context context)
@@ -248,13 +248,13 @@ namespace Jalvavel.WorkshopAssistant.Forms
             {
                 Environment.SetEnvironmentVariable("PlmExeCamPath", "0");
             }
-            ProtectionHelper.GestionProtection(((Jalvavel.Forms.ObjectManager<FormMain>)(object)this).form, true);
+            ProtectionHelper.GestionProtection(base.form, true);
             if (ValvoNia.Base.Variables.LocalSettings.ProductionFeedbackOptions.CncModeEnable())
             {
                 // This self-assignment is kept as is. It may trigger a side effect in the
                 // FontManager setter.
                 ValvoNia.UI.FontManager.GlobalHeight = ValvoNia.UI.FontManager.GlobalHeight;
-                ((System.Windows.Forms.Control)((Jalvavel.Forms.ObjectManager<FormMain>)(object)this).form).Font = new System.Drawing.Font("Calibri", 8.25f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
+                ((System.Windows.Forms.Control)base.form).Font = new System.Drawing.Font("Calibri", 8.25f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
                 ((ValvoNia.UI.SpTextBox)base.Form.tbOperator).FontManager.Mode = FontSizeMode.AllWidth;
                 ((ValvoNia.UI.SpTextBox)base.Form.tbOperator).FontManager.SizableHeight = 27;
             }
@@ -268,7 +268,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
             // aborted with ProtectException.
             if (!VelviLor.Manager.HaveAutorisation(ValvoNia.Base.Features.ProductionFeedback) && !VelviLor.Manager.HaveAutorisation(ValvoNia.Base.Features.ProductionWaCnc))
             {
-                throw new ProtectException(null);
+                throw new ProtectException((string)null);
             }
             // A failure to unlock the graphics licence is ignored on purpose, so startup continues
             // without it.
@@ -302,7 +302,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
         public override void Load()
         {
             base.Load();
-            ((System.Windows.Forms.ContainerControl)base.Form).ActiveControl = (System.Windows.Forms.Control)(object)((Jalvavel.Forms.ObjectManager<FormMain>)(object)this).form.tbOperator;
+            ((System.Windows.Forms.ContainerControl)base.Form).ActiveControl = (System.Windows.Forms.Control)(object)base.form.tbOperator;
         }
 
         #endregion override methods
@@ -651,7 +651,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
             // and clears the field.
             if (e.KeyCode == System.Windows.Forms.Keys.Return)
             {
-                ((DevComponents.DotNetBar.PopupItemControl)base.Form.btnValidate).PerformClick();
+                base.Form.btnValidate.PerformClick();
             }
             else if (base.Form.DecodingBarCode && e.KeyCode == System.Windows.Forms.Keys.Escape)
             {
@@ -706,7 +706,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
             {
                 ValvoNia.Base.Variables.Langue = (ValvoNia.Base.Enums.Langue)ValvoNia.Base.Variables.LocalSettings.ProductionFeedbackOptions.Language;
                 Trad_Factory.ChargeDictionnaireTrad();
-                ((Jalvavel.Forms.ObjectManager<FormMain>)(object)this).Trad();
+                base.Trad();
                 System.Windows.Forms.Application.CurrentCulture = ValvoNia.Base.Variables.Culture;
                 DevComponents.DotNetBar.Schedule.ScheduleSettings.CurrentCulture = ValvoNia.Base.Variables.Culture;
             }
@@ -738,10 +738,10 @@ namespace Jalvavel.WorkshopAssistant.Forms
         }
         private void EnableButton(bool enable)
         {
-            ((System.Windows.Forms.Control)((Jalvavel.Forms.ObjectManager<FormMain>)(object)this).form.tbOperator).Enabled = enable;
-            ((System.Windows.Forms.Control)((Jalvavel.Forms.ObjectManager<FormMain>)(object)this).form.btnValidate).Enabled = enable;
-            ((System.Windows.Forms.Control)((Jalvavel.Forms.ObjectManager<FormMain>)(object)this).form.btnOptions).Enabled = enable;
-            ((System.Windows.Forms.Control)((Jalvavel.Forms.ObjectManager<FormMain>)(object)this).form.btnExit).Enabled = enable;
+            ((System.Windows.Forms.Control)base.form.tbOperator).Enabled = enable;
+            ((System.Windows.Forms.Control)base.form.btnValidate).Enabled = enable;
+            ((System.Windows.Forms.Control)base.form.btnOptions).Enabled = enable;
+            ((System.Windows.Forms.Control)base.form.btnExit).Enabled = enable;
         }
         /// <summary>
         /// An encoded barcode is reduced to its inner value. Any other barcode is returned trimmed
@@ -777,7 +777,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
                 DialogResult dialogResult = new FormConfirm("Pointage", "Souhaitez-vous sortir du pointage ?", true, false, string.Empty, ConfirmMode.Yesno)
                 {
                     StartPosition = System.Windows.Forms.FormStartPosition.CenterParent,
-                    Font = ((System.Windows.Forms.Control)((Jalvavel.Forms.ObjectManager<FormMain>)(object)this).form).Font
+                    Font = ((System.Windows.Forms.Control)base.form).Font
                 }.ShowDialog();
                 this.logedUserAttendanceChecked = true;
                 if (dialogResult == System.Windows.Forms.DialogResult.OK)
@@ -844,7 +844,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
             try
             {
                 BarcodeType barcodeType = Helper.GetBarcodeType(barCode);
-                if (barcodeType != BarcodeType.Default)
+                if (barcodeType != BarcodeType.Unknown)
                 {
                     if (barcodeType == BarcodeType.Encoded)
                     {
@@ -909,7 +909,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
             {
                 FormEmployeeMood formEmployeeMood = new FormEmployeeMood(emp, emp.TodayMoodParam == MoodStatus.Predefined);
                 formEmployeeMood.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
-                ((System.Windows.Forms.Control)formEmployeeMood).Font = ((System.Windows.Forms.Control)((Jalvavel.Forms.ObjectManager<FormMain>)(object)this).form).Font;
+                ((System.Windows.Forms.Control)formEmployeeMood).Font = ((System.Windows.Forms.Control)base.form).Font;
                 if (formEmployeeMood.ShowDialog() != System.Windows.Forms.DialogResult.OK)
                 {
                     flag = false;
@@ -938,7 +938,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
         /// </summary>
         private void LoadRoutingKeyForCustomerMessagerie()
         {
-            string vhostName = Jalvavel.SoftWareLocker.LicensePlm.KeyRabbitMQ;
+            string vhostName = ValvoNia.Base.Variables.RabbitMQRootConfigName;
             Dictionary<string, string> configureParams = new Dictionary<string, string>()
             {
                 {

@@ -203,7 +203,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
 
             try
             {
-                if (Helper.GetBarcodeType(barCode) == BarcodeType.AWQ)
+                if (Helper.GetBarcodeType(barCode) == BarcodeType.Action)
                 {
                     var action = Helper.GetBarcodeAction(barCode);
 
@@ -354,7 +354,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
             get { return this.moduletype; }
         }
 
-        private WorkshopAssistantModule moduletype = WorkshopAssistantModule.FormMenu;
+        private WorkshopAssistantModule moduletype = WorkshopAssistantModule.Null;
 
         /// <summary>Initializes a new instance of the <see cref="SelectedModuleEventArgs"/> class.</summary>
         public SelectedModuleEventArgs(WorkshopAssistantModule type)

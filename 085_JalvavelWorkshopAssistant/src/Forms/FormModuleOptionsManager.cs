@@ -28,13 +28,13 @@ namespace Jalvavel.WorkshopAssistant.Forms
             // report module: feedback, remaining feedback, or packaging.
             this.Form.dbstbLabelReport.ModeRequete = true;
             this.Form.dbstbLabelReport.Requete = ReportCRFull_Factory.GetQueryByCpyUserNLic(this.Context.CpyId,
-                Core.Base.TradCombos.ReportModule.WA_ProductionFeedback, null, false);
+                ValvoNia.Base.TradCombos.ReportModule.PartLabel, null, false);
             this.Form.dbstbFeedbackRemainLabelReport.ModeRequete = true;
             this.Form.dbstbFeedbackRemainLabelReport.Requete = ReportCRFull_Factory.GetQueryByCpyUserNLic(this.Context.CpyId,
-                Core.Base.TradCombos.ReportModule.WA_ProductionFeedbackRemain, null, false);
+                ValvoNia.Base.TradCombos.ReportModule.RemainLabel, null, false);
             this.Form.dbstbPackagingLabelReport.ModeRequete = true;
             this.Form.dbstbPackagingLabelReport.Requete = ReportCRFull_Factory.GetQueryByCpyUserNLic(this.Context.CpyId,
-                Core.Base.TradCombos.ReportModule.WA_Packaging, null, false);
+                ValvoNia.Base.TradCombos.ReportModule.Packaging, null, false);
         }
 
         public override void Load()
@@ -44,18 +44,18 @@ namespace Jalvavel.WorkshopAssistant.Forms
             // The printer list must be loaded before the saved name is selected, or the selection
             // has nothing to match.
             this.Form.psLabelPrinter.LoadPrinter();
-            this.Form.psLabelPrinter.SelectedPrinterName = LocalSettings.ProductionFeedbackOptions.LabelPrinter;
+            this.Form.psLabelPrinter.SelectedPrinterName = ValvoNia.Base.Variables.LocalSettings.ProductionFeedbackOptions.LabelPrinter;
             this.Form.psPackagingLabelPrinter.LoadPrinter();
-            this.Form.psPackagingLabelPrinter.SelectedPrinterName = LocalSettings.ProductionFeedbackOptions.PackagingLabelPrinter;
-            this.Form.chbGroupByProject.Checked = LocalSettings.ProductionFeedbackOptions.GroupByProject;
+            this.Form.psPackagingLabelPrinter.SelectedPrinterName = ValvoNia.Base.Variables.LocalSettings.ProductionFeedbackOptions.PackagingLabelPrinter;
+            this.Form.chbGroupByProject.Checked = ValvoNia.Base.Variables.LocalSettings.ProductionFeedbackOptions.GroupByProject;
 
             this.wsDatabase = new SP_Database();
-            var cncMode = LocalSettings.ProductionFeedbackOptions.CncModeEnable();
+            var cncMode = ValvoNia.Base.Variables.LocalSettings.ProductionFeedbackOptions.CncModeEnable();
 
             // Visibility is set before the workstation lookup, so with CNC mode off the CNC
             // controls and the packaging tab stay hidden even when a workstation exists.
             SetCncMode(cncMode);
-            this.wsTab = Ws_Factory.GetById(LocalSettings.ProductionFeedbackOptions.WorkstationId);
+            this.wsTab = Ws_Factory.GetById(ValvoNia.Base.Variables.LocalSettings.ProductionFeedbackOptions.WorkstationId);
             this.wsRow = this.wsTab.GetFirst();
             // Registering the table here is what lets the OK handler save edits made through the
             // bound workstation row and the CNC config dialogs.
@@ -117,9 +117,9 @@ namespace Jalvavel.WorkshopAssistant.Forms
                 // If validation fails, nothing is saved and the dialog stays open.
                 if (this.Form.Validate())
                 {
-                    LocalSettings.ProductionFeedbackOptions.LabelPrinter = this.Form.psLabelPrinter.SelectedPrinterName;
-                    LocalSettings.ProductionFeedbackOptions.PackagingLabelPrinter = this.Form.psPackagingLabelPrinter.SelectedPrinterName;
-                    LocalSettings.ProductionFeedbackOptions.GroupByProject = this.Form.chbGroupByProject.Checked;
+                    ValvoNia.Base.Variables.LocalSettings.ProductionFeedbackOptions.LabelPrinter = this.Form.psLabelPrinter.SelectedPrinterName;
+                    ValvoNia.Base.Variables.LocalSettings.ProductionFeedbackOptions.PackagingLabelPrinter = this.Form.psPackagingLabelPrinter.SelectedPrinterName;
+                    ValvoNia.Base.Variables.LocalSettings.ProductionFeedbackOptions.GroupByProject = this.Form.chbGroupByProject.Checked;
                     LocalSettingsHelper.SaveFile();
                     // The database save runs after the local file is written, so if it throws, the
                     // local settings are already stored, the dialog stays open and the error is

@@ -25,6 +25,8 @@ using System.Windows.Forms;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
 using MessageBox = ElnoRa.MessageBox;
+using Traduction = ValvoNia.Base.Traduction;
+using Log = ValvoNia.UI.Log;
 
 /// <summary>
 /// Classe de logique pour les opérations
@@ -385,7 +387,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
                     Form.btnInvert.Enabled = false;
 
                     #region Traduction
-                    Form.dgvOperations.Function = Core.Base.Function.ReadOnlyFunction();
+                    Form.dgvOperations.Function = ValvoNia.Base.Function.ReadOnlyFunction();
                     #endregion
 
                     // With no service the grid keeps its previous data source while in details
@@ -434,10 +436,10 @@ namespace Jalvavel.WorkshopAssistant.Forms
         {// Paramètres
             // The WA_AFFECT_JOB_TO_WS parameter decides whether phase and job columns are handled.
             // Any row with PRM_N equal to 1 turns it on, and a missing parameter means off.
-            dbParam = Data.Base.Param.Param_Factory.GetByParameterName("WA_AFFECT_JOB_TO_WS");
+            dbParam = NormeLin.Base.Param.Param_Factory.GetByParameterName("WA_AFFECT_JOB_TO_WS");
             // Objets principaux
-            projects = Data.Base.Project.Project_Factory.GetProjectForOperations(this.context.EmpId, -1);
-            ws = Data.Plm.Ws.Ws_Factory.GetByEmployeeIdAndCompanyId(Context.EmpId, Context.CpyId);
+            projects = NormeLin.Base.Project.Project_Factory.GetProjectForOperations(this.context.EmpId, -1);
+            ws = NormeLin.Plm.Ws.Ws_Factory.GetByEmployeeIdAndCompanyId(Context.EmpId, Context.CpyId);
             if (dbParam != null)
             {// Chargement de la liste
                 dbParam.SetPrimaryKey("PRM_NAM");
@@ -587,7 +589,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
                 BarcodeType barcodeType = Helper.GetBarcodeType(barCode);
                 switch (barcodeType)
                 {
-                    case BarcodeType.PRJ_OPR: // OTP
+                    case BarcodeType.Project: // OTP
                         if (Form.tsModeChoser.SelectedTab != Form.tiOperation)
                             return false;
                         if (!(operationVMList?.Count > 0))
@@ -595,7 +597,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
                         // Job and workstation codes are accepted only if the id is among those
                         // loaded for this employee. They then apply to every line awaiting
                         // creation, not just the selected one.
-                        Data.Base.Project.Project_Row projectRow = projects.FirstOrDefault(w => w.COM_ID.ToInt32(0) == innerId);
+                        NormeLin.Base.Project.Project_Row projectRow = projects.FirstOrDefault(w => w.COM_ID.ToInt32(0) == innerId);
                         if (projectRow is null)
                             return false;
                         foreach (var operation in operationVMList.GetForCreation())
@@ -605,12 +607,12 @@ namespace Jalvavel.WorkshopAssistant.Forms
                         }
                         Form.dgvOperations.Refresh();
                         return true;
-                    case BarcodeType.WOR_STA:
+                    case BarcodeType.Workstation:
                         if (Form.tsModeChoser.SelectedTab != Form.tiOperation)
                             return false;
                         if (!(operationVMList?.Count > 0))
                             return false;
-                        Data.Plm.Ws.Ws_Row wsRow = ws.FirstOrDefault(w => w.WS_ID.ToInt32(0) == innerId);
+                        NormeLin.Plm.Ws.Ws_Row wsRow = ws.FirstOrDefault(w => w.WS_ID.ToInt32(0) == innerId);
                         if (wsRow is null)
                             return false;
                         foreach (var operation in operationVMList.GetForCreation())
@@ -620,7 +622,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
                         }
                         Form.dgvOperations.Refresh();
                         return true;
-                    case BarcodeType.OPE_TYP:
+                    case BarcodeType.OperationType:
                         if (Form.tsModeChoser.SelectedTab != Form.tiOperation)
                             return false;
                         if (!(operationVMList?.Count > 0))
@@ -637,7 +639,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
                         return true;
                     // These barcodes drive the form buttons, so a scan can press OK or Cancel, or
                     // change the selection.
-                    case BarcodeType.FBKC_UF: // Abstract barcode
+                    case BarcodeType.Action: // Abstract barcode
                         DoActionBarcodeProductionFeedback(barCode);
                         return true;
                     default:
@@ -679,13 +681,13 @@ namespace Jalvavel.WorkshopAssistant.Forms
 
                     if (operation.WsId.ToInt32(0) > 0)
                     {
-                        Data.Plm.Ws.Ws_Row WsRow = this.ws.FindPrimaryKey(operation.WsId);
+                        NormeLin.Plm.Ws.Ws_Row WsRow = this.ws.FindPrimaryKey(operation.WsId);
                         if (WsRow != null)
                             comId = WsRow.CPY_ID.ToInt32(-1);
                     }
                 }
             }
-            OperationHelper.dgcComName.Command = Data.Base.Project.Project_Factory.GetCommandForOperation(this.context.EmpId, comId, false, true);
+            OperationHelper.dgcComName.Command = NormeLin.Base.Project.Project_Factory.GetCommandForOperation(this.context.EmpId, comId, false, true);
 
             OperationHelper.dgcComName.Requete = String.Empty;
             OperationHelper.dgcComName.ModeRequete = true;
@@ -697,7 +699,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
         }
         private void onWsNamEnter(object sender, EventArgs e)
         {
-            Data.Base.Project.Project_Row projectRow = null;
+            NormeLin.Base.Project.Project_Row projectRow = null;
             // Mirror of the job case: the row's job narrows the workstation lookup to that job's
             // company, else -1. The row is cast without a type check.
             int opecpyId = -1;
@@ -711,7 +713,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
                         opecpyId = projectRow.CPY_ID.ToInt32(-1);
                 }
             }
-            OperationHelper.dgcWsName.Command = Data.Plm.Ws.Ws_Factory.GetCommandForOperationWs(this.context.EmpId, opecpyId, true, false, false, true);
+            OperationHelper.dgcWsName.Command = NormeLin.Plm.Ws.Ws_Factory.GetCommandForOperationWs(this.context.EmpId, opecpyId, true, false, false, true);
             OperationHelper.dgcWsName.Requete = String.Empty;
             OperationHelper.dgcWsName.ModeRequete = true;
         }
@@ -740,21 +742,21 @@ namespace Jalvavel.WorkshopAssistant.Forms
             ProdFbkBarcodeAction barcodeAction = Helper.GetBarcodeAction(barCode);
             switch (barcodeAction)
             {
-                case ProdFbkBarcodeAction.BUT_OK: // OK
+                case ProdFbkBarcodeAction.Validate: // OK
                     OnBtnOkClick(this, new EventArgs());
                     break;
-                case ProdFbkBarcodeAction.BUT_CAN: // CAN
+                case ProdFbkBarcodeAction.Cancel: // CAN
                     OnBtnCancelClick(this, new EventArgs());
                     break;
-                case ProdFbkBarcodeAction.BUT_SEL_ALL: // SEL_ALL
+                case ProdFbkBarcodeAction.Select: // SEL_ALL
                     SelectAll();
                     break;
-                case ProdFbkBarcodeAction.BUT_UNSEL_ALL: // UNSEL_ALL
+                case ProdFbkBarcodeAction.Deselect: // UNSEL_ALL
                     UnselectAll();
                     break;
                 case ProdFbkBarcodeAction.Unknown: // ALL
                     break;
-                case ProdFbkBarcodeAction.BUT_INV_SEL: // INV_SEL
+                case ProdFbkBarcodeAction.Invert: // INV_SEL
                     InvertSelection();
                     break;
                 default:
@@ -815,7 +817,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
                 projectId = operation.ProjectId;
                 if (projectId > 0)
                 {
-                    Data.Base.Project.Project_Row projectRow = projects.FindPrimaryKey(operation.ProjectId.ToInt32(0));
+                    NormeLin.Base.Project.Project_Row projectRow = projects.FindPrimaryKey(operation.ProjectId.ToInt32(0));
                     if (projectRow != null)
                     {
                         string projectNam = projectRow.COM_NAM.ToTrim();
@@ -839,7 +841,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
                 WsId = operation.WorkstationId;
                 if (WsId > 0)
                 {
-                    Data.Plm.Ws.Ws_Row WsRow = ws.FindPrimaryKey(operation.WorkstationId.ToInt32(0));
+                    NormeLin.Plm.Ws.Ws_Row WsRow = ws.FindPrimaryKey(operation.WorkstationId.ToInt32(0));
                     if (WsRow != null)
                     {
                         string wsNam = WsRow.WS_NAM.ToTrim();

@@ -19,6 +19,9 @@ using Jalvavel.Forms;
 using Jalvavel.WorkshopAssistant.Modules;
 using ComboBoxItem = DevComponents.DotNetBar.ComboBoxItem;
 using LocalSettings = ValvoNia.Cad.LocalSettings;
+using Variables = ValvoNia.Base.Variables;
+using Traduction = ValvoNia.Base.Traduction;
+using Constants = ValvoNia.Base.Configuration.Constants;
 
 namespace Jalvavel.WorkshopAssistant.Forms
 {
@@ -91,7 +94,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
       item = new ComboBoxItem
       {
         Text        = Traduction.TradWord(60796),
-        Tag         = WorkshopAssistantModule.Custome
+        Tag         = WorkshopAssistantModule.Null
       };
       
       items.Add (item);
@@ -105,7 +108,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
 
           // Custome is already added first with its own translated label, and RunCancel is never
           // offered as a start module, so both are skipped here.
-          if (moduleItem.Type == WorkshopAssistantModule.Custome) continue;
+          if (moduleItem.Type == WorkshopAssistantModule.Null) continue;
 
           if (moduleItem.Type == WorkshopAssistantModule.RunCancel) continue;
 
@@ -147,7 +150,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
 
       logLevels = new ParamEnum
       {
-        new ParamEnumItem(Convert.ToInt32(LogLevel.Info), Enum.GetName(typeof(LogLevel), LogLevel.Info)),
+        new ParamEnumItem(Convert.ToInt32(LogLevel.Information), Enum.GetName(typeof(LogLevel), LogLevel.Information)),
         new ParamEnumItem(Convert.ToInt32(LogLevel.Warning), Enum.GetName(typeof(LogLevel), LogLevel.Warning)),
         new ParamEnumItem(Convert.ToInt32(LogLevel.Error), Enum.GetName(typeof(LogLevel), LogLevel.Error)),
       };
@@ -371,11 +374,11 @@ namespace Jalvavel.WorkshopAssistant.Forms
         // of them unchecked.
         switch ((ImperialRound)Variables.LocalSettings.ProductionFeedbackOptions.Round)
         {
-          case ImperialRound.No      : Form.rdbAucun.Checked     = true; break;
-          case ImperialRound.OneOnEight:  Form.rdb1_8.Checked      = true; break;
-          case ImperialRound.OneOnSixteenth:    Form.rdb1_16.Checked     = true; break;
-          case ImperialRound.OneOnThirtySecond:    Form.rdb1_32.Checked     = true; break;
-          case ImperialRound.OneOnSixtyFourth:    Form.rdb1_64.Checked     = true; break;
+          case ImperialRound.None      : Form.rdbAucun.Checked     = true; break;
+          case ImperialRound.Eighth:  Form.rdb1_8.Checked      = true; break;
+          case ImperialRound.Sixteenth:    Form.rdb1_16.Checked     = true; break;
+          case ImperialRound.ThirtySecond:    Form.rdb1_32.Checked     = true; break;
+          case ImperialRound.Sixtyfourth:    Form.rdb1_64.Checked     = true; break;
         }
 
         // With no local ini file the preview mode is not read, and the combo defaults to value 0.
@@ -383,7 +386,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
 
         if (File.Exists(Variables.LocalIniFile) == true)
         {
-          ini.Open                                  (Variables.LocalIniFile, TrimValueStyle.Value);
+          ini.Open                                  (Variables.LocalIniFile, TrimValueStyle.Trim);
 
           {
             String                                  previewMode = ini.GetString(Constants.GlobalFieldSection, Constants.PreviewMode, Constants.Dpc).Trim();
@@ -425,16 +428,16 @@ namespace Jalvavel.WorkshopAssistant.Forms
     {
       Unite                                       unit = Unite.Mm;
 
-      unit = Form.rdbMillimetre.Checked ? Unite.Mm : Unite.Po;
+      unit = Form.rdbMillimetre.Checked ? Unite.Mm : Unite.Imperial;
 
-      ImperialRound                               round = ImperialRound.No;
+      ImperialRound                               round = ImperialRound.None;
 
       // If no rounding button is checked, rounding stays at No.
-      if      (Form.rdbAucun.Checked   == true) round = ImperialRound.No;
-      else if (Form.rdb1_8.Checked     == true) round = ImperialRound.OneOnEight;
-      else if (Form.rdb1_16.Checked    == true) round = ImperialRound.OneOnSixteenth;
-      else if (Form.rdb1_32.Checked    == true) round = ImperialRound.OneOnThirtySecond;
-      else if (Form.rdb1_64.Checked    == true) round = ImperialRound.OneOnSixtyFourth;
+      if      (Form.rdbAucun.Checked   == true) round = ImperialRound.None;
+      else if (Form.rdb1_8.Checked     == true) round = ImperialRound.Eighth;
+      else if (Form.rdb1_16.Checked    == true) round = ImperialRound.Sixteenth;
+      else if (Form.rdb1_32.Checked    == true) round = ImperialRound.ThirtySecond;
+      else if (Form.rdb1_64.Checked    == true) round = ImperialRound.Sixtyfourth;
 
       // An empty workstation key is stored as 0.
       Variables.LocalSettings.ProductionFeedbackOptions.WorkstationId = Form.dbstbWorkstation.ValeurCleInt.ToInt32(0);
@@ -455,7 +458,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
         {
           IniFile                                 ini = new IniFile();
 
-          ini.Open                                (Variables.LocalIniFile, TrimValueStyle.Value);
+          ini.Open                                (Variables.LocalIniFile, TrimValueStyle.Trim);
 
           String                                  temp;
 

@@ -32,6 +32,7 @@ using Jalvavel.WorkshopAssistant.Modules;
 
 namespace Jalvavel.WorkshopAssistant.Forms
 {
+    using PackageStatus = ValvoNia.Base.Enums.PackageStatus;
     internal sealed partial class FormPackagingManager : FormDialogManager<FormPackaging>
     {
         #region Variables
@@ -53,7 +54,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
         internal FormPackagingManager(Context context) : base(context)
         {
             this.Form.pnlBarButtons.Visible = true;
-            this.Form.BackColor = ColorTable.Form.BackColor;
+            this.Form.BackColor = ValvoNia.UI.Variables.ColorTable.Form.BackColor;
 
             this.Form.btnNewPackage.Shortcuts.Add(eShortcut.CtrlN);
             this.Form.btnPrint.Shortcuts.Add(eShortcut.CtrlP);
@@ -70,7 +71,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
             this.mx_UnitConverter = new UnitConverter();
 
             this.mx_UnitConverter.SP_Nb_Decimale = 2;
-            this.mx_UnitConverter.SP_Type = MeasurementType.Masse;
+            this.mx_UnitConverter.SP_Type = MeasurementType.Poids;
 
             this._mList_Choice = new List<Package_Row>();
 
@@ -142,12 +143,12 @@ namespace Jalvavel.WorkshopAssistant.Forms
         {
             if (a is Package_Row)
             {
-                if (c.PropertyName == Package_Table.PKG_TOT_PCE_QTY_Col.ColumnName)
+                if (c.PropertyName == Package_Table.PKG_QTY)
                 {
                     this.ShowWeightWorkshopNomenclature();
                 }
-                else if (c.PropertyName == Package_Table.PKG_TOT_PCE_QTY_GRS_WGT_Col.ColumnName ||
-                    c.PropertyName == Package_Table.PKG_TOT_PCE_QTY_NET_WGT_Col.ColumnName)
+                else if (c.PropertyName == Package_Table.PKG_GRS_WGT ||
+                    c.PropertyName == Package_Table.PKG_NET_WGT)
                 {
                     this.ShowPackageInfo();
                 }
@@ -157,11 +158,11 @@ namespace Jalvavel.WorkshopAssistant.Forms
         {
             if (a is PackageElement)
             {
-                if (c.PropertyName == PackageElement.eWeight || c.PropertyName == PackageElement.eMaxWeight)
+                if (c.PropertyName == nameof(PackageElement.Weight) || c.PropertyName == nameof(PackageElement.MaxWeight))
                 {
                     this.ShowWeightWorkshopNomenclature();
                 }
-                else if (c.PropertyName == PackageElement.ePDS)
+                else if (c.PropertyName == nameof(PackageElement.Project))
                 {
                     this.ShowPackageInfo();
                 }
@@ -245,7 +246,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
                 // and when nothing is left selected the project and any unsaved package are
                 // dropped.
                 case ListChangedType.ItemChanged:
-                    if (c.PropertyDescriptor.Name == ViewFeedbackPackaging_Table.IsCheckedMemberName)
+                    if (c.PropertyDescriptor.Name == nameof(ViewFeedbackPackaging_Row.CheckState))
                     {
                         var view = this.mx_TableFeedback[c.NewIndex];
 
@@ -625,7 +626,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
                     // When one is found, its quantity is increased.
                     if (this.mx_PackagesDet.Count > 0 && string.IsNullOrWhiteSpace(filter) == false)
                     {
-                        filter += $" AND {PackageDet_Table.PKG_ID_Col.ColumnName}={((Package_Row)this.mx_PackageView).PKG_ID} AND {PackageDet_Table.PKG_DET_GUID_Col.ColumnName}={guid}";
+                        filter += $" AND {PackageDet_Table.Description.Fields.PKG_ID}={((Package_Row)this.mx_PackageView).PKG_ID} AND {PackageDet_Table.Description.Fields.PKG_DET_GUID}={guid}";
 
                         newPkgDetail = this.mx_PackagesDet.FindRow(filter);
                     }
@@ -851,9 +852,9 @@ namespace Jalvavel.WorkshopAssistant.Forms
                             {
                                 var reportContext = new ReportContext();
                                 reportContext.AddParam(
-                                    ParameterCRFull_Data.PKG_ID_Col.ColumnName,
-                                    ParameterCRFull_Data.PKG_ID_Col.ColumnName,
-                                    ReportParamType.Int32).Value = pkgId;
+                                    Package_Table.PKG_ID,
+                                    Package_Table.PKG_ID,
+                                    ReportParamType.Integer).Value = pkgId;
 
                                 PrinterSettings printerSettings = null;
 
@@ -914,7 +915,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
             this.mx_PackagesDet = PackageDet_Factory.GetById(-1);
             this.mx_DB.Add(this.mx_Packages);
             this.mx_DB.Add(this.mx_PackagesDet);
-            this.mx_DB.AddDependency(this.mx_PackagesDet, new string[] { Package_Table.PKG_ID_Col.ColumnName }, this.mx_Packages, new string[] { Package_Table.PKG_ID_Col.ColumnName }, Get_ScriptWorkFieldName_Code());
+            this.mx_DB.AddDependency(this.mx_PackagesDet, new string[] { Package_Table.PKG_ID }, this.mx_Packages, new string[] { Package_Table.PKG_ID }, "FK Package detail on package");
             this.mx_DB.OnSaveError += this.event_dbPackage_OnSaveError;
         }
         private void Validate()
@@ -986,8 +987,8 @@ namespace Jalvavel.WorkshopAssistant.Forms
 
             linkCol.HeaderText = "";
 
-            linkCol.DataPropertyName = ViewFeedbackPackaging_Working_Nomemclature.IsCheckedMemberName;
-            linkCol.Name = ViewFeedbackPackaging_Working_Nomemclature.IsCheckedMemberName;
+            linkCol.DataPropertyName = nameof(ViewFeedbackPackaging_Row.CheckState);
+            linkCol.Name = nameof(ViewFeedbackPackaging_Row.CheckState);
             linkCol.ReadOnly = false;
             linkCol.Frozen = true;
             linkCol.Resizable = DataGridViewTriState.False;
@@ -1058,8 +1059,8 @@ namespace Jalvavel.WorkshopAssistant.Forms
 
             var colCOM_NAM = new DataGridViewTextBoxColumn();
             colCOM_NAM.HeaderText = Traduction.TradWord(TRAD_COM_NAM);
-            colCOM_NAM.DataPropertyName = ViewFeedbackPackaging_Table.COM_NAM_Col.ColumnName;
-            colCOM_NAM.Name = ViewFeedbackPackaging_Table.COM_NAM_Col.ColumnName;
+            colCOM_NAM.DataPropertyName = nameof(ViewFeedbackPackaging_Row.COM_NAM);
+            colCOM_NAM.Name = nameof(ViewFeedbackPackaging_Row.COM_NAM);
             colCOM_NAM.ReadOnly = true;
             colCOM_NAM.Width = 110;
             this.Form.dgvParts.Columns.Add(colCOM_NAM);
@@ -1072,7 +1073,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
             PAR_DBX_LGT.ReadOnly = true;
             PAR_DBX_LGT.DataPropertyUniteName = ViewFeedbackPackaging_Working_Nomemclature.LIBUNITE_MM_Col.ColumnName;
             PAR_DBX_LGT.AffichageUnite = true;
-            PAR_DBX_LGT.Type = MeasurementType.Longueur;
+            PAR_DBX_LGT.Type = MeasurementType.Distance;
             this.Form.dgvParts.Columns.Add(PAR_DBX_LGT);
 
 
@@ -1084,7 +1085,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
             col76.ReadOnly = true;
             col76.DataPropertyUniteName = ViewFeedbackPackaging_Working_Nomemclature.LIBUNITE_MM_Col.ColumnName;
             col76.AffichageUnite = true;
-            col76.Type = MeasurementType.Longueur;
+            col76.Type = MeasurementType.Distance;
             this.Form.dgvParts.Columns.Add(col76);
 
             ElnoRa.SPTextBoxMesureColumn colO_PDS = new ElnoRa.SPTextBoxMesureColumn();
@@ -1095,7 +1096,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
             colO_PDS.ReadOnly = true;
             colO_PDS.DataPropertyUniteName = ViewFeedbackPackaging_Working_Nomemclature.LIBUNITE_MM_Col.ColumnName;
             colO_PDS.AffichageUnite = true;
-            colO_PDS.Type = MeasurementType.Masse;
+            colO_PDS.Type = MeasurementType.Poids;
             this.Form.dgvParts.Columns.Add(colO_PDS);
 
             var grLoc = new DataGridViewTextBoxColumn();
@@ -1300,6 +1301,46 @@ namespace Jalvavel.WorkshopAssistant.Forms
                 }
             }
             return null;
+        }
+        /// <summary>
+        /// Nothing else registered the screen's handlers (its form, in no part, did): the tiles, the selection buttons,
+        /// the close (cancel) button, the message button and the grid's current row, formatting and automatic loading.
+        /// </summary>
+        protected override void HandleEvents()
+        {
+            base.HandleEvents();
+            this.Form.btnNewPackage.Click += this.event_btnNewPackage_Click;
+            this.Form.btnPrint.Click += this.event_btnPrint_Click;
+            this.Form.btnValidate.Click += this.event_btnValidate_Click;
+            this.Form.btnPrepare.Click += this.event_btnPrepare_Click;
+            this.Form.btnSelectAll.Click += this.event_btnSelectAll_Click;
+            this.Form.btnUnSelect.Click += this.event_btnUnSelectAll_Click;
+            this.Form.btnInvert.Click += this.event_btnInvert_Click;
+            this.Form.BtnCancel.Click += this.event_btnClose_Click;
+            this.Form.BtnMessage.Click += this.BtnMessageClick;
+            this.Form.dgvParts.CurrentRowChanged += this.event_dgvParts_CurrentRowChanged;
+            this.Form.dgvParts.CellFormatting += this.event_dgvParts_CellFormatting;
+            this.Form.dgvParts.BeginLoadDataAuto += this.event_dgvParts_BeginLoadDataAuto;
+            this.Form.dgvParts.LoadingDataAuto += this.event_dgvParts_LoadingDataAuto;
+            this.Form.dgvParts.LoadDataAutoCompleted += this.event_dgvParts_LoadDataAutoCompleted;
+        }
+        protected override void UnhandleEvents()
+        {
+            base.UnhandleEvents();
+            this.Form.btnNewPackage.Click -= this.event_btnNewPackage_Click;
+            this.Form.btnPrint.Click -= this.event_btnPrint_Click;
+            this.Form.btnValidate.Click -= this.event_btnValidate_Click;
+            this.Form.btnPrepare.Click -= this.event_btnPrepare_Click;
+            this.Form.btnSelectAll.Click -= this.event_btnSelectAll_Click;
+            this.Form.btnUnSelect.Click -= this.event_btnUnSelectAll_Click;
+            this.Form.btnInvert.Click -= this.event_btnInvert_Click;
+            this.Form.BtnCancel.Click -= this.event_btnClose_Click;
+            this.Form.BtnMessage.Click -= this.BtnMessageClick;
+            this.Form.dgvParts.CurrentRowChanged -= this.event_dgvParts_CurrentRowChanged;
+            this.Form.dgvParts.CellFormatting -= this.event_dgvParts_CellFormatting;
+            this.Form.dgvParts.BeginLoadDataAuto -= this.event_dgvParts_BeginLoadDataAuto;
+            this.Form.dgvParts.LoadingDataAuto -= this.event_dgvParts_LoadingDataAuto;
+            this.Form.dgvParts.LoadDataAutoCompleted -= this.event_dgvParts_LoadDataAutoCompleted;
         }
         public override void Load()
         {

@@ -20,7 +20,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
     public class FormPreview : WaSpOffice2007Form
     {
         Keys keycode;
-        ManagerType type = ManagerType.None;
+        ManagerType type = ManagerType.Unknown;
         bool decodingBarCode;
         string barCode;
         Screen currentScreen;
@@ -222,7 +222,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
             {
                 // Only production feedback barcodes trigger an action; other types are ignored and
                 // still count as decoded.
-                if (Helper.GetBarcodeType(barcode) == BarcodeType.ProdFbk)
+                if (Helper.GetBarcodeType(barcode) == BarcodeType.Action)
                     this.DecodeNumberProdFbkBarCode(barcode);
             }
             catch (Exception ex)
@@ -241,11 +241,11 @@ namespace Jalvavel.WorkshopAssistant.Forms
             keycode = Keys.None;
             bool integratedprint = type == ManagerType.Workshop || type == ManagerType.Machine;
             ProdFbkBarcodeAction barcodeAction = Helper.GetBarcodeAction(b);
-            if (barcodeAction != ProdFbkBarcodeAction.None)
+            if (barcodeAction != ProdFbkBarcodeAction.Unknown)
             {
                 switch (barcodeAction)
                 {
-                    case ProdFbkBarcodeAction.Prod:
+                    case ProdFbkBarcodeAction.F1:
                         // Zone, Workshop and Machine previews close without reporting F1, like F9
                         // on the keyboard.
                         if (integratedprint || type == ManagerType.Zone)
@@ -256,7 +256,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
                         keycode = Keys.F1;
                         bar1.RaiseClick();
                         break;
-                    case ProdFbkBarcodeAction.Wait:
+                    case ProdFbkBarcodeAction.F2:
                         // Wait, Workshop and Machine previews close without reporting F2, matching
                         // the F2 key.
                         if (integratedprint || type == ManagerType.Wait)
@@ -267,11 +267,11 @@ namespace Jalvavel.WorkshopAssistant.Forms
                         keycode = Keys.F2;
                         bar1.RaiseClick();
                         break;
-                    case ProdFbkBarcodeAction.Doc:
+                    case ProdFbkBarcodeAction.F3:
                         keycode = Keys.F3;
                         bar1.RaiseClick();
                         break;
-                    case ProdFbkBarcodeAction.EDoc:
+                    case ProdFbkBarcodeAction.F4:
                         // With electronic document management off the scan is ignored and the
                         // window stays open.
                         if (Param.ElectronicDocumentManagement)
@@ -280,11 +280,11 @@ namespace Jalvavel.WorkshopAssistant.Forms
                             bar1.RaiseClick();
                         }
                         break;
-                    case ProdFbkBarcodeAction.SubProd:
+                    case ProdFbkBarcodeAction.F5:
                         keycode = Keys.F5;
                         bar1.RaiseClick();
                         break;
-                    case ProdFbkBarcodeAction.Logout:
+                    case ProdFbkBarcodeAction.F6:
                         keycode = Keys.F6;
                         bar1.RaiseClick();
                         break;

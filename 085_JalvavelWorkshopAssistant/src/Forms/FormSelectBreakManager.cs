@@ -234,7 +234,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
                 BarcodeType barcodeType = Helper.GetBarcodeType(matcher.barCode);
                 if (barcodeType != BarcodeType.Arret)
                 {
-                    if (barcodeType == BarcodeType.Pause)
+                    if (barcodeType == BarcodeType.FeedbackBreak)
                     {
                         if (this.table.Any<FeedbackBreak_Row>(new Func<FeedbackBreak_Row, bool>(matcher.ControlWordPause)))
                         {

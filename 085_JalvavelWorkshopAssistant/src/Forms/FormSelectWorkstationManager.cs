@@ -58,7 +58,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
             }
             catch (Exception exception)
             {
-                Controls.MessageBox.Show(exception);
+                ElnoRa.MessageBox.Show(exception);
             }
         }
 
@@ -72,7 +72,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
             }
             catch (Exception exception)
             {
-                Controls.MessageBox.Show(exception);
+                ElnoRa.MessageBox.Show(exception);
             }
         }
 
@@ -282,7 +282,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
             catch (Exception exception)
             {
                 // A failed parse or lookup is shown to the operator and reported as not handled.
-                Controls.MessageBox.Show(exception);
+                ElnoRa.MessageBox.Show(exception);
                 return false;
             }
         }

@@ -21,11 +21,9 @@ using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Controls;
 
 
-using ExtensionMethodProvider = ValvoNia.Base.Tools.ExtensionMethodProvider;
 
 using Traduction = ValvoNia.Base.Traduction;
 using Variables = ValvoNia.Base.Variables;
-using XMLHelper = ValvoNia.Base.Tools.XMLHelper;
 
 namespace Jalvavel.WorkshopAssistant.Forms
 {
@@ -250,6 +248,32 @@ namespace Jalvavel.WorkshopAssistant.Forms
 
 		#region Evenements
 
+		// The tiles' handlers are named after another layout: each tile is wired to the handler that does its work
+		// (the workstation tiles check the workstation in and out, the employee tiles the employee).
+		protected override void HandleEvents()
+		{
+			base.HandleEvents();
+			Form.btnCheckInWs.Click += OnbtnConnectEmp_Click;
+			Form.btnCheckOutWs.Click += OnbtnDeconnectWs_Click;
+			Form.btnCheckInEmp.Click += OnbtnConnectWs_Click;
+			Form.btnCheckOutEmp.Click += OnbtnDeconnectEmp_Click;
+			Form.BtnCancel.Click += OnbtnQuitter_Click;
+			Form.BtnMessage.Click += BtnMessageClick;
+			Form.KeyDown += OnKeyDown;
+		}
+
+		protected override void UnhandleEvents()
+		{
+			base.UnhandleEvents();
+			Form.btnCheckInWs.Click -= OnbtnConnectEmp_Click;
+			Form.btnCheckOutWs.Click -= OnbtnDeconnectWs_Click;
+			Form.btnCheckInEmp.Click -= OnbtnConnectWs_Click;
+			Form.btnCheckOutEmp.Click -= OnbtnDeconnectEmp_Click;
+			Form.BtnCancel.Click -= OnbtnQuitter_Click;
+			Form.BtnMessage.Click -= BtnMessageClick;
+			Form.KeyDown -= OnKeyDown;
+		}
+
 		private void OnKeyDown(object sender, KeyEventArgs e)
 		{
 			ManageKeyDown(e.KeyCode);
@@ -305,7 +329,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
 			string msg = text;
 			string innerMsg = innerText;
 			// The error dialog is centred on the parent and uses the same font as this form.
-			var dialog = new FormConfirm(msg, title, true, true, innerMsg, ConfirmMode.Erreur)
+			var dialog = new FormConfirm(msg, title, true, true, innerMsg, ConfirmMode.Error)
 			{
 				StartPosition = FormStartPosition.CenterParent,
 				Font = this.form.Font,

@@ -17,6 +17,8 @@ using Jalvavel.WorkshopAssistant.Properties;
 using NormeLin.Base.Lock_Licence;
 using NormeLin.Base;
 using Jalvavel.Processes.Api.Model;
+using Variables = ValvoNia.Base.Variables;
+using Traduction = ValvoNia.Base.Traduction;
 
 namespace Jalvavel.WorkshopAssistant.Modules
 {
@@ -83,7 +85,7 @@ namespace Jalvavel.WorkshopAssistant.Modules
         {
             if (context == null)
             {
-                throw new ArgumentNullException(Resources.Error_Missing_Value_WaContext);
+                throw new ArgumentNullException(Properties.Resources.Error_Missing_Value_WaContext);
             }
             // Identification du poste  
             Workstation item = DeterminateWorkstation(context);
@@ -193,13 +195,13 @@ namespace Jalvavel.WorkshopAssistant.Modules
                 // only the operator, or only the application name, is shown.
                 if (!string.IsNullOrWhiteSpace(context.EmpName))
                 {
-                    this.Form.MetroShell.TitleText = (Program.App.Name + (Resources.Label_Post + (workstation.Name + (Resources.Label_Operator_Factorize + (context.EmpName + Resources.Label_Dynamic_Implementation_Title)))));
+                    this.Form.MetroShell.TitleText = (Program.App.Name + (Properties.Resources.Label_Post + (workstation.Name + (Properties.Resources.Label_Operator_Factorize + (context.EmpName + Properties.Resources.Label_Dynamic_Implementation_Title)))));
                     return;
                 }
             }
             if (!string.IsNullOrWhiteSpace(context.EmpName))
             {
-                this.Form.MetroShell.TitleText = (Program.App.Name + (Resources.Label_Operator_Factorize + (context.EmpName + Resources.Label_Dynamic_Implementation_Title)));
+                this.Form.MetroShell.TitleText = (Program.App.Name + (Properties.Resources.Label_Operator_Factorize + (context.EmpName + Properties.Resources.Label_Dynamic_Implementation_Title)));
                 return;
             }
             // With no operator name, the title falls back to the application name, or to an empty
@@ -229,7 +231,7 @@ namespace Jalvavel.WorkshopAssistant.Modules
             // A context that shows no module is treated as an error rather than an empty menu.
             if (list.Count == 0)
             {
-                throw new InvalidOperationException(Resources.Error_Invalid_Operation_ModuleItemList);
+                throw new InvalidOperationException(Properties.Resources.Error_Invalid_Operation_ModuleItemList);
             }
             // One visible module is opened directly and no menu is built, so closing it ends the
             // assistant through KqClosed.
@@ -244,7 +246,7 @@ namespace Jalvavel.WorkshopAssistant.Modules
             else
             {
                 // Affichage du module par défaut si demandé
-                if (defaultModule != WorkshopAssistantModule.None)
+                if (defaultModule != WorkshopAssistantModule.Null)
                 {
                     // The default module is used only when it is visible in this context;
                     // otherwise the menu opens as usual.
@@ -326,7 +328,7 @@ namespace Jalvavel.WorkshopAssistant.Modules
             // in this context can still be shown if it is asked for.
             if (!modules.Contains(app))
             {
-                throw new InvalidOperationException(Resources.Error_InvalidOperation_ShowManagerForModule);
+                throw new InvalidOperationException(Properties.Resources.Error_InvalidOperation_ShowManagerForModule);
             }
             var mod = modules[app];
             currentManager = mod.GetManager(context);
@@ -374,7 +376,7 @@ namespace Jalvavel.WorkshopAssistant.Modules
         /// </summary>
         private void FormMenuManagerClosed(object sender, EventArgs e)
         {
-            this.Form.MetroShell.TitleText = string.Format(Resources.Label_Post, Program.App.Name);
+            this.Form.MetroShell.TitleText = string.Format(Properties.Resources.Label_Post, Program.App.Name);
             Form.MetroShell.Refresh();
 
             menuManager.Selected -= this.FormMenuManagerSelected;
@@ -412,7 +414,7 @@ namespace Jalvavel.WorkshopAssistant.Modules
             // fix : must be called after processing of form closed to avoid missing repaint.
             if (menuManager == null)
             {
-                this.Form.MetroShell.TitleText = string.Format(Resources.Label_Post_Base, Program.App.Name);
+                this.Form.MetroShell.TitleText = string.Format(Properties.Resources.Label_Post_Base, Program.App.Name);
                 Form.MetroShell.Refresh();
             }
 

@@ -2,7 +2,8 @@ namespace Jalvavel.WorkshopAssistant.Properties
 {
     /// <summary>
     /// Written piece: entries the screens read that Resources.Designer.cs does not name (another
-    /// version's resources): the label buttons' captions and the label-mode error text. They are
+    /// version's resources): the label buttons' captions and the label-mode error text; the module manager's title parts
+    /// (Label_*) and its error texts (Error_*). They are
     /// read through the same ResourceManager, whose name is a hidden string.
     /// </summary>
     internal partial class Resources
@@ -30,6 +31,41 @@ namespace Jalvavel.WorkshopAssistant.Properties
         internal static string CAPTION_NC_ORIGINAL
         {
             get { return ResourceManager.GetString("CAPTION_NC_ORIGINAL", resourceCulture); }
+        }
+
+        internal static string Label_Post
+        {
+            get { return ResourceManager.GetString("Label_Post", resourceCulture); }
+        }
+
+        internal static string Label_Post_Base
+        {
+            get { return ResourceManager.GetString("Label_Post_Base", resourceCulture); }
+        }
+
+        internal static string Label_Operator_Factorize
+        {
+            get { return ResourceManager.GetString("Label_Operator_Factorize", resourceCulture); }
+        }
+
+        internal static string Label_Dynamic_Implementation_Title
+        {
+            get { return ResourceManager.GetString("Label_Dynamic_Implementation_Title", resourceCulture); }
+        }
+
+        internal static string Error_Missing_Value_WaContext
+        {
+            get { return ResourceManager.GetString("Error_Missing_Value_WaContext", resourceCulture); }
+        }
+
+        internal static string Error_Invalid_Operation_ModuleItemList
+        {
+            get { return ResourceManager.GetString("Error_Invalid_Operation_ModuleItemList", resourceCulture); }
+        }
+
+        internal static string Error_InvalidOperation_ShowManagerForModule
+        {
+            get { return ResourceManager.GetString("Error_InvalidOperation_ShowManagerForModule", resourceCulture); }
         }
     }
 }

@@ -33,6 +33,14 @@ namespace Jalvavel.Forms.Base.WA
 
         Error,
 
-        Question
+        Question,
+
+        // Other-version modes that 085's screens pass (the menu's leave question, the main window's confirmations); own
+        // values (chosen): FormConfirm shows them with the warning image, as every mode but Error and Question.
+        None,
+
+        OkCancel,
+
+        Yesno
     }
 }
