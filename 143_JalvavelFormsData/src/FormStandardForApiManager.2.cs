@@ -3,11 +3,7 @@ using ElnoRa.Data;
 using ElnoRa.SelectTextBox;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
-using ValvoNia.Crypto;
 using ValvoNia.UI;
-using Jalvavel.Processes.Api.Model.WcfClients;
-using Jalvavel.Processes.Data.QueryOperations;
-using Jalvavel.Processes.Data.QueryOperations.DatabaseQueries;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -44,11 +40,11 @@ namespace Jalvavel.Forms.Data
 
             // The search panel starts hidden unless its status is Hidden. A Disabled status also
             // turns input off, and the panel is always made read-only here.
-            if (Form.searchPanelStatus != PnlRechercheStatus.Hidden)
+            if (Form.SearchPanelVisible != PnlRechercheStatus.Masque)
             {
                 Recherche_Visible(false);
 
-                if (Form.searchPanelStatus == PnlRechercheStatus.Disabled)
+                if (Form.SearchPanelVisible == PnlRechercheStatus.Desactiver)
                 {
                     Recherche_Enable(false);
                 }
@@ -71,7 +67,7 @@ namespace Jalvavel.Forms.Data
             Form.ecCle0.ForbiddenChars = Jalvavel.Processes.Constants.HtmlSpecialChars;
             Form.ecCle1.ForbiddenChars = Jalvavel.Processes.Constants.HtmlSpecialChars;
 
-            Form.fermetureSurAutreSaisie = false;
+            Form.FermetureSurAutreSaisie = false;
 
             Form.pbLock.Visible = false;
 
@@ -330,7 +326,7 @@ namespace Jalvavel.Forms.Data
                 }
 
                 Form.ActiveControl = Form.ecCle0;
-                Variables.sNameFormActive = Form.Name;
+                ValvoNia.Base.Variables.sNameFormActive = Form.Name;
                 // With no visible search panel the record is opened or created at once, without
                 // asking for keys.
                 if (!Form.pnlRecherche.Visible)
@@ -343,9 +339,9 @@ namespace Jalvavel.Forms.Data
                     // For a single company the company key is preset and hidden; the second key,
                     // if any, then moves to its place and takes focus. Without a second key the
                     // record opens straight away.
-                    if (CurrentCompany.ID != Constants.IdMultiSociete && Form.ecCle0.ManageCompany)
+                    if (CurrentCompany.ID != ValvoNia.Base.Configuration.Constants.IdMultiSociete && Form.ecCle0.ManageCompany)
                     {
-                        var id2pass = new Jalvavel.Processes.Api.Model.ViewModels.CompanyViewModel(CurrentCompany.ID, CurrentCompany.Name);
+                        var id2pass = new Jalvavel.Processes.Api.Model.ViewModels.CompanyViewModel(new ZalneBex.Base.CompanyDto { Id = CurrentCompany.ID, Name = CurrentCompany.Name });
                         this.Form.ecCle0.SetSelectedEntity(id2pass);
                         if (Form.ecCle0.ValidateInput() && (Form != null))
                         {

@@ -1,29 +1,21 @@
 using DevComponents.DotNetBar;
 
-using Jalvavel.Solrozo.Base.Etats;
 using ElnoRa;
-using ElnoRa.Base;
 using ElnoRa.Data;
-using ElnoRa.Processes;
 using ElnoRa.SelectTextBox;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
-using ValvoNia.Base.FormPrinter;
 using ValvoNia.UI;
 using NormeLin;
 using NormeLin.Base.Company;
 using NormeLin.Base.Users;
-using NormeLin.Tree;
-using NormeLin.Tree.Table;
 using Jalvavel.Forms;
 using Jalvavel.Forms.Data;
-using Jalvavel.Forms.Data.FormPrinter;
 using Jalvavel.Forms.Data.Link.Exceptions;
 using ZalneBex.Base;
 using Jalvavel.Processes.Api.Model.ViewModels;
 using Jalvavel.Processes.Base.BackendApi;
-using Jalvavel.Processes.FormPrinter;
 using Jalvavel.Processes.Api.BackendApi;
 
 using System;
@@ -52,7 +44,7 @@ namespace Jalvavel.Forms.Data
 
             // The caption is restored on every call, including when nothing was saved, so the
             // button never keeps a caption set while saving.
-            this.InvokeMethod(() => this.RibbonToolPanel.ButtonSave.Text = TradData.TradWord("ENGIN", "Enregistrer"));
+            this.InvokeMethod(() => this.Form.tsBtnSave.Text = ValvoNia.Base.Traduction.TradWord("Enregistrer"));
 
             if (!hasSaved)
             {
@@ -261,7 +253,7 @@ namespace Jalvavel.Forms.Data
 
         protected override IBackendApiCallerBaseInfo GetNewBackendApiCallerBaseInfo()
         {
-            return new BackendApiCallerBaseInfo(this.PlmContext, ContributorRole.USER);
+            return new BackendApiCallerBaseInfo(this.PlmContext, ContributorRole.User);
         }
 
         /// <summary>
@@ -279,24 +271,13 @@ namespace Jalvavel.Forms.Data
             this.InvokeMethod(
                 () =>
                 {
-                    if (this.deleting)
-                    {
-                        this.Form.saveButton.Mode = SRMControl.SRMControl.SRMControlMode.DISABLED;
-                    }
-                    else
-                    {
-                        this.Form.saveButton.Mode = SRMControl.SRMControl.SRMControlMode.NORMAL;
-                    }
+                    this.Enable_BtnSave(!this.deleting);
 
-                    // The cancel button is only touched when it is visible and action data events
-                    // are configured; it then takes their default mode, which is the same whether
-                    // saving is enabled or disabled.
-                    if (LookUp.ActionDataEvents != null)
+                    // The cancel button, when it is visible, is offered whether saving is enabled
+                    // or disabled.
+                    if (this.Form.tsBtnCancel.Visible)
                     {
-                        if (this.Form.cancelButton.Visible)
-                        {
-                            this.Form.cancelButton.Mode = LookUp.ActionDataEvents.DefaultButtonMode;
-                        }
+                        this.Enable_BtnCancel(true);
                     }
                 });
         }
@@ -314,14 +295,11 @@ namespace Jalvavel.Forms.Data
             this.InvokeMethod(
                 () =>
                 {
-                    this.Form.saveButton.Mode = SRMControl.SRMControl.SRMControlMode.DISABLED;
+                    this.Enable_BtnSave(false);
 
-                    if (LookUp.ActionDataEvents != null)
+                    if (this.Form.tsBtnCancel.Visible)
                     {
-                        if (this.Form.cancelButton.Visible)
-                        {
-                            this.Form.cancelButton.Mode = LookUp.ActionDataEvents.DefaultButtonMode;
-                        }
+                        this.Enable_BtnCancel(true);
                     }
                 });
         }
@@ -374,7 +352,7 @@ namespace Jalvavel.Forms.Data
 
             string message = string.Format(
                 "{0}{1}",
-                Traduction.TradWord("Confirmez-vous la suppression "),
+                ValvoNia.Base.Traduction.TradWord("Confirmez-vous la suppression "),
                 "SELF".If(deletedData != null));
 
             if (paramMessage != null)
@@ -419,7 +397,7 @@ namespace Jalvavel.Forms.Data
                 }
             }
 
-            if (ElnoRa.MessageBox.Show(message, Traduction.TradWord("Demande de confirmation"), SP_Message_Image.Question, MessageBoxButtons.OKCancel, true) == DialogResult.OK)
+            if (ElnoRa.MessageBox.Show(message, ValvoNia.Base.Traduction.TradWord("Demande de confirmation"), SP_Message_Image.Question, MessageBoxButtons.OKCancel, true) == DialogResult.OK)
             {
                 try
                 {
@@ -603,7 +581,7 @@ namespace Jalvavel.Forms.Data
 
             // Default deletion data exists only when no search panel is showing; in any other
             // state null is returned.
-            if (pnlRechercheStatus == Core.Base.Enums.PnlRechercheStatus.None)
+            if (pnlRechercheStatus == ValvoNia.Base.Enums.PnlRechercheStatus.Masque)
             {
                 // The second key is included only when it is active; otherwise its label and value
                 // are left null, which gives the single-key confirmation message.

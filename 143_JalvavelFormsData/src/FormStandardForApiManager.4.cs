@@ -4,7 +4,6 @@ using ElnoRa.Data;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using NormeLin.Base;
-using Jalvavel.Forms.Data.Tools;
 using Jalvavel.Processes;
 using Jalvavel.Processes.Api.Model.ViewModels;
 using System;
@@ -76,7 +75,7 @@ namespace Jalvavel.Forms.Data
                             // panel there is nothing to return to, so it closes.
                             if (Form.pnlRecherche.Visible)
                             {
-                                if (Form.fermetureSurAutreSaisie)
+                                if (Form.FermetureSurAutreSaisie)
                                     this.Action_Quit();
                                 else
                                     this.InitForm();
@@ -378,7 +377,7 @@ namespace Jalvavel.Forms.Data
         /// </summary>
         protected void AskUserToSave()
         {
-            if (ElnoRa.MessageBox.Show(Traduction.TradWord("Voulez-vous valider les modifications?"), "", SP_Message_Image.Question, MessageBoxButtons.OKCancel) == DialogResult.OK)
+            if (ElnoRa.MessageBox.Show(ValvoNia.Base.Traduction.TradWord("Voulez-vous valider les modifications?"), "", SP_Message_Image.Question, MessageBoxButtons.OKCancel) == DialogResult.OK)
                 this.Action_Save();
         }
 
@@ -393,7 +392,7 @@ namespace Jalvavel.Forms.Data
             {
                 Log.WriteLog(LogEventType.INFO, "ForceUser_Info_EnColéreParceQueCancelEstEnabled", "", "");
 
-                if (ElnoRa.MessageBox.Show(Traduction.TradWord("Voulez-vous valider les modifications?"), "", SP_Message_Image.Question, MessageBoxButtons.OKCancel) != DialogResult.OK)
+                if (ElnoRa.MessageBox.Show(ValvoNia.Base.Traduction.TradWord("Voulez-vous valider les modifications?"), "", SP_Message_Image.Question, MessageBoxButtons.OKCancel) != DialogResult.OK)
                 {
                     Log.WriteLog(LogEventType.INFO, "ForceUser_Info_EnColéreParceQueCancelEstEnabled_Dismiss", "", "");
                     return false;
@@ -407,7 +406,7 @@ namespace Jalvavel.Forms.Data
                 // user is warned and false is returned.
                 if (this.Form.tsBtnCancel.Enabled)
                 {
-                    ElnoRa.MessageBox.Show(Traduction.TradWord("Vous devez enregistrer ou annuler vos modifications pour continuer"), "", SP_Message_Image.Warning, MessageBoxButtons.OK);
+                    ElnoRa.MessageBox.Show(ValvoNia.Base.Traduction.TradWord("Vous devez enregistrer ou annuler vos modifications pour continuer"), "", SP_Message_Image.Warning, MessageBoxButtons.OK);
                 }
             }
             else
@@ -495,7 +494,7 @@ namespace Jalvavel.Forms.Data
                     // hasSaved is cleared so that after the reset a later cancel is treated as
                     // cancelling a new creation.
                     this.hasSaved = false;
-                    closeOnNextInput = this.Form.fermetureSurAutreSaisie;
+                    closeOnNextInput = this.Form.FermetureSurAutreSaisie;
 
                     // The form is reset only when the save left no errors and Cancel is disabled,
                     // that is, the save actually completed.
@@ -595,7 +594,7 @@ namespace Jalvavel.Forms.Data
 
             // With two keys and ecCle0 already resolved, only ecCle1 is cleared, so the next entry
             // reuses the same first key.
-            if (Form.activeKey2)
+            if (Form.ActiveKey2)
                 if (Form.ecCle0.Visible && Form.ecCle0.SelectedEntity == null)
                 {
                     Form.ecCle0.Clear();
@@ -615,7 +614,7 @@ namespace Jalvavel.Forms.Data
             }
             #endregion CleAccès
 
-            this.Form.tsBtnMessage.Enabled = Variables.IsMessagerieEnabled;
+            this.Form.tsBtnMessage.Enabled = ValvoNia.Base.Variables.IsMessagerieEnabled;
         }
 
         #endregion

@@ -44,8 +44,8 @@ namespace Jalvavel.Forms.Data
 
             // The title is translated only when it holds visible characters; with a null, empty or
             // blank title the previous translated value is kept.
-            if (!string.IsNullOrWhiteSpace(this.Form.title))
-                this.ym = ValvoNia.Base.Traduction.TradWord(this.Form.title);
+            if (!string.IsNullOrWhiteSpace(this.Form.Titre))
+                this.ym = ValvoNia.Base.Traduction.TradWord(this.Form.Titre);
         }
 
         #endregion
@@ -178,21 +178,21 @@ namespace Jalvavel.Forms.Data
 
             #region FormStandardForApi
 
-            Form.tsBtnQuit.Click += TsBtnQuit_Click;
-            Form.tsBtnSave.Click += TsBtnSave_Click;
-            Form.tsBtnNextDbInput.Click += TsBtnNextDbInput_Click;
-            Form.ecCle0.EntitiesListRequired += EcCle0_EntitiesListRequired;
+            Form.tsBtnQuit.Click += ButtonQuit_Click;
+            Form.tsBtnSave.Click += ButtonSave_Click;
+            Form.tsBtnNextDbInput.Click += ButtonNextInpuWithSave_Click;
+            Form.ecCle0.EntitiesListRequired += EcCle0EntitiesListRequired;
             Form.tsBtnMessage.Click += TsBtnMessage_Click;
-            Form.ecCle1.EntitiesListRequired += EcCle1_EntitiesListRequired;
-            Form.tsBtnDelete.Click += TsBtnDelete_Click;
-            Form.btnHelp.Click += BtnHelp_Click;
-            Form.tsBtnSave.EnabledChanged += TsBtnSave_EnabledChanged;
-            Form.tsBtnCancel.Click += TsBtnCancel_Click;
+            Form.ecCle1.EntitiesListRequired += EcCle1EntitiesListRequired;
+            Form.tsBtnDelete.Click += ButtonDelete_Click;
+            Form.btnHelp.Click += Help_File_Click;
+            Form.tsBtnSave.EnabledChanged += Form_SaveButtonEnabledChanged;
+            Form.tsBtnCancel.Click += ButtonCancel_Click;
             Form.Load += Form_Load;
-            Form.tsBtnNew.Click += TsBtnNew_Click;
-            Form.tsBtnPrint.Click += TsBtnPrint_Click;
-            Form.pnlPrincipal.VisibleChanged += PnlPrincipal_VisibleChanged;
-            Form.ecCle1.Validated += EcCle1_Validated;
+            Form.tsBtnNew.Click += ButtonNew_Click;
+            Form.tsBtnPrint.Click += ButtonPrint_Click;
+            Form.pnlPrincipal.VisibleChanged += pnlPrincipal_VisibleChanged;
+            Form.ecCle1.Validated += EcCle1_Leave;
 
             #endregion
         }
@@ -203,21 +203,21 @@ namespace Jalvavel.Forms.Data
 
             #region FormStandardForApi
 
-            Form.tsBtnQuit.Click -= TsBtnQuit_Click;
-            Form.tsBtnSave.Click -= TsBtnSave_Click;
-            Form.tsBtnCancel.Click -= TsBtnCancel_Click;
-            Form.tsBtnSave.EnabledChanged -= TsBtnSave_EnabledChanged;
-            Form.ecCle0.EntitiesListRequired -= EcCle0_EntitiesListRequired;
-            Form.ecCle1.EntitiesListRequired -= EcCle1_EntitiesListRequired;
+            Form.tsBtnQuit.Click -= ButtonQuit_Click;
+            Form.tsBtnSave.Click -= ButtonSave_Click;
+            Form.tsBtnCancel.Click -= ButtonCancel_Click;
+            Form.tsBtnSave.EnabledChanged -= Form_SaveButtonEnabledChanged;
+            Form.ecCle0.EntitiesListRequired -= EcCle0EntitiesListRequired;
+            Form.ecCle1.EntitiesListRequired -= EcCle1EntitiesListRequired;
             Form.tsBtnMessage.Click -= TsBtnMessage_Click;
-            Form.btnHelp.Click -= BtnHelp_Click;
+            Form.btnHelp.Click -= Help_File_Click;
             Form.Load -= Form_Load;
-            Form.tsBtnDelete.Click -= TsBtnDelete_Click;
-            Form.tsBtnNew.Click -= TsBtnNew_Click;
-            Form.tsBtnNextDbInput.Click -= TsBtnNextDbInput_Click;
-            Form.ecCle1.Validated -= EcCle1_Validated;
-            Form.tsBtnPrint.Click -= TsBtnPrint_Click;
-            Form.pnlPrincipal.VisibleChanged -= PnlPrincipal_VisibleChanged;
+            Form.tsBtnDelete.Click -= ButtonDelete_Click;
+            Form.tsBtnNew.Click -= ButtonNew_Click;
+            Form.tsBtnNextDbInput.Click -= ButtonNextInpuWithSave_Click;
+            Form.ecCle1.Validated -= EcCle1_Leave;
+            Form.tsBtnPrint.Click -= ButtonPrint_Click;
+            Form.pnlPrincipal.VisibleChanged -= pnlPrincipal_VisibleChanged;
 
             #endregion
         }
@@ -249,7 +249,7 @@ namespace Jalvavel.Forms.Data
 
         protected void ClearDataBindings()
         {
-            ClearControlsDataBindings(Form.pnlPrincipal.Controls);
+            RemoveControlsBindings(Form.pnlPrincipal.Controls);
         }
 
         protected void AddViewModelDataBinding(Control control, string controlPropertyName, string modelPropertyName)

@@ -386,7 +386,7 @@ namespace Jalvavel.Forms.Data
             // Delete is offered only while the search panel is not active and a form exists; a
             // null form yields false here rather than an exception, and the caller's value is
             // still recorded as the wish.
-            Enable_BtnDelete((form != null && (form.SearchPanelVisible != PnlRechercheStatus.PnlRechercheIsActive)) & value);
+            Enable_BtnDelete((form != null && (form.SearchPanelVisible != PnlRechercheStatus.Visible)) & value);
         }
 
         /// <summary>
@@ -444,7 +444,7 @@ namespace Jalvavel.Forms.Data
         /// <value>
         /// True if the form should be closed when another input is made; otherwise, false.
         /// </value>
-        public bool FermetureSurAutreSaisie { get => form.fermetureSurAutreSaisie; set => form.fermetureSurAutreSaisie = value; }
+        public bool FermetureSurAutreSaisie { get => form.FermetureSurAutreSaisie; set => form.FermetureSurAutreSaisie = value; }
 
         /// <summary>
         /// Gets or sets a value indicating whether the form should be closed when validated.
@@ -474,7 +474,7 @@ namespace Jalvavel.Forms.Data
         /// <value>
         /// A string representing the title of the form.
         /// </value>
-        public string Titre => form.title;
+        public string Titre => form.Titre;
 
         /// <summary>
         /// Gets the tools button of the form.
@@ -517,13 +517,13 @@ namespace Jalvavel.Forms.Data
         /// Retourne <see langword="true"/> si <see cref="FormStandardForApi.activeKey2"/> est true.
         /// </summary>
         /// <returns></returns>
-        public bool bGetActiveKey2() => form.activeKey2;
+        public bool bGetActiveKey2() => form.ActiveKey2;
 
         /// <summary>
         /// Gets the title of the form.
         /// </summary>
         /// <returns>The title of the form.</returns>
-        public string GetTitre() => form.title;
+        public string GetTitre() => form.Titre;
 
         /// <summary>
         /// Sets the visibility of the tools menu button.

@@ -57,5 +57,29 @@ namespace Jalvavel.Forms.Plm.Tests
             Assert.Contains(nameof(PriceEnquiryViewModel.IntStatus), changed);
             Assert.Equal((int)ZalneBex.Enums.Stock.PriceEnquiryStatusValue.Pending, enquiry.IntStatus);
         }
+
+        // The delivery screen opens on an order: one delivery line per order line, nothing delivered yet; a line with
+        // some quantity left takes a delivered quantity, a line already fully delivered is read-only.
+        [Fact]
+        public void Delivery_of_an_order_lists_its_lines_and_locks_those_already_delivered()
+        {
+            var order = new ZalneBex.Stock.OrderDto
+            {
+                Details = new ZalneBex.Stock.OrderDetailDtoList
+                {
+                    new ZalneBex.Stock.OrderDetailDto { Id = 1, Quantity = 10, DeliveredQuantity = 4, StockArticle = new ZalneBex.Stock.StockArticleDto() },
+                    new ZalneBex.Stock.OrderDetailDto { Id = 2, Quantity = 5, DeliveredQuantity = 5, StockArticle = new ZalneBex.Stock.StockArticleDto() }
+                }
+            };
+
+            var lines = Stock.ViewModels.DeliveryDetailViewModelList.ToViewModelObjectList(7, order, null, false, ValvoNia.Base.Enums.Unite.Mm);
+
+            Assert.Equal(2, lines.Count);
+            Assert.Equal(10.0, lines[0].Quantity);
+            Assert.Equal(4.0, lines[0].AlreadyDeliveredQuantity);
+            Assert.Equal(0.0, lines[0].DeliveredQuantity);
+            Assert.False(lines[0].IsReadOnlyProperty(nameof(Stock.ViewModels.DeliveryDetailViewModel.DeliveredQuantity)));
+            Assert.True(lines[1].IsReadOnlyProperty(nameof(Stock.ViewModels.DeliveryDetailViewModel.DeliveredQuantity)));
+        }
     }
 }

@@ -17,7 +17,7 @@ namespace Jalvavel.Forms.Plm.Blueprint
         internal SpTokenEditor teTo;
         internal SpTokenEditor teCc;
         internal SpTokenEditor teCci;
-        internal SpDateTimeInput dtiExpectedDate;
+        internal ValvoNia.UI.SpDateTimeInput dtiExpectedDate;
         internal SPTextBox tbMessage;
         internal ButtonX btnTo;
         internal ButtonX btnCci;

@@ -5,6 +5,8 @@ using ElnoRa;
 using ElnoRa.Data;
 using ValvoNia.Base;
 using ValvoNia.UI;
+using Log = ValvoNia.UI.Log;
+using Traduction = ValvoNia.Base.Traduction;
 using NormeLin;
 using NormeLin.Base.Employee;
 using Jalvavel.Processes.Plm.Feedback;

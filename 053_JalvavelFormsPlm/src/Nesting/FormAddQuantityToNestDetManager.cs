@@ -1,6 +1,7 @@
 using ValvoNia.Base;
 using ValvoNia.Base.Extensions;
 using ValvoNia.UI;
+using Log = ValvoNia.UI.Log;
 using System;
 using System.Windows.Forms;
 

@@ -253,7 +253,7 @@ namespace Jalvavel.Forms.Plm.Nesting {
             // tbmSp
             // 
             this.tbmSp.BackColor = System.Drawing.Color.Transparent;
-            this.tbmNormeLinBindings.Add(new System.Windows.Forms.Binding("Value", this.bsBarMultiModifManager, "PartSpValue", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.tbmSp.DataBindings.Add(new System.Windows.Forms.Binding("Value", this.bsBarMultiModifManager, "PartSpValue", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this.tbmSp.Location = new System.Drawing.Point(161, 97);
             this.tbmSp.Margin = new System.Windows.Forms.Padding(0);
             this.tbmSp.MaximumSize = new System.Drawing.Size(1000, 100);

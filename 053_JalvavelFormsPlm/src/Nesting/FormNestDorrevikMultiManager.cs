@@ -69,17 +69,17 @@ namespace Jalvavel.Forms.Plm.Nesting
             {
                 this.nestingtype = value;
 
-                // Only TUBE_BOX_PROFILE shows the width; BAR_BILLET and any other value hide it.
+                // Only Profile (the tube and box profiles) shows the width; Billet and any other value hide it.
                 // Before the first assignment, the width stays visible as the designer leaves it.
                 switch (nestingtype)
                 {
-                    case NestingType.BAR_BILLET:
+                    case NestingType.Billet:
                         {
                             Form.lblWidth.Visible = false;
                             Form.tbmWidth.Visible = false;
                         }
                         break;
-                    case NestingType.TUBE_BOX_PROFILE:
+                    case NestingType.Profile:
                         {
                             Form.lblWidth.Visible = true;
                             Form.tbmWidth.Visible = true;

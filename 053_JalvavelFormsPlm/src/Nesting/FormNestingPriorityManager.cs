@@ -47,7 +47,7 @@ namespace Jalvavel.Forms.Plm.Nesting
             }
             project = NormeLin.Base.Project.Project_Factory.GetByNesId(nesId);
             // Drawings are only loaded in drawing mode, the only mode that reads them.
-            if (Param.ProdPriorityMode == ProdPriorityMode.o_DWG_PRI)
+            if (Param.ProdPriorityMode == ProdPriorityMode.Drawing)
             {
                 drawing = NormeLin.Plm.Drawing.Drawing_Factory.GetByNesId(nesId);
             }
@@ -63,7 +63,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                     DWG_ID = item.DWG_ID.ToInt32(0),
                 };
 
-                if (Param.ProdPriorityMode == ProdPriorityMode.o_COM_PRI)
+                if (Param.ProdPriorityMode == ProdPriorityMode.Project)
                 {
                     // In order mode only the first row of each COM_ID makes an entry, taking
                     // COM_PRI from the project; First throws if the project has no matching order.
@@ -117,7 +117,7 @@ namespace Jalvavel.Forms.Plm.Nesting
             Form.dgvPriority.Columns.Add(sp3);
             // The drawing column is only added in drawing mode, where entries are split by
             // drawing.
-            if (Param.ProdPriorityMode == ProdPriorityMode.o_DWG_PRI)
+            if (Param.ProdPriorityMode == ProdPriorityMode.Drawing)
             {
                 var sp1 = ElnoRa.SP_DataGridViewColumn.AddTextBoxColumn(global::aps.aicm(384015), global::aps.aicm(384096), true);
                 Form.dgvPriority.Columns.Add(sp1);
@@ -146,7 +146,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 
         private void OnCancelClick(object sender, System.EventArgs e)
         {
-            Log.WriteLog(LogEventType.o_Information, global::aps.aicm(383936));
+            Log.WriteLog(LogEventType.Information, global::aps.aicm(383936));
             Form.DialogResult = System.Windows.Forms.DialogResult.Cancel;
         }
 
@@ -161,7 +161,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                     // In drawing mode an entry updates only rows with the same order and drawing;
                     // otherwise it updates every row of the order, overwriting any per-drawing
                     // value.
-                    if (Param.ProdPriorityMode == ProdPriorityMode.o_DWG_PRI)
+                    if (Param.ProdPriorityMode == ProdPriorityMode.Drawing)
                     {
                         if (nesting.COM_ID.ToInt32(0) == editPriority.COM_ID
                             && nesting.DWG_ID.ToInt32(0) == editPriority.DWG_ID)

@@ -311,7 +311,7 @@ namespace Jalvavel.Forms.Plm.Nesting
             // plateBizLenEditor1
             // 
             this.plateBizLenEditor1.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.plateBizLenEditor1.EditorMode = PlateBizLenEditorMode.Virtual;
+            this.plateBizLenEditor1.EditorMode = PlateBizLenEditorMode.Exclusion; // another version's Virtual: the formats are ticked in and out, not edited (chosen)
             this.plateBizLenEditor1.Location = new System.Drawing.Point(0, 25);
             this.plateBizLenEditor1.Name = "plateBizLenEditor1";
             this.plateBizLenEditor1.ShowBizLenCaptions = false;

@@ -172,7 +172,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                 // the dialog stays open on the Profiles tab instead of returning OK.
                 if (profileIdsToExclude.Count == this.dtPrf.Rows.Count)
                 {
-                    ElnoRa.MessageBox.Show(Traduction.TradWord("Selectionnez au moins un profil actif"), this.form.Text, SP_Message_Image.Erreur);
+                    ElnoRa.MessageBox.Show(Traduction.TradWord("Selectionnez au moins un profil actif"), this.form.Text, SP_Message_Image.Error);
                     this.form.tsPrincipal.SelectedTab = this.form.tiProfiles;
                     return;
                 }

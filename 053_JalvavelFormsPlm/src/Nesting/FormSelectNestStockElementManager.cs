@@ -167,7 +167,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 		{
             // Width is a separate stock dimension only in bar nesting, so the column is hidden for
             // other types.
-            if(m_OptimizeCutting.GetNestingType() != NestingType.NestingBar)
+            if(m_OptimizeCutting.GetNestingType() != NestingType.Bar)
             {
                 Form.widthColumn.Visible = false;
             }
@@ -273,7 +273,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 			}
 
 			// A bar must match the group's length and width exactly.
-			if (m_OptimizeCutting.GetNestingType() == NestingType.NestingBar)
+			if (m_OptimizeCutting.GetNestingType() == NestingType.Bar)
 			{
 				// The dimensions are not appended to an empty filter, so that case still lists
 				// nothing.
@@ -415,7 +415,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 				{
 					if (((Neststk_Base_Row)nestDorrevikRow).NST_LCK.ToInt32(0) == 4)
 					{
-						m_UsedCell.Images.Image = ElnoRa.Properties.Resources.Stock_Created.ToBitmap();
+						m_UsedCell.Images.Image = ElnoRa.SP_ImageCell.SetNeststkLockIcon(ZalneBex.Enums.Nesting.NestingStockLock.NestingStockCreated).ToBitmap();
 						m_UsedCell.Tooltip = Traduction.TradWord("åÊéÎáÍêÖÇÏÆåÊ·ßåÏÆ»öÊæΩøÖÏ×ÊÛßÄÖÊÐßÖÊϯÖÇÊÏÔæÒÄæÌÀåÚã±");
 					}
 				}

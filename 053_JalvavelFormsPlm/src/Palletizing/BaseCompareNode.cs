@@ -33,7 +33,7 @@ namespace Jalvavel.Forms.Plm.Palletizing
 
                 // The read-only state keeps the cell styles set by the base setter and adds no
                 // button.
-                if (value == StateNode.NEW_STATE_READ_ONLY)
+                if (value == StateNode.Different)
                     return;
 
                 foreach (DevComponents.AdvTree.Cell cell in this.Cells)
@@ -44,7 +44,7 @@ namespace Jalvavel.Forms.Plm.Palletizing
                 }
 
                 // Each assignment of the updated state appends another add-button cell.
-                if (value == StateNode.NEW_STATE_UPDATED)
+                if (value == StateNode.Incomplete)
                     {
                         this.AddSmallBtnAdd();
                     }
@@ -153,7 +153,7 @@ namespace Jalvavel.Forms.Plm.Palletizing
 
             // The update button is added only for read-only nodes.
             if (addBtnUpdate == true
-                && this.StateNode == StateNode.NEW_STATE_READ_ONLY)
+                && this.StateNode == StateNode.Different)
             {
                 this.AddSmallBtnUpdate();
             }
@@ -233,13 +233,26 @@ namespace Jalvavel.Forms.Plm.Palletizing
         }
 
         /// <summary>
+        /// The node of one configuration item, as the compare screens create it: named after the item, so the two trees
+        /// pair their nodes by it (and the padding item the comparer puts in for a missing one carries the same name),
+        /// its first cell showing the item's external ident; its other cells are built from the item at once.
+        /// </summary>
+        public ConfigParamsNode(Interface.GenericConfigParams configParams, UnitConverter unitMgr)
+            : base(configParams.Name, configParams.IdExterne, -1)
+        {
+            this.configParams = configParams;
+            this.unitMgr = unitMgr;
+            this.UpdateCells();
+        }
+
+        /// <summary>
         /// ConfigParams must be set before this is called. The name is shown only while the item
         /// differs from its unchanged state, and otherwise the text is cleared.
         /// </summary>
         public virtual void UpdateCells()
         {
             string txt = String.Empty;
-            if (this.ConfigParams.State != ItemState.StateUnchanged)
+            if (this.ConfigParams.State != ItemState.Dummy)
             {
                 txt = this.ConfigParams.Name;
             }

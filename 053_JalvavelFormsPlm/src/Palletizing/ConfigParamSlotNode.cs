@@ -23,7 +23,7 @@ namespace Jalvavel.Forms.Plm.Palletizing
 
             // The pallet name is read only for items in state Nuova; in any other state the cell
             // shows an empty string.
-            if (ConfigParams.State == Jalvavel.Solrozo.Base.Model.ItemState.Nuova)
+            if (ConfigParams.State == Jalvavel.Solrozo.Base.Model.ItemState.Unknown)
             {
                 slot = (SlotConfigParams)this.ConfigParams;
                 palletName = slot.PalletName;
@@ -31,12 +31,12 @@ namespace Jalvavel.Forms.Plm.Palletizing
 
             // The cell is found by name and created only once, so repeated updates reuse the same
             // cell instead of adding columns.
-            var qtyIn = this.Cells[ConfigClass.PalletName.GetName()];
+            var qtyIn = this.Cells["Pallet ident"];
             if (qtyIn == null)
             {
                 qtyIn = new DevComponents.AdvTree.Cell(palletName);
                 this.Cells.Add(qtyIn);
-                qtyIn.Name = ConfigClass.PalletName.GetName();
+                qtyIn.Name = "Pallet ident";
             }
             qtyIn.Text = palletName;
         }

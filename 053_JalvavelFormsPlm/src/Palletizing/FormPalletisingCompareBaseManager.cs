@@ -11,6 +11,7 @@ using Jalvavel.Forms.Base;
 using Jalvavel.Forms.Data;
 using System;
 using System.Collections.Generic;
+using MessageBox = ElnoRa.MessageBox;
 
 namespace Jalvavel.Forms.Plm.Palletizing
 {
@@ -97,7 +98,7 @@ namespace Jalvavel.Forms.Plm.Palletizing
             // Values are shown with two decimals and a dot separator in metric units, whatever the
             // workstation's regional settings.
             m_unitMgr.SP_Nb_Decimale = 2;
-            m_unitMgr.SP_separation_decimale = DecimalSeparator.DOT;
+            m_unitMgr.SP_separation_decimale = DecimalSeparator.Dot;
             m_unitMgr.SP_Type = MeasurementType.Metric;
             m_unitMgr.SP_Unite = Param.Unite;
 
@@ -266,13 +267,13 @@ namespace Jalvavel.Forms.Plm.Palletizing
                 AddItemToTreeView(m_wsPlmNode, configParamsNode, false);
 
                 //Si l'élément fait partie des différences on modifie son état.
-                if (tmpItem.State == ItemState.Existing)
+                if (tmpItem.State == ItemState.Unknown)
                 {
                     // Only existing items are checked against the differences; on the left side
                     // such an item is marked Center, which later makes it a candidate for deletion
                     // by the update-all button.
                     if (m_genericPalletizingConfigurationComparer.Differences.Contains(tmpItem))
-                        configParamsNode.StateNode = StateNode.Center;
+                        configParamsNode.StateNode = StateNode.ToTest;
                 }
             }
 
@@ -284,14 +285,14 @@ namespace Jalvavel.Forms.Plm.Palletizing
                 AddItemToTreeView(m_wsConfigNode, configParamsNode, true);
 
                 //Si l'élément fait partie des différences on propose son ajout, sinon on compare ses valeurs.
-                if (tmpItem.State == ItemState.Existing)
+                if (tmpItem.State == ItemState.Unknown)
                 {
                     if (m_genericPalletizingConfigurationComparer.Differences.Contains(tmpItem))
                     {
                         // On the station side an existing item listed in the differences is
                         // missing on the left, so it is marked ValueOnly and given the import
                         // button.
-                        configParamsNode.StateNode = StateNode.ValueOnly;
+                        configParamsNode.StateNode = StateNode.Incomplete;
                         //On ajoute le bouton permettant de copier dans l'arbre de gauche.
                         configParamsNode.SmallAddButtonClick += SmallAddButton_Click;
                     }
@@ -312,8 +313,8 @@ namespace Jalvavel.Forms.Plm.Palletizing
                             // the update button.
                             if (!configParamsNode.ConfigParams.CompareConfigValues(leftNode.ConfigParams))
                             {
-                                configParamsNode.StateNode = StateNode.CenterSigma;
-                                leftNode.StateNode = StateNode.CenterSigma;
+                                configParamsNode.StateNode = StateNode.Different;
+                                leftNode.StateNode = StateNode.Different;
                                 configParamsNode.CopyStateNode(configParamsNode.ConfigParams.UnequalConfigProperties, true);
                                 leftNode.CopyStateNode(leftNode.ConfigParams.UnequalConfigProperties, false);
                                 //On ajoute le bouton permettant de mettre à jour dans l'arbre de gauche.
@@ -393,7 +394,7 @@ namespace Jalvavel.Forms.Plm.Palletizing
                 {
                     ConfigParamsNode rightNode = (ConfigParamsNode)child;
                     //Seuls les éléments marqués à ajouter sont importés.
-                    if (rightNode.StateNode == StateNode.ValueOnly)
+                    if (rightNode.StateNode == StateNode.Incomplete)
                         AddToLeft(rightNode);
                 }
 
@@ -421,7 +422,7 @@ namespace Jalvavel.Forms.Plm.Palletizing
             if (node != null && node.Length == 1 && node[0] is ConfigParamsNode)
             {
                 ConfigParamsNode leftNode = (ConfigParamsNode)node[0];
-                if (leftNode.ConfigParams.State == ItemState.ToCreate)
+                if (leftNode.ConfigParams.State == ItemState.Dummy)
                 {
                     try
                     {
@@ -433,13 +434,13 @@ namespace Jalvavel.Forms.Plm.Palletizing
                         // visible, so the import can be tried again.
                         leftNode.NodeAttached = rightNode;
                         //On repasse le statut de l'objet contenu dans le PLM -> null.
-                        leftNode.ConfigParams.State = ItemState.None;
+                        leftNode.ConfigParams.State = ItemState.Normal;
                         //On met à jour les colonnes de l'arbre de gauche.
                         leftNode.UpdateCells();
 
                         rightNode.NodeAttached = leftNode;
                         //On modifie la couleur de l'objet contenu dans la station <- null.
-                        rightNode.StateNode = StateNode.Default;
+                        rightNode.StateNode = StateNode.Same;
 
                         //On retire le bouton
                         rightNode.HideSmallButton();
@@ -484,14 +485,14 @@ namespace Jalvavel.Forms.Plm.Palletizing
                     leftNode.ConfigParams = rightNode.ConfigParams;
 
                     //on repasse le statut de l'objet contenu dans le PLM <- null
-                    leftNode.StateNode = StateNode.Default;
+                    leftNode.StateNode = StateNode.Same;
                     //on met à jour les colonnes de l'arbre de gauche.
                     leftNode.UpdateCells();
 
                     //On remplace les valeurs PLM de l'objet contenu dans la station.
                     rightNode.NodeAttached = leftNode;
                     //on repasse le statut de l'objet contenu dans la station <- null
-                    rightNode.StateNode = StateNode.Default;
+                    rightNode.StateNode = StateNode.Same;
 
                     rightNode.HideSmallButton();
                 }
@@ -531,7 +532,7 @@ namespace Jalvavel.Forms.Plm.Palletizing
                     configParamsNode = (ConfigParamsNode)left.SelectedNode;
 
                     //Si il y a un composant associé non sélectionné on l'affiche également.
-                    if (configParamsNode.StateNode == StateNode.Default && configParamsNode.NodeAttached != null && !configParamsNode.NodeAttached.IsSelected)
+                    if (configParamsNode.StateNode == StateNode.Same && configParamsNode.NodeAttached != null && !configParamsNode.NodeAttached.IsSelected)
                     {
                         configParamsNode.NodeAttached.TreeControl.SelectedNode = configParamsNode.NodeAttached;
                         configParamsNode.NodeAttached.TreeControl.SelectedNode.EnsureVisible();
@@ -617,7 +618,7 @@ namespace Jalvavel.Forms.Plm.Palletizing
                 if (child is ConfigParamsNode)
                 {
                     ConfigParamsNode rightNode = (ConfigParamsNode)child;
-                    if (rightNode.StateNode == StateNode.Center)
+                    if (rightNode.StateNode == StateNode.ToTest)
                     {
                         // A node is collected only when the deletion hook returns true; the base
                         // hook always accepts, and a derived form can refuse and keep the item in
@@ -645,7 +646,7 @@ namespace Jalvavel.Forms.Plm.Palletizing
                 if (child is ConfigParamsNode)
                 {
                     ConfigParamsNode rightNode = (ConfigParamsNode)child;
-                    if (rightNode.StateNode == StateNode.CenterSigma)
+                    if (rightNode.StateNode == StateNode.Different)
                         UpdateToLeft(rightNode);
                 }
 

@@ -74,7 +74,7 @@ namespace Jalvavel.Forms.Plm.Palletizing
 
                 // On a load failure the form is locked and then closed, so no edit can be made
                 // against a table that is half loaded.
-                this.Verrou = Verrou.Toujours;
+                this.Verrou = Verrou.ReadOnly;
 
                 // Quitting is routed through bgwfLoad instead of being called directly from the
                 // exception handler.
@@ -346,7 +346,7 @@ namespace Jalvavel.Forms.Plm.Palletizing
 
             // A deleted item keeps its cells but shows them empty, so its row stays aligned with
             // the other tree.
-            if (ConfigParams.State != ItemState.Deleted)
+            if (ConfigParams.State != ItemState.Dummy)
             {
                 valLength = UnitMgr.SetVal(palletConfig.Length);
                 valWidth = UnitMgr.SetVal(palletConfig.Width);

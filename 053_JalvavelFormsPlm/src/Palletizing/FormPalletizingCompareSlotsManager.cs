@@ -66,7 +66,7 @@ namespace Jalvavel.Forms.Plm.Palletizing
           if (SpDatabase.Contains(_storage_Table2))
             SpDatabase.Remove(_storage_Table2);
           SpDatabase.Add(_storage_Table2);
-          SpDatabase.AddDependency(_slot_Table, new[] { nameof(NormeLin.Base.Slot.Slot_Table.STR_ID) }, _storage_Table2, new[] { nameof(NormeLin.Base.Slot.Slot_Table.STR_ID) }, "");
+          SpDatabase.AddDependency(_slot_Table, new[] { nameof(NormeLin.Base.Slot.Slot_Row.STR_ID) }, _storage_Table2, new[] { nameof(NormeLin.Base.Slot.Slot_Row.STR_ID) }, "");
         }
         return _storage_Table2;
       }
@@ -88,8 +88,8 @@ namespace Jalvavel.Forms.Plm.Palletizing
           if (SpDatabase.Contains(_location_Table2))
             SpDatabase.Remove(_location_Table2);
           SpDatabase.Add(_location_Table2);
-          SpDatabase.AddDependency(_slot_Table, new[] { nameof(NormeLin.Base.Slot.Slot_Table.LOC_ID) }, _location_Table2, new[] { nameof(NormeLin.Base.Slot.Slot_Table.LOC_ID) }, "");
-          SpDatabase.AddDependency(_location_Table2, new[] { nameof(NormeLin.Base.Location.Location_Table.STR_ID) }, _storage_Table2, new[] { nameof(NormeLin.Base.Location.Location_Table.STR_ID) }, "");
+          SpDatabase.AddDependency(_slot_Table, new[] { nameof(NormeLin.Base.Slot.Slot_Row.LOC_ID) }, _location_Table2, new[] { nameof(NormeLin.Base.Slot.Slot_Row.LOC_ID) }, "");
+          SpDatabase.AddDependency(_location_Table2, new[] { "STR_ID" }, _storage_Table2, new[] { "STR_ID" }, "");
         }
         return _location_Table2;
       }
@@ -112,8 +112,8 @@ namespace Jalvavel.Forms.Plm.Palletizing
           if (SpDatabase.Contains(_wsStorage_Table2))
             SpDatabase.Remove(_wsStorage_Table2);
           SpDatabase.Add(_wsStorage_Table2);
-          SpDatabase.AddDependency(_wsStorage_Table2, new[] { nameof(NormeLin.Plm.Ws_Storage.Ws_Storage_Table.STR_ID) }, _storage_Table2, new[] { nameof(NormeLin.Plm.Ws_Storage.Ws_Storage_Table.STR_ID) }, "");
-          SpDatabase.AddDependency(_wsStorage_Table2, new[] { nameof(NormeLin.Plm.Ws_Storage.Ws_Storage_Table.LOC_ID) }, _location_Table2, new[] { nameof(NormeLin.Plm.Ws_Storage.Ws_Storage_Table.LOC_ID) }, "");
+          SpDatabase.AddDependency(_wsStorage_Table2, new[] { nameof(NormeLin.Plm.Ws_Storage.Ws_Storage_Row.STR_ID) }, _storage_Table2, new[] { nameof(NormeLin.Plm.Ws_Storage.Ws_Storage_Row.STR_ID) }, "");
+          SpDatabase.AddDependency(_wsStorage_Table2, new[] { nameof(NormeLin.Plm.Ws_Storage.Ws_Storage_Row.LOC_ID) }, _location_Table2, new[] { nameof(NormeLin.Plm.Ws_Storage.Ws_Storage_Row.LOC_ID) }, "");
         }
         return _wsStorage_Table2;
       }
@@ -162,7 +162,7 @@ namespace Jalvavel.Forms.Plm.Palletizing
         MessageBox.Show(ex);
         // If loading fails, the form is locked and closed through the background loader so no
         // edits can run on partial data.
-        this.Verrou = Verrou.Lock;
+        this.Verrou = Verrou.ReadOnly;
         Form.bgwfLoad.InvokMethod(() =>
         {
           Action_Quit();

@@ -123,7 +123,7 @@ namespace Jalvavel.Forms.Plm.Plan
             this.tbmReellWeight.MinimumSize = new System.Drawing.Size(60, 20);
             this.tbmReellWeight.Name = "tbmReellWeight";
             this.tbmReellWeight.SP_Nb_Decimale = 4;
-            this.tbmReellWeight.SP_Type = ValvoNia.Base.Enums.MeasurementType.TJR_RFT;
+            this.tbmReellWeight.SP_Type = ValvoNia.Base.Enums.MeasurementType.Poids;
             this.tbmReellWeight.SP_Type_Int = 1;
             this.tbmReellWeight.Size = new System.Drawing.Size(128, 20);
             this.tbmReellWeight.TabIndex = 65;

@@ -1,4 +1,5 @@
 using ValvoNia.Base;
+using ValvoNia.Base.Extensions;
 using NormeLin;
 using NormeLin.Plm.Plan.DrawingProvisionalWeight;
 using NormeLin.Plm.Plan.ProjectProvisionalWeight;

@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using ElnoRa;
 using ElnoRa.Chart;
+using ChartControl = ElnoRa.Chart.ChartControl;
 using Jalvavel.Forms.Data;
 using DevComponents.DotNetBar;
 

@@ -1,6 +1,5 @@
 using ValvoNia.Base;
 using ValvoNia.Base.Extensions;
-using ValvoNia.UI.SpForms;
 using System.Windows.Forms;
 
 namespace Jalvavel.Forms.Plm.Plan

@@ -112,7 +112,7 @@ private void LoadFormData()
        
 	{
         this.Form.dbstbSourcePlp.ModeRequete = true;
-        this.Form.dbstbSourcePlp.Requete = PlanningProject_Factory.PlpListForCompanyQuery(cpyId,PlanningProjectMode.ViewOnly );
+        this.Form.dbstbSourcePlp.Requete = PlanningProject_Factory.PlpListForCompanyQuery(cpyId,PlanningProjectMode.Planning );
         this.Form.dbstbSourcePlp.ValeurCleInt = selectedPlp;
         // Called once by hand because the property-changed handler is attached in HandleEvents and
         // may not see the initial value set just above.

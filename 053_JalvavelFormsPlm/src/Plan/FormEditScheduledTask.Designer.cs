@@ -79,7 +79,7 @@ namespace Jalvavel.Forms.Plm.Plan
             this.clmTaiDate.Resizable = System.Windows.Forms.DataGridViewTriState.True;
             this.clmTaiDate.Format = DevComponents.Editors.eDateTimePickerFormat.Custom;
             this.clmTaiDate.CustomFormat = ValvoNia.Base.Variables.Culture.DateTimeFormat.ShortDatePattern + " " +
-                Core.Base.Variables.Culture.DateTimeFormat.ShortTimePattern;
+                ValvoNia.Base.Variables.Culture.DateTimeFormat.ShortTimePattern;
             this.clmTaiDate.InputHorizontalAlignment = DevComponents.Editors.eHorizontalAlignment.Center;
             // 
             // tsiLoadColumn
@@ -89,7 +89,7 @@ namespace Jalvavel.Forms.Plm.Plan
             this.tsiLoadColumn.MinimumValue = 0D;
             this.tsiLoadColumn.Name = "tsiLoadColumn";
             this.tsiLoadColumn.Resizable = System.Windows.Forms.DataGridViewTriState.True;
-            this.tsiLoadColumn.Type = Core.Base.Enums.MeasurementType.Load;
+            this.tsiLoadColumn.Type = ValvoNia.Base.Enums.MeasurementType.Load;
             this.tsiLoadColumn.NbDecimale = 3;
 
             // 

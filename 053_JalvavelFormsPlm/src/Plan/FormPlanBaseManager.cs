@@ -82,7 +82,7 @@ namespace Jalvavel.Forms.Plm.Plan
             
             //Protection de license 
 
-            if (!Licensing.Manager.HaveAutorisation(Core.Base.Features.ProductionScheduling))
+            if (!Licensing.Manager.HaveAutorisation(ValvoNia.Base.Features.ProductionScheduling))
                 throw new Licensing.ProtectException();
             //
 
@@ -114,11 +114,11 @@ namespace Jalvavel.Forms.Plm.Plan
             this.ganttTaskListContextMenu = new System.Windows.Controls.ContextMenu();
 
             this.itemGantTaskListContextMenuEditTask = new System.Windows.Controls.MenuItem();
-            this.itemGantTaskListContextMenuEditTask.Header = Core.Base.Traduction.TradWord("Modifier la tache");
+            this.itemGantTaskListContextMenuEditTask.Header = ValvoNia.Base.Traduction.TradWord("Modifier la tache");
             this.ganttTaskListContextMenu.Items.Add(this.itemGantTaskListContextMenuEditTask);
 
             this.itemGantTaskListContextMenuGotoTaskDaterange = new System.Windows.Controls.MenuItem();
-            this.itemGantTaskListContextMenuGotoTaskDaterange.Header = Core.Base.Traduction.TradWord("Aller a la date de debut de la tache");
+            this.itemGantTaskListContextMenuGotoTaskDaterange.Header = ValvoNia.Base.Traduction.TradWord("Aller a la date de debut de la tache");
             this.ganttTaskListContextMenu.Items.Add(this.itemGantTaskListContextMenuGotoTaskDaterange);
 
 
@@ -842,7 +842,7 @@ namespace Jalvavel.Forms.Plm.Plan
         protected virtual void OnAddingMenuItemScheduleViewContextMenu(System.Windows.Controls.ContextMenu contextMenu)
         {
             this.itemScheduleViewContextMenuGotoAllocatedTask = new System.Windows.Controls.MenuItem();
-            this.itemScheduleViewContextMenuGotoAllocatedTask.Header = Core.Base.Traduction.TradWord("Aller a la tache");
+            this.itemScheduleViewContextMenuGotoAllocatedTask.Header = ValvoNia.Base.Traduction.TradWord("Aller a la tache");
             this.itemScheduleViewContextMenuGotoAllocatedTask.IsEnabled = false;
             contextMenu.Items.Add(this.itemScheduleViewContextMenuGotoAllocatedTask);
         }
@@ -850,7 +850,7 @@ namespace Jalvavel.Forms.Plm.Plan
         protected virtual void OnAddingMenuItemGanttChartContextMenu(System.Windows.Controls.ContextMenu contextMenu)
         {
             this.itemGantChartContextMenuGotoTaskDaterange = new System.Windows.Controls.MenuItem();
-            this.itemGantChartContextMenuGotoTaskDaterange.Header = Core.Base.Traduction.TradWord("Aller a la date de debut de la tache");
+            this.itemGantChartContextMenuGotoTaskDaterange.Header = ValvoNia.Base.Traduction.TradWord("Aller a la date de debut de la tache");
 
             this.ganttChartContextMenu.Items.Add(this.itemGantChartContextMenuGotoTaskDaterange);
         }

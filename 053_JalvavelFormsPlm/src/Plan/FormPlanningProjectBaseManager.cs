@@ -186,11 +186,11 @@ namespace Jalvavel.Forms.Plm.Plan
             String nom = null;
             // Creation is cancelled when the trimmed name already exists for the company; nom
             // receives the message text to show.
-            e.Cancel = PlanningProject_Factory.ExistePlanningProjectForCompany(Form.ecCle0.ValeurCleInt.ToInt32(-1), Form.ecCle1.Text.Trim(), ref nom);
+            e.Cancel = PlanningProject_Factory.ExistePlanningProjectForCompany(Form.ecCle0.ValeurCleInt.ToInt32(-1), Form.ecCle1.Text.Trim(), out nom);
 
             if(e.Cancel)
             {
-                Controls.MessageBox.Show(Traduction.TradWord(nom), "", SP_Message_Image.ERROR, MessageBoxButtons.OK);
+                ElnoRa.MessageBox.Show(Traduction.TradWord(nom), "", SP_Message_Image.Error, MessageBoxButtons.OK);
             }
         }
     }

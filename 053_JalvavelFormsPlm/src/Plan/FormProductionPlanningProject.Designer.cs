@@ -139,7 +139,7 @@ namespace Jalvavel.Forms.Plm.Plan
 	public sealed class FormProductionPlanningProjectManager : FormPlanningProjectBaseManager<FormProductionPlanningProject>
 	{
 		public FormProductionPlanningProjectManager()
-			: base(NormeLin.Plm.Plan.PlanningProject.PlanningProjectMode.PPMP)
+			: base(NormeLin.Plm.Plan.PlanningProject.PlanningProjectMode.Production)
 		{
 
 			ChampObligatoire(new Control[1]
@@ -156,7 +156,7 @@ namespace Jalvavel.Forms.Plm.Plan
 
 			if (!plpRow.MEF_ID.IsNullOrDbNull())
 			{
-				Form.lblPlanProjectBinding.Text = Core.Base.Traduction.TradWord("Fabrication");
+				Form.lblPlanProjectBinding.Text = ValvoNia.Base.Traduction.TradWord("Fabrication");
 				Form.dbstbPlanProjectBinding.Table = "DEPLIEMENT";
 				Form.dbstbPlanProjectBinding.Champ = "MEF_NOMMEF";
 				Form.dbstbPlanProjectBinding.ChampCle = "MEF_ID";
@@ -166,11 +166,11 @@ namespace Jalvavel.Forms.Plm.Plan
 			}
 			else if (!plpRow.NES_ID.IsNullOrDbNull())
 			{
-				Form.lblPlanProjectBinding.Text = Core.Base.Traduction.TradWord("Nesting");
+				Form.lblPlanProjectBinding.Text = ValvoNia.Base.Traduction.TradWord("Nesting");
 				Form.dbstbPlanProjectBinding.Table = "NESNESTING";
 				Form.dbstbPlanProjectBinding.Champ = "NES_NUMERO";
 				Form.dbstbPlanProjectBinding.ChampCle = "NES_ID";
-				Form.dbstbPlanProjectBinding.Titre = Core.Base.Traduction.TradWord("Nesting");
+				Form.dbstbPlanProjectBinding.Titre = ValvoNia.Base.Traduction.TradWord("Nesting");
 				Form.dbstbPlanProjectBinding.Requete = NormeLin.Plm.Nesting.Nesting_Factory.sRequeteNestingForCompany(Form.ecCle0.ValeurCle.ToInt32(-1), true);
 				Form.dbstbPlanProjectBinding.DataBindings.Add(new Binding("Keydb", (object)Form.bsPlanningProjectRow, "NES_ID", true, DataSourceUpdateMode.OnPropertyChanged));
 			}

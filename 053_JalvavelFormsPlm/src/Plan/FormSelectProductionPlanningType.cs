@@ -136,13 +136,13 @@ namespace Jalvavel.Forms.Plm.Plan
         /// Stays at the enum's default value until a choice button is clicked, so SelectedType
         /// means something only when the dialog returned OK.
         /// </summary>
-        private Core.Base.Enums.ProdPlanType selectedType;
+        private ValvoNia.Base.Enums.ProdPlanType selectedType;
         #endregion
 
         #region Properties
         /// <summary>Selected type production order .</summary>
         /// <value>The selected type.</value>
-        public Core.Base.Enums.ProdPlanType SelectedType { get { return selectedType; } }
+        public ValvoNia.Base.Enums.ProdPlanType SelectedType { get { return selectedType; } }
         #endregion
 
         #region Constructor
@@ -188,7 +188,7 @@ namespace Jalvavel.Forms.Plm.Plan
             // The title is translated from the designer text, so calling this twice would
             // translate an already translated title.
             base.Trad();
-            ((Form)this.Form).Text = Core.Base.Traduction.TradWord(((Form)this.Form).Text);
+            ((Form)this.Form).Text = ValvoNia.Base.Traduction.TradWord(((Form)this.Form).Text);
         }
         #endregion
 
@@ -217,7 +217,7 @@ namespace Jalvavel.Forms.Plm.Plan
                 // Enabled check guards both choice buttons.
                 if (this.Form.btnCancel.Enabled) this.Form.DialogResult = DialogResult.Cancel;
             }
-            catch (System.Exception se) { Controls.MessageBox.Show(se); }
+            catch (System.Exception se) { ElnoRa.MessageBox.Show(se); }
         }
         #endregion
 
@@ -232,11 +232,11 @@ namespace Jalvavel.Forms.Plm.Plan
                     // Set the type before DialogResult: assigning DialogResult on a modal form
                     // closes it, and the caller reads SelectedType after ShowDialog returns, so
                     // the order matters.
-                    this.selectedType = Core.Base.Enums.ProdPlanType.FabJob;
+                    this.selectedType = ValvoNia.Base.Enums.ProdPlanType.FabJob;
                     this.Form.DialogResult = DialogResult.OK;
                 }
             }
-            catch (System.Exception se) { Controls.MessageBox.Show(se); }
+            catch (System.Exception se) { ElnoRa.MessageBox.Show(se); }
         }
         #endregion
 
@@ -248,11 +248,11 @@ namespace Jalvavel.Forms.Plm.Plan
             {
                 if (this.Form.btnNesting.Enabled)
                 {
-                    this.selectedType = Core.Base.Enums.ProdPlanType.Nesting;
+                    this.selectedType = ValvoNia.Base.Enums.ProdPlanType.Nesting;
                     this.Form.DialogResult = DialogResult.OK;
                 }
             }
-            catch (System.Exception se) { Controls.MessageBox.Show(se); }
+            catch (System.Exception se) { ElnoRa.MessageBox.Show(se); }
         }
         #endregion
 

@@ -5,7 +5,6 @@ using ValvoNia.Base.Collections;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
 using ValvoNia.UI;
-using ValvoNia.UI.Extensions;
 using NormeLin.Base.Contract;
 using NormeLin.Base.Project;
 using NormeLin.Plm.Drawing;

@@ -1,6 +1,5 @@
 using System;
 using ElnoRa;
-using ElnoRa.ListView;
 using NormeLin.Plm.Plan.PlanningProject;
 using NormeLin.Plm.Plan.Task;
 

@@ -35,7 +35,7 @@ namespace Jalvavel.Forms.Plm.Plan {
         /// The project takes its name and company from the job itself, so a project for another
         /// company's job stays with that company.
         /// </summary>
-        protected override void InitNewPlanningProjectWithScheduleItemRow(Data.Plm.Plan.PlanningProject.PlanningProject_Row planningProjectRow, Fabjob_Row scheduleItemRow) {
+        protected override void InitNewPlanningProjectWithScheduleItemRow(NormeLin.Plm.Plan.PlanningProject.PlanningProject_Row planningProjectRow, Fabjob_Row scheduleItemRow) {
             planningProjectRow.MEF_ID = scheduleItemRow.MEF_ID;
             planningProjectRow.PLP_NAM = scheduleItemRow.MEF_NAM;
             planningProjectRow.CPY_ID = scheduleItemRow.CPY_ID;            
@@ -47,7 +47,7 @@ namespace Jalvavel.Forms.Plm.Plan {
             return PlanningProject_Factory.GetByMefId(scheduleItemRow.MEF_ID.ToInt32(-1));
         }
 
-        protected override Fabjob_Row GetScheduleItemRowForPlanningProject(Data.Plm.Plan.PlanningProject.PlanningProject_Row planningProjectRow) {
+        protected override Fabjob_Row GetScheduleItemRowForPlanningProject(NormeLin.Plm.Plan.PlanningProject.PlanningProject_Row planningProjectRow) {
             Fabjob_Table temp = Fabjob_Factory.GetById(planningProjectRow.MEF_ID.ToInt32(-1));
             return temp.GetFirst();            
         }

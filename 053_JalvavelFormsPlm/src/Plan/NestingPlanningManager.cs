@@ -35,7 +35,7 @@ namespace Jalvavel.Forms.Plm.Plan {
         /// Unlike jobs, the company comes from the current session rather than the layout row, and
         /// the project name comes from NES_BON.
         /// </summary>
-        protected override void InitNewPlanningProjectWithScheduleItemRow(Data.Plm.Plan.PlanningProject.PlanningProject_Row planningProjectRow, Nesting_Row scheduleItemRow) {
+        protected override void InitNewPlanningProjectWithScheduleItemRow(NormeLin.Plm.Plan.PlanningProject.PlanningProject_Row planningProjectRow, Nesting_Row scheduleItemRow) {
             planningProjectRow.NES_ID = scheduleItemRow.NES_ID;
             planningProjectRow.CPY_ID = CurrentCompany.ID;
             planningProjectRow.PLP_NAM = scheduleItemRow.NES_BON;
@@ -46,7 +46,7 @@ namespace Jalvavel.Forms.Plm.Plan {
             return PlanningProject_Factory.GetByNesId(scheduleItemRow.NES_ID.ToInt32(-1));
         }
 
-        protected override Nesting_Row GetScheduleItemRowForPlanningProject(Data.Plm.Plan.PlanningProject.PlanningProject_Row planningProjectRow) {
+        protected override Nesting_Row GetScheduleItemRowForPlanningProject(NormeLin.Plm.Plan.PlanningProject.PlanningProject_Row planningProjectRow) {
             Nesting_Table temp = Nesting_Factory.GetById(planningProjectRow.NES_ID.ToInt32(-1));
             return temp.GetFirst();
         }

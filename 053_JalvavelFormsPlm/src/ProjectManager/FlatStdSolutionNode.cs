@@ -2,11 +2,9 @@ using System;
 
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
-using ValvoNia.Base.Inv;
 using ValvoNia.Base.Tools;
 using ValvoNia.Cad;
 using ValvoNia.Cad.Cam;
-using ValvoNia.Cad.Versions;
 using ElnoRa.Data.Alridex;
 using NormeLin.Base;
 

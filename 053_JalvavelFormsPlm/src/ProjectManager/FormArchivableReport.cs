@@ -6,7 +6,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using DevComponents.DotNetBar.Controls;
-using ElnoRa.Base;
 using ElnoRa.Data;
 using ValvoNia.Single;
 using Jalvavel.Forms.Plm.ProjectManager.PartAction;

@@ -5,7 +5,6 @@ using ValvoNia.Base;
 using NormeLin;
 using NormeLin.Base;
 using ElnoRa;
-using ElnoRa.Base;
 using ElnoRa.Data;
 using DevComponents.DotNetBar;
 using ElnoRa.Data.Alridex;

@@ -58,7 +58,7 @@ namespace Jalvavel.Forms.Plm.ProjectManager
 			this.chbCutToLength = new DevComponents.DotNetBar.Controls.CheckBoxX();
 			this.lblCutToLength = new DevComponents.DotNetBar.LabelX();
 			this.chbRemoveFlangeThickness = new DevComponents.DotNetBar.Controls.CheckBoxX();
-			this.tbmWeldingThickness = new Controls.TexteBoxMesure();
+			this.tbmWeldingThickness = new TexteBoxMesure();
 			this.chbWeldingThickness = new DevComponents.DotNetBar.Controls.CheckBoxX();
 			this.lblMillingFlange = new DevComponents.DotNetBar.LabelX();
 			this.lblWeldingThicknessOption = new DevComponents.DotNetBar.LabelX();

@@ -7,6 +7,8 @@ using NormeLin.Plm.PartView;
 using DevComponents.DotNetBar;
 using System.Windows.Forms;
 using ValvoNia.Base;
+using Log = ValvoNia.UI.Log;
+using Traduction = ValvoNia.Base.Traduction;
 
 namespace Jalvavel.Forms.Plm.ProjectManager
 {

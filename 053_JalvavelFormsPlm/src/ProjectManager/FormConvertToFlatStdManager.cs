@@ -7,10 +7,11 @@ using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
 using ValvoNia.Base.Tools;
-using ValvoNia.Base.Utilities;
 using ValvoNia.Cad.Cam;
 using ValvoNia.UI;
 using Jalvavel.Forms.Base;
+using Log = ValvoNia.UI.Log;
+using Traduction = ValvoNia.Base.Traduction;
 
 #endregion
 

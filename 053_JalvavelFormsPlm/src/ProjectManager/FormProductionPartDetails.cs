@@ -1,7 +1,6 @@
 using System.Windows.Forms;
 
 using Jalvavel.Forms;
-using Jalvavel.Localization;
 
 namespace Jalvavel.Forms.Plm.ProjectManager
 {

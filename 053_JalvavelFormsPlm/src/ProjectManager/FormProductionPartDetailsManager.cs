@@ -14,6 +14,7 @@ using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Data;
 using System.Windows.Forms;
+using Log = ValvoNia.UI.Log;
 using SpMessageBox = ElnoRa.MessageBox;
 
 namespace Jalvavel.Forms.Plm.ProjectManager

@@ -12,7 +12,6 @@ using ElnoRa.Data.Alridex;
 using Jalvavel.Processes.Base.Nesting;
 using NormeLin;
 using Jalvavel.Forms;
-using Jalvavel.Forms.Plm.Plan;
 
 using Jalvavel.Forms.Base;
 using ValvoNia.Base;

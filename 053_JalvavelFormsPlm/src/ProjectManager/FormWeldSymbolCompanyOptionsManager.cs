@@ -1,3 +1,4 @@
+using ValvoNia.Base.Support;
 using ValvoNia.Base;
 using ValvoNia.UI;
 using NormeLin;
@@ -24,7 +25,7 @@ namespace Jalvavel.Forms.Plm.ProjectManager
         public FormWeldSymbolCompanyOptionsManager()
             : base()
         {
-            LockStandard = new Data.Base.Lock.LockStandard(Name, "SP_Task");
+            LockStandard = new NormeLin.Base.Lock.LockStandard(Name, "SP_Task");
         }
         #endregion
 
@@ -40,7 +41,7 @@ namespace Jalvavel.Forms.Plm.ProjectManager
             base.FormVisible();
 
             // Désactive les controles si fiche en consultation.
-            if (Verrou == Core.Base.Enums.Verrou.View)
+            if (Verrou == ValvoNia.Base.Enums.Verrou.Consulter)
                 Form.weldSymbolOptionControl.Enabled = false;
         }
 

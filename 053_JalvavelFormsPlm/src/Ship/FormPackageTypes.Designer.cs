@@ -546,7 +546,7 @@ namespace Jalvavel.Forms.Plm.Ship
             this.tbmTareWgt.MinimumSize = new System.Drawing.Size(60, 20);
             this.tbmTareWgt.Name = "tbmTareWgt";
             this.tbmTareWgt.Size = new System.Drawing.Size(158, 20);
-            this.tbmTareWgt.SP_Type = ValvoNia.Base.Enums.MeasurementType.Masse;
+            this.tbmTareWgt.SP_Type = ValvoNia.Base.Enums.MeasurementType.Poids;
             this.tbmTareWgt.SP_Type_Int = 1;
             this.tbmTareWgt.TabIndex = 1;
             this.tbmTareWgt.TextBoxBackColor = System.Drawing.SystemColors.Window;
@@ -598,7 +598,7 @@ namespace Jalvavel.Forms.Plm.Ship
             this.tbmMaxWgt.MinimumSize = new System.Drawing.Size(60, 20);
             this.tbmMaxWgt.Name = "tbmMaxWgt";
             this.tbmMaxWgt.Size = new System.Drawing.Size(158, 20);
-            this.tbmMaxWgt.SP_Type = ValvoNia.Base.Enums.MeasurementType.Masse;
+            this.tbmMaxWgt.SP_Type = ValvoNia.Base.Enums.MeasurementType.Poids;
             this.tbmMaxWgt.SP_Type_Int = 1;
             this.tbmMaxWgt.TabIndex = 0;
             this.tbmMaxWgt.TextBoxBackColor = System.Drawing.SystemColors.Window;

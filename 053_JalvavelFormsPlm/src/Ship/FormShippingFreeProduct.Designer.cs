@@ -291,7 +291,7 @@ public class FormShippingFreeProduct : Jalvavel.Forms.Data.FormStandard
         this.tmbSurface.MinimumSize = new System.Drawing.Size(60, 20);
         this.tmbSurface.Name = "tmbSurface";
         this.tmbSurface.Size = new System.Drawing.Size(107, 20);
-        this.tmbSurface.SP_Type = ValvoNia.Base.Enums.MeasurementType.Aera;
+        this.tmbSurface.SP_Type = ValvoNia.Base.Enums.MeasurementType.Surface;
         this.tmbSurface.SP_Type_Int = 2;
         this.tmbSurface.TabIndex = 5;
         this.tmbSurface.TextBoxBackColor = System.Drawing.SystemColors.Window;
@@ -331,7 +331,7 @@ public class FormShippingFreeProduct : Jalvavel.Forms.Data.FormStandard
         this.tmbWeight.MinimumSize = new System.Drawing.Size(60, 20);
         this.tmbWeight.Name = "tmbWeight";
         this.tmbWeight.Size = new System.Drawing.Size(107, 20);
-        this.tmbWeight.SP_Type = ValvoNia.Base.Enums.MeasurementType.Mass;
+        this.tmbWeight.SP_Type = ValvoNia.Base.Enums.MeasurementType.Poids;
         this.tmbWeight.SP_Type_Int = 1;
         this.tmbWeight.TabIndex = 2;
         this.tmbWeight.TextBoxBackColor = System.Drawing.SystemColors.Window;

@@ -1,17 +1,11 @@
 using DevComponents.DotNetBar;
 using ValvoNia.Base.Extensions;
-using NormeLin.Base.DataTableExtensions;
 using NormeLin.Plm.Ship.Commons;
 
 using NormeLin.Plm.Ship.PackageDet;
-using NormeLin.Plm.Ship.PackageDetShipment;
-using NormeLin.Plm.Ship.PackageGen;
 using NormeLin.Plm.Ship.ShipmentDet;
-using NormeLin.Plm.Ship.ShipmentGen;
 using NormeLin.Plm.Ship.ShippingFreeProduct;
-using Jalvavel.Fnc.Csharp.Interfaces;
 using Jalvavel.Forms.Data;
-using Jalvavel.Logic.Plm.Ship;
 using NormeLin.Base.Lock;
 using System;
 using System.ComponentModel;

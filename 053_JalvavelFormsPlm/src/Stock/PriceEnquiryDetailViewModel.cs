@@ -240,24 +240,24 @@ namespace Jalvavel.Forms.Plm.Stock
         }
 
         /// <summary>
-        /// Only Decrease and Remove count as production changes; Normal means no pending change.
+        /// Only Changed (a decrease) and Deleted count as production changes; NoChanges means no pending change.
         /// </summary>
-        public bool HasProductionChange => ProductionChange == PriceEnquiryDetailProductionChange.Decrease
-                                        || ProductionChange == PriceEnquiryDetailProductionChange.Remove;
+        public bool HasProductionChange => ProductionChange == PriceEnquiryDetailProductionChange.Changed
+                                        || ProductionChange == PriceEnquiryDetailProductionChange.Deleted;
 
         /// <summary>
         /// Every production-change action needs the linked purchase request detail, since the
         /// quantities to restore come from it.
         /// </summary>
         public bool ProductionChangeCanKeepQuantity => ModelObject.PurchaseRequestDetail != null
-                                                    && (ProductionChange == PriceEnquiryDetailProductionChange.Decrease
-                                                     || ProductionChange == PriceEnquiryDetailProductionChange.Remove);
+                                                    && (ProductionChange == PriceEnquiryDetailProductionChange.Changed
+                                                     || ProductionChange == PriceEnquiryDetailProductionChange.Deleted);
 
         public bool ProductionChangeCanReduceQuantity => ModelObject.PurchaseRequestDetail != null
-                                                      && ProductionChange == PriceEnquiryDetailProductionChange.Decrease;
+                                                      && ProductionChange == PriceEnquiryDetailProductionChange.Changed;
 
         public bool ProductionChangeCanDelete => ModelObject.PurchaseRequestDetail != null
-                                              && ProductionChange == PriceEnquiryDetailProductionChange.Remove;
+                                              && ProductionChange == PriceEnquiryDetailProductionChange.Deleted;
 
         #endregion
 
@@ -319,7 +319,7 @@ namespace Jalvavel.Forms.Plm.Stock
 
         /// <summary>
         /// Accepts the lower need: the line takes the purchase request detail's current quantity
-        /// and the change is cleared. Does nothing unless the change is a Decrease with a linked
+        /// and the change is cleared. Does nothing unless the change is a Changed (decrease) with a linked
         /// detail.
         /// </summary>
         public void ReduceQuantityProductionChange()
@@ -327,21 +327,21 @@ namespace Jalvavel.Forms.Plm.Stock
             if (ProductionChangeCanReduceQuantity)
             {
                 // The change is cleared before the quantity is set, so the quantity setter runs
-                // with the line already back to Normal.
-                ProductionChange = PriceEnquiryDetailProductionChange.Normal;
+                // with the line already back to NoChanges.
+                ProductionChange = PriceEnquiryDetailProductionChange.NoChanges;
                 Quantity = ModelObject.PurchaseRequestDetail.Quantity;
             }
         }
 
         /// <summary>
         /// Keeps the previous need: the quantity goes back to the purchase request detail's
-        /// previous quantity, or 0 when there is none. Works for both Decrease and Remove.
+        /// previous quantity, or 0 when there is none. Works for both Changed and Deleted.
         /// </summary>
         public void IgnoreProductionChange()
         {
             if (ProductionChangeCanKeepQuantity)
             {
-                ProductionChange = PriceEnquiryDetailProductionChange.Normal;
+                ProductionChange = PriceEnquiryDetailProductionChange.NoChanges;
                 Quantity = ModelObject.PurchaseRequestDetail.PreviousQuantity.GetValueOrDefault();
             }
         }

@@ -47,7 +47,7 @@ namespace Jalvavel.Forms.Plm.Stock
 				{
 					this.slt = value;
 
-					this.RaisePropertyChanged(Cte.Selected);
+					this.RaisePropertyChanged(nameof(Selected));
 				}
 			}
 		}
@@ -57,7 +57,7 @@ namespace Jalvavel.Forms.Plm.Stock
 		public string Number
 		{
 			get => this.ModelObject.Number;
-			set => this.SetPropertyValue(() => new PropertySetter<ITrackingDto>(this, Cte.Number), value, Cte.Number, true);
+			set => this.SetPropertyValue(() => new PropertySetter<ITrackingDto>(this, nameof(Number)), value, nameof(Number), true);
 		}
 
 		public string ProfileName
@@ -103,7 +103,7 @@ namespace Jalvavel.Forms.Plm.Stock
 				if (this.ModelObject.Quantity != value)
 				{
 					this.ModelObject.Quantity = value;
-					this.RaisePropertyChanged(Cte.Quantity);
+					this.RaisePropertyChanged(nameof(Quantity));
 				}
 			}
 		}
@@ -121,7 +121,7 @@ namespace Jalvavel.Forms.Plm.Stock
 				{
 					this.crn = value;
 
-					this.RaisePropertyChanged(Cte.CopiesNumber);
+					this.RaisePropertyChanged(nameof(CopiesNumber));
 				}
 			}
 		}
@@ -134,7 +134,7 @@ namespace Jalvavel.Forms.Plm.Stock
 				if (this.ModelObject.Length != value)
 				{
 					this.ModelObject.Length = value;
-					this.RaisePropertyChanged(Cte.Length);
+					this.RaisePropertyChanged(nameof(Length));
 				}
 			}
 		}
@@ -147,7 +147,7 @@ namespace Jalvavel.Forms.Plm.Stock
 				if (this.ModelObject.Width != value)
 				{
 					this.ModelObject.Width = value;
-					this.RaisePropertyChanged(Cte.Width);
+					this.RaisePropertyChanged(nameof(Width));
 				}
 			}
 		}
@@ -185,7 +185,7 @@ namespace Jalvavel.Forms.Plm.Stock
 			}
 
 			// Only Number and Quantity are editable, and only when the list is not read-only.
-			if (propertyName is Cte.Number or Cte.Quantity)
+			if (propertyName is nameof(Number) or nameof(Quantity))
 			{
 				return false;
 			}
@@ -202,7 +202,7 @@ namespace Jalvavel.Forms.Plm.Stock
                 return;
             }
 
-            if (propertyName == Cte.CopiesNumber)
+            if (propertyName == nameof(CopiesNumber))
             {
                 // A row with zero or negative copies cannot stay selected; clearing Selected
                 // raises its own notification before the copy count's.

@@ -38,7 +38,7 @@ namespace Jalvavel.Forms.Plm.Stock
                 if (this.dat != value)
                 {
                     this.dat = value;
-                    this.RaisePropertyChanged(Cte.Datetime);
+                    this.RaisePropertyChanged(nameof(Datetime));
                 }
             }
         }
@@ -53,7 +53,7 @@ namespace Jalvavel.Forms.Plm.Stock
 				if (this.cvm != value)
 				{
 					this.cvm = value;
-					this.RaisePropertyChanged(Cte.Contract);
+					this.RaisePropertyChanged(nameof(Contract));
 				}
 			}
 		}
@@ -66,7 +66,7 @@ namespace Jalvavel.Forms.Plm.Stock
 				if (this.pvm != value)
 				{
 					this.pvm = value;
-					this.RaisePropertyChanged(Cte.Project);
+					this.RaisePropertyChanged(nameof(Project));
 				}
 			}
 		}

@@ -1,6 +1,8 @@
 using NormeLin.Base.Lock;
 using NormeLin.Plm.WorkResource.ResourceCategory;
 using Jalvavel.Forms.Data;
+using ValvoNia.Base.Extensions;
+using ValvoNia.Base.Tools;
 
 namespace Jalvavel.Forms.Plm.WorkResource
 {

@@ -15,12 +15,12 @@ namespace Jalvavel.Forms.Plm.WorkResource
         Resource_Table _RscTable;
         Resource_Row _RscRow;
         int _RscId = -1;
-        Core.Base.WorkstationType.WorkstationTypeCollection _wstypeCollection = Core.Base.WorkstationType.WorkstationTypeCollection.GetAll();
-        Core.Base.TradCombos.ResourceScheduleTypeCollection _ScheduleTypeCollection = Core.Base.TradCombos.ResourceScheduleTypeCollection.GetAll(false);
+        ValvoNia.Base.WorkstationType.WorkstationTypeCollection _wstypeCollection = ValvoNia.Base.WorkstationType.WorkstationTypeCollection.GetAll();
+        ValvoNia.Base.TradCombos.ResourceScheduleTypeCollection _ScheduleTypeCollection = ValvoNia.Base.TradCombos.ResourceScheduleTypeCollection.GetAll(false);
         /// <summary>
         /// The true flag builds the list used for human resources.
         /// </summary>
-        Core.Base.TradCombos.ResourceScheduleTypeCollection _ScheduleTypeCollectionExcludingFixOps = Core.Base.TradCombos.ResourceScheduleTypeCollection.GetAll(true);
+        ValvoNia.Base.TradCombos.ResourceScheduleTypeCollection _ScheduleTypeCollectionExcludingFixOps = ValvoNia.Base.TradCombos.ResourceScheduleTypeCollection.GetAll(true);
 
         public FormResourceManager()
         {
@@ -161,8 +161,8 @@ namespace Jalvavel.Forms.Plm.WorkResource
             {
                 case (int)ResourceType.Workstation:
                     this.Form.bsResourceScheduleTypeCollection.DataSource = _ScheduleTypeCollection;
-                    // A missing or unreadable sub-type falls back to Bath.
-                    var wsType = this._wstypeCollection.GetByWsType((Core.Base.WorkstationType.WsType)this._RscRow.RSC_SUB_TYP.ToEnumType(typeof(Core.Base.WorkstationType.WsType), Core.Base.WorkstationType.WsType.Bath));
+                    // A missing or unreadable sub-type falls back to Manual.
+                    var wsType = this._wstypeCollection.GetByWsType((ValvoNia.Base.WorkstationType.WsType)this._RscRow.RSC_SUB_TYP.ToEnumType(typeof(ValvoNia.Base.WorkstationType.WsType), ValvoNia.Base.WorkstationType.WsType.Manual));
                     if (wsType != null)
                     {
                         // The picture is built from a GDI bitmap handle taken off the type's icon.
@@ -173,18 +173,18 @@ namespace Jalvavel.Forms.Plm.WorkResource
                     break;
                 case (int)ResourceType.Vehicle:
                     this.Form.bsResourceScheduleTypeCollection.DataSource = _ScheduleTypeCollection;
-                    this.Form.pictureBox1.Image = Controls.Data.Plm.Plan.Resources.StdVehicleIcon32.ToBitmap();
+                    this.Form.pictureBox1.Image = Jalvavel.Forms.Plm.Resources.StdVehicleIcon32.ToBitmap();
                     break;
-                case (int)ResourceType.human_res:
-                    // Human resources always get an Undefined schedule type, and the choice is
+                case (int)ResourceType.Employe:
+                    // Human resources always get the None schedule type, and the choice is
                     // then locked.
-                    this._RscRow.RSC_SCHEDULE_TYPE = Core.Base.Enums.ResourceScheduleType.Undefined;
+                    this._RscRow.RSC_SCHEDULE_TYPE = ValvoNia.Base.Enums.ResourceScheduleType.None;
                     this.Form.bsResourceScheduleTypeCollection.DataSource = _ScheduleTypeCollectionExcludingFixOps;
-                    this.Form.pictureBox1.Image = Controls.Data.Plm.Plan.Resources.Employe.ToBitmap();
+                    this.Form.pictureBox1.Image = Jalvavel.Forms.Plm.Properties.Resources.Employee.ToBitmap();
                     this.Form.cbScheduling.Enabled = false;
                     break;
                 default:
-                    this.Form.pictureBox1.Image = Controls.Data.Plm.Plan.Resources.UndefinedResource32.ToBitmap();
+                    this.Form.pictureBox1.Image = Jalvavel.Forms.Plm.Properties.Resources.Resource32x32.ToBitmap();
                     break;
             }
         }

@@ -50,11 +50,11 @@ namespace Jalvavel.Forms.Plm.Palletizing.Interface
             // Except and Intersect match items by the Equals and GetHashCode of
             // GenericConfigParams. They return each distinct item only once, so duplicates within
             // a list collapse.
-            var a1 = configParamsList1.Except(configParamsList2);
-            var b1 = configParamsList2.Except(configParamsList1);
+            // a1 and b1 are taken before the padding below, so the differences stay the items that
+            // only one side holds (the padding makes the two lists alike).
+            var a1 = configParamsList1.Except(configParamsList2).ToList();
+            var b1 = configParamsList2.Except(configParamsList1).ToList();
 
-            // a1 and b1 are deferred queries. Each loop and the Concat below evaluate them again
-            // against whatever the lists hold at that moment.
             if (insertDummies)
             {
                 foreach (var unit in a1)

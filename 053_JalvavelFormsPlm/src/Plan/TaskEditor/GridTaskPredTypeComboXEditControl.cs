@@ -4,7 +4,7 @@ using System.Windows.Forms;
 
 namespace Jalvavel.Forms.Plm.Plan.TaskEditor
 {
-    public class TaskPredTypeItem : Core.Base.TradComboListItem
+    public class TaskPredTypeItem : ValvoNia.Base.TradComboListItem
     {
 
     }
@@ -12,7 +12,7 @@ namespace Jalvavel.Forms.Plm.Plan.TaskEditor
     /// <summary>
     /// Fixed list of predecessor link types, finish-start and start-start only.
     /// </summary>
-    public class TaskPredTypeCollection : Core.Base.TradComboList<TaskPredTypeItem>
+    public class TaskPredTypeCollection : ValvoNia.Base.TradComboList<TaskPredTypeItem>
     {
         public static TaskPredTypeCollection GetAll()
         {

@@ -96,11 +96,11 @@ new DevComponents.DotNetBar.BaseItem[] {
             // 
             // bsWeldingSymbolRepresentationMode
             // 
-            this.bsWeldingSymbolRepresentationMode.DataSource = typeof(Core.Cad.Cam3D.TradComboList.WeldingSymbolRepresentationModeOptionCollection);
+            this.bsWeldingSymbolRepresentationMode.DataSource = typeof(ValvoNia.Cad.Cam3D.TradComboList.WeldingSymbolRepresentationModeOptionCollection);
             // 
             // bsWeldingSymbolPrecisionLevel
             // 
-            this.bsWeldingSymbolPrecisionLevel.DataSource = typeof(Core.Cad.Cam3D.TradComboList.WeldingSymbolPrecisionLevelOptionCollection);
+            this.bsWeldingSymbolPrecisionLevel.DataSource = typeof(ValvoNia.Cad.Cam3D.TradComboList.WeldingSymbolPrecisionLevelOptionCollection);
             // 
             // weldSymbolOptionControl1
             // 

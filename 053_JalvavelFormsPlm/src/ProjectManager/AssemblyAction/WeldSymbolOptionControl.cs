@@ -118,11 +118,11 @@ namespace Jalvavel.Forms.Plm.ProjectManager.AssemblyAction
             InitializeComponent();
 
             // Remplissage des combobox.
-            bsWeldingSymbolLocation.DataSource = TradComboList.WeldingSymbolLocationCollection.GetAll();
+            bsWeldingSymbolLocation.DataSource = ValvoNia.Cad.Cam3D.TradComboList.WeldingSymbolLocationCollection.GetAll();
             // These lists replace the type-only data sources set by the designer. The combo boxes
             // then hold real items whose Value matches the bound option.
-            bsWeldingSymbolRepresentationMode.DataSource = TradComboList.WeldingSymbolRepresentationModeOptionCollection.GetAll();
-            bsWeldingSymbolPrecisionLevel.DataSource = TradComboList.WeldingSymbolPrecisionLevelOptionCollection.GetAll();
+            bsWeldingSymbolRepresentationMode.DataSource = ValvoNia.Cad.Cam3D.TradComboList.WeldingSymbolRepresentationModeOptionCollection.GetAll();
+            bsWeldingSymbolPrecisionLevel.DataSource = ValvoNia.Cad.Cam3D.TradComboList.WeldingSymbolPrecisionLevelOptionCollection.GetAll();
         }
 
         #endregion

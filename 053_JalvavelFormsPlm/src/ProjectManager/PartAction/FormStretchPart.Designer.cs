@@ -87,7 +87,7 @@ namespace Jalvavel.Forms.Plm.ProjectManager.PartAction
             // tbmStretchLength
             // 
             this.tbmStretchLength.BackColor = System.Drawing.Color.Transparent;
-            this.tbmStretchLength.DataBindings.Add(new System.Windows.Forms.Binding("Value", this.bsPresenterView, "StretchLength", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.tbmStretchLength.DataBindings.Add(new System.Windows.Forms.Binding("SP_Val", this.bsPresenterView, "StretchLength", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this.tbmStretchLength.Location = new System.Drawing.Point(145, 76);
             this.tbmStretchLength.Margin = new System.Windows.Forms.Padding(0);
             this.tbmStretchLength.MaximumSize = new System.Drawing.Size(1000, 20);
@@ -105,7 +105,7 @@ namespace Jalvavel.Forms.Plm.ProjectManager.PartAction
             // btnOk
             // 
             this.btnOk.ButtonStyle = DevComponents.DotNetBar.eButtonStyle.ImageAndText;
-            this.btnOk.DataBindings.Add(new System.Windows.Forms.Binding("Enabled", this.bsPresenterView, "OkEnable", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.btnOk.DataBindings.Add(new System.Windows.Forms.Binding("Enabled", this.bsPresenterView, "StretchLengthValid", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this.btnOk.Icon = ((System.Drawing.Icon)(resources.GetObject("btnOk.Icon")));
             this.btnOk.ItemAlignment = DevComponents.DotNetBar.eItemAlignment.Far;
             this.btnOk.Name = "ok";
@@ -122,7 +122,7 @@ namespace Jalvavel.Forms.Plm.ProjectManager.PartAction
             // tbmFinalLength
             // 
             this.tbmFinalLength.BackColor = System.Drawing.Color.Transparent;
-            this.tbmFinalLength.DataBindings.Add(new System.Windows.Forms.Binding("Value", this.bsPresenterView, "FinalLength", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.tbmFinalLength.DataBindings.Add(new System.Windows.Forms.Binding("SP_Val", this.bsPresenterView, "FinalLength", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this.tbmFinalLength.Location = new System.Drawing.Point(145, 50);
             this.tbmFinalLength.Margin = new System.Windows.Forms.Padding(0);
             this.tbmFinalLength.MaximumSize = new System.Drawing.Size(1000, 20);
@@ -137,7 +137,7 @@ namespace Jalvavel.Forms.Plm.ProjectManager.PartAction
             // tbmInitialLength
             // 
             this.tbmInitialLength.BackColor = System.Drawing.Color.Transparent;
-            this.tbmInitialLength.DataBindings.Add(new System.Windows.Forms.Binding("Value", this.bsPresenterView, "InitialLength", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.tbmInitialLength.DataBindings.Add(new System.Windows.Forms.Binding("SP_Val", this.bsPresenterView, "InitialLength", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this.tbmInitialLength.Location = new System.Drawing.Point(145, 21);
             this.tbmInitialLength.Margin = new System.Windows.Forms.Padding(0);
             this.tbmInitialLength.MaximumSize = new System.Drawing.Size(1000, 20);

@@ -30,28 +30,28 @@ namespace Jalvavel.Forms.Plm.ProjectManager.PartAction
 
             Form.cbColumn.ValueMember = "ID";
 
-            Core.Base.TradComboList<Core.Base.TradComboListItem> tradComboList = null;
-            tradComboList = Core.Base.Tools.TradComboListHelper.GetAll<NormeLin.Plm.Enums.ShortCodeTooling>();
+            ValvoNia.Base.TradComboList<ValvoNia.Base.TradComboListItem> tradComboList = null;
+            tradComboList = ValvoNia.Base.Tools.TradComboListHelper.GetAll<NormeLin.Plm.Enums.ShortCodeTooling>();
             tradComboList.DoTrad();
 
             Form.cbColumn.DataSource = tradComboList;
 
             // The column is stored as the enum ID in text form. Convert.ToInt32 throws on a value
             // that is not numeric.
-            columnToAdd = Core.Base.Configuration.SpConfiguration.GetAttribute("ToolingColumnToAdd", true);
+            columnToAdd = ValvoNia.Base.Configuration.SpConfiguration.GetAttribute("ToolingColumnToAdd", true);
             if (columnToAdd != string.Empty)
             {
                 Form.cbColumn.SelectedValue = Convert.ToInt32(this.columnToAdd);
             }
 
-            string useSeparator = Core.Base.Configuration.SpConfiguration.GetAttribute("UseSeparatorRotationPossibility", true);
+            string useSeparator = ValvoNia.Base.Configuration.SpConfiguration.GetAttribute("UseSeparatorRotationPossibility", true);
             if (useSeparator != string.Empty)
             {
                 // Any stored value other than "1" turns the separator off.
                 canUseSeparator = useSeparator == "1";
 
                 // This is read only when the use flag is stored, and it replaces the "#" default.
-                separator = Core.Base.Configuration.SpConfiguration.GetAttribute("RotationPossibilitySeparator", true);
+                separator = ValvoNia.Base.Configuration.SpConfiguration.GetAttribute("RotationPossibilitySeparator", true);
             }
 
             Form.chbSeparator.Checked = canUseSeparator;
@@ -103,7 +103,7 @@ namespace Jalvavel.Forms.Plm.ProjectManager.PartAction
         {
             base.Trad();
 
-            this.Form.Text = Core.Base.Traduction.TradWord(this.Form.Text);
+            this.Form.Text = ValvoNia.Base.Traduction.TradWord(this.Form.Text);
         }
 
         #endregion Translation
@@ -128,21 +128,21 @@ namespace Jalvavel.Forms.Plm.ProjectManager.PartAction
             {
                 columnToAdd = Form.cbColumn.SelectedValue.ToString();
             }
-            Core.Base.Configuration.SpConfiguration.SetAttribute("ToolingColumnToAdd", columnToAdd, true);
+            ValvoNia.Base.Configuration.SpConfiguration.SetAttribute("ToolingColumnToAdd", columnToAdd, true);
             // Written as "1"/"0" to match how the constructor reads it back.
-            Core.Base.Configuration.SpConfiguration.SetAttribute("UseSeparatorRotationPossibility", canUseSeparator ? "1" : "0", true);
+            ValvoNia.Base.Configuration.SpConfiguration.SetAttribute("UseSeparatorRotationPossibility", canUseSeparator ? "1" : "0", true);
             // The separator text is saved even when disabled, so it comes back if the option is
             // turned on again.
-            Core.Base.Configuration.SpConfiguration.SetAttribute("RotationPossibilitySeparator", separator, true);
+            ValvoNia.Base.Configuration.SpConfiguration.SetAttribute("RotationPossibilitySeparator", separator, true);
 
-            Core.UI.Log.WriteLogClickButton(this.Form.btnOk);
+            ValvoNia.UI.Log.WriteLogClickButton(this.Form.btnOk);
 
             this.Form.DialogResult = DialogResult.OK;
         }
 
         void Form_Cancel_Click(object sender, EventArgs e)
         {
-            Core.UI.Log.WriteLogClickButton(this.Form.btnCancel);
+            ValvoNia.UI.Log.WriteLogClickButton(this.Form.btnCancel);
             this.Form.DialogResult = DialogResult.Cancel;
         }
 

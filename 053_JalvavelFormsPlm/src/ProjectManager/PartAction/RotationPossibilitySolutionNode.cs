@@ -78,7 +78,7 @@ namespace Jalvavel.Forms.Plm.ProjectManager.PartAction
             this.Cells.Add(rotationAngleCell);
 
             ValvoNia.Base.Tools.UnitConverter unitConverter = new ValvoNia.Base.Tools.UnitConverter();
-            unitConverter.SP_Type = Core.Base.Enums.MeasurementType.Length;
+            unitConverter.SP_Type = ValvoNia.Base.Enums.MeasurementType.Length;
         }
 
         #endregion Methods

@@ -6,6 +6,8 @@ using NormeLin.Plm.Nesting;
 using NormeLin.Plm.NestBar;
 using System.ComponentModel;
 using System.Windows.Forms;
+using Log = ValvoNia.UI.Log;
+using Traduction = ValvoNia.Base.Traduction;
 
 namespace Jalvavel.Forms.Plm.ProjectManager.Xls
 {

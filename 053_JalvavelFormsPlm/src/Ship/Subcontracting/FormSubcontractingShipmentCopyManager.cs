@@ -1,6 +1,7 @@
 using ElnoRa.Data;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
+using ValvoNia.Base.Support;
 using NormeLin.Base;
 using NormeLin.Base.Supplier;
 using NormeLin.Plm.Ship.Shipment;
@@ -63,7 +64,7 @@ namespace Jalvavel.Forms.Plm.Ship.Subcontracting
                 }
 				// The next shipment number is only suggested when auto-numbering is on, and only
 				// in subcontractor mode. In ToShipment mode the name must be typed.
-				if (Param.PackageAutoNumMode != PackageAutoNumMode.None)
+				if (Param.PackageAutoNumMode != PackageAutoNumMode.Disabled)
 				{
 					var nextShipmentNum = Shipment_Factory.GetShipmentNextNum(sourceShipmentRow.COM_ID.ToInt32());
 					if (nextShipmentNum != null)

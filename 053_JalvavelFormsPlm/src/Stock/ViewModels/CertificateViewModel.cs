@@ -208,9 +208,9 @@ namespace Jalvavel.Forms.Plm.Stock.ViewModels
         public string CertificateTypeDisplayText {
             get
             {
-                EnumValueDto ct = ModelObject.CertificateType;
+                IEnumValueDto ct = ModelObject.CertificateType;
                 if (ct == null) return null;
-                return ct.DisplayText;
+                return ct.TranslatedText;
             }
         }
 

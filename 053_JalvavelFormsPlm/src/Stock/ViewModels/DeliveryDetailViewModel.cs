@@ -22,7 +22,7 @@ namespace Jalvavel.Forms.Plm.Stock.ViewModels
     /// View model of a delivery detail.
     /// </summary>
     [DebuggerDisplay("Id={this.Id}, DisplayName={this.DisplayName}, HasErrorForSave={this.HasErrorForSave}")]
-    internal class DeliveryDetailViewModel : ViewModelObjectBase<IDeliveryDetailDto>, IReadOnlyPropertyObject, SolveVanDataErrorInfo, IDataErrorInfo
+    internal partial class DeliveryDetailViewModel : ViewModelObjectBase<IDeliveryDetailDto>, IReadOnlyPropertyObject, SolveVanDataErrorInfo, IDataErrorInfo
     {
         private DeliveryDetailViewModelList viemodelList;
         private IDeliveryDetailDto modelObject;
@@ -1685,7 +1685,7 @@ namespace Jalvavel.Forms.Plm.Stock.ViewModels
             this.modelObject = deliveryDetail;
             // Already delivered status is fixed at construction and is not re-read if the order
             // detail changes later.
-            this.isAlreadyDelivered = this.modelObject.OrderDetail?.Status == Model.Enums.Stock.OrderDetailStatus.AlreadyDelivered;
+            this.isAlreadyDelivered = this.modelObject.OrderDetail?.Status == ZalneBex.Enums.Stock.OrderDetailStatus.FullyDelivered;
             this.isValuationEnabled = isValuationEnabled;
             this.ignoreErrors = ignoreErrors;
             this.displayUnite = displayUnit;

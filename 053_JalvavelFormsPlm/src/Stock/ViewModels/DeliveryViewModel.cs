@@ -294,7 +294,7 @@ namespace Jalvavel.Forms.Plm.Stock.ViewModels
                 {
                     directOutputProject = value;
                     projectDto = directOutputProject == null ? null : directOutputProject.ModelObject as ProjectDto;
-                    SetPropertyValue(() => new PropertySetter<IDeliveryDto>(this, nameof(ModelObject.DirectOutputProjectId)), projectDto, "DirectOutputProject");
+                    SetPropertyValue(() => new PropertySetter<IDeliveryDto>(this, nameof(ModelObject.DirectOutputProject)), projectDto, "DirectOutputProject");
                 }
 
             }

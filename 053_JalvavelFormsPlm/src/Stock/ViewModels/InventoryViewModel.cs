@@ -123,7 +123,7 @@ namespace Jalvavel.Forms.Plm.Stock.ViewModels
                 {
                     superTooltipInfo = new SuperTooltipInfo
                         {
-                            TipType = SuperTooltipInfo.TooltipType.Alert,
+                            TipType = SuperTooltipInfo.TooltipType.Warning,
                             HeaderText = "Alert",
                             BodyText = errorMessage
                         };
@@ -760,7 +760,7 @@ namespace Jalvavel.Forms.Plm.Stock.ViewModels
             {
                 if (this.isValuationEnabled)
                 {
-                    ModelObject.Amount = ComputeAmount();
+                    ModelObject.Amount = ComputeAmount().GetValueOrDefault();
                 }
             }
         }
@@ -994,7 +994,7 @@ namespace Jalvavel.Forms.Plm.Stock.ViewModels
                     propertyName == nameof(Weight) ||
                     propertyName == nameof(Quantity))
                 {
-                    ModelObject.Amount = ComputeAmount();
+                    ModelObject.Amount = ComputeAmount().GetValueOrDefault();
                 }
             }
 

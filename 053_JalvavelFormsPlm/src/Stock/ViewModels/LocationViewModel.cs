@@ -200,7 +200,7 @@ namespace Jalvavel.Forms.Plm.Stock.ViewModels
                     SetPropertyValue(
                         () => new PropertySetter<ILocationDto>(
                             this,
-                            global::Jalvavel.Pni.LocalizableProperties.Storage),
+                            nameof(ILocationDto.Storage)),
                         storage,
                         nameof(Storage),
                         true);
@@ -216,7 +216,7 @@ namespace Jalvavel.Forms.Plm.Stock.ViewModels
         {
             // A null DTO is rejected because Id, Name and DisplayName read it without a check.
             if (location == null)
-                throw new ArgumentNullException(global::Jalvavel.Pni.LocalizableProperties.Location);
+                throw new ArgumentNullException("location");
             this.m_location = location;
         }
 

@@ -145,7 +145,7 @@ namespace Jalvavel.Forms.Plm.Stock.ViewModels
         {
             // A null DTO is rejected because Id, Name and Description read it without a check.
             if (Material == null)
-                throw new ArgumentNullException(global::Jalvavel.Pni.LocalizableProperties.Material);
+                throw new ArgumentNullException(nameof(Material));
             this.m_Material = Material;
         }
 

@@ -478,7 +478,7 @@ namespace Jalvavel.Forms.Plm.Stock.ViewModels
                     if (this.ModelObject.OrderDetailProjects.Any())
                     {
                         nestingQuantity = this.ModelObject.OrderDetailProjects.Where(
-                            odp => odp.ProductionChange != OrderDetailProjectProductionChange.Delete).Sum(
+                            odp => odp.ProductionChange != OrderDetailProjectProductionChange.Deleted).Sum(
                             odp => odp.Quantity.ToDouble());
                     }
                 }
@@ -628,7 +628,7 @@ namespace Jalvavel.Forms.Plm.Stock.ViewModels
                 if (this.isSelected != value)
                 {
                     // A delivered line can never change its selection state.
-                    if (this.Status == OrderDetailStatus.Delivered)
+                    if (this.Status == OrderDetailStatus.FullyDelivered)
                     {
                         return;
                     }
@@ -651,10 +651,10 @@ namespace Jalvavel.Forms.Plm.Stock.ViewModels
         /// </summary>
         public bool HasProductionChange => this.ProductionChange == OrderDetailProductionChange.Decrease ||
                                            this.ProductionChange == OrderDetailProductionChange.Increase ||
-                                           this.ProductionChange == OrderDetailProductionChange.Delete;
+                                           this.ProductionChange == OrderDetailProductionChange.Deleted;
 
         /// <summary>
-        /// True only for a Decrease request backed by at least one link marked Delete.
+        /// True only for a Decrease request backed by at least one link marked Deleted.
         /// </summary>
         public bool ProductionChangeCanReduceQuantity
         {
@@ -667,7 +667,7 @@ namespace Jalvavel.Forms.Plm.Stock.ViewModels
                         return false;
                     }
 
-                    return this.ModelObject.OrderDetailProjects.Any(odp => odp.ProductionChange == OrderDetailProjectProductionChange.Delete);
+                    return this.ModelObject.OrderDetailProjects.Any(odp => odp.ProductionChange == OrderDetailProjectProductionChange.Deleted);
                 }
 
                 return false;
@@ -675,7 +675,7 @@ namespace Jalvavel.Forms.Plm.Stock.ViewModels
         }
 
         /// <summary>
-        /// True only for an Increase request backed by at least one link marked Increase.
+        /// True only for an Increase request backed by at least one link marked Added (an increase).
         /// </summary>
         public bool ProductionChangeCanIncreaseQuantity
         {
@@ -688,7 +688,7 @@ namespace Jalvavel.Forms.Plm.Stock.ViewModels
                         return false;
                     }
 
-                    return this.ModelObject.OrderDetailProjects.Any(odp => odp.ProductionChange == OrderDetailProjectProductionChange.Increase);
+                    return this.ModelObject.OrderDetailProjects.Any(odp => odp.ProductionChange == OrderDetailProjectProductionChange.Added);
                 }
 
                 return false;
@@ -703,7 +703,7 @@ namespace Jalvavel.Forms.Plm.Stock.ViewModels
         {
             get
             {
-                if (this.ProductionChange == OrderDetailProductionChange.Delete)
+                if (this.ProductionChange == OrderDetailProductionChange.Deleted)
                 {
                     if (this.ModelObject.OrderDetailProjects == null)
                     {
@@ -781,15 +781,15 @@ namespace Jalvavel.Forms.Plm.Stock.ViewModels
             {
                 foreach (OrderDetailProjectDto orderDetailProject in this.ModelObject.OrderDetailProjects)
                 {
-                    // Increase and Decrease requests are turned back into None here. They then
+                    // Added (increase) and Changed (decrease) links are turned back into None here. They then
                     // fall into the None check below, so their quantity also counts as committed.
                     switch (orderDetailProject.ProductionChange)
                     {
-                        case OrderDetailProjectProductionChange.Increase:
+                        case OrderDetailProjectProductionChange.Added:
                             orderDetailProject.ProductionChange = OrderDetailProjectProductionChange.None;
                             quantityToAdd += orderDetailProject.Quantity;
                             break;
-                        case OrderDetailProjectProductionChange.Decrease:
+                        case OrderDetailProjectProductionChange.Changed:
                             orderDetailProject.ProductionChange = OrderDetailProjectProductionChange.None;
                             quantityToSubstract += orderDetailProject.Quantity;
                             break;
@@ -802,7 +802,7 @@ namespace Jalvavel.Forms.Plm.Stock.ViewModels
 
                     // Delete requests count against quantityToSubstract with the opposite sign to
                     // Decrease, and the absolute value is taken after the loop.
-                    if (orderDetailProject.ProductionChange == OrderDetailProjectProductionChange.Delete)
+                    if (orderDetailProject.ProductionChange == OrderDetailProjectProductionChange.Deleted)
                     {
                         quantityToSubstract -= orderDetailProject.Quantity;
                     }
@@ -814,7 +814,7 @@ namespace Jalvavel.Forms.Plm.Stock.ViewModels
                 // result is 45.
                 quantityToSubstract = Math.Abs(quantityToSubstract);
 
-                this.ModelObject.OrderDetailProjects.RemoveAll(odp => odp.ProductionChange == OrderDetailProjectProductionChange.Delete);
+                this.ModelObject.OrderDetailProjects.RemoveAll(odp => odp.ProductionChange == OrderDetailProjectProductionChange.Deleted);
             }
 
             // The line-level request is always cleared, even when there are no project links.

@@ -294,27 +294,27 @@ namespace Jalvavel.Forms.Plm.Stock.ViewModels {
         }
 
         public bool HasProductionChange {
-            get { return this.ProductionChange == PurchaseRequestDetailProductionChange.Add || this.ProductionChange == PurchaseRequestDetailProductionChange.Delete; }
+            get { return this.ProductionChange == PurchaseRequestDetailProductionChange.Changed || this.ProductionChange == PurchaseRequestDetailProductionChange.Deleted; }
         }
 
         /// <summary>
         /// All three production-change actions are blocked once the line is linked to a price
-        /// enquiry detail. Keeping the quantity is allowed for both Add and Delete changes.
+        /// enquiry detail. Keeping the quantity is allowed for both Changed and Deleted changes.
         /// </summary>
         public bool ProductionChangeCanKeepQuantity {
-            get { return this.ModelObject.PriceEnquiryDetail == null && (this.ProductionChange == PurchaseRequestDetailProductionChange.Add || this.ProductionChange == PurchaseRequestDetailProductionChange.Delete); }
+            get { return this.ModelObject.PriceEnquiryDetail == null && (this.ProductionChange == PurchaseRequestDetailProductionChange.Changed || this.ProductionChange == PurchaseRequestDetailProductionChange.Deleted); }
         }
 
         public bool ProductionChangeCanReduceQuantity {
-            // Accepting a production reduction only applies to Add changes. The current Quantity
+            // Accepting a production reduction only applies to Changed changes. The current Quantity
             // is kept and the stored previous value is dropped.
-            get { return this.ModelObject.PriceEnquiryDetail == null && this.ProductionChange == PurchaseRequestDetailProductionChange.Add; }
+            get { return this.ModelObject.PriceEnquiryDetail == null && this.ProductionChange == PurchaseRequestDetailProductionChange.Changed; }
         }
 
         public bool ProductionChangeCanDelete {
-            // The delete action only applies to Delete changes on lines with no price enquiry
+            // The delete action only applies to Deleted changes on lines with no price enquiry
             // detail.
-            get { return this.ModelObject.PriceEnquiryDetail == null && this.ProductionChange == PurchaseRequestDetailProductionChange.Delete; }
+            get { return this.ModelObject.PriceEnquiryDetail == null && this.ProductionChange == PurchaseRequestDetailProductionChange.Deleted; }
         }
 
         [TradKeyWord("Detail")]

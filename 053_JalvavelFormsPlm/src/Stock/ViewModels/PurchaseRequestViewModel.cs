@@ -268,7 +268,7 @@ namespace Jalvavel.Forms.Plm.Stock.ViewModels
                     this.nesting = value;
                     // Nesting has no exclusion rule, so changing it leaves Contract and Project
                     // alone.
-                    var dto = this.nesting?.ModelObject as Model.Nesting.NestingDto;
+                    var dto = this.nesting?.ModelObject as ZalneBex.Nesting.NestingDto;
                     SetPropertyValue(() => new PropertySetter<IPurchaseRequestDto>(this, nameof(IPurchaseRequestDto.Nesting)), dto, nameof(Nesting), true);
                 }
             }
@@ -373,7 +373,7 @@ namespace Jalvavel.Forms.Plm.Stock.ViewModels
         /// </summary>
         public bool CanDeleteObject()
         {
-            return this.Status != PurchaseRequestStatusValue.Closed;
+            return this.Status != PurchaseRequestStatusValue.Cleared;
         }
 
         /// <summary>

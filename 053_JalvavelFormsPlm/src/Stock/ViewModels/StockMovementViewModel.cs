@@ -234,10 +234,10 @@ namespace Jalvavel.Forms.Plm.Stock.ViewModels
 				string origin = string.Empty;
 				switch (ModelObject.MvtOrigin)
 				{
-					case StockMovementOrigin.StockTaking:
+					case StockMovementOrigin.Inventory:
 						switch (ModelObject.MvtType)
 						{
-							case StockMovementType.Entry:
+							case StockMovementType.Input:
 								// A positive OriginId marks a remaining-stock count, which is
 								// labelled differently from the initial count.
 								if (ModelObject.OriginId != null && ModelObject.OriginId > 0)
@@ -264,7 +264,7 @@ namespace Jalvavel.Forms.Plm.Stock.ViewModels
 					case StockMovementOrigin.Set:
 						switch (ModelObject.MvtType)
 						{
-							case StockMovementType.Entry:
+							case StockMovementType.Input:
 								// Shows the set name and number, e.g. "Set : ABC/4" for string ABC
 								// and int 4.
 								origin = string.Format("{0} : {1}/{2}", Traduction.TradWord("Set"),
@@ -297,7 +297,7 @@ namespace Jalvavel.Forms.Plm.Stock.ViewModels
 								+ Environment.NewLine
 								+ stockMovementDto.OriginDataInt2;
 						}
-						else if (ModelObject.MvtType == StockMovementType.Entry)
+						else if (ModelObject.MvtType == StockMovementType.Input)
 						{
 							// An entry with no own sheet data borrows it from the movement named
 							// by OriginId, found only among rows in the same list; otherwise just
@@ -323,7 +323,7 @@ namespace Jalvavel.Forms.Plm.Stock.ViewModels
 						// movement date.
 						origin = Traduction.TradWord("CdA") + " : " + stockMovementDto.CreationDateTime.ToString("dd/MM/yyyy");
 						break;
-					case StockMovementOrigin.Purchase:
+					case StockMovementOrigin.Reception:
 						origin = Traduction.TradWord("Réception de commande");
 						break;
 					case StockMovementOrigin.Delivery:

@@ -66,7 +66,7 @@ namespace Jalvavel.Forms.Plm.Stock.ViewModels
         /// </summary>
         public override int Id => -1;
 
-        public int TrackingId => ModelObject.TrackingId;
+        public int TrackingId => ModelObject.TrackingId.GetValueOrDefault();
 
         public int TrackingOriginId => ModelObject.TrackingIdOriginId;
 
@@ -121,7 +121,7 @@ namespace Jalvavel.Forms.Plm.Stock.ViewModels
                     TrackingDto tracking = value?.ModelObject as TrackingDto;
                     this.trackingOrigin = value;
 
-                    this.SetPropertyValue(() => new PropertySetter<ITrackingOriginDto>(this, ModelObject.GetPropertyLambda(x => x.TrackingIdOrigin)), tracking);
+                    this.SetPropertyValue(() => new PropertySetter<ITrackingOriginDto>(this, "ModelObject.TrackingIdOrigin"), tracking);
                 }
             }
         }

@@ -121,7 +121,7 @@ namespace Jalvavel.Forms.Plm.Stock.ViewModels
                 }
             }
         }
-        public StockArticleDto StockArticle
+        public IStockArticleDto StockArticle
         {
             get { return ModelObject.StockArticle; }
             set
@@ -233,11 +233,11 @@ namespace Jalvavel.Forms.Plm.Stock.ViewModels
             get
             {
                 if (ModelObject.Certificate.CertificateType == null) return null;
-                return ModelObject.Certificate.CertificateType.DisplayText;
+                return ModelObject.Certificate.CertificateType.TranslatedText;
             }
         }
 
-        public EnumValueDto CertificateType
+        public IEnumValueDto CertificateType
         {
             get { return ModelObject.Certificate.CertificateType; }
             set
