@@ -34,6 +34,16 @@ namespace Jalvavel.SolrozoCam.Wrapper.Tests
             builder.Save("SolrozoAuto.exe");
         }
 
+        /// <summary>Registers an engine install whose program answers the given version, as the installer does.</summary>
+        private static void RegisterEngine(string version)
+        {
+            string install = Path.Combine(Path.GetTempPath(), "solrozo-cam-" + version);
+            WriteEngineProgram(Path.Combine(install, "User"), version);
+            using (var key = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Solrozo\SolrozoCAM"))
+                key.SetValue("Path", install);
+            Variables.SetEntryAssembly(typeof(EngineVersionTests).Assembly);
+        }
+
         [Fact]
         public void AFourZeroTwoEngineGetsTheFourZeroTwoImplementation()
         {
@@ -73,6 +83,112 @@ namespace Jalvavel.SolrozoCam.Wrapper.Tests
             finally
             {
                 // Back to the 4.0.1 install the other tests use.
+                WrapperJobTests.RegisterEngine();
+                SolrozoCamManager.DetectVersion();
+                Variables.SetEntryAssembly(null);
+            }
+        }
+
+        /// <summary>
+        /// The rule the PLM picks the implementation by: the installed program's version, and for 4.1.2 its build number
+        /// (up to 3669 the R1 fix, from 3973 the R2 fix).
+        /// </summary>
+        [Theory]
+        [InlineData("4.0.3.1000", "V403.R1")]
+        [InlineData("4.1.0.2000", "V410.R1")]
+        [InlineData("4.1.1.2500", "V411.R1")]
+        [InlineData("4.1.2.3600", "V412.R1")]
+        [InlineData("4.1.2.4000", "V412.R2")]
+        public void TheInstalledVersionPicksItsImplementation(string version, string implementation)
+        {
+            RegisterEngine(version);
+            try
+            {
+                SolrozoCamManager.DetectVersion();
+                Assert.Equal("Jalvavel.SolrozoCam.Wrapper." + implementation + ".Implementation.SolrozoCamContext", SolrozoCamManager.GetSolrozoCamContextInstance().GetType().FullName);
+            }
+            finally
+            {
+                WrapperJobTests.RegisterEngine();
+                SolrozoCamManager.DetectVersion();
+                Variables.SetEntryAssembly(null);
+            }
+        }
+
+        /// <summary>
+        /// A sheet handed to a 4.1.3 engine: the manager loads the 4.1.3 R1 implementation (042), whose stock manager finds the
+        /// engine's material by grade and thickness (it creates none) and records the sheet for the nesting file with its size
+        /// and descriptive fields.
+        /// </summary>
+        [Fact]
+        public void ASheetHandedToAFourOneThreeEngineIsRecordedOnItsMaterial()
+        {
+            RegisterEngine("4.1.3.1300");
+            try
+            {
+                SolrozoCamManager.DetectVersion();
+
+                string model = "JOB" + Guid.NewGuid().ToString("N").Substring(0, 6);
+                var engine = new Wpm.Implement.Manager.ModelsRepository().GetModelContext(model);
+                var quality = engine.EntityManager.CreateEntity("_QUALITY");
+                quality.SetFieldValue("_NAME", "S235");
+                quality.Save();
+                var material = engine.EntityManager.CreateEntity("_MATERIAL");
+                material.SetFieldValue("_QUALITY", quality.Id);
+                material.SetFieldValue("_THICKNESS", 8.0);
+                material.Save();
+
+                var stock = new SolrozoCamStockManager(new SolrozoCamContext(model));
+                var plate = new StockPlate { Id = 71, MaterialCode = "S235", Thickness = 8, Length = 2500, Width = 1250, Quantity = 3, Supplier = "ACME", StockType = ValvoNia.Base.Enums.StockType.Stock };
+                Assert.True(stock.SetStockPlates(new List<StockPlate> { plate }, "AGI-3", false));
+
+                var records = engine.EntityManager.GetEntityList("_STOCK", "_EXTERNAL_ID", Wpm.Schema.Kernel.ConditionOperator.Equal, "71");
+                records.Fill(false);
+                var record = records.Single();
+                Assert.Equal("AGI-3", record.GetFieldValueAsString("_STOCK"));
+                Assert.Equal(2500.0, record.GetFieldValueAsDouble("_LENGTH"));
+                Assert.Equal("ACME", record.GetFieldValueAsString("_FIELD20"));
+                var materials = engine.EntityManager.GetEntityList("_MATERIAL");
+                materials.Fill(false);
+                Assert.Single(materials);
+            }
+            finally
+            {
+                WrapperJobTests.RegisterEngine();
+                SolrozoCamManager.DetectVersion();
+                Variables.SetEntryAssembly(null);
+            }
+        }
+
+        /// <summary>
+        /// The PLM on a 4.1.3 engine: the manager loads the 4.1.3 R1 implementation (042), whose context saves the engine's
+        /// model (the parts and sheets it holds) into the backup file the PLM names.
+        /// </summary>
+        [Fact]
+        public void AFourOneThreeEngineBacksItsModelUpThroughTheFourOneThreeImplementation()
+        {
+            RegisterEngine("4.1.3.1300");
+            try
+            {
+                SolrozoCamManager.DetectVersion();
+
+                string model = "JOB" + Guid.NewGuid().ToString("N").Substring(0, 6);
+                var engine = new Wpm.Implement.Manager.ModelsRepository().GetModelContext(model);
+                var sheet = engine.EntityManager.CreateEntity("_STOCK");
+                sheet.SetFieldValue("_NAME", "61");
+                sheet.Save();
+
+                var context = new SolrozoCamContext(model);
+                Assert.Equal("Jalvavel.SolrozoCam.Wrapper.V413.R1.Implementation.SolrozoCamContext", SolrozoCamManager.GetSolrozoCamContextInstance().GetType().FullName);
+                string file = Path.Combine(Path.GetTempPath(), model + ".bak");
+                Assert.True(context.Backup(file, "nightly", false));
+
+                string saved = File.ReadAllText(file);
+                Assert.Contains("nightly", saved);
+                Assert.Contains("_STOCK\t" + sheet.Id, saved);
+            }
+            finally
+            {
                 WrapperJobTests.RegisterEngine();
                 SolrozoCamManager.DetectVersion();
                 Variables.SetEntryAssembly(null);

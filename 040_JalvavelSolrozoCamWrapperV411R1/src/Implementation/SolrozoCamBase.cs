@@ -9,20 +9,16 @@ using Jalvavel.Solrozo.Base;
 using Jalvavel.Solrozo.Base.Helpers;
 using Jalvavel.Solrozo.Base.Interfaces;
 using Jalvavel.SolrozoCam.Wrapper.Interface;
-using Jalvavel.Solrozo.Base.Translation;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Tools;
-using ValvoNia.Base.Translation;
-using ValvoNia.Cad.Tools;
-using ValvoNia.Cad.Types;
 using Wpm.Implement.ComponentEditor;
 using Wpm.Implement.Manager;
-using Wpm.Implement.ModelSetting;
 using Wpm.Schema.Kernel;
 using Solrozo;
-using Jalvavel.SolrozoCam.Wrapper.Interface.Exception;
 
+using IContext = Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam.IContext;
+using IEntity = Wpm.Implement.Manager.IEntity;
 namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
 {
     public class SolrozoCamBase : ISolrozoCamBase, ISolrozoCamBaseCommon, IDisposable
@@ -65,7 +61,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
                 // on every access until it returns a path.
                 if (string.IsNullOrEmpty(binPath))
                 {
-                    binPath = SolrozoPathHelper.GetBinPath(ActcutVersion.ActcutMT, true);
+                    binPath = SolrozoPathHelper.GetBinPath(ActcutVersion.SolrozoCam, true);
                 }
                 return binPath;
             }
@@ -78,7 +74,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
 
                 if (string.IsNullOrEmpty(x64BinPath))
                 {
-                    x64BinPath = SolrozoPathHelper.GetBinPath(ActcutVersion.ActcutMT, false);
+                    x64BinPath = SolrozoPathHelper.GetBinPath(ActcutVersion.SolrozoCam, false);
                 }
                 return x64BinPath;
             }
@@ -101,7 +97,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
 
             // The encoder is only created for non-Western code pages, so Encoder stays null when
             // the code page is Western.
-            if (Param.CodePage != CodePage.Western)
+            if (Param.CodePage != CodePage.Ansi_1252)
             {
                 encoder = new ExportEncoder();
             }
@@ -113,7 +109,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
                 unitConverter = new UnitConverter();
                 unitConverter.SP_Unite = Param.Unite;
                 unitConverter.SP_Nb_Decimale = 2;
-                unitConverter.SP_Type = MeasurementType.Linear;
+                unitConverter.SP_Type = MeasurementType.Lineaire;
             }
         }
 

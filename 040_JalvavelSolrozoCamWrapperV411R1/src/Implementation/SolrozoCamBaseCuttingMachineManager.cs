@@ -14,6 +14,9 @@ using Wpm.Schema.Kernel;
 #endregion
 
 
+using ICutMachine = Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam.ICutMachine;
+using ICut3DMachine = Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam.ICut3DMachine;
+using EntityList = Jalvavel.SolrozoCam.Wrapper.V411.R1.ImplementationSolrozoCam.EntityList;
 namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
 {
     /// <summary>

@@ -8,6 +8,7 @@ using System.Linq;
 using System.Threading;
 using Wpm.Implement.Manager;
 
+using Directory = System.IO.Directory;
 namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
 {
 	/// <summary>

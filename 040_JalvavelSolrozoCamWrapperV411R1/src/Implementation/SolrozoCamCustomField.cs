@@ -1,6 +1,6 @@
 #region Usings
 
-using Jalvavel.SolrozoCam.Wrapper.Enums.SolrozoCam;
+using static Jalvavel.SolrozoCam.Wrapper.Enums.SolrozoCam;
 using Jalvavel.SolrozoCam.Wrapper.Interface;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;

@@ -46,7 +46,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
         /// <summary>
         /// Convertisseur des unité
         /// </summary>
-        private Core.Base.Tools.UnitConverter unitConverter;
+        private ValvoNia.Base.Tools.UnitConverter unitConverter;
 
 
         /// <summary>
@@ -65,10 +65,10 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
         {
             // Lengths are converted in the configured unit with 2 decimals; sLibUnit supplies the
             // unit label used in the generated names.
-            unitConverter = new Core.Base.Tools.UnitConverter()
+            unitConverter = new ValvoNia.Base.Tools.UnitConverter()
             {
-                SP_Type = MeasurementType.Longueur,
-                SP_Unite = Core.Base.Param.Unite,
+                SP_Type = MeasurementType.Length,
+                SP_Unite = ValvoNia.Base.Param.Unite,
                 SP_Nb_Decimale = 2
             };
         }

@@ -3,7 +3,7 @@ using ActcutModelManagerUI;
 using Actcut.NestingManager;
 using Actcut.ResourceManager;
 using Solrozo.BaseUI.ErrorMessage;
-using Jalvavel.SolrozoCam.Wrapper.Enums.SolrozoCam;
+using static Jalvavel.SolrozoCam.Wrapper.Enums.SolrozoCam;
 using Jalvavel.SolrozoCam.Wrapper.Interface;
 using Jalvavel.SolrozoCam.Wrapper.Model;
 using Jalvavel.SolrozoCam.Wrapper.V411.R1.Drafter;

@@ -30,7 +30,7 @@ using Wpm.Implement.ModelSetting.Enums;
 using Jalvavel.SolrozoCam.Wrapper.Enums.Zenith;
 using Formula = Jalvavel.SolrozoCam.Wrapper.Enums.Zenith.Formula;
 using Jalvavel.SolrozoCam.Wrapper.Enums.Enums.Cad;
-using Jalvavel.SolrozoCam.Wrapper.Enums.SolrozoCam;
+using static Jalvavel.SolrozoCam.Wrapper.Enums.SolrozoCam;
 using Jalvavel.SolrozoCam.Wrapper.Enums.DataFormat;
 namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
 {

@@ -17,7 +17,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
     using Jalvavel.Solrozo.Base.Enums;
     using Jalvavel.Solrozo.Base.Interfaces;
     using Jalvavel.Solrozo.Base.Model;
-    using Jalvavel.SolrozoCam.Wrapper.Enums.SolrozoCam;
+    using static Jalvavel.SolrozoCam.Wrapper.Enums.SolrozoCam;
     using Jalvavel.SolrozoCam.Wrapper.Interface;
     using Jalvavel.SolrozoCam.Wrapper.Model;
     using ValvoNia.Base;

@@ -6,7 +6,6 @@ using System.IO;
 
 using Jalvavel.SolrozoCam.Wrapper.Interface;
 
-using drawing  = Jalvavel.SolrozoCam.Wrapper.V411.R1.Drafter;
 using System.Windows.Forms;
 using Jalvavel.Solrozo.Base.Helpers;
 using Jalvavel.Solrozo.Base.Model;

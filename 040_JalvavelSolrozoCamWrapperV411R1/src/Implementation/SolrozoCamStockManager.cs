@@ -2,8 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using Jalvavel.SolrozoCam.Wrapper.Enums.SolrozoCam;
-using Jalvavel.SolrozoCam.Wrapper.V411.R1.Drafter;
+using static Jalvavel.SolrozoCam.Wrapper.Enums.SolrozoCam;
 using Jalvavel.SolrozoCam.Wrapper.Interface;
 using Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam;
 using Jalvavel.SolrozoCam.Wrapper.V411.R1.ImplementationSolrozoCam;
@@ -20,6 +19,7 @@ using IEntity = Wpm.Implement.Manager.IEntity;
 using Entity = Jalvavel.SolrozoCam.Wrapper.V411.R1.ImplementationSolrozoCam.Entity;
 using StockType = ValvoNia.Base.Enums.StockType;
 
+using IEntityList = Wpm.Implement.Manager.IEntityList;
 namespace  Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
 {
     public class SolrozoCamStockManager : SolrozoCamBase, ISolrozoCamStockManager

@@ -1,14 +1,8 @@
 using System;
 using SolrozoBase = ValvoNia.Base;
-using SolrozoSolidIdentify = ValvoNia.Base.Info.SolrozoSolidIdentify;
-using SolrozoBaseErrorMessage = Solrozo.BaseUI.ErrorMessage;
-using SolrozoBaseErrorMessageResource = Solrozo.BaseUI.ErrorMessage.Resource;
-using SolrozoResourceEditor = Solrozo.BaseUI.ErrorMessage.Properties.Resources;
 using SolrozoWpmImplementation = Wpm.Implement.Manager;
 using SolrozoCamWrapperInterface = Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam;
 using SolrozoCamWrapperImplementation = Jalvavel.SolrozoCam.Wrapper.V411.R1.ImplementationSolrozoCam;
-using ValvoNia.Base.Models;
-using ValvoNia.Base.DataAccesse;
 using ValvoNia.Base.Extensions;
 
 namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation

@@ -4,6 +4,7 @@ using Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam;
 using Jalvavel.SolrozoCam.Wrapper.Model;
 using Jalvavel.SolrozoCam.Wrapper.V410.R1.ImplementationSolrozoCam;
 
+using ICut3DMachine = Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam.ICut3DMachine;
 namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
 {
     /// <summary>

@@ -8,15 +8,15 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
     using System.Collections.Generic;
     using System.IO;
     using InterfaceSolrozoCam;
-    using Solrozo.BaseUI.DescriptionEditor;
+    using global::Solrozo.BaseUI.DescriptionEditor;
     using Wpm.Implement.Manager;
     using System.Linq;
     using ValvoNia.Base.Enums;
-    using Solrozo.BaseUI.Context;
     using ValvoNia.Base;
     using Wpm.Schema.Kernel;
-    using Wpm.Implement.ModelSetting;
     using Jalvavel.Solrozo.Base.Helpers;
+    using IContext = Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam.IContext;
+    using IEntity = Wpm.Implement.Manager.IEntity;
 
     public class SolrozoCamBase : ISolrozoCamBase, ISolrozoCamBaseCommon, IDisposable
     {
@@ -155,7 +155,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
 
             // No ExportEncoder is created for the custom code page, so Encoder returns null in
             // that case.
-            if (Param.CodePage != Encoding.CustomPage)
+            if (Param.CodePage != CodePage.Undefined)
             {
                 this.encoder = new ExportEncoder();
             }

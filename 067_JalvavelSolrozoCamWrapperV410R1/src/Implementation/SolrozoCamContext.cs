@@ -1,24 +1,6 @@
-using Actcut.ActcutModel;
-using Actcut.ActcutModelManager;
-using Actcut.ActcutModelManagerUI;
-using Actcut.ActcutModelManagerUI.Utils;
-using Actcut.ActcutRemoteControlUI;
-using Actcut.BaseActcut;
-using Actcut.BaseData;
-using Actcut.BaseMachine;
-using Actcut.BaseManager;
-using Actcut.BaseManagerUI;
-using Actcut.BaseResource;
 using Actcut.NestingManager;
 using Actcut.ResourceManager;
-using Actcut.SolidIdentifierManagerUI;
-using Actcut.TubeModel;
-using Actcut.TubeModelManager;
-using Actcut.TubeModelManagerUI;
 using Actcut.TubeNestingManager;
-using Solrozo.BaseTools.Utils;
-using Solrozo.CommandManager.Interface;
-using Solrozo.CommandManager.Static;
 using Solrozo.NetKernel;
 using System;
 using System.Collections.Generic;
@@ -29,39 +11,24 @@ using System.Security.AccessControl;
 using System.Threading;
 
 using Wpm.Implement.Manager;
-using Jalvavel.SolrozoCam.Wrapper.V410.R1.Converter;
-using Jalvavel.SolrozoCam.Wrapper.V410.R1.Drafter;
-using Jalvavel.SolrozoCam.Wrapper.V410.R1.GrainDirection;
 using Jalvavel.SolrozoCam.Wrapper.V410.R1.ImplementationSolrozoCam;
-using Jalvavel.SolrozoCam.Wrapper.V410.R1.Nesting;
-using Jalvavel.SolrozoCam.Wrapper.V410.R1.Piece;
-using Jalvavel.SolrozoCam.Wrapper.V410.R1.Resource;
-using Jalvavel.SolrozoCam.Wrapper.V410.R1.Sheet;
-using Jalvavel.SolrozoCam.Wrapper.V410.R1.Sketchpad;
-using Jalvavel.SolrozoCam.Wrapper.V410.R1.TheOrotigany;
-using Jalvavel.SolrozoCam.Wrapper.V410.R1.Tube;
-using Jalvavel.SolrozoCam.Wrapper.V410.R1.Turret;
-using Jalvavel.SolrozoCam.Wrapper.V410.R1.UA;
-using Jalvavel.SolrozoCam.Wrapper.V410.R1.UDC;
-using Jalvavel.SolrozoCam.Wrapper.V410.R1.WorkingArea;
 using Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Exceptions;
-using ValvoNia.Cad.Utils;
-using ValvoNia.Common;
 
-using Wpm.Schema.EnvDictionary;
 using Wpm.Schema.Kernel;
-using Wpm.Schema.ModelSetting;
 using IModel = Wpm.Implement.Manager.IModel;
 using ITransaction = Wpm.Implement.Manager.ITransaction;
 using IEntity = Wpm.Implement.Manager.IEntity;
 using IUser = Wpm.Implement.Manager.IUser;
 
+using INesting = Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam.INesting;
+using Directory = System.IO.Directory;
+using IEntityList = Wpm.Implement.Manager.IEntityList;
 namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
 {
-    public class SolrozoCamContext : SolrozoCamBase, Jalvavel.SolrozoCam.Wrapper.Interface.ISolrozoCamContext
+    public partial class SolrozoCamContext : SolrozoCamBase, Jalvavel.SolrozoCam.Wrapper.Interface.ISolrozoCamContext
     {
         private string _modelName = "";
         private Wpm.Implement.Manager.IContext _context;

@@ -4,6 +4,8 @@ using Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam;
 using Jalvavel.SolrozoCam.Wrapper.Model;
 using Jalvavel.SolrozoCam.Wrapper.V410.R1.ImplementationSolrozoCam;
 
+using ICutMachine = Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam.ICutMachine;
+using CutMachine = Jalvavel.SolrozoCam.Wrapper.V410.R1.ImplementationSolrozoCam.CutMachine;
 namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
 {
     /// <summary>

@@ -7,7 +7,7 @@ using System.IO;
 
 namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
 {
-    public class SolrozoCamIniFile : SolrozoCamBase, ISolrozoCamIniFile
+    public partial class SolrozoCamIniFile : SolrozoCamBase, ISolrozoCamIniFile
     {
         /// <summary>
         /// Maps configuration keys to the INI key names under which they are stored. The names are

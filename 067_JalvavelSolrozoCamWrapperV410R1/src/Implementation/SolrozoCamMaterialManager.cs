@@ -9,6 +9,8 @@ using Jalvavel.SolrozoCam.Wrapper.V410.R1;
 using Jalvavel.Solrozo.Base;
 
 
+using Math = System.Math;
+using Entity = Jalvavel.SolrozoCam.Wrapper.V410.R1.ImplementationSolrozoCam.Entity;
 namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
 {
     internal class SolrozoCamMaterialManager : SolrozoCamBase, ISolrozoCamMaterialManager
@@ -52,7 +54,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
         public SolrozoCamMaterialManager()
         {
             unitConverter = new UnitConverter();
-            unitConverter.SP_Type = ValvoNia.Base.Enums.MeasurementType.DIMENSIONLESS;
+            unitConverter.SP_Type = ValvoNia.Base.Enums.MeasurementType.NoDimension;
             unitConverter.SP_Nb_Decimale = 2;
             unitConverter.SP_Unite = ValvoNia.Base.Param.Unite;
         }

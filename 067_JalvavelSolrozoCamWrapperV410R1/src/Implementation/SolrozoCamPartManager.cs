@@ -4,7 +4,7 @@ using Actcut.NestingManager;
 using Actcut.ResourceManager;
 using Solrozo.BaseUI.ErrorMessage;
 using Solrozo.NetKernel;
-using Jalvavel.SolrozoCam.Wrapper.Enums.SolrozoCam;
+using static Jalvavel.SolrozoCam.Wrapper.Enums.SolrozoCam;
 using Jalvavel.SolrozoCam.Wrapper.Exceptions;
 using Jalvavel.SolrozoCam.Wrapper.Interface;
 using Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam;

@@ -3,24 +3,21 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Xml;
-using Jalvavel.SolrozoCam.Wrapper.Enums.SolrozoCam;
+using static Jalvavel.SolrozoCam.Wrapper.Enums.SolrozoCam;
 using Jalvavel.SolrozoCam.Wrapper.Interface;
 using Jalvavel.SolrozoCam.Wrapper.Model;
 using Jalvavel.Solrozo.Base;
 using Jalvavel.Solrozo.Base.Model;
-using Jalvavel.Solrozo.Base.Services;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
 using Actcut.ResourceManager;
 using Actcut.ResourceModel;
 using Wpm.Implement.Manager;
-using Wpm.Implement.ModelSetting;
-using Actcut.SolidIdentifierManager;
 
 namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
 {
-    public class SolrozoCamRscEditor : SolrozoCamBase, ISolrozoCamRscEditor
+    public partial class SolrozoCamRscEditor : SolrozoCamBase, ISolrozoCamRscEditor
     {
         #region Properties
 

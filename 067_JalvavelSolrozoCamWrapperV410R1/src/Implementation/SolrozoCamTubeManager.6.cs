@@ -2,7 +2,7 @@ using Actcut.TubeModelManagerUI;
 using Actcut.TubeNestingManager;
 using Jalvavel.Solrozo.Base.Helpers;
 using Jalvavel.Solrozo.Base.Model;
-using Jalvavel.SolrozoCam.Wrapper.Enums.SolrozoCam;
+using static Jalvavel.SolrozoCam.Wrapper.Enums.SolrozoCam;
 using Jalvavel.SolrozoCam.Wrapper.Enums.Job;
 using Jalvavel.SolrozoCam.Wrapper.EventArgs;
 using Jalvavel.SolrozoCam.Wrapper.Exceptions;

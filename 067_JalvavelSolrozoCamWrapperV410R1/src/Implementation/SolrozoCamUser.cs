@@ -6,7 +6,6 @@ using System.Linq;
 namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
 {
   using Jalvavel.SolrozoCam.Wrapper.Enums;
-  using Jalvavel.SolrozoCam.Wrapper.ExceptionSolrozoCam;
   using System.Collections.Generic;
   using Wpm.Implement.Manager;
 

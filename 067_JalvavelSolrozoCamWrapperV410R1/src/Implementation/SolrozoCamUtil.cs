@@ -1,11 +1,8 @@
-using Jalvavel.SolrozoCam.Wrapper.Implementation.SolrozoCam.Enums;
 using Jalvavel.SolrozoCam.Wrapper.Interface;
 using Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam;
 using Jalvavel.SolrozoCam.Wrapper.V410.R1.ImplementationSolrozoCam;
 using Jalvavel.Solrozo.Base.Helpers;
 using Jalvavel.SolrozoCam.Wrapper.Enums;
-using Jalvavel.SolrozoCam.Wrapper.ExceptionSolrozoCam;
-using Jalvavel.SolrozoCam.Wrapper.V410.R1.General;
 using System;
 
 namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation

@@ -5,7 +5,6 @@ using System.Linq;
 using System.Reflection;
 using Solrozo.BaseUI.DescriptionEditor;
 using Jalvavel.SolrozoCam.Wrapper.Drafter;
-using Jalvavel.SolrozoCam.Wrapper.Enum;
 using Jalvavel.SolrozoCam.Wrapper.Interface;
 using Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam;
 using Jalvavel.Solrozo.Base.Helpers;
@@ -14,10 +13,11 @@ using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Tools;
 using Wpm.Implement.Manager;
-using Wpm.Implement.ModelSetting;
 using Wpm.Schema.Kernel;
 using DescriptionEditor = Solrozo.BaseUI;
 
+using IContext = Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam.IContext;
+using IEntity = Wpm.Implement.Manager.IEntity;
 namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation {
     /// <summary>
     ///     Almacam base class
@@ -77,7 +77,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation {
 
             // The encoder is only created when a code page is configured; with -1 it stays null,
             // and so does the Encoder property.
-            if (Param.CodePage != -1) {
+            if ((int)Param.CodePage != -1) {
                 encoder = new ExportEncoder();
             }
 
@@ -257,7 +257,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation {
             {
                 // Resolved once and cached; an empty result is looked up again on every access.
                 if (string.IsNullOrEmpty(_alamCamBinPath)) {
-                    _alamCamBinPath = SolrozoPathHelper.GetBinPath(ActcutVersion.V15_0_0, true);
+                    _alamCamBinPath = SolrozoPathHelper.GetBinPath(ActcutVersion.SolrozoCam, true);
                 }
 
                 return _alamCamBinPath;
@@ -269,7 +269,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation {
             get
             {
                 if (string.IsNullOrEmpty(_alamCamx64BinPath)) {
-                    _alamCamx64BinPath = SolrozoPathHelper.GetBinPath(ActcutVersion.V15_0_0, false);
+                    _alamCamx64BinPath = SolrozoPathHelper.GetBinPath(ActcutVersion.SolrozoCam, false);
                 }
 
                 return _alamCamx64BinPath;

@@ -9,6 +9,8 @@ using Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam;
 using Jalvavel.SolrozoCam.Wrapper.Model;
 using Jalvavel.SolrozoCam.Wrapper.V403.R1.ImplementationSolrozoCam;
 
+using ICutMachine = Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam.ICutMachine;
+using ICut3DMachine = Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam.ICut3DMachine;
 namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
 {
 	/// <summary>

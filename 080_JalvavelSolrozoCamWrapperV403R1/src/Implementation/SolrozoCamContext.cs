@@ -14,6 +14,7 @@ using Jalvavel.SolrozoCam.Wrapper.V403.R1.ImplementationSolrozoCam;
 
 using ModelManager = Wpm.Implement.Manager;
 
+using Directory = System.IO.Directory;
 namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
 {
     /// <summary>

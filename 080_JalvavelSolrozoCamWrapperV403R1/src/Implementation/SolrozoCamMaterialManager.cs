@@ -54,7 +54,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
         /// <summary>
         /// Unit converter
         /// </summary>
-        private Core.Base.Tools.UnitConverter unitConverter;
+        private ValvoNia.Base.Tools.UnitConverter unitConverter;
 
         /// <summary>
         /// SolrozoCam context
@@ -72,11 +72,11 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
         {
             // Length converter with two decimals in the configured unit; its unit label is used in
             // generated material and status names.
-            this.unitConverter = new Core.Base.Tools.UnitConverter()
+            this.unitConverter = new ValvoNia.Base.Tools.UnitConverter()
             {
                 SP_Nb_Decimale = 2,
-                SP_Unite = Core.Base.Param.Unite,
-                SP_Type = Core.Base.Enums.MeasurementType.LENGTH
+                SP_Unite = ValvoNia.Base.Param.Unite,
+                SP_Type = ValvoNia.Base.Enums.MeasurementType.Length
             };
         }
 

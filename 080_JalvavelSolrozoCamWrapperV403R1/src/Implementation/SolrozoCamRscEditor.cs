@@ -8,7 +8,7 @@ using Actcut.ResourceModel;
 using ARsc40;
 using Jalvavel.Solrozo.Base;
 using Jalvavel.Solrozo.Base.Model;
-using Jalvavel.SolrozoCam.Wrapper.Enums.SolrozoCam;
+using static Jalvavel.SolrozoCam.Wrapper.Enums.SolrozoCam;
 using Jalvavel.SolrozoCam.Wrapper.Interface;
 using Jalvavel.SolrozoCam.Wrapper.Model;
 using ValvoNia.Base.Enums;
@@ -18,7 +18,7 @@ using Log = ValvoNia.Base.Log;
 
 namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
 {
-    public class SolrozoCamRscEditor : SolrozoCamBase, ISolrozoCamRscEditor
+    public partial class SolrozoCamRscEditor : SolrozoCamBase, ISolrozoCamRscEditor
     {
         private ISolrozoCamContext _solrozoCamContext;
         private SolrozoCamCuttingMachine _solrozoCamCuttingMachine;
@@ -162,7 +162,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
 
                             // The skeleton gap is read only for punch machines; the other machines
                             // read the default gap instead.
-                            if (paramList.TechnoType != SolrozoConstants.TechnoType.Punch)
+                            if (paramList.TechnoType != SolrozoConstants.TechnoType.Punching)
                                 parametersStruct.DefaultGap = GetDoubleTechnoParam(cutMachineResource, machine, qMLine, "SPACE");
                             else
                                 parametersStruct.SkeletonGap = GetDoubleTechnoParam(cutMachineResource, machine, qMLine, "SPACE1");
@@ -266,7 +266,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
 
                 // A value that existed but was empty was set on this resource, so it still needs a
                 // save. KeyInconsistent has already saved through a fresh resource.
-                if (status == MachineParameterStatus.ValueObsolete)
+                if (status == MachineParameterStatus.Modified)
                 {
                     if (fixError)
                     {
@@ -274,7 +274,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
                     }
                     result = true;
                 }
-                else if (status == MachineParameterStatus.KeyInconsistent)
+                else if (status == MachineParameterStatus.Created)
                 {
                     result = true;
                 }
@@ -335,7 +335,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
                     }
                 }
 
-                MachineParameterStatus machineParamValueFile = MachineParameterStatus.Ok;
+                MachineParameterStatus machineParamValueFile = MachineParameterStatus.Unchanged;
                 var resourceChanged = false;
                 // Values are collected here and written only after every parameter is checked, on
                 // a newly loaded machine, because the checks themselves may save customizations
@@ -356,7 +356,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
                             // valuesToSet.
                             machineParamValueFile = this.CheckMachineParamValueFile(fixError, cutMachine, cutMachineResource, pName, description, MachineParameterType.Bool, null);
 
-                            if (machineParamValueFile == MachineParameterStatus.ValueObsolete)
+                            if (machineParamValueFile == MachineParameterStatus.Modified)
                             {
                                 result = true;
 
@@ -369,7 +369,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
                                     valuesToSet.Add(pName, false);
                                 }
                             }
-                            else if (machineParamValueFile == MachineParameterStatus.KeyInconsistent)
+                            else if (machineParamValueFile == MachineParameterStatus.Created)
                             {
                                 result = true;
 
@@ -392,7 +392,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
 
                         machineParamValueFile = this.CheckMachineParamValueFile(fixError, cutMachine, cutMachineResource, key, description, type, null);
 
-                        if (machineParamValueFile == MachineParameterStatus.ValueObsolete)
+                        if (machineParamValueFile == MachineParameterStatus.Modified)
                         {
                             result = true;
 
@@ -402,7 +402,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
                                 valuesToSet.Add(key, genericNode.Attributes["DefaultValue"].Value);
                             }
                         }
-                        else if (machineParamValueFile == MachineParameterStatus.KeyInconsistent || machineParamValueFile == MachineParameterStatus.KeyMissing)
+                        else if (machineParamValueFile == MachineParameterStatus.Created || machineParamValueFile == MachineParameterStatus.NotFound)
                         {
                             result = true;
 
@@ -612,24 +612,24 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
 
                                 FixMachineValue(null, key, valueFromConfig);
 
-                                return MachineParameterStatus.KeyInconsistent;
+                                return MachineParameterStatus.Created;
                             }
                         }
                         else
                         {
                             FixMachineValue(cutMachineResource, key, valueFromConfig);
 
-                            return MachineParameterStatus.ValueObsolete;
+                            return MachineParameterStatus.Modified;
                         }
                     }
 
                     // This is also reached when fixing if there is no "MACHINE" functionality, so
                     // nothing was created.
-                    return MachineParameterStatus.KeyMissing;
+                    return MachineParameterStatus.NotFound;
                 }
             }
 
-            return MachineParameterStatus.Ok;
+            return MachineParameterStatus.Unchanged;
         }
 
         /// <summary>
@@ -680,7 +680,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
                                 FixMachineValue(null, key, value);
                             }
 
-                            return MachineParameterStatus.KeyInconsistent;
+                            return MachineParameterStatus.Created;
                         }
                     }
                     else
@@ -689,14 +689,14 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
                         // The caller is responsible for saving.
                         FixMachineValue(cutMachineResource, key, value);
 
-                        return MachineParameterStatus.ValueObsolete;
+                        return MachineParameterStatus.Modified;
                     }
                 }
 
-                return MachineParameterStatus.KeyMissing;
+                return MachineParameterStatus.NotFound;
             }
 
-            return MachineParameterStatus.Ok;
+            return MachineParameterStatus.Unchanged;
         }
 
         /// <summary>
@@ -771,7 +771,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
                     {
                         if (t1.Tool.ClassToolCode == code.ClassToolCode)
                         {
-                            var structTool = new GenericTool(ToolCompareType.CodesEqual)
+                            var structTool = new GenericTool(ToolCompareType.KEEP)
                             {
                                 Key = t1.Tool.Key,
                                 Name = t1.Tool.Name,
@@ -783,7 +783,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
                             // For angle classes 52 and 53, the height is used as the diameter. The
                             // fixation angles are given in ascending order separated by ";", for
                             // example 90;0;45 becomes "0;45;90".
-                            if (codeToolType == ToolType.Angle && (code.ClassToolCode == 53 || code.ClassToolCode == 52))
+                            if (codeToolType == ToolType.NGRABBER && (code.ClassToolCode == 53 || code.ClassToolCode == 52))
                             {
                                 diameter = t1.Height;
                                 structTool.Height = diameter;
@@ -809,7 +809,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
                                     structTool.ListeAngles = "Erreur ListeAngles";
                                 }
                             }
-                            else if (code.ToolType != ToolType.LaserCutter)
+                            else if (code.ToolType != ToolType.CutHole)
                             {
                                 structTool.Diameter = t1.Diameter;
                             }
@@ -819,7 +819,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
                             // A tool whose name starts with "*" is marked as disabled.
                             structTool.Disabled = structTool.Name.StartsWith("*");
 
-                            if (new[] { ToolType.Punch, ToolType.Mark, ToolType.Drill }.Contains(type))
+                            if (new[] { ToolType.Punching, ToolType.Marking, ToolType.Drilling }.Contains(type))
                             {
                                 if (t1.Tool != null)
                                 {
@@ -862,11 +862,11 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
                                         }
                                     }
 
-                                    if (type == ToolType.Punch)
+                                    if (type == ToolType.Punching)
                                     {
                                         if (tool.AdditionalIdentString.ToUpperInvariant() == "HMILL" && structTool.IsHMillPrefix())
                                         {
-                                            structTool.Properties |= ToolProperty.HMill;
+                                            structTool.Properties |= ToolProperty.HMilling;
                                         }
                                     }
                                 }

@@ -8,7 +8,7 @@ using Actcut.TubeModelManagerUI;
 using Actcut.TubeNestingManager;
 using Jalvavel.Solrozo.Base.Enumeration;
 using Jalvavel.Solrozo.Base.Model;
-using Jalvavel.SolrozoCam.Wrapper.Enums.SolrozoCam;
+using static Jalvavel.SolrozoCam.Wrapper.Enums.SolrozoCam;
 using Jalvavel.SolrozoCam.Wrapper.Interface;
 using Jalvavel.Solrozo.Base.Helpers;
 using ValvoNia.Base;

@@ -1,7 +1,6 @@
 using Actcut.NestingManager;
 using Actcut.ResourceManager;
 using Actcut.ResourceModel;
-using Jalvavel.SolrozoCam.Wrapper.Interface.Base;
 using Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam;
 using Wpm.Implement.Manager;
 

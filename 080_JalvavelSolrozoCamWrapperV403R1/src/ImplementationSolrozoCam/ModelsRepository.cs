@@ -1,4 +1,3 @@
-using Jalvavel.SolrozoCam.Wrapper.Interface.Base;
 using Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam;
 using Wpm.Implement.Manager;
 

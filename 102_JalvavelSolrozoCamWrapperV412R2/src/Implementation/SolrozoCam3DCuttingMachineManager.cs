@@ -3,15 +3,12 @@ using Jalvavel.SolrozoCam.Wrapper.Interface;
 using Jalvavel.SolrozoCam.Wrapper.Model;
 using Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation;
 using ValvoNia.Base;
-using ValvoNia.Base.Classes;
 using System.Linq;
 using Actcut.ResourceManager;
-using Wpm.Schema.Kernel.QueryEngine;
 using Wpm.Schema.Kernel;
 using Wpm.Implement.Manager;
 using ValvoNia.Base.Enums;
 using Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam;
-using Actcut.ActcutModel;
 
 namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
 {
@@ -38,7 +35,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
 		{
 			get
 			{
-				return Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation.Constants.WP_CUT3D_MACHINE_TOOL_CLASS_FIELD;
+				return WP_CUT_MACHINE_TOOL_CLASS_FIELD;
 			}
 		}
 
@@ -50,7 +47,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
 		{
 			get
 			{
-				return Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation.Constants.WP_CUT3D_MACHINE_TYPE_FIELD;
+				return WP_CUT3D_MACHINE_TYPE_FIELD;
 			}
 		}
 

@@ -1,22 +1,12 @@
 #region using
-using Actcut.ActcutModel;
-using Actcut.ActcutModelManager;
-using Actcut.ActcutModelManagerUI;
-using Actcut.ActcutRemoteControl;
 using Actcut.NestingManager;
 using Actcut.ResourceManager;
-using Actcut.SolidIdentifierManager;
-using Actcut.TubeModelManager;
-using Actcut.TubeModelManagerUI;
 using Actcut.TubeNestingManager;
 using Solrozo.BaseUI.DescriptionEditor;
-using Jalvavel.Solrozo.Base.Exceptions;
 using Jalvavel.Solrozo.Base.Helpers;
 using Jalvavel.Solrozo.Base.Interfaces;
 using Jalvavel.SolrozoCam.Wrapper.Interface;
 using Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam;
-using Jalvavel.SolrozoCam.Wrapper.V412.R2.Drafter;
-using Jalvavel.SolrozoCam.Wrapper.V412.R2.NestingManager;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Tools;
@@ -28,11 +18,10 @@ using System.Reflection;
 using System.Windows.Forms;
 using Wpm.Implement.ComponentEditor;
 using Wpm.Implement.Manager;
-using Wpm.Implement.ModelSetting;
 using Wpm.Schema.Kernel;
-using ISolid = Actcut.ActcutModelManager.ISolid;
 using IContext = Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam.IContext;
 #endregion using
+using IEntity = Wpm.Implement.Manager.IEntity;
 namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation {
     public class SolrozoCamBase : ISolrozoCamBase {
         private readonly System.AppDomain mAppDomain;
@@ -73,7 +62,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation {
                 // lookup runs again on the next read.
                 bool hasPath = !string.IsNullOrEmpty(this.mSolrozoCamBinPath);
                 if (hasPath == false) {
-                    this.mSolrozoCamBinPath = SolrozoPathHelper.GetBinPath(ActcutVersion.V422EoL, true);
+                    this.mSolrozoCamBinPath = SolrozoPathHelper.GetBinPath(ActcutVersion.SolrozoCam, true);
                 }
                 return this.mSolrozoCamBinPath;
             }
@@ -84,7 +73,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation {
             get {
                 bool hasPath = !string.IsNullOrEmpty(this.mSolrozoCamx64BinPath);
                 if (hasPath == false) {
-                    this.mSolrozoCamx64BinPath = SolrozoPathHelper.GetBinPath(ActcutVersion.V422EoL, false);
+                    this.mSolrozoCamx64BinPath = SolrozoPathHelper.GetBinPath(ActcutVersion.SolrozoCam, false);
                 }
                 return this.mSolrozoCamx64BinPath;
             }
@@ -102,7 +91,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation {
             
             // The encoder stays null when the code page is NONE. Users of the Encoder property
             // must allow for that.
-            bool haveEncodeSpecification = Param.CodePage != EncodeSpecification.NONE;
+            bool haveEncodeSpecification = Param.CodePage != CodePage.Undefined;
             if (haveEncodeSpecification == true) {
                 this.encoder = new ExportEncoder();   
             }

@@ -3,23 +3,19 @@ using Jalvavel.SolrozoCam.Wrapper.Interface;
 using Jalvavel.SolrozoCam.Wrapper.Model;
 using Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation;
 using ValvoNia.Base;
-using ValvoNia.Base.Classes;
 using ValvoNia.Base.Enums;
 using ValvoNia.Cad;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using Actcut.ResourceManager;
-using Wpm.Schema.Kernel.QueryEngine;
 using Wpm.Schema.Kernel;
 using Wpm.Implement.Manager;
-using Jalvavel.SolrozoCam.Wrapper.Enums.SolrozoCam;
+using static Jalvavel.SolrozoCam.Wrapper.Enums.SolrozoCam;
 using Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam;
-using Actcut.SolrozoCAMConstants;
-using Actcut.ActcutModelManager;
-using Actcut.ActcutRemoteControl;
-using Actcut.ActcutModel;
 
+using ICutMachine = Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam.ICutMachine;
+using ICut3DMachine = Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam.ICut3DMachine;
 namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
 {
 	/// <summary>

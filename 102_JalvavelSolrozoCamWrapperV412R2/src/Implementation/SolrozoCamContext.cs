@@ -5,11 +5,11 @@ using System.Linq;
 using System.Runtime.Serialization;
 using System.Threading;
 using Actcut.NestingManager;
-using Jalvavel.SolrozoCam.Wrapper.Base.Structure;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using Wpm.Implement.Manager;
 
+using Directory = System.IO.Directory;
 namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
 {
     public class SolrozoCamContext : SolrozoCamBase, Jalvavel.SolrozoCam.Wrapper.Interface.ISolrozoCamContext

@@ -3,16 +3,14 @@ using Jalvavel.SolrozoCam.Wrapper.Interface;
 using Jalvavel.SolrozoCam.Wrapper.Model;
 using Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation;
 using ValvoNia.Base;
-using ValvoNia.Base.Classes;
 using System.Linq;
 using Actcut.ResourceManager;
-using Wpm.Schema.Kernel.QueryEngine;
 using Wpm.Schema.Kernel;
 using Wpm.Implement.Manager;
 using ValvoNia.Base.Enums;
 using Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam;
-using Actcut.ActcutModel;
 
+using CutMachine = Jalvavel.SolrozoCam.Wrapper.V412.R2.ImplementationSolrozoCam.CutMachine;
 namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
 {
 	/// <summary>
@@ -40,7 +38,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
 		{
 			get
 			{
-				return Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation.Constants.WP_CUT_MACHINE_TOOL_CLASS_FIELD;
+				return WP_CUT_MACHINE_TOOL_CLASS_FIELD;
 			}
 		}
 
@@ -52,7 +50,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
 		{
 			get
 			{
-				return Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation.Constants.WP_CUT_MACHINE_TYPE_FIELD;
+				return WP_CUT_MACHINE_TYPE_FIELD;
 			}
 		}
 
@@ -64,7 +62,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
 		{
 			get
 			{
-				return Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation.Constants.WP_CUT3D_MACHINE_TYPE_FIELD;
+				return WP_CUT3D_MACHINE_TYPE_FIELD;
 			}
 		}
 

@@ -1,21 +1,15 @@
-using Jalvavel.SolrozoCam.Wrapper.V412.R2.ImplementationSolrozoCam.BusinessLogic.Helper;
 using Jalvavel.SolrozoCam.Wrapper.Interface;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using System;
-using Jalvavel.Solrozo.BaseLinq;
 using System.Collections.Generic;
 using Jalvavel.SolrozoCam.Wrapper.Model;
 using System.Linq;
-using ValvoNia.Base.Classes;
-using Jalvavel.SolrozoCam.Wrapper.V412.R2.ImplementationSolrozoCam.Report.Print;
 using Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation;
 using System.Security.AccessControl;
 using System.Security.Principal;
 using Solrozo.NetKernel;
 using Solrozo.NetKernel.IniFile;
-using Actcut.ActcutRemoteControl;
-using Actcut.ActcutModel;
 using Actcut.ResourceManager;
 
 namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation

@@ -7,6 +7,7 @@ using ValvoNia.Base.Enums;
 using Jalvavel.SolrozoCam.Wrapper.Interface;
 using ValvoNia.Base.Tools;
 
+using Math = System.Math;
 namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
 {
     internal class SolrozoCamMaterialManager : SolrozoCamBase, ISolrozoCamMaterialManager
@@ -33,7 +34,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
         public SolrozoCamMaterialManager() : base()
         {
             converter = new UnitConverter();
-            converter.SP_Type = MeasurementType.LENGTH;
+            converter.SP_Type = MeasurementType.Length;
             converter.SP_Unite = Param.Unite;
             // Two decimals of length, in the unit from the parameters. The converter supplies the
             // unit label used in the generated names.

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-using Jalvavel.SolrozoCam.Wrapper.Enums.SolrozoCam;
+using static Jalvavel.SolrozoCam.Wrapper.Enums.SolrozoCam;
 
 using Jalvavel.Solrozo.Base.Model;
 

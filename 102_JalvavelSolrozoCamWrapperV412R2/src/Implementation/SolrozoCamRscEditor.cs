@@ -1,12 +1,8 @@
-using Actcut.ActcutModelManager;
 
 using Actcut.NestingManager;
 using Actcut.ResourceManager;
 using Actcut.ResourceModel;
 
-using Actcut.SolidIdentifierManager;
-using Actcut.TubeModelManager;
-using Actcut.TubeModelManagerUI;
 using Actcut.TubeNestingManager;
 
 using Jalvavel.Solrozo.Base;
@@ -16,7 +12,7 @@ using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
 
 
-using Jalvavel.SolrozoCam.Wrapper.Enums.SolrozoCam;
+using static Jalvavel.SolrozoCam.Wrapper.Enums.SolrozoCam;
 using Jalvavel.SolrozoCam.Wrapper.Interface;
 using System;
 using System.Collections.Generic;
@@ -32,17 +28,14 @@ using System.Xml;
 
 using Wpm.Implement.ComponentEditor;
 using Wpm.Implement.Manager;
-using Wpm.Implement.ModelSetting;
 using Wpm.Schema.Kernel;
-using Wpm.Schema.ObjectKey;
-using Wpm.Schema.PropertyValue;
 
 namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation;
 
 /// <summary>
 /// Classe Wrapper du CutMachine
 /// </summary>
-public class SolrozoCamRscEditor : SolrozoCamBase, ISolrozoCamRscEditor
+public partial class SolrozoCamRscEditor : SolrozoCamBase, ISolrozoCamRscEditor
 {
     #region Attributs
     ISolrozoCamContext solrozoCamContext;

@@ -3,26 +3,22 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using Jalvavel.Solrozo.Base.Enums;
-using Jalvavel.SolrozoCam.Wrapper.Component;
-using Jalvavel.SolrozoCam.Wrapper.Enums.SolrozoCam;
+using static Jalvavel.SolrozoCam.Wrapper.Enums.SolrozoCam;
 using Jalvavel.SolrozoCam.Wrapper.Implementation;
 using Jalvavel.SolrozoCam.Wrapper.Interface;
-using Jalvavel.SolrozoCam.Wrapper.V412.R1.ImplementationSolrozoCamTube;
-using Jalvavel.SolrozoCam.Wrapper.V412.R2.Drafter;
 using Jalvavel.SolrozoCam.Wrapper.V412.R2.ImplementationSolrozoCam;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
-using ValvoNia.Base.Interfaces;
 using ValvoNia.Base.Tools;
 using ValvoNia.Base.TradCombos;
 using Wpm.Implement.ComponentEditor;
 using Wpm.Implement.Manager;
-using Wpm.Implement.ModelSetting;
 using Entity = Wpm.Implement.Manager.Entity;
 using StockType = ValvoNia.Base.Enums.StockType;
 using WpmKernelException = Wpm.Schema.Kernel.WpmKernelException;
 
+using Jalvavel.Solrozo.Base.Model;
 namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
 {
     public class SolrozoCamStockManager : SolrozoCamBase, ISolrozoCamStockManager

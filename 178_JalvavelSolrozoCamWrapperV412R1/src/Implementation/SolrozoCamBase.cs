@@ -14,6 +14,8 @@ using ValvoNia.Base.Enums;
 using ValvoNia.Base.Tools;
 using Wpm.Schema.Kernel;
 
+using IContext = Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam.IContext;
+using IEntity = Wpm.Implement.Manager.IEntity;
 namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
 {
     public class SolrozoCamBase : ISolrozoCamBase
@@ -61,7 +63,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
                 // call.
                 if (string.IsNullOrEmpty(binPath))
                 {
-                    binPath = SolrozoPathHelper.GetBinPath(ActcutVersion.V412, true);
+                    binPath = SolrozoPathHelper.GetBinPath(ActcutVersion.SolrozoCam, true);
                 }
                 return binPath;
             }
@@ -75,7 +77,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
             {
                 if (string.IsNullOrEmpty(x64BinPath))
                 {
-                    x64BinPath = SolrozoPathHelper.GetBinPath(ActcutVersion.V412, false);
+                    x64BinPath = SolrozoPathHelper.GetBinPath(ActcutVersion.SolrozoCam, false);
                 }
                 return x64BinPath;
             }
@@ -94,7 +96,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
             }
             // A code page of -1 leaves the encoder null, and callers of Encoder must allow for
             // that.
-            if (Param.CodePage != -1)
+            if ((int)Param.CodePage != -1)
             {
                 encoder = new ExportEncoder();
             }
@@ -125,7 +127,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
             #region Recuperation des informations de Solrozo
             IEntityType rscType = SolrozoCamHelper.ToContext(context).Kernel.GetEntityType(entityTableName);
             bool useSolrozo = false;
-            var model = new Wpm.Implement.ModelSetting.EntityTypeFactory(SolrozoCamHelper.ToContext(context), WpmEntityRights.Edit, rscType, null, entityTableName, null);
+            var model = new EntityTypeFactory(SolrozoCamHelper.ToContext(context), WpmEntityRights.Edit, rscType, null, entityTableName, null);
             #endregion
 
             foreach (var customField in customFields)

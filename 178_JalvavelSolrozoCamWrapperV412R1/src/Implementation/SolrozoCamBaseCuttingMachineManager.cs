@@ -7,6 +7,8 @@ using Jalvavel.SolrozoCam.Wrapper.Model;
 using Jalvavel.SolrozoCam.Wrapper.V412.R1.ImplementationSolrozoCam;
 using Wpm.Schema.Kernel;
 
+using ICutMachine = Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam.ICutMachine;
+using ICut3DMachine = Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam.ICut3DMachine;
 namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
 {
     /// <summary>

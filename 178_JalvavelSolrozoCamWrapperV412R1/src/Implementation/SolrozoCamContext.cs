@@ -1,10 +1,5 @@
-using Actcut.SolrozoCAMConstants;
-using Actcut.SolidIdentifierManager;
-using Solrozo.BaseUI.Utils;
 using Jalvavel.SolrozoCam.Wrapper.Interface;
 using Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam;
-using Jalvavel.SolrozoCam.Wrapper.Resource;
-using Jalvavel.SolrozoCam.Wrapper.V412.R1.Drafter;
 using Jalvavel.SolrozoCam.Wrapper.V412.R1.ImplementationSolrozoCam;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
@@ -16,9 +11,13 @@ using System.Runtime.Serialization;
 using System.Threading;
 using Wpm.Implement.Manager;
 
+using IEntity = Wpm.Implement.Manager.IEntity;
+using Directory = System.IO.Directory;
+using IEntityList = Wpm.Implement.Manager.IEntityList;
+using IUser = Wpm.Implement.Manager.IUser;
 namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
 {
-    public class SolrozoCamContext : SolrozoCamBase, ISolrozoCamContext
+    public partial class SolrozoCamContext : SolrozoCamBase, ISolrozoCamContext
     {
         private string modelName = "";
         private Wpm.Implement.Manager.IContext context = null;

@@ -57,7 +57,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
 
         public SolrozoCamCustomField()
         {
-            Log.WriteLog(Core.Base.Enums.LogEventType.Debug, "SolrozoCamCustomField");
+            Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Debug, "SolrozoCamCustomField");
         }
 
         /// <summary>

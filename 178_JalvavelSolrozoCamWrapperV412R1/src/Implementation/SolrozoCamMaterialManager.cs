@@ -1,36 +1,23 @@
 using System;
 using System.Linq;
 using System.Windows.Forms;
-using Jalvavel.SolrozoCam.Wrapper.Exceptions;
-using Actcut.ActcutModelManagerForm;
 using Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam;
-using Jalvavel.SolrozoCam.Wrapper.V412.R1.ImplementationActcutModelManager;
 using Jalvavel.SolrozoCam.Wrapper.V412.R1.ImplementationSolrozoCam;
-using Jalvavel.SolrozoCam.Wrapper.V412.R1.ImplementationSolrozoCAD;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
-using ValvoNia.Base.Log;
-using ValvoNia.Base.Model;
 using ValvoNia.Base.Tools;
 using Wpm.Implement.ComponentEditor;
 using Wpm.Implement.Manager;
 using Wpm.Schema.Kernel;
 using Jalvavel.SolrozoCam.Wrapper.Interface;
-using ValvoNia.Base.Config;
 using ValvoNia.Cad;
-using Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation.Springback;
 using Jalvavel.Solrozo.Base;
-using Actcut.TubeModelManager;
-using ATurret40;
 using ARsc40;
-using ActcutEntity.Interface;
-using Jalvavel.SolrozoCam.Wrapper.V412.R1.ImplementationRessourceManager;
-using SolrozoCamConstants.Interface;
-using ActcutEntityRemoveTool.Interface;
 using IEntity = Wpm.Implement.Manager.IEntity;
 using IEntityList = Wpm.Implement.Manager.IEntityList;
 using Entity = Jalvavel.SolrozoCam.Wrapper.V412.R1.ImplementationSolrozoCam.Entity;
 
+using Math = System.Math;
 namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
 {
     class SolrozoCamMaterialManager : SolrozoCamBase, ISolrozoCamMaterialManager
@@ -117,7 +104,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
         private IEntity FindNuanceEntityFromQualityThickness(long qualityId, double pceThickNess)
         {
             IEntityType nuanceEntityType;
-            IEntityList nuanceEntities = this.SolrozoCamHelper.ToContext(_Context.Context).EntityManager.GetEntityList(C_ENTITY_NUANCE,
+            IEntityList nuanceEntities = SolrozoCamHelper.ToContext(_Context.Context).EntityManager.GetEntityList(C_ENTITY_NUANCE,
                                                         LogicOperator.lopAnd,
                                                         C_FIELD_NUANCE_QUALITY,
                                                         ConditionOperator.copEqual,
@@ -126,7 +113,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
                                                         ConditionOperator.copEqual,
                                                         pceThickNess);
 
-            nuanceEntityType = this.SolrozoCamHelper.ToContext(_Context.Context).Kernel.GetEntityType(C_ENTITY_NUANCE);
+            nuanceEntityType = SolrozoCamHelper.ToContext(_Context.Context).Kernel.GetEntityType(C_ENTITY_NUANCE);
             // Ascending sort on the extended thickness field; FirstOrDefault returns the thinnest
             // of any duplicates, and the approximate search relies on this order to scan from the
             // thinnest upward.
@@ -147,12 +134,12 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
         private IEntity FindNuanceEntityFromQualityInfThickness(long qualityId, double pceThickNess)
         {
             IEntityType nuanceEntityType;
-            IEntityList nuanceEntities = this.SolrozoCamHelper.ToContext(_Context.Context).EntityManager.GetEntityList(C_ENTITY_NUANCE,
+            IEntityList nuanceEntities = SolrozoCamHelper.ToContext(_Context.Context).EntityManager.GetEntityList(C_ENTITY_NUANCE,
                                                         C_FIELD_NUANCE_QUALITY,                           
                                                         ConditionOperator.copEqual,
                                                         qualityId);
 
-            nuanceEntityType = this.SolrozoCamHelper.ToContext(_Context.Context).Kernel.GetEntityType(C_ENTITY_NUANCE);
+            nuanceEntityType = SolrozoCamHelper.ToContext(_Context.Context).Kernel.GetEntityType(C_ENTITY_NUANCE);
             nuanceEntities.QueryType.Sort.AddSort(nuanceEntityType.ExtendedEntityType.GetExtendedField(C_FIELD_NUANCE_MATERIAL_THICKNESS), FieldSortType.fstAscending);
             nuanceEntities.Fill(false);
 
@@ -191,20 +178,20 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
 
         public IEntity FindOrCreateQuality(string gradeName)
         {
-            IEntityList qualityList = this.SolrozoCamHelper.ToContext(_Context.Context).EntityManager.GetEntityList(C_ENTITY_QUALITY, C_FIELD_QUALITY_NAME, ConditionOperator.copEqual, gradeName);
+            IEntityList qualityList = SolrozoCamHelper.ToContext(_Context.Context).EntityManager.GetEntityList(C_ENTITY_QUALITY, C_FIELD_QUALITY_NAME, ConditionOperator.copEqual, gradeName);
             qualityList.Fill(false);
 
             // A grade is never created from nothing; a quality map with the same name must already
             // exist, or null is returned.
             if (qualityList == null || qualityList.Count == 0)
             {
-                IEntityList mappings = this.SolrozoCamHelper.ToContext(_Context.Context).EntityManager.GetEntityList(C_ENTITY_QUALITY_MAPPING, C_FIELD_QUALITY_NAME, ConditionOperator.copEqual, gradeName);
+                IEntityList mappings = SolrozoCamHelper.ToContext(_Context.Context).EntityManager.GetEntityList(C_ENTITY_QUALITY_MAPPING, C_FIELD_QUALITY_NAME, ConditionOperator.copEqual, gradeName);
                 mappings.Fill(false);
 
                 if (mappings == null || mappings.Count == 0)
                     return null;
 
-                IEntity qualityEntity = this.SolrozoCamHelper.ToContext(_Context.Context).EntityManager.CreateEntity(C_ENTITY_QUALITY);
+                IEntity qualityEntity = SolrozoCamHelper.ToContext(_Context.Context).EntityManager.CreateEntity(C_ENTITY_QUALITY);
                 qualityEntity.SetFieldValue(C_FIELD_QUALITY_NAME, gradeName);
                 // Links the new grade to the first matching quality map; if there are duplicate
                 // map names, the rest are ignored.
@@ -219,7 +206,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
         private IEntity CreateNuanceEntityFromQualityThickness(IEntity quality, double pceThickness)
         {
 
-            IEntity nuance = this.SolrozoCamHelper.ToContext(_Context.Context).EntityManager.CreateEntity(C_ENTITY_NUANCE);
+            IEntity nuance = SolrozoCamHelper.ToContext(_Context.Context).EntityManager.CreateEntity(C_ENTITY_NUANCE);
             nuance.SetFieldValue(C_FIELD_NUANCE_QUALITY, quality.Id);
             nuance.SetFieldValue(C_FIELD_NUANCE_THICKNESS, pceThickness);
             nuance.SetFieldValue("_FORIGINE_LIB", "PLM");
@@ -232,7 +219,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
 
         private IEntity CreateQualityMappingEntityFromQualityThickness(string gradeName, double pceThickness)
         {
-            IEntityList mappings = this.SolrozoCamHelper.ToContext(_Context.Context).EntityManager.GetEntityList(C_ENTITY_QUALITY_MAPPING, C_FIELD_QUALITY_NAME, ConditionOperator.copEqual, gradeName);
+            IEntityList mappings = SolrozoCamHelper.ToContext(_Context.Context).EntityManager.GetEntityList(C_ENTITY_QUALITY_MAPPING, C_FIELD_QUALITY_NAME, ConditionOperator.copEqual, gradeName);
             mappings.Fill(false);
             if (mappings == null || mappings.Count == 0)
                 return null;
@@ -242,7 +229,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
             // adding duplicates.
             string mappingItemLabel = string.Format("{0};{1};{2}", gradeName, pceThickness, unitConverter.sLibUnit());
 
-            IEntityList mappingItem = this.SolrozoCamHelper.ToContext(_Context.Context).EntityManager.GetEntityList(C_ENTITY_QUALITY_MAPPING_ITEM, C_FIELD_QUALITY_NAME, ConditionOperator.copEqual, mappingItemLabel);
+            IEntityList mappingItem = SolrozoCamHelper.ToContext(_Context.Context).EntityManager.GetEntityList(C_ENTITY_QUALITY_MAPPING_ITEM, C_FIELD_QUALITY_NAME, ConditionOperator.copEqual, mappingItemLabel);
             mappingItem.Fill(false);
 
             IEntity mappingEntity = null;
@@ -266,16 +253,16 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
         /// </summary>
         public bool CheckMappingGradeItem(string plmGradeName, long solrozoCamMaterialId)
         {
-            IEntityList medList = this.SolrozoCamHelper.ToContext(_Context.Context).EntityManager.GetEntityList("_MED_GRADE", "_PLM_GRADE", ConditionOperator.copEqual, plmGradeName);
+            IEntityList medList = SolrozoCamHelper.ToContext(_Context.Context).EntityManager.GetEntityList("_MED_GRADE", "_PLM_GRADE", ConditionOperator.copEqual, plmGradeName);
             medList.Fill(false);
             if (medList != null && medList.Count > 0)
                 return true;
 
-            IEntityList origGradeList = this.SolrozoCamHelper.ToContext(_Context.Context).EntityManager.GetEntityList("_QUALITY_MAP_ITEM", "_FLABEL", ConditionOperator.copEqual, "PLM");
+            IEntityList origGradeList = SolrozoCamHelper.ToContext(_Context.Context).EntityManager.GetEntityList("_QUALITY_MAP_ITEM", "_FLABEL", ConditionOperator.copEqual, "PLM");
             origGradeList.Fill(false);
             if (origGradeList == null || origGradeList.Count <= 0)
             {
-                origGradeList = this.SolrozoCamHelper.ToContext(_Context.Context).EntityManager.GetEntityList("_QUALITY_MAP_ITEM");
+                origGradeList = SolrozoCamHelper.ToContext(_Context.Context).EntityManager.GetEntityList("_QUALITY_MAP_ITEM");
                 origGradeList.Fill(false);
             }
             if (origGradeList == null || origGradeList.Count <= 0)
@@ -283,7 +270,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
 
             IEntity origGrade = origGradeList.First();
 
-            IEntity medEntity = this.SolrozoCamHelper.ToContext(_Context.Context).EntityManager.CreateEntity("_MED_GRADE");
+            IEntity medEntity = SolrozoCamHelper.ToContext(_Context.Context).EntityManager.CreateEntity("_MED_GRADE");
             medEntity.SetFieldValue("_PLM_GRADE", plmGradeName);
             medEntity.SetFieldValue("_ALMACAM_GRADE", solrozoCamMaterialId);
             // Stores the entity itself here, not its Id as the other link fields do.

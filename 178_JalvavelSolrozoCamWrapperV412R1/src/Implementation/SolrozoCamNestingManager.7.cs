@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Jalvavel.SolrozoCam.Wrapper.Enums.SolrozoCam;
+using static Jalvavel.SolrozoCam.Wrapper.Enums.SolrozoCam;
 using Jalvavel.SolrozoCam.Wrapper.Exceptions;
 using Jalvavel.SolrozoCam.Wrapper.Helpers;
 using Jalvavel.SolrozoCam.Wrapper.Implementation.Base;

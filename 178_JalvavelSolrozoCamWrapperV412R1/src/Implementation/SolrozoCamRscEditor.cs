@@ -5,16 +5,14 @@ using System.Collections.Generic;
 using System.Linq;
 using Jalvavel.SolrozoCam.Wrapper.Model;
 using Jalvavel.SolrozoCam.Wrapper.Interface;
-using Jalvavel.SolrozoCam.Wrapper.Enums.SolrozoCam;
+using static Jalvavel.SolrozoCam.Wrapper.Enums.SolrozoCam;
 using Jalvavel.Solrozo.Base;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
-using Actcut.SolrozoCAMConstants;
 using Actcut.NestingManager;
 using Actcut.ResourceModel;
 using ARsc40;
-using ATurret40;
 using Actcut.ResourceManager;
 using Wpm.Implement.Manager;
 
@@ -23,7 +21,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
     /// <summary>
     /// This class is used to call specific functions of almacam for resource editor (machine maintenance)
     /// </summary>
-    public class SolrozoCamRscEditor : SolrozoCamBase, ISolrozoCamRscEditor
+    public partial class SolrozoCamRscEditor : SolrozoCamBase, ISolrozoCamRscEditor
     {
         private const long DecouplingTrapNumber = 10L;
         private const long PunchTrapNumber = 11L;

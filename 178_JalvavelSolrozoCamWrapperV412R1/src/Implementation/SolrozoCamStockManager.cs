@@ -3,7 +3,7 @@ using System.Linq;
 using System.Collections.Generic;
 using Jalvavel.SolrozoCam.Wrapper.Interface;
 using Jalvavel.SolrozoCam.Wrapper.Enums;
-using Jalvavel.SolrozoCam.Wrapper.Enums.SolrozoCam;
+using static Jalvavel.SolrozoCam.Wrapper.Enums.SolrozoCam;
 using ValvoNia.Base;
 using ValvoNia.Base.Extensions;
 using ValvoNia.Base.TradCombos;

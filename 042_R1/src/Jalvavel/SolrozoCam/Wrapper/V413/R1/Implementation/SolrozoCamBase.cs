@@ -1,4 +1,3 @@
-using Solrozo.BaseUI.Core;
 using Solrozo.BaseUI.DescriptionEditor;
 using Jalvavel.Solrozo.Base;
 using Jalvavel.Solrozo.Base.Helpers;
@@ -15,8 +14,9 @@ using System.Linq;
 using System.Reflection;
 using System.Runtime.InteropServices;
 using Wpm.Implement.Manager;
-using Wpm.Implement.ModelSetting;
 using Wpm.Schema.Kernel;
+using IContext = Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam.IContext;
+using IEntity = Wpm.Implement.Manager.IEntity;
 
 namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Implementation
 {
@@ -41,8 +41,8 @@ namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Implementation
         /// The path is computed on first access and cached. An empty result is not cached, so it is
         /// looked up again on the next access.
         /// </summary>
-        public string SolrozoCamBinPath => string.IsNullOrEmpty(solrozoCamBinPath) ? solrozoCamBinPath = SolrozoPathHelper.GetBinPath(ActcutVersion.unknown, true) : solrozoCamBinPath;
-        public string SolrozoCamx64BinPath => string.IsNullOrEmpty(solrozoCamx64BinPath) ? solrozoCamx64BinPath = SolrozoPathHelper.GetBinPath(ActcutVersion.unknown, false) : solrozoCamx64BinPath;
+        public string SolrozoCamBinPath => string.IsNullOrEmpty(solrozoCamBinPath) ? solrozoCamBinPath = SolrozoPathHelper.GetBinPath(ActcutVersion.ActcutUnknown, true) : solrozoCamBinPath;
+        public string SolrozoCamx64BinPath => string.IsNullOrEmpty(solrozoCamx64BinPath) ? solrozoCamx64BinPath = SolrozoPathHelper.GetBinPath(ActcutVersion.ActcutUnknown, false) : solrozoCamx64BinPath;
         #endregion
 
         public SolrozoCamBase()

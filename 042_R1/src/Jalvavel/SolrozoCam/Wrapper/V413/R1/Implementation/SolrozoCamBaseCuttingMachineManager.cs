@@ -7,6 +7,8 @@ using Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam;
 using Jalvavel.SolrozoCam.Wrapper.V413.R1.ImplementationSolrozoCam;
 using Wpm.Schema.Kernel;
 using Jalvavel.SolrozoCam.Wrapper.Model;
+using ICutMachine = Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam.ICutMachine;
+using ICut3DMachine = Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam.ICut3DMachine;
 
 namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Implementation
 {

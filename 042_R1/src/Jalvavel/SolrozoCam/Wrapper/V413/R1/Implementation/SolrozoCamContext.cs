@@ -1,5 +1,4 @@
 using Actcut.NestingManager;
-using Solrozo.BaseUI.Utils;
 using Jalvavel.SolrozoCam.Wrapper.V413.R1.Implementation;
 using Jalvavel.SolrozoCam.Wrapper.V413.R1.ImplementationSolrozoCam;
 using ValvoNia.Base;
@@ -12,6 +11,7 @@ using System.Threading;
 using Wpm.Implement.Manager;
 using System.IO;
 
+using Directory = System.IO.Directory;
 namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Implementation
 {
     /// <summary>
@@ -105,7 +105,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Implementation
                         try
                         {
                             var repository = this.ModelsRepository;
-                            this.context = repository == null ? null : Jalvavel.SolrozoCam.Wrapper.V413.R1.ImplementationSolrozoCam.SolrozoCamHelper.ToModelsRepository(repository).GetModelContext(this.modelName);
+                            this.context = repository == null ? null : Jalvavel.SolrozoCam.Wrapper.V413.R1.SolrozoCamHelper.ToModelsRepository(repository).GetModelContext(this.modelName);
                         }
                         catch (SerializationException ex)
                         {
@@ -403,7 +403,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Implementation
                 SolrozoCamUtil solrozoCamUtil = new SolrozoCamUtil();
                 Dictionary<int, string> dictionaryListDb = new Dictionary<int, string>();
 
-                foreach (IModel model in Jalvavel.SolrozoCam.Wrapper.V413.R1.ImplementationSolrozoCam.SolrozoCamHelper.ToModelsRepository(this.ModelsRepository).ModelList)
+                foreach (IModel model in Jalvavel.SolrozoCam.Wrapper.V413.R1.SolrozoCamHelper.ToModelsRepository(this.ModelsRepository).ModelList)
                 {
                     try
                     {
@@ -554,7 +554,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Implementation
                 // collected. The backup then runs without those entities.
                 try
                 {
-                    var entityList = Jalvavel.SolrozoCam.Wrapper.V413.R1.ImplementationSolrozoCam.SolrozoCamHelper.ToContext(ctx.Context).EntityManager.GetEntityList(entityType);
+                    var entityList = Jalvavel.SolrozoCam.Wrapper.V413.R1.SolrozoCamHelper.ToContext(ctx.Context).EntityManager.GetEntityList(entityType);
                     entityList.Fill(false);
                     backupEntityList.AddRange(entityList);
                 }
@@ -575,7 +575,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Implementation
                 {
                     var entityCounterByEntityType = new Dictionary<string, long>();
 
-                    var entityList = Jalvavel.SolrozoCam.Wrapper.V413.R1.ImplementationSolrozoCam.SolrozoCamHelper.ToContext(ctx.Context).EntityManager.GetEntityList(treeEntityType);
+                    var entityList = Jalvavel.SolrozoCam.Wrapper.V413.R1.SolrozoCamHelper.ToContext(ctx.Context).EntityManager.GetEntityList(treeEntityType);
                     entityList.Fill(false);
                     int i = 0;
                     foreach (var obj in entityList)

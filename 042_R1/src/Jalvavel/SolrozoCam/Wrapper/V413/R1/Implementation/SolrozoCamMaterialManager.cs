@@ -5,12 +5,12 @@ using Jalvavel.SolrozoCam.Wrapper.V413.R1.ImplementationSolrozoCam;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Tools;
-using Wpm.Implement.ModelSetting;
 using Wpm.Schema.Kernel;
 using IEntity = Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam.IEntity;
 using IEntityList = Wpm.Implement.Manager.IEntityList;
 using WpmImplementManager = Wpm.Implement.Manager;
 
+using Math = System.Math;
 namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Implementation
 {
     internal class SolrozoCamMaterialManager : SolrozoCamBase, ISolrozoCamMaterialManager

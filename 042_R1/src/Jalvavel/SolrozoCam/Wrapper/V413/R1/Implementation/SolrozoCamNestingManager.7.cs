@@ -1,7 +1,7 @@
 using Actcut.SolrozoCAMConstants;
 using Actcut.ResourceManager;
 using Jalvavel.Solrozo.Base.Model; 
-using Jalvavel.SolrozoCam.Wrapper.Enums.SolrozoCam;
+using static Jalvavel.SolrozoCam.Wrapper.Enums.SolrozoCam;
 using Jalvavel.SolrozoCam.Wrapper.Interface;
 using System;
 using System.Collections.Generic;

@@ -9,7 +9,7 @@ using Jalvavel.Solrozo.Base.Interfaces;
 using Jalvavel.Solrozo.Base.Model;
 using Jalvavel.Solrozo.LogUI;
 using Jalvavel.SolrozoCam.Wrapper.Drafter;
-using Jalvavel.SolrozoCam.Wrapper.Enums.SolrozoCam;
+using static Jalvavel.SolrozoCam.Wrapper.Enums.SolrozoCam;
 using Jalvavel.SolrozoCam.Wrapper.Interface;
 using Jalvavel.SolrozoCam.Wrapper.ItemData;
 using Jalvavel.SolrozoCam.Wrapper.LangManager;

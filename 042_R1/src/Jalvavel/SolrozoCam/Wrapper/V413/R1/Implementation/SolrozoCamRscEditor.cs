@@ -11,13 +11,13 @@ namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Implementation {
     using ValvoNia.Base.Enums;
     using ValvoNia.Base.Extensions;
     using Wpm.Implement.Manager;
-    using Jalvavel.SolrozoCam.Wrapper.Enums.SolrozoCam;
+    using static Jalvavel.SolrozoCam.Wrapper.Enums.SolrozoCam;
     using Jalvavel.SolrozoCam.Wrapper.Interface;
     using Jalvavel.SolrozoCam.Wrapper.Model;
     using System.Xml;
 
     
-    public class SolrozoCamRscEditor : SolrozoCamBase, ISolrozoCamRscEditor {
+    public partial class SolrozoCamRscEditor : SolrozoCamBase, ISolrozoCamRscEditor {
         #region Propriétés
         
         public ISolrozoCamContext SolrozoCamContext { get; set; }
@@ -272,13 +272,13 @@ namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Implementation {
 
                 // A value that was just added is saved inside SetActParameterValue through a fresh
                 // resource. For that reason only the "present but not equal" case saves here.
-                if (parameterResult == MachineParameterStatus.ParameterPresentButNotEqual) {
+                if (parameterResult == MachineParameterStatus.Modified) {
                     returnValue = true;
 
                     if (fixError) {
                         cutMachineResource.Save();
                     }
-                } else if (parameterResult == MachineParameterStatus.ParameterNonPresentAdded) {
+                } else if (parameterResult == MachineParameterStatus.Created) {
                     returnValue = true;
                 }
             } catch (Exception ex) {
@@ -343,7 +343,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Implementation {
                         string subFunctionalityValue = StringResources.GetString(39257) + subFunctionalityName + StringResources.GetString(39383);
                         MachineParameterStatus parameterResult = CheckMachineUserConfigurationParameter(fixError, cutMachine, cutMachineResource, subFunctionalityName, subFunctionalityValue, MachineParameterType.Bool, null);
 
-                        if (parameterResult == MachineParameterStatus.ParameterPresentButNotEqual) {
+                        if (parameterResult == MachineParameterStatus.Modified) {
                             returnValue = true;
 
                             if (fixError) {
@@ -353,7 +353,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Implementation {
                                 // block and stop the remaining updates.
                                 updateDictionary.Add(subFunctionalityName, false);
                             }
-                        } else if (parameterResult == MachineParameterStatus.ParameterNonPresentAdded) {
+                        } else if (parameterResult == MachineParameterStatus.Created) {
                             returnValue = true;
 
                             if (fixError) {
@@ -371,14 +371,14 @@ namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Implementation {
                         
                         MachineParameterStatus parameterResult = CheckMachineUserConfigurationParameter(fixError, cutMachine, cutMachineResource, parameterName, parameterValue, parameterType, null);
                         
-                        if (parameterResult == MachineParameterStatus.ParameterPresentButNotEqual) {
+                        if (parameterResult == MachineParameterStatus.Modified) {
                             returnValue = true;
 
                             if (fixError) {
                                 changeParam = true;
                                 updateDictionary.Add(parameterName, functionalityParameter.Attributes["Value"].Value);
                             }
-                        } else if (parameterResult == MachineParameterStatus.ParameterNonPresentAdded || parameterResult == MachineParameterStatus.ParameterNonPresentNotProcessed) {
+                        } else if (parameterResult == MachineParameterStatus.Created || parameterResult == MachineParameterStatus.NotFound) {
                             returnValue = true;
 
                             if (fixError) {
@@ -555,7 +555,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Implementation {
             object value = cutMachineResource.GetSimpleParameterValue(key);
 
             if (value != null && !string.IsNullOrEmpty(value.ToString())) {
-                return MachineParameterStatus.ParameterPresentEquivalentValue;
+                return MachineParameterStatus.Unchanged;
             }
 
             object techno = cutMachine.Techno;
@@ -566,7 +566,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Implementation {
                 if (fixError) {
                     if (cutMachineResource.SimpleParameterExist(key)) {
                         SetActParameterValue(cutMachineResource, key, value);
-                        return MachineParameterStatus.ParameterPresentButNotEqual;
+                        return MachineParameterStatus.Modified;
                     }
 
                     IFunctionnality functionnality = cutMachineResource.MachineResourceModel.FunctionnalityList.TryGetValue(StringResources.GetString(37429));
@@ -578,16 +578,16 @@ namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Implementation {
                         // the customization that was just saved, and then save it at once.
                         SetActParameterValue(null, key, value);
 
-                        return MachineParameterStatus.ParameterNonPresentAdded;
+                        return MachineParameterStatus.Created;
                     }
                 }
 
                 // Also returned when fixing but the target functionality is missing, so the caller
                 // reports it without changing anything.
-                return MachineParameterStatus.ParameterNonPresentNotProcessed;
+                return MachineParameterStatus.NotFound;
             }
 
-            return MachineParameterStatus.ParameterPresentEquivalentValue;
+            return MachineParameterStatus.Unchanged;
         }
         
         /// <summary>
@@ -622,7 +622,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Implementation {
                         // When objval is null, as it is for every call in this class, the
                         // parameter is set to null.
                         SetActParameterValue(cutMachineResource, parameterKey, objval);
-                        return MachineParameterStatus.ParameterPresentButNotEqual;
+                        return MachineParameterStatus.Modified;
                     }
 
                     IFunctionnality functionnality = cutMachineResource.MachineResourceModel.FunctionnalityList.TryGetValue(StringResources.GetString(36926));
@@ -658,14 +658,14 @@ namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Implementation {
                             SetActParameterValue(null, parameterKey, objval);
                         }
                         
-                        return MachineParameterStatus.ParameterNonPresentAdded;
+                        return MachineParameterStatus.Created;
                     }
                 }
 
-                return MachineParameterStatus.ParameterNonPresentNotProcessed;
+                return MachineParameterStatus.NotFound;
             }
 
-            return MachineParameterStatus.ParameterPresentEquivalentValue;
+            return MachineParameterStatus.Unchanged;
         }        
         
         protected TrapDoor ToTrapDoor(ITrap trap) {
@@ -727,7 +727,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Implementation {
                                     // apart from a tool that is not a grabber.
                                     genericTool.ListeAngles = "";
                                 }
-                            } else if (actcutCode.ToolType.GetValueOrDefault() != ToolType.CUTOUT) {
+                            } else if (actcutCode.ToolType.GetValueOrDefault() != ToolType.CutHole) {
                                 genericTool.Diameter = System.Convert.ToDouble(GetDynamicMemberValue(toolItem, StringResources.GetString(38524)));
                             }
                             
@@ -741,7 +741,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Implementation {
                             // Milling-type tools take their code from PPC parameter 1, which falls
                             // back to DefaultToolCode when it is zero, negative or not numeric.
                             // Every other tool uses the class tool code.
-                            if (new [] { ToolType.NONE, ToolType.ROUTER, ToolType.EXTERNAL_MILLING_HEAD }.Contains(toolType) && GetDynamicMemberValue(toolItem, toolMember) != null) {
+                            if (new [] { ToolType.None, ToolType.RouterCutting, ToolType.EXTERNAL_MILLING_HEAD }.Contains(toolType) && GetDynamicMemberValue(toolItem, toolMember) != null) {
                                 ARsc40.Tool tool = (ARsc40.Tool) GetDynamicMemberValue(toolItem, toolMember);
                                 ARsc40.Parameter parameter = tool.get_PPCParameter(1);
                                 
@@ -774,13 +774,13 @@ namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Implementation {
                                     }
                                 }
 
-                                if (toolType == ToolType.NONE) {
+                                if (toolType == ToolType.None) {
                                     // The HCUTOUT flag is added only for a NONE-type tool whose
                                     // additional ident is "HMILL", case-insensitive, and whose own
                                     // name passes IsHMillPrefix. Both conditions are needed.
                                     if (tool.AdditionalIdentString.ToUpperInvariant() == "HMILL") {
                                         if (genericTool.IsHMillPrefix()) {
-                                            genericTool.Properties = genericTool.Properties | ToolProperty.HCUTOUT;
+                                            genericTool.Properties = genericTool.Properties | ToolProperty.HMilling;
                                         }
                                     }
                                 }

@@ -1,4 +1,4 @@
-using Jalvavel.SolrozoCam.Wrapper.Enums.SolrozoCam;
+using static Jalvavel.SolrozoCam.Wrapper.Enums.SolrozoCam;
 using Jalvavel.SolrozoCam.Wrapper.Interface;
 using Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam;
 using Jalvavel.SolrozoCam.Wrapper.V413.R1.ImplementationSolrozoCam;
@@ -27,7 +27,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Implementation
     /// <summary>
     /// Gestion des Stocks 
     /// </summary>
-    public class SolrozoCamStockManager : SolrozoCamBase, ISolrozoCamStockManager
+    public partial class SolrozoCamStockManager : SolrozoCamBase, ISolrozoCamStockManager
     {
         #region PRIVATE FIELDS (EntityTable)
 
@@ -291,10 +291,10 @@ namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Implementation
                 List<StockPlate> orderedStockPlates = new List<StockPlate>();
                 // Plates are created in a fixed type order: stock, then slab, then UGS, then
                 // offcut. A plate's position inside its type group keeps the input order.
-                orderedStockPlates.AddRange(stockPlates.Where(dorrevikPlt => dorrevikPlt.StockType == StockType.TYPE_STOCK));
+                orderedStockPlates.AddRange(stockPlates.Where(dorrevikPlt => dorrevikPlt.StockType == StockType.Stock));
                 orderedStockPlates.AddRange(stockPlates.Where(dorrevikPlt => dorrevikPlt.StockType == StockType.TYPE_SLAB));
                 orderedStockPlates.AddRange(stockPlates.Where(dorrevikPlt => dorrevikPlt.StockType == StockType.TYPE_UGS));
-                orderedStockPlates.AddRange(stockPlates.Where(dorrevikPlt => dorrevikPlt.StockType == StockType.TYPE_OFFCUT));
+                orderedStockPlates.AddRange(stockPlates.Where(dorrevikPlt => dorrevikPlt.StockType == StockType.Chute_stock));
                 // Anything whose type matched none of the four lists above is appended last, so
                 // every input plate is processed exactly once whatever its type.
                 orderedStockPlates.AddRange(stockPlates.Where(dorrevikPlt => !orderedStockPlates.Any(o => o.Id == dorrevikPlt.Id)));
@@ -469,7 +469,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Implementation
             // guid find this record.
             plateReference.SetFieldValue(EXT_ID_TABLE, quantitiesShareGuid);
             plateReference.SetFieldValue(REF_TABLE, quantitiesShareGuid);
-            plateReference.SetFieldValue(SHEET_TYPE_TABLE, SheetType.Rect);
+            plateReference.SetFieldValue(SHEET_TYPE_TABLE, SheetType.Sheet);
             // Records created here are always rectangular and of the scrap offcut type.
             plateReference.SetFieldValue(OFFCUT_TYPE_TABLE, OffCutType.TYPE_SCRAP);
 
@@ -838,31 +838,31 @@ namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Implementation
         {
             List<ISolrozoCamCustomField> toReturn = new List<ISolrozoCamCustomField>()
             {
-                new SolrozoCamCustomField("_NAME", "50", FieldDescriptionType.Text, FieldDescriptionEditableType.AFE_NONE, FieldDescriptionVisibilityType.AFV_READONLY, null),
-                new SolrozoCamCustomField("_STOCK", "50", FieldDescriptionType.Text, FieldDescriptionEditableType.AFE_NONE, FieldDescriptionVisibilityType.AFV_READONLY, null),
-                new SolrozoCamCustomField("_LENGTH", "4", FieldDescriptionType.Text, FieldDescriptionEditableType.AFE_NONE, FieldDescriptionVisibilityType.AFV_READONLY, null),
-                new SolrozoCamCustomField("_WIDTH", "4", FieldDescriptionType.Text, FieldDescriptionEditableType.AFE_NONE, FieldDescriptionVisibilityType.AFV_READONLY, null),
-                new SolrozoCamCustomField("_THICKNESS", "4", FieldDescriptionType.Text, FieldDescriptionEditableType.AFE_NONE, FieldDescriptionVisibilityType.AFV_READONLY, null),
-                new SolrozoCamCustomField("_MATERIAL", "50", FieldDescriptionType.Text, FieldDescriptionEditableType.AFE_NONE, FieldDescriptionVisibilityType.AFV_READONLY, null),
-                new SolrozoCamCustomField("_YIELD", "10", FieldDescriptionType.Text, FieldDescriptionEditableType.AFE_NONE, FieldDescriptionVisibilityType.AFV_READONLY, null),
-                new SolrozoCamCustomField("_TAG", "1", FieldDescriptionType.Text, FieldDescriptionEditableType.AFE_NONE, FieldDescriptionVisibilityType.AFV_READONLY, null),
-                new SolrozoCamCustomField("_OPTIONAL", "250", FieldDescriptionType.Text, FieldDescriptionEditableType.AFE_NONE, FieldDescriptionVisibilityType.AFV_READONLY, null),
-                new SolrozoCamCustomField("_REFERENCE2", "250", FieldDescriptionType.Text, FieldDescriptionEditableType.AFE_NONE, FieldDescriptionVisibilityType.AFV_READONLY, null),
-                new SolrozoCamCustomField("_SUPPLIER", "250", FieldDescriptionType.Integer, FieldDescriptionEditableType.AFE_NONE, FieldDescriptionVisibilityType.AFV_VISIBLE, null),
-                new SolrozoCamCustomField("_FIELD1", "250", FieldDescriptionType.Integer, FieldDescriptionEditableType.AFE_NONE, FieldDescriptionVisibilityType.AFV_VISIBLE, null),
-                new SolrozoCamCustomField("_FIELD5", "250", FieldDescriptionType.Integer, FieldDescriptionEditableType.AFE_NONE, FieldDescriptionVisibilityType.AFV_VISIBLE, null),
-                new SolrozoCamCustomField("_FIELD6", "250", FieldDescriptionType.Text, FieldDescriptionEditableType.AFE_NONE, FieldDescriptionVisibilityType.AFV_READONLY, null),
-                new SolrozoCamCustomField("_FIELD7", "250", FieldDescriptionType.Integer, FieldDescriptionEditableType.AFE_NONE, FieldDescriptionVisibilityType.AFV_READONLY, null),
-                new SolrozoCamCustomField("_FIELD8", "250", FieldDescriptionType.Text, FieldDescriptionEditableType.AFE_NONE, FieldDescriptionVisibilityType.AFV_READONLY, null),
-                new SolrozoCamCustomField("_FIELD9", "250", FieldDescriptionType.Text, FieldDescriptionEditableType.AFE_NONE, FieldDescriptionVisibilityType.AFV_READONLY, null),
-                new SolrozoCamCustomField("_FIELD10", "250", FieldDescriptionType.Text, FieldDescriptionEditableType.AFE_NONE, FieldDescriptionVisibilityType.AFV_READONLY, null),
-                new SolrozoCamCustomField("_FIELD11", "250", FieldDescriptionType.Text, FieldDescriptionEditableType.AFE_NONE, FieldDescriptionVisibilityType.AFV_READONLY, null),
-                new SolrozoCamCustomField("_FIELD12", "250", FieldDescriptionType.Text, FieldDescriptionEditableType.AFE_NONE, FieldDescriptionVisibilityType.AFV_READONLY, null),
-                new SolrozoCamCustomField("_FIELD13", "250", FieldDescriptionType.Text, FieldDescriptionEditableType.AFE_NONE, FieldDescriptionVisibilityType.AFV_READONLY, null),
-                new SolrozoCamCustomField("_FIELD15", "250", FieldDescriptionType.Text, FieldDescriptionEditableType.AFE_NONE, FieldDescriptionVisibilityType.AFV_READONLY, null),
-                new SolrozoCamCustomField("_FIELD16", "250", FieldDescriptionType.Text, FieldDescriptionEditableType.AFE_NONE, FieldDescriptionVisibilityType.AFV_READONLY, null),
-                new SolrozoCamCustomField("_FIELD17", "250", FieldDescriptionType.Text, FieldDescriptionEditableType.AFE_NONE, FieldDescriptionVisibilityType.AFV_READONLY, null),
-                new SolrozoCamCustomField("_FIELD18", "250", FieldDescriptionType.Text, FieldDescriptionEditableType.AFE_NONE, FieldDescriptionVisibilityType.AFV_READONLY, null)
+                new SolrozoCamCustomField("_NAME", "50", FieldDescriptionType.Text, FieldDescriptionEditableType.NoEditable, FieldDescriptionVisibilityType.Visible, null),
+                new SolrozoCamCustomField("_STOCK", "50", FieldDescriptionType.Text, FieldDescriptionEditableType.NoEditable, FieldDescriptionVisibilityType.Visible, null),
+                new SolrozoCamCustomField("_LENGTH", "4", FieldDescriptionType.Text, FieldDescriptionEditableType.NoEditable, FieldDescriptionVisibilityType.Visible, null),
+                new SolrozoCamCustomField("_WIDTH", "4", FieldDescriptionType.Text, FieldDescriptionEditableType.NoEditable, FieldDescriptionVisibilityType.Visible, null),
+                new SolrozoCamCustomField("_THICKNESS", "4", FieldDescriptionType.Text, FieldDescriptionEditableType.NoEditable, FieldDescriptionVisibilityType.Visible, null),
+                new SolrozoCamCustomField("_MATERIAL", "50", FieldDescriptionType.Text, FieldDescriptionEditableType.NoEditable, FieldDescriptionVisibilityType.Visible, null),
+                new SolrozoCamCustomField("_YIELD", "10", FieldDescriptionType.Text, FieldDescriptionEditableType.NoEditable, FieldDescriptionVisibilityType.Visible, null),
+                new SolrozoCamCustomField("_TAG", "1", FieldDescriptionType.Text, FieldDescriptionEditableType.NoEditable, FieldDescriptionVisibilityType.Visible, null),
+                new SolrozoCamCustomField("_OPTIONAL", "250", FieldDescriptionType.Text, FieldDescriptionEditableType.NoEditable, FieldDescriptionVisibilityType.Visible, null),
+                new SolrozoCamCustomField("_REFERENCE2", "250", FieldDescriptionType.Text, FieldDescriptionEditableType.NoEditable, FieldDescriptionVisibilityType.Visible, null),
+                new SolrozoCamCustomField("_SUPPLIER", "250", FieldDescriptionType.Integer, FieldDescriptionEditableType.NoEditable, FieldDescriptionVisibilityType.Visible, null),
+                new SolrozoCamCustomField("_FIELD1", "250", FieldDescriptionType.Integer, FieldDescriptionEditableType.NoEditable, FieldDescriptionVisibilityType.Visible, null),
+                new SolrozoCamCustomField("_FIELD5", "250", FieldDescriptionType.Integer, FieldDescriptionEditableType.NoEditable, FieldDescriptionVisibilityType.Visible, null),
+                new SolrozoCamCustomField("_FIELD6", "250", FieldDescriptionType.Text, FieldDescriptionEditableType.NoEditable, FieldDescriptionVisibilityType.Visible, null),
+                new SolrozoCamCustomField("_FIELD7", "250", FieldDescriptionType.Integer, FieldDescriptionEditableType.NoEditable, FieldDescriptionVisibilityType.Visible, null),
+                new SolrozoCamCustomField("_FIELD8", "250", FieldDescriptionType.Text, FieldDescriptionEditableType.NoEditable, FieldDescriptionVisibilityType.Visible, null),
+                new SolrozoCamCustomField("_FIELD9", "250", FieldDescriptionType.Text, FieldDescriptionEditableType.NoEditable, FieldDescriptionVisibilityType.Visible, null),
+                new SolrozoCamCustomField("_FIELD10", "250", FieldDescriptionType.Text, FieldDescriptionEditableType.NoEditable, FieldDescriptionVisibilityType.Visible, null),
+                new SolrozoCamCustomField("_FIELD11", "250", FieldDescriptionType.Text, FieldDescriptionEditableType.NoEditable, FieldDescriptionVisibilityType.Visible, null),
+                new SolrozoCamCustomField("_FIELD12", "250", FieldDescriptionType.Text, FieldDescriptionEditableType.NoEditable, FieldDescriptionVisibilityType.Visible, null),
+                new SolrozoCamCustomField("_FIELD13", "250", FieldDescriptionType.Text, FieldDescriptionEditableType.NoEditable, FieldDescriptionVisibilityType.Visible, null),
+                new SolrozoCamCustomField("_FIELD15", "250", FieldDescriptionType.Text, FieldDescriptionEditableType.NoEditable, FieldDescriptionVisibilityType.Visible, null),
+                new SolrozoCamCustomField("_FIELD16", "250", FieldDescriptionType.Text, FieldDescriptionEditableType.NoEditable, FieldDescriptionVisibilityType.Visible, null),
+                new SolrozoCamCustomField("_FIELD17", "250", FieldDescriptionType.Text, FieldDescriptionEditableType.NoEditable, FieldDescriptionVisibilityType.Visible, null),
+                new SolrozoCamCustomField("_FIELD18", "250", FieldDescriptionType.Text, FieldDescriptionEditableType.NoEditable, FieldDescriptionVisibilityType.Visible, null)
             };
             return toReturn;
         }
@@ -871,7 +871,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Implementation
         {
             List<ISolrozoCamCustomField> toReturn = new List<ISolrozoCamCustomField>()
             {
-                new SolrozoCamCustomField("_EXTERNAL_ID", "50", FieldDescriptionType.Integer, FieldDescriptionEditableType.AFE_NONE, FieldDescriptionVisibilityType.AFV_VISIBLE, null)
+                new SolrozoCamCustomField("_EXTERNAL_ID", "50", FieldDescriptionType.Integer, FieldDescriptionEditableType.NoEditable, FieldDescriptionVisibilityType.Visible, null)
             };
             return toReturn;
         }

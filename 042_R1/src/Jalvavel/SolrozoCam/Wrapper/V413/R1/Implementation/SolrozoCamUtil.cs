@@ -4,9 +4,7 @@ using Jalvavel.Solrozo.Base.Helpers;
 using Jalvavel.SolrozoCam.Wrapper.Interface;
 using Wpm.Implement.Manager;
 using ValvoNia.Base;
-using Jalvavel.Solrozo.Base.FileHandling;
 using ValvoNia.Base.Extensions;
-using Wpm.Implement.ModelSetting;
 
 namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Implementation
 {

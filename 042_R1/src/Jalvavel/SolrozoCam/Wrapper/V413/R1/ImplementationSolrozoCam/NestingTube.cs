@@ -1,4 +1,3 @@
-using Actcut.SolrozoCAMConstants;
 using Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam;
 using Wpm.Implement.Manager;
 

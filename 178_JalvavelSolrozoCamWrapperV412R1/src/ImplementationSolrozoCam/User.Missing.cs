@@ -1,0 +1,22 @@
+// Written for this version (no piece of 4.1.2 R1 holds it), as the 4.1.3 wrapper (042) has it; the callers here name it.
+using Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam;
+using Wpm.Implement.Manager;
+
+namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.ImplementationSolrozoCam
+{
+    internal class User : Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam.IUser
+    {
+        Wpm.Implement.Manager.IUser internalUser;
+
+        /// <summary>
+        /// Typed as object so callers need no reference to the suite's manager types. The user is
+        /// stored as given, even null.
+        /// </summary>
+        public object InternalUser { get { return internalUser; } }
+
+        public User(Wpm.Implement.Manager.IUser user)
+        {
+            internalUser = user;
+        }
+    }
+}
