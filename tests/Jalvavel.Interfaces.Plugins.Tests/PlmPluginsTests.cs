@@ -11,7 +11,7 @@ using LorbeviaExportOptions = Jalvavel.Interfaces.Lorbevia.FeedbackExport.Export
 
 namespace Jalvavel.Interfaces.Plugins.Tests
 {
-    // The plug-ins on the PLM screens and interfaces (issue 64): 103 (Lorsaza import over 116's DSTV import), 087 (Sysaro:
+    // The plug-ins on the PLM screens and interfaces (issue 64): 074 (the stock Excel and nesting imports), 103 (Lorsaza import over 116's DSTV import), 087 (Sysaro:
     // the Tecnoma feedback import; its Trumpf export, steel import and web API are out) and 021 (Lorbevia: only its options
     // are in; its links stand on a connection of another version, out).
     public class PlmPluginsTests : IDisposable
@@ -53,6 +53,19 @@ namespace Jalvavel.Interfaces.Plugins.Tests
             // Past its options, the constructor asks whether the licence manager is initialised.
             var error = Assert.Throws<TargetInvocationException>(() => Activator.CreateInstance(item.TypeObject));
             Assert.True(error.InnerException is EntryPointNotFoundException || error.InnerException is TypeInitializationException, error.InnerException.ToString());
+        }
+
+        [Fact]
+        public void The_loader_builds_the_stock_excel_import_whose_file_filter_follows_its_format()
+        {
+            LinkDllLoader loader = LinkDllLoader.GetDllLoader(PluginLoader.DllPath("Jalvavel.Interfaces.Stock"));
+
+            // 074's Excel import carries link id 1 among the nesting-stock imports.
+            LinkTypeObject item = Assert.Single(loader.LinkObjectCollection.GetItems(LinkType.NestingStockImport, 1));
+            var import = (Jalvavel.Interfaces.Stock.Excel.Import.Import)item.GetInstance();
+            Assert.Equal("Fichiers Excel|*.xls;*.csv;*.xlsx", import.GetFileFilter());
+            ((Jalvavel.Interfaces.Stock.Excel.Import.ImportOptions)import.GetOptions()).Format = ValvoNia.Base.InterfaceFileFormat.XLSX;
+            Assert.Equal("Fichiers Excel OpenXML|*.xlsx", import.GetFileFilter());
         }
 
         [Fact]

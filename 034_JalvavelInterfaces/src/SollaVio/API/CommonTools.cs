@@ -12,16 +12,16 @@ namespace Jalvavel.Interfaces.SollaVio.API
     using Jalvavel.Interfaces.SollaVio.API;
     using Jalvavel.Interfaces.SollaVio.API.FabJob.Import;
     using Jalvavel.Interfaces.SollaVio.API.Resp;
-    using Jalvavel.Interfaces.SollaVio.Base;
     using Jalvavel.Interfaces.SollaVio.Tools;
     using Jalvavel.Interfaces.Plm;
     using Jalvavel.Processes.Base;
-    using Jalvavel.Processes.Io;
     using Jalvavel.Processes.Plm;
     using System;
     using System.Collections.Generic;
     using System.Linq;
     using System.Xml.Linq;
+    using Fabjob = NormeLin.Plm.Fabjob;
+    using NestBar = NormeLin.Plm.NestBar;
 
     /// <summary>
     /// Class CommonTools.
@@ -159,7 +159,7 @@ namespace Jalvavel.Interfaces.SollaVio.API
             return dpr.Select(f => SolrozoHelper.GetOffcutInfo(f, false, false)).ToList();
         }
 
-        internal static List<DprOffcutInfo> PlateOffcuts(Feedback.FeedbackFbkCsl.FeedbackFbkCsl_Row ffcRow)
+        internal static List<DprOffcutInfo> PlateOffcuts(NormeLin.Plm.Feedback.FeedbackFbkCsl.FeedbackFbkCsl_Row ffcRow)
         {
             // Only rows whose NES_TYP is 2 have plate offcuts; every other nesting type gives
             // null.
@@ -257,7 +257,7 @@ namespace Jalvavel.Interfaces.SollaVio.API
             return null;
         }
 
-        private static XDocument GetExtId(this Feedback.FeedbackFbkCsl.FeedbackFbkCsl_Row a)
+        private static XDocument GetExtId(this NormeLin.Plm.Feedback.FeedbackFbkCsl.FeedbackFbkCsl_Row a)
         {
             if (a.ContainProperty("BAR_XID"))
             {
@@ -270,12 +270,12 @@ namespace Jalvavel.Interfaces.SollaVio.API
             return null;
         }
 
-        public static int GetCutListItemID(this Feedback.FeedbackFbkCsl.FeedbackFbkCsl_Row row)
+        public static int GetCutListItemID(this NormeLin.Plm.Feedback.FeedbackFbkCsl.FeedbackFbkCsl_Row row)
         {
             return GetCutListItemID(row.GetExtId());
         }
 
-        public static string GetCutListItemIDString(this Feedback.FeedbackFbkCsl.FeedbackFbkCsl_Row row)
+        public static string GetCutListItemIDString(this NormeLin.Plm.Feedback.FeedbackFbkCsl.FeedbackFbkCsl_Row row)
         {
             int clitId = GetCutListItemID(row);
             // Only positive ids are returned; every error code becomes null.

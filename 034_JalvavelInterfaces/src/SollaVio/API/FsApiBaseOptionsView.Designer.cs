@@ -262,9 +262,9 @@ namespace Jalvavel.Interfaces.SollaVio.API
         internal DevComponents.DotNetBar.LabelX lblUserName;
         internal DevComponents.DotNetBar.LabelX lblPassword;
         internal System.Windows.Forms.BindingSource bsFsApiBaseOptions;
-        internal Controls.SPTextBox tbURL;
-        internal Controls.SPTextBox tblUserName;
-        internal Controls.SPTextBox tblUserPassword;
+        internal ElnoRa.SPTextBox tbURL;
+        internal ElnoRa.SPTextBox tblUserName;
+        internal ElnoRa.SPTextBox tblUserPassword;
         private DevComponents.DotNetBar.LabelX labelX1;
         private DevComponents.DotNetBar.LabelX labelX2;
         private DevComponents.DotNetBar.LabelX labelX3;

@@ -3,6 +3,7 @@ using System.Windows.Forms;
 using ElnoRa;
 using ValvoNia.Base;
 using ValvoNia.UI;
+using Traduction = ValvoNia.Base.Traduction;
 
 namespace Jalvavel.Interfaces.SollaVio.API
 {
@@ -55,7 +56,7 @@ namespace Jalvavel.Interfaces.SollaVio.API
                 {
                     helper.Login(options.OpMode, options.UserName, options.Password, options.URL, options.IPAddress, options.IPPort, "SP.CNX.TST");
 
-                    ElnoRa.MessageBox.Show(Traduction.TradWord("Connexion OK"), "Connexion", ValvoNia.Base.Enums.SP_Message_Image.Infomation);
+                    ElnoRa.MessageBox.Show(Traduction.TradWord("Connexion OK"), "Connexion", ValvoNia.Base.Enums.SP_Message_Image.Information);
                 }
             }
             catch (Exception ex)

@@ -54,6 +54,7 @@ namespace Jalvavel.Interfaces.SollaVio.API {
         Remarks,
         ReferenceNumber,
         PartNumber,
+        RemainingLength,
     }
 
     /// <summary>

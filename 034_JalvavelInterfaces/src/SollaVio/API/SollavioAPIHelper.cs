@@ -18,8 +18,9 @@ using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
 using System.Text;
-using SollaVioAPI = SollaVio.SollaVioAPI;
+using SollaVioAPI = SollaVio.WelbeTro;
 using Variables = ValvoNia.Base.Variables;
+using Math = System.Math;
 using ValvoNia.Base.Extensions;
 using OptimizeCutting = NormeLin.Plm.OptimizeCuttingView.OptimizeCutting;
 using OptimizeCuttingItem = NormeLin.Plm.OptimizeCuttingView.OptimizeCuttingItem;
@@ -38,7 +39,7 @@ namespace Jalvavel.Interfaces.SollaVio.API
         /// live helper at a time, which keeps this shared client from being driven by two sessions
         /// at once.
         /// </summary>
-        static SollaVioAPI.ISollaVioAPI _api = new SollaVioAPI.SollaVioAPI();        
+        static SollaVioAPI.IWelbeTro _api = new SollaVioAPI.WelbeTro();        
         string _userName = "";
         string _URL = "";
         string _IPAddress = "";
@@ -388,12 +389,12 @@ namespace Jalvavel.Interfaces.SollaVio.API
         {
             if (error)
             {
-                Log.WriteLog(LogEventType.Login, "--------------------------- ERROR ---------------------------", _module);
+                Log.WriteLog(LogEventType.Info, "--------------------------- ERROR ---------------------------", _module);
             }
-            Log.WriteLog(trace ? LogEventType.Trace : LogEventType.Login, msg, this._module);
+            Log.WriteLog(trace ? LogEventType.Trace : LogEventType.Info, msg, this._module);
             if (error)
             {
-                Log.WriteLog(LogEventType.Login, "------------------------- END ERROR --------------------------", _module);
+                Log.WriteLog(LogEventType.Info, "------------------------- END ERROR --------------------------", _module);
             }
         }
         #endregion Methods
@@ -411,10 +412,10 @@ namespace Jalvavel.Interfaces.SollaVio.API
                 switch (sollaVioUom.GetValueOrDefault())
                 {
                     case Resp.fsUOM.mm:
-                    case Resp.fsUOM.m:
+                    case Resp.fsUOM.MM:
                         return Unite.Metric;
-                    case Resp.fsUOM.inch:
-                    case Resp.fsUOM.ft:
+                    case Resp.fsUOM.@in:
+                    case Resp.fsUOM.IN:
                         return Unite.Imperial;
                 }
             }
@@ -433,10 +434,10 @@ namespace Jalvavel.Interfaces.SollaVio.API
                 switch (sollaVioUom.GetValueOrDefault())
                 {
                     case fsUOM.MM:
-                    case fsUOM.M:
+                    case fsUOM.mm:
                         return Unite.Metric;
                     case fsUOM.IN:
-                    case fsUOM.FT:
+                    case fsUOM.@in:
                         return Unite.Imperial;
                 }
             }
@@ -895,7 +896,7 @@ namespace Jalvavel.Interfaces.SollaVio.API
         public void AddPreview(fsreqNestResult nestResult, OptimizeCutting opc, int mefId)
         {
             var modeCoupe = opc.GetNestingType();
-            if (modeCoupe == NestingType.Tube)    // cut
+            if (modeCoupe == NestingType.Bar)    // cut
             {
                 PreviewControl viewer = NestingCaptureManager.GetCapt3DControl();
                 try
@@ -985,7 +986,7 @@ namespace Jalvavel.Interfaces.SollaVio.API
             fSNestResult.NestExtra2 = ((OptimizeCuttingView.OptimizeCuttingViewRow)opc).BAR_IDT.ToString();
 
             var modeCoupe = opc.GetNestingType();
-            if (modeCoupe == NestingType.Tube)    // cut
+            if (modeCoupe == NestingType.Bar)    // cut
             {
                 if (sendBarPreview)
                 {
@@ -1127,7 +1128,7 @@ namespace Jalvavel.Interfaces.SollaVio.API
 
             // A tube nest always gets exactly one remnant, in the bar unit, even when its length
             // is 0.
-            if (modeCoupe == NestingType.Tube)    // cut
+            if (modeCoupe == NestingType.Bar)    // cut
             {
                 fSNestResult.Remnant  = new[]
                 { 
@@ -1342,7 +1343,7 @@ namespace Jalvavel.Interfaces.SollaVio.API
 
                 using (var destinationAsBitmap = new Bitmap(width, height))
                 {
-                    using (var g = Graphics.FromImage(destinationAsBitmap))
+                    using (var g = System.Drawing.Graphics.FromImage(destinationAsBitmap))
                     {
                         // The bitmap is cleared first so that areas the metafile does not draw
                         // take the background colour instead of the new bitmap's default
@@ -1461,7 +1462,7 @@ namespace Jalvavel.Interfaces.SollaVio.API
         {
             string[] tabPO = default;
             fsDecimalWithUOM dropLength = null;
-            if (producedBar.Type == NestingType.Tube)
+            if (producedBar.Type == NestingType.Bar)
             {
                 dropLength = new fsDecimalWithUOM
                 {

@@ -3,14 +3,12 @@ using System.Xml.Serialization;
 using ValvoNia.Cad;
 using Jalvavel.Solrozo.Base.Model;
 using ElnoRa;
-using Jalvavel.Tool;
 using Jalvavel.Solrozo.Base;
 using ValvoNia.Base.Enums;
 using VelviLor;
 using NormeLin.Plm;
 using ValvoNia.UI;
 using NormeLin;
-using ValvoNia.Base.Model;
 using Jalvavel.Forms;
 using ValvoNia.Base;
 using System.Windows.Forms;
@@ -34,7 +32,7 @@ namespace Jalvavel.Interfaces.SollaVio.API
         /// <param name="filterValue"></param>
         /// <param name="UOM"></param>
         public SollavioInventoryFilterGroup AddFilter(SollavioInventoryFilterType filterType, string filterValue,
-            API.Requ.fsUOM? UOM)
+            API.Requ.fsUOM? UOM = null)
         {
             API.Requ.fsreqFilterFilterValue newFilterValue = new API.Requ.fsreqFilterFilterValue();
 

@@ -22,7 +22,6 @@ using Jalvavel.Processes.Plm.Capture;
 using NormeLin;
 using NormeLin.Plm.Fabjob;
 using NormeLin.Plm.LinearNesting;
-using Jalvavel.Interfaces.SollaVio.API.Model;
 using Jalvavel.Interfaces.SollaVio.API.Requ;
 using Jalvavel.Interfaces.SollaVio.API.Resp;
 
@@ -435,7 +434,7 @@ namespace Jalvavel.Interfaces.Job.SollaVio.ExpB
         /// </summary>
         private void to_da_InvokeMethod(object sender, InvokeMethodEventArgs e)
         {
-            this.exportThreadingManager.InvokMethod(new MethodInvoker(() => e.MethodInvoker.Invoke()));
+            this.exportThreadingManager.InvokMethod(new System.Windows.Forms.MethodInvoker(() => e.MethodInvoker.Invoke()));
         }
 
         /// <summary>
@@ -478,7 +477,7 @@ namespace Jalvavel.Interfaces.Job.SollaVio.ExpB
         /// </summary>
         private void Fetch_ManufacturingLineRemnants(SP_DataTable dataTable, DataRow dataRow, out double length, out double remnant)
         {
-            LinearNestingTec tec = LinearNestingTec.Normal;
+            LinearNestingTec tec = LinearNestingTec.PincherScrap;
             double scanRange = 0;
             double lengthValue = 0;
             length = 0.0;
@@ -489,14 +488,14 @@ namespace Jalvavel.Interfaces.Job.SollaVio.ExpB
                 double remainLengthValue = dataRow["BAR_CHU"].ToDouble(0);
                 double maximumScrapValue = dataRow["BAR_RIB_MAX"].ToDouble(0);
 
-                // An unreadable BAR_TEC defaults to Refine; any technique other than Normal or
-                // Refine throws, which the caller logs for that row.
-                tec = (LinearNestingTec)(dataRow["BAR_TEC"].ToEnumType(typeof(LinearNestingTec), LinearNestingTec.Refine));
-                if (tec == LinearNestingTec.Normal)
+                // An unreadable BAR_TEC defaults to LeadingEdgeScrap; any technique other than PincherScrap or
+                // LeadingEdgeScrap throws, which the caller logs for that row.
+                tec = (LinearNestingTec)(dataRow["BAR_TEC"].ToEnumType(typeof(LinearNestingTec), LinearNestingTec.LeadingEdgeScrap));
+                if (tec == LinearNestingTec.PincherScrap)
                 {
                     scanRange = dataRow["BAR_SC"].ToDouble(0);
                 }
-                else if (tec == LinearNestingTec.Refine)
+                else if (tec == LinearNestingTec.LeadingEdgeScrap)
                 {
                     scanRange = dataRow["BAR_SP"].ToDouble(0);
                 }

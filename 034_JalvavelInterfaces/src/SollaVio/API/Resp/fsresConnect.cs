@@ -404,12 +404,12 @@ namespace Jalvavel.Interfaces.SollaVio.API.Resp {
             double returnValue = 0;
             switch (this._uOM)
             {
-                case fsUOM.Inches:
-                case fsUOM.FractionalInches:
+                case fsUOM.@in:
+                case fsUOM.IN:
                     returnValue = Convert.ToDouble(Convert.ToDecimal(_value)*25.4m);
                     break;
-                case fsUOM.Feet:
-                case fsUOM.Yards:
+                case fsUOM.mm:
+                case fsUOM.MM:
                     returnValue = Convert.ToDouble(_value);
                     break;
 

@@ -19,7 +19,7 @@ namespace Jalvavel.Interfaces.Job.SollaVio.ImpC.Import
         /// <summary>
         /// The starting value comes from the global Param.Unite when the object is created.
         /// </summary>
-        Core.Base.Enums.Unite unit = Param.Unite;
+        ValvoNia.Base.Enums.Unite unit = Param.Unite;
         public override bool CanDeleteImportedFiles => false;
         public bool Scribing
         {
@@ -36,7 +36,7 @@ namespace Jalvavel.Interfaces.Job.SollaVio.ImpC.Import
         /// The 'new' modifier hides the base Unit, so a caller holding the base type reads the base
         /// value instead.
         /// </summary>
-        public new Core.Base.Enums.Unite Unit
+        public new ValvoNia.Base.Enums.Unite Unit
         {
             get { return unit; }
             set { unit = value; }
@@ -55,7 +55,7 @@ namespace Jalvavel.Interfaces.Job.SollaVio.ImpC.Import
             set { dstvOptions.TopFlangeClockwiseRadius = value; }
         }
 
-        public SortableBindingList<Core.Cad.Dstv.PrefixCategoryLink> PrefixCategoryLinkList
+        public SortableBindingList<ValvoNia.Cad.Dstv.PrefixCategoryLink> PrefixCategoryLinkList
         {
             get { return dstvOptions.PrefixCategoryLinkList; }
             set { dstvOptions.PrefixCategoryLinkList = value; }
@@ -77,10 +77,10 @@ namespace Jalvavel.Interfaces.Job.SollaVio.ImpC.Import
         /// This is created in the constructor. The properties that forward to it depend on it not
         /// being null.
         /// </summary>
-        internal Core.Cad.Dstv.DstvOptions dstvOptions;
+        internal ValvoNia.Cad.Dstv.DstvOptions dstvOptions;
         public ImportOptions() : base()
         {
-            dstvOptions = new Core.Cad.Dstv.DstvOptions();
+            dstvOptions = new ValvoNia.Cad.Dstv.DstvOptions();
         }
         /// <summary>
         /// A null or empty list is replaced by the defaults and stored. From then on the

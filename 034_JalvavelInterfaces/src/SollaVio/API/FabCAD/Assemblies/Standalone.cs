@@ -2,11 +2,9 @@ using ElnoRa.Data;
 
 using ValvoNia.Base;
 using ValvoNia.Base.Extensions;
-using ValvoNia.Base.FileHelper;
 using ValvoNia.Cad;
 using NormeLin.Base;
 using Jalvavel.Forms;
-using SollaVioAPI;
 using Jalvavel.Interfaces.SollaVio.API.FabJob.Import;
 using Jalvavel.Interfaces.SollaVio.API.Resp;
 using Jalvavel.Interfaces.SollaVio.API.Requ;

@@ -26,6 +26,7 @@ using Jalvavel.Interfaces.Job.SollaVio;
 using Jalvavel.Interfaces.SollaVio.API.Requ;
 using Jalvavel.Interfaces.SollaVio.API.Resp;
 using Jalvavel.Processes.Base.Link;
+using Jalvavel.Processes.Api.Model.Link;
 using Jalvavel.Processes.Base.Nesting;
 using Jalvavel.Processes.Plm.Nesting;
 

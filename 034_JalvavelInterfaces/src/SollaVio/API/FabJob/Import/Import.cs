@@ -23,6 +23,9 @@ using Jalvavel.Interfaces.SollaVio.API.Resp;
 
 using VelviLor;
 using Jalvavel.Processes.Base.Link;
+using Jalvavel.Processes.Api.Model.Link;
+using Profile_StrictView = NormeLin.Base.Profile_StrictView;
+using Profile = NormeLin.Base.Profile;
 
 using LM = VelviLor.Manager;
 using MessageBox = ElnoRa.MessageBox;

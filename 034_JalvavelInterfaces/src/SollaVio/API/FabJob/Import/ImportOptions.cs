@@ -77,14 +77,14 @@ namespace Jalvavel.Interfaces.SollaVio.API.FabJob.Import
             set { checkTubes = value; }
         }
         /// <summary>
-        /// Picks a mapping only while it is still None, so an explicit DrawingMapping, set directly
+        /// Picks a mapping only while it is still Undef, so an explicit DrawingMapping, set directly
         /// or through the binding int, is never overwritten.
         /// </summary>
         private void DefineDrawingMapping()
         {
-            // None is also the field's default value, so a fresh instance takes its mapping from
+            // Undef is also the field's default value, so a fresh instance takes its mapping from
             // sequenceAsDrawing on the first SequenceAsDrawing assignment.
-            if(drawingMapping == DrawingsMappedWith.None)
+            if(drawingMapping == DrawingsMappedWith.Undef)
             {
                 // sequenceAsDrawing starts as true, so without any other setting the mapping
                 // becomes PowerFabSequence.

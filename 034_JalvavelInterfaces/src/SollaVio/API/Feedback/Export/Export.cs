@@ -9,7 +9,6 @@ using ValvoNia.Base.Extensions;
 using NormeLin.Base.ExportFlag;
 using NormeLin.Base.Link;
 using NormeLin.Plm.Feedback.FeedbackFbkCsl;
-using Jalvavel.Interfaces.SollaVio.API.Feedback.Forms;
 using Jalvavel.Interfaces.SollaVio.API.Requ;
 using Jalvavel.Processes.Api.Link;
 using Jalvavel.Processes.Api.Model.Link;
@@ -33,7 +32,7 @@ public class Export : IFeedbackDataExport
 	{
 		if (!CheckLicense())
 		{
-			throw new ProtectException(null);
+			throw new ProtectException((string)null);
 		}
 		DialogResult dialogResult = DialogResult.None;
 		using FormExportOptionsManager formExportOptionsManager = new FormExportOptionsManager(currentOptions, readOnly);
@@ -97,7 +96,7 @@ public class Export : IFeedbackDataExport
 	{
 		if (!CheckLicense())
 		{
-			throw new ProtectException(null);
+			throw new ProtectException((string)null);
 		}
 		if (linkData == null)
 		{

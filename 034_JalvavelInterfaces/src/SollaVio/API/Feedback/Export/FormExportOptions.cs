@@ -118,7 +118,7 @@ namespace Jalvavel.Interfaces.SollaVio.API.Feedback.Export {
           this.lblChooseMode = new DevComponents.DotNetBar.LabelX();
           this.superTabItemFeedbackExport = new DevComponents.DotNetBar.SuperTabItem();
           this.superTabControlPanel1 = new DevComponents.DotNetBar.SuperTabControlPanel();
-          this.fsApiBaseOptionsView = new Jalvavel.Interfaces.SollaVio.API.Feedback.Export.FsApiBaseOptionsView();
+          this.fsApiBaseOptionsView = new Jalvavel.Interfaces.SollaVio.API.FsApiBaseOptionsView();
           this.superTabItemBaseOptions = new DevComponents.DotNetBar.SuperTabItem();
           ((System.ComponentModel.ISupportInitialize)(this.stateBar)).BeginInit();
           this.pnlPrincipal.SuspendLayout();

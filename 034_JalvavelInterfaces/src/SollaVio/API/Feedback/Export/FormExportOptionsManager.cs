@@ -108,39 +108,39 @@ namespace Jalvavel.Interfaces.SollaVio.API.Feedback.Export
         {
             Form.dgvWsMappings.AutoGenerateColumns = false;
 
-            var colWsId = Controls.SP_DataGridViewColumn.AddTextBoxColumn(nameof(PriroBexWorkstation2SollaVioStation.WsId), "WSMAP", true);
+            var colWsId = ElnoRa.SP_DataGridViewColumn.AddTextBoxColumn(nameof(PriroBexWorkstation2SollaVioStation.WsId), "WSMAP", true);
             colWsId.Visible = false;
 
-            var colWsName = Controls.SP_DataGridViewColumn.AddCollectionLookupColumn(nameof(PriroBexWorkstation2SollaVioStation.WsId), "WSMAP", _wsTable, "WS_ID", "WS_NAM");
+            var colWsName = ElnoRa.SP_DataGridViewColumn.AddCollectionLookupColumn(nameof(PriroBexWorkstation2SollaVioStation.WsId), "WSMAP", _wsTable, "WS_ID", "WS_NAM");
             colWsName.AutoSizeMode = DataGridViewAutoSizeColumnMode.AllCells;
-            colWsName.HeaderText = Core.Base.Traduction.TradWord("NOM");
+            colWsName.HeaderText = ValvoNia.Base.Traduction.TradWord("NOM");
 
-            var colEnableSave = Controls.SP_DataGridViewColumn.AddCheckBoxColumn(nameof(PriroBexWorkstation2SollaVioStation.EnableSave), "WSMAP");
+            var colEnableSave = ElnoRa.SP_DataGridViewColumn.AddCheckBoxColumn(nameof(PriroBexWorkstation2SollaVioStation.EnableSave), "WSMAP");
             colEnableSave.AutoSizeMode = DataGridViewAutoSizeColumnMode.AllCellsExceptHeader;
             colEnableSave.HeaderText = string.Empty;
             colEnableSave.Frozen = false;
 
-            var colStationName = Controls.SP_DataGridViewColumn.AddTextBoxColumn(nameof(PriroBexWorkstation2SollaVioStation.SollaVioStationName), "WSMAP");
+            var colStationName = ElnoRa.SP_DataGridViewColumn.AddTextBoxColumn(nameof(PriroBexWorkstation2SollaVioStation.SollaVioStationName), "WSMAP");
             colStationName.AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
-            colStationName.HeaderText = Core.Base.Traduction.TradWord("FS STATION");
+            colStationName.HeaderText = ValvoNia.Base.Traduction.TradWord("FS STATION");
 
             Form.dgvWsMappings.Columns.AddRange(colWsId, colWsName, colEnableSave, colStationName);
 
 
             Form.dgvEmpMappings.AutoGenerateColumns = false;
 
-            var colEmpId = Controls.SP_DataGridViewColumn.AddTextBoxColumn(nameof(SpEmployee2FabsSuiteEmployee.EmpId), "EMPMAP", true);
+            var colEmpId = ElnoRa.SP_DataGridViewColumn.AddTextBoxColumn(nameof(SpEmployee2FabsSuiteEmployee.EmpId), "EMPMAP", true);
             colEmpId.AutoSizeMode = DataGridViewAutoSizeColumnMode.AllCellsExceptHeader;
             colEmpId.HeaderText = "ID";
             colEmpId.Visible = false;
 
-            var colEmpName = Controls.SP_DataGridViewColumn.AddCollectionLookupColumn(nameof(SpEmployee2FabsSuiteEmployee.EmpId), "EMPMAP", _employeeTable, "EMP_ID", "EMP_NAME");
+            var colEmpName = ElnoRa.SP_DataGridViewColumn.AddCollectionLookupColumn(nameof(SpEmployee2FabsSuiteEmployee.EmpId), "EMPMAP", _employeeTable, "EMP_ID", "EMP_NAME");
             colEmpName.AutoSizeMode = DataGridViewAutoSizeColumnMode.AllCells;
-            colEmpName.HeaderText = Core.Base.Traduction.TradWord("NOM");
+            colEmpName.HeaderText = ValvoNia.Base.Traduction.TradWord("NOM");
 
-            var colFsEmployelabelName = Controls.SP_DataGridViewColumn.AddTextBoxColumn(nameof(SpEmployee2FabsSuiteEmployee.SollaVioEmployeeName), "EMPMAP");
+            var colFsEmployelabelName = ElnoRa.SP_DataGridViewColumn.AddTextBoxColumn(nameof(SpEmployee2FabsSuiteEmployee.SollaVioEmployeeName), "EMPMAP");
             colFsEmployelabelName.AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
-            colFsEmployelabelName.HeaderText = Core.Base.Traduction.TradWord("FS EMPLOYEE");
+            colFsEmployelabelName.HeaderText = ValvoNia.Base.Traduction.TradWord("FS EMPLOYEE");
 
             Form.dgvEmpMappings.Columns.AddRange(colEmpId, colEmpName, colFsEmployelabelName);
 

@@ -1,6 +1,5 @@
 using System;
 using System.Xml.Serialization;
-using static Jalvavel.Interfaces.SollaVio.API.FabJob.Import.JobImportOptions;
 
 namespace Jalvavel.Interfaces.SollaVio.API.Feedback.Export
 {

@@ -1,6 +1,3 @@
-using Jalvavel.Base.Std;
-using Jalvavel.Communication;
-using Jalvavel.Interfaces.SollaVio.API.Exceptions;
 
 namespace Jalvavel.Interfaces.SollaVio.API.Feedback.Export
 {

@@ -124,7 +124,7 @@ namespace Jalvavel.Interfaces.SollaVio.API.Stock.Import
         internal DevComponents.DotNetBar.ButtonItem btnOk;
         internal DevComponents.DotNetBar.ButtonItem btnCancel;
         internal DevComponents.DotNetBar.LabelX lblInputReqName;
-        internal Controls.SPTextBox tbReqName;
+        internal ElnoRa.SPTextBox tbReqName;
         #endregion
     }
 }

@@ -4,7 +4,6 @@ using ValvoNia.Base.Collections;
 using NormeLin;
 using System.Windows.Forms;
 using DevComponents.DotNetBar;
-using ElnoRa.Grid;
 
 namespace Jalvavel.Interfaces.SollaVio.API.Stock.Import
 {

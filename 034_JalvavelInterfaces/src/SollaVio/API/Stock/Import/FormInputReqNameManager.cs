@@ -1,8 +1,6 @@
 using ElnoRa;
 using ValvoNia.Base;
-using ValvoNia.UI.Display;
 using NormeLin;
-using NormeLin.Plm.Project;
 using Jalvavel.Forms;
 using VelviLor;
 using System;

@@ -32,6 +32,7 @@ using Jalvavel.Processes.Api.Link;
 using Jalvavel.Processes.Api.Model;
 using Jalvavel.Processes.Api.Model.Link;
 using Jalvavel.Processes.Plm.Link;
+using Jalvavel.Processes.Base.Link;
 using DevComponents.DotNetBar;
 using static ValvoNia.Base.Param;
 using MessageBox = ElnoRa.MessageBox;
@@ -43,7 +44,7 @@ namespace Jalvavel.Interfaces.SollaVio.API.Stock.Import
     /// selected in ImportData by the runtime type of the inherited parameters: stock import,
     /// sending finished nests, and deleting nests.
     /// </summary>
-    public class Import : NestDorrevikImport, SOLVEVANReadOnly
+    public class Import : NestDorrevikImport, INestDorrevikImport, SOLVEVANReadOnly
     {
         private bool _readOnly;
         private FeatureInfo _featureInfo;
@@ -258,9 +259,9 @@ namespace Jalvavel.Interfaces.SollaVio.API.Stock.Import
                                         continue;
 
                                     if (Convert.ToBoolean(nri.OnOrder))
-                                        nestBarsAndDorrevikRow.nestDorrevikRow.NST_TYP = (int) StockType.JustifiedInAdv;
+                                        nestBarsAndDorrevikRow.nestDorrevikRow.NST_TYP = (int) StockType.Commande_affaire;
                                     else
-                                        nestBarsAndDorrevikRow.nestDorrevikRow.NST_TYP = (int) StockType.ComplementaryToStock;
+                                        nestBarsAndDorrevikRow.nestDorrevikRow.NST_TYP = (int) StockType.Stock_reserve_affaire;
 
                                     nestBarsAndDorrevikRow.nestDorrevikRow.NST_LOC = nri.Location;
                                     // A job is assigned only when the bar's pieces all belong to
@@ -321,7 +322,7 @@ namespace Jalvavel.Interfaces.SollaVio.API.Stock.Import
                                         nestBarsAndDorrevikRow.nestDorrevikRow.NST_CHK.ToInt32(0) != 0)
                                         continue;
 
-                                    nestBarsAndDorrevikRow.nestDorrevikRow.NST_TYP = (int) StockType.Purchase;
+                                    nestBarsAndDorrevikRow.nestDorrevikRow.NST_TYP = (int) StockType.Approvisionnement;
                                     nestBarsAndDorrevikRow.nestDorrevikRow.NST_CHK = nrr.Quantity.ToInt32(0);
                                 }
                             }
@@ -770,18 +771,18 @@ namespace Jalvavel.Interfaces.SollaVio.API.Stock.Import
             }
 
             // Stock type comes from two things: whether the record is on order, and whether it
-            // carries a job. On order without a job gives ComplementaryToFree, on order with a job
-            // gives JustifiedInAdv, in stock without a job gives Free, and in stock with a job
-            // gives ComplementaryToStock.
-            StockType nestDorrevikTyp = StockType.NotDefined;
+            // carries a job. On order without a job gives Commande, on order with a job
+            // gives Commande_affaire, in stock without a job gives Stock, and in stock with a job
+            // gives Stock_reserve_affaire.
+            StockType nestDorrevikTyp = StockType.None;
             if (!string.IsNullOrWhiteSpace(record.OnOrder) &&
                 record.OnOrder.ToBoolean(false))
             {
                 if (string.IsNullOrWhiteSpace(record.Job))
-                    nestDorrevikTyp = StockType.ComplementaryToFree;
+                    nestDorrevikTyp = StockType.Commande;
                 else
                 {
-                    nestDorrevikTyp = StockType.JustifiedInAdv;
+                    nestDorrevikTyp = StockType.Commande_affaire;
                     if (jobToIdDico.TryGetValue(record.Job, out int id))
                         nestDorrevikImp.COM_ID = jobToIdDico[record.Job];
                     else
@@ -807,10 +808,10 @@ namespace Jalvavel.Interfaces.SollaVio.API.Stock.Import
             else
             {
                 if (string.IsNullOrWhiteSpace(record.Job))
-                    nestDorrevikTyp = StockType.Free;
+                    nestDorrevikTyp = StockType.Stock;
                 else
                 {
-                    nestDorrevikTyp = StockType.ComplementaryToStock;
+                    nestDorrevikTyp = StockType.Stock_reserve_affaire;
                     if (jobToIdDico.TryGetValue(record.Job, out int id))
                         nestDorrevikImp.COM_ID = jobToIdDico[record.Job];
                     else
@@ -836,10 +837,10 @@ namespace Jalvavel.Interfaces.SollaVio.API.Stock.Import
             nestDorrevikImp.NST_QTY = record.Quantity.ToInt32(0);
             nestDorrevikImp.NST_LEN = record.Length.GetMM();
             nestDorrevikImp.NST_REF = record.ExternalInventoryLinkID;
-            if (parameters.NesTyp == NestingType.DoublePlate)
+            if (parameters.NesTyp == NestingType.Plate)
             {
                 nestDorrevikImp.NST_WDT = record.Width != null ? record.Width.GetMM() : 0d;
-                // For double plate, a remnant becomes a Picture stock linked to a
+                // For double plate, a remnant becomes an Irregular stock linked to a
                 // "<ExternalInventoryID>.dpr" file. Without an ID it cannot be linked and is
                 // dropped.
                 if (record.IsRemnant)
@@ -848,7 +849,7 @@ namespace Jalvavel.Interfaces.SollaVio.API.Stock.Import
                     {
                         nestDorrevikImp.NST_GUID = record.ExternalInventoryID;
                         nestDorrevikImp.NST_FILENAME = record.ExternalInventoryID + ".dpr";
-                        nestDorrevikImp.NST_TYP = (int) StockType.Picture;
+                        nestDorrevikImp.NST_TYP = (int) StockType.Irregular;
                     }
                     else
                         return null;
@@ -898,7 +899,7 @@ namespace Jalvavel.Interfaces.SollaVio.API.Stock.Import
             // width 1500 becomes "PL 10 x".
             prow.FSShape = record.Shape;
             prow.FSDimensions = record.Dimensions.Clone();
-            if (parameters.NesTyp == NestingType.DoublePlate)
+            if (parameters.NesTyp == NestingType.Plate)
             {
                 if (record.Width != null)
                 {
@@ -912,12 +913,12 @@ namespace Jalvavel.Interfaces.SollaVio.API.Stock.Import
                 }
             }
 
-            if (parameters.NesTyp == NestingType.SinglePlate)
+            if (parameters.NesTyp == NestingType.Bar)
                 return nestDorrevikImp;
 
             // NST_WDT is always set to a number above for double plate, so this check always
             // passes on that path.
-            if (parameters.NesTyp == NestingType.DoublePlate && nestDorrevikImp.NST_WDT != null) return nestDorrevikImp;
+            if (parameters.NesTyp == NestingType.Plate && nestDorrevikImp.NST_WDT != null) return nestDorrevikImp;
 
             return null;
         }
@@ -962,11 +963,11 @@ namespace Jalvavel.Interfaces.SollaVio.API.Stock.Import
                 }
             }
 
-            nestDorrevikImp.NST_TYP = (int) StockType.Purchase;
+            nestDorrevikImp.NST_TYP = (int) StockType.Approvisionnement;
             nestDorrevikImp.NST_QTY = 9999;
             nestDorrevikImp.NST_LEN = mp.Length.GetMM();
 
-            if (parameters.NesTyp == NestingType.DoublePlate)
+            if (parameters.NesTyp == NestingType.Plate)
                 nestDorrevikImp.NST_WDT = mp.Width != null ? mp.Width.GetMM() : (double?) null;
             if (string.IsNullOrWhiteSpace(am.SupplierName) == false)
                 nestDorrevikImp.NST_STR = am.SupplierName.Trim();
@@ -974,7 +975,7 @@ namespace Jalvavel.Interfaces.SollaVio.API.Stock.Import
 
             prow.FSShape = am.Shape;
             prow.FSDimensions = am.Dimensions.Clone();
-            if (parameters.NesTyp == NestingType.DoublePlate)
+            if (parameters.NesTyp == NestingType.Plate)
             {
                 if (mp.Width != null)
                 {
@@ -988,7 +989,7 @@ namespace Jalvavel.Interfaces.SollaVio.API.Stock.Import
                 }
             }
 
-            if (parameters.NesTyp == NestingType.DoublePlate && nestDorrevikImp.NST_WDT != null) return nestDorrevikImp;
+            if (parameters.NesTyp == NestingType.Plate && nestDorrevikImp.NST_WDT != null) return nestDorrevikImp;
 
             return null;
         }
@@ -1016,10 +1017,10 @@ namespace Jalvavel.Interfaces.SollaVio.API.Stock.Import
                     foreach (fsresNestedInventory item in stat.NestedInventory)
                     {
                         Unite unite = SollavioAPIHelper.FsUom2SpUnite(item.Length.UOM);
-                        StockType nestDorrevikTyp = Convert.ToBoolean(item.OnOrder) ? StockType.JustifiedInAdv : StockType.ComplementaryToStock;
+                        StockType nestDorrevikTyp = Convert.ToBoolean(item.OnOrder) ? StockType.Commande_affaire : StockType.Stock_reserve_affaire;
                         int qty = item.Quantity.ToInt32(0);
                         double length = item.Length.GetMM();
-                        if (parameters.NesTyp == NestingType.DoublePlate)
+                        if (parameters.NesTyp == NestingType.Plate)
                             width = item.Width.GetMM();
                         else
                             width = 0;
@@ -1040,10 +1041,10 @@ namespace Jalvavel.Interfaces.SollaVio.API.Stock.Import
                     foreach (fsresNestedRequisition item in stat.NestedRequisition)
                     {
                         Unite unite = SollavioAPIHelper.FsUom2SpUnite(item.Length.UOM);
-                        StockType nestDorrevikTyp = StockType.Purchase;
+                        StockType nestDorrevikTyp = StockType.Approvisionnement;
                         int qty = item.Quantity.ToInt32(0);
                         double length = item.Length.GetMM();
-                        if (parameters.NesTyp == NestingType.DoublePlate)
+                        if (parameters.NesTyp == NestingType.Plate)
                             width = item.Width.GetMM();
                         else
                             width = 0;

@@ -1,7 +1,5 @@
 using System;
 using System.Runtime.Serialization;
-using SollaVioAPI;
-using Jalvavel.Solrozo.Data;
 namespace Jalvavel.Interfaces.SollaVio.API.Stock.Import {
   /// <summary>
   /// Marked serializable so the options can be stored together with the base options.

@@ -41,7 +41,7 @@ namespace Jalvavel.Interfaces.Stock.ExportStockCloud
 
             // Only the file target is checked here; the URL, user name and password are accepted
             // as entered.
-            if (_options.UseFile)
+            if (_options.UseFileConnection)
             {
                 try
                 {

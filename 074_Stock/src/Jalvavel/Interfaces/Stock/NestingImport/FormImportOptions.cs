@@ -109,7 +109,7 @@ namespace Jalvavel.Interfaces.Stock.NestingImport
 			this.upImportUnit.Name = "upImportUnit";
 			this.upImportUnit.Size = new System.Drawing.Size(250, 20);
 			this.upImportUnit.SP_Type = ValvoNia.Base.Enums.MeasurementType.Length;
-			this.upImportUnit.SP_Unite = ValvoNia.Base.Enums.Unite.Meter;
+			this.upImportUnit.SP_Unite = ValvoNia.Base.Enums.Unite.METRE;
 			this.upImportUnit.SP_UniteObject = 1;
 			this.upImportUnit.TabIndex = 2;
 			this.chkShowErrorLog.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;

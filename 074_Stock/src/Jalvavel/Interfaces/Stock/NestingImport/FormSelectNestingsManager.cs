@@ -24,7 +24,7 @@ namespace Jalvavel.Interfaces.Stock.NestingImport
 	{
 		#region Field
 		private int _nesId = -1;
-		private Enums.NestingType _nesTyp;
+		private ValvoNia.Base.Enums.NestingType _nesTyp;
 
 		private int[] _selectedNestings;
 		private DataTable _data;
@@ -42,7 +42,7 @@ namespace Jalvavel.Interfaces.Stock.NestingImport
 
 		#region Constructeur
 
-		public FormSelectNestingsManager(int nesId, Enums.NestingType nesTyp)
+		public FormSelectNestingsManager(int nesId, ValvoNia.Base.Enums.NestingType nesTyp)
 		{
 			_nesId = nesId;
 			_nesTyp = nesTyp;
@@ -63,7 +63,7 @@ namespace Jalvavel.Interfaces.Stock.NestingImport
 		{
 			base.Trad();
 			
-			Form.Text = Traduction.TradWord(Form.Text);
+			Form.Text = ValvoNia.Base.Traduction.TradWord(Form.Text);
 		}
 		#endregion
 
@@ -179,7 +179,7 @@ namespace Jalvavel.Interfaces.Stock.NestingImport
 		#region Event Bouton
 		private void btnOk_Click(object sender, EventArgs e)
 		{
-			Log.WriteLogClickButton(this.Form.btnOk);
+			ValvoNia.UI.Log.WriteLogClickButton(this.Form.btnOk);
 
 			try
 			{
@@ -206,7 +206,7 @@ namespace Jalvavel.Interfaces.Stock.NestingImport
 		}
 		private void btnCancel_Click(object sender, EventArgs e)
 		{
-			Log.WriteLogClickButton(this.Form.btnCancel);
+			ValvoNia.UI.Log.WriteLogClickButton(this.Form.btnCancel);
 
 			try
 			{

@@ -2,7 +2,6 @@ using ValvoNia.Base;
 using ValvoNia.Base.Attributes;
 using ValvoNia.Base.Collections;
 using ValvoNia.Base.Extensions;
-using ValvoNia.Base.ProfilAttributesAlias;
 using ValvoNia.Base.Tools;
 using ValvoNia.UI;
 using NormeLin;
@@ -23,14 +22,13 @@ using Jalvavel.Processes.Api.Model;
 using Jalvavel.Processes.Api.Link;
 using Jalvavel.Processes.Api.Model.Link;
 using Jalvavel.Processes.Plm.Link;
-using Jalvavel.Processes.Utility;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data.SqlClient;
 using System.Linq;
 using System.Windows.Forms;
-using static ValvoNia.Base.Enums;
+using ValvoNia.Base.Enums;
 
 namespace Jalvavel.Interfaces.Stock.NestingImport
 {
@@ -170,7 +168,7 @@ namespace Jalvavel.Interfaces.Stock.NestingImport
                 int currentRow = 0, progress = 0;
                 showErrorLog = options.ShowErrorLog;
 
-                impErrorsColumnInfos.Add(new ErrorDetailsColumnInfo() { Name = "Column", Text = Traduction.TradWord("Colonne"), Width = 200 });
+                impErrorsColumnInfos.Add(new ErrorDetailsColumnInfo() { Name = "Column", Text = ValvoNia.Base.Traduction.TradWord("Colonne"), Width = 200 });
 
 
                 bgwImport.ReportProgress(0);

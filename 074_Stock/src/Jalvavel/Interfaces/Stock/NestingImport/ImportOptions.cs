@@ -20,7 +20,7 @@ namespace Jalvavel.Interfaces.Stock.NestingImport
         /// Gets or sets the unit.
         /// </summary>
         /// <value>The unit.</value>
-        public Enums.Unite Unit
+        public ValvoNia.Base.Enums.Unite Unit
         {
             get { return unit; }
             set
@@ -56,7 +56,7 @@ namespace Jalvavel.Interfaces.Stock.NestingImport
         /// The unit defaults to the global unit at construction, so it reflects Param at the moment
         /// the options are created.
         /// </summary>
-        Enums.Unite unit = Param.Unite;
+        ValvoNia.Base.Enums.Unite unit = Param.Unite;
         bool showErrorLog;
         #endregion
 

@@ -4,6 +4,7 @@ namespace Jalvavel.Interfaces.Stock.Excel.Import
 {
     using DevComponents.DotNetBar;
     using ElnoRa;
+    using ValvoNia.Base;
     using ValvoNia.Base.Xls;
     using Jalvavel.Forms.Data.Link;
     using System;

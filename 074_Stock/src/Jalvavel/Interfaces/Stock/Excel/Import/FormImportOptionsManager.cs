@@ -70,7 +70,7 @@ namespace Jalvavel.Interfaces.Stock.Excel.Import
 		    {
 		            
                 this._options.Format = (InterfaceFileFormat)comboBox.SelectedItem;
-                this.Form.tbCSVSeparator.Enabled = (InterfaceFileFormat)comboBox.SelectedItem == InterfaceFileFormat.Csv;
+                this.Form.tbCSVSeparator.Enabled = (InterfaceFileFormat)comboBox.SelectedItem == InterfaceFileFormat.CSV;
                 if (this._options.Format == InterfaceFileFormat.Excel)
                 {
                     this.ShowExcelOptions(this.Form.Controls);
@@ -175,11 +175,11 @@ namespace Jalvavel.Interfaces.Stock.Excel.Import
             // Editing is turned off while the columns are built and turned back on afterwards.
             Form.dgvStockTypes.EditGrid = false;
 
-            DataGridViewTextBoxColumn nameColumn = SP_DataGridViewColumn.AddTextBoxColumn("Checked", "", true, Traduction.TradWord("Name"), 130);
+            DataGridViewTextBoxColumn nameColumn = ElnoRa.SP_DataGridViewColumn.AddTextBoxColumn("Checked", "", true, Traduction.TradWord("Name"), 130);
             nameColumn.DataPropertyName = "Name";
             Form.dgvStockTypes.Columns.Add(nameColumn);
 
-            DataGridViewTextBoxColumn choiceColumn = SP_DataGridViewColumn.AddTextBoxColumn("Checked", "", false, Traduction.TradWord("Choix"), 130);
+            DataGridViewTextBoxColumn choiceColumn = ElnoRa.SP_DataGridViewColumn.AddTextBoxColumn("Checked", "", false, Traduction.TradWord("Choix"), 130);
             choiceColumn.DataPropertyName = "Checked";
             Form.dgvStockTypes.Columns.Add(choiceColumn);
 

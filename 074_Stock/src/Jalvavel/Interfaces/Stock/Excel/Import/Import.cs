@@ -10,7 +10,6 @@ using ValvoNia.Base.Attributes;
 using ValvoNia.Base.Collections;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
-using ValvoNia.Base.IO;
 using ValvoNia.Base.Tools;
 using ValvoNia.Base.Xls;
 using NormeLin;
@@ -24,7 +23,7 @@ using NormeLin.Plm.Nestdet;
 using NormeLin.Plm.Neststk;
 using Jalvavel.Forms;
 using Jalvavel.Forms.Data.Link.Exceptions;
-using Jalvavel.Forms.Data.Link.Import;
+using Jalvavel.Processes.Base.Link;
 using Jalvavel.Forms.Plm.Import.Objects;
 using Jalvavel.Interfaces.Plm.NestDorrevik_Import;
 using VelviLor;
@@ -84,9 +83,9 @@ namespace Jalvavel.Interfaces.Stock.Excel.Import
             {
                 switch (options.Format)
                 {
-                    case InterfaceFileFormat.excel:
+                    case InterfaceFileFormat.Excel:
                         return "Fichiers Excel|*.xls;*.csv;*.xlsx";
-                    case InterfaceFileFormat.openXML:
+                    case InterfaceFileFormat.XLSX:
                         return "Fichiers Excel OpenXML|*.xlsx";
                     default:
                         return "Fichiers Excel|*.xls;*.csv;*.xlsx";
@@ -168,7 +167,7 @@ namespace Jalvavel.Interfaces.Stock.Excel.Import
             _readOnly = value;
         }
 
-        public delegate bool PostTreatment(Data.Plm.Neststk.NestDorrevikImp nestDorrevikImp, Data.Base.Project.Project_Table projectTable, HashSet<string> bradavanProjectName);
+        public delegate bool PostTreatment(NestDorrevikImp nestDorrevikImp, Project_Table projectTable, HashSet<string> bradavanProjectName);
 
         private PostTreatment PostTreatmentFunc;
 
@@ -177,7 +176,7 @@ namespace Jalvavel.Interfaces.Stock.Excel.Import
             PostTreatmentFunc = postTreatmentParam;
         }
 
-        public bool SetProjectId(Data.Plm.Neststk.NestDorrevikImp nestDorrevikImp, string projectOrContractName, Project_Table projectTable, out string assignedProjectName)
+        public bool SetProjectId(NestDorrevikImp nestDorrevikImp, string projectOrContractName, Project_Table projectTable, out string assignedProjectName)
         {
             bool retValue = false;
             assignedProjectName = null;
@@ -238,7 +237,7 @@ namespace Jalvavel.Interfaces.Stock.Excel.Import
                     {
                         return 0;
                     }
-                case Unite.pouce:
+                case Unite.inch:
                     try
                     {
                         return ConversionFunctions.GetPiedPouce(value);
@@ -256,15 +255,15 @@ namespace Jalvavel.Interfaces.Stock.Excel.Import
         {
             var param = parameters as NestDorrevikImportParameters;
             var bradavanProjectName = new HashSet<string>();
-            var bradavanNestDorrevikImp = new List<Data.Plm.Neststk.NestDorrevikImp>();
+            var bradavanNestDorrevikImp = new List<NestDorrevikImp>();
             bgwImport.LogEnabled = true;
             this.showErrorLog = options.ShowErrorLog;
             if (!CheckLicense()) throw new ProtectException();
-            impErrorsColumnInfos.Add(new ErrorDetailsColumnInfo() { Name = ErrorTableConst.TableColumn.TRT_NOM, Text = Traduction.TradWord("Fabrication et Traitement"), Width = 200 });
+            impErrorsColumnInfos.Add(new ErrorDetailsColumnInfo() { Name = nameof(ImportStockError.TRT_NOM), Text = Traduction.TradWord("Fabrication et Traitement"), Width = 200 });
 
             var previousProgressPercent = 0;
-            Data.Base.Project.Project_Table projectTable = null;
-            Data.Plm.Drawing.Drawing_Table drawingTable = null;
+            Project_Table projectTable = null;
+            NormeLin.Plm.Drawing.Drawing_Table drawingTable = null;
             string fabrication = fabjobTable.GetFirst().MEF_NAM.ToString();
             // stockType is declared outside the row loop, so a row with an empty or unknown type
             // keyword takes the type of the last row that had a known one, across files as well.
@@ -275,7 +274,7 @@ namespace Jalvavel.Interfaces.Stock.Excel.Import
                 projectTable = Project_Factory.GetByCpyIdWithContract(CurrentCompany.ID, false);
                 if (projectTable != null)
                 {
-                    projectTable.SetPrimaryKey(Const.W_COM_NAM);
+                    projectTable.SetPrimaryKey("COM_NAM");
                 }
             }
             List<string> bradavanFilterLocations = null;
@@ -303,7 +302,7 @@ namespace Jalvavel.Interfaces.Stock.Excel.Import
                             case ".XLS":
                                 wb.read(filePath[i]);
                                 break;
-                            case FileExt.CSV:
+                            case ".CSV":
                                 // char.Parse throws unless the separator option is exactly one
                                 // character; the file's catch logs it.
                                 wb.CSVSeparator = char.Parse(options.CSVSeparator);
@@ -319,7 +318,7 @@ namespace Jalvavel.Interfaces.Stock.Excel.Import
                         {
                             Equivalence_Table equivProfileTable = null;
                             Equivalence_Table equivMaterialTable = null;
-                            if ((((Param.MebDistinctMaterial && param.NesTyp == NestingType.Rectangular) || (Param.MetDistinctMaterial && param.NesTyp == NestingType.Cylindrical)) && Param.EquivNuance) || Param.EquivProfile)
+                            if ((((Param.MebDistinctMaterial && param.NesTyp == NestingType.Barre) || (Param.MetDistinctMaterial && param.NesTyp == NestingType.Tole)) && Param.EquivNuance) || Param.EquivProfile)
                             {
                                 equivProfileTable = Equivalence_Factory.GetEquivProfileForFabjob(nestingRow.MEF_ID.ToInt32(0));
                                 equivMaterialTable = Equivalence_Factory.GetEquivMaterialForFabjob(nestingRow.MEF_ID.ToInt32(0));
@@ -346,7 +345,7 @@ namespace Jalvavel.Interfaces.Stock.Excel.Import
                                 double newAddWdt = 0;
                                 try
                                 {
-                                    var nestDorrevikImp = new Data.Plm.Neststk.NestDorrevikImp();
+                                    var nestDorrevikImp = new NestDorrevikImp();
                                     string fbr = wb.readText(rowIndex, options.FabricationJobColumnIndex, "");
                                     // A fabrication job cell that is filled in and differs from
                                     // the job's name, regardless of case, rejects the row. An
@@ -379,13 +378,13 @@ namespace Jalvavel.Interfaces.Stock.Excel.Import
                                         var profileName = wb.readText(rowIndex, options.ProfileColumnIndex, "");
                                         // A profile name is tried as written and then with every
                                         // '+' removed.
-                                        if (GetTableIdValue(profileTable, Const.P_PRF_NAM, Profile_Row.GetIDColumnName(), profileName, ref convertedPrfId) || GetTableIdValue(profileTable, Const.P_PRF_NAM, Profile_Row.GetIDColumnName(), profileName.Replace("+", ""), ref convertedPrfId))
+                                        if (GetTableIdValue(profileTable, "PRF_NAM", "PRF_ID", profileName, out convertedPrfId) || GetTableIdValue(profileTable, "PRF_NAM", "PRF_ID", profileName.Replace("+", ""), out convertedPrfId))
                                         {
                                             nestDorrevikImp.PRF_ID = convertedPrfId;
-                                            if (GetTableIdValue(materialTable, Const.M_MAT_NAM, Material_Row.GetIDColumnName(), wb.readText(rowIndex, options.MaterialColumnIndex, ""), ref convertedMatId))
+                                            if (GetTableIdValue(materialTable, "MAT_NAM", "MAT_ID", wb.readText(rowIndex, options.MaterialColumnIndex, ""), out convertedMatId))
                                             {
                                                 nestDorrevikImp.MAT_ID = convertedMatId;
-                                                if (GetTableIdValue(treatmentTable, Const.Trt_NOM, Treatment_Row.GetIDColumnName(), wb.readText(rowIndex, options.TreatmentColumnIndex, ""), ref convertedTrtId))
+                                                if (GetTableIdValue(treatmentTable, "TRT_NOM", "TRT_ID", wb.readText(rowIndex, options.TreatmentColumnIndex, ""), out convertedTrtId))
                                                 {
                                                     nestDorrevikImp.TRT_ID = convertedTrtId;
                                                     var lengthValue = wb.readText(rowIndex, options.LengthColumnIndex, "");
@@ -406,7 +405,7 @@ namespace Jalvavel.Interfaces.Stock.Excel.Import
                                                                 // A quantity that does not parse as an integer
                                                                 // rejects the row; an empty cell lands here too,
                                                                 // which is what the message refers to.
-                                                                AddImpError(ErrorTableConst.TableColumn.NST_QTY, "Quantité", new ImportStockError() { NST_QTY = wb.readText(rowIndex, options.QuantityColumnIndex, ""), ErrorMessage = "La quantité ne doit pas être vide" }); continue;
+                                                                AddImpError(nameof(ImportStockError.NST_QTY), "Quantité", new ImportStockError() { NST_QTY = wb.readText(rowIndex, options.QuantityColumnIndex, ""), ErrorMessage = "La quantité ne doit pas être vide" }); continue;
                                                             }
                                                         }
                                                         else
@@ -417,7 +416,7 @@ namespace Jalvavel.Interfaces.Stock.Excel.Import
                                                             // uses the dot as decimal separator.
                                                             if (!(double.TryParse(wb.readText(rowIndex, options.TonColumnIndex, "").Replace(',', '.'), out weight)))
                                                             {
-                                                                AddImpError(ErrorTableConst.TableColumn.NST_QTY, "Quantité", new ImportStockError() { NST_QTY = wb.readText(rowIndex, options.TonColumnIndex, ""), ErrorMessage = "La quantité ne doit pas être vide" });
+                                                                AddImpError(nameof(ImportStockError.NST_QTY), "Quantité", new ImportStockError() { NST_QTY = wb.readText(rowIndex, options.TonColumnIndex, ""), ErrorMessage = "La quantité ne doit pas être vide" });
                                                                 continue;
                                                             }
 
@@ -442,16 +441,16 @@ namespace Jalvavel.Interfaces.Stock.Excel.Import
                                                             // (40 × 6) = 8.33, rounded to 8. A zero linear mass
                                                             // divides by zero, and the cast of an infinite or
                                                             // NaN result does not give a usable count.
-                                                            nstQty = (int)Math.Round(1000 * weight2 / (profileRow.PRF_PDS.ToDouble(0) * (nstNewLen / 1000)), 0, MidpointRounding.AwayFromZero);
+                                                            nstQty = (int)System.Math.Round(1000 * weight2 / (profileRow.PRF_PDS.ToDouble(0) * (nstNewLen / 1000)), 0, MidpointRounding.AwayFromZero);
                                                         }
 
                                                         nestDorrevikImp.NST_QTY = nstQty;
 
                                                         nestDorrevikImp.NST_CMT1 = wb.readText(rowIndex, options.Comment1Index, "").Trim();
-                                                        nestDorrevikImp.NST_NEXT_DATE_LIV = wb.readDateTime(rowIndex, options.NextDeliveryDateColumnIndex, InterfaceFileFormat.excel, "dd/MM/yyyy");
+                                                        nestDorrevikImp.NST_NEXT_DATE_LIV = wb.readDateTime(rowIndex, options.NextDeliveryDateColumnIndex, InterfaceFileFormat.Excel, "dd/MM/yyyy");
                                                         nestDorrevikImp.NST_LOC = wb.readText(rowIndex, options.StorageLocationIndex, "").Trim();
                                                         nestDorrevikImp.NST_CST = wb.readText(rowIndex, options.CastingIndex, "").Trim();
-                                                        nestDorrevikImp.NST_DATE_LIV = wb.readDateTime(rowIndex, options.DeliveryDateColumnIndex, InterfaceFileFormat.excel, "dd/MM/yyyy");
+                                                        nestDorrevikImp.NST_DATE_LIV = wb.readDateTime(rowIndex, options.DeliveryDateColumnIndex, InterfaceFileFormat.Excel, "dd/MM/yyyy");
                                                         nestDorrevikImp.NST_STR = wb.readText(rowIndex, options.WareHouseIndex, "").Trim();
                                                         nestDorrevikImp.NST_CMT2 = wb.readText(rowIndex, options.Comment2Index, "").Trim();
                                                         nestDorrevikImp.NST_ORD = wb.readText(rowIndex, options.OrderIndex, "").Trim();
@@ -514,7 +513,7 @@ namespace Jalvavel.Interfaces.Stock.Excel.Import
                                                         if (nestDorrevikImp.NST_DATE_LIV.ToDateTime() == DateTime.FromOADate(0)) nestDorrevikImp.NST_DATE_LIV = null;
                                                         if (nestDorrevikImp.NST_NEXT_DATE_LIV.ToDateTime() == DateTime.FromOADate(0)) nestDorrevikImp.NST_NEXT_DATE_LIV = null;
 
-                                                        if (param.NesTyp == NestingType.Cylindrical)
+                                                        if (param.NesTyp == NestingType.Tole)
                                                         {
                                                             // Cylindrical nesting also needs a width greater
                                                             // than zero; a missing or invalid width rejects the
@@ -526,21 +525,21 @@ namespace Jalvavel.Interfaces.Stock.Excel.Import
                                                             }
                                                             else
                                                             {
-                                                                AddImpError(ErrorTableConst.TableColumn.NST_WDT, "Largeur", new ImportStockError() { NST_WDT = wb.readText(rowIndex, options.WidthColumnIndex, ""), ErrorMessage = "La largeur ne doit pas être vide; En Cylindrique/Disque" });
+                                                                AddImpError(nameof(ImportStockError.NST_WDT), "Largeur", new ImportStockError() { NST_WDT = wb.readText(rowIndex, options.WidthColumnIndex, ""), ErrorMessage = "La largeur ne doit pas être vide; En Cylindrique/Disque" });
                                                                 continue;
                                                             }
                                                         }
 
-                                                        var distinctMaterial = (Param.MebDistinctMaterial && param.NesTyp == NestingType.Rectangular) || (Param.MetDistinctMaterial && param.NesTyp == NestingType.Cylindrical);
-                                                        var distinctTreatment = Param.MebDistinctTreatment && param.NesTyp == NestingType.Rectangular;
+                                                        var distinctMaterial = (Param.MebDistinctMaterial && param.NesTyp == NestingType.Barre) || (Param.MetDistinctMaterial && param.NesTyp == NestingType.Tole);
+                                                        var distinctTreatment = Param.MebDistinctTreatment && param.NesTyp == NestingType.Barre;
                                                         if (CompareFunctions.NullOrDbNull(nestDorrevikImp.PRF_ID))
                                                         {
-                                                            AddImpError(ErrorTableConst.TableColumn.PRF_NAM, "Nom du Profil", new ImportStockError() { PRF_NAM = string.Empty, ErrorMessage = "Profil non renseigné" });
+                                                            AddImpError(nameof(ImportStockError.PRF_NAM), "Nom du Profil", new ImportStockError() { PRF_NAM = string.Empty, ErrorMessage = "Profil non renseigné" });
                                                             continue;
                                                         }
                                                         if (distinctMaterial && CompareFunctions.NullOrDbNull(nestDorrevikImp.MAT_ID))
                                                         {
-                                                            AddImpError(ErrorTableConst.TableColumn.MAT_NAM, "Nom du matériau", new ImportStockError() { MAT_NAM = string.Empty, ErrorMessage = "Matériau non renseigné" });
+                                                            AddImpError(nameof(ImportStockError.MAT_NAM), "Nom du matériau", new ImportStockError() { MAT_NAM = string.Empty, ErrorMessage = "Matériau non renseigné" });
                                                             continue;
                                                         }
 
@@ -550,7 +549,7 @@ namespace Jalvavel.Interfaces.Stock.Excel.Import
                                                         // decides whether the stock line is used by the job.
                                                         var filtre = Equivalence_Table.GetEquivalenceAndEqualityProfileFilter(nestDorrevikImp.PRF_ID, nestDorrevikImp.MAT_ID, equivProfileTable, equivMaterialTable, profileEqualityTable, param.BradavanMaterialEquality, distinctMaterial);
                                                         var isAllTrtIdBD = false;
-                                                        if (param.NesTyp == NestingType.Cylindrical)
+                                                        if (param.NesTyp == NestingType.Tole)
                                                         {
                                                             var profileRow = profileTable.FirstOrDefault(p => p.PRF_ID.ToInt32(0) == nestDorrevikImp.PRF_ID.ToInt32(0));
                                                             // For an arbitrary round profile, every ring-sector
@@ -591,7 +590,7 @@ namespace Jalvavel.Interfaces.Stock.Excel.Import
                                                                 {
                                                                     while (dr.Read())
                                                                     {
-                                                                        if (nestDorrevikImp.PRF_ID.ToInt32(0) == dr[Profile_Row.GetIDColumnName()].ToInt32(0) &&
+                                                                        if (nestDorrevikImp.PRF_ID.ToInt32(0) == dr["PRF_ID"].ToInt32(0) &&
                                                                            (!distinctMaterial || (nestDorrevikImp.MAT_ID.ToInt32(0) == profileMatTrt.Item2))
                                                                             && (!distinctTreatment || profileMatTrt.Item3 == nestDorrevikImp.TRT_ID.ToInt32(0)))
                                                                         {
@@ -653,25 +652,25 @@ namespace Jalvavel.Interfaces.Stock.Excel.Import
                                                     }
                                                     else
                                                     {
-                                                        AddImpError(ErrorTableConst.TableColumn.NST_LEN, "Longueur", new ImportStockError() { NST_LEN = wb.readText(rowIndex, options.LengthColumnIndex, ""), ErrorMessage = "Longueur nulle ou format incorrect" });
+                                                        AddImpError(nameof(ImportStockError.NST_LEN), "Longueur", new ImportStockError() { NST_LEN = wb.readText(rowIndex, options.LengthColumnIndex, ""), ErrorMessage = "Longueur nulle ou format incorrect" });
                                                         continue;
                                                     }
                                                 }
                                                 else
                                                 {
-                                                    AddImpError(ErrorTableConst.TableColumn.TRT_NOM, "Traitement", new ImportStockError() { TRT_NOM = wb.readText(rowIndex, options.TreatmentColumnIndex, ""), ErrorMessage = "Traitement introuvable" });
+                                                    AddImpError(nameof(ImportStockError.TRT_NOM), "Traitement", new ImportStockError() { TRT_NOM = wb.readText(rowIndex, options.TreatmentColumnIndex, ""), ErrorMessage = "Traitement introuvable" });
                                                     continue;
                                                 }
                                             }
                                             else
                                             {
-                                                AddImpError(ErrorTableConst.TableColumn.MAT_NAM, "Nom du matériau", new ImportStockError() { MAT_NAM = wb.readText(rowIndex, options.MaterialColumnIndex, ""), ErrorMessage = "Matériau introuvable" });
+                                                AddImpError(nameof(ImportStockError.MAT_NAM), "Nom du matériau", new ImportStockError() { MAT_NAM = wb.readText(rowIndex, options.MaterialColumnIndex, ""), ErrorMessage = "Matériau introuvable" });
                                                 continue;
                                             }
                                         }
                                         else
                                         {
-                                            AddImpError(ErrorTableConst.TableColumn.PRF_NAM, "Nom du Profil", new ImportStockError() { PRF_NAM = wb.readText(rowIndex, options.ProfileColumnIndex, ""), ErrorMessage = "Profil introuvable" });
+                                            AddImpError(nameof(ImportStockError.PRF_NAM), "Nom du Profil", new ImportStockError() { PRF_NAM = wb.readText(rowIndex, options.ProfileColumnIndex, ""), ErrorMessage = "Profil introuvable" });
                                             continue;
                                         }
                                     }
@@ -685,7 +684,7 @@ namespace Jalvavel.Interfaces.Stock.Excel.Import
                                 // Progress is the share of rows done since StartRowIndex. Example:
                                 // StartRowIndex 1, LastRow 100, rowIndex 50 gives 50/100, which is
                                 // 50 %. Progress is only reported when the rounded value changes.
-                                var progressPercentage = (int)Math.Round(((rowIndex - (double)options.StartRowIndex + 1) / (wb.LastRow + 1 - options.StartRowIndex)) *
+                                var progressPercentage = (int)System.Math.Round(((rowIndex - (double)options.StartRowIndex + 1) / (wb.LastRow + 1 - options.StartRowIndex)) *
                                     100);
                                 if (previousProgressPercent != progressPercentage)
                                 {
@@ -771,7 +770,7 @@ namespace Jalvavel.Interfaces.Stock.Excel.Import
                         }
                         if (!String.IsNullOrWhiteSpace(options.BackupFolderPath))
                         {
-                            if (Directory.Exists(options.BackupFolderPath))
+                            if (System.IO.Directory.Exists(options.BackupFolderPath))
                             {
                                 try
                                 {
