@@ -8,6 +8,7 @@ using ValvoNia.Base.TradCombos;
 using ValvoNia.UI;
 using Jalvavel.Processes.Plm.CutChecking.Config;
 using DevComponents.DotNetBar;
+using Traduction = ValvoNia.Base.Traduction;
 
 namespace ElnoRa.Data.Alridex.CutCheckingZone
 {
@@ -51,7 +52,7 @@ namespace ElnoRa.Data.Alridex.CutCheckingZone
             {
                 // These categories get no entry in the add menu, so they can never have their own
                 // zone set.
-                if (beam.ProfileCategory != Profile_Category.PAIRE && beam.ProfileCategory != Profile_Category.REVETEMENT && beam.ProfileCategory != Profile_Category.WOOD)
+                if (beam.ProfileCategory != Profile_Category.PAIRE && beam.ProfileCategory != Profile_Category.REVETEMENT && beam.ProfileCategory != Profile_Category.PROFIL_BOIS)
                 {
                     ButtonItem buttonItem = new ButtonItem();
                     buttonItem.Click += buttonItemAddZonesConfig_Click;
@@ -67,7 +68,7 @@ namespace ElnoRa.Data.Alridex.CutCheckingZone
         {
             // The single shared editor holds only the selected tab's edits. They are pulled back
             // into that tab before anything is read, so the latest changes are included.
-            StoreConfigForCurrentTab(superTabStrip.SelectedTab);
+            StoreConfigForCurrentTab(superTabStrip.SelectedTab as SuperTabItem);
             CuttingZoneOptions cuttingZoneOptions = new CuttingZoneOptions();
             cuttingZoneOptions.ConfigurationList = new List<CuttingZoneConfigItem>();
             foreach (object tabItem in superTabStrip.Tabs)
@@ -148,7 +149,7 @@ namespace ElnoRa.Data.Alridex.CutCheckingZone
                 refreshingOptions = false;
                 // This runs after the flag is cleared, so the shared editor shows the set for
                 // whichever tab is now selected. Switching tabs does not do this while loading.
-                RefreshConfigForCurrentTab(superTabStrip.SelectedTab);
+                RefreshConfigForCurrentTab(superTabStrip.SelectedTab as SuperTabItem);
             }
         }
 

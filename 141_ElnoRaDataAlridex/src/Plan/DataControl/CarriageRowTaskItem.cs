@@ -12,6 +12,7 @@ using System.Windows.Media;
 using ValvoNia.Base.Enums;
 using DlhSoft.Windows.Controls;
 using DlhSoft.Windows.Data;
+using Math = System.Math;
 
 namespace ElnoRa.Data.Alridex.Plan.DataControl
 {

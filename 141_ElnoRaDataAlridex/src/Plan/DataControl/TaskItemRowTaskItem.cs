@@ -1,3 +1,4 @@
+using NormeLin;
 using ElnoRa.Data.Alridex.Production;
 using NormeLin.Plm.Plan.TaskItem;
 using NormeLin.Plm.WorkResource.Resource;
@@ -112,9 +113,9 @@ namespace ElnoRa.Data.Alridex.Plan.DataControl
         protected override void RowPropertyChanged(object sender, PropertyChangedEventArgs e)
         {
             base.RowPropertyChanged(sender, e);
-            if (e.PropertyName == TaskItem_Row.__tsi_namProperty.Name)
+            if (e.PropertyName == nameof(TaskItem_Row.TSI_NAM))
                 Content = Row.TSI_NAM;
-            else if (e.PropertyName == TaskItem_Row.__tsi_loadProperty.Name)
+            else if (e.PropertyName == nameof(TaskItem_Row.TSI_LOAD))
             {
                 // A load of zero turns the bar into a milestone; a later non-zero load does not
                 // clear the milestone flag here.
@@ -124,13 +125,13 @@ namespace ElnoRa.Data.Alridex.Plan.DataControl
                     IsMilestone = true;
                 }
             }
-            else if (e.PropertyName == TaskItem_Row.__tsi_startProperty.Name)
+            else if (e.PropertyName == nameof(TaskItem_Row.TSI_START))
                 Start = Row.TSI_START.ToDateTime();
-            else if (e.PropertyName == TaskItem_Row.__tsk_idProperty.Name)
+            else if (e.PropertyName == nameof(TaskItem_Row.TSK_ID))
                 IndexString = Row.TSI_ID.ToString();
-            else if (e.PropertyName == TaskItem_Row.__tsi_lockProperty.Name)
+            else if (e.PropertyName == nameof(TaskItem_Row.TSI_LOCK))
                 LockTask = Row.TSI_LOCK.ToBoolean();
-            else if (e.PropertyName == TaskItem_Row.__rsc_idProperty.Name || e.PropertyName == TaskItem_Row.__tsi_rsc_pctProperty.Name)
+            else if (e.PropertyName == nameof(TaskItem_Row.RSC_ID) || e.PropertyName == nameof(TaskItem_Row.TSI_RSC_PCT))
                 UpdateResource();
         }
         public override void ResetBinding(string propertyName = null)
