@@ -112,9 +112,9 @@ namespace Jalvavel.Interfaces.Plm.Tecnometal.Import
 			this.upImportUnit.MaximumSize = new System.Drawing.Size(250, 20);
 			this.upImportUnit.MinimumSize = new System.Drawing.Size(250, 20);
 			this.upImportUnit.Name = "upImportUnit";
-			this.upImportUnit.SP_Type = Core.Base.Enums.MeasurementType.Null;
+			this.upImportUnit.SP_Type = ValvoNia.Base.Enums.MeasurementType.Null;
 			this.upImportUnit.SP_UniteObject = 0;
-			this.upImportUnit.SP_Unite = Core.Base.Enums.Unite.Null;
+			this.upImportUnit.SP_Unite = ValvoNia.Base.Enums.Unite.Null;
 			this.upImportUnit.Size = new System.Drawing.Size(250, 20);
 			this.upImportUnit.TabIndex = 0;
 			// 

@@ -24,7 +24,7 @@ namespace Jalvavel.Interfaces.Plm.Tecnometal.Import
 			// directly.
 			base.Form.tecnometalOptionControl.bsOptions.DataSource = importOption;
 			// The unit picker is editable only when the default unit setting is off.
-			base.Form.upImportUnit.Enabled = Core.Base.Param.UniteDefaut == false;
+			base.Form.upImportUnit.Enabled = ValvoNia.Base.Param.UniteDefaut == false;
 			base.Form.ts.SelectedTab = base.Form.tiOptions;
 		}
 

@@ -269,21 +269,21 @@ namespace Jalvavel.Interfaces.Plm.Tecnometal.Import
                     // Exact length checks come before the Substring calls, so each tag comparison
                     // only sees lines of the matching length. Lines of other lengths fall through
                     // and are copied unchanged.
-                    if (ligne.Length == 9)
+                    if (ligne.Length == 10)
                     {
-                        if (ligne.Substring(0, 9) == "#SXH501000")
+                        if (ligne.Substring(0, 10) == "#SXH501000")
                         {
                             var report = ligne.Replace("#SXH501000", "#UP3HH0");
 
                             File.AppendAllText(TempFolder, report + Environment.NewLine, Encoding.UTF8);
                         }
-                        else if (ligne.Substring(0, 9) == "#SXH001000")
+                        else if (ligne.Substring(0, 10) == "#SXH001000")
                         {
                             var percage = ligne.Replace("#SXH001000", "#UP3HH0");
 
                             File.AppendAllText(TempFolder, percage + Environment.NewLine, Encoding.UTF8);
                         }
-                        else if (ligne.Substring(0, 9) == "#SXH000000")
+                        else if (ligne.Substring(0, 10) == "#SXH000000")
                         {
                             var percage = ligne.Replace("#SXH000000", "#2H000000");
 
@@ -294,7 +294,7 @@ namespace Jalvavel.Interfaces.Plm.Tecnometal.Import
                             if (HFic)
                                 continue;
                         }
-                        else if (ligne.Substring(0, 9) == "#SXH000500")
+                        else if (ligne.Substring(0, 10) == "#SXH000500")
                         {
                             var contour = ligne.Replace("#SXH000500", "#2H012000");
 
@@ -309,9 +309,9 @@ namespace Jalvavel.Interfaces.Plm.Tecnometal.Import
                         else
                             File.AppendAllText(TempFolder, ligne + Environment.NewLine, Encoding.UTF8);
                     }
-                    else if (ligne.Length == 8)
+                    else if (ligne.Length == 7)
                     {
-                        if (ligne.Substring(0, 8) == "#ESP032")
+                        if (ligne.Substring(0, 7) == "#ESP032")
                         {
                             var esp = ligne.Replace("#ESP032", "#UP3HH0");
 

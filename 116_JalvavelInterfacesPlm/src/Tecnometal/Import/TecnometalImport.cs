@@ -1,12 +1,12 @@
 namespace Jalvavel.Interfaces.Plm.Tecnometal.Import
 {
-    using Licensing;
+    using VelviLor;
     using System;
     using System.ComponentModel;
     using System.IO;
     using System.Windows.Forms;
-    using Core.Base.Attributes;
-    using Core.Base;
+    using ValvoNia.Base.Attributes;
+    using ValvoNia.Base;
     using ValvoNia.Base.Enums;
     using ElnoRa.Link;
     using Jalvavel.Forms.Data.Link;

@@ -1,0 +1,29 @@
+namespace Jalvavel.Interfaces.Plm.Tecnometal.Import
+{
+    /// <summary>
+    /// The Tecnometal import's texts (its name, file filter and option labels), read by their names from the Language
+    /// resource, whose .resx did not come with the commit: a read fails until it is there (as the SDS2 import's Resources).
+    /// </summary>
+    internal static class Language
+    {
+        private static global::System.Resources.ResourceManager resourceMan;
+
+        internal static global::System.Resources.ResourceManager ResourceManager
+        {
+            get
+            {
+                if (object.ReferenceEquals(resourceMan, null))
+                    resourceMan = new global::System.Resources.ResourceManager("Jalvavel.Interfaces.Plm.Tecnometal.Import.Language", typeof(Language).Assembly);
+                return resourceMan;
+            }
+        }
+
+        internal static global::System.Globalization.CultureInfo Culture { get; set; }
+
+        internal static string IMPORT_TECNOMETAL => ResourceManager.GetString("IMPORT_TECNOMETAL", Culture);
+        internal static string IMPORT_TECNOMETAL_FILEFILTER => ResourceManager.GetString("IMPORT_TECNOMETAL_FILEFILTER", Culture);
+        internal static string TECNOMETAL_QUANTITY_ASSEMBLY => ResourceManager.GetString("TECNOMETAL_QUANTITY_ASSEMBLY", Culture);
+        internal static string TECNOMETAL_SUPPRESSION_MARQUE => ResourceManager.GetString("TECNOMETAL_SUPPRESSION_MARQUE", Culture);
+        internal static string MACHINEIMPORT_PREFIXE => ResourceManager.GetString("MACHINEIMPORT_PREFIXE", Culture);
+    }
+}
