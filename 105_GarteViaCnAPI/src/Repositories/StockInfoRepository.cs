@@ -28,7 +28,7 @@ namespace GarteVia.Cn.API.Repositories
             this.dbParams = dbParams;
             // The connection object is built once here and handed to every import run; building it
             // does not itself show a database call.
-            this.connection = new ParametredConnectionMsSql(this.dbParams.DbServer, this.dbParams.DbDatabase, this.dbParams.DbUser, this.dbParams.DbPassword);
+            this.connection = new ParametredConnectionMsSql(this.dbParams.DbServer, this.dbParams.DbDatabase, this.dbParams.DbUser, this.dbParams.DbPassword, -1, -1);
         }
 
         /// <summary>
@@ -44,7 +44,7 @@ namespace GarteVia.Cn.API.Repositories
             LinkImportManager stockLinkManager = Link_Factory.GetStockLinkManager(cpyId);
             if (stockLinkManager != null)
             {
-                Log.WriteLog(LogEventType.Time, "stock" + stockLinkManager.GetLinkData().DllName, this.GetType().Name);
+                Log.WriteLog(LogEventType.Information, "stock" + stockLinkManager.GetLinkData().DllName, this.GetType().Name);
                 // The import writes its results back into the parameters object, so callers read
                 // the output from the parameters they passed in, not from the manager.
                 stockLinkManager.RunImport(parameters);
@@ -124,9 +124,9 @@ namespace GarteVia.Cn.API.Repositories
                 }
                 else
                 {
-                    // No link manager for the company is reported as NothingToValidate rather than
+                    // No link manager for the company is reported as NoStockInterface rather than
                     // as a pass.
-                    validationError = ZalneBex.Enums.Stock.ValidationError.NothingToValidate;
+                    validationError = ZalneBex.Enums.Stock.ValidationError.NoStockInterface;
                 }
             }
             return new TrackingIdValidationResult()

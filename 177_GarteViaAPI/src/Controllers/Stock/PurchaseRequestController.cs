@@ -48,14 +48,14 @@ namespace GarteVia.API.Controllers.Stock
         [Route("purchaserequests")]
         [HttpGet]
         [Authorize]
-        [ContributorAuthorize(moduleFunctionKeys: ModuleFunctionKeys.PurchaseRequestManagement, allowGet: true, allowPost: false, allowPut: false, allowDelete: false)]
+        [ContributorAuthorize(moduleFunctionKey: ModuleFunctionKeys.PurchaseRequests, checkRead: true, checkCreate: false, checkModify: false, checkDelete: false)]
         [SwaggerResponse(HttpStatusCode.OK, null, typeof(IEnumerable<PurchaseRequestDto>))]
         [SwaggerResponse(HttpStatusCode.NotFound, null, typeof(string))]
-        public IHttpActionResult GetPurchaseRequests(int companyId = -1, int contractId = -1, int projectId = -1, int nestingId = -1, PurchaseRequestStatusFilter purchaseRequestStatusFilter = 0, PurchaseRequestProductionChangeFilter purchaseRequestProductionChangeFilter = 0, PurchaseRequestExpandMode purchaseRequestExpandMode = PurchaseRequestExpandMode.Full, PurchaseRequestDetailExpandMode purchaseRequestDetailExpandMode = 0, ImportStatus importStatus = ImportStatus.Inactive, StockArticleExpandMode stockArticleExpandMode = 0, ProductExpandMode productExpandMode = 0)
+        public IHttpActionResult GetPurchaseRequests(int companyId = -1, int contractId = -1, int projectId = -1, int nestingId = -1, PurchaseRequestStatusFilter purchaseRequestStatusFilter = 0, PurchaseRequestProductionChangeFilter purchaseRequestProductionChangeFilter = 0, PurchaseRequestExpandMode purchaseRequestExpandMode = PurchaseRequestExpandMode.All, PurchaseRequestDetailExpandMode purchaseRequestDetailExpandMode = 0, ImportStatus importStatus = ImportStatus.All, StockArticleExpandMode stockArticleExpandMode = 0, ProductExpandMode productExpandMode = 0)
         {
             // Seven values are passed through an explicit object array. The log line includes the
             // status filter but not the production change, expand or import parameters.
-            Log.WriteLog(LogEventType.BackendRequestHandlerEntry, string.Format("PurchaseRequestController.GetPurchaseRequests: companyId:[{0}] contractId:[{1}] projectId:[{2}] nestingId:[{3}] purchaseRequestStatusFilter:[{4}] subject:[{5}] role:[{6}]",
+            Log.WriteLog(LogEventType.Information, string.Format("PurchaseRequestController.GetPurchaseRequests: companyId:[{0}] contractId:[{1}] projectId:[{2}] nestingId:[{3}] purchaseRequestStatusFilter:[{4}] subject:[{5}] role:[{6}]",
                 new object[] { companyId, contractId, projectId, nestingId, purchaseRequestStatusFilter, contributor.Subject, contributor.Role }),
                 GetType().Name);
 
@@ -75,18 +75,18 @@ namespace GarteVia.API.Controllers.Stock
                 return Ok(purchaseRequests);
             }
 
-            return Content(HttpStatusCode.NotFound, ErrorCode.ObjectNotFound.ToString());
+            return Content(HttpStatusCode.NotFound, ErrorCode.NotFound.ToString());
         }
 
         [Route("purchaserequest")]
         [HttpGet]
         [Authorize]
-        [ContributorAuthorize(moduleFunctionKeys: ModuleFunctionKeys.PurchaseRequestManagement, allowGet: true, allowPost: false, allowPut: false, allowDelete: false)]
+        [ContributorAuthorize(moduleFunctionKey: ModuleFunctionKeys.PurchaseRequests, checkRead: true, checkCreate: false, checkModify: false, checkDelete: false)]
         [SwaggerResponse(HttpStatusCode.OK, null, typeof(PurchaseRequestDto))]
         [SwaggerResponse(HttpStatusCode.NotFound, null, typeof(string))]
-        public IHttpActionResult GetPurchaseRequest(int purchaseRequestId, PurchaseRequestExpandMode purchaseRequestExpandMode = PurchaseRequestExpandMode.None, PurchaseRequestDetailExpandMode purchaseRequestDetailExpandMode = 0, ImportStatus detailImportStatus = ImportStatus.Inactive, StockArticleExpandMode stockArticleExpandMode = 0, ProductExpandMode productExpandMode = 0)
+        public IHttpActionResult GetPurchaseRequest(int purchaseRequestId, PurchaseRequestExpandMode purchaseRequestExpandMode = PurchaseRequestExpandMode.None, PurchaseRequestDetailExpandMode purchaseRequestDetailExpandMode = 0, ImportStatus detailImportStatus = ImportStatus.All, StockArticleExpandMode stockArticleExpandMode = 0, ProductExpandMode productExpandMode = 0)
         {
-            Log.WriteLog(LogEventType.BackendRequestHandlerEntry, string.Format("PurchaseRequestController.GetPurchaseRequest: purchaseRequestId:[{0}] subject:[{1}] role:[{2}]",
+            Log.WriteLog(LogEventType.Information, string.Format("PurchaseRequestController.GetPurchaseRequest: purchaseRequestId:[{0}] subject:[{1}] role:[{2}]",
                 purchaseRequestId, contributor.Subject, contributor.Role),
                 GetType().Name);
 
@@ -95,7 +95,7 @@ namespace GarteVia.API.Controllers.Stock
             // A null from the service is the only not-found case. The expand modes do not change
             // that.
             if (purchaseRequest is null)
-                return Content(HttpStatusCode.NotFound, ErrorCode.ObjectNotFound.ToString());
+                return Content(HttpStatusCode.NotFound, ErrorCode.NotFound.ToString());
 
             return Ok(purchaseRequest);
         }
@@ -103,12 +103,12 @@ namespace GarteVia.API.Controllers.Stock
         [Route("purchaserequestnumber")]
         [HttpGet]
         [Authorize]
-        [ContributorAuthorize(moduleFunctionKeys: ModuleFunctionKeys.PurchaseRequestManagement, allowGet: true, allowPost: false, allowPut: false, allowDelete: false)]
+        [ContributorAuthorize(moduleFunctionKey: ModuleFunctionKeys.PurchaseRequests, checkRead: true, checkCreate: false, checkModify: false, checkDelete: false)]
         [SwaggerResponse(HttpStatusCode.OK, null, typeof(PurchaseRequestDto))]
         [SwaggerResponse(HttpStatusCode.NotFound, null, typeof(string))]
-        public IHttpActionResult GetPurchaseRequestByNumber(int companyId, string number, PurchaseRequestExpandMode purchaseRequestExpandMode = PurchaseRequestExpandMode.None, PurchaseRequestDetailExpandMode purchaseRequestDetailExpandMode = 0, ImportStatus detailImportStatus = ImportStatus.Inactive, StockArticleExpandMode stockArticleExpandMode = 0, ProductExpandMode productExpandMode = 0)
+        public IHttpActionResult GetPurchaseRequestByNumber(int companyId, string number, PurchaseRequestExpandMode purchaseRequestExpandMode = PurchaseRequestExpandMode.None, PurchaseRequestDetailExpandMode purchaseRequestDetailExpandMode = 0, ImportStatus detailImportStatus = ImportStatus.All, StockArticleExpandMode stockArticleExpandMode = 0, ProductExpandMode productExpandMode = 0)
         {
-            Log.WriteLog(LogEventType.BackendRequestHandlerEntry, "PurchaseRequestController.GetPurchaseRequest: number:[" + number + "] subject:[" + contributor.Subject + "] role:[" + contributor.Role + "]",
+            Log.WriteLog(LogEventType.Information, "PurchaseRequestController.GetPurchaseRequest: number:[" + number + "] subject:[" + contributor.Subject + "] role:[" + contributor.Role + "]",
                 GetType().Name);
 
             // The lookup takes a map of company id to a set of numbers. Here it is built with one
@@ -119,7 +119,7 @@ namespace GarteVia.API.Controllers.Stock
             var purchaseRequest = purchaseRequestList?.FirstOrDefault();
 
             if (purchaseRequest is null)
-                return Content(HttpStatusCode.NotFound, ErrorCode.ObjectNotFound.ToString());
+                return Content(HttpStatusCode.NotFound, ErrorCode.NotFound.ToString());
 
             return Ok(purchaseRequest);
         }
@@ -127,13 +127,13 @@ namespace GarteVia.API.Controllers.Stock
         [Route("purchaserequest")]
         [HttpPost]
         [Authorize]
-        [ContributorAuthorize(moduleFunctionKeys: ModuleFunctionKeys.PurchaseRequestManagement, allowGet: false, allowPost: true, allowPut: false, allowDelete: false)]
+        [ContributorAuthorize(moduleFunctionKey: ModuleFunctionKeys.PurchaseRequests, checkRead: false, checkCreate: true, checkModify: false, checkDelete: false)]
         [SwaggerResponse(HttpStatusCode.OK, null, typeof(PurchaseRequestDto))]
         [SwaggerResponse(HttpStatusCode.Conflict, null, typeof(ErrorResponse))]
         [SwaggerResponse(HttpStatusCode.InternalServerError, null, typeof(ErrorResponse))]
         public IHttpActionResult CreatePurchaseRequest([FromBody] PurchaseRequestDto purchaseRequestDto)
         {
-            Log.WriteLog(LogEventType.BackendRequestHandlerEntry, "PurchaseRequestController.CreatePurchaseRequest: subject:[" + contributor.Subject + "] role:[" + contributor.Role + "]",
+            Log.WriteLog(LogEventType.Information, "PurchaseRequestController.CreatePurchaseRequest: subject:[" + contributor.Subject + "] role:[" + contributor.Role + "]",
                 GetType().Name);
 
             // Declared outside the try so the value is still in scope for the Ok after the catch.
@@ -158,13 +158,13 @@ namespace GarteVia.API.Controllers.Stock
         [Route("purchaserequest/save")]
         [HttpPost]
         [Authorize]
-        [ContributorAuthorize(moduleFunctionKeys: ModuleFunctionKeys.PurchaseRequestManagement, allowGet: false, allowPost: true, allowPut: true, allowDelete: false)]
+        [ContributorAuthorize(moduleFunctionKey: ModuleFunctionKeys.PurchaseRequests, checkRead: false, checkCreate: true, checkModify: true, checkDelete: false)]
         [SwaggerResponse(HttpStatusCode.OK, null, typeof(PurchaseRequestDto))]
         [SwaggerResponse(HttpStatusCode.Conflict, null, typeof(ErrorResponse))]
         [SwaggerResponse(HttpStatusCode.InternalServerError, null, typeof(ErrorResponse))]
         public IHttpActionResult SavePurchaseRequest([FromBody] PurchaseRequestDto purchaseRequestDto)
         {
-            Log.WriteLog(LogEventType.BackendRequestHandlerEntry, "PurchaseRequestController.SavePurchaseRequest: subject:[" + contributor.Subject + "] role:[" + contributor.Role +
+            Log.WriteLog(LogEventType.Information, "PurchaseRequestController.SavePurchaseRequest: subject:[" + contributor.Subject + "] role:[" + contributor.Role +
                 "]", GetType().Name);
 
             IPurchaseRequestDto purchaseRequest = null;
@@ -184,13 +184,13 @@ namespace GarteVia.API.Controllers.Stock
         [Route("purchaserequestdetails/save")]
         [HttpPost]
         [Authorize]
-        [ContributorAuthorize(moduleFunctionKeys: ModuleFunctionKeys.PurchaseRequestManagement, allowGet: false, allowPost: true, allowPut: true, allowDelete: false)]
+        [ContributorAuthorize(moduleFunctionKey: ModuleFunctionKeys.PurchaseRequests, checkRead: false, checkCreate: true, checkModify: true, checkDelete: false)]
         [SwaggerResponse(HttpStatusCode.OK, null, typeof(PurchaseRequestDetailDtoList))]
         [SwaggerResponse(HttpStatusCode.Conflict, null, typeof(ErrorResponse))]
         [SwaggerResponse(HttpStatusCode.InternalServerError, null, typeof(ErrorResponse))]
         public IHttpActionResult SavePurchaseRequestDetails(int purchaseRequestId, [FromBody] PurchaseRequestDetailDtoList purchaseRequestDetails)
         {
-            Log.WriteLog(LogEventType.BackendRequestHandlerEntry, "PurchaseRequestController.SavePurchaseRequestDetails: subject:[" + contributor.Subject + "] role:[" + contributor.Role +
+            Log.WriteLog(LogEventType.Information, "PurchaseRequestController.SavePurchaseRequestDetails: subject:[" + contributor.Subject + "] role:[" + contributor.Role +
                 "]", GetType().Name);
 
             IPurchaseRequestDetailDtoList purchaseRequestDetailDtoList = null;
@@ -212,13 +212,13 @@ namespace GarteVia.API.Controllers.Stock
         [Route("purchaserequest")]
         [HttpPut]
         [Authorize]
-        [ContributorAuthorize(moduleFunctionKeys: ModuleFunctionKeys.PurchaseRequestManagement, allowGet: false, allowPost: false, allowPut: true, allowDelete: false)]
+        [ContributorAuthorize(moduleFunctionKey: ModuleFunctionKeys.PurchaseRequests, checkRead: false, checkCreate: false, checkModify: true, checkDelete: false)]
         [SwaggerResponse(HttpStatusCode.OK, null, typeof(OrderDto))]
         [SwaggerResponse(HttpStatusCode.Conflict, null, typeof(ErrorResponse))]
         [SwaggerResponse(HttpStatusCode.InternalServerError, null, typeof(ErrorResponse))]
         public IHttpActionResult UpdatePurchaseRequest([FromBody] PurchaseRequestDto purchaseRequest)
         {
-            Log.WriteLog(LogEventType.BackendRequestHandlerEntry, string.Format("PurchaseRequestController.UpdatePurchaseRequest: id:[{0}] subject:[{1}] role:[{2}]",
+            Log.WriteLog(LogEventType.Information, string.Format("PurchaseRequestController.UpdatePurchaseRequest: id:[{0}] subject:[{1}] role:[{2}]",
                 purchaseRequest.Id, contributor.Subject, contributor.Role),
                 GetType().Name);
 
@@ -239,7 +239,7 @@ namespace GarteVia.API.Controllers.Stock
         [Route("purchaserequests")]
         [HttpDelete]
         [Authorize]
-        [ContributorAuthorize(moduleFunctionKeys: ModuleFunctionKeys.PurchaseRequestManagement, allowGet: false, allowPost: false, allowPut: false, allowDelete: true)]
+        [ContributorAuthorize(moduleFunctionKey: ModuleFunctionKeys.PurchaseRequests, checkRead: false, checkCreate: false, checkModify: false, checkDelete: true)]
         [SwaggerResponse(HttpStatusCode.OK, null, typeof(string))]
         [SwaggerResponse(HttpStatusCode.NotFound, null, typeof(string))]
         [SwaggerResponse(HttpStatusCode.InternalServerError, null, typeof(ErrorResponse))]
@@ -248,7 +248,7 @@ namespace GarteVia.API.Controllers.Stock
             // Stays 0 if the service throws, but that path returns from the catch before the count
             // is used.
             var deletedPurchaseRequestNumber = 0;
-            Log.WriteLog(LogEventType.BackendRequestHandlerEntry, "PurchaseRequestController.DeletePurchaseRequestByIds: subject:[" + contributor.Subject + "] role:[" + contributor.Role + "]",
+            Log.WriteLog(LogEventType.Information, "PurchaseRequestController.DeletePurchaseRequestByIds: subject:[" + contributor.Subject + "] role:[" + contributor.Role + "]",
                 GetType().Name);
 
             try
@@ -270,12 +270,12 @@ namespace GarteVia.API.Controllers.Stock
         [Route("purchaserequest/autonum")]
         [HttpGet]
         [Authorize]
-        [ContributorAuthorize(moduleFunctionKeys: ModuleFunctionKeys.PurchaseRequestManagement, allowGet: true, allowPost: false, allowPut: false, allowDelete: false)]
+        [ContributorAuthorize(moduleFunctionKey: ModuleFunctionKeys.PurchaseRequests, checkRead: true, checkCreate: false, checkModify: false, checkDelete: false)]
         [SwaggerResponse(HttpStatusCode.OK, null, typeof(string))]
         [SwaggerResponse(HttpStatusCode.InternalServerError, null, typeof(ErrorResponse))]
         internal IHttpActionResult GetPurchaseRequestAutoNumber(int companyId, DateTime purchaseRequestDate)
         {
-            Log.WriteLog(LogEventType.BackendRequestHandlerEntry, "PurchaseRequestController.GetPurchaseRequestAutoNumber: subject:[" + contributor.Subject + "] role:[" + contributor.Role + "]",
+            Log.WriteLog(LogEventType.Information, "PurchaseRequestController.GetPurchaseRequestAutoNumber: subject:[" + contributor.Subject + "] role:[" + contributor.Role + "]",
                 GetType().Name);
 
             string autoNumber = null;
@@ -297,12 +297,12 @@ namespace GarteVia.API.Controllers.Stock
         [Route("purchaserequestdetails/stockarticle")]
         [HttpGet]
         [Authorize]
-        [ContributorAuthorize(moduleFunctionKeys: ModuleFunctionKeys.PurchaseRequestManagement, allowGet: true, allowPost: false, allowPut: false, allowDelete: false)]
+        [ContributorAuthorize(moduleFunctionKey: ModuleFunctionKeys.PurchaseRequests, checkRead: true, checkCreate: false, checkModify: false, checkDelete: false)]
         [SwaggerResponse(HttpStatusCode.OK, null, typeof(PurchaseRequestDetailDtoList))]
         [SwaggerResponse(HttpStatusCode.NotFound, null, typeof(string))]
         public IHttpActionResult GetPurchaseRequestDetailListForStockArticle(int companyId, int stockArticleId, double length, double width = 0)
         {
-            Log.WriteLog(LogEventType.BackendRequestHandlerEntry, string.Format("PurchaseRequestController.GetPurchaseRequestDetailListForStockArticle: stockArticleId:[{0}] subject:[{1}] role:[{2}]",
+            Log.WriteLog(LogEventType.Information, string.Format("PurchaseRequestController.GetPurchaseRequestDetailListForStockArticle: stockArticleId:[{0}] subject:[{1}] role:[{2}]",
                 stockArticleId, contributor.Subject, contributor.Role),
                 GetType().Name);
 
@@ -315,7 +315,7 @@ namespace GarteVia.API.Controllers.Stock
             var purchaseRequestDetail = purchaseRequestService.GetPurchaseRequestDetailListForStockArticle(companyId, stockArticleId, length, widthNullable);
 
             if (purchaseRequestDetail is null)
-                return Content(HttpStatusCode.NotFound, ErrorCode.ObjectNotFound.ToString());
+                return Content(HttpStatusCode.NotFound, ErrorCode.NotFound.ToString());
 
             return Ok(purchaseRequestDetail);
         }
@@ -323,12 +323,12 @@ namespace GarteVia.API.Controllers.Stock
         [Route("purchaserequestdetails/stockarticles")]
         [HttpGet]
         [Authorize]
-        [ContributorAuthorize(moduleFunctionKeys: ModuleFunctionKeys.PurchaseRequestManagement, allowGet: true, allowPost: false, allowPut: false, allowDelete: false)]
+        [ContributorAuthorize(moduleFunctionKey: ModuleFunctionKeys.PurchaseRequests, checkRead: true, checkCreate: false, checkModify: false, checkDelete: false)]
         [SwaggerResponse(HttpStatusCode.OK, null, typeof(List<PurchaseRequestsByStockArticleDto>))]
         [SwaggerResponse(HttpStatusCode.NotFound, null, typeof(string))]
         public IHttpActionResult GetPurchaseRequestsByStockArticle(int companyId = -1, int stockArticleId = -1, double length = 0, double width = 0, int? functionalFamilyId = null, PurchaseRequestByStockArticleExpandMode purchaseRequestByStockArticleExpandMode = 0)
         {
-            Log.WriteLog(LogEventType.BackendRequestHandlerEntry, string.Format("PurchaseRequestController.GetPurchaseRequestDetailListForStockArticle: stockArticleId:[{0}] subject:[{1}] role:[{2}]",
+            Log.WriteLog(LogEventType.Information, string.Format("PurchaseRequestController.GetPurchaseRequestDetailListForStockArticle: stockArticleId:[{0}] subject:[{1}] role:[{2}]",
                 stockArticleId, contributor.Subject, contributor.Role),
                 GetType().Name);
             
@@ -338,7 +338,7 @@ namespace GarteVia.API.Controllers.Stock
             var purchaseRequestList = purchaseRequestService.GetPurchaseRequestsByStockArticle(companyId, stockArticleId, length, width, functionalFamilyId, purchaseRequestByStockArticleExpandMode);
             if (purchaseRequestList is null)
             {
-                return Content(HttpStatusCode.NotFound, ErrorCode.ObjectNotFound.ToString());
+                return Content(HttpStatusCode.NotFound, ErrorCode.NotFound.ToString());
             }
 
             return Ok(purchaseRequestList);
@@ -347,12 +347,12 @@ namespace GarteVia.API.Controllers.Stock
         [Route("purchaserequest/updatestatus")]
         [HttpPost]
         [Authorize]
-        [ContributorAuthorize(moduleFunctionKeys: ModuleFunctionKeys.PurchaseRequestManagement, allowGet: false, allowPost: false, allowPut: true, allowDelete: false)]
+        [ContributorAuthorize(moduleFunctionKey: ModuleFunctionKeys.PurchaseRequests, checkRead: false, checkCreate: false, checkModify: true, checkDelete: false)]
         [SwaggerResponse(HttpStatusCode.OK, null, typeof(List<PurchaseRequestDto>))]
         [SwaggerResponse(HttpStatusCode.InternalServerError, null, typeof(ErrorResponse))]
         public IHttpActionResult UpdatePurchaseRequestStatus([FromBody] List<int> purchaseRequestIds, PurchaseRequestStatusValue purchaseRequestStatusValue, DateTime datetime, int? employeeId = null)
         {
-            Log.WriteLog(LogEventType.BackendRequestHandlerEntry, "PurchaseRequestController.UpdatePurchaseRequestStatus: subject:[" + contributor.Subject + "] role:[" + contributor.Role + "]",
+            Log.WriteLog(LogEventType.Information, "PurchaseRequestController.UpdatePurchaseRequestStatus: subject:[" + contributor.Subject + "] role:[" + contributor.Role + "]",
                 GetType().Name);
 
             List<IPurchaseRequestDto> result = null;
@@ -377,12 +377,12 @@ namespace GarteVia.API.Controllers.Stock
         [Route("purchaserequest/ids")]
         [HttpPatch]
         [Authorize]
-        [ContributorAuthorize(moduleFunctionKeys: ModuleFunctionKeys.PurchaseRequestManagement, allowGet: true, allowPost: false, allowPut: false, allowDelete: false)]
+        [ContributorAuthorize(moduleFunctionKey: ModuleFunctionKeys.PurchaseRequests, checkRead: true, checkCreate: false, checkModify: false, checkDelete: false)]
         [SwaggerResponse(HttpStatusCode.OK, null, typeof(List<PurchaseRequestDto>))]
         [SwaggerResponse(HttpStatusCode.NotFound, null, typeof(string))]
-        public IHttpActionResult GetPurchaseRequestByIds([FromBody] List<int> purchaseRequestIds, PurchaseRequestExpandMode purchaseRequestExpandMode = 0, PurchaseRequestDetailExpandMode purchaseRequestDetailExpandMode = 0, ImportStatus detailImportStatus = ImportStatus.Inactive, StockArticleExpandMode stockArticleExpandMode = 0, ProductExpandMode productExpandMode = 0)
+        public IHttpActionResult GetPurchaseRequestByIds([FromBody] List<int> purchaseRequestIds, PurchaseRequestExpandMode purchaseRequestExpandMode = 0, PurchaseRequestDetailExpandMode purchaseRequestDetailExpandMode = 0, ImportStatus detailImportStatus = ImportStatus.All, StockArticleExpandMode stockArticleExpandMode = 0, ProductExpandMode productExpandMode = 0)
         {
-            Log.WriteLog(LogEventType.BackendRequestHandlerEntry, "PurchaseRequestController.GetPurchaseRequestByIds: subject:[" + contributor.Subject + "] role:[" + contributor.Role + "]",
+            Log.WriteLog(LogEventType.Information, "PurchaseRequestController.GetPurchaseRequestByIds: subject:[" + contributor.Subject + "] role:[" + contributor.Role + "]",
                 GetType().Name);
 
             // Duplicate ids are removed before the lookup. A null or empty result gives 404.
@@ -393,19 +393,19 @@ namespace GarteVia.API.Controllers.Stock
                 return Ok(result);
             }
 
-            return Content(HttpStatusCode.NotFound, ErrorCode.ObjectNotFound.ToString());
+            return Content(HttpStatusCode.NotFound, ErrorCode.NotFound.ToString());
         }
 
         [Route("purchaserequest/savepurchaserequestanddetails")]
         [HttpPost]
         [Authorize]
-        [ContributorAuthorize(moduleFunctionKeys: ModuleFunctionKeys.PurchaseRequestManagement, allowGet: false, allowPost: true, allowPut: true, allowDelete: false)]
+        [ContributorAuthorize(moduleFunctionKey: ModuleFunctionKeys.PurchaseRequests, checkRead: false, checkCreate: true, checkModify: true, checkDelete: false)]
         [SwaggerResponse(HttpStatusCode.OK, null, typeof(PurchaseRequestDto))]
         [SwaggerResponse(HttpStatusCode.NotFound, null, typeof(string))]
         [SwaggerResponse(HttpStatusCode.InternalServerError, null, typeof(ErrorResponse))]
         public IHttpActionResult SavePurchaseRequestAndDetails([FromBody] PurchaseRequestAndDetailsSaveDto saveDto)
         {
-            Log.WriteLog(LogEventType.BackendRequestHandlerEntry, "PurchaseRequestController.SavePurchaseRequestAndDetails: subject:[" + contributor.Subject + "] role:[" + contributor.Role +
+            Log.WriteLog(LogEventType.Information, "PurchaseRequestController.SavePurchaseRequestAndDetails: subject:[" + contributor.Subject + "] role:[" + contributor.Role +
                 "]", GetType().Name);
 
             // There is no try/catch here, so a service exception leaves the action instead of
@@ -417,13 +417,13 @@ namespace GarteVia.API.Controllers.Stock
                 return Ok(result);
             }
 
-            return Content(HttpStatusCode.NotFound, ErrorCode.ObjectNotFound.ToString());
+            return Content(HttpStatusCode.NotFound, ErrorCode.NotFound.ToString());
         }
 
         [Route("purchaserequest/duplicate")]
         [HttpPost]
         [Authorize]
-        [ContributorAuthorize(moduleFunctionKeys: ModuleFunctionKeys.PurchaseRequestManagement, allowGet: false, allowPost: true, allowPut: false, allowDelete: false)]
+        [ContributorAuthorize(moduleFunctionKey: ModuleFunctionKeys.PurchaseRequests, checkRead: false, checkCreate: true, checkModify: false, checkDelete: false)]
         [SwaggerResponse(HttpStatusCode.OK, null, typeof(PurchaseRequestDto))]
         [SwaggerResponse(HttpStatusCode.NotFound, null, typeof(string))]
         [SwaggerResponse(HttpStatusCode.InternalServerError, null, typeof(ErrorResponse))]
@@ -432,7 +432,7 @@ namespace GarteVia.API.Controllers.Stock
         {
             // newNumber and employeeId are optional and are passed to the service as null when
             // omitted. The log line shows them empty in that case.
-            Log.WriteLog(LogEventType.BackendRequestHandlerEntry, string.Format("PurchaseRequestController.DuplicatePurchaseRequest: id:[{0}] newNumber:[{1}] employeeId:[{2}] subject:[{3}] role:[{4}]",
+            Log.WriteLog(LogEventType.Information, string.Format("PurchaseRequestController.DuplicatePurchaseRequest: id:[{0}] newNumber:[{1}] employeeId:[{2}] subject:[{3}] role:[{4}]",
                 new object[] { id, newNumber, employeeId, contributor.Subject, contributor.Role }),
                 GetType().Name);
 
@@ -447,7 +447,7 @@ namespace GarteVia.API.Controllers.Stock
                     return Ok(purchaseRequest);
                 }
 
-                return Content(HttpStatusCode.NotFound, ErrorCode.ObjectNotFound.ToString());
+                return Content(HttpStatusCode.NotFound, ErrorCode.NotFound.ToString());
             }
             catch (Exception e)
             {
@@ -458,13 +458,13 @@ namespace GarteVia.API.Controllers.Stock
         [Route("purchaserequest/gettoprocessproductionchange")]
         [HttpGet]
         [Authorize]
-        [ContributorAuthorize(moduleFunctionKeys: ModuleFunctionKeys.PurchaseRequestManagement, allowGet: true, allowPost: false, allowPut: false, allowDelete: false)]
+        [ContributorAuthorize(moduleFunctionKey: ModuleFunctionKeys.PurchaseRequests, checkRead: true, checkCreate: false, checkModify: false, checkDelete: false)]
         [SwaggerResponse(HttpStatusCode.OK, null, typeof(PurchaseRequestToProcessProductionChangeDto))]
         [SwaggerResponse(HttpStatusCode.NotFound, null, typeof(string))]
         [SwaggerResponse(HttpStatusCode.InternalServerError, null, typeof(ErrorResponse))]
         public IHttpActionResult GetPurchaseRequestDetailToProcessProductionChange(int? purId = null, int? pudId = null)
         {
-            Log.WriteLog(LogEventType.BackendRequestHandlerEntry, string.Format("PurchaseRequestController.GetPurchaseRequestDetailsToProcessProductionChange: purId:[{0}] pudId:[{1}] subject:[{2}] role:[{3}]",
+            Log.WriteLog(LogEventType.Information, string.Format("PurchaseRequestController.GetPurchaseRequestDetailsToProcessProductionChange: purId:[{0}] pudId:[{1}] subject:[{2}] role:[{3}]",
                 new object[] { purId, pudId, contributor.Subject, contributor.Role }),
                 GetType().Name);
 
@@ -482,7 +482,7 @@ namespace GarteVia.API.Controllers.Stock
                     return Ok(result);
                 }
 
-                return Content(HttpStatusCode.NotFound, ErrorCode.ObjectNotFound.ToString());
+                return Content(HttpStatusCode.NotFound, ErrorCode.NotFound.ToString());
             }
             catch (Exception e)
             {
@@ -493,13 +493,13 @@ namespace GarteVia.API.Controllers.Stock
         [Route("purchaserequest/processproductionchange")]
         [HttpPost]
         [Authorize]
-        [ContributorAuthorize(moduleFunctionKeys: ModuleFunctionKeys.PurchaseRequestManagement, allowGet: false, allowPost: false, allowPut: true, allowDelete: false)]
+        [ContributorAuthorize(moduleFunctionKey: ModuleFunctionKeys.PurchaseRequests, checkRead: false, checkCreate: false, checkModify: true, checkDelete: false)]
         [SwaggerResponse(HttpStatusCode.OK, null, typeof(bool))]
         [SwaggerResponse(HttpStatusCode.NotFound, null, typeof(string))]
         [SwaggerResponse(HttpStatusCode.InternalServerError, null, typeof(ErrorResponse))]
         public IHttpActionResult ProcessProductionChangeForPurchaseRequest([FromBody] List<ProcessProductionChangeDto> pudToProcessList, int? purId = null, int? pudId = null)
         {
-            Log.WriteLog(LogEventType.BackendRequestHandlerEntry, string.Format("PurchaseRequestController.ProcessProductionChangeForPurchaseRequest: purId:[{0}] pudId:[{1}] subject:[{2}] role:[{3}]",
+            Log.WriteLog(LogEventType.Information, string.Format("PurchaseRequestController.ProcessProductionChangeForPurchaseRequest: purId:[{0}] pudId:[{1}] subject:[{2}] role:[{3}]",
                 new object[] { purId, pudId, contributor.Subject, contributor.Role }),
                 GetType().Name);
 
