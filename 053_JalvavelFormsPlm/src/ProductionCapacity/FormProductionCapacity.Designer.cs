@@ -351,7 +351,7 @@ namespace Jalvavel.Forms.Plm.ProductionCapacity
             this.pnlDefault.TabIndex = 12;
 
             this.Name = global::aps.aicm(371419);
-            this.PnlRechercheVisible = global::ValvoNia.Base.Enums.PnlRechercheStatus.Hidden;
+            this.PnlRechercheVisible = global::ValvoNia.Base.Enums.PnlRechercheStatus.Masque;
             this.Size = new global::System.Drawing.Size(1143, 613);
             this.Titre = global::aps.aicm(374255);
             this.Controls.SetChildIndex(this.toolBarDockSiteBottom, 0);

@@ -18,6 +18,8 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using static aps;
+using Helper = Jalvavel.Forms.Plm.ProjectScheduling.Helper;
+using SP_DataGridViewColumn = ElnoRa.Data.SP_DataGridViewColumn;
 
 namespace Jalvavel.Forms.Plm.ProductionCapacity
 {
