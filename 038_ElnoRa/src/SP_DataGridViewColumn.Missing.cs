@@ -19,5 +19,17 @@ namespace ElnoRa
                 Unite = unite
             };
         }
+
+        /// <summary>
+        /// Another version's text column by name and value kind (053's stock column builders): a text column
+        /// named after, bound to and headed by the translated column name, as the (name) SetColumn does;
+        /// isText values are shown as typed, so the kind adds no check.
+        /// </summary>
+        public static System.Windows.Forms.DataGridViewTextBoxColumn AddTextBoxColumn(string sNomColonne, SP_TypeCheck typeCheck)
+        {
+            var col = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            SetColumn(col, sNomColonne);
+            return col;
+        }
     }
 }

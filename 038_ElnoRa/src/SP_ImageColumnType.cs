@@ -120,6 +120,19 @@ namespace ElnoRa
         WelderApproval, // the status column of 053's welder-approvals screen (FormWelderManagementManager), another version's member; the cell draws no icon for it (chosen)
         BinaryImage, // the photo column of 053's production quantity feedback screen (FormProductionQtyFeedbackManager), another version's member; the cell draws no icon for it (chosen)
         Lock, // the lock column of 085's operations grid (OperationHelper), another version's member; the cell draws no icon for it (chosen)
-        Pack75 // the package image column of 085's shipping screen (FormPackagingManager), another version's member; the cell draws no icon for it (chosen)
+        Pack75, // the package image column of 085's shipping screen (FormPackagingManager), another version's member; the cell draws no icon for it (chosen)
+        // The image columns of 053's stock column builders (BuildStockColumns), another version's members; the cell draws no icon for them (chosen)
+        PLAN,
+        PLAN_EDITABLE,
+        Valider,
+        Production,
+        BtnDeploy,
+        YesNo,
+        done,
+        Stock,
+        StockItem,
+        ComSupply,
+        ComManuf,
+        Article
     }
 }

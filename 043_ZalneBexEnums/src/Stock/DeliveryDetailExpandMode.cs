@@ -19,6 +19,8 @@ namespace ZalneBex.Enums.Stock
 		Basic = 8,
 		ExpandTrackings = 16,
 		ExpandDeliveryDetailProjects = 32,
-		ExpandStockArticles = 64
+		ExpandStockArticles = 64,
+		// An other-version member that GarteVia.API's DeliveryController names in its route defaults; own value (chosen).
+		ArticleSupplier = 128
 	}
 }

@@ -29,6 +29,10 @@ namespace ZalneBex.Enums.Stock
 		ExpandDocuments = 1024,
 		DeliveryDetail = 2048,
 		Delivery = 4096,
-		OrderModifiedBy = 8192
+		OrderModifiedBy = 8192,
+		// Other-version members that GarteVia.API's DeliveryController names in its route defaults; own values (chosen).
+		Active = 16384,
+		Archive = 32768,
+		History = 65536
 	}
 }

@@ -71,6 +71,11 @@ namespace ZalneBex.Enums.Stock
 		DeliveryPercentage = 4294967296,
 		/// <summary>Same as DeliveryNumbers.</summary>
 		DeliveryNumber = DeliveryNumbers,
-		Supplier = 17179869184
+		Supplier = 17179869184,
+		// Other-version members that GarteVia.API's DeliveryController names in its route defaults; own values (chosen).
+		Active = 34359738368,
+		Archive = 68719476736,
+		Tracking = 137438953472,
+		Certificate = 274877906944
 	}
 }

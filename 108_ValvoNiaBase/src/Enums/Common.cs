@@ -1438,6 +1438,14 @@ namespace ValvoNia.Base.Enums
         Local = 44,
         // Other-version link type whose company links 082's message checkers (MessageCheckers) list; own value (chosen).
         StampManager = 45,
+        // Other-version link types whose configuration screen Jalvavel.Forms.Base's FormConfigManager (112) sets up; own values (chosen).
+        [LinkTypeKind(LinkTypeKind.Import)]
+        ProjectSync = 46,
+        [LinkTypeKind(LinkTypeKind.Import)]
+        ProjectImportExtended = 47,
+        Configuration = 48,
+        [LinkTypeKind(LinkTypeKind.Export)]
+        NestingStockExportThirdParty = 49,
     };
 
     /// <summary>
@@ -1993,6 +2001,10 @@ namespace ValvoNia.Base.Enums
         Comment = 61, // chosen
         // Other-version member that 116's Tecnometal import options screen gives its unit picker; own value.
         Null = 62, // chosen
+        // Other-version members that 053's stock column builders (BuildStockColumns) give their quantity columns; own values.
+        MinStdMax = 63, // chosen
+        Stock = 64, // chosen
+        Decimal = 65, // chosen
     };
 
     /// <summary>

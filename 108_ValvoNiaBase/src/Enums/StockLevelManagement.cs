@@ -24,6 +24,20 @@ namespace ValvoNia.Base.Enums
         ByProject = Project,
         ByContract = Contract,
         // The level 053's stock context falls back to when the company parameter is absent (another version's name); own value (chosen).
-        OwnStockLevelManagement = 12
+        OwnStockLevelManagement = 12,
+        // Other-version members that 053's stock column builders (BuildStockColumns) switch their stock columns on; own values (chosen).
+        None = 13,
+        StockLevel = 14,
+        NoManaged = 15,
+        MinQty = 16,
+        WithoutConsumption = 17,
+        WithConsumption = 18,
+        ByPackage = 19,
+        ByPallet = 20,
+        Stock = 21,
+        Mono = 22,
+        Multi = 23,
+        // Another version's French name of None.
+        Aucune = None
     }
 }

@@ -29,6 +29,13 @@ namespace DevComponents.DotNetBar
 
         public Size ImageFixedSize { get; set; }
 
+        /// <summary>Lays the button out again and repaints it, after its text, image or size changed.</summary>
+        public void RecalcLayout()
+        {
+            PerformLayout();
+            Invalidate();
+        }
+
         // The space between the image and the text; kept (the plain button lays them out itself).
         public int ImageTextSpacing { get; set; }
 
