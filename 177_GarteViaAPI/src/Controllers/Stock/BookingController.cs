@@ -44,7 +44,7 @@ namespace GarteVia.API.Controllers.Stock
         [Route("booking")]
         [HttpDelete]
         [Authorize]
-        [ContributorAuthorize(ModuleFunctionKeys.ValvoNia_Bookings, false, false, false, true)]
+        [ContributorAuthorize(ModuleFunctionKeys.Bookings, false, false, false, true)]
         [SwaggerResponse(HttpStatusCode.OK, null, typeof(string))]
         [SwaggerResponse(HttpStatusCode.NotFound, null, typeof(string))]
         [SwaggerResponse(HttpStatusCode.InternalServerError, null, typeof(ErrorResponse))]
@@ -77,7 +77,7 @@ namespace GarteVia.API.Controllers.Stock
         [Route("bookings")]
         [HttpDelete]
         [Authorize]
-        [ContributorAuthorize(ModuleFunctionKeys.ValvoNia_Bookings, false, false, false, true)]
+        [ContributorAuthorize(ModuleFunctionKeys.Bookings, false, false, false, true)]
         [SwaggerResponse(HttpStatusCode.OK, null, typeof(string))]
         [SwaggerResponse(HttpStatusCode.NotFound, null, typeof(string))]
         [SwaggerResponse(HttpStatusCode.InternalServerError, null, typeof(ErrorResponse))]
@@ -123,7 +123,7 @@ namespace GarteVia.API.Controllers.Stock
         [Route("bookings")]
         [HttpGet]
         [Authorize]
-        [ContributorAuthorize(ModuleFunctionKeys.ValvoNia_Bookings, true, false, false, false)]
+        [ContributorAuthorize(ModuleFunctionKeys.Bookings, true, false, false, false)]
         [SwaggerResponse(HttpStatusCode.OK, null, typeof(IEnumerable<BookingDto>))]
         [SwaggerResponse(HttpStatusCode.NotFound, null, typeof(string))]
         public IHttpActionResult GetBookings(
@@ -137,9 +137,9 @@ namespace GarteVia.API.Controllers.Stock
             int plateOffcutId = -1,
             int trackingId = -1,
             int locationId = -1,
-            BookingStatus bookingStatus = BookingStatus.Open,
-            BookingExpandMode bookingExpandMode = BookingExpandMode.Default,
-            StockArticleExpandMode stockArticleExpandMode = StockArticleExpandMode.Default,
+            BookingStatus bookingStatus = BookingStatus.All,
+            BookingExpandMode bookingExpandMode = BookingExpandMode.None,
+            StockArticleExpandMode stockArticleExpandMode = StockArticleExpandMode.None,
             ProductExpandMode productExpandMode = ProductExpandMode.Default)
         {
             Log.WriteLog(LogEventType.Debug, String.Format("查询booking信息:\r\ncompany id: {0} contract id: {1} project id: {2} nesting id: {3} stockarticle id: {4} length:{5} width: {6} plate offcut id: {7} tracking id: {8} location id: {9}\r\n请求操作用户:{10}\r\n请求操作用户权限等级:{11}",
@@ -158,18 +158,18 @@ namespace GarteVia.API.Controllers.Stock
             if (result != null && result.Count() > 0)
                 return Ok(result);
             else
-                return Content(HttpStatusCode.NotFound, ErrorCode.GeneralRoutingError.ToString());
+                return Content(HttpStatusCode.NotFound, ErrorCode.NotFound.ToString());
         }
         [Route("booking")]
         [HttpGet]
         [Authorize]
-        [ContributorAuthorize(ModuleFunctionKeys.ValvoNia_Bookings, true, false, false, false)]
+        [ContributorAuthorize(ModuleFunctionKeys.Bookings, true, false, false, false)]
         [SwaggerResponse(HttpStatusCode.OK, null, typeof(BookingDto))]
         [SwaggerResponse(HttpStatusCode.NotFound, null, typeof(string))]
         public IHttpActionResult GetBooking(
             int bookingId,
-            BookingExpandMode bookingExpandMode = BookingExpandMode.Default,
-            StockArticleExpandMode stockArticleExpandMode = StockArticleExpandMode.Default,
+            BookingExpandMode bookingExpandMode = BookingExpandMode.None,
+            StockArticleExpandMode stockArticleExpandMode = StockArticleExpandMode.None,
             ProductExpandMode productExpandMode = ProductExpandMode.Default)
         {
             Log.WriteLog(LogEventType.Debug, String.Format("查询booking id为{0}的信息\r\n请求操作用户:{1}用户权限等级:{2}", bookingId, contributor.Subject, contributor.Role), base.GetType().Name, "");
@@ -181,7 +181,7 @@ namespace GarteVia.API.Controllers.Stock
             if (result == null)
             {
                 // A missing booking gets the same error code text as an empty list query.
-                return Content(HttpStatusCode.NotFound, ErrorCode.GeneralRoutingError.ToString());
+                return Content(HttpStatusCode.NotFound, ErrorCode.NotFound.ToString());
             }
 
             return Ok(result);
@@ -198,7 +198,7 @@ namespace GarteVia.API.Controllers.Stock
         [Route("booking/savelist")]
         [HttpPost]
         [Authorize]
-        [ContributorAuthorize(ModuleFunctionKeys.ValvoNia_Bookings, false, true, true, false)]
+        [ContributorAuthorize(ModuleFunctionKeys.Bookings, false, true, true, false)]
         [SwaggerResponse(HttpStatusCode.OK, null, typeof(List<BookingDto>))]
         [SwaggerResponse(HttpStatusCode.Conflict, null, typeof(ErrorResponse))]
         [SwaggerResponse(HttpStatusCode.InternalServerError, null, typeof(ErrorResponse))]
@@ -246,7 +246,7 @@ namespace GarteVia.API.Controllers.Stock
         [Route("bookedqty")]
         [HttpGet]
         [Authorize]
-        [ContributorAuthorize(ModuleFunctionKeys.ValvoNia_Bookings, true, false, false, false)]
+        [ContributorAuthorize(ModuleFunctionKeys.Bookings, true, false, false, false)]
         [SwaggerResponse(HttpStatusCode.OK, null, typeof(int))]
         [SwaggerResponse(HttpStatusCode.InternalServerError, null, typeof(ErrorResponse))]
         public IHttpActionResult GetBookedQuantity(DateTime dateTime, int profileId, int materialId, int trackingId, int nestingId, int storageId, int locationId, double length,
@@ -282,7 +282,7 @@ namespace GarteVia.API.Controllers.Stock
         [Route("bookingstats")]
         [HttpGet]
         [Authorize]
-        [ContributorAuthorize(ModuleFunctionKeys.ValvoNia_Bookings, true, false, false, false)]
+        [ContributorAuthorize(ModuleFunctionKeys.Bookings, true, false, false, false)]
         [SwaggerResponse(HttpStatusCode.OK, null, typeof(BookingStats))]
         [SwaggerResponse(HttpStatusCode.InternalServerError, null, typeof(ErrorResponse))]
         public IHttpActionResult GetBookingStats(int companyId = -1)

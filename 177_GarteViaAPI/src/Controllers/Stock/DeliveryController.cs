@@ -35,7 +35,7 @@ namespace GarteVia.API.Controllers.Stock
         [Route("deliveries")]
         [HttpGet]
         [Authorize]
-        [ContributorAuthorize(ModuleFunctionKeys.StockDelivery, CheckId: true)]
+        [ContributorAuthorize(ModuleFunctionKeys.OrderDelivery, checkRead: true)]
         [SwaggerResponse(HttpStatusCode.OK, Type = typeof(IEnumerable<DeliveryDto>))]
         [SwaggerResponse(HttpStatusCode.NotFound, Type = typeof(string))]
         public IHttpActionResult GetDeliveries(int orderId
@@ -43,7 +43,7 @@ namespace GarteVia.API.Controllers.Stock
             , DeliveryDetailExpandMode deliveryDetailExpandMode = DeliveryDetailExpandMode.None
             , TrackingExpandMode trackingExpandMode = TrackingExpandMode.None
             , CertificateExpandMode certificateExpandMode = CertificateExpandMode.None
-            , OrderExpandMode orderExpandMode = (OrderExpandMode.Active | OrderExpandMode.Archive | OrderExpandMode.History | OrderExpandMode.Tracking | OrderExpandMode.Certificate | OrderExpandMode.OrderState)
+            , OrderExpandMode orderExpandMode = (OrderExpandMode.Active | OrderExpandMode.Archive | OrderExpandMode.History | OrderExpandMode.Tracking | OrderExpandMode.Certificate | OrderExpandMode.OrderStatus)
             , OrderDetailExpandMode orderDetailExpandMode = OrderDetailExpandMode.StockArticle
             , StockArticleExpandMode stockArticleExpandMode = StockArticleExpandMode.None
             , int? companyId = null
@@ -62,13 +62,13 @@ namespace GarteVia.API.Controllers.Stock
             bradavanDeliveryDto = bradavanDelivery?.Select(dlv => dlv as DeliveryDto)?.ToList();
             if (bradavanDeliveryDto != null && bradavanDeliveryDto.Count > 0)
                 return Ok(bradavanDeliveryDto);
-            return Content(HttpStatusCode.NotFound, ErrorCode.NoDataFound.ToString());
+            return Content(HttpStatusCode.NotFound, ErrorCode.NotFound.ToString());
         }
 
         [Route("delivery")]
         [HttpGet]
         [Authorize]
-        [ContributorAuthorize(ModuleFunctionKeys.StockDelivery, CheckId: true)]
+        [ContributorAuthorize(ModuleFunctionKeys.OrderDelivery, checkRead: true)]
         [SwaggerResponse(HttpStatusCode.OK, Type = typeof(IDeliveryDto))]
         [SwaggerResponse(HttpStatusCode.NotFound, Type = typeof(string))]
         public IHttpActionResult GetDelivery(int deliveryId
@@ -76,7 +76,7 @@ namespace GarteVia.API.Controllers.Stock
             , DeliveryDetailExpandMode deliveryDetailExpandMode = DeliveryDetailExpandMode.ArticleSupplier
             , TrackingExpandMode trackingExpandMode = TrackingExpandMode.None
             , CertificateExpandMode certificateExpandMode = CertificateExpandMode.None
-            , OrderExpandMode orderExpandMode = (OrderExpandMode.Active | OrderExpandMode.Archive | OrderExpandMode.History | OrderExpandMode.Tracking | OrderExpandMode.Certificate | OrderExpandMode.OrderState)
+            , OrderExpandMode orderExpandMode = (OrderExpandMode.Active | OrderExpandMode.Archive | OrderExpandMode.History | OrderExpandMode.Tracking | OrderExpandMode.Certificate | OrderExpandMode.OrderStatus)
             , OrderDetailExpandMode orderDetailExpandMode = OrderDetailExpandMode.StockArticle
             , StockArticleExpandMode stockArticleExpandMode = StockArticleExpandMode.None
             , int? companyId = null)
@@ -87,11 +87,11 @@ namespace GarteVia.API.Controllers.Stock
                 trackingExpandMode, certificateExpandMode, orderExpandMode, orderDetailExpandMode, stockArticleExpandMode
                 , companyId);
             // Only the first match is returned; a null or empty result from the service maps to
-            // 404 with the NoDataFound code as plain text.
+            // 404 with the NotFound code as plain text.
             IDeliveryDto dlv = delivery?.FirstOrDefault();
             if (dlv == null)
             {
-                return Content(HttpStatusCode.NotFound, ErrorCode.NoDataFound.ToString());
+                return Content(HttpStatusCode.NotFound, ErrorCode.NotFound.ToString());
             }
             return Ok(dlv);
         }
@@ -99,7 +99,7 @@ namespace GarteVia.API.Controllers.Stock
         [Route("deliveryNumber")]
         [HttpGet]
         [Authorize]
-        [ContributorAuthorize(ModuleFunctionKeys.StockDelivery, CheckId: true)]
+        [ContributorAuthorize(ModuleFunctionKeys.OrderDelivery, checkRead: true)]
         [SwaggerResponse(HttpStatusCode.OK, Type = typeof(DeliveryDto))]
         [SwaggerResponse(HttpStatusCode.NotFound, Type = typeof(string))]
         public IHttpActionResult GetDeliveryByNumber(int orderId, string deliveryNumber
@@ -121,7 +121,7 @@ namespace GarteVia.API.Controllers.Stock
                 , companyId);
             if (delivery == null)
             {
-                return Content(HttpStatusCode.NotFound, ErrorCode.NoDataFound.ToString());
+                return Content(HttpStatusCode.NotFound, ErrorCode.NotFound.ToString());
             }
             return Ok(delivery);
         }
@@ -129,7 +129,7 @@ namespace GarteVia.API.Controllers.Stock
         [Route("delivery")]
         [HttpPost]
         [Authorize]
-        [ContributorAuthorize(ModuleFunctionKeys.StockDelivery, CheckWrite: true)]
+        [ContributorAuthorize(ModuleFunctionKeys.OrderDelivery, checkModify: true)]
         [SwaggerResponse(HttpStatusCode.OK, Type = typeof(DeliveryDto))]
         [SwaggerResponse(HttpStatusCode.Conflict, Type = typeof(ErrorResponse))]
         [SwaggerResponse(HttpStatusCode.InternalServerError, Type = typeof(ErrorResponse))]
@@ -145,9 +145,9 @@ namespace GarteVia.API.Controllers.Stock
             IDeliveryDto dlv = null;
             try
             {
-                // useTransaction is false, so the service is not asked to open its own transaction
-                // for this call; any exception becomes a 500 carrying the exception content.
-                dlv = deliveryService.CreateDelivery(delivery , useTransaction: false);
+                // The delivery comes from a client, not an import, so the service numbers it itself;
+                // any exception becomes a 500 carrying the exception content.
+                dlv = deliveryService.CreateDelivery(delivery, isImportProcess: false);
             }
             catch (Exception e)
             {
@@ -159,7 +159,7 @@ namespace GarteVia.API.Controllers.Stock
         [Route("delivery/save")]
         [HttpPost]
         [Authorize]
-        [ContributorAuthorize(ModuleFunctionKeys.StockDelivery, false, true, true, false)]
+        [ContributorAuthorize(ModuleFunctionKeys.OrderDelivery, false, true, true, false)]
         [SwaggerResponse(HttpStatusCode.OK, Type = typeof(DeliveryDto))]
         [SwaggerResponse(HttpStatusCode.Conflict, Type = typeof(ErrorResponse))]
         [SwaggerResponse(HttpStatusCode.InternalServerError, Type = typeof(ErrorResponse))]
@@ -174,7 +174,7 @@ namespace GarteVia.API.Controllers.Stock
                 // transactionToken is optional; TokenFromString turns the query string into the
                 // token handed to the service, letting the save join a transaction the caller
                 // already holds.
-                dlv = deliveryService.SaveDelivery(delivery, useTransaction: false, token: TokenFromString(transactionToken));
+                dlv = deliveryService.SaveDelivery(delivery, isImportProcess: false, transactionToken: TokenFromString(transactionToken));
             }
             catch (Exception e)
             {
@@ -186,7 +186,7 @@ namespace GarteVia.API.Controllers.Stock
         [Route("delivery/autonum")]
         [HttpGet]
         [Authorize]
-        [ContributorAuthorize(ModuleFunctionKeys.StockDelivery, CheckId: true)]
+        [ContributorAuthorize(ModuleFunctionKeys.OrderDelivery, checkRead: true)]
         [SwaggerResponse(HttpStatusCode.OK, Type = typeof(string))]
         [SwaggerResponse(HttpStatusCode.InternalServerError, Type = typeof(ErrorResponse))]
         internal IHttpActionResult GetDeliveryAutoNumber(int companyId, DateTime deliveryDate)
@@ -210,7 +210,7 @@ namespace GarteVia.API.Controllers.Stock
         [Route("delivery/cancel")]
         [HttpPost]
         [Authorize]
-        [ContributorAuthorize(ModuleFunctionKeys.StockDelivery, false, false, true, false)]
+        [ContributorAuthorize(ModuleFunctionKeys.OrderDelivery, false, false, true, false)]
         [SwaggerResponse(HttpStatusCode.OK, Type = typeof(CancelDeliveriesResultDto))]
         [SwaggerResponse(HttpStatusCode.Conflict, Type = typeof(ErrorResponse))]
         [SwaggerResponse(HttpStatusCode.InternalServerError, Type = typeof(ErrorResponse))]
@@ -224,7 +224,7 @@ namespace GarteVia.API.Controllers.Stock
                 // All deliveries in the list are cancelled in one service call under the given
                 // token; the result object reports the outcome per call, not an HTTP error per
                 // item.
-                result = deliveryService.CancelDeliveries(companyId, deliveriesToCancelDto, TokenFromString(transactionToken), useTransaction: false);
+                result = deliveryService.CancelDeliveries(companyId, deliveriesToCancelDto, TokenFromString(transactionToken));
             }
             catch (Exception e)
             {
@@ -236,7 +236,7 @@ namespace GarteVia.API.Controllers.Stock
         [Route("deliveries/documents")]
         [HttpPost]
         [Authorize]
-        [ContributorAuthorize(ModuleFunctionKeys.StockDelivery, false, true, true, false)]
+        [ContributorAuthorize(ModuleFunctionKeys.OrderDelivery, false, true, true, false)]
         [SwaggerResponse(HttpStatusCode.OK, Type = typeof(List<DeliveryDto>))]
         [SwaggerResponse(HttpStatusCode.Conflict, Type = typeof(ErrorResponse))]
         [SwaggerResponse(HttpStatusCode.InternalServerError, Type = typeof(ErrorResponse))]

@@ -38,7 +38,7 @@ namespace GarteVia.API.Controllers.Stock
         [Route("orders")]
         [HttpGet]
         [System.Web.Http.Authorize]
-        [ContributorAuthorize(ModuleFunctionKeys.Stock, true, false, false, false)]
+        [ContributorAuthorize(ModuleFunctionKeys.Orders, true, false, false, false)]
         [SwaggerResponse(HttpStatusCode.OK, Type = typeof(IEnumerable<OrderDto>))]
         [SwaggerResponse(HttpStatusCode.NotFound, Type = typeof(string))]
         public IHttpActionResult GetOrders(
@@ -87,14 +87,14 @@ namespace GarteVia.API.Controllers.Stock
             if (list != null && list.Count > 0)
                 return Ok(list);
             else
-                return Content(HttpStatusCode.NotFound, ErrorCode.Zentenia_NoObjectFound.ToString());
+                return Content(HttpStatusCode.NotFound, ErrorCode.NotFound.ToString());
         }
 
         /// <summary>Get order list filtered by tracking id's</summary>
         [Route("orders")]
         [HttpPatch]
         [System.Web.Http.Authorize]
-        [ContributorAuthorize(ModuleFunctionKeys.Stock, true, false, false, false)]
+        [ContributorAuthorize(ModuleFunctionKeys.Orders, true, false, false, false)]
         [SwaggerResponse(HttpStatusCode.OK, Type = typeof(IEnumerable<OrderDto>))]
         [SwaggerResponse(HttpStatusCode.NotFound, Type = typeof(string))]
         public IHttpActionResult GetOrders(
@@ -134,14 +134,14 @@ namespace GarteVia.API.Controllers.Stock
             if (list != null && list.Count > 0)
                 return Ok(list);
             else
-                return Content(HttpStatusCode.NotFound, ErrorCode.Zentenia_NoObjectFound.ToString());
+                return Content(HttpStatusCode.NotFound, ErrorCode.NotFound.ToString());
         }
 
         /// <summary>Get order by id</summary>
         [Route("order")]
         [HttpGet]
         [System.Web.Http.Authorize]
-        [ContributorAuthorize(ModuleFunctionKeys.Stock, true, false, false, false)]
+        [ContributorAuthorize(ModuleFunctionKeys.Orders, true, false, false, false)]
         [SwaggerResponse(HttpStatusCode.OK, Type = typeof(OrderDto))]
         [SwaggerResponse(HttpStatusCode.NotFound, Type = typeof(string))]
         public IHttpActionResult GetOrder(
@@ -170,7 +170,7 @@ namespace GarteVia.API.Controllers.Stock
                 productExpandMode);
 
             if (order == null)
-                return Content(HttpStatusCode.NotFound, ErrorCode.Zentenia_NoObjectFound.ToString());
+                return Content(HttpStatusCode.NotFound, ErrorCode.NotFound.ToString());
             else
                 return Ok(order);
         }
@@ -178,7 +178,7 @@ namespace GarteVia.API.Controllers.Stock
         [Route("orderNumber")]
         [HttpGet]
         [System.Web.Http.Authorize]
-        [ContributorAuthorize(ModuleFunctionKeys.Stock, true, false, false, false)]
+        [ContributorAuthorize(ModuleFunctionKeys.Orders, true, false, false, false)]
         [SwaggerResponse(HttpStatusCode.OK, Type = typeof(OrderDto))]
         [SwaggerResponse(HttpStatusCode.NotFound, Type = typeof(string))]
         public IHttpActionResult GetOrderByNumber(int companyId,
@@ -209,7 +209,7 @@ namespace GarteVia.API.Controllers.Stock
                 productExpandMode)?.FirstOrDefault();
 
             if (order == null)
-                return Content(HttpStatusCode.NotFound, ErrorCode.Zentenia_NoObjectFound.ToString());
+                return Content(HttpStatusCode.NotFound, ErrorCode.NotFound.ToString());
             else
                 return Ok(order);
         }
@@ -221,7 +221,7 @@ namespace GarteVia.API.Controllers.Stock
         [Route("order")]
         [HttpPost]
         [System.Web.Http.Authorize]
-        [ContributorAuthorize(ModuleFunctionKeys.Stock, false, true, false, false)]
+        [ContributorAuthorize(ModuleFunctionKeys.Orders, false, true, false, false)]
         [SwaggerResponse(HttpStatusCode.OK, Type = typeof(OrderDto))]
         [SwaggerResponse(HttpStatusCode.Conflict, Type = typeof(ErrorResponse))]
         [SwaggerResponse(HttpStatusCode.InternalServerError, Type = typeof(ErrorResponse))]
@@ -246,7 +246,7 @@ namespace GarteVia.API.Controllers.Stock
         [Route("order/save")]
         [HttpPost]
         [System.Web.Http.Authorize]
-        [ContributorAuthorize(ModuleFunctionKeys.Stock, false, true, true, false)]
+        [ContributorAuthorize(ModuleFunctionKeys.Orders, false, true, true, false)]
         [SwaggerResponse(HttpStatusCode.OK, Type = typeof(OrderDto))]
         [SwaggerResponse(HttpStatusCode.Conflict, Type = typeof(ErrorResponse))]
         [SwaggerResponse(HttpStatusCode.InternalServerError, Type = typeof(ErrorResponse))]
@@ -271,7 +271,7 @@ namespace GarteVia.API.Controllers.Stock
         [Route("orderdetails/save")]
         [HttpPost]
         [System.Web.Http.Authorize]
-        [ContributorAuthorize(ModuleFunctionKeys.Stock, false, true, true, false)]
+        [ContributorAuthorize(ModuleFunctionKeys.Orders, false, true, true, false)]
         [SwaggerResponse(HttpStatusCode.OK, Type = typeof(OrderDetailDtoList))]
         [SwaggerResponse(HttpStatusCode.Conflict, Type = typeof(ErrorResponse))]
         [SwaggerResponse(HttpStatusCode.InternalServerError, Type = typeof(ErrorResponse))]
@@ -279,7 +279,7 @@ namespace GarteVia.API.Controllers.Stock
         {
             Log.WriteLog(LogEventType.Information, $"Save order details for user {contributor.Subject} with role {contributor.Role}", GetType().Name);
 
-            IOrderDetailDtoList result = null;
+            OrderDetailDtoList result = null;
             try
             {
                 result = orderService.SaveOrderDetails(companyId, orderId, orderDetails, false);
@@ -296,7 +296,7 @@ namespace GarteVia.API.Controllers.Stock
         [Route("orderdetails/frompr")]
         [HttpPost]
         [System.Web.Http.Authorize]
-        [ContributorAuthorize(ModuleFunctionKeys.Stock, false, true, true, false)]
+        [ContributorAuthorize(ModuleFunctionKeys.Orders, false, true, true, false)]
         [SwaggerResponse(HttpStatusCode.OK, Type = typeof(ImportOrderDetailsResponse))]
         [SwaggerResponse(HttpStatusCode.Conflict, Type = typeof(ErrorResponse))]
         [SwaggerResponse(HttpStatusCode.InternalServerError, Type = typeof(ErrorResponse))]
@@ -321,7 +321,7 @@ namespace GarteVia.API.Controllers.Stock
         [Route("order")]
         [HttpPut]
         [System.Web.Http.Authorize]
-        [ContributorAuthorize(ModuleFunctionKeys.Stock, false, false, true, false)]
+        [ContributorAuthorize(ModuleFunctionKeys.Orders, false, false, true, false)]
         [SwaggerResponse(HttpStatusCode.OK, Type = typeof(OrderDto))]
         [SwaggerResponse(HttpStatusCode.Conflict, Type = typeof(ErrorResponse))]
         [SwaggerResponse(HttpStatusCode.InternalServerError, Type = typeof(ErrorResponse))]
@@ -346,7 +346,7 @@ namespace GarteVia.API.Controllers.Stock
         [Route("order")]
         [HttpDelete]
         [System.Web.Http.Authorize]
-        [ContributorAuthorize(ModuleFunctionKeys.Stock, false, false, false, true)]
+        [ContributorAuthorize(ModuleFunctionKeys.Orders, false, false, false, true)]
         [SwaggerResponse(HttpStatusCode.OK, Type = typeof(string))]
         [SwaggerResponse(HttpStatusCode.NotFound, Type = typeof(string))]
         [SwaggerResponse(HttpStatusCode.InternalServerError, Type = typeof(ErrorResponse))]
@@ -371,7 +371,7 @@ namespace GarteVia.API.Controllers.Stock
         [Route("order/autonum")]
         [HttpGet]
         [System.Web.Http.Authorize]
-        [ContributorAuthorize(ModuleFunctionKeys.Stock, true, false, false, false)]
+        [ContributorAuthorize(ModuleFunctionKeys.Orders, true, false, false, false)]
         [SwaggerResponse(HttpStatusCode.OK, Type = typeof(string))]
         [SwaggerResponse(HttpStatusCode.InternalServerError, Type = typeof(ErrorResponse))]
         internal IHttpActionResult GetOrderAutoNumber(int companyId, DateTime orderDate)
@@ -394,7 +394,7 @@ namespace GarteVia.API.Controllers.Stock
         [Route("orderdetails/stockarticle")]
         [HttpGet]
         [System.Web.Http.Authorize]
-        [ContributorAuthorize(ModuleFunctionKeys.Stock, true, false, false, false)]
+        [ContributorAuthorize(ModuleFunctionKeys.Orders, true, false, false, false)]
         [SwaggerResponse(HttpStatusCode.OK, Type = typeof(OrderDetailDtoList))]
         [SwaggerResponse(HttpStatusCode.NotFound, Type = typeof(string))]
         public IHttpActionResult GetOrderDetailListForStockArticle(int companyId, int stockArticleId, double length, double width = 0)
@@ -404,7 +404,7 @@ namespace GarteVia.API.Controllers.Stock
             var result = orderService.GetOrderDetailListForStockArticle(companyId, stockArticleId, length, (width > 0) ? width : (double?)null);
 
             if (result == null)
-                return Content(HttpStatusCode.NotFound, ErrorCode.Zentenia_NoObjectFound.ToString());
+                return Content(HttpStatusCode.NotFound, ErrorCode.NotFound.ToString());
             else
                 return Ok(result);
         }
@@ -421,7 +421,7 @@ namespace GarteVia.API.Controllers.Stock
         [Route("orderdetails/suggestpriceunit")]
         [HttpGet]
         [System.Web.Http.Authorize]
-        [ContributorAuthorize(ModuleFunctionKeys.Stock, true, false, false, false)]
+        [ContributorAuthorize(ModuleFunctionKeys.Orders, true, false, false, false)]
         [SwaggerResponse(HttpStatusCode.OK, Type = typeof(OrderDetailDto))]
         [SwaggerResponse(HttpStatusCode.NotFound, Type = typeof(string))]
         public IHttpActionResult SuggestPriceOrUnit(int supplierId, int profileId = -1, int materialId = -1, int treatmentId = -1, int productId = -1)
@@ -431,7 +431,7 @@ namespace GarteVia.API.Controllers.Stock
             var result = orderService.SuggestPriceOrUnit(supplierId, profileId, materialId, treatmentId, productId);
 
             if (result == null)
-                return Content(HttpStatusCode.NotFound, ErrorCode.Zentenia_NoObjectFound.ToString());
+                return Content(HttpStatusCode.NotFound, ErrorCode.NotFound.ToString());
             else
                 return Ok(result);
         }
@@ -440,7 +440,7 @@ namespace GarteVia.API.Controllers.Stock
         [Route("orderdetail/update")]
         [HttpPut]
         [System.Web.Http.Authorize]
-        [ContributorAuthorize(ModuleFunctionKeys.Stock, false, false, true, false)]
+        [ContributorAuthorize(ModuleFunctionKeys.Orders, false, false, true, false)]
         [SwaggerResponse(HttpStatusCode.NoContent)]
         [SwaggerResponse(HttpStatusCode.InternalServerError, Type = typeof(ErrorResponse))]
         public IHttpActionResult UpdateOrderDetail(int companyId, [FromBody] OrderDetailDto orderDetail)
@@ -466,7 +466,7 @@ namespace GarteVia.API.Controllers.Stock
         [Route("orderdetail/delete")]
         [HttpDelete]
         [System.Web.Http.Authorize]
-        [ContributorAuthorize(ModuleFunctionKeys.Stock, false, false, false, true)]
+        [ContributorAuthorize(ModuleFunctionKeys.Orders, false, false, false, true)]
         [SwaggerResponse(HttpStatusCode.OK, Type = typeof(string))]
         [SwaggerResponse(HttpStatusCode.NotFound, Type = typeof(string))]
         [SwaggerResponse(HttpStatusCode.InternalServerError, Type = typeof(ErrorResponse))]
@@ -492,7 +492,7 @@ namespace GarteVia.API.Controllers.Stock
         [Route("orderdetails/clear")]
         [HttpPatch]
         [System.Web.Http.Authorize]
-        [ContributorAuthorize(ModuleFunctionKeys.Stock, false, false, true, false)]
+        [ContributorAuthorize(ModuleFunctionKeys.Orders, false, false, true, false)]
         [SwaggerResponse(HttpStatusCode.OK, Type = typeof(ClearOrderDetailResultDto))]
         [SwaggerResponse(HttpStatusCode.InternalServerError, Type = typeof(ErrorResponse))]
         public IHttpActionResult ClearOrderDetails(int orderId, [FromBody] int[] orderDetailIds, int? employeeId = null)
@@ -516,7 +516,7 @@ namespace GarteVia.API.Controllers.Stock
         [Route("order/updatestatus")]
         [HttpPost]
         [System.Web.Http.Authorize]
-        [ContributorAuthorize(ModuleFunctionKeys.Stock, false, false, true, false)]
+        [ContributorAuthorize(ModuleFunctionKeys.Orders, false, false, true, false)]
         [SwaggerResponse(HttpStatusCode.OK, Type = typeof(List<OrderDto>))]
         [SwaggerResponse(HttpStatusCode.InternalServerError, Type = typeof(ErrorResponse))]
         public IHttpActionResult UpdateOrderStatus([FromBody] List<int> orderIds, OrderStatusValue orderStatusValue, DateTime datetime, int? employeeId = null)
@@ -540,7 +540,7 @@ namespace GarteVia.API.Controllers.Stock
         [Route("order/saveorderanddetails")]
         [HttpPost]
         [System.Web.Http.Authorize]
-        [ContributorAuthorize(ModuleFunctionKeys.Stock, false, true, true, false)]
+        [ContributorAuthorize(ModuleFunctionKeys.Orders, false, true, true, false)]
         [SwaggerResponse(HttpStatusCode.OK, Type = typeof(List<OrderDto>))]
         [SwaggerResponse(HttpStatusCode.InternalServerError, Type = typeof(ErrorResponse))]
         public IHttpActionResult SaveOrderAndDetails([FromBody] OrderAndDetailsSaveDto saveDto)
@@ -564,7 +564,7 @@ namespace GarteVia.API.Controllers.Stock
         [Route("order/duplicate")]
         [HttpPost]
         [System.Web.Http.Authorize]
-        [ContributorAuthorize(ModuleFunctionKeys.Stock, false, true, false, false)]
+        [ContributorAuthorize(ModuleFunctionKeys.Orders, false, true, false, false)]
         [SwaggerResponse(HttpStatusCode.OK, Type = typeof(OrderDto))]
         [SwaggerResponse(HttpStatusCode.NotFound, Type = typeof(string))]
         [SwaggerResponse(HttpStatusCode.InternalServerError, Type = typeof(ErrorResponse))]
@@ -583,7 +583,7 @@ namespace GarteVia.API.Controllers.Stock
                 if (order != null)
                     return Ok(order);
                 else
-                    return Content(HttpStatusCode.NotFound, ErrorCode.Zentenia_NoObjectFound.ToString());
+                    return Content(HttpStatusCode.NotFound, ErrorCode.NotFound.ToString());
             }
             catch (Exception ex)
             {
@@ -595,7 +595,7 @@ namespace GarteVia.API.Controllers.Stock
         [Route("orderapprovals")]
         [HttpGet]
         [System.Web.Http.Authorize]
-        [ContributorAuthorize(ModuleFunctionKeys.Stock, true, false, false, false)]
+        [ContributorAuthorize(ModuleFunctionKeys.Orders, true, false, false, false)]
         [SwaggerResponse(HttpStatusCode.OK, Type = typeof(IEnumerable<OrderApprovalDto>))]
         [SwaggerResponse(HttpStatusCode.NotFound, Type = typeof(string))]
         public IHttpActionResult GetOrderApprovals(int orderId)
@@ -613,14 +613,14 @@ namespace GarteVia.API.Controllers.Stock
             if (list != null && list.Count > 0)
                 return Ok(list);
             else
-                return Content(HttpStatusCode.NotFound, ErrorCode.Zentenia_NoObjectFound.ToString());
+                return Content(HttpStatusCode.NotFound, ErrorCode.NotFound.ToString());
         }
 
         /// <summary>Approve order</summary>
         [Route("order/approve")]
         [HttpPost]
         [System.Web.Http.Authorize]
-        [ContributorAuthorize(ModuleFunctionKeys.Stock, false, false, true, false)]
+        [ContributorAuthorize(ModuleFunctionKeys.Orders, false, false, true, false)]
         [SwaggerResponse(HttpStatusCode.OK, Type = typeof(OrderApprovalResultDto))]
         [SwaggerResponse(HttpStatusCode.InternalServerError, Type = typeof(ErrorResponse))]
         public IHttpActionResult ApproveOrder(int orderId, int userId = -1, int employeeId = -1, DateTime? dateTime = null)
@@ -654,7 +654,7 @@ namespace GarteVia.API.Controllers.Stock
         [Route("order/gettoprocessproductionchange")]
         [HttpGet]
         [System.Web.Http.Authorize]
-        [ContributorAuthorize(ModuleFunctionKeys.Stock, true, false, false, false)]
+        [ContributorAuthorize(ModuleFunctionKeys.Orders, true, false, false, false)]
         [SwaggerResponse(HttpStatusCode.OK, Type = typeof(OrderToProcessProductionChangeDto))]
         [SwaggerResponse(HttpStatusCode.NotFound, Type = typeof(string))]
         [SwaggerResponse(HttpStatusCode.InternalServerError, Type = typeof(ErrorResponse))]
@@ -668,7 +668,7 @@ namespace GarteVia.API.Controllers.Stock
                 if (order != null && order.Details?.Any() is true)
                     return Ok(order);
                 else
-                    return Content(HttpStatusCode.NotFound, ErrorCode.Zentenia_NoObjectFound.ToString());
+                    return Content(HttpStatusCode.NotFound, ErrorCode.NotFound.ToString());
             }
             catch (Exception ex)
             {
@@ -682,7 +682,7 @@ namespace GarteVia.API.Controllers.Stock
         [Route("order/processproductionchange")]
         [HttpPost]
         [System.Web.Http.Authorize]
-        [ContributorAuthorize(ModuleFunctionKeys.Stock, false, false, true, false)]
+        [ContributorAuthorize(ModuleFunctionKeys.Orders, false, false, true, false)]
         [SwaggerResponse(HttpStatusCode.OK, Type = typeof(bool))]
         [SwaggerResponse(HttpStatusCode.NotFound, Type = typeof(string))]
         [SwaggerResponse(HttpStatusCode.InternalServerError, Type = typeof(ErrorResponse))]
@@ -715,7 +715,7 @@ namespace GarteVia.API.Controllers.Stock
             if (list != null && list.Count > 0)
                 return Ok(list);
             else
-                return Content(HttpStatusCode.NotFound, ErrorCode.Zentenia_NoObjectFound.ToString());
+                return Content(HttpStatusCode.NotFound, ErrorCode.NotFound.ToString());
         }
     }
 }

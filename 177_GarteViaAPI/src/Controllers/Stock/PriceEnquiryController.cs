@@ -1,10 +1,8 @@
 using GarteVia.API.Filters;
-using GarteVia.API.Models;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using Jalvavel.Logic.Objects;
 using Jalvavel.Logic.Services.Stock;
-using ZalneBex.Base.ApiDto;
 using ZalneBex.Documents;
 using ZalneBex.Enums;
 using ZalneBex.Enums.Base;
@@ -61,21 +59,21 @@ namespace GarteVia.API.Controllers.Stock
         /// <GroupedApiResponse tags="Stock" />
         [Route("priceenquiries")]
         [HttpGet][Authorize]
-        [ContributorAuthorize(ModuleFunctionKeys.Stock, true, false, false, false)]
+        [ContributorAuthorize(ModuleFunctionKeys.PriceEnquiries, true, false, false, false)]
         [SwaggerResponse(HttpStatusCode.OK, Type = typeof(IEnumerable<PriceEnquiryDto>))]
         [SwaggerResponse(HttpStatusCode.NotFound, Type = typeof(string))]
         public IHttpActionResult GetPriceEnquiries(int companyId = -1, int contractId = -1, int projectId = -1,
                 PriceEnquiryStatusFilter priceEnquiryStatusFilter = PriceEnquiryStatusFilter.All,
                 PriceEnquiryProductionChangeFilter priceEnquiryProductionChangeFilter = PriceEnquiryProductionChangeFilter.All,
-                PriceEnquiryExpandMode priceEnquiryExpandMode = PriceEnquiryExpandMode.DoNotExpand,
-                PriceEnquiryDetailExpandMode priceEnquiryDetailExpandMode = PriceEnquiryDetailExpandMode.DoNotExpand,
-                PriceResponseExpandMode priceResponseExpandMode = PriceResponseExpandMode.DoNotExpand)
+                PriceEnquiryExpandMode priceEnquiryExpandMode = PriceEnquiryExpandMode.None,
+                PriceEnquiryDetailExpandMode priceEnquiryDetailExpandMode = PriceEnquiryDetailExpandMode.None,
+                PriceResponseExpandMode priceResponseExpandMode = PriceResponseExpandMode.None)
         {
             Log.WriteLog(LogEventType.Debug, $"GetAllPriceEnquiries für contractId: {companyId}, contractId: {contractId}, projectId: {projectId}, enquiryFilter: {priceEnquiryStatusFilter} by "
                     + contributor.Subject + " (" + contributor.Role + ")", GetType().Name);
             var priceEnquiries = priceEnquiryService.GetPriceEnquiries(companyId, contractId, projectId, priceEnquiryStatusFilter,
                     priceEnquiryProductionChangeFilter, priceEnquiryExpandMode, priceEnquiryDetailExpandMode, priceResponseExpandMode);
-            // A null result and an empty list both map to 404 with the NoDataFound code as plain
+            // A null result and an empty list both map to 404 with the NotFound code as plain
             // text. Clients cannot tell "no enquiries" from "nothing matched the filters".
             if ((priceEnquiries != null) && (priceEnquiries.Count > 0))
             {
@@ -83,7 +81,7 @@ namespace GarteVia.API.Controllers.Stock
             }
             else
             {
-                return Content(HttpStatusCode.NotFound, ErrorCode.NoDataFound.ToString());
+                return Content(HttpStatusCode.NotFound, ErrorCode.NotFound.ToString());
             }
         }
         /// <summary>
@@ -95,7 +93,7 @@ namespace GarteVia.API.Controllers.Stock
         /// <GroupedApiResponse tags="Stock" />
         [Route("priceenquiries/save")]
         [HttpPost][Authorize]
-        [ContributorAuthorize(ModuleFunctionKeys.Stock, false, true, true, false)]
+        [ContributorAuthorize(ModuleFunctionKeys.PriceEnquiries, false, true, true, false)]
         [SwaggerResponse(HttpStatusCode.OK, Type = typeof(IEnumerable<PriceEnquiryDto>))]
         [SwaggerResponse(HttpStatusCode.NotFound, Type = typeof(string))]
         [SwaggerResponse(HttpStatusCode.Conflict, Type = typeof(ErrorResponse))]
@@ -119,7 +117,7 @@ namespace GarteVia.API.Controllers.Stock
                 }
                 else
                 {
-                    return Content(HttpStatusCode.NotFound, ErrorCode.NoDataFound.ToString());
+                    return Content(HttpStatusCode.NotFound, ErrorCode.NotFound.ToString());
                 }
             }
             catch (Exception e)
@@ -136,7 +134,7 @@ namespace GarteVia.API.Controllers.Stock
         /// <GroupedApiResponse tags="Stock" />
         [Route("priceenquiries/delete")]
         [HttpPost][Authorize]
-        [ContributorAuthorize(ModuleFunctionKeys.Stock, false, false, false, true)]
+        [ContributorAuthorize(ModuleFunctionKeys.PriceEnquiries, false, false, false, true)]
         [SwaggerResponse(HttpStatusCode.OK, Type = typeof(int))]
         [SwaggerResponse(HttpStatusCode.NotFound, Type = typeof(string))]
         [SwaggerResponse(HttpStatusCode.InternalServerError, Type = typeof(ErrorResponse))]
@@ -157,7 +155,7 @@ namespace GarteVia.API.Controllers.Stock
                 }
                 else
                 {
-                    return Content(HttpStatusCode.NotFound, ErrorCode.NoDataFound.ToString());
+                    return Content(HttpStatusCode.NotFound, ErrorCode.NotFound.ToString());
                 }
             }
             catch (Exception e)
@@ -176,13 +174,13 @@ namespace GarteVia.API.Controllers.Stock
         /// <GroupedApiResponse tags="Stock" />
         [Route("priceenquiriesid")]
         [HttpPatch][Authorize]
-        [ContributorAuthorize(ModuleFunctionKeys.Stock, true, false, false, false)]
+        [ContributorAuthorize(ModuleFunctionKeys.PriceEnquiries, true, false, false, false)]
         [SwaggerResponse(HttpStatusCode.OK, Type = typeof(List<PriceEnquiryDto>))]
         [SwaggerResponse(HttpStatusCode.NotFound, Type = typeof(string))]
         public IHttpActionResult GetPriceEnquiryByIds([FromBody] List<int> priceEnquiryIds, 
-                PriceEnquiryExpandMode priceEnquiryExpandMode = PriceEnquiryExpandMode.DoNotExpand,
-                PriceEnquiryDetailExpandMode priceEnquiryDetailExpandMode = PriceEnquiryDetailExpandMode.DoNotExpand,
-                PriceResponseExpandMode priceResponseExpandMode = PriceResponseExpandMode.DoNotExpand)
+                PriceEnquiryExpandMode priceEnquiryExpandMode = PriceEnquiryExpandMode.None,
+                PriceEnquiryDetailExpandMode priceEnquiryDetailExpandMode = PriceEnquiryDetailExpandMode.None,
+                PriceResponseExpandMode priceResponseExpandMode = PriceResponseExpandMode.None)
         {
             Log.WriteLog(LogEventType.Debug, $"GetPriceEnquiryByIds by " + contributor.Subject + " (" + contributor.Role + ")", GetType().Name);
             // This read takes its ID list in the body, which is why it uses PATCH rather than GET.
@@ -198,7 +196,7 @@ namespace GarteVia.API.Controllers.Stock
             }
             else
             {
-                return Content(HttpStatusCode.NotFound, ErrorCode.NoDataFound.ToString());
+                return Content(HttpStatusCode.NotFound, ErrorCode.NotFound.ToString());
             }
         }
         /// <summary>
@@ -213,13 +211,13 @@ namespace GarteVia.API.Controllers.Stock
         /// <GroupedApiResponse tags="Stock" />
         [Route("priceenquirynumber")]
         [HttpGet][Authorize]
-        [ContributorAuthorize(ModuleFunctionKeys.Stock, true, false, false, false)]
+        [ContributorAuthorize(ModuleFunctionKeys.PriceEnquiries, true, false, false, false)]
         [SwaggerResponse(HttpStatusCode.OK, Type = typeof(PriceEnquiryDto))]
         [SwaggerResponse(HttpStatusCode.NotFound, Type = typeof(string))]
         public IHttpActionResult GetPriceEnquiryByNumber(int companyId, string number, 
-                PriceEnquiryExpandMode priceEnquiryExpandMode = PriceEnquiryExpandMode.DoNotExpand,
-                PriceEnquiryDetailExpandMode priceEnquiryDetailExpandMode = PriceEnquiryDetailExpandMode.DoNotExpand,
-                PriceResponseExpandMode priceResponseExpandMode = PriceResponseExpandMode.DoNotExpand)
+                PriceEnquiryExpandMode priceEnquiryExpandMode = PriceEnquiryExpandMode.None,
+                PriceEnquiryDetailExpandMode priceEnquiryDetailExpandMode = PriceEnquiryDetailExpandMode.None,
+                PriceResponseExpandMode priceResponseExpandMode = PriceResponseExpandMode.None)
         {
             Log.WriteLog(LogEventType.Debug, $"GetPriceEnquiryByNumber by " + contributor.Subject + " (" + contributor.Role + ")", GetType().Name);
             // The lookup is scoped to companyId, so the same number under another company is not
@@ -233,7 +231,7 @@ namespace GarteVia.API.Controllers.Stock
             }
             else
             {
-                return Content(HttpStatusCode.NotFound, ErrorCode.NoDataFound.ToString());
+                return Content(HttpStatusCode.NotFound, ErrorCode.NotFound.ToString());
             }
         }
 
@@ -246,7 +244,7 @@ namespace GarteVia.API.Controllers.Stock
         /// <GroupedApiResponse tags="Stock" />
         [Route("priceenquiry/export")]
         [HttpGet][Authorize]
-        [ContributorAuthorize(ModuleFunctionKeys.Stock, false, true, false, false)]
+        [ContributorAuthorize(ModuleFunctionKeys.PriceEnquiries, false, true, false, false)]
         [SwaggerResponse(HttpStatusCode.OK, Type = typeof(DocumentDownloadResult))]
         [SwaggerResponse(HttpStatusCode.NoContent, Type = typeof(string))]
         [SwaggerResponse(HttpStatusCode.InternalServerError, Type = typeof(ErrorResponse))]
@@ -285,7 +283,7 @@ namespace GarteVia.API.Controllers.Stock
         /// <GroupedApiResponse tags="Stock" />
         [Route("priceenquiry/updatestatus")]
         [HttpPost][Authorize]
-        [ContributorAuthorize(ModuleFunctionKeys.Stock, false, false, true, false)]
+        [ContributorAuthorize(ModuleFunctionKeys.PriceEnquiries, false, false, true, false)]
         [SwaggerResponse(HttpStatusCode.OK, Type = typeof(List<PriceEnquiryDto>))]
         [SwaggerResponse(HttpStatusCode.InternalServerError, Type = typeof(ErrorResponse))]
         public IHttpActionResult UpdatePriceEnquiryStatus([FromBody] List<int> priceEnquiryIds, 
@@ -323,7 +321,7 @@ namespace GarteVia.API.Controllers.Stock
         /// <GroupedApiResponse tags="Stock" />
         [Route("priceenquiry/duplicate")]
         [HttpPost][Authorize]
-        [ContributorAuthorize(ModuleFunctionKeys.Stock, false, true, false, false)]
+        [ContributorAuthorize(ModuleFunctionKeys.PriceEnquiries, false, true, false, false)]
         [SwaggerResponse(HttpStatusCode.OK, Type = typeof(PriceEnquiryDto))]
         [SwaggerResponse(HttpStatusCode.NotFound, Type = typeof(string))]
         [SwaggerResponse(HttpStatusCode.InternalServerError, Type = typeof(ErrorResponse))]
@@ -348,7 +346,7 @@ namespace GarteVia.API.Controllers.Stock
                 }
                 else
                 {
-                    return Content(HttpStatusCode.NotFound, ErrorCode.NoDataFound.ToString());
+                    return Content(HttpStatusCode.NotFound, ErrorCode.NotFound.ToString());
                 }
             }
             catch (Exception e)
@@ -369,7 +367,7 @@ namespace GarteVia.API.Controllers.Stock
         /// <GroupedApiResponse tags="Stock" />
         [Route("priceenquiry/gettoprocessproductionchange")]
         [HttpGet][Authorize]
-        [ContributorAuthorize(ModuleFunctionKeys.Responsible, true, false, false, false)]
+        [ContributorAuthorize(ModuleFunctionKeys.PriceEnquiries, true, false, false, false)]
         [SwaggerResponse(HttpStatusCode.OK, Type = typeof(PriceEnquiryToProcessProductionChangeDto))]
         [SwaggerResponse(HttpStatusCode.NotFound, Type = typeof(string))]
         [SwaggerResponse(HttpStatusCode.InternalServerError, Type = typeof(ErrorResponse))]
@@ -389,7 +387,7 @@ namespace GarteVia.API.Controllers.Stock
                 if (((result.Item1?.Details == null) ||
                         (result.Item1?.Details.Any() == false)))
                 {
-                    return Content(HttpStatusCode.NotFound, ErrorCode.NoDataFound.ToString());
+                    return Content(HttpStatusCode.NotFound, ErrorCode.NotFound.ToString());
                 }
                 else
                 {
@@ -412,7 +410,7 @@ namespace GarteVia.API.Controllers.Stock
         /// <GroupedApiResponse tags="Stock" />
         [Route("priceenquiry/processproductionchange")]
         [HttpPost][Authorize]
-        [ContributorAuthorize(ModuleFunctionKeys.Responsible, false, false, true, false)]
+        [ContributorAuthorize(ModuleFunctionKeys.PriceEnquiries, false, false, true, false)]
         [SwaggerResponse(HttpStatusCode.OK, Type = typeof(bool))]
         [SwaggerResponse(HttpStatusCode.NotFound, Type = typeof(string))]
         [SwaggerResponse(HttpStatusCode.InternalServerError, Type = typeof(ErrorResponse))]
@@ -453,7 +451,7 @@ namespace GarteVia.API.Controllers.Stock
         /// <GroupedApiResponse tags="Stock" />
         [Route("priceenquiries/savepriceenquiryanddetails")]
         [HttpPost][Authorize]
-        [ContributorAuthorize(ModuleFunctionKeys.Stock, false, true, true, false)]
+        [ContributorAuthorize(ModuleFunctionKeys.PriceEnquiries, false, true, true, false)]
         [SwaggerResponse(HttpStatusCode.OK, Type = typeof(PriceEnquiryDto))]
         [SwaggerResponse(HttpStatusCode.NotFound, Type = typeof(string))]
         [SwaggerResponse(HttpStatusCode.Conflict, Type = typeof(ErrorResponse))]
@@ -473,7 +471,7 @@ namespace GarteVia.API.Controllers.Stock
                 }
                 else
                 {
-                    return Content(HttpStatusCode.NotFound, ErrorCode.NoDataFound.ToString());
+                    return Content(HttpStatusCode.NotFound, ErrorCode.NotFound.ToString());
                 }
             }
             catch (Exception e)
@@ -491,7 +489,7 @@ namespace GarteVia.API.Controllers.Stock
         /// <GroupedApiResponse tags="Stock" />
         [Route("priceenquirydetails/save")]
         [HttpPost][Authorize]
-        [ContributorAuthorize(ModuleFunctionKeys.Stock, false, true, true, false)]
+        [ContributorAuthorize(ModuleFunctionKeys.PriceEnquiries, false, true, true, false)]
         [SwaggerResponse(HttpStatusCode.OK, Type = typeof(IEnumerable<PriceEnquiryDetailDto>))]
         [SwaggerResponse(HttpStatusCode.NotFound, Type = typeof(string))]
         [SwaggerResponse(HttpStatusCode.InternalServerError, Type = typeof(ErrorResponse))]
@@ -512,7 +510,7 @@ namespace GarteVia.API.Controllers.Stock
                 }
                 else
                 {
-                    return Content(HttpStatusCode.NotFound, ErrorCode.NoDataFound.ToString());
+                    return Content(HttpStatusCode.NotFound, ErrorCode.NotFound.ToString());
                 }
             }
             catch (Exception e)
@@ -532,7 +530,7 @@ namespace GarteVia.API.Controllers.Stock
         /// <GroupedApiResponse tags="Stock" />
         [Route("priceenquirydetails/frompr")]
         [HttpPost][Authorize]
-        [ContributorAuthorize(ModuleFunctionKeys.Stock, false, true, false, false)]
+        [ContributorAuthorize(ModuleFunctionKeys.PriceEnquiries, false, true, false, false)]
         [SwaggerResponse(HttpStatusCode.OK, Type = typeof(ImportPriceEnquiryDetailsResponse))]
         [SwaggerResponse(HttpStatusCode.NotFound, Type = typeof(string))]
         [SwaggerResponse(HttpStatusCode.InternalServerError, Type = typeof(ErrorResponse))]
@@ -553,7 +551,7 @@ namespace GarteVia.API.Controllers.Stock
                 }
                 else
                 {
-                    return Content(HttpStatusCode.NotFound, ErrorCode.NoDataFound.ToString());
+                    return Content(HttpStatusCode.NotFound, ErrorCode.NotFound.ToString());
                 }
             }
             catch (Exception e)
@@ -575,7 +573,7 @@ namespace GarteVia.API.Controllers.Stock
         /// <GroupedApiResponse tags="Stock" />
         [Route("priceenquirysuppliers/all")]
         [HttpGet][Authorize]
-        [ContributorAuthorize(ModuleFunctionKeys.Stock, true, false, false, false)]
+        [ContributorAuthorize(ModuleFunctionKeys.PriceEnquiries, true, false, false, false)]
         [SwaggerResponse(HttpStatusCode.OK, Type = typeof(IEnumerable<PriceEnquirySupplierDto>))]
         [SwaggerResponse(HttpStatusCode.NotFound, Type = typeof(string))]
         public IHttpActionResult GetAllSuppliersForPriceEnquiry(int companyId, int priceEnquiryId)
@@ -591,7 +589,7 @@ namespace GarteVia.API.Controllers.Stock
             }
             else
             {
-                return Content(HttpStatusCode.NotFound, ErrorCode.NoDataFound.ToString());
+                return Content(HttpStatusCode.NotFound, ErrorCode.NotFound.ToString());
             }
         }
 
@@ -604,7 +602,7 @@ namespace GarteVia.API.Controllers.Stock
         /// <GroupedApiResponse tags="Stock" />
         [Route("priceenquiries/suppliers")]
         [HttpPatch][Authorize]
-        [ContributorAuthorize(ModuleFunctionKeys.Stock, true, false, false, false)]
+        [ContributorAuthorize(ModuleFunctionKeys.PriceEnquiries, true, false, false, false)]
         [SwaggerResponse(HttpStatusCode.OK, Type = typeof(IEnumerable<PriceEnquirySupplierDto>))]
         [SwaggerResponse(HttpStatusCode.NotFound, Type = typeof(string))]
         public IHttpActionResult GetSuppliersForPriceEnquiries([FromBody] IEnumerable<int> priceEnquiryIds, bool withSupplierName)
@@ -621,7 +619,7 @@ namespace GarteVia.API.Controllers.Stock
             }
             else
             {
-                return Content(HttpStatusCode.NotFound, ErrorCode.NoDataFound.ToString());
+                return Content(HttpStatusCode.NotFound, ErrorCode.NotFound.ToString());
             }
         }
 
@@ -638,7 +636,7 @@ namespace GarteVia.API.Controllers.Stock
         /// <GroupedApiResponse tags="Stock" />
         [Route("priceresponses/save")]
         [HttpPost][Authorize]
-        [ContributorAuthorize(ModuleFunctionKeys.Technical, false, true, true, false)]
+        [ContributorAuthorize(ModuleFunctionKeys.PriceResponse, false, true, true, false)]
         [SwaggerResponse(HttpStatusCode.OK, Type = typeof(IEnumerable<PriceResponseDto>))]
         [SwaggerResponse(HttpStatusCode.NotFound, Type = typeof(string))]
         [SwaggerResponse(HttpStatusCode.InternalServerError, Type = typeof(ErrorResponse))]
@@ -660,7 +658,7 @@ namespace GarteVia.API.Controllers.Stock
                 }
                 else
                 {
-                    return Content(HttpStatusCode.NotFound, ErrorCode.NoDataFound.ToString());
+                    return Content(HttpStatusCode.NotFound, ErrorCode.NotFound.ToString());
                 }
             }
             catch (Exception e)
@@ -680,7 +678,7 @@ namespace GarteVia.API.Controllers.Stock
         /// <GroupedApiResponse tags="Stock" />
         [Route("priceresponses/import")]
         [HttpPost][Authorize]
-        [ContributorAuthorize(ModuleFunctionKeys.Technical, false, true, false, false)]
+        [ContributorAuthorize(ModuleFunctionKeys.PriceResponse, false, true, false, false)]
         [SwaggerResponse(HttpStatusCode.OK, Type = typeof(List<PriceResponseImportResultDto>))]
         [SwaggerResponse(HttpStatusCode.NoContent, Type = typeof(string))]
         [SwaggerResponse(HttpStatusCode.InternalServerError, Type = typeof(ErrorResponse))]
@@ -714,7 +712,7 @@ namespace GarteVia.API.Controllers.Stock
         /// <GroupedApiResponse tags="Stock" />
         [Route("priceresponses/createorder")]
         [HttpPost][Authorize]
-        [ContributorAuthorize(ModuleFunctionKeys.Responsible, false, true, false, false)]
+        [ContributorAuthorize(ModuleFunctionKeys.PriceEnquiries, false, true, false, false)]
         [SwaggerResponse(HttpStatusCode.OK, Type = typeof(string))]
         [SwaggerResponse(HttpStatusCode.NoContent, Type = typeof(string))]
         [SwaggerResponse(HttpStatusCode.InternalServerError, Type = typeof(ErrorResponse))]
@@ -744,7 +742,7 @@ namespace GarteVia.API.Controllers.Stock
         /// <returns>IHttpActionResult bool</returns>
         /// <GroupedApiResponse tags="Stock" />
         [Route("priceresponses/autoselect")]
-        [ContributorAuthorize(ModuleFunctionKeys.Technical, true, false, false, false)]
+        [ContributorAuthorize(ModuleFunctionKeys.PriceResponse, true, false, false, false)]
         [HttpPost][Authorize]
         [SwaggerResponse(HttpStatusCode.OK, Type = typeof(string))]
         [SwaggerResponse(HttpStatusCode.NoContent, Type = typeof(string))]

@@ -54,17 +54,17 @@ namespace GarteVia.API.Controllers.Stock
         [Route("stocklevels")]
         [HttpPatch]
         [Authorize]
-        [ContributorAuthorize(ModuleFunctionKeys.StockChangeOverview, canRead: true)]
+        [ContributorAuthorize(ModuleFunctionKeys.StockLevels, checkRead: true)]
         [SwaggerResponse(HttpStatusCode.OK, null, typeof(IEnumerable<StockLevelDto>))]
         [SwaggerResponse(HttpStatusCode.NotFound, null, typeof(string))]
         public IHttpActionResult GetStockLevels(StockLevelFilterDto stockLevelFilter)
         {
-            Log.WriteLog(ValvoNia.Base.Enums.LogEventType.D, $"Request: stockLevelFilter: {stockLevelFilter} contributor: {contributor.Subject} role: {contributor.Role}", this.GetType().Name);
+            Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Debug, $"Request: stockLevelFilter: {stockLevelFilter} contributor: {contributor.Subject} role: {contributor.Role}", this.GetType().Name);
 
             List<IStockLevelDto> stockLevels = null;
             stockLevels = stockManagementService.GetStockLevels(stockLevelFilter)?.ToList();
             if (stockLevels != null && stockLevels.Count > 0) return Ok(stockLevels);
-            return Content(HttpStatusCode.NotFound, ErrorCode.NoResult.ToString());
+            return Content(HttpStatusCode.NotFound, ErrorCode.NotFound.ToString());
         }
 
         /// <summary>
@@ -78,17 +78,17 @@ namespace GarteVia.API.Controllers.Stock
         [Route("stocklevels/autooutputfix")]
         [HttpPatch]
         [Authorize]
-        [ContributorAuthorize(ModuleFunctionKeys.StockChangeOverview, canRead: true)]
+        [ContributorAuthorize(ModuleFunctionKeys.StockLevels, checkRead: true)]
         [SwaggerResponse(HttpStatusCode.OK, null, typeof(IEnumerable<StockLevelDto>))]
         [SwaggerResponse(HttpStatusCode.NotFound, null, typeof(string))]
         public IHttpActionResult GetStockLevelsForAutoOutputFix(StockLevelFilterDto stockLevelFilter)
         {
-            Log.WriteLog(ValvoNia.Base.Enums.LogEventType.D, $"Request: contributor: {contributor.Subject} role: {contributor.Role}", this.GetType().Name);
+            Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Debug, $"Request: contributor: {contributor.Subject} role: {contributor.Role}", this.GetType().Name);
 
             List<IStockLevelDto> stockLevels = null;
             stockLevels = stockManagementService.GetStockLevelsForAutoOutputFix(stockLevelFilter)?.ToList();
             if (stockLevels != null && stockLevels.Count() > 0) return Ok(stockLevels);
-            return Content(HttpStatusCode.NotFound, ErrorCode.NoResult.ToString());
+            return Content(HttpStatusCode.NotFound, ErrorCode.NotFound.ToString());
         }
         /// <summary>
         /// http://localhost/sp_dev/api/sp/backend/stock/stockarticles
@@ -103,7 +103,7 @@ namespace GarteVia.API.Controllers.Stock
         [Route("stockarticles")]
         [HttpGet]
         [Authorize]
-        [ContributorAuthorize(ModuleFunctionKeys.StockChangeOverview, canRead: true)]
+        [ContributorAuthorize(ModuleFunctionKeys.StockLevels, checkRead: true)]
         [SwaggerResponse(HttpStatusCode.OK, null, typeof(IEnumerable<StockArticleDto>))]
         [SwaggerResponse(HttpStatusCode.NotFound, null, typeof(string))]
         [SwaggerResponse(HttpStatusCode.InternalServerError, null, typeof(ErrorResponse))]
@@ -112,7 +112,7 @@ namespace GarteVia.API.Controllers.Stock
             StockArticleExpandMode stockArticleExpandMode = StockArticleExpandMode.All,
             ProductExpandMode productExpandMode = ProductExpandMode.All)
         {
-            Log.WriteLog(ValvoNia.Base.Enums.LogEventType.D, $"Request: profileId: {profileId} materialId: {materialId} treatmentId: {treatmentId} paintingId: {paintingId} productId: {productId} companyId: {companyId} contributor: {contributor.Subject} role: {contributor.Role}", this.GetType().Name);
+            Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Debug, $"Request: profileId: {profileId} materialId: {materialId} treatmentId: {treatmentId} paintingId: {paintingId} productId: {productId} companyId: {companyId} contributor: {contributor.Subject} role: {contributor.Role}", this.GetType().Name);
 
             IHttpActionResult ret;
             List<IStockArticleDto> stockArticles = null;
@@ -121,7 +121,7 @@ namespace GarteVia.API.Controllers.Stock
                 stockArticles = stockManagementService.GetStockArticles(profileId, materialId, treatmentId, paintingId, productId, false, true, true, null,
                     companyId, stockArticleExpandMode, productExpandMode)?.ToList();
                 if (stockArticles != null && stockArticles.Count > 0) ret = Ok(stockArticles);
-                else ret = Content(HttpStatusCode.NotFound, ErrorCode.NoResult.ToString());
+                else ret = Content(HttpStatusCode.NotFound, ErrorCode.NotFound.ToString());
             }
             catch (Exception ex)
             {
@@ -150,15 +150,15 @@ namespace GarteVia.API.Controllers.Stock
         [SwaggerResponse(HttpStatusCode.InternalServerError, null, typeof(ErrorResponse))]
         public IHttpActionResult GetStockArticle(int profileId = -1, int materialId = -1, int treatmentId = -1, int paintingId = -1, int productId = -1)
         {
-            Log.WriteLog(ValvoNia.Base.Enums.LogEventType.D, $"Request: profileId: {profileId} materialId: {materialId} treatmentId: {treatmentId} paintingId: {paintingId} productId: {productId} contributor: {contributor.Subject} role: {contributor.Role}", this.GetType().Name);
+            Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Debug, $"Request: profileId: {profileId} materialId: {materialId} treatmentId: {treatmentId} paintingId: {paintingId} productId: {productId} contributor: {contributor.Subject} role: {contributor.Role}", this.GetType().Name);
 
             IStockArticleDto dorrevikArticle = null;
             try
             {
-                dorrevikArticle = stockManagementService.GetStockArticle(profileId, materialId, treatmentId, paintingId, productId);
+                dorrevikArticle = stockManagementService.GetStockArticle(profileId, materialId, treatmentId, paintingId, productId, -1);
                 if (dorrevikArticle != null) return Ok(dorrevikArticle);
 
-                return Content(HttpStatusCode.NotFound, ErrorCode.NoResult.ToString());
+                return Content(HttpStatusCode.NotFound, ErrorCode.NotFound.ToString());
             }
             catch (Exception ex)
             {
@@ -178,13 +178,13 @@ namespace GarteVia.API.Controllers.Stock
         [Route("stockarticle/save")]
         [HttpPost]
         [Authorize]
-        [ContributorAuthorize(ModuleFunctionKeys.StockChangeOverview, canCreate: true, canWrite: true)]
+        [ContributorAuthorize(ModuleFunctionKeys.StockLevels, checkCreate: true, checkModify: true)]
         [SwaggerResponse(HttpStatusCode.OK, null, typeof(StockArticleDto))]
         [SwaggerResponse(HttpStatusCode.Conflict, null, typeof(ErrorResponse))]
         [SwaggerResponse(HttpStatusCode.InternalServerError, null, typeof(ErrorResponse))]
         public IHttpActionResult SaveStockArticle([FromBody]StockArticleDto dorrevikArticle)
         {
-            Log.WriteLog(ValvoNia.Base.Enums.LogEventType.D, "Request: contributor: " + contributor.Subject + " role: " + contributor.Role, this.GetType().Name);
+            Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Debug, "Request: contributor: " + contributor.Subject + " role: " + contributor.Role, this.GetType().Name);
 
             IStockArticleDto ret = null;
             try
@@ -215,24 +215,24 @@ namespace GarteVia.API.Controllers.Stock
         [Route("stockarticle/delete")]
         [HttpDelete]
         [Authorize]
-        [ContributorAuthorize(ModuleFunctionKeys.StockChangeOverview, canDelete: true)]
+        [ContributorAuthorize(ModuleFunctionKeys.StockLevels, checkDelete: true)]
         [SwaggerResponse(HttpStatusCode.OK, null, typeof(string))]
         [SwaggerResponse(HttpStatusCode.NotFound, null, typeof(string))]
         [SwaggerResponse(HttpStatusCode.InternalServerError, null, typeof(ErrorResponse))]
         public IHttpActionResult DeleteStockArticle(int stockArticleId)
         {
             int ret = 0;
-            Log.WriteLog(ValvoNia.Base.Enums.LogEventType.D, $"Request: stockArticleId: {stockArticleId} contributor: {contributor.Subject} role: {contributor.Role}", this.GetType().Name);
+            Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Debug, $"Request: stockArticleId: {stockArticleId} contributor: {contributor.Subject} role: {contributor.Role}", this.GetType().Name);
             try
             {
                 ret = stockManagementService.DeleteStockArticle(stockArticleId);
             }
             catch (Exception ex)
             {
-                Log.WriteLog(ValvoNia.Base.Enums.LogEventType.E, "Der Artikel konnte nicht gelöscht werden!", "");
+                Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Error, "Der Artikel konnte nicht gelöscht werden!", "");
                 return ExceptionContent(ex);
             }
-            Log.WriteLog(ValvoNia.Base.Enums.LogEventType.E, "Der Artikel wurde erfolgreich gelöscht!", "");
+            Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Error, "Der Artikel wurde erfolgreich gelöscht!", "");
             return DeleteResult(ret);
         }
         /// <summary>
@@ -248,14 +248,14 @@ namespace GarteVia.API.Controllers.Stock
         [Route("stockarticle/availableqty")]
         [HttpGet]
         [Authorize]
-        [ContributorAuthorize(ModuleFunctionKeys.StockChangeOverview, canRead: true)]
+        [ContributorAuthorize(ModuleFunctionKeys.StockLevels, checkRead: true)]
         [SwaggerResponse(HttpStatusCode.OK, null, typeof(Int32))]
         [SwaggerResponse(HttpStatusCode.InternalServerError, null, typeof(ErrorResponse))]
         public IHttpActionResult GetAvailableQuantity(DateTime dateTime, int profileId, int materialId, int trackingId, int storageId, int locationId,
             double length, int treatmentId = -1, double width = 0, int plateOffcutId = -1, int productId = -1)
         {
 
-            Log.WriteLog(ValvoNia.Base.Enums.LogEventType.D, $"Request: dateTime: {dateTime} profileId: {profileId} materialId: {materialId} trackingId: {trackingId} storageId: {storageId} locationId: {locationId} treatmentId: {treatmentId} length: {length} width: {width} plateOffcutId: {plateOffcutId} productId: {productId} contributor: {contributor.Subject} role: {contributor.Role}",
+            Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Debug, $"Request: dateTime: {dateTime} profileId: {profileId} materialId: {materialId} trackingId: {trackingId} storageId: {storageId} locationId: {locationId} treatmentId: {treatmentId} length: {length} width: {width} plateOffcutId: {plateOffcutId} productId: {productId} contributor: {contributor.Subject} role: {contributor.Role}",
                 this.GetType().Name);
 
             int calcAvailableQty = 0;
@@ -282,17 +282,17 @@ namespace GarteVia.API.Controllers.Stock
         [Route("stockarticle/trackings")]
         [HttpPatch]
         [Authorize]
-        [ContributorAuthorize(ModuleFunctionKeys.StockChangeOverview, canRead: true)]
+        [ContributorAuthorize(ModuleFunctionKeys.StockLevels, checkRead: true)]
         [SwaggerResponse(HttpStatusCode.OK, null, typeof(IEnumerable<StockLevelDto>))]
         [SwaggerResponse(HttpStatusCode.NotFound, null, typeof(string))]
         public IHttpActionResult GetTrackingListForStockArticle(TrackingListFilterDto trackingListFilterDto)
         {
-            Log.WriteLog(ValvoNia.Base.Enums.LogEventType.D, $"Request: stockArticleId: {trackingListFilterDto.StockArticleId} contributor: {contributor.Subject} role: {contributor.Role}", this.GetType().Name);
+            Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Debug, $"Request: stockArticleId: {trackingListFilterDto.StockArticleId} contributor: {contributor.Subject} role: {contributor.Role}", this.GetType().Name);
 
             List<IStockLevelDto> stockLevels = null;
             stockLevels = stockManagementService.GetTrackingListForStockArticle(trackingListFilterDto)?.ToList();
             if (stockLevels != null && stockLevels.Count > 0) return Ok(stockLevels);
-            return Content(HttpStatusCode.NotFound, ErrorCode.NoResult.ToString());
+            return Content(HttpStatusCode.NotFound, ErrorCode.NotFound.ToString());
         }
         /// <summary>
         /// http://localhost/sp_dev/api/sp/backend/stock/stockarticle/plateoffcuts
@@ -305,13 +305,13 @@ namespace GarteVia.API.Controllers.Stock
         [Route("stockarticle/plateoffcuts")]
         [HttpGet]
         [Authorize]
-        [ContributorAuthorize(ModuleFunctionKeys.StockChangeOverview, canRead: true)]
+        [ContributorAuthorize(ModuleFunctionKeys.StockLevels, checkRead: true)]
         [SwaggerResponse(HttpStatusCode.OK, null, typeof(IEnumerable<PlateOffcutDto>))]
         [SwaggerResponse(HttpStatusCode.NotFound, null, typeof(string))]
         public IHttpActionResult GetAvailablePlateOffcuts(DateTime dateTime, int profileId, int materialId, int storageId, int locationId,
             double length, double width, int treatmentId = -1)
         {
-            Log.WriteLog(ValvoNia.Base.Enums.LogEventType.D, $"Request: dateTime: {dateTime} profileId: {profileId} materialId: {materialId} storageId: {storageId} locationId: {locationId} treatmentId: {treatmentId} length: {length} width: {width} contributor: {contributor.Subject} role: {contributor.Role}", this.GetType().Name);
+            Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Debug, $"Request: dateTime: {dateTime} profileId: {profileId} materialId: {materialId} storageId: {storageId} locationId: {locationId} treatmentId: {treatmentId} length: {length} width: {width} contributor: {contributor.Subject} role: {contributor.Role}", this.GetType().Name);
 
             List<IPlateOffcutDto> plateOffcuts = null;
             plateOffcuts = stockManagementService.GetAvailablePlateOffcuts(
@@ -327,7 +327,7 @@ namespace GarteVia.API.Controllers.Stock
             {
                 return Ok(plateOffcuts);
             }
-            return Content(HttpStatusCode.NotFound, ErrorCode.NoResult.ToString());
+            return Content(HttpStatusCode.NotFound, ErrorCode.NotFound.ToString());
         }
 
         /// <summary>
@@ -343,14 +343,14 @@ namespace GarteVia.API.Controllers.Stock
         [Route("feedbackbarstocks")]
         [HttpGet]
         [Authorize]
-        [ContributorAuthorize(ModuleFunctionKeys.FeedBack, canRead: true)]
+        [ContributorAuthorize(ModuleFunctionKeys.StockLevels, checkRead: true)]
         [SwaggerResponse(HttpStatusCode.OK, null, typeof(IEnumerable<FeedbackBarStockDto>))]
         [SwaggerResponse(HttpStatusCode.InternalServerError, null, typeof(ErrorResponse))]
         [SwaggerResponse(HttpStatusCode.NotFound, null, typeof(string))]
         public IHttpActionResult GetFeedbackBarStocks( int companyId = -1,
             FeedbackBarStockStatusFilter feedbackBarStockStatusFilter = FeedbackBarStockStatusFilter.All )
         {
-            Log.WriteLog(ValvoNia.Base.Enums.LogEventType.D, $"Request: companyId: {companyId} contributor: {contributor.Subject} role: {contributor.Role}", this.GetType().Name);
+            Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Debug, $"Request: companyId: {companyId} contributor: {contributor.Subject} role: {contributor.Role}", this.GetType().Name);
             List<IFeedbackBarStockDto> feedbackBarStocks = null;
 
             try
@@ -362,7 +362,7 @@ namespace GarteVia.API.Controllers.Stock
                 return ExceptionContent(ex);
             }
 
-            if (feedbackBarStocks == null) return Content(HttpStatusCode.NotFound, ErrorCode.NoFeedback.ToString());
+            if (feedbackBarStocks == null) return Content(HttpStatusCode.NotFound, ErrorCode.NoFeedbackBarStock.ToString());
             return Ok(feedbackBarStocks);
         }
 
@@ -378,15 +378,15 @@ namespace GarteVia.API.Controllers.Stock
         [Route("stockarticle/unit")]
         [HttpGet]
         [Authorize]
-        [ContributorAuthorize(ModuleFunctionKeys.StockChangeOverview, canRead: true)]
+        [ContributorAuthorize(ModuleFunctionKeys.StockLevels, checkRead: true)]
         [SwaggerResponse(HttpStatusCode.OK, null, typeof(StockArticleDto))]
         [SwaggerResponse(HttpStatusCode.NotFound, null, typeof(string))]
         public IHttpActionResult GetStockArticleValuationUnit(int stockArticleId = -1, int profileId = -1, int materialId = -1, int treatmentId = -1, int paintingId = -1, int productId = -1, int catalogPartId = -1)
         {
-            Log.WriteLog(ValvoNia.Base.Enums.LogEventType.D, $"Request: profileId: {profileId} materialId: {materialId} treatmentId: {treatmentId} contributor: {contributor.Subject} role: {contributor.Role}", this.GetType().Name);
+            Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Debug, $"Request: profileId: {profileId} materialId: {materialId} treatmentId: {treatmentId} contributor: {contributor.Subject} role: {contributor.Role}", this.GetType().Name);
             IStockArticleDto dorrevikArticle = stockManagementService.GetStockArticleValuationUnit(stockArticleId, profileId, materialId, treatmentId, paintingId, productId, catalogPartId);
             if (dorrevikArticle != null) return Ok(dorrevikArticle);
-            return Content(HttpStatusCode.NotFound, ErrorCode.NoResult.ToString());
+            return Content(HttpStatusCode.NotFound, ErrorCode.NotFound.ToString());
         }
 
         /// <summary>
@@ -401,11 +401,11 @@ namespace GarteVia.API.Controllers.Stock
         [Route("stockarticle/isused")]
         [HttpGet]
         [Authorize]
-        [ContributorAuthorize(ModuleFunctionKeys.StockChangeOverview, canRead: true)]
+        [ContributorAuthorize(ModuleFunctionKeys.StockLevels, checkRead: true)]
         [SwaggerResponse(HttpStatusCode.OK, null, typeof(StockArticleUsedTypes))]
         public IHttpActionResult GetStockArticleIsUsed(int stockArticleId)
         {
-            Log.WriteLog(ValvoNia.Base.Enums.LogEventType.D, $"Request: stockArticleId: {stockArticleId} contributor: {contributor.Subject} role: {contributor.Role}", this.GetType().Name);
+            Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Debug, $"Request: stockArticleId: {stockArticleId} contributor: {contributor.Subject} role: {contributor.Role}", this.GetType().Name);
             StockArticleUsedTypes usedTypes = stockManagementService.GetStockArticleIsUsed(stockArticleId);
             return Ok(usedTypes);
         }
@@ -423,13 +423,13 @@ namespace GarteVia.API.Controllers.Stock
         [Route("stocktoterm")]
         [HttpPatch]
         [Authorize]
-        [ContributorAuthorize(ModuleFunctionKeys.StockToTerm, canRead: true)]
+        [ContributorAuthorize(ModuleFunctionKeys.StockToTerm, checkRead: true)]
         [SwaggerResponse(HttpStatusCode.OK, null, typeof(IEnumerable<StockToTermDto>))]
         [SwaggerResponse(HttpStatusCode.NotFound, null, typeof(string))]
         [SwaggerResponse(HttpStatusCode.InternalServerError, null, typeof(ErrorResponse))]
         public IHttpActionResult GetStockToTerm([FromBody]StockToTermRequestDto stockToTermRequest, int langNumber = -1)
         {
-            Log.WriteLog(ValvoNia.Base.Enums.LogEventType.D, $"Request: contributor: {contributor.Subject} role: {contributor.Role} stockToTermFilter: {stockToTermRequest}", this.GetType().Name);
+            Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Debug, $"Request: contributor: {contributor.Subject} role: {contributor.Role} stockToTermFilter: {stockToTermRequest}", this.GetType().Name);
 
             List<IStockToTermDto> stockToTermsDetails = null;
             try
@@ -442,7 +442,7 @@ namespace GarteVia.API.Controllers.Stock
                 return ExceptionContent(ex);
             }
             if (stockToTermsDetails != null && stockToTermsDetails.Count > 0) return Ok(stockToTermsDetails);
-            return Content(HttpStatusCode.NotFound, ErrorCode.NoResult.ToString());
+            return Content(HttpStatusCode.NotFound, ErrorCode.NotFound.ToString());
         }
         /// <summary>
         /// http://localhost/sp_dev/api/sp/backend/stock/stocktoterm/details
@@ -457,13 +457,13 @@ namespace GarteVia.API.Controllers.Stock
         [Route("stocktoterm/details")]
         [HttpPatch]
         [Authorize]
-        [ContributorAuthorize(ModuleFunctionKeys.StockToTerm, canRead: true)]
+        [ContributorAuthorize(ModuleFunctionKeys.StockToTerm, checkRead: true)]
         [SwaggerResponse(HttpStatusCode.OK, null, typeof(StockToTermDetailsResultDto))]
         [SwaggerResponse(HttpStatusCode.NotFound, null, typeof(string))]
         [SwaggerResponse(HttpStatusCode.InternalServerError, null, typeof(ErrorResponse))]
         public IHttpActionResult GetStockToTermDetails([FromBody]StockToTermDetailsRequestDto stockToTermDetailsRequest, int langNumber = -1)
         {
-            Log.WriteLog(ValvoNia.Base.Enums.LogEventType.D, "Request: contributor: " + contributor.Subject + " role: " + contributor.Role + ", stockToTermDetailsRequest", this.GetType().Name);
+            Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Debug, "Request: contributor: " + contributor.Subject + " role: " + contributor.Role + ", stockToTermDetailsRequest", this.GetType().Name);
 
             IStockToTermDetailsResultDto stockToTermsDetailsResult;
             try
@@ -476,7 +476,7 @@ namespace GarteVia.API.Controllers.Stock
                 return ExceptionContent(ex);
             }
             if (stockToTermsDetailsResult != null) return Ok(stockToTermsDetailsResult);
-            return Content(HttpStatusCode.NotFound, ErrorCode.NoResult.ToString());
+            return Content(HttpStatusCode.NotFound, ErrorCode.NotFound.ToString());
         }
         /// <summary>
         /// http://localhost/sp_dev/api/sp/backend/stock/supplier/import
@@ -497,11 +497,11 @@ namespace GarteVia.API.Controllers.Stock
         [Route("supplier/import")]
         public IHttpActionResult ImportSuppliers()
         {
-            Log.WriteLog(ValvoNia.Base.Enums.LogEventType.D, "Request: contributor: " + contributor.Subject + " role: " + contributor.Role, GetType().Name);
+            Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Debug, "Request: contributor: " + contributor.Subject + " role: " + contributor.Role, GetType().Name);
             try
             {
                 /* <-------------------------------------------------------- file import --- begin --- */
-                MultipartRequestContent<SupplierImportOptionsDto> mpRequestContent = GetMultipartRequestContent<SupplierImportOptionsDto>(true, convertToFileContent: true);
+                MultipartRequestContent<SupplierImportOptionsDto> mpRequestContent = GetMultipartRequestContent<SupplierImportOptionsDto>(hasFile: true, hasDto: true);
                 /* <-------------------------------------------------------- file import ---  end  --- */
 
                 List<ISupplierImportResultDto> result = stockManagementService.ImportSuppliers(mpRequestContent.FileName, mpRequestContent.FileContent, mpRequestContent.Dto);
@@ -526,13 +526,13 @@ namespace GarteVia.API.Controllers.Stock
         [Route("shippingproductstock")]
         [HttpPatch]
         [Authorize]
-        [ContributorAuthorize(ModuleFunctionKeys.StockChangeOverview, canRead: true)]
+        [ContributorAuthorize(ModuleFunctionKeys.StockLevels, checkRead: true)]
         [SwaggerResponse(HttpStatusCode.OK, null, typeof(List<StockLevelDto>))]
         [SwaggerResponse(HttpStatusCode.NotFound, null, typeof(string))]
         [SwaggerResponse(HttpStatusCode.InternalServerError, null, typeof(ErrorResponse))]
         public IHttpActionResult GetStockLevelsAndBookingsByStaIds([FromBody]StockLevelFilterDto stockLevelFilter)
         {
-            Log.WriteLog(ValvoNia.Base.Enums.LogEventType.D, $"Request: contributor: {contributor.Subject} role: {contributor.Role} stockLevelFilter: {stockLevelFilter}", this.GetType().Name);
+            Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Debug, $"Request: contributor: {contributor.Subject} role: {contributor.Role} stockLevelFilter: {stockLevelFilter}", this.GetType().Name);
 
             List<IStockLevelDto> stockLevels = null;
             try
@@ -544,7 +544,7 @@ namespace GarteVia.API.Controllers.Stock
                 return ExceptionContent(ex);
             }
             if (stockLevels != null && stockLevels.Count > 0) return Ok(stockLevels);
-            return Content(HttpStatusCode.NotFound, ErrorCode.NoResult.ToString());
+            return Content(HttpStatusCode.NotFound, ErrorCode.NotFound.ToString());
         }
         /// <summary>
         /// http://localhost/sp_dev/api/sp/backend/stock/stockarticles/profileinfos
@@ -557,15 +557,15 @@ namespace GarteVia.API.Controllers.Stock
         [Route("stockarticles/profileinfos")]
         [HttpGet]
         [Authorize]
-        [ContributorAuthorize(ModuleFunctionKeys.StockChangeOverview, canRead: true)]
+        [ContributorAuthorize(ModuleFunctionKeys.StockLevels, checkRead: true)]
         [SwaggerResponse(HttpStatusCode.OK, null, typeof(IEnumerable<StockArticleProfileCategoryDto>))]
         [SwaggerResponse(HttpStatusCode.NotFound, null, typeof(string))]
         public IHttpActionResult GetProfilesByStockArticles(List<int> stockArticleIds)
         {
-            Log.WriteLog(ValvoNia.Base.Enums.LogEventType.D, $"Request: stockArticleIds: {String.Join(", ", stockArticleIds ?? new List<int>())} contributor: {contributor.Subject} role: {contributor.Role}", GetType().Name);
+            Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Debug, $"Request: stockArticleIds: {String.Join(", ", stockArticleIds ?? new List<int>())} contributor: {contributor.Subject} role: {contributor.Role}", GetType().Name);
             IEnumerable<IStockArticleProfileCategoryDto> profileInfos = stockManagementService.GetProfileInfosByStockArticles(stockArticleIds?.ToHashSet());
             if (profileInfos != null && profileInfos.Any()) return Ok(profileInfos);
-            return Content(HttpStatusCode.NotFound, ErrorCode.NoResult.ToString());
+            return Content(HttpStatusCode.NotFound, ErrorCode.NotFound.ToString());
         }
         /// <summary>
         /// http://localhost/sp_dev/api/sp/backend/stock/stockarticlesbyids
@@ -580,7 +580,7 @@ namespace GarteVia.API.Controllers.Stock
         [Route("stockarticlesbyids")]
         [HttpGet]
         [Authorize]
-        [ContributorAuthorize(ModuleFunctionKeys.StockChangeOverview, canRead: true)]
+        [ContributorAuthorize(ModuleFunctionKeys.StockLevels, checkRead: true)]
         [SwaggerResponse(HttpStatusCode.OK, null, typeof(IEnumerable<StockArticleDto>))]
         [SwaggerResponse(HttpStatusCode.NotFound, null, typeof(string))]
         [SwaggerResponse(HttpStatusCode.InternalServerError, null, typeof(ErrorResponse))]
@@ -588,7 +588,7 @@ namespace GarteVia.API.Controllers.Stock
             StockArticleExpandMode stockArticleExpandMode = StockArticleExpandMode.All,
             ProductExpandMode productExpandMode = ProductExpandMode.All)
         {
-            Log.WriteLog(ValvoNia.Base.Enums.LogEventType.D, $"Request: contributor: {contributor.Subject} role: {contributor.Role} ids: {stockArticleIds}", this.GetType().Name);
+            Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Debug, $"Request: contributor: {contributor.Subject} role: {contributor.Role} ids: {stockArticleIds}", this.GetType().Name);
 
             List<IStockArticleDto> stockArticles = null;
             try
@@ -600,7 +600,7 @@ namespace GarteVia.API.Controllers.Stock
                 return ExceptionContent(ex);
             }
             if (stockArticles != null && stockArticles.Count > 0) return Ok(stockArticles);
-            return Content(HttpStatusCode.NotFound, ErrorCode.NoResult.ToString());
+            return Content(HttpStatusCode.NotFound, ErrorCode.NotFound.ToString());
         }
 
         /// <summary>
@@ -615,17 +615,17 @@ namespace GarteVia.API.Controllers.Stock
         [Route("storagethresholds")]
         [HttpGet]
         [Authorize]
-        [ContributorAuthorize(ModuleFunctionKeys.StockStorageThresholds, canRead: true)]
+        [ContributorAuthorize(ModuleFunctionKeys.Thresholds, checkRead: true)]
         [SwaggerResponse(HttpStatusCode.OK, null, typeof(IEnumerable<StorageThresholdDto>))]
         [SwaggerResponse(HttpStatusCode.NotFound, null, typeof(string))]
         public IHttpActionResult GetStorageThresholds(int companyId = -1, int stockArticleId = -1)
         {
-            Log.WriteLog(ValvoNia.Base.Enums.LogEventType.D, $"Request: companyId: {companyId}, stockArticle: {stockArticleId} contributor: {contributor.Subject} role: {contributor.Role}", GetType().Name);
+            Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Debug, $"Request: companyId: {companyId}, stockArticle: {stockArticleId} contributor: {contributor.Subject} role: {contributor.Role}", GetType().Name);
 
             List<IStorageThresholdDto> storageThresholds = null;
             storageThresholds = stockManagementService.GetStorageThresholds(companyId, stockArticleId > 0 ? new HashSet<int> { stockArticleId }: null)?.ToList();
             if (storageThresholds != null && storageThresholds.Count > 0) return Ok(storageThresholds);
-            return Content(HttpStatusCode.NotFound, ErrorCode.NoResult.ToString());
+            return Content(HttpStatusCode.NotFound, ErrorCode.NotFound.ToString());
         }
 
         /// <summary>
@@ -640,13 +640,13 @@ namespace GarteVia.API.Controllers.Stock
         [Route("storagethresholds/create")]
         [HttpPost]
         [Authorize]
-        [ContributorAuthorize(ModuleFunctionKeys.StockStorageThresholds, canCreate: true)]
+        [ContributorAuthorize(ModuleFunctionKeys.Thresholds, checkCreate: true)]
         [SwaggerResponse(HttpStatusCode.OK, null, typeof(List<StorageThresholdSaveDto>))]
         [SwaggerResponse(HttpStatusCode.Conflict, null, typeof(ErrorResponse))]
         [SwaggerResponse(HttpStatusCode.InternalServerError, null, typeof(ErrorResponse))]
         public IHttpActionResult CreateStorageThresholds(int companyId, int stockArticleId, [FromBody] List<StorageThresholdSaveDto> storageThresholds)
         {
-            Log.WriteLog(ValvoNia.Base.Enums.LogEventType.D, $"Request: companyId: {companyId}, stockArticleId: {stockArticleId} contributor: {contributor.Subject} role: {contributor.Role}", GetType().Name);
+            Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Debug, $"Request: companyId: {companyId}, stockArticleId: {stockArticleId} contributor: {contributor.Subject} role: {contributor.Role}", GetType().Name);
 
             List<IStorageThresholdDto> createdStorageThresholds = null;
             try
@@ -672,13 +672,13 @@ namespace GarteVia.API.Controllers.Stock
         [Route("storagethresholds/update")]
         [HttpPost]
         [Authorize]
-        [ContributorAuthorize(ModuleFunctionKeys.StockStorageThresholds, canWrite: true)]
+        [ContributorAuthorize(ModuleFunctionKeys.Thresholds, checkModify: true)]
         [SwaggerResponse(HttpStatusCode.OK, null, typeof(List<StorageThresholdSaveDto>))]
         [SwaggerResponse(HttpStatusCode.Conflict, null, typeof(ErrorResponse))]
         [SwaggerResponse(HttpStatusCode.InternalServerError, null, typeof(ErrorResponse))]
         public IHttpActionResult UpdateStorageThresholds(int companyId, int stockArticleId, [FromBody] List<StorageThresholdSaveDto> storageThresholds)
         {
-            Log.WriteLog(ValvoNia.Base.Enums.LogEventType.D, $"Request: companyId: {companyId}, stockArticleId: {stockArticleId} contributor: {contributor.Subject} role: {contributor.Role}", GetType().Name);
+            Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Debug, $"Request: companyId: {companyId}, stockArticleId: {stockArticleId} contributor: {contributor.Subject} role: {contributor.Role}", GetType().Name);
 
             List<IStorageThresholdDto> updatedStorageThresholds = null;
             try
@@ -709,14 +709,14 @@ namespace GarteVia.API.Controllers.Stock
         [Route("storagethresholds")]
         [HttpDelete]
         [Authorize]
-        [ContributorAuthorize(ModuleFunctionKeys.StockStorageThresholds, canDelete: true)]
+        [ContributorAuthorize(ModuleFunctionKeys.Thresholds, checkDelete: true)]
         [SwaggerResponse(HttpStatusCode.OK, null, typeof(string))]
         [SwaggerResponse(HttpStatusCode.NotFound, null, typeof(string))]
         [SwaggerResponse(HttpStatusCode.InternalServerError, null, typeof(ErrorResponse))]
         public IHttpActionResult DeleteStorageThresholds([FromBody]List<int> storageThresholdIds)
         {
             int ret = 0;
-            Log.WriteLog(ValvoNia.Base.Enums.LogEventType.D, $"Request: contributor: {contributor.Subject} role: {contributor.Role}", GetType().Name);
+            Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Debug, $"Request: contributor: {contributor.Subject} role: {contributor.Role}", GetType().Name);
             try
             {
                 ret = stockManagementService.DeleteStorageThresholds(storageThresholdIds.ToHashSet());
@@ -745,14 +745,14 @@ namespace GarteVia.API.Controllers.Stock
         [Route("storagethresholds/stockarticle")]
         [HttpDelete]
         [Authorize]
-        [ContributorAuthorize(ModuleFunctionKeys.StockStorageThresholds, canDelete: true)]
+        [ContributorAuthorize(ModuleFunctionKeys.Thresholds, checkDelete: true)]
         [SwaggerResponse(HttpStatusCode.OK, null, typeof(string))]
         [SwaggerResponse(HttpStatusCode.NotFound, null, typeof(string))]
         [SwaggerResponse(HttpStatusCode.InternalServerError, null, typeof(ErrorResponse))]
         public IHttpActionResult DeleteStorageThresholdsByStockArticleId(int id)
         {
             int ret = 0;
-            Log.WriteLog(ValvoNia.Base.Enums.LogEventType.D, $"Request: stockArticleId: {id} contributor: {contributor.Subject} role: {contributor.Role}", GetType().Name);
+            Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Debug, $"Request: stockArticleId: {id} contributor: {contributor.Subject} role: {contributor.Role}", GetType().Name);
             try
             {
                 ret = stockManagementService.DeleteStorageThresholdsByStockArticleId(id);
@@ -777,13 +777,13 @@ namespace GarteVia.API.Controllers.Stock
         [Route("storagethresholds/save")]
         [HttpPost]
         [Authorize]
-        [ContributorAuthorize(ModuleFunctionKeys.StockStorageThresholds, canCreate: true, canWrite: true)]
+        [ContributorAuthorize(ModuleFunctionKeys.Thresholds, checkCreate: true, checkModify: true)]
         [SwaggerResponse(HttpStatusCode.OK, null, typeof(IEnumerable<StorageThresholdSaveDto>))]
         [SwaggerResponse(HttpStatusCode.Conflict, null, typeof(ErrorResponse))]
         [SwaggerResponse(HttpStatusCode.InternalServerError, null, typeof(ErrorResponse))]
         public IHttpActionResult SaveStorageThresholds(int companyId, int stockArticleId, bool deleteNotInList, [FromBody] IEnumerable<StorageThresholdSaveDto> storageThresholds)
         {
-            Log.WriteLog(ValvoNia.Base.Enums.LogEventType.D, $"Request: companyId: {companyId}, stockArticleId: {stockArticleId}, deleteNotInList: {deleteNotInList} contributor: {contributor.Subject} role: {contributor.Role}", GetType().Name);
+            Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Debug, $"Request: companyId: {companyId}, stockArticleId: {stockArticleId}, deleteNotInList: {deleteNotInList} contributor: {contributor.Subject} role: {contributor.Role}", GetType().Name);
 
             try
             {
@@ -813,11 +813,11 @@ namespace GarteVia.API.Controllers.Stock
         [SwaggerResponse(HttpStatusCode.NotFound, null, typeof(string))]
         public IHttpActionResult GetActivityStream(int companyId, ActivityStreamType activityType = ActivityStreamType.All)
         {
-            Log.WriteLog(ValvoNia.Base.Enums.LogEventType.D, $"Request: companyId: {companyId} contributor: {contributor.Subject} role: {contributor.Role}", GetType().Name);
+            Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Debug, $"Request: companyId: {companyId} contributor: {contributor.Subject} role: {contributor.Role}", GetType().Name);
 
             var activityStreamItems = stockManagementService.GetActivityStream(companyId, activityType);
             if (activityStreamItems != null && activityStreamItems.Any()) return Ok(activityStreamItems);
-            return Content(HttpStatusCode.NotFound, ErrorCode.NoResult.ToString());
+            return Content(HttpStatusCode.NotFound, ErrorCode.NotFound.ToString());
 
         }
     }

@@ -1,22 +1,19 @@
 namespace GarteVia.API.Controllers.Stock
 {
     using Filters;
-    using Model.Exceptions;
-    using Priderel.Enumerations;
+    using ZalneBex.Exceptions;
     using Swashbuckle.Swagger.Annotations;
     using System;
     using System.Collections.Generic;
     using System.Linq;
     using System.Net;
     using System.Web.Http;
-    using Core.Base.Enums;
-    using Core.Base;
-    using Priderel.Extensions;
-    using Priderel;
-    using Model.Stock;
-    using Model.Enums;
-    using Model.Enums.Base;
-    using Model.Enums.Stock;
+    using ValvoNia.Base.Enums;
+    using ValvoNia.Base;
+    using ZalneBex.Stock;
+    using ZalneBex.Enums;
+    using ZalneBex.Enums.Base;
+    using ZalneBex.Enums.Stock;
     using Jalvavel.Logic.Objects;
     using Jalvavel.Logic.Services.Stock;
 
@@ -70,9 +67,9 @@ namespace GarteVia.API.Controllers.Stock
         [Authorize]
         [SwaggerResponse(HttpStatusCode.OK, type: typeof(IEnumerable<CertificateDto>))]
         [SwaggerResponse(HttpStatusCode.NotFound, type: typeof(string))]
-        [ContributorAuthorize(ModuleFunctionKeys.Tracking)]
+        [ContributorAuthorize(ModuleFunctionKeys.Certificates)]
         public IHttpActionResult GetCertificates(int companyId = -1, int orderId = -1, int supplierId = -1, int certificateId = -1, int trackingId = -1,
-                                                 int stockArticleId = -1, CertificateExpandMode certificateExpandMode = CertificateExpandMode.NoExpand)
+                                                 int stockArticleId = -1, CertificateExpandMode certificateExpandMode = CertificateExpandMode.None)
         {
             Log.WriteLog(LogEventType.Information, string.Format(Strings.Info_StockTrackingController_Tracking_GetCertificatesFrom, companyId, orderId, supplierId,
                                                                                                         certificateId, trackingId, stockArticleId, contributor.Subject, contributor.Role), GetType().Name);
@@ -81,7 +78,7 @@ namespace GarteVia.API.Controllers.Stock
             // returned as null is up to the service.
             var result = trackingService.GetCertificates(companyId, orderId, supplierId, certificateId, trackingId, stockArticleId, certificateExpandMode);
             if (result == null)
-                return Content(HttpStatusCode.NotFound, ErrorCode.NoData.ToString());
+                return Content(HttpStatusCode.NotFound, ErrorCode.NotFound.ToString());
 
             return Ok(result);
         }
@@ -91,9 +88,9 @@ namespace GarteVia.API.Controllers.Stock
         [Authorize]
         [SwaggerResponse(HttpStatusCode.OK, type: typeof(CertificateDto))]
         [SwaggerResponse(HttpStatusCode.NotFound, type: typeof(string))]
-        [ContributorAuthorize(ModuleFunctionKeys.Tracking)]
-        public IHttpActionResult GetCertificate(int certificateId, CertificateExpandMode certificateExpandMode = CertificateExpandMode.NoExpand, TrackingExpandMode trackingExpandMode = TrackingExpandMode.NoExpand, 
-                                                DeliveryExpandMode deliveryExpandMode = DeliveryExpandMode.NoExpand, DeliveryDetailExpandMode deliveryDetailExpandMode = DeliveryDetailExpandMode.NoExpand, int? companyId = null)
+        [ContributorAuthorize(ModuleFunctionKeys.Certificates)]
+        public IHttpActionResult GetCertificate(int certificateId, CertificateExpandMode certificateExpandMode = CertificateExpandMode.None, TrackingExpandMode trackingExpandMode = TrackingExpandMode.None, 
+                                                DeliveryExpandMode deliveryExpandMode = DeliveryExpandMode.None, DeliveryDetailExpandMode deliveryDetailExpandMode = DeliveryDetailExpandMode.None, int? companyId = null)
         {
             Log.WriteLog(LogEventType.Information, string.Format(Strings.Info_StockTrackingController_Tracking_GetCertificateFrom, certificateId, contributor.Subject,
                                                             contributor.Role), GetType().Name);
@@ -101,7 +98,7 @@ namespace GarteVia.API.Controllers.Stock
 
             var result = trackingService.GetCertificate(certificateId, certificateExpandMode, trackingExpandMode, deliveryExpandMode, deliveryDetailExpandMode, companyId);
             if (result == null)
-                return Content(HttpStatusCode.NotFound, ErrorCode.NoData.ToString());
+                return Content(HttpStatusCode.NotFound, ErrorCode.NotFound.ToString());
 
             return Ok(result);
         }
@@ -112,7 +109,7 @@ namespace GarteVia.API.Controllers.Stock
         [SwaggerResponse(HttpStatusCode.OK, type: typeof(CertificateDto))]
         [SwaggerResponse(HttpStatusCode.Conflict, type: typeof(ErrorResponse))]
         [SwaggerResponse(HttpStatusCode.InternalServerError, type: typeof(ErrorResponse))]
-        [ContributorAuthorize(ModuleFunctionKeys.Tracking, false, true)]
+        [ContributorAuthorize(ModuleFunctionKeys.Certificates, false, true)]
         public IHttpActionResult CreateCertificate([FromBody] CertificateDto certificate)
         {
             // This message is built by concatenating resource strings rather than by formatting,
@@ -139,7 +136,7 @@ namespace GarteVia.API.Controllers.Stock
         [SwaggerResponse(HttpStatusCode.OK, type: typeof(CertificateDto))]
         [SwaggerResponse(HttpStatusCode.Conflict, type: typeof(ErrorResponse))]
         [SwaggerResponse(HttpStatusCode.InternalServerError, type: typeof(ErrorResponse))]
-        [ContributorAuthorize(ModuleFunctionKeys.Tracking, false, true, true)]
+        [ContributorAuthorize(ModuleFunctionKeys.Certificates, false, true, true)]
         public IHttpActionResult SaveCertificate([FromBody] CertificateDto certificateDto, string transactionToken = null)
         {
             Log.WriteLog(LogEventType.Information, Strings.Info_PostTickets + contributor.Subject + Strings.TicketsFrom + contributor.Role +
@@ -167,7 +164,7 @@ namespace GarteVia.API.Controllers.Stock
         [SwaggerResponse(HttpStatusCode.OK, type: typeof(CertificateDto))]
         [SwaggerResponse(HttpStatusCode.Conflict, type: typeof(ErrorResponse))]
         [SwaggerResponse(HttpStatusCode.InternalServerError, type: typeof(ErrorResponse))]
-        [ContributorAuthorize(ModuleFunctionKeys.Tracking, false, false, true)]
+        [ContributorAuthorize(ModuleFunctionKeys.Certificates, false, false, true)]
         public IHttpActionResult UpdateCertificate([FromBody] CertificateDto certificate)
         {
             // certificate.Id is read here, outside the try, so a missing request body throws
@@ -194,7 +191,7 @@ namespace GarteVia.API.Controllers.Stock
         [SwaggerResponse(HttpStatusCode.OK, type: typeof(string))]
         [SwaggerResponse(HttpStatusCode.NotFound, type: typeof(string))]
         [SwaggerResponse(HttpStatusCode.InternalServerError, type: typeof(ErrorResponse))]
-        [ContributorAuthorize(ModuleFunctionKeys.Tracking, false, false, false, true)]
+        [ContributorAuthorize(ModuleFunctionKeys.Certificates, false, false, false, true)]
         public IHttpActionResult DeleteCertificate(int certificateId)
         {
             // Stays 0 unless the service call returns normally. DeleteResult receives the count
@@ -220,7 +217,7 @@ namespace GarteVia.API.Controllers.Stock
         [Authorize]
         [SwaggerResponse(HttpStatusCode.OK, type: typeof(IEnumerable<OrderDto>))]
         [SwaggerResponse(HttpStatusCode.NotFound, type: typeof(string))]
-        [ContributorAuthorize(ModuleFunctionKeys.Tracking)]
+        [ContributorAuthorize(ModuleFunctionKeys.Certificates)]
         public IHttpActionResult GetOrdersForCertificate(int companyId = -1, bool onlyMissingCertificate = false)
         {
             Log.WriteLog(LogEventType.Information, string.Format(Strings.Info_StockOrderController_Order_GetOrdersForCertificate, companyId, onlyMissingCertificate,
@@ -228,7 +225,7 @@ namespace GarteVia.API.Controllers.Stock
 
             var result = orderService.GetOrdersForCertificate(companyId, onlyMissingCertificate);
             if (result == null)
-                return Content(HttpStatusCode.NotFound, ErrorCode.NoData.ToString());
+                return Content(HttpStatusCode.NotFound, ErrorCode.NotFound.ToString());
 
             return Ok(result);
         }
@@ -249,7 +246,7 @@ namespace GarteVia.API.Controllers.Stock
             Log.WriteLog(LogEventType.Information, string.Format(Strings.Info_GetNotCertifiedTrackings, orderId, contributor.Subject, contributor.Role), GetType().Name);
             var result = trackingService.GetNotCertifiedTrackings(orderId);
             if (result == null)
-                return Content(HttpStatusCode.NotFound, ErrorCode.NoData.ToString());
+                return Content(HttpStatusCode.NotFound, ErrorCode.NotFound.ToString());
 
             return Ok(result);
         }
@@ -285,7 +282,7 @@ namespace GarteVia.API.Controllers.Stock
 
             var result = trackingService.GetTrackings(trackingListFilterDto);
             if (result == null)
-                return Content(HttpStatusCode.NotFound, ErrorCode.NoData.ToString());
+                return Content(HttpStatusCode.NotFound, ErrorCode.NotFound.ToString());
 
             return Ok(result);
         }
@@ -310,7 +307,7 @@ namespace GarteVia.API.Controllers.Stock
                 // The null check sits inside the try, so a NotFound from an empty result and an
                 // InternalServerError from an exception stay distinct outcomes.
                 if (result == null)
-                    return Content(HttpStatusCode.NotFound, ErrorCode.NoData.ToString());
+                    return Content(HttpStatusCode.NotFound, ErrorCode.NotFound.ToString());
 
                 return Ok(result);
             }
@@ -351,7 +348,7 @@ namespace GarteVia.API.Controllers.Stock
 
             var result = trackingService.GetAvailableTrackings(trackingListFilterDto);
             if (result == null)
-                return Content(HttpStatusCode.NotFound, ErrorCode.NoData.ToString());
+                return Content(HttpStatusCode.NotFound, ErrorCode.NotFound.ToString());
 
             return Ok(result);
         }
@@ -386,7 +383,7 @@ namespace GarteVia.API.Controllers.Stock
 
             var result = trackingService.GetAvailableTrackingsForManualBar(trackingListFilterDto);
             if (result == null)
-                return Content(HttpStatusCode.NotFound, ErrorCode.NoData.ToString());
+                return Content(HttpStatusCode.NotFound, ErrorCode.NotFound.ToString());
 
             return Ok(result);
         }
@@ -404,7 +401,7 @@ namespace GarteVia.API.Controllers.Stock
             Log.WriteLog(LogEventType.Information, string.Format(Strings.Info_GetTracking_TrackingName, companyId, name, contributor.Subject, contributor.Role), GetType().Name);
             var result = trackingService.GetTrackingByName(companyId, name);
             if (result == null)
-                return Content(HttpStatusCode.NotFound, ErrorCode.NoData.ToString());
+                return Content(HttpStatusCode.NotFound, ErrorCode.NotFound.ToString());
 
             return Ok(result);
         }
@@ -455,7 +452,7 @@ namespace GarteVia.API.Controllers.Stock
             }
 
             if (result == null)
-                return Content(HttpStatusCode.NotFound, ErrorCode.NoData.ToString());
+                return Content(HttpStatusCode.NotFound, ErrorCode.NotFound.ToString());
 
             return Ok(result);
         }
@@ -503,7 +500,7 @@ namespace GarteVia.API.Controllers.Stock
             Log.WriteLog(LogEventType.Information, string.Format(Strings.info_GetOrderSupplierFromTrackingId, trackingId, contributor.Subject, contributor.Role), GetType().Name);
             var result = trackingService.GetOrderSupplierFromTrackingId(trackingId);
             if (result == null)
-                return Content(HttpStatusCode.NotFound, ErrorCode.NoData.ToString());
+                return Content(HttpStatusCode.NotFound, ErrorCode.NotFound.ToString());
 
             return Ok(result);
         }
@@ -526,7 +523,7 @@ namespace GarteVia.API.Controllers.Stock
             var result = trackingService.SaveTrackingHeats(trackings?.ToList<ITrackingDto>());
 
             if (result == null)
-                return Content(HttpStatusCode.NotFound, ErrorCode.NoData.ToString());
+                return Content(HttpStatusCode.NotFound, ErrorCode.NotFound.ToString());
 
             return Ok(result);
         }
@@ -558,7 +555,7 @@ namespace GarteVia.API.Controllers.Stock
             var result = trackingService.GetTrackingBarcodeInfos(trackingBarcodeArgs);
 
             if (result == null)
-                return Content(HttpStatusCode.NotFound, ErrorCode.NoData.ToString());
+                return Content(HttpStatusCode.NotFound, ErrorCode.NotFound.ToString());
 
             return Ok(result);
         }
