@@ -81,5 +81,39 @@ namespace Jalvavel.Forms.Plm.Tests
             Assert.False(lines[0].IsReadOnlyProperty(nameof(Stock.ViewModels.DeliveryDetailViewModel.DeliveredQuantity)));
             Assert.True(lines[1].IsReadOnlyProperty(nameof(Stock.ViewModels.DeliveryDetailViewModel.DeliveredQuantity)));
         }
+
+        // The order list's columns as the order screens build them (BuildStockColumns.Orders): with no unit chosen the
+        // quantity column shows the default stock unit; the stock column follows the stock mode; the value column comes
+        // only with valuation; orders may be created but not deleted.
+        [Fact]
+        public void Order_list_columns_follow_the_stock_mode_the_default_unit_and_valuation()
+        {
+            var saved = ValvoNia.Base.Param.DefaultStockUnit;
+            try
+            {
+                ValvoNia.Base.Param.DefaultStockUnit = ValvoNia.Base.Enums.Unite.Imperial;
+                // 038's SP_DataGridView cannot be built here (its filter bar's resources did not come): an unbuilt one around
+                // its inner grid, as in WelderApprovalTests.
+                var dgv = (ElnoRa.SP_DataGridView)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(ElnoRa.SP_DataGridView));
+                var hidden = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
+                typeof(ElnoRa.SP_DataGridView).GetField("apx", hidden).SetValue(dgv, new ElnoRa.SP_DataGridViewX());
+                typeof(ElnoRa.SP_DataGridView).GetField("ama", hidden).SetValue(dgv, true);
+                typeof(ElnoRa.SP_DataGridView).GetField("amp", hidden).SetValue(dgv, new DevComponents.DotNetBar.ButtonItem("menuColumns"));
+                {
+                    BuildStockColumns.Orders(dgv, ValvoNia.Base.Enums.StockLevelManagement.None, false);
+
+                    Assert.Equal("Available", dgv.Columns["Disponible"].DataPropertyName);
+                    Assert.False(dgv.Columns.Contains("Dispo"));
+                    Assert.Equal(ValvoNia.Base.Enums.Unite.Imperial, ((ElnoRa.SPTextBoxMesureColumn)dgv.Columns["QtyOrder"]).Unite);
+                    Assert.False(dgv.Columns.Contains("Valo"));
+                    Assert.True(dgv.Function.bCreation);
+                    Assert.False(dgv.Function.bDelete);
+                }
+            }
+            finally
+            {
+                ValvoNia.Base.Param.DefaultStockUnit = saved;
+            }
+        }
     }
 }

@@ -251,7 +251,7 @@ namespace Jalvavel.Forms.Plm.Stock
             dgv.EditGrid = true;
             dgv.CanEditGrid = false;
             // The display unit has to be resolved before the measure columns below read it.
-            displayUnit = ResolveDisplayUnit(displayUnit);
+            displayUnit = GetDisplayUnit(displayUnit);
             #region Colonnes
 
             // Frozen leading selection column with two states only, true or false, drawn from the
@@ -298,7 +298,7 @@ namespace Jalvavel.Forms.Plm.Stock
             #endregion
 
             #region Magasin
-            SP_DataGridViewColumn cStock = SP_DataGridViewColumn.AddTextBoxColumn("Dorrevik_Label", "String");
+            DataGridViewTextBoxColumn cStock = SP_DataGridViewColumn.AddTextBoxColumn("Dorrevik_Label", "String");
             cStock.DataPropertyName = "Dorrevik_Label";
             cStock.Name = "Dorrevik_Label";
             cStock.Width = 50;

@@ -292,7 +292,7 @@ namespace Jalvavel.Forms.Plm.Stock
             // Quantities use the application-wide unit from Param rather than a unit passed in by
             // the caller.
             dgvcQuantity.Unite = Param.Unite;
-            dgvcQuantity.Type = MeasurementType.Quantity;
+            dgvcQuantity.Type = MeasurementType.Unitaire;
             dgvcQuantity.AffichageUnite = true;
             dgvcQuantity.ReadOnly = true;
             dgvcQuantity.Name = "Quantity";
@@ -306,7 +306,7 @@ namespace Jalvavel.Forms.Plm.Stock
             dgvcExpectedQuantity.HeaderText = Traduction.TradWord("Quantité");
             dgvcExpectedQuantity.VideSiZero = false;
             dgvcExpectedQuantity.Unite = Param.Unite;
-            dgvcExpectedQuantity.Type = MeasurementType.Quantity;
+            dgvcExpectedQuantity.Type = MeasurementType.Unitaire;
             dgvcExpectedQuantity.AffichageUnite = true;
             dgvcExpectedQuantity.ReadOnly = true;
             dgvcExpectedQuantity.Name = "ExpectedQuantity";

@@ -118,7 +118,7 @@ namespace Jalvavel.Forms.Plm.Stock
             // All measure columns take their unit from Param.Unite, so changing that setting
             // changes the unit shown in every price column.
             clmPriceNoTaxe.Unite = Param.Unite;
-            clmPriceNoTaxe.Type = ValvoNia.Base.Enums.MeasurementType.PriceNoTaxe;
+            clmPriceNoTaxe.Type = ValvoNia.Base.Enums.MeasurementType.Money;
             clmPriceNoTaxe.AffichageUnite = true;
             dgv.Columns[dgv.Columns.Count - 1].Name = "PriceNoTaxe";
             dgv.Columns[dgv.Columns.Count - 1].DataPropertyName = "PriceNoTaxe";
@@ -129,7 +129,7 @@ namespace Jalvavel.Forms.Plm.Stock
             dgv.Columns[dgv.Columns.Count - 1].HeaderText = Traduction.TradWord("Prix sortie");
             clmStockPriceNoTaxe.VideSiZero = true;
             clmStockPriceNoTaxe.Unite = Param.Unite;
-            clmStockPriceNoTaxe.Type = ValvoNia.Base.Enums.MeasurementType.PriceNoTaxe;
+            clmStockPriceNoTaxe.Type = ValvoNia.Base.Enums.MeasurementType.Money;
             clmStockPriceNoTaxe.AffichageUnite = true;
             dgv.Columns[dgv.Columns.Count - 1].Name = "StockPriceNoTaxe";
             dgv.Columns[dgv.Columns.Count - 1].DataPropertyName = "StockPriceNoTaxe";
@@ -140,7 +140,7 @@ namespace Jalvavel.Forms.Plm.Stock
             dgv.Columns[dgv.Columns.Count - 1].HeaderText = ValvoNia.Base.Traduction.TradWord("Prix d'entrée");
             clmRegistrationPriceNoTaxe.VideSiZero = true;
             clmRegistrationPriceNoTaxe.Unite = Param.Unite;
-            clmRegistrationPriceNoTaxe.Type = ValvoNia.Base.Enums.MeasurementType.PriceNoTaxe;
+            clmRegistrationPriceNoTaxe.Type = ValvoNia.Base.Enums.MeasurementType.Money;
             clmRegistrationPriceNoTaxe.AffichageUnite = true;
             dgv.Columns[dgv.Columns.Count - 1].Name = "RegistrationPriceNoTaxe";
             dgv.Columns[dgv.Columns.Count - 1].DataPropertyName = "RegistrationPriceNoTaxe";
@@ -151,7 +151,7 @@ namespace Jalvavel.Forms.Plm.Stock
             dgv.Columns[dgv.Columns.Count - 1].HeaderText = Traduction.TradWord("Prix sortie TTC");
             clmStockPriceWithTaxe.VideSiZero = true;
             clmStockPriceWithTaxe.Unite = Param.Unite;
-            clmStockPriceWithTaxe.Type = ValvoNia.Base.Enums.MeasurementType.PriceNoTaxe;
+            clmStockPriceWithTaxe.Type = ValvoNia.Base.Enums.MeasurementType.Money;
             clmStockPriceWithTaxe.AffichageUnite = true;
             dgv.Columns[dgv.Columns.Count - 1].Name = "StockPriceWithTaxe";
             dgv.Columns[dgv.Columns.Count - 1].DataPropertyName = "StockPriceWithTaxe";
@@ -162,7 +162,7 @@ namespace Jalvavel.Forms.Plm.Stock
             dgv.Columns[dgv.Columns.Count - 1].HeaderText = ValvoNia.Base.Traduction.TradWord("Prix entrée TTC");
             clmRegistrationPriceWithTaxe.VideSiZero = true;
             clmRegistrationPriceWithTaxe.Unite = Param.Unite;
-            clmRegistrationPriceWithTaxe.Type = ValvoNia.Base.Enums.MeasurementType.PriceWithTaxe;
+            clmRegistrationPriceWithTaxe.Type = ValvoNia.Base.Enums.MeasurementType.Money;
             clmRegistrationPriceWithTaxe.AffichageUnite = true;
             dgv.Columns[dgv.Columns.Count - 1].Name = "RegistrationPriceWithTaxe";
             dgv.Columns[dgv.Columns.Count - 1].DataPropertyName = "RegistrationPriceWithTaxe";

@@ -267,14 +267,14 @@ namespace Jalvavel.Forms.Plm.Stock
             #region Code Emplacement
             // The header reads "Code emplacement" but the column binds and is named "CodeArticle";
             // it is read-only like the article name.
-            var dgcCodeEmplacement = SP_DataGridViewColumn.AddTextBoxColumn("CodeArticle", "Code emplacement", readOnly: true);
+            var dgcCodeEmplacement = SP_DataGridViewColumn.AddTextBoxColumn("CodeArticle", "Code emplacement", true);
 
             dgcCodeEmplacement.DataPropertyName = "CodeArticle";
             dgcCodeEmplacement.Name = "CodeArticle";
 
             dgv.Columns.Add(dgcCodeEmplacement);
 
-            var dgcArticle = SP_DataGridViewColumn.AddTextBoxColumn("Article", "Article", readOnly: true);
+            var dgcArticle = SP_DataGridViewColumn.AddTextBoxColumn("Article", "Article", true);
 
             dgcArticle.DataPropertyName = "Article";
             dgcArticle.Name = "Article";

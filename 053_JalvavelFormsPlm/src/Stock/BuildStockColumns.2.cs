@@ -107,10 +107,10 @@ namespace Jalvavel.Forms.Plm.Stock
                 case BookingFilter.Project:
                     ProjectFilter(dgv, drawingStatusCollec);
                     break;
-                case BookingFilter.Contrat:
+                case BookingFilter.Contract:
                     ContractFilter(dgv);
                     break;
-                case BookingFilter.ArticleStock:
+                case BookingFilter.StockArticle:
                     StockArticleFilter(dgv, isProductManagementEnabled);
                     break;
             }
@@ -128,18 +128,18 @@ namespace Jalvavel.Forms.Plm.Stock
 
             switch (filter)
             {
-                case CertificateFilter.ContratOriginIne:
+                case CertificateFilter.Order:
                     // The constant arguments passed to Orders fix how this grid appears for this
                     // filter, independent of the caller's unit settings.
                     Orders(dgv, stockLevelManagement, isValuationEnabled, true, true, Unite.None, false);
                     break;
-                case CertificateFilter.Fournisseur:
+                case CertificateFilter.Supplier:
                     SupplierFilter(dgv);
                     break;
-                case CertificateFilter.ArticleStock:
+                case CertificateFilter.StockArticle:
                     StockArticleFilter(dgv, isProductManagementEnabled);
                     break;
-                case CertificateFilter.Tracking:
+                case CertificateFilter.TrackingID:
                     TrackingFilter(dgv, true);
                     break;
             }
@@ -157,7 +157,7 @@ namespace Jalvavel.Forms.Plm.Stock
             // area to this one column.
             if (withCertificateFlag)
             {
-                DataGridViewColumn certificateCol = SP_DataGridViewColumn.AddImageColumn(global::aps.aicm(251333), SP_ImageColumnType.Certificate, true);
+                DataGridViewColumn certificateCol = SP_DataGridViewColumn.AddImageColumn(global::aps.aicm(251333), SP_ImageColumnType.HasCertificate, true);
                 certificateCol.Frozen = true;
                 certificateCol.ToolTipText = Traduction.TradWord(global::aps.aicm(251349));
                 dgv.Columns.Add(certificateCol);
@@ -180,7 +180,7 @@ namespace Jalvavel.Forms.Plm.Stock
             ((DataGridViewColumn)colMesuredQte).HeaderText = Traduction.TradWord(global::aps.aicm(250929));
             colMesuredQte.VideSiZero = false;
             colMesuredQte.Unite = Param.Unite;
-            colMesuredQte.Type = MeasurementType.SortieQte;
+            colMesuredQte.Type = MeasurementType.Unitaire;
             colMesuredQte.AffichageUnite = true;
             ((DataGridViewBand)colMesuredQte).ReadOnly = true;
             ((DataGridViewColumn)colMesuredQte).Name = global::aps.aicm(250647);
@@ -191,7 +191,7 @@ namespace Jalvavel.Forms.Plm.Stock
             ((DataGridViewColumn)colSortieQte).HeaderText = Traduction.TradWord(global::aps.aicm(233826));
             colSortieQte.VideSiZero = false;
             colSortieQte.Unite = Param.Unite;
-            colSortieQte.Type = MeasurementType.SortieQte;
+            colSortieQte.Type = MeasurementType.Unitaire;
             colSortieQte.AffichageUnite = true;
             ((DataGridViewBand)colSortieQte).ReadOnly = true;
             ((DataGridViewColumn)colSortieQte).Name = global::aps.aicm(251017);
@@ -202,7 +202,7 @@ namespace Jalvavel.Forms.Plm.Stock
             ((DataGridViewColumn)colStockQte).HeaderText = Traduction.TradWord(global::aps.aicm(250951));
             colStockQte.VideSiZero = false;
             colStockQte.Unite = Param.Unite;
-            colStockQte.Type = MeasurementType.Quantity;
+            colStockQte.Type = MeasurementType.Unitaire;
             colStockQte.AffichageUnite = true;
             ((DataGridViewBand)colStockQte).ReadOnly = true;
             ((DataGridViewColumn)colStockQte).Name = global::aps.aicm(250957);

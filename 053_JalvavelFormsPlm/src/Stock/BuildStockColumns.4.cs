@@ -108,7 +108,7 @@ namespace Jalvavel.Forms.Plm.Stock
             co6a.Name = "MontantHo";
             co6a.DataPropertyName = "CoPrh_Montant";
             co6a.HeaderText = Traduction.TradWord("Montant HO");
-            co6a.Type = MeasurementType.Currency;
+            co6a.Type = MeasurementType.Money;
             co6a.Unite = displayUnit;
             co6a.AffichageUnite = true;
             // A zero amount shows as an empty cell instead of a zero currency value.
@@ -121,7 +121,7 @@ namespace Jalvavel.Forms.Plm.Stock
             co6amod.Name = "MontantModifie";
             co6amod.DataPropertyName = "CoPrh_MontantModifie";
             co6amod.HeaderText = Traduction.TradWord("Montant modifié");
-            co6amod.Type = MeasurementType.Currency;
+            co6amod.Type = MeasurementType.Money;
             co6amod.Unite = displayUnit;
             co6amod.AffichageUnite = true;
             co6amod.VideSiZero = true;
@@ -189,10 +189,10 @@ namespace Jalvavel.Forms.Plm.Stock
             dgv.ClearColumns();
             dgv.Function = Core.Base.Function.ReadOnlyFunction();
 
-            if (filter == PurchaseRequestFilter.ProjectFilter)
+            if (filter == PurchaseRequestFilter.Project)
                 ProjectFilter(dgv, drawingStatusCollec);
 
-            else if (filter == PurchaseRequestFilter.ContractFilter)
+            else if (filter == PurchaseRequestFilter.Contract)
                 ContractFilter(dgv);
         }
 

@@ -92,7 +92,7 @@ namespace Jalvavel.Forms.Plm.Stock
                 SPTextBoxMesureColumn colRecValoDev = SP_DataGridViewColumn.AddTextBoxMesureColumn("Valo_HT_Dev", "");
                 colRecValoDev.HeaderText = Traduction.TradWord("Valeur");
                 colRecValoDev.DataPropertyName = "PriceCurrencyCode";
-                colRecValoDev.Type = MeasurementType.ND;
+                colRecValoDev.Type = MeasurementType.Undefined;
                 colRecValoDev.VideSiZero = false;
                 // The value uses the unit from Param rather than displayUnit, and its unit is not
                 // shown.

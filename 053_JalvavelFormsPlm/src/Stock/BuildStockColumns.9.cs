@@ -45,7 +45,7 @@ namespace Jalvavel.Forms.Plm.Stock
             var weight = SP_DataGridViewColumn.AddTextBoxMesureColumn("Weight", "Unit");
             weight.HeaderText = Traduction.TradWord("Poids");
             weight.AffichageUnite = true;
-            weight.Type = MeasurementType.Masse;
+            weight.Type = MeasurementType.Poids;
             weight.DataPropertyName = "Weight";
             weight.Unite = displayUnit;
             weight.Width = 80;
@@ -55,7 +55,7 @@ namespace Jalvavel.Forms.Plm.Stock
             product.HeaderText = Traduction.TradWord("Produit");
             product.DataPropertyName = "sAR_ProductCodeExport";
             product.Unite = displayUnit;
-            product.Type = MeasurementType.Masse;
+            product.Type = MeasurementType.Poids;
             product.AffichageUnite = true;
             product.Width = 50;
             dgv.Columns.Add(product);
@@ -195,10 +195,10 @@ namespace Jalvavel.Forms.Plm.Stock
             var displayTotalWeight = SP_DataGridViewColumn.AddTextBoxMesureColumn("mQtyTotal", "sAR_Unite");
             displayTotalWeight.HeaderText = Traduction.TradWord("Qté de stock");
             // The total quantity and the unit weight are mass columns. The quantity, initial and
-            // divided columns further down use MeasurementType.Quantité instead.
+            // divided columns further down use MeasurementType.Unitaire instead.
             displayTotalWeight.VideSiZero = true;
             displayTotalWeight.Unite = displayUnit;
-            displayTotalWeight.Type = MeasurementType.Masse;
+            displayTotalWeight.Type = MeasurementType.Poids;
             displayTotalWeight.AffichageUnite = true;
             displayTotalWeight.ReadOnly = true;
             displayTotalWeight.Name = "colQtyTotal";
@@ -209,7 +209,7 @@ namespace Jalvavel.Forms.Plm.Stock
             displayUnitWeight.HeaderText = Traduction.TradWord("Poids unitaire");
             displayUnitWeight.VideSiZero = false;
             displayUnitWeight.Unite = displayUnit;
-            displayUnitWeight.Type = MeasurementType.Masse;
+            displayUnitWeight.Type = MeasurementType.Poids;
             displayUnitWeight.AffichageUnite = true;
             displayUnitWeight.VideSiZero = true;
             displayUnitWeight.ReadOnly = true;
@@ -282,7 +282,7 @@ namespace Jalvavel.Forms.Plm.Stock
             qty.Visible = false;
             qty.VideSiZero = false;
             qty.Unite = displayUnit;
-            qty.Type = MeasurementType.Quantité;
+            qty.Type = MeasurementType.Unitaire;
             qty.AffichageUnite = true;
             qty.ReadOnly = true;
             qty.Name = "dgsQteClm";
@@ -302,7 +302,7 @@ namespace Jalvavel.Forms.Plm.Stock
             displayTotalPackages.Visible = true;
             displayTotalPackages.VideSiZero = false;
             displayTotalPackages.Unite = displayUnit;
-            displayTotalPackages.Type = MeasurementType.Quantité;
+            displayTotalPackages.Type = MeasurementType.Unitaire;
             displayTotalPackages.AffichageUnite = true;
             displayTotalPackages.ReadOnly = true;
             displayTotalPackages.Name = "colTotalPackages";
@@ -323,7 +323,7 @@ namespace Jalvavel.Forms.Plm.Stock
             exportWeight.Visible = true;
             exportWeight.VideSiZero = false;
             exportWeight.Unite = displayUnit;
-            exportWeight.Type = MeasurementType.Quantité;
+            exportWeight.Type = MeasurementType.Unitaire;
             exportWeight.AffichageUnite = true;
             exportWeight.ReadOnly = true;
             exportWeight.Name = "colEdWeight";
@@ -349,7 +349,7 @@ namespace Jalvavel.Forms.Plm.Stock
             displayTotalInitialWeight.Visible = false;
             displayTotalInitialWeight.VideSiZero = false;
             displayTotalInitialWeight.Unite = displayUnit;
-            displayTotalInitialWeight.Type = MeasurementType.Quantité;
+            displayTotalInitialWeight.Type = MeasurementType.Unitaire;
             displayTotalInitialWeight.AffichageUnite = true;
             displayTotalInitialWeight.ReadOnly = true;
             displayTotalInitialWeight.Name = "colQthq";
@@ -369,7 +369,7 @@ namespace Jalvavel.Forms.Plm.Stock
             qthqDiv.Visible = false;
             qthqDiv.VideSiZero = false;
             qthqDiv.Unite = displayUnit;
-            qthqDiv.Type = MeasurementType.Quantité;
+            qthqDiv.Type = MeasurementType.Unitaire;
             qthqDiv.AffichageUnite = true;
             qthqDiv.ReadOnly = true;
             qthqDiv.Name = "colQthqDiv";

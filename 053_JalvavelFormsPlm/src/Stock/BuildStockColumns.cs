@@ -128,8 +128,8 @@ namespace Jalvavel.Forms.Plm.Stock
       col1.Frozen = true;
       dgv.Columns.Add(col1);
       // CarbonContent and Weight are both built as weight measures in the unit from Param.Unite.
-      dgv.Columns.Add(SP_DataGridViewColumn.AddTextBoxMesureColumn("CarbonContent", "dgcBradavanImportDimension", Param.Unite, MeasurementType.WEIGHT, true, true, false, true));
-      dgv.Columns.Add(SP_DataGridViewColumn.AddTextBoxMesureColumn("Weight", "dgcBradavanImportDimension", Param.Unite, MeasurementType.WEIGHT, true, true, false, true));
+      dgv.Columns.Add(SP_DataGridViewColumn.AddTextBoxMesureColumn("CarbonContent", "dgcBradavanImportDimension", Param.Unite, MeasurementType.Poids, true, true, false, true));
+      dgv.Columns.Add(SP_DataGridViewColumn.AddTextBoxMesureColumn("Weight", "dgcBradavanImportDimension", Param.Unite, MeasurementType.Poids, true, true, false, true));
       dgv.Columns.Add(SP_DataGridViewColumn.AddTextBoxColumn("UnusedDiameter", "dgcBradavanImportDimension", true, Traduction.TradWord("dgcBradavanDim"), 100));
       // Freezing in Windows Forms applies to this column and every visible column before it in
       // display order, so the two image columns and the three measure/diameter columns stay in
