@@ -92,11 +92,11 @@ namespace Jalvavel.Forms.Base
                 // here.
                 LinkType linkType = insertIntoLinkList[0];
                 FormSize formSize = FormSize.Small;
-                if (linkType == LinkType.nspProjectImportInterface)
+                if (linkType == LinkType.ProjectImport)
                 {
                     base.Form.tsParams.SelectedTab = base.Form.tiProjectImportParams;
                 }
-                else if (linkType == LinkType.nspProjectExportInterface && ModuleManager.Manager.HaveModule(ValvoNia.Base.Features.ProductionManager))
+                else if (linkType == LinkType.ProjectExport && ModuleManager.Manager.HaveModule(ValvoNia.Base.Features.ProductionManager))
                 {
                     base.Form.tsParams.SelectedTab = base.Form.tiProjectExportParams;
                 }
@@ -104,133 +104,133 @@ namespace Jalvavel.Forms.Base
                 {
                     base.Form.tsParams.SelectedTab = base.Form.tiNoParams;
                 }
-                if (linkType == LinkType.nspProjectImportInterface)
+                if (linkType == LinkType.ProjectImport)
                 {
                     base.Form.Titre = "Patran Import";
-                    base.Form.Icon = Resources.file_import_config;
+                    base.Form.Icon = Properties.Resources.file_import_config;
                     base.Form.HelpId = 56;
                     formSize = FormSize.Big;
                     base.Form.dbstbConfiguration.Visible = true;
                     base.Form.lblConfiguration.Visible = true;
                 }
-                else if (linkType == LinkType.nspProjectExportInterface)
+                else if (linkType == LinkType.ProjectExport)
                 {
                     base.Form.Titre = "Patran Export";
-                    base.Form.Icon = Resources.file_export_config;
+                    base.Form.Icon = Properties.Resources.file_export_config;
                     base.Form.HelpId = 57;
                     formSize = FormSize.Big;
                 }
-                else if (linkType == LinkType.nspNestDorrevikExport)
+                else if (linkType == LinkType.NestingStockExport)
                 {
                     base.Form.Titre = "Interface NestDORREVIK Export";
-                    base.Form.Icon = Resources.file_export_config;
+                    base.Form.Icon = Properties.Resources.file_export_config;
                     base.Form.HelpId = 63;
                     formSize = FormSize.Small;
                 }
-                else if (linkType == LinkType.nspNestDorrevikImport)
+                else if (linkType == LinkType.NestingStockImport)
                 {
                     base.Form.Titre = "Interface NestDORREVIK Import";
-                    base.Form.Icon = Resources.file_import_config;
+                    base.Form.Icon = Properties.Resources.file_import_config;
                     base.Form.HelpId = 62;
                     formSize = FormSize.Small;
                 }
-                else if (linkType == LinkType.nspWorkstationImport)
+                else if (linkType == LinkType.PlmWorkstationImport)
                 {
                     base.Form.Titre = "Configuration workstation import";
-                    base.Form.Icon = Resources.file_import_config;
+                    base.Form.Icon = Properties.Resources.file_import_config;
                     base.Form.HelpId = -1;
                     formSize = FormSize.Small;
                 }
-                else if (linkType == LinkType.nspWorkstationExport)
+                else if (linkType == LinkType.PlmWorkstationExport)
                 {
                     base.Form.Titre = "Configuration workstation export";
-                    base.Form.Icon = Resources.file_export_config;
+                    base.Form.Icon = Properties.Resources.file_export_config;
                     base.Form.HelpId = -1;
                     formSize = FormSize.Small;
                 }
-                else if (linkType == LinkType.nspWorkorderImport)
+                else if (linkType == LinkType.FabricationJobImport)
                 {
                     base.Form.Titre = "Configuration workorder import";
-                    base.Form.Icon = Resources.file_import_config;
+                    base.Form.Icon = Properties.Resources.file_import_config;
                     base.Form.HelpId = 64;
                     formSize = FormSize.Small;
                 }
-                else if (linkType == LinkType.nspWorkorderExport)
+                else if (linkType == LinkType.FabricationJobExport)
                 {
                     base.Form.Titre = "Configuration workorder export";
-                    base.Form.Icon = Resources.file_export_config;
+                    base.Form.Icon = Properties.Resources.file_export_config;
                     base.Form.HelpId = 65;
                     formSize = FormSize.Small;
                 }
-                else if (linkType == LinkType.nspFeedbackImport)
+                else if (linkType == LinkType.FeedbackDataImport)
                 {
                     base.Form.Titre = "Feedback import";
-                    base.Form.Icon = Resources.file_import_config;
+                    base.Form.Icon = Properties.Resources.file_import_config;
                     AllFeedbackParams();
                     base.Form.HelpId = 67;
                     formSize = FormSize.Small;
                 }
-                else if (linkType == LinkType.nspFeedbackExport)
+                else if (linkType == LinkType.FeedbackDataExport)
                 {
                     base.Form.Titre = "Feedback export";
-                    base.Form.Icon = Resources.file_export_config;
+                    base.Form.Icon = Properties.Resources.file_export_config;
                     AllFeedbackParams();
                     base.Form.HelpId = 68;
                     formSize = FormSize.Small;
                 }
-                else if (linkType == LinkType.nspSimulationImport)
+                else if (linkType == LinkType.FabJobSimulationImport)
                 {
                     base.Form.Titre = "Simulation fabrication import";
-                    base.Form.Icon = Resources.file_import_config;
+                    base.Form.Icon = Properties.Resources.file_import_config;
                     base.Form.HelpId = 66;
                     formSize = FormSize.Small;
                 }
-                else if (linkType == LinkType.nspSimulationExport)
+                else if (linkType == LinkType.FabJobSimulationExport)
                 {
                     base.Form.Titre = "Simulation fabrication export";
-                    base.Form.Icon = Resources.file_export_config;
+                    base.Form.Icon = Properties.Resources.file_export_config;
                     base.Form.HelpId = 66;
                     formSize = FormSize.Small;
                 }
-                else if (linkType == LinkType.nspProjectExportThirdParty)
+                else if (linkType == LinkType.ProjectExportInterface)
                 {
                     base.Form.Titre = "Patran Export";
-                    base.Form.Icon = Resources.file_export_config;
+                    base.Form.Icon = Properties.Resources.file_export_config;
                     base.Form.HelpId = -1;
                     formSize = FormSize.Small;
                 }
-                else if (linkType == LinkType.nspProjectSync)
+                else if (linkType == LinkType.ProjectSync)
                 {
                     base.Form.Titre = "Patran Import";
-                    base.Form.Icon = Resources.file_export_config;
+                    base.Form.Icon = Properties.Resources.file_export_config;
                     base.Form.HelpId = 133;
                     formSize = FormSize.Small;
                 }
-                else if (linkType == LinkType.nspProjectImportExtended)
+                else if (linkType == LinkType.ProjectImportExtended)
                 {
                     base.Form.Titre = "Patran Import";
-                    base.Form.Icon = Resources.file_import_config;
+                    base.Form.Icon = Properties.Resources.file_import_config;
                     base.Form.HelpId = 146;
                     formSize = FormSize.Small;
                 }
-                else if (linkType == LinkType.nspConfiguration)
+                else if (linkType == LinkType.Configuration)
                 {
                     base.Form.Titre = "Configuration";
-                    base.Form.Icon = Resources.file_import_config;
+                    base.Form.Icon = Properties.Resources.file_import_config;
                     base.Form.HelpId = 999;
                     formSize = FormSize.Small;
                 }
-                else if (linkType == LinkType.nspApi)
+                else if (linkType == LinkType.WebApi)
                 {
                     base.Form.Titre = "Configuration API";
-                    base.Form.Icon = Resources.Api48;
+                    base.Form.Icon = Properties.Resources.Api48;
                     base.Form.HelpId = 999;
                     formSize = FormSize.Small;
                 }
-                else if (linkType == LinkType.nspNestDorrevikExportThirdParty)
+                else if (linkType == LinkType.NestingStockExportThirdParty)
                 {
                     base.Form.Titre = "Interface NestDORREVIK Export";
-                    base.Form.Icon = Resources.file_export_config;
+                    base.Form.Icon = Properties.Resources.file_export_config;
                     base.Form.HelpId = 999;
                     formSize = FormSize.Small;
                 }
@@ -294,7 +294,7 @@ namespace Jalvavel.Forms.Base
             string[] fileNames = null;
             // Project import and export forms list only the "SP*Link*.dll" files; every other type
             // lists "Jalvavel*Link*.dll". Only the top folder is searched.
-            fileNames = ((!insertIntoLinkList.Contains(LinkType.nspProjectImportInterface) && !insertIntoLinkList.Contains(LinkType.nspProjectExportInterface)) ? Directory.GetFiles(Variables.InterfaceFolder, "Jalvavel*Link*.dll", SearchOption.TopDirectoryOnly) : Directory.GetFiles(Variables.InterfaceFolder, "SP*Link*.dll", SearchOption.TopDirectoryOnly));
+            fileNames = ((!insertIntoLinkList.Contains(LinkType.ProjectImport) && !insertIntoLinkList.Contains(LinkType.ProjectExport)) ? Directory.GetFiles(Variables.InterfaceFolder, "Jalvavel*Link*.dll", SearchOption.TopDirectoryOnly) : Directory.GetFiles(Variables.InterfaceFolder, "SP*Link*.dll", SearchOption.TopDirectoryOnly));
             Log.WriteLog(LogEventType.Debug, "GetImportExportDlls : GetFiles(Variables.InterfaceFolder)");
             foreach (string file in fileNames)
             {
@@ -304,13 +304,13 @@ namespace Jalvavel.Forms.Base
                     // Project interface DLLs are loaded dynamically and kept only when the license
                     // feature is present and authorised and the DLL offers the direction this form
                     // was opened for. Any load failure counts as neither import nor export.
-                    if (insertIntoLinkList.Contains(LinkType.nspProjectImportInterface) || insertIntoLinkList.Contains(LinkType.nspProjectExportInterface))
+                    if (insertIntoLinkList.Contains(LinkType.ProjectImport) || insertIntoLinkList.Contains(LinkType.ProjectExport))
                     {
                         bool isImport = false;
                         bool isExport = false;
                         try
                         {
-                            using DynamicDll.ImportExportDynamic importExportDynamic = DynamicDll.ImportExportDynamic.Load(file);
+                            using SpBase.DllImport.ImportExportDll.IDynamic importExportDynamic = SpBase.DynamicDll.ImportExportDynamic.Load(file);
                             isImport = importExportDynamic.IsImport;
                             isExport = importExportDynamic.IsExport;
                             if (isImport)
@@ -346,7 +346,7 @@ namespace Jalvavel.Forms.Base
                             isImport = false;
                             isExport = false;
                         }
-                        if ((insertIntoLinkList.Contains(LinkType.nspProjectImportInterface) && isImport) || (insertIntoLinkList.Contains(LinkType.nspProjectExportInterface) && isExport))
+                        if ((insertIntoLinkList.Contains(LinkType.ProjectImport) && isImport) || (insertIntoLinkList.Contains(LinkType.ProjectExport) && isExport))
                         {
                             // Such a DLL is added with no link object; the rest of the form treats
                             // a null LinkObject as an INI/XML-configured interface.
@@ -452,7 +452,7 @@ namespace Jalvavel.Forms.Base
                 if (openFileDialog.ShowDialog() == DialogResult.OK)
                 {
                     IniFile iniFile = new IniFile();
-                    iniFile.Open(openFileDialog.FileName, TrimValueStyle.TrimBoth);
+                    iniFile.Open(openFileDialog.FileName, TrimValueStyle.Both);
                     using FormSelectIniSectionManager aFormManager = new FormSelectIniSectionManager(iniFile);
                     aFormManager.Load();
                     if (aFormManager.ShowDialog() == DialogResult.OK && aFormManager.SelectedIniSection != null)
@@ -563,21 +563,21 @@ namespace Jalvavel.Forms.Base
             }
             // Checked before the interface tests below, because a third-party project export can
             // also implement those interfaces and would otherwise get the wrong type.
-            if (insertIntoLinkList.Contains(LinkType.nspProjectExportThirdParty) && linkObject is IProjectExportInterface)
+            if (insertIntoLinkList.Contains(LinkType.ProjectExportInterface) && linkObject is IProjectExportInterface)
             {
-                return LinkType.nspProjectExportThirdParty;
+                return LinkType.ProjectExportInterface;
             }
             if (linkObject is IProjectImport)
             {
-                return LinkType.nspProjectImportInterface;
+                return LinkType.ProjectImport;
             }
             if (linkObject is IProjectExport)
             {
-                return LinkType.nspProjectExportInterface;
+                return LinkType.ProjectExport;
             }
             if (linkObject is INestDorrevikImport)
             {
-                linkType = LinkType.nspNestDorrevikImport;
+                linkType = LinkType.NestingStockImport;
                 if (linkObject.Name == "NestDorrevikImport" || linkObject.Name == "NestDorrevikIntegrationImport" || linkObject.Name == "NestDorrevikVision" || linkObject is INestDorrevikIntegration)
                 {
                     isNestDorrevikIntegration = true;
@@ -628,31 +628,31 @@ namespace Jalvavel.Forms.Base
             }
             if (linkObject is INestDorrevikExport)
             {
-                return LinkType.nspNestDorrevikExport;
+                return LinkType.NestingStockExport;
             }
             if (linkObject is IPlmWorkstationImport)
             {
-                return LinkType.nspWorkstationImport;
+                return LinkType.PlmWorkstationImport;
             }
             if (linkObject is IPlmWorkstationExport)
             {
-                return LinkType.nspWorkstationExport;
+                return LinkType.PlmWorkstationExport;
             }
             if (linkObject is IFabricationJobImport)
             {
-                return LinkType.nspWorkorderImport;
+                return LinkType.FabricationJobImport;
             }
             if (linkObject is IFabricationJobExport)
             {
-                return LinkType.nspWorkorderExport;
+                return LinkType.FabricationJobExport;
             }
             if (linkObject is IFeedbackDataImport)
             {
-                return LinkType.nspFeedbackImport;
+                return LinkType.FeedbackDataImport;
             }
             if (linkObject is IFeedbackDataExport)
             {
-                linkType = LinkType.nspFeedbackExport;
+                linkType = LinkType.FeedbackDataExport;
                 if (linkObject.Name == "FabricationDataValidationExport")
                 {
                     if (paramTable == null)
@@ -675,16 +675,16 @@ namespace Jalvavel.Forms.Base
             }
             if (linkObject is IFabJobSimulationImport)
             {
-                return LinkType.nspSimulationImport;
+                return LinkType.FabJobSimulationImport;
             }
             if (linkObject is IFabJobSimulationExport)
             {
-                return LinkType.nspSimulationExport;
+                return LinkType.FabJobSimulationExport;
             }
             // Reached only when no more specific interface matched.
             if (linkObject is IProjectExportInterface)
             {
-                linkType = LinkType.nspProjectExportThirdParty;
+                linkType = LinkType.ProjectExportInterface;
             }
             return linkType;
         }
@@ -798,7 +798,7 @@ namespace Jalvavel.Forms.Base
             LockStandard.Key = LockKey.Key(((object)linkRow.LNK_ID).ToString());
             LinkFabdetMonitor_Table byLnkIdWithFabDetDetails = LinkFabdetMonitor_Factory.GetByLnkIdWithFabDetDetails(ObjectExtensions.ToInt32(linkRow.LNK_ID));
             base.Form.btnLinkFabdetMonitor.Enabled = byLnkIdWithFabDetDetails.Count > 0;
-            if (insertIntoLinkList[0] == LinkType.nspProjectExportInterface)
+            if (insertIntoLinkList[0] == LinkType.ProjectExport)
             {
                 HashSet<int> workstationUsed = Link_Factory.GetWorkstationUsed(ObjectExtensions.ToInt32(linkRow.LNK_ID));
                 // A project export link already used by a workstation keeps its project-manager
@@ -841,7 +841,7 @@ namespace Jalvavel.Forms.Base
             }
             // The code page fields are shown only for project imports and only when the global
             // default code page is off.
-            bool showCodePage = !Param.DefaultCodePage && insertIntoLinkList.IndexOf(LinkType.nspProjectImportInterface) >= 0;
+            bool showCodePage = !Param.DefaultCodePage && insertIntoLinkList.IndexOf(LinkType.ProjectImport) >= 0;
             base.Form.lblCodePage.Visible = showCodePage;
             base.Form.cbCodePage.Visible = showCodePage;
             base.Form.btnRazCodePage.Visible = showCodePage;
@@ -849,13 +849,13 @@ namespace Jalvavel.Forms.Base
             {
                 base.Form.cbCodePage.SelectedIndex = -1;
             }
-            if (insertIntoLinkList.Contains(LinkType.nspProjectExportInterface) || insertIntoLinkList.Contains(LinkType.nspProjectExportThirdParty))
+            if (insertIntoLinkList.Contains(LinkType.ProjectExport) || insertIntoLinkList.Contains(LinkType.ProjectExportInterface))
             {
                 // Loaded once per open or new, across all companies and both project-export kinds;
                 // BeforeSave checks every folder against this list. When neither export kind is in
                 // insertIntoLinkList the field stays as set before, and no folder check is made
                 // unless it was already loaded.
-                existingLinks = Link_Factory.GetLinkByTypAnyCompany(new LinkType[] { LinkType.nspProjectExportInterface, LinkType.nspProjectExportThirdParty });
+                existingLinks = Link_Factory.GetLinkByTypAnyCompany(new LinkType[] { LinkType.ProjectExport, LinkType.ProjectExportInterface });
             }
             isLoaded = true;
         }
@@ -893,7 +893,7 @@ namespace Jalvavel.Forms.Base
                 }
                 catch (ImportExportLicenceException ex)
                 {
-                    ElnoRa.MessageBox.Show(ex.Message, Traduction.TradWord("Licence"), SP_Message_Image.Hand);
+                    ElnoRa.MessageBox.Show(ex.Message, Traduction.TradWord("Licence"), SP_Message_Image.Error);
                     e.Cancel = true;
                     return;
                 }
@@ -1103,7 +1103,7 @@ namespace Jalvavel.Forms.Base
             base.Load();
             LinkType linkType = insertIntoLinkList[0];
             companyId = CurrentCompany.ID;
-            if (linkType == LinkType.nspProjectImportInterface)
+            if (linkType == LinkType.ProjectImport)
             {
                 base.Form.dbstbConfiguration.Requete = PartProcesses_Factory.GetPartProcessesByCpyIdQuery(companyId);
             }
