@@ -1,13 +1,17 @@
 using System;
+using System.IO;
 using System.Reflection;
+using System.Text;
+using System.Web.Http;
+using Jalvavel.Processes.Base.Link;
+using Jalvavel.Psr;
 using Jalvavel.Processes.Api.Link;
 using ValvoNia.Base.Enums;
 using Xunit;
 
 namespace Jalvavel.Interfaces.Plugins.Tests
 {
-    // The loader finds the production status report export (the web API link and its controller stay out: 082's
-    // WorkstationMonitorReader and the controller's Link_Web_Data/SwaggerResponse); building it stops at its constructor's
+    // The loader finds the production status report export; building it stops at its constructor's
     // first line, the licence manager (VelviLor.Manager, over the missing native Sentinel library). Its run reads the report
     // through 082's PsrCreator from the database, and its options screen did not come.
     public class FeedbackPsrTests
@@ -25,6 +29,25 @@ namespace Jalvavel.Interfaces.Plugins.Tests
             // depends on their order under Mono, so the constructor is called as it calls it.
             Assert.NotNull(Record.Exception(() => item.GetInstance()));
             Assert.IsType<TypeInitializationException>(Assert.Throws<TargetInvocationException>(() => Activator.CreateInstance(item.TypeObject)).InnerException);
+        }
+
+        [Fact]
+        public void The_web_api_link_maps_its_controller_and_reads_a_report_body_as_the_interface_service_hosts_it()
+        {
+            var api = Assert.IsAssignableFrom<ILinkWebApi>(PluginLoader.Load(Plugin, LinkType.WebApi));
+            Assert.Equal(typeof(Jalvavel.Interfaces.Feedback.Psr.WebApi.PsrController), api.ControlerType);
+
+            var config = new HttpConfiguration();
+            api.MapRoutes(config.Routes);
+            api.Configure(config);
+            Assert.Equal("Psr/{action}", config.Routes["Psr"].RouteTemplate);
+
+            const string xml = "<?xml version=\"1.0\"?><PSRFile><Program>Ext</Program></PSRFile>";
+            using (var body = new MemoryStream(Encoding.UTF8.GetBytes(xml)))
+            {
+                var psr = (ProductionStatusReport)config.Formatters.XmlFormatter.ReadFromStreamAsync(typeof(ProductionStatusReport), body, null, null).Result;
+                Assert.Equal("Ext", psr.Program);
+            }
         }
     }
 }

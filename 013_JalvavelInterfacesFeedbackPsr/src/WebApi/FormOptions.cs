@@ -3,13 +3,11 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using Jalvavel.Psr;
-using Jalvavel.Psr.WebApi;
 using NormeLin.Base;
 using ValvoNia.Base;
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Rendering;
 using DevComponents.DotNetBar.Metro;
-using Jalvavel.Processes.Plm.Loc;
 using Jalvavel.Forms.Data.Link;
 using Jalvavel.Processes.Base;
 

@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 
 using Jalvavel.Psr;
-using Jalvavel.Psr.WebApi;
 using NormeLin.Base;
 using Jalvavel.Forms;
 using ValvoNia.Base;

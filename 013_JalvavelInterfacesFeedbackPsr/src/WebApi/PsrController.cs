@@ -10,7 +10,6 @@ using Newtonsoft.Json;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using NormeLin.Base;
-using Jalvavel.Forms.Core.Collections.Psr;
 using Jalvavel.Processes;
 using Jalvavel.Processes.Api.Link;
 using Jalvavel.Processes.Base;
@@ -22,6 +21,8 @@ using Swashbuckle.Swagger.Annotations;
 
 namespace Jalvavel.Interfaces.Feedback.Psr.WebApi
 {
+    using Link_Web_Data = NormeLin.Base.Link_Web_Data;
+
     public class PsrController : ApiController
     {
         #region Constructor
@@ -43,7 +44,7 @@ namespace Jalvavel.Interfaces.Feedback.Psr.WebApi
         [ResponseType(typeof(ProductionStatusReport))]
         [SwaggerResponse(HttpStatusCode.OK, Description = "Return PSR document with ws monitoring information.", Type = typeof(ProductionStatusReport))]
         [SwaggerConsumesAttribute("application/xml", "application/json")]
-        public ResponseMessageResult ExportWsMonitoring( int cpyId, int wsId = -1 ,Langue langId=Langue.English)
+        public ResponseMessageResult ExportWsMonitoring( int cpyId, int wsId = -1 ,Langue langId=Langue.ANGLAIS)
         {   
             var callingParam = string.Format("-cpyId {0} -wsId {1} -langId {2}", cpyId, wsId, (int)langId);
 

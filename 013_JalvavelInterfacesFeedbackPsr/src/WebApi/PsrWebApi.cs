@@ -11,7 +11,6 @@ using System.Web;
 using NormeLin.Base.Link;
 using ValvoNia.Base;
 using Jalvavel.Processes.Plm.Psr;
-using Jalvavel.Processes.Base.PublishData;
 using Swashbuckle.Application;
 using System.Reflection;
 
