@@ -10,6 +10,18 @@ namespace GarteVia.API.Tests
             ("x-landetia-rights", XRights.ToBase64(new XRights { CompanyId = 3, Rights = new Dictionary<int, (bool, bool, bool, bool)> { [function] = (read, create, modify, delete) } }));
 
         [Fact]
+        public void ATrackingLookUpIsRefusedWithoutATokenAndWithOneStopsAtItsLogTexts()
+        {
+            // TrackingController: the look-up by name needs a token; with one it writes its log line first, whose text is
+            // read from the Strings resource (its .resx did not come), and the error goes back through the mapper (500).
+            Assert.Equal(401, Host.Send("GET", "/api/sp/backend/stock/trackingName?companyId=3&name=T1", null).Status);
+
+            var found = Host.Send("GET", "/api/sp/backend/stock/trackingName?companyId=3&name=T1", null, Bearer());
+            Assert.Equal(500, found.Status);
+            Assert.Contains("Strings", found.Body);
+        }
+
+        [Fact]
         public void StorageThresholdsAreReadUnderTheThresholdsRight()
         {
             // StockManagementController: a read-only right on the thresholds (167) passes the list and refuses a deletion.

@@ -399,7 +399,7 @@ namespace GarteVia.API.Controllers.Stock
         public IHttpActionResult GetTrackingByName(int companyId, string name)
         {
             Log.WriteLog(LogEventType.Information, string.Format(Strings.Info_GetTracking_TrackingName, companyId, name, contributor.Subject, contributor.Role), GetType().Name);
-            var result = trackingService.GetTrackingByName(companyId, name);
+            var result = trackingService.GetTrackingByName(companyId, name, TrackingExpandMode.None, CertificateExpandMode.None, DeliveryExpandMode.None, DeliveryDetailExpandMode.None);
             if (result == null)
                 return Content(HttpStatusCode.NotFound, ErrorCode.NotFound.ToString());
 
