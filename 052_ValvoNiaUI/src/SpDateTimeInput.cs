@@ -43,6 +43,12 @@ namespace ValvoNia.UI
 
         }
 
+        /// <summary>Clears the date: the control then holds no value.</summary>
+        public void ResetValue()
+        {
+            IsEmpty = true;
+        }
+
         #region Scale
 
         /// <summary>

@@ -48,6 +48,14 @@ namespace NormeLin
 
         #region Protected Methods
 
+        /// <summary>
+        /// A link that was never expanded reads as the type's default (null for collections).
+        /// </summary>
+        protected T GetLink<T>(TExpandLinkEnum enumValue)
+        {
+            return LinkDictionary.TryGetValue(enumValue, out var value) ? (T)value : default;
+        }
+
         protected void SetLink<T>(TExpandLinkEnum enumValue, T value)
         {
             LinkDictionary[enumValue] = value;

@@ -186,5 +186,8 @@ namespace NormeLin
         Base,
         // Other-version member: the level 116's Zalmeto export loads its parts' CAM3D at; own value.
         Default_7 = 128, // chosen
+        // Other-version levels that 116's Danobat export loads its bars' and parts' toolings at; own values.
+        BarPartTooling = 129, // chosen
+        PartTooling = 130, // chosen
 	}
 }

@@ -8,6 +8,12 @@ namespace Jalvavel.Processes
     public static class ApplicationProcessTools
     {
         /// <summary>
+        /// Other-version name: the step title a checker starts with, {0} its category and {1} its name (082's
+        /// PlateNestingTechnosChecker); chosen, as 082's AutoMultiplicityChecker writes its start.
+        /// </summary>
+        public const string APPLICATION_PROCESS_STEP_NAME_ADAPTER = "{0} - {1}";
+
+        /// <summary>
         /// Gets associated description
         /// from a given process type.
         /// </summary>

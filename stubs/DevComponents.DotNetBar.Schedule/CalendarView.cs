@@ -1,17 +1,201 @@
 // Stand-in for DevComponents.DotNetBar.Schedule.CalendarView of the DevComponents DotNetBar schedule library
-// (not served by any registry): the calendar control, a plain control here that keeps its category colours.
+// (not served by any registry): the calendar control, a plain container control here. It holds its model, the
+// owners it shows, its custom items, its view settings and date ranges, and hands out one item view per
+// appointment of its model; it lays out and paints no items, so it raises no item clicks or paint events.
+using System;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.Drawing;
 using System.Windows.Forms;
+using DevComponents.Schedule.Model;
 
 namespace DevComponents.DotNetBar.Schedule
 {
-    public class CalendarView : Control
+    public class CalendarView : ContainerControl
     {
+        private CalendarModel calendarModel;
+        private eCalendarView selectedView = eCalendarView.Day;
+        private readonly Dictionary<Appointment, AppointmentView> appointmentViews = new Dictionary<Appointment, AppointmentView>();
+        private int updateCount;
+
         public AppointmentCategoryColorCollection CategoryColors { get; } = new AppointmentCategoryColorCollection();
 
         public TimeIndicatorCollection TimeIndicators { get; } = new TimeIndicatorCollection();
 
+        /// <summary>The view's own current-time indicator.</summary>
+        public TimeIndicator TimeIndicator { get; } = new TimeIndicator();
+
         public System.DateTime TimeLineViewStartDate { get; set; } = System.DateTime.Today;
 
         public System.DateTime TimeLineViewEndDate { get; set; } = System.DateTime.Today.AddDays(1);
+
+        /// <summary>Raised when an item of the view is clicked.</summary>
+        public event EventHandler ItemClick;
+
+        /// <summary>Raised when an item of the view is double-clicked.</summary>
+        public event MouseEventHandler ItemDoubleClick;
+
+        public event EventHandler<SelectedViewEventArgs> SelectedViewChanged;
+
+        public event EventHandler<MonthMoreItemsIndicatorClickEventArgs> MonthMoreItemsIndicatorClick;
+
+        public event EventHandler<PostRenderWeekDayHeaderEventArgs> PostRenderWeekDayHeader;
+
+        /// <summary>Raised when an item was moved or resized in the view (the view lays out no items, so it raises none).</summary>
+        public event EventHandler<AppointmentViewChangedEventArgs> AppointmentViewChanged;
+
+        /// <summary>The entries the view shows; a new model drops the item views of the old one.</summary>
+        public CalendarModel CalendarModel
+        {
+            get { return calendarModel; }
+            set
+            {
+                if (calendarModel == value)
+                    return;
+                calendarModel = value;
+                appointmentViews.Clear();
+            }
+        }
+
+        /// <summary>The owner keys of the model whose entries the view shows.</summary>
+        public DisplayedOwnerCollection DisplayedOwners { get; } = new DisplayedOwnerCollection();
+
+        /// <summary>The items the program adds to the view itself.</summary>
+        public CustomCalendarItemCollection CustomItems { get; } = new CustomCalendarItemCollection();
+
+        /// <summary>The view shown (day, week, month, time line); a change raises SelectedViewChanged.</summary>
+        public eCalendarView SelectedView
+        {
+            get { return selectedView; }
+            set
+            {
+                if (selectedView == value)
+                    return;
+                eCalendarView oldValue = selectedView;
+                selectedView = value;
+                SelectedViewChanged?.Invoke(this, new SelectedViewEventArgs(oldValue, value));
+            }
+        }
+
+        /// <summary>The item view of the given appointment of the model (one per appointment), or null when the
+        /// appointment is in no model of the view.</summary>
+        public AppointmentView GetAppointmentView(Appointment appointment)
+        {
+            if (appointment == null || calendarModel == null || !calendarModel.Appointments.Contains(appointment))
+                return null;
+            AppointmentView view;
+            if (!appointmentViews.TryGetValue(appointment, out view))
+            {
+                view = new AppointmentView(null, appointment);
+                appointmentViews.Add(appointment, view);
+            }
+            return view;
+        }
+
+        /// <summary>The item views that are selected, in the order they were first handed out.</summary>
+        public ReadOnlyCollection<AppointmentView> SelectedAppointments
+        {
+            get
+            {
+                List<AppointmentView> selected = new List<AppointmentView>();
+                foreach (AppointmentView view in appointmentViews.Values)
+                    if (view.IsSelected)
+                        selected.Add(view);
+                return selected.AsReadOnly();
+            }
+        }
+
+        public DateTime? DateSelectionStart { get; set; }
+
+        public DateTime? DateSelectionEnd { get; set; }
+
+        /// <summary>The time slot under the point: none, as the stand-in lays no slots out.</summary>
+        public bool GetDateSelectionFromPoint(Point pt, out DateTime startDate, out DateTime endDate)
+        {
+            startDate = DateTime.MinValue;
+            endDate = DateTime.MinValue;
+            return false;
+        }
+
+        /// <summary>Scrolls the day/week view to the given time; the stand-in lays no slots out to scroll.</summary>
+        public void ScrollToTime(int hour, int minute)
+        {
+        }
+
+        /// <summary>Holds the view's layout until the matching EndUpdate.</summary>
+        public void BeginUpdate()
+        {
+            if (updateCount++ == 0)
+                SuspendLayout();
+        }
+
+        public void EndUpdate()
+        {
+            if (updateCount > 0 && --updateCount == 0)
+                ResumeLayout();
+        }
+
+        public DateTime WeekViewStartDate { get; set; } = DateTime.Today;
+
+        public DateTime WeekViewEndDate { get; set; } = DateTime.Today.AddDays(6);
+
+        public DateTime MonthViewStartDate { get; set; } = new DateTime(DateTime.Today.Year, DateTime.Today.Month, 1);
+
+        public DateTime MonthViewEndDate { get; set; } = new DateTime(DateTime.Today.Year, DateTime.Today.Month, 1).AddMonths(1).AddDays(-1);
+
+        public eTimeLinePeriod TimeLinePeriod { get; set; } = eTimeLinePeriod.Minutes;
+
+        public int TimeLineInterval { get; set; } = 30;
+
+        public eCondensedViewVisibility TimeLineCondensedViewVisibility { get; set; } = eCondensedViewVisibility.AllResources;
+
+        public int TimeLineMultiUserTabWidth { get; set; } = 100;
+
+        public eOrientation TimeLineMultiUserTabOrientation { get; set; } = eOrientation.Vertical;
+
+        public int TimeLineMaxColumnCount { get; set; } = 1000;
+
+        public int TimeLineHorizontalPadding { get; set; }
+
+        public int TimeLineHeight { get; set; }
+
+        public bool TimeLineStretchRowHeight { get; set; }
+
+        public bool TimeLineShowPageNavigation { get; set; } = true;
+
+        public bool TimeLineCanExtendRange { get; set; } = true;
+
+        public bool TimeLineShowCollateLines { get; set; }
+
+        public bool TimeLineShowPeriodHeader { get; set; } = true;
+
+        public bool HighlightCurrentDay { get; set; }
+
+        public bool ShowOnlyWorkDayHours { get; set; }
+
+        /// <summary>The minutes of one day/week view slot.</summary>
+        public int TimeSlotDuration { get; set; } = 30;
+
+        public int MinimumTimeSlotHeight { get; set; }
+
+        public bool LabelTimeSlots { get; set; }
+
+        public bool IsMonthSideBarVisible { get; set; } = true;
+
+        public bool IsTimeRulerVisible { get; set; } = true;
+
+        public bool WeekDayCanExtendRange { get; set; } = true;
+
+        public bool ShowToolTips { get; set; } = true;
+
+        public int MultiUserTabHeight { get; set; }
+
+        public ImageList Images { get; set; }
+
+        public ElementStyle BackgroundStyle { get; } = new ElementStyle();
+
+        public bool ContainerControlProcessDialogKey { get; set; }
+
+        public string LicenseKey { get; set; }
     }
 }

@@ -11,6 +11,12 @@ namespace DevComponents.DotNetBar.Schedule
             Colors = new[] { color };
         }
 
+        /// <summary>A fill blended from the given colours, first to last.</summary>
+        public ColorDef(Color[] colors)
+        {
+            Colors = colors;
+        }
+
         public Color[] Colors { get; }
     }
 }

@@ -7,5 +7,17 @@ namespace DevComponents.DotNetBar.Schedule
         public bool Enabled { get; set; } = true;
 
         public int Thickness { get; set; } = 1;
+
+        /// <summary>Which owners the indicator is drawn for.</summary>
+        public eTimeIndicatorVisibility Visibility { get; set; } = eTimeIndicatorVisibility.Hidden;
+
+        /// <summary>Where the indicator is drawn (header, content or both).</summary>
+        public eTimeIndicatorArea IndicatorArea { get; set; } = eTimeIndicatorArea.Header;
+
+        public ColorDef IndicatorColor { get; set; }
+
+        public System.Drawing.Color BorderColor { get; set; } = System.Drawing.Color.Empty;
+
+        public object Tag { get; set; }
     }
 }

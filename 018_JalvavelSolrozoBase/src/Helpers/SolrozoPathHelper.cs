@@ -13,6 +13,12 @@ using Directory = System.IO.Directory;
 
 public static class SolrozoPathHelper
 {
+    // Other-version registry names that 082's PlateNestingTechnosChecker reads; each name equal to itself (chosen), as 018's Constants.
+    public const string SOLROZO_CURRENT_USER = "SOLROZO_CURRENT_USER";
+    public const string SOLROZO_REG = "SOLROZO_REG";
+    public const string SOLROZO_REG_CURRENT_USER_UNITY = "SOLROZO_REG_CURRENT_USER_UNITY";
+    public const string SOLROZO_CURRENT_USER_UNITY = "SOLROZO_CURRENT_USER_UNITY";
+
     private static readonly object metPathLock = new object();
     private static int currentMetPartsMefId = 0;
     private static string currentMetPartsPath = "";

@@ -11,6 +11,9 @@ namespace NormeLin.Plm.PartPbProcess
         #region Propriétés
 
         public const string Name = "PART_PB_PROCESS";
+
+        // The part id column (the factory selects and filters PART_PB_PROCESS by PCE_ID); 082's part check selects a part's rows by it.
+        public const string PCE_ID = "PCE_ID";
         #endregion Propriétés
 
         #region Constructeurs

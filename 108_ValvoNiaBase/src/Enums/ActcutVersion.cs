@@ -72,5 +72,9 @@ public enum ActcutVersion
     Multi = 10050,
     // Other-version name that 082's AutoMultiplicityChecker compares the detected version with (the version whose machines the
     // resource editor checks); no part pins its value (chosen).
-    Final = 10051
+    Final = 10051,
+    // Other-version names: the nesting engine whose own application name 082's PlateNestingTechnosChecker compares the plate
+    // nesting application with (and ignores), and the version 150's technologies runner renames the application after; chosen.
+    Autocut = 10052,
+    Version11xNot900 = 10053
 }

@@ -11,6 +11,8 @@ namespace ValvoNia.Base.Enums
         FilterOutContractual = 5,
         OnlyPartUsed = 6,
         // Other-version member that 141's copy dialogs (FrmContractCopie, FrmPartCopie) read parts with; own value (chosen).
-        None = 7
+        None = 7,
+        // Other-version member that Jalvavel.Processes.Plm's check-part wrapper (082 AutoProcessing) checks a part action's parts under; own value (chosen).
+        Caleconnage = 8
     }
 }

@@ -365,7 +365,11 @@ namespace ValvoNia.Base.Enums
         Server = 6,
         Debug = 7,
         // Other-version mode in which 166's Ralnenex export asks no file name; own value (chosen).
-        Basic_Mode = 8
+        Basic_Mode = 8,
+        // Other-version modes that 082's PartImportProcess runs its import in (its own manager, or one that its
+        // ProjectImportManagerRequired event hands in); own values (chosen).
+        Synchro = 9,
+        Asynchro = 10
     }
 
     /// <summary>
@@ -1328,7 +1332,10 @@ namespace ValvoNia.Base.Enums
         [TradKeyWord("CSV")]
         Csv = 1,
         [TradKeyWord("TEXTE")]
-        Text = 2
+        Text = 2,
+        // Other-version BOM file types whose file filters 116's Excel BOM import picks; own values (chosen).
+        Ont = 3,
+        Pco = 4
     }
 
     /// <summary>
@@ -1514,7 +1521,11 @@ namespace ValvoNia.Base.Enums
         // The names Jalvavel.Forms.Data's FormStandardManager (143) locks with: a view-only lock, and a lock that leaves
         // others a view of the record (non-blocking, as Standard).
         View = Visualisation,
-        Shared = Standard
+        Shared = Standard,
+        // The names 117's stock import (Bit IxveNia) takes its whole-database lock under (the service run and the
+        // options screen's inventory run), so that a second run is refused while one is under way: a blocking lock.
+        DB = Block,
+        BASE = Block
     }
 
     /// <summary>
@@ -1743,6 +1754,13 @@ namespace ValvoNia.Base.Enums
         PerformanceMark = 96, // chosen
         PerformanceMeasure = 97, // chosen
         PerformanceReset = 98, // chosen
+        // The names 117's stock import (Bit IxveNia) logs at: its run's start, row count and totals (Plm) and its
+        // already-running and end lines (MODULE) as information, and the back-end's answer to a failed send (CadApp) as an error.
+        Plm = Info,
+        MODULE = Info,
+        CadApp = Error,
+        // Other-version name that 082's PlateNestingTechnosChecker logs each correction it made at (and counts from its runner's messages); own value (chosen).
+        Fixed = 99,
     }
 
     /// <summary>
@@ -3404,7 +3422,10 @@ namespace ValvoNia.Base.Enums
         Undefined = 0,
         Top = 1,
         Center = 2,
-        Bottom = 3
+        Bottom = 3,
+        // Other-version location that 082's ProbingAssignOptions gives the hull part type by default; own value (chosen): no
+        // drilling reference (ToPercageRef gives Null).
+        TooShortPart = 4
     }
     /// <summary>
     /// Type de contrôle de cohérence en production

@@ -836,5 +836,52 @@ namespace ValvoNia.Base.Enums
         LE_Acier_Zinc = 653,
         U_P = 654,
         Cornieres = 655,
+        // Other-version names that 082's project import (ProjectImportManagerBase: profiles matched by name prefix only, rolled sections
+        // whose width the part gives) tells its profiles by; no part gives their values (chosen).
+        CompoundAngle = 656,
+        CompoundChannel = 657,
+        CompoundPlate = 658,
+        TWSaddle = 659,
+        TWOpenSection = 660,
+        TWSleeve = 661,
+        TWWebStiffenedTSections = 662,
+        Rolle = 663,
+        // Other-version names that 082's Part_Import (the parts whose width it keeps) and Profile_Import (a CAM shape without a category)
+        // tell their profiles by; no part gives their values (chosen).
+        profil = 664,
+        jonton = 665,
+        rainurable = 666,
+        CustomProfile = 667,
+        // Other-version names that 116's Tecnometal export (.ept writer) writes each part's geometry lines by (plate, rectangular and square
+        // frames in tube, flag plate, top plate); no part gives their values (chosen).
+        PROFIL_TOLE = 668,
+        PROFIL_RECTANGULAR_FRAME_IN_TUBE = 669,
+        PROFIL_RECTANGULAR_FRAME_IN_TUBE_AND_TUBE_SECTION1 = 670,
+        PROFIL_RECTANGULAR_FRAME_IN_TUBE_AND_TUBE_SECTION29_RD = 671,
+        PROFIL_SQUARE_FRAME_IN_TUBE = 672,
+        PROFIL_RECTANGULAR_FRAME_IN_TUBE_AND_TUBE_SECTION1_29 = 673,
+        PROFIL_TOLE_DRAPEAU1_0 = 674,
+        PROFIL_TOLE_TOP1_43 = 675,
+        // Other-version category that 116's nomenclature (BOM) import matches profiles of without its flange-thickness check; own value (chosen).
+        CAG_TC3 = 676,
+        // Other-version categories that 082's ProbingAssignAction leaves without a probing reference; no part gives their values (chosen).
+        Miscellaneous_Profile = 677,
+        Longitudinal_Web_Frame = 678,
+        Solid_Bar = 679,
+        // Other-version categories that 082's ShortenPartAction never shortens (with Beams); no part gives their values (chosen).
+        Column = 680,
+        Rafter = 681,
+        // Other-version members that 082 Cam3DProjectImportManager names; own values (chosen).
+        MarkingOnly = 682,
+        TrailerProfile = 683,
+        WheelProfile = 684,
+        BarPart = 685,
+        NotchProfile = 686,
+        AssemblyWeldProfile = 687,
+        // Other-version categories that 082's part check (CheckPartProcess .cs, .7) names: pallet parts, and the EEP and PLANE parts the
+        // external checks skip; own values (chosen).
+        Pallet = 688,
+        EEP = 689,
+        PLANE = 690,
     }
 }

@@ -9,5 +9,7 @@ namespace ValvoNia.Base.Enums
         Project = 1,
         Drawing = 2,
         Assembly = 3,
+        // Other-version mode that 082's PartImportProcess imports with; own value (chosen).
+        Colorisation = 4,
     }
 }

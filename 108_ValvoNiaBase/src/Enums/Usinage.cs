@@ -326,6 +326,8 @@ namespace ValvoNia.Base.Enums
         RepereGravage,
         GravageRectoVerso,
         // Other-version machining whose workstations 082's InitializeMacrosFromWorkstationsProcess imports macro files for; own value (chosen).
-        COR
+        COR,
+        // Other-version correspondence: the CAM machinings 082's Part_Import keeps when a CAM file's com_std is not 3; own value (chosen).
+        cam
     }
 }

@@ -35,6 +35,11 @@ namespace ValvoNia.Base.Enums
         MENU_CALL_DELETE = 10,
         // Other-version member: the unlocked mode under which Jalvavel.Forms.Plm's welder-approvals screen (053) turns off
         // adding, editing and deleting; own value (chosen).
-        Deverrouiller = 11
+        Deverrouiller = 11,
+        // The names 117's stock import (Bit IxveNia) tests AddVerrou's answer for: the lock is held elsewhere (another run
+        // is under way), so none was placed. Its service run goes on only when the answer is another, and its inventory
+        // run stops on it.
+        VERROUILLE = ErrorLocked,
+        VerrouObtenu = ErrorLocked
     }
 }

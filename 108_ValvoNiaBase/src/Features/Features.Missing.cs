@@ -58,6 +58,10 @@ namespace ValvoNia.Base
         /// <summary>The SollaVio interfaces (034): its stock import, feedback export and job links check it before they run or show their options.</summary>
         /// <summary>The Tecnometal import (116): the link reads its feature info under it and refuses its options and run without it.</summary>
         public static readonly Feature TMETALImport = new Feature("TMETALImport", "TMETALImport", "");
+        /// <summary>The Tecnometal export (116): the link reads its feature info under it and refuses its options and run without it.</summary>
+        public static readonly Feature TMETALExport = new Feature("TMETALExport", "TMETALExport", "");
         public static readonly Feature SOLLAVIOInterface = new Feature("SOLLAVIOInterface", "SOLLAVIOInterface", "");
+        /// <summary>The Excel steel stock import (087): the link reads its feature info under it (or under StandardERPInterface) and refuses its options without either.</summary>
+        public static readonly Feature EXCELStockImport = new Feature("EXCELStockImport", "EXCELStockImport", "");
     }
 }

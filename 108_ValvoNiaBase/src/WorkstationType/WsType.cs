@@ -172,5 +172,8 @@ namespace ValvoNia.Base.WorkstationType
         ErrorType = 4115,
         // Other-version member: the profile workstation kind that 116's plate section nesting export gives as its workstations; own value (chosen).
         Profile = 4116, // chosen
+        // Other-version members: the cutting workstation kinds whose names 082's PlateNestingTechnosChecker checks against the nesting engine's machines; own values (chosen).
+        NestingUpperRoom = 4117,
+        GeneratorCutMachines = 4118,
     }
 }

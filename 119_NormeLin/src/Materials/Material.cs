@@ -17,10 +17,10 @@ public record Material(string Name, string Description, double Density, Material
     public int? MaterialTypeId { get; set; } = MaterialTypeId;
 
     /// <summary>
-    /// Defaults give density 7.85, company scope and a MaterialTypeId of -1, which is not null, so
+    /// Defaults give density 7.85, usable in production (as DataMaterialDto's default) and a MaterialTypeId of -1, which is not null, so
     /// an unset type is -1 here.
     /// </summary>
-    public Material() : this("", "", 7.85, MaterialScope.Company, "", -1)
+    public Material() : this("", "", 7.85, MaterialScope.UsableInProduction, "", -1)
     {
     }
 }

@@ -13,9 +13,9 @@ public class Treatment : ITreatmentShared
     public string Description { get; set; } = string.Empty;
 
     /// <summary>
-    /// New treatments default to company scope unless set otherwise.
+    /// New treatments default to usable in production unless set otherwise (as DataTreatmentDto's default).
     /// </summary>
-    public TreatmentScope Scope { get; set; } = TreatmentScope.Company;
+    public TreatmentScope Scope { get; set; } = TreatmentScope.UsableInProduction;
 
     /// <summary>
     /// Both tooling fields start at their enum's default member.

@@ -171,27 +171,6 @@ namespace Jalvavel.Processes.Base.BackendApi
 
         #endregion
 
-        #region Supplier
-
-        /// <summary>
-        /// Import suppliers
-        /// </summary>
-        /// <param name="options"></param>
-        /// <param name="fileToUpload"></param>
-        /// <returns></returns>
-        public List<ISupplierImportResultDto> ImportSuppliers(ISupplierImportOptionsDto options, IFileParameter fileToUpload)
-        {
-            return Get(httpClient =>
-            {
-                var api = new StockManagementApiClient(httpClient);
-                // Options and file are passed through unchanged; the per-row results come back
-                // from the backend.
-                return api.ImportSuppliers(options, fileToUpload);
-            });
-        }
-
-        #endregion
-
         #region Shipping
 
         /// <summary>

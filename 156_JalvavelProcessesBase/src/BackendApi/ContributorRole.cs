@@ -22,5 +22,9 @@ public enum ContributorRole
     // another version's role (143's services screen reads a service's local parameters through BackendApiCallerDiagnostic with it); value chosen
     Backend = 8,
     // Other-version role that 082's message checkers (MessageCheckers) ask the backend's local parameters under; own value (chosen).
-    DIAGNOSTICOBJECTS = 9
+    DIAGNOSTICOBJECTS = 9,
+    // another version's role (117's stock import builds its BackendApiCallerImportData with it to send its orders and deliveries); value chosen
+    Deliveries = 10,
+    // another version's role (132's supplier import builds its BackendApiCallerStockMgr with it to send its supplier file); value chosen
+    Reader = 11
 }

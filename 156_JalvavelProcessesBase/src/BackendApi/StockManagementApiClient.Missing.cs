@@ -1,8 +1,7 @@
 namespace Jalvavel.Processes.Base.BackendApi
 {
     // The NSwag-generated request bodies of this client that did not come with the commit: written on the back-end's
-    // stock management routes (177's StockManagementController, under api/sp/backend/stock). The supplier import's
-    // route reads its upload from the raw request, and nothing shows how the file and data parts are named: it throws.
+    // stock management routes (177's StockManagementController, under api/sp/backend/stock).
     public partial class StockManagementApiClient
     {
         public virtual System.Threading.Tasks.Task<System.Collections.Generic.IEnumerable<ZalneBex.Nesting.PlateOffcutDto>> GetAvailablePlateOffcutsAsync(System.DateTimeOffset dateTime, int profileId, int materialId, int storageId, int locationId, double length, double width, int? treatmentId, System.Threading.CancellationToken cancellationToken)
@@ -40,9 +39,33 @@ namespace Jalvavel.Processes.Base.BackendApi
             return SendAsync<System.Collections.Generic.IEnumerable<ZalneBex.Stock.StockLevelDto>>(_httpClient, "PATCH", "api/sp/backend/stock/stockarticle/trackings", trackingListFilterDto, cancellationToken);
         }
 
-        public virtual System.Threading.Tasks.Task<System.Collections.Generic.IEnumerable<ZalneBex.Stock.SupplierImportResultDto>> ImportSuppliersAsync(object dataDto, FileParameter fileToUpload, System.Threading.CancellationToken cancellationToken)
+        public virtual async System.Threading.Tasks.Task<System.Collections.Generic.IEnumerable<ZalneBex.Stock.SupplierImportResultDto>> ImportSuppliersAsync(object dataDto, FileParameter fileToUpload, System.Threading.CancellationToken cancellationToken)
         {
-            throw new System.NotSupportedException("StockManagementApiClient.ImportSuppliersAsync: its body did not come with the commit");
+            // The route reads its upload's parts by name (177's FileUploadOperationFilter): the file as "file", the options
+            // as JSON in "dto"; it answers the result list, or no content when there is none.
+            using (var request = new System.Net.Http.HttpRequestMessage(System.Net.Http.HttpMethod.Post, new System.Uri("api/sp/backend/stock/supplier/import", System.UriKind.RelativeOrAbsolute)))
+            {
+                var content = new System.Net.Http.MultipartFormDataContent();
+                if (fileToUpload != null)
+                    content.Add(new System.Net.Http.StreamContent(fileToUpload.Data), "file", fileToUpload.FileName ?? "file");
+                if (dataDto != null)
+                    content.Add(new System.Net.Http.StringContent(Newtonsoft.Json.JsonConvert.SerializeObject(dataDto)), "dto");
+                request.Content = content;
+                request.Headers.Accept.Add(System.Net.Http.Headers.MediaTypeWithQualityHeaderValue.Parse("application/json"));
+
+                using (var response = await _httpClient.SendAsync(request, System.Net.Http.HttpCompletionOption.ResponseHeadersRead, cancellationToken).ConfigureAwait(false))
+                {
+                    var headers = System.Linq.Enumerable.ToDictionary(response.Headers, h => h.Key, h => h.Value);
+                    var status = (int)response.StatusCode;
+                    if (status == 200)
+                        return (await ReadObjectResponseAsync<System.Collections.Generic.IEnumerable<ZalneBex.Stock.SupplierImportResultDto>>(response, headers, cancellationToken).ConfigureAwait(false)).Object;
+                    if (status == 204)
+                        return null;
+
+                    var text = response.Content == null ? null : await response.Content.ReadAsStringAsync().ConfigureAwait(false);
+                    throw new ApiException("The HTTP status code of the response was not expected (" + status + ").", status, text, headers, null);
+                }
+            }
         }
     }
 }

@@ -31,5 +31,9 @@ namespace ValvoNia.Cad.Cam
         public static string iExecutionClass => MissingHeadKey(nameof(iExecutionClass));
         public static string iToolingReference => MissingHeadKey(nameof(iToolingReference));
         public static string iAnalysis => MissingHeadKey(nameof(iAnalysis));
+        // Profile header keys that 082's Part_Import and Profile_Import read (hidden in their version too).
+        public static string iProfileTechStock => MissingHeadKey(nameof(iProfileTechStock));
+        public static string iProfileDescription => MissingHeadKey(nameof(iProfileDescription));
+        public static string iProfileSurface => MissingHeadKey(nameof(iProfileSurface));
     }
 }

@@ -197,6 +197,8 @@ namespace ValvoNia.Cad.Cam3D
         BarNesting = 46, // chosen
         // Other-version member that 116's Geka export tells a bar nesting by; own value.
         NestingBar = 47, // chosen
+        // Other-version members that 082 Cam3DProjectImportManager names; own values (chosen).
+        ProjectToOpen = 48,
     }
 
     /// <summary>

@@ -391,7 +391,9 @@ namespace ValvoNia.Cad.Cam3D
         CadFile,
         // 017 ExportCAM3D (chosen)
         Architectural = 3,
-        UseCamGeometry = 4
+        UseCamGeometry = 4,
+        // Other-version members that 082 Cam3DProjectImportManager names; own values (chosen).
+        JointPart = 5,
     }
 
     /// <summary>

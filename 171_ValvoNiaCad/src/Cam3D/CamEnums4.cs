@@ -268,5 +268,10 @@ namespace ValvoNia.Cad.Cam3D
         // Other-version members that 116's Valsaro and Meba exports name; own values.
         TipStart = 27, // chosen
         GARLAVEL = 28, // chosen
+        // Other-version members that 116's Danobat export takes its origin at; own values.
+        MiddlePoint = 29, // chosen
+        PointFaceA = 30, // chosen
+        PointFaceD = 31, // chosen
+        Fingerlift = 32, // chosen
     }
 }

@@ -36,6 +36,9 @@ namespace ValvoNia.Cad.Cam3D
         BottomSide = 18, // chosen
         // Other-version member that 116's Valsaro export tells a flange break by; own value.
         Flange = 19, // chosen
+        // Other-version members that 116's Danobat export tells its inner and end breaks by; own values.
+        Interior = 20, // chosen
+        End = 21, // chosen
     }
 
     /// <summary>
@@ -307,7 +310,9 @@ namespace ValvoNia.Cad.Cam3D
         SawingMacroParameter = 21,
         // Details named by NormeLin.Plm's PartPb and PartBreak folders (another version); own values (chosen).
         None,
-        BadCornerInPaired
+        BadCornerInPaired,
+        // Other-version member that 082 MacroAndCutChecker reports a coping or milling macro's undercut by; own value (chosen).
+        Undercut
     }
 
     /// <summary>
@@ -467,6 +472,8 @@ namespace ValvoNia.Cad.Cam3D
         // Other-version members that 116's Geka export and its manual setup tell slotted and rectangular holes by; own values.
         Oblong = 46, // chosen
         Rectangular = 47, // chosen
+        // Other-version members that 082 Cam3DProjectImportManager names; own values (chosen).
+        Free_Hole = 49,
     }
 
     /// <summary>
@@ -574,6 +581,11 @@ namespace ValvoNia.Cad.Cam3D
         Pocket = 112,
         // Other-version member that 116's Valsaro export tells its tail holes by; own value.
         Tail = 113, // chosen
+        // Other-version member that 116's Danobat export tells its centring holes by; own value.
+        Centring = 114, // chosen
+        // Other-version members that 082's part check (CheckPartProcess .4, .11) tells countersinks and double bevels by; own values.
+        Countersink = 115, // chosen
+        DoubleBevel = 116, // chosen
     }
 
     /// <summary>
@@ -610,6 +622,8 @@ namespace ValvoNia.Cad.Cam3D
         None = 11,
         // Other-version member that 116's Valsaro export measures its holes from; own value.
         InitialPoint = 12, // chosen
+        // Other-version member that 116's Danobat export measures its holes from; own value.
+        P1 = 13, // chosen
     }
 
     /// <summary>

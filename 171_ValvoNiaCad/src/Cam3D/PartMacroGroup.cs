@@ -29,6 +29,9 @@ namespace ValvoNia.Cad.Cam3D
 		Line = 15,
 		Bevel = 16,
 		Caliper = 17,
-		Hole = 18
+		Hole = 18,
+		// Other-version groups that 082 MacroAndCutChecker tells flange and web macros by; own values (chosen).
+		Flange = 19,
+		Web = 20
 	}
 }

@@ -41,5 +41,9 @@ namespace ValvoNia.Cad.Cam3D
 		SimpleTemplate = 27,
 		/// <summary>Other-version kind of the operation macros whose notches 082's NotchTool replaces by tool holes; own value (chosen).</summary>
 		OPERATION = 28,
+		/// <summary>Other-version kind of the scribing macros (CRC, CSJ, ENC, ENH) that 082's AnglesCheckingPartAction counts as notches on the flange; own value (chosen).</summary>
+		Scribing = 29,
+		/// <summary>Other-version kind of the saw macro that 053's double-cut conversion (and 082's ConvertDoubleCutsPartAction) converts to; own value (chosen).</summary>
+		Saw1 = 30,
 	}
 }

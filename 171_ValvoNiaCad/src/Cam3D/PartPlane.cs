@@ -138,5 +138,20 @@ namespace ValvoNia.Cad.Cam3D
 		WebReversed = 91, // chosen
 		// Other-version member (side code 4) that 082's MacroFileReference reads; own value.
 		W = 92, // chosen
+		// Other-version members that 116's Danobat export sorts its toolings onto the machine faces by (flanges 1/2, webs A/B/bottom, interior/exterior web); own values.
+		Flange1 = 93, // chosen
+		Flange2 = 94, // chosen
+		WebA = 95, // chosen
+		WebB = 96, // chosen
+		WebBot = 97, // chosen
+		InteriorWeb = 98, // chosen
+		ExteriorWeb = 99, // chosen
+		// Other-version members that 082 Cam3DProjectImportManager names; own values (chosen).
+		I = 100,
+		C = 101,
+		D = 102,
+		// Other-version members that 082 CheckPartProcess.5 (the scribing check's back-side rule) names; own values (chosen).
+		FirstSideHorizontal = 103,
+		SecondSideHorizontal = 104,
 	}
 }

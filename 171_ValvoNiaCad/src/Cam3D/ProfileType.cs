@@ -66,5 +66,7 @@ namespace ValvoNia.Cad.Cam3D
 		Type1 = 34,
 		// Other-version names that ValvoNia.Services.Cad (055: ComputeScribingProcess) reads; no part gives their values: chosen.
 		Bent = 35,
+		// Other-version member that 116's nomenclature (BOM) import gives the parts of a closed section; own value (chosen).
+		Closed = 36,
 	}
 }

@@ -32,5 +32,7 @@ namespace ValvoNia.Cad.Cam3D
 		SENSTG = 15, // chosen
 		// Other-version member that 116's Geka export options default to; own value.
 		Q3 = 20, // chosen
+		// Other-version member that 116's Danobat export options default to; own value.
+		_90 = 21, // chosen
 	}
 }

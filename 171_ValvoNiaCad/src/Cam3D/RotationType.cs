@@ -72,5 +72,11 @@ namespace ValvoNia.Cad.Cam3D
 		RotationTopFlangeover = 52, // chosen
 		RotationWebOpposite = 53, // chosen
 		Short = 54, // chosen
+		// Other-version members that 116's Danobat export orients its bars by; own values.
+		Rot00 = 55, // chosen
+		Rot02 = 56, // chosen
+		Rot03 = 57, // chosen
+		Rot06 = 58, // chosen
+		Rot09 = 59, // chosen
 	}
 }

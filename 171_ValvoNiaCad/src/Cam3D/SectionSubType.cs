@@ -41,6 +41,16 @@ namespace ValvoNia.Cad.Cam3D
 		FlatBar = 29,
 		// Other-version names that ValvoNia.Services.Cad (055: ComputeScribingProcess) reads; no part gives their values: chosen.
 		C2Inverted = 30,
+		// Other-version member that 116's nomenclature (BOM) import keeps unknown-type profiles of; own value (chosen).
+		Profile = 31,
+		// Other-version members that 082 Cam3DProjectImportManager names; own values (chosen).
+		CustomProfile = 32,
+		DINProfile = 33,
+		Plate1_Simple04 = 34,
+		Plate2_Simple04 = 35,
+		BarPart = 36,
+		NotchProfile = 37,
+		AssemblyWeldProfile = 38,
 	}
 
 }

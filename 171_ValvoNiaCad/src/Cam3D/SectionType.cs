@@ -254,5 +254,25 @@ namespace ValvoNia.Cad.Cam3D
 		UShape = 129, // chosen
 		// Other-version member that 116's Geka manual setup names; own value.
 		FlatBar = 130, // chosen
+		// Other-version members that 116's Danobat export (its bars' section, its screen's symmetry rows) names; own values.
+		BB = 131, // chosen
+		SectionRectangle = 132, // chosen
+		SectionTriangleRectangle = 133, // chosen
+		SectionTriangleIsocele = 134, // chosen
+		SectionH = 135, // chosen
+		SectionCEast = 136, // chosen
+		SectionTEast = 137, // chosen
+		SectionIEast = 138, // chosen
+		// Other-version member that 116's nomenclature (BOM) import tells a closed section by (its parts then take ProfileType.Closed); own value.
+		Closed = 139, // chosen
+		// Other-version members that 082 Cam3DProjectImportManager names; own values (chosen).
+		Generic = 140,
+		BULB = 141,
+		BoxProfile = 142,
+		Specific = 143,
+		// Other-version member that 082 Cam3DProjectImportManager names; own value (chosen).
+		H_Section = 144,
+		// Other-version member that 082 MacroAndCutChecker asks a web coping's plane for; own value (chosen).
+		TopoOutside = 145,
 	}
 }

@@ -42,5 +42,9 @@ namespace ValvoNia.Cad.Cam3D
 		Z = 21, // chosen
 		// Other-version member that 116's Geka export names; own value.
 		XY = 22, // chosen
+		// Other-version names that 116's Danobat export reads.
+		XAxisSymmetry = SymmetryX,
+		YAxisSymmetry = SymmetryY,
+		XYAxisSymmetry = SymmetryXY,
 	}
 }

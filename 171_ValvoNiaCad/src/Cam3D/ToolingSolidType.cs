@@ -34,6 +34,16 @@ namespace ValvoNia.Cad.Cam3D
 		/// Only toolings in flange or web thickness shall be visible
 		/// </para>
 		/// </summary>
-		FaceThicknessTooling = 4
+		FaceThicknessTooling = 4,
+		// Other-version members that 082's part check (CheckPartProcess .cs, .4, .9-.11) sorts tooling solids by; no part gives their values: chosen.
+		Undefined = 5,
+		Positive = 6,
+		Negative = 7,
+		Tap = 8,
+		Milling = 9,
+		Scribing = 10,
+		StandardCut = 11,
+		StandardRecut = 12,
+		Generic = 13
 	}
 }

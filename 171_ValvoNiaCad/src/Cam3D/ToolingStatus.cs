@@ -50,5 +50,7 @@ namespace ValvoNia.Cad.Cam3D
 		Suppressed = 25, // chosen
 		Unused = 26, // chosen
 		Error = 27, // chosen
+		// Other-version members that 082 Cam3DProjectImportManager names; own values (chosen).
+		OutOfProfil = 28,
 	}
 }

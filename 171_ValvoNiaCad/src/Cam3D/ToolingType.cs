@@ -160,5 +160,8 @@ namespace ValvoNia.Cad.Cam3D
 		SCRIBING = 53, // chosen
 		// Other-version member that 116's Geka hole rows tell round holes by; own value.
 		CircularHole = 54, // chosen
+		// Other-version members that 116's Danobat export tells its drillings and web toolings by; own values.
+		Drill = 55, // chosen
+		Web = 56, // chosen
 	}
 }

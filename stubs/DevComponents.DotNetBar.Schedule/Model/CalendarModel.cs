@@ -1,5 +1,5 @@
 // Stand-in for DevComponents.Schedule.Model.CalendarModel of the DevComponents DotNetBar schedule library
-// (not served by any registry): the entries and working days a calendar view shows.
+// (not served by any registry): the entries and working days a calendar view shows; a new model works Monday to Friday.
 namespace DevComponents.Schedule.Model
 {
     public class CalendarModel
@@ -11,6 +11,9 @@ namespace DevComponents.Schedule.Model
         public CalendarModel()
         {
             Appointments = new AppointmentCollection(this);
+            // A new model works Monday to Friday, 8:00 to 17:00.
+            for (System.DayOfWeek day = System.DayOfWeek.Monday; day <= System.DayOfWeek.Friday; day++)
+                WorkDays.Add(new WorkDay(day));
         }
 
         public WorkDayCollection WorkDays { get; } = new WorkDayCollection();

@@ -139,6 +139,9 @@ namespace DevComponents.DotNetBar
 
         public bool ShowToolTips { get; set; }
 
+        /// <summary>Whether the bar shows a size grip (kept; the stand-in draws none).</summary>
+        public SizeGripStyle SizeGripStyle { get; set; }
+
         public bool AntiAlias { get; set; }
 
         /// <summary>How long, in milliseconds, an auto-hidden bar takes to slide; the stand-in does not animate.</summary>

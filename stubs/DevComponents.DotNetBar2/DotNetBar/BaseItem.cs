@@ -158,6 +158,14 @@ namespace DevComponents.DotNetBar
 
         public string Tooltip { get; set; } = "";
 
+        /// <summary>Where the item is drawn in its container (the container sets it as it lays the item out).</summary>
+        public System.Drawing.Rectangle Bounds { get; set; }
+
+        /// <summary>Called as the item's tooltip shows (true) or hides (false); an item may change Tooltip here. The stand-in draws no tooltip window.</summary>
+        protected virtual void OnTooltip(bool bShow)
+        {
+        }
+
         public virtual string Category { get; set; } = "";
 
         /// <summary>While true, the item does not lay its sub-items out again after each change.</summary>

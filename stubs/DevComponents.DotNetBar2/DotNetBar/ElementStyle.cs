@@ -46,6 +46,9 @@ namespace DevComponents.DotNetBar
 
         public int BackColorGradientAngle { get; set; }
 
+        /// <summary>The stops of a multi-colour background gradient.</summary>
+        public BackgroundColorBlendCollection BackColorBlend { get; } = new BackgroundColorBlendCollection();
+
         public Color BorderColor { get; set; } = Color.Empty;
         public Color BorderBottomColor { get; set; } = Color.Empty;
         public Color BorderLeftColor { get; set; } = Color.Empty;

@@ -22,6 +22,9 @@ namespace DevComponents.DotNetBar
 
         public int GradientAngle { get; set; }
 
+        /// <summary>The text font of the item (kept; the stand-in draws no text of its own).</summary>
+        public Font Font { get; set; }
+
         public int BorderWidth { get; set; } = 1;
 
         public eStyleBorderType BorderTop { get; set; }

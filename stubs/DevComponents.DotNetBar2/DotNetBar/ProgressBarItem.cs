@@ -28,6 +28,15 @@ namespace DevComponents.DotNetBar
 
         public int Step { get; set; } = 1;
 
+        // The bar's look and menu settings (112's profile management screen sets them); kept, nothing drawn from them.
+        public ElementStyle BackStyle { get; } = new ElementStyle();
+
+        public float ChunkGradientAngle { get; set; }
+
+        public eMenuVisibility MenuVisibility { get; set; }
+
+        public bool RecentlyUsed { get; set; }
+
         public void PerformStep()
         {
             Value += Step;

@@ -6,6 +6,7 @@ namespace DevComponents.Editors
     {
         Time,
         Custom,
-        ShortDate
+        ShortDate,
+        Long
     }
 }

@@ -9,6 +9,9 @@ namespace DevComponents.DotNetBar.SuperGrid
     {
         public GridCell EditorCell { get; set; }
 
+        /// <summary>The text the cell shows when it is not being edited: the list's text.</summary>
+        public virtual string EditorFormattedValue => Text;
+
         public virtual void InitializeContext(GridCell cell, CellVisualStyle style)
         {
             EditorCell = cell;

@@ -21,6 +21,9 @@ namespace DevComponents.DotNetBar.SuperGrid
 
         public object Tag { get; set; }
 
+        /// <summary>The data-source item the row shows; the stand-in binds no data source, so rows it makes hold none.</summary>
+        public object DataItem { get; set; }
+
         public RowVisualStyles RowStyles { get; } = new RowVisualStyles();
 
         public CellVisualStyles CellStyles { get; } = new CellVisualStyles();

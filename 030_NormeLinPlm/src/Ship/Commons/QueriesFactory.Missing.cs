@@ -66,5 +66,18 @@ namespace NormeLin.Plm.Ship.Commons
         {
             throw new NotSupportedException("QueriesFactory.GetDistinctCities: its body did not come with the commit");
         }
+
+        /// <summary>The production state of the given shipments and their packages (columns COM_TYP, tavm3k,
+        /// votavm3), as 141's shipping calendar items and 053's shipping plan read it.</summary>
+        public static DataView GetShpWithPkgCompositionDataMonitorByComId(int comId, HashSet<int> shpIds, HashSet<int> pkgIds)
+        {
+            throw new NotSupportedException("QueriesFactory.GetShpWithPkgCompositionDataMonitorByComId: its body did not come with the commit");
+        }
+
+        /// <summary>The production state of one package (columns COM_TYP, tavm3k, votavm3).</summary>
+        public static DataView GetPackageCompositionDataMonitorByComId(int comId, int pkgId, NormeLin.ConnectionFlavorBase connection = null)
+        {
+            throw new NotSupportedException("QueriesFactory.GetPackageCompositionDataMonitorByComId: its body did not come with the commit");
+        }
     }
 }

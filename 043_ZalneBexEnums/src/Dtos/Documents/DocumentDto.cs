@@ -18,6 +18,8 @@ namespace ZalneBex.Documents
 
 		public string FileName { get; set; }
 
+		public string FullPath { get; set; }
+
 		public string Guid { get; set; }
 
 		public string Hash { get; set; }

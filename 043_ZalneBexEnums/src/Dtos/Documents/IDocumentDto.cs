@@ -6,7 +6,7 @@ namespace ZalneBex.Documents
 	/// <summary>
 	/// A document held by the back-end.
 	/// </summary>
-	public interface IDocumentDto
+	public interface IDocumentDto : IDto
 	{
 		string Author { get; set; }
 
@@ -17,6 +17,9 @@ namespace ZalneBex.Documents
 		DateTime CreationTime { get; set; }
 
 		string FileName { get; set; }
+
+		/// <summary>The local file's absolute path, read when the document is uploaded (053's stock screens, 111's DocumentViewModel).</summary>
+		string FullPath { get; set; }
 
 		string Guid { get; set; }
 

@@ -8,5 +8,6 @@ namespace ZalneBex.Stock
 		public string Details { get; set; }
 		public string KeyTrad { get; set; }
 		public int LineNumber { get; set; }
+		public int? Index { get; set; }
 	}
 }

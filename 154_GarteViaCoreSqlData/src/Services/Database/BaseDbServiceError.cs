@@ -17,7 +17,8 @@ namespace GarteVia.Core.SqlData.Services.Database
         {
             ArgumentNull = 0,
             InvalidDbService = 1,
-            UnknownError = 2
+            UnknownError = 2,
+            ActionIsNotAllowed = 3 // chosen: written with ActionIsNotAllowed below
         }
         public static Error ArgumentNullError(string parameterName, string methodName) =>
             new(BaseDbServiceErrors.ArgumentNull, $"The parameter '{parameterName}' was null but is required for method '{methodName}'.");
@@ -45,5 +46,15 @@ namespace GarteVia.Core.SqlData.Services.Database
         public static Error UnknownError(string methodName) =>
             new(BaseDbServiceErrors.UnknownError, $"Unexpected error in {methodName} with  cause: returned null (Ensure the TResult constructor default values are the same as when retrieved from the database).");
 
+
+        // Written for NormeLin's product save (004), which refuses with these; no piece held them.
+        public static Error ActionIsNotAllowed(string message) =>
+            new(BaseDbServiceErrors.ActionIsNotAllowed, message);
+
+        public static Error EntityNotFound(int id, string entityName) =>
+            new(ServiceErrors.NotFound, $"{entityName} with ID {id} not found.");
+
+        public static Error ValidationFailed(IEnumerable<FluentValidation.Results.ValidationFailure> failures) =>
+            new(ServiceErrors.ValidationError, string.Join(Environment.NewLine, failures.Select(failure => failure.ErrorMessage)));
     }
 }

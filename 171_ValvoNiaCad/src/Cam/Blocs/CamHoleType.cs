@@ -134,5 +134,8 @@ namespace ValvoNia.Cad.Cam.Blocs {
         FlowDrill = 155, // chosen
         PersonnalisePointCirculaire = 156, // chosen
         Oblongs = 157, // chosen
+        // Other-version members: the forbidden hole kinds 116's Tecnometal export writes shifted (type) or with no diameter (hole); own values.
+        Forbidden_type = 158, // chosen
+        Forbidden_hole = 159, // chosen
     }
 }

@@ -83,6 +83,19 @@ namespace ValvoNia.Cad.Cam3D.IfcAnalyzer
 		/// One or more errors occurs during part tooling solids modeling.
 		/// </para>
 		/// </summary>
-		ErrorPartToolingModeling = 12
+		ErrorPartToolingModeling = 12,
+		// Other-version members that 082 Cam3DProjectImportManager names; own values (chosen).
+		ErrorReadingIfcFromCadFile = 13,
+		UnknownUnitConversion = 14,
+		MissingContour = 15,
+		CantWorkWithUniqueVertex = 16,
+		ProfileNotFound = 17,
+		MacroNotExtracted = 18,
+		BadMacroExtraction = 19,
+		ImpossibleToAssignM5 = 20,
+		ErrorReadingCurveMacro = 21,
+		M5Error = 22,
+		M5Warn = 23,
+		WarningNoIge = 24,
 	}
 }

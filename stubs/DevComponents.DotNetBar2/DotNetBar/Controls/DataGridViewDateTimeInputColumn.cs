@@ -15,6 +15,8 @@ namespace DevComponents.DotNetBar.Controls
 
         public InputButtonSettings ButtonDropDown => DateTimeInput.ButtonDropDown;
 
+        public ElementStyle BackgroundStyle => DateTimeInput.BackgroundStyle;
+
         public eDateTimePickerFormat Format
         {
             get => DateTimeInput.Format;

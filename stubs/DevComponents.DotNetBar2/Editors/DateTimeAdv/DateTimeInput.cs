@@ -57,8 +57,8 @@ namespace DevComponents.Editors.DateTimeAdv
         /// <summary>The format of the picker, in DotNetBar's names.</summary>
         public new eDateTimePickerFormat Format
         {
-            get { return base.Format == DateTimePickerFormat.Time ? eDateTimePickerFormat.Time : base.Format == DateTimePickerFormat.Short ? eDateTimePickerFormat.ShortDate : eDateTimePickerFormat.Custom; }
-            set { base.Format = value == eDateTimePickerFormat.Time ? DateTimePickerFormat.Time : value == eDateTimePickerFormat.ShortDate ? DateTimePickerFormat.Short : DateTimePickerFormat.Custom; }
+            get { return base.Format == DateTimePickerFormat.Time ? eDateTimePickerFormat.Time : base.Format == DateTimePickerFormat.Short ? eDateTimePickerFormat.ShortDate : base.Format == DateTimePickerFormat.Long ? eDateTimePickerFormat.Long : eDateTimePickerFormat.Custom; }
+            set { base.Format = value == eDateTimePickerFormat.Time ? DateTimePickerFormat.Time : value == eDateTimePickerFormat.ShortDate ? DateTimePickerFormat.Short : value == eDateTimePickerFormat.Long ? DateTimePickerFormat.Long : DateTimePickerFormat.Custom; }
         }
 
         public bool IsEmpty

@@ -7,7 +7,7 @@ using ZalneBex.Default.Entities.Common.Storage;
 namespace ZalneBex.Default.SqlData.Entities.Common.Storage;
 
 /// <summary>
-/// Nothing is configured yet. Storage mapping comes from the base class and the conventions alone.
+/// Storage mapping comes from the base class and the conventions, with the storage's locations tied by their StorageId.
 /// </summary>
 [ExcludeFromCodeCoverage]
 [UsedImplicitly]
@@ -15,5 +15,13 @@ internal sealed class StorageConfiguration : EntityTypeConfiguration<StorageEnti
 {
     public StorageConfiguration()
     {
+    }
+
+    /// <summary>
+    /// A storage's locations are the locations whose StorageId (the Location table's STR_ID) names it.
+    /// </summary>
+    protected override void OnConfigure(Microsoft.EntityFrameworkCore.Metadata.Builders.EntityTypeBuilder<StorageEntity> builder)
+    {
+        builder.HasMany(e => e.Locations).WithOne().HasForeignKey(e => e.StorageId);
     }
 }

@@ -1,0 +1,16 @@
+// Stand-in for DevComponents.DotNetBar.Schedule.DayColumn of the DevComponents DotNetBar schedule library
+// (not served by any registry): one day's column of a day or week view.
+using System;
+
+namespace DevComponents.DotNetBar.Schedule
+{
+    public class DayColumn
+    {
+        public DayColumn(DateTime date)
+        {
+            Date = date;
+        }
+
+        public DateTime Date { get; set; }
+    }
+}
