@@ -18,6 +18,8 @@ using System.Windows.Forms;
 
 namespace ElnoRa.Data.Alridex.Ship
 {
+	using Graphics = System.Drawing.Graphics;
+
 	internal class CalendarShpPlanItem : DevComponents.DotNetBar.Schedule.CustomCalendarItem
 	{
 		#region Constructors
@@ -164,7 +166,7 @@ namespace ElnoRa.Data.Alridex.Ship
 			set { itemType = value; }
 		}
 
-		public DlhSoft.Windows.Data.Date DisplayDate
+		public DateTime DisplayDate
 		{
 			get
 			{

@@ -3,11 +3,7 @@ using DevComponents.DotNetBar.Schedule;
 using DevComponents.DotNetBar.SuperGrid;
 using DevComponents.DotNetBar.SuperGrid.Style;
 using DevComponents.Schedule.Model;
-using ElnoRa.Data.Alridex.Eng.DocMan;
-using ElnoRa.Data.Alridex.OpManage;
 using ElnoRa.Data.Alridex.Properties;
-using ElnoRa.Data.Alridex.Ship.Packing;
-using ElnoRa.UI;
 using ElnoRa.ZoneControl;
 using ValvoNia.Base;
 using NormeLin.Base;
@@ -15,13 +11,13 @@ using NormeLin.Plm;
 using Jalvavel.Forms.Base;
 using ZalneBex.Enums;
 using ZalneBex.Plm;
-using Jalvavel.Processes.Plm.DocMan.Pdm.Object.PdmDocObjectBusiness;
 using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
+using Core = ValvoNia;
 
 namespace ElnoRa.Data.Alridex.Ship
 {
