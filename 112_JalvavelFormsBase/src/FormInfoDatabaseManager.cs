@@ -27,7 +27,7 @@ using System.Drawing;
 using Jalvavel.Processes.Base.AzClient;
 using System.IO;
 using System.Windows.Forms;
-using Log = ValvoNia.Base.Log;
+using Log = ValvoNia.UI.Log;
 using Math = System.Math;
 using Traduction = ValvoNia.Base.Traduction;
 using Variables = ValvoNia.Base.Variables;
@@ -78,16 +78,16 @@ namespace Jalvavel.Forms.Base
 				{
 					switch (status)
 					{
-						case LicenceUpdateStatus.UPDATED:
+						case LicenceUpdateStatus.StatusOk:
 							licStatus = SpAzClientHelper.CloudLicenceUpdateStatus.OK;
 							break;
-						case LicenceUpdateStatus.UP_TO_DATE:
-							// Up to date is stored as KO, and after the fetch a KO status triggers
+						case LicenceUpdateStatus.AlreadyUpToDate:
+							// Up to date is stored as NoUpdate, and after the fetch a NoUpdate status triggers
 							// the offline message.
-							licStatus = SpAzClientHelper.CloudLicenceUpdateStatus.KO;
+							licStatus = SpAzClientHelper.CloudLicenceUpdateStatus.NoUpdate;
 							break;
-						case LicenceUpdateStatus.IMPOSSIBLE:
-							licStatus = SpAzClientHelper.CloudLicenceUpdateStatus.Banned;
+						case LicenceUpdateStatus.UpdateFailed:
+							licStatus = SpAzClientHelper.CloudLicenceUpdateStatus.Error;
 							break;
 						default:
 							licStatus = SpAzClientHelper.CloudLicenceUpdateStatus.Unknown;
@@ -910,14 +910,14 @@ LEFT JOIN
 
 			if (!Manager.Initialized)
 			{
-				licLog.Add(Resources.KB2476_NO_HELPER_OBJECT);
+				licLog.Add(Properties.Resources.KB2476_NO_HELPER_OBJECT);
 			}
 			else
 			{
 				var helper = Manager.EnforcementHelper;
 				if (helper == null)
 				{
-					licLog.Add(Resources.KB2476_NO_HELPER_OBJECT);
+					licLog.Add(Properties.Resources.KB2476_NO_HELPER_OBJECT);
 				}
 				else
 				{
@@ -935,12 +935,12 @@ LEFT JOIN
 						}
 						else
 						{
-							licLog.Add(Resources.KB2476_NO_VALID_LDK);
+							licLog.Add(Properties.Resources.KB2476_NO_VALID_LDK);
 						}
 					}
 					catch (Exception ex)
 					{
-						licLog.Add(Resources.KB2476_NO_PERFORM_FETCH + ex.Message);
+						licLog.Add(Properties.Resources.KB2476_NO_PERFORM_FETCH + ex.Message);
 					}
 				}
 
@@ -948,9 +948,9 @@ LEFT JOIN
 
 			// The result is posted on every path, including when no helper is found; licStatus
 			// then holds whatever the last callback set, or its reset value.
-			SpAzClientHelper.PostPlmLicenceFetchResult(SpAzClientHelper.CloudProgramSource.PLM, licStatus, string.Join(Environment.NewLine, licLog));
+			SpAzClientHelper.PostPlmLicenceFetchResult(SpAzClientHelper.CloudProgramSource.Plm, licStatus, string.Join(Environment.NewLine, licLog));
 
-			if (licStatus == SpAzClientHelper.CloudLicenceUpdateStatus.KO)
+			if (licStatus == SpAzClientHelper.CloudLicenceUpdateStatus.NoUpdate)
 			{
 				ElnoRa.MessageBox.Show(Traduction.TradWord("Cant_Fetch_Licence_Key_Offliine"),
 									Traduction.TradWord("Mise à jour des licences de SPSystem"));
@@ -984,7 +984,7 @@ LEFT JOIN
 			pReloadParameters = true;
 
 			Helper.SoftwareHelper.UpdateSoftwareData(Helper.SoftwareHelper.SoftwareName.Solrozo, SpDatabase);
-			SpAzClientHelper.PostPlmLicenceSnitch(SpAzClientHelper.CloudProgramSource.PLM);
+			SpAzClientHelper.PostPlmLicenceSnitch(SpAzClientHelper.CloudProgramSource.Plm);
 		}
 		#endregion
 	}

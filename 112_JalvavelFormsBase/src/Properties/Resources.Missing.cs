@@ -30,5 +30,11 @@ namespace Jalvavel.Forms.Base.Properties
         internal static string A2537 => ResourceManager.GetString("A2537", resourceCulture);
         internal static string A2727 => ResourceManager.GetString("A2727", resourceCulture);
         internal static string A2735 => ResourceManager.GetString("A2735", resourceCulture);
+
+        // The licence-info screen's fetch log lines (FormInfoDatabaseManager), posted with the fetch result; read from the
+        // resource under their own names like the others; their values did not come.
+        internal static string KB2476_NO_HELPER_OBJECT => ResourceManager.GetString("KB2476_NO_HELPER_OBJECT", resourceCulture);
+        internal static string KB2476_NO_VALID_LDK => ResourceManager.GetString("KB2476_NO_VALID_LDK", resourceCulture);
+        internal static string KB2476_NO_PERFORM_FETCH => ResourceManager.GetString("KB2476_NO_PERFORM_FETCH", resourceCulture);
     }
 }
