@@ -112,7 +112,7 @@ namespace Jalvavel.Interfaces.Bit.IxveNia
             this.dtLastRunDate.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
             this.dtLastRunDate.ButtonDropDown.Shortcut = DevComponents.DotNetBar.eShortcut.AltDown;
             this.dtLastRunDate.ButtonDropDown.Visible = true;
-            this.dtLastRunDate.DataBindings.Add(new System.Windows.Forms.Binding("EditValue", this.bsOptions, "LastRun", true));
+            this.dtLastRunDate.DataBindings.Add(new System.Windows.Forms.Binding("ValueObject", this.bsOptions, "LastRun", true));
             this.dtLastRunDate.IsPopupCalendarOpen = false;
             this.dtLastRunDate.Location = new System.Drawing.Point(180, 79);
             // 

@@ -34,7 +34,7 @@ namespace Jalvavel.Interfaces.Bit.IxveNia
             {
                 // When the database lock is already held, return without importing. The finally
                 // block still releases l if it was set.
-                if (LockFonction.AddVerrou(LockType.DB, "IxveNia", "Import des Stocks", LockKey.Key(), false, ref l) == Verrou.VERROUILLE) return;
+                if (LockFonction.AddVerrou(LockType.DB, "IxveNia", "Import des Stocks", LockKey.Key(), false, out l) == Verrou.VERROUILLE) return;
                 // Reset LastRun to MinValue, the value the constructor treats as never run, before
                 // the import receives these options.
                 importOptions.LastRun = DateTime.MinValue;

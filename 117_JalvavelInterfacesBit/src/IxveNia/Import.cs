@@ -109,7 +109,7 @@ namespace Jalvavel.Interfaces.Bit.IxveNia
         internal static void OnActionAsking(object sender, LockActionAskingEventArgs e)
         {
             // Pas de question a poser (au cas ou un verrou est déjà posé, on passe dans le process de Lock).
-            e.Result = LockMessageResult.ContinueWithoutResolvingIt;
+            e.Result = LockMessageResult.None;
         }
 
         public void Run(string[] filePath, ILinkImportParameters parameters)
@@ -120,7 +120,7 @@ namespace Jalvavel.Interfaces.Bit.IxveNia
             try
             {
                 // Verrou sur toute la base pour éviter que 2 instances du Galileo Import se lance en même temps...
-                if (LockFonction.AddVerrou(LockType.BASE, "Import Galileo.Stock.Multi", "Import de données du Galileo (Stock multi).", LockKey.Key(), false, ref lockBase, OnActionAsking) != Verrou.VerrouObtenu)
+                if (LockFonction.AddVerrou(LockType.BASE, "Import Galileo.Stock.Multi", "Import de données du Galileo (Stock multi).", LockKey.Key(), false, out lockBase, OnActionAsking) != Verrou.VerrouObtenu)
                 {
                     // When the process is the "_backup.exe" executable, this is a manual rerun
                     // from the manager, so the interval check is skipped and the user is asked

@@ -17,6 +17,7 @@ namespace Jalvavel.Interfaces.Bit.IxveNia
     using NormeLin.Base.Material;
     using NormeLin.Base.Profile;
     using Jalvavel.Logic.Objects.Stock.ExportDataPNI;
+    using Jalvavel.Logic.Objects.Stock.ExportDataSOLVIVAN;
     using Jalvavel.Processes;
     using Jalvavel.Processes.Api.Model;
     using Jalvavel.Processes.Api.Model.Interfaces;
@@ -109,7 +110,7 @@ namespace Jalvavel.Interfaces.Bit.IxveNia
                 sw.WriteLine("Order number ; ddd");
             }
 
-            Log.WriteLog(LogEventType.Plm, "Import Galileo", "", "");
+            ValvoNia.Base.Log.WriteLog(LogEventType.Plm, "Import Galileo", "", "");
 
             try
             {
@@ -132,7 +133,7 @@ namespace Jalvavel.Interfaces.Bit.IxveNia
 
                 db = new SP_Database();
 
-                Log.WriteLog(LogEventType.Plm, string.Format("Connection {0}, Nb lignes {1}", this.options.Odbc, datatable.Rows.Count), "", "");
+                ValvoNia.Base.Log.WriteLog(LogEventType.Plm, string.Format("Connection {0}, Nb lignes {1}", this.options.Odbc, datatable.Rows.Count), "", "");
 
                 prf = NormeLin.Base.Profile.Profile_Factory.GetAll();
                 db.Add(prf);
@@ -157,7 +158,7 @@ namespace Jalvavel.Interfaces.Bit.IxveNia
 
                     currentORDNUMBER = datatable.Rows[i]["LGNNEL"].ToString();
 
-                    Log.WriteLog(LogEventType.Technical, "Order number="+currentORDNUMBER, "", "");
+                    ValvoNia.Base.Log.WriteLog(LogEventType.Technical, "Order number="+currentORDNUMBER, "", "");
 
                     // LGDDLC is used as the delivery number unless it holds "0". In that case
                     // LGDDLF is used, and the order number later gets an "A" prefix.
@@ -367,7 +368,7 @@ namespace Jalvavel.Interfaces.Bit.IxveNia
 
                         if (pr == null)
                         {
-                            Log.WriteLog(LogEventType.Technical, "Profile not found , create = " + prfnam, "", "");
+                            ValvoNia.Base.Log.WriteLog(LogEventType.Technical, "Profile not found , create = " + prfnam, "", "");
 
                             pr = new Profile_Row(prf.GetTable());
 
@@ -414,7 +415,7 @@ namespace Jalvavel.Interfaces.Bit.IxveNia
 
                         if (mr == null)
                         {
-                            Log.WriteLog(LogEventType.Technical, "Material not found , create = " + matnam, "", "");
+                            ValvoNia.Base.Log.WriteLog(LogEventType.Technical, "Material not found , create = " + matnam, "", "");
 
                             mr = new Material_Row(mat.GetTable());
 
@@ -606,18 +607,18 @@ namespace Jalvavel.Interfaces.Bit.IxveNia
                     {
                         using (var sw1 = new StreamWriter(ValvoNia.Base.Param.sBaseFolder + ValvoNia.Base.CurrentCompany.ID + "LOG", true))
                         {
-                            Log.WriteLog(ex, "");
+                            ValvoNia.Base.Log.WriteLog(ex, "");
                             sw1.WriteLine(System.DateTime.Now.ToString() + " " + msg + " " + order.Number + " " + currentORDNUMBER + " " + ex.Message);
 
                             if (!string.IsNullOrEmpty(ex.Response))
                             {
-                                Log.WriteLog(LogEventType.CadApp, "Reference " + currentORDNUMBER + " " + ex.Response.ToString(), "", "");
+                                ValvoNia.Base.Log.WriteLog(LogEventType.CadApp, "Reference " + currentORDNUMBER + " " + ex.Response.ToString(), "", "");
                                 sw1.WriteLine(ex.Response.ToString());
                             }
 
                             if (!string.IsNullOrEmpty(ex.Result.DetailedMessage))
                             {
-                                Log.WriteLog(LogEventType.CadApp, "Reference " + currentORDNUMBER + " " + ex.Result.Message + " " + ex.Result.DetailedMessage, "", "");
+                                ValvoNia.Base.Log.WriteLog(LogEventType.CadApp, "Reference " + currentORDNUMBER + " " + ex.Result.Message + " " + ex.Result.DetailedMessage, "", "");
                                 sw1.WriteLine(ex.Result.DetailedMessage);
                             }
 
@@ -626,9 +627,9 @@ namespace Jalvavel.Interfaces.Bit.IxveNia
                     }
                     catch (NormeLin.SP_SQLDatabaseException ex)
                     {
-                        Log.WriteLog(ex, "");
+                        ValvoNia.Base.Log.WriteLog(ex, "");
 
-                        Log.WriteLog(LogEventType.CadApp, "Reference " + currentORDNUMBER + " " + ex.MessageDetail, "", "");
+                        ValvoNia.Base.Log.WriteLog(LogEventType.CadApp, "Reference " + currentORDNUMBER + " " + ex.MessageDetail, "", "");
 
                         using (var sw1 = new StreamWriter(ValvoNia.Base.Param.sBaseFolder + ValvoNia.Base.CurrentCompany.ID + "LOG", true))
                         {
@@ -637,7 +638,7 @@ namespace Jalvavel.Interfaces.Bit.IxveNia
                     }
                     catch (Exception ex)
                     {
-                        Log.WriteLog(ex, "");
+                        ValvoNia.Base.Log.WriteLog(ex, "");
 
                         using (var sw1 = new StreamWriter(ValvoNia.Base.Param.sBaseFolder + ValvoNia.Base.CurrentCompany.ID + "LOG", true))
                         {
@@ -656,7 +657,7 @@ namespace Jalvavel.Interfaces.Bit.IxveNia
                             // run. That query only selects '' or 'ATTENTE'.
                             cmdQuery.CommandText = string.Format("UPDATE {0}.RCRA SET MRA01 = 'S'  WHERE MRALIB = {1} AND ID+IDLE= {2}", this.options.Library, newEntrepot, currentEntrepot);
 
-                            Log.WriteLog(LogEventType.Technical, cmdQuery.CommandText, "", "");
+                            ValvoNia.Base.Log.WriteLog(LogEventType.Technical, cmdQuery.CommandText, "", "");
 
                             try
                             {
@@ -670,7 +671,7 @@ namespace Jalvavel.Interfaces.Bit.IxveNia
                     }
                     catch (Exception ex)
                     {
-                        Log.WriteLog(ex, "");
+                        ValvoNia.Base.Log.WriteLog(ex, "");
                     }
 
                     // This counts groups (deliveries), not rows, despite the wording of the log
@@ -682,7 +683,7 @@ namespace Jalvavel.Interfaces.Bit.IxveNia
             }
             catch (Exception ex)
             {
-                Log.WriteLog(ex, "");
+                ValvoNia.Base.Log.WriteLog(ex, "");
 
                 using (var sw1 = new StreamWriter(ValvoNia.Base.Param.sBaseFolder + ValvoNia.Base.CurrentCompany.ID + "LOG", true))
                 {
@@ -690,7 +691,7 @@ namespace Jalvavel.Interfaces.Bit.IxveNia
                 }
             }
 
-            Log.WriteLog(LogEventType.Plm, string.Format("Imported {0} lines", nbBonCurrent), "", "");
+            ValvoNia.Base.Log.WriteLog(LogEventType.Plm, string.Format("Imported {0} lines", nbBonCurrent), "", "");
 
             // sw exists only in inventory mode. It is closed here even after an exception, because
             // the outer catch does not rethrow.
@@ -710,7 +711,7 @@ namespace Jalvavel.Interfaces.Bit.IxveNia
         private void Update_Certificate()
         {
 
-            Log.WriteLog(LogEventType.Plm, "Update certificate", "", "");
+            ValvoNia.Base.Log.WriteLog(LogEventType.Plm, "Update certificate", "", "");
 
             int nbNonTrouve = 0;
 
@@ -849,14 +850,14 @@ namespace Jalvavel.Interfaces.Bit.IxveNia
 
                 if (count > 0)
                 {
-                    Log.WriteLog(LogEventType.Plm, string.Format("{1} Certificates insered from date {0}", jour, count), "", "");
+                    ValvoNia.Base.Log.WriteLog(LogEventType.Plm, string.Format("{1} Certificates insered from date {0}", jour, count), "", "");
                 }
 
                 conn.Close();
             }
             catch (Exception ex)
             {
-                Log.WriteLog(ex, "");
+                ValvoNia.Base.Log.WriteLog(ex, "");
 
                 using (var sw1 = new StreamWriter(ValvoNia.Base.Param.sBaseFolder + ValvoNia.Base.CurrentCompany.ID + "LOG", true))
                 {
@@ -864,7 +865,7 @@ namespace Jalvavel.Interfaces.Bit.IxveNia
                 }
             }
 
-            Log.WriteLog(LogEventType.Plm, string.Format("Updating {0} certificates ", nbNonTrouve), "", "");
+            ValvoNia.Base.Log.WriteLog(LogEventType.Plm, string.Format("Updating {0} certificates ", nbNonTrouve), "", "");
         }
 
         /// <summary>
