@@ -14,7 +14,7 @@ namespace Jalvavel.Interfaces.Plugins.Tests
     // Jalvavel.Interfaces.Fabtrol (113): the loader finds the feedback export to FabTrol, whose building stops at the licence
     // manager; past it, its run reads the rows to send from the database and sends them through the FabTrol API (COM objects of
     // the installed FabTrol, or the API's own fake when the FabTrol folder holds FAKE.txt). These tests run that API over the
-    // fake, and the reader of the nesting solution file the job import (out of the build) opens.
+    // fake, and the reader of the nesting solution file the job import opens.
     public class FabtrolTests : IDisposable
     {
         private const string Plugin = "Jalvavel.Interfaces.Fabtrol";

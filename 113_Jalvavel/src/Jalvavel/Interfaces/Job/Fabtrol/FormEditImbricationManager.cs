@@ -40,7 +40,7 @@ namespace Jalvavel.Interfaces.Job.Fabtrol
         private NestBar_Table nestbarTable;
         private Dictionary<NestBar_Row, int> dicNestBarRowWorkstation;
         int myCpyID = CurrentCompany.ID;
-        Core.Base.Enums.NestingType myNesting = ValvoNia.Base.Enums.NestingType.plasmaIfcutting;
+        ValvoNia.Base.Enums.NestingType myNesting = ValvoNia.Base.Enums.NestingType.Plasma;
         #endregion
 
         #region Private Methods

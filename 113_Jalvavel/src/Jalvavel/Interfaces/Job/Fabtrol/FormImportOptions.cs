@@ -392,7 +392,7 @@ public class FormImportOptions : Jalvavel.Forms.Data.Link.FormBaseImportOptions
 		upImportUnit.MinimumSize = new System.Drawing.Size(250, 20);
 		upImportUnit.Name = "upImportUnit";
 		upImportUnit.Size = new System.Drawing.Size(250, 20);
-		upImportUnit.SP_Type = ValvoNia.Base.Enums.MeasurementType.Linear;
+		upImportUnit.SP_Type = ValvoNia.Base.Enums.MeasurementType.Lineaire;
 		upImportUnit.SP_Unite = ValvoNia.Base.Enums.Unite.Inch;
 		upImportUnit.SP_UniteObject = 1;
 		upImportUnit.TabIndex = 6;
@@ -881,7 +881,7 @@ public class FormImportOptions : Jalvavel.Forms.Data.Link.FormBaseImportOptions
 		iiSP.BackgroundStyle.Class = "DateTimeInputBackground";
 		iiSP.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
 		iiSP.ButtonFreeText.Shortcut = DevComponents.DotNetBar.eShortcut.F2;
-		iiNormeLinBindings.Add(new System.Windows.Forms.Binding("Value", bsOptions, "SP", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+		iiSP.DataBindings.Add(new System.Windows.Forms.Binding("Value", bsOptions, "SP", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
 		iiSP.Location = new System.Drawing.Point(322, 169);
 		iiSP.MinValue = -1;
 		iiSP.Name = "iiSP";
@@ -1247,7 +1247,7 @@ public class FormImportOptions : Jalvavel.Forms.Data.Link.FormBaseImportOptions
 		tsPrincipal.SelectedTab = tiGeneral;
 		tsPrincipal.SelectedTabFont = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Bold);
 		tsPrincipal.Size = new System.Drawing.Size(627, 22);
-		tsPrincipal.Style = DevComponents.DotNetBar.eTabStripStyle.Simulated;
+		tsPrincipal.Style = DevComponents.DotNetBar.eTabStripStyle.SimulatedTheme;
 		tsPrincipal.TabAlignment = DevComponents.DotNetBar.eTabStripAlignment.Top;
 		tsPrincipal.TabIndex = 7;
 		tsPrincipal.TabLayoutType = DevComponents.DotNetBar.eTabLayoutType.FixedWithNavigationBox;

@@ -44,7 +44,8 @@ namespace Jalvavel.Interfaces.Job.Fabtrol
     {
         public override bool HasOptions => true;
 
-        public override string Name => typeof(Import).ToTrad();
+        // the other version's ToTrad() text extension on the class: its key is looked up by the class's name (nothing shows the key it read)
+        public override string Name => typeof(Import).Name.TradWord();
 
         public override bool SingleFile
         {
@@ -73,7 +74,7 @@ namespace Jalvavel.Interfaces.Job.Fabtrol
         }
 
 
-        private Licensing.FeatureInfo _feature;
+        private FeatureInfo _feature;
 
         private bool _isReadOnly;
 
@@ -309,7 +310,9 @@ namespace Jalvavel.Interfaces.Job.Fabtrol
         {
             switch (this._importOptions.Format)
             {
-                case FabtrolJobImportFileFormat.Json_File:
+                // the other version's JSON format (Json_File), which this tree's FabtrolJobImportFileFormat does not hold: no
+                // format of the options selects it
+                case (FabtrolJobImportFileFormat)2:
                     return ".json|*.json";
                 default:
                     return ".txt|*.txt";
@@ -424,11 +427,11 @@ namespace Jalvavel.Interfaces.Job.Fabtrol
 
                         if (this._importOptions.IsPlate)
                         {
-                            nestingRow.NES_TYP = (int)NestingType.SheetMetal;
+                            nestingRow.NES_TYP = (int)NestingType.Plate;
                         }
                         else
                         {
-                            nestingRow.NES_TYP = (int)NestingType.Tubular;
+                            nestingRow.NES_TYP = (int)NestingType.Bar;
                         }
 
                         nestingRow.NES_STA = 50;
@@ -448,7 +451,7 @@ namespace Jalvavel.Interfaces.Job.Fabtrol
                         profiles = new List<string>();
                         gradenames = new List<string>();
 
-                        this.bgwImport.ReportProgress(-1, "ImportProjectElementPiece".ToTrad());
+                        this.bgwImport.ReportProgress(-1, "ImportProjectElementPiece".TradWord());
 
                         // add profile name and gradename check the equivalence with bdd
                         foreach (var item in fabFile.PieceCollection)
@@ -507,11 +510,11 @@ namespace Jalvavel.Interfaces.Job.Fabtrol
                         }
 
                         //Step1 search drawing, assembly, part
-                        this.bgwImport.ReportProgress(100, "ImportProjectElementPiece".ToTrad());
+                        this.bgwImport.ReportProgress(100, "ImportProjectElementPiece".TradWord());
 
                         int percentageProgress = 0;
                         var comIdSet = new HashSet<int>();
-                        this.bgwImport.ReportProgress(percentageProgress, "Searching...".ToTrad());
+                        this.bgwImport.ReportProgress(percentageProgress, "Searching...".TradWord());
                         foreach (var element in fabFile.PieceCollection)
                         {
                             // find corresponding element
@@ -525,7 +528,7 @@ namespace Jalvavel.Interfaces.Job.Fabtrol
 
                                 // Progress counts resolved pieces only. For example, the third
                                 // resolved piece out of 12 reports 3 * 100 / 12 = 25.
-                                this.bgwImport.ReportProgress(++percentageProgress * 100 / fabFile.PieceCollection.Count, "UpdatingElementPiece".ToTrad() + " : " + element);
+                                this.bgwImport.ReportProgress(++percentageProgress * 100 / fabFile.PieceCollection.Count, "UpdatingElementPiece".TradWord() + " : " + element);
 
                             }
                             else if (element.Affaire.Length > 0 && element.Piece.Length > 0)
@@ -648,7 +651,7 @@ namespace Jalvavel.Interfaces.Job.Fabtrol
                                     continue;
                                 }
 
-                                this.bgwImport.ReportProgress(++percentageProgress * 100 / fabFile.PieceCollection.Count, "UpdatingElementPiece".ToTrad() + " : " + element);
+                                this.bgwImport.ReportProgress(++percentageProgress * 100 / fabFile.PieceCollection.Count, "UpdatingElementPiece".TradWord() + " : " + element);
 
                                 if (this._importOptions.UsePhasesAndJobs)
                                 {
@@ -734,7 +737,7 @@ namespace Jalvavel.Interfaces.Job.Fabtrol
                                 {
                                     // sitip name + quantity (line name)
                                     if (!valideElementOrganizer[item].Exists(c => c.Nestbar == item.Nestbar) ||
-                                        this._parts.First(p => p.PCE_ID.ToInt32() == item.PartId).PRF_CAT.ToProfileCategory(Profile_Category.UNDEFINED) == Profile_Category.PLATE)
+                                        this._parts.First(p => p.PCE_ID.ToInt32() == item.PartId).PRF_CAT.ToProfileCategory(Profile_Category.Null) == Profile_Category.PLATE)
                                     {
                                         valideElementOrganizer[item].Add(item);
                                         organizeForNesting.Add(item);
@@ -1089,7 +1092,7 @@ namespace Jalvavel.Interfaces.Job.Fabtrol
                                 }
                             }
 
-                            this.bgwImport.ReportProgress(-1, "EndImportProjectElementPiece".ToTrad() + " : " + nomJobNesting.ToString());
+                            this.bgwImport.ReportProgress(-1, "EndImportProjectElementPiece".TradWord() + " : " + nomJobNesting.ToString());
 
                             // Lets the UI thread process pending messages before the possibly long
                             // save.
@@ -1200,39 +1203,39 @@ namespace Jalvavel.Interfaces.Job.Fabtrol
 
             // The dependencies let keys generated on insert flow from parent to child tables. The
             // rows below may therefore be linked by ids that are not final before the save.
-            this._Database.AddDependency(this._fabdets, new string[] { Fabjob_Row.N_MEF_ID }, this._fabjob, new string[] { Fabjob_Row.N_MEF_ID }, "Fabdet_Fabjob");
-            this._Database.AddDependency(this._nestings, new string[] { Fabjob_Row.N_MEF_ID }, this._fabjob, new string[] { Fabjob_Row.N_MEF_ID }, "Nesting_Fabjob");
+            this._Database.AddDependency(this._fabdets, new string[] { nameof(Fabjob_Row.MEF_ID) }, this._fabjob, new string[] { nameof(Fabjob_Row.MEF_ID) }, "Fabdet_Fabjob");
+            this._Database.AddDependency(this._nestings, new string[] { nameof(Fabjob_Row.MEF_ID) }, this._fabjob, new string[] { nameof(Fabjob_Row.MEF_ID) }, "Nesting_Fabjob");
 
-            this._Database.AddDependency(this._nestdets, new string[] { Nesting_Row.N_NES_ID }, this._nestings, new string[] { Nesting_Row.N_NES_ID }, "Nestdet_NestingId");
-            this._Database.AddDependency(this._neststks, new string[] { Nesting_Row.N_NES_ID }, this._nestings, new string[] { Nesting_Row.N_NES_ID }, "Neststk_NestingId");
+            this._Database.AddDependency(this._nestdets, new string[] { nameof(Nesting_Row.NES_ID) }, this._nestings, new string[] { nameof(Nesting_Row.NES_ID) }, "Nestdet_NestingId");
+            this._Database.AddDependency(this._neststks, new string[] { nameof(Nesting_Row.NES_ID) }, this._nestings, new string[] { nameof(Nesting_Row.NES_ID) }, "Neststk_NestingId");
 
             // A bar depends on both its nesting and its stock row. The stock row must be created
             // first and given to the bar as NST_ID.
-            this._Database.AddDependency(this._nestBars, new string[] {Nesting_Row.N_NES_ID}, this._nestings, new string[] { Nesting_Row.N_NES_ID }, NestBar_Base.TableCstName + "_Nesting");
-            this._Database.AddDependency(this._nestBars, new string[] { Neststk_Row.N_NST_ID }, this._neststks, new string[] { Neststk_Row.N_NST_ID }, "NestBar_NestDorrevik");
+            this._Database.AddDependency(this._nestBars, new string[] {nameof(Nesting_Row.NES_ID)}, this._nestings, new string[] { nameof(Nesting_Row.NES_ID) }, NestBar_Table.Description.Name + "_Nesting");
+            this._Database.AddDependency(this._nestBars, new string[] { nameof(Neststk_Row.NST_ID) }, this._neststks, new string[] { nameof(Neststk_Row.NST_ID) }, "NestBar_NestDorrevik");
 
-            this._Database.AddDependency(this._nestitems, new string[] { NestBar_Row.N_BAR_ID }, this._nestBars, new string[] { NestBar_Row.N_BAR_ID }, NestItem_Base.TableCstName + "_NestBar");
+            this._Database.AddDependency(this._nestitems, new string[] { nameof(NestBar_Row.BAR_ID) }, this._nestBars, new string[] { nameof(NestBar_Row.BAR_ID) }, NestItem_Table.Name + "_NestBar");
             // An item depends on both its bar and its nesting detail. NED_ID comes from the piece,
             // which was filled when the details were created.
-            this._Database.AddDependency(this._nestitems, new string[] { Nestdet_Row.N_NED_ID}, this._nestdets, new string[] { Nestdet_Row.N_NED_ID }, NestItem_Base.TableCstName + "_Nestdet");
+            this._Database.AddDependency(this._nestitems, new string[] { nameof(Nestdet_Row.NED_ID)}, this._nestdets, new string[] { nameof(Nestdet_Row.NED_ID) }, NestItem_Table.Name + "_Nestdet");
 
             this._projects = Project_Factory.GetOnlyNameIdAndCpyId();
 
             if (this._projects != null)
             {
-                // Projects are keyed on the pair (COM_ID, COM_FAB), so FindPrimaryKey must be
+                // Projects are keyed on the pair (CPY_ID, COM_NAM), so FindPrimaryKey must be
                 // given the values in that order: company id first, then the project name read
                 // from the file.
-                this._projects.SetPrimaryKey(new string[] { NormeLin.Base.Project.Project_Row.N_COM_ID, NormeLin.Base.Project.Project_Row.N_COM_FAB });
+                this._projects.SetPrimaryKey(new string[] { nameof(NormeLin.Base.Project.Project_Row.CPY_ID), nameof(NormeLin.Base.Project.Project_Row.COM_NAM) });
             }
 
             this._fabjobs = Fabjob_Factory.GetOnlyNameIdAndCpyId();
 
             this._profiles = Profile_Factory.GetAll();
-            this._profiles.SetPrimaryKey(new string[] { Profile_Row.N_PRF_NAM });
+            this._profiles.SetPrimaryKey(new string[] { nameof(Profile_Row.PRF_NAM) });
 
             this._materials = Material_Factory.GetAll();
-            this._materials.SetPrimaryKey(new string[] { Material_Row.N_MAT_NAM });
+            this._materials.SetPrimaryKey(new string[] { nameof(Material_Row.MAT_NAM) });
         }
 
         public override DialogResult ShowDialogOptions()
