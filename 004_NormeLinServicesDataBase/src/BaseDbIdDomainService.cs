@@ -16,7 +16,7 @@ namespace NormeLin.Services.DataBase
     /// <typeparam name="TRepository"></typeparam>
     /// <typeparam name="TEntity"></typeparam>
     /// <typeparam name="TDomainLink"></typeparam>
-    public abstract class BaseDbIdDomainService<TRepository, TEntity, TDomainLink> : 
+    public abstract partial class BaseDbIdDomainService<TRepository, TEntity, TDomainLink> : 
         BaseDbDomainService<TRepository, TEntity, TDomainLink>,
         IDbIdDomainService<TEntity, TDomainLink>
         where TEntity : class, IIdEntity

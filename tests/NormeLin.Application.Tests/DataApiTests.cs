@@ -82,6 +82,44 @@ namespace NormeLin.Application.Tests
         }
 
         [Fact]
+        public async Task AProductArticle_AddedThroughTheStockApi_IsCheckedAgainstTheDataApi()
+        {
+            await using var data = new WebApplicationFactory<GarteVia.Data.API.Program>().WithWebHostBuilder(b => Bearer(b).UseSetting("useDb", "true"));
+            await using var stock = new WebApplicationFactory<GarteVia.Stock.API.Program>().WithWebHostBuilder(b => Bearer(b).UseSetting("useDb", "true")
+                .UseSetting("Services:DataUri", "http://localhost/api/")
+                .ConfigureTestServices(services => services.ConfigureHttpClientDefaults(client =>
+                    client.ConfigurePrimaryHttpMessageHandler(() => data.Server.CreateHandler()))));
+            using var dataClient = data.CreateClient();
+            using var stockClient = stock.CreateClient();
+            dataClient.DefaultRequestHeaders.Authorization = stockClient.DefaultRequestHeaders.Authorization =
+                new AuthenticationHeaderValue("Bearer", Token());
+
+            var unit = await dataClient.PostAsync("/api/Unit", Json("{\"data\":{\"name\":\"Piece\",\"code\":\"PC\",\"symbol\":\"u\",\"category\":3,\"coefficient\":1}}"));
+            var unitBody = await unit.Content.ReadAsStringAsync();
+            Assert.True(unit.IsSuccessStatusCode, unitBody);
+            var unitId = JsonDocument.Parse(unitBody).RootElement.GetProperty("id").GetInt32();
+
+            var refused = await dataClient.PostAsync("/api/products", Json($"{{\"data\":{{\"name\":\"\",\"code\":\"B12\",\"unitId\":{unitId},\"functionalFamilyId\":1}}}}"));
+            var added = await dataClient.PostAsync("/api/products", Json($"{{\"data\":{{\"name\":\"BOLT M12\",\"code\":\"B12\",\"unitId\":{unitId},\"functionalFamilyId\":1,\"status\":1}}}}"));
+            var addedBody = await added.Content.ReadAsStringAsync();
+            Assert.Equal(HttpStatusCode.BadRequest, refused.StatusCode);
+            Assert.True(added.IsSuccessStatusCode, addedBody);
+            // The unit category is the unit's: the request does not send it.
+            Assert.Equal(3, JsonDocument.Parse(addedBody).RootElement.GetProperty("unitCategory").GetInt32());
+            Assert.Equal(unitId, JsonDocument.Parse(addedBody).RootElement.GetProperty("unitId").GetInt32());
+            var productId = JsonDocument.Parse(addedBody).RootElement.GetProperty("id").GetInt32();
+
+            var article = await stockClient.PostAsync("/api/article", Json($"{{\"companyId\":1,\"data\":{{\"productId\":{productId},\"valuationUnitId\":1}}}}"));
+            var unknown = await stockClient.PostAsync("/api/article", Json($"{{\"companyId\":1,\"data\":{{\"productId\":{productId + 1000},\"valuationUnitId\":1}}}}"));
+
+            var articleBody = await article.Content.ReadAsStringAsync();
+            Assert.True(article.StatusCode == HttpStatusCode.OK, articleBody);
+            Assert.Contains("BOLT M12", articleBody);
+            Assert.Equal(HttpStatusCode.BadRequest, unknown.StatusCode);
+            Assert.Contains($"Aucun produit défini à l'index '{productId + 1000}'", await unknown.Content.ReadAsStringAsync());
+        }
+
+        [Fact]
         public async Task ALocation_IsAnsweredByItsRoute_AndDeletedThroughIt()
         {
             await using var data = new WebApplicationFactory<GarteVia.Data.API.Program>().WithWebHostBuilder(b => Bearer(b).UseSetting("useDb", "true"));

@@ -244,5 +244,35 @@ namespace NormeLin.Application.Tests
 
             Assert.IsAssignableFrom<IValidationResult>(result);
         }
+
+        [Fact]
+        public async Task AddStorage_OfAStoredCompany_ThenUpdateIt_AnswersItWithItsLocations_AndOneOfNoCompanyIsRefused()
+        {
+            var company = new ZalneBex.Default.Entities.Common.Company.CompanyEntity { Name = "Yard works", Description = "", ColorCode = "" };
+            await Stored(company);
+
+            var added = await Sender().Send(new NormeLin.HttpServices.Storages.Endpoints.Add.AddStorageCommandDto(new("RACK A", company.Id, 6000d, null)));
+            Assert.True(added.IsSuccess, added.Error?.Message);
+            await Stored(new ZalneBex.Default.Entities.Common.Location.LocationEntity { Name = "A1", StorageId = added.Value.Id });
+
+            var updated = await Sender().Send(new NormeLin.HttpServices.Storages.Endpoints.Update.UpdateStorageCommandDto(added.Value.Id, new("RACK A2", company.Id, 12000d, null)));
+            var refused = await Sender().Send(new NormeLin.HttpServices.Storages.Endpoints.Add.AddStorageCommandDto(new("RACK B", company.Id + 1000, 0d, null)));
+
+            Assert.True(updated.IsSuccess, updated.Error?.Message);
+            Assert.Equal(("RACK A2", 12000d, company.Id, "A1"), (updated.Value.Name, updated.Value.MaxLength!.Value, updated.Value.CompanyId, updated.Value.Locations!.Single().Name));
+            Assert.True(refused.IsFailure);
+        }
+
+        [Fact]
+        public async Task HasToolingForCorrelation_IsTrueOnlyForACorrelationTheCompanyHasAToolingOf()
+        {
+            await Stored(new ZalneBex.Default.Entities.Common.Tooling.ToolingEntity { CompanyId = 77, Name = "PRIMER", ToolingCorrelation = ZalneBex.Default.Enums.ToolingCorrelationEntity.Painting });
+
+            var painting = await Sender().Send(new NormeLin.HttpServices.Toolings.Endpoints.GetHasToolingForCorrelation.GetHasToolingForCorrelationQueryDto(77, NormeLin.HttpServices.Toolings.Dto.ToolingCorrelationDto.Painting));
+            var treatment = await Sender().Send(new NormeLin.HttpServices.Toolings.Endpoints.GetHasToolingForCorrelation.GetHasToolingForCorrelationQueryDto(77, NormeLin.HttpServices.Toolings.Dto.ToolingCorrelationDto.Treatment));
+
+            Assert.True(painting.IsSuccess, painting.Error?.Message);
+            Assert.Equal((true, false), (painting.Value.HasToolingForCorrelation, treatment.Value.HasToolingForCorrelation));
+        }
     }
 }

@@ -5,7 +5,6 @@ using Microsoft.Extensions.Logging;
 using GarteVia.Core.Messaging;
 using GarteVia.Core.SqlData.Services.Database;
 using NormeLin.Services.DataBase.FunctionalFamilies;
-using NormeLin.Services.DataBase.Specs;
 using NormeLin.Services.DataBase.Units;
 using ZalneBex.Core;
 using ZalneBex.Default.Entities.Common.Product;
@@ -14,16 +13,12 @@ using ZalneBex.Default.Entities.Stock.StockArticle;
 using NormeLin.Products;
 using ObvaTec.Errors;
 using System.Linq.Expressions;
-using NormeLin.Services.DataBase.Toolings;
 using ZalneBex.Default.Entities;
 using FluentValidation;
 using NormeLin.Services.DataBase.Materials;
-using NormeLin.Services.DataBase.SupplierAddresses;
 using NormeLin.Lib.Enums;
 using NormeLin.Services.DataBase.Addresses;
 using GarteVia.Core.Services;
-using NormeLin.Services.DataBase.TreatmentToolings;
-using ZalneBex.Default.Entities.Common.Product.ProductResults;
 
 namespace NormeLin.Services.DataBase.Products;
 public partial class DbProductService : BaseDbIdDomainService<IProductRepository, ProductEntity, ProductLink>, IDbProductService
@@ -44,7 +39,7 @@ public partial class DbProductService : BaseDbIdDomainService<IProductRepository
         _productValidator = productValidator ?? throw new ArgumentNullException(nameof(productValidator));
     }
 
-    public override async Task<Result<int>> Remove(IEnumerable<int>? ids, CancellationToken cancellationToken = default)
+    public async Task<Result<int>> Remove(IEnumerable<int>? ids, CancellationToken cancellationToken = default)
     {
         _logger.LogTrace("Removing products");
 
@@ -55,7 +50,7 @@ public partial class DbProductService : BaseDbIdDomainService<IProductRepository
         }
 
         // Query filters stay active, so filtered rows count as not found.
-        IReadOnlyList<ProductEntity>? products = await GetByIdsAsEntityList(ids, ignoreQueryFilters: false, cancellationToken);
+        IReadOnlyList<ProductEntity>? products = await GetByIdsAsEntityList(ids, tracked: false, cancellationToken);
 
         // Removes only the products that were found. For ids 1, 2 and 3 where only 1 and 2 exist,
         // both are removed and the result is 2.
@@ -101,7 +96,7 @@ public partial class DbProductService : BaseDbIdDomainService<IProductRepository
     /// <summary>
     /// Creation only: any item with a positive ProductId makes the whole call fail.
     /// </summary>
-    public override async Task<Result<IReadOnlyList<ProductLink>>> Add(IEnumerable<ProductLink>? productList,
+    public async Task<Result<IReadOnlyList<ProductLink>>> Add(IEnumerable<ProductLink>? productList,
          CancellationToken cancellationToken = default)
     {
         _logger.LogTrace("Add or update products in database");
@@ -112,7 +107,7 @@ public partial class DbProductService : BaseDbIdDomainService<IProductRepository
     /// <summary>
     /// Update only: any item with a ProductId of zero or less makes the whole call fail.
     /// </summary>
-    public override async Task<Result<IReadOnlyList<ProductLink>>> Update(IEnumerable<ProductLink>? productList,
+    public async Task<Result<IReadOnlyList<ProductLink>>> Update(IEnumerable<ProductLink>? productList,
          CancellationToken cancellationToken = default)
     {
         _logger.LogTrace("Update products in database");
@@ -124,12 +119,12 @@ public partial class DbProductService : BaseDbIdDomainService<IProductRepository
     {
         _logger.LogTrace("Get product for stock articles");
 
-        IReadOnlyList<ProductResults.ForStockArticle> stockArticleList = await Repository.GetForStockArticle(filters, cancellationToken);
+        IReadOnlyList<ZalneBex.Default.Entities.Common.Product.ProductResults.ForStockArticle> stockArticleList = await Repository.GetForStockArticle(filters, cancellationToken);
 
         // Keyed by stock article id. Dictionary.Add throws if the repository returns the same
         // stock article twice.
         Dictionary<int, ProductResults.ForStockArticle> result = new();
-        foreach (ProductResults.ForStockArticle stockArticle in stockArticleList)
+        foreach (var stockArticle in stockArticleList)
         {
             // Keeps only the name and functional family; the stock article id moves into the key.
             result.Add(stockArticle.StockArticleId, new ProductResults.ForStockArticle(stockArticle.ProductName, stockArticle.FunctionalFamilyId));
@@ -144,7 +139,7 @@ public partial class DbProductService : BaseDbIdDomainService<IProductRepository
         _logger.LogTrace("Get all products");
 
         // A null status means no filter, so every product is returned.
-        Expression<Func<ProductEntity, bool>>? filter = productStatus == null ? null : x => x.ProductStatusId == productStatus;
+        Expression<Func<ProductEntity, bool>>? filter = productStatus == null ? null : x => x.Status == (ZalneBex.Default.Enums.ProductStatusEntity)productStatus;
 
         return await GetAllAsLinkBase(
             async () => await Repository.GetAll(false, filter, null, null, cancellationToken),
@@ -191,7 +186,7 @@ public partial class DbProductService : BaseDbIdDomainService<IProductRepository
 
             if (productIdsToLoad.Count > 0)
             {
-                existingProductList = await GetByIdsAsEntityList(productIdsToLoad, ignoreQueryFilters: false, cancellationToken);
+                existingProductList = await GetByIdsAsEntityList(productIdsToLoad, tracked: false, cancellationToken);
 
                 if (existingProductList != null)
                 {
@@ -210,7 +205,7 @@ public partial class DbProductService : BaseDbIdDomainService<IProductRepository
 
             if (unitIdsToLoad.Count > 0)
             {
-                existingUnitList = await GetService<IDbUnitService>().GetByIdsAsEntityList(unitIdsToLoad, ignoreQueryFilters: false, cancellationToken);
+                existingUnitList = await GetService<IDbUnitService>().GetByIdsAsEntityList(unitIdsToLoad, tracked: false, cancellationToken);
             }
         }
 

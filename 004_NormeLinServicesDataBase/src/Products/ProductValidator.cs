@@ -1,6 +1,6 @@
 namespace NormeLin.Services.DataBase.Products
 {
-    using Backend.Core.SqlData.Extensions.Data;
+    using GarteVia.Core.SqlData.Extensions.Data;
     using FluentValidation;
     using FluentValidation.Results;
     using NormeLin.Lib.Enums;

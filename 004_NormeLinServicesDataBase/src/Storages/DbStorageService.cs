@@ -1,3 +1,19 @@
+using System.Linq.Expressions;
+using AutoMapper;
+using FluentValidation;
+using GarteVia.Core.Messaging;
+using GarteVia.Core.SqlData.Extensions.Data;
+using GarteVia.Core.SqlData.Services.Database;
+using Microsoft.Extensions.Logging;
+using NormeLin.Services.DataBase.Locations;
+using NormeLin.Storages;
+using ObvaTec.Errors;
+using ZalneBex.Core;
+using ZalneBex.Default.Entities.Common.Company;
+using ZalneBex.Default.Entities.Common.Location;
+using ZalneBex.Default.Entities.Common.Storage;
+using ZalneBex.Default.Entities.Stock.StorageThreshold;
+
 namespace NormeLin.Services.DataBase.Storages;
 
 public partial class DbStorageService : BaseDbIdDomainService<IStorageRepository, StorageEntity, StorageLink>, IDbStorageService
@@ -27,7 +43,7 @@ public partial class DbStorageService : BaseDbIdDomainService<IStorageRepository
         return PrepareStorageEntity(storageToPrepare, true, id, existingStorageList, existingCompanyList);
     }
 
-    public override async Task<Result<int>> Remove(IEnumerable<int> ids, CancellationToken cancellationToken)
+    public async Task<Result<int>> Remove(IEnumerable<int> ids, CancellationToken cancellationToken)
     {
         logger.LogTrace("Remove()");
         // A null or empty id list fails with InvalidResponse before any query, so no database work
@@ -99,7 +115,7 @@ public partial class DbStorageService : BaseDbIdDomainService<IStorageRepository
         return await Add(storageList, false, true, cancellationToken);
     }
 
-    public async Task<Result<IReadOnlyDictionary<int, StorageResults.ForStorageThreshold>>> GetForStorageThreshold(StorageThreshold.StorageThresholdFilter? filters,
+    public async Task<Result<IReadOnlyDictionary<int, StorageResults.ForStorageThreshold>>> GetForStorageThreshold(StorageThresholdFilter? filters,
         CancellationToken cancellationToken)
     {
         logger.LogTrace("GetForStorageThreshold()");

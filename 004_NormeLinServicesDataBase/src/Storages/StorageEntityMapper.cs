@@ -1,6 +1,8 @@
 using AutoMapper;
 using NormeLin.Services.DataBase.Locations;
 using ZalneBex.Default.Entities.Common.Storage;
+// The domain types as another version named them (Data.<Domain>.<Type>), joined to this tree's NormeLin namespaces.
+using Data = NormeLin;
 
 namespace NormeLin.Services.DataBase.Storages;
 
@@ -24,11 +26,19 @@ public class StorageEntityMapper : Profile
         CreateMap<StorageEntity, StorageLink>().ConvertUsing((src, link, ctx) =>
         {
             link ??= new StorageLink();
+            // The link's id, data and audit columns, as the location mapper builds its links.
+            link.Action = DomainAction.Unchanged;
+            link.Id = src.Id;
+            link.Data = ctx.Mapper.Map<Data.Storages.Storage>(src);
+            link.CreationDate = src.CreationDate;
+            link.ModificationDate = src.ModificationDate;
+            link.CreationUserId = src.CreationUserId;
+            link.ModificationUserId = src.ModificationUserId;
             // Locations are mapped only when the context item "FkLocationsProjection" is present,
             // non-null and its Nr is above zero; otherwise Locations stays null, not empty.
-            link.Locations = ctx.Items.TryGetValue("FkLocationsProjection", out var actionFkLocationsProjection)
+            link.Locations = ctx.TryGetItems(out var items) && items.TryGetValue("FkLocationsProjection", out var actionFkLocationsProjection)
                 && actionFkLocationsProjection is not null
-                && ((dynamic)actionFkLocationsProjection).Nr > 0 ? src.Locations?.Select(l => new LocationLink(ctx.Mapper.Map<Data.Locations.Location>(l)) {LinkedData = l }) : null;
+                && ((dynamic)actionFkLocationsProjection).Nr > 0 ? src.Locations?.Select(l => ctx.Mapper.Map<LocationLink>(l)) : null;
             return link;
         });
 

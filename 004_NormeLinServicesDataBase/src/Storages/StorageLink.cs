@@ -2,6 +2,9 @@ using NormeLin.Services.DataBase.Locations;
 using ZalneBex.Default.Entities.Common.Location;
 using ZalneBex.Default.Entities.Common.Storage;
 
+// The domain types as another version named them (Data.<Domain>.<Type>), joined to this tree's NormeLin namespaces.
+using Data = NormeLin;
+
 namespace NormeLin.Services.DataBase.Storages;
 
 public partial class StorageLink : DomainLink<Data.Storages.Storage, StorageLink.AdditionalProperties, StorageLink.ExpandLinks>

@@ -2,6 +2,9 @@ using FluentValidation;
 using GarteVia.Core.SqlData.Extensions.Data;
 using NormeLin.Storages;
 
+// The domain types as another version named them (Data.<Domain>.<Type>), joined to this tree's NormeLin namespaces.
+using Data = NormeLin;
+
 namespace NormeLin.Services.DataBase.Storages;
 
 public class StorageSharedValidator : AbstractValidator<IStorageShared>

@@ -6,11 +6,10 @@ using Microsoft.Extensions.Logging;
 using GarteVia.Core.Messaging;
 using GarteVia.Core.SqlData.Services.Database;
 using NormeLin.Lib.Enums;
-using NormeLin.Services.DataBase.SupplierAddresses;
-using NormeLin.Services.DataBase.TreatmentToolings;
 using ZalneBex.Default.Entities.Common.Tooling;
 using ZalneBex.Core;
 using System.Linq.Expressions;
+using GarteVia.Core.SqlData.Extensions.Data;
 
 namespace NormeLin.Services.DataBase.Toolings;
 
@@ -18,7 +17,7 @@ namespace NormeLin.Services.DataBase.Toolings;
 /// Data service for tooling records that exposes them as ToolingLink transfer objects through the
 /// shared repository, mapper and unit of work.
 /// </summary>
-public class DbToolingService(ILogger<DbToolingService> logger, IToolingRepository repository, IMapper mapper, IUnitOfWork unitOfWork, IServiceProvider serviceProvider)
+public partial class DbToolingService(ILogger<DbToolingService> logger, IToolingRepository repository, IMapper mapper, IUnitOfWork unitOfWork, IServiceProvider serviceProvider)
 	: BaseDbIdDomainService<IToolingRepository, ToolingEntity, ToolingLink>(repository, mapper, unitOfWork, serviceProvider), IDbToolingService
 {
 	private readonly ILogger<DbToolingService> _logger = logger ?? throw new ArgumentNullException(nameof(logger));
@@ -27,6 +26,14 @@ public class DbToolingService(ILogger<DbToolingService> logger, IToolingReposito
 	{
 		_logger.LogTrace("Get all");
 		Expression<Func<ToolingEntity, bool>>? filter = null;
+		// The company and correlation asked for filter the toolings (none given: every tooling).
+		if (companyId is > 0)
+			filter = filter.AndAlso(e => e.CompanyId == companyId);
+		if (toolingCorrelation.HasValue)
+		{
+			var correlation = Mapper.Map<ZalneBex.Default.Enums.ToolingCorrelationEntity>(toolingCorrelation.Value);
+			filter = filter.AndAlso(e => e.ToolingCorrelation == correlation);
+		}
 		var toolings = await Repository.GetAll(false, filter, cancellationToken: cancellationToken);
 		return Result.Success(Mapper.Map<IReadOnlyList<ToolingLink>>(toolings));
 	}

@@ -3,7 +3,6 @@ using FluentValidation;
 using Microsoft.Extensions.Logging;
 using GarteVia.Core.Messaging;
 using GarteVia.Core.SqlData.Services.Database;
-using NormeLin.Services.DataBase.Suppliers;
 using ObvaTec;
 using ZalneBex.Core;
 using ZalneBex.Default.Entities.Common.Unit;
@@ -20,22 +19,22 @@ namespace NormeLin.Services.DataBase.Units;
 /// <summary>
 /// Custom operations for Unit
 /// </summary>
-public partial class DbUnitService(ILogger<DbUnitService> logger, IValidator<Data.Units.Unit> unitValidator, IUnitRepository repository, IMapper mapper, IUnitOfWork unitOfWork, IServiceProvider serviceProvider) : BaseDbIdDomainService<IUnitRepository, UnitEntity, UnitLink>(repository, mapper, unitOfWork, serviceProvider), IDbUnitService
+public partial class DbUnitService(ILogger<DbUnitService> logger, IValidator<NormeLin.Units.Unit> unitValidator, IUnitRepository repository, IMapper mapper, IUnitOfWork unitOfWork, IServiceProvider serviceProvider) : BaseDbIdDomainService<IUnitRepository, UnitEntity, UnitLink>(repository, mapper, unitOfWork, serviceProvider), IDbUnitService
 {
 	private readonly ILogger<DbUnitService> _logger = logger ?? throw new ArgumentNullException(nameof(logger));
-	private readonly IValidator<Data.Units.Unit> _unitValidator = unitValidator ?? throw new ArgumentNullException(nameof(unitValidator));
+	private readonly IValidator<NormeLin.Units.Unit> _unitValidator = unitValidator ?? throw new ArgumentNullException(nameof(unitValidator));
 
 #region Validation
 
-	internal async Task<Result<PreparedEntity<UnitEntity>>> ValidateDomain(Data.Units.Unit unitToPrepare, bool isUpdate, int id, IReadOnlyList<UnitEntity>? existingUnitList, CancellationToken cancellationToken)
+	internal async Task<Result<PreparedEntity<UnitEntity>>> ValidateDomain(NormeLin.Units.Unit unitToPrepare, bool isUpdate, int id, IReadOnlyList<UnitEntity>? existingUnitList, CancellationToken cancellationToken)
 	{
 		var preparedEntity = new PreparedEntity<UnitEntity>();
 		// Rule failures from the validator are collected in preparedEntity.Validations; only a
 		// failed Result here stops the method early.
-		var result = DbSupplierService.ValidateDomain(_unitValidator, unitToPrepare, preparedEntity.Validations);
+		var result = ValidateDomain(_unitValidator, unitToPrepare, preparedEntity.Validations);
 		if (result.IsFailure)
 		{
-			return await Task.FromResult(Backend.Core.Messaging.Result.Failure<PreparedEntity<UnitEntity>>(result.Error));
+			return await Task.FromResult(Result.Failure<PreparedEntity<UnitEntity>>(result.Error));
 		}
 
 		// On update the unit is looked up only in the caller's list, not in the repository; a null
@@ -63,11 +62,11 @@ public partial class DbUnitService(ILogger<DbUnitService> logger, IValidator<Dat
 			}
 			else
 			{
-				preparedEntity.Entity = Mapper.Map<Data.Units.Unit, UnitEntity>(unitToPrepare);
+				preparedEntity.Entity = Mapper.Map<NormeLin.Units.Unit, UnitEntity>(unitToPrepare);
 			}
 		}
 
-		return await Task.FromResult(Backend.Core.Messaging.Result.Success<PreparedEntity<UnitEntity>>(preparedEntity));
+		return await Task.FromResult(Result.Success<PreparedEntity<UnitEntity>>(preparedEntity));
 	}
 #endregion
 
@@ -106,13 +105,13 @@ public partial class DbUnitService(ILogger<DbUnitService> logger, IValidator<Dat
 			result.Add(elem.StockArticleId, new UnitResults.ForStockArticle(elem.ValuationUnitName));
 		}
 
-		return await Task.FromResult(Backend.Core.Messaging.Result.Success<IReadOnlyDictionary<int, UnitResults.ForStockArticle>>(result));
+		return await Task.FromResult(Result.Success<IReadOnlyDictionary<int, UnitResults.ForStockArticle>>(result));
 	}
 
 	#endregion
 
 #region Set
-	protected async Task<Result<PreparedEntity<UnitEntity>>> ValidateAdd(Data.Units.Unit unitToPrepare, CancellationToken cancellationToken)
+	protected async Task<Result<PreparedEntity<UnitEntity>>> ValidateAdd(NormeLin.Units.Unit unitToPrepare, CancellationToken cancellationToken)
 	{
 		_logger.LogTrace(nameof(ValidateAdd));
 
@@ -120,7 +119,7 @@ public partial class DbUnitService(ILogger<DbUnitService> logger, IValidator<Dat
 		return await ValidateDomain(unitToPrepare, false, 0, null, cancellationToken);
 	}
 
-	protected async Task<Result<PreparedEntity<UnitEntity>>> ValidateUpdate(int id, Data.Units.Unit unitToPrepare, IReadOnlyList<UnitEntity>? existingUnitList, CancellationToken cancellationToken)
+	protected async Task<Result<PreparedEntity<UnitEntity>>> ValidateUpdate(int id, NormeLin.Units.Unit unitToPrepare, IReadOnlyList<UnitEntity>? existingUnitList, CancellationToken cancellationToken)
 	{
 		_logger.LogTrace(nameof(ValidateUpdate));
 

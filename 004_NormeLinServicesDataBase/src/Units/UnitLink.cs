@@ -6,4 +6,4 @@ namespace NormeLin.Services.DataBase.Units;
 /// <summary>
 /// Pairs a unit with its own additional properties and expandable links for domain operations.
 /// </summary>
-public class UnitLink : DomainLink<Unit, UnitLink.AdditionalProperties, UnitLink.ExpandLinks>;
+public partial class UnitLink : DomainLink<Unit, UnitLink.AdditionalProperties, UnitLink.ExpandLinks>;

@@ -1,10 +1,7 @@
-using NormeLin.Counterparties;
 using NormeLin.Lib;
 using NormeLin.Units;
 using ZalneBex.Core;
-using ZalneBex.Defaul;
 using ZalneBex.Default.Entities.Common.Unit;
-using NormeLin.Stocks.Articles;
 
 namespace NormeLin.Services.DataBase.Units;
 

@@ -41,7 +41,7 @@ public abstract class BaseCommandHandler<TCommandDto, TResponseDto> : ICommandHa
         _loggerDebugMessage = string.IsNullOrWhiteSpace(loggerDebugMessage) ? "BaseCommandHandler" : loggerDebugMessage;		
 	}
 
-	public async Task<Result<TResponseDto>> Handle(TCommandDto command, CancellationToken cancellationToken)
+	public virtual async Task<Result<TResponseDto>> Handle(TCommandDto command, CancellationToken cancellationToken)
     {
         _logger.LogDebug(_loggerDebugMessage);
 

@@ -60,7 +60,17 @@ public static class DependencyInjection
 
         // Only concrete types are kept, because an open validator over an interface or abstract
         // type could not be built.
-        var validationTypes = typeof(AssemblyRef).Assembly.GetTypes().Where(t =>
+        // The data types are 160's (NormeLin.HttpServices), their data validators this part's: a data type gets its
+        // save-id validator where this part builds its data validator (the domains still out of the build hold none,
+        // and a save-id validator without one could not be built).
+        var dataValidatorTypes = typeof(AssemblyRef).Assembly.GetTypes()
+            .Where(t => !t.IsAbstract && !t.IsInterface)
+            .SelectMany(t => t.GetInterfaces())
+            .Where(i => i.IsGenericType && i.GetGenericTypeDefinition() == typeof(IValidator<>))
+            .Select(i => i.GetGenericArguments()[0])
+            .ToHashSet();
+        var validationTypes = typeof(HttpServices.AssemblyRef).Assembly.GetTypes().Where(t =>
+            dataValidatorTypes.Contains(t) &&
             // 抽象クラスではない
             !t.IsAbstract &&
             // かつ、インターフェースではない

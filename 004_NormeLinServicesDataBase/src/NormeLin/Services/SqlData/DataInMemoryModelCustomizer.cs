@@ -8,7 +8,11 @@ using ZalneBex.Default.Entities.Common.Country;
 using ZalneBex.Default.Entities.Common.Location;
 using ZalneBex.Default.Entities.Common.MaterialType;
 using ZalneBex.Default.Entities.Common.FunctionalFamily;
+using ZalneBex.Default.Entities.Common.Product;
 using ZalneBex.Default.Entities.Common.Profile;
+using ZalneBex.Default.Entities.Common.Storage;
+using ZalneBex.Default.Entities.Common.Tooling;
+using ZalneBex.Default.Entities.Common.Unit;
 using ZalneBex.Default.Entities.Common.User;
 
 namespace NormeLin.Services.SqlData;
@@ -20,7 +24,7 @@ namespace NormeLin.Services.SqlData;
 /// </summary>
 public class DataInMemoryModelCustomizer(ModelCustomizerDependencies dependencies) : ModelCustomizer(dependencies)
 {
-    public static readonly IReadOnlySet<Type> KeptEntityTypes = new HashSet<Type> { typeof(ProfileEntity), typeof(AddressTypeEntity), typeof(FunctionalFamilyEntity), typeof(CompanyEntity), typeof(LocationEntity), typeof(CountryEntity), typeof(AddressEntity), typeof(ContactEntity), typeof(UserEntity), typeof(MaterialTypeEntity) };
+    public static readonly IReadOnlySet<Type> KeptEntityTypes = new HashSet<Type> { typeof(ProfileEntity), typeof(AddressTypeEntity), typeof(FunctionalFamilyEntity), typeof(CompanyEntity), typeof(LocationEntity), typeof(CountryEntity), typeof(AddressEntity), typeof(ContactEntity), typeof(UserEntity), typeof(MaterialTypeEntity), typeof(ProductEntity), typeof(UnitEntity), typeof(StorageEntity), typeof(ToolingEntity) };
 
     public override void Customize(ModelBuilder modelBuilder, DbContext context)
     {

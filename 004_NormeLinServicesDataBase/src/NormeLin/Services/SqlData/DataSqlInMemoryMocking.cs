@@ -13,7 +13,11 @@ using NormeLin.Services.DataBase.Countries;
 using NormeLin.Services.DataBase.FunctionalFamilies;
 using NormeLin.Services.DataBase.Locations;
 using NormeLin.Services.DataBase.MaterialTypes;
+using NormeLin.Services.DataBase.Products;
 using NormeLin.Services.DataBase.Profiles;
+using NormeLin.Services.DataBase.Storages;
+using NormeLin.Services.DataBase.Toolings;
+using NormeLin.Services.DataBase.Units;
 using NormeLin.Services.DataBase.Users;
 using NormeLin.Services.SqlData;
 using ZalneBex.Core;
@@ -26,7 +30,11 @@ using ZalneBex.Default.Entities.Common.Country;
 using ZalneBex.Default.Entities.Common.FunctionalFamily;
 using ZalneBex.Default.Entities.Common.Location;
 using ZalneBex.Default.Entities.Common.MaterialType;
+using ZalneBex.Default.Entities.Common.Product;
 using ZalneBex.Default.Entities.Common.Profile;
+using ZalneBex.Default.Entities.Common.Storage;
+using ZalneBex.Default.Entities.Common.Tooling;
+using ZalneBex.Default.Entities.Common.Unit;
 using ZalneBex.Default.Entities.Common.User;
 
 namespace NormeLin.Services;
@@ -58,6 +66,10 @@ public static class DataSqlInMemoryMocking
         services.AddScoped<IContactRepository, ContactInMemoryRepository>();
         services.AddScoped<IUserRepository, UserInMemoryRepository>();
         services.AddScoped<IMaterialTypeRepository, MaterialTypeInMemoryRepository>();
+        services.AddScoped<IProductRepository, ProductInMemoryRepository>();
+        services.AddScoped<IUnitRepository, UnitInMemoryRepository>();
+        services.AddScoped<IStorageRepository, StorageInMemoryRepository>();
+        services.AddScoped<IToolingRepository, ToolingInMemoryRepository>();
         services.AddAutoMapper(typeof(ProfileEntityMapper).Assembly);
         services.TryAddSingleton(typeof(IApplicationParameterService<DataParameters>), typeof(DataInMemoryParameterService<DataParameters>));
 
@@ -70,6 +82,10 @@ public static class DataSqlInMemoryMocking
         services.AddDataService<DbAddressService, AddressLink, AddressEntity>();
         services.AddDataService<DbContactService, ContactLink, ContactEntity>();
         services.AddDataService<DbMaterialTypeService, MaterialTypeLink, MaterialTypeEntity>();
+        services.AddDataService<DbProductService, ProductLink, ProductEntity>();
+        services.AddDataService<DbUnitService, UnitLink, UnitEntity>();
+        services.AddDataService<DbStorageService, StorageLink, StorageEntity>();
+        services.AddDataService<DbToolingService, ToolingLink, ToolingEntity>();
         // The user service is of 154's id-service kind, not a domain service: registered under its interface.
         services.AddScoped<IDbUserService, DbUserService>();
         return services;

@@ -8,6 +8,6 @@ namespace NormeLin.Application.Products.Mappers;
 /// <summary>
 /// AutoMapper profile for product types. It declares no maps itself.
 /// </summary>
-public class ProductDtoMapper : Profile
+public partial class ProductDtoMapper : Profile
 {
 }

@@ -2,14 +2,13 @@ using AutoMapper;
 using Microsoft.Extensions.Logging;
 using GarteVia.Core;
 using GarteVia.Core.SqlData.Endpoints;
-using GarteVia.Core.Tools;
 using NormeLin.HttpServices.Products.Dto;
 using NormeLin.HttpServices.Products.Endpoints.Add;
 using NormeLin.Services.DataBase.Products;
 
 namespace NormeLin.Application.Products.Endpoints.Add;
 
-public class AddProductHandler : AddCommandHandler<
+public partial class AddProductHandler : AddCommandHandler<
     AddProductCommandDto,
     ProductDto,
     IDbProductService,

@@ -10,7 +10,7 @@ namespace NormeLin.Application.Products.Endpoints.Update;
 /// <summary>
 /// Generic id-update handler that writes through IDbProductService and returns ProductDto.
 /// </summary>
-public class UpdateProductHandler(
+public partial class UpdateProductHandler(
     ILogger<UpdateProductHandler> logger,
     IMapper mapper,
     IDbProductService dbService)

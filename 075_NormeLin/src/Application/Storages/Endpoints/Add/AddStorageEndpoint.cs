@@ -1,3 +1,12 @@
+using Microsoft.AspNetCore.Http;
+using Microsoft.Extensions.Logging;
+using GarteVia.Core;
+using GarteVia.Core.SqlData.Endpoints.Add;
+using NormeLin.HttpServices.Storages.Dto;
+using NormeLin.HttpServices.Storages.Endpoints.Add;
+// The message types as another version named them (Messages.<Domain>.<Type>), joined to this tree's NormeLin namespaces.
+using Messages = NormeLin;
+
 namespace NormeLin.Application.Storages.Endpoints.Add;
 
 /// <summary>

@@ -1,3 +1,11 @@
+using Microsoft.AspNetCore.Http;
+using Microsoft.Extensions.Logging;
+using GarteVia.Core;
+using GarteVia.Core.SqlData.Endpoints.DeleteById;
+using NormeLin.HttpServices.Storages.Endpoints.Delete;
+// The message types as another version named them (Messages.<Domain>.<Type>), joined to this tree's NormeLin namespaces.
+using Messages = NormeLin;
+
 namespace NormeLin.Application.Storages.Endpoints.Delete;
 
 /// <summary>

@@ -1,3 +1,8 @@
+using AutoMapper;
+using Microsoft.Extensions.Logging;
+using NormeLin.HttpServices.Storages.Endpoints.Delete;
+using NormeLin.Services.DataBase.Storages;
+
 namespace NormeLin.Application.Storages.Endpoints.Delete;
 
 /// <summary>

@@ -1,3 +1,9 @@
+using AutoMapper;
+using Microsoft.Extensions.Logging;
+using NormeLin.HttpServices.Storages.Dto;
+using NormeLin.HttpServices.Storages.Endpoints.GetById;
+using NormeLin.Services.DataBase.Storages;
+
 namespace NormeLin.Application.Storages.Endpoints.GetById;
 
 /// <summary>

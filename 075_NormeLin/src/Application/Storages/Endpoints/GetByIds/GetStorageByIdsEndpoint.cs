@@ -1,3 +1,12 @@
+using Microsoft.AspNetCore.Http;
+using Microsoft.Extensions.Logging;
+using GarteVia.Core;
+using GarteVia.Core.SqlData.Endpoints.GetItemsByIds;
+using NormeLin.HttpServices.Storages.Dto;
+using NormeLin.HttpServices.Storages.Endpoints.GetByIds;
+// The message types as another version named them (Messages.<Domain>.<Type>), joined to this tree's NormeLin namespaces.
+using Messages = NormeLin;
+
 namespace NormeLin.Application.Storages.Endpoints.GetByIds;
 
 /// <summary>

@@ -1,3 +1,5 @@
+using Microsoft.AspNetCore.Http;
+using Microsoft.Extensions.Logging;
 using GarteVia.Core;
 using GarteVia.Core.SqlData.Endpoints.UpdateById;
 using NormeLin.HttpServices.Storages.Dto;

@@ -1,3 +1,5 @@
+using Microsoft.Extensions.Logging;
+using GarteVia.Core.Extensions.Data;
 using AutoMapper;
 using GarteVia.Core.Messaging;
 using GarteVia.Core.SqlData.Endpoints.UpdateById;
@@ -18,10 +20,13 @@ public class UpdateStorageHandler : IdUpdateCommandHandler<UpdateStorageCommandD
     /// Saves the data under the id from the command rather than any id inside the data, then
     /// reloads with locations expanded.
     /// </summary>
-    public override async Task<Result<StorageDto>> Handle(UpdateStorageCommandDto command, CancellationToken cancellationToken)
+    protected override async Task<Result<StorageDto>> ExecuteCommand(UpdateStorageCommandDto command, CancellationToken cancellationToken)
     {
-        var result = await DbService.Update(command.Data, StorageLink.Expand.Locations, command.Id, cancellationToken);
-        // Returned without mapping; errors from the service go straight to the caller.
-        return result;
+        var storageLink = Mapper.Map<StorageLink>(command.Data);
+        storageLink.Id = command.Id;
+        storageLink.Action = DomainAction.Update;
+        var result = await DbService.Update([storageLink], cancellationToken);
+        // The service's errors go straight to the caller; the one storage saved comes back with its locations.
+        return result.ToResult(storages => Mapper.Map<StorageDto>(storages.Single()));
     }
 }

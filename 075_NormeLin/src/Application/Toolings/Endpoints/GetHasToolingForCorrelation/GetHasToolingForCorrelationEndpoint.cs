@@ -51,5 +51,5 @@ public class GetHasToolingForCorrelationEndpoint : EndpointBase
     /// </summary>
     public sealed override string Description => "Проверяет наличие оснастки для корреляции";
     public sealed override string GroupName => "Toolings";
-    public sealed override HttpMethodType Method => HttpMethodType.GET;
+    public sealed override HttpMethodType Method => HttpMethodType.Get;
 }

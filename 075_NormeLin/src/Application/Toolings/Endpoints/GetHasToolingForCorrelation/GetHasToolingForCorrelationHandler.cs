@@ -1,11 +1,9 @@
 using AutoMapper;
 using Microsoft.Extensions.Logging;
-using GarteVia.Core.Extensibility.Security;
 using GarteVia.Core.Extensions.Data;
 using GarteVia.Core.Messaging;
 using NormeLin.HttpServices.Toolings.Endpoints.GetHasToolingForCorrelation;
 using NormeLin.Lib.Enums;
-using NormeLin.SecurityModel;
 using NormeLin.Services.DataBase.Toolings;
 
 namespace NormeLin.Application.Toolings.Endpoints.GetHasToolingForCorrelation;
@@ -56,8 +54,8 @@ public class GetHasToolingForCorrelationHandler(
             _mapper.Map<ToolingCorrelation>(query.ToolingCorrelation);
         // The service's boolean goes through Response, so AutoMapper needs a bool-to-response
         // mapping.
-        return await _service.GetHasToolingForCorrelation(query.CompanyId, toolingCorrelation,
-                cancellationToken)
+        return (await _service.GetHasToolingForCorrelation(query.CompanyId, toolingCorrelation,
+                cancellationToken))
             .ToResult(Response);
     }
 }

@@ -1,13 +1,15 @@
+using Microsoft.Extensions.Logging;
+using GarteVia.Core;
+using GarteVia.Core.Messaging;
 using AutoMapper;
 
 using NormeLin.HttpServices.Units.Dto;
 using NormeLin.HttpServices.Units.Endpoints.Add;
 using NormeLin.Services.DataBase.Units;
-using NormeLin.Services.DataBase.Links;
 
 namespace NormeLin.Application.Units.Endpoints.Add;
 
-public class AddUnitHandler(
+public partial class AddUnitHandler(
     ILogger<AddUnitHandler> logger,
     IMapper mapper,
     IDbUnitService dbService

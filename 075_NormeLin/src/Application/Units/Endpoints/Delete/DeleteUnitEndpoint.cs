@@ -1,3 +1,6 @@
+using Microsoft.Extensions.Logging;
+using GarteVia.Core;
+using GarteVia.Core.Messaging;
 using Microsoft.AspNetCore.Http;
 
 using GarteVia.Core.SqlData.Endpoints.DeleteById;

@@ -1,10 +1,10 @@
+using Microsoft.Extensions.Logging;
+using GarteVia.Core.Messaging;
 using AutoMapper;
 
 using GarteVia.Core;
-using GarteVia.Core.SqlData.Endpoints.Delete;
 using NormeLin.HttpServices.Units.Endpoints.Delete;
 using NormeLin.Services.DataBase.Units;
-using NormeLin.Services.DataBase.Links;
 
 namespace NormeLin.Application.Units.Endpoints.Delete;
 

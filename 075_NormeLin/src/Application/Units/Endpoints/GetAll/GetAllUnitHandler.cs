@@ -1,10 +1,11 @@
+using Microsoft.Extensions.Logging;
+using GarteVia.Core.Messaging;
 using AutoMapper;
 
 using GarteVia.Core.SqlData.Dto;
 using NormeLin.HttpServices.Units.Dto;
 using NormeLin.HttpServices.Units.Endpoints.GetAll;
 using NormeLin.Services.DataBase.Units;
-using NormeLin.Services.DataBase.Links;
 
 namespace NormeLin.Application.Units.Endpoints.GetAll;
 
@@ -18,7 +19,7 @@ public class GetAllUnitHandler(
     /// Forwards to the base query; the result is wrapped in ItemsResponseDto rather than a bare
     /// list.
     /// </summary>
-    public override async Task<Result<ItemsResponseDto<UnitDto>>> Handle(
+    public new async Task<Result<ItemsResponseDto<UnitDto>>> Handle(
         GetAllUnitQueryDto query,
         CancellationToken cancellationToken
     )

@@ -1,9 +1,11 @@
+using Microsoft.Extensions.Logging;
+using GarteVia.Core;
+using GarteVia.Core.Messaging;
 using AutoMapper;
 
 using NormeLin.HttpServices.Units.Dto;
 using NormeLin.HttpServices.Units.Endpoints.GetById;
 using NormeLin.Services.DataBase.Units;
-using NormeLin.Services.DataBase.Links;
 
 namespace NormeLin.Application.Units.Endpoints.GetById;
 
@@ -16,7 +18,7 @@ public class GetUnitByIdHandler(
     /// <summary>
     /// Forwards to the base lookup, which reads a UnitLink and maps it to UnitDto.
     /// </summary>
-    public override async Task<Result<UnitDto>> Handle(
+    public new async Task<Result<UnitDto>> Handle(
         GetUnitByIdQueryDto query,
         CancellationToken cancellationToken
     )

@@ -1,13 +1,15 @@
+using Microsoft.Extensions.Logging;
+using GarteVia.Core;
+using GarteVia.Core.Messaging;
 using AutoMapper;
 
 using NormeLin.HttpServices.Units.Dto;
 using NormeLin.HttpServices.Units.Endpoints.Update;
 using NormeLin.Services.DataBase.Units;
-using NormeLin.Services.DataBase.Links;
 
 namespace NormeLin.Application.Units.Endpoints.Update;
 
-public class UpdateUnitHandler(
+public partial class UpdateUnitHandler(
     ILogger<UpdateUnitHandler> logger,
     IMapper mapper,
     IDbUnitService dbService
