@@ -8,7 +8,7 @@ namespace Jalvavel.Processes.Plm
 {
     /// <summary>
     /// Holds the input of the short-code process; the constructor rejects a blank column, an empty
-    /// id list and Level.NONE.
+    /// id list and Level.Null.
     /// </summary>
     public class AffectToolingsByShortCodeArgs
     {
@@ -16,7 +16,7 @@ namespace Jalvavel.Processes.Plm
 
         string column = string.Empty;
         IEnumerable<int> selectedIds;
-        Level level = Level.NONE;
+        Level level = Level.Null;
         bool useSeparator = true;
         string separator = ",";
 
@@ -39,7 +39,7 @@ namespace Jalvavel.Processes.Plm
                 throw new ArgumentNullException("unsureIds");
             }
 
-            if (level == Level.NONE)
+            if (level == Level.Null)
             {
                 throw new ArgumentNullException("Level.NONE");
             }

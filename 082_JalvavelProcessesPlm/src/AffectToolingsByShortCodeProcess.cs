@@ -73,7 +73,7 @@ namespace Jalvavel.Processes.Plm
                     // Only the first row of each PCE_ID is handled and later rows with the same id
                     // are skipped; this groups correctly only if rows of one part come one after
                     // another.
-                    if (oldPceId != row.PCE_ID)
+                    if (oldPceId != (int)row.PCE_ID)
                     {
                         oldPceId = (int)row.PCE_ID;
                     }

@@ -71,7 +71,7 @@ namespace Jalvavel.Processes.Plm
                             {
                                 // This extrudes along the stored extrusion vector, whereas the
                                 // milling variant extrudes along the normal.
-                                Solid extrudedSolid = Jalvavel.Graphics.EyeshotHelper.GetExtrudedSolid(path, extrusion, 0.5);
+                                Solid extrudedSolid = ValvoNia.Cad.Graphics.EyeshotHelper.GetExtrudedSolid(path, extrusion, 0.5);
                                 if (extrudedSolid != null)
                                 {
                                     // The new solid gets the source solid's tooling data so
@@ -117,7 +117,7 @@ namespace Jalvavel.Processes.Plm
                             CompositeCurve offsetPath = path.Clone() as CompositeCurve;
                             ValvoNia.Cad.Graphics.EyeshotHelper.ApplyOffsetAmount(ref offsetPath, normal, Param.EdgeGap, true, 0.5);
                             path = offsetPath.Clone() as CompositeCurve;
-                            Solid result = Jalvavel.Graphics.EyeshotHelper.GetExtrudedSolid(path, normal, 0.5);
+                            Solid result = ValvoNia.Cad.Graphics.EyeshotHelper.GetExtrudedSolid(path, normal, 0.5);
                             if (result != null)
                             {
                                 result.EntityData = GetToolingData(millingSolid);
@@ -189,7 +189,7 @@ namespace Jalvavel.Processes.Plm
                     // Null or empty collections are skipped, so the list may stay empty and the
                     // profile solid is then cut with nothing.
                     List<SolidData> list = new List<SolidData>();
-                    if (profileType == ProfileType.Part)
+                    if (profileType == ProfileType.Plate)
                     {
                         SolidCollectionData outlineSolids = partGraphics.OutlineSolids;
                         if (outlineSolids != null && outlineSolids.Solids != null && outlineSolids.Solids.Count > 0)
@@ -208,7 +208,7 @@ namespace Jalvavel.Processes.Plm
                             }
                         }
                     }
-                    else if (profileType == ProfileType.Cut)
+                    else if (profileType == ProfileType.Beam)
                     {
                         SolidCollectionData breakSolids = partGraphics.BreakSolids;
                         if (breakSolids != null && breakSolids.Solids != null && breakSolids.Solids.Count > 0)
@@ -233,7 +233,7 @@ namespace Jalvavel.Processes.Plm
                     }
                     try
                     {
-                        checker.aja = Jalvavel.Graphics.EyeshotHelper.GetSolidByRemove(solidData, list, false);
+                        checker.aja = ValvoNia.Cad.Graphics.EyeshotHelper.GetSolidByRemove(solidData, list, false);
                     }
                     catch
                     {

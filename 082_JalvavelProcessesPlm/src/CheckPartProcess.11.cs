@@ -108,7 +108,7 @@ namespace Jalvavel.Processes.Plm
                             // next line reads ElementData from a null entry.
                             SolidData solidDataItem1 = current.Value.Item1;
                             PartHole itemByIdx = toolings.GetItemById(solidDataItem1.ElementData.Id) as PartHole;
-                            if (itemByIdx != null && itemByIdx.Process != PartHoleProcess.Marking)
+                            if (itemByIdx != null && itemByIdx.Process != PartHoleProcess.MARKING)
                             {
                                 if (!solidDataItem1.ElementData.IsVirtual)
                                 {
@@ -156,7 +156,7 @@ namespace Jalvavel.Processes.Plm
                                         {
                                             // The contour is first polygonized with the shared
                                             // graphics tolerance.
-                                            contour.Polygonize(GraphicOptions.Tolerance);
+                                            contour.Polygonize(ValvoNia.Cad.LocalSettings.GraphicOptions.Tolerance);
                                             List<ICurve3D> curves = contour.Curves;
                                             // If that gives fewer than 8 segments, the outline is
                                             // too coarse for a round shape. The contour is rebuilt
@@ -191,7 +191,7 @@ namespace Jalvavel.Processes.Plm
                                         // straight outline would not match.
                                         if (Math.Abs(itemByIdx.SlopedAngle) > 0.01)
                                         {
-                                            List<SolidData> soliddata = itemByIdx.GetSolids(PrecisionType.BestPrecision, false);
+                                            List<SolidData> soliddata = itemByIdx.GetSolids(PrecisionType.Perfect, false);
                                             if (soliddata != null && soliddata.Count > 0)
                                             {
                                                 // Only the first solid is used, and only when it is
@@ -224,7 +224,7 @@ namespace Jalvavel.Processes.Plm
                                         vector3D.Normalize();
                                         vector3D = vector3D * length;
                                     }
-                                    devDept.Eyeshot.Entities.Solid solid1 = Jalvavel.Graphics.EyeshotHelper.GetExtrudedSolid(compositeCurve, vector3D, 0.5);
+                                    devDept.Eyeshot.Entities.Solid solid1 = ValvoNia.Cad.Graphics.EyeshotHelper.GetExtrudedSolid(compositeCurve, vector3D, 0.5);
                                     // The tag links the solid back to its source solid and
                                     // tooling, so a check failure can be reported on that element.
                                     solid1.EntityData = new CheckPartProcess.cc.cd(solidDataItem, itemByIdx);
@@ -295,7 +295,7 @@ namespace Jalvavel.Processes.Plm
                                                     if (boundingBox != null)
                                                     {
                                                         boundingBox.EntityData = new CheckPartProcess.cc.cd(current, itemByIdx);
-                                                        checker.aji(itemByIdx.Plane, boundingBox);
+                                                        checker.AddMarkingSolid(itemByIdx.Plane, boundingBox);
                                                     }
                                                 }
                                                 continue;
@@ -421,7 +421,7 @@ namespace Jalvavel.Processes.Plm
                                         // standard cut. Every other type, and a contour with zero
                                         // or negative depth, is a recut.
                                         ToolingSolidType toolingSolidType = ToolingSolidType.StandardRecut;
-                                        bool type = itemByIdx.Type != PartMillingType.Contour;
+                                        bool type = itemByIdx.Type != PartMillingType.Milling;
                                         if (!type)
                                         {
                                             type = itemByIdx.Depth <= 0;

@@ -84,11 +84,11 @@ namespace Jalvavel.Processes.Plm
             // rejected, so the (CheckPartLevel)(-1) field default never survives construction.
             switch (level)
             {
-                case CheckPartLevel.CheckCollision:
-                case CheckPartLevel.CheckCompatibility:
-                case CheckPartLevel.CheckGeometry:
-                case CheckPartLevel.CheckPart:
-                case CheckPartLevel.CheckProfileMatter:
+                case CheckPartLevel.Project:
+                case CheckPartLevel.Drawing:
+                case CheckPartLevel.Assembly:
+                case CheckPartLevel.Part:
+                case CheckPartLevel.Mef:
                     break;
                 default: { throw new ArgumentOutOfRangeException("level"); }
             }

@@ -14,6 +14,9 @@ using ValvoNia.Cad.Cam3D.PartData;
 using ValvoNia.Cad.Cam3D.ProjectStructure;
 using ValvoNia.Cad.Cam3D.Toolings;
 using Jalvavel.Processes.Plm.ProductionTree.Serialization;
+using Part = ValvoNia.Cad.Cam3D.ProjectStructure.Part;
+using PartMacro = ValvoNia.Cad.Cam3D.Toolings.PartMacro;
+using Math = System.Math;
 
 namespace Jalvavel.Processes.Plm
 {
@@ -147,7 +150,7 @@ namespace Jalvavel.Processes.Plm
                                     {
                                         Error = errorType,
                                         Message = errorString,
-                                        DetailedError = PartDetailedErrorType.ProductionTree,
+                                        DetailedError = PartDetailedErrorType.Minosse,
                                         ToolingId = macro.Id
                                     };
 
@@ -167,7 +170,7 @@ namespace Jalvavel.Processes.Plm
                             {
                                 Error = errorType,
                                 Message = errorString,
-                                DetailedError = PartDetailedErrorType.ProductionTree
+                                DetailedError = PartDetailedErrorType.Minosse
                             };
 
                             partErrorList.Add(partError2);
@@ -180,7 +183,7 @@ namespace Jalvavel.Processes.Plm
                         {
                             Error = errorType,
                             Message = errorString,
-                            DetailedError = PartDetailedErrorType.ProductionTree
+                            DetailedError = PartDetailedErrorType.Minosse
                         };
 
                         partErrorList.Add(partError2);
@@ -213,7 +216,7 @@ namespace Jalvavel.Processes.Plm
                     parGet.Add("GET-1A");
                     parGet.Add("GET-2");
 
-                    Profile profile = pPart.GetProfile();
+                    ValvoNia.Cad.Cam3D.BaseData.Profile profile = pPart.GetProfile();
 
                     foreach (var macro in pPart.GetToolings().Macros)
                     {
@@ -243,9 +246,9 @@ namespace Jalvavel.Processes.Plm
                                         {
                                             partError = new PartError()
                                             {
-                                                Error = PartErrorType.NotRealizable,
+                                                Error = PartErrorType.SawingMacroError,
                                                 Message = item,
-                                                DetailedError = PartDetailedErrorType.WrongFlange,
+                                                DetailedError = PartDetailedErrorType.SawingMacroParameter,
                                                 ToolingId = macro.Id
                                             };
 

@@ -17,12 +17,12 @@ namespace Jalvavel.Processes.Plm
 		/// errors found, one entry per profile and error type. If any plane is missing from the
 		/// dictionary, the lookup below throws before any check runs.
 		/// </summary>
-		private static CheckingError[] CheckPartProfileTool(Solid part, Dictionary<PartPlane, List<Solid>> partProfileSolidListsByPartPlane, PartPlane partPlane, Dictionary<ToolingSolidType, List<Solid>> toolingSolidListsByToolingSolidType, Design graphicsControl)
+		private static PartCheckingError[] CheckPartProfileTool(Solid part, Dictionary<PartPlane, List<Solid>> partProfileSolidListsByPartPlane, PartPlane partPlane, Dictionary<ToolingSolidType, List<Solid>> toolingSolidListsByToolingSolidType, Design graphicsControl)
 		{
 			Solid[] intersectionSolids = null;
 			Solid toolingSolid = null, toolingForbiddenSolid = null;
 			List<Solid> preProfilePartSolidList = partProfileSolidListsByPartPlane[partPlane];
-			List<CheckingError> checkingErrorList = new List<CheckingError>();
+			List<PartCheckingError> checkingErrorList = new List<PartCheckingError>();
 			Dictionary<ToolingSolidType, List<Solid>> intersectToolingSolidListsByToolingSolidType = new Dictionary<ToolingSolidType, List<Solid>>();
 			foreach (ToolingSolidType sortedToolingSolidType in toolingSolidListsByToolingSolidType.Keys)
 			{
@@ -48,8 +48,8 @@ namespace Jalvavel.Processes.Plm
 					{
 						// A boolean failure here ends the whole check. It returns the errors
 						// gathered so far plus one solid-modelling error.
-						CheckingError checkPartProfileSolidModelingError = new CheckingError();
-						checkPartProfileSolidModelingError.ErrorType = CheckingErrorElementType.CheckingProfileSolidModeling;
+						PartCheckingError checkPartProfileSolidModelingError = new PartCheckingError();
+						checkPartProfileSolidModelingError.ErrorType = bz.CheckingProfileSolidModeling;
 						checkingErrorList.Add(checkPartProfileSolidModelingError);
 						return checkingErrorList.ToArray();
 					}
@@ -60,17 +60,17 @@ namespace Jalvavel.Processes.Plm
 			for (Int32 profileIndex = 0; profileIndex < preProfilePartSolidList.Count; profileIndex++)
 			{
 				Solid profileSolid = preProfilePartSolidList[profileIndex];
-				SolidData profileSolidData = CheckPartInfoDbOp.GetSolidData(profileSolid);
+				SolidData profileSolidData = cc.GetSolidData(profileSolid);
 				// Only Regular tooling is checked per profile. If that key is absent, the lookup
 				// throws, and the outer catch reports ToolingSolidModeling for the profile.
-				ToolingSolidType toolingSolidType = ToolingSolidType.Regular;
+				ToolingSolidType toolingSolidType = ToolingSolidType.Positive;
 				try
 				{
 					// Flags: 0 forbidden, 1 out of surface, 2 inside another tooling, 3 out of
 					// surface, 4 edge gap or modelling, 5 overlap with a later profile.
 					bool[] errorIndicators = new bool[6];
 					errorIndicators[0] = true;
-					if (toolingSolidListsByToolingSolidType[toolingSolidType] != null && CheckPartProcess.CheckSolidEmptySolidArray(toolingSolidListsByToolingSolidType[toolingSolidType])) errorIndicators[0] = false;
+					if (toolingSolidListsByToolingSolidType[toolingSolidType] != null && CheckPartProcess.IsErrorToolingSolidValidationValid(toolingSolidListsByToolingSolidType[toolingSolidType])) errorIndicators[0] = false;
 
 					// Cleared per profile, so line 161 only sees a marking solid built for this
 					// profile.
@@ -112,7 +112,7 @@ namespace Jalvavel.Processes.Plm
 
 						// When no marking solid is produced, flags 4 and 5 stay true. Flag 4 is
 						// then reported as ToolingSolidModeling instead of an edge gap.
-						offsetMarkingSolid = CheckPartInfoDbOp.GetOffsetMarkingSolid(profileSolid, true, graphicsControl);
+						offsetMarkingSolid = cc.GetOffsetMarkingSolid(profileSolid, true, graphicsControl);
 						if (offsetMarkingSolid != null)
 						{
 							// Same containment test as above, but applied to the offset marking
@@ -145,19 +145,19 @@ namespace Jalvavel.Processes.Plm
 					{
 						// Each report goes through Contains, so a given error is added once per
 						// list.
-						try { throw new CheckingErrorException(new CheckingError() { ElementData = profileSolidData.ElementData, ErrorType = CheckingErrorElementType.ToolingForbidden }); }
-						catch (CheckingErrorException e) { if (!(checkingErrorList.Contains(e.CheckingError))) checkingErrorList.Add(e.CheckingError); }
+						try { throw new PartCheckingException(new PartCheckingError() { ElementData = profileSolidData.ElementData, ErrorType = bz.ToolingForbidden }); }
+						catch (PartCheckingException e) { if (!(checkingErrorList.Contains(e.CheckingError))) checkingErrorList.Add(e.CheckingError); }
 					}
 					if (errorIndicators[1])
 					{
 						Boolean toolingOutOfSurface = true;
 						// The profile counts as out of surface unless some Forbidden solid gives a
 						// non-null intersection result.
-						if (toolingSolidListsByToolingSolidType.ContainsKey(ToolingSolidType.Forbidden) && toolingSolidListsByToolingSolidType[ToolingSolidType.Forbidden] != null && toolingSolidListsByToolingSolidType[ToolingSolidType.Forbidden].Count > 0)
+						if (toolingSolidListsByToolingSolidType.ContainsKey(ToolingSolidType.Negative) && toolingSolidListsByToolingSolidType[ToolingSolidType.Negative] != null && toolingSolidListsByToolingSolidType[ToolingSolidType.Negative].Count > 0)
 						{
-							for (Int32 i = 0; i < toolingSolidListsByToolingSolidType[ToolingSolidType.Forbidden].Count; i++)
+							for (Int32 i = 0; i < toolingSolidListsByToolingSolidType[ToolingSolidType.Negative].Count; i++)
 							{
-								intersectionSolids = Solid.Intersection(profileSolid, toolingSolidListsByToolingSolidType[ToolingSolidType.Forbidden][i], 0);
+								intersectionSolids = Solid.Intersection(profileSolid, toolingSolidListsByToolingSolidType[ToolingSolidType.Negative][i], 0);
 								if ((intersectionSolids != null) && (intersectionSolids.Length >= 0))
 								{
 									toolingOutOfSurface = false;
@@ -167,45 +167,45 @@ namespace Jalvavel.Processes.Plm
 						}
 						if (toolingOutOfSurface)
 						{
-							try { throw new CheckingErrorException(new CheckingError() { ElementData = profileSolidData.ElementData, ErrorType = CheckingErrorElementType.ToolingOutOfSurface }); }
-							catch (CheckingErrorException e) { if (!(checkingErrorList.Contains(e.CheckingError))) checkingErrorList.Add(e.CheckingError); }
+							try { throw new PartCheckingException(new PartCheckingError() { ElementData = profileSolidData.ElementData, ErrorType = bz.ToolingOutOfSurface }); }
+							catch (PartCheckingException e) { if (!(checkingErrorList.Contains(e.CheckingError))) checkingErrorList.Add(e.CheckingError); }
 						}
 						else
 						{
-							try { throw new CheckingErrorException(new CheckingError() { ElementData = profileSolidData.ElementData, ErrorType = CheckingErrorElementType.ToolingForbidden }); }
-							catch (CheckingErrorException e) { if (!(checkingErrorList.Contains(e.CheckingError))) checkingErrorList.Add(e.CheckingError); }
+							try { throw new PartCheckingException(new PartCheckingError() { ElementData = profileSolidData.ElementData, ErrorType = bz.ToolingForbidden }); }
+							catch (PartCheckingException e) { if (!(checkingErrorList.Contains(e.CheckingError))) checkingErrorList.Add(e.CheckingError); }
 						}
 					}
 					if (errorIndicators[2])
 					{
-						try { throw new CheckingErrorException(new CheckingError() { ElementData = profileSolidData.ElementData, ErrorType = CheckingErrorElementType.ToolingInsideAnotherTooling }); }
-						catch (CheckingErrorException e) { if (!(checkingErrorList.Contains(e.CheckingError))) checkingErrorList.Add(e.CheckingError); }
+						try { throw new PartCheckingException(new PartCheckingError() { ElementData = profileSolidData.ElementData, ErrorType = bz.ToolingInsideAnotherTooling }); }
+						catch (PartCheckingException e) { if (!(checkingErrorList.Contains(e.CheckingError))) checkingErrorList.Add(e.CheckingError); }
 					}
 					if (errorIndicators[3])
 					{
-						try { throw new CheckingErrorException(new CheckingError() { ElementData = profileSolidData.ElementData, ErrorType = CheckingErrorElementType.ToolingOutOfSurface }); }
-						catch (CheckingErrorException e) { if (!(checkingErrorList.Contains(e.CheckingError))) checkingErrorList.Add(e.CheckingError); }
+						try { throw new PartCheckingException(new PartCheckingError() { ElementData = profileSolidData.ElementData, ErrorType = bz.ToolingOutOfSurface }); }
+						catch (PartCheckingException e) { if (!(checkingErrorList.Contains(e.CheckingError))) checkingErrorList.Add(e.CheckingError); }
 					}
 					if (errorIndicators[4])
 					{
 						if (offsetMarkingSolid != null)
 						{
-							try { throw new CheckingErrorException(new CheckingError() { ElementData = profileSolidData.ElementData, ErrorType = CheckingErrorElementType.ToolingOnSurfaceEdgeGap }); }
-							catch (CheckingErrorException e) { if (!(checkingErrorList.Contains(e.CheckingError))) checkingErrorList.Add(e.CheckingError); }
+							try { throw new PartCheckingException(new PartCheckingError() { ElementData = profileSolidData.ElementData, ErrorType = bz.ToolingOnSurfaceEdgeGap }); }
+							catch (PartCheckingException e) { if (!(checkingErrorList.Contains(e.CheckingError))) checkingErrorList.Add(e.CheckingError); }
 						}
 						else
 						{
-							try { throw new CheckingErrorException(new CheckingError() { ElementData = profileSolidData.ElementData, ErrorType = CheckingErrorElementType.ToolingSolidModeling }); }
-							catch (CheckingErrorException e) { if (!(checkingErrorList.Contains(e.CheckingError))) checkingErrorList.Add(e.CheckingError); }
+							try { throw new PartCheckingException(new PartCheckingError() { ElementData = profileSolidData.ElementData, ErrorType = bz.ToolingSolidModeling }); }
+							catch (PartCheckingException e) { if (!(checkingErrorList.Contains(e.CheckingError))) checkingErrorList.Add(e.CheckingError); }
 						}
 					}
 					if (errorIndicators[5])
 					{
-						try { throw new CheckingErrorException(new CheckingError() { ElementData = profileSolidData.ElementData, ErrorType = CheckingErrorElementType.ToolingIntersectionWithAnotherOne }); }
-						catch (CheckingErrorException e) { if (!(checkingErrorList.Contains(e.CheckingError))) checkingErrorList.Add(e.CheckingError); }
+						try { throw new PartCheckingException(new PartCheckingError() { ElementData = profileSolidData.ElementData, ErrorType = bz.ToolingIntersectionWithAnotherOne }); }
+						catch (PartCheckingException e) { if (!(checkingErrorList.Contains(e.CheckingError))) checkingErrorList.Add(e.CheckingError); }
 					}
 				}
-				catch { try { throw new CheckingErrorException(new CheckingError() { ElementData = profileSolidData.ElementData, ErrorType = CheckingErrorElementType.ToolingSolidModeling }); } catch (CheckingErrorException e) { if (!(checkingErrorList.Contains(e.CheckingError))) checkingErrorList.Add(e.CheckingError); } }
+				catch { try { throw new PartCheckingException(new PartCheckingError() { ElementData = profileSolidData.ElementData, ErrorType = bz.ToolingSolidModeling }); } catch (PartCheckingException e) { if (!(checkingErrorList.Contains(e.CheckingError))) checkingErrorList.Add(e.CheckingError); } }
 			}
 			return checkingErrorList.ToArray();
 		}

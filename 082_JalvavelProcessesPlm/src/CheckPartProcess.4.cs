@@ -21,12 +21,12 @@ namespace Jalvavel.Processes.Plm
         /// the errors gathered so far; a failure for one tooling adds a modelling error for it and
         /// moves on to the next.
         /// </summary>
-        private static cb[] CheckToolings(Solid partSolid, Dictionary<PartPlane, List<Tuple<ToolingSolidType, Solid>>> toolingsByPlane, PartPlane plane, Dictionary<ToolingSolidType, List<Solid>> solidsByType)
+        private static PartCheckingError[] CheckToolings(Solid partSolid, Dictionary<PartPlane, List<Tuple<ToolingSolidType, Solid>>> toolingsByPlane, PartPlane plane, Dictionary<ToolingSolidType, List<Solid>> solidsByType)
         {
             // Throws if the plane has no entry in the dictionary, so callers must always supply
             // one, even an empty list.
             List<Tuple<ToolingSolidType, Solid>> toolings = toolingsByPlane[plane];
-            List<cb> errors = new List<cb>();
+            List<PartCheckingError> errors = new List<PartCheckingError>();
             Dictionary<ToolingSolidType, List<Solid>> clippedSolids = new Dictionary<ToolingSolidType, List<Solid>>();
             foreach (ToolingSolidType solidType in solidsByType.Keys)
             {
@@ -61,7 +61,7 @@ namespace Jalvavel.Processes.Plm
                     }
                     catch
                     {
-                        cb checkingError = new cb();
+                        PartCheckingError checkingError = new PartCheckingError();
                         checkingError.ErrorType = bz.CheckingProfileSolidModeling;
                         errors.Add(checkingError);
                         // Returns at once without looking at the remaining solids or any tooling.
@@ -111,7 +111,7 @@ namespace Jalvavel.Processes.Plm
                     if (Param.CheckTubeHoles && tooling.ToolingType == ToolingType.Hole && tooling.Process != PartHoleProcess.DoubleBevel && tooling.Depth == 0.0 && tooling.RefPoints.Plane == PartPlane.Front)
                     {
                         Profile profile = tooling.GetPart().GetProfile();
-                        if (profile != null && profile.Type == SectionType.TUBE)
+                        if (profile != null && profile.Type == SectionType.Tube)
                         {
                             // A front hole in a tube is allowed only when it lines up with a
                             // matching web hole on the back wall that is at least as large.
@@ -165,7 +165,7 @@ namespace Jalvavel.Processes.Plm
                     // A null list marks this type as forbidden. The loop below still reads
                     // solidsByType[type].Count, so a null list throws there and is reported as a
                     // modelling error.
-                    if (solidsByType[toolingSolidType] == null || !aik(solidsByType[toolingSolidType]))
+                    if (solidsByType[toolingSolidType] == null || IsErrorToolingSolidValidationValid(solidsByType[toolingSolidType]))
                     {
                         checks[1] = false;
                     }
@@ -256,13 +256,13 @@ namespace Jalvavel.Processes.Plm
                         {
                             // Errors are thrown and caught straight away only to be added to the
                             // list. Contains keeps equal errors from being listed twice.
-                            throw new ca(new cb
+                            throw new PartCheckingException(new PartCheckingError
                             {
                                 ElementData = solidData.ElementData,
                                 ErrorType = bz.BackWebToolingForbidden
                             });
                         }
-                        catch (ca ex)
+                        catch (PartCheckingException ex)
                         {
                             if (!errors.Contains(ex.CheckingError))
                             {
@@ -275,13 +275,13 @@ namespace Jalvavel.Processes.Plm
                     {
                         try
                         {
-                            throw new ca(new cb
+                            throw new PartCheckingException(new PartCheckingError
                             {
                                 ElementData = solidData.ElementData,
                                 ErrorType = bz.ToolingForbidden
                             });
                         }
-                        catch (ca ex)
+                        catch (PartCheckingException ex)
                         {
                             if (!errors.Contains(ex.CheckingError))
                             {
@@ -314,13 +314,13 @@ namespace Jalvavel.Processes.Plm
                         {
                             try
                             {
-                                throw new ca(new cb
+                                throw new PartCheckingException(new PartCheckingError
                                 {
                                     ElementData = solidData.ElementData,
                                     ErrorType = bz.ToolingOutOfSurface
                                 });
                             }
-                            catch (ca ex)
+                            catch (PartCheckingException ex)
                             {
                                 if (!errors.Contains(ex.CheckingError))
                                 {
@@ -332,13 +332,13 @@ namespace Jalvavel.Processes.Plm
                         {
                             try
                             {
-                                throw new ca(new cb
+                                throw new PartCheckingException(new PartCheckingError
                                 {
                                     ElementData = solidData.ElementData,
                                     ErrorType = bz.ToolingForbidden
                                 });
                             }
-                            catch (ca ex)
+                            catch (PartCheckingException ex)
                             {
                                 if (!errors.Contains(ex.CheckingError))
                                 {
@@ -352,13 +352,13 @@ namespace Jalvavel.Processes.Plm
                     {
                         try
                         {
-                            throw new ca(new cb
+                            throw new PartCheckingException(new PartCheckingError
                             {
                                 ElementData = solidData.ElementData,
                                 ErrorType = bz.ToolingInsideAnotherTooling
                             });
                         }
-                        catch (ca ex)
+                        catch (PartCheckingException ex)
                         {
                             if (!errors.Contains(ex.CheckingError))
                             {
@@ -376,13 +376,13 @@ namespace Jalvavel.Processes.Plm
                         {
                             try
                             {
-                                throw new ca(new cb
+                                throw new PartCheckingException(new PartCheckingError
                                 {
                                     ElementData = solidData.ElementData,
                                     ErrorType = bz.ToolingOutOfSurface
                                 });
                             }
-                            catch (ca ex)
+                            catch (PartCheckingException ex)
                             {
                                 if (!errors.Contains(ex.CheckingError))
                                 {
@@ -394,13 +394,13 @@ namespace Jalvavel.Processes.Plm
                         {
                             try
                             {
-                                throw new ca(new cb
+                                throw new PartCheckingException(new PartCheckingError
                                 {
                                     ElementData = solidData.ElementData,
                                     ErrorType = bz.ToolingOnSurfaceEdge
                                 });
                             }
-                            catch (ca ex)
+                            catch (PartCheckingException ex)
                             {
                                 if (!errors.Contains(ex.CheckingError))
                                 {
@@ -419,13 +419,13 @@ namespace Jalvavel.Processes.Plm
                         {
                             try
                             {
-                                throw new ca(new cb
+                                throw new PartCheckingException(new PartCheckingError
                                 {
                                     ElementData = solidData.ElementData,
                                     ErrorType = bz.ToolingSolidModeling
                                 });
                             }
-                            catch (ca ex)
+                            catch (PartCheckingException ex)
                             {
                                 if (!errors.Contains(ex.CheckingError))
                                 {
@@ -437,13 +437,13 @@ namespace Jalvavel.Processes.Plm
                         {
                             try
                             {
-                                throw new ca(new cb
+                                throw new PartCheckingException(new PartCheckingError
                                 {
                                     ElementData = solidData.ElementData,
                                     ErrorType = bz.ToolingOnSurfaceEdgeGap
                                 });
                             }
-                            catch (ca ex)
+                            catch (PartCheckingException ex)
                             {
                                 if (!errors.Contains(ex.CheckingError))
                                 {
@@ -457,13 +457,13 @@ namespace Jalvavel.Processes.Plm
                     {
                         try
                         {
-                            throw new ca(new cb
+                            throw new PartCheckingException(new PartCheckingError
                             {
                                 ElementData = solidData.ElementData,
                                 ErrorType = bz.ToolingIntersectionWithAnotherOne
                             });
                         }
-                        catch (ca ex)
+                        catch (PartCheckingException ex)
                         {
                             if (!errors.Contains(ex.CheckingError))
                             {
@@ -477,7 +477,7 @@ namespace Jalvavel.Processes.Plm
                     // Any failure while checking this tooling, including a missing tooling or
                     // solid data, ends up here. Note that solidData may itself be null at this
                     // point.
-                    cb modelingError = new cb();
+                    PartCheckingError modelingError = new PartCheckingError();
                     modelingError.ElementData = solidData.ElementData;
                     modelingError.ErrorType = bz.ToolingSolidModeling;
                     errors.Add(modelingError);

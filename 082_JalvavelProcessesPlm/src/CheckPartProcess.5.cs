@@ -25,10 +25,10 @@ namespace Jalvavel.Processes.Plm
         /// the found errors; argPlanes must contain argPlane and argToolings must contain the
         /// Tooling key, or the lookups throw KeyNotFoundException outside any catch here.
         /// </summary>
-        private static CheckPartProcess.СheckingError[] CheckPart(devDept.Eyeshot.Entities.Solid argPart, Dictionary<ValvoNia.Cad.Cam3D.PartPlane, List<devDept.Eyeshot.Entities.Solid>> argPlanes, ValvoNia.Cad.Cam3D.PartPlane argPlane, Dictionary<ValvoNia.Cad.Cam3D.ToolingSolidType, List<devDept.Eyeshot.Entities.Solid>> argToolings, bool argIsTopCoord, bool argIsFacadeFrame)
+        private static CheckPartProcess.PartCheckingError[] CheckPart(devDept.Eyeshot.Entities.Solid argPart, Dictionary<ValvoNia.Cad.Cam3D.PartPlane, List<devDept.Eyeshot.Entities.Solid>> argPlanes, ValvoNia.Cad.Cam3D.PartPlane argPlane, Dictionary<ValvoNia.Cad.Cam3D.ToolingSolidType, List<devDept.Eyeshot.Entities.Solid>> argToolings, bool argIsTopCoord, bool argIsFacadeFrame)
         {
             List<devDept.Eyeshot.Entities.Solid> planesolids = argPlanes[argPlane];
-            List<Jalvavel.Processes.Plm.CheckPartProcess.СheckingError> chk = new List<CheckPartProcess.СheckingError>();
+            List<Jalvavel.Processes.Plm.CheckPartProcess.PartCheckingError> chk = new List<CheckPartProcess.PartCheckingError>();
             Dictionary<ValvoNia.Cad.Cam3D.ToolingSolidType, List<devDept.Eyeshot.Entities.Solid>> offsettoolings = new Dictionary<Core.Cad.Cam3D.ToolingSolidType, List<devDept.Eyeshot.Entities.Solid>>();
             foreach (ValvoNia.Cad.Cam3D.ToolingSolidType type in argToolings.Keys)
             {
@@ -58,8 +58,8 @@ namespace Jalvavel.Processes.Plm
                             // A modelling failure on any tooling ends the whole check at once;
                             // errors already gathered are returned along with a single
                             // CheckingProfileSolidModeling entry that has no ElementData.
-                            var err = new CheckPartProcess.СheckingError();
-                            err.ErrorType = CheckPartProcess.CheckingErrorType.CheckingProfileSolidModeling;
+                            var err = new CheckPartProcess.PartCheckingError();
+                            err.ErrorType = CheckPartProcess.bz.CheckingProfileSolidModeling;
                             chk.Add(err);
                             return chk.ToArray();
                         }
@@ -75,10 +75,10 @@ namespace Jalvavel.Processes.Plm
             // ToolingSolidModeling for that element and checking moves on to the next solid.
             foreach (var tool in planesolids)
             {
-                var tooldata = SolidData.GetSolidData(tool);
+                var tooldata = cc.GetSolidData(tool);
                 // Only the Tooling group is checked against the plane solids; Surface is read only
                 // for the off-surface test below.
-                ValvoNia.Cad.Cam3D.ToolingSolidType tooltype = Core.Cad.Cam3D.ToolingSolidType.Tooling;
+                ValvoNia.Cad.Cam3D.ToolingSolidType tooltype = Core.Cad.Cam3D.ToolingSolidType.Positive;
                 try
                 {
                     // Slots 0 to 5 map in order to ToolingForbidden, BackWebToolingForbidden,
@@ -86,7 +86,7 @@ namespace Jalvavel.Processes.Plm
                     // slot is reported separately further down.
                     bool[] IsError = new bool[6];
                     IsError[0] = false;
-                    if (argToolings[tooltype] == null || !IsNull(argToolings[tooltype]))
+                    if (argToolings[tooltype] == null || IsErrorToolingSolidValidationValid(argToolings[tooltype]))
                         IsError[0] = true;
                     IsError[1] = false;
                     // The back-side rule depends only on the plane and the two flags:
@@ -146,7 +146,7 @@ namespace Jalvavel.Processes.Plm
                             // scribingsolid is built only when an intersection exists and is kept
                             // across passes, so after the loop it may still belong to an earlier
                             // tooling.
-                            scribingsolid = SolidData.GetOffsetScribingSolid(tool, true);
+                            scribingsolid = cc.GetOffsetScribingSolid(tool, true);
 
                             if (scribingsolid != null)
                             {
@@ -181,12 +181,12 @@ namespace Jalvavel.Processes.Plm
                     {
                         try
                         {
-                            throw new CheckPartProcess.CheckingErrorException(new CheckPartProcess.СheckingError() {ElementData=tooldata.ElementData,
-                                ErrorType=CheckPartProcess.CheckingErrorType.ToolingForbidden});
+                            throw new CheckPartProcess.PartCheckingException(new CheckPartProcess.PartCheckingError() {ElementData=tooldata.ElementData,
+                                ErrorType=CheckPartProcess.bz.ToolingForbidden});
                         }
-                        catch (CheckPartProcess.CheckingErrorException ex1)
+                        catch (CheckPartProcess.PartCheckingException ex1)
                         {
-                            // chk.Contains de-duplicates only when СheckingError compares equal by
+                            // chk.Contains de-duplicates only when PartCheckingError compares equal by
                             // value; with reference equality each newly built error is always
                             // added.
                             if (!chk.Contains(ex1.CheckingError))
@@ -197,13 +197,13 @@ namespace Jalvavel.Processes.Plm
                     {
                         try
                         {
-                            throw new CheckPartProcess.CheckingErrorException(new CheckPartProcess.СheckingError()
+                            throw new CheckPartProcess.PartCheckingException(new CheckPartProcess.PartCheckingError()
                             {
                                 ElementData = tooldata.ElementData,
-                                ErrorType = CheckPartProcess.CheckingErrorType.BackWebToolingForbidden
+                                ErrorType = CheckPartProcess.bz.BackWebToolingForbidden
                             });
                         }
-                        catch (CheckPartProcess.CheckingErrorException ex1)
+                        catch (CheckPartProcess.PartCheckingException ex1)
                         {
                             if (!chk.Contains(ex1.CheckingError))
                                 chk.Add(ex1.CheckingError);
@@ -216,11 +216,11 @@ namespace Jalvavel.Processes.Plm
                         bool tm = true;
                         // The solid counts as on the surface as soon as it intersects any Surface
                         // solid; a missing or empty Surface group leaves tm true.
-                        if (argToolings.ContainsKey(Core.Cad.Cam3D.ToolingSolidType.Surface) && argToolings[Core.Cad.Cam3D.ToolingSolidType.Surface] != null && argToolings[Core.Cad.Cam3D.ToolingSolidType.Surface].Count > 0)
+                        if (argToolings.ContainsKey(Core.Cad.Cam3D.ToolingSolidType.Negative) && argToolings[Core.Cad.Cam3D.ToolingSolidType.Negative] != null && argToolings[Core.Cad.Cam3D.ToolingSolidType.Negative].Count > 0)
                         {
-                            for (int indb = 0; indb < argToolings[Core.Cad.Cam3D.ToolingSolidType.Surface].Count; indb++)
+                            for (int indb = 0; indb < argToolings[Core.Cad.Cam3D.ToolingSolidType.Negative].Count; indb++)
                             {
-                                interstt[1] = devDept.Eyeshot.Entities.Solid.Intersection(tool, argToolings[Core.Cad.Cam3D.ToolingSolidType.Surface][indb]);
+                                interstt[1] = devDept.Eyeshot.Entities.Solid.Intersection(tool, argToolings[Core.Cad.Cam3D.ToolingSolidType.Negative][indb]);
                                 if (interstt[1] != null)
                                 {
                                     if (interstt[1].Length != 0)
@@ -239,13 +239,13 @@ namespace Jalvavel.Processes.Plm
                         {
                             try
                             {
-                                throw new CheckPartProcess.CheckingErrorException(new CheckPartProcess.СheckingError()
+                                throw new CheckPartProcess.PartCheckingException(new CheckPartProcess.PartCheckingError()
                                 {
                                     ElementData = tooldata.ElementData,
-                                    ErrorType = CheckPartProcess.CheckingErrorType.ToolingOutOfSurface
+                                    ErrorType = CheckPartProcess.bz.ToolingOutOfSurface
                                 });
                             }
-                            catch (CheckPartProcess.CheckingErrorException ex1)
+                            catch (CheckPartProcess.PartCheckingException ex1)
                             {
                                 if (!chk.Contains(ex1.CheckingError))
                                     chk.Add(ex1.CheckingError);
@@ -257,13 +257,13 @@ namespace Jalvavel.Processes.Plm
                             // as forbidden and not as off-surface.
                             try
                             {
-                                throw new CheckPartProcess.CheckingErrorException(new CheckPartProcess.СheckingError()
+                                throw new CheckPartProcess.PartCheckingException(new CheckPartProcess.PartCheckingError()
                                 {
                                     ElementData = tooldata.ElementData,
-                                    ErrorType = CheckPartProcess.CheckingErrorType.ToolingForbidden
+                                    ErrorType = CheckPartProcess.bz.ToolingForbidden
                                 });
                             }
-                            catch (CheckPartProcess.CheckingErrorException ex1)
+                            catch (CheckPartProcess.PartCheckingException ex1)
                             {
                                 if (!chk.Contains(ex1.CheckingError))
                                     chk.Add(ex1.CheckingError);
@@ -274,13 +274,13 @@ namespace Jalvavel.Processes.Plm
                     {
                         try
                         {
-                            throw new CheckPartProcess.CheckingErrorException(new CheckPartProcess.СheckingError()
+                            throw new CheckPartProcess.PartCheckingException(new CheckPartProcess.PartCheckingError()
                             {
                                 ElementData = tooldata.ElementData,
-                                ErrorType = CheckPartProcess.CheckingErrorType.ToolingInsideAnotherTooling
+                                ErrorType = CheckPartProcess.bz.ToolingInsideAnotherTooling
                             });
                         }
-                        catch (CheckPartProcess.CheckingErrorException ex1)
+                        catch (CheckPartProcess.PartCheckingException ex1)
                         {
                             if (!chk.Contains(ex1.CheckingError))
                                 chk.Add(ex1.CheckingError);
@@ -295,13 +295,13 @@ namespace Jalvavel.Processes.Plm
                         {
                             try
                             {
-                                throw new CheckPartProcess.CheckingErrorException(new CheckPartProcess.СheckingError()
+                                throw new CheckPartProcess.PartCheckingException(new CheckPartProcess.PartCheckingError()
                                 {
                                     ElementData = tooldata.ElementData,
-                                    ErrorType = CheckPartProcess.CheckingErrorType.ToolingOnSurfaceEdge
+                                    ErrorType = CheckPartProcess.bz.ToolingOnSurfaceEdge
                                 });
                             }
-                            catch (CheckPartProcess.CheckingErrorException ex1)
+                            catch (CheckPartProcess.PartCheckingException ex1)
                             {
                                 if (!chk.Contains(ex1.CheckingError))
                                     chk.Add(ex1.CheckingError);
@@ -311,13 +311,13 @@ namespace Jalvavel.Processes.Plm
                         {
                             try
                             {
-                                throw new CheckPartProcess.CheckingErrorException(new CheckPartProcess.СheckingError()
+                                throw new CheckPartProcess.PartCheckingException(new CheckPartProcess.PartCheckingError()
                                 {
                                     ElementData = tooldata.ElementData,
-                                    ErrorType = CheckPartProcess.CheckingErrorType.ToolingOutOfSurface
+                                    ErrorType = CheckPartProcess.bz.ToolingOutOfSurface
                                 });
                             }
-                            catch (CheckPartProcess.CheckingErrorException ex1)
+                            catch (CheckPartProcess.PartCheckingException ex1)
                             {
                                 if (!chk.Contains(ex1.CheckingError))
                                     chk.Add(ex1.CheckingError);
@@ -332,13 +332,13 @@ namespace Jalvavel.Processes.Plm
                         {
                             try
                             {
-                                throw new CheckPartProcess.CheckingErrorException(new CheckPartProcess.СheckingError()
+                                throw new CheckPartProcess.PartCheckingException(new CheckPartProcess.PartCheckingError()
                                 {
                                     ElementData = tooldata.ElementData,
-                                    ErrorType = CheckPartProcess.CheckingErrorType.ToolingSolidModeling
+                                    ErrorType = CheckPartProcess.bz.ToolingSolidModeling
                                 });
                             }
-                            catch (CheckPartProcess.CheckingErrorException ex1)
+                            catch (CheckPartProcess.PartCheckingException ex1)
                             {
                                 if (!chk.Contains(ex1.CheckingError))
                                     chk.Add(ex1.CheckingError);
@@ -348,13 +348,13 @@ namespace Jalvavel.Processes.Plm
                         {
                             try
                             {
-                                throw new CheckPartProcess.CheckingErrorException(new CheckPartProcess.СheckingError()
+                                throw new CheckPartProcess.PartCheckingException(new CheckPartProcess.PartCheckingError()
                                 {
                                     ElementData = tooldata.ElementData,
-                                    ErrorType = CheckPartProcess.CheckingErrorType.ToolingOnSurfaceEdgeGap
+                                    ErrorType = CheckPartProcess.bz.ToolingOnSurfaceEdgeGap
                                 });
                             }
-                            catch (CheckPartProcess.CheckingErrorException ex1)
+                            catch (CheckPartProcess.PartCheckingException ex1)
                             {
                                 if (!chk.Contains(ex1.CheckingError))
                                     chk.Add(ex1.CheckingError);
@@ -364,13 +364,13 @@ namespace Jalvavel.Processes.Plm
                         {
                             try
                             {
-                                throw new CheckPartProcess.CheckingErrorException(new CheckPartProcess.СheckingError()
+                                throw new CheckPartProcess.PartCheckingException(new CheckPartProcess.PartCheckingError()
                                 {
                                     ElementData = tooldata.ElementData,
-                                    ErrorType = CheckPartProcess.CheckingErrorType.ToolingOnSurfaceEdgeGap
+                                    ErrorType = CheckPartProcess.bz.ToolingOnSurfaceEdgeGap
                                 });
                             }
-                            catch (CheckPartProcess.CheckingErrorException ex1)
+                            catch (CheckPartProcess.PartCheckingException ex1)
                             {
                                 if (!chk.Contains(ex1.CheckingError))
                                     chk.Add(ex1.CheckingError);
@@ -380,9 +380,9 @@ namespace Jalvavel.Processes.Plm
                 }
                 catch
                 {
-                    var err = new CheckPartProcess.СheckingError();
+                    var err = new CheckPartProcess.PartCheckingError();
                     err.ElementData = tooldata.ElementData;
-                    err.ErrorType = CheckPartProcess.CheckingErrorType.ToolingSolidModeling;
+                    err.ErrorType = CheckPartProcess.bz.ToolingSolidModeling;
                     chk.Add(err);
                 }
             }

@@ -20,13 +20,13 @@ namespace Jalvavel.Processes.Plm
         /// building the per-type intersections ends the check early. There it returns just a
         /// CheckingProfileSolidModeling error, which drops any findings already collected.
         /// </summary>
-        private static ToolingCheckError[] InitErrorToolingSolidsHelper(Solid PartSb1, Dictionary<PartPlane, List<Tuple<ToolingSolidType, Solid>>> sortedTooling, PartPlane plane, Dictionary<ToolingSolidType, List<Solid>> toolingSolids)
+        private static PartCheckingError[] InitErrorToolingSolidsHelper(Solid PartSb1, Dictionary<PartPlane, List<Tuple<ToolingSolidType, Solid>>> sortedTooling, PartPlane plane, Dictionary<ToolingSolidType, List<Solid>> toolingSolids)
         {
             Solid[][] buffer = null;
             Solid PartSb2 = null, toolingSolid = null;
 
             List<Tuple<ToolingSolidType, Solid>> sortedPlaneTooling = sortedTooling[plane];
-            List<ToolingCheckError> checkingErrors = new List<ToolingCheckError>();
+            List<PartCheckingError> checkingErrors = new List<PartCheckingError>();
             Dictionary<ToolingSolidType, List<Solid>> preVerification = new Dictionary<ToolingSolidType, List<Solid>>();
 
             #region Validation 1:Regular/Main verification
@@ -63,7 +63,7 @@ namespace Jalvavel.Processes.Plm
                         }
                         catch
                         {
-                            checkingErrors.Add(new ToolingCheckError() { ErrorType = ErrorBridgeType.CheckingProfileSolidModeling });
+                            checkingErrors.Add(new PartCheckingError() { ErrorType = bz.CheckingProfileSolidModeling });
                             return checkingErrors.ToArray();
                         }
 
@@ -84,7 +84,7 @@ namespace Jalvavel.Processes.Plm
             for (int i = 0; i < sortedPlaneTooling.Count; i++)
             {
                 Solid toolingSb1 = sortedPlaneTooling[i].Item2;
-                SolidData toolingInformation = ErrorToolingSolidsHelper.GetSolidData(toolingSb1);
+                SolidData toolingInformation = cc.GetSolidData(toolingSb1);
                 var toolingType = sortedPlaneTooling[i].Item1;
                 // Each flag set to true means that check passed. Index 0 is the preliminary check
                 // and indices 1 to 4 are checks 5, 2, 6 and 7 below. Flags 1 to 4 are reset for
@@ -156,7 +156,7 @@ namespace Jalvavel.Processes.Plm
                         }
 
                         //validation 4 - Furo/chanfro validation
-                        buff = ErrorToolingSolidsHelper.GetMillingScribingSolid(toolingSb1, true);
+                        buff = cc.GetMillingScribingSolid(toolingSb1, true);
                         if (buff != null)
                         {
                             buffer[4] = Solid.Union(PartSb2, buff);
@@ -189,17 +189,17 @@ namespace Jalvavel.Processes.Plm
                     {
                         try
                         {
-                            throw new ToolingCheckException(new ToolingCheckError()
+                            throw new PartCheckingException(new PartCheckingError()
                             {
                                 ElementData = toolingInformation.ElementData,
-                                ErrorType = ErrorBridgeType.ToolingForbidden
+                                ErrorType = bz.ToolingForbidden
                             });
                         }
-                        catch (ToolingCheckException e)
+                        catch (PartCheckingException e)
                         {
-                            // A ToolingCheckError is added only if it is not already in the list
+                            // A PartCheckingError is added only if it is not already in the list
                             // by Contains, which uses Equals. Whether two errors for the same
-                            // element count as duplicates depends on how ToolingCheckError
+                            // element count as duplicates depends on how PartCheckingError
                             // compares.
                             if (!checkingErrors.Contains(e.CheckingError))
                             {
@@ -236,13 +236,13 @@ namespace Jalvavel.Processes.Plm
                         {
                             try
                             {
-                                throw new ToolingCheckException(new ToolingCheckError()
+                                throw new PartCheckingException(new PartCheckingError()
                                 {
                                     ElementData = toolingInformation.ElementData,
-                                    ErrorType = ErrorBridgeType.ToolingOutOfSurface
+                                    ErrorType = bz.ToolingOutOfSurface
                                 });
                             }
-                            catch (ToolingCheckException e)
+                            catch (PartCheckingException e)
                             {
                                 if (!checkingErrors.Contains(e.CheckingError))
                                 {
@@ -254,13 +254,13 @@ namespace Jalvavel.Processes.Plm
                         {
                             try
                             {
-                                throw new ToolingCheckException(new ToolingCheckError()
+                                throw new PartCheckingException(new PartCheckingError()
                                 {
                                     ElementData = toolingInformation.ElementData,
-                                    ErrorType = ErrorBridgeType.ToolingForbidden
+                                    ErrorType = bz.ToolingForbidden
                                 });
                             }
-                            catch (ToolingCheckException e)
+                            catch (PartCheckingException e)
                             {
                                 if (!checkingErrors.Contains(e.CheckingError))
                                 {
@@ -274,13 +274,13 @@ namespace Jalvavel.Processes.Plm
                     {
                         try
                         {
-                            throw new ToolingCheckException(new ToolingCheckError()
+                            throw new PartCheckingException(new PartCheckingError()
                             {
                                 ElementData = toolingInformation.ElementData,
-                                ErrorType = ErrorBridgeType.ToolingInsideAnotherTooling
+                                ErrorType = bz.ToolingInsideAnotherTooling
                             });
                         }
-                        catch (ToolingCheckException e)
+                        catch (PartCheckingException e)
                         {
                             if (!checkingErrors.Contains(e.CheckingError))
                             {
@@ -299,13 +299,13 @@ namespace Jalvavel.Processes.Plm
                         {
                             try
                             {
-                                throw new ToolingCheckException(new ToolingCheckError()
+                                throw new PartCheckingException(new PartCheckingError()
                                 {
                                     ElementData = toolingInformation.ElementData,
-                                    ErrorType = ErrorBridgeType.ToolingOnSurfaceEdge
+                                    ErrorType = bz.ToolingOnSurfaceEdge
                                 });
                             }
-                            catch (ToolingCheckException e)
+                            catch (PartCheckingException e)
                             {
                                 if (!checkingErrors.Contains(e.CheckingError))
                                 {
@@ -317,13 +317,13 @@ namespace Jalvavel.Processes.Plm
                         {
                             try
                             {
-                                throw new ToolingCheckException(new ToolingCheckError()
+                                throw new PartCheckingException(new PartCheckingError()
                                 {
                                     ElementData = toolingInformation.ElementData,
-                                    ErrorType = ErrorBridgeType.ToolingOutOfSurface
+                                    ErrorType = bz.ToolingOutOfSurface
                                 });
                             }
-                            catch (ToolingCheckException e)
+                            catch (PartCheckingException e)
                             {
                                 if (!checkingErrors.Contains(e.CheckingError))
                                 {
@@ -340,13 +340,13 @@ namespace Jalvavel.Processes.Plm
                         {
                             try
                             {
-                                throw new ToolingCheckException(new ToolingCheckError()
+                                throw new PartCheckingException(new PartCheckingError()
                                 {
                                     ElementData = toolingInformation.ElementData,
-                                    ErrorType = ErrorBridgeType.ToolingSolidModeling
+                                    ErrorType = bz.ToolingSolidModeling
                                 });
                             }
-                            catch (ToolingCheckException e)
+                            catch (PartCheckingException e)
                             {
                                 if (!checkingErrors.Contains(e.CheckingError))
                                 {
@@ -362,13 +362,13 @@ namespace Jalvavel.Processes.Plm
                             {
                                 try
                                 {
-                                    throw new ToolingCheckException(new ToolingCheckError()
+                                    throw new PartCheckingException(new PartCheckingError()
                                     {
                                         ElementData = toolingInformation.ElementData,
-                                        ErrorType = ErrorBridgeType.ToolingOnSurfaceEdgeGap
+                                        ErrorType = bz.ToolingOnSurfaceEdgeGap
                                     });
                                 }
-                                catch (ToolingCheckException e)
+                                catch (PartCheckingException e)
                                 {
                                     if (!checkingErrors.Contains(e.CheckingError))
                                     {
@@ -380,13 +380,13 @@ namespace Jalvavel.Processes.Plm
                             {
                                 try
                                 {
-                                    throw new ToolingCheckException(new ToolingCheckError()
+                                    throw new PartCheckingException(new PartCheckingError()
                                     {
                                         ElementData = toolingInformation.ElementData,
-                                        ErrorType = ErrorBridgeType.ToolingOnSurfaceEdgeGap
+                                        ErrorType = bz.ToolingOnSurfaceEdgeGap
                                     });
                                 }
-                                catch (ToolingCheckException e)
+                                catch (PartCheckingException e)
                                 {
                                     if (!checkingErrors.Contains(e.CheckingError))
                                     {
@@ -402,9 +402,9 @@ namespace Jalvavel.Processes.Plm
                     // This declares a new local named buff in the catch scope, separate from the
                     // solid buff in the try block. It is added without the duplicate check, so one
                     // tooling can end up with several entries.
-                    ToolingCheckError buff = new ToolingCheckError();
+                    PartCheckingError buff = new PartCheckingError();
                     buff.ElementData = toolingInformation.ElementData;
-                    buff.ErrorType = ErrorBridgeType.ToolingSolidModeling;
+                    buff.ErrorType = bz.ToolingSolidModeling;
                     checkingErrors.Add(buff);
                 }
             }
@@ -416,7 +416,7 @@ namespace Jalvavel.Processes.Plm
         /// Returns true when the helper gives a non-empty list, or gives null. It returns false
         /// only for an empty list.
         /// </summary>
-        private static bool IsVerificationSolidValid(ErrorToolingSolidsHelper helper, PartPlane plane, ToolingSolidType type)
+        private static bool IsVerificationSolidValid(cc helper, PartPlane plane, ToolingSolidType type)
         {
             var res = helper.GetToolingSolids(plane, type);
 
@@ -455,11 +455,11 @@ namespace Jalvavel.Processes.Plm
         }
         #endregion
         /// <summary>
-        /// Maps each ToolingCheckError to a PartError. Process-level error types become
+        /// Maps each PartCheckingError to a PartError. Process-level error types become
         /// SystemError. Tooling-level types take their Error from the element subtype and their
         /// DetailedError from the error type. Throws ArgumentNullException on a null sequence.
         /// </summary>
-        private static PartError[] ConvertErrorArrayToPartError(IEnumerable<ToolingCheckError> errorToolingSolidsHelpers)
+        private static PartError[] ConvertErrorArrayToPartError(IEnumerable<PartCheckingError> errorToolingSolidsHelpers)
         {
             if (errorToolingSolidsHelpers == null)
             {
@@ -474,19 +474,19 @@ namespace Jalvavel.Processes.Plm
 
                     switch (item.ErrorType)
                     {
-                        case ErrorBridgeType.Unknown:
-                        case ErrorBridgeType.System:
-                            toolingError.Error = PartErrorType.SystemError;
-                            toolingError.DetailedError = PartDetailedErrorType.SolidModeling;
+                        case bz.Unknown:
+                        case bz.System:
+                            toolingError.Error = PartErrorType.UnknownError;
+                            toolingError.DetailedError = PartDetailedErrorType.Modeling;
                             break;
-                        case ErrorBridgeType.XmlDeserialization:
-                            toolingError.Error = PartErrorType.SystemError;
-                            toolingError.DetailedError = PartDetailedErrorType.Deserialization;
+                        case bz.XmlDeserialization:
+                            toolingError.Error = PartErrorType.UnknownError;
+                            toolingError.DetailedError = PartDetailedErrorType.DataSource;
                             break;
-                        case ErrorBridgeType.PartSolidModeling:
-                        case ErrorBridgeType.CheckingProfileSolidModeling:
-                            toolingError.Error = PartErrorType.SystemError;
-                            toolingError.DetailedError = PartDetailedErrorType.PartModeling;
+                        case bz.PartSolidModeling:
+                        case bz.CheckingProfileSolidModeling:
+                            toolingError.Error = PartErrorType.UnknownError;
+                            toolingError.DetailedError = PartDetailedErrorType.Modeling;
                             break;
                         default:
                             // Tooling-level errors without element data cannot be tied to a
@@ -495,29 +495,29 @@ namespace Jalvavel.Processes.Plm
                             {
                                 switch (item.ElementData.Subtype)
                                 {
-                                    case ElementSubtype.Profles:
-                                    case ElementSubtype.Heel:
-                                        toolingError.Error = PartErrorType.ProfileError;
+                                    case ElementSubtype.PartProfileItem:
+                                    case ElementSubtype.LeadcutTooling:
+                                        toolingError.Error = PartErrorType.ContourError;
                                         break;
-                                    case ElementSubtype.Holes:
-                                        toolingError.Error = PartErrorType.ToolingError;
+                                    case ElementSubtype.HoleTooling:
+                                        toolingError.Error = PartErrorType.HoleError;
                                         break;
-                                    case ElementSubtype.Engraving:
-                                        toolingError.Error = PartErrorType.EngravingError;
+                                    case ElementSubtype.ScribingTooling:
+                                        toolingError.Error = PartErrorType.ScribingError;
                                         break;
-                                    case ElementSubtype.Edge:
-                                        toolingError.Error = PartErrorType.EdgeError;
+                                    case ElementSubtype.ChamferTooling:
+                                        toolingError.Error = PartErrorType.PartGeometryError;
                                         break;
                                     default:
-                                        toolingError.Error = PartErrorType.SystemError;
-                                        toolingError.DetailedError = PartDetailedErrorType.SolidModeling;
+                                        toolingError.Error = PartErrorType.UnknownError;
+                                        toolingError.DetailedError = PartDetailedErrorType.Modeling;
                                         break;
                                 }
 
                                 // ToolingId is set only for errors tied to a tooling. An element
                                 // with a parent (ParentId of 0 or more) reports the parent's id,
                                 // so errors point at the owning tooling.
-                                if (toolingError.Error != PartErrorType.SystemError)
+                                if (toolingError.Error != PartErrorType.UnknownError)
                                 {
                                     toolingError.ToolingId = item.ElementData.Id;
                                     if (item.ElementData.ParentId > -1)
@@ -529,37 +529,37 @@ namespace Jalvavel.Processes.Plm
                                     // default value.
                                     switch (item.ErrorType)
                                     {
-                                        case ErrorBridgeType.ToolingForbidden:
-                                            toolingError.DetailedError = PartDetailedErrorType.Forbidden;
+                                        case bz.ToolingForbidden:
+                                            toolingError.DetailedError = PartDetailedErrorType.NotAllowed;
                                             break;
-                                        case ErrorBridgeType.BackWebToolingForbidden:
-                                            toolingError.DetailedError = PartDetailedErrorType.WebFinalPositionForbidden;
+                                        case bz.BackWebToolingForbidden:
+                                            toolingError.DetailedError = PartDetailedErrorType.NotAllowed;
                                             break;
-                                        case ErrorBridgeType.ToolingSolidModeling:
-                                            toolingError.DetailedError = PartDetailedErrorType.PartModeling;
+                                        case bz.ToolingSolidModeling:
+                                            toolingError.DetailedError = PartDetailedErrorType.Modeling;
                                             break;
-                                        case ErrorBridgeType.ToolingOutOfSurface:
-                                            toolingError.DetailedError = PartDetailedErrorType.OutOfSurface;
+                                        case bz.ToolingOutOfSurface:
+                                            toolingError.DetailedError = PartDetailedErrorType.OutOfContour;
                                             break;
-                                        case ErrorBridgeType.ToolingInsideAnotherTooling:
-                                            toolingError.DetailedError = PartDetailedErrorType.InsideAnotherTooling;
+                                        case bz.ToolingInsideAnotherTooling:
+                                            toolingError.DetailedError = PartDetailedErrorType.InsideToolingContour;
                                             break;
-                                        case ErrorBridgeType.ToolingOnSurfaceEdge:
-                                            toolingError.DetailedError = PartDetailedErrorType.OnSurfaceEdge;
+                                        case bz.ToolingOnSurfaceEdge:
+                                            toolingError.DetailedError = PartDetailedErrorType.OnContourEdge;
                                             break;
-                                        case ErrorBridgeType.ToolingOnSurfaceEdgeGap:
-                                            toolingError.DetailedError = PartDetailedErrorType.OnSurfaceEdgeGap;
+                                        case bz.ToolingOnSurfaceEdgeGap:
+                                            toolingError.DetailedError = PartDetailedErrorType.TooCloseFromEdge;
                                             break;
-                                        case ErrorBridgeType.ToolingIntersectionWithAnotherOne:
-                                            toolingError.DetailedError = PartDetailedErrorType.IntersectionWithAnotherOne;
+                                        case bz.ToolingIntersectionWithAnotherOne:
+                                            toolingError.DetailedError = PartDetailedErrorType.ToolingIntersection;
                                             break;
                                     }
                                 }
                             }
                             else
                             {
-                                toolingError.Error = PartErrorType.SystemError;
-                                toolingError.DetailedError = PartDetailedErrorType.SolidModeling;
+                                toolingError.Error = PartErrorType.UnknownError;
+                                toolingError.DetailedError = PartDetailedErrorType.Modeling;
                             }
                             break;
                     }
@@ -567,7 +567,7 @@ namespace Jalvavel.Processes.Plm
                     // Entries whose Error is still NOTANERROR are dropped. Every path through the
                     // switch above sets Error, so this only filters when a set value equals
                     // NOTANERROR.
-                    if (toolingError.Error != PartErrorType.NOTANERROR)
+                    if (toolingError.Error != PartErrorType.None)
                     {
                         retErrors.Add(toolingError);
                     }

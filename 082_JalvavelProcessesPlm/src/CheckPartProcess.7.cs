@@ -27,6 +27,8 @@ using NormeLin.Plm.Ws;
 using NormeLin.Plm.WsTool;
 using NormeLin.Plm.WSPARAM;
 using Jalvavel.Processes.Plm.Minosse;
+using NestingType = ValvoNia.Base.Enums.NestingType;
+using PartMacro = ValvoNia.Cad.Cam3D.Toolings.PartMacro;
 
 namespace Jalvavel.Processes.Plm
 {
@@ -46,13 +48,13 @@ namespace Jalvavel.Processes.Plm
             // run follow the application culture.
             Thread.CurrentThread.CurrentCulture = Variables.Culture;
 
-            if (param.Args.Level != CheckPartLevel.None)
+            if (param.Args.Level != CheckPartLevel.Null)
             {
                 if (param.Args.Rows != null && param.Args.Rows.Length > 0)
                 {
                     // pceName is the label of the checked level used in progress messages and user
                     // history. msg is reused for every stage message of the current row.
-                    string pceName = this.GetPCE_Name(param.Args.Level), msg;
+                    string pceName = GetLevelName(param.Args.Level), msg;
                     ToolMill_Table cutChecker = null;
 
                     // The milling tool table is loaded once for the whole run, and only when
@@ -71,7 +73,7 @@ namespace Jalvavel.Processes.Plm
                         {
                             // An ID of -1 stops the whole run, not just this row. Results already
                             // gathered are kept and later rows are skipped.
-                            int iID = this.GetID(param.Args.Level, param.Args.Rows[i]);
+                            int iID = GetLevelId(param.Args.Level, param.Args.Rows[i]);
 
                             if (iID == -1)
                             {
@@ -82,14 +84,14 @@ namespace Jalvavel.Processes.Plm
                             // The lock is keyed on level, ID, process name and filter. When Add
                             // fails, the row is skipped silently: no result entry is added and
                             // nothing is saved for it.
-                            LockRequete process = this.StartProcess(param.Args.Level, iID, this.Name, param.Args.Filter);
+                            LockRequete process = GetLockRequest(param.Args.Level, iID, this.Name, param.Args.Filter);
 
                             if (process.Add(true))
                             {
                                 WorkElement element = new WorkElement();
                                 // Categories excluded from part checking are passed to the loader
                                 // here and are filtered again in the per-piece loop below.
-                                element.partTable = this.LoadPart(param.Args.Level, iID, Project_Row.ExcludedCategoryForPartChecking, param.Args.Filter);
+                                element.partTable = GetParts(param.Args.Level, iID, Project_Row.ExcludedCategoryForPartChecking, param.Args.Filter);
                                 WSPARAM_Table machineWork = null;
                                 Ws_Table machineWs = null;
                                 DataTable machineMacro = null, machineCut = null;
@@ -99,7 +101,7 @@ namespace Jalvavel.Processes.Plm
                                 // ItemAutorisationPart.
                                 if (Param.CheckCut)
                                 {
-                                    machineWs = Ws_Factory.GetWsByCpyIDForType(CurrentCompany.ID, NestingType.Auto);
+                                    machineWs = Ws_Factory.GetWsByCpyIDForType(CurrentCompany.ID, NestingType.Bar);
                                     machineMacro = WsTool_Factory.GetWsMacro();
                                 }
 
@@ -109,7 +111,7 @@ namespace Jalvavel.Processes.Plm
                                 // break section finds no stations.
                                 if (Param.CheckCut || Param.CheckScribing)
                                 {
-                                    machineWork = WSPARAM_Factory.GetByCompanyAndNestingType(CurrentCompany.ID, NestingType.Auto);
+                                    machineWork = WSPARAM_Factory.GetByCompanyAndNestingType(CurrentCompany.ID, NestingType.Bar);
                                     machineCut = GrpFab_Factory.GetCuttingWorkstation();
                                 }
 
@@ -343,7 +345,7 @@ namespace Jalvavel.Processes.Plm
                                             // Picks the cutting workstations of the piece's
                                             // fabrication group. A missing GRP_ID becomes 0.
                                             if (machineCut != null)
-                                                machineWsCut = machineCut.Select(string.Format("{0} = {1}", GrpFab_Table.GRP_ID, part.GRP_ID.ToInt32(0)));
+                                                machineWsCut = machineCut.Select(string.Format("{0} = {1}", GrpFab_Table.Description.Fields.GRP_ID, part.GRP_ID.ToInt32(0)));
 
                                             if (base.Cancel)
                                             {
@@ -402,11 +404,11 @@ namespace Jalvavel.Processes.Plm
                                             // this piece's errors; a null log means that engine
                                             // did not run. The result may be null, so the code
                                             // below guards before concatenating.
-                                            PartError[] res = this.GetPartErrors(part, copingLog, millingMacroLog, notchLog, holesLog, run3D, autoWorkMacroAppEndFixed, autoWorkMacroAppStartFixed);
+                                            PartError[] res = this.CheckPartError(part, copingLog, millingMacroLog, notchLog, holesLog, run3D, autoWorkMacroAppEndFixed, autoWorkMacroAppStartFixed);
 
                                             #endregion
 
-                                            PartPbGeometry_Row[] deletedRows = partPBGeometry.Select($"{PartPbGeometry_Table.PCE_ID} = {part.PCE_ID}");
+                                            PartPbGeometry_Row[] deletedRows = partPBGeometry.Select($"{PartPbGeometry_Table.KEY_PCE_ID} = {part.PCE_ID}");
 
                                             foreach (PartPbGeometry_Row deletedRow in deletedRows)
                                             {
@@ -442,7 +444,7 @@ namespace Jalvavel.Processes.Plm
                                                     {
                                                         foreach (PartHole hole in cam3D.Toolings.Parts.Holes)
                                                         {
-                                                            if (hole.Geometry == PartHoleGeometry.Hole_with_one_reference_point)
+                                                            if (hole.Geometry == PartHoleGeometry.Circle)
                                                             {
                                                                 Profile_Category profileCategory = hole.Part.GetProfile().GetProfileCategory();
 
@@ -454,9 +456,9 @@ namespace Jalvavel.Processes.Plm
                                                                 {
                                                                     PartError[] pError = new PartError[1];
                                                                     pError[0] = new PartError();
-                                                                    pError[0].DetailedError = PartDetailedErrorType.Tooling_out_of_part;
-                                                                    pError[0].Error = PartErrorType.Critical;
-                                                                    pError[0].Source = PartErrorSourceType.Element;
+                                                                    pError[0].DetailedError = PartDetailedErrorType.OutOfContour;
+                                                                    pError[0].Error = PartErrorType.HoleError;
+                                                                    pError[0].Source = PartErrorSourceType.Tooling;
 
                                                                     if (hole.SlopedAngle < 0)
                                                                         pError[0].Message = "Angle > 360 - 45";
@@ -484,9 +486,9 @@ namespace Jalvavel.Processes.Plm
                                                                     {
                                                                         PartError[] pError = new PartError[1];
                                                                         pError[0] = new PartError();
-                                                                        pError[0].DetailedError = PartDetailedErrorType.Tooling_out_of_part;
-                                                                        pError[0].Error = PartErrorType.Critical;
-                                                                        pError[0].Source = PartErrorSourceType.Element;
+                                                                        pError[0].DetailedError = PartDetailedErrorType.OutOfContour;
+                                                                        pError[0].Error = PartErrorType.HoleError;
+                                                                        pError[0].Source = PartErrorSourceType.Tooling;
                                                                         pError[0].Message = "Hole diameter incorrect";
                                                                         pError[0].ToolingId = hole.Id;
 
@@ -504,22 +506,22 @@ namespace Jalvavel.Processes.Plm
                                                                 // reported.
                                                                 if (profileCategory == Profile_Category.HEA || profileCategory == Profile_Category.HEB)
                                                                 {
-                                                                    if (hole.RefPoints.Plane == PartPlane.Web || hole.RefPoints.Plane == PartPlane.Wing)
+                                                                    if (hole.RefPoints.Plane == PartPlane.Web || hole.RefPoints.Plane == PartPlane.Flange)
                                                                     {
                                                                         foreach (PartHoleOption option in hole.Options)
                                                                         {
-                                                                            if (option.Type == PartHoleOptionType.Countersunk || option.Type == PartHoleOptionType.Counterbored)
+                                                                            if (option.Type == PartHoleOptionType.Countersink || option.Type == PartHoleOptionType.Counterbore)
                                                                             {
                                                                                 if (option.Diameter > 0)
                                                                                 {
-                                                                                    if (hole.RefPoints.Plane == PartPlane.Web && option.Side == PartHoleOptionSide.Profile_Bottom_Flange ||
-                                                                                        hole.RefPoints.Plane == PartPlane.Wing && option.Side == PartHoleOptionSide.Profile_Web)
+                                                                                    if (hole.RefPoints.Plane == PartPlane.Web && option.Side == PartHoleOptionSide.Back ||
+                                                                                        hole.RefPoints.Plane == PartPlane.Flange && option.Side == PartHoleOptionSide.Back)
                                                                                     {
                                                                                         PartError[] pError = new PartError[1];
                                                                                         pError[0] = new PartError();
-                                                                                        pError[0].DetailedError = PartDetailedErrorType.Invalid;
-                                                                                        pError[0].Error = PartErrorType.Critical;
-                                                                                        pError[0].Source = PartErrorSourceType.Element;
+                                                                                        pError[0].DetailedError = PartDetailedErrorType.InvalidGeometry;
+                                                                                        pError[0].Error = PartErrorType.HoleError;
+                                                                                        pError[0].Source = PartErrorSourceType.Tooling;
                                                                                         pError[0].Message = "Option cant exist on this side";
                                                                                         pError[0].ToolingId = hole.Id;
 
@@ -602,7 +604,7 @@ namespace Jalvavel.Processes.Plm
                                                             if (pm.GetPosition() == PartMacroPosition.Web)
                                                             {
                                                                 if (cam3D.Toolings.Parts.Breaks != null)
-                                                                    if (cam3D.Toolings.Parts.Breaks.Any(b => b.Side == PartBreakSide.Flange_complete)) continue;
+                                                                    if (cam3D.Toolings.Parts.Breaks.Any(b => b.Side == PartBreakSide.Flanges)) continue;
                                                             }
 
                                                             if (pm.GetPosition() == PartMacroPosition.Outer_Flange)
@@ -616,7 +618,7 @@ namespace Jalvavel.Processes.Plm
                                                                 PartBreak pb = new PartBreak(new PartBreak(PartBreakType.Horizontal_Cut, PartBreakSide.Web, cutAngle, 0));
                                                                 if (pm.GetPosition() == PartMacroPosition.Web)
                                                                 {
-                                                                    pb.Side = PartBreakSide.Flange_complete;
+                                                                    pb.Side = PartBreakSide.Flanges;
                                                                 }
 
                                                                 // The temporary breaks are added to the first
@@ -640,8 +642,8 @@ namespace Jalvavel.Processes.Plm
                                                             foreach (DataRow wsMacro in machineWsCut)
                                                             {
                                                                 var id = wsMacro[Ws_Table.WS_ID].ToInt32(0);
-                                                                WorkstationType.WsType tye = wsMacro[Ws_Table.WS_TYEWS].ToEnumType(WorkstationType.WsType.NONE);
-                                                                if (tye == WorkstationType.WsType.BAND)
+                                                                ValvoNia.Base.WorkstationType.WsType tye = wsMacro[Ws_Table.Description.Fields.WS_TYP].ToEnumType(ValvoNia.Base.WorkstationType.WsType.None);
+                                                                if (tye == ValvoNia.Base.WorkstationType.WsType.Saw)
                                                                     manualCut.Add(id);
                                                                 else
                                                                     automaticCut.Add(id);
@@ -673,7 +675,7 @@ namespace Jalvavel.Processes.Plm
                                                                 // before any machine test.
                                                                 if (!pBreak.CheckCutAngles())
                                                                 {
-                                                                    this.InsertBreak(pPbProcess, part, pBreak, "ManCutAng");
+                                                                    AddPartPbProcess(pPbProcess, part, pBreak, "ManCutAng");
                                                                 }
                                                             }
 
@@ -686,7 +688,7 @@ namespace Jalvavel.Processes.Plm
                                                             foreach (int id in manualCut)
                                                             {
                                                                 ItemAutorisationPart authorisation = new ItemAutorisationPart(part, machineWork, machineWs, machineMacro, id);
-                                                                partError = this.GetMachineBreakTestGr(cam3D.Toolings.Parts.Breaks, authorisation, id, true);
+                                                                partError = GetPartBreakChecks(cam3D.Toolings.Parts.Breaks, authorisation, id, true);
 
                                                                 hasProbleme = true;
 
@@ -714,7 +716,7 @@ namespace Jalvavel.Processes.Plm
                                                                         case PartBreakType.Horizontal_Cut:
                                                                             hBreaks.Add(pBreak);
                                                                             break;
-                                                                        case PartBreakType.Line_Break:
+                                                                        case PartBreakType.Line:
                                                                             lineBreaks.Add(pBreak);
                                                                             break;
 
@@ -728,7 +730,7 @@ namespace Jalvavel.Processes.Plm
                                                                 // when the automatic test is reached.
                                                                 foreach (var pBreak in sBreaks)
                                                                 {
-                                                                    this.InsertBreak(pPbProcess, part, pBreak, "CutAngStartEnd");
+                                                                    AddPartPbProcess(pPbProcess, part, pBreak, "CutAngStartEnd");
                                                                 }
 
                                                                 List<PartBreak> partBreakForLine = new List<PartBreak>();
@@ -744,7 +746,7 @@ namespace Jalvavel.Processes.Plm
 
                                                                         foreach (var pBreak in lineBreaks)
                                                                         {
-                                                                            this.InsertBreak(pPbProcess, part, pBreak, "CutAngLine");
+                                                                            AddPartPbProcess(pPbProcess, part, pBreak, "CutAngLine");
                                                                         }
                                                                     }
                                                                     else
@@ -761,7 +763,7 @@ namespace Jalvavel.Processes.Plm
                                                                 {
                                                                     ItemAutorisationPart authorisation = new ItemAutorisationPart(part, machineWork, machineWs, machineMacro, id);
 
-                                                                    partError = this.GetMachineBreakTestGr(partBreakForLine, authorisation, id, false);
+                                                                    partError = GetPartBreakChecks(partBreakForLine, authorisation, id, false);
 
                                                                     if (partError.Count == 0)
                                                                     {
@@ -787,11 +789,11 @@ namespace Jalvavel.Processes.Plm
 
                                                                     if (sawingMacroInLine.ContainsKey(pError.Item1))
                                                                     {
-                                                                        this.InsertBreak(pPbProcess, part, sawingMacroInLine[pError.Item1], key);
+                                                                        AddPartPbProcess(pPbProcess, part, sawingMacroInLine[pError.Item1], key);
                                                                     }
                                                                     else
                                                                     {
-                                                                        this.InsertBreak(pPbProcess, part, pError.Item1, key);
+                                                                        AddPartPbProcess(pPbProcess, part, pError.Item1, key);
                                                                     }
                                                                 }
                                                             }
@@ -858,12 +860,12 @@ namespace Jalvavel.Processes.Plm
                                         eRow.Level = Level.Project;
                                         break;
 
-                                    case CheckPartLevel.Batch:
-                                        eRow.Level = Level.Batch;
+                                    case CheckPartLevel.Drawing:
+                                        eRow.Level = Level.Drawing;
                                         break;
 
-                                    case CheckPartLevel.Element:
-                                        eRow.Level = Level.Element;
+                                    case CheckPartLevel.Assembly:
+                                        eRow.Level = Level.Assembly;
                                         break;
 
                                     case CheckPartLevel.Part:

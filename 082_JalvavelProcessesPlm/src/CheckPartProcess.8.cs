@@ -73,7 +73,7 @@ namespace Jalvavel.Processes.Plm
 		}
 
 		/// <summary>
-		/// Returns each break to report, paired with a code: 0 for AngularTND breaks that were not
+		/// Returns each break to report, paired with a code: 0 for FlangeAngle breaks that were not
 		/// angle-checked, 1 for breaks rejected by the angle test. An empty result means nothing to
 		/// report. That covers a null or empty input, CheckCutAngles being off, or all breaks
 		/// passing.
@@ -86,13 +86,13 @@ namespace Jalvavel.Processes.Plm
 				// The type of the first break decides the authorisation and the symmetry rules for
 				// the whole list, so every break is assumed to share one type.
 				PartBreakType type = partBreaks[0].Type;
-				ItemAutorisation itemAutorisation = new ItemAutorisation(itemAutorisationPart, parameterId, type == PartBreakType.AngularTND, (UManagement?)null, false, false);
+				ItemAutorisation itemAutorisation = new ItemAutorisation(itemAutorisationPart, parameterId, type == PartBreakType.FlangeAngle, (UManagement?)null, false, false);
 				itemAutorisation.Refresh();
 				if (itemAutorisation.WsParam.CheckCutAngles)
 				{
-					// Without 90° auto rotation, and unless the check is forced, an AngularTND
+					// Without 90° auto rotation, and unless the check is forced, an FlangeAngle
 					// part skips the angle test. Every break is returned with code 0 instead of 1.
-					if (type == PartBreakType.AngularTND && !itemAutorisation.AutoRotation90 && !forceAngleCheck)
+					if (type == PartBreakType.FlangeAngle && !itemAutorisation.AutoRotation90 && !forceAngleCheck)
 					{
 						using (List<PartBreak>.Enumerator enumerator = partBreaks.GetEnumerator())
 						{
@@ -107,13 +107,13 @@ namespace Jalvavel.Processes.Plm
 					}
 
 					bool flag = false;
-					// AngularTNM breaks may be mirrored on X or Y. AngularTND breaks may be
+					// WebAngle breaks may be mirrored on X or Y. FlangeAngle breaks may be
 					// mirrored on X or on XY.
-					if (type == PartBreakType.AngularTNM)
+					if (type == PartBreakType.WebAngle)
 					{
 						flag = (itemAutorisation.AutoSymetrieX || itemAutorisation.AutoSymetrieY);
 					}
-					else if (type == PartBreakType.AngularTND)
+					else if (type == PartBreakType.FlangeAngle)
 					{
 						flag = (itemAutorisation.AutoSymetrieX || itemAutorisation.AutoSymetrieXY);
 					}
@@ -154,10 +154,10 @@ namespace Jalvavel.Processes.Plm
 				while (enumerator.MoveNext())
 				{
 					PartBreak item = enumerator.Current;
-					// AngularTND breaks are judged on their flange angle; every other break type
+					// FlangeAngle breaks are judged on their flange angle; every other break type
 					// is judged on its web angle.
-					double num = (item.Type == PartBreakType.AngularTND) ? item.FlangeAngle : item.WebAngle;
-					if (itemAutorisation.CheckAngle(num, item.Type == PartBreakType.AngularTND, checkMirror, WksCuttingTechno.None) == false)
+					double num = (item.Type == PartBreakType.FlangeAngle) ? item.FlangeAngle : item.WebAngle;
+					if (itemAutorisation.CheckAngle(num, item.Type == PartBreakType.FlangeAngle, checkMirror, WksCuttingTechno.None) == false)
 					{
 						list.Add(item);
 					}
@@ -174,7 +174,7 @@ namespace Jalvavel.Processes.Plm
 			target.GetManager(false).CamString = source.GetManager(false).CamString;
 			target.PCE_CAM = source.PCE_CAM;
 			target.AcceptChanges();
-			target.UpdateManager(default(Cam3DUpdateMode), Cam3DUpdateLevel.All);
+			target.UpdateManager(default(NormeLin.Cam3DUpdateMode), NormeLin.Cam3DUpdateLevel.All);
 			target.NotifyCam3DPropertyChanged();
 			// A second AcceptChanges after the manager update and notification leaves the target
 			// row with no pending changes.
@@ -193,11 +193,11 @@ namespace Jalvavel.Processes.Plm
 					return Part_Factory.GetByProjectId(id, false, true, false, categories, true, true, filter);
 				case CheckPartLevel.Drawing:
 					return Part_Factory.GetByDwgId(id, false, Param.bPreAssemblage, true, false, categories, true, true, filter);
-				case CheckPartLevel.Assemblage:
+				case CheckPartLevel.Assembly:
 					return Part_Factory.GetByAssId(id, false, Param.bPreAssemblage, true, false, categories, true, true, filter);
-				case CheckPartLevel.Piece:
+				case CheckPartLevel.Part:
 					return Part_Factory.GetById(id, true, true, true, (ConnectionFlavorBase)null);
-				case CheckPartLevel.Soleplates:
+				case CheckPartLevel.Mef:
 					return Part_Factory.GetByMefId(id, false, true, categories, true, true, filter, false);
 				default:
 					return null;
@@ -219,13 +219,13 @@ namespace Jalvavel.Processes.Plm
 				case CheckPartLevel.Drawing:
 					id = ((Drawing_Row)row).DWG_ID.ToInt32(0);
 					break;
-				case CheckPartLevel.Assemblage:
+				case CheckPartLevel.Assembly:
 					id = ((Assembly_Row)row).ASS_ID.ToInt32(0);
 					break;
-				case CheckPartLevel.Piece:
+				case CheckPartLevel.Part:
 					id = ((Part_Row)row).PCE_ID.ToInt32(0);
 					break;
-				case CheckPartLevel.Soleplates:
+				case CheckPartLevel.Mef:
 					id = ((Fabjob_Row)row).MEF_ID.ToInt32(0);
 					break;
 			}
@@ -244,11 +244,11 @@ namespace Jalvavel.Processes.Plm
 					return new LockRequete("CHECK_PART_LOCK", Part_Factory.GetLockRequestFromProjectId(id, filter), applicationName);
 				case CheckPartLevel.Drawing:
 					return new LockRequete("CHECK_PART_LOCK", Part_Factory.GetLockRequestFromDrawingId(id, filter), applicationName);
-				case CheckPartLevel.Assemblage:
+				case CheckPartLevel.Assembly:
 					return new LockRequete("CHECK_PART_LOCK", Part_Factory.GetLockRequestFromAssemblyId(id, filter), applicationName);
-				case CheckPartLevel.Piece:
+				case CheckPartLevel.Part:
 					return new LockRequete("CHECK_PART_LOCK", Part_Factory.GetLockRequestFromPartId(id), applicationName);
-				case CheckPartLevel.Soleplates:
+				case CheckPartLevel.Mef:
 					return new LockRequete("CHECK_PART_LOCK", Part_Factory.GetLockRequestFromMefId(id, filter), applicationName);
 				default:
 					return null;
@@ -269,13 +269,13 @@ namespace Jalvavel.Processes.Plm
 				case CheckPartLevel.Drawing:
 					name = Traduction.TradWord("LEVEL_DRAWING");
 					break;
-				case CheckPartLevel.Assemblage:
+				case CheckPartLevel.Assembly:
 					name = Traduction.TradWord("LEVEL_ASSEMBLY");
 					break;
-				case CheckPartLevel.Piece:
+				case CheckPartLevel.Part:
 					name = Traduction.TradWord("LEVEL_PART");
 					break;
-				case CheckPartLevel.Soleplates:
+				case CheckPartLevel.Mef:
 					name = Traduction.TradWord("LEVEL_FABJOB");
 					break;
 			}
@@ -317,15 +317,15 @@ namespace Jalvavel.Processes.Plm
 					partCheckState = Drawing_Factory.CheckPart(id, filter);
 					((Drawing_Row)row).SetPartCheckState(partCheckState);
 					return;
-				case CheckPartLevel.Assemblage:
+				case CheckPartLevel.Assembly:
 					partCheckState = Assembly_Factory.CheckPart(id, filter);
 					((Assembly_Row)row).SetPartCheckState(partCheckState);
 					return;
-				case CheckPartLevel.Piece:
+				case CheckPartLevel.Part:
 					partCheckState = Part_Factory.CheckPart(id);
 					((Part_Row)row).SetPartCheckState(partCheckState, false);
 					return;
-				case CheckPartLevel.Soleplates:
+				case CheckPartLevel.Mef:
 					partCheckState = Fabjob_Factory.CheckPart(id, filter);
 					((Fabjob_Row)row).SetPartCheckState(partCheckState);
 					return;
@@ -370,7 +370,7 @@ namespace Jalvavel.Processes.Plm
 			{
 				get
 				{
-					return ExceptionType.AppInformation;
+					return ExceptionType.Information;
 				}
 			}
 
@@ -536,12 +536,12 @@ namespace Jalvavel.Processes.Plm
 
 			/// <summary>
 			/// Solids are grouped first by plane, then by solid type. The maps and lists are
-			/// created when first needed. Xpos is not an accepted plane, and a null solid is
+			/// created when first needed. X is not an accepted plane, and a null solid is
 			/// rejected.
 			/// </summary>
 			private void AddSolid(PartPlane partPlane, ToolingSolidType solidType, Solid solidElement)
 			{
-				if (partPlane == PartPlane.Xpos)
+				if (partPlane == PartPlane.X)
 				{
 					throw new ArgumentOutOfRangeException("partPlane");
 				}

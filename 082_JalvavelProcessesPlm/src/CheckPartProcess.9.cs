@@ -229,10 +229,10 @@ namespace Jalvavel.Processes.Plm
                             ProfileItem profileItem = part.GetProfileItem();
                             // The faces must be built first. Every later collection step depends
                             // on aja, which stays null when the solid modelling failed.
-                            ajm(result, part2, profileItem.ProfileType);
+                            BuildPartSolid(result, part2, profileItem.ProfileType);
                             if (result.aja != null)
                             {
-                                ajn(result, profileItem);
+                                AddToolingSolids(result, profileItem);
                                 // Each kind of check is collected only when it is enabled in the
                                 // parameters, so the lookups for disabled kinds return nothing.
                                 if (Param.CheckHoles)
@@ -303,8 +303,8 @@ namespace Jalvavel.Processes.Plm
                     if (solidData != null)
                     {
                         CompositeCurve compositeCurve = solidData.Solid.GetPath(0.5, viewport, 0.0);
-                        Vector3D normal = solidData.Solid.GetNormal();
-                        Vector3D extrusion = solidData.Solid.GetExtrusion();
+                        devDept.Geometry.Vector3D normal = solidData.Solid.GetNormal();
+                        devDept.Geometry.Vector3D extrusion = solidData.Solid.GetExtrusion();
                         if (compositeCurve != null && normal != null)
                         {
                             if (flag)
@@ -313,8 +313,8 @@ namespace Jalvavel.Processes.Plm
                                 ValvoNia.Cad.Graphics.EyeshotHelper.ApplyOffsetAmount(ref compositeCurve2, normal, Param.EdgeGap, true, 0.5);
                                 compositeCurve = (((Entity)compositeCurve2).Clone() as CompositeCurve);
                             }
-                            Solid extrudedSolid = Jalvavel.Graphics.EyeshotHelper.GetExtrudedSolid(compositeCurve, extrusion, 0.5);
-                            ((Entity)extrudedSolid).EntityData = CheckPartProcess.cc.ajl(markingSolid);
+                            Solid extrudedSolid = ValvoNia.Cad.Graphics.EyeshotHelper.GetExtrudedSolid(compositeCurve, extrusion, 0.5);
+                            ((Entity)extrudedSolid).EntityData = CheckPartProcess.cc.GetToolingData(markingSolid);
                             return extrudedSolid;
                         }
                         return null;
@@ -342,8 +342,8 @@ namespace Jalvavel.Processes.Plm
                 if (solidData != null)
                 {
                     CompositeCurve compositeCurve = solidData.Solid.GetPath(0.5, null, 0.0);
-                    Vector3D normal = solidData.Solid.GetNormal();
-                    Vector3D extrusion = solidData.Solid.GetExtrusion();
+                    devDept.Geometry.Vector3D normal = solidData.Solid.GetNormal();
+                    devDept.Geometry.Vector3D extrusion = solidData.Solid.GetExtrusion();
                     // The extrusion is shortened by 0.04 so that the enlarged solid sits slightly
                     // inside the part depth. For example, a depth of 10 becomes 9.96.
                     double length = extrusion.Length;
@@ -368,7 +368,7 @@ namespace Jalvavel.Processes.Plm
                             double input = ValvoNia.Cad.Graphics.EyeshotHelper.GetMinLength(path3D);
                             // The length is rounded to 0.0001 before halving, so that tiny
                             // tessellation noise does not change the offset.
-                            num2 += Param.HoleGap * (Tools.Math.Round(input, 0.0001, false) / 2.0);
+                            num2 += Param.HoleGap * (ValvoNia.Base.Tools.Math.Round(input, 0.0001, false) / 2.0);
                         }
                         if (flag2)
                         {
@@ -384,10 +384,10 @@ namespace Jalvavel.Processes.Plm
                             ValvoNia.Cad.Graphics.EyeshotHelper.ApplyOffsetAmount(ref compositeCurve2, normal, num2, true, 0.5);
                             compositeCurve = (((Entity)compositeCurve2).Clone() as CompositeCurve);
                         }
-                        Solid extrudedSolid = Jalvavel.Graphics.EyeshotHelper.GetExtrudedSolid(compositeCurve, extrusion, 0.5);
+                        Solid extrudedSolid = ValvoNia.Cad.Graphics.EyeshotHelper.GetExtrudedSolid(compositeCurve, extrusion, 0.5);
                         if (extrudedSolid != null)
                         {
-                            ((Entity)extrudedSolid).EntityData = CheckPartProcess.cc.ajl(holeSolid);
+                            ((Entity)extrudedSolid).EntityData = CheckPartProcess.cc.GetToolingData(holeSolid);
                             return extrudedSolid;
                         }
                         return null;

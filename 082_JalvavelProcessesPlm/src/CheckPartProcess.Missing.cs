@@ -1,3 +1,12 @@
+using System;
+using System.Collections.Generic;
+using devDept.Eyeshot.Entities;
+using ValvoNia.Cad.Cam3D;
+using NormeLin.Plm.Part;
+using ValvoNia.Cad.Cam3D.PartData;
+using ValvoNia.Cad.Cam3D.ProjectStructure;
+using PartMacro = ValvoNia.Cad.Cam3D.Toolings.PartMacro;
+
 namespace Jalvavel.Processes.Plm
 {
     public partial class CheckPartProcess
@@ -20,6 +29,216 @@ namespace Jalvavel.Processes.Plm
             ToolingOnSurfaceEdgeGap = 9, // chosen
             ToolingInsideAnotherTooling = 10, // chosen
             ToolingIntersectionWithAnotherOne = 11, // chosen
+            XmlDeserialization = 12, // chosen
+        }
+
+        /// <summary>
+        /// Written (in no piece): the text lookup that .cs hands an id and its text to. No text table with these ids is in
+        /// the tree, so each lookup answers the text the caller gives.
+        /// </summary>
+        private static class H
+        {
+            internal static string I(int id, string text)
+            {
+                return text;
+            }
+        }
+
+        /// <summary>
+        /// Written (in no piece): one selected row's work in .7's OnRun: the parts loaded for it, and, when a single part is checked
+        /// from its grid row, that row, refreshed on the UI thread with the checked part's CAM through .8's CopyCam (which nothing
+        /// else calls).
+        /// </summary>
+        private class WorkElement
+        {
+            internal Part_Table partTable;
+            internal Part_Row updatedRow;
+
+            internal void UpdateCurrentPart()
+            {
+                CopyCam(this.updatedRow, this.partTable[0]);
+            }
+        }
+
+        /// <summary>
+        /// Written (in no piece): the workstation parameter names that .7 looks WSPARAM rows up by (FindPrimaryKey takes the
+        /// member's name as the parameter code).
+        /// </summary>
+        private enum WorkParamTypeEnum
+        {
+            WPM_APP_END, // automatic application at the bar end
+            WPM_APP_SYM, // symmetric option (taper)
+            WPM_APP_SYMF, // symmetric option (forward)
+        }
+
+        /// <summary>
+        /// Written (in no piece): whether macro <paramref name="first"/> clashes with <paramref name="second"/> (CheckMacroError's
+        /// "check of the solids"): true when a solid of one meets a solid of the other. Macros without solids clash with nothing.
+        /// </summary>
+        private static bool CheckPartMacroIntegrity(PartMacro first, PartMacro second)
+        {
+            if (first == null) throw new ArgumentNullException("first");
+            if (second == null) throw new ArgumentNullException("second");
+            List<Jalvavel.Graphics.GraphicsData.SolidData> firstSolids = first.GetSolids();
+            List<Jalvavel.Graphics.GraphicsData.SolidData> secondSolids = second.GetSolids();
+            if (firstSolids == null || secondSolids == null) return false;
+            foreach (Jalvavel.Graphics.GraphicsData.SolidData a in firstSolids)
+            {
+                if (a == null || a.Solid == null) continue;
+                foreach (Jalvavel.Graphics.GraphicsData.SolidData b in secondSolids)
+                {
+                    if (b == null || b.Solid == null) continue;
+                    List<Solid> aSolids = a.Solid.GetSolids3D(0.5, null);
+                    List<Solid> bSolids = b.Solid.GetSolids3D(0.5, null);
+                    if (aSolids == null || bSolids == null) continue;
+                    foreach (Solid aSolid in aSolids)
+                    {
+                        foreach (Solid bSolid in bSolids)
+                        {
+                            Solid[] common = Solid.Intersection(aSolid, bSolid);
+                            if (common != null && common.Length > 0) return true;
+                        }
+                    }
+                }
+            }
+            return false;
+        }
+
+        /// <summary>
+        /// Written (in no piece): the turning-period check of the part's macros (.cs: "Controllo periodi di tornitura"). No piece
+        /// shows what a period is or when it is wrong, so it throws; CheckPartError's catch then reports the part as not checked.
+        /// </summary>
+        private static void CheckMacroPeriodError(Part part, List<PartError> errors)
+        {
+            throw new NotImplementedException("CheckPartProcess.CheckMacroPeriodError: the turning-period rule is in no piece");
+        }
+
+        private partial class cc
+        {
+            // Written (in no piece): the solids the pieces .9-.11 collect for one part, under the bare names they read and write
+            // (.8's ToolingSolids holds the same lists under readable names).
+            internal Solid aja; // the part's solid, with its outline and inner shapes cut out (BuildPartSolid)
+            private Dictionary<PartPlane, List<Solid>> ajb; // marking solids by face (AddMarkingSolid)
+            private Dictionary<PartPlane, List<Solid>> ajc; // hole solids by face (AddHoleSolid)
+            private Dictionary<PartPlane, List<Tuple<ToolingSolidType, Solid>>> ajd; // milling and scribing solids by face (AddToolingSolid)
+            private Dictionary<PartPlane, List<Tuple<ToolingSolidType, Solid>>> aje; // extra milling and scribing solids by face (AddExtraToolingSolid)
+            private Dictionary<PartPlane, Dictionary<ToolingSolidType, List<Solid>>> ajf = new Dictionary<PartPlane, Dictionary<ToolingSolidType, List<Solid>>>(); // the profile's tooling solids by face and type (GetToolingSolids reads it)
+
+            // Written (in no piece): the lists that the four checks of .cs read (as .8's ToolingSolids names them) and the adders
+            // that .11 fills them through (ajh holes, ajj scribings, ajk millings; markings go through .9's AddMarkingSolid).
+            private Dictionary<PartPlane, List<Tuple<ToolingSolidType, Solid>>> drillingSolidList; // hole solids by face, cut or recut (ajh)
+            private Dictionary<PartPlane, List<Solid>> scribingSolidList; // scribing solids by face (ajj)
+            private Dictionary<PartPlane, List<Tuple<ToolingSolidType, Solid>>> millingSolidList; // milling solids by face, cut or recut (ajk)
+
+            public Solid PartSolid
+            {
+                get { return this.aja; }
+            }
+
+            public Dictionary<PartPlane, List<Solid>> MarkingSolidList
+            {
+                get { return this.ajb; }
+            }
+
+            public Dictionary<PartPlane, List<Solid>> ScribingSolidList
+            {
+                get { return this.scribingSolidList; }
+            }
+
+            public Dictionary<PartPlane, List<Tuple<ToolingSolidType, Solid>>> DrillingSolidList
+            {
+                get { return this.drillingSolidList; }
+            }
+
+            public Dictionary<PartPlane, List<Tuple<ToolingSolidType, Solid>>> MillingSolidList
+            {
+                get { return this.millingSolidList; }
+            }
+
+            /// <summary>Records a hole solid for a face with its kind (StandardCut or StandardRecut, as ajo sets it).</summary>
+            private void ajh(PartPlane plane, ToolingSolidType toolingSolidType, Solid solid)
+            {
+                AddTyped(ref this.drillingSolidList, plane, toolingSolidType, solid);
+            }
+
+            /// <summary>Records a scribing solid for a face (ajq), under the rules of AddMarkingSolid.</summary>
+            private void ajj(PartPlane plane, Solid solid)
+            {
+                if (plane == PartPlane.None)
+                {
+                    throw new ArgumentOutOfRangeException("plane");
+                }
+                if (solid == null)
+                {
+                    throw new ArgumentNullException("solid");
+                }
+                if (this.scribingSolidList == null)
+                {
+                    this.scribingSolidList = new Dictionary<PartPlane, List<Solid>>();
+                }
+                List<Solid> list;
+                if (!this.scribingSolidList.TryGetValue(plane, out list))
+                {
+                    list = new List<Solid>();
+                    this.scribingSolidList.Add(plane, list);
+                }
+                list.Add(solid);
+            }
+
+            /// <summary>Records a milling solid for a face with its kind (StandardCut or StandardRecut, as ajr sets it).</summary>
+            private void ajk(PartPlane plane, ToolingSolidType toolingSolidType, Solid solid)
+            {
+                AddTyped(ref this.millingSolidList, plane, toolingSolidType, solid);
+            }
+
+            /// <summary>As .9's AddToolingSolid: a real face, a non-null solid, lists made on first use, duplicates kept.</summary>
+            private static void AddTyped(ref Dictionary<PartPlane, List<Tuple<ToolingSolidType, Solid>>> byPlane, PartPlane plane, ToolingSolidType toolingSolidType, Solid solid)
+            {
+                if (plane == PartPlane.None)
+                {
+                    throw new ArgumentOutOfRangeException("plane");
+                }
+                if (solid == null)
+                {
+                    throw new ArgumentNullException("solid");
+                }
+                if (byPlane == null)
+                {
+                    byPlane = new Dictionary<PartPlane, List<Tuple<ToolingSolidType, Solid>>>();
+                }
+                List<Tuple<ToolingSolidType, Solid>> list;
+                if (!byPlane.TryGetValue(plane, out list))
+                {
+                    list = new List<Tuple<ToolingSolidType, Solid>>();
+                    byPlane.Add(plane, list);
+                }
+                list.Add(new Tuple<ToolingSolidType, Solid>(toolingSolidType, solid));
+            }
+
+            /// <summary>
+            /// Records one of the profile's tooling solids under its face and type (AddToolingSolids hands them on), as .8's
+            /// ToolingSolids.AddSolid does.
+            /// </summary>
+            private void ajg(PartPlane plane, ToolingSolidType toolingSolidType, Solid solid)
+            {
+                if (solid == null)
+                {
+                    throw new ArgumentNullException("solid");
+                }
+                Dictionary<ToolingSolidType, List<Solid>> byType;
+                if (!this.ajf.TryGetValue(plane, out byType))
+                {
+                    byType = new Dictionary<ToolingSolidType, List<Solid>>();
+                    this.ajf.Add(plane, byType);
+                }
+                List<Solid> list;
+                if (!byType.TryGetValue(toolingSolidType, out list))
+                {
+                    list = new List<Solid>();
+                    byType.Add(toolingSolidType, list);
+                }
+                list.Add(solid);
+            }
         }
     }
 }

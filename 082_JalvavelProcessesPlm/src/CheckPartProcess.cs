@@ -20,6 +20,7 @@ using System.Collections;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Collections;
 using ValvoNia.Base.Extensions;
+using PartMacro = ValvoNia.Cad.Cam3D.Toolings.PartMacro;
 
 namespace Jalvavel.Processes.Plm
 {
@@ -49,19 +50,19 @@ namespace Jalvavel.Processes.Plm
                 try
                 {
                     // Carico il part cam3d
-                    Cam3D cam3d = ((Cam3DRowManager)part.GetManager(true)).GetCam3D(Data.Cam3DUpdateLevel.ClashAndPartChecking );
+                    Cam3D cam3d = ((Cam3DRowManager)part.GetManager(true)).GetCam3D(Data.Cam3DUpdateLevel.Full );
 
                     if (!ReferenceEquals(cam3d, null))
                     {
                         // Parte del particolare
                         Part p = cam3d.ProjectStructure.Parts.GetFirst();
 
-                        List<CheckingError> projectErrors = new List<CheckingError>();
+                        List<PartCheckingError> projectErrors = new List<PartCheckingError>();
 
                         try
                         {
                             // Ottengo l'oggetto CheckPart
-                            CheckPart checkPart = CheckPart.Build(p, d);
+                            cc checkPart = cc.Build(p, d);
 
                             // The part's error list is cleared before CheckPart refills it, so
                             // errors from an earlier run are not reported twice.
@@ -97,13 +98,13 @@ namespace Jalvavel.Processes.Plm
                                     // Each group gets only the tooling solid types its check uses.
                                     // Marking and scribing have no Tap entry, while drilling and
                                     // milling do.
-                                    IDictionary<ToolingSolidType, List<Solid>> toolingSolids = new
+                                    Dictionary<ToolingSolidType, List<Solid>> toolingSolids = new
                                     Dictionary<ToolingSolidType, List<Solid>>();
 
                                     toolingSolids.Add(ToolingSolidType.Positive, checkPart.GetToolingSolids(group, ToolingSolidType.Positive));
                                     toolingSolids.Add(ToolingSolidType.Negative, checkPart.GetToolingSolids(group, ToolingSolidType.Negative));
 
-                                    CheckingError[] checkingErrors = CheckMarkings(checkPart.PartSolid, checkPart.MarkingSolidList, group, toolingSolids, d);
+                                    PartCheckingError[] checkingErrors = CheckPartProfileTool(checkPart.PartSolid, checkPart.MarkingSolidList, group, toolingSolids, d);
 
                                     projectErrors.AddRange(checkingErrors);
                                 }
@@ -114,14 +115,14 @@ namespace Jalvavel.Processes.Plm
                             {
                                 foreach (var group in checkPart.DrillingSolidList.Keys)
                                 {
-                                    IDictionary<ToolingSolidType, List<Solid>> toolingSolids = new
+                                    Dictionary<ToolingSolidType, List<Solid>> toolingSolids = new
                                     Dictionary<ToolingSolidType, List<Solid>>();
 
                                     toolingSolids.Add(ToolingSolidType.Positive, checkPart.GetToolingSolids(group, ToolingSolidType.Positive));
                                     toolingSolids.Add(ToolingSolidType.Tap, checkPart.GetToolingSolids(group, ToolingSolidType.Tap));
                                     toolingSolids.Add(ToolingSolidType.Negative, checkPart.GetToolingSolids(group, ToolingSolidType.Negative));
 
-                                    CheckingError[] checkingErrors = CheckDrilling(checkPart.PartSolid, checkPart.DrillingSolidList, group, toolingSolids);
+                                    PartCheckingError[] checkingErrors = CheckToolings(checkPart.PartSolid, checkPart.DrillingSolidList, group, toolingSolids);
 
                                     projectErrors.AddRange(checkingErrors);
                                 }
@@ -132,13 +133,13 @@ namespace Jalvavel.Processes.Plm
                             {
                                 foreach (var group in checkPart.ScribingSolidList.Keys)
                                 {
-                                    IDictionary<ToolingSolidType, List<Solid>> toolingSolids = new
+                                    Dictionary<ToolingSolidType, List<Solid>> toolingSolids = new
                                     Dictionary<ToolingSolidType, List<Solid>>();
 
                                     toolingSolids.Add(ToolingSolidType.Positive, checkPart.GetToolingSolids(group, ToolingSolidType.Positive));
                                     toolingSolids.Add(ToolingSolidType.Negative, checkPart.GetToolingSolids(group, ToolingSolidType.Negative));
 
-                                    CheckingError[] checkingErrors = CheckScribe(checkPart.PartSolid, checkPart.ScribingSolidList, group, toolingSolids, checkTrueScrib, checkFalseScrib );
+                                    PartCheckingError[] checkingErrors = CheckPart(checkPart.PartSolid, checkPart.ScribingSolidList, group, toolingSolids, checkTrueScrib, checkFalseScrib );
 
                                     projectErrors.AddRange(checkingErrors);
                                 }
@@ -149,14 +150,14 @@ namespace Jalvavel.Processes.Plm
                             {
                                 foreach (var curve in checkPart.MillingSolidList.Keys)
                                 {
-                                    IDictionary<ToolingSolidType, List<Solid>> toolingSolids = new
+                                    Dictionary<ToolingSolidType, List<Solid>> toolingSolids = new
                                     Dictionary<ToolingSolidType, List<Solid>>();
 
                                     toolingSolids.Add(ToolingSolidType.Positive, checkPart.GetToolingSolids(curve, ToolingSolidType.Positive));
                                     toolingSolids.Add(ToolingSolidType.Tap, checkPart.GetToolingSolids(curve, ToolingSolidType.Tap));
                                     toolingSolids.Add(ToolingSolidType.Negative, checkPart.GetToolingSolids(curve, ToolingSolidType.Negative));
 
-                                    CheckingError[] checkingErrors = CheckMilling(checkPart.PartSolid, checkPart.MillingSolidList, curve, toolingSolids);
+                                    PartCheckingError[] checkingErrors = InitErrorToolingSolidsHelper(checkPart.PartSolid, checkPart.MillingSolidList, curve, toolingSolids);
 
                                     projectErrors.AddRange(checkingErrors);
                                 }
@@ -164,7 +165,7 @@ namespace Jalvavel.Processes.Plm
                             #endregion
                             }
                         }
-                        catch (CheckingException ex)
+                        catch (PartCheckingException ex)
                         {
                             // A checking exception carries its own error. The checks already done
                             // keep their results, but the remaining tooling groups are skipped.
@@ -172,15 +173,15 @@ namespace Jalvavel.Processes.Plm
                         }
                         catch (Exception)
                         {
-                            CheckingError checkingError = new CheckingError();
-                            checkingError.ErrorType = CheckingErrorType.System;
+                            PartCheckingError checkingError = new PartCheckingError();
+                            checkingError.ErrorType = bz.System;
                             projectErrors.Add(checkingError);
                         }
 
                         // Errors from the solid checks are collected separately and converted in
-                        // one step here. A CheckingException or an unexpected exception still
+                        // one step here. A PartCheckingException or an unexpected exception still
                         // keeps the macro and log checks below running.
-                        errors.AddRange(CompleteCheckingErrors(projectErrors));
+                        errors.AddRange(ConvertErrorArrayToPartError(projectErrors));
 
                         // Controllo tagli asole
                         CheckMacroError(p, errors);
@@ -197,13 +198,13 @@ namespace Jalvavel.Processes.Plm
                         if (Param.CheckCoping)
                         {
                             // Analisi del minosse coping
-                            CheckMinosseMillingLog(minosseMacroLog, errors, p, PartErrorType.Cutout);
+                            GetMinosseLog(minosseMacroLog, errors, p, PartErrorType.MacroError);
 
                         }
                         if (Param.CheckMillingMacro)
                         {
                             // Analisi del minosse False Bevel
-                            CheckMinosseMillingLog(minosseMillingLog, errors, p, PartErrorType.MacroMilling);
+                            GetMinosseLog(minosseMillingLog, errors, p, PartErrorType.MillingMacroError);
                             // The virtual profile integrity check runs together with the
                             // false-bevel log, under the same flag.
                             errors.AddRange(CheckMinosseMillingLogVirtualProfile(p));
@@ -211,12 +212,12 @@ namespace Jalvavel.Processes.Plm
                         if (Param.CheckNotch)
                         {
                             // Analisi del minosse NOTCH
-                            CheckMinosseMillingLog(minosseNotchLog, errors, p, PartErrorType.Notch);
+                            GetMinosseLog(minosseNotchLog, errors, p, PartErrorType.NotchError);
                         }
                         if (Param.CheckHolesMinosse)
                         {
                             // Analisi del minosse DRILLING
-                            CheckMinosseMillingLog(minosseHolesLog, errors, p, PartErrorType.ExecutableDrilling);
+                            GetMinosseLog(minosseHolesLog, errors, p, PartErrorType.HoleError);
                         }
                     }
                 }
@@ -224,7 +225,7 @@ namespace Jalvavel.Processes.Plm
                 {
                     PartError error = new PartError();
 
-                    error.Error = PartErrorType.Checking;
+                    error.Error = PartErrorType.PartError;
                     error.DetailedError = PartDetailedErrorType.System;
 
                     errors.Add(error);
@@ -262,7 +263,7 @@ namespace Jalvavel.Processes.Plm
             // error is added to the list.
             if (macroType != null)
                 foreach (PartMacroType macro in macroType)
-                    if (macro != PartMacroType.Cutout && macro != PartMacroType.FalseBevel)
+                    if (macro != PartMacroType.Coping && macro != PartMacroType.Milling)
                         throw new ArgumentException(H.I(6, "Uno dei MacroType è diverso da Macro o FalseBevel"));
 
             if (profileError.GetToolings() != null)
@@ -325,25 +326,25 @@ namespace Jalvavel.Processes.Plm
                         // When no macro type filter is given, the error stays generic (Checking).
                         // With a filter, a Cutout maps to Cutout and a FalseBevel to MacroMilling.
                         if (macroType == null || macroType.Count() == 0)
-                            error.Error = PartErrorType.Checking;
+                            error.Error = PartErrorType.PartError;
                         else
                         {
                             PartMacroType type = palettes[macroIndex].Type;
 
-                            if (type == PartMacroType.Cutout)
+                            if (type == PartMacroType.Coping)
                             {
-                                error.Error = PartErrorType.Cutout;
+                                error.Error = PartErrorType.MacroError;
                             }
-                            else if (type == PartMacroType.FalseBevel)
+                            else if (type == PartMacroType.Milling)
                             {
-                                error.Error = PartErrorType.MacroMilling;
+                                error.Error = PartErrorType.MillingMacroError;
                             }
 
                         }
 
                         error.ToolingId = palettes[macroIndex].Id;
                         error.Message = palettes[macroIndex].Name;
-                        error.DetailedError = PartDetailedErrorType.Intersection;
+                        error.DetailedError = PartDetailedErrorType.ToolingIntersection;
 
                         errors.Add(error);
                     }
@@ -387,11 +388,11 @@ namespace Jalvavel.Processes.Plm
                         {
                             PartError error = new PartError();
 
-                            error.Error = PartErrorType.Checking;
+                            error.Error = PartErrorType.PartError;
                             error.ToolingId = macro.Id;
 
                             error.Message = macro.Name;
-                            error.DetailedError = PartDetailedErrorType.MacroIntegrity;
+                            error.DetailedError = PartDetailedErrorType.IncompatibleMacro;
 
                             errors.Add(error);
                         }

@@ -61,7 +61,7 @@ namespace Jalvavel.Processes.Plm
 
                     foreach (PartMacro macro in part.GetToolings().Macros)
                     {
-                        if (macro.Status == ToolingStatus.Used)
+                        if (macro.Status == ToolingStatus.Normal)
                         {
                             if (excludeList.Contains(macro.Name) == false)
                             {
@@ -97,7 +97,7 @@ namespace Jalvavel.Processes.Plm
                                             result.Add(err);
                                             err.Message = "";
                                             err.DetailedError = PartDetailedErrorType.Undercut;
-                                            err.Error = PartErrorType.InvalidMilling;
+                                            err.Error = PartErrorType.MillingMacroError;
                                         }
                                     }
                                     else if (macro.Type == PartMacroType.Coping)
@@ -113,7 +113,7 @@ namespace Jalvavel.Processes.Plm
                                             result.Add(err);
                                             err.Message = "";
                                             err.DetailedError = PartDetailedErrorType.Undercut;
-                                            err.Error = PartErrorType.InvalidCoping;
+                                            err.Error = PartErrorType.MacroError;
                                         }
                                     }
                                 }
@@ -358,7 +358,7 @@ namespace Jalvavel.Processes.Plm
                 {
                     foreach (PartBreak cut in part.GetToolings().Breaks)
                     {
-                        if (cut.Status == ToolingStatus.Used)
+                        if (cut.Status == ToolingStatus.Normal)
                         {
                             if (cut.Side == PartBreakSide.Front)
                             {

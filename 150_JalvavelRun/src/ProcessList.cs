@@ -68,14 +68,12 @@ namespace Jalvavel.Run
         public static BaseProcessRunner[] GetAllProcess()
         {
             return new List<BaseProcessRunner> {
-#if PLM_RUNNERS // not yet in the build (see Jalvavel.Run.csproj)
                 new PlateNestingTechnosCheckerRunner(),
-#endif
                 new BackupToSteelProcessRunner(),
                 new WsMemoryDumpRunner(),
                 new ActivateRabbitMQServiceRunner(),
                 new ResetRabbitMQServiceRunner(),
-#if PLM_RUNNERS
+#if PLM_RUNNERS // not yet in the build (see Jalvavel.Run.csproj)
                 new PostImportProcessRunner(),
 #endif
                 new PowerShellScriptRunnerProcessRunner()

@@ -73,12 +73,12 @@ namespace Jalvavel.Processes.Plm.AutoProcessing
 
         private void InitProcessesAction()
         {
-            funcDictionnary.Add(AutoProcessing.CheckPart, ExecCheckPart);
+            funcDictionnary.Add(AutoProcessing.PartChecking, ExecCheckPart);
             funcDictionnary.Add(AutoProcessing.AutoMark, ExecAutoMark);
-            funcDictionnary.Add(AutoProcessing.ProfileCheckingSquareTube, ExecAutoTubesChecking);
-            funcDictionnary.Add(AutoProcessing.ProfileCheckingLAngle, ExecAutoAnglesChecking);
-            funcDictionnary.Add(AutoProcessing.ProbingAssign, ExecProbingAssign);
-            funcDictionnary.Add(AutoProcessing.PartGuidBuilder, ExecPartGuidBuilder);
+            funcDictionnary.Add(AutoProcessing.TubesChecking, ExecAutoTubesChecking);
+            funcDictionnary.Add(AutoProcessing.AnglesChecking, ExecAutoAnglesChecking);
+            funcDictionnary.Add(AutoProcessing.AssignProbings, ExecProbingAssign);
+            funcDictionnary.Add(AutoProcessing.GUID, ExecPartGuidBuilder);
         }
         /// <summary>
         /// Every InitChildProcess must be paired with RemoveChildProcessLink after the run, or
@@ -124,7 +124,7 @@ namespace Jalvavel.Processes.Plm.AutoProcessing
             // Check part progress is pinned at 99 percent while other steps pass the child's own
             // percentage through, so a check part run never reports completion from its child
             // alone.
-            if (this.currentProcessingObject.AutoProcessing != AutoProcessing.CheckPart)
+            if (this.currentProcessingObject.AutoProcessing != AutoProcessing.PartChecking)
                 this.OnForceProgressChanged(progress, progressStatusSave, e.UserState);
             else
                 this.OnForceProgressChanged(99, progressStatusSave, e.UserState);
@@ -445,7 +445,7 @@ namespace Jalvavel.Processes.Plm.AutoProcessing
                                     .Select(assVRow => assVRow.GetAssemblyRow())
                                     .ToArray();
                         }
-                    case Level.Layout:
+                    case Level.Drawing:
                         {
                             var drawingRows = partContext
                                                 .GetSelectedItem(PartActionMode.Selection)

@@ -61,14 +61,14 @@ namespace Jalvavel.Processes.Plm.BuildPartGuid
                 bool addPart;
                 bool isMasterPart;
 
-                // Unreadable or missing states fall back to Unknown and Off, which makes the part
-                // count as "other".
-                fpState = row["FinishedPieceState"].ToEnumType(FinishedPieceState.Unknown);
-                mpState = row["MasterPartState"].ToEnumType(MasterPartState.Off);
+                // Unreadable or missing states fall back to No, which makes the part count as
+                // "other".
+                fpState = row["FinishedPieceState"].ToEnumType(FinishedPieceState.No);
+                mpState = row["MasterPartState"].ToEnumType(MasterPartState.No);
 
                 addPart = false;
                 isMasterPart = true;
-                if (fpState == FinishedPieceState.FinishedPiece || fpState == FinishedPieceState.Base)
+                if (fpState == FinishedPieceState.Yes)
                 {
                     if ((param.Args.Options.PartFilter & BuildPartGuidPartType.Finished) == BuildPartGuidPartType.Finished)
                     {
@@ -80,7 +80,7 @@ namespace Jalvavel.Processes.Plm.BuildPartGuid
 
                 // A part can be both finished and master; it is then added if either flag is
                 // selected, and it still never counts as "other".
-                if (mpState == MasterPartState.MasterPart || mpState == MasterPartState.Base)
+                if (mpState == MasterPartState.Yes)
                 {
                     if ((param.Args.Options.PartFilter & BuildPartGuidPartType.Master) == BuildPartGuidPartType.Master)
                     {
@@ -142,23 +142,23 @@ namespace Jalvavel.Processes.Plm.BuildPartGuid
                 else
                     name = partInfoRow["Reference"].ToString().Trim();
 
-                OnLog(LogEventType.Process, name, "");
+                OnLog(LogEventType.Info, name, "");
 
                 // Parts counted on drawings are logged and skipped before the newly created check,
                 // so they never reach BuildGuidPart.
                 if (idDrawings != null && idDrawings.Contains(idPart))
                 {
-                    OnLog(LogEventType.Process, " - " + Traduction.TradWord("PartGhost"), "");
+                    OnLog(LogEventType.Info, " - " + Traduction.TradWord("PartGhost"), "");
                 }
                 else if (partInfoRow["ContextState"].ToInt32(0) == (int)ContextState.New)
                 {
-                    OnLog(LogEventType.Process, " - " + Traduction.TradWord("PartCreating"), "");
+                    OnLog(LogEventType.Info, " - " + Traduction.TradWord("PartCreating"), "");
                 }
                 else
                 {
                     Part_Factory.BuildGuidPart(idPart);
                     totalCount++;
-                    OnLog(LogEventType.Process, " - " + Traduction.TradWord("SavingPart3dFinished"), "");
+                    OnLog(LogEventType.Info, " - " + Traduction.TradWord("SavingPart3dFinished"), "");
                 }
 
                 // Percent of parts visited so far, skipped ones included, rounded to nearest.
@@ -182,14 +182,14 @@ namespace Jalvavel.Processes.Plm.BuildPartGuid
                 throw new UserCanceledOperationException();
             }
 
-            OnLog(LogEventType.Process, Traduction.TradWord("Finished") ?? "", "");
+            OnLog(LogEventType.Info, Traduction.TradWord("Finished") ?? "", "");
             OnProgressChanged(100, "Finished");
             // NbTotal counts every selected part, while NbProcessed counts only the ones actually
             // rebuilt.
             NbTotal = idPartsDistinct.Count;
             NbProcessed = totalCount;
-            OnLog(LogEventType.Process, string.Format("{0} : {1}", Traduction.TradWord("Objects"), idPartsDistinct.Count), "");
-            OnLog(LogEventType.Process, string.Format("{0} : {1}", Traduction.TradWord("Updated"), totalCount), "");
+            OnLog(LogEventType.Info, string.Format("{0} : {1}", Traduction.TradWord("Objects"), idPartsDistinct.Count), "");
+            OnLog(LogEventType.Info, string.Format("{0} : {1}", Traduction.TradWord("Updated"), totalCount), "");
         }
 
         void IAutoAction.Run() => Run();
@@ -300,10 +300,10 @@ namespace Jalvavel.Processes.Plm.BuildPartGuid
     public class BuildPartGuidProcessArgs
     {
         /// <summary>
-        /// The field defaults to All, but each constructor overwrites it; the first constructor
-        /// accepts only Project, Drawing, DrawingClassificationAssembly or Part.
+        /// The field defaults to Null (no level), but each constructor overwrites it; the first
+        /// constructor accepts only Project, Drawing, Assembly or Part.
         /// </summary>
-        private Level? _level = Level.All;
+        private Level? _level = ValvoNia.Base.Enums.Level.Null;
         public Level? Level => this._level;
 
         private HashSet<int> _ids;
@@ -323,9 +323,9 @@ namespace Jalvavel.Processes.Plm.BuildPartGuid
             if (ids == null)
                 throw new ArgumentNullException("ids");
 
-            // Other levels, All included, are rejected here because the part query is keyed by
+            // Other levels are rejected here because the part query is keyed by
             // these ones.
-            if (level != Level.Project && level != Level.Drawing && level != Level.DrawingClassificationAssembly && level != Level.Part)
+            if (level != ValvoNia.Base.Enums.Level.Project && level != ValvoNia.Base.Enums.Level.Drawing && level != ValvoNia.Base.Enums.Level.Assembly && level != ValvoNia.Base.Enums.Level.Part)
                 throw new ArgumentOutOfRangeException("level");
 
             this._level = level;

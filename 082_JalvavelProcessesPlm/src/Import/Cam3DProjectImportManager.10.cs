@@ -15,6 +15,7 @@ using Jalvavel.Processes.Plm.Import.Objects;
 using System;
 using System.Collections.Generic;
 using System.IO;
+using Usinage = ValvoNia.Base.Enums.Usinage;
 
 namespace Jalvavel.Processes.Plm.Import
 {
@@ -45,16 +46,16 @@ namespace Jalvavel.Processes.Plm.Import
             AddLogMessage(Traduction.TradWord("Génération des projets") + "..." + Environment.NewLine);
             // With no 3D CAM project the loop is skipped entirely, but progress is still reported
             // as 100 at the end.
-            if (irp.Cam3D != null && irp.Cam3D.Count > 0)
+            if (_link.Cam3D != null && _link.Cam3D.Count > 0)
             {
                 #region variable
                 // Records whether the company has a tooling correspondence for this machining
                 // operation; it is computed once per import, not per part.
-                haveUsiCorAssembly = Tooling_Factory.GetToolingForCorrespondance(CurrentCompany.ID, Usinage.ENCORASS_USI) > -1;
+                haveUsiCorAssembly = Tooling_Factory.GetToolingForCorrespondance(CurrentCompany.ID, Usinage.Assemblage) > -1;
                 // Counts every part of every project first so progress is a share of the whole
                 // import; for example, part 3 of 12 reports 25.
                 int iPart = 0;
-                foreach (Cam3D prj in irp.Cam3D)
+                foreach (Cam3D prj in _link.Cam3D)
                     iPart += prj.ProjectStructure.Parts.Count;
                 int iPartCurrent = 0;
                 int iPercent = 0;
@@ -64,12 +65,12 @@ namespace Jalvavel.Processes.Plm.Import
                 string sFileNameDebug = Path.Combine(Variables.TempDirectory, Variables.TempImportCamFileName);
                 
                 if (Variables.IsModeDebugTech)
-                    if (irp.WriteDebugCam)
+                    if (_link.WriteDebugCam)
                         File.Delete(sFileNameDebug);
                 #endregion variable
-                for (int iCam = 0; iCam < irp.Cam3D.Count; iCam++)
+                for (int iCam = 0; iCam < _link.Cam3D.Count; iCam++)
                 {
-                    Cam3D cam3D = irp.Cam3D[iCam];
+                    Cam3D cam3D = _link.Cam3D[iCam];
                     foreach (Part Part3DCam in cam3D.ProjectStructure.Parts)
                     {
 
@@ -98,9 +99,9 @@ namespace Jalvavel.Processes.Plm.Import
                             {
                                 // A missing log queue or log entry is tolerated; the part is still
                                 // processed without logging.
-                                if (irq != null)
+                                if (_logFile != null)
                                     if (prjProjectStructure != null)
-                                        lorroLor = irq.GetItem(prjProjectStructure.Name, Part3DCam.Name, LorroLorType.Unknown);
+                                        lorroLor = _logFile.GetItem(prjProjectStructure.Name, Part3DCam.Name, LorroLorType.Unknown);
                                 if (lorroLor != null)
                                     lorroLor.StartProcess();
                             }
@@ -115,7 +116,7 @@ namespace Jalvavel.Processes.Plm.Import
                             // handled in the else branch below.
                             PartCam cam = Part3DCam.GenerateCam();
                             // on vérifie que le part3dcam n'est pas une matre
-                            string sPartName3DCam = Part3DCam.Name.FormatStringName(31).Trim().Replace(',', '_');
+                            string sPartName3DCam = Part3DCam.Name.FormatStringName(31, false).Trim().Replace(',', '_');
                             // For parts with a product id the name is built with the second
                             // argument set to false, so they can match a different imported name.
                             if (Part3DCam.ProductId > -1)
@@ -124,7 +125,7 @@ namespace Jalvavel.Processes.Plm.Import
                             }
                             // A project id can map to several imported projects, and the part is
                             // updated in each one that contains it.
-                            IEnumerable<Project_Import> bradavanProject_Import = irr[iCam][prjProjectStructure.Id];
+                            IEnumerable<Project_Import> bradavanProject_Import = _projectImports[iCam][prjProjectStructure.Id];
                             // ce foreach pourrait être évité en faisant en sorte de ne pas importer plusieurs part equal
                             foreach (Project_Import prj_Import in bradavanProject_Import)
                             {
@@ -147,7 +148,7 @@ namespace Jalvavel.Processes.Plm.Import
                                         Part.PCE_ANL = camanl.ReadHead("ANL");
                                         // if DEBUG && debugcam
                                         if (Variables.IsModeDebugTech)
-                                            if (irp.WriteDebugCam)
+                                            if (_link.WriteDebugCam)
                                             {
                                                 camanl.Ecrire_Entite_In_File(sFileNameDebug, true);
                                             }
@@ -213,7 +214,7 @@ namespace Jalvavel.Processes.Plm.Import
             }
             // This is the default name for parts without a product id, using the same
             // normalization as the import pass.
-            string sPartName = part.Name.FormatStringName(31).Trim().Replace(',', '_');
+            string sPartName = part.Name.FormatStringName(31, false).Trim().Replace(',', '_');
             if (part.ProductId > -1)
             {
                 // A part with a product id produces one Part_Import per qualifying assembly, and
@@ -248,7 +249,7 @@ namespace Jalvavel.Processes.Plm.Import
                     // si la piece afrompart n'existe pas la créer
                     if (project.BradavanPart.IndexOf(wResult) >= 0)
                         continue;
-                    wResult.SetWithCam3D(part, irp.UnitMode);
+                    wResult.SetWithCam3D(part, _link.UnitMode);
                     project.BradavanPart.Add(wResult);
                 }
 
@@ -262,7 +263,7 @@ namespace Jalvavel.Processes.Plm.Import
                 // SetTehTeh runs only when the part is created, so parts that are found again are
                 // not processed twice.
                 SetTehTeh(part);
-                wResult.SetWithCam3D(part, irp.UnitMode);
+                wResult.SetWithCam3D(part, _link.UnitMode);
                 project.BradavanPart.Add(wResult);
                 return wResult;
             }
@@ -280,8 +281,8 @@ namespace Jalvavel.Processes.Plm.Import
                 throw new ArgumentNullException(nameof(project));
             }
             // Both names are normalized the same way as in GetPart so that the keys match.
-            string assemblyName = partAssembly.GetAssembly().Name.FormatStringName(31).Trim().Replace(',', '_');
-            string PartName = partAssembly.GetPart().Name.FormatStringName(31).Trim().Replace(',', '_');
+            string assemblyName = partAssembly.GetAssembly().Name.FormatStringName(31, false).Trim().Replace(',', '_');
+            string PartName = partAssembly.GetPart().Name.FormatStringName(31, false).Trim().Replace(',', '_');
             //si le object temoin est une pièce de tête avec un numéro de productId, il sera exporté une fois pour chaque assemblage qui contient cette pièce
             if (partAssembly.GetPart().ProductId > -1)
             {
@@ -304,7 +305,7 @@ namespace Jalvavel.Processes.Plm.Import
             // points; if the drawing is also "EA...", the assembly name becomes empty.
             if (assemblyName.StartsWith("EA"))
             {
-                assemblyName = partAssembly.GetAssembly().GetFirstDrawing().Name.FormatStringName(31).Trim().Replace(',', '_');
+                assemblyName = partAssembly.GetAssembly().GetFirstDrawing().Name.FormatStringName(31, false).Trim().Replace(',', '_');
                 if (assemblyName.StartsWith("EA"))
                 {
                     assemblyName = "";
@@ -339,8 +340,8 @@ namespace Jalvavel.Processes.Plm.Import
             {
                 throw new ArgumentNullException(nameof(project));
             }
-            string assemblyName = partItem.GetPartAssembly().GetAssembly().Name.FormatStringName(31).Trim().Replace(',', '_');
-            string PartName = partItem.GetPart().Name.FormatStringName(31).Trim().Replace(',', '_');
+            string assemblyName = partItem.GetPartAssembly().GetAssembly().Name.FormatStringName(31, false).Trim().Replace(',', '_');
+            string PartName = partItem.GetPart().Name.FormatStringName(31, false).Trim().Replace(',', '_');
             //si le object temoin est une pièce de tête avec un numéro de productId, il sera exporté une fois pour chaque assemblage qui contient cette pièce
             if (partItem.GetPart().ProductId > -1)
             {
@@ -397,9 +398,9 @@ namespace Jalvavel.Processes.Plm.Import
             // Callers can force the drawing name; a blank value falls back to the drawing of the
             // assembly item.
             if (string.IsNullOrWhiteSpace(pstrDrawingName))
-                pstrDrawingName = partGuid.GetAssemblyItem().GetAssemblyDrawing().GetDrawing().Name.FormatStringName(31).Trim().Replace(',', '_');
-            string sPartAssemblyName = partGuid.GetAssemblyItem().GetAssembly().Name.FormatStringName(31).Trim().Replace(',', '_');
-            string PartName = partGuid.GetPart().Name.FormatStringName(31).Trim().Replace(',', '_');
+                pstrDrawingName = partGuid.GetAssemblyItem().GetAssemblyDrawing().GetDrawing().Name.FormatStringName(31, false).Trim().Replace(',', '_');
+            string sPartAssemblyName = partGuid.GetAssemblyItem().GetAssembly().Name.FormatStringName(31, false).Trim().Replace(',', '_');
+            string PartName = partGuid.GetPart().Name.FormatStringName(31, false).Trim().Replace(',', '_');
             if (partGuid.GetPart().ProductId > -1)
             {
                 PartName = partGuid.GetPart().Name.FormatStringName(31, false).Trim().Replace(',', '_');

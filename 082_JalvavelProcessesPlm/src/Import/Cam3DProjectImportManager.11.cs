@@ -27,9 +27,9 @@ public partial class Cam3DProjectImportManager : FileProjectImportManager
 
             AddLogMessage(Traduction.TradWord("") + "" + Environment.NewLine);
 
-            if (irp.Cam3D is not null && irp.Cam3D.Count > 0)
+            if (_link.Cam3D is not null && _link.Cam3D.Count > 0)
             {
-                foreach (ValvoNia.Cad.Cam3D.Cam3D cam3d in irp.Cam3D)
+                foreach (ValvoNia.Cad.Cam3D.Cam3D cam3d in _link.Cam3D)
                 {
                     foreach (Assembly assembly in cam3d.ProjectStructure.Assemblies)
                     {
@@ -40,11 +40,11 @@ public partial class Cam3DProjectImportManager : FileProjectImportManager
                     }
                 }
 
-                // An index loop is used because irr is addressed by the same position as
-                // irp.Cam3D.
-                for (int projectCounter = 0; projectCounter < irp.Cam3D.Count; projectCounter++)
+                // An index loop is used because _projectImports is addressed by the same position as
+                // _link.Cam3D.
+                for (int projectCounter = 0; projectCounter < _link.Cam3D.Count; projectCounter++)
                 {
-                    foreach (Assembly assembly in irp.Cam3D[projectCounter].ProjectStructure.Assemblies)
+                    foreach (Assembly assembly in _link.Cam3D[projectCounter].ProjectStructure.Assemblies)
                     {
                         if (assembly.GetToolings() is not null && assembly.GetToolings().Welds is not null && assembly.GetToolings().Welds.Count > 0)
                         {
@@ -94,7 +94,7 @@ public partial class Cam3DProjectImportManager : FileProjectImportManager
                                                     {
                                                         string projectNameEquiv = import.BradavanProjectConversion[projectIndex].COM_EQUI.FormatStringName(31, true).Trim().Replace(',', '_');
 
-                                                        Objects.Project_Import result = irr[projectCounter][project.Id].Where(x => x.COM_NAM.Replace(',', '_') == projectNameEquiv).FirstOrDefault();
+                                                        Objects.Project_Import result = _projectImports[projectCounter][project.Id].Where(x => x.COM_NAM.Replace(',', '_') == projectNameEquiv).FirstOrDefault();
 
                                                         ImportWeld(aw, result);
                                                     }
@@ -105,7 +105,7 @@ public partial class Cam3DProjectImportManager : FileProjectImportManager
                                         {
                                             // Without conversions, the first import record of the
                                             // project receives the weld.
-                                            ImportWeld(aw, irr[projectCounter][project.Id][0]);
+                                            ImportWeld(aw, _projectImports[projectCounter][project.Id][0]);
                                         }
                                     }
                                 }

@@ -14,6 +14,8 @@ using ValvoNia.Cad.Cam;
 using ValvoNia.Cad.Cam3D;
 using ValvoNia.Cad.Cam3D.BaseData;
 using ValvoNia.Cad.Cam3D.ProjectStructure;
+using Part = ValvoNia.Cad.Cam3D.ProjectStructure.Part;
+using Profile = ValvoNia.Cad.Cam3D.BaseData.Profile;
 using ValvoNia.Cad.Cam3D.Toolings;
 using ValvoNia.Cad.Geometry.Geometry2D;
 using ValvoNia.Cad.Geometry.Geometry3D;
@@ -42,10 +44,10 @@ namespace Jalvavel.Processes.Plm.Import
         /// </summary>
         private void SetToolingStatus(Part pPart)
         {
-            // The default macro type is applied before the status checks, and only when iro is
+            // The default macro type is applied before the status checks, and only when _macroModel is
             // set.
-            if (iro != null)
-                iro.SetDefaultMacroType(pPart);
+            if (_macroModel != null)
+                _macroModel.SetDefaultMacroType(pPart);
 
             // Markings are checked before holes. Each check logs its own message, so one bar can
             // appear in both the out-of-section and overlap logs.
@@ -139,7 +141,7 @@ namespace Jalvavel.Processes.Plm.Import
                                 // One message per bar, however many markings were flagged.
                                 string vMessage = string.Format("[{0}][{1}] {2}", projectName, barName, Traduction.TradWord(VC_ValvoNia_Base_Exceptions_TitleException.cOutOfProfil));
                                 AddLogMessage(vMessage + System.Environment.NewLine);
-                                isd.Add(projectName + ",\"" + barName);
+                                _listPartMarkError.Add(projectName + ",\"" + barName);
                             }
                         }
                     }
@@ -210,7 +212,7 @@ namespace Jalvavel.Processes.Plm.Import
                                     // Holes with a contour are tested by their bounding box. Holes
                                     // without one are tested as a single point taken from their
                                     // first reference point.
-                                    Path3D vContourRef = vHoleRef.GetContour(calculatePoint: false);
+                                    Path3D vContourRef = vHoleRef.GetContour();
 
                                     BoundingBox2D boundingBoxRef = null;
                                     double pH_ShapeBottomFlanPose = 0;
@@ -303,7 +305,7 @@ namespace Jalvavel.Processes.Plm.Import
                                                 // flag the later hole at a distance of 1.5. A gap of
                                                 // 0 or less disables this rule.
                                                 if (import.DrillCheckingGap > 0 &&
-                                                    Math.Abs(vHoleRef.Diameter - lHoles[j].Diameter) < 0.001 &&
+                                                    System.Math.Abs(vHoleRef.Diameter - lHoles[j].Diameter) < 0.001 &&
                                                     distance < import.DrillCheckingGap)
                                                 {
                                                     lHoles[j].Status = ToolingStatus.OutOfProfil;
@@ -328,7 +330,7 @@ namespace Jalvavel.Processes.Plm.Import
                                 // marked out of section above.
                                 string vMessage = string.Format("[{0}][{1}] {2}", projectName, barName, Traduction.TradWord(VC_ValvoNia_Base_Exceptions_TitleException.cHolesOverlap));
                                 AddLogMessage(vMessage + System.Environment.NewLine);
-                                ise.Add(projectName + ",\"" + barName);
+                                _listPartHoleError.Add(projectName + ",\"" + barName);
                             }
                         }
                     }
@@ -380,7 +382,7 @@ namespace Jalvavel.Processes.Plm.Import
             int pPercentage = 0;
             AddLogMessage(Traduction.TradWord("Conversion of CAD files") + " ..." + System.Environment.NewLine);
 
-            List<ValvoNia.Cad.Cam3D.Cam3D> vCam3DList = irp.Cam3D;
+            List<ValvoNia.Cad.Cam3D.Cam3D> vCam3DList = _link.Cam3D;
             if (vCam3DList != null && vCam3DList.Count > 0)
             {
                 for (int i = 0; i < vCam3DList.Count; i++)
@@ -388,7 +390,7 @@ namespace Jalvavel.Processes.Plm.Import
                     // Progress is measured before each item, so it runs from 0 up to less than
                     // 100. Example: item 3 of 8 gives 37.5, which rounds to 38. The last of 8
                     // items reports 88.
-                    pPercentage = (int)Math.Round((double) i/ (double) vCam3DList.Count*100);
+                    pPercentage = (int)System.Math.Round((double) i/ (double) vCam3DList.Count*100);
                     import.ReportProgress(pPercentage);
 
                     // Only entries still of type Project are converted, and each is then switched

@@ -23,8 +23,8 @@ namespace Jalvavel.Processes.Plm.Import
 
             if ((profile.Type == SectionType.Z) || (profile.Type == SectionType.C) || (profile.Type == SectionType.U))
             {
-                Cam3DItemRotation rotation = new Cam3DItemRotation(RotationType.X180);
-                ValvoNia.Cad.Geometry.Geometry3D.Transformation3D partTransformation = Cam3DHelper.GetPartRotationTransformation(RotationType.X180);
+                Cam3DItemRotation rotation = new Cam3DItemRotation(RotationType.RotationX180Positive);
+                ValvoNia.Cad.Geometry.Geometry3D.Transformation3D partTransformation = Cam3DHelper.GetPartRotationTransformation(RotationType.RotationX180Positive);
 
                 part.AddRotation(rotation);
                 part.ApplyAllTransformations();
@@ -68,7 +68,7 @@ namespace Jalvavel.Processes.Plm.Import
                 // steps and its translation part is the offset the part must follow.
                 IssueBrepLocation(brep, ref thh, null);
 
-                Cam3DItemRotation zRotation = new Cam3DItemRotation(RotationType.Z90);
+                Cam3DItemRotation zRotation = new Cam3DItemRotation(RotationType.RotationZ90Positive);
                 part.AddRotation(zRotation);
                 part.ApplyAllTransformations();
                 part.ClearAllTransformations();
@@ -83,7 +83,7 @@ namespace Jalvavel.Processes.Plm.Import
                 part.ClearAllTransformations();
 
                 ValvoNia.Cad.Geometry.Array.Matrix invM = ValvoNia.Cad.Geometry.Array.Matrix.Identity(4);
-                tr.Matrix.Inverse(ref invM);
+                tr.Matrix.Inverse(out invM);
 
                 if (part.GetToolings().Holes != null)
                 {
@@ -127,14 +127,14 @@ namespace Jalvavel.Processes.Plm.Import
             if (brep != null)
             {
                 // Regen refreshes BoxMin before it is used for the offset.
-                brep.Regen(GraphicOptions.Tolerance);
+                brep.Regen(ValvoNia.Cad.LocalSettings.GraphicOptions.Tolerance);
 
                 // Only X and Y are moved; Z is kept. For example, BoxMin (5, -3, 2) with the
                 // origin as reference gives offset (-5, 3) and the box corner lands at (0, 0, 2).
-                Vector2D offset = new Vector2D(brep.BoxMin, refPoint);
+                Vector2D offset = new Vector2D(refPoint.X - brep.BoxMin.X, refPoint.Y - brep.BoxMin.Y);
                 // The translation is multiplied on the left, so it is applied after whatever
                 // transformation was already held.
-                transformation = new Translation(offset) * transformation;
+                transformation = new Translation(offset.X, offset.Y, 0d) * transformation;
                 brep.Translate(offset.X, offset.Y, 0d);
             }
         }
@@ -161,46 +161,46 @@ namespace Jalvavel.Processes.Plm.Import
                 {
                     if (System.Math.Abs(angle - System.Math.PI) < 0.0001)
                     {
-                        return RotationType.X180;
+                        return RotationType.RotationX180Positive;
                     }
                     if (System.Math.Abs(angle - System.Math.PI / 2) < 0.0001)
                     {
-                        return RotationType.X90;
+                        return RotationType.RotationX90Positive;
                     }
                     // A quarter turn in the negative direction is reported as the 270 degree type.
                     if (System.Math.Abs(angle + System.Math.PI / 2) < 0.0001)
                     {
-                        return RotationType.X270;
+                        return RotationType.RotationX90Negative;
                     }
                 }
                 else if (axis == axisY)
                 {
                     if (System.Math.Abs(angle - System.Math.PI) < 0.0001)
                     {
-                        return RotationType.Y180;
+                        return RotationType.RotationY180Positive;
                     }
                     if (System.Math.Abs(angle - System.Math.PI / 2) < 0.0001)
                     {
-                        return RotationType.Y90;
+                        return RotationType.RotationY90Positive;
                     }
                     if (System.Math.Abs(angle + System.Math.PI / 2) < 0.0001)
                     {
-                        return RotationType.Y270;
+                        return RotationType.RotationY90Negative;
                     }
                 }
                 else if (axis == axisZ)
                 {
                     if (System.Math.Abs(angle - System.Math.PI) < 0.0001)
                     {
-                        return RotationType.Z180;
+                        return RotationType.RotationZ180Positive;
                     }
                     if (System.Math.Abs(angle - System.Math.PI / 2) < 0.0001)
                     {
-                        return RotationType.Z90;
+                        return RotationType.RotationZ90Positive;
                     }
                     if (System.Math.Abs(angle + System.Math.PI / 2) < 0.0001)
                     {
-                        return RotationType.Z270;
+                        return RotationType.RotationZ90Negative;
                     }
                 }
             }
@@ -231,7 +231,7 @@ namespace Jalvavel.Processes.Plm.Import
             // the angle split below would report it as X180 plus Z180.
             if (System.Math.Abs(m00 + 1) < tst && System.Math.Abs(m11 - 1) < tst && System.Math.Abs(m22 + 1) < tst)
             {
-                rl.Add(RotationType.Y180);
+                rl.Add(RotationType.RotationY180Positive);
                 return rl;
             }
 
@@ -244,41 +244,41 @@ namespace Jalvavel.Processes.Plm.Import
 
             if (System.Math.Abs(angleX - System.Math.PI / 2) < tst)
             {
-                rl.Add(RotationType.X90);
+                rl.Add(RotationType.RotationX90Positive);
             }
             else if (System.Math.Abs(angleX + System.Math.PI / 2) < tst)
             {
-                rl.Add(RotationType.X270);
+                rl.Add(RotationType.RotationX90Negative);
             }
             else if (System.Math.Abs(angleX - System.Math.PI) < tst)
             {
-                rl.Add(RotationType.X180);
+                rl.Add(RotationType.RotationX180Positive);
             }
 
             if (System.Math.Abs(angleY - System.Math.PI / 2) < tst)
             {
-                rl.Add(RotationType.Y90);
+                rl.Add(RotationType.RotationY90Positive);
             }
             else if (System.Math.Abs(angleY + System.Math.PI / 2) < tst)
             {
-                rl.Add(RotationType.Y270);
+                rl.Add(RotationType.RotationY90Negative);
             }
             else if (System.Math.Abs(angleY - System.Math.PI) < tst)
             {
-                rl.Add(RotationType.Y180);
+                rl.Add(RotationType.RotationY180Positive);
             }
 
             if (System.Math.Abs(angleZ - System.Math.PI / 2) < tst)
             {
-                rl.Add(RotationType.Z90);
+                rl.Add(RotationType.RotationZ90Positive);
             }
             else if (System.Math.Abs(angleZ + System.Math.PI / 2) < tst)
             {
-                rl.Add(RotationType.Z270);
+                rl.Add(RotationType.RotationZ90Negative);
             }
             else if (System.Math.Abs(angleZ - System.Math.PI) < tst)
             {
-                rl.Add(RotationType.Z180);
+                rl.Add(RotationType.RotationZ180Positive);
             }
 
             return rl;

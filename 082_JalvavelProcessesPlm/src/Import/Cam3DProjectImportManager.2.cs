@@ -19,13 +19,13 @@ namespace Jalvavel.Processes.Plm.Import
             int iTotalParts = 0;
             int iProcessed = 0;
             int iActProgress = 0;
-            if(irp.Cam3D != null && irp.Cam3D.Count>0)
+            if(_link.Cam3D != null && _link.Cam3D.Count>0)
             {
-                foreach(ValvoNia.Cad.Cam3D.Cam3D cam3D in irp.Cam3D)
+                foreach(ValvoNia.Cad.Cam3D.Cam3D cam3D in _link.Cam3D)
                     iTotalParts += cam3D.ProjectStructure.Parts.Count;
-                for(int i = 0; i < irp.Cam3D.Count; i++)
+                for(int i = 0; i < _link.Cam3D.Count; i++)
                 {
-                    foreach(ValvoNia.Cad.Cam3D.ProjectStructure.Part part in irp.Cam3D[i].ProjectStructure.Parts)
+                    foreach(ValvoNia.Cad.Cam3D.ProjectStructure.Part part in _link.Cam3D[i].ProjectStructure.Parts)
                     {
                         iProcessed++;
                         // Percentage of parts done so far; e.g. 3 of 8 parts gives 37.5, which
@@ -49,8 +49,8 @@ namespace Jalvavel.Processes.Plm.Import
                             // left out of the log.
                             if(p_o_project != null)
                             {
-                                if(irq != null)
-                                    item = irq.AddItem(p_o_project.Name, part.Name, LorroLorType.Part);
+                                if(_logFile != null)
+                                    item = _logFile.AddItem(p_o_project.Name, part.Name, LorroLorType.Part);
                             }
                             if(item != null)
                             {
@@ -137,13 +137,13 @@ namespace Jalvavel.Processes.Plm.Import
             int iTotalParts = 0;
             int iProcessed = 0;
             int iActProgress = 0;
-            if(irp.Cam3D != null && irp.Cam3D.Count > 0)
+            if(_link.Cam3D != null && _link.Cam3D.Count > 0)
             {
-                foreach(ValvoNia.Cad.Cam3D.Cam3D cam3D in irp.Cam3D)
+                foreach(ValvoNia.Cad.Cam3D.Cam3D cam3D in _link.Cam3D)
                     iTotalParts += cam3D.ProjectStructure.Assemblies.Count;
-                for(int i = 0; i < irp.Cam3D.Count; i++)
+                for(int i = 0; i < _link.Cam3D.Count; i++)
                 {
-                    foreach(ValvoNia.Cad.Cam3D.ProjectStructure.Assembly assembly in irp.Cam3D[i].ProjectStructure.Assemblies)
+                    foreach(ValvoNia.Cad.Cam3D.ProjectStructure.Assembly assembly in _link.Cam3D[i].ProjectStructure.Assemblies)
                     {
                         iProcessed++;
                         // Same rounding as for parts; the loop only runs when assemblies exist, so
@@ -160,8 +160,8 @@ namespace Jalvavel.Processes.Plm.Import
                             ValvoNia.Cad.Cam3D.ProjectStructure.Project p_o_project = assembly.GetProject();
                             if(p_o_project != null)
                             {
-                                if(irq != null)
-                                    item = irq.AddItem(p_o_project.Name, assembly.Name, LorroLorType.Assembly);
+                                if(_logFile != null)
+                                    item = _logFile.AddItem(p_o_project.Name, assembly.Name, LorroLorType.Assembly);
                             }
                             if(item != null)
                             {
@@ -172,7 +172,7 @@ namespace Jalvavel.Processes.Plm.Import
                                     // Looks up by project name, part name and type; if the main
                                     // part got no log item, the assembly keeps its values unset
                                     // without an error.
-                                    ProjectImportLorroLor main_part = irq.GetItem(p_o_project.Name, part.Name, LorroLorType.Part);
+                                    ProjectImportLorroLor main_part = _logFile.GetItem(p_o_project.Name, part.Name, LorroLorType.Part);
                                     if(main_part != null)
                                     {
                                         // Empty or null source values become string.Empty, so

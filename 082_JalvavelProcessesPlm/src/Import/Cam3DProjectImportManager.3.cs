@@ -30,7 +30,7 @@ namespace Jalvavel.Processes.Plm.Import {
 
             AddLogMessage(Traduction.TradWord("Reading Part Data") + "..." + Environment.NewLine);
 
-            var cams = irp.Cam3D;
+            var cams = _link.Cam3D;
 
             if (cams != null && cams.Count > 0) {
                 foreach (var cam in cams) {
@@ -60,9 +60,9 @@ namespace Jalvavel.Processes.Plm.Import {
                         try {
                             // Get the project
                             ValvoNia.Cad.Cam3D.ProjectStructure.Project project = part.GetProject();
-                            if (irq != null) {
+                            if (_logFile != null) {
                                 if (project != null) {
-                                    item = irq.GetItem(project.Name, part.Name, LorroLorType.Part);
+                                    item = _logFile.GetItem(project.Name, part.Name, LorroLorType.Part);
                                 }
                             }
 
@@ -75,12 +75,12 @@ namespace Jalvavel.Processes.Plm.Import {
                                     new RotationChecker(TypeRotationSettings);
 
                                 PartReferenceUpdater referenceUpdater = new PartReferenceUpdater(part, PartTypes);
-                                CopingMacroUpdater copingMacroUpdater = new CopingMacroUpdater(part, isf);
+                                CopingMacroUpdater copingMacroUpdater = new CopingMacroUpdater(part, _macroTable);
 
                                 // IFC files get their geometry from the IFC analyzer; every other
                                 // file type, and a part with no CAD file, goes through the tooling
                                 // analysis of the part itself.
-                                if (cadFile != null && cadFile.FileType == CadFileType.XIfc) {
+                                if (cadFile != null && cadFile.FileType == CadFileType.IFC) {
                                     using (var analyzer = new IfcAnalyzer(cadFile,
                                             import.FlatStdConverter,
                                         rotChecker)) {
@@ -195,7 +195,7 @@ namespace Jalvavel.Processes.Plm.Import {
                                             // The subtype is appended in brackets only when it
                                             // carries information; bulb sections never get it.
                                             if (profile.SubType != SectionSubType.None
-                                                && profile.SubType != SectionSubType.Undefined
+                                                && profile.SubType != SectionSubType.Unknown
                                                 && profile.Type != SectionType.BULB) {
                                                 item.ProgarlaVel += "[" + profile.SubType + "]";
                                             }
@@ -235,7 +235,7 @@ namespace Jalvavel.Processes.Plm.Import {
 
             AddLogMessage(Traduction.TradWord("Reading Assembly Data") + "..." + Environment.NewLine);
 
-            var cams = irp.Cam3D;
+            var cams = _link.Cam3D;
 
             if (cams != null && cams.Count > 0) {
                 foreach (var cam in cams) {
@@ -254,9 +254,9 @@ namespace Jalvavel.Processes.Plm.Import {
                         ProjectImportLorroLor item = null;
                         try {
                             ValvoNia.Cad.Cam3D.ProjectStructure.Project project = assembly.GetProject();
-                            if (irq != null) {
+                            if (_logFile != null) {
                                 if (project != null) {
-                                    item = irq.GetItem(project.Name, assembly.Name, LorroLorType.Assembly);
+                                    item = _logFile.GetItem(project.Name, assembly.Name, LorroLorType.Assembly);
                                 }
                             }
 
@@ -292,7 +292,7 @@ namespace Jalvavel.Processes.Plm.Import {
                                                         // If the matrix cannot be inverted, the assembly
                                                         // items keep their old transform while the part
                                                         // items and welds are still moved.
-                                                        if (result.Matrix.Inverse(ref inverse)) {
+                                                        if (result.Matrix.Inverse(out inverse)) {
                                                             if (assembly.AssemblyItems != null && assembly.AssemblyItems.Count > 0) {
                                                                 foreach (var assemblyItem in assembly.AssemblyItems) {
                                                                     assemblyItem.Matrix = assemblyItem.Matrix * inverse;

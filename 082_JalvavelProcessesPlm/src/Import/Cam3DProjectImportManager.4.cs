@@ -42,7 +42,7 @@ namespace Jalvavel.Processes.Plm.Import
 
                 var profile = part.GetProfile();
 
-                FixProfile(profile, part, brep);
+                TransformPart(profile, part, brep);
 
                 var ana = new Core.Cad.Analyzer3D.Analyzer3D(brep, options);
 
@@ -76,11 +76,11 @@ namespace Jalvavel.Processes.Plm.Import
 
                 // If no rotation set can be derived, the single rotation from the transformation
                 // is used instead.
-                var rotations = GetRotations(trans);
+                var rotations = GetRotTypesByTransf(trans);
 
                 if (rotations.Count == 0)
                 {
-                    rotations.Add(GetRotation(trans));
+                    rotations.Add(GetRotTypeByTransf(trans));
                 }
 
 
@@ -139,7 +139,7 @@ namespace Jalvavel.Processes.Plm.Import
                 // movement just applied to the geometry.
                 var transA = results.PartTransformation;
                 var anti = Core.Cad.Geometry.Array.Matrix.Identity(4);
-                transA.Matrix.Inverse(ref anti);
+                transA.Matrix.Inverse(out anti);
 
                 for (int i = 0; i < part.PartItems.Count; i++)
                     part.PartItems[i].Matrix *= anti;
@@ -247,7 +247,7 @@ namespace Jalvavel.Processes.Plm.Import
 
             // Only a non-empty steel-profile exchange file rebuilds the part; otherwise nothing
             // changes.
-            if (cadFile != null && cadFile.FileType == Core.Cad.CadFileType.Dstv)
+            if (cadFile != null && cadFile.FileType == Core.Cad.CadFileType.DSTV)
             {
                 if (string.IsNullOrEmpty(cadFile.Content) == false)
                 {
@@ -299,7 +299,7 @@ namespace Jalvavel.Processes.Plm.Import
                         }
 
                         // The rebuilt part is marked as having no error.
-                        part.PartErrorTypeValue = Core.Base.TradCombos.PartErrorTypeValue.Empty;
+                        part.PartErrorTypeValue = Core.Cad.Cam3D.ProjectStructure.PartErrorTypeValue.Empty;
                     }
                 }
             }

@@ -6,7 +6,7 @@ using Jalvavel.Processes.Plm.Import.Objects;
 using System;
 using System.Collections.Generic;
 using ValvoNia.Base.Collections;
-using static Jalvavel.Processes.Plm.Import.ImportManager;
+using Jalvavel.Processes.Plm.Import.ImportManager;
 using ValvoNia.Base.Enums;
 using ValvoNia.Cad.Cam3D.BaseData;
 
@@ -22,14 +22,14 @@ namespace Jalvavel.Processes.Plm.Import
             // The three indexing passes must run first: the dictionaries keyed by project index
             // and source Id that they fill are expected to be complete before the later stages
             // run.
-            ist();
-            isv();
-            isz();
-            isx();
-            ith();
-            itf();
-            itd();
-            itb();
+            ImportCam3DPaintings();
+            ImportCam3DTreatments();
+            ImportCam3DProducts();
+            ImportCam3DAddresses();
+            LaunchImportEmployees();
+            LaunchImportCategorys();
+            LaunchImportTypologys();
+            LaunchImportCustomers();
         }
         private void IndexProfiles()
         {
@@ -42,7 +42,7 @@ namespace Jalvavel.Processes.Plm.Import
             // and imperial default Ids are set.
             if (import.Prefixe == false && Param.DefaultPrfAutoPlateMetricId > 0 && Param.DefaultPrfAutoPlateImperialId > 0)
             {
-                plateDefaultProfileLibelle = itl();
+                plateDefaultProfileLibelle = DetectSpecialProfile();
             }            
 
             import.ReportProgress(0);
@@ -50,16 +50,16 @@ namespace Jalvavel.Processes.Plm.Import
             this.AddLogMessage(Traduction.TradWord("Indexation des profilés") + ":" + Environment.NewLine);
             // When there are no projects, nothing is indexed, but progress still goes from 0 to
             // 100.
-            if (this.irp.Cam3D != null && this.irp.Cam3D.Count > 0)
+            if (this._link.Cam3D != null && this._link.Cam3D.Count > 0)
             {
-                foreach (Cam3D cam in this.irp.Cam3D)
+                foreach (Cam3D cam in this._link.Cam3D)
                     profilesCount += cam.BaseData.Profiles.Count;
 
-                // The position i in irp.Cam3D is the outer key of irs. A profile Id that repeats
+                // The position i in _link.Cam3D is the outer key of _profileImports. A profile Id that repeats
                 // within one project makes Dictionary.Add throw.
-                for (int i = 0; i < this.irp.Cam3D.Count; ++i)
+                for (int i = 0; i < this._link.Cam3D.Count; ++i)
                 {
-                    foreach (Profile p in this.irp.Cam3D[i].BaseData.Profiles)
+                    foreach (Profile p in this._link.Cam3D[i].BaseData.Profiles)
                     {
                         ++processedCount;
 
@@ -75,9 +75,9 @@ namespace Jalvavel.Processes.Plm.Import
                         }
 
                         Profile_Import pi = IndexProfile(p, plateDefaultProfileLibelle);
-                        if (!irs.ContainsKey(i))
-                            irs.Add(i, new Dictionary<int, Profile_Import>());
-                        irs[i].Add(p.Id, pi);
+                        if (!_profileImports.ContainsKey(i))
+                            _profileImports.Add(i, new Dictionary<int, Profile_Import>());
+                        _profileImports[i].Add(p.Id, pi);
                     }
                 }
             }
@@ -89,9 +89,9 @@ namespace Jalvavel.Processes.Plm.Import
                 throw new ArgumentNullException("p");
             else
             {
-                // iuj runs before the name is read, so any change it makes to the profile, such as
+                // ConvertMarkingsProfile runs before the name is read, so any change it makes to the profile, such as
                 // applying the plate default, is seen by the lookup below.
-                iuj(p, plateDefaultProfileLibelle);
+                ConvertMarkingsProfile(p, plateDefaultProfileLibelle);
 
                 // The name is limited to 31 characters and trimmed, so names that differ only past
                 // that limit or in surrounding spaces collapse to one entry.
@@ -105,20 +105,20 @@ namespace Jalvavel.Processes.Plm.Import
                     int i = import.BradavanProfileSansShape.IndexOf(name);
                     // A name that was first seen without a shape is taken off the shapeless list
                     // once a profile with a known category appears under that name.
-                    if (i > -1 && p.GetProfileCategory() != Profile_Category.INCONNUE)
+                    if (i > -1 && p.GetProfileCategory() != Profile_Category.Unknown)
                     {
                         import.BradavanProfileSansShape.Remove(name);
                     }
                     // Profiles of unknown category are kept under category SANS and are not filled
                     // from the Cam3D data.
-                    if (p.GetProfileCategory() == Profile_Category.INCONNUE)
+                    if (p.GetProfileCategory() == Profile_Category.Unknown)
                     {
                         import.BradavanProfileSansShape.Add(name);
-                        profile.PRF_CAT = Profile_Category.SANS;
+                        profile.PRF_CAT = Profile_Category.None;
                     }
                     else
                     {
-                        profile.SetWithCam3D(p,irp.UnitMode);
+                        profile.SetWithCam3D(p,_link.UnitMode);
                     }
 
                     this.import.BradavanProfile.Add(profile);
@@ -141,14 +141,14 @@ namespace Jalvavel.Processes.Plm.Import
             import.ReportProgress(0);
 
             this.AddLogMessage(Traduction.TradWord("Indexation des types de matériaux") + ":" + Environment.NewLine);
-            if (this.irp.Cam3D != null && this.irp.Cam3D.Count > 0)
+            if (this._link.Cam3D != null && this._link.Cam3D.Count > 0)
             {
-                foreach (Cam3D cam in this.irp.Cam3D)
+                foreach (Cam3D cam in this._link.Cam3D)
                     matTypesCount += cam.BaseData.MaterialTypes.Count;
 
-                for (int i = 0; i < this.irp.Cam3D.Count; ++i)
+                for (int i = 0; i < this._link.Cam3D.Count; ++i)
                 {
-                    foreach (MaterialType m in this.irp.Cam3D[i].BaseData.MaterialTypes)
+                    foreach (MaterialType m in this._link.Cam3D[i].BaseData.MaterialTypes)
                     {
                         ++processedCount;
 
@@ -163,11 +163,11 @@ namespace Jalvavel.Processes.Plm.Import
                         }
 
                         Material_Type_Import mt = IndexMatType(m);
-                        if (!iru.ContainsKey(i))
-                            iru.Add(i, new Dictionary<int, Material_Type_Import>());
+                        if (!_materialTypeImports.ContainsKey(i))
+                            _materialTypeImports.Add(i, new Dictionary<int, Material_Type_Import>());
                         // The inner key is the source MaterialType Id. A duplicate Id within one
                         // project throws.
-                        iru[i].Add(m.Id, mt);
+                        _materialTypeImports[i].Add(m.Id, mt);
                     }
                 }
             }
@@ -202,14 +202,14 @@ namespace Jalvavel.Processes.Plm.Import
             import.ReportProgress(0);
 
             this.AddLogMessage(Traduction.TradWord("Indexation des matériaux") + ":" + Environment.NewLine);
-            if (this.irp.Cam3D != null && this.irp.Cam3D.Count > 0)
+            if (this._link.Cam3D != null && this._link.Cam3D.Count > 0)
             {
-                foreach (Cam3D cam in this.irp.Cam3D)
+                foreach (Cam3D cam in this._link.Cam3D)
                     materiauxCount += cam.BaseData.Materials.Count;
 
-                for (int i = 0; i < this.irp.Cam3D.Count; ++i)
+                for (int i = 0; i < this._link.Cam3D.Count; ++i)
                 {
-                    foreach (Material m in this.irp.Cam3D[i].BaseData.Materials)
+                    foreach (Material m in this._link.Cam3D[i].BaseData.Materials)
                     {
                         ++processedCount;
 
@@ -222,11 +222,11 @@ namespace Jalvavel.Processes.Plm.Import
                         }
 
                         Material_Import mat = IndexMaterial(m);
-                        if (!irt.ContainsKey(i))
-                            irt.Add(i, new Dictionary<int, Material_Import>());
+                        if (!_materialImports.ContainsKey(i))
+                            _materialImports.Add(i, new Dictionary<int, Material_Import>());
                         // The inner key is the source Material Id. A duplicate Id within one
                         // project throws.
-                        irt[i].Add(m.Id, mat);
+                        _materialImports[i].Add(m.Id, mat);
                     }
                 }
             }

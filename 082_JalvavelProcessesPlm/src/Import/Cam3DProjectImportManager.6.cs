@@ -16,7 +16,7 @@ namespace Jalvavel.Processes.Plm.Import
 
         /// <summary>
         /// Maps every painting of every imported project into BradavanPainting and records, per project
-        /// index and painting Id, which import entry it now uses in irv.
+        /// index and painting Id, which import entry it now uses in _paintingImports.
         /// </summary>
         private void ImportCam3DPaintings()
         {
@@ -27,7 +27,7 @@ namespace Jalvavel.Processes.Plm.Import
 
             import.ReportProgress(0);
             AddLogMessage(Traduction.TradWord(abc.lch(165208)) + abc.lch(165215) + Environment.NewLine);
-            var cam3DList = irp.Cam3D;
+            var cam3DList = _link.Cam3D;
 
             if (cam3DList != null && cam3DList.Count > 0)
             {
@@ -57,17 +57,17 @@ namespace Jalvavel.Processes.Plm.Import
                         }
 
                         Painting_Import paintingImport = GetPaintingImport(itemPainting);
-                        if (irv.ContainsKey(index) == false)
+                        if (_paintingImports.ContainsKey(index) == false)
                         {
                             // The inner dictionary is created on first use, so a project with no
-                            // paintings gets no entry in irv.
-                            irv.Add(index, new Dictionary<int, Painting_Import>());
+                            // paintings gets no entry in _paintingImports.
+                            _paintingImports.Add(index, new Dictionary<int, Painting_Import>());
                         }
 
                         // Dictionary.Add throws if two paintings in the same project share an Id.
                         // Equal Ids in different projects never collide because each project index
                         // has its own inner dictionary.
-                        irv[index].Add(itemPainting.Id, paintingImport);
+                        _paintingImports[index].Add(itemPainting.Id, paintingImport);
                     }
                 }
             }
@@ -107,7 +107,7 @@ namespace Jalvavel.Processes.Plm.Import
         }
 
         /// <summary>
-        /// Same process as ImportCam3DPaintings, applied to treatments, BradavanTreatment and irw.
+        /// Same process as ImportCam3DPaintings, applied to treatments, BradavanTreatment and _treatmentImports.
         /// </summary>
         private void ImportCam3DTreatments()
         {
@@ -118,7 +118,7 @@ namespace Jalvavel.Processes.Plm.Import
 
             import.ReportProgress(0);
             AddLogMessage(Traduction.TradWord(abc.lch(165113)) + abc.lch(165104) + Environment.NewLine);
-            var cam3DList = irp.Cam3D;
+            var cam3DList = _link.Cam3D;
 
             if (cam3DList != null && cam3DList.Count > 0)
             {
@@ -140,12 +140,12 @@ namespace Jalvavel.Processes.Plm.Import
                         }
 
                         Treatment_Import treatmentImport = GetTreatmentImport(itemTreatment);
-                        if (irw.ContainsKey(index) == false)
+                        if (_treatmentImports.ContainsKey(index) == false)
                         {
-                            irw.Add(index, new Dictionary<int, Treatment_Import>());
+                            _treatmentImports.Add(index, new Dictionary<int, Treatment_Import>());
                         }
 
-                        irw[index].Add(itemTreatment.Id, treatmentImport);
+                        _treatmentImports[index].Add(itemTreatment.Id, treatmentImport);
                     }
                 }
             }
@@ -176,7 +176,7 @@ namespace Jalvavel.Processes.Plm.Import
         }
 
         /// <summary>
-        /// Same process as ImportCam3DPaintings, applied to addresses, BradavanAddresses and irx.
+        /// Same process as ImportCam3DPaintings, applied to addresses, BradavanAddresses and _addressImports.
         /// </summary>
         private void ImportCam3DAddresses()
         {
@@ -187,7 +187,7 @@ namespace Jalvavel.Processes.Plm.Import
 
             import.ReportProgress(0);
             AddLogMessage(Traduction.TradWord(abc.lch(164874)) + abc.lch(164865) + Environment.NewLine);
-            var cam3DList = irp.Cam3D;
+            var cam3DList = _link.Cam3D;
 
             if (cam3DList != null && cam3DList.Count > 0)
             {
@@ -209,12 +209,12 @@ namespace Jalvavel.Processes.Plm.Import
                         }
 
                         Address_Import addressImport = GetAddressImport(itemAddress);
-                        if (irx.ContainsKey(index) == false)
+                        if (_addressImports.ContainsKey(index) == false)
                         {
-                            irx.Add(index, new Dictionary<int, Address_Import>());
+                            _addressImports.Add(index, new Dictionary<int, Address_Import>());
                         }
 
-                        irx[index].Add(itemAddress.Id, addressImport);
+                        _addressImports[index].Add(itemAddress.Id, addressImport);
                     }
                 }
             }
@@ -258,7 +258,7 @@ namespace Jalvavel.Processes.Plm.Import
         }
 
         /// <summary>
-        /// Same process as ImportCam3DPaintings, applied to products, BradavanProduct and isc.
+        /// Same process as ImportCam3DPaintings, applied to products, BradavanProduct and _productImports.
         /// </summary>
         private void ImportCam3DProducts()
         {
@@ -269,7 +269,7 @@ namespace Jalvavel.Processes.Plm.Import
 
             import.ReportProgress(0);
             AddLogMessage(Traduction.TradWord(abc.lch(170934)) + abc.lch(170690) + Environment.NewLine);
-            var cam3DList = irp.Cam3D;
+            var cam3DList = _link.Cam3D;
 
             if (cam3DList != null && cam3DList.Count > 0)
             {
@@ -291,12 +291,12 @@ namespace Jalvavel.Processes.Plm.Import
                         }
 
                         Product_Import productImport = GetProductImport(itemProduct);
-                        if (isc.ContainsKey(index) == false)
+                        if (_productImports.ContainsKey(index) == false)
                         {
-                            isc.Add(index, new Dictionary<int, Product_Import>());
+                            _productImports.Add(index, new Dictionary<int, Product_Import>());
                         }
 
-                        isc[index].Add(itemProduct.Id, productImport);
+                        _productImports[index].Add(itemProduct.Id, productImport);
                     }
                 }
             }

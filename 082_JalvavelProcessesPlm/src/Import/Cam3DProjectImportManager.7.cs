@@ -27,7 +27,7 @@ namespace Jalvavel.Processes.Plm.Import
         {          
             import.ReportProgress(0);
             AddLogMessage(Traduction.TradWord("Import of customers") + "..." + Environment.NewLine);
-            List<ValvoNia.Cad.Cam3D.Cam3D> bradavanCam3D = irp.Cam3D;
+            List<ValvoNia.Cad.Cam3D.Cam3D> bradavanCam3D = _link.Cam3D;
             // A null or empty project list ends the step after the reset to 0 and the log line,
             // with no final 100 report.
             if (bradavanCam3D == null) return;
@@ -58,14 +58,14 @@ namespace Jalvavel.Processes.Plm.Import
                     // Several projects can return the same shared Customer_Import, so the
                     // per-project map may point many Ids at one entry.
                     Customer_Import customer = GetCustomerImport(item);
-                    if(!iry.ContainsKey(i))
+                    if(!_customerImports.ContainsKey(i))
                     {
-                        iry.Add(i, new Dictionary<int, Customer_Import>());
+                        _customerImports.Add(i, new Dictionary<int, Customer_Import>());
                     }
-                    // The outer key is the position of the project in irp.Cam3D and the inner key
+                    // The outer key is the position of the project in _link.Cam3D and the inner key
                     // is the customer Id from that project. Adding the same Id twice for one
                     // project throws, while equal Ids in different projects stay apart.
-                    iry[i].Add(item.Id, customer);
+                    _customerImports[i].Add(item.Id, customer);
                 }
             }
             import.ReportProgress(100);
@@ -94,7 +94,7 @@ namespace Jalvavel.Processes.Plm.Import
         {
             import.ReportProgress(0);
             AddLogMessage(Traduction.TradWord("Import of typologies") + "..." + Environment.NewLine);
-            List<ValvoNia.Cad.Cam3D.Cam3D> bradavanCam3D = irp.Cam3D;
+            List<ValvoNia.Cad.Cam3D.Cam3D> bradavanCam3D = _link.Cam3D;
             if (bradavanCam3D == null) return;
             if (bradavanCam3D.Count <= 0) return;
             int typologyCount = 0;
@@ -119,13 +119,13 @@ namespace Jalvavel.Processes.Plm.Import
                     }
 
                     Typology_Import typology = GetTypologyImport(item);
-                    if (!irz.ContainsKey(i))
+                    if (!_typologyImports.ContainsKey(i))
                     {
-                        irz.Add(i, new Dictionary<int, Typology_Import>());
+                        _typologyImports.Add(i, new Dictionary<int, Typology_Import>());
                     }
                     // Keyed by project position and then by typology Id, so a duplicate Id within
                     // one project throws.
-                    irz[i].Add(item.Id, typology);
+                    _typologyImports[i].Add(item.Id, typology);
                 }
             }
         }
@@ -152,7 +152,7 @@ namespace Jalvavel.Processes.Plm.Import
         {
             import.ReportProgress(0);
             AddLogMessage(Traduction.TradWord("Import of categories") + "..." + Environment.NewLine);
-            List<ValvoNia.Cad.Cam3D.Cam3D> bradavanCam3D = irp.Cam3D;
+            List<ValvoNia.Cad.Cam3D.Cam3D> bradavanCam3D = _link.Cam3D;
             if (bradavanCam3D == null) return;
             if (bradavanCam3D.Count <= 0) return;
             int categoryCount = 0;
@@ -175,13 +175,13 @@ namespace Jalvavel.Processes.Plm.Import
                     }
 
                     Category_Import category = GetCategoryImport(item);
-                    if (!isa.ContainsKey(i))
+                    if (!_categoryImports.ContainsKey(i))
                     {
-                        isa.Add(i, new Dictionary<int, Category_Import>());
+                        _categoryImports.Add(i, new Dictionary<int, Category_Import>());
                     }
                     // Keyed by project position and then by category Id; the inner Add throws on a
                     // repeated Id in one project.
-                    isa[i].Add(item.Id, category);
+                    _categoryImports[i].Add(item.Id, category);
                 }
             }
         }
@@ -208,7 +208,7 @@ namespace Jalvavel.Processes.Plm.Import
         {
             import.ReportProgress(0);
             AddLogMessage(Traduction.TradWord("Import of employees") + "..." + Environment.NewLine);
-            List<ValvoNia.Cad.Cam3D.Cam3D> bradavanCam3D = irp.Cam3D;
+            List<ValvoNia.Cad.Cam3D.Cam3D> bradavanCam3D = _link.Cam3D;
             if (bradavanCam3D == null) return;
             if (bradavanCam3D.Count <= 0) return;
             int employeeCount = 0;
@@ -231,13 +231,13 @@ namespace Jalvavel.Processes.Plm.Import
                     }
 
                     Employee_Import employee = GetEmployeeImport(item);
-                    if (!isb.ContainsKey(i))
+                    if (!_employeeImports.ContainsKey(i))
                     {
-                        isb.Add(i, new Dictionary<int, Employee_Import>());
+                        _employeeImports.Add(i, new Dictionary<int, Employee_Import>());
                     }
                     // Keyed by project position and then by employee Id; the inner Add throws on a
                     // repeated Id in one project.
-                    isb[i].Add(item.Id, employee);
+                    _employeeImports[i].Add(item.Id, employee);
                 }
             }
         }

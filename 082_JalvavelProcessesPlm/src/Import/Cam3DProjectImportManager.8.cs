@@ -33,7 +33,7 @@ namespace Jalvavel.Processes.Plm.Import
         private void ImportConversionFromCam3D()
         {
             import.ReportProgress(-1);
-            var cam3ds = irp.Cam3D;
+            var cam3ds = _link.Cam3D;
             AddLogMessage(ValvoNia.Base.Traduction.TradWord("Liste de projets vides") + " : " + Environment.NewLine);
 
             if(cam3ds?.Count > 0)
@@ -99,7 +99,7 @@ namespace Jalvavel.Processes.Plm.Import
         /// </summary>
         private SelectProfileUnitList DetectSpecialProfile()
         {
-            List<Cam3D> cam3ds = irp.Cam3D;
+            List<Cam3D> cam3ds = _link.Cam3D;
             SelectProfileUnitList listSpecialUnit = null;
             import.ReportProgress(-1);
             AddLogMessage(ValvoNia.Base.Traduction.TradWord("Liste de profiles spéciaux") + " : " + Environment.NewLine);
@@ -163,21 +163,21 @@ namespace Jalvavel.Processes.Plm.Import
         {
             import.ReportProgress(0);
             AddLogMessage(ValvoNia.Base.Traduction.TradWord("Création des projets") + " : " + Environment.NewLine);
-            if(irp.Cam3D != null && irp.Cam3D.Count > 0)
+            if(_link.Cam3D != null && _link.Cam3D.Count > 0)
             {
                 // totalStep counts projects across all files, so it is zero only when no file
                 // holds a project, in which case the loop body never runs.
                 int totalStep = 0;
-                foreach (Cam3D import in irp.Cam3D)
+                foreach (Cam3D import in _link.Cam3D)
                 {
                     totalStep += import.ProjectStructure.Projects.Count;
                 }
                 int step = 0;
                 int val = 0;
                 int progress = 0;
-                for (int i = 0; i < irp.Cam3D.Count; i++)
+                for (int i = 0; i < _link.Cam3D.Count; i++)
                 {
-                    foreach (Project projet in irp.Cam3D[i].ProjectStructure.Projects)
+                    foreach (Project projet in _link.Cam3D[i].ProjectStructure.Projects)
                     {
                         step++;
                         // Example: with 8 projects in total, step 3 gives round(37.5) = 38;
@@ -221,15 +221,15 @@ namespace Jalvavel.Processes.Plm.Import
 
                                     #region Common
 
-                                    // irr is indexed first by file position in irp.Cam3D, then by
+                                    // _projectImports is indexed first by file position in _link.Cam3D, then by
                                     // project Id, so the same Id in two files stays apart.
-                                    if (!irr.ContainsKey(i)) irr.Add(i, new Dictionary<int, List<Project_Import>>());
-                                    if (!irr[i].ContainsKey(projet.Id)) irr[i].Add(projet.Id, new List<Project_Import>());
+                                    if (!_projectImports.ContainsKey(i)) _projectImports.Add(i, new Dictionary<int, List<Project_Import>>());
+                                    if (!_projectImports[i].ContainsKey(projet.Id)) _projectImports[i].Add(projet.Id, new List<Project_Import>());
                                     // ImportProjectObject returns the instance already in
                                     // BradavanProject for a repeated name, so several drawings of one
                                     // project can yield the same object; Contains keeps it listed
                                     // once.
-                                    if (!irr[i][projet.Id].Contains(p)) irr[i][projet.Id].Add(p);
+                                    if (!_projectImports[i][projet.Id].Contains(p)) _projectImports[i][projet.Id].Add(p);
 
                                     #endregion
                                 }
@@ -241,9 +241,9 @@ namespace Jalvavel.Processes.Plm.Import
 
                             #region Common
 
-                            if (!irr.ContainsKey(i)) irr.Add(i, new Dictionary<int, List<Project_Import>>());
-                            if (!irr[i].ContainsKey(projet.Id)) irr[i].Add(projet.Id, new List<Project_Import>());
-                            if (!irr[i][projet.Id].Contains(p)) irr[i][projet.Id].Add(p);
+                            if (!_projectImports.ContainsKey(i)) _projectImports.Add(i, new Dictionary<int, List<Project_Import>>());
+                            if (!_projectImports[i].ContainsKey(projet.Id)) _projectImports[i].Add(projet.Id, new List<Project_Import>());
+                            if (!_projectImports[i][projet.Id].Contains(p)) _projectImports[i][projet.Id].Add(p);
 
                             #endregion
                         }

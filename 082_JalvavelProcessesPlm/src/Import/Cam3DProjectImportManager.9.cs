@@ -138,7 +138,7 @@ namespace Jalvavel.Processes.Plm.Import
             int j = 0;
             int progress = 0;
             AddLogMessage(Traduction.TradWord("Erreur : Lien est null.") + Environment.NewLine);
-            var pjs = irp.Cam3D;
+            var pjs = _link.Cam3D;
 
             if (pjs != null && pjs.Count > 0)
             {
@@ -213,10 +213,10 @@ namespace Jalvavel.Processes.Plm.Import
                                                         // project whose COM_NAM matches the equivalent
                                                         // project name; FirstOrDefault gives null when none
                                                         // matches.
-                                                        Project_Import ipr = irr[indexLot][rp.Id].Where(x => x.COM_NAM.ToString() == projectNameEquiv).FirstOrDefault();
+                                                        Project_Import ipr = _projectImports[indexLot][rp.Id].Where(x => x.COM_NAM.ToString() == projectNameEquiv).FirstOrDefault();
 
-                                                        itw(pt, ipr);
-                                                        itx(itemAss, ipr);
+                                                        GetPart(pt, ipr);
+                                                        GetKeyAss(itemAss, ipr);
 
                                                         if (pt.PartItems != null && pt.PartItems.Count > 0)
                                                         {
@@ -227,7 +227,7 @@ namespace Jalvavel.Processes.Plm.Import
                                                                 if (pi.PartAssemblyId == itemAss.Id)
                                                                 {
                                                                     if (isFirstDrawing)
-                                                                        ity(pi, ipr);
+                                                                        GetKeyAssItem(pi, ipr);
 
                                                                     if (pi.Guids != null && pi.Guids.Count > 0)
                                                                     {
@@ -237,7 +237,7 @@ namespace Jalvavel.Processes.Plm.Import
                                                                             // belongs to, under the equivalent drawing name.
                                                                             if (g.GetAssemblyItem().AssemblyDrawingId == ad.Id)
                                                                             {
-                                                                                itz(g, ipr, dwgNameEquiv);
+                                                                                GetKeyAssGuid(g, ipr, dwgNameEquiv);
                                                                             }
                                                                         }
                                                                     }
@@ -261,15 +261,15 @@ namespace Jalvavel.Processes.Plm.Import
                                     // Without conversions, the first import record registered for
                                     // the project in this lot receives every part, assembly, item
                                     // and identifier.
-                                    Project_Import impPtp = irr[indexLot][rp.Id][0];
+                                    Project_Import impPtp = _projectImports[indexLot][rp.Id][0];
 
-                                    itw(pt, impPtp);
+                                    GetPart(pt, impPtp);
 
                                     if (pt.Assemblies != null && pt.Assemblies.Count > 0)
                                     {
                                         foreach (PartAssembly itemAss in pt.Assemblies)
                                         {
-                                            itx(itemAss, impPtp);
+                                            GetKeyAss(itemAss, impPtp);
                                         }
                                     }
 
@@ -277,7 +277,7 @@ namespace Jalvavel.Processes.Plm.Import
                                     {
                                         foreach (PartItem pia in pt.PartItems)
                                         {
-                                            ity(pia, impPtp);
+                                            GetKeyAssItem(pia, impPtp);
 
                                             // Identifiers are imported only when Param.GestionGuid
                                             // is enabled; in the conversion branch this setting is
@@ -286,7 +286,7 @@ namespace Jalvavel.Processes.Plm.Import
                                             {
                                                 foreach (PartGuid g in pia.Guids)
                                                 {
-                                                    itz(g, impPtp, "");
+                                                    GetKeyAssGuid(g, impPtp, "");
                                                 }
                                             }
                                         }

@@ -29,7 +29,7 @@ namespace Jalvavel.Processes.Plm.Import
 
 			#region Initialisation des variables & traitements préalables
 			// Variables
-			List<Cam3D> bradavanCam3D = irp.Cam3D;
+			List<Cam3D> bradavanCam3D = _link.Cam3D;
 			int iNbTotal = 0;                          // Nombre de dessins total
 			int iNbTraitementEffectue = 0;             // Nombre de dessins ayant été traités
 			int iFormerPacentage = 0;
@@ -111,12 +111,12 @@ namespace Jalvavel.Processes.Plm.Import
 									// FirstOrDefault gives null when no project record carries the
 									// converted name, and AddDrawingImport then throws
 									// ArgumentNullException, stopping the import.
-									Jalvavel.Processes.Plm.Import.Objects.Project_Import _current_project = irr[iCam3D][cur_prj.Id].Where(c => c.COM_NAM_WITHCAM3D == _check.projectNameEquiv).FirstOrDefault();
+									Jalvavel.Processes.Plm.Import.Objects.Project_Import _current_project = _projectImports[iCam3D][cur_prj.Id].Where(c => c.COM_NAM == _check.projectNameEquiv).FirstOrDefault();
 									this.AddDrawingImport(prjdwg, _current_project, _check.dwgNameEquiv);
 								}
 							}
 							else
-								this.AddDrawingImport(prjdwg, irr[iCam3D][cur_prj.Id][0]);
+								this.AddDrawingImport(prjdwg, _projectImports[iCam3D][cur_prj.Id][0]);
 						}
 
 						#endregion Importation des éléments
@@ -173,7 +173,7 @@ namespace Jalvavel.Processes.Plm.Import
 
 			//--------------------------------------------------------------------------
 			// Variables
-			List<Cam3D> bradavanCam3D = irp.Cam3D;
+			List<Cam3D> bradavanCam3D = _link.Cam3D;
 			int iNbTotal = 0;                          // Nombre d'ensembles total
 			int iNbTraitementEffectue = 0;             // Nombre d'ensembles ayant été traités
 			int iFormerPacentage = 0;
@@ -241,17 +241,17 @@ namespace Jalvavel.Processes.Plm.Import
 												projectNameEquiv = import.BradavanProjectConversion[icheck].COM_EQUI.FormatStringName(31, true).Trim().Replace(',', '_'),
 												dwgNameEquiv = import.BradavanProjectConversion[icheck].DWG_EQUI.FormatStringName(31, true).Trim().Replace(',', '_'),
 											};
-											Jalvavel.Processes.Plm.Import.Objects.Project_Import _current_project = irr[iCam3D][cur_prj.Id].Where(c => c.COM_NAM_WITHCAM3D == _check.projectNameEquiv).FirstOrDefault();
+											Jalvavel.Processes.Plm.Import.Objects.Project_Import _current_project = _projectImports[iCam3D][cur_prj.Id].Where(c => c.COM_NAM == _check.projectNameEquiv).FirstOrDefault();
 											// The assembly is added once per matched drawing;
 											// AddAssemblyImport deduplicates through IndexOf, so
 											// repeats return the existing record.
 											this.AddAssemblyImport(prjAssembly, _current_project);
-											Jalvavel.Processes.Plm.Import.Objects.KeyDwg_Import dessin_objet = itt(item, _current_project, _check.dwgNameEquiv);
+											Jalvavel.Processes.Plm.Import.Objects.KeyDwg_Import dessin_objet = GetImportKeydwg(item, _current_project, _check.dwgNameEquiv);
 											if (prjAssembly.AssemblyItems != null && prjAssembly.AssemblyItems.Count > 0)
 											{
 												foreach (Cam3DAssemblyItem prjAssemblyItem in prjAssembly.AssemblyItems)
 													if (prjAssemblyItem.AssemblyDrawingId == item.Id)
-														itu(prjAssemblyItem, _current_project, dessin_objet.ASS_QTY.ToInt32(0), _check.dwgNameEquiv);
+														GetImportKeydwgItem(prjAssemblyItem, _current_project, dessin_objet.ASS_QTY.ToInt32(0), _check.dwgNameEquiv);
 											}
 										}
 									}
@@ -260,14 +260,14 @@ namespace Jalvavel.Processes.Plm.Import
 							else
 							{
 								// - Traitement de l'ensemble
-								this.AddAssemblyImport(prjAssembly, irr[iCam3D][cur_prj.Id][0]);
+								this.AddAssemblyImport(prjAssembly, _projectImports[iCam3D][cur_prj.Id][0]);
 
 
 								// - Traitement des dessins
 								if (prjAssembly.Drawings != null && prjAssembly.Drawings.Count > 0)
 								{
 									foreach (Cam3DAssemblyDrawing item in prjAssembly.Drawings)
-										itt(item, irr[iCam3D][cur_prj.Id][0]);
+										GetImportKeydwg(item, _projectImports[iCam3D][cur_prj.Id][0]);
 								}
 
 								// - Traitement des articles
@@ -279,9 +279,9 @@ namespace Jalvavel.Processes.Plm.Import
 										// attached to a drawing and are skipped.
 										if (prjAssemblyItem.AssemblyDrawingId > -1)
 										{
-											Jalvavel.Processes.Plm.Import.Objects.KeyDwg_Import dessin_objet = itt(prjAssemblyItem.GetAssemblyDrawing(), irr[iCam3D][cur_prj.Id][0]);
+											Jalvavel.Processes.Plm.Import.Objects.KeyDwg_Import dessin_objet = GetImportKeydwg(prjAssemblyItem.GetAssemblyDrawing(), _projectImports[iCam3D][cur_prj.Id][0]);
 
-											itu(prjAssemblyItem, irr[iCam3D][cur_prj.Id][0], dessin_objet.ASS_QTY.ToInt32(0));
+											GetImportKeydwgItem(prjAssemblyItem, _projectImports[iCam3D][cur_prj.Id][0], dessin_objet.ASS_QTY.ToInt32(0));
 										}
 									}
 								}

@@ -136,9 +136,9 @@ namespace Jalvavel.Processes.Plm.Import
                 Part_Table pOut = Part_Factory.GetPartsForCam3DImportChecking(table);
                 _manager = new Cam3DPartTableManager(pOut, null);
                 OnLog( ValvoNia.Base.Enums.LogEventType.Debug, "Paramétrage du contexte" );
-                _manager.Context.Level = Cam3DUpdateLevel.DrillingsWithWorkPlanesInfo;
+                _manager.Context.Level = Cam3DUpdateLevel.Toolings;
                 _manager.Context.ToolingsSource = Cam3DUpdateToolingsSource.Database;
-                _manager.Context.Mode = Cam3DUpdateMode.Default;
+                _manager.Context.Mode = NormeLin.Cam3DUpdateMode.ReadOnly;
                 OnLog( ValvoNia.Base.Enums.LogEventType.Debug, "Contexte paramétré" );
                 OnLog( ValvoNia.Base.Enums.LogEventType.Debug, "Chargement" );
                 _manager.Load();

@@ -61,21 +61,21 @@ namespace Jalvavel.Processes.Plm.Import
                                     PartMacroInfoProcess? contourProcess = technology.Default;
                                     if (contourProcess.HasValue)
                                     {
-                                        // A technology default outside Constant, Progressive and
-                                        // Advanced resets the macro to None.
+                                        // A technology default outside Oxycutting, Plasma and
+                                        // Milling resets the macro to None.
                                         PartMacroProcess newProcess = PartMacroProcess.None;
                                         if (contourProcess.HasValue)
                                         {
                                             switch (contourProcess.Value)
                                             {
-                                                case PartMacroInfoProcess.Constant:
-                                                    newProcess = PartMacroProcess.Constant;
+                                                case PartMacroInfoProcess.Oxycutting:
+                                                    newProcess = PartMacroProcess.Oxycutting;
                                                     break;
-                                                case PartMacroInfoProcess.Progressive:
-                                                    newProcess = PartMacroProcess.Progressive;
+                                                case PartMacroInfoProcess.Plasma:
+                                                    newProcess = PartMacroProcess.Plasma;
                                                     break;
-                                                case PartMacroInfoProcess.Advanced:
-                                                    newProcess = PartMacroProcess.Advanced;
+                                                case PartMacroInfoProcess.Milling:
+                                                    newProcess = PartMacroProcess.Milling;
                                                     break;
                                             }
                                         }

@@ -64,14 +64,14 @@ namespace Jalvavel.Processes.Plm.Import
             // The settings are built only when an auto-processing configuration was given.
             // Otherwise TypeRotationSettings stays null.
             typeRotationSettings = new Lazy<TypeRotationSettings>(() => autoProcessingConfiguration != null ? TypeRotationSettings.Deserialize(CompanyRow.CPY_ROTATION_PRIORITY.ToString()) : null);
-            macroToolsList = new Lazy<MacroToolsList>(() => MacroToolsList.GetFromConfig(NotchTool.Serialization.Config.Deserialize(CompanyRow.CPY_NOTCH_TOOL_OPT.ToString())));
+            macroToolsList = new Lazy<MacroToolsList>(() => MacroToolsList.GetFromConfig(Jalvavel.Processes.Alridex.NotchTool.Serialization.Config.Deserialize(CompanyRow.CPY_NOTCH_TOOL_OPT.ToString())));
             // Every lazy value is loaded once, on first use, and the company row is read for the
             // current company.
             Company_Row = new Lazy<Data.Base.Company.Company_Row>(() => Data.Base.Company.Company_Factory.GetById(CurrentCompany.ID).GetFirst());
             partTypes = new Lazy<Part_Type_Table>(() => Part_Type_Factory.GetPartSys());
 
             if (Param.Welds)
-                toolingWelding = Tooling_Factory.GetToolingForCorrespondance(CurrentCompany.ID, Usinage.WELDING);
+                toolingWelding = Tooling_Factory.GetToolingForCorrespondance(CurrentCompany.ID, Usinage.Soudure);
 
             this.import = import;
         }
@@ -82,7 +82,7 @@ namespace Jalvavel.Processes.Plm.Import
             {
                 // Machinings with no correspondence are added under their own name. The recognised
                 // ones come through GenereUsiRs below.
-                if (machining.Correspondence == Usinage.AUCUN)
+                if (machining.Correspondence == Usinage.Aucun)
                     AddPartToolsFromCamMachiningName(projectImp, partImp, machining);
             }
 
@@ -193,7 +193,7 @@ namespace Jalvavel.Processes.Plm.Import
                     Objects.Assembly_Block_Tooling_Import abTempWeld = new Objects.Assembly_Block_Tooling_Import(projectImp.COM_NAM, assemblyTemp.ASS_NAM);
                     int indexAB = -1;
 
-                    string Entete = Cam.ReadHead(Camera02.CamDataNames.Object.Global.Degrossi_NB_HE1);
+                    string Entete = Cam.ReadHead(CCam.iPart);
 
                     int AbtOrd = 0;
 
@@ -259,8 +259,8 @@ namespace Jalvavel.Processes.Plm.Import
                                         {
                                             abTempWeld = new Objects.Assembly_Block_Tooling_Import(projectImp.COM_NAM, assemblyTemp.ASS_NAM);
 
-                                            abTempWeld.ABT_TYPE = (int)ABlockType.WELDING;
-                                            abTempWeld.ABT_ORI = (int)AxisType.AXIS_X;
+                                            abTempWeld.ABT_TYPE = (int)ValvoNia.Cad.Cam3D.ToolingType.Weld;
+                                            abTempWeld.ABT_ORI = (int)ValvoNia.Cad.Cam3D.ToolingOrigin.Imported;
 
                                             abTempWeld.ABT_ORD = AbtOrd;
 

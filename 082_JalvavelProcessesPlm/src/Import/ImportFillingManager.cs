@@ -147,7 +147,7 @@ namespace Jalvavel.Processes.Plm.Import
 
 			// Source text is decoded with the Windows-1252 code page unless a caller assigns
 			// another encoder.
-			Encoder = new ValvoNia.Base.Tools.ImportEncoder(ValvoNia.Base.Enums.CodePage.Windows1252);
+			Encoder = new ValvoNia.Base.Tools.ImportEncoder(ValvoNia.Base.Enums.CodePage.Ansi_1252);
 		}
 
 		public ImportFillingManager(bool drawingDispatching, bool drillChecking, double drillCheckingGap)

@@ -204,8 +204,8 @@ namespace Jalvavel.Processes.Plm.Import
         {
             // The id array holds the new link id followed by the current company id, in that
             // order.
-            Refresh3D pRefresh3d = new Refresh3D(Core.Base.Enums.Refresh3DPartLevel.AllParts, new int[] { newLinkId, CurrentCompany.ID
-    }, Data.Cam3DUpdateToolingsSource.Default, false);
+            Refresh3D pRefresh3d = new Refresh3D(Core.Base.Enums.Refresh3DPartLevel.Import, new int[] { newLinkId, CurrentCompany.ID
+    }, Data.Cam3DUpdateToolingsSource.Undefined, false);
             pRefresh3d.ProgressChanged += PRefresh3d_ProgressChanged;
             OnLog(Core.Base.Enums.LogEventType.Information, "Re-calcul du 3D de l'assemblage [ " + pRefresh3d.NbTotal.ToString() + " ]");
             pRefresh3d.Run();

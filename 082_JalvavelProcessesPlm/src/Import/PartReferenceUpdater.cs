@@ -206,10 +206,10 @@ namespace Jalvavel.Processes.Plm.Import
                                             break;
                                     }
 
-                                    // The default runs only when the result is NoReference,
+                                    // The default runs only when the result is Undefined,
                                     // including when the company's probing value itself maps to
-                                    // NoReference. A hole with no profile keeps NoReference.
-                                    if (toolingHole.RefPoints.Reference == PartHoleReference.NoReference)
+                                    // Undefined. A hole with no profile keeps Undefined.
+                                    if (toolingHole.RefPoints.Reference == PartHoleReference.Undefined)
                                     {
                                         if (this.profile != null)
                                         {
@@ -218,15 +218,15 @@ namespace Jalvavel.Processes.Plm.Import
                                                 case SectionType.Tube:
                                                     {
                                                         // continue moves on to the next hole, so holes on a
-                                                        // tube keep NoReference.
+                                                        // tube keep Undefined.
                                                         continue;
                                                     }
                                                 // For these sections, web holes default to Outer and
                                                 // flange holes default to Back.
-                                                case SectionType.IBeam:
+                                                case SectionType.I:
                                                 case SectionType.HSQTube:
                                                 case SectionType.VSQTube:
-                                                case SectionType.Angles:
+                                                case SectionType.L:
                                                     {
                                                         switch (toolingHole.Plane)
                                                         {
@@ -244,7 +244,7 @@ namespace Jalvavel.Processes.Plm.Import
 
                                                 // For Z channels, both web and flange holes default
                                                 // to Back.
-                                                case SectionType.ZChannel:
+                                                case SectionType.Z:
                                                     {
                                                         switch (toolingHole.Plane)
                                                         {

@@ -41,7 +41,7 @@ namespace Jalvavel.Processes.Plm.PostImport
                 {
                     OnLog(LogEventType.DEBUG, Environment.NewLine);
                     OnLog(LogEventType.DEBUG, $"POST IMPORT - {Traduction.TradWord("Rafraichissement des outillages")} {Environment.NewLine}");
-                    using (var process = new Refresh3D(Refresh3DPartLevel.PART_OR_COMPONENT, new[] { param.Args.NoImport, param.Args.CpyId }, Data.Cam3DUpdateToolingsSource.REFRESH_PART, false))
+                    using (var process = new Refresh3D(Refresh3DPartLevel.Import, new[] { param.Args.NoImport, param.Args.CpyId }, Data.Cam3DUpdateToolingsSource.REFRESH_PART, false))
                     {
                         try
                         {
@@ -148,7 +148,7 @@ namespace Jalvavel.Processes.Plm.PostImport
                         string importPath = "";
                         string legende = "Affectation outillages - Action de masse sur l'import";
 
-                        process.UsinageAssemblage = NormeLin.Base.Tooling.Tooling_Factory.GetToolingForCorrespondance(CurrentCompany.ID, Usinage.ASSEMBLAGE);
+                        process.UsinageAssemblage = NormeLin.Base.Tooling.Tooling_Factory.GetToolingForCorrespondance(CurrentCompany.ID, ValvoNia.Base.Enums.Usinage.Assemblage);
 
                         // Traitement dans le nouveau process.
                         process.Run(new AffectToolingsArgs(noImport, legende, new[] { param.Args.NoImport }, importPath));

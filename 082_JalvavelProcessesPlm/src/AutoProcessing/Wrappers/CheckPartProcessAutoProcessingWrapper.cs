@@ -89,7 +89,7 @@ namespace Jalvavel.Processes.Plm.AutoProcessing.Wrappers
             Options = new CheckPartProcessAutoProcessingOptions();
             // Without supplied options, the check defaults to the component level with the
             // Caleconnage filter. NoImport stays at -1, so parts come from the selection.
-            Options.CheckPartLevel = CheckPartLevel.Composant;
+            Options.CheckPartLevel = CheckPartLevel.Part;
             Options.CheckPartFilter = CheckPartFilter.Caleconnage;
         }
         #endregion
@@ -153,7 +153,7 @@ namespace Jalvavel.Processes.Plm.AutoProcessing.Wrappers
             // At the component level of a selection, the caller's own Rows objects are kept and
             // filtered by the retained part ids. For an import or any other level, the parts are
             // loaded again from that id set.
-            return noImport <= 0 && Options.PartContext.SelectedLevel == Level.Composant ? Options.Rows.Where(r => pceIds.Contains(((Part_Row)r).PCE_ID.ToInt32(0))).ToArray() : Part_Factory.GetByIdList(pceIds).ToArray();
+            return noImport <= 0 && Options.PartContext.SelectedLevel == Level.Part ? Options.Rows.Where(r => pceIds.Contains(((Part_Row)r).PCE_ID.ToInt32(0))).ToArray() : Part_Factory.GetByIdList(pceIds).ToArray();
         }
         #endregion
 
@@ -172,13 +172,13 @@ namespace Jalvavel.Processes.Plm.AutoProcessing.Wrappers
             bool isOtherPart = true;
             // A part can be both finished and master. It is then kept if either of the two
             // switches is on.
-            if (finishedPieceState == FinishedPieceState.Ouvert || finishedPieceState == FinishedPieceState.Ferme)
+            if (finishedPieceState == FinishedPieceState.Yes)
             {
                 if (processing.ActiveOnFinishedParts)
                     canImport = true;
                 isOtherPart = false;
             }
-            if (masterPartState == MasterPartState.Maitre || masterPartState == MasterPartState.Reference)
+            if (masterPartState == MasterPartState.Yes)
             {
                 if (processing.ActiveOnMasterParts)
                     canImport = true;
@@ -333,7 +333,7 @@ namespace Jalvavel.Processes.Plm.AutoProcessing.Wrappers
         protected override void OnRun(RunParam<CheckPartProcessAutoProcessingOptions, object> param)
         {
             // On vérifie d'abord que le moteur 3D est activé.
-            if (!LocalSettings.GraphicOptions.Activate3DEngine)
+            if (!ValvoNia.Cad.LocalSettings.GraphicOptions.Activate3DEngine)
                 throw new CheckPartAutoProcessingException(ValvoNia.Base.Traduction.TradWord("NoEngineMsg"), null);
 
             // The parts are gathered before the check process is created, so a missing import or

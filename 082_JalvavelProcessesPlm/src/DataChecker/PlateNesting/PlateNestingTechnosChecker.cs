@@ -125,7 +125,7 @@ namespace Jalvavel.Processes.Plm.DataChecker.PlateNesting
             // path to file: h:..\mettar\Rsc\Common\CutMachine.xml
             string filePath = Path.Combine(SolrozoPathHelper.GetMetCommonRscPath(), "CutMachine.xml");
 
-            OnLog(LogEventType.Normal, "{0} : {1}", ValvoNia.Base.Traduction.TradWord(ValvoNia.Base.Localization.Messages.LOADING__0), filePath);
+            OnLog(LogEventType.NORMAL, "{0} : {1}", ValvoNia.Base.Traduction.TradWord(ValvoNia.Base.Localization.Messages.LOADING__0), filePath);
 
             // load file : h:..\mettar\Rsc\Common\CutMachine.xml
             XmlDocument doc = new XmlDocument();
@@ -134,7 +134,7 @@ namespace Jalvavel.Processes.Plm.DataChecker.PlateNesting
             //      <xml_macfile_version version="15" />
             //      <table_machine_XML name="TablMachine">
             //        <cut_machine name="TOR 075" frenchName="TOR 150" serialNumber="">
-            List<string> keys = GetTechnologiesUpperDirectory().Keys.ToList();
+            List<string> keys = GetTechnologiesUpperDirectory()?.Keys.ToList();
 
             XmlNode node = doc.SelectSingleNode("table_machine_XML");
             if (node != null && node.ChildNodes.Count > 0)
@@ -344,8 +344,8 @@ namespace Jalvavel.Processes.Plm.DataChecker.PlateNesting
             string metCommonDir = SolrozoPathHelper.GetPlmBaseMetCpyPath(-1);
             string upperDirectory = System.IO.Path.Combine(metCommonDir, "Mettar");
 
-            OnLog(LogEventType.Normal, string.Empty, "");
-            OnLog(LogEventType.Normal, ValvoNia.Base.Traduction.TradWord("KV_TECHNOLOGY_REGISTRY"), "");
+            OnLog(LogEventType.NORMAL, string.Empty, "");
+            OnLog(LogEventType.NORMAL, ValvoNia.Base.Traduction.TradWord("KV_TECHNOLOGY_REGISTRY"), "");
 
             bool success = RepareCutMachinesRegistry(metCommonDir, upperDirectory);
             // &= makes sure both checks run and log their mismatches, even when the first one has
@@ -397,8 +397,8 @@ namespace Jalvavel.Processes.Plm.DataChecker.PlateNesting
                 bool modified = false;
                 List<TechnologyRegDump> toRemove = null;
 
-                OnLog(LogEventType.Normal, string.Empty, "");
-                OnLog(LogEventType.Normal, "{0} : {1}", ValvoNia.Base.Traduction.TradWord("KV_REGISTRY_KEY"), regDumps.TechnoRegKey);
+                OnLog(LogEventType.NORMAL, string.Empty, "");
+                OnLog(LogEventType.NORMAL, "{0} : {1}", ValvoNia.Base.Traduction.TradWord("KV_REGISTRY_KEY"), regDumps.TechnoRegKey);
 
                 foreach (TechnologyRegDump technoRegDump in regDumps)
                 {
@@ -605,7 +605,7 @@ namespace Jalvavel.Processes.Plm.DataChecker.PlateNesting
 
                         // A units mismatch fails the check but is not added to _updatedCount, so
                         // it does not appear in the error total.
-                        if (checkUnits && ValvoNia.Base.Param.Unite != ValvoNia.Base.Param.Units.NotApplicable)
+                        if (checkUnits && ValvoNia.Base.Param.Unite != ValvoNia.Base.Enums.Unite.Null)
                         {
                             string units = SolrozoPathHelper.GetUnitValue(ActcutManager.DetectedVersion);
                             string actcutUnits = System.Convert.ToString(Registry.GetValue(technoRegKey.Name + SolrozoPathHelper.SOLROZO_REG_CURRENT_USER_UNITY, SolrozoPathHelper.SOLROZO_CURRENT_USER_UNITY, null));
@@ -636,7 +636,7 @@ namespace Jalvavel.Processes.Plm.DataChecker.PlateNesting
                 return;
             }
 
-            OnLog(LogEventType.Normal, string.Empty, "");
+            OnLog(LogEventType.NORMAL, string.Empty, "");
 
             NbTotal = _wsUsedNames.Count;
             NbProcessed = 0;
@@ -757,7 +757,7 @@ namespace Jalvavel.Processes.Plm.DataChecker.PlateNesting
                         {
                             if (warnOnce == false)
                             {
-                                OnLog(LogEventType.Normal, "{0} : '{1}'", ValvoNia.Base.Traduction.TradWord(ValvoNia.Base.Localization.Messages.ERROR_IN_FILE__0), path);
+                                OnLog(LogEventType.NORMAL, "{0} : '{1}'", ValvoNia.Base.Traduction.TradWord(ValvoNia.Base.Localization.Messages.ERROR_IN_FILE__0), path);
 
                                 warnOnce = true;
                             }
@@ -800,7 +800,7 @@ namespace Jalvavel.Processes.Plm.DataChecker.PlateNesting
                 {
                     manager.MessageEvent += manager_MessageEvent;
                     PlateNestingTechnosCheckerArgs cutMachineArgs = new PlateNestingTechnosCheckerArgs();
-                    cutMachineArgs.ProcessType = RunProgramProcess.Embedded;
+                    cutMachineArgs.ProcessType = RunProgramProcess.PlateNestingTechnosChecker;
                     cutMachineArgs.CompanyId = CurrentCompany.ID;
 
                     if (ValvoNia.Base.Param.PlateNestingAppName == string.Format(Constants.Processes.ACTCUT_RSC_APPLICATION_NAME, ActcutVersion.Autocut))
@@ -812,7 +812,7 @@ namespace Jalvavel.Processes.Plm.DataChecker.PlateNesting
 
                     ProgramManagerParam managerParams = new ProgramManagerParam();
                     managerParams.Processes.Add(cutMachineArgs);
-                    manager.Start(managerParams, (int)ValvoNia.UI.Variables.SoftStyle, DisplayMode.Normal, true, true);
+                    manager.Start(managerParams, (int)ValvoNia.UI.Variables.SoftStyle, DisplayMode.Window, true, true);
                     manager.MessageEvent -= manager_MessageEvent;
                 }
                 result = true;
@@ -843,7 +843,7 @@ namespace Jalvavel.Processes.Plm.DataChecker.PlateNesting
 
             if (e.Type == LogEventType.Fixed)
             {
-                if (e.Message == Jalvavel.Solrozo.Base.Localization.Messages.KV_AUTOCAD)
+                if (e.Message == ValvoNia.Base.Localization.Messages.KV_AUTOCAD)
                 {
                     _runProcess = true;
                     return;
@@ -872,7 +872,7 @@ namespace Jalvavel.Processes.Plm.DataChecker.PlateNesting
 
         private void RepareWsPlmInCadSources()
         {
-            OnLog(LogEventType.Normal, string.Empty, "");
+            OnLog(LogEventType.NORMAL, string.Empty, "");
             // There are four progress steps: three configuration tests and the comparison of
             // machine lists.
             NbTotal = 4;
@@ -885,7 +885,7 @@ namespace Jalvavel.Processes.Plm.DataChecker.PlateNesting
                 if (actcutWorkstations != null)
                 {
                     // TEST 1
-                    OnLog(LogEventType.Normal, ValvoNia.Base.Traduction.TradWord(LocalizationKeys.PlateNesting.HMI_TEST) + Keys.Colon + ValvoNia.Base.Traduction.TradWord(LocalizationKeys.Generic.KV_PARAMETERS) + Keys.EllipsisPoint, "");
+                    OnLog(LogEventType.NORMAL, ValvoNia.Base.Traduction.TradWord(LocalizationKeys.PlateNesting.HMI_TEST) + Keys.Colon + ValvoNia.Base.Traduction.TradWord(LocalizationKeys.Generic.KV_PARAMETERS) + Keys.EllipsisPoint, "");
 
                     Param_Table paramTable = Param_Factory.GetByParameterName(PARAM_CODE.WPMConfig);
                     Param_Row serializedWS = paramTable == null ? null : paramTable.FirstOrDefault();
@@ -930,7 +930,7 @@ namespace Jalvavel.Processes.Plm.DataChecker.PlateNesting
 
                     // TEST 2
                     NbProcessed = 1;
-                    OnLog(LogEventType.Normal, string.Empty, "");
+                    OnLog(LogEventType.NORMAL, string.Empty, "");
                     OnLogFixed(ValvoNia.Base.Traduction.TradWord("KV_CONFIGURATION_TEST"));
                     OnLogFixed(" - " + ValvoNia.Base.Traduction.TradWord("KV_ENGINE_CONFIGURATION"));
                     OnLogFixed(" - " + ValvoNia.Base.Traduction.TradWord("KV_WORKSTATIONS_CONFIGURATION"));
@@ -953,7 +953,7 @@ namespace Jalvavel.Processes.Plm.DataChecker.PlateNesting
 
                     // TEST 3
                     NbProcessed = 2;
-                    OnLog(LogEventType.Normal, ValvoNia.Base.Traduction.TradWord(LocalizationKeys.PlateNesting.HMI_TEST) + Keys.Colon + ValvoNia.Base.Traduction.TradWord(LocalizationKeys.Generic.KV_USER_FIELDS), "");
+                    OnLog(LogEventType.NORMAL, ValvoNia.Base.Traduction.TradWord(LocalizationKeys.PlateNesting.HMI_TEST) + Keys.Colon + ValvoNia.Base.Traduction.TradWord(LocalizationKeys.Generic.KV_USER_FIELDS), "");
                     actcutWorkstations.SolrozoMessage += actcutWorkstations_SolrozoMessage;
                     actcutWorkstations.Error += actcutWorkstations_Error;
                     // Here the polarity is reversed: true from CheckCustomFields means success.
@@ -975,11 +975,11 @@ namespace Jalvavel.Processes.Plm.DataChecker.PlateNesting
 
                     OnProgressChanged(-1, GetTechnosProgressText());
                     NbProcessed = 3;
-                    OnLog(LogEventType.Normal, string.Empty, "");
+                    OnLog(LogEventType.NORMAL, string.Empty, "");
                 }
             }
 
-            OnLog(LogEventType.Normal, string.Empty, "");
+            OnLog(LogEventType.NORMAL, string.Empty, "");
 
             using (IRscEditorApplication cutmachines = ActcutManager.GetRscEditorInstance())
             {
@@ -1000,7 +1000,7 @@ namespace Jalvavel.Processes.Plm.DataChecker.PlateNesting
                         // exactly and are case-sensitive.
                         List<string> cutMachinesNamesInErp = all.Where(ws => ws.WS_TYP.ToEnumType<WsType>() == WsType.NestingUpperRoom || ws.WS_TYP.ToEnumType<WsType>() == WsType.GeneratorCutMachines).Select(ws => ws.WS_NAM.ToString()).ToList();
 
-                        OnLog(LogEventType.Normal, "{0} / {1}"
+                        OnLog(LogEventType.NORMAL, "{0} / {1}"
                             , ValvoNia.Base.Traduction.TradWord(LocalizationKeys.PlateNesting.HMI_TEST)
                             , ValvoNia.Base.Traduction.TradWord(LocalizationKeys.PlateNesting.HMI_CAD));
 
@@ -1015,7 +1015,7 @@ namespace Jalvavel.Processes.Plm.DataChecker.PlateNesting
                             NbProcessed++;
                             OnProgressChanged(-1, GetTechnosProgressText());
                         }
-                        OnLog(LogEventType.Normal, "{0} / {1}"
+                        OnLog(LogEventType.NORMAL, "{0} / {1}"
                             , ValvoNia.Base.Traduction.TradWord(LocalizationKeys.Generic.ERP)
                             , ValvoNia.Base.Traduction.TradWord(LocalizationKeys.PlateNesting.HMI_CAD));
 
@@ -1030,7 +1030,7 @@ namespace Jalvavel.Processes.Plm.DataChecker.PlateNesting
                             NbProcessed++;
                             OnProgressChanged(-1, GetTechnosProgressText());
                         }
-                        OnLog(LogEventType.Normal, "{0} - {1}"
+                        OnLog(LogEventType.NORMAL, "{0} - {1}"
                             , ValvoNia.Base.Traduction.TradWord(LocalizationKeys.PlateNesting.KVM_OC_WORKSTATION_COMMON)
                             , ValvoNia.Base.Traduction.TradWord("KV_ERP_CAD"));
 
@@ -1052,7 +1052,7 @@ namespace Jalvavel.Processes.Plm.DataChecker.PlateNesting
             NbTotal = 4;
             NbProcessed = 4;
             OnProgressChanged(-1, GetTechnosProgressText());
-            OnLog(LogEventType.Normal, string.Empty, "");
+            OnLog(LogEventType.NORMAL, string.Empty, "");
         }
 
         private void actcutWorkstations_SolrozoMessage(string message)
@@ -1069,7 +1069,7 @@ namespace Jalvavel.Processes.Plm.DataChecker.PlateNesting
         {
             string[] engines;
 
-            OnLog(LogEventType.Normal, string.Empty, "");
+            OnLog(LogEventType.NORMAL, string.Empty, "");
 
             NbTotal = 1;
             NbProcessed = 0;
@@ -1095,7 +1095,7 @@ namespace Jalvavel.Processes.Plm.DataChecker.PlateNesting
 
                     using (IRscEditorApplication rscEditor = ActcutManager.GetRscEditorInstance(engine))
                     {
-                        this.OnLog(LogEventType.Normal, "- " + ValvoNia.Base.Traduction.TradWord(LocalizationKeys.PlateNesting.KV_CUTTING_STYLE) + Keys.Colon + engine, "");
+                        this.OnLog(LogEventType.NORMAL, "- " + ValvoNia.Base.Traduction.TradWord(LocalizationKeys.PlateNesting.KV_CUTTING_STYLE) + Keys.Colon + engine, "");
                         // rscEditor is used without a null check, so a missing instance for an
                         // engine throws and aborts the run.
                         TechnoStyleList techns = rscEditor.GetTechnoStyleList();
@@ -1142,7 +1142,7 @@ namespace Jalvavel.Processes.Plm.DataChecker.PlateNesting
             // The progress bar always ends full, including when no engines are present.
             NbProcessed = NbTotal;
             OnProgressChanged(-1, GetTechnosProgressText());
-            OnLog(LogEventType.Normal, string.Empty, "");
+            OnLog(LogEventType.NORMAL, string.Empty, "");
         }
 
         #endregion
@@ -1229,7 +1229,7 @@ namespace Jalvavel.Processes.Plm.DataChecker.PlateNesting
 
                     if (_warningsCount > 0)
                     {
-                        OnLog(LogEventType.Normal, string.Empty, "");
+                        OnLog(LogEventType.NORMAL, string.Empty, "");
                     }
                     // The reported error total adds registry mismatches (_updatedCount) and menu
                     // path mismatches (_warningsCount) to _errorsCount. The three counters are

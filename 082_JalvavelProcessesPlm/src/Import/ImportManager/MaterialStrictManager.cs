@@ -50,7 +50,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
 
             this._materialStrictTable = Material_Strict_Factory.GetAll();
 
-            this._materialStrictTable.SetPrimaryKey("MAT_NAM");
+            this._materialStrictTable.SetPrimaryKey("MAS_NAM");
 
             this._materialStrictList = materialStrictList;
 

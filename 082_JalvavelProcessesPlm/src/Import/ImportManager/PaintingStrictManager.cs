@@ -29,14 +29,14 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
 
             ((NormeLin.Table<NormeLin.Base.Painting.Painting_Row>)_paintingTable).SetPrimaryKey(new string[]
             {
-                nameof(Painting._PNT_NOM)
+                nameof(NormeLin.Base.Painting.Painting_Row.PNT_NOM)
             });
 
             _paintingStrictTable      = NormeLin.Base.Painting_Strict.Painting_Strict_Factory.GetAll();
 
             ((NormeLin.Table<NormeLin.Base.Painting_Strict.Painting_Strict_Row>)_paintingStrictTable).SetPrimaryKey(new string[]
             {
-                nameof(Painting_Strict._PNT_NOM)
+                nameof(NormeLin.Base.Painting_Strict.Painting_Strict_Row.PNS_NAM)
             });
 
             _paintingStrictList      = paintingStrictList;
@@ -164,7 +164,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
                 Painting_Strict_Factory.Save(_paintingStrictTable);
                 ((NormeLin.Table<NormeLin.Base.Painting.Painting_Row>)_paintingTable).SetPrimaryKey(new string[]
                 {
-                    nameof(Painting._PNT_ID)
+                    nameof(NormeLin.Base.Painting.Painting_Row.PNT_ID)
                 });
                 return true;
             }

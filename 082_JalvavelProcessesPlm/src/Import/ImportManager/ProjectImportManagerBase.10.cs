@@ -42,13 +42,13 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
 			// marked as matched during the run.
 			dtKeyAssGuid.Columns.Add(new DataColumn(NormeLin.Plm.Import.Bridador_KeyAss_GuidTable.Bridador_KeyAss_GuidColumn.Status.ToString(), typeof(string)));
 			KeyAss_Guid_Row keyAssGuidRow = null;
-			jpb = Bridador_KeyAss_Guid_Factory.GetTblEmpty();
-			StartProgress("");
+			bridadorKeyAssGuidTable = Bridador_KeyAss_Guid_Factory.GetTblEmpty();
+			BeginStep("");
 			// Records the item keys already claimed per drawing key in this run, so two imported
 			// links never take the same key pair.
 			Dictionary<int, List<int>> dicKeyRootImport = new Dictionary<int, List<int>>(); 
 
-			foreach (var item in jok.BradavanProject)
+			foreach (var item in importFillingManager.BradavanProject)
 			{
 				// Links of projects flagged BOO_ADD = 1 are not matched against existing keys and
 				// always land as new rows.
@@ -66,9 +66,9 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
 					// with names only.
 					if (nCOM_ID > 0)
 					{
-						nDWG_ID = FindDwgId(nCOM_ID, itemKeyAssGuid.DWG_NAM);
-						nASS_ID = FindAssId(nCOM_ID, itemKeyAssGuid.ASS_NAM);
-						nPCE_ID = (int)FindPceId(nCOM_ID, itemKeyAssGuid.PCE_NAM);
+						nDWG_ID = RecupDWGId(nCOM_ID, itemKeyAssGuid.DWG_NAM);
+						nASS_ID = RecupAssemblyId(nCOM_ID, itemKeyAssGuid.ASS_NAM);
+						nPCE_ID = (int)RecupPartId(nCOM_ID, itemKeyAssGuid.PCE_NAM);
 					}
 					if(itemKeyAssGuid.MAT != null)
 						sMAT = Matrix.Serialize(itemKeyAssGuid.MAT);
@@ -199,8 +199,8 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
 						}
 					}
 
-					spKeyAssGuidRootImport = new Bridador_KeyAss_Guid_Row(jpb.GetTable());
-					spKeyAssGuidRootImport.BRIDADOR_ID = jqq;
+					spKeyAssGuidRootImport = new Bridador_KeyAss_Guid_Row(bridadorKeyAssGuidTable.GetTable());
+					spKeyAssGuidRootImport.BRIDADOR_ID = noImport;
 					spKeyAssGuidRootImport.COM_NAM = itemKeyAssGuid.COM_NAM;
 					if (nDWG_ID > 0) spKeyAssGuidRootImport.DWG_ID = nDWG_ID;
 					spKeyAssGuidRootImport.DWG_NAM = itemKeyAssGuid.DWG_NAM;
@@ -219,7 +219,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
 					if (keyAssGuidRow == null)
 					{
 						spKeyAssGuidRootImport.BOO_ADD = 1;
-						jqn++;
+						counter1++;
 					}
 					else
 					{
@@ -229,20 +229,20 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
 						if (IsKeyAssEqual(keyAssGuidRow))
 						{
 							spKeyAssGuidRootImport.BOO_ADD = 0;
-							jqo++;
+							counter2++;
 						}
 						else
 							spKeyAssGuidRootImport.BOO_ADD = 2;
 					}
-					jpb.NewRow(spKeyAssGuidRootImport);
-					StepProgress("");
+					bridadorKeyAssGuidTable.NewRow(spKeyAssGuidRootImport);
+					IgnoreData_Import_ValidRowEvent("");
 				}
 			}
 
 			// The bulk save runs only when rows exist, but the totals are recorded in every case.
-			if (jpb?.Count > 0)
-				ConnexionManager.PlmMain.SaveBulk(jpb, ".#", false);
-			RecordTotalImport();
+			if (bridadorKeyAssGuidTable?.Count > 0)
+				ConnexionManager.PlmMain.SaveBulk(bridadorKeyAssGuidTable, ".#", false);
+			Import_FillingEvent();
 
 			Log.WriteLog(LogEventType.Trace, "ProductionTreeImportManager.FillBridadorKeyAssGuid", "", "");
 		}

@@ -35,16 +35,16 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
             //pour savoir si le matériau est autorisé
             SampleData("Material");
 
-            if (jok.BradavanMaterial.Count > 0)
+            if (importFillingManager.BradavanMaterial.Count > 0)
             {
                 //Si le matériau n'existe pas dans la base, on l'insert dans la table des matériaux
-                jpu = Material_Factory.GetAll();
-                jpu.SetPrimaryKey("MAT_NAM");
+                materialTable = Material_Factory.GetAll();
+                materialTable.SetPrimaryKey("MAT_NAM");
 
                 // Sinon on le récupère
-                foreach (var iMaterial in jok.BradavanMaterial)
+                foreach (var iMaterial in importFillingManager.BradavanMaterial)
                 {
-                    var row = jpu.FindPrimaryKey(iMaterial.MAT_NAM);
+                    var row = materialTable.FindPrimaryKey(iMaterial.MAT_NAM);
 
                     if (row == null)
                     {
@@ -58,20 +58,20 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
                         }
                         else
                         {
-                            row = new Material_Row(jpu.GetTable());
+                            row = new Material_Row(materialTable.GetTable());
                             iMaterial.SetInRow(row);
                             if (iMaterial.BOO_BOLT == 1)
                             {
                                 // Forcing scope 0 on bolt entries makes them pass the MAT_SCOPE
-                                // check further down, so they get linked to family jrb.
+                                // check further down, so they get linked to family counter7.
                                 row.MAT_SCOPE = 0;
                             }
-                            jpu.NewRow(row);
+                            materialTable.NewRow(row);
                             // New materials are keyed with ID 0 until the table is saved. The loop
                             // after the save looks each one up again by name to read its MAT_ID.
                             jol.Add(new Base_Key(iMaterial.MAT_NAM, 0, iMaterial.Metadata));
 
-                            jqn++;
+                            counter1++;
                         }
                     }
                     else
@@ -92,10 +92,10 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
 
                 // The save is skipped when every listed material already existed, or when all new
                 // ones were held back for strict review.
-                if (jpu.PendingChanges)
+                if (materialTable.PendingChanges)
                 {
-                    jpu.BeginSave();
-                    Material_Factory.Save(jpu);
+                    materialTable.BeginSave();
+                    Material_Factory.Save(materialTable);
                 }
 
                 if (isNewMat)
@@ -112,7 +112,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
                         defaultMatCodId = -1;
                     }
 
-                    // This runs before the loop that reads jrb.
+                    // This runs before the loop that reads counter7.
                     LoadCurrentFamilies();
 
                     if (Param.GestionProduit)
@@ -126,20 +126,20 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
                         // existed carry their real MAT_ID from the first loop.
                         if (jol[i].ID == 0)
                         {
-                            var row = jpu.FindPrimaryKey(jol[i].NAM);
+                            var row = materialTable.FindPrimaryKey(jol[i].NAM);
 
                             if (row != null)
                             {
                                 jol[i].SetValue((int)row.MAT_ID);
 
-                                // Family links need jrb above 0. With jrb at 0 or less, no link
+                                // Family links need counter7 above 0. With counter7 at 0 or less, no link
                                 // rows are made, but the empty table is still saved below.
-                                if (Param.GestionProduit && jrb > 0)
+                                if (Param.GestionProduit && counter7 > 0)
                                 {
                                     if (Convert.ToInt32(row.MAT_SCOPE) == 0)
                                     {
                                         rowFFamAllowMat = new FFam_Allow_Mat_Row(tblFFamAllowMat.GetTable());
-                                        rowFFamAllowMat.FAM_ID = jrb;
+                                        rowFFamAllowMat.FAM_ID = counter7;
                                         rowFFamAllowMat.MAT_ID = row.MAT_ID;
                                         tblFFamAllowMat.NewRow(rowFFamAllowMat);
 
@@ -226,14 +226,14 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
 
             SampleData("Treatment");
 
-            if (jok.BradavanTreatment.Count > 0)
+            if (importFillingManager.BradavanTreatment.Count > 0)
             {
-                jpv = Treatment_Factory.GetAll();
-                jpv.SetPrimaryKey("TRT_NAM");
+                treatmentTable = Treatment_Factory.GetAll();
+                treatmentTable.SetPrimaryKey("TRT_NAM");
 
-                foreach (var TreatmentElem in jok.BradavanTreatment)
+                foreach (var TreatmentElem in importFillingManager.BradavanTreatment)
                 {
-                    var row = jpv.FindPrimaryKey(TreatmentElem.TRT_NOM);
+                    var row = treatmentTable.FindPrimaryKey(TreatmentElem.TRT_NOM);
 
                     if (row == null)
                     {
@@ -247,15 +247,15 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
                         }
                         else
                         {
-                            row = new Treatment_Row(jpv.GetTable());
+                            row = new Treatment_Row(treatmentTable.GetTable());
                             TreatmentElem.SetInRow(row);
                             if (TreatmentElem.BOO_BOLT == 1)
                             {
                                 row.TRT_SCOPE = 0;
                             }
-                            jpv.NewRow(row);
+                            treatmentTable.NewRow(row);
                             jom.Add(new Base_Key(TreatmentElem.TRT_NOM, 0, TreatmentElem.Metadata));
-                            jqn++;
+                            counter1++;
                         }
                     }
                     else
@@ -275,8 +275,8 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
                 }
                 else
                 {
-                    jpv.BeginSave();
-                    Treatment_Factory.Save(jpv);
+                    treatmentTable.BeginSave();
+                    Treatment_Factory.Save(treatmentTable);
                 }
 
                 if (isNewTrt)
@@ -286,26 +286,26 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
                         tblFFamAllowTrt = FFam_Allow_Trt_Factory.GetTblEmpty();
                     }
 
-                    // This runs before the loop that reads jrb.
+                    // This runs before the loop that reads counter7.
                     LoadCurrentFamilies();
 
                     for (int i = 0; i < jom.Count; i++)
                     {
                         if (jom[i].ID == 0)
                         {
-                            var row = jpv.FindPrimaryKey(jom[i].NAM);
+                            var row = treatmentTable.FindPrimaryKey(jom[i].NAM);
 
                             if (row != null)
                             {
                                 jom[i].SetValue((int)row.TRT_ID);
 
-                                if (Param.GestionProduit && jrb > 0)
+                                if (Param.GestionProduit && counter7 > 0)
                                 {
                                     if (Convert.ToInt32(row.TRT_SCOPE) == 0)
                                     {
                                         rowFFamAllowTrt = new FFam_Allow_Trt_Row(tblFFamAllowTrt.GetTable());
                                         rowFFamAllowTrt.TRT_ID = row.TRT_ID;
-                                        rowFFamAllowTrt.FAM_ID = jrb;
+                                        rowFFamAllowTrt.FAM_ID = counter7;
                                         tblFFamAllowTrt.NewRow(rowFFamAllowTrt);
                                     }
 

@@ -39,7 +39,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
 
             //## WriteLog
 
-            WriteLogStep(abc.lch(182325));
+            BeginStep(abc.lch(182325));
 
             // An empty finish list skips the database read and the save, and the method still
             // reports success.
@@ -55,11 +55,11 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
 
                 //:Set BradavanNotInDatabase to New SortableBindingList(Of Painting_Strict)
 
-                pptPainting = NormeLin.Base.Painting.Painting_Factory.GetAll();
+                paintingTable = NormeLin.Base.Painting.Painting_Factory.GetAll();
 
                 //:Set Table_Painting to Painting_Factory.GetAll()
 
-                pptPainting.SetPrimaryKey(abc.lch(184270));
+                paintingTable.SetPrimaryKey(abc.lch(184270));
 
                 //:Table_Painting.SetPrimaryKey("PNT_NOM")
 
@@ -69,7 +69,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
                 {
                     //## Sort row
 
-                    Painting_Row Row_Db = pptPainting.FindName(Row_Import.PNT_NOM);
+                    Painting_Row Row_Db = paintingTable.FindName(Row_Import.PNT_NOM);
 
                     //:Set Row_Db to Table_Painting.FindName(Row_Import.PNT_NOM)
 
@@ -87,7 +87,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
                         {
                             //## Row Creation
 
-                            Row_Db = new Painting_Row(pptPainting.GetTable());
+                            Row_Db = new Painting_Row(paintingTable.GetTable());
 
                             //:Set Row_Db to New Painting_Row(Table_Painting.GetTable)
 
@@ -95,17 +95,17 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
 
                             //:Row_Import.SetInRow(Row_Db)
 
-                            pptPainting.NewRow(Row_Db);
+                            paintingTable.NewRow(Row_Db);
 
                             //:Table_Painting.NewRow(Row_Db)
 
                             //-----------------------------------------------
 
-                            SeqPaintingCreateCount += 1;
+                            counter1 += 1;
 
                             //:Set SeqPaintingCreateCount to SeqPaintingCreateCount + 1
 
-                            bradavanKey.Add(new Objects.Base_Key(Row_Import.PNT_NOM, 0, null));
+                            jon.Add(new Objects.Base_Key(Row_Import.PNT_NOM, 0, null));
 
                             //:bradavanKey.Add(New Base_Key(Row_Import.PNT_NOM, 0))
                         }
@@ -122,14 +122,14 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
                     {
                         //## Found
 
-                        bradavanKey.Add(new Objects.Base_Key(Row_Import.PNT_NOM, Row_Db.PNT_ID, null));
+                        jon.Add(new Objects.Base_Key(Row_Import.PNT_NOM, Convert.ToInt32(Row_Db.PNT_ID), null));
 
                         //:bradavanKey.Add(New Base_Key(Row_Import.PNT_NOM, Row_Db.PNT_ID))
                     }
 
                     //------------------------------------------------------------
 
-                    WriteLogFillObject(abc.lch(184194));
+                    IgnoreData_Import_ValidRowEvent(abc.lch(184194));
                 }
 
                 //:@WriteLogFillObject
@@ -138,7 +138,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
                 {
                     // When the user is asked about missing finishes, nothing is saved here,
                     // whatever the answer; returning false stops the import.
-                    if (OnPaintingStrict(BradavanNotInDatabase) == false)
+                    if (SetPaintingStrict(BradavanNotInDatabase) == false)
                     {
                         //## Strict - No Action
 
@@ -151,11 +151,11 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
                 {
                     // Save runs only when no finish is waiting for a strict-mode answer, so new
                     // rows are written together with the rest of the table.
-                    pptPainting.BeginSave();
+                    paintingTable.BeginSave();
 
                     //:Table_Painting.BeginSave()
 
-                    Painting_Factory.Save(pptPainting);
+                    Painting_Factory.Save(paintingTable);
 
                     //:Painting_Factory.Save(Table_Painting)
                 }
@@ -165,7 +165,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
                 if (Exists == true)
                 {
                     // Logged only when at least one finish was missing.
-                    WriteLogCreation();
+                    Import_FillingEvent();
 
                     //:@WriteLogCreation
 
@@ -173,19 +173,19 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
 
                     // The whole key list is walked, so any entry with ID 0 is retried, not only
                     // those added in this call.
-                    for (I = 0; I < bradavanKey.Count; I++)
+                    for (I = 0; I < jon.Count; I++)
                     {
                         // ID 0 marks a finish created in this pass whose database key was not
                         // known when it was added.
-                        if (bradavanKey[I].ID == 0)
+                        if (jon[I].ID == 0)
                         {
                             // Looks the name up again in the same table that was saved, so the
                             // row's PNT_ID is read after the save.
-                            Painting_Row rowPnt = pptPainting.FindName(bradavanKey[I].NAM);
+                            Painting_Row rowPnt = paintingTable.FindName(jon[I].NAM);
 
                             // A name still missing leaves its key at 0.
                             if (rowPnt != null)
-                                bradavanKey[I].SetValue(rowPnt.PNT_ID);
+                                jon[I].SetValue(Convert.ToInt32(rowPnt.PNT_ID));
                         }
                     }
                 }

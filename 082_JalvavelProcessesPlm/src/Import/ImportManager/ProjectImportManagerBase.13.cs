@@ -31,24 +31,24 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
 			SortableBindingList<Profile_Strict> bradavanProfileStrict;
 			UnitConverter unitConverter;
 
-			Log.WriteLog(LogEventType.ProcessBegin, global::abc.lch(183702), "", "");
+			Log.WriteLog(LogEventType.Start, global::abc.lch(183702), "", "");
 			dicProfileToUpd = new Dictionary<string, ProfileComparison>();
 			jox = new List<int>();
 			bradavanProfileImpIdentique = new List<Profile_Identique>();
 			bradavanAddNewProfile = new List<Profile_Row>();
 			bradavanProfileStrict = new SortableBindingList<Profile_Strict>();
-			jta(global::abc.lch(183731));
-			if (jok.BradavanProfile.Count <= 0)
+			BeginStep(global::abc.lch(183731));
+			if (importFillingManager.BradavanProfile.Count <= 0)
 			{
-				Log.WriteLog(LogEventType.ProcessBegin, global::abc.lch(183509), "", "");
+				Log.WriteLog(LogEventType.Start, global::abc.lch(183509), "", "");
 				return true;
 			}
 			unitConverter = new UnitConverter();
 
-			foreach (Profile_Import item in jok.BradavanProfile)
+			foreach (Profile_Import item in importFillingManager.BradavanProfile)
 			{
 				existProfileParent = false;
-				Profile_Row prfRow = jpt.FindPrimaryKey(new object[] { item.PRF_NAM });
+				Profile_Row prfRow = profileTable.FindPrimaryKey(new object[] { item.PRF_NAM });
 				if (prfRow == null)
 				{
 					int existProfileParentId = -1;
@@ -60,9 +60,9 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
 						// Scans all rows for matching dimensions. A row with a different name is
 						// kept only as the first candidate, while a same-name match overrides it
 						// and stops the loop.
-						for (int i = 0; !existProfileThickness && i < jpt.Count; i++)
+						for (int i = 0; !existProfileThickness && i < profileTable.Count; i++)
 						{
-							Profile_Row row = jpt[i];
+							Profile_Row row = profileTable[i];
 							existProfileThickness = item.HaveSameDim(row, true);
 							if (existProfileThickness)
 							{
@@ -85,10 +85,10 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
 						string startPr = null;
 						string endOfPrf = null;
 						int profileThicknessId = -1;
-						Profile_Factory.GetPrefixe(item.PRF_NAM, ref startPr, ref endOfPrf);
+						Profile_Factory.GetPrefixe(item.PRF_NAM, out startPr, out endOfPrf);
 						if (startPr != null)
 						{
-							existProfileParent = jpt.FindPrimaryKey(new object[] { startPr + global::abc.lch(183627) }) != null;
+							existProfileParent = profileTable.FindPrimaryKey(new object[] { startPr + global::abc.lch(183627) }) != null;
 						}
 						// A square tube needs equal height and width to use the square default.
 						// Otherwise it falls back to the rectangular default, and with neither
@@ -126,14 +126,14 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
 						}
 						else
 						{
-							if (jok.BradavanProfileSansShape.IndexOf(item.PRF_NAM) > -1)
+							if (importFillingManager.BradavanProfileSansShape.IndexOf(item.PRF_NAM) > -1)
 							{
 								OnLogMessageAdded(Traduction.TradWord(global::abc.lch(183629)) + global::abc.lch(183661) + item.PRF_NAM + Environment.NewLine);
 							}
 							Profile_Row[] source;
 							if (profileThicknessId > 0)
 							{
-								source = jpt.Select(string.Format(global::abc.lch(183663), profileThicknessId));
+								source = profileTable.Select(string.Format(global::abc.lch(183663), profileThicknessId));
 								// The prefix is taken from the default row's name, so the select
 								// below looks among that default's family.
 								startPr = source[0].PRF_NAM.ToString().Trim().Replace(global::abc.lch(183627), "");
@@ -142,7 +142,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
 							{
 								startPr = StringFunctions.StringToRowFilterLike(startPr);
 							}
-							source = jpt.Select(string.Format(global::abc.lch(183676), startPr, (int)item.PRF_UNI));
+							source = profileTable.Select(string.Format(global::abc.lch(183676), startPr, (int)item.PRF_UNI));
 
 							// Takes the first row with matching dimensions. A row that is still
 							// unsaved has no final id yet, so the key keeps id 0 and the name pair
@@ -152,7 +152,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
 								if (item.HaveSameDim(row, true))
 								{
 									prfRow = row;
-									existProfileParentId = Math.Abs((int)prfRow.PRF_ID);
+									existProfileParentId = System.Math.Abs((int)prfRow.PRF_ID);
 									if (prfRow.State != DataRowState.Added)
 									{
 										joo.Add(new Base_Key(item.PRF_NAM, (int)prfRow.PRF_ID, prfRow.PRF_NAM.ToString(), item.Metadata));
@@ -173,7 +173,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
 								if (row.PRF_NAM.ToString() == item.PRF_NAM)
 								{
 									prfRow = row;
-									existProfileParentId = Math.Abs((int)prfRow.PRF_ID);
+									existProfileParentId = System.Math.Abs((int)prfRow.PRF_ID);
 									if (!prfRow.HaveSameDim(item, true))
 									{
 										dicProfileToUpd[item.PRF_NAM] = new ProfileComparison(prfRow, item);
@@ -185,7 +185,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
 							// No existing row fits, so a new row is built from the import.
 							if (existProfileParentId == -1)
 							{
-								prfRow = new Profile_Row(jpt.GetTable());
+								prfRow = new Profile_Row(profileTable.GetTable());
 								item.SetInRow(prfRow);
 								prfRow.ComputeWeight();
 								// A child of a parent profile is hidden and takes the parent's
@@ -193,7 +193,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
 								if (existProfileParent)
 								{
 									prfRow.PRF_VIS = 0;
-									Profile_Row parentRow = jpt.FindPrimaryKey(new object[] { startPr + global::abc.lch(183627) });
+									Profile_Row parentRow = profileTable.FindPrimaryKey(new object[] { startPr + global::abc.lch(183627) });
 									prfRow.PRF_UNI = parentRow.PRF_UNI;
 									// When the categories differ and the parent is a compound or
 									// saddle type, the auto name and thickness are derived from
@@ -223,7 +223,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
 										}
 										// The auto profile is created later only if no row with
 										// that name exists yet.
-										if (jpt.FindPrimaryKey(new object[] { item.ProfileAutoName }) == null)
+										if (profileTable.FindPrimaryKey(new object[] { item.ProfileAutoName }) == null)
 										{
 											item.NeedCreateProfileAuto = true;
 										}
@@ -235,20 +235,20 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
 								// confirmed, so a refusal leaves the table unchanged.
 								if (!Param.ProfileStrict)
 								{
-									jpt.NewRow(prfRow);
+									profileTable.NewRow(prfRow);
 								}
 								else
 								{
 									bradavanAddNewProfile.Add(prfRow);
 								}
 								joo.Add(new Base_Key(item.PRF_NAM, 0, item.Metadata));
-								jqn++;
+								counter1++;
 							}
 						}
 					}
 					else
 					{
-						Profile_Row sameRow = jpt.FindById(existProfileParentId);
+						Profile_Row sameRow = profileTable.FindById(existProfileParentId);
 						if (sameRow.State != DataRowState.Added)
 						{
 							joo.Add(new Base_Key(item.PRF_NAM, (int)sameRow.PRF_ID, sameRow.PRF_NAM.ToString(), item.Metadata));
@@ -264,10 +264,10 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
 				{
 					string prefix = null;
 					string suffixe = null;
-					Profile_Factory.GetPrefixe(item.PRF_NAM, ref prefix, ref suffixe);
+					Profile_Factory.GetPrefixe(item.PRF_NAM, out prefix, out suffixe);
 					if (prefix != null)
 					{
-						Profile_Row parentRow = jpt.FindPrimaryKey(new object[] { prefix + global::abc.lch(183627) });
+						Profile_Row parentRow = profileTable.FindPrimaryKey(new object[] { prefix + global::abc.lch(183627) });
 						if (parentRow != null)
 						{
 							string rowCategory = prfRow.PRF_CAT.ToString();
@@ -294,11 +294,11 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
 						}
 					}
 				}
-				jtg(global::abc.lch(183586));
+				IgnoreData_Import_ValidRowEvent(global::abc.lch(183586));
 			}
 
 			// A refused strict confirmation aborts before anything is written.
-			if (bradavanProfileStrict.Count > 0 && !jsg(bradavanProfileStrict))
+			if (bradavanProfileStrict.Count > 0 && !SetProfileStrict(bradavanProfileStrict))
 			{
 				return false;
 			}
@@ -308,22 +308,22 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
 				{
 					// Rows whose name was added in the meantime are skipped to avoid duplicate
 					// primary keys. A row built on another table is copied in with its source.
-					if (jpt.FindPrimaryKey(new object[] { newRow.PRF_NAM.ToString() }) == null)
+					if (profileTable.FindPrimaryKey(new object[] { newRow.PRF_NAM.ToString() }) == null)
 					{
-						if (newRow.DataRow.Table == jpt.GetTable())
+						if (newRow.DataRow.Table == profileTable.GetTable())
 						{
-							jpt.NewRow(newRow);
+							profileTable.NewRow(newRow);
 						}
 						else
 						{
-							jpt.NewRowWithSource(newRow);
+							profileTable.NewRowWithSource(newRow);
 						}
 					}
 				}
 			}
 			if (dicProfileToUpd.Count > 0)
 			{
-				jtu(dicProfileToUpd);
+				ApplyProfileComparisons(dicProfileToUpd);
 			}
 			// Profiles switched to auto either rename the pending row to the auto name or drop the
 			// unsaved row. The import name is then mapped to the auto name.
@@ -331,10 +331,10 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
 			{
 				if (current.ProfileImp.SwitchToProfileAuto)
 				{
-					Profile_Row updRow = jpt.FindPrimaryKey(new object[] { current.ProfileImp.PRF_NAM.ToString() });
+					Profile_Row updRow = profileTable.FindPrimaryKey(new object[] { current.ProfileImp.PRF_NAM.ToString() });
 					if (current.ProfileImp.NeedCreateProfileAuto)
 					{
-						if (jpt.FindPrimaryKey(new object[] { current.ProfileImp.ProfileAutoName }) == null)
+						if (profileTable.FindPrimaryKey(new object[] { current.ProfileImp.ProfileAutoName }) == null)
 						{
 							updRow.PRF_NAM = current.ProfileImp.ProfileAutoName;
 							if (updRow.GetCategory() == Profile_Category.CompoundAngle)
@@ -350,25 +350,25 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
 					}
 					else if (updRow.State == DataRowState.Added)
 					{
-						jpt.Remove(updRow);
+						profileTable.Remove(updRow);
 					}
 					joz[current.ProfileImp.PRF_NAM.ToString()] = current.ProfileImp.ProfileAutoName;
 				}
 			}
 
 			// Saving happens before id resolution because added rows get their ids only on save.
-			jpt.BeginSave();
-			Profile_Factory.Save(jpt);
-			if (jpt.MatprofUpdTable != null)
+			profileTable.BeginSave();
+			Profile_Factory.Save(profileTable);
+			if (profileTable.MatprofUpdTable != null)
 			{
-				Matprofupd_Factory.Save(jpt.MatprofUpdTable, null);
+				Matprofupd_Factory.Save(profileTable.MatprofUpdTable, null);
 			}
 
 			// Keys still at id 0 are resolved by name, and a profile recorded as identical uses
 			// the row it matched. A name that is not found leaves the id at 0.
 			if (needComputeId)
 			{
-				jtc();
+				Import_FillingEvent();
 				string sPRF_NAME = string.Empty;
 				for (int k = 0; k < joo.Count; k++)
 				{
@@ -391,7 +391,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
 						{
 							sPRF_NAME = joo[k].NAM;
 						}
-						Profile_Row foundRow = jpt.FindPrimaryKey(new object[] { sPRF_NAME });
+						Profile_Row foundRow = profileTable.FindPrimaryKey(new object[] { sPRF_NAME });
 						if (foundRow != null)
 						{
 							joo[k].SetValue((int)foundRow.PRF_ID);
@@ -410,13 +410,13 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
 				{
 					foreach (Metadata_Import metadata in key.Metadata.Where(metadata => metadata != null))
 					{
-						jul(forRows, metadata, global::abc.lch(183586), global::abc.lch(183606), key.ID);
+						SetMetadata(forRows, metadata, global::abc.lch(183586), global::abc.lch(183606), key.ID);
 					}
 				}
-				forRows.FactorySave(useExtProgressBar: true);
+				forRows.FactorySave();
 			}
 
-			Log.WriteLog(LogEventType.ProcessBegin, global::abc.lch(183509), "", "");
+			Log.WriteLog(LogEventType.Start, global::abc.lch(183509), "", "");
 			return true;
 		}
 	}

@@ -22,10 +22,10 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
             // null set means none are modified.
             var modifiedProfiles = OnProfileComparison(comparisons);
             // The update table is reloaded before the loop and is not read again in this method.
-            jpt.MatprofUpdTable = Matprofupd_Factory.GetAll();
+            profileTable.MatprofUpdTable = Matprofupd_Factory.GetAll();
             foreach (var key in comparisons.Keys)
             {
-                var profileRow = jpt.FindPrimaryKey(key);
+                var profileRow = profileTable.FindPrimaryKey(key);
                 // A modified profile only has its row dimensions rewritten. The continue skips the
                 // category mismatch record and the jox entry below.
                 if (modifiedProfiles != null && modifiedProfiles.Contains(key))
@@ -53,27 +53,27 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
             bool hasNewProducts = false;
             Product_Row product = null;
             // The progress step is announced even when there are no products to import.
-            jta(global::abc.lch(181832));
-            if (jok.BradavanProduct.Count > 0)
+            BeginStep(global::abc.lch(181832));
+            if (importFillingManager.BradavanProduct.Count > 0)
             {
                 strictProducts = new SortableBindingList<Product_Strict>();
                 int index;
-                jqe = Product_Factory.GetAll();
-                jqe.TreatmentTable = jpv;
-                jqf = Funct_Fam_Factory.GetAll();
+                productTable = Product_Factory.GetAll();
+                productTable.TreatmentTable = treatmentTable;
+                functFamTable = Funct_Fam_Factory.GetAll();
                 // The primary key is set before any FindProduct lookups run.
-                jqe.SetPrimaryKey(global::abc.lch(181824));
-                foreach (Product_Import productImport in jok.BradavanProduct)
+                productTable.SetPrimaryKey(global::abc.lch(181824));
+                foreach (Product_Import productImport in importFillingManager.BradavanProduct)
                 {
                     Funct_Fam_Row family = null;
                     // Family names are matched and stored upper-cased, while the description keeps
                     // the imported casing.
                     if (productImport.PRD_FAM != null)
                     {
-                        family = jqf.FindName(productImport.PRD_FAM.ToUpper());
+                        family = functFamTable.FindName(productImport.PRD_FAM.ToUpper());
                         if (family == null)
                         {
-                            family = new Funct_Fam_Row(jqf.GetTable());
+                            family = new Funct_Fam_Row(functFamTable.GetTable());
                             family.FAM_NAME = productImport.PRD_FAM.ToUpper();
                             family.FAM_DES = productImport.PRD_FAM;
                             family.FAM_SYS = 0;
@@ -81,21 +81,21 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
                             // Each new family is saved right away so it has a FAM_ID that this
                             // product can use. Later products with the same family then find it
                             // through FindName instead of creating a duplicate.
-                            jqf.NewRow(family);
-                            Funct_Fam_Factory.Save(jqf);
+                            functFamTable.NewRow(family);
+                            Funct_Fam_Factory.Save(functFamTable);
                         }
                     }
                     // A DBNull result means no treatment. It is passed to FindProduct as null
                     // rather than as an id.
-                    object treatmentId = jss(productImport.PRD_TRT?.ToUpper(), jom);
-                    // Products without a family fall back to the jrb id.
-                    int familyId = family != null ? family.FAM_ID.ToInt32() : jrb;
-                    product = jqe.FindProduct(productImport.PRD_NAME, productImport.PRD_CODE, productImport.PRD_CLA, treatmentId != DBNull.Value ? (int?)treatmentId : null, productImport.PRD_NRM, familyId);
+                    object treatmentId = RecupID(productImport.PRD_TRT?.ToUpper(), jom);
+                    // Products without a family fall back to the counter7 id.
+                    int familyId = family != null ? family.FAM_ID.ToInt32() : counter7;
+                    product = productTable.FindProduct(productImport.PRD_NAME, productImport.PRD_CODE, productImport.PRD_CLA, treatmentId != DBNull.Value ? (int?)treatmentId : null, productImport.PRD_NRM, familyId);
                     if (product == null)
                     {
                         hasNewProducts = true;
                         // In strict mode missing products are only collected here, and no row is
-                        // added. They are handed to jsi after the loop.
+                        // added. They are handed to OnProductStrictList after the loop.
                         if (Param.ProductStrict)
                         {
                             productImport.FFAM_ID = familyId;
@@ -107,15 +107,15 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
                         }
                         else
                         {
-                            product = new Product_Row(jqe.GetTable());
+                            product = new Product_Row(productTable.GetTable());
                             productImport.SetInRow(product);
                             product.FFAM_ID = familyId;
-                            jqe.NewRow(product);
+                            productTable.NewRow(product);
                             product.TRT_ID = treatmentId;
                             // The key starts with ID 0 because the row has no database id until it
                             // is saved. It is resolved after the save below.
                             jor.Add(productImport.ToBaseKey(treatmentId.ToInt32(), familyId, 0));
-                            jqn++;
+                            counter1++;
                         }
                     }
                     else
@@ -124,25 +124,25 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
                     }
                     // Progress advances once per imported product, whether the product is found or
                     // created.
-                    jtg(global::abc.lch(181831));
+                    IgnoreData_Import_ValidRowEvent(global::abc.lch(181831));
                 }
                 if (strictProducts.Count > 0)
                 {
-                    // If jsi rejects the strict products, the method returns false before anything
-                    // is saved. No product rows, key resolution or jtc call follow. Families saved
+                    // If OnProductStrictList rejects the strict products, the method returns false before anything
+                    // is saved. No product rows, key resolution or Import_FillingEvent call follow. Families saved
                     // earlier in the loop stay saved.
-                    if (!jsi(strictProducts))
+                    if (!OnProductStrictList(strictProducts))
                         return false;
                 }
-                if (jqe.PendingChanges)
+                if (productTable.PendingChanges)
                 {
-                    jqe.BeginSave();
-                    Product_Factory.Save(jqe);
+                    productTable.BeginSave();
+                    Product_Factory.Save(productTable);
                 }
                 if (hasNewProducts)
                 {
-                    // jtc runs once per import step, and only when something new was added.
-                    jtc();
+                    // Import_FillingEvent runs once per import step, and only when something new was added.
+                    Import_FillingEvent();
                     for (index = 0; index < jor.Count; index++)
                     {
                         if (jor[index].ID == 0)
@@ -154,7 +154,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
                             int? materialId = null;
                             if (nameParts[5] != "")
                                 materialId = nameParts[5].ToInt32();
-                            product = jqe.FindProduct(nameParts[0], nameParts[1], nameParts[2], materialId, nameParts[3], nameParts[4].ToInt32());
+                            product = productTable.FindProduct(nameParts[0], nameParts[1], nameParts[2], materialId, nameParts[3], nameParts[4].ToInt32());
                             // Keys whose product still cannot be found keep ID 0.
                             if (product != null)
                                 jor[index].SetValue(product.PRD_ID.ToInt32());
@@ -171,18 +171,18 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
         {
             Employee_Table employees = null;
             bool hasNewEmployees = false;
-            jta(global::abc.lch(181643));
+            BeginStep(global::abc.lch(181643));
             // With an empty list, nothing is loaded and jov stays as it was.
-            if (jok.BradavanEmployees.Count > 0)
+            if (importFillingManager.BradavanEmployees.Count > 0)
             {
                 employees = Employee_Factory.GetAll();
                 // Employees are matched on EMP_REG_NUM, which is used both for the lookup and as
                 // the NAM of each key.
                 employees.SetPrimaryKey(global::abc.lch(181636));
                 Employee_Row employeeRow;
-                for (int i = 0; i < jok.BradavanEmployees.Count; i++)
+                for (int i = 0; i < importFillingManager.BradavanEmployees.Count; i++)
                 {
-                    var employee = jok.BradavanEmployees[i];
+                    var employee = importFillingManager.BradavanEmployees[i];
                     var existing = employees.FindPrimaryKey(employee.EMP_REG_NUM);
                     if (existing == null)
                     {
@@ -193,15 +193,15 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
                         // ID 0 marks an employee created in this run. It is filled in after the
                         // save.
                         jov.Add(new Base_Key(employee.EMP_REG_NUM, 0, null));
-                        // jqn counts every record created across the import steps.
-                        jqn++;
+                        // counter1 counts every record created across the import steps.
+                        counter1++;
                     }
                     else
                         jov.Add(new Base_Key(employee.EMP_REG_NUM, existing.EMP_ID.ToInt32(), null));
                 }
                 if (hasNewEmployees)
                 {
-                    jtc();
+                    Import_FillingEvent();
                     employees.BeginSave();
                     Employee_Factory.Save(employees);
                     // Only the placeholders are looked up again. Keys that already have an id are
@@ -226,8 +226,8 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
             Project_Category_Table projectCategories;
             Assembly_Category_Table assemblyCategories;
             bool hasNewCategories = false;
-            jta(global::abc.lch(181648));
-            if (jok.BradavanCategories.Count > 0)
+            BeginStep(global::abc.lch(181648));
+            if (importFillingManager.BradavanCategories.Count > 0)
             {
                 // Project categories and assembly categories are matched by COM_CAT_NAM in
                 // separate tables and each keeps its own key list. jot holds the project
@@ -235,7 +235,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
                 hasNewCategories = false;
                 projectCategories = Project_Category_Factory.GetAll();
                 projectCategories.SetPrimaryKey(global::abc.lch(181673));
-                foreach (Category_Import category in jok.BradavanCategories)
+                foreach (Category_Import category in importFillingManager.BradavanCategories)
                 {
                     var row = projectCategories.FindPrimaryKey(category.COM_CAT_NAM);
                     if (row == null)
@@ -245,14 +245,14 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
                         category.SetInRow(row);
                         projectCategories.NewRow(row);
                         jot.Add(new Base_Key(category.COM_CAT_NAM, 0, null));
-                        jqn++;
+                        counter1++;
                         continue;
                     }
                     jot.Add(new Base_Key(category.COM_CAT_NAM, row.COM_CAT_ID.ToInt32(), null));
                 }
                 if (hasNewCategories)
                 {
-                    jtc();
+                    Import_FillingEvent();
                     projectCategories.BeginSave();
                     Project_Category_Factory.Save(projectCategories);
                     Project_Category_Row savedRow = null;
@@ -269,11 +269,11 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
             bool hasNewAssemblyCategories = false;
             // This block runs even when there are no project categories, so the two lists are
             // independent.
-            if (jok.BradavanAssCategories.Count > 0)
+            if (importFillingManager.BradavanAssCategories.Count > 0)
             {
                 assemblyCategories = Assembly_Category_Factory.GetAll(null);
                 assemblyCategories.SetPrimaryKey(global::abc.lch(181669));
-                foreach (AssCategory_Import category in jok.BradavanAssCategories)
+                foreach (Category_Import category in importFillingManager.BradavanAssCategories)
                 {
                     var row = assemblyCategories.FindPrimaryKey(category.COM_CAT_NAM);
                     if (row == null)
@@ -283,16 +283,16 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
                         category.SetInRow(row);
                         assemblyCategories.NewRow(row);
                         jou.Add(new Base_Key(category.COM_CAT_NAM, 0, null));
-                        jqn++;
+                        counter1++;
                         continue;
                     }
                     jou.Add(new Base_Key(category.COM_CAT_NAM, row.ASS_CAT_ID.ToInt32(), null));
                 }
                 if (hasNewAssemblyCategories)
                 {
-                    // jtc can run twice in this method, once for each category kind that has new
+                    // Import_FillingEvent can run twice in this method, once for each category kind that has new
                     // rows.
-                    jtc();
+                    Import_FillingEvent();
                     assemblyCategories.BeginSave();
                     Assembly_Category_Factory.Save(assemblyCategories);
                     Assembly_Category_Row savedRow = null;
@@ -316,32 +316,32 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
         {
             Project_Type_Table projectTypes = null;
             bool hasNewTypes = false;
-            jta(global::abc.lch(181581));
-            if (jok.BradavanTypologies.Count > 0)
+            BeginStep(global::abc.lch(181581));
+            if (importFillingManager.BradavanTypologies.Count > 0)
             {
                 // Types are loaded for the current company only, so a name can match only that
                 // company's types. New types are added to this same table.
                 projectTypes = Project_Type_Factory.GetByNamOrCpyId(null, CurrentCompany.ID);
                 projectTypes.SetPrimaryKey(global::abc.lch(181681));
                 Project_Type_Row row;
-                for (int i = 0; i < jok.BradavanTypologies.Count; i++)
+                for (int i = 0; i < importFillingManager.BradavanTypologies.Count; i++)
                 {
-                    row = projectTypes.FindPrimaryKey(jok.BradavanTypologies[i].COM_TYP_NAM);
+                    row = projectTypes.FindPrimaryKey(importFillingManager.BradavanTypologies[i].COM_TYP_NAM);
                     if (row == null)
                     {
                         hasNewTypes = true;
                         row = new Project_Type_Row(projectTypes.GetTable());
-                        jok.BradavanTypologies[i].SetInRow(row);
+                        importFillingManager.BradavanTypologies[i].SetInRow(row);
                         projectTypes.NewRow(row);
-                        jos.Add(new Base_Key(jok.BradavanTypologies[i].COM_TYP_NAM, 0, null));
-                        jqn++;
+                        jos.Add(new Base_Key(importFillingManager.BradavanTypologies[i].COM_TYP_NAM, 0, null));
+                        counter1++;
                         continue;
                     }
-                    jos.Add(new Base_Key(jok.BradavanTypologies[i].COM_TYP_NAM, row.COM_TYP_ID.ToInt32(), null));
+                    jos.Add(new Base_Key(importFillingManager.BradavanTypologies[i].COM_TYP_NAM, row.COM_TYP_ID.ToInt32(), null));
                 }
                 if (hasNewTypes)
                 {
-                    jtc();
+                    Import_FillingEvent();
                     projectTypes.BeginSave();
                     Project_Type_Factory.Save(projectTypes);
                     // row is reused as the lookup result for resolving the placeholder keys.

@@ -18,6 +18,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
     using System.Collections.Generic;
     using System.Data;
     using System.Linq;
+    using Usinage = ValvoNia.Base.Enums.Usinage;
 
     #endregion
 
@@ -37,10 +38,10 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
             // "Dossier incorrect"; the original exception is not kept.
             try
             {
-                this.jpz = Phase_Factory.GetForImport(this.jqq);
+                this.phaseTable = Phase_Factory.GetForImport(this.noImport);
                 // The key is name plus version, so the same phase name with another version counts
                 // as a separate row.
-                this.jpz.SetPrimaryKey(new string[]
+                this.phaseTable.SetPrimaryKey(new string[]
 				{
 					"PHA_NAM",
 					"PHA_VER"
@@ -54,51 +55,51 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
             Bridador_Phase_Row bridador_Phase_Row;
             // Checked once up front so that an empty phase table skips every lookup and all
             // imported phases are treated as new.
-            bool hasPhases = this.jpz.Count > 0;
+            bool hasPhases = this.phaseTable.Count > 0;
             landingTable = Bridador_Phase_Factory.GetByImportId(-1);
-            jta("Initialisation");
+            BeginStep("Initialisation");
             int commandId = 0;
-            foreach (Jalvavel.Processes.Plm.Import.Objects.Phase_Import phase_Import in this.jok.BradavanPhase)
+            foreach (Jalvavel.Processes.Plm.Import.Objects.Phase_Import phase_Import in this.importFillingManager.BradavanPhase)
             {
-                commandId = jst(phase_Import.COM_NAM);
+                commandId = RecupComID(phase_Import.COM_NAM);
                 // A command id of 0 or less means the command is unknown, so the phase cannot
                 // exist yet and is staged as new without a lookup.
-                phase_Row = ((hasPhases && commandId > 0) ? this.jpz.FindName(commandId, phase_Import.FAS_NAM) : null);
+                phase_Row = ((hasPhases && commandId > 0) ? this.phaseTable.FindName(commandId, phase_Import.FAS_NAM) : null);
                 if (phase_Row == null)
                 {
                     bridador_Phase_Row = new Bridador_Phase_Row(landingTable.GetTable());
-                    juo(phase_Import, landingTable, bridador_Phase_Row, commandId);
+                    FillBridadorPhase(phase_Import, landingTable, bridador_Phase_Row, commandId);
                     // BOO_ADD 1 marks an insert; 0 below marks an update of an existing FAS_ID.
                     bridador_Phase_Row.BOO_ADD = 1;
-                    this.jqn++;
+                    this.counter1++;
                 }
                 else
                 {
-                    // The import values are written into the existing row first so that jtb can
+                    // The import values are written into the existing row first so that setModified can
                     // compare them with what is stored.
                     phase_Import.SetInRow(phase_Row);
                     // Unchanged phases get no landing row at all and are left out of the bulk
                     // save.
-                    if (jtb(phase_Row))
+                    if (setModified(phase_Row))
                     {
                         bridador_Phase_Row = new Bridador_Phase_Row(landingTable.GetTable());
                         bridador_Phase_Row.FAS_ID = phase_Row.FAS_ID;
-                        juo(phase_Import, landingTable, bridador_Phase_Row, commandId);
+                        FillBridadorPhase(phase_Import, landingTable, bridador_Phase_Row, commandId);
                         bridador_Phase_Row.BOO_ADD = 0;
                     }
                 }
-                jtg("Traitement");
+                IgnoreData_Import_ValidRowEvent("Traitement");
             }
-            // The save comes before jtc so that the progress step closes only after the data is
+            // The save comes before Import_FillingEvent so that the progress step closes only after the data is
             // written.
-            ConnexionManager.PlmMain.SaveBulk(landingTable, "Phase charge", false);
-            jtc();
+            ConnexionManager.PlmMain.SaveBulk(landingTable, landingTable.TableName, false);
+            Import_FillingEvent();
         }
 
 
         /// <summary>
         /// Walks the CAM data of every non-bolt part, then sorts the imported tools into known and
-        /// new ones. Returns false only when jsj rejects the list of strict tools.
+        /// new ones. Returns false only when OnToolingStrictList rejects the list of strict tools.
         /// </summary>
         private bool jua()
         {
@@ -106,7 +107,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
             bool flag;
             Tooling_Row tooling_Row;
             
-            foreach (Project_Import project_Import in this.jok.BradavanProject)
+            foreach (Project_Import project_Import in this.importFillingManager.BradavanProject)
             {
                 using (IEnumerator<Part_Import> enumerator = (
                     from p in project_Import.BradavanPart
@@ -133,71 +134,71 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
 				            {
 				                cCam.Shape.Category = this.joy[current.PCE_PRF].Item2.ToProfileCategory(Profile_Category.None);
 				            }
-				            this.joj.ParcoursCamPartTool(project_Import, current, cCam);
+				            this.fileImportManager.ParcoursCamPartTool(project_Import, current, cCam);
 				        }
 				    }
 				}
             }
             flag = false;
             sortableBindingList = new SortableBindingList<Tooling_Strict>();
-            jta("Initialisation");
+            BeginStep("Initialisation");
             // With no tools to import, the method returns before anything is saved and jop gets no
             // tool entries.
-            if (this.jok.BradavanTooling.Count <= 0)
+            if (this.importFillingManager.BradavanTooling.Count <= 0)
             {
                 return true;
             }
-            foreach (Tooling_Import current2 in this.jok.BradavanTooling)
+            foreach (Tooling_Import current2 in this.importFillingManager.BradavanTooling)
             {
-                tooling_Row = this.jok.ToolingTable.FindPrimaryKey(new object[]
+                tooling_Row = this.importFillingManager.ToolingTable.FindPrimaryKey(new object[]
 				{
 					current2.TOL_NAM
 				});
                 if (tooling_Row == null)
                 {
-                    // Set for every tool that is not found, including the strict ones, so that jtc
+                    // Set for every tool that is not found, including the strict ones, so that Import_FillingEvent
                     // and the id pass below run.
                     flag = true;
                     // In strict mode, a new tool whose TOL_COR is 0 is not created. It is only
-                    // collected for jsj.
-                    if (this.jqt && current2.TOL_COR == 0)
+                    // collected for OnToolingStrictList.
+                    if (this.flag2 && current2.TOL_COR == 0)
                     {
                         sortableBindingList.Add(new Tooling_Strict(current2.TOL_NAM, current2));
                     }
                     else
                     {
-                        tooling_Row = new Tooling_Row(this.jok.ToolingTable.GetTable());
+                        tooling_Row = new Tooling_Row(this.importFillingManager.ToolingTable.GetTable());
                         current2.SetInRow(tooling_Row);
-                        this.jok.ToolingTable.NewRow(tooling_Row);
+                        this.importFillingManager.ToolingTable.NewRow(tooling_Row);
                         // A new tool has no database id yet, so it is recorded with id 0. That id
                         // is filled in after the save below.
                         this.jop.Add(new Base_Key(current2.TOL_NAM, 0, null));
-                        this.jqn++;
+                        this.counter1++;
                     }
                 }
                 else
                 {
                     this.jop.Add(new Base_Key(current2.TOL_NAM, (int)tooling_Row.TOL_ID, null));
                 }
-                jtg("Traitement");
+                IgnoreData_Import_ValidRowEvent("Traitement");
             }
             // If any strict tool is pending, the tooling table is not saved in this call, and the
-            // fallback below runs only after jsj succeeds.
+            // fallback below runs only after OnToolingStrictList succeeds.
             if (sortableBindingList.Count > 0)
             {
-                if (!jsj(sortableBindingList))
+                if (!OnToolingStrictList(sortableBindingList))
                 {
                     return false;
                 }
             }
             else
             {
-                this.jok.ToolingTable.BeginSave();
-                Tooling_Factory.Save(this.jok.ToolingTable);
+                this.importFillingManager.ToolingTable.BeginSave();
+                Tooling_Factory.Save(this.importFillingManager.ToolingTable);
             }
             if (flag)
             {
-                jtc();
+                Import_FillingEvent();
                 // After the save, each id-0 entry is matched again by name to pick up the
                 // generated TOL_ID. A tool that is still not found keeps id 0 and is skipped later
                 // by jub.
@@ -205,7 +206,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
                 {
                     if (this.jop[num2].ID == 0)
                     {
-                        tooling_Row = this.jok.ToolingTable.FindPrimaryKey(new object[]
+                        tooling_Row = this.importFillingManager.ToolingTable.FindPrimaryKey(new object[]
 						{
 							this.jop[num2].NAM
 						});
@@ -229,19 +230,19 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
             Bridador_PartTool_Row bridador_PartTool_Row =  default(Bridador_PartTool_Row);
             
             // One key buffer is reused for every lookup; its order, part then tool, must match the
-            // primary key of jps.
+            // primary key of partToolTable.
             object[] array = new object[2];
             bool projectExists = false;
-            this.jpi = Bridador_PartTool_Factory.GetTblEmpty();
+            this.bridadorPartToolTable = Bridador_PartTool_Factory.GetTblEmpty();
             int commandId = 0;
             int partId = 0;
             int toolId = 0;
             if (this.CompareEnable)
             {
-                this.jqm = new List<string>();
+                this.bradavanNames = new List<string>();
             }
-            jta("Initialisation");
-            foreach (Project_Import current in this.jok.BradavanProject)
+            BeginStep("Initialisation");
+            foreach (Project_Import current in this.importFillingManager.BradavanProject)
             {
                 projectExists = !(current.BOO_ADD == 1);
                 if (projectExists)
@@ -253,16 +254,16 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
                 foreach (PartTool_Import current2 in current.BradavanPartTool)
                 {
                     // Tools held back in strict mode are skipped and create no link.
-                    if (this.jqt && this.jqj.Contains(current2.TOL_NAM))
+                    if (this.flag2 && this.jqj.Contains(current2.TOL_NAM))
                     {
-                        jtg("Traitement");
+                        IgnoreData_Import_ValidRowEvent("Traitement");
                         continue;
                     }
                     partId = 0;
                     commandId = current.COM_ID;
                     // A tool name that jop cannot resolve to a positive id gives 0, and the link
                     // is dropped.
-                    if (!int.TryParse(jss(current2.TOL_NAM, this.jop).ToString(), out toolId))
+                    if (!int.TryParse(RecupID(current2.TOL_NAM, this.jop).ToString(), out toolId))
                     {
                         toolId = 0;
                     }
@@ -270,14 +271,14 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
                     {
                         if (commandId > 0)
                         {
-                            partId = (int)jsw(commandId, current2.PCE_NAM);
+                            partId = (int)RecupPartId(commandId, current2.PCE_NAM);
                         }
                         PartTool_Row partTool_Row;
                         if (projectExists && commandId > 0 && partId > 0)
                         {
                             array[0] = partId;
                             array[1] = toolId;
-                            partTool_Row = this.jps.FindPrimaryKey(array);
+                            partTool_Row = this.partToolTable.FindPrimaryKey(array);
                         }
                         else
                         {
@@ -285,66 +286,66 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
                         }
                         if (partTool_Row == null)
                         {
-                            bridador_PartTool_Row = new Bridador_PartTool_Row(this.jpi.GetTable());
-                            jun(current2, this.jpi, bridador_PartTool_Row);
-                            juv(current2, bridador_PartTool_Row, partId, toolId);
+                            bridador_PartTool_Row = new Bridador_PartTool_Row(this.bridadorPartToolTable.GetTable());
+                            FillBridadorPartTool(current2, this.bridadorPartToolTable, bridador_PartTool_Row);
+                            Fill(current2, bridador_PartTool_Row, partId, toolId);
                             bridador_PartTool_Row.BOO_ADD = 1;
-                            this.jre = true;
-                            this.jqn++;
-                            // jqk keeps each trimmed command name once and lists the commands
+                            this.needRefresh3D = true;
+                            this.counter1++;
+                            // bradavanProjectUpdate keeps each trimmed command name once and lists the commands
                             // whose revisions are affected.
-                            if (ValvoNia.Base.Param.GestionRevision && this.jqk.IndexOf(bridador_PartTool_Row.COM_NAM.ToString().Trim()) == -1)
+                            if (ValvoNia.Base.Param.GestionRevision && this.bradavanProjectUpdate.IndexOf(bridador_PartTool_Row.COM_NAM.ToString().Trim()) == -1)
                             {
-                                this.jqk.Add(bridador_PartTool_Row.COM_NAM.ToString().Trim());
+                                this.bradavanProjectUpdate.Add(bridador_PartTool_Row.COM_NAM.ToString().Trim());
                             }
                         }
                         else
                         {
                             current2.SetInRow(partTool_Row);
-                            juv(current2, partTool_Row, partId, toolId);
-                            bridador_PartTool_Row = new Bridador_PartTool_Row(this.jpi.GetTable());
-                            jun(current2, this.jpi, bridador_PartTool_Row);
-                            juv(current2, bridador_PartTool_Row, partId, toolId);
+                            Fill(current2, partTool_Row, partId, toolId);
+                            bridador_PartTool_Row = new Bridador_PartTool_Row(this.bridadorPartToolTable.GetTable());
+                            FillBridadorPartTool(current2, this.bridadorPartToolTable, bridador_PartTool_Row);
+                            Fill(current2, bridador_PartTool_Row, partId, toolId);
                             // The stored revision is carried over so that an update does not reset
                             // it.
                             bridador_PartTool_Row.PTO_REV = partTool_Row.PTO_REV;
-                            if (jtb(partTool_Row))
+                            if (setModified(partTool_Row))
                             {
                                 bridador_PartTool_Row.BOO_ADD = 0;
-                                this.jre = true;
-                                if (ValvoNia.Base.Param.GestionRevision && this.jqk.IndexOf(bridador_PartTool_Row.COM_NAM.ToString().Trim()) == -1)
+                                this.needRefresh3D = true;
+                                if (ValvoNia.Base.Param.GestionRevision && this.bradavanProjectUpdate.IndexOf(bridador_PartTool_Row.COM_NAM.ToString().Trim()) == -1)
                                 {
-                                    this.jqk.Add(bridador_PartTool_Row.COM_NAM.ToString().Trim());
+                                    this.bradavanProjectUpdate.Add(bridador_PartTool_Row.COM_NAM.ToString().Trim());
                                 }
                             }
                             else
                             {
                                 // BOO_ADD 2 marks an unchanged row. It is still staged, but it
-                                // sets neither jre nor jqk.
+                                // sets neither needRefresh3D nor bradavanProjectUpdate.
                                 bridador_PartTool_Row.BOO_ADD = 2;
                             }
                         }
                         // The compare list keeps each "command/part" pair once and only for new or
                         // changed links.
-                        if (this.CompareEnable && bridador_PartTool_Row != null && Convert.ToInt32(bridador_PartTool_Row.BOO_ADD) != 2 && this.jqm.IndexOf(current.COM_NAM.Trim() + "/" + current2.PCE_NAM.Trim()) < 0)
+                        if (this.CompareEnable && bridador_PartTool_Row != null && Convert.ToInt32(bridador_PartTool_Row.BOO_ADD) != 2 && this.bradavanNames.IndexOf(current.COM_NAM.Trim() + "/" + current2.PCE_NAM.Trim()) < 0)
                         {
-                            this.jqm.Add(current.COM_NAM.Trim() + "/" + current2.PCE_NAM.Trim());
+                            this.bradavanNames.Add(current.COM_NAM.Trim() + "/" + current2.PCE_NAM.Trim());
                         }
                     }
-                    jtg("Traitement");
+                    IgnoreData_Import_ValidRowEvent("Traitement");
                 }
             }
-            ConnexionManager.PlmMain.SaveBulk(this.jpi, "Partool import", false);
-            jtc();
+            ConnexionManager.PlmMain.SaveBulk(this.bridadorPartToolTable, this.bridadorPartToolTable.TableName, false);
+            Import_FillingEvent();
             // Counted after the bulk save, so it reflects the links that are now missing from the
             // import.
-            int num6 = NormeLin.Plm.PartTool.PartTool_Factory.iNbPartToolDeletedForImport(this.jqq);
+            int num6 = NormeLin.Plm.PartTool.PartTool_Factory.iNbPartToolDeletedForImport(this.noImport);
             if (num6 > 0)
             {
                 OnLogMessageAdded(Traduction.TradWord("Nombre d'outils supprimés Vide :") + " " + Convert.ToString(num6) + Environment.NewLine);
                 if (ValvoNia.Base.Param.GestionRevision)
                 {
-                    NormeLin.Plm.PartTool.PartTool_Factory.BradavanComNamForPartToolDeletedForImport(this.jqk, this.jqq);
+                    NormeLin.Plm.PartTool.PartTool_Factory.BradavanComNamForPartToolDeletedForImport(this.bradavanProjectUpdate, this.noImport);
                 }
             }
         }
@@ -374,12 +375,12 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
         {
             // The filter is built from integers only, and the command id and machining type are
             // joined with "and".
-            DataRow[] array = this.jps.SelectDataRows("com_id=" + project_Import.COM_ID.ToString() + " and asu_typ=" + ((int)machining).ToString());
+            DataRow[] array = this.partToolTable.SelectDataRows("com_id=" + project_Import.COM_ID.ToString() + " and asu_typ=" + ((int)machining).ToString());
             for (int num2 = 0; num2 < array.Length; num2++)
             {
                 DataRow dataRow = array[num2];
                 // Column 22 is used as the tool name and column 21 as its id, so existing tools
-                // resolve in jss without a new lookup.
+                // resolve in RecupID without a new lookup.
                 Base_Key item = new Base_Key(dataRow[22].ToString().Trim(), ObjectExtensions.ToInt32(dataRow[21], 0), null);
                 // A key already held in jop is not added again.
                 if (this.jop.IndexOf(item) < 0)
@@ -400,8 +401,8 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
                 partTool_Import.PTO_QT4 = ObjectExtensions.ToInt32(dataRow[30], 0);
                 partTool_Import.PTO_USI = ObjectExtensions.ToInt32(dataRow[25], 0);
                 project_Import.BradavanPartTool.Add(partTool_Import);
-                // jrf counts how many stored links were reloaded across all projects.
-                this.jrf++;
+                // counter8 counts how many stored links were reloaded across all projects.
+                this.counter8++;
             }
         }
     #endregion

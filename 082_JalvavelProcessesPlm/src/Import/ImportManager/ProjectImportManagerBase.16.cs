@@ -35,10 +35,10 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
             NormeLin.Base.Country.Country_Table countryTable;
             DataView dataViewCustomer;
             DataView dataViewCountry;
-            jta("Préparation des nouveaux clients...");
+            BeginStep("Préparation des nouveaux clients...");
             bool boo_nouveau = false;
             // With no customers to import, nothing is loaded or saved, and joq stays as it was.
-            if (jok.BradavanCustomer.Count > 0)
+            if (importFillingManager.BradavanCustomer.Count > 0)
             {
 
                 // We need to check if the customer already exists
@@ -71,7 +71,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
                     dataViewCountry = new DataView(countryTable.GetTable());
 
 
-                    foreach (Jalvavel.Processes.Plm.Import.Objects.Customer_Import customer in jok.BradavanCustomer)
+                    foreach (Jalvavel.Processes.Plm.Import.Objects.Customer_Import customer in importFillingManager.BradavanCustomer)
                     {
                         NormeLin.Base.Customer.Customer_Row customerRow = null;
 
@@ -153,9 +153,9 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
                             
                             #region New Customer -> New Address
                             // new Customer, new address
-                            else if (jok.BradavanAddresses.Count > 0)
+                            else if (importFillingManager.BradavanAddresses.Count > 0)
                             {
-                                foreach (Jalvavel.Processes.Plm.Import.Objects.Address_Import item in jok.BradavanAddresses)
+                                foreach (Jalvavel.Processes.Plm.Import.Objects.Address_Import item in importFillingManager.BradavanAddresses)
                                 {
                                     // The country state is reset for each address, so a country
                                     // found for the previous address is not carried over.
@@ -213,7 +213,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
                             #endregion
 
                             joq.Add(new Processes.Plm.Import.Objects.Base_Key(customer.CLI_NAM, 0, null));
-                            jqn++;
+                            counter1++;
                         }
                         else
                         {
@@ -222,7 +222,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
                             joq.Add(new Processes.Plm.Import.Objects.Base_Key(customer.CLI_NAM, (int)customerRow.CLI_ID, null));
                         }
 
-                        jtg("Ajout du client");
+                        IgnoreData_Import_ValidRowEvent("Ajout du client");
                     }
 
 
@@ -233,7 +233,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
                     // We need to retrieve the customers IDs so we can associate them to jobs
                     if (boo_nouveau)
                     {
-                        jtc();
+                        Import_FillingEvent();
                         // Only the placeholder entries with ID 0 are revisited. The lookup goes by
                         // name through the same view, so it finds the customer rows held in
                         // customerTable after Save.
@@ -271,10 +271,10 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
             //here we fill the jobs from the data base in the CPC table
             try
             {
-                jqa = NormeLin.Plm.Job.Job_Factory.GetForImport(jqq);
+                jobTable = NormeLin.Plm.Job.Job_Factory.GetForImport(noImport);
                 // FindName searches on this key. Job names are therefore matched per customer, so
                 // the same name under two customers counts as two jobs.
-                jqa.SetPrimaryKey(new[] { "JOB_NAM", "CLI_ID" });
+                jobTable.SetPrimaryKey(new[] { "JOB_NAM", "CLI_ID" });
             }
             catch 
             {
@@ -291,32 +291,32 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
 
             // When the database holds no jobs, every imported job is staged as new without a
             // lookup.
-            bool jobExist = jqa.Count > 0;
+            bool jobExist = jobTable.Count > 0;
 
             // Generate the table to save the bridador Job informations
             bridadorJob = NormeLin.Plm.Import.Bridador_Job.Bridador_Job_Factory.GetByImportId(-1);
 
-            jta("Préparation des jobs...");
+            BeginStep("Préparation des jobs...");
 
-            foreach (Jalvavel.Processes.Plm.Import.Objects.Job_Import job in jok.BradavanJob)
+            foreach (Jalvavel.Processes.Plm.Import.Objects.Job_Import job in importFillingManager.BradavanJob)
             {
                 // Now we take the Id using the tables created and the factory
 
-                cliId = jst(job.COM_NAM);
+                cliId = RecupComID(job.COM_NAM);
                 fasId = 0;
 
                 // A FAS is looked up only when the customer is resolved and a FAS name is given.
                 // Otherwise fasId stays 0.
                 if (cliId > 0 && job.FAS_NAM.Length > 0)
                 {
-                    fasId = jsx(cliId, job.FAS_NAM);
+                    fasId = RecupPhaseId(cliId, job.FAS_NAM);
                 }
 
                 // A job whose customer is not resolved (cliId 0 or less) is never matched, so it
                 // is always staged as an addition.
                 if (jobExist && cliId > 0)
                 {
-                    jobRow = jqa.FindName(cliId, job.JOB_NAM);
+                    jobRow = jobTable.FindName(cliId, job.JOB_NAM);
                 }
                 else
                 {
@@ -327,14 +327,14 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
                 {
                     bridadorJobRow = new NormeLin.Plm.Import.Bridador_Job.Bridador_Job_Row(bridadorJob.GetTable());
 
-                    jup(job, bridadorJob, bridadorJobRow, cliId, fasId);
+                    FillBridadorJob(job, bridadorJob, bridadorJobRow, cliId, fasId);
                     // BOO_ADD 1 marks a new job and 0 marks a changed one.
                     bridadorJobRow.BOO_ADD = 1; // 1 only if it is a job to add (wrote in the text file)
-                    jqn++;
+                    counter1++;
                 }
                 else // In case the row exists in the CPC table
                 {
-                    // The imported values are written into the database row first, so that jtb can
+                    // The imported values are written into the database row first, so that setModified can
                     // then tell whether the row differs from what was loaded.
                     job.SetInRow(jobRow); // just a set of row
 
@@ -350,23 +350,23 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
                     }
 
                     // Unchanged existing jobs get no staging row at all.
-                    if (jtb(jobRow)) // If something has changed (in the Row) then save it
+                    if (setModified(jobRow)) // If something has changed (in the Row) then save it
                     {
                         bridadorJobRow = new NormeLin.Plm.Import.Bridador_Job.Bridador_Job_Row(bridadorJob.GetTable());
                         bridadorJobRow.JOB_ID = jobRow.JOB_ID;
 
-                        jup(job, bridadorJob, bridadorJobRow, cliId, fasId);
+                        FillBridadorJob(job, bridadorJob, bridadorJobRow, cliId, fasId);
 
                         bridadorJobRow.BOO_ADD = 0; // Control the row is an edited row
                     }
 
                 }
-                jtg("Mise à jour du Job");
+                IgnoreData_Import_ValidRowEvent("Mise à jour du Job");
             }
 
             // Save data if any
-            NormeLin.ConnexionManager.PlmMain.SaveBulk(bridadorJob, "bridador_import", false);
-            jtc();
+            NormeLin.ConnexionManager.PlmMain.SaveBulk(bridadorJob, bridadorJob.TableName, false);
+            Import_FillingEvent();
         }
 
         /// <summary>
@@ -381,7 +381,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
 
             try
             {
-                CPCJobDet = NormeLin.Plm.JobDet.JobDet_Factory.GetForImport(jqq);
+                CPCJobDet = NormeLin.Plm.JobDet.JobDet_Factory.GetForImport(noImport);
             }
             catch 
             {
@@ -401,11 +401,11 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
 
             // Generate the table to save the bridador JobDet informations
             bridadorJobDet = NormeLin.Plm.Import.Bridador_JobDet.Bridador_JobDet_Factory.GetByImportId(-1);
-            jta("Préparation des assemblages...");
-            foreach (Jalvavel.Processes.Plm.Import.Objects.JobDet_Import jobDet in jok.BradavanJobDet)
+            BeginStep("Préparation des assemblages...");
+            foreach (Jalvavel.Processes.Plm.Import.Objects.JobDet_Import jobDet in importFillingManager.BradavanJobDet)
             {
                 // Now we take the Id using the tables created and the factory
-                comId = jst(jobDet.COM_NAM);
+                comId = RecupComID(jobDet.COM_NAM);
                 jobId = 0;
                 // -1 stands for a drawing, assembly or piece that was not given or not resolved.
                 // FindComJob receives these same values, so a detail without an assembly matches
@@ -418,22 +418,22 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
                 {
                     // The drawing, assembly and piece are resolved only once the job is found.
                     // With no job, the detail keeps jobId 0 and is staged as new.
-                    jobId = jsy(comId, jobDet.JOB_NAM);
+                    jobId = RecupJobId(comId, jobDet.JOB_NAM);
 
                     if (jobId > 0)
                     {
-                        drwId = jsu(comId, jobDet.DWG_NAM);
+                        drwId = RecupDWGId(comId, jobDet.DWG_NAM);
 
                         // A blank or whitespace-only assembly or piece name keeps the -1 marker
                         // instead of being looked up.
                         if (!string.IsNullOrWhiteSpace(jobDet.ASS_NAM.ToTrim()))
                         {
-                            assId = jsv(comId, jobDet.ASS_NAM);
+                            assId = RecupAssemblyId(comId, jobDet.ASS_NAM);
                         }
 
                         if (!string.IsNullOrWhiteSpace(jobDet.PCE_NAM.ToTrim()))
                         {
-                            pceId = (int)jsw(comId, jobDet.PCE_NAM);
+                            pceId = (int)RecupPartId(comId, jobDet.PCE_NAM);
                         }
                     }
                 }
@@ -452,17 +452,17 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
                 {
                     bridadorJobDetRow = new NormeLin.Plm.Import.Bridador_JobDet.Bridador_JobDet_Row(bridadorJobDet.GetTable());
 
-                    juq(jobDet, bridadorJobDet, bridadorJobDetRow, comId, jobId, drwId, assId, pceId);
+                    Fill(jobDet, bridadorJobDet, bridadorJobDetRow, comId, jobId, drwId, assId, pceId);
 
                     // 1 only if it a jobdet to add (wrote in the text file) else 0 or 2
                     bridadorJobDetRow.BOO_ADD = 1;
-                    // jqn counts every record staged or created as new, whether customer, job or
+                    // counter1 counts every record staged or created as new, whether customer, job or
                     // job detail.
-                    jqn++;
+                    counter1++;
                 }
                 else // In case the row exists in the CPC table
                 {
-                    // The imported values are written into the loaded row before jtb compares it
+                    // The imported values are written into the loaded row before setModified compares it
                     // with its loaded state.
                     jobDet.SetInRow(jobDetRow); // just a set of row
 
@@ -471,9 +471,9 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
                     // to it.
                     bridadorJobDetRow.LAN_ID = jobDetRow.LAN_ID;
 
-                    juq(jobDet, bridadorJobDet, bridadorJobDetRow, comId, jobId, drwId, assId, pceId);
+                    Fill(jobDet, bridadorJobDet, bridadorJobDetRow, comId, jobId, drwId, assId, pceId);
 
-                    if (jtb(jobDetRow)) // If something has changed (in the Row)
+                    if (setModified(jobDetRow)) // If something has changed (in the Row)
                     {
                         // Controle the row is an edited row
                         bridadorJobDetRow.BOO_ADD = 0;
@@ -485,12 +485,12 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
                         bridadorJobDetRow.BOO_ADD = 2;
                     }
                 }
-                jtg("Mise a jour enregistrement terminee.");
+                IgnoreData_Import_ValidRowEvent("Mise a jour enregistrement terminee.");
             }
             // Save data if any
-            NormeLin.ConnexionManager.PlmMain.SaveBulk(bridadorJobDet, "bridador_import", false);
+            NormeLin.ConnexionManager.PlmMain.SaveBulk(bridadorJobDet, bridadorJobDet.TableName, false);
 
-            jtc();
+            Import_FillingEvent();
         }
 
     }

@@ -407,7 +407,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
                 }
             }
             // Sauvegarde de la table d'import
-            NormeLin.ConnexionManager.PlmMain.SaveBulk(TblDestination, "BRIDADOR_Assembly", false);
+            NormeLin.ConnexionManager.PlmMain.SaveBulk(TblDestination, TblDestination.TableName, false);
 
             SaveData();
         }

@@ -7,6 +7,7 @@ using NormeLin;
 using NormeLin.Base.Tooling;
 using NormeLin.Plm;
 using NormeLin.Plm.AssemblyBlockTooling;
+using NormeLin.Plm.Import.Bridador_AssemblyTool;
 using NormeLin.Plm.Import.Bridador_Assembly_Block_Tooling;
 using NormeLin.Plm.Import.Bridador_Assembly_Weld;
 using NormeLin.Plm.Import.Bridador_Assembly_Weld_Guid;
@@ -21,28 +22,28 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
 		#region Bulk
 		private void juj()
 		{
-			jpn = Bridador_AssemblyTool_Factory.GetTblEmpty();
-			jpk = Bridador_Assembly_Block_Tooling_Factory.GetTblEmpty();
-			jpl = Bridador_Assembly_Weld_Factory.GetTblEmpty();
-			jpm = Bridador_Assembly_Weld_Guid_Factory.GetTblEmpty();
-			jqn = 0;
-			jta("Import assembly tooling");
-			foreach (var project in jok.BradavanProject)
+			bridadorAssToolTable = Bridador_AssemblyTool_Factory.GetTblEmpty();
+			bridadorAssBlockToolingTable = Bridador_Assembly_Block_Tooling_Factory.GetTblEmpty();
+			bridadorAssWeldTable = Bridador_Assembly_Weld_Factory.GetTblEmpty();
+			bridadorAssWeldGuidTable = Bridador_Assembly_Weld_Guid_Factory.GetTblEmpty();
+			counter1 = 0;
+			BeginStep("Import assembly tooling");
+			foreach (var project in importFillingManager.BradavanProject)
 			{
 				foreach (var assembly in project.BradavanAssembly)
 				{
 					// This lookup takes the same arguments for every assembly.
-					int toolingId = Tooling_Factory.GetToolingForCorrespondance(CurrentCompany.ID, Core.Base.Enums.Usinage.AssemblyWeld);
+					int toolingId = Tooling_Factory.GetToolingForCorrespondance(CurrentCompany.ID, Core.Base.Enums.Usinage.Soudure);
 
 					// A tooling row is added only when welds are requested, a tooling exists for
 					// assembly welds, and the assembly has at least one weld.
 					if (Param.Welds && toolingId > 0 && assembly.WeldNumber > 0)
 					{
-						var row = new Bridador_AssemblyTool_Row(jpn.GetTable());
-						row.BRIDADOR_ID = jqq;
+						var row = new Bridador_AssemblyTool_Row(bridadorAssToolTable.GetTable());
+						row.BRIDADOR_ID = noImport;
 						row.COM_NAM = project.COM_NAM;
 						row.ASS_NAM = assembly.ASS_NAM;
-						var assemblyId = jsv(jst(project.COM_NAM), assembly.ASS_NAM);
+						var assemblyId = RecupAssemblyId(RecupComID(project.COM_NAM), assembly.ASS_NAM);
 						// A non-positive assembly id is stored as DBNull rather than as the raw
 						// value.
 						if (assemblyId > 0)
@@ -54,49 +55,49 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
 						row.ATO_QT1 = assembly.WeldLength;
 						row.ATO_QT2 = assembly.WeldNumber;
 						row.BOO_ADD = 1;
-						jpn.NewRow(row);
-						jqn++;
+						bridadorAssToolTable.NewRow(row);
+						counter1++;
 					}
-					jtg("Assembly weld");
+					IgnoreData_Import_ValidRowEvent("Assembly weld");
 				}
 			}
 			// Each staging table is bulk-saved right after its own loop.
-			ConnexionManager.PlmMain.SaveBulk(jpn, "Assembly weld");
-			jtc();
+			ConnexionManager.PlmMain.SaveBulk(bridadorAssToolTable, bridadorAssToolTable.TableName, false);
+			Import_FillingEvent();
 			//All assembly block
-			jqn = 0;
-			jta("Import assembly block tooling");
-			foreach (var project in jok.BradavanProject)
+			counter1 = 0;
+			BeginStep("Import assembly block tooling");
+			foreach (var project in importFillingManager.BradavanProject)
 			{
 				foreach (var blockTooling in project.BradavanAssBlockTooling)
 				{
-					var row = new Bridador_Assembly_Block_Tooling_Row(jpk.GetTable());
+					var row = new Bridador_Assembly_Block_Tooling_Row(bridadorAssBlockToolingTable.GetTable());
 					// Unlike the weld pass, this looks the assembly up by the project's COM_ID.
 					// When no id is found, ASS_ID is left unassigned.
-					var assemblyId = jsv(project.COM_ID, blockTooling.ASS_NAM);
+					var assemblyId = RecupAssemblyId(project.COM_ID, blockTooling.ASS_NAM);
 					if (assemblyId > 0)
 						row.ASS_ID = assemblyId;
-					row.BRIDADOR_ID = jqq;
+					row.BRIDADOR_ID = noImport;
 					row.ABT_ORD = blockTooling.ABT_ORD;
 					row.ABT_ORI = blockTooling.ABT_ORI;
 					row.ASS_NAM = blockTooling.ASS_NAM;
 					row.ABT_TYPE = blockTooling.ABT_TYPE;
 					row.COM_NAM = blockTooling.COM_NAM;
 					row.BOO_ADD = 1;
-					jpk.NewRow(row);
-					jqn++;
-					jtg("Assembly weld");
+					bridadorAssBlockToolingTable.NewRow(row);
+					counter1++;
+					IgnoreData_Import_ValidRowEvent("Assembly weld");
 				}
 			}
-			ConnexionManager.PlmMain.SaveBulk(jpk, "Assembly block tooling");
-			jtc();
-			jqn = 0;
-			jta("Import weld welding");
-			foreach (var project in jok.BradavanProject)
+			ConnexionManager.PlmMain.SaveBulk(bridadorAssBlockToolingTable, bridadorAssBlockToolingTable.TableName, false);
+			Import_FillingEvent();
+			counter1 = 0;
+			BeginStep("Import weld welding");
+			foreach (var project in importFillingManager.BradavanProject)
 			{
 				foreach (var weld in project.BradavanAssWeld)
 				{
-					var row = new Bridador_Assembly_Weld_Row(jpl.GetTable());
+					var row = new Bridador_Assembly_Weld_Row(bridadorAssWeldTable.GetTable());
 					foreach (var keyItem in project.BradavanKeyAssItem)
 					{
 						// A key item matches a part when either its GUID list or its Tekla ID list
@@ -120,7 +121,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
 						row.KEYRI_MAT1 = ConversionFunctions.ByteZip(ConversionFunctions.StringToByte(Matrix.Serialize(Matrix.Identity(4))));
 					if (row.KEYRI_MAT2.IsNullOrDbNull())
 						row.KEYRI_MAT2 = ConversionFunctions.ByteZip(ConversionFunctions.StringToByte(Matrix.Serialize(Matrix.Identity(4))));
-					row.BRIDADOR_ID = jqq;
+					row.BRIDADOR_ID = noImport;
 					row.COM_NAM = weld.ComNam;
 					row.ASS_NAM = weld.AssNam;
 					// Part names are cut to their first 31 characters.
@@ -128,21 +129,21 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
 					row.PCE_NAM2 = weld.SecondaryPart.Left(31);
 					row.BOO_ADD = 1;
 					weld.SetInRow(row);
-					jpl.NewRow(row);
-					jqn++;
-					jtg("Assembly weld");
+					bridadorAssWeldTable.NewRow(row);
+					counter1++;
+					IgnoreData_Import_ValidRowEvent("Assembly weld");
 				}
 			}
-			ConnexionManager.PlmMain.SaveBulk(jpl, "Assembly weld");
-			jtc();
-			jqn = 0;
-			jta("Import weld welding");
-			foreach (var project in jok.BradavanProject)
+			ConnexionManager.PlmMain.SaveBulk(bridadorAssWeldTable, bridadorAssWeldTable.TableName, false);
+			Import_FillingEvent();
+			counter1 = 0;
+			BeginStep("Import weld welding");
+			foreach (var project in importFillingManager.BradavanProject)
 			{
 				foreach (var weldGuid in project.BradavanAssWeldGuid)
 				{
-					var row = new Bridador_Assembly_Weld_Guid_Row(jpm.GetTable());
-					row.BRIDADOR_ID = jqq;
+					var row = new Bridador_Assembly_Weld_Guid_Row(bridadorAssWeldGuidTable.GetTable());
+					row.BRIDADOR_ID = noImport;
 					row.COM_NAM = weldGuid.ComNam;
 					row.ASS_NAM = weldGuid.AssNam;
 					row.PCE_NAM1 = weldGuid.PceNam.Left(31);
@@ -157,13 +158,13 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
 					row.KEYDI_GUID_EXT = weldGuid.AssGuid;
 					row.BOO_ADD = 1;
 					weldGuid.SetInRow(row);
-					jpm.NewRow(row);
-					jqn++;
-					jtg("Assembly weld guid");
+					bridadorAssWeldGuidTable.NewRow(row);
+					counter1++;
+					IgnoreData_Import_ValidRowEvent("Assembly weld guid");
 				}
 			}
-			ConnexionManager.PlmMain.SaveBulk(jpm, "Assembly weld guid");
-			jtc();
+			ConnexionManager.PlmMain.SaveBulk(bridadorAssWeldGuidTable, bridadorAssWeldGuidTable.TableName, false);
+			Import_FillingEvent();
 		}
 		#endregion
 	}

@@ -42,18 +42,18 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
             int com_id = 0;
             bool exist_com = false;
 
-            jpp = Drawing_Factory.GetForImport(jqq);
-            if (jpp == null) throw new Exception("Impossible de charger la Table Drawing");
-            jpp.SetPrimaryKey(Drawing_Table.PNO_COL, Drawing_Table.DNO_COL);
+            drawingTable = Drawing_Factory.GetForImport(noImport);
+            if (drawingTable == null) throw new Exception("Impossible de charger la Table Drawing");
+            drawingTable.SetPrimaryKey("COM_ID", "DWG_NAM");
 
             object[] RechPrim = new object[2];
 
-            jpe = Bridador_Drawing_Factory.GetTblEmpty();
+            bridadorDrawingTable = Bridador_Drawing_Factory.GetTblEmpty();
 
-            jpe.SetPrimaryKey(Bridador_Drawing_Table.BRIDADOR_ID_COL, Bridador_Drawing_Table.DNO_COL);
-            jta("Suppresion des tables d'import");
+            bridadorDrawingTable.SetPrimaryKey("BRIDADOR_DRA_ID", "DWG_NAM");
+            BeginStep("Suppresion des tables d'import");
 
-            foreach (Project_Import ipo_Row in jok.BradavanProject)
+            foreach (Project_Import ipo_Row in importFillingManager.BradavanProject)
             {
                 // BOO_ADD of 1 marks a project that is new in this import, so it has no stored
                 // drawings to match; any other value means the project already exists.
@@ -71,7 +71,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
                         // The key is (project id, drawing name), matching the primary key set on
                         // the Drawing table above; RechPrim[0] is already set once per project.
                         RechPrim[1] = dwg_Row.DWG_NAM;
-                        ipp_row = jpp.FindPrimaryKey(RechPrim);
+                        ipp_row = drawingTable.FindPrimaryKey(RechPrim);
 
                     }
                     else
@@ -79,42 +79,42 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
 
 
                     // No stored drawing found: the drawing is staged as an addition with BOO_ADD =
-                    // 1 and counted in jqn.
+                    // 1 and counted in counter1.
                     if (ipp_row == null)
                     {
-                        ipe_Row = new NormeLin.Plm.Import.Bridador_Drawing.Bridador_Drawing_Row(jpe.GetTable());
-                        juu(dwg_Row, jpe, ipe_Row, com_id);
+                        ipe_Row = new NormeLin.Plm.Import.Bridador_Drawing.Bridador_Drawing_Row(bridadorDrawingTable.GetTable());
+                        Fill(dwg_Row, bridadorDrawingTable, ipe_Row, com_id);
                         ipe_Row.BOO_ADD = 1;
 
-                        com_node = GetCompareNodePLM(ipo_Row.COM_NAM, "");
+                        com_node = GetCompareNodePLM(ipo_Row.COM_NAM, "", string.Empty, string.Empty, false);
 
                         // The added drawing's node is attached to the tree only when a node exists
                         // for the project; with no project node, nothing is added to the tree.
                         if (com_node != null)
                         {
-                            dwg_node = GetNewCompareNode(dwg_Row.DWG_NAM, -1, Level.DRAWING, dwg_Row.DWG_NAM == string.Empty);
+                            dwg_node = GetNewCompareNode(dwg_Row.DWG_NAM, -1, Level.Drawing, dwg_Row.DWG_NAM == string.Empty);
 
                             if (Param.bQuantitePlan) dwg_node.CreateStringCell("Qté", dwg_Row.DWG_QTY.ToString());
 
-                            dwg_node.StateNode = StateNode.ADD;
+                            dwg_node.StateNode = StateNode.Add;
 
-                            AddCompareNodeToNode(com_node, Level.DRAWING, dwg_node);
+                            AddCompareNodeToNode(com_node, Level.Drawing, dwg_node);
 
                         }
 
-                        jqn++;
+                        counter1++;
                     }
                     else
                     {
-                        // The imported values are written into the stored row first, so jtb and
+                        // The imported values are written into the stored row first, so setModified and
                         // the quantity check below see the row as modified against its original
                         // values.
                         dwg_Row.SetInRow(ipp_row);
-                        jvc(dwg_Row, ipp_row);
+                        __fillDrawingForeignKeyValues(dwg_Row, ipp_row);
 
-                        // The node is built before jtb runs, so an unchanged drawing still gets a
+                        // The node is built before setModified runs, so an unchanged drawing still gets a
                         // node, and that node is attached to its project node below.
-                        dwg_node = GetNewCompareNode(dwg_Row.DWG_NAM, -1, Level.DRAWING, dwg_Row.DWG_NAM == string.Empty);
+                        dwg_node = GetNewCompareNode(dwg_Row.DWG_NAM, -1, Level.Drawing, dwg_Row.DWG_NAM == string.Empty);
 
                         if (dwg_node != null)
                         {
@@ -123,9 +123,9 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
                             dwg_node.CreateStringCell("Qté", ipp_row.DWG_QTY.ToString());
                         }
 
-                        // The drawing is staged as an update only when jtb returns true for the
+                        // The drawing is staged as an update only when setModified returns true for the
                         // modified row; otherwise only the comparison node is kept.
-                        if (jtb(ipp_row))
+                        if (setModified(ipp_row))
                         {
                             if (ModuleManager.Manager.HaveModule(Features.ShippingManagement))
                             {
@@ -133,10 +133,10 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
                                 // stored becoming 3; a rise or an unchanged quantity records
                                 // nothing. The Original version holds the value from before
                                 // SetInRow.
-                                if (jpp.IsFieldUpdate(ipp_row.DataRow, "Qté") && ipp_row.DWG_QTY.ToInt32(0) < ipp_row.DataRow["Qté", DataRowVersion.Original].ToInt32(0))
+                                if (drawingTable.IsFieldUpdate(ipp_row.DataRow, "Qté") && ipp_row.DWG_QTY.ToInt32(0) < ipp_row.DataRow["Qté", DataRowVersion.Original].ToInt32(0))
                                 {
                                     UpdateData data = new UpdateData();
-                                    data.Level = Level.DRAWING;
+                                    data.Level = Level.Drawing;
                                     data.ID = ipp_row.DWG_ID.ToInt32(0);
                                     data.BradavanProperty = new List<PropertyData>();
 
@@ -145,21 +145,21 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
                                     // The shipping manager is created lazily, on the first
                                     // quantity drop, and is shared by every drawing in this
                                     // import.
-                                    if (jrp == null) jrp = new ShipInteractionManager(Level.DRAWING);
+                                    if (shipInteractionManager2 == null) shipInteractionManager2 = new ShipInteractionManager(Level.Drawing);
 
-                                    jrp.UpdatedQtyData.Add(data);
+                                    shipInteractionManager2.UpdatedQtyData.Add(data);
                                 }
                             }
 
                             // The staged update keeps the stored id and revision, takes the
-                            // imported fields from juu, and then takes back the stored RES,
-                            // comment, CON and DES values, so juu cannot overwrite them.
-                            ipe_Row = new NormeLin.Plm.Import.Bridador_Drawing.Bridador_Drawing_Row(jpe.GetTable());
+                            // imported fields from Fill, and then takes back the stored RES,
+                            // comment, CON and DES values, so Fill cannot overwrite them.
+                            ipe_Row = new NormeLin.Plm.Import.Bridador_Drawing.Bridador_Drawing_Row(bridadorDrawingTable.GetTable());
 
                             ipe_Row.DWG_ID = ipp_row.DWG_ID;
                             ipe_Row.DWG_REV = ipp_row.DWG_REV;
 
-                            juu(dwg_Row, jpe, ipe_Row, com_id);
+                            Fill(dwg_Row, bridadorDrawingTable, ipe_Row, com_id);
 
                             ipe_Row.DWG_RES = ipp_row.DWG_RES;
                             ipe_Row.DWG_CMT1 = ipp_row.DWG_CMT1;
@@ -178,33 +178,33 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
                                 // id and is marked UPDATE; an unchanged drawing keeps its default
                                 // state.
                                 dwg_node.ID = Convert.ToInt32(ipp_row.DWG_ID);
-                                dwg_node.StateNode = StateNode.UPDATE;
+                                dwg_node.StateNode = StateNode.Update;
 
                             }
                         }
 
-                        com_node = GetCompareNodePLM(dwg_Row.COM_NAM, dwg_Row.DWG_NAM);
+                        com_node = GetCompareNodePLM(dwg_Row.COM_NAM, dwg_Row.DWG_NAM, string.Empty, string.Empty, false);
 
                     if (com_node != null)
                     {
                         // An updated drawing also marks its project node as UPDATE, so the change
                         // is visible at project level.
-                        if (dwg_node.StateNode == StateNode.UPDATE) com_node.StateNode = StateNode.UPDATE;
+                        if (dwg_node.StateNode == StateNode.Update) com_node.StateNode = StateNode.Update;
 
                         com_node.ElementAttached = dwg_node;
                     }
 
                     }
 
-                    jtg("Création table Import Drawing");
+                    IgnoreData_Import_ValidRowEvent("Création table Import Drawing");
 
                 }
             }
 
             // Staged rows are held in memory and written to the database in one bulk save, after
             // every project has been processed.
-            PlmMain.SaveBulk(jpe, "Sauvegarde des dessins livrés: ", false);
-            jtc();
+            NormeLin.ConnexionManager.PlmMain.SaveBulk(bridadorDrawingTable, bridadorDrawingTable.TableName, false);
+            Import_FillingEvent();
         }
 
         /// <summary>
@@ -302,9 +302,9 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
         private void FillBridadorPart(Part_Import Row, NormeLin.Plm.Import.Bridador_Part.Bridador_Part_Table tbl, NormeLin.Plm.Import.Bridador_Part.Bridador_Part_Row
              Row_Imp, int int_COM_ID, bool checkManual, string com_nam = null, string part_nam = null)
         {
-            // Every staged row carries the current import id jqq, so the rows of one import stay
+            // Every staged row carries the current import id noImport, so the rows of one import stay
             // grouped.
-            Row_Imp.BRIDADOR_ID = jqq;
+            Row_Imp.BRIDADOR_ID = noImport;
 
             // A non-null com_nam or part_nam overrides the name from the import row.
             Row_Imp.PCE_NAM = (part_nam == null) ? Row.PCE_NAM : part_nam;
@@ -317,11 +317,11 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
             // row is staged without them.
             if (Row.BOO_BOLT == 0)
             {
-                juw(Row, Row_Imp);
+                ApplyPartValues(Row, Row_Imp);
                 CamHelper.TestBlocShape(Row_Imp.GetManager(false).Cam);
                 // Profile and material are looked up by the part's keys; the result can be null
                 // when no match exists.
-                Row_Imp.UpdateNetAndGrossWeight(jpt.FindPrimaryKey(new object[] { Row.PCE_PRF }), jpu.FindPrimaryKey(new object[] { Row.PCE_MAT }), null, true);
+                Row_Imp.UpdateNetAndGrossWeight(profileTable.FindPrimaryKey(new object[] { Row.PCE_PRF }), materialTable.FindPrimaryKey(new object[] { Row.PCE_MAT }), null, true);
                 Row_Imp.CalcPerimetre();
             }
             tbl.NewRow(Row_Imp);
@@ -337,7 +337,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
           tbl, NormeLin.Plm.Import.Bridador_PartTool.Bridador_PartTool_Row Row_Imp)
         {
 
-            Row_Imp.BRIDADOR_ID = jqq;
+            Row_Imp.BRIDADOR_ID = noImport;
 
             Row_Imp.PCE_NAM = Row.PCE_NAM;
             Row_Imp.COM_NAM = Row.COM_NAM;
@@ -350,7 +350,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
         private void FillBridadorPhase(Phase_Import Row, NormeLin.Plm.Import.Bridador_Phase.Bridador_Phase_Table
            tbl, NormeLin.Plm.Import.Bridador_Phase.Bridador_Phase_Row Row_Imp, int int_COM_ID)
         {
-            Row_Imp.BRIDADOR_ID = jqq;
+            Row_Imp.BRIDADOR_ID = noImport;
             Row_Imp.COM_NAM = Row.COM_NAM;
 
             Row_Imp.FAS_NAM = Row.FAS_NAM;
@@ -369,7 +369,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
          tbl, NormeLin.Plm.Import.Bridador_Job.Bridador_Job_Row Row_Imp, int int_COM_ID, int int_FAS_ID)
         {
 
-            Row_Imp.BRIDADOR_ID = jqq;
+            Row_Imp.BRIDADOR_ID = noImport;
 
             Row_Imp.JOB_NAM = Row.JOB_NAM;
 

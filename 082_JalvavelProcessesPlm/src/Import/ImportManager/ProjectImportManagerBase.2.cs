@@ -104,8 +104,8 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
             // -1 means no link; it is stored as DBNull in LNK_ID and later turns off drawing
             // dispatching and the data comparison.
             lnkId2 = lnkId;
-            jri = options;
-            joi = result;
+            this.options = options;
+            linkImportResult = result;
             // Loading by id -1 gives an empty table that keeps the schema, so the new row can be
             // built from it without reading existing records.
             NormeLin.Base.Link_Data.Link_Data_Table linkDataTable = NormeLin.Base.Link_Data.Link_Data_Factory.GetById(-1);
@@ -116,13 +116,13 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
                 newRow.LNK_ID = lnkId2;
             // The restitution mode is copied here so the filling manager gets it in StartImport
             // without reading the options again.
-            jra = options.Restitution;
+            flag4 = options.Restitution;
             linkDataTable.NewRow(newRow);
             linkDataTable.BeginSave();
             NormeLin.Base.Link_Data.Link_Data_Factory.Save(linkDataTable);
             // The import number is read only after Save, because BRIDADOR_ID is filled in by the
             // database; every later step of this import is keyed on it.
-            jqq = (int)newRow.BRIDADOR_ID;
+            noImport = (int)newRow.BRIDADOR_ID;
         }
 
         /// <summary>
@@ -138,84 +138,84 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
                 System.Threading.Thread.CurrentThread.CurrentCulture = Variables.Culture;
 
                 // Definition du fichier log
-                if (joi != null && joi.HasCam3D)
-                    jrj = new ProjectImportLogFile();
+                if (linkImportResult != null && linkImportResult.HasCam3D)
+                    logFile = new ProjectImportLogFile();
 
                 start();
 
                 //ENAVANT/RETOUR : on overwrite le code CP
-                jrh = null;
+                encoder = null;
                 // A code page of -1 in the options, or the global default flag, falls back to the
                 // company code page.
-                if (Param.DefaultCodePage || (int)jri.CodePage == -1)
+                if (Param.DefaultCodePage || (int)options.CodePage == -1)
                 {
-                    jrh = new ImportEncoder(ValvoNia.Base.Param.CodePage);
+                    encoder = new ImportEncoder(ValvoNia.Base.Param.CodePage);
                 }
                 else
                 {
-                    jrh = new ImportEncoder(jri.CodePage);
+                    encoder = new ImportEncoder(options.CodePage);
                 }
 
-                jpt = NormeLin.Base.Profile.Profile_Factory.GetAll();
+                profileTable = NormeLin.Base.Profile.Profile_Factory.GetAll();
                 // The profile table is keyed on PRF_GUID here; SetProfileStrict may re-key a
                 // reloaded table on PRF_ID.
-                jpt.SetPrimaryKey("PRF_GUID");
+                profileTable.SetPrimaryKey("PRF_GUID");
 
-                jpy = NormeLin.Plm.GrpFab.GrpFab_Factory.GetForCompany_OrderByNam(CurrentCompany.ID);
-                jpy.SetPrimaryKey("GRP_GUID");
+                grpFabTable = NormeLin.Plm.GrpFab.GrpFab_Factory.GetForCompany_OrderByNam(CurrentCompany.ID);
+                grpFabTable.SetPrimaryKey("GRP_GUID");
 
-                jqb = NormeLin.Plm.WsMacro.WsMacro_Factory.GetMacroTechnologies(CurrentCompany.ID);
+                macroTechnologies = NormeLin.Plm.WsMacro.WsMacro_Factory.GetMacroTechnologies(CurrentCompany.ID);
 
-                // Execution classes are loaded only when EN1090 handling is on; otherwise jqc
+                // Execution classes are loaded only when EN1090 handling is on; otherwise executionClassTable
                 // keeps its earlier value.
                 if (Param.GestionNormeEN1090)
                 {
-                    jqc = NormeLin.Base.ExecutionClass.ExecutionClass_Factory.GetByCpyId(ValvoNia.Base.CurrentCompany.ID);
+                    executionClassTable = NormeLin.Base.ExecutionClass.ExecutionClass_Factory.GetByCpyId(ValvoNia.Base.CurrentCompany.ID);
 
                 }
 
                 // Drawing dispatching needs an existing link, so a -1 link turns it off even when
                 // the option asks for it.
-                bool RunDrawingDispatching = ((lnkId2 > -1) && jri.DrawingDispatching);
+                bool RunDrawingDispatching = ((lnkId2 > -1) && options.DrawingDispatching);
                 // Initialisation du gestionnaire de vérification
-                jok = new ImportFillingManager(RunDrawingDispatching, jri.DrillChecking, jri.DrillCheckingGap);
+                importFillingManager = new ImportFillingManager(RunDrawingDispatching, options.DrillChecking, options.DrillCheckingGap);
                 // All handlers are attached before ReportProgress(0) so the first progress value
                 // reaches the caller.
-                jok.ProgressChanged += new System.ComponentModel.ProgressChangedEventHandler(ImportFillingManagerProgressChanged);
-                jok.DrawingDispatchingLoad += new DrawingDispatchingEventHandler(ImportDrawingDispatchingLoad);
-                jok.SelectProfileUnit += new SelectProfileUnitEventHandler(profileAutoUnit);
-                jok.LogMessageAdded += new LogMessageAddedEventHandler(AddImportLogMessage);
-                jok.ReportProgress(0);
+                importFillingManager.ProgressChanged += new System.ComponentModel.ProgressChangedEventHandler(Import_ProgressChanged);
+                importFillingManager.DrawingDispatchingLoad += new DrawingDispatchingEventHandler(ImportDrawingDispatchingLoad);
+                importFillingManager.SelectProfileUnit += new SelectProfileUnitEventHandler(profileAutoUnit);
+                importFillingManager.LogMessageAdded += new LogMessageAddedEventHandler(AddImportLogMessage);
+                importFillingManager.ReportProgress(0);
 
-                jok.BridadorProjectTable = NormeLin.Plm.Import.Bridador_Project.Bridador_Project_Factory.GetByImportId(NoImport);
-                jok.BridadorProjectTable.SetPrimaryKey("BRIDADOR_PROJECT_ID");
-                jok.FlatStdTable = NormeLin.Plm.FlatStd.FlatStd_Factory.GetCheckedForCompany(CurrentCompany.ID);
+                importFillingManager.BridadorProjectTable = NormeLin.Plm.Import.Bridador_Project.Bridador_Project_Factory.GetByImportId(NoImport);
+                importFillingManager.BridadorProjectTable.SetPrimaryKey("BRIDADOR_PROJECT_ID");
+                importFillingManager.FlatStdTable = NormeLin.Plm.FlatStd.FlatStd_Factory.GetCheckedForCompany(CurrentCompany.ID);
                 // The filling manager writes its rows under the import number created by the
                 // constructor.
-                jok.NoImport = jqq;
-                jok.Encoder = jrh;
-                jok.Restitution = jra;
+                importFillingManager.NoImport = noImport;
+                importFillingManager.Encoder = encoder;
+                importFillingManager.Restitution = flag4;
 
                 ValvoNia.Cad.Cam.FlatStdConverterParams cvParams = ValvoNia.Cad.Cam.FlatStdConverterParams.FromParams();
                 // Table mode makes the converter work from the FlatStd table passed in rather than
                 // reading it again.
                 cvParams.Table = true;
-                cvParams.FlatStdTable = jok.FlatStdTable;
-                jok.FlatStdConverter = new FlatStdConverter(cvParams);
-                jok.FlatStdConverter.ProfileFlatStdPlatRequired += FlatStdConverter_ProfileFlatStdPlatRequired;
+                cvParams.FlatStdTable = importFillingManager.FlatStdTable;
+                importFillingManager.FlatStdConverter = new FlatStdConverter(cvParams);
+                importFillingManager.FlatStdConverter.ProfileFlatStdPlatRequired += OnProfileFlatStdRequired;
 
-                jok.ToolingTable = NormeLin.Base.Tooling.Tooling_Factory.GetToolingForCompany(CurrentCompany.ID);
-                jok.ToolingTable.SetPrimaryKey("TOL_ID");
-                jok.Prefixe = jqr;
+                importFillingManager.ToolingTable = NormeLin.Base.Tooling.Tooling_Factory.GetToolingForCompany(CurrentCompany.ID);
+                importFillingManager.ToolingTable.SetPrimaryKey("TOL_ID");
+                importFillingManager.Prefixe = flag1;
 
                 // Assembly groups are fetched only when the company has at least one group;
-                // otherwise jqi is not loaded.
-                jqz = jpy.Count > 0;
+                // otherwise dataSet is not loaded.
+                flag3 = grpFabTable.Count > 0;
 
                 // Recup de la table des grps
-                if (jqz)
+                if (flag3)
                 {
-                    jqi = NormeLin.Plm.GrpFab.GrpFab_Factory.GetDataSetGrpFab(jpy.GetTable(), CurrentCompany.ID);
+                    dataSet = NormeLin.Plm.GrpFab.GrpFab_Factory.GetDataSetGrpFab(grpFabTable.GetTable(), CurrentCompany.ID);
                 }
 
                 // Infos d'import contenues dans le Link
@@ -223,9 +223,9 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
                 {
                     // Comparison with earlier data needs an existing link; with no link it is
                     // never started.
-                    if (jri.DataCompare != ProjectCompareMode.None)
+                    if (options.DataCompare != ProjectCompareMode.None)
                     {
-                        joh = jri.DataCompare;
+                        compareMode = options.DataCompare;
                         OnInitCompare();
                     }
                 }
@@ -241,61 +241,61 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
 
                 int partProcessId = ProcessId;
                 if (ProcessId == -1) partProcessId = androCutDefaultPartProcessesId;
-                jqg = NormeLin.Plm.PartProcesses.PartProcesses_Factory.GetById(partProcessId).GetFirst();
+                partProcessesRow = NormeLin.Plm.PartProcesses.PartProcesses_Factory.GetById(partProcessId).GetFirst();
 
                 Jalvavel.Processes.Plm.AutoProcessing.AutoProcessingConfiguration conf = null;
                 // No part process found leaves conf null, and the import managers get no
                 // auto-processing configuration.
-                if (jqg != null)
+                if (partProcessesRow != null)
                 {
-                    conf = Jalvavel.Processes.Plm.AutoProcessing.AutoProcessingConfiguration.Deserialize(jqg.PRC_OPT.ToString());
+                    conf = Jalvavel.Processes.Plm.AutoProcessing.AutoProcessingConfiguration.Deserialize(partProcessesRow.PRC_OPT.ToString());
                 }
 
-                if (joi != null)
+                if (linkImportResult != null)
                 {
                     // Only a 3D result is read and analysed here, before RunImport; the other
                     // manager reads during RunImport.
-                    if (joi.HasCam3D)
+                    if (linkImportResult.HasCam3D)
                     {
-                        joj = new Cam3DProjectImportManager(jok, joi as ElnoRa.Link.ILinkImportResultWithCam3D, jrj, jqb, conf);
-                        joj.RunReading();
-                        joj.RunAnalysis();
+                        fileImportManager = new Cam3DProjectImportManager(importFillingManager, linkImportResult as ElnoRa.Link.ILinkImportResultWithCam3D, logFile, macroTechnologies, conf);
+                        fileImportManager.RunReading();
+                        fileImportManager.RunAnalysis();
                     }
                     else
                     {
-                        joj = new CamProjectImportManager(jok, jqb, conf);
+                        fileImportManager = new CamProjectImportManager(importFillingManager, macroTechnologies, conf);
                     }
                 }
                 else
                 {
-                    joj = new CamProjectImportManager(jok, jqb, conf);
+                    fileImportManager = new CamProjectImportManager(importFillingManager, macroTechnologies, conf);
                 }
 
-                bool ret = joj.RunImport();
+                bool ret = fileImportManager.RunImport();
 
                 // The hole and mark errors are taken whatever RunImport returned, so they are
                 // known even after a read failure.
-                mListPartHoleError = joj.GetListPartHoleError();
-                mListPartMarkError = joj.GetListPartMarkError();
-                // The progress handler is removed before RunEndImports so its progress no longer
+                mListPartHoleError = fileImportManager.GetListPartHoleError();
+                mListPartMarkError = fileImportManager.GetListPartMarkError();
+                // The progress handler is removed before OnFillProject so its progress no longer
                 // goes through this handler.
-                jok.ProgressChanged -= new System.ComponentModel.ProgressChangedEventHandler(ImportFillingManagerProgressChanged);
+                importFillingManager.ProgressChanged -= new System.ComponentModel.ProgressChangedEventHandler(Import_ProgressChanged);
 
                 // The end-of-import steps run only after a good read; a failed read logs a file
-                // error and sets jre to false.
+                // error and sets needRefresh3D to false.
                 if (ret == true)
                 {
-                    ret = RunEndImports();
+                    ret = OnFillProject();
                 }
                 else
                 {
                     OnLogMessageAdded(Traduction.TradWord("Erreur de lecture de fichier") + Environment.NewLine);
-                    jre = false;
+                    needRefresh3D = false;
                 }
                 OnEndRunImport();
                 // The FlatStd handler is removed once the import has ended, whether or not it
                 // succeeded.
-                jok.FlatStdConverter.ProfileFlatStdPlatRequired -= new ProfileFlatStdPlatRequiredEventHandler(FlatStdConverter_ProfileFlatStdPlatRequired);
+                importFillingManager.FlatStdConverter.ProfileFlatStdPlatRequired -= new ProfileFlatStdPlatRequiredEventHandler(OnProfileFlatStdRequired);
 
                 if (ret == true)
                 {
@@ -304,26 +304,26 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
                     {
                         OnLogMessageAdded(Environment.NewLine);
                         OnLogMessageAdded("[MASSIF / PLAQUE]" + Traduction.TradWord("Gestion des massifs et/ou plaques assemblées") + " ..." + Environment.NewLine);
-                        checkPlatformMassif();
+                        SetComplexParts();
                     }
 
-                    if (jok != null)
+                    if (importFillingManager != null)
                     {
                         // on lance le postimportprocess
                         RunAfterImportArgs = new PostImportProcessArgs();
                         RunAfterImportArgs.NoImport = NoImport;
-                        RunAfterImportArgs.HaveResult = joi != null;
+                        RunAfterImportArgs.HaveResult = linkImportResult != null;
 
                         // A 3D rebuild is asked for only when the import needs it and the recalc
                         // setting is on.
                         RunAfterImportArgs.NeedRefresh3D = NeedRefresh3D && Param.ImportRecalc3D;
                         RunAfterImportArgs.CpyId = CurrentCompany.ID;
                         RunAfterImportArgs.LnkId = lnkId2;
-                        RunAfterImportArgs.Restitution = jri.Restitution;
+                        RunAfterImportArgs.Restitution = options.Restitution;
                         // The process options go through as text so the post-import step can read
                         // the configuration again; with no process it gets null.
-                        RunAfterImportArgs.AutoProcessingConfiguration = jqg != null ? jqg.PRC_OPT.ToString() : null;
-                        RunAfterImportArgs.UsiStandard = lir;
+                        RunAfterImportArgs.AutoProcessingConfiguration = partProcessesRow != null ? partProcessesRow.PRC_OPT.ToString() : null;
+                        RunAfterImportArgs.UsiStandard = HasToolStd;
 
                         // With asynchronous post-import the arguments are only stored in
                         // RunAfterImportArgs and nothing runs here.
@@ -331,8 +331,8 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
                         {
                             // Execute PostImport
                             PostImportProcess b = new PostImportProcess();
-                            b.Log += PostImportLogMessage;
-                            b.ProgressChanged += PostImportProgressChanged;
+                            b.Log += __logMessageAdded;
+                            b.ProgressChanged += __progress;
                             b.Run(RunAfterImportArgs);
                         }
                     }
@@ -340,15 +340,15 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
 
                 // -1 is sent before 100, so the end message is sent twice with two progress
                 // values.
-                OnProgressReport(-1, Traduction.TradWord("Fin de l'import"));
-                OnProgressReport(100, Traduction.TradWord("Fin de l'import"));
+                ImportProgressChanged(-1, Traduction.TradWord("Fin de l'import"));
+                ImportProgressChanged(100, Traduction.TradWord("Fin de l'import"));
                 OnLogMessageAdded(Environment.NewLine);
                 OnLogMessageAdded("[FIN IMPORT " + Traduction.TradWord("Import") + "]" + Environment.NewLine);
 
                 // The log file is written only after the end-of-import messages, so they are in
                 // it.
-                if (jrj != null)
-                    jrj.Write();
+                if (logFile != null)
+                    logFile.Write();
             }
             catch (Exception ex)
             {
@@ -373,10 +373,10 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
         protected void OnLogMessageAdded(string logMessage)
         {
             // With no subscriber the message is dropped.
-            if (jrv != null)
+            if (LogMessageAdded != null)
             {
                 // Lancement de l'event
-                jrv(this, new LogMessageAddedEventArgs(logMessage));
+                LogMessageAdded(this, new LogMessageAddedEventArgs(logMessage));
             }
         }
 
@@ -387,7 +387,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
         /// <returns>true ok false pas ok</returns>
         protected bool ImportDrawingDispatchingLoad(object sender, DrawingDispatchingEventArgs e)
         {
-            return OnDrawingDispatching(jok, e);
+            return OnDrawingDispatching(importFillingManager, e);
         }
 
         /// <summary>
@@ -423,9 +423,9 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
         /// <param name="userState">Libellé associé à l'avancement du traitement</param>
         private void ImportProgressChanged(int percentProgress, object userState)
         {
-            if (jru != null)
+            if (ProgressChanged != null)
             {
-                jru(this, new System.ComponentModel.ProgressChangedEventArgs(percentProgress, userState));
+                ProgressChanged(this, new System.ComponentModel.ProgressChangedEventArgs(percentProgress, userState));
             }
         }
 
@@ -434,9 +434,9 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
         /// </summary>
         private void OnBeginProcess()
         {
-            if (jrs != null)
+            if (ImportStarted != null)
             {
-                jrs(this, new EventArgs());
+                ImportStarted(this, new EventArgs());
             }
         }
 
@@ -445,9 +445,9 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
         /// </summary>
         private void OnEndProcess()
         {
-            if (jrt != null)
+            if (ImportFinished != null)
             {
-                jrt(this, new EventArgs());
+                ImportFinished(this, new EventArgs());
             }
         }
 
@@ -466,13 +466,13 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
                 NormeLin.ConnexionManager.Default.StartSelectOnSavingConnexion();
 
                 // Appel de l'analyse complexe du treatment
-                TreatmentStrictM = new TreatmentStrictManager(jpv, profileThroughMerge, treatmentCollection);
+                TreatmentStrictM = new TreatmentStrictManager(treatmentTable, profileThroughMerge, treatmentCollection);
                 // Appel de l'event Enterprise de restitution de la liste des treatment
                 if (OnTreatmentStrict(TreatmentStrictM) == true)
                 {
-                    // jqn is shared by all the resolve steps and holds only the count of the
+                    // counter1 is shared by all the resolve steps and holds only the count of the
                     // latest one.
-                    jqn = TreatmentStrictM.NbAdd;
+                    counter1 = TreatmentStrictM.NbAdd;
                     ret = true;
                 }
             }
@@ -513,11 +513,11 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
             {
                 NormeLin.ConnexionManager.Default.StartSelectOnSavingConnexion();
                 // Appel de l'analyse complexe du paint
-                PaintingStrictM = new PaintingStrictManager(jpw, profileThroughUpdate, paintCollection);
+                PaintingStrictM = new PaintingStrictManager(paintingTable, profileThroughUpdate, paintCollection);
                 // Appel de l'event Enterprise de restitution de la liste des paints
                 if (OnPaintingStrict(PaintingStrictM) == true)
                 {
-                    jqn = PaintingStrictM.NbAdd;
+                    counter1 = PaintingStrictM.NbAdd;
                     ret = true;
                 }
             }
@@ -545,21 +545,21 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
                 NormeLin.ConnexionManager.Default.StartSelectOnSavingConnexion();
 
                 // Appel de l'analyse complexe du treatment
-                profileStrictM = new ProfileStrictManager(jpt, volumeThrough, profileCollection);
+                profileStrictM = new ProfileStrictManager(profileTable, volumeThrough, profileCollection);
                 // Appel de l'event Enterprise de restitution de la liste des profiles
                 if (OnProfileStrict(profileStrictM) == true)
                 {
-                    jqn = profileStrictM.NbAdd;
+                    counter1 = profileStrictM.NbAdd;
 
-                    // Profiles added in the dialog are only in the reloaded table, so jpt is
+                    // Profiles added in the dialog are only in the reloaded table, so profileTable is
                     // replaced to keep later lookups finding them.
                     if (profileStrictM.ProfileTableReloaded == true)
                     {
                         // on re attribue ceux potentiellement ajoutés maladroitement
-                        jpt = profileStrictM.ProfileTable;
+                        profileTable = profileStrictM.ProfileTable;
                         // After a reload the table is keyed on PRF_ID, not on the PRF_GUID set in
                         // StartImport, so later lookups must use the id.
-                        jpt.SetPrimaryKey("PRF_ID");
+                        profileTable.SetPrimaryKey("PRF_ID");
                     }
 
                     ret = true;
@@ -584,11 +584,11 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
                 NormeLin.ConnexionManager.Default.StartSelectOnSavingConnexion();
 
                 // Appel de l'analyse complexe du treatment
-                MaterialStrictM = new MaterialStrictManager(jpu, profileThrough, materialCollection);
+                MaterialStrictM = new MaterialStrictManager(materialTable, profileThrough, materialCollection);
                 // Appel de l'event Enterprise de restitution de la liste des materials
                 if (OnMaterialStrict(MaterialStrictM) == true)
                 {
-                    jqn = MaterialStrictM.NbAdd;
+                    counter1 = MaterialStrictM.NbAdd;
                     ret = true;
                 }
             }

@@ -19,7 +19,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
         {
             // On récupère simplement les informations nécessaires pour pouvoir
             // créer les pièces, les assemblages et les dessins.
-            bridador_JobDet_Row.BRIDADOR_ID = jqq;
+            bridador_JobDet_Row.BRIDADOR_ID = noImport;
             bridador_JobDet_Row.JOB_NAM = jobDet.JOB_NAM;
             bridador_JobDet_Row.COM_NAM = jobDet.COM_NAM;
             bridador_JobDet_Row.DWG_NAM = jobDet.DWG_NAM;
@@ -78,7 +78,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
 		private void Fill(Jalvavel.Processes.Plm.Import.Objects.KeyDwg_Import keyDwg, NormeLin.Plm.Import.Bridador_KeyDwg.Bridador_KeyDwg_Table bridador_KeyDwg_Tab, NormeLin.Plm.Import.Bridador_KeyDwg.Bridador_KeyDwg_Row bridador_KeyDwg_Row)
         {
             // Information de la pièce à fabriquer.
-            bridador_KeyDwg_Row.BRIDADOR_ID = jqq;
+            bridador_KeyDwg_Row.BRIDADOR_ID = noImport;
             bridador_KeyDwg_Row.DWG_NAM = keyDwg.DWG_NAM;
             bridador_KeyDwg_Row.ASS_NAM = keyDwg.ASS_NAM;
             bridador_KeyDwg_Row.COM_NAM = keyDwg.COM_NAM;
@@ -86,16 +86,16 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
             keyDwg.SetInRow(bridador_KeyDwg_Row);
             bridador_KeyDwg_Tab.NewRow(bridador_KeyDwg_Row);
 
-            // With revision tracking on, each component name is kept once in jqk. Names are
+            // With revision tracking on, each component name is kept once in bradavanProjectUpdate. Names are
             // trimmed before the check and before adding, so " C1 " and "C1" count as the same
             // entry.
             if (Param.GestionRevision)
             {
-                // The IndexOf check is done on the trimmed text. This keeps jqk free of duplicates
+                // The IndexOf check is done on the trimmed text. This keeps bradavanProjectUpdate free of duplicates
                 // whichever Fill sees the name first.
-                if (jqk.IndexOf(bridador_KeyDwg_Row.COM_NAM.ToString().Trim()) == -1)
+                if (bradavanProjectUpdate.IndexOf(bridador_KeyDwg_Row.COM_NAM.ToString().Trim()) == -1)
                 {
-                    jqk.Add(bridador_KeyDwg_Row.COM_NAM.ToString().Trim());
+                    bradavanProjectUpdate.Add(bridador_KeyDwg_Row.COM_NAM.ToString().Trim());
                 }
             }
         }
@@ -111,7 +111,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
         {
             // On récupère simplement les informations nécessaires pour pouvoir
             // créer les montages.
-            bridador_Assembly_Row.BRIDADOR_ID = jqq;
+            bridador_Assembly_Row.BRIDADOR_ID = noImport;
             bridador_Assembly_Row.ASS_NAM = assemblyEitYM.ASS_NAM;
             bridador_Assembly_Row.COM_NAM = assemblyEitYM.COM_NAM;
             bridador_Assembly_Row.ASS_PRI_NAM = assemblyEitYM.ASS_PRI;
@@ -120,9 +120,9 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
             bridador_Assembly_Row.ASS_CHK = (int)assemblyEitYM.ASS_CHK;
             // SetInRow comes after the named columns. Any column it also writes overrides them.
             assemblyEitYM.SetInRow(bridador_Assembly_Row);
-            // jva runs after SetInRow and before NewRow. Anything it writes to the row is in place
+            // ApplyAssemblyValues runs after SetInRow and before NewRow. Anything it writes to the row is in place
             // when the row is added.
-            jva(assemblyEitYM, bridador_Assembly_Row, drawingNumber);
+            ApplyAssemblyValues(assemblyEitYM, bridador_Assembly_Row, drawingNumber);
 
             // COM_ID is assigned only after NewRow has received the row.
             bridador_Assembly_Tab.NewRow(bridador_Assembly_Row);
@@ -138,9 +138,9 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
             // This collects the same distinct trimmed component names as the other Fill methods.
             if (Param.GestionRevision)
             {
-                if (jqk.IndexOf(bridador_Assembly_Row.COM_NAM.ToString().Trim()) == -1)
+                if (bradavanProjectUpdate.IndexOf(bridador_Assembly_Row.COM_NAM.ToString().Trim()) == -1)
                 {
-                    jqk.Add(bridador_Assembly_Row.COM_NAM.ToString().Trim());
+                    bradavanProjectUpdate.Add(bridador_Assembly_Row.COM_NAM.ToString().Trim());
                 }
             }
         }
@@ -154,7 +154,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
 		private void Fill(Jalvavel.Processes.Plm.Import.Objects.KeyAss_Import keyAss, NormeLin.Plm.Import.Bridador_KeyAss.Bridador_KeyAss_Table bridador_KeyAss_Tab, NormeLin.Plm.Import.Bridador_KeyAss.Bridador_KeyAss_Row bridador_KeyAss_Row)
         {
             // Montage du chantier.
-            bridador_KeyAss_Row.BRIDADOR_ID = jqq;
+            bridador_KeyAss_Row.BRIDADOR_ID = noImport;
             bridador_KeyAss_Row.PCE_NAM = keyAss.PCE_NAM;
             bridador_KeyAss_Row.ASS_NAM = keyAss.ASS_NAM;
             bridador_KeyAss_Row.COM_NAM = keyAss.COM_NAM;
@@ -166,9 +166,9 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
             // assemblies.
             if (Param.GestionRevision)
             {
-                if (jqk.IndexOf(bridador_KeyAss_Row.COM_NAM.ToString().Trim()) == -1)
+                if (bradavanProjectUpdate.IndexOf(bridador_KeyAss_Row.COM_NAM.ToString().Trim()) == -1)
                 {
-                    jqk.Add(bridador_KeyAss_Row.COM_NAM.ToString().Trim());
+                    bradavanProjectUpdate.Add(bridador_KeyAss_Row.COM_NAM.ToString().Trim());
                 }
             }
         }
@@ -184,13 +184,13 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
         {
             // On récupère simplement les informations nécessaires pour pouvoir
             // créer les dessins.
-            bridador_Drawing_Row.BRIDADOR_ID = jqq;
+            bridador_Drawing_Row.BRIDADOR_ID = noImport;
             bridador_Drawing_Row.DWG_NAM = drawing.DWG_NAM;
             bridador_Drawing_Row.COM_NAM = drawing.COM_NAM;
             drawing.SetInRow(bridador_Drawing_Row);
-            // jvc runs after SetInRow and before NewRow. What it writes wins over SetInRow for
+            // __fillDrawingForeignKeyValues runs after SetInRow and before NewRow. What it writes wins over SetInRow for
             // shared columns.
-            jvc(drawing, bridador_Drawing_Row);
+            __fillDrawingForeignKeyValues(drawing, bridador_Drawing_Row);
 
             bridador_Drawing_Tab.NewRow(bridador_Drawing_Row);
             // COM_ID is set after NewRow. A partNumber of zero or less gives DBNull.
@@ -202,13 +202,13 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
             {
                 bridador_Drawing_Row.COM_ID = DBNull.Value;
             }
-            // This adds the drawing's trimmed component name to jqk only if it is not already
+            // This adds the drawing's trimmed component name to bradavanProjectUpdate only if it is not already
             // there.
             if (Param.GestionRevision)
             {
-                if (jqk.IndexOf(bridador_Drawing_Row.COM_NAM.ToString().Trim()) == -1)
+                if (bradavanProjectUpdate.IndexOf(bridador_Drawing_Row.COM_NAM.ToString().Trim()) == -1)
                 {
-                    jqk.Add(bridador_Drawing_Row.COM_NAM.ToString().Trim());
+                    bradavanProjectUpdate.Add(bridador_Drawing_Row.COM_NAM.ToString().Trim());
                 }
             }
         }

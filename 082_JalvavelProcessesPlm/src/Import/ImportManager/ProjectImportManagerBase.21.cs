@@ -31,22 +31,22 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
       // An empty name falls back to the configured default id only when that id is positive;
       // otherwise the row value is left as it is.
       if (part.PCE_TRT != string.Empty)
-        row.TRT_ID = (object) this.jss(part.PCE_TRT, this.jom);
-      else if (this.jqv > 0)
-        row.TRT_ID = (object) this.jqv;
+        row.TRT_ID = (object) this.RecupID(part.PCE_TRT, this.jom);
+      else if (this.counter5 > 0)
+        row.TRT_ID = (object) this.counter5;
       if (part.PCE_PNT != string.Empty)
-        row.PNT_ID = (object) this.jss(part.PCE_PNT, this.jon);
-      else if (this.jqw > 0)
-        row.PNT_ID = (object) this.jqw;
+        row.PNT_ID = (object) this.RecupID(part.PCE_PNT, this.jon);
+      else if (this.counter6 > 0)
+        row.PNT_ID = (object) this.counter6;
       if (part.PCE_MAT != string.Empty)
       {
-        row.MAT_ID = (object) this.jss(part.PCE_MAT, this.jol);
+        row.MAT_ID = (object) this.RecupID(part.PCE_MAT, this.jol);
       }
       else
       {
-        if (this.jqu > 0)
+        if (this.counter4 > 0)
         {
-          row.MAT_ID = (object) this.jqu;
+          row.MAT_ID = (object) this.counter4;
           this.OnLogMessageAdded(Traduction.TradWord(global::abc.lch(187781)) + global::abc.lch(187803) + part.COM_NAM + global::abc.lch(187805) + part.PCE_NAM + global::abc.lch(187803) + Traduction.TradWord(global::abc.lch(187807)) + Environment.NewLine);
         }
         else if (this.jol.Count > 0)
@@ -58,10 +58,10 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
         {
           // The material table is loaded once, on first need, and cached with MAT_NAM as its
           // primary key.
-          if (this.jpu == null)
+          if (this.materialTable == null)
           {
-            this.jpu = Material_Factory.GetAll();
-            ((Table<Material_Row>) this.jpu).SetPrimaryKey(new string[1]
+            this.materialTable = Material_Factory.GetAll();
+            ((Table<Material_Row>) this.materialTable).SetPrimaryKey(new string[1]
             {
 /*<LocalizedStr>*/"MAT_NAM"/*</LocalizedStr>*/
             });
@@ -69,7 +69,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
           // This path is taken only when no default material id is set and the candidate list is
           // empty; the first row of the whole material table becomes the material and the log
           // names it.
-          Material_Row first = ((Table<Material_Row>) this.jpu).GetFirst();
+          Material_Row first = ((Table<Material_Row>) this.materialTable).GetFirst();
           row.MAT_ID = (object) first.MAT_ID;
           this.OnLogMessageAdded(Traduction.TradWord(global::abc.lch(187781)) + global::abc.lch(187803) + part.COM_NAM + global::abc.lch(187805) + part.PCE_NAM + global::abc.lch(187803) + Traduction.TradWord(global::abc.lch(187723)) + global::abc.lch(187803) + first.MAT_NAM?.ToString() + Environment.NewLine);
         }
@@ -79,20 +79,20 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
         {
           if (string.IsNullOrWhiteSpace(part.PCE_MAT))
           {
-            if (this.jpu == null)
-              this.jpu = Material_Factory.GetAll();
-            ((Table<Material_Row>) this.jpu).SetPrimaryKey(new string[1]
+            if (this.materialTable == null)
+              this.materialTable = Material_Factory.GetAll();
+            ((Table<Material_Row>) this.materialTable).SetPrimaryKey(new string[1]
             {
 /*<LocalizedStr>*/"MAT_ID"/*</LocalizedStr>*/
             });
             // Only the name is wanted here, so the cache is rekeyed by MAT_ID for this one lookup
             // and rekeyed back to MAT_NAM at once; code that later looks materials up by name in
             // this cache needs that name key.
-            part.PCE_MAT = Convert.ToString((object) ((Table<Material_Row>) this.jpu).FindPrimaryKey(new object[1]
+            part.PCE_MAT = Convert.ToString((object) ((Table<Material_Row>) this.materialTable).FindPrimaryKey(new object[1]
             {
               row.MAT_ID
             }).MAT_NAM);
-            ((Table<Material_Row>) this.jpu).SetPrimaryKey(new string[1]
+            ((Table<Material_Row>) this.materialTable).SetPrimaryKey(new string[1]
             {
 ("MAT_NAM")
             });
@@ -104,19 +104,19 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
         {
           if (string.IsNullOrWhiteSpace(part.PCE_TRT))
           {
-            if (this.jpv == null)
-              this.jpv = Treatment_Factory.GetAll();
-            ((Table<Treatment_Row>) this.jpv).SetPrimaryKey(new string[1]
+            if (this.treatmentTable == null)
+              this.treatmentTable = Treatment_Factory.GetAll();
+            ((Table<Treatment_Row>) this.treatmentTable).SetPrimaryKey(new string[1]
             {
 /*<LocalizedStr>*/"TRT_ID"/*</LocalizedStr>*/
             });
             // As with the material, the cache is keyed by TRT_ID only for this lookup and restored
             // to TRT_NOM afterwards.
-            part.PCE_TRT = Convert.ToString((object) ((Table<Treatment_Row>) this.jpv).FindPrimaryKey(new object[1]
+            part.PCE_TRT = Convert.ToString((object) ((Table<Treatment_Row>) this.treatmentTable).FindPrimaryKey(new object[1]
             {
               row.TRT_ID
             }).TRT_NOM);
-            ((Table<Treatment_Row>) this.jpv).SetPrimaryKey(new string[1]
+            ((Table<Treatment_Row>) this.treatmentTable).SetPrimaryKey(new string[1]
             {
 ("TRT_NOM")
             });
@@ -126,18 +126,18 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
         {
           if (string.IsNullOrWhiteSpace(part.PCE_PNT))
           {
-            if (this.jpw == null)
-              this.jpw = Painting_Factory.GetAll();
-            ((Table<Painting_Row>) this.jpw).SetPrimaryKey(new string[1]
+            if (this.paintingTable == null)
+              this.paintingTable = Painting_Factory.GetAll();
+            ((Table<Painting_Row>) this.paintingTable).SetPrimaryKey(new string[1]
             {
 /*<LocalizedStr>*/"PNT_ID"/*</LocalizedStr>*/
             });
             // Same rekeying pattern for paintings: PNT_ID for the lookup, then back to PNT_NOM.
-            part.PCE_PNT = Convert.ToString((object) ((Table<Painting_Row>) this.jpw).FindPrimaryKey(new object[1]
+            part.PCE_PNT = Convert.ToString((object) ((Table<Painting_Row>) this.paintingTable).FindPrimaryKey(new object[1]
             {
               row.PNT_ID
             }).PNT_NOM);
-            ((Table<Painting_Row>) this.jpw).SetPrimaryKey(new string[1]
+            ((Table<Painting_Row>) this.paintingTable).SetPrimaryKey(new string[1]
             {
 ("PNT_NOM")
             });
@@ -145,21 +145,21 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
         }
       }
       if (!string.IsNullOrWhiteSpace(part.EXC_CLS_ID.ToString()))
-        row.EXC_CLS_ID = (object) this.jvd(part.EXC_CLS_ID.ToInt32(0));
+        row.EXC_CLS_ID = (object) this.__setExecutionClassForeignKeyValue(part.EXC_CLS_ID.ToInt32(0));
       // The part type is matched in upper case, and only when a match is found is PCE_TYP_ID set;
       // unknown types leave it unchanged.
       string partType = part.PCE_TYP == null ? (string) null : part.PCE_TYP.ToString();
       if (!string.IsNullOrEmpty(partType))
       {
-        if (this.jpx == null)
+        if (this.partTypeTable == null)
         {
-          this.jpx = Part_Type_Factory.GetAll();
-          ((Table<Part_Type_Row>) this.jpx).SetPrimaryKey(new string[1]
+          this.partTypeTable = Part_Type_Factory.GetAll();
+          ((Table<Part_Type_Row>) this.partTypeTable).SetPrimaryKey(new string[1]
           {
 ("PCE_TYP")
           });
         }
-        Part_Type_Row nameAsKey = this.jpx.FindName(part.PCE_TYP.ToString().ToUpper());
+        Part_Type_Row nameAsKey = this.partTypeTable.FindName(part.PCE_TYP.ToString().ToUpper());
         if (nameAsKey != null)
           row.PCE_TYP_ID = nameAsKey.PCE_TYP_ID;
       }
@@ -168,7 +168,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
       {
         if (this.joz.ContainsKey(part.PCE_PRF))
         {
-          Profile_Row profileRow = ((Table<Profile_Row>) this.jpt).FindPrimaryKey(new object[1]
+          Profile_Row profileRow = ((Table<Profile_Row>) this.profileTable).FindPrimaryKey(new object[1]
           {
             (object) this.joz[part.PCE_PRF]
           });
@@ -181,9 +181,9 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
         }
         else
         {
-          // For a profile name not found among the known ones, jsr may rewrite PCE_PRF through ref
+          // For a profile name not found among the known ones, RecupID may rewrite PCE_PRF through ref
           // and reports through GenereContour whether the contour should be generated.
-          row.PRF_ID = (object) this.jsr(ref part.PCE_PRF, this.joo, out GenereContour);
+          row.PRF_ID = (object) this.RecupID(ref part.PCE_PRF, this.joo, out GenereContour);
           if (part.autoGenerateProfileName && !GenereContour)
             part.autoGenerateProfileName = false;
         }
@@ -201,7 +201,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
       if (hasCam)
       {
         row.PCE_CAM = (object) part.PCE_CAM;
-        Profile_Row profileRow = this.jpt.FindById(row.PRF_ID.ToInt32(0));
+        Profile_Row profileRow = this.profileTable.FindById(row.PRF_ID.ToInt32(0));
         if (profileRow != null)
         {
           CCam cam = row.GetManager(false).Cam;
@@ -224,11 +224,11 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
             row.PCE_CAM = (object) CamHelper.GetCamBytes(cam);
         }
       }
-      if (this.jqz)
+      if (this.flag3)
       {
         GrpFab_Row grpFab = (GrpFab_Row) null;
         if (part.PCE_GRP.Trim().Length > 0)
-          grpFab = this.jpy.FindName(part.PCE_GRP);
+          grpFab = this.grpFabTable.FindName(part.PCE_GRP);
         if (grpFab != null)
         {
           row.GRP_ID = grpFab.GRP_ID;
@@ -236,7 +236,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
           // every other path sets 0.
           row.PCE_MAN = (object) 1;
         }
-        else if (this.jri.AutoSetProfileGroup)
+        else if (this.options.AutoSetProfileGroup)
         {
           // With no matching fabrication group, the part is grouped by profile: tools already
           // stored for the part are loaded first, then imported tool names not listed in jqj are
@@ -249,7 +249,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
           {
             if (!this.jqj.Contains(str))
             {
-              int int32 = Convert.ToInt32(this.jss(str, this.jop));
+              int int32 = Convert.ToInt32(this.RecupID(str, this.jop));
               if (!row.BradavanUsi.Contains(int32))
                 row.BradavanUsi.Add(int32);
             }
@@ -258,18 +258,18 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
           {
             if (!this.jqj.Contains(str))
             {
-              int int32 = Convert.ToInt32(this.jss(str, this.jop));
+              int int32 = Convert.ToInt32(this.RecupID(str, this.jop));
               if (!row.BradavanUsiNotMachine.Contains(int32))
                 row.BradavanUsiNotMachine.Add(int32);
             }
           }
           // This lookup passes the profile name as the key, so it only matches while the profile
           // table is keyed by name.
-          Profile_Row groupProfile = ((Table<Profile_Row>) this.jpt).FindPrimaryKey(new object[1]
+          Profile_Row groupProfile = ((Table<Profile_Row>) this.profileTable).FindPrimaryKey(new object[1]
           {
             (object) part.PCE_PRF
           });
-          row.SetGrpProfil(this.jqi, groupProfile, part.Poids, false, false);
+          row.SetGrpProfil(this.dataSet, groupProfile, part.Poids, false, false);
         }
         else
           row.PCE_MAN = (object) 0;
@@ -277,7 +277,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
       else
         row.PCE_MAN = (object) 0;
       if (!string.IsNullOrWhiteSpace(((object) part.PCE_DEG).ToTrim()))
-        row.PCE_DEG_PREP = (object) this.jvf(((object) part.PCE_DEG).ToTrim());
+        row.PCE_DEG_PREP = (object) this.__setPreparationDegreeNumber(((object) part.PCE_DEG).ToTrim());
       // A CAD weight is copied only when it is positive, so a zero or unreadable value never
       // replaces one already stored.
       if (((object) part.PCE_PDS_CAD).ToDouble(0.0) > 0.0)
@@ -293,7 +293,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
     {
       // Each tool row is sorted by its flag column: a value of 0 goes to the machine list and any
       // other value to the other list.
-      DataRow[] dataRowArray = ((Table<PartTool_Row>) this.jps).SelectDataRows(global::abc.lch(187591) + partId.ToString() + global::abc.lch(187601));
+      DataRow[] dataRowArray = ((Table<PartTool_Row>) this.partToolTable).SelectDataRows(global::abc.lch(187591) + partId.ToString() + global::abc.lch(187601));
       for (int index = 0; index < dataRowArray.Length; ++index)
       {
         if (dataRowArray[index][global::abc.lch(187631)].ToInt32(0) == 0)
@@ -324,23 +324,23 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
     private void ApplyProjectValues(Project_Import project, Project_Row row)
     {
       if (!string.IsNullOrWhiteSpace(project.COM_TRT.ToString()))
-        row.TRT_ID = (object) this.jss(project.COM_TRT, this.jom);
+        row.TRT_ID = (object) this.RecupID(project.COM_TRT, this.jom);
       if (!string.IsNullOrWhiteSpace(project.COM_MAT.ToString()))
-        row.MAT_ID = (object) this.jss(project.COM_MAT, this.jol);
+        row.MAT_ID = (object) this.RecupID(project.COM_MAT, this.jol);
       if (!string.IsNullOrWhiteSpace(project.COM_PNT.ToString()))
-        row.PNT_ID = (object) this.jss(project.COM_PNT, this.jon);
+        row.PNT_ID = (object) this.RecupID(project.COM_PNT, this.jon);
       if (!string.IsNullOrWhiteSpace(project.COM_CLI.ToString()))
-        row.CLI_ID = (object) this.jss(project.COM_CLI, this.joq);
+        row.CLI_ID = (object) this.RecupID(project.COM_CLI, this.joq);
       if (!string.IsNullOrWhiteSpace(project.EXC_CLS_ID.ToString()))
         row.EXC_CLS_ID = (object) project.EXC_CLS_ID.ToInt32(0);
       if (!string.IsNullOrWhiteSpace(project.EMP_ID))
-        row.EMP_ID = (object) this.jss(project.EMP_ID, this.jov);
+        row.EMP_ID = (object) this.RecupID(project.EMP_ID, this.jov);
       if (!string.IsNullOrWhiteSpace(project.COM_CAT_ID))
-        row.COM_CAT_ID = (object) this.jss(project.COM_CAT_ID, this.jot);
+        row.COM_CAT_ID = (object) this.RecupID(project.COM_CAT_ID, this.jot);
       if (!string.IsNullOrWhiteSpace(project.COM_TYP_ID))
-        row.COM_TYP_ID = (object) this.jss(project.COM_TYP_ID, this.jos);
+        row.COM_TYP_ID = (object) this.RecupID(project.COM_TYP_ID, this.jos);
       if (!string.IsNullOrWhiteSpace(((object) project.COM_DEG).ToTrim()))
-        row.COM_DEG_PREP = (object) this.jvf(((object) project.COM_DEG).ToTrim());
+        row.COM_DEG_PREP = (object) this.__setPreparationDegreeNumber(((object) project.COM_DEG).ToTrim());
       if (!string.IsNullOrWhiteSpace(project.COM_STD.ToString()))
         row.COM_STD = (object) project.COM_STD.ToString();
       if (!string.IsNullOrWhiteSpace(project.COM_OBJ.ToString()))
@@ -353,17 +353,17 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
     private void ApplyAssemblyValues(Assembly_Import assembly, Assembly_Row row, int id)
     {
       if (!string.IsNullOrWhiteSpace(assembly.ASS_TRT.ToString()))
-        row.TRT_ID = (object) this.jss(assembly.ASS_TRT, this.jom);
+        row.TRT_ID = (object) this.RecupID(assembly.ASS_TRT, this.jom);
       if (!string.IsNullOrWhiteSpace(assembly.ASS_MAT.ToString()))
-        row.MAT_ID = (object) this.jss(assembly.ASS_MAT, this.jol);
+        row.MAT_ID = (object) this.RecupID(assembly.ASS_MAT, this.jol);
       if (!string.IsNullOrWhiteSpace(assembly.ASS_PNT.ToString()))
-        row.PNT_ID = (object) this.jss(assembly.ASS_PNT, this.jon);
+        row.PNT_ID = (object) this.RecupID(assembly.ASS_PNT, this.jon);
       if (!string.IsNullOrWhiteSpace(assembly.EXC_CLS_ID.ToString()))
-        row.EXC_CLS_ID = (object) this.jvd(assembly.EXC_CLS_ID.ToInt32(0));
+        row.EXC_CLS_ID = (object) this.__setExecutionClassForeignKeyValue(assembly.EXC_CLS_ID.ToInt32(0));
       if (!string.IsNullOrWhiteSpace(((object) assembly.ASS_DEG).ToTrim()))
-        row.ASS_DEG_PREP = (object) this.jvf(((object) assembly.ASS_DEG).ToTrim());
+        row.ASS_DEG_PREP = (object) this.__setPreparationDegreeNumber(((object) assembly.ASS_DEG).ToTrim());
       if (!string.IsNullOrWhiteSpace(assembly.ASS_CAT))
-        row.ASS_CAT_ID = (object) this.jss(assembly.ASS_CAT, this.jou);
+        row.ASS_CAT_ID = (object) this.RecupID(assembly.ASS_CAT, this.jou);
     }
 
     /// <summary>

@@ -27,19 +27,19 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
 			// existing key on the drawing is kept otherwise.
 			if (!string.IsNullOrWhiteSpace(importDrawing.DWG_TRT.ToString()))
 			{
-				drawing.TRT_ID = __setForeignKeyValue(importDrawing.DWG_TRT, jom);
+				drawing.TRT_ID = RecupID(importDrawing.DWG_TRT, jom);
 			}
 			if (!string.IsNullOrWhiteSpace(importDrawing.DWG_MAT.ToString()))
 			{
-				drawing.MAT_ID = __setForeignKeyValue(importDrawing.DWG_MAT, jol);
+				drawing.MAT_ID = RecupID(importDrawing.DWG_MAT, jol);
 			}
 			if (!string.IsNullOrWhiteSpace(importDrawing.DWG_PNT.ToString()))
 			{
-				drawing.PNT_ID = __setForeignKeyValue(importDrawing.DWG_PNT, jon);
+				drawing.PNT_ID = RecupID(importDrawing.DWG_PNT, jon);
 			}
 			if (!string.IsNullOrWhiteSpace(importDrawing.DWG_CAT.ToString()))
 			{
-				drawing.COM_CAT_ID = __setForeignKeyValue(importDrawing.DWG_CAT, jot);
+				drawing.COM_CAT_ID = RecupID(importDrawing.DWG_CAT, jot);
 			}
 			if (!string.IsNullOrWhiteSpace(importDrawing.EXC_CLS_ID.ToString()))
 			{
@@ -61,7 +61,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
 			object result = DBNull.Value;
 			if (Param.GestionNormeEN1090)
 			{
-				DataRow[] array = jqc.SelectDataRows("ID=" + id);
+				DataRow[] array = executionClassTable.SelectDataRows("ID=" + id);
 				if (array.Length != 0)
 				{
 					// The stored value is the row's CODE, not the ID that was passed in.
@@ -75,11 +75,11 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
 		{
 			// The enum table is loaded once and cached. While preparation-degree management is
 			// off, this stays null and every lookup yields null.
-			if (jqd == null && Param.PreparationDegreeManagement)
+			if (enumTable == null && Param.PreparationDegreeManagement)
 			{
-				jqd = Enum_Factory.GetPrepDegreeEnum();
+				enumTable = Enum_Factory.GetPrepDegreeEnum();
 			}
-			return jqd;
+			return enumTable;
 		}
 
 		private int? __setPreparationDegreeNumber(string prepDegreeString)
@@ -89,9 +89,9 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
 			if (!string.IsNullOrWhiteSpace(_prepDegreeString_))
 			{
 				// The input is compared as given while the labels are trimmed and uppercased, so a
-				// lower-case input never matches. Either LABEL or SPT_LABEL may match, and the
+				// lower-case input never matches. Either Text or Trad may match, and the
 				// first match wins.
-				Enum_Row enum_Row = __getPrepDegreeEnumTable()?.FirstOrDefault((Enum_Row t) => t.LABEL.Trim().ToUpper() == _prepDegreeString_ || t.SPT_LABEL.Trim().ToUpper() == _prepDegreeString_);
+				Enum_Row enum_Row = __getPrepDegreeEnumTable()?.FirstOrDefault((Enum_Row t) => t.Text.Trim().ToUpper() == _prepDegreeString_ || t.Trad.Trim().ToUpper() == _prepDegreeString_);
 				if (enum_Row != null)
 				{
 					result = enum_Row.ENUM_VAL.ToInt32();
@@ -374,20 +374,20 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
 
 		private void __progress(object sender, ProgressChangedEventArgs e)
 		{
-			__progress(e.Percent, e.StatusText);
+			ImportProgressChanged(e.Percent, e.StatusText);
 		}
 
 		private void __logMessage(string message, int isError)
 		{
 			// Counts repeats of the same message text. For example, three error calls with isError
 			// 1 leave a count of 3; calls passing 0 add the key but keep it at 0.
-			if (joe.ContainsKey(message))
+			if (keyIndexes.ContainsKey(message))
 			{
-				joe[message] += isError;
+				keyIndexes[message] += isError;
 			}
 			else
 			{
-				joe.Add(message, isError);
+				keyIndexes.Add(message, isError);
 			}
 		}
 	}

@@ -55,7 +55,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
                 // closed in the finally block, even when the manager throws.
                 ConnexionManager.Default.StartSelectOnSavingConnexion();
 
-                pManager = new ProductStrictManager(jqe, jor, bradavanBindingList);
+                pManager = new ProductStrictManager(productTable, jor, bradavanBindingList);
 
                 bReturn = OnProductStrict(pManager);
 
@@ -63,7 +63,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
                 {
                     // The count of added products is kept only when the strict product step
                     // succeeds.
-                    jqn = pManager.NbAdd;
+                    counter1 = pManager.NbAdd;
 
                     bReturn = true;
                 }
@@ -93,11 +93,11 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
             {
                 ConnexionManager.Default.StartSelectOnSavingConnexion();
 
-                sManager = new ToolingStrictManager(jok.ToolingTable, jop, jqj, bradavanBindingList);
+                sManager = new ToolingStrictManager(importFillingManager.ToolingTable, jop, jqj, bradavanBindingList);
                 OnToolingStrict(sManager);
                 if (bReturn)
                 {
-                    jqn = sManager.NbAdd;
+                    counter1 = sManager.NbAdd;
                 }
             }
             finally
@@ -120,12 +120,12 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
         {
             // The standard flat profile is looked up or built only once and then reused for every
             // later request.
-            if (jqh == null)
+            if (profileRow == null)
             {
-                jqh = Profile_Factory.GetOrBuildFlatStdProfileAuto(jpt, Param.StandardFlatsPrefix);
+                profileRow = Profile_Factory.GetOrBuildFlatStdProfileAuto(profileTable, Param.StandardFlatsPrefix);
             }
 
-            e.ProfileRowFlatStd = jqh;
+            e.ProfileRowFlatStd = profileRow;
         }
         /// <summary>
         /// Sends the profile flat standard changed message.
@@ -170,7 +170,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
 
             // Without at least one project there is nothing to import; the method returns before
             // clearing errors or opening a transaction.
-            if (jok == null || jok.BradavanProject == null || jok.BradavanProject.Count == 0)
+            if (importFillingManager == null || importFillingManager.BradavanProject == null || importFillingManager.BradavanProject.Count == 0)
             {
                 return false;
             }
@@ -190,7 +190,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
 
                 if (bReturn)
                 {
-                    bReturn = OnFillToolingList();
+                    bReturn = jua();
                 }
 
                 if (bReturn)
@@ -222,7 +222,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
                 // goes straight to the commit.
                 if (Param.GestionProduit && bReturn)
                 {
-                    bReturn = OnFillProduct();
+                    bReturn = ImportProducts();
                 }
 
 
@@ -231,7 +231,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
                     
                     // Profiles are filled inside the transaction just before the commit, and only
                     // when every earlier step succeeded.
-                    OnFillProfile();
+                    ImportProfiles();
                     ConnexionManager.PlmMain.CommitTransaction();
                 }
                 else
@@ -258,8 +258,8 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
                     {
                         // Fresh lists are created on each import with revision management, so
                         // names collected by an earlier run never leak into this one.
-                        jqk = new List<string>();
-                        jql = new List<string>();
+                        bradavanProjectUpdate = new List<string>();
+                        bradavanPartProjectUpdate = new List<string>();
                     }
 
                     OnBuildCompareTree();
@@ -267,7 +267,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
 
                     // The refresh can leave the project list empty; the import then stops before
                     // any comparison or server-side update runs.
-                    if (!(jok.BradavanProject.Count > 0))
+                    if (!(importFillingManager.BradavanProject.Count > 0))
                     {
                         return false;
 
@@ -280,15 +280,15 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
                     OnPreparePartData();
                     OnPrepareAssemblyData();
 
-                    KeyAss_Guid_Table keyAssGuidTable = KeyAss_Guid_Factory.GetForImport(jqq);
+                    KeyAss_Guid_Table keyAssGuidTable = KeyAss_Guid_Factory.GetForImport(noImport);
 
                     // The GUID keys are indexed on drawing id and level together, so a drawing can
                     // hold one key per level.
                     keyAssGuidTable.SetPrimaryKey(ConstStr.BRIDADOR_DWG_ID, ConstStr.O_LEVEL);
 
-                    KeyDwg_Item_Table keyDwgItemTable = OnGetKeyDwgItemTable();
-                    KeyAss_Item_Table keyAssItemTable = OnGetKeyAssItemTable(keyAssGuidTable);
-                    OnUpdateKeyGuid(keyDwgItemTable, keyAssItemTable, keyAssGuidTable);
+                    KeyDwg_Item_Table keyDwgItemTable = CreateLinkedList();
+                    KeyAss_Item_Table keyAssItemTable = InsertKeyAssItemForRecursivityProject(keyAssGuidTable);
+                    FillBridadorKeyAssGuid(keyDwgItemTable, keyAssItemTable, keyAssGuidTable);
 
                     
                     // Assembly counts are built only when welds are managed and at least one
@@ -312,10 +312,10 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
                             {
                                 // Once set, the flag is kept; otherwise it becomes true when the
                                 // comparison view of profiles holds any row.
-                                if (!jre)
+                                if (!needRefresh3D)
                                 {
-                                    DataRow[] rows = jph.SelectDataRows(ConstStr.EMPTY);
-                                    jre = (rows.Length != 0);
+                                    DataRow[] rows = bridadorKeyAssTable.SelectDataRows(ConstStr.EMPTY);
+                                    needRefresh3D = (rows.Length != 0);
                                 }
                             }
                         }
@@ -331,7 +331,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
                         // skipped later.
                         if (ModuleManager.Manager.HaveModule(Features.ShippingManagement))
                         {
-                            DataRow[] dataRows = jpe.SelectDataRows(ConstStr.EMPTY);
+                            DataRow[] dataRows = bridadorDrawingTable.SelectDataRows(ConstStr.EMPTY);
                             for (int i = 0; i < dataRows.Length; i++)
                             {
                                 DataRow dataRow = dataRows[i];
@@ -342,15 +342,15 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
 
                                 pUpdateData.ID = dataRow[ConstStr.Product_Instance_ID].ToInt32();
 
-                                if (jrp == null)
+                                if (shipInteractionManager2 == null)
                                 {
-                                    jrp = new ShipInteractionManager(Level.Product);
+                                    shipInteractionManager2 = new ShipInteractionManager(Level.Product);
                                 }
 
-                                jrp.DeletedData.Add(pUpdateData);
+                                shipInteractionManager2.DeletedData.Add(pUpdateData);
                             }
 
-                            dataRows = jpg.SelectDataRows(ConstStr.EMPTY);
+                            dataRows = bridadorKeyDwgTable.SelectDataRows(ConstStr.EMPTY);
                             for (int i = 0; i < dataRows.Length; i++)
                             {
                                 DataRow dataRow = dataRows[i];
@@ -363,15 +363,15 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
 
                                 pUpdateData.IDParent = dataRow[ConstStr.Product_Instance_ID].ToInt32();
 
-                                if (jrq == null)
+                                if (shipInteractionManager3 == null)
                                 {
-                                    jrq = new ShipInteractionManager(Level.Plate);
+                                    shipInteractionManager3 = new ShipInteractionManager(Level.Plate);
                                 }
 
-                                jrq.DeletedData.Add(pUpdateData);
+                                shipInteractionManager3.DeletedData.Add(pUpdateData);
                             }
 
-                            dataRows = jph.SelectDataRows(ConstStr.EMPTY);
+                            dataRows = bridadorKeyAssTable.SelectDataRows(ConstStr.EMPTY);
                             for (int i = 0; i < dataRows.Length; i++)
                             {
                                 DataRow dataRow = dataRows[i];
@@ -387,38 +387,38 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
 
                                 pUpdateData.IDParent = dataRow[ConstStr.KEY_ITEM_ID, DataRowVersion.Original].ToInt32();
 
-                                if (jro == null)
+                                if (shipInteractionManager1 == null)
                                 {
-                                    jro = new ShipInteractionManager(Level.Profile);
+                                    shipInteractionManager1 = new ShipInteractionManager(Level.Profile);
                                 }
 
-                                jro.DeletedData.Add(pUpdateData);
+                                shipInteractionManager1.DeletedData.Add(pUpdateData);
                             }
                         }
                         if (Param.GestionRevision)
                         {
                             // Walks the list backwards so that removing an entry does not shift
                             // the items still to be visited.
-                            for (int i = jqk.Count - 1; i >= 0; i--)
+                            for (int i = bradavanProjectUpdate.Count - 1; i >= 0; i--)
                             {
                                 // Entries equal to the sub-bar project name are dropped before the
                                 // key lookup, so they never reach the revision selection.
-                                if (jqk[i] == Param.ProjectNameSubBar)
+                                if (bradavanProjectUpdate[i] == Param.ProjectNameSubBar)
                                 {
-                                    jqk.Remove(jqk[i]);
+                                    bradavanProjectUpdate.Remove(bradavanProjectUpdate[i]);
                                     continue;
                                 }
-                                var keyRow = jok.BridadorProjectTable.FindPrimaryKey(jqk[i]);
+                                var keyRow = importFillingManager.BridadorProjectTable.FindPrimaryKey(bradavanProjectUpdate[i]);
                                 // Projects flagged as newly added have no earlier revision to
                                 // select, so only existing projects stay in the list.
                                 if (keyRow != null && keyRow.BOO_ADD == 1)
                                 {
-                                    jqk.Remove(jqk[i]);
+                                    bradavanProjectUpdate.Remove(bradavanProjectUpdate[i]);
                                 }
                             }
                             // The revision selection runs only when at least one existing project
                             // remains after filtering.
-                            if (jqk.Count > 0)
+                            if (bradavanProjectUpdate.Count > 0)
                             {
                                 OnSelectRevision();
                             }
@@ -440,7 +440,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
                         // The update procedure can run long on large projects, so the timeout is
                         // raised to 600 seconds.
                         command.CommandTimeout = 600;
-                        ConnexionManager.PlmMain.AddParameter(command, ConstStr.PARAM_BAR_TO_RELEASE, DbType.Int32, jqq);
+                        ConnexionManager.PlmMain.AddParameter(command, ConstStr.PARAM_BAR_TO_RELEASE, DbType.Int32, noImport);
                         ConnexionManager.PlmMain.AddParameter(command, ConstStr.PARAM_USER_ID, DbType.Int32, CurrentUser.ID);
                         ConnexionManager.PlmMain.AddParameter(command, ConstStr.PARAM_COMPANY_ID, DbType.Int32, CurrentCompany.ID);
                         ConnexionManager.PlmMain.AddBooleanParameter(command, ConstStr.PARAM_PHASE, Param.bPhase);
@@ -458,19 +458,19 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
                                 ConnexionManager.PlmMain.DebuteTransaction();
                                 ConnexionManager.PlmMain.ExecDbCommandNonQuery(command, true);
 
-                                if (jrp != null)
+                                if (shipInteractionManager2 != null)
                                 {
-                                    jrp.Update();
+                                    shipInteractionManager2.Update();
                                 }
 
-                                if (jrq != null)
+                                if (shipInteractionManager3 != null)
                                 {
-                                    jrq.Update();
+                                    shipInteractionManager3.Update();
                                 }
 
-                                if (jro != null)
+                                if (shipInteractionManager1 != null)
                                 {
-                                    jro.Update();
+                                    shipInteractionManager1.Update();
                                 }
 
                                 ConnexionManager.PlmMain.CommitTransaction();
@@ -494,7 +494,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
                     else
                     {
                         OnLogMessageAdded(Traduction.TradWord(ConstStr.PROJECT_IMPORT_INTERRUPT) + Environment.NewLine);
-                        jre = false;
+                        needRefresh3D = false;
                     }
                 }
                 catch (SP_SQLDatabaseException sqlex)
@@ -502,7 +502,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
                     // Any failure after the first commit clears the flag and rolls back the open
                     // transaction; the data saved by the first transaction stays committed and the
                     // method can still return true.
-                    jre = false;
+                    needRefresh3D = false;
                     ConnexionManager.PlmMain.RollBackTransaction();
                     OnLogMessageAdded(Traduction.TradWord(ConstStr.PROJECT_IMPORT_ERROR) + ConstStr.Colon + sqlex.Message +
                                       (string.IsNullOrEmpty(sqlex.MessageDetail) ? "" : ConstStr.ReturnCharacter + sqlex.MessageDetail + ConstStr.ReturnCharacter) + Environment.NewLine);
@@ -510,7 +510,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
                 }
                 catch (Exception exception)
                 {
-                    jre = false;
+                    needRefresh3D = false;
                     ConnexionManager.PlmMain.RollBackTransaction();
                     OnLogMessageAdded(Traduction.TradWord(ConstStr.PROJECT_IMPORT_ERROR) + ConstStr.Colon + exception.Message +
                            ((exception.InnerException != null) ? ConstStr.ReturnCharacter + exception.InnerException.Message + ConstStr.ReturnCharacter : "") + Environment.NewLine);

@@ -33,9 +33,9 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
             if (Param.ComplexPartManagement)
             {
                 // Nothing is done unless both import objects are present.
-                if (jok != null && joi != null)
+                if (importFillingManager != null && linkImportResult != null)
                 {
-                    var _complexParts = NormeLin.Plm.Part.Part_Factory.GetComplexPartImported(jok.NoImport);
+                    var _complexParts = NormeLin.Plm.Part.Part_Factory.GetComplexPartImported(importFillingManager.NoImport);
                     var complexPartsFinal = new List<Part_Row>();
 
                     if (_complexParts != null && _complexParts.Count > 0)
@@ -74,7 +74,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
 
                             PartGraphics_Table graphicsTable = NormeLin.Plm.PartGraphics.PartGraphics_Factory.GetFromParts(listeId);
 
-                            foreach (var project in jok.BradavanProject)
+                            foreach (var project in importFillingManager.BradavanProject)
                             {
                                 foreach (var part in project.BradavanPart)
                                 {
@@ -110,7 +110,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
 
         private void GetIds()
         {
-            using (DbDataReader dr = Bridador_Project_Factory.drIdProjectImport(jqq))
+            using (DbDataReader dr = Bridador_Project_Factory.drIdProjectImport(noImport))
             {
                 // Only the first row is read. If there are no rows, jrc and jrd keep their
                 // previous values.
@@ -126,32 +126,32 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
         {
             Log.WriteLog(LogEventType.Miscellaneous, "RecupParams ImportManager");
 
-            jqt = Convert.ToInt32(Param_Factory.ValeurParam(ValvoNia.Base.Global.ParamMaitreOeuvre, 0)) == 1;
+            flag2 = Convert.ToInt32(Param_Factory.ValeurParam(ValvoNia.Base.Global.ParamMaitreOeuvre, 0)) == 1;
 
             // The flag is true if any default automatic profile ID is configured.
-            jqr = (Param.DefaultPrfAutoPlateMetricId > 0 || Param.DefaultPrfAutoPlateImperialId > 0 ||
+            flag1 = (Param.DefaultPrfAutoPlateMetricId > 0 || Param.DefaultPrfAutoPlateImperialId > 0 ||
                 Param.DefaultPrfAutoSquarTubeId > 0 || Param.DefaultPrfAutoRectTubeId > 0 || Param.DefaultPrfAutoRoundTubeId > 0 ||
                 Param.DefaultPrfAutoCheckerPlateMetricId > 0 || Param.DefaultPrfAutoCheckerPlateImperialId > 0 ||
                 Param.DefaultPrfAutoGratingMetricId > 0 || Param.DefaultPrfAutoGratingImperialId > 0);
 
             jqs = Convert.ToInt32(Param_Factory.ValeurParam(global::abc.lch(175893), 2));
-            jqu = Convert.ToInt32(Param_Factory.ValeurParam(CurrentCompany.ID, global::abc.lch(175917), 0));
-            jqx = Convert.ToDouble(Param_Factory.ValeurParam(global::abc.lch(175899), 0));
-            jqy = Convert.ToDouble(Param_Factory.ValeurParam(global::abc.lch(175928), 0));
-            jqw = Convert.ToInt32(Param_Factory.ValeurParam(CurrentCompany.ID, global::abc.lch(175922), 0));
-            jqv = Convert.ToInt32(Param_Factory.ValeurParam(CurrentCompany.ID, global::abc.lch(175823), 0));
+            counter4 = Convert.ToInt32(Param_Factory.ValeurParam(CurrentCompany.ID, global::abc.lch(175917), 0));
+            doubleValue1 = Convert.ToDouble(Param_Factory.ValeurParam(global::abc.lch(175899), 0));
+            doubleValue2 = Convert.ToDouble(Param_Factory.ValeurParam(global::abc.lch(175928), 0));
+            counter6 = Convert.ToInt32(Param_Factory.ValeurParam(CurrentCompany.ID, global::abc.lch(175922), 0));
+            counter5 = Convert.ToInt32(Param_Factory.ValeurParam(CurrentCompany.ID, global::abc.lch(175823), 0));
 
-            // When jra holds and jog is negative, automatic profiles and the three company
+            // When flag4 holds and lnkId2 is negative, automatic profiles and the three company
             // settings are switched off regardless of the stored values.
-            if (jra && jog < 0)
+            if (flag4 && lnkId2 < 0)
             {
-                jqr = false;
-                jqu = 0;
-                jqv = 0;
-                jqw = 0;
+                flag1 = false;
+                counter4 = 0;
+                counter5 = 0;
+                counter6 = 0;
             }
 
-            jrb = Funct_Fam_Factory.FamilleSystemeBoulon();
+            counter7 = Funct_Fam_Factory.FamilleSystemeBoulon();
 
             Log.WriteLog(LogEventType.Miscellaneous, global::abc.lch(175815));
         }
@@ -204,7 +204,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
         /// </summary>
         private int RecupComID(string projectId)
         {
-            Project_Row _projectRow = jpo.FindPrimaryKey(projectId);
+            Project_Row _projectRow = projectTable.FindPrimaryKey(projectId);
 
             if (_projectRow != null)
                 return Convert.ToInt32(_projectRow.COM_ID);
@@ -214,7 +214,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
 
         private int RecupDWGId(int ookey, string drawingID)
         {
-            Drawing_Row _drawingRow = jpp.FindPrimaryKey(ookey, drawingID);
+            Drawing_Row _drawingRow = drawingTable.FindPrimaryKey(ookey, drawingID);
 
             if (_drawingRow != null)
                 return Convert.ToInt32(_drawingRow.DWG_ID);
@@ -224,7 +224,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
 
         private int RecupAssemblyId(int ookey, string assemblyID)
         {
-            Assembly_Row _assemblyRow = jpq
+            Assembly_Row _assemblyRow = assemblyTable
                 .FindPrimaryKey(ookey, assemblyID, 0, "");
 
             if (_assemblyRow != null)
@@ -239,7 +239,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
         /// </summary>
         private object RecupPartId(int ookey, string partID)
         {
-            Part_Row _partRow = jpr.FindPrimaryKey(ookey, partID);
+            Part_Row _partRow = partTable.FindPrimaryKey(ookey, partID);
 
             if (_partRow != null)
                 return Convert.ToInt32(_partRow.PCE_ID);
@@ -249,7 +249,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
 
         private int RecupPhaseId(int jobID, string phase)
         {
-            Phase_Row _phaseRow = jpz.FindName(jobID, phase);
+            Phase_Row _phaseRow = phaseTable.FindName(jobID, phase);
 
             if (_phaseRow != null)
                 return (int)_phaseRow.FAS_ID;
@@ -259,7 +259,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
 
         private int RecupJobId(int jobID, string job)
         {
-            Job_Row _jobRow = jqa.FindName(jobID, job);
+            Job_Row _jobRow = jobTable.FindName(jobID, job);
 
             if (_jobRow != null)
                 return (int)_jobRow.JOB_ID;
@@ -270,26 +270,26 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
         private int CalcTotalProgress()
         {
             // Both dictionaries are rebuilt on every call, so repeated calls never hit
-            // duplicate-key errors from joe.Add.
-            joe = new Dictionary<string, int>();
-            jof = new Dictionary<string, int>();
+            // duplicate-key errors from keyIndexes.Add.
+            keyIndexes = new Dictionary<string, int>();
+            keyCounts = new Dictionary<string, int>();
 
-            Action<string, int> addDico = jvl;
+            Action<string, int> addDico = __logMessage;
 
-            joe.Add(Ctes.Material, jok.BradavanMaterial.Count);
-            joe.Add(Ctes.Profile, jok.BradavanProfile.Count);
-            joe.Add(Ctes.Customer, jok.BradavanCustomer.Count);
-            joe.Add(Ctes.Treatment, jok.BradavanTreatment.Count);
+            keyIndexes.Add(Ctes.Material, importFillingManager.BradavanMaterial.Count);
+            keyIndexes.Add(Ctes.Profile, importFillingManager.BradavanProfile.Count);
+            keyIndexes.Add(Ctes.Customer, importFillingManager.BradavanCustomer.Count);
+            keyIndexes.Add(Ctes.Treatment, importFillingManager.BradavanTreatment.Count);
             if (Param.GestionProduit)
-                joe.Add(Ctes.Product, jok.BradavanProduct.Count);
-            joe.Add(Ctes.Painting, jok.BradavanPainting.Count);
-            joe.Add(Ctes.Tooling, jok.BradavanTooling.Count);
-            joe.Add(Ctes.Project, jok.BradavanProject.Count);
+                keyIndexes.Add(Ctes.Product, importFillingManager.BradavanProduct.Count);
+            keyIndexes.Add(Ctes.Painting, importFillingManager.BradavanPainting.Count);
+            keyIndexes.Add(Ctes.Tooling, importFillingManager.BradavanTooling.Count);
+            keyIndexes.Add(Ctes.Project, importFillingManager.BradavanProject.Count);
 
-            foreach (var project in jok.BradavanProject)
+            foreach (var project in importFillingManager.BradavanProject)
             {
-                // addDico (jvl) is used for per-project counts because the same key recurs once
-                // per project; calling joe.Add directly would throw on the second project.
+                // addDico (__logMessage) is used for per-project counts because the same key recurs once
+                // per project; calling keyIndexes.Add directly would throw on the second project.
                 addDico(Ctes.Assembly, project.BradavanAssembly.Count);
                 addDico(Ctes.Drawing, project.BradavanDrawing.Count);
                 addDico(Ctes.Key, project.BradavanKeyAss.Count);
@@ -315,40 +315,40 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
 
             if (Param.bPhase)
             {
-                joe.Add(Ctes.Phase, jok.BradavanPhase.Count);
-                joe.Add(Ctes.Job, jok.BradavanJob.Count);
-                joe.Add(Ctes.JobDetail, jok.BradavanJobDet.Count);
+                keyIndexes.Add(Ctes.Phase, importFillingManager.BradavanPhase.Count);
+                keyIndexes.Add(Ctes.Job, importFillingManager.BradavanJob.Count);
+                keyIndexes.Add(Ctes.JobDetail, importFillingManager.BradavanJobDet.Count);
             }
 
             // The total is the sum of all row counts across categories. For example, 3 materials,
             // 2 profiles and 5 parts give 10.
-            return joe.Sum(item => item.Value);
+            return keyIndexes.Sum(item => item.Value);
         }
 
         private void BeginStep(string logs)
         {
             // The three counters are reset at the start of each step so per-step statistics do not
             // accumulate.
-            jqn = 0;
-            jqo = 0;
-            jqp = 0;
+            counter1 = 0;
+            counter2 = 0;
+            counter3 = 0;
             OnLogMessageAdded(Traduction.TradWord(global::abc.lch(175520)) + " " + logs + Environment.NewLine);
         }
 
         /// <summary>
-        /// Rows in the Modified state increment jqo. Every other state, including Added and
-        /// Unchanged, increments jqp.
+        /// Rows in the Modified state increment counter2. Every other state, including Added and
+        /// Unchanged, increments counter3.
         /// </summary>
         private bool setModified(Row theRow)
         {
             if (theRow.State == System.Data.DataRowState.Modified)
             {
-                jqo++;
+                counter2++;
                 return true;
             }
             else
             {
-                jqp++;
+                counter3++;
                 return false;
             }
         }

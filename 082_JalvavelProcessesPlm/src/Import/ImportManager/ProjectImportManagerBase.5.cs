@@ -23,9 +23,9 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
 
         private void Import_FillingEvent()
         {
-            OnLogMessageAdded(Traduction.TradWord("Nombre de Projets traités") + " : " + jqn.ToString() + Environment.NewLine);
-            OnLogMessageAdded(Traduction.TradWord("Nombre de Assemblés traités") + " : " + jqo.ToString() + Environment.NewLine);
-            OnLogMessageAdded(Traduction.TradWord("Nombre de Parts traités") + " : " + jqp.ToString() + Environment.NewLine);
+            OnLogMessageAdded(Traduction.TradWord("Nombre de Projets traités") + " : " + counter1.ToString() + Environment.NewLine);
+            OnLogMessageAdded(Traduction.TradWord("Nombre de Assemblés traités") + " : " + counter2.ToString() + Environment.NewLine);
+            OnLogMessageAdded(Traduction.TradWord("Nombre de Parts traités") + " : " + counter3.ToString() + Environment.NewLine);
         }
 
         private void LogMatchingResultEvent(ICompareNode newNode, ICompareNode curNode, string nameStep)
@@ -50,10 +50,10 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
         /// </summary>
         private void Import_CalculateProgressEvent()
         {
-            jrf = GetExpectedProcessCount();
-            jrg = 0;
+            counter8 = GetExpectedProcessCount();
+            counter9 = 0;
             Import_PostFilling();
-            OnProgressChangedEvent(0, string.Format("{0}", ValvoNia.Base.Traduction.TradWord("CalculateProgress")));
+            ImportProgressChanged(0, string.Format("{0}", ValvoNia.Base.Traduction.TradWord("CalculateProgress")));
         }
 
         /// <summary>
@@ -91,13 +91,13 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
                 // the assembly already exists and its stored parts are merged in below.
                 var assPri = Core.Base.Tools.ConversionFunctions.StringToInt(row.ASS_PRI.ToString());
                 if (assPri > 0)
-                    part = jpr.FindID(assPri);
+                    part = partTable.FindID(assPri);
                 if (part != null)
                 {
                     isAssembly = true;
                     // The imported version of the current main part is preferred over the stored
                     // row when one exists under the same name.
-                    partTrim = jpf.FindPrimaryKey(naAssImport.COM_NAM, part.PCE_NAM.ToString());
+                    partTrim = bridadorPartTable.FindPrimaryKey(naAssImport.COM_NAM, part.PCE_NAM.ToString());
                     if (partTrim != null)
                         part = partTrim;
                 }
@@ -106,7 +106,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
                     // Each listed part is looked up in the import first and in the stored parts
                     // only as a fallback. The import quantity is used only when MasterAuto is
                     // Always and is 0 otherwise. A part found only in storage gets quantity 1.
-                    partTrim = jpf.FindPrimaryKey(naAssImport.COM_NAM, pce);
+                    partTrim = bridadorPartTable.FindPrimaryKey(naAssImport.COM_NAM, pce);
                     if (partTrim != null)
                     {
                         var pceQty = Param.MasterAuto == Core.Base.Enums.PartMasterAuto.Always ? projectImport.GetKeyAssImport(projectImport.COM_NAM, naAssImport.ASS_NAM, pce).PCE_QTY : 0;                        
@@ -115,7 +115,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
                     }
                     else
                     {
-                        partRow = jpr.FindPrimaryKey(projectImport.COM_ID, pce);
+                        partRow = partTable.FindPrimaryKey(projectImport.COM_ID, pce);
                         if (partRow != null)
                         {
                             PartObjectQtyWrapper pceQtyWrapper = new PartObjectQtyWrapper(partRow, 1);
@@ -133,7 +133,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
                             // enters the candidate list twice.
                             if (naAssImport.Part.IndexOf(dr["PCE_NAM"].ToString().Trim()) == -1)
                             {
-                                partTrim = jpf.FindPrimaryKey(naAssImport.COM_NAM, dr["PCE_NAM"].ToString());
+                                partTrim = bridadorPartTable.FindPrimaryKey(naAssImport.COM_NAM, dr["PCE_NAM"].ToString());
                                 if (partTrim != null)
                                 {
                                     var pceQty = 0;
@@ -155,7 +155,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
                                 }
                                 else
                                 {
-                                    partRow = jpr.FindPrimaryKey(projectImport.COM_ID, dr["PCE_NAM"].ToString());
+                                    partRow = partTable.FindPrimaryKey(projectImport.COM_ID, dr["PCE_NAM"].ToString());
                                     if (partRow != null)
                                     {
                                         PartObjectQtyWrapper pceQtyWrapper = new PartObjectQtyWrapper(partRow, ObjectExtensions.ToInt32(dr["PCE_QTY"], 0));
@@ -172,7 +172,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
                 {
                     // With no candidates, no selection runs and the method falls through to the
                     // empty result.
-                    NormeLin.Plm.SOLVEVAN_MasterPartRow rowPartAss = Assembly_Factory.MasterPart(naAssImport.ASS_NAM, part, listPartUnivers, jpt, jpu, false);
+                    NormeLin.Plm.SOLVEVAN_MasterPartRow rowPartAss = Assembly_Factory.MasterPart(naAssImport.ASS_NAM, part, listPartUnivers, profileTable, materialTable, false);
                     if (rowPartAss == null)
                         part = null;
                     else
@@ -181,7 +181,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
                     {
                         // The chosen part may come from the import and have no stored row yet. In
                         // that case ASS_PRI is cleared, but the part name is still returned.
-                        partRow = jpr.FindPrimaryKey(projectImport.COM_ID, part.PCE_NAM.ToString());
+                        partRow = partTable.FindPrimaryKey(projectImport.COM_ID, part.PCE_NAM.ToString());
                         if (partRow != null)
                             row.ASS_PRI = partRow.PCE_ID;
                         else
@@ -222,37 +222,37 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
         private void IgnoreData_Import_ValidRowEvent(string type)
         {
             int valeurprogress = 0;
-            if (joe.ContainsKey(type))
-                valeurprogress = joe[type];
+            if (keyIndexes.ContainsKey(type))
+                valeurprogress = keyIndexes[type];
 
             int valeurprogressupdated = 0;
-            if (jof.ContainsKey(type))
+            if (keyCounts.ContainsKey(type))
             {
-                valeurprogressupdated = jof[type];
+                valeurprogressupdated = keyCounts[type];
                 valeurprogressupdated++;
-                jof[type] = valeurprogressupdated;
+                keyCounts[type] = valeurprogressupdated;
             }
             else
             {
-                jof.Add(type, 1);
-                valeurprogressupdated = jof[type];
+                keyCounts.Add(type, 1);
+                valeurprogressupdated = keyCounts[type];
             }
             if (valeurprogressupdated <= valeurprogress)
             {
-                jrg++;
+                counter9++;
             }
             else
             {
                 Log.WriteLog(Core.Base.Enums.LogEventType.DEBUG_PROCESS, type + " already updated !", "", "");
             }
             int val = 0;
-            // Progress is a rounded percentage of jrg over jrf. For example, 7 of 20 gives 35.
+            // Progress is a rounded percentage of counter9 over counter8. For example, 7 of 20 gives 35.
             // When nothing is expected it stays 0, which avoids dividing by zero.
-            if (jrf > 0)
-                val = (int)Math.Round((double)jrg / (double)jrf * 100);
+            if (counter8 > 0)
+                val = (int)Math.Round((double)counter9 / (double)counter8 * 100);
             // Values above 100 are not reported.
             if(val <= 100)
-                OnProgressChangedEvent(val, string.Format("Update {0}", ValvoNia.Base.Traduction.TradWord("Object")));
+                ImportProgressChanged(val, string.Format("Update {0}", ValvoNia.Base.Traduction.TradWord("Object")));
         }
         #endregion
     }

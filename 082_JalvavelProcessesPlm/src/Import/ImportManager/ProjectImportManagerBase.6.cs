@@ -40,8 +40,8 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
     public partial class ProjectImportManagerBase
     {
         /// <summary>
-        /// Imports every part of every project into the jpf landing table, matching fasteners to
-        /// the catalogue and updating existing parts, then saves jpf in one bulk call. Both lookup
+        /// Imports every part of every project into the bridadorPartTable landing table, matching fasteners to
+        /// the catalogue and updating existing parts, then saves bridadorPartTable in one bulk call. Both lookup
         /// tables must exist, or the import stops with an exception before anything is written.
         /// </summary>
         private void importCad()
@@ -51,28 +51,28 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
 
             jrm = new HashSet<string>();
 
-            jpr = Part_Factory.GetForImport(jqq);
-            if (jpr == null) { throw new Exception("e-Commerce : Table des pièces introuvable"); }
+            partTable = Part_Factory.GetForImport(noImport);
+            if (partTable == null) { throw new Exception("e-Commerce : Table des pièces introuvable"); }
             // Existing parts are keyed by project id and part name. The same pair is what
             // prjPartKey holds when the existing row is looked up.
-            jpr.SetPrimaryKey("COM_ID", "PCE_NAM");
+            partTable.SetPrimaryKey("COM_ID", "PCE_NAM");
 
-            jps = NormeLin.Plm.PartTool.PartTool_Factory.GetForImport(jqq);
-            if (jps == null) { throw new Exception("e-Commerce : Table des outillages introuvable"); }
-            jps.SetPrimaryKey("COM_ID", "PCE_NAM");
+            partToolTable = NormeLin.Plm.PartTool.PartTool_Factory.GetForImport(noImport);
+            if (partToolTable == null) { throw new Exception("e-Commerce : Table des outillages introuvable"); }
+            partToolTable.SetPrimaryKey("COM_ID", "PCE_NAM");
 
-            jpf = Bridador_Part_Factory.GetTblEmpty();
+            bridadorPartTable = Bridador_Part_Factory.GetTblEmpty();
             // The landing table is keyed by project name and part name. A fastener whose renamed
             // part is already in it is skipped as a duplicate.
-            jpf.SetPrimaryKey("COM_NAM", "PCE_NAM");
+            bridadorPartTable.SetPrimaryKey("COM_NAM", "PCE_NAM");
 
-            jta("import project cad");
+            BeginStep("import project cad");
 
             bool isUpdated = false;
             bool hasBolt = false;
             Dictionary<int, Part_Import> lp_PartToUpdate = new Dictionary<int, Part_Import>();
 
-            foreach (Project_Import ip in jok.BradavanProject)
+            foreach (Project_Import ip in importFillingManager.BradavanProject)
             {
                 // Only projects that are not new, with a positive id, are searched for existing
                 // parts. For a new project, every part becomes an insert.
@@ -89,21 +89,21 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
                     {
                         hasBolt = true;
                         var prdTrt = pi.PRD_TRT?.ToUpper();
-                        var familyID = jss(prdTrt, jom);
+                        var familyID = RecupID(prdTrt, jom);
                         Funct_Fam_Row familyFuncType = null;
                         if (pi.PRD_FAM != null)
                         {
-                            familyFuncType = jqf.FindName(pi.PRD_FAM.ToUpper());
+                            familyFuncType = functFamTable.FindName(pi.PRD_FAM.ToUpper());
                         }
-                        // With no family or an unknown family, the default unit jrb is used.
-                        int primaryUnitID = familyFuncType == null ? jrb : familyFuncType.FAM_ID.ToInt32();
+                        // With no family or an unknown family, the default unit counter7 is used.
+                        int primaryUnitID = familyFuncType == null ? counter7 : familyFuncType.FAM_ID.ToInt32();
 
                         var productBaseKey = pi.ToProductBaseKey(familyID.ToInt32(), primaryUnitID);
                         Base_Key prdBaseKeyFind = jor.Find(k => k.Equals(productBaseKey));
 
                         Product_Row prdRow = null;
                         if (prdBaseKeyFind != null)
-                            prdRow = jqe.FindPrimaryKey(prdBaseKeyFind.ID);
+                            prdRow = productTable.FindPrimaryKey(prdBaseKeyFind.ID);
                         if (prdRow != null)
                         {
                             pi.PRD_ID = prdRow.PRD_ID.ToInt32();
@@ -131,7 +131,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
                             }
                             // Several CAD parts can map to the same product name. Only the first
                             // is imported, and later ones are logged as duplicates and skipped.
-                            if ((jpf.FindPrimaryKey(pi.COM_NAM, pi.PCE_NAM) != null))
+                            if ((bridadorPartTable.FindPrimaryKey(pi.COM_NAM, pi.PCE_NAM) != null))
                             {
                                 WriteDoubleLog("start import project cad");
                                 continue;
@@ -144,26 +144,26 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
                     if (isnull && prjId > 0)
                     {
                         prjPartKey[1] = pi.PCE_NAM;
-                        pr = jpr.FindPrimaryKey(prjPartKey);
+                        pr = partTable.FindPrimaryKey(prjPartKey);
                     }
                     if (pr == null)
                     {
-                        Bridador_Part_Row add_ptr = new Bridador_Part_Row(jpf.GetTable());
-                        CreatePartImportToBridadorPart(pi, jpf, add_ptr, prjId, true, null, null);
+                        Bridador_Part_Row add_ptr = new Bridador_Part_Row(bridadorPartTable.GetTable());
+                        CreatePartImportToBridadorPart(pi, bridadorPartTable, add_ptr, prjId, true, null, null);
                         add_ptr.BOO_ADD = 1;
-                        jre = true;
-                        if (Param.GestionRevision && jqk.IndexOf(add_ptr.COM_NAM.ToString().Trim()) == -1)
-                            jqk.Add(add_ptr.COM_NAM.ToString().Trim());
-                        jqn++;
+                        needRefresh3D = true;
+                        if (Param.GestionRevision && bradavanProjectUpdate.IndexOf(add_ptr.COM_NAM.ToString().Trim()) == -1)
+                            bradavanProjectUpdate.Add(add_ptr.COM_NAM.ToString().Trim());
+                        counter1++;
                     }
                     else
                     {
                         // Suspends the row's manager updates while the row is compared and filled.
                         // DisposeManager releases it once the comparison is done.
                         pr.SuspendManagerUpdating = true;
-                        Bridador_Part_Row lp_ptr = new Bridador_Part_Row(jpf.GetTable());
+                        Bridador_Part_Row lp_ptr = new Bridador_Part_Row(bridadorPartTable.GetTable());
                         lp_ptr.PCE_ID = pr.PCE_ID;
-                        CreatePartImportToBridadorPart(pi, jpf, lp_ptr, prjId, false, null, null);
+                        CreatePartImportToBridadorPart(pi, bridadorPartTable, lp_ptr, prjId, false, null, null);
                         // When the import did not read the stock value, the value already in the
                         // database is carried over, so it is not blanked.
                         if (!pi.PceDorrevikRead)
@@ -180,11 +180,11 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
                         {
                             // Only a change to the revision field queues the part for shipping.
                             // The shipping manager is created lazily, on the first such part.
-                            if (ModuleManager.Manager.HaveModule(Features.ShippingManagement) && jpr.IsFieldUpdate(pr.DataRow, CoreField.PCE_REV.ToString()))
+                            if (ModuleManager.Manager.HaveModule(Features.ShippingManagement) && partTable.IsFieldUpdate(pr.DataRow, CoreField.PCE_REV.ToString()))
                             {
-                                if (jro == null)
-                                    jro = new ShipInteractionManager(Level.Part);
-                                jro.UpdatedData.Add(new UpdateData() { Level = Level.Part, ID = pr.PCE_ID.ToInt32() });
+                                if (shipInteractionManager1 == null)
+                                    shipInteractionManager1 = new ShipInteractionManager(Level.Part);
+                                shipInteractionManager1.UpdatedData.Add(new UpdateData() { Level = Level.Part, ID = pr.PCE_ID.ToInt32() });
                             }
                             isUpdated = true;
 
@@ -200,10 +200,10 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
                             lp_ptr.COM_SRC = pr.COM_SRC;
                             lp_ptr.PCE_SRC = pr.PCE_SRC;
                             lp_ptr.BOO_ADD = 0;
-                            jre = true;
+                            needRefresh3D = true;
 
-                            if (Param.GestionRevision && jqk.IndexOf(lp_ptr.COM_NAM.ToString().Trim()) == -1)
-                                jqk.Add(lp_ptr.COM_NAM.ToString().Trim());
+                            if (Param.GestionRevision && bradavanProjectUpdate.IndexOf(lp_ptr.COM_NAM.ToString().Trim()) == -1)
+                                bradavanProjectUpdate.Add(lp_ptr.COM_NAM.ToString().Trim());
 
                             // Add throws if the same part id comes up twice in one import. These
                             // entries are later passed to importFasteners.
@@ -278,7 +278,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
 
                     // The whole landing table is scanned, rows from earlier projects included. The
                     // name lists are rebuilt for each project.
-                    foreach (Bridador_Part_Row item in jpf)
+                    foreach (Bridador_Part_Row item in bridadorPartTable)
                     {
                         if (!item.PRD_ID.IsNullOrDbNull())
                         {
@@ -326,7 +326,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
                                                 // above was done under the old name.
                                                 if (isnull && prjId > 0)
                                                 {
-                                                    if (jpr.FindName(prjId, item.PCE_NAM.ToString()) != null) //alors il exists en base et doit être updaté
+                                                    if (partTable.FindName(prjId, item.PCE_NAM.ToString()) != null) //alors il exists en base et doit être updaté
                                                     {
                                                         item.BOO_ADD = 2;
                                                     }
@@ -350,7 +350,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
 
             // All landing rows, whether added, updated or unchanged, are saved in a single bulk
             // write after the fasteners are handled.
-            ConnexionManager.PlmMain.SaveBulk(jpf, "TFI Save", false);
+            ConnexionManager.PlmMain.SaveBulk(bridadorPartTable, "TFI Save", false);
 
 
 

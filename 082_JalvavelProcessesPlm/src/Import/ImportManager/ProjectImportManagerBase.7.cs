@@ -60,7 +60,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
                 templateNode.Nodes.Add(partNode);
             }
             // If this returns false, nothing is added.
-            if (!jsd(templateNodes.ToArray()))
+            if (!SetChildPart(templateNodes.ToArray()))
             {
                 return;
             }
@@ -97,18 +97,18 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
                         continue;
                     }
                     DataRow row = (DataRow)node.Tag;
-                    Bridador_Part_Row bridadorPartRow = new Bridador_Part_Row(jpf.GetTable());
+                    Bridador_Part_Row bridadorPartRow = new Bridador_Part_Row(bridadorPartTable.GetTable());
                     bridadorPartRow.PCE_ID = (int)node.DataKey;
-                    // Starts at 0 and becomes 2 below when jtb rejects the loaded part row.
+                    // Starts at 0 and becomes 2 below when setModified rejects the loaded part row.
                     bridadorPartRow.BOO_ADD = 0;
-                    jum(partImport, jpf, bridadorPartRow, row[abc.lch(173654)].ToInt32(0), false, row[abc.lch(173647)].ToString(), row[abc.lch(173639)].ToString());
+                    FillBridadorPart(partImport, bridadorPartTable, bridadorPartRow, row[abc.lch(173654)].ToInt32(0), false, row[abc.lch(173647)].ToString(), row[abc.lch(173639)].ToString());
                     ((Part_Row)bridadorPartRow).COM_SRC = partImport.COM_NAM;
                     ((Part_Row)bridadorPartRow).PCE_SRC = partImport.PCE_NAM;
                     // Read from partTable, so only parts whose ids were gathered into hashSet
                     // above are found.
                     Part_Row partRow = partTable.FindID((int)node.DataKey);
                     bridadorPartRow.SetInPartRow(partRow);
-                    if (!jtb(partRow))
+                    if (!setModified(partRow))
                     {
                         bridadorPartRow.BOO_ADD = 2;
                     }
@@ -122,8 +122,8 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
         /// </summary>
         private void CheckPartProblems()
         {
-            jpj = Bridador_Part_Pb_Suivi_Factory.GetEmptyTable();
-            foreach (Bridador_Part_Row item in (SortableBindingList<Bridador_Part_Row>)jpf)
+            bridadorPartPbSuiviTable = Bridador_Part_Pb_Suivi_Factory.GetEmptyTable();
+            foreach (Bridador_Part_Row item in (SortableBindingList<Bridador_Part_Row>)bridadorPartTable)
             {
                 if (!item.IsComplex)
                 {
@@ -135,17 +135,17 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
                     }
                     // Looks up the profile by primary key first, then falls back to a linear match
                     // on the name text.
-                    Profile_Row profile_Row = jpt.FindPrimaryKey(((Part_Row)item).PRF_NAM.ToString());
+                    Profile_Row profile_Row = profileTable.FindPrimaryKey(((Part_Row)item).PRF_NAM.ToString());
                     if (profile_Row == null)
                     {
-                        profile_Row = ((IEnumerable<Profile_Row>)jpt).FirstOrDefault((Profile_Row w) => w.PRF_NAM.ToString() == ((Part_Row)item).PRF_NAM.ToString());
+                        profile_Row = ((IEnumerable<Profile_Row>)profileTable).FirstOrDefault((Profile_Row w) => w.PRF_NAM.ToString() == ((Part_Row)item).PRF_NAM.ToString());
                     }
                     // Length below 1, null included since it reads as 0, is error 1001 unless the
                     // category starts with 'X'. It is skipped when num already holds 1001, because
                     // that code is added at the end anyway.
                     if (item.PCE_LEN.ToDouble(0.0) < 1.0 && profile_Row != null && profile_Row.PRF_CAT.ToString()[0] != 'X' && (!num.HasValue || num.Value != 1001))
                     {
-                        jpj.AddError(item, 1001);
+                        bridadorPartPbSuiviTable.AddError(item, 1001);
                     }
                     if (profile_Row != null)
                     {
@@ -156,49 +156,49 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
                             case 'R':
                                 if (item.PCE_WDT.ToDouble(0.0) < 1.0 && (!num.HasValue || num.Value != 1002))
                                 {
-                                    jpj.AddError(item, 1002);
+                                    bridadorPartPbSuiviTable.AddError(item, 1002);
                                 }
                                 break;
                             case '5':
                                 if (item.PCE_WDT.ToDouble(0.0) < 1.0 && (!num.HasValue || num.Value != 1002))
                                 {
-                                    jpj.AddError(item, 1002);
+                                    bridadorPartPbSuiviTable.AddError(item, 1002);
                                 }
                                 break;
                             case '6':
                                 if (item.PCE_WDT.ToDouble(0.0) < 1.0 && (!num.HasValue || num.Value != 1002))
                                 {
-                                    jpj.AddError(item, 1002);
+                                    bridadorPartPbSuiviTable.AddError(item, 1002);
                                 }
                                 break;
                             case 'F':
-                                jpj.AddError(item, 1006);
+                                bridadorPartPbSuiviTable.AddError(item, 1006);
                                 break;
                         }
                     }
                     // The three sets are keyed on COM_NAM and PCE_NAM joined by the same
                     // separator, and they give codes 1003, 1012 and 1013.
-                    if (jrk.Contains(item.COM_NAM?.ToString() + abc.lch(173543) + item.PCE_NAM?.ToString()))
+                    if (mListPartHoleError.Contains(item.COM_NAM?.ToString() + abc.lch(173543) + item.PCE_NAM?.ToString()))
                     {
-                        jpj.AddError(item, 1003);
+                        bridadorPartPbSuiviTable.AddError(item, 1003);
                     }
-                    if (jrl.Contains(item.COM_NAM?.ToString() + abc.lch(173543) + item.PCE_NAM?.ToString()))
+                    if (mListPartMarkError.Contains(item.COM_NAM?.ToString() + abc.lch(173543) + item.PCE_NAM?.ToString()))
                     {
-                        jpj.AddError(item, 1012);
+                        bridadorPartPbSuiviTable.AddError(item, 1012);
                     }
                     if (jrm.Contains(item.COM_NAM?.ToString() + abc.lch(173543) + item.PCE_NAM?.ToString()))
                     {
-                        jpj.AddError(item, 1013);
+                        bridadorPartPbSuiviTable.AddError(item, 1013);
                     }
                     // The code from the import itself is always recorded, which is why the 1001
                     // and 1002 checks above skip when num already holds that code.
                     if (num.HasValue)
                     {
-                        jpj.AddError(item, num.Value);
+                        bridadorPartPbSuiviTable.AddError(item, num.Value);
                     }
                 }
             }
-            ConnexionManager.PlmMain.SaveBulk((SOLVEVAN_Table)jpj, abc.lch(173554), false);
+            ConnexionManager.PlmMain.SaveBulk((SOLVEVAN_Table)bridadorPartPbSuiviTable, abc.lch(173554), false);
         }
     }
 }

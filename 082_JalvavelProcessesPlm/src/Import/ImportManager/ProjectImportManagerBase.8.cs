@@ -35,13 +35,13 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
 			KeyAss_Table KeyAssTableFind = KeyAss_Factory.GetForImport(IDLoad);
 			KeyAssTableFind.SetPrimaryKey(new string[]
 			{
-								imp.lch(173334),
-								imp.lch(173357)
+								global::abc.lch(173334),
+								global::abc.lch(173357)
 			});
 			KeyAss_Item_Table KeyAssItemTable = KeyAss_Item_Factory.GetForImport(IDLoad);
 			KeyAssItemTable.SetPrimaryKey(new string[]
 			{
-								imp.lch(173438)
+								global::abc.lch(173438)
 			});
 			bool BOO_PRJ_MAJ = false;
 			bool BOO_MAJ =false;
@@ -50,23 +50,23 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
 			object[] values = new object[2];
 			UnitConverter mUC = new UnitConverter(2, default(DecimalSeparator), default(Unite), default(MeasurementType));
 			// Log calls at the start and end bracket the whole link import.
-			Log.WriteLog(LogEventType.Initialization, imp.lch(173422), imp.lch(175453), imp.lch(175468));
+			Log.WriteLog(LogEventType.Initialization, global::abc.lch(173422), global::abc.lch(175453), global::abc.lch(175468));
 			this.bridadorKeyAssItemTable = Bridador_KeyAss_Item_Factory.GetTblEmpty();
 			this.bridadorKeyAssTable = Bridador_KeyAss_Factory.GetTblEmpty();
 			// The staging link table is keyed on three columns so duplicate links within one load
 			// can be detected.
 			this.bridadorKeyAssTable.SetPrimaryKey(new string[]
 			{
-								imp.lch(173431),
-								imp.lch(173327),
-								imp.lch(173319)
+								global::abc.lch(173431),
+								global::abc.lch(173327),
+								global::abc.lch(173319)
 			});
 			// values2 holds the project name and piece name, the primary key used to find staged
 			// parts.
 			object[] values2 = new object[2];
 			values2[1] = string.Empty;
 			Bridador_Part_Row PartRowFind = null;
-			StartProgress(imp.lch(173343));
+			BeginStep(global::abc.lch(173343));
 			foreach (Project_Import PRJ_IMP in this.importData.BradavanProject)
 			{
 				// BOO_ADD 1 marks a project added by this import, so none of its links can already
@@ -77,7 +77,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
 				{
 					// Pieces whose name starts with this prefix are skipped entirely and get no
 					// staging row or progress step.
-					if (!KAS_IMP.PCE_NAM.StartsWith(imp.lch(173348)))
+					if (!KAS_IMP.PCE_NAM.StartsWith(global::abc.lch(173348)))
 					{
 						BOO_MAJ = false;
 						ASS_ID = 0;
@@ -87,7 +87,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
 						{
 							if (KAS_IMP.BOO_BOLT == 0)
 							{
-								ASS_ID = GetAssemblyId(COM_ID, KAS_IMP.ASS_NAM);
+								ASS_ID = RecupAssemblyId(COM_ID, KAS_IMP.ASS_NAM);
 							}
 							else
 							{
@@ -95,7 +95,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
 								// at 0, which forces the new-link path below.
 								this.boltAssemblyIds.TryGetValue(KAS_IMP.ASS_NAM, out ASS_ID);
 							}
-							PCE_ID = (int)GetPartId(COM_ID, KAS_IMP.PCE_NAM);
+							PCE_ID = (int)RecupPartId(COM_ID, KAS_IMP.PCE_NAM);
 						}
 						KeyAss_Row KeyAssRowFind;
 						// An existing link is looked up only for projects already in the database
@@ -141,7 +141,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
 										{
 											ICompareNode newNode = GetNewCompareNode(KAS_IMP.PCE_NAM, PCE_ID, Level.ProjectAssociation, false);
 											newNode.Graphics = (GraphicsObject)((Part_Base_Row)PartRowFind).Graphics;
-											newNode.CreateStringCell(imp.lch(173370), KAS_IMP.PCE_QTY.ToString(), null);
+											newNode.CreateStringCell(global::abc.lch(173370), KAS_IMP.PCE_QTY.ToString(), null);
 											newNode.StateNode = StateNode.compared;
 											// A part staged as new is shown as normal, while a
 											// changed or unchanged part is tagged as an update, so
@@ -190,7 +190,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
 								Bridador_KeyAss_Item_Row.BOO_ADD = 1;
 								this.addedCount++;
 								this.bridadorKeyAssItemTable.NewRow(Bridador_KeyAss_Item_Row);
-								IncrementProgress(imp.lch(173363));
+								IgnoreData_Import_ValidRowEvent(global::abc.lch(173363));
 							}
 						}
 						else
@@ -234,7 +234,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
 											{
 												ICompareNode newNode2 = GetNewCompareNode(KAS_IMP.PCE_NAM, PCE_ID, Level.ProjectAssociation, false);
 												newNode2.Graphics = (GraphicsObject)((Part_Base_Row)PartRowFindMaj).Graphics;
-												newNode2.CreateStringCell(imp.lch(173370), KAS_IMP.PCE_QTY.ToString(), null);
+												newNode2.CreateStringCell(global::abc.lch(173370), KAS_IMP.PCE_QTY.ToString(), null);
 												// An unchanged link keeps the default node state, so
 												// the reference node is only marked and
 												// cell-compared when the link was flagged changed.
@@ -246,7 +246,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
 												if (newNode2.StateNode == StateNode.updated)
 												{
 													refnode2.StateNode = StateNode.updated;
-													CompareCell(refnode2, newNode2, imp.lch(173370));
+													CompareCell(refnode2, newNode2, global::abc.lch(173370));
 												}
 												refnode2.ElementAttached = newNode2;
 											}
@@ -259,7 +259,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
 														ICompareNode pnode = enumerator5.Current;
 														ICompareNode newNode3 = GetNewCompareNode(KAS_IMP.PCE_NAM, PCE_ID, Level.ProjectAssociation, false);
 														newNode3.Graphics = (GraphicsObject)((Part_Base_Row)PartRowFindMaj).Graphics;
-														newNode3.CreateStringCell(imp.lch(173370), KAS_IMP.PCE_QTY.ToString(), null);
+														newNode3.CreateStringCell(global::abc.lch(173370), KAS_IMP.PCE_QTY.ToString(), null);
 														newNode3.StateNode = StateNode.none;
 														AddCompareNodeToNode(pnode, Level.ProjectAssociation, newNode3);
 													}
@@ -308,8 +308,8 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
 										{
 											// The GUIDs are joined into a single filter expression
 											// for DataTable.Select on the GUID rows.
-											string Sql = imp.lch(173254) + string.Join(imp.lch(173307), bradavanString) + imp.lch(179038);
-											Log.WriteLog(LogEventType.Initialization, imp.lch(173422) + Sql, imp.lch(175453), imp.lch(175468));
+											string Sql = global::abc.lch(173254) + string.Join(global::abc.lch(173307), bradavanString) + global::abc.lch(179038);
+											Log.WriteLog(LogEventType.Initialization, global::abc.lch(173422) + Sql, global::abc.lch(175453), global::abc.lch(175468));
 											DataRow[] dtRowGuidArr = dtGuid.Select(Sql);
 											if (dtRowGuidArr != null && dtRowGuidArr.Length != 0)
 											{
@@ -317,7 +317,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
 												for (int i = 0; i < array.Length; i++)
 												{
 													DataRow dataRow = array[i];
-													DataRow[] dtItmRowItmFind = dtITM.Select(string.Format(imp.lch(179025), dataRow[imp.lch(173438)]));
+													DataRow[] dtItmRowItmFind = dtITM.Select(string.Format(global::abc.lch(179025), dataRow[global::abc.lch(173438)]));
 													if (dtItmRowItmFind != null && dtItmRowItmFind.Length != 0)
 													{
 														dtRowItmMerge = dtItmRowItmFind[0];
@@ -328,11 +328,11 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
 										}
 										if (dtRowItmMerge == null)
 										{
-											DataRow[] array = dtITM.Select(imp.lch(179069));
+											DataRow[] array = dtITM.Select(global::abc.lch(179069));
 											for (int i = 0; i < array.Length; i++)
 											{
 												DataRow dataRow2 = array[i];
-												if (dataRow2[imp.lch(178960)].ToString() == strMat)
+												if (dataRow2[global::abc.lch(178960)].ToString() == strMat)
 												{
 													dtRowItmMerge = dataRow2;
 													break;
@@ -343,7 +343,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
 								}
 								if (dtRowItmMerge == null)
 								{
-									DataRow[] array = dtITM.Select(imp.lch(178987));
+									DataRow[] array = dtITM.Select(global::abc.lch(178987));
 									if (array.Length != 0)
 									{
 										dtRowItmMerge = array[0];
@@ -392,15 +392,15 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
 									// Marking the matched existing row stops it from being merged
 									// a second time by a later imported item and keeps it out of
 									// the removed set selected after the loop.
-									dtRowItmMerge[imp.lch(178980)] = imp.lch(179001);
+									dtRowItmMerge[global::abc.lch(178980)] = global::abc.lch(179001);
 								}
 								this.bridadorKeyAssItemTable.NewRow(Bridador_KeyAss_Item_Row2);
-								IncrementProgress(imp.lch(173363));
+								IgnoreData_Import_ValidRowEvent(global::abc.lch(173363));
 							}
 							// Any existing item still matching this filter after the merge loop
 							// had no counterpart in the import, so it is staged with BOO_ADD 3 to
 							// mark it as removed.
-							DataRow[] array2 = dtITM.Select(imp.lch(178987));
+							DataRow[] array2 = dtITM.Select(global::abc.lch(178987));
 							for (int i = 0; i < array2.Length; i++)
 							{
 								DataRow bridador_Row = array2[i];
@@ -409,7 +409,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
 								bridador_KeyAss_Item_Row3.COM_NAM = KAS_IMP.COM_NAM;
 								bridador_KeyAss_Item_Row3.ASS_NAM = KAS_IMP.ASS_NAM;
 								bridador_KeyAss_Item_Row3.PCE_NAM = KAS_IMP.PCE_NAM;
-								((KeyAss_Item_Base_Row)bridador_KeyAss_Item_Row3).KEYRI_ID = bridador_Row[imp.lch(173438)];
+								((KeyAss_Item_Base_Row)bridador_KeyAss_Item_Row3).KEYRI_ID = bridador_Row[global::abc.lch(173438)];
 								if (ASS_ID > 0)
 								{
 									((KeyAss_Item_Base_Row)bridador_KeyAss_Item_Row3).ASS_ID = ASS_ID;
@@ -418,15 +418,15 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
 								{
 									((KeyAss_Item_Base_Row)bridador_KeyAss_Item_Row3).PCE_ID = PCE_ID;
 								}
-								if (bridador_Row[imp.lch(178960)].ToString() != string.Empty)
+								if (bridador_Row[global::abc.lch(178960)].ToString() != string.Empty)
 								{
-									((KeyAss_Item_Base_Row)bridador_KeyAss_Item_Row3).KEYRI_MAT = ConversionFunctions.ByteZip(ConversionFunctions.StringToByte(bridador_Row[imp.lch(178960)].ToString()));
+									((KeyAss_Item_Base_Row)bridador_KeyAss_Item_Row3).KEYRI_MAT = ConversionFunctions.ByteZip(ConversionFunctions.StringToByte(bridador_Row[global::abc.lch(178960)].ToString()));
 								}
 								bridador_KeyAss_Item_Row3.BOO_ADD = 3;
 								this.bridadorKeyAssItemTable.NewRow(bridador_KeyAss_Item_Row3);
 							}
 						}
-						IncrementProgress(imp.lch(178994));
+						IgnoreData_Import_ValidRowEvent(global::abc.lch(178994));
 					}
 				}
 			}
@@ -438,20 +438,20 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
 				{
 					// Only rows whose quantity field was actually changed in this run are
 					// reported, so a modification to another column alone queues nothing.
-					if (KeyAssTableFind[i].State == DataRowState.Modified && KeyAssTableFind.IsFieldUpdate(KeyAssTableFind[i].DataRow, imp.lch(178895)))
+					if (KeyAssTableFind[i].State == DataRowState.Modified && KeyAssTableFind.IsFieldUpdate(KeyAssTableFind[i].DataRow, global::abc.lch(178895)))
 					{
 						UpdateData dataupdateqty = new UpdateData();
 						dataupdateqty.Level = Level.ProjectAssociation;
-						dataupdateqty.IDParent = KeyAssTableFind[i][imp.lch(173334)].ToInt32(0);
+						dataupdateqty.IDParent = KeyAssTableFind[i][global::abc.lch(173334)].ToInt32(0);
 						// Only a decrease in quantity fills the property list and ID; an increase
 						// still queues an UpdateData carrying just the level and parent ID, and
 						// the row is compared against its Original version so the test needs the
 						// change still unaccepted.
-						if (((KeyAss_Base_Row)KeyAssTableFind[i]).KEYR_QTY.ToInt32(0) < KeyAssTableFind[i].DataRow[imp.lch(178895), DataRowVersion.Original].ToInt32(0))
+						if (((KeyAss_Base_Row)KeyAssTableFind[i]).KEYR_QTY.ToInt32(0) < KeyAssTableFind[i].DataRow[global::abc.lch(178895), DataRowVersion.Original].ToInt32(0))
 						{
 							dataupdateqty.BradavanProperty = new List<PropertyData>();
-							dataupdateqty.BradavanProperty.Add(new PropertyData(imp.lch(178895), ((KeyAss_Base_Row)KeyAssTableFind[i]).KEYR_QTY.ToInt32(0)));
-							dataupdateqty.ID = KeyAssTableFind[i][imp.lch(173357)].ToInt32(0);
+							dataupdateqty.BradavanProperty.Add(new PropertyData(global::abc.lch(178895), ((KeyAss_Base_Row)KeyAssTableFind[i]).KEYR_QTY.ToInt32(0)));
+							dataupdateqty.ID = KeyAssTableFind[i][global::abc.lch(173357)].ToInt32(0);
 						}
 						if (this.shipInteractionManager == null)
 						{
@@ -473,16 +473,16 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
 					this.shipInteractionManager.AddedData.Add(new UpdateData
 					{
 						Level = Level.ProjectAssociation,
-						ID = keyRow[imp.lch(173334)].ToInt32(0)
+						ID = keyRow[global::abc.lch(173334)].ToInt32(0)
 					});
 				}
 			}
 			// Links are saved before items, and both only after the shipping data is gathered,
 			// since that pass reads row states from the lookup table.
-			ConnexionManager.PlmMain.SaveBulk(this.bridadorKeyAssTable, imp.lch(178791), false);
-			ConnexionManager.PlmMain.SaveBulk(this.bridadorKeyAssItemTable, imp.lch(178802), false);
+			ConnexionManager.PlmMain.SaveBulk(this.bridadorKeyAssTable, global::abc.lch(178791), false);
+			ConnexionManager.PlmMain.SaveBulk(this.bridadorKeyAssItemTable, global::abc.lch(178802), false);
 			this.EndProgress();
-			Log.WriteLog(LogEventType.Initialization, imp.lch(178690), imp.lch(175453), imp.lch(175468));
+			Log.WriteLog(LogEventType.Initialization, global::abc.lch(178690), global::abc.lch(175453), global::abc.lch(175468));
 			// The returned table is the existing-item lookup, not the staging table.
 			return KeyAssItemTable;
 		}

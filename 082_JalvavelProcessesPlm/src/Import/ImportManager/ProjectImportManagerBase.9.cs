@@ -45,17 +45,17 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
             Object[] key1 = new Object[3];
             key1[1] = String.Empty;
 
-            KeyDwg_Table   tblKeyDwgs                = KeyDwg_Factory.GetForImport(jqq);
+            KeyDwg_Table   tblKeyDwgs                = KeyDwg_Factory.GetForImport(noImport);
             tblKeyDwgs.SetPrimaryKey(C_KeyDwg.C_COM_ID, C_Assembly.C_ASS_ID);
-            KeyDwg_Item_Table tblKeyDwgItems         = KeyDwg_Item_Factory.GetForImport(jqq);
+            KeyDwg_Item_Table tblKeyDwgItems         = KeyDwg_Item_Factory.GetForImport(noImport);
             tblKeyDwgItems.SetPrimaryKey(C_KeyDwgItem.KEYDI_ID);
-            jpa                                      = Bridador_KeyDwg_Item_Factory.GetTblEmpty();
+            bridadorKeyDwgItemTable                                      = Bridador_KeyDwg_Item_Factory.GetTblEmpty();
 
             if (tblKeyDwgs == null)
                 throw new Exception($"Error instance in Import");
 
-            jpg = Bridador_KeyDwg_Factory.GetTblEmpty();
-            jpg.SetPrimaryKey(
+            bridadorKeyDwgTable = Bridador_KeyDwg_Factory.GetTblEmpty();
+            bridadorKeyDwgTable.SetPrimaryKey(
                 C_Bridador_KeyDwg.COM_NAM, C_Bridador_KeyDwg.DWG_NAM,
                 C_Bridador_KeyDwg.ASS_NAM, C_Bridador_KeyDwg.BOO_BOLT);
 
@@ -68,9 +68,9 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
             keyDwgId = 0;
             assyId = 0;
 
-            jta("Importation Liasse");
+            BeginStep("Importation Liasse");
 
-            foreach (Project_Import projectImport in jok.BradavanProject)
+            foreach (Project_Import projectImport in importFillingManager.BradavanProject)
             {
                 if (CompareEnable)
                     key1[0] = projectImport.COM_NAM;
@@ -88,15 +88,15 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
 
                     if (comId > 0)
                     {
-                        keyDwgId = GetKeyId(comId, keyDwg.DWG_NAM);
+                        keyDwgId = RecupDWGId(comId, keyDwg.DWG_NAM);
 
                         if (keyDwg.BOO_BOLT == 0)
                         {
-                            assyId = GetAssyId(comId, keyDwg.ASS_NAM);
+                            assyId = RecupAssemblyId(comId, keyDwg.ASS_NAM);
                         }
                         else
                         {
-                            DataRow[] foundRows = jpq.SelectDataRows(C_Assembly.C_ASS_DES + " = 'PRODUIT FINI PSR'");
+                            DataRow[] foundRows = assemblyTable.SelectDataRows(C_Assembly.C_ASS_DES + " = 'PRODUIT FINI PSR'");
 
                             foreach (DataRow row in foundRows)
                             {
@@ -132,15 +132,15 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
                     // create KeyDwg
                     if (keyDwgRow == null)
                     {
-                        bridadorKeyDwgRow = new Bridador_KeyDwg_Row(jpg.GetTable());
+                        bridadorKeyDwgRow = new Bridador_KeyDwg_Row(bridadorKeyDwgTable.GetTable());
 
-                        jur(keyDwg, jpg, bridadorKeyDwgRow);
+                        Fill(keyDwg, bridadorKeyDwgTable, bridadorKeyDwgRow);
 
                         AddImportInfos(keyDwg, bridadorKeyDwgRow, keyDwgId, assyId);
 
                         bridadorKeyDwgRow.BOO_ADD = 1;
                         // Counts added rows. Changed items are counted separately below.
-                        jqn++;
+                        counter1++;
 
                         ICompareNode nodeKeyDwgCompare = GetCompareNodePLM(projectImport.COM_NAM, keyDwg.DWG_NAM, string.Empty, string.Empty, false);
 
@@ -154,7 +154,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
                                 key1[1] = keyDwg.ASS_NAM;
                                 key1[2] = keyDwg.BOO_BOLT;
 
-                                Bridador_Assembly_Row assembly = jpd.FindPrimaryKey(key1);
+                                Bridador_Assembly_Row assembly = bridadorAssemblyTable.FindPrimaryKey(key1);
 
                                 nodeAssemblyCompare.CreateStringCell("Quantité", keyDwg.ASS_QTY.ToString(), null);
 
@@ -191,9 +191,9 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
                         }
                         foreach (KeyDwg_Item_Import child in projectImport.GetKeyDwgItemImport(keyDwg))
                         {
-                            Bridador_KeyDwg_Item_Row  childrenBridadorKeyDwgItemRow = new Bridador_KeyDwg_Item_Row(jpa.GetTable());
+                            Bridador_KeyDwg_Item_Row  childrenBridadorKeyDwgItemRow = new Bridador_KeyDwg_Item_Row(bridadorKeyDwgItemTable.GetTable());
 
-                            childrenBridadorKeyDwgItemRow.BRIDADOR_ID = jqq;
+                            childrenBridadorKeyDwgItemRow.BRIDADOR_ID = noImport;
 
                             childrenBridadorKeyDwgItemRow.COM_NAM = child.COM_NAM;
                             childrenBridadorKeyDwgItemRow.DWG_NAM = child.DWG_NAM;
@@ -224,11 +224,11 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
 
                             childrenBridadorKeyDwgItemRow.BOO_ADD = 1;
 
-                            jqn++;
+                            counter1++;
 
-                            jpa.NewRow(childrenBridadorKeyDwgItemRow);
+                            bridadorKeyDwgItemTable.NewRow(childrenBridadorKeyDwgItemRow);
 
-                            jtg("Liasse identifiée");
+                            IgnoreData_Import_ValidRowEvent("Liasse identifiée");
                         }
                     }
                     else
@@ -245,9 +245,9 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
 
                         if (DwgItemIsChange(keyDwgRow))
                         {
-                            bridadorKeyDwgRow = new Bridador_KeyDwg_Row(jpg.GetTable());
+                            bridadorKeyDwgRow = new Bridador_KeyDwg_Row(bridadorKeyDwgTable.GetTable());
 
-                            jur(keyDwg, jpg, bridadorKeyDwgRow);
+                            Fill(keyDwg, bridadorKeyDwgTable, bridadorKeyDwgRow);
 
                             AddImportInfos(keyDwg, bridadorKeyDwgRow, keyDwgId, assyId);
 
@@ -271,7 +271,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
                                 key1[1] = keyDwg.ASS_NAM;
                                 key1[2] = keyDwg.BOO_BOLT;
 
-                                Bridador_Assembly_Row currentBridadorAssemblyRow = jpd.FindPrimaryKey(key1);
+                                Bridador_Assembly_Row currentBridadorAssemblyRow = bridadorAssemblyTable.FindPrimaryKey(key1);
 
                                 // The tag depends on the staged assembly. If there is none, or its
                                 // BOO_ADD is 2, only a modified drawing is tagged changed. If
@@ -321,7 +321,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
                                 {
                                     childNodePLM.StateNode = StateNode.MODIFIED;
 
-                                    jtd(childNodePLM, nodeAssemblyCompare, "Quantité");
+                                    LogMatchingResultEvent(childNodePLM, nodeAssemblyCompare, "Quantité");
                                 }
 
                                 childNodePLM.ElementAttached = nodeAssemblyCompare;
@@ -332,7 +332,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
                         // matching never crosses into another drawing.
                         List<KeyDwg_Item_Import> bradavanChildrenKeyDwgItemImport = projectImport.GetKeyDwgItemImport(keyDwg);
 
-                        DataTable existDwgItems = jvh(tblKeyDwgItems, keyDwgId, assyId);
+                        DataTable existDwgItems = __getKeyDwg_Item(tblKeyDwgItems, keyDwgId, assyId);
 
                         foreach (KeyDwg_Item_Import child in bradavanChildrenKeyDwgItemImport)
                         {
@@ -400,9 +400,9 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
                                     currrentChilRow = dwgItemRows[0];
                             }
 
-                            Bridador_KeyDwg_Item_Row childBridadorKeyDwgItem = new Bridador_KeyDwg_Item_Row(jpa.GetTable());
+                            Bridador_KeyDwg_Item_Row childBridadorKeyDwgItem = new Bridador_KeyDwg_Item_Row(bridadorKeyDwgItemTable.GetTable());
 
-                            childBridadorKeyDwgItem.BRIDADOR_ID = jqq;
+                            childBridadorKeyDwgItem.BRIDADOR_ID = noImport;
 
                             childBridadorKeyDwgItem.COM_NAM = child.COM_NAM;
                             childBridadorKeyDwgItem.DWG_NAM = child.DWG_NAM;
@@ -430,7 +430,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
                             {
                                 childBridadorKeyDwgItem.BOO_ADD = 1;
 
-                                jqn++;
+                                counter1++;
                             }
                             else
                             {
@@ -449,7 +449,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
                                 {
                                     childBridadorKeyDwgItem.BOO_ADD = 0;
                                     
-                                    jqo++;
+                                    counter2++;
                                 }
                                 else
                                 {
@@ -460,8 +460,8 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
                                 currrentChilRow[C_Decision.decision] = C_Decision.decision_0;
                             }
 
-                            jpa.NewRow(childBridadorKeyDwgItem);
-                            jtg("Liasse identifiée");
+                            bridadorKeyDwgItemTable.NewRow(childBridadorKeyDwgItem);
+                            IgnoreData_Import_ValidRowEvent("Liasse identifiée");
                         }
 
                         // insert to delete the old bolt remains
@@ -471,9 +471,9 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
 
                         foreach (DataRow dr in dwgItemRows1)
                         {
-                            Bridador_KeyDwg_Item_Row childBridadorKeyDwgItem = new Bridador_KeyDwg_Item_Row(jpa.GetTable());
+                            Bridador_KeyDwg_Item_Row childBridadorKeyDwgItem = new Bridador_KeyDwg_Item_Row(bridadorKeyDwgItemTable.GetTable());
 
-                            childBridadorKeyDwgItem.BRIDADOR_ID = jqq;
+                            childBridadorKeyDwgItem.BRIDADOR_ID = noImport;
 
                             childBridadorKeyDwgItem.COM_NAM = keyDwg.COM_NAM;
                             childBridadorKeyDwgItem.DWG_NAM = keyDwg.DWG_NAM;
@@ -501,11 +501,11 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
 
                             childBridadorKeyDwgItem.BOO_ADD = 3;
 
-                            jpa.NewRow(childBridadorKeyDwgItem);
+                            bridadorKeyDwgItemTable.NewRow(childBridadorKeyDwgItem);
                         }
                     }
 
-                    jtg("Liasse pas identifiée");
+                    IgnoreData_Import_ValidRowEvent("Liasse pas identifiée");
                 }
             }
 
@@ -534,10 +534,10 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
 
                                 // The shipping manager is created only when there is at least one
                                 // decrease to record.
-                                if (jrq == null)
-                                    jrq = new ShipInteractionManager(Level.COMMANDE);
+                                if (shipInteractionManager3 == null)
+                                    shipInteractionManager3 = new ShipInteractionManager(Level.COMMANDE);
 
-                                jrq.UpdatedQtyData.Add(updatedQty);
+                                shipInteractionManager3.UpdatedQtyData.Add(updatedQty);
                             }
                         }
                     }
@@ -546,8 +546,8 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
 
             // The drawing table is saved before the item table. Shipping data is built only after
             // both bulk saves succeed.
-            ConnexionManager.PlmMain.SaveBulk(jpg, C_Bridador_KeyDwg.table);
-            ConnexionManager.PlmMain.SaveBulk(jpa, C_Bridador_KeyDwg_Item.table);
+            ConnexionManager.PlmMain.SaveBulk(bridadorKeyDwgTable, C_Bridador_KeyDwg.table);
+            ConnexionManager.PlmMain.SaveBulk(bridadorKeyDwgItemTable, C_Bridador_KeyDwg_Item.table);
 
             CreateShipData();
 

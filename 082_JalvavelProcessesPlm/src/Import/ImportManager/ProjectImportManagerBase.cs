@@ -111,7 +111,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager {
 		/// </summary>
 		public event EventHandler ImportStarted;
 		public event EventHandler ImportFinished;
-		public event ProgressChangedEventHandler ProgressChanged;
+		public event System.ComponentModel.ProgressChangedEventHandler ProgressChanged;
 		public event LogMessageAddedEventHandler LogMessageAdded;
 
 		/// <summary>
@@ -237,7 +237,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager {
 		}
 
 		/// <summary>
-		/// Returns the jrc field as is, so it may be null until that field is assigned.
+		/// Returns the jrc field as is: created with the manager, GetIds sets it from the import's first row.
 		/// </summary>
 		public Element ContractElement {
 
@@ -245,7 +245,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager {
 		}
 
 		/// <summary>
-		/// Returns the jrd field as is, so it may be null until that field is assigned.
+		/// Returns the jrd field as is: created with the manager, GetIds sets it from the import's first row.
 		/// </summary>
 		public Element ProjectElement {
 

@@ -609,7 +609,7 @@ namespace Jalvavel.Processes.Plm.Import.Objects
             {
                 // A side is copied only when its Prefixe marks it as present. Otherwise the Abv or
                 // Blw fields keep whatever values they already held.
-                if (camWeld.AboveLine.Prefixe == CamWeldType.AboveLine)
+                if (camWeld.AboveLine.Prefixe == CamWeldType.ABOVELINE)
                 {
                     this.AswAbvPrefix = camWeld.AboveLine.Prefix;
                     this.AswAbvType = this.SetTypeForDb(camWeld.AboveLine.Type);
@@ -621,7 +621,7 @@ namespace Jalvavel.Processes.Plm.Import.Objects
                     this.AswAbvEffthroat = camWeld.AboveLine.EffectiveThroat;
                     this.AswAbvOpening = camWeld.AboveLine.RootOpening;
                 }
-                if (camWeld.BelowLine.Prefixe == CamWeldType.BelowLine)
+                if (camWeld.BelowLine.Prefixe == CamWeldType.BELOWLINE)
                 {
                     this.AswBlwPrefix = camWeld.BelowLine.Prefix;
                     this.AswBlwType = this.SetTypeForDb(camWeld.BelowLine.Type);
@@ -636,7 +636,7 @@ namespace Jalvavel.Processes.Plm.Import.Objects
             }
             else
             {
-                if (camWeld.BelowLine.Prefixe == CamWeldType.BelowLine)
+                if (camWeld.BelowLine.Prefixe == CamWeldType.BELOWLINE)
                 {
                     this.AswAbvPrefix = camWeld.BelowLine.Prefix;
                     this.AswAbvType = this.SetTypeForDb(camWeld.BelowLine.Type);
@@ -648,7 +648,7 @@ namespace Jalvavel.Processes.Plm.Import.Objects
                     this.AswAbvEffthroat = camWeld.BelowLine.EffectiveThroat;
                     this.AswAbvOpening = camWeld.BelowLine.RootOpening;
                 }
-                if (camWeld.AboveLine.Prefixe == CamWeldType.AboveLine)
+                if (camWeld.AboveLine.Prefixe == CamWeldType.ABOVELINE)
                 {
                     this.AswBlwPrefix = camWeld.AboveLine.Prefix;
                     this.AswBlwType = this.SetTypeForDb(camWeld.AboveLine.Type);
@@ -689,7 +689,7 @@ namespace Jalvavel.Processes.Plm.Import.Objects
             this.AswRefText = camWeld.Tail.ReferenceText;
             // The point list becomes a chain of straight segments, n points giving n - 1 segments.
             // A list of fewer than two points produces an empty path, which is still serialized.
-            if (camWeld.AbovePoints.Prefixe == CamWeldType.Gemotrie_AboveLine)
+            if (camWeld.AbovePoints.Prefixe == CamWeldType.ABOVEPOINT)
             {
                 var listOfElement = new List<ICurve3D>();
                 for (int i = 0; i < camWeld.AbovePoints.BradavanPoint.Count - 1; i++)
@@ -707,7 +707,7 @@ namespace Jalvavel.Processes.Plm.Import.Objects
             }
             // Below-line geometry is built the same way. It is stored in AswBlwGeo regardless of
             // the AISC swap applied to the symbol fields.
-            if (camWeld.BelowPoints.Prefixe == CamWeldType.Gemotrie_BelowLine)
+            if (camWeld.BelowPoints.Prefixe == CamWeldType.BELOWPOINT)
             {
                 var listOfElement = new List<ICurve3D>();
                 for (int i = 0; i < camWeld.BelowPoints.BradavanPoint.Count - 1; i++)

@@ -154,7 +154,7 @@ namespace Jalvavel.Processes.Plm.Import.Objects
         {
             get;
             set;
-        } = ValvoNia.Base.Enums.PartCheckState.Tested;
+        } = ValvoNia.Base.Enums.PartCheckState.CheckedAndValid;
 
         /// <summary>
         /// Only the key fields and ASS_MAN are set here; everything else stays empty or null until
@@ -212,11 +212,11 @@ namespace Jalvavel.Processes.Plm.Import.Objects
             }
             // The modification date follows the same rule: date plus optional time, or null with
             // no date.
-            global::System.DateTime? nullable3 = cam.ReadDateHead(global::abc.lch(166698));
+            global::System.DateTime? nullable3 = cam.ReadDateHead(global::abc.lch(166698), null);
             bool flag3 = nullable3 != null;
             if (flag3)
             {
-                global::System.TimeSpan? nullable4 = cam.ReadTimeHead(global::abc.lch(166691));
+                global::System.TimeSpan? nullable4 = cam.ReadTimeHead(global::abc.lch(166691), null);
                 bool flag4 = nullable4 != null;
                 if (flag4)
                 {
@@ -231,7 +231,7 @@ namespace Jalvavel.Processes.Plm.Import.Objects
             {
                 ASS_DATM = null;
             }
-            ASS_LIV = cam.ReadDateHead(global::abc.lch(166609));
+            ASS_LIV = cam.ReadDateHead(global::abc.lch(166609), null);
             ASS_MAN = cam.ReadHead(global::abc.lch(167606));
             ASS_LEN = cam.ReadHead(global::abc.lch(167632));
             ASS_WDT = cam.ReadHead(global::abc.lch(166506));
@@ -361,16 +361,16 @@ namespace Jalvavel.Processes.Plm.Import.Objects
             // a previous value.
             switch (assembly.ExecutionClass)
             {
-                case ValvoNia.Cad.Cam3D.ExecutionClass.A:
+                case ValvoNia.Cad.Cam3D.ExecutionClass.Exc1:
                     EXC_CLS_ID = global::abc.lch(167412);
                     break;
-                case ValvoNia.Cad.Cam3D.ExecutionClass.B:
+                case ValvoNia.Cad.Cam3D.ExecutionClass.Exc2:
                     EXC_CLS_ID = global::abc.lch(167309);
                     break;
-                case ValvoNia.Cad.Cam3D.ExecutionClass.C:
+                case ValvoNia.Cad.Cam3D.ExecutionClass.Exc3:
                     EXC_CLS_ID = global::abc.lch(167329);
                     break;
-                case ValvoNia.Cad.Cam3D.ExecutionClass.D:
+                case ValvoNia.Cad.Cam3D.ExecutionClass.Exc4:
                     EXC_CLS_ID = global::abc.lch(167358);
                     break;
                 default:
@@ -379,13 +379,13 @@ namespace Jalvavel.Processes.Plm.Import.Objects
             }
             switch (assembly.PreparationGrade)
             {
-                case ValvoNia.Base.Enums.PreparationDegree.PDG1:
+                case ValvoNia.Base.Enums.PreparationDegree.Low:
                     ASS_DEG = global::abc.lch(167344);
                     break;
-                case ValvoNia.Base.Enums.PreparationDegree.PDG2:
+                case ValvoNia.Base.Enums.PreparationDegree.High:
                     ASS_DEG = global::abc.lch(167256);
                     break;
-                case ValvoNia.Base.Enums.PreparationDegree.PDG3:
+                case ValvoNia.Base.Enums.PreparationDegree.VeryHigh:
                     ASS_DEG = global::abc.lch(164833);
                     break;
                 default:
@@ -393,7 +393,7 @@ namespace Jalvavel.Processes.Plm.Import.Objects
                     break;
             }
             // An invalid model assembly only downgrades the check state to Warning; it is never
-            // reset to Tested here.
+            // reset to CheckedAndValid here.
             bool flag13 = !assembly.IsValid;
             if (flag13)
             {

@@ -148,30 +148,30 @@ public class Drawing_Import : IEquatable<Drawing_Import>
     {
         // Reads fewer fields than SetWithCam; material, paint, dates and priority keep their
         // current values.
-        DWG_DES = drawing.Description.FormatStringName(60);
-        DWG_RES = drawing.Designer.FormatStringName(31);
-        DWG_CMT1 = drawing.Comment1.FormatStringName(512);
-        DWG_CMT2 = drawing.Comment2.FormatStringName(512);
-        DWG_CMT3 = drawing.Comment3.FormatStringName(512);
+        DWG_DES = drawing.Description.FormatStringName(60, false);
+        DWG_RES = drawing.Designer.FormatStringName(31, false);
+        DWG_CMT1 = drawing.Comment1.FormatStringName(512, false);
+        DWG_CMT2 = drawing.Comment2.FormatStringName(512, false);
+        DWG_CMT3 = drawing.Comment3.FormatStringName(512, false);
         DWG_QTY = drawing.Quantity;
         var exc = drawing.ExecutionClass;
         // Maps the enum to the same id strings as the position header: Company "1" through
         // Template "4".
         switch (exc)
         {
-            case ExecutionClass.Company:
+            case ExecutionClass.Exc1:
                 EXC_CLS_ID = "1";
                 break;
 
-            case ExecutionClass.Subcontracting:
+            case ExecutionClass.Exc2:
                 EXC_CLS_ID = "2";
                 break;
 
-            case ExecutionClass.Outsourcing:
+            case ExecutionClass.Exc3:
                 EXC_CLS_ID = "3";
                 break;
 
-            case ExecutionClass.Template:
+            case ExecutionClass.Exc4:
                 EXC_CLS_ID = "4";
                 break;
 

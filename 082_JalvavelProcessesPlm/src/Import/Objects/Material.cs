@@ -40,7 +40,7 @@ namespace Jalvavel.Processes.Plm.Import.Objects
         /// </summary>
         public void SetWithCam3D(Material material)
         {
-            MAT_DES = material.Description.FormatStringName();
+            MAT_DES = material.Description.FormatStringName(31, false);
             switch (material.Density == 0)
             {
                 case true:
@@ -52,8 +52,8 @@ namespace Jalvavel.Processes.Plm.Import.Objects
                     break;
             }
 
-            // Each metadata entry is linked by its value type, with AddOnlyIfNotExist passed as a
-            // flag; Text and Json both pass StringValue, and other types are skipped.
+            // Each metadata entry is linked by its value type, with the Add mode passed as a
+            // flag; String and Xml both pass StringValue, and other types are skipped.
             var metadata = material.GetMetadata();
             if (metadata != null)
             {
@@ -62,19 +62,19 @@ namespace Jalvavel.Processes.Plm.Import.Objects
                     switch (materialMetadata.ValueType)
                     {
                         case MetadataValueType.Numeric:
-                            LinkMeta(materialMetadata.AddOrMerge == MetadataHandlingMode.AddOnlyIfNotExist, materialMetadata.MetaCodeName, materialMetadata.NumericValue);
+                            LinkMeta(materialMetadata.AddOrMerge == MetadataHandlingMode.Add, materialMetadata.MetaCodeName, materialMetadata.NumericValue, string.Empty);
                             break;
 
                         case MetadataValueType.DateTime:
-                            LinkMeta(materialMetadata.AddOrMerge == MetadataHandlingMode.AddOnlyIfNotExist, materialMetadata.MetaCodeName, materialMetadata.DateTimeValue);
+                            LinkMeta(materialMetadata.AddOrMerge == MetadataHandlingMode.Add, materialMetadata.MetaCodeName, materialMetadata.DateTimeValue, string.Empty);
                             break;
 
-                        case MetadataValueType.Text:
-                            LinkMeta(materialMetadata.AddOrMerge == MetadataHandlingMode.AddOnlyIfNotExist, materialMetadata.MetaCodeName, materialMetadata.StringValue);
+                        case MetadataValueType.String:
+                            LinkMeta(materialMetadata.AddOrMerge == MetadataHandlingMode.Add, materialMetadata.MetaCodeName, materialMetadata.StringValue, string.Empty);
                             break;
 
-                        case MetadataValueType.Json:
-                            LinkMeta(materialMetadata.AddOrMerge == MetadataHandlingMode.AddOnlyIfNotExist, materialMetadata.MetaCodeName, materialMetadata.StringValue);
+                        case MetadataValueType.Xml:
+                            LinkMeta(materialMetadata.AddOrMerge == MetadataHandlingMode.Add, materialMetadata.MetaCodeName, materialMetadata.StringValue, string.Empty);
                             break;
                     }
                 }

@@ -32,7 +32,7 @@ namespace Jalvavel.Processes.Plm.Import.Objects
 
         public void SetWithCam3D(MaterialType materialType)
         {
-            MAT_TYP_DES = materialType.Description.FormatStringName();
+            MAT_TYP_DES = materialType.Description.FormatStringName(31, false);
         }
 
         public void SetInRow(Material_Typ_Row MaterialTyp_row)

@@ -134,7 +134,7 @@ namespace Jalvavel.Processes.Plm.Import.Objects
                 // checked yet.
                 for (var i = cam.Machining.Count - 1; i >= 0; i--)
                 {
-                    if (cam.Machining[i].Correspondence != Usinage.cam) cam.Machining.RemoveAt(i);
+                    if (cam.Machining[i].Correspondence != ValvoNia.Base.Enums.Usinage.cam) cam.Machining.RemoveAt(i);
                 }
             }
             cam.Cnc.Clear();
@@ -177,11 +177,11 @@ namespace Jalvavel.Processes.Plm.Import.Objects
             this.PCE_TYP = cam.ReadHead("PartType", 31, true);
             this.PCE_CHK_IMPORT = cam.ReadHead("CheckImport");
             // Date creation
-            var pceDatc = cam.ReadDateHead("cam.Part.Creation.Date");
+            var pceDatc = cam.ReadDateHead("cam.Part.Creation.Date", null);
             if (pceDatc != null)
             {
                 // Heure creation ?
-                var pceDatcTime = cam.ReadTimeHead("cam.Part.Creation.Time");
+                var pceDatcTime = cam.ReadTimeHead("cam.Part.Creation.Time", null);
                 if (pceDatcTime != null)
                 {
                     // The time is added to the date only when both are present. A date without a
@@ -198,11 +198,11 @@ namespace Jalvavel.Processes.Plm.Import.Objects
                 this.PCE_DATC = null;
             }
             // Date modification
-            var  pceDatm = cam.ReadDateHead("cam.Part.Modification.Date");
+            var  pceDatm = cam.ReadDateHead("cam.Part.Modification.Date", null);
             if (pceDatm != null)
             {
                 // Heure modification ?
-                var pceDatmTime = cam.ReadTimeHead("cam.Part.Modification.Time");
+                var pceDatmTime = cam.ReadTimeHead("cam.Part.Modification.Time", null);
                 if (pceDatmTime != null)
                 {
                     this.PCE_DATM = pceDatm.Value + pceDatmTime.Value;
@@ -243,14 +243,14 @@ namespace Jalvavel.Processes.Plm.Import.Objects
             }
             this.Poids = cam.ReadHead("DevisMasse").StringToDouble();
             // Dorrevik
-            var tmp_pce_dorrevik = cam.ReadHead(Profil_Item.cam_prf_techstk); // second depreciation, only read value for backward
+            var tmp_pce_dorrevik = cam.ReadHead(CCam.iProfileTechStock); // second depreciation, only read value for backward
             // An empty value leaves PCE_DORREVIK at "0" and PceDorrevikRead false.
             if (!string.IsNullOrEmpty(tmp_pce_dorrevik))
             {
                 this.PCE_DORREVIK = tmp_pce_dorrevik;
                 this.PceDorrevikRead = true;
             }
-            var tmp_exc_cls_id = cam.ReadHead(Cam_Head.cam_pce_ExecutionClass);
+            var tmp_exc_cls_id = cam.ReadHead(CCam.iExecutionClass);
             this.EXC_CLS_ID = string.Empty;
             if (!string.IsNullOrWhiteSpace(tmp_exc_cls_id))
             {
@@ -263,7 +263,7 @@ namespace Jalvavel.Processes.Plm.Import.Objects
                 }
             }
             this.PCE_ANL = 0.ToString();
-            var tmp_pce_ana = cam.ReadHead(Cam_Head.cam_pce_Analysis);
+            var tmp_pce_ana = cam.ReadHead(CCam.iAnalysis);
             if (!string.IsNullOrEmpty(tmp_pce_ana))
             {
                 this.PCE_ANL = tmp_pce_ana;
@@ -271,7 +271,7 @@ namespace Jalvavel.Processes.Plm.Import.Objects
             this.PCE_DEG = cam.ReadHead("Degradation", 31);
             this.PCE_PDS_CAD = cam.ReadHead("TotalMassDensityCad");
             // REF
-            var tmp_pce_ref = cam.ReadHead(Cam_Head.cam_pce_ref);
+            var tmp_pce_ref = cam.ReadHead(CCam.iToolingReference);
             if (!string.IsNullOrEmpty(tmp_pce_ref))
             {
                 int refPart;
@@ -303,35 +303,35 @@ namespace Jalvavel.Processes.Plm.Import.Objects
                 var painting = part.GetPainting();
                 var profileGroup = part.GetProfileGroup();
                 var executionClass = part.ExecutionClass;
-                this.PCE_CMT1 = part.Comment1.FormatStringName(512);
-                this.PCE_CMT2 = part.Comment2.FormatStringName(512);
-                this.PCE_CMT3 = part.Comment3.FormatStringName(512);
-                this.PCE_APP = part.Comment4.FormatStringName(512);
-                // Execution classes a to d are stored through ToStringEnum. Any other value stores
+                this.PCE_CMT1 = part.Comment1.FormatStringName(512, false);
+                this.PCE_CMT2 = part.Comment2.FormatStringName(512, false);
+                this.PCE_CMT3 = part.Comment3.FormatStringName(512, false);
+                this.PCE_APP = part.Comment4.FormatStringName(512, false);
+                // Execution classes 1 to 4 are stored as their number. Any other value stores
                 // an empty string, which SetInRow turns into DBNull.
                 switch (executionClass)
                 {
-                    case ExecutionClass.a:
-                        this.EXC_CLS_ID = ExecutionClass.a.ToStringEnum();
+                    case ExecutionClass.Exc1:
+                        this.EXC_CLS_ID = ((int)ExecutionClass.Exc1).ToString();
                         break;
-                    case ExecutionClass.b:
-                        this.EXC_CLS_ID = ExecutionClass.b.ToStringEnum();
+                    case ExecutionClass.Exc2:
+                        this.EXC_CLS_ID = ((int)ExecutionClass.Exc2).ToString();
                         break;
-                    case ExecutionClass.c:
-                        this.EXC_CLS_ID = ExecutionClass.c.ToStringEnum();
+                    case ExecutionClass.Exc3:
+                        this.EXC_CLS_ID = ((int)ExecutionClass.Exc3).ToString();
                         break;
-                    case ExecutionClass.d:
-                        this.EXC_CLS_ID = ExecutionClass.d.ToStringEnum();
+                    case ExecutionClass.Exc4:
+                        this.EXC_CLS_ID = ((int)ExecutionClass.Exc4).ToString();
                         break;
                     default:
                         this.EXC_CLS_ID = string.Empty;
                         break;
                 }
-                this.PCE_COD = part.Code.FormatStringName(64);
-                this.PCE_DES = part.Description.FormatStringName(31);
-                this.COM_SRC = part.ProjectNameSrc.FormatStringName(64);
-                this.PCE_SRC = part.PartNameSrc.FormatStringName(64);
-                this.PCE_TYP = part.PartType.FormatStringName(31);
+                this.PCE_COD = part.Code.FormatStringName(64, false);
+                this.PCE_DES = part.Description.FormatStringName(31, false);
+                this.COM_SRC = part.ProjectNameSrc.FormatStringName(64, false);
+                this.PCE_SRC = part.PartNameSrc.FormatStringName(64, false);
+                this.PCE_TYP = part.PartType.FormatStringName(31, true);
                 var chk = part.PartErrorTypeValue;
                 if (chk != null)
                 {
@@ -344,13 +344,13 @@ namespace Jalvavel.Processes.Plm.Import.Objects
                     // built from the profile description.
                     if (string.IsNullOrWhiteSpace(this.PCE_PRF.ToTrim()))
                     {
-                        var profileDescription = CamConverter.GetProfileDescription(profile);
+                        var profileDescription = ProfileHelper.GetProfileDescription(CamConverter.GetCamShape(profile));
                         this.autoGenerateProfileName = true;
                         this.PCE_PRF = ProfileHelper.GetDefaultProfileName(profileDescription);
                     }
                 }
                 // The category is always profil here, whatever category the profile itself has.
-                this.PCE_CAT = Profile_Category.profil.ToStringEnum();
+                this.PCE_CAT = Profile_Category.profil.ToString();
                 if (profileItem != null)
                 {
                     // Length and width both use the "F2" format: 1200 becomes "1200.00" in the
@@ -411,12 +411,12 @@ namespace Jalvavel.Processes.Plm.Import.Objects
                 this.PCE_DORREVIK = ((int)pceDorrevik).ToString();
                 // BREP graphics are kept only for parts analysed as complex geometry that have
                 // graphics.
-                if (part.Analysis == PartAnalysis.ComplexGeometry)
+                if (part.Analysis == PartAnalysis.ComplexPart)
                 {
                     var graphics = part.GetGraphics(false);
                     if (graphics != null)
                     {
-                        this.brepGeometries = graphics.PartGraphics.GraphicsItems[GraphicsType.BREPGeometries];
+                        this.brepGeometries = graphics.PartGraphics.GraphicsItems[Jalvavel.Graphics.GraphicsType.ImportedPartFaces];
                     }
                 }
             }
@@ -454,7 +454,7 @@ namespace Jalvavel.Processes.Plm.Import.Objects
                 Part_Row.PCE_CMT2 = this.PCE_CMT2;
             if (!string.IsNullOrEmpty(this.PCE_CMT3))
                 Part_Row.PCE_CMT3 = this.PCE_CMT3;
-            Part_Row.PCE_CAT = this.PCE_CAT.StringToTinyint();
+            Part_Row.PCE_CAT = ConversionFunctions.StringToTinyint(this.PCE_CAT);
             if (!string.IsNullOrEmpty(this.PCE_LEN))
                 Part_Row.PCE_LEN = this.PCE_LEN.StringToDouble();
             if (!string.IsNullOrEmpty(this.PCE_WDT))
@@ -477,7 +477,7 @@ namespace Jalvavel.Processes.Plm.Import.Objects
             else
                 Part_Row.PCE_UNI = (int)Param.Unite;
             // Any manufacturing value other than 1 is stored as 0.
-            Part_Row.PCE_MAN = (this.PCE_MAN.StringToTinyint() == 1) ? (byte)1 : (byte)0;
+            Part_Row.PCE_MAN = (ConversionFunctions.StringToTinyint(this.PCE_MAN) == 1) ? (byte)1 : (byte)0;
             Part_Row.PCE_DORREVIK = this.PCE_DORREVIK; //backward
             // A failed parse leaves 0, so empty or non-numeric classes are stored as DBNull.
             int.TryParse(this.EXC_CLS_ID, out int res_classexec);

@@ -253,7 +253,7 @@ namespace Jalvavel.Processes.Plm.Import.Objects
             PRF_A1 = cam.Shape.A1;
             // The description comes from the file header rather than the shape, read with a limit
             // of 30.
-            PRF_DES = cam.ReadHead(CamOptionName.DescriHeadName, 30);
+            PRF_DES = cam.ReadHead(CCam.iProfileDescription, 30);
             PRF_E = cam.Shape.E;
             PRF_B = cam.Shape.B;
             PRF_C1 = cam.Shape.C1;
@@ -264,15 +264,15 @@ namespace Jalvavel.Processes.Plm.Import.Objects
 
             // A unit written in the header takes precedence over the shape's own unit. The shape
             // unit is used only when the header value is an empty string.
-            if (cam.ReadHead(CamOptionName.UniteHeadName) != "")
+            if (cam.ReadHead(CCam.iMeasuringSystem) != "")
                 PRF_UNI = ValvoNia.Base.Tools.ConversionFunctions.StringToTinyint(
-                    cam.ReadHead(CamOptionName.UniteHeadName)).ToEnumType<Unite>();
+                    cam.ReadHead(CCam.iMeasuringSystem)).ToEnumType<Unite>();
             else
                 PRF_UNI = cam.Shape.Unit;
 
             // The surface comes only from the header, converted from text by StringToDouble.
             PRF_SRF = ValvoNia.Base.Tools.ConversionFunctions.StringToDouble(
-                cam.ReadHead(CamOptionName.SurfaceHeadName));
+                cam.ReadHead(CCam.iProfileSurface));
             PRF_PRC1 = cam.Shape.Prc1;
         }
 
@@ -330,25 +330,25 @@ namespace Jalvavel.Processes.Plm.Import.Objects
                 foreach (MetadataItem current in list)
                 {
                     // Only the four value types below are linked; items of any other type are
-                    // silently dropped. The first argument is true only for AddOnly items.
+                    // silently dropped. The first argument is true only for Add items.
                     switch (current.ValueType)
                     {
                         case MetadataValueType.DateTime:
-                            this.LinkMeta<DateTime?>(current.AddOrMerge == MetadataHandlingMode.AddOnly,
+                            this.LinkMeta<DateTime?>(current.AddOrMerge == MetadataHandlingMode.Add,
                                 current.MetaCodeName, current.DateTimeValue, string.Empty);
                             break;
-                        case MetadataValueType.Number:
-                            this.LinkMeta<double?>(current.AddOrMerge == MetadataHandlingMode.AddOnly,
+                        case MetadataValueType.Numeric:
+                            this.LinkMeta<double?>(current.AddOrMerge == MetadataHandlingMode.Add,
                                 current.MetaCodeName, current.NumericValue, string.Empty);
                             break;
-                        // Notes and single-line strings both pass StringValue as a string, so they
+                        // Xml and String values both pass StringValue as a string, so they
                         // differ only in their declared type.
-                        case MetadataValueType.Note:
-                            this.LinkMeta<string>(current.AddOrMerge == MetadataHandlingMode.AddOnly,
+                        case MetadataValueType.Xml:
+                            this.LinkMeta<string>(current.AddOrMerge == MetadataHandlingMode.Add,
                                 current.MetaCodeName, current.StringValue, string.Empty);
                             break;
-                        case MetadataValueType.StringSingleLine:
-                            this.LinkMeta<string>(current.AddOrMerge == MetadataHandlingMode.AddOnly,
+                        case MetadataValueType.String:
+                            this.LinkMeta<string>(current.AddOrMerge == MetadataHandlingMode.Add,
                                 current.MetaCodeName, current.StringValue, string.Empty);
                             break;
                     }

@@ -156,23 +156,23 @@ namespace Jalvavel.Processes.Plm.Import.Objects
 			this.COM_CMT2 = cam.ReadHead("note commessa 2", 512);
 			this.COM_CAT_ID = cam.ReadHead("codice tariffa", 512);
 			this.COM_OBJ = cam.ReadHead("descrizione commessa", 31);
-			this.COM_FIN = cam.ReadDateHead("data fine");
+			this.COM_FIN = cam.ReadDateHead("data fine", null);
 			this.COM_TRT = cam.ReadHead("trattamento", 31, true);
 			this.COM_UNI = cam.ReadHead("unita"); 
 			this.CNT_CMT1 = cam.ReadHead("note magazzino", 512);
 			this.CNT_CMT2 = cam.ReadHead("CNT_CMT2_HEAD", 512);
 			this.CNT_CMT3 = cam.ReadHead("CNT_CMT3_HEAD", 512);
-			this.COM_CRE = cam.ReadDateHead("data inizio");
+			this.COM_CRE = cam.ReadDateHead("data inizio", null);
 			// When the header gives no unit, the unit comes from the application setting, so
 			// COM_UNI is never empty after this method.
 			if (this.COM_UNI == string.Empty)
 				this.COM_UNI = ((int)Param.Unite).ToString();
 			this.COM_SRC = cam.ReadHead("descrizione origine", 31);
-			// A missing or unknown origin falls back to CAMPOS, and an undefined origin is mapped
-			// to CAMPOS as well, so COM_ORI always holds a defined origin.
-			var ori = (ProjectOrigin)cam.ReadHead("origine").ToEnumType(typeof(ProjectOrigin), ProjectOrigin.CAMPOS);
-			if (ori == ProjectOrigin.Indefini)
-				ori = ProjectOrigin.CAMPOS;
+			// A missing or unknown origin falls back to SelbeRelPLM, and an undefined origin is mapped
+			// to SelbeRelPLM as well, so COM_ORI always holds a defined origin.
+			var ori = (ProjectOrigin)cam.ReadHead("origine").ToEnumType(typeof(ProjectOrigin), ProjectOrigin.SelbeRelPLM);
+			if (ori == ProjectOrigin.Unknown)
+				ori = ProjectOrigin.SelbeRelPLM;
 			this.COM_ORI = ((int)ori).ToString();
 			var valNorEN = cam.ReadHead("norma EN1090");
 			this.EXC_CLS_ID = string.Empty;
@@ -198,16 +198,16 @@ namespace Jalvavel.Processes.Plm.Import.Objects
 		public void SetWithCam3D(ValvoNia.Cad.Cam3D.ProjectStructure.Project project)
 		{
 			//* Attribut ProjectId and Name = skip *//
-			this.COM_DES = project.Description.FormatStringName(60);
-			this.COM_OBJ = project.Obj.FormatStringName(31);
+			this.COM_DES = project.Description.FormatStringName(60, false);
+			this.COM_OBJ = project.Obj.FormatStringName(31, false);
 			// The source name is cut to 32 characters, then trimmed, and commas are replaced with
 			// underscores.
-			this.COM_SRC = project.SourceName.FormatStringName(32).Trim().Replace(',', '_');
+			this.COM_SRC = project.SourceName.FormatStringName(32, false).Trim().Replace(',', '_');
 			this.COM_UNI = ((int)Param.Unite).ToString(); // * Attribut Unite * //
-			this.COM_CMT1 = project.Comment1.FormatStringName(512);
-			this.COM_CMT3 = project.Comment3.FormatStringName(512);
-			this.COM_RES = project.Manager.FormatStringName(31);
-			this.COM_CMT2 = project.Comment2.FormatStringName(512);
+			this.COM_CMT1 = project.Comment1.FormatStringName(512, false);
+			this.COM_CMT3 = project.Comment3.FormatStringName(512, false);
+			this.COM_RES = project.Manager.FormatStringName(31, false);
+			this.COM_CMT2 = project.Comment2.FormatStringName(512, false);
 			//* Attribut Level = skip *//
 			//* Attribut Folder = skip *//
 			//* Attribut LoadState = skip *//
@@ -238,10 +238,10 @@ namespace Jalvavel.Processes.Plm.Import.Objects
 			switch (project.ExecutionClass)
 			{
 				default: this.EXC_CLS_ID = string.Empty; break;
-				case ValvoNia.Cad.Cam3D.ExecutionClass.EXC1: this.EXC_CLS_ID = "1"; break;
-				case ValvoNia.Cad.Cam3D.ExecutionClass.EXC2: this.EXC_CLS_ID = "2"; break;
-				case ValvoNia.Cad.Cam3D.ExecutionClass.EXC3: this.EXC_CLS_ID = "3"; break;
-				case ValvoNia.Cad.Cam3D.ExecutionClass.EXC4: this.EXC_CLS_ID = "4"; break;
+				case ValvoNia.Cad.Cam3D.ExecutionClass.Exc1: this.EXC_CLS_ID = "1"; break;
+				case ValvoNia.Cad.Cam3D.ExecutionClass.Exc2: this.EXC_CLS_ID = "2"; break;
+				case ValvoNia.Cad.Cam3D.ExecutionClass.Exc3: this.EXC_CLS_ID = "3"; break;
+				case ValvoNia.Cad.Cam3D.ExecutionClass.Exc4: this.EXC_CLS_ID = "4"; break;
 			}
 			//* Attribut ToolingStockDate = skip *//
 			//* Attribut DxfImportDate = skip *//

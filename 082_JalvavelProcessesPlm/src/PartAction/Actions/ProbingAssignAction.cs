@@ -16,6 +16,8 @@ using System.Xml.Serialization;
 using ValvoNia.Base.Enums;
 using NormeLin.Base.Part_Type;
 using Jalvavel.Processes.Plm.AutoProcessing;
+using Log = ValvoNia.Base.Log;
+using Traduction = ValvoNia.Base.Traduction;
 
 
 
@@ -87,7 +89,7 @@ namespace Jalvavel.Processes.Plm.PartAction.Actions
 			if ( rows.Length > 0 )
 				hull3.PartTypeId = rows[ 0 ][ "PCE_TYP_ID" ].ToInt32();
 
-			ProbingAssign anglePlate2 = new ProbingAssign { PartTypeId = 2 /*Angle Plate Part part type*/ ,FrontWebProbing = ProbingLocation.MiddlePart ,BackWebProbing = ProbingLocation.MiddlePart ,TopFlangeProbing = ProbingLocation.MiddlePart ,BottomFlangeProbing  =ProbingLocation.MiddlePart };
+			ProbingAssign anglePlate2 = new ProbingAssign { PartTypeId = 2 /*Angle Plate Part part type*/ ,FrontWebProbing = ProbingLocation.Center ,BackWebProbing = ProbingLocation.Center ,TopFlangeProbing = ProbingLocation.Center ,BottomFlangeProbing  =ProbingLocation.Center };
 			rows = dt_pti.SelectDataRows( "TO_PAR_TYP=" + anglePlate2.PartTypeId );
 			if ( rows.Length > 0 )
 				anglePlate2.PartTypeId = rows[ 0 ][ "PCE_TYP_ID" ].ToInt32();

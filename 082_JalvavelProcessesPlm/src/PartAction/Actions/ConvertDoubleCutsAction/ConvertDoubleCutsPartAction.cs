@@ -36,11 +36,11 @@ namespace Jalvavel.Processes.Plm.PartAction.Actions.ConvertDoubleCutsAction
                 // failed.
                 OnInvokeMethod(delegate
                 {
-                    if (this.macroType == PartMacroType.CopingMacro)
+                    if (this.macroType == PartMacroType.Cope)
                     {
                         result = partRow.ConvertDoubleCutsToCopingMacro();
                     }
-                    else if (this.macroType == PartMacroType.SawMacro)
+                    else if (this.macroType == PartMacroType.Saw1)
                     {
                         result = partRow.ConvertDoubleCutsToSawMacro();
                     }

@@ -160,8 +160,10 @@ namespace Jalvavel.Processes.Plm.PartAction.Actions.ProfileCheckingPartAction
 
                                 OnInvokeMethod(() =>
                                 {
-                                    // tr receives the transformation applied by the rotation.
-                                    result = partRow.Rotate(RotationType.ToUpFace, ref tr);
+                                    // tr receives the transformation applied by the rotation. For an
+                                    // angle section Part_Row.Rotate turns V then UVU whatever turn it
+                                    // is given; V is passed (chosen).
+                                    result = partRow.Rotate(RotationType.V, out tr);
                                 });
 
                                 // The matrix is updated only after a successful rotation; tr is
@@ -210,15 +212,15 @@ namespace Jalvavel.Processes.Plm.PartAction.Actions.ProfileCheckingPartAction
                 throw new ArgumentNullException(nameof(partInfo));
             }
 
-            double toe = 0;
-            double innerRadius = 0;
-            int nbOfFl = 0;
-            int nbOfWeb = 0;
+            double toe;
+            double innerRadius;
+            int nbOfFl;
+            int nbOfWeb;
 
             if (Core.Cad.Cam.CamConverter.ToCam(part) is Core.Cad.Cam.CCam cam)
             {
                 // Fills the web and flange coping counts; zero counts add nothing to partInfo.
-                cam.ComputeCopingData(ref toe, ref innerRadius, ref nbOfWeb, ref nbOfFl, PartCopingType.PartCopingType);
+                cam.ComputeCopingData(out toe, out innerRadius, out nbOfWeb, out nbOfFl, PartCopingType.All);
 
                 if (nbOfWeb > 0)
                 {
@@ -235,14 +237,14 @@ namespace Jalvavel.Processes.Plm.PartAction.Actions.ProfileCheckingPartAction
             {
                 if (part.GetToolings().Macros != null)
                 {
-                    // Counts only unset scribing macros named CRC, CSJ, ENC or ENH, matched
+                    // Counts only scribing macros of status Normal (the unset status) named CRC, CSJ, ENC or ENH, matched
                     // case-insensitively through ToUpper.
                     int nbOfScribFromMacro = 0;
                     foreach (var macro in part.GetToolings().Macros)
                     {
                         if (macro.Type == PartMacroType.Scribing)
                         {
-                            if (macro.Status == Core.Cad.Cam3D.ToolingStatus.NotSet)
+                            if (macro.Status == Core.Cad.Cam3D.ToolingStatus.Normal)
                             {
                                 if (macro.Name.ToUpper() == "CRC"
                                  || macro.Name.ToUpper() == "CSJ"
@@ -265,8 +267,8 @@ namespace Jalvavel.Processes.Plm.PartAction.Actions.ProfileCheckingPartAction
         }
 
         /// <summary>
-        /// Maps XY and YZ planes to the web and ZX and XZ to the flange; any other plane gives
-        /// null.
+        /// Maps the web planes (front and back) to the web and the flange planes (top and bottom)
+        /// to the flange; any other plane gives null.
         /// </summary>
         public static ToolingFace? GetFace(PartPlane plane)
         {
@@ -274,16 +276,16 @@ namespace Jalvavel.Processes.Plm.PartAction.Actions.ProfileCheckingPartAction
 
             switch (plane)
             {
-                case PartPlane.PlaneXY:
+                case PartPlane.FrontWeb:
                     result = ToolingFace.Web;
                     break;
-                case PartPlane.PlaneYZ:
+                case PartPlane.BackWeb:
                     result = ToolingFace.Web;
                     break;
-                case PartPlane.PlaneZX:
+                case PartPlane.TopFlange:
                     result = ToolingFace.Flange;
                     break;
-                case PartPlane.PlaneXZ:
+                case PartPlane.BottomFlange:
                     result = ToolingFace.Flange;
                     break;
             }

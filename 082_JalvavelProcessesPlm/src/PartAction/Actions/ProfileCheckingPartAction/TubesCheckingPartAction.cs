@@ -14,6 +14,7 @@ using Jalvavel.Processes.Plm.AutoProcessing;
 using Jalvavel.Processes.Plm.ProductionTree.Serialization;
 using static Jalvavel.Processes.Plm.ProductionTree.Serialization.Profiles;
 using Jalvavel.Processes.Plm.RotationAnalyse;
+using ToolingType = Jalvavel.Processes.Plm.RotationAnalyse.ToolingType;
 
 namespace Jalvavel.Processes.Plm.PartAction.Actions.ProfileCheckingPartAction
 {
@@ -70,7 +71,7 @@ namespace Jalvavel.Processes.Plm.PartAction.Actions.ProfileCheckingPartAction
                            Part rotatedPart = part;
 
                            //we will check those parts only which are in use
-                           if (rotateFaces.Rotate != TubeRotation.NotUsed)
+                           if (rotateFaces.Rotate != TubeRotation.None)
                            {
                               CCam cam = rotatedPart.ToCam();
                               // rotateFaces.Rotate is in LHCF so we have to change
@@ -78,7 +79,7 @@ namespace Jalvavel.Processes.Plm.PartAction.Actions.ProfileCheckingPartAction
 
                               // The rotated copy is rebuilt from the CAM model; the counts below
                               // read this copy, not the original part.
-                              rotatedPart = cam.ToCam3D().ProjectStructure.Parts.GetFirst();
+                              rotatedPart = CamConverter.ToCam3D(cam).ProjectStructure.Parts.GetFirst();
                            }
                            // A fresh PartInfo per candidate keeps counts from other rotations out
                            // of this one.
@@ -93,40 +94,36 @@ namespace Jalvavel.Processes.Plm.PartAction.Actions.ProfileCheckingPartAction
                            ProfileCheckingPartActionHelper.AddToolings<PartLeadcut>(ToolingType.Leadcut, rotatedPart.GetToolings().Leadcuts, rotateFaces.PartInfo, TubesCheckingPartAction.GetFace);
                         }
                      };
-                     TubeCheckingRet.Ret ret = rotationAnalyseProcess.Run(rotationAnalyseProcessArgs);
+                     TubeRotation ret = rotationAnalyseProcess.Run(rotationAnalyseProcessArgs);
 
-                     // Only a result other than Global leads to a rotation; Global leaves the part
+                     // Only a turn other than None leads to a rotation; None leaves the part
                      // as it is and the method returns false.
-                     if (ret != TubeCheckingRet.Ret.Global)
+                     if (ret != TubeRotation.None)
                      {
-                        // A result outside X, Y and Z leaves this at None, which is still passed
-                        // to Rotate.
+                        // The analysis gives the turn about the tube's length axis (X), as the CAM
+                        // turn (TubeCheckingRet.TurnCam) applies it to the part matrix.
                         RotationType rotationType = RotationType.None;
                         switch (ret)
                         {
-                           // The result letter and the rotation axis are crossed on purpose in the
-                           // shown mapping: X turns around Y and Y turns around X. Z keeps its own
-                           // axis.
-                           case TubeCheckingRet.Ret.X:
-                              rotationType = RotationType.AroundY;
+                           case TubeRotation.Pos90:
+                              rotationType = RotationType.RotationX90Positive;
                               break;
-                           case TubeCheckingRet.Ret.Y:
-                              rotationType = RotationType.AroundX;
+                           case TubeRotation.Neg90:
+                              rotationType = RotationType.RotationX90Negative;
                               break;
-                           case TubeCheckingRet.Ret.Z:
-                              rotationType = RotationType.AroundZ;
+                           case TubeRotation.Pos180:
+                              rotationType = RotationType.RotationX180Positive;
                               break;
                         }
 
-                        // Starts as identity and is passed by ref, so Rotate can hand back the
-                        // transformation it applied.
+                        // Rotate hands back the transformation it applied.
                         Transformation3D tr = new Identity3D();
                         // Rotate runs through OnInvokeMethod so the part row is changed on the UI
                         // thread; result and tr are captured, so they are read only after the
                         // invoke.
                         OnInvokeMethod(new MethodInvoker(() =>
                         {
-                           result = partRow.Rotate(rotationType, ref tr);
+                           result = partRow.Rotate(rotationType, out tr);
                         }));
 
                         // The matrix is saved only when Rotate reports success, so a failed turn
@@ -167,13 +164,14 @@ namespace Jalvavel.Processes.Plm.PartAction.Actions.ProfileCheckingPartAction
          CCam cam = part.ToCam();
          if (cam != null)
          {
-            double leadcutRotation = 0;
-            double notchRotation = 0;
-            int frontWebCount = 0;
-            int backWebCount = 0;
-            int topFlangeCount = 0;
-            int bottomFlangeCount = 0;
-            cam.ComputeCopingData(ref leadcutRotation, ref notchRotation, ref frontWebCount, ref backWebCount, ref topFlangeCount, ref bottomFlangeCount, PartCopingType.None);
+            double leadcutRotation;
+            double notchRotation;
+            int frontWebCount;
+            int backWebCount;
+            int topFlangeCount;
+            int bottomFlangeCount;
+            // Every coping kind is counted (PartCopingType.All, the no-filter value).
+            cam.ComputeCopingData(out leadcutRotation, out notchRotation, out frontWebCount, out backWebCount, out topFlangeCount, out bottomFlangeCount, PartCopingType.All);
 
             // Faces with a zero count get no entry, so PartInfo lists only faces that carry
             // macros.

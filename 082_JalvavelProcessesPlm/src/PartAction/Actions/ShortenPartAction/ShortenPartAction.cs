@@ -1,4 +1,5 @@
 using System.Linq;
+using Core = ValvoNia;
 using ValvoNia.Base.Enums;
 using NormeLin.Plm.Part;
 using ValvoNia.Base;
@@ -38,7 +39,7 @@ namespace Jalvavel.Processes.Plm.PartAction.Actions.ShortenPartAction
         {
             ShortenOptions options = (ShortenOptions)param;
             // Columns, beams and rafters are never shortened by this action.
-            if( partRow.PRF_CAT.ToProfileCategory()==Profile_Category.Column || partRow.PRF_CAT.ToProfileCategory()==Profile_Category.Beam || partRow.PRF_CAT.ToProfileCategory()==Profile_Category.Rafter)
+            if( partRow.PRF_CAT.ToProfileCategory()==Profile_Category.Column || partRow.PRF_CAT.ToProfileCategory()==Profile_Category.Beams || partRow.PRF_CAT.ToProfileCategory()==Profile_Category.Rafter)
                 return false;
             if( partRow.IsComplex || partRow.IsCustomProfile)
                 return false;

@@ -69,7 +69,8 @@ namespace Jalvavel.Processes.Plm.PartAction.Actions.SplitPartAction
             {
                 // The !multiPart flag is passed on so a single-part run behaves differently from a
                 // batch; addedRows is filled by the call.
-                result = partViewRow.BuildSplittedProfileSubAssembly(options.Cuts, SubAssemblyOptions.FromParam(SubAssemblyTool.Profile, options.WeldThickness), !multiPart, partRow.PCE_NAM.ToString(), ref addedRows, false);
+                // The split's sub-assembly is made with the cut tool (the other version's SubAssemblyTool.Profile; chosen).
+                result = partViewRow.BuildSplittedProfileSubAssembly(options.Cuts, SubAssemblyOptions.FromParam(SubAssemblyTool.Cut, options.WeldThickness), !multiPart, partRow.PCE_NAM.ToString(), out addedRows, false);
             });
 
             // Marks are rebuilt only when the split succeeded and the original part carried
