@@ -30,6 +30,12 @@ using System.Linq;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
+using ToolingType = ValvoNia.Cad.Cam3D.ToolingType;
+using Licensing = VelviLor;
+using Math = System.Math;
+using Encoding = System.Text.Encoding;
+using Directory = System.IO.Directory;
+using MessageBox = ElnoRa.MessageBox;
 
 namespace Jalvavel.Interfaces.Plm.Danobat
 {
@@ -128,7 +134,7 @@ namespace Jalvavel.Interfaces.Plm.Danobat
         {
             if (Licensing.Manager.Initialized)
             {
-                licenseFeatureInfo = Licensing.Manager.CompleteFeatureInfoList[Core.Base.Features.NonTelsazoExport];
+                licenseFeatureInfo = Licensing.Manager.CompleteFeatureInfoList[ValvoNia.Base.Features.NonTelsazoExport];
             }
 
             exportOptions = new ExportOptions();

@@ -225,7 +225,7 @@ namespace Jalvavel.Interfaces.Plm.Danobat
             // 
             // bsOptions
             // 
-            this.bsOptions.DataSource = typeof(ValvoNia.Cad.Cam3D.Params.ExportOptions);
+            this.bsOptions.DataSource = typeof(Jalvavel.Interfaces.Plm.Danobat.ExportOptions);
             // 
             // gpnlMachine
             // 
@@ -529,7 +529,8 @@ namespace Jalvavel.Interfaces.Plm.Danobat
             this.drivingQuadrant.MaximumSize = new System.Drawing.Size(105, 80);
             this.drivingQuadrant.MinimumSize = new System.Drawing.Size(105, 80);
             this.drivingQuadrant.Name = "drivingQuadrant";
-            this.drivingQuadrant.QuadrantObject = ValvoNia.Cad.Cam3D.Params.DrivingQuadrantTypes.Bar;
+            // Another version's DrivingQuadrantTypes.Bar (in no part): the bar quadrant, 1 as the bar exports' screens (Geka, Valsaro) give it.
+            this.drivingQuadrant.QuadrantObject = 1;
             this.drivingQuadrant.Size = new System.Drawing.Size(105, 80);
             this.drivingQuadrant.TabIndex = 0;
             // 
@@ -584,7 +585,8 @@ namespace Jalvavel.Interfaces.Plm.Danobat
             this.spdgvCutting.SupportFiltering = false;
             this.spdgvCutting.SupportMove = false;
             this.spdgvCutting.TabIndex = 51;
-            this.spdgvCutting.TradContext = ElnoRa.SP_DataGridView.TradContextMode.Forms;
+            // Another version's SP_DataGridView.TradContextMode.Forms (in no part): context 0, as this part's other screens set it.
+            this.spdgvCutting.TradContext = 0;
             this.spdgvCutting.VirtualMode = false;
             // 
             // cuttingDataBindingSource
@@ -663,7 +665,8 @@ namespace Jalvavel.Interfaces.Plm.Danobat
             this.spdgvTools.SupportFiltering = false;
             this.spdgvTools.SupportMove = false;
             this.spdgvTools.TabIndex = 2;
-            this.spdgvTools.TradContext = ElnoRa.SP_DataGridView.TradContextMode.Forms;
+            // Another version's SP_DataGridView.TradContextMode.Forms (in no part): context 0, as this part's other screens set it.
+            this.spdgvTools.TradContext = 0;
             this.spdgvTools.VirtualMode = false;
             // 
             // toolsBindingSource
@@ -838,15 +841,15 @@ namespace Jalvavel.Interfaces.Plm.Danobat
 
         internal DevComponents.DotNetBar.TabStrip tsOptions;
         internal DevComponents.DotNetBar.TabItem tiGeneral;
-        private Core.UI.SpDoubleInput spDblInSRS;
+        private ValvoNia.UI.SpDoubleInput spDblInSRS;
         internal DevComponents.DotNetBar.Controls.GroupPanel gpnlOptions;
         internal System.Windows.Forms.BindingSource bsOptions;
 
         private DevComponents.DotNetBar.TabItem tiTools;
         private DevComponents.DotNetBar.TabItem tiAutoMark;
         private DevComponents.DotNetBar.TabItem tiProfils;
-		 internal Core.UI.Cad.Controls.SymmetriesExportControl symmetriesExportControl;
-        internal Core.UI.Cad.Controls.AutoMarkProfileOptions autoMarkProfileOptions;
+		 internal ValvoNia.UI.Cad.Controls.SymmetriesExportControl symmetriesExportControl;
+        internal ValvoNia.UI.Cad.Controls.AutoMarkProfileOptions autoMarkProfileOptions;
 		internal Interfaces.Plm.Common.DrivingQuadrant drivingQuadrant;
         internal DevComponents.DotNetBar.Controls.GroupPanel gpnlMachine;
         private DevComponents.DotNetBar.LabelX lblDefaultDiameter;
@@ -858,9 +861,9 @@ namespace Jalvavel.Interfaces.Plm.Danobat
         internal DevComponents.DotNetBar.LabelX lblMachine;
         internal DevComponents.DotNetBar.Controls.GroupPanel gpnlUnit;
         private DevComponents.DotNetBar.PanelEx panelEx1;
-        private Core.UI.SpTextBoxDropDown spTextBoxDropDown3;
-        private Core.UI.SpTextBoxDropDown spTextBoxDropDown2;
-        internal Controls.SP_DataGridView spdgvTools;
+        private ValvoNia.UI.SpTextBoxDropDown spTextBoxDropDown3;
+        private ValvoNia.UI.SpTextBoxDropDown spTextBoxDropDown2;
+        internal ElnoRa.SP_DataGridView spdgvTools;
         internal DevComponents.DotNetBar.Controls.TextBoxX tbPointingDiameter;
         internal DevComponents.DotNetBar.Controls.TextBoxX tbToolsCnt;
         internal DevComponents.DotNetBar.Controls.TextBoxX tbRoundedDigits;
@@ -872,7 +875,7 @@ namespace Jalvavel.Interfaces.Plm.Danobat
         internal DevComponents.DotNetBar.PanelEx pnlGeneral;
         private System.Windows.Forms.BindingSource toolsBindingSource;
         private System.Windows.Forms.BindingSource toolsBindingSource1;
-        internal Controls.SP_DataGridView spdgvCutting;
+        internal ElnoRa.SP_DataGridView spdgvCutting;
         private System.Windows.Forms.BindingSource cuttingDataBindingSource;
         internal DevComponents.DotNetBar.TabItem tiCutting;
     }

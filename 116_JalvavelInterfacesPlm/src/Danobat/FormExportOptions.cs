@@ -3,12 +3,9 @@ using System.Windows.Forms;
 
 using ElnoRa;
 using ValvoNia.Cad.Cam3D;
-using ValvoNia.Cad.Cam3D.Params;
 using ValvoNia.Cad.Export;
 using ValvoNia.UI.Cad.Controls;
-using ValvoNia.UI.Controls;
 using Jalvavel.Forms.Data.Link;
-using Jalvavel.Interfaces.Plm.Cn.Danobat.Maxpress;
 using Jalvavel.Processes.Plm;
 
 namespace Jalvavel.Interfaces.Plm.Danobat

@@ -1,12 +1,11 @@
 using ValvoNia.Base;
-using ValvoNia.Import;
 using ElnoRa;
 using ElnoRa.Data;
 using ElnoRa.Graphics;
 using Jalvavel.Forms.Data.Link;
-using ValvoNia.UI.Cad.ParGeo;
 using System;
 using System.Windows.Forms;
+using SP_DataGridViewColumn = ElnoRa.SP_DataGridViewColumn;
 
 namespace Jalvavel.Interfaces.Plm.Danobat
 {

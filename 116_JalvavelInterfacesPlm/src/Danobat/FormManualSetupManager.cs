@@ -7,6 +7,7 @@ using Jalvavel.Solrozo.Base;
 using ElnoRa;
 using ValvoNia.Base;
 using ValvoNia.UI;
+using SpComboBox = ValvoNia.UI.SpComboBox;
 using Jalvavel.Forms;
 using Jalvavel.Hmi;
 
@@ -129,7 +130,7 @@ namespace Jalvavel.Interfaces.Plm.Danobat
 
                         // On a three-axis machine, groups A and C are disabled in both passes, so
                         // only group B can be set up.
-                        if (options.Machine == MachineType.ThreeAxis && (j == 0 || j == 2))
+                        if (options.Machine == Mach.ThreeAxis && (j == 0 || j == 2))
                             list[i][j][k].Enabled = false;
 
                         if (list[i][j][k].Enabled)

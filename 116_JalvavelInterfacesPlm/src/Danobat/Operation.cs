@@ -53,12 +53,12 @@ namespace Jalvavel.Interfaces.Plm.Danobat
       }
       // Quadrants 2 and 3 flip the sign of the Jalvavel/Sc difference.
       double offset = options.QuadrantInt == 2 || options.QuadrantInt == 3
-        ? options.NestingInformation.Sc - options.NestingInformation.Sp
-        : options.NestingInformation.Sp - options.NestingInformation.Sc;
+        ? options.NestingInformation.Sc - options.NestingInformation.Jalvavel
+        : options.NestingInformation.Jalvavel - options.NestingInformation.Sc;
       // Face indexes the mounted tool tables, so it must be a valid key. Sous2 always reads the
       // face 1 list.
-      List<string> list1 = options.Machine == Machine.Sous2 ? options.MountedTools1[1].ToList<string>() : options.MountedTools1[this.Face].ToList<string>();
-      List<string> list2 = options.Machine == Machine.Sous2 ? options.MountedTools2[1].ToList<string>() : options.MountedTools2[this.Face].ToList<string>();
+      List<string> list1 = options.Machine == Mach.Sous2 ? options.MountedTools1[1].ToList<string>() : options.MountedTools1[this.Face].ToList<string>();
+      List<string> list2 = options.Machine == Mach.Sous2 ? options.MountedTools2[1].ToList<string>() : options.MountedTools2[this.Face].ToList<string>();
       switch (this.ToolingType)
       {
         case ToolingType.Drill:
@@ -165,7 +165,7 @@ namespace Jalvavel.Interfaces.Plm.Danobat
           break;
       }
       // For example, 254 mm becomes 10 inches. OriginalX is not converted.
-      double divisor = options.Unite == Unit.mm ? 1.0 : 25.4;
+      double divisor = options.Unite == Unit.MM ? 1.0 : 25.4;
       this.X /= divisor;
       this.Y /= divisor;
       this.Z /= divisor;

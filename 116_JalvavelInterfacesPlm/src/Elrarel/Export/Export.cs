@@ -9,7 +9,6 @@ using ValvoNia.Services.Cad.Extensions;
 using NormeLin;
 using NormeLin.Plm.Cam3D;
 using NormeLin.Plm.NestBar;
-using Jalvavel.Forms.Plm;
 using VelviLor;
 using Jalvavel.Processes.Api.Link;
 using Jalvavel.Processes.Api.Model.Link;
@@ -29,7 +28,7 @@ namespace Jalvavel.Interfaces.Plm.Elrarel.Export
     /// <summary>
     /// Class Export.
     /// </summary>
-    [ValvoNia.Base.Attributes.LinkObjectInfo(ValvoNia.Base.Features.ElrarelExport)]
+    [ValvoNia.Base.Attributes.LinkObjectInfo((int)Common.LinkObjectInfoId.Elrarel)]
     public class Export : IProjectExport
     {
         #region Private Fields
@@ -61,7 +60,7 @@ namespace Jalvavel.Interfaces.Plm.Elrarel.Export
         /// Gets the workstations.
         /// </summary>
         /// <value>The workstations.</value>
-        public List<Core.Base.WorkstationType.WsType> Workstations => null;
+        public List<ValvoNia.Base.WorkstationType.WsType> Workstations => null;
 
         /// <summary>
         /// Gets a value indicating whether [create cam].
@@ -83,7 +82,7 @@ namespace Jalvavel.Interfaces.Plm.Elrarel.Export
             // innerFeatureInfo stays null and CheckLicense always returns false, so Run and
             // ShowDialogOptions throw.
             if (Manager.Initialized)
-                innerFeatureInfo = Manager.CompleteFeatureInfoList[Core.Base.Features.ElrarelExport];
+                innerFeatureInfo = Manager.CompleteFeatureInfoList[ValvoNia.Base.Features.ElrarelExport];
 
             innerOptions = new ExportOptions();
         }
@@ -104,7 +103,7 @@ namespace Jalvavel.Interfaces.Plm.Elrarel.Export
         {
             // The licence is checked before anything is loaded or written.
             if (!CheckLicense())
-                throw new ProtectException(null);
+                throw new ProtectException((string)null);
 
             try
             {
@@ -112,7 +111,7 @@ namespace Jalvavel.Interfaces.Plm.Elrarel.Export
                 // of the application culture with an empty group separator is installed to keep
                 // values like 1234.5 from being written as "1,234.5" or "1 234,5". The clone
                 // leaves the shared Variables.Culture unchanged; the finally block puts it back.
-                CultureInfo culture = (CultureInfo)Variables.Culture.Clone();
+                CultureInfo culture = (CultureInfo)ValvoNia.Base.Variables.Culture.Clone();
                 culture.NumberFormat.NumberGroupSeparator = "";
                 Thread.CurrentThread.CurrentCulture = culture;
 
@@ -120,7 +119,7 @@ namespace Jalvavel.Interfaces.Plm.Elrarel.Export
                 {
                     string fileExtension = string.Empty;
 
-                    Data.Plm.Part.Part_Table partTable = null;
+                    NormeLin.Plm.Part.Part_Table partTable = null;
                     NestBar_Table barTable = null;
                     System.Data.DataTable wsTable = null;
 
@@ -143,10 +142,10 @@ namespace Jalvavel.Interfaces.Plm.Elrarel.Export
                                         // stay null and Run writes nothing.
                                         if (param.WsIdList != null && param.WsIdList.Count > 0 && param.WsIdList[0] > -1)
                                         {
-                                            partTable = Data.Plm.Part.Part_Factory.GetPartsFromMefAndWs(mefId, param.WsIdList);
-                                            barTable = Data.Plm.NestBar.NestBar_Factory.GetByMefAndBradavanWs(mefId, param.WsIdList);
-                                            Data.Plm.Nesting.Nesting_Factory.GetByMefId(mefId);
-                                            wsTable = Data.Plm.Ws.Ws_Factory.GetWsListForBarsByMef(mefId);
+                                            partTable = NormeLin.Plm.Part.Part_Factory.GetPartsFromMefAndWs(mefId, param.WsIdList);
+                                            barTable = NormeLin.Plm.NestBar.NestBar_Factory.GetByMefAndBradavanWs(mefId, param.WsIdList);
+                                            NormeLin.Plm.Nesting.Nesting_Factory.GetByMefId(mefId);
+                                            wsTable = NormeLin.Plm.Ws.Ws_Factory.GetWsListForBarsByMef(mefId);
                                         }
                                     }
                                 }
@@ -162,9 +161,9 @@ namespace Jalvavel.Interfaces.Plm.Elrarel.Export
                         {
                             if (exportThreading != null)
                             {
-                                partTable = Data.Plm.Part.Part_Factory.GetByNesId(param.NestingIdList[0]);
-                                barTable = Data.Plm.NestBar.NestBar_Factory.GetByNesId(param.NestingIdList[0]);
-                                Data.Plm.Nesting.Nesting_Factory.GetByNesId(param.NestingIdList);
+                                partTable = NormeLin.Plm.Part.Part_Factory.GetByNesId(param.NestingIdList[0]);
+                                barTable = NormeLin.Plm.NestBar.NestBar_Factory.GetByNesId(param.NestingIdList[0]);
+                                NormeLin.Plm.Nesting.Nesting_Factory.GetByNesId(param.NestingIdList);
                             }
                         }
                     }
@@ -182,7 +181,7 @@ namespace Jalvavel.Interfaces.Plm.Elrarel.Export
 
                                 if (!string.IsNullOrEmpty(exportFolderPath) && mefId > -1)
                                 {
-                                    partTable = Data.Plm.Part.Part_Factory.GetBySlcId(mefId);
+                                    partTable = NormeLin.Plm.Part.Part_Factory.GetBySlcId(mefId);
                                 }
                             }
                         }
@@ -199,7 +198,7 @@ namespace Jalvavel.Interfaces.Plm.Elrarel.Export
                         int exportCount = 0;
                         using (Cam3DNestBarTableManager cam3DNestBarTableManager = new Cam3DNestBarTableManager(barTable))
                         {
-                            cam3DNestBarTableManager.Context.Level = Cam3DUpdateLevel.BarGeometryAndParts;
+                            cam3DNestBarTableManager.Context.Level = Cam3DUpdateLevel.Complete;
                             cam3DNestBarTableManager.Load();
 
                             int barProgress = 0;
@@ -216,12 +215,12 @@ namespace Jalvavel.Interfaces.Plm.Elrarel.Export
                                 {
                                     // This builds the list of workstation names linked to the
                                     // current bar by its BAR_ID.
-                                    System.Data.DataRow[] rows = wsTable.Select($"{Core.Cad.CadFieldNames.BarId} = {barRowManager.NestBarRow.BAR_ID}");
+                                    System.Data.DataRow[] rows = wsTable.Select($"{ValvoNia.Cad.CadFieldNames.BarId} = {barRowManager.NestBarRow.BAR_ID}");
 
                                     if (rows != null && rows.Length > 0)
                                     {
                                         foreach (System.Data.DataRow row in rows)
-                                            wsNames.Add(row[Core.Cad.CadFieldNames.BarWs].ToString().Trim());
+                                            wsNames.Add(row[ValvoNia.Cad.CadFieldNames.BarWs].ToString().Trim());
                                     }
                                 }
 
@@ -255,9 +254,9 @@ namespace Jalvavel.Interfaces.Plm.Elrarel.Export
                             // earlier export are not written again.
                             innerElrarelPartList = new List<ElrarelPart>();
 
-                            // Parts load at the CompletePiece level. Bars above load with bar
-                            // geometry and their parts.
-                            cam3DPartTableManager.Context.Level = Cam3DUpdateLevel.CompletePiece;
+                            // Parts load at the Complete level, as the bars above do, with their
+                            // geometry and parts.
+                            cam3DPartTableManager.Context.Level = Cam3DUpdateLevel.Complete;
                             cam3DPartTableManager.Load();
 
                             foreach (Cam3DPartRowManager partRow in cam3DPartTableManager.Rows)
@@ -273,7 +272,7 @@ namespace Jalvavel.Interfaces.Plm.Elrarel.Export
                             }
                         }
 
-                        if (innerOptions.Export.File.ExportFile == ElrarelFileExport.OneFilePerProject)
+                        if (innerOptions.Export.File.ExportFile == ElrarelFileExport.OneFile)
                         {
                             if (innerElrarelPartList != null && innerElrarelPartList.Count > 0)
                             {
@@ -284,7 +283,7 @@ namespace Jalvavel.Interfaces.Plm.Elrarel.Export
                             }
                         }
 
-                        if (innerOptions.Export.File.ExportFile == ElrarelFileExport.UserElrarelFileName)
+                        if (innerOptions.Export.File.ExportFile == ElrarelFileExport.UserFile)
                         {
                             if (innerElrarelPartList != null && innerElrarelPartList.Count > 0)
                             {
@@ -316,7 +315,7 @@ namespace Jalvavel.Interfaces.Plm.Elrarel.Export
             {
                 // This runs on every exit path, including cancellation and logged failures, so the
                 // calling thread never keeps the export-only culture.
-                Thread.CurrentThread.CurrentCulture = Variables.Culture;
+                Thread.CurrentThread.CurrentCulture = ValvoNia.Base.Variables.Culture;
             }
         }
 
@@ -337,10 +336,10 @@ namespace Jalvavel.Interfaces.Plm.Elrarel.Export
 
             try
             {
-                Core.Cad.Cam3D.Cam3D cam3D = partRow.Cam3D;
+                ValvoNia.Cad.Cam3D.Cam3D cam3D = partRow.Cam3D;
                 if (cam3D != null)
                 {
-                    Core.Cad.Cam3D.ProjectStructure.Part part = cam3D.ProjectStructure.Parts.GetFirst();
+                    ValvoNia.Cad.Cam3D.ProjectStructure.Part part = cam3D.ProjectStructure.Parts.GetFirst();
 
                     // Parts with no project or an empty project name are skipped without output,
                     // because the project name is needed for the folder.
@@ -396,13 +395,13 @@ namespace Jalvavel.Interfaces.Plm.Elrarel.Export
                         if (innerOptions.Export.File.ExportFile == ElrarelFileExport.OneFilePerPart)
                         {
                             ElrarelFile file = new ElrarelFile($@"{exportFolderPath}{innerExtension}{part.Name}{innerFileExtension}");
-                            file.ConvertFromCam3D(cam3D, ref elrarelPart, innerOptions.Export);
+                            file.ConvertFromCam3D(cam3D, out elrarelPart, innerOptions.Export);
                             file.Write();
                         }
-                        else if (innerOptions.Export.File.ExportFile == ElrarelFileExport.OneFilePerProject || innerOptions.Export.File.ExportFile == ElrarelFileExport.UserElrarelFileName)
+                        else if (innerOptions.Export.File.ExportFile == ElrarelFileExport.OneFile || innerOptions.Export.File.ExportFile == ElrarelFileExport.UserFile)
                         {
                             ElrarelFile file = new ElrarelFile();
-                            file.ConvertFromCam3D(cam3D, ref elrarelPart, innerOptions.Export);
+                            file.ConvertFromCam3D(cam3D, out elrarelPart, innerOptions.Export);
                             innerElrarelPartList.Add(elrarelPart);
                         }
                     }
@@ -435,13 +434,13 @@ namespace Jalvavel.Interfaces.Plm.Elrarel.Export
 
             try
             {
-                Core.Cad.Cam3D.Cam3D cam3D = nestBarRowManager.GetCam3D(NormeLin.Cam3DUpdateLevel.BarGeometryAndParts);
+                ValvoNia.Cad.Cam3D.Cam3D cam3D = nestBarRowManager.GetCam3D(NormeLin.Cam3DUpdateLevel.Complete);
 
-                // Only bars whose Cam3D is a fabrication job are written. Any other type produces
+                // Only bars whose Cam3D is a cutting (the nest bar's bar nesting) are written. Any other type produces
                 // no file.
-                if (cam3D != null && cam3D.Type == Core.Cad.Cam3D.Cam3DType.FabricationJob)
+                if (cam3D != null && cam3D.Type == ValvoNia.Cad.Cam3D.Cam3DType.Cutting)
                 {
-                    Core.Cad.Cam3D.Optimizing.BarNesting barNesting = cam3D.Optimizing.Cuttings.GetFirst() as Core.Cad.Cam3D.Optimizing.BarNesting;
+                    ValvoNia.Cad.Cam3D.Optimizing.BarNesting barNesting = cam3D.Optimizing.Cuttings.GetFirst() as ValvoNia.Cad.Cam3D.Optimizing.BarNesting;
 
                     if (innerOptions.Export.File.OneFolderPerProject)
                     {
@@ -460,7 +459,7 @@ namespace Jalvavel.Interfaces.Plm.Elrarel.Export
                     // Every bar uses the fixed name FabricationJob.xml in its target folder,
                     // whatever the extension options are.
                     ElrarelFile file = new ElrarelFile($@"{exportFolderPath}{innerExtension}FabricationJob.xml");
-                    file.ConvertFromCam3D(cam3D, ref elrarelPart, innerOptions.Export, wsName);
+                    file.ConvertFromCam3D(cam3D, out elrarelPart, innerOptions.Export, wsName);
                     file.Write();
                 }
             }

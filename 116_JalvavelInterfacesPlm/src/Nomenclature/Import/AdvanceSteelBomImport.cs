@@ -16,6 +16,8 @@ using System.Xml.Serialization;
 
 namespace Jalvavel.Interfaces.Plm.Nomenclature.Import
 {
+    using Cam3D = ValvoNia.Cad.Cam3D.Cam3D;
+
     /// <summary>
     /// Declares this importer to the link framework under the id 32.
     /// </summary>

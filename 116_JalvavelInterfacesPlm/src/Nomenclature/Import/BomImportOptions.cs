@@ -9,9 +9,6 @@ using ElnoRa.Link;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using static ValvoNia.Base.Features;
-using ValvoNia.Base.Interfaces.Nomenclature;
-using ValvoNia.Base.Numbering;
-using ValvoNia.Base.Numeration;
 using ValvoNia.Cad.Dstv;
 using VelviLor;
 

@@ -11,6 +11,8 @@ using System.Windows.Forms;
 
 namespace Jalvavel.Interfaces.Plm.Nomenclature.Import
 {
+    using Cam3D = ValvoNia.Cad.Cam3D.Cam3D;
+
     /// <summary>
     /// Declares this importer to the link framework under the id 20.
     /// </summary>
@@ -39,9 +41,9 @@ namespace Jalvavel.Interfaces.Plm.Nomenclature.Import
             {
                 switch (this.options.BomType)
                 {
-                    case Enums.LinkBomType.Ont:
+                    case ValvoNia.Base.Enums.LinkBomType.Ont:
                         return ih.ffq(59176);
-                    case Enums.LinkBomType.Pco:
+                    case ValvoNia.Base.Enums.LinkBomType.Pco:
                         return ih.ffq(59328);
                     default:
                         break;

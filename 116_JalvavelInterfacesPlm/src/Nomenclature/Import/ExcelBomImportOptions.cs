@@ -16,7 +16,7 @@ namespace Jalvavel.Interfaces.Plm.Nomenclature.Import
         /// Setting the unit also sets it on autocadOptions and raises a change notice under the
         /// name "DstvOptions".
         /// </summary>
-        public override Enums.Unite Unit
+        public override ValvoNia.Base.Enums.Unite Unit
         {
             get { return unit; }
             set

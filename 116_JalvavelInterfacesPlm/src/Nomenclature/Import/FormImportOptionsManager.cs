@@ -1,7 +1,5 @@
 using Jalvavel.Forms.Data.Link;
 using Jalvavel.Forms.Data;
-using Jalvavel.Interfaces.Plm.Nomenclature.Import.Macro;
-using Jalvavel.Interfaces.Plm.Nomenclature.Import.Analysis;
 
 namespace Jalvavel.Interfaces.Plm.Nomenclature.Import
 {

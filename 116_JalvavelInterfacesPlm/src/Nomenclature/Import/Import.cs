@@ -37,6 +37,8 @@ using Jalvavel.Processes.Api.Model.Link;
 
 namespace Jalvavel.Interfaces.Plm.Nomenclature.Import
 {
+    using Cam3D = ValvoNia.Cad.Cam3D.Cam3D;
+
     public abstract class Import : BackgroundImport, IProjectImport
     {
         protected Profile_Table profileTable;
@@ -125,7 +127,7 @@ namespace Jalvavel.Interfaces.Plm.Nomenclature.Import
                 throw new ProtectException();
             }
 
-            Cam3D cam3D = new Cam3D(Cam3DType.Bom);
+            Cam3D cam3D = new Cam3D(Cam3DType.Import);
             profileTable = Profile_Factory.GetAll();
             for (int i = 0; i < filePath.Length; i++)
             {
@@ -145,7 +147,7 @@ namespace Jalvavel.Interfaces.Plm.Nomenclature.Import
                     if (options.AllowDstvGeometries)
                     {
                         dictionary.Add(
-                            CadFileType.DStv,
+                            CadFileType.DSTV,
                             new List<string>
                             {
                                 ".nc",
@@ -157,12 +159,12 @@ namespace Jalvavel.Interfaces.Plm.Nomenclature.Import
 
                     if (options.AllowAutocadGeometries)
                     {
-                        dictionary.Add(CadFileType.AutoCad, new List<string> { ".arx", ".dxf" });
+                        dictionary.Add(CadFileType.Autocad, new List<string> { ".arx", ".dxf" });
                     }
 
                     if (options.AllowStepGeometries)
                     {
-                        dictionary.Add(CadFileType.Step, new List<string> { ".stp", ".step" });
+                        dictionary.Add(CadFileType.STEP, new List<string> { ".stp", ".step" });
                     }
 
                     if (options.AllowTecnometalGeometries)
@@ -176,9 +178,9 @@ namespace Jalvavel.Interfaces.Plm.Nomenclature.Import
                     Dictionary<CadFileType, List<int>> dictionary2 = FindCadFiles(dictionary, text, cam3D2);
                     if (options.AllowDstvGeometries)
                     {
-                        if (dictionary2.ContainsKey(CadFileType.DStv) && dictionary2[CadFileType.DStv].Count > 0)
+                        if (dictionary2.ContainsKey(CadFileType.DSTV) && dictionary2[CadFileType.DSTV].Count > 0)
                         {
-                            ImportDstvGeometries(dictionary2[CadFileType.DStv], cam3D2);
+                            ImportDstvGeometries(dictionary2[CadFileType.DSTV], cam3D2);
                         }
                     }
 
@@ -192,10 +194,10 @@ namespace Jalvavel.Interfaces.Plm.Nomenclature.Import
 
                     if (options.AllowAutocadGeometries)
                     {
-                        if (dictionary2.ContainsKey(CadFileType.AutoCad)
-                            && dictionary2[CadFileType.AutoCad].Count > 0)
+                        if (dictionary2.ContainsKey(CadFileType.Autocad)
+                            && dictionary2[CadFileType.Autocad].Count > 0)
                         {
-                            ImportAutocadGeometries(dictionary2[CadFileType.AutoCad], cam3D2);
+                            ImportAutocadGeometries(dictionary2[CadFileType.Autocad], cam3D2);
                         }
                     }
 
@@ -207,9 +209,9 @@ namespace Jalvavel.Interfaces.Plm.Nomenclature.Import
 
                     if (options.AllowStepGeometries)
                     {
-                        if (dictionary2.ContainsKey(CadFileType.Step) && dictionary2[CadFileType.Step].Count > 0)
+                        if (dictionary2.ContainsKey(CadFileType.STEP) && dictionary2[CadFileType.STEP].Count > 0)
                         {
-                            ImportStepGeometries(dictionary2[CadFileType.Step], cam3D2);
+                            ImportStepGeometries(dictionary2[CadFileType.STEP], cam3D2);
                         }
                     }
 
@@ -374,7 +376,7 @@ namespace Jalvavel.Interfaces.Plm.Nomenclature.Import
                 // starts true for profiles of unknown type. It also becomes true when an automatic
                 // profile name resolves in the table. A known-type profile matched only by name or
                 // by similarity keeps its own data.
-                bool flag = profile.Type == SectionType.Unkwown;
+                bool flag = profile.Type == SectionType.Unknown;
                 if (!string.IsNullOrEmpty(profileNameFromProfileAuto)
                     && table.TryFindProfileAuto(profileNameFromProfileAuto))
                 {
@@ -393,7 +395,7 @@ namespace Jalvavel.Interfaces.Plm.Nomenclature.Import
                 // If a known-type profile has no row yet, scan the table for the first row whose
                 // dimensions agree within 0.01. If no row is similar, the profile stays unmatched.
                 // The Profile_Row created just before the scan is discarded either way.
-                if (profile_Row == null && profile.Type != SectionType.Unkwown)
+                if (profile_Row == null && profile.Type != SectionType.Unknown)
                 {
                     profile_Row = new Profile_Row(table.GetTable());
                     profile_Row.SetWithCam3D(profile);
@@ -459,19 +461,19 @@ namespace Jalvavel.Interfaces.Plm.Nomenclature.Import
         {
             bool flag = false;
             Dictionary<CadFileType, List<int>> dictionary = new Dictionary<CadFileType, List<int>>();
-            if (extensions.ContainsKey(CadFileType.DStv))
+            if (extensions.ContainsKey(CadFileType.DSTV))
             {
-                dictionary.Add(CadFileType.DStv, new List<int>());
+                dictionary.Add(CadFileType.DSTV, new List<int>());
             }
 
-            if (extensions.ContainsKey(CadFileType.AutoCad))
+            if (extensions.ContainsKey(CadFileType.Autocad))
             {
-                dictionary.Add(CadFileType.AutoCad, new List<int>());
+                dictionary.Add(CadFileType.Autocad, new List<int>());
             }
 
-            if (extensions.ContainsKey(CadFileType.Step))
+            if (extensions.ContainsKey(CadFileType.STEP))
             {
-                dictionary.Add(CadFileType.Step, new List<int>());
+                dictionary.Add(CadFileType.STEP, new List<int>());
             }
 
             if (extensions.ContainsKey(CadFileType.Tecnometal))
@@ -937,7 +939,7 @@ namespace Jalvavel.Interfaces.Plm.Nomenclature.Import
                             {
                                 partProfileItem.ProfileType = ProfileType.Closed;
                             }
-                            else if (profile3.Type == SectionType.Unkwown)
+                            else if (profile3.Type == SectionType.Unknown)
                             {
                                 partProfileItem.ProfileType = ProfileType.Bar;
                             }
@@ -1127,7 +1129,7 @@ namespace Jalvavel.Interfaces.Plm.Nomenclature.Import
                             flag = false;
                             // A profile missing from the table is a removal candidate unless it is
                             // an unknown-type profile of subtype Profile.
-                            if (profile.Type != SectionType.Unkwown || profile.SubType != SectionSubType.Profile)
+                            if (profile.Type != SectionType.Unknown || profile.SubType != SectionSubType.Profile)
                             {
                                 flag2 = true;
                             }
@@ -1190,21 +1192,21 @@ namespace Jalvavel.Interfaces.Plm.Nomenclature.Import
             // all differ by no more than the given precision. For example, with a precision of
             // 0.01, a height of 200.00 matches 200.01 but does not match 200.02.
             if (first.GetProfileCategory() == second.GetProfileCategory()
-                && Math.Abs(first.GetHeight() - second.GetHeight()) <= precision
-                && Math.Abs(first.GetWidth() - second.GetWidth()) <= precision
-                && Math.Abs(first.GetWebThickness() - second.GetWebThickness()) <= precision)
+                && System.Math.Abs(first.GetHeight() - second.GetHeight()) <= precision
+                && System.Math.Abs(first.GetWidth() - second.GetWidth()) <= precision
+                && System.Math.Abs(first.GetWebThickness() - second.GetWebThickness()) <= precision)
             {
                 // For every category except CAG_TC3, the flange thickness must also fall within
                 // the same absolute precision.
                 if (first.GetProfileCategory() != Profile_Category.CAG_TC3)
                 {
-                    if (Math.Abs(first.GetFlangeThickness() - second.GetFlangeThickness()) <= precision)
+                    if (System.Math.Abs(first.GetFlangeThickness() - second.GetFlangeThickness()) <= precision)
                     {
                         return true;
                     }
                 }
-                else if (Math.Abs(first.GetFlangeThickness() - second.GetFlangeThickness())
-                         < Math.Abs(first.GetFlangeThickness() * 10.0 / 100.0))
+                else if (System.Math.Abs(first.GetFlangeThickness() - second.GetFlangeThickness())
+                         < System.Math.Abs(first.GetFlangeThickness() * 10.0 / 100.0))
                 {
                     return true;
                 }

@@ -1,21 +1,16 @@
 using ValvoNia.Base;
-using ValvoNia.Base.Agtx;
 using ValvoNia.Base.Attributes;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Exceptions;
-using ValvoNia.Base.ProfileShape;
 using ValvoNia.Base.Tools;
+using ValvoNia.Base.WorkstationType;
 using ValvoNia.Cad.Cam;
 using ValvoNia.Cad.Cam.Blocs;
-using ValvoNia.Pgm;
 using Jalvavel.Fnc;
-using Jalvavel.Fnc.Classes;
 using VelviLor;
 using Jalvavel.Processes.Api.Link;
 using Jalvavel.Processes.Api.Model.Link;
-using Jalvavel.Processes.Base.Cad;
 using Jalvavel.Processes.Base.Link;
-using Jalvavel.Processes.Link;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
@@ -30,7 +25,7 @@ namespace Jalvavel.Interfaces.Plm.Tecnometal.Export
 	/// Export link that turns the temporary CAM file into .ept text files, either one per material
 	/// and part-list number or one combined file.
 	/// </summary>
-	[LinkObjectInfo(LinkType.Export)]
+	[LinkObjectInfo((int)Common.LinkObjectInfoId.TecnoMetal)]
 	public class Export : IProjectExport
 	{
 		private bool readOnly;
@@ -58,7 +53,7 @@ namespace Jalvavel.Interfaces.Plm.Tecnometal.Export
 		{
 			if (!CheckLicense())
 			{
-				throw new ProtectException(null);
+				throw new ProtectException((string)null);
 			}
 			string text = Path.Combine(Variables.TempDirectory, Variables.TempExportCamFileName);
 			if (!File.Exists(text))
@@ -77,7 +72,7 @@ namespace Jalvavel.Interfaces.Plm.Tecnometal.Export
 				int j = 0;
 				int k = 0;
 				exportThreading.ReportProgress(k);
-				cCam.Compte_Entites(CamEntitee.DTE_Piece);
+				cCam.Compte_Entites(CamEntitee.CAM_PIECE);
 				List<string> filesPath = new List<string>();
 				cCam.SetPos(0);
 				cCam.Open();
@@ -102,7 +97,8 @@ namespace Jalvavel.Interfaces.Plm.Tecnometal.Export
 					if (exportThreading.CancellationPending != false) { throw new UserCanceledOperationException(); }
 
 					exportThreading.ReportProgress(k);
-					if (cCam.type == CamEntitee.DTE_Entete)
+					// Each part of the CAM file is read as one CAM_PIECE entity (its header, contours, holes, marks).
+					if (cCam.type == CamEntitee.CAM_PIECE)
 					{
 						addLine(options.HeaderText);
 
@@ -207,18 +203,18 @@ namespace Jalvavel.Interfaces.Plm.Tecnometal.Export
 							// repeated to close the contour, and a LAYER marker is written for
 							// every level skipped. Levels are assumed to arrive in ascending
 							// order.
-							if (item.niv != I1)
+							if ((int)item.niv != I1)
 							{
 								if (line.Length > 0)
 								{
 									addLine(line);
 								}
-								for (Int32 i2 = I1 + 1; i2 < item.niv + 1; i2++)
+								for (Int32 i2 = I1 + 1; i2 < (int)item.niv + 1; i2++)
 								{
 									addLine(";LAYER:{0}", i2 + 1);
 								}
 
-								I1 = item.niv;
+								I1 = (int)item.niv;
 								line = string.Empty;
 							}
 							str = addLine(";G1,ZERO,{0},{1},{2},{3},{4},{5},{6}", item.X, item.Y, item.Z, item.Radius, item.StartAngle, item.EndAngle, 0);
@@ -238,14 +234,14 @@ namespace Jalvavel.Interfaces.Plm.Tecnometal.Export
 						string QY = string.Empty;
 						foreach (var item in cCam.Inline)
 						{
-							if (item.niv != I1)
+							if ((int)item.niv != I1)
 							{
 								if (line.Length > 0) { addLine(line); }
-								for (Int32 i3 = I1 + 1; i3 < item.niv + 1; i3++)
+								for (Int32 i3 = I1 + 1; i3 < (int)item.niv + 1; i3++)
 								{
 									addLine(";LAYER:{0}", i3 + 1);
 								}
-								I1 = item.niv;
+								I1 = (int)item.niv;
 								line = string.Empty;
 							}
 							str = addLine(";G1,ZERO,{0},{1},{2},{3},{4},{5}", item.X, item.Y, item.Z, item.Radius, item.StartAngle, item.EndAngle);
@@ -256,7 +252,7 @@ namespace Jalvavel.Interfaces.Plm.Tecnometal.Export
 							if (line == string.Empty) { line = str; }
 							// An End flag marks the end of a contour inside the level, so a LAYER
 							// marker is emitted right after it.
-							if (item.End) { addLine(";LAYER:{0}", item.niv + 1); }
+							if (item.End) { addLine(";LAYER:{0}", (int)item.niv + 1); }
 						}
 						if (line.Length > 0)
 						{
@@ -280,13 +276,13 @@ namespace Jalvavel.Interfaces.Plm.Tecnometal.Export
 
 						foreach (var item in cCam.Hole)
 						{
-							if (item.niv != I1)
+							if ((int)item.niv != I1)
 							{
-								for (Int32 i8 = I1 + 1; i8 < item.niv + 1; i8++)
+								for (Int32 i8 = I1 + 1; i8 < (int)item.niv + 1; i8++)
 								{
 									addLine(";LAYER:{0}", i8 + 1);
 								}
-								I1 = item.niv;
+								I1 = (int)item.niv;
 							}
 							// This changes the CAM hole object in place. Forbidden types shift V0
 							// by the diameter, forbidden holes get diameter 0, and every type is
@@ -308,13 +304,13 @@ namespace Jalvavel.Interfaces.Plm.Tecnometal.Export
 						I1 = -1;
 						foreach (var item in cCam.Mark)
 						{
-							if (item.niv != I1)
+							if ((int)item.niv != I1)
 							{
-								for (Int32 i6 = I1 + 1; i6 < item.niv + 1; i6++)
+								for (Int32 i6 = I1 + 1; i6 < (int)item.niv + 1; i6++)
 								{
 									addLine(";LAYER:{0}", i6 + 1);
 								}
-								I1 = item.niv;
+								I1 = (int)item.niv;
 							}
 							addLine("(MARK),2,ZERO,{0},{1},{2},{3},{4}",
 								item.X, item.Y, item.Z,
@@ -347,26 +343,26 @@ namespace Jalvavel.Interfaces.Plm.Tecnometal.Export
 						while (I3 < cCam.Scribing.Count)
 						{
 							Scribing = cCam.Scribing[I3];
-							if (Scribing.niv != I1)
+							if ((int)Scribing.niv != I1)
 							{
-								for (Int32 vr = I1 + 1; vr < Scribing.niv + 1; vr++)
+								for (Int32 vr = I1 + 1; vr < (int)Scribing.niv + 1; vr++)
 								{
 									addLine(";LAYER:{0}", vr + 1);
 								}
-								I1 = Scribing.niv;
+								I1 = (int)Scribing.niv;
 							}
 							addLine(";G1,ZERO,{0},{1},{2},{3},{4},{5}",
 							Scribing.X, Scribing.Y, Scribing.Z,
 							Scribing.Radius,
 							(Int32)Scribing.Chamfer,
 							Scribing.V0);
-							if (Scribing.End) { addLine(";LAYER:{0}", Scribing.niv + 1); }
+							if (Scribing.End) { addLine(";LAYER:{0}", (int)Scribing.niv + 1); }
 							I3++;
 						}
 						j += 1;
 						// Progress is measured against all entity counts, not just parts. For
 						// example, 3 parts out of 12 entities gives 25.
-						k = (Int32)Math.Round(((Double)j / (Double)i) * 100, 0);
+						k = (Int32)System.Math.Round(((Double)j / (Double)i) * 100, 0);
 						exportThreading.ReportProgress(k);
 						if (options.GroupByPart == false)
 						{
@@ -383,7 +379,7 @@ namespace Jalvavel.Interfaces.Plm.Tecnometal.Export
 							{
 								filesPath.Add(pathfiles);
 							}
-							using (StreamWriter writer = new StreamWriter(pathfiles, Append, Encoding.Default))
+							using (StreamWriter writer = new StreamWriter(pathfiles, Append, System.Text.Encoding.Default))
 							{
 								// Trailing newline characters are trimmed so that WriteLine adds
 								// exactly one line ending.
@@ -398,7 +394,7 @@ namespace Jalvavel.Interfaces.Plm.Tecnometal.Export
 				// counter-suffixed path chosen at the start.
 				if (options.GroupByPart)
 				{
-					using (StreamWriter writer = new StreamWriter(pathfiles, false, Encoding.Default))
+					using (StreamWriter writer = new StreamWriter(pathfiles, false, System.Text.Encoding.Default))
 					{
 						writer.WriteLine(sb.ToString().TrimEnd(Environment.NewLine.ToCharArray()));
 						writer.Close();
@@ -446,7 +442,7 @@ namespace Jalvavel.Interfaces.Plm.Tecnometal.Export
 		{
 			if (!CheckLicense())
 			{
-				throw new ProtectException(null);
+				throw new ProtectException((string)null);
 			}
 			DialogResult result = DialogResult.None;
 			using (FormExportOptionsManager formExportOptionsManager = new FormExportOptionsManager(options, readOnly))
@@ -511,7 +507,7 @@ namespace Jalvavel.Interfaces.Plm.Tecnometal.Export
 			readOnly = value;
 		}
 
-		public List<WorkstationType.WsType> Workstations => null;
+		public List<WsType> Workstations => null;
 
 		public bool CreateCAM => true;
 
