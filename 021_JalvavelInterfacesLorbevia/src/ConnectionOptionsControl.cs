@@ -10,6 +10,8 @@ using ValvoNia.Base.Enums;
 using DevComponents.DotNetBar;
 using ValvoNia.Base.Exceptions;
 using Jalvavel.Forms.Data;
+using Log = ValvoNia.Base.Log;
+using Variables = ValvoNia.Base.Variables;
 
 namespace Jalvavel.Interfaces.Lorbevia
 {
@@ -90,7 +92,7 @@ namespace Jalvavel.Interfaces.Lorbevia
             catch (Exception ex)
             {
                 Log.WriteLog(ex, string.Empty, string.Empty, false);
-                ElnoRa.MessageBox.Show(ex.Message, Variables.DisplayModuleName, SP_Message_Image.ERROR);
+                ElnoRa.MessageBox.Show(ex.Message, Variables.DisplayModuleName, SP_Message_Image.Error);
             }
             finally
             {
@@ -123,7 +125,7 @@ namespace Jalvavel.Interfaces.Lorbevia
             {
                 // Database errors are reported here and yield false, so the caller shows no
                 // success message. Other exceptions reach the caller's handler.
-                ElnoRa.MessageBox.Show(spEx.MessageDetail, Variables.DisplayModuleName, SP_Message_Image.ERROR);
+                ElnoRa.MessageBox.Show(spEx.MessageDetail, Variables.DisplayModuleName, SP_Message_Image.Error);
                 return false;
             }
             catch (Exception ex)
@@ -245,7 +247,7 @@ namespace Jalvavel.Interfaces.Lorbevia
 			this.grpMain.Text = "Paramètres de connexion";
 			// chbServerIntegretedSecurity
 			this.chbServerIntegretedSecurity.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
-			this.chbServerIntegretedSecurity.DataBindings.Add(new System.Windows.Forms.Binding("Checked", this.bsConnectionOptions, "ServerIntegretedSecurity", true));
+			this.chbServerIntegretedSecurity.DataBindings.Add(new System.Windows.Forms.Binding("Checked", this.bsConnectionOptions, "IntegratedSecurity", true));
 			this.chbServerIntegretedSecurity.Location = new System.Drawing.Point(152, 64);
 			this.chbServerIntegretedSecurity.Name = "chbServerIntegretedSecurity";
 			this.chbServerIntegretedSecurity.Size = new System.Drawing.Size(18, 23);
@@ -274,7 +276,7 @@ namespace Jalvavel.Interfaces.Lorbevia
 			// tbPassword
 			this.tbPassword.Border.Class = "TextBoxBorder";
 			this.tbPassword.Border.CornerType = DevComponents.DotNetBar.eCornerType.Square;
-			this.tbPassword.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.bsConnectionOptions, "Password", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+			this.tbPassword.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.bsConnectionOptions, "PasswordDecrypted", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
 			this.tbPassword.Font = new System.Drawing.Font("Segoe UI", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
 			this.tbPassword.Location = new System.Drawing.Point(152, 116);
 			this.tbPassword.Name = "tbPassword";
@@ -310,7 +312,7 @@ namespace Jalvavel.Interfaces.Lorbevia
 			this.tbServer.Border.Class = "TextBoxBorder";
 			this.tbServer.Border.CornerType = DevComponents.DotNetBar.eCornerType.Square;
 			this.tbServer.CharacterCasing = System.Windows.Forms.CharacterCasing.Upper;
-			this.tbServer.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.bsConnectionOptions, "ServerName", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+			this.tbServer.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.bsConnectionOptions, "Server", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
 			this.tbServer.Location = new System.Drawing.Point(152, 14);
 			this.tbServer.Name = "tbServer";
 			this.tbServer.Size = new System.Drawing.Size(220, 20);
@@ -327,7 +329,7 @@ namespace Jalvavel.Interfaces.Lorbevia
 			this.tbDatabaseName.Border.Class = "TextBoxBorder";
 			this.tbDatabaseName.Border.CornerType = DevComponents.DotNetBar.eCornerType.Square;
 			this.tbDatabaseName.CharacterCasing = System.Windows.Forms.CharacterCasing.Upper;
-			this.tbDatabaseName.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.bsConnectionOptions, "DataBaseName", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+			this.tbDatabaseName.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.bsConnectionOptions, "Database", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
 			this.tbDatabaseName.Location = new System.Drawing.Point(152, 40);
 			this.tbDatabaseName.Name = "tbDatabaseName";
 			this.tbDatabaseName.Size = new System.Drawing.Size(220, 20);

@@ -40,8 +40,8 @@ namespace Jalvavel.Interfaces.Lorbevia
         #region Méthodes
         public DbDataAdapter GetAdapter(DbCommand dc, ref SP_DataTable dt)
         { 
-            Core.Base.Log.WriteDbCommand(dc);
-            return this.GetSPTableEtDataAdapter(dc, ref dt, isUpdatable: true, isPrimaryKeyRequired: false); 
+            Log.WriteDbCommand(dc);
+            return this.GetSPTableEtDataAdapter(dc, ref dt, bSchema: false); 
         }
         #endregion
 

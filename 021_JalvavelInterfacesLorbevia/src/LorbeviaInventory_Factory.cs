@@ -18,7 +18,7 @@ namespace Jalvavel.Interfaces.Lorbevia
       SP_DataTable spDT = null;
 
       // Runs without a filter and loads the whole inventory table each call.
-      da = ConnectionSQLServer.CurrentConnection.GetAdapter(cmd = ConnectionSQLServer.CurrentConnection.GetCommand(query), out spDT);
+      da = ConnectionSQLServer.CurrentConnection.GetAdapter(cmd = ConnectionSQLServer.CurrentConnection.GetCommand(query), ref spDT);
 
       return new LorbeviaInventory_Table(spDT);
     }

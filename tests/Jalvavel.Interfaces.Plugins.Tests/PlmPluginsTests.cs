@@ -12,8 +12,8 @@ using LorbeviaExportOptions = Jalvavel.Interfaces.Lorbevia.FeedbackExport.Export
 namespace Jalvavel.Interfaces.Plugins.Tests
 {
     // The plug-ins on the PLM screens and interfaces (issue 64): 074 (the stock Excel and nesting imports), 103 (Lorsaza import over 116's DSTV import), 087 (Sysaro:
-    // the Tecnoma feedback import; its Trumpf export, steel import and web API are out) and 021 (Lorbevia: only its options
-    // are in; its links stand on a connection of another version, out).
+    // the Tecnoma feedback import; its Trumpf export and web API are out) and 021 (Lorbevia: its options; its stock import has
+    // its own test file).
     public class PlmPluginsTests : IDisposable
     {
         private readonly string dir = Path.Combine(Path.GetTempPath(), "plm-plugins-" + Guid.NewGuid().ToString("N"));

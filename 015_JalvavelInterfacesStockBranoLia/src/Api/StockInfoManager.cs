@@ -167,8 +167,8 @@ namespace Jalvavel.Interfaces.Stock.BranoLia.Api
                                            Profile = pPrfName,
                                            Material = pMatName,
                                            HeatNumber = pHeatNumber,
-                                           Length = new Measurement(UOM.Millimeter, length, true),
-                                           Width = new Measurement(UOM.Millimeter, width, true),
+                                           Length = new Measurement(UOM.mm, length, true),
+                                           Width = new Measurement(UOM.mm, width, true),
                                            Quantity = quantity,
                                            Certificate = pCertificate,
                                            Job = pJob
@@ -354,7 +354,7 @@ namespace Jalvavel.Interfaces.Stock.BranoLia.Api
             List<StockInfo> pStockInfo = GetStockInfo(parameters.TrackId);
             if (parameters.ViewFbkRowList == null || parameters.ViewFbkRowList.Count() == 0)
             {
-                parameters.CheckResult = ValidationError.NoArt;
+                parameters.CheckResult = ValidationError.NothingToCheck;
                 parameters.PcsStockInfoList = new PcsStockInfoList{ new PcsStockInfo() { PcsId = -1, StockInfos = pStockInfo } };
             }
             else
@@ -374,7 +374,7 @@ namespace Jalvavel.Interfaces.Stock.BranoLia.Api
                         }
 
                         List<StockInfo> validatedInfos =
-                            valInfos.Where(t => t.Item1 == ValidationError.Success)
+                            valInfos.Where(t => t.Item1 == ValidationError.None)
                                 .OrderBy(t => t.Item2.Length)
                                 .Select(t => t.Item2)
                                 .ToList();
@@ -394,13 +394,13 @@ namespace Jalvavel.Interfaces.Stock.BranoLia.Api
                         else
                         {
                             //If no valid barres are found == errors exist -> We use the first one for the output
-                            var badValidblStockInfo = valInfos.Where(t => t.Item1 == ValidationError.InvalidMaterial)
+                            var badValidblStockInfo = valInfos.Where(t => t.Item1 == ValidationError.WrongMaterial)
                                 .Select(t => t.Item2);
 
                             var firstBadValidblStockInfo =
                                 badValidblStockInfo.OrderBy(si => si.Length).FirstOrDefault();
 
-                            ValidationError validationError = ValidationError.InvalidMaterial;
+                            ValidationError validationError = ValidationError.WrongMaterial;
                             if (firstBadValidblStockInfo == null)
                             {
                                 validationError = valInfos.First().Item1;
@@ -420,7 +420,7 @@ namespace Jalvavel.Interfaces.Stock.BranoLia.Api
                     }
                     else
                     {
-                        parameters.CheckResult = ValidationError.NoStock;
+                        parameters.CheckResult = ValidationError.StockNotFound;
                         parameters.PcsStockInfoList = new PcsStockInfoList
                             {
                                 new PcsStockInfo
@@ -433,7 +433,7 @@ namespace Jalvavel.Interfaces.Stock.BranoLia.Api
                 }
                 else if (parameters.ViewFbkRowList.Count() > 1)
                 {
-                    parameters.CheckResult = ValidationError.MultArt;
+                    parameters.CheckResult = ValidationError.InconsistentInput;
                 }
             }
         }
@@ -448,24 +448,24 @@ namespace Jalvavel.Interfaces.Stock.BranoLia.Api
         {
             int pNestingQuantity = nestingFeedbackInfo.InputQuantity;
             double pNestingBarLength = nestingFeedbackInfo.NestingBarLength;
-            ValidationError validationError = ValidationError.Success;
+            ValidationError validationError = ValidationError.None;
 
             if (stockInfo.Quantity < pNestingQuantity)
             {
-                validationError |= ValidationError.InvalidCount;
+                validationError |= ValidationError.TooLittle;
             }
             stockInfo.Quantity = pNestingQuantity;
 
             double usedLength = stockInfo.Length.ToMetric() - pNestingBarLength;
             if (pNestingBarLength > stockInfo.Length.ToMetric())
             {
-                validationError |= ValidationError.InvalidLength;
+                validationError |= ValidationError.TooShort;
             }
 
             Profile_Row profileRow = ProfileTable.Where(pf => pf.PRF_NAM.ToTrim() == stockInfo.Profile).FirstOrDefault();
             if (nestingFeedbackInfo.NestingProfileName != stockInfo.Profile || profileRow == null)
             {
-                validationError |= ValidationError.InvalidProfile;
+                validationError |= ValidationError.WrongProfile;
             }
             else
             {
@@ -476,7 +476,7 @@ namespace Jalvavel.Interfaces.Stock.BranoLia.Api
             Material_Row materialRow = MaterialTable.Where(ma => ma.MAT_NAM.ToTrim() == stockInfoMaterial).FirstOrDefault();
             if (nestingFeedbackInfo.NestingMaterialName != stockInfoMaterial || materialRow == null)
             {
-                validationError |= ValidationError.InvalidMaterial;
+                validationError |= ValidationError.WrongMaterial;
             }
             else
             {
@@ -484,8 +484,8 @@ namespace Jalvavel.Interfaces.Stock.BranoLia.Api
             }
 
             NestBar_Row barRow = NestBar_Factory.GetById(nestingFeedbackInfo.NestingBarId, false, GetConnection() as ConnectionFlavorBase).FirstOrDefault();
-            stockInfo.ExpectedRemnantLength = new Measurement(UOM.Millimeter, Math.Ceiling(nestingFeedbackInfo.NestingBarRemnant + usedLength), true);
-            stockInfo.RibMaxLength = new Measurement(UOM.Millimeter, ((NestBar_Base_Row)barRow).BAR_RIB_MAX.ToDouble(), true);
+            stockInfo.ExpectedRemnantLength = new Measurement(UOM.mm, System.Math.Ceiling(nestingFeedbackInfo.NestingBarRemnant + usedLength), true);
+            stockInfo.RibMaxLength = new Measurement(UOM.mm, ((NestBar_Base_Row)barRow).BAR_RIB_MAX.ToDouble(), true);
             stockInfo.PcsId = nestingFeedbackInfo.PcsId;
             return validationError;
         }

@@ -269,12 +269,12 @@ namespace Jalvavel.Interfaces.Stock.BranoLia.ImportStockInfo
                         else
                         {
                             StockInfo candidateStockInfo = null;
-                            ValidationError error = ValidationError.Error;
+                            ValidationError error = ValidationError.OtherError;
 
                             var invalidStockInfoParameters = resultValidation
-                                .Where(t => t.Item1 == ValidationError.NotEnoughQuantity)
+                                .Where(t => t.Item1 == ValidationError.TooLittle)
                                 .Select(t => t.Item2);
-                            // Only records whose sole fault is NotEnoughQuantity qualify here,
+                            // Only records whose sole fault is TooLittle (not enough quantity) qualify here,
                             // because the filter uses equality, not a flag test; the shortest such
                             // bar is offered to the operator.
                             var candidate = invalidStockInfoParameters.OrderBy(si => si.Length).FirstOrDefault();
@@ -359,7 +359,7 @@ namespace Jalvavel.Interfaces.Stock.BranoLia.ImportStockInfo
                         * Multi PCS, multi piece and feedback only for one of them
                         * --> mandatory, no choice for the operator because the other PCS are necessary to be sure to have enough raw material
                         */
-                    parameters.CheckResult = ValidationError.MultiPCS;
+                    parameters.CheckResult = ValidationError.InconsistentInput;
                     parameters.PcsStockInfoList = new PcsStockInfoList()
                                             {
                                                 new PcsStockInfo()
@@ -473,7 +473,7 @@ namespace Jalvavel.Interfaces.Stock.BranoLia.ImportStockInfo
                 // (for example short in both quantity and length); callers comparing to
                 // ValidationError.None or to a single flag only match records with exactly that
                 // combination.
-                returnCheckResult |= ValidationError.NotEnoughQuantity;
+                returnCheckResult |= ValidationError.TooLittle;
             }
 
             // The stock quantity is overwritten with the feedback input quantity after the
@@ -485,7 +485,7 @@ namespace Jalvavel.Interfaces.Stock.BranoLia.ImportStockInfo
             viewfmr_si_qty = vfmr.NESTING_BAR_LEN.ToDouble();
             if (viewfmr_si_qty > si_length)
             {
-                returnCheckResult |= ValidationError.NotEnoughLength;
+                returnCheckResult |= ValidationError.TooShort;
             }
             /** Control profile 
              * */
@@ -495,7 +495,7 @@ namespace Jalvavel.Interfaces.Stock.BranoLia.ImportStockInfo
             // profile table; only then is PrfId filled in.
             if ((vfmr.NESTING_PRF_NAM.ToString() != stockInfo.Profile) || profileRow == null)
             {
-                returnCheckResult |= ValidationError.BadProfile;
+                returnCheckResult |= ValidationError.WrongProfile;
             }
             else
             {
@@ -511,7 +511,7 @@ namespace Jalvavel.Interfaces.Stock.BranoLia.ImportStockInfo
             // before MatId is set.
             if (vfmr.NESTING_MAT_NAM.ToString() != stockInfoMaterial || materialRow == null)
             {
-                returnCheckResult |= ValidationError.BadMaterial;
+                returnCheckResult |= ValidationError.WrongMaterial;
             }
              else
             {
@@ -524,10 +524,10 @@ namespace Jalvavel.Interfaces.Stock.BranoLia.ImportStockInfo
             // Expected remnant is the nested chute plus the extra length of the real bar, rounded
             // up. Example: chute 120.2 mm, stock bar 6000 mm, nested bar 5800 mm gives ceil(120.2
             // + 200) = 321 mm.
-            stockInfo.ExpectedRemnantLength = new Measurement(UOM.Millimeter, Math.Ceiling(vfmr.NESTING_BAR_CHU.ToDouble() + lengthDiff), true);
+            stockInfo.ExpectedRemnantLength = new Measurement(UOM.mm, System.Math.Ceiling(vfmr.NESTING_BAR_CHU.ToDouble() + lengthDiff), true);
             // The nest bar row is looked up by the feedback's bar id and dereferenced without a
             // check, so a missing row throws here.
-            stockInfo.RibMaxLength = new Measurement(UOM.Millimeter, nb_row.BAR_RIB_MAX.ToDouble(), true);
+            stockInfo.RibMaxLength = new Measurement(UOM.mm, nb_row.BAR_RIB_MAX.ToDouble(), true);
             /** Ajout PCS ID à stock info pour la gestion des tubes dans Planext
              * */
             stockInfo.PcsId = vfmr.PCS_ID.ToInt32();
@@ -596,8 +596,8 @@ namespace Jalvavel.Interfaces.Stock.BranoLia.ImportStockInfo
                         Profile = profileName,
                         Material = material,
                         HeatNumber = heatNumber,
-                        Length = new Measurement(UOM.Millimeter, length, true),
-                        Width = new Measurement(UOM.Millimeter, width, true),
+                        Length = new Measurement(UOM.mm, length, true),
+                        Width = new Measurement(UOM.mm, width, true),
                         Quantity = qty,
                         Certificate = certificate,
                         Job = job

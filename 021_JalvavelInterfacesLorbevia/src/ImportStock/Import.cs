@@ -204,9 +204,9 @@ namespace Jalvavel.Interfaces.Lorbevia.ImportStock
                         par.BradavanMaterialEquality = new MaterialEqualityList(par.MaterialEqualityTable);
                     };
 
-                    // Parsed as (MebDistinctMaterial and SHEET) or BAR, so bar nestings always
+                    // Parsed as (MebDistinctMaterial and Tole) or Barre, so bar nestings always
                     // verify material equality.
-                    bool eqmatVerif = Param.MebDistinctMaterial == true && par.NesTyp == NestingType.SHEET || par.NesTyp == NestingType.BAR;
+                    bool eqmatVerif = Param.MebDistinctMaterial == true && par.NesTyp == NestingType.Tole || par.NesTyp == NestingType.Barre;
                     // Get the stocks from the ERP
                     LorbeviaInventory_Table t = LorbeviaInventory_Factory.GetAll();
 
@@ -229,7 +229,7 @@ namespace Jalvavel.Interfaces.Lorbevia.ImportStock
                         if (!r.description.IsNullOrDbNull()) nestDorrevikImp.NST_CMT2 = r.description.Substring(0, r.description.Length > 30 ? 30 : r.description.Length);
                         nestDorrevikImp.NST_CMT3 = r.tag;
                         nestDorrevikImp.NST_STR = r.tag;
-                        nestDorrevikImp.NST_UNI = Unite.Millimetres;
+                        nestDorrevikImp.NST_UNI = Unite.Mm;
                         // ERP width and length are in feet and are stored in millimetres, matching
                         // NST_UNI; 10 ft becomes about 3048 mm.
                         nestDorrevikImp.NST_WDT = ConversionFunctions.FeetToMm(r.width);

@@ -5,7 +5,7 @@ namespace Jalvavel.Interfaces.Sysaro.Import
     using System.ComponentModel;
     using System.Linq;
     using System.Windows.Forms;
-    using Core = Core.Base;
+    using ValvoNia.Base;
     using NormeLin.Base.Project;
     using NormeLin.Plm.Neststk;
     using ValvoNia.Base.Collections;
@@ -51,8 +51,8 @@ namespace Jalvavel.Interfaces.Sysaro.Import
         {
             if (Manager.Initialized)
             {
-                softProtect = Manager.CompleteFeatureInfoList[Core.Features.EXCELStockImport];
-                softProtectStd = Manager.CompleteFeatureInfoList[Core.Features.StandardERPInterface];
+                softProtect = Manager.CompleteFeatureInfoList[Features.EXCELStockImport];
+                softProtectStd = Manager.CompleteFeatureInfoList[Features.StandardERPInterface];
             }
             impErrors = new SortableBindingList<ImportStockError>();
             impErrorsColumnInfos = new List<ErrorDetailsColumnInfo>();
@@ -65,11 +65,11 @@ namespace Jalvavel.Interfaces.Sysaro.Import
             if (options != null)
             {
                 // Unknown formats fall back to the xlsx filter, as do missing options.
-                switch ((Core.Xls.InterfaceFileFormat)options.Format)
+                switch (options.Format)
                 {
-                    case Core.Xls.InterfaceFileFormat.Xlsx:
+                    case InterfaceFileFormat.XLSX:
                         return "Fichier Excel (*.xlsx)|*.xlsx";
-                    case Core.Xls.InterfaceFileFormat.Xls:
+                    case InterfaceFileFormat.Excel:
                         return "Fichier Excel (*.xls)|*.xls";
                     default:
                         return "Fichier Excel (*.xlsx)|*.xlsx";
@@ -108,10 +108,10 @@ namespace Jalvavel.Interfaces.Sysaro.Import
 
                 this.options = opts;
 
-                if (Core.Param.UniteDefaut)
-                    this.options.Unit = Core.Param.Unite;
+                if (Param.UniteDefaut)
+                    this.options.Unit = Param.Unite;
 
-                this.options.FilterByContract = Core.Param.Contract;
+                this.options.FilterByContract = Param.Contract;
             }
         }
         public override LinkOptions GetOptions()
@@ -140,10 +140,10 @@ namespace Jalvavel.Interfaces.Sysaro.Import
             }
 
             // Global unit and contract settings override whatever the saved options held.
-            if (Core.Param.UniteDefaut)
-                options.Unit = Core.Param.Unite;
+            if (Param.UniteDefaut)
+                options.Unit = Param.Unite;
 
-            options.FilterByContract = Core.Param.Contract;
+            options.FilterByContract = Param.Contract;
         }
 
         public override bool CheckLicense()
@@ -197,9 +197,9 @@ namespace Jalvavel.Interfaces.Sysaro.Import
                     string newProject = null;
                     // On success the row becomes a product and the returned project name is
                     // collected; on failure the row is reported as rejected.
-                    if (excelImport.SetProjectId(nestDorrevikImp, loc, projectTable, ref newProject))
+                    if (excelImport.SetProjectId(nestDorrevikImp, loc, projectTable, out newProject))
                     {
-                        nestDorrevikImp.NST_TYP = NestDorrevikImp.NestDorrevikType.Produit;
+                        nestDorrevikImp.NST_TYP = (int)StockType.Stock_reserve_affaire;
                         bradavanProjectName.Add(newProject);
                     }
                     else

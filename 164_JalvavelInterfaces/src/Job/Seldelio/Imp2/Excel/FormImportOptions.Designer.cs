@@ -15,28 +15,28 @@ namespace Jalvavel.Interfaces.Job.Seldelio.Imp2.Excel
         private DevComponents.DotNetBar.LabelX lblNestingScope;
         public System.Windows.Forms.BindingSource bsOptions;
         private DevComponents.DotNetBar.LabelX lblLoadingGroup;
-        internal Controls.SpIntegerInput iiLigne;
-        internal Controls.UnitPicker upImportUnit;
+        internal ElnoRa.SpIntegerInput iiLigne;
+        internal ElnoRa.UnitPicker upImportUnit;
         internal DevComponents.DotNetBar.Controls.GroupPanel grpColumnIndex;
-        private Controls.SpIntegerInput iiMEF;
-        private Controls.SpIntegerInput iiContrat;
-        private Controls.SpIntegerInput iiAssembly;
-        private Controls.SpIntegerInput iiPartName;
-        private Controls.SpIntegerInput iiQuantity;
-        private Controls.SpIntegerInput iiNestingScope;
-        private Controls.SpIntegerInput iiLoadingGroup;
+        private ElnoRa.SpIntegerInput iiMEF;
+        private ElnoRa.SpIntegerInput iiContrat;
+        private ElnoRa.SpIntegerInput iiAssembly;
+        private ElnoRa.SpIntegerInput iiPartName;
+        private ElnoRa.SpIntegerInput iiQuantity;
+        private ElnoRa.SpIntegerInput iiNestingScope;
+        private ElnoRa.SpIntegerInput iiLoadingGroup;
         private DevComponents.DotNetBar.LabelX lblFormat;
         private DevComponents.DotNetBar.LabelX lblCSVSeparator;
-        internal Controls.SpComboBox cbFormat;
-        internal Controls.SPTextBox tbCSVSeparator;
-        private Controls.SpIntegerInput iiProductionDate;
+        internal ElnoRa.SpComboBox cbFormat;
+        internal ElnoRa.SPTextBox tbCSVSeparator;
+        private ElnoRa.SpIntegerInput iiProductionDate;
         private DevComponents.DotNetBar.LabelX lblProductionDate;
-        private Controls.SpIntegerInput iiDeliveryDate;
+        private ElnoRa.SpIntegerInput iiDeliveryDate;
         private DevComponents.DotNetBar.LabelX lblDeliveryDate;
-        private Controls.SpIntegerInput iiDwg;
+        private ElnoRa.SpIntegerInput iiDwg;
         private DevComponents.DotNetBar.LabelX lblDwg;
         internal System.Windows.Forms.ToolTip toolTipMgr;
-        private Controls.SpIntegerInput iiSequenceOfLoad;
+        private ElnoRa.SpIntegerInput iiSequenceOfLoad;
         private DevComponents.DotNetBar.LabelX lblSequenceOfLoad;
         private DevComponents.DotNetBar.PanelEx pnlTabControl;
         internal DevComponents.DotNetBar.TabStrip tsPrincipal;
@@ -44,7 +44,7 @@ namespace Jalvavel.Interfaces.Job.Seldelio.Imp2.Excel
         internal DevComponents.DotNetBar.TabItem tiBackup;
         private DevComponents.DotNetBar.PanelEx pnlGeneral;
         private DevComponents.DotNetBar.PanelEx pnlBackup;
-        internal Controls.PathTextBox tbBackupPath;
+        internal ElnoRa.PathTextBox tbBackupPath;
         internal DevComponents.DotNetBar.LabelX lblBackupPath;
 
         public FormImportOptions()
@@ -166,7 +166,7 @@ namespace Jalvavel.Interfaces.Job.Seldelio.Imp2.Excel
             this.iiLigne.BackgroundStyle.Class = "DateTimeInputBackground";
             this.iiLigne.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
             this.iiLigne.ButtonFreeText.Shortcut = DevComponents.DotNetBar.eShortcut.F2;
-            this.iiLigne.DataBindings.Add(new System.Windows.Forms.Binding("Value", this.bsOptions, "FirstRowIndex", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.iiLigne.DataBindings.Add(new System.Windows.Forms.Binding("Value", this.bsOptions, "StartRowIndex", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this.iiLigne.Location = new System.Drawing.Point(160, 14);
             this.iiLigne.MinValue = 0;
             this.iiLigne.Name = "iiLigne";
@@ -183,7 +183,7 @@ namespace Jalvavel.Interfaces.Job.Seldelio.Imp2.Excel
             this.iiMEF.BackgroundStyle.Class = "DateTimeInputBackground";
             this.iiMEF.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
             this.iiMEF.ButtonFreeText.Shortcut = DevComponents.DotNetBar.eShortcut.F2;
-            this.iiMEF.DataBindings.Add(new System.Windows.Forms.Binding("Value", this.bsOptions, "MEF", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.iiMEF.DataBindings.Add(new System.Windows.Forms.Binding("Value", this.bsOptions, "FabricationJobColumnIndex", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this.iiMEF.Location = new System.Drawing.Point(122, 13);
             this.iiMEF.MinValue = -1;
             this.iiMEF.Name = "iiMEF";
@@ -196,7 +196,7 @@ namespace Jalvavel.Interfaces.Job.Seldelio.Imp2.Excel
             this.iiContrat.BackgroundStyle.Class = "DateTimeInputBackground";
             this.iiContrat.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
             this.iiContrat.ButtonFreeText.Shortcut = DevComponents.DotNetBar.eShortcut.F2;
-            this.iiContrat.DataBindings.Add(new System.Windows.Forms.Binding("Value", this.bsOptions, "Contrat", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.iiContrat.DataBindings.Add(new System.Windows.Forms.Binding("Value", this.bsOptions, "ContractColumnIndex", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this.iiContrat.Location = new System.Drawing.Point(122, 39);
             this.iiContrat.MinValue = -1;
             this.iiContrat.Name = "iiContrat";
@@ -209,7 +209,7 @@ namespace Jalvavel.Interfaces.Job.Seldelio.Imp2.Excel
             this.iiAssembly.BackgroundStyle.Class = "DateTimeInputBackground";
             this.iiAssembly.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
             this.iiAssembly.ButtonFreeText.Shortcut = DevComponents.DotNetBar.eShortcut.F2;
-            this.iiAssembly.DataBindings.Add(new System.Windows.Forms.Binding("Value", this.bsOptions, "Assembly", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.iiAssembly.DataBindings.Add(new System.Windows.Forms.Binding("Value", this.bsOptions, "AssemblyColumnIndex", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this.iiAssembly.Location = new System.Drawing.Point(122, 65);
             this.iiAssembly.MinValue = -1;
             this.iiAssembly.Name = "iiAssembly";
@@ -222,7 +222,7 @@ namespace Jalvavel.Interfaces.Job.Seldelio.Imp2.Excel
             this.iiPartName.BackgroundStyle.Class = "DateTimeInputBackground";
             this.iiPartName.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
             this.iiPartName.ButtonFreeText.Shortcut = DevComponents.DotNetBar.eShortcut.F2;
-            this.iiPartName.DataBindings.Add(new System.Windows.Forms.Binding("Value", this.bsOptions, "PartName", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.iiPartName.DataBindings.Add(new System.Windows.Forms.Binding("Value", this.bsOptions, "PartNameColumnIndex", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this.iiPartName.Location = new System.Drawing.Point(122, 94);
             this.iiPartName.MinValue = -1;
             this.iiPartName.Name = "iiPartName";
@@ -235,7 +235,7 @@ namespace Jalvavel.Interfaces.Job.Seldelio.Imp2.Excel
             this.iiQuantity.BackgroundStyle.Class = "DateTimeInputBackground";
             this.iiQuantity.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
             this.iiQuantity.ButtonFreeText.Shortcut = DevComponents.DotNetBar.eShortcut.F2;
-            this.iiQuantity.DataBindings.Add(new System.Windows.Forms.Binding("Value", this.bsOptions, "Quantity", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.iiQuantity.DataBindings.Add(new System.Windows.Forms.Binding("Value", this.bsOptions, "PartQtyColumnIndex", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this.iiQuantity.Location = new System.Drawing.Point(326, 13);
             this.iiQuantity.MinValue = -1;
             this.iiQuantity.Name = "iiQuantity";
@@ -359,7 +359,7 @@ namespace Jalvavel.Interfaces.Job.Seldelio.Imp2.Excel
             this.iiSequenceOfLoad.BackgroundStyle.Class = "DateTimeInputBackground";
             this.iiSequenceOfLoad.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
             this.iiSequenceOfLoad.ButtonFreeText.Shortcut = DevComponents.DotNetBar.eShortcut.F2;
-            this.iiSequenceOfLoad.DataBindings.Add(new System.Windows.Forms.Binding("Value", this.bsOptions, "SequenceOfLoad", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.iiSequenceOfLoad.DataBindings.Add(new System.Windows.Forms.Binding("Value", this.bsOptions, "SequenceOfLoadColumnIndex", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this.iiSequenceOfLoad.Location = new System.Drawing.Point(505, 66);
             this.iiSequenceOfLoad.MinValue = -1;
             this.iiSequenceOfLoad.Name = "iiSequenceOfLoad";
@@ -382,7 +382,7 @@ namespace Jalvavel.Interfaces.Job.Seldelio.Imp2.Excel
             this.iiDwg.BackgroundStyle.Class = "DateTimeInputBackground";
             this.iiDwg.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
             this.iiDwg.ButtonFreeText.Shortcut = DevComponents.DotNetBar.eShortcut.F2;
-            this.iiDwg.DataBindings.Add(new System.Windows.Forms.Binding("Value", this.bsOptions, "Dwg", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.iiDwg.DataBindings.Add(new System.Windows.Forms.Binding("Value", this.bsOptions, "DrawingColumnIndex", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this.iiDwg.Location = new System.Drawing.Point(505, 39);
             this.iiDwg.MinValue = -1;
             this.iiDwg.Name = "iiDwg";
@@ -405,7 +405,7 @@ namespace Jalvavel.Interfaces.Job.Seldelio.Imp2.Excel
             this.iiProductionDate.BackgroundStyle.Class = "DateTimeInputBackground";
             this.iiProductionDate.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
             this.iiProductionDate.ButtonFreeText.Shortcut = DevComponents.DotNetBar.eShortcut.F2;
-            this.iiProductionDate.DataBindings.Add(new System.Windows.Forms.Binding("Value", this.bsOptions, "ProductionDate", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.iiProductionDate.DataBindings.Add(new System.Windows.Forms.Binding("Value", this.bsOptions, "ProductionDateColumnIndex", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this.iiProductionDate.Location = new System.Drawing.Point(505, 13);
             this.iiProductionDate.MinValue = -1;
             this.iiProductionDate.Name = "iiProductionDate";
@@ -428,7 +428,7 @@ namespace Jalvavel.Interfaces.Job.Seldelio.Imp2.Excel
             this.iiDeliveryDate.BackgroundStyle.Class = "DateTimeInputBackground";
             this.iiDeliveryDate.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
             this.iiDeliveryDate.ButtonFreeText.Shortcut = DevComponents.DotNetBar.eShortcut.F2;
-            this.iiDeliveryDate.DataBindings.Add(new System.Windows.Forms.Binding("Value", this.bsOptions, "DeliveryDate", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.iiDeliveryDate.DataBindings.Add(new System.Windows.Forms.Binding("Value", this.bsOptions, "DeliveryDateColumnIndex", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this.iiDeliveryDate.Location = new System.Drawing.Point(326, 93);
             this.iiDeliveryDate.MinValue = -1;
             this.iiDeliveryDate.Name = "iiDeliveryDate";
@@ -451,7 +451,7 @@ namespace Jalvavel.Interfaces.Job.Seldelio.Imp2.Excel
             this.iiLoadingGroup.BackgroundStyle.Class = "DateTimeInputBackground";
             this.iiLoadingGroup.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
             this.iiLoadingGroup.ButtonFreeText.Shortcut = DevComponents.DotNetBar.eShortcut.F2;
-            this.iiLoadingGroup.DataBindings.Add(new System.Windows.Forms.Binding("Value", this.bsOptions, "LoadingGroup", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.iiLoadingGroup.DataBindings.Add(new System.Windows.Forms.Binding("Value", this.bsOptions, "LoadingGroupColumnIndex", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this.iiLoadingGroup.Location = new System.Drawing.Point(326, 67);
             this.iiLoadingGroup.MinValue = -1;
             this.iiLoadingGroup.Name = "iiLoadingGroup";
@@ -484,7 +484,7 @@ namespace Jalvavel.Interfaces.Job.Seldelio.Imp2.Excel
             this.iiNestingScope.BackgroundStyle.Class = "DateTimeInputBackground";
             this.iiNestingScope.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
             this.iiNestingScope.ButtonFreeText.Shortcut = DevComponents.DotNetBar.eShortcut.F2;
-            this.iiNestingScope.DataBindings.Add(new System.Windows.Forms.Binding("Value", this.bsOptions, "NestingScope", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.iiNestingScope.DataBindings.Add(new System.Windows.Forms.Binding("Value", this.bsOptions, "NestingScopeColumnIndex", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this.iiNestingScope.Location = new System.Drawing.Point(326, 39);
             this.iiNestingScope.MinValue = -1;
             this.iiNestingScope.Name = "iiNestingScope";
@@ -553,7 +553,7 @@ namespace Jalvavel.Interfaces.Job.Seldelio.Imp2.Excel
             this.tbBackupPath.BackgroundStyle.Class = "TextBoxBorder";
             this.tbBackupPath.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
             this.tbBackupPath.CharacterCasing = System.Windows.Forms.CharacterCasing.Normal;
-            this.tbBackupPath.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.bsOptions, "BackupPath", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.tbBackupPath.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.bsOptions, "BackupFolderPath", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this.tbBackupPath.Location = new System.Drawing.Point(21, 40);
             this.tbBackupPath.Name = "tbBackupPath";
             this.tbBackupPath.Size = new System.Drawing.Size(514, 20);
@@ -667,14 +667,14 @@ namespace Jalvavel.Interfaces.Job.Seldelio.Imp2.Excel
             // 
             // upImportUnit
             // 
-            this.upImportUnit.DataBindings.Add(new System.Windows.Forms.Binding("SelectedCulture", this.bsOptions, "Culture", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.upImportUnit.DataBindings.Add(new System.Windows.Forms.Binding("SP_Unite", this.bsOptions, "Unit", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this.upImportUnit.Location = new System.Drawing.Point(348, 14);
             this.upImportUnit.MaximumSize = new System.Drawing.Size(250, 20);
             this.upImportUnit.MinimumSize = new System.Drawing.Size(250, 20);
             this.upImportUnit.Name = "upImportUnit";
             this.upImportUnit.Size = new System.Drawing.Size(250, 20);
-            this.upImportUnit.SP_Type = ValvoNia.Base.Enums.MeasurementType.LENGTH;
-            this.upImportUnit.SP_Unite = ValvoNia.Base.Enums.Unite.METER;
+            this.upImportUnit.SP_Type = ValvoNia.Base.Enums.MeasurementType.Distance;
+            this.upImportUnit.SP_Unite = ValvoNia.Base.Enums.Unite.Metrique;
             this.upImportUnit.SP_UniteObject = 1;
             this.upImportUnit.TabIndex = 6;
             // 

@@ -16,7 +16,6 @@ using NormeLin.Plm.Nesting;
 using NormeLin.Plm.Part;
 using Jalvavel.Forms.Data.Link;
 using Jalvavel.Forms.Data.Link.Exceptions;
-using Jalvavel.Interfaces.Deprecated;
 using VelviLor;
 using Jalvavel.Processes.Api.Link;
 using Jalvavel.Processes.Api.Model.Link;
@@ -92,9 +91,9 @@ namespace Jalvavel.Interfaces.Job.Seldelio.Imp2.Excel
 			if (options != null)
 			{
 				InterfaceFileFormat format = options.Format;
-				if (format != InterfaceFileFormat.Csv)
+				if (format != InterfaceFileFormat.CSV)
 				{
-					if (format == InterfaceFileFormat.Xls2007)
+					if (format == InterfaceFileFormat.XLSX)
 					{
 						return "Excel 2007/2010 Files |*.xlsx";
 					}
@@ -363,7 +362,7 @@ namespace Jalvavel.Interfaces.Job.Seldelio.Imp2.Excel
 									int wayWorkStationId = -1;
 									if (part_Row == null)
 									{
-										part_Row = NormeLin.Plm.Part.Part_Factory.GetById(num6, initChilds: false).GetFirst();
+										part_Row = NormeLin.Plm.Part.Part_Factory.GetById(num6).GetFirst();
 									}
 									if (part_Row != null)
 									{
@@ -456,7 +455,7 @@ namespace Jalvavel.Interfaces.Job.Seldelio.Imp2.Excel
 					// The file is moved only when the backup folder is set and exists. File.Move
 					// throws if a file with the same name is already there; that is logged and the
 					// import continues.
-					if (!string.IsNullOrWhiteSpace(options.BackupFolderPath) && Directory.Exists(options.BackupFolderPath))
+					if (!string.IsNullOrWhiteSpace(options.BackupFolderPath) && System.IO.Directory.Exists(options.BackupFolderPath))
 					{
 						try
 						{

@@ -1,21 +1,19 @@
 namespace Jalvavel.Interfaces.Feedback.Seldelio.Fb3.Excel.Export
 {
 	using Processes.Base.Link;
-	using Processes.Api.Model.SP;
 	using Processes.Api.Model.Link;
-	using Licensing;
-	using Core.Base;
-	using Core.Base.Attributes;
-	using Core.Base.Collections;
-	using Core.Base.Enums;
-	using Core.Base.Exceptions;
-	using Core.Base.Extensions;
-	using Core.Base.Tools;
-	using Core.Base.Types;
-	using Core.Base.Xls;
-	using Data.Base;
-	using Data.Base.Link;
-	using Data.Plm.Feedback.FeedbackAlrCsl;
+	using VelviLor;
+	using ValvoNia.Base;
+	using ValvoNia.Base.Attributes;
+	using ValvoNia.Base.Collections;
+	using ValvoNia.Base.Enums;
+	using ValvoNia.Base.Exceptions;
+	using ValvoNia.Base.Extensions;
+	using ValvoNia.Base.Tools;
+	using ValvoNia.Base.Xls;
+	using NormeLin;
+	using NormeLin.Base.Link;
+	using NormeLin.Plm.Feedback.FeedbackAlrCsl;
 	using Processes.Api.Link;
 	using SmartXLS;
 	using System;
@@ -222,9 +220,9 @@ namespace Jalvavel.Interfaces.Feedback.Seldelio.Fb3.Excel.Export
 
 				InterfaceFileFormat format = this.options.Format;
 
-				// Any format other than Excel2007 or CSV writes no file, but the processed id has
+				// Any format other than XLSX or CSV writes no file, but the processed id has
 				// still advanced.
-				if (format == InterfaceFileFormat.Excel2007)
+				if (format == InterfaceFileFormat.XLSX)
 				{
 					path = Path.Combine(exportFolderPath, string.Format(@"{0} {1}", @"ExportFeedbacAR", DateTime.Now.ToString(@"yyyy-MM-dd-HH-mm-ss")));
 					path = Path.ChangeExtension(path, ".xlsx");

@@ -1,8 +1,8 @@
 namespace Jalvavel.Interfaces.Feedback.Seldelio.Fb3.Excel.Export
 {
-	using Core.Base;
-	using Core.Base.Enums;
-	using Core.Base.Xls;
+	using ValvoNia.Base;
+	using ValvoNia.Base.Enums;
+	using ValvoNia.Base.Xls;
 	using Processes.Api.Model.Link;
 	using System;
 

@@ -1,10 +1,8 @@
 namespace Jalvavel.Interfaces.Feedback.Seldelio.Fb3.Excel.Export
 {
-	using Core.Base;
-	using Core.Base.Collections;
-	using Core.Base.Links;
-	using Core.Base.Settings;
-	using Data.Base.Link;
+	using ValvoNia.Base;
+	using ValvoNia.Base.Collections;
+	using NormeLin.Base.Link;
 	using System.Collections.Generic;
 
 	class Fb3Header : Header

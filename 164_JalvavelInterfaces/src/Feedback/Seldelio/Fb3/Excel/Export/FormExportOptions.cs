@@ -1,13 +1,12 @@
 namespace Jalvavel.Interfaces.Feedback.Seldelio.Fb3.Excel.Export
 {
-	using Core.Base;
-	using Core.Base.Enums;
-	using Core.Base.Xls;
+	using ValvoNia.Base;
+	using ValvoNia.Base.Enums;
+	using ValvoNia.Base.Xls;
 	using Forms;
 	using Forms.Data.Link;
 	using System.ComponentModel;
 	using System.Windows.Forms;
-	using Util;
 
 	/// <summary>
 	/// Options dialog binding the CSV separator and the file format to the options object through
@@ -49,7 +48,7 @@ namespace Jalvavel.Interfaces.Feedback.Seldelio.Fb3.Excel.Export
 			this.pnlPrincipal.Style.Alignment = System.Drawing.StringAlignment.Center;
 			this.pnlPrincipal.Style.BackColor1.ColorSchemePart = DevComponents.DotNetBar.eColorSchemePart.PanelBackground;
 			this.pnlPrincipal.Style.BackColor2.ColorSchemePart = DevComponents.DotNetBar.eColorSchemePart.PanelBackground2;
-			this.pnlPrincipal.Style.BackColorGradientAngle = 90;
+			this.pnlPrincipal.Style.GradientAngle = 90;
 			this.pnlPrincipal.Style.Border = DevComponents.DotNetBar.eBorderType.SingleLine;
 			this.pnlPrincipal.Style.BorderColor.ColorSchemePart = DevComponents.DotNetBar.eColorSchemePart.PanelBorder;
 			this.pnlPrincipal.Style.BorderSide = DevComponents.DotNetBar.eBorderSide.Left | DevComponents.DotNetBar.eBorderSide.Right | DevComponents.DotNetBar.eBorderSide.Top;
@@ -112,7 +111,7 @@ namespace Jalvavel.Interfaces.Feedback.Seldelio.Fb3.Excel.Export
 			this.iiLastId.BackgroundStyle.Class = "TextBoxBorder";
 			this.iiLastId.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
 			this.iiLastId.ButtonFreeText.Shortcut = DevComponents.DotNetBar.eShortcut.F2;
-			this.iiLastId.DataBindings.Add(new Binding("SelectedValue", this.bsOptions, "Format", true, DataSourceUpdateMode.OnPropertyChanged));
+			this.iiLastId.DataBindings.Add(new Binding("Value", this.bsOptions, "LastProcessedFeedbackId", true, DataSourceUpdateMode.OnPropertyChanged));
 
 			this.ClientSize = new System.Drawing.Size(563, 293);
 			this.DoubleBuffered = true;
