@@ -6,7 +6,7 @@ namespace Jalvavel.Forms.Plm.Plan
         internal ElnoRa.SPTextBoxMesureColumn tsiLoadColumn;
         internal ElnoRa.Data.DbSearchTextBoxColumn rscIdColumn;
         private ElnoRa.SP_TextBoxDataGridViewColumn clmTaskName;
-        private ElnoRa.DateTimeInputColumn clmTaiDate;
+        private DevComponents.DotNetBar.Controls.DataGridViewDateTimeInputColumn clmTaiDate;
         private System.ComponentModel.IContainer components;
         private DevComponents.DotNetBar.PanelEx pnlHeader;
         internal System.Windows.Forms.BindingSource bsTaskItemTable;
@@ -32,7 +32,7 @@ namespace Jalvavel.Forms.Plm.Plan
         private void InitialiseDatagridView()
         {
             this.clmTaskName = new ElnoRa.SP_TextBoxDataGridViewColumn();
-            this.clmTaiDate = new ElnoRa.DateTimeInputColumn();
+            this.clmTaiDate = new DevComponents.DotNetBar.Controls.DataGridViewDateTimeInputColumn();
             this.tsiLoadColumn = new ElnoRa.SPTextBoxMesureColumn();
             this.rscIdColumn = ElnoRa.Data.SP_DataGridViewColumn.AddDbSearchTextBoxColumn("rscNameForeignKeyColumn  _objectsSrc = objectsSrc1", "Res_Id", "ResourceName_Field", "Resource_Id");
             this.clmNbUnit = new ElnoRa.IntegerInputColumn();
@@ -89,7 +89,7 @@ namespace Jalvavel.Forms.Plm.Plan
             this.tsiLoadColumn.MinimumValue = 0D;
             this.tsiLoadColumn.Name = "tsiLoadColumn";
             this.tsiLoadColumn.Resizable = System.Windows.Forms.DataGridViewTriState.True;
-            this.tsiLoadColumn.Type = ValvoNia.Base.Enums.MeasurementType.Load;
+            this.tsiLoadColumn.Type = ValvoNia.Base.Enums.MeasurementType.Temps2;
             this.tsiLoadColumn.NbDecimale = 3;
 
             // 
@@ -380,7 +380,7 @@ namespace Jalvavel.Forms.Plm.Plan
             this.txbUnScheduledTask_VpCalcul.ReadOnly = true;
             this.txbUnScheduledTask_VpCalcul.Size = new System.Drawing.Size(114, 20);
             this.txbUnScheduledTask_VpCalcul.SP_Nb_Decimale = 3;
-            this.txbUnScheduledTask_VpCalcul.SP_Type = ValvoNia.Base.Enums.MeasurementType.Load;
+            this.txbUnScheduledTask_VpCalcul.SP_Type = ValvoNia.Base.Enums.MeasurementType.Temps2;
             this.txbUnScheduledTask_VpCalcul.SP_Type_Int = 16;
             this.txbUnScheduledTask_VpCalcul.TabIndex = 4;
             this.txbUnScheduledTask_VpCalcul.TextBoxBackColor = System.Drawing.SystemColors.Window;

@@ -7,7 +7,6 @@ using ValvoNia.Base;
 using ValvoNia.Base.Extensions;
 using NormeLin;
 using NormeLin.Plm.Plan.Task;
-using ElnoRa.Data.Alridex.Plan.Task;
 using ElnoRa.Data;
 using NormeLin.Plm.Plan.PlanningProject;
 using NormeLin.Plm.Plan.TaskItem;
@@ -64,19 +63,19 @@ namespace Jalvavel.Forms.Plm.Plan
 
             this.Form.dgvData.SetNewRowChampObligatoire("ROWID", "TSI_NAME");
 
-            // Rows can be added, deleted or rearranged only in Manual mode; resource and load stay
-            // editable in any mode except MrpAutomatic.
-            this.Form.bsTaskItemTable.AllowNew = this.taskRow.PlanningProjectMode == PlanningProjectMode.Manual;
-            this.Form.dgvData.AllowUserToChangeEditGrid = this.taskRow.PlanningProjectMode == PlanningProjectMode.Manual;
-            this.Form.dgvData.AllowUserToAddRows = this.taskRow.PlanningProjectMode == PlanningProjectMode.Manual;
-            this.Form.dgvData.AllowUserToDeleteRows = this.taskRow.PlanningProjectMode == PlanningProjectMode.Manual;
+            // Rows can be added, deleted or rearranged only in a provisional plan; resource and load stay
+            // editable in any plan but a production one.
+            this.Form.bsTaskItemTable.AllowNew = this.taskRow.PlanningProjectMode == PlanningProjectMode.Provisional;
+            this.Form.dgvData.AllowUserToChangeEditGrid = this.taskRow.PlanningProjectMode == PlanningProjectMode.Provisional;
+            this.Form.dgvData.AllowUserToAddRows = this.taskRow.PlanningProjectMode == PlanningProjectMode.Provisional;
+            this.Form.dgvData.AllowUserToDeleteRows = this.taskRow.PlanningProjectMode == PlanningProjectMode.Provisional;
 
             // TSK_ID becomes -1 when it cannot be converted to an integer.
             this.Form.rscIdColumn.Requete = TaskItem_Factory.QueryGetAvailabledResourceForTask(this.taskRow.TSK_ID.ToInt32(-1));
-            this.Form.rscIdColumn.ReadOnly = this.taskRow.PlanningProjectMode == PlanningProjectMode.MrpAutomatic;
+            this.Form.rscIdColumn.ReadOnly = this.taskRow.PlanningProjectMode == PlanningProjectMode.Production;
             this.Form.rscIdColumn.SPTable = this.ganttDataBinder.ResourceTable;
 
-            this.Form.tsiLoadColumn.ReadOnly = this.taskRow.PlanningProjectMode == PlanningProjectMode.MrpAutomatic;
+            this.Form.tsiLoadColumn.ReadOnly = this.taskRow.PlanningProjectMode == PlanningProjectMode.Production;
         }
 
         protected override void Trad()

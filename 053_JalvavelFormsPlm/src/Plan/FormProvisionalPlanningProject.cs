@@ -13,9 +13,6 @@ using ElnoRa.Data;
 using Jalvavel.Processes;
 using Jalvavel.Processes.Base;
 using Jalvavel.Processes.Plm;
-using ElnoRa.Graphics.Plm;
-using Jalvavel.Fnc.Plm;
-using Jalvavel.Logic.Plm;
 using Jalvavel.Fnc;
 using System.Data.SqlClient;
 using System.Drawing.Printing;
@@ -23,10 +20,8 @@ using DevComponents.DotNetBar.SuperGrid;
 using DevComponents.DotNetBar.Schedule;
 using ZalneBex;
 
-using Jalvavel.RabbitMQ.Plm;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
-using ValvoNia.UI.Devices;
 
 
 namespace Jalvavel.Forms.Plm.Plan
@@ -669,7 +664,7 @@ namespace Jalvavel.Forms.Plm.Plan
             this.tbmWeight.MinimumSize = new System.Drawing.Size(60, 20);
             this.tbmWeight.Name = "tbmWeight";
             this.tbmWeight.Size = new System.Drawing.Size(94, 20);
-            this.tbmWeight.SP_Type = ValvoNia.Base.Enums.MeasurementType.PlP_Weight;
+            this.tbmWeight.SP_Type = ValvoNia.Base.Enums.MeasurementType.Poids2;
             this.tbmWeight.SP_Type_Int = 15;
             this.tbmWeight.TabIndex = 5;
             this.tbmWeight.TextBoxBackColor = System.Drawing.SystemColors.Window;
@@ -718,7 +713,7 @@ namespace Jalvavel.Forms.Plm.Plan
             this.dbstbProductionCapacity.MinimumSize = new System.Drawing.Size(60, 20);
             this.dbstbProductionCapacity.Name = "dbstbProductionCapacity";
             this.dbstbProductionCapacity.Size = new System.Drawing.Size(94, 20);
-            this.dbstbProductionCapacity.SP_Type = ValvoNia.Base.Enums.MeasurementType.PlP_Capa;
+            this.dbstbProductionCapacity.SP_Type = ValvoNia.Base.Enums.MeasurementType.ProductionCapacity;
             this.dbstbProductionCapacity.SP_Type_Int = 14;
             this.dbstbProductionCapacity.TabIndex = 6;
             this.dbstbProductionCapacity.TextBoxBackColor = System.Drawing.SystemColors.Window;

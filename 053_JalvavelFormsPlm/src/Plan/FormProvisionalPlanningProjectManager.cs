@@ -3,8 +3,6 @@ using ValvoNia.Base;
 using ValvoNia.Base.Extensions;
 using NormeLin.Base.Contract;
 using NormeLin.Base.Project;
-using NormeLin.Plm.Admin;
-using NormeLin.Plm.Plan.P0.P3.P31;
 using NormeLin.Plm.Plan.PlanningProject;
 using Jalvavel.Forms.Data;
 using ZalneBex;

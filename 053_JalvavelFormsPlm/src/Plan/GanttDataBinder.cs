@@ -88,8 +88,8 @@ namespace Jalvavel.Forms.Plm.Plan
 
             // A task is hidden only when its item wraps a task-item row whose IsVisible is false;
             // project headers, task rows and resources always pass the filter.
-            _taskManager.VisibilityFilter = entity => !((entity is Task) && ((Task)entity).Item is TaskItemRowTaskItem &&
-               !((TaskItemRowTaskItem)((Task)entity).Item).Row.IsVisible);
+            _taskManager.VisibilityFilter = entity => !((entity is Task) && ((Task)entity).TaskItem is TaskItemRowTaskItem &&
+               !((TaskItemRowTaskItem)((Task)entity).TaskItem).Row.IsVisible);
         }
 
         void _taskItemTable_ListChanged(object sender, ListChangedEventArgs e)

@@ -8,7 +8,6 @@ using System.Drawing;
 using ElnoRa.Data.Alridex.Ship;
 using ValvoNia.Base;
 using ValvoNia.Base.Extensions;
-using ValvoNia.Base.Trad;
 
 namespace Jalvavel.Forms.Plm.Ship
 {

@@ -2,7 +2,6 @@ using DevComponents.DotNetBar;
 using ElnoRa.Data;
 using ValvoNia.Base;
 using ValvoNia.Base.Tools;
-using NormeLin.NSql;
 using NormeLin.Plm.Fabjob;
 using NormeLin.Plm.Ship.Commons;
 using Jalvavel.Forms.Data;

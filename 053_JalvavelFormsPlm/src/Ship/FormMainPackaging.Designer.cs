@@ -7,7 +7,6 @@ using NormeLin;
 using Jalvavel.Forms.Data;
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Controls;
-using NormeLin.Common;
 using Jalvavel.Fnc;
 using ElnoRa.Data;
 using DevComponents.DotNetBar.SuperGrid;

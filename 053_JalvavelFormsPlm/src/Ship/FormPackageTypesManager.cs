@@ -10,8 +10,6 @@ using NormeLin;
 using NormeLin.Base;
 using NormeLin.Base.Group_ForUsers;
 using NormeLin.Base.Lock;
-using NormeLin.Base.Structure;
-using NormeLin.CliSrv;
 using NormeLin.Plm.Ship.PackageType;
 using Jalvavel.Forms.Base;
 using Jalvavel.Forms.Data;

@@ -23,7 +23,6 @@ using NormeLin.Plm.WorkResource.Resource;
 using NormeLin.Plm.Ship.Carriage; using Resource = NormeLin.Plm.WorkResource.Resource;
 
 using ElnoRa.Data.Alridex.Plan.DataControl;
-using NormeLin.PropertyAccessors;
 using ElnoRa.Printing;
 
 using ValvoNia.Base.Collections;

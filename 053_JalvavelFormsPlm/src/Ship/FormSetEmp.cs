@@ -232,7 +232,7 @@ namespace Jalvavel.Forms.Plm.Ship
             // A null date is compared as DateTime.MinValue, so an empty date fails any lower bound
             // but passes when only an upper bound is set. Only the date control's error is cleared
             // here; errors that Verify set on other controls still block the dialog.
-            if (ValidateErrorsDate(_shippingStatusEditor.StatusDate.ToDateTime(onNullReturnMin: true)) == 0)
+            if (ValidateErrorsDate(_shippingStatusEditor.StatusDate.ToDateTime(fallbackMin: true)) == 0)
             {
                 _shippingStatusEditor.ErrorProvider.SetError(_shippingStatusEditor.StatusDateControl, "");
             }
@@ -403,7 +403,7 @@ namespace Jalvavel.Forms.Plm.Ship
         /// </summary>
         private void StatusDateControl_ValueChanged(object sender, EventArgs e)
         {
-            ValidateErrorsDate(_shippingStatusEditor.StatusDate.ToDateTime(onNullReturnMin: true));
+            ValidateErrorsDate(_shippingStatusEditor.StatusDate.ToDateTime(fallbackMin: true));
         }
         #endregion
     }

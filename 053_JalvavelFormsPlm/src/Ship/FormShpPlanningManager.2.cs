@@ -8,9 +8,7 @@ using System.Windows.Forms;
 using NormeLin;
 using NormeLin.Base;
 using NormeLin.Base.Project;
-using NormeLin.Plm.General;
 using NormeLin.Plm.Ship.Carriage;
-using NormeLin.Plm.Ship.Load;
 using NormeLin.Plm.Ship.Package;
 using NormeLin.Plm.Ship.Shipment;
 using NormeLin.Plm.Ship.Vehicle;
@@ -26,12 +24,8 @@ using DevComponents.DotNetBar.SuperGrid;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
-using Log = ValvoNia.Base.CustomLog;
-using static DevComponents.DotNetBar.ExpandableSplitterStyleEx;
 using Jalvavel.Processes.Plm.Ship;
-using Jalvavel.Forms.Plm.Connector;
 using Enums = ZalneBex.Enums;
-using CalendarColor = NormeLin.Plm.Ship.Load.CalendarColor;
 
 #endregion
 namespace Jalvavel.Forms.Plm.Ship

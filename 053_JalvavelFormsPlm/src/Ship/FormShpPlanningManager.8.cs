@@ -12,35 +12,12 @@ using NormeLin.Plm.Ship.Shipment;
 using NormeLin.Plm.Ship.Package;
 using NormeLin.Plm.Ship.Carriage;
 using NormeLin.Plm.Ship.CarriageShp;
-using ElnoRa.Charts.AdoNet.Controller;
-using ElnoRa.Charts.AdoNet.Model;
 using ElnoRa;
-using ElnoRa.Charts.AdoNet.View;
 using ElnoRa.Data;
 using ElnoRa.Data.Alridex.Nesting;
 using ElnoRa.Data.Alridex.Ship;
 using ElnoRa.Data.Alridex.Plan;
-using ElnoRa.Data.Alridex.Ship.Package;
-using ElnoRa.Grid;
-using ElnoRa.Data.Alridex.Common;
-using ElnoRa.Data.Alridex.Common.Packaging;
-using ElnoRa.Data.Alridex.Common.Packaging.Evntd;
-using ElnoRa.Dynamics;
-using ElnoRa.Data.Alridex.Evntd;
-using ElnoRa.Data.Alridex.Process;
-using ElnoRa.Data.Alridex.Ax;
-using ElnoRa.Data.Alridex.Tools;
-using ElnoRa.Data.Alridex.Label;
-using ElnoRa.Data.Sec;
-using ElnoRa.Data.Alridex.Prod;
-using ElnoRa.Data.Alridex.Prod.Group;
 
-using ElnoRa.Gant;
-using ElnoRa.Data.Alridex.Plan.DayResources;
-using ElnoRa.Data.Alridex.Plan.DayResources.Report;
-using ElnoRa.Data.Alridex.Tools.PackSheet;
-using ElnoRa.Data.Alridex.Tools.TabularPrint;
-using ElnoRa.Data.Alridex.Prod.Task;
 
 
 

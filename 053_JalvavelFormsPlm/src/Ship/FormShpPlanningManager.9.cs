@@ -8,7 +8,6 @@ using DevComponents.AdvTree;
 using DevComponents.DotNetBar;
 
 using NormeLin;
-using NormeLin.Plm.Ship.Calendar;
 using NormeLin.Plm.Ship.Carriage;
 using NormeLin.Plm.Ship.Commons;
 using NormeLin.Plm.Ship.Package;
@@ -20,15 +19,12 @@ using ElnoRa;
 using ElnoRa.Data.Alridex.Ship;
 using ValvoNia.Base;
 using ValvoNia.Base.Extensions;
-using Jalvavel.Forms.Data.ProcessingsTools;
 using Jalvavel.Forms.Plm.Plan;
 using ValvoNia.UI;
 
 
 using System.Linq.Expressions;
 using Jalvavel.Forms.Data;
-using Jalvavel.Forms.Plm.Ship.Commons;
-using Jalvavel.Forms.Plm.Sql;
 
 namespace Jalvavel.Forms.Plm.Ship
 {

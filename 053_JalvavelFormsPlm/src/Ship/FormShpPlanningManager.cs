@@ -8,10 +8,8 @@ using ValvoNia.Base;
 using ValvoNia.Base.Configuration;
 using ValvoNia.UI;
 using NormeLin;
-using NormeLin.Plm.Plan.Version;
 using NormeLin.Plm.Ship.Carriage;
 using NormeLin.Plm.Ship.CarriageShp;
-using NormeLin.Plm.Ship.CarriageShp.SelectView;
 using NormeLin.Plm.Ship.Package;
 using NormeLin.Plm.Ship.PackageComponentView;
 using NormeLin.Plm.Ship.Shipment;
@@ -20,21 +18,13 @@ using NormeLin.Plm.Ship.ShipmentDet;
 using NormeLin.Plm.Ship.Vehicle;
 using NormeLin.Plm.Ship.VehicleClass;
 using Jalvavel.Forms.Data;
-using Jalvavel.Logic.Plm.Ship;
-using TeldaRia.LoggerService;
-using TeldaRia.PlmServices.Plm.Plan;
-using TeldaRia.PlmServices.Plm.Ship.Carriage;
-using TeldaRia.PlmServices.Plm.Ship.CarriageShp;
-using TeldaRia.PlmServices.Plm.Ship.Package;
-using TeldaRia.PlmServices.Plm.Ship.Shipment;
-using TeldaRia.PlmServices.Plm.Ship.ShipmentDet;
-using TeldaRia.PlmServices.Plm.Ship.Vehicle;
 using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
 using System.Threading;
 using System.Windows.Forms;
 using CalendarView = ElnoRa.Data.Alridex.Plan.CalendarView;
+using Core = ValvoNia;
 
 namespace Jalvavel.Forms.Plm.Ship
 {
@@ -170,7 +160,7 @@ namespace Jalvavel.Forms.Plm.Ship
 
             Form.calendarShpItemComp1.bsShipmentTable.CurrentChanged += OnShipmentCurrentChanged;
             Form.calendarShpItemComp1.bsPackageTable.CurrentChanged += OnPackageCurrentChanged;
-            Form.CalendarShpPlanning.calendarView1.AppointmentViewChanged += OnAppointmentViewChanged;
+            Form.CalendarShpPlanning.calendarView1.AppointmentViewChanged += CalendarView_AppointmentViewChanged;
 
             Form.btnCategory.Click += OnCategoryClick;
             Form.btnStatut.Click += OnStatutClick;
@@ -231,7 +221,7 @@ namespace Jalvavel.Forms.Plm.Ship
 
             Form.calendarShpItemComp1.bsShipmentTable.CurrentChanged -= OnShipmentCurrentChanged;
             Form.calendarShpItemComp1.bsPackageTable.CurrentChanged -= OnPackageCurrentChanged;
-            Form.CalendarShpPlanning.calendarView1.AppointmentViewChanged -= OnAppointmentViewChanged;
+            Form.CalendarShpPlanning.calendarView1.AppointmentViewChanged -= CalendarView_AppointmentViewChanged;
 
             Form.btnCategory.Click -= OnCategoryClick;
             Form.btnStatut.Click -= OnStatutClick;

@@ -5,7 +5,6 @@ using NormeLin;
 using NormeLin.Plm.Ship.Commons;
 using Jalvavel.Forms.Data;
 using ValvoNia.Base.Extensions;
-using ValvoNia.Single.Extensions;
 using NormeLin.Plm.PartView;
 using NormeLin.Plm.Ship;
 using ZalneBex.Enums.Base;

@@ -13,6 +13,8 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
+using Traduction = ValvoNia.Base.Traduction;
+using Variables = ValvoNia.Base.Variables;
 
 namespace Jalvavel.Forms.Plm.Ship
 {
@@ -230,7 +232,7 @@ namespace Jalvavel.Forms.Plm.Ship
         [Browsable(false)]
         [Category("SelbeRel")]
         [Description("Contrôle date du statut.")]
-        public SpDateTimeInput StatusDateControl
+        public ValvoNia.UI.SpDateTimeInput StatusDateControl
         {
             get { return _dt_Date; }
         }
@@ -574,8 +576,8 @@ namespace Jalvavel.Forms.Plm.Ship
         private LabelX lblStatus;
         private PanelEx _panel;
         private LabelX _lblDate;
-        private SpDateTimeInput _dt_Date;
-        private SpComboBox _combo_Status;
+        private ValvoNia.UI.SpDateTimeInput _dt_Date;
+        private ElnoRa.SpComboBox _combo_Status;
         private DBSearchTextBox _cb_Employe;
         private ElnoRa.ErrorProvider _errorProvider;
         private PictureBox _picLock;

@@ -2,13 +2,11 @@ using DevComponents.AdvTree;
 
 using ElnoRa.Data;
 using ValvoNia.Base;
-using ValvoNia.Data;
 using NormeLin.Base;
 using Jalvavel.Fnc;
 using ZalneBex;
 using Jalvavel.Processes.Base;
 using Jalvavel.Processes.Plm;
-using Jalvavel.Resource;
 
 using System;
 using System.Data;

@@ -8,7 +8,7 @@ namespace Jalvavel.Forms.Plm.Plan.TaskEditor
     using ValvoNia.Base.Collections;
     using ValvoNia.Base.Enums;
     using ValvoNia.Base.Extensions;
-    using ValvoNia.UI.Variables;
+    using static ValvoNia.UI.Variables;
     using NormeLin;
     using NormeLin.Base.Project;
     using NormeLin.Plm.Plan.PlanningProject;

@@ -1,11 +1,9 @@
 using DevComponents.DotNetBar.SuperGrid;
 using System.Windows.Forms;
 using DevComponents.DotNetBar.SuperGrid.Style;
-using ValvoNia.Base.Variables;
+using static ValvoNia.Base.Variables;
 using NormeLin.Plm.Plan.Task;
 using ValvoNia.Base.Extensions;
-using ValvoNia.UI.Variables;
-using VariablesColorTable = ValvoNia.UI.Variables.ColorTable;
 
 namespace Jalvavel.Forms.Plm.Plan.TaskEditor
 {
@@ -50,8 +48,8 @@ namespace Jalvavel.Forms.Plm.Plan.TaskEditor
                 else
                 if (style != null)
                 {
-                    style.Background.Color1 = VariablesColorTable.DataGridView.RowNormalBackground.Start;
-                    style.Background.Color2 = VariablesColorTable.DataGridView.RowNormalBackground.Start;
+                    style.Background.Color1 = ValvoNia.UI.Variables.ColorTable.DataGridView.RowNormalBackground.Start;
+                    style.Background.Color2 = ValvoNia.UI.Variables.ColorTable.DataGridView.RowNormalBackground.Start;
                 }
             }
         }

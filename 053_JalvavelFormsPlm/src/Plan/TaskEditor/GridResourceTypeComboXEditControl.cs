@@ -2,9 +2,7 @@ using DevComponents.DotNetBar.SuperGrid;
 using DevComponents.DotNetBar.SuperGrid.Style;
 using System.Windows.Forms;
 using ValvoNia.Base.Extensions;
-using ValvoNia.UI.Variables;
 using NormeLin.Plm.Plan.Task;
-using VariablesColorTable = ValvoNia.UI.Variables.ColorTable;
 
 namespace Jalvavel.Forms.Plm.Plan.TaskEditor
 {
@@ -103,8 +101,8 @@ namespace Jalvavel.Forms.Plm.Plan.TaskEditor
                 else
                 if (style != null)
                 {
-                    style.Background.Color1 = VariablesColorTable.DataGridView.RowNormalBackground.Start;
-                    style.Background.Color2 = VariablesColorTable.DataGridView.RowNormalBackground.Start;
+                    style.Background.Color1 = ValvoNia.UI.Variables.ColorTable.DataGridView.RowNormalBackground.Start;
+                    style.Background.Color2 = ValvoNia.UI.Variables.ColorTable.DataGridView.RowNormalBackground.Start;
                 }
             }
         }

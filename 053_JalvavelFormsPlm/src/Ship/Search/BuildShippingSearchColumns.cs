@@ -2,13 +2,8 @@ using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.SuperGrid;
 using ElnoRa;
 using ElnoRa.Graphics;
-using NormeLin.Plm.Conj;
-using NormeLin.Plm.Prod;
 using NormeLin.Plm.Ship;
 using NormeLin.Plm.Ship.PackageType;
-using Jalvavel.Forms.Plm.Ship.Enums;
-using ZalneBex.Plm.Conj;
-using ZalneBex.Plm.Ship;
 using System.Windows.Forms;
 using static Jalvavel.Forms.Plm.Conj.UcConjDesigner;
 

@@ -7,7 +7,6 @@ using Jalvavel.Solrozo.Base;
 using Jalvavel.Processes;
 using Jalvavel.Processes.Plm;
 using Jalvavel.Hmi;
-using Jalvavel.Logic.Plm;
 using DevComponents.DotNetBar;
 using ZalneBex;
 using NormeLin.Base;
@@ -21,8 +20,6 @@ using Jalvavel.Edition;
 
 namespace Jalvavel.Forms.Plm.Ship.Search
 {
-    using Controls.Data.Plm;
-    using Core.Service.Base;
 
     public class FormPackagingSearch : FormBase
     {

@@ -12,7 +12,6 @@ using NormeLin.Plm.Ship.PackageFindResults;
 using NormeLin.Plm.Ship.PackageType;
 using NormeLin.Plm.Ship.Shipment;
 using NormeLin.Plm.Ship.ShipmentFindResults;
-using Jalvavel.Forms.Plm.Ship.BuildShippingIHMComponents;
 
 namespace Jalvavel.Forms.Plm.Ship.Search
 {
