@@ -28,6 +28,8 @@ namespace ValvoNia.Base
         /// <summary>Import interfaces of Jalvavel.Interfaces.Plm (116): each link checks its own before it runs.</summary>
         public static readonly Feature NCXImport = new Feature("NCXImport", "NCXImport", "");
         public static readonly Feature TEKLAImport = new Feature("TEKLAImport", "TEKLAImport", "");
+        /// <summary>The Velsato export of Jalvavel.Interfaces.Plm (116, project export 27): checked before it runs.</summary>
+        public static readonly Feature VelsatoInterface = new Feature("VelsatoInterface", "VelsatoInterface", "");
         public static readonly Feature EasyCheck = new Feature("EasyCheck", "EasyCheck", "");
         public static readonly Feature ElrarelImport = new Feature("ElrarelImport", "ElrarelImport", "");
         public static readonly Feature DSTVImport = new Feature("DSTVImport", "DSTVImport", "");

@@ -35,5 +35,8 @@ namespace ValvoNia.Cad.Cam
         public static string iProfileTechStock => MissingHeadKey(nameof(iProfileTechStock));
         public static string iProfileDescription => MissingHeadKey(nameof(iProfileDescription));
         public static string iProfileSurface => MissingHeadKey(nameof(iProfileSurface));
+        // The drill-through direction-instructions header key that 082's RotationChecker reads (Count3DData.HD_DIRECTION_INSTRUCTIONS
+        // in its version, a constant class in no part).
+        public static string iDirectionInstructions => MissingHeadKey(nameof(iDirectionInstructions));
     }
 }

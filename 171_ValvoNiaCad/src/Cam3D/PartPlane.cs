@@ -153,5 +153,8 @@ namespace ValvoNia.Cad.Cam3D
 		// Other-version members that 082 CheckPartProcess.5 (the scribing check's back-side rule) names; own values (chosen).
 		FirstSideHorizontal = 103,
 		SecondSideHorizontal = 104,
+		// Other-version members that 116's Velsato manual setup screen sorts its holes by (right/left stiffener sides); own values.
+		RightStffener = 110, // chosen
+		LeftStffener = 111, // chosen
 	}
 }

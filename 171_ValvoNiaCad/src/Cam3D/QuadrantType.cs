@@ -34,5 +34,10 @@ namespace ValvoNia.Cad.Cam3D
 		Q3 = 20, // chosen
 		// Other-version member that 116's Danobat export options default to; own value.
 		_90 = 21, // chosen
+		// Other-version members that 116's Velsato AFPS export and its manual setup screen test (left/inner quadrants, top); own values.
+		Left = 22, // chosen
+		InnerLeft = 23, // chosen
+		InnerRight = 24, // chosen
+		Top = 25, // chosen
 	}
 }

@@ -78,5 +78,8 @@ namespace ValvoNia.Cad.Cam3D
 		Rot03 = 57, // chosen
 		Rot06 = 58, // chosen
 		Rot09 = 59, // chosen
+		// Other-version members that 116's Velsato AFPS export turns a symmetric bar by (beside RotX/RotY); own values.
+		RotZ = 60, // chosen
+		RotRev = 61, // chosen
 	}
 }

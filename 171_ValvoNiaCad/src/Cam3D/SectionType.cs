@@ -274,5 +274,11 @@ namespace ValvoNia.Cad.Cam3D
 		H_Section = 144,
 		// Other-version member that 082 MacroAndCutChecker asks a web coping's plane for; own value (chosen).
 		TopoOutside = 145,
+		// Other-version purlin sections that 082's PartReferenceUpdater names (their holes take the default reference); own values (chosen).
+		Purlin = 146,
+		Purlin4Rails = 147,
+		Purlin5Rails = 148,
+		PurlinOpen = 149,
+		PurlinClosed = 150,
 	}
 }
