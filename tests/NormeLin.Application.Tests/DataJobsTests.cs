@@ -274,5 +274,22 @@ namespace NormeLin.Application.Tests
             Assert.True(painting.IsSuccess, painting.Error?.Message);
             Assert.Equal((true, false), (painting.Value.HasToolingForCorrelation, treatment.Value.HasToolingForCorrelation));
         }
+
+        [Fact]
+        public async Task AddTreatment_LinksItsTreatmentToolings_AndOneNamingAPaintingToolingIsRefused()
+        {
+            var galvanizing = new ZalneBex.Default.Entities.Common.Tooling.ToolingEntity { CompanyId = 78, Name = "ZINC BATH", ToolingCorrelation = ZalneBex.Default.Enums.ToolingCorrelationEntity.Treatment };
+            var primer = new ZalneBex.Default.Entities.Common.Tooling.ToolingEntity { CompanyId = 78, Name = "PRIMER 2", ToolingCorrelation = ZalneBex.Default.Enums.ToolingCorrelationEntity.Painting };
+            await Stored(galvanizing, primer);
+            NormeLin.HttpServices.Treatments.Dto.DataTreatmentDto Treatment(string name, int toolingId) => new(name, "", NormeLin.HttpServices.Treatments.Dto.TreatmentScopeDto.UsableInProduction,
+                NormeLin.HttpServices.Toolings.Dto.ToolingPartTypeDto.AllParts, NormeLin.HttpServices.Toolings.Dto.ToolingStatusDto.AllowMachining, [toolingId]);
+
+            var added = await Sender().Send(new NormeLin.HttpServices.Treatments.Endpoints.Add.AddTreatmentCommandDto(Treatment("GALVANIZED", galvanizing.Id), 78));
+            var refused = await Sender().Send(new NormeLin.HttpServices.Treatments.Endpoints.Add.AddTreatmentCommandDto(Treatment("PAINTED", primer.Id), 78));
+
+            Assert.True(added.IsSuccess, added.Error?.Message);
+            Assert.Equal(("GALVANIZED", galvanizing.Id), (added.Value.Name, Assert.Single(added.Value.TreatmentToolings!).ToolingId));
+            Assert.Equal(NormeLin.Services.DataBase.Materials.MaterialValidationErrorMessages.TooMuchTreatmentToolingIndirect, refused.Error.Message);
+        }
     }
 }

@@ -40,7 +40,7 @@ public class DbTreatmentToolingService(
     /// <summary>
     /// Returns null, not an empty dictionary, when no rows match, so callers must check for null.
     /// </summary>
-    public async Task<IReadOnlyDictionary<int, IReadOnlyList<TreatmentToolingEntity>>?> GetByTreatmentIds_AsDictionary(IEnumerable<int> treatmentIds, CancellationToken cancellationToken)
+    public async Task<IReadOnlyDictionary<int, IReadOnlyList<TreatmentToolingEntity>>?> GetByTreatmentIdsAsDictionary(IEnumerable<int> treatmentIds, CancellationToken cancellationToken)
     {
         _logger.LogTrace("Get tooling treatment by ids");
         var treatment = await GetByTreatmentIds(treatmentIds, cancellationToken);
@@ -56,9 +56,9 @@ public class DbTreatmentToolingService(
     public async Task<Result<IReadOnlyList<TreatmentToolingLink>>> GetByTreatmentIds(IEnumerable<int> treatmentIds,
         TreatmentToolingLink.ExpandLinks? expandLinks, CancellationToken cancellationToken)
     {
-        var result = await base.GetByIds(treatmentIds, cancellationToken);
-        if (!result.Succeeded) return result;
-        var treatmentToolingList = result.Data;
+        var result = await GetAll(() => GetByTreatmentIds(treatmentIds, cancellationToken), null, false, cancellationToken);
+        if (result.IsFailure) return result;
+        var treatmentToolingList = result.Value;
 
         if (treatmentToolingList != null && treatmentToolingList.Count > 0)
         {
@@ -68,11 +68,11 @@ public class DbTreatmentToolingService(
             if (finishResult is ValidationResult validationResult)
                 return ValidationResult<IReadOnlyList<TreatmentToolingLink>>.WithErrors([.. validationResult.Errors]);
 
-            return Result<IReadOnlyList<TreatmentToolingLink>>.Success(treatmentToolingList);
+            return Result.Success<IReadOnlyList<TreatmentToolingLink>>(treatmentToolingList);
         }
 
         // An empty list counts as success, not a validation error.
-        return Result<IReadOnlyList<TreatmentToolingLink>>.Success([]);
+        return Result.Success<IReadOnlyList<TreatmentToolingLink>>([]);
     }
 
     private async Task<Result> FinishResult(

@@ -5,6 +5,8 @@ using System.Threading.Tasks;
 using NormeLin.Services.DataBase.TreatmentToolings;
 using NormeLin.Services.DataBase.Toolings;
 
+using Data = NormeLin;
+
 namespace NormeLin.Services.DataBase.Treatments;
 public partial class DbTreatmentService
 {
@@ -40,13 +42,13 @@ public partial class DbTreatmentService
         if (toolingIdToLoadList.Count > 0) {
             var toolingServiceResult = await this
                                             .GetService<IDbToolingService>()
-                                            .GetByIdsAsEntityList(toolingIdToLoadList, expandLinks: false, cancellationToken);
+                                            .GetByIdsAsEntityList(toolingIdToLoadList, tracked: false, cancellationToken);
 
             existingToolingList = toolingServiceResult;
         }
         
         // Runs even when both id sets are empty, so the indirect-tooling flag is always refreshed.
-        var hasToolingForIndirectCorrelationResult = await GetService<IDbToolingService>().GetHasToolingForCorrelation(null, Data.Lib.Enums.ToolingCorrelation.Indirect, cancellationToken);
+        var hasToolingForIndirectCorrelationResult = await GetService<IDbToolingService>().GetHasToolingForCorrelation(null, Data.Lib.Enums.ToolingCorrelation.Treatment, cancellationToken);
         this.hasTreatmentTooling = hasToolingForIndirectCorrelationResult.Value;
     }
 }

@@ -33,9 +33,9 @@ public partial class DbTreatmentService
             return;
         }
 
-        // Only Indirect toolings may be linked; one loaded tooling of another correlation rejects
+        // Only treatment toolings (correlation Treatment) may be linked; one loaded tooling of another correlation rejects
         // the whole treatment's links.
-        var hasDifferentToolingExistent = existingToolingList?.Any(tol=>tol.ToolingCorrelation != ToolingCorrelationEntity.Indirect) ?? false;
+        var hasDifferentToolingExistent = existingToolingList?.Any(tol=>tol.ToolingCorrelation != ToolingCorrelationEntity.Treatment) ?? false;
         
         if (hasDifferentToolingExistent) {
             this.validations?.Add(new FluentValidation.Results.ValidationFailure(nameof(existingToolingList), MaterialValidationErrorMessages.TooMuchTreatmentToolingIndirect));
@@ -71,7 +71,7 @@ public partial class DbTreatmentService
         );
         
         if(!prepareResult.IsSuccess) {
-            this.validations?.Add(new ValidationFailure(nameof(treatmentToSave.Tooling), prepareResult.Error.Message));
+            this.validations?.Add(new ValidationFailure(nameof(treatmentToSave.TreatmentToolings), prepareResult.Error.Message));
 
             return;
         }

@@ -11,7 +11,9 @@ using NormeLin.Services.DataBase.TreatmentToolings;
 using ObvaTec.Errors;
 using ZalneBex.Core;
 using ZalneBex.Default.Entities.Common.Treatment;
-using ZalneBex.Default.Entities.Stock;
+using ZalneBex.Default.Entities.Stock.StockArticle;
+
+using Data = NormeLin;
 
 namespace NormeLin.Services.DataBase.Treatments;
 public partial class DbTreatmentService: BaseDbIdDomainService<ITreatmentRepository, TreatmentEntity, TreatmentLink>, IDbTreatmentService {
@@ -24,7 +26,7 @@ public partial class DbTreatmentService: BaseDbIdDomainService<ITreatmentReposit
     }
 
     public async Task<Result<IReadOnlyDictionary<int, TreatmentResults.ForStockArticle>>>
-        GetForStockArticle(StockArticle.StockArticleFilter? filters, CancellationToken cancellationToken)
+        GetForStockArticle(StockArticleFilter? filters, CancellationToken cancellationToken)
     {
         this.logger.LogTrace(nameof(GetForStockArticle));
 
@@ -107,18 +109,18 @@ public partial class DbTreatmentService: BaseDbIdDomainService<ITreatmentReposit
     }
 
     public async Task<Result<IReadOnlyList<TreatmentLink>>>
-        Add(int? companyIdForLists, IEnumerable<TreatmentLink> treatmentList, CancellationToken cancellationToken)
+        AddWithExpand(int? companyIdForLists, IEnumerable<TreatmentLink> treatmentList, CancellationToken cancellationToken)
     {
-        this.logger.LogTrace(nameof(this.Add));
+        this.logger.LogTrace(nameof(this.AddWithExpand));
 
         // The two flags select add mode; Update passes them reversed.
         return await this.AddOrUpdate(companyIdForLists, treatmentList, true, false, cancellationToken);
     }
 
     public async Task<Result<IReadOnlyList<TreatmentLink>>>
-        Update(int? companyIdForLists, IEnumerable<TreatmentLink> treatmentList, CancellationToken cancellationToken)
+        UpdateWithExpand(int? companyIdForLists, IEnumerable<TreatmentLink> treatmentList, CancellationToken cancellationToken)
     {
-        this.logger.LogTrace(nameof(this.Update));
+        this.logger.LogTrace(nameof(this.UpdateWithExpand));
 
         return await this.AddOrUpdate(companyIdForLists, treatmentList, false, true, cancellationToken);
     }

@@ -1,6 +1,7 @@
 using NormeLin.Services.DataBase.TreatmentToolings;
 using NormeLin.Treatments;
-using GarteVia.Core.SqlData.Filters;
+
+using Data = NormeLin;
 
 namespace NormeLin.Services.DataBase.Treatments;
 

@@ -1,5 +1,4 @@
 using NormeLin.Lib.Enums;
-using NormeLin.Lib.Query;
 
 namespace NormeLin.Services.DataBase.Treatments;
 

@@ -1,7 +1,6 @@
 using NormeLin.Lib.Enums;
 using ZalneBex.Default.Enums;
 using AutoMapper;
-using GarteVia.Core.SqlData.Mapping;
 
 namespace NormeLin.Services.DataBase.Treatments;
 

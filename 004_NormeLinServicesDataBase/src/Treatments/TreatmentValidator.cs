@@ -2,6 +2,8 @@ using FluentValidation;
 using NormeLin.Treatments;
 using GarteVia.Core.SqlData.Extensions.Data;
 
+using Data = NormeLin;
+
 namespace NormeLin.Services.DataBase.Treatments;
 
 public class TreatmentValidator : AbstractValidator<Data.Treatments.Treatment>

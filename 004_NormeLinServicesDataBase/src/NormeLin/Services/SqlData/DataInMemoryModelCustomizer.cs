@@ -12,6 +12,8 @@ using ZalneBex.Default.Entities.Common.Product;
 using ZalneBex.Default.Entities.Common.Profile;
 using ZalneBex.Default.Entities.Common.Storage;
 using ZalneBex.Default.Entities.Common.Tooling;
+using ZalneBex.Default.Entities.Common.Treatment;
+using ZalneBex.Default.Entities.Common.TreatmentTooling;
 using ZalneBex.Default.Entities.Common.Unit;
 using ZalneBex.Default.Entities.Common.User;
 
@@ -24,7 +26,7 @@ namespace NormeLin.Services.SqlData;
 /// </summary>
 public class DataInMemoryModelCustomizer(ModelCustomizerDependencies dependencies) : ModelCustomizer(dependencies)
 {
-    public static readonly IReadOnlySet<Type> KeptEntityTypes = new HashSet<Type> { typeof(ProfileEntity), typeof(AddressTypeEntity), typeof(FunctionalFamilyEntity), typeof(CompanyEntity), typeof(LocationEntity), typeof(CountryEntity), typeof(AddressEntity), typeof(ContactEntity), typeof(UserEntity), typeof(MaterialTypeEntity), typeof(ProductEntity), typeof(UnitEntity), typeof(StorageEntity), typeof(ToolingEntity) };
+    public static readonly IReadOnlySet<Type> KeptEntityTypes = new HashSet<Type> { typeof(ProfileEntity), typeof(AddressTypeEntity), typeof(FunctionalFamilyEntity), typeof(CompanyEntity), typeof(LocationEntity), typeof(CountryEntity), typeof(AddressEntity), typeof(ContactEntity), typeof(UserEntity), typeof(MaterialTypeEntity), typeof(ProductEntity), typeof(UnitEntity), typeof(StorageEntity), typeof(ToolingEntity), typeof(TreatmentEntity), typeof(TreatmentToolingEntity) };
 
     public override void Customize(ModelBuilder modelBuilder, DbContext context)
     {

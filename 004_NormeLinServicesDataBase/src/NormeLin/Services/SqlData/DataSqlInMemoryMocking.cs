@@ -17,6 +17,8 @@ using NormeLin.Services.DataBase.Products;
 using NormeLin.Services.DataBase.Profiles;
 using NormeLin.Services.DataBase.Storages;
 using NormeLin.Services.DataBase.Toolings;
+using NormeLin.Services.DataBase.Treatments;
+using NormeLin.Services.DataBase.TreatmentToolings;
 using NormeLin.Services.DataBase.Units;
 using NormeLin.Services.DataBase.Users;
 using NormeLin.Services.SqlData;
@@ -34,6 +36,8 @@ using ZalneBex.Default.Entities.Common.Product;
 using ZalneBex.Default.Entities.Common.Profile;
 using ZalneBex.Default.Entities.Common.Storage;
 using ZalneBex.Default.Entities.Common.Tooling;
+using ZalneBex.Default.Entities.Common.Treatment;
+using ZalneBex.Default.Entities.Common.TreatmentTooling;
 using ZalneBex.Default.Entities.Common.Unit;
 using ZalneBex.Default.Entities.Common.User;
 
@@ -70,6 +74,8 @@ public static class DataSqlInMemoryMocking
         services.AddScoped<IUnitRepository, UnitInMemoryRepository>();
         services.AddScoped<IStorageRepository, StorageInMemoryRepository>();
         services.AddScoped<IToolingRepository, ToolingInMemoryRepository>();
+        services.AddScoped<ITreatmentRepository, TreatmentInMemoryRepository>();
+        services.AddScoped<ITreatmentToolingRepository, TreatmentToolingInMemoryRepository>();
         services.AddAutoMapper(typeof(ProfileEntityMapper).Assembly);
         services.TryAddSingleton(typeof(IApplicationParameterService<DataParameters>), typeof(DataInMemoryParameterService<DataParameters>));
 
@@ -86,6 +92,8 @@ public static class DataSqlInMemoryMocking
         services.AddDataService<DbUnitService, UnitLink, UnitEntity>();
         services.AddDataService<DbStorageService, StorageLink, StorageEntity>();
         services.AddDataService<DbToolingService, ToolingLink, ToolingEntity>();
+        services.AddDataService<DbTreatmentService, TreatmentLink, TreatmentEntity>();
+        services.AddDataService<DbTreatmentToolingService, TreatmentToolingLink, TreatmentToolingEntity>();
         // The user service is of 154's id-service kind, not a domain service: registered under its interface.
         services.AddScoped<IDbUserService, DbUserService>();
         return services;

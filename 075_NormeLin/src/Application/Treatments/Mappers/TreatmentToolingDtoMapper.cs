@@ -20,11 +20,11 @@ public class TreatmentToolingDtoMapper : Profile
         AllowNullCollections = true;
 
         // ExpandLinks -> ExpandLinksDto
-        _ = CreateMap<TreatmentToolingLink.ExpandLinks, TreatmentToolingExpandLinksDto>()
+        CreateMap<TreatmentToolingLink.ExpandLinks, TreatmentToolingExpandLinksDto>()
             .ConvertUsing((src, ctx) => src.AsEnum<TreatmentToolingExpandLinksDto>());
 
         // ExpandLinksDto -> ExpandLinks
-        _ = CreateMap<TreatmentToolingExpandLinksDto, TreatmentToolingLink.ExpandLinks>()
+        CreateMap<TreatmentToolingExpandLinksDto, TreatmentToolingLink.ExpandLinks>()
             .ConvertUsing((src, ctx) => src.AsEnum<TreatmentToolingLink.ExpandLinks>());
 
 

@@ -2,14 +2,13 @@ using System.Text.Json;
 using AutoMapper;
 using Microsoft.Extensions.Logging;
 using GarteVia.Core.Messaging;
-using GarteVia.Core.SqlData.Commands.Add;
 using NormeLin.HttpServices.Treatments.Dto;
 using NormeLin.HttpServices.Treatments.Endpoints.Add;
 using NormeLin.Services.DataBase.Treatments;
 
 namespace NormeLin.Application.Treatments.Endpoints.Add;
 
-public class AddTreatmentHandler : AddCommandHandler<AddTreatmentCommandDto, TreatmentDto, IDbTreatmentService, DataTreatmentDto>
+public partial class AddTreatmentHandler : AddCommandHandler<AddTreatmentCommandDto, TreatmentDto, IDbTreatmentService, DataTreatmentDto>
 {
     public AddTreatmentHandler(ILogger<AddTreatmentHandler> logger, IMapper mapper, IDbTreatmentService dbService) : base(logger, mapper, dbService)
     {

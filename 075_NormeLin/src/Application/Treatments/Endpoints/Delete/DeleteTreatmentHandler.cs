@@ -1,6 +1,5 @@
 using AutoMapper;
 using Microsoft.Extensions.Logging;
-using GarteVia.Core.SqlData.Commands.IdDelete;
 using NormeLin.HttpServices.Treatments.Endpoints.Delete;
 using NormeLin.Services.DataBase.Treatments;
 

@@ -3,7 +3,6 @@ using AutoMapper;
 using Microsoft.Extensions.Logging;
 using GarteVia.Core.Messaging;
 using GarteVia.Core.SqlData.Dto;
-using GarteVia.Core.SqlData.Queries.GetAll;
 using NormeLin.HttpServices.Treatments.Dto;
 using NormeLin.HttpServices.Treatments.Endpoints.GetAll;
 using NormeLin.Services.DataBase.Treatments;
@@ -20,7 +19,7 @@ public class GetAllTreatmentHandler : GetAllItemsQueryHandler<GetAllTreatmentQue
     {
     }
     
-    public override async Task<Result<ItemsResponseDto<TreatmentDto>>> Handle(GetAllTreatmentQueryDto query, CancellationToken cancellationToken)
+    public new async Task<Result<ItemsResponseDto<TreatmentDto>>> Handle(GetAllTreatmentQueryDto query, CancellationToken cancellationToken)
     {
         // The base result is returned unchanged, so the console output below never alters what the
         // caller receives.

@@ -10,7 +10,7 @@ namespace NormeLin.Application.Treatments.Endpoints.Update;
 /// Handles the update command through IDbTreatmentService, with DataTreatmentDto as the data shape;
 /// all behaviour comes from the base handler.
 /// </summary>
-public class UpdateTreatmentHandler : IdUpdateCommandHandler<UpdateTreatmentCommandDto, TreatmentDto, IDbTreatmentService, DataTreatmentDto>
+public partial class UpdateTreatmentHandler : IdUpdateCommandHandler<UpdateTreatmentCommandDto, TreatmentDto, IDbTreatmentService, DataTreatmentDto>
 {
     /// <summary>
     /// Only forwards its dependencies to the base.
