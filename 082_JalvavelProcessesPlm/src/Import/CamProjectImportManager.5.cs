@@ -11,6 +11,7 @@ using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using Jalvavel.Processes.Plm.Import.Objects;
 
+using Directory = System.IO.Directory;
 namespace Jalvavel.Processes.Plm.Import
 {
     public partial class CamProjectImportManager : FileProjectImportManager
@@ -78,7 +79,7 @@ namespace Jalvavel.Processes.Plm.Import
 
                 // Only plate entities are imported. The check comes after the stiffener test but
                 // before any change, so a non-plate file never alters the project.
-                if (_dstv_cam_project.type != CamEntitee.PLAQUE)
+                if (_dstv_cam_project.type != CamEntitee.CAM_PLATE)
                 {
                     _dstv_file.CloseFile();
                     return;
@@ -156,7 +157,7 @@ namespace Jalvavel.Processes.Plm.Import
             PartPlane _part_plane = PartPlane.NONE;
             MacroCopingType _macro_type;
 
-            if (_cam != null && _cam.type == CamEntitee.PLAQUE && _cam.Macro != null && _cam.Macro.Count > 0 && !(Param.MacroCoping == MacroCopingRadius.NONE || Param.MacroCopingRadius < 0))
+            if (_cam != null && _cam.type == CamEntitee.CAM_PLATE && _cam.Macro != null && _cam.Macro.Count > 0 && !(Param.MacroCoping == MacroCopingRadius.NONE || Param.MacroCopingRadius < 0))
             {
                 bool _has_macro = false;
                 foreach (CamMacro _camMacro in _cam.Macro)
@@ -204,7 +205,7 @@ namespace Jalvavel.Processes.Plm.Import
         /// </summary>
         private void CopingMacroDataByNumber(CCam _cam, CamMacro _macro)
         {
-            if (_cam == null || _cam.type != CamEntitee.PLAQUE) return;
+            if (_cam == null || _cam.type != CamEntitee.CAM_PLATE) return;
             if (_macro == null) return;
 
             // A radius of zero is rejected here even though the caller accepts it, so zero leaves

@@ -30,6 +30,7 @@ using System.Security.Cryptography;
 using System.Text;
 using System.Windows.Forms;
 
+using Math = System.Math;
 namespace Jalvavel.Processes.Plm.Import
 {
     /// <summary> 
@@ -404,35 +405,35 @@ namespace Jalvavel.Processes.Plm.Import
                                     }
                                 }
 
-                                // Every face starts as NON_DEFINI. An orientation not listed in
-                                // the switch sends four NON_DEFINI references.
-                                PercageRef myPercageRef = PercageRef.NON_DEFINI;
-                                PercageRef side1 = PercageRef.NON_DEFINI;
-                                PercageRef side2 = PercageRef.NON_DEFINI;
-                                PercageRef upper = PercageRef.NON_DEFINI;
-                                PercageRef under = PercageRef.NON_DEFINI;
+                                // Every face starts as Null. An orientation not listed in
+                                // the switch sends four Null references.
+                                PercageRef myPercageRef = PercageRef.Null;
+                                PercageRef side1 = PercageRef.Null;
+                                PercageRef side2 = PercageRef.Null;
+                                PercageRef upper = PercageRef.Null;
+                                PercageRef under = PercageRef.Null;
 
                                 // Each case gives the reference for the top, bottom and the two
-                                // side faces. Any face not set keeps NON_DEFINI.
+                                // side faces. Any face not set keeps Null.
                                 switch (myenumtype)
                                 {
                                     case Origine.PercMonteeEnHaut:
                                         {
                                             upper = PercageRef.DESSUS_MONTEE;
-                                            side1 = PercageRef.PERCAGE_HAUT;
+                                            side1 = PercageRef.Haut;
                                             side2 = PercageRef.PERCAGE_DROIT;
                                             break;
                                         }
                                     case Origine.PercDeValeur:
                                         {
-                                            upper = PercageRef.PERCAGE_HAUT;
-                                            under = PercageRef.PERCAGE_HAUT;
+                                            upper = PercageRef.Haut;
+                                            under = PercageRef.Haut;
                                             break;
                                         }
                                     case Origine.AileHaut:
                                         {
-                                            side1 = PercageRef.PERCAGE_HAUT;
-                                            side2 = PercageRef.PERCAGE_HAUT;
+                                            side1 = PercageRef.Haut;
+                                            side2 = PercageRef.Haut;
                                             break;
                                         }
                                     case Origine.ailedroite:
@@ -443,7 +444,7 @@ namespace Jalvavel.Processes.Plm.Import
                                         }
                                     case Origine.ailedroiteasymetrique:
                                         {
-                                            side1 = PercageRef.PERCAGE_HAUT;
+                                            side1 = PercageRef.Haut;
                                             side2 = PercageRef.PERCAGE_GAUCHE;
                                             break;
                                         }
@@ -456,19 +457,19 @@ namespace Jalvavel.Processes.Plm.Import
                                     case Origine.ailegaucheasymetrique:
                                         {
                                             side1 = PercageRef.PERCAGE_DROIT;
-                                            side2 = PercageRef.PERCAGE_HAUT;
+                                            side2 = PercageRef.Haut;
                                             break;
                                         }
                                     case Origine.AileBas:
                                         {
-                                            side1 = PercageRef.PERCAGE_BAS;
-                                            side2 = PercageRef.PERCAGE_BAS;
+                                            side1 = PercageRef.Bas;
+                                            side2 = PercageRef.Bas;
                                             break;
                                         }
                                     case Origine.ailebasasymetrique:
                                         {
-                                            side1 = PercageRef.PERCAGE_HAUT;
-                                            side2 = PercageRef.PERCAGE_BAS;
+                                            side1 = PercageRef.Haut;
+                                            side2 = PercageRef.Bas;
                                             break;
                                         }
                                     case Origine.AileHauteGauSupDr:
@@ -485,10 +486,10 @@ namespace Jalvavel.Processes.Plm.Import
                                         }
                                     case Origine.Nervure:
                                         {
-                                            upper = PercageRef.PERCAGE_BAS;
-                                            under = PercageRef.PERCAGE_BAS;
-                                            side1 = PercageRef.PERCAGE_BAS;
-                                            side2 = PercageRef.PERCAGE_BAS;
+                                            upper = PercageRef.Bas;
+                                            under = PercageRef.Bas;
+                                            side1 = PercageRef.Bas;
+                                            side2 = PercageRef.Bas;
                                             break;
                                         }
                                 }

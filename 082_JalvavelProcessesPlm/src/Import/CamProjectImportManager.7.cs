@@ -5,6 +5,7 @@ using ValvoNia.Cad.Geometry.Geometry3D;
 using System;
 using System.Linq;
 
+using Math = System.Math;
 namespace Jalvavel.Processes.Plm.Import
 {
     public partial class CamProjectImportManager : FileProjectImportManager

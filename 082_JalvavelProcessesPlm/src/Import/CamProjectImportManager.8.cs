@@ -19,6 +19,7 @@ using Jalvavel.Logic.Objects;
 using NormeLin;
 using NormeLin.Base.Profile;
 
+using Math = System.Math;
 namespace Jalvavel.Processes.Plm.Import {
     public partial class CamProjectImportManager : FileProjectImportManager {
 
@@ -52,8 +53,8 @@ namespace Jalvavel.Processes.Plm.Import {
                         while (cho.V1 > 90) {
                             cho.V1 = (cho.V1 - 180);
                         }
-                        if (((cho.niv == Niveau.ame1) 
-                                    || (cho.niv == Niveau.ame2))) {
+                        if (((cho.niv == Niveau.AME) 
+                                    || (cho.niv == Niveau.AME_ARRIERE))) {
                             // On web levels the in-plane second coordinate is Z; copying it into Y
                             // lets the same line formula serve both flanges and webs, matching how
                             // py3 is picked below.
@@ -88,8 +89,8 @@ namespace Jalvavel.Processes.Plm.Import {
                                 if (((cho.Dia == a.Hole[j].Dia) 
                                             && (cho.niv == a.Hole[j].niv))) {
                                     double px3 = a.Hole[j].X;
-                                    double py3 = ((a.Hole[j].niv == Niveau.semelle1) 
-                                                || (a.Hole[j].niv == Niveau.semelle2)) ? a.Hole[j].Y : a.Hole[j].Z;
+                                    double py3 = ((a.Hole[j].niv == Niveau.AILE_SUP) 
+                                                || (a.Hole[j].niv == Niveau.AILE_INF)) ? a.Hole[j].Y : a.Hole[j].Z;
                                     // Perpendicular distance from the hole centre (px3, py3) to
                                     // the slot's centre line through (px1, py1) and (px2, py2):
                                     // |cross product| / segment length. Under 1 unit counts as on
@@ -151,11 +152,11 @@ namespace Jalvavel.Processes.Plm.Import {
                                 // on the counts being equal.
                                 CamHole ca = ch[x];
                                 switch (ca.niv) {
-                                    case ValvoNia.Cad.Cam.Niveau.semelle1:
-                                    case ValvoNia.Cad.Cam.Niveau.semelle2:
+                                    case ValvoNia.Cad.Cam.Niveau.AILE_SUP:
+                                    case ValvoNia.Cad.Cam.Niveau.AILE_INF:
                                         lg = postam.Shape.H;
                                         break;
-                                    case ValvoNia.Cad.Cam.Niveau.ame1:
+                                    case ValvoNia.Cad.Cam.Niveau.AME:
                                         if ((a.Shape.Category 
                                                     == Profile_Category.C)) {
                                             lg = postam.Shape.C;
@@ -164,7 +165,7 @@ namespace Jalvavel.Processes.Plm.Import {
                                             lg = postam.Shape.B;
                                         }
                                         break;
-                                    case ValvoNia.Cad.Cam.Niveau.ame2:
+                                    case ValvoNia.Cad.Cam.Niveau.AME_ARRIERE:
                                         if ((a.Shape.Category 
                                                     == Profile_Category.Omega)) {
                                             // For Omega the second web level spans B plus twice (C
@@ -185,10 +186,10 @@ namespace Jalvavel.Processes.Plm.Import {
                                             || ((ca.X < (ca.Dia / 2)) 
                                             || ((ca.Y > (lg - (ca.Dia / 2))) 
                                             || (((ca.Y < (ca.Dia / 2)) 
-                                            && (a.Hole[x].niv != Niveau.semelle2)) 
+                                            && (a.Hole[x].niv != Niveau.AILE_INF)) 
                                             || ((Math.Abs(ca.Y) 
                                             < (ca.Dia / 2)) 
-                                            && (a.Hole[x].niv == Niveau.semelle2))))))) {
+                                            && (a.Hole[x].niv == Niveau.AILE_INF))))))) {
                                     if ((a.Hole[x].Status 
                                                 != HoleStatus.incorrect_position)) {
                                         a.Hole[x].Status = HoleStatus.incorrect_position;
@@ -210,10 +211,10 @@ namespace Jalvavel.Processes.Plm.Import {
                     for (int x = 0; (x < a.Mark.Count); x++) {
                         CamMark cm = cma[x];
                         switch (cm.niv) {
-                            case ValvoNia.Cad.Cam.Niveau.semelle1:
+                            case ValvoNia.Cad.Cam.Niveau.AILE_SUP:
                                 per_maxy = postam.Shape.H;
                                 break;
-                            case ValvoNia.Cad.Cam.Niveau.ame1:
+                            case ValvoNia.Cad.Cam.Niveau.AME:
                                 if ((a.Shape.Category 
                                             == Profile_Category.C)) {
                                     per_maxy = postam.Shape.C;
@@ -222,10 +223,10 @@ namespace Jalvavel.Processes.Plm.Import {
                                     per_maxy = postam.Shape.B;
                                 }
                                 break;
-                            case ValvoNia.Cad.Cam.Niveau.ame2:
+                            case ValvoNia.Cad.Cam.Niveau.AME_ARRIERE:
                                 per_maxy = postam.Shape.B;
                                 break;
-                            case ValvoNia.Cad.Cam.Niveau.semelle2:
+                            case ValvoNia.Cad.Cam.Niveau.AILE_INF:
                                 per_maxy = postam.Shape.H;
                                 per_minyresult = 0;
                                 break;

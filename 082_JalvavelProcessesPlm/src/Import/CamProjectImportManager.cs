@@ -20,6 +20,7 @@ using Jalvavel.Processes.Plm.PartAction.Actions;
 using Matrix = ValvoNia.Cad.Geometry.Array.Matrix;
 
 
+using Math = System.Math;
 namespace Jalvavel.Processes.Plm.Import
 {
 	public partial class CamProjectImportManager : FileProjectImportManager
@@ -134,7 +135,7 @@ namespace Jalvavel.Processes.Plm.Import
 									drAffaire = currentContractProjects.Rows.Find(k.ReadHead(EntitePiece.Cctapp, 31, true));
 								}
 
-								client = k.ReadHead(EntitePiece.Cctcli, 31, true).Trim();
+								client = k.ReadHead(CCam.iCustomer, 31, true).Trim();
 								affaire = k.ReadHead(EntitePiece.Cctapp, 31, true).Trim().Replace(",", "_");
 
 								matherial = "";
@@ -144,12 +145,12 @@ namespace Jalvavel.Processes.Plm.Import
 								}
 								else
 								{
-									matherial = k.ReadHead(EntitePiece.Cctmat, 31, true).Trim().Replace(",", "_");
+									matherial = k.ReadHead(CCam.iMaterialName, 31, true).Trim().Replace(",", "_");
 								}
 
 								if (string.IsNullOrEmpty(affaire)) affaire = CBTR.Import.UndefinedLabelForSegmentIsEmpty;
 
-								piece = k.ReadHead(EntitePiece.Cctfor, 31, true);
+								piece = k.ReadHead(CCam.iPart, 31, true);
 								if (string.IsNullOrEmpty(piece)) piece = CBTR.Import.UndefinedLabelForSegmentIsEmpty;
 
 								Conversion oConv = null;
@@ -181,7 +182,7 @@ namespace Jalvavel.Processes.Plm.Import
 									// sauvegarde des profils de B1
 									if (bradavanProfileUnit == null) bradavanProfileUnit = new ImportManager.SelectProfileUnitList();
 
-									string lab = k.ReadHead(EntitePiece.Cctmat);
+									string lab = k.ReadHead(CCam.iMaterialName);
 									// Only the first shape seen for a given material label is
 									// kept; later entities with the same label are ignored.
 									if (!bradavanProfileUnit.Contains(lab))
@@ -267,12 +268,12 @@ namespace Jalvavel.Processes.Plm.Import
 						{
 							case CamEntitee.Affaire:
 								affaire = k.ReadHead(EntitePiece.Cctapp, 31, true).Trim().Replace(',', '_');
-								client = k.ReadHead(EntitePiece.Cctcli, 60, true).Trim();
+								client = k.ReadHead(CCam.iCustomer, 60, true).Trim();
 								// Kept untrimmed and unconverted so that it can serve as the
 								// project's source label.
 								oldAffaire = k.ReadHead(EntitePiece.Cctapp, 32, false);
-								piece = k.ReadHead(EntitePiece.Cctfor, 31, true).Trim().Replace(',', '_');
-								matherial = k.ReadHead(EntitePiece.Cctmat, 31, true).Trim().Replace(',', '_');
+								piece = k.ReadHead(CCam.iPart, 31, true).Trim().Replace(',', '_');
+								matherial = k.ReadHead(CCam.iMaterialName, 31, true).Trim().Replace(',', '_');
 
 								if (string.IsNullOrEmpty(affaire))
 								{
@@ -288,7 +289,7 @@ namespace Jalvavel.Processes.Plm.Import
 									projectIUserevue = AddProject(matherial, affaire, oldAffaire, k);
 									AddContractSafety(projectIUserevue, affaire, piece, k);
 
-									assembly = k.ReadHead(EntitePiece.Cctasy, 31, true).Trim().Replace(',', '_');
+									assembly = k.ReadHead(CCam.iAssembly, 31, true).Trim().Replace(',', '_');
 
 									profil = k.ReadHead(EntitePiece.Cctpro, 31, true).Trim().Replace(',', '_');
 									if (string.IsNullOrEmpty(assembly)) assembly = CBTR.Import.UndefinedLabelForSegmentIsEmpty;
@@ -330,10 +331,10 @@ namespace Jalvavel.Processes.Plm.Import
 								if (Param.GestionProduit && (k.ReadHead(EntitePiece.Gesgrille).Trim() != String.Empty || k.ReadHead(EntitePiece.Gesmpie).Trim() != String.Empty))
 								{
 									affaire = k.ReadHead(EntitePiece.Cctapp, 31, true).Trim().Replace(',', '_');
-									client = k.ReadHead(EntitePiece.Cctcli, 31, true).Trim();
+									client = k.ReadHead(CCam.iCustomer, 31, true).Trim();
 									oldAffaire = k.ReadHead(EntitePiece.Cctapp, 32, false);
-									piece = k.ReadHead(EntitePiece.Cctfor, 31, true).Trim().Replace(',', '_');
-									assembly = k.ReadHead(EntitePiece.Cctasy, 31, true).Trim().Replace(',', '_');
+									piece = k.ReadHead(CCam.iPart, 31, true).Trim().Replace(',', '_');
+									assembly = k.ReadHead(CCam.iAssembly, 31, true).Trim().Replace(',', '_');
 									import.GetProjectConversionInfos(ref affaire, ref client, ref piece, ref matherial);
 
 									if (affaire != String.Empty)

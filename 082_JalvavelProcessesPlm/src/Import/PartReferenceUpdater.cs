@@ -222,21 +222,24 @@ namespace Jalvavel.Processes.Plm.Import
                                                         continue;
                                                     }
                                                 // For these sections, web holes default to Outer and
-                                                // flange holes default to Back.
+                                                // flange holes default to Back. The other version's
+                                                // square tubes HSQTube/VSQTube are this tree's M
+                                                // section (M_Profile, square or rectangular). Outer is
+                                                // Top and Back is Middle here (chosen: the references
+                                                // PartHole.GetDefaultReference gives a web and a flange).
                                                 case SectionType.I:
-                                                case SectionType.HSQTube:
-                                                case SectionType.VSQTube:
+                                                case SectionType.M:
                                                 case SectionType.L:
                                                     {
                                                         switch (toolingHole.Plane)
                                                         {
                                                             case PartPlane.FrontWeb:
                                                             case PartPlane.BackWeb:
-                                                                toolingHole.RefPoints.Reference = PartHoleReference.Outer;
+                                                                toolingHole.RefPoints.Reference = PartHoleReference.Top;
                                                                 break;
                                                             case PartPlane.TopFlange:
                                                             case PartPlane.BottomFlange:
-                                                                toolingHole.RefPoints.Reference = PartHoleReference.Back;
+                                                                toolingHole.RefPoints.Reference = PartHoleReference.Middle;
                                                                 break;
                                                         }
                                                         break;
@@ -250,12 +253,12 @@ namespace Jalvavel.Processes.Plm.Import
                                                         {
                                                             case PartPlane.FrontWeb:
                                                             case PartPlane.BackWeb:
-                                                                toolingHole.RefPoints.Reference = PartHoleReference.Back;
+                                                                toolingHole.RefPoints.Reference = PartHoleReference.Middle;
                                                                 break;
 
                                                             case PartPlane.TopFlange:
                                                             case PartPlane.BottomFlange:
-                                                                toolingHole.RefPoints.Reference = PartHoleReference.Back;
+                                                                toolingHole.RefPoints.Reference = PartHoleReference.Middle;
                                                                 break;
                                                         }
                                                         break;
@@ -274,12 +277,12 @@ namespace Jalvavel.Processes.Plm.Import
                                                         {
                                                             case PartPlane.FrontWeb:
                                                             case PartPlane.BackWeb:
-                                                                toolingHole.RefPoints.Reference = PartHoleReference.Outer;
+                                                                toolingHole.RefPoints.Reference = PartHoleReference.Top;
                                                                 break;
 
                                                             case PartPlane.TopFlange:
                                                             case PartPlane.BottomFlange:
-                                                                toolingHole.RefPoints.Reference = PartHoleReference.Outer;
+                                                                toolingHole.RefPoints.Reference = PartHoleReference.Top;
                                                                 break;
                                                         }
                                                         break;

@@ -13,6 +13,8 @@ using Jalvavel.Processes.Plm.RotationAnalyse;
 using Jalvavel.Processes.Plm.RotationAnalyse.Settings;
 using System;
 using System.Linq;
+using ToolingType = Jalvavel.Processes.Plm.RotationAnalyse.ToolingType;
+using ToolingPriority = Jalvavel.Processes.Plm.RotationAnalyse.ToolingPriority;
 
 namespace Jalvavel.Processes.Plm.Import
 {
@@ -46,7 +48,7 @@ namespace Jalvavel.Processes.Plm.Import
             }
             // A head value of 1 marks drill-through direction instructions; such angle parts are
             // not rotated, though tubes are still checked.
-            isDrillThrough = cam.ReadHead(Count3DData.HD_DIRECTION_INSTRUCTIONS).ToInt32(0) == 1;
+            isDrillThrough = cam.ReadHead(CCam.iDirectionInstructions).ToInt32(0) == 1;
             // Without settings the part is never rotated, so null settings are a valid "off" state
             // rather than an error.
             if (TypeRotationSettings == null)
@@ -56,7 +58,7 @@ namespace Jalvavel.Processes.Plm.Import
             // Only the first part of the converted structure is analysed; the cam is expected to
             // describe a single part.
             Part part = CamConverter.ToCam3D(cam).ProjectStructure.Parts.GetFirst();
-            if (!isDrillThrough && (cam.Shape.Category == Core.Base.Enums.Profile_Category.L_Profile || cam.Shape.Category == Core.Base.Enums.Profile_Category.M_Profile))
+            if (!isDrillThrough && (cam.Shape.Category == Core.Base.Enums.Profile_Category.L || cam.Shape.Category == Core.Base.Enums.Profile_Category.M))
             {
                 RotationAnalyseProcessArgs rotationAnalyseProcessArgs = GetSettings(part);
                 if (rotationAnalyseProcessArgs != null)
@@ -144,7 +146,7 @@ namespace Jalvavel.Processes.Plm.Import
                 // afterwards by RotatePart or RotateTubePart.
                 CCam cam = CamConverter.ToCam(part);
                 // Unlike the cam overload, the drill-through head value is not checked here.
-                if (part.GetProfile().GetProfileCategory() == Core.Base.Enums.Profile_Category.L_Profile || part.GetProfile().GetProfileCategory() == Core.Base.Enums.Profile_Category.M_Profile)
+                if (part.GetProfile().GetProfileCategory() == Core.Base.Enums.Profile_Category.L || part.GetProfile().GetProfileCategory() == Core.Base.Enums.Profile_Category.M)
                 {
                     RotationAnalyseProcessArgs rotationAnalyseProcessArgs = GetSettings(part);
                     if (rotationAnalyseProcessArgs != null)
@@ -350,19 +352,19 @@ namespace Jalvavel.Processes.Plm.Import
             return partInfo;
         }
         /// <summary>
-        /// Maps the cam tube rotation to the part rotation type; the names do not match one to one,
-        /// for example a cam RotationRight becomes a part RotationDown. Any other value throws.
+        /// Maps the cam tube rotation to the part rotation type: the turn about the tube's length
+        /// axis X, as TubesCheckingPartAction turns the part row. Any other value throws.
         /// </summary>
         private static RotationType GetRotationType(TubeRotation tubeRotation)
         {
             switch (tubeRotation)
             {
-                case TubeRotation.RotationRight:
-                    return RotationType.RotationDown;
-                case TubeRotation.RotationDown:
-                    return RotationType.RotationRight;
-                case TubeRotation.RotationLeft:
-                    return RotationType.RotationUp;
+                case TubeRotation.Pos90:
+                    return RotationType.RotationX90Positive;
+                case TubeRotation.Neg90:
+                    return RotationType.RotationX90Negative;
+                case TubeRotation.Pos180:
+                    return RotationType.RotationX180Positive;
                 case TubeRotation.None:
                     return RotationType.None;
                 default:
@@ -435,15 +437,16 @@ namespace Jalvavel.Processes.Plm.Import
                 throw new ArgumentNullException(nameof(cam));
             }
             Transformation3D transformation3DLeft = null;
-            // An angle rotation is built as a left turn followed by a down turn of the part.
-            bool leftRot = part.Rotate(RotationType.RotationLeft, out transformation3DLeft, false);
+            // An angle rotation is built as two turns of the part, V then UVU, the pair that
+            // Part_Row.Rotate turns an angle section by.
+            bool leftRot = part.Rotate(RotationType.V, out transformation3DLeft, false);
             Transformation3D transformation3DDown = null;
-            bool downRot = part.Rotate(RotationType.RotationDown, out transformation3DDown, false);
+            bool downRot = part.Rotate(RotationType.UVU, out transformation3DDown, false);
 
             // If either turn fails, false is returned, but a turn that did succeed is not undone.
             if (leftRot && downRot)
             {
-                // The combined transform applies left then down, matching the order the turns were
+                // The combined transform applies V then UVU, matching the order the turns were
                 // made.
                 transformation3D = transformation3DLeft * transformation3DDown;
                 UpdateTubePartProfile(part, cam);
