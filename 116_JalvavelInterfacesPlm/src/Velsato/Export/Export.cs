@@ -30,6 +30,7 @@ using System.Globalization;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
+using Cam3D = ValvoNia.Cad.Cam3D.Cam3D;
 
 namespace Jalvavel.Interfaces.Plm.Velsato.Export
 {
@@ -68,7 +69,8 @@ namespace Jalvavel.Interfaces.Plm.Velsato.Export
         /// Obtient le libellé de l'export lié au projet
         /// </summary>
         /// <returns>Retourne le libellé de l'export</returns>
-        public string Name => Resources.String7733;
+        // another version's numbered resource String7733, read by its name from the project's resources (its text did not come)
+        public string Name => Properties.Resources.ResourceManager.GetString("String7733", Properties.Resources.Culture);
 
         /// <summary>
         /// Gets the type of workstation of this link.
@@ -223,7 +225,8 @@ namespace Jalvavel.Interfaces.Plm.Velsato.Export
                             var progress = 0;
                             using (var cam3DNestBarTable = new Cam3DNestBarTableManager(nestBarTable))
                             {
-                                cam3DNestBarTable.Context.Level = Cam3DUpdateLevel.Internal | Cam3DUpdateLevel.Project | Cam3DUpdateLevel.ProjectCAMDatas;
+                                // another version's Internal | Project | ProjectCAMDatas levels: this tree's full model-build level (as the Elrarel export)
+                                cam3DNestBarTable.Context.Level = Cam3DUpdateLevel.Complete;
                                 cam3DNestBarTable.Load();
                                 var tableRowsCount = 0;
                                 foreach (var barRowManager in cam3DNestBarTable.Rows)
@@ -298,9 +301,8 @@ namespace Jalvavel.Interfaces.Plm.Velsato.Export
 
                             using(var cam3DPartTable = new Cam3DPartTableManager(partTable))
                             {
-                                cam3DPartTable.Context.Level =
-                                    Cam3DUpdateLevel.ProjectCAMDatas |
-                                    Cam3DUpdateLevel.Optimizing;
+                                // another version's ProjectCAMDatas | Optimizing levels: this tree's full model-build level (as the Elrarel export)
+                                cam3DPartTable.Context.Level = Cam3DUpdateLevel.Complete;
 
                                 cam3DPartTable.Load();
                                 foreach (var partRow in cam3DPartTable.Rows)

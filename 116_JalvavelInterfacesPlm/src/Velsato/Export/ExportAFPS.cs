@@ -18,10 +18,6 @@ using System.IO;
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
-using Jalvavel.Fnc.Export;
-using Jalvavel.Fnc.Import;
-using Jalvavel.Fnc.Import.Fastcam;
-using Jalvavel.Fnc.Import.Generic;
 using VelviLor;
 using Jalvavel.Forms;
 using Jalvavel.Interfaces.Plm.Common;
@@ -226,8 +222,8 @@ namespace Jalvavel.Interfaces.Plm.Velsato.Export
                 this.Srs = barNesting.CutsDistance;
                 options.Sc = this.Sc;
                 options.Sl = this.Sl;
-                // The end scrap is stored in options.Sp, not in an end-scrap field.
-                options.Sp = this.Esc;
+                // The end scrap is stored in options.Jalvavel (its field sp), not in an end-scrap field.
+                options.Jalvavel = this.Esc;
                 options.Srs = this.Srs;
 
                 this.ScrapSize = barNesting.ScrapLength;
@@ -254,11 +250,11 @@ namespace Jalvavel.Interfaces.Plm.Velsato.Export
                 // Adds the quadrant to the shared nesting object, not only to this export.
                 barNesting.GetNesting().AddQuadrant(QuadrantType.InnerRight);
 
-                var barToolings = new NestingToolingData(barNesting, options.Rotations, options.Quadrant, OriginType.DownLeftFace, null);
+                var barToolings = new NestingToolingData(barNesting, options.Rotations, options.Quadrant, OriginType.BottomLeft, null);
                 // The toolings are sorted by X so that breaks are counted and offset in bar order.
                 List<Tuple<PartTooling, double>> allToolingsXYZ = barToolings.NestingDistinctToolings.OrderBy(tuple => tuple.Item2).ToList();
 
-                this.iBreakCount = allToolingsXYZ.Where(t => t.Item1.ToolingType == ToolingType.Breaking).ToList().Count;
+                this.iBreakCount = allToolingsXYZ.Where(t => t.Item1.ToolingType == ToolingType.Break).ToList().Count;
 
                 // A mid remnant is inserted only on Siemens840Di when the scrap is under 200. For
                 // example, a scrap of 150 shifts every tooling after the break before the last by
@@ -279,10 +275,10 @@ namespace Jalvavel.Interfaces.Plm.Velsato.Export
                 punchingDevices = new List<PunchingDevice> { options.Device1, options.Device2, options.Device3, options.Device4, options.Device5, options.Device6 };
                 dic_partsProfilesNames = GetAllPartsProfilesNames(barNesting);
 
-                List<Tuple<PartTooling, double>> drillingList = allToolingsXYZ.Where(tuple => tuple.Item1.ToolingType == ToolingType.DrillingMark).ToList();
+                List<Tuple<PartTooling, double>> drillingList = allToolingsXYZ.Where(tuple => tuple.Item1.ToolingType == ToolingType.Hole).ToList();
 
                 // Keeps one hole per distinct diameter and plane, so the setup dialog lists each
-                // tool need once. The casts assume every DrillingMark tooling is a PartHole.
+                // tool need once. The casts assume every Hole tooling is a PartHole.
                 var holeGroups = drillingList
                     .Select(tuple => (PartHole)tuple.Item1)
                     .ToList()
@@ -322,7 +318,7 @@ namespace Jalvavel.Interfaces.Plm.Velsato.Export
 
                 foreach (Tuple<PartTooling, double> tooling in allToolingsXYZ)
                 {
-                    if (tooling.Item1.ToolingType == ToolingType.Breaking || tooling.Item1.ToolingType == ToolingType.DrillingMark || tooling.Item1.ToolingType == ToolingType.Signoscript)
+                    if (tooling.Item1.ToolingType == ToolingType.Break || tooling.Item1.ToolingType == ToolingType.Hole || tooling.Item1.ToolingType == ToolingType.Marking)
                         tor.Add(new Usi(tooling, options, barNesting, 0));
                 }
                 // CNFileGen sorts again after splitting the marking text, so this order is only
@@ -382,7 +378,7 @@ namespace Jalvavel.Interfaces.Plm.Velsato.Export
         {
             List<RotationType> ret = new List<RotationType>();
 
-            SymmetryType symType = SymmetryType.Default;
+            SymmetryType symType = SymmetryType.None;
             switch (profile.Type)
             {
                 case SectionType.IProfile:
@@ -394,7 +390,7 @@ namespace Jalvavel.Interfaces.Plm.Velsato.Export
                 case SectionType.UProfile:
                     symType = options.Export.Symmetries.UProfileSymmetry;
                     break;
-                case SectionType.SquareBarProfile:
+                case SectionType.BProfile:
                     symType = options.Export.Symmetries.BProfileSymmetry;
                     break;
                 case SectionType.CProfile:
@@ -413,17 +409,17 @@ namespace Jalvavel.Interfaces.Plm.Velsato.Export
             options.SecType = profile.Type;
             switch (symType)
             {
-                case SymmetryType.YSymmetric:
+                case SymmetryType.SymmetryY:
                     this.Dir = !this.Dir;
                     break;
-                case SymmetryType.XSymmetric:
+                case SymmetryType.SymmetryX:
                     this.bProfileSymmetric = !this.bProfileSymmetric;
                     break;
-                case SymmetryType.XySymmetric:
+                case SymmetryType.SymmetryXY:
                     this.Dir = !this.Dir;
                     this.bProfileSymmetric = !this.bProfileSymmetric;
                     break;
-                case SymmetryType.Default:
+                case SymmetryType.None:
                 default:
                     break;
             }
@@ -474,7 +470,7 @@ namespace Jalvavel.Interfaces.Plm.Velsato.Export
 
             foreach (var tuple in toolingsTuple)
             {
-                if (tuple.Item1.ToolingType == ToolingType.Breaking)
+                if (tuple.Item1.ToolingType == ToolingType.Break)
                 {
                     // Breaks after the remnant point are skipped entirely, so the last break never
                     // reaches the output.
@@ -652,7 +648,7 @@ namespace Jalvavel.Interfaces.Plm.Velsato.Export
 
                 List<Usi> fixedBreaks = barToolingsXYZ.OrderBy(tooling => tooling.X).ToList();
 
-                Usi lastBreak1 = fixedBreaks.LastOrDefault(t => t.Tooling.ToolingType == ToolingType.Breaking);
+                Usi lastBreak1 = fixedBreaks.LastOrDefault(t => t.Tooling.ToolingType == ToolingType.Break);
 
                 List<Usi> usiMark = new List<Usi>();
                 List<Usi> Xto = new List<Usi>();
@@ -662,7 +658,7 @@ namespace Jalvavel.Interfaces.Plm.Velsato.Export
                 // B at 110. The combined list is then re-sorted by X.
                 foreach (Usi tooling in fixedBreaks)
                 {
-                    if (tooling.Tooling.ToolingType == ToolingType.Signoscript)
+                    if (tooling.Tooling.ToolingType == ToolingType.Marking)
                     {
                         PartMarking marking = (PartMarking)tooling.Tooling;
                         // Signomat spaces the characters by the marking tool offset. Signoscript
@@ -680,7 +676,7 @@ namespace Jalvavel.Interfaces.Plm.Velsato.Export
                             usi.X = markTemp.Point.X;
                             usi.Y = markTemp.Point.Y;
                             usi.Z = markTemp.Point.Z;
-                            usi.ToolingType = ToolingType.Signoscript;
+                            usi.ToolingType = ToolingType.Marking;
                             usi.Rep = tooling.Rep;
                             usiMark.Add(usi);
                         }
@@ -796,16 +792,16 @@ namespace Jalvavel.Interfaces.Plm.Velsato.Export
                     #endregion repuxe
                     switch (usi.Tooling.ToolingType)
                     {
-                        case ToolingType.DrillingMark:
+                        case ToolingType.Hole:
 
                             outAFPSLines = WriteDrilling(usi);
                             LastLineCode = ih.ffq(79);
                             break;
-                        case ToolingType.Signoscript:
+                        case ToolingType.Marking:
 
                             outAFPSLines = WriteMarking(usi);
                             break;
-                        case ToolingType.Breaking:
+                        case ToolingType.Break:
                             // This is compared by reference to the last break in X order, so iPos2
                             // is set only when that exact entry is written.
                             if (usi == lastBreak1)

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using ValvoNia.Cad;
 using ValvoNia.Cad.Cam3D;
 using ValvoNia.Cad.Cam3D.BaseData;
-using ValvoNia.Cad.Cam3D.Machines;
 using ValvoNia.Cad.Cam3D.Optimizing;
 using ValvoNia.Cad.Cam3D.ProjectStructure;
 using ValvoNia.Cad.Cam3D.Toolings;
@@ -14,7 +13,6 @@ using Jalvavel.Forms.Data;
 using Jalvavel.Forms.Plm;
 using Jalvavel.Interfaces.Plm.Common;
 using Jalvavel.Interfaces.Plm.Velsato.Export;
-using Jalvavel.Interfaces.Plm.WS1;
 using ZalneBex;
 
 namespace Jalvavel.Interfaces.Plm.Velsato.Export

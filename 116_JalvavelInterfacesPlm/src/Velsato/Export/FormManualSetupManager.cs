@@ -9,6 +9,7 @@ using ValvoNia.Cad.Cam3D.Toolings;
 using ValvoNia.UI;
 using ElnoRa;
 using Jalvavel.Forms;
+using SpComboBox = ValvoNia.UI.SpComboBox;
 
 namespace Jalvavel.Interfaces.Plm.Velsato.Export
 {

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using ValvoNia.Base;
-using ValvoNia.Base.ExtensionMethods;
+using ValvoNia.Base.Extensions;
 using ValvoNia.Cad;
 using ValvoNia.Cad.Cam3D;
 using ValvoNia.Cad.Cam3D.BaseData;
