@@ -41,9 +41,6 @@ namespace DevComponents.DotNetBar.Schedule
 
         public event EventHandler<PostRenderWeekDayHeaderEventArgs> PostRenderWeekDayHeader;
 
-        /// <summary>Raised when an item was moved or resized in the view (the view lays out no items, so it raises none).</summary>
-        public event EventHandler<AppointmentViewChangedEventArgs> AppointmentViewChanged;
-
         /// <summary>The entries the view shows; a new model drops the item views of the old one.</summary>
         public CalendarModel CalendarModel
         {

@@ -44,12 +44,6 @@ namespace devDept.Eyeshot.Entities
         }
 
         /// <summary>Booleans belong to the modelling kernel: the stand-in answers null, the failed operation.</summary>
-        public static Solid[] Union(Solid a, Solid b, double tolerance)
-        {
-            return null;
-        }
-
-        /// <summary>Booleans belong to the modelling kernel: the stand-in answers null, the failed operation.</summary>
         public static Solid[] Union(System.Collections.Generic.IList<Solid> solids)
         {
             return null;
