@@ -276,7 +276,7 @@ namespace NormeLin.Application.Tests
         }
 
         [Fact]
-        public async Task AddTreatment_LinksItsTreatmentToolings_AndOneNamingAPaintingToolingIsRefused()
+        public async Task AddTreatment_LinksItsTreatmentToolings_OneNamingAPaintingToolingIsRefused_AndDeleteTakesItsLinks()
         {
             var galvanizing = new ZalneBex.Default.Entities.Common.Tooling.ToolingEntity { CompanyId = 78, Name = "ZINC BATH", ToolingCorrelation = ZalneBex.Default.Enums.ToolingCorrelationEntity.Treatment };
             var primer = new ZalneBex.Default.Entities.Common.Tooling.ToolingEntity { CompanyId = 78, Name = "PRIMER 2", ToolingCorrelation = ZalneBex.Default.Enums.ToolingCorrelationEntity.Painting };
@@ -290,6 +290,33 @@ namespace NormeLin.Application.Tests
             Assert.True(added.IsSuccess, added.Error?.Message);
             Assert.Equal(("GALVANIZED", galvanizing.Id), (added.Value.Name, Assert.Single(added.Value.TreatmentToolings!).ToolingId));
             Assert.Equal(NormeLin.Services.DataBase.Materials.MaterialValidationErrorMessages.TooMuchTreatmentToolingIndirect, refused.Error.Message);
+
+            var deleted = await Sender().Send(new NormeLin.HttpServices.Treatments.Endpoints.Delete.DeleteTreatmentCommandDto(added.Value.Id));
+            using var scope = program.CreateScope();
+            Assert.True(deleted.IsSuccess, deleted.Error?.Message);
+            Assert.DoesNotContain(scope.ServiceProvider.GetRequiredService<DataDbContext>().TreatmentToolings, link => link.TreatmentId == added.Value.Id);
+        }
+
+        [Fact]
+        public async Task AddPainting_LinksItsPaintingToolings_OneNamingATreatmentToolingIsRefused_AndDeleteTakesItsLinks()
+        {
+            var primer = new ZalneBex.Default.Entities.Common.Tooling.ToolingEntity { CompanyId = 79, Name = "PRIMER 3", ToolingCorrelation = ZalneBex.Default.Enums.ToolingCorrelationEntity.Painting };
+            var zincBath = new ZalneBex.Default.Entities.Common.Tooling.ToolingEntity { CompanyId = 79, Name = "ZINC BATH 2", ToolingCorrelation = ZalneBex.Default.Enums.ToolingCorrelationEntity.Treatment };
+            await Stored(primer, zincBath);
+            NormeLin.HttpServices.Paintings.Dto.DataPaintingDto Painting(string name, int toolingId) => new(name, 80, NormeLin.HttpServices.Toolings.Dto.ToolingPartTypeDto.AllParts,
+                NormeLin.HttpServices.Toolings.Dto.ToolingStatusDto.AllowMachining, false, true, true, true, [toolingId]);
+
+            var added = await Sender().Send(new NormeLin.HttpServices.Paintings.Endpoints.Add.AddPaintingCommandDto(Painting("RAL 7035", primer.Id), 79));
+            var refused = await Sender().Send(new NormeLin.HttpServices.Paintings.Endpoints.Add.AddPaintingCommandDto(Painting("RAL 9005", zincBath.Id), 79));
+
+            Assert.True(added.IsSuccess, added.Error?.Message);
+            Assert.Equal(("RAL 7035", 80d, primer.Id), (added.Value.Name, added.Value.Thickness!.Value, Assert.Single(added.Value.PaintingToolings!).ToolingId));
+            Assert.Equal("No existen herramientas para mecanizado.", refused.Error.Message);
+
+            var deleted = await Sender().Send(new NormeLin.HttpServices.Paintings.Endpoints.Delete.DeletePaintingCommandDto(added.Value.Id));
+            using var scope = program.CreateScope();
+            Assert.True(deleted.IsSuccess, deleted.Error?.Message);
+            Assert.DoesNotContain(scope.ServiceProvider.GetRequiredService<DataDbContext>().PaintingToolings, link => link.PaintingId == added.Value.Id);
         }
     }
 }

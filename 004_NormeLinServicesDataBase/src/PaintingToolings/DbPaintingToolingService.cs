@@ -13,7 +13,7 @@ public class DbPaintingToolingService(
 	ILogger<DbPaintingToolingService> logger,
 	IPaintingToolingRepository repository,
 	AutoMapper.IMapper mapper,
-	Model.Core.IUnitOfWork unitOfWork,
+	IUnitOfWork unitOfWork,
 	IServiceProvider serviceProvider)
 	: BaseDbDomainService<IPaintingToolingRepository, PaintingToolingEntity, PaintingToolingLink>(
 			repository, mapper, unitOfWork, serviceProvider)
@@ -30,7 +30,7 @@ public class DbPaintingToolingService(
 		return result;
 	}
 
-	public async Task<IReadOnlyDictionary<int, IReadOnlyList<PaintingToolingEntity>>?> GetByPaintingIdsDictionary(IEnumerable<int> paintingIds, CancellationToken cancellationToken)
+	public async Task<IReadOnlyDictionary<int, IReadOnlyList<PaintingToolingEntity>>?> GetByPaintingIdsAsDictionary(IEnumerable<int> paintingIds, CancellationToken cancellationToken)
 	{
 		bug.LogTrace(nameof(GetByPaintingIds));
 		var paintingToolingList = await GetByPaintingIds(paintingIds, cancellationToken).ConfigureAwait(false);
@@ -41,19 +41,19 @@ public class DbPaintingToolingService(
 		return result;
 	}
 
-	public async Task<Result<IReadOnlyList<PaintingToolingLink>?>> GetLinks(IEnumerable<int> paintingIds, CancellationToken cancellationToken, PaintingToolingLink.ExpandLinks? expandLinks)
+	public async Task<Result<IReadOnlyList<PaintingToolingLink>>> GetByPaintingIds(IEnumerable<int> paintingIds, PaintingToolingLink.ExpandLinks? expandLinks, CancellationToken cancellationToken)
 	{
 		var paintingToolingList = await GetByPaintingIds(paintingIds, cancellationToken).ConfigureAwait(false);
 		var paintingToolingLinks = Mapper.Map<IReadOnlyList<PaintingToolingLink>>(paintingToolingList);
 		var populateResult = await PopulateLinks(paintingToolingLinks, expandLinks, cancellationToken).ConfigureAwait(false);
-		if(!populateResult.IsSuccess)
+		if(populateResult is ValidationResult validationResult)
 		{
 			// Mapped links are discarded on failure; callers get only the errors, never a
 			// partially populated list.
-			return ValidationResult<IReadOnlyList<PaintingToolingLink>?>.WithErrors(populateResult.Errors.ToArray());
+			return ValidationResult<IReadOnlyList<PaintingToolingLink>>.WithErrors(validationResult.Errors.ToArray());
 		}
 
-		return Result.Success<IReadOnlyList<PaintingToolingLink>?>(paintingToolingLinks);
+		return Result.Success<IReadOnlyList<PaintingToolingLink>>(paintingToolingLinks);
 	}
 
 	public async Task<Result> PopulateLinks(IReadOnlyList<PaintingToolingLink>? paintingToolingList, PaintingToolingLink.ExpandLinks? expandLinks, CancellationToken cancellationToken)

@@ -21,7 +21,7 @@ namespace NormeLin.Services.DataBase.PaintingToolings
 			// the linked tooling through the ToolingLink map.
 			CreateMap<PaintingToolingEntity, PaintingToolingLink>()
 				.ConvertUsing((source, dest, context) => new PaintingToolingLink   { 
-					Action = DomainAction.Retrieved,
+					Action = DomainAction.Fetched,
 					Id = source.ToolingId,
 					Data = context.Mapper.Map<PaintingTooling>(source),
 					CreationDate = source.CreationDate,

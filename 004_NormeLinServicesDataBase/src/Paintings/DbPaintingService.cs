@@ -3,15 +3,12 @@ using FluentValidation;
 using FluentValidation.Results;
 using Microsoft.Extensions.Logging;
 using GarteVia.Core.Messaging;
-using GarteVia.Core.SqlData.Authorization;
 using GarteVia.Core.SqlData.Services;
 using GarteVia.Core.SqlData.Services.Database;
 using NormeLin.Lib;
 using NormeLin.Lib.Enums;
 using NormeLin.Paintings;
-using NormeLin.Paintings.Queries;
 using NormeLin.PaintingToolings;
-using NormeLin.PaintingToolings.Queries;
 using NormeLin.Services.DataBase.PaintingToolings;
 using NormeLin.Services.DataBase.Suppliers;
 using NormeLin.Services.DataBase.Toolings;
@@ -20,14 +17,15 @@ using ZalneBex.Core;
 using ZalneBex.Default.Entities.Common.Painting;
 using ZalneBex.Default.Entities.Common.PaintingTooling;
 using ZalneBex.Default.Entities.Common.Tooling;
-using ZalneBex.Default.Entities.Stock;
+using ZalneBex.Default.Entities.Stock.StockArticle;
 using ZalneBex.Default.Enums;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
-using static NormeLin.Paintings.Queries.PaintingResults;
+using static NormeLin.Services.DataBase.Paintings.PaintingResults;
+using ValidationResult = GarteVia.Core.Messaging.ValidationResult;
 
 namespace NormeLin.Services.DataBase.Paintings
 {
@@ -123,7 +121,7 @@ namespace NormeLin.Services.DataBase.Paintings
             bool hasPaintingTooling, bool isSubcontractingEnabled
         )
         {
-            _logger.LogTrace($"{nameof(PaintingRepository)}.PreparePaintingEntityForAdd() called.");
+            _logger.LogTrace($"{nameof(DbPaintingService)}.PreparePaintingEntityForAdd() called.");
             return PreparePaintingEntity(paintingToPrepare, false, 0, null, hasPaintingTooling, isSubcontractingEnabled);
         }
 
@@ -135,7 +133,7 @@ namespace NormeLin.Services.DataBase.Paintings
             Painting paintingToPrepare, int id,
             IReadOnlyList<PaintingEntity> existingPaintingList, bool hasPaintingTooling, bool isSubcontractingEnabled)
         {
-            _logger.LogTrace($"{nameof(PaintingRepository)}.PreparePaintingEntityForUpdate() called.");
+            _logger.LogTrace($"{nameof(DbPaintingService)}.PreparePaintingEntityForUpdate() called.");
             return PreparePaintingEntity(paintingToPrepare, true, id, existingPaintingList, hasPaintingTooling, isSubcontractingEnabled);
         }
 
@@ -196,7 +194,7 @@ namespace NormeLin.Services.DataBase.Paintings
             // This check always runs, even when nothing was loaded, and its result overrides any
             // hasPaintingTooling value the caller had earlier.
             Result<bool> hasToolingAccessResult =
-                await toolingService.GetHasToolingForCorrelation(null, ToolingCorrelation.HeatTreatment,
+                await toolingService.GetHasToolingForCorrelation(null, ToolingCorrelation.Painting,
                     cancellationToken);
             bool hasPaintingTooling = hasToolingAccessResult.Value;
 
@@ -225,16 +223,16 @@ namespace NormeLin.Services.DataBase.Paintings
             {
                 if (paintingLink.ToolingIds != null && paintingLink.ToolingIds.Any())
                 {
-                    validations?.Add(new ValidationFailure(nameof(Painting.ToolingIds), "No existen herramientas para tratamiento made in abtetitos"));
+                    validations?.Add(new ValidationFailure(nameof(PaintingLink.ToolingIds), "No existen herramientas para tratamiento made in abtetitos"));
                 }
                 return;
             }
 
-            // One tooling of any other correlation than Machining rejects the whole painting and
+            // One tooling of any other correlation than Painting rejects the whole painting and
             // stops before any link is prepared.
-            if (existingToolingList?.Any(tol => tol.ToolingCorrelation != ToolingCorrelationEntity.Machining) == true)
+            if (existingToolingList?.Any(tol => tol.ToolingCorrelation != ToolingCorrelationEntity.Painting) == true)
             {
-                validations?.Add(new ValidationFailure(nameof(Painting.ToolingIds), "No existen herramientas para mecanizado."));
+                validations?.Add(new ValidationFailure(nameof(PaintingLink.ToolingIds), "No existen herramientas para mecanizado."));
                 return;
             }
 
@@ -267,7 +265,7 @@ namespace NormeLin.Services.DataBase.Paintings
             else
             {
                 // A failed diff is reported under PaintingToolingList, not ToolingIds.
-                validations?.Add(new ValidationFailure(nameof(Painting.PaintingToolingList), entityListsResult.Error.Message));
+                validations?.Add(new ValidationFailure(nameof(PaintingLink.PaintingToolings), entityListsResult.Error.Message));
             }
         }
 
@@ -291,20 +289,20 @@ namespace NormeLin.Services.DataBase.Paintings
             await UnitOfWork.SaveChangesAsync(cancellationToken);
         }
 
-        public override async Task<Result<PaintingLink>> GetById(int id,
+        public async Task<Result<PaintingLink>> GetById(int id,
             PaintingLink.ExpandLinks? expandLinks,
             PaintingToolingLink.ExpandLinks? paintingToolingExpandLinks,
             CancellationToken cancellationToken)
         {
-            _logger.LogTrace($"{nameof(PaintingRepository)}.GetByIdAsync() called.");
+            _logger.LogTrace($"{nameof(DbPaintingService)}.GetByIdAsync() called.");
             return await GetById(id, null,
                 async paintingLink => await GetForExpandLinks([paintingLink], expandLinks, paintingToolingExpandLinks, cancellationToken),
                 false, cancellationToken);
         }
 
-        public override async Task<Result<int>> DeleteById(int id, CancellationToken cancellationToken)
+        public async Task<Result<int>> Delete(int id, CancellationToken cancellationToken)
         {
-            _logger.LogTrace($"{nameof(DbPaintingService)} DeleteById({id}) called.");
+            _logger.LogTrace($"{nameof(DbPaintingService)} Delete({id}) called.");
             // Any failure or zero count from the batch delete is reported as not found for this
             // id.
             var result = await DeleteByIds(new List<int> { id }, cancellationToken);
@@ -312,23 +310,23 @@ namespace NormeLin.Services.DataBase.Paintings
                 : Result.NotFound<int>(BaseDbServiceError.EntityNotFound(id));
         }
 
-        public override async Task<Result<IReadOnlyList<PaintingLink>>> GetByIds(IEnumerable<int> ids,
+        public async Task<Result<IReadOnlyList<PaintingLink>>> GetByIds(IEnumerable<int> ids,
             PaintingLink.ExpandLinks? expandLinks,
             PaintingToolingLink.ExpandLinks? paintingToolingExpandLinks,
             CancellationToken cancellationToken)
         {
-            _logger.LogTrace($"{nameof(PaintingRepository)}.GetByIdsAsync() called.");
+            _logger.LogTrace($"{nameof(DbPaintingService)}.GetByIdsAsync() called.");
             return await GetByIds(ids, null, async paintingList =>
                 await GetForExpandLinks(paintingList, expandLinks, paintingToolingExpandLinks, cancellationToken),
                 false, cancellationToken);
         }
 
-        public override async Task<Result<IReadOnlyList<PaintingLink>>> GetAll(
+        public async Task<Result<IReadOnlyList<PaintingLink>>> GetAll(
             PaintingLink.ExpandLinks? expandLinks,
             PaintingToolingLink.ExpandLinks? paintingToolingExpandLinks,
             CancellationToken cancellationToken)
         {
-            _logger.LogTrace($"{nameof(PaintingRepository)}.GetAll() called.");
+            _logger.LogTrace($"{nameof(DbPaintingService)}.GetAll() called.");
             return await GetAll(null, async paintingList =>
                 await GetForExpandLinks(paintingList, expandLinks, paintingToolingExpandLinks, cancellationToken),
                 false, cancellationToken);
@@ -338,9 +336,9 @@ namespace NormeLin.Services.DataBase.Paintings
         /// Removes each painting together with its tooling links and commits both in one save; an
         /// empty or null id list, or ids matching no painting, fails with InvalidResponse.
         /// </summary>
-        public async Task<Result<int>> DeleteByIds(IEnumerable<int> ids, CancellationToken cancellationToken)
+        public new async Task<Result<int>> DeleteByIds(IEnumerable<int> ids, CancellationToken cancellationToken)
         {
-            _logger.LogTrace($"{nameof(PaintingRepository)}.DeleteByIds() called.");
+            _logger.LogTrace($"{nameof(DbPaintingService)}.DeleteByIds() called.");
 
             if (ids is not null && ids.Any())
             {
@@ -374,10 +372,10 @@ namespace NormeLin.Services.DataBase.Paintings
                 return Result.Failure<int>(Error.InvalidResponse());
         }
 
-        public async Task<Result<IReadOnlyDictionary<int, ForStockArticle>>> GetArticlePaintingNameDictionaryFor(
-              StockArticle.StockArticleFilter? filters, CancellationToken cancellationToken)
+        public async Task<Result<IReadOnlyDictionary<int, ForStockArticle>>> GetForStockArticle(
+              StockArticleFilter? filters, CancellationToken cancellationToken)
         {
-            _logger.LogTrace($"{nameof(PaintingRepository)}.GetForArticlePaintingName() called.");
+            _logger.LogTrace($"{nameof(DbPaintingService)}.GetForArticlePaintingName() called.");
             var result = await Repository.GetForStockArticle(filters, cancellationToken);
             // Dictionary.Add throws on a repeated StockArticleId, so the repository must return at
             // most one row per stock article.

@@ -1,3 +1,4 @@
+using AutoMapper;
 using GarteVia.Core.SqlData.Extensions.Data;
 using NormeLin.Lib.Enums;
 using NormeLin.Paintings;

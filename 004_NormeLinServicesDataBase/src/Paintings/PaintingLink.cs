@@ -1,7 +1,5 @@
 using NormeLin.Paintings;
 using NormeLin.Services.DataBase.PaintingToolings;
-using NormeLin.Services.DataBase.Tooling;
-using NormeLin.Services.DataBase.ToolLists;
 
 namespace NormeLin.Services.DataBase.Paintings;
 

@@ -1,5 +1,4 @@
 using System.Diagnostics.CodeAnalysis;
-using Jalvavel.Serialization;
 
 namespace NormeLin.Services.DataBase.Paintings;
 

@@ -1,3 +1,4 @@
+using FluentValidation;
 using GarteVia.Core.SqlData.Extensions.Data;
 using NormeLin.Paintings;
 

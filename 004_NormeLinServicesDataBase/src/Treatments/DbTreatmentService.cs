@@ -125,8 +125,12 @@ public partial class DbTreatmentService: BaseDbIdDomainService<ITreatmentReposit
         return await this.AddOrUpdate(companyIdForLists, treatmentList, false, true, cancellationToken);
     }
 
-    public async Task<Result<int>> Remove(IEnumerable<int> ids, CancellationToken cancellationToken) {
-        this.logger.LogTrace(nameof(this.Remove));
+    /// <summary>
+    /// The treatments' delete by ids (the delete route's DeleteByIds; another version named it Remove): their tooling
+    /// links go with them.
+    /// </summary>
+    public new async Task<Result<int>> DeleteByIds(IEnumerable<int> ids, CancellationToken cancellationToken) {
+        this.logger.LogTrace(nameof(this.DeleteByIds));
 
         // A null or empty id set fails at once, before any service lookup or query.
         if (!(ids?.Any() ?? false)) {

@@ -12,6 +12,8 @@ using ZalneBex.Default.Entities.Common.Product;
 using ZalneBex.Default.Entities.Common.Profile;
 using ZalneBex.Default.Entities.Common.Storage;
 using ZalneBex.Default.Entities.Common.Tooling;
+using ZalneBex.Default.Entities.Common.Painting;
+using ZalneBex.Default.Entities.Common.PaintingTooling;
 using ZalneBex.Default.Entities.Common.Treatment;
 using ZalneBex.Default.Entities.Common.TreatmentTooling;
 using ZalneBex.Default.Entities.Common.Unit;
@@ -26,7 +28,7 @@ namespace NormeLin.Services.SqlData;
 /// </summary>
 public class DataInMemoryModelCustomizer(ModelCustomizerDependencies dependencies) : ModelCustomizer(dependencies)
 {
-    public static readonly IReadOnlySet<Type> KeptEntityTypes = new HashSet<Type> { typeof(ProfileEntity), typeof(AddressTypeEntity), typeof(FunctionalFamilyEntity), typeof(CompanyEntity), typeof(LocationEntity), typeof(CountryEntity), typeof(AddressEntity), typeof(ContactEntity), typeof(UserEntity), typeof(MaterialTypeEntity), typeof(ProductEntity), typeof(UnitEntity), typeof(StorageEntity), typeof(ToolingEntity), typeof(TreatmentEntity), typeof(TreatmentToolingEntity) };
+    public static readonly IReadOnlySet<Type> KeptEntityTypes = new HashSet<Type> { typeof(ProfileEntity), typeof(AddressTypeEntity), typeof(FunctionalFamilyEntity), typeof(CompanyEntity), typeof(LocationEntity), typeof(CountryEntity), typeof(AddressEntity), typeof(ContactEntity), typeof(UserEntity), typeof(MaterialTypeEntity), typeof(ProductEntity), typeof(UnitEntity), typeof(StorageEntity), typeof(ToolingEntity), typeof(TreatmentEntity), typeof(TreatmentToolingEntity), typeof(PaintingEntity), typeof(PaintingToolingEntity) };
 
     public override void Customize(ModelBuilder modelBuilder, DbContext context)
     {

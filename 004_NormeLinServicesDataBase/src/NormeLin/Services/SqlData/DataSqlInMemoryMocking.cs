@@ -17,6 +17,8 @@ using NormeLin.Services.DataBase.Products;
 using NormeLin.Services.DataBase.Profiles;
 using NormeLin.Services.DataBase.Storages;
 using NormeLin.Services.DataBase.Toolings;
+using NormeLin.Services.DataBase.Paintings;
+using NormeLin.Services.DataBase.PaintingToolings;
 using NormeLin.Services.DataBase.Treatments;
 using NormeLin.Services.DataBase.TreatmentToolings;
 using NormeLin.Services.DataBase.Units;
@@ -36,6 +38,8 @@ using ZalneBex.Default.Entities.Common.Product;
 using ZalneBex.Default.Entities.Common.Profile;
 using ZalneBex.Default.Entities.Common.Storage;
 using ZalneBex.Default.Entities.Common.Tooling;
+using ZalneBex.Default.Entities.Common.Painting;
+using ZalneBex.Default.Entities.Common.PaintingTooling;
 using ZalneBex.Default.Entities.Common.Treatment;
 using ZalneBex.Default.Entities.Common.TreatmentTooling;
 using ZalneBex.Default.Entities.Common.Unit;
@@ -76,6 +80,8 @@ public static class DataSqlInMemoryMocking
         services.AddScoped<IToolingRepository, ToolingInMemoryRepository>();
         services.AddScoped<ITreatmentRepository, TreatmentInMemoryRepository>();
         services.AddScoped<ITreatmentToolingRepository, TreatmentToolingInMemoryRepository>();
+        services.AddScoped<IPaintingRepository, PaintingInMemoryRepository>();
+        services.AddScoped<IPaintingToolingRepository, PaintingToolingInMemoryRepository>();
         services.AddAutoMapper(typeof(ProfileEntityMapper).Assembly);
         services.TryAddSingleton(typeof(IApplicationParameterService<DataParameters>), typeof(DataInMemoryParameterService<DataParameters>));
 
@@ -94,6 +100,8 @@ public static class DataSqlInMemoryMocking
         services.AddDataService<DbToolingService, ToolingLink, ToolingEntity>();
         services.AddDataService<DbTreatmentService, TreatmentLink, TreatmentEntity>();
         services.AddDataService<DbTreatmentToolingService, TreatmentToolingLink, TreatmentToolingEntity>();
+        services.AddDataService<DbPaintingService, PaintingLink, PaintingEntity>();
+        services.AddDataService<DbPaintingToolingService, PaintingToolingLink, PaintingToolingEntity>();
         // The user service is of 154's id-service kind, not a domain service: registered under its interface.
         services.AddScoped<IDbUserService, DbUserService>();
         return services;

@@ -22,6 +22,15 @@ public class PaintingDtoMapper:Profile
         // DataDto     
         
         CreateMap<DataPaintingDto, PaintingLink>() 
-            .ForMember(c => c.Painting, opt => opt.MapFrom(c => c));
+            .ForMember(c => c.Data, opt => opt.MapFrom(c => c));
+
+        // Written here (as the treatment DTO mapper's): Painting <-> DataPaintingDto, Painting -> PaintingDto, and the link
+        // to PaintingDto through its Data, which the handlers map with.
+        CreateMap<Painting, DataPaintingDto>().ReverseMap();
+
+        CreateMap<Painting, PaintingDto>().ReverseMap();
+
+        CreateMap<PaintingLink, PaintingDto>()
+            .IncludeMembers(s => s.Data);
     }
 }

@@ -1,5 +1,4 @@
 using AutoMapper;
-using GarteVia.Core.SqlData.Links;
 using NormeLin.HttpServices.Paintings.Dto;
 using NormeLin.PaintingToolings;
 using NormeLin.Services.DataBase.PaintingToolings;

@@ -5,6 +5,7 @@ using GarteVia.Core.SqlData.Endpoints.Add;
 using NormeLin.HttpServices.Paintings.Dto;
 using NormeLin.HttpServices.Paintings.Endpoints.Add;
 using NormeLin.Services.DataBase.Paintings;
+using NormeLin.Paintings;
 
 namespace NormeLin.Application.Paintings.Endpoints.Add
 {

@@ -1,6 +1,5 @@
 using AutoMapper;
 using Microsoft.Extensions.Logging;
-using GarteVia.Core.Endpoints.Base.Handlers;
 using NormeLin.HttpServices.Paintings.Dto;
 using NormeLin.HttpServices.Paintings.Endpoints.Add;
 using NormeLin.Services.DataBase.Paintings;
@@ -11,7 +10,7 @@ namespace NormeLin.Application.Paintings.Endpoints.Add;
 /// All add behaviour comes from the base handler; this type only fixes the command, response,
 /// database service and stored record types.
 /// </summary>
-public class AddPaintingHandler : AddCommandHandler<AddPaintingCommandDto, PaintingDto, IDbPaintingService,
+public partial class AddPaintingHandler : AddCommandHandler<AddPaintingCommandDto, PaintingDto, IDbPaintingService,
     DataPaintingDto>
 {
     public AddPaintingHandler(ILogger<AddPaintingHandler> logger, IMapper mapper,

@@ -4,6 +4,7 @@ using GarteVia.Core;
 using GarteVia.Core.SqlData.Endpoints.DeleteById;
 using NormeLin.HttpServices.Paintings.Endpoints.Delete;
 using NormeLin.Services.DataBase.Paintings;
+using NormeLin.Paintings;
 
 namespace NormeLin.Application.Paintings.Endpoints.Delete
 {

@@ -1,7 +1,6 @@
 using AutoMapper;
 using Microsoft.Extensions.Logging;
 using GarteVia.Core.Messaging;
-using GarteVia.Core.SqlData.Exceptions;
 using NormeLin.HttpServices.Paintings.Endpoints.Delete;
 using NormeLin.Services.DataBase.Paintings;
 

@@ -10,7 +10,7 @@ namespace NormeLin.Application.Paintings.Endpoints.GetAll {
     /// <summary>
     /// Unlike the id handlers, passes no link type to its base.
     /// </summary>
-    public class GetAllPaintingHandler : GetItemsQueryHandler<GetAllPaintingQueryDto, PaintingDto, IDbPaintingService> {
+    public partial class GetAllPaintingHandler : GetItemsQueryHandler<GetAllPaintingQueryDto, PaintingDto, IDbPaintingService> {
         public GetAllPaintingHandler(ILogger<GetAllPaintingHandler> logger, IMapper mapper, IDbPaintingService dbService) 
             : base(logger, mapper, dbService) { }
     }

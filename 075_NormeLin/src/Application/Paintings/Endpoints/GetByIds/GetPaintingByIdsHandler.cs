@@ -1,6 +1,5 @@
 using AutoMapper;
 using Microsoft.Extensions.Logging;
-using GarteVia.Core.FiltrationEngine.Services;
 using GarteVia.Core.Messaging;
 using GarteVia.Core.SqlData.Dto;
 using GarteVia.Core.SqlData.Endpoints.GetItemsByIds;

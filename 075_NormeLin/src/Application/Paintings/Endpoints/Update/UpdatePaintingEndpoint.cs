@@ -5,10 +5,10 @@ using GarteVia.Core.Exceptions;
 using GarteVia.Core.Extensions;
 using GarteVia.Core.Messaging;
 using GarteVia.Core.SqlData.Endpoints.UpdateById;
-using GarteVia.Core.SqlData.Exceptions;
 using NormeLin.HttpServices.Paintings.Dto;
 using NormeLin.HttpServices.Paintings.Endpoints.Update;
 using NormeLin.Services.DataBase.Paintings;
+using NormeLin.Paintings;
 using NormeLin.Services.DataBase.PaintingToolings;
 
 namespace NormeLin.Application.Paintings.Endpoints.Update

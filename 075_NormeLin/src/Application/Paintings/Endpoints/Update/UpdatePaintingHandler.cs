@@ -1,8 +1,6 @@
 using AutoMapper;
 using Microsoft.Extensions.Logging;
 using GarteVia.Core.Messaging;
-using GarteVia.Core.SqlData.Constants;
-using GarteVia.Core.SqlData.Exceptions;
 using GarteVia.Core.SqlData.Extensions;
 using NormeLin.HttpServices.Paintings.Dto;
 using NormeLin.HttpServices.Paintings.Endpoints.Add;
@@ -16,7 +14,7 @@ namespace NormeLin.Application.Paintings.Endpoints.Update
     /// Update handler pairing the command with IDbPaintingService; DataPaintingDto is the data
     /// shape passed to the base.
     /// </summary>
-    public class UpdatePaintingHandler : IdUpdateCommandHandler<UpdatePaintingCommandDto, PaintingDto, IDbPaintingService, 
+    public partial class UpdatePaintingHandler : IdUpdateCommandHandler<UpdatePaintingCommandDto, PaintingDto, IDbPaintingService, 
         DataPaintingDto>
     {
         /// <summary>
