@@ -17,6 +17,16 @@ namespace Jalvavel.Solrozo.Base
         /// </summary>
         public const int DumpMaxDelayWarningValue = 30;
 
+        /// <summary>
+        /// The cutting tools the 4.1.3 drafter (042) names: connect tools are told by the prefix of their name, and the drill made
+        /// before a through hole is cut has its own tool code (values chosen).
+        /// </summary>
+        public static class CuttingToolInfo
+        {
+            public const string ToolConnectPrefix = "CON_";
+            public const string BeforeThroughConnectDrill = "CON_PREDRILL";
+        }
+
         public static class SolrozoCam
         {
             public const string SolrozoCamDefaultModelName = "SteelProject";

@@ -14,6 +14,18 @@ namespace Jalvavel.Solrozo.Base{
     public const string SolrozoCamTempDirRoot = "SPSolrozo";
     // The class id of the resource editor's automation object (ARsc34.ActcutRsc), as the 3.6 library creates it.
     public const string RscEditorClass = "ff76b566-fa4f-11dc-8aff-000e0c77e4c8";
+    // The drafter's file extensions the 3.7 library (058) opens and saves its part files with: the part file and its
+    // ini (the other versions' drafters write the same two literally); the companion file's suffix (Cdpr) nothing shows.
+    public static class DrafterExtensions {
+      public const string Ini = ".ini";
+      public const string Dpr = ".dpr";
+      public static string Cdpr => throw new System.NotSupportedException("SolrozoConstants.DrafterExtensions.Cdpr: no part gives its value");
+    }
+    // The tool description the 3.7 drafter (058) replaces by another cut-hole tool when the workstation lacks it; the 3.5
+    // drafter (190) tests the same routine's tool under this name.
+    public static class SolrozoTools {
+      public const string EmptyDescription = "DECOUPE";
+    }
     #region ;;;;;;;;;;;;;;;;;;;;; ToolCodes
     /// <summary>
     /// Each call builds new instances, so callers may change the returned objects without affecting
@@ -675,7 +687,9 @@ namespace Jalvavel.Solrozo.Base{
         Text,
         Line,
         // Other-version member that NormeLin.Plm (WsParamGetter) starts from when no marking process matches; own value (chosen).
-        Default = 2
+        Default = 2,
+        // Other-version members the 4.1.3 drafter (042) names; own values (chosen).
+        Macro
       }
       public enum Styles {
         Default             = 0,
@@ -808,7 +822,9 @@ namespace Jalvavel.Solrozo.Base{
         MainRefListOnLM = 9,
         NestingFolded = 10,
         // The stage the 3.9 library (148) gives plates while a nesting file waits for the nester; a value of its own (chosen).
-        Waiting = 11
+        Waiting = 11,
+        // The stage the 3.8 library (180) gives every plate of a material whose workshop it updates; a value of its own (chosen).
+        Processing = 12
       }
       public enum OptimizeMethod {
         Normal,

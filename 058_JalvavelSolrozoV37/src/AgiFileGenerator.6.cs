@@ -42,7 +42,7 @@ namespace Jalvavel.Solrozo.V37
                             {
                                 foreach (dynamic nesting in connection.nesting)
                                 {
-                                    plateNestingInterface = ExplodeNesting(nesting, GetStockPlate(connection.listFormat[nesting.nesting_format]), forceExplode);
+                                    plateNestingInterface = CreatePlateNestings(nesting, FormatToStockPlate(connection.listFormat[nesting.nesting_format]), forceExplode);
                                     fileNestings.AddRange(plateNestingInterface);
                                     // Only the first exploded nesting's format key is recorded, so
                                     // a format counts as used if any nesting in the file starts on
@@ -115,7 +115,7 @@ namespace Jalvavel.Solrozo.V37
                                         // An existing nesting with the same parent key means this
                                         // result is already known: only its stage is updated and
                                         // the new nesting is not added.
-                                        List<PlateNesting> removePlateNesting = materialData.PlateNestings.Where(plateNesting => plateNesting.GetParentKey() == newNesting.GetParentKey()).ToList();
+                                        List<PlateNesting> removePlateNesting = materialData.PlateNestings.Where(plateNesting => plateNesting.Key == newNesting.Key).ToList();
 
                                         if (removePlateNesting != null
                                             && removePlateNesting.Count > 0)

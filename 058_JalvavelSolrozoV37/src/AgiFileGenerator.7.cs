@@ -80,8 +80,8 @@ namespace Jalvavel.Solrozo.V37
                                                 string nestName = agiNesting.NestInfos.GetFieldValue("NEST_NAME")?.ToString() ?? "";
                                                 string nestCode = nestName.Split('_').First();
                                                 string partMarks = nestName.Split('_').Skip(1).FirstOrDefault() ?? "";
-                                                if (!int.TryParse(nestCode, out int sheetCode) || sheetCode != pn.SheetCode) return false;
-                                                return string.Join(";", pn.Parts?.Select(p => p.PartMark)) == partMarks;
+                                                if (!int.TryParse(nestCode, out int sheetCode) || sheetCode != pn.StockPlate?.Id) return false;
+                                                return string.Join(";", pn.Positions?.Select(p => p.PartKey)) == partMarks;
                                             });
                                             if (plateNesting?.StockPlate != null)
                                             {
@@ -94,7 +94,7 @@ namespace Jalvavel.Solrozo.V37
                                             {
                                                 if (plateNesting != null)
                                                 {
-                                                    var stockPlate = materialData.StockPlates.FirstOrDefault(sp => sp.SheetCode == plateNesting.SheetCode);
+                                                    var stockPlate = materialData.StockPlates.FirstOrDefault(sp => sp.Id == plateNesting.StockPlate?.Id);
                                                     if (stockPlate != null)
                                                     {
                                                         UpdateAgiNestingFormatInfos(agiNesting, stockPlate);

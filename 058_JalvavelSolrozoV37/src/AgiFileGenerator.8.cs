@@ -102,7 +102,7 @@ namespace Jalvavel.Solrozo.V37
                                         foreach (AgiNestResult nestResult in agiNesing.NestResults)
                                         {
                                             //Get the nesting information
-                                            var nestdetUpdateInfo = nestInfosGroup.FirstOrDefault(nci => nci.NesPatPos == nestResult.ParentKey);
+                                            var nestdetUpdateInfo = nestInfosGroup.FirstOrDefault(nci => nci.NedId.ToString() == nestResult.ParentKey);
 
                                             // Results whose parent key has no update information
                                             // in this group are left unchanged.

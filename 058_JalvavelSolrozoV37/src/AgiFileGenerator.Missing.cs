@@ -103,23 +103,6 @@ namespace Jalvavel.Solrozo.V37
             MergeFromAgi(materialData, agiSrc, dprGenerationMethod, forceExplode);
         }
 
-        // ReadAgiFiles, Optimize and UpdateNestResults stand here while AgiFileGenerator.6.cs, .7.cs and .8.cs, which hold
-        // them, are out of the build (see the project file); drop these three when those files come in.
-        public override List<PlateNesting> ReadAgiFiles(List<MaterialData> materialDataList, string agiOutputPath, string userName, bool raiseEvents = true, bool forceExplode = false)
-        {
-            throw new NotSupportedException("AgiFileGenerator.ReadAgiFiles: its piece is not yet in the build");
-        }
-
-        public override List<Exception> Optimize(List<MaterialData> materialDataList, string agiOutputPath, int maxTime, bool doPathFinder, bool doNesterOptimize = true)
-        {
-            throw new NotSupportedException("AgiFileGenerator.Optimize: its piece is not yet in the build");
-        }
-
-        public override void UpdateNestResults(List<MaterialData> bradavanMaterialData, List<NestdetUpdateInfo> nestdetUpdateInfos, string agiOutputPath)
-        {
-            throw new NotSupportedException("AgiFileGenerator.UpdateNestResults: its piece is not yet in the build");
-        }
-
         public override List<PlateNesting> ReadStages(MaterialData materialData, string agiOutputPath)
         {
             throw new NotSupportedException("AgiFileGenerator.ReadStages: its body did not come with the commit");
@@ -153,6 +136,19 @@ namespace Jalvavel.Solrozo.V37
         public override void UpdateAgiFormatCasting(MaterialData md)
         {
             throw new NotSupportedException("AgiFileGenerator.UpdateAgiFormatCasting: its body did not come with the commit");
+        }
+
+        // Members of UpdateNestResults (piece .8): the part keys of a material's nesting file that are no longer stacked
+        // and whether the whole material is; nothing in the tree shows their work (the 3.5 and 3.9 libraries' own pairs
+        // throw the same way).
+        private List<string> GetUnstackedPartKeys(MaterialData materialData, dynamic connection)
+        {
+            throw new NotSupportedException("AgiFileGenerator.GetUnstackedPartKeys: its body did not come with the commit");
+        }
+
+        private bool IsWholeMaterialUnstacked(MaterialData materialData, dynamic connection)
+        {
+            throw new NotSupportedException("AgiFileGenerator.IsWholeMaterialUnstacked: its body did not come with the commit");
         }
     }
 }

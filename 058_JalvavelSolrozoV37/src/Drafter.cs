@@ -12,6 +12,8 @@ using System.Diagnostics;
 using System.IO;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
+using Usinage = ValvoNia.Base.Enums.Usinage;
+using Directory = System.IO.Directory;
 
 namespace Jalvavel.Solrozo.V37
 {
@@ -64,7 +66,7 @@ namespace Jalvavel.Solrozo.V37
 				{
 					switch (dprFix.Usinage)
 					{
-						case Usinage.Pointage:
+						case Usinage.Chanfrein:
 							if (!string.IsNullOrEmpty(dprFix.MillChamfer))
 								DrafterRunSPMacro(dprFix.MillChamfer, dprFix.WsName);
 							if (!string.IsNullOrEmpty(dprFix.CutChamfer))
@@ -77,10 +79,10 @@ namespace Jalvavel.Solrozo.V37
 									macros.Add(new KeyValuePair<string, string>(dprFix.PartTagAuto, dprFix.WsName));
 							}
 							continue;
-						case Usinage.PointageProfondeur:
+						case Usinage.Aucun:
 							FixCutHoleTool(dprFix);
 							continue;
-						case Usinage.BasicDrafterExists:
+						case Usinage.Coupe:
 							if (!string.IsNullOrEmpty(dprFix.RunSpBasic))
 							{
 								if (!string.IsNullOrEmpty(dprFix.PartComment))
@@ -101,25 +103,25 @@ namespace Jalvavel.Solrozo.V37
 								continue;
 							switch (dprFix.Tool.Type)
 							{
-								case ToolType.Punch:
+								case ToolType.Punching:
 									FixPunchTools(dprFix);
 									continue;
-								case ToolType.Millstone:
+								case ToolType.Milling:
 									FixMillingTools(dprFix);
 									continue;
-								case ToolType.CombinedMilling:
+								case ToolType.Tapping:
 									if (dprFix.Tool.Properties == ToolProperty.HMilling)
 										FixHMillingTools(dprFix, toolList);
 									else
 										FixTools(dprFix);
 									continue;
-								case ToolType.Unknow:// CutHole cas d'un usinage brut
+								case ToolType.CutHole:// CutHole cas d'un usinage brut
 									if (!dprFix.IsContourInline)
 										continue;
 									FixCutHoleTool(dprFix);
 									continue;
-								case ToolType.Route:
-								case ToolType.Other:
+								case ToolType.CombinedPunch:
+								case ToolType.CombinedMill:
 									FixCombinedTool(dprFix, toolList);
 									continue;
 							}
@@ -206,16 +208,16 @@ namespace Jalvavel.Solrozo.V37
 						// The user's answer decides between drawing pre-hole circles of the
 						// returned diameter or punching with the first combined-milling tool of
 						// that diameter from the tool list.
-						switch ((Jalvavel.Solrozo.Base.SolrozoConstants.MacroHMill.PreTrouType)_rscEditorApp.GetUserInteraction(drafterTool, out diameter))//ANS_PreTrou
+						switch ((Jalvavel.Solrozo.Base.SolrozoConstants.MacroHMill.PreTrouType)_rscEditorApp.GetTypePreTrou(drafterTool, out diameter))//ANS_PreTrou
 						{
-							case Jalvavel.Solrozo.Base.SolrozoConstants.MacroHMill.PreTrouType.Yes:// PreTrou = true
+							case Jalvavel.Solrozo.Base.SolrozoConstants.MacroHMill.PreTrouType.CutBefore:// PreTrou = true
 								CreatePreHoles(diameter, objects);
 								break;
-							case Jalvavel.Solrozo.Base.SolrozoConstants.MacroHMill.PreTrouType.No:// PreTrou = false
+							case Jalvavel.Solrozo.Base.SolrozoConstants.MacroHMill.PreTrouType.Drill:// PreTrou = false
 								// Verrifier si dans rep tooling il y a un outils qui correspond au diamtre dans nom
 								if (toolList != null && toolList.Count > 0)
 								{
-									List<GenericTool> genericTools = toolList.Find(ToolType.CombinedMilling, diameter, ToolProperty.None, false);
+									List<GenericTool> genericTools = toolList.Find(ToolType.Tapping, diameter, ToolProperty.None, false);
 									if (genericTools != null && genericTools.Count > 0)
 									{
 										// Choisir le premier de la liste
@@ -329,7 +331,7 @@ namespace Jalvavel.Solrozo.V37
 								DrafterDprFileUpdater hMillingFix = new DrafterDprFileUpdater(slaveGenericTool.Diameter, 0, dprFix.ListPoints, slaveGenericTool, dprFix.HoleDepth, dprFix.WsName, null, false);
 								FixHMillingTools(hMillingFix, toolList);
 							}
-							else if (slaveGenericTool != null && dprFix.Tool.Type == ToolType.Other && dprFix.Tool.Description.Contains(StringTable.GetString(26971)))
+							else if (slaveGenericTool != null && dprFix.Tool.Type == ToolType.CombinedMill && dprFix.Tool.Description.Contains(StringTable.GetString(26971)))
 							{
 								// The text between the two string-table markers of the description
 								// is read as a diameter; the start skips one character past the
@@ -353,7 +355,7 @@ namespace Jalvavel.Solrozo.V37
 									FixTools(dprFix);
 								}
 							}
-							else if (dprFix.Tool.Type == ToolType.Route)
+							else if (dprFix.Tool.Type == ToolType.CombinedPunch)
 							{
 								FixTools(dprFix);
 							}

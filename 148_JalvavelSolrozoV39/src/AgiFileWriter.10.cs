@@ -213,21 +213,21 @@ namespace Jalvavel.Solrozo.V39
                                     // their suffixed variants.
                                     string trimedName = resultToRecreate.Item2.Replace(AGIMatFile.TABLE_MATERIAL_NAME, AGIMatFile.TABLE_MATERIAL_NAME_SOLROZO);
                                     string pattern = trimedName + "*";
-                                    filesToDelete.AddRange(Directory.GetFiles(SolrozoPathHelper.GetMetResulPath(), pattern).ToList());
+                                    filesToDelete.AddRange(System.IO.Directory.GetFiles(SolrozoPathHelper.GetMetResulPath(), pattern).ToList());
 
                                     // Offcut drawings, both the plain one and the _rest one, are
                                     // deleted only when the parameter asks for it.
                                     if (Param.MetDeleteOffcuts)
                                     {
                                         var result = resultToRecreate.Item2.Replace(AGIMatFile.TABLE_MATERIAL_NAME, string.Empty);
-                                        filesToDelete.AddRange(Directory.GetFiles(SolrozoPathHelper.GetMetOffcutsPath(-1), result + ".dxf").ToList());
-                                        filesToDelete.AddRange(Directory.GetFiles(SolrozoPathHelper.GetMetOffcutsPath(-1), result + "_rest.dxf").ToList());
+                                        filesToDelete.AddRange(System.IO.Directory.GetFiles(SolrozoPathHelper.GetMetOffcutsPath(-1), result + ".dxf").ToList());
+                                        filesToDelete.AddRange(System.IO.Directory.GetFiles(SolrozoPathHelper.GetMetOffcutsPath(-1), result + "_rest.dxf").ToList());
                                     }
 
                                     foreach (string fileToDelete in filesToDelete)
                                     {
                                         if (SolrozoHelper.TryDeleteFile(fileToDelete))
-                                            Log.WriteLog(LogEventType.SolrozoLogWarningDesc, $"Suppression du fichier {fileToDelete}", "", "");
+                                            Log.WriteLog(LogEventType.Warning, $"Suppression du fichier {fileToDelete}", "", "");
                                     }
                                 }
                             }
@@ -252,13 +252,13 @@ namespace Jalvavel.Solrozo.V39
                                         // The date is read for every material that has plate
                                         // nestings, but it is applied only to the one whose file
                                         // path matches the current AGI file.
-                                        string agiFileDate = GetAgiFileDate(logicalMat);
+                                        DateTime agiFileDate = GetAgiFileDate(logicalMat);
 
                                         if (metFile + logicalMat.GetFileName() != strAgiFile)
                                             continue;
 
                                         logicalMat.PlateNestings.ForEach((PlateNesting _plateNesting) =>
-                                            _plateNesting.AGIFileDateUpdt = agiFileDate
+                                            _plateNesting.FileDateUTC = agiFileDate
                                         );
                                     }
                                 }
@@ -269,7 +269,7 @@ namespace Jalvavel.Solrozo.V39
                             {
                                 DisposeAgiRin();
                                 if (SolrozoHelper.TryDeleteFile(strAgiFile))
-                                    Log.WriteLog(LogEventType.SolrozoLogWarningDesc, $"Suppression du fichier {strAgiFile}", "", "");
+                                    Log.WriteLog(LogEventType.Warning, $"Suppression du fichier {strAgiFile}", "", "");
                             }
                         }
                     }

@@ -101,7 +101,7 @@ namespace Jalvavel.Solrozo.V39
                             // and reference built from the bars and the MefRef taken from
                             // barInfosComplement. Find uses only the first plate whose PlateNbr
                             // equals Debit.
-                            var plateNesting = materialData.PlateNestings.Find(x => x.PlateNbr == agiNesting.Debit);
+                            var plateNesting = materialData.PlateNestings.Find(x => x.Name == agiNesting.Debit);
                             if (plateNesting != null)
                             {
                                 if (!string.IsNullOrEmpty(plateNesting.BarCode))

@@ -47,7 +47,7 @@ namespace Jalvavel.Solrozo.V39
                                     // The indexer lookup on AgiFormats by nesting.FormatKey
                                     // assumes every nesting refers to a format present in the
                                     // file.
-                                    List<PlateNesting> created = this.CreatePlateNestings(nesting, this.GetAgiFormat(this.agiContext.AgiFormats[nesting.FormatKey]), forceExplode);
+                                    List<PlateNesting> created = this.CreatePlateNestings(nesting, this.FormatToStockPlate(this.agiContext.AgiFormats[nesting.FormatKey]), forceExplode);
                                     toAdd.AddRange(created);
                                     // Only the first created plate's FormatKey is kept as "in
                                     // use". Formats whose keys are missing from this list are

@@ -29,7 +29,7 @@ namespace Jalvavel.Solrozo.V39
 				{
 					return;
 				}
-				if (this.MustRecreateAgiFiles(materialData, agiContext))
+				if (this.IsPlateParamsModified(materialData, agiContext))
 				{
 					DisposeAgiRin();
 					if (SolrozoHelper.TryDeleteFile(text))
@@ -40,7 +40,7 @@ namespace Jalvavel.Solrozo.V39
 				}
 				else
 				{
-					List<string> list = GetAdvancedParts(materialData, agiContext, materialData.NestParts, mefId);
+					List<string> list = GetListPartParamsModified(materialData, agiContext, materialData.NestParts, mefId);
 					if (list != null && list.Count > 0)
 					{
 						List<string> list2 = new List<string>();
@@ -81,7 +81,7 @@ namespace Jalvavel.Solrozo.V39
 						// key has its used quantity reset to 0 and leaves Beam_Nest_Part.
 						foreach (string value2 in Enumerable.Except<string>(list, list2))
 						{
-							NestPart nestPart = materialData.NestParts.Find((NestPart p) => p.AgiKey == value2);
+							NestPart nestPart = materialData.NestParts.Find((NestPart p) => p.NestdetId.ToString() == value2);
 							if (nestPart != null)
 							{
 								nestPart.UsedQuantity = 0;
@@ -125,7 +125,7 @@ namespace Jalvavel.Solrozo.V39
 							while (enumerator4.MoveNext())
 							{
 								AgiPart agiPart2 = enumerator4.Current;
-								NestPart nestPart2 = materialData.NestParts.Find((NestPart p) => p.AgiKey == agiPart2.Key);
+								NestPart nestPart2 = materialData.NestParts.Find((NestPart p) => p.NestdetId.ToString() == agiPart2.Key);
 								if (nestPart2 != null)
 								{
 									agiPart2.SetGaps(nestPart2.GapType, nestPart2.GapLeft, nestPart2.GapRight, nestPart2.GapBottom, nestPart2.GapTop);
@@ -174,7 +174,7 @@ namespace Jalvavel.Solrozo.V39
 						}
 						if (list4.Count > 0)
 						{
-							this.AddAdvancedParts(agiContext.AdvancedCuttingPlan, list4, mefId);
+							this.AddParts(agiContext.AdvancedCuttingPlan, list4, mefId);
 						}
 					}
 					if (materialData.StockPlates != null && materialData.StockPlates.Count > 0 && agiContext.OnAgiFormat.Count > 0)
@@ -199,7 +199,7 @@ namespace Jalvavel.Solrozo.V39
 									{
 										agiFormat.QtyInit = num2;
 									}
-									this.UpdateAgiFormat(agiFormat, stockPlate, this.GetFormatNestings(agiFormat.Key, agiContext.Beam));
+									this.UpdateAgiFormatInfos(agiFormat, stockPlate, this.FindNestings(agiFormat.Key, agiContext.Beam));
 									break;
 								}
 							}
@@ -210,7 +210,7 @@ namespace Jalvavel.Solrozo.V39
 						}
 						if (list8.Count > 0)
 						{
-							this.AddAdvancedCuttingPlans(agiContext.OnAgiFormat, list8);
+							this.AddFormats(agiContext.OnAgiFormat, list8);
 						}
 						foreach (AgiFormat agiFormat2 in agiContext.OnAgiFormat)
 						{
@@ -233,7 +233,7 @@ namespace Jalvavel.Solrozo.V39
 					{
 						foreach (AgiNesting agiNesting3 in agiContext.Beam)
 						{
-							PlateNesting plateNesting = materialData.PlateNestings.Find((PlateNesting p) => p.NestingKey == agiNesting3.Key);
+							PlateNesting plateNesting = materialData.PlateNestings.Find((PlateNesting p) => p.Key == agiNesting3.Key);
 							if (plateNesting != null)
 							{
 								// Ut16 and Ut24 are written only when a value exists, so an empty

@@ -121,46 +121,46 @@ namespace Jalvavel.Solrozo.V39
             throw new NotSupportedException("AgiFileWriter.PlateFormatLib_AddFormat: its body did not come with the commit");
         }
 
-        // The overrides below stand here while the pieces that hold them (AgiFileWriter.5, .6, .9, .10, .11 and .12) are
-        // out of the build (see the project file); drop them when those files come in.
-        public override List<PlateNesting> ReadAgiFiles(List<MaterialData> materialDataList, string agiOutputPath, string userName, bool raiseEvents = true, bool forceExplode = false)
+        // Members of UpdateNestResults (piece .10): the part keys a material's nesting file holds and whether its nesting
+        // is full; nothing in the tree shows their work (the 3.5 library's own pair throws the same way).
+        private List<string> GetPartKeys(MaterialData materialData, dynamic agiContext)
         {
-            throw new NotSupportedException("AgiFileWriter.ReadAgiFiles: its piece is not yet in the build");
+            throw new NotSupportedException("AgiFileWriter.GetPartKeys: its body did not come with the commit");
         }
 
-        public override List<Exception> Optimize(List<MaterialData> materialDataList, string agiOutputPath, int maxTime, bool doPathFinder, bool doNesterOptimize = true)
+        private bool IsFullNesting(MaterialData materialData, dynamic agiContext)
         {
-            throw new NotSupportedException("AgiFileWriter.Optimize: its piece is not yet in the build");
+            throw new NotSupportedException("AgiFileWriter.IsFullNesting: its body did not come with the commit");
         }
 
-        public override void Update(MaterialData materialData, string agiOutputPath, int dprGenerationMethod, int mefId, bool forceResetParts = false, Dictionary<string, string> barIdts = null)
+        // The material table names a nesting's name carries and its result files are named by; no part gives them.
+        private static class AGIMatFile
         {
-            throw new NotSupportedException("AgiFileWriter.Update: its piece is not yet in the build");
+            public static string TABLE_MATERIAL_NAME => throw new NotSupportedException("AgiFileWriter.AGIMatFile.TABLE_MATERIAL_NAME: its value did not come with the commit");
+
+            public static string TABLE_MATERIAL_NAME_SOLROZO => throw new NotSupportedException("AgiFileWriter.AGIMatFile.TABLE_MATERIAL_NAME_SOLROZO: its value did not come with the commit");
         }
 
-        public override void UpdateNestResults(List<MaterialData> bradavanMaterialData, List<NestdetUpdateInfo> nestdetUpdateInfos, string agiOutputPath)
+        // What UpdateNestingInfo's (piece .6) lambdas capture: the nesting a plate nesting is matched to by name, and the
+        // plate nesting whose stock plate a sheet is matched to by id.
+        private sealed class NestingContext
         {
-            throw new NotSupportedException("AgiFileWriter.UpdateNestResults: its piece is not yet in the build");
+            public Agi34.AgiNesting agiNesting;
+
+            internal bool MatchesNestingName(PlateNesting plateNesting)
+            {
+                return plateNesting.Name == agiNesting.Name;
+            }
         }
 
-        public override bool UpdateNestingInfo(MaterialData materialData, string agiOutputPath, string userName, Dictionary<string, string> barIdts = null, Dictionary<string, int> barInfosComplement = null)
+        private sealed class PlateNestingContext
         {
-            throw new NotSupportedException("AgiFileWriter.UpdateNestingInfo: its piece is not yet in the build");
-        }
+            public PlateNesting plateNesting;
 
-        public override void Explode(List<MaterialData> materialDataList, string agiOutputPath, int sourceNestDorrevikId, Dictionary<int, string> nestDorrevikIdsWithBarGuids)
-        {
-            throw new NotSupportedException("AgiFileWriter.Explode: its piece is not yet in the build");
-        }
-
-        public override void UpdateWs(List<MaterialData> bradavanMaterialData, string agiOutputPath, string userName, Color color)
-        {
-            throw new NotSupportedException("AgiFileWriter.UpdateWs: its piece is not yet in the build");
-        }
-
-        public override void MergeFromAgi(MaterialData materialData, IAgiApplication agiAppSrc, int dprGenerationMethod, string userName, bool forceExplode = false)
-        {
-            throw new NotSupportedException("AgiFileWriter.MergeFromAgi: its piece is not yet in the build");
+            internal bool MatchesStockPlateId(StockPlate stockPlate)
+            {
+                return plateNesting.StockPlate != null && stockPlate.Id == plateNesting.StockPlate.Id;
+            }
         }
     }
 }

@@ -31,7 +31,7 @@ namespace Jalvavel.Solrozo.V38
                 // without an error.
                 if (agiSession == null) return;
 
-                if (RebuildLpf(materialData, agiSession))
+                if (IsPlateParamsModified(materialData, agiSession))
                 {
                     // The session is closed before deleting so that the file is no longer held
                     // open.
@@ -43,7 +43,7 @@ namespace Jalvavel.Solrozo.V38
                     return;
                 }
 
-                List<string> lRemovedPartKeys = RemovePartsFromAgiFile(materialData, agiSession, materialData.NestParts, mefId);
+                List<string> lRemovedPartKeys = GetListPartParamsModified(materialData, agiSession, materialData.NestParts, mefId);
 
                 if (lRemovedPartKeys != null && lRemovedPartKeys.Count > 0)
                 {
@@ -81,7 +81,7 @@ namespace Jalvavel.Solrozo.V38
 
                     foreach (string lPartKey in lRemovedPartKeys.Except(lRemovedSetKeys))
                     {
-                        NestPart lNestPart = materialData.NestParts.Find(item => item.PartKey == lPartKey.ToInt());
+                        NestPart lNestPart = materialData.NestParts.Find(item => item.NestdetId.ToString() == lPartKey);
                         if (lNestPart != null) lNestPart.UsedQuantity = 0;
 
                         agiSession.Parts.Remove(lPartKey);
@@ -123,7 +123,7 @@ namespace Jalvavel.Solrozo.V38
 
                     foreach (AgiPart lAgiPart in lAgiParts)
                     {
-                        NestPart lNestPart = materialData.NestParts.Find(item => item.PartKey == lAgiPart.Key.ToInt());
+                        NestPart lNestPart = materialData.NestParts.Find(item => item.NestdetId.ToString() == lAgiPart.Key);
                         if (lNestPart != null)
                         {
                             lAgiPart.SetGaps(lNestPart.GapType,
@@ -176,7 +176,7 @@ namespace Jalvavel.Solrozo.V38
                     }
                     #endregion
 
-                    if (lPartsToAdd.Count > 0) AddLongParts(agiSession.Library, lPartsToAdd, mefId);
+                    if (lPartsToAdd.Count > 0) AddParts(agiSession.Library, lPartsToAdd, mefId);
                 }
                 #endregion
 
@@ -208,7 +208,7 @@ namespace Jalvavel.Solrozo.V38
                                 if (lUsedUpdated != lFormat.QtyInit)
                                     lFormat.QtyInit = lUsedUpdated;
 
-                                SetFormatInfos(lFormat, lPlate, GetFormatAssociation(lFormat.Key, agiSession.Products));
+                                UpdateAgiFormatInfos(lFormat, lPlate, FindNestings(lFormat.Key, agiSession.Products));
                                 break;
                             }
                         }
@@ -216,7 +216,7 @@ namespace Jalvavel.Solrozo.V38
                         if (lGuidNotExist) lGuidsToAdd.Add(lPlate);
                     }
 
-                    if (lGuidsToAdd.Count > 0) AddPlates(agiSession.Formats, lGuidsToAdd);
+                    if (lGuidsToAdd.Count > 0) AddFormats(agiSession.Formats, lGuidsToAdd);
 
                     #region ### RemoveStockPlates Infos about : materialData.StockPlates ###
 
@@ -278,7 +278,7 @@ namespace Jalvavel.Solrozo.V38
                     // The date is read after the save, and the same date is stamped on every plate
                     // nesting.
                     var lDate = GetAgiFileDate(materialData);
-                    materialData.PlateNestings.ForEach(item => item.AgiFileDate = lDate);
+                    materialData.PlateNestings.ForEach(item => item.FileDateUTC = lDate);
 
                     #endregion ### SetAgiFileDateInPlateNests ###
                 }

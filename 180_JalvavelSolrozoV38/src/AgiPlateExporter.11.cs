@@ -77,7 +77,7 @@ namespace Jalvavel.Solrozo.V38
                                             {
                                                 // Only results whose part key appears among this
                                                 // group's changed quantities are processed.
-                                                var ncInfo = nci.FirstOrDefault(info => info.NesId == nestResult.PartKey);
+                                                var ncInfo = nci.FirstOrDefault(info => info.NedId.ToString() == nestResult.PartKey);
                                                 if (ncInfo != null)
                                                 {
                                                     if (platesToProcess != null && platesToProcess.Contains(nestResult.PartKey) && !nestResList.ContainsKey(nestResult.PartKey))
@@ -240,8 +240,7 @@ namespace Jalvavel.Solrozo.V38
                                                             {
                                                                 // The cast requires GetAgiFileDate to return a value
                                                                 // for every matching material.
-                                                                matd.CheckInD = (DateTime)agiFileDate;
-                                                                matd.IntegrationD = (DateTime)agiFileDate;
+                                                                matd.FileDateUTC = (DateTime)agiFileDate;
                                                             }
                                                         });
                                                     }

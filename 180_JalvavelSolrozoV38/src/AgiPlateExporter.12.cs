@@ -32,7 +32,7 @@ namespace Jalvavel.Solrozo.V38
                 {
                     // The search pattern is the order number followed by a looked-up suffix, so
                     // only this order's job files are read.
-                    string[] files = Directory.GetFiles(agiOutputPath, nesBon.ToString() + ResourceStrings.LookupString(17311));
+                    string[] files = System.IO.Directory.GetFiles(agiOutputPath, nesBon.ToString() + ResourceStrings.LookupString(17311));
                     for (var num = 0; num < files.Length; num++)
                     {
                         string text = files[num];

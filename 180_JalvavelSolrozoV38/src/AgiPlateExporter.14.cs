@@ -91,7 +91,7 @@ namespace Jalvavel.Solrozo.V38
                         {
                             DateTime agiFileDate = GetAgiFileDate(materialData);
 
-                            materialData.PlateNestings.ForEach(p => p.SetAgiFileDate(agiFileDate));
+                            materialData.PlateNestings.ForEach(p => p.FileDateUTC = agiFileDate);
                         }
 
                         // Disposing at the end of each iteration lets the next material load its

@@ -34,7 +34,7 @@ namespace Jalvavel.Solrozo.V38
                     // format der teileliste ermitteln
                     if (agiSession.Formats.Count > 0)
                     {
-                        Log.Send(LogEventType.Error, agiSession.Formats.Count + " nicht gefunden!");
+                        Log.WriteLog(LogEventType.Error, agiSession.Formats.Count + " nicht gefunden!");
 
                         // format anpassen
                         foreach (var item in newFormatsIds.Keys)
@@ -50,10 +50,10 @@ namespace Jalvavel.Solrozo.V38
 
                                 // The first stock plate with the mapped format wins; if none has
                                 // it, that format stays unchanged.
-                                var stockPlate = md.StockPlates.FirstOrDefault(p => p.Format == newFormatsIds[item]);
+                                var stockPlate = md.StockPlates.FirstOrDefault(p => p.Id == newFormatsIds[item]);
                                 if (stockPlate != null)
                                 {
-                                    SetSolrozoTableValue(formats, stockPlate, GetCommonValue(formats.Key, agiSession.Teileliste));
+                                    ChangeFormat(formats, stockPlate, FindNestings(formats.Key, agiSession.Teileliste));
                                 }
                             }
                         }
@@ -67,7 +67,7 @@ namespace Jalvavel.Solrozo.V38
                             if (md.PlateNestings != null)
                             {
                                 var agiFileDate = GetAgiFileDate(md);
-                                md.PlateNestings.ForEach(pn => pn.AgiFileDate = agiFileDate);
+                                md.PlateNestings.ForEach(pn => pn.FileDateUTC = agiFileDate);
                             }
                         }
                     }

@@ -37,7 +37,7 @@ namespace Jalvavel.Solrozo.V38
                 if (agiSession != null)
                     if (agiSession.Identity.Count > 0)
                     {
-                        Log.Add(LogEventType.Info, agiSession.Identity.Count + "Identity remove:");
+                        Log.WriteLog(LogEventType.Info, agiSession.Identity.Count + "Identity remove:");
                         foreach (StockPlate item in md.StockPlates)
                         {
                             foreach (var format in agiSession.Identity)
@@ -48,7 +48,7 @@ namespace Jalvavel.Solrozo.V38
                                 // stays.
                                 if (af.Identifier != item.Id.ToString() && af.Key != item.FormatReference)
                                     continue;
-                                SetAgiNode(item.CastingProduction, this.GetFormatNode(af.Key, agiSession.Document, item.FileName));
+                                UpdateAgiNestingFormatCasting(item.CastingProduction, this.FindNestings(af.Key, agiSession.Document, item.FileName));
                             }
                         }
                         // Saved once, after all plates, and only when the file has formats.

@@ -29,12 +29,12 @@ namespace Jalvavel.Solrozo.V38
 			if (md.NestParts != null && md.NestParts.Count > 0)
 			{
 				this.ResetScale(this.agiSession.agiCtrl);
-				this.AddStockPlatesFromNestParts(this.agiSession.mvCell, md.NestParts, mefId);
+				this.AddParts(this.agiSession.mvCell, md.NestParts, mefId);
 			}
 			if (md.StockPlates != null && md.StockPlates.Count > 0)
 			{
 				this.ResetScale(this.agiSession.agiCtrl);
-				this.AddStockPlates(this.agiSession.mvCell, md.StockPlates);
+				this.AddFormats(this.agiSession.mvCell, md.StockPlates);
 			}
 			// The scale is reset before every insertion step, including when no plate nestings
 			// follow.
@@ -42,7 +42,7 @@ namespace Jalvavel.Solrozo.V38
 			if (md.PlateNestings != null && md.PlateNestings.Count > 0)
 			{
 				this.ResetScale(this.agiSession.agiCtrl);
-				this.AddStockPlatesFromPlateNestings(this.agiSession.mvCell, md.PlateNestings, dprGenerationMethod, md.MaterialCodeTyp, md.ProfileCategory);
+				this.AddNestings(this.agiSession.mvCell, md.PlateNestings, dprGenerationMethod, md.MaterialCodeTyp, md.ProfileCategory);
 			}
 			this.agiSession.SetDefaultDPRSettings(md.StandardGap, md.CommonCutGap, md.SkeletonGap, 0);
 			this.agiSession.actPlanNoSpecified = "";

@@ -28,7 +28,7 @@ namespace Jalvavel.Solrozo.V38
 						document.FileOpen(DocumentPath);
 						foreach (PnZone zone in item.Zones)
 						{
-							ZoneTemplate ztTest = document.AddZoneTemplate(zone.Length, zone.Width, bIsPath: false);
+							ZoneTemplate ztTest = document.AddZoneTemplate(zone.Length, zone.Width, redraw: false);
 							document.CurrentNesting.AddZone(ztTest, zone.Position, false);
 						}
 						document.FileSave();
@@ -53,11 +53,11 @@ namespace Jalvavel.Solrozo.V38
 					plate.Stage = SolrozoConstants.PlateNesting.NestingStage.Processing;
 				});
 			}
-			SaveAgiRin(bSave: true, agiFilePath);
+			SaveAgiRin(true, agiFilePath);
 			if (md.PlateNestings != null)
 			{
 				// One date value is read up front and shared by every new nesting created below.
-				string agiFileDate = GetAgiFileDate(md);
+				DateTime agiFileDate = GetAgiFileDate(md);
 				md.PlateNestings.ForEach(delegate(PlateNesting plate)
 				{
 					if (plate.Status == PlateNestingStatus.Succeeded)

@@ -26,7 +26,7 @@ namespace Jalvavel.Solrozo.V38
                 {
                     // Only parts whose key differs in the target session are remapped; a null key
                     // on either side leaves the part unmapped.
-                    string text = GetKeyPartSet(RinSource, item);
+                    string text = AddPartSet(RinSource, item);
                     if (text != null && (item.RinPart.Key != null && text != item.RinPart.Key))
                     {
                         dictionary.Add(item.RinPart.Key, text);
@@ -96,8 +96,8 @@ namespace Jalvavel.Solrozo.V38
                             list3.Add(item3);
                         }
                     }
-                    SetStocks(RinSource.Formats, list3);
-                    SetPlates(RinSource.Nestings, list, dprGenerationMethod, materialData.MaterialCodeTyp, materialData.ProfileCategory);
+                    AddFormats(RinSource.Formats, list3);
+                    AddNestings(RinSource.Nestings, list, dprGenerationMethod, materialData.MaterialCodeTyp, materialData.ProfileCategory);
                 }
                 List<string> list4 = new List<string>();
                 // The nestings are created again and added once for each distinct format key;
@@ -107,7 +107,7 @@ namespace Jalvavel.Solrozo.V38
                     if (!list4.Contains(nesting2.FormatKey))
                     {
                         list = CreatePlateNestings(nesting2, FormatToStockPlate(agri.FullFormats[nesting2.FormatKey]), forceExplode);
-                        AddPlateNestings(RinSource.Nestings, list);
+                        AddNestings(RinSource.Nestings, list, dprGenerationMethod, materialData.MaterialCodeTyp, materialData.ProfileCategory);
                         list4.Add(nesting2.FormatKey);
                     }
                 }
@@ -121,7 +121,7 @@ namespace Jalvavel.Solrozo.V38
                 // Every plate in the material, not only the merged ones, gets the same file date.
                 materialData.PlateNestings.ForEach(delegate (PlateNesting plate)
                 {
-                    plate.AgiFileData = t;
+                    plate.FileDateUTC = t;
                 });
             }
         }

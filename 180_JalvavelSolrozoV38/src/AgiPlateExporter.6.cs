@@ -40,7 +40,7 @@ internal partial class AgiPlateExporter : AgiApplication
                 {
                   // Assumes ReadBatch returns at least one layout, since its first entry supplies
                   // the format key and the default batch name.
-                  List<PlateNesting> nesting = ReadBatch(batch, GetFormat(agiSession.RESIDUALS[batch.FORMAT]), forceExplode);
+                  List<PlateNesting> nesting = CreatePlateNestings(batch, FormatToStockPlate(agiSession.RESIDUALS[batch.FORMAT]), forceExplode);
                   // Collects the format keys in use so that residual formats no batch references
                   // can be removed below.
                   formats.Add(nesting[0].FormatKey);
@@ -116,8 +116,8 @@ internal partial class AgiPlateExporter : AgiApplication
                   // Matches earlier layouts of the same order and sheet whose file date is not
                   // current against this file's date.
                   var prevNestings = matData.PlateNestings.Where(p => 
-                    p.OrderId == pn.OrderId && 
-                    p.SheetNumber == pn.SheetNumber && !p.FileDateUTC.IsCurrent(pn.FileDateUTC) && string.Equals(pn.Name, p.Name) && this.IsSameIdentifier(pn.Name, p.Name)).ToList();
+                    p.StockPlate?.Commande == pn.StockPlate?.Commande && 
+                    p.Index == pn.Index && !p.FileDateUTC.IsCurrent(pn.FileDateUTC) && string.Equals(pn.Name, p.Name) && this.IsSameIdentifier(pn.Name, p.Name)).ToList();
                   if (prevNestings != null && prevNestings.Count > 0)
                   {
                     // For a layout with multiplicity above one, only the stage of the matched

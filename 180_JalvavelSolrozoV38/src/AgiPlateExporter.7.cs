@@ -83,7 +83,7 @@ namespace Jalvavel.Solrozo.V38
                                             // Nestings are matched on their Id. A nesting without
                                             // a match gets no job number, format or bundle, but it
                                             // still gets the material and profile fields.
-                                            PlateNesting plateNest = materialData.PlateNestings.Find(x => x.NestingId == nesting.Id);
+                                            PlateNesting plateNest = materialData.PlateNestings.Find(x => x.Key == nesting.Key);
                                             if (plateNest?.StockPlate != null)
                                             {
                                                 if (!string.IsNullOrEmpty(plateNest.StockPlate.Commande))
@@ -94,7 +94,7 @@ namespace Jalvavel.Solrozo.V38
                                             {
                                                 if (plateNest != null)
                                                 {
-                                                    var s = materialData.StockPlates.FirstOrDefault(x => x.Id == plateNest.StockPlateId);
+                                                    var s = materialData.StockPlates.FirstOrDefault(x => x.Id == plateNest.StockPlate?.Id);
                                                     if (s != null)
                                                     {
                                                         UpdateAgiNestingFormatInfos(nesting, s);
@@ -108,7 +108,7 @@ namespace Jalvavel.Solrozo.V38
                                             // The material type is written only for codes other
                                             // than V38, so V38 jobs keep whatever value the
                                             // nesting already holds.
-                                            if (materialData.MaterialCodeTyp != MaterialCodeType.V38)
+                                            if (materialData.MaterialCodeTyp != MaterialCodeType.Nothing)
                                                 nesting.NestInfos.SetFieldValue("Var_MaterialType", (int)materialData.MaterialCodeTyp);
 
                                             // ProfileCategory is stored as a single character,
@@ -177,7 +177,7 @@ namespace Jalvavel.Solrozo.V38
                     }
                     catch (Exception ex)
                     {
-                        ex.WriteLog();
+                        Log.WriteLog(ex);
                     }
                     finally
                     {

@@ -60,7 +60,7 @@ namespace Jalvavel.Solrozo.V38
                     if (materialData.PlateNestings == null) continue;
 
                     var agiFileDate = GetAgiFileDate(materialData);
-                    materialData.PlateNestings.ForEach(pn => pn.AgiFileDate = agiFileDate);
+                    materialData.PlateNestings.ForEach(pn => pn.FileDateUTC = agiFileDate);
                 }
             }
             catch (Exception ex)

@@ -12,7 +12,7 @@ namespace Jalvavel.Solrozo.V38
         public override string ExeName => null;        
         public override ValvoNia.Base.Enums.ActcutVersion Version => ValvoNia.Base.Enums.ActcutVersion.Actcut38;
 
-        protected object RinSource => agiSession;
+        protected dynamic RinSource => agiSession;
 
         private void InitializeAgiRin()
         {

@@ -10,6 +10,8 @@ using Jalvavel.Solrozo.Base.Model;
 using ValvoNia.Base;
 using ValvoNia.Base.Extensions;
 using ValvoNia.Base.Enums;
+using ActcutInterop = ARsc34;
+using Usinage = ValvoNia.Base.Enums.Usinage;
 
 namespace Jalvavel.Solrozo.V38
 {
@@ -89,7 +91,7 @@ namespace Jalvavel.Solrozo.V38
 
                 foreach (DrafterDprFileUpdater fix in list)
                 {
-                    if (fix.Usinage == Usinage.Macro)
+                    if (fix.Usinage == Usinage.Chanfrein)
                     {
                         if (!string.IsNullOrEmpty(fix.MillChamfer))
                         {
@@ -116,12 +118,12 @@ namespace Jalvavel.Solrozo.V38
                         }
 
                     }
-                    else if (fix.Usinage == Usinage.LCUT)
+                    else if (fix.Usinage == Usinage.Aucun)
                     {
                         //LCUT - Tool Rond
                         FixCutHoleTool(fix);
                     }
-                    else if (fix.Usinage == Usinage.LMH)
+                    else if (fix.Usinage == Usinage.Coupe)
                     {
                         //LMH 
                         if (!string.IsNullOrEmpty(fix.RunSpBasic))
@@ -146,16 +148,16 @@ namespace Jalvavel.Solrozo.V38
                         {
                             switch (fix.Tool.Type)
                             {
-                                case ToolType.LoadTool:
+                                case ToolType.Punching:
                                     FixPunchTools(fix);
                                     break;
 
-                                case ToolType.MillingTool:
+                                case ToolType.Milling:
                                     FixMillingTools(fix);
                                     break;
 
                                 case ToolType.Generic:
-                                    if (fix.Tool.Properties == ToolProperty.Milling)
+                                    if (fix.Tool.Properties == ToolProperty.HMilling)
                                         FixHMillingTools(fix, toolList);
                                     else
                                         FixTools(fix);
@@ -166,8 +168,8 @@ namespace Jalvavel.Solrozo.V38
                                         FixCutHoleTool(fix);
                                     break;
 
-                                case ToolType.SlaveTool:
-                                case ToolType.DoubleTool:
+                                case ToolType.Consumable:
+                                case ToolType.Brush:
                                     FixCombinedTool(fix, toolList);
                                     break;
                             }
@@ -262,19 +264,19 @@ namespace Jalvavel.Solrozo.V38
                         if (dprFix.HoleDepth == 0)
                         {
                             //Motorise le perçage de pré trou
-                            var pretrou = (SolrozoConstants.MacroHMill.PreTrouType)rscInstance.GetCurrentPreTrouPerceuse(toolClass, out silonomiOut);
+                            var pretrou = (SolrozoConstants.MacroHMill.PreTrouType)rscInstance.GetTypePreTrou(toolClass, out silonomiOut);
 
                             switch (pretrou)
                             {
-                                case SolrozoConstants.MacroHMill.PreTrouType.SANS_PRE_TROU:
+                                case SolrozoConstants.MacroHMill.PreTrouType.Ignore:
                                     break;
 
-                                case SolrozoConstants.MacroHMill.PreTrouType.VERIFIE_SILONOMI:
+                                case SolrozoConstants.MacroHMill.PreTrouType.CutBefore:
                                     PerceuseHorizontale(silonomiOut, cc);
                                     break;
 
                                 // The guard repeats the depth-0 test of the enclosing block.
-                                case SolrozoConstants.MacroHMill.PreTrouType.FRAISEE_PAR_MACRO when dprFix.HoleDepth == 0:
+                                case SolrozoConstants.MacroHMill.PreTrouType.Drill when dprFix.HoleDepth == 0:
 
                                     // The pre-hole mill is looked up by the diameter returned in
                                     // silonomiOut; when none is found, no pre-hole is punched and
@@ -511,7 +513,7 @@ namespace Jalvavel.Solrozo.V38
                 var rscInstance = ActcutManager.GetRscEditorInstance(dprFix.WsName);
                 if (rscInstance != null)
                 {
-                    var toolClass = rscInstance.GetToolClass(dprFix.Tool);
+                    dynamic toolClass = rscInstance.GetToolClass(dprFix.Tool);
 
                     if (toolClass != null && toolClass.SlaveTool != null)
                     {
@@ -529,7 +531,7 @@ namespace Jalvavel.Solrozo.V38
                                 if (toolList != null)
                                 {
                                     var pret = toolList.Find(tl => tl.Description == slaveIdent);
-                                    if (pret != null && pret.Properties.HasFlag(ToolProperty.Milling))
+                                    if (pret != null && pret.Properties.HasFlag(ToolProperty.HMilling))
                                     {
                                         // For a milling slave, a new fix is built from the slave
                                         // tool's diameter with the original points, depth and
@@ -544,7 +546,7 @@ namespace Jalvavel.Solrozo.V38
 
                                         FixHMillingTools(sidInfo, toolList);
                                     }
-                                    else if (pret != null && dprFix.Tool.Type == ToolType.DoubleTool && dprFix.Tool.Description.Contains("@"))
+                                    else if (pret != null && dprFix.Tool.Type == ToolType.Brush && dprFix.Tool.Description.Contains("@"))
                                     {
                                         // The value between the first and second '@' in the
                                         // description chooses the path, e.g. "X@3@Y" gives 3. A
@@ -573,7 +575,7 @@ namespace Jalvavel.Solrozo.V38
                                         else //Rond
                                             FixTools(dprFix);
                                     }
-                                    else if (dprFix.Tool.Type == ToolType.SlaveTool) //Outils Divers Woodl et Boutons Poussoirs
+                                    else if (dprFix.Tool.Type == ToolType.Consumable) //Outils Divers Woodl et Boutons Poussoirs
                                         FixTools(dprFix);
                                 }
                             }
@@ -915,7 +917,7 @@ namespace Jalvavel.Solrozo.V38
                     this.ForceActcut();
                 }
 
-                Log.WriteLog(LogEventType.Benchmarking, $"Temps d'ouverture Drafter: {watch.Elapsed.TotalMilliseconds}ms");
+                Log.WriteLog(LogEventType.Trace, $"Temps d'ouverture Drafter: {watch.Elapsed.TotalMilliseconds}ms");
 
                 // A trailing separator is needed because the path and file name are passed
                 // separately to FileSave.
@@ -959,7 +961,7 @@ namespace Jalvavel.Solrozo.V38
                     //Ouverture du fichier
                     document.FileOpen(iniFolderPath, iniFileName, ResourceStrings.LookupString(22880), false, 7);
 
-                    Log.WriteLog(LogEventType.Benchmarking, $"Temps d'ouverture du fichier {iniFileName}: {watch.Elapsed.TotalMilliseconds}ms");
+                    Log.WriteLog(LogEventType.Trace, $"Temps d'ouverture du fichier {iniFileName}: {watch.Elapsed.TotalMilliseconds}ms");
 
                     //Supprime les doublons
                     document.Clean();
@@ -973,7 +975,7 @@ namespace Jalvavel.Solrozo.V38
                         //Chargement des fixs
                         FixDprFile(iniFileName, dprFileUpdater, toolList);
 
-                        Log.WriteLog(LogEventType.Benchmarking, $"Temps de FixDprFile: {watch.Elapsed.TotalMilliseconds}ms");
+                        Log.WriteLog(LogEventType.Trace, $"Temps de FixDprFile: {watch.Elapsed.TotalMilliseconds}ms");
                     }
 
                     document.Refresh();

@@ -12,6 +12,9 @@ namespace ARsc34
 
         public Tool SlaveTool { get; set; }
 
+        // The 3.8 library reads a slave tool's identifier from it.
+        public string Diameter { get; set; }
+
         public object Comment { get; set; }
 
         // Parameters by the key the caller indexes with.

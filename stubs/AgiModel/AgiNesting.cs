@@ -18,6 +18,6 @@ namespace AgiModel
 
         public List<AgiNestResult> NestResults { get; } = new List<AgiNestResult>();
 
-        public List<AgiPosition> Positions { get; } = new List<AgiPosition>();
+        public AgiPositions Positions { get; } = new AgiPositions();
     }
 }

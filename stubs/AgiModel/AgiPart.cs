@@ -6,6 +6,11 @@ namespace AgiModel
     {
         public string Key { get; set; }
 
+        // The key of the part this nesting-file part stands for.
+        public string PartKey { get; set; }
+
+        public int InitialQty { get; set; }
+
         public int NestedQty { get; set; }
     }
 }

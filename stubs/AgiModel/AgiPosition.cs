@@ -6,6 +6,8 @@ namespace AgiModel
     {
         public string Key { get; set; }
 
+        public string PartKey { get; set; }
+
         public int FlamesNb { get; set; }
     }
 }

@@ -27,5 +27,14 @@ namespace Jalvavel.Solrozo.Base.Helpers
         public const string RegSolrozoCutRootCurrentUser = "RegSolrozoCutRootCurrentUser";
         public const string TEMP_TEXT = "TEMP_TEXT";
         public const string AWARD_NAME = "{0}_{1}";  // the 3.10 library (014) formats it with the file date and the plate nesting id
+
+        // The attribute the 3.9 library (148) links a nesting file's component to its new format under.
+        public static class AGI_PROP_NAMES
+        {
+            public static class ElementIdSp
+            {
+                public const string Identifier = "Identifier";
+            }
+        }
     }
 }

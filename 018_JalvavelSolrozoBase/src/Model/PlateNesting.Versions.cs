@@ -35,5 +35,36 @@ namespace Jalvavel.Solrozo.Base.Model
 
         // The 3.6 library (027) marks the nestings it has written a nesting file for.
         public bool HasAgiFile { get; set; }
+
+        // The 3.8 library (180): whether the nesting succeeded, the arrangements it confirms again against a new nesting
+        // when the workshop changes, and the piece type it matches earlier nestings on (another version's fields: nothing
+        // in the tree fills them).
+        public PlateNestingStatus Status { get; set; }
+        public List<PlateNestingRin> PlateNestingRins { get; set; }
+        public string TipoPIsta { get; set; }
+    }
+
+    // The outcome of a nesting, as the 3.8 library (180) reads it; values of their own (chosen).
+    public enum PlateNestingStatus
+    {
+        Unknown = 0,
+        Succeeded = 1,
+        Failed = 2
+    }
+
+    // One arrangement of a plate nesting in the 3.8 library (180): the values it hands to the CAM program's arrangement
+    // model when it confirms a nesting.
+    public class PlateNestingRin
+    {
+        public string NestId { get; set; }
+        public int IsHorse { get; set; }
+        public int BIsInner { get; set; }
+        public int DipValue { get; set; }
+        public double TotalX { get; set; }
+        public double TotalY { get; set; }
+        public int RinCount { get; set; }
+        public string Rin { get; set; }
+        public int ColorIdx { get; set; }
+        public string NestList { get; set; }
     }
 }

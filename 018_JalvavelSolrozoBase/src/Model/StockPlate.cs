@@ -74,6 +74,10 @@ namespace Jalvavel.Solrozo.Base.Model
 
         public string FormatReference { get; set; }
 
+        // The key of the nesting file format the sheet stands under (the 3.8 library (180) drops the sheet whose format it
+        // removes from the file by it; another version's field).
+        public string FormatKey { get; set; }
+
         public string CertificateNumber { get; set; }
 
         public string HeatNumber { get; set; }

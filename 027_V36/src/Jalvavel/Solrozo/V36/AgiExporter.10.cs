@@ -36,7 +36,7 @@ namespace Jalvavel.Solrozo.V36
 
                 // An empty file is not patched. It is released before the delete so the delete is
                 // not blocked, then built again from scratch.
-                if (IsAgiRinEmpty(materialData, connection))
+                if (IsPlateParamsModified(materialData, connection))
                 {
                     DisposeAgiRin();
                     if (SolrozoHelper.TryDeleteFile(path))
@@ -49,7 +49,7 @@ namespace Jalvavel.Solrozo.V36
 
                 // The keys returned here are parts whose order data changed and must be dropped
                 // from the nestings.
-                List<string> al_partKey = UpdateCommandes(materialData, connection, materialData.NestParts, mefId);
+                List<string> al_partKey = GetListPartParamsModified(materialData, connection, materialData.NestParts, mefId);
 
                 if (al_partKey != null && al_partKey.Count > 0)
                 {
@@ -91,7 +91,7 @@ namespace Jalvavel.Solrozo.V36
                     // counts them as nested.
                     foreach (string partKey in al_partKey.Except(al_partKeyByCommande))
                     {
-                        var p = materialData.NestParts.Find(dr => dr.Identifier == partKey);
+                        var p = materialData.NestParts.Find(dr => dr.NestdetId.ToString() == partKey);
                         
                         if (p != null)
                             p.UsedQuantity = 0;
@@ -138,7 +138,7 @@ namespace Jalvavel.Solrozo.V36
                     }
                     foreach (AgiFormatCatalog.AgiPart agiPart in existing)
                     {
-                        var w = materialData.NestParts.Find(dr => dr.Identifier == agiPart.Key);
+                        var w = materialData.NestParts.Find(dr => dr.NestdetId.ToString() == agiPart.Key);
                         if (w != null)
                         {
                             agiPart.SetGaps(w.GapType, w.GapLeft, w.GapRight, w.GapBottom, w.GapTop);
@@ -173,7 +173,7 @@ namespace Jalvavel.Solrozo.V36
                         new_partKeys.ForEach(partKey => { connection.Parts.Remove(partKey); });
 
                     if (new_nst.Count > 0)
-                        AddNestedParts(connection.Commandes, new_nst, mefId);
+                        AddParts(connection.Commandes, new_nst, mefId);
                 }
 
                 #endregion Parts
@@ -198,7 +198,7 @@ namespace Jalvavel.Solrozo.V36
                                 // 4 give 10 - (6 - 4) = 8.
                                 int quantity = stockPlate.Quantity - (stockPlate.UsedQuantity - format.QtyUsed);
                                 if (quantity != format.QtyInit) format.QtyInit = quantity;
-                                UpdateAgiFormatInfos(format, stockPlate, GetFormatNestings(format.Key, connection.Nestings));
+                                UpdateAgiFormatInfos(format, stockPlate, FindNestings(format.Key, connection.Nestings));
                                 break;
                             }
                         }
@@ -264,7 +264,7 @@ namespace Jalvavel.Solrozo.V36
                     DateTime agiFileDate = GetAgiFileDate(materialData);
                     materialData.PlateNestings.ForEach(dr =>
                     {
-                        dr.AgiFileDateTime = agiFileDate;
+                        dr.FileDateUTC = agiFileDate;
                     });
                 }
             }

@@ -90,7 +90,7 @@ namespace Jalvavel.Solrozo.V36
 
                                             foreach (AgiNestResult agiNestResult in nesting.NestResults)
                                             {
-                                                NestdetUpdateInfo nestUpdateInfo = orderGroup.FirstOrDefault(bn => bn.NesCheia == agiNestResult.PartKey);
+                                                NestdetUpdateInfo nestUpdateInfo = orderGroup.FirstOrDefault(bn => bn.NedId.ToString() == agiNestResult.PartKey);
                                                 if (nestUpdateInfo != null)
                                                 {
                                                     // partQtys holds, per part key, how many pieces are
@@ -206,13 +206,13 @@ namespace Jalvavel.Solrozo.V36
                                             // The nesting name keeps a ".gri" suffix; it is
                                             // stripped to build the matching file names.
                                             string resultFileMask = dotTup.Item2.Replace(".gri", "") + ".inputmet";
-                                            inputFileExts.AddRange(Directory.GetFiles(SolrozoPathHelper.GetMetResulPath(), resultFileMask).ToList());
+                                            inputFileExts.AddRange(System.IO.Directory.GetFiles(SolrozoPathHelper.GetMetResulPath(), resultFileMask).ToList());
 
                                             if (Param.MetDeleteOffcuts)
                                             {
                                                 string offcutName = dotTup.Item2.Replace(".gri", string.Empty);
-                                                inputFileExts.AddRange(Directory.GetFiles(SolrozoPathHelper.GetMetOffcutsPath(-1), offcutName + ".par"));
-                                                inputFileExts.AddRange(Directory.GetFiles(SolrozoPathHelper.GetMetOffcutsPath(-1), offcutName + ".part"));
+                                                inputFileExts.AddRange(System.IO.Directory.GetFiles(SolrozoPathHelper.GetMetOffcutsPath(-1), offcutName + ".par"));
+                                                inputFileExts.AddRange(System.IO.Directory.GetFiles(SolrozoPathHelper.GetMetOffcutsPath(-1), offcutName + ".part"));
                                             }
 
                                             foreach(string inputFileExt in inputFileExts)
@@ -241,11 +241,11 @@ namespace Jalvavel.Solrozo.V36
                                                     // Each plate nesting of the material that owns this
                                                     // file gets the file date, so that its records match
                                                     // the file just saved.
-                                                    long agiFileDate = GetAgiFileDate(materialData);
+                                                    DateTime agiFileDate = GetAgiFileDate(materialData);
 
                                                     if (SolrozoPathHelper.GetMetResulPath() + "AGI34s\\" + materialData.GetFileName() == agiFile)
                                                     {
-                                                        materialData.PlateNestings.ForEach(pn => pn.WriteDate = agiFileDate);
+                                                        materialData.PlateNestings.ForEach(pn => pn.FileDateUTC = agiFileDate);
                                                     }
                                                 }
                                             }

@@ -155,7 +155,7 @@ internal partial class AgiExporter : AgiApplication
 
             // The date is read after the save, so it reflects the file just written.
             var agiFileDate = base.GetAgiFileDate(materialData);
-            materialData.PlateNestings.ForEach(plateNesting => plateNesting.AgiFileDate = agiFileDate);
+            materialData.PlateNestings.ForEach(plateNesting => plateNesting.FileDateUTC = agiFileDate);
             return flag;
         }
         catch (Exception ex)

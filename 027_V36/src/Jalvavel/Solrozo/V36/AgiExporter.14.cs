@@ -96,7 +96,7 @@ namespace Jalvavel.Solrozo.V36
 
                                 materialData.PlateNestings.ForEach((plate) =>
                                 {
-                                    plate.ExplodeAgiDate = context.agiFileDate;
+                                    plate.FileDateUTC = context.agiFileDate;
                                 });
                             }
                         }

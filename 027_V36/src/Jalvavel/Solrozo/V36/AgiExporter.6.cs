@@ -51,7 +51,7 @@ namespace Jalvavel.Solrozo.V36
                                 // Each plan set is resolved against the stock plate of its own
                                 // format. itemUsages[0] is then taken as the plan's
                                 // representative, for its format key and its fallback name.
-                                List<PlateNesting> itemUsages = GetPlateNesting(planSet, GetStockPlate(connection.sourceFormat[planSet.formatKey]), forceExplode);
+                                List<PlateNesting> itemUsages = CreatePlateNestings(planSet, FormatToStockPlate(connection.sourceFormat[planSet.formatKey]), forceExplode);
 
                                 nifItemUsages.AddRange(itemUsages);
                                 // Formats recorded here are kept. Any source format not listed is

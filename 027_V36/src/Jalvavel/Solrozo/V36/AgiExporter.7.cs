@@ -50,7 +50,7 @@ namespace Jalvavel.Solrozo.V36
                         if ((lPlanName != null))
                         {
                             // Création de l'objet Nester.Document
-                            Nester.Document Doc = (Nester.Document)Activator.CreateInstance(Marshal.GetTypeFromCLSID(new Guid("F1F805A4-FACE-4C63-98ED-645D3CF42DDB")));
+                            global::Nester.Document Doc = (global::Nester.Document)Activator.CreateInstance(Marshal.GetTypeFromCLSID(new Guid("F1F805A4-FACE-4C63-98ED-645D3CF42DDB")));
 
                             // Si précisé, on utilise l'optimiseur de débit.
                             if (doNesterOptimize == true)
@@ -88,7 +88,7 @@ namespace Jalvavel.Solrozo.V36
                         // Si pas de nesting, relecture des fichiers agi pour compléter les nestings
                         if (item.PlateNestings == null)
                         {
-                            ReadAgiFiles(new List<MaterialData>() { item }, agiOutputPath);
+                            ReadAgiFiles(new List<MaterialData>() { item }, agiOutputPath, "", false, false);
                             // ReadAgiFiles is expected to fill both connection.Nestings and
                             // item.PlateNestings; if it leaves PlateNestings null, the Find below
                             // throws and the batch is reported as an error.
@@ -100,7 +100,7 @@ namespace Jalvavel.Solrozo.V36
                                     // Nestings are matched to plate nestings by number. When
                                     // nothing matches, fPlateNesting is null and only the material
                                     // code and profile category fields are still written.
-                                    PlateNesting fPlateNesting = item.PlateNestings.Find(delegate (PlateNesting xPlateNesting) { return (xPlateNesting.NestingNumber == lAgiNesting.NestingNum); });
+                                    PlateNesting fPlateNesting = item.PlateNestings.Find(delegate (PlateNesting xPlateNesting) { return (xPlateNesting.Key == lAgiNesting.Key); });
 
                                     // Renseigner la commande du client dans le fichier
                                     if (fPlateNesting?.StockPlate != null)
@@ -117,7 +117,7 @@ namespace Jalvavel.Solrozo.V36
                                         if (fPlateNesting != null)
                                         {
                                             // Mise à jour des infos de formatage avant la sauvegarde
-                                            StockPlate sp = item.StockPlates.FirstOrDefault(n => n.Id == fPlateNesting.StockPlateId);
+                                            StockPlate sp = item.StockPlates.FirstOrDefault(n => n.Id == fPlateNesting.StockPlate?.Id);
                                             if (sp != null)
                                             {
                                                 base.UpdateAgiNestingFormatInfos(lAgiNesting, sp);
@@ -133,7 +133,7 @@ namespace Jalvavel.Solrozo.V36
                                         lAgiNesting.NestInfos.SetFieldValue("BundleId", fPlateNesting.BundleId);
                                     }
 
-                                    if (item.MaterialCodeTyp != MaterialCodeType.None)
+                                    if (item.MaterialCodeTyp != MaterialCodeType.Nothing)
                                     {
                                         lAgiNesting.NestInfos.SetFieldValue("AgiNestingMaterialCodeType", (int)item.MaterialCodeTyp);
                                     }

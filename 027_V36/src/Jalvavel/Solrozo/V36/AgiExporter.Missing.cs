@@ -11,18 +11,9 @@ namespace Jalvavel.Solrozo.V36
     // The routines the exporter's pieces call to fill the AGI document's sections (rims, contour parts, stock plates,
     // boundary gaps, remnant nestings, formats) and its default mouths pattern: no piece of any version holds them and
     // nothing in the tree shows their work or values, so they throw. AgiFileInfo is the state UpdageAgiWs stamps the
-    // file date on each plate through, and CallSiteCache2 its call sites.
+    // file date on each plate through (its call sites are Agi.TransferNesting's CallSiteCache2).
     internal partial class AgiExporter
     {
-        // The call sites UpdageAgiWs creates on first use and reuses (as 3.7's CallSiteCache2 holds its own).
-        private static class CallSiteCache2
-        {
-            public static CallSite<Action<CallSite, object, string, double, string>> WriteLabel;
-            public static CallSite<Action<CallSite, object, double, double, double, int>> SetSizes;
-            public static CallSite<Action<CallSite, AgiExporter, object>> SetOwnerValue;
-            public static CallSite<Func<CallSite, object, object>> GetSizeValue;
-        }
-
         private sealed class AgiFileInfo
         {
             public DateTime agiFileDate;
@@ -113,46 +104,17 @@ namespace Jalvavel.Solrozo.V36
             throw new NotSupportedException("AgiExporter.SetFormatMaterial: its body did not come with the commit");
         }
 
-        // The overrides below stand here while the pieces that hold them (AgiExporter.6, .7, .10, .11, .13 and .14) are
-        // out of the build (see the project file); drop them when those files come in.
-        public override List<PlateNesting> ReadAgiFiles(List<MaterialData> materialDataList, string agiOutputPath, string userName, bool raiseEvents = true, bool forceExplode = false)
+        // Members of UpdateNestResults (piece .11): the nesting ids a material's nesting file holds and whether the
+        // material's own NedIds stand for them; nothing in the tree shows their work (the 3.5 and 3.9 libraries' own
+        // pairs throw the same way).
+        private List<string> GetNestIds(MaterialData materialData, dynamic connection)
         {
-            throw new NotSupportedException("AgiExporter.ReadAgiFiles: its piece is not yet in the build");
+            throw new NotSupportedException("AgiExporter.GetNestIds: its body did not come with the commit");
         }
 
-        public override List<Exception> Optimize(List<MaterialData> materialDataList, string agiOutputPath, int maxTime, bool doPathFinder, bool doNesterOptimize = true)
+        private bool UseNedIds(MaterialData materialData, dynamic connection)
         {
-            throw new NotSupportedException("AgiExporter.Optimize: its piece is not yet in the build");
-        }
-
-        public override void Update(MaterialData materialData, string agiOutputPath, int dprGenerationMethod, int mefId, bool forceResetParts = false, Dictionary<string, string> barIdts = null)
-        {
-            throw new NotSupportedException("AgiExporter.Update: its piece is not yet in the build");
-        }
-
-        public override void UpdateNestResults(List<MaterialData> bradavanMaterialData, List<NestdetUpdateInfo> nestdetUpdateInfos, string agiOutputPath)
-        {
-            throw new NotSupportedException("AgiExporter.UpdateNestResults: its piece is not yet in the build");
-        }
-
-        public override bool UpdateNestingInfo(MaterialData materialData, string agiOutputPath, string userName, Dictionary<string, string> barIdts = null, Dictionary<string, int> barInfosComplement = null)
-        {
-            throw new NotSupportedException("AgiExporter.UpdateNestingInfo: its piece is not yet in the build");
-        }
-
-        public override void Explode(List<MaterialData> materialDataList, string agiOutputPath, int sourceNestDorrevikId, Dictionary<int, string> nestDorrevikIdsWithBarGuids)
-        {
-            throw new NotSupportedException("AgiExporter.Explode: its piece is not yet in the build");
-        }
-
-        public override void UpdateWs(List<MaterialData> bradavanMaterialData, string agiOutputPath, string userName, Color color)
-        {
-            throw new NotSupportedException("AgiExporter.UpdateWs: its piece is not yet in the build");
-        }
-
-        public override void MergeFromAgi(MaterialData materialData, IAgiApplication agiAppSrc, int dprGenerationMethod, string userName, bool forceExplode = false)
-        {
-            throw new NotSupportedException("AgiExporter.MergeFromAgi: its piece is not yet in the build");
+            throw new NotSupportedException("AgiExporter.UseNedIds: its body did not come with the commit");
         }
     }
 }

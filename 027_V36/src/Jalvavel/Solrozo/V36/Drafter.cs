@@ -14,6 +14,8 @@ using Jalvavel.Solrozo.Base.Model;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
+using Usinage = ValvoNia.Base.Enums.Usinage;
+using Directory = System.IO.Directory;
 
 
 namespace Jalvavel.Solrozo.V36
@@ -87,12 +89,12 @@ namespace Jalvavel.Solrozo.V36
                     var fix = (DrafterDprFileUpdater)updater;
                     switch (fix.Usinage)
                     {
-                        case Usinage.Coupe:
+                        case Usinage.Aucun:
                             FixCutHoleTool(fix);
                             break;
 
                         //Usinage Basic SPs
-                        case Usinage.Usinage:
+                        case Usinage.Chanfrein:
                             if (!string.IsNullOrEmpty(fix.MillChamfer))
                                 DrafterRunSPMacro(fix.MillChamfer, fix.WsName);
                             if (!string.IsNullOrEmpty(fix.CutChamfer))
@@ -110,7 +112,7 @@ namespace Jalvavel.Solrozo.V36
                             }
                             break;
 
-                        case Usinage.Basic:
+                        case Usinage.Coupe:
                             if (!string.IsNullOrEmpty(fix.RunSpBasic))
                             {
                                 if (!string.IsNullOrEmpty(fix.PartComment))
@@ -133,27 +135,27 @@ namespace Jalvavel.Solrozo.V36
 
                             switch (fix.Tool.Type)
                             {
-                                case ToolType.Punch:
+                                case ToolType.Punching:
                                     FixPunchTools(fix);
                                     break;
-                                case ToolType.Mill:
+                                case ToolType.Milling:
                                     FixMillingTools(fix);
                                     break;
-                                case ToolType.Drill:
-                                    if (fix.Tool.Properties == ToolProperty.Hold)
+                                case ToolType.Tapping:
+                                    if (fix.Tool.Properties == ToolProperty.Horizontal)
                                         FixHMillingTools(fix, toolList);
                                     else
                                         FixTools(fix);
                                     break;
-                                case ToolType.Unknow:
+                                case ToolType.CutHole:
                                     // A tool with no type is handled as a cut hole only when the
                                     // contour is inline.
                                     if (!fix.IsContourInline) continue;
                                     FixCutHoleTool(fix);
                                     break;
 
-                                case ToolType.FlareTool:
-                                case ToolType.Tap:
+                                case ToolType.CombinedMill:
+                                case ToolType.CombinedPunch:
                                     FixCombinedTool(fix, toolList);
                                     break;
                             }
@@ -241,16 +243,16 @@ namespace Jalvavel.Solrozo.V36
                 if (dprFix.HoleDepth == 0)
                 {
                     double toolDia = 0;
-                    PreTrouType toolFamilly = (PreTrouType)rsc.GetPreTool(toolCls, out toolDia);
+                    PreTrouType toolFamilly = (PreTrouType)rsc.GetTypePreTrou(toolCls, out toolDia);
                     switch (toolFamilly)
                     {
-                        case PreTrouType.Punch:
+                        case PreTrouType.Drill:
                         {
                             if (toolList != null && toolList.Count > 0)
                             {
                                 // Finds a drill with the pre-tool diameter to punch first, at the
                                 // same points as the main tool.
-                                var preTools = toolList.Find(ToolType.Drill, toolDia, 0);
+                                var preTools = toolList.Find(ToolType.Tapping, toolDia, 0);
                                 if (preTools != null && preTools.Count > 0)
                                 {
                                     var preTool = new global::Drafter.ToolType
@@ -263,7 +265,7 @@ namespace Jalvavel.Solrozo.V36
                             }
                             break;
                         }
-                        case PreTrouType.Cutter:
+                        case PreTrouType.CutBefore:
                             SetCutterProperties(toolDia, ACPoints);
                             break;
                     }
@@ -367,13 +369,13 @@ namespace Jalvavel.Solrozo.V36
                             var solrozoTool = toolList.Find(tl => tl.Description == slaveIdent);
                             // A slave tool with the Hold property is machined as H-milling at the
                             // same points and depth, before any other branch is tried.
-                            if (solrozoTool != null && solrozoTool.Properties.HasFlag(ToolProperty.Hold))
+                            if (solrozoTool != null && solrozoTool.Properties.HasFlag(ToolProperty.Horizontal))
                             {
                                 var tempFix = new DrafterDprFileUpdater(solrozoTool.Diameter, 0, dprFix.ListPoints,
                                     solrozoTool, dprFix.HoleDepth, dprFix.WsName);
                                 FixHMillingTools(tempFix, toolList);
                             }
-                            else if (solrozoTool != null && dprFix.Tool.Type == ToolType.FlareTool &&
+                            else if (solrozoTool != null && dprFix.Tool.Type == ToolType.CombinedMill &&
                                      dprFix.Tool.Description.Contains("->"))
                             {
                                 // The diameter is the text between "->" and the next "|". For
@@ -396,7 +398,7 @@ namespace Jalvavel.Solrozo.V36
                                     FixFlareTools(dprFix, tempFix);
                                 }
                             }
-                            else if (dprFix.Tool.Type == ToolType.Tap)
+                            else if (dprFix.Tool.Type == ToolType.CombinedPunch)
                             {
                                 FixTools(dprFix);
                             }
