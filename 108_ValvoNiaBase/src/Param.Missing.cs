@@ -32,6 +32,11 @@ public static partial class Param
     // The separator GarraNix's (020) feedback header line is joined with when written as text.
     public static string SaSf => throw new NotSupportedException("Param.SaSf: its value did not come with the commit");
 
+    // The brackets around a project's index in the revision comparison's tree (053's FormCompareRevisionManager: number + Separator4 + index + Separator6); nothing shows their values.
+    public static string Separator4 => throw new NotSupportedException("Param.Separator4: its value did not come with the commit");
+
+    public static string Separator6 => throw new NotSupportedException("Param.Separator6: its value did not come with the commit");
+
     public static string EntityNamePartSeparatorPied => throw new NotSupportedException("Param.EntityNamePartSeparatorPied: its body did not come with the commit");
 
     public static string EntityNameManualeStart => throw new NotSupportedException("Param.EntityNameManualeStart: its body did not come with the commit");

@@ -8,6 +8,8 @@ namespace ARsc40
     {
         public Dictionary<string, TechnoOption> Options { get; } = new Dictionary<string, TechnoOption>();
         public ToolClassList ToolClassList { get; } = new ToolClassList();
+        /// <summary>The tools mounted on the machine (the 4.1.3 drafter (042) looks tools up there).</summary>
+        public Turret Turret { get; } = new Turret();
         public List<Style> StyleList { get; } = new List<Style>();
 
         /// <summary>The technology's parameters by name (the 4.0.2 wrapper (135) asks for one; null when the technology has none of that name).</summary>

@@ -9,6 +9,8 @@ namespace ARsc40
         public int ClassToolCode { get; set; }
         public string Code { get; set; }
         public string Name { get; set; }
+        /// <summary>The string the drafter identifies the tool by (the 4.1.3 drafter (042) reads it).</summary>
+        public string IdentString { get; set; }
         public double Diameter { get; set; }
         public double Width { get; set; }
         public FixationAngleList FixationAngleList { get; } = new FixationAngleList();

@@ -8,6 +8,6 @@ namespace ARsc40
     {
         public int Code { get; set; }
         public int MainCode { get; set; }
-        public List<ToolPlace> ToolList { get; } = new List<ToolPlace>();
+        public ToolList ToolList { get; } = new ToolList();
     }
 }

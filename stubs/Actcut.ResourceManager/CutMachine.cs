@@ -21,6 +21,7 @@ namespace Actcut.ResourceManager
         public long Id => Entity.Id;
         public string Name => Entity.DefaultValue;
         public IEntity Entity { get; }
+        public IEntity MachineEntity => Entity;
         public ARsc40.Techno Techno { get; }
         /// <summary>The machine's resource, as last saved (values set and not saved are dropped).</summary>
         public ICutMachineResource GetCutMachineResource(bool readOnly) => resource.Read();

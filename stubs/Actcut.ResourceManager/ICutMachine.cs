@@ -8,6 +8,8 @@ namespace Actcut.ResourceManager
         long Id { get; }
         string Name { get; }
         IEntity Entity { get; }
+        /// <summary>The 4.1.3 wrappers' (042) name of the machine's entity.</summary>
+        IEntity MachineEntity { get; }
         ARsc40.Techno Techno { get; }
         ICutMachineResource GetCutMachineResource(bool readOnly);
         /// <summary>The 4.1.3 wrapper's (042) form, without the read-only flag.</summary>

@@ -194,5 +194,50 @@ namespace Jalvavel.SolrozoCam.Wrapper.Tests
                 Variables.SetEntryAssembly(null);
             }
         }
+
+        /// <summary>
+        /// An offcut drawn into a 4.1.3 engine: 048's drafter front loads the 4.1.3 R1 drafter (042), which cuts the offcut's
+        /// outline as one profile of its four sides and saves it with the offcut; drawn again with a reset, the old profile is
+        /// replaced, not added to. (A part's drawing ends in its tool balance, which reads the implementation's hidden strings:
+        /// their resource is not in the tree.)
+        /// </summary>
+        [Fact]
+        public void AnOffcutDrawnThroughTheFourOneThreeDrafterIsKeptByTheEngine()
+        {
+            RegisterEngine("4.1.3.1300");
+            try
+            {
+                SolrozoCamManager.DetectVersion();
+
+                string model = "JOB" + Guid.NewGuid().ToString("N").Substring(0, 6);
+                var engine = new Wpm.Implement.Manager.ModelsRepository().GetModelContext(model);
+                var machine = engine.EntityManager.CreateEntity("_CUT_MACHINE_TYPE");
+                machine.Save();
+                var offcut = engine.EntityManager.CreateEntity("_OFFCUT");
+                offcut.Save();
+                var face = new ValvoNia.Cad.Geometry.Geometry3D.Face3D(new ValvoNia.Cad.Geometry.Geometry3D.Path3D(new ValvoNia.Cad.Geometry.Geometry3D.ICurve3D[]
+                {
+                    new ValvoNia.Cad.Geometry.Geometry3D.Segment3D(0, 0, 0, 1000, 0, 0), new ValvoNia.Cad.Geometry.Geometry3D.Segment3D(1000, 0, 0, 1000, 500, 0),
+                    new ValvoNia.Cad.Geometry.Geometry3D.Segment3D(1000, 500, 0, 0, 500, 0), new ValvoNia.Cad.Geometry.Geometry3D.Segment3D(0, 500, 0, 0, 0, 0),
+                }));
+
+                var context = new SolrozoCamContext(model);
+                var drafter = new Jalvavel.SolrozoCam.Wrapper.Drafter.SolrozoCamDrafter(null, 0, machine.Id32); // no native folder: the engine is its stand-in
+                Assert.True(drafter.DrawOffcut(context.Context, offcut.Id32, face));
+                Assert.True(drafter.DrawOffcut(context.Context, offcut.Id32, face, true));
+
+                var drawing = Actcut.ActcutModelManager.DrafterModule.Saved["OFFCUT" + offcut.Id32];
+                Assert.Equal(4, Assert.Single(drawing.Profiles).Elements.Count);
+                var size = Actcut.ActcutModelManager.DrafterModule.SizeOf(drawing);
+                Assert.Equal(1000.0, size.Length);
+                Assert.Equal(500.0, size.Width);
+            }
+            finally
+            {
+                WrapperJobTests.RegisterEngine();
+                SolrozoCamManager.DetectVersion();
+                Variables.SetEntryAssembly(null);
+            }
+        }
     }
 }

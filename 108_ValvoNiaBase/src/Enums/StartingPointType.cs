@@ -7,6 +7,9 @@ namespace ValvoNia.Base.Enums
     {
         Point = 1,
         Straight = 2,
-        Round = 3
+        Round = 3,
+        // Other-version members the 4.1.3 drafter (042) names; own values (chosen).
+        BYANGLE,
+        BYLENGTH
     }
 }

@@ -88,7 +88,9 @@ namespace ValvoNia.Cad.Cam3D
         Left = 9,
         // Other-version sides that 059's Ixrevio import gives the chamfers it makes from its header tool codes; own values (chosen).
         FirstSide = 10,
-        Plain = 11
+        Plain = 11,
+        // Other-version members the 4.1.3 drafter (042) names; own values (chosen).
+        NearEdge
     }
 
     /// <summary>
@@ -154,7 +156,17 @@ namespace ValvoNia.Cad.Cam3D
         DoubleGousset = 35,
         HeelGousset = 36,
         // Other-version shape that 059's Ixrevio import gives its BT and C tool chamfers; own value (chosen).
-        Scarf = 37
+        Scarf = 37,
+        // Other-version members the 4.1.3 drafter (042) names; own values (chosen).
+        Bevel,
+        ContouredBevel,
+        Bearing,
+        Custom,
+        OxyCutHeel,
+        OxyCutBevel,
+        OxyCutCountersink,
+        Rebate,
+        Bilinear
     }
 
     /// <summary>
@@ -170,7 +182,10 @@ namespace ValvoNia.Cad.Cam3D
         Notch = 5,
         Shear = 6,
         // Process named by NormeLin.Plm's Part folders (another version, defaults of their rows); own values (chosen).
-        Thermal
+        Thermal,
+        // Other-version members the 4.1.3 drafter (042) names; own values (chosen).
+        SCRIBING,
+        SCRIBING_CUTTING
     }
 
     /// <summary>
@@ -205,7 +220,9 @@ namespace ValvoNia.Cad.Cam3D
         None = 15,
         UnderCut = 16,
         // Other-version member that 059's Ixrevio import picks the cut contour of a part by; own value (chosen).
-        Cut = 17
+        Cut = 17,
+        // Other-version members the 4.1.3 drafter (042) names; own values (chosen).
+        Tool
     }
 
     /// <summary>
@@ -586,6 +603,12 @@ namespace ValvoNia.Cad.Cam3D
         // Other-version members that 082's part check (CheckPartProcess .4, .11) tells countersinks and double bevels by; own values.
         Countersink = 115, // chosen
         DoubleBevel = 116, // chosen
+        // Other-version members the 4.1.3 drafter (042) names; own values (chosen).
+        Stamp,
+        HRound,
+        HRectangular,
+        HOval,
+        HPolygonal
     }
 
     /// <summary>
@@ -595,6 +618,9 @@ namespace ValvoNia.Cad.Cam3D
     {
         Normal = 0,
         HighDefinition = 1,
+        // Other-version members the 4.1.3 drafter (042) names; own values (chosen).
+        Calibrate,
+        Tapered
     }
 
     /// <summary>

@@ -33,5 +33,8 @@ namespace ValvoNia.Cad.Cam3D
 		ByLaser = 14,
 		// Other-version name that 082's MarkingPartTimeCalc times as punch marking ("Poincon"); no part gives its value: chosen.
 		Punching = 15,
+		// Other-version members the 4.1.3 drafter (042) names; own values (chosen).
+		MAOA,
+		MM
 	}
 }

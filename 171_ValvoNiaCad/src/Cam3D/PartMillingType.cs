@@ -9,6 +9,8 @@ namespace ValvoNia.Cad.Cam3D
 		Pocketing = 1,
 		Milling = 2,
 		// Type named by NormeLin.Plm's Part folders (another version, defaults of their rows); own values (chosen).
-		Line
+		Line,
+		// Other-version members the 4.1.3 drafter (042) names; own values (chosen).
+		LABEL
 	}
 }

@@ -156,5 +156,9 @@ namespace ValvoNia.Cad.Cam3D
 		// Other-version members that 116's Velsato manual setup screen sorts its holes by (right/left stiffener sides); own values.
 		RightStffener = 110, // chosen
 		LeftStffener = 111, // chosen
+		// Other-version members the 4.1.3 drafter (042) names; own values (chosen).
+		Bed,
+		FrontPars,
+		NEUTRAL
 	}
 }

@@ -43,6 +43,8 @@ namespace ValvoNia.Cad.Cam3D
 		// 017 ExportCAM3D (chosen)
 		Tekla = 7,
 		// Other-version name that 116's PartUtils (MacrosToScribings) sets: chosen.
-		FromCAD = 8 // chosen
+		FromCAD = 8, // chosen
+		// Other-version members the 4.1.3 drafter (042) names; own values (chosen).
+		Bevel
 	};
 }

@@ -52,5 +52,9 @@ namespace ValvoNia.Cad.Cam3D
 		Error = 27, // chosen
 		// Other-version members that 082 Cam3DProjectImportManager names; own values (chosen).
 		OutOfProfil = 28,
+		// Other-version members the 4.1.3 drafter (042) names; own values (chosen).
+		Generated,
+		Hidden,
+		Old
 	}
 }

@@ -16,7 +16,10 @@ public static class SolrozoCamDrafterConstants
 		/// must use exactly these numbers.
 		/// </summary>
 		Internal = 0x14,
-		External = 0x1E
+		External = 0x1E,
+		// Other-version members the 4.1.3 drafter (042) names; own values (chosen).
+		MARK_SIDE = 0x28,
+		AGAINST_MARK_SIDE = 0x32
 	}
 
 	public enum SubTooling
@@ -24,7 +27,14 @@ public static class SolrozoCamDrafterConstants
 		Unknown = 0x0,
 		Cut = 0x1,
 		Milling = 0x2,
-		Pocketing = 0x3
+		Pocketing = 0x3,
+		// Other-version members the 4.1.3 drafter (042) names; own values (chosen).
+		SemiCutting = 0x4,
+		Nesting = 0x5,
+		LINE = 0x6,
+		MACRO = 0x7,
+		Bare = 0x8,
+		PartHoleNormal = 0x9
 	}
 
 	/// <summary>
@@ -34,6 +44,10 @@ public static class SolrozoCamDrafterConstants
 	{
 		Cut = 0x2,
 		Mark = 0x1,
-		Drill = 0x3
+		Drill = 0x3,
+		// Other-version members the 4.1.3 drafter (042) names; own values (chosen).
+		MILL = 0x4,
+		Bearing = 0x5,
+		PartHole = 0x6
 	}
 }

@@ -77,7 +77,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Drafter
                 // The first curve that matches any start point wins and the method returns. Later
                 // curves are never checked, even if they would match a start point that comes
                 // earlier in the list.
-                result = new StartingPointSolrozo(startPoints[index], curve, contourType == PartContourType.OUTTER);
+                result = new StartingPointSolrozo(startPoints[index], curve, contourType == PartContourType.Outline);
                 // With a single start point there is nothing to merge, so that point is returned
                 // as matched.
                 if (startPoints.Count <= 1)
@@ -130,7 +130,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Drafter
                 {
                     if (scribing.Plane == PartPlane.NEUTRAL)
                     {
-                        CutCurves(context, scribing.Path.Curves, SolrozoCamDrafterConstants.Tooling.LABEL, SolrozoCamDrafterConstants.SubTooling.LINE,
+                        CutCurves(context, scribing.Path.Curves, SolrozoCamDrafterConstants.Tooling.Mark, SolrozoCamDrafterConstants.SubTooling.LINE,
                             0, null, scribing.ToolDescription, 0, null, AlignmentMode.Auto, null);
                     }
                 }

@@ -3,11 +3,11 @@ namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Drafter
     using System.Collections.Generic;
     using Actcut.ActcutModelManager;
     using Solrozo.Base.Model;
-    using Core.Base;
-    using Core.Cad.Cam3D;
-    using Core.Cad.Cam3D.Toolings;
-    using Core.Cad.Geometry.Geometry2D;
-    using Core.Cad.Geometry.Geometry3D;
+    using ValvoNia.Base;
+    using ValvoNia.Cad.Cam3D;
+    using ValvoNia.Cad.Cam3D.Toolings;
+    using ValvoNia.Cad.Geometry.Geometry2D;
+    using ValvoNia.Cad.Geometry.Geometry3D;
     using Interface;
     using Wpm.Implement.Manager;
 
@@ -124,7 +124,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Drafter
 
                 switch (curve.CurveType)
                 {
-                    case Core.Cad.Geometry.CurveType.LINE:
+                    case ValvoNia.Cad.Geometry.CurveType.Segment:
                         this.AddCutElement(
                             ((Point2D)curve.EndPoint).X,
                             ((Point2D)curve.EndPoint).Y,
@@ -134,7 +134,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Drafter
                             toolName,
                             toolDepth);
                         break;
-                    case Core.Cad.Geometry.CurveType.ARC:
+                    case ValvoNia.Cad.Geometry.CurveType.Arc:
                         var arc = (Arc3D)curve;
                         // A reversed arc ends at its start point, and the negated radius marks the
                         // opposite direction of travel.
@@ -162,7 +162,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Drafter
                         }
 
                         break;
-                    case Core.Cad.Geometry.CurveType.CIRCLE:
+                    case ValvoNia.Cad.Geometry.CurveType.Circle:
                         var circle = (Circle3D)curve;
                         // For a circle the start and end points are passed where an arc would pass
                         // its end point and centre.
@@ -455,7 +455,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Drafter
                         // Position is measured from the end, as 1 minus the share of the distance
                         // from the start, rounded to 0.01. For a distance of 3 from the start and
                         // 1 from the end: 1 - 3/4 = 0.25.
-                        position = Core.Base.Tools.Math.Round(1 - startupPointDistance / (startupPointDistance + endPointDistance), 0.01, false);
+                        position = ValvoNia.Base.Tools.Math.Round(1 - startupPointDistance / (startupPointDistance + endPointDistance), 0.01, false);
                     }
                 }
             }

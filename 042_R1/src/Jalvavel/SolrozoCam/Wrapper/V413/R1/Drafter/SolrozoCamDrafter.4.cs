@@ -1,15 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Actcut.Model;
 using Actcut.NestingManager;
 using Jalvavel.Solrozo.Base;
-using Jalvavel.Solrozo.Base.Domain;
 using Jalvavel.Solrozo.Base.Interfaces;
 using Jalvavel.SolrozoCam.Wrapper.Interface;
-using ValvoNia.Cad.Cam3D.Machines;
-using ValvoNia.Cad.Drawing.DrawingObjects.Cam;
-using ValvoNia.Cad.Drawing.DrawingObjects.Cam3D;
 using ValvoNia.Cad.Geometry;
 using ValvoNia.Cad.Geometry.Geometry3D;
 using Wpm.Implement.Manager;

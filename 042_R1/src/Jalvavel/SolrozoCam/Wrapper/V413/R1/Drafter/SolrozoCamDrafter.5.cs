@@ -12,7 +12,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Wpm.Implement.Manager;
 using Actcut.ActcutModelManager;
-using Actcut.ActcutModelManagerUI;
 
 namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Drafter
 {
@@ -58,7 +57,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Drafter
                     }
                     break;
 
-                case PartHoleProcess.Drilled:
+                case PartHoleProcess.Drilling:
                     if (parthole.Status != ToolingStatus.Generated)
                     {
                         // Drilled holes need drilling or pointing enabled; otherwise nothing is
@@ -95,9 +94,9 @@ namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Drafter
                         // below.
                         if (!flag4 && grant.TrueHoleEnabled && parthole.Quality == PartHoleQuality.Tapered)
                         {
-                            this.CutCurves(context: context, path3d: contour.Curves, grant: SolrozoCamDrafterConstants.Tooling.Bearing,
-                                           subGrant: SolrozoCamDrafterConstants.SubTooling.Bare, rotation: 0, materialName: null,
-                                           toolingName: "STD.OR", z: 0, trimPathStart: null, flip: AlignmentMode.Auto, machiningSide: null);
+                            this.CutCurves(context: context, curveList: contour.Curves, tooling: SolrozoCamDrafterConstants.Tooling.Bearing,
+                                           subtooling: SolrozoCamDrafterConstants.SubTooling.Bare, toolDiameter: 0, commonChamfers: null,
+                                           toolName: "STD.OR", toolDepth: 0, startingPoint: null, kerfMode: AlignmentMode.Auto, xschemaProcess: null);
                             return;
                         }
 
@@ -141,16 +140,16 @@ namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Drafter
                                 }
                                 if (pt3d != null)
                                 {
-                                    trimPathStart = this.CreateDefaultStartingPoint(pt3d.X, pt3d.Y, false);
-                                    machiningSide = SolrozoCamDrafterConstants.MachiningSide.Outside;
+                                    trimPathStart = SolrozoCamDrafter.CreateDefaultStartingPoint(pt3d.X, pt3d.Y, false);
+                                    machiningSide = SolrozoCamDrafterConstants.MachiningSide.External;
                                 }
                             }
                         }
 
-                        this.CutCurves(context: context, path3d: contour.Curves, grant: SolrozoCamDrafterConstants.Tooling.Bearing,
-                                       subGrant: SolrozoCamDrafterConstants.SubTooling.Bare, rotation: 0, materialName: null,
-                                       toolingName: parthole.ToolCode, z: parthole.Depth,
-                                       trimPathStart: trimPathStart, flip: trimPathStart_, machiningSide: machiningSide);
+                        this.CutCurves(context: context, curveList: contour.Curves, tooling: SolrozoCamDrafterConstants.Tooling.Bearing,
+                                       subtooling: SolrozoCamDrafterConstants.SubTooling.Bare, toolDiameter: 0, commonChamfers: null,
+                                       toolName: parthole.ToolCode, toolDepth: parthole.Depth,
+                                       startingPoint: trimPathStart, kerfMode: trimPathStart_, xschemaProcess: machiningSide);
                     }
                     break;
             }
@@ -172,9 +171,9 @@ namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Drafter
                     // that line.
                     st.ExtraLenghtIn = 5;
 
-                    this.CutCurves(context: context, path3d: lines, grant: SolrozoCamDrafterConstants.Tooling.Bearing,
-                                   subGrant: SolrozoCamDrafterConstants.SubTooling.Bare, rotation: 0, materialName: null,
-                                   toolingName: m.ToolCode, z: 0, trimPathStart: st, flip: AlignmentMode.Left, machiningSide: null);
+                    this.CutCurves(context: context, curveList: lines, tooling: SolrozoCamDrafterConstants.Tooling.Bearing,
+                                   subtooling: SolrozoCamDrafterConstants.SubTooling.Bare, toolDiameter: 0, commonChamfers: null,
+                                   toolName: m.ToolCode, toolDepth: 0, startingPoint: st, kerfMode: AlignmentMode.Left, xschemaProcess: null);
                 }
             }
         }
@@ -206,12 +205,12 @@ namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Drafter
                     // midpoint, on its outside; for example a diameter of 10 gives a radius 5
                     // circle.
                     path.Curves.Add(new Circle3D(
-                        centerPoint: contour.MidPoint,
-                        rad: ma.Diameter / 2));
+                        center: contour.MidPoint,
+                        radius: ma.Diameter / 2));
                     path = SplitCircleIntoArcs(path);
-                    this.CutCurves(context: context, path3d: path.Curves, grant: SolrozoCamDrafterConstants.Tooling.Bearing,
-                                   subGrant: SolrozoCamDrafterConstants.SubTooling.Bare, rotation: 0, materialName: null,
-                                   toolingName: ma.ToolCode, z: 0, trimPathStart: null, flip: AlignmentMode.Auto, machiningSide: SolrozoCamDrafterConstants.MachiningSide.Outside);
+                    this.CutCurves(context: context, curveList: path.Curves, tooling: SolrozoCamDrafterConstants.Tooling.Bearing,
+                                   subtooling: SolrozoCamDrafterConstants.SubTooling.Bare, toolDiameter: 0, commonChamfers: null,
+                                   toolName: ma.ToolCode, toolDepth: 0, startingPoint: null, kerfMode: AlignmentMode.Auto, xschemaProcess: SolrozoCamDrafterConstants.MachiningSide.External);
                 }
                 // punta passata
                 else

@@ -5,24 +5,18 @@ using System.Text;
 using ValvoNia.Base;
 using ValvoNia.Cad.Cam3D;
 using ValvoNia.Cad.Cam3D.Toolings;
-using ValvoNia.Cad.Cam3D.Vectorization;
 using ValvoNia.Cad.Geometry;
 using ValvoNia.Cad.Geometry.Geometry2D;
 using ValvoNia.Cad.Geometry.Geometry3D;
-using ValvoNia.Cad.Interfaces;
 using Jalvavel.Solrozo.Base.Interfaces;
 using Wpm.Implement.Manager;
 using Actcut.ResourceManager;
 using Actcut.ResourceModel;
 using Jalvavel.Solrozo.Base.Model;
 using Jalvavel.SolrozoCam.Wrapper.Interface;
-using Actcut.ActcutModel;
 using ActcutModelManager= Actcut.ActcutModelManager;
-using InfoMessage = Actcut.ActcutModelManager.InfoMessage;
 using SolrozoCamDrafterConstants = Jalvavel.SolrozoCam.Wrapper.Drafter.SolrozoCamDrafterConstants;
-using SolrozoCamConst = Actcut.SolrozoCAMConstants.Constants;
 
-using Actcut.SolrozoCAMConstants;
 
 namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Drafter
 {
@@ -112,7 +106,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Drafter
 
 			switch (toleToCreate.Process)
 			{
-				case PartHoleProcess.Punch:
+				case PartHoleProcess.Punching:
 					var punchHole = toleToCreate.GetContour(false);
 					drafterModule.AddPunch(
 						toleToCreate.ToolCode,
@@ -122,7 +116,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Drafter
 						toleToCreate.Depth);
 					break;
 
-				case PartHoleProcess.Drill:
+				case PartHoleProcess.Drilling:
 					// When drilling is not allowed, drill holes are skipped entirely, with no
 					// fallback to cutting.
 					if (!optionsModel.DrillingEnabled)

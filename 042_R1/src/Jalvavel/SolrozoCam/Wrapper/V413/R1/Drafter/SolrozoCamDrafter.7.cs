@@ -7,7 +7,6 @@ using ValvoNia.Cad.Geometry.Geometry3D;
 using ValvoNia.Cad.Geometry.Geometry2D;
 using ValvoNia.Cad.Cam3D;
 using ValvoNia.Cad.Cam3D.Toolings;
-using ValvoNia.Cad.Geometry.MethodExtension;
 using Jalvavel.SolrozoCam.Wrapper.Interface;
 using Point2D = ValvoNia.Cad.Geometry.Geometry2D.Point2D;
 using PartPlane = ValvoNia.Cad.Cam3D.PartPlane;

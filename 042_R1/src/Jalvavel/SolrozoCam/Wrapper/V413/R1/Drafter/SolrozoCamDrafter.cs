@@ -1,36 +1,23 @@
 #region Using Directives
 
-using Wpm.Schema.OpLib;
 using Wpm.Schema.Kernel;
-using Wpm.Schema.System;
-using Wpm.Schema.LocalizedResources;
-using Sp.Base;
 
 using Jalvavel.SolrozoCam.Wrapper.Drafter;
 using ValvoNia.Cad.Cam3D.Toolings;
-using ValvoNia.Kernel.Traiter;
 using Wpm.Implement.Manager;
 using ValvoNia.Base;
 using System;
 using System.Collections.Generic;
 
-using Actcut.ActcutRemoteControl.SolrozoConstants;
-using Actcut.ActcutRemoteControl;
 using Actcut.ResourceManager;
 using System.Drawing;
-using ValvoNia.Kernel;
 using ValvoNia.Base.Constants;
-using ValvoNia.Base.Models;
 using System.Windows.Forms;
-using Wpm.Implement.ModelSetting.Model;
 using ValvoNia.Cad.Cam3D;
 using ValvoNia.Cad.Geometry.Geometry2D;
 using ValvoNia.Cad.Geometry.Geometry3D;
-using Wpm.Implement.ComponentEditor;
 using ValvoNia.Cad;
-using Actcut.CommonModelManager;
 using ValvoNia.Cad.Cam3D.Toolings;
-using Jalvavel.Solrozo.Manager;
 using System.Linq;
 using Jalvavel.Solrozo.Base;
 using Jalvavel.Solrozo.Base.Model;
@@ -148,14 +135,14 @@ namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Drafter
 
                                     foreach (var markingSplit in pm.GetSplitedMultiLineMarking(5).ToList())
                                     {
-                                        AddMarkingText(markingSplit, pm.Type, pm.Process, is3D);
+                                        AddMarkingText(markingSplit, MarkingStyleOf(pm), pm.Process, is3D);
                                     }
 
                                     continue;
                                 }
                             }
 
-                            AddMarkingText(pm, pm.Type, pm.Process, is3D);
+                            AddMarkingText(pm, MarkingStyleOf(pm), pm.Process, is3D);
                         }
                     }
                 }
@@ -182,7 +169,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Drafter
                 {
                     switch (markings.ProcessQuality)
                     {
-                        case Mark3DProcessQuality.Normal:
+                        case Mark3DProcessQuality.Default:
                             markingOpcode = (int)partMarkingProcess;
                             break;
                         case Mark3DProcessQuality.Low:
@@ -229,11 +216,11 @@ namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Drafter
                             {
                                 // A chamfer belongs to a contour when its Reference equals the
                                 // contour's ID.
-                                ownedPartChamfers = partChamfers.FindAll(partChamfer => partChamfer.Reference == partContour.ID);
+                                ownedPartChamfers = partChamfers.FindAll(partChamfer => partChamfer.ContourId == partContour.Id);
                             }
                         }
 
-                        SolrozoCamDrafterConstants.SubTooling cutSubTooling = SolrozoCamDrafterConstants.SubTooling.Cutting;
+                        SolrozoCamDrafterConstants.SubTooling cutSubTooling = SolrozoCamDrafterConstants.SubTooling.Cut;
 
                         if (partContour.Process == PartContourProcess.SCRIBING_CUTTING)
                         {
@@ -254,7 +241,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Drafter
 
                                 if (startingPoint != null)
                                 {
-                                    if (partContour.Type != PartContourType.INTERIOR)
+                                    if (partContour.Type != PartContourType.Inline)
                                     {
                                         sideToSelect = SolrozoCamDrafterConstants.MachiningSide.MARK_SIDE;
                                     }
@@ -266,21 +253,21 @@ namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Drafter
                             }
                         }
 
-                        if (partContour.Type == PartContourType.INTERIOR)
+                        if (partContour.Type == PartContourType.Inline)
                         {
                             // Interior scribing contours are cut with Nesting sub-tooling under
                             // the fixed name "Nest Scribing", without chamfers, and then skip the
                             // general cut below.
                             if (partContour.Process == PartContourProcess.SCRIBING)
                             {
-                                CutCurves(context, partContour.Contour.Curves, SolrozoCamDrafterConstants.Tooling.Cutting, SolrozoCamDrafterConstants.SubTooling.Nesting, 0, null, "Nest Scribing", 0, startingPoint, AlignmentMode.Auto, sideToSelect);
+                                CutCurves(context, partContour.Contour.Curves, SolrozoCamDrafterConstants.Tooling.Cut, SolrozoCamDrafterConstants.SubTooling.Nesting, 0, null, "Nest Scribing", 0, startingPoint, AlignmentMode.Auto, sideToSelect);
                                 continue;
                             }
                         }
 
                         // A contour with no ToolCode falls back to "31001". SCRIBING_CUTTING
                         // contours use SemiCutting, and the rest use Cutting.
-                        CutCurves(context, partContour.Contour.Curves, SolrozoCamDrafterConstants.Tooling.Cutting, cutSubTooling, 0, ownedPartChamfers, (partContour.ToolCode == null ? "31001" : partContour.ToolCode), 0, startingPoint, AlignmentMode.Auto, sideToSelect);
+                        CutCurves(context, partContour.Contour.Curves, SolrozoCamDrafterConstants.Tooling.Cut, cutSubTooling, 0, ownedPartChamfers, (partContour.ToolCode == null ? "31001" : partContour.ToolCode), 0, startingPoint, AlignmentMode.Auto, sideToSelect);
                     }
                     return true;
                 }

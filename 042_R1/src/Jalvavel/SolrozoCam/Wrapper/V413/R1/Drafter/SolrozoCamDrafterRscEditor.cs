@@ -84,7 +84,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Drafter
                         // tool.
                         switch (preTrouType)
                         {
-                            case Jalvavel.Solrozo.Base.SolrozoConstants.MacroHMill.PreTrouType.Through:
+                            case Jalvavel.Solrozo.Base.SolrozoConstants.MacroHMill.PreTrouType.CutBefore:
                                 {
                                     // The pre-drill step is added only for a hole with depth 0;
                                     // any other depth gets just the hole's own tool.
@@ -93,7 +93,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Drafter
                                         var temp = new MacroTool
                                         {
                                             Diameter = oPPCParamValue,
-                                            ToolCode = Jalvavel.Solrozo.Base.SolrozoConstants.CuttingToolInfo.BeforeThroughConnectDrill,
+                                            ToolCode = SolrozoCamConstants.CuttingToolInfo.BeforeThroughConnectDrill,
                                             IsCutTool = true
                                         };
 
@@ -114,7 +114,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Drafter
                                 }
 
                             // 관통 공구를 바르게 설정했을 때,
-                            case Jalvavel.Solrozo.Base.SolrozoConstants.MacroHMill.PreTrouType.ThroughConnect:
+                            case Jalvavel.Solrozo.Base.SolrozoConstants.MacroHMill.PreTrouType.Drill:
                                 {
                                     // The pre-drill tool is found by diameter equal to the PPC
                                     // depth value. When none matches, only the hole's own tool is
@@ -223,7 +223,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Drafter
             if (inputDrill.Parent != null)
             {
                 var parentTool = inputDrill.Parent;
-                var PPCParam = parentTool.get_PPCParameter(Jalvavel.Solrozo.Base.SolrozoConstants.MacroHMill.PPCParam.PPC_PARAM_PRE_TROU);
+                var PPCParam = parentTool.get_PPCParameter((int)Jalvavel.Solrozo.Base.SolrozoConstants.MacroHMill.PPCParam.TypePreTrou);
 
                 if (PPCParam != null)
                 {
@@ -235,7 +235,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Drafter
                     {
                         // The same PPC parameter variable is reused for the depth, which becomes
                         // the pre-drill diameter the callers look for.
-                        PPCParam = parentTool.get_PPCParameter(Jalvavel.Solrozo.Base.SolrozoConstants.MacroHMill.PPCParam.PPC_PARAM_DEPTH);
+                        PPCParam = parentTool.get_PPCParameter((int)Jalvavel.Solrozo.Base.SolrozoConstants.MacroHMill.PPCParam.DiametrePreTrou);
 
                         if (PPCParam != null)
                         {
@@ -246,7 +246,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Drafter
                 }
             }
 
-            return Jalvavel.Solrozo.Base.SolrozoConstants.MacroHMill.PreTrouType.None;
+            return Jalvavel.Solrozo.Base.SolrozoConstants.MacroHMill.PreTrouType.Ignore;
         }
 
 

@@ -1,0 +1,10 @@
+// Stand-in for Actcut.ActcutModelHelper (the CAM engine's model helper), which no registry serves: only what the CAM wrapper calls.
+namespace Actcut.ActcutModelHelper
+{
+    /// <summary>The kind of object the drafter opens.</summary>
+    public enum CamObjectType
+    {
+        None,
+        Contour
+    }
+}
