@@ -27,7 +27,6 @@ using ValvoNia.Cad.Geometry.Array;
 using ValvoNia.Cad.Geometry.Geometry3D;
 using ValvoNia.Cad.Graphics;
 using NormeLin.Plm.Assembly;
-using Jalvavel.Forms.ProgressReport;
 using Jalvavel.Graphics;
 using Jalvavel.Graphics.GraphicsData;
 using Jalvavel.Graphics.Metadata;
@@ -40,7 +39,7 @@ using Jalvavel.Processes.Plm.Link;
 
 namespace Jalvavel.Interfaces.Plm.Garvefen
 {
-    [LinkObjectInfo(LinkObjectType.Garvefen)]
+    [LinkObjectInfo((int)Common.LinkObjectInfoId.Garvefen)]
     public class Export : IProjectExport
     {
         #region Variables
@@ -1195,7 +1194,7 @@ namespace Jalvavel.Interfaces.Plm.Garvefen
                                                                         {
                                                                             // A marking keeps only the part of v that intersects
                                                                             // the current solid.
-                                                                            sv = Jalvavel.Graphics.EyeshotHelper.GetSolidByIntersection(solid, v, false);
+                                                                            sv = ValvoNia.Cad.Graphics.EyeshotHelper.GetSolidByIntersection(solid, v, false);
                                                                             forms.Add(sv);
                                                                         }
                                                                         else if (s.ElementData.Subtype == ElementSubtype.OutputCut)
@@ -1218,7 +1217,7 @@ namespace Jalvavel.Interfaces.Plm.Garvefen
                                                                                     if (i < forms.Count)
                                                                                     {
                                                                                         Solid s2 = forms[i];
-                                                                                        sv = Jalvavel.Graphics.EyeshotHelper.GetSolidByRemoveDifference(solid, s2, v, false);
+                                                                                        sv = ValvoNia.Cad.Graphics.EyeshotHelper.GetSolidByRemoveDifference(solid, s2, v, false);
                                                                                     }
                                                                                 }
                                                                             }
@@ -1263,7 +1262,7 @@ namespace Jalvavel.Interfaces.Plm.Garvefen
                                                                 {
                                                                     foreach (var h in ls)
                                                                     {
-                                                                        Solid sh = Jalvavel.Graphics.EyeshotHelper.GetSolidByRemove(solid, h, false);
+                                                                        Solid sh = ValvoNia.Cad.Graphics.EyeshotHelper.GetSolidByRemove(solid, h, false);
                                                                         if (sh != null)
                                                                         {
                                                                             solid = sh;
@@ -1295,7 +1294,7 @@ namespace Jalvavel.Interfaces.Plm.Garvefen
                                                                 {
                                                                     foreach (var h in ls)
                                                                     {
-                                                                        Solid sh = Jalvavel.Graphics.EyeshotHelper.GetSolidByRemove(solid, h, false);
+                                                                        Solid sh = ValvoNia.Cad.Graphics.EyeshotHelper.GetSolidByRemove(solid, h, false);
                                                                         if (sh != null)
                                                                         {
                                                                             solid = sh;
@@ -1325,7 +1324,7 @@ namespace Jalvavel.Interfaces.Plm.Garvefen
                                                                 {
                                                                     foreach (var h in ls)
                                                                     {
-                                                                        Solid sh = Jalvavel.Graphics.EyeshotHelper.GetSolidByRemove(solid, h, false);
+                                                                        Solid sh = ValvoNia.Cad.Graphics.EyeshotHelper.GetSolidByRemove(solid, h, false);
                                                                         if (sh != null)
                                                                         {
                                                                             solid = sh;
@@ -1590,7 +1589,7 @@ namespace Jalvavel.Interfaces.Plm.Garvefen
             Solid solid = partsIdSolidDictionary[partId];
             if (solid != null)
             {
-                List<Face3D> fs = Jalvavel.Graphics.EyeshotHelper.GetFaces(solid);
+                List<Face3D> fs = ValvoNia.Cad.Graphics.EyeshotHelper.GetFaces(solid);
 
                 if (fs != null && fs.Count > 0)
                 {

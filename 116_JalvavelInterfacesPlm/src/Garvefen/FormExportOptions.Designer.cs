@@ -31,11 +31,11 @@ namespace Jalvavel.Interfaces.Plm.Garvefen
             this.components = new System.ComponentModel.Container();
             this.bsOptions = new System.Windows.Forms.BindingSource(this.components);
             this.lblWebApi = new DevComponents.DotNetBar.LabelX();
-            this.tbWebApi = new Controls.SPTextBox();
-            this.upExport = new Controls.UnitPicker();
+            this.tbWebApi = new ElnoRa.SPTextBox();
+            this.upExport = new ElnoRa.UnitPicker();
             this.lblUnit = new DevComponents.DotNetBar.LabelX();
             this.lblPrecision = new DevComponents.DotNetBar.LabelX();
-            this.tbPrecision = new Controls.TexteBoxMesure();
+            this.tbPrecision = new ElnoRa.TexteBoxMesure();
             this.labelX1 = new DevComponents.DotNetBar.LabelX();
             this.cbModeFile = new DevComponents.DotNetBar.Controls.CheckBoxX();
             ((System.ComponentModel.ISupportInitialize)(this.stateBar)).BeginInit();
@@ -179,7 +179,7 @@ namespace Jalvavel.Interfaces.Plm.Garvefen
 		#endregion
         internal System.Windows.Forms.BindingSource bsOptions;
         internal DevComponents.DotNetBar.LabelX lblWebApi;
-        private Controls.SPTextBox tbWebApi;
+        private ElnoRa.SPTextBox tbWebApi;
         internal DevComponents.DotNetBar.LabelX lblPrecision;
         internal DevComponents.DotNetBar.LabelX lblUnit;
         private TexteBoxMesure tbPrecision;

@@ -118,7 +118,7 @@ namespace Jalvavel.Interfaces.Plm.Garvefen.Import
       this.upImportUnit.Name = "upImportUnit";
       this.upImportUnit.Size = new System.Drawing.Size(250,20);
       this.upImportUnit.SP_Type = ValvoNia.Base.Enums.MeasurementType.Lineaire;
-      this.upImportUnit.SP_Unite = ValvoNia.Base.Enums.Unite.MM;
+      this.upImportUnit.SP_Unite = ValvoNia.Base.Enums.Unite.Mm;
       this.upImportUnit.SP_UniteObject = 0;
       this.upImportUnit.TabIndex = 1;
       // 

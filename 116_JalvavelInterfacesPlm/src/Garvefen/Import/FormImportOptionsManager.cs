@@ -20,7 +20,7 @@ namespace Jalvavel.Interfaces.Plm.Garvefen.Import
       Form.bsOptions.DataSource = this.options;
       // The unit picker is locked whenever a default unit is enforced, so the imported unit cannot
       // differ from it.
-      Form.upImportUnit.Enabled = !Core.Base.Param.UniteDefaut;
+      Form.upImportUnit.Enabled = !ValvoNia.Base.Param.UniteDefaut;
       Form.dstvOptionsControl.DstvOptions = this.options.Dstv;
       Form.tsOptions.SelectedTab = Form.tiOptions;
     }

@@ -9,10 +9,8 @@ using System.Xml.Serialization;
 using ValvoNia.Base;
 using ValvoNia.Base.Attributes;
 using ValvoNia.Base.Extensions;
-using ValvoNia.Cad.Cam2D;
 using ValvoNia.Cad.Cam3D;
 using ValvoNia.Cad.Cam3D.BaseData;
-using ValvoNia.Cad.Cam3D.Cam2DItemData;
 using ValvoNia.Cad.Cam3D.Cam3DItemData;
 using ValvoNia.Cad.Cam3D.ProjectStructure;
 using ValvoNia.Cad.Cam3D.Toolings;
@@ -21,21 +19,18 @@ using ValvoNia.Cad.Geometry;
 using ValvoNia.Cad.Geometry.Array;
 using ValvoNia.Cad.Geometry.Geometry2D;
 using ValvoNia.Cad.Geometry.Geometry3D;
-using ValvoNia.Cad.Plugins.Text;
-using ValvoNia.Cad.Utils;
 using ValvoNia.Services.Cad;
 using NormeLin;
-using NormeLin.Args;
 using Jalvavel.Forms.Data.Link;
-using Jalvavel.Interfaces.Plm.Garvefen.Extensions;
 using VelviLor;
 using Jalvavel.Processes.Api.Link;
 using Jalvavel.Processes.Api.Model;
 using Jalvavel.Processes.Api.Model.Link;
-using Jalvavel.Processes.Api.Model.Processes;
 
 namespace Jalvavel.Interfaces.Plm.Garvefen.Import
 {
+  using Cam3D = ValvoNia.Cad.Cam3D.Cam3D;
+
   [LinkObjectInfo(9)]
   public class Import : BackgroundImport, IProjectImport, ILinkImport, ILinkDataImport, ILinkObject, SOLVEVANReadOnly
   {
@@ -347,7 +342,9 @@ namespace Jalvavel.Interfaces.Plm.Garvefen.Import
 
     private Cam3D Convert(Xml.Project project, string name = "")
     {
-      Cam3D cam3D = new Cam3D(Cam3DType.Model3D);
+      // Cam3DType.Model3D in another version: this one builds every imported model as Import (DXF, STEP, NCX, BOM),
+      // the type AddCam3D merges by its assemblies.
+      Cam3D cam3D = new Cam3D(Cam3DType.Import);
       ConvertInternal(cam3D, project, name);
       // A cancel returns null, which the result's Add ignores.
       if (bgwImport.CancellationPending)
@@ -584,9 +581,9 @@ namespace Jalvavel.Interfaces.Plm.Garvefen.Import
       Cam3DItemOrigin cam3DItemOrigin = null;
       sectionType = profile.Type;
       if (sectionType == ValvoNia.Cad.Cam3D.SectionType.L || sectionType == ValvoNia.Cad.Cam3D.SectionType.T)
-        cam3DItemOrigin = new Cam3DItemOrigin(OriginType.XMinYMin);
+        cam3DItemOrigin = new Cam3DItemOrigin(OriginType.BottomLeft); // XMinYMin in another version
       else if (sectionType == ValvoNia.Cad.Cam3D.SectionType.Z)
-        cam3DItemOrigin = new Cam3DItemOrigin(OriginType.XMaxYMin);
+        cam3DItemOrigin = new Cam3DItemOrigin(OriginType.BottomRight); // XMaxYMin in another version
       else
         cam3DItemOrigin = new Cam3DItemOrigin(OriginType.Center);
 
@@ -596,7 +593,7 @@ namespace Jalvavel.Interfaces.Plm.Garvefen.Import
       if (transformation3D != null)
       {
         Matrix matrix3D = null;
-        transformation3D.Matrix.Inverse(ref matrix3D);
+        transformation3D.Matrix.Inverse(out matrix3D);
         matrix = matrix * matrix3D;
       }
 
@@ -654,7 +651,7 @@ namespace Jalvavel.Interfaces.Plm.Garvefen.Import
               // The weld is always tied to the first assembly item, even when the assembly
               // quantity created several items.
               weld.AssemblyItemId = assembly.AssemblyItems[0].Id;
-              weld.Shape = AssemblyWeldShape.Straigth;
+              weld.Shape = AssemblyWeldShape.Continuous; // Straigth in another version: one unbroken seam
               weld.AboveLine.Type = AssemblyWeldType.Fillet;
               weld.AboveLine.Size = seam.A.ToDouble(0.0);
 

@@ -48,9 +48,9 @@ namespace Jalvavel.Interfaces.Plm.Garvefen.Xml
         /// </summary>
         public Point(Point3D pt)
         {
-            this.X = pt.X.ToString(Core.Cad.Interfaces.Plm.ci.r42);
-            this.Y = pt.Y.ToString(Core.Cad.Interfaces.Plm.ci.r42);
-            this.Z = pt.Z.ToString(Core.Cad.Interfaces.Plm.ci.r42);
+            this.X = pt.X.ToString(ci.r42);
+            this.Y = pt.Y.ToString(ci.r42);
+            this.Z = pt.Z.ToString(ci.r42);
         }
 
         /// <summary>

@@ -7,6 +7,10 @@ using System.Xml.Serialization;
 
 namespace Jalvavel.Interfaces.Plm.Garvefen.Xml
 {
+	// Another version's copies of Status and Project: this version builds Status.cs (the XmlEnum texts StatusChange reads) and
+	// Project.2.cs (its "Sequence" element, in the case of the Sequence/Load/Batch/Nest elements, and the Serialize the export
+	// calls). One copy of each is built.
+#if GARVEFEN_OTHER_VERSION
 	public enum Status { Imported, Queued, Loading, Loaded, Processing, Processed}
 
 	[Serializable()]
@@ -25,6 +29,7 @@ namespace Jalvavel.Interfaces.Plm.Garvefen.Xml
 			this.Sequence = new Sequence();
 		}
 	}
+#endif
 
 	[Serializable()]
 	public class Beam
@@ -144,9 +149,9 @@ namespace Jalvavel.Interfaces.Plm.Garvefen.Xml
 			this.FaceRefs = new List<FaceRef>();
 		}
 
-		public Core.Cad.Geometry.Geometry3D.Point3D GetAsPoint()
+		public ValvoNia.Cad.Geometry.Geometry3D.Point3D GetAsPoint()
 		{
-			return new Core.Cad.Geometry.Geometry3D.Point3D(this.X.ToDouble(), this.Y.ToDouble(), this.Z.ToDouble());
+			return new ValvoNia.Cad.Geometry.Geometry3D.Point3D(this.X.ToDouble(), this.Y.ToDouble(), this.Z.ToDouble());
 		}
 	}
 

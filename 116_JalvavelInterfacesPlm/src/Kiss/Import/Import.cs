@@ -27,20 +27,14 @@ using NormeLin.Plm.Import;
 using NormeLin.Plm.Import.Bridador_Project;
 using NormeLin.Plm.Import.Bridador_Assembly;
 using NormeLin.Plm.Part;
-using NormeLin.Plm.PartEvent;
 using NormeLin.Plm.PartView;
 using Jalvavel.Fnc;
-using Jalvavel.Fnc.Api.Core.Client.Cam;
 using Jalvavel.Forms.Data.Link;
 using Jalvavel.Forms.Plm;
 using Jalvavel.Interfaces.Plm.Kiss.File;
 using VelviLor;
-using VelviLor.Business;
-using VelviLor.Batch.Feattype;
-using Jalvavel.Processes.Api.Forms.ActionEvent;
 using Jalvavel.Processes.Api.Model;
 using Jalvavel.Processes.Api.Model.Link;
-using Jalvavel.Processes.Base.Batch;
 using Jalvavel.Processes.Plm.Blueprints;
 using Jalvavel.Processes.Plm.Import;
 using MessageBox = ElnoRa.MessageBox;
@@ -51,7 +45,7 @@ namespace Jalvavel.Interfaces.Plm.Kiss.Import
     /// <summary>
     /// Import 
     /// </summary>
-    [LinkObjectInfo(FeatureTypeEnum.TROL_Interface)]
+    [LinkObjectInfo((int)Jalvavel.Interfaces.Plm.Common.LinkObjectInfoId.Kiss)]
     [SuppressMessage("Microsoft.Maintainability", "CA1506:AvoidExcessiveClassCoupling", Justification = "Jalvavel.Interface_Export must be refactored")]
     public class Import : BackgroundImport, IProjectImport, ILinkImport, ILinkDataImport, ILinkObject, ILinkImportWithCallback, SOLVEVANReadOnly
     {

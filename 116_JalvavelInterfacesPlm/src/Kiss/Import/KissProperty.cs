@@ -1,6 +1,5 @@
 using System;
 using ValvoNia.Base.Attributes;
-using ValvoNia.Base.Enum;
 
 namespace Jalvavel.Interfaces.Plm.Kiss.Import
 {
