@@ -35,8 +35,8 @@ public class RenamePartForAssemblyProcess : ApplicationProcess<RenamePartForAsse
 			return;
 		}
 
-		NormeLin.Plm.Assembly.Assembly_Table table = NormeLin.Plm.Assembly.Assembly_Factory.GetById(assId, noCache: false);
-		NormeLin.Plm.Part.Part_Table parts = NormeLin.Plm.Part.Part_Factory.GetByAssId(assId, assPart: true);
+		NormeLin.Plm.Assembly.Assembly_Table table = NormeLin.Plm.Assembly.Assembly_Factory.GetById(assId);
+		NormeLin.Plm.Part.Part_Table parts = NormeLin.Plm.Part.Part_Factory.GetByAssId(assId);
 		NormeLin.Base.Profile.Profile_Table profile_Table = NormeLin.Base.Profile.Profile_Factory.GetAll();
 		NormeLin.Base.Material.Material_Table material_Table = NormeLin.Base.Material.Material_Factory.GetAll();
 		// Nothing changes unless exactly one assembly row and at least one assembly part are

@@ -4,7 +4,10 @@ namespace NormeLin.Plm.WSPARAM
     {
         Standard,
 
-        Custom
+        Custom,
+
+        // The DPRA optimisation that 082's AgiFileCreator asks the AGI files for (another version's member); own value (chosen).
+        Dpra = 2
     }
 
 }

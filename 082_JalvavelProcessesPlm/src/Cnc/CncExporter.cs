@@ -1,4 +1,6 @@
+using Core = ValvoNia;
 using ValvoNia.Base;
+using ValvoNia.Base.Extensions;
 using NormeLin.Plm;
 using NormeLin.Plm.Ws;
 using NormeLin.Plm.WSPARAM;
@@ -95,7 +97,7 @@ namespace Jalvavel.Processes.Plm.Cnc
 
             }
             catch (Exception ex) {
-                Controls.MessageBox.Show(ex);
+                ElnoRa.MessageBox.Show(ex);
             }
             //Dll und Daten die Mashinenspezifisch notwendig sind einrichten 
             //laden der Dll
@@ -138,7 +140,7 @@ namespace Jalvavel.Processes.Plm.Cnc
                     }
                     catch (Exception ex)
                     {
-                        Controls.MessageBox.Show(ex);
+                        ElnoRa.MessageBox.Show(ex);
                         handling = false;
                     }
                 }
@@ -192,7 +194,7 @@ namespace Jalvavel.Processes.Plm.Cnc
         /// <param name="empId">Id des Formulars</param>
         /// <param name="context">Kontext des Formulars</param>
         /// <returns>die erzeugten CNC-Daten oder null</returns>
-        public string Export(SelectProcessing process, StockInfo stockInfo = null, int index = 0, int total = 0, int empId = -1, object context = null, Core.Base.Enums.CodePage codePage = Core.Base.Enums.CodePage.Windows1252)
+        public string Export(SelectProcessing process, StockInfo stockInfo = null, int index = 0, int total = 0, int empId = -1, object context = null, Core.Base.Enums.CodePage codePage = Core.Base.Enums.CodePage.Ansi_1252)
         {
             #region check param
             if (process == null)
@@ -240,8 +242,8 @@ namespace Jalvavel.Processes.Plm.Cnc
 
                     //in den String laden
                     Encoding enc = Encoding.Default;
-                    // With CodePage.None the text is read with the system default encoding.
-                    if (codePage != Core.Base.Enums.CodePage.None)
+                    // With CodePage.Default the text is read with the system default encoding.
+                    if (codePage != Core.Base.Enums.CodePage.Default)
                         enc = Core.Base.Tools.Encoding.GetEncoding(codePage);
 
                     // The reader is closed before the finally block deletes the file.

@@ -25,7 +25,7 @@ namespace Jalvavel.Processes.Plm.CncMessageCommand
     
     */
 
-    public class CncBaseMessageCommandProcess : BaseMessageCommand.BaseMessageCommand
+    public abstract class CncBaseMessageCommandProcess : BaseMessageCommand.BaseMessageCommand
     {
         /// <summary>
         /// Inactive means the next received message is treated as a command result; InProgress and

@@ -6,12 +6,10 @@ using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Exceptions;
 using ValvoNia.Cn;
-using ValvoNia.Workflow;
 using Jalvavel.Processes.Plm.BaseMessageCommand;
 using Jalvavel.RabbitMQ.Config;
 using Jalvavel.RabbitMQ.Helper;
 using Jalvavel.RabbitMQ.Model;
-using Jalvavel.RabbitMQ.Producers;
 
 namespace Jalvavel.Processes.Plm.CncMessageCommand
 {

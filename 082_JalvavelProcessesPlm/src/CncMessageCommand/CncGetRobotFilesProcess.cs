@@ -6,16 +6,12 @@ using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Exceptions;
 using ValvoNia.Cn;
-using ValvoNia.Workflow;
 using Jalvavel.Processes.Plm.BaseMessageCommand;
 using Jalvavel.RabbitMQ.Config;
-using Jalvavel.RabbitMQ.Consumers;
 using Jalvavel.RabbitMQ.Helper;
 using Jalvavel.RabbitMQ.Model;
-using Jalvavel.RabbitMQ.Producers;
 using Newtonsoft.Json;
 using ValvoNia.Services.Cad;
-using Jalvavel.RabbitMQ.Processing;
 
 namespace Jalvavel.Processes.Plm.CncMessageCommand
 {

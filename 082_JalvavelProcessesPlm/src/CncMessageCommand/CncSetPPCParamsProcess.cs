@@ -5,11 +5,9 @@ using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Exceptions;
 using ValvoNia.Cn;
-using ValvoNia.Workflow;
 using Jalvavel.Processes.Plm.BaseMessageCommand;
 using Jalvavel.RabbitMQ.Helper;
 using Jalvavel.RabbitMQ.Model;
-using Jalvavel.RabbitMQ.Producers;
 using Jalvavel.RabbitMQ.Config;
 
 namespace Jalvavel.Processes.Plm.CncMessageCommand

@@ -794,7 +794,7 @@ namespace Jalvavel.Processes.Plm.Met
                                         // a shared application instance do not reach this process
                                         // once the call has returned.
                                         p.Error += AutoCutAgi_AgiError;
-                                        p.Obj.CreateAgiFiles(materialGroup.ToList(), this.AgiOutputPath, optimize, this.MefId, senderName, Colors.Gray.Light);
+                                        p.Obj.CreateAgiFiles(materialGroup.ToList(), this.AgiOutputPath, optimize, this.MefId, senderName, ValvoNia.UI.Constants.Colors.Gray.Light);
                                         p.Error -= AutoCutAgi_AgiError;
 
                                         p.AgiFileCreated -= AutoCutAgi_AgiFileCreated;

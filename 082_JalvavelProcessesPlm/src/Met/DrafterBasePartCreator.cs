@@ -97,7 +97,7 @@ namespace Jalvavel.Processes.Plm.Met {
     }
     internal void ManageSameGuid(List<NormeLin.Plm.Nestdet.Nestdet_Row> bradavanNestDetRow) {
       try {
-        OnLog(LogEventType.Progress,global::abc.lch(31625),"");
+        OnLog(LogEventType.Info,global::abc.lch(31625),"");
         if (bradavanNestDetRow.Count > 0) {
           // Rows are grouped by workstation and part id. Only rows inside one group are candidates
           // for sharing a GUID.
@@ -163,7 +163,7 @@ namespace Jalvavel.Processes.Plm.Met {
                     nd.NED_GUID = nedGuid;
                     product.GetCam3DRowManager()
                         ?.UpdateGraphics(true);
-                    OnLog(LogEventType.Progress,nd.GetDisplayName() + global::abc.lch(31661) + nedGuid, "");
+                    OnLog(LogEventType.Info,nd.GetDisplayName() + global::abc.lch(31661) + nedGuid, "");
                   }
                 }
               }
@@ -233,11 +233,11 @@ namespace Jalvavel.Processes.Plm.Met {
       possibleRotations=null;
       unallowedRotations=null;
       if (nestdet!=null) {
-        var platMaster = partCam.Toolings.Parts.Contours.FirstOrDefault(contour => contour.Type==PartContourType.PlateMaster);
+        var platMaster = partCam.Toolings.Parts.Contours.FirstOrDefault(contour => contour.Type==PartContourType.Outline);
         if (platMaster!=null) {
           // The tiny margin added to the door size lets a contour that exactly matches the door
           // still count as fitting, despite floating-point rounding.
-          possibleRotations=platMaster.GetRotations((trapDoor.Length+0.000001), trapDoor.Width+0.000001, ref unallowedRotations);
+          possibleRotations=platMaster.GetRotations((trapDoor.Length+0.000001), trapDoor.Width+0.000001, out unallowedRotations);
           if (possibleRotations!=null&&possibleRotations.Count>0) {
             List<Tuple<double, double, double>> bradavanRotation = new List<Tuple<double, double, double>>(possibleRotations);
             // The unrotated position, at angle 0 with the part's own length and width, is tested
@@ -309,13 +309,13 @@ namespace Jalvavel.Processes.Plm.Met {
       }
       // This is a quick exit when no edited tooling has a type listed in usinageDic. In that case
       // the dictionary is not modified.
-      result=partCam.Toolings.Parts.Any(partToolings => partToolings.Any(partTooling => partTooling.Status==ToolingStatus.Edited&&usinageDic.ContainsKey(partTooling.ToolingType)));
+      result=partCam.Toolings.Parts.Any(partToolings => partToolings.Any(partTooling => partTooling.Status==ToolingStatus.DoNotMachine&&usinageDic.ContainsKey(partTooling.ToolingType)));
       if (!result) {
         return result;
       }
       foreach (var item in partCam.Toolings.Parts.PartToolings) {
         foreach (PartTooling partTooling in item) {
-          if (partTooling.Status==ValvoNia.Cad.Cam3D.ToolingStatus.Edited) {
+          if (partTooling.Status==ValvoNia.Cad.Cam3D.ToolingStatus.DoNotMachine) {
             // usinageDic is changed in place: each machining found on an edited tooling is removed
             // from its list. When that machining is first in its list, or the list becomes empty,
             // the whole tooling type is dropped.
@@ -334,12 +334,12 @@ namespace Jalvavel.Processes.Plm.Met {
               if (usinage!=null) {
                 int indexOfUSi = listUsi.IndexOf(usinage.Value);
                 if (indexOfUSi==0) {
-                  Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Progress, (global::abc.lch(30779) + usinage.ToString()).SurroundWith(global::abc.lch(32707)));
+                  ValvoNia.Base.Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Info, (global::abc.lch(30779) + usinage.ToString()).SurroundWith(global::abc.lch(32707)));
                   usinageDic.Remove(partTooling.ToolingType);
                 }
                 else if (indexOfUSi > 0) {
                   listUsi.Remove(usinage.Value);
-                  Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Progress, (global::abc.lch(30779) + usinage.ToString()).SurroundWith(global::abc.lch(32707)));
+                  ValvoNia.Base.Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Info, (global::abc.lch(30779) + usinage.ToString()).SurroundWith(global::abc.lch(32707)));
                   if (listUsi.Count==0) {
                     usinageDic.Remove(partTooling.ToolingType);
                   }

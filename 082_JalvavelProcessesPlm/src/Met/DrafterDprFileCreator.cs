@@ -1,4 +1,5 @@
 using Data = NormeLin;
+using Usinage = ValvoNia.Base.Enums.Usinage;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -182,7 +183,7 @@ namespace Jalvavel.Processes.Plm.Met
 
             files.AddRange(new[] { iniFile, path, metIniFile });
 
-            if (Directory.Exists(SolrozoPathHelper.GetMetOriPath()))
+            if (System.IO.Directory.Exists(SolrozoPathHelper.GetMetOriPath()))
             {
                 string iniPath = Path.Combine(SolrozoPathHelper.GetMetOriPath(), Path.GetFileName(path));
                 string metIniPath = iniPath + ".ini";
@@ -299,7 +300,7 @@ namespace Jalvavel.Processes.Plm.Met
                             gtOriginal = drillings.FirstOrDefault(gt => gt.Diameter == diameter && !gt.IsHMilling());
                             if (gtOriginal != null)
                             {
-                                Log.WriteLog(LogEventType.Verbose, string.Format("On remplace {0} par l'outillage : {1}", gtOriginal.Description, gtReplace.Description));
+                                ValvoNia.Base.Log.WriteLog(LogEventType.Verbose, string.Format("On remplace {0} par l'outillage : {1}", gtOriginal.Description, gtReplace.Description));
                                 toolsToReplace.Add(Tuple.Create(gtOriginal, gtReplace));
                             }
                         }
@@ -314,7 +315,7 @@ namespace Jalvavel.Processes.Plm.Met
                         gtReplace = _wsParamGetter.GetTool(item.WsId, item.WsName, ToolType.Drill, diameter, ToolProperty.None);
                         if (gtReplace != null)
                         {
-                            Log.WriteLog(LogEventType.Verbose, string.Format("On remplace {0} par l'outillage : {1}", gtOriginal.Description, gtReplace.Description));
+                            ValvoNia.Base.Log.WriteLog(LogEventType.Verbose, string.Format("On remplace {0} par l'outillage : {1}", gtOriginal.Description, gtReplace.Description));
                             toolsToReplace.Add(Tuple.Create(gtOriginal, gtReplace));
                         }
                     }
@@ -330,7 +331,7 @@ namespace Jalvavel.Processes.Plm.Met
                         gtReplace = _wsParamGetter.GetTool(item.WsId, item.WsName, ToolType.Drill, diameter, null, codedHole.ToolCode);
                         if (gtReplace != null)
                         {
-                            Log.WriteLog(LogEventType.Verbose, string.Format("On remplace {0} par l'outillage : {1}", gtOriginal.Description, gtReplace.Description));
+                            ValvoNia.Base.Log.WriteLog(LogEventType.Verbose, string.Format("On remplace {0} par l'outillage : {1}", gtOriginal.Description, gtReplace.Description));
                             toolsToReplace.Add(Tuple.Create(gtOriginal, gtReplace));
                         }
                     }
@@ -449,7 +450,7 @@ namespace Jalvavel.Processes.Plm.Met
                         paths.Add(new[] { srcMetIniPath, destMetIniPath });
 
                         // Renommage également des fichiers du répertoire MET ORI
-                        if (Directory.Exists(SolrozoPathHelper.GetMetOriPath()))
+                        if (System.IO.Directory.Exists(SolrozoPathHelper.GetMetOriPath()))
                         {
                             var esOriDprPath = Path.Combine(SolrozoPathHelper.GetMetOriPath(), Path.GetFileName(srcDprPath));
                             var esOriDestDprPath = Path.Combine(SolrozoPathHelper.GetMetOriPath(), Path.GetFileName(destDprPath));
@@ -719,10 +720,10 @@ namespace Jalvavel.Processes.Plm.Met
                                 string actcutPathLocation = actcutApplication.GetKeyPath(SolrozoConstants.SolrozoKeyPathName.Met);
                                 if (!string.IsNullOrEmpty(actcutPathLocation))
                                 {
-                                    bool tryCreate = Directory.Exists(actcutPathLocation);
+                                    bool tryCreate = System.IO.Directory.Exists(actcutPathLocation);
                                     if (!tryCreate)
                                     {
-                                        try { Directory.CreateDirectory(actcutPathLocation); }
+                                        try { System.IO.Directory.CreateDirectory(actcutPathLocation); }
                                         catch (Exception exc) { OnLog(exc); actcutPathLocation = null; }
                                     }
                                 }
@@ -762,7 +763,7 @@ namespace Jalvavel.Processes.Plm.Met
                                             // Leftover "*.TMP" files in the parts folder are
                                             // removed for each converted stem. A failure here is
                                             // only logged.
-                                            foreach (string file in Directory.GetFiles(fi.DirectoryName, fi.Name + "*.TMP"))
+                                            foreach (string file in System.IO.Directory.GetFiles(fi.DirectoryName, fi.Name + "*.TMP"))
                                             {
                                                 File.Delete(file);
                                             }

@@ -1,3 +1,5 @@
+using ToolingType = ValvoNia.Cad.Cam3D.ToolingType;
+using Usinage = ValvoNia.Base.Enums.Usinage;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -188,7 +190,7 @@ namespace Jalvavel.Processes.Plm.Met
         {
             switch (partContourProcess)
             {
-                case PartContourProcess.None:
+                case PartContourProcess.Undefined:
                     return _wsParamGetter.GetChamferToolType(WsId);
                 case PartContourProcess.MillingByTumblerTool:
                     return ChamferToolType.TumblerAngularMilling;

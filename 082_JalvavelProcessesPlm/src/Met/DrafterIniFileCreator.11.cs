@@ -1,3 +1,5 @@
+using ToolingType = ValvoNia.Cad.Cam3D.ToolingType;
+using Usinage = ValvoNia.Base.Enums.Usinage;
 using Jalvavel.Solrozo.Base.Helpers;
 using Jalvavel.Solrozo.Base.Model;
 using ValvoNia.Base;
@@ -74,7 +76,7 @@ namespace Jalvavel.Processes.Plm.Met
 				result = Enumerable.Any<PartToolings>(fif.Toolings.Parts, nzInstance.fqf);
 				if (result)
 				{
-					Log.WriteLog(LogEventType.Debug, StringExtensions.SurroundWith(abc.lch(117371) + nzInstance.toolingType.ToString(), abc.lch(117268)));
+					ValvoNia.Base.Log.WriteLog(LogEventType.Debug, StringExtensions.SurroundWith(abc.lch(117371) + nzInstance.toolingType.ToString(), abc.lch(117268)));
 				}
 			}
 			return result;

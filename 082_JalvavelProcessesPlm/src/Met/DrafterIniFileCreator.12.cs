@@ -1,3 +1,4 @@
+using Part = ValvoNia.Cad.Cam3D.ProjectStructure.Part;
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -18,7 +19,8 @@ using NormeLin.Plm.WSPARAM;
 
 using Jalvavel.Processes.Plm.PartAction.Actions;
 using Jalvavel.Processes.Plm.ProductionTree.Serialization;
-using DrawableEntity = ValvoNia.Cad.Cam3D.Toolings.DrawableEntity;
+using ToolingType = ValvoNia.Cad.Cam3D.ToolingType;
+using Usinage = ValvoNia.Base.Enums.Usinage;
 
 namespace Jalvavel.Processes.Plm.Met
 {

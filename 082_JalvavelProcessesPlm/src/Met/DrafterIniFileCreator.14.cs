@@ -1,5 +1,6 @@
 namespace Jalvavel.Processes.Plm.Met
 {
+    using PartPlane = ValvoNia.Cad.Cam3D.PartPlane;
     using System.Linq;
     using System;
     using System.Collections.Generic;
@@ -15,24 +16,15 @@ namespace Jalvavel.Processes.Plm.Met
     using Jalvavel.Logic;
     using Jalvavel.Processes.Plm.NotchTool.Macros;
     using Jalvavel.Processes.Plm.ProductionTree.Serialization;
-    using MachineTypes = ValvoNia.Cad.Cam3D.MachineTypes;
-    using Material = NormeLin.Plm.WSPARAM.Material;
-    using Massing = ValvoNia.Cad.Cam3D.Plm.MahoProviders.Massing;
-    using AdaptiveHeightType = ValvoNia.Cad.Cam3D.AdaptiveHeightType;
-    using BirdmouthNotchPart = ValvoNia.Cad.Cam3D.ProjectStructure.BirdmouthNotchPart;
-    using NotchPart = ValvoNia.Cad.Cam3D.ProjectStructure.NotchPart;
     using Part = ValvoNia.Cad.Cam3D.ProjectStructure.Part;
-    using PartDevelopmentState = ValvoNia.Cad.Cam3D.PartDevelopmentState;
-    using PerimeterTurretNotchPart = ValvoNia.Cad.Cam3D.ProjectStructure.PerimeterTurretNotchPart;
-    using PerimeterTurretPart = ValvoNia.Cad.Cam3D.ProjectStructure.PerimeterTurretPart;
-    using VectorConvertor = Jalvavel.Processes.Plm.ProductionTree.StructuredObject.VectorConvertor;
-    using MPortalHoleFile = ValvoNia.Cad.Cam3D.MPortalHoleFile;
+    using StartingPoint = ValvoNia.Base.StartingPoint;
+    using ToolingType = ValvoNia.Cad.Cam3D.ToolingType;
+    using Usinage = ValvoNia.Base.Enums.Usinage;
     using System.Timers;
     using System.IO;
     using PelneRen.Client;
     using Jalvavel.Psr;
     using Jalvavel.Processes.Plm.ProductionTree;
-    using Shape = Sp.Initializations.Misc.Mahogany.Templates.Blocks.Shape;
     using Jalvavel.Pni;
     using Jalvavel;
 

@@ -1,3 +1,5 @@
+using ToolingType = ValvoNia.Cad.Cam3D.ToolingType;
+using Usinage = ValvoNia.Base.Enums.Usinage;
 using Jalvavel.Solrozo.Base.Helpers;
 using Jalvavel.Solrozo.Base.Ini;
 using Jalvavel.Solrozo.Base.Interfaces;
@@ -497,7 +499,7 @@ namespace Jalvavel.Processes.Plm.Met
                             {
                                 sw.Restart();
                                 ApplyPartMarkings(cam3D.Toolings.Parts.Markings, nestDetRow);
-                                Log.WriteLog(LogEventType.Verbose, string.Format("Time spent : {0}ms", sw.Elapsed.TotalMilliseconds), "", "");
+                                ValvoNia.Base.Log.WriteLog(LogEventType.Verbose, string.Format("Time spent : {0}ms", sw.Elapsed.TotalMilliseconds), "", "");
                             }
                         }
                     }

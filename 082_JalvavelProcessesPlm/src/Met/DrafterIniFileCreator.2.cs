@@ -1,6 +1,8 @@
 
 namespace Jalvavel.Processes.Plm.Met
 {
+    using ToolingType = ValvoNia.Cad.Cam3D.ToolingType;
+    using Usinage = ValvoNia.Base.Enums.Usinage;
     using ValvoNia.Base;
     using ValvoNia.Base.Enums;
     using ValvoNia.Cad.Cam3D;

@@ -234,18 +234,18 @@ namespace Jalvavel.Processes.Plm.Met
 
                 if (tool_diameter == 0)
                 {
-                    TapSearchAllowed _tapSearchAllowed = TapSearchAllowed.SearchAllowed;
+                    ToolSearchMode _tapSearchAllowed = ToolSearchMode.SearchAllowed;
                     var _isToolPresent = false;
                     if (toolType == ValvoNia.Base.Enums.ToolType.Tap)
                     {
                         _tapSearchAllowed = CanTapSearchBeAllowed(hole, alumag, associatedToolRef, isTallTool);
                     }
 
-                    if (_tapSearchAllowed == TapSearchAllowed.SearchAllowed)
+                    if (_tapSearchAllowed == ToolSearchMode.SearchAllowed)
                     {
                         _isToolPresent = myWsParamGetter.IsToolPresent(WsId, SlotFunction, toolType, hole.Diameter, null, isTallTool, 0, associatedToolRef, alumag);
                     }
-                    else if (_tapSearchAllowed == TapSearchAllowed.ToolPresentWithThicknessRange)
+                    else if (_tapSearchAllowed == ToolSearchMode.ToolPresentWithThicknessRange)
                     {
                         _isToolPresent = true;
                     }
@@ -291,7 +291,7 @@ namespace Jalvavel.Processes.Plm.Met
         /// With alumag at 0 the search is never allowed, so a tap with no alumag is always reported
         /// missing by the caller.
         /// </summary>
-        TapSearchAllowed CanTapSearchBeAllowed(PartHole hole, double alumag, int associatedToolRef, bool isTallTool)
+        ToolSearchMode CanTapSearchBeAllowed(PartHole hole, double alumag, int associatedToolRef, bool isTallTool)
         {
             if (alumag != 0)
             {
@@ -302,23 +302,23 @@ namespace Jalvavel.Processes.Plm.Met
                     // further diameter search.
                     if (_tool.EMax != 0 && _tool.EMin != 0)
                     {
-                        return TapSearchAllowed.ToolPresentWithThicknessRange;
+                        return ToolSearchMode.ToolPresentWithThicknessRange;
                     }
                     // A tap was found but has no full thickness range, so the search is allowed
                     // only for holes at least alumag × punching coefficient wide. With alumag 2
                     // and coefficient 1.5, the limit is 3.
                     if (hole.Diameter >= alumag * myWsParamGetter.GetPunchingCoefficient(WsId))
-                        return TapSearchAllowed.SearchAllowed;
-                    return TapSearchAllowed.SearchNotAllowed;
+                        return ToolSearchMode.SearchAllowed;
+                    return ToolSearchMode.SearchNotAllowed;
                 }
                 // With no tap found the test is reversed: the search is allowed only below alumag
                 // × coefficient. With alumag 2 and coefficient 1.5, a 2.5 hole is searched and a 3
                 // hole is not.
                 if (hole.Diameter < alumag * myWsParamGetter.GetPunchingCoefficient(WsId))
-                    return TapSearchAllowed.SearchAllowed;
-                return TapSearchAllowed.SearchNotAllowed;
+                    return ToolSearchMode.SearchAllowed;
+                return ToolSearchMode.SearchNotAllowed;
             }
-            return TapSearchAllowed.SearchNotAllowed;
+            return ToolSearchMode.SearchNotAllowed;
         }
     }
 }

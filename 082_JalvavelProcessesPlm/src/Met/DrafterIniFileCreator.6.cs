@@ -1,3 +1,5 @@
+using ToolingType = ValvoNia.Cad.Cam3D.ToolingType;
+using Usinage = ValvoNia.Base.Enums.Usinage;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,3 +1,5 @@
+using ToolingType = ValvoNia.Cad.Cam3D.ToolingType;
+using Usinage = ValvoNia.Base.Enums.Usinage;
 using Core = ValvoNia;
 using System;
 using System.Collections.Generic;
@@ -74,7 +76,7 @@ namespace Jalvavel.Processes.Plm.Met
                             // simulator file.
                             if (generationMethod == DprGenerationMethod.Mill || j != 0)
                             {
-                                WriteCurves(0, insert, curves, null, PartContourProcess.None, milling.Depth,
+                                WriteCurves(0, insert, curves, null, PartContourProcess.Undefined, milling.Depth,
                                     null, -1, null, null, false);
                             }
 
@@ -147,7 +149,7 @@ namespace Jalvavel.Processes.Plm.Met
                         }
 
                         WriteCurves(0, 3, GetDrafterCurves(milling.Path.Curves, 3, null, 0), null,
-                            PartContourProcess.None, milling.Depth, null, -1, null, null, false);
+                            PartContourProcess.Undefined, milling.Depth, null, -1, null, null, false);
                         continue;
                     }
 
@@ -195,7 +197,7 @@ namespace Jalvavel.Processes.Plm.Met
                     // path was a circle.
                     WriteCurves(0, millingInsert,
                         GetDrafterCurves(milling.Path.Curves, millingInsert, null, milling.Depth), null,
-                        PartContourProcess.None, milling.Depth, null, -1, null, null, false);
+                        PartContourProcess.Undefined, milling.Depth, null, -1, null, null, false);
                 }
 
 
@@ -262,7 +264,7 @@ namespace Jalvavel.Processes.Plm.Met
                 fib, SolrozoConstants.DrafterAttackType.Slot, false));
 
             WriteCurves(0, insert, GetDrafterCurves(milling.Path.Curves, insert, null, 0), null,
-                PartContourProcess.None, milling.Depth, null, -1, null, null, false);
+                PartContourProcess.Undefined, milling.Depth, null, -1, null, null, false);
             // True means both the simulator entry and the curves were written.
             return true;
         }

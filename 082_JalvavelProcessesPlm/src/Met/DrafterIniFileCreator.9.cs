@@ -1,3 +1,5 @@
+using ToolingType = ValvoNia.Cad.Cam3D.ToolingType;
+using Usinage = ValvoNia.Base.Enums.Usinage;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -23,7 +25,7 @@ namespace Jalvavel.Processes.Plm.Met
         /// Nothing happens when curvesList is null or empty.
         /// </summary>
         internal void WriteCurves(int tooling, int tool, List<ICurve3D> curvesList, List<PartChamfer> curvesChamfers = null,
-            PartContourProcess partContourProcess = PartContourProcess.None, double other2Value = 0,
+            PartContourProcess partContourProcess = PartContourProcess.Undefined, double other2Value = 0,
             DprGenerationMethod? method = null, int compensation = -1, PartContourType? partContourType = null,
             List<PartHole> bradavanHoles = null, bool hasCutToolAffectParam = false)
         {
@@ -82,8 +84,8 @@ namespace Jalvavel.Processes.Plm.Met
                             var process = partChamfer.Process;
                             // A per-chamfer process of None falls back to the contour-wide
                             // process.
-                            if (process == PartContourProcess.None)
-                                if (partContourProcess != PartContourProcess.None)
+                            if (process == PartContourProcess.Undefined)
+                                if (partContourProcess != PartContourProcess.Undefined)
                                     process = partContourProcess;
 
                             // fiy gives each chamfer Id a number that stays the same across calls.

@@ -1,3 +1,5 @@
+using ToolingType = ValvoNia.Cad.Cam3D.ToolingType;
+using Usinage = ValvoNia.Base.Enums.Usinage;
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -68,7 +70,7 @@ namespace Jalvavel.Processes.Plm.Met
             {
                 Initialize(NestingId);
 
-                NestdetTable.WsTable = Ws_Factory.GetWsByCpyIDForType(CurrentCompany.ID, NestingType.Sheet2Sheet);
+                NestdetTable.WsTable = Ws_Factory.GetWsByCpyIDForType(CurrentCompany.ID, ValvoNia.Base.Enums.NestingType.Sheet2Sheet);
             }
 
             // A getter set from outside is kept. Otherwise one is built from the nesting's
@@ -235,7 +237,7 @@ namespace Jalvavel.Processes.Plm.Met
         {
             // A line goes through the arc writer. x2 fills both the x2 and the a slots, start and
             // end are 0, and the rotation is a full turn (2π).
-            addGeometryArc(p, x, y, x2, x2, 0, 0, Math.PI * 2, v, type, rdsType, rdsRadius, sourceIndex);
+            addGeometryArc(p, x, y, x2, x2, 0, 0, System.Math.PI * 2, v, type, rdsType, rdsRadius, sourceIndex);
         }
 
         private void addGeometryArc(int p, double x, double y, double x2, double a, double s, double e, double rot, int v, int type = -1, int rdsType = 0, double rdsRadius = 0, int sourceIndex = 0)

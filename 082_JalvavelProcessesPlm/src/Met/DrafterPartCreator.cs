@@ -233,11 +233,11 @@ namespace Jalvavel.Processes.Plm.Met
                 string currentDir = Path.Combine(SolrozoPathHelper.GetMetPartsPath(0), mefId.ToString());
 
                 // Checking first keeps a folder that already exists untouched.
-                if (!Directory.Exists(currentDir)) Directory.CreateDirectory(currentDir);
+                if (!System.IO.Directory.Exists(currentDir)) System.IO.Directory.CreateDirectory(currentDir);
 
                 currentDir = Path.Combine(SolrozoPathHelper.GetMetIniPath(0), mefId.ToString());
 
-                if (!Directory.Exists(currentDir)) Directory.CreateDirectory(currentDir);
+                if (!System.IO.Directory.Exists(currentDir)) System.IO.Directory.CreateDirectory(currentDir);
             }
 
             // The paths come from GetMetIniPath(mefId) and GetMetPartsPath(mefId), not the folders

@@ -1,3 +1,5 @@
+using ToolingType = ValvoNia.Cad.Cam3D.ToolingType;
+using Usinage = ValvoNia.Base.Enums.Usinage;
 using ValvoNia.Base;
 using ValvoNia.Base.Collections;
 using ValvoNia.Base.Enums;
@@ -19,14 +21,14 @@ namespace Jalvavel.Processes.Plm.Met
     /// </summary>
     public partial class DrafterSolrozoCamPartCreator : DrafterBasePartCreator
     {
-        bool NameOrderIsAssembly(Nestdet.Nestdet_Row pceRow, bool wsParams = false)
+        bool NameOrderIsAssembly(NormeLin.Plm.Nestdet.Nestdet_Row pceRow, bool wsParams = false)
         {
             AutoMarkTypeOptions typeParameters;
             // True when any mark-name component drawn from the assembly side (assembly, phase,
             // job, the three assembly comments or drawing) is in use; with wsParams only entries
             // whose flag is set count, otherwise presence in NameOrder is enough. A missing option
             // set for the piece gives false.
-            return (typeParameters = GetAutoMarkTypeOptions(((Nestdet.Nestdet_Base_Row)pceRow).PCE_ID.ToInt32())) != null && (wsParams ? typeParameters.NameAsParam.Any((SerializableKeyValuePair<MarkNameType, bool> match) => match.Value && (match.Key == MarkNameType.Assembly || match.Key == MarkNameType.Phase || match.Key == MarkNameType.Job || match.Key == MarkNameType.AssemblyComment1 || match.Key == MarkNameType.AssemblyComment2 || match.Key == MarkNameType.AssemblyComment3 || match.Key == MarkNameType.Drawing)) : typeParameters.NameOrder.Any((MarkNameType match) => match == MarkNameType.Assembly || match == MarkNameType.Phase || match == MarkNameType.Job || match == MarkNameType.AssemblyComment1 || match == MarkNameType.AssemblyComment2 || match == MarkNameType.AssemblyComment3 || match == MarkNameType.Drawing));
+            return (typeParameters = GetAutoMarkTypeOptions(((NormeLin.Plm.Nestdet.Nestdet_Base_Row)pceRow).PCE_ID.ToInt32())) != null && (wsParams ? typeParameters.NameAsParam.Any((SerializableKeyValuePair<MarkNameType, bool> match) => match.Value && (match.Key == MarkNameType.Assembly || match.Key == MarkNameType.Phase || match.Key == MarkNameType.Job || match.Key == MarkNameType.AssemblyComment1 || match.Key == MarkNameType.AssemblyComment2 || match.Key == MarkNameType.AssemblyComment3 || match.Key == MarkNameType.Drawing)) : typeParameters.NameOrder.Any((MarkNameType match) => match == MarkNameType.Assembly || match == MarkNameType.Phase || match == MarkNameType.Job || match == MarkNameType.AssemblyComment1 || match == MarkNameType.AssemblyComment2 || match == MarkNameType.AssemblyComment3 || match == MarkNameType.Drawing));
         }
 
         /// <summary>
@@ -147,7 +149,7 @@ namespace Jalvavel.Processes.Plm.Met
         /// <param name="startingPoints"></param>
         /// <param name="tooling_equi"></param>
         /// <returns></returns>
-        bool IsValidPartHoleOfNotchTypeForTools(int nestId, Nestdet.Nestdet_Row drow, Cam3D camsrc, List<StartingPoint> startingPoints, Dictionary<ToolingType, List<Usinage>> tooling_equi)
+        bool IsValidPartHoleOfNotchTypeForTools(int nestId, NormeLin.Plm.Nestdet.Nestdet_Row drow, Cam3D camsrc, List<StartingPoint> startingPoints, Dictionary<ToolingType, List<Usinage>> tooling_equi)
         {
             // Checks run in a fixed order and stop at the first that finds a main-web tooling; the
             // result is true if any equipment can take a main-web feature.
@@ -189,7 +191,7 @@ namespace Jalvavel.Processes.Plm.Met
         /// <param name="cutWidth"></param>
         /// <param name="tooling_equi"></param>
         /// <returns></returns>
-        bool IsValidCutPartHole(int nestId, Nestdet.Nestdet_Row drow, Cam3D camsrc, double cutWidth, Dictionary<ToolingType, List<Usinage>> tooling_equi)
+        bool IsValidCutPartHole(int nestId, NormeLin.Plm.Nestdet.Nestdet_Row drow, Cam3D camsrc, double cutWidth, Dictionary<ToolingType, List<Usinage>> tooling_equi)
         {
             // Starts true, so a part with none of the listed equipment passes. Each later check
             // runs only while still valid, so the first rejection is final.

@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Jalvavel.Solrozo.Base;
-using Jalvavel.Solrozo.Base.SolrozoConstants.MetSolidParameters;
-using Jalvavel.Solrozo.Base.SolrozoConstants.MetSolidParameters.Macro;
 using Jalvavel.Solrozo.Base.Enums;
 using Jalvavel.Solrozo.Base.Helpers;
 using Jalvavel.Solrozo.Base.Model;

@@ -1,3 +1,5 @@
+using ToolingType = ValvoNia.Cad.Cam3D.ToolingType;
+using Usinage = ValvoNia.Base.Enums.Usinage;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -817,7 +819,7 @@ namespace Jalvavel.Processes.Plm.Met
             }
 
             // Runs after the finally block, so it is skipped when a cancel returns early.
-            Log.WriteLog(LogEventType.Information, string.Format("Temps total de génération {0}ms", sw.Elapsed.TotalMilliseconds), "", "");
+            ValvoNia.Base.Log.WriteLog(LogEventType.Information, string.Format("Temps total de génération {0}ms", sw.Elapsed.TotalMilliseconds), "", "");
             sw.Stop();
         }
     }

@@ -16,7 +16,6 @@ using NormeLin.Plm.PlateNesting;
 using NormeLin.Plm.WSPARAM;
 using Jalvavel.Logic;
 using Jalvavel.Processes.Base;
-using IPart = Jalvavel.Solrozo.Base.Interfaces.IPart;
 
 namespace Jalvavel.Processes.Plm.Met {
     public partial class DrafterSolrozoCamPartCreator : DrafterBasePartCreator {

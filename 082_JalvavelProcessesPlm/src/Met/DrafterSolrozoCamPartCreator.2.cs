@@ -1,3 +1,6 @@
+using Part = ValvoNia.Cad.Cam3D.ProjectStructure.Part;
+using ToolingType = ValvoNia.Cad.Cam3D.ToolingType;
+using Usinage = ValvoNia.Base.Enums.Usinage;
 using System;
 using System.Collections.Generic;
 using Jalvavel.Processes.Plm.ProductionTree.Serialization;

@@ -50,7 +50,7 @@ namespace Jalvavel.Processes.Plm.Met
                     // A drill found by nominal number is dropped only in checked mode, and only
                     // when its diameter differs from the hole's by more than the drafter
                     // precision.
-                    if (isChecked && Math.Abs(tool.Diameter - hole.Diameter) > delta)
+                    if (isChecked && System.Math.Abs(tool.Diameter - hole.Diameter) > delta)
                         tool = null;
                 }
             }
@@ -151,7 +151,7 @@ namespace Jalvavel.Processes.Plm.Met
             Point2D p2 = allPoints[1];
 
             //si tool width = poinçon on ne decoupe pas de la pril proportionnelle, poinçon seul fait l'affaire
-            if (Math.Abs(tool_diameter - tool_width) <= delta)
+            if (System.Math.Abs(tool_diameter - tool_width) <= delta)
             {
                 Point3D middle = new Point3D((p1.X + p2.X) / 2, (p1.Y + p2.Y) / 2);
                 points.Add(middle);
@@ -163,7 +163,7 @@ namespace Jalvavel.Processes.Plm.Met
             // Offsetting each end centre inward by half the width difference places the first and
             // last punches so that they cover the ends. Example: width 12 and punch diameter 8
             // gives lenght 4 and a shift of 2.
-            double lenght = Math.Abs(tool_width - poincon_diameter);
+            double lenght = System.Math.Abs(tool_width - poincon_diameter);
             double x_delta = norm.X * (lenght / 2);
             double y_delta = norm.Y * (lenght / 2);
             Point3D newPoint = new Point3D(p1.X + x_delta, p1.Y + y_delta);
@@ -240,14 +240,14 @@ namespace Jalvavel.Processes.Plm.Met
                 // is replaced by a tenth of the width. For width 10 that is 1.
                 if (Roughness >= radius)
                 {
-                    Roughness = Math.Abs(width / 10);
+                    Roughness = System.Math.Abs(width / 10);
                 }
 
                 // Scallop spacing: two circles of radius r whose centres are d apart leave a cusp
                 // of height r - sqrt(r² - d²/4). Solving for cusp = Roughness gives d =
                 // width·cos(asin((r - Roughness)/r)). Example: width 10, Roughness 1 gives r 5,
                 // asin(0.8), cos 0.6, so d = 6.
-                double R20 = width * Math.Cos(Math.Asin((radius - Roughness) / radius));
+                double R20 = width * System.Math.Cos(System.Math.Asin((radius - Roughness) / radius));
 
                 Point3D start = ((Circle3D)curves[0]).Center;
                 Point3D end = ((Circle3D)curves[curves.Count - 1]).Center;

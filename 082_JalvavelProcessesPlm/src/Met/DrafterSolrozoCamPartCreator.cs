@@ -1,3 +1,5 @@
+using ToolingType = ValvoNia.Cad.Cam3D.ToolingType;
+using Usinage = ValvoNia.Base.Enums.Usinage;
 using Jalvavel.Solrozo.Base;
 using Jalvavel.Solrozo.Base.Enums;
 using Jalvavel.Solrozo.Base.Model;
@@ -450,7 +452,7 @@ namespace Jalvavel.Processes.Plm.Met
                 flag = cam3d.Toolings.Parts.Any(toolings => toolings.FindByToolingType(toolingType) != null);
                 if (flag)
                 {
-                    Log.WriteLog(LogEventType.Information, $"le tooling {toolingType} est requis.");
+                    ValvoNia.Base.Log.WriteLog(LogEventType.Information, $"le tooling {toolingType} est requis.");
                 }
             }
 

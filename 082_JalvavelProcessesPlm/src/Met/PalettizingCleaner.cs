@@ -42,7 +42,7 @@ namespace Jalvavel.Processes.Plm.Met
                 bool result = false;
                 if (cellInMef >= 0)
                 {
-                    result = deleteExeFolder(Palletizing.GetPcydaTiaotPath(), cellInMef.ToString());
+                    result = deleteExeFolder(global::Jalvavel.Solrozo.Base.Helpers.Palletizing.GetPcydaTiaotPath(), cellInMef.ToString());
                 }
 
                 if (!String.IsNullOrEmpty(bonList))
@@ -57,7 +57,7 @@ namespace Jalvavel.Processes.Plm.Met
                         // Because result starts false and only the folder step can set it true,
                         // the overall result is true only when cellInMef is at least 0, the folder
                         // deletion worked, and every CN cleanup worked.
-                        result &= clearCNFiles       (Palletizing.GetMetPalettisingCNPath(), cellNum);
+                        result &= clearCNFiles       (global::Jalvavel.Solrozo.Base.Helpers.Palletizing.GetMetPalettisingCNPath(), cellNum);
                     }
                 }
                 param.Result = result;

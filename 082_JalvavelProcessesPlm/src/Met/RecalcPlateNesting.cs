@@ -100,7 +100,7 @@ namespace Jalvavel.Processes.Plm.Met
                             }
                             catch (Exception ex)
                             {
-                                Log.WriteLog(ex);
+                                ValvoNia.Base.Log.WriteLog(ex);
                             }
                         }
                     }
@@ -341,7 +341,7 @@ namespace Jalvavel.Processes.Plm.Met
 
             // In full recalculation the contours come from the serialized result of the first bar
             // linked to the row.
-            if (!RunParam.Args.GenerateOffcutsOnly)
+            if (!_runParam.Args.GenerateOffcutsOnly)
             {
                 if (_nestBarTable != null)
                 {
@@ -393,7 +393,7 @@ namespace Jalvavel.Processes.Plm.Met
                         {
                             // Both sides of this comparison are read as UTC.
                             TimeSpan difference = plateOffcutRow.PLO_FILE_DAT.ToDateTime(true) - File.GetLastWriteTimeUtc(offcutPath);
-                            if (Math.Abs(difference.TotalSeconds) > 5)
+                            if (System.Math.Abs(difference.TotalSeconds) > 5)
                             {
                                 plateResult = plateOffcutRow.ToPlateContour();
                             }
@@ -702,7 +702,7 @@ namespace Jalvavel.Processes.Plm.Met
                                 TimeSpan difference = existingOffcut.PLO_FILE_DAT.ToDateTime(true) - modifOffcut.FILE_DAT.ToDateTime(true);
                                 // A date within one second of the stored one means the piece is
                                 // unchanged, so it is skipped.
-                                if (Math.Abs(difference.TotalSeconds) <= 1)
+                                if (System.Math.Abs(difference.TotalSeconds) <= 1)
                                 {
                                     continue;
                                 }
@@ -734,7 +734,7 @@ namespace Jalvavel.Processes.Plm.Met
                         {
                             // Conversion errors are logged without being shown, and the loop goes
                             // on.
-                            Log.WriteLog(ex, "", "", false);
+                            ValvoNia.Base.Log.WriteLog(ex, "", "", false);
                         }
 
                         if (neststkTable != null && neststkTable.Count > 0)
@@ -793,50 +793,50 @@ namespace Jalvavel.Processes.Plm.Met
                 OnProgressChanged(-1, string.Empty);
 
                 Nestwspart_Table nestWsPartTable;
-                Nestdet_Table nestdetTable = this.RunParam.Args.NestdetTable;
+                Nestdet_Table nestdetTable = _runParam.Args.NestdetTable;
 
                 // Every table not passed in by the caller is loaded by nesting id.
-                if (!this.RunParam.Args.GenerateOffcutsOnly)
+                if (!_runParam.Args.GenerateOffcutsOnly)
                 {
-                    nestWsPartTable = this.RunParam.Args.NestwspartTable;
+                    nestWsPartTable = _runParam.Args.NestwspartTable;
 
                     if (nestWsPartTable == null)
                     {
-                        nestWsPartTable = Nestwspart_Factory.GetByNesId(this.RunParam.Args.NestingId);
+                        nestWsPartTable = Nestwspart_Factory.GetByNesId(_runParam.Args.NestingId);
                     }
 
-                    _nestBarTable = this.RunParam.Args.NestBarTable;
+                    _nestBarTable = _runParam.Args.NestBarTable;
                     if (_nestBarTable == null)
                     {
-                        _nestBarTable = NestBar_Factory.GetByNesId(this.RunParam.Args.NestingId);
+                        _nestBarTable = NestBar_Factory.GetByNesId(_runParam.Args.NestingId);
                     }
 
                     if (nestItemTable == null)
                     {
-                        nestItemTable = NestItem_Factory.GetByNesId(this.RunParam.Args.NestingId);
+                        nestItemTable = NestItem_Factory.GetByNesId(_runParam.Args.NestingId);
                     }
-                    _nestBarToolTable = this.RunParam.Args.NestBarToolTable;
+                    _nestBarToolTable = _runParam.Args.NestBarToolTable;
                     if (_nestBarToolTable == null)
                     {
-                        _nestBarToolTable = NestBar_Tool_Factory.GetByNesId(this.RunParam.Args.NestingId);
+                        _nestBarToolTable = NestBar_Tool_Factory.GetByNesId(_runParam.Args.NestingId);
                     }
-                    _bundleTable = this.RunParam.Args.BundleTable;
+                    _bundleTable = _runParam.Args.BundleTable;
                     if (_bundleTable == null)
                     {
-                        _bundleTable = Bundle_Factory.GetByNesId(this.RunParam.Args.NestingId);
+                        _bundleTable = Bundle_Factory.GetByNesId(_runParam.Args.NestingId);
                     }
 
-                    _plateOffcutTable = RunParam.Args.PlateOffcutTable;
-                    _neststkTable = this.RunParam.Args.NeststkTable;
-                    _spDatabase = this.RunParam.Args.SpDatabase;
+                    _plateOffcutTable = _runParam.Args.PlateOffcutTable;
+                    _neststkTable = _runParam.Args.NeststkTable;
+                    _spDatabase = _runParam.Args.SpDatabase;
 
-                    if (this.RunParam.Args.GenerateIniDpr)
+                    if (_runParam.Args.GenerateIniDpr)
                     {
                         DrafterDprFileCreator drafterDprFileCreator = new DrafterDprFileCreator(
-                            RunParam.Args.MefId,
-                            RunParam.Args.NestingId,
-                            SolrozoPathHelper.GetMetIniPath(RunParam.Args.MefId),
-                            SolrozoPathHelper.GetMetPartsPath(RunParam.Args.MefId), nestdetTable, nestWsPartTable);
+                            _runParam.Args.MefId,
+                            _runParam.Args.NestingId,
+                            SolrozoPathHelper.GetMetIniPath(_runParam.Args.MefId),
+                            SolrozoPathHelper.GetMetPartsPath(_runParam.Args.MefId), nestdetTable, nestWsPartTable);
                         try
                         {
                             // The part dpr files are regenerated before the offcuts, and the
@@ -859,7 +859,7 @@ namespace Jalvavel.Processes.Plm.Met
                 }
                 else
                 {
-                    _plateOffcutTable = RunParam.Args.PlateOffcutTable;
+                    _plateOffcutTable = _runParam.Args.PlateOffcutTable;
                     if (_plateOffcutTable == null)
                     {
                         // With the Erg drafter the offcut records need the extra fields used by
@@ -882,7 +882,7 @@ namespace Jalvavel.Processes.Plm.Met
                 // processed.
                 var tableToShow = param.Args.ExportOffcutList
                     ? Neststk_Factory.GetByPloIds(param.Args.ExportOffcutIdList)
-                    : Neststk_Factory.GetByNesIdWithPlateGaps(this.RunParam.Args.NestingId);
+                    : Neststk_Factory.GetByNesIdWithPlateGaps(_runParam.Args.NestingId);
 
                 if (tableToShow != null && tableToShow.Count > 0)
                 {
@@ -968,7 +968,7 @@ namespace Jalvavel.Processes.Plm.Met
 
                         // Offcut-only mode only refreshes file dates; a full recalculation inserts
                         // the pieces found.
-                        if (RunParam.Args.GenerateOffcutsOnly)
+                        if (_runParam.Args.GenerateOffcutsOnly)
                         {
                             UpdateOffcutModifsInPloTable(newScrapsList);
                         }
@@ -979,10 +979,10 @@ namespace Jalvavel.Processes.Plm.Met
                     }
                 }
 
-                if (!RunParam.Args.GenerateOffcutsOnly)
+                if (!_runParam.Args.GenerateOffcutsOnly)
                 {
-                    AgiFileCreator agfFileCreator = new AgiFileCreator(RunParam.Args.NestingId,
-                        RunParam.Args.NestingNumber, SolrozoPathHelper.GetMetResulPath(), RunParam.Args.MefId, RunParam.Args.PlateNestingDataManager);
+                    AgiFileCreator agfFileCreator = new AgiFileCreator(_runParam.Args.NestingId,
+                        _runParam.Args.NestingNumber, SolrozoPathHelper.GetMetResulPath(), _runParam.Args.MefId, _runParam.Args.PlateNestingDataManager);
                     try
                     {
                         agfFileCreator.Mode = Solrozo.Base.Model.FileCreationMode.SaveNewSubject;
@@ -990,14 +990,14 @@ namespace Jalvavel.Processes.Plm.Met
                         agfFileCreator.NestItemTable = nestItemTable;
                         agfFileCreator.Overwrite = true;
                         agfFileCreator.NestdetTable = nestdetTable;
-                        agfFileCreator.IsRefreshAgi = RunParam.Args.IsRefreshAgi;
-                        agfFileCreator.BradavanMaterialEquality = RunParam.Args.BradavanMaterialEquality;
+                        agfFileCreator.IsRefreshAgi = _runParam.Args.IsRefreshAgi;
+                        agfFileCreator.BradavanMaterialEquality = _runParam.Args.BradavanMaterialEquality;
                         agfFileCreator.NestBarTable = _nestBarTable;
                         // Bars are marked for recalculation through this event while the result
                         // files are written.
                         agfFileCreator.MaterialDataProcessed += new Jalvavel.Solrozo.Base.Interfaces.MaterialDataEventHandler(AgiFileCreator_MaterialDataProcessed);
                         agfFileCreator.BundleTable = _bundleTable;
-                        agfFileCreator.DoNesterAndPathfinder = RunParam.Args.DoNesterAndPathfinder;
+                        agfFileCreator.DoNesterAndPathfinder = _runParam.Args.DoNesterAndPathfinder;
                         agfFileCreator.NeststkTable = tableToShow;
                         agfFileCreator.Run();
 
@@ -1006,7 +1006,7 @@ namespace Jalvavel.Processes.Plm.Met
                         var materialData = agfFileCreator.MaterialDataToProcess;
                         if (materialData != null && materialData.Count > 0)
                         {
-                            if (RunParam.Args.DoNesterAndPathfinder)
+                            if (_runParam.Args.DoNesterAndPathfinder)
                             {
                                 foreach (var mat in agfFileCreator.MaterialDataToProcess)
                                 {

@@ -1,26 +1,14 @@
 using ValvoNia.Base;
 using ValvoNia.Base.Collections;
-using ValvoNia.Base.Threading.Task;
 using ValvoNia.Base.Tools;
 using ValvoNia.Cad.Cam3D;
 using ValvoNia.Cad.Cam3D.BaseData;
-using ValvoNia.Services.Cad.FileDescriptor;
-using ValvoNia.Services.Cad.FileManager;
-using ValvoNia.Tools;
-using ValvoNia.Tools.File;
 using NormeLin;
 using NormeLin.Base.ToolMill;
 using Jalvavel.Fnc;
 using Jalvavel.Fnc.BarBlock;
 using Jalvavel.Fnc.Entity;
 using Jalvavel.Fnc.PartBlock;
-using Jalvavel.Logic.Bend;
-using Jalvavel.Pni.JobHandler;
-using Jalvavel.Processes.Base.CadConverter;
-using Jalvavel.Processes.Base.CadConverter.Fnc;
-using Jalvavel.Processes.Plm.Met.RecalcPlateNesting;
-using Jalvavel.Processes.Plm.ServiceJob;
-using Jalvavel.Processes.Processing.Psr;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -29,8 +17,6 @@ using System.Linq;
 
 using NormeLin.Plm.Part;
 using ValvoNia.Base.Extensions;
-using static Jalvavel.Processes.Plm.Import.Fnc.FncCadOptions;
-using NormeLin.Base.Plate;
 
 namespace Jalvavel.Processes.Plm.Minosse
 {

@@ -6,7 +6,6 @@ using ValvoNia.Cad.Cam3D.Toolings;
 using ValvoNia.Base.Tools;
 using NormeLin;
 using NormeLin.Plm.Part;
-using NormeLin.Plm.Pnext;
 using Jalvavel.Fnc;
 using Jalvavel.Fnc.Entity;
 using Jalvavel.Fnc.BarBlock;

@@ -39,7 +39,7 @@ namespace Jalvavel.Processes.Plm.Nesting
         {
             if (Cancel == false) return false;
 
-            OnLog(LogEventType.Development, $"{Text}{"lch|114343|Export Mef selected|111242"}", "");
+            OnLog(LogEventType.Debug, $"{Text}{"lch|114343|Export Mef selected|111242"}", "");
             OnCancelled("");
             return true;
         }

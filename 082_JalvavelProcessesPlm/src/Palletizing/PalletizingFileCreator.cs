@@ -5,6 +5,9 @@ using Jalvavel.Solrozo.Base.Helpers;
 using Jalvavel.Solrozo.Base.Interfaces;
 using ValvoNia.Base;
 
+using Core = ValvoNia;
+using Directory = System.IO.Directory;
+
 namespace Jalvavel.Processes.Plm.Palletizing
 {
     /// <summary>
@@ -29,14 +32,14 @@ namespace Jalvavel.Processes.Plm.Palletizing
         }
         protected override void OnRun(RunParam<object, object> param)
         {
-            OnLog(Core.Base.Enums.LogEventType.Quest, $"{Text}", "");
+            OnLog(Core.Base.Enums.LogEventType.Launch, $"{Text}", "");
             OnStarted(Traduction.TradWord("Lancement"));
             try
             {
                 OnInitializing(Traduction.TradWord("Initialisation"));
 
                 Dictionary<string, string> dictionary = new Dictionary<string, string>();
-                string currentDirectory = Jalvavel.Solrozo.Base.Helpers.Palletizing.GetPalletResulPath(_mefId);
+                string currentDirectory = global::Jalvavel.Solrozo.Base.Helpers.Palletizing.GetPalletResulPath(_mefId);
                 List<string> pathList = new List<string>();
 
                 if (!Directory.Exists(currentDirectory))
@@ -65,7 +68,7 @@ namespace Jalvavel.Processes.Plm.Palletizing
                     // deeper, so the same level is rebuilt under the pallet part path.
                     bool isFromtMef = dirPath.EndsWith($"{_mefId}");//Si on est avec des logos, les fichiers sont déjà placés dans un dossier avec le numero de mef
 
-                    currentDirectory = Jalvavel.Solrozo.Base.Helpers.Palletizing.GetPalletPartPath(_mefId);
+                    currentDirectory = global::Jalvavel.Solrozo.Base.Helpers.Palletizing.GetPalletPartPath(_mefId);
                     if (!Directory.Exists(currentDirectory))
                     {
                         Directory.CreateDirectory(currentDirectory);

@@ -17,6 +17,9 @@ using NormeLin.Plm.NestBar;
 using NormeLin.Plm.OptimizeCuttingView;
 using NormeLin.Plm.Palletizing;
 
+using Core = ValvoNia;
+using Directory = System.IO.Directory;
+
 namespace Jalvavel.Processes.Plm.Palletizing
 {
     /// <summary>
@@ -180,8 +183,8 @@ namespace Jalvavel.Processes.Plm.Palletizing
                     {
                         try
                         {
-                            if (!Directory.Exists(Jalvavel.Solrozo.Base.Helpers.Palletizing.GetMetPalettisingCNPath()))
-                                Directory.CreateDirectory(Jalvavel.Solrozo.Base.Helpers.Palletizing.GetMetPalettisingCNPath());
+                            if (!Directory.Exists(global::Jalvavel.Solrozo.Base.Helpers.Palletizing.GetMetPalettisingCNPath()))
+                                Directory.CreateDirectory(global::Jalvavel.Solrozo.Base.Helpers.Palletizing.GetMetPalettisingCNPath());
 
                             // Only the first nesting's first stack is checked, and only for a
                             // non-empty bar guid. Indexing [0] throws if either list is empty.
@@ -199,7 +202,7 @@ namespace Jalvavel.Processes.Plm.Palletizing
                                     if (Cancel) break;
 
                                     FileInfo fileInfo = new FileInfo(source);
-                                    string dest = Path.Combine(Jalvavel.Solrozo.Base.Helpers.Palletizing.GetMetPalettisingCNPath(), fileInfo.Name);
+                                    string dest = Path.Combine(global::Jalvavel.Solrozo.Base.Helpers.Palletizing.GetMetPalettisingCNPath(), fileInfo.Name);
                                     // Overwrites the copy in the machine folder, so the last
                                     // imported file wins.
                                     File.Copy(source, dest, true);

@@ -10,7 +10,6 @@ using ValvoNia.Base.Tools;
 
 using System.Collections.Generic;
 
-using ValvoNia.Threading.Threads;
 using NormeLin.Plm.Part;
 
 

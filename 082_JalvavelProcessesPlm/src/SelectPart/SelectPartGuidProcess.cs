@@ -1,4 +1,4 @@
-using ValvoNia.Base;using ValvoNia.Base.Extensions;using ValvoNia.Base.Setting; 
+using Core = ValvoNia;using ValvoNia.Base;using ValvoNia.Base.Extensions;
  using NormeLin.Plm.Select_Part;using System;using System.Collections.Generic; 
 namespace Jalvavel.Processes.Plm.SelectPart{ 
 	public class SelectPartGuidProcess : ApplicationProcess<SelectPartGuidProcessArgs, SelectPartGuidProcessResult> , IDisposable
@@ -23,7 +23,7 @@ namespace Jalvavel.Processes.Plm.SelectPart{
 		bool Interrupt()
 		{
 			if(Cancel) {
-				OnLog(Core.Base.Enums.LogEventType.WARNING, $"{Text} : Annulation du process.");
+				OnLog(Core.Base.Enums.LogEventType.Warning, $"{Text} : Annulation du process.");
 				OnCancelled();
 				return true;
 			}
@@ -41,7 +41,7 @@ namespace Jalvavel.Processes.Plm.SelectPart{
 			if(param.Args == null)
 				throw new ArgumentNullException("SelectPartGuidProcessArgs.Args"); 
 			_param = param;
-			OnLog(Core.Base.Enums.LogEventType.INFORMATION, $"{Text} : Démarrage du process.");
+			OnLog(Core.Base.Enums.LogEventType.Information, $"{Text} : Démarrage du process.");
 			
 			OnStarted(Core.Base.Traduction.TradWord( "Lancement du processus !" ));
 			try {
@@ -53,7 +53,7 @@ namespace Jalvavel.Processes.Plm.SelectPart{
 				// is instead loaded from SlcId below.
 				if(!(_siSelectPartRows is null) && _siSelectPartRows.Count <= 0 )
 				{
-					OnLog(Core.Base.Enums.LogEventType.WARNING, "Impossible d'accéder aux parts ( élément.SI_Select_Table == null || count == 0 ) ");
+					OnLog(Core.Base.Enums.LogEventType.Warning, "Impossible d'accéder aux parts ( élément.SI_Select_Table == null || count == 0 ) ");
 					return;
 				}
 
@@ -144,11 +144,11 @@ namespace Jalvavel.Processes.Plm.SelectPart{
 									if(_cabId > 0) {
 										if(!_selPart.PRD_ID.IsNullOrDbNull()) {
 											_siSelAddCab.KEYDI_ID = _cabId;
-											_siSelAddCab.KEYDI_GUID_INT = _dataRow[0][Select_Part_Factory.Fields.KEYDG_GUID_INT].ToString();
+											_siSelAddCab.KEYDG_GUID_INT = _dataRow[0][Select_Part_Factory.Fields.KEYDG_GUID_INT].ToString();
 											_siSelAddCab.SLC_QTY = _selPart.KEYR_QTY;
 										} else {
 											_siSelAddCab.KEYDI_ID = _cabId;
-											_siSelAddCab.KEYDI_GUID_INT = _dataRow[0][Select_Part_Factory.Fields.KEYDG_GUID_INT].ToString();
+											_siSelAddCab.KEYDG_GUID_INT = _dataRow[0][Select_Part_Factory.Fields.KEYDG_GUID_INT].ToString();
 											_siSelAddCab.SLC_QTY = 1;
 										}
 									} else {
@@ -203,7 +203,7 @@ namespace Jalvavel.Processes.Plm.SelectPart{
 					}
 					_param.Result = new SelectPartGuidProcessResult(_siSelectPartAddTable);
 				}
-				OnLog(Core.Base.Enums.LogEventType.INFORMATION, $"{Text} : SelectPartGuid Statement termine.");
+				OnLog(Core.Base.Enums.LogEventType.Information, $"{Text} : SelectPartGuid Statement termine.");
 				OnCompleted(Core.Base.Traduction.TradWord( "Termine" ));
 
 			} 

@@ -1,4 +1,4 @@
-using ValvoNia.Base;using System;using System.Collections.Generic;using NormeLin; 
+using Core = ValvoNia;using Data = NormeLin;using ValvoNia.Base;using System;using System.Collections.Generic;using NormeLin; 
  using NormeLin.Plm.Ship.Package; 
 namespace Jalvavel.Processes.Plm.Ship{ 
  public class CreateNewPackageProcess: ApplicationProcess<CreateNewPackageProcessArgs,CreateNewPackageProcessResult>{ 
@@ -89,12 +89,12 @@ namespace Jalvavel.Processes.Plm.Ship{
 				// With no table supplied, this process loads the table itself, opens its own
 				// SP_Database and is the only path that saves it.
 				if(_packageTable == null) {
-					if(_param.Args.AutoNumMode == Core.Base.Enums.PackageAutoNumMode.IsCompany) {
+					if(_param.Args.AutoNumMode == Core.Base.Enums.PackageAutoNumMode.WITHIN_COMPANY) {
 						_packageTable = Package_Factory.GetByComId(_param.Args.ComId);
-					} else if(_param.Args.AutoNumMode == Core.Base.Enums.PackageAutoNumMode.IsCompanyProduction) {
+					} else if(_param.Args.AutoNumMode == Core.Base.Enums.PackageAutoNumMode.Company) {
 						_packageTable = Package_Factory.GetByCpyId(_param.Args.CpyId);
 					} else {
-						// Only IsCompany and IsCompanyProduction are accepted; any other mode
+						// Only WITHIN_COMPANY and Company are accepted; any other mode
 						// aborts through the catch below.
 						throw new ArgumentOutOfRangeException("CreateNewPackageProcess.OnRun : _param.Args.AutoNumMode not IsCompany or IsCompanyProduction !");
 					}

@@ -6,11 +6,11 @@ namespace Jalvavel.Processes.Plm.Ship{
 	public class CreateNewPackageProcessArgs 
 	{ 
 		/// <summary>
-		/// IsCompany is the default, so CpyId is ignored unless the mode is changed.
+		/// WITHIN_COMPANY (numbering within the project) is the default, so CpyId is ignored unless the mode is changed.
 		/// </summary>
 		public CreateNewPackageProcessArgs()
 		{
-			AutoNumMode = PackageAutoNumMode.IsCompany;
+			AutoNumMode = PackageAutoNumMode.WITHIN_COMPANY;
 		}
 
  /// <summary>Accesseur pour AutoNumMode</summary> 

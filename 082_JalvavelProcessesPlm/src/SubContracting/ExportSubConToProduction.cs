@@ -18,7 +18,7 @@ using System.Windows.Forms;
 
 namespace Jalvavel.Processes.Plm.SubContracting;
 
-using Data.Plm.Subcontracting;
+using NormeLin.Plm.Subcontracting;
 using Production;
 using NormeLin.Base.Enums;
 using Feedback;

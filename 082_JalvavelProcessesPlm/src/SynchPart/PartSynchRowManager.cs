@@ -100,8 +100,8 @@ namespace Jalvavel.Processes.Plm.SynchPart
         {
             switch (mode)
             {
-                case PartSynchMode.Commande:
-                    return ConvertToProcessedParts(Part_Factory.GetByComIdForSynch(itemId, includeFabStatus: true));
+                case PartSynchMode.Project:
+                    return ConvertToProcessedParts(Part_Factory.GetByComIdForSynch(itemId, checkToolings: true));
 
                 case PartSynchMode.Fabjob:
                     return ConvertToProcessedParts(Part_Factory.GetByMefIdForSynch(itemId));
@@ -133,7 +133,7 @@ namespace Jalvavel.Processes.Plm.SynchPart
                     partComment2: row[@"Com2"].ToString().Trim(),
                     partComment3: row[@"Com3"].ToString().Trim(),
                     partComment4: row[@"Com4"].ToString().Trim(),
-                    partUnit: row[@"Unitsystem"].ToEnumType(Unite.Millimater),
+                    partUnit: row[@"Unitsystem"].ToEnumType(Unite.Mm),
                     projectSourceName: row[@"SourceProject"].ToString().Trim(),
                     partSourceName: row[@"NomProjetLie"].ToString().Trim(),
                     haveToolings: row[@"AnnexesOk"].ToBoolean()
@@ -148,7 +148,7 @@ namespace Jalvavel.Processes.Plm.SynchPart
         {
             // Project parts are read with the order query, without fabrication status, and have no
             // source or tooling columns.
-            var tbl = Part_Factory.GetByComIdForSynch(projectId, includeFabStatus: false);
+            var tbl = Part_Factory.GetByComIdForSynch(projectId, checkToolings: false);
             var part_list = new List<Part>();
             foreach (System.Data.DataRow row in tbl.Rows)
             {
@@ -165,7 +165,7 @@ namespace Jalvavel.Processes.Plm.SynchPart
                     partComment2: row[@"Com2"].ToString().Trim(),
                     partComment3: row[@"Com3"].ToString().Trim(),
                     partComment4: row[@"Com4"].ToString().Trim(),
-                    partUnit: row[@"Unitsystem"].ToEnumType(Unite.Millimater)
+                    partUnit: row[@"Unitsystem"].ToEnumType(Unite.Mm)
                     );
 
                 part_list.Add(part);

@@ -1,4 +1,4 @@
-using PelneRen.CommonSigned;
+using PelneRen.Common;
 using ValvoNia.Base;
 using ValvoNia.Base.Collections;
 using ValvoNia.Base.Enums;
@@ -135,11 +135,11 @@ namespace Jalvavel.Processes.Plm.SynchPart
                                     // just below.
                                     mgr.Context.Level = Cam3DUpdateLevel.Eqp | Cam3DUpdateLevel.Brut;
                                     mgr.Context.ToolingsSource = Cam3DUpdateToolingsSource.PartTool;
-                                    mgr.Context.Mode = Cam3DUpdateMode.Table;
+                                    mgr.Context.Mode = NormeLin.Cam3DUpdateMode.DataOnly; // the other version's Table mode: the rows' data only
                                     mgr.Load();
                                     // Récupération des tables de la bdd
-                                    Profile_Table prfTbl = mgr.Context.GetTable(Cam3DUpdateContextSource.Expected).Rows[0].ToSpRow<Profile_Row>().Table;
-                                    Material_Table matTbl = mgr.Context.GetTable(Cam3DUpdateContextSource.Current).Rows[0].ToSpRow<Material_Row>().Table;
+                                    Profile_Table prfTbl = (Profile_Table)mgr.Context.GetTable(Cam3DUpdateContextSource.Profile).Rows[0].ToSpRow<Profile_Row>().Table;
+                                    Material_Table matTbl = (Material_Table)mgr.Context.GetTable(Cam3DUpdateContextSource.Material).Rows[0].ToSpRow<Material_Row>().Table;
 
                                     base.OnProgressChanged(nbComplete, "Update", null);
                                     // Synchronisation des parties

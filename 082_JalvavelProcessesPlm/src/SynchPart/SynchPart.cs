@@ -151,55 +151,55 @@ namespace Jalvavel.Processes.Plm.SynchPart
             // Plain string comparison, so null and empty text count as different and case matters.
             if(part._partDescription != this._partDescription)
             {
-                status |= PartProcessedSyncMissmatchStatus.PART_DESCRIPTION;
+                status |= PartProcessedSyncMissmatchStatus.Description;
             }
             if (part._partComment1 != this._partComment1)
             {
-                status |= PartProcessedSyncMissmatchStatus.PART_COMMENT_1;
+                status |= PartProcessedSyncMissmatchStatus.Comment1;
             }
             if (part._partComment2 != this._partComment2)
             {
-                status |= PartProcessedSyncMissmatchStatus.PART_COMMENT_2;
+                status |= PartProcessedSyncMissmatchStatus.Comment2;
             }
             if (part._partComment3 != this._partComment3)
             {
-                status |= PartProcessedSyncMissmatchStatus.PART_COMMENT_3;
+                status |= PartProcessedSyncMissmatchStatus.Comment3;
             }
             if (part._partComment4 != this._partComment4)
             {
-                status |= PartProcessedSyncMissmatchStatus.PART_COMMENT_4;
+                status |= PartProcessedSyncMissmatchStatus.Comment4;
             }
             // Uses the DbItem operator, so two null items match; otherwise only the ids are
             // compared.
             if (part._profile != this._profile)
             {
-                status |= PartProcessedSyncMissmatchStatus.PROFILE;
+                status |= PartProcessedSyncMissmatchStatus.Profil;
             }
             if (part.Material != this.Material)
             {
-                status |= PartProcessedSyncMissmatchStatus.PART_MATERIAL;
+                status |= PartProcessedSyncMissmatchStatus.Material;
             }
             if (CompareFunctions.EqualWithPrecision(part.PartLength, this.PartLength, tolerence) == false)
             {
-                status |= PartProcessedSyncMissmatchStatus.PART_LENGTH;
+                status |= PartProcessedSyncMissmatchStatus.Length;
             }
             if (CompareFunctions.EqualWithPrecision(part.PartWidth, this.PartWidth, tolerence) == false)
             {
-                status |= PartProcessedSyncMissmatchStatus.PART_WIDTH;
+                status |= PartProcessedSyncMissmatchStatus.Width;
             }
             if (checkName == true)
             {
                 isMatch = part.Name == this.Name;
             }
-            else if(status.HasFlag(PartProcessedSyncMissmatchStatus.PROFILE) == true ||
-                status.HasFlag(PartProcessedSyncMissmatchStatus.PART_WIDTH) == true ||
-                status.HasFlag(PartProcessedSyncMissmatchStatus.PART_LENGTH) == true)
+            else if(status.HasFlag(PartProcessedSyncMissmatchStatus.Profil) == true ||
+                status.HasFlag(PartProcessedSyncMissmatchStatus.Width) == true ||
+                status.HasFlag(PartProcessedSyncMissmatchStatus.Length) == true)
             {
                 isMatch = false;
             }
             if (checkMaterial == true)
             {
-                if (status.HasFlag(PartProcessedSyncMissmatchStatus.PART_MATERIAL) == true)
+                if (status.HasFlag(PartProcessedSyncMissmatchStatus.Material) == true)
                 {
                     isMatch = false;
                 }

@@ -10,9 +10,7 @@ using ValvoNia.Cad.Cam3D;
 using NormeLin;
 using NormeLin.Base;
 using NormeLin.Base.Contract;
-using NormeLin.Base.Cstes;
 using NormeLin.Base.Lock;
-using NormeLin.Sql;
 using NormeLin.Plm.Assembly;
 using NormeLin.Plm.AssemblyBlockTooling;
 using NormeLin.Plm.AssemblyWeld;
@@ -25,7 +23,6 @@ using NormeLin.Plm.Part;
 using Jalvavel.Processes;
 using Jalvavel.Processes.Base;
 using Jalvavel.Processes.Base.Nesting;
-using Jalvavel.Processes.Plm.Templates;
 
 namespace Jalvavel.Processes.Plm.TemplatedEntities
 {

@@ -261,7 +261,7 @@ namespace Jalvavel.Processes.Plm.TemplatedEntities
                                         // Every selected project receives a copy of the first
                                         // template drawing only, under the project entity's
                                         // drawing name and with the first template's quantity.
-                                        var originElement = new ContractElement(Level.Draw, _templateDrawingEntities.First().DrawingId, ProjectGuid.Null,
+                                        var originElement = new ContractElement(Level.Drawing, _templateDrawingEntities.First().DrawingId, ProjectGuid.Null,
                                             _templateDrawingEntities.First().DrawingName);
 
                                         var finalElement = new ContractElement(Level.Project, projectEntity.ProjectId, ProjectGuid.Null,

@@ -165,7 +165,7 @@ namespace Jalvavel.Processes.Plm.TemplatedEntities
                     }
                 }
 
-                ValvoNia.Base.Log.WriteLog(LogEventType.InformativeUser, $"Updating part {projectEntity}", "", "");
+                ValvoNia.Base.Log.WriteLog(LogEventType.ActionUser, $"Updating part {projectEntity}", "", "");
             }
             finally
             {
@@ -264,7 +264,7 @@ namespace Jalvavel.Processes.Plm.TemplatedEntities
 
         protected override void OnRun(RunParam<TemplatedPartsInfos, TemplatedUpdaterResult> param)
         {
-            OnLog(LogEventType.InformativeUser, $"{Text}{TradEx.Updating}", "");
+            OnLog(LogEventType.ActionUser, $"{Text}{TradEx.Updating}", "");
             OnStarted(Traduction.TradWord("Initialization"));
             try
             {

@@ -92,7 +92,7 @@ namespace Jalvavel.Processes.Plm.Tube
                         }
                     case SolrozoTubeCreatorRunArgs.SolrozoTubeCreatorCommand.Update3DReference:
                         {
-                            List<MaterialDataPartReference> partReferencesToUpdate = param.Args.PartReferencesToUpdate;
+                            Dictionary<int, int> partReferencesToUpdate = param.Args.PartReferencesToUpdate;
                             if (partReferencesToUpdate != null)
                             {
                                 // This command sets no result, so param.Result stays null after
@@ -272,7 +272,7 @@ namespace Jalvavel.Processes.Plm.Tube
                 int nbProcessed = base.NbProcessed;
                 base.NbProcessed = nbProcessed + 1;
             }
-            Log.WriteLog(LogEventType.Information, message, "MESSAGE", "");
+            ValvoNia.Base.Log.WriteLog(LogEventType.Information, message, "MESSAGE", "");
             Console.WriteLine(message);
             // -1 is passed as the percentage, and the message carries the progress update.
             base.OnProgressChanged(-1, message, null);
@@ -282,7 +282,7 @@ namespace Jalvavel.Processes.Plm.Tube
         {
             int num = 0;
             string str = "";
-            Log.WriteLog(LogEventType.Error, message, "ERROR", "");
+            ValvoNia.Base.Log.WriteLog(LogEventType.Error, message, "ERROR", "");
             Console.WriteLine(message);
             base.OnLog(LogEventType.Error, message, "");
             // Every error is logged, but only the nesting bundle export error is passed on through
@@ -339,39 +339,39 @@ namespace Jalvavel.Processes.Plm.Tube
         {
             try
             {
-                Log.WriteLog(LogEventType.Verbose, "", "NESTING_TUBE_RESULT", "");
-                Log.WriteLog(LogEventType.Verbose, string.Concat("MaterialData.Name: ", materialDatum.GetName()), "NESTING_TUBE_RESULT", "");
+                ValvoNia.Base.Log.WriteLog(LogEventType.Verbose, "", "NESTING_TUBE_RESULT", "");
+                ValvoNia.Base.Log.WriteLog(LogEventType.Verbose, string.Concat("MaterialData.Name: ", materialDatum.GetName()), "NESTING_TUBE_RESULT", "");
                 List<PlateNesting> plateNestings = materialDatum.PlateNestings;
                 bool flag = (plateNestings == null ? false : plateNestings.Count > 0);
                 if (flag)
                 {
                     foreach (PlateNesting plateNesting in materialDatum.PlateNestings)
                     {
-                        Log.WriteLog(LogEventType.Verbose, string.Format("PlateNesting: Name:{0} Key:{1} Stage:{2} FormatKey:{3} FormatIndentifier:{4} UsedQty{5} Index:{6} Amp:{7}", plateNesting.Name, plateNesting.Key, plateNesting.Stage, plateNesting.FormatKey, plateNesting.FormatIdentifier, plateNesting.UsedQuantity, plateNesting.Index, plateNesting.Amperage), "NESTING_TUBE_RESULT", "");
+                        ValvoNia.Base.Log.WriteLog(LogEventType.Verbose, string.Format("PlateNesting: Name:{0} Key:{1} Stage:{2} FormatKey:{3} FormatIndentifier:{4} UsedQty{5} Index:{6} Amp:{7}", plateNesting.Name, plateNesting.Key, plateNesting.Stage, plateNesting.FormatKey, plateNesting.FormatIdentifier, plateNesting.UsedQuantity, plateNesting.Index, plateNesting.Amperage), "NESTING_TUBE_RESULT", "");
                         // Stock, results and positions are logged only for nestings that have a
                         // result list.
                         if (plateNesting.NestResults != null)
                         {
                             if (plateNesting.StockPlate != null)
                             {
-                                Log.WriteLog(LogEventType.Verbose, string.Format("StockPlate: Id:{0} Type:{1} Qty:{2} UsedQty:{3} Prio:{4} Length:{5} Width:{6} GapTop:{7} GapBot:{8} GapRight:{9} GapLeft:{10}", new object[] { plateNesting.StockPlate.Id, plateNesting.StockPlate.StockType, plateNesting.StockPlate.Quantity, plateNesting.StockPlate.UsedQuantity, plateNesting.StockPlate.Priority, plateNesting.StockPlate.Length, plateNesting.StockPlate.Width, plateNesting.StockPlate.GapTop, plateNesting.StockPlate.GapBottom, plateNesting.StockPlate.GapRight, plateNesting.StockPlate.GapLeft }), "NESTING_TUBE_RESULT", "");
+                                ValvoNia.Base.Log.WriteLog(LogEventType.Verbose, string.Format("StockPlate: Id:{0} Type:{1} Qty:{2} UsedQty:{3} Prio:{4} Length:{5} Width:{6} GapTop:{7} GapBot:{8} GapRight:{9} GapLeft:{10}", new object[] { plateNesting.StockPlate.Id, plateNesting.StockPlate.StockType, plateNesting.StockPlate.Quantity, plateNesting.StockPlate.UsedQuantity, plateNesting.StockPlate.Priority, plateNesting.StockPlate.Length, plateNesting.StockPlate.Width, plateNesting.StockPlate.GapTop, plateNesting.StockPlate.GapBottom, plateNesting.StockPlate.GapRight, plateNesting.StockPlate.GapLeft }), "NESTING_TUBE_RESULT", "");
                             }
                             List<PnNestResult> pnNestResults = plateNesting.NestResults;
                             int? nullable = (pnNestResults != null ? new int?(pnNestResults.Count) : null);
-                            Log.WriteLog(LogEventType.Verbose, string.Format("Result list: Count:{0} ", nullable), "NESTING_TUBE_RESULT", "");
+                            ValvoNia.Base.Log.WriteLog(LogEventType.Verbose, string.Format("Result list: Count:{0} ", nullable), "NESTING_TUBE_RESULT", "");
                             foreach (PnNestResult nestResult in plateNesting.NestResults)
                             {
-                                Log.WriteLog(LogEventType.Verbose, string.Format("Result: Key:{0} NestKey:{1} Qty:{2} PartKey:{3}", nestResult.Key, nestResult.NestingKey, nestResult.Qty, nestResult.PartKey), "NESTING_TUBE_RESULT", "");
+                                ValvoNia.Base.Log.WriteLog(LogEventType.Verbose, string.Format("Result: Key:{0} NestKey:{1} Qty:{2} PartKey:{3}", nestResult.Key, nestResult.NestingKey, nestResult.Qty, nestResult.PartKey), "NESTING_TUBE_RESULT", "");
                             }
                             List<PnPosition> positions = plateNesting.Positions;
                             int? nullable1 = (positions != null ? new int?(positions.Count) : null);
-                            Log.WriteLog(LogEventType.Verbose, string.Format("Position list: Count:{0} ", nullable1), "NESTING_TUBE_RESULT", "");
+                            ValvoNia.Base.Log.WriteLog(LogEventType.Verbose, string.Format("Position list: Count:{0} ", nullable1), "NESTING_TUBE_RESULT", "");
                             // Positions is enumerated without a null check. If it is null, the
                             // exception ends the trace for the remaining nestings, because the
                             // catch below swallows it.
                             foreach (PnPosition position in plateNesting.Positions)
                             {
-                                Log.WriteLog(LogEventType.Verbose, string.Format("Position: Key:{0} PartKey:{1} PosX:{2} PosY:{3} SymX:{4} SymY:{5} Angle:{6}", position.Key, position.PartKey, position.PosX, position.PosY, position.SymX, position.SymY, position.Angle), "NESTING_TUBE_RESULT", "");
+                                ValvoNia.Base.Log.WriteLog(LogEventType.Verbose, string.Format("Position: Key:{0} PartKey:{1} PosX:{2} PosY:{3} SymX:{4} SymY:{5} Angle:{6}", position.Key, position.PartKey, position.PosX, position.PosY, position.SymX, position.SymY, position.Angle), "NESTING_TUBE_RESULT", "");
                             }
                         }
                     }

@@ -66,7 +66,7 @@ namespace Jalvavel.Processes.Plm.DataChecker.Feedback
                 {
                     if (tblFabjobNeedProgress.Count > 0)
                     {
-                        ProgressMonitor.CalcProdProgress cpp = new CalcProdProgress(NormeLin.Base.Enums.ProgressBarLevel.Level7, null);
+                        ProgressMonitor.CalcProdProgress cpp = new CalcProdProgress(NormeLin.Base.Enums.ProgressBarLevel.Fabrication, null); // the other version's Level7: the jobs' (fabrication) progress
                         cpp.Run();
 
                         // Fabjobs existants
