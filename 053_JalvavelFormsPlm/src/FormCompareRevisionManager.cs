@@ -9,7 +9,6 @@ using NormeLin.Base.Project;
 using NormeLin.Plm.Part;
 using NormeLin.Plm.Part_Rev;
 using Jalvavel.Forms.Base;
-using Jalvavel.Forms.Plm.PlanManager;
 using Jalvavel.Forms.Plm.Plan.TaskEditor;
 using System;
 using System.Collections.Generic;
@@ -19,8 +18,8 @@ using System.Text;
 using System.Windows.Forms;
 using System.Data.Common;
 using NormeLin.Plm;
-using Jalvavel.Forms.Plm.Ship.FormPackageManager;
 using Jalvavel.Forms.Plm.Plan;
+using Traduction = ValvoNia.Base.Traduction;
 
 namespace Jalvavel.Forms.Plm
 {
@@ -137,7 +136,7 @@ namespace Jalvavel.Forms.Plm
         {
             if (nodeselected != null)
             {
-                if (nodeselected.Level == Core.Base.Enums.Level.Part)
+                if (nodeselected.Level == Level.Part)
                 {
                     // Geometry for the selected left node always comes from the current part row.
                     // Its counterpart gets the same graphics when the revisions match, and
@@ -154,7 +153,7 @@ namespace Jalvavel.Forms.Plm
                             nodeselected.Graphics = (partRow.GetManager() as Cam3DRowManager).Graphics;
 
                             if (nodeselected.NodeAttached != null
-                                && nodeselected.NodeAttached.Level == Core.Base.Enums.Level.Part)
+                                && nodeselected.NodeAttached.Level == Level.Part)
                             {
                                 if (nodeselected.NodeAttached.Revision == nodeselected.Revision)
                                 {
@@ -229,7 +228,7 @@ namespace Jalvavel.Forms.Plm
 
             // The converter uses two decimals, a dot separator and precise measurement. Its unit
             // is replaced per part row before any conversion.
-            UnitConverter uconver = new UnitConverter(2, DecimalSeparator.Dot, Unite.Metric_mm, MeasurementType.Precise);
+            UnitConverter uconver = new UnitConverter(2, DecimalSeparator.Dot, Unite.Mm, MeasurementType.Distance);
 
             // Every tree access is sent through m_MultiThreadingCall because this method does not
             // run on the UI thread. BeginUpdate here is matched by EndUpdate in
@@ -272,7 +271,7 @@ namespace Jalvavel.Forms.Plm
                                     text += Param.Separator4 + dbdata["PRJ_INDICE_DEB"].ToString().Trim() + Param.Separator6;
                                 }
 
-                                nodeprojectmax = new SpCompareNode(text, Convert.ToInt32(dbdata["PRJ_ID_DEB"]), Core.Base.Enums.Level.Project, false);
+                                nodeprojectmax = new SpCompareNode(text, Convert.ToInt32(dbdata["PRJ_ID_DEB"]), Level.Project, false);
                                 addnodemax = true;
 
                                 m_MultiThreadingCall.InvokeMethod(delegate
@@ -291,7 +290,7 @@ namespace Jalvavel.Forms.Plm
                                     text += Param.Separator4 + dbdata["PRJ_INDICE_FIN"].ToString().Trim() + Param.Separator6;
                                 }
 
-                                nodeprojectmin = new SpCompareNode(text, Convert.ToInt32(dbdata["PRJ_ID_FIN"]), Core.Base.Enums.Level.Project, false);
+                                nodeprojectmin = new SpCompareNode(text, Convert.ToInt32(dbdata["PRJ_ID_FIN"]), Level.Project, false);
                                 addnodemin = true;
 
                                 m_MultiThreadingCall.InvokeMethod(delegate
@@ -335,7 +334,7 @@ namespace Jalvavel.Forms.Plm
                                     text += Param.Separator4 + dbdata["PLN_INDICE_FIN"].ToString().Trim() + Param.Separator6;
                                 }
 
-                                nodedrawingmax = new SpCompareNode(text, Convert.ToInt32(dbdata["ID_PLN_FIN"]), Core.Base.Enums.Level.Project_Element, false);
+                                nodedrawingmax = new SpCompareNode(text, Convert.ToInt32(dbdata["ID_PLN_FIN"]), Level.Drawing, false);
 
                                 // With no right-side drawing in this row, the drawing exists only
                                 // in the newer data. It is recorded as a candidate so that a
@@ -343,7 +342,7 @@ namespace Jalvavel.Forms.Plm
                                 // against it.
                                 if (dbdata["ID_PLN_DEB"] == DBNull.Value)
                                 {
-                                    nodedrawingmax.StateNode = StateNode.New;
+                                    nodedrawingmax.StateNode = StateNode.Add;
                                     removedrawingmax = new CompareRevisionObject(Convert.ToInt32(dbdata["ID_PLN_FIN"]), Convert.ToInt32(dbdata["PLN_ID_REV_FIN"]), -1, -1, -1, Convert.ToInt32(dbdata["PLN_QTE_FIN"]));
                                 }
                                 else
@@ -358,7 +357,7 @@ namespace Jalvavel.Forms.Plm
 
                                     if (Convert.ToInt32(dbdata["PLN_ID_REV_FIN"]) != Convert.ToInt32(dbdata["PLN_ID_REV_DEB"]))
                                     {
-                                        nodedrawingmax.StateNode = StateNode.Modified;
+                                        nodedrawingmax.StateNode = StateNode.Update;
                                     }
                                 }
 
@@ -399,10 +398,10 @@ namespace Jalvavel.Forms.Plm
                                     text += Param.Separator4 + dbdata["PLN_INDICE_DEB"].ToString().Trim() + Param.Separator6;
                                 }
 
-                                nodedrawingmin = new SpCompareNode(text, Convert.ToInt32(dbdata["ID_PLN_DEB"]), Core.Base.Enums.Level.Project_Element, false);
+                                nodedrawingmin = new SpCompareNode(text, Convert.ToInt32(dbdata["ID_PLN_DEB"]), Level.Drawing, false);
                                 if (dbdata["ID_PLN_FIN"] == DBNull.Value)
                                 {
-                                    nodedrawingmin.StateNode = StateNode.Removed;
+                                    nodedrawingmin.StateNode = StateNode.Delete;
                                     removedrawingmin = new CompareRevisionObject(Convert.ToInt32(dbdata["ID_PLN_DEB"]), Convert.ToInt32(dbdata["PLN_ID_REV_DEB"]), -1, -1, -1, Convert.ToInt32(dbdata["PLN_QTE_DEB"]));
                                 }
                                 else
@@ -414,7 +413,7 @@ namespace Jalvavel.Forms.Plm
 
                                     if (Convert.ToInt32(dbdata["PLN_ID_REV_FIN"]) != Convert.ToInt32(dbdata["PLN_ID_REV_DEB"]))
                                     {
-                                        nodedrawingmin.StateNode = StateNode.Modified;
+                                        nodedrawingmin.StateNode = StateNode.Update;
                                     }
                                 }
 
@@ -466,11 +465,11 @@ namespace Jalvavel.Forms.Plm
                                     text += Param.Separator4 + dbdata["ASS_INDICE_FIN"].ToString().Trim() + Param.Separator6;
                                 }
 
-                                nodeassemblymax = new SpCompareNode(text, Convert.ToInt32(dbdata["ID_ASS_FIN"]), Core.Base.Enums.Level.Assembly, false);
+                                nodeassemblymax = new SpCompareNode(text, Convert.ToInt32(dbdata["ID_ASS_FIN"]), Level.Assembly, false);
 
                                 if (dbdata["ID_ASS_DEB"] == DBNull.Value)
                                 {
-                                    nodeassemblymax.StateNode = StateNode.New;
+                                    nodeassemblymax.StateNode = StateNode.Add;
                                     // Assembly candidates also carry LEVEL. So two one-sided
                                     // assemblies only compare equal in UpdateSameNode when id,
                                     // revision, level and quantity all agree.
@@ -491,7 +490,7 @@ namespace Jalvavel.Forms.Plm
                                     bool differentlevel = (Convert.ToInt32(dbdata["LEVEL_FIN"]) != Convert.ToInt32(dbdata["LEVEL_DEB"]));
                                     if (differentrevision || differentlevel)
                                     {
-                                        nodeassemblymax.StateNode = StateNode.Modified;
+                                        nodeassemblymax.StateNode = StateNode.Update;
                                     }
                                     
                                     if (differentrevision == false && differentlevel == true)
@@ -532,10 +531,10 @@ namespace Jalvavel.Forms.Plm
                                     text += Param.Separator4 + dbdata["ASS_INDICE_DEB"].ToString().Trim() + Param.Separator6;
                                 }
 
-                                nodeassemblymin = new SpCompareNode(text, Convert.ToInt32(dbdata["ID_ASS_DEB"]), Core.Base.Enums.Level.Assembly, false);
+                                nodeassemblymin = new SpCompareNode(text, Convert.ToInt32(dbdata["ID_ASS_DEB"]), Level.Assembly, false);
                                 if (dbdata["ID_ASS_FIN"] == DBNull.Value)
                                 {
-                                    nodeassemblymin.StateNode = StateNode.Removed;
+                                    nodeassemblymin.StateNode = StateNode.Delete;
                                     removeassemblymin = new CompareRevisionObject(Convert.ToInt32(dbdata["ID_ASS_DEB"]), Convert.ToInt32(dbdata["ASS_ID_REV_DEB"]), Convert.ToInt32(dbdata["LEVEL_DEB"]), -1, -1, Convert.ToInt32(dbdata["ASS_QTE_DEB"]));
                                 }
                                 else
@@ -549,7 +548,7 @@ namespace Jalvavel.Forms.Plm
                                     bool differentlevel = (Convert.ToInt32(dbdata["LEVEL_FIN"]) != Convert.ToInt32(dbdata["LEVEL_DEB"]));
                                     if (differentrevision || differentlevel)
                                     {
-                                        nodeassemblymin.StateNode = StateNode.Modified;
+                                        nodeassemblymin.StateNode = StateNode.Update;
                                     }
                                     
                                     if (differentrevision == false && differentlevel == true)
@@ -588,7 +587,7 @@ namespace Jalvavel.Forms.Plm
                                     text += Param.Separator4 + dbdata["PCE_INDICE_FIN"].ToString().Trim() + Param.Separator6;
                                 }
 
-                                nodepartmax = new SpCompareNode(text, Convert.ToInt32(dbdata["ID_PCE_FIN"]), Core.Base.Enums.Level.Part, Convert.ToInt32(dbdata["PCE_ID_REV_FIN"]), false);
+                                nodepartmax = new SpCompareNode(text, Convert.ToInt32(dbdata["ID_PCE_FIN"]), Level.Part, Convert.ToInt32(dbdata["PCE_ID_REV_FIN"]), false);
 
                                 // The converter's unit is switched for every part before its width
                                 // and alpha cells are converted. Left and right parts may use
@@ -597,7 +596,7 @@ namespace Jalvavel.Forms.Plm
 
                                 if (dbdata["ID_PCE_DEB"] == DBNull.Value)
                                 {
-                                    nodepartmax.StateNode = StateNode.New;
+                                    nodepartmax.StateNode = StateNode.Add;
                                 }
                                 else
                                 {
@@ -610,7 +609,7 @@ namespace Jalvavel.Forms.Plm
                                     bool revisionWidth = Convert.ToInt32(dbdata["PCE_WIDTH_FIN"]) != Convert.ToInt32(dbdata["PCE_WIDTH_REP"]);
                                     if (revisionMax || quantityMax || revisionLength || revisionWidth)
                                     {
-                                        nodepartmax.StateNode = StateNode.Modified;
+                                        nodepartmax.StateNode = StateNode.Update;
                                     }
 
                                     // This is quantity-only when the revision, length and width
@@ -662,12 +661,12 @@ namespace Jalvavel.Forms.Plm
                                     text += Param.Separator4 + dbdata["PCE_INDICE_DEB"].ToString().Trim() + Param.Separator6;
                                 }
 
-                                nodepartmin = new SpCompareNode(text, Convert.ToInt32(dbdata["ID_PCE_DEB"]), Core.Base.Enums.Level.Part, Convert.ToInt32(dbdata["PCE_ID_REV_DEB"]), false);
+                                nodepartmin = new SpCompareNode(text, Convert.ToInt32(dbdata["ID_PCE_DEB"]), Level.Part, Convert.ToInt32(dbdata["PCE_ID_REV_DEB"]), false);
                                 uconver.SP_Unite = (Unite)Convert.ToInt32(dbdata["UNIT_DEB"]);
 
                                 if (dbdata["ID_PCE_FIN"] == DBNull.Value)
                                 {
-                                    nodepartmin.StateNode = StateNode.Removed;
+                                    nodepartmin.StateNode = StateNode.Delete;
                                 }
                                 else
                                 {
@@ -677,7 +676,7 @@ namespace Jalvavel.Forms.Plm
                                     bool revisionWidth = Convert.ToInt32(dbdata["PCE_WIDTH_FIN"]) != Convert.ToInt32(dbdata["PCE_WIDTH_REP"]);
                                     if (revisionMax || quantityMax || revisionLength || revisionWidth)
                                     {
-                                        nodepartmin.StateNode = StateNode.Modified;
+                                        nodepartmin.StateNode = StateNode.Update;
                                     }
 
                                     if (revisionMax == false && quantityMax == true)
@@ -811,7 +810,7 @@ namespace Jalvavel.Forms.Plm
 
                     // A removed drawing is seen as the right-hand counterpart of the left entry at
                     // the same position. It is logged as a quantity drop to 0.
-                    if (nodedrawing.NodeAttached.StateNode == StateNode.Removed)
+                    if (nodedrawing.NodeAttached.StateNode == StateNode.Delete)
                     {
                         // Without per-drawing quantities, 1 is used on both sides. So a modified
                         // drawing never produces a quantity entry, and add/remove entries show 1.
@@ -824,7 +823,7 @@ namespace Jalvavel.Forms.Plm
                         }
                         changeLog.Add(ChangeLogEntityType.Project, projectName, new QuantityChangeAction(nodedrawing.NodeAttached.Text, oldQuantity, 0));
                     }
-                    if (nodedrawing.StateNode == StateNode.New)
+                    if (nodedrawing.StateNode == StateNode.Add)
                     {
                         int newQuantity = 1;
                         if (Param.bQuantitePlan)
@@ -833,7 +832,7 @@ namespace Jalvavel.Forms.Plm
                         }
                         changeLog.Add(ChangeLogEntityType.Project, projectName, new QuantityChangeAction(nodedrawing.Text, 0, newQuantity));
                     }
-                    if (nodedrawing.StateNode == StateNode.Modified)
+                    if (nodedrawing.StateNode == StateNode.Update)
                     {
                         int oldQuantity = 1;
                         int newQuantity = 1;
@@ -866,16 +865,16 @@ namespace Jalvavel.Forms.Plm
                             continue;
                         }
 
-                        if (nodeassembly.NodeAttached.StateNode == StateNode.Removed)
+                        if (nodeassembly.NodeAttached.StateNode == StateNode.Delete)
                         {
                             changeLog.Add(ChangeLogEntityType.Drawing, drawingName, new QuantityChangeAction(nodeassembly.NodeAttached.Text, Convert.ToInt32(nodeassembly.NodeAttached.Cells[1].Text), 0));
                         }
-                        if (nodeassembly.StateNode == StateNode.New)
+                        if (nodeassembly.StateNode == StateNode.Add)
                         {
                             int newQuantity = Convert.ToInt32(nodeassembly.Cells[1].Text);
                             changeLog.Add(ChangeLogEntityType.Drawing, drawingName, new QuantityChangeAction(nodeassembly.Text, 0, newQuantity));
                         }
-                        if (nodeassembly.StateNode == StateNode.Modified)
+                        if (nodeassembly.StateNode == StateNode.Update)
                         {
                             int oldQuantity = Convert.ToInt32(nodeassembly.NodeAttached.Cells[1].Text);
                             int newQuantity = Convert.ToInt32(nodeassembly.Cells[1].Text);
@@ -905,16 +904,16 @@ namespace Jalvavel.Forms.Plm
                                 continue;
                             }
 
-                            if (nodepart.NodeAttached.StateNode == StateNode.Removed)
+                            if (nodepart.NodeAttached.StateNode == StateNode.Delete)
                             {
                                 changeLog.Add(ChangeLogEntityType.Assembly, assemblyName, new QuantityChangeAction(nodepart.NodeAttached.Text, Convert.ToInt32(nodepart.NodeAttached.Cells[1].Text), 0));
                             }
-                            if (nodepart.StateNode == StateNode.New)
+                            if (nodepart.StateNode == StateNode.Add)
                             {
                                 int newQuantity = Convert.ToInt32(nodepart.Cells[1].Text);
                                 changeLog.Add(ChangeLogEntityType.Assembly, assemblyName, new QuantityChangeAction(nodepart.Text, 0, newQuantity));
                             }
-                            if (nodepart.StateNode == StateNode.Modified)
+                            if (nodepart.StateNode == StateNode.Update)
                             {
                                 if (nodepart.OnlyQuantityChanged == false)
                                 {
@@ -1069,8 +1068,8 @@ namespace Jalvavel.Forms.Plm
                     return;
                 }
 
-                nodemax.StateNode = StateNode.Modified;
-                nodemin.StateNode = StateNode.Modified;
+                nodemax.StateNode = StateNode.Update;
+                nodemin.StateNode = StateNode.Update;
 
                 // Nodes with one cell or less have no quantity cell, for example drawings when
                 // Param.bQuantitePlan is off. So there is no cell style to set.
@@ -1197,7 +1196,7 @@ namespace Jalvavel.Forms.Plm
                 // cached and returned from then on.
                 if (translations.ContainsKey(word) == false)
                 {
-                    translations.Add(word, Data.Base.Trad.Trad_Factory.GetStringTradLangCle(Param.MainLanguage, word));
+                    translations.Add(word, NormeLin.Base.Trad.Trad_Factory.GetStringTradLangCle(Param.MainLanguage, word));
                 }
 
                 return translations[word];
@@ -1369,17 +1368,17 @@ namespace Jalvavel.Forms.Plm
                 // addition. Anything else is printed as "name : Quantity 2 -> 3".
                 if (NewQuantity == 0)
                 {
-                    return string.Format("{0} : {1} ({2})", EntityName, ChangeLogList.TradWord(Core.Base.KeyWord.Deleted), OldQuantity);
+                    return string.Format("{0} : {1} ({2})", EntityName, ChangeLogList.TradWord(KeyWord.Deleted), OldQuantity);
                 }
                 if (OldQuantity == 0)
                 {
-                    return string.Format("{0} : {1} ({2})", EntityName, ChangeLogList.TradWord(Core.Base.KeyWord.AddedW), NewQuantity);
+                    return string.Format("{0} : {1} ({2})", EntityName, ChangeLogList.TradWord(KeyWord.AddedW), NewQuantity);
                 }
 
                 return string.Format("{0} : {1} {2} -> {3}",
                     new object[]{
                         EntityName,
-                        ChangeLogList.TradWord(Core.Base.KeyWord.Quantity),
+                        ChangeLogList.TradWord(KeyWord.Quantity),
                         OldQuantity,
                         NewQuantity});
             }

@@ -891,7 +891,7 @@ public class FormJob : FormStandard
         this.tsGeneral.SelectedTab = this.tiPlanification;
         this.tsGeneral.SelectedTabFont = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold);
         this.tsGeneral.Size = new System.Drawing.Size(910, 27);
-        this.tsGeneral.Style = DevComponents.DotNetBar.eTabStripStyle.Office2007ColoredDocument;
+        this.tsGeneral.Style = DevComponents.DotNetBar.eTabStripStyle.Office2007Document;
         this.tsGeneral.TabAlignment = DevComponents.DotNetBar.eTabStripAlignment.Bottom;
         this.tsGeneral.TabIndex = 2;
         this.tsGeneral.TabLayoutType = DevComponents.DotNetBar.eTabLayoutType.FixedWithNavigationBox;

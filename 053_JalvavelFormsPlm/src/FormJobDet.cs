@@ -396,7 +396,7 @@ namespace Jalvavel.Forms.Plm
                 "_JOBDET";
             this.MinimumSize = new global::System.Drawing.Size(950, 285);
             this.Name = "FormJobDet";
-            this.PnlRechercheVisible = ValvoNia.Base.Enums.PnlRechercheStatus.Closed;
+            this.PnlRechercheVisible = ValvoNia.Base.Enums.PnlRechercheStatus.Collapsed;
             this.Size = new global::System.Drawing.Size(950, 285);
             this.Titre = "MNU_JOBDET";
             this.Controls.SetChildIndex(this.toolBarDockSiteBottom, 0);

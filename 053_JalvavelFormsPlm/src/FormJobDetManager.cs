@@ -15,7 +15,6 @@ using NormeLin.Plm;
 using Jalvavel.Forms.Plm.Plan;
 using NormeLin.Plm.Assembly;
 using NormeLin.Plm.Drawing;
-using ValvoNia.Base.Langue;
 using ElnoRa;
 
 namespace Jalvavel.Forms.Plm
@@ -33,7 +32,7 @@ namespace Jalvavel.Forms.Plm
         private int DWG_ID = -1;
         private int ASS_ID = -1;
 
-        private JobType JobType = JobType.ALL;
+        private JobType JobType = JobType.NO_SELECT;
         private ParamLancement eMode;
 
         private bool bEtendre;
@@ -135,7 +134,7 @@ namespace Jalvavel.Forms.Plm
             form.SuspendLayout();
             base.ResetChampsObligatoire();
             base.ChampObligatoire(form.iiQuantity);
-            if (iType == JobType.SHIP_ALL)
+            if (iType == JobType.PartInventory)
             {
                 form.dbstbDrawing.Enabled = true;
                 form.dbstbAssembly.Enabled = true;
@@ -147,7 +146,7 @@ namespace Jalvavel.Forms.Plm
                 }
                 base.ChampObligatoire(form.dbstbPart);
             }
-            else if (iType == JobType.SHIP_ASSEMBLY)
+            else if (iType == JobType.AssemblyInventory)
             {
                 form.dbstbDrawing.Enabled = true;
                 form.dbstbAssembly.Enabled = true;
@@ -156,14 +155,14 @@ namespace Jalvavel.Forms.Plm
                     base.ChampObligatoire(form.dbstbDrawing);
                 base.ChampObligatoire(form.dbstbAssembly);
             }
-            else if (iType == JobType.SHIP_ASS_OR_PART)
+            else if (iType == JobType.DrawingInventory)
             {
                 form.dbstbDrawing.Enabled = true;
                 form.dbstbAssembly.Enabled = false;
                 form.dbstbPart.Enabled = false;
                 base.ChampObligatoire(form.dbstbDrawing);
             }
-            else if (iType == JobType.ALL)
+            else if (iType == JobType.NO_SELECT)
             {
                 form.dbstbDrawing.Enabled = true;
                 form.dbstbAssembly.Enabled = true;
@@ -177,23 +176,23 @@ namespace Jalvavel.Forms.Plm
         {
             if (oJobDetRow != null)
             {
-                if (e.PropertyName == Langue.NAM(oJobDetRow.DWG_ID))
+                if (e.PropertyName == nameof(oJobDetRow.DWG_ID))
                 {
                     // Keeps the displayed names in step with the ids, so the grid shows names
                     // without a reload.
                     if (oJobDetRow.DWG_ID != System.DBNull.Value && Convert.ToInt32(oJobDetRow.DWG_ID) != -1)
-                        oJobDetRow[Langue.NAM(oJobDetRow.DWG_NAM)] = Drawing_Factory.GetById(Convert.ToInt32(oJobDetRow.DWG_ID)).GetFirst().DWG_NAM.ToString();
+                        oJobDetRow[nameof(oJobDetRow.DWG_NAM)] = Drawing_Factory.GetById(Convert.ToInt32(oJobDetRow.DWG_ID)).GetFirst().DWG_NAM.ToString();
                     else
-                        oJobDetRow[Langue.NAM(oJobDetRow.DWG_NAM)] = System.DBNull.Value;
+                        oJobDetRow[nameof(oJobDetRow.DWG_NAM)] = System.DBNull.Value;
                 }
-                else if (e.PropertyName == Langue.NAM(oJobDetRow.ASS_ID))
+                else if (e.PropertyName == nameof(oJobDetRow.ASS_ID))
                 {
                     if (oJobDetRow.ASS_ID != System.DBNull.Value && oJobDetRow.ASS_ID != null)
-                        oJobDetRow[Langue.NAM(oJobDetRow.ASS_NAM)] = Assembly_Factory.GetById(Convert.ToInt32(oJobDetRow.ASS_ID)).GetFirst().ASS_NAM.ToString();
+                        oJobDetRow[nameof(oJobDetRow.ASS_NAM)] = Assembly_Factory.GetById(Convert.ToInt32(oJobDetRow.ASS_ID)).GetFirst().ASS_NAM.ToString();
                     else
-                        oJobDetRow[Langue.NAM(oJobDetRow.ASS_NAM)] = System.DBNull.Value;
+                        oJobDetRow[nameof(oJobDetRow.ASS_NAM)] = System.DBNull.Value;
                 }
-                else if (e.PropertyName == Langue.NAM(oJobDetRow.PCE_ID))
+                else if (e.PropertyName == nameof(oJobDetRow.PCE_ID))
                 {
                     if (oJobDetRow.PCE_ID != System.DBNull.Value && oJobDetRow.PCE_ID != null)
                     {
@@ -201,12 +200,12 @@ namespace Jalvavel.Forms.Plm
                         // the previous name is kept.
                         Profile_Row oProfileRow = Profile_Factory.GetById(Convert.ToInt32(Part_Factory.GetById(Convert.ToInt32(oJobDetRow.PCE_ID)).GetFirst().PRF_ID)).GetFirst();
                         if (oProfileRow != null)
-                            oJobDetRow[Langue.NAM(oJobDetRow.PRF_NAM)] = oProfileRow.PRF_NAM.ToString();
+                            oJobDetRow[nameof(oJobDetRow.PRF_NAM)] = oProfileRow.PRF_NAM.ToString();
                     }
                     else
                     {
-                        oJobDetRow[Langue.NAM(oJobDetRow.PCE_MAR)] = System.DBNull.Value;
-                        oJobDetRow[Langue.NAM(oJobDetRow.PRF_NAM)] = System.DBNull.Value;
+                        oJobDetRow[nameof(oJobDetRow.PCE_NAM)] = System.DBNull.Value;
+                        oJobDetRow[nameof(oJobDetRow.PRF_NAM)] = System.DBNull.Value;
                     }
                 }
             }
@@ -229,7 +228,7 @@ namespace Jalvavel.Forms.Plm
                 eMode = oRowSelected.GetParamLancement();
             }
             else
-                JobType = JobType.ALL;
+                JobType = JobType.NO_SELECT;
             FormJobDetManager_NeedBeModified(JobType, true);
             oJobDetRow = new JobDet_Row(oJobDetTable.GetTable());
             oJobDetRow.JOB_ID = JOB_ID;
@@ -355,7 +354,7 @@ namespace Jalvavel.Forms.Plm
             // shown on the drawing field and nothing else is checked.
             if (oElementDef.Level3.ID == -1 && oElementDef.Level4.ID == -1 && oElementDef.Level5.ID == -1)
             {
-                base.SetError(form.dbstbDrawing, Langue.VID, true);
+                base.SetError(form.dbstbDrawing, "Vide", true);
                 return;
             }
             bool bTypeExcluded = false;
@@ -363,7 +362,7 @@ namespace Jalvavel.Forms.Plm
             {
                 // The launch mode is only derived from the selection while the job has no fixed
                 // type yet; otherwise the mode read from the existing rows is kept.
-                if (JobType == JobType.ALL)
+                if (JobType == JobType.NO_SELECT)
                     eMode = JobDet_Factory.GetParamLancement(oElementDef);
                 // Spreading applies when a level is picked without its parent: an assembly without
                 // a drawing, or a part without both a drawing and an assembly. In that case the
@@ -389,23 +388,23 @@ namespace Jalvavel.Forms.Plm
                         {
                             // Packages with no room left (maximum zero or below) are skipped, so
                             // they never receive a detail line.
-                            int iMaxQtyPkg = Convert.ToInt32(table.Rows[iRow][Langue.NAM(Job_Factory.c_MaxQtyPkg)]);
+                            int iMaxQtyPkg = Convert.ToInt32(table.Rows[iRow]["MAX_QTE"]);
                             if (iMaxQtyPkg <= 0)
                                 continue;
                             // The first pass fills the row being edited; later passes fill rows
                             // created at the end of the previous pass. The drawing, assembly and
                             // mark are overwritten from the package row.
                             oJobDetRow.JOB_ID = JOB_ID;
-                            oJobDetRow.DWG_ID = table.Rows[iRow][Langue.NAM(Drawing_Factory.c_DWG_ID)];
-                            oJobDetRow[Langue.NAM(JobDet_Factory.c_PCE_MAK)] = table.Rows[iRow][Langue.NAM(JobDet_Factory.c_PCE_MAK)];
-                            oJobDetRow.ASS_ID = table.Rows[iRow][Langue.NAM(Assembly_Factory.c_ASS_ID)];
-                            oJobDetRow[Langue.NAM(JobDet_Factory.c_MAX_QTY_LEVEL)] = table.Rows[iRow][Langue.NAM(JobDet_Factory.c_MAX_QTY_LEVEL)];
+                            oJobDetRow.DWG_ID = table.Rows[iRow][nameof(oJobDetRow.DWG_ID)];
+                            oJobDetRow[nameof(oJobDetRow.ASS_NAM)] = table.Rows[iRow][nameof(oJobDetRow.ASS_NAM)];
+                            oJobDetRow.ASS_ID = table.Rows[iRow][nameof(oJobDetRow.ASS_ID)];
+                            oJobDetRow["MAX_QTE"] = table.Rows[iRow]["MAX_QTE"];
                             // Part columns are only copied when a part was chosen; otherwise the
                             // line stays at assembly or drawing level.
                             if (oElementDef.Level5.ID != -1)
                             {
-                                oJobDetRow.PCE_ID = table.Rows[iRow][Langue.NAM(Part_Factory.c_PCE_ID)];
-                                oJobDetRow[Langue.NAM(JobDet_Factory.c_PCE_MAR)] = table.Rows[iRow][Langue.NAM(JobDet_Factory.c_PCE_MAR)];
+                                oJobDetRow.PCE_ID = table.Rows[iRow][nameof(oJobDetRow.PCE_ID)];
+                                oJobDetRow[nameof(oJobDetRow.PCE_NAM)] = table.Rows[iRow][nameof(oJobDetRow.PCE_NAM)];
                             }
                             else
                                 oJobDetRow.PCE_ID = System.DBNull.Value;
@@ -449,16 +448,16 @@ namespace Jalvavel.Forms.Plm
                         // freshly created row was never filled.
                         e.Cancel = oJobDetRow.DWG_ID == System.DBNull.Value || oJobDetRow.DWG_ID == null || Convert.ToInt32(oJobDetRow.DWG_ID) == -1;
                         if (e.Cancel)
-                            MessageBox.Show(Traduction.TradWord(29738), Traduction.TradWord(12824), SP_Message_Image.EXCLAMATION);
+                            MessageBox.Show(Traduction.TradWord(29738), Traduction.TradWord(12824), SP_Message_Image.Exclamation);
                     }
                 }
             }
             else if (table.Rows.Count == 0)
             {
                 if (MessageBox.Show(Traduction.TradWord(20530) + System.Environment.NewLine +
-                    Traduction.TradWord(22954), "", SP_Message_Image.EXCLAMATION, System.Windows.Forms.MessageBoxButtons.OKCancel) == System.Windows.Forms.DialogResult.Cancel)
+                    Traduction.TradWord(22954), "", SP_Message_Image.Exclamation, System.Windows.Forms.MessageBoxButtons.OKCancel) == System.Windows.Forms.DialogResult.Cancel)
                 {
-                    base.SetError(form.dbstbDrawing, Langue.VID, true);
+                    base.SetError(form.dbstbDrawing, "Vide", true);
                     e.Cancel = true;
                 }
             }
@@ -467,7 +466,7 @@ namespace Jalvavel.Forms.Plm
             if (e.Cancel == false && oJobDetRow.LAN_QTY.ToInt32() > JobDet_Factory.GetMaxQtyForJobDet(oJobDetRow, COM_ID, LAN_ID))
             {
                 e.Cancel = MessageBox.Show(Traduction.TradWord(19162),
-                    Traduction.TradWord(20217), SP_Message_Image.EXCLAMATION, System.Windows.Forms.MessageBoxButtons.OKCancel) == System.Windows.Forms.DialogResult.Cancel;
+                    Traduction.TradWord(20217), SP_Message_Image.Exclamation, System.Windows.Forms.MessageBoxButtons.OKCancel) == System.Windows.Forms.DialogResult.Cancel;
             }
         }
         #endregion

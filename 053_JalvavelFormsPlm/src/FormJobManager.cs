@@ -24,7 +24,7 @@ namespace Jalvavel.Forms.Plm
     {
         #region Variables
 
-        private Project.Project_Row projectRow;
+        private NormeLin.Base.Project.Project_Row projectRow;
 
         public int SelectedProject
         {
@@ -56,15 +56,15 @@ namespace Jalvavel.Forms.Plm
             }
         }
 
-        private Job.Job_Table jobTable;
-        private Job.Job_Table externalJobTable;
-        public Job.Job_Table JobTable
+        private NormeLin.Plm.Job.Job_Table jobTable;
+        private NormeLin.Plm.Job.Job_Table externalJobTable;
+        public NormeLin.Plm.Job.Job_Table JobTable
         {
             get { return this.externalJobTable; }
             set { this.externalJobTable = value; }
         }
-        private Job.Job_Row jobRow;
-        private JobDet.JobDet_Table jobDetTable;
+        private NormeLin.Plm.Job.Job_Row jobRow;
+        private NormeLin.Plm.JobDet.JobDet_Table jobDetTable;
 
         private int selectedProject;
         private int selectedPhase;
@@ -143,16 +143,16 @@ namespace Jalvavel.Forms.Plm
         protected override void New(string key1, string nom)
         {
             if (this.externalJobTable == null)
-                this.jobTable = Job.Job_Factory.GetById(-1);
+                this.jobTable = NormeLin.Plm.Job.Job_Factory.GetById(-1);
             else
                 this.jobTable = this.externalJobTable;
 
             if (this.hasProductionScheduling)
-                this.projectRow = Project.Project_Factory.GetById(System.Convert.ToInt32(key1)).GetFirst();
+                this.projectRow = NormeLin.Base.Project.Project_Factory.GetById(System.Convert.ToInt32(key1)).GetFirst();
 
             nom = nom.SP_Substring(0, this.jobTable.JOB_NAM_LENGTH);
 
-            this.jobRow = new Job.Job_Row(this.jobTable.GetTable());
+            this.jobRow = new NormeLin.Plm.Job.Job_Row(this.jobTable.GetTable());
             this.jobRow.JOB_NAM = nom;
             this.jobRow.FAS_ID = this.selectedPhase;
             this.jobRow.COM_ID = Convert.ToInt32(key1);
@@ -161,10 +161,10 @@ namespace Jalvavel.Forms.Plm
                 this.jobRow.FAS_ID = System.DBNull.Value;
 
             this.jobTable.NewRow(this.jobRow);
-            this.jobDetTable = JobDet.JobDet_Factory.GetByJobIdForDataGrid(-1);
+            this.jobDetTable = NormeLin.Plm.JobDet.JobDet_Factory.GetByJobIdForDataGrid(-1);
 
-            if (Param.DefaultPhaseStatus.ToEnumType<DefaultPhaseStatus>() == DefaultPhaseStatus.Neutral)
-                this.jobRow.JOB_STATUS = NormeLin.Plm.Enums.JobStatus.EnProduction;
+            if (Param.DefaultPhaseStatus.ToEnumType<DefaultPhaseStatus>() == DefaultPhaseStatus.NotManaged)
+                this.jobRow.JOB_STATUS = NormeLin.Plm.Enums.JobStatus.Production;
             else
                 this.jobRow.JOB_STATUS = Param.DefaultPhaseStatus;
         }
@@ -172,11 +172,11 @@ namespace Jalvavel.Forms.Plm
         protected override void Open(string key1, string key2)
         {
             if (this.hasProductionScheduling)
-                this.projectRow = Project.Project_Factory.GetById(System.Convert.ToInt32(key1)).GetFirst();
+                this.projectRow = NormeLin.Base.Project.Project_Factory.GetById(System.Convert.ToInt32(key1)).GetFirst();
 
             if (this.externalJobTable == null)
             {
-                this.jobTable = Job.Job_Factory.GetById(Convert.ToInt32(key2));
+                this.jobTable = NormeLin.Plm.Job.Job_Factory.GetById(Convert.ToInt32(key2));
                 this.jobRow = this.jobTable.GetFirst();
 
             }
@@ -188,7 +188,7 @@ namespace Jalvavel.Forms.Plm
                     jobRow.UpdateRow();
             }
 
-            this.jobDetTable = JobDet.JobDet_Factory.GetByJobIdForDataGrid(Convert.ToInt32(key2));
+            this.jobDetTable = NormeLin.Plm.JobDet.JobDet_Factory.GetByJobIdForDataGrid(Convert.ToInt32(key2));
 
             this.SelectedJob = Convert.ToInt32(this.jobRow.JOB_ID.ToString());
             this.SetLock();
@@ -199,7 +199,7 @@ namespace Jalvavel.Forms.Plm
         /// </summary>
         protected override void AfterOpenAndNew()
         {
-            this.isFlexiblePlanning = ((this.hasProductionScheduling && this.projectRow != null) ? this.projectRow.COM_PLAN_MGT_LVL.ToEnumType<PlanProjectType>() == ValvoNia.Base.Enums.PlanProjectType.Flexible : false);
+            this.isFlexiblePlanning = ((this.hasProductionScheduling && this.projectRow != null) ? this.projectRow.COM_PLAN_MGT_LVL.ToEnumType<PlanProjectType>() == ValvoNia.Base.Enums.PlanProjectType.ForJobOrProject : false);
 
             this.form.bsJobRow.DataSource = this.jobRow;
 
@@ -240,7 +240,7 @@ namespace Jalvavel.Forms.Plm
                 }
 
                 this.feedbackSchedulingView = new NormeLin.Plm.Feedback.FeedbackSchedulingView(NormeLin.Plm.Enums.FeedbackDataIdentifier.Job, this.feedbackTypeTable, this.jobFeedbackTypeTable, this.jobRow,
-                    NormeLin.Plm.Feedback.FeedbackSchedulingViewMode.Standard, PlanProjectType.Flexible, false);
+                    NormeLin.Plm.Feedback.FeedbackSchedulingViewMode.Editable, PlanProjectType.ForJobOrProject, false);
                 this.feedbackSchedulingView.IsReadOnly = false;
 
                 if (this.bEnCreation)
@@ -416,7 +416,7 @@ namespace Jalvavel.Forms.Plm
         {
             base.Load();
 
-            this.form.pnlStatut.Visible = (Param.DefaultPhaseStatus.ToEnumType<DefaultPhaseStatus>() != DefaultPhaseStatus.Neutral);
+            this.form.pnlStatut.Visible = (Param.DefaultPhaseStatus.ToEnumType<DefaultPhaseStatus>() != DefaultPhaseStatus.NotManaged);
         }
 
         /// <summary>
@@ -468,10 +468,10 @@ namespace Jalvavel.Forms.Plm
             if (lockIsSet)
             {
                 icle = NormeLin.Base.Lock.LockKey.Key(this.jobRow.JOB_ID.ToString());
-                this.Verrou = NormeLin.Base.Lock.LockFonction.AddVerrou(this.Name, "Job", icle, ref this.m_Lock);
+                this.Verrou = NormeLin.Base.Lock.LockFonction.AddVerrou(this.Name, "Job", icle, out this.m_Lock);
             }
             else
-                this.Verrou = ValvoNia.Base.Enums.Verrou.VerrouVisuExist;
+                this.Verrou = ValvoNia.Base.Enums.Verrou.BloqueEnEcriture;
         }
 
         /// <summary>
@@ -588,7 +588,7 @@ namespace Jalvavel.Forms.Plm
                 this.weightAndAreaLoaded = true;
                 double poids = 0d;
                 double surface = 0d;
-                Job.Job_Factory.GetPoidsSurfaceInJob(num, ref poids, ref surface);
+                NormeLin.Plm.Job.Job_Factory.GetPoidsSurfaceInJob(num, out poids, out surface);
                 this.form.tbmWeight.SP_Val = poids;
                 this.form.tbmArea.SP_Val = surface;
             }
@@ -675,8 +675,8 @@ namespace Jalvavel.Forms.Plm
             {
                 if (this.form.dgvComposition.CurrentRow.DataBoundItem != null)
                 {
-                    JobDet.JobDet_Row jobDetRow =
-                        this.form.dgvComposition.CurrentRow.DataBoundItem as JobDet.JobDet_Row;
+                    NormeLin.Plm.JobDet.JobDet_Row jobDetRow =
+                        this.form.dgvComposition.CurrentRow.DataBoundItem as NormeLin.Plm.JobDet.JobDet_Row;
                     if (jobDetRow != null)
                     {
                         Element item = new Element("", ProjectGuid.Null, Convert.ToInt32(jobDetRow.LAN_ID));

@@ -34,7 +34,7 @@ namespace Jalvavel.Forms.Plm.Actcut
                 base.StateNode = value;
                 // A ModifyValue node keeps its per-cell styles so changed cells stay distinct from
                 // the row; nothing is copied and no button is added.
-                if (value == ValvoNia.Base.Enums.StateNode.ModifyValue)
+                if (value == ValvoNia.Base.Enums.StateNode.Different)
                 {
                     return;
                 }
@@ -48,7 +48,7 @@ namespace Jalvavel.Forms.Plm.Actcut
                 }
                 // Every non-ModifyValue set that reaches here adds one more button cell, so
                 // setting DeleteValue twice adds two lookup buttons.
-                if (value == ValvoNia.Base.Enums.StateNode.DeleteValue)
+                if (value == ValvoNia.Base.Enums.StateNode.Incomplete)
                 {
                     AddSmallBtnAdd();
                 }
@@ -153,7 +153,7 @@ namespace Jalvavel.Forms.Plm.Actcut
          }
          // The update button is added only for ModifyValue nodes, and each qualifying call appends
          // another one.
-         if (addBtnUpdate && this.StateNode == ValvoNia.Base.Enums.StateNode.ModifyValue)
+         if (addBtnUpdate && this.StateNode == ValvoNia.Base.Enums.StateNode.Different)
          {
             AddSmallBtnUpdate();
          }

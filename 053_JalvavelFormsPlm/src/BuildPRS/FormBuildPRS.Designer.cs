@@ -21,7 +21,7 @@ namespace Jalvavel.Forms.Plm.BuildPRS
         private DevComponents.DotNetBar.PanelEx panelEx1;
         private DevComponents.DotNetBar.Controls.GroupPanel panelPRS;
         private DevComponents.DotNetBar.LabelX lblSectionNumber;
-        internal SpComboBox cbProfil;
+        internal ElnoRa.SpComboBox cbProfil;
         internal System.Windows.Forms.PictureBox pbPRS;
         internal ExpandablePanel epAme;
         internal ExpandablePanel epAileS;

@@ -349,7 +349,7 @@ namespace Jalvavel.Forms.Plm.EmployeeScheduling
 
             LongTimeSpanEditColumn timeColumn = new LongTimeSpanEditColumn();
             timeColumn.EditSecond = true;
-            timeColumn.CellValueType = ElnoRa.ValueType.EnumInt;
+            timeColumn.CellValueType = ElnoRa.ValueType.Int;
             timeColumn.HeaderText = Traduction.TradWord("Time");
             timeColumn.DataPropertyName = "Time";
             timeColumn.Name = "Time";
@@ -376,7 +376,7 @@ namespace Jalvavel.Forms.Plm.EmployeeScheduling
             capacityColumn.ReadOnly = false;
             capacityColumn.EditSecond = true;
             capacityColumn.HeaderText = Traduction.TradWord("Capacity");
-            capacityColumn.CellValueType = ElnoRa.ValueType.EnumInt;
+            capacityColumn.CellValueType = ElnoRa.ValueType.Int;
             // The capacity column is bound to "Value". dgvSummary_CellFormatting compares against
             // this name.
             capacityColumn.DataPropertyName = "Value";

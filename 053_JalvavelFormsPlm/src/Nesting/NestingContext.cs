@@ -37,15 +37,15 @@ namespace Jalvavel.Forms.Plm.Nesting
                             // result is stored only if 0 is a defined StockType.
                             resultDic.TryGetValue("DEFAULT_STOCK_MATERIAL_TYPE_ID", out value);
                             // An id outside StockType, for example 999 when no such member exists,
-                            // falls back to PlateStock and is cached.
+                            // falls back to Plate and is cached.
                             _defaultStockType = Enum.IsDefined(typeof(StockType), value.ToInt32(0))
-                                ? (StockType)value.ToInt32(0) : StockType.PlateStock;
+                                ? (StockType)value.ToInt32(0) : StockType.Plate;
                         }
                     }
                 }
 
-                // When nothing was cached, PlateStock is returned without being stored.
-                return _defaultStockType ?? StockType.PlateStock;
+                // When nothing was cached, Plate is returned without being stored.
+                return _defaultStockType ?? StockType.Plate;
             }
         }
 

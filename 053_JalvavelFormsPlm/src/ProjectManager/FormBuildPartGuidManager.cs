@@ -3,6 +3,8 @@ using ValvoNia.UI;
 using Jalvavel.Processes.Plm.BuildPartGuid;
 using System;
 using System.Windows.Forms;
+using Log = ValvoNia.UI.Log;
+using Traduction = ValvoNia.Base.Traduction;
 
 namespace Jalvavel.Forms.Plm.ProjectManager
 {
@@ -81,7 +83,7 @@ namespace Jalvavel.Forms.Plm.ProjectManager
             }
             catch (Exception ex)
             {
-                Controls.MessageBox.Show(ex);
+                ElnoRa.MessageBox.Show(ex);
             }
         }
 
@@ -96,7 +98,7 @@ namespace Jalvavel.Forms.Plm.ProjectManager
             }
             catch (Exception ex)
             {
-                Controls.MessageBox.Show(ex);
+                ElnoRa.MessageBox.Show(ex);
             }
         }
 

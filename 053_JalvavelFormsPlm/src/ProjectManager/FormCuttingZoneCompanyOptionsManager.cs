@@ -41,7 +41,7 @@ namespace Jalvavel.Forms.Plm.ProjectManager
 
             // The in-memory company keeps a copy of the options; it is refreshed only after a
             // successful save so other screens see the stored value.
-            Core.Base.CurrentCompany.CuttingZoneOptions = _Company_Record.CPY_CUTTING_ZONE_OPT.ToString();
+            ValvoNia.Base.CurrentCompany.CuttingZoneOptions = _Company_Record.CPY_CUTTING_ZONE_OPT.ToString();
         }
 
         protected override void Open(string Key)

@@ -16,6 +16,8 @@ namespace Jalvavel.Forms.Plm.ProjectManager
     using System.Linq;
     using System.Windows.Forms;
     using MessageBox = ElnoRa.MessageBox;
+    using Log = ValvoNia.UI.Log;
+    using Traduction = ValvoNia.Base.Traduction;
 
     public sealed class FormPartSynchManager : FormBaseDialogManager<FormPartSynch>
     {
@@ -143,7 +145,7 @@ namespace Jalvavel.Forms.Plm.ProjectManager
         private void BtnStdProject_CheckedChanged(object sender, EventArgs e)
         {
             LoadProject();
-            SpConfiguration.SetAttribute(PartSynchProjectStdFilterConfigName, Form.btnStdProject.Checked ? ProjectTypeStd.Project.ToString() : ProjectTypeStd.Standard.ToString(), true);
+            SpConfiguration.SetAttribute(PartSynchProjectStdFilterConfigName, Form.btnStdProject.Checked ? ProjectTypeStd.Default.ToString() : ProjectTypeStd.Standard.ToString(), true);
         }
 
         private void ChbKeepAutoMark_CheckedChanged(object sender, CheckBoxChangeEventArgs e)
@@ -185,7 +187,7 @@ namespace Jalvavel.Forms.Plm.ProjectManager
             }
             else
             {
-                pType = new ProjectTypeStd[] { ProjectTypeStd.Standard, ProjectTypeStd.Project };
+                pType = new ProjectTypeStd[] { ProjectTypeStd.Standard, ProjectTypeStd.Default };
             }
 
             DrawingStatus[] drawingStatus = null;

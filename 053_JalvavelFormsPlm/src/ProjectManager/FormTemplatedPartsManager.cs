@@ -8,7 +8,6 @@ namespace Jalvavel.Forms.Plm.ProjectManager {
     using ElnoRa.Data.Alridex;
     using Jalvavel.Processes.Base.Nesting;
     using Jalvavel.Processes.Plm.TemplatedEntities;
-    using Jalvavel.Processes.Plm.ViaCad;
 
     /// <summary>
     /// Dialog that lists template parts with their generated parts, lets the user tick unlocked
@@ -176,13 +175,13 @@ namespace Jalvavel.Forms.Plm.ProjectManager {
             base.Trad();
 
             var strOption = ValvoNia.Base.Traduction.TradWord("Mise à jour");
-            // Make and Create both show the same add-part title; any other mode shows the update
-            // title.
+            // The add mode shows the add-part title (another version's Make and Create, both joined to
+            // Add); any other mode shows the update title.
             if (this.templatedPartsUpdater.UpdateMode
-                == TemplatedUpdateMode.Make) {
+                == TemplatedUpdateMode.Add) {
                 strOption = ValvoNia.Base.Traduction.TradWord("Ajout de pièce");
             }
-            else if (this.templatedPartsUpdater.UpdateMode == TemplatedUpdateMode.Create) {
+            else if (this.templatedPartsUpdater.UpdateMode == TemplatedUpdateMode.Add) {
                 strOption = ValvoNia.Base.Traduction.TradWord("Ajout de pièce");
             }
 

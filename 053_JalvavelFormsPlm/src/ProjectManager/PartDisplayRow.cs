@@ -227,7 +227,7 @@ public class PartDisplayRow : GridRow
     public void UpdatePartSyncStatus(PartProcessedSyncMissmatchStatus partMissmatchStatus)
     {
         this.partMissmatchStatus = partMissmatchStatus;
-        if (this.partMissmatchStatus.HasFlag(PartProcessedSyncMissmatchStatus.LengthDifferent))
+        if (this.partMissmatchStatus.HasFlag(PartProcessedSyncMissmatchStatus.Length))
         {
             gcLength.CellStyles.ReadOnly = null;
             gcLength.CellStyles.Default  = MismatchProjectVStyle;
@@ -236,7 +236,7 @@ public class PartDisplayRow : GridRow
         else
             gcLength.CellStyles.ReadOnly = ReadOnlyVStyle;
 
-        if (this.partMissmatchStatus.HasFlag(PartProcessedSyncMissmatchStatus.WidthDifferent))
+        if (this.partMissmatchStatus.HasFlag(PartProcessedSyncMissmatchStatus.Width))
         {
             gcSize.CellStyles.ReadOnly = null;
             gcSize.CellStyles.Default  = MismatchProjectVStyle;
@@ -246,7 +246,7 @@ public class PartDisplayRow : GridRow
             gcSize.CellStyles.ReadOnly = ReadOnlyVStyle;
 
         // A material difference is shown only while a real stored part is chosen in the combo.
-        if (this.partMissmatchStatus.HasFlag(PartProcessedSyncMissmatchStatus.MaterialDifferent) && selectedPartInCombo)
+        if (this.partMissmatchStatus.HasFlag(PartProcessedSyncMissmatchStatus.Material) && selectedPartInCombo)
         {
             gcMaterial.CellStyles.ReadOnly = null;
             gcMaterial.CellStyles.Default  = MismatchProjectVStyle;
@@ -255,7 +255,7 @@ public class PartDisplayRow : GridRow
         else
             gcMaterial.CellStyles.ReadOnly = ReadOnlyVStyle;
 
-        if (this.partMissmatchStatus.HasFlag(PartProcessedSyncMissmatchStatus.ProfileDifferent))
+        if (this.partMissmatchStatus.HasFlag(PartProcessedSyncMissmatchStatus.Profil))
         {
             gcProfile.CellStyles.ReadOnly = null;
             gcProfile.CellStyles.Default  = MismatchProjectVStyle;
@@ -264,7 +264,7 @@ public class PartDisplayRow : GridRow
         else
             gcProfile.CellStyles.ReadOnly = ReadOnlyVStyle;
 
-        if (this.partMissmatchStatus.HasFlag(PartProcessedSyncMissmatchStatus.DescDifferent))
+        if (this.partMissmatchStatus.HasFlag(PartProcessedSyncMissmatchStatus.Description))
         {
             gcDescription.CellStyles.ReadOnly = null;
             gcDescription.CellStyles.Default  = MismatchProjectVStyle;
@@ -273,7 +273,7 @@ public class PartDisplayRow : GridRow
         else
             gcDescription.CellStyles.ReadOnly = ReadOnlyVStyle;
 
-        if (this.partMissmatchStatus.HasFlag(PartProcessedSyncMissmatchStatus.Com1Different))
+        if (this.partMissmatchStatus.HasFlag(PartProcessedSyncMissmatchStatus.Comment1))
         {
             gcComment1.CellStyles.ReadOnly = null;
             gcComment1.CellStyles.Default  = MismatchProjectVStyle;
@@ -282,7 +282,7 @@ public class PartDisplayRow : GridRow
         else
             gcComment1.CellStyles.ReadOnly = ReadOnlyVStyle;
 
-        if (this.partMissmatchStatus.HasFlag(PartProcessedSyncMissmatchStatus.Com2Different))
+        if (this.partMissmatchStatus.HasFlag(PartProcessedSyncMissmatchStatus.Comment2))
         {
             gcComment2.CellStyles.ReadOnly = null;
             gcComment2.CellStyles.Default  = MismatchProjectVStyle;
@@ -291,7 +291,7 @@ public class PartDisplayRow : GridRow
         else
             gcComment2.CellStyles.ReadOnly = ReadOnlyVStyle;
 
-        if (this.partMissmatchStatus.HasFlag(PartProcessedSyncMissmatchStatus.Com3Different))
+        if (this.partMissmatchStatus.HasFlag(PartProcessedSyncMissmatchStatus.Comment3))
         {
             gcComment3.CellStyles.ReadOnly = null;
             gcComment3.CellStyles.Default  = MismatchProjectVStyle;
@@ -300,7 +300,7 @@ public class PartDisplayRow : GridRow
         else
             gcComment3.CellStyles.ReadOnly = ReadOnlyVStyle;
 
-        if (this.partMissmatchStatus.HasFlag(PartProcessedSyncMissmatchStatus.Com4Different))
+        if (this.partMissmatchStatus.HasFlag(PartProcessedSyncMissmatchStatus.Comment4))
         {
             gcComment4.CellStyles.ReadOnly = null;
             gcComment4.CellStyles.Default  = MismatchProjectVStyle;

@@ -13,7 +13,6 @@ using NormeLin.Plm.Ship.PackageDet;
 using ValvoNia.Base.Collections;
 using ValvoNia.Base.Enums;
 using NormeLin.Plm.Ship.Commons;
-using NormeLin.Plm.Ship.Delivery;
 using NormeLin.Plm.Ship.PackageComponentView;
 using NormeLin.Plm.Ship.ShipmentDet;
 using Jalvavel.Forms.Data;

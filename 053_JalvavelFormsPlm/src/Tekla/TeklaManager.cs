@@ -49,7 +49,7 @@ namespace Jalvavel.Forms.Plm.Tekla
                     // connection is attempted.
                     if (Enum.TryParse(Variables.LocalSettings.GlobalOptions.TeklaVersion, out TeklaVersion) == true)
                     {
-                        if (application.ConnectionStatus == TeklaConnectionStatus.Available)
+                        if (application.ConnectionStatus == TeklaConnectionStatus.Connected)
                         {
                             application.ConnectToApiManager(TeklaVersion);
                             IsConnected = true;
@@ -71,7 +71,7 @@ namespace Jalvavel.Forms.Plm.Tekla
         /// </summary>
         public virtual Boolean CheckModel(String modelName)
         {
-            if (application != null && application.ConnectionStatus == TeklaConnectionStatus.Available
+            if (application != null && application.ConnectionStatus == TeklaConnectionStatus.Connected
                 && application.CheckModel(modelName) == true)
             {
                 return true;
@@ -87,7 +87,7 @@ namespace Jalvavel.Forms.Plm.Tekla
         /// </summary>
         public virtual void Show()
         {
-            if (application != null && application.ConnectionStatus == TeklaConnectionStatus.Available)
+            if (application != null && application.ConnectionStatus == TeklaConnectionStatus.Connected)
             {
                 application.ShowApiManager();
             }

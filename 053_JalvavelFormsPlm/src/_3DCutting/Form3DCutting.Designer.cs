@@ -46,7 +46,7 @@ public class Form3DCutting : FormStandard
 	#endregion
 	#endregion
 
-	[System.Diagnostics.Debugger.NonUserCode()]
+	[System.Diagnostics.DebuggerNonUserCode()]
 	private void InitializeComponent() {
 		components = new System.ComponentModel.Container();
 		System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle1 = new System.Windows.Forms.DataGridViewCellStyle();
@@ -218,7 +218,7 @@ public class Form3DCutting : FormStandard
 		ActiveKey2 = false;
 		MinimumSize=new System.Drawing.Size(1000, 600);
 		Name="Form3DCutting";
-		PnlRechercheVisible=ValvoNia.Base.Enums.PnlRechercheStatus.Expanded;
+		PnlRechercheVisible=ValvoNia.Base.Enums.PnlRechercheStatus.Ouvert;
 		Size=new System.Drawing.Size(1000, 600);
 		Titre="Configuration 3D de coupe";
 		Controls.SetChildIndex(toolBarDockSiteBottom, 0);

@@ -52,6 +52,34 @@ namespace DevComponents.DotNetBar.SuperGrid
 
         public Type EditorType { get; set; }
 
+        /// <summary>The image shown at the cell's side (with InfoText as its tip); null shows none.</summary>
+        public Image InfoImage { get; set; }
+
+        private IGridCellEditControl editControl;
+
+        /// <summary>The editor of the cell: made from the cell's EditorType (else its column's) and tied to the cell; a new type makes a new one.</summary>
+        public IGridCellEditControl EditControl
+        {
+            get
+            {
+                Type type = EditorType ?? GridColumn?.EditorType;
+                if (type == null)
+                    return null;
+                if (editControl == null || editControl.GetType() != type)
+                {
+                    editControl = (IGridCellEditControl)Activator.CreateInstance(type);
+                    editControl.EditorCell = this;
+                    editControl.SetValue(Value);
+                }
+                return editControl;
+            }
+        }
+
+        /// <summary>Ends the cell's edit: the stand-in grid edits in no in-place editor, so there is nothing to commit.</summary>
+        public void EndEdit()
+        {
+        }
+
         /// <summary>The editor type that draws the cell.</summary>
         public Type RenderType { get; set; }
 

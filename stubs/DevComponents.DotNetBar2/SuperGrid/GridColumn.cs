@@ -39,6 +39,9 @@ namespace DevComponents.DotNetBar.SuperGrid
 
         public Type EditorType { get; set; }
 
+        /// <summary>Whether a cell's info image is drawn over its content rather than beside it.</summary>
+        public bool InfoImageOverlay { get; set; } = true;
+
         public object[] EditorParams { get; set; }
 
         public CellVisualStyles CellStyles { get; } = new CellVisualStyles();

@@ -17,6 +17,12 @@ namespace DevComponents.DotNetBar.SuperGrid
 
         public bool MultiSelect { get; set; } = true;
 
+        /// <summary>The images the panel's cells and rows take theirs from.</summary>
+        public System.Windows.Forms.ImageList ImageList { get; set; }
+
+        /// <summary>The mouse action that starts a cell's edit.</summary>
+        public MouseEditMode MouseEditMode { get; set; } = MouseEditMode.DoubleClick;
+
         /// <summary>How the active row's header shows it (nothing is drawn).</summary>
         public ActiveRowIndicatorStyle ActiveRowIndicatorStyle { get; set; }
 

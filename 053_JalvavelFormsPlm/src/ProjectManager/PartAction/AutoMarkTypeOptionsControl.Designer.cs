@@ -30,13 +30,13 @@ namespace Jalvavel.Forms.Plm.ProjectManager.PartAction
         private System.Windows.Forms.BindingSource bsColumnSheet2;
         private System.Windows.Forms.BindingSource bsColumnSheet4;
         private System.Windows.Forms.BindingSource bsColumnSheet5;
-        private Core.UI.Cad.Controls.AutoMarkPositionSelectorControl ampscPlateLocation;
+        private ValvoNia.UI.Cad.Controls.AutoMarkPositionSelectorControl ampscPlateLocation;
         private DevComponents.DotNetBar.Controls.GroupPanel gpOptionsPlateLocation;
         private DevComponents.DotNetBar.LabelX lblPlateLocation;
         internal TexteBoxMesure tbmEdgeGap;
         private DevComponents.DotNetBar.LabelX lblEdgeGap;
         private DevComponents.DotNetBar.LabelX lblHanchLocation;
-        private Core.UI.Cad.Controls.AutoMarkPositionSelectorControl ampscHanchPosition;
+        private ValvoNia.UI.Cad.Controls.AutoMarkPositionSelectorControl ampscHanchPosition;
         private DevComponents.DotNetBar.Controls.GroupPanel gpOptionsHanchLocation;
         private DevComponents.DotNetBar.LabelX lblHanchPosition;
         private DevComponents.DotNetBar.Controls.GroupPanel gpHanchPosition;

@@ -5,6 +5,7 @@ using Jalvavel.Processes.Plm.PartAction.Actions.EdgeScribing;
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
+using Traduction = ValvoNia.Base.Traduction;
 
 namespace Jalvavel.Forms.Plm.ProjectManager.PartAction
 {
@@ -60,7 +61,7 @@ namespace Jalvavel.Forms.Plm.ProjectManager.PartAction
             this.Form.btnCancel.Click -= new EventHandler(this.btnCancel_Click);
             this.Form.KeyDown -= new KeyEventHandler(this.FormAddEdgeScribing_KeyDown);
         }
-        protected override void OnDisposed()
+        public override void Dispose()
         {
             if (this.mOptions != null)
             {
@@ -69,7 +70,7 @@ namespace Jalvavel.Forms.Plm.ProjectManager.PartAction
                 this.mOptions.PropertyChanged -= new PropertyChangedEventHandler(this.mOptions_PropertyChanged);
                 this.mOptions = null;
             }
-            base.OnDisposed();
+            base.Dispose();
         }
 
         private void UpdateButtons()

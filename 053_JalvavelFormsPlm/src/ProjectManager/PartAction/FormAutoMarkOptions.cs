@@ -8,7 +8,7 @@ namespace Jalvavel.Forms.Plm.ProjectManager.PartAction
     /// Layout only; the manager class wires the buttons and key handling and decides when the
     /// dialog closes.
     /// </summary>
-    public class FormAutoMarkOptions : Jalvavel.Forms.Base.FormBaseDialog
+    public class FormAutoMarkOptions : Jalvavel.Forms.FormBaseDialog
     {
         private System.ComponentModel.IContainer components;
 

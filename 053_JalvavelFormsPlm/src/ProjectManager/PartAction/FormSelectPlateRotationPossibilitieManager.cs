@@ -28,7 +28,7 @@ namespace Jalvavel.Forms.Plm.ProjectManager.PartAction
     {
         PartView_Row partViewRow;
         RotationPossibility currentSelectedPossibility;
-        ElnoRa.Graphics.Options.Representation2DOptions representationOptions;
+        ValvoNia.Cad.Graphics.Options.Representation2DOptions representationOptions;
         bool isLoaded = false;
         public RotationPossibility SelectedPossibility
         {
@@ -59,7 +59,7 @@ namespace Jalvavel.Forms.Plm.ProjectManager.PartAction
                 representationOptions = cacheOptions.RepresentationOptions;
 
             if (representationOptions == null)
-                representationOptions = new ElnoRa.Graphics.Options.Representation2DOptions(ValvoNia.Base.Enums.RepresentationMode.Employment_Study);
+                representationOptions = new ValvoNia.Cad.Graphics.Options.Representation2DOptions(ValvoNia.Base.Enums.RepresentationMode.Employment_Study);
 
             // The same key is used to save in Dispose, so preview settings persist between
             // openings of this dialog.

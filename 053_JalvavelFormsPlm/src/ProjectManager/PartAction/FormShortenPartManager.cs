@@ -110,7 +110,7 @@ namespace Jalvavel.Forms.Plm.ProjectManager.PartAction
         protected override void Trad()
         {
             base.Trad();
-            Form.Text = Core.Base.Traduction.TradWord(Form.Text);
+            Form.Text = ValvoNia.Base.Traduction.TradWord(Form.Text);
         }
 
         /// <summary>
@@ -158,8 +158,8 @@ namespace Jalvavel.Forms.Plm.ProjectManager.PartAction
         /// <summary>
         /// Builds fresh options on each read. Only the entered length is carried.
         /// </summary>
-        public ShortenPartAction.ShortenOptions ShortenOptions
-        => new ShortenPartAction.ShortenOptions()
+        public global::Jalvavel.Processes.Plm.PartAction.Actions.ShortenPartAction.ShortenOptions ShortenOptions
+        => new global::Jalvavel.Processes.Plm.PartAction.Actions.ShortenPartAction.ShortenOptions()
         {
             ShortenLength = presenter.ShortenLength
         };

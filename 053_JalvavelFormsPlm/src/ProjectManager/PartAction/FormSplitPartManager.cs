@@ -12,6 +12,9 @@ using Jalvavel.Processes.Plm.PartAction.Actions.SplitPartAction;
 using System;
 using System.Data;
 using System.Windows.Forms;
+using Log = ValvoNia.UI.Log;
+using Math = System.Math;
+using Traduction = ValvoNia.Base.Traduction;
 
 namespace Jalvavel.Forms.Plm.ProjectManager.PartAction
 {
@@ -62,7 +65,7 @@ namespace Jalvavel.Forms.Plm.ProjectManager.PartAction
         /// <summary>
         /// Options de division.
         /// </summary>
-        public SplitPartAction.SplitOptions SplitOption => new SplitPartAction.SplitOptions(Form.tbmCutlocation.SP_Val, Form.tbmWeld.SP_Val, false);
+        public SplitOptions SplitOption => new SplitOptions(Form.tbmCutlocation.SP_Val, Form.tbmWeld.SP_Val, false);
         #endregion PROPERTIES
 
         #region CONSTRUCTEURS

@@ -4,6 +4,8 @@ using ElnoRa;
 using ValvoNia.Base;
 using ValvoNia.UI;
 using Jalvavel.Processes.Plm.RotationAnalyse.Settings;
+using ValvoNia.Base.Extensions;
+using Log = ValvoNia.UI.Log;
 using MessageBox = ElnoRa.MessageBox;
 
 namespace Jalvavel.Forms.Plm.ProjectManager.RotationChecking

@@ -98,7 +98,7 @@ namespace Jalvavel.Forms.Plm.ProjectManager.RotationChecking
         public override void Load()
         {
             base.Load();
-            Form.ecCle0.Requete = Group_ForUsers.Group_ForUsers_Factory.ReqCompanyForUserCourant;
+            Form.ecCle0.Requete = NormeLin.Base.Group_ForUsers.Group_ForUsers_Factory.ReqCompanyForUserCourant;
             // Companies are picked here, never deleted.
             DisableBtnDelete = true;
         }

@@ -279,7 +279,7 @@ namespace Jalvavel.Forms.Plm.ProjectManager.RotationChecking
             this.angleControl.Dock = System.Windows.Forms.DockStyle.Fill;
             this.angleControl.Location = new System.Drawing.Point(0, 0);
             this.angleControl.Name = "vif";
-            this.angleControl.ProfileType = Jalvavel.Processes.Plm.RotationAnalyse.Settings.ProfileType.HL;
+            this.angleControl.ProfileType = Jalvavel.Processes.Plm.RotationAnalyse.Settings.ProfileType.Angle;
             this.angleControl.Size = new System.Drawing.Size(451, 294);
             this.angleControl.TabIndex = 1;
             // angleTab
@@ -347,7 +347,7 @@ namespace Jalvavel.Forms.Plm.ProjectManager.RotationChecking
             this.equalAngleControl.Dock = System.Windows.Forms.DockStyle.Fill;
             this.equalAngleControl.Location = new System.Drawing.Point(0, 0);
             this.equalAngleControl.Name = "vie";
-            this.equalAngleControl.ProfileType = Jalvavel.Processes.Plm.RotationAnalyse.Settings.ProfileType.HL;
+            this.equalAngleControl.ProfileType = Jalvavel.Processes.Plm.RotationAnalyse.Settings.ProfileType.Angle;
             this.equalAngleControl.Size = new System.Drawing.Size(451, 294);
             this.equalAngleControl.TabIndex = 0;
             // equalAngleTab

@@ -1,14 +1,13 @@
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using ValvoNia.Cad.Tekla;
-using ElnoRa.Cad.Tekla;
-using Jalvavel.Forms.Cad.Tekla;
 using NormeLin.Plm;
 using NormeLin.Base;
 using Jalvavel.Forms.Data;
 using ElnoRa;
 using ElnoRa.Graphics;
 using ElnoRa.Data;
+using MessageBox = ElnoRa.MessageBox;
 
 namespace Jalvavel.Forms.Plm.Tekla.TeklaLink
 {
@@ -62,15 +61,15 @@ namespace Jalvavel.Forms.Plm.Tekla.TeklaLink
             // error messages below appear only after a call has actually been made.
             if (this.application != null && this.application.ConnectionStatus == TeklaConnectionStatus.Connected)
             {
-                TeklaSelectionStatus status = TeklaSelectionStatus.None;
+                TeklaSelectionStatus status = TeklaSelectionStatus.Unknown;
 
                 status = ((ITeklaLink)this.application).SelectModelByName(projectName);
 
                 switch (status)
                 {
-                    case TeklaSelectionStatus.Failure:
+                    case TeklaSelectionStatus.SelectionError:
                         return false;
-                    case TeklaSelectionStatus.None:
+                    case TeklaSelectionStatus.Unknown:
                         return false;
                 }
 
@@ -88,15 +87,15 @@ namespace Jalvavel.Forms.Plm.Tekla.TeklaLink
         {
             if (this.application != null && this.application.ConnectionStatus == TeklaConnectionStatus.Connected)
             {
-                TeklaFilteringStatus status = TeklaFilteringStatus.None;
+                TeklaFilteringStatus status = TeklaFilteringStatus.Unknown;
 
                 status = ((ITeklaLink)this.application).FilterModelByName(projectName);
 
                 switch (status)
                 {
-                    case TeklaFilteringStatus.Failure:
+                    case TeklaFilteringStatus.FilteringError:
                         return false;
-                    case TeklaFilteringStatus.None:
+                    case TeklaFilteringStatus.Unknown:
                         return false;
                 }
 
@@ -114,7 +113,7 @@ namespace Jalvavel.Forms.Plm.Tekla.TeklaLink
         {
             if (this.application != null && this.application.ConnectionStatus == TeklaConnectionStatus.Connected)
             {
-                TeklaSelectionStatus status = TeklaSelectionStatus.None;
+                TeklaSelectionStatus status = TeklaSelectionStatus.Unknown;
 
                 status = ((ITeklaLink)this.application).SelectPhasesByNumber(projectName, drawingNames);
 
@@ -123,17 +122,17 @@ namespace Jalvavel.Forms.Plm.Tekla.TeklaLink
                     // Only these two statuses tell the user what to do. Failure and None return
                     // false silently, and every status not listed falls out of the switch as
                     // success.
-                    case TeklaSelectionStatus.ApplicationNotFound:
+                    case TeklaSelectionStatus.NotModelOpen:
                         MessageBox.Show(Traduction.TradWord("You must open tekla to do this action"), "Erreur", SP_Message_Image.Error);
 
                         return false;
-                    case TeklaSelectionStatus.ProjectNotFound:
+                    case TeklaSelectionStatus.InvalidModel:
                         MessageBox.Show(Traduction.TradWord("You must open this project in tekla before"), "Erreur", SP_Message_Image.Error);
 
                         return false;
-                    case TeklaSelectionStatus.Failure:
+                    case TeklaSelectionStatus.SelectionError:
                         return false;
-                    case TeklaSelectionStatus.None:
+                    case TeklaSelectionStatus.Unknown:
                         return false;
                 }
 
@@ -151,19 +150,19 @@ namespace Jalvavel.Forms.Plm.Tekla.TeklaLink
         {
             if (this.application != null && this.application.ConnectionStatus == TeklaConnectionStatus.Connected)
             {
-                TeklaFilteringStatus status = TeklaFilteringStatus.None;
+                TeklaFilteringStatus status = TeklaFilteringStatus.Unknown;
 
                 status = ((ITeklaLink)this.application).FilterPhasesByNumber(projectName, drawingNames);
 
                 switch (status)
                 {
-                    case TeklaFilteringStatus.ApplicationNotFound:
+                    case TeklaFilteringStatus.NotModelOpen:
                         MessageBox.Show(Traduction.TradWord("You must open tekla to do this action"), "Erreur", SP_Message_Image.Error);
 
                         return false;
-                    case TeklaFilteringStatus.Failure:
+                    case TeklaFilteringStatus.FilteringError:
                         return false;
-                    case TeklaFilteringStatus.None:
+                    case TeklaFilteringStatus.Unknown:
                         return false;
                 }
 
@@ -181,23 +180,23 @@ namespace Jalvavel.Forms.Plm.Tekla.TeklaLink
         {
             if (this.application != null && this.application.ConnectionStatus == TeklaConnectionStatus.Connected)
             {
-                TeklaSelectionStatus status = TeklaSelectionStatus.None;
+                TeklaSelectionStatus status = TeklaSelectionStatus.Unknown;
 
                 status = ((ITeklaLink)this.application).SelectAssembliesByName(projectName, drawingName, assemblyNames);
 
                 switch (status)
                 {
-                    case TeklaSelectionStatus.ApplicationNotFound:
+                    case TeklaSelectionStatus.NotModelOpen:
                         MessageBox.Show(Traduction.TradWord("You must open tekla to do this action"), "Erreur", SP_Message_Image.Error);
 
                         return false;
-                    case TeklaSelectionStatus.ProjectNotFound:
+                    case TeklaSelectionStatus.InvalidModel:
                         MessageBox.Show(Traduction.TradWord("You must open this project in tekla before"), "Erreur", SP_Message_Image.Error);
 
                         return false;
-                    case TeklaSelectionStatus.Failure:
+                    case TeklaSelectionStatus.SelectionError:
                         return false;
-                    case TeklaSelectionStatus.None:
+                    case TeklaSelectionStatus.Unknown:
                         return false;
                 }
 
@@ -215,19 +214,19 @@ namespace Jalvavel.Forms.Plm.Tekla.TeklaLink
         {
             if (this.application != null && this.application.ConnectionStatus == TeklaConnectionStatus.Connected)
             {
-                TeklaFilteringStatus status = TeklaFilteringStatus.None;
+                TeklaFilteringStatus status = TeklaFilteringStatus.Unknown;
 
                 status = ((ITeklaLink)this.application).FilterAssembliesByName(projectName, drawingName, assemblyNames);
 
                 switch (status)
                 {
-                    case TeklaFilteringStatus.ApplicationNotFound:
+                    case TeklaFilteringStatus.NotModelOpen:
                         MessageBox.Show(Traduction.TradWord("You must open tekla to do this action"), "Erreur", SP_Message_Image.Error);
 
                         return false;
-                    case TeklaFilteringStatus.Failure:
+                    case TeklaFilteringStatus.FilteringError:
                         return false;
-                    case TeklaFilteringStatus.None:
+                    case TeklaFilteringStatus.Unknown:
                         return false;
                 }
 
@@ -244,23 +243,23 @@ namespace Jalvavel.Forms.Plm.Tekla.TeklaLink
         {
             if (this.application != null && this.application.ConnectionStatus == TeklaConnectionStatus.Connected)
             {
-                TeklaSelectionStatus status = TeklaSelectionStatus.None;
+                TeklaSelectionStatus status = TeklaSelectionStatus.Unknown;
 
                 status = ((ITeklaLink)this.application).SelectPartsByName(projectName, drawingName, assemblyName, partNames);
 
                 switch (status)
                 {
-                    case TeklaSelectionStatus.ApplicationNotFound:
+                    case TeklaSelectionStatus.NotModelOpen:
                         MessageBox.Show(Traduction.TradWord("You must open tekla to do this action"), "Erreur", SP_Message_Image.Error);
 
                         return false;
-                    case TeklaSelectionStatus.ProjectNotFound:
+                    case TeklaSelectionStatus.InvalidModel:
                         MessageBox.Show(Traduction.TradWord("You must open this project in tekla before"), "Erreur", SP_Message_Image.Error);
 
                         return false;
-                    case TeklaSelectionStatus.Failure:
+                    case TeklaSelectionStatus.SelectionError:
                         return false;
-                    case TeklaSelectionStatus.None:
+                    case TeklaSelectionStatus.Unknown:
                         return false;
                 }
 
@@ -278,19 +277,19 @@ namespace Jalvavel.Forms.Plm.Tekla.TeklaLink
         {
             if (this.application != null && this.application.ConnectionStatus == TeklaConnectionStatus.Connected)
             {
-                TeklaFilteringStatus status = TeklaFilteringStatus.None;
+                TeklaFilteringStatus status = TeklaFilteringStatus.Unknown;
 
                 status = ((ITeklaLink)this.application).FilterPartsByName(projectName, drawingName, assemblyName, partNames);
 
                 switch (status)
                 {
-                    case TeklaFilteringStatus.ApplicationNotFound:
+                    case TeklaFilteringStatus.NotModelOpen:
                         MessageBox.Show(Traduction.TradWord("You must open tekla to do this action"), "Erreur", SP_Message_Image.Error);
 
                         return false;
-                    case TeklaFilteringStatus.Failure:
+                    case TeklaFilteringStatus.FilteringError:
                         return false;
-                    case TeklaFilteringStatus.None:
+                    case TeklaFilteringStatus.Unknown:
                         return false;
                 }
 

@@ -13,6 +13,12 @@ namespace DevComponents.DotNetBar.Controls
 
         public eDotNetBarStyle Style { get; set; }
 
+        /// <summary>The data members the drop-down shows as columns, comma-separated (kept: the stand-in's list shows the DisplayMember).</summary>
+        public string DropDownColumns { get; set; }
+
+        /// <summary>The headers of those columns, one a line.</summary>
+        public string DropDownColumnsHeaders { get; set; }
+
         /// <summary>Whether the item height follows the font (kept for callers; the stand-in keeps ItemHeight as set).</summary>
         public bool AutoItemHeight { get; set; } = true;
 

@@ -22,5 +22,14 @@ namespace DevComponents.DotNetBar.SuperGrid.Style
             get { return background ?? (background = new Background()); }
             set { background = value; }
         }
+
+        /// <summary>A new style with the same colours, font, alignment and background colours.</summary>
+        public CellVisualStyle Copy()
+        {
+            CellVisualStyle copy = (CellVisualStyle)MemberwiseClone();
+            if (background != null)
+                copy.background = new Background { Color1 = background.Color1, Color2 = background.Color2 };
+            return copy;
+        }
     }
 }

@@ -5,7 +5,15 @@ namespace DevComponents.DotNetBar.SuperGrid.Style
 {
     public class CellVisualStyles
     {
-        public CellVisualStyle Default { get; } = new CellVisualStyle();
+        private CellVisualStyle defaultStyle;
+        private CellVisualStyle readOnlyStyle;
+
+        /// <summary>Made on first read, as the library's; a style set here replaces it (null makes a fresh one on the next read).</summary>
+        public CellVisualStyle Default
+        {
+            get { return defaultStyle ?? (defaultStyle = new CellVisualStyle()); }
+            set { defaultStyle = value; }
+        }
 
         public CellVisualStyle Empty { get; } = new CellVisualStyle();
 
@@ -13,7 +21,12 @@ namespace DevComponents.DotNetBar.SuperGrid.Style
 
         public CellVisualStyle SelectedMouseOver { get; } = new CellVisualStyle();
 
-        public CellVisualStyle ReadOnly { get; } = new CellVisualStyle();
+        /// <summary>Made on first read, as the library's; a style set here replaces it (null makes a fresh one on the next read).</summary>
+        public CellVisualStyle ReadOnly
+        {
+            get { return readOnlyStyle ?? (readOnlyStyle = new CellVisualStyle()); }
+            set { readOnlyStyle = value; }
+        }
 
         public CellVisualStyle this[StyleType type]
         {
