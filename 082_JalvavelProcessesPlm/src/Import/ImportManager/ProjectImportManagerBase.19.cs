@@ -136,7 +136,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
                                 if (drawingTable.IsFieldUpdate(ipp_row.DataRow, "Qté") && ipp_row.DWG_QTY.ToInt32(0) < ipp_row.DataRow["Qté", DataRowVersion.Original].ToInt32(0))
                                 {
                                     UpdateData data = new UpdateData();
-                                    data.Level = Level.Drawing;
+                                    data.Level = Level.DwgPart;
                                     data.ID = ipp_row.DWG_ID.ToInt32(0);
                                     data.BradavanProperty = new List<PropertyData>();
 
@@ -145,7 +145,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
                                     // The shipping manager is created lazily, on the first
                                     // quantity drop, and is shared by every drawing in this
                                     // import.
-                                    if (shipInteractionManager2 == null) shipInteractionManager2 = new ShipInteractionManager(Level.Drawing);
+                                    if (shipInteractionManager2 == null) shipInteractionManager2 = new ShipInteractionManager(Level.DwgPart);
 
                                     shipInteractionManager2.UpdatedQtyData.Add(data);
                                 }

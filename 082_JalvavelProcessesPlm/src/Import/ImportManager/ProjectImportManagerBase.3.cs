@@ -149,7 +149,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
         /// </summary>
         /// <param name="sender">The sender.</param>
         /// <param name="e">The <see cref="ProgressChangedEventArgs"/> instance containing the event data.</param>
-        private void Import_ProgressChanged(object sender, ProgressChangedEventArgs e)
+        private void Import_ProgressChanged(object sender, System.ComponentModel.ProgressChangedEventArgs e)
         {
 
 
@@ -337,14 +337,14 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
                                 DataRow dataRow = dataRows[i];
                                 var pUpdateData = new UpdateData();
 
-                                pUpdateData.Level = Level.Product;
+                                pUpdateData.Level = Level.DwgPart;
 
 
                                 pUpdateData.ID = dataRow[ConstStr.Product_Instance_ID].ToInt32();
 
                                 if (shipInteractionManager2 == null)
                                 {
-                                    shipInteractionManager2 = new ShipInteractionManager(Level.Product);
+                                    shipInteractionManager2 = new ShipInteractionManager(Level.DwgPart);
                                 }
 
                                 shipInteractionManager2.DeletedData.Add(pUpdateData);
@@ -356,7 +356,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
                                 DataRow dataRow = dataRows[i];
                                 var pUpdateData = new UpdateData();
 
-                                pUpdateData.Level = Level.Plate;
+                                pUpdateData.Level = Level.Member;
 
 
                                 pUpdateData.ID = dataRow[ConstStr.KEY_ITEM_ID].ToInt32();
@@ -365,7 +365,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
 
                                 if (shipInteractionManager3 == null)
                                 {
-                                    shipInteractionManager3 = new ShipInteractionManager(Level.Plate);
+                                    shipInteractionManager3 = new ShipInteractionManager(Level.Member);
                                 }
 
                                 shipInteractionManager3.DeletedData.Add(pUpdateData);
@@ -377,7 +377,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
                                 DataRow dataRow = dataRows[i];
                                 var pUpdateData = new UpdateData();
 
-                                pUpdateData.Level = Level.Profile;
+                                pUpdateData.Level = Level.Part;
 
 
                                 // The row is read through its Original version because a row
@@ -389,7 +389,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
 
                                 if (shipInteractionManager1 == null)
                                 {
-                                    shipInteractionManager1 = new ShipInteractionManager(Level.Profile);
+                                    shipInteractionManager1 = new ShipInteractionManager(Level.Part);
                                 }
 
                                 shipInteractionManager1.DeletedData.Add(pUpdateData);
@@ -411,7 +411,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
                                 var keyRow = importFillingManager.BridadorProjectTable.FindPrimaryKey(bradavanProjectUpdate[i]);
                                 // Projects flagged as newly added have no earlier revision to
                                 // select, so only existing projects stay in the list.
-                                if (keyRow != null && keyRow.BOO_ADD == 1)
+                                if (keyRow != null && keyRow.BOO_ADD.ToInt32() == 1)
                                 {
                                     bradavanProjectUpdate.Remove(bradavanProjectUpdate[i]);
                                 }

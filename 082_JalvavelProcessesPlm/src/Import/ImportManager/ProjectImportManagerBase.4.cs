@@ -124,7 +124,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
 
         private void RecupParams()
         {
-            Log.WriteLog(LogEventType.Miscellaneous, "RecupParams ImportManager");
+            Log.WriteLog(LogEventType.Info, "RecupParams ImportManager");
 
             flag2 = Convert.ToInt32(Param_Factory.ValeurParam(ValvoNia.Base.Global.ParamMaitreOeuvre, 0)) == 1;
 
@@ -153,7 +153,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
 
             counter7 = Funct_Fam_Factory.FamilleSystemeBoulon();
 
-            Log.WriteLog(LogEventType.Miscellaneous, global::abc.lch(175815));
+            Log.WriteLog(LogEventType.Info, global::abc.lch(175815));
         }
 
         /// <summary>

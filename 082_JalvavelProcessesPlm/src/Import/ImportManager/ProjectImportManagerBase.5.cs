@@ -64,7 +64,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
         {
             Part_Row part = null;
             var isAssembly = false;
-            Log.WriteLog(Core.Base.Enums.LogEventType.DEBUG_PROCESS, "Build the assembly critical part!", "", "");
+            Log.WriteLog(Core.Base.Enums.LogEventType.Debug, "Build the assembly critical part!", "", "");
             // When ASS_MAN is 1, the main part comes from the import and no selection runs.
             // ASS_PRI is kept only if IsMasterPart gives a nonzero id for the row's COM_ID.
             // Otherwise it is cleared, and it is always cleared when COM_ID is null or DBNull.
@@ -189,13 +189,13 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
                         return part.PCE_NAM.ToString();
                     }                   
                 }
-            Log.WriteLog(Core.Base.Enums.LogEventType.DEBUG_PROCESS, "Assembly Critical part not processed", "", "");
+            Log.WriteLog(Core.Base.Enums.LogEventType.Debug, "Assembly Critical part not processed", "", "");
             return string.Empty;
         }
 
         private void BuildNewAssemblyPartList(Project_Import projectImport, string part, string assembly, int ASS_PRI, int PCE_QTY)
         {
-            Log.WriteLog(Core.Base.Enums.LogEventType.DEBUG_PROCESS, "Build the list of parts for the new assemblies!", "", "");
+            Log.WriteLog(Core.Base.Enums.LogEventType.Debug, "Build the list of parts for the new assemblies!", "", "");
 
             // The key and the part-tool link are each added at most once. A repeated call keeps
             // the quantity from the first one, because PTO_QTY is set only before the first add.
@@ -210,7 +210,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
                 projectImport.BradavanPartTool.Add(pti);
             }
 
-            Log.WriteLog(Core.Base.Enums.LogEventType.DEBUG_PROCESS, "Processing of the building list of parts for the new assemblies DONE!", "", "");
+            Log.WriteLog(Core.Base.Enums.LogEventType.Debug, "Processing of the building list of parts for the new assemblies DONE!", "", "");
         }
 
 
@@ -243,7 +243,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
             }
             else
             {
-                Log.WriteLog(Core.Base.Enums.LogEventType.DEBUG_PROCESS, type + " already updated !", "", "");
+                Log.WriteLog(Core.Base.Enums.LogEventType.Debug, type + " already updated !", "", "");
             }
             int val = 0;
             // Progress is a rounded percentage of counter9 over counter8. For example, 7 of 20 gives 35.

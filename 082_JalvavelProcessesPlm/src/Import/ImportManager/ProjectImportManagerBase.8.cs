@@ -240,12 +240,12 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
 												// cell-compared when the link was flagged changed.
 												if (BOO_MAJ)
 												{
-													newNode2.StateNode = StateNode.updated;
+													newNode2.StateNode = StateNode.Update;
 													newNode2.Tag=StateTagNode.modified;
 												}
-												if (newNode2.StateNode == StateNode.updated)
+												if (newNode2.StateNode == StateNode.Update)
 												{
-													refnode2.StateNode = StateNode.updated;
+													refnode2.StateNode = StateNode.Update;
 													CompareCell(refnode2, newNode2, global::abc.lch(173370));
 												}
 												refnode2.ElementAttached = newNode2;

@@ -158,7 +158,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
 
                                 nodeAssemblyCompare.CreateStringCell("Quantité", keyDwg.ASS_QTY.ToString(), null);
 
-                                nodeAssemblyCompare.StateNode = StateNode.ADDED;
+                                nodeAssemblyCompare.StateNode = StateNode.Add;
 
                                 if (assembly == null)
                                 {
@@ -258,7 +258,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
 
                             if (CompareEnable)
                             {    
-                                nodeAssemblyCompare.StateNode = StateNode.MODIFIED;
+                                nodeAssemblyCompare.StateNode = StateNode.Update;
                             }
                         }
 
@@ -279,24 +279,24 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
                                 // and an unmodified one becomes removed and is forced to modified.
                                 if(currentBridadorAssemblyRow == null)
                                 {
-                                    if (nodeAssemblyCompare.StateNode == StateNode.MODIFIED)
+                                    if (nodeAssemblyCompare.StateNode == StateNode.Update)
                                         nodeAssemblyCompare.Tag = StateTagNode.CHANGED;
                                 }
                                 else if (Convert.ToInt32(currentBridadorAssemblyRow.BOO_ADD) == 0)
                                 {
-                                    if (nodeAssemblyCompare.StateNode == StateNode.MODIFIED)
+                                    if (nodeAssemblyCompare.StateNode == StateNode.Update)
                                     {
                                         nodeAssemblyCompare.Tag = StateTagNode.REMOVED_CHANGED;
                                     }
                                     else
                                     {
                                         nodeAssemblyCompare.Tag = StateTagNode.REMOVED;
-                                        nodeAssemblyCompare.StateNode = StateNode.MODIFIED;
+                                        nodeAssemblyCompare.StateNode = StateNode.Update;
                                     }
                                 }
                                 else if (Convert.ToInt32(currentBridadorAssemblyRow.BOO_ADD) == 2)
                                 {
-                                    if (nodeAssemblyCompare.StateNode == StateNode.MODIFIED)
+                                    if (nodeAssemblyCompare.StateNode == StateNode.Update)
                                     {
                                         nodeAssemblyCompare.Tag = StateTagNode.CHANGED;
                                     }
@@ -304,22 +304,22 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
 
                                 // A drawing still unchanged is marked modified when its staged
                                 // assembly is flagged 0, so the removal shows in the tree.
-                                if (nodeAssemblyCompare.StateNode == StateNode.UNCHANGED)
+                                if (nodeAssemblyCompare.StateNode == StateNode.Same)
                                 {
                                     if (currentBridadorAssemblyRow != null)
                                     {
                                         if (Convert.ToInt32(currentBridadorAssemblyRow.BOO_ADD) == 0)
                                         {
-                                            nodeAssemblyCompare.StateNode = StateNode.MODIFIED;
+                                            nodeAssemblyCompare.StateNode = StateNode.Update;
                                         }
                                     }
                                 }
 
                                 // Only a modified node passes its state and the quantity cell on
                                 // to the existing tree node.
-                                if (nodeAssemblyCompare.StateNode == StateNode.MODIFIED)
+                                if (nodeAssemblyCompare.StateNode == StateNode.Update)
                                 {
-                                    childNodePLM.StateNode = StateNode.MODIFIED;
+                                    childNodePLM.StateNode = StateNode.Update;
 
                                     LogMatchingResultEvent(childNodePLM, nodeAssemblyCompare, "Quantité");
                                 }
@@ -530,12 +530,12 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
                                 updatedQty.IDParent = tblKeyDwgs[i][C_KeyDwg.C_COM_ID].ToInt32(0);
                                 updatedQty.BradavanProperty = new List<PropertyData>();
                                 updatedQty.BradavanProperty.Add(new PropertyData(C_KeyDwg.C_KEYD_QTY, tblKeyDwgs[i].KEYD_QTY.ToInt32(0)));
-                                updatedQty.Level = Level.COMMANDE;
+                                updatedQty.Level = Level.Member;
 
                                 // The shipping manager is created only when there is at least one
                                 // decrease to record.
                                 if (shipInteractionManager3 == null)
-                                    shipInteractionManager3 = new ShipInteractionManager(Level.COMMANDE);
+                                    shipInteractionManager3 = new ShipInteractionManager(Level.Member);
 
                                 shipInteractionManager3.UpdatedQtyData.Add(updatedQty);
                             }

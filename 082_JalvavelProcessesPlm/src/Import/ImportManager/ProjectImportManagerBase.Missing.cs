@@ -49,5 +49,15 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
 
         // Assembly name -> assembly id found for a bolt drawing (CreateLinkedList).
         private Dictionary<string, int> jrr = new Dictionary<string, int>();
+
+        /// <summary>
+        /// The link id of this import (-1 = no link), the lnkId2 the constructor stores; PartImportProcess sets it again after
+        /// creating or receiving the manager.
+        /// </summary>
+        public int LinkId
+        {
+            get { return lnkId2; }
+            set { lnkId2 = value; }
+        }
     }
 }
