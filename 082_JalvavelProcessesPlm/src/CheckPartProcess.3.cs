@@ -103,7 +103,7 @@ namespace Jalvavel.Processes.Plm
 
 						// If the union minus the trimmed tooling leaves nothing, the profile lies
 						// within it, which clears the out-of-surface flag.
-						intersectionSolids = Solid.Union(toolingForbiddenSolid, profileSolid, 0);
+						intersectionSolids = Solid.Union(toolingForbiddenSolid, profileSolid, tolerance: 0);
 						if (intersectionSolids != null && intersectionSolids.Length == 1)
 						{
 							intersectionSolids = Solid.Difference(intersectionSolids[0], toolingForbiddenSolid, 0);
@@ -117,7 +117,7 @@ namespace Jalvavel.Processes.Plm
 						{
 							// Same containment test as above, but applied to the offset marking
 							// solid, for the edge gap.
-							intersectionSolids = Solid.Union(toolingForbiddenSolid, offsetMarkingSolid, 0);
+							intersectionSolids = Solid.Union(toolingForbiddenSolid, offsetMarkingSolid, tolerance: 0);
 							if (intersectionSolids != null && intersectionSolids.Length == 1)
 							{
 								intersectionSolids = Solid.Difference(intersectionSolids[0], toolingForbiddenSolid, 0);

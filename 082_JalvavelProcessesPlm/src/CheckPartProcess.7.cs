@@ -171,7 +171,7 @@ namespace Jalvavel.Processes.Plm
                                             {
                                                 base.OnProgressChanged(-1, msg + this.GetMessage(typeof(MinosseMacroLeadCutChecking)) + this.GetWaitMessage());
 
-                                                if (File.Exists(System.IO.Path.Combine(Param.MinosseFolder, MinosseChecking.FILE_DATA)))
+                                                if (File.Exists(System.IO.Path.Combine(Param.MinosseFolder, MinosseProgram.MinosseProgramName)))
                                                 {
                                                     using (MinosseMacroLeadCutChecking minosseChecking = new MinosseMacroLeadCutChecking(Param.MinosseFolder, this))
                                                     {
@@ -225,7 +225,7 @@ namespace Jalvavel.Processes.Plm
                                             // engine is skipped and millingMacroLog stays null.
                                             if (Param.MacroMilling)
                                             {
-                                                if (File.Exists(System.IO.Path.Combine(Param.MinosseFolderMillingMacro, MinosseChecking.FILE_DATA)))
+                                                if (File.Exists(System.IO.Path.Combine(Param.MinosseFolderMillingMacro, MinosseProgram.MinosseProgramName)))
                                                 {
                                                     using (MinosseMillingMacroChecking minosseChecking = new MinosseMillingMacroChecking(Param.MinosseFolderMillingMacro, this))
                                                     {
@@ -261,7 +261,7 @@ namespace Jalvavel.Processes.Plm
                                             base.OnProgressChanged(-1, msg + this.GetMessage(typeof(MinosseNotchChecking)) + this.GetWaitMessage());
 
 
-                                            if (File.Exists(System.IO.Path.Combine(Param.MinosseFolderNotch, MinosseChecking.FILE_DATA)))
+                                            if (File.Exists(System.IO.Path.Combine(Param.MinosseFolderNotch, MinosseProgram.MinosseProgramName)))
                                             {
                                                 using (MinosseNotchChecking minosseChecking = new MinosseNotchChecking(Param.MinosseFolderNotch, this))
                                                 {
@@ -294,7 +294,7 @@ namespace Jalvavel.Processes.Plm
                                         {
                                             base.OnProgressChanged(-1, msg + this.GetMessage(typeof(MinosseHolesChecking)) + this.GetWaitMessage());
 
-                                            if (File.Exists(System.IO.Path.Combine(Param.MinosseFolderHoles, MinosseChecking.FILE_DATA)))
+                                            if (File.Exists(System.IO.Path.Combine(Param.MinosseFolderHoles, MinosseProgram.MinosseProgramName)))
                                             {
                                                 using (MinosseHolesChecking minosseChecking = new MinosseHolesChecking(Param.MinosseFolderHoles, this))
                                                 {
@@ -607,7 +607,7 @@ namespace Jalvavel.Processes.Plm
                                                                     if (cam3D.Toolings.Parts.Breaks.Any(b => b.Side == PartBreakSide.Flanges)) continue;
                                                             }
 
-                                                            if (pm.GetPosition() == PartMacroPosition.Outer_Flange)
+                                                            if (pm.GetPosition() == PartMacroPosition.Flange1)
                                                             {
                                                                 if (cam3D.Toolings.Parts.Breaks != null)
                                                                     if (cam3D.Toolings.Parts.Breaks.Any(b => b.Side == PartBreakSide.Web)) continue;
@@ -845,7 +845,7 @@ namespace Jalvavel.Processes.Plm
                                 // User history is written on the UI thread through the invoker.
                                 MethodInvoker mi = delegate
                                 {
-                                    base.CurrentUser_History_Set(Enums.UserAction.PartChecking, param.Args.Rows[i], pceName);
+                                    this.CurrentUser_History_Set(Enums.UserAction.PartChecking, param.Args.Rows[i], pceName);
                                 };
                                 this.OnInvokeMethod(mi);
 

@@ -11,6 +11,44 @@ namespace Jalvavel.Processes.Plm
 {
     public partial class CheckPartProcess
     {
+
+        /// <summary>
+        /// Written (in no piece): the part of OnRun's progress text that names the external check being run (the checker's
+        /// class name, after the row's "Vérification ..." text). Chosen form.
+        /// </summary>
+        private string GetMessage(Type checkingType)
+        {
+            return " - " + checkingType.Name;
+        }
+
+        /// <summary>
+        /// Written (in no piece): the tail of the progress text while an external check runs. Chosen form.
+        /// </summary>
+        private string GetWaitMessage()
+        {
+            return "...";
+        }
+
+        /// <summary>
+        /// Written (in no piece): called after each save with every piece checked so far (OnRun keeps the list, so it is not
+        /// cleared here as .8's ClearParts does): releases the saved pieces' Cam3D managers, which the checks opened.
+        /// </summary>
+        private void UpdateProcessPart(List<Part_Row> parts)
+        {
+            foreach (Part_Row part in parts)
+            {
+                part.DisposeManager();
+            }
+        }
+
+        /// <summary>
+        /// Written (in no piece): records in the log, as a user action (LogEventType.ActionUser), what the current user ran on
+        /// the checked row. OnRun calls it on the UI thread once a row is saved.
+        /// </summary>
+        private void CurrentUser_History_Set(Jalvavel.Enums.UserAction action, NormeLin.Row row, string elementName)
+        {
+            ValvoNia.Base.Log.WriteLog(ValvoNia.Base.Enums.LogEventType.ActionUser, string.Format("{0} {1}", action, elementName), row?.GetType().Name ?? string.Empty, string.Empty);
+        }
         /// <summary>
         /// Written (in no piece): the kind of a part-checking error (PartCheckingError.ErrorType); its members are the ones the
         /// solid checks raise. Own values (chosen).
@@ -240,5 +278,16 @@ namespace Jalvavel.Processes.Plm
                 list.Add(solid);
             }
         }
+    }
+}
+
+namespace Jalvavel.Enums
+{
+    /// <summary>
+    /// Written (in no part): the user actions CheckPartProcess records in the user history. Own values (chosen).
+    /// </summary>
+    public enum UserAction
+    {
+        PartChecking = 1, // chosen
     }
 }

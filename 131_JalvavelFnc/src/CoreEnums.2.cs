@@ -34,6 +34,17 @@ namespace Jalvavel.Fnc
         Handling = 2048,
         // Other-version member: the conversion of a part without its geometry (Jalvavel.Processes.Plm's MinosseTimeCalculator, 082); own value (chosen).
         NoGeometry = 4096,
+        // Other-version members that Jalvavel.Processes.Plm's Minosse and Rensaren checking programs (082) convert parts with; own values (chosen).
+        ArcData = 8192,
+        TriData = 16384,
+        ExtraDat = 32768,
+        Raccord = 65536,
+        Beam = 131072,
+        NthPosition = 262144,
+        ProfilSA = 524288,
+        ProfilTA = 1048576,
+        Thickness = 2097152,
+        Sa = 4194304,
     }
 
     public enum FncEntitee
@@ -129,6 +140,9 @@ namespace Jalvavel.Fnc
         InchFraction = 2,
         // Other-version member that Jalvavel.Processes.Plm's MinosseNestingMacroChecking (082) sets a bar's unit to; own value (chosen).
         mm = 3,
+        // Other-version members that Jalvavel.Processes.Plm's Minosse and Rensaren checking programs (082) set a part's unit to; own values (chosen).
+        Unknowk = 4,
+        m = 5,
     }
 
     public enum RensarenStep

@@ -73,9 +73,7 @@ namespace Jalvavel.Run
                 new WsMemoryDumpRunner(),
                 new ActivateRabbitMQServiceRunner(),
                 new ResetRabbitMQServiceRunner(),
-#if PLM_RUNNERS // not yet in the build (see Jalvavel.Run.csproj)
                 new PostImportProcessRunner(),
-#endif
                 new PowerShellScriptRunnerProcessRunner()
             }.ToArray();
         }

@@ -12,6 +12,8 @@ using Jalvavel.Processes.Base;
 using Jalvavel.Processes.ProgramManager.Params;
 using Jalvavel.RabbitMQ.Config;
 using Jalvavel.RabbitMQ.Helper;
+using Traduction = ValvoNia.Base.Traduction;
+using Variables = ValvoNia.UI.Variables;
 
 namespace Jalvavel.Processes.Plm.BaseMessageCommand
 {
@@ -49,10 +51,10 @@ namespace Jalvavel.Processes.Plm.BaseMessageCommand
                     }
                     else if(tryActivateCncService)
                     {
-                        OnLog(LogEventType.Msg, string.Format("...{0}", Traduction.TradWord("La W&S cnc ne communique plus avec RabbitMQ")), "");
+                        OnLog(LogEventType.Message, string.Format("...{0}", Traduction.TradWord("La W&S cnc ne communique plus avec RabbitMQ")), "");
                         if (ActivateRabbitMQServer("WebAPI"))
                         {
-                            OnLog(LogEventType.Msg, string.Format("...{0}", Traduction.TradWord("RabbitMQ est rdmr")), "");
+                            OnLog(LogEventType.Message, string.Format("...{0}", Traduction.TradWord("RabbitMQ est rdmr")), "");
                             // The failed consumer is disposed and cleared, otherwise the null
                             // check on retry would skip registration.
                             tmpSvcMessageConsumerCmd.Dispose();

@@ -272,9 +272,9 @@ namespace Jalvavel.Processes.Plm.CncMessageCommand
                 //désérialise le contenu du message
                 var messageCommandResult = MessageCommandResult.Deserialize(messageContent.Message);
 
-                if (messageCommandResult.Status == MessageCommandStatus.Success)
+                if (messageCommandResult.Status == MessageCommandStatus.Ok)
                 {
-                    if (messageCommandResult.MessageCommand == MessageCommand.GetFileList)
+                    if (messageCommandResult.MessageCommand == MessageCommand.CommandGetFiles)
                     {
                         OnLog(LogEventType.Header, $"{Traduction.TradWord("Fichier de décompression")} {communicationsIndex}/{messageResult.MessageContents.Count}");
 
@@ -286,7 +286,7 @@ namespace Jalvavel.Processes.Plm.CncMessageCommand
 
                             // This condition is always true inside the GetFileList branch, so
                             // files always go to Param.sBaseFolder and Args is not used.
-                            if (messageCommandResult.MessageCommand == MessageCommand.GetFileList || messageCommandResult.MessageCommand == MessageCommand.GetAllFileList)
+                            if (messageCommandResult.MessageCommand == MessageCommand.CommandGetFiles || messageCommandResult.MessageCommand == MessageCommand.CommandGetDirectory)
                             {
                                 rootDestDir = Param.sBaseFolder;
                             }
@@ -305,7 +305,7 @@ namespace Jalvavel.Processes.Plm.CncMessageCommand
                             }
                         }
                     }
-                    else if (messageCommandResult.MessageCommand == MessageCommand.GetAllFileList)
+                    else if (messageCommandResult.MessageCommand == MessageCommand.CommandGetDirectory)
                     {
                         // The list is created only once, so results from later messages are
                         // appended and commandResultIndex is reset to 0 each time.
@@ -340,7 +340,7 @@ namespace Jalvavel.Processes.Plm.CncMessageCommand
                         commandResultList.Add(workingInfos);
                     }
                 }
-                else if (messageCommandResult.MessageCommand == MessageCommand.GetFileList || messageCommandResult.MessageCommand == MessageCommand.GetAllFileList)
+                else if (messageCommandResult.MessageCommand == MessageCommand.CommandGetFiles || messageCommandResult.MessageCommand == MessageCommand.CommandGetDirectory)
                 {
                     OnLog(LogEventType.Header, $"{Traduction.TradWord("Fichier de décompression")} {communicationsIndex}/{messageResult.MessageContents.Count}");
                 }

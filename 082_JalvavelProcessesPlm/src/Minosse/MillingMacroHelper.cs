@@ -1,10 +1,8 @@
-using ValvoNia.Cad.Cam3D.Machining.Aca;
 using ValvoNia.Cad.Cam3D;
 using Jalvavel.Fnc.Entity;
 using System;
 using System.Linq;
 using ValvoNia.Base;
-using ValvoNia.Tools;
 using ValvoNia.Cad.Cam3D.BaseData;
 using System.Linq.Expressions;
 using NormeLin.Base.ToolMill;
@@ -38,7 +36,7 @@ namespace Jalvavel.Processes.Plm.Minosse
                                                                        t.TOM_CAT.ToString().Trim().ToUpper() == profile.CP.Trim().ToUpper());
 
                 if (toolMillRow != null)
-                    SetToolMillValuesToCoping(coping, toolMillRow, coping.Type == Fnc.FncMacroType.OpenClose);
+                    SetToolMillValuesToCoping(coping, toolMillRow, coping.Type == Fnc.FncMacroType.Mill);
                 else
                 {
                     if (defaultTs != null)

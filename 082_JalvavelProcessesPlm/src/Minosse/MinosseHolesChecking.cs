@@ -12,6 +12,8 @@ using Jalvavel.Fnc.BarBlock;
 using Jalvavel.Fnc.Parameters;
 using Fnc = Jalvavel.Fnc;
 
+using NestingType = Jalvavel.Fnc.BarBlock.NestingType;
+
 namespace Jalvavel.Processes.Plm.Minosse
 {
     /// <summary>
@@ -20,6 +22,13 @@ namespace Jalvavel.Processes.Plm.Minosse
     /// </summary>
     public class MinosseHolesChecking : MinosseProgram
     {
+        /// <summary>
+        /// Checking mode on the program in the given folder (CheckPartProcess news it with the folder and itself as the process).
+        /// </summary>
+        public MinosseHolesChecking(string minosseFolder, IApplicationProcess bgwProcess = null) : base(minosseFolder, MinosseMode.Checking, null, bgwProcess)
+        {
+        }
+
         protected override string DebugFileName => "MinosseHolesChecking.txt";
         /// <summary>
         /// Lowest tool versions accepted for this check, for each program type.
@@ -68,7 +77,7 @@ namespace Jalvavel.Processes.Plm.Minosse
                 }
                 catch (Exception ex)
                 {
-                    DoLog(ex, $"Exception in {Jalvavel.Processes.Plm.Core.Log.CurrentMethod()}");
+                    DoLog(ex, $"Exception in {System.Reflection.MethodBase.GetCurrentMethod().Name}");
                     throw ex;
                 }
                 finally
@@ -117,7 +126,7 @@ namespace Jalvavel.Processes.Plm.Minosse
                     // Marks come from a running counter in base 36, so each is unique within the
                     // batch: 0 gives "0", 35 gives "Z" or "z", and 36 gives "10". plmParts.Add
                     // would throw on a repeated key.
-                    string name = idx.ConvertToBase(36);
+                    string name = ConversionFunctions.ConvertToBase(idx, 36);
                     idx++;
                     plmParts.Add(name, plmPartDef);
 
@@ -126,10 +135,10 @@ namespace Jalvavel.Processes.Plm.Minosse
                     partEntity.Head.Drawing = "contract";
                     partEntity.Head.Mark = name;
                     partEntity.Head.Quantity = 1;
-                    partEntity.Head.Unite = FncUnit.MILLIMETERS;
+                    partEntity.Head.Unite = FncUnit.Millimeter;
 
                     // Tube profiles copy SA and TA onto both the part head and the bar head.
-                    if (prfEntity.CP == CategoryProfiles.TUB)
+                    if (prfEntity.CP == FncConstants.CP_O)
                     {
                         partEntity.Head.Sa = prfEntity.SA;
                         partEntity.Head.Ta = prfEntity.TA;
@@ -150,10 +159,10 @@ namespace Jalvavel.Processes.Plm.Minosse
                     barEntity.Head.Unit = partEntity.Head.Unite;
                     barEntity.Head.Process = ProcessType.BarAndPartRow;
 
-                    if (prfEntity.CP == CategoryProfiles.UPN)
+                    if (prfEntity.CP == FncConstants.CP_UNP)
                         barEntity.Head.Uposition = UpositionType.Positive;
 
-                    if (prfEntity.CP == CategoryProfiles.TUB)
+                    if (prfEntity.CP == FncConstants.CP_O)
                     {
                         barEntity.Head.Sa = prfEntity.SA;
                         barEntity.Head.Ta = prfEntity.TA;

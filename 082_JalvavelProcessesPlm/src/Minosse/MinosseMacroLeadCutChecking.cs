@@ -16,6 +16,13 @@ namespace Jalvavel.Processes.Plm.Minosse
     /// </summary>
     public class MinosseMacroLeadCutChecking : MinosseProgram
     {
+        /// <summary>
+        /// Checking mode on the program in the given folder (CheckPartProcess news it with the folder and itself as the process).
+        /// </summary>
+        public MinosseMacroLeadCutChecking(string minosseFolder, IApplicationProcess bgwProcess = null) : base(minosseFolder, MinosseMode.Checking, null, bgwProcess)
+        {
+        }
+
         private enum ParamatersCheckType
         {
             None,
@@ -85,7 +92,7 @@ namespace Jalvavel.Processes.Plm.Minosse
             }
             else if (Param.MacroOxy)
             {
-                processType = Jalvavel.Fnc.BarBlock.ProcessType.Oxycut;
+                processType = Jalvavel.Fnc.BarBlock.ProcessType.Oxycutting;
             }
             else
             {
@@ -122,7 +129,7 @@ namespace Jalvavel.Processes.Plm.Minosse
                     string projet = partDef.ProjectName;
                     string projectName = partDef.PartName;
                     string processName = string.Empty;
-                    if (processType == Jalvavel.Fnc.BarBlock.ProcessType.Oxycut)
+                    if (processType == Jalvavel.Fnc.BarBlock.ProcessType.Oxycutting)
                         processName = "Nécessite du plasma acier";
                     else if (processType == Jalvavel.Fnc.BarBlock.ProcessType.Plasma)
                         processName = "Nécessite de l'oxycoupage";
@@ -160,9 +167,9 @@ namespace Jalvavel.Processes.Plm.Minosse
                                         updateToPlasmaOxy = true;
                                         if (pieceDef.MacroProcess == Jalvavel.Fnc.BarBlock.ProcessType.Plasma)
                                         {
-                                            pieceDef.SetMacroProcess(Jalvavel.Fnc.BarBlock.ProcessType.Oxycut, autoToOxycut);
+                                            pieceDef.SetMacroProcess(Jalvavel.Fnc.BarBlock.ProcessType.Oxycutting, autoToOxycut);
                                         }
-                                        else if (pieceDef.MacroProcess == Jalvavel.Fnc.BarBlock.ProcessType.Oxycut)
+                                        else if (pieceDef.MacroProcess == Jalvavel.Fnc.BarBlock.ProcessType.Oxycutting)
                                         {
                                             pieceDef.SetMacroProcess(Jalvavel.Fnc.BarBlock.ProcessType.Plasma, false);
                                         }
@@ -225,7 +232,7 @@ namespace Jalvavel.Processes.Plm.Minosse
 
                     // The replay always uses oxy-fuel. It sees only the rows matching the filter
                     // and receives the per-macro choices made above.
-                    fncFile = FillFncfile(partTable, Jalvavel.Fnc.BarBlock.ProcessType.Oxycut, macroDefs, out simulationMacroDefs, out simulationPartDefs);
+                    fncFile = FillFncfile(partTable, Jalvavel.Fnc.BarBlock.ProcessType.Oxycutting, macroDefs, out simulationMacroDefs, out simulationPartDefs);
                     // The filter is cleared at once, because the CAM update loops below must walk
                     // every row of the table.
                     partTable.Filter = null;
@@ -238,12 +245,12 @@ namespace Jalvavel.Processes.Plm.Minosse
                         fncFile.Bars.Remove(kvp.Value);
                     }
 
-                    simulationLogFile = BuildLogFile(Jalvavel.Fnc.BarBlock.ProcessType.Oxycut, fncFile, simulationPartDefs);
+                    simulationLogFile = BuildLogFile(Jalvavel.Fnc.BarBlock.ProcessType.Oxycutting, fncFile, simulationPartDefs);
 
                     if (dictionary.Count > 0)
                     {
                         if (simulationLogFile == null)
-                            simulationLogFile = new MinosseLogFile(Jalvavel.Fnc.BarBlock.ProcessType.Oxycut);
+                            simulationLogFile = new MinosseLogFile(Jalvavel.Fnc.BarBlock.ProcessType.Oxycutting);
 
                         foreach (KeyValuePair<Jalvavel.Fnc.Entity.PartEntity, Jalvavel.Fnc.Entity.BarEntity> kvp in dictionary)
                         {
@@ -254,7 +261,7 @@ namespace Jalvavel.Processes.Plm.Minosse
                             // In the oxy-fuel replay, a part the checker cannot take is always
                             // logged as needing plasma.
                             string processName = "Nécessite du plasma acier";
-                            simulationLogFile.AddlogMessage(MinosseLogMessage.Build(Jalvavel.Fnc.BarBlock.ProcessType.Oxycut, pieceMarque, projet, projectName, processName));
+                            simulationLogFile.AddlogMessage(MinosseLogMessage.Build(Jalvavel.Fnc.BarBlock.ProcessType.Oxycutting, pieceMarque, projet, projectName, processName));
                         }
                     }
                 }
@@ -322,8 +329,8 @@ namespace Jalvavel.Processes.Plm.Minosse
                                     macroProcess = macroDes.OriginalMacroProcess;
 
                                 MacroType macroType;
-                                if (macroProcess == Jalvavel.Fnc.BarBlock.ProcessType.Oxycut)
-                                    macroType = MacroType.Oxycut;
+                                if (macroProcess == Jalvavel.Fnc.BarBlock.ProcessType.Oxycutting)
+                                    macroType = MacroType.Oxycutting;
                                 else if (macroProcess == Jalvavel.Fnc.BarBlock.ProcessType.Plasma)
                                     macroType = MacroType.Plasma;
                                 else
@@ -369,7 +376,7 @@ namespace Jalvavel.Processes.Plm.Minosse
                         }
                         else if (simulationLogFile != null && (simulationPartErrors = simulationLogFile[projectName, partName]) == null)
                         {
-                            macroType = MacroType.Oxycut;
+                            macroType = MacroType.Oxycutting;
                             minosseLogFile.RemovePartError(projectName, partName);
                         }
                         else
@@ -378,7 +385,7 @@ namespace Jalvavel.Processes.Plm.Minosse
                             // the macro types unchanged, and the replay errors are appended to the
                             // main log.
                             if (MinosseLogError.ContainError(partErrors, 999))
-                                macroType = MacroType.Oxycut;
+                                macroType = MacroType.Oxycutting;
                             else
                                 macroType = MacroType.None;
 
@@ -440,7 +447,7 @@ namespace Jalvavel.Processes.Plm.Minosse
                             // technology flag allows it. Otherwise the part is recorded with its
                             // first bar, so the caller can pull it from the checker run and log it
                             // as needing the other process.
-                            if ((processType.Value == Jalvavel.Fnc.BarBlock.ProcessType.Oxycut && macroPlasmaEnabled)
+                            if ((processType.Value == Jalvavel.Fnc.BarBlock.ProcessType.Oxycutting && macroPlasmaEnabled)
                                 || (processType.Value == Jalvavel.Fnc.BarBlock.ProcessType.Plasma && macroOxyEnabled)
                                 || returnDictionary.ContainsKey(part))
                                 // si la methode n'est pas possible avec ce type de coupe on retourne la valeur par defaut
@@ -452,7 +459,7 @@ namespace Jalvavel.Processes.Plm.Minosse
 
                         // Without its own process the macro is judged by the bar's process. An
                         // Undefined bar (mixed macros) passes only when both flags are set.
-                        if ((bars[0].Head.Process == Jalvavel.Fnc.BarBlock.ProcessType.Oxycut && macroPlasmaEnabled)
+                        if ((bars[0].Head.Process == Jalvavel.Fnc.BarBlock.ProcessType.Oxycutting && macroPlasmaEnabled)
                             || (bars[0].Head.Process == Jalvavel.Fnc.BarBlock.ProcessType.Plasma && macroOxyEnabled)
                             || (bars[0].Head.Process == Jalvavel.Fnc.BarBlock.ProcessType.Undefined && macroOxyEnabled && macroPlasmaEnabled)
                             || returnDictionary.ContainsKey(part))
@@ -531,7 +538,7 @@ namespace Jalvavel.Processes.Plm.Minosse
         private static string GetMachineProcessCode(Jalvavel.Fnc.BarBlock.ProcessType type)
         {
             // Oxy-fuel maps to code "52" and plasma to "51". Any other process throws.
-            if (type == Jalvavel.Fnc.BarBlock.ProcessType.Oxycut)
+            if (type == Jalvavel.Fnc.BarBlock.ProcessType.Oxycutting)
                 return "52";
             else if (type == Jalvavel.Fnc.BarBlock.ProcessType.Plasma)
                 return "51";
@@ -608,7 +615,7 @@ namespace Jalvavel.Processes.Plm.Minosse
                 if (!QueryIsNormalProfile(cope, paramatersCheckType, lp))
                     continue;
 
-                cope.TS = GetMachineProcessCode(Jalvavel.Fnc.BarBlock.ProcessType.Oxycut);
+                cope.TS = GetMachineProcessCode(Jalvavel.Fnc.BarBlock.ProcessType.Oxycutting);
             }
         }
 
@@ -662,7 +669,7 @@ namespace Jalvavel.Processes.Plm.Minosse
                             if (cMithuTimeMacroProccessList.ContainsKey(cope.Mac))
                             {
                                 Jalvavel.Fnc.BarBlock.ProcessType currentProcessType = cMithuTimeMacroProccessList[cope.Mac];
-                                if (currentProcessType == Jalvavel.Fnc.BarBlock.ProcessType.Oxycut
+                                if (currentProcessType == Jalvavel.Fnc.BarBlock.ProcessType.Oxycutting
                                     || currentProcessType == Jalvavel.Fnc.BarBlock.ProcessType.Plasma)
                                 {
                                     pieceDef.SetMacroProcess(currentProcessType, Param.CheckGrugeagePlasmaOxyAuto && Param.CheckGrugeagePlasmaOxy);
@@ -768,7 +775,7 @@ namespace Jalvavel.Processes.Plm.Minosse
                 // without a plasma or oxy-fuel process throws.
                 if (macroProcessType != null)
                 {
-                    if (macroProcessType == Jalvavel.Fnc.BarBlock.ProcessType.Plasma || macroProcessType == Jalvavel.Fnc.BarBlock.ProcessType.Oxycut)
+                    if (macroProcessType == Jalvavel.Fnc.BarBlock.ProcessType.Plasma || macroProcessType == Jalvavel.Fnc.BarBlock.ProcessType.Oxycutting)
                     {
                         if (correctProcessType == null)
                         {
@@ -880,7 +887,7 @@ namespace Jalvavel.Processes.Plm.Minosse
                         haveTooling = false;
                         foreach (ValvoNia.Cad.Cam3D.Toolings.PartLeadcut leadcut in tooling.Leadcuts)
                         {
-                            if (leadcut.Status == ValvoNia.Cad.Cam3D.ToolingStatus.Ok)
+                            if (leadcut.Status == ValvoNia.Cad.Cam3D.ToolingStatus.Normal)
                             {
                                 haveTooling = true;
                                 break;
@@ -901,7 +908,7 @@ namespace Jalvavel.Processes.Plm.Minosse
                             profiles.Add(profile3d.Name);
                         }
 
-                        part = Jalvavel.Fnc.FncConverter.ToFnc(part3D, beam ? Jalvavel.Fnc.ConvertFncBlocks.Beam : Jalvavel.Fnc.ConvertFncBlocks.NthPosition, null);
+                        part = Jalvavel.Fnc.FncConverter.ToFnc(part3D, beam ? Jalvavel.Fnc.ConvertFncBlocks.Beam : Jalvavel.Fnc.ConvertFncBlocks.NthPosition);
 
                         // The profile's SA value is passed as the length used for the beta angle.
                         // Copes leaving the -45 to 45 degree range are switched to oxy-fuel before
@@ -921,7 +928,7 @@ namespace Jalvavel.Processes.Plm.Minosse
                         // Previous per-macro choices are carried over only in the automatic
                         // oxy-fuel replay. In every other run the list stays empty and
                         // FillPieceDef keeps the processes read from the part.
-                        if (Param.CheckGrugeagePlasmaOxy && (processType == Jalvavel.Fnc.BarBlock.ProcessType.Oxycut)
+                        if (Param.CheckGrugeagePlasmaOxy && (processType == Jalvavel.Fnc.BarBlock.ProcessType.Oxycutting)
                             && Param.CheckGrugeagePlasmaOxyAuto)
                         {
                             if (cMithuMacroProcess != null)

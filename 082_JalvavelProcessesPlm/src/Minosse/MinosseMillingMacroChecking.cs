@@ -18,6 +18,8 @@ using System.Linq;
 using NormeLin.Plm.Part;
 using ValvoNia.Base.Extensions;
 
+using NestingType = Jalvavel.Fnc.BarBlock.NestingType;
+
 namespace Jalvavel.Processes.Plm.Minosse
 {
     /// <summary>
@@ -25,6 +27,13 @@ namespace Jalvavel.Processes.Plm.Minosse
     /// </summary>
     public class MinosseMillingMacroChecking : MinosseProgram
     {
+        /// <summary>
+        /// Checking mode on the program in the given folder (CheckPartProcess news it with the folder and itself as the process).
+        /// </summary>
+        public MinosseMillingMacroChecking(string minosseFolder, IApplicationProcess bgwProcess = null) : base(minosseFolder, MinosseMode.Checking, null, bgwProcess)
+        {
+        }
+
         #region override
 
         protected override string DebugFileName => "MillingMacroChecking.txt";
@@ -144,7 +153,7 @@ namespace Jalvavel.Processes.Plm.Minosse
                         profiles.Add(prf.Name);
                     }
 
-                    var partFnc = FncConverter.ToFnc(part, ConvertFncBlocks.Default);
+                    var partFnc = FncConverter.ToFnc(part, ConvertFncBlocks.All);
 
                     var idPart = ConversionFunctions.ConvertToBase(int_part, 36);
 
@@ -162,7 +171,7 @@ namespace Jalvavel.Processes.Plm.Minosse
                     partFnc.Head.Drawing = "1";
                     partFnc.Head.Material = mat.M;
                     partFnc.Head.Quantity = 1;
-                    partFnc.Head.Unite = FncUnit.MM;
+                    partFnc.Head.Unite = FncUnit.Millimeter;
 
                     // Sa and Ta are copied only for category "L", on both the part header and the
                     // bar.

@@ -12,10 +12,19 @@ using Jalvavel.Fnc.BarBlock;
 using Jalvavel.Fnc.Parameters;
 using Fnc = Jalvavel.Fnc;
 
+using NestingType = Jalvavel.Fnc.BarBlock.NestingType;
+
 namespace Jalvavel.Processes.Plm.Minosse
 {
     public class MinosseNotchChecking : MinosseProgram
     {
+        /// <summary>
+        /// Checking mode on the program in the given folder (CheckPartProcess news it with the folder and itself as the process).
+        /// </summary>
+        public MinosseNotchChecking(string minosseFolder, IApplicationProcess bgwProcess = null) : base(minosseFolder, MinosseMode.Checking, null, bgwProcess)
+        {
+        }
+
         protected override string DebugFileName => "MinosseNotch.txt";
         /// <summary>
         /// Only a Minosse version is listed for this check, unlike the holes check, which also
@@ -66,7 +75,7 @@ namespace Jalvavel.Processes.Plm.Minosse
                 }
                 catch (Exception ex)
                 {
-                    DoLog(ex, $"Exception in {Jalvavel.Processes.Plm.Core.Log.CurrentMethod()}");
+                    DoLog(ex, $"Exception in {System.Reflection.MethodBase.GetCurrentMethod().Name}");
                     throw ex;
                 }
                 finally
@@ -110,11 +119,11 @@ namespace Jalvavel.Processes.Plm.Minosse
                     }
 
                     // The part is converted without the extra flags used by the holes check.
-                    PartEntity partEntity = FncConverter.ToFnc(cam3dPart);
+                    PartEntity partEntity = FncConverter.ToFnc(cam3dPart, ConvertFncBlocks.All);
 
                     // Base-36 marks such as "0" to "Z" and then "10" stay unique, so the log can
                     // be mapped back through plmParts.
-                    string name = idx.ConvertToBase(36);
+                    string name = ConversionFunctions.ConvertToBase(idx, 36);
                     idx++;
                     plmParts.Add(name, plmPartDef);
 
@@ -123,9 +132,9 @@ namespace Jalvavel.Processes.Plm.Minosse
                     partEntity.Head.Drawing = "contract";
                     partEntity.Head.Mark = name;
                     partEntity.Head.Quantity = 1;
-                    partEntity.Head.Unite = FncUnit.MILLIMETERS;
+                    partEntity.Head.Unite = FncUnit.Millimeter;
 
-                    if (prfEntity.CP == CategoryProfiles.TUB)
+                    if (prfEntity.CP == FncConstants.CP_O)
                     {
                         partEntity.Head.Sa = prfEntity.SA;
                         partEntity.Head.Ta = prfEntity.TA;
@@ -147,10 +156,10 @@ namespace Jalvavel.Processes.Plm.Minosse
                     // This bar process type differs from the one used by the holes check.
                     barEntity.Head.Process = ProcessType.PartRow;
 
-                    if (prfEntity.CP == CategoryProfiles.UPN)
+                    if (prfEntity.CP == FncConstants.CP_UNP)
                         barEntity.Head.Uposition = UpositionType.Positive;
 
-                    if (prfEntity.CP == CategoryProfiles.TUB)
+                    if (prfEntity.CP == FncConstants.CP_O)
                     {
                         barEntity.Head.Sa = prfEntity.SA;
                         barEntity.Head.Ta = prfEntity.TA;

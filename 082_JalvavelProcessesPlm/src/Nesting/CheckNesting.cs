@@ -97,10 +97,10 @@ namespace Jalvavel.Processes.Plm.Nesting
         foreach (var wsId in wsIdsToCheck)
         {
           // Workstations with an active post-nesting process are not checked here.
-          if (!selectedOptimizeCutting.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(wsId, "IsPostNestingProcessActive").ToBoolean())
+          if (!selectedOptimizeCutting.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(wsId, "IsPostNestingProcessActive", WsParamType.Integer).ToBoolean())
           {
             // A bar already in the Error state keeps that state and is not cleared.
-            if (selectedOptimizeCutting.CheckState != NestBarCheckState.Error)
+            if (selectedOptimizeCutting.CheckState != NestBarCheckState.CheckedAndError)
             {
               OnInvokeMethod(selectedOptimizeCutting.ClearCheckState);
             }
@@ -150,13 +150,13 @@ namespace Jalvavel.Processes.Plm.Nesting
               var wsRow = workstations.FindPrimaryKey(keyValue.Key);
               // Production group and machine type come from the first bar in the list, read for
               // this workstation id. All bars grouped under one id share these values.
-              string productionGroup = keyValue.Value[0].OptimizeCuttingViewTable.WsParamTable.GetParameterValue(keyValue.Key, "TFP_COD", WsParamType.Field).ToString();
-              var machineType = keyValue.Value[0].OptimizeCuttingViewTable.WsParamTable.GetParameterValue(keyValue.Key, "MachineType").ToEnumType<MachineType>(MachineType.undefined);
+              string productionGroup = keyValue.Value[0].OptimizeCuttingViewTable.WsParamTable.GetParameterValue(keyValue.Key, "TFP_COD", WsParamType.String).ToString();
+              var machineType = keyValue.Value[0].OptimizeCuttingViewTable.WsParamTable.GetParameterValue(keyValue.Key, "MachineType", WsParamType.Integer).ToEnumType<MachineType>(MachineType.None);
               using (var minosseMacroChecking = new MinosseNestingMacroChecking(productionGroup, machineType, this))
               {
                 MinosseLogFile file = null;
 
-                if (wsRow.WS_TYP.ToEnumType<WsType>() == WsType.JointRobot)
+                if (wsRow.WS_TYP.ToEnumType<WsType>() == WsType.RobotCoping)
                 {
                   file = minosseMacroChecking.CheckForRobot(keyValue.Value.ToArray(), machineType);
                 }
@@ -264,7 +264,7 @@ namespace Jalvavel.Processes.Plm.Nesting
                   {
                     // With the ProfileFixOnTable techno, a failed bar gets BAR_PRC 2. Bars with
                     // BAR_PRC 2 are then excluded from bar-length selection below.
-                    if (checkedOptimizeCutting.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(optimizeCutting.WS_ID.ToInt32(), "OptimizeCuttingTechno").ToEnumType<WksCuttingTechno>(WksCuttingTechno.Standard) == WksCuttingTechno.ProfileFixOnTable)
+                    if (checkedOptimizeCutting.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(optimizeCutting.WS_ID.ToInt32(), "OptimizeCuttingTechno", WsParamType.Integer).ToEnumType<WksCuttingTechno>(WksCuttingTechno.Standard) == WksCuttingTechno.ProfileFixOnTable)
                     {
                       checkedOptimizeCutting.BAR_PRC = 2;
                     }
@@ -277,7 +277,7 @@ namespace Jalvavel.Processes.Plm.Nesting
                   Kerf accessorieKerfForTesting = null;
                   double? selectedBarSl = null;
 
-                  if (checkedOptimizeCutting.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(checkedOptimizeCutting.WS_ID.ToInt32(), "BarSelection").ToInt32() == 1)
+                  if (checkedOptimizeCutting.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(checkedOptimizeCutting.WS_ID.ToInt32(), "BarSelection", WsParamType.Integer).ToInt32() == 1)
                   {
                     // Bar-length selection only applies when BarSelection is 1, the bar is not
                     // marked with BAR_PRC 2, and the check returned a selected length.

@@ -10,8 +10,11 @@ using ValvoNia.Base.Tools;
 
 using System.Collections.Generic;
 
+using NormeLin;
 using NormeLin.Plm.Part;
 
+
+using NestingType = Jalvavel.Fnc.BarBlock.NestingType;
 
 namespace Jalvavel.Processes.Plm.Rensaren
 {
@@ -52,7 +55,7 @@ namespace Jalvavel.Processes.Plm.Rensaren
 
             foreach (var part in partTable)
             {
-                var partCam3D = part.GetManager().GetCam3D(Data.Cam3DUpdateLevel.Machining);
+                var partCam3D = part.GetManager().GetCam3D(Cam3DUpdateLevel.Machining);
                 var partToClone = partCam3D.ProjectStructure.Parts.GetFirst();
 
                 var partToolings = partToClone.GetToolings();
@@ -87,8 +90,7 @@ namespace Jalvavel.Processes.Plm.Rensaren
                 partDefDictionary.Add(partName, partDef);
 
                 var partClone = partToClone.ToFnc(
-                    ConvertFncBlocks.HeadFace | ConvertFncBlocks.Holes,
-                    null, false, false, FncUnit.m, default(SawingMacros), false, null, default(RensarenStep), null);
+                    ConvertFncBlocks.Head | ConvertFncBlocks.Hole);
 
                 ++partNumber;
 
@@ -101,7 +103,7 @@ namespace Jalvavel.Processes.Plm.Rensaren
 
                 // Angular profiles carry their SA and TA values on both the part head and the bar
                 // head.
-                if(profile.CP == Codes3D.CODE_PROFILE_ANGULAR)
+                if(profile.CP == FncConstants.CP_L)
                 {
                     partClone.Head.Sa = profile.SA;
                     partClone.Head.Ta = profile.TA;
@@ -124,12 +126,12 @@ namespace Jalvavel.Processes.Plm.Rensaren
                 barEntity.Head.Process = ProcessType.DrillBase;
 
                 // Profiles in the I, H and T category are placed with the web as their U position.
-                if (profile.CP == Codes3D.CODE_PROFILE_I_H_T)
+                if (profile.CP == FncConstants.CP_W)
                 {
-                    barEntity.Head.Uposition = UpositionType.Web;
+                    barEntity.Head.Uposition = UpositionType.WebOnRollsPlane;
                 }
 
-                if (profile.CP == Codes3D.CODE_PROFILE_ANGULAR)
+                if (profile.CP == FncConstants.CP_L)
                 {
                     barEntity.Head.Sa = profile.SA;
                     barEntity.Head.Ta = profile.TA;

@@ -1,5 +1,6 @@
 namespace Jalvavel.Processes.Plm.Rensaren
 {
+    using NestingType = Jalvavel.Fnc.BarBlock.NestingType;
     using ValvoNia.Base;
     using ValvoNia.Base.Collections;
     using ValvoNia.Base.Extensions;
@@ -262,11 +263,11 @@ namespace Jalvavel.Processes.Plm.Rensaren
                                         if (vCurMacroDes.Validated) vProcessToConsider = vCurMacroDes.MacroProcess;
                                         else vProcessToConsider = vCurMacroDes.OriginalMacroProcess;
 
-                                        MacroType vType = MacroType.Oxy;
+                                        MacroType vType = MacroType.Oxycutting;
                                         switch (vProcessToConsider)
                                         {
                                             case ProcessType.Process2D:
-                                                vType = MacroType.Oxy;
+                                                vType = MacroType.Oxycutting;
                                                 break;
 
                                             case ProcessType.Process3DPlasma:
@@ -293,7 +294,7 @@ namespace Jalvavel.Processes.Plm.Rensaren
                                     String vValue = null;
                                     vFullMacroFile.Ecrire(ref vValue);
                                     vRow.GetManager(false).CamString = vValue;
-                                    vRow.PCE_CAM = vRow.GetManager(false).Cam.GetCamBytes();
+                                    vRow.PCE_CAM = ValvoNia.Cad.Cam.CamHelper.GetCamBytes(vRow.GetManager(false).Cam);
                                     vRow.GetManager(false).Update();
                                 }
                             }
@@ -322,7 +323,7 @@ namespace Jalvavel.Processes.Plm.Rensaren
                                     // removed.
                                     if (vTmpFromLogFile != null && ((vTMlm = vTmpFromLogFile[vApt, vName]) == null))
                                     {
-                                        vType = MacroType.Oxy;
+                                        vType = MacroType.Oxycutting;
                                         vControlLogFile.RemovePartError(vApt, vName);
                                     }
                                     else
@@ -331,7 +332,7 @@ namespace Jalvavel.Processes.Plm.Rensaren
                                         // either way its errors are added to the log again.
                                         if (MinosseLogError.ContainError(vMlm, 999))
                                         {
-                                            vType = MacroType.Oxy;
+                                            vType = MacroType.Oxycutting;
                                             foreach (MinosseLogError vErr in vMlm)
                                             {
                                                 vControlLogFile.AddlogMessage(vErr.LogMessage);
@@ -383,7 +384,7 @@ namespace Jalvavel.Processes.Plm.Rensaren
             {
                 BarEntity[] vBars = vAllFnc.FindBar(vCurPartEntity);
                 IniFile vIniFile = new IniFile();
-                vIniFile.Open(Path.Combine(Param.sBaseFolder, MacroFileType.MacroCoupe.GetDescription()), TrimValueStyle.None);
+                vIniFile.Open(Path.Combine(Param.sBaseFolder, MacroFileType.MacroCut.GetDescription()), TrimValueStyle.NONE);
 
                 foreach (CopeBlock vCope in vCurPartEntity.Liste_Macro)
                 {
@@ -400,7 +401,7 @@ namespace Jalvavel.Processes.Plm.Rensaren
 
                         MacroIniLine vLine = new MacroIniLine();
                         vLine.ReadLine(vTorche);
-                        if (vLine.Torch.Contains(PartMacroProcess.Oxy)) vOxy = true;
+                        if (vLine.Torch.Contains(PartMacroProcess.Oxycutting)) vOxy = true;
                         if (vLine.Torch.Contains(PartMacroProcess.Plasma)) vPlasma = true;
 
                         ProcessType? vProc = vCope.GetConvertedProcessType();
@@ -619,7 +620,7 @@ namespace Jalvavel.Processes.Plm.Rensaren
             BarEntity vBar = new BarEntity();
             // Each part gets its own bar of length Lp with quantity 1, so removing a part and its
             // bar keeps the program consistent.
-            vBar.Head.NestingType = NestingType.D;
+            vBar.Head.NestingType = NestingType.Standard;
             vBar.Head.Name = vPartEntity.Head.Mark;
             vBar.Head.ProfileCategory = vTmpFnc.CP;
             vBar.Head.Quantity = 1;
@@ -661,7 +662,7 @@ namespace Jalvavel.Processes.Plm.Rensaren
             vPartList = new Dictionary<string, PartDef>();
 
             MatEntity vMat = new MatEntity();
-            vMat.M = Parameters.DefaultMaterial;
+            vMat.M = DefaultCadCreator.DefaultMaterial;
             vAllPart.Materials.Add(vMat);
 
             int vIncr = 0;
@@ -699,7 +700,7 @@ namespace Jalvavel.Processes.Plm.Rensaren
                         }
                     }
 
-                    bool vTube = vProj.GetProfile().Type == SectionType.Tubulaire;
+                    bool vTube = vProj.GetProfile().Type == SectionType.Tube;
 
                     PartDef vPartDef = new PartDef(vProj.GetProject().Name, vProj.Name);
 
@@ -729,11 +730,11 @@ namespace Jalvavel.Processes.Plm.Rensaren
 
                     // Marks are a base-36 counter, for example 0..9, a..z, then 10, and vPartList
                     // maps each mark back to its project and part for the log.
-                    String vString = vIncr.ConvertToBase(36);
+                    String vString = ConversionFunctions.ConvertToBase(vIncr, 36);
                     vIncr++;
                     vPartList.Add(vString, vPartDef);
 
-                    PartEntity vTmpEnt = FncConverter.ToFnc(vProj, vConv, null, fillSaTaZero: true);
+                    PartEntity vTmpEnt = FncConverter.ToFnc(vProj, vConv);
                     Dictionary<string, ProcessType> vMacroPrev = new Dictionary<string, ProcessType>();
 
                     // Process assignments from an earlier pass are reapplied only on the Oxy rerun
@@ -771,7 +772,7 @@ namespace Jalvavel.Processes.Plm.Rensaren
 
                         foreach (CopeBlock vMacroBlock in vHybridMacroHolder)
                         {
-                            vString = vIncr.ConvertToBase(36);
+                            vString = ConversionFunctions.ConvertToBase(vIncr, 36);
                             vIncr++;
                             // Each split part takes a new mark still mapped to the same PartDef,
                             // so errors from any split land on the original part.

@@ -108,20 +108,20 @@ namespace Jalvavel.Processes.Plm.Stock
                 if (!param.Args.BranoLiaLink)
                 {
                     // on charge les cast des stocks
-                    if (param.Args.Kind == StockKindFilter.Casting)
+                    if (param.Args.Kind == StockKindFilter.Stock)
                     {
                         // Filters not listed leave the empty table from above. All uses only
                         // Ids[0], so Ids must hold at least one value.
                         switch (param.Args.Filter)
                         {
-                            case ProjectAnalysisFilter.All:
+                            case ProjectAnalysisFilter.ALL:
                                 param.Result.CastingTable = Casting_Factory.GetByCpyId(param.Args.Ids[0]);
                                 break;
                             case ProjectAnalysisFilter.Project:
-                            case ProjectAnalysisFilter.Folder:
-                            case ProjectAnalysisFilter.Plate:
-                            case ProjectAnalysisFilter.MachineryRef:
-                            case ProjectAnalysisFilter.MachineryCopy:
+                            case ProjectAnalysisFilter.Contract:
+                            case ProjectAnalysisFilter.Drawing:
+                            case ProjectAnalysisFilter.Assembly:
+                            case ProjectAnalysisFilter.Part:
                                 param.Result.CastingTable = Casting_Factory.GetByAnalysisItemId(param.Args.Filter, param.Args.Ids, param.Args.TradIndefini);
                                 break;
                         }
@@ -166,14 +166,14 @@ namespace Jalvavel.Processes.Plm.Stock
                         // id.
                         switch (param.Args.Filter)
                         {
-                            case ProjectAnalysisFilter.All:
+                            case ProjectAnalysisFilter.ALL:
                                 // on charge uniquement par rapport a lentreprise actuelle
                                 param.Result.CastingTable = Casting_Factory.GetConsumableByCpyId(param.Args.Ids[0]);
                                 break;
-                            case ProjectAnalysisFilter.Item1:
-                            case ProjectAnalysisFilter.Item2:
-                            case ProjectAnalysisFilter.Item4:
-                            case ProjectAnalysisFilter.Item5:
+                            case ProjectAnalysisFilter.Contract:
+                            case ProjectAnalysisFilter.Drawing:
+                            case ProjectAnalysisFilter.Part:
+                            case ProjectAnalysisFilter.Fabjob:
                                 param.Result.CastingTable = Casting_Factory.GetConsumableByItemId(param.Args.Filter, param.Args.Ids);
                                 break;
                         }

@@ -53,6 +53,10 @@ namespace Jalvavel.Processes.Plm.TemplatedEntities
 
         private bool qtyUpdate;
         private bool onlyWeldsUpdate;
+
+        // The columns a template weld's copy leaves as they are (the part names and the other version's RSW_LEN/RSW_GAP/RSW_TYN,
+        // which no table here holds).
+        private static readonly string[] AssemblyWeldCopyExclusions = { "PCE_NAM1", "PCE_NAM2", "RSW_LEN", "RSW_GAP", "RSW_TYN" };
         #endregion
         /// <summary>
         /// Updates the nesting project assemblies template infos 
@@ -74,7 +78,7 @@ namespace Jalvavel.Processes.Plm.TemplatedEntities
             // Verifie que le assembly, et l'assemblé sur lquel on veut travailler ne sont pas 
             // verrouillé. Si ils le sont pas on les verrouille
 
-            LockRequete lck = new LockRequete(DataSql.T_ASSEMBLY, new[] { assemblyUpdated.ASS_ID.ToInt32() }, this.Name);
+            LockRequete lck = new LockRequete(Assembly_Table.Description.Name, new[] { assemblyUpdated.ASS_ID.ToInt32() }, this.Name);
 
             // A false return from Add means another process holds the lock; the assembly is
             // skipped silently rather than reported as an error.
@@ -132,7 +136,7 @@ namespace Jalvavel.Processes.Plm.TemplatedEntities
                     if (drawingBuilded == null)
                         drawingBuilded = Drawing_Factory.GetTemplatedDrawings(projectName, 
                             new HashSet<int> { tree.DrawingId }, null);
-                    var dwgRows = drawingBuilded.SelectDataRows($"[{this.drawingBuilded.SecondaryKey}] = '{assemblyUpdated.COM_ID}' and [{drawingBuilded.PrimaryKey[1].ColumnName}] = '{StringFunctions.StringToRowFilter(drawingRowName)}'");
+                    var dwgRows = drawingBuilded.SelectDataRows($"[COMMANDE_ID] = '{assemblyUpdated.COM_ID}' and [DWG_NAM] = '{StringFunctions.StringToRowFilter(drawingRowName)}'");
 
                     if(dwgRows!=null && dwgRows.Length>0)
                     {
@@ -193,7 +197,7 @@ namespace Jalvavel.Processes.Plm.TemplatedEntities
             // check.
             if(this.builded is not null && !this.builded.Any())
             {
-                Log.WriteLog(LogEventType.Error, "Assembly weld ClassContractId = 2 not found !");
+                ValvoNia.Base.Log.WriteLog(LogEventType.Error, "Assembly weld ClassContractId = 2 not found !");
                 return;
             }
 
@@ -217,11 +221,11 @@ namespace Jalvavel.Processes.Plm.TemplatedEntities
                 prtModifier = Part_Factory.GetByComIds(new HashSet<int> { assemblyUpdated.COM_ID.ToInt32() });
                 if (prtModifier != null && prtModifier.Any())
                 {
-                    DataRow[] drs = prtModifier.SelectDataRows("[" + Table.SCN(prtModifier, Ressource.V_PCE_ID) + "] = '" + StringFunctions.StringToRowFilter(pce1) + "'");
+                    DataRow[] drs = prtModifier.SelectDataRows("[" + "PCE_NAM" + "] = '" + StringFunctions.StringToRowFilter(pce1) + "'");
                     if (drs.Length > 0)
                         pce1Id = drs[0]["PCE_ID"].ToInt32();
 
-                    drs = prtModifier.SelectDataRows("[" + Table.SCN(prtModifier, Ressource.V_PCE_ID) + "] = '" + StringFunctions.StringToRowFilter(pce2) + "'");
+                    drs = prtModifier.SelectDataRows("[" + "PCE_NAM" + "] = '" + StringFunctions.StringToRowFilter(pce2) + "'");
                     if (drs.Length > 0)
                         pce2Id = drs[0]["PCE_ID"].ToInt32();
                 }
@@ -242,13 +246,13 @@ namespace Jalvavel.Processes.Plm.TemplatedEntities
                     int keyPerRset = -1;
                     if (keyModifier is not null && keyModifier.Any())
                     {
-                        var drRef = keyModifier.SelectDataRows("[" + Table.SCN(keyModifier, Ressource.V_PCE_ID) + "] = '" + StringFunctions.StringToRowFilter(pce1) + "'");
+                        var drRef = keyModifier.SelectDataRows("[" + "PCE_NAM" + "] = '" + StringFunctions.StringToRowFilter(pce1) + "'");
                         if (drRef.Length > 0)
-                            keyRepRef = drRef[0][Table.SCN(keyModifier, Ressource.VKEYA_ID)].ToInt32();
+                            keyRepRef = drRef[0]["KEYASS_ITEM_ID"].ToInt32();
 
-                        var drRep = keyModifier.SelectDataRows("[" + Table.SCN(keyModifier, Ressource.V_PCE_ID) + "] = '" + StringFunctions.StringToRowFilter(pce2) + "'");
+                        var drRep = keyModifier.SelectDataRows("[" + "PCE_NAM" + "] = '" + StringFunctions.StringToRowFilter(pce2) + "'");
                         if (drRep.Length > 0)
-                            keyPerRset = drRep[0][Table.SCN(keyModifier, Ressource.VKEYA_ID)].ToInt32();
+                            keyPerRset = drRep[0]["KEYASS_ITEM_ID"].ToInt32();
 
                         if (pce1Id > 0 && pce2Id > 0)
                         {
@@ -263,13 +267,13 @@ namespace Jalvavel.Processes.Plm.TemplatedEntities
                                 // A tooling block is created only when none exists yet for this
                                 // assembly and order, so several welds sharing one order produce a
                                 // single block.
-                                if (this.buildedBlocKTool.SelectDataRows($"[ASS_ID]={assId} and [{AssemblyBlockTooling_Row.ABT_ORD_Name}]={abt}").Length == 0)
+                                if (this.buildedBlocKTool.SelectDataRows($"[ASS_ID]={assId} and [ABT_ORD]={abt}").Length == 0)
                                 {
                                     var row = new AssemblyBlockTooling_Row(this.buildedBlocKTool.GetTable())
                                     {
                                         ASS_ID= assId,
                                         ABT_ORD= abt,
-                                        ABT_TYPE= ToolingType.Weld,
+                                        ABT_TYPE= ValvoNia.Cad.Cam3D.ToolingType.Weld,
                                         ABT_ORI= ToolingOrigin.Assembly
                                     };
                                     this.buildedBlocKTool.NewRow(row);
@@ -277,7 +281,7 @@ namespace Jalvavel.Processes.Plm.TemplatedEntities
                                 // The names, length, gap and type are copied from the template
                                 // row; the ids below are then replaced with the built assembly's
                                 // own part and key ids.
-                                newRow.UpdateWithDataRow(elem.DataRow,false, AssemblyWeld_Row.PCE_NAM1_Name, AssemblyWeld_Row.PCE_NAM2_Name, AssemblyWeld_Row.RSW_LEN_Name, AssemblyWeld_Row.RSW_GAP_Name, AssemblyWeld_Row.RSW_TYN_Name);
+                                newRow.UpdateWithDataRow(elem.DataRow,false, AssemblyWeldCopyExclusions);
                                 //append new row
                                 newRow.ASS_ID  = assId;
                                 newRow.PCE_ID1  = pce1Id;
@@ -293,7 +297,7 @@ namespace Jalvavel.Processes.Plm.TemplatedEntities
                                 var updateRow = rows[0].ToSpRow<AssemblyWeld_Row>();
                                 // Existing welds get only the copied columns refreshed; their ids
                                 // are kept.
-                                updateRow.UpdateWithDataRow(elem.DataRow, false, AssemblyWeld_Row.PCE_NAM1_Name, AssemblyWeld_Row.PCE_NAM2_Name, AssemblyWeld_Row.RSW_LEN_Name, AssemblyWeld_Row.RSW_GAP_Name, AssemblyWeld_Row.RSW_TYN_Name);
+                                updateRow.UpdateWithDataRow(elem.DataRow, false, AssemblyWeldCopyExclusions);
                             }
                         }
                     }
@@ -450,8 +454,8 @@ namespace Jalvavel.Processes.Plm.TemplatedEntities
                                             var dwgRow = dwgRows[0].ToSpRow<Drawing_Row>();
                                             drawingId2 = dwgRow.DWG_ID.ToInt32();
                                             drawingName = dwgRow.DWG_NAM.ToStringValue();
-                                            var mergedContract = new ValvoNia.Base.ContractElement(Level.HighLevel, templateAssemblyEntities.First().AssemblyId, ProjectGuid.Null, templateAssemblyEntities.First().AssemblyName);
-                                            var newContract = new ValvoNia.Base.ContractElement(Level.Root, drawingId2, ProjectGuid.Null, drawingName);
+                                            var mergedContract = new ValvoNia.Base.ContractElement(Level.Assembly, templateAssemblyEntities.First().AssemblyId, ProjectGuid.Null, templateAssemblyEntities.First().AssemblyName);
+                                            var newContract = new ValvoNia.Base.ContractElement(Level.Drawing, drawingId2, ProjectGuid.Null, drawingName);
                                             // The new assembly is attached under the drawing root
                                             // with the quantity of the first template entity.
                                             Contract_Factory.CopieContractElements(mergedContract, newContract, elem.AssemblyName, this.templateAssemblyEntities.First().Quantity, false);
@@ -516,7 +520,7 @@ namespace Jalvavel.Processes.Plm.TemplatedEntities
                     // the whole run.
                     var rows = this.keyDwgBuilded.SelectDataRows($"ASS_ID = {elem.ASS_ID.ToInt32()}");
                     if (rows.Length > 0)
-                        dwgId = rows[0][KeyDwg_Table.DWG_ID_Name].ToInt32();
+                        dwgId = rows[0]["DWG_ID"].ToInt32();
                     else
                         throw new ArgumentOutOfRangeException(nameof(elem));
                 }

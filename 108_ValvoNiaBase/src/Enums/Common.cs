@@ -859,7 +859,11 @@ namespace ValvoNia.Base.Enums
         // The names 141's GadgetSetting reads a filter's type under: an id list, and the two kinds that GadgetDateTimeFilter gives.
         List = IdList,
         Date = StartDate,
-        DateTime = EndDate
+        DateTime = EndDate,
+        // Other-version members that 053's gadget screen counts as a ratio gadget's filters (include, exclude, or one select); own values (chosen).
+        Including = 104,
+        Excluding = 105,
+        Select = 106
     }
 
     /// <summary>
@@ -922,7 +926,9 @@ namespace ValvoNia.Base.Enums
         // The name 141's GadgetControl gives the gadget it shows as indicators (GadgetLoader's Indicator), as Indicator.
         Histogram = Indicator,
         // Other-version member that 141's GadgetControl adds no comparison series to; own value (chosen).
-        StandardList = 103
+        StandardList = 103,
+        // Other-version member that 053's gadget screen checks for its two compared filters; own value (chosen).
+        Ratio = 104
     }
 
     public enum GrpFabCutToLength

@@ -31,5 +31,7 @@ namespace ValvoNia.Base.Enums
         Precision = 16,
         Standard = 17,
         Undefined = 18,
+        // Other-version member: the bar technology whose failed nesting check marks the bar BAR_PRC 2 (082's CheckNesting); own value (chosen).
+        ProfileFixOnTable = 19,
     }
 }

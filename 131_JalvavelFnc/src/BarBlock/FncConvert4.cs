@@ -47,6 +47,15 @@ namespace Jalvavel.Fnc.BarBlock
         // Other-version members: the controllers that Jalvavel.Processes.Plm's MinosseLogError (082) names in its error texts; own values (chosen).
         Fanuc = 6,
         Sinumerik = 7,
+        // Other-version members that Jalvavel.Processes.Plm's Minosse and Rensaren checking programs (082) set a bar's process to; own values (chosen).
+        BarAndPartRow = 8,
+        PartRow = 9,
+        Default = 10,
+        Undefined = 11,
+        DrillBase = 12,
+        Process2D = 13,
+        Process3DPlasma = 14,
+        Process_Dust = 15,
     }
 
     public enum PlatTypeValue
@@ -74,6 +83,11 @@ namespace Jalvavel.Fnc.BarBlock
         Nested = 2,
         Mark = 3,
         Negativo = 4,
+        // Other-version members that Jalvavel.Processes.Plm's Minosse and Rensaren checking programs (082) set; own values (chosen).
+        Positive = 5,
+        NotUsed = 6,
+        UDefinedWithLinearProfile = 7,
+        Normal = 8,
     }
 
     public enum TecMode

@@ -19,5 +19,10 @@ namespace Jalvavel.Fnc.BarBlock
         Usual = 101,
         Unique = 102,
         DirectMacro = 103,
+        // Other-version members that Jalvavel.Processes.Plm's Minosse and Rensaren checking programs (082) set a bar's nesting to; own values (chosen).
+        Optimized = 104,
+        None = 105,
+        Initial = 106,
+        Standard = 107,
     }
 }

@@ -29,7 +29,11 @@ namespace Jalvavel.RabbitMQ.Config
         /// <summary>
         /// 服务端回应结果
         /// </summary>
-        ServiceResponse = 6
+        ServiceResponse = 6,
+        // Other-version categories that 082's CncBaseMessageCommandProcess (CheckCncService) listens on (PNI) and sends its
+        // command to (the CNC server); own values (chosen).
+        PNI = 7,
+        CncServer = 8
     }
     /// <summary>
     /// Kind of client that sent or receives a message. The explicit numbers must stay stable.

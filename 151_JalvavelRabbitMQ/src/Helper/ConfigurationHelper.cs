@@ -25,6 +25,14 @@ namespace Jalvavel.RabbitMQ.Helper
     /// </summary>
     public static class ConfigurationHelper
     {
+        // Keys and settings root that 082's BaseMessageCommand reads the broker connection under (in no part): the keys as
+        // MessageHelper.LoadConnectionSettings reads the same settings; the root as the services set it (176's BaseServiceApp
+        // sets Variables.RabbitMQRootConfigName to "valvonia"), chosen.
+        public const string KEY_RABBITMQ_SERVERNAME = "HostName";
+        public const string KEY_RABBITMQ_USERNAME = "UserName";
+        public const string KEY_RABBITMQ_PASSWORD = "Password";
+        public const string HOSTSERVICE_SPSP = "valvonia";
+
         /// <summary>
         /// Charger la configuration à partir de la base de données
         /// </summary>

@@ -48,6 +48,8 @@ namespace Jalvavel.RabbitMQ.Helper
               /// <summary>
               /// Has no explicit value, so it becomes 10, one past CommandPing.
               /// </summary>
-              CommandProcessHandlingZone
+              CommandProcessHandlingZone,
+              // Other-version command: the CNC's tool list that 082's CncBaseMessageCommandProcess (CheckCncService) asks for; own value (chosen).
+              PNIGetToolsList = 11
     }
 }

@@ -62,6 +62,9 @@ namespace ValvoNia.Cad.Cam3D
         ByStandAlone = 9,
         // Other-version member that 116's Valsaro export tells a start break by; own value.
         Start = 10, // chosen
+        // Other-version members: the horizontal and S-shaped cut breaks that Jalvavel.Processes.Plm's CheckPartProcess (082) adds for the machine test and sorts; own values (chosen).
+        Horizontal_Cut = 11,
+        S_Shape_Cut = 12,
     }
 
     /// <summary>

@@ -45,6 +45,8 @@ namespace ValvoNia.Cad.Cam3D
 		// Other-version name that 116's PartUtils (MacrosToScribings) sets: chosen.
 		FromCAD = 8, // chosen
 		// Other-version members the 4.1.3 drafter (042) names; own values (chosen).
-		Bevel
+		Bevel,
+		// Other-version member: the weld blocks 082's TemplatedAssembliesUpdater copies from a template assembly; own value (chosen).
+		Assembly = 10
 	};
 }
