@@ -9,6 +9,8 @@ using Jalvavel.Forms.Base.WA;
 namespace Jalvavel.WorkshopAssistant.Forms
 {
     using Strings = dv;
+    // The tree's columns (AdvTree), not the list view's.
+    using ColumnHeader = DevComponents.AdvTree.ColumnHeader;
 
     /// <summary>
     /// Dialog frame hosting a tab strip docked on top and a six-column tree filling the rest of

@@ -19,6 +19,10 @@ using Jalvavel.Forms.Base.WA;
 using Jalvavel.Forms.Data;
 using Jalvavel.Forms.Metro;
 using Jalvavel.WorkshopAssistant.Modules;
+// ElnoRa's combo box, which derives from ValvoNia.UI's.
+using SpComboBox = ElnoRa.SpComboBox;
+using Traduction = ValvoNia.Base.Traduction;
+using Log = ValvoNia.UI.Log;
 
 namespace Jalvavel.WorkshopAssistant.Forms
 {
@@ -96,7 +100,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
             var alreadyUsedGuidList = new List<IGuidInfo>();
 
             // 別のPartで使用済みのGUIDを列挙する
-            foreach (View_Feedback_Man_Row currentRow in _rowMaster.Table)
+            foreach (View_Feedback_Man_Row currentRow in (System.Collections.IEnumerable)_rowMaster.Table)
             {
                 // Only rows for a different part (a different KEYDI or KEYRI id) count. The row's
                 // own entries stay selectable so they can be preselected again.
@@ -524,7 +528,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
                 _partInstance.SelectedGuidChanged += this.PartInstance_SelectedGuidChanged;
 
                 _uc = new UnitConverter();
-                _uc.SP_Type = MeasurementType.DIMENSION;
+                _uc.SP_Type = MeasurementType.Dimension;
                 _uc.SP_Unite = _partInstance.Part.Unit;
                 // Parts used more than once get a 1-based instance number, for example "Bracket 2"
                 // for the instance at Index 1.
