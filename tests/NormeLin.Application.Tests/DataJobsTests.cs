@@ -318,5 +318,26 @@ namespace NormeLin.Application.Tests
             Assert.True(deleted.IsSuccess, deleted.Error?.Message);
             Assert.DoesNotContain(scope.ServiceProvider.GetRequiredService<DataDbContext>().PaintingToolings, link => link.PaintingId == added.Value.Id);
         }
+
+        [Fact]
+        public async Task UpdateVehicleClass_ChangesTheStoredOne_AndAnUnknownIdIsRefused()
+        {
+            NormeLin.HttpServices.VehicleClasses.Dto.DataVehicleClassDto Truck(string name, double weight) => new(name, NormeLin.HttpServices.VehicleClasses.Dto.CarriageModeDto.Road, weight, 13600, 90);
+            using (var scope = program.CreateScope())
+            {
+                var service = scope.ServiceProvider.GetRequiredService<NormeLin.Services.DataBase.VehicleClasses.IDbVehicleClassService>();
+                var added = await service.Add([new NormeLin.Services.DataBase.VehicleClasses.VehicleClassLink { Data = new() { Name = "TRUCK 24T", MaximumWeight = 24000 } }]);
+                Assert.True(added.IsSuccess, added.Error?.Message);
+            }
+            var id = program.CreateScope().ServiceProvider.GetRequiredService<DataDbContext>().VehicleClasses.Single(v => v.Name == "TRUCK 24T").Id;
+
+            var updated = await Sender().Send(new NormeLin.HttpServices.VehicleClasses.Endpoints.Update.UpdateVehicleClassCommandDto(id, Truck("TRUCK 26T", 26000)));
+            var unknown = await Sender().Send(new NormeLin.HttpServices.VehicleClasses.Endpoints.Update.UpdateVehicleClassCommandDto(id + 100, Truck("TRUCK 40T", 40000)));
+
+            Assert.True(updated.IsSuccess, updated.Error?.Message);
+            Assert.Equal(("TRUCK 26T", 26000d), (updated.Value.Name, updated.Value.MaximumWeight));
+            Assert.Equal("TRUCK 26T", program.CreateScope().ServiceProvider.GetRequiredService<DataDbContext>().VehicleClasses.Single(v => v.Id == id).Name);
+            Assert.True(unknown.IsFailure);
+        }
     }
 }

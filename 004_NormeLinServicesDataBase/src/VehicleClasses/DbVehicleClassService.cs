@@ -3,12 +3,7 @@ using FluentValidation;
 using Microsoft.Extensions.Logging;
 using GarteVia.Core.Messaging;
 using GarteVia.Core.SqlData.Services.Database;
-using GarteVia.Core.SqlData.System.Messaging;
-using NormeLin.Relations;
 using NormeLin.Services.DataBase.Suppliers;
-using NormeLin.Services.RequestLocalizations;
-using NormeLin.Services.Shippings;
-using NormeLin.Utils.Validations;
 using NormeLin.VehicleClasses;
 using ZalneBex.Core;
 using ZalneBex.Default.Entities.Shipping.VehicleClass;
@@ -42,23 +37,23 @@ namespace NormeLin.Services.DataBase.VehicleClasses
         /// <summary>
         /// Create only: links that would update existing records are rejected by list validation.
         /// </summary>
-        public async Task<Result<IReadOnlyList<VehicleClassLink>>> Create(IEnumerable<VehicleClassLink> vehicleClassList, CancellationToken cancellationToken = default)
+        public async Task<Result<IReadOnlyList<VehicleClassLink>>> Add(IEnumerable<VehicleClassLink> vehicleClassList, CancellationToken cancellationToken = default)
         {
-            _logger.LogTrace($"Call Create for data of type {nameof(VehicleClassLink)}");
+            _logger.LogTrace($"Call Add for data of type {nameof(VehicleClassLink)}");
             var result = await SaveDomainList(vehicleClassList, isCreateAllowed: true, isUpdateAllowed: false, cancellationToken);
             return result;
         }
 
-        public async Task<IReadOnlyList<TResult>> GetSelectByIds<TResult>(IEnumerable<int> ids, CancellationToken cancellationToken, bool tracked, Expression<Func<VehicleClassEntity, TResult>> selector)
+        public async Task<IReadOnlyList<TResult>> GetSelectByIds<TResult>(IEnumerable<int> ids, CancellationToken cancellationToken = default, bool tracked = false, Expression<Func<VehicleClassEntity, TResult>>? selector = null)
         {
             _logger.LogTrace($"Call GetSelectByIds for data of type {nameof(VehicleClassEntity)}");
             var result = await Repository.GetSelectByIds(ids, cancellationToken, tracked, selector);
             return result;
         }
 
-        public async Task<Result<PreparedEntity<VehicleClassEntity>>> PrepareEntityToCreate(VehicleClass vehicleClassToPrepare, CancellationToken cancellationToken = default)
+        public async Task<Result<PreparedEntity<VehicleClassEntity>>> PrepareVehicleClassEntityForAdd(VehicleClass vehicleClassToPrepare, CancellationToken cancellationToken = default)
         {
-            _logger.LogTrace($"Call PrepareEntityToCreate for data of type {nameof(VehicleClass)}");
+            _logger.LogTrace($"Call PrepareVehicleClassEntityForAdd for data of type {nameof(VehicleClass)}");
             var result = await _PrepareEntityAsync(vehicleClassToPrepare, isUpdate: false, id: 0, existingVehicleClassList: null, cancellationToken);
             return result;
         }
@@ -66,9 +61,9 @@ namespace NormeLin.Services.DataBase.VehicleClasses
         /// <summary>
         /// Looks up the record by id in existingVehicleClassList rather than querying the database.
         /// </summary>
-        public async Task<Result<PreparedEntity<VehicleClassEntity>>> PrepareEntityToUpdate(VehicleClass vehicleClassToPrepare, int id, IReadOnlyList<VehicleClassEntity> existingVehicleClassList, CancellationToken cancellationToken = default)
+        public async Task<Result<PreparedEntity<VehicleClassEntity>>> PrepareVehicleClassEntityForUpdate(VehicleClass vehicleClassToPrepare, int id, IReadOnlyList<VehicleClassEntity> existingVehicleClassList, CancellationToken cancellationToken = default)
         {
-            _logger.LogTrace($"Call PrepareEntityToUpdate for data of type {nameof(VehicleClass)}");
+            _logger.LogTrace($"Call PrepareVehicleClassEntityForUpdate for data of type {nameof(VehicleClass)}");
             var result = await _PrepareEntityAsync(vehicleClassToPrepare, isUpdate: true, id: id, existingVehicleClassList: existingVehicleClassList, cancellationToken);
             return result;
         }
@@ -92,7 +87,7 @@ namespace NormeLin.Services.DataBase.VehicleClasses
         private async Task<Result<PreparedEntity<VehicleClassEntity>>> _PrepareEntityAsync(VehicleClass vehicleClassToPrepare, bool isUpdate, int id, IReadOnlyList<VehicleClassEntity>? existingVehicleClassList, CancellationToken cancellationToken)
         {
             var preparedEntity = new PreparedEntity<VehicleClassEntity>();
-            var validationResult = DbSupplierService.ValidateDomain(_vehicleClassValidator, vehicleClassToPrepare, preparedEntity.Validations);
+            var validationResult = ValidateDomain(_vehicleClassValidator, vehicleClassToPrepare, preparedEntity.Validations);
             if (validationResult.IsFailure)
             {
                 return await Task.FromResult(Result.Failure<PreparedEntity<VehicleClassEntity>>(validationResult.Error));
@@ -104,7 +99,7 @@ namespace NormeLin.Services.DataBase.VehicleClasses
                 : null;
             if (Boolean.Equals(isUpdate, true) && entity == null)
             {
-                preparedEntity.Validations.Add(new(nameof(VehicleClass.Id), $"Error undefined acilec class with Id: '{id}'"));
+                preparedEntity.Validations.Add(new(nameof(VehicleClassLink.Id), $"Error undefined acilec class with Id: '{id}'"));
             }
 
             // An entity is built only when nothing was recorded, so callers must check Validations
@@ -134,7 +129,7 @@ namespace NormeLin.Services.DataBase.VehicleClasses
             // even if several links point at it.
             var ctyIdsToLoad = vehicleClassList
                 .Where(link => link.IsLoadNeeded)
-                ?.Select(x => x.Id)
+                ?.Select(x => x.Id!.Value)
                 .ToHashSet() ?? [];
 
             IReadOnlyList<VehicleClassEntity>? existingVehicleClassList = null;
@@ -153,8 +148,8 @@ namespace NormeLin.Services.DataBase.VehicleClasses
                 // Update preparation receives the list loaded above; if it is null or lacks the
                 // id, the record is reported as undefined in the validations instead of throwing.
                 var prepareResult = link.IsNew
-                    ? await PrepareEntityToCreate(link.Map(), cancellationToken)
-                    : await PrepareEntityToUpdate(link.Map(), link.Id, existingVehicleClassList!, cancellationToken)
+                    ? await PrepareVehicleClassEntityForAdd(link.Map(), cancellationToken)
+                    : await PrepareVehicleClassEntityForUpdate(link.Map(), link.Id!.Value, existingVehicleClassList!, cancellationToken)
                 ;
                 // The first failing link stops the whole batch before anything is added, updated
                 // or saved, so a partial list is never written.
@@ -162,7 +157,12 @@ namespace NormeLin.Services.DataBase.VehicleClasses
                 {
                     return Result.Failure<IReadOnlyList<VehicleClassLink>>(prepareResult.Error);
                 }
-                var preparedEntity = prepareResult.Value();
+                var preparedEntity = prepareResult.Value;
+                // A link recorded as invalid (an unknown id on update) has no entity: it stops the batch as a failure.
+                if (preparedEntity.Validations.Count > 0)
+                {
+                    return Result.Failure<IReadOnlyList<VehicleClassLink>>(BaseDbServiceError.ValidationFailed(preparedEntity.Validations));
+                }
                 // IsNew and IsUpdate are checked separately; a link with neither flag is prepared
                 // but not persisted.
                 if (link.IsNew) { VehicleClassToAddList.Add(preparedEntity!.Entity!); }

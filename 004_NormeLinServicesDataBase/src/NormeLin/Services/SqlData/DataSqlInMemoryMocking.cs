@@ -21,6 +21,7 @@ using NormeLin.Services.DataBase.Paintings;
 using NormeLin.Services.DataBase.PaintingToolings;
 using NormeLin.Services.DataBase.Treatments;
 using NormeLin.Services.DataBase.TreatmentToolings;
+using NormeLin.Services.DataBase.VehicleClasses;
 using NormeLin.Services.DataBase.Units;
 using NormeLin.Services.DataBase.Users;
 using NormeLin.Services.SqlData;
@@ -42,6 +43,7 @@ using ZalneBex.Default.Entities.Common.Painting;
 using ZalneBex.Default.Entities.Common.PaintingTooling;
 using ZalneBex.Default.Entities.Common.Treatment;
 using ZalneBex.Default.Entities.Common.TreatmentTooling;
+using ZalneBex.Default.Entities.Shipping.VehicleClass;
 using ZalneBex.Default.Entities.Common.Unit;
 using ZalneBex.Default.Entities.Common.User;
 
@@ -82,6 +84,7 @@ public static class DataSqlInMemoryMocking
         services.AddScoped<ITreatmentToolingRepository, TreatmentToolingInMemoryRepository>();
         services.AddScoped<IPaintingRepository, PaintingInMemoryRepository>();
         services.AddScoped<IPaintingToolingRepository, PaintingToolingInMemoryRepository>();
+        services.AddScoped<IVehicleClassRepository, VehicleClassInMemoryRepository>();
         services.AddAutoMapper(typeof(ProfileEntityMapper).Assembly);
         services.TryAddSingleton(typeof(IApplicationParameterService<DataParameters>), typeof(DataInMemoryParameterService<DataParameters>));
 
@@ -102,6 +105,7 @@ public static class DataSqlInMemoryMocking
         services.AddDataService<DbTreatmentToolingService, TreatmentToolingLink, TreatmentToolingEntity>();
         services.AddDataService<DbPaintingService, PaintingLink, PaintingEntity>();
         services.AddDataService<DbPaintingToolingService, PaintingToolingLink, PaintingToolingEntity>();
+        services.AddDataService<DbVehicleClassService, VehicleClassLink, VehicleClassEntity>();
         // The user service is of 154's id-service kind, not a domain service: registered under its interface.
         services.AddScoped<IDbUserService, DbUserService>();
         return services;

@@ -2,6 +2,7 @@ using AutoMapper;
 
 using NormeLin.HttpServices.VehicleClasses.Dto;
 using NormeLin.Services.DataBase.VehicleClasses;
+using NormeLin.VehicleClasses;
 
 namespace NormeLin.Application.VehicleClasses.Mappers
 {
@@ -13,6 +14,13 @@ namespace NormeLin.Application.VehicleClasses.Mappers
 			// matching names.
 			CreateMap<DataVehicleClassDto, VehicleClassLink>()
 				.ForMember(x => x.Data, expression => expression.MapFrom(x => x));
+
+			// VehicleClass <-> DataVehicleClassDto (the link's Data), VehicleClass -> VehicleClassDto, and the link to the
+			// response through its Data (as the treatment maps)
+			CreateMap<VehicleClass, DataVehicleClassDto>().ReverseMap();
+			CreateMap<VehicleClass, VehicleClassDto>();
+			CreateMap<VehicleClassLink, VehicleClassDto>()
+				.IncludeMembers(s => s.Data);
 		}
 	}
 }

@@ -1,5 +1,6 @@
 using AutoMapper;
 using Microsoft.Extensions.Logging;
+using GarteVia.Core.Extensions.Data;
 using GarteVia.Core.Messaging;
 using NormeLin.HttpServices.VehicleClasses.Dto;
 using NormeLin.HttpServices.VehicleClasses.Endpoints.Update;
@@ -14,15 +15,15 @@ namespace NormeLin.Application.VehicleClasses.Endpoints.Update
 		}
 
 		/// <summary>
-		/// Overridden to update one class at a time through the batch update call on the database
-		/// service.
+		/// Updates one class at a time through the batch update call on the database service, saving the data under
+		/// the id from the command.
 		/// </summary>
-		protected override async Task<Result<VehicleClassDto>> Handle(UpdateVehicleClassCommandDto command, CancellationToken cancellationToken)
+		protected override async Task<Result<VehicleClassDto>> ExecuteCommand(UpdateVehicleClassCommandDto command, CancellationToken cancellationToken)
 		{
-			// The null-forgiving operator assumes validation has already rejected a command
-			// without an item; otherwise this throws.
-			Result<IReadOnlyList<VehicleClassLink>> linkRes = await DbService.DoUpdate(new [] { command.Item!.Data }, this.GetProperties(command), cancellationToken);
-			return HandleResult(linkRes);
+			var vehicleClassLink = Mapper.Map<VehicleClassLink>(command.Data);
+			vehicleClassLink.Id = command.Id;
+			Result<IReadOnlyList<VehicleClassLink>> linkRes = await DbService.Update(new [] { vehicleClassLink }, cancellationToken);
+			return linkRes.ToResult(vehicleClasses => Mapper.Map<VehicleClassDto>(vehicleClasses.Single()));
 		}
 	}
 }
