@@ -7,7 +7,7 @@ using System.IO.Packaging;
 using System.Windows.Xps;
 namespace Jalvavel.Forms.Printing
 {
-    public partial class FormPrintPreview : ElnoRa.FormBaseDialog {
+    public partial class FormPrintPreview : FormBaseDialog {
         public FormPrintPreview() {
             InitializeComponent();
         }

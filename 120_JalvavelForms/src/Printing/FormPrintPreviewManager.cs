@@ -20,8 +20,8 @@ namespace Jalvavel.Forms.Printing
     {
         XpsDocument xpsDocument = null;
 
-        Controls.Printing.IPrintable _Printable = null;
-        public Controls.Printing.IPrintable Printable
+        IPrintable _Printable = null;
+        public IPrintable Printable
         {
             get { return _Printable; }
             set
@@ -160,7 +160,7 @@ namespace Jalvavel.Forms.Printing
             {
                 // Reverse orientations read the same as their plain ones; any other value leaves
                 // the previous text.
-                switch (Form.printerSelector.SelectedPrinter.PrintQueue.UserPrintTicket.PageOrientation)
+                switch (Form.printerSelector.SelectedPrinter.Queue.UserPrintTicket.PageOrientation)
                 {
                     case PageOrientation.Portrait:
                     case PageOrientation.ReversePortrait:
@@ -173,8 +173,8 @@ namespace Jalvavel.Forms.Printing
                 }
 
                 // The ticket may not state a copy count, which shows as an empty box.
-                if (Form.printerSelector.SelectedPrinter.PrintQueue.UserPrintTicket.CopyCount != null)
-                    Form.tbCopies.Text = Form.printerSelector.SelectedPrinter.PrintQueue.UserPrintTicket.CopyCount.Value.ToString();
+                if (Form.printerSelector.SelectedPrinter.Queue.UserPrintTicket.CopyCount != null)
+                    Form.tbCopies.Text = Form.printerSelector.SelectedPrinter.Queue.UserPrintTicket.CopyCount.Value.ToString();
                 else
                     Form.tbCopies.Text = string.Empty;
             }
@@ -262,7 +262,7 @@ namespace Jalvavel.Forms.Printing
         {
             if (Form.printerSelector.SelectedPrinter != null && _DocumentPaginator != null)
             {
-                PrintTicket printTicket = Form.printerSelector.SelectedPrinter.PrintQueue.UserPrintTicket;
+                PrintTicket printTicket = Form.printerSelector.SelectedPrinter.Queue.UserPrintTicket;
 
                 // Inversion hauteur - larguer du contenu (paginator)
 
@@ -329,12 +329,12 @@ namespace Jalvavel.Forms.Printing
             {
                 // Envoi le document à imprimer
 
-                System.Windows.Xps.XpsDocumentWriter xpsDocWriter = System.Printing.PrintQueue.CreateXpsDocumentWriter(Form.printerSelector.SelectedPrinter.PrintQueue);
+                System.Windows.Xps.XpsDocumentWriter xpsDocWriter = System.Printing.PrintQueue.CreateXpsDocumentWriter(Form.printerSelector.SelectedPrinter.Queue);
                 // The paginator is written straight to the queue with the user's ticket rather
                 // than printing the preview file, so the job uses the current page size and
                 // margins. If no printer is selected, nothing is sent but the dialog still closes
                 // with OK.
-                xpsDocWriter.Write(_DocumentPaginator, Form.printerSelector.SelectedPrinter.PrintQueue.UserPrintTicket);
+                xpsDocWriter.Write(_DocumentPaginator, Form.printerSelector.SelectedPrinter.Queue.UserPrintTicket);
             }
 
             Form.DialogResult = DialogResult.OK;

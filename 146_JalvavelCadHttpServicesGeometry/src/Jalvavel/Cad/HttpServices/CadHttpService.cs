@@ -25,11 +25,11 @@ namespace Jalvavel.Cad.HttpServices
         {
             // Every call carries the current user's token as a bearer credential, so it is read
             // per request, not cached.
-            var request = new HttpRequestDto(httpMethodType, BackendApplication.CAD, url,
-                contentType:ContentType.Json,
+            var request = new HttpRequestDto(httpMethodType, BackendApplication.Cad, url,
+                ContentType: ContentType.Json,
                 query,
-                authenticationType: AuthenticationType.Bearer,
-                credentials: userContext.Token);
+                AuthenticationType: AuthenticationType.Bearer,
+                Token: userContext.Token);
 
             var result = await httpService.SendAsync<T0, T1>(request, cancellationToken);
 
