@@ -20,8 +20,8 @@ namespace Jalvavel.Forms.Plm
 
       protected override void ButtonNeeded()
       {
-         AddNewButton(EmployeesManagementMode.Employees, aps.aicm(23903), Resources.Employee, eShortcut.AltF1, false);
-         AddNewButton(EmployeesManagementMode.Workstations, aps.aicm(23992), Resources.Workstation, eShortcut.AltF2, false);
+         AddNewButton(EmployeesManagementMode.Employees, aps.aicm(23903), Properties.Resources.Employee, eShortcut.AltF1, false);
+         AddNewButton(EmployeesManagementMode.Workstations, aps.aicm(23992), Properties.Resources.Workstation, eShortcut.AltF2, false);
       }
 
       protected override string GetTitle()

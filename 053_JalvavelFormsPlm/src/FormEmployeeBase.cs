@@ -93,9 +93,9 @@ namespace Jalvavel.Forms.Plm
 			this.tsButtonBar.BeginInit();
 			this.pnlRecherche.SuspendLayout();
 			this.pnlPrincipal.SuspendLayout();
-			this.errorProviderForm.BeginInit();
+			((System.ComponentModel.ISupportInitialize)(this.errorProviderForm)).BeginInit();
 			this.gpAccount.SuspendLayout();
-			this.bsUsersRow.BeginInit();
+			((System.ComponentModel.ISupportInitialize)(this.bsUsersRow)).BeginInit();
 			this.dtiDateOut.BeginInit();
 			this.dtiDateIn.BeginInit();
 			this.pnlGeneral.SuspendLayout();
@@ -782,9 +782,9 @@ namespace Jalvavel.Forms.Plm
 			this.tsButtonBar.EndInit();
 			this.pnlRecherche.ResumeLayout(false);
 			this.pnlPrincipal.ResumeLayout(false);
-			this.errorProviderForm.EndInit();
+			((System.ComponentModel.ISupportInitialize)(this.errorProviderForm)).EndInit();
 			this.gpAccount.ResumeLayout(false);
-			this.bsUsersRow.EndInit();
+			((System.ComponentModel.ISupportInitialize)(this.bsUsersRow)).EndInit();
 			this.dtiDateOut.EndInit();
 			this.dtiDateIn.EndInit();
 			this.pnlGeneral.ResumeLayout(false);

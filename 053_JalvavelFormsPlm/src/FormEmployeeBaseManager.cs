@@ -19,6 +19,8 @@ using ElnoRa.Data;
 using ValvoNia.Base;
 using ValvoNia.Base.Extensions;
 
+using static Jalvavel.Forms.Plm.EmployeeHiddenStrings;
+
 using MoveEventHandler = ElnoRa.Data.SourceDest.MoveEventHandler;
 
 namespace Jalvavel.Forms.Plm

@@ -305,7 +305,7 @@ namespace Jalvavel.Forms.Plm
           else
           {
             node1 = (Node) new FormEmployeeManager.TreeNodeWorkstationGroup(groupId, row[WsGroupRow.WSG_NAME].ToString());
-            node1.Image = (Image) this.workstationTypes.GetByWsType(WsType.WorkstationGroup).Icon16.ToBitmap();
+            node1.Image = (Image) this.workstationTypes.GetByWsType(WsType.Group).Icon16.ToBitmap();
             nodes1.Nodes.Add(node1);
             EmpWs_Row empWsRow = ((Table<EmpWs_Row>) this.empWsTable2).FindPrimaryKey(new object[2]
             {

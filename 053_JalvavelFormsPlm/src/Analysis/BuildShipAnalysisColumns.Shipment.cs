@@ -24,13 +24,13 @@ namespace Jalvavel.Forms.Plm.Analysis
             ElnoRa.SPTextBoxMesureColumn firstMeasureColumn = SP_DataGridViewColumn.AddTextBoxMesureColumn(aps.aicm(509020), aps.aicm(509414));
             firstMeasureColumn.VideSiZero = false;
             firstMeasureColumn.Unite = Param.Unite;
-            firstMeasureColumn.Type = Enums.MeasurementType.Length;
+            firstMeasureColumn.Type = ValvoNia.Base.Enums.MeasurementType.Length;
             firstMeasureColumn.AffichageUnite = true;
             dgv.Columns.Add(firstMeasureColumn);
             ElnoRa.SPTextBoxMesureColumn secondMeasureColumn = SP_DataGridViewColumn.AddTextBoxMesureColumn(aps.aicm(509438), aps.aicm(509414));
             secondMeasureColumn.VideSiZero = false;
             secondMeasureColumn.Unite = Param.Unite;
-            secondMeasureColumn.Type = Enums.MeasurementType.Length;
+            secondMeasureColumn.Type = ValvoNia.Base.Enums.MeasurementType.Length;
             secondMeasureColumn.AffichageUnite = true;
             dgv.Columns.Add(secondMeasureColumn);
             ElnoRa.DateTimeColumn firstDateColumn = SP_DataGridViewColumn.AddDateTimeColumn(aps.aicm(509096), aps.aicm(509414),

@@ -57,7 +57,7 @@ public class EditTimeSpanInput : LongTimeSpanEdit, ICellEditControl
             }
         }
 
-        return ObjectToTimeSpan(retVal, ElnoRa.ValueType.Second, false);
+        return ObjectToTimeSpan(retVal, ElnoRa.ValueType.Seconds, false);
     }
 
     public event EventHandler EditComplete

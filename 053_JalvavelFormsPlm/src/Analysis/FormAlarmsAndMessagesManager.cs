@@ -12,7 +12,6 @@ using ValvoNia.Base.Configuration;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
 using ValvoNia.Base.Tools;
-using ValvoNia.UI.Constants;
 using NormeLin;
 using NormeLin.Plm.Feedback.FeedbackAlrCsl;
 using NormeLin.Plm.Trad_Alr;

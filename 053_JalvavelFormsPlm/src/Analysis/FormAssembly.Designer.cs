@@ -1,5 +1,4 @@
 using ElnoRa;
-using TeldaRia.Cad;
 
 
 using System.ComponentModel;

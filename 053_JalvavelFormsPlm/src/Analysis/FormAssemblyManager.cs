@@ -1,6 +1,5 @@
 using ElnoRa;
 using Jalvavel.Processes.Plm;
-using TeldaRia.Cad;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;

@@ -228,8 +228,8 @@ namespace Jalvavel.Forms.Plm.Analysis
 			dtiDate1.MonthCalendar.DisplayMonth = new System.DateTime(2018, 5, 1, 0, 0, 0, 0);
 			dtiDate1.MonthCalendar.FirstDayOfWeek = System.DayOfWeek.Monday;
 			dtiDate1.MonthCalendar.TodayButtonVisible = true;
-			((DevComponents.Editors.VisualControlBase)dtiDate1).BackgroundStyle.Class = "DateTimeInputBackground";
-			((DevComponents.Editors.VisualControlBase)dtiDate1).BackgroundStyle.CornerType = (DevComponents.DotNetBar.eCornerType)1;
+			dtiDate1.BackgroundStyle.Class = "DateTimeInputBackground";
+			dtiDate1.BackgroundStyle.CornerType = (DevComponents.DotNetBar.eCornerType)1;
 			dtiDate1.ButtonDropDown.Shortcut = (DevComponents.DotNetBar.eShortcut)262184;
 			dtiDate1.ButtonDropDown.Visible = true;
 			dtiDate1.CustomFormat = "yyyy-MM-dd HH:mm:ss";
@@ -238,7 +238,7 @@ namespace Jalvavel.Forms.Plm.Analysis
 			dtiDate1.Location = new System.Drawing.Point(148, 300);
 			dtiDate1.Name = "dtiDate1";
 			dtiDate1.Size = new System.Drawing.Size(194, 20);
-			((DevComponents.DotNetBar.PopupItemControl)dtiDate1).Style = (DevComponents.DotNetBar.eDotNetBarStyle)9;
+			dtiDate1.Style = (DevComponents.DotNetBar.eDotNetBarStyle)9;
 			dtiDate1.TabIndex = 14;
 			dtiDate1.Value = new System.DateTime(2018, 5, 9, 16, 20, 56, 232);
 			dtiDate.MonthCalendar.CommandsBackgroundStyle.BackColorGradientAngle = 90;
@@ -258,8 +258,8 @@ namespace Jalvavel.Forms.Plm.Analysis
 			dtiDate.MonthCalendar.DisplayMonth = new System.DateTime(2018, 5, 1, 0, 0, 0, 0);
 			dtiDate.MonthCalendar.FirstDayOfWeek = System.DayOfWeek.Monday;
 			dtiDate.MonthCalendar.TodayButtonVisible = true;
-			((DevComponents.Editors.VisualControlBase)dtiDate).BackgroundStyle.Class = "DateTimeInputBackground";
-			((DevComponents.Editors.VisualControlBase)dtiDate).BackgroundStyle.CornerType = (DevComponents.DotNetBar.eCornerType)1;
+			dtiDate.BackgroundStyle.Class = "DateTimeInputBackground";
+			dtiDate.BackgroundStyle.CornerType = (DevComponents.DotNetBar.eCornerType)1;
 			dtiDate.ButtonDropDown.Shortcut = (DevComponents.DotNetBar.eShortcut)262184;
 			dtiDate.ButtonDropDown.Visible = true;
 			dtiDate.CustomFormat = "yyyy-MM-dd HH:mm:ss";
@@ -268,7 +268,7 @@ namespace Jalvavel.Forms.Plm.Analysis
 			dtiDate.Location = new System.Drawing.Point(148, 270);
 			dtiDate.Name = "dtiDate";
 			dtiDate.Size = new System.Drawing.Size(194, 20);
-			((DevComponents.DotNetBar.PopupItemControl)dtiDate).Style = (DevComponents.DotNetBar.eDotNetBarStyle)9;
+			dtiDate.Style = (DevComponents.DotNetBar.eDotNetBarStyle)9;
 			dtiDate.TabIndex = 12;
 			dtiDate.Value = new System.DateTime(2018, 5, 9, 16, 20, 56, 232);
 			lblEnd.BackgroundStyle.CornerType = (DevComponents.DotNetBar.eCornerType)1;

@@ -169,7 +169,7 @@ namespace Jalvavel.Forms.Plm.Analysis
                 }
                 // The comparison combo is only enabled when the filter rule above holds, so "No"
                 // here means the user left it unset.
-                if (!(this.gadgetRow.Comparison != ValvoNia.Base.Enums.GadgetComparison.No))
+                if (!(this.gadgetRow.Comparison != ValvoNia.Base.Enums.GadgetComparison.None))
                 {
                     int num3 = (int)ElnoRa.MessageBox.Show(ValvoNia.Base.Traduction.TradWord("Il doit y avoir une comparaison entre les deux filtres"), ValvoNia.Base.Traduction.TradWord(this.form.Titre), SP_Message_Image.Warning, System.Windows.Forms.MessageBoxButtons.OK);
                     e.Cancel = true;

@@ -1,13 +1,10 @@
 using DevComponents.AdvTree;
 using DevComponents.DotNetBar;
-using DlhSoft.ProjectData.GanttChart.Controls;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Threading;
 using System.Threading.Tasks;using ElnoRa.Data.Alridex;
-using NormeLin.Base.Base;
-using NormeLin.Base.Food;
 using NormeLin.Plm.Analysis;
 using NormeLin.Plm.Analysis.AssemblyAnalysis;
 using NormeLin.Plm.Analysis.ProjectBarAnalysis;
@@ -15,7 +12,7 @@ using NormeLin.Plm.Analysis.ProjectPartAnalysis;
 using Jalvavel.Forms.Data;
 using Jalvavel.Forms.Plm.Production;
 using Jalvavel.Processes.Plm.Analysis;
-using Jalvavel.Processes.Plm.Plan;using Jalvavel.Processes;
+using Jalvavel.Processes;
 using System.Windows.Forms;
 namespace Jalvavel.Forms.Plm.Analysis
 {

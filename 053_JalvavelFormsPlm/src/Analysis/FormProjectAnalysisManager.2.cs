@@ -5,12 +5,7 @@ using NormeLin;
 using NormeLin.Base;
 using NormeLin.Plm;
 using NormeLin.Plm.Analysis;
-using NormeLin.Plm.Ng;
 using NormeLin.Plm.Plan;
-using NormeLin.Plm.Plan.ProjectPlan;
-using NormeLin.Plm.Plan.ProjectPlan.WorkstationCharge;
-using NormeLin.Plm.V2;
-using NormeLin.Plm.Vso;
 using Jalvavel.Logic;
 using ValvoNia.Cad;
 using ValvoNia.Cn;
@@ -26,13 +21,10 @@ using ValvoNia.Base;
 using ValvoNia.Base.Extensions;
 using ElnoRa.Data;
 using ElnoRa.Data.Alridex;
-using ElnoRa.Data.Alridex.Common;
 using ElnoRa.Data.Alridex.Plan.Schedule;
-using ElnoRa.Data.Alridex.ScheduleBase;
 using ZalneBex;
 using Jalvavel.Processes.Base;
 using Jalvavel.Processes.Plm;
-using Jalvavel.Hmi.Plm;
 using ValvoNia.Base.Enums;
 using Jalvavel.Solrozo.Base;
 using ValvoNia.UI;
@@ -40,8 +32,6 @@ using ValvoNia.UI.Cad;
 using ValvoNia.Services.Cad;
 using Jalvavel.Edition;
 using ZalneBex.Enums;
-using Jalvavel.Pni.Model;
-using ZalneBex.Double;
 
 namespace Jalvavel.Forms.Plm.Analysis
 {

@@ -9,7 +9,6 @@ using ElnoRa;
 using ValvoNia.Base;
 using ValvoNia.Base.Module;
 using ValvoNia.UI;
-using ValvoNia.UI.Cad.View;
 using NormeLin.Base.Project;
 using NormeLin.Plm.Analysis.Casting;
 using NormeLin.Plm.Analysis.CastingItems;

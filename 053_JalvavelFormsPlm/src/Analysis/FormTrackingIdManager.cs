@@ -13,7 +13,6 @@ using NormeLin.Base.Lock;
 using NormeLin.Plm.Analysis.Casting;
 using NormeLin.Plm.TrackingId;
 using Jalvavel.Forms.Data;
-using Jalvavel.Forms.Plm.Docs;
 using Jalvavel.Processes.Plm.Analysis;
 using DevComponents.AdvTree;
 using DevComponents.DotNetBar;

@@ -3,7 +3,6 @@ using System.Linq;
 using System.Windows.Forms;
 
 using ValvoNia.Base.TradCombos;
-using ElnoRa.Forms;
 using Jalvavel.Forms.Data;
 using Jalvavel.Forms.Data.Link;
 
@@ -16,7 +15,6 @@ using DevComponents.DotNetBar.Controls;
 using DevComponents.DotNetBar.Schedule;
 using DevComponents;
 using DevComponents.Schedule;
-using DevComponents.Tree;
 using DevComponents.DotNetBar.SuperGrid;
 using DevComponents.AdvTree;
 using DevComponents.Editors;

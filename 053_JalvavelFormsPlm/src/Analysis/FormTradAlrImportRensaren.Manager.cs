@@ -103,7 +103,7 @@ namespace Jalvavel.Forms.Plm.Analysis
 							comboItem.Value = item.CultureId;
 							// Indexing the visible language collection assumes every culture the
 							// machine offers has a visible entry with a small icon.
-							comboItem.Image = (System.Drawing.Image)allVisible[item.Langue].Icons[IconSize.Small32].ToBitmap();
+							comboItem.Image = (System.Drawing.Image)allVisible[item.Langue].Icons[IconSize.Size_16x16].ToBitmap();
 							base.form.cbLang.Items.Add(comboItem);
 							// Preselects the culture matching the current interface language; if
 							// none matches, nothing is selected.

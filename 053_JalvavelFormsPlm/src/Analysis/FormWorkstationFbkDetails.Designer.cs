@@ -221,7 +221,7 @@ namespace Jalvavel.Forms.Plm.Analysis {
             this.laTotFab.PreventEnterBeep = true;
             this.laTotFab.Size = new System.Drawing.Size(85, 20);
             this.laTotFab.TabIndex = 2;
-            this.laTotFab.ValueType = ElnoRa.ValueType.TotalSecond;
+            this.laTotFab.ValueType = ElnoRa.ValueType.Seconds;
             // 
             // grpTime
             // 

@@ -13,7 +13,6 @@ using NormeLin.Plm.NestBar;
 using NormeLin.Plm.NestItem;
 using Jalvavel.Forms.Base;
 using ElnoRa;
-using Jalvavel.Forms.Plm.Analysis.Workstations;
 using NormeLin.Plm.Feedback.FeedbackFbkCsl;
 using NormeLin.Plm.Feedback.ViewFbkBarTimeCompare;
 using NormeLin.Plm.Feedback;
@@ -21,7 +20,6 @@ using ValvoNia.Base.Enums;
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Controls;
 using ValvoNia.Base.Tools;
-using IconEnum = ValvoNia.Base.Enums.Icon;
 
 /// <summary>
 /// A details window for one feedback record. It shows the general tab right away and loads the

@@ -21,6 +21,7 @@ using NormeLin;
 using NormeLin.Base;
 using NormeLin.Base.Project_Fbk_Typ;
 using Jalvavel.Forms.Plm.Feedback;
+using DateTimeEditControl = ElnoRa.Data.DateTimeEditControl;
 
 namespace Jalvavel.Forms.Plm.Analysis
 {

@@ -3,7 +3,6 @@ using DevComponents.DotNetBar.Controls;
 using ElnoRa;
 using NormeLin;
 using NormeLin.Plm.TransmittalAction;
-using Jalvavel.Forms.Plm.PartDocAssociation;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;

@@ -6,7 +6,6 @@ using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.SuperGrid.Style;
 using ElnoRa;
 using ElnoRa.Data;
-using ElnoRa.Interface;
 using ValvoNia.Base;
 using NormeLin.Plm;
 

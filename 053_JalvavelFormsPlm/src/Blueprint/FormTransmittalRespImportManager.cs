@@ -1,9 +1,6 @@
 using ValvoNia.Base;
 using ValvoNia.Base.Configuration;
 using ElnoRa;
-using ValvoNia.Parameter;
-using ValvoNia.Persistence;
-using ValvoNia.Security;
 using NormeLin;
 using NormeLin.Base;
 using NormeLin.Plm;

@@ -29,8 +29,8 @@ namespace Jalvavel.Forms.Plm.Blueprint
 
         protected override void ButtonNeeded()
         {
-            // Generic uses the assembly icon and Alt+F2; Part uses Alt+F3.
-            base.AddNewButton(TransmittalEntityType.Generic, ElnoRa.Data.Properties.TransmittalEntityType.Assembly32, eShortcut.AltF2, false);
+            // Assembly uses the assembly icon and Alt+F2; Part uses Alt+F3.
+            base.AddNewButton(TransmittalEntityType.Assembly, ElnoRa.Data.Properties.TransmittalEntityType.Assembly32, eShortcut.AltF2, false);
             base.AddNewButton(TransmittalEntityType.Part, ElnoRa.Data.Properties.TransmittalEntityType.Part32, eShortcut.AltF3, false);
         }
 

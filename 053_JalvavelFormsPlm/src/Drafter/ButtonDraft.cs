@@ -1,5 +1,4 @@
 using ElnoRa.Graphics;
-using ElnoRa.Graphics.DraftEditor;
 
 namespace Jalvavel.Forms.Plm.Drafter
 {

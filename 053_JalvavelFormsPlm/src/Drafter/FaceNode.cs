@@ -1,6 +1,5 @@
 using ValvoNia.Cad.Cam3D;
 using ValvoNia.Cad.Cam3D.Toolings;
-using ValvoNia.Cad.Nodes;
 using System;
 using ValvoNia.Base.Extensions;
 

@@ -1,9 +1,7 @@
 using ValvoNia.Cad.Cam3D;
 using ValvoNia.Cad.Geometry.Geometry3D;
-using ValvoNia.Cad.Geometry.Geometry3D.PlmDrafting;
 using ValvoNia.Cn;
 using ValvoNia.UI.Cad;
-using Jalvavel.Hmi.Cad.Cam3D.MachineProcess;
 
 namespace Jalvavel.Forms.Plm.Drafter
 {

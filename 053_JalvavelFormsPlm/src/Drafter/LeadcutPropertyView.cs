@@ -7,8 +7,6 @@ using ValvoNia.Cad.Cam3D;
 using ValvoNia.Cad.Cam3D.Toolings;
 using ValvoNia.Cad.Geometry.Geometry3D;
 using ValvoNia.Cad.Robot;
-using ValvoNia.UI.Cad.Workspaces;
-using NormeLin.Plm.Planning.Model;
 using Jalvavel.Forms.Plm.Drafter.AdvancedTooling;
 
 namespace Jalvavel.Forms.Plm.Drafter

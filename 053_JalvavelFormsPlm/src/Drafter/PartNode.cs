@@ -3,7 +3,6 @@ using System.ComponentModel;
 using DevComponents.DotNetBar;
 using ValvoNia.Base.Extensions;
 using ValvoNia.Cad.Cam3D;
-using ValvoNia.Cad.Cam3D.Desk3DView;
 using ValvoNia.Cad.Cam3D.ProjectStructure;
 
 namespace Jalvavel.Forms.Plm.Drafter

@@ -3,7 +3,6 @@ using ValvoNia.Base;
 using ValvoNia.Base.Extensions;
 using ValvoNia.Cad.Cam3D;
 using ValvoNia.Cad.Cam3D.Toolings;
-using Jalvavel.Forms.Data.Selection;
 using Jalvavel.Forms.Plm.Drafter.AdvancedTooling;
 using System;
 using System.Collections.Generic;

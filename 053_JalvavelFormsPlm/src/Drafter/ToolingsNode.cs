@@ -1,7 +1,6 @@
 using System;
 using ValvoNia.Base.Extensions;
 using ValvoNia.Cad.Cam3D;
-using ValvoNia.Cad.Cam3D.Desk3DView;
 using ValvoNia.Cad.Cam3D.ProjectStructure;
 using ValvoNia.Cad.Cam3D.Toolings;
 

@@ -4,7 +4,6 @@ using System.Windows.Threading;
 using Jalvavel.Forms.Plm.Plan;
 using Jalvavel.Pni;
 using TeldaRia;
-using TeldaRia.Enums;
 
 namespace Jalvavel.Forms.Plm.Feedback {
     /// <summary>

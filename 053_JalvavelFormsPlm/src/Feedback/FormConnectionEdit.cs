@@ -4,9 +4,7 @@ using System.Windows.Forms;
 using ValvoNia.Base.Enums;
 using NormeLin.Base;
 using NormeLin.Base.Lock;
-using NormeLin.Base.SpTable;
 using Jalvavel.Forms.Data;
-using Jalvavel.Logic.Plm.Feedback;
 using DevComponents.DotNetBar;
 
 namespace Jalvavel.Forms.Plm.Feedback

@@ -3,10 +3,9 @@ using System.Windows.Forms;
 using ElnoRa;
 using ValvoNia.Base;
 using ValvoNia.Base.WA;
-using ValvoNia.Base.Tooltip;
 using Jalvavel.Forms.Base.WA;
 using ValvoNia.Base.Enums;
-using ValvoNia.Base.Logging;
+using WaHelper = ValvoNia.Base.WA.WaHelper;
 
 namespace Jalvavel.Forms.Plm.Feedback
 {
@@ -256,12 +255,12 @@ namespace Jalvavel.Forms.Plm.Feedback
 
                 switch (type)
                 {
-                    case BarcodeType.ProdFeedbackManagement:
+                    case BarcodeType.Action:
                         ProdFbkBarcodeAction action = WaHelper.GetBarcodeAction(pi_sCode);
 
                         switch (action)
                         {
-                            case ProdFbkBarcodeAction.Ok:
+                            case ProdFbkBarcodeAction.Validate:
                                 {
                                     Form.DialogResult = DialogResult.OK;
                                     Close();

@@ -6,7 +6,6 @@ using System.Text;
 using System.Windows.Forms;
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.SuperGrid;
-using Jalvavel.Access.Utils.PLM;
 using ElnoRa.Data;
 using ValvoNia.Base;
 using ValvoNia.Base.Extensions;
@@ -17,10 +16,7 @@ using NormeLin.Plm.Feedback.View_Feedback_Man;
 using NormeLin.Plm.Nesting;
 using Jalvavel.Forms.Data;
 using ZalneBex.Enums.Plm;
-using Jalvavel.Processes.Run;
-using Jalvavel.Processes.Run.Plm;
 using TeldaRia;
-using SpBaseProcessesPlm;
 using MessageBox = ElnoRa.MessageBox;
 namespace Jalvavel.Forms.Plm.Feedback
 {

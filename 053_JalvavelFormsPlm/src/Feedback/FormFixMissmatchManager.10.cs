@@ -13,26 +13,15 @@ namespace Jalvavel.Forms.Plm.Feedback
 	using ElnoRa.Graphics;
 	using NormeLin;
 	using Jalvavel.Forms.Plm;
-	using Jalvavel.Forms.Plm.Forgings;
-	using Jalvavel.Forms.Plm.Parameters;
 	using Jalvavel.Forms.Plm.Ship;
 	using Jalvavel.Forms.Plm.Plan;
 	using Jalvavel.Processes.Plm.Nesting;
 	using Jalvavel.Processes.Plm.Feedback;
-	using Jalvavel.Processes.Plm.NestBar;
 	using Jalvavel.Processes;
 	using NormeLin.Plm;
 	using NormeLin.Plm.NestBar;
-	using NormeLin.Plm.Pilot;
-	using NormeLin.Plm.Forgings;
-	using NormeLin.Plm.Parameters;
-	using NormeLin.Plm.Tasks;
 	using ValvoNia;
 	using NormeLin.Plm.Nesting;
-	using NormeLin.Plm.Tools;
-	using ElnoRa.Cn.DrawingGeneraly;
-	using NormeLin.Plm.QSE;
-	using NormeLin.Plm.Nesting.Cn;
 	using Jalvavel.Processes.Plm;
 	using System;
 	using System.Windows.Forms;
@@ -40,12 +29,7 @@ namespace Jalvavel.Forms.Plm.Feedback
 	using System.Drawing;
 	using Jalvavel.Forms;
 	using ValvoNia.Cad;
-	using Jalvavel.Processes.Cad;
-	using ValvoNia.HoleAxes;
 	using ValvoNia.Cn;
-	using ValvoNia.Hmi;
-	using ValvoNia.Msg;
-	using NormeLin.Cad;
 	using DevComponents.DotNetBar.Controls;
 
 	public partial class FormFixMissmatchManager: Jalvavel.Forms.Data.FormStandardManager<FormFixMissmatch>

@@ -6,9 +6,6 @@ using NormeLin.Plm.Feedback.FeedbackFbkRaw;
 using Jalvavel.Forms.Data;
 using Jalvavel.Forms.Plm.Feedback;
 using Jalvavel.Forms.Plm.Nesting;
-using Jalvavel.Logic.Logic.Plm.Feedback;
-using ZalneBex.Enums.Plm.Feedback;
-using Jalvavel.Processes.CacheManager;
 using System.Collections.Generic;
 
 namespace Jalvavel.Forms.Plm.Feedback

@@ -6,10 +6,8 @@ namespace Jalvavel.Forms.Plm.Feedback
     using System;
     using global::NormeLin;
     using global::ValvoNia.Base.Enums;
-    using global::NormeLin.Commun.Base.Grammar;
     using global::NormeLin.Plm.Feedback;
     using global::Jalvavel.Forms.Data;
-    using global::Sp.Res.Resources;
     using System.Collections.Generic;
     using global::System.Data;
     using global::System.Windows.Forms;

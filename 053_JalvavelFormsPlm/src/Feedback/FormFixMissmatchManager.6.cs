@@ -4,17 +4,11 @@ using System.Data;
 using System.Linq;
 
 using ValvoNia.UI.Forms;
-using ValvoNia.UI.Events;
-using ValvoNia.UI.ToolBar;
-using ValvoNia.UI.Menus;
 
 using ValvoNia.Base;
 using ValvoNia.Base.Extensions;
 using NormeLin;
 using ValvoNia.Base.Enums;
-using Jalvavel.Forms.Plm.Feedback.Project;
-using Jalvavel.Forms.Plm.Feedback.Drawing;
-using Jalvavel.Forms.Plm.Feedback.Assembly;
 using NormeLin.Plm.Feedback.FeedbackEquivProject;
 using NormeLin.Plm.Feedback.FeedbackEquivDrawing;
 using NormeLin.Plm.Feedback.FeedbackEquivAssembly;

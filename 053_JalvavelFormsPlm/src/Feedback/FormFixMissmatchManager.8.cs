@@ -14,16 +14,8 @@ using NormeLin;
 using ElnoRa.Data;
 using ElnoRa.Graphics;
 using NormeLin.Base;
-using NormeLin.Plm.Common;
-using Jalvavel.Fnc.Plm.Common;
 using Jalvavel.Forms.Data;
-using Jalvavel.Forms.Plm.Sav.Travelers;
 using Jalvavel.Hmi;
-using Jalvavel.Hmi.Cad.Travelers;
-using Jalvavel.Hmi.Plm.Common;
-using ZalneBex.Cad.Travelers;
-using ZalneBex.Plm.Common;
-using Jalvavel.Processes.Plm.Common;
 
 namespace Jalvavel.Forms.Plm.Feedback
 { 

@@ -8,6 +8,7 @@ using ElnoRa;
 
 using ElnoRa.Data;
 using ValvoNia.Base.Extensions;
+using Jalvavel.Forms.Plm.Nesting;
 
 namespace Jalvavel.Forms.Plm.Feedback
 {

@@ -80,7 +80,7 @@ namespace Jalvavel.Forms.Plm.Import
             dgvProductStrict.CanShowToolBar = false;
             dgvProductStrict.ColumnHeaderVisible = true;
             dgvProductStrict.DataMember = "";
-            dgvProductStrict.TradContext = Variables.ContextType.None;
+            dgvProductStrict.TradContext = 0;
             dgvProductStrict.VirtualMode = false;
             // Control barButton
             barButton.AntiAlias = true;

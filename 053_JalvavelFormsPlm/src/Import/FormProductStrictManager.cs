@@ -3,6 +3,7 @@ using System.Windows.Forms;
 using NormeLin.Base.Product;
 using ElnoRa.Data;
 using ElnoRa;
+using ValvoNia.Base.Support;
 
 
 namespace Jalvavel.Forms.Plm.Import

@@ -32,7 +32,7 @@ namespace Jalvavel.Forms.Plm.Import
 
             // Per-row button that hands the row's entry to the manager to create a new treatment.
             var col = new ElnoRa.SP_ButtonDataGridViewColumn();
-            col.ico = Plm.Resources.Resources.New;
+            col.ico = Resources.New;
             col.Width = 30;
             col.ActionClick += col_ActionClick;
             Form.dgvTreatmentStrict.Columns.Add(col);

@@ -82,9 +82,9 @@ namespace Jalvavel.Forms.Plm.Nesting
             this.toolBarBottom = new Bar();
             this.btnOK = new ButtonItem();
             this.btnCancel = new ButtonItem();
-            this.infoDisableProvider = new ErrorProvider(this.components);
-            this.errorProvider = new ErrorProvider(this.components);
-            this.errorProvider1 = new ErrorProvider(this.components);
+            this.infoDisableProvider = new ElnoRa.ErrorProvider(this.components);
+            this.errorProvider = new ElnoRa.ErrorProvider(this.components);
+            this.errorProvider1 = new ElnoRa.ErrorProvider(this.components);
             this.pnlMain.SuspendLayout();
             this.pnlOption.SuspendLayout();
             this.panelSubstitution.SuspendLayout();
@@ -766,7 +766,7 @@ namespace Jalvavel.Forms.Plm.Nesting
         internal CheckBoxX chbRot;
         internal PictureBox pbRot;
         internal CheckBoxX chbRot90;
-        internal ErrorProvider errorProvider;
+        internal ElnoRa.ErrorProvider errorProvider;
         private PictureBox pbSymetrie;
         internal CheckBoxX chbSymXY;
         internal CheckBoxX chbSymY;
@@ -775,7 +775,7 @@ namespace Jalvavel.Forms.Plm.Nesting
         internal CheckBoxX chbSymX;
         internal BindingSource bsPart;
         internal PictureBox pbSymetrieX;
-        internal ErrorProvider infoDisableProvider;
+        internal ElnoRa.ErrorProvider infoDisableProvider;
         private PanelEx pnlOption;
         private PanelEx pnlEdgeGap;
         private PanelEx pnlSymetrieRotation;
@@ -799,7 +799,7 @@ namespace Jalvavel.Forms.Plm.Nesting
         internal LabelX optMaterialGrade;
         internal DBSearchTextBox dbstbMaterialCode;
         internal Panel pnlMaterialError;
-        internal ErrorProvider errorProvider1;
+        internal ElnoRa.ErrorProvider errorProvider1;
         internal GroupPanel grpEdgeGap;
         internal BindableTokenEditor bteSetup;
         internal LabelX lblSetup;

@@ -52,10 +52,10 @@ namespace Jalvavel.Forms.Plm.Nesting
             this.pnlPrincipal.Controls.Add(this.toolPathOptionsControl);
             this.pnlPrincipal.Size = new System.Drawing.Size(480, 222);
             this.pnlPrincipal.Style.Alignment = System.Drawing.StringAlignment.Center;
-            this.pnlPrincipal.Style.Arrow = System.Drawing.Drawing2D.LinearGradientArrow.TopLeftToBottomRight;
-            this.pnlPrincipal.Style.BackColor1.ColorSchemePart = DevComponents.DotNetBar.eColorSchemePart.F3F3F3;
+            this.pnlPrincipal.Style.GradientAngle = 45;
+            this.pnlPrincipal.Style.BackColor1.ColorSchemePart = DevComponents.DotNetBar.eColorSchemePart.PanelBackground;
             this.pnlPrincipal.Style.Border = DevComponents.DotNetBar.eBorderType.SingleLine;
-            this.pnlPrincipal.Style.BorderColor.ColorSchemePart = DevComponents.DotNetBar.eColorSchemePart.Gray66;
+            this.pnlPrincipal.Style.BorderColor.ColorSchemePart = DevComponents.DotNetBar.eColorSchemePart.PanelBorder;
             this.pnlPrincipal.Style.BorderSide = DevComponents.DotNetBar.eBorderSide.Bottom;
             this.pnlPrincipal.Style.ForeColor.ColorSchemePart = DevComponents.DotNetBar.eColorSchemePart.PanelText;
             this.pnlPrincipal.Style.GradientAngle = 90;
@@ -106,7 +106,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 
         #endregion
 
-        internal Controls.ToolPath.ToolPathOptionsControl toolPathOptionsControl;
+        internal ElnoRa.ToolPath.ToolPathOptionsControl toolPathOptionsControl;
         internal DevComponents.DotNetBar.ButtonItem btnOk;
         internal DevComponents.DotNetBar.ButtonItem btnCancel;
     }

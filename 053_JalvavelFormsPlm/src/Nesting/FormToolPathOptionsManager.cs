@@ -29,7 +29,7 @@ namespace Jalvavel.Forms.Plm.Nesting {
 
         protected override void Trad() {
             base.Trad();
-            Form.Text = Core.Base.Traduction.TradWord(Form.Text);
+            Form.Text = ValvoNia.Base.Traduction.TradWord(Form.Text);
         }
 
         private void Form_KeyDown(object sender, KeyEventArgs e) {
@@ -41,7 +41,7 @@ namespace Jalvavel.Forms.Plm.Nesting {
         }
 
         private void BtnOk_Click(object sender, EventArgs e) {
-            Core.UI.Log.WriteLogClickButton(Form.btnOk);
+            ValvoNia.UI.Log.WriteLogClickButton(Form.btnOk);
             try {
                 // DialogResult is set only after saving succeeds, so a failed save shows the error
                 // and leaves the dialog open.
@@ -54,7 +54,7 @@ namespace Jalvavel.Forms.Plm.Nesting {
         }
 
         private void BtnCancel_Click(object sender, EventArgs e) {
-            Core.UI.Log.WriteLogClickButton(Form.btnCancel);
+            ValvoNia.UI.Log.WriteLogClickButton(Form.btnCancel);
             try {
                 Form.DialogResult = DialogResult.Cancel;
             }

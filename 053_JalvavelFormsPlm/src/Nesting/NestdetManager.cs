@@ -93,7 +93,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                 {
                     // Deleted rows stay in the table until changes are accepted, so they are
                     // skipped here to keep removed pieces out of the totals.
-                    if (serie.RowInternalState != DataRowState.Deleted)
+                    if (serie.State != DataRowState.Deleted)
                     {
                         list.Add(serie);
                     }
@@ -120,7 +120,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                         // Composite key of profile and material ids, for example profile 12 with
                         // material 3 gives "12-3"; missing ids become 0.
                         string key = $"{prfId}-{matId}";
-                        Profile_Category profile_Category = nestdet_Row.PRF_CAT.ToProfileCategory(Profile_Category.N_D);
+                        Profile_Category profile_Category = nestdet_Row.PRF_CAT.ToProfileCategory(Profile_Category.Null);
                         int quantity = nestdet_Row.NED_QTY.ToInt32(0);
                         int nestedQuantity = nestdet_Row.QTY_USE.ToInt32(0);
                         // Lengths are piece length times count, for example 1500.0 with 4 required
@@ -205,7 +205,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                         foreach (OptimizeCuttingItem optimizeCuttingItem in optimizeCut.ChildRows)
                         {
                             int prfId = optimizeCuttingItem.NestDetRow.PRF_ID.ToInt32(0);
-                            Profile_Category profileCategory = optimizeCuttingItem.NestDetRow.PRF_CAT.ToProfileCategory(Profile_Category.N_D);
+                            Profile_Category profileCategory = optimizeCuttingItem.NestDetRow.PRF_CAT.ToProfileCategory(Profile_Category.Null);
                             // Each item's piece count is multiplied by the bar count, for example
                             // 3 pieces per bar on 5 bars gives 15.
                             int producedQuantity = optimizeCuttingItem.Quantity * optimizeCut.BAR_QTY.ToInt32(0);

@@ -8,7 +8,7 @@ namespace Jalvavel.Forms.Plm.Nesting
   {
     public const int CellBundleWidth = 9;
 
-    public NodeBundle(LinearNesting.BarBundle barBundle)
+    public NodeBundle(NormeLin.Plm.LinearNesting.BarBundle barBundle)
     {
       // Creates exactly CellBundleWidth empty cells, so every bundle row has the same column
       // count.

@@ -2,6 +2,7 @@ using System.ComponentModel;
 using DevComponents.AdvTree;
 using Jalvavel.Solrozo.Base.Model;
 using ValvoNia.Base.Tools;
+using ValvoNia.Base.Extensions;
 using NormeLin.Plm;
 using NormeLin.Plm.PlateNesting;
 using Jalvavel.Processes.Base.Nesting;
@@ -33,8 +34,8 @@ namespace Jalvavel.Forms.Plm.Nesting
             Name = materialData.GetName();
             // The converter must be configured before SetVal is called on the next lines, because
             // the display text uses these settings.
-            _UnitConverter.SP_Unite = Core.Base.Param.Unite;
-            _UnitConverter.SP_Type = Core.Base.Enums.MeasurementType.None;
+            _UnitConverter.SP_Unite = ValvoNia.Base.Param.Unite;
+            _UnitConverter.SP_Type = ValvoNia.Base.Enums.MeasurementType.None;
             // Thickness is shown in the user's unit (Param.Unite), rounded to two decimals.
             _UnitConverter.SP_Nb_Decimale = 2;
             // Text joins workshop, converted thickness, code and name with " - " separators.
@@ -58,7 +59,7 @@ namespace Jalvavel.Forms.Plm.Nesting
             set { _materialEquiv = value; }
         }
 
-        public MaterialEquivNode(PnMaterialEquiv materialEquiv, Nestdet.Nestdet_Table nestdetTable)
+        public MaterialEquivNode(PnMaterialEquiv materialEquiv, NormeLin.Plm.Nestdet.Nestdet_Table nestdetTable)
         {
             Editable = false;
             ImageKey = "equiv-material-icon";
@@ -80,7 +81,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                     // Each NedId is a primary key of nestdetTable. The row supplies the project,
                     // drawing, assembly and part ids and names.
                     var ned = nestdetTable.FindPrimaryKey(new object[] { nedId });
-                    var node = new Controls.Data.Plm.ProjectEntityNode(new ProjectEntity()
+                    var node = new ElnoRa.Data.Alridex.ProjectEntityNode(new ProjectEntity()
                     {
                         ProjectId = ned.COM_ID.ToInt32(),
                         ProjectName = ned.COM_NAM.ToStringValue(),

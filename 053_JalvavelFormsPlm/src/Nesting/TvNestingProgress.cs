@@ -25,7 +25,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 	{
 		#region private fields
 
-		private Core.Base.Tools.UnitConverter UnitConverter;
+		private ValvoNia.Base.Tools.UnitConverter UnitConverter;
 		private NestdetManager nestdetManager;
 		private Profile_Table profileTable;
 		private DevComponents.AdvTree.ColumnHeader columnHeader1;
@@ -88,7 +88,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 		private void InitializeComponent()
 		{
 			this.UnitConverter = new ValvoNia.Base.Tools.UnitConverter();
-			this.UnitConverter.SP_Unite = Core.Base.Param.Unite;
+			this.UnitConverter.SP_Unite = ValvoNia.Base.Param.Unite;
 			this.UnitConverter.SP_Nb_Decimale = 2;
 			this.UnitConverter.SP_Type = MeasurementType.Length;
 			this.components = new System.ComponentModel.Container();
@@ -188,10 +188,10 @@ namespace Jalvavel.Forms.Plm.Nesting
             this.nodeParts});
 			this.NodeStyle = this.elemSubFooter;
 			this.PathSeparator = ".";
-			this.nodeRawMaterialRequirements.Text = Core.Base.Traduction.TradWord(this.nodeRawMaterialRequirements.Text);
-			this.nodeParts.Text = Core.Base.Traduction.TradWord(this.nodeParts.Text);
-			this.columnHeader2.Text = Core.Base.Traduction.TradWord(this.columnHeader2.Text);
-			this.columnHeader3.Text = Core.Base.Traduction.TradWord(this.columnHeader3.Text);
+			this.nodeRawMaterialRequirements.Text = ValvoNia.Base.Traduction.TradWord(this.nodeRawMaterialRequirements.Text);
+			this.nodeParts.Text = ValvoNia.Base.Traduction.TradWord(this.nodeParts.Text);
+			this.columnHeader2.Text = ValvoNia.Base.Traduction.TradWord(this.columnHeader2.Text);
+			this.columnHeader3.Text = ValvoNia.Base.Traduction.TradWord(this.columnHeader3.Text);
 		}
 
 		public void LoadCellSize(String mainKey)
@@ -201,7 +201,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 			foreach (DevComponents.AdvTree.ColumnHeader column in this.Columns)
 			{
 				// Keys take the form mainKey_columnName, matching SaveCellSize.
-				value = Core.Base.Configuration.SpConfiguration.GetAttribute(mainKey + "_" + column.Name, true);
+				value = ValvoNia.Base.Configuration.SpConfiguration.GetAttribute(mainKey + "_" + column.Name, true);
 
 				if (!String.IsNullOrEmpty(value))
 				{
@@ -219,7 +219,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 			{
 				val = column.Width.Absolute.ToString();
 
-				Core.Base.Configuration.SpConfiguration.SetAttribute(mainKey + "_" + column.Name, val, true);
+				ValvoNia.Base.Configuration.SpConfiguration.SetAttribute(mainKey + "_" + column.Name, val, true);
 			}
 		}
 

@@ -175,9 +175,9 @@ namespace Jalvavel.Forms.Plm.Nesting
 
         #endregion
         /// <summary>
-        /// Default means "follow the global unit in Param.Unite" rather than a fixed unit.
+        /// Null (no unit set) means "follow the global unit in Param.Unite" rather than a fixed unit.
         /// </summary>
-        private ValvoNia.Base.Enums.Unite currentDisplayUnit = ValvoNia.Base.Enums.Unite.Default;
+        private ValvoNia.Base.Enums.Unite currentDisplayUnit = ValvoNia.Base.Enums.Unite.Null;
         /// <summary>
         /// Creates a new TvNestingProgressStock instance
         /// </summary>
@@ -328,7 +328,7 @@ namespace Jalvavel.Forms.Plm.Nesting
             this.defaultNodeStyle.TextColor = System.Drawing.SystemColors.ControlText;
             this.unitConverter.SP_Unite = ValvoNia.Base.Param.Unite;
             this.unitConverter.SP_Nb_Decimale = 2;
-            this.unitConverter.SP_Type = ValvoNia.Base.Enums.MeasurementType.Default;
+            this.unitConverter.SP_Type = ValvoNia.Base.Enums.MeasurementType.Distance;
             this.components = new System.ComponentModel.Container();
             // 
             // TvNestingProgressStock
@@ -352,7 +352,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                 currentDisplayUnit = displayUnit;
                 // Default is resolved to the global parameter unit at this point, so a later
                 // change of Param.Unite is not followed until the unit is changed again.
-                unitConverter.SP_Unite = currentDisplayUnit == ValvoNia.Base.Enums.Unite.Default ? ValvoNia.Base.Param.Unite : currentDisplayUnit;
+                unitConverter.SP_Unite = currentDisplayUnit == ValvoNia.Base.Enums.Unite.Null ? ValvoNia.Base.Param.Unite : currentDisplayUnit;
             }
         }
 

@@ -18,7 +18,6 @@ using ValvoNia;
 using NormeLin.Plm.WorkResource.Resource;
 using Jalvavel.Forms.Data;
 using ValvoNia.UI;
-using Jalvavel.Forms.Printing;
 using ElnoRa.Data.Alridex.Plan.TimeLineViewSync;
 using ElnoRa.Data.Alridex.Plan.Load;
 using ValvoNia.Base.Enums;

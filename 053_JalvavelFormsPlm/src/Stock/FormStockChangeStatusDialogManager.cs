@@ -36,7 +36,7 @@ namespace Jalvavel.Forms.Plm.Stock
             {
                 // Loaded once here; the employee picker gets this same list each time it asks for
                 // entities.
-                _employeeList = EmployeeViewModelList.ToViewModelObjectList(_stockChangeStatusContext.StockMgrApiCaller.GetEmployeesList(_stockChangeStatusContext.CompanyId, null, null, EmployeeFilter.Enabled), false);
+                _employeeList = EmployeeViewModelList.ToViewModelObjectList(_stockChangeStatusContext.StockMgrApiCaller.GetEmployeesList(_stockChangeStatusContext.CompanyId, null, null, EmployeeFilter.Present), false);
                 EmployeeViewModel employee = null;
                 if (_employeeList != null && _employeeList.Any())
                 {

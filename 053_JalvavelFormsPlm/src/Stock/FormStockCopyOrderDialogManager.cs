@@ -81,7 +81,7 @@ namespace Jalvavel.Forms.Plm.Stock
             List<ISupplierDto> suppliers = mStockOrderContext.StockMgrApiCaller.GetSuppliersList(mStockOrderContext.Order.CompanyId);
            
             // A null conversion becomes an empty list, so the selector never receives null.
-            e.Entities = SupplierViewModelList.ToViewModelObjectList(suppliers, required: false) ?? new SupplierViewModelList(required: false);
+            e.Entities = SupplierViewModelList.ToViewModelObjectList(suppliers) ?? new SupplierViewModelList();
 
         }
 
@@ -99,7 +99,7 @@ namespace Jalvavel.Forms.Plm.Stock
 
         private void OnButtonOk(object sender, EventArgs e)
         {
-            mChampObligatoire.Verify(displayMessage: true);
+            mChampObligatoire.Verify(true);
 
             // Any missing required field keeps the dialog open.
             if (mErrorProvider.HasError)

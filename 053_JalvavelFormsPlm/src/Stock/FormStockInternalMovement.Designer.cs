@@ -43,7 +43,7 @@ namespace Jalvavel.Forms.Plm.Stock
         internal ButtonItem btnUnSelect;
         internal ButtonItem btnInvert;
         internal ImageList ilCheckBoxImages;
-        internal SpDateTimeInput dtiDate;
+        internal ValvoNia.UI.SpDateTimeInput dtiDate;
         internal LabelX lblDate;
         private PanelEx panelEx1;
         internal ButtonItem btnQuantity1;

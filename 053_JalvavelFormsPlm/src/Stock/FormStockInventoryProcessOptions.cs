@@ -128,7 +128,7 @@ namespace Jalvavel.Forms.Plm.Stock
 
       public FormStockInventoryProcessOptionsManager(DateTime maxDateFromInventories, bool isProductManagementEnabled, bool onlyPlates)
       {
-        this.Form.Text = Traduction.TradWord("Options inventaire");
+        this.Form.Text = ValvoNia.Base.Traduction.TradWord("Options inventaire");
 
         this.championOblogatoire = new ChampObligatoire();
         this.championOblogatoire.ErrorProvider = this.Form.errorProvider;
@@ -170,7 +170,7 @@ namespace Jalvavel.Forms.Plm.Stock
         this.Form.dtiDateInventory.Format = DevComponents.Editors.eDateTimePickerFormat.Custom;
 
         // Affichage mois sur la date et format.
-        this.Form.dtiDateInventory.CustomFormat = String.Format("{0} {1}", Variables.Culture.DateTimeFormat.ShortDatePattern, Variables.Culture.DateTimeFormat.ShortTimePattern);
+        this.Form.dtiDateInventory.CustomFormat = String.Format("{0} {1}", ValvoNia.Base.Variables.Culture.DateTimeFormat.ShortDatePattern, ValvoNia.Base.Variables.Culture.DateTimeFormat.ShortTimePattern);
         // Resets the date to the stored maximum on every show, so any earlier edit to the date is
         // discarded.
         this.Form.dtiDateInventory.Value = this.m_maxDateFromInventories;
@@ -232,7 +232,7 @@ namespace Jalvavel.Forms.Plm.Stock
             // value is rejected.
             if (this.Form.dtiDateInventory.Value > DateTime.Now)
             {
-              this.Form.errorProvider.SetError(this.Form.dtiDateInventory, Traduction.TradWord("La date ne peut être supérieure à aujourd'hui"));
+              this.Form.errorProvider.SetError(this.Form.dtiDateInventory, ValvoNia.Base.Traduction.TradWord("La date ne peut être supérieure à aujourd'hui"));
             }
           }     
         }

@@ -46,7 +46,7 @@ namespace Jalvavel.Forms.Plm.Stock
         internal SPTextBox tbxProfile;
         internal LabelX lblOrigin;
         internal SPTextBox tbxOrigin;
-        internal SpDateTimeInput dtiDate;
+        internal ValvoNia.UI.SpDateTimeInput dtiDate;
         internal LabelX lblLocation;
         internal SPTextBox tbxLocation;
         internal LabelX lblStorage;
@@ -62,7 +62,7 @@ namespace Jalvavel.Forms.Plm.Stock
         /// <summary>
         /// Limited to 0 through 99999 and disabled, so it only displays a quantity.
         /// </summary>
-        internal SpIntegerInput iiQuantity;
+        internal ElnoRa.SpIntegerInput iiQuantity;
         internal ElnoRa.SP_DataGridView dgvProjects;
         internal LabelX lblProduct;
         internal SPTextBox tbxProduct;
@@ -765,7 +765,7 @@ namespace Jalvavel.Forms.Plm.Stock
             this.dgvProjects.SupportFiltering = false;
             this.dgvProjects.SupportMove = false;
             this.dgvProjects.TabIndex = 134;
-            this.dgvProjects.TradContext = ValvoNia.Base.Enums.Context.Invalid;
+            this.dgvProjects.TradContext = 0;
             this.dgvProjects.VirtualMode = false;
             // 
             // lblProduct

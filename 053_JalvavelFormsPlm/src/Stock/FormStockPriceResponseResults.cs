@@ -130,19 +130,19 @@ namespace Jalvavel.Forms.Plm.Stock
             if (results != null && results.Any())
             {
                 // Labels are translated once, outside the loop, and reused for every line.
-                string key = Traduction.TradWord("Statut");
-                string key2 = Traduction.TradWord("Ligne");
+                string key = ValvoNia.Base.Traduction.TradWord("Statut");
+                string key2 = ValvoNia.Base.Traduction.TradWord("Ligne");
 
                 foreach (var result in results)
                 {
                     // Each optional part carries its own leading text or space, so a missing part
                     // leaves no double space.
-                    var line = $"{key2} {result.Index}".If(result.Index.HasValue);
+                    var line = $" {key2} {result.Index}".If(result.Index != 0);
                     var article = $" {result.StockArticleName}".If(result.StockArticleName != null);
                     var dims = $" {result.Dimensions}".If(result.Dimensions != null);
                     var details = $" {result.Details}".If(!String.IsNullOrEmpty(result.Details));
                     // KeyTrad is passed through translation; only Details is appended as given.
-                    text += $"{key} {result.LineNumber}{line}{article}{dims}: {Traduction.TradWord(result.KeyTrad)}{details}";
+                    text += $"{key} {result.LineNumber}{line}{article}{dims}: {ValvoNia.Base.Traduction.TradWord(result.KeyTrad)}{details}";
                     text += Environment.NewLine;
                 }
             }
@@ -151,7 +151,7 @@ namespace Jalvavel.Forms.Plm.Stock
             // Puts the caret at the start with nothing selected, so the box opens scrolled to the
             // first line.
             Form.tbResults.Select(0, 0);
-            base.Form.Text = Traduction.TradWord("Import du résultat");
+            base.Form.Text = ValvoNia.Base.Traduction.TradWord("Import du résultat");
         }
 
         #region Events

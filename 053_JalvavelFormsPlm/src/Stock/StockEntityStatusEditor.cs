@@ -49,7 +49,7 @@ namespace Jalvavel.Forms.Plm.Stock
 			_StatusDateControl.ValueChanged += DateControlChanged;
 			_StatusDateControl.DateTimeSelectorVisibility = eDateTimeSelectorVisibility.Both;
 			_StatusDateControl.Format = eDateTimePickerFormat.Custom;
-			_StatusDateControl.CustomFormat = string.Format("", Variables.Culture.DateTimeFormat.ShortDatePattern, Variables.Culture.DateTimeFormat.ShortTimePattern);
+			_StatusDateControl.CustomFormat = string.Format("", ValvoNia.Base.Variables.Culture.DateTimeFormat.ShortDatePattern, ValvoNia.Base.Variables.Culture.DateTimeFormat.ShortTimePattern);
 			_PictLocked.Visible = false;
 			// The lock picture stays hidden until IsLocked is set to true.
 			_PictLocked.Image = StockGeneralRes.Locked.ToBitmap();

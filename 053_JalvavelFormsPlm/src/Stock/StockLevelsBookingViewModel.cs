@@ -43,7 +43,7 @@ namespace Jalvavel.Forms.Plm.Stock
     }
     public string TrackingNumber => ModelObject?.Tracking?.Number;
 
-    public string ProfileName => ModelObject?.Profile?.Name;
+    public string ProfileName => ModelObject?.StockArticle?.Profile?.Name;
     public string EquivalentProfileName { get; set; }
 
     private string _profileNameDisplay;
@@ -59,9 +59,9 @@ namespace Jalvavel.Forms.Plm.Stock
         }
       }
     }
-    public string MaterialName => ModelObject?.Material?.Name;
-    public string TreatmentName => ModelObject?.Treatment?.Name;
-    public string ProductName => ModelObject?.Product?.Name;
+    public string MaterialName => ModelObject?.StockArticle?.Material?.Name;
+    public string TreatmentName => ModelObject?.StockArticle?.Treatment?.Name;
+    public string ProductName => ModelObject?.StockArticle?.Product?.Name;
     public double? Length => ModelObject?.Length;
     public double? Width => ModelObject?.Width;
     public string PlateOffcutName => ModelObject?.PlateOffcut?.Name;

@@ -10,7 +10,6 @@ using NormeLin.Base;
 using Jalvavel.Forms.Base;
 using Jalvavel.Forms.Data;
 using Jalvavel.Forms.Plm.WorkloadScheduling.Data;
-using Jalvavel.Forms.Plm.WorkloadScheduling.Enums;
 using ZalneBex.Enums;
 using Jalvavel.Processes;
 using Jalvavel.Processes.Plm;

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 
 using ValvoNia.Base.Extensions;
 using ValvoNia.Base.Tools;
-using ValvoNia.UI.Constants;
 using ElnoRa;
 using ElnoRa.Data.Alridex;
 using ElnoRa.Data.Alridex.Plan;

@@ -9,7 +9,6 @@ using ValvoNia.Base.Collections;
 using ValvoNia.Base.Extensions;
 using ValvoNia.Base.Tools;
 using ValvoNia.UI;
-using ValvoNia.UI.WinForms;
 using NormeLin;
 using NormeLin.Plm;
 using NormeLin.Plm.Feedback.Feedback_Type;
@@ -18,7 +17,6 @@ using Jalvavel.Forms.Data;
 using Jalvavel.Forms.Plm.WorkloadScheduling.Data;
 using Jalvavel.Hmi;
 using ZalneBex.Enums;
-using Jalvavel.Processes.Plm.WorkloadScheduling;
 
 
 namespace Jalvavel.Forms.Plm.WorkloadScheduling

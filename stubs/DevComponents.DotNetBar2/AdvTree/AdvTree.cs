@@ -98,6 +98,9 @@ namespace DevComponents.AdvTree
         /// <summary>Raised after a node was dropped under a new parent (this stand-in has no mouse drag).</summary>
         public event TreeDragDropEventHandler AfterNodeDrop;
 
+        /// <summary>Raised before a dropped node moves; Cancel keeps it in place (this stand-in has no mouse drag).</summary>
+        public event TreeDragDropEventHandler BeforeNodeDrop;
+
         /// <summary>Raised while a node is dragged over a would-be parent; AllowDrop false refuses the drop.</summary>
         public event TreeDragFeedbackEventHander NodeDragFeedback;
 
@@ -471,6 +474,9 @@ namespace DevComponents.AdvTree
 
         /// <summary>Whether the vertical scroll bar may show.</summary>
         public bool VScrollBarVisible { get; set; } = true;
+
+        /// <summary>Whether the horizontal scroll bar may show.</summary>
+        public bool HScrollBarVisible { get; set; } = true;
 
         /// <summary>
         /// The tree's own vertical scroll bar; the stand-in's rows scroll inside their view, which keeps no

@@ -53,6 +53,17 @@ namespace DevComponents.AdvTree
 
         public AdvTree TreeControl => Parent?.TreeControl;
 
+        /// <summary>The column the cell stands in: the tree's column at the cell's index in its node, or null.</summary>
+        public ColumnHeader ColumnHeader
+        {
+            get
+            {
+                AdvTree tree = TreeControl;
+                int index = Parent != null ? Parent.Cells.IndexOf(this) : -1;
+                return tree != null && index >= 0 && index < tree.Columns.Count ? tree.Columns[index] : null;
+            }
+        }
+
         public CellImages Images { get; } = new CellImages();
 
         public bool Editable { get; set; } = true;

@@ -69,6 +69,12 @@ namespace DevComponents.AdvTree
             return IndexOf(node);
         }
 
+        /// <summary>The rows as the library's CollectionBase (its NodeCollection derives from it): a list of the same rows.</summary>
+        public static explicit operator System.Collections.CollectionBase(NodeCollection nodes)
+        {
+            return nodes == null ? null : new NodeCollectionList(nodes);
+        }
+
         public void AddRange(Node[] nodes)
         {
             foreach (Node node in nodes)

@@ -18,5 +18,8 @@ namespace DevComponents.AdvTree
         public Node OldParentNode { get; }
 
         public Node NewParentNode { get; }
+
+        /// <summary>Set by a BeforeNodeDrop handler to keep the node where it is.</summary>
+        public bool Cancel { get; set; }
     }
 }

@@ -14,7 +14,11 @@ namespace DevComponents.AdvTree
 
         public Node DragNode { get; }
 
-        public Node ParentNode { get; }
+        /// <summary>The would-be parent; a handler may change it (null: the tree's top level).</summary>
+        public Node ParentNode { get; set; }
+
+        /// <summary>Where among the parent's children the node would go; a handler may change it.</summary>
+        public int InsertPosition { get; set; }
 
         public bool AllowDrop { get; set; } = true;
     }

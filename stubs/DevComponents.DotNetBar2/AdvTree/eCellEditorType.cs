@@ -9,6 +9,8 @@ namespace DevComponents.AdvTree
         NumericDouble,
         NumericCurrency,
         Custom,
-        TextBox
+        TextBox,
+        // the date-time input editor (053's revision-date cell)
+        DateTimeAdv
     }
 }

@@ -33,6 +33,8 @@ namespace DevComponents.DotNetBar
         public eTabStripAlignment DockTabAlignment { get; set; }
 
         public bool DockTabCloseButtonVisible { get; set; }
+        // Whether a single docked tab shows its close button (053's text-entry dialog sets it).
+        public bool CloseSingleTab { get; set; }
 
         /// <summary>The height, in pixels, of the tab strip of a docked bar.</summary>
         public int DockTabStripHeight { get; set; }

@@ -39,6 +39,7 @@ namespace DevComponents.DotNetBar
         Window,
         BarDockedBackground2,
         HeaderStandard,
-        HeaderDockSiteBackground
+        HeaderDockSiteBackground,
+        ItemSeparatorShade
     }
 }

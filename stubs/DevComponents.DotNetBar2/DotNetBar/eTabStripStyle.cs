@@ -25,6 +25,8 @@ namespace DevComponents.DotNetBar
         // set by 103's Lorsaza import options screen
         Office2003Document,
         // set by 087's Trumpf export options screen
-        ScrollableOneNote
+        ScrollableOneNote,
+        // set by 053's workstation feedback details screen
+        VS2005
     }
 }

@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.Windows.Forms;
 using ElnoRa;
-using ElnoRa.Style;
 using NormeLin;
 using NormeLin.Base;
 using Jalvavel.Forms;
@@ -12,7 +11,6 @@ using ValvoNia.Base;
 using ValvoNia.Base.Extensions;
 using Jalvavel.Forms.Base;
 using ElnoRa.Data.Alridex.Plan;
-using Jalvavel.Forms.Data.Reporting;
 using ElnoRa.Data;
 using NormeLin.Plm.Plan;
 using ElnoRa.Data.Alridex;
@@ -21,12 +19,8 @@ using System.Drawing.Drawing2D;
 using ValvoNia;
 using DevComponents.Schedule;
 using DevComponents.Schedule.Model;
-using DevComponents.Schedule.Converter;
 using DevComponents.DotNetBar;
 using ValvoNia.Base.Enums;
-using static Jalvavel.Forms.Plm.FormEmployees.PageAbsenceManager;
-using Jalvavel.Forms.Plm.FormEmployees;
-using ElnoRa.Style.Extensions;
 
 namespace Jalvavel.Forms.Plm.Analysis.Employee
 {

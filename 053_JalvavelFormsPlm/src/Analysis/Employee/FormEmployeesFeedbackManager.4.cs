@@ -2,10 +2,8 @@ namespace Jalvavel.Forms.Plm.Analysis.Employee
 {
     using DevComponents.DotNetBar;
     using DevComponents.Schedule;
-    using ElnoRa.Data.EspritGroup;
     using ValvoNia.Base;
     using ValvoNia.Base.Extensions;
-    using ValvoNia.Base.Globalization;
     using ValvoNia.UI;
     using NormeLin;
     using NormeLin.Base.Employee;

@@ -5,20 +5,16 @@ using System.Windows.Forms;
 
 using DevComponents.Schedule.Model;
 
-using ElnoRa.Plm;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
-using ValvoNia.Base.Express;
 using ValvoNia.Base.Extensions;
 using ValvoNia.UI;
 using NormeLin;
 using NormeLin.Base;
 using NormeLin.Base.Employee;
 using NormeLin.Base.Operation;
-using NormeLin.Base.Process;
 using NormeLin.Plm;
 using NormeLin.Plm.EmployeeActivity;
-using NormeLin.Plm.Feedbacks;
 using NormeLin.Plm.Plan;
 using NormeLin.Plm.Plan.CalendarEventColor;
 using Jalvavel.Forms.Data;

@@ -4,7 +4,6 @@ using ElnoRa;
 using ElnoRa.Data;
 using ValvoNia.Base;
 using ValvoNia.Base.Collections;
-using ValvoNia.Base.Constants.Schedule;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
 using NormeLin;

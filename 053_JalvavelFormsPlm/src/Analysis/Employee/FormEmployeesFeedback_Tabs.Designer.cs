@@ -7,15 +7,12 @@ using DevComponents.DotNetBar.Schedule;
 using ElnoRa;
 using ElnoRa.Data.Alridex;
 using ElnoRa.Data.Alridex.Plan;
-using ElnoRa.Style;
-using ElnoRa.Style.Extensions;
 using ValvoNia.Base.Extensions;
 using NormeLin;
 using NormeLin.Base;
 using NormeLin.Plm;
 using NormeLin.Plm.Plan;
 using Jalvavel.Forms;
-using Sp.Underlying;
 namespace Jalvavel.Forms.Plm.Analysis.Employee
 {
     partial class FormEmployeesFeedback

@@ -19,8 +19,6 @@ using NormeLin.Base.Operation;
 using ElnoRa;
 using ElnoRa.Data.Alridex.Plan;
 using System.Data;
-using ElnoRa.AutoCompletion;
-using ElnoRa.Data.Resource;
 
 namespace Jalvavel.Forms.Plm.Analysis.Employee
 {

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 
 using ValvoNia.Base;
 using ValvoNia.UI;
-using ValvoNia.UI.Editors;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
 using ValvoNia.Base.Module;
@@ -16,7 +15,6 @@ using NormeLin;
 using NormeLin.Base.Operation;
 using NormeLin.Plm.Enums;
 using NormeLin.Plm.Feedback;
-using NormeLin.Plm.Resource.ResourceTeam;
 using NormeLin.Plm.Ws;
 using Jalvavel.Forms.Data;
 using Jalvavel.Forms.Plm.Analysis.Workstation;

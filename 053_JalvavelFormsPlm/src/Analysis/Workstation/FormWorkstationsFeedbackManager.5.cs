@@ -8,20 +8,14 @@ using NormeLin.Base;
 using NormeLin.Plm;
 using DevComponents.Schedule.Model;
 using System.Threading;
-using Jalvavel.License;
 using ValvoNia.Base.Enums;
 using ElnoRa.Graphics;
-using ValvoNia.UI.Converters;
 using Jalvavel.Processes;
-using Jalvavel.Processes.Std;
 using DevComponents.DotNetBar.SuperGrid;
 using ElnoRa;
 using System.ComponentModel.Design;
 using DevComponents.DotNetBar;
 using System.Collections.Concurrent;
-using DevComponents.DotNetBar.Charting;
-using ElnoRa.Charting;
-using ElnoRa.Graphics.Grid;
 using System.Reflection;
 using Jalvavel.Forms.Data;
 using Jalvavel.Forms.Plm;
@@ -32,13 +26,9 @@ using Jalvavel.Logic;
 using NormeLin;
 using ValvoNia.Base.Extensions;
 using ValvoNia.UI.Forms;
-using ValvoNia.UI.Form;
-using TeldaRia.Host;
 using System.Windows.Forms.DataVisualization.Charting;
-using ValvoNia.Base.Eventing;
 using NormeLin.Plm.Feedback.FeedbackFbkCsl;
 using Jalvavel.Forms.Plm.Analysis.Workstation;
-using Jalvavel.Forms.Plm.Analysis.Analysis;
 namespace Jalvavel.Forms.Plm.Analysis.Workstation
 {
     public sealed partial class FormWorkstationsFeedbackManager : FormStandardManager<FormWorkstationsFeedback>

@@ -15,16 +15,10 @@ using ValvoNia.UI;
 using ValvoNia.UI.Forms;
 using NormeLin;
 using NormeLin.Base;
-using NormeLin.Base.Constants.Data_Forms;
-using NormeLin.Base.Constants.Queries;
-using NormeLin.Plm.Doc.Task;
 using NormeLin.Plm.Feedback.FeedbackRtmCsl;
-using NormeLin.Plm.Tasks;
 using NormeLin.Plm.Ws;
 using NormeLin.Plm.WsActivity;
 using Jalvavel.Forms.Data;
-using Jalvavel.Forms.Plm.Controls_Data;
-using Jalvavel.Forms.Plm.Documents;
 using Jalvavel.Forms.Plm.Plan;
 using ZalneBex;
 

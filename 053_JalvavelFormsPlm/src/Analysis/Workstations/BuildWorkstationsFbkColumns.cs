@@ -5,11 +5,8 @@ namespace Jalvavel.Forms.Plm.Analysis.Workstations
 	using ValvoNia.Base;
 	using ValvoNia.Base.Enums;
 	using NormeLin.Plm;
-	using Jalvavel.Forms.Plm.Analysis.Links;
 	using Jalvavel.Forms.Plm.Feedback;
 	using Jalvavel.Logic;
-	using Jalvavel.Logic.Plm.Hmi;
-	using ZalneBex.Plm.Feedbacks;
 	using System;
 	using System.Windows.Forms;
 	using SP_DataGridViewColumn = ElnoRa.SP_DataGridViewColumn;

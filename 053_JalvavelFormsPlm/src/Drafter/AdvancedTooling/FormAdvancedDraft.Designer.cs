@@ -11,7 +11,7 @@ namespace Jalvavel.Forms.Plm.Drafter.AdvancedTooling
         public FormAdvancedDraft()
         {
             InitializeComponent();
-            this.Text =Core.Base.Traduction.TradWord(global::aps.aicm(188318));
+            this.Text =ValvoNia.Base.Traduction.TradWord(global::aps.aicm(188318));
         }
         protected override void Dispose(bool disposing)
         {
@@ -66,7 +66,7 @@ namespace Jalvavel.Forms.Plm.Drafter.AdvancedTooling
             // 
             this.geometryEditor.Size = new System.Drawing.Size(728, 514);
             this.geometryEditor.TabIndex = 0;
-            this.geometryEditor.Unite =Core.Base.Enums.Unite.MILLIMETER;
+            this.geometryEditor.Unite =ValvoNia.Base.Enums.Unite.Mm;
             this.geometryEditor.Dock = System.Windows.Forms.DockStyle.Fill;
             this.geometryEditor.ExcludedChamfers = null;
             this.geometryEditor.Location = new System.Drawing.Point(0, 0);

@@ -1,10 +1,8 @@
 using ValvoNia.Base;
 using ValvoNia.Base.Tools;
-using NormeLin.Base.Core;
 using NormeLin.Base.Link;
 using Jalvavel.Processes.Api.Link;
 using Jalvavel.Processes.Api.Model.Link;
-using ElnoRa.Data.Link;
 using ElnoRa;
 using NormeLin;
 using Jalvavel.Forms.Data.Link;

@@ -1,11 +1,9 @@
 using System;
 using ElnoRa;
-using ElnoRa.Data.Link;
 using ElnoRa.Data;
 using ElnoRa.Link;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
-using NormeLin.Base.Core;
 using Jalvavel.Forms.Data.Link;
 using Jalvavel.Processes.Api.Link;
 using Jalvavel.Processes.Base;

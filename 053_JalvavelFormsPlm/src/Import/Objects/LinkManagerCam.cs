@@ -1,13 +1,11 @@
 using System.IO;
 using ValvoNia.Base;
-using NormeLin.Base.Core;
 using NormeLin.Base.Link;
 using Jalvavel.Forms.Data.Link;
 using Jalvavel.Processes.Api.Link;
 using Jalvavel.Processes.Api.Model.Link;
 using Jalvavel.Processes.Plm;
 using ElnoRa;
-using ElnoRa.Data.Link;
 using ElnoRa.Data;
 using NormeLin;
 using Jalvavel.Forms.Base;
