@@ -159,6 +159,8 @@ namespace ValvoNia.Cad.Cam3D
 		// Other-version members the 4.1.3 drafter (042) names; own values (chosen).
 		Bed,
 		FrontPars,
-		NEUTRAL
+		NEUTRAL,
+		// Other-version member: the inside face of sheet metal that 082's ComputeErectionMarksProcess marks; own value (chosen).
+		Inside = 120
 	}
 }

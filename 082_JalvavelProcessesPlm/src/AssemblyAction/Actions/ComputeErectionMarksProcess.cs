@@ -17,6 +17,7 @@ using Jalvavel.Graphics.Solids;
 using static abc;
 using EyeshotEntities = devDept.Eyeshot.Entities;
 using CadEyeshotHelper = ValvoNia.Cad.Graphics.EyeshotHelper;
+using Core = ValvoNia;
 
 namespace Jalvavel.Processes.Plm.AssemblyAction.Actions
 {
@@ -75,7 +76,7 @@ namespace Jalvavel.Processes.Plm.AssemblyAction.Actions
                 if (markings == null)
                     markings = new Dictionary<string, PartMarking>();
 
-                var marking = new PartMarking(markText, point, plane) { Type = PartMarkingType.Stamping };
+                var marking = new PartMarking(markText, point, plane) { Type = PartMarkingType.ErectionMark };
 
                 // Only the first marking for a part name is kept. Later calls for the same name
                 // are ignored.
@@ -115,8 +116,8 @@ namespace Jalvavel.Processes.Plm.AssemblyAction.Actions
             assembly = null;
             graphics = null;
             faces = null;
-            erectionMarkLocation = ErectionMarkLocation.Start;
-            markSymbol = ErectionMarkSymbol.None;
+            erectionMarkLocation = ErectionMarkLocation.SouthEast;
+            markSymbol = ErectionMarkSymbol.Symbol;
             northPosition = 90.0;
             maxLengthToExtremity = 100.0;
             maxAngleForColumn = 10.0;
@@ -157,8 +158,8 @@ namespace Jalvavel.Processes.Plm.AssemblyAction.Actions
                 {
                     // Earlier erection symbols and stamps are removed from the main part first, so
                     // that running the process again does not pile up marks.
-                    mainPart.GetToolings().RemoveScribings(PartScribingType.OvalAssembly);
-                    mainPart.GetToolings().RemoveMarkings(PartMarkingType.Stamping);
+                    mainPart.GetToolings().RemoveScribings(PartScribingType.ErectionMark);
+                    mainPart.GetToolings().RemoveMarkings(PartMarkingType.ErectionMark);
                     if (Cancel) throw new OperationCanceledException();
                     InitializeGraphics(mainPart);
                     if (Cancel) throw new OperationCanceledException();
@@ -174,7 +175,7 @@ namespace Jalvavel.Processes.Plm.AssemblyAction.Actions
                     // For a scribed symbol, every part gets an entry, even if it is empty, so the
                     // result lists the whole assembly. Only the main part receives the symbol
                     // paths, and only when a spot was found.
-                    if (markSymbol == ErectionMarkSymbol.None)
+                    if (markSymbol == ErectionMarkSymbol.Symbol)
                     {
                         foreach (Part item in assembly.GetParts())
                         {
@@ -193,7 +194,7 @@ namespace Jalvavel.Processes.Plm.AssemblyAction.Actions
                         string markText = mainPart.Name;
                         // The stamped text is the main part name by default, and the assembly name
                         // for the Project symbol. The stamp is keyed by the main part name.
-                        if (markSymbol == ErectionMarkSymbol.Project)
+                        if (markSymbol == ErectionMarkSymbol.AssemblyNameMark)
                             markText = param.Args.Assembly.Name;
 
                         result.AddMarking(mainPart.Name, markText, markLocation, markPlane);
@@ -225,11 +226,11 @@ namespace Jalvavel.Processes.Plm.AssemblyAction.Actions
             assemblyTransformation = graphics.GetAssemblyTransformationByItemOrder(itemOrder);
             partTransformation = graphics.GetPartTransformation(itemOrder);
             partSolid = GetPartSolid(partGraphics);
-            faces = EyeshotHelper.GetFaces(partSolid);
+            faces = CadEyeshotHelper.GetFaces(partSolid);
         }
         private void ComputePartType(Part part)
         {
-            DefaultPartType type = DefaultPartType.Straight;
+            DefaultPartType type = DefaultPartType.Beam;
 
             var extrusion = partGraphics.Extrusion.Extrusion.ToVector();
 
@@ -246,7 +247,7 @@ namespace Jalvavel.Processes.Plm.AssemblyAction.Actions
                 if (Utility.RadiansToDegrees(Vector3D.AngleBetween(extrusion, Vector3D.AxisZ)) <= maxAngleForColumn
                     || Utility.RadiansToDegrees(Vector3D.AngleBetween(extrusion, Vector3D.NegativeAxisZ)) <= maxAngleForColumn)
                 {
-                    type = DefaultPartType.Profile;
+                    type = DefaultPartType.Column;
                 }
             }
 
@@ -257,11 +258,11 @@ namespace Jalvavel.Processes.Plm.AssemblyAction.Actions
             PartPlane plane = PartPlane.None;
             // Sheet metal is always marked on its inside face. Other non-column parts use the left
             // face. Only columns take their side from north and the mark location.
-            if (partGraphics.GetProfileType() == ProfileType.SheetMetal)
+            if (partGraphics.GetProfileType() == ProfileType.Plate)
             {
                 plane = PartPlane.Inside;
             }
-            else if (partType == DefaultPartType.Straight)
+            else if (partType == DefaultPartType.Beam)
             {
                 plane = PartPlane.Left;
             }
@@ -270,12 +271,12 @@ namespace Jalvavel.Processes.Plm.AssemblyAction.Actions
                 Vector3D direction = null;
                 switch (erectionMarkLocation)
                 {
-                    case ErectionMarkLocation.Start:
-                    case ErectionMarkLocation.End:
+                    case ErectionMarkLocation.SouthEast:
+                    case ErectionMarkLocation.NorthEast:
                         direction = new Vector3D(1, 0, 0);
                         break;
-                    case ErectionMarkLocation.Inside:
-                    case ErectionMarkLocation.Outside:
+                    case ErectionMarkLocation.SouthWest:
+                    case ErectionMarkLocation.NorthWest:
                         direction = new Vector3D(-1, 0, 0);
                         break;
                 }
@@ -300,12 +301,12 @@ namespace Jalvavel.Processes.Plm.AssemblyAction.Actions
                 {
                     switch (erectionMarkLocation)
                     {
-                        case ErectionMarkLocation.Start:
-                        case ErectionMarkLocation.Inside:
+                        case ErectionMarkLocation.SouthEast:
+                        case ErectionMarkLocation.SouthWest:
                             direction = new Vector3D(0, -1, 0);
                             break;
-                        case ErectionMarkLocation.End:
-                        case ErectionMarkLocation.Outside:
+                        case ErectionMarkLocation.NorthEast:
+                        case ErectionMarkLocation.NorthWest:
                             direction = new Vector3D(0, 1, 0);
                             break;
                     }
@@ -341,8 +342,8 @@ namespace Jalvavel.Processes.Plm.AssemblyAction.Actions
             // The direction is only worked out for double-symmetric profiles. All other profiles
             // keep the forward default, which is the max corner.
             if (PartPlane.None == markPlane) return;
-            if (partGraphics.GetProfileType() != ProfileType.DoubleSymetric) return;
-            if (partType == DefaultPartType.Profile)
+            if (partGraphics.GetProfileType() != ProfileType.Beam) return;
+            if (partType == DefaultPartType.Column)
             {
                 Vector3D partAxis = Vector3D.AxisX;
                 partAxis.TransformBy(partTransformation);
@@ -364,12 +365,12 @@ namespace Jalvavel.Processes.Plm.AssemblyAction.Actions
             Vector3D direction = null;
             switch (erectionMarkLocation)
             {
-                case ErectionMarkLocation.Start:
-                case ErectionMarkLocation.End:
+                case ErectionMarkLocation.SouthEast:
+                case ErectionMarkLocation.NorthEast:
                     direction = new Vector3D(1, 0, 0);
                     break;
-                case ErectionMarkLocation.Inside:
-                case ErectionMarkLocation.Outside:
+                case ErectionMarkLocation.SouthWest:
+                case ErectionMarkLocation.NorthWest:
                     direction = new Vector3D(-1, 0, 0);
                     break;
             }
@@ -385,12 +386,12 @@ namespace Jalvavel.Processes.Plm.AssemblyAction.Actions
             {
                 switch (erectionMarkLocation)
                 {
-                    case ErectionMarkLocation.Start:
-                    case ErectionMarkLocation.Inside:
+                    case ErectionMarkLocation.SouthEast:
+                    case ErectionMarkLocation.SouthWest:
                         direction = new Vector3D(0, -1, 0);
                         break;
-                    case ErectionMarkLocation.End:
-                    case ErectionMarkLocation.Outside:
+                    case ErectionMarkLocation.NorthEast:
+                    case ErectionMarkLocation.NorthWest:
                         direction = new Vector3D(0, 1, 0);
                         break;
                 }
@@ -526,7 +527,7 @@ namespace Jalvavel.Processes.Plm.AssemblyAction.Actions
                                                             // marking, scribing) is cut from the profile solid
                                                             // so that faces are read from the finished part. A
                                                             // failed subtraction keeps the previous solid.
-                                                            var remaining = EyeshotHelper.GetSolidByRemove(solid, toolingSolid, false);
+                                                            var remaining = CadEyeshotHelper.GetSolidByRemove(solid, toolingSolid, false);
                                                             if (null != remaining)
                                                                 solid = remaining;
                                                         }
@@ -595,7 +596,7 @@ namespace Jalvavel.Processes.Plm.AssemblyAction.Actions
 
                 // The face outline is extruded 10 units against its normal to make a slab. Each
                 // inner loop (hole) is removed from it.
-                var faceSolid = EyeshotHelper.GetExtrudedSolid(outline, CadEyeshotHelper.ToVector3D(cs.AxisZ) * -10, Core.Cad.LocalSettings.GraphicOptions.Tolerance);
+                var faceSolid = CadEyeshotHelper.GetExtrudedSolid(outline, CadEyeshotHelper.ToVector3D(cs.AxisZ) * -10, Core.Cad.LocalSettings.GraphicOptions.Tolerance);
 
                 if (null != faceSolid)
                 {
@@ -603,10 +604,10 @@ namespace Jalvavel.Processes.Plm.AssemblyAction.Actions
                     {
                         foreach (var curve in inlines)
                         {
-                            var inlineSolid = EyeshotHelper.GetExtrudedSolid(curve, CadEyeshotHelper.ToVector3D(cs.AxisZ) * -10, Core.Cad.LocalSettings.GraphicOptions.Tolerance);
+                            var inlineSolid = CadEyeshotHelper.GetExtrudedSolid(curve, CadEyeshotHelper.ToVector3D(cs.AxisZ) * -10, Core.Cad.LocalSettings.GraphicOptions.Tolerance);
                             if (null != inlineSolid)
                             {
-                                faceSolid = EyeshotHelper.GetSolidByRemove(faceSolid, inlineSolid, false);
+                                faceSolid = CadEyeshotHelper.GetSolidByRemove(faceSolid, inlineSolid, false);
                                 if (null == faceSolid)
                                     break;
                             }
@@ -639,7 +640,7 @@ namespace Jalvavel.Processes.Plm.AssemblyAction.Actions
                                         direction.Normalize();
                                         direction.Reverse();
                                         direction *= 20;
-                                        var scribingSolid = EyeshotHelper.GetExtrudedSolid(tuple.Item5, direction, 0.5);
+                                        var scribingSolid = CadEyeshotHelper.GetExtrudedSolid(tuple.Item5, direction, 0.5);
                                         scribingSolids.Add(scribingSolid);
                                     }
                                 }
@@ -647,7 +648,7 @@ namespace Jalvavel.Processes.Plm.AssemblyAction.Actions
 
                             // Removing the scribings can split the slab into several solids. The
                             // placement accepts a position inside any one of them.
-                            solids = EyeshotHelper.GetSolidsByRemove(faceSolid, scribingSolids, false);
+                            solids = CadEyeshotHelper.GetSolidsByRemove(faceSolid, scribingSolids, false);
                         }
                     }
                 }
@@ -791,7 +792,7 @@ namespace Jalvavel.Processes.Plm.AssemblyAction.Actions
                         var rectangle = new Rectangle3D(new PlanarSurface(Point3D.Origin, axisX, axisY), offset, width, height);
                         // The rectangle is extruded half a unit against the face normal, so it
                         // sits in the thin face slab built by GetFaceSolids.
-                        markSolid = EyeshotHelper.GetExtrudedSolid(CadEyeshotHelper.ToCompositeCurve(rectangle.ToPath()), CadEyeshotHelper.ToVector3D(coordinateSystem.AxisZ * -1.0), 0.5);
+                        markSolid = CadEyeshotHelper.GetExtrudedSolid(CadEyeshotHelper.ToCompositeCurve(rectangle.ToPath()), CadEyeshotHelper.ToVector3D(coordinateSystem.AxisZ * -1.0), 0.5);
                     }
                 }
             }
