@@ -21,11 +21,11 @@ namespace AgiFormats
         public Dictionary<string, AgiFormat> FullFormats { get; private set; } = new Dictionary<string, AgiFormat>();
 
         // The session's name as the job file shows it: workshop, thickness and material.
-        public string SimpleOutName { get; private set; }
+        private string SimpleOutName { get; set; }
 
         public string actPlanNoSpecified { get; set; }
 
-        public double[] DefaultDPRSettings { get; private set; }
+        private double[] DefaultDPRSettings { get; set; }
 
         public void setSimpleOutName(string wsName, double thickness, string materialCode)
         {
@@ -81,7 +81,7 @@ namespace AgiFormats
         }
 
         // The arrangements confirmed per nesting: (old nesting id, new nesting id, arrangement).
-        public List<System.Tuple<int, int, object>> ConfirmedNestings { get; } = new List<System.Tuple<int, int, object>>();
+        private List<System.Tuple<int, int, object>> ConfirmedNestings { get; } = new List<System.Tuple<int, int, object>>();
 
         public void ConfirmNesting(int nestingId, int newNestingId, object arrangement)
         {
