@@ -260,9 +260,9 @@ namespace Jalvavel.Processes.Plm.Import
             int iIndex = project.BradavanPart.IndexOf(wResult);
             if (iIndex < 0)
             {
-                // SetTehTeh runs only when the part is created, so parts that are found again are
+                // RoundOffPart runs only when the part is created, so parts that are found again are
                 // not processed twice.
-                SetTehTeh(part);
+                RoundOffPart(part);
                 wResult.SetWithCam3D(part, _link.UnitMode);
                 project.BradavanPart.Add(wResult);
                 return wResult;

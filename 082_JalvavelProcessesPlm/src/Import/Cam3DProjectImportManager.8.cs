@@ -25,9 +25,9 @@ namespace Jalvavel.Processes.Plm.Import
 
             CreateDictionary();
 
-            ImportProjectFromCam3D();
-            ImportPartFromCam3D();
-            ImportAssemblyFromCam3D();
+            ImportProjectDrawings();
+            DoImport();
+            ImportAssemblies();
         }
 
         private void ImportConversionFromCam3D()

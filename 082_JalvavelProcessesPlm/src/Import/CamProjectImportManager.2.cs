@@ -72,13 +72,13 @@ namespace Jalvavel.Processes.Plm.Import
                     _manageMaterial(objNewDrw.DWG_MAT, objCam);
 
                     // Definizione del trattamento
-                    _manageTreatment(objNewDrw.DWG_TRT, objCam);
+                    AddTreatment(objNewDrw.DWG_TRT, objCam);
 
                     // Definizione della pittura
                     _managePainting(objNewDrw.DWG_PNT, objCam);
 
                     // Definizione della categoria
-                    _manageCategory(objNewDrw.DWG_CAT, objCam, Category_Import.CategoryDestination.Drawing);
+                    AddCategorie(objNewDrw.DWG_CAT, objCam, Category_Import.CategoryDestination.Drawing);
                 }
 
 
@@ -125,13 +125,13 @@ namespace Jalvavel.Processes.Plm.Import
                     _manageMaterial(objNewAss.ASS_MAT, objCam);
 
                     // Definizione del trattamento
-                    _manageTreatment(objNewAss.ASS_TRT, objCam);
+                    AddTreatment(objNewAss.ASS_TRT, objCam);
 
                     // Definizione della pittura
                     _managePainting(objNewAss.ASS_PNT, objCam);
 
                     // Definizione della categoria
-                    _manageCategory(objNewAss.ASS_CAT, objCam, Category_Import.CategoryDestination.Assembly);
+                    AddCategorie(objNewAss.ASS_CAT, objCam, Category_Import.CategoryDestination.Assembly);
                 }
             }
         }
@@ -195,7 +195,7 @@ namespace Jalvavel.Processes.Plm.Import
                                     {
 
                                         //cerco il cad secondario
-                                        if (job.BradavanKeyDwgItem.Where(x => x.ASS_NUM.Split(';').Contains(weldGuid.DwgCod)).FirstOrDefault() != null)
+                                        if (job.BradavanKeyDwgItem.Where(x => x.ASS_NAM.Split(';').Contains(weldGuid.AssNam)).FirstOrDefault() != null)
                                         {
 
                                             if (job.BradavanKeyAssItem != null)
@@ -205,7 +205,7 @@ namespace Jalvavel.Processes.Plm.Import
                                                 {
 
                                                     //cerco il componente principale
-                                                    KeyAss_Item_Import mainKeyassItem = job.BradavanKeyAssItem.Where(x => x.ASS_GUID == weldGuid.AssGuid).FirstOrDefault();
+                                                    KeyAss_Item_Import mainKeyassItem = job.BradavanKeyAssItem.Where(x => x.PCE_GUID.Contains(weldGuid.PceGuid)).FirstOrDefault();
 
                                                     if (mainKeyassItem != null)
                                                     {
@@ -215,7 +215,7 @@ namespace Jalvavel.Processes.Plm.Import
                                                         //posizione del pezzo principale
                                                         int mainKeyassGuid = mainKeyassItem.PCE_GUID.IndexOf(weldGuid.PceGuid);
 
-                                                        KeyAss_Item_Import secondaryKeyassItem = job.BradavanKeyAssItem.Where(x => x.ASS_GUID == weldGuid.SecondaryPartGuid).FirstOrDefault();
+                                                        KeyAss_Item_Import secondaryKeyassItem = job.BradavanKeyAssItem.Where(x => x.PCE_GUID.Contains(weldGuid.SecondaryPartGuid)).FirstOrDefault();
 
                                                         if (secondaryKeyassItem != null)
                                                         {
@@ -234,7 +234,7 @@ namespace Jalvavel.Processes.Plm.Import
 
 
 
-                                                            List<AssemblyWeld_Import> assWeld = job.BradavanAssWeld.Where(x => x.CODICE == weldGuid.DwgCod).ToList();
+                                                            List<AssemblyWeld_Import> assWeld = job.BradavanAssWeld.Where(x => x.AssNam == weldGuid.AssNam).ToList();
 
                                                             if (assWeld != null)
                                                             {

@@ -75,7 +75,7 @@ namespace Jalvavel.Processes.Plm.Import
 
                 // A flat bar file imported onto a project whose category is _01_3_PNO or _01_4_PNA
                 // is treated as a stiffener, and the project geometry is then left as it is.
-                bool _is_stiffener = (_cam_project.Shape.Category == Profile_Category._01_3_PNO || _cam_project.Shape.Category == Profile_Category._01_4_PNA) && _dstv_cam_project.Shape.Category == Profile_Category.FLAT_BAR;
+                bool _is_stiffener = (_cam_project.Shape.Category == Profile_Category._01_3_PNO || _cam_project.Shape.Category == Profile_Category._01_4_PNA) && _dstv_cam_project.Shape.Category == Profile_Category.FLAT;
 
                 // Only plate entities are imported. The check comes after the stiffener test but
                 // before any change, so a non-plate file never alters the project.
@@ -96,10 +96,10 @@ namespace Jalvavel.Processes.Plm.Import
                     _cam_project.Path.Clear();
                     _cam_project.Path3D.Clear();
 
-                    _cam_project.Break[CutLevel.OPPOSITE, Side.OPPOSITE] = 0;
-                    _cam_project.Break[CutLevel.LEVEL, Side.OPPOSITE] = 0;
-                    _cam_project.Break[CutLevel.OPPOSITE, Side.BOTH] = 0;
-                    _cam_project.Break[CutLevel.LEVEL, Side.BOTH] = 0;
+                    _cam_project.Break[CutLevel.Flange, Side.Front] = 0;
+                    _cam_project.Break[CutLevel.Web, Side.Front] = 0;
+                    _cam_project.Break[CutLevel.Flange, Side.Back] = 0;
+                    _cam_project.Break[CutLevel.Web, Side.Back] = 0;
                     _cam_project.Macro.Clear();
                     _cam_project.Notch.Clear();
                     _cam_project.Grugeage.Clear();
@@ -131,7 +131,7 @@ namespace Jalvavel.Processes.Plm.Import
                             {
                                 // Flags the first assembly to be checked again because its part
                                 // geometry was replaced.
-                                _import.BradavanAssembly[0].ASS_CHK = PartCheckState.RECALL;
+                                _import.BradavanAssembly[0].ASS_CHK = PartCheckState.UnChecked;
                             }
                         }
                     }
@@ -149,15 +149,15 @@ namespace Jalvavel.Processes.Plm.Import
         #region Gestion des coupures des Macros.
         /// <summary>
         /// Applies the shop's coping radius to coping macros 1 and 2 and to notch macro 155 on
-        /// plates. It does nothing when coping is NONE or the radius is negative.
+        /// plates. It does nothing when coping is Aucun or the radius is negative.
         /// </summary>
         private void CopingMacroData(CCam _cam)
         {
             PartMacro _macro = null;
-            PartPlane _part_plane = PartPlane.NONE;
+            PartPlane _part_plane = PartPlane.None;
             MacroCopingType _macro_type;
 
-            if (_cam != null && _cam.type == CamEntitee.CAM_PLATE && _cam.Macro != null && _cam.Macro.Count > 0 && !(Param.MacroCoping == MacroCopingRadius.NONE || Param.MacroCopingRadius < 0))
+            if (_cam != null && _cam.type == CamEntitee.CAM_PLATE && _cam.Macro != null && _cam.Macro.Count > 0 && !(Param.MacroCoping == MacroCopingRadius.Aucun || Param.MacroCopingRadius < 0))
             {
                 bool _has_macro = false;
                 foreach (CamMacro _camMacro in _cam.Macro)
@@ -181,12 +181,12 @@ namespace Jalvavel.Processes.Plm.Import
                         if (_camMacro.h < Param.MacroCopingRadius) continue;
                     }
                     _macro_type = Param.MacroCopingType;
-                    if (_macro_type == MacroCopingType.CORRECT)
+                    if (_macro_type == MacroCopingType.Drilling)
                     {
                         CopingMacroDataByRadius(_cam, _camMacro);
                         _has_macro = true;
                     }
-                    else if (_macro_type == MacroCopingType.BY_PASS)
+                    else if (_macro_type == MacroCopingType.Macro)
                     {
                         CopingMacroDataByNumber(_cam, _camMacro);
                         _has_macro = true;
@@ -210,17 +210,17 @@ namespace Jalvavel.Processes.Plm.Import
 
             // A radius of zero is rejected here even though the caller accepts it, so zero leaves
             // the macro unchanged.
-            if (Param.MacroCoping == MacroCopingRadius.NONE || Param.MacroCopingRadius <= 0 || Param.MacroCopingType != MacroCopingType.BY_PASS) return;
+            if (Param.MacroCoping == MacroCopingRadius.Aucun || Param.MacroCopingRadius <= 0 || Param.MacroCopingType != MacroCopingType.Macro) return;
             StringBuilder _nom;
             switch (Param.MacroCoping)
             {
-                case MacroCopingRadius.OPE_1_0:
+                case MacroCopingRadius.Tangent:
                     _nom = new StringBuilder(_macro.nom);
                     _macro.r = Param.MacroCopingRadius;
                     _nom[5] = '1';
                     _macro.nom = _nom.ToString();
                     break;
-                case MacroCopingRadius.OPE_2_0:
+                case MacroCopingRadius.Center:
                     _nom = new StringBuilder(_macro.nom);
                     _nom[5] = '2';
                     _macro.nom = _nom.ToString();

@@ -51,7 +51,7 @@ namespace Jalvavel.Processes.Plm.Import
 
             // Only PROFIL_CN entities are processed. A null cam, a null macro or any other entity
             // type leaves the hole list unchanged.
-            if (cam != null && cam.type == CamEntitee.PROFIL_CN)
+            if (cam != null && cam.type == CamEntitee.Profile)
             {
                 if (mac != null)
                 {
@@ -59,11 +59,11 @@ namespace Jalvavel.Processes.Plm.Import
                     // Conversion runs only when a coping mode is selected and the configured
                     // radius is not negative. A radius of 0 means "use the macro's own radius"
                     // (see below).
-                    if (Param.MacroCoping != MacroCopingRadius.NONE && Param.MacroCopingRadius >= 0)
+                    if (Param.MacroCoping != MacroCopingRadius.Aucun && Param.MacroCopingRadius >= 0)
                     {
-                        // In ALL_MACROS mode this method adds no holes, and the macro keeps its
+                        // In Macro mode this method adds no holes, and the macro keeps its
                         // name and radius.
-                        if (Param.MacroCopingType != MacroCopingType.ALL_MACROS)
+                        if (Param.MacroCopingType != MacroCopingType.Macro)
                         {
                             // The PartMacro is built from the name before it is rewritten below,
                             // so plane, position, flange and number all come from the imported
@@ -105,49 +105,49 @@ namespace Jalvavel.Processes.Plm.Import
                                 if (macro.GetPosition() == PartMacroPosition.End)
                                 {
                                     // At the end position, X is measured back from the far end.
-                                    // For example, length 6000 and a=150 give X=5850. In FIGURE
+                                    // For example, length 6000 and a=150 give X=5850. In Tangent
                                     // mode, adding dia=10 gives 5860, which moves the hole centre
                                     // one radius outward, past the cope.
                                     ch.X = cam.Shape.Length - mac.a;
-                                    if (Param.MacroCoping == MacroCopingRadius.FIGURE)
+                                    if (Param.MacroCoping == MacroCopingRadius.Tangent)
                                         ch.X += dia;
                                     // Only macro 155 sets a position for the second hole. For
                                     // other macros, ch2 is built but never added.
                                     if (macro.GetNumber() == 155)
                                     {
                                         ch2.X = cam.Shape.Length - mac.e;
-                                        if (Param.MacroCoping == MacroCopingRadius.FIGURE)
+                                        if (Param.MacroCoping == MacroCopingRadius.Tangent)
                                             ch2.X += dia;
                                     }
                                 }
                                 else if (macro.GetPosition() == PartMacroPosition.Start)
                                 {
                                     // At the start position, X is the offset itself. For example,
-                                    // a=150 and dia=10 in FIGURE mode give 140.
+                                    // a=150 and dia=10 in Tangent mode give 140.
                                     ch.X = mac.a;
-                                    if (Param.MacroCoping == MacroCopingRadius.FIGURE)
+                                    if (Param.MacroCoping == MacroCopingRadius.Tangent)
                                         ch.X -= dia;
                                     if (macro.GetNumber() == 155)
                                     {
                                         ch2.X = mac.e;
-                                        if (Param.MacroCoping == MacroCopingRadius.FIGURE)
+                                        if (Param.MacroCoping == MacroCopingRadius.Tangent)
                                             ch2.X -= dia;
                                     }
                                 }
 
                                 // On the X plane, the Y offset depends on the flange. On other
                                 // planes, Z is set from the third character of the name instead.
-                                if (macro.GetPlane(CamConverter.GetProfileSection(cam.Shape.Category).Item1) == PartPlane.X)
+                                if (macro.GetPlane(CamConverter.GetProfileSection(cam.Shape.Category).Item1) == ValvoNia.Cad.Cam3D.PartPlane.X)
                                 {
                                     if (macro.GetNumber() == 155)
                                     {
                                         // Y is lowered by the height left above the cope. For
                                         // example, H=300, d=50 and E=10 lower it by 240.
                                         ch.Y = ch.Y - (cam.Shape.H - mac.d - cam.Shape.E);
-                                        if (Param.MacroCoping == MacroCopingRadius.FIGURE)
+                                        if (Param.MacroCoping == MacroCopingRadius.Tangent)
                                             ch.Y = ch.Y - dia;
                                         ch2.Y = ch2.Y - (mac.h + cam.Shape.E);
-                                        if (Param.MacroCoping == MacroCopingRadius.FIGURE)
+                                        if (Param.MacroCoping == MacroCopingRadius.Tangent)
                                             ch.Y = ch.Y + dia;
                                     }
                                     else
@@ -158,13 +158,13 @@ namespace Jalvavel.Processes.Plm.Import
                                         // leaves Y unchanged.
                                         if (macro.GetFlange(CamConverter.GetProfileSection(cam.Shape.Category).Item1) == "N")
                                         {
-                                            if (cam.Shape.Category == Profile_Category.HSS_Square || cam.Shape.Category == Profile_Category.HSS_Rectangular)
+                                            if (cam.Shape.Category == Profile_Category.SHS || cam.Shape.Category == Profile_Category.RHS)
                                             {
                                                 ch.Y = ch.Y - (cam.Shape.H - mac.b);
                                                 // For hollow sections, the second character of the
-                                                // name picks the sign of the FIGURE offset. This
+                                                // name picks the sign of the Tangent offset. This
                                                 // needs a name of at least 2 characters.
-                                                if (Param.MacroCoping == MacroCopingRadius.FIGURE)
+                                                if (Param.MacroCoping == MacroCopingRadius.Tangent)
                                                     if (mac.nom[1] == 'C')
                                                         ch.Y = ch.Y - dia;
                                                     else
@@ -173,7 +173,7 @@ namespace Jalvavel.Processes.Plm.Import
                                             else
                                             {
                                                 ch.Y = ch.Y - (mac.b);
-                                                if (Param.MacroCoping == MacroCopingRadius.FIGURE)
+                                                if (Param.MacroCoping == MacroCopingRadius.Tangent)
                                                     ch.Y = ch.Y + dia;
                                             }
                                         }
@@ -181,10 +181,10 @@ namespace Jalvavel.Processes.Plm.Import
                                         {
                                             if (macro.GetFlange(CamConverter.GetProfileSection(cam.Shape.Category).Item1) == "T")
                                             {
-                                                if (cam.Shape.Category == Profile_Category.HSS_Square || cam.Shape.Category == Profile_Category.HSS_Rectangular)
+                                                if (cam.Shape.Category == Profile_Category.SHS || cam.Shape.Category == Profile_Category.RHS)
                                                 {
                                                     ch.Y = ch.Y - (mac.b);
-                                                    if (Param.MacroCoping == MacroCopingRadius.FIGURE)
+                                                    if (Param.MacroCoping == MacroCopingRadius.Tangent)
                                                         if (mac.nom[1] == 'C')
                                                             ch.Y = ch.Y + dia;
                                                         else
@@ -193,7 +193,7 @@ namespace Jalvavel.Processes.Plm.Import
                                                 else
                                                 {
                                                     ch.Y = ch.Y - (cam.Shape.H - mac.b);
-                                                    if (Param.MacroCoping == MacroCopingRadius.FIGURE)
+                                                    if (Param.MacroCoping == MacroCopingRadius.Tangent)
                                                         ch.Y = ch.Y - dia;
                                                 }
                                             }
@@ -210,12 +210,12 @@ namespace Jalvavel.Processes.Plm.Import
                                     {
                                         // For these categories, side B is measured from the full
                                         // width B. For example, B=200 and b=40 give Z=160, or 170
-                                        // in FIGURE mode with dia=10.
-                                        if (cam.Shape.Category == Profile_Category.HSS_Square || cam.Shape.Category == Profile_Category.HSS_Rectangular
+                                        // in Tangent mode with dia=10.
+                                        if (cam.Shape.Category == Profile_Category.SHS || cam.Shape.Category == Profile_Category.RHS
                                             || cam.Shape.Category == Profile_Category.WF || cam.Shape.Category == Profile_Category.C || cam.Shape.Category == Profile_Category.Angle)
                                         {
                                             ch.Z = cam.Shape.B - mac.b;
-                                            if (Param.MacroCoping == MacroCopingRadius.FIGURE)
+                                            if (Param.MacroCoping == MacroCopingRadius.Tangent)
                                                 ch.Z = ch.Z + dia;
                                         }
                                         else
@@ -223,24 +223,24 @@ namespace Jalvavel.Processes.Plm.Import
                                             // For other categories, side B is a negative offset
                                             // from the reference.
                                             ch.Z = -mac.b;
-                                            if (Param.MacroCoping == MacroCopingRadius.FIGURE)
+                                            if (Param.MacroCoping == MacroCopingRadius.Tangent)
                                                 ch.Z = ch.Z - dia;
                                         }
                                     }
                                     else
                                     if (mac.nom[2] == 'A')
                                     {
-                                        if (cam.Shape.Category == Profile_Category.HSS_Square || cam.Shape.Category == Profile_Category.HSS_Rectangular
+                                        if (cam.Shape.Category == Profile_Category.SHS || cam.Shape.Category == Profile_Category.RHS
                                             || cam.Shape.Category == Profile_Category.WF || cam.Shape.Category == Profile_Category.C || cam.Shape.Category == Profile_Category.Angle)
                                         {
                                             ch.Z = -mac.b;
-                                            if (Param.MacroCoping == MacroCopingRadius.FIGURE)
+                                            if (Param.MacroCoping == MacroCopingRadius.Tangent)
                                                 ch.Z = ch.Z - dia;
                                         }
                                         else
                                         {
                                             ch.Z = mac.b;
-                                            if (Param.MacroCoping == MacroCopingRadius.FIGURE)
+                                            if (Param.MacroCoping == MacroCopingRadius.Tangent)
                                                 ch.Z = ch.Z + dia;
                                         }
                                     }
@@ -337,7 +337,7 @@ namespace Jalvavel.Processes.Plm.Import
         /// <param name="cam"></param>
         private void SetPercageRef(CCam cam)
         {
-            if (cam != null && cam.type == CamEntitee.PROFIL_CN)
+            if (cam != null && cam.type == CamEntitee.Profile)
 
             {
                 // The solicitation header holds the Origine code as text. If it is empty, cannot
@@ -370,7 +370,7 @@ namespace Jalvavel.Processes.Plm.Import
                                 {
                                     // Only coordinate-change GUIDs carry a frame matrix. Other
                                     // GUID types are ignored.
-                                    List<CamGuid> myGuidListChang = myGuidList.Where(g => g.Type == ValvoNia.Cad.Cam.Blocs.CamGuidType.CHANGEMENT_REPERE).ToList();
+                                    List<CamGuid> myGuidListChang = myGuidList.Where(g => g.Type == ValvoNia.Cad.Cam.Blocs.CamGuidType.MATRIX).ToList();
                                     if (myGuidListChang != null && myGuidListChang.Count > 0)
                                         foreach (var repere in myGuidListChang)
                                         {
@@ -398,7 +398,7 @@ namespace Jalvavel.Processes.Plm.Import
                                                 Rotation3D rotation = Trans3D.Rotation;
                                                 if (rotation != null)
                                                 {
-                                                    myenumtype = SetMyenumType(myenumtype.Value, rotation, 0.01);
+                                                    myenumtype = GetOriginForWing(myenumtype.Value, rotation, 0.01);
                                                 }
                                             }
                                         }
@@ -512,7 +512,7 @@ namespace Jalvavel.Processes.Plm.Import
                 {
                     // Round hollow sections and the LSTEEL and PSTEEL categories get no probing
                     // holes.
-                    if (cam.Shape.Category != Profile_Category.HSS_Round && cam.Shape.Category != Profile_Category.LSTEEL && cam.Shape.Category != Profile_Category.PSTEEL)
+                    if (cam.Shape.Category != Profile_Category.RD_TUBE && cam.Shape.Category != Profile_Category.LSTEEL && cam.Shape.Category != Profile_Category.PSTEEL)
                         SetHolePosition(cam);
                 }
 

@@ -44,7 +44,7 @@ namespace Jalvavel.Processes.Plm.Import {
                 postam.initialise_postcam(true, false);
                 for (int i = 0; (i < a.Hole.Count); i++) {
                     CamHole cho = a.Hole[i];
-                    if ((cho.Type == CamHoleType.orientation)) {
+                    if ((cho.Type == CamHoleType.P_OBLONG)) {
                         // Folds V1 into (-90, 90]; a slot axis at 270 degrees is the same line as
                         // at 90, so only the direction mod 180 matters.
                         while (cho.V1 <= -90) {
@@ -83,8 +83,8 @@ namespace Jalvavel.Processes.Plm.Import {
                             continue;
                         }
                         for (int j = (a.Hole.Count - 1); (j >= 0); j--) {
-                            if ((((a.Hole[j].Type == CamHoleType.percage) 
-                                        || (a.Hole[j].Type == CamHoleType.lamage)) 
+                            if ((((a.Hole[j].Type == CamHoleType.P_PERCAGE) 
+                                        || (a.Hole[j].Type == CamHoleType.P_LAMAGE)) 
                                         || (a.Hole[j].Type == CamHoleType.oublie))) {
                                 if (((cho.Dia == a.Hole[j].Dia) 
                                             && (cho.niv == a.Hole[j].niv))) {
@@ -167,7 +167,7 @@ namespace Jalvavel.Processes.Plm.Import {
                                         break;
                                     case ValvoNia.Cad.Cam.Niveau.AME_ARRIERE:
                                         if ((a.Shape.Category 
-                                                    == Profile_Category.Omega)) {
+                                                    == Profile_Category.OMEGA)) {
                                             // For Omega the second web level spans B plus twice (C
                                             // - A).
                                             lg = (postam.Shape.B 
@@ -259,7 +259,7 @@ namespace Jalvavel.Processes.Plm.Import {
                     prodString3 = a.ReadHead("");
                     prodString4 = null;
                     import.GetProjectConversionInfos(ref prodString1, ref prodString2, ref prodString3, ref prodString4);
-                    ivp.Add(prodString1 
+                    listPartHoleError.Add(prodString1 
                                 + ("§" 
                                 + a.ReadHead("posgam")));
                 }
@@ -275,13 +275,13 @@ namespace Jalvavel.Processes.Plm.Import {
                     prodString3 = a.ReadHead("");
                     prodString4 = null;
                     import.GetProjectConversionInfos(ref prodString1, ref prodString2, ref prodString3, ref prodString4);
-                    ivq.Add(prodString1 
+                    listPartMarkError.Add(prodString1 
                                 + ("§" 
                                 + a.ReadHead("posgam")));
                 }
                 // Inch diameters are snapped to a fraction set by NbUnitRnd; blocking holes keep
                 // their exact value.
-                if (a.Shape.Unit == Unite.inches) {
+                if (a.Shape.Unit == Unite.Inch) {
                     for (int i = 0; (i < a.Hole.Count); i++) {
                         if ((a.Hole[i].Type != CamHoleType.blocage)) {
                             double dia = a.Hole[i].Dia;
@@ -330,7 +330,7 @@ namespace Jalvavel.Processes.Plm.Import {
                             prodString3 = a.ReadHead("");
                             prodString4 = null;
                             import.GetProjectConversionInfos(ref prodString1, ref prodString2, ref prodString3, ref prodString4);
-                            ivp.Add(prodString1 
+                            listPartHoleError.Add(prodString1 
                                         + ("§" 
                                         + a.ReadHead("posgam")));
                         }
@@ -350,7 +350,7 @@ namespace Jalvavel.Processes.Plm.Import {
             List<CamMark> marks = a.Mark;
             if (((marks != null) && (marks.Count > 0))) {
                 for (int i = 0; (i < a.Mark.Count); i++) {
-                    if ((a.Mark[i].Process == MarkProcess.undefined)) {
+                    if ((a.Mark[i].Process == MarkProcess.Undefined)) {
                         a.Mark[i].Process = (MarkProcess)ValvoNia.Base.Param.MarkingTechnology;
                     }
                 }
@@ -358,7 +358,7 @@ namespace Jalvavel.Processes.Plm.Import {
             List<CamPath> scribings = a.Scribing;
             if (((scribings != null) && (scribings.Count > 0))) {
                 for (int i = 0; (i < a.Scribing.Count); i++) {
-                    if ((a.Scribing[i].ScribingProcess == ScribingProcess.undefined)) {
+                    if ((a.Scribing[i].ScribingProcess == ScribingProcess.Undefined)) {
                         a.Scribing[i].ScribingProcess = (ScribingProcess)ValvoNia.Base.Param.ScribingTechnology;
                     }
                 }
@@ -407,7 +407,7 @@ namespace Jalvavel.Processes.Plm.Import {
                     string drillType = a.ReadHead("tou", 31, true);
                     if ((string.IsNullOrWhiteSpace(drillType) != true)
                                 && (bradavanPartTypeKey != null)) {
-                        Base_Key bk0 = bradavanPartTypeKey.Find(w => (w.Name == drillType));
+                        Base_Key bk0 = bradavanPartTypeKey.Find(w => (w.NAM == drillType));
                         if ((bk0 != null)) {
                             partTypeId = bk0.ID;
                         }
@@ -418,12 +418,12 @@ namespace Jalvavel.Processes.Plm.Import {
                     ProbingAssign pao0 = null;
                     if ((partTypeId >= 0)) {
                         // Probing options are loaded on first use and cached in ivr.
-                        if ((this.ivr == null)) {
-                            this.ivr =
+                        if ((this.probingAssignOptions == null)) {
+                            this.probingAssignOptions =
                                         ProbingAssignOptions.LoadFromCurrentCompany();
                         }
-                        if ((this.ivr != null)) {
-                            pao0 = this.ivr[partTypeId];
+                        if ((this.probingAssignOptions != null)) {
+                            pao0 = this.probingAssignOptions[partTypeId];
                         }
                     }
                     // Without an assignment for this id the beam keeps its references and only a

@@ -74,7 +74,7 @@ namespace Jalvavel.Processes.Plm.Import
 
 			AddLogMessage(LogHeaderPrefix + ValvoNia.Base.Traduction.TradWord(ImportStartKey) + CBTR.Import.SUPER_BOTTOM1 + Environment.NewLine);
 
-			CCam k = new CCam(Path.Combine(Variables.TempDirectory, Variables.TempImportCamFileName));
+			CCam k = new CCam(Path.Combine(ValvoNia.Base.Variables.TempDirectory, ValvoNia.Base.Variables.TempImportCamFileName));
 			k.Encoder = import.Encoder;
 			int total_Passages = k.Compte_Entites();
 			int total;
@@ -121,7 +121,7 @@ namespace Jalvavel.Processes.Plm.Import
 					// created here.
 					while (k.LitNextEntite())
 					{
-						if (k.type == CamEntitee.Affaire || k.type == CamEntitee.Fabrication)
+						if (k.type == CamEntitee.CAM_PIECE || k.type == CamEntitee.CAM_BOLT)
 						{
 							if (import.DrawingDispatching)
 							{
@@ -175,9 +175,9 @@ namespace Jalvavel.Processes.Plm.Import
 								}
 							}
 
-							if (k.type == CamEntitee.Affaire && bPARAM_IMPOPTSALIAGE)
+							if (k.type == CamEntitee.CAM_PIECE && bPARAM_IMPOPTSALIAGE)
 							{
-								if (k.Shape.Category == Profile_Category.Plaque || k.Shape.Category == Profile_Category.ToleLarge || k.Shape.Category == Profile_Category.Grillage)
+								if (k.Shape.Category == Profile_Category.Q || k.Shape.Category == Profile_Category.Angle || k.Shape.Category == Profile_Category.S)
 								{
 									// sauvegarde des profils de B1
 									if (bradavanProfileUnit == null) bradavanProfileUnit = new ImportManager.SelectProfileUnitList();
@@ -190,23 +190,23 @@ namespace Jalvavel.Processes.Plm.Import
 										List<double> pExce = new List<double>();
 										switch (k.Shape.Category)
 										{
-											case Profile_Category.ToleLarge:
+											case Profile_Category.Angle:
 												pExce.Add(k.Shape.A);
 												pExce.Add(k.Shape.E);
-												bradavanProfileUnit.Add(new ImportManager.SelectProfileUnit(lab, Profile_Category.ToleLarge, pExce));
+												bradavanProfileUnit.Add(new ImportManager.SelectProfileUnit(lab, Profile_Category.Angle, pExce));
 
 												break;
-											case Profile_Category.Grillage:
+											case Profile_Category.S:
 												pExce.Add(k.Shape.H);
 												pExce.Add(k.Shape.B);
 												pExce.Add(k.Shape.A);
 												pExce.Add(k.Shape.E);
-												bradavanProfileUnit.Add(new ImportManager.SelectProfileUnit(lab, Profile_Category.Grillage, pExce));
+												bradavanProfileUnit.Add(new ImportManager.SelectProfileUnit(lab, Profile_Category.S, pExce));
 
 												break;
-											case Profile_Category.Plaque:
+											case Profile_Category.Q:
 												pExce.Add(k.Shape.A);
-												bradavanProfileUnit.Add(new ImportManager.SelectProfileUnit(lab, Profile_Category.Plaque, pExce));
+												bradavanProfileUnit.Add(new ImportManager.SelectProfileUnit(lab, Profile_Category.Q, pExce));
 												break;
 
 										}
@@ -255,7 +255,7 @@ namespace Jalvavel.Processes.Plm.Import
 				{
                     // Computed before the import loop so that assembly tooling lookups during the
                     // pass see the company's correspondence setting.
-                    haveUsiCorAssembly = NormeLin.Base.Tooling.Tooling_Factory.GetToolingForCorrespondance(CurrentCompany.ID, Usinage.ImportCorrespondance) > -1;
+                    haveUsiCorAssembly = NormeLin.Base.Tooling.Tooling_Factory.GetToolingForCorrespondance(CurrentCompany.ID, ValvoNia.Base.Enums.Usinage.Assemblage) > -1;
 
                     // Holds the project of the last Affaire or Fabrication entity. The
                     // Ordonnancement branch does not use it and addresses the project by its
@@ -266,7 +266,7 @@ namespace Jalvavel.Processes.Plm.Import
 					{
 						switch (k.type)
 						{
-							case CamEntitee.Affaire:
+							case CamEntitee.CAM_PIECE:
 								affaire = k.ReadHead(EntitePiece.Cctapp, 31, true).Trim().Replace(',', '_');
 								client = k.ReadHead(CCam.iCustomer, 60, true).Trim();
 								// Kept untrimmed and unconverted so that it can serve as the
@@ -287,31 +287,31 @@ namespace Jalvavel.Processes.Plm.Import
 								if (affaire != String.Empty)
 								{
 									projectIUserevue = AddProject(matherial, affaire, oldAffaire, k);
-									AddContractSafety(projectIUserevue, affaire, piece, k);
+									_manageDrawing(projectIUserevue, affaire, piece, k);
 
 									assembly = k.ReadHead(CCam.iAssembly, 31, true).Trim().Replace(',', '_');
 
 									profil = k.ReadHead(EntitePiece.Cctpro, 31, true).Trim().Replace(',', '_');
 									if (string.IsNullOrEmpty(assembly)) assembly = CBTR.Import.UndefinedLabelForSegmentIsEmpty;
 
-									AddAssembly(projectIUserevue, affaire, assembly, profil, k);
+									_manageAssembly(projectIUserevue, affaire, assembly, profil, k);
                                     // The matrix of this part, if any, is passed to
-                                    // AddSetMatrixHead below, so this call must come first.
+                                    // SetProjectKeyAss below, so this call must come first.
                                     Part_Import oPartWeave = AddPartForWeave(projectIUserevue, affaire, profil, k, bradavanProfileUnit);
                                     
                                     Matrix matrix = null;
                                     if (oPartWeave != null)
                                         matrix = oPartWeave.Matrix;
 
-                                    AddAssemblyContract(projectIUserevue, affaire, piece, assembly, k);
+                                    SetProjectKeyDwg(projectIUserevue, affaire, piece, assembly, k);
 									ParcoursCamAssemblyTool(projectIUserevue, affaire, assembly, k);
                                     //Ajout du poste SetMatrixHead
 
-                                    AddSetMatrixHead(projectIUserevue, affaire, piece, assembly, profil, k, matrix);
+                                    SetProjectKeyAss(projectIUserevue, affaire, piece, assembly, profil, k, matrix);
 
                                 }
 								break;
-							case CamEntitee.Ordonnancement:
+							case CamEntitee.CAM_JOB:
 								if (Param.bPhase)
 								{
 									affaire = k.ReadHead(EntitePiece.Ccgapp, 31, true).Trim();
@@ -320,14 +320,14 @@ namespace Jalvavel.Processes.Plm.Import
 									import.GetProjectConversionInfos(ref affaire, ref client, ref piece, ref matherial);
 									if (ident.Trim().Length > 0)
 									{
-										AddIdentPhase(affaire, ident, k);
+										SetJobs(affaire, ident, k);
 									}
 
-									AddCpt(affaire, cpt, k);
-									AddCptCritPhase(affaire, cpt, k.Job);
+									SetPhases(affaire, cpt, k);
+									SetJobdet(affaire, cpt, k.Job);
 								}
 								break;
-							case CamEntitee.Fabrication:
+							case CamEntitee.CAM_BOLT:
 								if (Param.GestionProduit && (k.ReadHead(EntitePiece.Gesgrille).Trim() != String.Empty || k.ReadHead(EntitePiece.Gesmpie).Trim() != String.Empty))
 								{
 									affaire = k.ReadHead(EntitePiece.Cctapp, 31, true).Trim().Replace(',', '_');
@@ -339,7 +339,7 @@ namespace Jalvavel.Processes.Plm.Import
 
 									if (affaire != String.Empty)
 									{
-										projectIUserevue = AddFabrication(matherial, affaire, oldAffaire, k);
+										projectIUserevue = ProjectHeader(matherial, affaire, oldAffaire, k);
 
 										// A weld without a drawing takes the drawing of the key
 										// drawing matching the project and assembly. When there is
@@ -347,7 +347,7 @@ namespace Jalvavel.Processes.Plm.Import
 										// attached to neither.
 										if (piece == String.Empty)
 										{
-											KeyDwg_Import keyDwg = projectIUserevue.BradavanKeyDwg.FirstOrDefault(dwg => dwg.COM_LAB == affaire && dwg.ASS_LAB == assembly);
+											KeyDwg_Import keyDwg = projectIUserevue.BradavanKeyDwg.FirstOrDefault(dwg => dwg.COM_NAM == affaire && dwg.ASS_NAM == assembly);
 											if (keyDwg != null)
 											{
 												piece = keyDwg.DWG_NAM;
@@ -358,7 +358,7 @@ namespace Jalvavel.Processes.Plm.Import
 											}
 										}
 
-										AddKeyDwg(projectIUserevue, affaire, piece);
+										DrawingHeader(projectIUserevue, affaire, piece);
 
 										// The counter is shared across all projects and never
 										// reset within this manager, which keeps weld labels
@@ -368,12 +368,12 @@ namespace Jalvavel.Processes.Plm.Import
 										if (!string.IsNullOrEmpty(assembly)) lab += "_" + assembly;
 										else if (!string.IsNullOrEmpty(piece)) lab += "_" + piece;
 
-										string sMacroId = GetMacroId(k).Replace(',', '_');
+										string sMacroId = Process_Sec(k).Replace(',', '_');
 
-										AddAssemblyWeld(projectIUserevue, affaire, piece, assembly, lab);
-										AddAssemblyWeldMacro(projectIUserevue, affaire, lab, sMacroId, k);
-										AddAssemblyWeldContract(projectIUserevue, affaire, piece, assembly, k);
-										AddBridadorAssemblyWeld(projectIUserevue, affaire, piece, assembly, lab, k);
+										AssemblyHeader(projectIUserevue, affaire, piece, assembly, lab);
+										PartHeader(projectIUserevue, affaire, lab, sMacroId, k);
+										KeyDwgHeader(projectIUserevue, affaire, piece, assembly, k);
+										AssemblyItemHeader(projectIUserevue, affaire, piece, assembly, lab, k);
 
 									}
 								}
@@ -477,11 +477,11 @@ namespace Jalvavel.Processes.Plm.Import
 				if (string.IsNullOrEmpty(oProject.COM_SRC) && !string.IsNullOrEmpty(sOldAffaire)) oProject.COM_SRC = sOldAffaire;
 
 				import.BradavanProject.Add(oProject);
-				AddMachine(oProject.COM_MAT, camFile);
+				_manageMaterial(oProject.COM_MAT, camFile);
 				AddTreatment(oProject.COM_TRT, camFile);
-				AddPaint(oProject.COM_PNT, camFile);
-				AddClient(oProject.COM_CLI, camFile);
-				AddProjectType(oProject.COM_TYP_ID, camFile);
+				_managePainting(oProject.COM_PNT, camFile);
+				SetCustomer(oProject.COM_CLI, camFile);
+				_manageTypology(oProject.COM_TYP_ID, camFile);
 				AddCategorie(oProject.COM_CAT_ID, camFile, Category_Import.CategoryDestination.Project);
 				import.AddBridadorProjectRow(oProject);
 

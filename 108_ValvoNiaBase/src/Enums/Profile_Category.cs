@@ -883,5 +883,14 @@ namespace ValvoNia.Base.Enums
         Pallet = 688,
         EEP = 689,
         PLANE = 690,
+        // Other-version categories that 082's CamProjectImportManager (.5, .6, .8: coping holes, probing, the hole bound check, DSTV
+        // stiffeners) names; no part gives their values (chosen).
+        WF = 691,
+        WS = 692,
+        PSTEEL = 693,
+        LSTEEL = 694,
+        _01_3_PNO = 695,
+        _01_4_PNA = 696,
+        fer_marque_cadre = 697,
     }
 }

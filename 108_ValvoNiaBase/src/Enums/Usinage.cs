@@ -328,6 +328,9 @@ namespace ValvoNia.Base.Enums
         // Other-version machining whose workstations 082's InitializeMacrosFromWorkstationsProcess imports macro files for; own value (chosen).
         COR,
         // Other-version correspondence: the CAM machinings 082's Part_Import keeps when a CAM file's com_std is not 3; own value (chosen).
-        cam
+        cam,
+        // Other-version correspondence 082's ProjectImportManagerBase looks a company's tooling up by before it counts welded assemblies
+        // (roller); own value (chosen).
+        Roller
     }
 }

@@ -61,7 +61,7 @@ namespace ValvoNia.Cad.Cam
         /// The CAM level of a part face: the reverse of CamHelper.GetPlane(Niveau). Faces with no
         /// level give UNKNOW.
         /// </summary>
-        private static Niveau GetPlane(PartPlane plane)
+        public static Niveau GetPlane(PartPlane plane)
         {
             switch (plane)
             {

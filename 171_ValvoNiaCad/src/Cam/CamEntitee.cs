@@ -69,5 +69,9 @@ namespace ValvoNia.Cad.Cam {
         Blank = 286, // chosen
         // Other-version member: the tube CAM that 082's ReplaceMaterialProcess regenerates from the new profile; own value.
         tube = 287, // chosen
+        // Other-version member: the entity type whose scribing and lead-cut paths 082's PartToolingsChecker rewrites in fix mode; own value.
+        Flex = 288, // chosen
+        // Other-version member that 082's CamProjectImportManager (.7 AddUnknownBlockIfAny, the origin-corrector entity) names; own value (chosen).
+        ORIGINE = 289,
     }
 }

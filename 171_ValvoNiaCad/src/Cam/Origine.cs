@@ -22,5 +22,30 @@ namespace ValvoNia.Cad.Cam {
         bas = 102, // chosen
         // Other-version member that 116's Tecnometal import gives its angles' origin; own value.
         Inline = 103, // chosen
+
+        // Other-version solicitation types and origin planes that 082's CamProjectImportManager (.6 SetPercageRef, .7 GetOriginForWing)
+        // names; no part gives their values (chosen).
+        AUCUNE = 104,
+        PercMonteeEnHaut = 105,
+        PercDeValeur = 106,
+        AileHaut = 107,
+        ailedroite = 108,
+        ailedroiteasymetrique = 109,
+        ailegauche = 110,
+        ailegaucheasymetrique = 111,
+        AileBas = 112,
+        ailebasasymetrique = 113,
+        AileHauteGauSupDr = 114,
+        AileHauteGauInfDr = 115,
+        Nervure = 116,
+        PLAN_YZ_AV = 117,
+        PLAN_YZ_BAS = 118,
+        PLAN_YZ_ARR = 119,
+        PLAN_XY_HAUT = 120,
+        PLAN_XY_FOND = 121,
+        SURFACE_XY_HAUT = 122,
+        SURFACE_XY_FOND = 123,
+        SURFACE_YZ_AV = 124,
+        SURFACE_YZ_ARR = 125,
     }
 }

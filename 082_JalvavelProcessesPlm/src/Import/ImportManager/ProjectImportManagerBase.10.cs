@@ -40,7 +40,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
 			DataTable dtKeyAssGuid = KeyAss_Guid.GetTable();
 			// The Status column exists only on this working copy, so existing GUID rows can be
 			// marked as matched during the run.
-			dtKeyAssGuid.Columns.Add(new DataColumn(NormeLin.Plm.Import.Bridador_KeyAss_GuidTable.Bridador_KeyAss_GuidColumn.Status.ToString(), typeof(string)));
+			dtKeyAssGuid.Columns.Add(new DataColumn(StatusColumn, typeof(string)));
 			KeyAss_Guid_Row keyAssGuidRow = null;
 			bridadorKeyAssGuidTable = Bridador_KeyAss_Guid_Factory.GetTblEmpty();
 			BeginStep("");
@@ -81,7 +81,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
 						// otherwise every row for the drawing becomes a candidate.
 						if (arrRows.Length == 1)
 						{
-							bradavanKeyDwgId = new List<int> { arrRows[0].ToInt32(KeyDwg_ItemTable.KeyDwg_ItemColumn.KeyRI_ID) };
+							bradavanKeyDwgId = new List<int> { arrRows[0][KeyDwg_Item_Table.Description.Fields.KEYDI_ID].ToInt32(0) };
 						}
 						else
 						{
@@ -89,7 +89,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
 							bradavanKeyDwgId = new List<int>();
 							for (int i = 0; i < arrRows2.Length; i++)
 							{
-								bradavanKeyDwgId.Add(arrRows2[i].ToInt32(KeyDwg_ItemTable.KeyDwg_ItemColumn.KeyRI_ID));
+								bradavanKeyDwgId.Add(arrRows2[i][KeyDwg_Item_Table.Description.Fields.KEYDI_ID].ToInt32(0));
 							}
 						}
 						// First try: an existing GUID row with the same piece external GUID,
@@ -122,7 +122,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
 								{
 									if (itemKeyAssGuid.MAT.IsNullOrDbNull() && arrPceGuid[ipceguid]["KEYRI_MAT"].IsNullOrDbNull())
 									{
-										nKEYRI_ID = arrPceGuid[ipceguid].ToInt32(KeyAss_ItemTable.KeyAss_ItemColumn.KeyRI_ID);
+										nKEYRI_ID = arrPceGuid[ipceguid][KeyAss_Item_Table.Description.Fields.KEYRI_ID].ToInt32(0);
 										foreach (var KeyDwgId in bradavanKeyDwgId)
 										{
 											// Takes the first candidate drawing key not yet paired
@@ -152,7 +152,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
 											// imported one.
 											if (Matrix.Deserialize(sKEYRI_MAT) == Matrix.Deserialize(sMAT))
 											{
-												nKEYRI_ID = arrPceGuid[ipceguid].ToInt32(KeyAss_ItemTable.KeyAss_ItemColumn.KeyRI_ID);
+												nKEYRI_ID = arrPceGuid[ipceguid][KeyAss_Item_Table.Description.Fields.KEYRI_ID].ToInt32(0);
 												foreach (var KeyDwgId in bradavanKeyDwgId)
 												{
 													if (dicKeyRootImport.ContainsKey(KeyDwgId) == false || dicKeyRootImport[KeyDwgId].Contains(nKEYRI_ID) == false)
@@ -194,7 +194,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
 						// the import.
 						if (drExtGuidComp != null)
 						{
-							drExtGuidComp[NormeLin.Plm.Import.Bridador_KeyAss_GuidTable.Bridador_KeyAss_GuidColumn.Status.ToString()] = "LOAD";
+							drExtGuidComp[StatusColumn] = "LOAD";
 							keyAssGuidRow = (KeyAss_Guid_Row)drExtGuidComp.ToSpRow();
 						}
 					}
@@ -226,7 +226,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
 						// The imported piece GUID is set before the comparison, so a different
 						// piece GUID makes the link count as changed.
 						keyAssGuidRow.KEYRG_GUID_EXT = itemKeyAssGuid.PCE_GUID_EXT;
-						if (IsKeyAssEqual(keyAssGuidRow))
+						if (!HasChanged(keyAssGuidRow))
 						{
 							spKeyAssGuidRootImport.BOO_ADD = 0;
 							counter2++;

@@ -22,7 +22,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
         /// </summary>
         private bool TreatMaterials()
         {
-            Log.WriteLog(LogEventType.LogWinForm, "TreatMaterials() - Début");
+            Log.WriteLog(LogEventType.Info, "TreatMaterials() - Début");
 
             bool isNewMat = false;
 
@@ -33,7 +33,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
 
             //Sampler la liste du material au niveau de la connectivité 
             //pour savoir si le matériau est autorisé
-            SampleData("Material");
+            BeginStep("Material");
 
             if (importFillingManager.BradavanMaterial.Count > 0)
             {
@@ -78,13 +78,13 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
                     {
                         jol.Add(new Base_Key(iMaterial.MAT_NAM, (int)row.MAT_ID, iMaterial.Metadata));
                     }
-                    ProcessEvents(DbTables.T_MATERIAL_MAT);
+                    IgnoreData_Import_ValidRowEvent(Ctes.Material);
                 }
                 if (bradavanMatMaterialStrict.Count > 0)
                 {
                     // When the conflict review returns false, the method exits before any save, so
                     // nothing from this pass is written.
-                    if (!OpenConflictList(bradavanMatMaterialStrict))
+                    if (!SetMaterialStrict(bradavanMatMaterialStrict))
                     {
                         return false;
                     }
@@ -113,7 +113,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
                     }
 
                     // This runs before the loop that reads counter7.
-                    LoadCurrentFamilies();
+                    counter7 = NormeLin.Base.Funct_Fam.Funct_Fam_Factory.FamilleSystemeBoulon();
 
                     if (Param.GestionProduit)
                     {
@@ -191,21 +191,21 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
                     // Distinct matters because the same ID can appear more than once, for example
                     // when a name is listed twice. This way each row's metadata is loaded once.
                     var bradavanIds = mergedMat.Select(pk => pk.ID).Distinct().ToList();
-                    var tMeta = MetaData_Factory.GetForRows(DbTables.T_MATERIAL_MAT, DbColumns.MAT_ID, bradavanIds);
+                    var tMeta = MetaData_Factory.GetForRows(Material_Table.Description.Name, Material_Table.Description.Fields.MAT_ID, bradavanIds);
 
                     foreach (var bloc in mergedMat)
                     {
                         // Metadata already marked Processed is not written again.
                         foreach (var meta in bloc.Metadata.Where(mm => !mm.Processed))
                         {
-                            CreateMetaDataRow(tMeta, meta, DbTables.T_MATERIAL_MAT, DbColumns.MAT_ID, bloc.ID);
+                            SetMetadata(tMeta, meta, Material_Table.Description.Name, Material_Table.Description.Fields.MAT_ID, bloc.ID);
                         }
                     }
                     tMeta.FactorySave(true);
                 }
             }
 
-            Log.WriteLog(LogEventType.LogWinForm, "TreatMaterials() - Fin");
+            Log.WriteLog(LogEventType.Info, "TreatMaterials() - Fin");
 
             return true;
         }
@@ -215,7 +215,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
         /// </summary>
         private bool TreatTreatments()
         {
-            Log.WriteLog(LogEventType.LogWinForm, "TreatTreatments() - Début");
+            Log.WriteLog(LogEventType.Info, "TreatTreatments() - Début");
 
             bool isNewTrt = false;
 
@@ -224,7 +224,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
 
             var bradavanTrtTreatmentStrict = new SortableBindingList<Treatment_Strict>();
 
-            SampleData("Treatment");
+            BeginStep("Treatment");
 
             if (importFillingManager.BradavanTreatment.Count > 0)
             {
@@ -262,7 +262,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
                     {
                         jom.Add(new Base_Key(TreatmentElem.TRT_NOM, (int)row.TRT_ID, TreatmentElem.Metadata));
                     }
-                    ProcessEvents(DbTables.T_TREATMENT_TRT);
+                    IgnoreData_Import_ValidRowEvent(Ctes.Treatment);
                 }
                 // The treatment table is saved here only when no conflict list was needed. When
                 // one was shown and accepted, the save is skipped.
@@ -270,7 +270,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
                 {
                     // When the conflict review returns false, the method exits before any save, so
                     // nothing from this pass is written.
-                    if (!OpenConflictList(bradavanTrtTreatmentStrict))
+                    if (!SetTreatmentStrict(bradavanTrtTreatmentStrict))
                         return false;
                 }
                 else
@@ -287,7 +287,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
                     }
 
                     // This runs before the loop that reads counter7.
-                    LoadCurrentFamilies();
+                    counter7 = NormeLin.Base.Funct_Fam.Funct_Fam_Factory.FamilleSystemeBoulon();
 
                     for (int i = 0; i < jom.Count; i++)
                     {
@@ -328,13 +328,13 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
                 if (mergedTrt != null && mergedTrt.Count() > 0)
                 {
                     var bradavanIds = mergedTrt.Select(pk => pk.ID).Distinct().ToList();
-                    var tMeta = MetaData_Factory.GetForRows(DbTables.T_TREATMENT_TRT, DbColumns.TRT_ID, bradavanIds);
+                    var tMeta = MetaData_Factory.GetForRows(Treatment_Table.Description.Name, Treatment_Table.Description.Fields.TRT_ID, bradavanIds);
 
                     foreach (var bloc in mergedTrt)
                     {
                         foreach (var meta in bloc.Metadata.Where(mm => !mm.Processed))
                         {
-                            CreateMetaDataRow(tMeta, meta, DbTables.T_TREATMENT_TRT, DbColumns.TRT_ID, bloc.ID);
+                            SetMetadata(tMeta, meta, Treatment_Table.Description.Name, Treatment_Table.Description.Fields.TRT_ID, bloc.ID);
                         }
                     }
 
@@ -342,7 +342,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
                 }
             }
 
-            Log.WriteLog(LogEventType.LogWinForm, "TreatTreatments() - Fin");
+            Log.WriteLog(LogEventType.Info, "TreatTreatments() - Fin");
 
             return true;
         }

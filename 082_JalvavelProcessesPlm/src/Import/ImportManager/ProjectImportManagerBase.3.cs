@@ -293,7 +293,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
                     
                     // Assembly counts are built only when welds are managed and at least one
                     // roller tooling is defined for the current company.
-                    if (Param.Welds && Tooling_Factory.GetToolingForCorrespondance(CurrentCompany.ID, Usinage.Roller) > 0)
+                    if (Param.Welds && Tooling_Factory.GetToolingForCorrespondance(CurrentCompany.ID, ValvoNia.Base.Enums.Usinage.Roller) > 0)
                     {
                         OnCreateListAssemblyCount();
                     }

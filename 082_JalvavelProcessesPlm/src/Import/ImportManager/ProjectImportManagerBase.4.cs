@@ -70,7 +70,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
 
                             // Existing 3D data for these part IDs is deleted before the graphics
                             // table is loaded and new rows are added.
-                            NormeLin.Plm.Part.Part_Factory.DeleteRefresh3D(listeId, Cam3DUpdateToolingsSource.FromPartId);
+                            NormeLin.Plm.Part.Part_Factory.DeleteRefresh3D(listeId, Cam3DUpdateToolingsSource.Part);
 
                             PartGraphics_Table graphicsTable = NormeLin.Plm.PartGraphics.PartGraphics_Factory.GetFromParts(listeId);
 
@@ -83,7 +83,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
                                         // The database PCE_ID is matched against the imported
                                         // part's PartXmlId. Imported complex parts with no saved
                                         // row get no graphics.
-                                        var import1 = complexPartsFinal.Where(x => x.PCE_ID == part.PartXmlId).FirstOrDefault();
+                                        var import1 = complexPartsFinal.Where(x => x.COM_ID.ToInt32(0) == project.COM_ID && x.PCE_NAM.ToString() == part.PCE_NAM.ToString()).FirstOrDefault();
                                         if (import1 != null)
                                         {
                                             var graphicsRow = PartGraphics_Factory.GetDataRow(graphicsTable, import1, part.brepGeometries);
@@ -126,7 +126,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
         {
             Log.WriteLog(LogEventType.Info, "RecupParams ImportManager");
 
-            flag2 = Convert.ToInt32(Param_Factory.ValeurParam(ValvoNia.Base.Global.ParamMaitreOeuvre, 0)) == 1;
+            flag2 = Convert.ToInt32(Param_Factory.ValeurParam(ParamMaitreOeuvre, 0)) == 1;
 
             // The flag is true if any default automatic profile ID is configured.
             flag1 = (Param.DefaultPrfAutoPlateMetricId > 0 || Param.DefaultPrfAutoPlateImperialId > 0 ||
@@ -225,7 +225,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
         private int RecupAssemblyId(int ookey, string assemblyID)
         {
             Assembly_Row _assemblyRow = assemblyTable
-                .FindPrimaryKey(ookey, assemblyID, 0, "");
+                .FindPrimaryKey(ookey, assemblyID);
 
             if (_assemblyRow != null)
                 return Convert.ToInt32(_assemblyRow.ASS_ID);
@@ -302,7 +302,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
 
                 // The tooling lookup runs once per project inside the loop; its result does not
                 // depend on the project.
-                if (Param.Welds && Tooling_Factory.GetToolingForCorrespondance(CurrentCompany.ID, Usinage.Blockeur) > 0) // Cherche si un tooling existe pour la correspondance blocage
+                if (Param.Welds && Tooling_Factory.GetToolingForCorrespondance(CurrentCompany.ID, ValvoNia.Base.Enums.Usinage.Soudure) > 0) // Cherche si un tooling existe pour la correspondance blocage
                 {
                     addDico(Ctes.KeyGuidWeldHarmo, project.BradavanAssWeldGuid.Count);
                     addDico(Ctes.KeyWeldItem, project.BradavanAssWeld.Count);

@@ -41,7 +41,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
 
         private void Import_PostFilling()
         {
-            OnPostFilling(0, null);
+            ImportProgressChanged(0, null);
         }
 
         /// <summary>
@@ -50,7 +50,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
         /// </summary>
         private void Import_CalculateProgressEvent()
         {
-            counter8 = GetExpectedProcessCount();
+            counter8 = CalcTotalProgress();
             counter9 = 0;
             Import_PostFilling();
             ImportProgressChanged(0, string.Format("{0}", ValvoNia.Base.Traduction.TradWord("CalculateProgress")));
@@ -72,7 +72,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
             {
                 if (row.COM_ID != null && row.COM_ID != DBNull.Value)
                 {
-                    var asspri = Convert.ToInt32(IsMasterPart((int)row.COM_ID, naAssImport.ASS_PRI));
+                    var asspri = Convert.ToInt32(RecupPartId(Convert.ToInt32(row.COM_ID), Convert.ToString(naAssImport.ASS_PRI)));
                     if (asspri != 0)
                         row.ASS_PRI = asspri;
                     else
@@ -109,7 +109,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
                     partTrim = bridadorPartTable.FindPrimaryKey(naAssImport.COM_NAM, pce);
                     if (partTrim != null)
                     {
-                        var pceQty = Param.MasterAuto == Core.Base.Enums.PartMasterAuto.Always ? projectImport.GetKeyAssImport(projectImport.COM_NAM, naAssImport.ASS_NAM, pce).PCE_QTY : 0;                        
+                        var pceQty = Param.MasterAuto == Core.Base.Enums.PartMasterAuto.All ? projectImport.GetKeyAssImport(projectImport.COM_NAM, naAssImport.ASS_NAM, pce).PCE_QTY : 0;                        
                             PartObjectQtyWrapper pceQtyWrapper = new PartObjectQtyWrapper(partTrim, pceQty);
                             listPartUnivers.Add(pceQtyWrapper);
                     }
@@ -142,7 +142,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
                                     // candidate only when MasterAuto is Always. Its quantity comes
                                     // from the import key, or from the stored PCE_QTY (0 if
                                     // unreadable) when no key exists.
-                                    if (Param.MasterAuto == Core.Base.Enums.PartMasterAuto.Always)
+                                    if (Param.MasterAuto == Core.Base.Enums.PartMasterAuto.All)
                                     {
                                         KeyAss_Import ex = projectImport.GetKeyAssImport(projectImport.COM_NAM, naAssImport.ASS_NAM, dr["PCE_NAM"].ToString());
                                         if (ex != null)

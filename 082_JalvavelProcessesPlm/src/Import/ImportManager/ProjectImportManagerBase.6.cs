@@ -24,7 +24,6 @@ using VelviLor;
 using Jalvavel.Logic;
 using Jalvavel.Logic.Objects;
 using ZalneBex.Base;
-using ZalneBex.Core;
 using Jalvavel.Pni.Base;
 using Jalvavel.Processes.Base;
 using Jalvavel.Processes.Plm.Import.Objects;
@@ -47,7 +46,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
         private void importCad()
         {
             Log.WriteLog(LogEventType.Information, "start import project cad", "", "");
-            UnitConverter unitConvert = new UnitConverter(2, DecimalSeparator.Comma, Unite.Milli, MeasurementType.Metric);
+            UnitConverter unitConvert = new UnitConverter(2, DecimalSeparator.Comma, Unite.Millimeter, MeasurementType.Metric);
 
             jrm = new HashSet<string>();
 
@@ -133,7 +132,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
                             // is imported, and later ones are logged as duplicates and skipped.
                             if ((bridadorPartTable.FindPrimaryKey(pi.COM_NAM, pi.PCE_NAM) != null))
                             {
-                                WriteDoubleLog("start import project cad");
+                                IgnoreData_Import_ValidRowEvent(Ctes.Part);
                                 continue;
 
                             }
@@ -149,7 +148,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
                     if (pr == null)
                     {
                         Bridador_Part_Row add_ptr = new Bridador_Part_Row(bridadorPartTable.GetTable());
-                        CreatePartImportToBridadorPart(pi, bridadorPartTable, add_ptr, prjId, true, null, null);
+                        FillBridadorPart(pi, bridadorPartTable, add_ptr, prjId, true, null, null);
                         add_ptr.BOO_ADD = 1;
                         needRefresh3D = true;
                         if (Param.GestionRevision && bradavanProjectUpdate.IndexOf(add_ptr.COM_NAM.ToString().Trim()) == -1)
@@ -163,7 +162,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
                         pr.SuspendManagerUpdating = true;
                         Bridador_Part_Row lp_ptr = new Bridador_Part_Row(bridadorPartTable.GetTable());
                         lp_ptr.PCE_ID = pr.PCE_ID;
-                        CreatePartImportToBridadorPart(pi, bridadorPartTable, lp_ptr, prjId, false, null, null);
+                        FillBridadorPart(pi, bridadorPartTable, lp_ptr, prjId, false, null, null);
                         // When the import did not read the stock value, the value already in the
                         // database is carried over, so it is not blanked.
                         if (!pi.PceDorrevikRead)
@@ -176,11 +175,11 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
                         lp_ptr.PCE_REV = pr.PCE_REV;
 
                         lp_ptr.SetInPartRow(pr);
-                        if (UpdateBridador_Part_Import(pr))
+                        if (HasChanged(pr))
                         {
                             // Only a change to the revision field queues the part for shipping.
                             // The shipping manager is created lazily, on the first such part.
-                            if (ModuleManager.Manager.HaveModule(Features.ShippingManagement) && partTable.IsFieldUpdate(pr.DataRow, CoreField.PCE_REV.ToString()))
+                            if (ModuleManager.Manager.HaveModule(Features.ShippingManagement) && partTable.IsFieldUpdate(pr.DataRow, "PCE_REV"))
                             {
                                 if (shipInteractionManager1 == null)
                                     shipInteractionManager1 = new ShipInteractionManager(Level.Part);
@@ -243,12 +242,12 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
                                     // Unchanged parts still get a node attached, but with no diff.
                                     if (isUpdated)
                                     {
-                                        vElementUpdated.StateNode = StateNode.UpdatedDomainOptionnel;
+                                        vElementUpdated.StateNode = StateNode.Update;
 
-                                        ElementCompare(vPartNode, vElementUpdated, "PRF");
-                                        ElementCompare(vPartNode, vElementUpdated, "LEN");
-                                        ElementCompare(vPartNode, vElementUpdated, "WDT");
-                                        ElementCompare(vPartNode, vElementUpdated, "MAT");
+                                        LogMatchingResultEvent(vPartNode, vElementUpdated, "PRF");
+                                        LogMatchingResultEvent(vPartNode, vElementUpdated, "LEN");
+                                        LogMatchingResultEvent(vPartNode, vElementUpdated, "WDT");
+                                        LogMatchingResultEvent(vPartNode, vElementUpdated, "MAT");
                                     }
                                     vPartNode.ElementAttached = vElementUpdated;
                                 }
@@ -266,7 +265,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
                     }
 
 
-                    WriteDoubleLog("start import project cad");
+                    IgnoreData_Import_ValidRowEvent(Ctes.Part);
                 }
                 // hasBolt is never reset between projects. After the first project with fasteners,
                 // every later project is regrouped as well.
@@ -346,7 +345,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
                 }
             }
 
-            importFasteners(lp_PartToUpdate);
+            AddTemplatedParts(lp_PartToUpdate);
 
             // All landing rows, whether added, updated or unchanged, are saved in a single bulk
             // write after the fasteners are handled.
@@ -354,7 +353,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
 
 
 
-            writeStatistics();
+            Import_FillingEvent();
             Log.WriteLog(LogEventType.Information, "finish import project cad", "", "");
 
         }

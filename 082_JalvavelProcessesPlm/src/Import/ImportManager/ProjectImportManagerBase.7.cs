@@ -7,6 +7,7 @@ using ValvoNia.Base.Extensions;
 using NormeLin;
 using NormeLin.Base.Profile;
 using NormeLin.Plm.Import.Bridador_Part;
+using NormeLin.Plm.Import.Bridador_Part_Pb_Suivi;
 using NormeLin.Plm.Part;
 using Jalvavel.Processes.Plm.Import.Objects;
 

@@ -32,13 +32,13 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
     {
 		private KeyAss_Item_Table InsertKeyAssItemForRecursivityProject(KeyAss_Guid_Table KeyAssGuidTable)
 		{
-			KeyAss_Table KeyAssTableFind = KeyAss_Factory.GetForImport(IDLoad);
+			KeyAss_Table KeyAssTableFind = KeyAss_Factory.GetForImport(noImport);
 			KeyAssTableFind.SetPrimaryKey(new string[]
 			{
 								global::abc.lch(173334),
 								global::abc.lch(173357)
 			});
-			KeyAss_Item_Table KeyAssItemTable = KeyAss_Item_Factory.GetForImport(IDLoad);
+			KeyAss_Item_Table KeyAssItemTable = KeyAss_Item_Factory.GetForImport(noImport);
 			KeyAssItemTable.SetPrimaryKey(new string[]
 			{
 								global::abc.lch(173438)
@@ -50,7 +50,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
 			object[] values = new object[2];
 			UnitConverter mUC = new UnitConverter(2, default(DecimalSeparator), default(Unite), default(MeasurementType));
 			// Log calls at the start and end bracket the whole link import.
-			Log.WriteLog(LogEventType.Initialization, global::abc.lch(173422), global::abc.lch(175453), global::abc.lch(175468));
+			Log.WriteLog(LogEventType.Info, global::abc.lch(173422), global::abc.lch(175453), global::abc.lch(175468));
 			this.bridadorKeyAssItemTable = Bridador_KeyAss_Item_Factory.GetTblEmpty();
 			this.bridadorKeyAssTable = Bridador_KeyAss_Factory.GetTblEmpty();
 			// The staging link table is keyed on three columns so duplicate links within one load
@@ -67,7 +67,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
 			values2[1] = string.Empty;
 			Bridador_Part_Row PartRowFind = null;
 			BeginStep(global::abc.lch(173343));
-			foreach (Project_Import PRJ_IMP in this.importData.BradavanProject)
+			foreach (Project_Import PRJ_IMP in this.importFillingManager.BradavanProject)
 			{
 				// BOO_ADD 1 marks a project added by this import, so none of its links can already
 				// exist.
@@ -93,7 +93,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
 							{
 								// A bolt assembly name missing from the dictionary leaves ASS_ID
 								// at 0, which forces the new-link path below.
-								this.boltAssemblyIds.TryGetValue(KAS_IMP.ASS_NAM, out ASS_ID);
+								this.jrr.TryGetValue(KAS_IMP.ASS_NAM, out ASS_ID);
 							}
 							PCE_ID = (int)RecupPartId(COM_ID, KAS_IMP.PCE_NAM);
 						}
@@ -114,10 +114,10 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
 						if (KeyAssRowFind == null)
 						{
 							Bridador_KeyAss_Row Bridador_KeyAss_Row = new Bridador_KeyAss_Row(this.bridadorKeyAssTable.GetTable());
-							DataCopy(KAS_IMP, this.bridadorKeyAssTable, Bridador_KeyAss_Row);
-							SetAssociationid(KAS_IMP, Bridador_KeyAss_Row, ASS_ID, PCE_ID);
+							Fill(KAS_IMP, this.bridadorKeyAssTable, Bridador_KeyAss_Row);
+							ApplyKeyAssValues(KAS_IMP, Bridador_KeyAss_Row, ASS_ID, PCE_ID);
 							Bridador_KeyAss_Row.BOO_ADD = 1;
-							this.addedCount++;
+							this.counter1++;
 							if (this.CompareEnable)
 							{
 								values2[1] = KAS_IMP.PCE_NAM;
@@ -139,10 +139,10 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
 										ICompareNode refnode = enumerator3.Current;
 										if (refnode.ParentElement.ElementAttached != null)
 										{
-											ICompareNode newNode = GetNewCompareNode(KAS_IMP.PCE_NAM, PCE_ID, Level.ProjectAssociation, false);
+											ICompareNode newNode = GetNewCompareNode(KAS_IMP.PCE_NAM, PCE_ID, Level.KeyAss, false);
 											newNode.Graphics = (GraphicsObject)((Part_Base_Row)PartRowFind).Graphics;
 											newNode.CreateStringCell(global::abc.lch(173370), KAS_IMP.PCE_QTY.ToString(), null);
-											newNode.StateNode = StateNode.compared;
+											newNode.StateNode = StateNode.Add;
 											// A part staged as new is shown as normal, while a
 											// changed or unchanged part is tagged as an update, so
 											// the link node reflects the part's state rather than
@@ -150,20 +150,20 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
 											switch (Convert.ToInt32(PartRowFind.BOO_ADD))
 											{
 											case 0:
-												newNode.Tag = StateTagNode.update;
+												newNode.Tag = StateTagNode.NewQtyUpdateData;
 												break;
 											case 1:
-												newNode.Tag = StateTagNode.norm;
+												newNode.Tag = StateTagNode.NewDataQty;
 												break;
 											case 2:
-												newNode.Tag = StateTagNode.update;
+												newNode.Tag = StateTagNode.NewQty;
 												break;
 											}
 											if (((Part_Base_Row)PartRowFind).PRD_ID.ToInt32(0) > 0)
 											{
 												newNode.SetIsProduct();
 											}
-											AddCompareNodeToNode(refnode, Level.ProjectAssociation, newNode);
+											AddCompareNodeToNode(refnode, Level.KeyAss, newNode);
 										}
 									}
 								}
@@ -171,7 +171,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
 							foreach (KeyAss_Item_Import KEYRI_IMP in PRJ_IMP.GetKeyAssItemImport(KAS_IMP))
 							{
 								Bridador_KeyAss_Item_Row Bridador_KeyAss_Item_Row = new Bridador_KeyAss_Item_Row(this.bridadorKeyAssItemTable.GetTable());
-								Bridador_KeyAss_Item_Row.BRIDADOR_ID = this.IDLoad;
+								Bridador_KeyAss_Item_Row.BRIDADOR_ID = this.noImport;
 								Bridador_KeyAss_Item_Row.COM_NAM = KEYRI_IMP.COM_NAM;
 								Bridador_KeyAss_Item_Row.ASS_NAM = KEYRI_IMP.ASS_NAM;
 								Bridador_KeyAss_Item_Row.PCE_NAM = KEYRI_IMP.PCE_NAM;
@@ -188,7 +188,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
 									((KeyAss_Item_Base_Row)Bridador_KeyAss_Item_Row).KEYRI_MAT = ConversionFunctions.ByteZip(ConversionFunctions.StringToByte(Matrix.Serialize(KEYRI_IMP.MAT)));
 								}
 								Bridador_KeyAss_Item_Row.BOO_ADD = 1;
-								this.addedCount++;
+								this.counter1++;
 								this.bridadorKeyAssItemTable.NewRow(Bridador_KeyAss_Item_Row);
 								IgnoreData_Import_ValidRowEvent(global::abc.lch(173363));
 							}
@@ -199,14 +199,14 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
 							// what the shipping pass further down reads to detect quantity
 							// changes.
 							KAS_IMP.SetInRow(KeyAssRowFind);
-							SetAssociationid(KAS_IMP, KeyAssRowFind, ASS_ID, PCE_ID);
+							ApplyKeyAssValues(KAS_IMP, KeyAssRowFind, ASS_ID, PCE_ID);
 							// A changed link gets a staging row built, but that row is never added
 							// to the staging table here.
 							if (HasChanged(KeyAssRowFind))
 							{
 								Bridador_KeyAss_Row Bridador_KeyAss_Row = new Bridador_KeyAss_Row(this.bridadorKeyAssTable.GetTable());
-								DataCopy(KAS_IMP, this.bridadorKeyAssTable, Bridador_KeyAss_Row);
-								SetAssociationid(KAS_IMP, Bridador_KeyAss_Row, ASS_ID, PCE_ID);
+								Fill(KAS_IMP, this.bridadorKeyAssTable, Bridador_KeyAss_Row);
+								ApplyKeyAssValues(KAS_IMP, Bridador_KeyAss_Row, ASS_ID, PCE_ID);
 								((KeyAss_Row)Bridador_KeyAss_Row).KEYR_REV = KeyAssRowFind.KEYR_REV;
 								Bridador_KeyAss_Row.BOO_ADD = 0;
 								BOO_MAJ = true;
@@ -222,7 +222,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
 								{
 									PartRowImp2 = PRJ_IMP.BradavanPart[find];
 								}
-								List<ICompareNode> bradavanPartNode = GetCompareNodePLMList(PRJ_IMP.COM_NAM, string.Empty, KAS_IMP.ASS_NAM, KAS_IMP.PCE_NAM, Level.ProjectAssociation, false, KAS_IMP.ASS_NAM == string.Empty);
+								List<ICompareNode> bradavanPartNode = GetCompareNodePLMList(PRJ_IMP.COM_NAM, string.Empty, KAS_IMP.ASS_NAM, KAS_IMP.PCE_NAM, Level.KeyAss, false, KAS_IMP.ASS_NAM == string.Empty);
 								if (bradavanPartNode != null)
 								{
 									using (List<ICompareNode>.Enumerator enumerator3 = bradavanPartNode.GetEnumerator())
@@ -232,7 +232,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
 											ICompareNode refnode2 = enumerator3.Current;
 											if (refnode2.ParentElement.ElementAttached != null)
 											{
-												ICompareNode newNode2 = GetNewCompareNode(KAS_IMP.PCE_NAM, PCE_ID, Level.ProjectAssociation, false);
+												ICompareNode newNode2 = GetNewCompareNode(KAS_IMP.PCE_NAM, PCE_ID, Level.KeyAss, false);
 												newNode2.Graphics = (GraphicsObject)((Part_Base_Row)PartRowFindMaj).Graphics;
 												newNode2.CreateStringCell(global::abc.lch(173370), KAS_IMP.PCE_QTY.ToString(), null);
 												// An unchanged link keeps the default node state, so
@@ -241,12 +241,12 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
 												if (BOO_MAJ)
 												{
 													newNode2.StateNode = StateNode.Update;
-													newNode2.Tag=StateTagNode.modified;
+													newNode2.Tag=StateTagNode.UpdateQty;
 												}
 												if (newNode2.StateNode == StateNode.Update)
 												{
 													refnode2.StateNode = StateNode.Update;
-													CompareCell(refnode2, newNode2, global::abc.lch(173370));
+													LogMatchingResultEvent(refnode2, newNode2, global::abc.lch(173370));
 												}
 												refnode2.ElementAttached = newNode2;
 											}
@@ -257,11 +257,11 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
 													while (enumerator5.MoveNext())
 													{
 														ICompareNode pnode = enumerator5.Current;
-														ICompareNode newNode3 = GetNewCompareNode(KAS_IMP.PCE_NAM, PCE_ID, Level.ProjectAssociation, false);
+														ICompareNode newNode3 = GetNewCompareNode(KAS_IMP.PCE_NAM, PCE_ID, Level.KeyAss, false);
 														newNode3.Graphics = (GraphicsObject)((Part_Base_Row)PartRowFindMaj).Graphics;
 														newNode3.CreateStringCell(global::abc.lch(173370), KAS_IMP.PCE_QTY.ToString(), null);
-														newNode3.StateNode = StateNode.none;
-														AddCompareNodeToNode(pnode, Level.ProjectAssociation, newNode3);
+														newNode3.StateNode = StateNode.StateNothing;
+														AddCompareNodeToNode(pnode, Level.KeyAss, newNode3);
 													}
 												}
 											}
@@ -273,8 +273,8 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
 							List<KeyAss_Item_Import> lstkeyassitem = PRJ_IMP.GetKeyAssItemImport(KAS_IMP);
 							// Existing items and GUIDs are filtered to this assembly and piece
 							// pair, so merging never crosses into another link.
-							DataTable dtITM = this.GetKeyAssItemRows(KeyAssItemTable, ASS_ID, PCE_ID);
-							DataTable dtGuid = this.GetKeyAssGuidRows(KeyAssGuidTable, ASS_ID, PCE_ID);
+							DataTable dtITM = __getKeyAss_Item(KeyAssItemTable, ASS_ID, PCE_ID);
+							DataTable dtGuid = __getKeyAss_GUID(KeyAssGuidTable, ASS_ID, PCE_ID);
 							foreach (KeyAss_Item_Import KEYRI_IMP2 in lstkeyassitem)
 							{
 								string strMat = string.Empty;
@@ -309,7 +309,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
 											// The GUIDs are joined into a single filter expression
 											// for DataTable.Select on the GUID rows.
 											string Sql = global::abc.lch(173254) + string.Join(global::abc.lch(173307), bradavanString) + global::abc.lch(179038);
-											Log.WriteLog(LogEventType.Initialization, global::abc.lch(173422) + Sql, global::abc.lch(175453), global::abc.lch(175468));
+											Log.WriteLog(LogEventType.Info, global::abc.lch(173422) + Sql, global::abc.lch(175453), global::abc.lch(175468));
 											DataRow[] dtRowGuidArr = dtGuid.Select(Sql);
 											if (dtRowGuidArr != null && dtRowGuidArr.Length != 0)
 											{
@@ -350,7 +350,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
 									}
 								}
 								Bridador_KeyAss_Item_Row Bridador_KeyAss_Item_Row2 = new Bridador_KeyAss_Item_Row(this.bridadorKeyAssItemTable.GetTable());
-								Bridador_KeyAss_Item_Row2.BRIDADOR_ID = this.IDLoad;
+								Bridador_KeyAss_Item_Row2.BRIDADOR_ID = this.noImport;
 								Bridador_KeyAss_Item_Row2.COM_NAM = KEYRI_IMP2.COM_NAM;
 								Bridador_KeyAss_Item_Row2.ASS_NAM = KEYRI_IMP2.ASS_NAM;
 								Bridador_KeyAss_Item_Row2.PCE_NAM = KEYRI_IMP2.PCE_NAM;
@@ -369,7 +369,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
 								if (dtRowItmMerge == null)
 								{
 									Bridador_KeyAss_Item_Row2.BOO_ADD = 1;
-									this.addedCount++;
+									this.counter1++;
 								}
 								else
 								{
@@ -383,7 +383,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
 									{
 										((KeyAss_Item_Base_Row)Bridador_KeyAss_Item_Row2).KEYRI_ID = ((KeyAss_Item_Base_Row)KeyAssItemRowFind).KEYRI_ID;
 										Bridador_KeyAss_Item_Row2.BOO_ADD = 0;
-										this.updatedCount++;
+										this.counter2++;
 									}
 									else
 									{
@@ -405,7 +405,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
 							{
 								DataRow bridador_Row = array2[i];
 								Bridador_KeyAss_Item_Row bridador_KeyAss_Item_Row3 = new Bridador_KeyAss_Item_Row(this.bridadorKeyAssItemTable.GetTable());
-								bridador_KeyAss_Item_Row3.BRIDADOR_ID = this.IDLoad;
+								bridador_KeyAss_Item_Row3.BRIDADOR_ID = this.noImport;
 								bridador_KeyAss_Item_Row3.COM_NAM = KAS_IMP.COM_NAM;
 								bridador_KeyAss_Item_Row3.ASS_NAM = KAS_IMP.ASS_NAM;
 								bridador_KeyAss_Item_Row3.PCE_NAM = KAS_IMP.PCE_NAM;
@@ -441,7 +441,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
 					if (KeyAssTableFind[i].State == DataRowState.Modified && KeyAssTableFind.IsFieldUpdate(KeyAssTableFind[i].DataRow, global::abc.lch(178895)))
 					{
 						UpdateData dataupdateqty = new UpdateData();
-						dataupdateqty.Level = Level.ProjectAssociation;
+						dataupdateqty.Level = Level.Part;
 						dataupdateqty.IDParent = KeyAssTableFind[i][global::abc.lch(173334)].ToInt32(0);
 						// Only a decrease in quantity fills the property list and ID; an increase
 						// still queues an UpdateData carrying just the level and parent ID, and
@@ -453,26 +453,26 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
 							dataupdateqty.BradavanProperty.Add(new PropertyData(global::abc.lch(178895), ((KeyAss_Base_Row)KeyAssTableFind[i]).KEYR_QTY.ToInt32(0)));
 							dataupdateqty.ID = KeyAssTableFind[i][global::abc.lch(173357)].ToInt32(0);
 						}
-						if (this.shipInteractionManager == null)
+						if (this.shipInteractionManager1 == null)
 						{
 							// The interaction manager is created lazily so nothing is sent when no
 							// quantity changed and nothing was added.
-							this.shipInteractionManager = new ShipInteractionManager(Level.ProjectAssociation);
+							this.shipInteractionManager1 = new ShipInteractionManager(Level.Part);
 						}
-						this.shipInteractionManager.UpdatedQtyData.Add(dataupdateqty);
+						this.shipInteractionManager1.UpdatedQtyData.Add(dataupdateqty);
 					}
 				}
 				// Rows still in Added state in the lookup table are reported to shipping as new
 				// links.
 				foreach (DataRow keyRow in KeyAssTableFind.SelectDataRows(string.Empty, string.Empty, DataViewRowState.Added))
 				{
-					if (this.shipInteractionManager == null)
+					if (this.shipInteractionManager1 == null)
 					{
-						this.shipInteractionManager = new ShipInteractionManager(Level.ProjectAssociation);
+						this.shipInteractionManager1 = new ShipInteractionManager(Level.Part);
 					}
-					this.shipInteractionManager.AddedData.Add(new UpdateData
+					this.shipInteractionManager1.AddedData.Add(new UpdateData
 					{
-						Level = Level.ProjectAssociation,
+						Level = Level.Part,
 						ID = keyRow[global::abc.lch(173334)].ToInt32(0)
 					});
 				}
@@ -481,8 +481,8 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
 			// since that pass reads row states from the lookup table.
 			ConnexionManager.PlmMain.SaveBulk(this.bridadorKeyAssTable, global::abc.lch(178791), false);
 			ConnexionManager.PlmMain.SaveBulk(this.bridadorKeyAssItemTable, global::abc.lch(178802), false);
-			this.EndProgress();
-			Log.WriteLog(LogEventType.Initialization, global::abc.lch(178690), global::abc.lch(175453), global::abc.lch(175468));
+			this.Import_FillingEvent();
+			Log.WriteLog(LogEventType.Info, global::abc.lch(178690), global::abc.lch(175453), global::abc.lch(175468));
 			// The returned table is the existing-item lookup, not the staging table.
 			return KeyAssItemTable;
 		}

@@ -33,7 +33,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
         /// </summary>
         private KeyDwg_Item_Table CreateLinkedList()
         {
-            Log.WriteLog(LogEventType.INFORMATION, Source.PLM, "Importation Liasse start", "");
+            Log.WriteLog(LogEventType.INFORMATION, "Importation Liasse start", "PLM", "");
 
             Object[] key = new Object[2];
             KeyDwg_Row keyDwgRow = null;
@@ -136,7 +136,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
 
                         Fill(keyDwg, bridadorKeyDwgTable, bridadorKeyDwgRow);
 
-                        AddImportInfos(keyDwg, bridadorKeyDwgRow, keyDwgId, assyId);
+                        ApplyKeyDwgValues(keyDwg, bridadorKeyDwgRow, keyDwgId, assyId);
 
                         bridadorKeyDwgRow.BOO_ADD = 1;
                         // Counts added rows. Changed items are counted separately below.
@@ -149,7 +149,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
                             if (nodeKeyDwgCompare.ElementAttached != null)
                             {
                                 // The last argument is true when the drawing has no assembly name.
-                                nodeAssemblyCompare = GetNewCompareNode(keyDwg.ASS_NAM, assyId, Level.COMMANDE, keyDwg.ASS_NAM == string.Empty);
+                                nodeAssemblyCompare = GetNewCompareNode(keyDwg.ASS_NAM, assyId, Level.Assembly, keyDwg.ASS_NAM == string.Empty);
 
                                 key1[1] = keyDwg.ASS_NAM;
                                 key1[2] = keyDwg.BOO_BOLT;
@@ -162,7 +162,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
 
                                 if (assembly == null)
                                 {
-                                    nodeAssemblyCompare.Tag = StateTagNode.ADDED;
+                                    nodeAssemblyCompare.Tag = StateTagNode.NewQty;
                                 }
                                 else
                                 {
@@ -171,22 +171,22 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
                                     // the tag unset.
                                     if (Convert.ToInt32(assembly.BOO_ADD) == 0)
                                     {
-                                        nodeAssemblyCompare.Tag = StateTagNode.DELETED;
+                                        nodeAssemblyCompare.Tag = StateTagNode.NewQtyUpdateData;
                                     }
                                     else if (Convert.ToInt32(assembly.BOO_ADD) == 1)
                                     {
-                                        nodeAssemblyCompare.Tag = StateTagNode.NOCHANGE;
+                                        nodeAssemblyCompare.Tag = StateTagNode.NewDataQty;
                                     }
                                     else if (Convert.ToInt32(assembly.BOO_ADD) == 2)
                                     {
-                                        nodeAssemblyCompare.Tag = StateTagNode.ADDED;
+                                        nodeAssemblyCompare.Tag = StateTagNode.NewQty;
                                     }
                                 }
 
                                 if (keyDwg.BOO_BOLT == 1)
                                     nodeAssemblyCompare.SetIsProduct();
 
-                                AddCompareNodeToNode(nodeKeyDwgCompare, Level.COMMANDE, nodeAssemblyCompare);
+                                AddCompareNodeToNode(nodeKeyDwgCompare, Level.Assembly, nodeAssemblyCompare);
                             }
                         }
                         foreach (KeyDwg_Item_Import child in projectImport.GetKeyDwgItemImport(keyDwg))
@@ -235,21 +235,21 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
                     {
                         keyDwg.SetInRow(keyDwgRow);
 
-                        AddImportInfos(keyDwg, keyDwgRow, keyDwgId, assyId);
+                        ApplyKeyDwgValues(keyDwg, keyDwgRow, keyDwgId, assyId);
 
                         if (CompareEnable)
                         {
-                            nodeAssemblyCompare = GetNewCompareNode(keyDwg.ASS_NAM, assyId, Level.COMMANDE, keyDwg.ASS_NAM == string.Empty);
+                            nodeAssemblyCompare = GetNewCompareNode(keyDwg.ASS_NAM, assyId, Level.Assembly, keyDwg.ASS_NAM == string.Empty);
                             nodeAssemblyCompare.CreateStringCell("Quantité", keyDwg.ASS_QTY.ToString(), null);
                         }
 
-                        if (DwgItemIsChange(keyDwgRow))
+                        if (HasChanged(keyDwgRow))
                         {
                             bridadorKeyDwgRow = new Bridador_KeyDwg_Row(bridadorKeyDwgTable.GetTable());
 
                             Fill(keyDwg, bridadorKeyDwgTable, bridadorKeyDwgRow);
 
-                            AddImportInfos(keyDwg, bridadorKeyDwgRow, keyDwgId, assyId);
+                            ApplyKeyDwgValues(keyDwg, bridadorKeyDwgRow, keyDwgId, assyId);
 
                             // A changed drawing keeps its stored revision, and BOO_ADD 0 marks it
                             // as changed rather than new.
@@ -280,17 +280,17 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
                                 if(currentBridadorAssemblyRow == null)
                                 {
                                     if (nodeAssemblyCompare.StateNode == StateNode.Update)
-                                        nodeAssemblyCompare.Tag = StateTagNode.CHANGED;
+                                        nodeAssemblyCompare.Tag = StateTagNode.UpdateQty;
                                 }
                                 else if (Convert.ToInt32(currentBridadorAssemblyRow.BOO_ADD) == 0)
                                 {
                                     if (nodeAssemblyCompare.StateNode == StateNode.Update)
                                     {
-                                        nodeAssemblyCompare.Tag = StateTagNode.REMOVED_CHANGED;
+                                        nodeAssemblyCompare.Tag = StateTagNode.UpdateDataQty;
                                     }
                                     else
                                     {
-                                        nodeAssemblyCompare.Tag = StateTagNode.REMOVED;
+                                        nodeAssemblyCompare.Tag = StateTagNode.UpdateData;
                                         nodeAssemblyCompare.StateNode = StateNode.Update;
                                     }
                                 }
@@ -298,7 +298,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
                                 {
                                     if (nodeAssemblyCompare.StateNode == StateNode.Update)
                                     {
-                                        nodeAssemblyCompare.Tag = StateTagNode.CHANGED;
+                                        nodeAssemblyCompare.Tag = StateTagNode.UpdateQty;
                                     }
                                 }
 
@@ -445,7 +445,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
 
                                 // BOO_ADD 0 means changed and is counted. BOO_ADD 2 means the item
                                 // is kept unchanged.
-                                if (DwgItemIsChange(row))
+                                if (HasChanged(row))
                                 {
                                     childBridadorKeyDwgItem.BOO_ADD = 0;
                                     
@@ -546,12 +546,12 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
 
             // The drawing table is saved before the item table. Shipping data is built only after
             // both bulk saves succeed.
-            ConnexionManager.PlmMain.SaveBulk(bridadorKeyDwgTable, C_Bridador_KeyDwg.table);
-            ConnexionManager.PlmMain.SaveBulk(bridadorKeyDwgItemTable, C_Bridador_KeyDwg_Item.table);
+            ConnexionManager.PlmMain.SaveBulk(bridadorKeyDwgTable, C_Bridador_KeyDwg.table, false);
+            ConnexionManager.PlmMain.SaveBulk(bridadorKeyDwgItemTable, C_Bridador_KeyDwg_Item.table, false);
 
             CreateShipData();
 
-            Log.WriteLog(LogEventType.INFORMATION, Source.PLM, "Importation Liasse end", "");
+            Log.WriteLog(LogEventType.INFORMATION, "Importation Liasse end", "PLM", "");
 
             return tblKeyDwgItems;
         }

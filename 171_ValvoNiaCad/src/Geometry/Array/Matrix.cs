@@ -404,5 +404,14 @@ namespace ValvoNia.Cad.Geometry.Array
                 for (int j = 0; j < Cols; j++)
                     values[i, j] = System.Math.Round(values[i, j], decimals);
         }
+
+        /// <summary>A copy with every value rounded to the given number of decimals; this matrix is left as it is (082's
+        /// CamProjectImportManager.3 compares the key items' matrices rounded this way).</summary>
+        public Matrix GetRoundedMatrix(int decimals)
+        {
+            Matrix m = new Matrix(this);
+            m.Round(decimals);
+            return m;
+        }
     }
 }
