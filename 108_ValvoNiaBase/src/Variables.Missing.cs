@@ -103,5 +103,9 @@ namespace ValvoNia.Base
         // The second temporary CAM file into which 116's StruCAD and Kiss imports rewrite the first (TempImportCamFileName) before
         // swapping them; nothing shows its name (chosen, beside the first).
         public static string TempImportCamFileName2 => "ImportCam2.cam";
+
+        // The temporary CAM file 082's WeldedBeamManager writes an assembly's parts into for the rounding tool it starts (which
+        // writes TempImportCamFileName back); nothing shows its name (chosen, beside TempExportCamFileName).
+        public static string TempExportPRSCamFileName => "EXPORT_PRS0.CAM";
     }
 }

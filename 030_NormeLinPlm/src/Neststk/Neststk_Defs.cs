@@ -49,7 +49,19 @@ namespace NormeLin.Plm.Neststk
 
     public static partial class Neststk_Factory
     {
-        // The stock types counted as offcuts by the offcut queries; the body did not come with the commit.
-        private static IEnumerable<StockKind> GetOffcutTypes() => throw new NotSupportedException("Neststk_Factory.GetOffcutTypes: its body did not come with the commit");
+        // The stock types counted as offcuts (NST_TYP, as 082's PlateOffcutsChecker reads it: a StockType[]); the body did not come
+        // with the commit: the stock types named offcut ("chute") and the plate offcut kinds this tree's offcut import writes
+        // (Remnant, Scrap; NestkImpToNestDorrevik tests the same two).
+        public static ValvoNia.Base.Enums.StockType[] GetOffcutTypes() => new[]
+        {
+            ValvoNia.Base.Enums.StockType.Chute_stock, ValvoNia.Base.Enums.StockType.Stock_chute_affaire,
+            ValvoNia.Base.Enums.StockType.Chute_Option, ValvoNia.Base.Enums.StockType.Stock_chute_plan,
+            ValvoNia.Base.Enums.StockType.Remnant, ValvoNia.Base.Enums.StockType.Scrap
+        };
+
+        // The plate offcuts whose stock type is wrong, each with its right type in an extra column (082's PlateOffcutsChecker
+        // reads it under a hidden name). Nothing in the tree shows the query or that column's name.
+        public static Neststk_Table GetAllPlateOffcutsIncorrectStatus(int cpyId) =>
+            throw new NotSupportedException("Neststk_Factory.GetAllPlateOffcutsIncorrectStatus: its query is in no part");
     }
 }

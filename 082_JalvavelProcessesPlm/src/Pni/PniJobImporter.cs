@@ -15,6 +15,9 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using Traduction = ValvoNia.Base.Traduction;
+using Variables = ValvoNia.Base.Variables;
+using Directory = System.IO.Directory;
 
 
 
@@ -150,7 +153,7 @@ namespace Jalvavel.Processes.Plm.Pni
                 // mode; otherwise the importer's default is used.
                 if (Variables.ExecutionMode == ExecutionMode.Production)
                 {
-                    pniNestingsCreatorArgs.CheckProductionMode = CheckProductionMode.Production;
+                    pniNestingsCreatorArgs.CheckProductionMode = CheckProductionMode.Check;
                 }
 
                 pniNestingsCreator.ProgressChanged += (obj, args) =>
@@ -325,7 +328,7 @@ namespace Jalvavel.Processes.Plm.Pni
                         OnLog(LogEventType.Trace, string.Format("{0} '{1}'", Traduction.TradWord("Reading file"), fileName));
 
                         bool canceled = false;
-                        ProductionNestingIntegration pni = PniSerializer.Open(fileName, out canceled);
+                        ProductionNestingIntegration pni = PniSerializer.Open(fileName, ref canceled);
                         var bradavanParts = this.CreatePartsToNest(pni);
 
                         // A null list means the parts creation was cancelled, and an empty list
@@ -461,7 +464,7 @@ namespace Jalvavel.Processes.Plm.Pni
             {
                 OnLog(LogEventType.Trace, String.Format("Extracting_ExtractEntryWouldOverwrite {0} of {1} files...({2})", e.EntriesExtracted, e.EntriesTotal, e.CurrentEntry.FileName));
             }
-            else if (e.EventType == ZipProgressEventType.Extracting_EntryBytesRead)
+            else if (e.EventType == ZipProgressEventType.Extracting_EntryBytesWritten)
             {
                 // This assumes TotalBytesToTransfer is not zero; a zero-length entry produces a
                 // NaN ratio before the cast.

@@ -369,7 +369,9 @@ namespace ValvoNia.Base.Enums
         // Other-version modes that 082's PartImportProcess runs its import in (its own manager, or one that its
         // ProjectImportManagerRequired event hands in); own values (chosen).
         Synchro = 9,
-        Asynchro = 10
+        Asynchro = 10,
+        // Other-version mode in which 082's PNI job import has its nesting import check the production; own value (chosen).
+        Production = 11
     }
 
     /// <summary>
@@ -2500,7 +2502,9 @@ namespace ValvoNia.Base.Enums
         // Other-version member: the standard nesting type whose workstations and parameters 126's FormControlMef hands its job update; own value (chosen).
         NEST_STANDARD = 67, // chosen
         // Other-version member: the nesting type whose stock 074's nesting import reads with the plate material equivalences (as Metal with the bar ones); own value (chosen).
-        Electromenager = 68
+        Electromenager = 68,
+        // Other-version member: the manual bar nesting, for which 053's add-parts dialog (FormAddNestDetManager) adds the material length column; own value (chosen).
+        Manual = 69
     }
 
     /// <summary>

@@ -10,6 +10,9 @@ using ValvoNia.Cad.Cam3D.ProjectStructure;
 using NormeLin;
 using NormeLin.Plm;
 using NormeLin.Plm.Part;
+using ValvoNia.Base.Extensions;
+using ToolingType = ValvoNia.Cad.Cam3D.ToolingType;
+using Cam3DUpdateMode = NormeLin.Cam3DUpdateMode;
 
 
 namespace Jalvavel.Processes.Plm.DataChecker.Parts
@@ -155,7 +158,7 @@ namespace Jalvavel.Processes.Plm.DataChecker.Parts
                                                 // The string is then converted to bytes and stored
                                                 // in PCE_CAM so the row carries the new data.
                                                 camRow.Ecrire(ref cam);
-                                                ((Cam3DRowManager)row.GetManager(false)).Context.Mode = Cam3DUpdateMode.Default;
+                                                ((Cam3DRowManager)row.GetManager(false)).Context.Mode = Cam3DUpdateMode.ReadOnly;
                                                 row.PCE_CAM = ValvoNia.Cad.Cam.CamHelper.GetCamBytes(cam);
                                                 row.GetManager(false).Cam = camRow;
                                                 ((Cam3DRowManager)row.GetManager(false)).Update(false, true, false);

@@ -14,9 +14,13 @@ using System.Reflection;
 using ValvoNia.Base.Tools;
 using Jalvavel.Solrozo.Base.Enums;
 using ValvoNia.Single;
+using ValvoNia.Base.Extensions;
+using Directory = System.IO.Directory;
 
 namespace Jalvavel.Processes.Plm.DataChecker.PlateNesting
 {
+    using Assembly = System.Reflection.Assembly;
+
     public static class PlateNestingHelper
     {
         public static List<string> GetRessourceDirContent(string ResourceFilter)

@@ -14,6 +14,7 @@ using NormeLin.Plm.NestBar;
 using System.Xml;
 using Jalvavel.Solrozo.Base.Helpers;
 using ValvoNia.Base.Extensions;
+using Directory = System.IO.Directory;
 
 namespace Jalvavel.Processes.Plm.DataChecker.PlateNesting
 {
@@ -235,7 +236,7 @@ namespace Jalvavel.Processes.Plm.DataChecker.PlateNesting
             List<string> iniFileList = Directory.GetFiles(partRoot, "abc.lch(79760)", SearchOption.TopDirectoryOnly).ToList();
 
             List<string> agiFileList;
-            if (ActcutManager.DetectedVersion == ActcutManager.ActcutMainVersion.sp19)
+            if (ActcutManager.DetectedVersion == ActcutVersion.sp19)
             {
                 // For this version no result file list is read, so IniFileList stays empty and no
                 // ini files are moved.

@@ -582,7 +582,7 @@ namespace Jalvavel.Processes.Plm.DataChecker.PlateNesting
             }
             catch (Exception ex)
             {
-                OnLog(ex, abc.lch(97389) + base.Name + abc.lch(97395));
+                OnLog(ex, abc.lch(97389) + Name + abc.lch(97395));
                 OnAborted(ex);
             }
         }
