@@ -339,5 +339,48 @@ namespace NormeLin.Application.Tests
             Assert.Equal("TRUCK 26T", program.CreateScope().ServiceProvider.GetRequiredService<DataDbContext>().VehicleClasses.Single(v => v.Id == id).Name);
             Assert.True(unknown.IsFailure);
         }
+
+        [Fact]
+        public async Task AddMaterialType_ThenReadUpdateAndDeleteIt_AndAnUpdateOfAnUnknownIdIsRefused()
+        {
+            NormeLin.HttpServices.MaterialTypes.Dto.DataMaterialTypeDto Type(string name) => new(name, "stainless", NormeLin.HttpServices.MaterialCodes.Dto.MaterialCodeValueDto.Inox);
+
+            var added = await Sender().Send(new NormeLin.HttpServices.MaterialTypes.Endpoints.Add.AddMaterialTypeCommandDto(Type("INOX 304")));
+            Assert.True(added.IsSuccess, added.Error?.Message);
+            var id = program.CreateScope().ServiceProvider.GetRequiredService<DataDbContext>().MaterialTypes.Single(t => t.Name == "INOX 304").Id;
+
+            var read = await Sender().Send(new NormeLin.HttpServices.MaterialTypes.Endpoints.GetByIds.GetMaterialTypeByIdsQueryDto([id]));
+            var updated = await Sender().Send(new NormeLin.HttpServices.MaterialTypes.Endpoints.Update.UpdateMaterialTypeCommandDto(id, Type("INOX 316")));
+            var unknown = await Sender().Send(new NormeLin.HttpServices.MaterialTypes.Endpoints.Update.UpdateMaterialTypeCommandDto(id + 100, Type("INOX 430")));
+            var readAgain = await Sender().Send(new NormeLin.HttpServices.MaterialTypes.Endpoints.GetById.GetMaterialTypeByIdQueryDto(id));
+            var deleted = await Sender().Send(new NormeLin.HttpServices.MaterialTypes.Endpoints.Delete.DeleteMaterialTypeCommandDto() with { Id = id });
+
+            Assert.Equal(("INOX 304", NormeLin.HttpServices.MaterialCodes.Dto.MaterialCodeValueDto.Inox), (Assert.Single(read.Value.Items).Name, read.Value.Items.Single().Code));
+            Assert.True(updated.IsSuccess, updated.Error?.Message);
+            Assert.Equal("INOX 316", readAgain.Value.Name);
+            Assert.True(unknown.IsFailure);
+            Assert.True(deleted.IsSuccess, deleted.Error?.Message);
+            Assert.Empty(program.CreateScope().ServiceProvider.GetRequiredService<DataDbContext>().MaterialTypes.Where(t => t.Id == id));
+        }
+
+        [Fact]
+        public async Task SaveMaterialTypes_AddsTheNewOnes_AndUpdatesTheStoredOnes_ThenDeleteItemsRemovesBoth()
+        {
+            NormeLin.HttpServices.MaterialTypes.Dto.DataMaterialTypeDto Type(string name) => new(name, "", NormeLin.HttpServices.MaterialCodes.Dto.MaterialCodeValueDto.Aluminum);
+            await Sender().Send(new NormeLin.HttpServices.MaterialTypes.Endpoints.Add.AddMaterialTypeCommandDto(Type("ALU 5083")));
+            var id = program.CreateScope().ServiceProvider.GetRequiredService<DataDbContext>().MaterialTypes.Single(t => t.Name == "ALU 5083").Id;
+
+            GarteVia.Core.SqlData.Dto.SaveIdDto<NormeLin.HttpServices.MaterialTypes.Dto.DataMaterialTypeDto>[] list =
+                [new(GarteVia.Core.SqlData.Dto.SaveIdActionDto.Add, null, Type("ALU 6061")), new(GarteVia.Core.SqlData.Dto.SaveIdActionDto.Update, id, Type("ALU 5754"))];
+            var saved = await Sender().Send(new NormeLin.HttpServices.MaterialTypes.Endpoints.SaveItems.SaveMaterialTypesCommandDto(list) { MaterialTypeList = list });
+
+            Assert.True(saved.IsSuccess, saved.Error?.Message);
+            var newId = program.CreateScope().ServiceProvider.GetRequiredService<DataDbContext>().MaterialTypes.Single(t => t.Name == "ALU 6061").Id;
+            Assert.Equal("ALU 5754", program.CreateScope().ServiceProvider.GetRequiredService<DataDbContext>().MaterialTypes.Single(t => t.Id == id).Name);
+
+            var deleted = await Sender().Send(new NormeLin.HttpServices.MaterialTypes.Endpoints.DeleteItems.DeleteMaterialTypesCommandDto([id, newId]));
+            Assert.Equal(2, deleted.Value.Count);
+            Assert.Empty(program.CreateScope().ServiceProvider.GetRequiredService<DataDbContext>().MaterialTypes.Where(t => t.Id == id || t.Id == newId));
+        }
     }
 }

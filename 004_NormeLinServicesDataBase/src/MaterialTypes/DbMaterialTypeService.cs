@@ -100,7 +100,7 @@ namespace NormeLin.Services.DataBase.MaterialTypes
             MaterialTypeEntity? mSExisting = isUpdate ? existingMaterialTypeList?.FirstOrDefault(mST => mST.Id == id) : null;
             // A missing existing entity is recorded as a validation entry but the method still
             // returns Success; Entity then stays unset because only an empty Validations list
-            // leads to mapping.
+            // leads to mapping (the batch then stops on the recorded entry).
             if (isUpdate && null == mSExisting)
                {
                 preparedGlFunctionFamily.Validations.Add(new FluentValidation.Results.ValidationFailure("MaterialType", $"MaterialType with id {id} already exists"));
@@ -178,6 +178,11 @@ namespace NormeLin.Services.DataBase.MaterialTypes
                     return Result.Failure<ValidatedEntitiesParams>(result.Error);
                 }
                 var preparedEntity = result.Value;
+                // An item recorded as invalid (an unknown id on update) has no entity: it stops the batch as a failure.
+                if (preparedEntity.Validations.Count > 0)
+                {
+                    return Result.Failure<ValidatedEntitiesParams>(GarteVia.Core.SqlData.Services.Database.BaseDbServiceError.ValidationFailed(preparedEntity.Validations));
+                }
 
                 if (supplierDLink.Link == LinkEnum.Unloaded)
                 {

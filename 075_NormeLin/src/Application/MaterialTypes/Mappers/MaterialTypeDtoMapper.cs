@@ -1,6 +1,8 @@
 using AutoMapper;
+using GarteVia.Core.SqlData.Dto;
 using NormeLin.HttpServices.MaterialTypes.Dto;
 using NormeLin.Services.DataBase.MaterialTypes;
+using NormeLin.Lib.Enums;
 using NormeLin.MaterialTypes;
 
 namespace NormeLin.Application.MaterialTypes.Mappers;
@@ -14,15 +16,22 @@ public class MaterialTypeDtoMapper : Profile
         CreateMap<DataMaterialTypeDto, MaterialTypeLink>()
             .ForMember(dest => dest.Data, opt => opt.MapFrom(src => src));
 
-        // Query projections build MaterialType from exactly these four fields; any other member is
-        // left at its default.
+        // MaterialType is built from exactly these three fields (the members it holds); the code by its value.
         CreateMap<DataMaterialTypeDto, MaterialType>()
-            .ProjectUsing(src => new MaterialType
+            .ConvertUsing(src => new MaterialType
             {
+                Name = src.Name,
                 Description = src.Description,
-                DisplayOrder = src.DisplayOrder,
-                Code = src.Code,
-                Version = src.Version
+                Code = (MaterialCodeValue)src.Code
             });
+
+        // The link to the response through its Data (id and audit columns from the link), as the treatment maps.
+        CreateMap<MaterialType, MaterialTypeDto>();
+        CreateMap<MaterialTypeLink, MaterialTypeDto>()
+            .IncludeMembers(s => s.Data);
+
+        // The save list's items: the id from the wrapper, the type from its data (as the address save).
+        CreateMap<SaveIdDto<DataMaterialTypeDto>, MaterialTypeLink>()
+            .IncludeMembers(x => x.Data);
     }
 }

@@ -5,9 +5,7 @@ using NormeLin.Application.MaterialTypes.Validators;
 using NormeLin.HttpServices.MaterialTypes.Dto;
 using GarteVia.Core.SqlData.Endpoints.Add;
 using NormeLin.Services.DataBase.MaterialTypes;
-using NormeLin.Toolbox.Extensions;
 using NormeLin.HttpServices.MaterialTypes.Endpoints.Add;
-using NormeLin.Services.Materials;
 
 namespace NormeLin.Application.MaterialTypes.Endpoints.Add
 {
@@ -15,7 +13,7 @@ namespace NormeLin.Application.MaterialTypes.Endpoints.Add
 	/// The DTO type arguments here must match those on AddMaterialTypeEndpoint, or the request will
 	/// not reach this handler.
 	/// </summary>
-	public class AddMaterialTypeHandler
+	public partial class AddMaterialTypeHandler
 		: AddCommandHandler<AddMaterialTypeCommandDto, MaterialTypeDto, IDbMaterialTypeService, DataMaterialTypeDto>
 	{
 

@@ -1,15 +1,9 @@
 using AutoMapper;
 using Microsoft.Extensions.Logging;
-using GarteVia.Core.Logging;
 using GarteVia.Core.Messaging;
-using GarteVia.Core.SqlData.Extensions.Entity;
-using GarteVia.Core.SqlData.Services.EfCore;
 using NormeLin.HttpServices.MaterialTypes.Dto;
 using NormeLin.HttpServices.MaterialTypes.Endpoints.Delete;
 using NormeLin.Services.DataBase.MaterialTypes;
-using NormeLin.Services.Materials;
-using NormeLin.Toolbox.Extensions;
-using MaterialType = NormeLin.Services.DataBase.MaterialTypes.MaterialType;
 
 namespace NormeLin.Application.MaterialTypes.Endpoints.Delete
 {

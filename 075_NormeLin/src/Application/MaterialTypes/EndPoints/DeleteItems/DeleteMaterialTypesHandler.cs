@@ -1,17 +1,10 @@
 using GarteVia.Core.Messaging;
 using Microsoft.Extensions.Logging;
-using GarteVia.Core.Logging;
 using AutoMapper;
 using NormeLin.HttpServices.MaterialTypes.Endpoints.DeleteItems;
-using GarteVia.Core.SqlData.Extensions.Entity;
 using ILogger = Microsoft.Extensions.Logging.ILogger;
 using IMapper = AutoMapper.IMapper;
-using NormeLin.Services.DataBase.DimensionStyles;
 using NormeLin.Services.DataBase.MaterialTypes;
-using GarteVia.Core.SqlData.Services.EfCore;
-using MaterialType = NormeLin.Services.DataBase.MaterialTypes.MaterialType;
-using NormeLin.Toolbox.Extensions;
-using NormeLin.Services.Materials;
 using NormeLin.HttpServices.MaterialTypes.Dto;
 
 namespace NormeLin.Application.MaterialTypes.Endpoints.DeleteItems

@@ -1,6 +1,5 @@
 using AutoMapper;
 using Microsoft.Extensions.Logging;
-using NormeLin.Messaging;
 using GarteVia.Core;
 using GarteVia.Core.Messaging;
 using GarteVia.Core.SqlData.Endpoints.GetItemById;

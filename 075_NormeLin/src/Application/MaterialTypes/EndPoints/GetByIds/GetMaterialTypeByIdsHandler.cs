@@ -8,7 +8,6 @@ using NormeLin.Services.DataBase.MaterialTypes;
 using System.Linq.Expressions;
 using NormeLin.HttpServices.MaterialTypes.Endpoints.GetByIds;
 using NormeLin.Application.MaterialTypes.Validators;
-using NormeLin.Toolbox.Extensions;
 
 namespace NormeLin.Application.MaterialTypes.Endpoints.GetByIds
 {

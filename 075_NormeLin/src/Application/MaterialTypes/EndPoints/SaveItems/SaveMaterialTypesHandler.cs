@@ -1,10 +1,8 @@
 using AutoMapper;
 using Microsoft.Extensions.Logging;
-using GarteVia.Core.Endpoints.Base.Handlers;
 using GarteVia.Core.Messaging;
 using NormeLin.HttpServices.MaterialTypes.Endpoints.SaveItems;
 using NormeLin.Services.DataBase.MaterialTypes;
-using ObvaTec.Errors;
 
 namespace NormeLin.Application.MaterialTypes.EndPoints.SaveItems;
 
@@ -15,16 +13,16 @@ public class SaveMaterialTypesHandler(
     BaseDbDomainCommandHandler<SaveMaterialTypesCommandDto, SaveMaterialTypesResponseDto, IDbMaterialTypeService>(logger,
         mapper, dbService, "sp-admin")
 {
-    public override async Task<Result<SaveMaterialTypesResponseDto>> Handle(SaveMaterialTypesCommandDto command,
+    protected override async Task<Result<SaveMaterialTypesResponseDto>> ExecuteCommand(SaveMaterialTypesCommandDto command,
         CancellationToken cancellationToken)
     {
         // The whole list is passed to the service in one call; any failure it reports is returned
         // as is and nothing is mapped.
-        var getLink = await DbService.SaveItemsAsync(command.MaterialTypeList, cancellationToken).NoSync();
+        var getLink = await DbService.SaveMaterialTypes(Mapper.Map<IEnumerable<MaterialTypeLink>>(command.MaterialTypeList), cancellationToken);
 
         return getLink.IsFailure
-            ? Result.Fail<SaveMaterialTypesResponseDto>(getLink.Error)
-            : Result.Ok(MapToResponseDto(getLink.Value));
+            ? Result.Failure<SaveMaterialTypesResponseDto>(getLink.Error)
+            : Result.Success(MapToResponseDto(getLink.Value));
     }
 
     /// <summary>

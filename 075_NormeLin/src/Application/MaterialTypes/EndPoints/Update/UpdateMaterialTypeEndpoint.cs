@@ -3,7 +3,6 @@ using AutoMapper;
 using Microsoft.AspNetCore.Http;
 using GarteVia.Core;
 using GarteVia.Core.Messaging;
-using GarteVia.Core.Results;
 using GarteVia.Core.SqlData.Endpoints.UpdateById;
 using NormeLin.HttpServices.MaterialTypes.Dto;
 using NormeLin.HttpServices.MaterialTypes.Endpoints.Update;

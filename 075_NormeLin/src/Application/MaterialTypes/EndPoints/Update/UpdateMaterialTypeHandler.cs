@@ -1,11 +1,9 @@
 using AutoMapper;
 using Microsoft.Extensions.Logging;
-using GarteVia.Core.Logging;
 using GarteVia.Core.Messaging;
 using NormeLin.HttpServices.MaterialTypes.Dto;
 using NormeLin.HttpServices.MaterialTypes.Endpoints.Update;
 using NormeLin.Services.DataBase.MaterialTypes;
-using NormeLin.Toolbox.Extensions;
 using GarteVia.Core;
 using IMapper = AutoMapper.IMapper;
 
@@ -16,7 +14,7 @@ namespace NormeLin.Application.MaterialTypes.Endpoints.Update
 	/// This handler receives UpdateMaterialTypeCommandDto and returns a MaterialTypeDto, and it
 	/// works through IDbMaterialTypeService with DataMaterialTypeDto as the data type.
 	/// </summary>
-	public class UpdateMaterialTypeHandler
+	public partial class UpdateMaterialTypeHandler
 		: IdUpdateCommandHandler<UpdateMaterialTypeCommandDto, MaterialTypeDto, IDbMaterialTypeService, DataMaterialTypeDto>
 	{
 
