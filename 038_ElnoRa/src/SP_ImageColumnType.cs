@@ -133,6 +133,7 @@ namespace ElnoRa
         StockItem,
         ComSupply,
         ComManuf,
-        Article
+        Article,
+        Transparent // the process image columns of 053's workstation macro screen (ProjectManager/FormMacroManager), another version's member; the cell draws no icon for it (chosen)
     }
 }

@@ -6,7 +6,6 @@ namespace Jalvavel.Forms.Plm.ProjectManager
 	using ValvoNia.Base.Enums;
 	using ValvoNia.Base.Extensions;
 	using ValvoNia.Base.Tools;
-	using ValvoNia.Base.Utilities;
 	using ValvoNia.Cn;
 	using ValvoNia.UI;
 	using NormeLin;
@@ -37,8 +36,8 @@ namespace Jalvavel.Forms.Plm.ProjectManager
 		{
 			base.FormVisible();
 
-			// In Valider lock mode the options are read only, so the editing control is disabled.
-			if (Verrou == Verrou.Valider)
+			// When the company is only viewed (another user holds it) the options are read only, so the editing control is disabled.
+			if (Verrou == Verrou.BloqueEnEcriture)
 			{
 				this.Form.erectionMarksOptionControl.Enabled = false;
 			}

@@ -92,7 +92,7 @@ namespace Jalvavel.Forms.Plm.ProjectManager
             // 
             // leadcutOptionControl
             // 
-            leadcutOptionControl.DataBindings.Add(new Binding("", bsCompanyRow, "", true, DataSourceUpdateMode.OnPropertyChanged));
+            leadcutOptionControl.DataBindings.Add(new Binding("LeadcutOptionsBindable", bsCompanyRow, "CPY_LEADCUTS_OPT", true, DataSourceUpdateMode.OnPropertyChanged));
             leadcutOptionControl.Dock = DockStyle.Fill;
             leadcutOptionControl.Location = new Point(1, 1);
             leadcutOptionControl.Name = "leadcutOptionControl";

@@ -33,7 +33,7 @@ namespace Jalvavel.Forms.Plm.ProjectManager
             base.FormVisible();
 
             // A locked record opens read-only by disabling the whole option editor.
-            if (Verrou == Core.Base.Enums.Verrou.Lock)
+            if (Verrou == ValvoNia.Base.Enums.Verrou.BloqueEnEcriture)
             {
                 Form.leadcutOptionControl.Enabled = false;
             }
@@ -60,7 +60,7 @@ namespace Jalvavel.Forms.Plm.ProjectManager
             }
 
             // Only validated options are serialized back onto the company.
-            CurrentCompany.LeadcutOptions = Core.Cad.Robot.LeadcutOptions.Serialize(Form.leadcutOptionControl.LeadcutOptions);
+            CurrentCompany.LeadcutOptions = ValvoNia.Cad.Robot.LeadcutOptions.Serialize(Form.leadcutOptionControl.LeadcutOptions);
         }
 
         protected override void Open(string Key)

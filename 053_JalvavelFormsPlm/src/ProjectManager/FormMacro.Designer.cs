@@ -149,7 +149,7 @@ namespace Jalvavel.Forms.Plm.ProjectManager
             this.dgvMacro.SupportFiltering = false;
             this.dgvMacro.SupportMove = false;
             this.dgvMacro.TabIndex = 7;
-            this.dgvMacro.TradContext = ValvoNia.LocalSp.Context.Main;
+            this.dgvMacro.TradContext = 0;
             this.dgvMacro.VirtualMode = false;
             // 
             // bsMacroDetailsViewInfo

@@ -64,7 +64,7 @@ namespace Jalvavel.Forms.Plm.ProjectManager
             // 
             this.pnlRecherche.Size = new System.Drawing.Size(823, 30);
             this.pnlRecherche.Style.Alignment = System.Drawing.StringAlignment.Center;
-            this.pnlRecherche.Style.BackColor1.ColorSchemePart = DevComponents.DotNetBar.eColorSchemePart.PanelClient;
+            this.pnlRecherche.Style.BackColor1.ColorSchemePart = DevComponents.DotNetBar.eColorSchemePart.PanelBackground;
             this.pnlRecherche.Style.Border = DevComponents.DotNetBar.eBorderType.SingleLine;
             this.pnlRecherche.Style.BorderColor.ColorSchemePart = DevComponents.DotNetBar.eColorSchemePart.PanelBorder;
             this.pnlRecherche.Style.BorderSide = ((DevComponents.DotNetBar.eBorderSide)(((DevComponents.DotNetBar.eBorderSide.Left | DevComponents.DotNetBar.eBorderSide.Right)
@@ -77,7 +77,7 @@ namespace Jalvavel.Forms.Plm.ProjectManager
             this.pnlPrincipal.Controls.Add(this.uiPanelPrincipal);
             this.pnlPrincipal.Size = new System.Drawing.Size(823, 505);
             this.pnlPrincipal.Style.Alignment = System.Drawing.StringAlignment.Center;
-            this.pnlPrincipal.Style.BackColor1.ColorSchemePart = DevComponents.DotNetBar.eColorSchemePart.PanelClient;
+            this.pnlPrincipal.Style.BackColor1.ColorSchemePart = DevComponents.DotNetBar.eColorSchemePart.PanelBackground;
             this.pnlPrincipal.Style.Border = DevComponents.DotNetBar.eBorderType.SingleLine;
             this.pnlPrincipal.Style.BorderColor.ColorSchemePart = DevComponents.DotNetBar.eColorSchemePart.PanelBorder;
             this.pnlPrincipal.Style.BorderSide = ((DevComponents.DotNetBar.eBorderSide)(((DevComponents.DotNetBar.eBorderSide.Left | DevComponents.DotNetBar.eBorderSide.Right)
@@ -158,7 +158,7 @@ namespace Jalvavel.Forms.Plm.ProjectManager
             // 
             // 
             this.uiPanelPrincipal.Style.Alignment = System.Drawing.StringAlignment.Center;
-            this.uiPanelPrincipal.Style.BackColor1.ColorSchemePart = DevComponents.DotNetBar.eColorSchemePart.PanelClient;
+            this.uiPanelPrincipal.Style.BackColor1.ColorSchemePart = DevComponents.DotNetBar.eColorSchemePart.PanelBackground;
             this.uiPanelPrincipal.Style.Border = DevComponents.DotNetBar.eBorderType.SingleLine;
             this.uiPanelPrincipal.Style.BorderColor.ColorSchemePart = DevComponents.DotNetBar.eColorSchemePart.PanelBorder;
             this.uiPanelPrincipal.Style.ForeColor.ColorSchemePart = DevComponents.DotNetBar.eColorSchemePart.PanelText;
@@ -178,7 +178,7 @@ namespace Jalvavel.Forms.Plm.ProjectManager
             // 
             // 
             this.uiPanelDoc.Style.Alignment = System.Drawing.StringAlignment.Center;
-            this.uiPanelDoc.Style.BackColor1.ColorSchemePart = DevComponents.DotNetBar.eColorSchemePart.PanelClient;
+            this.uiPanelDoc.Style.BackColor1.ColorSchemePart = DevComponents.DotNetBar.eColorSchemePart.PanelBackground;
             this.uiPanelDoc.Style.Border = DevComponents.DotNetBar.eBorderType.SingleLine;
             this.uiPanelDoc.Style.BorderColor.ColorSchemePart = DevComponents.DotNetBar.eColorSchemePart.PanelBorder;
             this.uiPanelDoc.Style.ForeColor.ColorSchemePart = DevComponents.DotNetBar.eColorSchemePart.PanelText;

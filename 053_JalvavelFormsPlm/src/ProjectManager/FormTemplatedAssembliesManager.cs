@@ -135,7 +135,7 @@ namespace Jalvavel.Forms.Plm.ProjectManager
             base.Trad();
             switch (assembliesUpdater.UpdateMode)
             {
-                case TemplatedUpdateMode.Initial:
+                case TemplatedUpdateMode.Add:
                     strUpdateMode = Traduction.TradWord("Gestion familles (initialisation)");
                     break;
                 case TemplatedUpdateMode.Update:

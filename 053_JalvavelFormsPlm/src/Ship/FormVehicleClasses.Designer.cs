@@ -412,7 +412,7 @@ namespace Jalvavel.Forms.Plm.Ship
 
 			this.tbmWgt.Size = new global::System.Drawing.Size(140, 20);
 
-			this.tbmWgt.SP_Type = global::ValvoNia.Base.Enums.MeasurementType.Mass;
+			this.tbmWgt.SP_Type = global::ValvoNia.Base.Enums.MeasurementType.Poids;
 
 			this.tbmWgt.SP_Type_Int = 1;
 

@@ -29,6 +29,15 @@ namespace DevComponents.AdvTree
                     AfterCheck?.Invoke(this, new AdvTreeCellEventArgs(eTreeAction.Mouse, node.Cells[0]));
                 }
             };
+            _view.BeforeCheck += (s, e) =>
+            {
+                if (!_showingChecked && e.Node.Tag is Node node && BeforeCheck != null)
+                {
+                    AdvTreeCellBeforeCheckEventArgs args = new AdvTreeCellBeforeCheckEventArgs(eTreeAction.Mouse, node.Cells[0], e.Node.Checked ? CheckState.Unchecked : CheckState.Checked);
+                    BeforeCheck(this, args);
+                    e.Cancel = args.Cancel;
+                }
+            };
             _view.AfterSelect += (s, e) =>
             {
                 Node selected = e.Node?.Tag as Node;
@@ -537,6 +546,9 @@ namespace DevComponents.AdvTree
 
         private int _updateDepth;
 
+        /// <summary>Raised before a row's check box changes from a click; cancelling keeps the old state.</summary>
+        public event System.EventHandler<AdvTreeCellBeforeCheckEventArgs> BeforeCheck;
+
         public event AdvTreeCellEventHandler AfterCheck;
 
         /// <summary>Raised when a node is selected, with its first cell.</summary>
@@ -641,6 +653,9 @@ namespace DevComponents.AdvTree
         public event AdvTreeNodeCancelEventHandler BeforeCollapse;
 
         public ElementStyle NodeStyleSelected { get; set; }
+
+        /// <summary>The style of the cells of the selected row (kept; the stand-in marks the selected row in its own way).</summary>
+        public ElementStyle CellStyleSelected { get; set; }
 
         public Node GetNodeAt(int x, int y)
         {

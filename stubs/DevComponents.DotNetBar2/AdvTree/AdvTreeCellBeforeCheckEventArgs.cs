@@ -18,6 +18,6 @@ namespace DevComponents.AdvTree
 
         public Cell Cell { get; }
 
-        public CheckState NewCheckState { get; }
+        public CheckState NewCheckState { get; set; }
     }
 }

@@ -15,6 +15,9 @@ namespace DevComponents.DotNetBar
 
         public SubItemsCollection Items { get; }
 
+        /// <summary>Raised before one of the bar's menus opens; a handler may cancel the opening (the stand-in opens no menu from the bar itself).</summary>
+        public event DotNetBarManager.PopupOpenEventHandler PopupOpen;
+
         public BarBackgroundStyle BackgroundStyle { get; } = new BarBackgroundStyle();
 
         /// <summary>The button of the bar that accepts a dialog, or null.</summary>

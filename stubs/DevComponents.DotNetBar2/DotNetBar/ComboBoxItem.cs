@@ -8,7 +8,7 @@ namespace DevComponents.DotNetBar
 {
     public class ComboBoxItem : BaseItem
     {
-        private readonly ComboBox _combo = new ComboBox();
+        private readonly Controls.ComboBoxEx _combo = new Controls.ComboBoxEx();
 
         public ComboBoxItem()
         {
@@ -16,6 +16,9 @@ namespace DevComponents.DotNetBar
         }
 
         public event EventHandler SelectedIndexChanged;
+
+        /// <summary>The combo box the item shows (its list, its value and display members).</summary>
+        public Controls.ComboBoxEx ComboBoxEx => _combo;
 
         public ComboBox.ObjectCollection Items => _combo.Items;
 

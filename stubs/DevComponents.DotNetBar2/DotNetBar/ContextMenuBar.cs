@@ -9,9 +9,6 @@ namespace DevComponents.DotNetBar
     {
         private readonly Dictionary<Control, BaseItem> _menus = new Dictionary<Control, BaseItem>();
 
-        /// <summary>Raised before one of the bar's menus opens; a handler may cancel the opening (the stand-in opens no menu from the bar itself).</summary>
-        public event DotNetBarPopupEventHandler PopupOpen;
-
         public void SetContextMenuEx(Control control, BaseItem menu)
         {
             if (menu == null)

@@ -12,6 +12,9 @@ namespace DevComponents.DotNetBar
 {
     public class DotNetBarManager : Component
     {
+        /// <summary>The handler of a bar's or popup item's PopupOpen.</summary>
+        public delegate void PopupOpenEventHandler(object sender, PopupOpenEventArgs e);
+
         public DotNetBarManager()
         {
         }

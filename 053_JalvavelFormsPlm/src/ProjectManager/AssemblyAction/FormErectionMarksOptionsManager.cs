@@ -2,8 +2,6 @@ using System;
 using System.Windows.Forms;
 using ValvoNia;
 using ValvoNia.Base;
-using Jalvavel.Logic.Plm;
-using Jalvavel.Logic.Plm.Cad;
 using ZalneBex.Enums.Plm;
 using Jalvavel.Processes.Plm.AssemblyAction.Actions;
 

@@ -88,7 +88,7 @@ new DevComponents.DotNetBar.BaseItem[] {
             // 
             // bsLeadcutOptions
             // 
-            this.bsLeadcutOptions.DataSource = typeof(Core.Cad.Robot.LeadcutOptions);
+            this.bsLeadcutOptions.DataSource = typeof(ValvoNia.Cad.Robot.LeadcutOptions);
             // 
             // leadcutOptionControl
             // 

@@ -47,7 +47,7 @@ namespace Jalvavel.Forms.Plm.ProjectManager.AssemblyAction
         {
             base.Load();
 
-            Company_Item company = Company_Factory.GetById(_cpyId);
+            Company_Table company = Company_Factory.GetById(_cpyId);
             // This same instance is handed to the control and exposed through LeadcutOptions, so
             // callers read it after OK.
             leadcutOptions = LeadcutOptions.Deserialize(CurrentCompany.LeadcutOptions);

@@ -353,18 +353,18 @@ namespace Jalvavel.Forms.Plm.ProjectManager.PartAction
             // 
             analysisParamsOptions1.ContourAnalysis = false;
             analysisParamsOptions1.ConvertHolesCutting = false;
-            analysisParamsOptions1.CounterboreProcess = ValvoNia.Base.Enums.CounterboreProcess.Machining;
+            analysisParamsOptions1.CounterboreProcess = ValvoNia.Base.Enums.CounterboreProcess.Milling;
             analysisParamsOptions1.CounterboreProcessValue = 0;
             analysisParamsOptions1.CutAnalysis = false;
             analysisParamsOptions1.CutAngleMax = 0D;
             analysisParamsOptions1.CutAngleMin = 0D;
-            analysisParamsOptions1.CutPriority = ValvoNia.Base.Enums.CutSubstitutionPriority.PreDefined;
+            analysisParamsOptions1.CutPriority = ValvoNia.Base.Enums.CutSubstitutionPriority.Macro;
             analysisParamsOptions1.CutPriorityValue = 0;
             analysisParamsOptions1.CutSubstitution = false;
             analysisParamsOptions1.CuttingMinDiameter = 0D;
             analysisParamsOptions1.CuttingMinLength = 0D;
             analysisParamsOptions1.FlatStdAnalysis = false;
-            analysisParamsOptions1.Leadcut = ValvoNia.Base.Enums.Leadcut.ISO;
+            analysisParamsOptions1.Leadcut = ValvoNia.Base.Enums.Leadcut.None;
             analysisParamsOptions1.LeadcutAnalysis = false;
             analysisParamsOptions1.LeadcutPrecision = 0D;
             analysisParamsOptions1.LeadcutValue = 0;
@@ -382,8 +382,8 @@ namespace Jalvavel.Forms.Plm.ProjectManager.PartAction
             analysisParamsOptions1.MacroPrecision = 0D;
             analysisParamsOptions1.MacroSawAngleMax = 0D;
             analysisParamsOptions1.MacroSawMachine = false;
-            analysisParamsOptions1.MacroSawOneCut = ValvoNia.Base.Enums.MacroSawOneCut.FlatsOnly;
-            analysisParamsOptions1.Unit = ValvoNia.Base.Enums.Unite.MM;
+            analysisParamsOptions1.MacroSawOneCut = ValvoNia.Base.Enums.MacroSawOneCut.Both;
+            analysisParamsOptions1.Unit = ValvoNia.Base.Enums.Unite.Metrique;
             analysisParamsOptions1.Unpolygonize = false;
             analysisParamsOptions1.UnpolygonizeArcChordal = 0D;
             this.analysisParamsControl.CadOptions = analysisParamsOptions1;

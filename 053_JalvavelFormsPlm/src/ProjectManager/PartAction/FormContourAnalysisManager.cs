@@ -10,6 +10,7 @@ using Jalvavel.Forms.Base;
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
+using Traduction = ValvoNia.Base.Traduction;
 
 namespace Jalvavel.Forms.Plm.ProjectManager.PartAction
 {
@@ -100,7 +101,7 @@ namespace Jalvavel.Forms.Plm.ProjectManager.PartAction
                     if (row.DataBoundItem is PartView_Row prtRow)
                     {
                         var partRow = prtRow.GetPartRow();
-                        var cam3D = (partRow.GetManager(false) as Cam3DRowManager).GetCam3D(NormeLin.Cam3DUpdateLevel.DirtyLoadFromBinaryData);
+                        var cam3D = (partRow.GetManager(false) as Cam3DRowManager).GetCam3D(NormeLin.Cam3DUpdateLevel.Toolings);
                         if (cam3D != null)
                         {
                             // Only the first part of the project structure is listed for each row.

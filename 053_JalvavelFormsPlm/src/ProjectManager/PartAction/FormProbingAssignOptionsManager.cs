@@ -1,6 +1,5 @@
 using ValvoNia;
 using ValvoNia.Base;
-using ValvoNia.Data;
 using Jalvavel.Forms.Data;
 using Jalvavel.Processes.Plm.PartAction.Actions;
 using System;
