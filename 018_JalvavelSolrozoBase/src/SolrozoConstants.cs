@@ -824,7 +824,12 @@ namespace Jalvavel.Solrozo.Base{
         // The stage the 3.9 library (148) gives plates while a nesting file waits for the nester; a value of its own (chosen).
         Waiting = 11,
         // The stage the 3.8 library (180) gives every plate of a material whose workshop it updates; a value of its own (chosen).
-        Processing = 12
+        Processing = 12,
+        // The stages 053's nesting tree (Nesting/NodeBarreTole) shows a plate nesting's run by (running, waiting for its
+        // completion, complete); values of their own (chosen).
+        Running = 13,
+        WaitingForCompletion = 14,
+        Complete = 15
       }
       public enum OptimizeMethod {
         Normal,

@@ -12,5 +12,10 @@ namespace ElnoRa
             get => Menu;
             set => Menu = value;
         }
+
+        /// <summary>
+        /// Another version's designer flag (053's bar-order form sets it on its trees); the tree holds it, nothing reads it.
+        /// </summary>
+        public bool FormattingEnabled { get; set; }
     }
 }

@@ -50,4 +50,17 @@ public static partial class Param
 
     // The row filter FabjobCreator (082) finds a fabrication job's line by: job (MEF_ID), drawing, assembly, part and job order, in the order its caller passes them.
     public const string cWhereFabdetByIds = "MEF_ID = {0} AND DWG_ID = {1} AND ASS_ID = {2} AND PCE_ID = {3} AND JOB_ID = {4}";
+
+    // The column codes (data property names) and header keys of the standard edge-gap grid that 053's
+    // FormWorkstationEdgeGapForStockManager shows (range, thickness, price, width, length); nothing shows them (chosen: named after themselves).
+    public const string RM_GAMME_CODE = "RM_GAMME_CODE";
+    public const string RM_GAMME_NAME = "RM_GAMME_NAME";
+    public const string RM_THICKNESS_CODE = "RM_THICKNESS_CODE";
+    public const string RM_THICKNESS_NAME = "RM_THICKNESS_NAME";
+    public const string RM_PRICE_CODE = "RM_PRICE_CODE";
+    public const string RM_PRICE_NAME = "RM_PRICE_NAME";
+    public const string RM_WIDTH_CODE = "RM_WIDTH_CODE";
+    public const string RM_WIDTH_NAME = "RM_WIDTH_NAME";
+    public const string RM_LENGTH_CODE = "RM_LENGTH_CODE";
+    public const string RM_LENGTH_NAME = "RM_LENGTH_NAME";
 }

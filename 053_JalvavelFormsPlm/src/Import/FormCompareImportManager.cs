@@ -34,6 +34,8 @@ namespace Jalvavel.Forms.Plm.Import {
     using DevComponents.AdvTree;
     using DevComponents.DotNetBar;
     using MessageBox = ElnoRa.MessageBox;
+    using Traduction = ValvoNia.Base.Traduction;
+    using Log = ValvoNia.UI.Log;
     /// <summary>
     ///   Fenêtre permettant de comparer les données d'import d'un projet avec celles en base.
     /// </summary>
@@ -352,7 +354,7 @@ namespace Jalvavel.Forms.Plm.Import {
         protected override void Trad() {
             // Tradution par défaut ded composants forms
             base.Trad();
-            Form.compareControl1.HeaderTextLeft = Traduction.GetText(1358);
+            Form.compareControl1.HeaderTextLeft = Traduction.TradWord(1358);
             var modes = ValvoNia.Base.TradCombos.ProjectCompareModeCollection.GetAll();
             modes.DoTrad();
             var mode = modes.GetByValue((int)_compareMode);
@@ -529,7 +531,7 @@ namespace Jalvavel.Forms.Plm.Import {
                 SpCompareNode nodeproject = Form.compareControl1.AdvTreeRight.Nodes[x] as SpCompareNode;
 
                 // Mise en place de l'état par défaut 
-                if (nodeproject.StateNode == StateNode.NodeAdded || nodeproject.StateNode == StateNode.NodeUpdated) {
+                if (nodeproject.StateNode == StateNode.Add || nodeproject.StateNode == StateNode.Update) {
                     Bridador_Project_Row prow = _bridadorProjectTable.FindPrimaryKey(nodeproject.Text);
                     if (prow != null) {
                         // BOO_ADD 2 marks a staging row that the user accepted for the next import
@@ -541,12 +543,12 @@ namespace Jalvavel.Forms.Plm.Import {
                 for (int index = 0; index < nodeproject.Nodes.Count; index++) {
                     SpCompareNode nodedrawing = nodeproject.Nodes[index] as SpCompareNode;
                     // Mise en place de l'état par défaut 
-                    if (nodedrawing.StateNode == StateNode.NodeAdded || nodedrawing.StateNode == StateNode.NodeUpdated) {
+                    if (nodedrawing.StateNode == StateNode.Add || nodedrawing.StateNode == StateNode.Update) {
                         Bridador_Drawing_Row lbdrow = _bridadorDrawingTable.FindPrimaryKey(nodeproject.Text, nodedrawing.Text);
                         if (lbdrow != null) {
                             lbdrow.BOO_ADD = 2;
                             // Si le nœud drawing a été ajouté, il faut aussi prendre en compte les références objets associées et les mettre a jours
-                            if (nodedrawing.StateNode == StateNode.NodeAdded) {
+                            if (nodedrawing.StateNode == StateNode.Add) {
                                 // recherche des références principales
                                 DataRow[] bradavan = _bridadorKeyDwgTable.SelectDataRows("COM_NAM='" + StringFunctions.StringToRowFilter(nodeproject.Text) + "' AND " +
                                                                                "DWG_NAM='" + StringFunctions.StringToRowFilter(nodedrawing.Text) + "'");
@@ -577,7 +579,7 @@ namespace Jalvavel.Forms.Plm.Import {
                     for (int index1 = 0; index1 < nodedrawing.Nodes.Count; index1++) {
                         SpCompareNode nodeDrawingItem = nodedrawing.Nodes[index1] as SpCompareNode;
                         // Mise en place de l'état par défaut 
-                        if (nodeDrawingItem.StateNode == StateNode.NodeAdded || nodeDrawingItem.StateNode == StateNode.NodeUpdated) {
+                        if (nodeDrawingItem.StateNode == StateNode.Add || nodeDrawingItem.StateNode == StateNode.Update) {
                             if (IsNodeToImport(nodeDrawingItem)) {
                                 // recherche si la reference principale
                                 Bridador_KeyDwg_Row kdrow = _bridadorKeyDwgTable.FindPrimaryKey(nodeproject.Text, nodedrawing.Text, nodeDrawingItem.Text, 0);
@@ -598,7 +600,7 @@ namespace Jalvavel.Forms.Plm.Import {
                                 }
                             }
 
-                            if (nodeDrawingItem.StateNode == StateNode.NodeAdded) {
+                            if (nodeDrawingItem.StateNode == StateNode.Add) {
                                 NodeIgnore nodebmodify1 = new NodeIgnore(nodeproject.Text, nodeDrawingItem.Text);
                                 if (bradavanModifyAss.IndexOf(nodebmodify1) < 0) {
                                     bradavanModifyAss.Add(nodebmodify1);
@@ -607,7 +609,7 @@ namespace Jalvavel.Forms.Plm.Import {
                         }
                         for (int index2 = 0; index2 < nodeDrawingItem.Nodes.Count; index2++) {
                             SpCompareNode nodeAssembly = nodeDrawingItem.Nodes[index2] as SpCompareNode;
-                            if (nodeAssembly.StateNode == StateNode.NodeAdded || nodeAssembly.StateNode == StateNode.NodeUpdated) {
+                            if (nodeAssembly.StateNode == StateNode.Add || nodeAssembly.StateNode == StateNode.Update) {
                                 NodeIgnore nodebmodify = new NodeIgnore(nodeproject.Text, nodeAssembly.Text);
                                 if (bradavanModifyBlock.IndexOf(nodebmodify) < 0) {
                                     bradavanModifyBlock.Add(nodebmodify);
@@ -817,12 +819,12 @@ namespace Jalvavel.Forms.Plm.Import {
                     // Only the highest missing ancestor is marked as deleted and given a remove
                     // button; its descendants go with it when it is removed.
                     while ((!tmpnode) && (parent != null)) {
-                        tmpnode = parent.StateNode == StateNode.NodeDeleted;
+                        tmpnode = parent.StateNode == StateNode.Delete;
                         parent = parent.Parent as SpCompareNode;
                     }
 
                     if (!tmpnode) {
-                        tmpNode.StateNode = StateNode.NodeDeleted;
+                        tmpNode.StateNode = StateNode.Delete;
                         AddRemoveButton(tmpNode);
                         var error = string.Empty;
                         // A part's database IDs are read from its grandparent and parent, so a
@@ -1164,8 +1166,8 @@ namespace Jalvavel.Forms.Plm.Import {
                 case Level.Project:
                 case Level.Drawing: {
                     // The state is read before ResetNode, because ResetNode sets it back to
-                    // NodeDefault.
-                    bool added = node.StateNode == StateNode.NodeAdded;
+                    // Same.
+                    bool added = node.StateNode == StateNode.Add;
                     ResetNode(node);
                     if (added) {
                         // Without _applyChildren, the children only get their own buttons so each
@@ -1197,20 +1199,20 @@ namespace Jalvavel.Forms.Plm.Import {
                     string drawingName = node.Parent.Text;
                     bool nameEmpty = node.Text == string.Empty;
                     switch ((StateTagNode)node.Tag) {
-                        case StateTagNode.AddOrUpdate:
+                        case StateTagNode.NewDataQty:
                             // For an assembly, the lookup ignores the drawing, so every copy of
                             // the assembly under any drawing of the project is handled together;
                             // the first argument is the clicked node's parent name.
                             ApplyAddOrUpdate(GetNodeList(tree, projectName, string.Empty, node.Text, string.Empty, Level.Assembly, false, nameEmpty, node.IsProduct), drawingName.Trim());
                             return;
 
-                        case StateTagNode.AfterAdd:
+                        case StateTagNode.NewQty:
                             foreach (SpCompareNode item in GetNodeList(tree, projectName, drawingName, node.Text, string.Empty, Level.Assembly, drawingName == string.Empty, nameEmpty, node.IsProduct)) {
                                 ResetNode(item);
                             }
                             break;
 
-                        case StateTagNode.AfterUpdate:
+                        case StateTagNode.NewQtyUpdateData:
                             if (applyData) {
                                 ApplyUpdate(GetNodeList(tree, projectName, string.Empty, node.Text, string.Empty, Level.Assembly, false, nameEmpty, node.IsProduct), drawingName.Trim());
                                 return;
@@ -1218,11 +1220,11 @@ namespace Jalvavel.Forms.Plm.Import {
 
                             // With only the title applied to an updated assembly, the PLM cells
                             // are copied onto the attached node with the import title. The node is
-                            // then tagged AfterDeleted so a later data apply resets it.
+                            // then tagged UpdateData so a later data apply resets it.
                             SpCompareNode plmNode = GetFirstNamedNode(GetNodeList(Form.compareControl1.AdvTreeLeft, projectName, string.Empty, node.Text, string.Empty, Level.Assembly, false, nameEmpty, node.IsProduct));
                             if (plmNode != null) {
                                 CopyNodeCells(node.NodeAttached, plmNode, node.Cells[PART_TITLE].Text, true, true);
-                                node.Tag = StateTagNode.AfterDeleted;
+                                node.Tag = StateTagNode.UpdateData;
                                 if (node.Cells[_ADD] != null) {
                                     ButtonItem button = node.Cells[_ADD].HostedItem as ButtonItem;
                                     if (button != null) {
@@ -1234,25 +1236,25 @@ namespace Jalvavel.Forms.Plm.Import {
                                     }
                                 }
                             }
-                            else if (_compareMode == ProjectCompareMode.Global) {
+                            else if (_compareMode == ProjectCompareMode.Project) {
                                 ApplyUpdate(GetNodeList(tree, projectName, string.Empty, node.Text, string.Empty, Level.Assembly, false, nameEmpty, false), drawingName.Trim());
                                 return;
                             }
                             break;
 
-                        case StateTagNode.AfterDeleted:
+                        case StateTagNode.UpdateData:
                             foreach (SpCompareNode item in GetNodeList(tree, projectName, string.Empty, node.Text, string.Empty, Level.Assembly, false, nameEmpty, false)) {
                                 ResetNode(item);
                             }
                             break;
 
-                        case StateTagNode.AfterNoChange:
+                        case StateTagNode.UpdateQty:
                             foreach (SpCompareNode item in GetNodeList(tree, projectName, drawingName, node.Text, string.Empty, Level.Assembly, drawingName == string.Empty, nameEmpty, false)) {
                                 ResetNode(item);
                             }
                             break;
 
-                        case StateTagNode.NoChange:
+                        case StateTagNode.UpdateDataQty:
                             if (applyData && applyTitle) {
                                 ApplyAllChanges(GetNodeList(tree, projectName, string.Empty, node.Text, string.Empty, Level.Assembly, false, nameEmpty, false), drawingName.Trim());
                                 return;
@@ -1277,17 +1279,17 @@ namespace Jalvavel.Forms.Plm.Import {
                     string projectName = node.Parent.Parent.Parent.Text;
                     string assemblyName = node.Parent.Text;
                     switch ((StateTagNode)node.Tag) {
-                        case StateTagNode.AddOrUpdate:
+                        case StateTagNode.NewDataQty:
                             ApplyAddOrUpdate(GetNodeList(tree, projectName, string.Empty, string.Empty, node.Text, Level.Part, false, false, false), assemblyName.Trim());
                             return;
 
-                        case StateTagNode.AfterAdd:
+                        case StateTagNode.NewQty:
                             foreach (SpCompareNode item in GetNodeList(tree, projectName, string.Empty, assemblyName, node.Text, Level.Part, false, assemblyName == string.Empty, false)) {
                                 ResetNode(item);
                             }
                             break;
 
-                        case StateTagNode.AfterUpdate: {
+                        case StateTagNode.NewQtyUpdateData: {
                             if (applyData) {
                                 ApplyUpdate(GetNodeList(tree, projectName, string.Empty, string.Empty, node.Text, Level.Part, false, false, false), assemblyName.Trim());
                                 return;
@@ -1305,8 +1307,8 @@ namespace Jalvavel.Forms.Plm.Import {
                                 // keep the first cell's highlight style.
                                 if (item.Text != string.Empty && item.Parent.Text.Trim() == node.Parent.Text.Trim()) {
                                     CopyNodeCells(item.NodeAttached, plmNode, node.Cells[PART_TITLE].Text, true, true);
-                                    item.StateNode = StateNode.NodeUpdated;
-                                    item.NodeAttached.StateNode = StateNode.NodeUpdated;
+                                    item.StateNode = StateNode.Update;
+                                    item.NodeAttached.StateNode = StateNode.Update;
                                     for (int t = 0; t < item.Cells.Count; t++) {
                                         if (item.Cells[t].Name != _ADD) {
                                             if (item.Cells[t].Text.Trim() != item.NodeAttached.Cells[t].Text.Trim()) {
@@ -1316,7 +1318,7 @@ namespace Jalvavel.Forms.Plm.Import {
                                         }
                                     }
 
-                                    item.Tag = StateTagNode.AfterDeleted;
+                                    item.Tag = StateTagNode.UpdateData;
                                     if (item.Cells[_ADD] != null) {
                                         ButtonItem button = item.Cells[_ADD].HostedItem as ButtonItem;
                                         if (button != null) {
@@ -1329,17 +1331,17 @@ namespace Jalvavel.Forms.Plm.Import {
                             break;
                         }
 
-                        case StateTagNode.AfterDeleted:
+                        case StateTagNode.UpdateData:
                             ApplyPartChanges(GetNodeList(tree, projectName, string.Empty, string.Empty, node.Text, Level.Part, false, false, false));
                             return;
 
-                        case StateTagNode.AfterNoChange:
+                        case StateTagNode.UpdateQty:
                             foreach (SpCompareNode item in GetNodeList(tree, projectName, string.Empty, assemblyName, node.Text, Level.Part, false, assemblyName == string.Empty, false)) {
                                 ResetNode(item);
                             }
                             break;
 
-                        case StateTagNode.NoChange:
+                        case StateTagNode.UpdateDataQty:
                             if (applyData && applyTitle) {
                                 ApplyAllChanges(GetNodeList(tree, projectName, string.Empty, string.Empty, node.Text, Level.Part, false, false, false), assemblyName.Trim());
                                 return;
@@ -1368,19 +1370,19 @@ namespace Jalvavel.Forms.Plm.Import {
         /// <param name="parentName">Nom du parent du nœud cliqué</param>
         private void ApplyAddOrUpdate(List<SpCompareNode> nodes, string parentName) {
             // A node whose parent name matches parentName is the clicked occurrence and is reset.
-            // Any other occurrence is only retagged AfterAdd, so its own button still confirms it.
+            // Any other occurrence is only retagged NewQty, so its own button still confirms it.
             foreach (SpCompareNode node in nodes) {
                 if (node.Text != string.Empty || node.NameEmpty) {
                     if (node.Parent.Text.Trim() == parentName) {
                         ResetNode(node);
                         // Project, drawing and assembly nodes show NodeValidated once applied;
-                        // parts stay at NodeDefault.
+                        // parts stay at Same.
                         if (!_applyChildren && node.Level != Level.Part) {
-                            node.StateNode = StateNode.NodeValidated;
+                            node.StateNode = StateNode.Synchronized;
                         }
                     }
                     else {
-                        node.Tag = StateTagNode.AfterAdd;
+                        node.Tag = StateTagNode.NewQty;
                     }
                 }
 
@@ -1422,8 +1424,8 @@ namespace Jalvavel.Forms.Plm.Import {
                 }
 
                 // An added copy still waiting for its update switches to the added stage.
-                if (node.StateNode == StateNode.NodeAdded && (StateTagNode)node.Tag == StateTagNode.AfterUpdate) {
-                    node.Tag = StateTagNode.AfterAdd;
+                if (node.StateNode == StateNode.Add && (StateTagNode)node.Tag == StateTagNode.NewQtyUpdateData) {
+                    node.Tag = StateTagNode.NewQty;
                     if (node.Cells[_ADD] != null) {
                         ButtonItem button = node.Cells[_ADD].HostedItem as ButtonItem;
                         if (button != null) {
@@ -1434,15 +1436,15 @@ namespace Jalvavel.Forms.Plm.Import {
                     continue;
                 }
 
-                if (node.StateNode == StateNode.NodeUpdated) {
-                    // When the title has already been applied (AfterDeleted), applying the data
-                    // completes the node. A NoChange node copies its data and waits as
-                    // AfterNoChange.
-                    if ((StateTagNode)node.Tag == StateTagNode.AfterDeleted) {
+                if (node.StateNode == StateNode.Update) {
+                    // When the title has already been applied (UpdateData), applying the data
+                    // completes the node. A UpdateDataQty node copies its data and waits as
+                    // UpdateQty.
+                    if ((StateTagNode)node.Tag == StateTagNode.UpdateData) {
                         ResetNode(node);
                     }
-                    else if ((StateTagNode)node.Tag == StateTagNode.NoChange) {
-                        node.Tag = StateTagNode.AfterNoChange;
+                    else if ((StateTagNode)node.Tag == StateTagNode.UpdateDataQty) {
+                        node.Tag = StateTagNode.UpdateQty;
                         CopyNodeCells(node.NodeAttached, node, string.Empty, false, true);
                     }
                 }
@@ -1463,8 +1465,8 @@ namespace Jalvavel.Forms.Plm.Import {
                 if (node.Parent.Text.Trim() == parentName) {
                     ResetNode(node);
                 }
-                else if (node.StateNode == StateNode.NodeAdded && (StateTagNode)node.Tag == StateTagNode.AfterUpdate) {
-                    node.Tag = StateTagNode.AfterAdd;
+                else if (node.StateNode == StateNode.Add && (StateTagNode)node.Tag == StateTagNode.NewQtyUpdateData) {
+                    node.Tag = StateTagNode.NewQty;
                     // This assumes the node has an _ADD cell; a null cell there would throw.
                     ButtonItem button = node.Cells[_ADD].HostedItem as ButtonItem;
                     if (button != null) {
@@ -1472,11 +1474,11 @@ namespace Jalvavel.Forms.Plm.Import {
                         button.SubItems.Clear();
                     }
                 }
-                else if ((StateTagNode)node.Tag == StateTagNode.AfterDeleted) {
+                else if ((StateTagNode)node.Tag == StateTagNode.UpdateData) {
                     ResetNode(node);
                 }
-                else if ((StateTagNode)node.Tag == StateTagNode.NoChange) {
-                    node.Tag = StateTagNode.AfterNoChange;
+                else if ((StateTagNode)node.Tag == StateTagNode.UpdateDataQty) {
+                    node.Tag = StateTagNode.UpdateQty;
                     ButtonItem button = node.Cells[_ADD].HostedItem as ButtonItem;
                     if (button != null) {
                         button.Symbol = "0xf136";
@@ -1499,9 +1501,9 @@ namespace Jalvavel.Forms.Plm.Import {
                     continue;
                 }
 
-                // Once the title is applied, the AfterDeleted tag means the next click applies the
+                // Once the title is applied, the UpdateData tag means the next click applies the
                 // data.
-                node.Tag = StateTagNode.AfterDeleted;
+                node.Tag = StateTagNode.UpdateData;
                 button = node.Cells[_ADD].HostedItem as ButtonItem;
                 if (button != null) {
                     button.Symbol = "0xf136";
@@ -1524,11 +1526,11 @@ namespace Jalvavel.Forms.Plm.Import {
                     continue;
                 }
 
-                if ((StateTagNode)node.Tag == StateTagNode.AfterDeleted) {
+                if ((StateTagNode)node.Tag == StateTagNode.UpdateData) {
                     ResetNode(node);
                 }
-                else if ((StateTagNode)node.Tag == StateTagNode.NoChange) {
-                    node.Tag = StateTagNode.AfterNoChange;
+                else if ((StateTagNode)node.Tag == StateTagNode.UpdateDataQty) {
+                    node.Tag = StateTagNode.UpdateQty;
                     button = node.Cells[_ADD].HostedItem as ButtonItem;
                     if (button != null) {
                         button.Symbol = "0xf136";
@@ -1550,16 +1552,16 @@ namespace Jalvavel.Forms.Plm.Import {
                     continue;
                 }
 
-                if ((StateTagNode)node.Tag == StateTagNode.AfterDeleted) {
+                if ((StateTagNode)node.Tag == StateTagNode.UpdateData) {
                     ResetNode(node);
                 }
-                else if ((StateTagNode)node.Tag == StateTagNode.NoChange) {
+                else if ((StateTagNode)node.Tag == StateTagNode.UpdateDataQty) {
                     var bradavanNodes = new List<SpCompareNode>();
                     bradavanNodes.Add(node);
                     ApplyDataChanges(bradavanNodes);
                 }
-                else if ((StateTagNode)node.Tag == StateTagNode.AfterUpdate) {
-                    node.Tag = StateTagNode.AfterAdd;
+                else if ((StateTagNode)node.Tag == StateTagNode.NewQtyUpdateData) {
+                    node.Tag = StateTagNode.NewQty;
                     ButtonItem button = node.Cells[_ADD].HostedItem as ButtonItem;
                     if (button != null) {
                         button.Symbol = "0xf136";
@@ -1578,8 +1580,8 @@ namespace Jalvavel.Forms.Plm.Import {
             // A null Tag marks the node as done: IsNodeToImport then returns false and ApplyNode
             // only records its project.
             node.Tag = null;
-            node.StateNode = StateNode.NodeDefault;
-            node.NodeAttached.StateNode = StateNode.NodeDefault;
+            node.StateNode = StateNode.Same;
+            node.NodeAttached.StateNode = StateNode.Same;
             if (node.Cells[PART_TITLE] != null) {
                 text = node.Cells[PART_TITLE].Text;
             }
@@ -1600,11 +1602,11 @@ namespace Jalvavel.Forms.Plm.Import {
             // This throws when Tag is null, because a null cannot be unboxed to an enum; SaveData
             // only calls it on added or updated nodes.
             switch ((StateTagNode)node.Tag) {
-                case StateTagNode.AddOrUpdate:
-                case StateTagNode.AfterAdd:
-                case StateTagNode.AfterUpdate:
-                case StateTagNode.AfterNoChange:
-                case StateTagNode.NoChange:
+                case StateTagNode.NewDataQty:
+                case StateTagNode.NewQty:
+                case StateTagNode.NewQtyUpdateData:
+                case StateTagNode.UpdateQty:
+                case StateTagNode.UpdateDataQty:
                     return true;
 
                 default:
@@ -1621,7 +1623,7 @@ namespace Jalvavel.Forms.Plm.Import {
             var istatenode = false;
             var pspcompare = node.Parent as SpCompareNode;
             while ((!istatenode) && (pspcompare != null)) {
-                istatenode = pspcompare.StateNode == StateNode.NodeAdded;
+                istatenode = pspcompare.StateNode == StateNode.Add;
                 pspcompare = pspcompare.Parent as SpCompareNode;
             }
 
@@ -1637,7 +1639,7 @@ namespace Jalvavel.Forms.Plm.Import {
             // being walked.
             for (var i = nodes.Count - 1; i >= 0; i--) {
                 var node = nodes[i] as SpCompareNode;
-                if (node != null && node.StateNode == StateNode.NodeDeleted) {
+                if (node != null && node.StateNode == StateNode.Delete) {
                     RemoveNodeFromPlm(node);
                     // The children of a removed node are not visited.
                     continue;
@@ -1655,7 +1657,7 @@ namespace Jalvavel.Forms.Plm.Import {
             SpCompareNode node;
             for (var i = 0; i < nodes.Count; i++) {
                 node = nodes[i] as SpCompareNode;
-                if (node != null && node.StateNode == StateNode.NodeAdded) {
+                if (node != null && node.StateNode == StateNode.Add) {
                     ApplyNode(node, true, false);
                 }
 
@@ -1673,7 +1675,7 @@ namespace Jalvavel.Forms.Plm.Import {
             SpCompareNode node;
             for (var i = 0; i < nodes.Count; i++) {
                 node = nodes[i] as SpCompareNode;
-                if (node != null && node.StateNode == StateNode.NodeUpdated) {
+                if (node != null && node.StateNode == StateNode.Update) {
                     ApplyNode(node, true, true);
                 }
 
@@ -1756,11 +1758,11 @@ namespace Jalvavel.Forms.Plm.Import {
         /// <param name="node">Nœud à mettre à jour</param>
         private void AddNodeButtons(SpCompareNode node) {
             switch (node.StateNode) {
-                case StateNode.NodeUpdated:
+                case StateNode.Update:
                     AddUpdatedNodeButtons(node);
                     break;
 
-                case StateNode.NodeAdded:
+                case StateNode.Add:
                     AddAddedNodeButtons(node);
                     break;
             }
@@ -1777,9 +1779,9 @@ namespace Jalvavel.Forms.Plm.Import {
                 return;
             }
 
-            // Project and drawing nodes that were added are always handled as AddOrUpdate.
+            // Project and drawing nodes that were added are always handled as NewDataQty.
             if (node.Level == Level.Project || node.Level == Level.Drawing) {
-                node.Tag = StateTagNode.AddOrUpdate;
+                node.Tag = StateTagNode.NewDataQty;
             }
 
             var item = AddButton(node);
@@ -1792,8 +1794,8 @@ namespace Jalvavel.Forms.Plm.Import {
             }
 
             switch ((StateTagNode)(node.Tag)) {
-                case StateTagNode.AddOrUpdate:
-                    // An added part in AddOrUpdate gets only the main button, with no submenu.
+                case StateTagNode.NewDataQty:
+                    // An added part in NewDataQty gets only the main button, with no submenu.
                     if (node.Level == Level.Part) {
                         return;
                     }
@@ -1811,7 +1813,7 @@ namespace Jalvavel.Forms.Plm.Import {
                     item.SubItems.Add(buttonrefresh);
                     break;
 
-                case StateTagNode.AfterUpdate:
+                case StateTagNode.NewQtyUpdateData:
                     var buttonall = new ButtonItem();
                     buttonall.Text = Traduction.TradWord(1872);
                     buttonall.Click += EditApplyAll;
@@ -1838,9 +1840,9 @@ namespace Jalvavel.Forms.Plm.Import {
             button.Tooltip = Traduction.TradWord(1147);
             button.Click += EditApplyAll;
 
-            // Only updated nodes tagged NoChange get the menu to apply all, the title only or the
+            // Only updated nodes tagged UpdateDataQty get the menu to apply all, the title only or the
             // data only.
-            if (node.Tag != null && ((StateTagNode)node.Tag) == StateTagNode.NoChange) {
+            if (node.Tag != null && ((StateTagNode)node.Tag) == StateTagNode.UpdateDataQty) {
                 var button1 = new ButtonItem();
 
                 button1.Text = Traduction.TradWord(1878);

@@ -29,6 +29,8 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using MessageBox = ElnoRa.MessageBox;
+using Traduction = ValvoNia.Base.Traduction;
+using Log = ValvoNia.UI.Log;
 
 #endregion
 
@@ -336,13 +338,13 @@ namespace Jalvavel.Forms.Plm.Import
                     string projectName = nProject.Text;
                     string partPlm = nPart.Text;
 
-                    // Only parts that were accepted, or are still marked ToAdd, are written; other
+                    // Only parts that were accepted, or are still marked Update (the state the import gives a changed part), are written; other
                     // states leave their rows untouched.
-                    if (nPart.StateNode == StateNode.Ok || nPart.StateNode == StateNode.ToAdd)
+                    if (nPart.StateNode == StateNode.Synchronized || nPart.StateNode == StateNode.Update)
                     {
                         Bridador_Part_Row row = this.bridadorPartTable.FindPrimaryKey(projectName, partPlm);
 
-                        if (nPart.StateNode == StateNode.ToAdd)
+                        if (nPart.StateNode == StateNode.Update)
                         {
                             // The part row and every PartTool row with the same project and part
                             // name are flagged with the same value, so they are imported together.
@@ -386,11 +388,11 @@ namespace Jalvavel.Forms.Plm.Import
             if (node == null)
                 throw new ArgumentNullException("node");
 
-            // The node is marked Ok on both sides before copying, so RemoveNotUsedItemAfterUpdate
+            // The node is marked Synchronized on both sides before copying, so RemoveNotUsedItemAfterUpdate
             // treats the pair as settled.
             node.Tag = null;
-            node.StateNode = StateNode.Ok;
-            node.NodeAttached.StateNode = StateNode.Ok;
+            node.StateNode = StateNode.Synchronized;
+            node.NodeAttached.StateNode = StateNode.Synchronized;
             this.CopyNodeRightToLeft(node.NodeAttached, node);
 
             // Clearing the hosted button stops the same node from being added twice.
@@ -462,7 +464,7 @@ namespace Jalvavel.Forms.Plm.Import
         }
 
         /// <summary>
-        /// Walks every level, but only nodes at Part level that are marked ToAdd are added.
+        /// Walks every level, but only nodes at Part level that are marked Update are added.
         /// </summary>
         private void RecursivUpdateStateNode(NodeCollection nodes)
         {
@@ -471,7 +473,7 @@ namespace Jalvavel.Forms.Plm.Import
                 // NodeCollection is of type 'Node' not 'SpCompareNode'
                 SpCompareNode currentNode = nodes[i] as SpCompareNode;
                 if (currentNode != null)
-                    if (currentNode.StateNode == StateNode.ToAdd && currentNode.Level == Level.Part)
+                    if (currentNode.StateNode == StateNode.Update && currentNode.Level == Level.Part)
                         this.AddNode(currentNode);
 
                 this.RecursivUpdateStateNode(currentNode.Nodes);
@@ -548,7 +550,7 @@ namespace Jalvavel.Forms.Plm.Import
         {
             SpCompareNode nPartPlm = null;
             SpCompareNode nodeProject = null;
-            ValvoNia.Base.Tools.UnitConverter localOtherUnitConverter = new ValvoNia.Base.Tools.UnitConverter(2, ValvoNia.Base.Enums.DecimalSeparator.Virgule, ValvoNia.Base.Enums.Unite.Millimetre, ValvoNia.Base.Enums.MeasurementType.None);
+            ValvoNia.Base.Tools.UnitConverter localOtherUnitConverter = new ValvoNia.Base.Tools.UnitConverter(2, ValvoNia.Base.Enums.DecimalSeparator.Comma, ValvoNia.Base.Enums.Unite.Millimetre, ValvoNia.Base.Enums.MeasurementType.None);
 
             this.Form.compareControl1.AdvTreeLeft.BeginUpdate();
             using (System.Data.Common.DbDataReader rProjectPartComponent = Project_Factory.GetProjectPartComponentForImport(Convert.ToInt32(iNoImport)))
@@ -620,9 +622,9 @@ namespace Jalvavel.Forms.Plm.Import
 
                             nLeft.NodeAttached.Nodes.Add(nItemRight);
                             nItemRight.NodeAttached = nItemLeft;
-                            // Only parts marked ToAdd get the copy button, and only they make the
+                            // Only parts marked Update get the copy button, and only they make the
                             // method return true.
-                            if (nItemRight.StateNode == StateNode.ToAdd)
+                            if (nItemRight.StateNode == StateNode.Update)
                             {
                                 hasProjectToUpdate = true;
                                 this.CreateBtnCopy(nItemRight);
@@ -763,10 +765,10 @@ namespace Jalvavel.Forms.Plm.Import
                 {
                     // A pair is hidden only when both sides are Ok. Children are visited only
                     // under nodes that stay visible.
-                    if (currentNode.StateNode == StateNode.Ok)
+                    if (currentNode.StateNode == StateNode.Synchronized)
                     {
                         if (currentNode.NodeAttached != null)
-                            if (currentNode.NodeAttached.StateNode == StateNode.Ok)
+                            if (currentNode.NodeAttached.StateNode == StateNode.Synchronized)
                             {
                                 currentNode.Visible = false;
                                 currentNode.NodeAttached.Visible = false;

@@ -8,6 +8,7 @@ namespace Jalvavel.Forms.Plm.Import
     using Jalvavel.Processes.Plm.Import.Objects;
     using System;
     using System.Windows.Forms;
+    using Traduction = ValvoNia.Base.Traduction;
 
     /// <summary>
     /// Dialog that pairs each imported colour reference with a fixed material;
@@ -170,13 +171,13 @@ namespace Jalvavel.Forms.Plm.Import
             this.manager = manager;
             Form.Text = Traduction.TradWord(Form.Text);
 
-            Form.dgvMaterialStrict.Columns.Add(ElnoRa.SP_DataGridViewColumn.AddTextBoxColumn(nameof(Material_Strict.RefCol), nameof(Material_Strict.RefCol), true, 165));
+            Form.dgvMaterialStrict.Columns.Add(ElnoRa.SP_DataGridViewColumn.AddTextBoxColumn(nameof(Material_Strict.MAT_NAM), nameof(Material_Strict.MAT_NAM), true, 165));
             Form.dgvMaterialStrict.Columns[Form.dgvMaterialStrict.Columns.Count - 1].HeaderText = Traduction.TradWord("Réf. de la couleur");
             Form.dgvMaterialStrict.Columns[Form.dgvMaterialStrict.Columns.Count - 1].Width = 180;
 
-            // The column is named after MAT_COD, which is the name the CellFormatting handler
+            // The column is named after MAT_ID, which is the name the CellFormatting handler
             // matches on.
-            var materialBdc = ElnoRa.Data.SP_DataGridViewColumn.AddDbSearchTextBoxColumn(nameof(Material_Strict.MAT_COD), nameof(Material_Strict.RefCol), nameof(Material_Strict.RefCol), false, 165);
+            var materialBdc = ElnoRa.Data.SP_DataGridViewColumn.AddDbSearchTextBoxColumn(nameof(Material_Strict.MAT_ID), nameof(Material_Strict.MAT_NAM), nameof(Material_Strict.MAT_NAM), false, 165);
             materialBdc.SPTable = manager.MaterialTable;
             materialBdc.HeaderText = Traduction.TradWord("Référence matériau");
             materialBdc.Width = 180;
@@ -230,7 +231,7 @@ namespace Jalvavel.Forms.Plm.Import
         {
             // The material column holds a material code; the cell shows that material's name
             // instead.
-            if (Form.dgvMaterialStrict.Columns[e.ColumnIndex].Name == nameof(Material_Strict.MAT_COD))
+            if (Form.dgvMaterialStrict.Columns[e.ColumnIndex].Name == nameof(Material_Strict.MAT_ID))
             {
                 // Convert.ToInt32 returns 0 for a null value and throws if the value cannot be
                 // converted to an integer.

@@ -11,6 +11,8 @@ using ValvoNia.Base;
 using ElnoRa;
 using ElnoRa.Data;
 using MessageBox = ElnoRa.MessageBox;
+using Traduction = ValvoNia.Base.Traduction;
+using Log = ValvoNia.UI.Log;
 
 namespace Jalvavel.Forms.Plm.Import
 {

@@ -10,6 +10,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
+using Traduction = ValvoNia.Base.Traduction;
 
 namespace Jalvavel.Forms.Plm.Import
 {
@@ -31,7 +32,7 @@ namespace Jalvavel.Forms.Plm.Import
         }
 
         // Constructor with a Dictionary
-        public FormProfileComparisonManager(Dictionary<string, ImportManager.ProfileComparison> dico)
+        public FormProfileComparisonManager(Dictionary<string, Processes.Plm.Import.ImportManager.ProfileComparison> dico)
         {
             // Rows follow the enumeration order of the dictionary values. The keys are not shown.
             Form.bsProfileComparison.DataSource = dico.Values.ToList();
@@ -76,20 +77,20 @@ namespace Jalvavel.Forms.Plm.Import
                 // row.
                 if (Form.bsProfileComparison.Current != null)
                 {
-                    if (((ImportManager.ProfileComparison)Form.bsProfileComparison.Current).Checked)
+                    if (((Processes.Plm.Import.ImportManager.ProfileComparison)Form.bsProfileComparison.Current).Checked)
                     {
-                        if ((!((ImportManager.ProfileComparison)Form.bsProfileComparison.Current).IsEqualPRF_CAT))
+                        if ((!((Processes.Plm.Import.ImportManager.ProfileComparison)Form.bsProfileComparison.Current).IsEqualPRF_CAT))
                         {
                             // When categories differ and the database category is C, P, M or S, a
                             // tick on that row is cleared again at once, so these database
                             // profiles can't be replaced through this dialog.
                             if (
-                                ((ImportManager.ProfileComparison)Form.bsProfileComparison.Current).DatabasePRF_CAT == (Enums.Profile_Category.C).ToString()
-                                || (((ImportManager.ProfileComparison)Form.bsProfileComparison.Current).DatabasePRF_CAT == (Enums.Profile_Category.P).ToString())
-                                || (((ImportManager.ProfileComparison)Form.bsProfileComparison.Current).DatabasePRF_CAT == (Enums.Profile_Category.M).ToString())
-                                || (((ImportManager.ProfileComparison)Form.bsProfileComparison.Current).DatabasePRF_CAT == (Enums.Profile_Category.S).ToString()))
+                                ((Processes.Plm.Import.ImportManager.ProfileComparison)Form.bsProfileComparison.Current).DatabasePRF_CAT == (ValvoNia.Base.Enums.Profile_Category.C).ToString()
+                                || (((Processes.Plm.Import.ImportManager.ProfileComparison)Form.bsProfileComparison.Current).DatabasePRF_CAT == (ValvoNia.Base.Enums.Profile_Category.P).ToString())
+                                || (((Processes.Plm.Import.ImportManager.ProfileComparison)Form.bsProfileComparison.Current).DatabasePRF_CAT == (ValvoNia.Base.Enums.Profile_Category.M).ToString())
+                                || (((Processes.Plm.Import.ImportManager.ProfileComparison)Form.bsProfileComparison.Current).DatabasePRF_CAT == (ValvoNia.Base.Enums.Profile_Category.S).ToString()))
                             {
-                                ((ImportManager.ProfileComparison)Form.bsProfileComparison.Current).Checked = false;
+                                ((Processes.Plm.Import.ImportManager.ProfileComparison)Form.bsProfileComparison.Current).Checked = false;
                             }
                         }
                     }
@@ -117,7 +118,7 @@ namespace Jalvavel.Forms.Plm.Import
             // The constructor sets the binding source to a List, so this cast holds for dialogs
             // built from a dictionary. Only ticked rows are kept. With no ticks the result is an
             // empty list.
-            List<ImportManager.ProfileComparison> listPRF = (Form.bsProfileComparison.DataSource as List<ImportManager.ProfileComparison>).Where(d => d.Checked).ToList();
+            List<Processes.Plm.Import.ImportManager.ProfileComparison> listPRF = (Form.bsProfileComparison.DataSource as List<Processes.Plm.Import.ImportManager.ProfileComparison>).Where(d => d.Checked).ToList();
 
             // Names are returned in grid order, one per ticked row. Duplicates would appear only
             // if the source held duplicate names.
@@ -173,7 +174,7 @@ namespace Jalvavel.Forms.Plm.Import
 
             if (e.RowIndex >= 0 && Form.dgvProfileComparison.Rows[e.RowIndex].DataBoundItem != null)
             {
-                var ent = Form.dgvProfileComparison.Rows[e.RowIndex].DataBoundItem as ImportManager.ProfileComparison;
+                var ent = Form.dgvProfileComparison.Rows[e.RowIndex].DataBoundItem as Processes.Plm.Import.ImportManager.ProfileComparison;
                 if (ent != null && e.ColumnIndex >= 0)
                 {
                     if (e.ColumnIndex != Form.dgvProfileComparison.ColumnCount - 1)
@@ -192,7 +193,7 @@ namespace Jalvavel.Forms.Plm.Import
 
 
                     string field = Form.dgvProfileComparison.Columns[e.ColumnIndex].DataPropertyName;
-                    if (field == nameof(Enums.ExportProfile.DATABASE_PRF_OTHER))
+                    if (field == nameof(Processes.Plm.Import.ImportManager.ProfileComparison.DatabasePRF_CAT))
                     {
                         // The tooltip is cleared on every format pass. Without this, the
                         // difference text would stay after the value came back within tolerance.
@@ -206,7 +207,7 @@ namespace Jalvavel.Forms.Plm.Import
                     // Database-side cells are green when the row is ticked and red when it is not.
                     // A difference that will be overwritten shows green, and one that will be kept
                     // shows red.
-                    if (field == nameof(Enums.ExportProfile.DATABASE_PRF_CAT))
+                    if (field == nameof(Processes.Plm.Import.ImportManager.ProfileComparison.DatabasePRF_CAT))
                     {
                         // The category cell is also marked when the other values are out of
                         // tolerance. Those values have no column of their own, only the tooltip
@@ -216,77 +217,77 @@ namespace Jalvavel.Forms.Plm.Import
                             e.CellStyle.BackColor = ent.Checked ? Color.Green : Color.Red;
                         }
                     }
-                    if (field == nameof(Enums.ExportProfile.DATABASE_PRF_UNIT))
+                    if (field == nameof(Processes.Plm.Import.ImportManager.ProfileComparison.DatabasePRF_UNIT))
                     {
                         if (!ent.IsEqualPRF_UNIT)
                         {
                             e.CellStyle.BackColor = ent.Checked ? Color.Green : Color.Red;
                         }
                     }
-                    if (field == nameof(Enums.ExportProfile.DATABASE_PRF_DIN_A))
+                    if (field == nameof(Processes.Plm.Import.ImportManager.ProfileComparison.DatabasePRF_A))
                     {
                         if (!ent.IsIntoTolerancePRF_A)
                         {
                             e.CellStyle.BackColor = ent.Checked ? Color.Green : Color.Red;
                         }
                     }
-                    if (field == nameof(Enums.ExportProfile.DATABASE_PRF_DIN_B))
+                    if (field == nameof(Processes.Plm.Import.ImportManager.ProfileComparison.DatabasePRF_B))
                     {
                         if (!ent.IsIntoTolerancePRF_B)
                         {
                             e.CellStyle.BackColor = ent.Checked ? Color.Green : Color.Red;
                         }
                     }
-                    if (field == nameof(Enums.ExportProfile.DATABASE_PRF_DIN_C))
+                    if (field == nameof(Processes.Plm.Import.ImportManager.ProfileComparison.DatabasePRF_C))
                     {
                         if (!ent.IsIntoTolerancePRF_C)
                         {
                             e.CellStyle.BackColor = ent.Checked ? Color.Green : Color.Red;
                         }
                     }
-                    if (field == nameof(Enums.ExportProfile.DATABASE_PRF_DIN_E))
+                    if (field == nameof(Processes.Plm.Import.ImportManager.ProfileComparison.DatabasePRF_E))
                     {
                         if (!ent.IsIntoTolerancePRF_E)
                         {
                             e.CellStyle.BackColor = ent.Checked ? Color.Green : Color.Red;
                         }
                     }
-                    if (field == nameof(Enums.ExportProfile.DATABASE_PRF_DIN_H))
+                    if (field == nameof(Processes.Plm.Import.ImportManager.ProfileComparison.DatabasePRF_H))
                     {
                         if (!ent.IsIntoTolerancePRF_H)
                         {
                             e.CellStyle.BackColor = ent.Checked ? Color.Green : Color.Red;
                         }
                     }
-                    if (field == nameof(Enums.ExportProfile.DATABASE_PRF_DIN_R))
+                    if (field == nameof(Processes.Plm.Import.ImportManager.ProfileComparison.DatabasePRF_R))
                     {
                         if (!ent.IsIntoTolerancePRF_R)
                         {
                             e.CellStyle.BackColor = ent.Checked ? Color.Green : Color.Red;
                         }
                     }
-                    if (field == nameof(Enums.ExportProfile.DATABASE_PRF_UK_B1))
+                    if (field == nameof(Processes.Plm.Import.ImportManager.ProfileComparison.DatabasePRF_B1))
                     {
                         if (!ent.IsIntoTolerancePRF_B1)
                         {
                             e.CellStyle.BackColor = ent.Checked ? Color.Green : Color.Red;
                         }
                     }
-                    if (field == nameof(Enums.ExportProfile.DATABASE_PRF_UK_C1))
+                    if (field == nameof(Processes.Plm.Import.ImportManager.ProfileComparison.DatabasePRF_C1))
                     {
                         if (!ent.IsIntoTolerancePRF_C1)
                         {
                             e.CellStyle.BackColor = ent.Checked ? Color.Green : Color.Red;
                         }
                     }
-                    if (field == nameof(Enums.ExportProfile.DATABASE_PRF_UK_E1))
+                    if (field == nameof(Processes.Plm.Import.ImportManager.ProfileComparison.DatabasePRF_E1))
                     {
                         if (!ent.IsIntoTolerancePRF_E1)
                         {
                             e.CellStyle.BackColor = ent.Checked ? Color.Green : Color.Red;
                         }
                     }
-                    if (field == nameof(Enums.ExportProfile.DATABASE_PRF_UK_R1))
+                    if (field == nameof(Processes.Plm.Import.ImportManager.ProfileComparison.DatabasePRF_R1))
                     {
                         if (!ent.IsIntoTolerancePRF_R1)
                         {
@@ -294,7 +295,7 @@ namespace Jalvavel.Forms.Plm.Import
                         }
                     }
                     // Colonnes mettant en exergue d'éventuelles anomalies pour l'import
-                    if (field == nameof(ImportManager.ImportOption.Description))
+                    if (field == nameof(Processes.Plm.Import.ImportManager.ProfileComparison.ImportPRF_CAT))
                     {
                         // Same condition as the database category cell, so the two columns are
                         // marked together.
@@ -303,77 +304,77 @@ namespace Jalvavel.Forms.Plm.Import
                             e.CellStyle.BackColor = ent.Checked ? Color.Red : Color.Green;
                         }
                     }
-                    if (field == nameof(ImportManager.ImportOption.UnitWeight))
+                    if (field == nameof(Processes.Plm.Import.ImportManager.ProfileComparison.ImportPRF_UNIT))
                     {
                         if (!ent.IsEqualPRF_UNIT)
                         {
                             e.CellStyle.BackColor = ent.Checked ? Color.Red : Color.Green;
                         }
                     }
-                    if (field == nameof(ImportManager.ImportOption.PRF_A))
+                    if (field == nameof(Processes.Plm.Import.ImportManager.ProfileComparison.ImportPRF_A))
                     {
                         if (!ent.IsIntoTolerancePRF_A)
                         {
                             e.CellStyle.BackColor = ent.Checked ? Color.Red : Color.Green;
                         }
                     }
-                    if (field == nameof(ImportManager.ImportOption.PRF_B))
+                    if (field == nameof(Processes.Plm.Import.ImportManager.ProfileComparison.ImportPRF_B))
                     {
                         if (!ent.IsIntoTolerancePRF_B)
                         {
                             e.CellStyle.BackColor = ent.Checked ? Color.Red : Color.Green;
                         }
                     }
-                    if (field == nameof(ImportManager.ImportOption.PRF_C))
+                    if (field == nameof(Processes.Plm.Import.ImportManager.ProfileComparison.ImportPRF_C))
                     {
                         if (!ent.IsIntoTolerancePRF_C)
                         {
                             e.CellStyle.BackColor = ent.Checked ? Color.Red : Color.Green;
                         }
                     }
-                    if (field == nameof(ImportManager.ImportOption.PRF_E))
+                    if (field == nameof(Processes.Plm.Import.ImportManager.ProfileComparison.ImportPRF_E))
                     {
                         if (!ent.IsIntoTolerancePRF_E)
                         {
                             e.CellStyle.BackColor = ent.Checked ? Color.Red : Color.Green;
                         }
                     }
-                    if (field == nameof(ImportManager.ImportOption.PRF_H))
+                    if (field == nameof(Processes.Plm.Import.ImportManager.ProfileComparison.ImportPRF_H))
                     {
                         if (!ent.IsIntoTolerancePRF_H)
                         {
                             e.CellStyle.BackColor = ent.Checked ? Color.Red : Color.Green;
                         }
                     }
-                    if (field == nameof(ImportManager.ImportOption.PRF_R))
+                    if (field == nameof(Processes.Plm.Import.ImportManager.ProfileComparison.ImportPRF_R))
                     {
                         if (!ent.IsIntoTolerancePRF_R)
                         {
                             e.CellStyle.BackColor = ent.Checked ? Color.Red : Color.Green;
                         }
                     }
-                    if (field == nameof(ImportManager.ImportOption.PRF_B1))
+                    if (field == nameof(Processes.Plm.Import.ImportManager.ProfileComparison.ImportPRF_B1))
                     {
                         if (!ent.IsIntoTolerancePRF_B1)
                         {
                             e.CellStyle.BackColor = ent.Checked ? Color.Red : Color.Green;
                         }
                     }
-                    if (field == nameof(ImportManager.ImportOption.PRF_C1))
+                    if (field == nameof(Processes.Plm.Import.ImportManager.ProfileComparison.ImportPRF_C1))
                     {
                         if (!ent.IsIntoTolerancePRF_C1)
                         {
                             e.CellStyle.BackColor = ent.Checked ? Color.Red : Color.Green;
                         }
                     }
-                    if (field == nameof(ImportManager.ImportOption.PRF_E1))
+                    if (field == nameof(Processes.Plm.Import.ImportManager.ProfileComparison.ImportPRF_E1))
                     {
                         if (!ent.IsIntoTolerancePRF_E1)
                         {
                             e.CellStyle.BackColor = ent.Checked ? Color.Red : Color.Green;
                         }
                     }
-                    if (field == nameof(ImportManager.ImportOption.PRF_R1))
+                    if (field == nameof(Processes.Plm.Import.ImportManager.ProfileComparison.ImportPRF_R1))
                     {
                         if (!ent.IsIntoTolerancePRF_R1)
                         {
@@ -391,42 +392,42 @@ namespace Jalvavel.Forms.Plm.Import
             // Column order matters. Column 0 sets the panel positions, the import block comes
             // next, then the database block, and the checkbox must stay last for CheckRow and the
             // formatting rules.
-            Form.dgvProfileComparison.Columns.Add(GetColumn(nameof(Enums.ExportProfile.PRF_NAM), Traduction.TradWord("Profilé"), 120));
+            Form.dgvProfileComparison.Columns.Add(GetColumn(nameof(Processes.Plm.Import.ImportManager.ProfileComparison.PRF_NAM), Traduction.TradWord("Profilé"), 120));
 
-            Form.dgvProfileComparison.Columns.Add(GetCategoryColumn(nameof(ImportManager.ProfileComparison.ImportedPRF_CAT), WideColumnWidth));
-            Form.dgvProfileComparison.Columns.Add(GetColumnForDlibInfo(nameof(ImportManager.ProfileComparison.ImportedUnitWeight), WideColumnWidth));
+            Form.dgvProfileComparison.Columns.Add(GetCategoryColumn(nameof(Processes.Plm.Import.ImportManager.ProfileComparison.ImportPRF_CAT), WideColumnWidth));
+            Form.dgvProfileComparison.Columns.Add(GetColumnForDlibInfo(nameof(Processes.Plm.Import.ImportManager.ProfileComparison.ImportPRF_UNIT), WideColumnWidth));
             // Dimension headers are the same on both sides. Only the panel above tells the import
             // and database columns apart.
-            Form.dgvProfileComparison.Columns.Add(GetColumn(nameof(ImportManager.ImportOption.PRF_A), "A", ColumnWidth));
-            Form.dgvProfileComparison.Columns.Add(GetColumn(nameof(ImportManager.ImportOption.PRF_B), "B", ColumnWidth));
-            Form.dgvProfileComparison.Columns.Add(GetColumn(nameof(ImportManager.ImportOption.PRF_C), "C", ColumnWidth));
-            Form.dgvProfileComparison.Columns.Add(GetColumn(nameof(ImportManager.ImportOption.PRF_E), "E", ColumnWidth));
-            Form.dgvProfileComparison.Columns.Add(GetColumn(nameof(ImportManager.ImportOption.PRF_H), "H", ColumnWidth));
-            Form.dgvProfileComparison.Columns.Add(GetColumn(nameof(ImportManager.ImportOption.PRF_R), "R", ColumnWidth));
-            Form.dgvProfileComparison.Columns.Add(GetColumn(nameof(ImportManager.ImportOption.PRF_B1), "B1", ColumnWidth));
-            Form.dgvProfileComparison.Columns.Add(GetColumn(nameof(ImportManager.ImportOption.PRF_C1), "C1", ColumnWidth));
-            Form.dgvProfileComparison.Columns.Add(GetColumn(nameof(ImportManager.ImportOption.PRF_E1), "E1", ColumnWidth));
-            Form.dgvProfileComparison.Columns.Add(GetColumn(nameof(ImportManager.ImportOption.PRF_R1), "R1", ColumnWidth));
+            Form.dgvProfileComparison.Columns.Add(GetColumn(nameof(Processes.Plm.Import.ImportManager.ProfileComparison.ImportPRF_A), "A", ColumnWidth));
+            Form.dgvProfileComparison.Columns.Add(GetColumn(nameof(Processes.Plm.Import.ImportManager.ProfileComparison.ImportPRF_B), "B", ColumnWidth));
+            Form.dgvProfileComparison.Columns.Add(GetColumn(nameof(Processes.Plm.Import.ImportManager.ProfileComparison.ImportPRF_C), "C", ColumnWidth));
+            Form.dgvProfileComparison.Columns.Add(GetColumn(nameof(Processes.Plm.Import.ImportManager.ProfileComparison.ImportPRF_E), "E", ColumnWidth));
+            Form.dgvProfileComparison.Columns.Add(GetColumn(nameof(Processes.Plm.Import.ImportManager.ProfileComparison.ImportPRF_H), "H", ColumnWidth));
+            Form.dgvProfileComparison.Columns.Add(GetColumn(nameof(Processes.Plm.Import.ImportManager.ProfileComparison.ImportPRF_R), "R", ColumnWidth));
+            Form.dgvProfileComparison.Columns.Add(GetColumn(nameof(Processes.Plm.Import.ImportManager.ProfileComparison.ImportPRF_B1), "B1", ColumnWidth));
+            Form.dgvProfileComparison.Columns.Add(GetColumn(nameof(Processes.Plm.Import.ImportManager.ProfileComparison.ImportPRF_C1), "C1", ColumnWidth));
+            Form.dgvProfileComparison.Columns.Add(GetColumn(nameof(Processes.Plm.Import.ImportManager.ProfileComparison.ImportPRF_E1), "E1", ColumnWidth));
+            Form.dgvProfileComparison.Columns.Add(GetColumn(nameof(Processes.Plm.Import.ImportManager.ProfileComparison.ImportPRF_R1), "R1", ColumnWidth));
 
-            Form.dgvProfileComparison.Columns.Add(GetCategoryColumn(nameof(Enums.ExportProfile.DATABASE_PRF_CAT), WideColumnWidth));
-            Form.dgvProfileComparison.Columns.Add(GetColumnForDlibInfo(nameof(Enums.ExportProfile.DATABASE_PRF_UNIT), WideColumnWidth));
-            Form.dgvProfileComparison.Columns.Add(GetColumn(nameof(Enums.ExportProfile.DATABASE_PRF_DIN_A), "A", ColumnWidth));
-            Form.dgvProfileComparison.Columns.Add(GetColumn(nameof(Enums.ExportProfile.DATABASE_PRF_DIN_B), "B", ColumnWidth));
-            Form.dgvProfileComparison.Columns.Add(GetColumn(nameof(Enums.ExportProfile.DATABASE_PRF_DIN_C), "C", ColumnWidth));
-            Form.dgvProfileComparison.Columns.Add(GetColumn(nameof(Enums.ExportProfile.DATABASE_PRF_DIN_E), "E", ColumnWidth));
-            Form.dgvProfileComparison.Columns.Add(GetColumn(nameof(Enums.ExportProfile.DATABASE_PRF_DIN_H), "H", ColumnWidth));
-            Form.dgvProfileComparison.Columns.Add(GetColumn(nameof(Enums.ExportProfile.DATABASE_PRF_DIN_R), "R", ColumnWidth));
-            Form.dgvProfileComparison.Columns.Add(GetColumn(nameof(Enums.ExportProfile.DATABASE_PRF_UK_B1), "B1", ColumnWidth));
-            Form.dgvProfileComparison.Columns.Add(GetColumn(nameof(Enums.ExportProfile.DATABASE_PRF_UK_C1), "C1", ColumnWidth));
-            Form.dgvProfileComparison.Columns.Add(GetColumn(nameof(Enums.ExportProfile.DATABASE_PRF_UK_E1), "E1", ColumnWidth));
-            Form.dgvProfileComparison.Columns.Add(GetColumn(nameof(Enums.ExportProfile.DATABASE_PRF_UK_R1), "R1", ColumnWidth));
+            Form.dgvProfileComparison.Columns.Add(GetCategoryColumn(nameof(Processes.Plm.Import.ImportManager.ProfileComparison.DatabasePRF_CAT), WideColumnWidth));
+            Form.dgvProfileComparison.Columns.Add(GetColumnForDlibInfo(nameof(Processes.Plm.Import.ImportManager.ProfileComparison.DatabasePRF_UNIT), WideColumnWidth));
+            Form.dgvProfileComparison.Columns.Add(GetColumn(nameof(Processes.Plm.Import.ImportManager.ProfileComparison.DatabasePRF_A), "A", ColumnWidth));
+            Form.dgvProfileComparison.Columns.Add(GetColumn(nameof(Processes.Plm.Import.ImportManager.ProfileComparison.DatabasePRF_B), "B", ColumnWidth));
+            Form.dgvProfileComparison.Columns.Add(GetColumn(nameof(Processes.Plm.Import.ImportManager.ProfileComparison.DatabasePRF_C), "C", ColumnWidth));
+            Form.dgvProfileComparison.Columns.Add(GetColumn(nameof(Processes.Plm.Import.ImportManager.ProfileComparison.DatabasePRF_E), "E", ColumnWidth));
+            Form.dgvProfileComparison.Columns.Add(GetColumn(nameof(Processes.Plm.Import.ImportManager.ProfileComparison.DatabasePRF_H), "H", ColumnWidth));
+            Form.dgvProfileComparison.Columns.Add(GetColumn(nameof(Processes.Plm.Import.ImportManager.ProfileComparison.DatabasePRF_R), "R", ColumnWidth));
+            Form.dgvProfileComparison.Columns.Add(GetColumn(nameof(Processes.Plm.Import.ImportManager.ProfileComparison.DatabasePRF_B1), "B1", ColumnWidth));
+            Form.dgvProfileComparison.Columns.Add(GetColumn(nameof(Processes.Plm.Import.ImportManager.ProfileComparison.DatabasePRF_C1), "C1", ColumnWidth));
+            Form.dgvProfileComparison.Columns.Add(GetColumn(nameof(Processes.Plm.Import.ImportManager.ProfileComparison.DatabasePRF_E1), "E1", ColumnWidth));
+            Form.dgvProfileComparison.Columns.Add(GetColumn(nameof(Processes.Plm.Import.ImportManager.ProfileComparison.DatabasePRF_R1), "R1", ColumnWidth));
 
             // The checkbox is the only editable column, since every other column is read-only. Its
             // DataPropertyName writes the tick into ProfileComparison.Checked.
             DataGridViewCheckBoxColumn check = new DataGridViewCheckBoxColumn();
-            check.DataPropertyName = nameof(ImportManager.ProfileComparison.Checked);
+            check.DataPropertyName = nameof(Processes.Plm.Import.ImportManager.ProfileComparison.Checked);
             check.HeaderText = Traduction.TradWord("Intégrer");
-            check.Name = nameof(ImportManager.ProfileComparison.Checked);
+            check.Name = nameof(Processes.Plm.Import.ImportManager.ProfileComparison.Checked);
             check.Width = 30;
 
             Form.dgvProfileComparison.Columns.Add(check);

@@ -17,12 +17,12 @@ namespace Jalvavel.Forms.Plm.Import
     {
         #region Attributes
 
-        private ImportManager.SelectProfileUnitList selectProfileUnitList;
+        private Processes.Plm.Import.ImportManager.SelectProfileUnitList selectProfileUnitList;
         private Color? color;
 
         #endregion Attributes
 
-        public FormSelectProfileUnitManager(ImportManager.SelectProfileUnitList selectProfileUnitList)
+        public FormSelectProfileUnitManager(Processes.Plm.Import.ImportManager.SelectProfileUnitList selectProfileUnitList)
         {
             if (selectProfileUnitList == null) throw new ArgumentNullException("selectProfileUnitList");
 
@@ -37,7 +37,7 @@ namespace Jalvavel.Forms.Plm.Import
             // The source value is a length shown in the unit from Param, with the unit suffix
             // hidden because the header already names the column.
             columnSelectProfileUnitListSource.Unite = Param.Unite;
-            columnSelectProfileUnitListSource.Type = ValvoNia.Base.Enums.MeasurementType.Longueur;
+            columnSelectProfileUnitListSource.Type = ValvoNia.Base.Enums.MeasurementType.Distance;
             columnSelectProfileUnitListSource.AffichageUnite = false;
             this.Form.dgvData.Columns.Add(columnSelectProfileUnitListSource);
 
@@ -53,7 +53,7 @@ namespace Jalvavel.Forms.Plm.Import
 
             // Combo column listing the SelectProfileUnitState values, bound to each row's State;
             // changing it moves the highlighted cell.
-            DataGridViewComboBoxColumn columnSelectProfileUnitListState = SP_DataGridViewColumn.AddEnumComboBoxColumn<ImportManager.SelectProfileUnitState>(Traduction.TradWord("Type"), "State", null);
+            DataGridViewComboBoxColumn columnSelectProfileUnitListState = SP_DataGridViewColumn.AddEnumComboBoxColumn<Processes.Plm.Import.ImportManager.SelectProfileUnitState>(Traduction.TradWord("Type"), "State", null);
 
             this.Form.dgvData.Columns.Add(columnSelectProfileUnitListState);
 
@@ -153,7 +153,7 @@ namespace Jalvavel.Forms.Plm.Import
 
                 // Sets every row to keep its original value at once; the metric and imperial
                 // buttons below do the same for their own system.
-                if (this.Form.btnOriginalProfileName.Enabled) this.selectProfileUnitList.SetState(ImportManager.SelectProfileUnitState.Original);
+                if (this.Form.btnOriginalProfileName.Enabled) this.selectProfileUnitList.SetState(Processes.Plm.Import.ImportManager.SelectProfileUnitState.Original);
             }
             catch (Exception ex)
             {
@@ -167,7 +167,7 @@ namespace Jalvavel.Forms.Plm.Import
             {
                 ValvoNia.UI.Log.WriteLogClickButton(this.Form.btnMetricProfileName);
 
-                if (this.Form.btnMetricProfileName.Enabled) this.selectProfileUnitList.SetState(ImportManager.SelectProfileUnitState.Metric);
+                if (this.Form.btnMetricProfileName.Enabled) this.selectProfileUnitList.SetState(Processes.Plm.Import.ImportManager.SelectProfileUnitState.Metric);
             }
             catch (Exception ex)
             {
@@ -181,7 +181,7 @@ namespace Jalvavel.Forms.Plm.Import
             {
                 ValvoNia.UI.Log.WriteLogClickButton(this.Form.btnImperialProfileName);
 
-                if (this.Form.btnImperialProfileName.Enabled) this.selectProfileUnitList.SetState(ImportManager.SelectProfileUnitState.Imperial);
+                if (this.Form.btnImperialProfileName.Enabled) this.selectProfileUnitList.SetState(Processes.Plm.Import.ImportManager.SelectProfileUnitState.Imperial);
             }
             catch (Exception ex)
             {
@@ -231,10 +231,10 @@ namespace Jalvavel.Forms.Plm.Import
             this.Form.dgvData.CommitEdit(DataGridViewDataErrorContexts.Commit);
         }
 
-        private class SelectProfileUnitBindingList : SortableBindingList<ImportManager.SelectProfileUnit>
+        private class SelectProfileUnitBindingList : SortableBindingList<Processes.Plm.Import.ImportManager.SelectProfileUnit>
         {
-            public SelectProfileUnitBindingList(ImportManager.SelectProfileUnitList list)
-                : base((IEnumerable<ImportManager.SelectProfileUnit>)list)
+            public SelectProfileUnitBindingList(Processes.Plm.Import.ImportManager.SelectProfileUnitList list)
+                : base((IEnumerable<Processes.Plm.Import.ImportManager.SelectProfileUnit>)list)
             {
             }
         }

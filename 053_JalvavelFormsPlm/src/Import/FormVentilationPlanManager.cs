@@ -407,7 +407,7 @@ namespace Jalvavel.Forms.Plm.Import
                         if (this.dataTable.Rows.Find(conv.COM_EQUI.ToString()) == null)
                         {
                             FrmDBSearchTextBox searchBox = new FrmDBSearchTextBox(false, DractrConstants.RECHERCHE_TITLE,
-                                DractrConstants.RECHERCHE_TITLE, "Liste des index contrat actifs", string.Empty, string.Empty, string.Empty, (Type)null);
+                                DractrConstants.RECHERCHE_TITLE, "Liste des index contrat actifs", string.Empty, string.Empty, string.Empty, (Type)null, null, null, false, null, true, 0);
                             if (searchBox.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                             {
                                 // An open cell editor is updated too, so ending the edit does not
@@ -445,10 +445,10 @@ namespace Jalvavel.Forms.Plm.Import
             int count;
             (string _titleText, string requetessaichamp, string titre, string name, string request) = this.GetSearchParameters((BaseItem)sender);
             string text = "";
-            ElnoRa.Data.FrmDBSearchTextBox searchBox = new ElnoRa.Data.FrmDBSearchTextBox(true, requetessaichamp, titre, name, request, null, null, (object[])null);
+            ElnoRa.Data.FrmDBSearchTextBox searchBox = new ElnoRa.Data.FrmDBSearchTextBox(true, requetessaichamp, titre, name, request, null, null, null, null, (object[])null, false, null, true, 0);
             try
             {
-                searchBox.TitleText = _titleText;
+                // The search box has no title of its own beside its caption.
                 searchBox.Text = _titleText;
                 searchBox.ShowDialog();
 

@@ -28,6 +28,7 @@ using NormeLin.Base.Equivalence;
 using NormeLin.Base.MaterialEquality;
 using NormeLin.Base.ProfileEquality;
 using ValvoNia.Base.Extensions;
+using Traduction = ValvoNia.Base.Traduction;
 using NormeLin.Base.Material_Cod;
 
 namespace Jalvavel.Forms.Plm.Nesting {
@@ -212,7 +213,7 @@ namespace Jalvavel.Forms.Plm.Nesting {
             // If the plan holds non-standard rows, the catalogue is limited to those part ids. The
             // filter is kept in the field so UpdateFilter can combine it with the workstation
             // filter.
-            foreach (Nestdet_Row r in _nestdetTable.Where(row => row.COM_STD.ToEnumType<ProjectTypeStd>() == ProjectTypeStd.NonStandard)) {
+            foreach (Nestdet_Row r in _nestdetTable.Where(row => row.COM_STD.ToEnumType<ProjectTypeStd>() == ProjectTypeStd.Catalog)) {
                 nonStandardPceIds.Add(r.PCE_ID.ToString());
             }
             if (nonStandardPceIds.Count > 0) {
@@ -263,12 +264,12 @@ namespace Jalvavel.Forms.Plm.Nesting {
 
         private void AddColumns()
         {
-            var chkCol = ElnoRa.SP_DataGridViewColumn.AddImageColumn("PCE_CHK", SP_ImageColumnType.PartChecking, true, Traduction.TradWord("Pièce vérifiée"));
+            var chkCol = ElnoRa.SP_DataGridViewColumn.AddImageColumn("PCE_CHK", SP_ImageColumnType.PartCheckState, true, Traduction.TradWord("Pièce vérifiée"));
             Form.dgvPartCatalog.Columns.Add(chkCol);
             chkCol.Frozen = true;
             if (Param.PartChecking)
             {
-                var _validateSignCol = ElnoRa.SP_DataGridViewColumn.AddImageColumn("PCE_VAL", SP_ImageColumnType.PartValidation,
+                var _validateSignCol = ElnoRa.SP_DataGridViewColumn.AddImageColumn("PCE_VAL", SP_ImageColumnType.PartCheckState,
                                                                               true, Traduction.TradWord("Pièce validée"));
                 Form.dgvPartCatalog.Columns.Add(_validateSignCol);
                 _validateSignCol.Frozen = true;
@@ -287,7 +288,7 @@ namespace Jalvavel.Forms.Plm.Nesting {
             _stackColumn = ElnoRa.SP_DataGridViewColumn.AddTextBoxColumn("PCE_DORREVIK", "PCE_DORREVIK", true);
 
             _wsColumn = ElnoRa.Data.SP_DataGridViewColumn.AddDbSearchTextBoxColumn("WS_NAM", "POSTE", "WS_NAM",
-                                                                     Ws_Factory.RequeteWorkstationForType(CurrentCompany.ID, NestingType.Profilé),
+                                                                     Ws_Factory.RequeteWorkstationForType(CurrentCompany.ID, NestingType.Barre),
                                                                      this._workStationTable);
 
             _assColumn = ElnoRa.SP_DataGridViewColumn.AddTextBoxColumn("ASS_NAM", "ASS_NAM", true);
@@ -362,9 +363,9 @@ namespace Jalvavel.Forms.Plm.Nesting {
                 // && binds tighter than ||, so a rejected part stops the loop whatever Param says.
                 // An unchecked part stops it only when both PartChecking and ExportUncheckedPart
                 // are set. As above, return ends the whole method.
-                if (Param.PartChecking && checkState == PartCheckState.Unchecked &&
+                if (Param.PartChecking && checkState == PartCheckState.UnChecked &&
                     Param.ExportUncheckedPart ||
-                    checkState == PartCheckState.Rejected) {
+                    checkState == PartCheckState.CheckedAndError) {
                     return;
                 }
                 if (!existingPlan) {
@@ -460,7 +461,7 @@ namespace Jalvavel.Forms.Plm.Nesting {
             nestdetTableRow.NES_ID = this._nestingId;
             nestdetTableRow.PCE_ID = nestdetRow.PCE_ID;
             nestdetTableRow.PCE_NAM = nestdetRow.PCE_NAM;
-            nestdetTableRow.COM_STD = ProjectTypeStd.NonStandard;
+            nestdetTableRow.COM_STD = ProjectTypeStd.Catalog;
             nestdetTableRow.COM_ID = nestdetRow.COM_ID;
             nestdetTableRow.COM_NAM = nestdetRow.COM_NAM;
             nestdetTableRow.ASS_NAM = string.Empty;

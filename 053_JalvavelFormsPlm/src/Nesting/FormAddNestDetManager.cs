@@ -9,9 +9,6 @@ using NormeLin.Base.Profile;
 using NormeLin.Base.Material;
 using NormeLin.Plm.Ws;
 using NormeLin.Plm.Nestdet;
-using NormeLin.Plm.Routinghd;
-using NormeLin.Plm.Routingdet;
-using Jalvavel.Forms.Plm.Ws;
 
 namespace Jalvavel.Forms.Plm.Nesting
 {
@@ -19,7 +16,7 @@ namespace Jalvavel.Forms.Plm.Nesting
     /// Drives a FormAddNestDet over the provisional nesting table passed in by the caller. Rows the
     /// user adds are removed from the grid, and the form closes once none remain.
     /// </summary>
-    public class FormAddNestDetManager : Base.FormManager<FormAddNestDet>
+    public class FormAddNestDetManager : FormManager<FormAddNestDet>
     {
         private DbSearchTextBoxColumn dgvcProfil;
         private DbSearchTextBoxColumn dgvcStageCod;
@@ -136,7 +133,7 @@ namespace Jalvavel.Forms.Plm.Nesting
         {
             // The image, group and reference columns are frozen so they stay visible when the user
             // scrolls horizontally.
-            dgvcImage = ElnoRa.SP_DataGridViewColumn.AddImageColumn("aps.aicm(411517)", SP_ImageColumnType.FileImageDB, addSortMode: true, Traduction.TradWord("aps.aicm(411013)"));
+            dgvcImage = ElnoRa.SP_DataGridViewColumn.AddImageColumn("aps.aicm(411517)", SP_ImageColumnType.BinaryImage, true, Traduction.TradWord("aps.aicm(411013)"));
             dgvcImage.Frozen = true;
             dgvcGroup = ElnoRa.SP_DataGridViewColumn.AddTextBoxColumn("aps.aicm(411024)", "aps.aicm(411032)", true);
             dgvcGroup.Frozen = true;

@@ -157,7 +157,7 @@ namespace Jalvavel.Forms.Plm.Nesting
             {
                 return;
             }
-            dgvcBarCode = ElnoRa.SP_DataGridViewColumn.AddTextBoxColumn("dgvcBarCode", "BAR_CODE", read_only: true);
+            dgvcBarCode = ElnoRa.SP_DataGridViewColumn.AddTextBoxColumn("dgvcBarCode", "BAR_CODE", bReadOnly: true);
             dgvcBarCode.ReadOnly = true;
             dgvcBarCode.ValueType = typeof(string);
             dgvcProfile = ElnoRa.Data.SP_DataGridViewColumn.AddDbSearchTextBoxColumn("dgvcProfile", "PRO_ID", "PRO_RAL", "_PRC_ID", ptbProfileTableSave, 0);
@@ -223,7 +223,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                     SortMode = DataGridViewColumnSortMode.Automatic
                 };
             }
-            form.dgvAnomaly.Columns.Add(ElnoRa.SP_DataGridViewColumn.AddImageColumn("dgvcHelp", SP_ImageColumnType.Info, true, Traduction.TradWord("To_expand_the_error_info")));
+            form.dgvAnomaly.Columns.Add(ElnoRa.SP_DataGridViewColumn.AddImageColumn("dgvcHelp", SP_ImageColumnType.SuperToolTipInfo, true, Traduction.TradWord("To_expand_the_error_info")));
             form.dgvAnomaly.Columns.Add(dgvcBarCode);
             form.dgvAnomaly.Columns.Add(dgvcProfile);
             form.dgvAnomaly.Columns.Add(dgvcMaterial);
@@ -287,7 +287,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                         switch (anomaly.ActionEnum)
                         {
                             case Action.Approvisionnement:
-                                anomaly.OptimizeCutting.NestDorrevikRow.NST_TYP = StockType.Checked;
+                                anomaly.OptimizeCutting.NestDorrevikRow.NST_TYP = StockType.Approvisionnement;
                                 anomaly.OptimizeCutting.NestDorrevikRow.NST_CHK = anomaly.OptimizeCutting.NestDorrevikRow.NST_QTY;
                                 anomaly.OptimizeCutting.NestDorrevikRow.NST_IMP = 1;
                                 break;
@@ -316,7 +316,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                                 anomaly.OptimizeCutting.OptimizeCuttingViewTable.Remove((OptimizeCuttingViewRow)anomaly.OptimizeCutting);
                                 break;
                             case Action.Non_Gere:
-                                anomaly.OptimizeCutting.NestDorrevikRow.NST_TYP = StockType.NoneAdv;
+                                anomaly.OptimizeCutting.NestDorrevikRow.NST_TYP = StockType.Approvisionnement_Non_Gere;
                                 anomaly.OptimizeCutting.NestDorrevikRow.NST_CHK = anomaly.OptimizeCutting.NestDorrevikRow.NST_QTY;
                                 anomaly.OptimizeCutting.NestDorrevikRow.NST_IMP = 1;
                                 break;

@@ -16,6 +16,9 @@ namespace Jalvavel.Forms.Plm.Nesting
     using System.Threading;
     using System.Windows.Forms;
     using MessageBox = ElnoRa.MessageBox;
+    using Log = ValvoNia.UI.Log;
+    using Traduction = ValvoNia.Base.Traduction;
+    using Variables = ValvoNia.Base.Variables;
 
     public class FormBackupMefManager : FormManager<FormBackupMef>, IMethodInvoker
     {
@@ -218,7 +221,7 @@ namespace Jalvavel.Forms.Plm.Nesting
             {
                 MefId = mefId,
                 ExportZipFilePath = Path.Combine(Form.tbBackupFolder.Text, Form.tbBackupFilename.Text),
-                PartExportFormat = PartExportFormat.StepBinary,
+                PartExportFormat = PartExportFormat.CNCPart,
                 WithPreview = true,
                 MethodInvoker = this
             };
@@ -238,7 +241,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                     {
                         MefId = item.Key,
                         ExportZipFilePath = Path.Combine(Form.tbBackupFolder.Text, StringFunctions.ReplaceInvalidFileChars(item.Value) + defaultBackupName),
-                        PartExportFormat = PartExportFormat.StepBinary,
+                        PartExportFormat = PartExportFormat.CNCPart,
                         WithPreview = false,
                         MethodInvoker = this
                     };
@@ -336,7 +339,7 @@ namespace Jalvavel.Forms.Plm.Nesting
         {
             // Progress arrives from the worker thread, so the control updates are marshalled to
             // the UI thread; Invoke blocks the worker until the update is done.
-            Form.Invoke(new Action(() =>
+            Form.Invoke(new System.Action(() =>
             {
                 if (string.IsNullOrWhiteSpace(e.StatusText) is false)
                 {

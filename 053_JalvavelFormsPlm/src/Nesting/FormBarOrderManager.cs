@@ -15,6 +15,7 @@ namespace Jalvavel.Forms.Plm.Nesting
     using ValvoNia.Base;
     using ValvoNia.Base.Collections;
     using ValvoNia.Base.Enums;
+    using ValvoNia.Base.Extensions;
     using ValvoNia.Base.TradCombos;
     using ValvoNia.Base.Tools;
     using ValvoNia.UI;
@@ -32,6 +33,8 @@ namespace Jalvavel.Forms.Plm.Nesting
     using NormeLin.Plm.Bundle_Nestitem;
     using NormeLin.Plm.WsUnloadingZone;
     using NormeLin.Plm.WSPARAM;
+    using Traduction = ValvoNia.Base.Traduction;
+    using Variables = ValvoNia.Base.Variables;
 
     /// <summary>
     /// Drives the bar-ordering window: builds the bundle tree from the nest-bar table, keeps it in
@@ -79,7 +82,7 @@ namespace Jalvavel.Forms.Plm.Nesting
         {
             this.unitConverter = new UnitConverter();
             this.unitConverter.SP_Unite = Param.Unite;
-            this.unitConverter.SP_Type = MeasurementType.T_mm;
+            this.unitConverter.SP_Type = MeasurementType.Distance;
             this.multiThread = new MultiThreading(this.form.tvImbrication);
             this.form.Text = this.form.Text.TradWord();
             this.ovTable = optimizetable;
@@ -712,7 +715,7 @@ namespace Jalvavel.Forms.Plm.Nesting
         /// Handles a split that the table starts on its own. The new bar gets a node right after
         /// its source, with quantity 1, and the source shows one fewer.
         /// </summary>
-        private void OnNewNestBarRow(object sender, NewNestBarRowEventArgs e)
+        private void OnNewNestBarRow(object sender, NormeLin.Plm.OptimizeCuttingView.NewNestBarRowEventArgs e)
         {
             if (!allowNewNestBar)
             {

@@ -69,7 +69,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                 champobligatoire.Clear();
                 // Length nesting: no width or edge gaps; profile and length are always required,
                 // and material is required when materials must be kept distinct.
-                if (nestingtype == NestingType.Length)
+                if (nestingtype == NestingType.Bar)
                 {
                     _DistinctMaterial = Param.MebDistinctMaterial;
                     if (Param.MebDistinctTreatment)
@@ -89,7 +89,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 
                 // Surface nesting also needs a width and shows the edge gaps; treatment is never
                 // kept distinct here.
-                if (nestingtype == NestingType.Surface)
+                if (nestingtype == NestingType.Plate)
                 {
                     _DistinctMaterial = Param.MetDistinctMaterial;
                     _DistinctTreatment = false;
@@ -537,7 +537,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                 // A joined sheet cannot have its profile, material, treatment, length, width or
                 // quantity edited; those come from its elements. It does get the length factor
                 // fields and the elements tab.
-                bool isRaboutage = nestRaboutage || _stockViewRow.Type == StockViewRowType.Rabouts;
+                bool isRaboutage = nestRaboutage || _stockViewRow.Type == StockViewRowType.Raboutage;
                 if (isRaboutage)
                 {
                     form.tiRaboutageElements.Visible = true;
@@ -552,8 +552,8 @@ namespace Jalvavel.Forms.Plm.Nesting
                     form.tiRaboutageElements.Visible = false;
                 }
 
-                form.lbNstPri.Visible = _stockViewRow.NestDorrevikViewTable.NestingType == NestingType.Surface;
-                form.tbNstPri.Visible = _stockViewRow.NestDorrevikViewTable.NestingType == NestingType.Surface;
+                form.lbNstPri.Visible = _stockViewRow.NestDorrevikViewTable.NestingType == NestingType.Plate;
+                form.tbNstPri.Visible = _stockViewRow.NestDorrevikViewTable.NestingType == NestingType.Plate;
                 form.lblLengthFactor.Visible = isRaboutage;
                 form.tbmLengthFactor.Visible = isRaboutage;
                 form.pbLengthFactor.Visible = isRaboutage;
@@ -749,7 +749,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                     // SecondOrder gives the node's position; its sign is ignored. Values past the
                     // end of the list append, so children with gaps or out-of-order values still
                     // all get added.
-                    int i = Math.Abs(stockRow.ChildRows[idx2].SecondOrder);
+                    int i = System.Math.Abs(stockRow.ChildRows[idx2].SecondOrder);
                     if (i > form.tvRaboutageElement.Nodes.Count)
                     {
                         form.tvRaboutageElement.Nodes.Add(node);

@@ -13,7 +13,6 @@ using ValvoNia.Base.Collections;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
 using ValvoNia.Base.Tools;
-using ValvoNia.Cn.Enums;
 using NormeLin;
 using NormeLin.Base.EnumTable;
 using NormeLin.Base.Material_Cod;
@@ -298,12 +297,12 @@ namespace Jalvavel.Forms.Plm.Nesting {
       int nwp_ROT = -1;
       int nwp_R90 = -1;
 
-      form.pbRot.Visible = nestingType == NestingType.Laser;
-      form.chbRot.Visible = nestingType == NestingType.Laser;
-      form.optMaterialCode.Visible = nestingType == NestingType.Laser;
-      form.dbstbMaterialCode.Visible = nestingType == NestingType.Laser;
-      form.tiEdgeGap.Visible = nestingType == NestingType.Laser;
-      form.tiNesting.Visible = nestingType == NestingType.Laser;
+      form.pbRot.Visible = nestingType == NestingType.Plate;
+      form.chbRot.Visible = nestingType == NestingType.Plate;
+      form.optMaterialCode.Visible = nestingType == NestingType.Plate;
+      form.dbstbMaterialCode.Visible = nestingType == NestingType.Plate;
+      form.tiEdgeGap.Visible = nestingType == NestingType.Plate;
+      form.tiNesting.Visible = nestingType == NestingType.Plate;
       form.dbstbMaterialGrade.Enabled = true;
       form.dbstbMaterialCode.Enabled = true;
       if (nestingType == NestingType.Cutting) form.optMaterialGrade.Visible = false;
@@ -350,7 +349,7 @@ namespace Jalvavel.Forms.Plm.Nesting {
         distinctPart.AutoSymetrieX = part.AutoSymetrieX();
         distinctPart.AutoSymetrieY = part.AutoSymetrieY();
         distinctPart.AutoSymetrieXY = part.AutoSymetrieXY();
-        distinctPart.AutoRot = part.AutoRotation() && nestingType == NestingType.Laser;
+        distinctPart.AutoRot = part.AutoRotation() && nestingType == NestingType.Plate;
         distinctPart.AutoRot90 = part.AutoRotation90();
         distinctPart.AutoStandardGap = part.AutoStandardGap();
         distinctPart.UManagamentAutorisation = part.UManagementAutorisation();
@@ -366,36 +365,36 @@ namespace Jalvavel.Forms.Plm.Nesting {
         SetEnabled(form.chbRot, distinctPart.AutoRot);
         SetEnabled(form.chbRot90, distinctPart.AutoRot90);
         // Once the standard edge gap box has been disabled, later parts cannot enable it again.
-        if (nestingType == NestingType.Laser && form.chbStandardEdgeGap.Enabled) SetEnabled(form.chbStandardEdgeGap, distinctPart.AutoStandardGap);
+        if (nestingType == NestingType.Plate && form.chbStandardEdgeGap.Enabled) SetEnabled(form.chbStandardEdgeGap, distinctPart.AutoStandardGap);
         form.cbUManagement.Enabled = false;
 
         // The U handling rule is read with NestingType.Cutting whatever the job type.
         var uManagment = part.GetItemAutorisation(false, NestingType.Cutting).UManagementAutorisation;
         // The combo is filled only on the first part that has a preference. Parts with no
         // preference leave it untouched.
-        if (uManagment != null && uManagment != UManagementAutorisation.AucunPrefere) {
+        if (uManagment != null && uManagment != UManagementAutorisation.None) {
           if (uma == null && form.cbUManagement.DataSource == null) {
             form.cbUManagement.DisplayMember = "BRADAVAN_UMA_TXT";
             form.cbUManagement.ValueMember = "BRADAVAN_UMA_VAL";
             var bradavanUm = TradComboListHelper.GetAll<UManagementAutorisation>
-            (UManagementAutorisation.AucunPrefere);
+            (UManagementAutorisation.None);
             bradavanUm.DoTrad();
             form.cbUManagement.DataSource = bradavanUm;
           }
-          // While no common value has been settled, a part marked Prefere shows its own stored
-          // choice, defaulting to Prefere. Otherwise the preferences must agree across parts. Any
-          // mismatch drops to AucunPrefere and the combo is emptied.
-          if (uma == null && uManagment == UManagementAutorisation.Prefere) {
+          // While no common value has been settled, a part marked Both shows its own stored
+          // choice, defaulting to Both. Otherwise the preferences must agree across parts. Any
+          // mismatch drops to None and the combo is emptied.
+          if (uma == null && uManagment == UManagementAutorisation.Both) {
             form.cbUManagement.SelectedValue =
                 (int)
-                part.NWP_U_MGT.ToEnumType(UManagementAutorisation.Prefere);
+                part.NWP_U_MGT.ToEnumType(UManagementAutorisation.Both);
           } else {
             if (uma == null) uma = uManagment;
             else {
               if (uma != uManagment)
-                uma = UManagementAutorisation.AucunPrefere;
+                uma = UManagementAutorisation.None;
             }
-            if (uma != UManagementAutorisation.AucunPrefere)
+            if (uma != UManagementAutorisation.None)
               form.cbUManagement.SelectedValue = (int)uma.Value;
             else
               form.cbUManagement.DataSource = null;
@@ -408,10 +407,10 @@ namespace Jalvavel.Forms.Plm.Nesting {
         SetDisableInfo(form.chbRot, part.SymRotNotEnabled());
         SetDisableInfo(form.chbRot90, part.SymR90NotEnabled());
         SetDisableInfo(form.cbUManagement, part.UManagamentAutorisationNotEnabled());
-        if (nestingType == NestingType.Laser && form.chbStandardEdgeGap.Enabled) SetDisableInfo(form.chbStandardEdgeGap, part.StandardGapNotEnabled());
+        if (nestingType == NestingType.Plate && form.chbStandardEdgeGap.Enabled) SetDisableInfo(form.chbStandardEdgeGap, part.StandardGapNotEnabled());
 
         // Cote des jeux
-        if (nestingType == NestingType.Laser && form.chbStandardEdgeGap.Enabled) {
+        if (nestingType == NestingType.Plate && form.chbStandardEdgeGap.Enabled) {
           var _nwp_ECB = part.NWP_ECB.ToDouble();
           var _nwp_ECH = part.NWP_ECH.ToDouble();
           var _nwp_ECG = part.NWP_ECG.ToDouble();
@@ -467,7 +466,7 @@ namespace Jalvavel.Forms.Plm.Nesting {
               supportMaterialError = part.PCE_NAM.ToString();
           }
         }
-        if ((nestingType == NestingType.Laser)) {
+        if ((nestingType == NestingType.Plate)) {
           if (HasMaterialUsage(part)) {
             form.optMaterialCode.Enabled = false;
             form.dbstbMaterialCode.Enabled = false;
@@ -494,17 +493,17 @@ namespace Jalvavel.Forms.Plm.Nesting {
         }
         // The setup list becomes the intersection of the setups of parts that have any. Parts with
         // none are ignored. For example, {1,3} and {3,4} leave {3}.
-        if (part.GetSetupWs().Count > 0) {
+        if (part.GetSetupWs(false).Count > 0) {
           hasSetup = true;
           // SETUP
           if (bradavanSetup.Count > 0) {
             for (var j = bradavanSetup.Count - 1; j >= 0; j--) {
-              if (!part.GetSetupWs().Contains(bradavanSetup[j])) {
+              if (!part.GetSetupWs(false).Contains(bradavanSetup[j])) {
                 bradavanSetup.Remove(bradavanSetup[j]);
               }
             }
           } else {
-            foreach (var setup in part.GetSetupWs()) {
+            foreach (var setup in part.GetSetupWs(false)) {
               bradavanSetup.Add(setup);
             }
           }
@@ -536,7 +535,7 @@ namespace Jalvavel.Forms.Plm.Nesting {
           this.form.bteSetup.SetSelectedValues(selectid);
         }
       }
-      if (this.nestingType == NestingType.Laser && this.form.chbStandardEdgeGap.Enabled) {
+      if (this.nestingType == NestingType.Plate && this.form.chbStandardEdgeGap.Enabled) {
         this.standardEdgeGapTable = Nestdet_Factory.GetNestDetStandartEdgeGap(hNWED);
         SetValue(this.form.tbmEdgeGapBottom, nwp_ECB);
         SetValue(this.form.tbmEdgeGapTop, nwp_ECH);
@@ -571,7 +570,7 @@ namespace Jalvavel.Forms.Plm.Nesting {
       this.isLoading = false;
 
       // Control material/profile/grade
-      if (nestingType == NestingType.Laser) {
+      if (nestingType == NestingType.Plate) {
         // -1 means the parts disagree or none was read, and the field is left empty.
         // matCodIdSelected is only set when a shared code exists.
         if (matCodId == -1)
@@ -632,7 +631,7 @@ namespace Jalvavel.Forms.Plm.Nesting {
             (part.AutoRotation() && this.form.chbRot.CheckState != CheckState.Unchecked) ||
             (part.AutoRotation90() && this.form.chbRot90.CheckState != CheckState.Unchecked) ||
             (part.AutoStandardGap() && this.form.chbStandardEdgeGap.CheckState != CheckState.Unchecked &&
-             nestingType == NestingType.Laser);
+             nestingType == NestingType.Plate);
         if (isValid)
           continue;
         hasError = true;
@@ -821,7 +820,7 @@ namespace Jalvavel.Forms.Plm.Nesting {
     /// option locks it for all parts.
     /// </summary>
     private void SetEnabled(CheckBoxX checkBox, bool enabled) {
-      if ((nestingType == NestingType.Laser) && !checkBox.Enabled)
+      if ((nestingType == NestingType.Plate) && !checkBox.Enabled)
         return;
       checkBox.Enabled = enabled;
     }
@@ -838,7 +837,7 @@ namespace Jalvavel.Forms.Plm.Nesting {
       this.wsColumn = ElnoRa.Data.SP_DataGridViewColumn.AddDbSearchTextBoxColumn("WSAU.WS_COD", "WS_COD;@34753@", "@34753@", this.workStationTable);
       form.dgvNestdetRow.Columns.Add(wsColumn);
 
-      this.form.dgvNestdetRow.Columns.Add(ElnoRa.SP_DataGridViewColumn.AddTextBoxMesureColumn("PCUND.PCU_FLT", "@35940@", eType.TypeLongueur));
+      this.form.dgvNestdetRow.Columns.Add(ElnoRa.SP_DataGridViewColumn.AddTextBoxMesureColumn("PCUND.PCU_FLT", "@35940@"));
     }
 
     /// <summary>

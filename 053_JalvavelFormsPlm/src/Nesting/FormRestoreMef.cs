@@ -118,7 +118,7 @@ namespace Jalvavel.Forms.Plm.Nesting
             this.ptbZipFile.Border.Class = "TextBoxBorder";
             this.ptbZipFile.Border.CornerType = global::DevComponents.DotNetBar.eCornerType.Square;
             this.ptbZipFile.DirectoryErrorString = "Directory not found. Please create this directory.";
-            this.ptbZipFile.FillMode = global::ElnoRa.FileTextBoxFillMode.Zip;
+            this.ptbZipFile.FillMode = global::ElnoRa.FileTextBoxFillMode.Both;
             this.ptbZipFile.Filter = "Zip (*.zip)|*.zip|All files (*.*)|*.*";
             this.ptbZipFile.InitialDirectory = "";
             this.ptbZipFile.Location = new global::System.Drawing.Point(20, 35);

@@ -8,12 +8,14 @@ namespace Jalvavel.Forms.Plm.Nesting
     using Jalvavel.Forms.Data;
     using Jalvavel.Processes;
     using Jalvavel.Processes.Plm.Pni;
-    using Jalvavel.Usine.Job;
     using System;
     using System.Threading;
     using System.Threading.Tasks;
     using System.Windows.Forms;
     using MessageBox = ElnoRa.MessageBox;
+    using Log = ValvoNia.UI.Log;
+    using Traduction = ValvoNia.Base.Traduction;
+    using Variables = ValvoNia.Base.Variables;
 
     public class FormRestoreMefManager : FormManager<FormRestoreMef>
     {
@@ -196,7 +198,7 @@ namespace Jalvavel.Forms.Plm.Nesting
         {
             // Importer events may be raised on a worker thread. Without a synchronization context,
             // the message is marshalled onto the form.
-            Action showAborted = () => MessageBox.Show(e.Exception);
+            System.Action showAborted = () => MessageBox.Show(e.Exception);
             if (SynchronizationContext.Current != null)
             {
                 showAborted();
@@ -223,7 +225,7 @@ namespace Jalvavel.Forms.Plm.Nesting
         {
             // Progress arrives from the import thread, so every control update goes through
             // Invoke.
-            this.Form.Invoke((Action)(() =>
+            this.Form.Invoke((System.Action)(() =>
             {
                 int value = e.Percent;
                 // Negative percentages are clamped to 0 because the progress bar value cannot be

@@ -48,16 +48,16 @@ namespace Jalvavel.Forms.Plm.Nesting
             var beamHeaderText = Traduction.TradWord("Poutre");
             var profileHeaderText = Traduction.TradWord("Profilé");
             this.dgvBeam = ElnoRa.SP_DataGridViewColumn.AddTextBoxColumn("dgvBeam", "dgvBeam", true);
-            // In metric mode this read-only column shows the metric name of PRF1, and the editable
-            // column shows PRF2; in imperial mode the names come from the inch properties.
-            this.dgvBeam.DataPropertyName = this.unit == Unite.Metrique ? ProfileEquality_Row.PRF1_NAME_MM_StaticName : ProfileEquality_Row.PRF1_NAME_INCH_StaticName;
+            // This read-only column shows the name of PRF1, and the editable column PRF2 (the rows
+            // hold one name per profile, PRF_NAM1/PRF_NAM2, in either unit mode).
+            this.dgvBeam.DataPropertyName = nameof(ProfileEquality_Row.PRF_NAM1);
             this.dgvBeam.HeaderText = this.unit == Unite.Metrique ? profileHeaderText : beamHeaderText;
             this.dgvBeam.Width = 180;
             this.Form.dgvProfilEquality.Columns.Add(this.dgvBeam);
 
             this.dgvProfile = ElnoRa.Data.SP_DataGridViewColumn.AddDbSearchTextBoxColumn("dgvProfile", "dgvProfile", "dgvProfile", false);
             this.dgvProfile.HeaderText = this.unit == Unite.Metrique ? beamHeaderText : profileHeaderText;
-            this.dgvProfile.DataPropertyName = this.unit == Unite.Metrique ? ProfileEquality_Row.PRF2_NAME_MM_StaticName : ProfileEquality_Row.PRF2_NAME_INCH_StaticName;
+            this.dgvProfile.DataPropertyName = nameof(ProfileEquality_Row.PRF_NAM2);
             this.dgvProfile.Requete = string.Empty;
             this.dgvProfile.ForceSearchButton = true;
             this.dgvProfile.AutoCreation = true;
@@ -83,9 +83,9 @@ namespace Jalvavel.Forms.Plm.Nesting
         // Obtient la catégorie du profilé de la ligne courante si elle est trouvée, sinon une catégorie par défaut
         private Profile_Category _getProfileCategoryValid()
         {
-            // SV is kept when the row is unbound, has no ids, or its profile is not found in
+            // Null (no category) is kept when the row is unbound, has no ids, or its profile is not found in
             // prfTable.
-            Profile_Category result = Profile_Category.SV;
+            Profile_Category result = Profile_Category.Null;
 
             // CurrentRow is dereferenced directly, so this runs only while a row is current, as on
             // the editor Enter event.
@@ -173,9 +173,9 @@ namespace Jalvavel.Forms.Plm.Nesting
         private void _setGuiManually(object sender, DataGridViewCellEventArgs e)
         {
             var colName = this.Form.dgvProfilEquality.Columns[e.ColumnIndex].Name;
-            // The category command is set only when the entered column's name equals
-            // PRF_CAT_TMP_NAME and that column is a DbSearchTextBoxColumn.
-            if (colName == ProfileEquality_Row.PRF_CAT_TMP_NAME)
+            // The category command is set only when the entered column is the profile search
+            // column (dgvProfile, a DbSearchTextBoxColumn).
+            if (colName == this.dgvProfile.Name)
             {
                 if (this.Form.dgvProfilEquality.Columns[e.ColumnIndex] is DbSearchTextBoxColumn dgvPrf)
                 {

@@ -23,10 +23,10 @@ namespace Jalvavel.Forms.Plm.Nesting
     public NestBarLotNum(NestBar_Row nestBarRow)
     {
       this.nestBarRow = nestBarRow;
-      lotNum = nestBarRow[NestBarColumnNames.ORD_LOT_NUM];
+      lotNum = nestBarRow.LOT_ORD;
       // A bar quantity that cannot be read becomes 0 rather than throwing.
       _QTY   = nestBarRow.BAR_QTY.ToInt32(0);
-      bdlId  = nestBarRow[NestBarColumnNames.T_BDL_ID];
+      bdlId  = nestBarRow["BDL_ID"];
     }
 
   }

@@ -111,10 +111,10 @@ namespace Jalvavel.Forms.Plm.Nesting
             // empty word.
             switch ((StockType)((Neststk_Base_Row)this[0].NestDorrevikRow).NST_TYP.ToInt32())
             {
-                case StockType.BAR:
+                case StockType.Bar:
                     label = "Barre";
                     break;
-                case StockType.BOARD:
+                case StockType.Tole:
                     label = "Tole";
                     break;
                 case StockType.HALF_PRODUCT:

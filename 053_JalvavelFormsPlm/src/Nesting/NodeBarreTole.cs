@@ -8,12 +8,11 @@ using DevComponents.DotNetBar.Controls;
 using Jalvavel.Solrozo.Base;
 using ElnoRa;
 using NormeLin.Plm.NestBar;
-using Jalvavel.Forms.Data.Bom;
-using Jalvavel.Forms.Plm.Nesting.Export;
 using ZalneBex.Enums.Nesting;
 using System;
 using System.Drawing;
 using NestingStage = Jalvavel.Solrozo.Base.SolrozoConstants.PlateNesting.NestingStage;
+using StockType = ValvoNia.Base.TradCombos.StockType;
 
 namespace Jalvavel.Forms.Plm.Nesting
 {
@@ -45,7 +44,7 @@ namespace Jalvavel.Forms.Plm.Nesting
         /// The row-less constructor: BarId stays -1 until the end, and NestbarRow is later loaded
         /// lazily from the id.
         /// </summary>
-        public NodeBarreTole(int barId, int bar, string profileName, string materialName, string treatmentName, string qty, string fabQty, NestingType type, StockType stockType, Unite unit, double length, double width, NestingStage stage = NestingStage.None, string wsNam = "", double scrap = -1, BarState barState = BarState.Available, int barExportStatus = 1, string guid = "", int? nstLock = null)
+        public NodeBarreTole(int barId, int bar, string profileName, string materialName, string treatmentName, string qty, string fabQty, NestingType type, StockType stockType, Unite unit, double length, double width, NestingStage stage = NestingStage.Unknown, string wsNam = "", double scrap = -1, BarState barState = BarState.Default, int barExportStatus = 1, string guid = "", int? nstLock = null)
         {
             _barId = -1;
             _BarState = barState;
@@ -62,7 +61,7 @@ namespace Jalvavel.Forms.Plm.Nesting
             DevComponents.AdvTree.Cell c7;
             DevComponents.AdvTree.Cell c8;
 
-            if (type == NestingType.LINEAR)
+            if (type == NestingType.Bar)
             {
                 this.Text = Traduction.TradWord(global::aps.aicm(443899)) + global::aps.aicm(443849) + bar;
 				// An export status of 0 overrides the normal bar icon with image 10.
@@ -73,7 +72,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 					this.ImageIndex = 0;
 				}
 			}
-            else if (type == NestingType.PLATE)
+            else if (type == NestingType.Plate)
             {
                 this.Text = Traduction.TradWord(global::aps.aicm(443851)) + global::aps.aicm(443849) + bar;
 
@@ -86,7 +85,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                 else
                 {
 					this.ImageIndex = 2;
-					if ((stage == NestingStage.Pending ? 1 : 0) != 0) {
+					if ((stage == NestingStage.Waiting ? 1 : 0) != 0) {
 						this.ImageIndex = 6;
 					}
 					else if (stage == NestingStage.Running || stage == NestingStage.WaitingForCompletion) {
@@ -107,12 +106,12 @@ namespace Jalvavel.Forms.Plm.Nesting
 			this.Cells.Add(new Cell(profileName));
             // An empty cell is still added when materials are not distinguished, so the column
             // positions stay the same.
-            if (type == NestingType.LINEAR && Param.MebDistinctMaterial || type == NestingType.PLATE && Param.MetDistinctMaterial)
+            if (type == NestingType.Bar && Param.MebDistinctMaterial || type == NestingType.Plate && Param.MetDistinctMaterial)
                 this.Cells.Add(new Cell(materialName));
             else
                 this.Cells.Add(new Cell(""));
 
-            if (type == NestingType.LINEAR && Param.MebDistinctTreatment)
+            if (type == NestingType.Bar && Param.MebDistinctTreatment)
                 this.Cells.Add(new Cell(treatmentName));
             else
                 this.Cells.Add(new Cell(""));
@@ -139,7 +138,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 			this.Cells.Add(c2);
 			// The fabricated-quantity column exists only with the production module, so column
 			// count depends on licensing.
-			if (Module.ModuleManager.Manager.HaveModule(Features.ProductionManager)) {
+			if (ValvoNia.Base.Module.ModuleManager.Manager.HaveModule(Features.ProductionManager)) {
 				c1 = new Cell(fabQty);
 				// Different defaults (-1 and -2) make unparsable quantities never count as fully
 				// produced.
@@ -157,7 +156,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                 _cell5.Text = _stockType.TradText;
 				// Plates keep their stage icon; only other nesting types replace the image with
 				// the stock-type icon.
-				if (_nestingType != NestingType.PLATE)
+				if (_nestingType != NestingType.Plate)
 					this.Image = _stockType.Icon16x16.ToBitmap() ;
             }
             this.Cells.Add(_cell5);
@@ -188,7 +187,7 @@ namespace Jalvavel.Forms.Plm.Nesting
             this.Cells.Add(c8);
 
             // Unused bars get no extra item columns.
-            if (_BarState != BarState.UnUsed)
+            if (_BarState != BarState.EMPTY)
                 CreateTreeViewColumn.AddItemColumns(this);
 
 			// The id is assigned only after the cells are built; the row is cleared so NestbarRow

@@ -12,6 +12,7 @@ using NormeLin.Plm.StockView;
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
+using Variables = ValvoNia.Base.Variables;
 
 namespace Jalvavel.Forms.Plm.Nesting
 {
@@ -183,12 +184,12 @@ namespace Jalvavel.Forms.Plm.Nesting
             lengthConverter = new ValvoNia.Base.Tools.UnitConverter();
             // An unknown or empty display unit falls back to millimetres; both converters read the
             // same field and are refreshed together when it changes.
-            lengthConverter.SP_Unite = stockViewRow.NST_UNI_DISPLAY.ToEnumType<Unite>(Unite.SP_Mm);
+            lengthConverter.SP_Unite = stockViewRow.NST_UNI_DISPLAY.ToEnumType<Unite>(Unite.Mm);
             lengthConverter.SP_Type = MeasurementType.Length;
             lengthConverter.SP_Nb_Decimale = 2;
 
             weightConverter = new ValvoNia.Base.Tools.UnitConverter();
-            weightConverter.SP_Unite = stockViewRow.NST_UNI_DISPLAY.ToEnumType<Unite>(Unite.SP_Mm);
+            weightConverter.SP_Unite = stockViewRow.NST_UNI_DISPLAY.ToEnumType<Unite>(Unite.Mm);
             weightConverter.SP_Type = MeasurementType.Weight;
             weightConverter.SP_Nb_Decimale = 2;
 
@@ -379,8 +380,8 @@ namespace Jalvavel.Forms.Plm.Nesting
             // cells are redrawn, otherwise they would be formatted with the previous unit.
             if (string.IsNullOrWhiteSpace(_propertyName) || _propertyName == "NST_UNI" || _propertyName == "NST_UNI_DISPLAY")
             {
-                lengthConverter.SP_Unite = stockViewRow.NST_UNI_DISPLAY.ToEnumType<Unite>(Unite.SP_Mm);
-                weightConverter.SP_Unite = stockViewRow.NST_UNI_DISPLAY.ToEnumType<Unite>(Unite.SP_Mm);
+                lengthConverter.SP_Unite = stockViewRow.NST_UNI_DISPLAY.ToEnumType<Unite>(Unite.Mm);
+                weightConverter.SP_Unite = stockViewRow.NST_UNI_DISPLAY.ToEnumType<Unite>(Unite.Mm);
 
                 // Only the cells that go through a converter are redrawn here; text cells do not
                 // depend on the unit and keep their content.

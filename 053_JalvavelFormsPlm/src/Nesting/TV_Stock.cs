@@ -6,32 +6,20 @@ using DevComponents.DotNetBar;
 using ElnoRa;
 using ValvoNia.Base.Collections;
 using ValvoNia.Base.Extensions;
-using ValvoNia.Cad.DrawingState;
-using ValvoNia.Cad.Enums;
-using ValvoNia.Enums;
-using ValvoNia.Nesting;
-using ValvoNia.Pni;
 using ValvoNia.UI;
 using NormeLin.Base.Country;
 using NormeLin.Base.Location;
 using NormeLin.Base.Project;
 using NormeLin.Base.Storage;
 using NormeLin.Plm.Drawing;
-using NormeLin.Plm.Material;
 using NormeLin.Plm.StockView;
-using Jalvavel.Forms.Plm.Material;
-using Jalvavel.Forms.Plm.Material.Profile;
 using Jalvavel.Hmi;
-using Jalvavel.Hmi.Uts;
 using VelviLor;
-using Jalvavel.Logic.CommonCad;
 using ZalneBex.Enums;
 using ZalneBex;
 using Jalvavel.Processes;
 using Jalvavel.Processes.Base;
-using Jalvavel.Processes.Cad;
 using Jalvavel.Processes.Plm;
-using Jalvavel.Processes.Plm.Uts;
 using Jalvavel.Solrozo.Base;
 
 namespace Jalvavel.Forms.Plm.Nesting
@@ -128,19 +116,19 @@ namespace Jalvavel.Forms.Plm.Nesting
         }
 
         /// <summary>
-        /// Writes the UI expand state back to the row, which raises EXPAND and sets Expanded again
-        /// to the same value.
+        /// Writes the UI expand state back to the row ("-" open, "+" closed, as StockItem.Expand reads
+        /// it), which raises EXPAND and sets Expanded again to the same value.
         /// </summary>
         protected override void OnExpandChanging(bool expanded, eTreeAction action)
         {
             base.OnExpandChanging(expanded, action);
             if (expanded)
             {
-                stockItem.Expand = StockViewRow.Variant.DBTrue;
+                stockItem.Expand = "-";
             }
             else
             {
-                stockItem.Expand = StockViewRow.Variant.DBFalse;
+                stockItem.Expand = "+";
             }
         }
         /// <summary>

@@ -9,20 +9,17 @@ using ValvoNia.Base.Extensions;
 using ValvoNia.Base.TradCombos;
 using ValvoNia.UI;
 using NormeLin.Base;
-using NormeLin.Base.Calendar;
 using NormeLin.Base.Country;
 using NormeLin.Base.Location;
 using NormeLin.Base.Material;
-using NormeLin.Base.MeasureUnit_Core.Procedures.GetByDescription;
-using NormeLin.Base.Partner;
 using NormeLin.Base.Profile;
 using NormeLin.Base.Project;
 using NormeLin.Base.Storage;
 using NormeLin.Base.Treatment;
 using NormeLin.Plm.Drawing;
+using NormeLin.Plm.Neststk;
 using NormeLin.Plm.StockView;
 using Jalvavel.Forms.Plm;
-using Jalvavel.Forms.Plm.MachineDepartmentMatrix;
 
 namespace Jalvavel.Forms.Plm.Nesting
 {
@@ -87,7 +84,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                             _distinctMaterial = Param.MebDistinctMaterial;
                             _distinctTreatment = Param.MebDistinctTreatment;
                         }
-                        else if (_nestingType == NestingType.Straight)
+                        else if (_nestingType == NestingType.Plate)
                         {
                             _distinctMaterial = true;
                             _distinctTreatment = false;
@@ -241,7 +238,7 @@ namespace Jalvavel.Forms.Plm.Nesting
             if (_stockTypes is null)
             {
                 _stockTypes = StockTypeCollection.GetAll();
-                foreach (StockType dorrevikType in _stockTypes)
+                foreach (ValvoNia.Base.TradCombos.StockType dorrevikType in _stockTypes)
                 {
                     base.ImageList.Images.Add(dorrevikType.Index.ToString(), dorrevikType.Icon16x16);
                     base.ImageList.Images.Add((dorrevikType.Index + 100).ToString(), dorrevikType.Icon16x16Composed);
@@ -461,7 +458,7 @@ namespace Jalvavel.Forms.Plm.Nesting
             {
                 // Only a profile, material or treatment change moves an item to a different group.
                 // Other property changes leave the node where it is.
-                if (e.PropertyDescriptor.Name == ENs.PrfId || e.PropertyDescriptor.Name == ENs.MatId || e.PropertyDescriptor.Name == ENs.TrtId)
+                if (e.PropertyDescriptor.Name == Neststk_Row.NestDorrevikCol.PRF_ID || e.PropertyDescriptor.Name == Neststk_Row.NestDorrevikCol.MAT_ID || e.PropertyDescriptor.Name == Neststk_Row.NestDorrevikCol.TRT_ID)
                 {
                     if (_stockViewTable[e.NewIndex] is StockItem si)
                         RefreshStockItemNode(si);

@@ -111,7 +111,10 @@ namespace ValvoNia.Base.Collections
             }
             set
             {
-                throw new NotSupportedException();
+                // The list never filters: clearing the filter (what Mono's BindingSource does with
+                // every list view it is handed) leaves it as it is; a filter is refused.
+                if (!string.IsNullOrEmpty(value))
+                    throw new NotSupportedException();
             }
         }
 

@@ -892,5 +892,8 @@ namespace ValvoNia.Base.Enums
         _01_3_PNO = 695,
         _01_4_PNA = 696,
         fer_marque_cadre = 697,
+        // Other-version category: the plain section, for which 053's bar-order screen (FormBarOrderManager) shows no
+        // category icon; no part gives its value (chosen).
+        SECTION = 698,
     }
 }

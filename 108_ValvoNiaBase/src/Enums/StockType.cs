@@ -101,5 +101,11 @@ namespace ValvoNia.Base.Enums
         // Other-version names that the 4.1.3 CAM wrapper (042) orders the sheets it hands the engine by; chosen.
         TYPE_SLAB = 73,
         TYPE_UGS = 74,
+        // Other-version names that 053's stock anomaly list (Nesting/NestDorrevikAnomaly) labels a stock row by (half product,
+        // paper certificate, bar and plate offcut); chosen, each its own.
+        HALF_PRODUCT = 75,
+        PAPER_CERTIFICATE = 76,
+        CHUTE_BAR = 77,
+        CHUTE_BOARD = 78,
     }
 }

@@ -1,3 +1,5 @@
+using Core = ValvoNia;
+using Data = NormeLin;
 using ElnoRa;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
@@ -116,7 +118,7 @@ namespace Jalvavel.Interfaces.Plm.PartImport
             ProjectImportOptions pio = new ProjectImportOptions();
 
             pio.Restitution = false;
-            pio.DataCompare = ProjectCompareMode.MasterFile;
+            pio.DataCompare = ProjectCompareMode.Colorisation;
             pio.DrillCheckingGap = 0.0;
             pio.DrillChecking = false;
             pio.DrawingDispatching = false;
@@ -128,7 +130,7 @@ namespace Jalvavel.Interfaces.Plm.PartImport
 
 
             // In service mode the plain base manager is used, so no form or control is involved.
-            if (ValvoNia.Base.Variables.ExecutionMode != Core.Base.Enums.ExecutionMode.SERVICE)
+            if (ValvoNia.Base.Variables.ExecutionMode != Core.Base.Enums.ExecutionMode.Service)
             {
                 importManager = new Jalvavel.Forms.Plm.Import.ImportManager.ProjectImportManager(bgwImport?.Control, lnkId, pio, lnkImportResult);
                 ((Jalvavel.Forms.Plm.Import.ImportManager.ProjectImportManager)importManager).SetBackGroundWorkerForm(bgwImport);
@@ -165,7 +167,7 @@ namespace Jalvavel.Interfaces.Plm.PartImport
         public static void RefreshPartGeometries(IBackGroundWorkerForm bgwImport, int noImport)
         {
             // Refresh at the import level, keyed by the import number and the current company ID.
-            Refresh3D newRefresh3D = new Refresh3D(ValvoNia.Base.Enums.Refresh3DPartLevel.IMP, new int[] { noImport, CurrentCompany.ID }, Data.Cam3DUpdateToolingsSource.NONE);
+            Refresh3D newRefresh3D = new Refresh3D(ValvoNia.Base.Enums.Refresh3DPartLevel.Import, new int[] { noImport, CurrentCompany.ID }, Data.Cam3DUpdateToolingsSource.Undefined);
 
             newRefresh3D.ProgressChanged += delegate (object obj, Processes.ProgressChangedEventArgs args)
             {

@@ -134,7 +134,22 @@ namespace DevComponents.AdvTree
 
         public NodeCollection Nodes { get; }
 
+        /// <summary>The column headers shown above the node's child rows, in their order.</summary>
+        public ColumnHeaderCollection NodesColumns { get; } = new ColumnHeaderCollection();
+
         public bool HasChildNodes => Nodes.Count > 0;
+
+        /// <summary>The row's depth: 0 for a row at the top of the tree, 1 for its children, and so on.</summary>
+        public int Level
+        {
+            get
+            {
+                int level = 0;
+                for (Node parent = Parent; parent != null; parent = parent.Parent)
+                    level++;
+                return level;
+            }
+        }
 
         public Node Parent { get; internal set; }
 
@@ -159,6 +174,9 @@ namespace DevComponents.AdvTree
         }
 
         public void Expand() => Expanded = true;
+
+        /// <summary>Folds the node (its children hidden).</summary>
+        public void Collapse() => Expanded = false;
 
         /// <summary>Opens the row; the action says what caused it.</summary>
         public void Expand(eTreeAction action) => Expanded = true;
@@ -267,6 +285,16 @@ namespace DevComponents.AdvTree
         }
 
         internal AdvTree OwnerTree { get; set; }
+
+        /// <summary>Runs after the node was put under a row or into a tree (its Parent and TreeControl are set).</summary>
+        protected virtual void OnParentChanged()
+        {
+        }
+
+        internal void RaiseParentChanged()
+        {
+            OnParentChanged();
+        }
 
         /// <summary>The texts of the rows from the top down to this one, joined by the tree's path separator.</summary>
         public string FullPath

@@ -33,7 +33,10 @@ namespace DevComponents.AdvTree
             }
             base.InsertItem(index, item);
             if (!_selection)
+            {
+                item.RaiseParentChanged();
                 (Tree ?? _owner?.TreeControl)?.RaiseAfterNodeInsert(item, _owner);
+            }
         }
 
         /// <summary>Puts the rows in the order of their text.</summary>

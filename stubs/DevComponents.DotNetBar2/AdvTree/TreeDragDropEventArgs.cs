@@ -21,5 +21,11 @@ namespace DevComponents.AdvTree
 
         /// <summary>Set by a BeforeNodeDrop handler to keep the node where it is.</summary>
         public bool Cancel { get; set; }
+
+        /// <summary>Set by a BeforeNodeDrop handler when the dropped node is a copy: the source node stays where it was.</summary>
+        public bool IsCopy { get; set; }
+
+        /// <summary>The index among the new parent's rows at which the node is dropped.</summary>
+        public int InsertPosition { get; set; }
     }
 }

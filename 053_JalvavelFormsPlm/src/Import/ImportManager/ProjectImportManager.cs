@@ -356,15 +356,15 @@ namespace Jalvavel.Forms.Plm.Import.ImportManager
                 List<TabGenericStringString> bridadorDrawing = null;
                 List<TabGenericStringStringString> bridadorKeyDwg = null;
 
-                // The compare mode decides which lists exist. Full builds both, CompareDrawings
+                // The compare mode decides which lists exist. Project builds both, Drawing
                 // builds drawings only, and any other mode leaves both null, so the loops below
                 // skip them and the trees get null.
-                if (base.CompareMode == ValvoNia.Base.Enums.ProjectCompareMode.Full)
+                if (base.CompareMode == ValvoNia.Base.Enums.ProjectCompareMode.Project)
                 {
                     bridadorKeyDwg = new List<TabGenericStringStringString>();
                     bridadorDrawing = new List<TabGenericStringString>();
                 }
-                else if (base.CompareMode == ValvoNia.Base.Enums.ProjectCompareMode.CompareDrawings)
+                else if (base.CompareMode == ValvoNia.Base.Enums.ProjectCompareMode.Drawing)
                 {
                     bridadorDrawing = new List<TabGenericStringString>();
                 }
@@ -576,7 +576,7 @@ namespace Jalvavel.Forms.Plm.Import.ImportManager
                 // Each item is cast to SpCompareNode while the list is copied into the
                 // interface-typed result. A null result means the part comparison was never
                 // initialised.
-                foreach (Controls.Data.SpCompareNode item in this.formComparePartImportManager.GetNodePLMList(projectName, partName, level))
+                foreach (ElnoRa.Data.SpCompareNode item in this.formComparePartImportManager.GetNodePLMList(projectName, partName, level))
                 {
                     result.Add(item);
                 }
@@ -605,7 +605,7 @@ namespace Jalvavel.Forms.Plm.Import.ImportManager
                 // Each form node is copied into a list typed by the interface so the base class
                 // does not depend on the control type. When the part form is missing the result is
                 // null, not an empty list.
-                foreach (Controls.Data.SpCompareNode item in this.formCompareImportManager.GetNodePLMList(projectName, drawingName, assemblyName, partName, level, drawingNameEmpty, assemblyNameEmpty))
+                foreach (ElnoRa.Data.SpCompareNode item in this.formCompareImportManager.GetNodePLMList(projectName, drawingName, assemblyName, partName, level, drawingNameEmpty, assemblyNameEmpty))
                 {
                     result.Add(item);
                 }
@@ -691,11 +691,11 @@ namespace Jalvavel.Forms.Plm.Import.ImportManager
         /// </summary>
         protected override void AddCompareNodeToNode(Processes.Base.ICompareNode parentNode, ValvoNia.Base.Enums.Level level, Processes.Base.ICompareNode elementAttached)
         {
-            Controls.Data.SpCompareNode comparenode = new Controls.Data.SpCompareNode();
+            ElnoRa.Data.SpCompareNode comparenode = new ElnoRa.Data.SpCompareNode();
             comparenode.Level = level;
             comparenode.ElementAttached = elementAttached;
             ((ElnoRa.Data.SpCompareNode)parentNode).Nodes.Add(comparenode);
-            comparenode.IsProduct = (elementAttached as Controls.Data.SpCompareNode).IsProduct;
+            comparenode.IsProduct = (elementAttached as ElnoRa.Data.SpCompareNode).IsProduct;
         }
 
         /// <summary>

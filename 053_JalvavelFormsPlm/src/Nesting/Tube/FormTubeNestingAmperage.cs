@@ -10,18 +10,11 @@ using Microsoft.Web.WebView2.WinForms;
 using ElnoRa;
 using ValvoNia.Base;
 using ValvoNia.Base.Extensions;
-using ValvoNia.Base.Logging;
 using NormeLin;
-using NormeLin.Base.Commercial;
-using NormeLin.Base.Machine;
-using NormeLin.Base.UserSetting;
-using NormeLin.Base.Wire;
-using NormeLin.Plm.Plm_Article;
 using Jalvavel.Edition;
 using Jalvavel.Forms.Plm.Properties;
 using Jalvavel.Forms.Properties;
 using ZalneBex.Enums;
-using ZalneBex.Plm.Nesting.Result;
 
 #endregion
 

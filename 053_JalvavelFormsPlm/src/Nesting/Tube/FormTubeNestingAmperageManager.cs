@@ -2,7 +2,6 @@ using DevComponents.DotNetBar;
 using DlhSoft.Windows.Data;
 using Jalvavel.Solrozo.Base.Model;
 using ValvoNia.Base;
-using NormeLin.Plm.Queries;
 using Jalvavel.Forms.Data;
 using Jalvavel.Hmi;
 using System;

@@ -19,6 +19,9 @@ namespace DevComponents.DotNetBar.Controls
             SelectedTokens = new SelectedTokenCollection(this);
         }
 
+        /// <summary>The style of the editor's background (class, corners); the stand-in holds it.</summary>
+        public ElementStyle BackgroundStyle { get; } = new ElementStyle();
+
         public Collection<EditToken> Tokens { get; } = new Collection<EditToken>();
 
         public Collection<EditToken> SelectedTokens { get; }
@@ -41,6 +44,9 @@ namespace DevComponents.DotNetBar.Controls
         public bool ValidateTokenTextOnLostFocus { get; set; }
 
         public bool RemoveTokenButtonVisible { get; set; } = true;
+
+        /// <summary>Whether the popup keeps a size the user gave it (kept; the stand-in shows no popup).</summary>
+        public bool PreservePopupSize { get; set; } = true;
 
         public event EventHandler SelectedTokensChanged;
 
