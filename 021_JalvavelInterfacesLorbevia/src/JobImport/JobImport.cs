@@ -5,6 +5,7 @@ using ValvoNia.Base.Extensions;
 using ValvoNia.Base.Module;
 using NormeLin;
 using NormeLin.Base;
+using NormeLin.Base.Link;
 using Jalvavel.Forms.Data.Link;
 using Jalvavel.Interfaces.Plm.PartImport;
 using VelviLor;
@@ -52,7 +53,7 @@ namespace Jalvavel.Interfaces.Lorbevia.JobImport {
 		/// </summary>
 		private bool CheckProtection() {
 			if (!CheckLicense() && !isDebugMode) {
-				throw new ProtectException(null);
+				throw new ProtectException((string)null);
 			}
 			return true;
 		}
@@ -72,7 +73,7 @@ namespace Jalvavel.Interfaces.Lorbevia.JobImport {
 				try {
 					bgwImport.LogEnabled = true;
 					if (!CheckProtection()) {
-						throw new ProtectException(null);
+						throw new ProtectException((string)null);
 					}
 					Log.WriteLog(LogEventType.Debug, "in bgwimport isDebug=" + isDebugMode);
 					// CurrentConnection is static, so any other code using it during the import
@@ -167,7 +168,7 @@ namespace Jalvavel.Interfaces.Lorbevia.JobImport {
         /// </summary>
         public override System.Windows.Forms.DialogResult ShowDialogOptions() {
 			if (!CheckProtection()) {
-				throw new ProtectException(null);
+				throw new ProtectException((string)null);
 			}
 			System.Windows.Forms.DialogResult dialogResult = System.Windows.Forms.DialogResult.None;
 			using (var options = new FormImportOptionsManager(this.options, readOnly)) {

@@ -15,6 +15,8 @@ namespace ValvoNia.Cad.Cam.Blocs {
 
         KilogramPerHour,
         // Other-version member that NormeLin.Plm's CamBuilder names; own value (chosen).
-        NonInitialise = 5
+        NonInitialise = 5,
+        // Other-version member that 034's SollaVio work-order import names (a machining counted per millimetre); own value (chosen).
+        Mm = 6
     }
 }

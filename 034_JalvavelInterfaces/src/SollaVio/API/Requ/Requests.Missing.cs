@@ -141,6 +141,14 @@ namespace Jalvavel.Interfaces.SollaVio.API.Requ {
         /// <remarks/>
         [System.Xml.Serialization.XmlElementAttribute(DataType="token")]
         public string NestID { get; set; }
+
+        /// <remarks>The job import sends the nesting index here.</remarks>
+        [System.Xml.Serialization.XmlElementAttribute(DataType="token")]
+        public string NestExtra1 { get; set; }
+
+        /// <remarks>The job import sends the bar's identifier here.</remarks>
+        [System.Xml.Serialization.XmlElementAttribute(DataType="token")]
+        public string NestExtra2 { get; set; }
     }
 
     /// <remarks/>

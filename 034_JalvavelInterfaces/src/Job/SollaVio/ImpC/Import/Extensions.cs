@@ -14,7 +14,7 @@ namespace Jalvavel.Interfaces.Job.SollaVio.ImpC.Import
             // gives 0, so the caller sees 0 rather than an error.
             if(l.UOM == File.fsUOM.MM || l.UOM == File.fsUOM.mm)
                 return ((object)l.Value).ToDouble();
-            else if (l.UOM == File.fsUOM.IN || l.UOM == Jalvavel.Interfaces.Job.SollaVio.ImpC.File.fsUOM.In)
+            else if (l.UOM == File.fsUOM.IN || l.UOM == File.fsUOM.@in)
                 return ValvoNia.Base.Tools.ConversionFunctions.InchesToMm(((object)l.Value).ToDouble());
             return 0;
         }
@@ -27,7 +27,7 @@ namespace Jalvavel.Interfaces.Job.SollaVio.ImpC.Import
         {
             if (w.UOM == File.fsUOM.MM || w.UOM == File.fsUOM.mm)
                 return ((object)w.Value).ToDouble();
-            else if (w.UOM == File.fsUOM.IN || w.UOM == Jalvavel.Interfaces.Job.SollaVio.ImpC.File.fsUOM.In)
+            else if (w.UOM == File.fsUOM.IN || w.UOM == File.fsUOM.@in)
                 return ValvoNia.Base.Tools.ConversionFunctions.InchesToMm(((object)w.Value).ToDouble());
             return 0;
         }
@@ -39,7 +39,7 @@ namespace Jalvavel.Interfaces.Job.SollaVio.ImpC.Import
         {
             if (t.UOM == File.fsUOM.MM || t.UOM == File.fsUOM.mm)
                 return ((object)t.Value).ToDouble();
-            else if (t.UOM == File.fsUOM.IN || t.UOM == Jalvavel.Interfaces.Job.SollaVio.ImpC.File.fsUOM.In)
+            else if (t.UOM == File.fsUOM.IN || t.UOM == File.fsUOM.@in)
                 return ValvoNia.Base.Tools.ConversionFunctions.InchesToMm(((object)t.Value).ToDouble());
             return 0;
         }

@@ -21,7 +21,7 @@ using Jalvavel.Forms;
 using Jalvavel.Forms.Data.Link;
 using Jalvavel.Interfaces.SollaVio.API;
 using Jalvavel.Interfaces.SollaVio.Tools;
-using Jalvavel.Interfaces.Job.SollaVio.ImpC.FileV102;
+using Jalvavel.Interfaces.Job.SollaVio.ImpC.File;
 using Jalvavel.Interfaces.Plm.PartImport;
 using VelviLor;
 using Jalvavel.Processes;
@@ -183,7 +183,7 @@ namespace Jalvavel.Interfaces.Job.SollaVio.ImpC.Import
         protected override void BgwImportDoWork(object sender, DoWorkEventArgs e)
         {
             // A missing or invalid license stops the whole run before any file is read.
-            if (!CheckLicense()) throw new ProtectException(null);
+            if (!CheckLicense()) throw new ProtectException((string)null);
 
             //Declare the user
             var userId = LinkRow.GetUserId();
@@ -212,7 +212,7 @@ namespace Jalvavel.Interfaces.Job.SollaVio.ImpC.Import
 
                     // Clears the previous work order's CAM output, because GenerateCamFile appends
                     // to this file.
-                    File.Delete(camFile);
+                    System.IO.File.Delete(camFile);
 
                     var wo = fsSollaVioWorkOrder.LoadFromFile(filePath[nFile]);
 
@@ -266,7 +266,7 @@ namespace Jalvavel.Interfaces.Job.SollaVio.ImpC.Import
 
         private void EndLogMode()
         {
-            bgwImport.InvokMethod(new MethodInvoker(() => bgwImport.EndLogMode()));
+            bgwImport.InvokMethod(new System.Windows.Forms.MethodInvoker(() => bgwImport.EndLogMode()));
         }
 
         /// <summary>
@@ -311,7 +311,7 @@ namespace Jalvavel.Interfaces.Job.SollaVio.ImpC.Import
 
                     var projectName = part.JobNumber.ToStringValue(String.Empty).ToUpper();
                     var partName = (part.PieceMark).ToStringValue(String.Empty).ToUpper();
-                    var cams = DstvConverter.ToCam(part.CNCData, new DstvOptions(importOptions.Scribing_ko, importOptions.TopFlangeClockwiseRadius, null, null,
+                    var cams = DstvConverter.ToCam(part.CNCData, new ValvoNia.Cad.Dstv.DstvOptions(importOptions.Scribing_ko, importOptions.TopFlangeClockwiseRadius, null, null,
                         DstvHeaderComment.Comment1, DstvHeaderComment.Comment2, DstvHeaderComment.Comment3, DstvHeaderComment.Comment4));
 
                     if (cams != null)
@@ -410,7 +410,7 @@ namespace Jalvavel.Interfaces.Job.SollaVio.ImpC.Import
 
                             machining.Quantity = 1;
 
-                            machining.Correspondence = Usinage.None;
+                            machining.Correspondence = ValvoNia.Base.Enums.Usinage.Aucun;
 
                             cam.Machining.Add(machining);
                         }
@@ -510,19 +510,19 @@ namespace Jalvavel.Interfaces.Job.SollaVio.ImpC.Import
                 if (bar.Quantity?.ToUpper() == "ANY" || bar.ID == "0")
                 {
                     item.Quantity = bar.Quantity.ToInt32(9999);
-                    item.StockType = StockType.Unlimited;
+                    item.StockType = StockType.Stock_Non_Gere;
                 }
                 else
                 {
                     item.Quantity = bar.Quantity.ToInt32(0);
                     if (String.IsNullOrWhiteSpace(bar.JobReserve))
                     {
-                        item.StockType = forcedCunsmtion ? StockType.Offcut : StockType.Stock;
+                        item.StockType = forcedCunsmtion ? StockType.Chute_stock : StockType.Stock;
                     }
                     else
                     {
                         item.Project = bar.JobReserve.Trim().ToUpper();
-                        item.StockType = forcedCunsmtion ? StockType.JobReserveOffcut : StockType.JobReserve;
+                        item.StockType = forcedCunsmtion ? StockType.Stock_chute_affaire : StockType.Stock_reserve_affaire;
                     }
                 }
 
@@ -567,12 +567,12 @@ namespace Jalvavel.Interfaces.Job.SollaVio.ImpC.Import
                     // neither matches, the bar gets no width and no profile names.
                     if (Param.FlatStdAnalysis)
                         profile = profiles.FirstOrDefault(pr => pr.PRF_CAT.ToString() == Profile_Category.Flat.ToString()
-                            && Math.Abs(pr.PRF_H.ToDouble(0d) - width) < precision
-                            && Math.Abs(pr.PRF_A.ToDouble(0d) - thickness) < precision);
+                            && System.Math.Abs(pr.PRF_H.ToDouble(0d) - width) < precision
+                            && System.Math.Abs(pr.PRF_A.ToDouble(0d) - thickness) < precision);
 
                     if (profile == null)
                         profile = profiles.FirstOrDefault(pr => pr.PRF_CAT.ToString() == Profile_Category.Plate.ToString()
-                            && Math.Abs(pr.PRF_A.ToDouble(0d) - thickness) < precision);
+                            && System.Math.Abs(pr.PRF_A.ToDouble(0d) - thickness) < precision);
 
                     if (profile != null)
                     {
@@ -751,7 +751,7 @@ namespace Jalvavel.Interfaces.Job.SollaVio.ImpC.Import
         /// <returns></returns>
         public override DialogResult ShowDialogOptions()
         {
-            if (!CheckLicense()) throw new ProtectException(null);
+            if (!CheckLicense()) throw new ProtectException((string)null);
 
             DialogResult dialogRes = DialogResult.None;
             using (FormImportOptionsManager form = new FormImportOptionsManager(importOptions, readOnly))

@@ -81,12 +81,12 @@ namespace Jalvavel.Interfaces.SollaVio.API.FabJob.Import
                         cl.CutListItem.Count() > 0;
                 });
 
-            // This query is lazy, and the Cancel(e) filter runs again on every enumeration. Each
+            // This query is lazy, and the SafeCheckCancellation(e) filter runs again on every enumeration. Each
             // Count(), foreach and SelectMany below re-reads the cut list items. Once the user
             // cancels, every later pass yields nothing.
             var cliList = clList
                 .SelectMany(cl => { return cl.CutListItem; })
-                .Where(cli => !Cancel(e));
+                .Where(cli => !SafeCheckCancellation(e));
 
             worker.AddLogMessage($"{cliList.Count()} valid cut list items were found.");
 
@@ -99,7 +99,7 @@ namespace Jalvavel.Interfaces.SollaVio.API.FabJob.Import
                 return;
             }
 
-            if (Cancel(e))
+            if (SafeCheckCancellation(e))
                 return;
 
             #region GetGeometriesFromFS
@@ -110,7 +110,7 @@ namespace Jalvavel.Interfaces.SollaVio.API.FabJob.Import
                 partWpnPairs = new List<PartWorkPackageNumber>(); // partName ~ wpnName
 
             // Manually try generating geometries from Cut Lists part data
-            if (Settings.GetGeometriesFromFS)
+            if (importOptions.GetGeometriesFromFS)
             {
                 worker.AddLogMessage($"Starting geometries import ...");
 
@@ -135,7 +135,7 @@ namespace Jalvavel.Interfaces.SollaVio.API.FabJob.Import
                 // profiles.
                 if (joinDStVQty.Count() <= 0)
                 {
-                    if (!Settings.GeneratePartsWithoutDSTV)
+                    if (!importOptions.GeneratePartsWithoutDSTV)
                     {
                         worker.AddLogMessage(Traduction.TradWord("No DSTV and creation forbidden"));
                         worker.ReportProgress(100, new BackgroundWorkerUserState("Abandon", true, eProgressBarItemColor.Paused));
@@ -149,9 +149,9 @@ namespace Jalvavel.Interfaces.SollaVio.API.FabJob.Import
                 {
                     worker.AddLogMessage(String.Format(Traduction.TradWord("Found {0} DSTV ..."), joinDStVQty.Count()));
 
-                    var dstvDataReturn = GetFsCncData(fsh, joinDStVQty.Select(dq => { return dq.CNCFileID; }).Distinct());
+                    var dstvDataReturn = MyGetDSTVs(fsh, joinDStVQty.Select(dq => { return dq.CNCFileID; }).Distinct());
 
-                    if (Cancel(e))
+                    if (SafeCheckCancellation(e))
                         return;
 
                     // Only IDs that returned non-blank CNC data are joined back to their summed
@@ -168,14 +168,14 @@ namespace Jalvavel.Interfaces.SollaVio.API.FabJob.Import
                                 (pcd, dq) => new DstvDictionary() { CNCFileID = pcd.CNCFileID, CNCData = pcd.CNCData, Qty = dq.Qty })
                             .Distinct())
                     {
-                        if (Cancel(e))
+                        if (SafeCheckCancellation(e))
                             return;
 
                         var ccams
                             = ValvoNia.Cad.Dstv.DstvConverter.ToCam(
                                 dstv.CNCData,     // CNC Data
                                 new ValvoNia.Cad.Dstv.DstvOptions( // options
-                                    Settings.ScribingKo, Settings.TopFlangeCWRadius
+                                    importOptions.ScribingKo, importOptions.TopFlangeCWRadius
                                 )
                             );
 
@@ -220,9 +220,9 @@ namespace Jalvavel.Interfaces.SollaVio.API.FabJob.Import
                                 clip.Remark,
                                 clip.Length,
                                 clip.Width,
-                                clip.Shape,
+                                cli.Shape,
                                 clip.Quantity,
-                                clip.Dimensions,
+                                cli.Dimensions,
                                 cli.Grade,
                                 clip.CNCFileID,
                                 clip.WorkPackageNumber
@@ -259,7 +259,7 @@ namespace Jalvavel.Interfaces.SollaVio.API.FabJob.Import
                     var iProjId = fsProjectID.ToUpper();
                     #region iDrawName
                     var iDrawName = pde.Part.Sequence;
-                    switch (Settings.DrawingMapping)
+                    switch (importOptions.DrawingMapping)
                     {
                         case DrawingsMappedWith.PowerFabDrawing:
                             iDrawName = pde.Part.DrawingNumber;
@@ -320,9 +320,7 @@ namespace Jalvavel.Interfaces.SollaVio.API.FabJob.Import
                         c.WriteHead("PCE_CMT2", hPayCategory);//PCE_CMT2
                         c.WriteHead("PCE_CMT3", hSequence);//PCE_CMT3
 
-                        c.Ecrire_Entite_In_File(
-                            camFilePath: camImportFilePath,
-                            Indent: true);
+                        c.Ecrire_Entite_In_File(camImportFilePath, true);
                     }
                     else
                     {
@@ -347,9 +345,7 @@ namespace Jalvavel.Interfaces.SollaVio.API.FabJob.Import
                             cOld.WriteHead("PCE_CMT2", hPayCategory);//PCE_CMT2
                             cOld.WriteHead("PCE_CMT3", hSequence);//PCE_CMT3
 
-                            cOld.Ecrire_Entite_In_File(
-                                camFilePath: camImportFilePath,
-                                Indent: true);
+                            cOld.Ecrire_Entite_In_File(camImportFilePath, true);
                         }
                         else
                         {
@@ -357,7 +353,7 @@ namespace Jalvavel.Interfaces.SollaVio.API.FabJob.Import
 
                             // A single part without CNC data or stored geometry aborts the whole
                             // import when generation is off.
-                            if (!Settings.GeneratePartsWithoutDSTV)
+                            if (!importOptions.GeneratePartsWithoutDSTV)
                             {
                                 worker.AddLogMessage(String.Format(Traduction.TradWord("No DSTV nor existing data for part {0} and stub"), iPartName));
                                 worker.ReportProgress(100, new BackgroundWorkerUserState("Abandon", true, eProgressBarItemColor.Paused));
@@ -376,12 +372,12 @@ namespace Jalvavel.Interfaces.SollaVio.API.FabJob.Import
                                 var
                                     profile =
                                     CommonTools.MatchProfile(
-                                        profileGroupNames: ref profileGroupNames,
-                                        dicProf: ref profileDictionary,
+                                        prfEquTable: ref profileView,
+                                        prfTable: ref profileTable,
                                         shape: pde.Part.Shape,
-                                        dimensions: pde.Part.Dimensions.Value,
-                                        unit: pde.Part.Dimensions.Metric,
-                                        nameOut: out matchedProfileName_);
+                                        dim: pde.Part.Dimensions.Value,
+                                        metric: pde.Part.Dimensions.Metric,
+                                        profileName: out matchedProfileName_);
 
                                 // One unmatched profile aborts the whole import, not just this
                                 // part.
@@ -438,9 +434,7 @@ namespace Jalvavel.Interfaces.SollaVio.API.FabJob.Import
                                 if (!dicDstvs.ContainsKey(iPartName))
                                     dicDstvs.Add(iPartName, ccFallback);
 
-                                ccFallback.Ecrire_Entite_In_File(
-                                    camFilePath: camImportFilePath,
-                                    Indent: true);
+                                ccFallback.Ecrire_Entite_In_File(camImportFilePath, true);
                             }
                             #endregion
                         }
@@ -472,9 +466,9 @@ namespace Jalvavel.Interfaces.SollaVio.API.FabJob.Import
                 int mefImportLinkId = Jalvavel.Interfaces.Plm.PartImport.PartImportHelper.PartImport(
                     bgwImport,
                     LinkRow.LNK_ID.ToInt32(0),
-                    ref forceProgress);
+                    out forceProgress);
 
-                if (Cancel(e))
+                if (SafeCheckCancellation(e))
                     return;
 
                 // True part import goes here
@@ -491,7 +485,7 @@ namespace Jalvavel.Interfaces.SollaVio.API.FabJob.Import
                                     PartName = clip.PieceMark.ToUpper(),
                                     Quantity = clip.Quantity.ToInt32(0),
                                     NestedQuantity = clip.Quantity.ToInt32(0),
-                                    DrawingName = !Settings.SeqDescInSeq ? null : clip.Sequence,
+                                    DrawingName = !importOptions.SeqDescInSeq ? null : clip.Sequence,
                                     AssemblyName = clip.MainMark.ToUpper()
                                 };
                         })
@@ -553,7 +547,7 @@ namespace Jalvavel.Interfaces.SollaVio.API.FabJob.Import
             // Lists every profile group and workstation pair for process nesting, marking whether
             // each workstation is its group's default.
             var dtGroupSettingLine =
-                NormeLin.Plm.Grp_Ws_Way.Grp_Ws_Way_Factory.GetWsCutForGrp(CurrentCompany.ID, NestingType.Process).Select().Select(
+                NormeLin.Plm.Grp_Ws_Way.Grp_Ws_Way_Factory.GetWsCutForGrp(CurrentCompany.ID, NestingType.None).Select().Select(
                         gcw => new
                         {
                             grpId = gcw["GRP_ID"].ToInt32(0),
@@ -624,7 +618,7 @@ namespace Jalvavel.Interfaces.SollaVio.API.FabJob.Import
                                 StockTypeStandValue = (int)StockType.Bar;
 
                                 if (CommonTools.FSToBoolean(invRec.OnOrder))
-                                    StockTypeStandValue = (int)StockType.OnOrder;
+                                    StockTypeStandValue = (int)StockType.Commande;
                             }
                         }
                     }
@@ -636,12 +630,12 @@ namespace Jalvavel.Interfaces.SollaVio.API.FabJob.Import
                     bar.Length = barDetail.Length.GetMM();
                     switch (barDetail.Length.UOM)
                     {
-                        case fsUOM.inches:
-                        case fsUOM.imperial:
+                        case Resp.fsUOM.@in:
+                        case Resp.fsUOM.IN:
                             bar.Unit = Unite.Imperial;
                             break;
-                        case fsUOM.mm:
-                        case fsUOM.metric:
+                        case Resp.fsUOM.mm:
+                        case Resp.fsUOM.MM:
                             bar.Unit = Unite.Metric;
                             break;
                         default:
@@ -661,12 +655,12 @@ namespace Jalvavel.Interfaces.SollaVio.API.FabJob.Import
                         string
                             matchedProfileName;
                         CommonTools.MatchProfile(
-                            profileGroupNames: ref profileGroupNames,
-                            dicProf: ref profileDictionary,
+                            prfEquTable: ref profileView,
+                            prfTable: ref profileTable,
                             shape: barDetail.Shape,
-                            dimensions: barDetail.Dimensions.Value,
-                            unit: barDetail.Dimensions.Metric,
-                            nameOut: out matchedProfileName);
+                            dim: barDetail.Dimensions.Value,
+                            metric: barDetail.Dimensions.Metric,
+                            profileName: out matchedProfileName);
 
                         bar.ProfileName = matchedProfileName;
                     }
@@ -685,8 +679,8 @@ namespace Jalvavel.Interfaces.SollaVio.API.FabJob.Import
                         bar.Warehouse = invRec.SecondaryLocation;
 
                         bar.ItemCode = invRec.ID;
-                        if (Settings.KeepImportedStock)
-                            bar.OrigineStock = (int?)OrigineStock.Epm;
+                        if (importOptions.KeepImportedStock)
+                            bar.OrigineStock = 3;
                     }
 
                     #region wsRank
@@ -703,8 +697,8 @@ namespace Jalvavel.Interfaces.SollaVio.API.FabJob.Import
                         projAssItem.PartName = clip.PieceMark.ToUpper();
                         projAssItem.Quantity = clip.Quantity.ToInt32(0);
                         projAssItem.NestedQuantity = clip.Quantity.ToInt32(0);
-                        projAssItem.DrawingName = Settings.SeqDescInSeq ? null : clip.Sequence;
-                        switch (Settings.DrawingMapping)
+                        projAssItem.DrawingName = importOptions.SeqDescInSeq ? null : clip.Sequence;
+                        switch (importOptions.DrawingMapping)
                         {
                             case DrawingsMappedWith.PowerFabDrawing:
                                 projAssItem.DrawingName = clip.DrawingNumber;
@@ -715,7 +709,7 @@ namespace Jalvavel.Interfaces.SollaVio.API.FabJob.Import
                         }
                         // When SeqDescInSeq is set, the sequence goes into the description rather
                         // than the drawing name.
-                        projAssItem.DrawingDescription = Settings.SeqDescInSeq ? clip.Sequence : null;
+                        projAssItem.DrawingDescription = importOptions.SeqDescInSeq ? clip.Sequence : null;
                         projAssItem.AssemblyName = clip.MainMark.ToUpper();
                         bar.Entities.Add(projAssItem);
 
@@ -877,9 +871,9 @@ namespace Jalvavel.Interfaces.SollaVio.API.FabJob.Import
                         fabJobCreator.ProgressChanged += (execSender, evntArgs) =>
                         {
                             // Reports of -1 are skipped so the bar keeps its current value.
-                            if (evntArgs.ProgressPercentage != -1)
+                            if (evntArgs.Percent != -1)
                                 bgwImport.ReportProgress(
-                                    evntArgs.ProgressPercentage,
+                                    evntArgs.Percent,
                                     new BackgroundWorkerUserState("Fabrication Job import", false, eProgressBarItemColor.Normal));
                         };
 
@@ -901,7 +895,7 @@ namespace Jalvavel.Interfaces.SollaVio.API.FabJob.Import
                         {
                             if (!hasError)
                             {
-                                refreshPartList(clName, partWpnPairs);
+                                MatchArrivalCertificate(clName, partWpnPairs);
 
                                 // Extra data import
                                 progressColor = eProgressBarItemColor.Normal;
@@ -964,7 +958,7 @@ namespace Jalvavel.Interfaces.SollaVio.API.FabJob.Import
                                     var nestId = CommonTools.EncodeBonBar(bonIdx, barId);
 
                                     var dropInfo = barExpectedDropCutListItemIDLookup
-                                        .Where(a => { return a.CutListItemID == cliId; })
+                                        .Where(a => { return a.CutListItemID == cliId.ToString(); })
                                         .Select(a => new { a.PlannedInventoryItemID, a.ExpectedDrop })
                                         .FirstOrDefault();
 
@@ -1116,7 +1110,7 @@ namespace Jalvavel.Interfaces.SollaVio.API.FabJob.Import
                                                         // came from the service or SeqDescInSeq is off,
                                                         // otherwise the description. It is compared to the
                                                         // cut list Sequence below.
-                                                        dwgNum = Settings.GetGeometriesFromFS || !Settings.SeqDescInSeq
+                                                        dwgNum = importOptions.GetGeometriesFromFS || !importOptions.SeqDescInSeq
                                                             ? dwgRow.DWG_NAM.ToString()
                                                             : dwgRow.DWG_DES.ToString();
                                                     }
@@ -1154,7 +1148,7 @@ namespace Jalvavel.Interfaces.SollaVio.API.FabJob.Import
                                                         .Where(
                                                             cli =>
                                                             {
-                                                                return cli.CutListItemID == cliId;
+                                                                return cli.CutListItemID == cliId.ToString();
                                                             })
                                                         .SelectMany(cli => { return cli.CutListItemPart; })
                                                         .Where(

@@ -141,7 +141,7 @@ namespace Jalvavel.Interfaces.SollaVio.API.FabJob.Import
             // Work stops when either background worker has a pending cancellation, and e.Cancel is
             // set so the worker reports the run as cancelled rather than completed.
             if (bgwImport != null && bgwImport.CancellationPending ||
-                yn != null && yn.CancellationPending)
+                backGroundWorkerPerso != null && backGroundWorkerPerso.CancellationPending)
             {
                 e.Cancel = true;
                 return true;
@@ -167,7 +167,7 @@ namespace Jalvavel.Interfaces.SollaVio.API.FabJob.Import
                 throw new ProtectException();
 
             var dialogResult = DialogResult.None;
-            using (var manager = new FormImportOptionsManager(yl, yk))
+            using (var manager = new FormImportOptionsManager(importOptions, readOnly))
             {
                 manager.Load();
                 dialogResult = manager.ShowDialog();
@@ -185,44 +185,44 @@ namespace Jalvavel.Interfaces.SollaVio.API.FabJob.Import
                 // current options unchanged.
                 if (value == null)
                     throw new ArgumentOutOfRangeException();
-                yl = value;
+                importOptions = value;
             }
         }
 
         public override LinkOptions GetOptions()
         {
-            return yl;
+            return importOptions;
         }
 
         public override string SerializeOptions()
         {
-            return LinkDllLoader.Serialize(yl);
+            return LinkDllLoader.Serialize(importOptions);
         }
 
         public override void DeserializeOptions(string xml)
         {
-            yl = LinkDllLoader.Deserialize(xml, typeof (ImportOptions)) as ImportOptions;
+            importOptions = LinkDllLoader.Deserialize(xml, typeof (ImportOptions)) as ImportOptions;
             // Unreadable or wrongly typed XML falls back to default options, so the options are
             // never left null.
-            if (yl == null)
-                yl = new ImportOptions();
+            if (importOptions == null)
+                importOptions = new ImportOptions();
         }
 
         public override bool CheckLicense()
         {
-            return ym != null && ym.IsValid;
+            return sollaVioInterfaceFeatureInfo != null && sollaVioInterfaceFeatureInfo.IsValid;
         }
 
         public void SetReadOnly(bool value)
         {
-            yk = value;
+            readOnly = value;
         }
 
         private bool ShouldInclude(fsresGetProjectStatus_CutList a)
         {
             // Every cut list is included unless the valid-only filter is on, in which case only
             // valid ones are.
-            return a.IsValid || !yl.FilterValidOnly;
+            return a.IsValid || !importOptions.FilterValidOnly;
         }
 
         #endregion

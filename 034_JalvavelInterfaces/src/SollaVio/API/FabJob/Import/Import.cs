@@ -115,13 +115,13 @@ namespace Jalvavel.Interfaces.SollaVio.API.FabJob.Import
 
                             backGroundWorkerPerso.InvokMethod(delegate
                             {
-                                using (GetControlJobForm jobForm = new GetControlJobForm(prodCtrlJobs2ChooseFrom))
+                                using (FormSelectProductionControlJobsManager jobForm = new FormSelectProductionControlJobsManager(prodCtrlJobs2ChooseFrom))
                                 {
                                     // Closing or cancelling the dialog leaves selectedJobs null,
                                     // which is handled below as "no control job selected".
                                     if (jobForm.ShowDialog() == DialogResult.OK)
                                     {
-                                        selectedJobs = jobForm.SelectedJobs;
+                                        selectedJobs = jobForm.SelectedProductionControlJobs;
                                     }
                                 }
                             });
@@ -133,7 +133,7 @@ namespace Jalvavel.Interfaces.SollaVio.API.FabJob.Import
                                 // Only the first selected job is imported even if the form returns
                                 // several; later entries are ignored.
                                 var vJLFirst = prodCtrlJobs2ChooseFrom
-                                    .Where(pcj => pcj.ID == selectedJob)
+                                    .Where(pcj => pcj.PCID == selectedJob)
                                     .Select(pcj => new
                                     {
                                         JobNumer = pcj.JobNumer,
@@ -151,7 +151,7 @@ namespace Jalvavel.Interfaces.SollaVio.API.FabJob.Import
                                 // The cut-list picker is fed from the status objects, not the list
                                 // items, so the same selectedJob ID must match stat.ID here.
                                 fsresGetProjectStatus jobStatus = jobStasuses
-                                    .Where(stat => stat.ID == selectedJob)
+                                    .Where(stat => stat.ProductionControlID == selectedJob)
                                     .FirstOrDefault();
                                 // A job that has a status but an empty or null cut-list collection
                                 // ends as a warning, not as an empty import.
@@ -163,12 +163,12 @@ namespace Jalvavel.Interfaces.SollaVio.API.FabJob.Import
 
                                     backGroundWorkerPerso.InvokMethod(delegate
                                     {
-                                        using (SelectCutListForm cutListForm = new SelectCutListForm(
-                                            jobStatus.CutLists.CutList))
+                                        using (FormSelectCutListManager cutListForm = new FormSelectCutListManager(
+                                            jobStatus.CutLists.CutList.ToList(), importOptions))
                                         {
                                             if (cutListForm.ShowDialog() == DialogResult.OK)
                                             {
-                                                selectedCutLists = cutListForm.SeletedCutLists;
+                                                selectedCutLists = cutListForm.SelectedCutList;
                                             }
                                         }
                                     });
@@ -180,18 +180,18 @@ namespace Jalvavel.Interfaces.SollaVio.API.FabJob.Import
                                         // Progress goes to 10 once the user has chosen both a job
                                         // and a cut list; DoAllWork reports from here on.
                                         bgwImport.ReportProgress(10);
-                                        DoAllWork(backGroundWorkerPerso, fsApiHelper, jobNumber,
+                                        Job(backGroundWorkerPerso, fsApiHelper, jobNumber,
                                             jobDescription, jobLocation, selectedCutList, e);
                                         // DoAllWork may return early on cancellation; the abandon
                                         // state and message are reported here, after it returns.
-                                        if (IsCancelled(e))
+                                        if (SafeCheckCancellation(e))
                                         {
                                             // Every abandon path sets progress to 100 with the
                                             // Error colour, so the bar always ends in a final
                                             // state.
                                             backGroundWorkerPerso.ReportProgress(100, new BackgroundWorkerUserState("Abandon", true, eProgressBarItemColor.Error));
                                             MessageBox.Show(Traduction.TradWord("OPERATION ANNULER PAR L'UTILISATEUR"),
-                                                Traduction.TradWord("Aborting"), SP_Message_Image.Stop);
+                                                Traduction.TradWord("Aborting"), SP_Message_Image.Error);
 
                                         }
                                     }
@@ -199,7 +199,7 @@ namespace Jalvavel.Interfaces.SollaVio.API.FabJob.Import
                                     {
                                         backGroundWorkerPerso.ReportProgress(100, new BackgroundWorkerUserState("Abandon", true, eProgressBarItemColor.Error));
                                         MessageBox.Show(Traduction.TradWord("No cut list selected"), Traduction.TradWord("Aborting"),
-                                            SP_Message_Image.Stop);
+                                            SP_Message_Image.Error);
                                     }
                                 }
                                 else
@@ -213,7 +213,7 @@ namespace Jalvavel.Interfaces.SollaVio.API.FabJob.Import
                             {
                                 backGroundWorkerPerso.ReportProgress(100, new BackgroundWorkerUserState("Abandon", true, eProgressBarItemColor.Error));
                                 MessageBox.Show(Traduction.TradWord("No control job selected"), Traduction.TradWord("Aborting"),
-                                    SP_Message_Image.Stop);
+                                    SP_Message_Image.Error);
                             }
                         }
                         else
