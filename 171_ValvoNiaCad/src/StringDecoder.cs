@@ -6,4 +6,7 @@
 internal static class StringDecoder
 {
   public static string Decode(int id) => ResourceStrings.Get(id);
+
+  // The name Jalvavel.Interfaces.Fenlenix's job import (069) uses for the same hand-on.
+  public static string GetString(int id) => Decode(id);
 }

@@ -7,9 +7,7 @@ using Xunit;
 
 namespace Jalvavel.Interfaces.Plugins.Tests
 {
-    // Jalvavel.Interfaces.FabtrolPro.Job (077): the job import (the part's link class) is out of the build (it hands its parts
-    // to 116's PartImportHelper and builds its jobs with 082's FabjobCreator, both out), so the loader finds nothing in it.
-    // What is in: the connector the import signs in to FabTrol Pro with (the FabTrol Pro library is a stand-in that reads the
+    // Jalvavel.Interfaces.FabtrolPro.Job (077): the job import is tested in FabtrolProJobImportTests. Here: the connector the import signs in to FabTrol Pro with (the FabTrol Pro library is a stand-in that reads the
     // connection the connector writes and opens it; no server answers at 127.0.0.1) and the import's options screen.
     public class FabtrolProTests
     {

@@ -7,10 +7,8 @@ using Path = System.IO.Path;
 
 namespace Jalvavel.Interfaces.Plugins.Tests
 {
-    // Jalvavel.Interfaces.Fenlenix builds without its link class: the job import hands its parts to 116's
-    // PartImportHelper (Jalvavel.Interfaces.Plm, not in the build) and its CAM builder (PieceHelper) names another
-    // version's DSTV members, so the loader finds nothing in it. What is in is the reader of the acquisition XML file
-    // the import reads; these tests run it on a small file.
+    // Jalvavel.Interfaces.Fenlenix: the job import is tested in FenlenixJobImportTests. These tests run the reader of the
+    // acquisition XML file the import reads on a small file.
     public class FenlenixTests : IDisposable
     {
         private readonly string dir = Path.Combine(Path.GetTempPath(), "fenlenix-" + Guid.NewGuid().ToString("N"));

@@ -231,7 +231,7 @@ namespace Jalvavel.Interfaces.Fenlenix.Job
                     this.AddLogMessage(string.Format(StringDecoder.GetString(12621), new object[0]));
                     this.AddLogMessage(string.Format(StringDecoder.GetString(12947), Traduction.TradWord(StringDecoder.GetString(13036))));
                     this.AddLogMessage(string.Format(StringDecoder.GetString(12621), new object[0]));
-                    this.AddLogMessage(string.Format(StringDecoder.GetString(12955), Path.GetFileName(this.filePath[i])));
+                    this.AddLogMessage(string.Format(StringDecoder.GetString(12955), System.IO.Path.GetFileName(this.filePath[i])));
                     this.ImportFile(this.filePath[i]);
                     if (this.CancellationPending)
                     {
@@ -301,7 +301,7 @@ namespace Jalvavel.Interfaces.Fenlenix.Job
                 string exportFileName = CamHelper.GetExportFileName(dictionary[pair.Key]);
                 CCam cam = new CCam {
                     nom = Variables.TempImportCamFileName,
-                    type = CamEntitee.SUPPRESSION_JOB
+                    type = CamEntitee.CAM_REVISION
                 };
                 foreach (PartItem<PartData> item2 in pair.Value)
                 {
@@ -309,7 +309,7 @@ namespace Jalvavel.Interfaces.Fenlenix.Job
                     // Every deleted part becomes one Deleted revision entry stamped with the
                     // current time. All parts sharing an export path are written into the same
                     // file.
-                    cam.Revision.Add(new CamRevision(StringDecoder.GetString(13173), RevisionCode.Deleted, content, DateTime.Now.ToString(StringDecoder.GetString(13135)), DateTime.Now.ToString(StringDecoder.GetString(13144)), string.Empty, string.Empty));
+                    cam.Revision.Add(new CamRevision(StringDecoder.GetString(13173), RevisionCode.PartDeletion, content, DateTime.Now.ToString(StringDecoder.GetString(13135)), DateTime.Now.ToString(StringDecoder.GetString(13144)), string.Empty, string.Empty));
                 }
                 cam.Ecrire_Entite_In_File(exportFileName, true);
             }
@@ -443,7 +443,7 @@ namespace Jalvavel.Interfaces.Fenlenix.Job
                 {
                     return;
                 }
-                string fileNameNoExtension = Path.GetFileNameWithoutExtension(filePath);
+                string fileNameNoExtension = System.IO.Path.GetFileNameWithoutExtension(filePath);
                 PartItem<PartData>[] array = list.GetArray();
                 // Only one action kind is processed per file, in the order Insert, Update, Delete.
                 // If a file has any Insert piece, its Update and Delete pieces are dropped.
@@ -483,7 +483,7 @@ namespace Jalvavel.Interfaces.Fenlenix.Job
             }
             if (parts.Length != 0)
             {
-                string path = Path.Combine(Variables.TempDirectory, Variables.TempImportCamFileName);
+                string path = System.IO.Path.Combine(Variables.TempDirectory, Variables.TempImportCamFileName);
                 // The temp file is deleted before writing because every Ecrire_Entite_In_File call
                 // below appends to it with true. Leftovers from an earlier run would otherwise be
                 // imported again.
@@ -511,7 +511,7 @@ namespace Jalvavel.Interfaces.Fenlenix.Job
                     }
                     else
                     {
-                        cam = new CCam { nom = Variables.TempImportCamFileName, type = CamEntitee.JOB };
+                        cam = new CCam { nom = Variables.TempImportCamFileName, type = CamEntitee.CAM_JOB };
                         cam.WriteHead(StringDecoder.GetString(13452), item.ProjectItemDescription.ProjectName);
                         cam.WriteHead(StringDecoder.GetString(13492), item.ProjectItemDescription.JobName);
                         dictionary2.Add(item.ProjectItemDescription.JobName, cam);

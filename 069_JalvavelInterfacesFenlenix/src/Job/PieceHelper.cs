@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using ValvoNia.Base.Profile;
 using ValvoNia.Cad.Cam;
 using ValvoNia.Cad.Cam.Blocs;
+using ValvoNia.Cad.Cam.Toolings;
 using ValvoNia.Cad.Dstv;
 using ValvoNia.Cad.Dstv.Entity;
 using Jalvavel.Interfaces.Fenlenix.File;
@@ -36,17 +37,17 @@ public static class PieceHelper
             {
                 if (0 != pos.Y)
                 {
-                    return Niveau.Dw;
+                    return Niveau.AME;
                 }
 
                 if (0 != pos.Z)
                 {
-                    return Niveau.Up;
+                    return Niveau.AILE_SUP;
                 }
             }
         }
 
-        return Niveau.None;
+        return Niveau.NONE;
     }
 
     /// <summary>
@@ -66,10 +67,10 @@ public static class PieceHelper
         {
             if (0 != hole.Position.Y)
             {
-                return Niveau.Dw;
+                return Niveau.AME;
             }
 
-            return Niveau.Up;
+            return Niveau.AILE_SUP;
         }
 
         if (null != hole.FlashWelderPosition)
@@ -77,20 +78,20 @@ public static class PieceHelper
 
             // Without a position, the punch code picks the side: no punch means web, PunchZ means
             // flange, and any other code throws.
-            if (Equals(PunchCode.None, hole.FlashWelderPosition.PunchCode))
+            if (Equals(PunchCode.PunchY, hole.FlashWelderPosition.PunchCode))
             {
-                return Niveau.Dw;
+                return Niveau.AME;
             }
 
             if (PunchCode.PunchZ == hole.FlashWelderPosition.PunchCode)
             {
-                return Niveau.Up;
+                return Niveau.AILE_SUP;
             }
 
             throw new InvalidOperationException("Invalid flash welder for hole = ");
         }
 
-        return Niveau.None;
+        return Niveau.NONE;
     }
 
     /// <summary>
@@ -113,13 +114,13 @@ public static class PieceHelper
         switch (ph)
         {
             case HolePlane.BackWeb:
-                return DstvNiv.Bw;
+                return DstvNiv.BACK_WEB;
             case HolePlane.Web:
-                return DstvNiv.W;
+                return DstvNiv.WEB;
             case HolePlane.TopFlange:
                 return DstvNiv.O;
             case HolePlane.BottomFlange:
-                return DstvNiv.U;
+                return DstvNiv.BOTTOM_FLANGE;
         }
 
         throw new ArgumentOutOfRangeException(nameof(ph));
@@ -132,11 +133,11 @@ public static class PieceHelper
         switch (hr)
         {
             case HoleReference.Axis:
-                return DstvRef.S;
+                return DstvRef.AXIS;
             case HoleReference.BottomEdge:
-                return DstvRef.U;
+                return DstvRef.BOTTOM_EDGE;
             case HoleReference.Previous:
-                return DstvRef.Sp;
+                return DstvRef.PREVIOUS;
             case HoleReference.TopEdge:
                 return DstvRef.O;
         }
@@ -150,19 +151,19 @@ public static class PieceHelper
         switch (ht)
         {
             case HoleType.Flare:
-                return DstvHoleType.S;
+                return DstvHoleType.FLARE;
 
             case HoleType.Hole:
-                return DstvHoleType.P;
+                return DstvHoleType.HOLE;
 
             case HoleType.LShaped:
                 return DstvHoleType.L;
 
             case HoleType.Pointing:
-                return DstvHoleType.M;
+                return DstvHoleType.POINTING;
 
             case HoleType.Tapping:
-                return DstvHoleType.G;
+                return DstvHoleType.TAPPING;
 
         }
 
@@ -175,14 +176,14 @@ public static class PieceHelper
     /// </summary>
     private static DstvSlotType ToDstv(this SlotType st)
     {
-        if (Equals(SlotType.None, st))
+        if (Equals(SlotType.Null, st))
         {
-            return DstvSlotType.Space;
+            return DstvSlotType.UNKNOW;
         }
 
         if (Equals(SlotType.LShaped, st))
         {
-            return DstvSlotType.L;
+            return DstvSlotType.SLOT;
         }
 
         throw new ArgumentOutOfRangeException(nameof(st));
@@ -268,11 +269,11 @@ public static class PieceHelper
 
         var res = new CamHole()
         {
-            Ref = PercageRef.Origine,
+            Ref = PercageRef.Null,
             niv = FindLevel(hole)
         };
 
-        if (Niveau.None == res.niv)
+        if (Niveau.NONE == res.niv)
         {
             return null;
         }
@@ -289,7 +290,7 @@ public static class PieceHelper
             {
                 // The gage on leg goes to Y for a web punch and to Z for a flange punch, the same
                 // split FindLevel uses to pick the side.
-                var y = Equals(PunchCode.None, hole.FlashWelderPosition.PunchCode) ? hole.FlashWelderPosition.GageOnLeg : 0;
+                var y = Equals(PunchCode.PunchY, hole.FlashWelderPosition.PunchCode) ? hole.FlashWelderPosition.GageOnLeg : 0;
                 var z = hole.FlashWelderPosition.PunchCode == PunchCode.PunchZ ? hole.FlashWelderPosition.GageOnLeg : 0;
                 p1 = GePoint(new Point(hole.FlashWelderPosition.XPos, y, z));
             }
@@ -304,7 +305,7 @@ public static class PieceHelper
         res.X = p1.X;
         res.Y = p1.Y;
         res.Z = p1.Z;
-        res.Type = CamHoleType.Circle;
+        res.Type = CamHoleType.P_NORMAL;
 
         // Equals on the boxed dimensions only matches exact values, so a tiny rounding difference
         // turns the hole into a rectangle.
@@ -315,11 +316,11 @@ public static class PieceHelper
         else
         {
 
-            res.Type = CamHoleType.Rectangle;
+            res.Type = CamHoleType.P_RECT;
         }
 
 
-        if (Equals(res.Type, CamHoleType.Rectangle))
+        if (Equals(res.Type, CamHoleType.P_RECT))
         {
             // The smaller dimension always goes to Dia and the larger to V0. V1 = 90 rotates the
             // rectangle when the larger side is transversal, so a 20 x 30 hole (longitudinal x
@@ -357,7 +358,7 @@ public static class PieceHelper
 
             var niv = FindLevel(notch);
 
-            if (Niveau.None != niv)
+            if (Niveau.NONE != niv)
             {
 
                 var ciccs = new List<CamPath>();
@@ -402,7 +403,7 @@ public static class PieceHelper
 
         var prf = new ProfileCam()
         {
-            Category = ValvoNia.Base.Enums.Profile_Category.NonDefini,
+            Category = ValvoNia.Base.Enums.Profile_Category.Null,
         };
 
         string code = null;
@@ -434,13 +435,13 @@ public static class PieceHelper
         // initialiser la geometrie
         var cam = new CCam
         {
-            nom = Core.Base.Variables.TempImportCamFileName,
+            nom = ValvoNia.Base.Variables.TempImportCamFileName,
             type = CamEntitee.Profile
         };
 
         piece.UpdateCam(cam, code, piece.Length.ToString(), piece.PieceGuid);
 
-        cam.InitCam(prf, piece.Length, 0, ValvoNia.Base.Enums.Unite.Millimetres, true);
+        cam.InitCam(prf, piece.Length, 0, ValvoNia.Base.Enums.Unite.Mm, true);
 
         BuildHoles(piece, cam);
 
@@ -470,13 +471,13 @@ public static class PieceHelper
             // this includes paths that were already in cam.Path before the copes were added.
             foreach (var cpth in cam.Path)
             {
-                if (Niveau.Dw == cpth.niv)
+                if (Niveau.AME == cpth.niv)
                 {
                     bradavanCPin.Add(cpth);
                     continue;
                 }
 
-                if (Niveau.Up == cpth.niv)
+                if (Niveau.AILE_SUP == cpth.niv)
                 {
                     bradavanCPup.Add(cpth);
                     continue;
@@ -489,13 +490,13 @@ public static class PieceHelper
             var camBradavanUp = new List<CamContour>();
             foreach (var cot in cam.Outline)
             {
-                if (Niveau.Dw == cot.niv)
+                if (Niveau.AME == cot.niv)
                 {
                     camBradavanDw.Add(cot);
                     continue;
                 }
 
-                if (Niveau.Up == cot.niv)
+                if (Niveau.AILE_SUP == cot.niv)
                 {
                     camBradavanUp.Add(cot);
                     continue;
@@ -557,10 +558,10 @@ public static class PieceHelper
         {
             // On is the start end and Up the far end; Dw carries the web cuts and Up the flange
             // cuts.
-            cam.Break[CutLevel.Dw, Side.On] = piece.WebStartCut;
-            cam.Break[CutLevel.Up, Side.On] = piece.FlangeStartCut;
-            cam.Break[CutLevel.Dw, Side.Up] = piece.WebEndCut;
-            cam.Break[CutLevel.Up, Side.Up] = piece.FlangeEndCut;
+            cam.Break[CutLevel.Web, Side.Front] = piece.WebStartCut;
+            cam.Break[CutLevel.Flange, Side.Front] = piece.FlangeStartCut;
+            cam.Break[CutLevel.Web, Side.Back] = piece.WebEndCut;
+            cam.Break[CutLevel.Flange, Side.Back] = piece.FlangeEndCut;
 
             // les percage
             if (null != piece.PreparationOperations)

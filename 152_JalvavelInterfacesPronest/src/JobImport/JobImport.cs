@@ -22,7 +22,6 @@ using ValvoNia.Base.Enums;
 using ValvoNia.Base.Profile;
 using ValvoNia.Base.Module;
 using ValvoNia.Cad.Cam;
-using ValvoNia.Base.Geometry;
 using VelviLor;
 using Jalvavel.Processes;
 using Jalvavel.Interfaces.Pronest.JobImport.File;
@@ -545,7 +544,7 @@ namespace Jalvavel.Interfaces.Pronest.JobImport
                 _backgroundWorker.ReportProgress(percentProgress, userState);
         }
 
-        public void InvokMethod(MethodInvoker methodInvoker)
+        public void InvokMethod(System.Windows.Forms.MethodInvoker methodInvoker)
         {
             if (_backgroundWorker != null)
                 _backgroundWorker.InvokMethod(methodInvoker);
