@@ -11,9 +11,9 @@ using Xunit;
 
 namespace Jalvavel.Interfaces.Plugins.Tests
 {
-    // Jalvavel.Interfaces.Solvivan: of its links the stock file import ("stock2web"), the job export and the project export are in
-    // the build; the stock import and export, the job and project imports and the web API wait for pieces that are out. The two
-    // exports ask the licence manager in their constructors, before anything of theirs runs. The import ranks each file by the
+    // Jalvavel.Interfaces.Solvivan: of its links the stock file import ("stock2web"), the job, project and stock exports and the
+    // project import are in the build; the stock import, the job import and the web API wait for pieces that are out. The
+    // exports and the project import ask the licence manager in their constructors, before anything of theirs runs. The import ranks each file by the
     // folder it lies in (order, delivery, input), reads it as JSON or XML and posts it to the stock back-end, whose address is a
     // PLM database setting: a file it can read goes to that back-end, so the run is tested on a file it cannot read, and the
     // reading through the import's own steps.
@@ -45,6 +45,27 @@ namespace Jalvavel.Interfaces.Plugins.Tests
         public void The_loader_finds_the_project_export_whose_building_stops_at_the_licence_manager()
         {
             AssertStopsAtLicenceManager(LinkType.ProjectExport, typeof(global::Jalvavel.Interfaces.Solvivan.ProjectExport.ProjectExport));
+        }
+
+        [Fact]
+        public void The_loader_finds_the_stock_export_whose_building_stops_at_the_licence_manager()
+        {
+            AssertStopsAtLicenceManager(LinkType.NestingStockExport, typeof(global::Jalvavel.Interfaces.Solvivan.StockExport.StockExport));
+        }
+
+        [Fact]
+        public void The_loader_finds_the_project_import_which_lists_pni_files_and_whose_run_stops_at_the_licence_check()
+        {
+            var linkClass = typeof(global::Jalvavel.Interfaces.Solvivan.ProjectImport.ProjectImport);
+            AssertStopsAtLicenceManager(LinkType.ProjectImport, linkClass);
+
+            // Built past its constructor (no licence feature), the run of a small PNI project is refused by the licence check
+            // before the file is read; the link lists the PNI files of its folder.
+            var import = (ILinkImport)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(linkClass);
+            string file = Write(NewFolder(), "PRJ", "p1.pni", "<ProductionNestingIntegration />");
+            Assert.Throws<VelviLor.ProtectException>(() => import.Run(new[] { file }, null));
+            Assert.True(File.Exists(file));
+            Assert.Equal("*.pni", import.GetFileFilter());
         }
 
         // The constructor asks the licence manager whether it is initialised; the manager's type initializer needs the licence

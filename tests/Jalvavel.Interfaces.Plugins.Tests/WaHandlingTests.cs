@@ -13,8 +13,8 @@ using Xunit;
 namespace Jalvavel.Interfaces.Plugins.Tests
 {
     // 011's link (Export, a post-processing link: "Générer les chargements") stays out of the build: it rebuilds the chosen
-    // paths with PathTransform, which stands on 082's HanchAutoMarkManager and PathHelper (out of 082), and opens the bar
-    // and path screen FormBaseHandlingManager, whose form FormHandling is in no part. The loader opens the DLL and finds no
+    // paths with PathTransform, which names texts and row columns of another version, and opens the bar and path screen
+    // FormBaseHandlingManager, which names members of another version (its form is written, out with it). The loader opens the DLL and finds no
     // link in it. These tests run what is built: the options screen, the path selector and the merging of equal paths.
     public class WaHandlingTests
     {

@@ -38,6 +38,12 @@ using ElnoRa.NormeLinGridView.Sort;
 using Operation = Jalvavel.Interfaces.WA.Handling.PathSelector.Operation;
 using Stream = System.IO.Stream;
 using StreamReader = System.IO.StreamReader;
+using Variables = ValvoNia.Base.Variables;
+using Traduction = ValvoNia.Base.Traduction;
+using SP_DataGridViewColumn = ElnoRa.SP_DataGridViewColumn;
+using SortDescription = ElnoRa.NormeLinGridView.Sort.SortDescription;
+using Usinage = ValvoNia.Base.Enums.Usinage;
+using Encoding = System.Text.Encoding;
 
 #endregion
 
@@ -132,7 +138,7 @@ namespace Jalvavel.Interfaces.WA.Handling.Export
             // The path input setting is read twice. A non-Disabled value makes the heat column
             // NST_CST visible and editable (see InitializeGridView); Serial is stored separately
             // in _isSerialMode.
-            _mustLoadPath = _pgtr.GetFbkProCastInput(context.WsId) != FbkInputOption.Disabled; 
+            _mustLoadPath = _pgtr.GetFbkProCastInput(context.WsId) != FbkInputOption.Disable; 
             _isSerialMode = _pgtr.GetFbkProCastInput(context.WsId) == FbkInputOption.Serial; 
 
             // Columns must exist before Load, because Load hides columns 0 and 1 by index.
@@ -851,7 +857,7 @@ namespace Jalvavel.Interfaces.WA.Handling.Export
                         {
                             var operation = new Operation {Time = TimeSpan.FromSeconds(transform.Machine.ToolingTime.DrillingTime)};
                             ops.Add(operation);
-                            FillOpIfRelevant(tt, operation, Usinage.Drilling);
+                            FillOpIfRelevant(tt, operation, Usinage.Percage);
                         }
                         if (transform.Machine.ToolingTime.CuttingTime > 0)
                         {
@@ -863,13 +869,13 @@ namespace Jalvavel.Interfaces.WA.Handling.Export
                         {
                             var operation = new Operation {Time = TimeSpan.FromSeconds(transform.Machine.ToolingTime.CopingTime)};
                             ops.Add(operation);
-                            FillOpIfRelevant(tt, operation, Usinage.Coping);
+                            FillOpIfRelevant(tt, operation, Usinage.Grugeage);
                         }
                         if (transform.Machine.ToolingTime.MarkingTime > 0)
                         {
                             var operation = new Operation {Time = TimeSpan.FromSeconds(transform.Machine.ToolingTime.MarkingTime)};
                             ops.Add(operation);
-                            FillOpIfRelevant(tt, operation, Usinage.Marking);
+                            FillOpIfRelevant(tt, operation, Usinage.Marquage);
                         }
                         if (transform.Machine.ToolingTime.ScribingTime > 0)
                         {

@@ -9,10 +9,6 @@ using System.Collections.Generic;
 using System.Linq;
 using ElnoRa;
 using Jalvavel.Interfaces.Solvivan.StockCommon;
-using Jalvavel.Village;
-using Jalvavel.Village.v2;
-using Jalvavel.Village.v2.Cnc;
-using Jalvavel.Village.v2.Dstv;
 using Jalvavel.Processes.Base;
 using System.Linq.Expressions;
 
@@ -48,10 +44,10 @@ namespace Jalvavel.Interfaces.Solvivan.Base
           // Every part's value is taken, not only those that failed, so null entries also reach
           // the log.
           IEnumerable<System.AggregateException> innerExceptions = pni.CNCParts.Select(cncPart => cncPart.InnerExceptions);
-          _ = iBackgroundWorkerForm.AddLogMessage(string.Empty);
+          iBackgroundWorkerForm.AddLogMessage(string.Empty);
           foreach (var innerException in innerExceptions)
           {
-            _ = iBackgroundWorkerForm.AddLogMessage(innerException);
+            iBackgroundWorkerForm.AddLogMessage(innerException);
           }
         }
 
@@ -70,10 +66,10 @@ namespace Jalvavel.Interfaces.Solvivan.Base
           // report cannot be stopped early.
           if (iBackgroundWorkerForm.CancellationPending)
           {
-            _ = pniPartsCreator.CancelProcess();
+            pniPartsCreator.CancelProcess();
             canceled = true;
           }            
-          _ = iBackgroundWorkerForm.AddLogMessage(string.Format(Traduction.Get("ProgressStatus"), args.StatusText));
+          iBackgroundWorkerForm.AddLogMessage(string.Format(Traduction.TradWord("ProgressStatus"), args.StatusText));
         });
 
         pniPartsCreator.Log += new LogEventHandler((object obj, LogEventArgs args) =>
@@ -89,12 +85,12 @@ namespace Jalvavel.Interfaces.Solvivan.Base
         PniPartsImporterResult result = pniPartsCreator.Run(pniPartsCreatorArgs);
         if ((result.Exceptions != null) && (result.Exceptions.Count > 0))
         {
-          _ = iBackgroundWorkerForm.AddLogMessage(string.Empty);
+          iBackgroundWorkerForm.AddLogMessage(string.Empty);
           // Any import exception keeps the log window open.
           iBackgroundWorkerForm.LogModeAutoClose = false;
           foreach (var exception in result.Exceptions)
           {
-            _ = iBackgroundWorkerForm.AddLogMessage(string.Format(Traduction.Get("GenieExceptionError"), exception.Message));
+            iBackgroundWorkerForm.AddLogMessage(string.Format(Traduction.TradWord("GenieExceptionError"), exception.Message));
           }
         }
         // A cancelled import returns null even when partial results exist, so callers must treat

@@ -3,7 +3,6 @@ using ValvoNia.Base;
 using ValvoNia.Base.Collections;
 using ValvoNia.Base.Enums;
 using ValvoNia.Cad.Dstv;
-using ValvoNia.UI.CompareData;
 
 using System;
 using System.Drawing.Design;

@@ -3,7 +3,7 @@ using ValvoNia.Base;
 using ValvoNia.Base.Data;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
-using ValvoNia.Base.Parameters;
+using static ValvoNia.Base.Parameters;
 using ValvoNia.Base.Tools;
 using Jalvavel.Forms;
 using Jalvavel.Interfaces.Plm.PartImport;
@@ -31,6 +31,7 @@ using NormeLin.Base.Link;
 using NormeLin.Plm.Part;
 using NormeLin.Plm.Fabjob;
 using Jalvavel.Interfaces.Solvivan.Base;
+using Core = ValvoNia;
 
 namespace Jalvavel.Interfaces.Solvivan.JobImport
 {
@@ -38,7 +39,7 @@ namespace Jalvavel.Interfaces.Solvivan.JobImport
     /// PNIImport Link.
     /// </remarks>
     [ExcludeFromCodeCoverage]
-    public class JobImport : IServiceFabricationJobImport
+    public class JobImport : IServiceFabricationJobImport, ElnoRa.IBackGroundWorkerForm
     {
         #region Private Fields
 
@@ -438,7 +439,7 @@ namespace Jalvavel.Interfaces.Solvivan.JobImport
                 pniNestingsCreator.FabjobCreator.BeforeSave += (sender, e) =>
                 {
                     FabjobCreator fabjobCreator = (FabjobCreator)sender;
-                    FabjobMetaData metaData = new FabjobMetaData(FabjobSchema.SPMetaDataSchemaName);
+                    FabjobMetaData metaData = new FabjobMetaData("METADATA");
                     Fabjob_Row fabjob = fabjobCreator.FabjobTable.FirstOrDefault();
                     FabjobMetaDataInfo fabjobMetaData = metaData.FirstOrDefault();
                     if (fabjob != null && metaData != null)
@@ -629,7 +630,7 @@ namespace Jalvavel.Interfaces.Solvivan.JobImport
         /// Invoques methodInvoker in bgwImport context.
         /// </summary>
         /// <param name="methodInvoker">The method invoker to invoques.</param>
-        public void InvokMethod(MethodInvoker methodInvoker)
+        public void InvokMethod(System.Windows.Forms.MethodInvoker methodInvoker)
         {
             if (bgwImport != null)
             {
@@ -704,7 +705,7 @@ namespace Jalvavel.Interfaces.Solvivan.JobImport
             this.filePath = filePath;
             // The background window exists only in interactive mode. Other modes import on the
             // calling thread and raise Completed even when an error is thrown.
-            if (Variables.ExecutionMode == ExecutionMode.Interactive)
+            if (Variables.ExecutionMode == ExecutionMode.Application)
             {
                 // The form and its handlers are created only once, so running again does not
                 // attach the handlers twice.

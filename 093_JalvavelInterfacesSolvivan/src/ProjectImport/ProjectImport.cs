@@ -5,10 +5,8 @@ using ValvoNia.Base.Enums;
 using ValvoNia.Cad.Cam3D;
 using Jalvavel.Forms;
 using Jalvavel.Forms.Data;
-using Jalvavel.Forms.UControls;
 using Jalvavel.Interfaces.Solvivan.Base;
 using Jalvavel.Interfaces.Solvivan.Base.Constantes;
-using Jalvavel.Interfaces.Solvivan.Base.Variables;
 using Jalvavel.Interfaces.Solvivan.JobImport;
 using VelviLor;
 using Jalvavel.Pni;
@@ -17,10 +15,7 @@ using Jalvavel.Processes;
 using Jalvavel.Processes.Api.Link;
 using Jalvavel.Processes.Api.Model;
 using Jalvavel.Processes.Api.Model.Link;
-using Jalvavel.Processes.Api.Model.Nesting;
 using Jalvavel.Processes.Base.Nesting;
-using Jalvavel.Processes.Base.Nesting.Data;
-using Jalvavel.Processes.Plm.Data;
 using Jalvavel.Processes.Plm.Pni;
 using System;
 using System.Collections.Generic;
@@ -368,7 +363,7 @@ namespace Jalvavel.Interfaces.Solvivan.ProjectImport
         /// Permet l'invokation de méthode depuis un autre Thread
         /// </summary>
         /// <param name="methodInvoker">Méthode à exécuter</param>
-        public void InvokMethod(MethodInvoker methodInvoker)
+        public void InvokMethod(System.Windows.Forms.MethodInvoker methodInvoker)
         {
             if (bgwImport != null)
             {
@@ -406,7 +401,7 @@ namespace Jalvavel.Interfaces.Solvivan.ProjectImport
             // In the UI execution mode the import runs on a background worker form that is created
             // once and reused for later runs; in other modes it runs synchronously on the calling
             // thread.
-            if (Variables.ExecutionMode == ExecutionMode.Ux)
+            if (Variables.ExecutionMode == ExecutionMode.Application)
             {
                 if (bgwImport == null)
                 {

@@ -40,12 +40,12 @@ namespace Jalvavel.Interfaces.Solvivan.StockExport
             // The options object is kept by reference, so edits made through the bound controls
             // and the validation dialog land directly in the caller's instance.
             this.exportOptions = options;
-            this.Form.cbComType.DisplayMember = PropNameStr.Display;
-            this.Form.cbComType.ValueMember = PropNameStr.Value;
+            this.Form.cbComType.DisplayMember = TradComboListItem.TradTextConstant;
+            this.Form.cbComType.ValueMember = TradComboListItem.ValueConstant;
 
             // Every CommunicationType value is listed, including ND, and translated before binding
             // so the combo shows localized text.
-            var ctl = TradComboListHelper.GetAll<CommunicationType>(CommunicationType.ND);
+            var ctl = TradComboListHelper.GetAll<CommunicationType>(CommunicationType.Standard);
             ctl.DoTrad();
             this.Form.cbComType.DataSource = ctl;
             // Binding the options last means the combo already has its data source when CommType
@@ -220,7 +220,7 @@ namespace Jalvavel.Interfaces.Solvivan.StockExport
         /// </summary>
         private void EnableFields()
         {
-            var communicationType = CommunicationType.ND;
+            var communicationType = CommunicationType.Standard;
 
             // Everything is disabled first so fields of a previously chosen type never stay
             // enabled. With ND, all fields remain disabled.

@@ -14,7 +14,6 @@ using NormeLin.Plm;
 using Jalvavel.Processes.Api.Link;
 using Jalvavel.Processes.Api.Model.Link;
 using Jalvavel.Processes.Base.Link;
-using Jalvavel.Processes.Plm.Exceptions;
 using Jalvavel.Processes.Plm.Link;
 using Jalvavel.Processes.Plm.Pni;
 using Jalvavel.Processes.Plm.WebApiTools.BaseData;
@@ -111,14 +110,14 @@ namespace Jalvavel.Interfaces.Solvivan.StockExport
 
                                         // In bearer mode the token is placed in UserName. Password
                                         // is not set in that branch.
-                                        if (this.options.VldAuthMethod == WaEntryPointCaller.AuthMethod.BearerToken)
+                                        if (this.options.VldAuthMethod == WaEntryPointCaller.AuthMethod.Bearer)
                                         {
                                             // estraggo il bearer by password => restituisce stringa bearer token
                                             // imposto bearer token prendendolo da campo usr/auth token
 
                                             baseData.UserName = WaBaseDataHelper.GetBearerToken(this.options.VldUrl, this.options.VldUsr, this.options.VldPwd, this.options.VldCallType, this.options.VldBearerType);
                                         }
-                                        else if (this.options.VldAuthMethod == WaEntryPointCaller.AuthMethod.UserPwd)
+                                        else if (this.options.VldAuthMethod == WaEntryPointCaller.AuthMethod.Basic)
                                         { 
                                             // imposto credenziali managed service account per autenticazione
                                             baseData.UserName = this.options.VldUsr;
@@ -126,15 +125,15 @@ namespace Jalvavel.Interfaces.Solvivan.StockExport
                                         }
 
                                         // crea object entrypointcaller e esegue richiesta con authmethod
-                                        using (WaEntryPointCaller ws = new WaEntryPointCaller(baseData, authMethod: this.options.VldAuthMethod))
+                                        using (WaEntryPointCaller ws = new WaEntryPointCaller(baseData, aMethod: this.options.VldAuthMethod))
                                         {
                                             // A non-empty strBody selects the URL-encoded post.
-                                            // Otherwise the serialized PNI is posted plainly under
-                                            // the stock import action name.
+                                            // Otherwise the serialized PNI is posted plainly to
+                                            // the entry point (this tree's caller takes no action name).
                                             if (!string.IsNullOrEmpty(strBody))
                                                 ws.HttpPostURLEncoded(strBody, obj);
                                             else
-                                                ws.HttpPost(jwtToken: null, serializedDataValue: obj, typeName: PlmDorrevikImpWebApiAct.NameAct);
+                                                ws.HttpPost(strBody: obj);
 
                                             // Only status 200 counts as success. Any other code
                                             // shows the last exception text if there is one,
@@ -281,7 +280,7 @@ namespace Jalvavel.Interfaces.Solvivan.StockExport
         {
             // The options dialog requires a valid license. It throws ProtectException otherwise.
             if (!CheckLicense())
-                throw new ProtectException(null);
+                throw new ProtectException((string)null);
 
             DialogResult res = DialogResult.None;
 
@@ -357,7 +356,7 @@ namespace Jalvavel.Interfaces.Solvivan.StockExport
                 if (File.Exists(path))
                 {
                     bool valid = false;
-                    var pni = PniSerializer.Open(path, out valid);
+                    var pni = PniSerializer.Open(path, ref valid);
                     if (valid)
                         return pni;
                     else

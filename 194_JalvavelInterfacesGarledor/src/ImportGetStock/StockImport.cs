@@ -37,7 +37,6 @@ using Jalvavel.Pni.Serialization;
 using Jalvavel.Processes.Api.Link;
 using Jalvavel.Processes.Api.Model;
 using Jalvavel.Processes.Api.Model.Link;
-using Jalvavel.Processes.Base.Extensions;
 using Jalvavel.Processes.Base.Link;
 using Jalvavel.Processes.Plm.Link;
 using Jalvavel.Processes.Plm.Met;
