@@ -68,7 +68,7 @@ namespace Jalvavel.Forms.Plm.Analysis
         {
             // All columns are built before any is added, so the image column always comes first
             // and the order below fixes the display order.
-            SP_ImageColumn imgC = SP_DataGridViewColumn.AddImageColumn("IMG", ElnoRa.SP_ImageColumnType.Message, true);
+            SP_ImageColumn imgC = SP_DataGridViewColumn.AddImageColumn("IMG", ElnoRa.SP_ImageColumnType.AlarmOrMessage, true);
             DataGridViewColumn colSite, colEntity, colType, colLibelle, colMessage, colCursor;
             {
                 colSite = SP_DataGridViewColumn.AddTextBoxColumn("Site_NOM", "cRecherche");

@@ -70,7 +70,7 @@ public class FormAlrDetails : FormEditBindingSource
     this.pnlInformation = new PanelEx();
     this.toolTipMgr = new ToolTip(this.components);
     ((ISupportInitialize)(this.barButton)).BeginInit();
-    this.bsFormEdit.BeginInit();
+    ((ISupportInitialize)(this.bsFormEdit)).BeginInit();
     ((System.ComponentModel.ISupportInitialize)(this.errorProvider)).BeginInit();
     this.pnlPrincipal.SuspendLayout();
     ((ISupportInitialize)(this.bar1)).BeginInit();
@@ -121,7 +121,7 @@ public class FormAlrDetails : FormEditBindingSource
     this.pnlGeneral.Style.ForeColor.ColorSchemePart = (eColorSchemePart) 54;
     this.pnlGeneral.Style.GradientAngle = 90;
     this.pnlGeneral.TabIndex = 0;
-    this.picDft.Image = Resources.About;
+    this.picDft.Image = Properties.Resources.About;
     this.picDft.Location = new Point(772, 82);
     this.picDft.Name = "picDft";
     this.picDft.Size = new Size(16, 16);
@@ -130,7 +130,7 @@ public class FormAlrDetails : FormEditBindingSource
     this.picDft.TabStop = false;
     this.tbEndDate.Border.Class = "TextBoxBorder";
     this.tbEndDate.Border.CornerType = eCornerType.Square;
-    this.tbEndDate.DataBindings.Add(new Binding("Value", this.bsFormEdit, "FeedbackAlrCsl_EndDate", true, DataSourceUpdateMode.OnPropertyChanged));
+    this.tbEndDate.DataBindings.Add(new Binding("Value", this.bsFormEdit, "FAC_DAT_FIN", true, DataSourceUpdateMode.OnPropertyChanged));
     this.tbEndDate.Location = new Point(385, 78);
     this.tbEndDate.MaxLength = 3;
     this.tbEndDate.Name = "tbEndDate";
@@ -145,7 +145,7 @@ public class FormAlrDetails : FormEditBindingSource
     this.lblEndDate.Text = "DÉLAI FIN";
     this.tbStartDate.Border.Class = "TextBoxBorder";
     this.tbStartDate.Border.CornerType = eCornerType.Square;
-    this.tbStartDate.DataBindings.Add(new Binding("Value", this.bsFormEdit, "FeedbackAlrCsl_StartDate", true, DataSourceUpdateMode.OnPropertyChanged));
+    this.tbStartDate.DataBindings.Add(new Binding("Value", this.bsFormEdit, "FAC_DAT_DEB", true, DataSourceUpdateMode.OnPropertyChanged));
     this.tbStartDate.Location = new Point(123, 78);
     this.tbStartDate.MaxLength = 3;
     this.tbStartDate.Name = "tbStartDate";
@@ -160,7 +160,7 @@ public class FormAlrDetails : FormEditBindingSource
     this.labelX1.Text = "DÉLAI DÉBUT";
     this.tbOperator.Border.Class = "TextBoxBorder";
     this.tbOperator.Border.CornerType = eCornerType.Square;
-    this.tbOperator.DataBindings.Add(new Binding("Value", this.bsFormEdit, "FeedbackAlrCsl_OperatorCode", true, DataSourceUpdateMode.OnPropertyChanged));
+    this.tbOperator.DataBindings.Add(new Binding("Value", this.bsFormEdit, "FAC_OPE", true, DataSourceUpdateMode.OnPropertyChanged));
     this.tbOperator.Location = new Point(385, 52);
     this.tbOperator.MaxLength = 3;
     this.tbOperator.Name = "tbOperator";
@@ -189,7 +189,7 @@ public class FormAlrDetails : FormEditBindingSource
     this.lblDes.Text = "DÉSIGNATION";
     this.tbDescription.Border.Class = "TextBoxBorder";
     this.tbDescription.Border.CornerType = eCornerType.Square;
-    this.tbDescription.DataBindings.Add(new Binding("Value", this.bsFormEdit, "FeedbackAlrCsl_Designation", true, DataSourceUpdateMode.OnPropertyChanged));
+    this.tbDescription.DataBindings.Add(new Binding("Value", this.bsFormEdit, "DESCRIPTION", true, DataSourceUpdateMode.OnPropertyChanged));
     this.tbDescription.Location = new Point(123, 104);
     this.tbDescription.MaxLength = 4000;
     this.tbDescription.Multiline = true;
@@ -199,7 +199,7 @@ public class FormAlrDetails : FormEditBindingSource
     this.tbDescription.TabIndex = 11;
     this.tbAl2.Border.Class = "TextBoxBorder";
     this.tbAl2.Border.CornerType = eCornerType.Square;
-    this.tbAl2.DataBindings.Add(new Binding("Value", this.bsFormEdit, "FeedbackAlrCsl_Level2", true, DataSourceUpdateMode.OnPropertyChanged));
+    this.tbAl2.DataBindings.Add(new Binding("Value", this.bsFormEdit, "FAC_AL2", true, DataSourceUpdateMode.OnPropertyChanged));
     this.tbAl2.Location = new Point(123, 52);
     this.tbAl2.MaxLength = 3;
     this.tbAl2.Name = "tbAl2";
@@ -216,7 +216,7 @@ public class FormAlrDetails : FormEditBindingSource
     this.lblAl2.Text = "SOUS AL";
     this.tbAl1.Border.Class = "TextBoxBorder";
     this.tbAl1.Border.CornerType = eCornerType.Square;
-    this.tbAl1.DataBindings.Add(new Binding("Value", this.bsFormEdit, "FeedbackAlrCsl_Level1", true, DataSourceUpdateMode.OnPropertyChanged));
+    this.tbAl1.DataBindings.Add(new Binding("Value", this.bsFormEdit, "FAC_AL1", true, DataSourceUpdateMode.OnPropertyChanged));
     this.tbAl1.Location = new Point(123, 26);
     this.tbAl1.MaxLength = 3;
     this.tbAl1.Name = "tbAl1";
@@ -277,7 +277,7 @@ public class FormAlrDetails : FormEditBindingSource
     this.Sizable = false;
     this.Text = "DÉTAIL DES ANALYSES ET DES L1X (AL)";
     ((ISupportInitialize)(this.barButton)).EndInit();
-    this.bsFormEdit.EndInit();
+    ((ISupportInitialize)(this.bsFormEdit)).EndInit();
     ((System.ComponentModel.ISupportInitialize)(this.errorProvider)).EndInit();
     this.pnlPrincipal.ResumeLayout(false);
     ((ISupportInitialize)(this.bar1)).EndInit();

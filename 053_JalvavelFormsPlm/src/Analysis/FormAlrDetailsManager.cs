@@ -3,6 +3,7 @@ using ValvoNia.Base;
 using ValvoNia.Base.Extensions;
 using NormeLin.Plm;
 using NormeLin.Plm.Feedback;
+using NormeLin.Plm.Feedback.FeedbackAlrCsl;
 using Jalvavel.Forms.Data;
 using Jalvavel.Forms.Plm.Properties;
 using Jalvavel.Processes.Api.Model;
@@ -39,22 +40,22 @@ namespace Jalvavel.Forms.Plm.Analysis
             // Records are only viewed here, so new and delete stay off.
             form.btnDelete.Enabled = false;
             form.btnNew.Enabled = false;
-            if (null != (form.bsFormEdit.Current as FeedbackAlrCsl.FeedbackAlrCsl_Row))
+            if (null != (form.bsFormEdit.Current as FeedbackAlrCsl_Row))
             {
-                FeedbackAlrCsl.FeedbackAlrCsl_Row alr = form.bsFormEdit.Current as FeedbackAlrCsl.FeedbackAlrCsl_Row;
+                FeedbackAlrCsl_Row alr = form.bsFormEdit.Current as FeedbackAlrCsl_Row;
                 if (alr.IsAlarm())
                 {
-                    form.picAlr.Image = Resources.Alarms.ToBitmap();
+                    form.picAlr.Image = Properties.Resources.Alarms.ToBitmap();
                     this.form.Text = Traduction.TradWord("Alarme");
                 }
                 else if (alr.IsMessage())
                 {
-                    form.picAlr.Image = Resources.Messages.ToBitmap();
+                    form.picAlr.Image = Properties.Resources.Messages.ToBitmap();
                     this.form.Text = Traduction.TradWord("Message");
                 }
                 else if (alr.IsInformation())
                 {
-                    form.picAlr.Image = Resources.Informations.ToBitmap();
+                    form.picAlr.Image = Properties.Resources.Informations.ToBitmap();
                     this.form.Text = Traduction.TradWord("Information");
                 }
                 // IS_DFT_DES of 1 shows the description in italics with the default icon; any

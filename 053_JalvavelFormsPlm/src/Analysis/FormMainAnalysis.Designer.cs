@@ -349,7 +349,7 @@ namespace Jalvavel.Forms.Plm.Analysis
             this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
             this.MinimumSize = new System.Drawing.Size(730, 417);
             this.Name = "FormMainAnalysis";
-            this.PnlRechercheVisible = ValvoNia.Base.Enums.PnlRechercheStatus.SHOW;
+            this.PnlRechercheVisible = ValvoNia.Base.Enums.PnlRechercheStatus.Visible;
             this.Size = new System.Drawing.Size(928, 452);
             this.Titre = "Analysis";
             ((System.ComponentModel.ISupportInitialize)(this.tsButtonBar)).EndInit();

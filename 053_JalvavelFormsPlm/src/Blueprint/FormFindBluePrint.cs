@@ -158,7 +158,7 @@ namespace Jalvavel.Forms.Plm.Blueprint
             this.tabStrip1.Name = "tabStrip1";
             this.tabStrip1.SelectedTab = this.tiAssembly;
             this.tabStrip1.Size = new System.Drawing.Size(962, 27);
-            this.tabStrip1.Style = DevComponents.DotNetBar.eTabStripStyle.VisualStudio2005Dock;
+            this.tabStrip1.Style = DevComponents.DotNetBar.eTabStripStyle.VS2005Dock;
             this.tabStrip1.TabAlignment = DevComponents.DotNetBar.eTabStripAlignment.Top;
             this.tabStrip1.TabIndex = 2;
             this.tabStrip1.TabLayoutType = DevComponents.DotNetBar.eTabLayoutType.SingleLineFit;

@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using ElnoRa;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
+using ValvoNia.Base.Tools;
 using ValvoNia.UI;
 using NormeLin.Plm.TransmittalAction;
 using Jalvavel.Forms.Plm.Blueprint;

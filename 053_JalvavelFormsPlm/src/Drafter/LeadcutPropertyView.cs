@@ -102,12 +102,12 @@ namespace Jalvavel.Forms.Plm.Drafter
 					var newPath = (this.item.Path3D.Clone() as Path3D);
 
 					// desactivation auto leadcut au premier changement d'un type
-					if (item.Leadcut.AutomaticLeadIn == true) if (item.LeadInType == LeadInType.NONE && item.LeadOutType == LeadOutType.NONE) item.Leadcut.AutomaticLeadIn = false;
+					if (item.Leadcut.AutomaticLeadIn == true) if (item.LeadInType == LeadInType.None && item.LeadOutType == LeadOutType.NONE) item.Leadcut.AutomaticLeadIn = false;
 					if (item.Leadcut.AutomaticLeadIn == false)
 					{
 						// The recompute needs an effective lead, so it is skipped for NONE or for
 						// a dimension of 0.01 or less.
-						if (value != LeadInType.NONE && item.Leadcut.LeadInDimension > 0.01)
+						if (value != LeadInType.None && item.Leadcut.LeadInDimension > 0.01)
 						{
 							bool isInPartZone = false;
 							LeadcutOptions opt = new LeadcutOptions();
@@ -153,7 +153,7 @@ namespace Jalvavel.Forms.Plm.Drafter
 					var newPath = (this.item.Path3D.Clone() as Path3D);
 
 					// desactivation auto leadcut au premier changement d'un type
-					if (item.Leadcut.AutomaticLeadIn == true) if (item.LeadInType == LeadInType.NONE && item.LeadOutType == LeadOutType.NONE) item.Leadcut.AutomaticLeadIn = false;
+					if (item.Leadcut.AutomaticLeadIn == true) if (item.LeadInType == LeadInType.None && item.LeadOutType == LeadOutType.NONE) item.Leadcut.AutomaticLeadIn = false;
 					if (item.Leadcut.AutomaticLeadIn == false)
 					{
 						// Same rule as the lead-in setter, checked against the lead-out type and
@@ -198,7 +198,7 @@ namespace Jalvavel.Forms.Plm.Drafter
 					{
 						// Unlike the type setters, there is no 0.01 threshold here. The check uses
 						// the current type, and a dimension of zero still triggers the recompute.
-						if (item.LeadInType != LeadInType.NONE)
+						if (item.LeadInType != LeadInType.None)
 						{
 							bool isInPartZone = false;
 							LeadcutOptions opt = new LeadcutOptions();

@@ -11,10 +11,10 @@ using ValvoNia.UI;
 using NormeLin.Plm;
 using NormeLin.Plm.Feedback;
 using Cell = DevComponents.AdvTree.Cell;
-using CellStyle = DevComponents.DotNetBar.SuperGrid.Style.CellStyle;
 using ColumnHeader = DevComponents.AdvTree.ColumnHeader;
 using DataRow = System.Data.DataRow;
 using Node = DevComponents.AdvTree.Node;
+using Traduction = ValvoNia.Base.Traduction;
 
 namespace Jalvavel.Forms.Plm.Feedback {
     /// <summary>

@@ -1245,7 +1245,7 @@ namespace Jalvavel.Forms.Plm.Feedback {
             this.dtecDteFin.ButtonDropDown.Visible = true;
             this.dtecDteFin.CurrentValue = "01/01/2018 00:00";
             this.dtecDteFin.CustomFormat = "dd/MM/yyyy HH:mm";
-            this.dtecDteFin.DateTimeSelectorVisibility = DevComponents.Editors.DateTimeAdv.eDateTimeSelectorVisibility.All;
+            this.dtecDteFin.DateTimeSelectorVisibility = DevComponents.Editors.DateTimeAdv.eDateTimeSelectorVisibility.Both;
             this.dtecDteFin.EditWordWrap = false;
             this.dtecDteFin.Format = DevComponents.Editors.eDateTimePickerFormat.Custom;
             this.dtecDteFin.IsPopupCalendarOpen = false;

@@ -12,6 +12,7 @@ using ValvoNia.Base;
 using ValvoNia.Base.Extensions;
 using ValvoNia.UI;
 using NormeLin.Base.Lock;
+using NormeLin.Plm.Feedback.Feedback_Type;
 using Jalvavel.Forms.Data;
 using LockStandard = NormeLin.Base.Lock.LockStandard;
 

@@ -159,6 +159,6 @@ namespace Jalvavel.Forms.Plm.Feedback
 		internal DevComponents.DotNetBar.ButtonItem btnOk;
 		internal DevComponents.DotNetBar.ButtonItem btnCancel;
 		internal System.Windows.Forms.BindingSource bsNestbarTable;
-		private Core.UI.SpBackgroundWorker backWorker;
+		private ValvoNia.UI.SpBackgroundWorker backWorker;
 	}
 }

@@ -23,7 +23,7 @@ namespace Jalvavel.Forms.Plm.Feedback
         /// <summary>
         /// Nothing here caps this count at the total shown in lbTotalQty.
         /// </summary>
-        internal SpIntegerInput tbQtyError;
+        internal ElnoRa.SpIntegerInput tbQtyError;
         protected internal LabelX lbPartInfo;
         protected internal LabelX labelX2;
         /// <summary>

@@ -23,6 +23,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
+using Log = ValvoNia.UI.Log;
 
 namespace Jalvavel.Forms.Plm.Feedback
 {

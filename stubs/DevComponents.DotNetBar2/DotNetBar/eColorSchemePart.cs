@@ -40,6 +40,8 @@ namespace DevComponents.DotNetBar
         BarDockedBackground2,
         HeaderStandard,
         HeaderDockSiteBackground,
-        ItemSeparatorShade
+        ItemSeparatorShade,
+        // the menu border colour (053's feedback main screen's bars)
+        MenuBorder
     }
 }

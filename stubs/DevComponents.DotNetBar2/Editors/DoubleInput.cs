@@ -21,6 +21,9 @@ namespace DevComponents.Editors
         /// <summary>The button that switches the input to free-text entry.</summary>
         public InputButtonSettings ButtonFreeText { get; } = new InputButtonSettings();
 
+        /// <summary>Whether free-text entry ends when the input loses focus (kept; the box edits its text as typed).</summary>
+        public bool AutoOffFreeTextEntry { get; set; }
+
         public DoubleInput()
         {
             ButtonCustom = new InputButtonSettings(this, e => ButtonCustomClick?.Invoke(this, e));
