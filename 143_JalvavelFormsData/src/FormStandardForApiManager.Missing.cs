@@ -63,10 +63,12 @@ namespace Jalvavel.Forms.Data
         private ProgressChangedEventHandler zx;
         private FormStandardAction zz;
 
-        private ChampObligatoire champObligatoire;
+        // The screens' managers add and remove mandatory fields and suspend the save buttons themselves.
+        protected ChampObligatoire champObligatoire;
         private MultiThreading threading;
         private FormRetour formReturnValue;
-        private bool deleting, hasSaved, isReadOnly, isClosing, suspendEnableSaveButtons;
+        private bool deleting, hasSaved, isReadOnly, isClosing;
+        protected bool suspendEnableSaveButtons;
 
         #endregion
 

@@ -371,17 +371,6 @@ namespace Jalvavel.Forms.Plm.Stock
             dgv.Columns.Add(col2);
         }
 
-        /// <summary>
-        /// Delivery details allow modification but never creation or deletion; readOnly does not
-        /// change the result.
-        /// </summary>
-        internal static Function GetDeliveryDetailsFunction(bool readOnly = false)
-        {
-            var function = Function.ReadOnlyFunction();
-            function.bCreation = false;
-            function.bDelete = false;
-            function.bModification = true;
-            return function;
-        }
+        // GetDeliveryDetailsFunction: moved to .9, its caller (this piece is out).
     }
 }

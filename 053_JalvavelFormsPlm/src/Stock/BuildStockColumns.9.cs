@@ -382,5 +382,18 @@ namespace Jalvavel.Forms.Plm.Stock
             dgv.SetColumnContextMenu_HideColumn(new[] { localizationCode, emplacementCode, dateEntree });
             dgv.ShowColumnContextMenu = false;
         }
+
+        /// <summary>
+        /// Delivery details allow modification but never creation or deletion; readOnly does not
+        /// change the result. (Moved here from .8, which stays out.)
+        /// </summary>
+        internal static Function GetDeliveryDetailsFunction(bool readOnly = false)
+        {
+            var function = Function.ReadOnlyFunction();
+            function.bCreation = false;
+            function.bDelete = false;
+            function.bModification = true;
+            return function;
+        }
     }
 }

@@ -38,7 +38,7 @@ namespace Jalvavel.Forms.Plm.Stock
 
             this.Form.dtiDate.Format = DevComponents.Editors.eDateTimePickerFormat.Custom;
             this.Form.dtiDate.CustomFormat = $"{ValvoNia.Base.Variables.Culture.DateTimeFormat.ShortDatePattern} {ValvoNia.Base.Variables.Culture.DateTimeFormat.ShortTimePattern}";
-            this.Form.dtiDate.DateTimeSelectorVisibility = DevComponents.Editors.DateTimeAdv.eDateTimeSelectorVisibility.MonthCalendar | DevComponents.Editors.DateTimeAdv.eDateTimeSelectorVisibility.TimeSelector;
+            this.Form.dtiDate.DateTimeSelectorVisibility = DevComponents.Editors.DateTimeAdv.eDateTimeSelectorVisibility.Both;
             this.Form.dtiDate.CausesValidation = true;
 
             this.Form.stbcNesting.Enabled = false;
@@ -90,7 +90,7 @@ namespace Jalvavel.Forms.Plm.Stock
 
         private void Stb_EntitiesListRequired_Product(object sender, ElnoRa.SelectTextBox.EntitiesListRequiredEventArgs e)
         {
-            var entities = this.BaseInfoApiCaller.GetProductList();
+            var entities = this.BaseInfoApiCaller.GetProductList(ZalneBex.Enums.Base.ProductExpandMode.None);
             e.Entities = Jalvavel.Forms.Plm.Stock.ViewModels.ProductViewModelList.ToViewModelObjectList(entities);
         }
 
@@ -102,7 +102,7 @@ namespace Jalvavel.Forms.Plm.Stock
 
         private void Stb_EntitiesListRequired_Project(object sender, ElnoRa.SelectTextBox.EntitiesListRequiredEventArgs e)
         {
-            var entities = this.stockBookingContext.StockMgrApiCaller.GetProjectsList(this.CpyId);
+            var entities = this.stockBookingContext.StockMgrApiCaller.GetProjectsList(this.CpyId, ZalneBex.Enums.ProjectManager.ProjectStatusFilter.AnyActive);
             e.Entities = Jalvavel.Forms.Plm.Stock.ViewModels.ProjectViewModelList.ToViewModelObjectList(entities);
         }
 
@@ -191,7 +191,7 @@ namespace Jalvavel.Forms.Plm.Stock
                     this.entity.PlateOffcut?.Id ?? -1,
                     this.entity.Product?.Id ?? -1);
 
-                e.Entities = Jalvavel.Forms.Plm.Stock.ViewModels.TrackingViewModelList.ToViewModelObjectList(entities, valuationEnabled: stockBookingContext.IsValuationEnabled);
+                e.Entities = Jalvavel.Forms.Plm.Stock.ViewModels.TrackingViewModelList.ToViewModelObjectList(entities, isValuationEnabled: stockBookingContext.IsValuationEnabled);
             }
             catch (Jalvavel.Processes.Base.BackendApi.ApiException ex)
             {
@@ -219,7 +219,7 @@ namespace Jalvavel.Forms.Plm.Stock
             // product and a profile-based article.
             if (e.PropertyName == nameof(StockArticleSelector.SelectedMode))
             {
-                if (this.Form.stockArticleSelector.SelectedMode == StockArticleSelector.StockArticleSelectorModes.StockArticle)
+                if (this.Form.stockArticleSelector.SelectedMode == StockArticleSelector.StockArticleSelectorModes.Profile)
                 {
                     this.entity.Product = null;
                 }
@@ -448,7 +448,7 @@ namespace Jalvavel.Forms.Plm.Stock
         {
             // Rows shift down by one when the product/article selector is shown, since it takes
             // row 1.
-            if (this.Form.stockArticleSelector.SelectedMode == StockArticleSelector.StockArticleSelectorModes.StockArticle)
+            if (this.Form.stockArticleSelector.SelectedMode == StockArticleSelector.StockArticleSelectorModes.Profile)
             {
                 var currentRow = this.stockBookingContext.IsProductManagementEnabled ? 2 : 1;
 
@@ -608,10 +608,10 @@ namespace Jalvavel.Forms.Plm.Stock
             bookingSave.TrackingId = booking.Tracking?.Id ?? 0;
             bookingSave.PlateOffcutId = booking.PlateOffcut?.Id ?? 0;
             bookingSave.StockArticleId = booking.StockArticleId;
-            bookingSave.ProfileId = booking.Profile?.Id ?? 0;
-            bookingSave.MaterialId = booking.Material?.Id ?? 0;
-            bookingSave.TreatmentId = booking.Treatment?.Id ?? 0;
-            bookingSave.ProductId = booking.Product?.Id ?? 0;
+            bookingSave.ProfileId = booking.StockArticle?.Profile?.Id ?? 0;
+            bookingSave.MaterialId = booking.StockArticle?.Material?.Id ?? 0;
+            bookingSave.TreatmentId = booking.StockArticle?.Treatment?.Id ?? 0;
+            bookingSave.ProductId = booking.StockArticle?.Product?.Id ?? 0;
             bookingSave.Length = booking.Length;
             bookingSave.Width = booking.Width;
             bookingSave.Quantity = booking.Quantity;
@@ -917,29 +917,29 @@ namespace Jalvavel.Forms.Plm.Stock
 
             this.Form.bsViewModel.DataSource = this.entity;
 
-            base.AddViewModelDataBinding(this.Form.stbcContract, nameof(this.entity), nameof(this.entity.Contract));
-            base.AddViewModelDataBinding(this.Form.stbcProject, nameof(this.entity), nameof(this.entity.Project));
+            base.AddViewModelDataBinding(this.Form.stbcContract, nameof(ElnoRa.SelectTextBox.SelectTextBoxControl.SelectedEntity), nameof(this.entity.Contract));
+            base.AddViewModelDataBinding(this.Form.stbcProject, nameof(ElnoRa.SelectTextBox.SelectTextBoxControl.SelectedEntity), nameof(this.entity.Project));
 
-            base.AddViewModelDataBinding(this.Form.stbcTracking, nameof(this.entity), nameof(Jalvavel.Forms.Plm.Stock.ViewModels.BookingViewModel.Tracking));
+            base.AddViewModelDataBinding(this.Form.stbcTracking, nameof(ElnoRa.SelectTextBox.SelectTextBoxControl.SelectedEntity), nameof(Jalvavel.Forms.Plm.Stock.ViewModels.BookingViewModel.Tracking));
 
-            base.AddViewModelDataBinding(this.Form.stbcStorage, nameof(this.entity), nameof(Jalvavel.Forms.Plm.Stock.ViewModels.BookingViewModel.Storage));
-            base.AddViewModelDataBinding(this.Form.stbcLocation, nameof(this.entity), nameof(Jalvavel.Forms.Plm.Stock.ViewModels.BookingViewModel.Location));
-            base.AddViewModelDataBinding(this.Form.stbcPlateOffcut, nameof(this.entity), nameof(Jalvavel.Forms.Plm.Stock.ViewModels.BookingViewModel.PlateOffcut));
+            base.AddViewModelDataBinding(this.Form.stbcStorage, nameof(ElnoRa.SelectTextBox.SelectTextBoxControl.SelectedEntity), nameof(Jalvavel.Forms.Plm.Stock.ViewModels.BookingViewModel.Storage));
+            base.AddViewModelDataBinding(this.Form.stbcLocation, nameof(ElnoRa.SelectTextBox.SelectTextBoxControl.SelectedEntity), nameof(Jalvavel.Forms.Plm.Stock.ViewModels.BookingViewModel.Location));
+            base.AddViewModelDataBinding(this.Form.stbcPlateOffcut, nameof(ElnoRa.SelectTextBox.SelectTextBoxControl.SelectedEntity), nameof(Jalvavel.Forms.Plm.Stock.ViewModels.BookingViewModel.PlateOffcut));
 
-            base.AddViewModelDataBinding(this.Form.stbcProfile, nameof(this.entity), nameof(Jalvavel.Forms.Plm.Stock.ViewModels.BookingViewModel.Profile));
-            base.AddViewModelDataBinding(this.Form.stbcMaterial, nameof(this.entity), nameof(Jalvavel.Forms.Plm.Stock.ViewModels.BookingViewModel.Material));
-            base.AddViewModelDataBinding(this.Form.stbcTreatment, nameof(this.entity), nameof(Jalvavel.Forms.Plm.Stock.ViewModels.BookingViewModel.Treatment));
+            base.AddViewModelDataBinding(this.Form.stbcProfile, nameof(ElnoRa.SelectTextBox.SelectTextBoxControl.SelectedEntity), nameof(Jalvavel.Forms.Plm.Stock.ViewModels.BookingViewModel.Profile));
+            base.AddViewModelDataBinding(this.Form.stbcMaterial, nameof(ElnoRa.SelectTextBox.SelectTextBoxControl.SelectedEntity), nameof(Jalvavel.Forms.Plm.Stock.ViewModels.BookingViewModel.Material));
+            base.AddViewModelDataBinding(this.Form.stbcTreatment, nameof(ElnoRa.SelectTextBox.SelectTextBoxControl.SelectedEntity), nameof(Jalvavel.Forms.Plm.Stock.ViewModels.BookingViewModel.Treatment));
 
-            base.AddViewModelDataBinding(this.Form.stbcProduct, nameof(this.entity), nameof(Jalvavel.Forms.Plm.Stock.ViewModels.BookingViewModel.Product));
+            base.AddViewModelDataBinding(this.Form.stbcProduct, nameof(ElnoRa.SelectTextBox.SelectTextBoxControl.SelectedEntity), nameof(Jalvavel.Forms.Plm.Stock.ViewModels.BookingViewModel.Product));
 
-            base.AddViewModelDataBinding(this.Form.stbcNesting, nameof(this.entity), nameof(this.entity.NestingNumber));
+            base.AddViewModelDataBinding(this.Form.stbcNesting, nameof(Control.Text), nameof(this.entity.NestingNumber));
 
-            base.AddViewModelDataBinding(this.Form.dtiDate, nameof(this.entity), nameof(this.entity.BookingDateTime));
+            base.AddViewModelDataBinding(this.Form.dtiDate, nameof(this.Form.dtiDate.Value), nameof(this.entity.BookingDateTime));
 
-            base.AddViewModelDataBinding(this.Form.iiBookingQuantity, nameof(this.entity), nameof(this.entity.BookingQuantity));
+            base.AddViewModelDataBinding(this.Form.iiBookingQuantity, nameof(this.Form.iiBookingQuantity.Value), nameof(this.entity.Quantity));
 
-            base.AddViewModelDataBinding(this.Form.tbmLength, nameof(this.entity.Length), nameof(this.entity.Length));
-            base.AddViewModelDataBinding(this.Form.tbmWidth, nameof(this.entity.Width), nameof(this.entity.Width));
+            base.AddViewModelDataBinding(this.Form.tbmLength, nameof(this.Form.tbmLength.SP_Val), nameof(this.entity.Length));
+            base.AddViewModelDataBinding(this.Form.tbmWidth, nameof(this.Form.tbmWidth.SP_Val), nameof(this.entity.Width));
 
             // Autres contrôles
             base.AddViewModelDataBinding(this.Form.commentControl1, nameof(this.entity.Comment1), nameof(this.entity.Comment1));

@@ -462,7 +462,7 @@ namespace Jalvavel.Forms.Plm.Stock
             this.dgvDeliveryDetPrj.StringAlphaNumeric = true;
             this.dgvDeliveryDetPrj.SupportFiltering = false;
             this.dgvDeliveryDetPrj.TabIndex = 75;
-            this.dgvDeliveryDetPrj.TradContext = ElnoRa.SP_DataGridView.DataGridTradContext.ControlChantier;
+            this.dgvDeliveryDetPrj.TradContext = 0;
             this.dgvDeliveryDetPrj.VirtualMode = false;
             // 
             // iiAlreadyDeliveredQuantity

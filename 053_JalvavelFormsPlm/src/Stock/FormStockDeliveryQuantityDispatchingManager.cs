@@ -239,14 +239,14 @@ namespace Jalvavel.Forms.Plm.Stock
             // Bindings are cleared first so repeated calls do not bind the same control twice.
             ClearDataBindings();
 
-            AddViewModelDataBinding(Form.tbxOrderDetailNumber, nameof(_deliveryDetailManager.ModelObject.Number), $"{nameof(_deliveryDetailManager.ModelObject.OrderDetail)}.{nameof(_deliveryDetailManager.ModelObject.OrderDetail.LinkName)}");
-            AddViewModelDataBinding(Form.tbmLength, nameof(_deliveryDetailManager.ModelObject.Length), nameof(_deliveryDetailManager.Length));
-            AddViewModelDataBinding(Form.tbmWidth, nameof(_deliveryDetailManager.ModelObject.Width), nameof(_deliveryDetailManager.Width));
-            AddViewModelDataBinding(Form.iiAlreadyDeliveredQuantity, nameof(_deliveryDetailManager.ModelObject.AlreadyDeliveredQuantity), nameof(_deliveryDetailManager.AlreadyDeliveredQuantity));
-            AddViewModelDataBinding(Form.iiOrderedQuantity, nameof(_deliveryDetailManager.ModelObject.OrderedQuantity), nameof(_deliveryDetailManager.OrderedQuantity));
-            AddViewModelDataBinding(Form.iiDeliveredQuantity, nameof(_deliveryDetailManager.ModelObject.DeliveredQuantity), nameof(_deliveryDetailManager.DeliveredQuantity));
+            AddViewModelDataBinding(Form.tbxOrderDetailNumber, nameof(Form.tbxOrderDetailNumber.Text), nameof(_deliveryDetailManager.OrderDetailNumberForDisplay));
+            AddViewModelDataBinding(Form.tbmLength, nameof(Form.tbmLength.SP_Val), nameof(_deliveryDetailManager.Length));
+            AddViewModelDataBinding(Form.tbmWidth, nameof(Form.tbmWidth.SP_Val), nameof(_deliveryDetailManager.Width));
+            AddViewModelDataBinding(Form.iiAlreadyDeliveredQuantity, nameof(Form.iiAlreadyDeliveredQuantity.Value), nameof(_deliveryDetailManager.AlreadyDeliveredQuantity));
+            AddViewModelDataBinding(Form.iiOrderedQuantity, nameof(Form.iiOrderedQuantity.Value), nameof(_deliveryDetailManager.Quantity));
+            AddViewModelDataBinding(Form.iiDeliveredQuantity, nameof(Form.iiDeliveredQuantity.Value), nameof(_deliveryDetailManager.DeliveredQuantity));
 
-            AddViewModelDataBinding(Form.tbxStockArtName, $"{nameof(_deliveryDetailManager.ModelObject.StockArt)}.{nameof(_deliveryDetailManager.ModelObject.StockArt.LinkName)}", nameof(_deliveryDetailManager.StockArt));
+            AddViewModelDataBinding(Form.tbxStockArtName, nameof(Form.tbxStockArtName.Text), nameof(_deliveryDetailManager.StockArticleName));
 
             // The data source is set last, after every binding is declared.
             Form.bsViewModel.DataSource = _deliveryDetailManager;

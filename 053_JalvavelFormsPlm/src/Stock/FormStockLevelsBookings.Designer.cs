@@ -36,7 +36,7 @@ namespace Jalvavel.Forms.Plm.Stock
             this.stbcContract = new ElnoRa.SelectTextBox.SelectTextBoxControl();
             this.lblContract = new DevComponents.DotNetBar.LabelX();
             this.pnlSeparator = new DevComponents.DotNetBar.PanelEx();
-            this.dtiDate = new SpDateTimeInput();
+            this.dtiDate = new ElnoRa.SpDateTimeInput();
             this.lblDate = new DevComponents.DotNetBar.LabelX();
             this.btnApply = new DevComponents.DotNetBar.ButtonX();
             this.stbcProject = new ElnoRa.SelectTextBox.SelectTextBoxControl();
@@ -497,7 +497,7 @@ namespace Jalvavel.Forms.Plm.Stock
         #region Variables
         internal DevComponents.DotNetBar.Controls.GroupPanel gpNewLocation;
         private PanelEx pnlSeparator;
-        internal SpDateTimeInput dtiDate;
+        internal ElnoRa.SpDateTimeInput dtiDate;
         internal DevComponents.DotNetBar.LabelX lblDate;
         internal ButtonX btnApply;
         internal ElnoRa.SelectTextBox.SelectTextBoxControl stbcProject;

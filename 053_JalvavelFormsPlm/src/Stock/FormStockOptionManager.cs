@@ -55,7 +55,7 @@ public sealed class FormStockOptionManager : FormStandardForApiManager<FormStock
 
 		Form.dtiDate.Format = DevComponents.Editors.eDateTimePickerFormat.Custom;
 		Form.dtiDate.CustomFormat = string.Format("{0} {1}", Variables.Culture.DateTimeFormat.ShortDatePattern, Variables.Culture.DateTimeFormat.ShortTimePattern);
-		Form.dtiDate.DateTimeSelectorVisibility = DevComponents.Editors.DateTimeAdv.eDateTimeSelectorVisibility.DateTimeDropDown;
+		Form.dtiDate.DateTimeSelectorVisibility = DevComponents.Editors.DateTimeAdv.eDateTimeSelectorVisibility.Both;
 
 		Form.dtiDate.CausesValidation = true;
 
@@ -130,7 +130,7 @@ public sealed class FormStockOptionManager : FormStandardForApiManager<FormStock
 	/// <param name="e">The <see cref="EntitiesListRequiredEventArgs"/> instance containing the event data.</param>
 	private void ProductControl_EntitiesListRequired(object sender, EntitiesListRequiredEventArgs e)
 	{
-		var productDtoList = BaseInfoApiCaller.GetProductList();
+		var productDtoList = BaseInfoApiCaller.GetProductList(ZalneBex.Enums.Base.ProductExpandMode.None);
 		e.Entities = ProductViewModelList.ToViewModelObjectList(productDtoList, false);
 	}
 
@@ -152,7 +152,7 @@ public sealed class FormStockOptionManager : FormStandardForApiManager<FormStock
 	/// <param name="e">The <see cref="EntitiesListRequiredEventArgs"/> instance containing the event data.</param>
 	private void ProjectControl_EntitiesListRequired(object sender, EntitiesListRequiredEventArgs e)
 	{
-		var projectDtoList = _stockOptionContext.StockMgrApiCaller.GetProjectsList(CpyId);
+		var projectDtoList = _stockOptionContext.StockMgrApiCaller.GetProjectsList(CpyId, ZalneBex.Enums.ProjectManager.ProjectStatusFilter.AnyActive);
 		e.Entities = ProjectViewModelList.ToViewModelObjectList(projectDtoList, false);
 	}
 
@@ -200,7 +200,7 @@ public sealed class FormStockOptionManager : FormStandardForApiManager<FormStock
 		// saved booking.
 		if (e.PropertyName == "SelectedMode")
 		{
-			if (Form.stockArticleSelector.SelectedMode == StockArticleSelector.StockArticleSelectorModes.ProfileMaterialTreatment)
+			if (Form.stockArticleSelector.SelectedMode == StockArticleSelector.StockArticleSelectorModes.Profile)
 			{
 				// => We will manage data for the profile, material and treatment selection, so we need to unset the product one.
 				_current.Product = null;
@@ -326,7 +326,7 @@ public sealed class FormStockOptionManager : FormStandardForApiManager<FormStock
 		// and row 2 is used when the stock article selector is visible and takes row 1. Each
 		// following control pair moves down one row, so quantity always ends up just under the
 		// last visible article field.
-		if (Form.stockArticleSelector.SelectedMode == StockArticleSelector.StockArticleSelectorModes.ProfileMaterialTreatment)
+		if (Form.stockArticleSelector.SelectedMode == StockArticleSelector.StockArticleSelectorModes.Profile)
 		{
 			// => If the product management is enabled the position of first control must be moved to be under the stock article selector one.
 			topOffset = _stockOptionContext.IsProductManagementEnabled ? 2 : 1;
@@ -539,7 +539,7 @@ public sealed class FormStockOptionManager : FormStandardForApiManager<FormStock
 		_current = new BookingViewModel(_stockOptionContext.IsValuationEnabled);
 
 		_current.CompanyId = CpyId;
-		_current.Status = BookingStatus.Confirmed;
+		_current.Status = BookingStatus.Option;
 	}
 
 	/// <summary>
@@ -579,7 +579,7 @@ public sealed class FormStockOptionManager : FormStandardForApiManager<FormStock
 
 		if (_current == null)
 		{
-			throw new ArgumentNullException(TraductionKeyName);
+			throw new ArgumentNullException(nameof(_current));
 		}
 
 		// Called without a property name so that every dependent control state is set up for the
@@ -720,7 +720,7 @@ public sealed class FormStockOptionManager : FormStandardForApiManager<FormStock
 			_current.ModelObject.Id = saveResult.NewId;
 		}
 
-		LastAction = FormStandardAction.Save;
+		LastAction = FormStandardAction.Update;
 
 		base.AfterSave(saveResult);
 	}
@@ -735,18 +735,18 @@ public sealed class FormStockOptionManager : FormStandardForApiManager<FormStock
 		ClearDataBindings();
 
 		Form.bsViewModel.DataSource = _current;
-		AddViewModelDataBinding(Form.stbcProfile, $"{nameof(_current.ModelObject)}.{nameof(_current.Profile)}", $"{nameof(_current.Profile)}");
-		AddViewModelDataBinding(Form.stbcMaterial, $"{nameof(_current.ModelObject)}.{nameof(_current.Material)}", $"{nameof(_current.Material)}");
-		AddViewModelDataBinding(Form.stbcTreatment, $"{nameof(_current.ModelObject)}.{nameof(_current.Treatment)}", $"{nameof(_current.Treatment)}");
-		AddViewModelDataBinding(Form.stbcProduct, $"{nameof(_current.ModelObject)}.{nameof(_current.Product)}", $"{nameof(_current.Product)}");
-		AddViewModelDataBinding(Form.stbcProject, $"{nameof(_current.ModelObject)}.{nameof(_current.Project)}", $"{nameof(_current.Project)}");
-		AddViewModelDataBinding(Form.stbcContract, $"{nameof(_current.ModelObject)}.{nameof(_current.Contract)}", $"{nameof(_current.Contract)}");
-		AddViewModelDataBinding(Form.iiOptionQuantity, $"{nameof(_current.ModelObject)}.{nameof(_current.Quantity)}", $"{nameof(_current.Quantity)}");
-		AddViewModelDataBinding(Form.tbmLength, $"{nameof(_current.ModelObject)}.{nameof(_current.Length)}", nameof(_current.Length));
-		AddViewModelDataBinding(Form.tbmWidth, $"{nameof(_current.ModelObject)}.{nameof(_current.Width)}", $"{nameof(_current.Width)}");
-		AddViewModelDataBinding(Form.dtiDate, $"{nameof(_current.ModelObject)}.{nameof(_current.BookingDateTime)}", $"{nameof(_current.BookingDateTime)}");
-		AddViewModelDataBinding(Form.stbcStorage, $"{nameof(_current.ModelObject)}.{nameof(_current.Storage)}", $"{nameof(_current.Storage)}");
-		AddViewModelDataBinding(Form.stbcLocation, $"{nameof(_current.ModelObject)}.{nameof(_current.Location)}", $"{nameof(_current.Location)}");
+		AddViewModelDataBinding(Form.stbcProfile, nameof(ElnoRa.SelectTextBox.SelectTextBoxControl.SelectedEntity), $"{nameof(_current.Profile)}");
+		AddViewModelDataBinding(Form.stbcMaterial, nameof(ElnoRa.SelectTextBox.SelectTextBoxControl.SelectedEntity), $"{nameof(_current.Material)}");
+		AddViewModelDataBinding(Form.stbcTreatment, nameof(ElnoRa.SelectTextBox.SelectTextBoxControl.SelectedEntity), $"{nameof(_current.Treatment)}");
+		AddViewModelDataBinding(Form.stbcProduct, nameof(ElnoRa.SelectTextBox.SelectTextBoxControl.SelectedEntity), $"{nameof(_current.Product)}");
+		AddViewModelDataBinding(Form.stbcProject, nameof(ElnoRa.SelectTextBox.SelectTextBoxControl.SelectedEntity), $"{nameof(_current.Project)}");
+		AddViewModelDataBinding(Form.stbcContract, nameof(ElnoRa.SelectTextBox.SelectTextBoxControl.SelectedEntity), $"{nameof(_current.Contract)}");
+		AddViewModelDataBinding(Form.iiOptionQuantity, nameof(Form.iiOptionQuantity.Value), $"{nameof(_current.Quantity)}");
+		AddViewModelDataBinding(Form.tbmLength, nameof(Form.tbmLength.SP_Val), nameof(_current.Length));
+		AddViewModelDataBinding(Form.tbmWidth, nameof(Form.tbmWidth.SP_Val), $"{nameof(_current.Width)}");
+		AddViewModelDataBinding(Form.dtiDate, nameof(Form.dtiDate.Value), $"{nameof(_current.BookingDateTime)}");
+		AddViewModelDataBinding(Form.stbcStorage, nameof(ElnoRa.SelectTextBox.SelectTextBoxControl.SelectedEntity), $"{nameof(_current.Storage)}");
+		AddViewModelDataBinding(Form.stbcLocation, nameof(ElnoRa.SelectTextBox.SelectTextBoxControl.SelectedEntity), $"{nameof(_current.Location)}");
 		AddViewModelDataBinding(Form.commentControl1, nameof(_current.Comment1), nameof(_current.Comment1));
 		AddViewModelDataBinding(Form.commentControl1, nameof(_current.Comment2), nameof(_current.Comment2));
 		AddViewModelDataBinding(Form.commentControl1, nameof(_current.Comment3), nameof(_current.Comment3));
@@ -763,14 +763,14 @@ public sealed class FormStockOptionManager : FormStandardForApiManager<FormStock
 		// case ManageControlState keeps them mutually exclusive.
 		switch (_stockOptionContext.StockLevelManagement)
 		{
-			case StockLevelManagement.ManageWithoutProjects:
+			case StockLevelManagement.ByContract:
 				// => We hide the project control, and the contract becomes mandatory.
 				Form.lblProject.Visible = false;
 				Form.stbcProject.Visible = false;
 				champObligatoire.Add(new Control[] { Form.stbcContract });
 				break;
 
-			case StockLevelManagement.ManageWithProject:
+			case StockLevelManagement.ByProject:
 				// => We hide the contract control, move the project control in its place, and add it to the mandatory ones.
 				Form.lblContract.Visible = false;
 				Form.stbcContract.Visible = false;
@@ -818,10 +818,10 @@ public sealed class FormStockOptionManager : FormStandardForApiManager<FormStock
 		saveDto.TrackingId = b.Tracking?.Id ?? 0;
 		saveDto.PlateOffcutId = b.PlateOffcut?.Id ?? 0;
 		saveDto.StockArticleId = b.StockArticleId;
-		saveDto.ProfileId = b.Profile?.Id ?? 0;
-		saveDto.MaterialId = b.Material?.Id ?? 0;
-		saveDto.TreatmentId = b.Treatment?.Id ?? 0;
-		saveDto.ProductId = b.Product?.Id ?? 0;
+		saveDto.ProfileId = b.StockArticle?.Profile?.Id ?? 0;
+		saveDto.MaterialId = b.StockArticle?.Material?.Id ?? 0;
+		saveDto.TreatmentId = b.StockArticle?.Treatment?.Id ?? 0;
+		saveDto.ProductId = b.StockArticle?.Product?.Id ?? 0;
 		saveDto.Length = b.Length;
 		saveDto.Width = b.Width;
 		saveDto.Quantity = b.Quantity;

@@ -60,10 +60,10 @@ namespace Jalvavel.Forms.Plm.Stock
 
 		public override global::System.Windows.Forms.DialogResult ShowDialog()
 		{
-			string directory = SpConfiguration.GetAttribute(global::aps.aicm(217295), bUser: true);
+			string directory = SpConfiguration.GetAttribute(global::aps.aicm(217295), user: true);
 			// A remembered folder is used only if it still exists, so a deleted folder leaves the
 			// box empty.
-			if (!string.IsNullOrEmpty(directory) && Directory.Exists(directory))
+			if (!string.IsNullOrEmpty(directory) && System.IO.Directory.Exists(directory))
 			{
 				Form.tbDirectory.Text = directory;
 			}

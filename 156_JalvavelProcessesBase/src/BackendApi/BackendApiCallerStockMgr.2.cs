@@ -363,34 +363,6 @@ namespace Jalvavel.Processes.Base.BackendApi
 			return stockLevelDtoList;
 		}
 
-		/// <summary>
-		/// Defaults such as -1 for the ids and 0 for width are forwarded to the backend unchanged.
-		/// </summary>
-		public int GetAvailableQuantity(DateTime dateTime, int profileId, int materialId, int trackingId,
-			int storageId, int locationId, double length, int treatmentId = -1,
-			double width = 0, int plateOffcutId = -1, int productId = -1)
-		{
-			// Zero is returned both when login fails and when no stock is available, and callers
-			// cannot tell the two cases apart.
-			int availableQty = 0;
-
-			if (LogIn())
-			{
-				using (HttpClient c = GetHttpClient(null, timeoutInS: 120))
-				{
-					// The cast to DateTimeOffset gives a Utc-kind value an offset of zero. Local
-					// and Unspecified values get the machine's local offset, so the kind of
-					// dateTime affects the instant that is sent.
-					availableQty = new StockManagementApiClient(c).GetAvailableQuantity(
-						(DateTimeOffset)dateTime,
-						profileId, materialId, trackingId, storageId, locationId, length, treatmentId,
-						width, plateOffcutId, productId);
-				}
-			}
-
-			return availableQty;
-		}
-
 		public StockLevelDtoList GetTrackingListForStockArticle(TrackingListFilterDto trackingListFilterDto)
 		{
 			// Returns null when login fails. Otherwise the client result is wrapped in a new

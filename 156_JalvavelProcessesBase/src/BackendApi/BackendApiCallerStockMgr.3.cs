@@ -108,21 +108,6 @@ namespace Jalvavel.Processes.Base.BackendApi
             return res;
         }
 
-        public System.IO.Stream DownloadInventories(int cpyId, DateTime dateExport, int langNumber, bool withCombinationNotInStock, bool withProductsNotInStock)        
-        {
-            System.IO.Stream res = null;
-            if (LogIn())
-                using (HttpClient httpClient = GetHttpClient(null, 120))
-                {
-                    var api = new InventoryApiClient(httpClient);
-                    // The stream is taken out before the HttpClient is disposed; the caller owns
-                    // it and must dispose it.
-                    res = api.DownloadInventories(cpyId, dateExport, langNumber, withCombinationNotInStock, withProductsNotInStock)?.Stream;
-                }
-
-            return res;
-        }
-
         public List<ITrackingDto> GetNotCertifiedTrackings(int orderId)
         {
             // Null here means LogIn failed; an empty list means the call succeeded with no
@@ -216,48 +201,6 @@ namespace Jalvavel.Processes.Base.BackendApi
             return trackingDtos;
         }
 
-        public List<ITrackingDto> GetAvailableTrackings(DateTime dateTime,
-            int profileId, int materialId, int storageId, int locationId, double length,
-            int treatmentId = -1, double width = 0d, int plateOffcutId = -1, int productId = -1)
-        {
-            // No CompanyId is set here. The -1 defaults for treatment, plate offcut and product
-            // are passed on as they are.
-            var trackingListFilterDto = new TrackingListFilterDto()
-            {
-                TreatmentId = treatmentId,
-                Length = length,
-                LocationId = locationId,
-                StorageId = storageId,
-                ProductId = productId,
-                MaterialId = materialId,
-                PlateOffcutId = plateOffcutId,
-                DateTime = dateTime,
-                ProfileId = profileId,
-                Width = width
-            };
-            return GetAvailableTrackings(trackingListFilterDto);
-        }
-        public List<ITrackingDto> GetAvailableTrackings(TrackingListFilterDto trackingListFilterDto)
-        {
-            List<ITrackingDto> trackingDtos = null;
-            if (LogIn())
-            {
-                using var httpClient = GetHttpClient();
-                try
-                {
-                    trackingDtos = new TrackingApiClient(httpClient)
-                        .GetAvailableTrackings(trackingListFilterDto)
-                        .ToList<ITrackingDto>();
-                }
-                finally
-                {
-                    trackingDtos ??= new List<ITrackingDto>();
-                }
-            }
-
-            return trackingDtos;
-        }
-
         public List<ITrackingDto> GetAvailableTrackingsForManualBar(TrackingListFilterDto trackingListFilterDto)
         {
             List<ITrackingDto> trackingDtos = null;
@@ -309,69 +252,5 @@ namespace Jalvavel.Processes.Base.BackendApi
             return Get(httpC => new TrackingApiClient(httpC).SaveTrackingHeats(trackings)?.ToList<ITrackingDto>());
         }
         
-        public bool DeleteBooking(int bookingId)
-        {
-            bool res = false;
-            // False here means LogIn failed and nothing was deleted.
-            if (LogIn())
-                using (HttpClient httpClient = GetHttpClient())
-                {
-                    new BookingApiClient(httpClient).DeleteBooking(bookingId);
-                    // True only means the call returned without throwing; API errors propagate
-                    // instead of giving false.
-                    res = true;
-                }
-            return res;
-        }
-
-        public bool DeleteBookings(int[] bookingIds)
-        {
-            bool res = false;
-            if (LogIn())
-                using (HttpClient httpClient = GetHttpClient())
-                {
-                    new BookingApiClient(httpClient)
-                        .DeleteBookings(bookingIds);
-                    // All ids go in one request, so success is reported for the whole array or not
-                    // at all.
-                    res = true;
-                }
-
-            return res;
-        }
-        
-        public List<IBookingDto> GetBookings(int cpyId, int cntId, int comId, int nesId, 
-            int staId, double len, double wdt, int ploId, int trkId, int locId, 
-            BookingStatus bookingStatus, BookingExpandMode bookingExpandMode, 
-            StockArticleExpandMode stockArticleExpandMode, ProductExpandMode productExpandMode)
-        {
-            // Null when LogIn fails; empty when the call returns no bookings.
-            List<IBookingDto> bookings = null;
-            if (LogIn())
-                using (var httpClient = GetHttpClient())
-                {
-                    try
-                    {
-                        bookings = new BookingApiClient(httpClient).GetBookings(
-                            cpyId, cntId, comId, nesId, staId, len, wdt, ploId, trkId, 
-                            locId, bookingStatus, bookingExpandMode, stockArticleExpandMode, 
-                            productExpandMode)
-                            .ToList<IBookingDto>();
-                    }
-                    finally
-                    {
-                        bookings ??= new List<IBookingDto>();
-                    }
-                }
-
-            return bookings;
-        }
-        public IBookingDto GetBooking(int bookingId, BookingExpandMode bookingExpandMode, 
-            StockArticleExpandMode stockArticleExpandMode, ProductExpandMode productExpandMode)
-        {
-            // The shared Get helper does the login and disposes the client for this call.
-            return Get<IBookingDto>(httpC => new BookingApiClient(httpC).GetBooking(
-                        bookingId, bookingExpandMode, stockArticleExpandMode, productExpandMode));
-        }
     }
 }

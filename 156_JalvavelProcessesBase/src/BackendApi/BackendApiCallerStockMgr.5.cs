@@ -305,28 +305,6 @@ namespace Jalvavel.Processes.Base.BackendApi
 
         #region Utils
 
-        /// <summary>
-        /// Returns null when LogIn fails or the service gives no file response. The returned stream
-        /// becomes the caller's to read and dispose.
-        /// </summary>
-        public Stream? ExportPriceEnquiryFile(int priceEnquiryId, int languageNumber)
-        {
-            Stream? result = null;
-
-            if (LogIn())
-            {
-                using (HttpClient httpClient = GetHttpClient())
-                {
-                    PriceEnquiryApiClient priceEnquiryApiClient = new(httpClient);
-                    FileResponse? fileResponse = priceEnquiryApiClient.ExportPriceEnquiryData(priceEnquiryId, languageNumber);
-                    // The stream is taken out before the HttpClient is disposed at the end of the
-                    // using block.
-                    result = fileResponse == null ? null : fileResponse.Stream;
-                }
-            }
-
-            return result;
-        }
         #endregion
 
         #region Status

@@ -38,30 +38,6 @@ namespace Jalvavel.Processes.Base.BackendApi
         }
 
         /// <summary>
-        /// Get all suppliers for price enquiry
-        /// </summary>
-        /// <returns></returns>
-        public List<IPriceEnquirySupplierDto> GetAllSuppliersForPriceEnquiry(int companyId, int priceEnquiryId)
-        {
-            return Get(httpClient =>
-            {
-                try
-                {
-                    var api = new PriceEnquiryApiClient(httpClient);
-                    var result = api.GetAllSuppliersForPriceEnquiry(companyId, priceEnquiryId);
-
-                    // Any exception from the call is swallowed and turned into null, so callers
-                    // cannot tell a failed request from a missing result and must check for null.
-                    return result?.ToList<IPriceEnquirySupplierDto>();
-                }
-                catch
-                {
-                    return null;
-                }
-            });
-        }
-
-        /// <summary>
         /// Get suppliers for price enquiries
         /// </summary>
         /// <param name="priceEnquiryIds"></param>

@@ -62,6 +62,11 @@ namespace Jalvavel.Processes.Base.BackendApi
             return SendAsync<System.Collections.Generic.IEnumerable<ZalneBex.Stock.TrackingDto>>(_httpClient, "PATCH", "api/sp/backend/stock/trackings/available", trackingListFilterDto, cancellationToken);
         }
 
+        public virtual System.Collections.Generic.IEnumerable<ZalneBex.Stock.TrackingDto> GetAvailableTrackings(TrackingListFilterDto trackingListFilterDto)
+        {
+            return System.Threading.Tasks.Task.Run(async () => await GetAvailableTrackingsAsync(trackingListFilterDto)).GetAwaiter().GetResult();
+        }
+
         public virtual System.Threading.Tasks.Task<System.Collections.Generic.IEnumerable<ZalneBex.Stock.TrackingDto>> GetAvailableTrackingsForManualBarAsync(TrackingListFilterDto trackingListFilterDto, System.Threading.CancellationToken cancellationToken)
         {
             return SendAsync<System.Collections.Generic.IEnumerable<ZalneBex.Stock.TrackingDto>>(_httpClient, "PATCH", "api/sp/backend/stock/trackings/availableformanualbar", trackingListFilterDto, cancellationToken);

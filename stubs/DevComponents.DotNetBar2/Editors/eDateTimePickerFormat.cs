@@ -7,6 +7,8 @@ namespace DevComponents.Editors
         Time,
         Custom,
         ShortDate,
-        Long
+        Long,
+        // The short date format (DateTimePickerFormat.Short), under the name 053's stock option designer sets.
+        Short = ShortDate
     }
 }

@@ -164,8 +164,8 @@ namespace Jalvavel.Forms.Plm.Stock.ViewModels
                     // whether the DTO value changed, and only then is the follow-up step run.
                     if (this.SetPropertyValue(() =>
                         {
-                            return new PropertySetter<IBookingDto>(this, () => this.ModelObject.Contract);
-                        }, this.value_contract?.ModelObject as ContractDto, propertyName: @"Contract", forceValueSetting: true))
+                            return new PropertySetter<IBookingDto>(this, nameof(IBookingDto.Contract));
+                        }, this.value_contract?.ModelObject as ContractDto, propertyName: @"Contract"))
                     {
                         // Contract and Project are mutually exclusive: setting one clears the
                         // other. The reentry stops because the nested setter sees Project already
@@ -210,8 +210,8 @@ namespace Jalvavel.Forms.Plm.Stock.ViewModels
                     this.value_project = value;
                     if (this.SetPropertyValue(() =>
                         {
-                            return new PropertySetter<IBookingDto>(this, () => this.ModelObject.Project);
-                        }, this.value_project?.ModelObject as ProjectDto, propertyName: @"Project", forceValueSetting: true))
+                            return new PropertySetter<IBookingDto>(this, nameof(IBookingDto.Project));
+                        }, this.value_project?.ModelObject as ProjectDto, propertyName: @"Project"))
                     {
                         // Clears Contract when a project is set; see the Contract setter for how
                         // the two setters stop calling each other.
@@ -277,8 +277,8 @@ namespace Jalvavel.Forms.Plm.Stock.ViewModels
                     this.value_plateOffcut = value;
                     this.SetPropertyValue(() =>
                         {
-                            return new PropertySetter<IBookingDto>(this, () => this.ModelObject.PlateOffcut);
-                        }, this.value_plateOffcut?.ModelObject as PlateOffcutDto, propertyName: @"PlateOffcut", forceValueSetting: true);
+                            return new PropertySetter<IBookingDto>(this, nameof(IBookingDto.PlateOffcut));
+                        }, this.value_plateOffcut?.ModelObject as PlateOffcutDto, propertyName: @"PlateOffcut");
                 }
             }
         }
@@ -316,9 +316,9 @@ namespace Jalvavel.Forms.Plm.Stock.ViewModels
         {
             get
             {
-                if (this.value_profile == null && this.ModelObject.Profile != null)
+                if (this.value_profile == null && this.ModelObject.StockArticle?.Profile != null)
                 {
-                    this.value_profile = new ProfileViewModel(this.ModelObject.Profile);
+                    this.value_profile = new ProfileViewModel(this.ModelObject.StockArticle.Profile);
                 }
                 return this.value_profile;
             }
@@ -327,10 +327,7 @@ namespace Jalvavel.Forms.Plm.Stock.ViewModels
                 if (this.value_profile != value)
                 {
                     this.value_profile = value;
-                    this.SetPropertyValue(() =>
-                        {
-                            return new PropertySetter<IBookingDto>(this, () => this.ModelObject.Profile);
-                        }, this.value_profile?.ModelObject as ProfileDto, propertyName: @"Profile", forceValueSetting: true);
+                    this.SetStockArticlePart<IProfileDto>(sa => sa.Profile, (sa, v) => { sa.Profile = v; sa.ProfileId = v?.Id; }, this.value_profile?.ModelObject as ProfileDto, @"Profile");
                 }
             }
         }
@@ -385,9 +382,9 @@ namespace Jalvavel.Forms.Plm.Stock.ViewModels
         {
             get
             {
-                if (this.value_material == null && this.ModelObject.Material != null)
+                if (this.value_material == null && this.ModelObject.StockArticle?.Material != null)
                 {
-                    this.value_material = new MaterialViewModel(this.ModelObject.Material);
+                    this.value_material = new MaterialViewModel(this.ModelObject.StockArticle.Material);
                 }
                 return this.value_material;
             }
@@ -396,10 +393,7 @@ namespace Jalvavel.Forms.Plm.Stock.ViewModels
                 if (this.value_material != value)
                 {
                     this.value_material = value;
-                    this.SetPropertyValue(() =>
-                        {
-                            return new PropertySetter<IBookingDto>(this, () => this.ModelObject.Material);
-                        }, this.value_material?.ModelObject as MaterialDto, propertyName: @"Material", forceValueSetting: true);
+                    this.SetStockArticlePart<IMaterialDto>(sa => sa.Material, (sa, v) => { sa.Material = v; sa.MaterialId = v?.Id; }, this.value_material?.ModelObject as MaterialDto, @"Material");
                 }
             }
         }
@@ -452,9 +446,9 @@ namespace Jalvavel.Forms.Plm.Stock.ViewModels
         {
             get
             {
-                if (this.value_treatment == null && this.ModelObject.Treatment != null)
+                if (this.value_treatment == null && this.ModelObject.StockArticle?.Treatment != null)
                 {
-                    this.value_treatment = new TreatmentViewModel(this.ModelObject.Treatment);
+                    this.value_treatment = new TreatmentViewModel(this.ModelObject.StockArticle.Treatment);
                 }
                 return this.value_treatment;
             }
@@ -463,10 +457,7 @@ namespace Jalvavel.Forms.Plm.Stock.ViewModels
                 if (this.value_treatment != value)
                 {
                     this.value_treatment = value;
-                    this.SetPropertyValue(() =>
-                        {
-                            return new PropertySetter<IBookingDto>(this, () => this.ModelObject.Treatment);
-                        }, this.value_treatment?.ModelObject as TreatmentDto, propertyName: @"Treatment", forceValueSetting: true);
+                    this.SetStockArticlePart<TreatmentDto>(sa => sa.Treatment, (sa, v) => { sa.Treatment = v; sa.TreatmentId = v?.Id; }, this.value_treatment?.ModelObject as TreatmentDto, @"Treatment");
                 }
             }
         }
@@ -519,9 +510,9 @@ namespace Jalvavel.Forms.Plm.Stock.ViewModels
         {
             get
             {
-                if (this.value_product == null && this.ModelObject.Product != null)
+                if (this.value_product == null && this.ModelObject.StockArticle?.Product != null)
                 {
-                    this.value_product = new ProductViewModel(this.ModelObject.Product);
+                    this.value_product = new ProductViewModel(this.ModelObject.StockArticle.Product);
                 }
                 return this.value_product;
             }
@@ -530,10 +521,7 @@ namespace Jalvavel.Forms.Plm.Stock.ViewModels
                 if (this.value_product != value)
                 {
                     this.value_product = value;
-                    if (this.SetPropertyValue(() =>
-                        {
-                            return new PropertySetter<IBookingDto>(this, () => this.ModelObject.Product);
-                        }, this.value_product?.ModelObject as ProductDto, @"Product", forceValueSetting: true ))
+                    if (this.SetStockArticlePart<IProductDto>(sa => sa.Product, (sa, v) => { sa.Product = v; sa.ProductId = v?.Id; }, this.value_product?.ModelObject as ProductDto, @"Product"))
                     {
                         // ProductName is not raised by the base for this property, so it is
                         // announced here once the product actually changed.
@@ -558,7 +546,7 @@ namespace Jalvavel.Forms.Plm.Stock.ViewModels
                 }
                 else
                 {
-                    var option3 = ((IBookingDto)option2).Product;
+                    var option3 = ((IBookingDto)option2).StockArticle?.Product;
                     if (option3 == null)
                     {
                         option = default(string);
@@ -585,8 +573,8 @@ namespace Jalvavel.Forms.Plm.Stock.ViewModels
             {
                 this.SetPropertyValue(() =>
                         {
-                            return new PropertySetter<IBookingDto>(this, () => this.ModelObject.BookingDateTime);
-                        }, value, propertyName: @"BookingDateTime", forceValueSetting: true);
+                            return new PropertySetter<IBookingDto>(this, nameof(IBookingDto.BookingDateTime));
+                        }, value, propertyName: @"BookingDateTime");
             }
         }
 
@@ -656,8 +644,8 @@ namespace Jalvavel.Forms.Plm.Stock.ViewModels
             {
                 this.SetPropertyValue(() =>
                         {
-                            return new PropertySetter<IBookingDto>(this, () => this.ModelObject.Quantity);
-                        }, value, propertyName: @"Quantity", forceValueSetting: true);
+                            return new PropertySetter<IBookingDto>(this, nameof(IBookingDto.Quantity));
+                        }, value, propertyName: @"Quantity");
             }
         }
 
@@ -671,8 +659,8 @@ namespace Jalvavel.Forms.Plm.Stock.ViewModels
             {
                 this.SetPropertyValue(() =>
                         {
-                            return new PropertySetter<IBookingDto>(this, () => this.ModelObject.OptionOriginalQuantity);
-                        }, value, propertyName: @"OptionOriginalQuantity", forceValueSetting: true);
+                            return new PropertySetter<IBookingDto>(this, nameof(IBookingDto.OptionOriginalQuantity));
+                        }, value, propertyName: @"OptionOriginalQuantity");
             }
         }
 
@@ -686,8 +674,8 @@ namespace Jalvavel.Forms.Plm.Stock.ViewModels
             {
                 this.SetPropertyValue(() =>
                         {
-                            return new PropertySetter<IBookingDto>(this, () => this.ModelObject.Length);
-                        }, value, propertyName: @"Length", forceValueSetting: true);
+                            return new PropertySetter<IBookingDto>(this, nameof(IBookingDto.Length));
+                        }, value, propertyName: @"Length");
             }
         }
 
@@ -701,8 +689,8 @@ namespace Jalvavel.Forms.Plm.Stock.ViewModels
             {
                 this.SetPropertyValue(() =>
                         {
-                            return new PropertySetter<IBookingDto>(this, () => this.ModelObject.Width);
-                        }, value, propertyName: @"Width", forceValueSetting: true);
+                            return new PropertySetter<IBookingDto>(this, nameof(IBookingDto.Width));
+                        }, value, propertyName: @"Width");
             }
         }
 
@@ -716,8 +704,8 @@ namespace Jalvavel.Forms.Plm.Stock.ViewModels
             {
                 this.SetPropertyValue(() =>
                         {
-                            return new PropertySetter<IBookingDto>(this, () => this.ModelObject.Status);
-                        }, value, propertyName: @"Status", forceValueSetting: true);
+                            return new PropertySetter<IBookingDto>(this, nameof(IBookingDto.Status));
+                        }, value, propertyName: @"Status");
             }
         }
 
@@ -746,8 +734,8 @@ namespace Jalvavel.Forms.Plm.Stock.ViewModels
 
                     if (this.SetPropertyValue(() =>
                         {
-                            return new PropertySetter<IBookingDto>(this, () => this.ModelObject.Storage);
-                        }, setValue, propertyName: @"Storage", forceValueSetting: true))
+                            return new PropertySetter<IBookingDto>(this, nameof(IBookingDto.Storage));
+                        }, setValue, propertyName: @"Storage"))
                     {
                         // A location must belong to the booking's storage, so a location under
                         // another storage is dropped. The check compares DTO references, not ids.
@@ -798,8 +786,8 @@ namespace Jalvavel.Forms.Plm.Stock.ViewModels
                     setValue = this.value_location?.ModelObject as LocationDto;
                     if (this.SetPropertyValue(() =>
                         {
-                            return new PropertySetter<IBookingDto>(this, () => this.ModelObject.Location);
-                        }, setValue, propertyName: @"Location", forceValueSetting: true))
+                            return new PropertySetter<IBookingDto>(this, nameof(IBookingDto.Location));
+                        }, setValue, propertyName: @"Location"))
                     {
                         if (setValue != null)
                         {
@@ -856,8 +844,8 @@ namespace Jalvavel.Forms.Plm.Stock.ViewModels
                     this.value_tracking = value;
                     this.SetPropertyValue(() =>
                         {
-                            return new PropertySetter<IBookingDto>(this, () => this.ModelObject.Tracking);
-                        }, this.value_tracking?.ModelObject as TrackingDto, propertyName: @"Tracking", forceValueSetting: true);
+                            return new PropertySetter<IBookingDto>(this, nameof(IBookingDto.Tracking));
+                        }, this.value_tracking?.ModelObject as TrackingDto, propertyName: @"Tracking");
                 }
             }
         }
@@ -899,6 +887,20 @@ namespace Jalvavel.Forms.Plm.Stock.ViewModels
             }
         }
         #endregion
+
+        /// <summary>
+        /// The booking's profile, material, treatment and product are its stock article's parts
+        /// (the article is made when the booking has none yet); a changed part is raised like a
+        /// booking property, so the article identity is reset in RaisePropertyChanged.
+        /// </summary>
+        private bool SetStockArticlePart<TDto>(Func<StockArticleDto, TDto> getPart, Action<StockArticleDto, TDto> setPart, TDto value, string propertyName) where TDto : class
+        {
+            if (this.ModelObject.StockArticle == null) this.ModelObject.StockArticle = new StockArticleDto();
+            if (getPart(this.ModelObject.StockArticle) == value) return false;
+            setPart(this.ModelObject.StockArticle, value);
+            this.RaisePropertyChanged(propertyName);
+            return true;
+        }
 
         #region Referential
 
@@ -947,7 +949,7 @@ namespace Jalvavel.Forms.Plm.Stock.ViewModels
                 {
                     // Collapses the fab-job status to 1 for started or finished jobs, 0 otherwise,
                     // including a missing model.
-                    if (this.ModelObject.FabJobStatus == MefStatusFilter.Finished || this.ModelObject.FabJobStatus == MefStatusFilter.Started) return 1;
+                    if (this.ModelObject.FabJobStatus == MefStatusFilter.Termine || this.ModelObject.FabJobStatus == MefStatusFilter.Enproduction) return 1;
                 }
                 return 0;
             }
@@ -964,8 +966,8 @@ namespace Jalvavel.Forms.Plm.Stock.ViewModels
             {
                 this.SetPropertyValue(() =>
                         {
-                            return new PropertySetter<IBookingDto>(this, () => this.ModelObject.Comment1);
-                        }, value, propertyName: @"Comment1", forceValueSetting: true);
+                            return new PropertySetter<IBookingDto>(this, nameof(IBookingDto.Comment1));
+                        }, value, propertyName: @"Comment1");
             }
         }
 
@@ -980,8 +982,8 @@ namespace Jalvavel.Forms.Plm.Stock.ViewModels
             {
                 this.SetPropertyValue(() =>
                         {
-                            return new PropertySetter<IBookingDto>(this, () => this.ModelObject.Comment2);
-                        }, value, propertyName: @"Comment2", forceValueSetting: true);
+                            return new PropertySetter<IBookingDto>(this, nameof(IBookingDto.Comment2));
+                        }, value, propertyName: @"Comment2");
             }
         }
 
@@ -996,8 +998,8 @@ namespace Jalvavel.Forms.Plm.Stock.ViewModels
             {
                 this.SetPropertyValue(() =>
                         {
-                            return new PropertySetter<IBookingDto>(this, () => this.ModelObject.Comment3);
-                        }, value, propertyName: @"Comment3", forceValueSetting: true);
+                            return new PropertySetter<IBookingDto>(this, nameof(IBookingDto.Comment3));
+                        }, value, propertyName: @"Comment3");
             }
         }
 
@@ -1090,7 +1092,7 @@ namespace Jalvavel.Forms.Plm.Stock.ViewModels
                             // uses for missing references.
                             if (this.ModelObject.Location != null)
                             {
-                                LocationDto locationDto = this.ModelObject.Location;
+                                ILocationDto locationDto = this.ModelObject.Location;
                                 locationDto.StorageId = this.ModelObject?.Storage?.Id ?? -1;
                             }
                             break;

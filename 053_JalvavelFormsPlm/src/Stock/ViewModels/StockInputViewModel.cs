@@ -44,8 +44,8 @@ namespace Jalvavel.Forms.Plm.Stock.ViewModels
             _isValuationEnabled = isValuationEnabled;
             _model = new StockMovementDto()
             {
-                MvtType = StockMovementType.InputByTransfert,
-                MvtOrigin = StockMovementOrigin.StockModule
+                MvtType = StockMovementType.Input,
+                MvtOrigin = StockMovementOrigin.Manual
             };
         }
 
@@ -177,9 +177,9 @@ namespace Jalvavel.Forms.Plm.Stock.ViewModels
         {
             get
             {
-                if (_treatment == null && ModelObject.Treatment != null)
+                if (_treatment == null && ModelObject.StockArticle?.Treatment != null)
                 {
-                    _treatment = new TreatmentViewModel(ModelObject.Treatment);
+                    _treatment = new TreatmentViewModel(ModelObject.StockArticle.Treatment);
                 }
 
                 return _treatment;
@@ -211,9 +211,9 @@ namespace Jalvavel.Forms.Plm.Stock.ViewModels
         {
             get
             {
-                if (_product == null && ModelObject.Product != null)
+                if (_product == null && ModelObject.StockArticle?.Product != null)
                 {
-                    _product = new ProductViewModel(ModelObject.Product);
+                    _product = new ProductViewModel(ModelObject.StockArticle.Product);
                 }
 
                 return _product;
@@ -552,7 +552,7 @@ namespace Jalvavel.Forms.Plm.Stock.ViewModels
                     catch (ValidationException e)
                     {
                         //uniquement sur l'input
-                        ERR.Alert(String.Format("UPDATE STOCK INPUT ERROR :\t{0}\nCODE STACK :{1}", e.Message, e.StackTrace));
+                        ValvoNia.Base.Log.WriteLog(e, "UPDATE STOCK INPUT ERROR");
                     }
                 }
             }

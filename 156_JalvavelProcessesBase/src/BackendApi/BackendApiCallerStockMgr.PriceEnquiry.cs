@@ -1,0 +1,63 @@
+#nullable enable
+using System.Collections.Generic;
+using System.IO;
+using System.Net.Http;
+using System.Linq;
+using ZalneBex.Stock;
+using Jalvavel.Processes.Api.BackendApi;
+
+namespace Jalvavel.Processes.Base.BackendApi
+{
+    // The price enquiry suppliers call and the price enquiry export of the stock caller, moved here from its pieces .6 and
+    // .5 (out: most of their calls go to clients in no part) because 053's copy-price-enquiry and price-enquiry export
+    // dialogs (Stock/FormStockCopyPriceEnquiryDialogManager, FormStockPriceEnquiryExportManager) make them.
+    internal partial class BackendApiCallerStockMgr
+    {
+        /// <summary>
+        /// Get all suppliers for price enquiry
+        /// </summary>
+        /// <returns></returns>
+        public List<IPriceEnquirySupplierDto> GetAllSuppliersForPriceEnquiry(int companyId, int priceEnquiryId)
+        {
+            return Get(httpClient =>
+            {
+                try
+                {
+                    var api = new PriceEnquiryApiClient(httpClient);
+                    var result = api.GetAllSuppliersForPriceEnquiry(companyId, priceEnquiryId);
+
+                    // Any exception from the call is swallowed and turned into null, so callers
+                    // cannot tell a failed request from a missing result and must check for null.
+                    return result?.ToList<IPriceEnquirySupplierDto>();
+                }
+                catch
+                {
+                    return null;
+                }
+            });
+        }
+
+        /// <summary>
+        /// Returns null when LogIn fails or the service gives no file response. The returned stream
+        /// becomes the caller's to read and dispose.
+        /// </summary>
+        public Stream? ExportPriceEnquiryFile(int priceEnquiryId, int languageNumber)
+        {
+            Stream? result = null;
+
+            if (LogIn())
+            {
+                using (HttpClient httpClient = GetHttpClient())
+                {
+                    PriceEnquiryApiClient priceEnquiryApiClient = new(httpClient);
+                    FileResponse? fileResponse = priceEnquiryApiClient.ExportPriceEnquiryData(priceEnquiryId, languageNumber);
+                    // The stream is taken out before the HttpClient is disposed at the end of the
+                    // using block.
+                    result = fileResponse == null ? null : fileResponse.Stream;
+                }
+            }
+
+            return result;
+        }
+    }
+}
