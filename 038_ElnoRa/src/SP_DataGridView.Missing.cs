@@ -363,9 +363,14 @@ namespace ElnoRa
             throw new NotSupportedException("SP_DataGridView.auy: its body did not come with the commit");
         }
 
+        /// <summary>
+        /// Whether the grid lets rows be deleted, worked out again each time CanEditGrid changes:
+        /// only while the grid may be edited, and only when no function rights are set or they
+        /// grant delete (the rule asm and OnCurrentRowChanged apply).
+        /// </summary>
         private bool auz()
         {
-            throw new NotSupportedException("SP_DataGridView.auz: its body did not come with the commit");
+            return alz && (ams == null || ams.bDelete);
         }
 
         private void ava()

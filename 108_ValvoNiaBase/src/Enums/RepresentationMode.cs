@@ -33,6 +33,8 @@ namespace ValvoNia.Base.Enums
         // Other-version name that Jalvavel.Forms.Base's CompareGraphicsControl (112) falls back to when the company has no 2D options; no part gives its value: chosen.
         RECTANGLE = 18,
         // Other-version name that 116's STEP export hands the modeler's part preview (its 2D mode, unused for a 3D stream); no part gives its value: chosen.
-        Data = 19
+        Data = 19,
+        // Other-version member that 111's Representation2DOptionsControl offers beside Wireframe ("Texture avec section"); own value (chosen).
+        SectionTextures,
     }
 }

@@ -218,7 +218,7 @@ namespace ElnoRa.Data.Cad
             // chkComplexePart
             // 
             this.chkComplexePart.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
-            this.chkComplexePart.DataBindings.Add(new System.Windows.Forms.Binding("Checked", this.bsOptions, "IsComplexeClassificationProcess", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.chkComplexePart.DataBindings.Add(new System.Windows.Forms.Binding("Checked", this.bsOptions, "ComplexPartManagement", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this.chkComplexePart.Location = new System.Drawing.Point(219, 1150);
             this.chkComplexePart.Name = "chkComplexePart";
             this.chkComplexePart.Size = new System.Drawing.Size(100, 23);
@@ -237,8 +237,8 @@ namespace ElnoRa.Data.Cad
             // chkSawOnStdFlats
             // 
             this.chkSawOnStdFlats.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
-            this.chkSawOnStdFlats.DataBindings.Add(new System.Windows.Forms.Binding("Checked", this.bsOptions, "SawOnHSS", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
-            this.chkSawOnStdFlats.DataBindings.Add(new System.Windows.Forms.Binding("IsEnabled", this.bsOptions, "Analysis", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.chkSawOnStdFlats.DataBindings.Add(new System.Windows.Forms.Binding("Checked", this.bsOptions, "MacroSawProfileFlat", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.chkSawOnStdFlats.DataBindings.Add(new System.Windows.Forms.Binding("Enabled", this.bsOptions, "ContourAnalysis", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this.chkSawOnStdFlats.Location = new System.Drawing.Point(220, 475);
             this.chkSawOnStdFlats.Name = "chkSawOnStdFlats";
             this.chkSawOnStdFlats.Size = new System.Drawing.Size(100, 23);
@@ -261,8 +261,8 @@ namespace ElnoRa.Data.Cad
             // chkSawOnAngles
             // 
             this.chkSawOnAngles.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
-            this.chkSawOnAngles.DataBindings.Add(new System.Windows.Forms.Binding("Checked", this.bsOptions, "SawOnAngles", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
-            this.chkSawOnAngles.DataBindings.Add(new System.Windows.Forms.Binding("IsEnabled", this.bsOptions, "Analysis", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.chkSawOnAngles.DataBindings.Add(new System.Windows.Forms.Binding("Checked", this.bsOptions, "MacroSawProfileL", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.chkSawOnAngles.DataBindings.Add(new System.Windows.Forms.Binding("Enabled", this.bsOptions, "ContourAnalysis", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this.chkSawOnAngles.Location = new System.Drawing.Point(220, 446);
             this.chkSawOnAngles.Name = "chkSawOnAngles";
             this.chkSawOnAngles.Size = new System.Drawing.Size(100, 23);
@@ -281,8 +281,8 @@ namespace ElnoRa.Data.Cad
             // chkSawOnTube
             // 
             this.chkSawOnTube.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
-            this.chkSawOnTube.DataBindings.Add(new System.Windows.Forms.Binding("Checked", this.bsOptions, "SawOnTube", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
-            this.chkSawOnTube.DataBindings.Add(new System.Windows.Forms.Binding("IsEnabled", this.bsOptions, "Analysis", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.chkSawOnTube.DataBindings.Add(new System.Windows.Forms.Binding("Checked", this.bsOptions, "MacroSawProfileTube", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.chkSawOnTube.DataBindings.Add(new System.Windows.Forms.Binding("Enabled", this.bsOptions, "ContourAnalysis", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this.chkSawOnTube.Location = new System.Drawing.Point(220, 417);
             this.chkSawOnTube.Name = "chkSawOnTube";
             this.chkSawOnTube.Size = new System.Drawing.Size(100, 23);
@@ -301,8 +301,8 @@ namespace ElnoRa.Data.Cad
             // chkSawOnProfileU
             // 
             this.chkSawOnProfileU.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
-            this.chkSawOnProfileU.DataBindings.Add(new System.Windows.Forms.Binding("Checked", this.bsOptions, "SawOnProfileU", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
-            this.chkSawOnProfileU.DataBindings.Add(new System.Windows.Forms.Binding("IsEnabled", this.bsOptions, "Analysis", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.chkSawOnProfileU.DataBindings.Add(new System.Windows.Forms.Binding("Checked", this.bsOptions, "MacroSawProfileU", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.chkSawOnProfileU.DataBindings.Add(new System.Windows.Forms.Binding("Enabled", this.bsOptions, "ContourAnalysis", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this.chkSawOnProfileU.Location = new System.Drawing.Point(220, 388);
             this.chkSawOnProfileU.Name = "chkSawOnProfileU";
             this.chkSawOnProfileU.Size = new System.Drawing.Size(100, 23);
@@ -321,8 +321,8 @@ namespace ElnoRa.Data.Cad
             // chkSawOnProfileI
             // 
             this.chkSawOnProfileI.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
-            this.chkSawOnProfileI.DataBindings.Add(new System.Windows.Forms.Binding("Checked", this.bsOptions, "SawOnProfileI", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
-            this.chkSawOnProfileI.DataBindings.Add(new System.Windows.Forms.Binding("IsEnabled", this.bsOptions, "Analysis", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.chkSawOnProfileI.DataBindings.Add(new System.Windows.Forms.Binding("Checked", this.bsOptions, "MacroSawProfileI", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.chkSawOnProfileI.DataBindings.Add(new System.Windows.Forms.Binding("Enabled", this.bsOptions, "ContourAnalysis", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this.chkSawOnProfileI.Location = new System.Drawing.Point(220, 359);
             this.chkSawOnProfileI.Name = "chkSawOnProfileI";
             this.chkSawOnProfileI.Size = new System.Drawing.Size(100, 23);
@@ -351,7 +351,7 @@ namespace ElnoRa.Data.Cad
             // 
             this.chkLeadcutAnalysis.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
             this.chkLeadcutAnalysis.DataBindings.Add(new System.Windows.Forms.Binding("Checked", this.bsOptions, "LeadcutAnalysis", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
-            this.chkLeadcutAnalysis.DataBindings.Add(new System.Windows.Forms.Binding("IsEnabled", this.bsOptions, "Analysis", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.chkLeadcutAnalysis.DataBindings.Add(new System.Windows.Forms.Binding("Enabled", this.bsOptions, "ContourAnalysis", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this.chkLeadcutAnalysis.Location = new System.Drawing.Point(220, 831);
             this.chkLeadcutAnalysis.Name = "chkLeadcutAnalysis";
             this.chkLeadcutAnalysis.Size = new System.Drawing.Size(100, 23);
@@ -360,8 +360,8 @@ namespace ElnoRa.Data.Cad
             // 
             // cboMacroSawOneCut
             // 
-            this.cboMacroSawOneCut.DataBindings.Add(new System.Windows.Forms.Binding("SelectedValue", this.bsOptions, "OnePhaseCutMacroSaw", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
-            this.cboMacroSawOneCut.DataBindings.Add(new System.Windows.Forms.Binding("IsEnabled", this.bsOptions, "Analysis", true));
+            this.cboMacroSawOneCut.DataBindings.Add(new System.Windows.Forms.Binding("SelectedValue", this.bsOptions, "MacroSawOneCutTypeValue", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.cboMacroSawOneCut.DataBindings.Add(new System.Windows.Forms.Binding("Enabled", this.bsOptions, "ContourAnalysis", true));
             this.cboMacroSawOneCut.DataSource = this.bsMacroSawOneCut;
             this.cboMacroSawOneCut.DisplayMember = "Name";
             this.cboMacroSawOneCut.DrawMode = System.Windows.Forms.DrawMode.OwnerDrawFixed;
@@ -383,9 +383,9 @@ namespace ElnoRa.Data.Cad
             // tbxFaceAnalysis
             // 
             this.tbxFaceAnalysis.BackColor = System.Drawing.Color.Transparent;
-            this.tbxFaceAnalysis.DataBindings.Add(new System.Windows.Forms.Binding("IsReadOnly", this.bsOptions, "ReadOnlyContour", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
-            this.tbxFaceAnalysis.DataBindings.Add(new System.Windows.Forms.Binding("Value", this.bsOptions, "FaceAnalysis", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
-            this.tbxFaceAnalysis.DataBindings.Add(new System.Windows.Forms.Binding("IsEnabled", this.bsOptions, "Analysis", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.tbxFaceAnalysis.DataBindings.Add(new System.Windows.Forms.Binding("ReadOnly", this.bsOptions, "ReadOnlyContour", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.tbxFaceAnalysis.DataBindings.Add(new System.Windows.Forms.Binding("SP_Val", this.bsOptions, "FaceAnalysis", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.tbxFaceAnalysis.DataBindings.Add(new System.Windows.Forms.Binding("Enabled", this.bsOptions, "ContourAnalysis", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this.tbxFaceAnalysis.Location = new System.Drawing.Point(219, 892);
             this.tbxFaceAnalysis.Margin = new System.Windows.Forms.Padding(0);
             this.tbxFaceAnalysis.MaximumSize = new System.Drawing.Size(1000, 20);
@@ -409,9 +409,9 @@ namespace ElnoRa.Data.Cad
             // tbxLeadcutAngleMin
             // 
             this.tbxLeadcutAngleMin.BackColor = System.Drawing.Color.Transparent;
-            this.tbxLeadcutAngleMin.DataBindings.Add(new System.Windows.Forms.Binding("IsReadOnly", this.bsOptions, "ReadOnlyContour", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
-            this.tbxLeadcutAngleMin.DataBindings.Add(new System.Windows.Forms.Binding("Value", this.bsOptions, "LeadcutAngleMin", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
-            this.tbxLeadcutAngleMin.DataBindings.Add(new System.Windows.Forms.Binding("IsEnabled", this.bsOptions, "LeadcutAnalysis", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.tbxLeadcutAngleMin.DataBindings.Add(new System.Windows.Forms.Binding("ReadOnly", this.bsOptions, "ReadOnlyContour", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.tbxLeadcutAngleMin.DataBindings.Add(new System.Windows.Forms.Binding("SP_Val", this.bsOptions, "LeadcutAngleMin", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.tbxLeadcutAngleMin.DataBindings.Add(new System.Windows.Forms.Binding("Enabled", this.bsOptions, "LeadcutAnalysis", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this.tbxLeadcutAngleMin.Location = new System.Drawing.Point(220, 863);
             this.tbxLeadcutAngleMin.Margin = new System.Windows.Forms.Padding(0);
             this.tbxLeadcutAngleMin.MaximumSize = new System.Drawing.Size(1000, 20);
@@ -436,8 +436,8 @@ namespace ElnoRa.Data.Cad
             // 
             // cboCutRound
             // 
-            this.cboCutRound.DataBindings.Add(new System.Windows.Forms.Binding("SelectedValue", this.bsOptions, "CutRound", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
-            this.cboCutRound.DataBindings.Add(new System.Windows.Forms.Binding("IsEnabled", this.bsOptions, "LeadcutAnalysis", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.cboCutRound.DataBindings.Add(new System.Windows.Forms.Binding("SelectedValue", this.bsOptions, "CutRoundValue", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.cboCutRound.DataBindings.Add(new System.Windows.Forms.Binding("Enabled", this.bsOptions, "LeadcutAnalysis", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this.cboCutRound.DataSource = this.bsCutRound;
             this.cboCutRound.DisplayMember = "Name";
             this.cboCutRound.DrawMode = System.Windows.Forms.DrawMode.OwnerDrawFixed;
@@ -468,8 +468,8 @@ namespace ElnoRa.Data.Cad
             // tbxCutPriorityRatio
             // 
             this.tbxCutPriorityRatio.BackColor = System.Drawing.Color.Transparent;
-            this.tbxCutPriorityRatio.DataBindings.Add(new System.Windows.Forms.Binding("Value", this.bsOptions, "CutSubstitutionRatio", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
-            this.tbxCutPriorityRatio.DataBindings.Add(new System.Windows.Forms.Binding("IsEnabled", this.bsOptions, "IsOtherRect", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.tbxCutPriorityRatio.DataBindings.Add(new System.Windows.Forms.Binding("SP_Val", this.bsOptions, "CutPriorityRatio", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.tbxCutPriorityRatio.DataBindings.Add(new System.Windows.Forms.Binding("Enabled", this.bsOptions, "CutSubstitution", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this.tbxCutPriorityRatio.Location = new System.Drawing.Point(220, 717);
             this.tbxCutPriorityRatio.Margin = new System.Windows.Forms.Padding(0);
             this.tbxCutPriorityRatio.MaximumSize = new System.Drawing.Size(1000, 20);
@@ -495,8 +495,8 @@ namespace ElnoRa.Data.Cad
             // 
             // cboMacroCopingType
             // 
-            this.cboMacroCopingType.DataBindings.Add(new System.Windows.Forms.Binding("SelectedValue", this.bsOptions, "MacroCopingType", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
-            this.cboMacroCopingType.DataBindings.Add(new System.Windows.Forms.Binding("IsEnabled", this.bsOptions, "Analysis", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.cboMacroCopingType.DataBindings.Add(new System.Windows.Forms.Binding("SelectedValue", this.bsOptions, "MacroCopingTypeValue", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.cboMacroCopingType.DataBindings.Add(new System.Windows.Forms.Binding("Enabled", this.bsOptions, "ContourAnalysis", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this.cboMacroCopingType.DataSource = this.bsMacroCopingType;
             this.cboMacroCopingType.DisplayMember = "Name";
             this.cboMacroCopingType.DrawMode = System.Windows.Forms.DrawMode.OwnerDrawFixed;
@@ -527,7 +527,7 @@ namespace ElnoRa.Data.Cad
             // chkFlatStadAnalysis
             // 
             this.chkFlatStadAnalysis.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
-            this.chkFlatStadAnalysis.DataBindings.Add(new System.Windows.Forms.Binding("Checked", this.bsOptions, "FlatStadAnalysis", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.chkFlatStadAnalysis.DataBindings.Add(new System.Windows.Forms.Binding("Checked", this.bsOptions, "FlatStdAnalysis", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this.chkFlatStadAnalysis.Location = new System.Drawing.Point(219, 1121);
             this.chkFlatStadAnalysis.Name = "chkFlatStadAnalysis";
             this.chkFlatStadAnalysis.Size = new System.Drawing.Size(100, 23);
@@ -536,8 +536,8 @@ namespace ElnoRa.Data.Cad
             // 
             // cboLeadcut
             // 
-            this.cboLeadcut.DataBindings.Add(new System.Windows.Forms.Binding("SelectedValue", this.bsOptions, "Leadcut", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
-            this.cboLeadcut.DataBindings.Add(new System.Windows.Forms.Binding("IsEnabled", this.bsOptions, "LeadcutAnalysis", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.cboLeadcut.DataBindings.Add(new System.Windows.Forms.Binding("SelectedValue", this.bsOptions, "LeadcutValue", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.cboLeadcut.DataBindings.Add(new System.Windows.Forms.Binding("Enabled", this.bsOptions, "LeadcutAnalysis", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this.cboLeadcut.DataSource = this.bsLeadcut;
             this.cboLeadcut.DisplayMember = "Name";
             this.cboLeadcut.DrawMode = System.Windows.Forms.DrawMode.OwnerDrawFixed;
@@ -576,7 +576,7 @@ namespace ElnoRa.Data.Cad
             // 
             // cboCounterboreProcess
             // 
-            this.cboCounterboreProcess.DataBindings.Add(new System.Windows.Forms.Binding("SelectedValue", this.bsOptions, "CounterboreProcess", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.cboCounterboreProcess.DataBindings.Add(new System.Windows.Forms.Binding("SelectedValue", this.bsOptions, "CounterboreProcessValue", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this.cboCounterboreProcess.DataSource = this.bsCounterboreProcess;
             this.cboCounterboreProcess.DisplayMember = "Name";
             this.cboCounterboreProcess.DrawMode = System.Windows.Forms.DrawMode.OwnerDrawFixed;
@@ -598,9 +598,9 @@ namespace ElnoRa.Data.Cad
             // tbxUnpolygonizeCurvePrecision
             // 
             this.tbxUnpolygonizeCurvePrecision.BackColor = System.Drawing.Color.Transparent;
-            this.tbxUnpolygonizeCurvePrecision.DataBindings.Add(new System.Windows.Forms.Binding("IsReadOnly", this.bsOptions, "ReadOnlyContour", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
-            this.tbxUnpolygonizeCurvePrecision.DataBindings.Add(new System.Windows.Forms.Binding("Value", this.bsOptions, "UnpolygonizePrecision", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
-            this.tbxUnpolygonizeCurvePrecision.DataBindings.Add(new System.Windows.Forms.Binding("IsEnabled", this.bsOptions, "Unpolygonize", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.tbxUnpolygonizeCurvePrecision.DataBindings.Add(new System.Windows.Forms.Binding("ReadOnly", this.bsOptions, "ReadOnlyContour", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.tbxUnpolygonizeCurvePrecision.DataBindings.Add(new System.Windows.Forms.Binding("SP_Val", this.bsOptions, "UnpolygonizeCurvePrecision", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.tbxUnpolygonizeCurvePrecision.DataBindings.Add(new System.Windows.Forms.Binding("Enabled", this.bsOptions, "Unpolygonize", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this.tbxUnpolygonizeCurvePrecision.Location = new System.Drawing.Point(219, 1066);
             this.tbxUnpolygonizeCurvePrecision.Margin = new System.Windows.Forms.Padding(0);
             this.tbxUnpolygonizeCurvePrecision.MaximumSize = new System.Drawing.Size(1000, 20);
@@ -615,9 +615,9 @@ namespace ElnoRa.Data.Cad
             // tbxUnpolygonizeArcChordal
             // 
             this.tbxUnpolygonizeArcChordal.BackColor = System.Drawing.Color.Transparent;
-            this.tbxUnpolygonizeArcChordal.DataBindings.Add(new System.Windows.Forms.Binding("IsReadOnly", this.bsOptions, "ReadOnlyContour", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
-            this.tbxUnpolygonizeArcChordal.DataBindings.Add(new System.Windows.Forms.Binding("Value", this.bsOptions, "UnpolygonizeArcChordal", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
-            this.tbxUnpolygonizeArcChordal.DataBindings.Add(new System.Windows.Forms.Binding("IsEnabled", this.bsOptions, "Unpolygonize", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.tbxUnpolygonizeArcChordal.DataBindings.Add(new System.Windows.Forms.Binding("ReadOnly", this.bsOptions, "ReadOnlyContour", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.tbxUnpolygonizeArcChordal.DataBindings.Add(new System.Windows.Forms.Binding("SP_Val", this.bsOptions, "UnpolygonizeArcChordal", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.tbxUnpolygonizeArcChordal.DataBindings.Add(new System.Windows.Forms.Binding("Enabled", this.bsOptions, "Unpolygonize", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this.tbxUnpolygonizeArcChordal.Location = new System.Drawing.Point(219, 1037);
             this.tbxUnpolygonizeArcChordal.Margin = new System.Windows.Forms.Padding(0);
             this.tbxUnpolygonizeArcChordal.MaximumSize = new System.Drawing.Size(1000, 20);
@@ -678,9 +678,9 @@ namespace ElnoRa.Data.Cad
             // tbxCuttingMinLength
             // 
             this.tbxCuttingMinLength.BackColor = System.Drawing.Color.Transparent;
-            this.tbxCuttingMinLength.DataBindings.Add(new System.Windows.Forms.Binding("IsReadOnly", this.bsOptions, "ReadOnlyContour", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
-            this.tbxCuttingMinLength.DataBindings.Add(new System.Windows.Forms.Binding("Value", this.bsOptions, "CuttingMinLength", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
-            this.tbxCuttingMinLength.DataBindings.Add(new System.Windows.Forms.Binding("IsEnabled", this.bsOptions, "ConvertHolesCutting", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.tbxCuttingMinLength.DataBindings.Add(new System.Windows.Forms.Binding("ReadOnly", this.bsOptions, "ReadOnlyContour", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.tbxCuttingMinLength.DataBindings.Add(new System.Windows.Forms.Binding("SP_Val", this.bsOptions, "CuttingMinLength", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.tbxCuttingMinLength.DataBindings.Add(new System.Windows.Forms.Binding("Enabled", this.bsOptions, "ConvertHolesCutting", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this.tbxCuttingMinLength.Location = new System.Drawing.Point(219, 979);
             this.tbxCuttingMinLength.Margin = new System.Windows.Forms.Padding(0);
             this.tbxCuttingMinLength.MaximumSize = new System.Drawing.Size(1000, 20);
@@ -694,8 +694,8 @@ namespace ElnoRa.Data.Cad
             // 
             // cboCutPriority
             // 
-            this.cboCutPriority.DataBindings.Add(new System.Windows.Forms.Binding("SelectedValue", this.bsOptions, "CutSubstitutionPriority", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
-            this.cboCutPriority.DataBindings.Add(new System.Windows.Forms.Binding("IsEnabled", this.bsOptions, "IsOtherRect", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.cboCutPriority.DataBindings.Add(new System.Windows.Forms.Binding("SelectedValue", this.bsOptions, "CutPriorityValue", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.cboCutPriority.DataBindings.Add(new System.Windows.Forms.Binding("Enabled", this.bsOptions, "CutSubstitution", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this.cboCutPriority.DataSource = this.bsCutSubstitutionPriority;
             this.cboCutPriority.DisplayMember = "Name";
             this.cboCutPriority.DrawMode = System.Windows.Forms.DrawMode.OwnerDrawFixed;
@@ -717,9 +717,9 @@ namespace ElnoRa.Data.Cad
             // tbxCuttingMinDiameter
             // 
             this.tbxCuttingMinDiameter.BackColor = System.Drawing.Color.Transparent;
-            this.tbxCuttingMinDiameter.DataBindings.Add(new System.Windows.Forms.Binding("IsReadOnly", this.bsOptions, "ReadOnlyContour", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
-            this.tbxCuttingMinDiameter.DataBindings.Add(new System.Windows.Forms.Binding("Value", this.bsOptions, "CuttingMinDiameter", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
-            this.tbxCuttingMinDiameter.DataBindings.Add(new System.Windows.Forms.Binding("IsEnabled", this.bsOptions, "ConvertHolesCutting", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.tbxCuttingMinDiameter.DataBindings.Add(new System.Windows.Forms.Binding("ReadOnly", this.bsOptions, "ReadOnlyContour", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.tbxCuttingMinDiameter.DataBindings.Add(new System.Windows.Forms.Binding("SP_Val", this.bsOptions, "CuttingMinDiameter", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.tbxCuttingMinDiameter.DataBindings.Add(new System.Windows.Forms.Binding("Enabled", this.bsOptions, "ConvertHolesCutting", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this.tbxCuttingMinDiameter.Location = new System.Drawing.Point(219, 950);
             this.tbxCuttingMinDiameter.Margin = new System.Windows.Forms.Padding(0);
             this.tbxCuttingMinDiameter.MaximumSize = new System.Drawing.Size(1000, 20);
@@ -771,9 +771,9 @@ namespace ElnoRa.Data.Cad
             // tbxLeadcutPrecision
             // 
             this.tbxLeadcutPrecision.BackColor = System.Drawing.Color.Transparent;
-            this.tbxLeadcutPrecision.DataBindings.Add(new System.Windows.Forms.Binding("IsReadOnly", this.bsOptions, "ReadOnlyContour", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
-            this.tbxLeadcutPrecision.DataBindings.Add(new System.Windows.Forms.Binding("Value", this.bsOptions, "LeadcutPrecision", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
-            this.tbxLeadcutPrecision.DataBindings.Add(new System.Windows.Forms.Binding("IsEnabled", this.bsOptions, "LeadcutAnalysis", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.tbxLeadcutPrecision.DataBindings.Add(new System.Windows.Forms.Binding("ReadOnly", this.bsOptions, "ReadOnlyContour", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.tbxLeadcutPrecision.DataBindings.Add(new System.Windows.Forms.Binding("SP_Val", this.bsOptions, "LeadcutPrecision", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.tbxLeadcutPrecision.DataBindings.Add(new System.Windows.Forms.Binding("Enabled", this.bsOptions, "LeadcutAnalysis", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this.tbxLeadcutPrecision.Location = new System.Drawing.Point(220, 805);
             this.tbxLeadcutPrecision.Margin = new System.Windows.Forms.Padding(0);
             this.tbxLeadcutPrecision.MaximumSize = new System.Drawing.Size(1000, 20);
@@ -796,8 +796,8 @@ namespace ElnoRa.Data.Cad
             // 
             // cboMacroCoping
             // 
-            this.cboMacroCoping.DataBindings.Add(new System.Windows.Forms.Binding("SelectedValue", this.bsOptions, "MacroCopingRadius", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
-            this.cboMacroCoping.DataBindings.Add(new System.Windows.Forms.Binding("IsEnabled", this.bsOptions, "Analysis", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.cboMacroCoping.DataBindings.Add(new System.Windows.Forms.Binding("SelectedValue", this.bsOptions, "MacroCopingValue", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.cboMacroCoping.DataBindings.Add(new System.Windows.Forms.Binding("Enabled", this.bsOptions, "ContourAnalysis", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this.cboMacroCoping.DataSource = this.bsMacroCopingRadius;
             this.cboMacroCoping.DisplayMember = "Name";
             this.cboMacroCoping.DrawMode = System.Windows.Forms.DrawMode.OwnerDrawFixed;
@@ -819,9 +819,9 @@ namespace ElnoRa.Data.Cad
             // tbxMacroCopingRadius
             // 
             this.tbxMacroCopingRadius.BackColor = System.Drawing.Color.Transparent;
-            this.tbxMacroCopingRadius.DataBindings.Add(new System.Windows.Forms.Binding("IsReadOnly", this.bsOptions, "ReadOnlyContour", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
-            this.tbxMacroCopingRadius.DataBindings.Add(new System.Windows.Forms.Binding("Value", this.bsOptions, "MacroCopingRadius", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
-            this.tbxMacroCopingRadius.DataBindings.Add(new System.Windows.Forms.Binding("IsEnabled", this.bsOptions, "MacroCopingType", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.tbxMacroCopingRadius.DataBindings.Add(new System.Windows.Forms.Binding("ReadOnly", this.bsOptions, "ReadOnlyContour", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.tbxMacroCopingRadius.DataBindings.Add(new System.Windows.Forms.Binding("SP_Val", this.bsOptions, "MacroCopingRadius", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.tbxMacroCopingRadius.DataBindings.Add(new System.Windows.Forms.Binding("Enabled", this.bsOptions, "MacroCopingEnabled", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this.tbxMacroCopingRadius.Location = new System.Drawing.Point(220, 188);
             this.tbxMacroCopingRadius.Margin = new System.Windows.Forms.Padding(0);
             this.tbxMacroCopingRadius.MaximumSize = new System.Drawing.Size(1000, 20);
@@ -854,8 +854,8 @@ namespace ElnoRa.Data.Cad
             // chkCutSubstitution
             // 
             this.chkCutSubstitution.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
-            this.chkCutSubstitution.DataBindings.Add(new System.Windows.Forms.Binding("Checked", this.bsOptions, "SubstitutionParameterOnCut", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
-            this.chkCutSubstitution.DataBindings.Add(new System.Windows.Forms.Binding("IsEnabled", this.bsOptions, "Analysis", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.chkCutSubstitution.DataBindings.Add(new System.Windows.Forms.Binding("Checked", this.bsOptions, "CutSubstitution", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.chkCutSubstitution.DataBindings.Add(new System.Windows.Forms.Binding("Enabled", this.bsOptions, "ContourAnalysis", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this.chkCutSubstitution.Location = new System.Drawing.Point(220, 657);
             this.chkCutSubstitution.Name = "chkCutSubstitution";
             this.chkCutSubstitution.Size = new System.Drawing.Size(100, 23);
@@ -883,8 +883,8 @@ namespace ElnoRa.Data.Cad
             // tbxAngleMax
             // 
             this.tbxAngleMax.BackColor = System.Drawing.Color.Transparent;
-            this.tbxAngleMax.DataBindings.Add(new System.Windows.Forms.Binding("Value", this.bsOptions, "AngleMax", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
-            this.tbxAngleMax.DataBindings.Add(new System.Windows.Forms.Binding("IsEnabled", this.bsOptions, "IsOtherRect", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.tbxAngleMax.DataBindings.Add(new System.Windows.Forms.Binding("SP_Val", this.bsOptions, "CutAngleMax", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.tbxAngleMax.DataBindings.Add(new System.Windows.Forms.Binding("Enabled", this.bsOptions, "CutAnalysis", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this.tbxAngleMax.Location = new System.Drawing.Point(220, 631);
             this.tbxAngleMax.Margin = new System.Windows.Forms.Padding(0);
             this.tbxAngleMax.MaximumSize = new System.Drawing.Size(1000, 20);
@@ -901,8 +901,8 @@ namespace ElnoRa.Data.Cad
             // tbxAngleMin
             // 
             this.tbxAngleMin.BackColor = System.Drawing.Color.Transparent;
-            this.tbxAngleMin.DataBindings.Add(new System.Windows.Forms.Binding("Value", this.bsOptions, "AngleMin", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
-            this.tbxAngleMin.DataBindings.Add(new System.Windows.Forms.Binding("IsEnabled", this.bsOptions, "IsOtherRect", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.tbxAngleMin.DataBindings.Add(new System.Windows.Forms.Binding("SP_Val", this.bsOptions, "CutAngleMin", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.tbxAngleMin.DataBindings.Add(new System.Windows.Forms.Binding("Enabled", this.bsOptions, "CutAnalysis", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this.tbxAngleMin.Location = new System.Drawing.Point(220, 602);
             this.tbxAngleMin.Margin = new System.Windows.Forms.Padding(0);
             this.tbxAngleMin.MaximumSize = new System.Drawing.Size(1000, 20);
@@ -938,7 +938,7 @@ namespace ElnoRa.Data.Cad
             // 
             this.chkCutAnalysis.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
             this.chkCutAnalysis.DataBindings.Add(new System.Windows.Forms.Binding("Checked", this.bsOptions, "CutAnalysis", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
-            this.chkCutAnalysis.DataBindings.Add(new System.Windows.Forms.Binding("IsEnabled", this.bsOptions, "Analysis", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.chkCutAnalysis.DataBindings.Add(new System.Windows.Forms.Binding("Enabled", this.bsOptions, "ContourAnalysis", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this.chkCutAnalysis.Location = new System.Drawing.Point(220, 570);
             this.chkCutAnalysis.Name = "chkCutAnalysis";
             this.chkCutAnalysis.Size = new System.Drawing.Size(100, 23);
@@ -958,7 +958,7 @@ namespace ElnoRa.Data.Cad
             // 
             this.chkMacroHaunch.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
             this.chkMacroHaunch.DataBindings.Add(new System.Windows.Forms.Binding("Checked", this.bsOptions, "MacroHaunch", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
-            this.chkMacroHaunch.DataBindings.Add(new System.Windows.Forms.Binding("IsEnabled", this.bsOptions, "Analysis", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.chkMacroHaunch.DataBindings.Add(new System.Windows.Forms.Binding("Enabled", this.bsOptions, "ContourAnalysis", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this.chkMacroHaunch.Location = new System.Drawing.Point(220, 504);
             this.chkMacroHaunch.Name = "chkMacroHaunch";
             this.chkMacroHaunch.Size = new System.Drawing.Size(100, 23);
@@ -977,8 +977,8 @@ namespace ElnoRa.Data.Cad
             // tbxMacroSawAngleMax
             // 
             this.tbxMacroSawAngleMax.BackColor = System.Drawing.Color.Transparent;
-            this.tbxMacroSawAngleMax.DataBindings.Add(new System.Windows.Forms.Binding("Value", this.bsOptions, "CutAngleMacroSaw", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
-            this.tbxMacroSawAngleMax.DataBindings.Add(new System.Windows.Forms.Binding("IsEnabled", this.bsOptions, "SawMachine", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.tbxMacroSawAngleMax.DataBindings.Add(new System.Windows.Forms.Binding("SP_Val", this.bsOptions, "MacroSawAngleMax", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.tbxMacroSawAngleMax.DataBindings.Add(new System.Windows.Forms.Binding("Enabled", this.bsOptions, "MacroSawMachine", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this.tbxMacroSawAngleMax.Location = new System.Drawing.Point(220, 304);
             this.tbxMacroSawAngleMax.Margin = new System.Windows.Forms.Padding(0);
             this.tbxMacroSawAngleMax.MaximumSize = new System.Drawing.Size(1000, 20);
@@ -1013,8 +1013,8 @@ namespace ElnoRa.Data.Cad
             // chkMacroSawMachine
             // 
             this.chkMacroSawMachine.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
-            this.chkMacroSawMachine.DataBindings.Add(new System.Windows.Forms.Binding("Checked", this.bsOptions, "SawMachine", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
-            this.chkMacroSawMachine.DataBindings.Add(new System.Windows.Forms.Binding("IsEnabled", this.bsOptions, "Analysis", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.chkMacroSawMachine.DataBindings.Add(new System.Windows.Forms.Binding("Checked", this.bsOptions, "MacroSawMachine", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.chkMacroSawMachine.DataBindings.Add(new System.Windows.Forms.Binding("Enabled", this.bsOptions, "ContourAnalysis", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this.chkMacroSawMachine.Location = new System.Drawing.Point(220, 272);
             this.chkMacroSawMachine.Name = "chkMacroSawMachine";
             this.chkMacroSawMachine.Size = new System.Drawing.Size(100, 23);
@@ -1033,8 +1033,8 @@ namespace ElnoRa.Data.Cad
             // tbxMacroNotchAngleMax
             // 
             this.tbxMacroNotchAngleMax.BackColor = System.Drawing.Color.Transparent;
-            this.tbxMacroNotchAngleMax.DataBindings.Add(new System.Windows.Forms.Binding("Value", this.bsOptions, "MacroNotchAngleMax", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
-            this.tbxMacroNotchAngleMax.DataBindings.Add(new System.Windows.Forms.Binding("IsEnabled", this.bsOptions, "Analysis", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.tbxMacroNotchAngleMax.DataBindings.Add(new System.Windows.Forms.Binding("SP_Val", this.bsOptions, "MacroNotchAngleMax", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.tbxMacroNotchAngleMax.DataBindings.Add(new System.Windows.Forms.Binding("Enabled", this.bsOptions, "ContourAnalysis", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this.tbxMacroNotchAngleMax.Location = new System.Drawing.Point(220, 243);
             this.tbxMacroNotchAngleMax.Margin = new System.Windows.Forms.Padding(0);
             this.tbxMacroNotchAngleMax.MaximumSize = new System.Drawing.Size(1000, 20);
@@ -1060,9 +1060,9 @@ namespace ElnoRa.Data.Cad
             // tbxMacroMillingMaxLength
             // 
             this.tbxMacroMillingMaxLength.BackColor = System.Drawing.Color.Transparent;
-            this.tbxMacroMillingMaxLength.DataBindings.Add(new System.Windows.Forms.Binding("IsReadOnly", this.bsOptions, "ReadOnlyContour", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
-            this.tbxMacroMillingMaxLength.DataBindings.Add(new System.Windows.Forms.Binding("Value", this.bsOptions, "MacroMillingMaxLength", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
-            this.tbxMacroMillingMaxLength.DataBindings.Add(new System.Windows.Forms.Binding("IsEnabled", this.bsOptions, "Analysis", true));
+            this.tbxMacroMillingMaxLength.DataBindings.Add(new System.Windows.Forms.Binding("ReadOnly", this.bsOptions, "ReadOnlyContour", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.tbxMacroMillingMaxLength.DataBindings.Add(new System.Windows.Forms.Binding("SP_Val", this.bsOptions, "MacroMillingMaxLength", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.tbxMacroMillingMaxLength.DataBindings.Add(new System.Windows.Forms.Binding("Enabled", this.bsOptions, "ContourAnalysis", true));
             this.tbxMacroMillingMaxLength.Location = new System.Drawing.Point(220, 217);
             this.tbxMacroMillingMaxLength.Margin = new System.Windows.Forms.Padding(0);
             this.tbxMacroMillingMaxLength.MaximumSize = new System.Drawing.Size(1000, 20);
@@ -1086,8 +1086,8 @@ namespace ElnoRa.Data.Cad
             // tbxMacroAngle
             // 
             this.tbxMacroAngle.BackColor = System.Drawing.Color.Transparent;
-            this.tbxMacroAngle.DataBindings.Add(new System.Windows.Forms.Binding("Value", this.bsOptions, "CutMacroRadiusCoping", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
-            this.tbxMacroAngle.DataBindings.Add(new System.Windows.Forms.Binding("IsEnabled", this.bsOptions, "Analysis", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.tbxMacroAngle.DataBindings.Add(new System.Windows.Forms.Binding("SP_Val", this.bsOptions, "MacroAngle", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.tbxMacroAngle.DataBindings.Add(new System.Windows.Forms.Binding("Enabled", this.bsOptions, "ContourAnalysis", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this.tbxMacroAngle.Location = new System.Drawing.Point(220, 101);
             this.tbxMacroAngle.Margin = new System.Windows.Forms.Padding(0);
             this.tbxMacroAngle.MaximumSize = new System.Drawing.Size(1000, 20);
@@ -1113,9 +1113,9 @@ namespace ElnoRa.Data.Cad
             // tbxMacroPrecision
             // 
             this.tbxMacroPrecision.BackColor = System.Drawing.Color.Transparent;
-            this.tbxMacroPrecision.DataBindings.Add(new System.Windows.Forms.Binding("IsReadOnly", this.bsOptions, "ReadOnlyContour", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
-            this.tbxMacroPrecision.DataBindings.Add(new System.Windows.Forms.Binding("Value", this.bsOptions, "MacroPrecision", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
-            this.tbxMacroPrecision.DataBindings.Add(new System.Windows.Forms.Binding("IsEnabled", this.bsOptions, "Analysis", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.tbxMacroPrecision.DataBindings.Add(new System.Windows.Forms.Binding("ReadOnly", this.bsOptions, "ReadOnlyContour", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.tbxMacroPrecision.DataBindings.Add(new System.Windows.Forms.Binding("SP_Val", this.bsOptions, "MacroPrecision", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.tbxMacroPrecision.DataBindings.Add(new System.Windows.Forms.Binding("Enabled", this.bsOptions, "ContourAnalysis", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this.tbxMacroPrecision.Location = new System.Drawing.Point(220, 72);
             this.tbxMacroPrecision.Margin = new System.Windows.Forms.Padding(0);
             this.tbxMacroPrecision.MaximumSize = new System.Drawing.Size(1000, 20);
@@ -1140,7 +1140,7 @@ namespace ElnoRa.Data.Cad
             // 
             this.chkMacroAnalysis.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
             this.chkMacroAnalysis.DataBindings.Add(new System.Windows.Forms.Binding("Checked", this.bsOptions, "MacroAnalysis", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
-            this.chkMacroAnalysis.DataBindings.Add(new System.Windows.Forms.Binding("IsEnabled", this.bsOptions, "Analysis", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.chkMacroAnalysis.DataBindings.Add(new System.Windows.Forms.Binding("Enabled", this.bsOptions, "ContourAnalysis", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this.chkMacroAnalysis.Location = new System.Drawing.Point(220, 40);
             this.chkMacroAnalysis.Name = "chkMacroAnalysis";
             this.chkMacroAnalysis.Size = new System.Drawing.Size(100, 23);
@@ -1159,7 +1159,7 @@ namespace ElnoRa.Data.Cad
             // chkContourAnalysis
             // 
             this.chkContourAnalysis.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
-            this.chkContourAnalysis.DataBindings.Add(new System.Windows.Forms.Binding("Checked", this.bsOptions, "Analysis", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.chkContourAnalysis.DataBindings.Add(new System.Windows.Forms.Binding("Checked", this.bsOptions, "ContourAnalysis", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this.chkContourAnalysis.Location = new System.Drawing.Point(220, 11);
             this.chkContourAnalysis.Name = "chkContourAnalysis";
             this.chkContourAnalysis.Size = new System.Drawing.Size(100, 23);
@@ -1179,7 +1179,7 @@ namespace ElnoRa.Data.Cad
             // 
             this.cbMacroMCut.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
             this.cbMacroMCut.DataBindings.Add(new System.Windows.Forms.Binding("Checked", this.bsOptions, "MacroMCut", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
-            this.cbMacroMCut.DataBindings.Add(new System.Windows.Forms.Binding("IsEnabled", this.bsOptions, "Analysis", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.cbMacroMCut.DataBindings.Add(new System.Windows.Forms.Binding("Enabled", this.bsOptions, "ContourAnalysis", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this.cbMacroMCut.Location = new System.Drawing.Point(220, 533);
             this.cbMacroMCut.Name = "cbMacroMCut";
             this.cbMacroMCut.Size = new System.Drawing.Size(100, 23);

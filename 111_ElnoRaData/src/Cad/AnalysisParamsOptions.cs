@@ -119,6 +119,17 @@ namespace ElnoRa.Data.Cad
 			}
 		}
 
+		/// <summary>
+		/// The analysis panel's measure boxes are read-only while contour analysis is off.
+		/// </summary>
+		public bool ReadOnlyContour
+		{
+			get
+			{
+				return !ContourAnalysis;
+			}
+		}
+
 		public bool MacroAnalysis
 		{
 			get

@@ -157,7 +157,7 @@ namespace ElnoRa.Data.Cad {
 			// 
 			// bindingSource1
 			// 
-			this.bindingSource1.DataSource = typeof(ElnoRa.Graphics.Options.Representation2DOptions);
+			this.bindingSource1.DataSource = typeof(ValvoNia.Cad.Graphics.Options.Representation2DOptions);
 			// 
 			// lblViewGap
 			// 
@@ -171,7 +171,7 @@ namespace ElnoRa.Data.Cad {
 			// unitTextBoxX1
 			// 
 			this.unitTextBoxX1.BackColor = System.Drawing.Color.Transparent;
-			this.unitTextBoxX1.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.bindingSource1, "AutomaticViewGap", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+			this.unitTextBoxX1.DataBindings.Add(new System.Windows.Forms.Binding("SP_Val", this.bindingSource1, "FaceGap", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
 			this.unitTextBoxX1.Location = new System.Drawing.Point(200, 99);
 			this.unitTextBoxX1.Margin = new System.Windows.Forms.Padding(0);
 			this.unitTextBoxX1.MaximumSize = new System.Drawing.Size(1000, 20);

@@ -6,11 +6,12 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using ElnoRa.Data.Properties;
-using ElnoRa.Graphics.Options;
+using Representation2DOptions = ValvoNia.Cad.Graphics.Options.Representation2DOptions;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using ValvoNia.Cad.Cam3D;
 using ValvoNia.UI;
+using Traduction = ValvoNia.Base.Traduction;
 
 #endregion
 
@@ -54,11 +55,11 @@ namespace ElnoRa.Data.Cad
 			InitializeComponent();
 			// Defaults to wireframe options so the grid and bindings have a source before
 			// PreviewOptions is set.
-			pPreviewOptions = new Representation2DOptions(RepresentationMode.WireFrame);
+			pPreviewOptions = new Representation2DOptions(RepresentationMode.Wireframe);
 			data_typeList = new List<RepresentationModeBindingSource>();
 			// These entries fill the mode combo column. Their Mode values must cover every mode a
 			// profile can hold.
-			data_typeList.Add(new RepresentationModeBindingSource(RepresentationMode.WireFrame, Traduction.TradWord("Filaire")));
+			data_typeList.Add(new RepresentationModeBindingSource(RepresentationMode.Wireframe, Traduction.TradWord("Filaire")));
 			data_typeList.Add(new RepresentationModeBindingSource(RepresentationMode.SectionTextures, Traduction.TradWord("Texture avec section")));
 			bindingSource1.DataSource = pPreviewOptions;
 			unitTextBoxX1.SP_Unite = Param.Unite;
@@ -80,8 +81,8 @@ namespace ElnoRa.Data.Cad
 
 			var dataGridViewComboBoxColumn = new DataGridViewComboBoxColumn();
 			dataGridViewComboBoxColumn.DataSource = data_typeList;
-			dataGridViewComboBoxColumn.ValueMember = "Mode";
-			dataGridViewComboBoxColumn.DisplayMember = "Text";
+			dataGridViewComboBoxColumn.ValueMember = "Id";
+			dataGridViewComboBoxColumn.DisplayMember = "Lib";
 			dataGridViewComboBoxColumn.HeaderText = Traduction.TradWord("RepresentationMode");
 			dataGridViewComboBoxColumn.DataPropertyName = "RepresentationMode";
 			dataGridViewX1.Columns.Add(dataGridViewComboBoxColumn);
@@ -97,9 +98,9 @@ namespace ElnoRa.Data.Cad
 				checkBoxColumn.Name = partPlane.ToString();
 				checkBoxColumn.Width = 60;
 
-				// Right and Bottom columns stay hidden unless section columns are shown. InitGrid
+				// The two section columns (FrontSection, BackSection) stay hidden unless section columns are shown. InitGrid
 				// writes false into them in that case.
-				if ((partPlane == PartPlane.Right || partPlane == PartPlane.Bottom) && !ShowSectionsColumns)
+				if ((partPlane == PartPlane.FrontSection || partPlane == PartPlane.BackSection) && !ShowSectionsColumns)
 					checkBoxColumn.Visible = false;
 
 				dataGridViewX1.Columns.Add(checkBoxColumn);
@@ -124,15 +125,15 @@ namespace ElnoRa.Data.Cad
 						mPFO.PropertyChanged += PropertyChangedOnTrigger;
 						var veryfingChar = GetSectionType(mPFO.ProfileType);
 
-						// Forced to false when section columns are off, matching the hidden Right
-						// and Bottom columns.
-						var t = ShowSectionsColumns && mPFO.FaceVisibility.VisibleFaces[PartPlane.Right];
-						var b = ShowSectionsColumns && mPFO.FaceVisibility.VisibleFaces[PartPlane.Bottom];
+						// Forced to false when section columns are off, matching the hidden section
+						// columns.
+						var t = ShowSectionsColumns && mPFO.FaceVisibility.VisibleFaces[PartPlane.FrontSection];
+						var b = ShowSectionsColumns && mPFO.FaceVisibility.VisibleFaces[PartPlane.BackSection];
 
-						dataGridViewX1.Rows.Add(veryfingChar, mPFO.RepresentationMode, mPFO.FaceVisibility.VisibleFaces[PartPlane.Left],
-							mPFO.FaceVisibility.VisibleFaces[PartPlane.Front],
-							mPFO.FaceVisibility.VisibleFaces[PartPlane.Rear],
-							mPFO.FaceVisibility.VisibleFaces[PartPlane.Top],
+						dataGridViewX1.Rows.Add(veryfingChar, mPFO.RepresentationMode, mPFO.FaceVisibility.VisibleFaces[PartPlane.FrontWeb],
+							mPFO.FaceVisibility.VisibleFaces[PartPlane.BackWeb],
+							mPFO.FaceVisibility.VisibleFaces[PartPlane.TopFlange],
+							mPFO.FaceVisibility.VisibleFaces[PartPlane.BottomFlange],
 							t,
 							b);
 
@@ -207,7 +208,7 @@ namespace ElnoRa.Data.Cad
 			var i = dataGridViewX1.CurrentCell.RowIndex;
 
 			RepresentationMode mode;
-			// Column 1 holds the mode, because ValueMember "Mode" stores the enum value rather
+			// Column 1 holds the mode, because ValueMember "Id" stores the enum value rather
 			// than the display text.
 			Enum.TryParse(dataGridViewX1[1, i].Value.ToString(), out mode);
 			PreviewOptions.RepresentationProfiles[i].RepresentationMode = mode;
@@ -228,41 +229,17 @@ namespace ElnoRa.Data.Cad
 		}
 
 		/// <summary>
-		/// Gives each section type a one-letter code for column 0. Types not listed give a space.
+		/// Gives each section type the letter of its profile category, which column 0 draws as
+		/// the category's image.
 		/// </summary>
 		private char GetSectionType(SectionType pType)
 		{
-			char verifyingSectionCharacter = ' ';
-			switch (pType)
-			{
-				case SectionType.AdditionalView:
-					verifyingSectionCharacter = 'E';
-					break;
-				case SectionType.ClosingSectionView:
-					verifyingSectionCharacter = 'Z';
-					break;
-				case SectionType.DetailView:
-					verifyingSectionCharacter = 'D';
-					break;
-				case SectionType.InitialSectionView:
-					verifyingSectionCharacter = 'C';
-					break;
-				case SectionType.PositionedView:
-					verifyingSectionCharacter = 'T';
-					break;
-				case SectionType.SectionView:
-					verifyingSectionCharacter = 'Y';
-					break;
-				case SectionType.View:
-					verifyingSectionCharacter = 'R';
-					break;
-			}
-			return verifyingSectionCharacter;
+			return (char)ValvoNia.Cad.Cam.CamConverter.GetProfileCategory(pType);
 		}
 
 		private void buttonWireFrameConfig_Click(object sender, EventArgs e)
 		{
-			ChangeAllDisplayModes(RepresentationMode.WireFrame);
+			ChangeAllDisplayModes(RepresentationMode.Wireframe);
 		}
 
 		private void buttonHideAllSection_Click(object sender, EventArgs e)
@@ -272,32 +249,32 @@ namespace ElnoRa.Data.Cad
 
 		private void buttonShowRightSide_Click(object sender, EventArgs e)
 		{
-			ChangeAllProfileVisibility(PartPlane.Left);
+			ChangeAllProfileVisibility(PartPlane.FrontWeb);
 		}
 
 		private void BotomButton_Click(object sender, EventArgs e)
 		{
-			ChangeAllProfileVisibility(PartPlane.Front);
+			ChangeAllProfileVisibility(PartPlane.BackWeb);
 		}
 
 		private void TopButton_Click(object sender, EventArgs e)
 		{
-			ChangeAllProfileVisibility(PartPlane.Right);
+			ChangeAllProfileVisibility(PartPlane.FrontSection);
 		}
 
 		private void LeftButton_Click(object sender, EventArgs e)
 		{
-			ChangeAllProfileVisibility(PartPlane.Rear);
+			ChangeAllProfileVisibility(PartPlane.TopFlange);
 		}
 
 		private void FrontButton_Click(object sender, EventArgs e)
 		{
-			ChangeAllProfileVisibility(PartPlane.Top);
+			ChangeAllProfileVisibility(PartPlane.BottomFlange);
 		}
 
 		private void buttonBack_Click(object sender, EventArgs e)
 		{
-			ChangeAllProfileVisibility(PartPlane.Bottom);
+			ChangeAllProfileVisibility(PartPlane.BackSection);
 		}
 
 		private void cbFixedGap_CheckedChanged(object sender, EventArgs e)

@@ -23,6 +23,7 @@ namespace NormeLin.Profiles
             Unit = unit;
             dimDescriptionList = new ProfileDimDescriptionList();
             foreach (ProfileDim dim in Enum.GetValues(typeof(ProfileDim)))
+                if (dim != ProfileDim.Invalid)
                 dimDescriptionList.Add(dim == ProfileDim.Geometry || dim == ProfileDim.Image
                     ? new ByteArrayProfileDimDescription(dim)
                     : new DoubleProfileDimDescription(dim));

@@ -37,6 +37,11 @@ namespace NormeLin.Profiles
     /// Geometry and Image come last in the numbering.
     /// </summary>
     Geometry = 19,
-    Image = 20
+    Image = 20,
+
+    /// <summary>
+    /// The dimension 160's profile-dimension mapper gives a DTO value it does not list (no column holds it); value chosen.
+    /// </summary>
+    Invalid = -1
   }
 }

@@ -10,7 +10,7 @@ namespace NormeLin.HttpServices.Profiles.Mappers;
 /// direction lists every member by name, so a member added to one enum must also be added to both
 /// switches here.
 /// </summary>
-public class ProfileDimDtoMapper : Profile
+public class ProfileDimDtoMapper : AutoMapper.Profile
 {
     public ProfileDimDtoMapper()
     {

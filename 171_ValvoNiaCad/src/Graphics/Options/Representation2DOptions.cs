@@ -14,6 +14,7 @@ namespace ValvoNia.Cad.Graphics.Options
         #region Fields
         private double faceGap;
         private bool automaticFaceGap;
+        private bool showAllSections;
         private List<ProfileRepresentation2DOptions> representationProfiles;
         #endregion
         #region PropriétesPublics
@@ -42,6 +43,16 @@ namespace ValvoNia.Cad.Graphics.Options
                     r.AutomaticFaceGap = value;
                 }
                 OnPropertyChanged("AutomaticFaceGap");
+            }
+        }
+
+        /// <summary>
+        /// The "Display all sections" choice of 111's Representation2DOptionsControl.
+        /// </summary>
+        public bool ShowAllSections { get => showAllSections; set
+            {
+                showAllSections = value;
+                OnPropertyChanged("ShowAllSections");
             }
         }
 
@@ -80,6 +91,7 @@ namespace ValvoNia.Cad.Graphics.Options
             // Fields are copied directly, so the clone raises no change events while it is built.
             this.faceGap = clone.FaceGap;
             this.automaticFaceGap = clone.AutomaticFaceGap;
+            this.showAllSections = clone.ShowAllSections;
             this.RepresentationProfiles = new List<ProfileRepresentation2DOptions>();
             foreach (var rp in clone.RepresentationProfiles)
             {
