@@ -134,8 +134,13 @@ namespace Actcut.ActcutModelManager
         {
             var first = ProfileOf(profile)?.Elements.FirstOrDefault();
             elementType = first?.Type ?? 0;
-            return first?.Id ?? 0;
+            return _elementCursor = first?.Id ?? 0;
         }
+
+        /// <summary>The element after the one last answered by FirstElement/NextElement (4.1.1's form: no element passed).</summary>
+        public int NextElement(int profile, ref int elementType) => _elementCursor = NextElement(profile, _elementCursor, ref elementType);
+
+        private int _elementCursor;
 
         public int NextElement(int profile, int element, ref int elementType)
         {
@@ -169,6 +174,40 @@ namespace Actcut.ActcutModelManager
             double r = Math.Abs(e1.Radius);
             xM = e1.CenterX + r * Math.Cos(a0 + sweep / 2);
             yM = e1.CenterY + r * Math.Sin(a0 + sweep / 2);
+        }
+
+        /// <summary>Removes the open drawing's empty profiles and the elements that end where the previous one ended (zero length).</summary>
+        public void Clean()
+        {
+            var drawing = Open();
+            foreach (var profile in drawing.Profiles)
+            {
+                double x = profile.StartX, y = profile.StartY;
+                profile.Elements.RemoveAll(e =>
+                {
+                    var zero = e.Radius == 0 && Math.Abs(e.X - x) < 1e-06 && Math.Abs(e.Y - y) < 1e-06;
+                    x = e.X;
+                    y = e.Y;
+                    return zero;
+                });
+            }
+            drawing.Profiles.RemoveAll(p => p.Elements.Count == 0);
+        }
+
+        /// <summary>Joins each profile to the one before it when it starts where that one ends and has the same tooling.</summary>
+        public void Stick()
+        {
+            var profiles = Open().Profiles;
+            for (int i = profiles.Count - 1; i > 0; i--)
+            {
+                Profile previous = profiles[i - 1], profile = profiles[i];
+                var end = previous.Elements.LastOrDefault();
+                if (end == null || previous.Type != profile.Type || previous.SubTooling != profile.SubTooling
+                    || Math.Abs(end.X - profile.StartX) >= 1e-06 || Math.Abs(end.Y - profile.StartY) >= 1e-06)
+                    continue;
+                previous.Elements.AddRange(profile.Elements);
+                profiles.RemoveAt(i);
+            }
         }
 
         public void DeleteProfile(int profile) => Open().Profiles.RemoveAll(p => p.Id == profile);

@@ -196,18 +196,23 @@ namespace Jalvavel.SolrozoCam.Wrapper.Tests
         }
 
         /// <summary>
-        /// An offcut drawn into a 4.1.3 engine: 048's drafter front loads the 4.1.3 R1 drafter (042), which cuts the offcut's
-        /// outline as one profile of its four sides and saves it with the offcut; drawn again with a reset, the old profile is
-        /// replaced, not added to. (A part's drawing ends in its tool balance, which reads the implementation's hidden strings:
-        /// their resource is not in the tree.)
+        /// An offcut drawn into a 4.1.3, 4.1.1 or 4.1.2 (R2, R1) engine: the drafter front (048) loads that version's drafter (042, 040, 102, 178),
+        /// which cuts the offcut's outline as one profile of its four sides and saves it with the offcut; drawn again with a reset,
+        /// the old profile is replaced, not added to. (A part's drawing ends in its tool balance, which in 4.1.3 reads the implementation's
+        /// hidden strings: their resource is not in the tree.)
         /// </summary>
-        [Fact]
-        public void AnOffcutDrawnThroughTheFourOneThreeDrafterIsKeptByTheEngine()
+        [Theory]
+        [InlineData("4.1.3.1300", "V413.R1")]
+        [InlineData("4.1.1.2500", "V411.R1")]
+        [InlineData("4.1.2.4000", "V412.R2")]
+        [InlineData("4.1.2.3600", "V412.R1")]
+        public void AnOffcutDrawnThroughTheDrafterFrontIsKeptByTheEngine(string installed, string implementation)
         {
-            RegisterEngine("4.1.3.1300");
+            RegisterEngine(installed);
             try
             {
                 SolrozoCamManager.DetectVersion();
+                Assert.Equal("Jalvavel.SolrozoCam.Wrapper." + implementation + ".Drafter.SolrozoCamDrafter", SolrozoCamManager.GetSolrozoCamDrafterInstance().GetType().FullName);
 
                 string model = "JOB" + Guid.NewGuid().ToString("N").Substring(0, 6);
                 var engine = new Wpm.Implement.Manager.ModelsRepository().GetModelContext(model);

@@ -4,8 +4,6 @@ using System.Drawing;
 using System.Linq;
 using Jalvavel.SolrozoCam.Wrapper.Drafter;
 using Jalvavel.SolrozoCam.Wrapper.Interface;
-using Jalvavel.SolrozoCam.Wrapper.Manager;
-using Jalvavel.SolrozoCam.Wrapper.Utils;
 using Jalvavel.Solrozo.Base.Model;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
@@ -30,7 +28,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Drafter
             var startingPoints2D = new List<Point2D>();
             // The locations are copied in the same order, so an index found here also indexes
             // startingPoints.
-            startingPoints.ForEach(sp => startingPoints2D.Add(sp.Location));
+            startingPoints.ForEach(sp => startingPoints2D.Add(new Point2D(sp.Location.X, sp.Location.Y)));
 
             foreach (var curve in partContour.Contour.Curves)
             {
@@ -69,7 +67,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Drafter
                 if (index >= 0)
                 {
                     // The third argument is true only for internal contours.
-                    startingPointSolrozo = new StartingPointSolrozo(startingPoints[index], curve, componentBlockType == PartContourType.Internal);
+                    startingPointSolrozo = new StartingPointSolrozo(startingPoints[index], curve, componentBlockType == PartContourType.Inline);
                     if (startingPoints.Count > 1)
                     {
                         // Only entries after the matched one are scanned, and each one closer than
@@ -85,12 +83,12 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Drafter
                                 // A lead counts as unset only when its type is Disabled and its
                                 // value is 0. A disabled lead with a nonzero value is kept as it
                                 // is.
-                                if(startingPointSolrozo.LeadIn.Type == StartingPointType.Disabled && startingPointSolrozo.LeadIn.Value ==0)
+                                if(startingPointSolrozo.LeadIn.Type == StartingPointType.BYANGLE && startingPointSolrozo.LeadIn.Value ==0)
                                 {
                                     startingPointSolrozo.LeadIn.Type = startingPoints[index].LeadIn.Type;
                                     startingPointSolrozo.LeadIn.Value = startingPoints[index].LeadIn.Value;
                                 }
-                                else if(startingPointSolrozo.LeadOut.Type == StartingPointType.Disabled && startingPointSolrozo.LeadOut.Value == 0)
+                                else if(startingPointSolrozo.LeadOut.Type == StartingPointType.BYANGLE && startingPointSolrozo.LeadOut.Value == 0)
                                 {
                                     startingPointSolrozo.LeadOut.Type = startingPoints[index].LeadOut.Type;
                                     startingPointSolrozo.LeadOut.Value = startingPoints[index].LeadOut.Value;
@@ -115,10 +113,10 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Drafter
                 {
                     // Only scribes on the outer plane are turned into tooling. Other planes are
                     // skipped.
-                    if (sc.Plane == PartPlane.outer)
+                    if (sc.Plane == PartPlane.Outer)
                     {
-                        SetTooling(context, sc.Path.Curves, SolrozoCamDrafterConstants.Tooling.Scribe, SolrozoCamDrafterConstants.SubTooling.ScribeMark,
-                            0, null, sc.ToolDescription, 0, null, CompensationMode.Auto, null);
+                        AddSingleProfile(context, sc.Path.Curves, SolrozoCamDrafterConstants.Tooling.Mark, SolrozoCamDrafterConstants.SubTooling.LINE,
+                            0, null, sc.ToolDescription, 0, null, JoiningStyle.Auto, null);
                     }
                 }
             }
@@ -134,20 +132,20 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Drafter
                 {
                     // A milling is skipped when it has no tool description, is not on the outer
                     // plane, or has the ToBeDrill status.
-                    if (!string.IsNullOrEmpty(mi.ToolDescription) && mi.Plane == PartPlane.outer && mi.Status != ToolingStatus.ToBeDrill)
+                    if (!string.IsNullOrEmpty(mi.ToolDescription) && mi.Plane == PartPlane.Outer && mi.Status != ToolingStatus.Old)
                     {
                         // Engrave maps to the Burin sub-tooling. Every other milling type maps to
                         // Drill, and both use the milling depth.
-                        if (mi.Type == PartMillingType.Engrave)
+                        if (mi.Type == PartMillingType.LABEL)
                         {
-                            SetTooling(context, mi.Path.Curves, SolrozoCamDrafterConstants.Tooling.Drilling, SolrozoCamDrafterConstants.SubTooling.Burin,
-                                0, null, mi.ToolDescription, mi.Depth, null, CompensationMode.Auto, null);
+                            AddSingleProfile(context, mi.Path.Curves, SolrozoCamDrafterConstants.Tooling.MILL, SolrozoCamDrafterConstants.SubTooling.MACRO,
+                                0, null, mi.ToolDescription, mi.Depth, null, JoiningStyle.Auto, null);
                         }
                         else
                         {
-                            SetTooling(context, mi.Path.Curves, SolrozoCamDrafterConstants.Tooling.Drilling,
-                                SolrozoCamDrafterConstants.SubTooling.Drill,
-                                0, null, mi.ToolDescription, mi.Depth, null, CompensationMode.Auto, null);
+                            AddSingleProfile(context, mi.Path.Curves, SolrozoCamDrafterConstants.Tooling.MILL,
+                                SolrozoCamDrafterConstants.SubTooling.LINE,
+                                0, null, mi.ToolDescription, mi.Depth, null, JoiningStyle.Auto, null);
                         }
                     }
                 }
@@ -162,12 +160,12 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Drafter
                 {
                     StartingPointSolrozo startingPoint = null;
 
-                    if (le.Plane != PartPlane.outer)
+                    if (le.Plane != PartPlane.Outer)
                     {
                         continue;
                     }
 
-                    CompensationMode side = CompensationMode.Auto;
+                    JoiningStyle side = JoiningStyle.Auto;
 
                     // An open lead-cut path gets an explicit starting point at its first point and
                     // neutral compensation. A closed path passes no starting point and keeps Auto
@@ -175,11 +173,11 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Drafter
                     if (!le.Path.IsClosed())
                     {
                         startingPoint = CreateStartingPoint(le.Path.StartPoint.X, le.Path.StartPoint.Y, false);
-                        side = CompensationMode.Neutral;
+                        side = JoiningStyle.Neutral;
                     }
 
                     // A lead-cut carries no tool description and a depth of 0.
-                    SetTooling(context, le.Path.Curves, SolrozoCamDrafterConstants.Tooling.Drilling, SolrozoCamDrafterConstants.SubTooling.Drill, 0, null, null, 0, startingPoint, side, null);
+                    AddSingleProfile(context, le.Path.Curves, SolrozoCamDrafterConstants.Tooling.MILL, SolrozoCamDrafterConstants.SubTooling.LINE, 0, null, null, 0, startingPoint, side, null);
                 }
             }
         }
@@ -200,14 +198,14 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Drafter
             // treats as unset and fills from duplicates.
             StartingPointInfo leadIn = new StartingPointInfo()
             {
-                Type = StartingPointType.Disabled,
+                Type = StartingPointType.BYANGLE,
                 Value = 0,
                 Align = align
             };
 
             StartingPointInfo leadOut = new StartingPointInfo()
             {
-                Type = StartingPointType.Disabled,
+                Type = StartingPointType.BYANGLE,
                 Value = 0,
                 Align = align
             };
@@ -228,14 +226,14 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Drafter
             // The fillet type with value 5 gives this recut point a fixed default lead.
             StartingPointInfo leadOut = new StartingPointInfo()
             {
-                Type = StartingPointType.Fillet,
+                Type = StartingPointType.BYLENGTH,
                 Value = 5,
                 Align = false
             };
 
             StartingPointInfo leadIn = new StartingPointInfo()
             {
-                Type = StartingPointType.Disabled,
+                Type = StartingPointType.BYANGLE,
                 Value = 0,
                 Align = false
             };

@@ -2,9 +2,7 @@ using Actcut.ActcutModelManager;
 using Jalvavel.SolrozoCam.Wrapper.Drafter;
 using Jalvavel.SolrozoCam.Wrapper.Interface;
 using ValvoNia.Cad.Cam3D;
-using ValvoNia.Cad.Cam3D.MachiningOptimization;
 using ValvoNia.Cad.Cam3D.Toolings;
-using ValvoNia.Cad.Cam3D.Toolings.MachinableProfiles.Extensions;
 using ValvoNia.Cad.Geometry;
 using ValvoNia.Cad.Geometry.Geometry2D;
 using ValvoNia.Cad.Geometry.Geometry3D;
@@ -13,18 +11,15 @@ using System.Collections.Generic;
 using System.Xml.Serialization;
 using Jalvavel.Solrozo.Base;
 using Jalvavel.Solrozo.Base.Model;
-using Jalvavel.SolrozoCam.Wrapper.Steps.Plasma;
 using ValvoNia.Base;
 using ValvoNia.Base.Tools;
 using Wpm.Implement.Manager;
-using Jalvavel.SolrozoCam.Wrapper.Steps;
-using Jalvavel.Solrozo.Base.Model.Options;
 
 namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Drafter
 {
     public partial class SolrozoCamDrafter : ISolrozoCamDrafter, ISolrozoCamBaseCommon
     {
-        private void AddSingleProfile(IContext context,List<ICurve3D> curveList, SolrozoCamDrafterConstants.Tooling toolingDepth, SolrozoCamDrafterConstants.SubTooling subTooling, double toolDepth = 0, List<PartChamfer> chamferList = null, string toolingDef = null, double toolBias = 0, StartingPointSolrozo startPointSolrozo = null, KerfType kerfType = KerfType.Auto, SolrozoCamDrafterConstants.MachiningSide? machiningSide = null)
+        private void AddSingleProfile(IContext context,List<ICurve3D> curveList, SolrozoCamDrafterConstants.Tooling toolingDepth, SolrozoCamDrafterConstants.SubTooling subTooling, double toolDepth = 0, List<PartChamfer> chamferList = null, string toolingDef = null, double toolBias = 0, StartingPointSolrozo startPointSolrozo = null, JoiningStyle kerfType = JoiningStyle.Auto, SolrozoCamDrafterConstants.MachiningSide? machiningSide = null)
         {
             // Profile creation
             int firstElement = default, curElement = default;
@@ -34,7 +29,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Drafter
             List<ICurve3D> dropPerimeterCurves = null;
 
             var tmpCurveList = new {curveList};;
-            dropPerimeterCurves = GetDropPerimeterCurves(tmpCurveList.curveList);
+            dropPerimeterCurves = FindConnectedArcs(tmpCurveList.curveList);
 
             // Rotation is skipped when there are no drop-perimeter curves, or when every curve
             // lies on it, since then no curve can serve as a regular start.
@@ -93,24 +88,24 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Drafter
                     // Such curves are traversed backwards, so the profile begins at their end
                     // point instead of their start point.
                     if (dropPerimeterCurves == null || !dropPerimeterCurves.Exists(c => c == o))
-                        vz.NewProfile((int)index, (int)subTooling, toolDepth, o.StartPoint.X, o.StartPoint.Y);
+                        m_DrafterObj.NewProfile((int)index, (int)subTooling, toolDepth, o.StartPoint.X, o.StartPoint.Y);
                     else
-                        vz.NewProfile((int)index, (int)subTooling, toolDepth, o.EndPoint.X, o.EndPoint.Y);
-                    materialId = vz.GetLastCreatedProfile();
+                        m_DrafterObj.NewProfile((int)index, (int)subTooling, toolDepth, o.EndPoint.X, o.EndPoint.Y);
+                    materialId = m_DrafterObj.GetLastCreatedProfile();
                     // With Auto no kerf call is made and the profile keeps whatever kerf the
                     // profile creation gives it.
-                    if (kerfType != KerfType.Auto)
+                    if (kerfType != JoiningStyle.Auto)
                     {
                         switch (kerfType)
                         {
-                            case KerfType.Neutral:
-                                vz.SetProfileNeutralKerf(materialId);
+                            case JoiningStyle.Neutral:
+                                m_DrafterObj.SetProfileNeutralKerf(materialId);
                                 break;
-                            case KerfType.Left:
-                                vz.SetProfileLeftKerf(materialId);
+                            case JoiningStyle.Left:
+                                m_DrafterObj.SetProfileLeftKerf(materialId);
                                 break;
-                            case KerfType.Right:
-                                vz.SetProfileRightKerf(materialId);
+                            case JoiningStyle.Right:
+                                m_DrafterObj.SetProfileRightKerf(materialId);
                                 break;
                         }
                     }
@@ -119,7 +114,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Drafter
 
                 switch (o.CurveType)
                 {
-                    case CurveType.Line:
+                    case CurveType.Segment:
                         // A line passes only its target point. Its start is taken to be where the
                         // previous element, or NewProfile, left off.
                         AddElement(o.EndPoint.X, o.EndPoint.Y, 0, 0, 0, toolingDef, toolBias);
@@ -147,11 +142,11 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Drafter
                 // Retrieve the element just created
                 if (firstElement == 0)
                 {
-                    firstElement = vz.FirstElement(materialId, ref curElement);
+                    firstElement = m_DrafterObj.FirstElement(materialId, ref curElement);
                 }
                 else
                 {
-                    firstElement = vz.NextElement(materialId, firstElement, ref curElement);
+                    firstElement = m_DrafterObj.NextElement(materialId, firstElement, ref curElement);
                 }
 
                 
@@ -183,7 +178,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Drafter
 
             // EndProfile must close the profile before the start point is placed on one of its
             // elements.
-            vz.EndProfile();
+            m_DrafterObj.EndProfile();
 
             if (startPointSolrozo != null)
             {
@@ -191,7 +186,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Drafter
                 {
                     // The part is saved before the attack is set, and only when the start curve
                     // was found among this profile's curves.
-                    vz.SaveMachinablePart(true);
+                    m_DrafterObj.SaveMachinablePart(true);
                     CreateNewStartPoint(context, startPointSolrozo, startPointIndex);
                 }
             }
@@ -203,39 +198,39 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Drafter
             // depth variant. toolingDef alone selects the tool variant.
             if(toolBias != 0)
             {
-                vz.AddElementToolDepth(x, y, radiusOrBulge, centerOrXend, yend, toolingDef, toolBias);
+                m_DrafterObj.AddElementToolDepth(x, y, radiusOrBulge, centerOrXend, yend, toolingDef, toolBias);
             }
             else if (toolingDef != null)
             {
-                vz.AddElementTool(x, y, radiusOrBulge, centerOrXend, yend, toolingDef);
+                m_DrafterObj.AddElementTool(x, y, radiusOrBulge, centerOrXend, yend, toolingDef);
             }
             else
             {
-                vz.AddElement(x, y, radiusOrBulge, centerOrXend, yend);
+                m_DrafterObj.AddElement(x, y, radiusOrBulge, centerOrXend, yend);
             }
         }
 
         private void AddNewChamfer(IContext context, PartChamfer chamfer, int element)
         {
             var chamferInfo = GetChamferInfoConverted(chamfer);
-            vz.SetChamfer(element, chamferInfo);
+            m_DrafterObj.SetChamfer(element, chamferInfo);
             // Milling chamfers get the milling tool, and only if one is defined. Every other
             // process gets an empty tool name. Each branch records which kind of tool was
             // assigned.
             if (chamfer.Process == PartContourProcess.Milling)
             {
-                var rscEditor = new SolrozoCamDrafterRscEditor(context, vy);
+                var rscEditor = new SolrozoCamDrafterRscEditor(context, m_CutMachineId);
                 var millingTool = rscEditor.GetTool(new SolrozoConstants.ToolCodes.Milling(), null);
                 if (!string.IsNullOrEmpty(millingTool))
                 {
-                    vz.SetElementTool(element, millingTool);
-                    _millingToolAssigned = true;
+                    m_DrafterObj.SetElementTool(element, millingTool);
+                    PrepBevelPrecut = true;
                 }
             }
             else
             {
-                vz.SetElementTool(element, "");
-                _chamferToolAssigned = true;
+                m_DrafterObj.SetElementTool(element, "");
+                PrepBevel = true;
             }
         }
 
@@ -256,77 +251,77 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Drafter
             // Types not listed keep ChamferType.None together with the angles copied above.
             switch (chamfer.Type)
             {
-                case PartChamferType.Ogee:
+                case PartChamferType.Bevel:
                     if (chamfer.Side == PartChamferSide.Bottom)
                     {
-                        chamferInfoConverted.ChamferType = ChamferType.OgeeDown;
+                        chamferInfoConverted.ChamferType = ChamferType.Lato1InclinatoEspanso;
                         chamferInfoConverted.UpperAngle = chamfer.Angle;
                         chamferInfoConverted.LowerAngle = 0;
                     }
                     else
                     {
-                        chamferInfoConverted.ChamferType = ChamferType.OgeeUp;
+                        chamferInfoConverted.ChamferType = ChamferType.Lato2InclinatoEspanso;
                         chamferInfoConverted.UpperAngle = 0;
                         chamferInfoConverted.LowerAngle = chamfer.Angle;
                     }
                     break;
 
-                case PartChamferType.Knife:
+                case PartChamferType.ContouredBevel:
                     if (chamfer.Side == PartChamferSide.Bottom)
                     {
-                        chamferInfoConverted.ChamferType = ChamferType.KnifeDown;
+                        chamferInfoConverted.ChamferType = ChamferType.Lato1ContornatoEspanso;
                         chamferInfoConverted.UpperAngle = chamfer.Angle;
                         chamferInfoConverted.LowerAngle = 0;
                     }
                     else
                     {
-                        chamferInfoConverted.ChamferType = ChamferType.KnifeUp;
+                        chamferInfoConverted.ChamferType = ChamferType.Lato2ContornatoEspanso;
                         chamferInfoConverted.UpperAngle = 0;
                         chamferInfoConverted.LowerAngle = chamfer.Angle;
                     }
                     break;
 
-                case PartChamferType.Inverted:
-                    chamferInfoConverted.ChamferType = ChamferType.Inverted;
+                case PartChamferType.Bearing:
+                    chamferInfoConverted.ChamferType = ChamferType.BevelFissoEspanso;
                     break;
 
-                case PartChamferType.Countersink:
-                    chamferInfoConverted.ChamferType = ChamferType.Countersink;
+                case PartChamferType.Custom:
+                    chamferInfoConverted.ChamferType = ChamferType.PersonalizzatoEspanso;
                     break;
 
                 // Hourglass3Point on the top side keeps the angles as copied, Angle as upper and
                 // Angle2 as lower, unlike the Bottom case.
-                case PartChamferType.Hourglass3Point:
+                case PartChamferType.OxyCutHeel:
                     if (chamfer.Side == PartChamferSide.Bottom)
                     {
-                        chamferInfoConverted.ChamferType = ChamferType.Hourglass3Point_Down;
+                        chamferInfoConverted.ChamferType = ChamferType.SpigoloBAi;
                         chamferInfoConverted.UpperAngle = chamfer.Angle;
                         chamferInfoConverted.LowerAngle = 0;
                     }
                     else
                     {
-                        chamferInfoConverted.ChamferType = ChamferType.Hourglass3Point_Up;
+                        chamferInfoConverted.ChamferType = ChamferType.SpigoloBAe;
                     }
                     break;
 
-                case PartChamferType.Hourglass4Point:
+                case PartChamferType.OxyCutBevel:
                     if (chamfer.Side == PartChamferSide.Bottom)
                     {
-                        chamferInfoConverted.ChamferType = ChamferType.Hourglass4Point_Down;
+                        chamferInfoConverted.ChamferType = ChamferType.SpigoloAAi;
                         chamferInfoConverted.UpperAngle = chamfer.Angle;
                         chamferInfoConverted.LowerAngle = chamfer.Angle2;
                     }
                     else
                     {
                         // For the top side the two angles swap roles compared with Bottom.
-                        chamferInfoConverted.ChamferType = ChamferType.Hourglass4Point_Up;
+                        chamferInfoConverted.ChamferType = ChamferType.SpigoloAAe;
                         chamferInfoConverted.UpperAngle = chamfer.Angle2;
                         chamferInfoConverted.LowerAngle = chamfer.Angle;
                     }
                     break;
 
-                case PartChamferType.Line:
-                    chamferInfoConverted.ChamferType = ChamferType.Line;
+                case PartChamferType.Bilinear:
+                    chamferInfoConverted.ChamferType = ChamferType.DoppioArcoEspanso;
                     chamferInfoConverted.StartAngle = chamfer.Angle;
                     chamferInfoConverted.EndAngle = chamfer.Angle2;
                     break;
@@ -379,7 +374,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Drafter
                 position = startPoint.Position;
             }
 
-            vz.SetAttack(profileElementIndex, position,  attackInfoConverted);
+            m_DrafterObj.SetAttack(profileElementIndex, position,  attackInfoConverted);
         }
 
         private AttackInfo GetAttackInfoConverted(StartingPoint startingPoint, double extraLenghtIn = 0)
@@ -391,12 +386,12 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Drafter
             var attackInfoConverted = new AttackInfo()
             {
                 AttackType = (AttackType)attackType,
-                AttackMode = AttackMode.Point,
+                AttackMode = AttackMode.Estensione,
                 AlignIn = startingPoint.LeadIn?.Align == true,
                 AlignOut = startingPoint.LeadOut?.Align == true,
                 LengthOrRadiusIn = startingPoint.LeadIn.Value,
                 LengthOrRadiusOut = startingPoint.LeadOut.Value,
-                MaterialType = MaterialType.InsideProfile,
+                MaterialType = MaterialType.DaFormare,
                 ExtraLenghtIn = extraLenghtIn
             };
 

@@ -24,28 +24,28 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Drafter
 				{
 					// Only holes on the X plane get tooling; holes on every other plane are
 					// skipped.
-					if (hole.RefPoints.Plane != PartPlane.XPlane)
+					if (hole.RefPoints.Plane != PartPlane.X)
 					{
 						continue;
 					}
 
 					geometry = hole.Geometry;
-					if (geometry == PartHoleGeometry.GeometryRoundRound)
+					if (geometry == PartHoleGeometry.Circle)
 					{
 						// Round holes are drilled only when drilling is granted; threads and other
 						// shapes check their grants in their own methods.
 						if (toolingGrants.DrillingEnabled)
 						{
-							AddDrill(context, hole);
+							DrawHolesNormalMode(context, hole);
 						}
 					}
-					else if (geometry == PartHoleGeometry.GeometryThread)
+					else if (geometry == PartHoleGeometry.Oblong)
 					{
-						AddThread(context, hole, toolingGrants);
+						DrawHolesStepMode(context, hole, toolingGrants);
 					}
 					else
 					{
-						AddHoleTooling(context, hole, toolingGrants);
+						xh(context, hole, toolingGrants);
 					}
 				}
 			}
@@ -58,7 +58,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Drafter
 
 			ICurve3D firstArc = curves == null
 				? null
-				: curves.Find(item => item.CurveType == CurveType.Circle);
+				: curves.Find(item => item.CurveType == CurveType.Arc);
 			if (firstArc == null)
 			{
 				// Null is returned both for no input and for no arc, never an empty list.
@@ -80,7 +80,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Drafter
 				if (index < curves.Count)
 				{
 					current = curves[index];
-					if (current.CurveType == CurveType.Circle
+					if (current.CurveType == CurveType.Arc
 						&& current.EndPoint.Equals(segment.StartPoint, 0.0001))
 					{
 						if (result == null)
@@ -105,7 +105,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Drafter
 				return;
 			}
 
-			List<PartHole> circleHoles = holes.FindAll(hole => hole.RefPoints.Plane == PartPlane.XPlane);
+			List<PartHole> circleHoles = holes.FindAll(hole => hole.RefPoints.Plane == PartPlane.X);
 			circleHoles = circleHoles == null
 				? null
 				: circleHoles.FindAll(hole => hole.Path3D.IsCircle(1e-06));
@@ -113,7 +113,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Drafter
 			List<int> usedHoleIds = new List<int>();
 			foreach (PartContour contour in contours)
 			{
-				if (contour.Type != PartContourType.Inner
+				if (contour.Type != PartContourType.Tool
 					|| !contour.Contour.IsCircle(1e-06))
 				{
 					continue;

@@ -8,7 +8,6 @@ using ValvoNia.Cad.Cam3D.Toolings;
 using ValvoNia.Cad.Geometry;
 using ValvoNia.Cad.Geometry.Geometry2D;
 using ValvoNia.Cad.Geometry.Geometry3D;
-using ValvoNia.Messages;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -34,15 +33,15 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Drafter
 
             // Removal of matching existing arcs is only armed for holes whose origin is Geometry,
             // and only when either of these flags is set.
-            if (((PartTooling)hole).Origin == ToolingOrigin.Geometry && (adw || adv))
+            if (((PartTooling)hole).Origin == ToolingOrigin.Bevel && (PrepBevelPrecut || PrepBevel))
             {
                 removeExisting = true;
             }
 
-            if ((PartHoleProcess.HorizontalMilling == process || PartHoleProcess.True == process || PartHoleProcess.Thread == process || PartHoleProcess.Ream == process))
+            if ((PartHoleProcess.HRound == process || PartHoleProcess.HRectangular == process || PartHoleProcess.HOval == process || PartHoleProcess.HPolygonal == process))
             {
                 // Estimation-status holes produce nothing on this branch.
-                if (((PartTooling)hole).Status == ToolingStatus.Estimation)
+                if (((PartTooling)hole).Status == ToolingStatus.Generated)
                 {
                     return;
                 }
@@ -71,7 +70,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Drafter
 
                 // The punch sits at the contour midpoint with a zero angle, and the hole depth is
                 // passed through.
-                vz.AddPunch(hole.ToolCode, holeContour.MidPoint.X, holeContour.MidPoint.Y, 0.0, hole.Depth);
+                m_DrafterObj.AddPunch(hole.ToolCode, holeContour.MidPoint.X, holeContour.MidPoint.Y, 0.0, hole.Depth);
 
                 return;
             }
@@ -82,7 +81,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Drafter
             }
 
             // Estimation-status drilling holes are skipped entirely, with no tooling at all.
-            if (((PartTooling)hole).Status != ToolingStatus.Estimation)
+            if (((PartTooling)hole).Status != ToolingStatus.Generated)
             {
                 if ((grants.DrillingEnabled == false && grants.PointingEnabled == false))
                 {
@@ -117,21 +116,21 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Drafter
                     }
                 }
 
-                var contour = xl(hole.GetContour(false));
+                var contour = FilletPath3D(hole.GetContour(false));
 
                 // A true contour cut is used only for non-reamed holes of Contour quality. It uses
                 // a fixed tool code and zero depth instead of the hole's own code and depth.
-                if (isReamed == false && grants.TrueHoleEnabled == true && PartHoleQuality.Contour == hole.Quality)
+                if (isReamed == false && grants.TrueHoleEnabled == true && PartHoleQuality.Tapered == hole.Quality)
                 {
-                    wy(context, contour.Curves,
-                        Jalvavel.SolrozoCam.Wrapper.Drafter.SolrozoCamDrafterConstants.Tooling.True,
-                        SubTooling.None,
+                    AddSingleProfile(context, contour.Curves,
+                        Jalvavel.SolrozoCam.Wrapper.Drafter.SolrozoCamDrafterConstants.Tooling.PartHole,
+                        SubTooling.Bare,
                         0,
                         null,
                         global::bx.yx(17956),
                         0.0,
                         null,
-                        bj.Auto, null
+                        JoiningStyle.Auto, null
                         );
                     return;
                 }
@@ -144,12 +143,12 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Drafter
                     return;
                 }
 
-                var direction = bj.Auto;
+                var direction = JoiningStyle.Auto;
 
                 if (isReamed == true)
                 {
                     // Reamed holes are forced to the Right direction; all other holes keep Auto.
-                    direction = bj.Right;
+                    direction = JoiningStyle.Right;
                 }
 
                 StartingPointSolrozo startPoint = null;
@@ -178,15 +177,15 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Drafter
 
                         if (point != null)
                         {
-                            startPoint = ww(point.X, point.Y, false);
-                            machiningSide = MachiningSide.Auto;
+                            startPoint = CreateStartingPoint(point.X, point.Y, false);
+                            machiningSide = MachiningSide.Free;
                         }
                     }
                 }
 
-                wy(context, contour.Curves,
-                    Jalvavel.SolrozoCam.Wrapper.Drafter.SolrozoCamDrafterConstants.Tooling.True,
-                    SubTooling.None,
+                AddSingleProfile(context, contour.Curves,
+                    Jalvavel.SolrozoCam.Wrapper.Drafter.SolrozoCamDrafterConstants.Tooling.PartHole,
+                    SubTooling.Bare,
                     0,
                     null,
                     hole.ToolCode,
@@ -209,30 +208,30 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Drafter
                 return;
             }
 
-            var lines = contour.Curves.Where(curve => curve.CurveType == CurveType.Line).ToList();
+            var lines = contour.Curves.Where(curve => curve.CurveType == CurveType.Segment).ToList();
             if (lines.Count == 0) return;
 
-            var startPoint = wx(lines[0]);
+            var startPoint = CreateRecutEndPoint(lines[0]);
             // The lead-in begins on the first line at position 0, with an extra inward length of
             // 5, and the cut runs Left.
             startPoint.ExtraLenghtIn = 5;
             startPoint.Position = 0;
 
-            wy(context, lines,
-                       Jalvavel.SolrozoCam.Wrapper.Drafter.SolrozoCamDrafterConstants.Tooling.True,
-                       SubTooling.None,
+            AddSingleProfile(context, lines,
+                       Jalvavel.SolrozoCam.Wrapper.Drafter.SolrozoCamDrafterConstants.Tooling.PartHole,
+                       SubTooling.Bare,
                        0,
                        null,
                        hole.ToolCode,
                        0,
                        startPoint,
-                       bj.Left, null
+                       JoiningStyle.Left, null
                        );
         }
 
         /// <summary>
         /// Returns true when at least one macro tool was emitted. The tool list is cached per hole
-        /// in wa, so the editor is queried once even when this runs twice for the same hole; an
+        /// in m_PartHolesDico, so the editor is queried once even when this runs twice for the same hole; an
         /// empty list is cached too.
         /// </summary>
         private bool xj(IContext context, PartHole hole)
@@ -241,11 +240,11 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Drafter
 
             List<SolrozoCamDrafterRscEditor.MacroTool> macroTools;
 
-            if (!wa.TryGetValue(hole, out macroTools))
+            if (!m_PartHolesDico.TryGetValue(hole, out macroTools))
             {
-                SolrozoCamDrafterRscEditor rscEditor = new SolrozoCamDrafterRscEditor(context, vy);
+                SolrozoCamDrafterRscEditor rscEditor = new SolrozoCamDrafterRscEditor(context, m_CutMachineId);
                 macroTools = rscEditor.GetMacroToolList(hole);
-                wa.Add(hole, macroTools);
+                m_PartHolesDico.Add(hole, macroTools);
             }
 
             if (macroTools.Count == 0)
@@ -263,21 +262,21 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Drafter
                     // centre. For example, a diameter of 10 gives a circle of radius 5.
                     contours.Curves.Add(new Circle3D(holeContour.MidPoint, tool.Diameter / 2));
 
-                    wy(context, xl(contours).Curves,
-                           Jalvavel.SolrozoCam.Wrapper.Drafter.SolrozoCamDrafterConstants.Tooling.True,
-                           SubTooling.None,
+                    AddSingleProfile(context, FilletPath3D(contours).Curves,
+                           Jalvavel.SolrozoCam.Wrapper.Drafter.SolrozoCamDrafterConstants.Tooling.PartHole,
+                           SubTooling.Bare,
                            0,
                            null,
                            tool.ToolCode,
                            0,
                            null,
-                           bj.Auto,
-                           MachiningSide.Auto
+                           JoiningStyle.Auto,
+                           MachiningSide.Free
                            );
                 }
                 else
                 {
-                    vz.AddPunch(tool.ToolCode, holeContour.MidPoint.X, holeContour.MidPoint.Y, 0.0, hole.Depth);
+                    m_DrafterObj.AddPunch(tool.ToolCode, holeContour.MidPoint.X, holeContour.MidPoint.Y, 0.0, hole.Depth);
                 }
             }
 
@@ -295,9 +294,9 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Drafter
             int direction = 0;
             var z = hole.GetContour(false).MidPoint.Z;
             int profileCursor;
-            for (int profile = vz.FirstProfile(out profileCursor); profile > 0; profile = vz.NextProfile(ref profileCursor))
+            for (int profile = m_DrafterObj.FirstProfile(out profileCursor); profile > 0; profile = m_DrafterObj.NextProfile(ref profileCursor))
             {
-                int element = vz.FirstElement(profile, ref elementType);
+                int element = m_DrafterObj.FirstElement(profile, ref elementType);
                 if (element <= 0)
                 {
                     continue;
@@ -308,12 +307,12 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Drafter
                 {
                     continue;
                 }
-                if (vz.GetChamfer(element).ChamferType != Actcut.ActcutModelManager.ChamferType.None)
+                if (m_DrafterObj.GetChamfer(element).ChamferType != Actcut.ActcutModelManager.ChamferType.None)
                 {
                     continue;
                 }
 
-                vz.GetArc(element, ref startX, ref startY, ref endX, ref endY, ref centerX, ref centerY, ref direction);
+                m_DrafterObj.GetArc(element, ref startX, ref startY, ref endX, ref endY, ref centerX, ref centerY, ref direction);
 
                 Point3D center = new Point3D(centerX, centerY, z);
                 Point3D start = new Point3D(startX, startY, z);
@@ -334,7 +333,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Drafter
                     continue;
                 }
 
-                vz.DeleteProfile(profile);
+                m_DrafterObj.DeleteProfile(profile);
                 return;
             }
         }

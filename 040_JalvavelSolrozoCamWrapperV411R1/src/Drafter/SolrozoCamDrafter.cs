@@ -172,7 +172,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Drafter
       }
       catch (Exception ex)
       {
-        Log.WriteLog(ex, (object) "PreparePartChanferStrategy SolrozoCam Error");
+        Log.WriteLog(ex, "PreparePartChanferStrategy SolrozoCam Error");
       }
       return flag;
     }
@@ -185,7 +185,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Drafter
       System.Collections.Generic.List<RemoteTool> partListToolsInternal = (System.Collections.Generic.List<RemoteTool>) null;
       if (this.m_DrafterObj == null || !this.TryOpenMachinablePart(solrozoPartID))
         return partListToolsInternal;
-      return this.GetPartListToolsInternal(SolrozoCamHelper.ToContext(context));
+      return this.GetToolsOfMove(SolrozoCamHelper.ToContext(context));
     }
 
     [HandleProcessCorruptedStateExceptions]
@@ -202,7 +202,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Drafter
       }
       catch (Exception ex)
       {
-        Log.WriteLog(ex, (object) "DrawOffcutStrategy SolrozoCam Error");
+        Log.WriteLog(ex, "DrawOffcutStrategy SolrozoCam Error");
       }
       return flag;
     }
@@ -266,9 +266,9 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Drafter
       {
         // The outline and every inline are drawn as normal contours; any exception while drawing
         // or saving gives false, not a throw.
-        this.DrawCurves(context, ((Path) face.Outline).Curves, SolrozoCamDrafterConstants.Tooling.Contour, SolrozoCamDrafterConstants.SubTooling.Normal, 0.0, (string) null, (string) null, 0.0, (string) null, SolrozoCamDrafter.MirrorMode.Auto, new SolrozoCamDrafterConstants.MachiningSide?());
+        this.AddSingleProfile(context, ((Path) face.Outline).Curves, SolrozoCamDrafterConstants.Tooling.Cut, SolrozoCamDrafterConstants.SubTooling.Cut, 0.0, null, null, 0.0, null, JoiningStyle.Auto, new SolrozoCamDrafterConstants.MachiningSide?());
         foreach (Path inline in face.Inlines)
-          this.DrawCurves(context, ((Path) inline).Curves, SolrozoCamDrafterConstants.Tooling.Contour, SolrozoCamDrafterConstants.SubTooling.Normal, 0.0, (string) null, (string) null, 0.0, (string) null, SolrozoCamDrafter.MirrorMode.Auto, new SolrozoCamDrafterConstants.MachiningSide?());
+          this.AddSingleProfile(context, ((Path) inline).Curves, SolrozoCamDrafterConstants.Tooling.Cut, SolrozoCamDrafterConstants.SubTooling.Cut, 0.0, null, null, 0.0, null, JoiningStyle.Auto, new SolrozoCamDrafterConstants.MachiningSide?());
         this.m_DrafterObj.SaveOffcut();
         return true;
       }
@@ -290,11 +290,11 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Drafter
           this.Dispose();
         if (this.m_DrafterObj == null)
           this.Init();
-        this.m_DrafterObj.OpenMachinablePart(CamObjectType.cotPart, solrozoPartID);
+        this.m_DrafterObj.OpenMachinablePart(CamObjectType.Contour, solrozoPartID);
       }
       catch (Exception ex)
       {
-        Log.WriteLog(ex, (object) "SolrozoCamDrafter TryOpenMachinablePart");
+        Log.WriteLog(ex, "SolrozoCamDrafter TryOpenMachinablePart");
         if (initDrafter)
           return false;
         // On the first failure the drafter is disposed and rebuilt, then the open is retried once
@@ -361,14 +361,14 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Drafter
             this.m_DrafterObj.PrepBevel();
         }
         this.DrawPartMarkings(context, partCam.Toolings.Parts.Markings);
-        this.DrawPartMillings(context, partCam.Toolings.Parts.Millings, toolingGrants.MillingOffset);
-        this.DrawPartLeadCuts(context, partCam.Toolings.Parts.Leadcuts);
-        this.DrawPartScribings(context, partCam.Toolings.Parts.Scribings);
+        this.SetMillingData(context, partCam.Toolings.Parts.Millings, toolingGrants.MillingOffset);
+        this.SetLeadcutData(context, partCam.Toolings.Parts.Leadcuts);
+        this.SetScribingData(context, partCam.Toolings.Parts.Scribings);
         // With CustomizedMethod set, contours are not drawn in this pass and CustomizedStoreTool
         // runs after the holes instead.
         if (!this.CustomizedMethod)
           this.DrawPartContours(context, partCam.Toolings.Parts.Contours);
-        this.DrawPartHoles(context, partCam.Toolings.Parts.Holes, toolingGrants);
+        this.AddRuuviToDrill(context, partCam.Toolings.Parts.Holes, toolingGrants);
         if (this.CustomizedMethod)
           this.CustomizedStoreTool(context, solrozoPartID);
         this.m_DrafterObj.SaveMachinablePart(true);
@@ -384,7 +384,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Drafter
         {
           Log.WriteLog(ex, "PartInfo SolrozoCam");
         }
-        partTools = this.GetPartListToolsInternal(context);
+        partTools = this.GetToolsOfMove(context);
         // The hole-to-tool map is cleared only on success; when DrawPartChamfer returns false,
         // entries added during this call stay in it until a later successful draw.
         this.m_PartHolesDico.Clear();

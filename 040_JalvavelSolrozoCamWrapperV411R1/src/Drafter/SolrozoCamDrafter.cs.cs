@@ -12,10 +12,8 @@ using ValvoNia.Cad.Cam3D;
 using ValvoNia.Cad.Cam3D.Toolings;
 using ValvoNia.Cad.Geometry.Geometry2D;
 using ValvoNia.Cad.Geometry.Geometry3D;
-using ValvoNia.Constants.Remote;
 using Wpm.Implement;
 using Wpm.Implement.Manager;
-using Wpm.Schema.IRS;
 using Wpm.Schema.Kernel;
 namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Drafter
 {
@@ -49,17 +47,17 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Drafter
 		/// </summary>
 		private void DrawHolesNormalMode(IContext ctx, PartHole hole)
 		{
-			bool flag = hole.Status == ToolingStatus.Disabled;
+			bool flag = hole.Status == ToolingStatus.Hidden;
 			if (!flag)
 			{
 				Path3D contour = hole.GetContour(false);
 				if (hole.Process == PartHoleProcess.Punching)
 				{
-					this.vz.AddPunch(hole.ToolCode, contour.MidPoint.X, contour.MidPoint.Y, hole.Angle, hole.Depth);
+					this.m_DrafterObj.AddPunch(hole.ToolCode, contour.MidPoint.X, contour.MidPoint.Y, hole.Angle, hole.Depth);
 				}
 				else
 				{
-					this.AddDxfElements(ctx, contour.Curves, SolrozoCamDrafterConstants.Tooling.Cutting, SolrozoCamDrafterConstants.SubTooling.Contour, 0.0, null, SolrozoCamDrafterConstants.KERF_GEOM_CODE, 0.0, null, SolrozoCamDrafter.ContourOrientation.Auto, null);
+					this.AddSingleProfile(ctx, contour.Curves, SolrozoCamDrafterConstants.Tooling.Cut, SolrozoCamDrafterConstants.SubTooling.PartHoleNormal, 0.0, null, SolrozoCamDrafterConstants.KERF_GEOM_CODE, 0.0, null, JoiningStyle.Auto, null);
 				}
 			}
 		}
@@ -70,20 +68,20 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Drafter
 		/// </summary>
 		private void DrawHolesStepMode(IContext ctx, PartHole hole, SolrozoCamDrafterToolingGrants grants)
 		{
-			bool flag = hole.Status == ToolingStatus.Disabled;
+			bool flag = hole.Status == ToolingStatus.Hidden;
 			if (!flag)
 			{
 				PartHoleProcess process = hole.Process;
 				if (process == PartHoleProcess.Nibbling)
 				{
 					Path3D contour = hole.GetContour(false);
-					this.vz.AddPunch(hole.ToolCode, contour.MidPoint.X, contour.MidPoint.Y, hole.Angle, hole.Depth);
+					this.m_DrafterObj.AddPunch(hole.ToolCode, contour.MidPoint.X, contour.MidPoint.Y, hole.Angle, hole.Depth);
 					return;
 				}
 				if (process != PartHoleProcess.Drilling)
 				{
 					Path3D contour2 = hole.GetContour(false);
-					this.AddDxfElements(ctx, contour2.Curves, SolrozoCamDrafterConstants.Tooling.Cutting, SolrozoCamDrafterConstants.SubTooling.Contour, 0.0, null, hole.ToolCode, hole.Depth, null, SolrozoCamDrafter.ContourOrientation.Auto, null);
+					this.AddSingleProfile(ctx, contour2.Curves, SolrozoCamDrafterConstants.Tooling.Cut, SolrozoCamDrafterConstants.SubTooling.PartHoleNormal, 0.0, null, hole.ToolCode, hole.Depth, null, JoiningStyle.Auto, null);
 					return;
 				}
 				if (grants.DrillingEnabled)
@@ -95,13 +93,13 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Drafter
 					{
 						// With true holes enabled, high-quality drilled holes are cut with the
 						// mini kerf tool instead of the hole's own tool.
-						bool flag3 = hole.Quality == PartHoleQuality.High;
+						bool flag3 = hole.Quality == PartHoleQuality.Calibrate;
 						if (flag3)
 						{
 							text = SolrozoCamDrafterConstants.KERF_MINI_CODE;
 						}
 					}
-					this.AddDxfElements(ctx, path3D.Curves, SolrozoCamDrafterConstants.Tooling.Cutting, SolrozoCamDrafterConstants.SubTooling.Contour, 0.0, null, text, 0.0, null, SolrozoCamDrafter.ContourOrientation.Auto, null);
+					this.AddSingleProfile(ctx, path3D.Curves, SolrozoCamDrafterConstants.Tooling.Cut, SolrozoCamDrafterConstants.SubTooling.PartHoleNormal, 0.0, null, text, 0.0, null, JoiningStyle.Auto, null);
 				}
 			}
 		}
@@ -111,15 +109,15 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Drafter
 			bool result = false;
 			// Returns false without trying when there is no drafter or the offcut cannot be
 			// opened.
-			bool flag = this.vz == null || !this.TryOpenOffcut(solrozoOffcutId, false);
+			bool flag = this.m_DrafterObj == null || !this.TryOpenOffcut(solrozoOffcutId, false);
 			if (flag)
 			{
 				return false;
 			}
 			try
 			{
-				this.vz.RotatePart(angle);
-				this.vz.SaveOffcut();
+				this.m_DrafterObj.RotatePart(angle);
+				this.m_DrafterObj.SaveOffcut();
 				result = true;
 			}
 			catch
@@ -144,12 +142,12 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Drafter
 				{
 					this.Dispose();
 				}
-				bool flag2 = this.vz == null;
+				bool flag2 = this.m_DrafterObj == null;
 				if (flag2)
 				{
 					this.Init();
 				}
-				this.vz.OpenOffcut(solrozoOffcutId);
+				this.m_DrafterObj.OpenOffcut(solrozoOffcutId);
 			}
 			catch (Exception value)
 			{
@@ -175,17 +173,17 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Drafter
 		/// Walks every element of every profile and groups elements by tool code. Elements without
 		/// a tool code are ignored.
 		/// </summary>
-		private Dictionary<string, Jalvavel.SolrozoCam.Wrapper.V411.R1.Drafter.SolrozoCamDrafter.EntityCounter> GetCounterByToolCode(IContext ctx)
+		private Dictionary<string, ToolCounter> GetCounterByToolCode(IContext ctx)
 		{
-			int num = this.vz.FirstProfile(out int num2);
-			Dictionary<string, Jalvavel.SolrozoCam.Wrapper.V411.R1.Drafter.SolrozoCamDrafter.EntityCounter> dictionary = new Dictionary<string, Jalvavel.SolrozoCam.Wrapper.V411.R1.Drafter.SolrozoCamDrafter.EntityCounter>();
+			int num = this.m_DrafterObj.FirstProfile(out int num2);
+			Dictionary<string, ToolCounter> dictionary = new Dictionary<string, ToolCounter>();
 			while (num > 0)
 			{
 				int elemType = 0;
-				int num3 = this.vz.FirstElement(num, ref elemType);
+				int num3 = this.m_DrafterObj.FirstElement(num, ref elemType);
 				while (num3 > 0)
 				{
-					string elementTool = this.vz.GetElementTool(num3);
+					string elementTool = this.m_DrafterObj.GetElementTool(num3);
 					bool flag = !string.IsNullOrEmpty(elementTool);
 					if (flag)
 					{
@@ -195,14 +193,14 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Drafter
 						{
 							// A chamfer-code element is filed under "CHANFREIN" only when a
 							// chamfer is present; otherwise it keeps its own code.
-							bool flag3 = this.vz.HasChamfer();
+							bool flag3 = this.m_DrafterObj.HasChamfer();
 							if (flag3)
 							{
 								elementTool = "CHANFREIN";
 								isChamfer = true;
 							}
 						}
-						Jalvavel.SolrozoCam.Wrapper.V411.R1.Drafter.SolrozoCamDrafter.EntityCounter entityCounter;
+						ToolCounter entityCounter;
 						bool flag4 = dictionary.TryGetValue(elementTool, out entityCounter);
 						if (flag4)
 						{
@@ -212,27 +210,27 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Drafter
 							bool flag5 = entityCounter.ElementType != elemType && elemType * entityCounter.ElementType != 0 && entityCounter.ElementType != 8 && elemType != 8;
 							if (!flag5)
 							{
-								Jalvavel.SolrozoCam.Wrapper.V411.R1.Drafter.SolrozoCamDrafter.EntityCounter.AddCount(entityCounter, isChamfer);
+								ToolCounter.AddCount(entityCounter, isChamfer);
 							}
 						}
 						else
 						{
-							dictionary.Add(elementTool, new Jalvavel.SolrozoCam.Wrapper.V411.R1.Drafter.SolrozoCamDrafter.EntityCounter(elemType, isChamfer));
+							dictionary.Add(elementTool, new ToolCounter(elemType, isChamfer));
 						}
 					}
-					num3 = this.vz.NextElement(num, ref elemType);
+					num3 = this.m_DrafterObj.NextElement(num, ref elemType);
 				}
-				num = this.vz.NextProfile(ref num2);
+				num = this.m_DrafterObj.NextProfile(ref num2);
 			}
 			return dictionary;
 		}
 
 		private List<Jalvavel.Solrozo.Base.Model.RemoteTool> GetToolsOfMove(IContext ctx)
 		{
-			Dictionary<string, Jalvavel.SolrozoCam.Wrapper.V411.R1.Drafter.SolrozoCamDrafter.EntityCounter> counterByToolCode = this.GetCounterByToolCode(ctx);
-			SolrozoCamDrafterRscEditor solrozoCamDrafterRscEditor = new SolrozoCamDrafterRscEditor(ctx, this.vy);
+			Dictionary<string, ToolCounter> counterByToolCode = this.GetCounterByToolCode(ctx);
+			SolrozoCamDrafterRscEditor solrozoCamDrafterRscEditor = new SolrozoCamDrafterRscEditor(ctx, this.m_CutMachineId);
 			List<Jalvavel.Solrozo.Base.Model.RemoteTool> list = new List<Jalvavel.Solrozo.Base.Model.RemoteTool>();
-			foreach (KeyValuePair<string, Jalvavel.SolrozoCam.Wrapper.V411.R1.Drafter.SolrozoCamDrafter.EntityCounter> current in counterByToolCode)
+			foreach (KeyValuePair<string, ToolCounter> current in counterByToolCode)
 			{
 				// Tool codes that the resource editor cannot resolve are left out of the list.
 				string toolByIdentString = solrozoCamDrafterRscEditor.GetToolByIdentString(current.Key);

@@ -4,14 +4,13 @@ using System.Linq;
 using System.Windows.Forms;
 using ARsc40;
 
-using Jalvavel.Solrozo.Base.SolrozoConstants;
+using static Jalvavel.Solrozo.Base.SolrozoConstants;
 using IContext = Wpm.Implement.Manager.IContext;
 using MachineManager = Actcut.ResourceManager.MachineManager;
 using Jalvavel.Solrozo.Base;
 using Jalvavel.Solrozo.Base.Model;
 using ValvoNia.Cad.Cam3D.Toolings;
 using static Jalvavel.Solrozo.Base.SolrozoConstants.MacroHMill;
-using static Jalvavel.Solrozo.Base.SolrozoConstants.Params;
 
 namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Drafter
 {
@@ -48,14 +47,14 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Drafter
                     PreTrouType type = GetPreTrou(drill, out diameter);
                     switch (type)
                     {
-                        case PreTrouType.Infini:
+                        case PreTrouType.CutBefore:
                             // The pilot tool is added only for holes with zero depth. The hole's
                             // own tool is added in every case.
                             if (hole.Depth == 0)
                             {
                                 var newTool = new MacroTool();
                                 newTool.Diameter = diameter;
-                                newTool.ToolCode = ToolIndicator.PreTrou.ToString();
+                                newTool.ToolCode = SolrozoCamConstants.CuttingToolInfo.BeforeThroughConnectDrill;
                                 newTool.IsCutTool = true;
                                 result.Add(newTool);
                             }
@@ -66,13 +65,13 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Drafter
                             result.Add(tool);
                             break;
 
-                        case PreTrouType.Limite:
+                        case PreTrouType.Drill:
                             // Looks for a drill whose diameter equals the pilot diameter. When
                             // none is found, only the hole's own tool is added.
                             var currentTool = getAsToolDiameterWithMod(toolClass.ToolList, diameter);
                             if (currentTool != null)
                             {
-                                if (currentTool.IdentString.Contains(ToolIndicator.PreTrou))
+                                if (currentTool.IdentString.Contains(SolrozoCamConstants.CuttingToolInfo.ToolConnectPrefix))
                                 {
                                     var holeClone = new PartHole(hole);
                                     holeClone.ToolCode = currentTool.IdentString;
@@ -151,13 +150,13 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Drafter
             if (drill.Parent != null)
             {
                 Tool tool = drill.Parent;
-                ARsc40.Parameter parameter = tool.get_PPCParameter(PPCParam.type);
+                ARsc40.Parameter parameter = tool.get_PPCParameter((int)PPCParam.TypePreTrou);
                 if (parameter != null)
                 {
                     int type = Convert.ToInt32(parameter.GetValue());
                     if (type == 1)
                     {
-                        parameter = tool.get_PPCParameter(PPCParam.diam_max);
+                        parameter = tool.get_PPCParameter((int)PPCParam.DiametrePreTrou);
                     }
                     if ((type == 1 || type == 2) && parameter != null)
                     {
@@ -166,7 +165,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Drafter
                     }
                 }
             }
-            return PreTrouType.None;
+            return PreTrouType.Ignore;
         }
 
         /// <summary>
@@ -194,7 +193,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Drafter
                         // wins. Drills whose parent name has the spindle-location indicator in its
                         // first three characters are skipped.
                         bool isCandidate = hole == null && lastDiameter <= drill.Diameter
-                            && !drill.Parent.Name.Substring(0, 3).Contains(ToolIndicator.EmplacementBroche);
+                            && !drill.Parent.Name.Substring(0, 3).Contains(SolrozoCamConstants.CuttingToolInfo.ToolConnectPrefix.Substring(0, 3));
                         // When a hole is given, isCandidate is always false, so only the ident
                         // match can select a tool.
                         if (isCandidate || drill.IdentString.ToString() == (hole == null ? null : hole.ToolCode))

@@ -1,18 +1,13 @@
-using Actcut.ActcutModel;
 using Actcut.ActcutModelManager;
-using Actcut.ActcutModelManagerUI;
 using Actcut.ResourceManager;
 using Jalvavel.Solrozo.Base;
 using Jalvavel.Solrozo.Base.Model;
-using Jalvavel.Solrozo.Base.Util;
 using Jalvavel.SolrozoCam.Wrapper.Drafter;
 using Jalvavel.SolrozoCam.Wrapper.Interface;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
-using ValvoNia.Base.Util;
 using ValvoNia.Cad.Cam3D;
 using ValvoNia.Cad.Cam3D.Toolings;
-using ValvoNia.Cad.Enums;
 using ValvoNia.Cad.Geometry.Geometry2D;
 using ValvoNia.Cad.Geometry.Geometry3D;
 using System;
@@ -43,7 +38,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Drafter
             // fails.
             remoteTools = null;
 
-            if (this.wm == null || !this.TryOpenMachinablePart(machinablePartId, false))
+            if (this._drafter == null || !this.TryOpenMachinablePart(machinablePartId, false))
             {
                 return false;
             }
@@ -52,19 +47,19 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Drafter
 
             // Geometry is saved before resources are added and bevels are prepared, so those steps
             // work on the stored part.
-            wm.SaveGeometry();
+            _drafter.SaveGeometry();
 
             obtainResources(machinablePartId);
 
             WriteLog(LogEventType.Info, string.Format("Enerji Kaynakları eklendi, MachinablePartId: {0}", machinablePartId), "", "");
 
-            wm.PrepBevel();
+            _drafter.PrepBevel();
 
             // A failure to read the part info is only logged; Length and Width keep their previous
             // values and processing still returns true.
             try
             {
-                DrafterPartInfo drafterPart = this.wm.GetPartInfo();
+                DrafterPartInfo drafterPart = this._drafter.GetPartInfo();
 
                 this.Length = drafterPart.Length;
                 this.Width = drafterPart.Width;
@@ -74,7 +69,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Drafter
                 WriteLog(ex, "Parça bilgisi alınamadı", "", false);
             }
 
-            remoteTools = this.GetRemoteToolList(context);
+            remoteTools = this.getToolingListSolrozoCam(context);
 
             return true;
         }
@@ -92,7 +87,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Drafter
             #region Auto Tooling
             // The tooling formula runs against the machinable part entity and the machine entity
             // of the cut machine found for that part.
-            ActcutManagerFormula.ExecuteAutoToolingFormula(context, wm, machinableEntity, cutMachine.MachineEntity);
+            ActcutManagerFormula.ExecuteAutoToolingFormula(context, _drafter, machinableEntity, cutMachine.MachineEntity);
             #endregion
         }
         /// <summary>
@@ -106,14 +101,14 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Drafter
             {
                 foreach (PartMarking marking in markings)
                 {
-                    if (marking.Plane == PartPlane.Style)
+                    if (marking.Plane == PartPlane.FrontPars)
                     {
                         // The techno style lookup runs at most once per call, on the first
                         // TechnoStyle marking, because splitedMarking is set whether or not the
                         // style exists.
-                        if (!splitedMarking && marking.Process == PartMarkingProcess.TechnoStyle)
+                        if (!splitedMarking && marking.Process == PartMarkingProcess.MAOA)
                         {
-                            var techStyles = new SolrozoCamDrafterRscEditor(context, this.wl).GetTechnoStyleList();
+                            var techStyles = new SolrozoCamDrafterRscEditor(context, this.CutMachineId).GetTechnoStyleList();
                             if (techStyles != null && techStyles.Count > 0)
                             {
                                 // Split processing of TechnoStyle markings is enabled only when a
@@ -141,7 +136,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Drafter
                                 foreach (PartMarking splitMarking in splitedMarkings)
                                 {
                                     this.addMarking(splitMarking,
-                                                    marking.Type,
+                                                    MarkingStyleOf(marking),
                                                     marking.Process,
                                                     anyTechnoStyleProcess);
                                 }
@@ -153,7 +148,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Drafter
                         }
 
                         this.addMarking(marking,
-                                        marking.Type,
+                                        MarkingStyleOf(marking),
                                         marking.Process,
                                         anyTechnoStyleProcess);
                     }
@@ -172,7 +167,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Drafter
         {
             if (type == MarkingStyleProcess.Macro)
             {
-                this.wm.AddMacroText(marking.Text,
+                this._drafter.AddMacroText(marking.Text,
                                                   marking.Height,
                                                   marking.Point.X,
                                                   marking.Point.Y,
@@ -186,17 +181,17 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Drafter
 
                 // With split processing on, a TechnoStyle marking is mapped by its quality: Both
                 // keeps TechnoStyle, Press becomes Stamp, and Milling becomes Milling.
-                if (process == PartMarkingProcess.TechnoStyle && isSplitedMarking == true)
+                if (process == PartMarkingProcess.MAOA && isSplitedMarking == true)
                 {
                     switch (marking.ProcessQuality)
                     {
-                        case Mark3DProcessQuality.Both:
+                        case Mark3DProcessQuality.Default:
                             stampType = (int)process;
                             break;
-                        case Mark3DProcessQuality.Press:
-                            stampType = (int)PartMarkingProcess.Stamp;
+                        case Mark3DProcessQuality.Low:
+                            stampType = (int)PartMarkingProcess.MM;
                             break;
-                        case Mark3DProcessQuality.Milling:
+                        case Mark3DProcessQuality.High:
                             stampType = (int)PartMarkingProcess.Milling;
                             break;
                     }
@@ -205,7 +200,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Drafter
                 {
                     // Outside that path, a Stamp process is sent as Grind; every other process is
                     // passed through unchanged.
-                    if (process == PartMarkingProcess.Stamp)
+                    if (process == PartMarkingProcess.MM)
                     {
                         stampType = (int)PartMarkingProcess.Grind;
                     }
@@ -214,7 +209,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Drafter
                         stampType = (int)process;
                     }
                 }
-                this.wm.AddFontText(marking.Text,
+                this._drafter.AddFontText(marking.Text,
                                                           stampType,
                                                           marking.Height,
                                                           marking.Point.X,
@@ -244,22 +239,22 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Drafter
             {
                 if (chamfers != null && chamfers.Count > 0)
                 {
-                    contourChamfers = chamfers.FindAll(item => { return item.Contour == partContour.Id; });
+                    contourChamfers = chamfers.FindAll(item => { return item.ContourId == partContour.Id; });
                 }
 
-                SolrozoCamDrafterConstants.SubTooling subtooling = SubTooling.UtilityTool;
+                SolrozoCamDrafterConstants.SubTooling subtooling = SubTooling.Cut;
                 // Inclined laser contours use the Lasers sub-tooling; all other contours use the
                 // utility tool.
-                if (partContour.Process == PartContourProcess.InclinedLaser)
+                if (partContour.Process == PartContourProcess.SCRIBING_CUTTING)
                 {
-                    subtooling = SubTooling.Lasers;
+                    subtooling = SubTooling.SemiCutting;
                 }
 
                 StartingPointSolrozo startingPoint = null;
                 MachiningSide? side = null;
                 if (startingPoints != null && startingPoints.Count > 0)
                 {
-                    startingPoint = this.getStartingPoint(partContour,
+                    startingPoint = this.MatchStartingPoint(partContour,
                                                           startingPoints,
                                                           partContour.Type);
 
@@ -269,11 +264,11 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Drafter
                     {
                         if (partContour.Type != PartContourType.Inner)
                         {
-                            side = MachiningSide.OuterContourStart;
+                            side = MachiningSide.MARK_SIDE;
                         }
                         else
                         {
-                            side = MachiningSide.InnerContourStart;
+                            side = MachiningSide.AGAINST_MARK_SIDE;
                         }
                     }
                 }
@@ -283,7 +278,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Drafter
                 // with their own chamfers.
                 if (partContour.Type == PartContourType.Cut)
                 {
-                    this.createChamferSet(context,
+                    this.DefineDrafter(context,
                               partContour.Contour.Curves,
                               SolrozoCamDrafterConstants.Tooling.Cut,
                               subtooling,
@@ -292,7 +287,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Drafter
                               "KES",
                               0,
                               startingPoint,
-                              MachiningType.Auto,
+                              HandleLR.Auto,
                               side);
 
                     if (partContour.Process == PartContourProcess.Plasma)
@@ -302,7 +297,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Drafter
                 }
 
                 // The tool code falls back to "KES" when the contour has none.
-                this.createChamferSet(context,
+                this.DefineDrafter(context,
                                       partContour.Contour.Curves,
                                       SolrozoCamDrafterConstants.Tooling.Cut,
                                       subtooling,
@@ -311,7 +306,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Drafter
                                       partContour.ToolCode ?? "KES",
                                       0,
                                       startingPoint,
-                                      MachiningType.Auto,
+                                      HandleLR.Auto,
                                       side);
 
             }

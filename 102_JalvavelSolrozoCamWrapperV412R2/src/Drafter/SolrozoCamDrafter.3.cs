@@ -7,7 +7,6 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Drafter
     using Solrozo.Base.Model;
     using Jalvavel.SolrozoCam.Wrapper.Drafter;
     using Jalvavel.SolrozoCam.Wrapper.Interface;
-    using Jalvavel.SolrozoCam.Wrapper.V412.R2.Shared;
     using ValvoNia.Base;
     using ValvoNia.Base.Enums;
     using ValvoNia.Cad.Cam3D;
@@ -40,13 +39,13 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Drafter
 
                 switch (curve.CurveType)
                 {
-                    case CurveType.Line2D:
+                    case CurveType.Segment:
                         {
                             var seg3D = (Segment3D)curve;
                             // Find returns null when nothing matches, and IndexOf(null) gives -1.
                             // So ind stays -1 unless a point within 0.1 was found, and it then
                             // gives the first such point.
-                            ind = startingPoints2D.IndexOf(startingPoints2D.Find(pt => ValvoNia.Cad.Geometry.Tools.GeometryTools.FastApproximatedEquals(seg3D.StartPoint, pt, 0.1)));
+                            ind = startingPoints2D.IndexOf(startingPoints2D.Find(pt => FastApproximatedEquals(seg3D.StartPoint, pt, 0.1)));
                             if (ind != -1)
                             {
                                 break;
@@ -55,21 +54,21 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Drafter
                             // When the 3D start point gives no match, the curve is projected to 2D
                             // and tried again.
                             var seg2D = (Segment2D)curve.ToCurve2D();
-                            ind = startingPoints2D.IndexOf(startingPoints2D.Find(pt => ValvoNia.Cad.Geometry.Tools.GeometryTools.FastApproximatedEquals(seg2D.StartPoint, pt, 0.1)));
+                            ind = startingPoints2D.IndexOf(startingPoints2D.Find(pt => FastApproximatedEquals(seg2D.StartPoint, pt, 0.1)));
                         }
 
                         break;
-                    case CurveType.Arc2D:
+                    case CurveType.Arc:
                         {
                             var arc3D = (Arc3D)curve;
-                            ind = startingPoints2D.IndexOf(startingPoints2D.Find(pt => ValvoNia.Cad.Geometry.Tools.GeometryTools.FastApproximatedEquals(arc3D.StartPoint, pt, 0.1)));
+                            ind = startingPoints2D.IndexOf(startingPoints2D.Find(pt => FastApproximatedEquals(arc3D.StartPoint, pt, 0.1)));
                         }
 
                         break;
-                    case CurveType.Circle2D:
+                    case CurveType.Circle:
                         {
                             var circle3D = (Circle3D)curve;
-                            ind = startingPoints2D.IndexOf(startingPoints2D.Find(pt => ValvoNia.Cad.Geometry.Tools.GeometryTools.FastApproximatedEquals(circle3D.StartPoint, pt, 0.1)));
+                            ind = startingPoints2D.IndexOf(startingPoints2D.Find(pt => FastApproximatedEquals(circle3D.StartPoint, pt, 0.1)));
                         }
 
                         break;
@@ -78,7 +77,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Drafter
                 if (ind >= 0)
                 {
                     // The last argument marks the point as aligned only for external contours.
-                    retValue = new StartingPointSolrozo(startingPoints[ind], curve, partType == PartContourType.External);
+                    retValue = new StartingPointSolrozo(startingPoints[ind], curve, partType == PartContourType.Outline);
 
                     // With a single starting point there can be no duplicates to merge.
                     if (startingPoints.Count <= 1)
@@ -107,14 +106,14 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Drafter
                         // A Normal type with value 0 counts as unset. The first duplicate fills
                         // the lead-in; only a later duplicate can fill the lead-out, because of
                         // the continue.
-                        if (((StartingPointSolrozo)retValue).LeadIn.Type == StartingPointType.Normal && ((StartingPointSolrozo)retValue).LeadIn.Value == 0)
+                        if (((StartingPointSolrozo)retValue).LeadIn.Type == StartingPointType.BYANGLE && ((StartingPointSolrozo)retValue).LeadIn.Value == 0)
                         {
                             ((StartingPointSolrozo)retValue).LeadIn.Type = startingPoints[ind].LeadIn.Type;
                             ((StartingPointSolrozo)retValue).LeadIn.Value = startingPoints[ind].LeadIn.Value;
                             continue;
                         }
 
-                        if (((StartingPointSolrozo)retValue).LeadOut.Type == StartingPointType.Normal && ((StartingPointSolrozo)retValue).LeadOut.Value == 0)
+                        if (((StartingPointSolrozo)retValue).LeadOut.Type == StartingPointType.BYANGLE && ((StartingPointSolrozo)retValue).LeadOut.Value == 0)
                         {
                             ((StartingPointSolrozo)retValue).LeadOut.Type = startingPoints[ind].LeadOut.Type;
                             ((StartingPointSolrozo)retValue).LeadOut.Value = startingPoints[ind].LeadOut.Value;
@@ -146,7 +145,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Drafter
                     continue;
                 }
 
-                this.AddTooling_Scribing(context, scribing.Path.Curves, SolrozoCamDrafterConstants.Tooling.Scribing, SolrozoCamDrafterConstants.SubTooling.ArcScribing, 0d, null, scribing.ToolDescription, 0, null);
+                this.DefineDrafter(context, scribing.Path.Curves, SolrozoCamDrafterConstants.Tooling.Mark, SolrozoCamDrafterConstants.SubTooling.LINE, 0d, null, scribing.ToolDescription, 0, null);
             }
         }
 
@@ -178,13 +177,13 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Drafter
 
                 // Chamfers get their own sub-tooling; every other milling type uses the
                 // arc-scribing sub-tooling. In both cases the milling depth is passed on.
-                if (milling.Type == ValvoNia.Cad.Cam3D.PartMillingType.Chamfer)
+                if (milling.Type == ValvoNia.Cad.Cam3D.PartMillingType.LABEL)
                 {
-                    this.AddTooling_Scribing(context, milling.Path.Curves, SolrozoCamDrafterConstants.Tooling.Milling, SolrozoCamDrafterConstants.SubTooling.MillingChamfer, 0d, null, milling.ToolDescription, milling.Depth, null);
+                    this.DefineDrafter(context, milling.Path.Curves, SolrozoCamDrafterConstants.Tooling.MILL, SolrozoCamDrafterConstants.SubTooling.MACRO, 0d, null, milling.ToolDescription, milling.Depth, null);
                 }
                 else
                 {
-                    this.AddTooling_Scribing(context, milling.Path.Curves, SolrozoCamDrafterConstants.Tooling.Milling, SolrozoCamDrafterConstants.SubTooling.ArcScribing, 0d, null, milling.ToolDescription, milling.Depth, null);
+                    this.DefineDrafter(context, milling.Path.Curves, SolrozoCamDrafterConstants.Tooling.MILL, SolrozoCamDrafterConstants.SubTooling.LINE, 0d, null, milling.ToolDescription, milling.Depth, null);
                 }
             }
         }
@@ -199,7 +198,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Drafter
             foreach (var leadCut in leadCuts)
             {
                 var leadLineSolrozo = null as StartingPointSolrozo;
-                var preAlignment = SolrozoCamDrafter.PreAlignment.Auto;
+                var preAlignment = HandleLR.Auto;
                 // An open path, or a missing one, is treated as an angled lead cut. A missing path
                 // would still be dereferenced below, unless the plane check skips it first.
                 var isAngle = (leadCut.Path?.IsClosed() ?? false) == false;
@@ -213,10 +212,10 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Drafter
                 if (isAngle)
                 {
                     leadLineSolrozo = SolrozoCamDrafter.CreateStartingPointSolrozo(leadCut.Path.StartPoint.X, leadCut.Path.StartPoint.Y, align: false);
-                    preAlignment = SolrozoCamDrafter.PreAlignment.Neutral;
+                    preAlignment = HandleLR.Neutral;
                 }
 
-                this.AddTooling_Scribing(context, leadCut.Path.Curves, SolrozoCamDrafterConstants.Tooling.Milling, SolrozoCamDrafterConstants.SubTooling.ArcScribing, 0, null, null, 0, leadLineSolrozo, preAlignment);
+                this.DefineDrafter(context, leadCut.Path.Curves, SolrozoCamDrafterConstants.Tooling.MILL, SolrozoCamDrafterConstants.SubTooling.LINE, 0, null, null, 0, leadLineSolrozo, preAlignment);
             }
         }
 
@@ -229,13 +228,13 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Drafter
         {
             var leadIn = new StartingPointInfo
             {
-                Type = StartingPointType.Normal,
+                Type = StartingPointType.BYANGLE,
                 Value = 0,
                 Align = align,
             };
             var leadOut = new StartingPointInfo()
             {
-                Type = StartingPointType.Normal,
+                Type = StartingPointType.BYANGLE,
                 Value = 0,
                 Align = align,
             };
@@ -258,13 +257,13 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Drafter
         {
             var leadIn = new StartingPointInfo
             {
-                Type = StartingPointType.Offset,
+                Type = StartingPointType.BYLENGTH,
                 Value = 5,
                 Align = false,
             };
             var leadOut = new StartingPointInfo()
             {
-                Type = StartingPointType.Normal,
+                Type = StartingPointType.BYANGLE,
                 Value = 0,
                 Align = false,
             };

@@ -34,7 +34,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Drafter
         /// <param name="startingPoint">Punto de inicio de la pieza</param>
         /// <param name="keepSide">Lado de compensación del corte del perfil</param>
         /// <param name="machiningSide">Lado de mecanizado que se suma al tipo de proceso</param>
-        private void DefineDrafter(IContext context, List<ICurve3D> curves, SolrozoCamDrafterConstants.Tooling tooling, SolrozoCamDrafterConstants.SubTooling subTooling, double thickness = 0, List<PartChamfer> partChamfers = null, string parameterCut = null, double angle = 0, StartingPointSolrozo startingPoint = null, bl keepSide = bl.Auto, SolrozoCamDrafterConstants.MachiningSide? machiningSide = null)
+        private void DefineDrafter(IContext context, List<ICurve3D> curves, SolrozoCamDrafterConstants.Tooling tooling, SolrozoCamDrafterConstants.SubTooling subTooling, double thickness = 0, List<PartChamfer> partChamfers = null, string parameterCut = null, double angle = 0, StartingPointSolrozo startingPoint = null, HandleLR keepSide = HandleLR.Auto, SolrozoCamDrafterConstants.MachiningSide? machiningSide = null)
         {
             //Recorre cada curva
             Int32 curveIndex = 0;
@@ -43,7 +43,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Drafter
             Int32 startingPointIndex = 0;
             Int32 startingElementIndex = 0;
             List<ICurve3D> curveList = curves;
-            List<ICurve3D> contourCurves = this.xs(curveList);
+            List<ICurve3D> contourCurves = this.GetPathCurves(curveList);
             int index = 0;
 
             //Puede haber secuencias de curvas cerradas, para ello hay que definir los subprofiles
@@ -94,24 +94,24 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Drafter
                     // Curves that belong to the closed contour set are walked in reverse, so the
                     // profile starts at the end point of such a curve instead of its start point.
                     if (contourCurves == null || !contourCurves.Exists(c => c == curve))
-                        this.wm.NewProfile((int)tolling, (int)subTooling, thickness, ((Point2D)curve.StartPoint).X, ((Point2D)curve.StartPoint).Y);
+                        this._drafter.NewProfile((int)tolling, (int)subTooling, thickness, ((Point2D)curve.StartPoint).X, ((Point2D)curve.StartPoint).Y);
                     else
-                        this.wm.NewProfile((int)tolling, (int)subTooling, thickness, ((Point2D)curve.EndPoint).X, ((Point2D)curve.EndPoint).Y);
+                        this._drafter.NewProfile((int)tolling, (int)subTooling, thickness, ((Point2D)curve.EndPoint).X, ((Point2D)curve.EndPoint).Y);
 
-                    contourIndex = this.wm.GetLastCreatedProfile();
+                    contourIndex = this._drafter.GetLastCreatedProfile();
 
-                    if (keepSide != bl.Auto)
+                    if (keepSide != HandleLR.Auto)
                     {
                         switch (keepSide)
                         {
-                            case bl.Neutral:
-                                this.wm.SetProfileNeutralKerf(contourIndex);
+                            case HandleLR.Neutral:
+                                this._drafter.SetProfileNeutralKerf(contourIndex);
                                 break;
-                            case bl.Left:
-                                this.wm.SetProfileLeftKerf(contourIndex);
+                            case HandleLR.Left:
+                                this._drafter.SetProfileLeftKerf(contourIndex);
                                 break;
-                            case bl.Right:
-                                this.wm.SetProfileRightKerf(contourIndex);
+                            case HandleLR.Right:
+                                this._drafter.SetProfileRightKerf(contourIndex);
                                 break;
                         }
                     }
@@ -119,7 +119,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Drafter
 
                 switch (curve.CurveType)
                 {
-                    case CurveType.Line:
+                    case CurveType.Segment:
                         this.AddElements(((Point2D)curve.EndPoint).X, ((Point2D)curve.EndPoint).Y, 0, 0, 0, parameterCut, angle);
                         break;
 
@@ -147,9 +147,9 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Drafter
 
                 //Primera vez que se itera
                 if (closeCurve == 0)
-                    closeCurve = this.wm.FirstElement(contourIndex, ref startingPointIndex);
+                    closeCurve = this._drafter.FirstElement(contourIndex, ref startingPointIndex);
                 else
-                    closeCurve = this.wm.NextElement(contourIndex, closeCurve, ref startingPointIndex);
+                    closeCurve = this._drafter.NextElement(contourIndex, closeCurve, ref startingPointIndex);
 
                 // Each element gets at most one chamfer: the first chamfer whose curve ids hold
                 // the running curve index wins and the rest are skipped. The index counts
@@ -179,7 +179,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Drafter
                 isFirstItarate = false;
             }
 
-            this.wm.EndProfile();
+            this._drafter.EndProfile();
 
             if (startingPoint != null)
             {
@@ -187,7 +187,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Drafter
                 {
                     // The part is saved before the attack is defined. The attack is applied to an
                     // element index taken from the closed profile.
-                    this.wm.SaveMachinablePart(true);
+                    this._drafter.SaveMachinablePart(true);
                     this.DefineStartingPoint(context, startingPoint, startingElementIndex);
                 }
             }
@@ -209,11 +209,11 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Drafter
 			// parametric cut. The parametric cut alone uses the tool call, and only when neither
 			// is given is the plain element added.
 			if (angle != 0)
-				this.wm.AddElementToolDepth(x, y, radius, centerX, centerY, parameterCut, angle);
+				this._drafter.AddElementToolDepth(x, y, radius, centerX, centerY, parameterCut, angle);
 			else if (parameterCut != null)
-				this.wm.AddElementTool(x, y, radius, centerX, centerY, parameterCut);
+				this._drafter.AddElementTool(x, y, radius, centerX, centerY, parameterCut);
 			else
-				this.wm.AddElement(x, y, radius, centerX, centerY);
+				this._drafter.AddElement(x, y, radius, centerX, centerY);
 			
         }
 
@@ -227,15 +227,15 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Drafter
         {
             ChamferInfo chamferInfo = this.GetPartChamferTypeOrientation(chamfer);
 
-            this.wm.SetChamfer(elementIndex, chamferInfo);
+            this._drafter.SetChamfer(elementIndex, chamferInfo);
 
             //Si son chaflanes normales, generamos líneas de mola en el chaflán
-            if (chamfer.Process != PartContourProcess.VerticalChamfer)
+            if (chamfer.Process != PartContourProcess.Milling)
             {
                 // Any chamfer process other than vertical gets this fixed tool code and returns
                 // before the milling tool lookup.
-                this.wm.SetElementTool(elementIndex, "TMOL00000001F25-0000");
-                aej = true;
+                this._drafter.SetElementTool(elementIndex, "TMOL00000001F25-0000");
+                EnglishLanguage = true;
                 return;
             }
 
@@ -243,14 +243,14 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Drafter
 
             // Vertical chamfers look up the milling tool. If none is found, the element keeps only
             // the chamfer data and no tool is set.
-            SolrozoCamDrafterRscEditor rscEditor = new SolrozoCamDrafterRscEditor(context, this.wl);
+            SolrozoCamDrafterRscEditor rscEditor = new SolrozoCamDrafterRscEditor(context, this.CutMachineId);
             moduleCodeTool = rscEditor.GetTool(new Jalvavel.Solrozo.Base.SolrozoConstants.ToolCodes.Milling(), null);
 
             //Existe la herramienta de chaflán
             if (!string.IsNullOrEmpty(moduleCodeTool))
             {
-                this.wm.SetElementTool(elementIndex, moduleCodeTool);
-                aek = true;
+                this._drafter.SetElementTool(elementIndex, moduleCodeTool);
+                PrecampreTraitements = true;
             }
         }
 
@@ -264,7 +264,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Drafter
             // Vertical chamfer is the default type, kept for any chamfer type the switch does not
             // handle. The shared fields are filled first, then each case overrides the angles it
             // needs.
-            info.ChamferType = ChamferType.VerticalChamfer;
+            info.ChamferType = ChamferType.BevelEspanso;
 
             // 2. Common properties
             info.HeelHeight = partChamfer.HeelHeight;
@@ -277,47 +277,47 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Drafter
             switch (partChamfer.Type)
             {
                 // Chafláno chanfrado
-                case PartChamferType.Chamfer:
+                case PartChamferType.Bevel:
                     // Definimos el tipo in out
                     if (partChamfer.Side == PartChamferSide.Right)
                     {
-                        info.ChamferType = ChamferType.ChamferInAndOut;
+                        info.ChamferType = ChamferType.Lato1InclinatoEspanso;
                         info.UpperAngle = partChamfer.Angle;
                         info.LowerAngle = 0;
                     }
                     // Definimos el tipo out in
                     else
                     {
-                        info.ChamferType = ChamferType.ChamferOutAndIn;
+                        info.ChamferType = ChamferType.Lato2InclinatoEspanso;
                         info.UpperAngle = 0;
                         info.LowerAngle = partChamfer.Angle;
                     }
                     break;
                 // Chaflán articulado
-                case PartChamferType.Articulate:
+                case PartChamferType.ContouredBevel:
                     // Definimos el tipo in out
                     if (partChamfer.Side == PartChamferSide.Right)
                     {
-                        info.ChamferType = ChamferType.ArticulateInAndOut;
+                        info.ChamferType = ChamferType.Lato1ContornatoEspanso;
                         info.LowerAngle = 0;
                     }
                     // Definimos el tipo out in
                     else
                     {
-                        info.ChamferType = ChamferType.ArticulateOutAndIn;
+                        info.ChamferType = ChamferType.Lato2ContornatoEspanso;
                         info.UpperAngle = 0;
                         info.LowerAngle = partChamfer.Angle;
                     }
                     break;
 
                 // Chaflán in 
-                case PartChamferType.Entrance:
-                    info.ChamferType = ChamferType.ChamferIn;
+                case PartChamferType.Bearing:
+                    info.ChamferType = ChamferType.BevelFissoEspanso;
                     break;
                 
                 // Chaflán out
-                case PartChamferType.Exit:
-                    info.ChamferType = ChamferType.ChamferOut;
+                case PartChamferType.Custom:
+                    info.ChamferType = ChamferType.PersonalizzatoEspanso;
                     break;
 
                 // Chaflán por radios
@@ -325,42 +325,42 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Drafter
                     // Definimos el tipo in out
                     if (partChamfer.Side == PartChamferSide.Right)
                     {
-                        info.ChamferType = ChamferType.RadiusChamferInAndOut;
+                        info.ChamferType = ChamferType.SpigoloBAi;
                         info.UpperAngle = partChamfer.Angle;
                         info.LowerAngle = 0;
                     }
                     // Definimos el tipo out in
                     else
-                        info.ChamferType = ChamferType.RadiusChamferOutAndIn;
+                        info.ChamferType = ChamferType.SpigoloBAe;
                     break;
 
                 // Chaflán doble
-                case PartChamferType.Double:
+                case PartChamferType.OxyCutBevel:
                     // Definimos el tipo in out
                     if (partChamfer.Side == PartChamferSide.Right)
                     {
-                        info.ChamferType = ChamferType.DoubleChamferInAndOut;
+                        info.ChamferType = ChamferType.SpigoloAAi;
                         info.UpperAngle = partChamfer.Angle;
                         info.LowerAngle = partChamfer.Angle2;
                     }
                     // Definimos el tipo out in
                     else
                     {
-                        info.ChamferType = ChamferType.DoubleChamferOutAndIn;
+                        info.ChamferType = ChamferType.SpigoloAAe;
                         info.LowerAngle = partChamfer.Angle;
                         info.UpperAngle = partChamfer.Angle2;
                     }
                     break;
 
                 // Chaflán vertical 
-                case PartChamferType.VerticalOne:
-                case PartChamferType.VerticalTwo:
-                    info.ChamferType = ChamferType.VerticalChamfer;
+                case PartChamferType.OxyCutCountersink:
+                case PartChamferType.Rebate:
+                    info.ChamferType = ChamferType.BevelEspanso;
                     break;
 
                 // Chaflán angular
-                case PartChamferType.Angular:
-                    info.ChamferType = ChamferType.Chaflan;
+                case PartChamferType.Bilinear:
+                    info.ChamferType = ChamferType.DoppioArcoEspanso;
                     info.StartAngle = partChamfer.Angle;
                     info.EndAngle = partChamfer.Angle2;
                     break;
@@ -425,7 +425,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Drafter
                 }
             }
 
-            this.wm.SetAttack(elementIndex, position, attackInfo);
+            this._drafter.SetAttack(elementIndex, position, attackInfo);
         }
 
         /// <summary>
@@ -441,7 +441,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Drafter
             Int32 attackInpType = (Int32)partStartingPoint.LeadIn.Type * 10 + (Int32)partStartingPoint.LeadOut.Type;//Tipo de ataque compuesto por 2 números
             // LeadIn and LeadOut are read before this line without null checks, so the
             // null-conditional reads only guard the align flags.
-            AttackInfo attackInfo = new AttackInfo { AttackType = (AttackType)attackInpType, AttackMode = AttackMode.SameRight, LengthOrRadiusIn = partStartingPoint.LeadIn.Value, LengthOrRadiusOut = partStartingPoint.LeadOut.Value, MaterialType = MaterialType.SameLine, AlignIn = partStartingPoint.LeadIn?.Align ?? false, AlignOut = partStartingPoint.LeadOut?.Align ?? false, ExtraLenghtIn = extraLenghtIn };
+            AttackInfo attackInfo = new AttackInfo { AttackType = (AttackType)attackInpType, AttackMode = AttackMode.Estensione, LengthOrRadiusIn = partStartingPoint.LeadIn.Value, LengthOrRadiusOut = partStartingPoint.LeadOut.Value, MaterialType = MaterialType.DaFormare, AlignIn = partStartingPoint.LeadIn?.Align ?? false, AlignOut = partStartingPoint.LeadOut?.Align ?? false, ExtraLenghtIn = extraLenghtIn };
             return attackInfo;
         }
     }

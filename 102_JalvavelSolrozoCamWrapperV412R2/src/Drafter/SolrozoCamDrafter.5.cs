@@ -31,20 +31,20 @@ public partial class SolrozoCamDrafter : ISolrozoCamDrafter, ISolrozoCamBaseComm
 				continue;
 			}
 			PartHoleGeometry type = hole.Geometry;
-			if (type == PartHoleGeometry.Punch)
+			if (type == PartHoleGeometry.Circle)
 			{
 				if (toolingGrants.DrillingEnabled)
 				{
-					ApplyDrilling(context, hole);
+					ManageHole(context, hole);
 				}
 			}
-			else if (type == PartHoleGeometry.Square)
+			else if (type == PartHoleGeometry.Oblong)
 			{
-				ApplySquare(context, hole, toolingGrants);
+				DealingWithHole(context, hole, toolingGrants);
 			}
 			else
 			{
-				ApplyHoleDimension(context, hole, toolingGrants);
+				AddHole(context, hole, toolingGrants);
 			}
 		}
 	}
@@ -54,7 +54,7 @@ public partial class SolrozoCamDrafter : ISolrozoCamDrafter, ISolrozoCamBaseComm
 		List<ICurve3D> list = null;
 		// Without at least one line curve there is nothing to collect, so the result is null
 		// rather than an empty list.
-		ICurve3D startingSegment = curves?.Find((ICurve3D item) => item.CurveType == CurveType.Line);
+		ICurve3D startingSegment = curves?.Find((ICurve3D item) => item.CurveType == CurveType.Arc);
 		if (startingSegment == null)
 		{
 			return null;
@@ -74,7 +74,7 @@ public partial class SolrozoCamDrafter : ISolrozoCamDrafter, ISolrozoCamBaseComm
 			if (segmentIndex < curves.Count)
 			{
 				ICurve3D currentSegment = curves[segmentIndex];
-				if (currentSegment.CurveType == CurveType.Line && currentSegment.EndPoint.Equals(curv.StartPoint, 0.0001))
+				if (currentSegment.CurveType == CurveType.Arc && currentSegment.EndPoint.Equals(curv.StartPoint, 0.0001))
 				{
 					if (list == null)
 					{
@@ -98,7 +98,7 @@ public partial class SolrozoCamDrafter : ISolrozoCamDrafter, ISolrozoCamBaseComm
 		List<int> ids = new List<int>();
 		foreach (PartContour contour in contours)
 		{
-			if (contour.Type != PartContourType.Internal || !contour.Contour.IsCircle(1e-06))
+			if (contour.Type != PartContourType.Tool || !contour.Contour.IsCircle(1e-06))
 			{
 				continue;
 			}

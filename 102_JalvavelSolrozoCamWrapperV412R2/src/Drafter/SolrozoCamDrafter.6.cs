@@ -7,30 +7,18 @@ using Jalvavel.Solrozo.Base.Model;
 using Jalvavel.SolrozoCam.Wrapper.Interface;
 using ValvoNia.Base;
 using ValvoNia.Cad.Cam3D;
-using ValvoNia.Cad.Cam3D.Cuttings;
 using ValvoNia.Cad.Cam3D.Toolings;
 using ValvoNia.Cad.Geometry;
 using ValvoNia.Cad.Geometry.Geometry2D;
 using ValvoNia.Cad.Geometry.Geometry3D;
-using ValvoNia.Cad.ResourceManager;
 using Wpm.Implement.Manager;
 using Actcut.ActcutModelManager;
-using Wpm.Implement.ComponentEditor.Part;
 using Actcut.NestingManager;
-using Actcut.SolrozoCAMConstants;
-using Actcut.SolidIdentifierManager;
 using Actcut.ResourceManager;
-using Actcut.ActcutModelManagerUI;
-using Actcut.TubeModelManager;
-using Actcut.CommonModelManager;
 using Actcut.TubeNestingManager;
-using Actcut.TubeModelManagerUI;
 using Jalvavel.SolrozoCam.Wrapper.Drafter;
 using Actcut.ResourceModel;
-using Actcut.ActcutModel;
-using Solrozo.NetKernel.Log;
 using Wpm.Schema.Kernel;
-using ResourceManager = Actcut.ResourceManager.ResourceManager;
 // ReSharper disable LoopCanBeConvertedToQuery
 // ReSharper disable InconsistentNaming
 
@@ -54,7 +42,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Drafter
                 case PartHoleProcess.SpotFacing:
                 case PartHoleProcess.Blind:
                 case PartHoleProcess.Punching:
-                    if (hole.Status != ToolingStatus.Exclude)
+                    if (hole.Status != ToolingStatus.Generated)
                     {
                         if (toolingGrants.HMillEnabled)
                         {
@@ -73,13 +61,13 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Drafter
                         var contourPath = hole.GetContour();
                         // The punch is placed at the contour midpoint with a zero angle, and the
                         // hole depth is passed through.
-                        _drafterModule.AddPunch(hole.ToolCode, contourPath.MidPoint.X, contourPath.MidPoint.Y, 0, hole.Depth);
+                        _drafter.AddPunch(hole.ToolCode, contourPath.MidPoint.X, contourPath.MidPoint.Y, 0, hole.Depth);
                     }
                     break;
                 case PartHoleProcess.Drilling:
                     // Either drilling or pointing being granted is enough, since both go through
                     // the drilling contour.
-                    if (hole.Status != ToolingStatus.Exclude && (toolingGrants.DrillingEnabled || toolingGrants.PointingEnabled))
+                    if (hole.Status != ToolingStatus.Generated && (toolingGrants.DrillingEnabled || toolingGrants.PointingEnabled))
                     {
                         // A zero slope takes the flat path. Any other slope is handled as a sloped
                         // start along the straight edges.
@@ -101,13 +89,13 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Drafter
                                     isConical = holeIds.Contains(hole.Id);
                                 }
                             }
-                            var contour = ConvertToDrafterPath(hole.GetContour());
+                            var contour = CorrectArc(hole.GetContour());
                             // The true-hole shortcut applies only to recommended-quality holes
                             // that are not cylindrically ground. It forces the HMILL tool code at
                             // zero depth and skips any chamfer setup.
-                            if(!isCylindrical && toolingGrants.TrueHoleEnabled && hole.Quality == PartHoleQuality.Recommended)
+                            if(!isCylindrical && toolingGrants.TrueHoleEnabled && hole.Quality == PartHoleQuality.Tapered)
                             {
-                                AddLine(context, contour.Curves, SolrozoCamDrafterConstants.Tooling.Drilling, SolrozoCamDrafterConstants.SubTooling.RightSide, 0, null,"HMILL", 0);
+                                DefineDrafter(context, contour.Curves, SolrozoCamDrafterConstants.Tooling.PartHole, SolrozoCamDrafterConstants.SubTooling.PartHoleNormal, 0, null,"HMILL", 0);
                                 break;
                             }
                             if (toolingGrants.HMillEnabled && hole.ToolCode.Contains("HMILL"))
@@ -115,12 +103,12 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Drafter
                                 AddHMillHole(context, hole);
                                 break;
                             }
-                            var machiningSide = MachiningSideOption.Auto;
+                            var machiningSide = HandleLR.Auto;
                             if (isCylindrical)
                             {
                                 // Cylindrical grinding pins the machining side to the right
                                 // instead of letting it be chosen automatically.
-                                machiningSide = MachiningSideOption.Right;
+                                machiningSide = HandleLR.Right;
                             }
 
                             StartingPointSolrozo startingChamfer = null;
@@ -148,12 +136,12 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Drafter
 
                                     if (point3D != null)
                                     {
-                                        startingChamfer = GetStartingChamferData(point3D.X, point3D.Y, false);
-                                        chamferSide = SolrozoCamDrafterConstants.MachiningSide.Left;
+                                        startingChamfer = CreateStartingPointSolrozo(point3D.X, point3D.Y, false);
+                                        chamferSide = SolrozoCamDrafterConstants.MachiningSide.External;
                                     }
                                 }
                             }
-                            AddLine(context, contour.Curves, SolrozoCamDrafterConstants.Tooling.Drilling, SolrozoCamDrafterConstants.SubTooling.RightSide, 0,null, hole.ToolCode, hole.Depth, startingChamfer, machiningSide, chamferSide);
+                            DefineDrafter(context, contour.Curves, SolrozoCamDrafterConstants.Tooling.PartHole, SolrozoCamDrafterConstants.SubTooling.PartHoleNormal, 0,null, hole.ToolCode, hole.Depth, startingChamfer, machiningSide, chamferSide);
                         }
                         else
                         {
@@ -175,20 +163,20 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Drafter
             {
                 return;
             }
-            var edges = path.Curves.Where(curve => curve.CurveType == CurveType.Line).ToList();
+            var edges = path.Curves.Where(curve => curve.CurveType == CurveType.Segment).ToList();
             if (edges.Count == 0)
             {
                 return;
             }
-            var startingChamfer = GetStartingChamferData(edges[0]);
+            var startingChamfer = CreateStartingPointSolrozo(edges[0]);
             // Adds an extra lead-in length of 5 at position 0 on the first edge. Depth is passed
             // as 0 here, unlike the flat drilling path.
             startingChamfer.ExtraLenghtIn = 5;
             startingChamfer.Position = 0;
-            AddLine(context, edges,
-                SolrozoCamDrafterConstants.Tooling.Drilling,
-                SolrozoCamDrafterConstants.SubTooling.RightSide, 0, null, hole.ToolCode, 0, startingChamfer,
-                MachiningSideOption.Left);
+            DefineDrafter(context, edges,
+                SolrozoCamDrafterConstants.Tooling.PartHole,
+                SolrozoCamDrafterConstants.SubTooling.PartHoleNormal, 0, null, hole.ToolCode, 0, startingChamfer,
+                HandleLR.Left);
         }
 
         /// <summary>
@@ -200,11 +188,11 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Drafter
         {
 
             var contourPath = hole.GetContour();
-            if (!_macroToolListDictionaryByHole.TryGetValue(hole, out var macroToolList))
+            if (!_cachedHoleTags.TryGetValue(hole, out var macroToolList))
             {
-                var editor = new SolrozoCamDrafterRscEditor(context, _runMode);
+                var editor = new SolrozoCamDrafterRscEditor(context, CutMachineId);
                 macroToolList = editor.GetMacroToolList(hole);
-                _macroToolListDictionaryByHole.Add(hole, macroToolList);
+                _cachedHoleTags.Add(hole, macroToolList);
             }
             if (macroToolList.Count == 0)
             {
@@ -219,16 +207,16 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Drafter
                     // centred on the hole midpoint. For example, a 10 diameter tool gives a radius
                     // 5 circle.
                     path.Curves.Add(new Circle3D(contourPath.MidPoint, macroTool.Diameter / 2));
-                    path = ConvertToDrafterPath(path);
-                    AddLine(context, path.Curves, SolrozoCamDrafterConstants.Tooling.Drilling,
-                        SolrozoCamDrafterConstants.SubTooling.RightSide, 0, null, macroTool.ToolCode, 0, null,
-                        MachiningSideOption.Auto, SolrozoCamDrafterConstants.MachiningSide.Left);
+                    path = CorrectArc(path);
+                    DefineDrafter(context, path.Curves, SolrozoCamDrafterConstants.Tooling.PartHole,
+                        SolrozoCamDrafterConstants.SubTooling.PartHoleNormal, 0, null, macroTool.ToolCode, 0, null,
+                        HandleLR.Auto, SolrozoCamDrafterConstants.MachiningSide.External);
                 }
                 else
                 {
                     // A tool that does not cut is emitted as a punch at the hole midpoint, using
                     // the hole depth.
-                    _drafterModule.AddPunch(macroTool.ToolCode, contourPath.MidPoint.X, contourPath.MidPoint.Y, 0, hole.Depth);
+                    _drafter.AddPunch(macroTool.ToolCode, contourPath.MidPoint.X, contourPath.MidPoint.Y, 0, hole.Depth);
                 }
             }
             return true;
@@ -247,19 +235,19 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Drafter
             var direction = 0;
             var z = hole.GetContour().MidPoint.Z;
 
-            for (int mf = _drafterModule.FirstProfile(out int mc); mf > 0; mf = _drafterModule.NextProfile(ref mc))
+            for (int mf = _drafter.FirstProfile(out int mc); mf > 0; mf = _drafter.NextProfile(ref mc))
             {
-                var element = _drafterModule.FirstElement(mf, ref elementType);
+                var element = _drafter.FirstElement(mf, ref elementType);
                 // Only the first element of each profile is checked, so profiles that begin with
                 // anything other than an arc are never matched.
                 if (elementType != arcElementType)
                     continue;
                 if (element <= 0)
                     continue;
-                if (_drafterModule.GetChamfer(element).ChamferType != ChamferType.None)
+                if (_drafter.GetChamfer(element).ChamferType != ChamferType.None)
                     continue;
 
-                _drafterModule.GetArc(element, ref startX, ref startY, ref endX, ref endY, ref centerX, ref centerY, ref direction);
+                _drafter.GetArc(element, ref startX, ref startY, ref endX, ref endY, ref centerX, ref centerY, ref direction);
                 var centre = new Point3D(centerX, centerY, z);
                 var start = new Point3D(startX, startY, z);
                 var end = new Point3D(endX, endY, z);
@@ -273,7 +261,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Drafter
 
                 // The method returns right after deleting the profile, so the profile walk is
                 // never continued with an enumerator that has just lost a profile.
-                _drafterModule.DeleteProfile(mf);
+                _drafter.DeleteProfile(mf);
                 return;
             }
         }

@@ -1,18 +1,12 @@
 using Jalvavel.Solrozo.Base.Interfaces;
 using ValvoNia.Base;
 using ValvoNia.Cad.Cam3D.Toolings;
-using ValvoNia.Cad.Cam3D.Parts;
-using Jalvavel.SolrozoCam.Wrapper.Exceptions;
 using Jalvavel.SolrozoCam.Wrapper.Interface;
-using ValvoNia.Cad.Cam3D.Parts.Collections;
 using ValvoNia.Cad.Geometry.Geometry3D;
 using Jalvavel.SolrozoCam.Wrapper.Drafter;
 using Wpm.Implement.Manager;
 using ValvoNia.Cad.Cam3D;
-using Jalvavel.Solrozo.Base.Kernel;
-using Actcut.ActcutModelManager.DataModel;
 using Actcut.ActcutModelManager;
-using Actcut.ActcutModelManager.Enums;
 using ValvoNia.Cad.Geometry;
 using System;
 using System.Runtime.ExceptionServices;
@@ -56,18 +50,18 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Drafter
 
         private void ManageHole(IContext context, PartHole hole)
         {
-            if (hole.Status != ToolingStatus.Ignored)
+            if (hole.Status != ToolingStatus.Hidden)
             {
                 Path3D contour = hole.GetContour(false);
                 // Every process except Punch is cut along the contour. Punch holes become one hit
                 // at the contour's middle point.
-                if (hole.Process != PartHoleProcess.Punch)
+                if (hole.Process != PartHoleProcess.Stamp)
                 {
-                    DrawPathWithContext(context, contour.Curves, SolrozoCamDrafterConstants.Tooling.Cut, SolrozoCamDrafterConstants.SubTooling.Saw, 0d, null, global::ca.zn(16798));
+                    DefineDrafter(context, contour.Curves, SolrozoCamDrafterConstants.Tooling.Cut, SolrozoCamDrafterConstants.SubTooling.PartHoleNormal, 0d, null, global::ca.zn(16798));
                 }
                 else
                 {
-                    wm.AddPunch(hole.ToolCode, contour.MidPoint.X, contour.MidPoint.Y, hole.Angle, hole.Depth);
+                    _drafter.AddPunch(hole.ToolCode, contour.MidPoint.X, contour.MidPoint.Y, hole.Angle, hole.Depth);
                 }
             }
         }
@@ -75,34 +69,34 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Drafter
 
         private void DealingWithHole(IContext context, PartHole hole, SolrozoCamDrafterToolingGrants Grants)
         {
-            if (hole.Status != ToolingStatus.Ignored)
+            if (hole.Status != ToolingStatus.Hidden)
             {
                 PartHoleProcess Process = hole.Process;
                 // A tool hole is drawn only when drilling is granted; otherwise nothing is drawn
                 // for it. The high quality tool code replaces the hole's own code only when true
                 // hole is also granted.
-                if (Process == PartHoleProcess.WithTool)
+                if (Process == PartHoleProcess.Drilling)
                 {
                     if (Grants.DrillingEnabled)
                     {
                         string Tool = hole.ToolCode;
                         Path3D ToolPath = CorrectArc(hole.GetContour(false));
-                        if (Grants.TrueHoleEnabled && hole.Quality == PartHoleQuality.HighQuality)
+                        if (Grants.TrueHoleEnabled && hole.Quality == PartHoleQuality.Calibrate)
                         {
                             Tool = global::ca.zn(20003);
                         }
-                        DrawPathWithContext(context, ToolPath.Curves, Jalvavel.SolrozoCam.Wrapper.Drafter.SolrozoCamDrafterConstants.Tooling.Cut, Jalvavel.SolrozoCam.Wrapper.Drafter.SolrozoCamDrafterConstants.SubTooling.Saw, 0d, null, Tool);
+                        DefineDrafter(context, ToolPath.Curves, Jalvavel.SolrozoCam.Wrapper.Drafter.SolrozoCamDrafterConstants.Tooling.Cut, Jalvavel.SolrozoCam.Wrapper.Drafter.SolrozoCamDrafterConstants.SubTooling.PartHoleNormal, 0d, null, Tool);
                     }
                 }
                 else if (Process == PartHoleProcess.Nibbling)
                 {
                     Path3D contour = hole.GetContour(false);
-                    wm.AddPunch(hole.ToolCode, contour.MidPoint.X, contour.MidPoint.Y, hole.Angle, hole.Depth);
+                    _drafter.AddPunch(hole.ToolCode, contour.MidPoint.X, contour.MidPoint.Y, hole.Angle, hole.Depth);
                 }
                 else
                 {
                     Path3D ligne = hole.GetContour(false);
-                    DrawPathWithContext(context, ligne.Curves, Jalvavel.SolrozoCam.Wrapper.Drafter.SolrozoCamDrafterConstants.Tooling.Cut, Jalvavel.SolrozoCam.Wrapper.Drafter.SolrozoCamDrafterConstants.SubTooling.Saw, 0d, null, hole.ToolCode, hole.Depth);
+                    DefineDrafter(context, ligne.Curves, Jalvavel.SolrozoCam.Wrapper.Drafter.SolrozoCamDrafterConstants.Tooling.Cut, Jalvavel.SolrozoCam.Wrapper.Drafter.SolrozoCamDrafterConstants.SubTooling.PartHoleNormal, 0d, null, hole.ToolCode, hole.Depth);
                 }
             }
         }
@@ -111,7 +105,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Drafter
         {
             // Returns false without rotating if there is no drafter or the offcut cannot be
             // opened, even after the retry.
-            if (wm == null || !TryOpenOffcut(Id, false))
+            if (_drafter == null || !TryOpenOffcut(Id, false))
             {
                 return false;
             }
@@ -119,8 +113,8 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Drafter
             // caller.
             try
             {
-                wm.RotatePart(alphaAngle);
-                wm.SaveOffcut();
+                _drafter.RotatePart(alphaAngle);
+                _drafter.SaveOffcut();
                 return true;
             }
             catch
@@ -142,10 +136,10 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Drafter
                 {
                     Dispose();
                 }
-                if (!(this.wm is DrafterModule))
+                if (!(this._drafter is DrafterModule))
                     Init();
                 //Here we directly open the select Offcut 
-                wm.OpenOffcut(solrozoOffcutId);
+                _drafter.OpenOffcut(solrozoOffcutId);
             }
             catch (Exception ex)
             {
@@ -161,20 +155,20 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Drafter
             return true;
         }
 
-        private Dictionary<string, ElementCounter> getOffcutToolingList(IContext context)
+        private Dictionary<string, ToolCounter> getOffcutToolingList(IContext context)
         {
             int elementType = 0;
             string key;
-            var profile = this.wm.FirstProfile(out int start);
-            Dictionary<string, ElementCounter> toolingList = new Dictionary<string, ElementCounter>();
+            var profile = this._drafter.FirstProfile(out int start);
+            Dictionary<string, ToolCounter> toolingList = new Dictionary<string, ToolCounter>();
 
             // Profiles and their elements are walked until the drafter returns an id of 0 or
             // below.
             while (profile > 0)
             {
-                for (var element = this.wm.FirstElement(profile, ref elementType); element > 0; element = wm.NextElement(profile, ref element))
+                for (var element = this._drafter.FirstElement(profile, ref elementType); element > 0; element = _drafter.NextElement(profile, ref element))
                 {
-                    key = this.wm.GetElementTool(element);
+                    key = this._drafter.GetElementTool(element);
                     // Elements that have no tool code are not counted.
                     if (string.IsNullOrEmpty(key)) continue;
                     bool ajoutCompteurAuCamp = false;
@@ -183,7 +177,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Drafter
                     // counter.
                     if (key == Jalvavel.SolrozoCam.Wrapper.Drafter.SolrozoCamDrafterConstants.ToolManagements.CopingSawReference)
                     {
-                        if (wm.HasChamfer())
+                        if (_drafter.HasChamfer())
                         {
                             key = Jalvavel.SolrozoCam.Wrapper.Drafter.SolrozoCamDrafterConstants.ToolManagements.CopingSawNewReference;
                             ajoutCompteurAuCamp = true;
@@ -192,21 +186,21 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Drafter
                     // When the key is already listed, the count is skipped if the element types
                     // differ, neither type is 0 and neither is 8. This keeps a single entry per
                     // tool code even when the code appears on a different kind of element.
-                    if (toolingList.TryGetValue(key, out ElementCounter elementCounter))
+                    if (toolingList.TryGetValue(key, out ToolCounter elementCounter))
                     {
                         //Dans le cas ou on aurait le même code outil sur un objet différent -> pour faire en sorte d'avoir toujours un objet par outil
                         if (elementCounter.ElementType != elementType && elementType * elementCounter.ElementType != 0 && elementCounter.ElementType != 8 && elementType != 8)
                         {
                             continue;
                         }
-                        ElementCounter.AddCount(elementCounter, ajoutCompteurAuCamp);
+                        ToolCounter.AddCount(elementCounter, ajoutCompteurAuCamp);
                     }
                     else
                     {
-                        toolingList.Add(key, new ElementCounter(elementType, ajoutCompteurAuCamp));
+                        toolingList.Add(key, new ToolCounter(elementType, ajoutCompteurAuCamp));
                     }
                 }
-                profile = wm.NextProfile(ref start);
+                profile = _drafter.NextProfile(ref start);
             }
             return toolingList;
         }
@@ -218,10 +212,10 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Drafter
         /// <returns> List of different tools used. </returns> 
         private List<RemoteTool> getToolingListSolrozoCam(IContext context)
         {
-            Dictionary<string, ElementCounter> toolingList = getOffcutToolingList(context);
-            SolrozoCamDrafterRscEditor almacamRscEditor = new SolrozoCamDrafterRscEditor(context, wl);
+            Dictionary<string, ToolCounter> toolingList = getOffcutToolingList(context);
+            SolrozoCamDrafterRscEditor almacamRscEditor = new SolrozoCamDrafterRscEditor(context, CutMachineId);
             List<RemoteTool> shelf = new List<RemoteTool>();
-            foreach (KeyValuePair<string, ElementCounter> tooling in toolingList)
+            foreach (KeyValuePair<string, ToolCounter> tooling in toolingList)
             {
                 string libelle = almacamRscEditor.GetToolByIdentString(tooling.Key);
                 // Tools whose code the resource editor cannot resolve are left out of the result.

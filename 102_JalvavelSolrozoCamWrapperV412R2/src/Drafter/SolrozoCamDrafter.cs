@@ -2,15 +2,12 @@ using Actcut.ActcutModelHelper;
 using Actcut.ActcutModelManager;
 using Jalvavel.Solrozo.Base.Interfaces;
 using Jalvavel.Solrozo.Base.Model;
-using Jalvavel.SolrozoCam.Isogram3D;
-using Jalvavel.SolrozoCam.Wrapper.Drafter.SolrozoCamDrafterConstants;
+using static Jalvavel.SolrozoCam.Wrapper.Drafter.SolrozoCamDrafterConstants;
 using Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using ValvoNia.Cad.Cam3D;
 using ValvoNia.Cad.Cam3D.Toolings;
-using ValvoNia.Cad.Engineering.Isogram3D;
-using ValvoNia.Cad.Engineering.Manufacturing.BeamCutMachine.Connector;
 using ValvoNia.Cad.Geometry;
 using ValvoNia.Cad.Geometry.Geometry2D;
 using ValvoNia.Cad.Geometry.Geometry3D;
@@ -132,7 +129,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Drafter
             partTools = null;
             try
             {
-                result = PrepareChanfer(SolrozoCamHelper.ToContext(context), solrozoPartID, sauvegardeReference, out partTools);
+                result = process(SolrozoCamHelper.ToContext(context), solrozoPartID, sauvegardeReference, out partTools);
             }
             catch (Exception e)
             {
@@ -151,7 +148,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Drafter
                 return null;
             }
 
-            return GetListOfTool(SolrozoCamHelper.ToContext(context));
+            return getToolingListSolrozoCam(SolrozoCamHelper.ToContext(context));
         }
 
         #endregion Plat
@@ -180,7 +177,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Drafter
             var result = false;
             try
             {
-                result = RotateOffcut(SolrozoCamHelper.ToContext(context), solrozoOffcutId, angle);
+                result = changeOffcutRotation(SolrozoCamHelper.ToContext(context), solrozoOffcutId, angle);
             }
             catch
             {
@@ -241,17 +238,17 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Drafter
                 }
             }
 
-            const Tooling plasmaExterne = Tooling.PlasmaExterne;
-            const SubTooling plasma = SubTooling.Plasma;
+            const Tooling plasmaExterne = Tooling.Cut;
+            const SubTooling plasma = SubTooling.Cut;
 
             try
             {
                 // The outer outline is drawn first and then each inner loop, all with the external
                 // plasma tooling; any exception drops the offcut save and returns false.
-                AddContourProfile(context, face3D.Outline.Curves, plasmaExterne, plasma);
+                DefineDrafter(context, face3D.Outline.Curves, plasmaExterne, plasma);
                 foreach (var path in face3D.Inlines)
                 {
-                    AddContourProfile(context, path.Curves, plasmaExterne, plasma);
+                    DefineDrafter(context, path.Curves, plasmaExterne, plasma);
                 }
                 _drafter.SaveOffcut();
                 return true;
@@ -333,11 +330,11 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Drafter
             Log.WriteLog(LogEventType.Information, string.Format("Drawing solrozoPartID={0}", solrozoPartID));
             // Thicknesses are adjusted to the toolings before any contour is drawn, since the
             // contours and holes drawn afterwards use those tooling lists.
-            AdjustThicknessesToToolings(cam3D.Toolings.Parts.Contours, cam3D.Toolings.Parts.Holes);
+            ApplyContourCuts(cam3D.Toolings.Parts.Contours, cam3D.Toolings.Parts.Holes);
 
             // Contours have to succeed before anything else is drawn. If they fail, nothing
             // further is added and partTools stays null.
-            if (AddPartContours(context, cam3D.Toolings.Parts.Contours, cam3D.Toolings.Parts.Chamfers, bradavanStartingPoints))
+            if (addContours(context, cam3D.Toolings.Parts.Contours, cam3D.Toolings.Parts.Chamfers, bradavanStartingPoints))
             {
                 _drafter.SaveGeometry();
                 // The caller's callback runs right after the geometry save and before the bevel
@@ -357,14 +354,14 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Drafter
                     }
                 }
 
-                AddPartMarkings(context, cam3D.Toolings.Parts.Markings);
-                AddPartHoles(context, cam3D.Toolings.Parts.Holes, toolingGrants);
-                AddPartTubulars(context, cam3D.Toolings.Parts.Scribings);
-                AddPartMilling(context, cam3D.Toolings.Parts.Millings, toolingGrants.MillingOffset);
-                AddPartLabelsPredefined(context, cam3D.Toolings.Parts.Leadcuts);
+                addMarkings(context, cam3D.Toolings.Parts.Markings);
+                ApplyDrillingPunching(context, cam3D.Toolings.Parts.Holes, toolingGrants);
+                AddTooling_Scribings(context, cam3D.Toolings.Parts.Scribings);
+                AddTooling_Millings(context, cam3D.Toolings.Parts.Millings, toolingGrants.MillingOffset);
+                AddTooling_LeadCuts(context, cam3D.Toolings.Parts.Leadcuts);
 
                 if (CustomizedMethod)
-                    AddPartTags(context, solrozoPartID);
+                    prepareTools(context, solrozoPartID);
                 // A single save covers the markings, holes, scribings, millings, labels and tags
                 // added above.
                 _drafter.SaveMachinablePart(true);
@@ -382,7 +379,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Drafter
                     Log.WriteLog(e, "Exception PartInfo");
                 }
 
-                partTools = GetListOfTool(context);
+                partTools = getToolingListSolrozoCam(context);
                 _cachedHoleTags.Clear();
                 return true;
             }

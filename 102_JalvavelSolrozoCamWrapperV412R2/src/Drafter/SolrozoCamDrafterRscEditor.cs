@@ -1,14 +1,12 @@
 using Actcut.ResourceManager;
 using ValvoNia.Cad.Cam3D.Toolings;
-using Jalvavel.Solrozo.Base.SolrozoConstants.Turret;
 using Jalvavel.Solrozo.Base;
-using Jalvavel.Solrozo.Base.SolrozoConstants.ToolCodes;
+using static Jalvavel.Solrozo.Base.SolrozoConstants.ToolCodes;
 using System;
 using System.Collections.Generic;
 using Jalvavel.Solrozo.Base.Model;
 using Wpm.Implement.Manager;
-using Jalvavel.Solrozo.Base.SolrozoConstants.MacroHMill;
-using Jalvavel.Solrozo.Base.Extensions;
+using static Jalvavel.Solrozo.Base.SolrozoConstants.MacroHMill;
 
 namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Drafter
 {
@@ -53,7 +51,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Drafter
           #region 미리 뚫는 구멍이 펀치 구멍인 경우
           // A hole matches at most one drill, so the break after this block ends the search once
           // the first drill with this identifier is handled; later duplicates are never looked at.
-          if (mPreTrouType == PreTrouType.Punch)//// PreTrouType이 펀치인지 검사
+          if (mPreTrouType == PreTrouType.CutBefore)//// PreTrouType이 펀치인지 검사
           {
             // The punched pre-hole is only added for a hole with zero depth; a hole with depth
             // gets just the drill step.
@@ -74,7 +72,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Drafter
             mResult.Add(mDrillMacroTool);
           }
           #endregion
-          else if (mPreTrouType == PreTrouType.Upset)
+          else if (mPreTrouType == PreTrouType.Drill)
           {
             #region 업셋 구멍 인 경우 PartHole 정보를 가지고 부 툴을 찾는 과정 
             ARsc40.Tool_Drill mSubDrill = Search(mToolClass.ToolList, mSubDrilDiameter);//부 홀을 찾는다.
@@ -162,7 +160,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Drafter
       if (drill.Parent != null)
       {
         ARsc40.Tool mTool = drill.Parent as ARsc40.Tool;
-        ARsc40.Parameter mParameter = mTool.get_PPCParameter(PPCParam.SUBTYPE) as ARsc40.Parameter;
+        ARsc40.Parameter mParameter = mTool.get_PPCParameter((int)PPCParam.TypePreTrou) as ARsc40.Parameter;
         if (mParameter != null)
         {
           // The SUBTYPE value is cast straight to PreTrouType, so 1 must stay Punch and 2 Upset;
@@ -172,7 +170,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Drafter
           {
             case 1://펀치
               {
-                var mParameter1 = mTool.get_PPCParameter(PPCParam.SUBSIZE);
+                var mParameter1 = mTool.get_PPCParameter((int)PPCParam.DiametrePreTrou);
                 if (mParameter1 != null)
                 {
                   subDrilDiameter = Convert.ToDouble(mParameter1.GetValue());
@@ -181,7 +179,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Drafter
               break;
             case 2://업셋
               {
-                var mParameter1 = mTool.get_PPCParameter(PPCParam.SUBSIZE);
+                var mParameter1 = mTool.get_PPCParameter((int)PPCParam.DiametrePreTrou);
                 if (mParameter1 != null)
                 {
                   subDrilDiameter = Convert.ToDouble(mParameter1.GetValue());
@@ -194,7 +192,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Drafter
           return (PreTrouType)mPreTrou;
         }
       }
-      return PreTrouType.None;
+      return PreTrouType.Ignore;
     }
 
     /// <summary>

@@ -611,7 +611,9 @@ namespace ValvoNia.Cad.Cam3D
         HRound,
         HRectangular,
         HOval,
-        HPolygonal
+        HPolygonal,
+        // Other-version member the 4.1.2 R2 drafter (102) names among its milled holes; own value (chosen).
+        Blind,
     }
 
     /// <summary>

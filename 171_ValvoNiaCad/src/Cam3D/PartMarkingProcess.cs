@@ -35,6 +35,9 @@ namespace ValvoNia.Cad.Cam3D
 		Punching = 15,
 		// Other-version members the 4.1.3 drafter (042) names; own values (chosen).
 		MAOA,
-		MM
+		MM,
+		// Other-version members the 4.1.2 R2 drafter (102) sends as marking opcodes; own values (chosen).
+		Milling,
+		Grind,
 	}
 }

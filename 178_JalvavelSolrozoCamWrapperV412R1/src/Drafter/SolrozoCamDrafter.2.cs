@@ -5,11 +5,9 @@ using System.Linq;
 
 using Wpm.Schema.Kernel;
 using Wpm.Implement.Manager;
-using Wpm.Implement.ModelSetting;
 
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
-using ValvoNia.Base.Model;
 using ValvoNia.Cad;
 using ValvoNia.Cad.Geometry;
 using ValvoNia.Cad.Geometry.Geometry2D;
@@ -20,15 +18,11 @@ using ValvoNia.Cad.Cam3D.Toolings;
 using Jalvavel.Solrozo.Base;
 using Jalvavel.Solrozo.Base.Model;
 
-using Actcut.SolrozoCAMConstants;
-using Actcut.ActcutModel;
 using Actcut.ActcutModelManager;
-using Actcut.TubeModelManager;
 using Actcut.ResourceManager;
 using Actcut.ResourceModel;
 
 using Jalvavel.SolrozoCam.Wrapper.Interface;
-using Jalvavel.SolrozoCam.Wrapper.Tools;
 using Jalvavel.SolrozoCam.Wrapper.Drafter;
 
 
@@ -66,7 +60,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Drafter
             {
                 Log.WriteLog(ex, ca.zm(22666), "", false);
             }
-            remoteTools = this.GetRemoteTools(context);
+            remoteTools = this.GetToolCodesAndUses(context);
             return true;
         }
 
@@ -99,7 +93,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Drafter
                 {
                     continue;
                 }
-                if (!inkStyleChecked && marking.Process == PartMarkingProcess.Ink)
+                if (!inkStyleChecked && marking.Process == PartMarkingProcess.MAOA)
                 {
                     TechnoStyleList technoStyles = new SolrozoCamDrafterRscEditor(context, this.wl).GetTechnoStyleList();
                     if (technoStyles != null && technoStyles.Count > 0)
@@ -120,12 +114,12 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Drafter
                     marking.Text = marking.Text.Replace(ca.zm(22998), Environment.NewLine);
                     foreach (PartMarking lineMarking in marking.GetSplitedMultiLineMarking(5).ToList())
                     {
-                        this.AddMarking(lineMarking, marking.Type, marking.Process, hasInkStyle);
+                        this.AddMarking(lineMarking, MarkingStyleOf(marking), marking.Process, hasInkStyle);
                     }
                     // The original multi-line marking is not added itself, only its split lines.
                     continue;
                 }
-                this.AddMarking(marking, marking.Type, marking.Process, hasInkStyle);
+                this.AddMarking(marking, MarkingStyleOf(marking), marking.Process, hasInkStyle);
             }
         }
 
@@ -141,11 +135,11 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Drafter
             int fontType = 0;
             // Ink quality selects the font type only when the ink techno style exists. Otherwise
             // ink falls through to the process value.
-            if (process == PartMarkingProcess.Ink && hasInkStyle)
+            if (process == PartMarkingProcess.MAOA && hasInkStyle)
             {
                 switch (marking.ProcessQuality)
                 {
-                    case Mark3DProcessQuality.Standard:
+                    case Mark3DProcessQuality.Default:
                         fontType = (int)process;
                         break;
                     case Mark3DProcessQuality.Low:
@@ -187,9 +181,9 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Drafter
                     contourChamfers = chamfers.FindAll(chamfer => this.IsChamferOfContour(chamfer, partContour));
                 }
                 SolrozoCamDrafterConstants.SubTooling subTooling = SolrozoCamDrafterConstants.SubTooling.Cut;
-                if (partContour.Process == PartContourProcess.Engraving)
+                if (partContour.Process == PartContourProcess.SCRIBING_CUTTING)
                 {
-                    subTooling = SolrozoCamDrafterConstants.SubTooling.Engrave;
+                    subTooling = SolrozoCamDrafterConstants.SubTooling.SemiCutting;
                 }
                 StartingPointSolrozo startingPoint = null;
                 SolrozoCamDrafterConstants.MachiningSide? machiningSide = null;
@@ -197,28 +191,28 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Drafter
                 // inside for all other types. Without a starting point the side stays null.
                 if (startingPoints != null && startingPoints.Count > 0)
                 {
-                    startingPoint = this.GetStartingPoint(partContour, startingPoints, partContour.Type);
+                    startingPoint = this.ConvertCurveTo(partContour, startingPoints, partContour.Type);
                     if (startingPoint != null)
                     {
-                        if (partContour.Type == PartContourType.External)
+                        if (partContour.Type == PartContourType.Outline)
                         {
-                            machiningSide = SolrozoCamDrafterConstants.MachiningSide.Outside;
+                            machiningSide = SolrozoCamDrafterConstants.MachiningSide.MARK_SIDE;
                         }
                         else
                         {
-                            machiningSide = SolrozoCamDrafterConstants.MachiningSide.Inside;
+                            machiningSide = SolrozoCamDrafterConstants.MachiningSide.AGAINST_MARK_SIDE;
                         }
                     }
                 }
                 // Internal marking contours use a fixed tool code and get no chamfers.
-                if (partContour.Type == PartContourType.Internal && partContour.Process == PartContourProcess.Marking)
+                if (partContour.Type == PartContourType.Inline && partContour.Process == PartContourProcess.SCRIBING)
                 {
-                    this.AddTooling(context, partContour.Contour.Curves, SolrozoCamDrafterConstants.Tooling.Contour, subTooling, 0d, null, ca.zm(22876), 0d, startingPoint, ToolingSource.Auto, machiningSide);
+                    this.NewProfile(context, partContour.Contour.Curves, SolrozoCamDrafterConstants.Tooling.Cut, subTooling, 0d, null, ca.zm(22876), 0d, startingPoint, sections.Auto, machiningSide);
                     continue;
                 }
                 // A contour without its own tool code falls back to the default code.
                 string toolCode = partContour.ToolCode ?? ca.zm(22841);
-                this.AddTooling(context, partContour.Contour.Curves, SolrozoCamDrafterConstants.Tooling.Contour, subTooling, 0d, contourChamfers, toolCode, 0d, startingPoint, ToolingSource.Auto, machiningSide);
+                this.NewProfile(context, partContour.Contour.Curves, SolrozoCamDrafterConstants.Tooling.Cut, subTooling, 0d, contourChamfers, toolCode, 0d, startingPoint, sections.Auto, machiningSide);
             }
             return true;
         }

@@ -77,7 +77,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Drafter
                     // the lead-in if it is still a zero Value, otherwise the lead-out if that is
                     // still a zero Value, so one point fills at most one of the two. Only points
                     // after the matched index are checked.
-                    solvevan = new StartingPointSolrozo(startPoints[spIndex], curve, type == PartContourType.External);
+                    solvevan = new StartingPointSolrozo(startPoints[spIndex], curve, type == PartContourType.Outline);
                     //If more stating points are available, add all the leadIn & LeadOut info not defined to the first starting point
                     if (startPoints.Count > 1)
                     {
@@ -89,12 +89,12 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Drafter
                             if (Math.Abs(loc.Y - startPoints[spIndex].Location.Y) < 0.01 &&
                                 Math.Abs(loc.X - startPoints[spIndex].Location.X) < 0.01)
                             {
-                                if (solvevan.LeadIn.Type == StartingPointType.Value && solvevan.LeadIn.Value == 0)
+                                if (solvevan.LeadIn.Type == StartingPointType.BYANGLE && solvevan.LeadIn.Value == 0)
                                 {
                                     solvevan.LeadIn.Type = startPoints[spIndex].LeadIn.Type;
                                     solvevan.LeadIn.Value = startPoints[spIndex].LeadIn.Value;
                                 }
-                                else if (solvevan.LeadOut.Type == StartingPointType.Value && solvevan.LeadOut.Value == 0)
+                                else if (solvevan.LeadOut.Type == StartingPointType.BYANGLE && solvevan.LeadOut.Value == 0)
                                 {
                                     solvevan.LeadOut.Type = startPoints[spIndex].LeadOut.Type;
                                     solvevan.LeadOut.Value = startPoints[spIndex].LeadOut.Value;
@@ -121,7 +121,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Drafter
                 {
                     if (scribe.Plane == PartPlane.Top)
                     {
-                        AddGeometriesToTable(context, scribe.Path.Curves, Tooling.Scriber, SubTooling.ScribeLine, 0, null, scribe.ToolDescription, 0, null, LeadType.Auto, null);
+                        NewProfile(context, scribe.Path.Curves, Tooling.Mark, SubTooling.LINE, 0, null, scribe.ToolDescription, 0, null, sections.Auto, null);
                     }
                 }
             }
@@ -142,19 +142,19 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Drafter
                     {
                         continue;
                     }
-                    if (mill.Status == ToolingStatus.Disabled)
+                    if (mill.Status == ToolingStatus.Old)
                     {
                         continue;
                     }
                     if (!string.IsNullOrEmpty(mill.ToolDescription))
                     {
-                        if (mill.Type == PartMillingType.Inside)
+                        if (mill.Type == PartMillingType.LABEL)
                         {
-                            AddGeometriesToTable(context, mill.Path.Curves, Tooling.Mill, SubTooling.MillInside, 0, null, mill.ToolDescription, mill.Depth, null, LeadType.Auto, null);
+                            NewProfile(context, mill.Path.Curves, Tooling.MILL, SubTooling.MACRO, 0, null, mill.ToolDescription, mill.Depth, null, sections.Auto, null);
                         }
                         else
                         {
-                            AddGeometriesToTable(context, mill.Path.Curves, Tooling.Mill, SubTooling.MillOutside, 0, null, mill.ToolDescription, mill.Depth, null, LeadType.Auto, null);
+                            NewProfile(context, mill.Path.Curves, Tooling.MILL, SubTooling.LINE, 0, null, mill.ToolDescription, mill.Depth, null, sections.Auto, null);
                         }
                     }
                 }
@@ -164,7 +164,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Drafter
         private void ConvertGeometriesLeadcut(IContext context, List<PartLeadcut> partLcut)
         {
             StartingPointSolrozo sp = null;
-            LeadType lt;
+            sections lt;
             if (partLcut != null && partLcut.Count > 0)
             {
                 foreach (var lcut in partLcut)
@@ -176,17 +176,17 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Drafter
                     {
                         continue;
                     }
-                    lt = LeadType.Auto;
+                    lt = sections.Auto;
                     // Open paths get an explicit neutral start at their first point with zero
                     // lead-in and lead-out. Closed paths pass no start point and use Auto leads.
                     if (!lcut.Path.IsClosed())
                     {
                         sp = ConvertGeometriesLeadcut(lcut.Path.StartPoint.X, lcut.Path.StartPoint.Y, false);
-                        lt = LeadType.Neutral;
+                        lt = sections.Neutral;
                     }
                     // Lead cuts are drawn as outside milling at zero depth with no tool
                     // description.
-                    AddGeometriesToTable(context, lcut.Path.Curves, Tooling.Mill, SubTooling.MillOutside, 0, null, null, 0, sp, lt, null);
+                    NewProfile(context, lcut.Path.Curves, Tooling.MILL, SubTooling.LINE, 0, null, null, 0, sp, lt, null);
                 }
             }
 
@@ -199,8 +199,8 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Drafter
         /// </summary>
         private static StartingPointSolrozo ConvertGeometriesLeadcut(double x, double y, bool align)
         {
-            StartingPointInfo lIn = new StartingPointInfo() { Type = StartingPointType.Value, Value = 0, Align = align };
-            StartingPointInfo lOut = new StartingPointInfo() { Type = StartingPointType.Value, Value = 0, Align = align };
+            StartingPointInfo lIn = new StartingPointInfo() { Type = StartingPointType.BYANGLE, Value = 0, Align = align };
+            StartingPointInfo lOut = new StartingPointInfo() { Type = StartingPointType.BYANGLE, Value = 0, Align = align };
             return new StartingPointSolrozo(new StartingPoint() { Location = new PointF((float)x, (float)y), LeadIn = lIn, LeadOut = lOut }, (ICurve3D)null, align);
         }
 
@@ -210,8 +210,8 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Drafter
         /// </summary>
         private static StartingPointSolrozo ConvertGeometriesLeadcut(ICurve3D segment)
         {
-            StartingPointInfo lIn = new StartingPointInfo() { Type = StartingPointType.Distance, Value = 5, Align = false };
-            StartingPointInfo lOut = new StartingPointInfo() { Type = StartingPointType.Value, Value = 0, Align = false };
+            StartingPointInfo lIn = new StartingPointInfo() { Type = StartingPointType.BYLENGTH, Value = 5, Align = false };
+            StartingPointInfo lOut = new StartingPointInfo() { Type = StartingPointType.BYANGLE, Value = 0, Align = false };
             return new StartingPointSolrozo(new StartingPoint() { Location = new PointF((float)segment.StartPoint.X, (float)segment.StartPoint.Y), LeadIn = lIn, LeadOut = lOut }, segment, false);
         }
     }

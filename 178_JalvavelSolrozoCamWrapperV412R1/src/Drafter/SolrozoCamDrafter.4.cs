@@ -26,7 +26,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Drafter
         /// order follows list order, so chamfer indexes and the attack element depend on it.
         /// </summary>
         private void NewProfile(IContext context, List<ICurve3D> curveList, SolrozoCamDrafterConstants.Tooling wbTooling, SolrozoCamDrafterConstants.SubTooling wbSubTooling,
-            double wbAngle = 0, List<PartChamfer> partChamfers = null, string toolingCode2 = null, double profileDepth2 = 0, StartingPointSolrozo startingPoint = null, Kerf kerfPosition = Kerf.Auto, SolrozoCamDrafterConstants.MachiningSide? machiningSide = null)
+            double wbAngle = 0, List<PartChamfer> partChamfers = null, string toolingCode2 = null, double profileDepth2 = 0, StartingPointSolrozo startingPoint = null, sections kerfPosition = sections.Auto, SolrozoCamDrafterConstants.MachiningSide? machiningSide = null)
         {
             int i = 0;
             int index = 0;
@@ -34,7 +34,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Drafter
             int startingElement = 0;
             int chamferIndex = 0;
             int attackElement = 0;
-            List<ICurve3D> notEntryCurves = GetNotEntryCurves(curveList);
+            List<ICurve3D> notEntryCurves = CreateContour(curveList);
 
             // Rotation only applies when some, but not all, curves are non-entry curves. If every
             // curve were non-entry, no curve could open the profile.
@@ -46,7 +46,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Drafter
                 // rotated to C,D,A,B.
                 for (startIndex = 0; startIndex < curveList.Count; startIndex++)
                 {
-                    if (!notEntryCurves.Exists(x => x.Id == curveList[startIndex].Id))
+                    if (!notEntryCurves.Exists(x => x == curveList[startIndex]))
                         break;
                 }
 
@@ -75,23 +75,23 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Drafter
                     int toolToAssign = (int)wbTooling;
                     if (machiningSide.HasValue)
                         toolToAssign += (int)machiningSide.Value;
-                    if (notEntryCurves != null && notEntryCurves.Exists(x => x.Id == curve.Id))
+                    if (notEntryCurves != null && notEntryCurves.Exists(x => x == curve))
                         wm.NewProfile(toolToAssign, (int)wbSubTooling, wbAngle, ((Point2D)curve.EndPoint).X, ((Point2D)curve.EndPoint).Y);
                     else
                         wm.NewProfile(toolToAssign, (int)wbSubTooling, wbAngle, ((Point2D)curve.StartPoint).X, ((Point2D)curve.StartPoint).Y);
 
                     profileId = wm.GetLastCreatedProfile();
                     // With Kerf.Auto no kerf call is made and the drafter's own choice is kept.
-                    if (kerfPosition != Kerf.Auto)
+                    if (kerfPosition != sections.Auto)
                         switch (kerfPosition)
                         {
-                            case Kerf.Neutral:
+                            case sections.Neutral:
                                 wm.SetProfileNeutralKerf(profileId);
                                 break;
-                            case Kerf.Left:
+                            case sections.Left:
                                 wm.SetProfileLeftKerf(profileId);
                                 break;
-                            case Kerf.Right:
+                            case sections.Right:
                                 wm.SetProfileRightKerf(profileId);
                                 break;
                         }
@@ -100,14 +100,14 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Drafter
 
                 switch (curve.CurveType)
                 {
-                    case CurveType.Line:
+                    case CurveType.Segment:
                         AddCurveToProfile(((Point2D)curve.EndPoint).X, ((Point2D)curve.EndPoint).Y, 0, 0, 0, toolingCode2, profileDepth2);
                         break;
                     case CurveType.Arc:
                         var arc = (Arc3D)curve;
                         // A reversed arc is added ending at its start point with a negated radius.
                         // The sign is what tells the drafter to run it in the opposite direction.
-                        if (notEntryCurves == null || !notEntryCurves.Exists(x => x.Id == arc.Id))
+                        if (notEntryCurves == null || !notEntryCurves.Exists(x => x == arc))
                             AddCurveToProfile(((Point2D)arc.EndPoint).X, ((Point2D)arc.EndPoint).Y, arc.Radius, ((Point2D)arc.Center).X, ((Point2D)arc.Center).Y, toolingCode2, profileDepth2);
                         else
                             AddCurveToProfile(((Point2D)arc.StartPoint).X, ((Point2D)arc.StartPoint).Y, -arc.Radius, ((Point2D)arc.Center).X, ((Point2D)arc.Center).Y, toolingCode2, profileDepth2);
@@ -196,13 +196,13 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Drafter
                 if (!string.IsNullOrEmpty(chamferTool))
                 {
                     wm.SetElementTool(elementId, chamferTool);
-                    hasDefaultRouter = true;
+                    aek = true;
                 }
             }
             else
             {
                 wm.SetElementTool(elementId, SolrozoCamDrafterDefaults.VtoolCode);
-                hasDefaultVtool = true;
+                aej = true;
             }
         }
 
@@ -212,7 +212,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Drafter
             // one angle and may swap them.
             ChamferInfo chamfer = new ChamferInfo
             {
-                ChamferType = ChamferType.Unknown,
+                ChamferType = ChamferType.BevelEspanso,
                 HeelHeight = partChamfer.HeelHeight,
                 HeelPosition = partChamfer.HeelPosition,
                 Radius = partChamfer.Radius,
@@ -229,45 +229,45 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Drafter
                     // slot.
                     if (partChamfer.Side == PartChamferSide.Right)
                     {
-                        chamfer.ChamferType = ChamferType.Left;
+                        chamfer.ChamferType = ChamferType.Lato1InclinatoEspanso;
                         chamfer.LowerAngle = 0;
                         chamfer.UpperAngle = partChamfer.Angle;
                     }
                     else
                     {
-                        chamfer.ChamferType = ChamferType.Right;
+                        chamfer.ChamferType = ChamferType.Lato2InclinatoEspanso;
                         chamfer.UpperAngle = 0;
                         chamfer.LowerAngle = partChamfer.Angle;
                     }
                     break;
 
-                case PartChamferType.Complex:
+                case PartChamferType.ContouredBevel:
                     if (partChamfer.Side == PartChamferSide.Right)
                     {
-                        chamfer.ChamferType = ChamferType.ComplexLeft;
+                        chamfer.ChamferType = ChamferType.Lato1ContornatoEspanso;
                         chamfer.LowerAngle = 0;
                         chamfer.UpperAngle = partChamfer.Angle;
                     }
                     else
                     {
-                        chamfer.ChamferType = ChamferType.ComplexRight;
+                        chamfer.ChamferType = ChamferType.Lato2ContornatoEspanso;
                         chamfer.LowerAngle = partChamfer.Angle;
                         chamfer.UpperAngle = 0;
                     }
                     break;
 
                 case PartChamferType.Bearing:
-                    chamfer.ChamferType = ChamferType.Bearing;
+                    chamfer.ChamferType = ChamferType.BevelFissoEspanso;
                     break;
 
-                case PartChamferType.Gentle:
-                    chamfer.ChamferType = ChamferType.Gentle;
+                case PartChamferType.Custom:
+                    chamfer.ChamferType = ChamferType.PersonalizzatoEspanso;
                     break;
 
-                case PartChamferType.Radii:
+                case PartChamferType.OxyCutHeel:
                     if (partChamfer.Side == PartChamferSide.Right)
                     {
-                        chamfer.ChamferType = ChamferType.RadiiLeft;
+                        chamfer.ChamferType = ChamferType.SpigoloBAi;
                         chamfer.UpperAngle = partChamfer.Angle;
                         chamfer.LowerAngle = 0;
                     }
@@ -275,20 +275,20 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Drafter
                     {
                         // In the RadiiRight case the default angles are kept unchanged: UpperAngle
                         // is Angle and LowerAngle is Angle2.
-                        chamfer.ChamferType = ChamferType.RadiiRight;
+                        chamfer.ChamferType = ChamferType.SpigoloBAe;
                     }
                     break;
 
-                case PartChamferType.Double:
+                case PartChamferType.OxyCutBevel:
                     if (partChamfer.Side == PartChamferSide.Right)
                     {
-                        chamfer.ChamferType = ChamferType.DoubleLeft;
+                        chamfer.ChamferType = ChamferType.SpigoloAAi;
                         chamfer.UpperAngle = partChamfer.Angle;
                         chamfer.LowerAngle = partChamfer.Angle2;
                     }
                     else
                     {
-                        chamfer.ChamferType = ChamferType.DoubleRight;
+                        chamfer.ChamferType = ChamferType.SpigoloAAe;
                         chamfer.UpperAngle = partChamfer.Angle2;
                         chamfer.LowerAngle = partChamfer.Angle;
                     }
@@ -296,8 +296,8 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Drafter
 
                 // Beveled uses the two angles as start and end angles. The upper and lower angle
                 // defaults are also left set.
-                case PartChamferType.Beveled:
-                    chamfer.ChamferType = ChamferType.Beveled;
+                case PartChamferType.Bilinear:
+                    chamfer.ChamferType = ChamferType.DoppioArcoEspanso;
                     chamfer.StartAngle = partChamfer.Angle;
                     chamfer.EndAngle = partChamfer.Angle2;
                     break;
@@ -353,12 +353,12 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Drafter
             AttackInfo attack = new AttackInfo
             {
                 AttackType = (AttackType)leadType,
-                AttackMode = AttackMode.Unspecified,
+                AttackMode = AttackMode.Estensione,
                 LengthOrRadiusIn = startingPoint.LeadIn.Value,
                 LengthOrRadiusOut = startingPoint.LeadOut.Value,
                 AlignIn = startingPoint.LeadIn?.Align ?? false,
                 AlignOut = startingPoint.LeadOut?.Align ?? false,
-                MaterialType = MaterialType.CurrentMaterial,
+                MaterialType = MaterialType.DaFormare,
                 ExtraLenghtIn = extraLength,
             };
             return attack;

@@ -13,31 +13,31 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Drafter
     {
         #region PLC GENERATION
 
-        private void AddHoles(IContext context, List<Core.Cad.Cam3D.Toolings.PartHole> partHoles, SolrozoCamDrafterToolingGrants toolingGrants)
+        private void AddHoles(IContext context, List<ValvoNia.Cad.Cam3D.Toolings.PartHole> partHoles, SolrozoCamDrafterToolingGrants toolingGrants)
         {
             PartHoleGeometry geometry = default;
             if (partHoles != null && partHoles.Count > 0)
             {
-                foreach (Core.Cad.Cam3D.Toolings.PartHole holeItem in partHoles)
+                foreach (ValvoNia.Cad.Cam3D.Toolings.PartHole holeItem in partHoles)
                 {
                     // Only top-face holes get tooling; holes on other planes are skipped.
-                    if (holeItem.RefPoints.Plane != PartPlane.TOP)
+                    if (holeItem.RefPoints.Plane != PartPlane.Top)
                         continue;
                     geometry = holeItem.Geometry;
                     switch (geometry)
                     {
-                        case PartHoleGeometry.CountersunkAngle:
+                        case PartHoleGeometry.Circle:
                             // With drilling off, countersunk holes get no tooling, not even the
                             // standard kind.
                             if (!toolingGrants.DrillingEnabled)
                                 continue;
-                            HoleDrilling(context, holeItem);
+                            AddHoleGeometry(context, holeItem);
                             break;
-                        case PartHoleGeometry.Threaded:
-                            HoleTapping(context, holeItem, toolingGrants);
+                        case PartHoleGeometry.Oblong:
+                            AddHole(context, holeItem, toolingGrants);
                             break;
                         default:
-                            HoleToolingStandard(context, holeItem, toolingGrants);
+                            DrafterHole(context, holeItem, toolingGrants);
                             break;
                     }
                 }
@@ -49,7 +49,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Drafter
             // Null means "nothing reversed", for a null contour, one with no arc, or one where no
             // arc flips; never an empty list.
             List<ICurve3D>? result = null;
-            ICurve3D? arc = (contour == null) ? null : contour.Find(item => item.CurveType == CurveType.ARC);
+            ICurve3D? arc = (contour == null) ? null : contour.Find(item => item.CurveType == CurveType.Arc);
             if (arc == null)
             {
                 return result;
@@ -63,7 +63,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Drafter
 
             // Orient works on straight segments built from each curve's end points, so reordering
             // cannot alter the original arcs.
-            path3D.Orient(doCoverage: true);
+            path3D.Orient(true);
             int index = 0;
             foreach (ICurve3D item3 in path3D.Curves)
             {
@@ -77,7 +77,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Drafter
                 ICurve3D curve = contour[index];
                 // An arc counts as reversed when its original end point is where the oriented
                 // segment now starts, within 0.0001.
-                if (curve.CurveType == CurveType.ARC && curve.EndPoint.Equals(item3.StartPoint, 0.0001))
+                if (curve.CurveType == CurveType.Arc && curve.EndPoint.Equals(item3.StartPoint, 0.0001))
                 {
                     if (result == null)
                     {
@@ -93,21 +93,21 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Drafter
             return result;
         }
 
-        private void AddContours(List<PartContour> partContours, List<Core.Cad.Cam3D.Toolings.PartHole> partHoles)
+        private void AddContours(List<PartContour> partContours, List<ValvoNia.Cad.Cam3D.Toolings.PartHole> partHoles)
         {
             if (partContours == null || partContours.Count == 0 || partHoles == null || partHoles.Count == 0)
                 return;
-            List<Core.Cad.Cam3D.Toolings.PartHole>? topHoles = partHoles.FindAll(hole => hole.RefPoints.Plane == PartPlane.TOP);
-            List<Core.Cad.Cam3D.Toolings.PartHole>? topPathHoles = topHoles?.FindAll(hole => hole.Path3D.IsCircle(1E-06));
+            List<ValvoNia.Cad.Cam3D.Toolings.PartHole>? topHoles = partHoles.FindAll(hole => hole.RefPoints.Plane == PartPlane.Top);
+            List<ValvoNia.Cad.Cam3D.Toolings.PartHole>? topPathHoles = topHoles?.FindAll(hole => hole.Path3D.IsCircle(1E-06));
             List<int> processedIds = new List<int>();
             foreach (PartContour contour in partContours)
             {
-                if (contour.Type != PartContourType.COUNTOUR)
+                if (contour.Type != PartContourType.Tool)
                     continue;
                 if (!contour.Contour.IsCircle(1E-06))
                     continue;
                 Circle3D circle = null;
-                Core.Cad.Cam3D.Toolings.PartHole? linkedHole = null;
+                ValvoNia.Cad.Cam3D.Toolings.PartHole? linkedHole = null;
                 ICurve3D curve = contour.Contour.Curves[0];
                 circle = (Circle3D)curve;
                 // Radii are matched exactly, with no tolerance, so a hole radius of 5.0 never

@@ -1,23 +1,11 @@
-using Actcut.ActcutModel.Model.Contours;
 using Actcut.ActcutModelManager;
-using Actcut.ActcutModelManagerUI;
 using Actcut.ResourceManager;
-using Actcut.ResourceModel.Common;
-using Actcut.ResourceModel.Model;
-using Actcut.ResourceModel.ResourceContext;
 using Solrozo.BaseUI;
-using Solrozo.UI;
-using Jalvavel.Solrozo.Base.Extension;
 using Jalvavel.Solrozo.Base.Interfaces;
 using Jalvavel.Solrozo.Base.Model;
-using Jalvavel.Solrozo.Base.Window;
 using Jalvavel.SolrozoCam.Wrapper.Drafter;
-using Jalvavel.SolrozoCam.Wrapper.Drafter.Model;
-using Jalvavel.SolrozoCam.Wrapper.Drafter.Util;
 using Jalvavel.SolrozoCam.Wrapper.Interface;
 using ValvoNia.Base;
-using ValvoNia.Base.Common;
-using ValvoNia.Base.Model;
 using ValvoNia.Cad.Cam3D;
 using ValvoNia.Cad.Cam3D.Toolings;
 using ValvoNia.Cad.Geometry;
@@ -39,17 +27,17 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Drafter
             // Recognized holes on laser or universal machines already exist as drawn geometry, so
             // that profile must be removed before the hole is added as tooling, otherwise it would
             // be machined twice.
-            if (pi.Origin == ToolingOrigin.Recognized && (IsLaser || IsUniversal))
+            if (pi.Origin == ToolingOrigin.Bevel && (aek || aej))
             {
                 deleteProfile = true;
             }
             switch (pi.Process)
             {
                 //fori macchine dedicate
-                case PartHoleProcess.PolygonalPunching:
-                case PartHoleProcess.CircularPunching:
-                case PartHoleProcess.HoleMilling:
-                case PartHoleProcess.ThinningPunching:
+                case PartHoleProcess.HPolygonal:
+                case PartHoleProcess.HRound:
+                case PartHoleProcess.HRectangular:
+                case PartHoleProcess.HOval:
                     // Only non-active holes are drafted here; an active hole produces no work in
                     // any case of this switch.
                     if (pi.Status != ToolingStatus.Active)
@@ -78,7 +66,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Drafter
                         wm.AddPunch(pi.ToolCode, mainContour.MidPoint.X, mainContour.MidPoint.Y, 0, pi.Depth);
                     }
                     break;
-                case PartHoleProcess.Chamfering:
+                case PartHoleProcess.Drilling:
                     if (pi.Status != ToolingStatus.Active && (toolingGrants.DrillingEnabled || toolingGrants.PointingEnabled))
                     {
                         // A sloped hole is drafted from its straight segments only, through
@@ -105,15 +93,15 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Drafter
                             {
                                 approachHole = intIds.Contains(pi.Id);
                             }
-                            Path3D cutPath = getCorrectedPath3D(pi.GetContour(false));
+                            Path3D cutPath = ReverseIfCircle(pi.GetContour(false));
                             // The true-hole branch is taken only when skipAll is false; its break
                             // ends the case so the generic contour below is not also added.
                             if (!skipAll)
-                                if (toolingGrants.TrueHoleEnabled && pi.Quality == PartHoleQuality.Hole)
+                                if (toolingGrants.TrueHoleEnabled && pi.Quality == PartHoleQuality.Tapered)
                                 {
-                                    DrafterContour(context, cutPath.Curves, SolrozoCamDrafterConstants.Tooling.DrillPunch,
-                                        SolrozoCamDrafterConstants.SubTooling.NormalPunch, 0, null, Constants.STR_TUB_DRILL_PUNCH_VDB, 0, null,
-                                        Tab.Auto, null);
+                                    NewProfile(context, cutPath.Curves, SolrozoCamDrafterConstants.Tooling.PartHole,
+                                        SolrozoCamDrafterConstants.SubTooling.PartHoleNormal, 0, null, Constants.STR_TUB_DRILL_PUNCH_VDB, 0, null,
+                                        sections.Auto, null);
                                     break;
                                 }
                             if (toolingGrants.HMillEnabled && pi.ToolCode.Contains("S_"))
@@ -121,10 +109,10 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Drafter
                                 DrafterMacroTool(context, pi);
                                 break;
                             }
-                            Tab prefTab = Tab.Auto;
+                            sections prefTab = sections.Auto;
                             if (skipAll)
                             {
-                                prefTab = Tab.Right;
+                                prefTab = sections.Right;
                             }
                             Jalvavel.Solrozo.Base.Model.StartingPointSolrozo startPoint = null;
                             SolrozoCamDrafterConstants.MachiningSide? drillSide = null;
@@ -152,13 +140,13 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Drafter
 
                                     if (point3d != null)
                                     {
-                                        startPoint = CreateStartPoint(point3d.X, point3d.Y, false);
-                                        drillSide = SolrozoCamDrafterConstants.MachiningSide.OutContourStart;
+                                        startPoint = ConvertGeometriesLeadcut(point3d.X, point3d.Y, false);
+                                        drillSide = SolrozoCamDrafterConstants.MachiningSide.External;
                                     }
                                 }
                             }
-                            DrafterContour(context, cutPath.Curves, SolrozoCamDrafterConstants.Tooling.DrillPunch,
-                                         SolrozoCamDrafterConstants.SubTooling.NormalPunch, 0, null, pi.ToolCode, pi.Depth, startPoint,
+                            NewProfile(context, cutPath.Curves, SolrozoCamDrafterConstants.Tooling.PartHole,
+                                         SolrozoCamDrafterConstants.SubTooling.PartHoleNormal, 0, null, pi.ToolCode, pi.Depth, startPoint,
                                          prefTab, drillSide);
                         }
                     }
@@ -177,17 +165,17 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Drafter
                 return;
 
             List<ICurve3D> curves = cutPath.Curves;
-            var lineContours = curves.Where(curve => curve.CurveType == CurveType.Line).ToList();
+            var lineContours = curves.Where(curve => curve.CurveType == CurveType.Segment).ToList();
             if (lineContours.Count == 0)
                 return;
-            Jalvavel.Solrozo.Base.Model.StartingPointSolrozo startPoint = CreateStartPoint(lineContours[0]);
+            Jalvavel.Solrozo.Base.Model.StartingPointSolrozo startPoint = ConvertGeometriesLeadcut(lineContours[0]);
             // The start is placed at position 0 of the first line with an extra lead-in length of
             // 5.
             startPoint.Position = 0;
             startPoint.ExtraLenghtIn = 5;
-            DrafterContour(context, lineContours, SolrozoCamDrafterConstants.Tooling.DrillPunch,
-                        SolrozoCamDrafterConstants.SubTooling.NormalPunch, 0, null, pi.ToolCode, 0,
-                        startPoint, Tab.Left);
+            NewProfile(context, lineContours, SolrozoCamDrafterConstants.Tooling.PartHole,
+                        SolrozoCamDrafterConstants.SubTooling.PartHoleNormal, 0, null, pi.ToolCode, 0,
+                        startPoint, sections.Left);
         }
 
         /// <summary>
@@ -223,10 +211,10 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Drafter
                 // Diameter / 2 gives the radius, e.g. a 10 tool diameter gives a circle of radius
                 // 5.
                 path.Curves.Add(new Circle3D(cutPath.MidPoint, macroTool.Diameter / 2));
-                path = getCorrectedPath3D(path);
-                DrafterContour(context, path.Curves, SolrozoCamDrafterConstants.Tooling.DrillPunch,
-                             SolrozoCamDrafterConstants.SubTooling.NormalPunch, 0, null, macroTool.ToolCode, 0, null,
-                             Tab.Auto, SolrozoCamDrafterConstants.MachiningSide.OutContourStart);
+                path = ReverseIfCircle(path);
+                NewProfile(context, path.Curves, SolrozoCamDrafterConstants.Tooling.PartHole,
+                             SolrozoCamDrafterConstants.SubTooling.PartHoleNormal, 0, null, macroTool.ToolCode, 0, null,
+                             sections.Auto, SolrozoCamDrafterConstants.MachiningSide.External);
             }
             return true;
         }

@@ -7,21 +7,13 @@ using Jalvavel.Solrozo.Base.Model;
 using ValvoNia.Base;
 using ValvoNia.Cad.Cam3D;
 using ValvoNia.Cad.Cam3D.Toolings;
-using ValvoNia.Cad.Cam3D.UnitaryProfile;
 using ValvoNia.Cad.Geometry;
 using ValvoNia.Cad.Geometry.Geometry2D;
 using ValvoNia.Cad.Geometry.Geometry3D;
 using Wpm.Implement.Manager;
 using Wpm.Schema.Kernel;
-using Actcut.SolrozoCAMConstants;
 using Actcut.ResourceManager;
-using Solrozo.Base.Interfaces;
-using Solrozo.UI;
-using Actcut.ActcutModelManagerUI;
 using System.Windows.Forms;
-using Actcut.ActcutModel.Drafter;
-using Actcut.ActcutModel.Poinconnage;
-using Actcut.ActcutModel.Deroulant;
 using Actcut.ActcutModelManager;
 using static Jalvavel.SolrozoCam.Wrapper.Drafter.SolrozoCamDrafterConstants;
 
@@ -54,30 +46,30 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Drafter
         private void AddHoleGeometry(IContext context, PartHole hole)
         {
             // Holes with status WorkingNot add nothing to the drafter.
-            if (hole.Status == ToolingStatus.WorkingNot)
+            if (hole.Status == ToolingStatus.Hidden)
                 return;
 
             var path = hole.GetContour(false);
-            if (hole.Process == PartHoleProcess.PUNCH)
-                drafter.AddPunch(hole.ToolCode, path.MidPoint.X, path.MidPoint.Y, hole.Angle, hole.Depth);
+            if (hole.Process == PartHoleProcess.Stamp)
+                wm.AddPunch(hole.ToolCode, path.MidPoint.X, path.MidPoint.Y, hole.Angle, hole.Depth);
             else
-                AddSubPath(context, path.Curves, Tooling.PROFILE, SubTooling.LINE, 0, null, "HoleTool");
+                NewProfile(context, path.Curves, Tooling.PartHole, SubTooling.LINE, 0, null, "HoleTool");
         }
 
         private void AddHole(IContext context, PartHole hole, SolrozoCamDrafterToolingGrants onf)
         {
-            if (hole.Status == ToolingStatus.WorkingNot)
+            if (hole.Status == ToolingStatus.Hidden)
                 return;
 
             var type = hole.Process;
             switch (type)
             {
-                case PartHoleProcess.COUNTERSINKING:
+                case PartHoleProcess.Punching:
                     var counterSunkContour = hole.GetContour(false);
-                    drafter.AddPunch(hole.ToolCode, counterSunkContour.MidPoint.X, counterSunkContour.MidPoint.Y, hole.Angle, hole.Depth);
+                    wm.AddPunch(hole.ToolCode, counterSunkContour.MidPoint.X, counterSunkContour.MidPoint.Y, hole.Angle, hole.Depth);
                     break;
 
-                case PartHoleProcess.DRILLING:
+                case PartHoleProcess.Drilling:
                     if (!onf.DrillingEnabled)
                         break;
 
@@ -85,15 +77,15 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Drafter
                     var intStr = hole.ToolCode;
                     // True holes are sent with tool code "E" only when both the drilling and
                     // true-hole grants are on. Otherwise the hole keeps its own tool code.
-                    if (onf.TrueHoleEnabled && hole.Quality == PartHoleQuality.TRUE)
+                    if (onf.TrueHoleEnabled && hole.Quality == PartHoleQuality.Calibrate)
                         intStr = "E";
 
-                    AddSubPath(context, path.Curves, Tooling.PROFILE, SubTooling.LINE, 0, null, intStr);
+                    NewProfile(context, path.Curves, Tooling.PartHole, SubTooling.LINE, 0, null, intStr);
                     break;
 
                 default:
                     var contour = hole.GetContour(false);
-                    AddSubPath(context, contour.Curves, Tooling.PROFILE, SubTooling.LINE, 0, null, hole.ToolCode, hole.Depth);
+                    NewProfile(context, contour.Curves, Tooling.PartHole, SubTooling.LINE, 0, null, hole.ToolCode, hole.Depth);
                     break;
             }
         }
@@ -105,13 +97,13 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Drafter
         private bool RotatePartTest(IContext context, int solrozoOffcutId, double angle)
         {
 
-            if (drafter == null || !TryOpenOffcut(solrozoOffcutId))
+            if (wm == null || !TryOpenOffcut(solrozoOffcutId))
                 return false;
 
             try
             {
-                drafter.RotatePart(angle);
-                drafter.SaveOffcut();
+                wm.RotatePart(angle);
+                wm.SaveOffcut();
                 return true;
             }
             catch
@@ -134,9 +126,9 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Drafter
                 // The first attempt always disposes the drafter so the offcut opens on a new
                 // instance.
                 if (initDrafter == false) { Dispose(); }
-                if (drafter == null) { Init(); }
+                if (wm == null) { Init(); }
 
-                drafter.OpenOffcut(solrozoOffcutId);
+                wm.OpenOffcut(solrozoOffcutId);
 
             }
             catch (Exception ex)
@@ -155,22 +147,22 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Drafter
         /// Keys the count by tool name; the element type of the first profile found for each name
         /// is the one kept.
         /// </summary>
-        private Dictionary<string, bm> GetToolsDictionnary(IContext context)
+        private Dictionary<string, ToolCounter> GetToolsDictionnary(IContext context)
         {
             int elementType = 0;
-            int firstProfileId = drafter.FirstProfile(out int profilesCount);
+            int firstProfileId = wm.FirstProfile(out int profilesCount);
 
-            var dict = new Dictionary<string, bm>();
+            var dict = new Dictionary<string, ToolCounter>();
             for (;
                  firstProfileId > 0;
-                 firstProfileId = drafter.NextProfile(ref profilesCount))
+                 firstProfileId = wm.NextProfile(ref profilesCount))
             {
                 // Profiles with no first element or no tool name are left out of the count.
-                int elementId = drafter.FirstElement(firstProfileId, ref elementType);
+                int elementId = wm.FirstElement(firstProfileId, ref elementType);
                 if (elementId <= 0)
                     continue;
 
-                string toolName = drafter.GetElementTool(elementId);
+                string toolName = wm.GetElementTool(elementId);
 
                 if (string.IsNullOrEmpty(toolName))
                     continue;
@@ -180,14 +172,14 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Drafter
                 bool isLogo = false;
                 if (toolName == "E")
                 {
-                    if (drafter.HasChamfer())
+                    if (wm.HasChamfer())
                     {
                         toolName = "B";
                         isLogo = true;
                     }
                 }
 
-                if (dict.TryGetValue(toolName, out bm count))
+                if (dict.TryGetValue(toolName, out ToolCounter count))
                 {
                     // Same tool name with a different element type is skipped, unless one of the
                     // two types is 0 or 8; those mix with any type and add to the existing count.
@@ -195,10 +187,10 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Drafter
                         elementType * count.ElementType != 0 && count.ElementType != 8 && elementType != 8)
                         continue;
 
-                    bm.AddCount(count, isLogo);
+                    ToolCounter.AddCount(count, isLogo);
                     continue;
                 }
-                dict.Add(toolName, new bm(elementType, isLogo));
+                dict.Add(toolName, new ToolCounter(elementType, isLogo));
             }
 
             return dict;
@@ -206,8 +198,8 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Drafter
 
         private List<RemoteTool> GetToolCodesAndUses(IContext context)
         {
-            Dictionary<string, bm> dictionnary = GetToolsDictionnary(context);
-            var remoteToolManager = new SolrozoCamDrafterRscEditor(context, nbrLogoElement);
+            Dictionary<string, ToolCounter> dictionnary = GetToolsDictionnary(context);
+            var remoteToolManager = new SolrozoCamDrafterRscEditor(context, wl);
             var remoteTool = new List<RemoteTool>();
             foreach (var tool in dictionnary)
             {

@@ -1,11 +1,7 @@
 using Actcut.ActcutModelHelper;
 using Actcut.ActcutModelManager;
-using Actcut.ResourceManager.Tables;
 using Jalvavel.SolrozoCam.Wrapper.Drafter;
 using Jalvavel.SolrozoCam.Wrapper.Interface;
-using Jalvavel.SolrozoCam.Wrapper.Interfaces;
-using Jalvavel.SolrozoCam.Wrapper.Rsc;
-using Jalvavel.Solrozo.Base.Action;
 using Jalvavel.Solrozo.Base.Interfaces;
 using Jalvavel.Solrozo.Base.Model;
 using ValvoNia.Base;
@@ -24,7 +20,6 @@ using System.Runtime.ExceptionServices;
 using System.Runtime.InteropServices;
 using System.Runtime.Versioning;
 using System.Windows.Forms;
-using Wpm.Implement.ModelSetting;
 
 namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Drafter
 {
@@ -201,7 +196,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Drafter
 		/// access violations raised inside the native drafter.
 		/// </summary>
 		[HandleProcessCorruptedStateExceptions]
-		public bool DrawPart(SolrozoCamHelper.IContext context, int solrozoPartID, Cam3D partCam, SolrozoCamDrafterToolingGrants toolingGrants, List<StartingPoint> bradavanStartingPoints, Action<int> sauvegardeReference, out List<RemoteTool> partTools, bool resetPart = false)
+		public bool DrawPart(Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam.IContext context, int solrozoPartID, Cam3D partCam, SolrozoCamDrafterToolingGrants toolingGrants, List<StartingPoint> bradavanStartingPoints, Action<int> sauvegardeReference, out List<RemoteTool> partTools, bool resetPart = false)
 		{
 			bool result = false;
 			partTools = null;
@@ -220,13 +215,13 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Drafter
 		}
 
 		[HandleProcessCorruptedStateExceptions]
-		public bool PrepareChanfer(SolrozoCamHelper.IContext context, int solrozoPartID, Action<int> sauvegardeReference, out List<RemoteTool> partTools)
+		public bool PrepareChanfer(Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam.IContext context, int solrozoPartID, Action<int> sauvegardeReference, out List<RemoteTool> partTools)
 		{
 			bool result = false;
 			partTools = null;
 			try
 			{
-				result = xa(context.ToContext(), solrozoPartID, sauvegardeReference, out partTools);
+				result = OpenMachinablePart(context.ToContext(), solrozoPartID, sauvegardeReference, out partTools);
 			}
 			catch (Exception exception)
 			{
@@ -235,17 +230,17 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Drafter
 			return result;
 		}
 
-		public List<RemoteTool> GetPartListTools(SolrozoCamHelper.IContext context, int solrozoPartID)
+		public List<RemoteTool> GetPartListTools(Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam.IContext context, int solrozoPartID)
 		{
 			if (wm == null || !TryOpenMachinablePart(solrozoPartID))
 			{
 				return null;
 			}
-			return yd(context.ToContext());
+			return GetToolCodesAndUses(context.ToContext());
 		}
 
 		[HandleProcessCorruptedStateExceptions]
-		public bool DrawOffcut(SolrozoCamHelper.IContext context, int solrozoOffcutID, Face3D face, bool resetOffcut = false)
+		public bool DrawOffcut(Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam.IContext context, int solrozoOffcutID, Face3D face, bool resetOffcut = false)
 		{
 			bool result = false;
 			try
@@ -260,12 +255,12 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Drafter
 		}
 
 		[HandleProcessCorruptedStateExceptions]
-		public bool RotateOffcut(SolrozoCamHelper.IContext context, int solrozoOffcutId, double angle)
+		public bool RotateOffcut(Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam.IContext context, int solrozoOffcutId, double angle)
 		{
 			bool result = false;
 			try
 			{
-				result = yb(context.ToContext(), solrozoOffcutId, angle);
+				result = RotatePartTest(context.ToContext(), solrozoOffcutId, angle);
 			}
 			catch
 			{
@@ -315,16 +310,16 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Drafter
 					wm.DeleteProfiles(bradavanId.ToArray());
 				}
 				// The cleared offcut is saved before its new contour is drawn.
-				wm.SaveMachinablePart();
+				wm.SaveMachinablePart(true);
 			}
 			try
 			{
 				// The outline and every inner loop are all drawn with the Outline tooling. Any
 				// failure here makes the method return false without saving.
-				xl(context, face.Outline.Curves, SolrozoCamDrafterConstants.Tooling.Outline, SolrozoCamDrafterConstants.SubTooling.SC, 0.0, null, null, 0.0, null, bl.Auto, null);
+				NewProfile(context, face.Outline.Curves, SolrozoCamDrafterConstants.Tooling.Cut, SolrozoCamDrafterConstants.SubTooling.Cut, 0.0, null, null, 0.0, null, sections.Auto, null);
 				foreach (Path3D inline in face.Inlines)
 				{
-					xl(context, inline.Curves, SolrozoCamDrafterConstants.Tooling.Outline, SolrozoCamDrafterConstants.SubTooling.SC, 0.0, null, null, 0.0, null, bl.Auto, null);
+					NewProfile(context, inline.Curves, SolrozoCamDrafterConstants.Tooling.Cut, SolrozoCamDrafterConstants.SubTooling.Cut, 0.0, null, null, 0.0, null, sections.Auto, null);
 				}
 				wm.SaveOffcut();
 				return true;
@@ -349,7 +344,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Drafter
 				{
 					Init();
 				}
-				wm.OpenMachinablePart(CamObjectType.Part, solrozoPartID);
+				wm.OpenMachinablePart(CamObjectType.Contour, solrozoPartID);
 			}
 			catch (Exception exception)
 			{
@@ -390,12 +385,12 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Drafter
 					wm.Clean();
 					wm.Stick();
 				}
-				wm.SaveMachinablePart();
+				wm.SaveMachinablePart(true);
 			}
 			Log.WriteLog(LogEventType.Debug, $"Part {solrozoPartID} DRAW");
 			// xt runs before the contours are drawn, with both contours and holes passed in.
-			xt(partCam.Toolings.Parts.Contours, partCam.Toolings.Parts.Holes);
-			if (xe(context, partCam.Toolings.Parts.Contours, partCam.Toolings.Parts.Chamfers, bradavanStartingPoints))
+			AddContours(partCam.Toolings.Parts.Contours, partCam.Toolings.Parts.Holes);
+			if (AddContours(context, partCam.Toolings.Parts.Contours, partCam.Toolings.Parts.Chamfers, bradavanStartingPoints))
 			{
 				// The geometry is saved and the caller is notified with the part id before bevels
 				// and other toolings are added. If drawing the contours fails, nothing is saved
@@ -416,21 +411,21 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Drafter
 						wm.PrepBevel();
 					}
 				}
-				xc(context, partCam.Toolings.Parts.Markings);
+				AddMarkings(context, partCam.Toolings.Parts.Markings);
 				// In customized mode, xb replaces the standard drawing of holes, millings,
 				// scribings and leadcuts. Markings are drawn in both modes.
 				if (CustomizedMethod)
 				{
-					xb(context, solrozoPartID);
+					ExecuteAutoTooling(context, solrozoPartID);
 				}
 				else
 				{
-					xr(context, partCam.Toolings.Parts.Holes, toolingGrants);
-					xh(context, partCam.Toolings.Parts.Millings, toolingGrants.MillingOffset);
-					xg(context, partCam.Toolings.Parts.Scribings);
-					xi(context, partCam.Toolings.Parts.Leadcuts);
+					AddHoles(context, partCam.Toolings.Parts.Holes, toolingGrants);
+					ConvertGeometriesMilling(context, partCam.Toolings.Parts.Millings, toolingGrants.MillingOffset);
+					ConvertGeometriesScribing(context, partCam.Toolings.Parts.Scribings);
+					ConvertGeometriesLeadcut(context, partCam.Toolings.Parts.Leadcuts);
 				}
-				wm.SaveMachinablePart();
+				wm.SaveMachinablePart(true);
 				try
 				{
 					// If the part info can't be read, the error is logged and Length and Width
@@ -443,7 +438,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Drafter
 				{
 					Log.WriteLog(exception, "");
 				}
-				partTools = yd(context);
+				partTools = GetToolCodesAndUses(context);
 				// The per-hole tool map is emptied after each part, so entries never carry over to
 				// the next one.
 				wn.Clear();

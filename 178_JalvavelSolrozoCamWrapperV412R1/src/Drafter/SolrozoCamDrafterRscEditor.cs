@@ -50,7 +50,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Drafter
                         double preTrouDiameter;
                         var preTrouType = GetPreTrouTypeDiamter(drill, out preTrouDiameter);
 
-                        if (preTrouType == SolrozoConstants.MacroHMill.PreTrouType.Thread)
+                        if (preTrouType == SolrozoConstants.MacroHMill.PreTrouType.CutBefore)
                         {
                             #region blind hole(should insert pre tool on thread cutting)
 
@@ -59,7 +59,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Drafter
                             if (hole.Depth == 0)
                             {
                                 MacroTool preToolFirst;
-                                preToolFirst.ToolCode = SolrozoConstants.MacroTool.PreholingCenterhole;
+                                preToolFirst.ToolCode = SolrozoCamConstants.CuttingToolInfo.BeforeThroughConnectDrill;
                                 preToolFirst.Diameter = preTrouDiameter;
                                 preToolFirst.IsCutTool = true;
                                 toolList.Add(preToolFirst);
@@ -75,13 +75,13 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Drafter
 
                             #endregion
                         }
-                        else if (preTrouType == SolrozoConstants.MacroHMill.PreTrouType.Mill)
+                        else if (preTrouType == SolrozoConstants.MacroHMill.PreTrouType.Drill)
                         {
                             #region Mill
                             // Returns null when no drill has exactly this diameter. In that case
                             // only the main tool is added.
                             var tool = GetToolByDiameter(toolClass.ToolList, preTrouDiameter);
-                            if (null != tool && tool.IdentString.Contains(SolrozoConstants.ToolIdentString.HcMilling2Edge))
+                            if (null != tool && tool.IdentString.Contains(SolrozoCamConstants.CuttingToolInfo.ToolConnectPrefix))
                             {
                                 #region HcMilling2Edge
                                 PartHole endmillHole = new PartHole(hole);
@@ -174,23 +174,23 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Drafter
             if (null != tool_Drill.Parent)
             {
                 Tool tool = tool_Drill.Parent;
-                Parameter param = tool.get_PPCParameter(SolrozoConstants.MacroHMill.PPCParam.PreTrouType);
+                Parameter param = tool.get_PPCParameter((int)SolrozoConstants.MacroHMill.PPCParam.TypePreTrou);
                 if (null != param)
                 {
                     int value = Convert.ToInt32(param.GetValue());
 
-                    if (value == (int)SolrozoConstants.MacroHMill.PreTrouType.Mill)
+                    if (value == (int)SolrozoConstants.MacroHMill.PreTrouType.Drill)
                     {
-                        param = tool.get_PPCParameter(SolrozoConstants.MacroHMill.PPCParam.PreTrouDiameter);
+                        param = tool.get_PPCParameter((int)SolrozoConstants.MacroHMill.PPCParam.DiametrePreTrou);
                         if (null != param)
                         {
                             diameter = Convert.ToDouble(param.GetValue());
                             return (SolrozoConstants.MacroHMill.PreTrouType)value;
                         }
                     }
-                    else if (value == (int)SolrozoConstants.MacroHMill.PreTrouType.Thread)
+                    else if (value == (int)SolrozoConstants.MacroHMill.PreTrouType.CutBefore)
                     {
-                        param = tool.get_PPCParameter(SolrozoConstants.MacroHMill.PPCParam.PreTrouDiameter);
+                        param = tool.get_PPCParameter((int)SolrozoConstants.MacroHMill.PPCParam.DiametrePreTrou);
                         if (null != param)
                         {
                             diameter = Convert.ToDouble(param.GetValue());
@@ -227,7 +227,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Drafter
                     // preholing prefix. The name must be at least 3 characters long, or Substring
                     // throws. The result is then the widest non-preholing drill; among equal
                     // widths the later one wins. For widths 6, 10, 10 the second 10 is kept.
-                    if (null != hole || width > drill.Diameter || drill.Parent.Name.Substring(0, 3).Contains(SolrozoConstants.MacroTool.PreholingNamePrefix))
+                    if (null != hole || width > drill.Diameter || drill.Parent.Name.Substring(0, 3).Contains(SolrozoCamConstants.CuttingToolInfo.ToolConnectPrefix.Substring(0, 3)))
                     {
                         if (drill.IdentString.ToString() != hole?.ToolCode)
                             continue;

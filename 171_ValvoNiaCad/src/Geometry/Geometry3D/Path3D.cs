@@ -10,6 +10,11 @@ namespace ValvoNia.Cad.Geometry.Geometry3D {
     [XmlRoot("Path3D")]
     public partial class Path3D : Path<ICurve3D>, ICurve3D, ICloneable, IXmlSerializable, IEquatable<Path3D> {
 
+        /// <summary>The radius of the circle the path is (its first curve's radius); 0 when the path is no circle.
+        /// Named by the 4.1.2 R1 drafter (178), which matches circular holes to circular contours by it.</summary>
+        [XmlIgnore]
+        public double RingRadius => IsCircle() && Curves[0] is Circle3D circle ? circle.Radius : 0;
+
         [XmlIgnore]
         public Point3D StartPoint {
             get {

@@ -2,6 +2,22 @@ namespace Jalvavel.SolrozoCam.Wrapper.Drafter;
 
 public static class SolrozoCamDrafterConstants
 {
+	// Tool idents that the 4.1.1 drafter (040) names here and no piece gives a value for: the engine's kerf tool for drawn
+	// hole geometry and its small kerf tool for true holes; values chosen (their names).
+	public const string KERF_GEOM_CODE = "KERF_GEOM";
+	public const string KERF_MINI_CODE = "KERF_MINI";
+
+	/// <summary>
+	/// The tool idents the 4.1.2 R2 drafter (102) counts chamfer elements under: the chamfer kerf tool, counted under the
+	/// chamfer name when the part has a chamfer (4.1.1 does the same with its own names). The reference's value no piece gives
+	/// (chosen); the new reference is 4.1.1's literal at the same place.
+	/// </summary>
+	public static class ToolManagements
+	{
+		public const string CopingSawReference = "KERF_CHANFREIN";
+		public const string CopingSawNewReference = "CHANFREIN";
+	}
+
 	public enum ElementType
 	{
 		Segment = 0x0,
