@@ -365,7 +365,20 @@ namespace Jalvavel.Solrozo.Base{
         Inkjet           = 34,
         LaserQ1          = 35,
         LaserQ2          = 36,
-        DotMarking       = 37
+        DotMarking       = 37,
+        // Other-version members that 082's Met drafter family (DrafterSolrozoCamPartCreator, DrafterIniFileCreator) names; own values (chosen).
+        Divider          = 38,
+        Punch            = 39,
+        PunchSmall       = 40,
+        PunchBig         = 41,
+        PunchAutomatic   = 42,
+        PunchLaser       = 43,
+        InkJet           = 44,
+        Laser            = 45,
+        PlasmaCoarse     = 46,
+        PlasmaFine       = 47,
+        Punching         = 48,
+        Standard         = 49
       }
       #region ;;;;;;;;;;;;;;;;;;;;;       DEFAULT ToolCode
 
@@ -494,6 +507,8 @@ namespace Jalvavel.Solrozo.Base{
     public enum SolrozoKeyPathName {
       [Description("INTERF")]   LocalInterface,
       [Description("LOG")]      LocalLog,
+      // Other-version member that 082's DrafterDprFileCreator asks the CAM application's path of; its key name (chosen).
+      [Description("MET")]      Met,
     }
     #region ;;;;;;;;;;;;;;;;;;;;;   performMultiplicity
     /// <summary>
@@ -506,6 +521,9 @@ namespace Jalvavel.Solrozo.Base{
       [TradKeyWord("Minimiser les placements")]MinimizeNesting     = 2,
       // Other-version member: the expected value of 082's AutoMultiplicityChecker when it is made without one; own value (chosen).
       Uncheck = -1,
+      // Other-version members that 082's Met drafter family names (the value its REQUIRE_AUTO_MULTIPLICITIES check expects; the stored-JSON kind); own values (chosen).
+      RIGHT_RESOLVE = 3,
+      AlmacenarJson = 4,
     }
     #endregion
     #region ;;;;;;;;;;;;;;;;;;;;; Bin
@@ -689,7 +707,10 @@ namespace Jalvavel.Solrozo.Base{
         // Other-version member that NormeLin.Plm (WsParamGetter) starts from when no marking process matches; own value (chosen).
         Default = 2,
         // Other-version members the 4.1.3 drafter (042) names; own values (chosen).
-        Macro
+        Macro,
+        // Other-version members that 082's Met drafter family names; own values (chosen).
+        Punching,
+        PlasmaArc
       }
       public enum Styles {
         Default             = 0,
@@ -829,7 +850,9 @@ namespace Jalvavel.Solrozo.Base{
         // completion, complete); values of their own (chosen).
         Running = 13,
         WaitingForCompletion = 14,
-        Complete = 15
+        Complete = 15,
+        // The stage 082's RecalcPlateNesting sets a recomputed plate to (another version); a value of its own (chosen).
+        Verification = 16
       }
       public enum OptimizeMethod {
         Normal,

@@ -189,5 +189,11 @@ namespace NormeLin
         // Other-version levels that 116's Danobat export loads its bars' and parts' toolings at; own values.
         BarPartTooling = 129, // chosen
         PartTooling = 130, // chosen
+        // Other-version members that 082's Met drafter family (DrafterSolrozoCamPartCreator, DrafterIniFileCreator) names; own values (chosen).
+        Motion,
+        Nc,
+        Part_PartTooling,
+        Part_PartTooling_ContourPoint,
+        Surfaces,
 	}
 }

@@ -43,6 +43,9 @@ namespace Jalvavel.Solrozo.Base.Enums
         // The results 186's SolrozoCam drafter also gives a part export (values of their own, chosen): a part it does
         // not send (a complex part, or one whose creation failed) and a tube that the CAM program does not hold.
         HasCam = 5,
-        IsTube = 6
+        IsTube = 6,
+        // Other-version members that 082's Met drafter family (DrafterSolrozoCamPartCreator, DrafterIniFileCreator) names; own values (chosen).
+        Aborted,
+        Success,
     }
 }

@@ -18,6 +18,12 @@ namespace Jalvavel.Solrozo.Base.Model
         /// <summary>
         /// Backup
         /// </summary>
-        Backup = 2
+        Backup = 2,
+        // Other-version members that 082's Met drafter family (DrafterSolrozoCamPartCreator, DrafterIniFileCreator) names; own values (chosen).
+        Definitive,
+        Keep,
+        New,
+        SaveNewSubject,
+        Working,
     }
 }

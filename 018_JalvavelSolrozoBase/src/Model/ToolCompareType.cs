@@ -28,6 +28,13 @@ namespace Jalvavel.Solrozo.Base.Model
         // Other-version member that the 4.0.2 CAM wrapper (135) starts its tool comparison with; own value (chosen).
         None = 6,
         // Other-version member that the 4.1.3 CAM wrapper (042) gives the tools it reads from a machine; own value (chosen).
-        KEEP = 7
+        KEEP = 7,
+        // Other-version members that 082's Met drafter family (DrafterSolrozoCamPartCreator, DrafterIniFileCreator) names; own values (chosen).
+        All,
+        Custom,
+        Default,
+        Diameter,
+        Strictly,
+        TypeDiameterOneOption,
     }
 }

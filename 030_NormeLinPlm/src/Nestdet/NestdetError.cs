@@ -31,6 +31,14 @@ namespace NormeLin.Plm.Nestdet
         NoAdtFile = 1 << 5,
         [TradKeyWord("PIECE_EN_ERREUR")]
         PieceEnErreur = 1 << 6,
+        // Other-version members that 082's Met drafter family (DrafterSolrozoCamPartCreator, DrafterIniFileCreator) names; own values (chosen).
+        InvalidCommand = 128,
+        MarkingOut = 256,
+        NestingGenerationError = 512,
+        PartExportedFailed = 1024,
+        SPECIFIC_MARK_ERROR = 2048,
+        ToolNotFound = 4096,
+        UnknowError = 8192,
     }
 
     [Flags]

@@ -14,6 +14,23 @@ namespace NormeLin.Plm.WSPARAM
         Nibbling,           // Grignotage
         TrueHole,           // Vraie lumière
         // Other-version member that 082's DrillingPartTimeCalc (TimeCalculation) names; no part gives its value: chosen.
-        NibblingAndMachining = 8
+        NibblingAndMachining = 8,
+        // Other-version members that 082's Met drafter family (DrafterSolrozoCamPartCreator, DrafterIniFileCreator) names; own values (chosen).
+        Fraisage_Fraiseuse,
+        Fraisage_Grignoteuse,
+        Fraisage_Percage,
+        Fraisage_Poinconneuse_HS,
+        Fraisage_Taraudeuse,
+        Knockout,
+        MillingAndTrueHole,
+        Nessuno,
+        Percage_Fraisureur,
+        Percage_Percage,
+        TapChipping,
+        ThreadMillingComplex,
+        ThreadMillingTool,
+        TrueHoleAndPunch,
+        TrueHoleExclusive,
+        Undefined,
     }
 }

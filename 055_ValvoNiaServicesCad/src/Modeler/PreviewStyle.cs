@@ -10,5 +10,7 @@ namespace ValvoNia.Services.Cad.Modeler
         /// </summary>
         _2D,
         _3D,
+        // Other-version members that 082's Met drafter family (DrafterSolrozoCamPartCreator, DrafterIniFileCreator) names; own values (chosen).
+        Shaded,
     }
 }

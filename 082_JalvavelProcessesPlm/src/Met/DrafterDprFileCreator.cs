@@ -294,7 +294,7 @@ namespace Jalvavel.Processes.Plm.Met
                     gtReplace = drillings.FirstOrDefault(gt => gt.Diameter == diameter && gt.IsHMilling());
                     if (gtReplace == null)
                     {
-                        gtReplace = _wsParamGetter.GetTool(item.WsId, item.WsName, ToolType.Drill, diameter, ToolProperty.Hmilling);
+                        gtReplace = _wsParamGetter.GetTool(item.WsId, item.WsName, ToolType.Drilling, diameter, ToolProperty.HMilling);
                         if (gtReplace != null)
                         {
                             gtOriginal = drillings.FirstOrDefault(gt => gt.Diameter == diameter && !gt.IsHMilling());
@@ -306,13 +306,13 @@ namespace Jalvavel.Processes.Plm.Met
                         }
                     }
                 }
-                else if (hGroup.All(h => h.Process == ValvoNia.Cad.Cam3D.PartHoleProcess.Drill))
+                else if (hGroup.All(h => h.Process == ValvoNia.Cad.Cam3D.PartHoleProcess.Drilling))
                 {
                     // Perçages standards : l'outil H du .DPR est remplacé par un foret standard
                     gtOriginal = drillings.FirstOrDefault(gt => gt.Diameter == diameter && gt.IsHMilling());
                     if (gtOriginal != null)
                     {
-                        gtReplace = _wsParamGetter.GetTool(item.WsId, item.WsName, ToolType.Drill, diameter, ToolProperty.None);
+                        gtReplace = _wsParamGetter.GetTool(item.WsId, item.WsName, ToolType.Drilling, diameter, ToolProperty.None);
                         if (gtReplace != null)
                         {
                             ValvoNia.Base.Log.WriteLog(LogEventType.Verbose, string.Format("On remplace {0} par l'outillage : {1}", gtOriginal.Description, gtReplace.Description));
@@ -322,13 +322,13 @@ namespace Jalvavel.Processes.Plm.Met
                 }
 
                 // Perçage avec un code outil imposé
-                PartHole codedHole = hGroup.FirstOrDefault(h => h.Process == ValvoNia.Cad.Cam3D.PartHoleProcess.Drill && !string.IsNullOrWhiteSpace(h.ToolCode) && !h.ToolCode.StartsWith("#TBD"));
+                PartHole codedHole = hGroup.FirstOrDefault(h => h.Process == ValvoNia.Cad.Cam3D.PartHoleProcess.Drilling && !string.IsNullOrWhiteSpace(h.ToolCode) && !h.ToolCode.StartsWith("#TBD"));
                 if (codedHole != null)
                 {
                     gtOriginal = drillings.FirstOrDefault(gt => gt.Diameter == diameter && string.IsNullOrWhiteSpace(gt.DrillType));
                     if (gtOriginal != null)
                     {
-                        gtReplace = _wsParamGetter.GetTool(item.WsId, item.WsName, ToolType.Drill, diameter, null, codedHole.ToolCode);
+                        gtReplace = _wsParamGetter.GetTool(item.WsId, item.WsName, ToolType.Drilling, diameter, null, codedHole.ToolCode);
                         if (gtReplace != null)
                         {
                             ValvoNia.Base.Log.WriteLog(LogEventType.Verbose, string.Format("On remplace {0} par l'outillage : {1}", gtOriginal.Description, gtReplace.Description));
@@ -599,8 +599,8 @@ namespace Jalvavel.Processes.Plm.Met
                     // A part is accepted only if it has a tooling whose Usinage matches one of
                     // these exact flag combinations. Any other combination of the same flags does
                     // not count.
-                    if (row.Usinage == Usinage.Drilling || (int)row.Usinage == ((int)Usinage.Drilling | (int)Usinage.New_Drilling) ||
-                        (int)row.Usinage == ((int)Usinage.Drilling | (int)Usinage.PowerDrillNC | (int)Usinage.New_Drilling) || row.Usinage == Usinage.DrillJet)
+                    if (row.Usinage == Usinage.Percage || (int)row.Usinage == ((int)Usinage.Percage | (int)Usinage.New_Drilling) ||
+                        (int)row.Usinage == ((int)Usinage.Percage | (int)Usinage.PowerDrillNC | (int)Usinage.New_Drilling) || row.Usinage == Usinage.DrillJet)
                     {
                         cncTypes.Add(row.TOL_ID.ToInt32());
                     }

@@ -240,19 +240,19 @@ namespace Jalvavel.Processes.Plm.Met
         /// </summary>
         private bool CanEvacuate()
         {
-            if (_currentPartReference != null)
+            if (_nestdet_Row != null)
             {
-                return SolrozoHelper.CanEvacuate(_currentPartReference.PCE_LEN.ToDouble(), _currentPartReference.PCE_WDT.ToDouble(), _wsParamGetter.GetEvacuationTrapDoor(WsId, _toolConfigName));
+                return SolrozoHelper.CanEvacuate(_nestdet_Row.PCE_LEN.ToDouble(), _nestdet_Row.PCE_WDT.ToDouble(), _wsParamGetter.GetEvacuationTrapDoor(WsId, _toolConfigName));
             }
             return false;
         }
 
         private void AddElision()
         {
-            if (_currentPartReference != null)
+            if (_nestdet_Row != null)
             {
                 _currentCupsElision = _currentCupsElision ?? new List<string>();
-                _currentCupsElision.Add(_currentPartReference.GetId());
+                _currentCupsElision.Add(_nestdet_Row.GetId());
             }
         }
         /// <summary>
@@ -262,11 +262,11 @@ namespace Jalvavel.Processes.Plm.Met
         /// </summary>
         private bool ShouldIgnoreUsinage(Usinage_Maitre usinage)
         {
-            if (_processingToolings != null && _processingToolings.Count > 0 && _currentPartReference != null)
+            if (_processingToolings != null && _processingToolings.Count > 0 && _nestdet_Row != null)
             {
                 // The sub-tooling codes become the value list of the IN clause in the row filter.
                 var subUsinagesText = string.Join(@",", ValvoNia.Base.Usinage.lib_soususi[(int) usinage].Select(subTooling => subTooling.Correspondance));
-                var conditionStr = $"PCE_ID={_currentPartReference.PCE_ID.ToInt32()} AND WS_ID={WsId} AND USINAGE in ({subUsinagesText})";
+                var conditionStr = $"PCE_ID={_nestdet_Row.PCE_ID.ToInt32()} AND WS_ID={WsId} AND USINAGE in ({subUsinagesText})";
                 
                 var foundRows = _processingToolingTable.SelectDataRows(conditionStr);
                 if (foundRows.Length > 0)
@@ -274,7 +274,7 @@ namespace Jalvavel.Processes.Plm.Met
                     return true;
                 }
 
-                conditionStr = $"GRP_ID={_currentPartReference.GRP_ID.ToInt32()} AND USI_ID={(int) usinage}";
+                conditionStr = $"GRP_ID={_nestdet_Row.GRP_ID.ToInt32()} AND USI_ID={(int) usinage}";
                 return _grpWsToolRemoved.SelectDataRows(conditionStr).Any();
             }
 
@@ -287,12 +287,12 @@ namespace Jalvavel.Processes.Plm.Met
         /// </summary>
         private bool IsMillingEnabled()
         {
-            return _wsParamGetter.IsMillingEnabled(WsId) && !IsToolingWithoutOperation(ToolingType.EllipsisMilling, null) && !ShouldIgnoreUsinage(Usinage_Maitre.MILLING_MAITRE);
+            return _wsParamGetter.IsMillingEnabled(WsId) && !IsToolingWithoutOperation(ToolingType.EllipsisMilling, null) && !ShouldIgnoreUsinage(Usinage_Maitre.Fraisage);
         }
 
         private bool IsScribingEnabled()
         {
-            return _wsParamGetter.IsScribingEnabled(WsId) && !IsToolingWithoutOperation(ToolingType.Scribe, null) && !ShouldIgnoreUsinage(Usinage_Maitre.SCRIBING_MAITRE);
+            return _wsParamGetter.IsScribingEnabled(WsId) && !IsToolingWithoutOperation(ToolingType.Scribing, null) && !ShouldIgnoreUsinage(Usinage_Maitre.Scribing);
         }
 
         private bool IsAutoMarkingEnabled()
@@ -307,17 +307,17 @@ namespace Jalvavel.Processes.Plm.Met
 
         private bool IsMarkingEnabled(Dictionary<ToolingType, List<Usinage>> goodUsinages)
         {
-            return _wsParamGetter.IsMarkingEnabled(WsId) && !IsToolingWithoutOperation(ToolingType.ThreadMarker, goodUsinages) && !ShouldIgnoreUsinage(Usinage_Maitre.MARKING_MAITRE);
+            return _wsParamGetter.IsMarkingEnabled(WsId) && !IsToolingWithoutOperation(ToolingType.ThreadMarker, goodUsinages) && !ShouldIgnoreUsinage(Usinage_Maitre.Marquage);
         }
 
         private bool IsDrillingEnabled(Dictionary<ToolingType, List<Usinage>> goodUsinages)
         {
-            return _wsParamGetter.IsDrillingEnabled(WsId) && !IsToolingWithoutOperation(ToolingType.RearDrilling, goodUsinages) && !ShouldIgnoreUsinage(Usinage_Maitre.DRILL_MAITRE);
+            return _wsParamGetter.IsDrillingEnabled(WsId) && !IsToolingWithoutOperation(ToolingType.RearDrilling, goodUsinages) && !ShouldIgnoreUsinage(Usinage_Maitre.Percage);
         }
 
         private bool IsConvertPointToScribingEnabled()
         {
-            return _wsParamGetter.IsConvertPointToScribingEnable(WsId) && !IsToolingWithoutOperation(ToolingType.Scribe, null) && !ShouldIgnoreUsinage(Usinage_Maitre.SCRIBING_MAITRE);
+            return _wsParamGetter.IsConvertPointToScribingEnable(WsId) && !IsToolingWithoutOperation(ToolingType.Scribing, null) && !ShouldIgnoreUsinage(Usinage_Maitre.Scribing);
         }
 
         private double GetConvertPointToScribingValue()
@@ -332,7 +332,7 @@ namespace Jalvavel.Processes.Plm.Met
 
         private bool IsChamferEnabled()
         {
-            return _wsParamGetter.IsChamferEnabled(WsId) && !IsToolingWithoutOperation(ToolingType.Chamfer, null) && !ShouldIgnoreUsinage(Usinage_Maitre.CHAMFER_MAITRE);
+            return _wsParamGetter.IsChamferEnabled(WsId) && !IsToolingWithoutOperation(ToolingType.Chamfer, null) && !ShouldIgnoreUsinage(Usinage_Maitre.Chanfrein);
         }
 
         private bool IsEvacuationEnabled()

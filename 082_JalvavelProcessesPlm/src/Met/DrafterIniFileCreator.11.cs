@@ -24,30 +24,30 @@ namespace Jalvavel.Processes.Plm.Met
 		{
 			List<StartingPoint> list = null;
 			// The metadata lookup runs once; fiu caches whether the job is of PNI origin, so a
-			// non-PNI job isn't checked again and fio stays null.
-			if (fio == null && !fiu.HasValue && fin != null)
+			// non-PNI job isn't checked again and _fabjobMetaDataInfoInfo stays null.
+			if (_fabjobMetaDataInfoInfo == null && !fiu.HasValue && _Fabjob_Row != null)
 			{
-				fiu = new bool?(fin.IsPniOrigin());
+				fiu = new bool?(_Fabjob_Row.IsPniOrigin());
 				if (fiu.Value)
 				{
-					FabjobMetaData metaData = fin.MetaData;
+					FabjobMetaData metaData = _Fabjob_Row.MetaData;
 					if (metaData != null && metaData.Count > 0)
 					{
 						// The metadata entry with the latest ProcessingDate is used.
-						fio = Enumerable.First<FabjobMetaDataInfo>(Enumerable.OrderByDescending<FabjobMetaDataInfo, DateTime>(metaData, (FabjobMetaDataInfo mdInfo) => mdInfo.ProcessingDate));
+						_fabjobMetaDataInfoInfo = Enumerable.First<FabjobMetaDataInfo>(Enumerable.OrderByDescending<FabjobMetaDataInfo, DateTime>(metaData, (FabjobMetaDataInfo mdInfo) => mdInfo.ProcessingDate));
 					}
 				}
 			}
 			// Returns null when there is no metadata content or no part entity matches the part's
 			// PCE_ID; the first match wins.
-			if (fio == null || fio.Content == null || !Enumerable.Any<MetaDataItem>(fio.Content))
+			if (_fabjobMetaDataInfoInfo == null || _fabjobMetaDataInfoInfo.Content == null || !Enumerable.Any<MetaDataItem>(_fabjobMetaDataInfoInfo.Content))
 			{
 				list = null;
 			}
 			else
 			{
-				int partId = ObjectExtensions.ToInt32(fie.PCE_ID, 0);
-				foreach (MetaDataItem item in fio.Content)
+				int partId = ObjectExtensions.ToInt32(_nestdet_Row.PCE_ID, 0);
+				foreach (MetaDataItem item in _fabjobMetaDataInfoInfo.Content)
 				{
 					PartEntityBase partEntity = item as PartEntityBase;
 					if (partEntity == null || partEntity.PartId != partId)
@@ -71,9 +71,9 @@ namespace Jalvavel.Processes.Plm.Met
 				// With a usinage map, a tooling type is excluded when the map has no entry for it.
 				result = !usinages.ContainsKey(nzInstance.toolingType);
 			}
-			else if (fif != null)
+			else if (_cam != null)
 			{
-				result = Enumerable.Any<PartToolings>(fif.Toolings.Parts, nzInstance.fqf);
+				result = Enumerable.Any<PartToolings>(_cam.Toolings.Parts, nzInstance.fqf);
 				if (result)
 				{
 					ValvoNia.Base.Log.WriteLog(LogEventType.Debug, StringExtensions.SurroundWith(abc.lch(117371) + nzInstance.toolingType.ToString(), abc.lch(117268)));
@@ -101,7 +101,7 @@ namespace Jalvavel.Processes.Plm.Met
 			MarkProcess result = MarkProcess.Standard;
 			switch (markProcess)
 			{
-			case PartScribingProcess.InkJet:
+			case PartScribingProcess.Inkjet:
 				result = MarkProcess.InkJet;
 				break;
 			case PartScribingProcess.Punching:
@@ -138,16 +138,16 @@ namespace Jalvavel.Processes.Plm.Met
 
 		internal override Jalvavel.Processes.Plm.PartAction.Actions.AutoMarkTypeOptions GetAutoMarkTypeOptions(int pceId)
 		{
-			if (fik == null)
+			if (_autoMarkConf == null)
 			{
-				fik = new Dictionary<int, Jalvavel.Processes.Plm.PartAction.Actions.AutoMarkTypeOptions>();
+				_autoMarkConf = new Dictionary<int, Jalvavel.Processes.Plm.PartAction.Actions.AutoMarkTypeOptions>();
 			}
 			Jalvavel.Processes.Plm.PartAction.Actions.AutoMarkTypeOptions autoMarkTypeOptions = null;
-			// Options are cached per pceId, but only while fih is set; otherwise every call
+			// Options are cached per pceId, but only while _autoMarkOptions is set; otherwise every call
 			// resolves them again.
-			if (fik.ContainsKey(pceId))
+			if (_autoMarkConf.ContainsKey(pceId))
 			{
-				autoMarkTypeOptions = fik[pceId];
+				autoMarkTypeOptions = _autoMarkConf[pceId];
 			}
 			else
 			{
@@ -159,9 +159,9 @@ namespace Jalvavel.Processes.Plm.Met
 				// throws, in which case null is returned.
 				try
 				{
-					if (lhw != null)
+					if (autoMarkPartStatList != null)
 					{
-						NormeLin.Plm.Part.AutoMarkPartStat autoMarkPartStat = lhw[pceId];
+						NormeLin.Plm.Part.AutoMarkPartStat autoMarkPartStat = autoMarkPartStatList[pceId];
 						if (autoMarkPartStat != null)
 						{
 							result = autoMarkPartStat.MasterPart;
@@ -180,10 +180,10 @@ namespace Jalvavel.Processes.Plm.Met
 				}
 				try
 				{
-					autoMarkTypeOptions = lhv.GetOptionsForPart(result, result2, result3);
-					if (fih != null)
+					autoMarkTypeOptions = _autoMarkOptions.GetOptionsForPart(result, result2, result3);
+					if (_autoMarkOptions != null)
 					{
-						fik[pceId] = autoMarkTypeOptions;
+						_autoMarkConf[pceId] = autoMarkTypeOptions;
 					}
 				}
 				catch (Exception ex2)
@@ -196,7 +196,7 @@ namespace Jalvavel.Processes.Plm.Met
 
 		private bool UsesAssemblyMarkNames(bool useNameAsParam = false)
 		{
-			AutoMarkTypeOptions options = GetAutoMarkTypeOptions(ObjectExtensions.ToInt32(fie.PCE_ID, 0));
+			AutoMarkTypeOptions options = GetAutoMarkTypeOptions(ObjectExtensions.ToInt32(_nestdet_Row.PCE_ID, 0));
 			if (options == null)
 			{
 				return false;

@@ -37,14 +37,14 @@ namespace Jalvavel.Processes.Plm.Met
             PartMarking k;
             // Parts without an automark get a new one from the option text. Parts that already
             // have one only get it repositioned, in the code further down.
-            if (!fie.HaveAutoMarks())
+            if (!_nestdet_Row.HaveAutoMarks())
             {
-                if (TypeOfList_Does_Have_Marking(toolings) == false || CanCreateAutoMarking() == false || fif == null || fie == null)
+                if (TypeOfList_Does_Have_Marking(toolings) == false || CanCreateAutoMarking() == false || _cam == null || _nestdet_Row == null)
                     return;
 
-                if (IsAutoMarkingCatalogPartEnabled() == true || fie.COM_STD.ToEnumType<ProjectTypeStd>() == ProjectTypeStd.Normal)
+                if (IsAutoMarkingCatalogPartEnabled() == true || _nestdet_Row.COM_STD.ToEnumType<ProjectTypeStd>() == ProjectTypeStd.Default)
                 {
-                    AutoMarkTypeOptions autoMarkTypeOptions = GetAutoMarkTypeOptions(fie.PCE_ID.ToInt32());
+                    AutoMarkTypeOptions autoMarkTypeOptions = GetAutoMarkTypeOptions(_nestdet_Row.PCE_ID.ToInt32());
 
                     if (autoMarkTypeOptions != null)
                     {
@@ -53,7 +53,7 @@ namespace Jalvavel.Processes.Plm.Met
 
                         if (PartBasicMetaData != null)
                         {
-                            AutoMarkPartStat autoMarkingValues = PartBasicMetaData[fie.PCE_ID.ToInt32()];
+                            AutoMarkPartStat autoMarkingValues = PartBasicMetaData[_nestdet_Row.PCE_ID.ToInt32()];
                             if (autoMarkingValues != null)
                             {
                                 rot = autoMarkingValues.SubAssemblyName;
@@ -65,7 +65,7 @@ namespace Jalvavel.Processes.Plm.Met
                             OnLog( LogEventType.Warning, $"PartAutoMarkingMetadata received in parameter not containing concerned part.");
                         }
 
-                        AutoMarkPartStat partStat = AutoMarkPartStat.GetFromNestDetRow(fie, MasterPartState.UnDefined, FinishedPieceState.Unknown, rot, haveGcode);
+                        AutoMarkPartStat partStat = AutoMarkPartStat.GetFromNestDetRow(_nestdet_Row, MasterPartState.UnDefined, FinishedPieceState.Unknown, rot, haveGcode);
                         string[] lines = autoMarkTypeOptions.GetMarkText(AutoMarkValues.GetFromPartStat(partStat));
                         k = null;
 
@@ -76,21 +76,21 @@ namespace Jalvavel.Processes.Plm.Met
                             string markText = lines[i];
                             if (!String.IsNullOrWhiteSpace(markText))
                             {
-                                // Placement is computed on a clone, so a failed attempt leaves fif
+                                // Placement is computed on a clone, so a failed attempt leaves _cam
                                 // unchanged. Only a successful marking is added to the real part,
                                 // through AddMarkingToPart.
-                                Part part = ((Cam3D)fif.Clone()).ProjectStructure.Parts.GetFirst();
+                                Part part = ((Cam3D)_cam.Clone()).ProjectStructure.Parts.GetFirst();
                                 if (part != null)
                                 {
                                     PlateAutoMarkProcess plateAutoMarkProcess = new PlateAutoMarkProcess();
                                     try
                                     {
-                                        double markingTextSize = fhz.GetMarkingTextSize(WsId);
+                                        double markingTextSize = _wsParamGetter.GetMarkingTextSize(WsId);
                                         // A positive workstation marking size wins over the height
                                         // from the automark options.
                                         double? textSizeMm = (markingTextSize > 0) ? markingTextSize : autoMarkTypeOptions.GetMarkingHeight();
 
-                                        k = plateAutoMarkProcess.Run(new PlateAutoMarkProcessRunArgs(part, this.ConvertParamAsText(fie, markText), autoMarkTypeOptions.EdgeGap, autoMarkTypeOptions.Location, true, textSizeMm, null, autoMarkTypeOptions.GetToolings(), autoMarkTypeOptions.Angle));
+                                        k = plateAutoMarkProcess.Run(new PlateAutoMarkProcessRunArgs(part, this.ConvertParamAsText(_nestdet_Row, markText), autoMarkTypeOptions.EdgeGap, autoMarkTypeOptions.Location, true, textSizeMm, null, autoMarkTypeOptions.GetToolings(), autoMarkTypeOptions.Angle));
                                         if (k != null)
                                         {
                                             k.Process = CamConverter.ToCam3D(autoMarkTypeOptions.MarkProcess);
@@ -118,22 +118,22 @@ namespace Jalvavel.Processes.Plm.Met
                 return;
             }
 
-            if (fif == null || fie == null)
+            if (_cam == null || _nestdet_Row == null)
                 return;
 
-            AutoMarkTypeOptions options = GetAutoMarkTypeOptions(fie.PCE_ID.ToInt32());
+            AutoMarkTypeOptions options = GetAutoMarkTypeOptions(_nestdet_Row.PCE_ID.ToInt32());
             if (options == null)
             {
                 OnLog(LogEventType.Warning, @"Impossible to obtain Part's AutoMarkOptions.", "");
                 return;
             }
 
-            Part part1 = fif.ProjectStructure.Parts.GetFirst();
-            Part clonedPart = ((Cam3D)fif.Clone()).ProjectStructure.Parts.GetFirst();
+            Part part1 = _cam.ProjectStructure.Parts.GetFirst();
+            Part clonedPart = ((Cam3D)_cam.Clone()).ProjectStructure.Parts.GetFirst();
             k = null;
             if (clonedPart != null)
             {
-                double markingTextSize2 = fhz.GetMarkingTextSize(WsId);
+                double markingTextSize2 = _wsParamGetter.GetMarkingTextSize(WsId);
                 // Here a non-positive workstation size gives null rather than falling back to the
                 // option height. With no size, only the forced path can reposition, and it then
                 // keeps the mark's own height.
@@ -168,7 +168,7 @@ namespace Jalvavel.Processes.Plm.Met
 
         private void CalculateRealMarkingPoint(PartMarking m)
         {
-            if (fif == null)
+            if (_cam == null)
             {
                 // These checks run before anything touches the part. A failure here is caught by
                 // ConvertToFlatStd, which then flags the row as MarkingOut.
@@ -184,7 +184,7 @@ namespace Jalvavel.Processes.Plm.Met
             MarkToolings workType = MarkToolings.PlateAutomark;
             MarkLocation location = MarkLocation.TopLeft;
             double edge = 0.5;
-            Part_Table part_Table = Part_Factory.GetById(fie.PCE_ID.ToInt32());
+            Part_Table part_Table = Part_Factory.GetById(_nestdet_Row.PCE_ID.ToInt32());
             if (part_Table != null && part_Table.Count > 0)
             {
                 Part_Row partRow = part_Table[0];
@@ -199,7 +199,7 @@ namespace Jalvavel.Processes.Plm.Met
             try
             {
                 OnLog(LogEventType.Debug, @"Creating a real autoMarking even though it doesn't exist for engeneering", "");
-                Part part = fif.ProjectStructure.Parts.GetFirst();
+                Part part = _cam.ProjectStructure.Parts.GetFirst();
                 PartMarking partMarking = plateAutoMarkProcess.Run(new PlateAutoMarkProcessRunArgs(part, null, edge, location, true, null, null, workType));
                 base.OnLog(LogEventType.Debug, @"nm is : " + ((m != null) ? m.ToString() : null));
 
@@ -238,7 +238,7 @@ namespace Jalvavel.Processes.Plm.Met
 
             if (array != null)
             {
-                fif.ProjectStructure.Parts.GetFirst().AddToolings(array);
+                _cam.ProjectStructure.Parts.GetFirst().AddToolings(array);
             }
         }
 
@@ -257,7 +257,7 @@ namespace Jalvavel.Processes.Plm.Met
 
             // Only millimetre parts get the underscore form, so "12.5" becomes "12_5". Other
             // units, or a missing row, return the text unchanged.
-            if (fie != null && fie.PCE_UNI.ToEnumType<Unite>() == Unite.Millimeters)
+            if (_nestdet_Row != null && _nestdet_Row.PCE_UNI.ToEnumType<Unite>() == Unite.Millimeters)
             {
                 return numberAsText.Replace(".", "_");
             }
@@ -267,17 +267,17 @@ namespace Jalvavel.Processes.Plm.Met
 
         /// <summary>
         /// Returns false only when an existing automark could not be re-placed after conversion. A
-        /// failed conversion still returns true and leaves fif unchanged.
+        /// failed conversion still returns true and leaves _cam unchanged.
         /// </summary>
         private bool ConvertToFlatStd()
         {
             CCam cCam = null;
             bool empty = true;
-            CCam cCam2 = ((Nestdet_Base_Row)fie).GetManager().Cam;
+            CCam cCam2 = ((Nestdet_Base_Row)_nestdet_Row).GetManager().Cam;
             // When the manager's Cam has no type, it is rebuilt from the row.
             if (cCam2.type == CamEntitee.NONE)
             {
-                cCam2 = fie.BuildCam();
+                cCam2 = _nestdet_Row.BuildCam();
             }
 
             if (cCam2 == null)
@@ -297,12 +297,12 @@ namespace Jalvavel.Processes.Plm.Met
             cCam = new CCam();
             cCam.Lire(text);
 
-            // The conversion runs in Reverse mode. fif is replaced only when it succeeds.
-            bool success = new FlatStdConverter(FlatStdConverterParams.FromParams()).TryConvert(cCam, ConvertMode.Reverse);
+            // The conversion runs in Reverse mode. _cam is replaced only when it succeeds.
+            bool success = new FlatStdConverter(FlatStdConverterParams.FromParams()).TryConvert(cCam, ConvertMode.FlatStdToPlate);
             if (success)
             {
-                fif = CamConverter.ToCam3D(cCam);
-                Part part = fif.ProjectStructure.Parts.GetFirst();
+                _cam = CamConverter.ToCam3D(cCam);
+                Part part = _cam.ProjectStructure.Parts.GetFirst();
                 // The graphics are refreshed before the automark is read, so the marking is placed
                 // against the converted geometry.
                 part.UpdateGraphics();
@@ -320,8 +320,8 @@ namespace Jalvavel.Processes.Plm.Met
                     {
                         // The MarkingOut flag is OR-ed in, so any error bits already on the row
                         // are kept.
-                        fie.NED_ERR = fie.NED_ERR.ToEnumType<NestdetError>() | NestdetError.MarkingOut;
-                        OnLog(LogEventType.Debug, "Updated fie.NED_ERR with value MarkingOut");
+                        _nestdet_Row.NED_ERR = _nestdet_Row.NED_ERR.ToEnumType<NestdetError>() | NestdetError.MarkingOut;
+                        OnLog(LogEventType.Debug, "Updated _nestdet_Row.NED_ERR with value MarkingOut");
                         empty = false;
                     }
                 }

@@ -24,10 +24,10 @@ public partial class DrafterIniFileCreator
 
             foreach (int pceId in parts.Where(part => part.WSID == wsId).Select(part => part.PCE_ID.ToInt32()).Distinct())
             {
-                // IsPnipart and CreateIniPnipartFailed read fie, so it is set to the first row of
+                // IsPnipart and CreateIniPnipartFailed read _nestdet_Row, so it is set to the first row of
                 // this piece on this workstation before they run.
-                this.fie = parts.FirstOrDefault(part => part.PCE_ID.ToInt32() == pceId && part.WSID == wsId);
-                if (this.fie != null &&
+                this._nestdet_Row = parts.FirstOrDefault(part => part.PCE_ID.ToInt32() == pceId && part.WSID == wsId);
+                if (this._nestdet_Row != null &&
                     this.IsPnipart() &&
                     this.CreateIniPnipartFailed(false))
                 {
@@ -51,7 +51,7 @@ public partial class DrafterIniFileCreator
 
         // Millings are converted unless this is a planar assembly whose milling step for this
         // workstation is 0.01 or more.
-        if (tollings.Millings != null && (!this.IsPlanarAssembly() || this.fhz.GetMillingStep(this.WsId) < 0.01))
+        if (tollings.Millings != null && (!this.IsPlanarAssembly() || this._wsParamGetter.GetMillingStep(this.WsId) < 0.01))
         {
             var newHolesPlasma = new List<Tuple<Core.Cad.Cam3D.Toolings.PartTooling, Core.Cad.Cam3D.Toolings.PartTooling>>();
             List<Core.Cad.Cam3D.Toolings.PartTooling> newHoles = new List<Core.Cad.Cam3D.Toolings.PartTooling>();
@@ -221,7 +221,7 @@ public partial class DrafterIniFileCreator
             return;
 
         // Only round holes with a process other than None are turned into scribing points.
-        var holesForDummies = holes.Where(hole => hole.Geometry == Core.Cad.Cam3D.PartHoleGeometry.Round && hole.Process != Core.Cad.Cam3D.PartHoleProcess.None);
+        var holesForDummies = holes.Where(hole => hole.Geometry == Core.Cad.Cam3D.PartHoleGeometry.Round && hole.Process != Core.Cad.Cam3D.PartHoleProcess.NONE);
         foreach (var hole in holesForDummies)
         {
             var scribings = Core.Cad.Cam3D.Toolings.PartHole.ConvertPointToScribing(hole, pointsDistance);
@@ -236,7 +236,7 @@ public partial class DrafterIniFileCreator
 
                     scribing.Type = Core.Cad.Cam3D.PartScribingType.Engrave;
                     scribing.Plane = Core.Cad.Cam3D.PartPlane.Top;
-                    scribing.ProcessQuality = Core.Cad.Cam3D.PartScribingProcessQuality.Lower;
+                    scribing.ProcessQuality = Core.Cad.Cam3D.PartScribingProcessQuality.Low;
                 }
             }
         }

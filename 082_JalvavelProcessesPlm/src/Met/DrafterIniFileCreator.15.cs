@@ -149,11 +149,11 @@ namespace Jalvavel.Processes.Plm.Met
         {
             base.Dispose();
 
-            // The handler was attached to fhz elsewhere; detaching it stops a disposed creator
+            // The handler was attached to _wsParamGetter elsewhere; detaching it stops a disposed creator
             // from still answering parameter requests.
-            if (fhz != null)
+            if (_wsParamGetter != null)
             {
-                fhz.WsParamRequired -= lexMultiplicityAppParamRequired;
+                _wsParamGetter.WsParamRequired -= lexMultiplicityAppParamRequired;
             }
         }
     }

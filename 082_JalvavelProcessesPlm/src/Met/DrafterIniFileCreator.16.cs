@@ -28,7 +28,7 @@ namespace Jalvavel.Processes.Plm.Met
 
         /// <summary>
         /// Builds one drafter settings file per nested item. Any exception aborts the whole run,
-        /// and the finally block clears the per-run state (_data, WsIds, lastNesting, chamfers)
+        /// and the finally block clears the per-run state (_iniFile, WsIds, _nestdet_Row, chamfers)
         /// whether the run completes, is cancelled or aborts. Because WsIds is reset to null, the
         /// next run falls back to the whole nestdet table unless WsIds is set again.
         /// </summary>
@@ -160,8 +160,8 @@ namespace Jalvavel.Processes.Plm.Met
                         }
                     }
 
-                    var nestingId = nestDetRow.PCE_NAM.ToStringValue().ToASCII(clientDataEncoding);
-                    var ned = nestDetRow.NED_GUID.ToStringValue().ToASCII(clientDataEncoding);
+                    var nestingId = nestDetRow.PCE_NAM.ToStringValue().ToASCII(_encoder);
+                    var ned = nestDetRow.NED_GUID.ToStringValue().ToASCII(_encoder);
 
 
                     // Rows whose NED_GUID was already written in this run count toward progress
@@ -188,7 +188,7 @@ namespace Jalvavel.Processes.Plm.Met
                             is5Axis = matCod.MAT_COD_TYP.ToEnumType<MaterialCodeType>() == MaterialCodeType._3_5;
                     }
 
-                    lastNesting = nestDetRow;
+                    _nestdet_Row = nestDetRow;
                     addToolOrientedCutCommands = false;
                     if (!nestDetRow.WS_NAM.IsNullOrDbNull())
                     {
@@ -203,21 +203,21 @@ namespace Jalvavel.Processes.Plm.Met
                         }
                     }
 
-                    _data = new DrafterIniFile();
-                    _data.Name = nestDetRow.GetId();
+                    _iniFile = new DrafterIniFile();
+                    _iniFile.Name = nestDetRow.GetId();
                     // Working mode uses a distinct name, so its file never overwrites the normal
                     // one. That name also serves as the key for the updater lists.
                     if (Mode == FileCreationMode.Working)
                     {
-                        _data.Name = _data.Name + "_WorkMode";
+                        _iniFile.Name = _iniFile.Name + "_WorkMode";
                     }
 
                     List<IDrafterDprFileUpdater> updaters = new List<IDrafterDprFileUpdater>();
                     // An updater list is created only once for each file name. When a name
                     // repeats, the existing list stays registered, and the new local list is not
                     // attached to it.
-                    if (dprFileUpdaters.ContainsKey(_data.Name) == false)
-                        dprFileUpdaters.Add(_data.Name, updaters);
+                    if (dprFileUpdaters.ContainsKey(_iniFile.Name) == false)
+                        dprFileUpdaters.Add(_iniFile.Name, updaters);
 
                     var preferredUpdateLevel = Cam3DUpdateLevel.Part_PartTooling;
                     if (IsPartMarkingEnabled(null) && IsContourPointRequired())
@@ -235,8 +235,8 @@ namespace Jalvavel.Processes.Plm.Met
                     else
                     {
                         //collecting cam data to create "ident"
-                        cam3D = nestDetRow.GetManager()?.GetCam3D(preferredUpdateLevel).Clone() as Cam3D;
-                        if (cam3D == null)
+                        _cam = nestDetRow.GetManager()?.GetCam3D(preferredUpdateLevel).Clone() as Cam3D;
+                        if (_cam == null)
                         {
                             OnLog(LogEventType.High, "Nested without processInfo : " + nestDetRow.GetId(), "");
                             continue;
@@ -246,9 +246,9 @@ namespace Jalvavel.Processes.Plm.Met
 
                     Dictionary<ToolingType, List<Usinage>> restrictedUsinages = new Dictionary<ToolingType, List<Usinage>>();
                     restrictedUsinages.Add(ToolingType.Excellon, Tooling_Row.GetListForMainTooling(Usinage.Perceuse, true));
-                    restrictedUsinages.Add(ToolingType.Mark, Tooling_Row.GetListForMainTooling(Usinage.Marquage, true));
+                    restrictedUsinages.Add(ToolingType.Marking, Tooling_Row.GetListForMainTooling(Usinage.Marquage, true));
 
-                    CheckDoNotMachine(cam3D, restrictedUsinages);
+                    CheckDoNotMachine(_cam, restrictedUsinages);
                     #endregion
                     bool hasSomeTurningPart = false;
 
@@ -262,12 +262,12 @@ namespace Jalvavel.Processes.Plm.Met
 
                         if (tpb && nestDetRow.PRF_CAT.ToProfileCategory() == Profile_Category.TreadPlate)
                         {
-                            var tpbCam = GetTwinCamFromCam(cam3D);
+                            var tpbCam = GetTwinCamFromCam(_cam);
                             if (tpbCam != null)
                             {
-                                cam3D = tpbCam;
-                                if (cam3D.Toolings.Parts.Markings != null && cam3D.Toolings.Parts.Markings.Count > 0)
-                                    cam3D.Toolings.Parts.Markings.ForEach(m => m.ChangeSide());
+                                _cam = tpbCam;
+                                if (_cam.Toolings.Parts.Markings != null && _cam.Toolings.Parts.Markings.Count > 0)
+                                    _cam.Toolings.Parts.Markings.ForEach(m => m.ChangeSide());
                             }
                         }
                         else if (!markTP)
@@ -275,21 +275,21 @@ namespace Jalvavel.Processes.Plm.Met
                             file = false;
                         }
                     }
-                    else if (NeedsTurning(cam3D, startingPoints, restrictedUsinages))
+                    else if (NeedsTurning(_cam, startingPoints, restrictedUsinages))
                     {
                         // If the part cannot turn, or has no twin CAM, no bevels are applied on
                         // this path.
-                        if (CanTurn(cam3D, nestDetRow.GetThickness(), restrictedUsinages))
+                        if (CanTurn(_cam, nestDetRow.GetThickness(), restrictedUsinages))
                         {
-                            var twinCam = GetTwinCamFromCam(cam3D);
+                            var twinCam = GetTwinCamFromCam(_cam);
                             if (twinCam != null)
                             {
-                                cam3D = twinCam;
-                                if (cam3D.Toolings.Parts.Markings != null && cam3D.Toolings.Parts.Markings.Count > 0)
+                                _cam = twinCam;
+                                if (_cam.Toolings.Parts.Markings != null && _cam.Toolings.Parts.Markings.Count > 0)
                                 {
                                     var tempMarkingsList = new List<PartMarking>();
                                     var new2DMarkingsList = new List<PartMarking>();
-                                    var markings = cam3D.Toolings.Parts.Markings;
+                                    var markings = _cam.Toolings.Parts.Markings;
                                     foreach (var m in markings)
                                     {
                                         if (m.Plane == PartPlane.Upper)
@@ -313,10 +313,10 @@ namespace Jalvavel.Processes.Plm.Met
 
                                     foreach (var im in tempMarkingsList)
                                     {
-                                        cam3D.ProjectStructure.Parts.GetFirst().RemoveTooling(im);
+                                        _cam.ProjectStructure.Parts.GetFirst().RemoveTooling(im);
                                     }
 
-                                    cam3D.ProjectStructure.Parts.GetFirst().AddToolings(new2DMarkingsList);
+                                    _cam.ProjectStructure.Parts.GetFirst().AddToolings(new2DMarkingsList);
 
                                 }
                                 ApplyBevels(nestDetRow, false, needOrderByPlanNumber);
@@ -333,26 +333,26 @@ namespace Jalvavel.Processes.Plm.Met
 
                     #region Apply Client Specific Data
 
-                    _data.Model.Project.AddValue(nestDetRow.COM_NAM.ToStringValue().ToASCII(clientDataEncoding));
-                    _data.Model.Project.AddValue(nestDetRow.DWG_NAM.ToStringValue().ToASCII(clientDataEncoding));
+                    _iniFile.Model.Project.AddValue(nestDetRow.COM_NAM.ToStringValue().ToASCII(_encoder));
+                    _iniFile.Model.Project.AddValue(nestDetRow.DWG_NAM.ToStringValue().ToASCII(_encoder));
 
                     if (!nestDetRow.COM_FIN.IsNullOrDbNull())
-                        _data.Model.FinalDate.AddValue(nestDetRow.COM_FIN.ToDateTime(true).ToString("yyyymmddhhmmss"));
+                        _iniFile.Model.FinalDate.AddValue(nestDetRow.COM_FIN.ToDateTime(true).ToString("yyyymmddhhmmss"));
                     #endregion
 
                     #region Apply DrafterIni Data
 
-                    _data.Model.Unit.AddValue("MET"); // force l'unité
-                    _data.Model.Default.AddValue("0");
-                    _data.Part.PartName.AddValue(nestingId);
-                    _data.Part.Weight.AddValue(nestDetRow.PCE_PDS.ToDouble(default(double)).ToString("F4"));
-                    _data.Part.Thickness.AddValue(nestDetRow.GetThickness().ToString());
-                    _data.Model.DrawRevisionNumber.AddValue("0");
-                    _data.Part.PartRevisionNumber.AddValue("0");
+                    _iniFile.Model.Unit.AddValue("MET"); // force l'unité
+                    _iniFile.Model.Default.AddValue("0");
+                    _iniFile.Part.PartName.AddValue(nestingId);
+                    _iniFile.Part.Weight.AddValue(nestDetRow.PCE_PDS.ToDouble(default(double)).ToString("F4"));
+                    _iniFile.Part.Thickness.AddValue(nestDetRow.GetThickness().ToString());
+                    _iniFile.Model.DrawRevisionNumber.AddValue("0");
+                    _iniFile.Part.PartRevisionNumber.AddValue("0");
 
-                    _data.Part.Material.AddValue(nestDetRow.MAT_NAM.ToStringValue());
+                    _iniFile.Part.Material.AddValue(nestDetRow.MAT_NAM.ToStringValue());
 
-                    _data.Part.FileName.AddValue(_data.Name);
+                    _iniFile.Part.FileName.AddValue(_iniFile.Name);
                     #endregion
 
                     if (file)
@@ -372,7 +372,7 @@ namespace Jalvavel.Processes.Plm.Met
                     #region Apply machining constraints (rotation / plate marking / reversed pass)
                     DprGenerationMethod dprMethod = nestDetWsManager.GetDprGenerationMethod(WsId);
 
-                    bool hasTooLargeFile = PartToolingsHasTooLargeFile(nestDetRow, cam3D.Toolings.Parts.Contours);
+                    bool hasTooLargeFile = PartToolingsHasTooLargeFile(nestDetRow, _cam.Toolings.Parts.Contours);
                     bool rotationHandled = false;
 
                     if (IsRotationEnabled())
@@ -396,7 +396,7 @@ namespace Jalvavel.Processes.Plm.Met
                                     {
                                         if (!GetFeatureActiveState())
                                         {
-                                            if (!CanEvacuateAfterRotations(trapdoor, lastNesting, cam3D, out possibleRotations, out rotationsR90))
+                                            if (!CanEvacuateAfterRotations(trapdoor, _nestdet_Row, _cam, out possibleRotations, out rotationsR90))
                                             {
                                                 CalculateRotationCode();
                                                 SetRotationAllowed(nestDetRow, true, needOrderByPlanNumber, false, false);
@@ -412,7 +412,7 @@ namespace Jalvavel.Processes.Plm.Met
                                                     // which can differ from the rotation actually
                                                     // applied.
                                                     var optimalRot = possibleRotations.FirstOrDefault(r => r.Item1 == 0) ?? possibleRotations[0];
-                                                    cam3D.ProjectStructure.Parts.GetFirst().RotatePlate(optimalRot.Item1);
+                                                    _cam.ProjectStructure.Parts.GetFirst().RotatePlate(optimalRot.Item1);
                                                     OnLog(LogEventType.ExecutionInformation, $"{nestDetRow.GetDisplayName()} Plate able to follow trap door with it's fourth movement. Rotation : {possibleRotations[0].Item1.ToString("0.##~~")}rÂ°", "");
                                                 }
                                                 else
@@ -425,7 +425,7 @@ namespace Jalvavel.Processes.Plm.Met
                                         }
                                         else
                                         {
-                                            var simpleTrapDoorResult = CanEvacuateAfterRotations(trapdoor, lastNesting, cam3D, out possibleRotations, out rotationsR90);
+                                            var simpleTrapDoorResult = CanEvacuateAfterRotations(trapdoor, _nestdet_Row, _cam, out possibleRotations, out rotationsR90);
                                             var forceOptimisation = false;
                                             if (simpleTrapDoorResult)
                                             {
@@ -465,7 +465,7 @@ namespace Jalvavel.Processes.Plm.Met
                     }
                     #endregion
 
-                    if (dprMethod == DprGenerationMethod.Default)
+                    if (dprMethod == DprGenerationMethod.Standard)
                     {
                         if (nestDetRow.MAT_COD_NAM != DBNull.Value)
                         {
@@ -473,7 +473,7 @@ namespace Jalvavel.Processes.Plm.Met
                             {
                                 if (DprFileUpdater != null)
                                 {
-                                    if (DprFileUpdater.TryGetValue(_data.Name, out updaters))
+                                    if (DprFileUpdater.TryGetValue(_iniFile.Name, out updaters))
                                     {
                                         var updater = new DrafterDprFileUpdater(nestDetRow.MAT_COD_NAM.ToString());
                                         updaters.Add(updater);
@@ -498,7 +498,7 @@ namespace Jalvavel.Processes.Plm.Met
                             if (IsPartMarkingEnabled(restrictedUsinages))
                             {
                                 sw.Restart();
-                                ApplyPartMarkings(cam3D.Toolings.Parts.Markings, nestDetRow);
+                                ApplyPartMarkings(_cam.Toolings.Parts.Markings, nestDetRow);
                                 ValvoNia.Base.Log.WriteLog(LogEventType.Verbose, string.Format("Time spent : {0}ms", sw.Elapsed.TotalMilliseconds), "", "");
                             }
                         }
@@ -506,10 +506,10 @@ namespace Jalvavel.Processes.Plm.Met
 
                     if (IsFileEnabled())
                     {
-                        ApplyProfilerAndBevels(cam3D.Toolings.Parts.Contours, cam3D.Toolings.Parts.Holes, dprMethod, nestDetRow.GetThickness(), hasCutToolAffectParam);
+                        ApplyProfilerAndBevels(_cam.Toolings.Parts.Contours, _cam.Toolings.Parts.Holes, dprMethod, nestDetRow.GetThickness(), hasCutToolAffectParam);
                         if (DprFileUpdater != null)
                         {
-                            if (DprFileUpdater.TryGetValue(_data.Name, out updaters))
+                            if (DprFileUpdater.TryGetValue(_iniFile.Name, out updaters))
                             {
                                 var updater = updaters.FirstOrDefault(x => x is DrafterDprFileUpdater);
                                 if (updater != null)
@@ -539,13 +539,13 @@ namespace Jalvavel.Processes.Plm.Met
                     int nbChamfer = 0;
                     if (IsChamferEnabled())
                     {
-                        chamfers = cam3D.Toolings.Parts.Chamfers;
+                        chamfers = _cam.Toolings.Parts.Chamfers;
                         nbChamfer = chamfers == null ? 0 : chamfers.Count;
                     }
 
                     if (IsMarkingEnabled())
                     {
-                        var part = cam3D.ProjectStructure.Parts.GetFirst();
+                        var part = _cam.ProjectStructure.Parts.GetFirst();
                         if (part != null)
                         {
                             ApplyMarking(part, GetMarkingDefinitions());
@@ -557,8 +557,8 @@ namespace Jalvavel.Processes.Plm.Met
 
                     if (hasTopExcellonCommands || hasBottomExcellonCommands)
                     {
-                        PrepareExcellon(cam3D.ProjectStructure.Parts.GetFirst());
-                        ApplyExcellon(cam3D.Toolings.Parts.Holes, hasTopExcellonCommands, hasBottomExcellonCommands, dprMethod, nestDetRow.GetThickness(), nbChamfer, hasCutToolAffectParam);
+                        PrepareExcellon(_cam.ProjectStructure.Parts.GetFirst());
+                        ApplyExcellon(_cam.Toolings.Parts.Holes, hasTopExcellonCommands, hasBottomExcellonCommands, dprMethod, nestDetRow.GetThickness(), nbChamfer, hasCutToolAffectParam);
                     }
 
                     if (file)
@@ -567,26 +567,26 @@ namespace Jalvavel.Processes.Plm.Met
                         {
                             if (startingPoints == null || startingPoints.Count <= 0)
                             {
-                                ApplyPartMarkings(cam3D.Toolings.Parts.Markings, nestDetRow);
+                                ApplyPartMarkings(_cam.Toolings.Parts.Markings, nestDetRow);
                             }
                         }
                     }
 
                     if (IsScribingEnabled())
                     {
-                        ApplyScribing(cam3D.Toolings.Parts.Scribings);
+                        ApplyScribing(_cam.Toolings.Parts.Scribings);
                     }
 
                     if (IsMillingEnabled())
                     {
-                        ApplyMilling(cam3D.Toolings.Parts.Millings, dprMethod);
+                        ApplyMilling(_cam.Toolings.Parts.Millings, dprMethod);
                     }
 
                     // Starting points and lead cuts are applied after all the tooling sections.
                     // Oriented cut commands can be requested by the earlier Apply steps.
                     ApplyStartingPoints(startingPoints);
 
-                    ApplyLeadCut(cam3D.Toolings.Parts.Leadcuts);
+                    ApplyLeadCut(_cam.Toolings.Parts.Leadcuts);
 
                     if (addToolOrientedCutCommands)
                     {
@@ -612,14 +612,14 @@ namespace Jalvavel.Processes.Plm.Met
 
                     if ((hasTopExcellonCommands || hasBottomExcellonCommands))
                     {
-                        ApplyEngraving(cam3D.Toolings.Parts.Holes, nbChamfer);
+                        ApplyEngraving(_cam.Toolings.Parts.Holes, nbChamfer);
                     }
 
                     if (string.IsNullOrEmpty(client) == false)
                     {
                         if (DprFileUpdater != null)
                         {
-                            if (DprFileUpdater.TryGetValue(_data.Name, out updaters))
+                            if (DprFileUpdater.TryGetValue(_iniFile.Name, out updaters))
                             {
                                 var updater = new DrafterDprFileUpdater(client, nestDetRow.PCE_DES.ToString());
                                 updaters.Add(updater);
@@ -630,11 +630,11 @@ namespace Jalvavel.Processes.Plm.Met
                     currentToolingType = ToolingType.None;
 
                     //DRAFTER
-                    string filename = Path.Combine(OutputPath, _data.Name + ".ini");
+                    string filename = Path.Combine(OutputPath, _iniFile.Name + ".ini");
 
                     // The file is saved even when file is false or tool cleanup failed. Those
                     // cases only change its content and the row's error flags.
-                    _data.SaveTo(filename);
+                    _iniFile.SaveTo(filename);
                     NbProcessed = NbProcessed + 1;
                     progressMessage = String.Format("{0} '{1}' {2} ({3}/{4})", Traduction.TradWord("ReadText"), nestingId, Traduction.TradWord("TerminatedMinsec"), this.NbProcessed, NbTotal);
                     OnProgressChanged(-1, progressMessage);
@@ -656,9 +656,9 @@ namespace Jalvavel.Processes.Plm.Met
             }
             finally
             {
-                _data = null;
+                _iniFile = null;
                 WsIds = null;
-                lastNesting = null;
+                _nestdet_Row = null;
                 chamfers = null;
             }
         }

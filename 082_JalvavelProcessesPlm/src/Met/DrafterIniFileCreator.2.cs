@@ -36,10 +36,10 @@ namespace Jalvavel.Processes.Plm.Met
             bool enableAccurateDrilling = fit && (dprGenerationMethod == null || dprGenerationMethod == DprGenerationMethod.Helical);
             // The lookup tries contingency code 3 first and falls back to code 2 only when no tool
             // matches, so a code-3 tool always wins when both exist.
-            GenericTool gt = GetGenericTool(partHole, ToolType.Fraise, partHoleProperties, 3, true, false, thresholdForSegments, enableAccurateDrilling);
+            GenericTool gt = GetGenericTool(partHole, ToolType.Milling, partHoleProperties, 3, true, false, thresholdForSegments, enableAccurateDrilling);
             if (gt == null)
             {
-                gt = GetGenericTool(partHole, ToolType.Fraise, partHoleProperties, 2, true, false, thresholdForSegments, enableAccurateDrilling);
+                gt = GetGenericTool(partHole, ToolType.Milling, partHoleProperties, 2, true, false, thresholdForSegments, enableAccurateDrilling);
             }
             if (gt != null)
             {
@@ -51,7 +51,7 @@ namespace Jalvavel.Processes.Plm.Met
                 if (isCustomHole && Math.Abs(gt.Diameter - partHole.Diameter) > precision)
                 {
                     SetPartHoleParameters(partHole, type: 0);
-                    if (DprFileUpdater != null && DprFileUpdater.TryGetValue(fhy.Name, out List<IDrafterDprFileUpdater> dprFileUpdaters))
+                    if (DprFileUpdater != null && DprFileUpdater.TryGetValue(_iniFile.Name, out List<IDrafterDprFileUpdater> dprFileUpdaters))
                     {
                         // The placeholder carries a negative tool type cast from -1 and a depth of
                         // 0, so the output marks the position without machining it with the
@@ -64,7 +64,7 @@ namespace Jalvavel.Processes.Plm.Met
                 {
                     if (DprFileUpdater != null)
                     {
-                        if (DprFileUpdater.TryGetValue(fhy.Name, out List<IDrafterDprFileUpdater> dprFileUpdaters))
+                        if (DprFileUpdater.TryGetValue(_iniFile.Name, out List<IDrafterDprFileUpdater> dprFileUpdaters))
                         {
                             List<Point3D> hsAttractionZones = GetAttractionZone(partHole);
                             dprFileUpdaters.Add(new DrafterDprFileUpdater(partHoleProperties.Diameter, partHoleProperties.Angle, new List<Point3D>(hsAttractionZones), gt, partHoleProperties.Depth, "", null, true));
@@ -109,7 +109,7 @@ namespace Jalvavel.Processes.Plm.Met
             }
 
             if (slotProcess == SlotProcess.Undefined)
-                slotProcess = fhz.GetSlotProcess(WsId);
+                slotProcess = _wsParamGetter.GetSlotProcess(WsId);
 
             switch (slotProcess)
             {
@@ -131,7 +131,7 @@ namespace Jalvavel.Processes.Plm.Met
                     if (isReal3D && ExistsTool(partHole, ToolType.None, partHole.Depth, 0, false, 0, false, false))
                     {
                         var contours = GetContour(partHole, true);
-                        GenerateHsInDrpFile(partHole, PartHoleProcess.Fraisage, isReal3D, isCustomHole, thresholdForSegments, contours, drillingSpindleCode, drillDepth);
+                        GenerateHsInDrpFile(partHole, PartHoleProcess.Milling, isReal3D, isCustomHole, thresholdForSegments, contours, drillingSpindleCode, drillDepth);
                     }
                     else
                         GenerateDrillDrp(partHole, thresholdForSegments, partHoleProperties, forceTrueHole, dprGenerationMethod, false);
@@ -157,14 +157,14 @@ namespace Jalvavel.Processes.Plm.Met
                         // When an updater list exists for this name, positions go to the DPR file;
                         // otherwise they are recorded through the contingency 53 tool
                         // distribution.
-                        if (DprFileUpdater != null && DprFileUpdater.TryGetValue(fhy.Name, out List<IDrafterDprFileUpdater> dprFileUpdaters))
+                        if (DprFileUpdater != null && DprFileUpdater.TryGetValue(_iniFile.Name, out List<IDrafterDprFileUpdater> dprFileUpdaters))
                             dprFileUpdaters.Add(new DrafterDprFileUpdater(partHoleProperties.Diameter, partHoleProperties.Angle, new List<Point3D>(distributionPoint), punchTool, 0, "", null, false));
                         else
                             AddToolDistribution(partHoleProperties, distributionPoint, 53, punchTool.Width);
                     }
                     break;
                 case SlotProcess.Fraisage_Grignoteuse:
-                    SlotProcessNibble vsProcessNibble = fhz.GetSlotProcessNibble(WsId);
+                    SlotProcessNibble vsProcessNibble = _wsParamGetter.GetSlotProcessNibble(WsId);
                     switch (vsProcessNibble)
                     {
                         case SlotProcessNibble.TarabodeTaraudeuse:
@@ -186,7 +186,7 @@ namespace Jalvavel.Processes.Plm.Met
                             if (tap_tool != null)
                             {
                                 var tapDistributionPoint = GetDistributionPoints(partHole, partHoleProperties.Length, tap_tool);
-                                if (DprFileUpdater != null && DprFileUpdater.TryGetValue(fhy.Name, out List<IDrafterDprFileUpdater> tapDprFileUpdaters))
+                                if (DprFileUpdater != null && DprFileUpdater.TryGetValue(_iniFile.Name, out List<IDrafterDprFileUpdater> tapDprFileUpdaters))
                                     tapDprFileUpdaters.Add(new DrafterDprFileUpdater(partHoleProperties.Diameter, partHoleProperties.Angle, new List<Point3D>(tapDistributionPoint), tap_tool, 0, "", null, false));
                                 else
                                     AddToolDistribution(partHoleProperties, tapDistributionPoint, 53, tap_tool.Width);
@@ -211,11 +211,11 @@ namespace Jalvavel.Processes.Plm.Met
             {
                 fir = new List<Point3D>();
                 SetPartHoleParameters(partHole, type: 1);
-                if (DprFileUpdater != null && DprFileUpdater.TryGetValue(fhy.Name, out List<IDrafterDprFileUpdater> dprFileUpdaters))
+                if (DprFileUpdater != null && DprFileUpdater.TryGetValue(_iniFile.Name, out List<IDrafterDprFileUpdater> dprFileUpdaters))
                 {
                     var genericTool = new GenericTool() { Description = "99_Percage" };
 
-                    var updater = new DrafterDprFileUpdater(Usinage.USI_Percage, new List<Point3D>(fir), genericTool);
+                    var updater = new DrafterDprFileUpdater(Usinage.Percage, new List<Point3D>(fir), genericTool);
                     updater.HoleDiameter = partHole.Diameter;
                     dprFileUpdaters.Add(updater);
                 }
@@ -228,7 +228,7 @@ namespace Jalvavel.Processes.Plm.Met
                 // without an updater.
                 if (dprGenerationMethod == DprGenerationMethod.Helical && !generateDprInDrpFileOnSpecialCase)
                 {
-                    if (DprFileUpdater != null && DprFileUpdater.TryGetValue(fhy.Name, out List<IDrafterDprFileUpdater> dprFileUpdaters))
+                    if (DprFileUpdater != null && DprFileUpdater.TryGetValue(_iniFile.Name, out List<IDrafterDprFileUpdater> dprFileUpdaters))
                     {
                         var genericTool = new GenericTool() { Description = "DRILL_TOOL_DESCRIPTION", Type = (ToolType)(-1) };
                         dprFileUpdaters.Add(new DrafterDprFileUpdater(partHoleProperties.Diameter, partHoleProperties.Angle, new List<Point3D>(GetAttractionZone(partHole)), genericTool, 0, "", null, true));
@@ -246,13 +246,13 @@ namespace Jalvavel.Processes.Plm.Met
 
         private void GenerateToolInDrpFile(PartHole partHole, bool isReal3D, double thresholdForSegments, ToolType toolType, List<int> contingencies, PartHoleProperties partHoleProperties, bool forceTrueHole, int drillingSpindleCode, int drillDepth, DprGenerationMethod? dprGenerationMethod)
         {
-            GenericTool genericTool = fhz.GetToolWithCodes(WsId, fib, toolType, partHole.Diameter, null, null, true, contingencies, 0, null, false, 0, 0);
+            GenericTool genericTool = _wsParamGetter.GetToolWithCodes(WsId, fib, toolType, partHole.Diameter, null, null, true, contingencies, 0, null, false, 0, 0);
             // A matched tool is used directly only for real 3D parts; the method returns here even
             // if no updater list exists, so nothing else is generated for that hole.
             if (isReal3D && genericTool != null)
             {
                 List<ICurve3D> contour = GetContour(partHole, false);
-                if (DprFileUpdater != null && DprFileUpdater.TryGetValue(fhy.Name, out List<IDrafterDprFileUpdater> dprFileUpdaters))
+                if (DprFileUpdater != null && DprFileUpdater.TryGetValue(_iniFile.Name, out List<IDrafterDprFileUpdater> dprFileUpdaters))
                 {
                     var centers = new List<Point3D>();
                     foreach (var curve in contour)

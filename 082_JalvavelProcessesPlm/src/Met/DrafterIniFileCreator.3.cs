@@ -92,7 +92,7 @@ namespace Jalvavel.Processes.Plm.Met
             {
                 // Slot roughness is used as a chord tolerance. It is floored at 0.05 so the
                 // spacing below never collapses toward zero.
-                var radius = fhz.GetSlotRoughness(WsId); // Précision d’ébauche des perçages débouchants.
+                var radius = _wsParamGetter.GetSlotRoughness(WsId); // Précision d’ébauche des perçages débouchants.
                 if (radius < 0.05)
                 {
                     radius = 0.05;
@@ -227,7 +227,7 @@ namespace Jalvavel.Processes.Plm.Met
             // logged and the hole stays undefined, which leads to the Undefined branch below.
             if (autoProcess == PartHoleProcess.Undefined)
             {
-                using (HoleProcessResolver hpr = new HoleProcessResolver(WsId, fib, pht, fhz))
+                using (HoleProcessResolver hpr = new HoleProcessResolver(WsId, fib, pht, _wsParamGetter))
                 {
                     try
                     {
@@ -260,7 +260,7 @@ namespace Jalvavel.Processes.Plm.Met
             switch (autoProcess)
             {
                 case PartHoleProcess.Drilling:
-                case PartHoleProcess.Poinch:
+                case PartHoleProcess.Punching:
                 case PartHoleProcess.ThreadTapping:
                 case PartHoleProcess.SpotFacing:
                     if ((dprGenerationMethod == DprGenerationMethod.WithPrgFiles) &&
@@ -282,7 +282,7 @@ namespace Jalvavel.Processes.Plm.Met
 
                     // Pointing needs a driller. Drilling and punching need the EST mode. Otherwise
                     // the hole produces no operation.
-                    if (autoProcess == PartHoleProcess.Poinch)
+                    if (autoProcess == PartHoleProcess.Punching)
                     {
                         if (isUserPerceuse)
                         {
@@ -364,7 +364,7 @@ namespace Jalvavel.Processes.Plm.Met
                     // type would throw on .Value here.
                     if (tool.ToolType != ToolTypeWithoutStoreCheck)
                     {
-                        if (!fhz.IsToolPresent(WsId, fib, tool.ToolType.Value, diameter))
+                        if (!_wsParamGetter.IsToolPresent(WsId, fib, tool.ToolType.Value, diameter))
                         {
                             return;
                         }
@@ -420,7 +420,7 @@ namespace Jalvavel.Processes.Plm.Met
 
                     // In EST mode a sloped hole is only machined when it is wider than the oxy
                     // minimum diameter or actually sloped. Otherwise nothing is produced.
-                    if (isEst && ((pht.Diameter > fhz.GetOxyMinDiameter(WsId) || pht.SlopedAngle != 0)))
+                    if (isEst && ((pht.Diameter > _wsParamGetter.GetOxyMinDiameter(WsId) || pht.SlopedAngle != 0)))
                     {
                         if (dprGenerationMethod == DprGenerationMethod.WithPrgFiles && pht.SlopedAngle == 0)
                         {
@@ -439,7 +439,7 @@ namespace Jalvavel.Processes.Plm.Met
                                 // Without a DPR updater entry for this name, the hole is only
                                 // drawn.
                                 if (DprFileUpdater == null ||
-                                    !DprFileUpdater.TryGetValue(fhy.Name, out var list))
+                                    !DprFileUpdater.TryGetValue(_iniFile.Name, out var list))
                                 {
                                     DrawPartHole(pht, diameterMachine);
                                     return;
@@ -465,7 +465,7 @@ namespace Jalvavel.Processes.Plm.Met
 
                     break;
                 case PartHoleProcess.Undefined:
-                case PartHoleProcess.Mark:
+                case PartHoleProcess.MARKING:
                 case PartHoleProcess.SpotFaceAndMark:
                     if (isEst)
                     {
@@ -494,12 +494,12 @@ namespace Jalvavel.Processes.Plm.Met
         private GenericTool ReplaceByThreadCutterHole(ActcutToolCodes tool, double diameter, PartHole pht,
             double diamPerceuse)
         {
-            var toolFoundInStore = fhz.GetTool(WsId, fib, tool.ToolType.Value, diameter, null, null, false, 0, 0d,
+            var toolFoundInStore = _wsParamGetter.GetTool(WsId, fib, tool.ToolType.Value, diameter, null, null, false, 0, 0d,
                 null, false, 0d, pht.Diameter);
             var toolTypesForTiges = new ToolType[1] { tool.ToolType.Value };
             // If the found tool has no slave tool of the same type, the hole falls back to a
             // sloped hole with the drill diameter. Otherwise the found tool machines it.
-            if (!fhz.IsSlaveToolPresent(fib, toolFoundInStore.Description, toolTypesForTiges))
+            if (!_wsParamGetter.IsSlaveToolPresent(fib, toolFoundInStore.Description, toolTypesForTiges))
             {
                 CreateSlopedHole(pht, diamPerceuse, true);
             }

@@ -18,11 +18,11 @@ namespace Jalvavel.Processes.Plm.Met
     {
         void AddDprUpdaterFromCheckingHole(ActcutToolCodes toolCodes, double tool_diameter, PartHole hole, double refaceDepth)
         {
-            var _drillTool = myWsParamGetter.GetTool(WsId, SlotFunction, toolCodes.ToolType.Value, tool_diameter);
+            var _drillTool = _wsParamGetter.GetTool(WsId, SlotFunction, toolCodes.ToolType.Value, tool_diameter);
             
             // The updater is added only when the slave tool of the found drill is present;
             // otherwise the hole is skipped.
-            if (myWsParamGetter.IsSlaveToolPresent(SlotFunction, _drillTool.Description, toolCodes.ToolType.Value))
+            if (_wsParamGetter.IsSlaveToolPresent(SlotFunction, _drillTool.Description, toolCodes.ToolType.Value))
             {
                 AddDprFileUpdater(hole, _drillTool);
             }
@@ -34,7 +34,7 @@ namespace Jalvavel.Processes.Plm.Met
             // If there is no list for this ini file name, the hole is not recorded anywhere.
             // TryGetValue replaces the list created above.
             if (DprFileUpdater != null 
-                && DprFileUpdater.TryGetValue(MyDrafterIniFile.Name, out _list))
+                && DprFileUpdater.TryGetValue(_iniFile.Name, out _list))
             {
                 // Holes are grouped by exact equality of diameter, chamfer and chamfer angle.
                 // Depth and tool are not part of the key, so later holes keep the first hole's
@@ -86,7 +86,7 @@ namespace Jalvavel.Processes.Plm.Met
                 {
                     List<IDrafterDprFileUpdater> _list = new List<IDrafterDprFileUpdater>();
 
-                    if (DprFileUpdater.TryGetValue(MyDrafterIniFile.Name, out _list))
+                    if (DprFileUpdater.TryGetValue(_iniFile.Name, out _list))
                     {
                         var _sameDprFileUpdater = _list.FirstOrDefault(d =>
                                                                            d.Usinage == Usinage.DrillingReCentering
@@ -164,7 +164,7 @@ namespace Jalvavel.Processes.Plm.Met
             if (DprFileUpdater != null)
             {
                 List<IDrafterDprFileUpdater> _list;
-                if (DprFileUpdater.TryGetValue(MyDrafterIniFile.Name, out _list))
+                if (DprFileUpdater.TryGetValue(_iniFile.Name, out _list))
                 {
                     GenericTool _tool = null;
                     if (unknownTool)
@@ -203,12 +203,12 @@ namespace Jalvavel.Processes.Plm.Met
                     // Fallback groups are keyed on diameter alone, so holes of one diameter share
                     // the tool of whichever hole created the group, plain or true-hole drill.
                     var _sameDprFileUpdater = _list.FirstOrDefault(d =>
-                        d.Usinage == Usinage.Drilling
+                        d.Usinage == Usinage.Percage
                         && d.PartHole.Diameter == hole.Diameter);
 
                     if (_sameDprFileUpdater == null)
                     {
-                        DrafterDprFileUpdater _drafterDprFileUpdater = new DrafterDprFileUpdater(Usinage.Drilling, new List<Point3D>(hole.GetPoints()), _tool);
+                        DrafterDprFileUpdater _drafterDprFileUpdater = new DrafterDprFileUpdater(Usinage.Percage, new List<Point3D>(hole.GetPoints()), _tool);
                         _list.Add(_drafterDprFileUpdater);
                         myCurrentDprFileUpdater = _drafterDprFileUpdater;
                     }
@@ -229,21 +229,21 @@ namespace Jalvavel.Processes.Plm.Met
         {
             bool _return = true;
             if (toolType == ValvoNia.Base.Enums.ToolType.Drilling 
-                || toolType == ValvoNia.Base.Enums.ToolType.Tap)
+                || toolType == ValvoNia.Base.Enums.ToolType.Tapping)
             {
 
                 if (tool_diameter == 0)
                 {
                     ToolSearchMode _tapSearchAllowed = ToolSearchMode.SearchAllowed;
                     var _isToolPresent = false;
-                    if (toolType == ValvoNia.Base.Enums.ToolType.Tap)
+                    if (toolType == ValvoNia.Base.Enums.ToolType.Tapping)
                     {
                         _tapSearchAllowed = CanTapSearchBeAllowed(hole, alumag, associatedToolRef, isTallTool);
                     }
 
                     if (_tapSearchAllowed == ToolSearchMode.SearchAllowed)
                     {
-                        _isToolPresent = myWsParamGetter.IsToolPresent(WsId, SlotFunction, toolType, hole.Diameter, null, isTallTool, 0, associatedToolRef, alumag);
+                        _isToolPresent = _wsParamGetter.IsToolPresent(WsId, SlotFunction, toolType, hole.Diameter, null, isTallTool, 0, associatedToolRef, alumag);
                     }
                     else if (_tapSearchAllowed == ToolSearchMode.ToolPresentWithThicknessRange)
                     {
@@ -256,7 +256,7 @@ namespace Jalvavel.Processes.Plm.Met
 
                         if (checkTools)
                         {
-                            var _tapMinDiameter = myWsParamGetter.GetCheckingToolsMinDiameter(WsId);
+                            var _tapMinDiameter = _wsParamGetter.GetCheckingToolsMinDiameter(WsId);
                             // The precision widens the limit downwards. With a minimum of 6 and a
                             // precision of 0.1, a 5.9 hole still gets a fallback.
                             if (hole.Diameter >= _tapMinDiameter - WsParamGetter.GetDrafterPrecision(WsId, SlotFunction))
@@ -295,7 +295,7 @@ namespace Jalvavel.Processes.Plm.Met
         {
             if (alumag != 0)
             {
-                var _tool = myWsParamGetter.GetTool(WsId, SlotFunction, ValvoNia.Base.Enums.ToolType.Tap, hole.Diameter, null, null, isTallTool, associatedToolRef, 0, null, false, alumag, 0);
+                var _tool = _wsParamGetter.GetTool(WsId, SlotFunction, ValvoNia.Base.Enums.ToolType.Tapping, hole.Diameter, null, null, isTallTool, associatedToolRef, 0, null, false, alumag, 0);
                 if (_tool != null)
                 {
                     // A tap whose EMin and EMax are both nonzero counts as present without any
@@ -307,14 +307,14 @@ namespace Jalvavel.Processes.Plm.Met
                     // A tap was found but has no full thickness range, so the search is allowed
                     // only for holes at least alumag × punching coefficient wide. With alumag 2
                     // and coefficient 1.5, the limit is 3.
-                    if (hole.Diameter >= alumag * myWsParamGetter.GetPunchingCoefficient(WsId))
+                    if (hole.Diameter >= alumag * _wsParamGetter.GetPunchingCoefficient(WsId))
                         return ToolSearchMode.SearchAllowed;
                     return ToolSearchMode.SearchNotAllowed;
                 }
                 // With no tap found the test is reversed: the search is allowed only below alumag
                 // × coefficient. With alumag 2 and coefficient 1.5, a 2.5 hole is searched and a 3
                 // hole is not.
-                if (hole.Diameter < alumag * myWsParamGetter.GetPunchingCoefficient(WsId))
+                if (hole.Diameter < alumag * _wsParamGetter.GetPunchingCoefficient(WsId))
                     return ToolSearchMode.SearchAllowed;
                 return ToolSearchMode.SearchNotAllowed;
             }

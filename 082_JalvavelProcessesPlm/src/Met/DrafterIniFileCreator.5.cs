@@ -28,9 +28,9 @@ namespace Jalvavel.Processes.Plm.Met
             // thickness is within the punching maximum.
             if (tlyp == ToolType.Pointing
                && hlProps.Depth == 0
-               && (dbl_PunchMinThickness == 0 || (dbl_PunchMinThickness != 0 && hl.Diameter >= dbl_PunchMinThickness * fhz.GetPunchingCoefficient(WsId))) && (dbl_PunchMinThickness == 0 || (dbl_PunchMinThickness != 0 && dbl_PunchMinThickness <= fhz.GetPunchingMaxThickness(WsId))))
+               && (dbl_PunchMinThickness == 0 || (dbl_PunchMinThickness != 0 && hl.Diameter >= dbl_PunchMinThickness * _wsParamGetter.GetPunchingCoefficient(WsId))) && (dbl_PunchMinThickness == 0 || (dbl_PunchMinThickness != 0 && dbl_PunchMinThickness <= _wsParamGetter.GetPunchingMaxThickness(WsId))))
             {
-                tl = fhz.GetTool(WsId, fib, tlyp, hlProps.Diameter, null, null, bIncreaseToolDiameterbyPrec, hlIndex, hlProps.Length, Utility.GetPositiveAngleDegree(hlProps.Angle), bInverseDirection);
+                tl = _wsParamGetter.GetTool(WsId, fib, tlyp, hlProps.Diameter, null, null, bIncreaseToolDiameterbyPrec, hlIndex, hlProps.Length, Utility.GetPositiveAngleDegree(hlProps.Angle), bInverseDirection);
             }
             else if (tlyp == ToolType.Dummy)
             {
@@ -44,7 +44,7 @@ namespace Jalvavel.Processes.Plm.Met
                 double checkingToolMinDiameter;
                 if (hlProps.Depth == 0)
                 {
-                    checkingToolMinDiameter = fhz.GetCheckingToolsMinDiameter(WsId);
+                    checkingToolMinDiameter = _wsParamGetter.GetCheckingToolsMinDiameter(WsId);
                     // The minimum diameter is reduced by drafter precision so holes just under the
                     // limit still take the contour fallback.
                     if (hlProps.Diameter >= (checkingToolMinDiameter - WsParamGetter.GetDrafterPrecision(WsId, fib)))
@@ -61,7 +61,7 @@ namespace Jalvavel.Processes.Plm.Met
                                     // list.
                                     fir = new List<Point3D>();
                                     WriteDircontour(hl, 1);
-                                    if (DprFileUpdater != null && DprFileUpdater.TryGetValue(fhy.Name, out var dprFileUpdaters))
+                                    if (DprFileUpdater != null && DprFileUpdater.TryGetValue(_iniFile.Name, out var dprFileUpdaters))
                                     {
                                         GenericTool punchingTool = new GenericTool(ToolCompareType.Diameter) { Description = "Jalvavel-pluginLaser" };
                                         DrafterDprFileUpdater drafterDprFileUpdater = new DrafterDprFileUpdater(Usinage.Marquage, new List<Point3D>(fir), punchingTool);
@@ -216,8 +216,8 @@ namespace Jalvavel.Processes.Plm.Met
             // Tool numbers start one after the given index and go up once per sloped hole, skipped
             // holes included, so the numbering stays in step with the hole order.
             int tool = index + 1;
-            bool isChamferCheckCutEnabled = fhz.IsChamferCheckCutEnabled(WsId);
-            double chamferMaxCutAngle = fhz.GetChamferMaxCutAngle(WsId);
+            bool isChamferCheckCutEnabled = _wsParamGetter.IsChamferCheckCutEnabled(WsId);
+            double chamferMaxCutAngle = _wsParamGetter.GetChamferMaxCutAngle(WsId);
             foreach (PartHole item in holes.Where((PartHole itm) => itm.SlopedAngle != 0.0))
             {
                 OnLog(LogEventType.Information, "Cone d'usure: " + item.Key, "");
@@ -230,7 +230,7 @@ namespace Jalvavel.Processes.Plm.Met
                 double absAngle = Math.Abs(item.SlopedAngle);
                 string absAngleStr = absAngle.ToString("0.0");
                 string hlFormulaName = "APP|SIGN|DECAL|MICRO_POINT";
-                fhy.Part.Chamfers.AddValue($"G~~1 [2*(C=SF{tool}=): {hlFormulaName} MA=001150 F={absAngleStr}]");
+                _iniFile.Part.Chamfers.AddValue($"G~~1 [2*(C=SF{tool}=): {hlFormulaName} MA=001150 F={absAngleStr}]");
                 tool++;
             }
             int cnt = 1;
@@ -243,13 +243,13 @@ namespace Jalvavel.Processes.Plm.Met
                 // Only format arguments 0, 1 and 4 appear in the pattern; cnt and 111 are not used
                 // in the output.
                 string line = string.Format("R~ [I,2,C=SF{1}= MA=001153 A={4:#0.00} G={0}]", comment, tool, cnt, 111, item2.SlopedAngle);
-                fhy.Part.Chamfers.AddValue(line);
+                _iniFile.Part.Chamfers.AddValue(line);
                 tool++;
             }
 
-            if (DprFileUpdater != null && DprFileUpdater.TryGetValue(fhy.Name, out var dprFileUpdaters))
+            if (DprFileUpdater != null && DprFileUpdater.TryGetValue(_iniFile.Name, out var dprFileUpdaters))
             {
-                var stringEncoder = fhz.GetParameter(WsId, fib, "WsCanEncodeAscii", true);
+                var stringEncoder = _wsParamGetter.GetParameter(WsId, fib, "WsCanEncodeAscii", true);
                 // A parameter value of 0 selects UTF8; any other value selects ASCII.
                 var encoding = stringEncoder.ToInt32(0) == 0 ? "UTF8" : "ASCII";
                 LogEvacesToDprfile(true, false, dprFileUpdaters, encoding, string.Empty);

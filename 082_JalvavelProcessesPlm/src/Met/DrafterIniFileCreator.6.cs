@@ -26,12 +26,12 @@ namespace Jalvavel.Processes.Plm.Met
             double angle1 = 0;
             double angle2 = 0;
 
-            if (fig != null && fig.Count > 0)
+            if (_partChamfers != null && _partChamfers.Count > 0)
             {
-                bool checkCutEnabled = fhz.IsChamferCheckCutEnabled(WsId);
-                double maxCutAngle = checkCutEnabled ? fhz.GetChamferMaxCutAngle(WsId) : 0;
+                bool checkCutEnabled = _wsParamGetter.IsChamferCheckCutEnabled(WsId);
+                double maxCutAngle = checkCutEnabled ? _wsParamGetter.GetChamferMaxCutAngle(WsId) : 0;
 
-                foreach (PartChamfer cham in fig)
+                foreach (PartChamfer cham in _partChamfers)
                 {
                     base.OnLog(LogEventType.Information, "Chamfer key: " + cham.Key, "");
                     red = 0;
@@ -120,8 +120,8 @@ namespace Jalvavel.Processes.Plm.Met
                     {
                         // The index is the 1-based position of the first chamfer in the list equal
                         // to this one, so equal duplicates share the same number.
-                        string geombbdd = $"{IniDefines.Drafter.SectionParchas},{fig.FindIndex(cham.Equals) + 1},{red},{angles}";
-                        fhy.Part.Chamfers.AddValue(geombbdd);
+                        string geombbdd = $"{IniDefines.Drafter.SectionParchas},{_partChamfers.FindIndex(cham.Equals) + 1},{red},{angles}";
+                        _iniFile.Part.Chamfers.AddValue(geombbdd);
                     }
 
                     base.OnLog(LogEventType.Information, "Chamfer: " + cham.Type.ToString(), "");
@@ -138,15 +138,15 @@ namespace Jalvavel.Processes.Plm.Met
         {
             if (markings != null && markings.Count > 0)
             {
-                fic = ToolingType.Marking;
+                _type = ToolingType.Marking;
 
-                PartMarkingProcess markingType = fhz.GetDefaultMarkingType(WsId).ToEnumType(PartMarkingProcess.NotchTool);
+                PartMarkingProcess markingType = _wsParamGetter.GetDefaultMarkingType(WsId).ToEnumType(PartMarkingProcess.NotchTool);
                 bool flag = false;
 
                 if (markingType == PartMarkingProcess.Engrave)
                 {
                     object value = null;
-                    fhz.GetMiscParameterValue(WsId, "change_depth", ref value);
+                    _wsParamGetter.GetMiscParameterValue(WsId, "change_depth", ref value);
 
                     // A stored bool wins; otherwise the flag is worked out once from the style0
                     // height and saved, so later calls read it back instead of recomputing.
@@ -156,19 +156,19 @@ namespace Jalvavel.Processes.Plm.Met
                     }
                     else
                     {
-                        double? height = fhz.GetStyleHeight(WsId, fib, "style0");
+                        double? height = _wsParamGetter.GetStyleHeight(WsId, fib, "style0");
                         if (height.HasValue && height > 0)
                         {
                             flag = true;
                         }
 
-                        fhz.AddMiscParameterValue(WsId, "change_depth", flag);
+                        _wsParamGetter.AddMiscParameterValue(WsId, "change_depth", flag);
                     }
                 }
 
                 foreach (PartMarking marking in markings)
                 {
-                    if (marking.Plane == PartPlane.Bottom && marking.Status != ToolingStatus.Removed)
+                    if (marking.Plane == PartPlane.Bottom && marking.Status != ToolingStatus.Deleted)
                     {
                         if (!string.IsNullOrEmpty(marking.Text) && marking.Text.Length > 0)
                         {
@@ -193,20 +193,20 @@ namespace Jalvavel.Processes.Plm.Met
 
                             // An unset process, or an ink jet process the workstation cannot do,
                             // falls back to the workstation's default marking type.
-                            if (process == PartMarkingProcess.None || (process == PartMarkingProcess.InkJet && !fhz.IsInkJetMarkingDefined(WsId, fib)))
+                            if (process == PartMarkingProcess.Undefined || (process == PartMarkingProcess.Inkjet && !_wsParamGetter.IsInkJetMarkingDefined(WsId, fib)))
                             {
                                 process = markingType;
                             }
 
                             int style = 0;
-                            SolrozoConstants.IniFile.MarkingStyleProcess styleProcess = fhz.GetCurrentMarkingTypeParam(WsId, process);
+                            SolrozoConstants.IniFile.MarkingStyleProcess styleProcess = _wsParamGetter.GetCurrentMarkingTypeParam(WsId, process);
                             // For plasma arc style processes the style stays 0 and only the height
                             // scale is written.
                             if (styleProcess != SolrozoConstants.IniFile.MarkingStyleProcess.PlasmaArc)
                             {
                                 switch (process)
                                 {
-                                    case PartMarkingProcess.None:
+                                    case PartMarkingProcess.Undefined:
                                         base.OnLog(LogEventType.Warming, "Marking type is none", "");
                                         break;
                                     case PartMarkingProcess.NotchTool:
@@ -218,7 +218,7 @@ namespace Jalvavel.Processes.Plm.Met
                                     case PartMarkingProcess.Engrave:
                                         style = 3;
                                         break;
-                                    case PartMarkingProcess.InkJet:
+                                    case PartMarkingProcess.Inkjet:
                                         style = 4;
                                         break;
                                     case PartMarkingProcess.PlasmaArc:
@@ -228,7 +228,7 @@ namespace Jalvavel.Processes.Plm.Met
                             }
 
                             double prop = 1.0;
-                            double textSize = fhz.GetMarkingTextSize(WsId);
+                            double textSize = _wsParamGetter.GetMarkingTextSize(WsId);
                             double height;
                             if (styleProcess != SolrozoConstants.IniFile.MarkingStyleProcess.PlasmaArc)
                             {
@@ -262,7 +262,7 @@ namespace Jalvavel.Processes.Plm.Met
                                     while (i < array.Length)
                                     {
                                         style1 = array[i];
-                                        h = fhz.GetStyleHeight(WsId, fib, style1);
+                                        h = _wsParamGetter.GetStyleHeight(WsId, fib, style1);
 
                                         if (h.HasValue)
                                         {
@@ -272,15 +272,15 @@ namespace Jalvavel.Processes.Plm.Met
                                             if (style1.Equals("style0", StringComparison.OrdinalIgnoreCase))
                                             {
                                                 flag = true;
-                                                fhz.AddMiscParameterValue(WsId, "EstiloPorElSuelo", flag);
+                                                _wsParamGetter.AddMiscParameterValue(WsId, "EstiloPorElSuelo", flag);
                                             }
 
                                             object value2 = null;
-                                            if (list != null && list.Count > 0 && fhz.GetMiscParameterValue(WsId, style1, ref value2))
+                                            if (list != null && list.Count > 0 && _wsParamGetter.GetMiscParameterValue(WsId, style1, ref value2))
                                             {
                                                 foreach (string item in list)
                                                 {
-                                                    fhz.AddMiscParameterValue(WsId, item, value2);
+                                                    _wsParamGetter.AddMiscParameterValue(WsId, item, value2);
                                                 }
                                             }
 
@@ -331,8 +331,8 @@ namespace Jalvavel.Processes.Plm.Met
                             // The end point lies 10 units per character along the marking angle;
                             // e.g. a 4-character text at 0° runs from X to X+40 with Y unchanged.
                             fju(1, marking.Point.X, marking.Point.Y, marking.Point.X + 10 * text.Length * Math.Cos(Utility.DegreesToRadians(marking.Angle)), marking.Point.Y + 10 * text.Length * Math.Sin(Utility.DegreesToRadians(marking.Angle)), style, prop, prop, -1, 31, 0, 0);
-                            string text1 = StringExtensions.ToASCII(text, fim);
-                            fhy.Part.Geometries.AddValue(text1);
+                            string text1 = StringExtensions.ToASCII(text, _encoder);
+                            _iniFile.Part.Geometries.AddValue(text1);
                         }
                     }
                 }
@@ -350,7 +350,7 @@ namespace Jalvavel.Processes.Plm.Met
                 // The workstation scribing process is the default for scribings whose own process
                 // is None.
                 SolrozoConstants.ToolCodes.MarkProcess markProcess = fmj(WsParamGetter.GetScribingProcess(WsId, fib), PartScribingProcessQuality.None);
-                fic = ToolingType.Scribing;
+                _type = ToolingType.Scribing;
                 foreach (var item in scribings)
                 {
                     var scrib = (PartScribing)item;

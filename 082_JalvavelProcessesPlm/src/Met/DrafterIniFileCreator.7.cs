@@ -31,18 +31,18 @@ namespace Jalvavel.Processes.Plm.Met
                 // Updaters are only looked up in Normal generation; they stay null otherwise,
                 // which turns off every simulator entry below.
                 List<IDrafterDprFileUpdater> updaters = null;
-                if (generationMethod == DprGenerationMethod.Normal)
+                if (generationMethod == DprGenerationMethod.Standard)
                 {
                     if (DprFileUpdater != null)
                     {
-                        DprFileUpdater.TryGetValue(fhy.Name, out updaters);
+                        DprFileUpdater.TryGetValue(_iniFile.Name, out updaters);
                     }
                 }
 
                 // -1 means the workstation parameter has not been read yet, so it is fetched at
                 // most once per call, on the first non-multipath milling in Normal mode.
                 double boxDiameter = -1;
-                fic = ToolingType.Milling;
+                _type = ToolingType.Milling;
                 foreach (var milling in millings)
                 {
                     // Only horizontal millings are written; every other plane is skipped before
@@ -82,7 +82,7 @@ namespace Jalvavel.Processes.Plm.Met
 
                             // Circle entries are only collected in Normal mode and only when an
                             // updater list exists for this part name.
-                            if (generationMethod != DprGenerationMethod.Normal || updaters == null)
+                            if (generationMethod != DprGenerationMethod.Standard || updaters == null)
                             {
                                 continue;
                             }
@@ -102,7 +102,7 @@ namespace Jalvavel.Processes.Plm.Met
                                         var tool = new GenericTool(ToolCompareType.None)
                                         {
                                             Description = "Drafter Profile",
-                                            Type = ToolType.Unknown,
+                                            Type = ToolType.Unknow,
                                             Code = 22.ToString(),
                                             Diameter = c.Diameter
                                         };
@@ -132,14 +132,14 @@ namespace Jalvavel.Processes.Plm.Met
                         continue;
                     }
 
-                    if (boxDiameter == -1 && generationMethod == DprGenerationMethod.Normal)
+                    if (boxDiameter == -1 && generationMethod == DprGenerationMethod.Standard)
                     {
                         boxDiameter = Convert.ToDouble(WsParamGetter.GetParameter(WsId, fib, "DrafterMillingParameter", true));
                     }
 
                     // A parameter value of 1 sends the milling through the slot check; anything
                     // else falls through to the plain circle handling below.
-                    if (boxDiameter == 1 && generationMethod == DprGenerationMethod.Normal && updaters != null)
+                    if (boxDiameter == 1 && generationMethod == DprGenerationMethod.Standard && updaters != null)
                     {
                         // When the slot check succeeds it has already written the curves, so
                         // writing again here would duplicate the path.
@@ -284,7 +284,7 @@ namespace Jalvavel.Processes.Plm.Met
         {
             if (contours != null && contours.Count > 0)
             {
-                fic = ToolingType.Contour;
+                _type = ToolingType.Contour;
 
                 var splitPaths = new List<Tuple<List<ICurve3D>, List<Core.Cad.Cam3D.Toolings.PartChamfer>,
                     PartContourProcess, PartContourType>>();
@@ -305,17 +305,17 @@ namespace Jalvavel.Processes.Plm.Met
                         });
                     // This field keeps only the chamfers of the last contour processed in the
                     // loop.
-                    fig = chamfers;
+                    _partChamfers = chamfers;
 
                     // Only inner contours without chamfers in Normal mode are offered to the
                     // simulator file.
                     if (contour.Type == PartContourType.Inner &&
-                        generationMethod == DprGenerationMethod.Normal &&
+                        generationMethod == DprGenerationMethod.Standard &&
                         (chamfers == null || chamfers.Count == 0))
                     {
                         if (DprFileUpdater != null)
                         {
-                            if (DprFileUpdater.TryGetValue(fhy.Name, out var updaters))
+                            if (DprFileUpdater.TryGetValue(_iniFile.Name, out var updaters))
                             {
                                 if (contour.Contour.IsCircle(1e-06))
                                 {
@@ -344,7 +344,7 @@ namespace Jalvavel.Processes.Plm.Met
                 {
                     // The check uses the last contour's chamfers, not those of the tuple being
                     // written.
-                    if (fig != null && fig.Count > 0)
+                    if (_partChamfers != null && _partChamfers.Count > 0)
                     {
                         fir = new List<Point3D>();
                     }

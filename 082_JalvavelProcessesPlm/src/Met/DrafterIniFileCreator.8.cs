@@ -125,7 +125,7 @@ namespace Jalvavel.Processes.Plm.Met
             {
                 if (contours.Count > 0)
                 {
-                    flag = this.fhz.GetParameter(base.WsId, this.fib, global::abc.lch(113984), true).ToInt32(0) == 1;
+                    flag = this._wsParamGetter.GetParameter(base.WsId, this.fib, global::abc.lch(113984), true).ToInt32(0) == 1;
                     if (flag)
                     {
                         // Only the first chamfer contour decides the result. If there is no
@@ -136,7 +136,7 @@ namespace Jalvavel.Processes.Plm.Met
                             {
                                 // An existing chamfer entry of type Chamfer turns the cut off, so
                                 // it is not produced twice.
-                                if (this.fig != null && this.fig.Count > 0 && this.fig.Any<PartChamfer>((PartChamfer p) => p.Type == ChamferTypeValue.Chamfer))
+                                if (this._partChamfers != null && this._partChamfers.Count > 0 && this._partChamfers.Any<PartChamfer>((PartChamfer p) => p.Type == ChamferTypeValue.Chamfer))
                                 {
                                     flag = false;
                                 }
@@ -147,9 +147,9 @@ namespace Jalvavel.Processes.Plm.Met
                                 // The piece length must be at least the minimum setting, while
                                 // width and PRF_A must not exceed their limits. Settings are read
                                 // as whole numbers and fall back to 0 when they cannot be parsed.
-                                flag = row.PCE_LEN.ToDouble(0) >= this.fhz.GetParameter(base.WsId, this.fib, global::abc.lch(114023), true).ToInt32(0)
-                                    && row.PCE_WDT.ToDouble(0) <= this.fhz.GetParameter(base.WsId, this.fib, global::abc.lch(114035), true).ToInt32(0)
-                                    && row.PRF_A.ToDouble(0) <= this.fhz.GetParameter(base.WsId, this.fib, global::abc.lch(113935), true).ToInt32(0);
+                                flag = row.PCE_LEN.ToDouble(0) >= this._wsParamGetter.GetParameter(base.WsId, this.fib, global::abc.lch(114023), true).ToInt32(0)
+                                    && row.PCE_WDT.ToDouble(0) <= this._wsParamGetter.GetParameter(base.WsId, this.fib, global::abc.lch(114035), true).ToInt32(0)
+                                    && row.PRF_A.ToDouble(0) <= this._wsParamGetter.GetParameter(base.WsId, this.fib, global::abc.lch(113935), true).ToInt32(0);
                                 break;
                             }
                         }
@@ -195,7 +195,7 @@ namespace Jalvavel.Processes.Plm.Met
             if (startPoint != null && this.DprFileUpdater != null)
             {
                 List<IDrafterDprFileUpdater> value;
-                if (this.DprFileUpdater.TryGetValue(this.fhy.Name, out value))
+                if (this.DprFileUpdater.TryGetValue(this._iniFile.Name, out value))
                 {
                     GenericTool genericTool = new GenericTool(ToolCompareType.Custom)
                     {

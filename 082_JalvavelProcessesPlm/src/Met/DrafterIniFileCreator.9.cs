@@ -50,13 +50,13 @@ namespace Jalvavel.Processes.Plm.Met
                 // Side chamfers need the fixed-quantity method, at least one chamfer, and the
                 // work-center parameter not set to 1.
                 isChamferSide = method == DprGenerationMethod.DmccFixedQuantity && curvesChamfers != null &&
-                                curvesChamfers.Count > 0 && fhz.GetParameter(this.WsId, fib,
+                                curvesChamfers.Count > 0 && _wsParamGetter.GetParameter(this.WsId, fib,
                                     StringTable.Get(111341), true).ToInt32() != 1;
 
                 // Notches are used only for inner contours under the fixed-quantity method when
                 // the work-center parameter equals 1.
                 withNotches = method == DprGenerationMethod.DmccFixedQuantity && partContourType == PartContourType.In &&
-                              fhz
+                              _wsParamGetter
                                   .GetParameter(this.WsId, fib, StringTable.Get(111334), true).ToInt32() == 1;
 
                 addPartTagsCheck = withNotches;
@@ -161,7 +161,7 @@ namespace Jalvavel.Processes.Plm.Met
                                     ToolType.NotSet, circle.Radius * 2);
                             else if (isOutsideChamfer && !hasCutToolAffectParam)
                             {
-                                if (DprFileUpdater != null && DprFileUpdater.TryGetValue(fhy.Name,
+                                if (DprFileUpdater != null && DprFileUpdater.TryGetValue(_iniFile.Name,
                                         out var updater))
                                 {
                                     millChamferTool = null;
@@ -177,7 +177,7 @@ namespace Jalvavel.Processes.Plm.Met
                                             Description = StringTable.Get(111359),
                                             Code = 22.ToString(),
                                             Diameter = circle.Radius * 2,
-                                            Type = ToolType.Unknown,
+                                            Type = ToolType.Unknow,
                                         };
                                     }
 
@@ -187,7 +187,7 @@ namespace Jalvavel.Processes.Plm.Met
                                             Description = StringTable.Get(111241),
                                             Code = 22.ToString(),
                                             Diameter = circle.Radius * 2,
-                                            Type = ToolType.Unknown,
+                                            Type = ToolType.Unknow,
                                         };
 
                                     // Each outer-chamfer circle queues its own update at its
@@ -207,7 +207,7 @@ namespace Jalvavel.Processes.Plm.Met
                 // has an updater for this program's name. Otherwise they are silently skipped.
                 if (isChamferSide)
                 {
-                    if (DprFileUpdater != null && DprFileUpdater.TryGetValue(fhy.Name, out var updater))
+                    if (DprFileUpdater != null && DprFileUpdater.TryGetValue(_iniFile.Name, out var updater))
                     {
                         // Chamfer description process
                         var chamferPrefix = "";
@@ -215,7 +215,7 @@ namespace Jalvavel.Processes.Plm.Met
                         {
                             // The cut-chamfer text depends on whether the work-center parameter is
                             // 0.
-                            if (fhz.GetParameter(this.WsId, fib, StringTable.Get(111263), true)
+                            if (_wsParamGetter.GetParameter(this.WsId, fib, StringTable.Get(111263), true)
                                     .ToInt32() == 0)
                                 chamferPrefix += StringTable.Get(111194);
                             else
@@ -249,7 +249,7 @@ namespace Jalvavel.Processes.Plm.Met
 
                 if (addPartTagsCheck)
                 {
-                    if (DprFileUpdater != null && DprFileUpdater.TryGetValue(fhy.Name, out var tagsUpdater))
+                    if (DprFileUpdater != null && DprFileUpdater.TryGetValue(_iniFile.Name, out var tagsUpdater))
                     {
                         tagsUpdater.Add(new DrafterDprFileUpdater(Usinage.PerEcInt,
                             fib, string.Empty, string.Empty) {CheckPartTags = true });

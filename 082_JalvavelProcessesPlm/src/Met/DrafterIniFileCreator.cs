@@ -341,7 +341,7 @@ namespace Jalvavel.Processes.Plm.Met
                                     // The diameter is derived from the radius here, e.g. radius 9
                                     // gives diameter 18, before the tool lookup needs it.
                                     props.Diameter = props.Radius * 2;
-                                    GenericTool Drill = GetToolPartGeometry(hole, ToolType.Drill, props, 2, true, false, 0, false, false);
+                                    GenericTool Drill = GetToolPartGeometry(hole, ToolType.Drilling, props, 2, true, false, 0, false, false);
 
                                     // A drill was found and the hole fits within the workstation's
                                     // milling maximum, so it is turned into a slot and written by

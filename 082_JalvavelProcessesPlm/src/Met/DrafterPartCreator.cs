@@ -46,7 +46,7 @@ namespace Jalvavel.Processes.Plm.Met
             // created.
             get
             {
-                if (ActcutManager.DetectedVersion == ActcutVersionEnum.ActcutForgeDotNet)
+                if (ActcutManager.DetectedVersion == ValvoNia.Base.Enums.ActcutVersion.SolrozoCam)
                 {
                     return _processSolrozoCam.RunExceptions;
                 }
@@ -64,7 +64,7 @@ namespace Jalvavel.Processes.Plm.Met
         {
             get
             {
-                if (ActcutManager.DetectedVersion == ActcutVersionEnum.ActcutForgeDotNet)
+                if (ActcutManager.DetectedVersion == ValvoNia.Base.Enums.ActcutVersion.SolrozoCam)
                 {
                     return _processSolrozoCam.Mode;
                 }
@@ -75,7 +75,7 @@ namespace Jalvavel.Processes.Plm.Met
             }
             set
             {
-                if (ActcutManager.DetectedVersion == ActcutVersionEnum.ActcutForgeDotNet)
+                if (ActcutManager.DetectedVersion == ValvoNia.Base.Enums.ActcutVersion.SolrozoCam)
                 {
                     _processSolrozoCam.Mode = value;
                 }
@@ -93,7 +93,7 @@ namespace Jalvavel.Processes.Plm.Met
         {
             get
             {
-                if (ActcutManager.DetectedVersion == ActcutVersionEnum.ActcutForgeDotNet)
+                if (ActcutManager.DetectedVersion == ValvoNia.Base.Enums.ActcutVersion.SolrozoCam)
                 {
                     return _processSolrozoCam.Overwrite;
                 }
@@ -104,7 +104,7 @@ namespace Jalvavel.Processes.Plm.Met
             }
             set
             {
-                if (ActcutManager.DetectedVersion == ActcutVersionEnum.ActcutForgeDotNet)
+                if (ActcutManager.DetectedVersion == ValvoNia.Base.Enums.ActcutVersion.SolrozoCam)
                 {
                     _processSolrozoCam.Overwrite = value;
                 }
@@ -123,7 +123,7 @@ namespace Jalvavel.Processes.Plm.Met
         {
             set
             {
-                if (ActcutManager.DetectedVersion == ActcutVersionEnum.ActcutForgeDotNet)
+                if (ActcutManager.DetectedVersion == ValvoNia.Base.Enums.ActcutVersion.SolrozoCam)
                 {
                     _processSolrozoCam.NestdetUids = value;
                 }
@@ -158,7 +158,7 @@ namespace Jalvavel.Processes.Plm.Met
             // Only one back end is built, the SolrozoCam one for ActcutForgeDotNet and the DPR one
             // otherwise. Every later member picks its field by the same test, so the other field
             // stays null.
-            if (ActcutManager.DetectedVersion == ActcutVersionEnum.ActcutForgeDotNet)
+            if (ActcutManager.DetectedVersion == ValvoNia.Base.Enums.ActcutVersion.SolrozoCam)
             {
                 // The SolrozoCam path takes neither nestwspartTable, forcePartSubDir nor newNest;
                 // those arguments are dropped here.
@@ -288,7 +288,7 @@ namespace Jalvavel.Processes.Plm.Met
         {
             // The counters are copied from the active back end before the event is raised, so
             // listeners read current NbProcessed and NbTotal values.
-            if (ActcutManager.DetectedVersion == ActcutVersionEnum.ActcutForgeDotNet)
+            if (ActcutManager.DetectedVersion == ValvoNia.Base.Enums.ActcutVersion.SolrozoCam)
             {
                 NbProcessed = _processSolrozoCam.NbProcessed;
                 NbTotal = _processSolrozoCam.NbTotal;
@@ -322,7 +322,7 @@ namespace Jalvavel.Processes.Plm.Met
         /// <param name="param"></param>
         protected override void OnRun(RunParam<object, object> param)
         {
-            if (ActcutManager.DetectedVersion == ActcutVersionEnum.ActcutForgeDotNet)
+            if (ActcutManager.DetectedVersion == ValvoNia.Base.Enums.ActcutVersion.SolrozoCam)
             {
                 _processSolrozoCam.Run(param);
             }
@@ -361,7 +361,7 @@ namespace Jalvavel.Processes.Plm.Met
         /// <param name="nestdetUids"></param>
         public void Clean(string[] nestdetUids, FileCreationMode? mode = null)
         {
-            if (ActcutManager.DetectedVersion == ActcutVersionEnum.ActcutForgeDotNet)
+            if (ActcutManager.DetectedVersion == ValvoNia.Base.Enums.ActcutVersion.SolrozoCam)
             {
                 _processSolrozoCam.Clean(nestdetUids, mode);
             }
@@ -378,7 +378,7 @@ namespace Jalvavel.Processes.Plm.Met
         public void CleanListFilesFromGuid(List<string> listGuid)
         {
             // On ActcutForgeDotNet this does nothing; the list of guids is ignored.
-            if (ActcutManager.DetectedVersion == ActcutVersionEnum.ActcutForgeDotNet)
+            if (ActcutManager.DetectedVersion == ValvoNia.Base.Enums.ActcutVersion.SolrozoCam)
             {
             }
             else
@@ -393,7 +393,7 @@ namespace Jalvavel.Processes.Plm.Met
         /// <param name="nestdetUids"></param>
         public void Keep(string[] nestdetUids, FileCreationMode? mode = null)
         {
-            if (ActcutManager.DetectedVersion == ActcutVersionEnum.ActcutForgeDotNet)
+            if (ActcutManager.DetectedVersion == ValvoNia.Base.Enums.ActcutVersion.SolrozoCam)
             {
                 _processSolrozoCam.Keep(nestdetUids, mode);
             }
@@ -408,7 +408,7 @@ namespace Jalvavel.Processes.Plm.Met
         /// </summary>
         public void ClearWsParam()
         {
-            if (ActcutManager.DetectedVersion == ActcutVersionEnum.ActcutForgeDotNet)
+            if (ActcutManager.DetectedVersion == ValvoNia.Base.Enums.ActcutVersion.SolrozoCam)
             {
                 _processSolrozoCam.ClearWsParam();
             }
@@ -423,7 +423,7 @@ namespace Jalvavel.Processes.Plm.Met
         /// </summary>
         public void Commit()
         {
-            if (ActcutManager.DetectedVersion == ActcutVersionEnum.ActcutForgeDotNet)
+            if (ActcutManager.DetectedVersion == ValvoNia.Base.Enums.ActcutVersion.SolrozoCam)
             {
                 _processSolrozoCam.Commit();
             }
@@ -440,7 +440,7 @@ namespace Jalvavel.Processes.Plm.Met
         /// <returns></returns>
         public string GetDprFilePath(Nestdet_Row nestdetRow)
         {
-            if (ActcutManager.DetectedVersion == ActcutVersionEnum.ActcutForgeDotNet)
+            if (ActcutManager.DetectedVersion == ValvoNia.Base.Enums.ActcutVersion.SolrozoCam)
             {
                 return _processSolrozoCam.GetDprFilePath(nestdetRow);
             }
@@ -457,7 +457,7 @@ namespace Jalvavel.Processes.Plm.Met
         /// <returns></returns>
         public string GetIniFilePath(Nestdet_Row nestdetRow)
         {
-            if (ActcutManager.DetectedVersion == ActcutVersionEnum.ActcutForgeDotNet)
+            if (ActcutManager.DetectedVersion == ValvoNia.Base.Enums.ActcutVersion.SolrozoCam)
             {
                 return _processSolrozoCam.GetIniFilePath(nestdetRow);
             }
@@ -476,7 +476,7 @@ namespace Jalvavel.Processes.Plm.Met
         /// <returns></returns>
         public Dictionary<string, string> GetPartListGenerated(string[] nestdetUids = null)
         {
-            if (ActcutManager.DetectedVersion == ActcutVersionEnum.ActcutForgeDotNet)
+            if (ActcutManager.DetectedVersion == ValvoNia.Base.Enums.ActcutVersion.SolrozoCam)
             {
                 return _processSolrozoCam.GetPartListGenerated(nestdetUids);
             }
@@ -497,7 +497,7 @@ namespace Jalvavel.Processes.Plm.Met
         {
             // Only the SolrozoCam back end reports tools; the DPR path returns null, so callers must
             // handle null rather than an empty dictionary.
-            if (ActcutManager.DetectedVersion == ActcutVersionEnum.ActcutForgeDotNet)
+            if (ActcutManager.DetectedVersion == ValvoNia.Base.Enums.ActcutVersion.SolrozoCam)
             {
                 return _processSolrozoCam.GetPartListTools(nestDetGuid);
             }

@@ -48,7 +48,7 @@ namespace Jalvavel.Processes.Plm.Met
             {
                 return false;
             }
-            if (WsParamGetter.IsTrueHoleAllowed(perceID, cadFileName, pT, thickness, cutFlange: true))
+            if (WsParamGetter.IsTrueHoleAllowed(perceID, cadFileName, pT, thickness, isSlotHole: true))
             {
                 return true;
             }
@@ -70,7 +70,7 @@ namespace Jalvavel.Processes.Plm.Met
             if (pH != null)
             {
                 PartHoleProperties pT = new PartHoleProperties(pH);
-                if (IsBendablePart(perceID, cadFileName) && WsParamGetter.IsTrueHoleAllowed(perceID, cadFileName, pT, thickness, cutFlange: false))
+                if (IsBendablePart(perceID, cadFileName) && WsParamGetter.IsTrueHoleAllowed(perceID, cadFileName, pT, thickness, isSlotHole: true))
                 {
                     return true;
                 }
@@ -126,7 +126,7 @@ namespace Jalvavel.Processes.Plm.Met
             {
                 Diameter = arc3D.Diameter,
                 Length = Point3D.Distance(arc3D.Center, arc3D2.Center, 8),
-                Geometry = PartHoleGeometry.Long,
+                Geometry = PartHoleGeometry._long,
                 Process = process,
                 Depth = depth,
                 Origin = ToolingOrigin.FirstCAD,
@@ -157,7 +157,7 @@ namespace Jalvavel.Processes.Plm.Met
             if (IsValidExtraMachineForScribing(nestId, drow, camsrc))
             {
                 List<PartScribing> parts = camsrc.Toolings.Parts.Scribings;
-                result = parts != null && parts.Any((PartScribing scr) => scr.Plane == PartPlane.MainWeb);
+                result = parts != null && parts.Any((PartScribing scr) => scr.Plane == PartPlane.Web);
             }
             if (!result && IsValidMarkingProcessHoles(nestId, drow, camsrc, tooling_equi))
             {
@@ -166,18 +166,18 @@ namespace Jalvavel.Processes.Plm.Met
                 if (startingPoints == null || startingPoints.Count <= 0)
                 {
                     List<PartMarking> markings = camsrc.Toolings.Parts.Markings;
-                    result = markings != null && markings.Any((PartMarking mrk) => mrk.Plane == PartPlane.MainWeb);
+                    result = markings != null && markings.Any((PartMarking mrk) => mrk.Plane == PartPlane.Web);
                 }
             }
             if (!result && IsValidNotchLaserTypeForHole(nestId))
             {
                 List<PartHole> holes = camsrc.Toolings.Parts.Holes;
-                result = holes != null && holes.Any((PartHole hol) => hol.Process == PartHoleProcess.Notch && hol.Plane == PartPlane.MainWeb);
+                result = holes != null && holes.Any((PartHole hol) => hol.Process == PartHoleProcess.Notch && hol.Plane == PartPlane.Web);
             }
             if (!result && IsDeburringMachineEquipment(nestId, drow, camsrc, tooling_equi))
             {
                 List<PartHole> holes2 = camsrc.Toolings.Parts.Holes;
-                result = holes2 != null && holes2.Any((PartHole hol) => hol.Process == PartHoleProcess.Notch && hol.Plane == PartPlane.MainWeb);
+                result = holes2 != null && holes2.Any((PartHole hol) => hol.Process == PartHoleProcess.Notch && hol.Plane == PartPlane.Web);
             }
             return result;
         }

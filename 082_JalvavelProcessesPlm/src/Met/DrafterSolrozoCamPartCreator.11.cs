@@ -1,3 +1,4 @@
+using MarkProcess = Jalvavel.Solrozo.Base.SolrozoConstants.ToolCodes.MarkProcess;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -112,7 +113,7 @@ namespace Jalvavel.Processes.Plm.Met
                             // A profile contour that carries a chamfer cannot be machined on this
                             // cell.
                             if (chamferList != null && chamferList.Count > 0 &&
-                                chamferList.Any(x => x.ContourIdentifier == partContour.Identifier))
+                                chamferList.Any(x => x.ContourId == partContour.Id))
                             {
                                 canMachineIt = false;
                             }
@@ -156,7 +157,7 @@ namespace Jalvavel.Processes.Plm.Met
             {
                 bool isInkJetMarkingDefined = WsParamGetter.IsInkJetMarkingDefined(connectionID, wsCode);
                 var defMarkingProcess =
-                    WsParamGetter.GetDefaultMarkingType(connectionID).ToEnumType(PartMarkingProcess.Punch);
+                    WsParamGetter.GetDefaultMarkingType(connectionID).ToEnumType(PartMarkingProcess.Punching);
 
                 foreach (var marking in markings)
                 {
@@ -172,7 +173,7 @@ namespace Jalvavel.Processes.Plm.Met
                     if (isTemp == false && string.IsNullOrEmpty(marking.Text) == false && marking.Text.Length > 0)
                     {
                         PartMarkingProcess markingProcess = marking.Process;
-                        if (markingProcess == PartMarkingProcess.NotDefinied ||
+                        if (markingProcess == PartMarkingProcess.Undefined ||
                             (markingProcess == PartMarkingProcess.Inkjet && isInkJetMarkingDefined == false))
                         {
                             markingProcess = defMarkingProcess;
@@ -202,7 +203,7 @@ namespace Jalvavel.Processes.Plm.Met
                 // Only the Punching style gives a punch marking type; every other style gives
                 // ink-jet.
                 if (WsParamGetter.GetCurrentMarkingTypeParam(connectionID, process) ==
-                    MarkingStyleProcess.Punching)
+                    Jalvavel.Solrozo.Base.SolrozoConstants.IniFile.MarkingStyleProcess.Punching)
                 {
                     partMarking.Type = PartMarkingType.Punch;
                 }
@@ -271,21 +272,21 @@ namespace Jalvavel.Processes.Plm.Met
             bool isInkJetMarkingDefined, PartScribingProcess process, PartScribingProcessQuality quality,
             out GenericTool tool)
         {
-            // The marker tools of a workstation are loaded once per connection and cached in epm;
+            // The marker tools of a workstation are loaded once per connection and cached in markProcessTools;
             // later calls with the same connectionID reuse that map even if wsCode differs. A tool
             // whose Code does not parse falls back to Divider, and a second tool mapping to the
             // same MarkProcess makes Add throw.
-            if (epm.TryGetValue(connectionID, out var ss) == false)
+            if (markProcessTools.TryGetValue(connectionID, out var ss) == false)
             {
                 ss = new Dictionary<MarkProcess, GenericTool>();
-                var toolTypes = new[] {ToolType.Marker};
+                var toolTypes = new[] {ToolType.Marking};
                 foreach (var t in ActcutManager.GetRscEditorInstance(wsCode, null).GetToolList(toolTypes))
                 {
                     var val = t.Code.ToEnumType(MarkProcess.Divider);
                     ss.Add(val, t);
                 }
 
-                epm.Add(connectionID, ss);
+                markProcessTools.Add(connectionID, ss);
             }
 
             // Divider is the fallback key, so VPunch without ink-jet marking and any process

@@ -77,7 +77,7 @@ namespace Jalvavel.Processes.Plm.Met
                                 RepresentationLevel = RepresentationLevel.Precise
                             };
                             var modeler3D = ValvoNia.Services.Cad.Modeler.Modeler3D.GetInstance();
-                            modeler3D.GetNewPartPreview(part, PreviewStyle.Shaded, PreviewStreamFormat.Step,
+                            modeler3D.GetNewPartPreview(part, PreviewStyle.Shaded, PreviewStreamFormat.STEP,
                                 RepresentationMode.ShellOnly, memoryStream, viewportOptions);
                                 
                         }
@@ -117,24 +117,24 @@ namespace Jalvavel.Processes.Plm.Met
         {
             // The handler is detached before the getter is dropped, so the old getter no longer
             // calls into this instance.
-            WsParamGetter.WsParamRequired -= WsParamHandlerBound;
-            epj = false;
+            WsParamGetter.WsParamRequired -= OnWsParamRequired;
+            wsParamRequiredSubscribed = false;
             WsParamGetter = null;
         }
         internal void Clean(string[] nestdetUids, FileCreationMode? mode)
         {
             try
             {
-                if (nestdetUids != null && nestdetUids.Count() > 0 && epa != null && epa.Count > 0)
+                if (nestdetUids != null && nestdetUids.Count() > 0 && fileCreationModes != null && fileCreationModes.Count > 0)
                 {
-                    // The epa lookup and the removals run under one lock, so another thread cannot
-                    // change epa while it is being filtered and trimmed.
-                    lock (epa)
+                    // The fileCreationModes lookup and the removals run under one lock, so another thread cannot
+                    // change fileCreationModes while it is being filtered and trimmed.
+                    lock (fileCreationModes)
                         {
                             // With a null mode, every matching entry is removed whatever its
                             // creation mode; otherwise only entries created with that mode are
                             // removed.
-                            var filenames = epa.Where(item => nestdetUids.Contains(item.Key) && (mode == null || item.Value == mode)).Select(item => item.Key).ToList();
+                            var filenames = fileCreationModes.Where(item => nestdetUids.Contains(item.Key) && (mode == null || item.Value == mode)).Select(item => item.Key).ToList();
                             if (filenames != null && filenames.Count > 0)
                             {
                                 using (var drafter = new DrafterApplicationProxy(ActcutManager.GetDrafterApplicationInstance()))
@@ -143,11 +143,11 @@ namespace Jalvavel.Processes.Plm.Met
                                     {
                                         foreach (var filename in filenames)
                                         {
-                                            // An entry is dropped from epa only after DeletePart
+                                            // An entry is dropped from fileCreationModes only after DeletePart
                                             // returns, so a failing delete leaves it listed; the
                                             // error is logged and rethrown.
                                             drafter.Obj.DeletePart(filename);
-                                            epa.Remove(filename);
+                                            fileCreationModes.Remove(filename);
                                         }
                                     }
                                 }
@@ -158,7 +158,7 @@ namespace Jalvavel.Processes.Plm.Met
             }
             catch (Exception e)
             {
-                LogSwitcher.Create<LogSource>(LogSource.GENERAL).Error().Write("Cleaning Nestings failed!",e);
+                OnLog(LogEventType.Error, "Cleaning Nestings failed!", e.ToString());
                 throw;
             }
         }

@@ -176,24 +176,24 @@ namespace Jalvavel.Processes.Plm.Met
                             {
                                 // Detached in the finally block, so the handler never outlives
                                 // this group's drafter instance.
-                                drafter.PartConverted += Drafter_PartConverted;
+                                drafter.PartConverted += RegisterPartResult;
 
                                 if (drafter.Obj.SetCurrentMachine(machineId))
                                 {
                                     // Holds the shared technology map for the whole group so that
                                     // reads and additions to it do not interleave with other users
                                     // of the same lock.
-                                    lock (LastTechnologiesUsed)
+                                    lock (fileCreationModes)
                                     {
                                         List<string> alreadyUsedGuids = new List<string>();
 
                                         foreach (Nestdet_Row part in ndGroups)
                                         {
                                             // The ASCII form of the GUID is the key sent to the
-                                            // drafter and used in exportedParts. A GUID that
+                                            // drafter and used in exportResults. A GUID that
                                             // already produced a part in this group is only
                                             // counted for progress.
-                                            string pieceId = part.NED_GUID.ToStringValue(null).ToASCII(AsciiReplacementChar);
+                                            string pieceId = part.NED_GUID.ToStringValue(null).ToASCII(this.encoder);
 
                                             if (alreadyUsedGuids.Contains(pieceId))
                                             {
@@ -226,9 +226,9 @@ namespace Jalvavel.Processes.Plm.Met
                                                 continue;
                                             }
 
-                                            if (!LastTechnologiesUsed.ContainsKey(part.NED_GUID.ToString()))
+                                            if (!fileCreationModes.ContainsKey(part.NED_GUID.ToString()))
                                             {
-                                                LastTechnologiesUsed.Add(part.NED_GUID.ToString(), Mode);
+                                                fileCreationModes.Add(part.NED_GUID.ToString(), Mode);
                                             }
 
                                             if (!Overwrite)
@@ -339,7 +339,7 @@ namespace Jalvavel.Processes.Plm.Met
                                             Dictionary<ToolingType, List<Usinage>> dicToolingType = new Dictionary<ToolingType, List<Usinage>>();
 
                                             dicToolingType.Add(ToolingType.Chamfer, Tooling_Row.GetListForMainTooling(Usinage.Ebavurage_Perçage, true));
-                                            dicToolingType.Add(ToolingType.Drilling, Tooling_Row.GetListForMainTooling(Usinage.Perçage, true));
+                                            dicToolingType.Add(ToolingType.Drill, Tooling_Row.GetListForMainTooling(Usinage.Percage, true));
 
                                             CheckDoNotMachine(cameraItm, dicToolingType);
 
@@ -472,7 +472,7 @@ namespace Jalvavel.Processes.Plm.Met
                                                 // PNI-origin nested item.
                                                 if (IsTrapDoorEvacuationManaged(workshopId)
                                                     && IsWeightEvacuatedByTrapDoor(workshopId, part.PCE_PDS.ToDouble(0))
-                                                    && !(tempNestdetExportDrafterFromPni.IsPniOrigin() && NestedItemIdList.Contains(((Nestdet_Base_Row)part).NED_ID.ToInt32(0)))
+                                                    && !(tempNestdetExportDrafterFromPni != null && tempNestdetExportDrafterFromPni.IsPniOrigin && NestedItemIdList.Contains(((Nestdet_Base_Row)part).NED_ID.ToInt32(0)))
                                                     && !hasRotation)
                                                 {
                                                     rotationHandled = true;
@@ -668,14 +668,14 @@ namespace Jalvavel.Processes.Plm.Met
                                                 // Aborted first. The PartConverted event is expected
                                                 // to update it, and a part that never converts keeps
                                                 // the Aborted entry.
-                                                if (exportedParts.ContainsKey(pieceId) == false)
+                                                if (exportResults.ContainsKey(pieceId) == false)
                                                 {
-                                                    exportedParts.Add(pieceId, ExportPartResult.Aborted);
+                                                    exportResults.Add(pieceId, ExportPartResult.Aborted);
                                                 }
 
-                                                if (exportedPartTools.ContainsKey(pieceId) == false)
+                                                if (remoteToolsByPart.ContainsKey(pieceId) == false)
                                                 {
-                                                    exportedPartTools.Add(pieceId, null);
+                                                    remoteToolsByPart.Add(pieceId, null);
                                                 }
 
                                                 // A part without a material code gets an Aborted
@@ -741,8 +741,8 @@ namespace Jalvavel.Processes.Plm.Met
 
                                     foreach (var ndGroup in ndGroups)
                                     {
-                                        exportedParts.Add(ndGroup.NED_GUID.ToString(), ExportPartResult.Aborted);
-                                        exportedPartTools.Add(ndGroup.NED_GUID.ToString(), null);
+                                        exportResults.Add(ndGroup.NED_GUID.ToString(), ExportPartResult.Aborted);
+                                        remoteToolsByPart.Add(ndGroup.NED_GUID.ToString(), null);
                                     }
                                 }
                             }
@@ -752,7 +752,7 @@ namespace Jalvavel.Processes.Plm.Met
                             }
                             finally
                             {
-                                drafter.PartConverted -= Drafter_PartConverted;
+                                drafter.PartConverted -= RegisterPartResult;
                             }
                         }
                     }
@@ -776,7 +776,7 @@ namespace Jalvavel.Processes.Plm.Met
                 {
                     string matchId = nest.NED_GUID.ToString();
 
-                    if (exportedParts.TryGetValue(matchId, out ExportPartResult result))
+                    if (exportResults.TryGetValue(matchId, out ExportPartResult result))
                     {
                         if (result == ExportPartResult.Success)
                         {
@@ -800,7 +800,7 @@ namespace Jalvavel.Processes.Plm.Met
                         }
                         else
                         {
-                            nest.NED_ERR = NestdetError.NoError;
+                            nest.NED_ERR = NestdetError.None;
                         }
                     }
                 }

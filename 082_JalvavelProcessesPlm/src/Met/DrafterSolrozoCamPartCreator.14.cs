@@ -72,7 +72,7 @@ namespace Jalvavel.Processes.Plm.Met {
             if (WsParamGetter != null) {
                 // Unsubscribes so the parameter getter no longer holds a reference to this creator
                 // or calls into it once it is disposed.
-                WsParamGetter.WsParamRequired -= WsParamGetter_WsParamRequired;
+                WsParamGetter.WsParamRequired -= OnWsParamRequired;
             }
         }
 
@@ -80,11 +80,11 @@ namespace Jalvavel.Processes.Plm.Met {
         /// Throws when nestdetUids is null and there is at least one entry to check.
         /// </summary>
         internal void Keep(string[] nestdetUids, FileCreationMode? mode) {
-            if (_partsToUpdate != null && _partsToUpdate.Count > 0) {
-                lock (_partsToUpdate) {
+            if (fileCreationModes != null && fileCreationModes.Count > 0) {
+                lock (fileCreationModes) {
                     // Only parts still marked New that belong to the given nestdets are deleted
                     // from the drafter; parts already marked Keep stay.
-                    var partGuidsToRemove = _partsToUpdate.Where(item => (item.Value == FileCreationMode.New) && nestdetUids.Contains(item.Key))
+                    var partGuidsToRemove = fileCreationModes.Where(item => (item.Value == FileCreationMode.New) && nestdetUids.Contains(item.Key))
                         .Select(item => item.Key).ToList();
                     if (partGuidsToRemove?.Count > 0) {
                         using (var drafter = new DrafterApplicationProxy(ActcutManager.GetDrafterApplicationInstance())) {
@@ -93,7 +93,7 @@ namespace Jalvavel.Processes.Plm.Met {
                                     drafter.Obj.DeletePart(partGuid);
                                     // Each key is removed right after its part is deleted, so a
                                     // part whose delete throws keeps its entry.
-                                    _partsToUpdate.Remove(partGuid);
+                                    fileCreationModes.Remove(partGuid);
                                 }
                             }
                         }
@@ -104,19 +104,19 @@ namespace Jalvavel.Processes.Plm.Met {
 
 
         internal void Commit() {
-            if (_partsToUpdate != null && _partsToUpdate.Count > 0) {
-                lock (_partsToUpdate) {
-                    var partGuidsNew = _partsToUpdate.Where(item => item.Value == FileCreationMode.New)
+            if (fileCreationModes != null && fileCreationModes.Count > 0) {
+                lock (fileCreationModes) {
+                    var partGuidsNew = fileCreationModes.Where(item => item.Value == FileCreationMode.New)
                         .Select(item => item.Key)
                         .ToList();
                     // Removing and re-adding changes the mode of every New part to Keep, so a
                     // later Keep call no longer deletes them.
                     foreach (var partGuid in partGuidsNew) {
-                        _partsToUpdate.Remove(partGuid);
+                        fileCreationModes.Remove(partGuid);
                     }
 
                     foreach (var partGuid in partGuidsNew) {
-                        _partsToUpdate.Add(partGuid, FileCreationMode.Keep);
+                        fileCreationModes.Add(partGuid, FileCreationMode.Keep);
                     }
                 }
             }
@@ -127,13 +127,13 @@ namespace Jalvavel.Processes.Plm.Met {
             if (nestdetUids == null) {
                 // Only Added or Updated parts are returned, and each key maps to itself; a null
                 // filter returns every such part.
-                return _partListGenerated
-                    .Where(part => part.Value == ExportPartResult.Added || part.Value == ExportPartResult.Updated)
+                return exportResults
+                    .Where(part => part.Value == ExportPartResult.Created || part.Value == ExportPartResult.Updated)
                     .Select(part => new { part.Key, Value = part.Key, })
                     .ToDictionary(result => result.Key, result => result.Value);
             } else {
-                return _partListGenerated
-                    .Where(part => nestdetUids.Contains(part.Key) && (part.Value == ExportPartResult.Added || part.Value == ExportPartResult.Updated))
+                return exportResults
+                    .Where(part => nestdetUids.Contains(part.Key) && (part.Value == ExportPartResult.Created || part.Value == ExportPartResult.Updated))
                     .Select(part => new { part.Key, Value = part.Key, })
                     .ToDictionary(result => result.Key, result => result.Value);
             }
@@ -143,11 +143,11 @@ namespace Jalvavel.Processes.Plm.Met {
             if (nestdetGuid == null) {
                 // A null filter skips parts that have no tool list, but a given filter returns
                 // matching parts even when their list is null.
-                return _partListTools
+                return remoteToolsByPart
                     .Where(part => part.Value != null)
                     .ToDictionary(result => result.Key, result => result.Value);
             } else {
-                return _partListTools
+                return remoteToolsByPart
                     .Where(part => nestdetGuid.Contains(part.Key))
                     .ToDictionary(result => result.Key, result => result.Value);
             }

@@ -62,13 +62,14 @@ public partial class DrafterSolrozoCamPartCreator : DrafterBasePartCreator
         angle = tmpOptions.Angle;
       }
 
-      using (ValvoNia.Cad.AutoMark.PlateAutoMarkProcess process = new ValvoNia.Cad.AutoMark.PlateAutoMarkProcess())
+      using (Jalvavel.Processes.Plm.PlateAutoMarkProcess process = new Jalvavel.Processes.Plm.PlateAutoMarkProcess())
       {
         Part cam3dCopiedPart = cam3D.ProjectStructure.Parts.GetFirst();
-        markingToAdd = process.Run(new ValvoNia.Cad.AutoMark.PlateAutoMarkProcessRunArgs(cam3dCopiedPart,
-                                                                                         edgap: edgegap,
-                                                                                         markLocation: markLocation,
-                                                                                         worldBasedRun: true,
+        markingToAdd = process.Run(new Jalvavel.Processes.Plm.PlateAutoMarkProcessRunArgs(cam3dCopiedPart,
+                                                                                         null,
+                                                                                         edgeGap: edgegap,
+                                                                                         location: markLocation,
+                                                                                         skipPartOrigin: true,
                                                                                          angle: angle,
                                                                                          toolings: toolings));
         //Supprimer un marquage Temporaire
@@ -116,7 +117,7 @@ public partial class DrafterSolrozoCamPartCreator : DrafterBasePartCreator
             {
               // Catalog parts are marked only when catalog auto marking is enabled; normal
               // projects are always eligible here.
-              if (IsAutoMarkingCatalogPartEnabled(pceId) || nestdet.COM_STD.ToEnumType<ProjectTypeStd>() == ProjectTypeStd.Normal)
+              if (IsAutoMarkingCatalogPartEnabled(pceId) || nestdet.COM_STD.ToEnumType<ProjectTypeStd>() == ProjectTypeStd.Default)
               {
 
                 AutoMarkTypeOptions options = GetAutoMarkTypeOptions(nestdet.PCE_ID.ToInt32());
@@ -142,7 +143,7 @@ public partial class DrafterSolrozoCamPartCreator : DrafterBasePartCreator
                     var part = tmpCam.ProjectStructure.Parts.GetFirst();
                     if (part != null)
                     {
-                      using (ValvoNia.Cad.AutoMark.PlateAutoMarkProcess process = new ValvoNia.Cad.AutoMark.PlateAutoMarkProcess())
+                      using (Jalvavel.Processes.Plm.PlateAutoMarkProcess process = new Jalvavel.Processes.Plm.PlateAutoMarkProcess())
                       {
                         // SI un Réglage est plus grand que 0 on lui donne sa valeur sinon on lui donne 0 qui represente mettre selon les reglages por que 0 n est pas permis
                         double heightSet = WsParamGetter.GetMarkingTextSize(pceId);
@@ -215,7 +216,7 @@ public partial class DrafterSolrozoCamPartCreator : DrafterBasePartCreator
                       angle = default;
                     }
 
-                    using (ValvoNia.Cad.AutoMark.PlateAutoMarkProcess process = new ValvoNia.Cad.AutoMark.PlateAutoMarkProcess())
+                    using (Jalvavel.Processes.Plm.PlateAutoMarkProcess process = new Jalvavel.Processes.Plm.PlateAutoMarkProcess())
                     {
                       marking = process.Run(new PlateAutoMarkProcessRunArgs(copiedPart, null, options.EdgeGap, options.Location, true, height ?? oldmarking.Height, null, options.GetToolings(), angle));
 
@@ -245,16 +246,16 @@ public partial class DrafterSolrozoCamPartCreator : DrafterBasePartCreator
     {
       // Options are cached per part id, so each part is resolved from its stats only once per
       // creator instance.
-      if (_autoMarkTypeOptions == null)
-        _autoMarkTypeOptions = new Dictionary<int, AutoMarkTypeOptions>();
+      if (autoMarkTypeOptions == null)
+        autoMarkTypeOptions = new Dictionary<int, AutoMarkTypeOptions>();
 
 
 
       AutoMarkTypeOptions options = null;
 
       // On va chercher les options pour le nestdet courant
-      if (_autoMarkTypeOptions.ContainsKey(pceId))
-        return _autoMarkTypeOptions[pceId];
+      if (autoMarkTypeOptions.ContainsKey(pceId))
+        return autoMarkTypeOptions[pceId];
       else
       {
         // Va chercher les infos pour les parts AutoMark
@@ -263,11 +264,11 @@ public partial class DrafterSolrozoCamPartCreator : DrafterBasePartCreator
         bool subAssemblyComponent = false;
         try
         {
-          if (this.autoMarkInfosPerNestdet != null)
+          if (this.AutoMarkPartStats != null)
           {
             // A missing key in the stats dictionary throws and is logged; the part then gets the
             // options for no master state, no finished state and not a sub-assembly component.
-            AutoMarkPartStat partStat = this.autoMarkInfosPerNestdet[pceId];
+            AutoMarkPartStat partStat = this.AutoMarkPartStats[pceId];
 
             if (partStat != null)
             {
@@ -289,10 +290,10 @@ public partial class DrafterSolrozoCamPartCreator : DrafterBasePartCreator
         {
           options = this.autoMarkOptions.GetOptionsForPart(master, finish, subAssemblyComponent);
 
-          // The result is cached only when _autoMarkOptions is set; otherwise the lookup is
+          // The result is cached only when autoMarkOptions is set; otherwise the lookup is
           // repeated on the next call.
-          if (_autoMarkOptions != null)
-            _autoMarkTypeOptions[pceId] = options;
+          if (autoMarkOptions != null)
+            autoMarkTypeOptions[pceId] = options;
 
         }
         catch (Exception x)
@@ -355,7 +356,7 @@ public partial class DrafterSolrozoCamPartCreator : DrafterBasePartCreator
         {
           // Points are converted to scribing only when the option is enabled, the Cam3D has no
           // classic cut and the part has no group with master None.
-          return !HaveGroup(pceId, Usinage_Maitre.None, nestdet);
+          return !HaveGroup(pceId, Usinage_Maitre.Aucun, nestdet);
         }
       }
       return false;

@@ -70,7 +70,7 @@ namespace Jalvavel.Processes.Plm.Met
 				FabjobMetaData metaData = fabjobRow.MetaData;
 				if (metaData != null && metaData.Count > 0)
 				{
-					pniorigin = metaData.OrderByDescending(x => x.LastModifiedDate).First();
+					pniorigin = metaData.OrderByDescending(x => x.ProcessingDate).First();
 				}
 			}
 			if (pniorigin != null && pniorigin.Content != null && pniorigin.Content.Count > 0)
@@ -117,7 +117,7 @@ namespace Jalvavel.Processes.Plm.Met
 
 					// This check does not depend on the current contour, so a single circular
 					// tapping chamfer anywhere on the part skips every internal contour.
-					List<PartChamfer> existingChamfers = cutPartToolings.Chamfers.FindAll(chm => chm.Chamfer.IsCircle());
+					List<PartChamfer> existingChamfers = cutPartToolings.Chamfers.FindAll(chm => chm.Path3D.IsCircle());
 					if (existingChamfers != null && existingChamfers.Exists(cham => (cham.Type == PartChamferType.OutwardsTapping || cham.Type == PartChamferType.InwardsTapping)))
 						continue;
 
@@ -126,7 +126,7 @@ namespace Jalvavel.Processes.Plm.Met
 					Circle3D holeCenter = outline.Curves[0] as Circle3D;
 					if (holeCenter == null)
 						continue;
-					GenericTool hmillTool = WsParamGetter.GetTool(dptId, WI, Core.Base.Enums.ToolType.CounterSink_Tool, holeCenter.Diameter);
+					GenericTool hmillTool = WsParamGetter.GetTool(dptId, WI, Core.Base.Enums.ToolType.Countersink, holeCenter.Diameter);
 					if (hmillTool == null)
 						continue;
 

@@ -46,13 +46,13 @@ namespace Jalvavel.Processes.Plm.Met
                     double depth = milling.Type == PartMillingType.Circular ? milling.Depth : 0;
                     if (path.IsCircle(1e-06))
                     {
-                        PartHole circleHole = CreateHoleFromCircle(path, PartHoleProcess.Cut, depth);
+                        PartHole circleHole = CreateHoleFromCircle(path, PartHoleProcess.Cutting, depth);
                         if (circleHole != null)
                             replacement = circleHole;
                     }
                     else if (path.IsSlot())
                     {
-                        PartHole slotHole = CreateHoleFromSlot(path, PartHoleProcess.Cut, depth);
+                        PartHole slotHole = CreateHoleFromSlot(path, PartHoleProcess.Cutting, depth);
                         if (slotHole != null)
                             replacement = slotHole;
                     }
@@ -123,7 +123,7 @@ namespace Jalvavel.Processes.Plm.Met
                         // milling stays as it is.
                         if (width > 0 && length > 0)
                         {
-                            PartHole rectangleHole = new PartHole() { Diameter = diameter, Length = length, Width = width, Geometry = PartHoleGeometry.Rectangle, Process = PartHoleProcess.Cut };
+                            PartHole rectangleHole = new PartHole() { Diameter = diameter, Length = length, Width = width, Geometry = PartHoleGeometry.Rectangle, Process = PartHoleProcess.Cutting };
                             rectangleHole.Depth = depth;
                             rectangleHole.Origin = ToolingOrigin.Milling;
                             // The angle is measured from the X axis to the length side about the
@@ -288,7 +288,7 @@ namespace Jalvavel.Processes.Plm.Met
             {
                 foreach (PartHole partHole in toolings.Holes)
                 {
-                    if (partHole != null && partHole.Process == PartHoleProcess.Mill)
+                    if (partHole != null && partHole.Process == PartHoleProcess.Milling)
                     {
                         if (partHole.Path3D.IsCircle(1e-06))
                         {
@@ -296,7 +296,7 @@ namespace Jalvavel.Processes.Plm.Met
                             // and shares its centre within 0.0001.
                             if (partHole.Diameter > millingCircle.Diameter || !partHole.Path3D.MidPoint.Equals(millingCircle.MidPoint, 0.0001))
                                 continue;
-                            if (partHole.Process == PartHoleProcess.Mill)
+                            if (partHole.Process == PartHoleProcess.Milling)
                                 drafterToolingGrants.HoleSpecificTooling.Add(3, new List<int> { partHole.Id });
                         }
                     }

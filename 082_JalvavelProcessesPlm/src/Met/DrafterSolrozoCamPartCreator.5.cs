@@ -22,7 +22,7 @@ namespace Jalvavel.Processes.Plm.Met
 			var pathWithoutArcs = milling.Path3D.GetWithoutMultiArcs(Cam3DHelper.GetPlane(milling.Plane));
 			var diameter = 0.0;
 
-			var isSlot = pathWithoutArcs.IsBeanSlot(ref diameter);
+			var isSlot = pathWithoutArcs.IsBeanSlot(out diameter);
 
 			if (isSlot)
 			{
@@ -34,7 +34,7 @@ namespace Jalvavel.Processes.Plm.Met
 					multiplicity = 2;
 					milling.Type = PartMillingType.XYZ;
 				}
-				GenericTool gt = WsParamGetter.GetTool(schemaId, wsConnectionString, ToolType.EndMill, diameter, multiplicity: multiplicity);
+				GenericTool gt = WsParamGetter.GetTool(schemaId, wsConnectionString, ToolType.Milling, diameter);
 				if (gt != null)
 				{
 					milling.ToolDescription = gt.Description;
@@ -114,10 +114,10 @@ namespace Jalvavel.Processes.Plm.Met
 									// as milling with twice its radius, e.g. radius 4 gives
 									// diameter 8; milling is set only if that stays within the
 									// maximum milling diameter.
-									if (hole.Process == PartHoleProcess.None && temp.Depth == 0)
+									if (hole.Process == PartHoleProcess.NONE && temp.Depth == 0)
 									{
 										temp.Diameter = temp.Radius * 2;
-										var gt = GetTool(schemaId, wsConnectionString, hole, ToolType.EndMill, temp, 2, true);
+										var gt = GetTool(schemaId, wsConnectionString, hole, ToolType.Milling, temp, 2, true);
 										if (gt != null && temp.Diameter <= WsParamGetter.GetMillingMaxDiameter(schemaId, wsConnectionString))
 										{
 											hole.Process = PartHoleProcess.Milling;
@@ -127,7 +127,7 @@ namespace Jalvavel.Processes.Plm.Met
 										// point moves to the contour midpoint.
 										if (gt == null)
 										{
-											gt = WsParamGetter.GetTool(schemaId, wsConnectionString, ToolType.Drill, hole.Width, null, null, false, 52,
+											gt = WsParamGetter.GetTool(schemaId, wsConnectionString, ToolType.Drilling, hole.Width, null, null, false, 52,
 												hole.Length, Utility.GetPositiveAngleDegree(hole.Angle), true);
 											if (gt != null)
 											{
@@ -140,7 +140,7 @@ namespace Jalvavel.Processes.Plm.Met
 									}
 									// Holes already given a non-milling process, or with no depth,
 									// get no process created.
-									if ((hole.Process != PartHoleProcess.Milling) && (hole.Process != PartHoleProcess.None || temp.Depth <= 0.0))
+									if ((hole.Process != PartHoleProcess.Milling) && (hole.Process != PartHoleProcess.NONE || temp.Depth <= 0.0))
 									{
 										break;
 									}
@@ -194,7 +194,7 @@ namespace Jalvavel.Processes.Plm.Met
 
 							// Toolings whose parent is a notched hole are removed, so the helper
 							// geometry of a processed arc slot does not stay on the part.
-							if (notchHoles.Exists(hol => hol.Id == tooling.ParentId))
+							if (notchHoles.Exists(hol => tooling.ItemParent != null && hol.Id == tooling.ItemParent.Id))
 							{
 								toolings.Remove(tooling);
 							}
@@ -238,7 +238,7 @@ namespace Jalvavel.Processes.Plm.Met
 									case CurveType.Circle:
 										circle = (Circle3D)curve;
 										break;
-									case CurveType.BSpline:
+									case CurveType.Spline:
 										break;
 									default:
 										break;

@@ -33,14 +33,14 @@ namespace Jalvavel.Processes.Plm.Met
 			{
 				slotProcess = SlotProcess.Knockout;
 			}
-			else if (hole.Process == PartHoleProcess.None && holeProperties.Depth > 0)
+			else if (hole.Process == PartHoleProcess.NONE && holeProperties.Depth > 0)
 			{
 				slotProcess = SlotProcess.Knockout;
 			}
 
 			// A high-quality true hole is always taken as a true hole. It is exclusive only when
 			// true hole is enabled and the part allows it; otherwise it is combined with punching.
-			if(slotProcess == SlotProcess.Nessuno && hole.Process == PartHoleProcess.TrueHole && hole.Quality == PartHoleQuality.HighQuality)
+			if(slotProcess == SlotProcess.Nessuno && hole.Process == PartHoleProcess.TrueHole && hole.Quality == PartHoleQuality.HighDefinition)
 			{
 				if (drafterGrants.TrueHoleEnabled && IsTrueHoleExclusiveAllowed(idPart, partCategory))
 				{
@@ -210,12 +210,12 @@ namespace Jalvavel.Processes.Plm.Met
 				hole.Status = ToolingStatus.SearchedButNotFound;
 			else if(!trueHoleAllowed && (!drafterGrants.TrueHoleEnabled || !WsParamGetter.IsTrueHoleAllowed(idPart, partCategory, holeProperties, sheetMaxThickness, true)))
 			{
-				hole.Quality = PartHoleQuality.Standard;
+				hole.Quality = PartHoleQuality.Normal;
 				hole.Process = PartHoleProcess.TrueHole;
 			}
 			else
 			{
-				hole.Quality = PartHoleQuality.HighQuality;
+				hole.Quality = PartHoleQuality.HighDefinition;
 				hole.Process = PartHoleProcess.TrueHole;
 			} 
 		}
@@ -281,10 +281,10 @@ namespace Jalvavel.Processes.Plm.Met
 							// The quality is raised to HighQuality only when a sheet thickness is
 							// known and the true-hole rules allow it for this hole. A hole that is
 							// already HighQuality stays as it is.
-							if (trueHoleAllowed && sheetMaxThickness != 0 && hole.Quality != PartHoleQuality.HighQuality)
+							if (trueHoleAllowed && sheetMaxThickness != 0 && hole.Quality != PartHoleQuality.HighDefinition)
 							{
 								if (WsParamGetter.IsTrueHoleAllowed(idPart, partCategory, new PartHoleProperties(hole), sheetMaxThickness, false))
-									hole.Quality = PartHoleQuality.HighQuality;
+									hole.Quality = PartHoleQuality.HighDefinition;
 							}
 
 							hole.Process = PartHoleProcess.TrueHole;

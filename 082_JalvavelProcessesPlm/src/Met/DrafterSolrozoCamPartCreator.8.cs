@@ -38,11 +38,11 @@ namespace Jalvavel.Processes.Plm.Met
                 //la seule chose que je vois c'est aller chercher une tool
                 // non """"sauvageon"""""
                 if (quotedDiameter == 0 || hole.Diameter >= quotedDiameter * WsParamGetter.GetPunchingCoefficient(tenant))
-                    tool = WsParamGetter.GetTool(tenant, type, toolType, holePropertie.Diameter, canMachine: canCreate, number: nominal, toolLength: holePropertie.Length, angle: holePropertie.Angle.GetPositiveAngleDegree(), withoutDrill: isOversize);
+                    tool = WsParamGetter.GetTool(tenant, type, toolType, holePropertie.Diameter, toolCode: nominal, angle: ValvoNia.Cad.Geometry.Utility.GetPositiveAngleDegree(holePropertie.Angle));
             }
-            else if (toolType == ToolType.Drill)
+            else if (toolType == ToolType.Drilling)
             {
-                tool = WsParamGetter.GetTool(tenant, type, toolType, diameter: holePropertie.Diameter, toolProperty: null, subProp: null, canMachine: false, number: nominal);
+                tool = WsParamGetter.GetTool(tenant, type, toolType, diameter: holePropertie.Diameter, properties: null, toolCode: nominal);
 
                 if (tool != null)
                 {
@@ -67,7 +67,7 @@ namespace Jalvavel.Processes.Plm.Met
                         {
                             if (nonUsinable(tenant, type))
                             {
-                                if (WsParamGetter.IsTrueHoleAllowed(tenant, type, holePropertie, quotedDiameter))
+                                if (WsParamGetter.IsTrueHoleAllowed(tenant, type, holePropertie, quotedDiameter, false))
                                 {
                                     // If no tool fits, the hole is marked for coring and milling.
                                     // A generic placeholder tool is returned so the machining can
@@ -77,7 +77,7 @@ namespace Jalvavel.Processes.Plm.Met
                                     //Ajouter un tools generique sauvage pour edition manuelle d'usinage si il n'y a aucun tool  
                                     tool = new GenericTool(ToolCompareType.TypeDiameterOneOption) { Description = Resources.CAM_GENERIC_RAWING_TOOL_NO_COMPATIBILITY };
 
-                                    hole.Process = PartHoleProcess.Mill;
+                                    hole.Process = PartHoleProcess.Milling;
                                 }
                             }
                         }

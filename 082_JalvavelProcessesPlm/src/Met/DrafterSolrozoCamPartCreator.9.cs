@@ -129,7 +129,7 @@ namespace Jalvavel.Processes.Plm.Met
                                 {
                                     // The merged arc is the clone already in newCurves, so
                                     // updating it here changes the output list.
-                                    lastClonedArc3D.UpdatePoints(fixPoint1, fixPoint2, updateLinkedEdges: false, tolerance: 0.0001);
+                                    lastClonedArc3D.UpdatePoints(fixPoint1, fixPoint2, precision: 0.0001);
 
                                     if (partChamfers != null)
                                     {

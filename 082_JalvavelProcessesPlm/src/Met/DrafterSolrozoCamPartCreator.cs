@@ -367,7 +367,7 @@ namespace Jalvavel.Processes.Plm.Met
 
                 if (isManuallyEditManual)
                 {
-                    return !IsToolingExcluded(wsId, Usinage_Maitre.MARQUAGE, nestdetRow);
+                    return !IsToolingExcluded(wsId, Usinage_Maitre.Marquage, nestdetRow);
                 }
             }
 
@@ -411,7 +411,7 @@ namespace Jalvavel.Processes.Plm.Met
 
                 if (isEditScoring)
                 {
-                    return !IsToolingExcluded(wsId, Usinage_Maitre.ECRIT, nestdetRow);
+                    return !IsToolingExcluded(wsId, Usinage_Maitre.Scribing, nestdetRow);
                 }
             }
 
@@ -426,7 +426,7 @@ namespace Jalvavel.Processes.Plm.Met
 
                 if (isEditChamfer)
                 {
-                    return !IsToolingExcluded(wsId, Usinage_Maitre.CHANFREIN, nestdetRow);
+                    return !IsToolingExcluded(wsId, Usinage_Maitre.Chanfrein, nestdetRow);
                 }
             }
 
@@ -449,7 +449,7 @@ namespace Jalvavel.Processes.Plm.Met
             }
             else if (cam3d != null)
             {
-                flag = cam3d.Toolings.Parts.Any(toolings => toolings.FindByToolingType(toolingType) != null);
+                flag = cam3d.Toolings.Parts.Any(toolings => toolings.FirstOrDefault(tooling => tooling.ToolingType == toolingType) != null);
                 if (flag)
                 {
                     ValvoNia.Base.Log.WriteLog(LogEventType.Information, $"le tooling {toolingType} est requis.");
@@ -508,7 +508,7 @@ namespace Jalvavel.Processes.Plm.Met
         {
             // trueHoleAllowed is true by default and, while false, turns off true holes for every
             // workstation.
-            return this.trueHoleAllowed && this.WsParamGetter.IsTrueHoleEnabled(wsId, traverse, DEFAULT_TRUE_HOLE_TYPEDECPE);
+            return this.trueHoleAllowed && this.WsParamGetter.IsTrueHoleEnabled(wsId, traverse, TRUE_HOLE_PLM);
         }
 
         private bool IsTrueHoleSlotActive(int wsId, string traverse)
@@ -536,7 +536,7 @@ namespace Jalvavel.Processes.Plm.Met
 
                 if (isEditMilling)
                 {
-                    return !IsToolingExcluded(wsId, Usinage_Maitre.FRAISAGE, nestdetRow);
+                    return !IsToolingExcluded(wsId, Usinage_Maitre.Fraisage, nestdetRow);
                 }
             }
 
@@ -576,7 +576,7 @@ namespace Jalvavel.Processes.Plm.Met
             FlatStdConverterParams ofFlatStdConverterParam = FlatStdConverterParams.FromParams();
 
             FlatStdConverter flatStdConverter = new FlatStdConverter(ofFlatStdConverterParam);
-            if (flatStdConverter.TryConvert(planarFormatCam, ConvertMode.Convert_To_FlatStd))
+            if (flatStdConverter.TryConvert(planarFormatCam, ConvertMode.PlateToFlatStd))
             {
                 cam3d = CamConverter.ToCam3D(planarFormatCam);
 
@@ -592,7 +592,7 @@ namespace Jalvavel.Processes.Plm.Met
                 {
                     try
                     {
-                        this.eqt(partMarking, cam3d, nestdetRow);
+                        this.AddMarking(partMarking, cam3d, nestdetRow);
                     }
                     catch
                     {

@@ -2504,7 +2504,9 @@ namespace ValvoNia.Base.Enums
         // Other-version member: the nesting type whose stock 074's nesting import reads with the plate material equivalences (as Metal with the bar ones); own value (chosen).
         Electromenager = 68,
         // Other-version member: the manual bar nesting, for which 053's add-parts dialog (FormAddNestDetManager) adds the material length column; own value (chosen).
-        Manual = 69
+        Manual = 69,
+        // Other-version member that 082's DrafterDprFileCreator reads its workstations by; a value of its own (chosen).
+        Tou = 70
     }
 
     /// <summary>
@@ -2796,6 +2798,8 @@ namespace ValvoNia.Base.Enums
         Imported = 23,
         /// <summary>Named by Jalvavel.Interfaces.Dorlafen's Xml3DConverter (012, another version); no part gives its value (chosen).</summary>
         Required = 24,
+        // Other-version members that 082's Met drafter family (DrafterSolrozoCamPartCreator, DrafterIniFileCreator) names; own values (chosen).
+        Custom,
     };
 
     /// <summary>

@@ -895,5 +895,10 @@ namespace ValvoNia.Base.Enums
         // Other-version category: the plain section, for which 053's bar-order screen (FormBarOrderManager) shows no
         // category icon; no part gives its value (chosen).
         SECTION = 698,
+        // Other-version members that 082's Met drafter family (DrafterSolrozoCamPartCreator, DrafterIniFileCreator) names; own values (chosen).
+        ActDetect,
+        Goutelette,
+        Lame,
+        TreadPlate,
     }
 }

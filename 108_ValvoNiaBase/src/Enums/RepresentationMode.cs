@@ -34,6 +34,8 @@ namespace ValvoNia.Base.Enums
         RECTANGLE = 18,
         // Other-version name that 116's STEP export hands the modeler's part preview (its 2D mode, unused for a 3D stream); no part gives its value: chosen.
         Data = 19,
+        // Other-version members that 082's Met drafter family (DrafterSolrozoCamPartCreator, DrafterIniFileCreator) names; own values (chosen).
+        ShellOnly,
         // Other-version member that 111's Representation2DOptionsControl offers beside Wireframe ("Texture avec section"); own value (chosen).
         SectionTextures,
     }

@@ -87,5 +87,15 @@ namespace ValvoNia.Base.Enums
         // Other-version members that the 4.1.3 CAM wrapper (042) reads a machine's tools by; own values (chosen).
         NGRABBER = 54,
         EXTERNAL_MILLING_HEAD = 55,
+        // Other-version members that 082's Met drafter family (DrafterSolrozoCamPartCreator, DrafterIniFileCreator) names; own values (chosen).
+        Dummy,
+        MultilineMilling,
+        NotSet,
+        Poinconneuse_HS,
+        ProfileHole,
+        Router,
+        TapChipping,
+        ThroughHoleLightFlanging,
+        Tip,
     }
 }

@@ -331,6 +331,20 @@ namespace ValvoNia.Base.Enums
         cam,
         // Other-version correspondence 082's ProjectImportManagerBase looks a company's tooling up by before it counts welded assemblies
         // (roller); own value (chosen).
-        Roller
+        Roller,
+        // Other-version members that 082's Met drafter family (DrafterSolrozoCamPartCreator, DrafterIniFileCreator) names; own values (chosen).
+        DrillJet,
+        DrillingReCentering,
+        Ebavurage_Perçage,
+        New_Drilling,
+        PerEcInt,
+        PowerDrillNC,
+        SurcintrageIsoNiveaux,
+        Trace,
+        Traçage,
+        Traçage_Perçage,
+        Traçage_Poinçonnage,
+        Traçage_Poinçonnage_Perçage,
+        TsOppGlBottom,
     }
 }

@@ -20,6 +20,9 @@ namespace ValvoNia.Base.Enums
         /// Transformation auto-increments to 11 here, but Usinage.Transformation is 17.
         /// </summary>
         Transformation,
-        Connexion = 7000000
+        Connexion = 7000000,
+        // Other-version members that 082's Met drafter family (DrafterSolrozoCamPartCreator, DrafterIniFileCreator) names; own values (chosen).
+        DRAFT_MAITRE,
+        D_MANUEL,
     }
 }

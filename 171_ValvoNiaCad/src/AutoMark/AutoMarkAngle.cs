@@ -18,6 +18,9 @@ namespace ValvoNia.Cad.AutoMark {
         Degree0 = Horizontal,
         Degree90 = Vertical,
         // Other-version angle that PlateAutoMarkProcessRunArgs (082) takes as its default; own value (chosen).
-        Beta20 = 2
+        Beta20 = 2,
+        // Other-version members that 082's Met drafter family (DrafterSolrozoCamPartCreator, DrafterIniFileCreator) names; own values (chosen).
+        Auto,
+        OneEighty,
     }
 }

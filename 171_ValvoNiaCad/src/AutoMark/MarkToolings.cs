@@ -22,6 +22,9 @@ namespace ValvoNia.Cad.AutoMark {
         // Other-version flag that Jalvavel.Processes.Plm's PlateAutoMarkProcessRunArgs (082) sets by default; own value (chosen).
         Angel = 256,
         // Other-version flag that Jalvavel.Processes.Plm's PlateAutoMarkProcess (082) always sets for the engraved solids; own value (chosen).
-        Engraved = 512
+        Engraved = 512,
+        // Other-version members that 082's Met drafter family (DrafterSolrozoCamPartCreator, DrafterIniFileCreator) names; own values (chosen).
+        CornerChamfer = 1024,
+        PlateAutomark = 2048,
     }
 }

@@ -93,7 +93,9 @@ namespace ValvoNia.Cad.Cam3D
         FirstSide = 10,
         Plain = 11,
         // Other-version members the 4.1.3 drafter (042) names; own values (chosen).
-        NearEdge
+        NearEdge,
+        // Other-version members that 082's Met drafter family (DrafterSolrozoCamPartCreator, DrafterIniFileCreator) names; own values (chosen).
+        Exterior,
     }
 
     /// <summary>
@@ -169,7 +171,18 @@ namespace ValvoNia.Cad.Cam3D
         OxyCutBevel,
         OxyCutCountersink,
         Rebate,
-        Bilinear
+        Bilinear,
+        // Other-version members that 082's Met drafter family (DrafterSolrozoCamPartCreator, DrafterIniFileCreator) names; own values (chosen).
+        FlatLeftRight,
+        FlatRectangle,
+        FlatRight,
+        FlatSingle_Roller,
+        FlatTwoAngles,
+        FlatTwoAnglesOneHeel,
+        InwardsTapping,
+        OutwardsTapping,
+        Rectangular,
+        UExtern,
     }
 
     /// <summary>
@@ -188,7 +201,11 @@ namespace ValvoNia.Cad.Cam3D
         Thermal,
         // Other-version members the 4.1.3 drafter (042) names; own values (chosen).
         SCRIBING,
-        SCRIBING_CUTTING
+        SCRIBING_CUTTING,
+        // Other-version members that 082's Met drafter family (DrafterSolrozoCamPartCreator, DrafterIniFileCreator) names; own values (chosen).
+        Chamfer,
+        MillingByTumblerTool,
+        UP,
     }
 
     /// <summary>
@@ -225,7 +242,13 @@ namespace ValvoNia.Cad.Cam3D
         // Other-version member that 059's Ixrevio import picks the cut contour of a part by; own value (chosen).
         Cut = 17,
         // Other-version members the 4.1.3 drafter (042) names; own values (chosen).
-        Tool
+        Tool,
+        // Other-version members that 082's Met drafter family (DrafterSolrozoCamPartCreator, DrafterIniFileCreator) names; own values (chosen).
+        Chamfer,
+        Hole,
+        Inner,
+        Out,
+        ProfileContour,
     }
 
     /// <summary>
@@ -494,6 +517,12 @@ namespace ValvoNia.Cad.Cam3D
         Rectangular = 47, // chosen
         // Other-version members that 082 Cam3DProjectImportManager names; own values (chosen).
         Free_Hole = 49,
+        // Other-version members that 082's Met drafter family (DrafterSolrozoCamPartCreator, DrafterIniFileCreator) names; own values (chosen).
+        ArcSlot,
+        CounterSinkInverted,
+        Drill,
+        Point1,
+        Single,
     }
 
     /// <summary>
@@ -531,6 +560,9 @@ namespace ValvoNia.Cad.Cam3D
     {
         Front = 0,
         Back = 1,
+        // Other-version members that 082's Met drafter family (DrafterSolrozoCamPartCreator, DrafterIniFileCreator) names; own values (chosen).
+        Bottom,
+        Side2,
     }
 
     /// <summary>
@@ -564,6 +596,10 @@ namespace ValvoNia.Cad.Cam3D
         WorkArea = 18,
         // Other-version names that ValvoNia.Services.Cad (055: PartExtensions.AjustAutoMark, EwxConverter) reads; no part gives their values: chosen.
         Step = 19,
+        // Other-version members that 082's Met drafter family (DrafterSolrozoCamPartCreator, DrafterIniFileCreator) names; own values (chosen).
+        SpotFace,
+        Standard,
+        StandardDrilling,
     }
 
     /// <summary>
@@ -612,6 +648,36 @@ namespace ValvoNia.Cad.Cam3D
         HRectangular,
         HOval,
         HPolygonal,
+        // Other-version members that 082's Met drafter family (DrafterSolrozoCamPartCreator, DrafterIniFileCreator) names; own values (chosen).
+        AlesageVerin,
+        BendDev,
+        BlindHoleFinishing,
+        BlindHoleLine,
+        BlindHoleRoughing,
+        BurnMill,
+        BurningHole,
+        Drilled,
+        HDrill,
+        Hole,
+        HoleMeasurement,
+        MAP_Manuelle,
+        NotImportable,
+        NotSet,
+        Percage_2B,
+        SlopedAngle,
+        Slot,
+        SlotDrilling,
+        SpotFaceAndMark,
+        SpotFacing,
+        TapChipping,
+        Taraudage,
+        Thermal,
+        ThreadMilling,
+        ThreadTapping,
+        ThroughHoleFinishing,
+        ThroughHoleRoughing,
+        ThroughRoundHole,
+        TrueHole,
         // Other-version member the 4.1.2 R2 drafter (102) names among its milled holes; own value (chosen).
         Blind,
     }
@@ -625,7 +691,12 @@ namespace ValvoNia.Cad.Cam3D
         HighDefinition = 1,
         // Other-version members the 4.1.3 drafter (042) names; own values (chosen).
         Calibrate,
-        Tapered
+        Tapered,
+        // Other-version members that 082's Met drafter family (DrafterSolrozoCamPartCreator, DrafterIniFileCreator) names; own values (chosen).
+        Caroter,
+        ExtraMAP2B,
+        Flanged,
+        Notch,
     }
 
     /// <summary>
@@ -655,6 +726,13 @@ namespace ValvoNia.Cad.Cam3D
         InitialPoint = 12, // chosen
         // Other-version member that 116's Danobat export measures its holes from; own value.
         P1 = 13, // chosen
+        // Other-version members that 082's Met drafter family (DrafterSolrozoCamPartCreator, DrafterIniFileCreator) names; own values (chosen).
+        CenterPunch,
+        External,
+        Intern,
+        LowerLeft,
+        Origine,
+        Web,
     }
 
     /// <summary>

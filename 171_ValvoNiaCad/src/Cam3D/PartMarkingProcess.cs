@@ -36,6 +36,11 @@ namespace ValvoNia.Cad.Cam3D
 		// Other-version members the 4.1.3 drafter (042) names; own values (chosen).
 		MAOA,
 		MM,
+		// Other-version members that 082's Met drafter family (DrafterSolrozoCamPartCreator, DrafterIniFileCreator) names; own values (chosen).
+		Engrave,
+		Hammer,
+		NotchTool,
+		PlasmaArc,
 		// Other-version members the 4.1.2 R2 drafter (102) sends as marking opcodes; own values (chosen).
 		Milling,
 		Grind,

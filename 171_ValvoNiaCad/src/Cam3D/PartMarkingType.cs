@@ -32,5 +32,17 @@ namespace ValvoNia.Cad.Cam3D
 		// Other-version members that 082's part check (CheckPartProcess.11) skips as marks that remove no material; own values.
 		Point = 18, // chosen
 		Warning = 19, // chosen
+		// Other-version members that 082's Met drafter family (DrafterSolrozoCamPartCreator, DrafterIniFileCreator) names; own values (chosen).
+		Arrow,
+		Barcode,
+		HandMade,
+		IAE,
+		IK,
+		Inkjet,
+		InversedArrow,
+		Label,
+		Punch,
+		Stamp,
+		Text,
 	}
 }

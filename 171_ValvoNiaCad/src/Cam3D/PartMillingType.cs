@@ -11,6 +11,12 @@ namespace ValvoNia.Cad.Cam3D
 		// Type named by NormeLin.Plm's Part folders (another version, defaults of their rows); own values (chosen).
 		Line,
 		// Other-version members the 4.1.3 drafter (042) names; own values (chosen).
-		LABEL
+		LABEL,
+		// Other-version members that 082's Met drafter family (DrafterSolrozoCamPartCreator, DrafterIniFileCreator) names; own values (chosen).
+		Buried,
+		Circular,
+		MultiPath,
+		NonCircular,
+		XYZ,
 	}
 }

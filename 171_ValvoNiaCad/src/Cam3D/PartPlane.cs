@@ -161,6 +161,13 @@ namespace ValvoNia.Cad.Cam3D
 		FrontPars,
 		NEUTRAL,
 		// Other-version member: the inside face of sheet metal that 082's ComputeErectionMarksProcess marks; own value (chosen).
-		Inside = 120
+		Inside = 120,
+		// Other-version members that 082's Met drafter family (DrafterSolrozoCamPartCreator, DrafterIniFileCreator) names; own values (chosen).
+		Above,
+		BaseFlange,
+		Below,
+		Lower,
+		Plane1,
+		Upper,
 	}
 }

@@ -14,5 +14,10 @@ namespace ValvoNia.Cad.Cam3D
 		Scribing,
 		// Other-version members that NormeLin.Plm's OptimizeCuttingView/WorkstationView/StockView/WorkResource pieces name; own values (chosen).
 		None = 6,
+		// Other-version members that 082's Met drafter family (DrafterSolrozoCamPartCreator, DrafterIniFileCreator) names; own values (chosen).
+		Autopuntteggiatura,
+		Laser,
+		Punching,
+		VPunch,
 	}
 }

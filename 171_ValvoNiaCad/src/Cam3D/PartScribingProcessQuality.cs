@@ -9,6 +9,13 @@ namespace ValvoNia.Cad.Cam3D
 		Low = 1,
 		High = 2,
 		// Quality named by NormeLin.Plm's Part folders (another version, defaults of their rows); own values (chosen).
-		Normal
+		Normal,
+		// Other-version members that 082's Met drafter family (DrafterSolrozoCamPartCreator, DrafterIniFileCreator) names; own values (chosen).
+		Bold,
+		Coarse,
+		Fine,
+		None,
+		Routing,
+		Thin,
 	}
 }

@@ -45,5 +45,8 @@ namespace ValvoNia.Cad.Cam3D
 		TypeF = 33, // chosen
 		// Other-version member that 082's part check (CheckPartProcess.11) skips; own value.
 		Warning = 34, // chosen
+		// Other-version members that 082's Met drafter family (DrafterSolrozoCamPartCreator, DrafterIniFileCreator) names; own values (chosen).
+		Engrave,
+		ScribingMarkingAndMachining,
 	};
 }

@@ -81,5 +81,7 @@ namespace ValvoNia.Cad.Cam3D
 		// Other-version members that 116's Velsato AFPS export turns a symmetric bar by (beside RotX/RotY); own values.
 		RotZ = 60, // chosen
 		RotRev = 61, // chosen
+		// Other-version members that 082's Met drafter family (DrafterSolrozoCamPartCreator, DrafterIniFileCreator) names; own values (chosen).
+		PositionIndependent,
 	}
 }

@@ -47,6 +47,13 @@ namespace ValvoNia.Cad.Cam3D
 		// Other-version members the 4.1.3 drafter (042) names; own values (chosen).
 		Bevel,
 		// Other-version member: the weld blocks 082's TemplatedAssembliesUpdater copies from a template assembly; own value (chosen).
-		Assembly = 10
+		Assembly = 10,
+		// Other-version members that 082's Met drafter family (DrafterSolrozoCamPartCreator, DrafterIniFileCreator) names; own values (chosen).
+		DoubleHoleSlave,
+		FirstCAD,
+		Global,
+		Milling,
+		MillingPathRuleCalculated,
+		WebOriginLeft,
 	};
 }

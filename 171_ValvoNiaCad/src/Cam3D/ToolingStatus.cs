@@ -55,6 +55,12 @@ namespace ValvoNia.Cad.Cam3D
 		// Other-version members the 4.1.3 drafter (042) names; own values (chosen).
 		Generated,
 		Hidden,
-		Old
+		Old,
+		// Other-version members that 082's Met drafter family (DrafterSolrozoCamPartCreator, DrafterIniFileCreator) names; own values (chosen).
+		Discard,
+		NotImported,
+		SearchedButNotFound,
+		TemporaryToolingPieceMarking,
+		Used,
 	}
 }

@@ -163,5 +163,17 @@ namespace ValvoNia.Cad.Cam3D
 		// Other-version members that 116's Danobat export tells its drillings and web toolings by; own values.
 		Drill = 55, // chosen
 		Web = 56, // chosen
+		// Other-version members that 082's Met drafter family (DrafterSolrozoCamPartCreator, DrafterIniFileCreator) names; own values (chosen).
+		Classic,
+		ContourCutting,
+		EllipsisMilling,
+		Excellon,
+		MULTITOOLS_CHAMFER,
+		MULTITOOLS_MANUAL_DRILLING,
+		MULTITOOLS_MARKING,
+		MULTITOOLS_MILLING,
+		MULTITOOLS_SCRIBING,
+		RearDrilling,
+		ThreadMarker,
 	}
 }

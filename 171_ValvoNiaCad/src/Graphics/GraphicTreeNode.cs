@@ -181,7 +181,9 @@ namespace ValvoNia.Cad.Graphics
 		BoundingSphere = 31,
 		// Other-version names that 116's STEP export asks its part (without markings) and assembly previews in (chosen).
 		NoMarking = 32,
-		AssemblyInfos = 33
+		AssemblyInfos = 33,
+		// Other-version members that 082's Met drafter family (DrafterSolrozoCamPartCreator, DrafterIniFileCreator) names; own values (chosen).
+		Precise,
 	}
 
 	public enum UpdateMode : int
