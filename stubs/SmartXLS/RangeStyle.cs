@@ -35,8 +35,22 @@ namespace SmartXLS
 
         public short VerticalInsideBorder { get; set; }
 
+        public int TopBorderColor { get; set; }
+
+        public int RightBorderColor { get; set; }
+
+        public int BottomBorderColor { get; set; }
+
+        public int LeftBorderColor { get; set; }
+
         public short HorizontalAlignment { get; set; }
 
         public short VerticalAlignment { get; set; }
+
+        public const short VerticalTop = 0;
+
+        public bool FontItalic { get; set; }
+
+        public bool WordWrap { get; set; }
     }
 }

@@ -2,7 +2,8 @@
 // memory, reads and writes CSV, reads the values, formulas and defined names of .xlsx files and writes their values.
 // It calculates the plain formulas set through setFormula (numbers, references, defined names and arithmetic)
 // when they are read; it has no functions, recalc keeps the last values of formulas read from files, and it cannot read or write the
-// binary .xls format: those calls throw NotSupportedException.
+// binary .xls format: those calls throw NotSupportedException. Selections, row heights, hidden columns, data validations,
+// pictures and print settings are kept in memory only.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -695,11 +696,17 @@ namespace SmartXLS
             writeCSV(fileName, separator, false, false);
         }
 
-        /// <summary>Writes every sheet's values (numbers and texts, no styles) as an .xlsx workbook.</summary>
+        /// <summary>Writes every sheet's values (numbers and texts, no styles) and the defined names as an .xlsx workbook.</summary>
         public void writeXLSX(string fileName)
         {
             using (var stream = File.Create(fileName))
-            using (var zip = new ZipArchive(stream, ZipArchiveMode.Create))
+                writeXLSX(stream);
+        }
+
+        /// <summary>Writes the workbook as writeXLSX(fileName) does; the stream is left open.</summary>
+        public void writeXLSX(Stream stream)
+        {
+            using (var zip = new ZipArchive(stream, ZipArchiveMode.Create, true))
             {
                 XNamespace ns = "http://schemas.openxmlformats.org/spreadsheetml/2006/main";
                 XNamespace rel = "http://schemas.openxmlformats.org/officeDocument/2006/relationships";
@@ -719,7 +726,9 @@ namespace SmartXLS
                 add("_rels/.rels", new XElement(pkg + "Relationships",
                     new XElement(pkg + "Relationship", new XAttribute("Id", "rId1"), new XAttribute("Type", "http://schemas.openxmlformats.org/officeDocument/2006/relationships/officeDocument"), new XAttribute("Target", "xl/workbook.xml"))));
                 add("xl/workbook.xml", new XElement(ns + "workbook", new XAttribute(XNamespace.Xmlns + "r", rel),
-                    new XElement(ns + "sheets", numbers.Select(n => new XElement(ns + "sheet", new XAttribute("name", getSheetName(n - 1)), new XAttribute("sheetId", n), new XAttribute(rel + "id", "rId" + n))))));
+                    new XElement(ns + "sheets", numbers.Select(n => new XElement(ns + "sheet", new XAttribute("name", getSheetName(n - 1)), new XAttribute("sheetId", n), new XAttribute(rel + "id", "rId" + n)))),
+                    definedNames.Count == 0 ? null : new XElement(ns + "definedNames",
+                        definedNames.Select(pair => new XElement(ns + "definedName", new XAttribute("name", pair.Key), pair.Value.TrimStart('='))))));
                 add("xl/_rels/workbook.xml.rels", new XElement(pkg + "Relationships",
                     numbers.Select(n => new XElement(pkg + "Relationship", new XAttribute("Id", "rId" + n), new XAttribute("Type", "http://schemas.openxmlformats.org/officeDocument/2006/relationships/worksheet"), new XAttribute("Target", "worksheets/sheet" + n + ".xml")))));
                 foreach (int n in numbers)
@@ -749,6 +758,165 @@ namespace SmartXLS
             for (col++; col > 0; col = (col - 1) / 26)
                 name = (char)('A' + (col - 1) % 26) + name;
             return name;
+        }
+
+        /// <summary>Inserts count empty sheets at index sheet (named Sheet1, Sheet2, ... as free).</summary>
+        public void insertSheets(int sheet, int count)
+        {
+            for (int i = 0; i < count; i++)
+            {
+                int n = sheets.Count + 1;
+                while (sheets.Any(s => string.Equals(s.Name, "Sheet" + n, StringComparison.OrdinalIgnoreCase)))
+                    n++;
+                sheets.Insert(sheet + i, new SheetData { Name = "Sheet" + n });
+            }
+        }
+
+        /// <summary>Removes count sheets from index sheet; the book keeps at least one.</summary>
+        public void deleteSheets(int sheet, int count)
+        {
+            sheets.RemoveRange(sheet, Math.Min(count, sheets.Count - sheet));
+            if (sheets.Count == 0)
+                sheets.Add(new SheetData { Name = "Sheet1" });
+            if (Sheet >= sheets.Count)
+                Sheet = sheets.Count - 1;
+        }
+
+        private readonly Dictionary<int, HashSet<int>> hiddenCols = new Dictionary<int, HashSet<int>>();
+        private readonly Dictionary<long, int> rowHeights = new Dictionary<long, int>();
+        private readonly List<KeyValuePair<RangeRef, DataValidation>> validations = new List<KeyValuePair<RangeRef, DataValidation>>();
+        private readonly List<KeyValuePair<RangeRef, byte[]>> pictures = new List<KeyValuePair<RangeRef, byte[]>>();
+        private RangeRef selection;
+
+        /// <summary>Hides or shows a column of the current sheet (kept, not written to files).</summary>
+        public void setColHidden(int col, bool hidden)
+        {
+            if (!hiddenCols.TryGetValue(Sheet, out HashSet<int> cols))
+                hiddenCols[Sheet] = cols = new HashSet<int>();
+            if (hidden)
+                cols.Add(col);
+            else
+                cols.Remove(col);
+        }
+
+        public bool PrintLandscape { get; set; }
+
+        public double PrintTopMargin { get; set; } = 0.75;
+
+        public double PrintBottomMargin { get; set; } = 0.75;
+
+        public double PrintLeftMargin { get; set; } = 0.7;
+
+        public double PrintRightMargin { get; set; } = 0.7;
+
+        public bool PrintScaleFitToPage { get; set; }
+
+        public int PrintScaleFitHPages { get; set; } = 1;
+
+        /// <summary>Default row height, in twips (12.75 points).</summary>
+        private const int DefaultRowHeight = 255;
+
+        /// <summary>Sets a row of the current sheet to a fixed height, in twips.</summary>
+        public void setRowHeight(int row, int height) => rowHeights[Key(Sheet, row)] = height;
+
+        /// <summary>Height of a row of the current sheet, in twips.</summary>
+        public int getRowHeight(int row) => rowHeights.TryGetValue(Key(Sheet, row), out int height) ? height : DefaultRowHeight;
+
+        /// <summary>An automatic row takes back the default height (the stand-in measures no text).</summary>
+        public void setRowHeightAuto(int row, bool auto)
+        {
+            if (auto)
+                rowHeights.Remove(Key(Sheet, row));
+        }
+
+        /// <summary>Selects a range of the current sheet; the calls without a range work on it.</summary>
+        public void setSelection(int row1, int col1, int row2, int col2)
+        {
+            selection = new RangeRef(Sheet, Math.Min(row1, row2), Math.Min(col1, col2), Math.Max(row1, row2), Math.Max(col1, col2));
+        }
+
+        /// <summary>Selects a reference such as Sheet1!$A$1:$B$2 or a defined name; a reference to another sheet makes it current.</summary>
+        public void setSelection(string range)
+        {
+            RangeRef r = Resolve(range);
+            if (r.Sheet >= 0)
+                Sheet = r.Sheet;
+            setSelection(r.Row1, r.Col1, r.Row2, r.Col2);
+        }
+
+        /// <summary>The selected range (A1 until a range is selected).</summary>
+        public RangeRef getSelection() => selection ?? new RangeRef(Sheet, 0, 0, 0, 0);
+
+        /// <summary>The style of the selection.</summary>
+        public RangeStyle getRangeStyle() => new RangeStyle();
+
+        /// <summary>The stand-in keeps no formatting: the style is not stored.</summary>
+        public void setRangeStyle(RangeStyle style)
+        {
+        }
+
+        public DataValidation CreateDataValidation() => new DataValidation();
+
+        /// <summary>Setting it attaches the validation to the selected range (kept, not written to files); reading gives the one of the selection.</summary>
+        public DataValidation DataValidation
+        {
+            get
+            {
+                RangeRef s = getSelection();
+                return validations.LastOrDefault(v => v.Key.Sheet == s.Sheet && v.Key.Row1 <= s.Row1 && v.Key.Col1 <= s.Col1 && v.Key.Row2 >= s.Row2 && v.Key.Col2 >= s.Col2).Value;
+            }
+            set => validations.Add(new KeyValuePair<RangeRef, DataValidation>(getSelection(), value));
+        }
+
+        /// <summary>Copies the cells of the source range of the current sheet over the destination range (the source repeats to fill it).</summary>
+        public void copyRange(int srcRow1, int srcCol1, int srcRow2, int srcCol2, int dstRow1, int dstCol1, int dstRow2, int dstCol2)
+        {
+            int rows = srcRow2 - srcRow1 + 1, cols = srcCol2 - srcCol1 + 1;
+            var copied = new Dictionary<long, CellData>();
+            for (int r = dstRow1; r <= dstRow2; r++)
+                for (int c = dstCol1; c <= dstCol2; c++)
+                {
+                    CellData src = Get(Sheet, srcRow1 + (r - dstRow1) % rows, srcCol1 + (c - dstCol1) % cols);
+                    copied[Key(r, c)] = src == null ? null : new CellData { Type = src.Type, Text = src.Text, Number = src.Number, Formula = src.Formula, Calculate = src.Calculate };
+                }
+            foreach (var pair in copied)
+            {
+                if (pair.Value == null)
+                    CurrentCells.Remove(pair.Key);
+                else
+                    CurrentCells[pair.Key] = pair.Value;
+            }
+        }
+
+        /// <summary>Gives rows x cols cells of the current sheet from (row, col) as a table: a number cell as a double, any
+        /// other as its text; with firstRowIsHeader the first row names the columns, else they are Column1, Column2, ...</summary>
+        public System.Data.DataTable ExportDataTable(int row, int col, int rows, int cols, bool firstRowIsHeader)
+        {
+            var table = new System.Data.DataTable();
+            for (int c = 0; c < cols; c++)
+            {
+                string name = firstRowIsHeader ? getText(Sheet, row, col + c) : string.Empty;
+                if (string.IsNullOrEmpty(name) || table.Columns.Contains(name))
+                    name = "Column" + (c + 1).ToString(CultureInfo.InvariantCulture);
+                table.Columns.Add(name, typeof(object));
+            }
+            for (int r = firstRowIsHeader ? 1 : 0; r < rows; r++)
+            {
+                var values = new object[cols];
+                for (int c = 0; c < cols; c++)
+                {
+                    CellData cell = Get(Sheet, row + r, col + c);
+                    values[c] = cell == null ? (object)string.Empty : cell.Type == TypeNumber ? (object)getNumber(Sheet, row + r, col + c) : getText(Sheet, row + r, col + c);
+                }
+                table.Rows.Add(values);
+            }
+            return table;
+        }
+
+        /// <summary>Places a picture (its file bytes) over fractional column/row positions of the current sheet (kept, not written to files).</summary>
+        public void addPicture(double x1, double y1, double x2, double y2, byte[] data)
+        {
+            pictures.Add(new KeyValuePair<RangeRef, byte[]>(new RangeRef(Sheet, (int)y1, (int)x1, (int)Math.Ceiling(y2), (int)Math.Ceiling(x2)), data));
         }
 
         /// <summary>The stand-in cannot write the binary .xls format.</summary>

@@ -7,5 +7,11 @@ namespace NormeLin.Plm.Ws
     public partial class Ws_Row
     {
         public object TOO_ID { get { return ContainProperty(nameof(TOO_ID)) ? this[nameof(TOO_ID)] : System.DBNull.Value; } }
+
+        // Another version's columns of a subcontracted work step that 082's ExportSubConToProduction names its Excel columns
+        // after (the linked steps, their root identifier and the associated step); this version's table holds none: DBNull.
+        public object WS_LIA { get { return ContainProperty(nameof(WS_LIA)) ? this[nameof(WS_LIA)] : System.DBNull.Value; } }
+        public object WS_IDENTIFIER_RACINE { get { return ContainProperty(nameof(WS_IDENTIFIER_RACINE)) ? this[nameof(WS_IDENTIFIER_RACINE)] : System.DBNull.Value; } }
+        public object WS_ASSOCIATED_WS_ID { get { return ContainProperty(nameof(WS_ASSOCIATED_WS_ID)) ? this[nameof(WS_ASSOCIATED_WS_ID)] : System.DBNull.Value; } }
     }
 }

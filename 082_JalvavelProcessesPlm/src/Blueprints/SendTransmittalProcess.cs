@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Jalvavel.Process;
 using NormeLin.Plm.Transmittal;
 using ValvoNia.Base.Enums;
 using NormeLin.Plm.TransmittalAction;
@@ -23,9 +22,9 @@ namespace Jalvavel.Processes.Plm.Blueprints
 
         protected override void OnRun(RunParam<SendTransmittalArgs, object> param)
         {
-            // A transmittal whose status is anything but NA has already been sent; only a
+            // A transmittal whose status is anything but Edit has already been sent; only a
             // regeneration may run on it again.
-            if (param.Args.TransmittalRow.TTL_STA.ToEnumType(TransmittalStatus.NA) != TransmittalStatus.NA && !param.Args.Regen) return;
+            if (param.Args.TransmittalRow.TTL_STA.ToEnumType(TransmittalStatus.Edit) != TransmittalStatus.Edit && !param.Args.Regen) return;
 
 
             Transmittal_Table ttlTable = (Transmittal_Table)param.Args.TransmittalRow.Table;
@@ -143,16 +142,16 @@ namespace Jalvavel.Processes.Plm.Blueprints
 
 
             // Status and action states change only when every document succeeded, so a failed send
-            // can be retried from NA.
+            // can be retried from Edit.
             if (!hasError)
             {
                 if (param.Args.Regen == false)
                 {
-                    ttlRow.TTL_STA = TransmittalStatus.Send;
+                    ttlRow.TTL_STA = TransmittalStatus.Sent;
 
                     foreach (TransmittalAction_Row acRow in ttlActionTable)
                     {
-                        acRow.TAC_STA = (int)TransmittalActionState.NotYetHappened;
+                        acRow.TAC_STA = (int)TransmittalStatus.Sent;
                     }
 
                     // This Save needs Database to be set; the regeneration constructor leaves it
@@ -248,7 +247,7 @@ namespace Jalvavel.Processes.Plm.Blueprints
 
         public ValvoNia.Base.Enums.EmailContactType EmailContactType => _emailContactType;
 
-        public EmailContact(int conId, Core.Base.Enums.EmailContactType emailContactType)
+        public EmailContact(int conId, ValvoNia.Base.Enums.EmailContactType emailContactType)
         {
             _conId = conId;
             _emailContactType = emailContactType;

@@ -1,10 +1,5 @@
 using Newtonsoft.Json.Linq;
 using ValvoNia.Cad;
-using ValvoNia.Cad.AnnotationsData;
-using ValvoNia.Services;
-using NormeLin.Plm.BluePrints;
-using Jalvavel.Logic.Objects.BluePrints.Eyeshot;
-using Jalvavel.Logic.Objects.BluePrints;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -12,7 +7,6 @@ using System.Linq;
 using ValvoNia.Base;
 using System.IO;
 using ValvoNia.Base.Tools;
-using NormeLin.Plm.Bom;
 using NormeLin.Plm;
 using ValvoNia.Base.Collections;
 using Jalvavel.Edition;
@@ -21,7 +15,6 @@ using NormeLin.Base.Contact;
 using NormeLin.Base.Company;
 using System.Management.Instrumentation;
 using SmartXLS;
-using Jalvavel.Processes.Base.ResultPack;
 using NormeLin.Plm.Transmittal;
 using NormeLin.Plm.TransmittalAction;
 using NormeLin.Plm.TransmittalActionTemplate;
@@ -127,7 +120,7 @@ namespace Jalvavel.Processes.Plm.Blueprints
                 var comp = Company_Factory.GetById(CurrentCompany.ID).GetFirst();
                 if (!comp.CPY_LOGO.IsNullOrDbNull())
                 {
-                    using (var ms2 = new MemoryStream(comp.CPY_LOGO))
+                    using (var ms2 = new MemoryStream((byte[])comp.CPY_LOGO))
                     {
                         var bitmap = new Bitmap(ms2);
                         // The logo is anchored at column 12, the wide remarks column, and its
@@ -143,7 +136,7 @@ namespace Jalvavel.Processes.Plm.Blueprints
                 workBook.setText(rowReceiverIdx, 1, Traduction.TradWord("Distribution : réceptionnaire(s) direct(s)"));
                 // This is an inner join, so an email contact with no matching contact record is
                 // dropped without notice.
-                var emCtcts = emailContacts.Where(emc => emc.EmailContactType == Core.Base.Enums.EmailContactType.TO).Join(ctctTab, emc => emc.ConId, ctct => ctct.CON_ID.ToInt32(0), (emc, ctct) => new { Name = ctct.ToString(false), Email = ctct.CON_EML + "" }).OrderBy(r => r.Name).ToList();
+                var emCtcts = emailContacts.Where(emc => emc.EmailContactType == ValvoNia.Base.Enums.EmailContactType.To).Join(ctctTab, emc => emc.ConId, ctct => ctct.CON_ID.ToInt32(0), (emc, ctct) => new { Name = ctct.ToString(false), Email = ctct.CON_EML + "" }).OrderBy(r => r.Name).ToList();
                 foreach (var x in emCtcts)
                 {
                     workBook.setText(rowReceiverIdx, 2, x.Name);
@@ -151,7 +144,7 @@ namespace Jalvavel.Processes.Plm.Blueprints
                     rowReceiverIdx++;
                 }
                 workBook.setText(rowReceiverIdx, 1, Traduction.TradWord("Pour Information : CC"));
-                var emCtctsCC = emailContacts.Where(emc => emc.EmailContactType == Core.Base.Enums.EmailContactType.CC).Join(ctctTab, emc => emc.ConId, ctct => ctct.CON_ID.ToInt32(0), (emc, ctct) => new { Name = ctct.ToString(false), Email = ctct.CON_EML + "" }).OrderBy(r => r.Name).ToList();
+                var emCtctsCC = emailContacts.Where(emc => emc.EmailContactType == ValvoNia.Base.Enums.EmailContactType.Cc).Join(ctctTab, emc => emc.ConId, ctct => ctct.CON_ID.ToInt32(0), (emc, ctct) => new { Name = ctct.ToString(false), Email = ctct.CON_EML + "" }).OrderBy(r => r.Name).ToList();
                 foreach (var x in emCtctsCC)
                 {
                     workBook.setText(rowReceiverIdx, 2, x.Name);
@@ -162,7 +155,7 @@ namespace Jalvavel.Processes.Plm.Blueprints
                 rowReceiverIdx++;
 
                 //headers
-                curRowIdx = Math.Max(imageRowIdxRef + 1, rowReceiverIdx);
+                curRowIdx = System.Math.Max(imageRowIdxRef + 1, rowReceiverIdx);
                 workBook.setText(curRowIdx, 1, Traduction.TradWord("N°"));
                 ExcelExtension.MergeCells(workBook, curRowIdx, 1, curRowIdx + 1, 1, 2, 1);
                 ExcelExtension.SetBorderCells(workBook, curRowIdx, 1, curRowIdx + 1, 1, 2);
@@ -225,7 +218,7 @@ namespace Jalvavel.Processes.Plm.Blueprints
                     workBook.setText(rowFileListIdx, 5, tac.ENTITY_NAME + "");
                     workBook.setText(rowFileListIdx, 6, tac.BPR_AUTH + "");
                     workBook.setText(rowFileListIdx, 7, tac.DOC_NAM_ORIG + "");
-                    workBook.setText(rowFileListIdx, 8, FileSizeFormater.StrFormatByteSize(tac.DOC_SIZE.ToLong(0)));
+                    workBook.setText(rowFileListIdx, 8, ElnoRa.FileSizeFormater.StrFormatByteSize(tac.DOC_SIZE.ToLong(0)));
                     workBook.setText(rowFileListIdx, 9, tac.TAC_SEND_CMT + "");
                     workBook.setText(rowFileListIdx, 10, tat?.TAT_NAM + "");
                     workBook.setText(rowFileListIdx, 12, tac.TAC_RESP_CMT + "");
@@ -293,7 +286,7 @@ namespace Jalvavel.Processes.Plm.Blueprints
                     var ttlId = dataArg.TransmittalRow.TTL_ID.ToInt32(0);
                     dataArg.EmailContacts = new EmailContactList();
                     var ttlRecips = TransmittalRecipient_Factory.GetByTtlId(ttlId);
-                    foreach (var emC in ttlRecips.Select(r => new EmailContact(r.CON_ID.ToInt32(0), r.TRC_TYP.ToEnumType(Core.Base.Enums.EmailContactType.TO))))
+                    foreach (var emC in ttlRecips.Select(r => new EmailContact(r.CON_ID.ToInt32(0), r.TRC_TYP.ToEnumType(ValvoNia.Base.Enums.EmailContactType.To))))
                     {
                         dataArg.EmailContacts.Add(emC);
                     }
@@ -350,7 +343,7 @@ namespace Jalvavel.Processes.Plm.Blueprints
         /// <returns> The generated pdf as a stream </returns>
         private Stream GenerateAsPDF(Transmittal_Row transmittalRow, TransmittalAction_Table taTab, EmailContactList emailContacts)
         {
-            return CrystalReportManager.GenerateTransmittalReport(transmittalRow.TTL_ID.ToInt32(0));
+            return CrystalReportManager.GenerateTransmittalReport(transmittalRow.TTL_ID.ToInt32(0), null);
 
         }
         #endregion

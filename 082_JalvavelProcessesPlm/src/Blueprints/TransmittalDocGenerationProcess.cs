@@ -1,12 +1,8 @@
 using Ionic.Zlib;
 
 using ValvoNia.Base.Extensions;
-using NormeLin.Plm.Base;
-using NormeLin.Plm.Conf;
 using NormeLin.Plm.Transmittal;
 using NormeLin.Plm.TransmittalAction;
-using NormeLin.Plm.Users;
-using Jalvavel.Processes.Plm.Blueprints.Concdapter;
 
 using System;
 using System.Collections.Generic;

@@ -4,7 +4,6 @@ using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
 using NormeLin.Plm.Transmittal;
-using Jalvavel.Processes.Plm.Blueprints.Concdapter;
 
 using System;
 using System.Collections.Generic;
@@ -28,14 +27,14 @@ namespace Jalvavel.Processes.Plm.Blueprints
             // -1 marks "not read". If reading fails before this is set, the check after the
             // workbook block skips applying changes.
             int tranId = -1;
-            var actionInputs = new List<TransmittalStateManager.ActionInput>();
+            var actionInputs = new List<ActionInput>();
             string comment = string.Empty;
 
             using (var wb = new WorkBook())
             {
                 try
                 {
-                    OnLog(LogEventType.Default, Traduction.TradWord("XSLX_Trans_Reading"), "");
+                    OnLog(LogEventType.Info, Traduction.TradWord("XSLX_Trans_Reading"), "");
 
                     wb.readXLSX(stream);
 
@@ -118,7 +117,7 @@ namespace Jalvavel.Processes.Plm.Blueprints
 
                             if (outcomeEnum != ActionOutcome.Unknown)
                             {
-                                actionInputs.Add(new TransmittalStateManager.ActionInput()
+                                actionInputs.Add(new ActionInput()
                                 {
                                     TacId = actionId,
                                     Outcome = outcomeEnum,
@@ -174,7 +173,7 @@ namespace Jalvavel.Processes.Plm.Blueprints
             foreach (var item in param.Args.DocList)
             {
                 OnProgressChanged(0, item.FileName, null);
-                OnLog(LogEventType.Default, Traduction.TradWord("XLS_Trans_Import_Processing") + " : " + item.FileName, "");
+                OnLog(LogEventType.Info, Traduction.TradWord("XLS_Trans_Import_Processing") + " : " + item.FileName, "");
 
                 TransmittalDocType transmittalDocType;
 

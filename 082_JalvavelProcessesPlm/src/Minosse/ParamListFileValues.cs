@@ -2,7 +2,7 @@ using System;
 using System.IO;
 using ValvoNia.Base.Extensions;
 using ValvoNia.Base.Tools;
-using ValvoNia.Base.Variables;
+using static ValvoNia.Base.Variables;
 using CoreLogLevel = ValvoNia.Base.Enums.LogLevel;
 
 namespace Jalvavel.Processes.Plm.Minosse
@@ -35,7 +35,9 @@ namespace Jalvavel.Processes.Plm.Minosse
         {
             switch (level)
             {
-                case CoreLogLevel.Error:
+                // This tree has one level for errors and warnings (Error and Warning both name Normal): the errors-only
+                // level is Minimum.
+                case CoreLogLevel.Minimum:
                     return DDDLogLevel.Severe;
                 case CoreLogLevel.Warning:
                     return DDDLogLevel.Warning;
@@ -52,16 +54,16 @@ namespace Jalvavel.Processes.Plm.Minosse
 
             // Each path value opens with a quote that is never closed on its line.
             if (!string.IsNullOrWhiteSpace(Program))
-                result += $"p:\"{Program.ToUnixDirectorySeparatorChar()}{Environment.NewLine}";
+                result += $"p:\"{StringFunctions.ToUnixDirectorySeparatorChar(Program)}{Environment.NewLine}";
 
-            result += $"d:\"{Processor.ToUnixDirectorySeparatorChar()}{Environment.NewLine}";
+            result += $"d:\"{StringFunctions.ToUnixDirectorySeparatorChar(Processor)}{Environment.NewLine}";
             // When MemoryImage is null the memory image defaults to RAM.ini inside the processor
             // folder, so Processor must be set or Path.Combine throws.
-            result += $"i:\"{(MemoryImage??Path.Combine(Processor, "RAM.ini")).ToUnixDirectorySeparatorChar()}" + Environment.NewLine;
+            result += $"i:\"{StringFunctions.ToUnixDirectorySeparatorChar(MemoryImage??Path.Combine(Processor, "RAM.ini"))}" + Environment.NewLine;
 
             // Outside ini mode the tool table defaults to TOOL.INI in the processor folder.
             if(!ToolIniMode)
-                result += $"g:\"{(ToolManagement??Path.Combine(Processor, "TOOL.INI")).ToUnixDirectorySeparatorChar()}" + Environment.NewLine;
+                result += $"g:\"{StringFunctions.ToUnixDirectorySeparatorChar(ToolManagement??Path.Combine(Processor, "TOOL.INI"))}" + Environment.NewLine;
 
             // The report branch and the controller branch exclude each other: a report type of
             // None means the simulator talks to a live controller through host and timeout
@@ -71,8 +73,8 @@ namespace Jalvavel.Processes.Plm.Minosse
                 // In ini mode the tool file is always psr.ini from the simulator folder, and it is
                 // written only when a report is produced.
                 if(ToolIniMode)
-                    result += $"g:\"{Path.Combine(MinosseFolder, "psr.ini").ToUnixDirectorySeparatorChar()}" + Environment.NewLine;
-                result += $"a:\"{this.Report.ToUnixDirectorySeparatorChar()}" + Environment.NewLine;
+                    result += $"g:\"{StringFunctions.ToUnixDirectorySeparatorChar(Path.Combine(MinosseFolder, "psr.ini"))}" + Environment.NewLine;
+                result += $"a:\"{StringFunctions.ToUnixDirectorySeparatorChar(this.Report)}" + Environment.NewLine;
                 result += $"f:{ReportType.GetDescription().ToLower()}" + Environment.NewLine;
                 result += $"m:{(this.ShowProgress ? bool.TrueString : bool.FalseString).ToLower()}" + Environment.NewLine;
                 result += $"s:{this.BufferSize.ToString()}" + Environment.NewLine;

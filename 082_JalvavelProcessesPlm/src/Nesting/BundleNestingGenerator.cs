@@ -113,14 +113,14 @@ namespace Jalvavel.Processes.Plm.Nesting
 
             List<Data.Plm.Neststk.Neststk_Row> cutStockList = new List<Data.Plm.Neststk.Neststk_Row>();
             // 数据排序
-            System.Data.DataRow[] dataRows = this.optimizeCuttingViewTable.NestDorrevikTable.SelectDataRows("", Data.Plm.Neststk.Neststk_Table.NST_LENColumnName + " Desc");
+            System.Data.DataRow[] dataRows = this.optimizeCuttingViewTable.NestDorrevikTable.SelectDataRows("", Data.Plm.Neststk.Neststk_Table.Description.Fields.NST_LEN + " Desc");
 
             if (dataRows != null)
             {
                 foreach (System.Data.DataRow dataRow in dataRows)
                 {
                     // 判断是否存在对应的优化切割记录
-                    System.Data.DataRow[] nestBarRows = this.optimizeCuttingViewTable.NestBarTable.SelectDataRows(string.Format("NST_ID={0}", dataRow[Data.Plm.Neststk.Neststk_Table.NST_IDColumnName]));
+                    System.Data.DataRow[] nestBarRows = this.optimizeCuttingViewTable.NestBarTable.SelectDataRows(string.Format("NST_ID={0}", dataRow[Data.Plm.Neststk.Neststk_Table.Description.Fields.NST_ID]));
 
                     var hasCutting = false;
 
@@ -185,7 +185,7 @@ namespace Jalvavel.Processes.Plm.Nesting
             }
 
             // 删除无用的切割清单记录
-            var tempRows = this.optimizeCuttingViewTable.NestDorrevikTable.SelectDataRows(string.Format("OPT_ID={0}", this.optimizeCuttingViewTable.NestingRow.NES_ID),Data.Plm.Neststk.Neststk_Table.NST_LENColumnName + " Desc");
+            var tempRows = this.optimizeCuttingViewTable.NestDorrevikTable.SelectDataRows(string.Format(Data.Plm.Neststk.Neststk_Table.Description.Fields.NES_ID + "={0}", this.optimizeCuttingViewTable.NestingRow.NES_ID),Data.Plm.Neststk.Neststk_Table.Description.Fields.NST_LEN + " Desc");
 
             if (tempRows != null)
             {
@@ -234,7 +234,7 @@ namespace Jalvavel.Processes.Plm.Nesting
             var bundleStockRow = bundleStockRows[0].ToSpRow<Data.Base.BundleStock.BundleStock_Row>();
 
             // 获取型材库存对应所有切割清单
-            var nestDorrevikDataRows = this.optimizeCuttingViewTable.NestDorrevikTable.SelectDataRows(Data.Plm.Neststk.Neststk_Base_Table.OPT_IDColumnName+"="+bundleStockRow.BDS_ID);
+            var nestDorrevikDataRows = this.optimizeCuttingViewTable.NestDorrevikTable.SelectDataRows(Data.Plm.Neststk.Neststk_Table.Description.Fields.BDS_ID+"="+bundleStockRow.BDS_ID);
 
             if (nestDorrevikDataRows != null && nestDorrevikDataRows.Length > 0)
             {
@@ -263,7 +263,7 @@ namespace Jalvavel.Processes.Plm.Nesting
             for (int index = 0; index < nestDorrevikRows.Count; index++)
             {
                 // 获取料单排版
-                System.Data.DataRow[] nestBarRows = this.optimizeCuttingViewTable.NestBarTable.SelectDataRows(Data.Plm.NestBar.NestBar_Table.NST_IDColumnName + "=" + nestDorrevikRows[index][Data.Plm.Neststk.Neststk_Table.NST_IDColumnName]);
+                System.Data.DataRow[] nestBarRows = this.optimizeCuttingViewTable.NestBarTable.SelectDataRows(Data.Plm.NestBar.NestBar_Table.Description.Fields.NST_ID + "=" + nestDorrevikRows[index][Data.Plm.Neststk.Neststk_Table.Description.Fields.NST_ID]);
 
                 for (int i = 0; i < nestBarRows.Length; i++)
                 {
@@ -307,18 +307,18 @@ namespace Jalvavel.Processes.Plm.Nesting
             string queryNestBar = "";
             if (nestDorrevikRows.Count == 1)
             {
-                queryNestBar = Data.Plm.NestBar.NestBar_Table.NST_IDColumnName + "=" + nestDorrevikRows[0].NST_ID;
+                queryNestBar = Data.Plm.NestBar.NestBar_Table.Description.Fields.NST_ID + "=" + nestDorrevikRows[0].NST_ID;
             }
             else
             {
-                queryNestBar =$"{Data.Plm.NestBar.NestBar_Table.NST_IDColumnName}={nestDorrevikRows[0].NST_ID}";
+                queryNestBar =$"{Data.Plm.NestBar.NestBar_Table.Description.Fields.NST_ID}={nestDorrevikRows[0].NST_ID}";
                 for (int i = 1; i < nestDorrevikRows.Count; i++)
                 {
-                    queryNestBar +=$"  OR {Data.Plm.NestBar.NestBar_Table.NST_IDColumnName}={nestDorrevikRows[i].NST_ID}";
+                    queryNestBar +=$"  OR {Data.Plm.NestBar.NestBar_Table.Description.Fields.NST_ID}={nestDorrevikRows[i].NST_ID}";
                 }
                 // The bars are walked in ascending cut position so that equal positions follow one
                 // another and share an entry.
-                queryNestBar += " Order By "+Data.Plm.NestBar.NestBar_Table.BAR_CHUColumnName+" ASC";
+                queryNestBar += " Order By "+Data.Plm.NestBar.NestBar_Table.Description.Fields.BAR_CHU+" ASC";
             }
 
             int qteBundle = 0;
@@ -328,7 +328,7 @@ namespace Jalvavel.Processes.Plm.Nesting
 
             Data.Plm.Neststk.Neststk_Row nestDorrevikRow = null;
 
-            System.Data.DataRow[] nestBarDataRows = this.optimizeCuttingViewTable.NestBarTable.SelectDataRows(queryNestBar, Data.Plm.NestBar.NestBar_Table.BAR_CHUColumnName + " ASC");
+            System.Data.DataRow[] nestBarDataRows = this.optimizeCuttingViewTable.NestBarTable.SelectDataRows(queryNestBar, Data.Plm.NestBar.NestBar_Table.Description.Fields.BAR_CHU + " ASC");
 
             for (int index = 0; index < nestBarDataRows.Length; index++)
             {

@@ -23,18 +23,18 @@ namespace Jalvavel.Processes.Plm.Nesting
             ContractElementDefCollection contractElementDefs;
             // The coverage check runs only when fabrication details exist; a part query with no
             // rows skips it entirely.
-            if (m_tblFabdet.Count > 0)
+            if (_Fabdet.Count > 0)
             {
                 contractElementDefs = new ContractElementDefCollection();
-                ContractElement comContractElement = new ContractElement(Level.Com, -1);
-                ContractElement lotContractElement = new ContractElement(Level.Lot, -1);
-                foreach (Fabdet_Row fabdetrow in m_tblFabdet)
+                ContractElement comContractElement = new ContractElement(Level.Contract, -1);
+                ContractElement lotContractElement = new ContractElement(Level.Project, -1);
+                foreach (Fabdet_Row fabdetrow in _Fabdet)
                 {
-                    ContractElement dwgContractElement = new ContractElement(Level.Dwg, fabdetrow.DWG_ID.ToInt32());
-                    ContractElement assContractElement = new ContractElement(Level.Ass, fabdetrow.ASS_ID.ToInt32());
-                    ContractElement pceContractElement = new ContractElement(Level.Pce, fabdetrow.PCE_ID.ToInt32());
+                    ContractElement dwgContractElement = new ContractElement(Level.Drawing, fabdetrow.DWG_ID.ToInt32());
+                    ContractElement assContractElement = new ContractElement(Level.Assembly, fabdetrow.ASS_ID.ToInt32());
+                    ContractElement pceContractElement = new ContractElement(Level.Part, fabdetrow.PCE_ID.ToInt32());
 
-                    ContractElementDef contractElementDef = new ContractElementDef(comContractElement, lotContractElement, dwgContractElement, assContractElement, pceContractElement, Level.Pce, TopLevel.Com);
+                    ContractElementDef contractElementDef = new ContractElementDef(comContractElement, lotContractElement, dwgContractElement, assContractElement, pceContractElement, Level.Part, TopLevel.Contract);
                     contractElementDefs.Add(contractElementDef);
                 }
 
@@ -42,7 +42,7 @@ namespace Jalvavel.Processes.Plm.Nesting
 
                 if (dtPartForSelect.Rows.Count > 0)
                 {
-                    foreach (Fabdet_Row fabdetRow in m_tblFabdet)
+                    foreach (Fabdet_Row fabdetRow in _Fabdet)
                     {
                         // Each fabrication detail has its own try block, so an error on one row
                         // goes to HandleException and the loop moves on to the next row.
@@ -81,7 +81,7 @@ namespace Jalvavel.Processes.Plm.Nesting
                                     // The quantity is raised automatically only when the option is
                                     // on and the first matching row has no KEYDI; every other
                                     // shortfall becomes a critical exception.
-                                    if (m_RunParam.Args.IncreaseProjectQty == true && dtPce[0]["Keydi_Id"].ToInt32() == 0)
+                                    if (_param.Args.IncreaseProjectQty == true && dtPce[0]["Keydi_Id"].ToInt32() == 0)
                                     {
                                         #region ajouter un keyAss Item pour augmenter la quantité
                                         KeyAss_Table tblKeyAss = KeyAss_Factory.GetByPceIdAndAssId(dtPce[0]["PCE_ID"].ToInt32(), dtPce[0]["ASS_ID"].ToInt32());
@@ -146,11 +146,11 @@ namespace Jalvavel.Processes.Plm.Nesting
 
             // Here each nesting detail is matched against the existing fabrication details for the
             // same piece, MEF and, where set, assembly, drawing and job.
-            foreach (Nestdet_Row nestdetRow in m_tblNestdet)
+            foreach (Nestdet_Row nestdetRow in _NestdetTable)
             {
-                // This assumes every NES_ID has a row in m_tblNesting; a missing row would fail
+                // This assumes every NES_ID has a row in _tableNesting; a missing row would fail
                 // when MEF_ID is read.
-                Nesting_Row nestingRow = m_tblNesting.FindPrimaryKey(nestdetRow.NES_ID);
+                Nesting_Row nestingRow = _tableNesting.FindPrimaryKey(nestdetRow.NES_ID);
                 string Filter = string.Empty;
                 #region Filter
                 Filter = "PCE_ID=" + nestdetRow.PCE_ID + " AND MEF_ID=" + nestingRow.MEF_ID;
@@ -163,7 +163,7 @@ namespace Jalvavel.Processes.Plm.Nesting
                 #endregion
 
                 #region Fabdet Existant
-                DataRow[] fabdetExistant = m_tblFabdet.SelectDataRows(Filter);
+                DataRow[] fabdetExistant = _Fabdet.SelectDataRows(Filter);
                 int iTotalQty = 0;
                 foreach (DataRow fabdetRow in fabdetExistant)
                 {

@@ -13,6 +13,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
 using System.IO;
+using Directory = System.IO.Directory;
 using System.Linq;
 using System.Windows.Forms;
 
@@ -57,7 +58,7 @@ public class ExportSubConToProduction : ApplicationProcess<ExportSubConToProduct
             {
                 _param.Args.ExportToProductionProcess.ProgressChanged += Worker_ProgressChanged;
                 OnInitializing(Traduction.TradWord(Text));
-                var linkTable = Link_Factory.GetLinkByTypForCompany(CurrentCompany.ID, LinkType.ExportOFPlmERP);
+                var linkTable = Link_Factory.GetLinkByTypForCompany(CurrentCompany.ID, LinkType.FabricationJobExport);
                 foreach (var row in _param.Args.SelectedSubcontractorExport)
                 {
                     // Throws KeyNotFoundException if the subcontractor was not returned by
@@ -81,7 +82,7 @@ public class ExportSubConToProduction : ApplicationProcess<ExportSubConToProduct
                 // Progress is recalculated for the current manufacturing order only when at least
                 // one export actually changed something.
                 if (bradavanIdExportOFModified.Count > 0)
-                    new CalcProdProgress(ProgressBarLevel.Trt)
+                    new CalcProdProgress(NormeLin.Base.Enums.ProgressBarLevel.Fabrication)
                     { BradavanId = new List<int>() { _param.Args.CurrentMef.ID } }.Run();
             }
 
@@ -101,7 +102,7 @@ public class ExportSubConToProduction : ApplicationProcess<ExportSubConToProduct
             // Runs again because the removed-export handling can add more modified IDs; if the
             // first block already triggered a recalculation this one repeats it.
             if (bradavanIdExportOFModified.Count > 0)
-                new CalcProdProgress(ProgressBarLevel.Trt)
+                new CalcProdProgress(NormeLin.Base.Enums.ProgressBarLevel.Fabrication)
                 { BradavanId = new List<int>() { _param.Args.CurrentMef.ID } }.Run();
             
             if (_param.Args.SubcontractingPartTable != null)
@@ -161,7 +162,7 @@ public class ExportSubConToProduction : ApplicationProcess<ExportSubConToProduct
     {
         try
         {
-            var subcontractingPartTable = _param!.Args.SubcPartRowSelected
+            var subcontractingPartTable = _param!.Args.SubcPartRowSelected != null
                 ? _param.Args.SubcontractingPartTable
                 : (_param.Args.SubcontractingPartTable);
             // All rows of the underlying table, in table order; the Excel loop below relies on
@@ -203,7 +204,7 @@ public class ExportSubConToProduction : ApplicationProcess<ExportSubConToProduct
                 // The file name uses the manufacturing order number of the first table row, e.g.
                 // folder\Supplier_IOF1234.xlsx, with invalid file-name characters replaced.
                 path = Path.Combine(folder, tabName) +
-                       "_IOF" + Tools.StringFunctions.ReplaceInvalidFileChars(subcontractingPartWhoAreAssoWS![0]["OFA_NUM"].ToTrim()) +
+                       "_IOF" + ValvoNia.Base.Tools.StringFunctions.ReplaceInvalidFileChars(subcontractingPartWhoAreAssoWS![0]["OFA_NUM"].ToTrim()) +
                        ".xlsx";
                 // Without linked work-step details no workbook is written at all, for any
                 // subcontractor.

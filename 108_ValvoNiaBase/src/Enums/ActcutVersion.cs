@@ -76,5 +76,12 @@ public enum ActcutVersion
     // Other-version names: the nesting engine whose own application name 082's PlateNestingTechnosChecker compares the plate
     // nesting application with (and ignores), and the version 150's technologies runner renames the application after; chosen.
     Autocut = 10052,
-    Version11xNot900 = 10053
+    Version11xNot900 = 10053,
+    // Other-version names that 082's RecalcPlateNesting and ConvertToPlateOffcutProcess compare the detected version with; chosen.
+    Erg = 10054,
+    V700 = 10055,
+    // Other-version names that 082's PartSubDirMover (sp19) and PlateNestingFilesChecker (Omega: no INI folder search) compare the
+    // detected version with; chosen.
+    sp19 = 10056,
+    Omega = 10057
 }

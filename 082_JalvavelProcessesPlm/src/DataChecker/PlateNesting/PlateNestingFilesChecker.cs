@@ -14,11 +14,12 @@ using ElnoRa.Graphics;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
 using Jalvavel.Solrozo.Base.Helpers;
+using Directory = System.IO.Directory;
 
 namespace Jalvavel.Processes.Plm.DataChecker.PlateNesting
 {
     [ApplicationProcessDescriptionAttribute("Mise en tole", "Fichiers", true, true)]
-    public class PlateNestingFilesChecker : DataCheckerProcess
+    public partial class PlateNestingFilesChecker : DataCheckerProcess
     {
         #region Private
 
@@ -82,7 +83,7 @@ namespace Jalvavel.Processes.Plm.DataChecker.PlateNesting
                     CheckCutFiles();
                     // LOG files are not checked for the Omega version, matching the INI folder not
                     // being searched in CheckCutFiles for that version.
-                    if (ActcutManager.DetectedVersion != ActcutManager.Version.Omega) CheckLogFiles();
+                    if (ActcutManager.DetectedVersion != ActcutVersion.Omega) CheckLogFiles();
                     CheckResulFile();
                 }
                 // The return value of each step is ignored: a cancelled or locked step does not
@@ -101,7 +102,7 @@ namespace Jalvavel.Processes.Plm.DataChecker.PlateNesting
                 if (!MoveResulOnly)
                 {
                     OnProgressChanged(100, "");
-                    OnLog(LogEventType.Step, "", "");
+                    OnLog(LogEventType.Info, "", "");
                     OnWorking($"Nb de fichiers traités = {nbCountTotal} {(Mode == DataCheckerMode.ReportOnly ? Traduction.TradWord("(Aucune modification n'a été appliquée lors de cette phase de test)") : Traduction.TradWord("Opération terminée!"))}");
                     OnCompleted(Traduction.TradWord("Traitement terminé"));
                 }
@@ -115,8 +116,8 @@ namespace Jalvavel.Processes.Plm.DataChecker.PlateNesting
         {
             try
             {    
-                OnLog(LogEventType.Step, "", "");
-                OnLog(LogEventType.Step, Traduction.TradWord("Recherche des fichiers CUT orphelins ..."), "");
+                OnLog(LogEventType.Info, "", "");
+                OnLog(LogEventType.Info, Traduction.TradWord("Recherche des fichiers CUT orphelins ..."), "");
 
                 // Any lock row for the plate nesting module stops the whole CUT check, so files
                 // are not touched while a session uses them.
@@ -129,7 +130,7 @@ namespace Jalvavel.Processes.Plm.DataChecker.PlateNesting
                 List<string> files = null;
 
                 // liste les .CUT des dossiers INI
-                if (ActcutManager.DetectedVersion != ActcutManager.Version.Omega)
+                if (ActcutManager.DetectedVersion != ActcutVersion.Omega)
                     files = Directory.GetFiles(SolrozoPathHelper.GetMetIniPath(), "*.CUT", SearchOption.AllDirectories).ToList();
                 else files = new List<string>();
 
@@ -141,7 +142,7 @@ namespace Jalvavel.Processes.Plm.DataChecker.PlateNesting
 
                 // rajoute tous les fichiers dans les dossiers TECH et INI correspondant à un pattern
                 string pattern2 = "*_T_*.CUT";
-                if (ActcutManager.DetectedVersion != ActcutManager.Version.Omega)
+                if (ActcutManager.DetectedVersion != ActcutVersion.Omega)
                     files.AddRange(Directory.GetFiles(SolrozoPathHelper.GetMetIniPath(), pattern2, SearchOption.AllDirectories).ToList());
                 files.AddRange(Directory.GetFiles(SolrozoPathHelper.GetMetPartsPath(), pattern2, SearchOption.AllDirectories).ToList());
                 if (Directory.Exists(SolrozoPathHelper.GetMetResulPath()))     //juste au cas où le dossier MET est mal paramétré
@@ -165,7 +166,7 @@ namespace Jalvavel.Processes.Plm.DataChecker.PlateNesting
                     //traite les .CUT non liés a NESTDET
                     if (File.Exists(file))
                     {
-                        OnLog(LogEventType.Step, file, "");
+                        OnLog(LogEventType.Info, file, "");
 
                         if (Mode == DataCheckerMode.Correct)
                         {
@@ -202,9 +203,9 @@ namespace Jalvavel.Processes.Plm.DataChecker.PlateNesting
         {
             try
             {
-                OnLog(LogEventType.Step, "", "");
+                OnLog(LogEventType.Info, "", "");
 
-                OnLog( LogEventType.Step, Traduction.TradWord("Recherche des fichiers LOG orphelins ..."), "");
+                OnLog( LogEventType.Info, Traduction.TradWord("Recherche des fichiers LOG orphelins ..."), "");
 
                 //récupère tous les logs pour pouvoir les traiters
                 List<string> files = Directory.GetFiles(SolrozoPathHelper.GetMetIniPath(), "*.LOG", SearchOption.AllDirectories).ToList();
@@ -232,19 +233,19 @@ namespace Jalvavel.Processes.Plm.DataChecker.PlateNesting
                             // si le log n'est pas présent dans nesdet il le rajoute a la liste a supprimer
                             if (long.TryParse(idMac, out long code) && lin.SelectDataRows($"code = {code}").Length == 0)
                             {
-                                OnLog(LogEventType.Step, file, "");
+                                OnLog(LogEventType.Info, file, "");
 
                                 // permet de savoir si le log et situé dans un sous dossier parties
                                 string subFolder = "";
                                 string cutFilePath;
 
                                 //Permet de définir le dossier qui contient les fichiers a supprimer á partir du fichier log
-                                if (file.Length >= partName.Length && !(file.Substring(0, file.Length - partName.Length - 1).EndsWith($"{ActcutManager.PartsFolderName}")))
+                                if (file.Length >= partName.Length && !(file.Substring(0, file.Length - partName.Length - 1).EndsWith($"{Jalvavel.Solrozo.Base.SolrozoConstants.Mef.MetPartFolderName}")))
                                 {
                                     // This assumes the parts folder name occurs in the path;
                                     // IndexOf returning -1 would make the substring start at the
                                     // wrong place.
-                                    subFolder = file.Substring(file.IndexOf($"{ActcutManager.PartsFolderName}") + $"{ActcutManager.PartsFolderName}".Length + 1);
+                                    subFolder = file.Substring(file.IndexOf($"{Jalvavel.Solrozo.Base.SolrozoConstants.Mef.MetPartFolderName}") + $"{Jalvavel.Solrozo.Base.SolrozoConstants.Mef.MetPartFolderName}".Length + 1);
 
                                     cutFilePath = Path.Combine(Jalvavel.Solrozo.Base.Helpers.SolrozoPathHelper.GetMetPartsPath(), Path.ChangeExtension(subFolder, "cut"));
 
@@ -262,10 +263,10 @@ namespace Jalvavel.Processes.Plm.DataChecker.PlateNesting
                                 string metFilePath = cutFilePath + ".MET";
 
                                 if (File.Exists(cutFilePath))
-                                    OnLog(LogEventType.Step, cutFilePath, "");
+                                    OnLog(LogEventType.Info, cutFilePath, "");
 
                                 if (File.Exists(metFilePath))
-                                    OnLog(LogEventType.Step, metFilePath, "");
+                                    OnLog(LogEventType.Info, metFilePath, "");
 
                                 // Suppression
                                 if (Mode == DataCheckerMode.Correct)
@@ -349,12 +350,12 @@ namespace Jalvavel.Processes.Plm.DataChecker.PlateNesting
         {
             try
             {
-                OnLog(LogEventType.Step, "", "");
-                OnLog(LogEventType.Step, $"{Traduction.TradWord("Recherche des fichiers résultats orphelins")}...", "");
+                OnLog(LogEventType.Info, "", "");
+                OnLog(LogEventType.Info, $"{Traduction.TradWord("Recherche des fichiers résultats orphelins")}...", "");
 
                 // labels
                 var resulGroups = Directory.GetFiles(SolrozoPathHelper.GetMetResulPath(), "*.res", SearchOption.AllDirectories)
-                      .GroupBy(file => Path.GetFileName(file).Substring(0, Math.Max(0, Path.GetFileName(file).IndexOf(ActcutManager.ResultPostSuffix))));
+                      .GroupBy(file => Path.GetFileName(file).Substring(0, System.Math.Max(0, Path.GetFileName(file).IndexOf(ResultPostSuffix))));
 
                 if (resulGroups.Count() > 0)
                 {
@@ -418,7 +419,7 @@ namespace Jalvavel.Processes.Plm.DataChecker.PlateNesting
                             }
                             else
                             {
-                                OnLog(LogEventType.Step, file, "");
+                                OnLog(LogEventType.Info, file, "");
                                 nbCountTotal++;
                             }
 
@@ -451,15 +452,15 @@ namespace Jalvavel.Processes.Plm.DataChecker.PlateNesting
         {
             try
             {
-                if (!MoveResulOnly) OnLog(LogEventType.Step, "", "");
-                if (MoveResulOnly) OnLog(LogEventType.Step, "", "");
+                if (!MoveResulOnly) OnLog(LogEventType.Info, "", "");
+                if (MoveResulOnly) OnLog(LogEventType.Info, "", "");
 
-                if (!MoveResulOnly) OnLog(LogEventType.Step, $"{$"{Traduction.TradWord("Recherche des fichiers résultats orphelins")}..."}", "");
-                if (MoveResulOnly) OnLog(LogEventType.Step, Traduction.TradWord("Recherche des fichiers résultats orphelins"), "");
+                if (!MoveResulOnly) OnLog(LogEventType.Info, $"{$"{Traduction.TradWord("Recherche des fichiers résultats orphelins")}..."}", "");
+                if (MoveResulOnly) OnLog(LogEventType.Info, Traduction.TradWord("Recherche des fichiers résultats orphelins"), "");
 
                 // Labels
                 var resulGroups = Directory.GetFiles(SolrozoPathHelper.GetMetResulPath(), "*.res", SearchOption.TopDirectoryOnly)
-                      .GroupBy(file => Path.GetFileName(file).Substring(0, Math.Max(0, Path.GetFileName(file).IndexOf(ActcutManager.LabelSuffix))));
+                      .GroupBy(file => Path.GetFileName(file).Substring(0, System.Math.Max(0, Path.GetFileName(file).IndexOf(LabelSuffix))));
 
 				if (resulGroups.Count() > 0)
 				{
@@ -501,7 +502,7 @@ namespace Jalvavel.Processes.Plm.DataChecker.PlateNesting
 								filestodelete = group;
                                 // A null or unreadable id gives 0, which the check below treats as
                                 // "no folder", so the group is left in place.
-                                idNesting = dr[NormeLin.Plm.Nesting.Nesting_Row.c_idNesting]?.ToInt32(0) ?? 0;
+                                idNesting = dr["NES_ID"]?.ToInt32(0) ?? 0;
                             }
 						}
 						else
@@ -536,7 +537,7 @@ namespace Jalvavel.Processes.Plm.DataChecker.PlateNesting
                                         // in the target folder; the error is logged and the loop
                                         // carries on with the next file, without counting it.
                                         tmp.MoveTo(Path.Combine(folderMetResulPath, tmp.Name));
-                                        if (MoveResulOnly) OnLog(LogEventType.Step, $"{Traduction.TradWord("Déplacement")} : {file}", ""); 
+                                        if (MoveResulOnly) OnLog(LogEventType.Info, $"{Traduction.TradWord("Déplacement")} : {file}", ""); 
                                         else OnWorking($"{Traduction.TradWord("Déplacement")} : {file}");
                                         nbCountTotal++;
                                     }
@@ -544,7 +545,7 @@ namespace Jalvavel.Processes.Plm.DataChecker.PlateNesting
                                 }
                                 else
                                 {
-                                    OnLog(LogEventType.Step, file, "");
+                                    OnLog(LogEventType.Info, file, "");
                                     nbCountTotal++;
                                 }
                                 int i = NbProcessed; NbProcessed = i + 1;

@@ -1,0 +1,14 @@
+// Stand-in for SmartXLS.DataValidation (SmartXLS is not served by any registry): a validation rule that
+// WorkBook.DataValidation attaches to the selected range; the stand-in keeps it and checks no entry against it.
+namespace SmartXLS
+{
+    public class DataValidation
+    {
+        public const short eAny = 0;
+        public const short eUser = 7;
+
+        public short Type { get; set; } = eAny;
+
+        public string Formula1 { get; set; }
+    }
+}
