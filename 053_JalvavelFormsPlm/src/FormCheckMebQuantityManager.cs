@@ -9,7 +9,6 @@ using NormeLin.Plm.Fab_Error;
 using NormeLin.Plm.Fabdet;
 using NormeLin.Plm.Select_Part;
 using Jalvavel.Forms.Plm.Nesting;
-using Jalvavel.Processes.Plm.BillOfMaterial;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -86,9 +86,9 @@ namespace Jalvavel.Forms.Plm {
             this.Form.btnEditWorkstationListOpenEmployee.Click += new EventHandler(this.Form_btnEditWorkstationListOpenEmployee_Click);
             this.Form.btnEditWorkstationListDeleteEmployee.Click += new EventHandler(this.Form_btnEditWorkstationListDeleteEmployee_Click);
             this.Form.btnEditEmployeeListDeleteCompany.Click += new EventHandler(this.Form_btnEditEmployeeListDeleteCompany_Click);
-            this.Form.cmEditEmployeeListCompanyNode.PopupOpen += new DotNetBarManager.PopupOpenEventHandler(this.Form_pnEditEmployeeListCompanyNode_PopupOpen);
-            this.Form.cmEditEmployeeListWorkstationNode.PopupOpen += new DotNetBarManager.PopupOpenEventHandler(this.Form_pnEditEmployeeListWorkstationNode_PopupOpen);
-            this.Form.cmEditWorkstationListEmployeeNode.PopupOpen += new DotNetBarManager.PopupOpenEventHandler(this.Form_pnEditWorkstationListEmployeeNode_PopupOpen);
+            this.Form.cmEditEmployeeListCompanyNode.PopupOpen += new DotNetBarPopupEventHandler(this.Form_pnEditEmployeeListCompanyNode_PopupOpen);
+            this.Form.cmEditEmployeeListWorkstationNode.PopupOpen += new DotNetBarPopupEventHandler(this.Form_pnEditEmployeeListWorkstationNode_PopupOpen);
+            this.Form.cmEditWorkstationListEmployeeNode.PopupOpen += new DotNetBarPopupEventHandler(this.Form_pnEditWorkstationListEmployeeNode_PopupOpen);
             this.Form.btnCollapse.Click += new EventHandler(this.Form_btnCollapse_Click);
             this.Form.btnExpand.Click += new EventHandler(this.Form_btnExpand_Click);
 
@@ -121,9 +121,9 @@ namespace Jalvavel.Forms.Plm {
             this.Form.btnEditWorkstationListOpenEmployee.Click -= new EventHandler(this.Form_btnEditWorkstationListOpenEmployee_Click);
             this.Form.btnEditWorkstationListDeleteEmployee.Click -= new EventHandler(this.Form_btnEditWorkstationListDeleteEmployee_Click);
             this.Form.btnEditEmployeeListDeleteCompany.Click -= new EventHandler(this.Form_btnEditEmployeeListDeleteCompany_Click);
-            this.Form.cmEditEmployeeListCompanyNode.PopupOpen -= new DotNetBarManager.PopupOpenEventHandler(this.Form_pnEditEmployeeListCompanyNode_PopupOpen);
-            this.Form.cmEditEmployeeListWorkstationNode.PopupOpen -= new DotNetBarManager.PopupOpenEventHandler(this.Form_pnEditEmployeeListWorkstationNode_PopupOpen);
-            this.Form.cmEditWorkstationListEmployeeNode.PopupOpen -= new DotNetBarManager.PopupOpenEventHandler(this.Form_pnEditWorkstationListEmployeeNode_PopupOpen);
+            this.Form.cmEditEmployeeListCompanyNode.PopupOpen -= new DotNetBarPopupEventHandler(this.Form_pnEditEmployeeListCompanyNode_PopupOpen);
+            this.Form.cmEditEmployeeListWorkstationNode.PopupOpen -= new DotNetBarPopupEventHandler(this.Form_pnEditEmployeeListWorkstationNode_PopupOpen);
+            this.Form.cmEditWorkstationListEmployeeNode.PopupOpen -= new DotNetBarPopupEventHandler(this.Form_pnEditWorkstationListEmployeeNode_PopupOpen);
             this.Form.btnCollapse.Click -= new EventHandler(this.Form_btnCollapse_Click);
             this.Form.btnExpand.Click -= new EventHandler(this.Form_btnExpand_Click);
 
@@ -856,10 +856,10 @@ namespace Jalvavel.Forms.Plm {
                             // receive employees.
                             switch (type) {
                             case WsType.Machine:
-                            case WsType.Tool:
+                            case WsType.Tools:
                                 continue;
                             }
-                            if (type == WsType.NonBillableWs || type == WsType.Department) {
+                            if (type == WsType.NotValutable || type == WsType.Department) {
                                 continue;
                             }
                             WorkstationNode wn = new WorkstationNode(wsRow, null, null, false);

@@ -20,6 +20,7 @@ using NormeLin.Plm.PhaseView;
 using Jalvavel.Forms.Data;
 using MessageBox = ElnoRa.MessageBox;
 using SP_DataGridViewColumn = ElnoRa.SP_DataGridViewColumn;
+using Traduction = ValvoNia.Base.Traduction;
 
 namespace Jalvavel.Forms.Plm
 {
@@ -50,7 +51,7 @@ namespace Jalvavel.Forms.Plm
                     {
                         SP_Unite = Param.Unite,
                         SP_Nb_Decimale = 2,
-                        SP_Type = MeasurementType.WEIGHT
+                        SP_Type = MeasurementType.Poids
                     };
 
             _bStop = false;
@@ -98,7 +99,7 @@ namespace Jalvavel.Forms.Plm
 
             if (_tab.Any(r => r.HasError))
                 e.Cancel = MessageBox.Show(Traduction.TradWord("Vous avez laissé des cellules vide, cela engendrer des erreurs lors de la sauvegarde. Voulez-vous continuer ?"),
-                                           Traduction.TradWord("Avertissement"), SP_Message_Image.WARNING,
+                                           Traduction.TradWord("Avertissement"), SP_Message_Image.Warning,
                                            MessageBoxButtons.OKCancel) == DialogResult.Cancel;
         }
 
@@ -247,38 +248,38 @@ namespace Jalvavel.Forms.Plm
             // Column visibility depends on the launch mode, and the named columns must exist in
             // the grid or the indexer throws. A mode outside the three cases leaves the first
             // three columns as they were.
-            if (_launch == ParamLancement.DESSIN)
+            if (_launch == ParamLancement.Drawing)
             {
                 form.dgvPhaseComposer.Columns["Ouvrages"].Visible = false;
                 form.dgvPhaseComposer.Columns["Port d\'entrée"].Visible = false;
                 form.dgvPhaseComposer.Columns["Port de sortie"].Visible = false;
             }
-            else if (_launch == ParamLancement.ASSEMBLAGE)
+            else if (_launch == ParamLancement.Assembly)
             {
                 form.dgvPhaseComposer.Columns["Ouvrages"].Visible = true;
                 form.dgvPhaseComposer.Columns["Port d\'entrée"].Visible = true;
                 form.dgvPhaseComposer.Columns["Port de sortie"].Visible = false;
             }
-            else if (_launch == ParamLancement.ARTICLE)
+            else if (_launch == ParamLancement.Part)
             {
                 form.dgvPhaseComposer.Columns["Ouvrages"].Visible = true;
                 form.dgvPhaseComposer.Columns["Port d\'entrée"].Visible = true;
                 form.dgvPhaseComposer.Columns["Port de sortie"].Visible = true;
             }
 
-            form.dgvPhaseComposer.Columns["Véhicules"].Visible = _launch == ParamLancement.ARTICLE;
-            form.dgvPhaseComposer.Columns["ArticleColumn1"].Visible = _launch == ParamLancement.ARTICLE;
-            form.dgvPhaseComposer.Columns["ArticleColumn2"].Visible = _launch == ParamLancement.ARTICLE;
-            form.dgvPhaseComposer.Columns["AssemblageColumn1"].Visible = _launch == ParamLancement.ASSEMBLAGE;
-            form.dgvPhaseComposer.Columns["AssemblageColumn2"].Visible = _launch == ParamLancement.ASSEMBLAGE;
-            form.dgvPhaseComposer.Columns["AssemblageColumn3"].Visible = _launch == ParamLancement.ASSEMBLAGE;
-            form.dgvPhaseComposer.Columns["AssemblageColumn4"].Visible = _launch == ParamLancement.ASSEMBLAGE;
-            form.dgvPhaseComposer.Columns["AssemblageColumn5"].Visible = _launch == ParamLancement.ASSEMBLAGE;
-            form.dgvPhaseComposer.Columns["AssemblageColumn6"].Visible = _launch == ParamLancement.ASSEMBLAGE;
-            form.dgvPhaseComposer.Columns["AssemblageColumn7"].Visible = _launch == ParamLancement.ASSEMBLAGE;
-            form.dgvPhaseComposer.Columns["AssemblageColumn8"].Visible = _launch == ParamLancement.ASSEMBLAGE;
-            form.dgvPhaseComposer.Columns["AssemblageColumn9"].Visible = _launch == ParamLancement.ASSEMBLAGE;
-            form.dgvPhaseComposer.Columns["AssemblageColumn10"].Visible = _launch == ParamLancement.ASSEMBLAGE;
+            form.dgvPhaseComposer.Columns["Véhicules"].Visible = _launch == ParamLancement.Part;
+            form.dgvPhaseComposer.Columns["ArticleColumn1"].Visible = _launch == ParamLancement.Part;
+            form.dgvPhaseComposer.Columns["ArticleColumn2"].Visible = _launch == ParamLancement.Part;
+            form.dgvPhaseComposer.Columns["AssemblageColumn1"].Visible = _launch == ParamLancement.Assembly;
+            form.dgvPhaseComposer.Columns["AssemblageColumn2"].Visible = _launch == ParamLancement.Assembly;
+            form.dgvPhaseComposer.Columns["AssemblageColumn3"].Visible = _launch == ParamLancement.Assembly;
+            form.dgvPhaseComposer.Columns["AssemblageColumn4"].Visible = _launch == ParamLancement.Assembly;
+            form.dgvPhaseComposer.Columns["AssemblageColumn5"].Visible = _launch == ParamLancement.Assembly;
+            form.dgvPhaseComposer.Columns["AssemblageColumn6"].Visible = _launch == ParamLancement.Assembly;
+            form.dgvPhaseComposer.Columns["AssemblageColumn7"].Visible = _launch == ParamLancement.Assembly;
+            form.dgvPhaseComposer.Columns["AssemblageColumn8"].Visible = _launch == ParamLancement.Assembly;
+            form.dgvPhaseComposer.Columns["AssemblageColumn9"].Visible = _launch == ParamLancement.Assembly;
+            form.dgvPhaseComposer.Columns["AssemblageColumn10"].Visible = _launch == ParamLancement.Assembly;
 
             // This turns back on the toolbars and ribbon buttons that BeginLoadDataAuto switched
             // off, once loading has finished.
@@ -363,7 +364,7 @@ namespace Jalvavel.Forms.Plm
             {
                 if (form.cbDrawing.Checked)
                 {
-                    _launch = ParamLancement.DESSIN;
+                    _launch = ParamLancement.Drawing;
                     // The job text is cleared before the reload, because the job query depends on
                     // _launch and BeginLoadDataAuto rebuilds it.
                     _ucJob.Text = "";
@@ -376,7 +377,7 @@ namespace Jalvavel.Forms.Plm
             {
                 if (form.cbAssembly.Checked)
                 {
-                    _launch = ParamLancement.ASSEMBLAGE;
+                    _launch = ParamLancement.Assembly;
                     _ucJob.Text = "";
 
                     form.dgvPhaseComposer.LoadDataAuto();
@@ -387,7 +388,7 @@ namespace Jalvavel.Forms.Plm
             {
                 if (form.cbPart.Checked)
                 {
-                    _launch = ParamLancement.ARTICLE;
+                    _launch = ParamLancement.Part;
                     _ucJob.Text = "";
 
                     form.dgvPhaseComposer.LoadDataAuto();
@@ -519,7 +520,7 @@ namespace Jalvavel.Forms.Plm
                 //Récupérer les grouping number
                 var checkItem = new List<Job_Row>();
 
-                foreach (ListViewItem item in form.lvMerge.listView.Items)
+                foreach (ListViewItem item in form.lvMerge.ListView.Items)
                 {
                     if (item.Checked)
                         checkItem.Add(item.Tag as Job_Row);
@@ -544,7 +545,7 @@ namespace Jalvavel.Forms.Plm
                         {
                             MessageBox.Show(Traduction.TradWord("Impossible") + " : " + Traduction.TradWord("Ne pas désigner de job pour le problème") + " ",
                                             Traduction.TradWord("Erreur"),
-                                            SP_Message_Image.WARNING,
+                                            SP_Message_Image.Warning,
                                             MessageBoxButtons.OK);
                             return;
                         }
@@ -554,7 +555,7 @@ namespace Jalvavel.Forms.Plm
                     {
                         MessageBox.Show(
                             Traduction.TradWord("Le Job est déja dans le projet") + " : " + _ucJob.Text + " ",
-                            Traduction.TradWord("Erreur"), SP_Message_Image.WARNING, MessageBoxButtons.OK);
+                            Traduction.TradWord("Erreur"), SP_Message_Image.Warning, MessageBoxButtons.OK);
                         return;
                     }
 
@@ -570,14 +571,14 @@ namespace Jalvavel.Forms.Plm
                     {
                         MessageBox.Show(Traduction.TradWord("Impossible") + " : " + Traduction.TradWord("Ne pas désigner de job pour le problème") + " ",
                                         Traduction.TradWord("Erreur"),
-                                        SP_Message_Image.WARNING,
+                                        SP_Message_Image.Warning,
                                         MessageBoxButtons.OK);
                         return;
                     }
 
                     // This is the last point at which the user can cancel. Nothing has been
                     // written before it.
-                    if (MessageBox.Show(Traduction.TradWord("Voulez-vous vraiment regrouper les jobs dans le nouveau job ? "), Traduction.TradWord("Attention"), SP_Message_Image.WARNING, MessageBoxButtons.OKCancel) == DialogResult.Cancel)
+                    if (MessageBox.Show(Traduction.TradWord("Voulez-vous vraiment regrouper les jobs dans le nouveau job ? "), Traduction.TradWord("Attention"), SP_Message_Image.Warning, MessageBoxButtons.OKCancel) == DialogResult.Cancel)
                         return;
                     //Regroupe l'identifié des articles similaires
                     var qty = new Dictionary<int, int>();
@@ -812,7 +813,7 @@ namespace Jalvavel.Forms.Plm
                 var colChPhaseDGVTBCol = new SPTextBoxMesureColumn
                 {
                     Unite = Param.Unite,
-                    Type = MeasurementType.WEIGHT,
+                    Type = MeasurementType.Poids,
                     ReadOnly = true,
                     Name = "WeightUnitColumn",
                     DataPropertyName = "WeightUnitColumn"
@@ -846,7 +847,7 @@ namespace Jalvavel.Forms.Plm
                 var colChPhaseDGVTBCol = new SPTextBoxMesureColumn
                 {
                     Unite = Param.Unite,
-                    Type = MeasurementType.LENGTH,
+                    Type = MeasurementType.Distance,
                     ReadOnly = true,
                     Name = "TotalWeightJobColumn",
                     DataPropertyName = "TotalWeightJobColumn"
@@ -859,7 +860,7 @@ namespace Jalvavel.Forms.Plm
                 var colChPhaseDGVTBCol = new SPTextBoxMesureColumn
                 {
                     Unite = Param.Unite,
-                    Type = MeasurementType.LENGTH,
+                    Type = MeasurementType.Distance,
                     ReadOnly = true,
                     Name = "TotalPhaseColumn",
                     DataPropertyName = "TotalPhaseColumn"
@@ -872,7 +873,7 @@ namespace Jalvavel.Forms.Plm
                 var colChPhaseDGVTBCol = new SPTextBoxMesureColumn
                 {
                     Unite = Param.Unite,
-                    Type = MeasurementType.LENGTH,
+                    Type = MeasurementType.Distance,
                     ReadOnly = true,
                     Name = "WeightPhaseColumn",
                     DataPropertyName = "WeightPhaseColumn"
@@ -938,17 +939,17 @@ namespace Jalvavel.Forms.Plm
 
             switch (launch)
             {
-                case ParamLancement.DESSIN:
+                case ParamLancement.Drawing:
                     form.cbDrawing.Checked = true;
                     form.cbAssembly.Checked = false;
                     form.cbPart.Checked = false;
                     break;
-                case ParamLancement.ASSEMBLAGE:
+                case ParamLancement.Assembly:
                     form.cbDrawing.Checked = false;
                     form.cbAssembly.Checked = true;
                     form.cbPart.Checked = false;
                     break;
-                case ParamLancement.ARTICLE:
+                case ParamLancement.Part:
                     form.cbDrawing.Checked = false;
                     form.cbAssembly.Checked = false;
                     form.cbPart.Checked = true;

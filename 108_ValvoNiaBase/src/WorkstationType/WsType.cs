@@ -175,5 +175,7 @@ namespace ValvoNia.Base.WorkstationType
         // Other-version members: the cutting workstation kinds whose names 082's PlateNestingTechnosChecker checks against the nesting engine's machines; own values (chosen).
         NestingUpperRoom = 4117,
         GeneratorCutMachines = 4118,
+        // Other-version member: the machine kind that 053's employees management screen keeps out of its assignment tree; own value (chosen).
+        Machine = 4119,
     }
 }

@@ -487,6 +487,9 @@ namespace DevComponents.AdvTree
         /// <summary>Whether the horizontal scroll bar may show.</summary>
         public bool HScrollBarVisible { get; set; } = true;
 
+        /// <summary>Whether Nodes.Sort() also sorts the children at every depth (the employees management screen sorts its trees so).</summary>
+        public bool DeepSort { get; set; }
+
         /// <summary>
         /// The tree's own vertical scroll bar; the stand-in's rows scroll inside their view, which keeps no
         /// separate bar, so there is none.

@@ -42,11 +42,20 @@ namespace DevComponents.AdvTree
         /// <summary>Puts the rows in the order of their text.</summary>
         public void Sort()
         {
+            Sort((Tree ?? _owner?.TreeControl)?.DeepSort == true);
+        }
+
+        /// <summary>Puts the rows in the order of their text, and with deep the children of each row too.</summary>
+        private void Sort(bool deep)
+        {
             var sorted = new List<Node>(this);
             sorted.Sort((a, b) => string.Compare(a.Text, b.Text, System.StringComparison.CurrentCulture));
             Items.Clear();
             foreach (Node node in sorted)
                 Items.Add(node);
+            if (deep)
+                foreach (Node node in sorted)
+                    node.Nodes.Sort(true);
         }
 
         /// <summary>
