@@ -15,6 +15,7 @@ using ValvoNia.Base.Extensions;
 using ValvoNia.Base.Profile;
 using ValvoNia.Base.Tools;
 using ValvoNia.Cad.Cam;
+using ValvoNia.Cad.Cam.Toolings;
 using ValvoNia.Cad.Cam.Blocs;
 using ValvoNia.Cad.Cam3D.BaseData;
 using ValvoNia.Cad.Dstv;
@@ -38,6 +39,8 @@ using Jalvavel.Processes.Api.Model.Link;
 using Jalvavel.Processes.Plm.Blueprints;
 using Jalvavel.Processes.Plm.Import;
 using MessageBox = ElnoRa.MessageBox;
+using Math = System.Math;
+using Directory = System.IO.Directory;
 #endregion
 
 namespace Jalvavel.Interfaces.Plm.Kiss.Import
@@ -89,7 +92,7 @@ namespace Jalvavel.Interfaces.Plm.Kiss.Import
             // Without initialized licensing, licenceInfo stays null and CheckLicense fails, which
             // blocks both the import and the options form.
             if (Manager.Initialized)
-                licenceInfo = Manager.CompleteFeatureInfoList[Core.Base.Features.FABTROLInterface];
+                licenceInfo = Manager.CompleteFeatureInfoList[ValvoNia.Base.Features.FABTROLInterface];
             importOptions = new ImportOptions();
         }
 
@@ -154,7 +157,7 @@ namespace Jalvavel.Interfaces.Plm.Kiss.Import
             bgwImport.LogEnabled = true;
             if (!CheckLicense())
             {
-                throw new ProtectException(null);
+                throw new ProtectException((string)null);
             }
 
             if (_hasSecondPhase)
@@ -177,7 +180,7 @@ namespace Jalvavel.Interfaces.Plm.Kiss.Import
         /// </summary>
         public bool SetSecondPhaseStatus(bool phase2Status, int bridadorId)
         {
-            if (Core.Base.Param.BlueprintManagement == true)
+            if (ValvoNia.Base.Param.BlueprintManagement == true)
             {
                 _hasSecondPhase = true;
                 _phase2Status = phase2Status;
@@ -201,7 +204,7 @@ namespace Jalvavel.Interfaces.Plm.Kiss.Import
         {
             if (!CheckLicense())
             {
-                throw new ProtectException(null);
+                throw new ProtectException((string)null);
             }
             var result = DialogResult.None;
 
@@ -236,8 +239,8 @@ namespace Jalvavel.Interfaces.Plm.Kiss.Import
                 importOptions = o;
                 // When the default unit parameter is set, it overrides the unit stored in the
                 // options.
-                if (Core.Base.Param.UniteDefaut)
-                    importOptions.Unit = Core.Base.Param.Unite;
+                if (ValvoNia.Base.Param.UniteDefaut)
+                    importOptions.Unit = ValvoNia.Base.Param.Unite;
             }
         }
 
@@ -261,8 +264,8 @@ namespace Jalvavel.Interfaces.Plm.Kiss.Import
             if (importOptions == null)
                 importOptions = new ImportOptions();
 
-            if (Core.Base.Param.UniteDefaut)
-                importOptions.Unit = Core.Base.Param.Unite;
+            if (ValvoNia.Base.Param.UniteDefaut)
+                importOptions.Unit = ValvoNia.Base.Param.Unite;
         }
 
         /// <summary>
@@ -393,7 +396,7 @@ namespace Jalvavel.Interfaces.Plm.Kiss.Import
                                     var cam = new CCam()
                                     {
                                         nom = Variables.TempImportCamFileName,
-                                        type = CamEntitee.PIECE_NC_PLATE
+                                        type = CamEntitee.CAM_PIECE
                                     };
                                     // A product type builds a finished-piece record only when
                                     // product management is on. Otherwise it keeps the plate
@@ -402,12 +405,12 @@ namespace Jalvavel.Interfaces.Plm.Kiss.Import
                                     var isProductType = ("|" + importOptions.ProductPrefixList.Replace(" ", "") + "|").Contains("|" + part.TypeOfMaterial + "|");
                                     if (isProductType == true)
                                     {
-                                        if (Core.Base.Param.GestionProduit == true)
+                                        if (ValvoNia.Base.Param.GestionProduit == true)
                                         {
                                             cam = new CCam()
                                             {
                                                 nom = Variables.TempImportCamFileName,
-                                                type = CamEntitee.PIECE_FINI
+                                                type = CamEntitee.Piece
                                             };
                                         }
                                         // For a product, the name falls back to type plus size
@@ -542,7 +545,7 @@ namespace Jalvavel.Interfaces.Plm.Kiss.Import
 
                                     if (string.IsNullOrEmpty(partName) && isProductType)
                                     {
-                                        if (Core.Base.Param.GestionProduit == true)
+                                        if (ValvoNia.Base.Param.GestionProduit == true)
                                             cam.WriteHead(CamDataName.NOM_LOT, $"{part.TypeOfMaterial}{part.SizeOfMaterial}");
                                     }
                                     cam.WriteHead(CamDataName.COMMENTAIRE_ITEM, getPartDetailInfos(PlmEntity.Part, PlmProperty.Description, part, kissFile, partSequence));
@@ -590,7 +593,7 @@ namespace Jalvavel.Interfaces.Plm.Kiss.Import
                                     if (importOptions.UseDstv == false || dstvFileExist == false)
                                     {
                                         cam.WriteHead(CamDataName.HEADER_LENGTH, part.LengthValue.ToString());
-                                        var catProNo = Profile_Category.PROFILE_INCONNU;
+                                        var catProNo = Profile_Category.Unknown;
                                         Profile_Row profilRow = null;
                                         double width = 0.0;
                                         double thickness = 0.0;
@@ -668,7 +671,7 @@ namespace Jalvavel.Interfaces.Plm.Kiss.Import
                                                 // In this branch, the profile category and InitCam
                                                 // are not set here; they are set by the block after
                                                 // the plate and product branches.
-                                                cam.WriteHead(CamDataName.PROFILE_NAME, Core.Base.Param.GetGussetPrefix(importOptions.Unit) + dimInMill);
+                                                cam.WriteHead(CamDataName.PROFILE_NAME, ValvoNia.Base.Param.GetGussetPrefix(importOptions.Unit) + dimInMill);
                                                 cam.WriteHead(CamDataName.PROFILE_HAUTEUR, thickness.ToString());
 
                                             }
@@ -704,12 +707,12 @@ namespace Jalvavel.Interfaces.Plm.Kiss.Import
                                                 cam.WriteHead(CamDataName.PROFILE_NAME, part.TypeOfMaterial + dimInMill);
                                                 cam.WriteHead(CamDataName.PROFILE_HAUTEUR, thickness.ToString());
 
-                                                catProNo = Profile_Category.PLATE_TYPE;
+                                                catProNo = Profile_Category.PLATE;
                                                 cam.WriteHead(CamDataName.Profile_Cat_No, catProNo.ToString());
                                                 var tmp2 = new ProfileCam();
                                                 tmp2.A = width;
                                                 tmp2.Name = part.TypeOfMaterial + dimInMill;
-                                                tmp2.Category = Profile_Category.PLATE_TYPE;
+                                                tmp2.Category = Profile_Category.PLATE;
                                                 // The plate unit follows the XML header (metric or
                                                 // imperial) and not the import option.
                                                 tmp2.Unit = cam.Shape.Unit = kissFile.Header.MetricBool == true ? Unite.Metric : Unite.Inch;
@@ -784,14 +787,14 @@ namespace Jalvavel.Interfaces.Plm.Kiss.Import
                                                         if (profilRow == null)
                                                         {
                                                             productName = part.TypeOfMaterial + part.SizeOfMaterial;
-                                                            catProNo = Profile_Category.PROFILE_PRODUCT_INCONNU;
+                                                            catProNo = Profile_Category.Unknown1;
                                                             cam.WriteHead(CamDataName.Profile_Cat_No, catProNo.ToString());
                                                         }
                                                     }
                                                     cam.WriteHead(CamDataName.PROFILE_NAME, productName);
                                                     // The category is always written as an unknown
                                                     // product, even when a profile was found.
-                                                    catProNo = Profile_Category.PROFILE_PRODUCT_INCONNU;
+                                                    catProNo = Profile_Category.Unknown1;
                                                     cam.WriteHead(CamDataName.Profile_Cat_No, catProNo.ToString());
                                                     if (profilRow != null)
                                                     {
@@ -815,7 +818,7 @@ namespace Jalvavel.Interfaces.Plm.Kiss.Import
                                                     if (profilRow == null)
                                                     {
                                                         ti = part.TypeOfMaterial + part.SizeOfMaterial;
-                                                        catProNo = Profile_Category.PROFILE_STANDARD_INCONNU;
+                                                        catProNo = Profile_Category.Unknown2;
                                                         cam.WriteHead(CamDataName.Profile_Cat_No, catProNo.ToString());
                                                     }
                                                 }
@@ -828,7 +831,7 @@ namespace Jalvavel.Interfaces.Plm.Kiss.Import
                                         if (profilRow != null && isProductType == false)
                                         {
                                             var tmpPrf = profilRow.ToProfileCam();
-                                            if (tmpPrf.Category == Profile_Category.PLATE_TYPE)
+                                            if (tmpPrf.Category == Profile_Category.PLATE)
                                             { tmpPrf.A = width; }
 
                                             var prf = profilRow.ToCam3D() as Profile;
@@ -848,13 +851,13 @@ namespace Jalvavel.Interfaces.Plm.Kiss.Import
                                         {
                                             var profileName = part.TypeOfMaterial + part.SizeOfMaterial;
                                             cam.WriteHead(CamDataName.PROFILE_NAME, profileName);
-                                            var catNo = Profile_Category.PROFILE_INCONNU;
+                                            var catNo = Profile_Category.Unknown;
                                             Profile_Row profilRow = null;
                                             double width = 0.0;
                                             double thickness = 0.0;
                                             cam.Shape.Unit = importOptions.Unit;
                                             // Dans le cas ou la piece est une plaque, il faut le traiter diferement pour trouver le profil standard
-                                            if (cam.Shape.Category == Profile_Category.PLATE_TYPE)
+                                            if (cam.Shape.Category == Profile_Category.PLATE)
                                             {
                                                 var isInStandardFlatProfile = false;
                                                 // A plate whose type is not in the plate list is
@@ -871,7 +874,7 @@ namespace Jalvavel.Interfaces.Plm.Kiss.Import
                                                     var fFlatStdConv = new FlatStdConverter(FlatStdConverterParams.FromParams());
                                                     fFlatStdConv.ProfileNameFlatStd = profileName;
                                                     if (fFlatStdConv.TryConvert(cam) == true)// il faut tenter la convertion dans un notch
-                                                        if (cam.Shape.Category == Profile_Category.PIECE_INDETERMINE)
+                                                        if (cam.Shape.Category == Profile_Category.Undefined)
                                                         {
                                                             CamHelper.VerifieNotch(cam);
                                                             isInStandardFlatProfile = true;
@@ -962,15 +965,15 @@ namespace Jalvavel.Interfaces.Plm.Kiss.Import
                                                             thickness = dimInInchInInch.ToDouble(0);
                                                         }
 
-                                                        cam.WriteHead(CamDataName.PROFILE_NAME, Core.Base.Param.GetGussetPrefix(importOptions.Unit) + dimInMillInInch);
+                                                        cam.WriteHead(CamDataName.PROFILE_NAME, ValvoNia.Base.Param.GetGussetPrefix(importOptions.Unit) + dimInMillInInch);
                                                         cam.WriteHead(CamDataName.PROFILE_HAUTEUR, thickness.ToString());
 
-                                                        catNo = Profile_Category.PLATE_TYPE;
+                                                        catNo = Profile_Category.PLATE;
                                                         cam.WriteHead(CamDataName.Profile_Cat_No, catNo.ToString());
                                                         var tmp2 = new ProfileCam();
                                                         tmp2.A = width;
                                                         tmp2.Name = part.TypeOfMaterial + dimInMillInInch;
-                                                        tmp2.Category = Profile_Category.PLATE_TYPE;
+                                                        tmp2.Category = Profile_Category.PLATE;
                                                         tmp2.Unit = profilRow.PRF_UNI.ToEnumType<Unite>();
                                                         // Here the unit comes from the profile row and not
                                                         // from the XML header, unlike the branch below.
@@ -1007,12 +1010,12 @@ namespace Jalvavel.Interfaces.Plm.Kiss.Import
                                                         cam.WriteHead(CamDataName.PROFILE_NAME, part.TypeOfMaterial + dimInMillInInch);
                                                         cam.WriteHead(CamDataName.PROFILE_HAUTEUR, thickness.ToString());
 
-                                                        catNo = Profile_Category.PLATE_TYPE;
+                                                        catNo = Profile_Category.PLATE;
                                                         cam.WriteHead(CamDataName.Profile_Cat_No, catNo.ToString());
                                                         var tmp2 = new ProfileCam();
                                                         tmp2.A = width;
                                                         tmp2.Name = part.TypeOfMaterial + dimInMillInInch;
-                                                        tmp2.Category = Profile_Category.PLATE_TYPE;
+                                                        tmp2.Category = Profile_Category.PLATE;
                                                         tmp2.Unit = cam.Shape.Unit = kissFile.Header.MetricBool == true ? Unite.Metric : Unite.Inch;
                                                         cam.InitCam(tmp2, part.LengthValue, thickness, cam.Shape.Unit, false);
                                                     }
@@ -1023,7 +1026,7 @@ namespace Jalvavel.Interfaces.Plm.Kiss.Import
                                             // of the first and second values equal the NC file's B
                                             // and H, the name is rebuilt as the second value, then
                                             // the first, then the third.
-                                            if (cam.Shape.Category == Profile_Category.BEAM_H)
+                                            if (cam.Shape.Category == Profile_Category.H)
                                             {
                                                 var xPlaqueHT = 0.0;
                                                 var yPlaqueHT = "";
@@ -1166,7 +1169,7 @@ namespace Jalvavel.Interfaces.Plm.Kiss.Import
                                                         var drwBase = new CCam()
                                                         {
                                                             nom = Variables.TempImportCamFileName,
-                                                            type = CamEntitee.DESS
+                                                            type = CamEntitee.PLAN
                                                         };
                                                         drwBase.WriteHead(CamDataName.NOM_DU_CLIENT, kissFile.Header.JobNumber);
                                                         drwBase.WriteHead(CamDataName.NOM_SEQUENCE, dwg.Sequence);
@@ -1201,14 +1204,14 @@ namespace Jalvavel.Interfaces.Plm.Kiss.Import
                         if (crseCamInfo != null)
                             if (crseCamInfo.Count > 0)
                             {
-                                var regenNumberInStr = Core.Base.Traduction.TradWord("Les pièces suivantes nécessitent une nouvelle generation des fichiers:") + Environment.NewLine;
+                                var regenNumberInStr = ValvoNia.Base.Traduction.TradWord("Les pièces suivantes nécessitent une nouvelle generation des fichiers:") + Environment.NewLine;
                                 var failedDic = 0;
                                 foreach (var camInfo in crseCamInfo.Values)
                                 {
                                     // Each entry lists the folio, the assembly quantity, the part
                                     // name and the part quantity. Entries are separated by new
                                     // lines, with no new line after the last one.
-                                    regenNumberInStr += Core.Base.Traduction.TradWord("Folio") + " : " + camInfo.Item1 + " " + Core.Base.Traduction.TradWord("Qte Folio") + " : " + camInfo.Item2 + " " + Core.Base.Traduction.TradWord("Nom pièce") + " : " + camInfo.Item3 + " " + Core.Base.Traduction.TradWord("NOMBRE_ITEM_MODULE") + " : " + camInfo.Item4 + " ";
+                                    regenNumberInStr += ValvoNia.Base.Traduction.TradWord("Folio") + " : " + camInfo.Item1 + " " + ValvoNia.Base.Traduction.TradWord("Qte Folio") + " : " + camInfo.Item2 + " " + ValvoNia.Base.Traduction.TradWord("Nom pièce") + " : " + camInfo.Item3 + " " + ValvoNia.Base.Traduction.TradWord("NOMBRE_ITEM_MODULE") + " : " + camInfo.Item4 + " ";
                                     if (failedDic < crseCamInfo.Count - 1)
                                         regenNumberInStr += Environment.NewLine;
                                     failedDic++;
@@ -1216,7 +1219,7 @@ namespace Jalvavel.Interfaces.Plm.Kiss.Import
 
                                 // This is shown through InvokMethod because this code runs on the
                                 // background worker thread.
-                                caller.bgwImport.InvokMethod(new MethodInvoker(delegate { MessageBox.Show(Core.Base.Traduction.TradWord("Certains fichiers de demi-produits n'ont pas bien été traités."), "!!!  ATTENTION !!!", SP_Message_Image.Warning, regenNumberInStr, System.Windows.Forms.MessageBoxButtons.OK, (string)null); }));
+                                caller.bgwImport.InvokMethod(new MethodInvoker(delegate { MessageBox.Show(ValvoNia.Base.Traduction.TradWord("Certains fichiers de demi-produits n'ont pas bien été traités."), "!!!  ATTENTION !!!", SP_Message_Image.Warning, regenNumberInStr, System.Windows.Forms.MessageBoxButtons.OK, (string)null); }));
 
                             }
                         if (importOptions.UseDstv)
@@ -1225,7 +1228,7 @@ namespace Jalvavel.Interfaces.Plm.Kiss.Import
                                 if (noCamFile != null)
                                     if (noCamFile.Count > 0)
                                     {
-                                        var missingDstvFiless = Core.Base.Traduction.TradWord("Les fichiers DSTV suivants n'ont pas été trouvés :") + Environment.NewLine;
+                                        var missingDstvFiless = ValvoNia.Base.Traduction.TradWord("Les fichiers DSTV suivants n'ont pas été trouvés :") + Environment.NewLine;
 
 
                                         for (var i = 0; i < noCamFile.Count; i++)
@@ -1241,7 +1244,7 @@ namespace Jalvavel.Interfaces.Plm.Kiss.Import
 
                                         caller.bgwImport.InvokMethod(new MethodInvoker(delegate
                                         {
-                                            var reponse = MessageBox.Show(Core.Base.Traduction.TradWord("Certains fichiers DSTV nécessaires à l'importation de ce fichier XML n'ont pas été trouvés.") + Environment.NewLine + Core.Base.Traduction.TradWord("Voulez vous poursuivre l'intégration du fichier?"), "Erreur fichiers", SP_Message_Image.Warning, missingDstvFiless, System.Windows.Forms.MessageBoxButtons.YesNo, (String)null);
+                                            var reponse = MessageBox.Show(ValvoNia.Base.Traduction.TradWord("Certains fichiers DSTV nécessaires à l'importation de ce fichier XML n'ont pas été trouvés.") + Environment.NewLine + ValvoNia.Base.Traduction.TradWord("Voulez vous poursuivre l'intégration du fichier?"), "Erreur fichiers", SP_Message_Image.Warning, missingDstvFiless, System.Windows.Forms.MessageBoxButtons.YesNo, (String)null);
                                             // A Yes/No box is unlikely to return Cancel, so in
                                             // practice only No changes anything here.
                                             if (reponse == DialogResult.Cancel)
@@ -1329,9 +1332,9 @@ namespace Jalvavel.Interfaces.Plm.Kiss.Import
             if (cams != null && cams.Count > 0)
             {
                 var cam = cams[0];
-                if (cam.Shape.Category == Profile_Category.PROFILE_INCONNU)
+                if (cam.Shape.Category == Profile_Category.Unknown)
                 {
-                    cam.Shape.Category = Profile_Category.PROFILE_PRODUCT_INCONNU;
+                    cam.Shape.Category = Profile_Category.Unknown1;
                     cam.WriteHead(CamDataName.Profile_Cat_No, cam.Shape.Category.ToString());
                 }
                 return cam;

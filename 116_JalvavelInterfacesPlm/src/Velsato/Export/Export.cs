@@ -30,10 +30,11 @@ using System.Globalization;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
-using Cam3D = ValvoNia.Cad.Cam3D.Cam3D;
 
 namespace Jalvavel.Interfaces.Plm.Velsato.Export
 {
+    // inside the namespace: Jalvavel.Interfaces.Plm.Cam3D (this part's namespace) would hide an alias outside it
+    using Cam3D = ValvoNia.Cad.Cam3D.Cam3D;
     /// <summary>
     /// Classe export Velsato <see cref="IProjectExport"/>
     /// </summary>

@@ -9,6 +9,8 @@ using ElnoRa;
 using ElnoRa.Data;
 using Jalvavel.Interfaces.Plm.Common;
 using Jalvavel.Forms.Data.Link;
+using SpDoubleInput = ValvoNia.UI.SpDoubleInput;
+using SpComboBox = ValvoNia.UI.SpComboBox;
 namespace Jalvavel.Interfaces.Plm.Velsato.Export{
 	[Serializable()]
 	public partial class FormExportOptions : FormBaseExportOptions
@@ -208,7 +210,7 @@ namespace Jalvavel.Interfaces.Plm.Velsato.Export{
 		internal NibblingOptionControl nibblingOptionControl;
 		internal TabItem tiNibbling;
 		internal TabItem tiPunching;
-		private SP_TableLayoutPanel sP_TableLayoutPanel1;
+		private SpTableLayoutPanel sP_TableLayoutPanel1;
 		internal TextBoxX diY2;
 		internal TextBoxX diZ2;
 		internal TextBoxX diW3;
