@@ -553,7 +553,10 @@ namespace Jalvavel.Solrozo.Base{
       ATTA_POINT_ROND      = 6,
       ATTA_ROND_DROIT      = 7,
       ATTA_ROND_POINT      = 8,
-      ATTA_ROND_ROND       = 9
+      ATTA_ROND_ROND       = 9,
+      // Other-version members 082's DrafterIniFileCreator gives its slot and end updaters; own values (chosen).
+      Slot                 = 10,
+      End                  = 11
     }
 
     public static class DrafterParameters {

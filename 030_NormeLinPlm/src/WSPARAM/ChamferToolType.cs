@@ -4,6 +4,10 @@ namespace NormeLin.Plm.WSPARAM
     {
         Cut,
 
-        Milling
+        Milling,
+
+        // Other-version members 082's DrafterIniFileCreator (GetChamferToolType) returns; own values (chosen).
+        TumblerAngularMilling,
+        RearMilling
     }
 }

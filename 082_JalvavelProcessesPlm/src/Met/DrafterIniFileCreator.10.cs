@@ -212,10 +212,10 @@ namespace Jalvavel.Processes.Plm.Met
 
         private int? GetToolingId()
         {
-            switch (_currentToolingType)
+            switch (_type)
             {
                 case ToolingType.RearDrilling:
-                    return _wsParamGetter.GetCustomEllipsisTooling(WsId, _toolConfigName);
+                    return _wsParamGetter.GetCustomEllipsisTooling(WsId, wsName);
                 default:
                     return null;
             }
@@ -242,7 +242,7 @@ namespace Jalvavel.Processes.Plm.Met
         {
             if (_nestdet_Row != null)
             {
-                return SolrozoHelper.CanEvacuate(_nestdet_Row.PCE_LEN.ToDouble(), _nestdet_Row.PCE_WDT.ToDouble(), _wsParamGetter.GetEvacuationTrapDoor(WsId, _toolConfigName));
+                return SolrozoHelper.CanEvacuate(_nestdet_Row.PCE_LEN.ToDouble(), _nestdet_Row.PCE_WDT.ToDouble(), _wsParamGetter.GetEvacuationTrapDoor(WsId, wsName));
             }
             return false;
         }
@@ -262,20 +262,20 @@ namespace Jalvavel.Processes.Plm.Met
         /// </summary>
         private bool ShouldIgnoreUsinage(Usinage_Maitre usinage)
         {
-            if (_processingToolings != null && _processingToolings.Count > 0 && _nestdet_Row != null)
+            if (_processing_Tooling != null && _processing_Tooling.Count > 0 && _nestdet_Row != null)
             {
                 // The sub-tooling codes become the value list of the IN clause in the row filter.
                 var subUsinagesText = string.Join(@",", ValvoNia.Base.Usinage.lib_soususi[(int) usinage].Select(subTooling => subTooling.Correspondance));
                 var conditionStr = $"PCE_ID={_nestdet_Row.PCE_ID.ToInt32()} AND WS_ID={WsId} AND USINAGE in ({subUsinagesText})";
                 
-                var foundRows = _processingToolingTable.SelectDataRows(conditionStr);
+                var foundRows = _processing_Tooling.SelectDataRows(conditionStr);
                 if (foundRows.Length > 0)
                 {
                     return true;
                 }
 
                 conditionStr = $"GRP_ID={_nestdet_Row.GRP_ID.ToInt32()} AND USI_ID={(int) usinage}";
-                return _grpWsToolRemoved.SelectDataRows(conditionStr).Any();
+                return _groupWstoolsRemoved.SelectDataRows(conditionStr).Any();
             }
 
             return false;
@@ -287,12 +287,12 @@ namespace Jalvavel.Processes.Plm.Met
         /// </summary>
         private bool IsMillingEnabled()
         {
-            return _wsParamGetter.IsMillingEnabled(WsId) && !IsToolingWithoutOperation(ToolingType.EllipsisMilling, null) && !ShouldIgnoreUsinage(Usinage_Maitre.Fraisage);
+            return _wsParamGetter.IsMillingEnabled(WsId) && !IsToolingTypeExcluded(ToolingType.EllipsisMilling, null) && !ShouldIgnoreUsinage(Usinage_Maitre.Fraisage);
         }
 
         private bool IsScribingEnabled()
         {
-            return _wsParamGetter.IsScribingEnabled(WsId) && !IsToolingWithoutOperation(ToolingType.Scribing, null) && !ShouldIgnoreUsinage(Usinage_Maitre.Scribing);
+            return _wsParamGetter.IsScribingEnabled(WsId) && !IsToolingTypeExcluded(ToolingType.Scribing, null) && !ShouldIgnoreUsinage(Usinage_Maitre.Scribing);
         }
 
         private bool IsAutoMarkingEnabled()
@@ -307,17 +307,17 @@ namespace Jalvavel.Processes.Plm.Met
 
         private bool IsMarkingEnabled(Dictionary<ToolingType, List<Usinage>> goodUsinages)
         {
-            return _wsParamGetter.IsMarkingEnabled(WsId) && !IsToolingWithoutOperation(ToolingType.ThreadMarker, goodUsinages) && !ShouldIgnoreUsinage(Usinage_Maitre.Marquage);
+            return _wsParamGetter.IsMarkingEnabled(WsId) && !IsToolingTypeExcluded(ToolingType.ThreadMarker, goodUsinages) && !ShouldIgnoreUsinage(Usinage_Maitre.Marquage);
         }
 
         private bool IsDrillingEnabled(Dictionary<ToolingType, List<Usinage>> goodUsinages)
         {
-            return _wsParamGetter.IsDrillingEnabled(WsId) && !IsToolingWithoutOperation(ToolingType.RearDrilling, goodUsinages) && !ShouldIgnoreUsinage(Usinage_Maitre.Percage);
+            return _wsParamGetter.IsDrillingEnabled(WsId) && !IsToolingTypeExcluded(ToolingType.RearDrilling, goodUsinages) && !ShouldIgnoreUsinage(Usinage_Maitre.Percage);
         }
 
         private bool IsConvertPointToScribingEnabled()
         {
-            return _wsParamGetter.IsConvertPointToScribingEnable(WsId) && !IsToolingWithoutOperation(ToolingType.Scribing, null) && !ShouldIgnoreUsinage(Usinage_Maitre.Scribing);
+            return _wsParamGetter.IsConvertPointToScribingEnable(WsId) && !IsToolingTypeExcluded(ToolingType.Scribing, null) && !ShouldIgnoreUsinage(Usinage_Maitre.Scribing);
         }
 
         private double GetConvertPointToScribingValue()
@@ -327,12 +327,12 @@ namespace Jalvavel.Processes.Plm.Met
 
         private bool IsContourEnabled()
         {
-            return _wsParamGetter.IsContourEnabled(WsId) && !IsToolingWithoutOperation(ToolingType.ContourCutting, null) && !ShouldIgnoreUsinage(Usinage_Maitre.DRAFT_MAITRE);
+            return _wsParamGetter.IsContourEnabled(WsId) && !IsToolingTypeExcluded(ToolingType.ContourCutting, null) && !ShouldIgnoreUsinage(Usinage_Maitre.DRAFT_MAITRE);
         }
 
         private bool IsChamferEnabled()
         {
-            return _wsParamGetter.IsChamferEnabled(WsId) && !IsToolingWithoutOperation(ToolingType.Chamfer, null) && !ShouldIgnoreUsinage(Usinage_Maitre.Chanfrein);
+            return _wsParamGetter.IsChamferEnabled(WsId) && !IsToolingTypeExcluded(ToolingType.Chamfer, null) && !ShouldIgnoreUsinage(Usinage_Maitre.Chanfrein);
         }
 
         private bool IsEvacuationEnabled()
@@ -363,12 +363,12 @@ namespace Jalvavel.Processes.Plm.Met
         /// </summary>
         private bool IsTrueHoleEnabled()
         {
-            return !_isRaw && _wsParamGetter.IsTrueHoleEnabled(WsId, _toolConfigName, "MARKING_TRUEHOLEDIAMETER-TRUEHOLEENABLED");
+            return !_isRaw && _wsParamGetter.IsTrueHoleEnabled(WsId, wsName, "MARKING_TRUEHOLEDIAMETER-TRUEHOLEENABLED");
         }
 
         private bool IsTrueHoleSlotEnabled()
         {
-            return !_isRaw && _wsParamGetter.IsTrueHoleSlotEnabled(WsId, _toolConfigName);
+            return !_isRaw && _wsParamGetter.IsTrueHoleSlotEnabled(WsId, wsName);
         }
 
         private bool IsOptionRemoveNormalDrillAllowed()
@@ -382,7 +382,7 @@ namespace Jalvavel.Processes.Plm.Met
         /// </summary>
         private bool IsMillStrictToolDiameter(int bigToolDiameter)
         {
-            return _wsParamGetter.IsMillStrictToolDiameter(WsId, _toolConfigName);
+            return _wsParamGetter.IsMillStrictToolDiameter(WsId, wsName);
         }
     }
 }

@@ -90,7 +90,7 @@ namespace Jalvavel.Processes.Plm.Met
 			if (!fis.TryGetValue(WsId, out availableProcesses))
 			{
 				availableProcesses = new List<MarkProcess>();
-				foreach (GenericTool tool in ActcutManager.GetRscEditorInstance(fib, null).GetToolList(new ToolType[] { ToolType.Marking }))
+				foreach (GenericTool tool in ActcutManager.GetRscEditorInstance(wsName, null).GetToolList(new ToolType[] { ToolType.Marking }))
 				{
 					// A tool code that doesn't parse as a MarkProcess is recorded as Standard, so
 					// Standard can appear in the list more than once.

@@ -39,7 +39,7 @@ namespace Jalvavel.Processes.Plm.Met
             // have one only get it repositioned, in the code further down.
             if (!_nestdet_Row.HaveAutoMarks())
             {
-                if (TypeOfList_Does_Have_Marking(toolings) == false || CanCreateAutoMarking() == false || _cam == null || _nestdet_Row == null)
+                if (TypeOfList_Does_Have_Marking(toolings) == false || IsAutoMarkingEnabled() == false || _cam == null || _nestdet_Row == null)
                     return;
 
                 if (IsAutoMarkingCatalogPartEnabled() == true || _nestdet_Row.COM_STD.ToEnumType<ProjectTypeStd>() == ProjectTypeStd.Default)
@@ -51,9 +51,9 @@ namespace Jalvavel.Processes.Plm.Met
                         string rot = null;
                         bool haveGcode = false;
 
-                        if (PartBasicMetaData != null)
+                        if (autoMarkPartStatList != null)
                         {
-                            AutoMarkPartStat autoMarkingValues = PartBasicMetaData[_nestdet_Row.PCE_ID.ToInt32()];
+                            AutoMarkPartStat autoMarkingValues = autoMarkPartStatList[_nestdet_Row.PCE_ID.ToInt32()];
                             if (autoMarkingValues != null)
                             {
                                 rot = autoMarkingValues.SubAssemblyName;
@@ -65,7 +65,7 @@ namespace Jalvavel.Processes.Plm.Met
                             OnLog( LogEventType.Warning, $"PartAutoMarkingMetadata received in parameter not containing concerned part.");
                         }
 
-                        AutoMarkPartStat partStat = AutoMarkPartStat.GetFromNestDetRow(_nestdet_Row, MasterPartState.UnDefined, FinishedPieceState.Unknown, rot, haveGcode);
+                        AutoMarkPartStat partStat = AutoMarkPartStat.GetFromNestDetRow(_nestdet_Row, MasterPartState.None, FinishedPieceState.None, rot, haveGcode);
                         string[] lines = autoMarkTypeOptions.GetMarkText(AutoMarkValues.GetFromPartStat(partStat));
                         k = null;
 
@@ -257,7 +257,7 @@ namespace Jalvavel.Processes.Plm.Met
 
             // Only millimetre parts get the underscore form, so "12.5" becomes "12_5". Other
             // units, or a missing row, return the text unchanged.
-            if (_nestdet_Row != null && _nestdet_Row.PCE_UNI.ToEnumType<Unite>() == Unite.Millimeters)
+            if (_nestdet_Row != null && _nestdet_Row.PCE_UNI.ToEnumType<Unite>() == Unite.Mm)
             {
                 return numberAsText.Replace(".", "_");
             }

@@ -14,7 +14,7 @@ public partial class DrafterIniFileCreator
     
     private bool PartInPartPni(List<Nestdet_Row> parts)
     {
-        foreach (int wsId in parts.Select(part => part.WSID).Distinct())
+        foreach (int wsId in parts.Select(part => part.WS_ID.ToInt32()).Distinct())
         {
             // The license check takes no argument and works per workstation, so WsId must be set
             // before each call.
@@ -22,11 +22,11 @@ public partial class DrafterIniFileCreator
             if (!this.IsPnipartLicensed(null))
                 continue;
 
-            foreach (int pceId in parts.Where(part => part.WSID == wsId).Select(part => part.PCE_ID.ToInt32()).Distinct())
+            foreach (int pceId in parts.Where(part => part.WS_ID.ToInt32() == wsId).Select(part => part.PCE_ID.ToInt32()).Distinct())
             {
                 // IsPnipart and CreateIniPnipartFailed read _nestdet_Row, so it is set to the first row of
                 // this piece on this workstation before they run.
-                this._nestdet_Row = parts.FirstOrDefault(part => part.PCE_ID.ToInt32() == pceId && part.WSID == wsId);
+                this._nestdet_Row = parts.FirstOrDefault(part => part.PCE_ID.ToInt32() == pceId && part.WS_ID.ToInt32() == wsId);
                 if (this._nestdet_Row != null &&
                     this.IsPnipart() &&
                     this.CreateIniPnipartFailed(false))
@@ -209,7 +209,7 @@ public partial class DrafterIniFileCreator
                 part.ConvertTooling(tmp.Item1, tmp.Item2);
 
             // Millings that match no hole shape are passed to AddNewTooling rather than converted.
-            newHoles.ForEach(h => part.GetToolings().AddNewTooling(h));
+            newHoles.ForEach(h => part.GetToolings().Add(h));
         }
     }
 

@@ -53,7 +53,7 @@ namespace Jalvavel.Processes.Plm.Met
 	        // Multi-arc segments are split into plain curves in the lead's own plane, with a
 	        // tolerance of 0.0001, before being passed on as curves.
 	        ps = Cam3DHelper.GetWithoutMultiArcs(leadcut.Path, Cam3DHelper.GetPlane(leadcut.Plane), null, 0.0001);
-	        WriteCurves(0, 1, ps.Curves, null, leadcut.Process, 0d, null, direction, null, null, false);
+	        WriteCurves(0, 1, ps.Curves, null, ValvoNia.Base.Extensions.ObjectExtensions.ToEnumType<PartContourProcess>(leadcut.Process.ToString(), PartContourProcess.Undefined), 0d, null, direction, null, null, false);
 	      }
 	      // Start points go out in a second pass, after every lead curve has been written, one
 	      // entry per open lead, taken from the raw path's start point.
@@ -61,7 +61,7 @@ namespace Jalvavel.Processes.Plm.Met
 	      {
 	        if (!leadcut.Path.IsClosed(1e-06))
 	        {
-	          WriteMiscData(leadcut.Path.StartPoint.X, leadcut.Path.StartPoint.Y, StartingPointType.Automatic, StartingPointType.Automatic, 0d, 0d, -1);
+	          addReference(leadcut.Path.StartPoint.X, leadcut.Path.StartPoint.Y, StartingPointType.Automatic, StartingPointType.Automatic, 0d, 0d, -1);
 	        }
 	      }
 	    }
@@ -75,14 +75,14 @@ namespace Jalvavel.Processes.Plm.Met
 	  bool HasBottomToolings(Cam3D cam, List<StartingPoint> startingPoints, Dictionary<ToolingType, List<Usinage>> usinages)
 	  {
 	    bool found = false;
-	    if (IsScribingActive())
+	    if (IsScribingEnabled())
 	    {
 	      List<PartScribing> scribings = cam.Toolings.Parts.Scribings;
 	      found = scribings != null && scribings.Any((PartScribing scr) => scr.Plane == PartPlane.Bottom);
 	    }
 	    if (!found)
 	    {
-	      if (IsMarkingActive(usinages))
+	      if (IsMarkingEnabled(usinages))
 	      {
 	        // Bottom markings count only when no starting points were supplied; with any starting
 	        // point, markings never make this method return true.
@@ -103,7 +103,7 @@ namespace Jalvavel.Processes.Plm.Met
 	    }
 	    if (!found)
 	    {
-	      if (IsDrillingActive(usinages))
+	      if (IsDrillingEnabled(usinages))
 	      {
 	        List<PartHole> holes = cam.Toolings.Parts.Holes;
 	        // Drilled holes are tested by option side, not by hole plane. A single option on the
@@ -122,7 +122,7 @@ namespace Jalvavel.Processes.Plm.Met
 	  bool IsTopSideFree(Cam3D cam, double value, Dictionary<ToolingType, List<Usinage>> usinages)
 	  {
 	    bool free = true;
-	    if (IsChamferingActive())
+	    if (IsChamferEnabled())
 	    {
 	      List<PartChamfer> chamfers = cam.Toolings.Parts.Chamfers;
 	      // Any milled chamfer blocks the top face, whatever its plane.
@@ -130,7 +130,7 @@ namespace Jalvavel.Processes.Plm.Met
 	    }
 	    if (free)
 	    {
-	      if (IsScribingActive())
+	      if (IsScribingEnabled())
 	      {
 	        List<PartScribing> scribings = cam.Toolings.Parts.Scribings;
 	        free = scribings == null || !scribings.Any((PartScribing scr) => scr.Plane == PartPlane.Top);
@@ -138,7 +138,7 @@ namespace Jalvavel.Processes.Plm.Met
 	    }
 	    if (free)
 	    {
-	      if (IsMarkingActive(usinages))
+	      if (IsMarkingEnabled(usinages))
 	      {
 	        List<PartMarking> markings = cam.Toolings.Parts.Markings;
 	        // Text and barcode markings on the top face do not block it; every other top marking
@@ -157,7 +157,7 @@ namespace Jalvavel.Processes.Plm.Met
 	        {
 	          free = !holes.Any((PartHole hol) => hol.Process == PartHoleProcess.Punching && hol.Plane == PartPlane.Top);
 	        }
-	        if (free && IsDrillingActive(usinages))
+	        if (free && IsDrillingEnabled(usinages))
 	        {
 	          // Any drilled hole deeper than 0.01 blocks the face, whatever its plane or process,
 	          // and so does any hole option that is not standard.

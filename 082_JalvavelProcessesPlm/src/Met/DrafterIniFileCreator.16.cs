@@ -28,13 +28,13 @@ namespace Jalvavel.Processes.Plm.Met
 
         /// <summary>
         /// Builds one drafter settings file per nested item. Any exception aborts the whole run,
-        /// and the finally block clears the per-run state (_iniFile, WsIds, _nestdet_Row, chamfers)
+        /// and the finally block clears the per-run state (_iniFile, WsIds, _nestdet_Row, _partChamfers)
         /// whether the run completes, is cancelled or aborts. Because WsIds is reset to null, the
         /// next run falls back to the whole nestdet table unless WsIds is set again.
         /// </summary>
         protected override void OnRun(RunParam<object, object> param)
         {
-            OnLog(LogEventType.ExecutionInformation, Text + " Run", "");
+            OnLog(LogEventType.Information, Text + " Run", "");
 
             string progressMessage;
             OnStarted(Traduction.TradWord("Started"));
@@ -44,7 +44,7 @@ namespace Jalvavel.Processes.Plm.Met
             try
             {
                 OnInitializing(Traduction.TradWord("InitializingText"));
-                Initialize();
+                InitCompute();
 
                 if (NestdetTable == null)
                 {
@@ -102,7 +102,7 @@ namespace Jalvavel.Processes.Plm.Met
                     #region Test si annulé
                     if (Cancel)
                     {
-                        OnLog(LogEventType.High, Text + " Cancel", "");
+                        OnLog(LogEventType.Warning, Text + " Cancel", "");
                         OnCancelled("");
                         return;
                     }
@@ -121,12 +121,12 @@ namespace Jalvavel.Processes.Plm.Met
                         }
 
                         WsId = nestDetRow.WS_ID.ToInt32(default(int));
-                        tpb = nestDetWsManager.IsTreadPlateBelow(WsId);
-                        markTP = nestDetWsManager.IsMarkingTreadPlate(WsId);
+                        tpb = _wsParamGetter.IsTreadPlateBelow(WsId);
+                        markTP = _wsParamGetter.IsMarkingTreadPlate(WsId);
                     }
                     else
                     {
-                        OnLog(LogEventType.High, "No WS found for nested item " + nestDetRow.GetId(), "");
+                        OnLog(LogEventType.Warning, "No WS found for nested item " + nestDetRow.GetId(), "");
                         // A row with no workstation cannot be mapped to a machine, so it is
                         // skipped and nothing is written for it.
                         continue;
@@ -139,7 +139,7 @@ namespace Jalvavel.Processes.Plm.Met
                     // (status 0). Modified items fall through to the regeneration check below.
                     if (!Overwrite)
                     {
-                        if (!MustCreateIniFile(nestDetRow.GetId()))
+                        if (!CreateNewFile(nestDetRow.GetId()))
                         {
                             if (nedStatus == 0)
                             {
@@ -183,7 +183,7 @@ namespace Jalvavel.Processes.Plm.Met
 
                     if (matCodTable != null)
                     {
-                        Material_Cod_Row matCod = matCodTable.FirstOrDefault(x => x.MAT_COD_NAM == nestDetRow.PCE_MAT);
+                        Material_Cod_Row matCod = matCodTable.FirstOrDefault(x => x.MAT_COD_NAM == nestDetRow.MAT_COD);
                         if (matCod != null)
                             is5Axis = matCod.MAT_COD_TYP.ToEnumType<MaterialCodeType>() == MaterialCodeType._3_5;
                     }
@@ -216,14 +216,14 @@ namespace Jalvavel.Processes.Plm.Met
                     // An updater list is created only once for each file name. When a name
                     // repeats, the existing list stays registered, and the new local list is not
                     // attached to it.
-                    if (dprFileUpdaters.ContainsKey(_iniFile.Name) == false)
-                        dprFileUpdaters.Add(_iniFile.Name, updaters);
+                    if (_dprFileUpdater.ContainsKey(_iniFile.Name) == false)
+                        _dprFileUpdater.Add(_iniFile.Name, updaters);
 
                     var preferredUpdateLevel = Cam3DUpdateLevel.Part_PartTooling;
-                    if (IsPartMarkingEnabled(null) && IsContourPointRequired())
+                    if (IsMarkingEnabled(null) && IsContourPointRequired())
                         preferredUpdateLevel = Cam3DUpdateLevel.Part_PartTooling_ContourPoint;
 
-                    var startingPoints = BuildStartingPoints();
+                    var startingPoints = GetPartStartingPoints();
                     // ActDetect rows do not use the part's CAM data and take mock work ids
                     // instead. The row is skipped if setting them fails.
                     if (nestDetRow.PRF_CAT.ToProfileCategory() == Profile_Category.ActDetect)
@@ -238,7 +238,7 @@ namespace Jalvavel.Processes.Plm.Met
                         _cam = nestDetRow.GetManager()?.GetCam3D(preferredUpdateLevel).Clone() as Cam3D;
                         if (_cam == null)
                         {
-                            OnLog(LogEventType.High, "Nested without processInfo : " + nestDetRow.GetId(), "");
+                            OnLog(LogEventType.Warning, "Nested without processInfo : " + nestDetRow.GetId(), "");
                             continue;
                         }
                     }
@@ -275,7 +275,7 @@ namespace Jalvavel.Processes.Plm.Met
                             file = false;
                         }
                     }
-                    else if (NeedsTurning(_cam, startingPoints, restrictedUsinages))
+                    else if (HasBottomToolings(_cam, startingPoints, restrictedUsinages))
                     {
                         // If the part cannot turn, or has no twin CAM, no bevels are applied on
                         // this path.
@@ -370,7 +370,7 @@ namespace Jalvavel.Processes.Plm.Met
                     }
 
                     #region Apply machining constraints (rotation / plate marking / reversed pass)
-                    DprGenerationMethod dprMethod = nestDetWsManager.GetDprGenerationMethod(WsId);
+                    DprGenerationMethod dprMethod = _wsParamGetter.GetDprGenerationMethod(WsId);
 
                     bool hasTooLargeFile = PartToolingsHasTooLargeFile(nestDetRow, _cam.Toolings.Parts.Contours);
                     bool rotationHandled = false;
@@ -381,7 +381,7 @@ namespace Jalvavel.Processes.Plm.Met
                         {
                             // For rows that come from PNI, rotation is handled here only when the
                             // item id is not in NestedItemIdList.
-                            if (!nestdetResolver.IsPniOrigin() || (nestdetResolver.IsPniOrigin() && !NestedItemIdList.Contains(nestDetRow.NED_ID.ToInt32(default(int)))))
+                            if (!(_Fabjob_Row != null && _Fabjob_Row.IsPniOrigin()) || ((_Fabjob_Row != null && _Fabjob_Row.IsPniOrigin()) && !NestedItemIdList.Contains(nestDetRow.NED_ID.ToInt32(default(int)))))
                             {
                                 // A too-large tooling file turns off the trap-door rotation logic.
                                 // The fallback below then forbids rotation.
@@ -391,7 +391,7 @@ namespace Jalvavel.Processes.Plm.Met
                                     List<Tuple<double, double, double>> possibleRotations = null;
                                     List<Tuple<double, double, double>> rotationsR90 = null;
 
-                                    var trapdoor = nestDetWsManager.GetEvacuationTrapDoor(WsId, wsName);
+                                    var trapdoor = _wsParamGetter.GetEvacuationTrapDoor(WsId, wsName);
                                     if (trapdoor != null)
                                     {
                                         if (!GetFeatureActiveState())
@@ -400,7 +400,7 @@ namespace Jalvavel.Processes.Plm.Met
                                             {
                                                 CalculateRotationCode();
                                                 SetRotationAllowed(nestDetRow, true, needOrderByPlanNumber, false, false);
-                                                OnLog(LogEventType.ExecutionInformation, nestDetRow.GetDisplayName() + " Plate unable to follow trap door", "");
+                                                OnLog(LogEventType.Information, nestDetRow.GetDisplayName() + " Plate unable to follow trap door", "");
                                             }
                                             else
                                             {
@@ -413,11 +413,11 @@ namespace Jalvavel.Processes.Plm.Met
                                                     // applied.
                                                     var optimalRot = possibleRotations.FirstOrDefault(r => r.Item1 == 0) ?? possibleRotations[0];
                                                     _cam.ProjectStructure.Parts.GetFirst().RotatePlate(optimalRot.Item1);
-                                                    OnLog(LogEventType.ExecutionInformation, $"{nestDetRow.GetDisplayName()} Plate able to follow trap door with it's fourth movement. Rotation : {possibleRotations[0].Item1.ToString("0.##~~")}rÂ°", "");
+                                                    OnLog(LogEventType.Information, $"{nestDetRow.GetDisplayName()} Plate able to follow trap door with it's fourth movement. Rotation : {possibleRotations[0].Item1.ToString("0.##~~")}rÂ°", "");
                                                 }
                                                 else
                                                 {
-                                                    OnLog(LogEventType.ExecutionInformation, nestDetRow.GetDisplayName() + " Plate unable to follow trap door", "");
+                                                    OnLog(LogEventType.Information, nestDetRow.GetDisplayName() + " Plate unable to follow trap door", "");
                                                 }
 
                                                 SetRotationAllowed(nestDetRow, false, needOrderByPlanNumber, true, false);
@@ -437,17 +437,17 @@ namespace Jalvavel.Processes.Plm.Met
                                             if (possibleRotations != null && possibleRotations.Count > 0 && rotationsR90 != null && rotationsR90.Count == 0)
                                             {
                                                 SetRotationAllowed(nestDetRow, true, needOrderByPlanNumber, false, false);
-                                                OnLog(LogEventType.ExecutionInformation, nestDetRow.GetDisplayName() + "  Plate able to follow trap door (no optimization at all)", "");
+                                                OnLog(LogEventType.Information, nestDetRow.GetDisplayName() + "  Plate able to follow trap door (no optimization at all)", "");
                                             }
                                             else if (forceOptimisation && rotationsR90 != null && rotationsR90.Count > 0)
                                             {
                                                 SetRotationAllowed(nestDetRow, false, needOrderByPlanNumber, false, true);
-                                                OnLog(LogEventType.ExecutionInformation, nestDetRow.GetDisplayName() + "  Plate able to follow trap door (with rotation optimization)", "");
+                                                OnLog(LogEventType.Information, nestDetRow.GetDisplayName() + "  Plate able to follow trap door (with rotation optimization)", "");
                                             }
                                             else
                                             {
                                                 SetRotationAllowed(nestDetRow, false, needOrderByPlanNumber, false, false);
-                                                OnLog(LogEventType.ExecutionInformation, nestDetRow.GetDisplayName() + "  Plate unable to follow trap door (no rotation optimization at all)", "");
+                                                OnLog(LogEventType.Information, nestDetRow.GetDisplayName() + "  Plate unable to follow trap door (no rotation optimization at all)", "");
                                             }
                                         }
                                     }
@@ -495,18 +495,18 @@ namespace Jalvavel.Processes.Plm.Met
                         // only once.
                         if (startingPoints != null && startingPoints.Count > 0)
                         {
-                            if (IsPartMarkingEnabled(restrictedUsinages))
+                            if (IsMarkingEnabled(restrictedUsinages))
                             {
                                 sw.Restart();
-                                ApplyPartMarkings(_cam.Toolings.Parts.Markings, nestDetRow);
+                                OnWriteMarkings(_cam.Toolings.Parts.Markings, nestDetRow);
                                 ValvoNia.Base.Log.WriteLog(LogEventType.Verbose, string.Format("Time spent : {0}ms", sw.Elapsed.TotalMilliseconds), "", "");
                             }
                         }
                     }
 
-                    if (IsFileEnabled())
+                    if (IsContourEnabled())
                     {
-                        ApplyProfilerAndBevels(_cam.Toolings.Parts.Contours, _cam.Toolings.Parts.Holes, dprMethod, nestDetRow.GetThickness(), hasCutToolAffectParam);
+                        CreateContour(_cam.Toolings.Parts.Contours, _cam.Toolings.Parts.Holes, dprMethod, nestDetRow.GetThickness(), hasCutToolAffectParam);
                         if (DprFileUpdater != null)
                         {
                             if (DprFileUpdater.TryGetValue(_iniFile.Name, out updaters))
@@ -522,7 +522,7 @@ namespace Jalvavel.Processes.Plm.Met
                                         // file being saved.
                                         updater.PartTagAuto = "[PartTagsAuto]";
 
-                                        if (!File.Exists(Path.Combine(ActcutManager.DetectedVersion.GetSpBasicPath(), "[PartTagsAuto]")))
+                                        if (!File.Exists(Path.Combine(SolrozoHelper.GetSpBasicPath(ActcutManager.DetectedVersion), "[PartTagsAuto]")))
                                         {
                                             nestDetRow.NED_ERR = nestDetRow.NED_ERR.ToEnumType<NestdetError>() | NestdetError.InvalidCommand;
                                             continue;
@@ -535,15 +535,15 @@ namespace Jalvavel.Processes.Plm.Met
                         }
                     }
 
-                    chamfers = null;
+                    _partChamfers = null;
                     int nbChamfer = 0;
                     if (IsChamferEnabled())
                     {
-                        chamfers = _cam.Toolings.Parts.Chamfers;
-                        nbChamfer = chamfers == null ? 0 : chamfers.Count;
+                        _partChamfers = _cam.Toolings.Parts.Chamfers;
+                        nbChamfer = _partChamfers == null ? 0 : _partChamfers.Count;
                     }
 
-                    if (IsMarkingEnabled())
+                    if (IsMarkingEnabled(null))
                     {
                         var part = _cam.ProjectStructure.Parts.GetFirst();
                         if (part != null)
@@ -563,37 +563,37 @@ namespace Jalvavel.Processes.Plm.Met
 
                     if (file)
                     {
-                        if (IsPartMarkingEnabled(restrictedUsinages))
+                        if (IsMarkingEnabled(restrictedUsinages))
                         {
                             if (startingPoints == null || startingPoints.Count <= 0)
                             {
-                                ApplyPartMarkings(_cam.Toolings.Parts.Markings, nestDetRow);
+                                OnWriteMarkings(_cam.Toolings.Parts.Markings, nestDetRow);
                             }
                         }
                     }
 
                     if (IsScribingEnabled())
                     {
-                        ApplyScribing(_cam.Toolings.Parts.Scribings);
+                        OnWriteScribings(_cam.Toolings.Parts.Scribings);
                     }
 
                     if (IsMillingEnabled())
                     {
-                        ApplyMilling(_cam.Toolings.Parts.Millings, dprMethod);
+                        CreateMilling(_cam.Toolings.Parts.Millings, dprMethod);
                     }
 
                     // Starting points and lead cuts are applied after all the tooling sections.
                     // Oriented cut commands can be requested by the earlier Apply steps.
-                    ApplyStartingPoints(startingPoints);
+                    CreateIniCommentCompensation(startingPoints);
 
-                    ApplyLeadCut(_cam.Toolings.Parts.Leadcuts);
+                    WriteLeadcuts(_cam.Toolings.Parts.Leadcuts);
 
                     if (addToolOrientedCutCommands)
                     {
                         if (DprFileUpdater != null)
                         {
-                            string checkFile = Path.Combine(ActcutManager.DetectedVersion.GetSpBasicPath(), "checkcut.act");
-                            string actFile = Path.Combine(ActcutManager.DetectedVersion.GetSpBasicPath(), "cut.act");
+                            string checkFile = Path.Combine(SolrozoHelper.GetSpBasicPath(ActcutManager.DetectedVersion), "checkcut.act");
+                            string actFile = Path.Combine(SolrozoHelper.GetSpBasicPath(ActcutManager.DetectedVersion), "cut.act");
 
                             // Tool-oriented cut commands need both the checkcut.act and cut.act
                             // files. If either is missing, the row is flagged InvalidCommand and
@@ -612,7 +612,7 @@ namespace Jalvavel.Processes.Plm.Met
 
                     if ((hasTopExcellonCommands || hasBottomExcellonCommands))
                     {
-                        ApplyEngraving(_cam.Toolings.Parts.Holes, nbChamfer);
+                        ManageChamfers(_cam.Toolings.Parts.Holes, nbChamfer);
                     }
 
                     if (string.IsNullOrEmpty(client) == false)
@@ -627,7 +627,7 @@ namespace Jalvavel.Processes.Plm.Met
                         }
                     }
 
-                    currentToolingType = ToolingType.None;
+                    _type = ToolingType.None;
 
                     //DRAFTER
                     string filename = Path.Combine(OutputPath, _iniFile.Name + ".ini");
@@ -646,7 +646,7 @@ namespace Jalvavel.Processes.Plm.Met
                     processedNestdetGuids.Add(ned);
                 }
 
-                OnLog(LogEventType.ExecutionInformation, Text + " Finish", "");
+                OnLog(LogEventType.Information, Text + " Finish", "");
                 OnCompleted(Traduction.TradWord("CompletedText"));
             }
             catch (Exception ex)
@@ -659,7 +659,7 @@ namespace Jalvavel.Processes.Plm.Met
                 _iniFile = null;
                 WsIds = null;
                 _nestdet_Row = null;
-                chamfers = null;
+                _partChamfers = null;
             }
         }
 

@@ -38,12 +38,12 @@ namespace Jalvavel.Processes.Plm.Met
         #region DPR
 
         /// <summary>
-        /// Keeps only cutting updaters that belong to the workstation named by fib; both conditions
+        /// Keeps only cutting updaters that belong to the workstation named by wsName; both conditions
         /// must hold, so a cutting updater for another workstation is dropped.
         /// </summary>
         bool DprFileUpdatersFilterForLaser(IDrafterDprFileUpdater fix)
         {
-            return fix.Usinage == Usinage.Cutting && fix.WsName == fib;
+            return fix.Usinage == Usinage.Cutting && fix.WsName == wsName;
         }
 
         bool NestingMatchingFilter(Nestdet_Row nestingRow)

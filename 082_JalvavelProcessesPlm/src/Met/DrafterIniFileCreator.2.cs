@@ -43,7 +43,7 @@ namespace Jalvavel.Processes.Plm.Met
             }
             if (gt != null)
             {
-                double precision = WsParamGetter.GetDrafterPrecision(WsId, fib);
+                double precision = WsParamGetter.GetDrafterPrecision(WsId, wsName);
                 // For a custom hole, a tool whose diameter differs from the hole by more than the
                 // drafter precision is not used; the hole is recorded as type 0 with a placeholder
                 // tool. Example: precision 0.1, tool 8.0, hole 8.3 gives a difference of 0.3, so
@@ -102,7 +102,7 @@ namespace Jalvavel.Processes.Plm.Met
                 else
                     slotProcess = SlotProcess.Percage_Percage;
             }
-            else if (partHole.Process == PartHoleProcess.MAP_Manuelle && IsConfigDevis() && WsParamGetter.IsTrueHoleAllowed(WsId, fib, partHoleProperties, thresholdForSegments, true))
+            else if (partHole.Process == PartHoleProcess.MAP_Manuelle && IsConfigDevis() && WsParamGetter.IsTrueHoleAllowed(WsId, wsName, partHoleProperties, thresholdForSegments, true))
             {
                 forceTrueHole = true;
                 slotProcess = SlotProcess.Fraisage_Percage;
@@ -240,13 +240,13 @@ namespace Jalvavel.Processes.Plm.Met
             {
                 // forceTrueHole short-circuits the configuration and workstation checks, so
                 // callers that already decided to force a true hole skip the threshold test.
-                return forceTrueHole || (IsConfigDevis() && WsParamGetter.IsTrueHoleAllowed(WsId, fib, partHoleProperties, thresholdForSegments, true));
+                return forceTrueHole || (IsConfigDevis() && WsParamGetter.IsTrueHoleAllowed(WsId, wsName, partHoleProperties, thresholdForSegments, true));
             }
         }
 
         private void GenerateToolInDrpFile(PartHole partHole, bool isReal3D, double thresholdForSegments, ToolType toolType, List<int> contingencies, PartHoleProperties partHoleProperties, bool forceTrueHole, int drillingSpindleCode, int drillDepth, DprGenerationMethod? dprGenerationMethod)
         {
-            GenericTool genericTool = _wsParamGetter.GetToolWithCodes(WsId, fib, toolType, partHole.Diameter, null, null, true, contingencies, 0, null, false, 0, 0);
+            GenericTool genericTool = _wsParamGetter.GetToolWithCodes(WsId, wsName, toolType, partHole.Diameter, null, null, true, contingencies, 0, null, false, 0, 0);
             // A matched tool is used directly only for real 3D parts; the method returns here even
             // if no updater list exists, so nothing else is generated for that hole.
             if (isReal3D && genericTool != null)

@@ -196,7 +196,7 @@ namespace Jalvavel.Processes.Plm.Met
             if (IsDprGenerationActivated())
             {
                 var diameter = ValvoNia.Base.Tools.Math.Round(pht.Diameter, 2, false);
-                var precision = WsParamGetter.GetDrafterPrecision(WsId, fib);
+                var precision = WsParamGetter.GetDrafterPrecision(WsId, wsName);
 
                 // When DPR generation is active, an undefined hole smaller than the machine
                 // diameter (within drafter precision) is skipped entirely.
@@ -227,7 +227,7 @@ namespace Jalvavel.Processes.Plm.Met
             // logged and the hole stays undefined, which leads to the Undefined branch below.
             if (autoProcess == PartHoleProcess.Undefined)
             {
-                using (HoleProcessResolver hpr = new HoleProcessResolver(WsId, fib, pht, _wsParamGetter))
+                using (HoleProcessResolver hpr = new HoleProcessResolver(WsId, wsName, pht, _wsParamGetter))
                 {
                     try
                     {
@@ -364,7 +364,7 @@ namespace Jalvavel.Processes.Plm.Met
                     // type would throw on .Value here.
                     if (tool.ToolType != ToolTypeWithoutStoreCheck)
                     {
-                        if (!_wsParamGetter.IsToolPresent(WsId, fib, tool.ToolType.Value, diameter))
+                        if (!_wsParamGetter.IsToolPresent(WsId, wsName, tool.ToolType.Value, diameter))
                         {
                             return;
                         }
@@ -428,8 +428,8 @@ namespace Jalvavel.Processes.Plm.Met
                             {
                                 if (pht.Quality != PartHoleQuality.Notch)
                                 {
-                                    if (!WsParamGetter.IsTrueHoleAllowed(WsId, fib,
-                                            new PartHoleProperties(pht), diameterMachine))
+                                    if (!WsParamGetter.IsTrueHoleAllowed(WsId, wsName,
+                                            new PartHoleProperties(pht), diameterMachine, false))
                                     {
                                         DrawPartHole(pht, diameterMachine);
                                         return;
@@ -494,12 +494,12 @@ namespace Jalvavel.Processes.Plm.Met
         private GenericTool ReplaceByThreadCutterHole(ActcutToolCodes tool, double diameter, PartHole pht,
             double diamPerceuse)
         {
-            var toolFoundInStore = _wsParamGetter.GetTool(WsId, fib, tool.ToolType.Value, diameter, null, null, false, 0, 0d,
+            var toolFoundInStore = _wsParamGetter.GetTool(WsId, wsName, tool.ToolType.Value, diameter, null, null, false, 0, 0d,
                 null, false, 0d, pht.Diameter);
             var toolTypesForTiges = new ToolType[1] { tool.ToolType.Value };
             // If the found tool has no slave tool of the same type, the hole falls back to a
             // sloped hole with the drill diameter. Otherwise the found tool machines it.
-            if (!_wsParamGetter.IsSlaveToolPresent(fib, toolFoundInStore.Description, toolTypesForTiges))
+            if (!_wsParamGetter.IsSlaveToolPresent(wsName, toolFoundInStore.Description, toolTypesForTiges))
             {
                 CreateSlopedHole(pht, diamPerceuse, true);
             }

@@ -18,11 +18,11 @@ namespace Jalvavel.Processes.Plm.Met
     {
         void AddDprUpdaterFromCheckingHole(ActcutToolCodes toolCodes, double tool_diameter, PartHole hole, double refaceDepth)
         {
-            var _drillTool = _wsParamGetter.GetTool(WsId, SlotFunction, toolCodes.ToolType.Value, tool_diameter);
+            var _drillTool = _wsParamGetter.GetTool(WsId, wsName, toolCodes.ToolType.Value, tool_diameter);
             
             // The updater is added only when the slave tool of the found drill is present;
             // otherwise the hole is skipped.
-            if (_wsParamGetter.IsSlaveToolPresent(SlotFunction, _drillTool.Description, toolCodes.ToolType.Value))
+            if (_wsParamGetter.IsSlaveToolPresent(wsName, _drillTool.Description, toolCodes.ToolType.Value))
             {
                 AddDprFileUpdater(hole, _drillTool);
             }
@@ -36,22 +36,20 @@ namespace Jalvavel.Processes.Plm.Met
             if (DprFileUpdater != null 
                 && DprFileUpdater.TryGetValue(_iniFile.Name, out _list))
             {
-                // Holes are grouped by exact equality of diameter, chamfer and chamfer angle.
-                // Depth and tool are not part of the key, so later holes keep the first hole's
-                // depth and tool.
+                // Holes are grouped by exact equality of diameter (the updater keeps no chamfer of
+                // the hole in this version). Depth and tool are not part of the key, so later holes
+                // keep the first hole's depth and tool.
                 var _sameDprFileUpdater = _list.FirstOrDefault(d =>
                     d.Usinage == Usinage.DrillingReCentering
-                    && d.PartHole.Diameter == hole.Diameter
-                    && (d.PartHole.Chanfrein == hole.Chanfrein
-                        && d.PartHole.ChanfreinAngle == hole.ChanfreinAngle));
+                    && d.HoleDiameter == hole.Diameter);
 
                 if (_sameDprFileUpdater == null)
                 {
-                    DrafterDprFileUpdater _drafterDprFileUpdater = new DrafterDprFileUpdater(hole.Diameter, 0, new List<Point3D>(hole.GetPoints()), plmTool, hole.Depth, SlotFunction);
+                    DrafterDprFileUpdater _drafterDprFileUpdater = new DrafterDprFileUpdater(hole.Diameter, 0, new List<Point3D>(hole.GetPoints()), plmTool, hole.Depth, wsName);
                     _list.Add(_drafterDprFileUpdater);
-                    // myCurrentDprFileUpdater moves only when a new group is created, not when
+                    // this._drafterDprFileUpdater moves only when a new group is created, not when
                     // points are appended.
-                    myCurrentDprFileUpdater = _drafterDprFileUpdater;
+                    this._drafterDprFileUpdater = _drafterDprFileUpdater;
                 }
                 else
                 {
@@ -76,7 +74,7 @@ namespace Jalvavel.Processes.Plm.Met
             // Otherwise _tool stays null, and with checkHoles set the hole falls through to the
             // fallback drill.
             if (hole.Depth == 0 || !checkIfUsed)
-                _tool = WsParamGetter.GetTool(WsId, SlotFunction, ValvoNia.Base.Enums.ToolType.Drilling, hole.Diameter, null, null, false, 0, 0, null, false, refaceDepth);
+                _tool = WsParamGetter.GetTool(WsId, wsName, ValvoNia.Base.Enums.ToolType.Drilling, hole.Diameter, null, null, false, 0, 0, null, false, refaceDepth);
             else if (!checkHoles)
                 return false;
 
@@ -90,12 +88,7 @@ namespace Jalvavel.Processes.Plm.Met
                     {
                         var _sameDprFileUpdater = _list.FirstOrDefault(d =>
                                                                            d.Usinage == Usinage.DrillingReCentering
-                                                                           && d.PartHole.Diameter ==
-                                                                           hole.Diameter
-                                                                           && (d.PartHole.Chanfrein ==
-                                                                               hole.Chanfrein
-                                                                               && d.PartHole.ChanfreinAngle ==
-                                                                               hole.ChanfreinAngle));
+                                                                           && d.HoleDiameter == hole.Diameter);
 
                         if (_sameDprFileUpdater == null)
                         {
@@ -109,9 +102,9 @@ namespace Jalvavel.Processes.Plm.Met
                                                                                                                 ()),
                                                                                                      _tool,
                                                                                                      hole.Depth,
-                                                                                                     SlotFunction);
+                                                                                                     wsName);
                             _list.Add(_drafterDprFileUpdater);
-                            myCurrentDprFileUpdater = _drafterDprFileUpdater;
+                            this._drafterDprFileUpdater = _drafterDprFileUpdater;
                         }
                         else
                         {
@@ -180,8 +173,8 @@ namespace Jalvavel.Processes.Plm.Met
                         };
                     }
                     else if (refaceDepth != 0
-                             && IsTrueHoleCheckEnabled()
-                             && WsParamGetter.IsTrueHoleAllowed(WsId, SlotFunction, new PartHoleProperties(hole), refaceDepth, false))
+                             && IsTrueHoleEnabled()
+                             && WsParamGetter.IsTrueHoleAllowed(WsId, wsName, new PartHoleProperties(hole), refaceDepth, false))
                     {
                         _tool = new GenericTool(ToolCompareType.Default)
                         {
@@ -204,13 +197,13 @@ namespace Jalvavel.Processes.Plm.Met
                     // the tool of whichever hole created the group, plain or true-hole drill.
                     var _sameDprFileUpdater = _list.FirstOrDefault(d =>
                         d.Usinage == Usinage.Percage
-                        && d.PartHole.Diameter == hole.Diameter);
+                        && d.HoleDiameter == hole.Diameter);
 
                     if (_sameDprFileUpdater == null)
                     {
                         DrafterDprFileUpdater _drafterDprFileUpdater = new DrafterDprFileUpdater(Usinage.Percage, new List<Point3D>(hole.GetPoints()), _tool);
                         _list.Add(_drafterDprFileUpdater);
-                        myCurrentDprFileUpdater = _drafterDprFileUpdater;
+                        this._drafterDprFileUpdater = _drafterDprFileUpdater;
                     }
                     else
                     {
@@ -243,7 +236,7 @@ namespace Jalvavel.Processes.Plm.Met
 
                     if (_tapSearchAllowed == ToolSearchMode.SearchAllowed)
                     {
-                        _isToolPresent = _wsParamGetter.IsToolPresent(WsId, SlotFunction, toolType, hole.Diameter, null, isTallTool, 0, associatedToolRef, alumag);
+                        _isToolPresent = _wsParamGetter.IsToolPresent(WsId, wsName, toolType, hole.Diameter, null, isTallTool, 0, associatedToolRef, alumag);
                     }
                     else if (_tapSearchAllowed == ToolSearchMode.ToolPresentWithThicknessRange)
                     {
@@ -259,7 +252,7 @@ namespace Jalvavel.Processes.Plm.Met
                             var _tapMinDiameter = _wsParamGetter.GetCheckingToolsMinDiameter(WsId);
                             // The precision widens the limit downwards. With a minimum of 6 and a
                             // precision of 0.1, a 5.9 hole still gets a fallback.
-                            if (hole.Diameter >= _tapMinDiameter - WsParamGetter.GetDrafterPrecision(WsId, SlotFunction))
+                            if (hole.Diameter >= _tapMinDiameter - WsParamGetter.GetDrafterPrecision(WsId, wsName))
                             {
                                 OnLog(LogEventType.Info, "Checking tools minimal diameter : {0}", _tapMinDiameter);
                                 if (forceAlesoirPointu)
@@ -295,7 +288,7 @@ namespace Jalvavel.Processes.Plm.Met
         {
             if (alumag != 0)
             {
-                var _tool = _wsParamGetter.GetTool(WsId, SlotFunction, ValvoNia.Base.Enums.ToolType.Tapping, hole.Diameter, null, null, isTallTool, associatedToolRef, 0, null, false, alumag, 0);
+                var _tool = _wsParamGetter.GetTool(WsId, wsName, ValvoNia.Base.Enums.ToolType.Tapping, hole.Diameter, null, null, isTallTool, associatedToolRef, 0, null, false, alumag, 0);
                 if (_tool != null)
                 {
                     // A tap whose EMin and EMax are both nonzero counts as present without any

@@ -30,11 +30,11 @@ namespace Jalvavel.Processes.Plm.Met
                && hlProps.Depth == 0
                && (dbl_PunchMinThickness == 0 || (dbl_PunchMinThickness != 0 && hl.Diameter >= dbl_PunchMinThickness * _wsParamGetter.GetPunchingCoefficient(WsId))) && (dbl_PunchMinThickness == 0 || (dbl_PunchMinThickness != 0 && dbl_PunchMinThickness <= _wsParamGetter.GetPunchingMaxThickness(WsId))))
             {
-                tl = _wsParamGetter.GetTool(WsId, fib, tlyp, hlProps.Diameter, null, null, bIncreaseToolDiameterbyPrec, hlIndex, hlProps.Length, Utility.GetPositiveAngleDegree(hlProps.Angle), bInverseDirection);
+                tl = _wsParamGetter.GetTool(WsId, wsName, tlyp, hlProps.Diameter, null, null, bIncreaseToolDiameterbyPrec, hlIndex, hlProps.Length, Utility.GetPositiveAngleDegree(hlProps.Angle), bInverseDirection);
             }
             else if (tlyp == ToolType.Dummy)
             {
-                tl = WsParamGetter.GetTool(WsId, fib, tlyp, hlProps.Diameter, null, null, false, hlIndex);
+                tl = WsParamGetter.GetTool(WsId, wsName, tlyp, hlProps.Diameter, null, null, false, hlIndex);
             }
             // No tool matched, so the hole falls back to contour machining, or to laser marking
             // when chamfering allows it.
@@ -47,14 +47,14 @@ namespace Jalvavel.Processes.Plm.Met
                     checkingToolMinDiameter = _wsParamGetter.GetCheckingToolsMinDiameter(WsId);
                     // The minimum diameter is reduced by drafter precision so holes just under the
                     // limit still take the contour fallback.
-                    if (hlProps.Diameter >= (checkingToolMinDiameter - WsParamGetter.GetDrafterPrecision(WsId, fib)))
+                    if (hlProps.Diameter >= (checkingToolMinDiameter - WsParamGetter.GetDrafterPrecision(WsId, wsName)))
                     {
                         OnLog(LogEventType.Information, "Outil d'ammerage inscérable. Diamètre Minimum:{0}", checkingToolMinDiameter);
                         if (bChamferEnabled)
                         {
                             if (HasToolMarquageType())
                             {
-                                if (WsParamGetter.IsTrueHoleAllowed(WsId, fib, hlProps, dbl_PunchMinThickness, true))
+                                if (WsParamGetter.IsTrueHoleAllowed(WsId, wsName, hlProps, dbl_PunchMinThickness, true))
                                 {
                                     // fir is reset before writing the contour so the marking
                                     // updater gets only this hole's points, copied into a new
@@ -131,7 +131,7 @@ namespace Jalvavel.Processes.Plm.Met
             if (dprPoints.Count >= 2)
             {
                 correctPoints = new List<Point3D>();
-                var precision = WsParamGetter.GetDrafterPrecision(WsId, fib);
+                var precision = WsParamGetter.GetDrafterPrecision(WsId, wsName);
                 var P0 = dprPoints[0];
                 var P1 = dprPoints[1];
 
@@ -249,7 +249,7 @@ namespace Jalvavel.Processes.Plm.Met
 
             if (DprFileUpdater != null && DprFileUpdater.TryGetValue(_iniFile.Name, out var dprFileUpdaters))
             {
-                var stringEncoder = _wsParamGetter.GetParameter(WsId, fib, "WsCanEncodeAscii", true);
+                var stringEncoder = _wsParamGetter.GetParameter(WsId, wsName, "WsCanEncodeAscii", true);
                 // A parameter value of 0 selects UTF8; any other value selects ASCII.
                 var encoding = stringEncoder.ToInt32(0) == 0 ? "UTF8" : "ASCII";
                 LogEvacesToDprfile(true, false, dprFileUpdaters, encoding, string.Empty);

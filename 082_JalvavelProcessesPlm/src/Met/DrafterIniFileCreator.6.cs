@@ -51,14 +51,14 @@ namespace Jalvavel.Processes.Plm.Met
                             angle1 = Math.Max(-maxCutAngle, Math.Min(maxCutAngle, angle1));
                             angle2 = Math.Max(-maxCutAngle, Math.Min(maxCutAngle, angle2));
                         }
-                        else if (!flm(cham, angle1))
+                        else if (!VerifyChamferAngle(cham, angle1))
                         {
                             continue;
                         }
 
                         // Chamfer types with a second cut angle are also skipped when that second
                         // angle is out of reach.
-                        if ((cham.Type == PartChamferType.FlatTwoAngles || cham.Type == PartChamferType.UExtern) && !flm(cham, angle2))
+                        if ((cham.Type == PartChamferType.FlatTwoAngles || cham.Type == PartChamferType.UExtern) && !VerifyChamferAngle(cham, angle2))
                         {
                             continue;
                         }
@@ -146,7 +146,7 @@ namespace Jalvavel.Processes.Plm.Met
                 if (markingType == PartMarkingProcess.Engrave)
                 {
                     object value = null;
-                    _wsParamGetter.GetMiscParameterValue(WsId, "change_depth", ref value);
+                    _wsParamGetter.GetMiscParameterValue(WsId, "change_depth", out value);
 
                     // A stored bool wins; otherwise the flag is worked out once from the style0
                     // height and saved, so later calls read it back instead of recomputing.
@@ -156,7 +156,7 @@ namespace Jalvavel.Processes.Plm.Met
                     }
                     else
                     {
-                        double? height = _wsParamGetter.GetStyleHeight(WsId, fib, "style0");
+                        double? height = _wsParamGetter.GetStyleHeight(WsId, wsName, "style0");
                         if (height.HasValue && height > 0)
                         {
                             flag = true;
@@ -193,7 +193,7 @@ namespace Jalvavel.Processes.Plm.Met
 
                             // An unset process, or an ink jet process the workstation cannot do,
                             // falls back to the workstation's default marking type.
-                            if (process == PartMarkingProcess.Undefined || (process == PartMarkingProcess.Inkjet && !_wsParamGetter.IsInkJetMarkingDefined(WsId, fib)))
+                            if (process == PartMarkingProcess.Undefined || (process == PartMarkingProcess.Inkjet && !_wsParamGetter.IsInkJetMarkingDefined(WsId, wsName)))
                             {
                                 process = markingType;
                             }
@@ -207,7 +207,7 @@ namespace Jalvavel.Processes.Plm.Met
                                 switch (process)
                                 {
                                     case PartMarkingProcess.Undefined:
-                                        base.OnLog(LogEventType.Warming, "Marking type is none", "");
+                                        base.OnLog(LogEventType.Warning, "Marking type is none", "");
                                         break;
                                     case PartMarkingProcess.NotchTool:
                                         style = 1;
@@ -262,7 +262,7 @@ namespace Jalvavel.Processes.Plm.Met
                                     while (i < array.Length)
                                     {
                                         style1 = array[i];
-                                        h = _wsParamGetter.GetStyleHeight(WsId, fib, style1);
+                                        h = _wsParamGetter.GetStyleHeight(WsId, wsName, style1);
 
                                         if (h.HasValue)
                                         {
@@ -276,7 +276,7 @@ namespace Jalvavel.Processes.Plm.Met
                                             }
 
                                             object value2 = null;
-                                            if (list != null && list.Count > 0 && _wsParamGetter.GetMiscParameterValue(WsId, style1, ref value2))
+                                            if (list != null && list.Count > 0 && _wsParamGetter.GetMiscParameterValue(WsId, style1, out value2))
                                             {
                                                 foreach (string item in list)
                                                 {
@@ -308,11 +308,11 @@ namespace Jalvavel.Processes.Plm.Met
                                     }
                                     else if (flag && style == 3)
                                     {
-                                        if (marking.ProcessQuality == Mark3DProcessQuality.Desbaste)
+                                        if (marking.ProcessQuality == Mark3DProcessQuality.Low)
                                         {
                                             style = 5;
                                         }
-                                        else if (marking.ProcessQuality == Mark3DProcessQuality.Acabado)
+                                        else if (marking.ProcessQuality == Mark3DProcessQuality.High)
                                         {
                                             style = 6;
                                         }
@@ -330,7 +330,7 @@ namespace Jalvavel.Processes.Plm.Met
 
                             // The end point lies 10 units per character along the marking angle;
                             // e.g. a 4-character text at 0° runs from X to X+40 with Y unchanged.
-                            fju(1, marking.Point.X, marking.Point.Y, marking.Point.X + 10 * text.Length * Math.Cos(Utility.DegreesToRadians(marking.Angle)), marking.Point.Y + 10 * text.Length * Math.Sin(Utility.DegreesToRadians(marking.Angle)), style, prop, prop, -1, 31, 0, 0);
+                            addGeometryRect(1, marking.Point.X, marking.Point.Y, marking.Point.X + 10 * text.Length * Math.Cos(Utility.DegreesToRadians(marking.Angle)), marking.Point.Y + 10 * text.Length * Math.Sin(Utility.DegreesToRadians(marking.Angle)), style, prop, prop, -1, 31, 0, 0);
                             string text1 = StringExtensions.ToASCII(text, _encoder);
                             _iniFile.Part.Geometries.AddValue(text1);
                         }
@@ -349,7 +349,7 @@ namespace Jalvavel.Processes.Plm.Met
             {
                 // The workstation scribing process is the default for scribings whose own process
                 // is None.
-                SolrozoConstants.ToolCodes.MarkProcess markProcess = fmj(WsParamGetter.GetScribingProcess(WsId, fib), PartScribingProcessQuality.None);
+                SolrozoConstants.ToolCodes.MarkProcess markProcess = GetMarkProcess(WsParamGetter.GetScribingProcess(WsId, wsName), PartScribingProcessQuality.None);
                 _type = ToolingType.Scribing;
                 foreach (var item in scribings)
                 {
@@ -363,7 +363,7 @@ namespace Jalvavel.Processes.Plm.Met
                     SolrozoConstants.ToolCodes.MarkProcess process = markProcess;
                     if (scrib.Process != PartScribingProcess.None)
                     {
-                        process = fmj(scrib.Process, scrib.ProcessQuality);
+                        process = GetMarkProcess(scrib.Process, scrib.ProcessQuality);
                     }
 
                     // The mark process value is written directly as the parameter id for the

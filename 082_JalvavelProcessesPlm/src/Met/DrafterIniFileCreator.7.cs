@@ -56,7 +56,7 @@ namespace Jalvavel.Processes.Plm.Met
 
                     if (milling.Type == PartMillingType.MultiPath)
                     {
-                        var paths = GetMillingPaths(milling);
+                        var paths = GetContourMillingOffsets(milling);
                         for (int j = 0;
                             j < paths.Count;
                             j++)
@@ -110,7 +110,7 @@ namespace Jalvavel.Processes.Plm.Met
                                     }
                                     else
                                     {
-                                        toolToUse = WsParamGetter.GetTool(WsId, fib, ToolType.MultilineMilling,
+                                        toolToUse = WsParamGetter.GetTool(WsId, wsName, ToolType.MultilineMilling,
                                             c.Diameter, null, null, false, insert, 0, null, false);
                                     }
 
@@ -134,7 +134,7 @@ namespace Jalvavel.Processes.Plm.Met
 
                     if (boxDiameter == -1 && generationMethod == DprGenerationMethod.Standard)
                     {
-                        boxDiameter = Convert.ToDouble(WsParamGetter.GetParameter(WsId, fib, "DrafterMillingParameter", true));
+                        boxDiameter = Convert.ToDouble(WsParamGetter.GetParameter(WsId, wsName, "DrafterMillingParameter", true));
                     }
 
                     // A parameter value of 1 sends the milling through the slot check; anything
@@ -159,7 +159,7 @@ namespace Jalvavel.Processes.Plm.Met
                     {
                         // Example: a circle radius of 4 gives a diameter of 8 for the tool lookup.
                         var circleDiameter = milling.Path3D.CircleRadius * 2;
-                        var circleTool = WsParamGetter.GetTool(WsId, fib, ToolType.MultilineMilling,
+                        var circleTool = WsParamGetter.GetTool(WsId, wsName, ToolType.MultilineMilling,
                             circleDiameter, null, null, false, millingInsert, 0, null, false);
 
                         var circleCenters = new List<Point3D>();
@@ -190,7 +190,7 @@ namespace Jalvavel.Processes.Plm.Met
 
                         // This entry is added even when no tool was found for the diameter.
                         updaters.Add(new DrafterDprFileUpdater(circleDiameter, 0, new List<Point3D>(circleCenters),
-                            circleTool, milling.Depth, fib, SolrozoConstants.DrafterAttackType.Slot, false));
+                            circleTool, milling.Depth, wsName, SolrozoConstants.DrafterAttackType.Slot, false));
                     }
 
                     // The curves are always written after any simulator entry, whether or not the
@@ -217,7 +217,7 @@ namespace Jalvavel.Processes.Plm.Met
             double millingDiameter = 0;
             // Returns false without writing anything, so the caller still writes the milling
             // itself.
-            if (path.IsBeanSlot(ref millingDiameter) == false)
+            if (path.IsBeanSlot(out millingDiameter) == false)
             {
                 return false;
             }
@@ -227,7 +227,7 @@ namespace Jalvavel.Processes.Plm.Met
             if (milling.Depth == 0)
                 insert = 2;
 
-            var geneticTool = WsParamGetter.GetTool(WsId, fib, 
+            var geneticTool = WsParamGetter.GetTool(WsId, wsName, 
                 ToolType.MultilineMilling,
                 millingDiameter,
                 null, null, false, insert, 0, null, false);
@@ -261,7 +261,7 @@ namespace Jalvavel.Processes.Plm.Met
             }
             updaters.Add(new DrafterDprFileUpdater(millingDiameter, 0, new List<Point3D>(centers), geneticTool,
                 milling.Depth,
-                fib, SolrozoConstants.DrafterAttackType.Slot, false));
+                wsName, SolrozoConstants.DrafterAttackType.Slot, false));
 
             WriteCurves(0, insert, GetDrafterCurves(milling.Path.Curves, insert, null, 0), null,
                 PartContourProcess.Undefined, milling.Depth, null, -1, null, null, false);
@@ -300,8 +300,8 @@ namespace Jalvavel.Processes.Plm.Met
                         chamfers, new Cam3DSimplifyingOptions
                         {
                             MinimumCurveLength = 0.01,
-                            ArcOrientationMethod = SimplifiedArcOrientation.CounterClockwise,
-                            ArcSplittingMethod = SimplifiedArcSplitting.DegreesSplitting
+                            ArcOrientationMethod = SimplifiedArcOrientation.Trigo,
+                            ArcSplittingMethod = SimplifiedArcSplitting.QuarterCircle
                         });
                     // This field keeps only the chamfers of the last contour processed in the
                     // loop.

@@ -51,10 +51,10 @@ namespace Jalvavel.Processes.Plm.Met
 
             // Nothing is added unless both this check and the workstation hole rule pass; the
             // caller's list is left untouched otherwise.
-            if (this.fmd())
+            if (this.IsTrueHoleEnabled())
             {
                 // The last argument differs from the round-hole call, which passes false here.
-                if (WsParamGetter.IsTrueHoleAllowed(base.WsId, this.fib, partHoleProperty, minimumGain, true))
+                if (WsParamGetter.IsTrueHoleAllowed(this.WsId, this.wsName, partHoleProperty, minimumGain, true))
                 {
                     GenericTool className = new GenericTool(ToolCompareType.Custom)
                     {
@@ -93,9 +93,9 @@ namespace Jalvavel.Processes.Plm.Met
                 points3.AddRange(partHole.GetPoints());
                 PartHoleProperties partHoleProperty = new PartHoleProperties(partHole);
 
-                if (this.fmd())
+                if (this.IsTrueHoleEnabled())
                 {
-                    if (WsParamGetter.IsTrueHoleAllowed(base.WsId, this.fib, partHoleProperty, minimumGain, false))
+                    if (WsParamGetter.IsTrueHoleAllowed(this.WsId, this.wsName, partHoleProperty, minimumGain, false))
                     {
                         GenericTool genericTool = new GenericTool(ToolCompareType.Custom)
                         {
@@ -125,7 +125,7 @@ namespace Jalvavel.Processes.Plm.Met
             {
                 if (contours.Count > 0)
                 {
-                    flag = this._wsParamGetter.GetParameter(base.WsId, this.fib, global::abc.lch(113984), true).ToInt32(0) == 1;
+                    flag = this._wsParamGetter.GetParameter(this.WsId, this.wsName, global::abc.lch(113984), true).ToInt32(0) == 1;
                     if (flag)
                     {
                         // Only the first chamfer contour decides the result. If there is no
@@ -136,7 +136,7 @@ namespace Jalvavel.Processes.Plm.Met
                             {
                                 // An existing chamfer entry of type Chamfer turns the cut off, so
                                 // it is not produced twice.
-                                if (this._partChamfers != null && this._partChamfers.Count > 0 && this._partChamfers.Any<PartChamfer>((PartChamfer p) => p.Type == ChamferTypeValue.Chamfer))
+                                if (this._partChamfers != null && this._partChamfers.Count > 0 && this._partChamfers.Any<PartChamfer>((PartChamfer p) => p.Type == PartChamferType.CHAMFER))
                                 {
                                     flag = false;
                                 }
@@ -147,9 +147,9 @@ namespace Jalvavel.Processes.Plm.Met
                                 // The piece length must be at least the minimum setting, while
                                 // width and PRF_A must not exceed their limits. Settings are read
                                 // as whole numbers and fall back to 0 when they cannot be parsed.
-                                flag = row.PCE_LEN.ToDouble(0) >= this._wsParamGetter.GetParameter(base.WsId, this.fib, global::abc.lch(114023), true).ToInt32(0)
-                                    && row.PCE_WDT.ToDouble(0) <= this._wsParamGetter.GetParameter(base.WsId, this.fib, global::abc.lch(114035), true).ToInt32(0)
-                                    && row.PRF_A.ToDouble(0) <= this._wsParamGetter.GetParameter(base.WsId, this.fib, global::abc.lch(113935), true).ToInt32(0);
+                                flag = row.PCE_LEN.ToDouble(0) >= this._wsParamGetter.GetParameter(this.WsId, this.wsName, global::abc.lch(114023), true).ToInt32(0)
+                                    && row.PCE_WDT.ToDouble(0) <= this._wsParamGetter.GetParameter(this.WsId, this.wsName, global::abc.lch(114035), true).ToInt32(0)
+                                    && row.PRF_A.ToDouble(0) <= this._wsParamGetter.GetParameter(this.WsId, this.wsName, global::abc.lch(113935), true).ToInt32(0);
                                 break;
                             }
                         }

@@ -50,14 +50,14 @@ namespace Jalvavel.Processes.Plm.Met
                 // Side chamfers need the fixed-quantity method, at least one chamfer, and the
                 // work-center parameter not set to 1.
                 isChamferSide = method == DprGenerationMethod.DmccFixedQuantity && curvesChamfers != null &&
-                                curvesChamfers.Count > 0 && _wsParamGetter.GetParameter(this.WsId, fib,
+                                curvesChamfers.Count > 0 && _wsParamGetter.GetParameter(this.WsId, wsName,
                                     StringTable.Get(111341), true).ToInt32() != 1;
 
                 // Notches are used only for inner contours under the fixed-quantity method when
                 // the work-center parameter equals 1.
                 withNotches = method == DprGenerationMethod.DmccFixedQuantity && partContourType == PartContourType.In &&
                               _wsParamGetter
-                                  .GetParameter(this.WsId, fib, StringTable.Get(111334), true).ToInt32() == 1;
+                                  .GetParameter(this.WsId, wsName, StringTable.Get(111334), true).ToInt32() == 1;
 
                 addPartTagsCheck = withNotches;
 
@@ -97,11 +97,11 @@ namespace Jalvavel.Processes.Plm.Met
                                 fiy.Add(partChamfer.Id, curveChamferId);
                             }
 
-                            var chamferType = GetChamferType(process);
+                            var chamferType = GetChamferToolType(process);
 
                             // A mill chamfer uses tool 2 and counts as a notch. Every other
                             // chamfer type uses tool 29 and counts as a cut chamfer.
-                            if (chamferType == ChamferToolType.MillChamfer)
+                            if (chamferType == ChamferToolType.Milling)
                             {
                                 toolId = 2;
                                 createCommentCurveNotch = true;
@@ -157,7 +157,7 @@ namespace Jalvavel.Processes.Plm.Met
 
                             // Get the defined notch tool
                             if (isChamferSide && createCommentCurveNotch)
-                                millChamferTool = WsParamGetter.GetTool(this.WsId, fib,
+                                millChamferTool = WsParamGetter.GetTool(this.WsId, wsName,
                                     ToolType.NotSet, circle.Radius * 2);
                             else if (isOutsideChamfer && !hasCutToolAffectParam)
                             {
@@ -170,7 +170,7 @@ namespace Jalvavel.Processes.Plm.Met
                                     // Both use tool code 22 and the circle's diameter.
                                     if (method == DprGenerationMethod.DmccFixedQuantity && bradavanHoles != null &&
                                         bradavanHoles.Count > 0 &&
-                                        bradavanHoles.Exists(h => MathTools.IsEqual(circle.Radius * 2, h.Diameter, 0.01)))
+                                        bradavanHoles.Exists(h => Math.Abs(circle.Radius * 2 - h.Diameter) <= 0.01))
                                     {
                                         millChamferTool = new GenericTool
                                         {
@@ -215,7 +215,7 @@ namespace Jalvavel.Processes.Plm.Met
                         {
                             // The cut-chamfer text depends on whether the work-center parameter is
                             // 0.
-                            if (_wsParamGetter.GetParameter(this.WsId, fib, StringTable.Get(111263), true)
+                            if (_wsParamGetter.GetParameter(this.WsId, wsName, StringTable.Get(111263), true)
                                     .ToInt32() == 0)
                                 chamferPrefix += StringTable.Get(111194);
                             else
@@ -239,7 +239,7 @@ namespace Jalvavel.Processes.Plm.Met
                             // A copy of fir is passed so that clearing fir on the next call leaves
                             // this update unchanged.
                             updater.Add(new DrafterDprFileUpdater(millChamferTool.Diameter, 0,
-                                new List<Point3D>(fir), millChamferTool, 0, fib, null, false)
+                                new List<Point3D>(fir), millChamferTool, 0, wsName, null, false)
                             {
                                 MillChamfer = chamferPostfix
                             });
@@ -252,7 +252,7 @@ namespace Jalvavel.Processes.Plm.Met
                     if (DprFileUpdater != null && DprFileUpdater.TryGetValue(_iniFile.Name, out var tagsUpdater))
                     {
                         tagsUpdater.Add(new DrafterDprFileUpdater(Usinage.PerEcInt,
-                            fib, string.Empty, string.Empty) {CheckPartTags = true });
+                            wsName, string.Empty, string.Empty) {CheckPartTags = true });
                     }
                 }
             }
@@ -271,7 +271,7 @@ namespace Jalvavel.Processes.Plm.Met
             if (cDprFileUpdater == null)
             {
                 cDprFileUpdater =
-                    new DrafterDprFileUpdater(Usinage.PerEcInt, fib, chamferPrefix, chamferPostfix);
+                    new DrafterDprFileUpdater(Usinage.PerEcInt, wsName, chamferPrefix, chamferPostfix);
 
                 updater.Add(cDprFileUpdater);
                 // Marks that the program file needs rewriting. It is set only when an updater is
@@ -305,7 +305,7 @@ namespace Jalvavel.Processes.Plm.Met
             if (startingPoints != null && startingPoints.Count > 0)
             {
                 foreach (var startingPoint in startingPoints)
-                    AddStartingPoint(startingPoint.Location.X, startingPoint.Location.Y, startingPoint.LeadIn.Type, startingPoint.LeadOut.Type, startingPoint.LeadIn.Value, startingPoint.LeadOut.Value, -1);
+                    addReference(startingPoint.Location.X, startingPoint.Location.Y, startingPoint.LeadIn.Type, startingPoint.LeadOut.Type, startingPoint.LeadIn.Value, startingPoint.LeadOut.Value, -1);
             }
         }
     }

@@ -70,7 +70,7 @@ namespace Jalvavel.Processes.Plm.Met
             {
                 Initialize(NestingId);
 
-                NestdetTable.WsTable = Ws_Factory.GetWsByCpyIDForType(CurrentCompany.ID, ValvoNia.Base.Enums.NestingType.Sheet2Sheet);
+                NestdetTable.WsTable = Ws_Factory.GetWsByCpyIDForType(CurrentCompany.ID, ValvoNia.Base.Enums.NestingType.Tole);
             }
 
             // A getter set from outside is kept. Otherwise one is built from the nesting's
@@ -91,7 +91,7 @@ namespace Jalvavel.Processes.Plm.Met
             // once.
             if (!_managedWsParamRequired)
             {
-                _wsParamGetter.WsParamRequired += _wsParamGetter_WsParamRequired;
+                _wsParamGetter.WsParamRequired += lexMultiplicityAppParamRequired;
                 _managedWsParamRequired = true;
             }
 
@@ -313,7 +313,7 @@ namespace Jalvavel.Processes.Plm.Met
                     }
 
                     // Holes flagged as a profile are cut elsewhere and get no notch entry.
-                    if (hole.Options != null && hole.Options.Any(itm => itm.Option == PartOptions.Profil))
+                    if (hole.Options != null && hole.Options.Any(itm => itm.Type == PartHoleOptionType.Profil))
                     {
                         OnLog(LogEventType.Debug, "this notch is a profile, no NOTCH TO MARK: " + hole.ToString());
                         continue;

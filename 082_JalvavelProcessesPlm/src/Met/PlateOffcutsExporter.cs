@@ -77,12 +77,11 @@ namespace Jalvavel.Processes.Plm.Met
                 using (var recalc = new RecalcPlateNesting())
                 {
                     // -1 and the run of nulls leave the other recalculation inputs unset; only the
-                    // nesting, offcut table and stock table are supplied, and
-                    // getOnlylistOffcutFilesLinks limits the run to gathering links.
+                    // nesting, offcut table and stock table are supplied, and the offcut-only mode
+                    // limits the run to the offcut files.
                     var runArgs = new RecalcPlateNestingRunArgs(-1, param.Args.NestingId, param.Args.NestingNumber
                         , null, null, null, null, null, null, null, null, param.Args.PlateOffcutTable
-                                                                      , param.Args.NeststkTable, generateInWorkingDirectory: false
-                                                                      , ignoreOffcutError: false, getOnlylistOffcutFilesLinks: true);
+                                                                      , param.Args.NeststkTable, generateOffcutsOnly: true);
                     recalc.ProgressChanged += Recalc_ProgressChanged;
                     recalc.Run(runArgs);
                     // The handler is removed before the using block disposes the recalculation.

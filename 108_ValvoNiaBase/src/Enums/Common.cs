@@ -1915,7 +1915,9 @@ namespace ValvoNia.Base.Enums
         [TradKeyWord("Aucun")]
         Nothing = 3, // No code
         /// <summary>Every material code type (NormeLin.Base MaterialMapper); named by NormeLin.Base (another version); no part gives its value.</summary>
-        All = 4
+        All = 4,
+        /// <summary>A material cut 3-axis/5-axis (082 DrafterIniFileCreator reads it to set its 5-axis flag); own value (chosen).</summary>
+        _3_5 = 5
     }
 
     /// <summary>

@@ -10,6 +10,10 @@ namespace ValvoNia.Base.Enums
         Round = 3,
         // Other-version members the 4.1.3 drafter (042) names; own values (chosen).
         BYANGLE,
-        BYLENGTH
+        BYLENGTH,
+        // Other-version members 082's DrafterIniFileCreator names: no starting point (its reference writer zeroes the offset for it)
+        // and the automatic one; own values (chosen).
+        NONE = 0,
+        Automatic = 6
     }
 }

@@ -600,6 +600,8 @@ namespace ValvoNia.Cad.Cam3D
         SpotFace,
         Standard,
         StandardDrilling,
+        // A hole flagged as cut as a profile (082 DrafterIniFileCreator skips its notch entry); own value (chosen).
+        Profil,
     }
 
     /// <summary>

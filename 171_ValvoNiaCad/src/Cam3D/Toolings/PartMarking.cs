@@ -57,6 +57,16 @@ namespace ValvoNia.Cad.Cam3D.Toolings
             set => this.plane = value;
         }
 
+        /// <summary>Puts the marking on the other side of the plate (082 DrafterIniFileCreator, for the twin CAM of a tread plate
+        /// seen from below): the top plane becomes the bottom one and back; other planes stay.</summary>
+        public void ChangeSide()
+        {
+            if (this.plane == PartPlane.Top)
+                this.plane = PartPlane.Bottom;
+            else if (this.plane == PartPlane.Bottom)
+                this.plane = PartPlane.Top;
+        }
+
         public double Angle
         {
             get => this.angle;
