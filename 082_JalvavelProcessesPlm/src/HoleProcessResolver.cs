@@ -82,9 +82,9 @@ public class HoleProcessResolver : ApplicationProcess
 			throw new ArgumentNullException(abc.lch(41420));
 		}
 
-		// Holes that are already defined, or whose geometry is not Holes, leave Result null.
+		// Holes that are already defined, or whose geometry is not Hole, leave Result null.
 		PartHoleProcess? result = null;
-		if (Hole.Process == PartHoleProcess.Undefined && Hole.Geometry == PartHoleGeometry.Holes)
+		if (Hole.Process == PartHoleProcess.Undefined && Hole.Geometry == PartHoleGeometry.Hole)
 		{
 			UndefinedHoleTooling normalHoleTooling = _wsParamGetter.GetNormalHoleTooling(WsId);
 			double punchingMinDiameter = _wsParamGetter.GetPunchingMinDiameter(WsId);
@@ -107,7 +107,7 @@ public class HoleProcessResolver : ApplicationProcess
 				}
 				else
 				{
-					result = PartHoleProcess.Oxytool;
+					result = PartHoleProcess.Oxycutting;
 				}
 				break;
 			case UndefinedHoleTooling.PunchAndOxytool:
@@ -139,7 +139,7 @@ public class HoleProcessResolver : ApplicationProcess
 				}
 				else if (Hole.Diameter <= oxyMinDiameter)
 				{
-					result = PartHoleProcess.Oxytool;
+					result = PartHoleProcess.Oxycutting;
 				}
 				// The warning covers every unresolved hole here, including punchable ones for
 				// which neither matching tool is present.
@@ -161,7 +161,7 @@ public class HoleProcessResolver : ApplicationProcess
 			case UndefinedHoleTooling.PunchAndOxyto_DWG:
 				if (Hole.Diameter <= oxyMinDiameter)
 				{
-					result = PartHoleProcess.Oxytool;
+					result = PartHoleProcess.Oxycutting;
 				}
 				else
 				{
@@ -180,7 +180,7 @@ public class HoleProcessResolver : ApplicationProcess
 				}
 				else if (Hole.Diameter <= oxyMinDiameter)
 				{
-					result = PartHoleProcess.Oxytool;
+					result = PartHoleProcess.Oxycutting;
 				}
 				else
 				{
@@ -202,9 +202,9 @@ public class HoleProcessResolver : ApplicationProcess
 		{
 			return PartHoleProcess.Punching;
 		}
-		if (Hole.Diameter <= oxyMinDiameter && _wsParamGetter.IsToolPresent(WsId, _wsName, ToolType.Oxytool, Hole.Diameter))
+		if (Hole.Diameter <= oxyMinDiameter && _wsParamGetter.IsToolPresent(WsId, _wsName, ToolType.Oxycutting, Hole.Diameter))
 		{
-			return PartHoleProcess.Oxytool;
+			return PartHoleProcess.Oxycutting;
 		}
 		return null;
 	}

@@ -14,7 +14,15 @@ namespace NormeLin.Plm.WSPARAM
         DrillOrCut = Drill | Cut,
         DrillOrPunchOrCut = Drill | Punch | Cut,
         // Other-version member that 082's DrillingPartTimeCalc (TimeCalculation) names; no part gives its value: chosen.
-        Nibbling = 8
+        Nibbling = 8,
+        // Other-version rules by which 082's HoleProcessResolver picks a process for a hole left undefined; own values (chosen).
+        PunchOnly = 16,
+        PunchAndOxytool = 32,
+        OxytoolOnly = 64,
+        PlotOnly = 128,
+        PunchAndOxyto_DWG = 256,
+        NotchTOnly = 512,
+        PunchWithNotchT = 1024
     }
 
 }

@@ -212,25 +212,4 @@ namespace Jalvavel.Processes.Plm.Met
         #endregion
     }
 
-    /// <summary>
-    /// Resolves the process of a drawing hole from the workstation's technology (DrafterSolrozoCamPartCreator asks it when a hole has
-    /// no process). Nothing in the tree shows its rules: Run throws, and the caller logs it and goes on.
-    /// </summary>
-    internal sealed class HoleProcessResolver : IDisposable
-    {
-        public HoleProcessResolver(int wsId, string technology, PartHole hole, WsParamGetter wsParamGetter)
-        {
-        }
-
-        public PartHoleProcess? Result { get; private set; }
-
-        public void Run()
-        {
-            throw new NotImplementedException(nameof(HoleProcessResolver));
-        }
-
-        public void Dispose()
-        {
-        }
-    }
 }

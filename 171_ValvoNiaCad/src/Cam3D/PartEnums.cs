@@ -682,6 +682,8 @@ namespace ValvoNia.Cad.Cam3D
         TrueHole,
         // Other-version member the 4.1.2 R2 drafter (102) names among its milled holes; own value (chosen).
         Blind,
+        // Other-version member: the plotted hole 082's HoleProcessResolver gives a hole its workstation plots; own value (chosen).
+        Plot,
     }
 
     /// <summary>
