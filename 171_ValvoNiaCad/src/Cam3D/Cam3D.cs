@@ -10,6 +10,9 @@ namespace ValvoNia.Cad.Cam3D {
     /// </summary>
     public sealed class Cam3D : Cam3DList<ICam3DItem>, ICloneable, IEquatable<Cam3D>, ICam3DItemView<Cam3DView>, ICam3DItem, IDisposable, ICadObject {
 
+        /// <summary>Prefix of the default drawing and assembly names that the Advance Steel BOM converter (another version) names; its text is shown nowhere: its own name (chosen).</summary>
+        public const string defaultNomDrawing = "defaultNomDrawing";
+
         private Cam3DType type;
         private Cam3DView view;
 

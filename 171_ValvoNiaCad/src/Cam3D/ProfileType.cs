@@ -68,5 +68,8 @@ namespace ValvoNia.Cad.Cam3D
 		Bent = 35,
 		// Other-version member that 116's nomenclature (BOM) import gives the parts of a closed section; own value (chosen).
 		Closed = 36,
+		// Other-version members that 171's AdvanceSteelConverter gives a part's profile item (beam/flat part vs. plate of real size); own values (chosen).
+		Part = 37,
+		RealSize = 38,
 	}
 }
