@@ -31,8 +31,8 @@ namespace Jalvavel.Interfaces.Solvivan
 
                 //setup the stockImport dropdown control
                 Form.cbComType.DisplayMember =
-                    nameof(ValvoNia.Base.TradComboListItem.TranslatedDisplay);
-                Form.cbComType.ValueMember = nameof(ValvoNia.Base.TradComboListItem.Primitive);
+                    nameof(ValvoNia.Base.TradComboListItem.TradTextConstant);
+                Form.cbComType.ValueMember = nameof(ValvoNia.Base.TradComboListItem.ValueConstant);
                 var data = TradComboListHelper.GetAll<CommunicationType>();
                 data.DoTrad();
                 Form.cbComType.DataSource = data;
@@ -80,7 +80,7 @@ namespace Jalvavel.Interfaces.Solvivan
                 // Without options nothing can be checked, so a null instance is always rejected.
                 if (importOptions != null)
                 {
-                    if (importOptions.CommType == CommunicationType.None)
+                    if (importOptions.CommType == CommunicationType.Standard)
                         return true;
 
                     if (importOptions.CommType == CommunicationType.File)

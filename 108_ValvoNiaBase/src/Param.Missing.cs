@@ -35,6 +35,9 @@ public static partial class Param
     // The brackets around a project's index in the revision comparison's tree (053's FormCompareRevisionManager: number + Separator4 + index + Separator6); nothing shows their values.
     public static string Separator4 => throw new NotSupportedException("Param.Separator4: its value did not come with the commit");
 
+    // The delimiter 093's stock import strips from a profile name before it looks the profile up; nothing shows its value.
+    public static string Delimiter => throw new NotSupportedException("Param.Delimiter: its value did not come with the commit");
+
     public static string Separator6 => throw new NotSupportedException("Param.Separator6: its value did not come with the commit");
 
     public static string EntityNamePartSeparatorPied => throw new NotSupportedException("Param.EntityNamePartSeparatorPied: its body did not come with the commit");

@@ -12,7 +12,7 @@ using Xunit;
 namespace Jalvavel.Interfaces.Plugins.Tests
 {
     // Jalvavel.Interfaces.Solvivan: of its links the stock file import ("stock2web"), the job, project and stock exports and the
-    // project import are in the build; the stock import, the job import and the web API wait for pieces that are out. The
+    // project import are in the build (the job and stock imports too: SolvivanImportsTests); the web API waits for pieces that are out. The
     // exports and the project import ask the licence manager in their constructors, before anything of theirs runs. The import ranks each file by the
     // folder it lies in (order, delivery, input), reads it as JSON or XML and posts it to the stock back-end, whose address is a
     // PLM database setting: a file it can read goes to that back-end, so the run is tested on a file it cannot read, and the

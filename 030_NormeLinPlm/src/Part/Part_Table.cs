@@ -52,6 +52,10 @@ namespace NormeLin.Plm.Part
         public const string PNT_NOM = "PNT_NOM";
         public const string PCE_TYP_NAM = "PCE_TYP_NAM";
         public const string PRF_DES = "PRF_DES";
+        // Another version's names of the part's name, reference and id columns (093's job import filters parts by them).
+        public const string NAME_C = SCH.PCE_NAM;
+        public const string REF_C = SCH.PCE_REF;
+        public const string ID_C = SCH.PCE_ID;
         // Columns of a part's X drillings that 082's LinearAuto Algo reads (other-version members, named as the other constants here).
         public const string PUN_POS_X_FieldName = "PUN_POS_X";
         public const string PUN_MIN_X_FieldName = "PUN_MIN_X";

@@ -15,7 +15,6 @@ using ValvoNia.Base;
 using ValvoNia.Base.Collections;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
-using ValvoNia.Base.Helpers;
 using ValvoNia.Base.Tools;
 using NormeLin;
 using NormeLin.Base.Equivalence;
@@ -45,7 +44,6 @@ using Jalvavel.Processes.Plm.Link;
 using Jalvavel.Processes.Plm.Met;
 using Jalvavel.Processes.Plm.Pni;
 using Jalvavel.Processes.Plm.WebApiTools.BaseData;
-using Jalvavel.Interfaces.Solvivan.PlmWebApiAct;
 using Newtonsoft.Json;
 using Array=System.Array;
 
@@ -194,7 +192,7 @@ namespace Jalvavel.Interfaces.Solvivan.StockImport
 					{
 						// Plate filters match on thickness within 0.001, so thicknesses that
 						// differ only by rounding share one filter.
-						getDorrevikFilterElement = inpData.DorrevikFilterElements.Find((GetDorrevikFilterElement Flt) => Flt.Grade == detRow.MAT_NAM.ToString() && Math.Abs(detRow.PRF_A.ToDouble(0.0) - Flt.Thickness.Value) < 0.001);
+						getDorrevikFilterElement = inpData.DorrevikFilterElements.Find((GetDorrevikFilterElement Flt) => Flt.Grade == detRow.MAT_NAM.ToString() && System.Math.Abs(detRow.PRF_A.ToDouble(0.0) - Flt.Thickness.Value) < 0.001);
 					}
 					if (getDorrevikFilterElement == null)
 					{
@@ -241,17 +239,17 @@ namespace Jalvavel.Interfaces.Solvivan.StockImport
 						// The filter widens to cover every grouped part. For example, parts of
 						// 1200 and 800 give LengthMin 800 and, with UseMaxLen, LengthMax 1200.
 						// When UseMaxLen is off, LengthMax stays 0.
-						getDorrevikFilterElement.LengthMin = (Measurement)Math.Min((double)getDorrevikFilterElement.LengthMin, detRow.PCE_LEN.ToDouble(0.0));
+						getDorrevikFilterElement.LengthMin = (Measurement)System.Math.Min((double)getDorrevikFilterElement.LengthMin, detRow.PCE_LEN.ToDouble(0.0));
 						if (this.options.UseMaxLen)
 						{
-							getDorrevikFilterElement.LengthMax = (Measurement)Math.Max((double)getDorrevikFilterElement.LengthMax, detRow.PCE_LEN.ToDouble(0.0));
+							getDorrevikFilterElement.LengthMax = (Measurement)System.Math.Max((double)getDorrevikFilterElement.LengthMax, detRow.PCE_LEN.ToDouble(0.0));
 						}
 						if (detRow.PCE_WDT.ToDouble(0.0) > 0.0)
 						{
-							getDorrevikFilterElement.WidthMin = (Measurement)Math.Min((double)getDorrevikFilterElement.WidthMin, detRow.PCE_WDT.ToDouble(0.0));
+							getDorrevikFilterElement.WidthMin = (Measurement)System.Math.Min((double)getDorrevikFilterElement.WidthMin, detRow.PCE_WDT.ToDouble(0.0));
 							if (this.options.UseMaxWdt)
 							{
-								getDorrevikFilterElement.WidthMax = (Measurement)Math.Max((double)getDorrevikFilterElement.WidthMax, detRow.PCE_WDT.ToDouble(0.0));
+								getDorrevikFilterElement.WidthMax = (Measurement)System.Math.Max((double)getDorrevikFilterElement.WidthMax, detRow.PCE_WDT.ToDouble(0.0));
 							}
 						}
 					}
@@ -327,14 +325,14 @@ namespace Jalvavel.Interfaces.Solvivan.StockImport
 				// Bearer authentication fetches a token first and passes it as the user name.
 				// Basic authentication passes user and password. Any other method sends no
 				// credentials.
-				if (this.options.VldAuthMethod == WaEntryPointCaller.AuthMethod.mat2authenticateForBearer)
+				if (this.options.VldAuthMethod == WaEntryPointCaller.AuthMethod.Bearer)
 				{
 					baseData = new WaBaseData(this.options.PcName, this.options.PcPort, entryPoint, false, null, null)
 					{
 						UserName = WaBaseDataHelper.GetBearerToken(this.options.VldUrl, this.options.VldUsr, this.options.VldPwd, this.options.VldCallType, this.options.VldBearerType)
 					};
 				}
-				else if (this.options.VldAuthMethod == WaEntryPointCaller.AuthMethod.mat2authenticateForBasicAuth)
+				else if (this.options.VldAuthMethod == WaEntryPointCaller.AuthMethod.Basic)
 				{
 					baseData = new WaBaseData(this.options.PcName, this.options.PcPort, entryPoint, false, null, null)
 					{
@@ -467,7 +465,7 @@ namespace Jalvavel.Interfaces.Solvivan.StockImport
 					bool flag = false;
 					this.bgwImport.AddLogMessage(string.Empty);
 					this.bgwImport.AddLogMessage(string.Format("{0} {1}", Traduction.TradWord("fichier en cours de traitement"), this.filePath[num]));
-					ProductionNestingIntegration pniCommon = PniSerializer.Open(this.filePath[num], out flag);
+					ProductionNestingIntegration pniCommon = PniSerializer.Open(this.filePath[num], ref flag);
 					// A file that cannot be read cancels the whole import, not only this file.
 					if (!flag)
 					{
@@ -559,7 +557,7 @@ namespace Jalvavel.Interfaces.Solvivan.StockImport
 						if (neststk_Row != null)
 						{
 							string stockName = string.Empty;
-							string text = RecalcPlateNesting.GenerateOffcutIniCommon(neststk_Row, item.Contours, ref stockName, false);
+							string text = RecalcPlateNesting.GenerateOffcutIniCommon(neststk_Row, item.Contours, out stockName, false);
 							if (!string.IsNullOrWhiteSpace(text))
 							{
 								list3.Add(text);
@@ -650,7 +648,7 @@ namespace Jalvavel.Interfaces.Solvivan.StockImport
 			// thickness. It is added only when that name differs from the original, ignoring case.
 			List<Jalvavel.Pni.InventoryItem> list2 = new List<Jalvavel.Pni.InventoryItem>();
 			using (IEnumerator<Jalvavel.Pni.InventoryItem> enumerator = (from i in listInventoryItem
-																   where i.DSTVProgarlaVel == ValvoNia.Base.Enums.DstvProgarlaVel.tubeRectangularSection
+																   where i.DSTVProgarlaVel == ValvoNia.Base.Enums.DstvProgarlaVel.M
 																   select i).GetEnumerator())
 			{
 				while (enumerator.MoveNext())
@@ -696,13 +694,13 @@ namespace Jalvavel.Interfaces.Solvivan.StockImport
 
 				this.bgwImport.AddLogMessage(Traduction.TradWord("Profilé non trouvé") + " (" + profileName);
 				// Tried first as written, then with delimiters removed.
-				if (this.GetTableIdValue(this.profileTable, "PRF_ID", "PRF_NAM", profileName, out obj))
+				if (this.GetTableIdValue(this.profileTable, "PRF_NAM", "PRF_ID", profileName, out obj))
 				{
 					flag = true;
 				}
 				if (!flag)
 				{
-					flag = this.GetTableIdValue(this.profileTable, "PRF_ID", "PRF_NAM", profileName.Replace(Param.Delimiter, ""), out obj);
+					flag = this.GetTableIdValue(this.profileTable, "PRF_NAM", "PRF_ID", profileName.Replace(Param.Delimiter, ""), out obj);
 				}
 				if (!flag)
 				{
@@ -723,7 +721,7 @@ namespace Jalvavel.Interfaces.Solvivan.StockImport
 				{
 					neststk_Model.PRF_ID = obj;
 					// A grade missing from the material table rejects the item.
-					if (this.GetTableIdValue(this.materialTable, "MAT_ID", "MAT_NAM", inventoryItem.Grade, out obj2))
+					if (this.GetTableIdValue(this.materialTable, "MAT_NAM", "MAT_ID", inventoryItem.Grade, out obj2))
 					{
 						neststk_Model.MAT_ID = obj2;
 						double value;
@@ -820,7 +818,7 @@ namespace Jalvavel.Interfaces.Solvivan.StockImport
 						neststk_Model.NST_NEXT_DATE_LIV = null;
 						// Width and priority are read only for rectangular tube items, which
 						// include the plate copies made above.
-						if (inventoryItem.DSTVProgarlaVel == ValvoNia.Base.Enums.DstvProgarlaVel.tubeRectangularSection)
+						if (inventoryItem.DSTVProgarlaVel == ValvoNia.Base.Enums.DstvProgarlaVel.M)
 						{
 							double value2;
 							if (inventoryItem.Width.UOM.IsMetric())
@@ -837,7 +835,7 @@ namespace Jalvavel.Interfaces.Solvivan.StockImport
 						// Rectangular tube items always need a matching material. Other items need
 						// one only when distinct material is enabled.
 						bool useMaterial = Param.MebDistinctMaterial
-							|| inventoryItem.DSTVProgarlaVel == ValvoNia.Base.Enums.DstvProgarlaVel.tubeRectangularSection;
+							|| inventoryItem.DSTVProgarlaVel == ValvoNia.Base.Enums.DstvProgarlaVel.M;
 						if (CompareFunctions.NullOrDbNull(neststk_Model.PRF_ID))
 						{
 							this.bgwImport.AddLogMessage(Traduction.TradWord("Nom de profil non trouvé"));

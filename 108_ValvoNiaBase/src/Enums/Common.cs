@@ -371,7 +371,9 @@ namespace ValvoNia.Base.Enums
         Synchro = 9,
         Asynchro = 10,
         // Other-version mode in which 082's PNI job import has its nesting import check the production; own value (chosen).
-        Production = 11
+        Production = 11,
+        // Other-version mode of a run through the web API, in which 093's job import leaves the articles' dimensions alone; own value (chosen).
+        API = 12
     }
 
     /// <summary>
@@ -2508,7 +2510,9 @@ namespace ValvoNia.Base.Enums
         // Other-version member: the manual bar nesting, for which 053's add-parts dialog (FormAddNestDetManager) adds the material length column; own value (chosen).
         Manual = 69,
         // Other-version member that 082's DrafterDprFileCreator reads its workstations by; a value of its own (chosen).
-        Tou = 70
+        Tou = 70,
+        // Other-version member: the tube nesting, for which 093's stock import takes aluminium stock as aluminium rectangles of the same width; own value (chosen).
+        Tubular = 71
     }
 
     /// <summary>

@@ -900,5 +900,10 @@ namespace ValvoNia.Base.Enums
         Goutelette,
         Lame,
         TreadPlate,
+        // Other-version members that 093's stock import names (aluminium and aluminium rectangle stock, welded T and welded rectangle parts); own values (chosen).
+        Aluminium,
+        AluminiumRectangle,
+        WeldT,
+        WeldRectangle,
     }
 }
