@@ -72,5 +72,20 @@ namespace NormeLin.Plm.Select_Part
         {
             throw new NotSupportedException("Select_Part_Factory.GetInfoKeydiIdKeyriId: its body did not come with the commit");
         }
+
+        /// <summary>
+        /// The part rows of a selection with their order (COM_NAM, COM_STR1), part (PCE_NAM, PCE_QTY_USI) and tool (TOL_ID) columns,
+        /// and the selection's part toolings, which 164's Seldelio counting-sheet export (Exp2) reads; the caller shows no query
+        /// (no table or join), so their bodies did not come with the commit.
+        /// </summary>
+        public static System.Data.DataTable GetPartInfosBySelectId(int iIdSelection)
+        {
+            throw new NotSupportedException("Select_Part_Factory.GetPartInfosBySelectId: its body did not come with the commit");
+        }
+
+        public static System.Data.DataTable GetPartToolInfosBySelectId(int iIdSelection)
+        {
+            throw new NotSupportedException("Select_Part_Factory.GetPartToolInfosBySelectId: its body did not come with the commit");
+        }
     }
 }

@@ -2035,6 +2035,8 @@ namespace ValvoNia.Base.Enums
         MinStdMax = 63, // chosen
         Stock = 64, // chosen
         Decimal = 65, // chosen
+        // Other-version member that 164's Seldelio counting-sheet export (Exp2) gives its hidden unit picker; own value.
+        Getting = 66, // chosen
     };
 
     /// <summary>

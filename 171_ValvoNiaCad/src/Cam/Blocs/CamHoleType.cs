@@ -140,5 +140,20 @@ namespace ValvoNia.Cad.Cam.Blocs {
         // Other-version hole types that 082's CamProjectImportManager.8 (CheckCamMachining) names; own values (chosen).
         oublie = 160,
         blocage = 161,
+        // Other-version hole types that 164's Seldelio counting-sheet export (Exp2) names its columns by; own values (chosen).
+        InductiveProx = 162,
+        Marking = 163,
+        Oval = 164,
+        Pocket = 165,
+        Soudure = 166,
+        Hexa = 167,
+        Pocket2 = 168,
+        Conique = 169,
+        RondL = 170,
+        Ronde = 171,
+        Carre = 172,
+        Standard = 173,
+        Romain = 174,
+        Texte = 175,
     }
 }

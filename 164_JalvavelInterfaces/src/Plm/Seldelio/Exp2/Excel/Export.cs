@@ -156,7 +156,7 @@ namespace Jalvavel.Interfaces.Plm.Seldelio.Exp2.Excel
             {
                 var tUs = typeof(PartCopingType);
                 var uS = (PartCopingType)Enum.Parse(tUs, this.sousUsimacro.Code.ToString());
-                cam.ComputeCopingData(ref d1, ref d2, ref n1, ref n2, uS);
+                cam.ComputeCopingData(out d1, out d2, out n1, out n2, uS);
             }
             catch (Exception e)
             {
@@ -262,7 +262,7 @@ namespace Jalvavel.Interfaces.Plm.Seldelio.Exp2.Excel
             {
                 for (i = 0; i < scribeObj.Count; i++)
                 {
-                    if (scribeObj[i].End && scribeObj[i].Status == PathStatus.Processing)
+                    if (scribeObj[i].End && scribeObj[i].Status == PathStatus.Normal)
                     {
                         if (scribeObj[i].niv == Niveau.Niv3)
                         {
@@ -274,7 +274,7 @@ namespace Jalvavel.Interfaces.Plm.Seldelio.Exp2.Excel
                         }
                     }
                 }
-                if (scribeObj.Count > 0 && scribeObj[scribeObj.Count - 1].Status == PathStatus.Processing)
+                if (scribeObj.Count > 0 && scribeObj[scribeObj.Count - 1].Status == PathStatus.Normal)
                 {
                     if (scribeObj[scribeObj.Count - 1].niv == Niveau.Niv3)
                     {
@@ -317,7 +317,7 @@ namespace Jalvavel.Interfaces.Plm.Seldelio.Exp2.Excel
         {
             if (!CheckLicense())
             {
-                throw new ProtectException(null);
+                throw new ProtectException();
             }
             var result = DialogResult.None;
             var formOptions = new FormExportOptionsManager(options, readOnly);
@@ -396,7 +396,7 @@ namespace Jalvavel.Interfaces.Plm.Seldelio.Exp2.Excel
         {
             if (!CheckLicense())
             {
-                throw new ProtectException(null);
+                throw new ProtectException();
             }
 
             this.exportFolderPath = exportFolderPath;
@@ -418,7 +418,7 @@ namespace Jalvavel.Interfaces.Plm.Seldelio.Exp2.Excel
 
             while (acam.LitNextEntite())
             {
-                if (acam.type == CamEntitee.piece)
+                if (acam.type == CamEntitee.CAM_PIECE)
                 {
                     var partObj = new PartExportInfo();
                     partObj.PCE_NAM = acam.ReadHead("Code Pièce");
@@ -495,7 +495,7 @@ namespace Jalvavel.Interfaces.Plm.Seldelio.Exp2.Excel
                             case CamHoleType.Hexa:
                                 holeInfo.Hole = "Hexa";
                                 break;
-                            case CamHoleType.Rectang:
+                            case CamHoleType.P_RECT:
                                 holeInfo.Hole = "Rectangulaire";
                                 holeInfo.DiameterString = $"{hole.V0}x{hole.V1}x{hole.V2}";
                                 break;
@@ -769,7 +769,7 @@ namespace Jalvavel.Interfaces.Plm.Seldelio.Exp2.Excel
                         path = System.IO.Path.ChangeExtension(path, "xlsx");
                         wkBookStates[key].WorkBook.writeXLSX(path);
                         break;
-                    case InterfaceFileFormat.Csv:
+                    case InterfaceFileFormat.CSV:
                         path = System.IO.Path.ChangeExtension(path, "csv");
                         // char.Parse throws unless the separator is exactly one character.
                         wkBookStates[key].WorkBook.WriteCSV(path, char.Parse(options.CSVSeparator), false);

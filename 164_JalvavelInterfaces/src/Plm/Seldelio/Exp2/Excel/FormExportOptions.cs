@@ -79,8 +79,8 @@ namespace Jalvavel.Interfaces.Plm.Seldelio.Exp2.Excel
       this.upImportUnit.MinimumSize = new System.Drawing.Size(250, 20);
       this.upImportUnit.Name = "upImportUnit";
       this.upImportUnit.Size = new System.Drawing.Size(250, 20);
-      this.upImportUnit.SP_Type = Core.Base.Enums.MeasurementType.Getting;
-      this.upImportUnit.SP_Unite = Core.Base.Enums.Unite.mm;
+      this.upImportUnit.SP_Type = ValvoNia.Base.Enums.MeasurementType.Getting;
+      this.upImportUnit.SP_Unite = ValvoNia.Base.Enums.Unite.mm;
       this.upImportUnit.SP_UniteObject = 1;
       this.upImportUnit.TabIndex = 4;
       this.upImportUnit.Visible = false;

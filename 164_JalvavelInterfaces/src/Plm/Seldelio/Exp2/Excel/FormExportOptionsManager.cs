@@ -23,7 +23,7 @@ namespace Jalvavel.Interfaces.Plm.Seldelio.Exp2.Excel
       form.cbFormat.SelectedIndexChanged += new EventHandler(this.CbFormatSelectedIndexChanged);
       form.cbFormat.SelectedItem = exportOptions.Format;
       // The unit picker can be changed only when no default unit is set.
-      form.upImportUnit.Enabled = !Core.Base.Param.UniteDefaut;
+      form.upImportUnit.Enabled = !ValvoNia.Base.Param.UniteDefaut;
       #endregion //UI
     }
 
