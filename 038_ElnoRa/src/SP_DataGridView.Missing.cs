@@ -18,6 +18,17 @@ namespace ElnoRa
     /// </summary>
     public partial class SP_DataGridView : SpUserControl, INotifyPropertyChanged, ISupportInitialize, IDisposable, SOLVEVANReadOnly
     {
+        /// <summary>
+        /// Lets OnCellFormatting colour the cells (the flag amn it reads); a CellFormatting handler may still turn it off
+        /// for one cell (e.AllowCellFormattingOnSort). 011's handling screen turns it on.
+        /// </summary>
+        [DefaultValue(false)]
+        public bool AllowCellFormattingOnSort
+        {
+            get { return amn; }
+            set { amn = value; }
+        }
+
         // Stored values of the designer properties that no field of the pieces holds.
         private bool allowUserToAddRows = true;
 

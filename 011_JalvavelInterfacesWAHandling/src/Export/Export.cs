@@ -163,7 +163,7 @@ namespace Jalvavel.Interfaces.WA.Handling.Export
                         }
                     }
                 }
-                else if (rowWs.WS_TYP.ToInt32() == (int)ValvoNia.Base.WorkstationType.WsType.VisionSystem || rowWs.WS_TYP.ToInt32() == (int)ValvoNia.Base.WorkstationType.WsType.Sawing ||
+                else if (rowWs.WS_TYP.ToInt32() == (int)ValvoNia.Base.WorkstationType.WsType.VisionSystem || rowWs.WS_TYP.ToInt32() == (int)ValvoNia.Base.WorkstationType.WsType.Saw ||
                     rowWs.WS_TYP.ToInt32() == (int)ValvoNia.Base.WorkstationType.WsType.Cutting || rowWs.WS_TYP.ToInt32() == (int)ValvoNia.Base.WorkstationType.WsType.Shotblasting)
                 {
                     returnValue += wsParameterGetter.GetHandlingCnwValue(rowWs[Ws_Table.WS_ID].ToInt32());

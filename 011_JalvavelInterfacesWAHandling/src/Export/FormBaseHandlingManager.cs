@@ -164,7 +164,7 @@ namespace Jalvavel.Interfaces.WA.Handling.Export
                 {
                     switch (typeidsCouple.Key)
                     {
-                        case ProductionEntityType.Nest:
+                        case ProductionEntityType.Nesting:
                         {
                             _barsDt = NestBar_Factory.GetBarsIdsFromProcessIds(_processingIdList);
                             if (_barsDt != null)

@@ -53,7 +53,7 @@ namespace Jalvavel.Interfaces.WA.Handling.Export
 
             bool changesWasMadeOnCncParameters = false;
             this.m_param = param;
-            OnLog(LogEventType.Full, Text + Lumberjack.Start, "");
+            OnLog(LogEventType.Trace, Text + Lumberjack.Start, "");
             OnStarted(Traduction.TradWord(""));
 
             try
@@ -165,14 +165,14 @@ namespace Jalvavel.Interfaces.WA.Handling.Export
                                 // Only removed processing of the context workstation that belongs
                                 // to a bar entity is reported; CNC cleanup still applies to every
                                 // removed row.
-                                if (pcs.DataRow[Processing_Row.WS_ID_COLUMN, DataRowVersion.Original].ToInt32() == m_param.Args.ContextWsId)
+                                if (pcs.DataRow["WS_ID", DataRowVersion.Original].ToInt32() == m_param.Args.ContextWsId)
                                 {
-                                    int entId = pcs.DataRow[Processing_Row.PCS_PDEID_COLUMN, DataRowVersion.Original].ToInt32();
-                                    Production_Entity_Row[] ents = pcsMgr.ProcessProductionData.ProductionEntityTable.Select(Production_Entity_Row.ID_COLUMN + " = " + entId);
+                                    int entId = pcs.DataRow[Processing_Row.NameTable.PDE_ID, DataRowVersion.Original].ToInt32();
+                                    Production_Entity_Row[] ents = pcsMgr.ProcessProductionData.ProductionEntityTable.Select(Processing_Row.NameTable.PDE_ID + " = " + entId);
 
                                     if (ents.Length > 0 && ents[0].PDE_TYP.ToEnumType<ProductionEntityType>() == ProductionEntityType.Bar)
                                     {
-                                        int pcsId = pcs.DataRow[Processing_Row.PCS_ID_COLUMN, DataRowVersion.Original].ToInt32();
+                                        int pcsId = pcs.DataRow["PCS_ID", DataRowVersion.Original].ToInt32();
 
                                         toAdd = new ProcessingTransform
                                         {
@@ -186,7 +186,7 @@ namespace Jalvavel.Interfaces.WA.Handling.Export
 
                                 if (changesWasMadeOnCncParameters)
                                 {
-                                    DataRow[] cncRows = pcsMgr.ProcessProductionData.ProcessingCncTable.SelectDataRows(string.Format(Processing_Cnc_Row.PCC_PCS_ID_COLUMN + " = {0}", pcs.DataRow[Processing_Row.PCS_ID_COLUMN, DataRowVersion.Original].ToInt32()));
+                                    DataRow[] cncRows = pcsMgr.ProcessProductionData.ProcessingCncTable.SelectDataRows(string.Format("PCS_ID" + " = {0}", pcs.DataRow["PCS_ID", DataRowVersion.Original].ToInt32()));
                                     if (cncRows != null)
                                     {
                                         foreach (DataRow cnc in cncRows)
@@ -195,7 +195,7 @@ namespace Jalvavel.Interfaces.WA.Handling.Export
                                             // run before the first table is saved, then drops the
                                             // CNC row so it is not kept for a processing that no
                                             // longer exists.
-                                            db.dbcExecBeforeFirstTable.Add(NormeLin.Plm.Feedback.FeedbackFbkCsl.FeedbackFbkCsl_Factory.CommandResetPcnId(cnc[Processing_Cnc_Row.PCC_WCP_ID_COLUMN].ToInt32()));
+                                            db.dbcExecBeforeFirstTable.Add(NormeLin.Plm.Feedback.FeedbackFbkCsl.FeedbackFbkCsl_Factory.CommandResetPcnId(cnc.ToSpRow<Processing_Cnc_Row>().PCN_ID.ToInt32()));
                                             pcsMgr.ProcessProductionData.ProcessingCncTable.Remove(cnc.ToSpRow<Processing_Cnc_Row>());
                                         }
                                     }
@@ -205,7 +205,7 @@ namespace Jalvavel.Interfaces.WA.Handling.Export
 
                         // New processing rows with a negative basket id are stamped as exported at
                         // save time.
-                        Processing_Row[] rowE = pcsMgr.ProcessProductionData.ProcessingTable.Select(Processing_Row.PCS_BSKID_COLUMN + " < 0", "", DataViewRowState.Added);
+                        Processing_Row[] rowE = pcsMgr.ProcessProductionData.ProcessingTable.Select(Processing_Row.NameTable.PCS_BSKID + " < 0", "", DataViewRowState.Added);
                         if (rowE.Length > 0)
                         {
                             foreach (Processing_Row rowy in rowE)
@@ -266,12 +266,12 @@ namespace Jalvavel.Interfaces.WA.Handling.Export
                     throw new ArgumentNullException(Text + " - ");
                 }
 
-                OnLog(LogEventType.Full, Text + Lumberjack.Complete, "");
+                OnLog(LogEventType.Trace, Text + Lumberjack.Complete, "");
                 OnCompleted(Traduction.TradWord("Event_Process_Done"));
             }
             catch (Exception e)
             {
-                OnLog(e, Lumberjack.ProcessAbort.SpormatWith(Text));
+                OnLog(e, string.Format(Lumberjack.ProcessAbort, Text));
                 OnAborted(e);
 
                 throw;

@@ -71,6 +71,12 @@ namespace NormeLin.Plm.Handling
 			get { return this[@"HAN_CST"]; }
 			set { this[@"HAN_CST"] = value; }
 		}
+		// Other-version column: the bundle's bar count that 011's handling export writes on its rows (name chosen as the bundle's BDL_BAR_TOTAL).
+		public object BAR_TOTAL
+		{
+			get { return this[@"BAR_TOTAL"]; }
+			set { this[@"BAR_TOTAL"] = value; }
+		}
 		public Handling_Row(System.Data.DataRow dtRow):base(dtRow){}
 		public Handling_Row(System.Data.DataTable dt):base(dt){}
 		/// <summary>

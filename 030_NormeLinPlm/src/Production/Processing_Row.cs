@@ -19,6 +19,8 @@ namespace NormeLin.Plm.Production
             public const string PCS_QTY = "PCS_QTY";
             public const string PCT_USE = "PCT_USE";
             public const string Processing_Processing_FKC = "ProcessingProcessingSrc";
+            // The basket column of another version whose negative values 011's PathTransform stamps as exported; no part holds it (chosen).
+            public const string PCS_BSKID = "PCS_BSKID";
         }
         public Boolean QtyUnit { get; set; }
         public Boolean IgnoreError { get; set; }

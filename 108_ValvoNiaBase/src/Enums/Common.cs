@@ -559,6 +559,8 @@ namespace ValvoNia.Base.Enums
         Needed = 2,   // Obligatoire
         // Other-version members that NormeLin.Plm's OptimizeCuttingView/WorkstationView/StockView/WorkResource pieces name; own values (chosen).
         Scanner = 3, 
+        // Other-version member: the serial feedback input that 011's handling screen tests; own value (chosen).
+        Serial = 4,
     }
 
     /// <summary>

@@ -71,6 +71,8 @@ namespace ValvoNia.Base.Enums
         BarSegment = 219,
         Order = 220,
         Batch = 221,
-        Barcode = 222
+        Barcode = 222,
+        // Other-version kind whose processings 011's handling screen reads bars of by bundle; own value (chosen).
+        Material = 223
     }
 }

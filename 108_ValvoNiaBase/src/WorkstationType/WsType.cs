@@ -177,5 +177,8 @@ namespace ValvoNia.Base.WorkstationType
         GeneratorCutMachines = 4118,
         // Other-version member: the machine kind that 053's employees management screen keeps out of its assignment tree; own value (chosen).
         Machine = 4119,
+        // Other-version members: the handling and vision workstation kinds whose paths 011's handling export sums; own values (chosen).
+        Xtructure = 4120,
+        VisionSystem = 4121,
     }
 }
