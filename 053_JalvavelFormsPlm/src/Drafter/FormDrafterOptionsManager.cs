@@ -1,4 +1,5 @@
 using CadDra = ElnoRa.Data.Cad;
+using Cam3D = ValvoNia.Cad.Cam3D;
 using ElnoRa.Graphics.Options;
 using ValvoNia.Base;
 using ValvoNia.Cad;

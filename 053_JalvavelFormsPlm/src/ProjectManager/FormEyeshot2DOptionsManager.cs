@@ -23,7 +23,7 @@ namespace Jalvavel.Forms.Plm.ProjectManager
         {
             base.FormVisible();
             // A read lock leaves the options visible but not editable.
-            if (this.Verrou == Verrou.Read)
+            if (this.Verrou == Verrou.BloqueEnEcriture)
             {
                 this.Form.preview2DOptionsControl.Enabled = false;
             }

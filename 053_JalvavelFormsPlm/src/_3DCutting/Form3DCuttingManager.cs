@@ -688,8 +688,8 @@ namespace Jalvavel.Forms.Plm._3DCutting
 				
 				string dstvDirectory = Jalvavel.Solrozo.Base.Helpers.SolrozoHelper.GetPlmTempRootDir();
 				
-				if (Directory.Exists(dstvDirectory) == false)
-					Directory.CreateDirectory(dstvDirectory);
+				if (System.IO.Directory.Exists(dstvDirectory) == false)
+					System.IO.Directory.CreateDirectory(dstvDirectory);
 				
 				// Création de la liste des matériaux
 				materialDataList = new List<MaterialData>();
@@ -1097,7 +1097,7 @@ namespace Jalvavel.Forms.Plm._3DCutting
 						{
 							List<MaterialData> materialDataList = GetMaterialDataInfos(wsIdsAndPartIds);
 						
-							base.ReportLoadingProgress(50);
+							base.ReportLoadingProgress(50, null);
 							
 							if (materialDataList == null || materialDataList.Count == 0)
 							{
@@ -1224,7 +1224,7 @@ namespace Jalvavel.Forms.Plm._3DCutting
 									}
 								}
 								
-								base.ReportLoadingProgress(95);
+								base.ReportLoadingProgress(95, null);
 							}
 						}
 						catch (OperationCanceledException exc)

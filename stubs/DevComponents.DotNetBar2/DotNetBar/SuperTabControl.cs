@@ -33,6 +33,11 @@ namespace DevComponents.DotNetBar
 
         public bool AutoCloseTabs { get; set; }
 
+        // The strip draws no close buttons; these settings are kept for the designers that set them.
+        public bool CloseButtonOnTabsVisible { get; set; }
+
+        public bool CloseButtonOnTabsAlwaysDisplayed { get; set; }
+
         public Font TabFont { get; set; }
 
         public Font SelectedTabFont { get; set; }
