@@ -195,5 +195,7 @@ namespace NormeLin
         Part_PartTooling,
         Part_PartTooling_ContourPoint,
         Surfaces,
+        // Other-version level that 087's Trumpf export loads its parts' Cam3D at; own value at the end (chosen).
+        Part,
 	}
 }

@@ -45,11 +45,9 @@ namespace Jalvavel.Interfaces.Sysaro.Export.Trumpf
             profileTable = Profile_Factory.GetAll();
             materialTable = Material_Factory.GetAll();
             treatmentTable = Treatment_Factory.GetAll();
-            // The profile table is keyed on the U_ID column name taken from Material_Table; the
-            // search column below also looks profiles up by U_ID.
-            profileTable.SetPrimaryKey(Material_Table.U_IDColumn.ColumnName);
-            materialTable.SetPrimaryKey(Material_Table.IdColumn.ColumnName);
-            treatmentTable.SetPrimaryKey(Treatment_Table.IdColumn.ColumnName);
+            profileTable.SetPrimaryKey(Profile_Table.PRF_ID);
+            materialTable.SetPrimaryKey(Material_Table.Description.Fields.MAT_ID);
+            treatmentTable.SetPrimaryKey(Treatment_Table.Description.Fields.TRT_ID);
 
             // construire les colonnes des correspondance
             BuildCorrColumn();
@@ -72,26 +70,31 @@ namespace Jalvavel.Interfaces.Sysaro.Export.Trumpf
         /// </summary>
         private void BuildCorrColumn()
         {
-            Form.dgvCorrespo.Columns.Add(SP_DataGridViewColumn.AddTextBoxColumn(CorrespondanceOptionsElement.Property.SlttingName.ToString()));
-            // Material is stored by U_ID and shown by Name; the same pattern is used for the
-            // profile column.
-            Form.dgvCorrespo.Columns.Add(ElnoRa.Data.SP_DataGridViewColumn.AddDbSearchTextBoxColumn(CorrespondanceOptionsElement.Property.SlttingMaterial.ToString(),
-                CorrespondanceOptionsElement.Property.SlttingMaterial.ToString(),
-                Material_Table.U_IDColumn.ColumnName,
-                Material_Table.NameColumn.ColumnName,
-                materialTable, 0));
+            Form.dgvCorrespo.Columns.Add(SP_DataGridViewColumn.AddTextBoxColumn(nameof(CorrespondanceOptionsElement.Code), string.Empty));
+            // The element holds the material and profile names, so each search column is keyed and
+            // shown by the table's name column and bound to the element's name property.
+            Form.dgvCorrespo.Columns.Add(BindTo(ElnoRa.Data.SP_DataGridViewColumn.AddDbSearchTextBoxColumn(Material_Table.Description.Fields.MAT_NAM,
+                Material_Table.Description.Fields.MAT_NAM,
+                Material_Table.Description.Name,
+                materialTable), nameof(CorrespondanceOptionsElement.Mat_Nam)));
             Form.dgvCorrespo.AllowUserToDeleteRows = true;
 
-            Form.dgvCorrespo.Columns.Add(ElnoRa.Data.SP_DataGridViewColumn.AddDbSearchTextBoxColumn(CorrespondanceOptionsElement.Property.CommercialProfile.ToString(),
-                CorrespondanceOptionsElement.Property.CommercialProfile.ToString(),
-                Profile_Table.U_IDColumn.ColumnName,
-                Profile_Table.NameColumn.ColumnName,
-                profileTable, 0));
+            Form.dgvCorrespo.Columns.Add(BindTo(ElnoRa.Data.SP_DataGridViewColumn.AddDbSearchTextBoxColumn(Profile_Table.PRF_NAM,
+                Profile_Table.PRF_NAM,
+                Profile_Table.Name,
+                profileTable), nameof(CorrespondanceOptionsElement.Prf_Nam)));
 
             Form.dgvCorrespo.AllowUserToAddRows = true;
-            Form.dgvCorrespo.Columns[CorrespondanceOptionsElement.Property.SlttingName.ToString()].HeaderText = Traduction.TradWord("Nom Cao");
+            Form.dgvCorrespo.Columns[nameof(CorrespondanceOptionsElement.Code)].HeaderText = Traduction.TradWord("Nom Cao");
 
 
+        }
+
+        private static DataGridViewColumn BindTo(DataGridViewColumn column, string property)
+        {
+            column.DataPropertyName = property;
+            column.Name = property;
+            return column;
         }
         #endregion
         #region Gestion des evenements
