@@ -28,6 +28,7 @@ using Jalvavel.Processes.Plm.CadFile;
 using ValvoNia.Cad.Graphics;
 using ValvoNia.Services.Cad.Modeler;
 using DevComponents.DotNetBar;
+using NestdetStatus = Jalvavel.Processes.Plm.Met.NestdetStatus;
 using Jalvavel.Solrozo.Base.Model;
 using ElnoRa;
 using ValvoNia.Cad;
@@ -125,7 +126,7 @@ namespace Jalvavel.Forms.Plm._3DCutting
 				throw new Jalvavel.Forms.Data.CancelOpenException("");
 
 			this.wsTable = NormeLin.Plm.Ws.Ws_Factory.GetForFormNesting(CurrentCompany.ID, NestingType.Tripman);
-			this.wsPARAM = NormeLin.Plm.WSPARAM.WSPARAM_Factory.GetParamNam(WSPARAM_Base_Row.PARAMETER_WSNESTMILL);
+			this.wsPARAM = NormeLin.Plm.WSPARAM.WSPARAM_Factory.GetParamNam(NormeLin.Plm.WSPARAM.WsParamGetter.Ws3DCutting);
 			// An empty table stands in when the parameter is missing, so the workstation test in
 			// CreateMaterialData can still be evaluated.
 			if (this.wsPARAM == null)
@@ -137,7 +138,7 @@ namespace Jalvavel.Forms.Plm._3DCutting
 			SpDatabase.Add(this.nestdetTable);
 			SpDatabase.Add(this.nestdetFileTable);
 			// Links file rows to nest detail rows by NED_ID in the save context.
-			SpDatabase.AddDependency(this.nestdetFileTable, new string[] { NormeLin.Plm.NestdetFile.NestdetFile_Base_Row.NED_ID }, this.nestdetTable, new string[] { NormeLin.Plm.Nestdet.Nestdet_Base_Row.NED_ID }, "");
+			SpDatabase.AddDependency(this.nestdetFileTable, new string[] { "NED_ID" }, this.nestdetTable, new string[] { "NED_ID" }, "");
 		}
 		protected override void AfterOpenAndNew()
 		{
@@ -317,8 +318,8 @@ namespace Jalvavel.Forms.Plm._3DCutting
 			this.preview = new PreviewControl();
 			this.preview.Options.LoadFromLocalSettings(Jalvavel.Forms.Plm.Nesting.FieldBindingList.PreviewControlOptionsConfigurationNest3DCutting, true, true, true);
 			this.preview.Initialize();
-			this.preview.AddManager(ManagerType.Graphics);
-			this.preview.CreateViewports(ViewportType.Single, ManagerType.All);
+			this.preview.AddManager(ManagerType.Graphics3DManager);
+			this.preview.CreateViewports(ViewportType.OneViewport, ManagerType.All);
 			return this.preview;
 		}
 		
@@ -339,7 +340,7 @@ namespace Jalvavel.Forms.Plm._3DCutting
 			this.form.dgv3DCuttingParts.ShowColumnContextMenu = false;
 			this.form.dgv3DCuttingParts.DataSource = nestdetBindingSource;
 			DataGridViewColumn column = null;
-			column = SP_DataGridViewColumn.AddImageColumn("GRP_MAT_NAM_ICO", SP_ImageColumnType.Product_SMALL, true, ValvoNia.Base.Traduction.TradWord("Status export CN"));
+			column = SP_DataGridViewColumn.AddImageColumn("GRP_MAT_NAM_ICO", SP_ImageColumnType.Product, true, ValvoNia.Base.Traduction.TradWord("Status export CN"));
 			column.Frozen = true;
 			this.form.dgv3DCuttingParts.Columns.Add(column);
 			column = SP_DataGridViewColumn.AddTextBoxColumn("MEF_NUM", "NUM_AFF", true);
@@ -444,7 +445,7 @@ namespace Jalvavel.Forms.Plm._3DCutting
 					{
 						//Il est nécessaire de créer un thread afin d'éviter le freeze du TubeForm lors de l'appel de la méthode getGraphic en cas de pièce solidworks
 						System.Threading.Thread thread = new System.Threading.Thread(this.ThreadSetNesdetPreviewGraphics);
-						preview.Activate(ManagerType.Graphics, true);
+						preview.Activate(ManagerType.Graphics3DManager, true);
 						thread.Start(currentRow);
 					}
 					catch
@@ -482,7 +483,7 @@ namespace Jalvavel.Forms.Plm._3DCutting
 					if (partRow != null)
 					{
 						// Fichier CAD de la pièce
-						ValvoNia.Cad.Cam3D.ProjectStructure.Part cam3DRow = partRow.GetCam3DRowManager().GetCam3D(Cam3DUpdateLevel.DataOnly).ProjectStructure.Parts.GetFirst();
+						ValvoNia.Cad.Cam3D.ProjectStructure.Part cam3DRow = partRow.GetCam3DRowManager().GetCam3D(Cam3DUpdateLevel.Data).ProjectStructure.Parts.GetFirst();
 						PartCadFile partCadFile = new PartCadFile(cam3DRow.Id);
 						cam3DRow.AddCadFile(partCadFile);
 						graphics = cam3DRow.GetGraphics(false);
@@ -597,11 +598,11 @@ namespace Jalvavel.Forms.Plm._3DCutting
 					row = form.dgv3DCuttingParts.Rows[i].DataBoundItem as Nestdet_Row;
 					if (row != null)
 					{
-						// Only saved rows (NED_ID greater than 0) are reset. Manque makes them
+						// Only saved rows (NED_ID greater than 0) are reset. NotTraited makes them
 						// eligible again for the next generation.
 						if (row.NED_ID.ToInt32(0) > 0)
 						{
-							row.NED_STA = (int) NestdetStatus.Manque;
+							row.NED_STA = (int) NestdetStatus.NotTraited;
 							row.PCE_3D_STATUS_EXPORT = 2;
 						}
 					}
@@ -753,7 +754,7 @@ namespace Jalvavel.Forms.Plm._3DCutting
 				}
 
 				string filePath = "";
-				Solrozo3DFileType fileType = Solrozo3DFileType.None;
+				Solrozo3DFileType fileType = Solrozo3DFileType.Undefined;
 				bool dstvFileGenerated = false;
 
 				// A DSTV (.nc1) file is used only for non-solid parts whose workstation has a
@@ -795,7 +796,7 @@ namespace Jalvavel.Forms.Plm._3DCutting
 						{
 							ValvoNia.Cad.Cam3D.ProjectStructure.Part cam3DPart = part.Cam3D.ProjectStructure.Parts.FirstOrDefault();
 							if (cam3DPart != null)
-								Modeler3D.GetInstance().GetNewPartPreview(cam3DPart, PreviewStyle.Shaded, PreviewStreamFormat.Step, RepresentationMode.Solid, stream, viewportOptions);
+								Modeler3D.GetInstance().GetNewPartPreview(cam3DPart, PreviewStyle.Shaded, PreviewStreamFormat.STEP, RepresentationMode.Solid, stream, viewportOptions);
 						}
 
 						// An empty stream means nothing was exported, so the part is left out of
@@ -1047,9 +1048,9 @@ namespace Jalvavel.Forms.Plm._3DCutting
 						continue; // pas une pièce
 						
 					// A part qualifies when it is explicitly selected, when its status is still
-					// Manque, or, failing both, when it has no stored nest file yet. Processed
+					// NotTraited, or, failing both, when it has no stored nest file yet. Traited
 					// parts are skipped until they are reinitialized or their file row is gone.
-					bool eligibility = selectedOnly || nestDetRow.NED_STA.ToInt32(0) == (int)NestdetStatus.Manque;
+					bool eligibility = selectedOnly || nestDetRow.NED_STA.ToInt32(0) == (int)NestdetStatus.NotTraited;
 
 					if (eligibility == false)
 					{
@@ -1106,7 +1107,7 @@ namespace Jalvavel.Forms.Plm._3DCutting
 							else
 							{
 								SolrozoTubeCreator solrozoTubeCreator = new SolrozoTubeCreator();
-								SolrozoTubeCreatorRunArgs runArgs = new SolrozoTubeCreatorRunArgs(SolrozoTubeCreatorRunArgs.SolrozoTubeCreatorCommand.CheckAmperage)
+								SolrozoTubeCreatorRunArgs runArgs = new SolrozoTubeCreatorRunArgs(SolrozoTubeCreatorRunArgs.SolrozoTubeCreatorCommand.AmperageCheck)
 									{
 										MaterialDataList = materialDataList
 									};
@@ -1211,7 +1212,7 @@ namespace Jalvavel.Forms.Plm._3DCutting
 
 												validated |= this.SaveNestdetFile(nestdetRow.NED_ID.ToInt32(0), nestFilePath, NormeLin.Plm.NestdetFile.NestdetFileType.NestFile, amperageName);
 
-												nestdetRow.NED_STA = (int)NestdetStatus.Processed;
+												nestdetRow.NED_STA = (int)NestdetStatus.Traited;
 												nestdetRow.PCE_3D_STATUS_EXPORT = (int)ValvoNia.Base.PartSetup.Part3DStatusExport.Exported;
 												validated = true;
 												nestdetRow.NED_ERR = (int)NestdetError.None;
@@ -1290,7 +1291,7 @@ namespace Jalvavel.Forms.Plm._3DCutting
 		{
 			using (FormProcess form = new FormProcess(new SolrozoTubeDestructor(), false, true, false))
 			{
-				SolrozoTubeDestructorRunArgs runArgs = new SolrozoTubeDestructorRunArgs(SolrozoTubeDestructorRunArgs.SolrozoTubeDestructorCommand.DeleteParts)
+				SolrozoTubeDestructorRunArgs runArgs = new SolrozoTubeDestructorRunArgs(SolrozoTubeDestructorRunArgs.SolrozoTubeDestructorCommand.Delete3DPart)
 				{
 					RemovedPartIdList = removeNestdetList,
 				};

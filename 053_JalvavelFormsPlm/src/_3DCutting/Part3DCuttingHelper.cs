@@ -37,7 +37,7 @@ namespace Jalvavel.Forms.Plm._3DCutting {
 
                 // A null list keeps copes off. Any non-null list, even an empty one, turns copes
                 // on. Each type in the list is then switched off. Cuts are never turned on here,
-                // so they keep the DstvExportOptions default unless Découpe is listed.
+                // so they keep the DstvExportOptions default unless Coupe is listed.
                 bool enaUsinage = wsToolingList != null;
                 if(enaUsinage) { // On active les usinages par défaut
                     dstvExportOptions.Toolings.Copes.Enabled = enaUsinage;
@@ -45,19 +45,19 @@ namespace Jalvavel.Forms.Plm._3DCutting {
                     // false.
                     foreach (Usinage usiType in wsToolingList) {
                         switch(usiType) {
-                            case Usinage.Découpe:
+                            case Usinage.Coupe:
                                 dstvExportOptions.Toolings.Cuts.Enabled = false;
                                 break;
-                            case Usinage.Perçage:
+                            case Usinage.Percage:
                                 dstvExportOptions.Toolings.Holes.Enabled = false;
                                 break;
-                            case Usinage.Lumage:
+                            case Usinage.Grugeage:
                                 dstvExportOptions.Toolings.Copes.Enabled = false;
                                 break;
                             case Usinage.Marquage:
                                 dstvExportOptions.Toolings.Markings.Enabled = false;
                                 break;
-                            case Usinage.Rainurage:
+                            case Usinage.Scribing:
                                 dstvExportOptions.Toolings.Scribings.Enabled = false;
                                 break;
                         }
@@ -66,7 +66,7 @@ namespace Jalvavel.Forms.Plm._3DCutting {
 
                 // The rename and the export work on the result of Clone(), not on the model
                 // returned by GetCam3D.
-                Cam3D cloneCam3d = nestDetRow.GetCam3D(Cam3DUpdateLevel.Standard)?.Clone() as Cam3D;
+                Cam3D cloneCam3d = nestDetRow.GetManager().GetCam3D(Cam3DUpdateLevel.Toolings)?.Clone() as Cam3D;
                 // Without a model, no file is written and nothing is shown to the user. The method
                 // returns -1.
                 if(cloneCam3d != null) {
@@ -82,7 +82,7 @@ namespace Jalvavel.Forms.Plm._3DCutting {
                             }
                         }
                     }
-                    DstvFile dst = cloneCam3d.ToDstvFile(dstvExportOptions);
+                    DstvFile dst = DstvConverter.ToDstvFile(cloneCam3d, dstvExportOptions);
                     dst.WriteTo(fileName);
                     dst.CloseFile();
                     retour = 1;
