@@ -4,10 +4,9 @@ namespace SmartXLS
 {
     public class DataValidation
     {
-        public const short eAny = 0;
         public const short eUser = 7;
 
-        public short Type { get; set; } = eAny;
+        public short Type { get; set; }
 
         public string Formula1 { get; set; }
     }
