@@ -12,7 +12,7 @@ namespace GarteVia.Service
             try
             {
                 _nLog?.Info("Installing service...");
-                ServiceHelper.InstallService(Environment.ProcessPath!, ProgramName, [], ObvaTec.Enums.ServiceAccount.NetworkService, ServiceDescription);
+                ServiceHelper.InstallService(System.Environment.ProcessPath!, ProgramName, [], ObvaTec.Enums.ServiceAccount.NetworkService, ServiceDescription);
             }
             catch (Exception e)
             {

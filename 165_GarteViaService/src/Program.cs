@@ -134,9 +134,9 @@ namespace GarteVia.Service
                 // An environment variable overrides the default only when it matches Development,
                 // Production or Staging, ignoring case. Any other value is logged and the default
                 // is kept.
-                if (!string.IsNullOrEmpty(Environment.GetEnvironmentVariable(Template.AspNetEnvironment)))
+                if (!string.IsNullOrEmpty(System.Environment.GetEnvironmentVariable(Template.AspNetEnvironment)))
                 {
-                    var value = Environment.GetEnvironmentVariable(Template.AspNetEnvironment)!.Trim();
+                    var value = System.Environment.GetEnvironmentVariable(Template.AspNetEnvironment)!.Trim();
                     if (value.Equals(Microsoft.Extensions.Hosting.Environments.Development, StringComparison.OrdinalIgnoreCase) == false
                         && value.Equals(Microsoft.Extensions.Hosting.Environments.Production, StringComparison.OrdinalIgnoreCase) == false
                         && value.Equals(Microsoft.Extensions.Hosting.Environments.Staging, StringComparison.OrdinalIgnoreCase) == false)
@@ -163,7 +163,7 @@ namespace GarteVia.Service
                     LaunchBrowser = launchBrowser,
                     Environment = environment,
                     ApplicationName = name,
-                    ContentRootPath = Environment.CurrentDirectory, // Must be the current directory, not an assembly path
+                    ContentRootPath = System.Environment.CurrentDirectory, // Must be the current directory, not an assembly path
                     PortNumber = port,
                     Protocol = protocol,
                     RootUrl = url,

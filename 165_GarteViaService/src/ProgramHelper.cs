@@ -6,7 +6,7 @@ namespace GarteVia.Service;
 /// </summary>
 public static class ProgramHelper
 {
-    private static string[] Args => Environment.GetCommandLineArgs().Skip(1).ToArray();
+    private static string[] Args => System.Environment.GetCommandLineArgs().Skip(1).ToArray();
 
     private static bool HasSwitch(string name) => Args.Any(a => a.Equals(name, StringComparison.OrdinalIgnoreCase));
 

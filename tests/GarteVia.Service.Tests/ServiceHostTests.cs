@@ -73,7 +73,7 @@ namespace GarteVia.Service.Tests
         public async Task UpdateParameters_stores_the_parameters_in_the_configuration_and_the_settings_file()
         {
             var home = Directory.CreateTempSubdirectory("gartevia-service-").FullName;
-            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", home);
+            System.Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", home);
             var settings = new ParametersSettings();
             Directory.CreateDirectory(Path.GetDirectoryName(settings.FilePath)!);
             var configuration = new ConfigurationBuilder().AddInMemoryCollection().Build();

@@ -278,27 +278,27 @@ public partial class DiagnosticService : IDiagnosticService
         {
             var result = new List<Tuple<string, DiagnosticStatus>>();
 
-            result.Add(new Tuple<string, DiagnosticStatus>($"Computer name: {Environment.UserName}",
+            result.Add(new Tuple<string, DiagnosticStatus>($"Computer name: {System.Environment.UserName}",
                 DiagnosticStatus.Ok));
-            result.Add(new Tuple<string, DiagnosticStatus>($"Host name: {Environment.MachineName}",
+            result.Add(new Tuple<string, DiagnosticStatus>($"Host name: {System.Environment.MachineName}",
                 DiagnosticStatus.Ok));
-            result.Add(new Tuple<string, DiagnosticStatus>($"User domain name: {Environment.UserDomainName}",
+            result.Add(new Tuple<string, DiagnosticStatus>($"User domain name: {System.Environment.UserDomainName}",
                 DiagnosticStatus.Ok));
-            result.Add(new Tuple<string, DiagnosticStatus>($"Operating system 64 bit: {Environment.Is64BitOperatingSystem}",
+            result.Add(new Tuple<string, DiagnosticStatus>($"Operating system 64 bit: {System.Environment.Is64BitOperatingSystem}",
                 DiagnosticStatus.Ok));
-            result.Add(new Tuple<string, DiagnosticStatus>($"Runtime version: {Environment.Version}",
+            result.Add(new Tuple<string, DiagnosticStatus>($"Runtime version: {System.Environment.Version}",
                 DiagnosticStatus.Ok));
             // Only the platform family name is printed here, such as Win32NT or Unix. The full
             // version string follows further down.
-            result.Add(new Tuple<string, DiagnosticStatus>($"Operating system version: {Enum.GetName(typeof(PlatformID), Environment.OSVersion.Platform)}",
+            result.Add(new Tuple<string, DiagnosticStatus>($"Operating system version: {Enum.GetName(typeof(PlatformID), System.Environment.OSVersion.Platform)}",
                 DiagnosticStatus.Ok));
-            result.Add(new Tuple<string, DiagnosticStatus>($"Host name: {string.Format(@"{0}\{1}", Environment.GetEnvironmentVariable("USERDOMAIN"), Environment.GetEnvironmentVariable("USERNAME"), Environment.MachineName)}",
+            result.Add(new Tuple<string, DiagnosticStatus>($"Host name: {string.Format(@"{0}\{1}", System.Environment.GetEnvironmentVariable("USERDOMAIN"), System.Environment.GetEnvironmentVariable("USERNAME"), System.Environment.MachineName)}",
                 DiagnosticStatus.Ok));
-            result.Add(new Tuple<string, DiagnosticStatus>($"Current directory: {Environment.CurrentDirectory}",
+            result.Add(new Tuple<string, DiagnosticStatus>($"Current directory: {System.Environment.CurrentDirectory}",
                 DiagnosticStatus.Ok));
-            result.Add(new Tuple<string, DiagnosticStatus>($"OS Version: {Environment.OSVersion}",
+            result.Add(new Tuple<string, DiagnosticStatus>($"OS Version: {System.Environment.OSVersion}",
                 DiagnosticStatus.Ok));
-            result.Add(new Tuple<string, DiagnosticStatus>($"Service pack: {Environment.OSVersion.ServicePack}",
+            result.Add(new Tuple<string, DiagnosticStatus>($"Service pack: {System.Environment.OSVersion.ServicePack}",
                 DiagnosticStatus.Ok));
 
             return await Task.FromResult(Result.Success(result));
