@@ -35,7 +35,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.Tests
         }
 
         /// <summary>Registers an engine install whose program answers the given version, as the installer does.</summary>
-        private static void RegisterEngine(string version)
+        internal static void RegisterEngine(string version)
         {
             string install = Path.Combine(Path.GetTempPath(), "solrozo-cam-" + version);
             WriteEngineProgram(Path.Combine(install, "User"), version);
@@ -196,7 +196,8 @@ namespace Jalvavel.SolrozoCam.Wrapper.Tests
         }
 
         /// <summary>
-        /// An offcut drawn into a 4.1.3, 4.1.1 or 4.1.2 (R2, R1) engine: the drafter front (048) loads that version's drafter (042, 040, 102, 178),
+        /// An offcut drawn into any engine version (4.0.1 to 4.1.3): the drafter front (048) loads that version's drafter
+        /// (123, 135, 080, 067, 040, 178, 102, 042),
         /// which cuts the offcut's outline as one profile of its four sides and saves it with the offcut; drawn again with a reset,
         /// the old profile is replaced, not added to. (A part's drawing ends in its tool balance, which in 4.1.3 reads the implementation's
         /// hidden strings: their resource is not in the tree.)
@@ -206,6 +207,10 @@ namespace Jalvavel.SolrozoCam.Wrapper.Tests
         [InlineData("4.1.1.2500", "V411.R1")]
         [InlineData("4.1.2.4000", "V412.R2")]
         [InlineData("4.1.2.3600", "V412.R1")]
+        [InlineData("4.0.1.1000", "V401.R1")]
+        [InlineData("4.0.2.1200", "V402.R1")]
+        [InlineData("4.1.0.2000", "V410.R1")]
+        [InlineData("4.0.3.1000", "V403.R1")]
         public void AnOffcutDrawnThroughTheDrafterFrontIsKeptByTheEngine(string installed, string implementation)
         {
             RegisterEngine(installed);
@@ -227,7 +232,9 @@ namespace Jalvavel.SolrozoCam.Wrapper.Tests
                 }));
 
                 var context = new SolrozoCamContext(model);
-                var drafter = new Jalvavel.SolrozoCam.Wrapper.Drafter.SolrozoCamDrafter(null, 0, machine.Id32); // no native folder: the engine is its stand-in
+                // No native folder is set (the engine is its stand-in; setting one calls the Windows loader).
+                var drafter = new Jalvavel.SolrozoCam.Wrapper.Drafter.SolrozoCamDrafter { CutMachineId = machine.Id32 };
+                drafter.Init();
                 Assert.True(drafter.DrawOffcut(context.Context, offcut.Id32, face));
                 Assert.True(drafter.DrawOffcut(context.Context, offcut.Id32, face, true));
 

@@ -1,11 +1,9 @@
 using System;
+using static Jalvavel.Solrozo.Base.SolrozoConstants.IniFile;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 
-using Solrozo.Implementation.ComponentEditor.Model;
-using Solrozo.Implementation.ComponentEditor.Model.Milling;
-using Actcut.NestingInterface;
 using Actcut.ResourceManager;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
@@ -16,12 +14,9 @@ using Actcut.ActcutModelManager;
 using ValvoNia.Cad;
 using Jalvavel.Solrozo.Base.Model;
 using Jalvavel.Solrozo.Base;
-using Jalvavel.Solrozo.Base.SolrozoConstants.IniFile;
 using ValvoNia.Cad.Cam3D;
 using ValvoNia.Cad.Cam3D.Toolings;
 using ValvoNia.Cad.Geometry.Geometry2D;
-using Wpm.Implement.Manager.Kernel;
-using Actcut.ActcutModelManager.UI;
 using ValvoNia.Cad.Geometry.Geometry3D;
 using Jalvavel.SolrozoCam.Wrapper.Drafter;
 namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Drafter
@@ -31,10 +26,10 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Drafter
          bool PrepareDraftWithoutLock(IContext context, int partConceptId, Action<int> editingHardwareTypeEditHandler, out List<RemoteTool> remoteTool)
         {
             remoteTool = null;
-            // Opening is refused while vz is already set, so a second prepare cannot replace a
+            // Opening is refused while pDrafterModule is already set, so a second prepare cannot replace a
             // part still being drafted. False means nothing was saved, edited or measured and
             // remoteTool stays null.
-            if ((vz != null) || !TryOpenMachinablePart(partConceptId, false))
+            if ((pDrafterModule != null) || !TryOpenMachinablePart(partConceptId, false))
             {
                 return false;
             }
@@ -43,18 +38,18 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Drafter
 
             // Geometry is saved before the hardware handler and bevel preparation run, so both
             // work on the stored part geometry.
-            vz.SaveGeometry();
+            pDrafterModule.SaveGeometry();
 
             editingHardwareTypeEditHandler(partConceptId);
             Log.WriteLog(LogEventType.Debug, $@"PrepareDraftWithoutLock({partConceptId.ToString()}) - call HardwareTypeEditHandler", "", "");
 
-            vz.PrepBevel();
+            pDrafterModule.PrepBevel();
 
             // A failure while reading the part size is logged and swallowed: Length and Width keep
             // their previous values and the method still returns true.
             try
             {
-                DrafterPartInfo partInfo = vz.GetPartInfo();
+                DrafterPartInfo partInfo = pDrafterModule.GetPartInfo();
                 Length = partInfo.Length;
                 Width = partInfo.Width;
             }
@@ -63,7 +58,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Drafter
                 Log.WriteLog(ex, @"PrepareDraftWithoutLock  GetPartInfo Error", "", false);
             }
 
-            remoteTool = GetRemoteToolList(context);
+            remoteTool = CreateRemoteToolFromCuttingElementUsedSummaryArray(context);
 
             return true;
         }
@@ -72,9 +67,9 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Drafter
         {
             IEntity partEntity;
             ICutMachine machine = MachineManager.Create().GetCutMachine(context, partConceptId);
-            partEntity = context.EntityManager.GetEntity(partConceptId, SolrozoCamDrafterConstants.PART_MACH_NOTE_TYPE);
+            partEntity = context.EntityManager.GetEntity(partConceptId, MachinablePartEntityType);
 
-            ActcutManagerFormula.ExecuteAutoToolingFormula(context, vz, partEntity, machine.MachineEntity);
+            ActcutManagerFormula.ExecuteAutoToolingFormula(context, pDrafterModule, partEntity, machine.MachineEntity);
         }
 
          void AddPartMarkingsWithoutLock(IContext context, List<PartMarking> markings)
@@ -97,9 +92,9 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Drafter
                 // The style lookup runs at most once per call, on the first upper signature
                 // marking. Its result then applies to every later marking, including the ones that
                 // come before it in the list, which were already added with the flag false.
-                if (isMarquageConVersParTemplate == false && partMarking.Process == PartMarkingProcess.MarquageSignature)
+                if (isMarquageConVersParTemplate == false && partMarking.Process == PartMarkingProcess.MAOA)
                 {
-                    SolrozoCamDrafterRscEditor editor = new SolrozoCamDrafterRscEditor(context, vy);
+                    SolrozoCamDrafterRscEditor editor = new SolrozoCamDrafterRscEditor(context, CutMachineId);
                     var techStyleList = editor.GetTechnoStyleList();
                     if (techStyleList != null && techStyleList.Count > 0)
                     {
@@ -121,12 +116,12 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Drafter
                     partMarking.Text = partMarking.Text.Replace("|", Environment.NewLine);
                     foreach (var partMarkingChild in partMarking.GetSplitedMultiLineMarking(5).ToList())
                     {
-                        AddPartMarking(partMarkingChild, partMarking.Type, partMarking.Process, isTechMarquageSignatureTemp);
+                        AddPartMarking(partMarkingChild, MarkingStyleOf(partMarking), partMarking.Process, isTechMarquageSignatureTemp);
                     }
                 }
                 else
                 {
-                    AddPartMarking(partMarking, partMarking.Type, partMarking.Process, isTechMarquageSignatureTemp);
+                    AddPartMarking(partMarking, MarkingStyleOf(partMarking), partMarking.Process, isTechMarquageSignatureTemp);
                 }
             }
         }
@@ -141,22 +136,22 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Drafter
             // i is the style index passed to AddFontText. It stays 0 when a signature marking has
             // a ProcessQuality outside the three listed cases.
             var i = 0;
-            if (process == PartMarkingProcess.MarquageSignature && isMarquageConVersParTemplate)
+            if (process == PartMarkingProcess.MAOA && isMarquageConVersParTemplate)
             {
                 switch (partMarking.ProcessQuality)
                 {
-                    case Mark3DProcessQuality.Normal:
+                    case Mark3DProcessQuality.Default:
                         i = (int)process;
                         break;
-                    case Mark3DProcessQuality.Fast:
+                    case Mark3DProcessQuality.Low:
                         i = 5;
                         break;
-                    case Mark3DProcessQuality.Slow:
+                    case Mark3DProcessQuality.High:
                         i = 6;
                         break;
                 }
             }
-            else if (process == PartMarkingProcess.Gravure_Spot)
+            else if (process == PartMarkingProcess.MM)
             {
                 i = 7;
             }
@@ -168,11 +163,11 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Drafter
             // Macro markings ignore the style index entirely; only font text uses i.
             if (markingType == MarkingStyleProcess.Macro)
             {
-                vz.AddMacroText(partMarking.Text, partMarking.Height, partMarking.Point.X, partMarking.Point.Y, partMarking.Angle);
+                pDrafterModule.AddMacroText(partMarking.Text, partMarking.Height, partMarking.Point.X, partMarking.Point.Y, partMarking.Angle);
             }
             else
             {
-                vz.AddFontText(partMarking.Text, i, partMarking.Height, partMarking.Point.X, partMarking.Point.Y, partMarking.Angle);
+                pDrafterModule.AddFontText(partMarking.Text, i, partMarking.Height, partMarking.Point.X, partMarking.Point.Y, partMarking.Angle);
             }
         }
 
@@ -194,67 +189,67 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Drafter
                     // a positive SubIndex applies only to the contour with that same SubIndex.
                     // matchedChamfers is not reset when partChamfers is empty, so it stays null
                     // for every contour in that case.
-                    matchedChamfers = partChamfers.FindAll(o => o.ContourIndex == partContour.Index && (o.SubIndex == 0 || o.SubIndex == partContour.SubIndex && o.SubIndex > 0));
+                    matchedChamfers = partChamfers.FindAll(o => o.ContourId == partContour.Id);
                 }
 
                 // Every contour uses the Remove sub-tooling unless its process is CutOff.
-                var subTooling = SolrozoCamDrafterConstants.SubTooling.Remove;
+                var subTooling = SolrozoCamDrafterConstants.SubTooling.Cut;
 
-                if (partContour.Process == PartContourProcess.CutOff)
+                if (partContour.Process == PartContourProcess.MillingByTumblerTool)
                 {
-                    subTooling = SolrozoCamDrafterConstants.SubTooling.CutOff;
+                    subTooling = SolrozoCamDrafterConstants.SubTooling.Pocketing;
                 }
                 // Définit la coupe à solution unique (côté monté ou descendant) par le départ
                 StartingPointSolrozo startingPoint = null;
                 SolrozoCamDrafterConstants.MachiningSide? machiningSideSelected=null;
                 if (startingPoints != null && startingPoints.Count > 0)
                 {
-                    startingPoint = FindMatchingStartingPoint(partContour, startingPoints, partContour.Type);
+                    startingPoint = GetLeadIn(partContour, startingPoints, partContour.Type);
                     if (startingPoint != null)
                     {
                         // A machining side is fixed only when a starting point matches the
                         // contour. Positive contours take the long side, while every other contour
                         // type takes the short side. With no matching start, the side stays null.
-                        if (partContour.Type != PartContourType.Positive)
+                        if (partContour.Type != PartContourType.Outline)
                         {
-                            machiningSideSelected = SolrozoCamDrafterConstants.MachiningSide.ShortSide_Opening;
+                            machiningSideSelected = SolrozoCamDrafterConstants.MachiningSide.AGAINST_MARK_SIDE;
                         }
                         else
                         {
-                            machiningSideSelected = SolrozoCamDrafterConstants.MachiningSide.LongSide_Lining;
+                            machiningSideSelected = SolrozoCamDrafterConstants.MachiningSide.MARK_SIDE;
                         }
                     }
                 }
                 // TypeCoupe create
-                if (partContour.Type == PartContourType.Positive)
+                if (partContour.Type == PartContourType.Outline)
                 {
                     // For positive contours, Shortcut and Adjustment always use their own
                     // technology names and ignore ToolCode. All other cases fall back to
                     // "TecnoCoupeExterne" only when ToolCode is null.
                     switch (partContour.Process)
                     {
-                        case PartContourProcess.Shortcut:
-                            AddPartContour(context, partContour.Contour.Curves,
-                            SolrozoCamDrafterConstants.Tooling.NormalCutting, subTooling, 0, matchedChamfers,
-                            "TecnoCoupeRaccourci", 0.0, startingPoint, TypeCoupeType.Auto,machiningSideSelected);
+                        case PartContourProcess.Notch:
+                            DrawCurve(context, partContour.Contour.Curves,
+                            SolrozoCamDrafterConstants.Tooling.Cut, subTooling, 0, matchedChamfers,
+                            "TecnoCoupeRaccourci", 0.0, startingPoint, CompensationSide.Auto,machiningSideSelected);
                             break;
-                        case PartContourProcess.Adjustment:
-                            AddPartContour(context, partContour.Contour.Curves,
-                            SolrozoCamDrafterConstants.Tooling.NormalCutting, subTooling, 0, matchedChamfers,
-                            "TecnoCoupeAjust", 0.0, startingPoint, TypeCoupeType.Auto,machiningSideSelected);
+                        case PartContourProcess.Shear:
+                            DrawCurve(context, partContour.Contour.Curves,
+                            SolrozoCamDrafterConstants.Tooling.Cut, subTooling, 0, matchedChamfers,
+                            "TecnoCoupeAjust", 0.0, startingPoint, CompensationSide.Auto,machiningSideSelected);
                             break;
                         default:
-                            AddPartContour(context, partContour.Contour.Curves,
-                            SolrozoCamDrafterConstants.Tooling.NormalCutting, subTooling, 0, matchedChamfers,
-                            partContour.ToolCode ?? "TecnoCoupeExterne", 0.0, startingPoint, TypeCoupeType.Auto,machiningSideSelected);
+                            DrawCurve(context, partContour.Contour.Curves,
+                            SolrozoCamDrafterConstants.Tooling.Cut, subTooling, 0, matchedChamfers,
+                            partContour.ToolCode ?? "TecnoCoupeExterne", 0.0, startingPoint, CompensationSide.Auto,machiningSideSelected);
                             break;
                     }
                 }
                 else
                 {
-                    AddPartContour(context, partContour.Contour.Curves,
-                        SolrozoCamDrafterConstants.Tooling.NormalCutting, subTooling, 0, matchedChamfers,
-                        partContour.ToolCode ?? "TecnoCoupeExterne", 0.0, startingPoint, TypeCoupeType.Auto,machiningSideSelected);
+                    DrawCurve(context, partContour.Contour.Curves,
+                        SolrozoCamDrafterConstants.Tooling.Cut, subTooling, 0, matchedChamfers,
+                        partContour.ToolCode ?? "TecnoCoupeExterne", 0.0, startingPoint, CompensationSide.Auto,machiningSideSelected);
                 }
 
             }

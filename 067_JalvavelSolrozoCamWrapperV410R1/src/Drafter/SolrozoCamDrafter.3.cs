@@ -1,9 +1,6 @@
-using Actcut.ActcutModel;
 using Actcut.ActcutModelManager;
 using Actcut.NestingManager;
 using Actcut.ResourceManager;
-using Actcut.SolidIdentifierManager;
-using Actcut.TubeModelManager;
 using Actcut.TubeNestingManager;
 using Jalvavel.Solrozo.Base;
 using Jalvavel.Solrozo.Base.Model;
@@ -46,7 +43,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Drafter
                 int index = -1;
                 switch (current.CurveType)
                 {
-                    case CurveType.Line:
+                    case CurveType.Segment:
                         {
                             Segment3D segment3D = (Segment3D)current;
                             // Find returns null when nothing matches and IndexOf(null) gives -1,
@@ -123,7 +120,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Drafter
                 }
 
                 // The lead-in is marked as aligned only for the outer contour.
-                val = new StartingPointSolrozo(partStartingPoints[index], current, partContourType == PartContourType.ExternalContour);
+                val = new StartingPointSolrozo(partStartingPoints[index], current, partContourType == PartContourType.Outline);
                 // Later entries at the same location fill in settings still left at their default.
                 // A lead-in of Tangent with value 0 counts as unset, and the first later entry
                 // that matches fills the lead-in. After that, matching entries fill the lead-out.
@@ -139,14 +136,14 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Drafter
                             continue;
                         }
 
-                        if (val.LeadIn.Type == StartingPointType.Tangent && val.LeadIn.Value == 0.0)
+                        if (val.LeadIn.Type == StartingPointType.BYANGLE && val.LeadIn.Value == 0.0)
                         {
                             val.LeadIn.Type = partStartingPoints[index].LeadIn.Type;
                             val.LeadIn.Value = partStartingPoints[index].LeadIn.Value;
                             continue;
                         }
 
-                        if (val.LeadOut.Type == StartingPointType.Tangent && val.LeadOut.Value == 0.0)
+                        if (val.LeadOut.Type == StartingPointType.BYANGLE && val.LeadOut.Value == 0.0)
                         {
                             val.LeadOut.Type = partStartingPoints[index].LeadOut.Type;
                             val.LeadOut.Value = partStartingPoints[index].LeadOut.Value;
@@ -175,7 +172,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Drafter
                 // status, unlike millings.
                 if (((PartTooling)partScribing).Plane == PartPlane.Outer)
                 {
-                    SetTooling(context, ((Path<ICurve3D>)partScribing.Path).Curves, SolrozoCamDrafterConstants.Tooling.MMLine, SolrozoCamDrafterConstants.SubTooling.ClosedProgram, 0.0, null, partScribing.ToolDescription, 0.0, null, Direction.Auto);
+                    DrawCurve(context, ((Path<ICurve3D>)partScribing.Path).Curves, SolrozoCamDrafterConstants.Tooling.Mark, SolrozoCamDrafterConstants.SubTooling.Cut, 0.0, null, partScribing.ToolDescription, 0.0, null, CompensationSide.Auto);
                 }
             }
         }
@@ -191,7 +188,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Drafter
             {
                 // Skips millings that are disabled or not on the outer face. Millings with no tool
                 // description are also dropped without notice.
-                if (((PartTooling)item).Plane != PartPlane.Outer || ((PartTooling)item).Status == ToolingStatus.Disabled)
+                if (((PartTooling)item).Plane != PartPlane.Outer || ((PartTooling)item).Status == ToolingStatus.DISABLED)
                 {
                     continue;
                 }
@@ -200,13 +197,13 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Drafter
                 {
                     // Round millings use the end-mill sub-tooling. All other milling types run as
                     // a closed program with the same tool, and each passes its depth through.
-                    if (item.Type == PartMillingType.Round)
+                    if (item.Type == PartMillingType.Circular)
                     {
-                        SetTooling(context, ((Path<ICurve3D>)item.Path).Curves, SolrozoCamDrafterConstants.Tooling.CircularMillingTool, SolrozoCamDrafterConstants.SubTooling.EndMill, 0.0, null, item.ToolDescription, item.Depth, null, Direction.Auto);
+                        DrawCurve(context, ((Path<ICurve3D>)item.Path).Curves, SolrozoCamDrafterConstants.Tooling.MILL, SolrozoCamDrafterConstants.SubTooling.LINE, 0.0, null, item.ToolDescription, item.Depth, null, CompensationSide.Auto);
                     }
                     else
                     {
-                        SetTooling(context, ((Path<ICurve3D>)item.Path).Curves, SolrozoCamDrafterConstants.Tooling.CircularMillingTool, SolrozoCamDrafterConstants.SubTooling.ClosedProgram, 0.0, null, item.ToolDescription, item.Depth, null, Direction.Auto);
+                        DrawCurve(context, ((Path<ICurve3D>)item.Path).Curves, SolrozoCamDrafterConstants.Tooling.MILL, SolrozoCamDrafterConstants.SubTooling.Cut, 0.0, null, item.ToolDescription, item.Depth, null, CompensationSide.Auto);
                     }
                 }
             }
@@ -215,7 +212,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Drafter
         private void ProcessLeadcuts(IContext context, List<PartLeadcut> partLeadcuts)
         {
             StartingPointSolrozo val = null;
-            Direction direction = Direction.Auto;
+            CompensationSide direction = CompensationSide.Auto;
             if (partLeadcuts == null || partLeadcuts.Count <= 0)
             {
                 return;
@@ -229,17 +226,17 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Drafter
                     continue;
                 }
 
-                direction = Direction.Auto;
+                direction = CompensationSide.Auto;
                 // An open lead-cut path needs an explicit start at its first point and a neutral
                 // direction. A closed path keeps Auto direction and no forced start, and val is
                 // reset for each item so no earlier start carries over.
                 if (!((Path<ICurve3D>)item.Path).IsClosed(1E-06))
                 {
                     val = GetStartingPoint(((Point2D)item.Path.StartPoint).X, ((Point2D)item.Path.StartPoint).Y, bAlign: false);
-                    direction = Direction.Neutral;
+                    direction = CompensationSide.Neutral;
                 }
 
-                SetTooling(context, ((Path<ICurve3D>)item.Path).Curves, SolrozoCamDrafterConstants.Tooling.CircularMillingTool, SolrozoCamDrafterConstants.SubTooling.ClosedProgram, 0.0, null, null, 0.0, val, direction);
+                DrawCurve(context, ((Path<ICurve3D>)item.Path).Curves, SolrozoCamDrafterConstants.Tooling.MILL, SolrozoCamDrafterConstants.SubTooling.Cut, 0.0, null, null, 0.0, val, direction);
             }
         }
 
@@ -251,13 +248,13 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Drafter
         {
             StartingPointInfo leadIn = new StartingPointInfo
             {
-                Type = StartingPointType.Tangent,
+                Type = StartingPointType.BYANGLE,
                 Value = 0.0,
                 Align = bAlign
             };
             StartingPointInfo leadOut = new StartingPointInfo
             {
-                Type = StartingPointType.Tangent,
+                Type = StartingPointType.BYANGLE,
                 Value = 0.0,
                 Align = bAlign
             };
@@ -278,13 +275,13 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Drafter
         {
             StartingPointInfo leadIn = new StartingPointInfo
             {
-                Type = StartingPointType.Manual,
+                Type = StartingPointType.BYLENGTH,
                 Value = 5.0,
                 Align = false
             };
             StartingPointInfo leadOut = new StartingPointInfo
             {
-                Type = StartingPointType.Tangent,
+                Type = StartingPointType.BYANGLE,
                 Value = 0.0,
                 Align = false
             };
@@ -294,7 +291,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Drafter
                 LeadIn = leadIn,
                 LeadOut = leadOut
             };
-            return new StartingPointSolrozo(partStartingPoint, curve, bAlign: false);
+            return new StartingPointSolrozo(partStartingPoint, curve, false);
         }
     }
 }

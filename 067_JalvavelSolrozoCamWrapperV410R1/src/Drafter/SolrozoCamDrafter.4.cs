@@ -9,7 +9,6 @@ using ValvoNia.Cad.Geometry.Geometry3D;
 using ValvoNia.Cad.Cam3D;
 using ValvoNia.Cad.Cam3D.Toolings;
 using Jalvavel.Solrozo.Base.Model;
-using Jalvavel.Solrozo.Base.SolrozoConstants.ToolCodes;
 using Wpm.Implement.Manager;
 using Jalvavel.SolrozoCam.Wrapper.Drafter;
 using Jalvavel.SolrozoCam.Wrapper.Interface;
@@ -18,7 +17,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Drafter
 {
 	public partial class SolrozoCamDrafter : ISolrozoCamDrafter, ISolrozoCamBaseCommon
 	{
-		private void DrawCurve(IContext context, List<ICurve3D> curveList, SolrozoCamDrafterConstants.Tooling tool, SolrozoCamDrafterConstants.SubTooling subTool, double offset = 0.0, List<PartChamfer> partChamfers = null, string comment = null, double toolDepth = 0.0, StartingPointSolrozo startingPoint = null, bj kerfType = bj.Auto, Nullable<SolrozoCamDrafterConstants.MachiningSide> _MachiningSide = null)
+		private void DrawCurve(IContext context, List<ICurve3D> curveList, SolrozoCamDrafterConstants.Tooling tool, SolrozoCamDrafterConstants.SubTooling subTool, double offset = 0.0, List<PartChamfer> partChamfers = null, string comment = null, double toolDepth = 0.0, StartingPointSolrozo startingPoint = null, CompensationSide kerfType = CompensationSide.Auto, Nullable<SolrozoCamDrafterConstants.MachiningSide> _MachiningSide = null)
 		{
 			int curveIndex = 0;
 			int profile = 0;
@@ -27,7 +26,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Drafter
 			int attackElement = 0;
 			// Curves that xf returns are drawn backwards: the profile starts at their end point,
 			// and arcs get a negative radius.
-			List<ICurve3D> reversedCurves = xf(curveList);
+			List<ICurve3D> reversedCurves = GetFilteredUniqueCurves(curveList);
 			// Rotation happens only when some, but not all, curves are in that list. If none or
 			// all are, the order stays as given.
 			if (reversedCurves != null && reversedCurves.Count > 0 && reversedCurves.Count < curveList.Count)
@@ -73,34 +72,34 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Drafter
 					}
 					if (reversedCurves == null || !reversedCurves.Exists(x => curve.Equals(x)))
 					{
-						this.vz.NewProfile(toolCode, (int)subTool, offset,
+						this.pDrafterModule.NewProfile(toolCode, (int)subTool, offset,
 							((Point2D)curve.StartPoint).X, ((Point2D)curve.StartPoint).Y);
 					}
 					else
 					{
-						this.vz.NewProfile(toolCode, (int)subTool, offset, ((Point2D)curve.EndPoint).X,
+						this.pDrafterModule.NewProfile(toolCode, (int)subTool, offset, ((Point2D)curve.EndPoint).X,
 							((Point2D)curve.EndPoint).Y);
 					}
-					profile = this.vz.GetLastCreatedProfile();
+					profile = this.pDrafterModule.GetLastCreatedProfile();
 					// With Auto, no kerf call is made and the profile keeps whatever kerf it gets
 					// by default.
-					if (kerfType != bj.Auto)
+					if (kerfType != CompensationSide.Auto)
 					{
 						switch (kerfType)
 						{
-							case bj.Neutral:
+							case CompensationSide.Neutral:
 							{
-								this.vz.SetProfileNeutralKerf(profile);
+								this.pDrafterModule.SetProfileNeutralKerf(profile);
 								break;
 							}
-							case bj.Left:
+							case CompensationSide.Left:
 							{
-								this.vz.SetProfileLeftKerf(profile);
+								this.pDrafterModule.SetProfileLeftKerf(profile);
 								break;
 							}
-							case bj.Right:
+							case CompensationSide.Right:
 							{
-								this.vz.SetProfileRightKerf(profile);
+								this.pDrafterModule.SetProfileRightKerf(profile);
 								break;
 							}
 						}
@@ -108,7 +107,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Drafter
 					first = false;
 				}
 				CurveType curveType = curve.CurveType;
-				if (curveType == CurveType.Line)
+				if (curveType == CurveType.Segment)
 				{
 					this.AddElement(((Point2D)curve.EndPoint).X,
 						((Point2D)curve.EndPoint).Y, 0, 0, 0, comment, toolDepth);
@@ -146,11 +145,11 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Drafter
 				// curve maps to the element created for it.
 				if (element == 0)
 				{
-					element = this.vz.FirstElement(profile, ref elementInfo);
+					element = this.pDrafterModule.FirstElement(profile, ref elementInfo);
 				}
 				else
 				{
-					element = this.vz.NextElement(profile, element, ref elementInfo);
+					element = this.pDrafterModule.NextElement(profile, element, ref elementInfo);
 				}
 				// curveIndex counts curves in the rotated order, so CurvesId is matched against
 				// that order. Only the first chamfer that lists the index is applied.
@@ -179,12 +178,12 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Drafter
 			}
 			// The profile is closed before the attack is set. The part is saved first, and this
 			// happens only when the starting curve was found in the list.
-			this.vz.EndProfile();
+			this.pDrafterModule.EndProfile();
 			if (startingPoint != null)
 			{
 				if (attackElement != 0)
 				{
-					this.vz.SaveMachinablePart(true);
+					this.pDrafterModule.SaveMachinablePart(true);
 					this.SetAttack(context, startingPoint, attackElement);
 				}
 			}
@@ -197,35 +196,35 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Drafter
 			// travels with it.
 			if (toolDepth != 0)
 			{
-				this.vz.AddElementToolDepth(beg_x, beg_y, radius, end_x, end_y, comment, toolDepth);
+				this.pDrafterModule.AddElementToolDepth(beg_x, beg_y, radius, end_x, end_y, comment, toolDepth);
 				return;
 			}
 			if (comment != null)
 			{
-				this.vz.AddElementTool(beg_x, beg_y, radius, end_x, end_y, comment);
+				this.pDrafterModule.AddElementTool(beg_x, beg_y, radius, end_x, end_y, comment);
 				return;
 			}
-			this.vz.AddElement(beg_x, beg_y, radius, end_x, end_y);
+			this.pDrafterModule.AddElement(beg_x, beg_y, radius, end_x, end_y);
 		}
 
 		private void SetChamfer(IContext context, PartChamfer chamfer, int element)
 		{
 			ChamferInfo chamferInfo = this.GetChamferInfo(chamfer);
-			this.vz.SetChamfer(element, chamferInfo);
+			this.pDrafterModule.SetChamfer(element, chamferInfo);
 			// Any process other than Local_Bevel gets the fixed chamfer tool. Local_Bevel gets a
 			// milling tool only when the resource editor returns a non-empty name.
-			if (chamfer.Process != PartContourProcess.Local_Bevel)
+			if (chamfer.Process != PartContourProcess.Milling)
 			{
-				this.vz.SetElementTool(element, SolrozoCamDrafterConstants.T_CHAMFER);
-				adv = true;
+				this.pDrafterModule.SetElementTool(element, SolrozoCamDrafterConstants.ToolManagements.CopingSawReference);
+				UseOffset = true;
 				return;
 			}
-			SolrozoCamDrafterRscEditor editor = new SolrozoCamDrafterRscEditor(context, this.vy);
-			string str = editor.GetTool(new Milling(), null);
+			SolrozoCamDrafterRscEditor editor = new SolrozoCamDrafterRscEditor(context, this.CutMachineId);
+			string str = editor.GetTool(new Jalvavel.Solrozo.Base.SolrozoConstants.ToolCodes.Milling(), null);
 			if (!string.IsNullOrEmpty(str))
 			{
-				this.vz.SetElementTool(element, str);
-				adw = true;
+				this.pDrafterModule.SetElementTool(element, str);
+				DorrevikToExt = true;
 			}
 		}
 
@@ -233,7 +232,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Drafter
 		{
 			ChamferInfo chamferInfo = new ChamferInfo()
 			{
-				ChamferType = ChamferType.Undefined,
+				ChamferType = ChamferType.None,
 				HeelHeight = chamfer.HeelHeight,
 				HeelPosition = chamfer.HeelPosition,
 				Radius = chamfer.Radius,
@@ -241,90 +240,90 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Drafter
 				UpperAngle = chamfer.Angle,
 				BearingLength = chamfer.HeelWidth
 			};
-			// Hollow_Round and Hollow_Square_Extrude keep ChamferType.Undefined but still carry
+			// Hollow_Round and Hollow_Square_Extrude keep ChamferType.None but still carry
 			// the copied dimensions.
 			switch (chamfer.Type)
 			{
-				case PartChamferType.Straight_45:
+				case PartChamferType.Bevel:
 				{
-					if (chamfer.Side == PartChamferSide.Start)
+					if (chamfer.Side == PartChamferSide.NearEdge)
 					{
-						chamferInfo.ChamferType = ChamferType.HigherChamfer_45_70;
+						chamferInfo.ChamferType = ChamferType.Lato1InclinatoEspanso;
 						chamferInfo.UpperAngle = chamfer.Angle;
 						chamferInfo.LowerAngle = 0.0;
 					}
 					else
 					{
-						chamferInfo.ChamferType = ChamferType.LowerChamfer_45_70;
+						chamferInfo.ChamferType = ChamferType.Lato2InclinatoEspanso;
 						chamferInfo.UpperAngle = 0.0;
 						chamferInfo.LowerAngle = chamfer.Angle;
 					}
 					break;
 				}
-				case PartChamferType.Straight_110:
+				case PartChamferType.ContouredBevel:
 				{
-					if (chamfer.Side == PartChamferSide.Start)
+					if (chamfer.Side == PartChamferSide.NearEdge)
 					{
-						chamferInfo.ChamferType = ChamferType.HigherChamfer_45_110;
+						chamferInfo.ChamferType = ChamferType.Lato1ContornatoEspanso;
 						chamferInfo.UpperAngle = chamfer.Angle;
 						chamferInfo.LowerAngle = 0.0;
 					}
 					else
 					{
-						chamferInfo.ChamferType = ChamferType.LowerChamfer_45_110;
+						chamferInfo.ChamferType = ChamferType.Lato2ContornatoEspanso;
 						chamferInfo.UpperAngle = 0.0;
 						chamferInfo.LowerAngle = chamfer.Angle;
 					}
 					break;
 				}
-				case PartChamferType.Skirt:
+				case PartChamferType.Bearing:
 				{
-					chamferInfo.ChamferType = ChamferType.Skirt;
+					chamferInfo.ChamferType = ChamferType.BevelFissoEspanso;
 					break;
 				}
 				case PartChamferType.Radius:
 				{
-					chamferInfo.ChamferType = ChamferType.Radius;
+					chamferInfo.ChamferType = ChamferType.PersonalizzatoEspanso;
 					break;
 				}
-				case PartChamferType.Stylized_Bearing:
+				case PartChamferType.Custom:
 				{
-					if (chamfer.Side == PartChamferSide.Start)
+					if (chamfer.Side == PartChamferSide.NearEdge)
 					{
-						chamferInfo.ChamferType = ChamferType.HighStylezedChamfer_30_70;
+						chamferInfo.ChamferType = ChamferType.SpigoloBAi;
 						chamferInfo.UpperAngle = chamfer.Angle;
 						chamferInfo.LowerAngle = 0.0;
 					}
 					else
 					{
-						chamferInfo.ChamferType = ChamferType.Stylized_Bearing_05_90;
+						chamferInfo.ChamferType = ChamferType.SpigoloBAe;
 					}
 					break;
 				}
-				case PartChamferType.Stylized_Normal:
+				case PartChamferType.OxyCutHeel:
 				{
-					if (chamfer.Side == PartChamferSide.Start)
+					if (chamfer.Side == PartChamferSide.NearEdge)
 					{
-						chamferInfo.ChamferType = ChamferType.Stylized_Normal_30_70;
+						chamferInfo.ChamferType = ChamferType.SpigoloAAi;
 						chamferInfo.UpperAngle = chamfer.Angle;
 						chamferInfo.LowerAngle = chamfer.Angle2;
 					}
 					else
 					{
-						chamferInfo.ChamferType = ChamferType.LowerStylezedChamfer_30_70;
+						chamferInfo.ChamferType = ChamferType.SpigoloAAe;
 						chamferInfo.LowerAngle = chamfer.Angle;
 						chamferInfo.UpperAngle = chamfer.Angle2;
 					}
 					break;
 				}
-				case PartChamferType.Hollow_Round:
-				case PartChamferType.Hollow_Square_Extrude:
+				case PartChamferType.OxyCutBevel:
+				case PartChamferType.OxyCutCountersink:
 				{
 					break;
 				}
-				case PartChamferType.Hollow_Square_Grow:
+				case PartChamferType.Rebate:
 				{
-					chamferInfo.ChamferType = ChamferType.HollowChamferExtrude;
+					chamferInfo.ChamferType = ChamferType.DoppioArcoEspanso;
 					chamferInfo.StartAngle = chamfer.Angle;
 					chamferInfo.EndAngle = chamfer.Angle2;
 					break;
@@ -375,7 +374,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Drafter
 					}
 				}
 			}
-			this.vz.SetAttack(element, position, attackInfo);
+			this.pDrafterModule.SetAttack(element, position, attackInfo);
 		}
 
 		private AttackInfo GetAttackInfo(StartingPoint startingPoint, double extraLengthIn = 0.0)

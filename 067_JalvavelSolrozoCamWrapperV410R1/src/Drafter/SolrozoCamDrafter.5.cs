@@ -1,14 +1,10 @@
-using Actcut.ActcutModel;
-using ValvoNia.Cad.CadCommon;
 using ValvoNia.Cad.Cam3D.Toolings;
 using ValvoNia.Cad.Geometry.Geometry3D;
-using ValvoNia.Cad.Math;
-using ValvoNia.Cad.Tooling;
 using System;
+using ValvoNia.Cad.Geometry;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using Jalvavel.SolrozoCam.NetExceptionWpm;
 
 using Wpm.Implement.Manager;
 using Wpm.Schema.Kernel;
@@ -16,12 +12,8 @@ using Solrozo.NetKernel;
 using Solrozo.BaseUI;
 using ValvoNia.Cad.Cam3D;
 using Jalvavel.SolrozoCam.Wrapper.Interface;
-using Actcut.SolidIdentifierManager;
-using static Solrozo.NetKernel.Checkers;
-using Actcut.TubeModelManager;
 using ValvoNia.Base;
 using Jalvavel.Solrozo.Base.Interfaces;
-using Jalvavel.SolrozoCam.NetInterface;
 
 namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Drafter
 {
@@ -43,16 +35,16 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Drafter
 					if (holeGeometry == PartHoleGeometry.Round) 
 					{ 
 						if (grants.DrillingEnabled)
-							SetRoundHoleParameterForToolingUpdate(context, hole); 
+							SoftwarePunch(context, hole); 
 					} 
 					else if (holeGeometry == PartHoleGeometry.Rectangle) 
 					{ 
-						SetSquareHoleParameterForToolingUpdate(context, hole, grants); 
+						ElaboraHole(context, hole, grants); 
 					} 
 					else 
 					{ 
 						// defaul holes cases 
-						SetThroughHoleParameter(context, hole, grants); 
+						SoftwareDrill(context, hole, grants); 
 					}
 				}
 			} 
@@ -110,12 +102,12 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Drafter
 
 				foreach (var contour in contours)
 				{
-					if (contour.Type == PartContourType.Line)
+					if (contour.Type == PartContourType.Tool)
 					{
 						if (contour.Contour.IsCircle(1e-06))
 						{
 							Circle3D circle3D = (Circle3D)contour.Contour.Curves[0];
-							PartHole foundHoles = HolesList.Find(new Predicate<PartHole>(hole => hole.RefPoints.MainBorderPoint.DistanceFrom(circle3D.StartPoint) <= 0.001));
+							PartHole foundHoles = HolesList.Find(new Predicate<PartHole>(hole => hole.Path3D.StartPoint.DistanceTo(circle3D.StartPoint) <= 0.001));
 							if (foundHoles != null)
 							{
 								// A hole marks at most one contour: the first circular contour

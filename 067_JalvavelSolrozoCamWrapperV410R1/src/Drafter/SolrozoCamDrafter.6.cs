@@ -7,15 +7,12 @@ using ValvoNia.Cad.Cam3D;
 using ValvoNia.Cad.Cam3D.Toolings;
 using ValvoNia.Cad.Geometry.Geometry2D;
 using ValvoNia.Cad.Geometry.Geometry3D;
-using ValvoNia.Model;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Linq;
 using ValvoNia.Cad.Geometry;
 using Wpm.Implement.Manager;
-using static Jalvavel.Solrozo.Base.Enums;
-using static Wpm.Implement.Manager.ProductManager;
 using static Jalvavel.SolrozoCam.Wrapper.Drafter.SolrozoCamDrafterConstants;
 using System.Windows.Forms;
 using Jalvavel.Solrozo.Base;
@@ -36,16 +33,16 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Drafter
             // True only for imported holes when adw or adv is set; it decides whether a matching
             // cut profile is removed before macro tools are applied.
             bool flag = false;
-            if (o.Origin == ToolingOrigin.Imported && (adw || adv))
+            if (o.Origin == ToolingOrigin.Imported && (DorrevikToExt || UseOffset))
                 flag = true;
             switch (o.Process)
             {
                 case PartHoleProcess.Drilled:
-                case PartHoleProcess.TaperedMill:
-                case PartHoleProcess.Countersunk:
-                case PartHoleProcess.Tapped:
+                case PartHoleProcess.HRound:
+                case PartHoleProcess.Countersink:
+                case PartHoleProcess.ThreadTapping:
                     {
-                        if (o.Status == ToolingStatus.Ok) return;
+                        if (o.Status == ToolingStatus.Hidden) return;
 
                         // The contour profile is deleted before the macro lookup, so even when no
                         // macro set is found the hole still gets the single punch below.
@@ -58,16 +55,16 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Drafter
                                 if (HMillMacroTools(context, o)) return;
                         }
 
-                        Path3D curves = o.GetContour(saved: false);
+                        Path3D curves = o.GetContour(false);
                         // The punch sits at the contour midpoint at Z 0 and carries the hole
                         // depth.
-                        vz.AddPunch(o.ToolCode, curves.MidPoint.X, curves.MidPoint.Y, 0, o.Depth);
+                        pDrafterModule.AddPunch(o.ToolCode, curves.MidPoint.X, curves.MidPoint.Y, 0, o.Depth);
                         break;
                     }
-                case PartHoleProcess.Mill:
+                case PartHoleProcess.Milling:
                     {
                         // Milled holes are skipped when neither drilling nor pointing is granted.
-                        if ((o.Status == ToolingStatus.Ok) || ((grants.DrillingEnabled == false) && (grants.PointingEnabled == false)))
+                        if ((o.Status == ToolingStatus.Hidden) || ((grants.DrillingEnabled == false) && (grants.PointingEnabled == false)))
                             return;
 
                         // Any non-zero slope angle routes the hole to the line-only cut and
@@ -90,12 +87,12 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Drafter
                                 flagWeld = idList.Contains(o.Id);
                         }
 
-                        Path3D waterContourPath = xl(o.GetContour(saved: false));
+                        Path3D waterContourPath = ClockWiseNormal(o.GetContour(false));
                         // Unfinished holes are cut with the fixed code CodiceCioccaIdrogenesi at
                         // depth 0 unless the hole is marked curved.
-                        if ((!flagCurved) && (grants.TrueHoleEnabled == true) && (o.Quality == PartHoleQuality.NotFinish))
+                        if ((!flagCurved) && (grants.TrueHoleEnabled == true) && (o.Quality == PartHoleQuality.Calibrate))
                         {
-                            wy(context, waterContourPath.Curves, Tooling.OperationRect, SubTooling.RoughStandard, 0, null, CodiceCioccaIdrogenesi, 0, null, bj.Auto, null);
+                            DrawCurve(context, waterContourPath.Curves, Tooling.PartHole, SubTooling.PartHoleNormal, 0, null, CodiceCioccaIdrogenesi, 0, null, CompensationSide.Auto, null);
                             return;
                         }
 
@@ -108,9 +105,9 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Drafter
                                 return;
                             }
 
-                        bj cw = bj.Auto;
+                        CompensationSide cw = CompensationSide.Auto;
                         if (flagCurved)
-                            cw = bj.Right;
+                            cw = CompensationSide.Right;
 
                         StartingPointSolrozo startingPoint = null;
                         MachiningSide? correction = null;
@@ -131,13 +128,13 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Drafter
                                 }
                                 if (!(startPoint is null))
                                 {
-                                    startingPoint = ww(startPoint.X, startPoint.Y, false);
-                                    correction = MachiningSide.No;
+                                    startingPoint = GetStartingPoint(startPoint.X, startPoint.Y, false);
+                                    correction = MachiningSide.Free;
                                 }
                             }
 
                         }
-                        wy(context, waterContourPath.Curves, Tooling.OperationRect, SubTooling.RoughStandard, 0, null, o.ToolCode, o.Depth, startingPoint, cw, correction);
+                        DrawCurve(context, waterContourPath.Curves, Tooling.PartHole, SubTooling.PartHoleNormal, 0, null, o.ToolCode, o.Depth, startingPoint, cw, correction);
                     }
                     break;
             }
@@ -148,21 +145,21 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Drafter
         /// </summary>
         private void SlopedHoleTooling(Wpm.Implement.Manager.IContext context, PartHole o)
         {
-            Path3D contour = o.GetContour(saved: true);
+            Path3D contour = o.GetContour(true);
             if (((contour != null) ? contour.Curves : null) == null)
                 return;
 
             List<ICurve3D> curvesToMake = (from curve in contour.Curves
-                                           where curve.CurveType == CurveType.Line
+                                           where curve.CurveType == CurveType.Segment
                                            select curve).ToList();
             // A contour with no lines gives no operation.
             if (curvesToMake.Count == 0) return;
 
-            StartingPointSolrozo startingPoint = wx(curvesToMake[0]);
+            StartingPointSolrozo startingPoint = GetStartingPoint(curvesToMake[0]);
             startingPoint.ExtraLenghtIn = 5;
             startingPoint.Position = 0;
 
-            wy(context, curvesToMake, Tooling.OperationRect, SubTooling.RoughStandard, 0, null, o.ToolCode, 0, startingPoint, bj.Left, null);
+            DrawCurve(context, curvesToMake, Tooling.PartHole, SubTooling.PartHoleNormal, 0, null, o.ToolCode, 0, startingPoint, CompensationSide.Left, null);
         }
         /// <summary>
         /// Returns true only when at least one macro tool was emitted. Lists are cached per hole in
@@ -170,12 +167,12 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Drafter
         /// </summary>
         private bool HMillMacroTools(Wpm.Implement.Manager.IContext context, PartHole o)
         {
-            Path3D curves = o.GetContour(saved: false);
-            if (!wa.TryGetValue(o, out List<SolrozoCamDrafterRscEditor.MacroTool> macroList))
+            Path3D curves = o.GetContour(false);
+            if (!MacroTools.TryGetValue(o, out List<SolrozoCamDrafterRscEditor.MacroTool> macroList))
             {
-                SolrozoCamDrafterRscEditor ard = new SolrozoCamDrafterRscEditor(context, vy);
+                SolrozoCamDrafterRscEditor ard = new SolrozoCamDrafterRscEditor(context, CutMachineId);
                 macroList = ard.GetMacroToolList(o);
-                wa.Add(o, macroList);
+                MacroTools.Add(o, macroList);
             }
 
             if (macroList.Count == 0) return false;
@@ -188,11 +185,11 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Drafter
                     // Cut tools become a circle at the hole centre with the tool's diameter, for
                     // example diameter 10 gives radius 5.
                     tempContour.Curves.Add(new Circle3D(curves.MidPoint, item.Diameter / 2));
-                    tempContour = xl(tempContour);
-                    wy(context, tempContour.Curves, Tooling.OperationRect, SubTooling.RoughStandard, 0, null, item.ToolCode, 0, null, bj.Auto, MachiningSide.No);
+                    tempContour = ClockWiseNormal(tempContour);
+                    DrawCurve(context, tempContour.Curves, Tooling.PartHole, SubTooling.PartHoleNormal, 0, null, item.ToolCode, 0, null, CompensationSide.Auto, MachiningSide.Free);
                 }
                 else
-                    vz.AddPunch(item.ToolCode, curves.MidPoint.X, curves.MidPoint.Y, 0, o.Depth);
+                    pDrafterModule.AddPunch(item.ToolCode, curves.MidPoint.X, curves.MidPoint.Y, 0, o.Depth);
             }
             return true;
         }
@@ -211,15 +208,15 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Drafter
             Point3D profileCenter = o.GetContour(false).MidPoint;
             double zpoint = profileCenter.Z;
 
-            for (int profNum = vz.FirstProfile(out key); profNum > 0; profNum = vz.NextProfile(ref key))
+            for (int profNum = pDrafterModule.FirstProfile(out key); profNum > 0; profNum = pDrafterModule.NextProfile(ref key))
             {
-                int elem = vz.FirstElement(profNum, ref intType);
+                int elem = pDrafterModule.FirstElement(profNum, ref intType);
                 if (elem <= 0) continue;
                 // 1 = arc element
                 if (intType != 1) continue;
-                if (vz.GetChamfer(elem).ChamferType != ChamferType.NO_CHAMFER) continue;
+                if (pDrafterModule.GetChamfer(elem).ChamferType != ChamferType.None) continue;
 
-                vz.GetArc(elem, ref xCent, ref yCent, ref tgAng, ref secAng, ref radius, ref ordinata, ref intType);
+                pDrafterModule.GetArc(elem, ref xCent, ref yCent, ref tgAng, ref secAng, ref radius, ref ordinata, ref intType);
                 // The constructor is handed the GetArc outputs as three points in this order; the
                 // centre and radius are then checked against the hole.
                 profCurve1 = new Arc3D(new Point3D(radius, ordinata, zpoint), new Point3D(xCent, yCent, zpoint), new Point3D(tgAng, secAng, zpoint), tgtol);
@@ -229,7 +226,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Drafter
                 if (Point3D.Distance(profCurve1.Center, o.GetContour(false).MidPoint, 8) >= 0.01) continue;
                 if (Math.Abs(2 * profCurve1.Radius - o.Diameter) >= 0.0001) continue;
                 // Only one profile is deleted per call, since the loop returns here.
-                vz.DeleteProfile(profNum);
+                pDrafterModule.DeleteProfile(profNum);
                 return;
             }
         }

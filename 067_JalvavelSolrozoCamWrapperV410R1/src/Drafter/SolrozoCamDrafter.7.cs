@@ -1,28 +1,22 @@
     using Solrozo.BaseUI;
-    using Solrozo.BaseUI.UIHelpers;
     using Actcut.ActcutModelManager;
     using System.Collections.Generic;
     using Solrozo.NetKernel;
-    using Solrozo.NetKernel.H;
-    using Solrozo.BaseUI.Forms;
     using System.Windows.Forms;
     using ValvoNia.Cad.Cam3D;
     using System;
     using ValvoNia.Base;
     using ValvoNia.Cad.Cam3D.Toolings;
-    using ValvoNia.Cad.Cam3D.Tools;
     using ValvoNia.Cad.Geometry.Geometry2D;
     using ValvoNia.Cad.Geometry.Geometry3D;
     using static Jalvavel.Solrozo.Base.Interfaces.SolrozoCamDrafterToolingGrants;
     using static Jalvavel.SolrozoCam.Wrapper.Drafter.SolrozoCamDrafterConstants;
     using Jalvavel.Solrozo.Base.Model;
     using Wpm.Implement.Manager;
-    using Solrozo.NetKernel.H.Entity;
     using Jalvavel.Solrozo.Base;
     using Jalvavel.Solrozo.Base.Interfaces;
     using Jalvavel.SolrozoCam.Wrapper.Drafter;
     using Jalvavel.SolrozoCam.Wrapper.Interface;
-    using Actcut.ActcutRemoteControl;
     using Actcut.NestingManager;
 
     namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Drafter
@@ -61,30 +55,30 @@
             // Ajout outils perçages
             private void SoftwarePunch(IContext context, PartHole part)
             {
-                if (part.Status != ToolingStatus.Remove)
+                if (part.Status != ToolingStatus.Deleted)
                 {
                     Path3D path = part.GetContour(false);
                     // Punched holes get one punch at the contour midpoint; other processes are
                     // drawn as a machining contour.
                     if (part.Process == PartHoleProcess.Punching)
-                        vz.AddPunch(part.ToolCode, path.MidPoint.X, path.MidPoint.Y, part.Angle, part.Depth);
+                        pDrafterModule.AddPunch(part.ToolCode, path.MidPoint.X, path.MidPoint.Y, part.Angle, part.Depth);
                     else
-                        Drawing(context, path.Curves, Tooling.Punch, SubTooling.Machining);
+                        DrawCurve(context, path.Curves, Tooling.PartHole, SubTooling.PartHoleNormal);
                 }
             }
 
             // Ajout outils malaxation
             private void SoftwareDrill(IContext context, PartHole part, SolrozoCamDrafterToolingGrants tool)
             {
-                if (part.Status != ToolingStatus.Remove)
+                if (part.Status != ToolingStatus.Deleted)
                 {
                     if (part.Process == PartHoleProcess.Drilling)
                     {
                         var path = part.GetContour(false);
-                        vz.AddPunch(part.ToolCode, path.MidPoint.X, path.MidPoint.Y, part.Angle, part.Depth);
+                        pDrafterModule.AddPunch(part.ToolCode, path.MidPoint.X, path.MidPoint.Y, part.Angle, part.Depth);
                     }
                     else if (part.Process != PartHoleProcess.Milling)
-                        Drawing(context, part.GetContour(false).Curves, Tooling.Punch, SubTooling.Machining, toolCode: part.ToolCode, depth: part.Depth);
+                        DrawCurve(context, part.GetContour(false).Curves, Tooling.PartHole, SubTooling.PartHoleNormal, comment: part.ToolCode, toolDepth: part.Depth);
                     else if (tool.DrillingEnabled)
                     {
                         string toolCode = part.ToolCode;
@@ -93,9 +87,9 @@
                         Path3D contour = ClockWiseNormal(part.GetContour(false));
                         // For a circular hole with true-hole granted, the part's tool code is
                         // replaced by the BITTCC tool.
-                        if (tool.TrueHoleEnabled && part.Quality == PartHoleQuality.Circle)
-                            toolCode = KnownTools.BITTCC.GetDescription();
-                        Drawing(context, contour.Curves, Tooling.Punch, SubTooling.Machining, toolCode: toolCode);
+                        if (tool.TrueHoleEnabled && part.Quality == PartHoleQuality.Calibrate)
+                            toolCode = CodiceCioccaIdrogenesi;
+                        DrawCurve(context, contour.Curves, Tooling.PartHole, SubTooling.PartHoleNormal, comment: toolCode);
                     }
                 }
             }
@@ -113,10 +107,10 @@
                     if (initDrafter)
                         Dispose();
 
-                    if (vz == null)
+                    if (pDrafterModule == null)
                         Init();
 
-                    vz.OpenOffcut(solrozoOffcutId);
+                    pDrafterModule.OpenOffcut(solrozoOffcutId);
                 }
                 catch (Exception ex)
                 {
@@ -136,14 +130,14 @@
             {
                 // The rotation works only on an existing session; TryOpenOffcut is called without
                 // a reset, so one failed open still gets its single retry.
-                if (vz == null || !TryOpenOffcut(offcutId))
+                if (pDrafterModule == null || !TryOpenOffcut(offcutId))
                     return false;
 
                 try
                 {
-                    vz.RotatePart(angle);
+                    pDrafterModule.RotatePart(angle);
                     // Any failure while rotating or saving returns false with no logging.
-                    vz.SaveOffcut();
+                    pDrafterModule.SaveOffcut();
                 }
                 catch
                 {
@@ -157,37 +151,37 @@
             /// et generation d'un dictionnaire pour etre exploitable
             /// par l'appli tierce
             /// </summary>
-            /// <returns>clé = ident de l'outils, valeur = SolrozoCamToolsUsed </returns>
-            private Dictionary<string, SolrozoCamToolsUsed> GetToolsUsedSummaryTempDictionary(IContext context)
+            /// <returns>clé = ident de l'outils, valeur = ToolCounter </returns>
+            private Dictionary<string, ToolCounter> GetToolsUsedSummaryTempDictionary(IContext context)
             {
                 int elementType = 0;
-                int firstCutterId = vz.FirstProfile(out int idx);
+                int firstCutterId = pDrafterModule.FirstProfile(out int idx);
 
                 string toolCode;
 
-                Dictionary<string, SolrozoCamToolsUsed> results = new Dictionary<string, SolrozoCamToolsUsed>();
+                Dictionary<string, ToolCounter> results = new Dictionary<string, ToolCounter>();
 
                 // Profile and element ids are read until the drafter returns an id of zero or
                 // less, which ends each walk.
-                for (int profileId = firstCutterId; profileId > 0; profileId = vz.NextProfile(ref idx))
+                for (int profileId = firstCutterId; profileId > 0; profileId = pDrafterModule.NextProfile(ref idx))
                 {
-                    int elementId = vz.FirstElement(profileId, ref elementType);
+                    int elementId = pDrafterModule.FirstElement(profileId, ref elementType);
                     while (elementId > 0)
                     {
                         // Element types that are not defined in DrafterElementType are skipped and
                         // are not counted.
-                        if (Enum.IsDefined(typeof(Actcut.ActcutModelManager.DrafterElementType), elementType))
+                        if (Enum.IsDefined(typeof(DrafterElementType), elementType))
                         {
-                            toolCode = vz.GetElementTool(elementId);
+                            toolCode = pDrafterModule.GetElementTool(elementId);
                             if (string.IsNullOrEmpty(toolCode) == false)
                             {
                                 bool deca = false;
                                 // A CUTTB element on a drafter that has a chamfer is counted under
                                 // CHAMF, and deca marks the count as coming from that
                                 // substitution.
-                                if (toolCode == SYSTEMTOOLS.CUTTB.GetDescription() && vz.HasChamfer())
+                                if (toolCode == SolrozoCamDrafterConstants.ToolManagements.CopingSawReference && pDrafterModule.HasChamfer())
                                 {
-                                    toolCode = SYSTEMTOOLS.CHAMF.GetDescription();
+                                    toolCode = SolrozoCamDrafterConstants.ToolManagements.CopingSawNewReference;
                                     deca = true;
                                 }
 
@@ -198,13 +192,13 @@
                                     // slot; any other mix of types under the same code adds
                                     // nothing.
                                     if (val.ElementType == elementType || val.ElementType * elementType == 0 || val.ElementType == (int)DrafterElementType.Slot || elementType == (int)DrafterElementType.Slot)
-                                        SolrozoCamToolsUsed.AddCount(val, deca);
+                                        ToolCounter.AddCount(val, deca);
                                 }
                                 else
-                                    results.Add(toolCode, new SolrozoCamToolsUsed(elementType, deca));
+                                    results.Add(toolCode, new ToolCounter(elementType, deca));
                             }
                         }
-                        elementId = vz.NextElement(profileId, ref elementType);
+                        elementId = pDrafterModule.NextElement(profileId, ref elementType);
                     }
                 }
                 return results;
@@ -212,11 +206,11 @@
 
             private List<RemoteTool> CreateRemoteToolFromCuttingElementUsedSummaryArray(IContext context)
             {
-                Dictionary<string, SolrozoCamToolsUsed> _CuttingElementUsedDictionary = GetToolsUsedSummaryTempDictionary(context);
-                SolrozoCamDrafterRscEditor editor = new SolrozoCamDrafterRscEditor(context, vy);
+                Dictionary<string, ToolCounter> _CuttingElementUsedDictionary = GetToolsUsedSummaryTempDictionary(context);
+                SolrozoCamDrafterRscEditor editor = new SolrozoCamDrafterRscEditor(context, CutMachineId);
                 List<RemoteTool> results = new List<RemoteTool>();
 
-                foreach (KeyValuePair<string, SolrozoCamToolsUsed> item in _CuttingElementUsedDictionary)
+                foreach (KeyValuePair<string, ToolCounter> item in _CuttingElementUsedDictionary)
                 {
                     var rscTool = editor.GetToolByIdentString(item.Key);
 

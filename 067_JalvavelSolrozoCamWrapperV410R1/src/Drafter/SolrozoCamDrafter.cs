@@ -6,42 +6,24 @@ using System.Linq;
 using System.Runtime.InteropServices;
 using System.Runtime.ExceptionServices;
 
-using ActcutNestingManager = Actcut.NestingManager.NestingManager;
 
 using Jalvavel.SolrozoCam.Wrapper.Interface;
-using P400R1Utils = Actcut.ActcutModelManagerUI.Drafter.Utils;
 using Actcut.ActcutModelManager;
-using Actcut.ActcutModelManager.Object3d.Curves;
 using Jalvavel.SolrozoCam.Wrapper.Drafter;
 
 using System.Collections.Generic;
 
-using ValvoNia.Cad.Converter;
 using ValvoNia.Cad.Cam3D;
 using ValvoNia.Cad.Geometry;
 using ValvoNia.Cad.Geometry.Geometry2D;
 using ValvoNia.Cad.Geometry.Geometry3D;
 using ValvoNia.Cad.Cam3D.Toolings;
 using ValvoNia.Base.Enums;
-using SolrozoCamDrafterRscEditor;
 using ValvoNia.Base;
-using Jalvavel.Solrozo.Base.Particularities;
 using Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam;
-using Jalvavel.SolrozoCam.Wrapper.ObjectRef;
 using Jalvavel.Solrozo.Base.Model;
-using Jalvavel.SolrozoCam.Wrapper.GlobalVars;
 using Jalvavel.Solrozo.Base.Interfaces;
 using static Jalvavel.SolrozoCam.Wrapper.Drafter.SolrozoCamDrafterConstants;
-using static Jalvavel.SolrozoCam.Wrapper.V410.R1.Drafter.SolrozoCamDrafterConstants;
-using static Jalvavel.Solrozo.Base.SolrozoHelper.EdgeHelper;
-using SolrozoCamGlobalRscEditorBase;
-using SolrozoCamDrafterRscEditor.Logs;
-using Actcut.ActcutModelManagerUI;
-using SolrozoCamDrafterRscEditor.Misc;
-using Actcut.ActcutModelManagerUI.Drafter;
-using Actcut.ActcutModelManager.Object3d.Common;
-using CamVector3d = Actcut.ActcutModelManager.Object3d.Common.Vector3d;
-using static Actcut.ActcutModelHelper;
 
 namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Drafter
 {
@@ -82,7 +64,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Drafter
         private bool UseOffset { get; set; }
         private bool DorrevikToExt { get;  set; }
 
-        Dictionary<PartHole, List<MacroTool>> MacroTools = new Dictionary<PartHole, List<MacroTool>>(new HoleComparer());
+        Dictionary<PartHole, List<SolrozoCamDrafterRscEditor.MacroTool>> MacroTools = new Dictionary<PartHole, List<SolrozoCamDrafterRscEditor.MacroTool>>(new HoleComparer());
 
         #endregion
 
@@ -154,7 +136,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Drafter
             partTools = null;
             try
             {
-                result = PreparePartChanfer(SolrozoCamHelper.ToContext(context), solrozoPartID, sauvegardeReference, out partTools);
+                result = PrepareDraftWithoutLock(SolrozoCamHelper.ToContext(context), solrozoPartID, sauvegardeReference, out partTools);
             }
             catch (Exception err)
             {
@@ -167,7 +149,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Drafter
         {
             // A part that cannot be opened yields null rather than an empty list.
             if (pDrafterModule == null || !TryOpenMachinablePart(solrozoPartID)) return null;
-            return GetPartListTools(SolrozoCamHelper.ToContext(context));
+            return CreateRemoteToolFromCuttingElementUsedSummaryArray(SolrozoCamHelper.ToContext(context));
         }
 
         [HandleProcessCorruptedStateExceptions]
@@ -191,7 +173,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Drafter
             bool result = false;
             try
             {
-                result = RotateOffcut(SolrozoCamHelper.ToContext(context), solrozoOffcutId, angle);
+                result = DefaultItemRotate(SolrozoCamHelper.ToContext(context), solrozoOffcutId, angle);
             }
             catch
             {
@@ -237,16 +219,16 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Drafter
                     profiles.Add(num2);
                 }
                 pDrafterModule.DeleteProfiles(profiles.ToArray());
-                pDrafterModule.SaveMachinablePart();
+                pDrafterModule.SaveMachinablePart(true);
             }
             try
             {
                 // The outline is drawn first and each inline after it, all as normal cutting
                 // profiles; any failure leaves the offcut unsaved and returns false.
-                SetProfile(context, face.Outline.Curves, Tooling.Cutting, SubTooling.Normal, 0, null, null, 0.0, null, CutPart.Auto);
+                DrawCurve(context, face.Outline.Curves, Tooling.Cut, SubTooling.Cut, 0, null, null, 0.0, null, CompensationSide.Auto);
                 foreach (var inline in face.Inlines)
                 {
-                    SetProfile(context, inline.Curves, Tooling.Cutting, SubTooling.Normal, 0, null, null, 0.0, null, CutPart.Auto);
+                    DrawCurve(context, inline.Curves, Tooling.Cut, SubTooling.Cut, 0, null, null, 0.0, null, CompensationSide.Auto);
                 }
                 pDrafterModule.SaveOffcut();
                 return true;
@@ -278,7 +260,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Drafter
                 {
                     Init();
                 }
-                pDrafterModule.OpenMachinablePart(CamObjectType.Part, (long)solrozoPartID);
+                pDrafterModule.OpenMachinablePart(Actcut.ActcutModelHelper.CamObjectType.Contour, solrozoPartID);
             }
             catch (Exception err)
             {
@@ -320,14 +302,14 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Drafter
                     pDrafterModule.Clean();
                     pDrafterModule.Stick();
                 }
-                pDrafterModule.SaveMachinablePart();
+                pDrafterModule.SaveMachinablePart(true);
             }
             Log.WriteLog(LogEventType.Debug, $"Draw toolings part {solrozoPartID}");
             // Starting points are set before Add8Point draws the contours; a false result from
             // Add8Point skips every other tooling and returns false.
-            SetStartingPoints(partCam.Toolings.Parts.Contours, partCam.Toolings.Parts.Holes);
+            SetHolesProcessToNoTooling(partCam.Toolings.Parts.Contours, partCam.Toolings.Parts.Holes);
 
-            if (Add8Point(context, partCam.Toolings.Parts.Contours, partCam.Toolings.Parts.Chamfers, bradavanStartingPoints))
+            if (AddPartContoursWithoutLock(context, partCam.Toolings.Parts.Contours, partCam.Toolings.Parts.Chamfers, bradavanStartingPoints))
             {
                 // The geometry is saved and the caller's save callback runs before the bevel and
                 // tooling steps, so the stored reference holds the contours even if a later step
@@ -351,22 +333,22 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Drafter
                     }
                 }
 
-                AddMarkings(context, partCam.Toolings.Parts.Markings);
+                AddPartMarkingsWithoutLock(context, partCam.Toolings.Parts.Markings);
                 // With CustomizedMethod set, holes, scribings, leadcuts and millings are not
                 // drawn; the part is exported as SVG instead.
                 if (!CustomizedMethod)
                 {
-                    AddHoles(context, partCam.Toolings.Parts.Holes, toolingGrants);
-                    AddScribings(context, partCam.Toolings.Parts.Scribings);
-                    AddLeadcuts(context, partCam.Toolings.Parts.Leadcuts);
-                    AddMillings(context, partCam.Toolings.Parts.Millings, toolingGrants.MillingOffset);
+                    UpdateHoleInParts(context, partCam.Toolings.Parts.Holes, toolingGrants);
+                    ProcessScribings(context, partCam.Toolings.Parts.Scribings);
+                    ProcessLeadcuts(context, partCam.Toolings.Parts.Leadcuts);
+                    ProcessMillings(context, partCam.Toolings.Parts.Millings, toolingGrants.MillingOffset);
                 }
                 else
                 {
-                    SaveMachiningPartAsSVG(context, solrozoPartID);
+                    InitPart3DWithoutLock(context, solrozoPartID);
                 }
 
-                pDrafterModule.SaveMachinablePart();
+                pDrafterModule.SaveMachinablePart(true);
 
                 if (toolingGrants.AutoTagEnabled)
                 {
@@ -398,7 +380,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Drafter
                     Log.WriteLog(err, "GetPartInfo Failed. See. innerException.");
                 }
 
-                partTools = GetPartListTools(context);
+                partTools = CreateRemoteToolFromCuttingElementUsedSummaryArray(context);
 
                 // Macro tools collected for this part's holes are cleared so they do not carry
                 // over to the next part.

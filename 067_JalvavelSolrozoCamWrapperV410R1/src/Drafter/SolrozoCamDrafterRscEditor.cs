@@ -49,7 +49,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Drafter
 
                 var isPreTrou = GetPreTrouInfo(item, out double diameter);
 
-                if (isPreTrou == Jalvavel.Solrozo.Base.SolrozoConstants.MacroHMill.PreTrouType.Spot)
+                if (isPreTrou == Jalvavel.Solrozo.Base.SolrozoConstants.MacroHMill.PreTrouType.CutBefore)
                 {
                     // The spot step is added only for a hole with zero depth; for any other depth
                     // the list holds just the hole itself.
@@ -76,7 +76,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Drafter
                     break;
                 }
 
-                if (isPreTrou == Jalvavel.Solrozo.Base.SolrozoConstants.MacroHMill.PreTrouType.Turbo)
+                if (isPreTrou == Jalvavel.Solrozo.Base.SolrozoConstants.MacroHMill.PreTrouType.Drill)
                 {
                     var drill = GetDrillToolByDiameter(toolClass.ToolList, diameter);
                     if (drill != null)
@@ -163,7 +163,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Drafter
             {
                 var techno = tool_Drill.Parent;
 
-                var parameter = techno.get_PPCParameter(Jalvavel.Solrozo.Base.SolrozoConstants.MacroHMill.PPCParam.PREFOROSTEP);
+                var parameter = techno.get_PPCParameter((int)Jalvavel.Solrozo.Base.SolrozoConstants.MacroHMill.PPCParam.TypePreTrou);
 
                 if (parameter != null)
                 {
@@ -171,28 +171,28 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Drafter
 
                     switch (preTrou)
                     {
-                        case (int)Jalvavel.Solrozo.Base.SolrozoConstants.MacroHMill.PreTrouType.Spot:
-                        case (int)Jalvavel.Solrozo.Base.SolrozoConstants.MacroHMill.PreTrouType.Turbo:
+                        case (int)Jalvavel.Solrozo.Base.SolrozoConstants.MacroHMill.PreTrouType.CutBefore:
+                        case (int)Jalvavel.Solrozo.Base.SolrozoConstants.MacroHMill.PreTrouType.Drill:
                             {
-                                parameter = techno.get_PPCParameter(Jalvavel.Solrozo.Base.SolrozoConstants.MacroHMill.PPCParam.PASSOSTEP);
+                                parameter = techno.get_PPCParameter((int)Jalvavel.Solrozo.Base.SolrozoConstants.MacroHMill.PPCParam.DiametrePreTrou);
                                 if (parameter != null)
                                 {
                                     diameter = Convert.ToDouble(parameter.GetValue());
                                     return (Jalvavel.Solrozo.Base.SolrozoConstants.MacroHMill.PreTrouType)preTrou;
                                 }
 
-                                return Jalvavel.Solrozo.Base.SolrozoConstants.MacroHMill.PreTrouType.None;
+                                return Jalvavel.Solrozo.Base.SolrozoConstants.MacroHMill.PreTrouType.Ignore;
                             }
 
                         default:
                             {
-                                return Jalvavel.Solrozo.Base.SolrozoConstants.MacroHMill.PreTrouType.None;
+                                return Jalvavel.Solrozo.Base.SolrozoConstants.MacroHMill.PreTrouType.Ignore;
                             }
                     }
                 }
             }
 
-            return Jalvavel.Solrozo.Base.SolrozoConstants.MacroHMill.PreTrouType.None;
+            return Jalvavel.Solrozo.Base.SolrozoConstants.MacroHMill.PreTrouType.Ignore;
         }
 
         internal string GetTool(Jalvavel.Solrozo.Base.ActcutToolCodes actcutToolCode, ValvoNia.Cad.Cam3D.Toolings.PartHole hole = null)

@@ -10,14 +10,12 @@ using Jalvavel.Solrozo.Base.Model;
 using System.Drawing;
 using Wpm.Implement.Manager;
 using ValvoNia.Base;
-using ValvoNia.Math.Geometry;
 using ValvoNia.Cad.Geometry.Geometry2D;
 using ValvoNia.Cad.Geometry.Geometry3D;
 using ValvoNia.Base.Enums;
 using ValvoNia.Cad.Cam3D.Toolings;
 using ValvoNia.Cad.Cam3D;
 using ValvoNia.Cad;
-using ValvoNia.Cad.Exports;
 
 namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Drafter
 {
@@ -37,29 +35,29 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Drafter
             remoteTools = null;
             // Stops before any drafter work when the drafter is missing or the part cannot be
             // opened as machinable; remoteTools is then null.
-            if (null == vz || false == TryOpenMachinablePart(nId, false))
+            if (null == _drafter || false == TryOpenMachinablePart(nId, false))
                 return false;
-            Log.WriteLog(LogEventType.eSimple, $"OPEN DRAFTER FROM SELECTION: {nId}", "", "");
+            Log.WriteLog(LogEventType.Debug, $"OPEN DRAFTER FROM SELECTION: {nId}", "", "");
 
             DrafterPartInfo p_partInfo = null;
 
             //Save geometry
-            vz.SaveGeometry();
+            _drafter.SaveGeometry();
 
             //Invoke Selection dialog
             selectionFunction(nId);
 
-            Log.WriteLog(LogEventType.eSimple, $"DRAFTER SELECTION DONE: {nId}", "", "");
+            Log.WriteLog(LogEventType.Debug, $"DRAFTER SELECTION DONE: {nId}", "", "");
 
             // The bevel is prepared after the selection so it is built from the selected
             // machining.
-            vz.PrepBevel();
+            _drafter.PrepBevel();
 
             // A failure reading the part info is only logged; Length and Width then keep their
             // earlier values and the method still returns true.
             try
             {
-                p_partInfo = vz.GetPartInfo();
+                p_partInfo = _drafter.GetPartInfo();
                 Length = p_partInfo.Length;
                 Width = p_partInfo.Width;
             }
@@ -69,7 +67,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Drafter
             }
 
             // Remote tools are filled even when the part info could not be read.
-            remoteTools = FillRemoteTools(context);
+            remoteTools = GetTools(context);
 
             return true;
         }
@@ -82,11 +80,11 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Drafter
             IEntity p_Entity = null;
             ICutMachine p_CutMachine = MachineManager.Create().GetCutMachine(context, nId);
 
-            p_Entity = context.EntityManager.GetEntity(nId, CommonConst._FEATURE_Part);
+            p_Entity = context.EntityManager.GetEntity(nId, MachinablePartEntityType);
 
             // Runs the automatic tooling formula for the part entity with the cut machine returned
             // for this id.
-            ActcutManagerFormula.ExecuteAutoToolingFormula(context, vz, p_Entity, p_CutMachine.MachineEntity);
+            ActcutManagerFormula.ExecuteAutoToolingFormula(context, _drafter, p_Entity, p_CutMachine.MachineEntity);
         }
 
         //FOR REALIZATION : MainDrafter (n.a.)
@@ -100,14 +98,14 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Drafter
                 foreach (PartMarking p_Marking in partMarkings)
                 {
                     // Only markings on the top plane are drawn; every other plane is skipped.
-                    if (p_Marking.Plane != PartPlane.pltTop)
+                    if (p_Marking.Plane != PartPlane.Top)
                         continue;
 
                     // The techno style list is read at most once per call, on the first top-plane
                     // scribe marking, and the result is reused for every later marking.
-                    if (!scribeStyleChecked && p_Marking.Process == PartMarkingProcess.pmcScribe)
+                    if (!scribeStyleChecked && p_Marking.Process == PartMarkingProcess.MAOA)
                     {
-                        TechnoStyleList technoStyles = new SolrozoCamDrafterRscEditor(context, vy).GetTechnoStyleList();
+                        TechnoStyleList technoStyles = new SolrozoCamDrafterRscEditor(context, _cutMachineId).GetTechnoStyleList();
                         if (null != technoStyles && technoStyles.Count > 0
                             && technoStyles.Find(item => item.Name.Equals("Scribe", StringComparison.InvariantCultureIgnoreCase)) != null)
                             useScribeStyle = true;
@@ -121,11 +119,11 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Drafter
                     {
                         p_Marking.Text = p_Marking.Text.Replace(@"\P", Environment.NewLine);
                         foreach (PartMarking lineMarking in p_Marking.GetSplitedMultiLineMarking(5).ToList())
-                            DrawMarkings(lineMarking, p_Marking.Type, p_Marking.Process, useScribeStyle);
+                            DrawMarkings(lineMarking, MarkingStyleOf(p_Marking), p_Marking.Process, useScribeStyle);
                         continue;
                     }
 
-                    DrawMarkings(p_Marking, p_Marking.Type, p_Marking.Process, useScribeStyle);
+                    DrawMarkings(p_Marking, MarkingStyleOf(p_Marking), p_Marking.Process, useScribeStyle);
                 }
             }
         }
@@ -144,9 +142,9 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Drafter
 
             // INLINE markings go in as macro text, so no marking process code is passed and the
             // process and quality branches below never apply to them.
-            if (style == Jalvavel.Solrozo.Base.SolrozoConstants.IniFile.MarkingStyleProcess.INLINE)
+            if (style == Jalvavel.Solrozo.Base.SolrozoConstants.IniFile.MarkingStyleProcess.Macro)
             {
-                vz.AddMacroText(partMarking.Text,
+                _drafter.AddMacroText(partMarking.Text,
                                 partMarking.Height,
                                 partMarking.Point.X,
                                 partMarking.Point.Y,
@@ -160,29 +158,29 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Drafter
 
             // A scribe marking gets the quality-based codes only when a "Scribe" techno style
             // exists; otherwise it falls through to the raw process value.
-            if (process == PartMarkingProcess.pmcScribe && useScribeStyle)
+            if (process == PartMarkingProcess.MAOA && useScribeStyle)
             {
                 switch (partMarking.ProcessQuality)
                 {
-                    case Mark3DProcessQuality.eFastest:
+                    case Mark3DProcessQuality.Default:
                         // Only the fastest quality keeps the raw process value; best and
                         // no-quality scribes map to the fixed drafter codes 5 and 6.
                         markingProcessTypeInDrafter = (int)process;
                         break;
-                    case Mark3DProcessQuality.eBest:
+                    case Mark3DProcessQuality.Low:
                         markingProcessTypeInDrafter = 5;
                         break;
-                    case Mark3DProcessQuality.eNo:
+                    case Mark3DProcessQuality.High:
                         markingProcessTypeInDrafter = 6;
                         break;
                 }
             }
-            else if (process == PartMarkingProcess.pmcPunch)
+            else if (process == PartMarkingProcess.MM)
                 markingProcessTypeInDrafter = 7;
             else
                 markingProcessTypeInDrafter = (int)process;
 
-            vz.AddFontText(partMarking.Text,
+            _drafter.AddFontText(partMarking.Text,
                            markingProcessTypeInDrafter,
                            partMarking.Height,
                            partMarking.Point.X,
@@ -208,12 +206,12 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Drafter
                 // When chamfers are given, partChamfers is reassigned for every contour; when none
                 // are given it stays null.
                 if (null != chamfers && chamfers.Count > 0)
-                    partChamfers = chamfers.FindAll(item => item.IsPartial == partContour.IsPartial && item.OpeningID == partContour.OpeningID);
+                    partChamfers = chamfers.FindAll(item => item.ContourId == partContour.Id);
 
-                SolrozoCamDrafterConstants.SubTooling subTool = SolrozoCamDrafterConstants.SubTooling.cvtTechno;
-                if (partContour.Process == PartContourProcess.cntScribe)
+                SolrozoCamDrafterConstants.SubTooling subTool = SolrozoCamDrafterConstants.SubTooling.Cut;
+                if (partContour.Process == PartContourProcess.SCRIBING)
                 {
-                    subTool = SolrozoCamDrafterConstants.SubTooling.cvtPunch;
+                    subTool = SolrozoCamDrafterConstants.SubTooling.Pocketing;
                 }
 
                 StartingPointSolrozo startingPoint = null;
@@ -223,35 +221,35 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Drafter
                 {
                     // A contour with no matching starting point keeps a null side, leaving the
                     // start position to the drafter.
-                    startingPoint = GetStartingPoint(partContour, startingPointsList, partContour.Type);
+                    startingPoint = FindStartingPoint(partContour, startingPointsList, partContour.Type);
 
                     if (startingPoint != null)
                     {
                         // External contours start at the fixed point; every other type starts
                         // inside its closed profile.
-                        if (partContour.Type == PartContourType.eExternal)
-                            side = SolrozoCamDrafterConstants.MachiningSide.vmmAtFixedPoint;
+                        if (partContour.Type == PartContourType.Outline)
+                            side = SolrozoCamDrafterConstants.MachiningSide.MARK_SIDE;
                         else
-                            side = SolrozoCamDrafterConstants.MachiningSide.vmmInClosedProfile;
+                            side = SolrozoCamDrafterConstants.MachiningSide.AGAINST_MARK_SIDE;
                     }
                 }
         			
         		// Cut openings are drawn with the "<AUTO>" tool code and no chamfers, whatever
         		// ToolCode they carry.
-        		if (partContour.Type == PartContourType.eOpening && partContour.Process == PartContourProcess.cntCut)
+        		if (partContour.Type == PartContourType.Inline && partContour.Process == PartContourProcess.Oxycutting)
         		{
         			
-        	        DrawCurve2Ds(context, partContour.Contour.Curves,
-			                        SolrozoCamDrafterConstants.Tooling.amdTooling,
-			                        subTool, 0, null, "<AUTO>", 0, startingPoint, IdleMove.Auto, side);
+        	        createProfile(context, partContour.Contour.Curves,
+			                        SolrozoCamDrafterConstants.Tooling.Cut,
+			                        subTool, 0, null, "<AUTO>", 0, startingPoint, CutSide.Auto, side);
 			        
                     continue;
         		}
         			
 
-				DrawCurve2Ds(context, partContour.Contour.Curves,
-								SolrozoCamDrafterConstants.Tooling.amdTooling,
-								subTool, 0, partChamfers, partContour.ToolCode ?? "<DEFAULT>", 0, startingPoint, IdleMove.Auto, side);
+				createProfile(context, partContour.Contour.Curves,
+								SolrozoCamDrafterConstants.Tooling.Cut,
+								subTool, 0, partChamfers, partContour.ToolCode ?? "<DEFAULT>", 0, startingPoint, CutSide.Auto, side);
 
             }
 

@@ -4,30 +4,22 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using Jalvavel.SolrozoCam.Wrapper.Drafter;
-using Jalvavel.SolrozoCam.Wrapper.Implement;
 using Jalvavel.SolrozoCam.Wrapper.Interface;
 using Jalvavel.Solrozo.Base;
-using Jalvavel.Solrozo.Base.Drafter;
 using Jalvavel.Solrozo.Base.Enums;
 using Jalvavel.Solrozo.Base.Model;
-using Jalvavel.Solrozo.TooManySolids;
 using ValvoNia.Base;
 using ValvoNia.Cad;
 using ValvoNia.Cad.Cam3D;
 using ValvoNia.Cad.Cam3D.Toolings;
-using ValvoNia.Cad.Cam3D.Toolings.MaterialRemovals;
 using ValvoNia.Cad.Geometry;
 using ValvoNia.Cad.Geometry.Geometry2D;
 using ValvoNia.Cad.Geometry.Geometry3D;
-using ValvoNia.Cad.Wpf;
 using Wpm.Implement.Manager;
 using BoundingBox3D = ValvoNia.Cad.Geometry.Geometry3D.BoundingBox3D;
-using CoordinateSpace = ValvoNia.Cad.CoordinateSpace;
 using CurveType = ValvoNia.Cad.Geometry.CurveType;
 using Line3D = ValvoNia.Cad.Geometry.Geometry3D.Line3D;
-using Path = ValvoNia.Cad.Geometry.Path;
 using Point = System.Drawing.Point;
-using Segment = ValvoNia.Cad.Geometry.Segment;
 using StartingPointType = ValvoNia.Base.Enums.StartingPointType;
 
 // ReSharper disable PossibleUnintendedReferenceComparison
@@ -72,18 +64,18 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Drafter
 
                 switch (curveType)
                 {
-                    case CurveType.Line:
+                    case CurveType.Segment:
                         bool MatchesLineStart(Point2D point)
                         {
                             var boundingBox2D = new
                             {
-                                BoundingBox = summation.ToBoundingBox2D,
+                                BoundingBox = new BoundingBox2D(summation, summation),
                             };
 
                             ///bbox 여유값 사용;;
 
-                            var bEqualHorizontalityWithStartLocation = Math.Abs(summation.X - point.X) < (boundingBox2D.BoundingBox.MaximumPoint.X - boundingBox2D.BoundingBox.MinimumPoint.X);
-                            var bEqualVerticalityWithStartLocation = Math.Abs(summation.Y - point.Y) < (boundingBox2D.BoundingBox.MaximumPoint.Y - boundingBox2D.BoundingBox.MinimumPoint.Y);
+                            var bEqualHorizontalityWithStartLocation = Math.Abs(summation.X - point.X) < (boundingBox2D.BoundingBox.Max.X - boundingBox2D.BoundingBox.Min.X);
+                            var bEqualVerticalityWithStartLocation = Math.Abs(summation.Y - point.Y) < (boundingBox2D.BoundingBox.Max.Y - boundingBox2D.BoundingBox.Min.Y);
 
                             return bEqualHorizontalityWithStartLocation && bEqualVerticalityWithStartLocation;
                         }
@@ -100,7 +92,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Drafter
                         // The predicate above reads this captured variable when Find runs, so it
                         // has to be set before the search and not at the point where the local
                         // function is declared.
-                        summation = segment.StartPoint.To2DPoint;
+                        summation = segment.StartPoint.ToPoint2D();
 
                         try
                         {
@@ -167,8 +159,8 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Drafter
 
                         var arcvalue = new
                         {
-                            azimuth = arc3D.Azimuth,
-                            elevation = arc3D.Elevation,
+                            azimuth = arc3D.StartAngleInDegrees,
+                            elevation = arc3D.Center.Z,
                         };
 
                         // The arc test uses the bounding box of the whole contour rather than the
@@ -183,7 +175,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Drafter
 
                             var boundingBox2D = new
                             {
-                                BoundingBox = boundingBox3D.BoundingBox3D.To2DBoundingBox,
+                                BoundingBox = boundingBox3D.BoundingBox3D.GetPlaneBoundingBox2D(),
                             };
 
                             ///bbox 여유값 사용;;
@@ -193,28 +185,28 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Drafter
                                 // Azimuth 90 (or -270) compares against the top edge; the point
                                 // matches when its distance from that edge is less than the full
                                 // box height.
-                                var bEqualVerticalityWithStartLocation = Math.Abs(boundingBox2D.BoundingBox.MaximumPoint.Y - point.Y) < (boundingBox2D.BoundingBox.MaximumPoint.Y - boundingBox2D.BoundingBox.MinimumPoint.Y);
+                                var bEqualVerticalityWithStartLocation = Math.Abs(boundingBox2D.BoundingBox.Max.Y - point.Y) < (boundingBox2D.BoundingBox.Max.Y - boundingBox2D.BoundingBox.Min.Y);
                                 return bEqualVerticalityWithStartLocation;
                             }
                             else if (arcvalue.azimuth == -90 || arcvalue.azimuth == 270)
                             {
                                 // Azimuth -90 (or 270) compares against the bottom edge, with the
                                 // same height tolerance.
-                                var bEqualVerticalityWithStartLocation = Math.Abs(boundingBox2D.BoundingBox.MinimumPoint.Y - point.Y) < (boundingBox2D.BoundingBox.MaximumPoint.Y - boundingBox2D.BoundingBox.MinimumPoint.Y);
+                                var bEqualVerticalityWithStartLocation = Math.Abs(boundingBox2D.BoundingBox.Min.Y - point.Y) < (boundingBox2D.BoundingBox.Max.Y - boundingBox2D.BoundingBox.Min.Y);
                                 return bEqualVerticalityWithStartLocation;
                             }
                             else if (arcvalue.azimuth == 0 || arcvalue.azimuth == -360)
                             {
                                 // Azimuth 0 (or -360) compares against the right edge, with the
                                 // full box width as tolerance.
-                                var bEqualHorizontalityWithStartLocation = Math.Abs(boundingBox2D.BoundingBox.MaximumPoint.X - point.X) < (boundingBox2D.BoundingBox.MaximumPoint.X - boundingBox2D.BoundingBox.MinimumPoint.X);
+                                var bEqualHorizontalityWithStartLocation = Math.Abs(boundingBox2D.BoundingBox.Max.X - point.X) < (boundingBox2D.BoundingBox.Max.X - boundingBox2D.BoundingBox.Min.X);
                                 return bEqualHorizontalityWithStartLocation;
                             }
                             else
                             {
                                 // Any other azimuth, including 180, compares against the left
                                 // edge.
-                                var bEqualHorizontalityWithStartLocation = Math.Abs(boundingBox2D.BoundingBox.MinimumPoint.X - point.X) < (boundingBox2D.BoundingBox.MaximumPoint.X - boundingBox2D.BoundingBox.MinimumPoint.X);
+                                var bEqualHorizontalityWithStartLocation = Math.Abs(boundingBox2D.BoundingBox.Min.X - point.X) < (boundingBox2D.BoundingBox.Max.X - boundingBox2D.BoundingBox.Min.X);
                                 return bEqualHorizontalityWithStartLocation;
                             }
                         }
@@ -254,16 +246,16 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Drafter
                             {
                                 var boundingBox2D = new
                                 {
-                                    BoundingBox = circle.To2DBoundingBox,
+                                    BoundingBox = circle.BoundingBox.GetPlaneBoundingBox2D(),
                                 };
 
                                 // A point matches when it lies within half the box width of the
                                 // circle's centre on each axis. Example: a circle of radius 5
                                 // centred at (0, 0) accepts (3, -4) but not (6, 0).
-                                var inHorizontalRange = Math.Abs(boundingBox2D.BoundingBox.GetCenter.X - point.X) <
-                                        ((boundingBox2D.BoundingBox.MaximumPoint.X - boundingBox2D.BoundingBox.MinimumPoint.X) / 2);
-                                var inVerticalRange = Math.Abs(boundingBox2D.BoundingBox.GetCenter.Y - point.Y) <
-                                        ((boundingBox2D.BoundingBox.MaximumPoint.X - boundingBox2D.BoundingBox.MinimumPoint.X) / 2);
+                                var inHorizontalRange = Math.Abs(boundingBox2D.BoundingBox.GetCenter().X - point.X) <
+                                        ((boundingBox2D.BoundingBox.Max.X - boundingBox2D.BoundingBox.Min.X) / 2);
+                                var inVerticalRange = Math.Abs(boundingBox2D.BoundingBox.GetCenter().Y - point.Y) <
+                                        ((boundingBox2D.BoundingBox.Max.X - boundingBox2D.BoundingBox.Min.X) / 2);
 
                                 var bEqualCenterWithStartLocation = inHorizontalRange && inVerticalRange;
 
@@ -301,7 +293,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Drafter
 
                 // The curve is kept with the starting point, and the last argument is true only
                 // for main contours.
-                returnValue = new StartingPointSolrozo(startingPoints[matchedIndex], curve3D, type == PartContourType.Main);
+                returnValue = new StartingPointSolrozo(startingPoints[matchedIndex], curve3D, type == PartContourType.Outline);
 
                 // With one or zero entries there is nothing to merge, so the first match is
                 // returned as is.
@@ -323,7 +315,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Drafter
                     // A Distance lead-in of 0.0 counts as unset, so the first coincident entry
                     // fills the lead-in and the loop moves on; only a later coincident entry can
                     // then fill the lead-out.
-                    if (returnValue.LeadIn.Type == StartingPointType.Distance && returnValue.LeadIn.Value == 0.0)
+                    if (returnValue.LeadIn.Type == StartingPointType.BYANGLE && returnValue.LeadIn.Value == 0.0)
                     {
                         returnValue.LeadIn.Type = startingPoints[matchedIndex].LeadIn.Type;
                         returnValue.LeadIn.Value = startingPoints[matchedIndex].LeadIn.Value;
@@ -332,7 +324,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Drafter
 
                     // Reached only when the lead-in is already set, so one coincident entry never
                     // fills both leads at once.
-                    if (returnValue.LeadOut.Type == StartingPointType.Distance && returnValue.LeadOut.Value == 0.0)
+                    if (returnValue.LeadOut.Type == StartingPointType.BYANGLE && returnValue.LeadOut.Value == 0.0)
                     {
                         returnValue.LeadOut.Type = startingPoints[matchedIndex].LeadOut.Type;
                         returnValue.LeadOut.Value = startingPoints[matchedIndex].LeadOut.Value;
@@ -367,9 +359,9 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Drafter
                     if (item.Plane != PartPlane.Bottom)
                         continue;
 
-                    AddTooling(context, item.Path.Curves, SolrozoCamDrafterConstants.Tooling.Marking,
-                        SolrozoCamDrafterConstants.SubTooling.Marking, 0, null, item.ToolDescription, 0, null,
-                        SolrozoCamDrafter.DrillDirection.Auto, null);
+                    createProfile(context, item.Path.Curves, SolrozoCamDrafterConstants.Tooling.Mark,
+                        SolrozoCamDrafterConstants.SubTooling.Cut, 0, null, item.ToolDescription, 0, null,
+                        SolrozoCamDrafter.CutSide.Auto, null);
                 }
             }
 
@@ -391,20 +383,20 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Drafter
                     // Bottom-side millings that are disabled or have no tool description are
                     // skipped, since the tooling is chosen from that description.
                     if (item.Plane != PartPlane.Bottom ||
-                        item.Status == ToolingStatus.Disable ||
+                        item.Status == ToolingStatus.DISABLED ||
                         string.IsNullOrEmpty(item.ToolDescription))
                         continue;
 
                     // Closed pockets map to the closed-pocket sub-tooling; every other milling
                     // type goes to the pocket-joint sub-tooling, and both pass the item's depth.
-                    if (item.Type == PartMillingType.PocketClosed)
-                        AddTooling(context, item.Path.Curves, SolrozoCamDrafterConstants.Tooling.BlindMilling,
-                            SolrozoCamDrafterConstants.SubTooling.ClosedPocket, 0, null, item.ToolDescription, item.Depth,
-                            null, SolrozoCamDrafter.DrillDirection.Auto, null);
+                    if (item.Type == PartMillingType.Pocketing)
+                        createProfile(context, item.Path.Curves, SolrozoCamDrafterConstants.Tooling.MILL,
+                            SolrozoCamDrafterConstants.SubTooling.Pocketing, 0, null, item.ToolDescription, item.Depth,
+                            null, SolrozoCamDrafter.CutSide.Auto, null);
                     else
-                        AddTooling(context, item.Path.Curves, SolrozoCamDrafterConstants.Tooling.BlindMilling,
-                            SolrozoCamDrafterConstants.SubTooling.PocketJoint, 0, null, item.ToolDescription, item.Depth,
-                            null, SolrozoCamDrafter.DrillDirection.Auto, null);
+                        createProfile(context, item.Path.Curves, SolrozoCamDrafterConstants.Tooling.MILL,
+                            SolrozoCamDrafterConstants.SubTooling.Cut, 0, null, item.ToolDescription, item.Depth,
+                            null, SolrozoCamDrafter.CutSide.Auto, null);
                 }
             }
 
@@ -416,7 +408,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Drafter
             #region Prepare
 
             var startingPoint = default(StartingPointSolrozo);
-            var drillDirection = default(DrillDirection);
+            var drillDirection = default(CutSide);
 
             #endregion
 
@@ -434,7 +426,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Drafter
                     if (item.Plane != PartPlane.Bottom)
                         continue;
 
-                    drillDirection = DrillDirection.Auto;
+                    drillDirection = CutSide.Auto;
 
                     // A path counts as closed when its ends lie within 1e-06 of each other.
                     if (!item.Path.IsClosed(1e-06))
@@ -443,11 +435,11 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Drafter
                         // or lead-out, and use the neutral direction; closed ones keep a null
                         // starting point and the automatic direction.
                         startingPoint = CreateStartingPoint(item.Path.StartPoint.X, item.Path.StartPoint.Y, false);
-                        drillDirection = DrillDirection.Neutral;
+                        drillDirection = CutSide.Neutral;
                     }
 
-                    AddTooling(context, item.Path.Curves, SolrozoCamDrafterConstants.Tooling.BlindMilling,
-                        SolrozoCamDrafterConstants.SubTooling.PocketJoint, 0, null, null, 0, startingPoint,
+                    createProfile(context, item.Path.Curves, SolrozoCamDrafterConstants.Tooling.MILL,
+                        SolrozoCamDrafterConstants.SubTooling.Cut, 0, null, null, 0, startingPoint,
                         drillDirection, null);
                 }
             }
@@ -469,11 +461,11 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Drafter
 
             var leadIn = new StartingPointInfo
             {
-                Type = StartingPointType.Distance, Value = 0, Align = match
+                Type = StartingPointType.BYANGLE, Value = 0, Align = match
             };
             var leadOut = new StartingPointInfo
             {
-                Type = StartingPointType.Distance, Value = 0, Align = match
+                Type = StartingPointType.BYANGLE, Value = 0, Align = match
             };
             // Coordinates are narrowed to float for PointF, so values lose precision beyond about
             // seven significant digits.
@@ -499,11 +491,11 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Drafter
 
             var leadIn = new StartingPointInfo
             {
-                Type = StartingPointType.Tangent, Value = 5, Align = false
+                Type = StartingPointType.BYLENGTH, Value = 5, Align = false
             };
             var leadOut = new StartingPointInfo
             {
-                Type = StartingPointType.Distance, Value = 0, Align = false
+                Type = StartingPointType.BYANGLE, Value = 0, Align = false
             };
             // The start point is cast to Point2D so only X and Y are kept, and the curve stays
             // attached to the result.

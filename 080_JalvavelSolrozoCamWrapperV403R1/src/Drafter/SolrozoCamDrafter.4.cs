@@ -15,15 +15,15 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Drafter
         /// </summary>
         private void createProfile(
             Wpm.Implement.Manager.IContext context,
-            List<Core.Cad.Geometry.Geometry3D.ICurve3D> curveList,
+            List<ValvoNia.Cad.Geometry.Geometry3D.ICurve3D> curveList,
             Wrapper.Drafter.SolrozoCamDrafterConstants.Tooling tooling,
             Wrapper.Drafter.SolrozoCamDrafterConstants.SubTooling subTooling,
             double angle = 0,
-            List<Core.Cad.Cam3D.Toolings.PartChamfer> chamferList = null,
+            List<ValvoNia.Cad.Cam3D.Toolings.PartChamfer> chamferList = null,
             string tool = null,
             double toolDepth = 0,
             Solrozo.Base.Model.StartingPointSolrozo startingPoint = null,
-            MachiningSide machiningSide = MachiningSide.Auto,
+            CutSide machiningSide = CutSide.Auto,
             Wrapper.Drafter.SolrozoCamDrafterConstants.MachiningSide? toolSide = null)
         {
             int index = 0;
@@ -31,12 +31,12 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Drafter
             int elementId = 0;
             int numElement = 0;
             int startingPointElement = 0;
-            List<Core.Cad.Geometry.Geometry3D.ICurve3D> curvesStartingPoint = null;
+            List<ValvoNia.Cad.Geometry.Geometry3D.ICurve3D> curvesStartingPoint = null;
 
             // Curves returned here are the ones drawn in reverse. Rotation only happens when some,
             // but not all, curves are reversed; when every curve matches, no starting curve can be
             // found.
-            curvesStartingPoint = fillCurveList(curveList);
+            curvesStartingPoint = ProcessSegments(curveList);
             if ((curvesStartingPoint != null) &&
                 (curvesStartingPoint.Count > 0) &&
                 (curvesStartingPoint.Count < curveList.Count))
@@ -48,8 +48,8 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Drafter
                 for (curveIndex = 0; curveIndex < curveList.Count; curveIndex++)
                 {
                     if (!curvesStartingPoint.Exists(x => (x.StartPoint == curveList[curveIndex].StartPoint ||
-                       x.EndPoint == curveList[curveIndex].EndPoint) && x.Center == curveList[curveIndex].Center &&
-                       x.Radius == curveList[curveIndex].Radius))
+                       x.EndPoint == curveList[curveIndex].EndPoint) && CenterOf(x) == CenterOf(curveList[curveIndex]) &&
+                       RadiusOf(x) == RadiusOf(curveList[curveIndex])))
                         break;
                 }
 
@@ -57,7 +57,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Drafter
                 // For example, with five curves and curveIndex 2 the order becomes 2,3,4,0,1.
                 if (curveIndex != 0)
                 {
-                    List<Core.Cad.Geometry.Geometry3D.ICurve3D> newCurveList = new List<Core.Cad.Geometry.Geometry3D.ICurve3D>();
+                    List<ValvoNia.Cad.Geometry.Geometry3D.ICurve3D> newCurveList = new List<ValvoNia.Cad.Geometry.Geometry3D.ICurve3D>();
 
                     for (int idx = curveIndex; idx < curveList.Count; idx++)
                         newCurveList.Add(curveList[idx]);
@@ -69,7 +69,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Drafter
             }
 
             bool first = true;
-            foreach (Core.Cad.Geometry.Geometry3D.ICurve3D curve in curveList)
+            foreach (ValvoNia.Cad.Geometry.Geometry3D.ICurve3D curve in curveList)
             {
                 if (first)
                 {
@@ -82,24 +82,24 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Drafter
                     if ((curvesStartingPoint == null) ||
                         (!curvesStartingPoint.Exists(x => x.StartPoint == curve.StartPoint &&
                            x.EndPoint == curve.EndPoint)))
-                        vz.NewProfile(toolId, (int)subTooling, angle, (curve.StartPoint as Core.Cad.Geometry.Geometry2D.Point2D).X, (curve.StartPoint as Core.Cad.Geometry.Geometry2D.Point2D).Y);
+                        _drafter.NewProfile(toolId, (int)subTooling, angle, (curve.StartPoint as ValvoNia.Cad.Geometry.Geometry2D.Point2D).X, (curve.StartPoint as ValvoNia.Cad.Geometry.Geometry2D.Point2D).Y);
                     else
-                        vz.NewProfile(toolId, (int)subTooling, angle, (curve.EndPoint as Core.Cad.Geometry.Geometry2D.Point2D).X, (curve.EndPoint as Core.Cad.Geometry.Geometry2D.Point2D).Y);
+                        _drafter.NewProfile(toolId, (int)subTooling, angle, (curve.EndPoint as ValvoNia.Cad.Geometry.Geometry2D.Point2D).X, (curve.EndPoint as ValvoNia.Cad.Geometry.Geometry2D.Point2D).Y);
                     // Kerf side is applied right after creation. In Auto mode nothing is set and
                     // the profile keeps the default side.
-                    profileId = vz.GetLastCreatedProfile();
-                    if (machiningSide != MachiningSide.Auto)
+                    profileId = _drafter.GetLastCreatedProfile();
+                    if (machiningSide != CutSide.Auto)
                     {
                         switch (machiningSide)
                         {
-                            case MachiningSide.Neutral:
-                                vz.SetProfileNeutralKerf(profileId);
+                            case CutSide.Neutral:
+                                _drafter.SetProfileNeutralKerf(profileId);
                                 break;
-                            case MachiningSide.Left:
-                                vz.SetProfileLeftKerf(profileId);
+                            case CutSide.Left:
+                                _drafter.SetProfileLeftKerf(profileId);
                                 break;
-                            case MachiningSide.Right:
-                                vz.SetProfileRightKerf(profileId);
+                            case CutSide.Right:
+                                _drafter.SetProfileRightKerf(profileId);
                                 break;
                         }
                     }
@@ -108,45 +108,45 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Drafter
 
                 switch (curve.CurveType)
                 {
-                    case Core.Cad.Geometry.CurveType.Line:
+                    case ValvoNia.Cad.Geometry.CurveType.Segment:
                         // A line is passed with radius 0 and centre 0,0, which marks it as a
                         // straight element.
                         Element2D(
-                            (curve.EndPoint as Core.Cad.Geometry.Geometry2D.Point2D).X,
-                            (curve.EndPoint as Core.Cad.Geometry.Geometry2D.Point2D).Y,
+                            (curve.EndPoint as ValvoNia.Cad.Geometry.Geometry2D.Point2D).X,
+                            (curve.EndPoint as ValvoNia.Cad.Geometry.Geometry2D.Point2D).Y,
                             0, 0, 0, tool, toolDepth);
                         break;
-                    case Core.Cad.Geometry.CurveType.Arc:
-                        var arc = curve as Core.Cad.Geometry.Geometry3D.Arc3D;
+                    case ValvoNia.Cad.Geometry.CurveType.Arc:
+                        var arc = curve as ValvoNia.Cad.Geometry.Geometry3D.Arc3D;
                         // Reversed arcs end at their start point and pass a negated radius, which
                         // flips the direction of travel around the same centre.
                         if ((curvesStartingPoint == null) ||
                           (!curvesStartingPoint.Exists(x => x.StartPoint == arc.StartPoint &&
                              x.EndPoint == arc.EndPoint)))
                             Element2D(
-                                (arc.EndPoint as Core.Cad.Geometry.Geometry2D.Point2D).X,
-                                (arc.EndPoint as Core.Cad.Geometry.Geometry2D.Point2D).Y,
+                                (arc.EndPoint as ValvoNia.Cad.Geometry.Geometry2D.Point2D).X,
+                                (arc.EndPoint as ValvoNia.Cad.Geometry.Geometry2D.Point2D).Y,
                                 arc.Radius,
-                                (arc.Center as Core.Cad.Geometry.Geometry2D.Point2D).X,
-                                (arc.Center as Core.Cad.Geometry.Geometry2D.Point2D).Y, tool, toolDepth);
+                                (arc.Center as ValvoNia.Cad.Geometry.Geometry2D.Point2D).X,
+                                (arc.Center as ValvoNia.Cad.Geometry.Geometry2D.Point2D).Y, tool, toolDepth);
                         else
                             Element2D(
-                                (arc.StartPoint as Core.Cad.Geometry.Geometry2D.Point2D).X,
-                                (arc.StartPoint as Core.Cad.Geometry.Geometry2D.Point2D).Y,
+                                (arc.StartPoint as ValvoNia.Cad.Geometry.Geometry2D.Point2D).X,
+                                (arc.StartPoint as ValvoNia.Cad.Geometry.Geometry2D.Point2D).Y,
                                 -arc.Radius,
-                                (arc.Center as Core.Cad.Geometry.Geometry2D.Point2D).X,
-                                (arc.Center as Core.Cad.Geometry.Geometry2D.Point2D).Y, tool, toolDepth);
+                                (arc.Center as ValvoNia.Cad.Geometry.Geometry2D.Point2D).X,
+                                (arc.Center as ValvoNia.Cad.Geometry.Geometry2D.Point2D).Y, tool, toolDepth);
                         break;
-                    case Core.Cad.Geometry.CurveType.Circle:
-                        var circle = curve as Core.Cad.Geometry.Geometry3D.Circle3D;
+                    case ValvoNia.Cad.Geometry.CurveType.Circle:
+                        var circle = curve as ValvoNia.Cad.Geometry.Geometry3D.Circle3D;
                         // For a circle, the EndPoint coordinates go in the centre slot. The
                         // elements are assumed to match one for one with the curves.
                         Element2D(
-                            (circle.StartPoint as Core.Cad.Geometry.Geometry2D.Point2D).X,
-                            (circle.StartPoint as Core.Cad.Geometry.Geometry2D.Point2D).Y,
+                            (circle.StartPoint as ValvoNia.Cad.Geometry.Geometry2D.Point2D).X,
+                            (circle.StartPoint as ValvoNia.Cad.Geometry.Geometry2D.Point2D).Y,
                             circle.Radius,
-                            (circle.EndPoint as Core.Cad.Geometry.Geometry2D.Point2D).X,
-                            (circle.EndPoint as Core.Cad.Geometry.Geometry2D.Point2D).Y, tool, toolDepth);
+                            (circle.EndPoint as ValvoNia.Cad.Geometry.Geometry2D.Point2D).X,
+                            (circle.EndPoint as ValvoNia.Cad.Geometry.Geometry2D.Point2D).Y, tool, toolDepth);
                         break;
                     default:
                         break;
@@ -155,9 +155,9 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Drafter
                 // FirstElement and the later ones use NextElement, so this must run once for each
                 // curve added.
                 if (elementId == 0)
-                    elementId = vz.FirstElement(profileId, ref numElement);
+                    elementId = _drafter.FirstElement(profileId, ref numElement);
                 else
-                    elementId = vz.NextElement(profileId,
+                    elementId = _drafter.NextElement(profileId,
                         elementId, ref numElement);
                 // The index counts curves in the order after rotation, and the chamfer CurvesId is
                 // matched against it. Only the first matching chamfer is applied to each element.
@@ -174,14 +174,14 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Drafter
                     startingPointElement = elementId;
                 index++;
             }
-            vz.EndProfile();
+            _drafter.EndProfile();
 
             // Attacks are placed only after EndProfile and a save of the machinable part. They are
             // skipped when the starting curve was never found in the list.
             if (startingPoint != null)
                 if (startingPointElement != 0)
                 {
-                    vz.SaveMachinablePart(true);
+                    _drafter.SaveMachinablePart(true);
                     setStartingPoint(context, startingPoint, startingPointElement);
                 }
         }
@@ -193,11 +193,11 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Drafter
             double xCenter = 0, double yCenter = 0, string tool = null, double toolDepth = 0)
         {
             if (toolDepth != 0)
-                vz.AddElementToolDepth(xEnd, yEnd, radius, xCenter, yCenter, tool, toolDepth);
+                _drafter.AddElementToolDepth(xEnd, yEnd, radius, xCenter, yCenter, tool, toolDepth);
             else if (tool != null)
-                vz.AddElementTool(xEnd, yEnd, radius, xCenter, yCenter, tool);
+                _drafter.AddElementTool(xEnd, yEnd, radius, xCenter, yCenter, tool);
             else
-                vz.AddElement(xEnd, yEnd, radius, xCenter, yCenter);
+                _drafter.AddElement(xEnd, yEnd, radius, xCenter, yCenter);
         }
         /// <summary>
         /// Sets the chamfer geometry, then the element tool. PIERCIN uses the milling tool from the
@@ -205,29 +205,29 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Drafter
         /// processes get the tool "NULL". The flags record which case happened.
         /// </summary>
         private void setChamferElement(Wpm.Implement.Manager.IContext context,
-            Core.Cad.Cam3D.Toolings.PartChamfer chamfer, int elementId)
+            ValvoNia.Cad.Cam3D.Toolings.PartChamfer chamfer, int elementId)
         {
             Actcut.ActcutModelManager.ChamferInfo chamferInfo = getChamferInfo(chamfer);
 
             string customTool = null;
 
-            vz.SetChamfer(elementId, chamferInfo);
-            if (chamfer.Process == Core.Cad.Cam3D.PartContourProcess.PIERCIN)
+            _drafter.SetChamfer(elementId, chamferInfo);
+            if (chamfer.Process == ValvoNia.Cad.Cam3D.PartContourProcess.Milling)
             {
-                SolrozoCamDrafterRscEditor rscEditor = new SolrozoCamDrafterRscEditor(context, vy);
+                SolrozoCamDrafterRscEditor rscEditor = new SolrozoCamDrafterRscEditor(context, _cutMachineId);
                 customTool = rscEditor.GetTool(new Solrozo.Base.SolrozoConstants.ToolCodes.Milling());
                 if (String.IsNullOrEmpty(customTool))
                     return;
             }
-            if (chamfer.Process == Core.Cad.Cam3D.PartContourProcess.PIERCIN)
+            if (chamfer.Process == ValvoNia.Cad.Cam3D.PartContourProcess.Milling)
             {
-                vz.SetElementTool(elementId, customTool);
-                adv = true;
+                _drafter.SetElementTool(elementId, customTool);
+                TagEnabled = true;
             }
             else
             {
-                vz.SetElementTool(elementId, "NULL");
-                adu = true;
+                _drafter.SetElementTool(elementId, "NULL");
+                ScribeEnabled = true;
             }
         }
         /// <summary>
@@ -236,14 +236,14 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Drafter
         /// <param name="chamfer">Chamfer Context</param>
         /// <returns>Return a Chamfer Info positioned in an Element</returns>
         private Actcut.ActcutModelManager.ChamferInfo getChamferInfo(
-            Core.Cad.Cam3D.Toolings.PartChamfer chamfer)
+            ValvoNia.Cad.Cam3D.Toolings.PartChamfer chamfer)
         {
-            Core.Cad.Cam3D.PartChamferType chamferType;
+            ValvoNia.Cad.Cam3D.PartChamferType chamferType;
             Actcut.ActcutModelManager.ChamferInfo chamferInfo = new Actcut.ActcutModelManager.ChamferInfo();
 
             // Defaults to INTERPOLATION with the raw angles. Chamfer types not listed below keep
             // those values.
-            chamferInfo.ChamferType = Actcut.ActcutModelManager.ChamferType.INTERPOLATION;
+            chamferInfo.ChamferType = Actcut.ActcutModelManager.ChamferType.BevelEspanso;
             chamferInfo.HeelHeight = chamfer.HeelHeight;
             chamferInfo.HeelPosition = chamfer.HeelPosition;
             chamferInfo.Radius = chamfer.Radius;
@@ -256,62 +256,62 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Drafter
             {
                 // V, X and T put the single angle on the upper face for the right side and on the
                 // lower face for the left side. T_LEFT keeps the default angles unchanged.
-                case Core.Cad.Cam3D.PartChamferType.V:
-                    if (chamfer.Side == Core.Cad.Cam3D.PartChamferSide.RIGHT)
+                case ValvoNia.Cad.Cam3D.PartChamferType.V:
+                    if (chamfer.Side == ValvoNia.Cad.Cam3D.PartChamferSide.NearEdge)
                     {
-                        chamferInfo.ChamferType = Actcut.ActcutModelManager.ChamferType.V_RIGHT;
+                        chamferInfo.ChamferType = Actcut.ActcutModelManager.ChamferType.Lato1InclinatoEspanso;
                         chamferInfo.UpperAngle = chamfer.Angle;
                         chamferInfo.LowerAngle = 0;
                     }
                     else
                     {
-                        chamferInfo.ChamferType = Actcut.ActcutModelManager.ChamferType.V_LEFT;
+                        chamferInfo.ChamferType = Actcut.ActcutModelManager.ChamferType.Lato2InclinatoEspanso;
                         chamferInfo.UpperAngle = 0;
                         chamferInfo.LowerAngle = chamfer.Angle;
                     }
                     break;
-                case Core.Cad.Cam3D.PartChamferType.X:
-                    if (chamfer.Side == Core.Cad.Cam3D.PartChamferSide.RIGHT)
+                case ValvoNia.Cad.Cam3D.PartChamferType.X:
+                    if (chamfer.Side == ValvoNia.Cad.Cam3D.PartChamferSide.NearEdge)
                     {
-                        chamferInfo.ChamferType = Actcut.ActcutModelManager.ChamferType.X_RIGHT;
+                        chamferInfo.ChamferType = Actcut.ActcutModelManager.ChamferType.Lato1ContornatoEspanso;
                         chamferInfo.UpperAngle = chamfer.Angle;
                         chamferInfo.LowerAngle = 0;
                     }
                     else
                     {
-                        chamferInfo.ChamferType = Actcut.ActcutModelManager.ChamferType.X_LEFT;
+                        chamferInfo.ChamferType = Actcut.ActcutModelManager.ChamferType.Lato2ContornatoEspanso;
                         chamferInfo.UpperAngle = 0;
                         chamferInfo.LowerAngle = chamfer.Angle;
                     }
                     break;
-                case Core.Cad.Cam3D.PartChamferType.C:
-                    chamferInfo.ChamferType = Actcut.ActcutModelManager.ChamferType.C;
+                case ValvoNia.Cad.Cam3D.PartChamferType.Bearing:
+                    chamferInfo.ChamferType = Actcut.ActcutModelManager.ChamferType.BevelFissoEspanso;
                     break;
-                case Core.Cad.Cam3D.PartChamferType.R:
-                    chamferInfo.ChamferType = Actcut.ActcutModelManager.ChamferType.R;
+                case ValvoNia.Cad.Cam3D.PartChamferType.Custom:
+                    chamferInfo.ChamferType = Actcut.ActcutModelManager.ChamferType.PersonalizzatoEspanso;
                     break;
-                case Core.Cad.Cam3D.PartChamferType.T:
-                    if (chamfer.Side == Core.Cad.Cam3D.PartChamferSide.RIGHT)
+                case ValvoNia.Cad.Cam3D.PartChamferType.OxyCutHeel:
+                    if (chamfer.Side == ValvoNia.Cad.Cam3D.PartChamferSide.NearEdge)
                     {
-                        chamferInfo.ChamferType = Actcut.ActcutModelManager.ChamferType.T_RIGHT;
+                        chamferInfo.ChamferType = Actcut.ActcutModelManager.ChamferType.SpigoloBAi;
                         chamferInfo.UpperAngle = chamfer.Angle;
                         chamferInfo.LowerAngle = 0;
                     }
                     else
-                        chamferInfo.ChamferType = Actcut.ActcutModelManager.ChamferType.T_LEFT;
+                        chamferInfo.ChamferType = Actcut.ActcutModelManager.ChamferType.SpigoloBAe;
                     break;
-                case Core.Cad.Cam3D.PartChamferType.H:
+                case ValvoNia.Cad.Cam3D.PartChamferType.OxyCutBevel:
                     // H swaps Angle and Angle2 between the upper and lower faces depending on the
                     // side.
-                    if (chamfer.Side == Core.Cad.Cam3D.PartChamferSide.RIGHT)
+                    if (chamfer.Side == ValvoNia.Cad.Cam3D.PartChamferSide.NearEdge)
                     {
-                        chamferInfo.ChamferType = Actcut.ActcutModelManager.ChamferType.H_RIGHT;
+                        chamferInfo.ChamferType = Actcut.ActcutModelManager.ChamferType.SpigoloAAi;
                         chamferInfo.UpperAngle = chamfer.Angle;
                         chamferInfo.LowerAngle = chamfer.Angle2;
                     }
                     else
                     {
-                        chamferInfo.ChamferType = Actcut.ActcutModelManager.ChamferType.H_LEFT;
+                        chamferInfo.ChamferType = Actcut.ActcutModelManager.ChamferType.SpigoloAAe;
                         chamferInfo.UpperAngle = chamfer.Angle2;
                         chamferInfo.LowerAngle = chamfer.Angle;
                     }
@@ -337,15 +337,15 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Drafter
                 position = startingPoint.Position;
             else
             {
-                var location = ((Core.Base.StartingPoint)startingPoint).Location;
-                var point = new Core.Cad.Geometry.Geometry2D.Point2D(location.X, location.Y);
+                var location = ((ValvoNia.Base.StartingPoint)startingPoint).Location;
+                var point = new ValvoNia.Cad.Geometry.Geometry2D.Point2D(location.X, location.Y);
 
-                var a = (startingPoint.Curve.StartPoint as Core.Cad.Geometry.Geometry2D.Point2D).DistanceTo(point);
+                var a = (startingPoint.Curve.StartPoint as ValvoNia.Cad.Geometry.Geometry2D.Point2D).DistanceTo(point);
                 if (a < 0.01)
                     position = 1;
                 else
                 {
-                    var b = (startingPoint.Curve.EndPoint as Core.Cad.Geometry.Geometry2D.Point2D).DistanceTo(point);
+                    var b = (startingPoint.Curve.EndPoint as ValvoNia.Cad.Geometry.Geometry2D.Point2D).DistanceTo(point);
                     if (b < 0.01)
                         position = 0;
                     else
@@ -358,12 +358,12 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Drafter
                         starting.AngleOut = 45;
                         // The position is the share of the distance, measured from the end point,
                         // rounded to 0.01. For example, a=3 and b=1 gives 1-3/4 = 0.25.
-                        position = Core.Base.Tools.Math.Round(1 - a / (a + b), 0.01);
+                        position = ValvoNia.Base.Tools.Math.Round(1 - a / (a + b), 0.01);
                     }
                 }
             }
 
-            vz.SetAttack(elementId, position, starting);
+            _drafter.SetAttack(elementId, position, starting);
         }
         /// <summary>
         /// Gets the initial point info controller
@@ -371,7 +371,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Drafter
         /// <param name="startingPoint">Initial Point</param>
         /// <param name="extraLenghtIn">Extra length added to the lead-in</param>
         /// <returns>Starting info</returns>
-        private Actcut.ActcutModelManager.AttackInfo getAttackInfo(Core.Base.StartingPoint startingPoint, double extraLenghtIn = 0)
+        private Actcut.ActcutModelManager.AttackInfo getAttackInfo(ValvoNia.Base.StartingPoint startingPoint, double extraLenghtIn = 0)
         {
             // Encodes the attack type as the lead-in type times ten plus the lead-out type. For
             // example, types 2 and 1 give 21. This only works while lead-out types stay below 10
@@ -381,12 +381,12 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Drafter
             Actcut.ActcutModelManager.AttackInfo attackInfo = new Actcut.ActcutModelManager.AttackInfo()
             {
                 AttackType = (Actcut.ActcutModelManager.AttackType)control,
-                AttackMode = Actcut.ActcutModelManager.AttackMode.AUTOMATIC,
+                AttackMode = Actcut.ActcutModelManager.AttackMode.Estensione,
                 AlignIn = startingPoint.LeadIn?.Align == true,
                 AlignOut = startingPoint.LeadOut?.Align == true,
                 LengthOrRadiusIn = startingPoint.LeadIn.Value,
                 LengthOrRadiusOut = startingPoint.LeadOut.Value,
-                MaterialType = Actcut.ActcutModelManager.MaterialType.SHEET,
+                MaterialType = Actcut.ActcutModelManager.MaterialType.DaFormare,
             };
 
             attackInfo.ExtraLenghtIn = extraLenghtIn;

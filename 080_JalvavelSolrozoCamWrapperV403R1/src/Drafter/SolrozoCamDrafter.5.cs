@@ -1,25 +1,16 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Timers;
 using System.Windows.Forms;
-using Actcut.ActcutModel;
 using Actcut.ActcutModelManager;
-using Actcut.ActcutModelManagerUI;
-using Actcut.ActcutRemoteControl;
 using ValvoNia.Cad.Geometry;
 using ValvoNia.Cad.Geometry.Geometry3D;
-using ValvoNia.Debug;
-using Wpm.Implement.Management;
 using Wpm.Implement.Manager;
 using Actcut.ResourceManager;
 using Jalvavel.SolrozoCam.Wrapper.Interface;
 using Jalvavel.Solrozo.Base.Interfaces;
 using ValvoNia.Cad.Cam3D;
 using ValvoNia.Cad.Cam3D.Toolings;
-using Actcut.TubeModelManager;
-using System.Xml.Schema;
-using System.Windows;
 using Solrozo.BaseUI;
 using Wpm.Implement.ComponentEditor;
 
@@ -40,7 +31,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Drafter
 			}
 			foreach (PartHole item in holes)
 			{
-				if (item.RefPoints.Plane != PartPlane.First)
+				if (item.RefPoints.Plane != PartPlane.Plane1)
 				{
 					continue;
 				}
@@ -49,17 +40,17 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Drafter
 				{
 					if (grants.DrillingEnabled)
 					{
-						DrillRoundHole(context, item);
+						DrawPath(context, item);
 					}
 					// A round hole never reaches the breakdown, even when drilling is not allowed.
 					continue;
 				}
-				if (geometry == PartHoleGeometry.Compound)
+				if (geometry == PartHoleGeometry.Oblong)
 				{
-					ExplodeCompoundHole(context, item, grants);
+					ExportPunchHoles(context, item, grants);
 					continue;
 				}
-				ExplodeHoleGeometry(context, item, grants);
+				DrawPath(context, item, grants);
 			}
 		}
 
@@ -112,12 +103,12 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Drafter
 			{
 				return;
 			}
-			List<PartHole> list = holes.FindAll((PartHole hole) => hole.RefPoints.Plane == PartPlane.First);
+			List<PartHole> list = holes.FindAll((PartHole hole) => hole.RefPoints.Plane == PartPlane.Plane1);
 			list = (list == null) ? null : list.FindAll((PartHole hole) => hole.Path3D.IsCircle(1E-06));
 			List<int> list2 = new List<int>();
 			foreach (PartContour current in contours)
 			{
-				if (current.Type != PartContourType.Compound || !current.Contour.IsCircle(1E-06))
+				if (current.Type != PartContourType.Tool || !current.Contour.IsCircle(1E-06))
 				{
 					continue;
 				}

@@ -1,13 +1,11 @@
 namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Drafter
 {
-    using Solrozo.NetKernel;
+    using global::Solrozo.NetKernel;
     using Jalvavel.Solrozo.Base;
-    using Jalvavel.Solrozo.Base.Drafters;
     using Jalvavel.Solrozo.Base.Interfaces;
     using Jalvavel.Solrozo.Base.Model;
     using Jalvavel.SolrozoCam.Wrapper.Drafter;
     using Jalvavel.SolrozoCam.Wrapper.Interface;
-    using Jalvavel.SolrozoCam.Wrapper.V403.R1.Drafter.RscEditorUtility;
     using ValvoNia.Base;
     using ValvoNia.Cad;
     using ValvoNia.Cad.Cam3D;
@@ -15,7 +13,6 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Drafter
     using ValvoNia.Cad.Geometry;
     using ValvoNia.Cad.Geometry.Geometry2D;
     using ValvoNia.Cad.Geometry.Geometry3D;
-    using ValvoNia.Cad.Model;
     using System;
     using System.Collections.Generic;
     using System.Linq;
@@ -34,19 +31,19 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Drafter
             bool holesExist = false;
             // A drawn outline is only looked for when the hole was imported and imported hole
             // profiles or contours are present.
-            if (hole.Origin == ToolingOrigin.Imported && (this.hasImportedHoleProfiles || this.hasImportedHoleContours))
+            if (hole.Origin == ToolingOrigin.Imported && (this.TagEnabled || this.ScribeEnabled))
             {
                 holesExist = true;
             }
 
             switch (hole.Process)
             {
-                case PartHoleProcess.SmallDrillingHoleFit:
-                case PartHoleProcess.LargeDrillingHoleFit:
-                case PartHoleProcess.DrillingHole:
-                case PartHoleProcess.Marking:
+                case PartHoleProcess.Drilling:
+                case PartHoleProcess.Drilled:
+                case PartHoleProcess.HDrill:
+                case PartHoleProcess.MARKING:
                     {
-                        if (hole.Status == ToolingStatus.Canceled) return;
+                        if (hole.Status == ToolingStatus.Deleted) return;
 
                         // The duplicate outline is deleted before any milling or punch is added,
                         // so the scan in ExportMarking does not reach the tooling produced here.
@@ -66,13 +63,13 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Drafter
                         }
 
                         var contour = hole.GetContour(false);
-                        this.vz.AddPunch(hole.ToolCode, contour.MidPoint.X, contour.MidPoint.Y, 0, hole.Depth);
+                        this._drafter.AddPunch(hole.ToolCode, contour.MidPoint.X, contour.MidPoint.Y, 0, hole.Depth);
                         return;
                     }
                 case PartHoleProcess.Punching:
                     break;
-                case PartHoleProcess.None:
-                case PartHoleProcess.TrueHolePunchOnly:
+                case PartHoleProcess.NONE:
+                case PartHoleProcess.TrueHole:
                     return;
                 default:
                     return;
@@ -80,7 +77,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Drafter
 
             // Reached only by Punching holes. A canceled hole, or one with neither drilling nor
             // pointing enabled, produces nothing.
-            if (hole.Status != ToolingStatus.Canceled && (solrozoCamDrafterToolingGrants.DrillingEnabled || solrozoCamDrafterToolingGrants.PointingEnabled))
+            if (hole.Status != ToolingStatus.Deleted && (solrozoCamDrafterToolingGrants.DrillingEnabled || solrozoCamDrafterToolingGrants.PointingEnabled))
             {
                 // Any nonzero slope angle takes the sloped path, which ignores the
                 // specific-tooling lists, true-hole and milling settings.
@@ -99,13 +96,13 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Drafter
                 if (solrozoCamDrafterToolingGrants.HoleSpecificTooling != null && solrozoCamDrafterToolingGrants.HoleSpecificTooling.TryGetValue(3, out List<int> ids4))
                     is4 = ids4.Contains(hole.Id);
 
-                Path3D holePath = CorrectHole(hole.GetContour(false));
+                Path3D holePath = GetArcPath3DFromCircle(hole.GetContour(false));
 
                 // A true-hole outline is emitted without tool code, depth or starting point. It
                 // applies only when the hole is not in the key 22 list and its quality is Normal.
                 if (is12 == false && solrozoCamDrafterToolingGrants.TrueHoleEnabled == true && hole.Quality == PartHoleQuality.Normal)
                 {
-                    CreateHoleOutline(context, holePath.Curves, SolrozoCamDrafterConstants.Tooling.Bothead, SolrozoCamDrafterConstants.SubTooling.TrueDrilling, 0, null, null, 0, null, LROutside.Auto, null);
+                    createProfile(context, holePath.Curves, SolrozoCamDrafterConstants.Tooling.PartHole, SolrozoCamDrafterConstants.SubTooling.PartHoleNormal, 0, null, null, 0, null, CutSide.Auto, null);
                     return;
                 }
 
@@ -117,7 +114,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Drafter
 
                 // Holes in the key 22 list are cut with the right-hand side forced. All others
                 // leave the side to automatic choice.
-                var lrOutside = is12 ? LROutside.Right : LROutside.Auto;
+                var lrOutside = is12 ? CutSide.Right : CutSide.Auto;
                 StartingPointSolrozo startingPointSolrozo = null;
                 SolrozoCamDrafterConstants.MachiningSide? machiningSide = null;
                 if (is4)
@@ -139,13 +136,13 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Drafter
                         }
                         if (arcPt != null)
                         {
-                            startingPointSolrozo = this.CreateStartingPoint(arcPt.X, arcPt.Y, false);
-                            machiningSide = SolrozoCamDrafterConstants.MachiningSide.Outside;
+                            startingPointSolrozo = CreateStartingPoint(arcPt.X, arcPt.Y, false);
+                            machiningSide = SolrozoCamDrafterConstants.MachiningSide.External;
                         }
                     }
                 }
 
-                CreateHoleOutline(context, holePath.Curves, SolrozoCamDrafterConstants.Tooling.Bothead, SolrozoCamDrafterConstants.SubTooling.TrueDrilling, 0, null, hole.ToolCode, hole.Depth, startingPointSolrozo, lrOutside, machiningSide);
+                createProfile(context, holePath.Curves, SolrozoCamDrafterConstants.Tooling.PartHole, SolrozoCamDrafterConstants.SubTooling.PartHoleNormal, 0, null, hole.ToolCode, hole.Depth, startingPointSolrozo, lrOutside, machiningSide);
             }
         }
 
@@ -159,16 +156,16 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Drafter
             if (contour == null || contour.Curves == null) return;
 
             var curves = contour.Curves;
-            var lineCurves = curves.Where(curve => curve.CurveType == CurveType.Line).ToList();
+            var lineCurves = curves.Where(curve => curve.CurveType == CurveType.Segment).ToList();
             if (lineCurves.Count == 0) return;
 
             var firstLine = lineCurves[0];
-            var startingPointSolrozo = GetStartingPointSolrozo(firstLine);
+            var startingPointSolrozo = CreateStartingPoint(firstLine);
             // The cut starts at the beginning of the first line with an extra entry length of 5.
             startingPointSolrozo.Position = 0;
             startingPointSolrozo.ExtraLenghtIn = 5;
 
-            CreateHoleOutline(context, lineCurves, SolrozoCamDrafterConstants.Tooling.Bothead, SolrozoCamDrafterConstants.SubTooling.TrueDrilling, 0, null, hole.ToolCode, 0, startingPointSolrozo, LROutside.Left, null);
+            createProfile(context, lineCurves, SolrozoCamDrafterConstants.Tooling.PartHole, SolrozoCamDrafterConstants.SubTooling.PartHoleNormal, 0, null, hole.ToolCode, 0, startingPointSolrozo, CutSide.Left, null);
         }
 
         private bool ExportHMill(IContext context, PartHole hole)
@@ -176,11 +173,11 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Drafter
             Path3D holePath = hole.GetContour(false);
             // Macro tool lists are cached per hole, so a hole reached twice queries the resource
             // editor once. An empty list is also cached and makes this return false.
-            if (!wa.TryGetValue(hole, out var macroTools))
+            if (!HolesMacroToolings.TryGetValue(hole, out var macroTools))
             {
-                var macroEditor = new SolrozoCamDrafterRscEditor(context, this.vy);
+                var macroEditor = new SolrozoCamDrafterRscEditor(context, this._cutMachineId);
                 macroTools = macroEditor.GetMacroToolList(hole);
-                wa.Add(hole, macroTools);
+                HolesMacroToolings.Add(hole, macroTools);
             }
 
             if (macroTools.Count == 0) return false;
@@ -193,13 +190,13 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Drafter
                     // midpoint. For example, diameter 10 gives a radius-5 circle. Other macros
                     // punch at the midpoint.
                     Path3D contour = new Path3D();
-                    contour = CorrectHole(contour);
+                    contour = GetArcPath3DFromCircle(contour);
                     contour.Curves.Add(new Circle3D(holePath.MidPoint, macro.Diameter / 2));
-                    CreateHoleOutline(context, contour.Curves, SolrozoCamDrafterConstants.Tooling.Bothead, SolrozoCamDrafterConstants.SubTooling.TrueDrilling, 0, null, macro.ToolCode, 0, null, LROutside.Auto, SolrozoCamDrafterConstants.MachiningSide.Outside);
+                    createProfile(context, contour.Curves, SolrozoCamDrafterConstants.Tooling.PartHole, SolrozoCamDrafterConstants.SubTooling.PartHoleNormal, 0, null, macro.ToolCode, 0, null, CutSide.Auto, SolrozoCamDrafterConstants.MachiningSide.External);
                 }
                 else
                 {
-                    this.vz.AddPunch(macro.ToolCode, holePath.MidPoint.X, holePath.MidPoint.Y, 0.0, hole.Depth);
+                    this._drafter.AddPunch(macro.ToolCode, holePath.MidPoint.X, holePath.MidPoint.Y, 0.0, hole.Depth);
                 }
             }
             return true;
@@ -215,19 +212,19 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Drafter
             var r = hole.GetContour(false).MidPoint.Z;
 
             int counter;
-            for (int drawing = this.vz.FirstProfile(out counter); drawing > 0; drawing = this.vz.NextProfile(ref counter))
+            for (int drawing = this._drafter.FirstProfile(out counter); drawing > 0; drawing = this._drafter.NextProfile(ref counter))
             {
                 int elementType = 0;
-                int status = this.vz.FirstElement(drawing, ref elementType);
+                int status = this._drafter.FirstElement(drawing, ref elementType);
                 if (status <= 0) continue;
                 if (elementType != 1) continue;
 
-                var chamfer = this.vz.GetChamfer(status);
-                if (chamfer.ChamferType != ChamferType.None) continue;
+                var chamfer = this._drafter.GetChamfer(status);
+                if (chamfer.ChamferType != Actcut.ActcutModelManager.ChamferType.None) continue;
 
                 double x1 = 0, y1 = 0, x2 = 0, y2 = 0, xc = 0, yc = 0;
                 int dir = 0;
-                this.vz.GetArc(status, ref x1, ref y1, ref x2, ref y2, ref xc, ref yc, ref dir);
+                this._drafter.GetArc(status, ref x1, ref y1, ref x2, ref y2, ref xc, ref yc, ref dir);
 
                 // All three points take the hole midpoint Z, because the drawn arc only provides X
                 // and Y.
@@ -240,7 +237,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Drafter
 
                 // The method returns right after deleting, so the profile iteration does not
                 // continue past a removed profile.
-                this.vz.DeleteProfile(drawing);
+                this._drafter.DeleteProfile(drawing);
                 return;
             }
         }

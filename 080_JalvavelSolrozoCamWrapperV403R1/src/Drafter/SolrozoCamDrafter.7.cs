@@ -35,44 +35,44 @@ public partial class SolrozoCamDrafter : ISolrozoCamDrafter, ISolrozoCamBaseComm
 
     private void DrawPath(IContext context, PartHole hole) {
         // Holes whose center is not visible produce no output.
-        if (hole.Status == ToolingStatus.CenterNotVisible) {
+        if (hole.Status == ToolingStatus.Hidden) {
             return;
         }
         Path3D ctr = hole.GetContour(false);
         switch (hole.Process) {
             // Punch holes become a single hit at the contour midpoint, using the hole's angle and
             // depth.
-            case PartHoleProcess.Punch:
-                vz.AddPunch(hole.ToolCode
+            case PartHoleProcess.Punching:
+                _drafter.AddPunch(hole.ToolCode
                     , ctr.MidPoint.X
                     , ctr.MidPoint.Y
                     , hole.Angle
                     , hole.Depth);
                 return;
             default:
-                DrawPath(context: context
-                    , curves: ctr.Curves
-                    , tooling: Tooling.Unspecified
-                    , subTooling: SubTooling.Contour
-                    , diameter: 0
-                    , flags: null
-                    , label: hole.ToolCode
-                    , rDepth: 0
-                    , definition: null
-                    , dashStyle: DashStyle.Auto
-                    , side: null);
+                createProfile(context
+                    , ctr.Curves
+                    , Tooling.PartHole
+                    , SubTooling.PartHoleNormal
+                    , 0
+                    , null
+                    , hole.ToolCode
+                    , 0
+                    , null
+                    , CutSide.Auto
+                    , null);
                 return;
         }
     }
 
     private void DrawPath(IContext context, PartHole hole, SolrozoCamDrafterToolingGrants toolingGrants) {
-        if (hole.Status == ToolingStatus.CenterNotVisible) {
+        if (hole.Status == ToolingStatus.Hidden) {
             return;
         }
         PartHoleProcess process  = hole.Process;
-        if (process == PartHoleProcess.PunchTool) {
+        if (process == PartHoleProcess.Stamp) {
             Path3D ctr = hole.GetContour(false);
-            vz.AddPunch(hole.ToolCode
+            _drafter.AddPunch(hole.ToolCode
                 , ctr.MidPoint.X
                 , ctr.MidPoint.Y
                 , hole.Angle
@@ -81,19 +81,19 @@ public partial class SolrozoCamDrafter : ISolrozoCamDrafter, ISolrozoCamBaseComm
         }
         // Every process other than punch tool and drill is drawn as a contour carrying the hole
         // depth, unlike the drill path which passes zero.
-        if (process != PartHoleProcess.Drill)
+        if (process != PartHoleProcess.Drilling)
         {
-            DrawPath(context: context
-                    , curves: hole.GetContour(false).Curves
-                    , tooling: Tooling.Unspecified
-                    , subTooling: SubTooling.Contour
-                    , diameter: 0
-                    , flags: null
-                    , label: hole.ToolCode
-                    , rDepth: hole.Depth
-                    , definition: null
-                    , dashStyle: DashStyle.Auto
-                    , side: null);
+            createProfile(context
+                    , hole.GetContour(false).Curves
+                    , Tooling.PartHole
+                    , SubTooling.PartHoleNormal
+                    , 0
+                    , null
+                    , hole.ToolCode
+                    , hole.Depth
+                    , null
+                    , CutSide.Auto
+                    , null);
             return;
         }
         // Drilled holes are not drawn at all without the drilling grant.
@@ -105,21 +105,21 @@ public partial class SolrozoCamDrafter : ISolrozoCamDrafter, ISolrozoCamBaseComm
         Path3D arcs = GetArcPath3DFromCircle(hole.GetContour(false));
         // Non-centered drilled holes get the "ChHole" label only when true-hole tooling is
         // granted; otherwise the hole keeps its tool code.
-        if (toolingGrants.TrueHoleEnabled && (hole.Quality == PartHoleQuality.NonCentered))
+        if (toolingGrants.TrueHoleEnabled && (hole.Quality == PartHoleQuality.Calibrate))
         {
             label = "ChHole";
         }
-        DrawPath(context: context
-            , curves: arcs.Curves
-            , tooling: Tooling.Unspecified
-            , subTooling: SubTooling.Contour
-            , diameter: 0
-            , flags: null
-            , label: label
-            , rDepth: 0
-            , definition: null
-            , dashStyle: DashStyle.Auto
-            , side: null);
+        createProfile(context
+            , arcs.Curves
+            , Tooling.PartHole
+            , SubTooling.PartHoleNormal
+            , 0
+            , null
+            , label
+            , 0
+            , null
+            , CutSide.Auto
+            , null);
     }
 
     private bool RotateOffcut(IContext context, int offcutId, double angle)
@@ -127,7 +127,7 @@ public partial class SolrozoCamDrafter : ISolrozoCamDrafter, ISolrozoCamBaseComm
         bool rtnValue = false;
         // Opening may recreate the module, so a missing module fails here without attempting the
         // open.
-        if((vz == null) || (!TryOpenOffcut(offcutId)))
+        if((_drafter == null) || (!TryOpenOffcut(offcutId)))
         {
             return false;
         }
@@ -135,8 +135,8 @@ public partial class SolrozoCamDrafter : ISolrozoCamDrafter, ISolrozoCamBaseComm
         {
             // Rotation and save both happen on the currently opened offcut; any exception from
             // either reports failure.
-            vz.RotatePart(angle);
-            vz.SaveOffcut();
+            _drafter.RotatePart(angle);
+            _drafter.SaveOffcut();
             rtnValue = true;
         }
         catch
@@ -156,10 +156,10 @@ public partial class SolrozoCamDrafter : ISolrozoCamDrafter, ISolrozoCamBaseComm
             if (initDrafter) {
                 Dispose();
             }
-            if (vz == null) {
+            if (_drafter == null) {
                 Init();
             }
-            vz.OpenOffcut(solrozoOffcutId);
+            _drafter.OpenOffcut(solrozoOffcutId);
         } catch(System.Exception ex) {
             ValvoNia.Base.Log.WriteLog(ex, "Error while Opening offcut", "", false);
             if (initDrafter) return false;
@@ -170,19 +170,19 @@ public partial class SolrozoCamDrafter : ISolrozoCamDrafter, ISolrozoCamBaseComm
         return true;
     }
 
-    private Dictionary<string, RemoteToolCollectionItem> GetSharedProfile(IContext context)
+    private Dictionary<string, ToolCounter> GetSharedProfile(IContext context)
     {
-        int firstProfile = vz.FirstProfile(out int sid);
-        Dictionary<string, RemoteToolCollectionItem> rList = new Dictionary<string, RemoteToolCollectionItem>(); // Retourne une liste des outils utilisés et du nombre d'utilisation
+        int firstProfile = _drafter.FirstProfile(out int sid);
+        Dictionary<string, ToolCounter> rList = new Dictionary<string, ToolCounter>(); // Retourne une liste des outils utilisés et du nombre d'utilisation
         string? tool;
         // Ids of zero or below end both the profile and element iterations.
-        for (; firstProfile > 0; firstProfile = vz.NextProfile(ref sid))
+        for (; firstProfile > 0; firstProfile = _drafter.NextProfile(ref sid))
         {
             int itemType = 0;
-            int eId = vz.FirstElement(firstProfile, ref itemType);
-            for (; eId > 0; eId = vz.NextElement(firstProfile, ref itemType))
+            int eId = _drafter.FirstElement(firstProfile, ref itemType);
+            for (; eId > 0; eId = _drafter.NextElement(firstProfile, ref itemType))
             {
-                tool = vz.GetElementTool(eId);
+                tool = _drafter.GetElementTool(eId);
                 if (string.IsNullOrEmpty(tool))
                 {
                     continue;
@@ -195,14 +195,14 @@ public partial class SolrozoCamDrafter : ISolrozoCamDrafter, ISolrozoCamBaseComm
                     // A no-tool element is counted under the chamfer code and flagged as a corner
                     // only when the module reports a chamfer; otherwise it stays under the no-tool
                     // code.
-                    if (tool == DrafterModule.CFM_NOTOOL)
+                    if (tool == SolrozoCamDrafterConstants.ToolManagements.CopingSawReference)
                     {
-                        if (vz.HasChamfer()) {
-                            tool = DrafterModule.CFM_CHAMFER;
+                        if (_drafter.HasChamfer()) {
+                            tool = SolrozoCamDrafterConstants.ToolManagements.CopingSawNewReference;
                             isCorner = true;
                         }
                     }
-                    if (rList.TryGetValue(tool, out RemoteToolCollectionItem? outil))
+                    if (rList.TryGetValue(tool, out ToolCounter? outil))
                     {
                         if (outil.ElementType != itemType)
                         {
@@ -214,11 +214,11 @@ public partial class SolrozoCamDrafter : ISolrozoCamDrafter, ISolrozoCamBaseComm
                                 continue;
                             }
                         }
-                        RemoteToolCollectionItem.AddCount(outil, isCorner);
+                        ToolCounter.AddCount(outil, isCorner);
                     }
                     else
                     {
-                        rList.Add(tool, new RemoteToolCollectionItem(itemType, isCorner));
+                        rList.Add(tool, new ToolCounter(itemType, isCorner));
                     }
                 }
             }
@@ -227,10 +227,10 @@ public partial class SolrozoCamDrafter : ISolrozoCamDrafter, ISolrozoCamBaseComm
     }
 
     private List<RemoteTool> GetTools(IContext context) {
-        Dictionary<string, RemoteToolCollectionItem> toolCollectionItems = GetSharedProfile(context);
-        SolrozoCamDrafterRscEditor editor = new SolrozoCamDrafterRscEditor(context, vy);
+        Dictionary<string, ToolCounter> toolCollectionItems = GetSharedProfile(context);
+        SolrozoCamDrafterRscEditor editor = new SolrozoCamDrafterRscEditor(context, _cutMachineId);
         List<RemoteTool> remoteToolDef = [];
-		foreach (KeyValuePair<string, RemoteToolCollectionItem> pair in toolCollectionItems)
+		foreach (KeyValuePair<string, ToolCounter> pair in toolCollectionItems)
 		{
 			string str = editor.GetToolByIdentString(pair.Key);
             // Tools the resource editor cannot resolve are left out of the result.

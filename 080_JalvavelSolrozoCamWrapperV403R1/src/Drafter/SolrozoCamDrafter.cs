@@ -134,7 +134,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Drafter
             partTools = null;
             try
             {
-                returnValue = PrepareChanfer(SolrozoCamHelper.ToContext(context), solrozoPartID, sauvegardeReference, out partTools);
+                returnValue = Open_Drafter(SolrozoCamHelper.ToContext(context), solrozoPartID, sauvegardeReference, out partTools);
             }
             catch (Exception ex)
             {
@@ -150,7 +150,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Drafter
             {
                 return null;
             }
-            return GetPartListTools(SolrozoCamHelper.ToContext(context));
+            return GetTools(SolrozoCamHelper.ToContext(context));
         }
 
         [HandleProcessCorruptedStateExceptions]
@@ -243,10 +243,10 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Drafter
             {
                 // Offcut outline and inner loops are drawn as symbolic standard scribing, not as
                 // cutting contours.
-                this.DrawCurves(context, face.Outline.Curves, SolrozoCamDrafterConstants.Tooling.TOOLING_SYMBOLIC, SolrozoCamDrafterConstants.SubTooling.SUB_TOOLING_SCRIBING_STANDARD);
+                this.createProfile(context, face.Outline.Curves, SolrozoCamDrafterConstants.Tooling.Mark, SolrozoCamDrafterConstants.SubTooling.Cut);
                 foreach (var inline in face.Inlines)
                 {
-                    this.DrawCurves(context, inline.Curves, SolrozoCamDrafterConstants.Tooling.TOOLING_SYMBOLIC, SolrozoCamDrafterConstants.SubTooling.SUB_TOOLING_SCRIBING_STANDARD);
+                    this.createProfile(context, inline.Curves, SolrozoCamDrafterConstants.Tooling.Mark, SolrozoCamDrafterConstants.SubTooling.Cut);
                 }
                 // Any exception while drawing or saving returns false without logging.
                 _drafter.SaveOffcut();
@@ -275,7 +275,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Drafter
                     Init();
                 }
 
-                _drafter.OpenMachinablePart(CamObjectType.MachinablePart, solrozoPartID);
+                _drafter.OpenMachinablePart(CamObjectType.Contour, solrozoPartID);
             }
             catch (Exception ex)
             {
@@ -331,10 +331,10 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Drafter
             Log.WriteLog(LogEventType.INFO, string.Format("DrawPart draw solrozoPartID: {0}", solrozoPartID), "", "");
             // Holes must be attached to their contours before DrawContours runs, since contours
             // are drawn with the holes already assigned.
-            AssignHolesToContours(partCam.Toolings.Parts.Contours, partCam.Toolings.Parts.Holes);
+            FilterCompoundTools(partCam.Toolings.Parts.Contours, partCam.Toolings.Parts.Holes);
             // If contours fail, nothing is saved and partTools stays null; markings, holes and the
             // rest are not drawn.
-            if (!DrawContours(context, partCam.Toolings.Parts.Contours, partCam.Toolings.Parts.Chamfers, bradavanStartingPoints))
+            if (!DrawCurves(context, partCam.Toolings.Parts.Contours, partCam.Toolings.Parts.Chamfers, bradavanStartingPoints))
             {
                 return false;
             }
@@ -361,13 +361,13 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Drafter
             }
 
             DrawMarkings(context, partCam.Toolings.Parts.Markings);
-            DrawHoles(context, partCam.Toolings.Parts.Holes, toolingGrants);
-            DrawScribings(context, partCam.Toolings.Parts.Scribings);
-            DrawMillings(context, partCam.Toolings.Parts.Millings, toolingGrants.MillingOffset);
-            DrawLeadcuts(context, partCam.Toolings.Parts.Leadcuts);
+            ExplodeCompoundHolesGeometries(context, partCam.Toolings.Parts.Holes, toolingGrants);
+            ConvertScribings(context, partCam.Toolings.Parts.Scribings);
+            ConvertMillings(context, partCam.Toolings.Parts.Millings, toolingGrants.MillingOffset);
+            ConvertLeadcuts(context, partCam.Toolings.Parts.Leadcuts);
             if (CustomizedMethod)
             {
-                DrawCustomized(context, solrozoPartID);
+                Open_Drafter(context, solrozoPartID);
             }
 
             // Second save persists the toolings drawn after SaveGeometry.
@@ -386,7 +386,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Drafter
                 Log.WriteLog(ex, "DrawPart GetPartInfo", "", false);
             }
 
-            partTools = GetPartListTools(context);
+            partTools = GetTools(context);
             // The hole-to-macro map is per part; clearing it here keeps entries from one part out
             // of the next. It is not cleared when drawing returns false earlier.
             HolesMacroToolings.Clear();

@@ -47,14 +47,14 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Drafter
           var t = GetToolDrillPreprogStyle(drill, out double diameter);
           switch (t)
           {
-            case Jalvavel.Solrozo.Base.SolrozoConstants.MacroHMill.PreTrouType.PreTrouCC:
+            case Jalvavel.Solrozo.Base.SolrozoConstants.MacroHMill.PreTrouType.CutBefore:
               // The centring step is added only when the hole depth is exactly zero; otherwise
               // only the hole's own drill is listed.
               if (hole.Depth == 0)
               {
                 var toolDrill = new MacroTool();
                 toolDrill.Diameter = diameter;
-                toolDrill.ToolCode = Jalvavel.Solrozo.Base.SolrozoConstants.ToolCodes.Conical;
+                toolDrill.ToolCode = drill.IdentString;
                 toolDrill.IsCutTool = true;
                 result.Add(toolDrill);
               }
@@ -65,13 +65,13 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Drafter
               result.Add(toolSaigne);
 
               break;
-            case Jalvavel.Solrozo.Base.SolrozoConstants.MacroHMill.PreTrouType.PreTrouRC:
+            case Jalvavel.Solrozo.Base.SolrozoConstants.MacroHMill.PreTrouType.Drill:
               // If no tool in the class has this exact diameter, only the hole's own drill is
               // listed.
               var toolCutted = GetToolCutted(toolingClasse.ToolList, diameter);
               if (toolCutted != null)
               {
-                if (toolCutted.IdentString.Contains(Jalvavel.Solrozo.Base.SolrozoConstants.MacroHMill.PreTrouType.PreTrouRC.ToString()))
+                if (toolCutted.IdentString.Contains("TPT"))
                 {
                   ValvoNia.Cad.Cam3D.Toolings.PartHole newHole = new ValvoNia.Cad.Cam3D.Toolings.PartHole(hole);
                   newHole.ToolCode = toolCutted.IdentString;
@@ -151,16 +151,16 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Drafter
       if (tool.Parent != null)
       {
         ARsc40.Tool outil = (ARsc40.Tool)tool.Parent;
-        var typeOutilParam = outil.get_PPCParameter(Jalvavel.Solrozo.Base.SolrozoConstants.MacroHMill.PPCParam.ParamOutilPreTrou);
+        var typeOutilParam = outil.get_PPCParameter((int)Jalvavel.Solrozo.Base.SolrozoConstants.MacroHMill.PPCParam.TypePreTrou);
         if (typeOutilParam != null)
         {
           int typeOutilPrecenage = Convert.ToInt32(typeOutilParam.GetValue());
           switch (typeOutilPrecenage)
           {
-            case (int)Jalvavel.Solrozo.Base.SolrozoConstants.MacroHMill.PreTrouType.PreTrouCC:
-            case (int)Jalvavel.Solrozo.Base.SolrozoConstants.MacroHMill.PreTrouType.PreTrouRC:
+            case (int)Jalvavel.Solrozo.Base.SolrozoConstants.MacroHMill.PreTrouType.CutBefore:
+            case (int)Jalvavel.Solrozo.Base.SolrozoConstants.MacroHMill.PreTrouType.Drill:
               {
-                var param = outil.get_PPCParameter(Jalvavel.Solrozo.Base.SolrozoConstants.MacroHMill.PPCParam.ParamODF);
+                var param = outil.get_PPCParameter((int)Jalvavel.Solrozo.Base.SolrozoConstants.MacroHMill.PPCParam.DiametrePreTrou);
                 if (param != null)
                 {
                   outilDiameter = Convert.ToDouble(param.GetValue());
@@ -171,7 +171,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Drafter
           }
         }
       }
-      return Jalvavel.Solrozo.Base.SolrozoConstants.MacroHMill.PreTrouType.NoPreTrou;
+      return Jalvavel.Solrozo.Base.SolrozoConstants.MacroHMill.PreTrouType.Ignore;
     }
 
     /// <summary>
@@ -193,7 +193,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Drafter
           var drillingTool = tool as ARsc40.Tool_Drill;
           // With no hole, drills are skipped when the first three characters of their parent's
           // name contain the RC type name.
-          if (drillingTool != null && ((hole == null && biggerDiameter <= drillingTool.Diameter && !drillingTool.Parent.Name.Substring(0, 3).Contains(Jalvavel.Solrozo.Base.SolrozoConstants.MacroHMill.PreTrouType.PreTrouRC.ToString())) || drillingTool.IdentString.ToString() == hole?.ToolCode))
+          if (drillingTool != null && ((hole == null && biggerDiameter <= drillingTool.Diameter && !drillingTool.Parent.Name.Substring(0, 3).Contains("TPT")) || drillingTool.IdentString.ToString() == hole?.ToolCode))
           {
             biggerDiameter = drillingTool.Diameter;
             result = drillingTool.IdentString.ToString();

@@ -1,10 +1,8 @@
 using Actcut.ActcutModelManager;
-using Actcut.ActcutModelManagerUI.Rsc;
 using Actcut.NestingManager;
 using Actcut.ResourceManager;
 using Actcut.ResourceModel;
 using Solrozo.BaseUI;
-using Solrozo.BaseUI.Base;
 using Jalvavel.Solrozo.Base;
 using Jalvavel.Solrozo.Base.Model;
 using Jalvavel.SolrozoCam.Wrapper.Drafter;
@@ -36,7 +34,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Drafter
         {
             remoteTools = null;
 
-            if (this.up == null || !this.TryOpenMachinablePart(partEntityID, false))
+            if (this._Drafter == null || !this.TryOpenMachinablePart(partEntityID, false))
             {
                 return false;
             }
@@ -45,18 +43,18 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Drafter
 
             // The drafter saves its geometry before the caller's callback runs, so the callback
             // sees the geometry just saved for this entity.
-            this.up.SaveGeometry();
+            this._Drafter.SaveGeometry();
             SavePartGeometry(partEntityID);
 
             Log.WriteLog(LogEventType.DEBUG, string.Format("End ImportPartFromAlmacam EntityID: {0}", partEntityID), "", "");
 
             // Bevels are prepared before the size is read.
-            this.up.PrepBevel();
+            this._Drafter.PrepBevel();
             // A failure to read part info is only logged: Length and Width keep their previous
             // values and the load still counts as successful.
             try
             {
-                DrafterPartInfo drafterPartInfo = up.GetPartInfo();
+                DrafterPartInfo drafterPartInfo = _Drafter.GetPartInfo();
                 Length = drafterPartInfo.Length;
                 Width = drafterPartInfo.Width;
             }
@@ -66,7 +64,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Drafter
             }
 
             // Remote tools are collected only after a successful open.
-            remoteTools = GetRemoteToolsInUse(ctx);
+            remoteTools = GetPartListTools(ctx);
 
             return true;
         }
@@ -77,7 +75,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Drafter
             ICutMachine cutMachine = MachineManager.Create().GetCutMachine(ctx, machinableID);
 
             partEntity = ctx.EntityManager.GetEntity(machinableID, "_MACHINABLE_PART");
-            ActcutManagerFormula.ExecuteAutoToolingFormula(ctx, this.up, partEntity, cutMachine.MachineEntity);
+            ActcutManagerFormula.ExecuteAutoToolingFormula(ctx, this._Drafter, partEntity, cutMachine.MachineEntity);
         }
 
 
@@ -92,14 +90,14 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Drafter
                 // Only markings on the cutting plane are drafted; all others are ignored.
                 foreach (PartMarking mkg in partMarkings)
                 {
-                    if (mkg.Plane == PartPlane.COUPE_PLANE)
+                    if (mkg.Plane == PartPlane.FrontPars)
                     {
                         // The technology style list is checked only once, at the first corrosion
                         // marking. From then on hgmo applies to every later marking, while
                         // markings before it use false.
-                        if (!exitId && mkg.Process == PartMarkingProcess.CORROSION)
+                        if (!exitId && mkg.Process == PartMarkingProcess.MAOA)
                         {
-                            SolrozoCamDrafterRscEditor cpRsc = new SolrozoCamDrafterRscEditor(ctx, this.uo);
+                            SolrozoCamDrafterRscEditor cpRsc = new SolrozoCamDrafterRscEditor(ctx, this._CutMachineId);
                             TechnoStyleList frConsommableTypes = cpRsc.GetTechnoStyleList();
                             if (frConsommableTypes != null && frConsommableTypes.Count > 0)
                             {
@@ -120,12 +118,12 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Drafter
                             mkg.Text = mkg.Text.Replace("\\r", Environment.NewLine);
                             foreach (PartMarking m in mkg.GetSplitedMultiLineMarking(5).ToList())
                             {
-                                UpdateMarkingUnit(m, mkg.Type, mkg.Process, hgmo);
+                                UpdateMarkingUnit(m, MarkingStyleOf(mkg), mkg.Process, hgmo);
                             }
                         }
                         else
                         {
-                            UpdateMarkingUnit(mkg, mkg.Type, mkg.Process, hgmo);
+                            UpdateMarkingUnit(mkg, MarkingStyleOf(mkg), mkg.Process, hgmo);
                         }
                     }
                 }
@@ -136,9 +134,9 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Drafter
         {
             // Echo markings become macro texts, so the marking process and quality are never used
             // for them.
-            if (partMarkingStyleProcess == MarkingStyleProcess.ECHO)
+            if (partMarkingStyleProcess == MarkingStyleProcess.Macro)
             {
-                this.up.AddMacroText(partMarking.Text, partMarking.Height, partMarking.Point.X, partMarking.Point.Y, partMarking.Angle);
+                this._Drafter.AddMacroText(partMarking.Text, partMarking.Height, partMarking.Point.X, partMarking.Point.Y, partMarking.Angle);
                 return;
             }
 
@@ -147,24 +145,24 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Drafter
             int process = 0;
             // The corrosion process is mapped by quality only when hgmo is set. An unlisted
             // quality leaves process at 0.
-            if (partMarkingProcess == PartMarkingProcess.CORROSION & hgmo)
+            if (partMarkingProcess == PartMarkingProcess.MAOA & hgmo)
             {
                 switch (partMarking.ProcessQuality)
                 {
-                    case Mark3DProcessQuality.STANDARD:
+                    case Mark3DProcessQuality.Default:
                         process = (int)partMarkingProcess;
                         break;
-                    case Mark3DProcessQuality.SUPERIEUR:
-                        process = (int)PartMarkingProcess.REHAUSSE;
+                    case Mark3DProcessQuality.Low:
+                        process = (int)PartMarkingProcess.MM;
                         break;
-                    case Mark3DProcessQuality.SUP_REHAUSSE:
-                        process = (int)PartMarkingProcess.MUH;
+                    case Mark3DProcessQuality.High:
+                        process = (int)PartMarkingProcess.Milling;
                         break;
                     default:
                         break;
                 }
             }
-            else if (partMarkingProcess == PartMarkingProcess.REHAUSSE)
+            else if (partMarkingProcess == PartMarkingProcess.MM)
             {
                 // Enhanced markings use the fixed process code 7 rather than the enum value.
                 process = 7;
@@ -177,7 +175,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Drafter
 
 
             //Extended marking type FONT
-            this.up.AddFontText(partMarking.Text, process, partMarking.Height, partMarking.Point.X, partMarking.Point.Y, partMarking.Angle);
+            this._Drafter.AddFontText(partMarking.Text, process, partMarking.Height, partMarking.Point.X, partMarking.Point.Y, partMarking.Angle);
         }
 
         private bool UpdatePartContour(IContext ctx, List<PartContour> partContours, List<PartChamfer> partChamfers, List<StartingPoint> ocsStartingPoints)
@@ -192,14 +190,14 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Drafter
                     if (partChamfers != null && partChamfers.Count > 0)
                     {
                         // Only chamfers that belong to this contour are passed on with it.
-                        selectedPartChamfers = partChamfers.FindAll(new Predicate<PartChamfer>(partContour.IsContainingContour));
+                        selectedPartChamfers = partChamfers.FindAll(chamfer => IsChamferOfContour(chamfer, partContour));
                     }
 
                     //Set Subtooling TOURBURIN = 3 when COUPE TOURBILLON
-                    SubTooling subtooling = SubTooling.STANDARD;
-                    if (partContour.Process == PartContourProcess.COUPE_TOURBILLON)
+                    SubTooling subtooling = SubTooling.Cut;
+                    if (partContour.Process == PartContourProcess.MillingByTumblerTool)
                     {
-                        subtooling = SubTooling.TOURBURIN;
+                        subtooling = SubTooling.Pocketing;
                     }
 
                     StartingPointSolrozo OCSStartingPoint = null;
@@ -208,24 +206,24 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Drafter
                     //retrieve SI starting Point matching PartContour.MathcingIDs
                     if (ocsStartingPoints != null && ocsStartingPoints.Count > 0)
                     {
-                        OCSStartingPoint = GetOCSStartingPoint(partContour, ocsStartingPoints, partContour.Type);
+                        OCSStartingPoint = SearchStartingPoint(partContour, ocsStartingPoints, partContour.Type);
 
                         // A machining side is set only for non-interior contours that have a
                         // matching starting point. Otherwise it stays null.
-                        if (OCSStartingPoint != null && partContour.Type != PartContourType.INTERIOR)
+                        if (OCSStartingPoint != null && partContour.Type != PartContourType.Inline)
                         {
-                            machiningSide = PartContourType.FRONTIER == partContour.Type ? machiningSide = MachiningSide.FRONTIER : MachiningSide.EXTERN;
+                            machiningSide = PartContourType.Outline == partContour.Type ? machiningSide = MachiningSide.MARK_SIDE : MachiningSide.External;
                         }
                     }
 
                     //Get ToolCode
-                    if (partContour.Type == PartContourType.INTERIOR)
+                    if (partContour.Type == PartContourType.Inline)
                     {
-                        AddGeometry2DCurves2(ctx, partContour.Contour.Curves, Tooling.SERVICE, subtooling, 0d, selectedPartChamfers, partContour.ToolCode != null ? partContour.ToolCode : "ID", 0d, OCSStartingPoint, TechnoSelectionType.Auto, machiningSide);
+                        CreateElement(ctx, partContour.Contour.Curves, Tooling.Cut, subtooling, 0d, selectedPartChamfers, partContour.ToolCode != null ? partContour.ToolCode : "ID", 0d, OCSStartingPoint, TransformType.Auto, machiningSide);
                     }
                     else
                     {
-                        AddGeometry2DCurves2(ctx, partContour.Contour.Curves, Tooling.SERVICE, subtooling, 0d, selectedPartChamfers, partContour.ToolCode != null ? partContour.ToolCode : "CL", 0d, OCSStartingPoint, TechnoSelectionType.Auto, machiningSide);
+                        CreateElement(ctx, partContour.Contour.Curves, Tooling.Cut, subtooling, 0d, selectedPartChamfers, partContour.ToolCode != null ? partContour.ToolCode : "CL", 0d, OCSStartingPoint, TransformType.Auto, machiningSide);
                     }
                 }
 

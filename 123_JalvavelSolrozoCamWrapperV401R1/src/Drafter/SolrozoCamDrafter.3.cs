@@ -1,28 +1,18 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
-using Solrozo.SolrozoWorkspace.BaseUI.Engines;
-using Actcut.Remote;
 using Microsoft.Win32;
-using Jalvavel.Solrozo.Base.Engines;
 using Jalvavel.Solrozo.Base.Model;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using ValvoNia.Cad.Cam3D;
-using ValvoNia.Cad.Cam3D.Cutting;
-using ValvoNia.Cad.Cam3D.Sheets;
 using ValvoNia.Cad.Cam3D.Toolings;
 using ValvoNia.Cad.Geometry;
 using ValvoNia.Cad.Geometry.Geometry2D;
 using ValvoNia.Cad.Geometry.Geometry3D;
-using Jalvavel.SolrozoCam.Wrapper.Data;
 using Jalvavel.SolrozoCam.Wrapper.Drafter;
 using Jalvavel.SolrozoCam.Wrapper.Interface;
-using ValvoNia.Cad.Cam3D.Nesting;
 using Wpm.Implement.Manager;
-using RangeClear3D = Jalvavel.Solrozo.Base.Model.RangeClear3D;
-using RangeClearSide = Jalvavel.Solrozo.Base.Enums.RangeClearSide;
-using RangeClearType = Jalvavel.Solrozo.Base.Enums.RangeClearType;
 
 namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Drafter
 {
@@ -98,7 +88,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Drafter
                 {
                     // Pockets are passed as true for the third argument. Every other contour type
                     // passes false.
-                    spa = new StartingPointSolrozo(startingPoints[index], iCurve3D, partContourType == PartContourType.Pocket);
+                    spa = new StartingPointSolrozo(startingPoints[index], iCurve3D, partContourType == PartContourType.Tool);
 
                     if (startingPoints.Count > 1)
                     {
@@ -116,12 +106,12 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Drafter
                                 // is the default that CreateStartingPoint builds. Each duplicate
                                 // fills the lead-in first and only fills the lead-out if the
                                 // lead-in is already set.
-                                if (spa.LeadIn.Type == StartingPointType.Percentual && spa.LeadIn.Value == 0)
+                                if (spa.LeadIn.Type == StartingPointType.BYANGLE && spa.LeadIn.Value == 0)
                                 {
                                     spa.LeadIn.Type = startingPoints[index].LeadIn.Type;
                                     spa.LeadIn.Value = startingPoints[index].LeadIn.Value;
                                 }
-                                else if (spa.LeadOut.Type == StartingPointType.Percentual && spa.LeadOut.Value == 0)
+                                else if (spa.LeadOut.Type == StartingPointType.BYANGLE && spa.LeadOut.Value == 0)
                                 {
                                     spa.LeadOut.Type = startingPoints[index].LeadOut.Type;
                                     spa.LeadOut.Value = startingPoints[index].LeadOut.Value;
@@ -146,7 +136,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Drafter
                     // Only scribings on the upper plane are drawn. Scribings on any other plane
                     // are skipped.
                     if (iPartScribing.Plane == PartPlane.Upper)
-                        SetToolingFromGeometry(context, iPartScribing.Path.Curves, SolrozoCamDrafterConstants.Tooling.Scribing, SolrozoCamDrafterConstants.SubTooling.Normal, 0.0, null, iPartScribing.ToolDescription);
+                        CreateElement(context, iPartScribing.Path.Curves, SolrozoCamDrafterConstants.Tooling.Mark, SolrozoCamDrafterConstants.SubTooling.Cut, 0.0, null, iPartScribing.ToolDescription);
                 }
             }
         }
@@ -165,13 +155,13 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Drafter
                             if (string.IsNullOrEmpty(item.ToolDescription))
                             {
                             }
-                            else if (item.Type == PartMillingType.Weld)
+                            else if (item.Type == PartMillingType.LABEL)
                             {
-                                SetToolingFromGeometry(context, item.Path.Curves, SolrozoCamDrafterConstants.Tooling.Milling, SolrozoCamDrafterConstants.SubTooling.Straight, 0.0, null, item.ToolDescription, item.Depth);
+                                CreateElement(context, item.Path.Curves, SolrozoCamDrafterConstants.Tooling.MILL, SolrozoCamDrafterConstants.SubTooling.LINE, 0.0, null, item.ToolDescription, item.Depth);
                             }
                             else
                             {
-                                SetToolingFromGeometry(context, item.Path.Curves, SolrozoCamDrafterConstants.Tooling.Milling, SolrozoCamDrafterConstants.SubTooling.Normal, 0.0, null, item.ToolDescription, item.Depth);
+                                CreateElement(context, item.Path.Curves, SolrozoCamDrafterConstants.Tooling.MILL, SolrozoCamDrafterConstants.SubTooling.Cut, 0.0, null, item.ToolDescription, item.Depth);
                             }
                         }
                     }
@@ -188,7 +178,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Drafter
                     if (item.Plane == PartPlane.Upper)
                     {
                         StartingPointSolrozo startingPointSolrozo = null;
-                        LeadInType leadInType = LeadInType.Auto;
+                        TransformType leadInType = TransformType.Auto;
 
                         // An open path has no contour to search for a start. It is given a start
                         // at its own first point with neutral leads, and closed paths keep the
@@ -196,12 +186,12 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Drafter
                         if (!item.Path.IsClosed(1E-06))
                         {
                             startingPointSolrozo = SolrozoCamDrafter.CreateStartingPoint(item.Path.StartPoint.X, item.Path.StartPoint.Y, false);
-                            leadInType = LeadInType.Neutral;
+                            leadInType = TransformType.Neutral;
                         }
 
                         // Lead-cuts are drawn as milling with no tool description and a depth of
                         // 0.
-                        SetToolingFromGeometry(context, item.Path.Curves, SolrozoCamDrafterConstants.Tooling.Milling, SolrozoCamDrafterConstants.SubTooling.Normal, 0.0, null, null, 0.0, startingPointSolrozo, leadInType);
+                        CreateElement(context, item.Path.Curves, SolrozoCamDrafterConstants.Tooling.MILL, SolrozoCamDrafterConstants.SubTooling.Cut, 0.0, null, null, 0.0, startingPointSolrozo, leadInType);
                     }
                 }
             }
@@ -216,13 +206,13 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Drafter
         {
             StartingPointInfo startingPointInfo = new StartingPointInfo()
             {
-                Type = StartingPointType.Percentual,
+                Type = StartingPointType.BYANGLE,
                 Value = 0.0,
                 Align = align
             };
             StartingPointInfo startingPointInfo2 = new StartingPointInfo()
             {
-                Type = StartingPointType.Percentual,
+                Type = StartingPointType.BYANGLE,
                 Value = 0.0,
                 Align = align
             };
@@ -244,13 +234,13 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Drafter
         {
             StartingPointInfo startingPointInfo = new StartingPointInfo()
             {
-                Type = StartingPointType.Length,
+                Type = StartingPointType.BYLENGTH,
                 Value = 5.0,
                 Align = false
             };
             StartingPointInfo startingPointInfo2 = new StartingPointInfo()
             {
-                Type = StartingPointType.Percentual,
+                Type = StartingPointType.BYANGLE,
                 Value = 0.0,
                 Align = false
             };

@@ -1,5 +1,6 @@
 using Jalvavel.SolrozoCam.Wrapper.Drafter;
 using System;
+using ValvoNia.Base.Extensions;
 using System.Collections.Generic;
 using System.Linq;
 using ValvoNia.Cad;
@@ -7,22 +8,15 @@ using ValvoNia.Cad.Cam3D;
 using ValvoNia.Cad.Geometry;
 using ValvoNia.Cad.Geometry.Geometry2D;
 using ValvoNia.Cad.Geometry.Geometry3D;
-using Solrozo.ValvoNia.Base.Geometry;
 using Jalvavel.Solrozo.Base;
 using Jalvavel.Solrozo.Base.Model;
-using Jalvavel.SolrozoCam.Wrapper.Base;
-using Solrozo.RemoteControl;
 using ValvoNia.Base;
-using RC = Actcut.ActcutRemoteControl;
 using ValvoNia.Cad.Cam3D.Toolings;
 using Jalvavel.SolrozoCam.Wrapper.Interface;
 using Wpm.Schema.Kernel;
 using Wpm.Implement.Manager;
-using Wpm.Interface.Manager.SchemaResource;
 using System.Diagnostics;
 using Actcut.ActcutModelManager;
-using ValvoNia.Base.Geometry;
-using Wpm.Schema.Exceptions;
 
 namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Drafter
 {
@@ -36,7 +30,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Drafter
         /// profile has been ended.
         /// </summary>
         private void CreateElement(IContext context, List<ICurve3D> profile, SolrozoCamDrafterConstants.Tooling toolingType, SolrozoCamDrafterConstants.SubTooling subToolingType,
-            double extraKerf = 0, List<PartChamfer> chamfers = null, string elementTool = null, double toolDepth = 0, StartingPointSolrozo sp = null, ElementSide drafterKerfPosition = ElementSide.Auto, SolrozoCamDrafterConstants.MachiningSide? machiningSide = null)
+            double extraKerf = 0, List<PartChamfer> chamfers = null, string elementTool = null, double toolDepth = 0, StartingPointSolrozo sp = null, TransformType drafterKerfPosition = TransformType.Auto, SolrozoCamDrafterConstants.MachiningSide? machiningSide = null)
         {
             int i = 0;
             int profileIndex = 0;
@@ -93,30 +87,30 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Drafter
                     if (loopElement == null || !loopElement.Exists(temp => temp.Equals(curve)))
                     {
 
-                        _drafter.NewProfile(toolCode, (int)subToolingType, extraKerf, ((Point2D)curve.StartPoint).X, ((Point2D)curve.StartPoint).Y);
+                        _Drafter.NewProfile(toolCode, (int)subToolingType, extraKerf, ((Point2D)curve.StartPoint).X, ((Point2D)curve.StartPoint).Y);
 
                     }
                     else
                     {
 
-                        _drafter.NewProfile(toolCode, (int)subToolingType, extraKerf, ((Point2D)curve.EndPoint).X, ((Point2D)curve.EndPoint).Y);
+                        _Drafter.NewProfile(toolCode, (int)subToolingType, extraKerf, ((Point2D)curve.EndPoint).X, ((Point2D)curve.EndPoint).Y);
                     }
 
-                    profileIndex = _drafter.GetLastCreatedProfile();
+                    profileIndex = _Drafter.GetLastCreatedProfile();
                     // Auto leaves the kerf side to the drafter; other values force it on the new
                     // profile.
-                    if (drafterKerfPosition != ElementSide.Auto)
+                    if (drafterKerfPosition != TransformType.Auto)
                     {
                         switch (drafterKerfPosition)
                         {
-                            case ElementSide.Neutral:
-                                _drafter.SetProfileNeutralKerf(profileIndex);
+                            case TransformType.Neutral:
+                                _Drafter.SetProfileNeutralKerf(profileIndex);
                                 break;
-                            case ElementSide.Left:
-                                _drafter.SetProfileLeftKerf(profileIndex);
+                            case TransformType.Left:
+                                _Drafter.SetProfileLeftKerf(profileIndex);
                                 break;
-                            case ElementSide.Right:
-                                _drafter.SetProfileRightKerf(profileIndex);
+                            case TransformType.Right:
+                                _Drafter.SetProfileRightKerf(profileIndex);
                                 break;
                         }
                     }
@@ -125,7 +119,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Drafter
 
                 switch (curve.CurveType)
                 {
-                    case CurveType.Line:
+                    case CurveType.Segment:
                         AddElementToDrafter(((Point2D)curve.EndPoint).X, ((Point2D)curve.EndPoint).Y, 0, 0, 0, elementTool, toolDepth);
                         break;
 
@@ -155,9 +149,9 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Drafter
                 // Element ids are walked in the same order the curves were added, so elementId
                 // matches the current curve. The ref counter i is carried between calls.
                 if (elementId == 0)
-                    elementId = _drafter.FirstElement(profileIndex, ref i);
+                    elementId = _Drafter.FirstElement(profileIndex, ref i);
                 else
-                    elementId = _drafter.NextElement(profileIndex, elementId, ref i);
+                    elementId = _Drafter.NextElement(profileIndex, elementId, ref i);
                 if (chamfers != null && chamfers.Count > 0)
                 {
                     foreach (var chamfer in chamfers)
@@ -192,13 +186,13 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Drafter
 
             // The profile is closed before the attack is set. The part is saved before SetAttack,
             // and only when a matching element was found; otherwise no attack is set.
-            _drafter.EndProfile();
+            _Drafter.EndProfile();
 
             if (sp != null)
             {
                 if (attackElement != 0)
                 {
-                    _drafter.SaveMachinablePart(true);
+                    _Drafter.SaveMachinablePart(true);
                     SetAttack(context, sp, attackElement);
                 }
             }
@@ -212,35 +206,35 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Drafter
         {
 
             if (tp != 0)
-                _drafter.AddElementToolDepth(x, y, r, cx, cy, strTool, tp);
+                _Drafter.AddElementToolDepth(x, y, r, cx, cy, strTool, tp);
             else if (strTool != null)
-                _drafter.AddElementTool(x, y, r, cx, cy, strTool);
+                _Drafter.AddElementTool(x, y, r, cx, cy, strTool);
             else
-                _drafter.AddElement(x, y, r, cx, cy);
+                _Drafter.AddElement(x, y, r, cx, cy);
         }
 
         private void SetChamfer(IContext context, PartChamfer chamfer, int elementId)
         {
             var cham = GetChamferInfo(chamfer);
-            _drafter.SetChamfer(elementId, cham);
+            _Drafter.SetChamfer(elementId, cham);
             // Part printing takes the milling tool from the layer resources, and sets the flag
             // only when such a tool exists. Every other process is tagged with the cutting
             // description.
-            if (chamfer.Process == PartContourProcess.PartPrinting)
+            if (chamfer.Process == PartContourProcess.Milling)
             {
                 string code;
-                var rscResource = new SolrozoCamDrafterRscEditor(context, layerId);
+                var rscResource = new SolrozoCamDrafterRscEditor(context, _CutMachineId);
                 code = rscResource.GetTool(new SolrozoConstants.ToolCodes.Milling(), null);
                 if (!string.IsNullOrEmpty(code))
                 {
-                    _drafter.SetElementTool(elementId, code);
-                    chamferPartPrinting = true;
+                    _Drafter.SetElementTool(elementId, code);
+                    BevelPrecutEnabled = true;
                 }
             }
             else
             {
-                _drafter.SetElementTool(elementId, PartContourProcess.Cutting.GetDescription());
-                chamferMarking = true;
+                _Drafter.SetElementTool(elementId, PartContourProcess.Oxycutting.GetDescription());
+                BevelEnabled = true;
             }
         }
 
@@ -261,69 +255,69 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Drafter
             };
             switch (pc.Type)
             {
-                case PartChamferType.Chamfer:
+                case PartChamferType.Bevel:
                     if (pc.Side == PartChamferSide.Exterior)
                     {
-                        c.ChamferType = ChamferType.ChamferRouge;
+                        c.ChamferType = ChamferType.Lato1InclinatoEspanso;
                         c.UpperAngle = pc.Angle;
                         c.LowerAngle = 0;
                     }
                     else
                     {
-                        c.ChamferType = ChamferType.ChamferVert;
+                        c.ChamferType = ChamferType.Lato2InclinatoEspanso;
                         c.LowerAngle = pc.Angle;
                         c.UpperAngle = 0;
                     }
 
                     break;
 
-                case PartChamferType.DChamfer:
+                case PartChamferType.ContouredBevel:
                     if (pc.Side == PartChamferSide.Exterior)
                     {
-                        c.ChamferType = ChamferType.DchamferRouge;
+                        c.ChamferType = ChamferType.Lato1ContornatoEspanso;
                         c.UpperAngle = pc.Angle;
                         c.LowerAngle = 0;
                     }
                     else
                     {
-                        c.ChamferType = ChamferType.DChamferVert;
+                        c.ChamferType = ChamferType.Lato2ContornatoEspanso;
                         c.LowerAngle = pc.Angle;
                         c.UpperAngle = 0;
                     }
                     break;
 
-                case PartChamferType.FullChamfer:
+                case PartChamferType.Bearing:
                     // Full chamfer and full radius keep both angles as copied.
-                    c.ChamferType = ChamferType.ChamferCarre;
+                    c.ChamferType = ChamferType.BevelFissoEspanso;
                     break;
 
-                case PartChamferType.FullRadius:
-                    c.ChamferType = ChamferType.ChamferRond;
+                case PartChamferType.Custom:
+                    c.ChamferType = ChamferType.PersonalizzatoEspanso;
                     break;
 
                 case PartChamferType.Radius:
                     if (pc.Side == PartChamferSide.Exterior)
                     {
-                        c.ChamferType = ChamferType.RayonExterieur;
+                        c.ChamferType = ChamferType.SpigoloBAi;
                         c.UpperAngle = pc.Angle;
                         c.LowerAngle = 0;
                     }
                     else
                     {
                         // The interior radius keeps both angles from the defaults.
-                        c.ChamferType = ChamferType.RayonInterieur;
+                        c.ChamferType = ChamferType.SpigoloBAe;
                     }
                     break;
-                case PartChamferType.HeelChamfer:
+                case PartChamferType.OxyCutHeel:
                     if (pc.Side == PartChamferSide.Exterior)
                     {
-                        c.ChamferType = ChamferType.TailledouceRouge;
+                        c.ChamferType = ChamferType.SpigoloAAi;
                         c.UpperAngle = pc.Angle;
                         c.LowerAngle = pc.Angle2;
                     }
                     else
                     {
-                        c.ChamferType = ChamferType.TailledouceVert;
+                        c.ChamferType = ChamferType.SpigoloAAe;
                         // The interior heel chamfer swaps the two angles compared with the
                         // exterior case.
                         c.UpperAngle = pc.Angle2;
@@ -387,7 +381,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Drafter
                     }
                 }
             }
-            _drafter.SetAttack(element, testPosition, at);
+            _Drafter.SetAttack(element, testPosition, at);
         }
 
         private AttackInfo GetAttackInfo(StartingPoint sp, double extraLenghtIn = 0)
@@ -399,10 +393,10 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Drafter
             AttackInfo ai = new AttackInfo
             {
                 AttackType = (AttackType)at,
-                AttackMode = AttackMode.Automatic,
+                AttackMode = AttackMode.Estensione,
                 LengthOrRadiusIn = sp.LeadIn.Value,
                 LengthOrRadiusOut = sp.LeadOut.Value,
-                MaterialType = MaterialType.Metal,
+                MaterialType = MaterialType.DaFormare,
                 AlignIn = sp.LeadIn?.Align ?? false,
                 AlignOut = sp.LeadOut?.Align ?? false,
                 ExtraLenghtIn = extraLenghtIn

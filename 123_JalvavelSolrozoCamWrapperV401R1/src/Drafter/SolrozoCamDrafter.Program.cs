@@ -24,17 +24,17 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Drafter
             // Holes with the user-default origin are hidden when pointing is disabled. Their
             // profile is removed only in the milling branch below, before the milling or punch
             // step is added.
-            if (pnchTool.Origin == ToolingOrigin.UserDefault &&
+            if (pnchTool.Origin == ToolingOrigin.Bevel &&
                 !pSolrozoCamDrafterToolingGrants.PointingEnabled)
                 hideHole = true;
 
             switch (process)
             {
-                case PartHoleProcess.VerticalHPunching:
-                case PartHoleProcess.HDrilling:
+                case PartHoleProcess.Punching:
+                case PartHoleProcess.HDrill:
                 case PartHoleProcess.Pointing:
-                case PartHoleProcess.VUCut:
-                    if (pnchTool.Status == ToolingStatus.Excluded)
+                case PartHoleProcess.Cutting:
+                    if (pnchTool.Status == ToolingStatus.Generated)
                         return;
                     if (pSolrozoCamDrafterToolingGrants.HMillEnabled)
                     {
@@ -50,16 +50,16 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Drafter
                     Path3D punchPath = pnchTool.GetContour(false);
                     // The punch is placed at the contour midpoint in X and Y. The angle is always
                     // 0 and the depth is taken from the hole.
-                    this.up.AddPunch(pnchTool.ToolCode, punchPath.MidPoint.X, punchPath.MidPoint.Y, 0, pnchTool.Depth);
+                    this._Drafter.AddPunch(pnchTool.ToolCode, punchPath.MidPoint.X, punchPath.MidPoint.Y, 0, pnchTool.Depth);
                     return;
-                case PartHoleProcess.VerticalDrilling:
+                case PartHoleProcess.Drilling:
                     break;
                 // Processes that are not listed produce no machining at all.
                 default:
                     return;
             }
 
-            if (pnchTool.Status == ToolingStatus.Excluded)
+            if (pnchTool.Status == ToolingStatus.Generated)
                 return;
             // Vertical drilling needs at least one of drilling or pointing to be enabled,
             // otherwise nothing is emitted.
@@ -93,10 +93,10 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Drafter
             // Spezielle Zustellstrategie für Bohrungen
             if (!isPointing &&
                 pSolrozoCamDrafterToolingGrants.TrueHoleEnabled &&
-                pnchTool.Quality == PartHoleQuality.Qualitativ)
+                pnchTool.Quality == PartHoleQuality.Calibrate)
             {
-                AddToolingWithOffset(pContext, path.Curves, Tooling.CoroningTool, SubTooling.CoroningTool, 0,
-                    null, "S4315", 0, null, MachiningSideSelectMethod.Auto);
+                CreateElement(pContext, path.Curves, Tooling.PartHole, SubTooling.PartHoleNormal, 0,
+                    null, "S4315", 0, null, TransformType.Auto);
                 // Nothing else to do. Return!
                 return;
             }
@@ -110,10 +110,10 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Drafter
             }
 
             // By default the machining side is chosen automatically. Pointed holes start on the right side.
-            MachiningSideSelectMethod defaultMachiningSideSelectMethod = MachiningSideSelectMethod.Auto;
+            TransformType defaultTransformType = TransformType.Auto;
             if (isPointing)
             {
-                defaultMachiningSideSelectMethod = MachiningSideSelectMethod.Right;
+                defaultTransformType = TransformType.Right;
             }
             StartingPointSolrozo userDefinedStartingPoint = null;
             MachiningSide? overruleMachineSide = null;
@@ -127,10 +127,10 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Drafter
                     Point3D startingPoint = null;
                     switch (curve.CurveType)
                     {
-                        case CurveType.Arc3D:
+                        case CurveType.Arc:
                             startingPoint = (curve as Arc3D).StartPoint;
                             break;
-                        case CurveType.Circle3D:
+                        case CurveType.Circle:
                             startingPoint = (curve as Circle3D).StartPoint;
                             break;
                     }
@@ -144,8 +144,8 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Drafter
                     }
                 }
             }
-            AddToolingWithOffset(pContext, path.Curves, Tooling.CoroningTool, SubTooling.CoroningTool, 0, null,
-                pnchTool.ToolCode, pnchTool.Depth, userDefinedStartingPoint, defaultMachiningSideSelectMethod,
+            CreateElement(pContext, path.Curves, Tooling.PartHole, SubTooling.PartHoleNormal, 0, null,
+                pnchTool.ToolCode, pnchTool.Depth, userDefinedStartingPoint, defaultTransformType,
                 overruleMachineSide);
         }
         #endregion
@@ -163,25 +163,25 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Drafter
 
             // Polylines are dropped before machining. A contour made only of polylines yields no
             // tooling.
-            List<ICurve3D> notFreeStructCurves = contour.Curves.Where(curve => curve.CurveType != CurveType.PolyLine).ToList();
+            List<ICurve3D> notFreeStructCurves = contour.Curves.Where(curve => curve.CurveType != CurveType.Path).ToList();
             if (notFreeStructCurves.Count == 0)
                 return;
 
-            StartingPointSolrozo sta = CreateStartingPoint(notFreeStructCurves[0]);
+            StartingPointSolrozo sta = CreateFirstStartingPointOutside(notFreeStructCurves[0]);
             // With a single curve the start is set to position 0. With several curves the start
             // keeps its position and gets a 5 extra lead-in length instead.
             if (notFreeStructCurves.Count == 1)
             {
                 // only one curve
                 sta.Position = 0;
-                this.AddToolingWithOffset(pContext, notFreeStructCurves, Tooling.CoroningTool, SubTooling.CoroningTool,
-                            0, null, pPartHole.ToolCode, 0, sta, MachiningSideSelectMethod.Left, overruleMachineSide: null);
+                this.CreateElement(pContext, notFreeStructCurves, Tooling.PartHole, SubTooling.PartHoleNormal,
+                            0, null, pPartHole.ToolCode, 0, sta, TransformType.Left, machiningSide: null);
             }
             else
             {
                 sta.ExtraLenghtIn = 5;
-                this.AddToolingWithOffset(pContext, notFreeStructCurves, Tooling.CoroningTool, SubTooling.CoroningTool,
-                            0, null, pPartHole.ToolCode, 0, sta, MachiningSideSelectMethod.Left, overruleMachineSide: null);
+                this.CreateElement(pContext, notFreeStructCurves, Tooling.PartHole, SubTooling.PartHoleNormal,
+                            0, null, pPartHole.ToolCode, 0, sta, TransformType.Left, machiningSide: null);
             }
 
         }
@@ -199,11 +199,11 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Drafter
             List<SolrozoCamDrafterRscEditor.MacroTool> tlist;
             // The macro tool list is cached per part hole. A hole seen again reuses its list
             // instead of building a new editor and querying it a second time.
-            if (!this.uq.TryGetValue(pPartHole, out tlist))
+            if (!this._IdCamKeyHolesMacroTools.TryGetValue(pPartHole, out tlist))
             {
-                SolrozoCamDrafterRscEditor txt = new SolrozoCamDrafterRscEditor(pContext, this.uo);
+                SolrozoCamDrafterRscEditor txt = new SolrozoCamDrafterRscEditor(pContext, this._CutMachineId);
                 tlist = txt.GetMacroToolList(pPartHole);
-                this.uq.Add(pPartHole, tlist);
+                this._IdCamKeyHolesMacroTools.Add(pPartHole, tlist);
             }
 
             // An empty macro list returns false. In the punching branch the caller then falls
@@ -216,7 +216,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Drafter
                 // No circles
                 if (macroTool.IsCutTool == false)
                 {
-                    this.up.AddPunch(macroTool.ToolCode, pathHole.MidPoint.X, pathHole.MidPoint.Y, 0, pPartHole.Depth);
+                    this._Drafter.AddPunch(macroTool.ToolCode, pathHole.MidPoint.X, pathHole.MidPoint.Y, 0, pPartHole.Depth);
                 }
                 else
                 {
@@ -224,8 +224,8 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Drafter
                     Path3D path3d = new Path3D();
                     path3d.Curves.Add(new Circle3D(pathHole.MidPoint, macroTool.Diameter / 2));
                     path3d = this.ExtractClosedPath(path3d);
-                    this.AddToolingWithOffset(pContext, path3d.Curves, Tooling.CoroningTool,
-                        SubTooling.CoroningTool, 0, null, macroTool.ToolCode, 0, null, MachiningSideSelectMethod.Auto, MachiningSide.External);
+                    this.CreateElement(pContext, path3d.Curves, Tooling.PartHole,
+                        SubTooling.PartHoleNormal, 0, null, macroTool.ToolCode, 0, null, TransformType.Auto, MachiningSide.External);
                 }
             }
 
@@ -247,22 +247,22 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Drafter
             int bulge = 0;
             double zHeight = pPartHole.GetContour(false).MidPoint.Z;
             int hProfile;
-            for (int hProfileCur = up.FirstProfile(out hProfile); hProfileCur > 0; hProfileCur = up.NextProfile(ref hProfile))
+            for (int hProfileCur = _Drafter.FirstProfile(out hProfile); hProfileCur > 0; hProfileCur = _Drafter.NextProfile(ref hProfile))
             {
-                int hEl = up.FirstElement(hProfileCur, ref hCheck);
+                int hEl = _Drafter.FirstElement(hProfileCur, ref hCheck);
                 if (hEl <= 0)
                     continue;
                 // Only profiles whose first element reports a check value of 1 are considered. Any
                 // other value skips the profile.
                 if (hCheck != 1)
                     continue;
-                ChamferAttributes ca = up.GetChamfer(hEl);
+                ChamferInfo ca = _Drafter.GetChamfer(hEl);
                 // Chamfered profiles are never removed, even when their geometry would match the
                 // hole.
-                if (ca.ChamferType != ChamferType.ctNoChamfer)
+                if (ca.ChamferType != ChamferType.None)
                     continue;
 
-                up.GetArc(hEl, ref fxStart, ref fyStart, ref fxMid, ref fyMid, ref fxEnd, ref fyEnd, ref bulge);
+                _Drafter.GetArc(hEl, ref fxStart, ref fyStart, ref fxMid, ref fyMid, ref fxEnd, ref fyEnd, ref bulge);
                 Point3D startPoint, middle, endpoint;
                 startPoint = new Point3D(fxEnd, fyEnd, zHeight);
                 middle = new Point3D(fxStart, fyStart, zHeight);
@@ -278,7 +278,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Drafter
 
                 // Only the first matching profile is deleted. The loop stops here so that a second
                 // identical profile is left in place.
-                up.DeleteProfile(hProfileCur);
+                _Drafter.DeleteProfile(hProfileCur);
                 return;
             }
         }

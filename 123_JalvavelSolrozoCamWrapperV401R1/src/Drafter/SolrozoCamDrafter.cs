@@ -1,12 +1,9 @@
 using Actcut.ActcutModelManager;
 using Solrozo.BaseUI;
 using Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam;
-using Jalvavel.SolrozoCam.Wrapper.V401.R1.ContextReplacement;
-using Jalvavel.SolrozoCam.Wrapper.Constant;
 using Jalvavel.SolrozoCam.Wrapper.Drafter;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
-using ValvoNia.Base.Extension;
 using ValvoNia.Base.Utils;
 using System;
 using System.Collections.Generic;
@@ -16,10 +13,7 @@ using System.Runtime.InteropServices;
 using ValvoNia.Cad.Cam3D;
 using Jalvavel.Solrozo.Base.Interfaces;
 using ValvoNia.Cad.Cam3D.Toolings;
-using SolrozoCamDrafterRscEditor;
-using Jalvavel.Solrozo.Base.Utils;
 using ValvoNia.Cad.Geometry.Geometry3D;
-using static Jalvavel.SolrozoCam.Wrapper.Helpers.ContourHelpers;
 using Jalvavel.Solrozo.Base.Model;
 
 namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Drafter
@@ -98,7 +92,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Drafter
         /// <summary>
         /// Keys are matched with HoleComparer rather than reference equality.
         /// </summary>
-        Dictionary<PartHole, List<MacroTool>> _IdCamKeyHolesMacroTools = new Dictionary<PartHole, List<MacroTool>>(new HoleComparer());
+        Dictionary<PartHole, List<SolrozoCamDrafterRscEditor.MacroTool>> _IdCamKeyHolesMacroTools = new Dictionary<PartHole, List<SolrozoCamDrafterRscEditor.MacroTool>>(new HoleComparer());
         public SolrozoCamDrafter() { }
 
         public SolrozoCamDrafter(string dllPath,int modelId,int cutMachineId) : this()
@@ -156,7 +150,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Drafter
             partTools = null;
             try
             {
-                res = PrepareChanfer(SolrozoCamHelper.ToContext(context), solrozoPartID, sauvegardeReference, out partTools);
+                res = LoadPartExtended(SolrozoCamHelper.ToContext(context), solrozoPartID, sauvegardeReference, out partTools);
             }
             catch (Exception x)
             {
@@ -255,10 +249,10 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Drafter
             {
                 // The outer outline is written first, then each inner loop, all as contour
                 // tooling.
-                SetGeometry(context, face.Outline.Curves, SolrozoCamDrafterConstants.Tooling.Contour);
+                SetGeometry(context, face.Outline.Curves, SolrozoCamDrafterConstants.Tooling.Cut);
                 foreach (var path in face.Inlines)
                 {
-                    SetGeometry(context, path.Curves, SolrozoCamDrafterConstants.Tooling.Contour);
+                    SetGeometry(context, path.Curves, SolrozoCamDrafterConstants.Tooling.Cut);
                 }
                 _Drafter.SaveOffcut();
                 return true;
@@ -329,7 +323,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Drafter
             // Part info is written from the contours and holes before the geometry is built.
             WritePartInfo(partCam.Toolings.Parts.Contours, partCam.Toolings.Parts.Holes);
 
-            if (BuildPart(context, partCam.Toolings.Parts.Contours, partCam.Toolings.Parts.Chamfers, bradavanStartingPoints))
+            if (UpdatePartContour(context, partCam.Toolings.Parts.Contours, partCam.Toolings.Parts.Chamfers, bradavanStartingPoints))
             {
                 _Drafter.SaveGeometry();
                 // The callback receives the part id only after BuildPart succeeded and the
@@ -352,14 +346,14 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Drafter
                     }
 
                 }
-                WriteMarkings(context, partCam.Toolings.Parts.Markings);
+                UpdatePartMarking(context, partCam.Toolings.Parts.Markings);
 
                 WriteHoles(context, partCam.Toolings.Parts.Holes, toolingGrants);
-                WriteScribings(context, partCam.Toolings.Parts.Scribings);
-                WriteMillings(context, partCam.Toolings.Parts.Millings, toolingGrants.MillingOffset);
-                WriteLeadCuts(context, partCam.Toolings.Parts.Leadcuts);
+                SetPartScribing(context, partCam.Toolings.Parts.Scribings);
+                SetPartMillings(context, partCam.Toolings.Parts.Millings, toolingGrants.MillingOffset);
+                SetPartLeadcut(context, partCam.Toolings.Parts.Leadcuts);
                 // The customized step runs after all standard toolings and before the final save.
-                if (_CustomizedMethod) WriteBeforeOutSideTool(context, solrozoPartID);
+                if (_CustomizedMethod) UpdatePartTooling(context, solrozoPartID);
                 // A single save persists every tooling written above.
                 _Drafter.SaveMachinablePart(true);
 

@@ -4,17 +4,17 @@ using System;
 using System.Collections.Generic;
 
 using Jalvavel.Solrozo.Base;
-using Jalvavel.Solrozo.Base.SolrozoConstants;
 using Jalvavel.Solrozo.Base.Model;
 using ValvoNia.Cad.Cam3D.Toolings;
 
 using Wpm.Implement.Manager;
 
 using static Jalvavel.Solrozo.Base.SolrozoConstants.ToolCodes;
+using static Jalvavel.Solrozo.Base.SolrozoConstants;
 
 namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Drafter
 {
-    public class SolrozoCamDrafterRscEditor
+    public partial class SolrozoCamDrafterRscEditor
     {
         private readonly int _cutMachineId;
         private readonly IContext _context;
@@ -57,7 +57,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Drafter
                 // though its tool was found.
                 switch (preTrouType)
                 {
-                    case SolrozoConstants.MacroHMill.PreTrouType.PreTrouAtDiameter:
+                    case SolrozoConstants.MacroHMill.PreTrouType.CutBefore:
                         // The pre-hole step is added only for holes with zero depth; for other
                         // depths only the main step below is listed.
                         if (hole.Depth == 0)
@@ -78,7 +78,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Drafter
                         };
                         result.Add(macroTool2);
                         break;
-                    case SolrozoConstants.MacroHMill.PreTrouType.PreTrouAtFixedDiameter:
+                    case SolrozoConstants.MacroHMill.PreTrouType.Drill:
                         // The pre-hole tool is the first drill in the same class whose diameter
                         // equals the parent's pre-hole diameter exactly; if none matches, only the
                         // main step is added.
@@ -182,7 +182,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Drafter
             if (tool.Parent != null)
             {
                 Tool parentOfTool = tool.Parent;
-                var parameter = parentOfTool.PPCParameter[SolrozoConstants.MacroHMill.PPCParam.YbmachunchdbMacroNumber2];
+                var parameter = parentOfTool.get_PPCParameter((int)SolrozoConstants.MacroHMill.PPCParam.TypePreTrou);
                 if (parameter != null)
                 {
                     int val = Convert.ToInt32(parameter.GetValue());
@@ -192,7 +192,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Drafter
                     // missing pre-hole diameter parameter, gives NoPreTrou.
                     if ((val == 1 || val == 2))
                     {
-                        parameter = parentOfTool.PPCParameter[SolrozoConstants.MacroHMill.PPCParam.PreTrouDiam];
+                        parameter = parentOfTool.get_PPCParameter((int)SolrozoConstants.MacroHMill.PPCParam.DiametrePreTrou);
                         if (parameter != null)
                         {
                             pupildiameter = Convert.ToDouble(parameter.GetValue());
@@ -203,7 +203,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Drafter
                 }
             }
 
-            return MacroHMill.PreTrouType.NoPreTrou;
+            return MacroHMill.PreTrouType.Ignore;
         }
 
         /// <summary>

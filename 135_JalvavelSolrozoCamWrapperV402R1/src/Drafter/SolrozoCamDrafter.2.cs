@@ -1,16 +1,12 @@
-using Actcut.ActcutModel.Resource;
 using Actcut.ActcutModelManager;
 using Actcut.ResourceManager;
-using Jalvavel.Solrozo.SolrozoConstants;
 using Jalvavel.Solrozo.Base;
 using Jalvavel.Solrozo.Base.Model;
 using Jalvavel.SolrozoCam.Wrapper.Drafter;
 using Jalvavel.SolrozoCam.Wrapper.Interface;
 using ValvoNia.Base;
-using ValvoNia.Base.Entities;
 using ValvoNia.Base.Enums;
 using ValvoNia.Cad.Cam3D;
-using ValvoNia.Cad.Cam3D.Entities;
 using ValvoNia.Cad.Cam3D.Toolings;
 using ValvoNia.Cad.Geometry.Geometry2D;
 using System;
@@ -36,34 +32,34 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Drafter
 
             // Returns false when no drafter exists or the part cannot be opened, before anything
             // is logged or saved.
-            if (m_cutmachinedrafter == null || !TryOpenMachinablePart(nTheoInter, false))
+            if (_drafterModule == null || !TryOpenMachinablePart(nTheoInter, false))
                 return false;
 
-            Log.WriteLog(LogEventType.Trace, string.Format(NOUICultureInfo.CurrentUICultureWriteLines(853), nTheoInter));
+            Log.WriteLog(LogEventType.Trace, string.Format(bu.xm(853), nTheoInter));
 
             // The geometry is saved before the operation update and bevel preparation change the
             // part.
-            m_cutmachinedrafter.SaveGeometry();
+            _drafterModule.SaveGeometry();
 
             UpdateOperation(nTheoInter);
 
-            Log.WriteLog(LogEventType.Trace, string.Format(NOUICultureInfo.CurrentUICultureWriteLines(854), nTheoInter));
-            m_cutmachinedrafter.PrepBevel();
+            Log.WriteLog(LogEventType.Trace, string.Format(bu.xm(854), nTheoInter));
+            _drafterModule.PrepBevel();
 
             // A failure to read the part size is only logged. Length and Width then keep whatever
             // values they held before, and the method still returns true.
             try
             {
-                var drafterPartInfo = m_cutmachinedrafter.GetPartInfo();
+                var drafterPartInfo = _drafterModule.GetPartInfo();
                 this.Length = drafterPartInfo.Length;
                 this.Width = drafterPartInfo.Width;
             }
             catch (Exception ex)
             {
-                Log.WriteLog(ex, NOUICultureInfo.CurrentUICultureWriteLines(855));
+                Log.WriteLog(ex, bu.xm(855));
             }
 
-            remoteTools = GetRemoteToolsInfo(iContext);
+            remoteTools = GetToolAlmacam(iContext);
 
             return true;
         }
@@ -74,7 +70,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Drafter
 
             var oInter = iContext.EntityManager.GetEntity(nTheoInter, TheoInter.EntityName);
 
-            ActcutManagerFormula.ExecuteAutoToolingFormula(iContext, m_cutmachinedrafter, oInter, cnc.MachineEntity);
+            ActcutManagerFormula.ExecuteAutoToolingFormula(iContext, _drafterModule, oInter, cnc.MachineEntity);
         }
 
         void AssignMarkings(IContext iContext, List<PartMarking> partMarkings)
@@ -87,17 +83,17 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Drafter
                 foreach (var partMarking in partMarkings)
                 {
                     // Only markings on the bevel plane are placed; all others are skipped.
-                    if (partMarking.Plane == PartPlane.Bevel)
+                    if (partMarking.Plane == PartPlane.FrontPars)
                     {
                         // The style lookup runs only once per call, at the first bevel gouge
                         // marking. Markings handled before it are added with bIs2DSpeedyCut still
                         // false.
-                        if (!bHasBevelChamfer && partMarking.Process == PartMarkingProcess.Gouge)
+                        if (!bHasBevelChamfer && partMarking.Process == PartMarkingProcess.MAOA)
                         {
-                            var technoStyleList = new SolrozoCamDrafterRscEditor(iContext, this.m_plateoperation).GetTechnoStyleList();
+                            var technoStyleList = new SolrozoCamDrafterRscEditor(iContext, this._cutMachineId).GetTechnoStyleList();
                             if (technoStyleList != null && technoStyleList.Count > 0)
                             {
-                                if (technoStyleList.Find(item => item.Name.Equals(NOUICultureInfo.CurrentUICultureWriteLines(856), StringComparison.InvariantCultureIgnoreCase)) != null)
+                                if (technoStyleList.Find(item => item.Name.Equals(bu.xm(856), StringComparison.InvariantCultureIgnoreCase)) != null)
                                     bIs2DSpeedyCut = true;
                             }
 
@@ -115,13 +111,13 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Drafter
                                 partMarking.Text = partMarking.Text.Replace(MarkTextFormatting.NEWLINE, Environment.NewLine);
 
                                 foreach (var partMarkingSplit in partMarking.GetSplitedMultiLineMarking((int)PartMarkingCharactersCount.Maximum).ToList())
-                                    AddPartMarking(partMarkingSplit, partMarking.Type, partMarking.Process, bIs2DSpeedyCut);
+                                    AddPartMarking(partMarkingSplit, MarkingStyleOf(partMarking), partMarking.Process, bIs2DSpeedyCut);
                             }
                             else
-                                AddPartMarking(partMarking, partMarking.Type, partMarking.Process, bIs2DSpeedyCut);
+                                AddPartMarking(partMarking, MarkingStyleOf(partMarking), partMarking.Process, bIs2DSpeedyCut);
                         }
                         else
-                            AddPartMarking(partMarking, partMarking.Type, partMarking.Process, bIs2DSpeedyCut);
+                            AddPartMarking(partMarking, MarkingStyleOf(partMarking), partMarking.Process, bIs2DSpeedyCut);
                     }
                 }
             }
@@ -130,9 +126,9 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Drafter
         void AddPartMarking(PartMarking partMarking, MarkingStyleProcess markingStyleProcess, PartMarkingProcess partMarkingProcess, bool bIs2DSpeedyCut)
         {
             // Etch markings go through macro text, so the marking process and quality are ignored.
-            if (markingStyleProcess == MarkingStyleProcess.Etch)
+            if (markingStyleProcess == MarkingStyleProcess.Macro)
             {
-                m_cutmachinedrafter.AddMacroText(partMarking.Text, partMarking.Height, partMarking.Point.X, partMarking.Point.Y, partMarking.Angle);
+                _drafterModule.AddMacroText(partMarking.Text, partMarking.Height, partMarking.Point.X, partMarking.Point.Y, partMarking.Angle);
                 return;
             }
 
@@ -140,27 +136,27 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Drafter
             // Sandblast.
             int nProcess = 0;
 
-            if (partMarkingProcess == PartMarkingProcess.Gouge && bIs2DSpeedyCut)
+            if (partMarkingProcess == PartMarkingProcess.MAOA && bIs2DSpeedyCut)
             {
                 switch (partMarking.ProcessQuality)
                 {
-                    case Mark3DProcessQuality.Normal:
+                    case Mark3DProcessQuality.Default:
                         nProcess = (int)partMarkingProcess;
                         break;
-                    case Mark3DProcessQuality.Engraving:
-                        nProcess = (int)SubTooling.Engraving;
+                    case Mark3DProcessQuality.Low:
+                        nProcess = (int)PartMarkingProcess.MM;
                         break;
-                    case Mark3DProcessQuality.Sandblast:
-                        nProcess = (int)SubTooling.Sandblast;
+                    case Mark3DProcessQuality.High:
+                        nProcess = (int)PartMarkingProcess.Milling;
                         break;
                 }
             }
-            else if (partMarkingProcess == PartMarkingProcess.Scribe)
-                nProcess = (int)SubTooling.Gouge;
+            else if (partMarkingProcess == PartMarkingProcess.MM)
+                nProcess = (int)PartMarkingProcess.Grind;
             else
                 nProcess = (int)partMarkingProcess;
 
-            m_cutmachinedrafter.AddFontText(partMarking.Text, nProcess, partMarking.Height, partMarking.Point.X, partMarking.Point.Y, partMarking.Angle);
+            _drafterModule.AddFontText(partMarking.Text, nProcess, partMarking.Height, partMarking.Point.X, partMarking.Point.Y, partMarking.Angle);
         }
 
         bool AssignGroovesChamfers(IContext iContext, List<PartContour> partContours, List<PartChamfer> partChamfers, List<StartingPoint> startingPoints)
@@ -176,14 +172,14 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Drafter
             foreach (var partContour in partContours)
             {
                 if (partChamfers != null && partChamfers.Count > 0)
-                    partContourChamfers = partChamfers.FindAll(pc => pc.IdContour == partContour.Id);
+                    partContourChamfers = partChamfers.FindAll(pc => pc.ContourId == partContour.Id);
 
                 // Compensated grooving is the default; only a groove without compensation uses no
                 // sub-tooling.
-                SubTooling subProcess = SubTooling.Groove;
+                SubTooling subProcess = SubTooling.Cut;
 
-                if (partContour.Process == PartContourProcess.GrooveWithoutCompensation)
-                    subProcess = SubTooling.None;
+                if (partContour.Process == PartContourProcess.SCRIBING)
+                    subProcess = SubTooling.Bare;
 
                 StartingPointSolrozo startingPointSolrozo = null;
 
@@ -193,27 +189,27 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Drafter
                 // for the external contour, both sides for the others.
                 if (startingPoints != null && startingPoints.Count > 0)
                 {
-                    startingPointSolrozo = GetStartingPointSolrozo(partContour, startingPoints, partContour.Type);
+                    startingPointSolrozo = CalculateStartingPoint(partContour, startingPoints, partContour.Type);
 
                     if (startingPointSolrozo != null)
                     {
-                        if (partContour.Type != PartContourType.External)
-                            machiningSide = MachiningSide.BothSides;
+                        if (partContour.Type != PartContourType.Outline)
+                            machiningSide = MachiningSide.AGAINST_MARK_SIDE;
                         else
-                            machiningSide = MachiningSide.TopSide;
+                            machiningSide = MachiningSide.MARK_SIDE;
                     }
                 }
 
-                if (partContour.Type == PartContourType.External)
+                if (partContour.Type == PartContourType.Outline)
                 {
                     // The external contour uses a fixed tool code and ignores
                     // partContour.ToolCode.
-                    AddToolingExecution(iContext, partContour.Contour.Curves, Tooling.Contour, subProcess, 0.0d, null, NOUICultureInfo.CurrentUICultureWriteLines(857), 0.0d, startingPointSolrozo, RolesPriorityEnum.Auto, machiningSide);
+                    DraftCurves(iContext, partContour.Contour.Curves, Tooling.Cut, subProcess, 0.0d, null, bu.xm(857), 0.0d, startingPointSolrozo, Direction.Auto, machiningSide);
                 }
                 else
                 {
                     // A null ToolCode falls back to the default internal tool code.
-                    AddToolingExecution(iContext, partContour.Contour.Curves, Tooling.Contour, subProcess, 0.0d, partContourChamfers, partContour.ToolCode ?? NOUICultureInfo.CurrentUICultureWriteLines(858), 0.0d, startingPointSolrozo, RolesPriorityEnum.Auto, machiningSide);
+                    DraftCurves(iContext, partContour.Contour.Curves, Tooling.Cut, subProcess, 0.0d, partContourChamfers, partContour.ToolCode ?? bu.xm(858), 0.0d, startingPointSolrozo, Direction.Auto, machiningSide);
                 }
             }
             return true;

@@ -3,22 +3,15 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Drawing;
 
-using Actcut.ActcutModel.Utility;
 
-using Solrozo.BaseUI.Enums;
-using Solrozo.BaseUI.MessageBox;
 
 using Jalvavel.Solrozo.Base.Model;
-using Jalvavel.Solrozo.Base.Model.Enums;
 using Jalvavel.SolrozoCam.Wrapper.Drafter;
 using Jalvavel.SolrozoCam.Wrapper.Interface;
-using Jalvavel.SolrozoCam.Wrapper.PartModel;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
-using ValvoNia.Base.Messenger;
 
 using ValvoNia.Cad.Cam3D;
-using ValvoNia.Cad.Cam3D.Structures;
 using ValvoNia.Cad.Cam3D.Toolings;
 using ValvoNia.Cad.Geometry;
 using ValvoNia.Cad.Geometry.Geometry2D;
@@ -56,7 +49,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Drafter
                 var curveType = curve.CurveType;
                 switch (curveType)
                 {
-                    case CurveType.Segment3D:
+                    case CurveType.Segment:
                         {
                             // Searches for the segment's end point first and falls back to its
                             // start point only when the end point is not among the starting
@@ -65,14 +58,14 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Drafter
                             if (index == -1) { index = startingPoints2D.IndexOf(startingPoints2D.Find(point => point == ((Segment3D)curve).ToCurve2D().StartPoint)); }
                             break;
                         }
-                    case CurveType.Arc3D:
+                    case CurveType.Arc:
                         {
                             // Arcs are matched only by their end point and circles only by their
                             // start point; a curve of any other type never matches.
                             index = startingPoints2D.IndexOf(startingPoints2D.Find(point => point == ((Arc3D)curve).ToCurve2D().EndPoint));
                             break;
                         }
-                    case CurveType.Circle3D:
+                    case CurveType.Circle:
                         {
                             index = startingPoints2D.IndexOf(startingPoints2D.Find(point => point == ((Circle3D)curve).ToCurve2D().StartPoint));
                             break;
@@ -83,9 +76,9 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Drafter
                 // after it, so later curves are never checked.
                 if (index >= 0)
                 {
-                    // The contour is treated as external only for PartContourType.External; every
+                    // The contour is treated as external only for PartContourType.Outline; every
                     // other side goes in as internal.
-                    startingPointSolrozo = new StartingPointSolrozo(startingPoints[index], curve, machiningSide == PartContourType.External);
+                    startingPointSolrozo = new StartingPointSolrozo(startingPoints[index], curve, machiningSide == PartContourType.Outline);
                     // A single starting point has no duplicates to merge, so the duplicate scan
                     // below is skipped.
                     if (startingPoints.Count <= 1) { break; }
@@ -101,12 +94,12 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Drafter
                             // A duplicate fills the lead-in only while it is still Default with
                             // value 0.0; once the lead-in is set, the next duplicate fills the
                             // lead-out instead.
-                            if (startingPointSolrozo.LeadIn.Type == StartingPointType.Default && startingPointSolrozo.LeadIn.Value == 0.0)
+                            if (startingPointSolrozo.LeadIn.Type == StartingPointType.BYANGLE && startingPointSolrozo.LeadIn.Value == 0.0)
                             {
                                 startingPointSolrozo.LeadIn.Type = startingPoints[index].LeadIn.Type;
                                 startingPointSolrozo.LeadIn.Value = startingPoints[index].LeadIn.Value;
                             }
-                            else if (startingPointSolrozo.LeadOut.Type == StartingPointType.Default && startingPointSolrozo.LeadOut.Value == 0.0)
+                            else if (startingPointSolrozo.LeadOut.Type == StartingPointType.BYANGLE && startingPointSolrozo.LeadOut.Value == 0.0)
                             {
                                 startingPointSolrozo.LeadOut.Type = startingPoints[index].LeadOut.Type;
                                 startingPointSolrozo.LeadOut.Value = startingPoints[index].LeadOut.Value;
@@ -140,9 +133,9 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Drafter
                     // without notice.
                     if (partScribing.Plane == PartPlane.Top)
                     {
-                        DrawMachiningtooling(context, partScribing.Path.Curves,
-                                            SolrozoCamDrafterConstants.Tooling.queryFeature,
-                                            SolrozoCamDrafterConstants.SubTooling.Outline,
+                        DraftCurves(context, partScribing.Path.Curves,
+                                            SolrozoCamDrafterConstants.Tooling.Mark,
+                                            SolrozoCamDrafterConstants.SubTooling.Cut,
                                             0.0,
                                             null,
                                             partScribing.ToolDescription,
@@ -171,19 +164,19 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Drafter
                 {
                     // Millings that are not on the top plane or are switched off are not drawn.
                     if (partMilling.Plane != PartPlane.Top) { continue; }
-                    if (partMilling.Status == ToolingStatus.Off) { continue; }
+                    if (partMilling.Status == ToolingStatus.OFF) { continue; }
 
                     // A milling with no tool description is skipped, so only millings with a tool
                     // description are drawn.
                     if (!String.IsNullOrEmpty(partMilling.ToolDescription))
                     {
-                        var subTooling = SolrozoCamDrafterConstants.SubTooling.Outline;
+                        var subTooling = SolrozoCamDrafterConstants.SubTooling.Cut;
                         // Pockets use the inner-contour flush milling sub-tooling; every other
                         // milling type keeps the outline sub-tooling.
-                        if (partMilling.Type == PartMillingType.Pocket) { subTooling = SolrozoCamDrafterConstants.SubTooling.Flush_milling_inner_contour; }
+                        if (partMilling.Type == PartMillingType.Pocketing) { subTooling = SolrozoCamDrafterConstants.SubTooling.Pocketing; }
 
-                        DrawMachiningtooling(context, partMilling.Path.Curves,
-                                             SolrozoCamDrafterConstants.Tooling.outline,
+                        DraftCurves(context, partMilling.Path.Curves,
+                                             SolrozoCamDrafterConstants.Tooling.MILL,
                                              subTooling,
                                              0.0,
                                              null,
@@ -214,17 +207,17 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Drafter
                     // line.
                     StartingPointSolrozo startingLine = default;
                     if (partLeadcut.Plane != PartPlane.Top) { continue; }
-                    var machiningSide = MachiningSideMode.Auto;
+                    var machiningSide = Direction.Auto;
                     // An open path has no closed side to offset from, so it gets a starting line
                     // at its first point and a neutral machining side; closed paths keep Auto.
                     if (!partLeadcut.Path.IsClosed())
                     {
                         startingLine = BuildStartingLine(partLeadcut.Path.StartPoint.X, partLeadcut.Path.StartPoint.Y, false);
-                        machiningSide = MachiningSideMode.Neutral;
+                        machiningSide = Direction.Neutral;
                     }
-                    DrawMachiningtooling(context, partLeadcut.Path.Curves,
-                                            SolrozoCamDrafterConstants.Tooling.outline,
-                                            SolrozoCamDrafterConstants.SubTooling.Outline,
+                    DraftCurves(context, partLeadcut.Path.Curves,
+                                            SolrozoCamDrafterConstants.Tooling.MILL,
+                                            SolrozoCamDrafterConstants.SubTooling.Cut,
                                             0.0,
                                             null,
                                             null,
@@ -241,8 +234,8 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Drafter
         /// </summary>
         private static StartingPointSolrozo BuildStartingLine(double x, double y, bool machiningSideIsInternal)
         {
-            var leadIn = new StartingPointInfo { Type = StartingPointType.Default, Value = 0.0, Align = machiningSideIsInternal };
-            var leadOut = new StartingPointInfo { Type = StartingPointType.Default, Value = 0.0, Align = machiningSideIsInternal };
+            var leadIn = new StartingPointInfo { Type = StartingPointType.BYANGLE, Value = 0.0, Align = machiningSideIsInternal };
+            var leadOut = new StartingPointInfo { Type = StartingPointType.BYANGLE, Value = 0.0, Align = machiningSideIsInternal };
 
             // The coordinates are narrowed from double to float to fit PointF, so they can lose
             // precision.
@@ -255,8 +248,8 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Drafter
         /// </summary>
         private static StartingPointSolrozo BuildStartingArc(ICurve3D curve)
         {
-            var leadIn = new StartingPointInfo { Type = StartingPointType.Radius, Value = 5.0, Align = false };
-            var leadOut = new StartingPointInfo { Type = StartingPointType.Default, Value = 0.0, Align = false };
+            var leadIn = new StartingPointInfo { Type = StartingPointType.BYLENGTH, Value = 5.0, Align = false };
+            var leadOut = new StartingPointInfo { Type = StartingPointType.BYANGLE, Value = 0.0, Align = false };
 
             return new StartingPointSolrozo(new StartingPoint { Location = new System.Drawing.PointF((float)curve.StartPoint.X, (float)curve.StartPoint.Y), LeadIn = leadIn, LeadOut = leadOut }, curve, false);
         }

@@ -8,27 +8,22 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Drafter
     using Jalvavel.Solrozo.Base;
     using Jalvavel.SolrozoCam.Wrapper.Drafter;
     using Jalvavel.SolrozoCam.Wrapper.Interface;
-    using ValvoNia.Base.ToolGeometry;
     using ValvoNia.Cad;
     using ValvoNia.Cad.Cam3D;
     using ValvoNia.Cad.Cam3D.Toolings;
     using ValvoNia.Cad.Geometry;
-    using ValvoNia.Cad.Geometry.Composites;
-    using ValvoNia.Cad.Geometry.Contour2D;
     using ValvoNia.Cad.Geometry.Geometry2D;
     using ValvoNia.Cad.Geometry.Geometry3D;
     using Wpm.Implement.Manager;
     using Wpm.Schema.Kernel;
-    using Actcut.TubeModelManager;
     using System.Drawing;
     using ValvoNia.Base;
     using Jalvavel.Solrozo.Base.Model;
-    using ValvoNia.Cad.Geometry.Composites.GeomCoded;
     using ValvoNia.Base.Tools;
 
     public partial class SolrozoCamDrafter : ISolrozoCamDrafter, ISolrozoCamBaseCommon
     {
-        private void DraftCurves(IContext context, List<ICurve3D> curveList, SolrozoCamDrafterConstants.Tooling tooling, SolrozoCamDrafterConstants.SubTooling subTooling, double extraLengthOut = 0, List<PartChamfer> chamferList = null, string tool = null, double toolDepth = 0, StartingPointSolrozo startingPointSolrozo = null, bg complementarySubtooling = bg.Auto, SolrozoCamDrafterConstants.MachiningSide? machiningSide = null)
+        private void DraftCurves(IContext context, List<ICurve3D> curveList, SolrozoCamDrafterConstants.Tooling tooling, SolrozoCamDrafterConstants.SubTooling subTooling, double extraLengthOut = 0, List<PartChamfer> chamferList = null, string tool = null, double toolDepth = 0, StartingPointSolrozo startingPointSolrozo = null, Direction complementarySubtooling = Direction.Auto, SolrozoCamDrafterConstants.MachiningSide? machiningSide = null)
                 {                    
             int j = 0;
             int k = 0;
@@ -38,7 +33,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Drafter
             // Arcs returned here are emitted reversed, from end point to start point with a
             // negative radius, so the profile start and each element end come from the opposite
             // end of such arcs.
-            List<ICurve3D> boundaryArcs = vt(curveList);
+            List<ICurve3D> boundaryArcs = CheckLioneContours(curveList);
             // Rotation only runs when some but not all curves are boundary arcs; when every curve
             // is one, the list is kept as is and the profile starts at the first arc's end point.
             if (boundaryArcs != null && boundaryArcs.Count > 0 && boundaryArcs.Count < curveList.Count)
@@ -46,7 +41,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Drafter
                 int index = 0;
                 // Counts how many leading curves are boundary arcs, so the list can be rotated to
                 // begin on the first curve that is not one.
-                while (index < curveList.Count && boundaryArcs.Exists(x => x.IsEqual(curveList[index])))
+                while (index < curveList.Count && boundaryArcs.Exists(x => x.Equals(curveList[index])))
                 {
                     index = index + 1;
                 }
@@ -82,33 +77,33 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Drafter
 
                     // The profile start must be the point the first element is cut from: a
                     // reversed boundary arc is cut from its end point.
-                    if (boundaryArcs == null || !boundaryArcs.Exists(x => x.IsEqual(item)))
+                    if (boundaryArcs == null || !boundaryArcs.Exists(x => x.Equals(item)))
                     {
-                        un.NewProfile(newMachiningSide, (int)subTooling, extraLengthOut, ((Point2D)item.StartPoint).X, ((Point2D)item.StartPoint).Y);
+                        _drafterModule.NewProfile(newMachiningSide, (int)subTooling, extraLengthOut, ((Point2D)item.StartPoint).X, ((Point2D)item.StartPoint).Y);
                     }
                     else
                     {
-                        un.NewProfile(newMachiningSide, (int)subTooling, extraLengthOut, ((Point2D)item.EndPoint).X, ((Point2D)item.EndPoint).Y);
+                        _drafterModule.NewProfile(newMachiningSide, (int)subTooling, extraLengthOut, ((Point2D)item.EndPoint).X, ((Point2D)item.EndPoint).Y);
                     }
 
                     // The profile handle is read right after NewProfile; the kerf calls and the
                     // element walk below all depend on it.
-                    k = un.GetLastCreatedProfile();
+                    k = _drafterModule.GetLastCreatedProfile();
 
                     // Auto leaves the kerf side as the profile creation set it; any other value
                     // overrides it.
-                    if (complementarySubtooling != bg.Auto)
+                    if (complementarySubtooling != Direction.Auto)
                     {
                         switch (complementarySubtooling)
                         {
-                            case bg.Neutral:
-                                un.SetProfileNeutralKerf(k);
+                            case Direction.Neutral:
+                                _drafterModule.SetProfileNeutralKerf(k);
                                 break;
-                            case bg.Left:
-                                un.SetProfileLeftKerf(k);
+                            case Direction.Left:
+                                _drafterModule.SetProfileLeftKerf(k);
                                 break;
-                            case bg.Right:
-                                un.SetProfileRightKerf(k);
+                            case Direction.Right:
+                                _drafterModule.SetProfileRightKerf(k);
                                 break;
                             default:
                                 break;
@@ -130,7 +125,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Drafter
                     case CurveType.Arc:
                         {
                             Arc3D arc = (Arc3D)item;
-                            if (boundaryArcs == null || !boundaryArcs.Exists(x => x.IsEqual(arc)))
+                            if (boundaryArcs == null || !boundaryArcs.Exists(x => x.Equals(arc)))
                             {
                                 AddElement(((Point2D)arc.EndPoint).X, ((Point2D)arc.EndPoint).Y, arc.Radius, ((Point2D)arc.Center).X, ((Point2D)arc.Center).Y, tool, toolDepth);
                             }
@@ -154,11 +149,11 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Drafter
                 // belongs to the element just added. Zero means no element has been read yet.
                 if (le == 0)
                 {
-                    le = un.FirstElement(k, ref lo);
+                    le = _drafterModule.FirstElement(k, ref lo);
                 }
                 else
                 {
-                    le = un.NextElement(k, le, ref lo);
+                    le = _drafterModule.NextElement(k, le, ref lo);
                 }
 
                 // The chamfer's curve ids are matched against j, the position in the list after
@@ -189,7 +184,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Drafter
                 j = j + 1;
             }
             // The profile must be ended before the part is saved and the attack is placed on it.
-            un.EndProfile();
+            _drafterModule.EndProfile();
 
             if (startingPointSolrozo != null)
             {
@@ -197,7 +192,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Drafter
                 // the part is not saved here.
                 if(lu != 0)
                 {
-                    un.SaveMachinablePart(true); 
+                    _drafterModule.SaveMachinablePart(true); 
                     SetStartingPoint(context, startingPointSolrozo, lu);
                 }               
             }
@@ -212,17 +207,17 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Drafter
         {
             if (toolDepth != 0)
             {
-                un.AddElementToolDepth(x, y, radius, centerX, centerY, tool, toolDepth);
+                _drafterModule.AddElementToolDepth(x, y, radius, centerX, centerY, tool, toolDepth);
             }
             else
             {
                 if (tool != null)
                 {
-                    un.AddElementTool(x, y, radius, centerX, centerY, tool);
+                    _drafterModule.AddElementTool(x, y, radius, centerX, centerY, tool);
                 }
                 else
                 {
-                    un.AddElement(x, y, radius, centerX, centerY);
+                    _drafterModule.AddElement(x, y, radius, centerX, centerY);
                 }
             }
         }
@@ -234,21 +229,21 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Drafter
         private void SetChamferAndTool(IContext context, PartChamfer chamfer, int element)
         {
             ChamferInfo chamferInfo = GetChamferInfo(chamfer);
-            un.SetChamfer(element, chamferInfo);
-            if (chamfer.Process == PartContourProcess.Machining)
+            _drafterModule.SetChamfer(element, chamferInfo);
+            if (chamfer.Process == PartContourProcess.Milling)
             {
-                SolrozoCamDrafterRscEditor cutRscEditor = new(context, um);
+                SolrozoCamDrafterRscEditor cutRscEditor = new(context, _cutMachineId);
                 string tool = cutRscEditor.GetTool(new SolrozoConstants.ToolCodes.Milling());
                 if (!string.IsNullOrEmpty(tool))
                 {
-                    un.SetElementTool(element, tool);
-                    acl = true;
+                    _drafterModule.SetElementTool(element, tool);
+                    _withChamferPreBevel = true;
                 }
             }
             else
             {
-                un.SetElementTool(element, "Yes");
-                ack = true;
+                _drafterModule.SetElementTool(element, "Yes");
+                _chamferHeightForced = true;
             }
         }
 
@@ -259,7 +254,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Drafter
             // angles. Chamfer types not listed keep NoChamfer.
             ChamferInfo chamferInfo = new()
             {
-                ChamferType = ChamferType.NoChamfer,
+                ChamferType = ChamferType.None,
                 HeelHeight = chamfer.HeelHeight,
                 HeelPosition = chamfer.HeelPosition,
                 Radius = chamfer.Radius,
@@ -270,68 +265,68 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Drafter
 
             switch (chamfer.Type)
             {
-                case PartChamferType.DoubleLine:
+                case PartChamferType.Bevel:
                     {
                         // On the concave side the angle goes to the upper face, on any other side
                         // to the lower face; the unused face is zero.
-                        if (chamfer.Side == PartChamferSide.Concave)
+                        if (chamfer.Side == PartChamferSide.NearEdge)
                         {
-                            chamferInfo.ChamferType = ChamferType.Positive;
+                            chamferInfo.ChamferType = ChamferType.Lato1InclinatoEspanso;
                             chamferInfo.UpperAngle = chamfer.Angle;
                             chamferInfo.LowerAngle = 0;
                         }
                         else
                         {
-                            chamferInfo.ChamferType = ChamferType.Negative;
+                            chamferInfo.ChamferType = ChamferType.Lato2InclinatoEspanso;
                             chamferInfo.UpperAngle = 0;
                             chamferInfo.LowerAngle = chamfer.Angle;
                         }
                     }
                     break;
-                case PartChamferType.ConstantLine:
+                case PartChamferType.ContouredBevel:
                     {
-                        if (chamfer.Side == PartChamferSide.Concave)
+                        if (chamfer.Side == PartChamferSide.NearEdge)
                         {
-                            chamferInfo.ChamferType = ChamferType.PositiveSimpleBevel;
+                            chamferInfo.ChamferType = ChamferType.Lato1ContornatoEspanso;
                             chamferInfo.UpperAngle = chamfer.Angle;
                             chamferInfo.LowerAngle = 0;
                         }
                         else
                         {
-                            chamferInfo.ChamferType = ChamferType.NegativeSimpleBevel;
+                            chamferInfo.ChamferType = ChamferType.Lato2ContornatoEspanso;
                             chamferInfo.UpperAngle = 0;
                             chamferInfo.LowerAngle = chamfer.Angle;
                         }
                     }
                     break;
-                case PartChamferType.Notch:
+                case PartChamferType.Bearing:
                     {
-                        chamferInfo.ChamferType = ChamferType.Laser;
+                        chamferInfo.ChamferType = ChamferType.BevelFissoEspanso;
                     }
                     break;
-                case PartChamferType.Falt:
+                case PartChamferType.Custom:
                     {
-                        chamferInfo.ChamferType = ChamferType.NotchExternal;
+                        chamferInfo.ChamferType = ChamferType.PersonalizzatoEspanso;
                     }
                     break;
-                case PartChamferType.NotchExternal:
-                    if (chamfer.Side == PartChamferSide.Concave)
+                case PartChamferType.OxyCutHeel:
+                    if (chamfer.Side == PartChamferSide.NearEdge)
                     {
-                        chamferInfo.ChamferType = ChamferType.PositiveNotch;
+                        chamferInfo.ChamferType = ChamferType.SpigoloBAi;
                         chamferInfo.UpperAngle = chamfer.Angle;
                         chamferInfo.LowerAngle = 0;
                     }
                     else
                     {
                         // The negative notch keeps the angles copied in the defaults.
-                        chamferInfo.ChamferType = ChamferType.NegativeNotch;
+                        chamferInfo.ChamferType = ChamferType.SpigoloBAe;
                     }
                     break;
-                case PartChamferType.DoubleSector:
+                case PartChamferType.OxyCutBevel:
                     {
-                        if (chamfer.Side == PartChamferSide.Concave)
+                        if (chamfer.Side == PartChamferSide.NearEdge)
                         {
-                            chamferInfo.ChamferType = ChamferType.PositiveBiconic;
+                            chamferInfo.ChamferType = ChamferType.SpigoloAAi;
                             chamferInfo.UpperAngle = chamfer.Angle;
                             chamferInfo.LowerAngle = chamfer.Angle2;
                         }
@@ -339,7 +334,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Drafter
                         {
                             // The biconic angles are swapped against the concave case, so Angle is
                             // always on the lower face here.
-                            chamferInfo.ChamferType = ChamferType.NegativeBiconic;
+                            chamferInfo.ChamferType = ChamferType.SpigoloAAe;
                             chamferInfo.UpperAngle = chamfer.Angle2;
                             chamferInfo.LowerAngle = chamfer.Angle;
                         }
@@ -394,7 +389,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Drafter
                     }
                 }
             }
-            un.SetAttack(element, pos, attackInfo);
+            _drafterModule.SetAttack(element, pos, attackInfo);
         }
 
         private AttackInfo GetAttackInfo(StartingPoint startingPoint, double extraLengthIn = 0)
@@ -406,10 +401,10 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Drafter
             AttackInfo attackInfo = new AttackInfo()
             {
                 AttackType = (AttackType)attackType,
-                AttackMode = AttackMode.Point,
+                AttackMode = AttackMode.Estensione,
                 LengthOrRadiusIn = startingPoint.LeadIn.Value,
                 LengthOrRadiusOut = startingPoint.LeadOut.Value,
-                MaterialType = MaterialType.Standard,
+                MaterialType = MaterialType.DaFormare,
             };
             // LeadIn and LeadOut are already dereferenced above, so these null checks only apply
             // if that code changes.

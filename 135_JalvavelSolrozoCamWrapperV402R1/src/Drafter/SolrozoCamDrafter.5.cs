@@ -20,15 +20,15 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Drafter
 				{
 					PartHoleGeometry holeGeometry = hole.Geometry;
 					// Holes outside the XY plane get no handling at all.
-					if (hole.RefPoints.Plane != PartPlane.XYPlane) continue;
-					if (holeGeometry == ValvoNia.Cad.Cam3D.PartHoleGeometry.Circle) this.ManageHole(context, hole, gClone);
-					else if (holeGeometry == ValvoNia.Cad.Cam3D.PartHoleGeometry.EliipticalArc)
+					if (hole.RefPoints.Plane != PartPlane.XY) continue;
+					if (holeGeometry == ValvoNia.Cad.Cam3D.PartHoleGeometry.Circle) this.BuildHole(context, hole, gClone);
+					else if (holeGeometry == ValvoNia.Cad.Cam3D.PartHoleGeometry.Oblong)
 					{
 						// Elliptical-arc holes are skipped unless drilling is granted.
 						if (!gClone.DrillingEnabled) continue;
-						this.ManageInsert(context, hole);
+						this.ConvertPunch(context, hole);
 					}
-					else this.ManageComplex(context, hole, gClone);
+					else this.ConvertHole(context, hole, gClone);
 				}
 			}
 		}
@@ -68,14 +68,14 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Drafter
 		void ManageLines(List<PartContour> paths, List<PartHole> holes)
 		{
 			if (paths == null || paths.Count == 0 || holes == null || holes.Count == 0) return;
-			List<PartHole> planeHoles = holes.FindAll((PartHole hole) => hole.RefPoints.Plane == PartPlane.XYPlane);
+			List<PartHole> planeHoles = holes.FindAll((PartHole hole) => hole.RefPoints.Plane == PartPlane.XY);
 			// Only holes whose path is a circle within 1e-06 can be matched; both center and
 			// radius must then agree within 0.0001.
 			List<PartHole> circleHoles = planeHoles.FindAll((PartHole hole) => hole.Path3D.IsCircle(1e-06));
 			List<int> manageIds = new List<int>();
 			foreach (PartContour contour in paths)
 			{
-				if (contour.Type != PartContourType.RightSide) continue;
+				if (contour.Type != PartContourType.Tool) continue;
 				if (contour.Contour.IsCircle(1e-06) == false) continue;
 				Circle3D circle = (Circle3D)contour.Contour.Curves[0];
 				PartHole curHole = circleHoles.Find((PartHole hole) => hole.Path3D.Curves[0] is Circle3D holeCircle

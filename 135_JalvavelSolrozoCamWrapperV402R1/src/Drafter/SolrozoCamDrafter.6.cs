@@ -5,35 +5,17 @@ using Jalvavel.SolrozoCam.Wrapper.Interface;
 using Jalvavel.SolrozoCam.Wrapper.Drafter;
 using ValvoNia.Cad.Cam3D;
 using ValvoNia.Cad.Geometry.Geometry3D;
-using ValvoNia.Cad.Geometry.Constants;
 using ValvoNia.Cad.Cam3D.Toolings;
-using ValvoNia.Cad.Geometry.Math;
 using ValvoNia.Cad;
-using Sp.Status;
 using Wpm.Implement.Manager;
 using ValvoNia.Base;
 using Jalvavel.Solrozo.Base.Interfaces;
 using Jalvavel.Solrozo.Base.Model;
-using Jalvavel.Solrozo.Base.Interfaces.Systeme;
-using Jalvavel.Solrozo.Base.Manager;
 using System.Windows.Forms;
 using Microsoft.Win32;
 using Actcut.ActcutModelManager;
-using Actcut.ActcutModel;
 using Actcut.ResourceModel;
-using ValvoNia.Base.Files;
 using ValvoNia.Cad.Geometry.Geometry2D;
-using ValvoNia.Cad.Cam3D.Machinings.Solids;
-using ValvoNia.Cad.Geometry.Constants.Nesting;
-using ValvoNia.Cad.Geometry.Constants.Facade;
-using ValvoNia.Cad.Cam3D.Machinings.Lines;
-using ValvoNia.Cad.Geometry.Constants.Tube;
-using ValvoNia.Cad.Geometry.Geometry2D.Facade;
-using ValvoNia.Cad.Cam3D.Facade;
-using ValvoNia.Cad.Geometry.Constants.Drilling.Base;
-using ValvoNia.Cad.Geometry.Constants.Units;
-using ValvoNia.Cad.Geometry.Constants.Marking;
-using static Jalvavel.Solrozo.Base.Manager.PreferenceHelper;
 
 namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Drafter
 {
@@ -59,21 +41,21 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Drafter
         private void ConvertPunch(IContext context, PartHole punch)
         {
             // Only tooling with Good status is converted. Anything else is ignored without notice.
-            if (punch.Status == ToolingStatus.Good)
+            if (punch.Status == ToolingStatus.Normal)
             {
                 var path = punch.GetContour(false);
                 // A chamfer becomes a single punch at the contour midpoint. Every other process
                 // becomes a punch profile.
-                if (punch.Process == PartHoleProcess.Chamferring)
+                if (punch.Process == PartHoleProcess.Countersink)
                     _drafterModule.AddPunch(punch.ToolCode, path.MidPoint.X, path.MidPoint.Y, punch.Angle, punch.Depth);
                 else
-                    AddProfil(context, path.Curves, SolrozoCamDrafterConstants.Tooling.Puncher, SolrozoCamDrafterConstants.SubTooling.Trusting, 0d, null, punch.ToolCode);
+                    DraftCurves(context, path.Curves, SolrozoCamDrafterConstants.Tooling.PartHole, SolrozoCamDrafterConstants.SubTooling.PartHoleNormal, 0d, null, punch.ToolCode);
             }
         }
 
         private void ConvertHole(IContext context, PartHole hole, SolrozoCamDrafterToolingGrants grants)
         {
-            if (hole.Status == ToolingStatus.Good)
+            if (hole.Status == ToolingStatus.Normal)
             {
                 var process = hole.Process;
                 if (process == PartHoleProcess.Countersink)
@@ -95,16 +77,16 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Drafter
                     var quality = hole.Quality;
                     // The tool code is replaced only when both the true-hole grant and this
                     // quality apply.
-                    if (grants.TrueHoleEnabled && quality == PartHoleQuality.Perterie)
+                    if (grants.TrueHoleEnabled && quality == PartHoleQuality.Calibrate)
                         toolCode = "NGSFH";
-                    AddProfil(context, path3D.Curves, SolrozoCamDrafterConstants.Tooling.Puncher, SolrozoCamDrafterConstants.SubTooling.Trusting, 0d, null, toolCode);
+                    DraftCurves(context, path3D.Curves, SolrozoCamDrafterConstants.Tooling.PartHole, SolrozoCamDrafterConstants.SubTooling.PartHoleNormal, 0d, null, toolCode);
                     return;
                 }
 
                 // Every remaining process is sent as its raw contour together with the hole depth.
                 // The drilling branch above does not pass a depth.
                 var contour = hole.GetContour(false);
-                AddProfil(context, contour.Curves, SolrozoCamDrafterConstants.Tooling.Puncher, SolrozoCamDrafterConstants.SubTooling.Trusting, 0d, null, hole.ToolCode, hole.Depth);
+                DraftCurves(context, contour.Curves, SolrozoCamDrafterConstants.Tooling.PartHole, SolrozoCamDrafterConstants.SubTooling.PartHoleNormal, 0d, null, hole.ToolCode, hole.Depth);
             }
         }
 
@@ -168,11 +150,11 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Drafter
             return true;
         }
 
-        private Dictionary<string, Jalvavel.SolrozoCam.Wrapper.V402.R1.Drafter.SolrozoCamDrafter.IdentCounter> GetIndentCounters(IContext context)
+        private Dictionary<string, ToolCounter> GetIndentCounters(IContext context)
         {
             var filter = 0;
 
-            var result = new Dictionary<string, Jalvavel.SolrozoCam.Wrapper.V402.R1.Drafter.SolrozoCamDrafter.IdentCounter>();
+            var result = new Dictionary<string, ToolCounter>();
             for (var iProfileID = _drafterModule.FirstProfile(out int iPos); iProfileID > 0; iProfileID = _drafterModule.NextProfile(ref iPos))
             {
                 // filter is passed by ref and holds the element type of this profile's first
@@ -200,10 +182,10 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Drafter
                                 if (filter * identCounter.ElementType != 0 && identCounter.ElementType != 0x8 && filter != 0x8)
                                     continue;
 
-                            IdentCounter.AddCount(identCounter, count);
+                            ToolCounter.AddCount(identCounter, count);
                         }
                         else
-                            result.Add(ident, new IdentCounter(filter, count));
+                            result.Add(ident, new ToolCounter(filter, count));
                     }
 
                 }
@@ -217,7 +199,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Drafter
         private List<RemoteTool> GetToolAlmacam(IContext context)
         {
             var carte = GetIndentCounters(context);
-            var editor = new SolrozoCamDrafterRscEditor(context, _idProc);
+            var editor = new SolrozoCamDrafterRscEditor(context, _cutMachineId);
             var remoteTools = new List<RemoteTool>();
 
 

@@ -7,7 +7,6 @@ using Jalvavel.SolrozoCam.Wrapper;
 using Jalvavel.Solrozo.Base.Model;
 using ValvoNia.Cad.Cam3D;
 using ValvoNia.Cad.Geometry.Geometry3D;
-using SolrozoCamDrafterRscEditor;
 using Jalvavel.SolrozoCam.Wrapper.Drafter;
 using Jalvavel.Solrozo.Base.Interfaces;
 using ValvoNia.Base;
@@ -20,7 +19,6 @@ using static Jalvavel.SolrozoCam.Wrapper.Drafter.SolrozoCamDrafterConstants;
 using static ValvoNia.Base.Log;
 using Wpm.Implement.Manager;
 using Actcut.ActcutModelHelper;
-using static Jalvavel.SolrozoCam.Wrapper.Drafter.SolrozoCamDrafterHelper;
 using IContext = Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam.IContext;
 
 namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Drafter
@@ -39,8 +37,8 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Drafter
         /// <summary>
         /// Permet de connaitre les infos liées aux outils ou sous-outils des congés
         /// </summary>
-        readonly Dictionary<PartHole, List<MacroTool>> _raccordMacroToolDictionnary =
-            new Dictionary<PartHole, List<MacroTool>>(new HoleComparer());
+        readonly Dictionary<PartHole, List<SolrozoCamDrafterRscEditor.MacroTool>> _raccordMacroToolDictionnary =
+            new Dictionary<PartHole, List<SolrozoCamDrafterRscEditor.MacroTool>>(new HoleComparer());
 
         /// <summary>
         /// Chemin de la DLL utilisé
@@ -218,7 +216,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Drafter
                 // On any exception the module is left null, which every public drawing method
                 // checks first and treats as a failed call rather than throwing.
                 this._drafterModule = new DrafterModule();
-                _ = this._drafterModule.Init(this._modelId, this._cutMachineId);
+                this._drafterModule.Init(this._modelId, this._cutMachineId);
             }
             catch (Exception)
             {
@@ -268,7 +266,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Drafter
             partTools = null;
             try
             {
-                result = this.PrepareChanfer(SolrozoCamHelper.ToContext(context), solrozoPartID, sauvegardeReference, out partTools);
+                result = this.CreateToolingData(SolrozoCamHelper.ToContext(context), solrozoPartID, sauvegardeReference, out partTools);
             }
             catch (Exception ex)
             {
@@ -288,7 +286,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Drafter
                 return null;
             }
 
-            return this.GetToolsList(SolrozoCamHelper.ToContext(context));
+            return this.GetToolAlmacam(SolrozoCamHelper.ToContext(context));
         }
 
         /// <summary>
@@ -321,7 +319,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Drafter
             bool result = false;
             try
             {
-                result = this.RotateOffcutTask(SolrozoCamHelper.ToContext(context), solrozoOffcutId, angle);
+                result = this.OpenBridge(SolrozoCamHelper.ToContext(context), solrozoOffcutId, angle);
             }
             catch
             {
@@ -395,8 +393,8 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Drafter
                 // needless save of an unchanged offcut.
                 if (scripFilenameList.Count > 0)
                 {
-                    _ = this._drafterModule.DeleteProfiles(scripFilenameList.ToArray());
-                    _ = this._drafterModule.SaveMachinablePart(true);
+                    this._drafterModule.DeleteProfiles(scripFilenameList.ToArray());
+                    this._drafterModule.SaveMachinablePart(true);
                 }
 
             }
@@ -412,7 +410,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Drafter
                     this.DrawPath(context, path.Curves);
                 }
                 //on sauvegarde la puce sur la machine
-                _ = this._drafterModule.SaveOffcut();
+                this._drafterModule.SaveOffcut();
                 return true;
             }
             catch
@@ -450,7 +448,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Drafter
 
                 // Part identifiers are always opened as CamObjectTypePart; offcuts go through
                 // TryOpenOffcut instead.
-                _ = this._drafterModule.OpenMachinablePart((CamObjectType)CamObjectTypeEnum.CamObjectTypePart, solrozoPartID);
+                this._drafterModule.OpenMachinablePart(CamObjectType.Contour, solrozoPartID);
             }
             catch (Exception ex)
             {
@@ -508,7 +506,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Drafter
                     scripFilenameList.Add(idProfile);
                     idProfile = this._drafterModule.NextProfile(ref hEnumProfiles);
                 }
-                _ = this._drafterModule.DeleteProfiles(scripFilenameList.ToArray());
+                this._drafterModule.DeleteProfiles(scripFilenameList.ToArray());
 
                 // d'abord on cherche à nettoyer le fichier actuel
                 if (this._drafterModule.HasChamfer())
@@ -518,17 +516,17 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Drafter
                     this._drafterModule.Clean();
                     this._drafterModule.Stick();
                 }
-                _ = this._drafterModule.SaveMachinablePart(true);
+                this._drafterModule.SaveMachinablePart(true);
             }
 
             Log.WriteLog(LogEventType.Information, $"Dessin de la pièce {solrozoPartID}");
 
             // Tools are prepared before any drawing so that the hole and lead-cut steps below can
             // use the entries this fills in.
-            this.PreparePartTools(partCam.Toolings.Parts.Contours, partCam.Toolings.Parts.Holes);
+            this.ManageLines(partCam.Toolings.Parts.Contours, partCam.Toolings.Parts.Holes);
             
             // 1 On appelle la méthode de dessin du contour
-            if (this.DrawContoursAndInlines(context, partCam.Toolings.Parts.Contours, partCam.Toolings.Parts.Chamfers, bradavanStartingPoints))
+            if (this.AssignGroovesChamfers(context, partCam.Toolings.Parts.Contours, partCam.Toolings.Parts.Chamfers, bradavanStartingPoints))
             {
 
                 // On sauvegarde la géométrie
@@ -556,28 +554,28 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Drafter
                 }
 
                 // 2 Appel de la méthode de dessins des marquages
-                this.DrawMarkings(context, partCam.Toolings.Parts.Markings);
+                this.AssignMarkings(context, partCam.Toolings.Parts.Markings);
 
                 // 3 Appel de la méthode de dessin des trous
-                this.DrawHoles(context, partCam.Toolings.Parts.Holes, toolingGrants);
+                this.ManageHoles(context, partCam.Toolings.Parts.Holes, toolingGrants);
 
                 // 4 Appel de la méthode de dessin des scribings
-                this.DrawScribings(context, partCam.Toolings.Parts.Scribings);
+                this.Scribing(context, partCam.Toolings.Parts.Scribings);
 
                 // 5 Appel de la méthode de dessin des fraisurages
-                this.DrawMillings(context, partCam.Toolings.Parts.Millings, toolingGrants.MillingOffset);
+                this.Milling(context, partCam.Toolings.Parts.Millings, toolingGrants.MillingOffset);
 
                 // 6 Appel de la méthode de dessin des congés
-                this.DrawLeadcuts(context, partCam.Toolings.Parts.Leadcuts);
+                this.Leadcut(context, partCam.Toolings.Parts.Leadcuts);
 
                 //On attribue les sens des trous et des fraisages
                 if (_customizedMethod)
                 {
                     // Directions are assigned only after all toolings are drawn and before the
                     // final save, so they are stored with the part.
-                    this.UpdateToolsDirections(context, solrozoPartID);
+                    this.CreateToolFormulaTooling(context, solrozoPartID);
                 }
-                _ = this._drafterModule.SaveMachinablePart(true);
+                this._drafterModule.SaveMachinablePart(true);
 
                 //information sur la pièce : longueur hauteur
                 try
@@ -593,7 +591,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Drafter
                     Log.WriteLog(e, "GetPartInfo", "", false);
                 }
 
-                partTools = this.GetToolsList(context);
+                partTools = this.GetToolAlmacam(context);
                 // The fillet tool dictionary is cleared only on success; a failed contour drawing
                 // leaves entries from PreparePartTools for the next part.
                 this._raccordMacroToolDictionnary.Clear();

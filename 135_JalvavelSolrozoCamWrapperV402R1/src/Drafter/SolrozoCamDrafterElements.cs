@@ -26,14 +26,14 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Drafter
 		{
 			// A chamfer-origin hole only counts as a chamfer when chamfering is enabled or forced;
 			// otherwise its drawn arc stays.
-			var isChamfer = partTooling.Origin == ToolingOrigin.Chamfer && (_chamferEnabled || _chamferForced);
+			var isChamfer = partTooling.Origin == ToolingOrigin.Bevel && (_withChamferPreBevel || _chamferHeightForced);
 			switch (partTooling.Process)
 			{
 				case PartHoleProcess.Punching:
 				case PartHoleProcess.Drilling:
-				case PartHoleProcess.ReversePunching:
-				case PartHoleProcess.FormingDie:
-					if (partTooling.Status == ToolingStatus.UseMacro)
+				case PartHoleProcess.Stamp:
+				case PartHoleProcess.HRound:
+					if (partTooling.Status == ToolingStatus.Generated)
 					{
 						return;
 					}
@@ -47,11 +47,11 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Drafter
 							return;
 					}
 					var circle = partTooling.GetContour();
-					un.AddPunch(partTooling.ToolCode, circle.MidPoint.X, circle.MidPoint.Y, 0, partTooling.Depth);
+					_drafterModule.AddPunch(partTooling.ToolCode, circle.MidPoint.X, circle.MidPoint.Y, 0, partTooling.Depth);
 					break;
-				case PartHoleProcess.MaskingSlot:
+				case PartHoleProcess.Slot:
 
-					if (partTooling.Status == ToolingStatus.UseMacro ||
+					if (partTooling.Status == ToolingStatus.Generated ||
 					    (!grants.DrillingEnabled && !grants.PointingEnabled))
 						return;
 
@@ -80,7 +80,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Drafter
 					// it passes depth 0.
 					if (!hasHelix && grants.TrueHoleEnabled && (partTooling.Quality == PartHoleQuality.Normal))
 					{
-						AddRoundhole(context, cutHoleContour.Curves, SolrozoCamDrafterConstants.Tooling.Sawcut, SolrozoCamDrafterConstants.SubTooling.NoTooling, 0, null, partTooling.ToolCode, 0, null, SawcutPosition.Auto, null);
+						DraftCurves(context, cutHoleContour.Curves, SolrozoCamDrafterConstants.Tooling.PartHole, SolrozoCamDrafterConstants.SubTooling.PartHoleNormal, 0, null, partTooling.ToolCode, 0, null, Direction.Auto, null);
 						break;
 					}
 					if (grants.HMillEnabled && partTooling.ToolCode.Contains("_RETURN"))
@@ -89,10 +89,10 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Drafter
 						break;
 					}
 					
-					var sawcutPosition = SawcutPosition.Auto; 
+					var sawcutPosition = Direction.Auto; 
 					// Helix holes are always sawn on the right side; others let the cutter choose.
 					if (hasHelix)
-						sawcutPosition = SawcutPosition.Right;
+						sawcutPosition = Direction.Right;
 					
 					StartingPointSolrozo StartingPoint = null;
 					SolrozoCamDrafterConstants.MachiningSide? machiningSide = null;
@@ -116,13 +116,13 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Drafter
 
 							if (startPoint != null)
 							{
-								StartingPoint =  CreateStartingPoint(startPoint.X, startPoint.Y, false);
-								machiningSide = SolrozoCamDrafterConstants.MachiningSide.DefaultLine;
+								StartingPoint =  BuildStartingLine(startPoint.X, startPoint.Y, false);
+								machiningSide = SolrozoCamDrafterConstants.MachiningSide.External;
 							}
 						}
 					}
 
-					AddRoundhole(context, cutHoleContour.Curves, SolrozoCamDrafterConstants.Tooling.Sawcut, SolrozoCamDrafterConstants.SubTooling.NoTooling, 0, null, partTooling.ToolCode, partTooling.Depth, StartingPoint, sawcutPosition, machiningSide);
+					DraftCurves(context, cutHoleContour.Curves, SolrozoCamDrafterConstants.Tooling.PartHole, SolrozoCamDrafterConstants.SubTooling.PartHoleNormal, 0, null, partTooling.ToolCode, partTooling.Depth, StartingPoint, sawcutPosition, machiningSide);
 					break;
 			}
 		}
@@ -137,14 +137,14 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Drafter
 			if (path3D?.Curves == null)
 				return;
 			var curves = path3D.Curves;
-			curves = curves.Where(curve => curve.CurveType == CurveType.Line).ToList();
+			curves = curves.Where(curve => curve.CurveType == CurveType.Segment).ToList();
 			if (curves.Count == 0)
 				return;
-			var startPoint = CreateStartingPoint(curves[0]);
+			var startPoint = BuildStartingArc(curves[0]);
 
 			startPoint.ExtraLenghtIn = 5;
 			startPoint.Position = 0;
-			AddRoundhole(context, curves, SolrozoCamDrafterConstants.Tooling.Sawcut, SolrozoCamDrafterConstants.SubTooling.NoTooling, 0, null, partTooling.ToolCode, 0, startPoint, SawcutPosition.Left, null);
+			DraftCurves(context, curves, SolrozoCamDrafterConstants.Tooling.PartHole, SolrozoCamDrafterConstants.SubTooling.PartHoleNormal, 0, null, partTooling.ToolCode, 0, startPoint, Direction.Left, null);
 		}
 
 		/// <summary>
@@ -155,11 +155,11 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Drafter
 		{
 			var circle = partTooling.GetContour();
 			// Macro tool lists are looked up once per hole and cached.
-			if (!uo.TryGetValue(partTooling, out var macroToolList))
+			if (!_raccordMacroToolDictionnary.TryGetValue(partTooling, out var macroToolList))
 			{
-				var macroRscEditor = new SolrozoCamDrafterRscEditor(context, um);
+				var macroRscEditor = new SolrozoCamDrafterRscEditor(context, _cutMachineId);
 				macroToolList = macroRscEditor.GetMacroToolList(partTooling);
-				uo.Add(partTooling, macroToolList);
+				_raccordMacroToolDictionnary.Add(partTooling, macroToolList);
 			}
 
 			if (macroToolList.Count == 0)
@@ -168,7 +168,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Drafter
 			{
 				if (!macroTool.IsCutTool)
 				{
-					un.AddPunch(macroTool.ToolCode, circle.MidPoint.X, circle.MidPoint.Y, 0, partTooling.Depth);
+					_drafterModule.AddPunch(macroTool.ToolCode, circle.MidPoint.X, circle.MidPoint.Y, 0, partTooling.Depth);
 					continue;
 				}
 
@@ -177,7 +177,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Drafter
 				// diameter 10 gives radius 5.
 				curves.Curves.Add(new Circle3D(circle.MidPoint, macroTool.Diameter / 2));
 				curves = GetResizedHole(curves);
-				AddRoundhole(context, curves.Curves, SolrozoCamDrafterConstants.Tooling.Sawcut, SolrozoCamDrafterConstants.SubTooling.NoTooling, 0, null, macroTool.ToolCode, 0, null, SawcutPosition.Auto, SolrozoCamDrafterConstants.MachiningSide.DefaultLine);
+				DraftCurves(context, curves.Curves, SolrozoCamDrafterConstants.Tooling.PartHole, SolrozoCamDrafterConstants.SubTooling.PartHoleNormal, 0, null, macroTool.ToolCode, 0, null, Direction.Auto, SolrozoCamDrafterConstants.MachiningSide.External);
 			}
 			return true;
 		}
@@ -193,16 +193,16 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Drafter
 			var temp = 0;
 			double beginX = 0, beginY = 0, middleX = 0, middleY = 0, endX = 0, endY = 0;
 			var chamferDepth = 0;
-			for (var id = un.FirstProfile(out var handle);
+			for (var id = _drafterModule.FirstProfile(out var handle);
 				id > 0;
-				id = un.NextProfile(ref handle))
+				id = _drafterModule.NextProfile(ref handle))
 			{
-				var element = un.FirstElement(id, ref temp);
+				var element = _drafterModule.FirstElement(id, ref temp);
 				if (temp != 1 || element <= 0)
 					continue;
-				if (un.GetChamfer(element).ChamferType != ChamferType.None)
+				if (_drafterModule.GetChamfer(element).ChamferType != ChamferType.None)
 					continue;
-				un.GetArc(element, ref beginX, ref beginY, ref middleX,
+				_drafterModule.GetArc(element, ref beginX, ref beginY, ref middleX,
 					ref middleY, ref endX, ref endY, ref chamferDepth);
 				var p1 = new Point3D(endX, endY, zCoordinate);
 				var p2 = new Point3D(beginX, beginY, zCoordinate);
@@ -212,7 +212,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Drafter
 				if (Math.Abs(arc.Radius * 2 - partTooling.Diameter) < 0.0001 &&
 				    Point3D.Distance(arc.Center, partTooling.GetContour().MidPoint, 8) < 0.01)
 				{
-					un.DeleteProfile(id);
+					_drafterModule.DeleteProfile(id);
 					return;
 				}
 			}

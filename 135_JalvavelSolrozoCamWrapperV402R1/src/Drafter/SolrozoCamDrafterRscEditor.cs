@@ -4,10 +4,8 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Drafter
     using ValvoNia.Cad.Cam3D.Toolings;
     using Actcut.ResourceManager;
     using Wpm.Implement.Manager;
-    using Actcut.ActcutModel;
     using Jalvavel.Solrozo.Base;
     using System.Collections.Generic;
-    using Microsoft.CSharp.RuntimeBinder;
     using System;
     using Jalvavel.Solrozo.Base.Model;
 
@@ -33,7 +31,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Drafter
             MacroTool macroHMillTool = default(MacroTool);
 
             // ottiene la CutMachine cui questo disegnatore si riferisce
-            CutMachine cm = MachineManager.Create().GetCutMachine(this.context, this.cutMachineId);
+            var cm = MachineManager.Create().GetCutMachine(this.context, this.cutMachineId);
             var techno = (Techno)cm.Techno;
             ActcutToolCodes toolCode = new SolrozoConstants.ToolCodes.Drilling();
 
@@ -47,7 +45,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Drafter
                     // Without a parent or a matching parameter the default type comes back,
                     // neither branch below runs, and the list stays empty for this hole.
                     var preTrou = GetPreTrou2(tl, out var preTrouDiameter);
-                    if (preTrou == SolrozoConstants.MacroHMill.PreTrouType.Punch)
+                    if (preTrou == SolrozoConstants.MacroHMill.PreTrouType.CutBefore)
                     {
                         // The pre-hole entry is added only for holes with zero depth. The hole's
                         // own tool entry below is added at any depth.
@@ -66,14 +64,14 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Drafter
                         macroToolList.Add(macroHMillTool);
                         macroHMillTool.IsCutTool = false;  
                     }
-                    else if (preTrou == SolrozoConstants.MacroHMill.PreTrouType.HSSawBlade)
+                    else if (preTrou == SolrozoConstants.MacroHMill.PreTrouType.Drill)
                     {
                         // Picks the saw-blade tool by diameter from the same drilling class. If
                         // none matches, only the hole's own tool is listed.
                         tool = FindTool(toolClass.ToolList, preTrouDiameter);
                         if (tool != null)
                         {
-                            if (tool.IdentString.Contains(SolrozoConstants.BasicToolCodes.RG))
+                            if (tool.IdentString.Contains(SolrozoCamConstants.CuttingToolInfo.ToolConnectPrefix))
                             {
                                 PartHole newHole = new PartHole(hole);
                                 newHole.ToolCode = tool.IdentString;
@@ -113,7 +111,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Drafter
         internal string GetToolByIdentString(string identString)
         {
             // ottiene la CutMachine cui questo disegnatore si riferisce
-            CutMachine cm = MachineManager.Create().GetCutMachine(this.context, this.cutMachineId);
+            var cm = MachineManager.Create().GetCutMachine(this.context, this.cutMachineId);
             var techno = (Techno)cm.Techno;
 
             var tt = techno.Turret.GetToolByIdentString(identString);
@@ -162,15 +160,15 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Drafter
             if (toolDrill.Parent != null)
             {
                 Tool parenttl = toolDrill.Parent;
-                var ppcPreTrouType = parenttl.get_PPCParameter(SolrozoConstants.MacroHMill.PPCParam.HMILL.PRE_TROU_TYPE);
+                var ppcPreTrouType = parenttl.get_PPCParameter((int)SolrozoConstants.MacroHMill.PPCParam.TypePreTrou);
                 if (ppcPreTrouType != null)
                 {
                     // The parameter value is converted with Convert, so a non-numeric value
                     // throws.
                     int preTrouType = Convert.ToInt32(ppcPreTrouType.GetValue());
-                    if (preTrouType == (int)SolrozoConstants.MacroHMill.PreTrouType.Punch)
+                    if (preTrouType == (int)SolrozoConstants.MacroHMill.PreTrouType.CutBefore)
                     {
-                        var ppcDiameter = parenttl.get_PPCParameter(SolrozoConstants.MacroHMill.PPCParam.HMILL.AUSB_DM);
+                        var ppcDiameter = parenttl.get_PPCParameter((int)SolrozoConstants.MacroHMill.PPCParam.DiametrePreTrou);
                         if (ppcDiameter != null)
                         {
                             preTrouDiameter = Convert.ToDouble(ppcDiameter.GetValue());
@@ -179,9 +177,9 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Drafter
                             return (SolrozoConstants.MacroHMill.PreTrouType)preTrouType;
                         }
                     }
-                    else if (preTrouType == (int)SolrozoConstants.MacroHMill.PreTrouType.HSSawBlade)
+                    else if (preTrouType == (int)SolrozoConstants.MacroHMill.PreTrouType.Drill)
                     {
-                        var ppcDiameter = parenttl.get_PPCParameter(SolrozoConstants.MacroHMill.PPCParam.HMILL.DIAM);
+                        var ppcDiameter = parenttl.get_PPCParameter((int)SolrozoConstants.MacroHMill.PPCParam.DiametrePreTrou);
                         if (ppcDiameter != null)
                         {
                             preTrouDiameter = Convert.ToDouble(ppcDiameter.GetValue());
@@ -213,7 +211,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Drafter
         internal string GetTool(ActcutToolCodes actcutToolCode, PartHole hole = null)
         {
             // ottiene la CutMachine cui questo disegnatore si riferisce
-            CutMachine cm = MachineManager.Create().GetCutMachine(this.context, this.cutMachineId);
+            var cm = MachineManager.Create().GetCutMachine(this.context, this.cutMachineId);
             var techno = (Techno)cm.Techno;
 
             string toolName = string.Empty;
@@ -278,7 +276,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Drafter
         internal TechnoStyleList GetTechnoStyleList()
         {
             // ottiene la CutMachine cui questo disegnatore si riferisce
-            CutMachine cm = MachineManager.Create().GetCutMachine(this.context, this.cutMachineId);
+            var cm = MachineManager.Create().GetCutMachine(this.context, this.cutMachineId);
             Techno techno = (Techno)cm.Techno;
             TechnoStyleList styles = new TechnoStyleList();
             try
