@@ -20,6 +20,7 @@ namespace GarteVia.Service.Services
         {
             services.AddSingleton<BackendFactory>();
             services.AddScoped<IBackendApplicationService, BackendApplicationService>();
+            services.AddScoped<IHealthCheckService, HealthCheckService>();
 
             services.AddAutoMapper(cfg => { }, typeof(AssemblyRef).Assembly);
 

@@ -2,7 +2,6 @@ using Microsoft.Extensions.Logging;
 using GarteVia.Core;
 using GarteVia.Core.Messaging;
 using GarteVia.Core.Health;
-using GarteVia.Core.Services.Diagnostics;
 using GarteVia.Core.Services.Http;
 using GarteVia.Service.Services.Backend;
 using ObvaTec.Enums;
@@ -37,9 +36,9 @@ public class HealthCheckService : IHealthCheckService
         _httpService = httpService ?? throw new ArgumentNullException(nameof(httpService));
     }
 
-    public async Task<Result<BackendHealthReport>> GetHealthAsync(CancellationToken cancellationToken)
+    public async Task<Result<BackendHealthReport>> CheckHealth(CancellationToken cancellationToken = default)
     {
-        _logger.LogTrace("HealthCheckService::GetHealthAsync");
+        _logger.LogTrace("HealthCheckService::CheckHealth");
 
         try
         {

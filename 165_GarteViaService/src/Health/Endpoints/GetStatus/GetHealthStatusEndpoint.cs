@@ -24,7 +24,7 @@ public class GetHealthStatusEndpoint(
         // A null result from the pipeline is turned into an invalid-response error instead of
         // being dereferenced.
         if (result is null)
-            return await ReturnsEmptyResponse(Lib.Errors.Error.InvalidResponse());
+            return await ReturnsEmptyResponse(Error.InvalidResponse());
         if (result.IsFailure)
             return await ReturnsFailure(result);
 
