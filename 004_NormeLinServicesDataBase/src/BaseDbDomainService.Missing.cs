@@ -10,7 +10,7 @@ public abstract partial class BaseDbDomainService<TRepository, TEntity, TDomainL
 {
     /// <summary>
     /// Written here: the location service calls it as a member of its base, which this version's base did not hold
-    /// (DbSupplierService, out, holds its own static copy). Runs the validator; on failure its failures are appended
+    /// (DbSupplierService holds its own static copy). Runs the validator; on failure its failures are appended
     /// to the caller's list and come back as a validation failure.
     /// </summary>
     protected static Result ValidateDomain<TValidator, TDomain>(TValidator validator, TDomain domainToValidate, List<ValidationFailure> validations)

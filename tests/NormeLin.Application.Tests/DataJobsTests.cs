@@ -382,5 +382,62 @@ namespace NormeLin.Application.Tests
             Assert.Equal(2, deleted.Value.Count);
             Assert.Empty(program.CreateScope().ServiceProvider.GetRequiredService<DataDbContext>().MaterialTypes.Where(t => t.Id == id || t.Id == newId));
         }
+            [Fact]
+        public async Task AddSupplier_WithItsAddressContactAndCompany_ThenReadUpdateAndDeleteIt()
+        {
+            var company = new ZalneBex.Default.Entities.Common.Company.CompanyEntity { Name = "Depot works", Description = "", ColorCode = "" };
+            await Stored(company);
+            var address = new GarteVia.Core.SqlData.Dto.SaveIdDto<NormeLin.HttpServices.Suppliers.Dto.DataSupplierAddressDto>(GarteVia.Core.SqlData.Dto.SaveIdActionDto.Add, null,
+                new("YARD", "", new(GarteVia.Core.SqlData.Dto.SaveIdActionDto.Add, null, new NormeLin.HttpServices.Addresses.Dto.DataAddressDto("3 MILL LANE", City: "LYON"))));
+            var contact = new GarteVia.Core.SqlData.Dto.SaveIdDto<NormeLin.HttpServices.Contacts.Dto.DataContactDto>(GarteVia.Core.SqlData.Dto.SaveIdActionDto.Add, null,
+                new("MOREAU", "Luc", "", "", "", "", "", "", "", "", NormeLin.HttpServices.Contacts.Dto.ContactTitleDto.Mr, null, null, null));
+            NormeLin.HttpServices.Suppliers.Dto.DataSupplierDto Supplier(string name) => new(name, "steel", "", "", "FR-1", UnitSystemDto.Metric, "S1", [address], [contact], [company.Id]);
+
+            var added = await Sender().Send(new NormeLin.HttpServices.Suppliers.Endpoints.Add.AddSupplierCommandDto(Supplier("ACME STEEL"), null));
+            Assert.True(added.IsSuccess, added.Error?.Message);
+            Assert.Equal(company.Id, Assert.Single(added.Value.Companies!).CompanyId);
+            Assert.Equal(("YARD", "LYON"), (Assert.Single(added.Value.Addresses!).SupplierAddressName, added.Value.Addresses![0].Address!.City));
+            Assert.Equal("MOREAU", Assert.Single(added.Value.Contacts!).Name);
+
+            var updated = await Sender().Send(new NormeLin.HttpServices.Suppliers.Endpoints.Update.UpdateSupplierCommandDto(added.Value.Id,
+                Supplier("ACME METALS") with { Addresses = [], Contacts = null }, null));
+            var read = await Sender().Send(new NormeLin.HttpServices.Suppliers.Endpoints.GetById.GetSupplierByIdQueryDto { Id = added.Value.Id });
+            Assert.True(updated.IsSuccess, updated.Error?.Message);
+            Assert.Equal(("ACME METALS", "FR-1", 1), (read.Value.Name, read.Value.ExternalReference, updated.Value.Contacts!.Count));
+            Assert.Empty(updated.Value.Addresses!);
+
+            var deleted = await Sender().Send(new NormeLin.HttpServices.Suppliers.Endpoints.Delete.DeleteSupplierCommandDto(added.Value.Id));
+            using var scope = program.CreateScope();
+            var db = scope.ServiceProvider.GetRequiredService<DataDbContext>();
+            Assert.True(deleted.IsSuccess, deleted.Error?.Message);
+            Assert.Empty(db.Set<ZalneBex.Default.Entities.Common.Supplier.SupplierEntity>().Where(s => s.Id == added.Value.Id));
+            Assert.Empty(db.Set<ZalneBex.Default.Entities.Common.SupplierCompany.SupplierCompanyEntity>().Where(l => l.SupplierId == added.Value.Id));
+            Assert.Empty(db.Set<ZalneBex.Default.Entities.Common.Contact.ContactEntity>().Where(c => c.SupplierId == added.Value.Id));
+        }
+
+        [Fact]
+        public async Task AddSubcontractor_ThroughItsEndpoints_AndASupplierOfTheOtherTypeIsRefusedThere()
+        {
+            var tooling = new ZalneBex.Default.Entities.Common.Tooling.ToolingEntity { CompanyId = 81, Name = "GALVA 1", ToolingCorrelation = ZalneBex.Default.Enums.ToolingCorrelationEntity.Treatment };
+            await Stored(tooling);
+            var subcontractor = new NormeLin.HttpServices.Subcontractors.Dto.DataSubcontractorDto("GALVA SUD", "", "", "", null, true, false, "", UnitSystemDto.Metric, "G1", [], [], [tooling.Id], []);
+
+            var added = await Sender().Send(new NormeLin.HttpServices.Subcontractors.Endpoints.Add.AddSubcontractorCommandDto(subcontractor, null));
+            Assert.True(added.IsSuccess, added.Error?.Message);
+            var read = await Sender().Send(new NormeLin.HttpServices.Subcontractors.Endpoints.GetById.GetSubcontractorByIdQueryDto(added.Value.Id,
+                NormeLin.HttpServices.Subcontractors.Dto.SubcontractorExpandLinksDto.SupplierToolingList, null, null, null, null, null));
+            Assert.Equal(("GALVA SUD", true, tooling.Id), (read.Value.Name, read.Value.DetailedFeedback, Assert.Single(read.Value.Toolings!).ToolingId));
+
+            var supplier = await Sender().Send(new NormeLin.HttpServices.Suppliers.Endpoints.Add.AddSupplierCommandDto(
+                new("PLAIN STEEL", "", "", "", "", UnitSystemDto.Metric, "P1", [], [], []), null));
+            var readAsSubcontractor = await Sender().Send(new NormeLin.HttpServices.Subcontractors.Endpoints.GetById.GetSubcontractorByIdQueryDto { Id = supplier.Value.Id });
+            var updatedAsSubcontractor = await Sender().Send(new NormeLin.HttpServices.Subcontractors.Endpoints.Update.UpdateSubcontractorCommandDto(supplier.Value.Id, subcontractor, null));
+            var deletedAsSubcontractor = await Sender().Send(new NormeLin.HttpServices.Subcontractors.Endpoints.Delete.DeleteSubcontractorCommandDto(supplier.Value.Id));
+            var wrongType = NormeLin.Services.DataBase.Suppliers.DbSupplierService.DbSupplierServiceErrors.WrongSupplierType;
+            Assert.True(readAsSubcontractor.Error.IsCode(wrongType) && updatedAsSubcontractor.Error.IsCode(wrongType));
+            Assert.True(deletedAsSubcontractor.IsFailure);
+            using var scope = program.CreateScope();
+            Assert.Equal("PLAIN STEEL", scope.ServiceProvider.GetRequiredService<DataDbContext>().Set<ZalneBex.Default.Entities.Common.Supplier.SupplierEntity>().Single(s => s.Id == supplier.Value.Id).Name);
+        }
     }
 }

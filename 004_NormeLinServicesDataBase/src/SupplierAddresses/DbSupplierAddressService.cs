@@ -29,9 +29,9 @@ namespace NormeLin.Services.DataBase.SupplierAddresses
 	public class DbSupplierAddressService : BaseDbDomainService<ISupplierAddressRepository, SupplierAddressEntity, SupplierAddressLink>, IDbSupplierAddressService
 	{
 		private readonly ILogger<DbSupplierAddressService> _logger;
-		private readonly IValidator<Data.SupplierAddresses.SupplierAddress> _supplierAddressValidator;
+		private readonly IValidator<NormeLin.SupplierAddresses.SupplierAddress> _supplierAddressValidator;
 
-		public DbSupplierAddressService(ILogger<DbSupplierAddressService> logger, IValidator<Data.SupplierAddresses.SupplierAddress> supplierAddressValidator, ISupplierAddressRepository repository, IMapper mapper, IUnitOfWork unitOfWork, IServiceProvider serviceProvider)
+		public DbSupplierAddressService(ILogger<DbSupplierAddressService> logger, IValidator<NormeLin.SupplierAddresses.SupplierAddress> supplierAddressValidator, ISupplierAddressRepository repository, IMapper mapper, IUnitOfWork unitOfWork, IServiceProvider serviceProvider)
 			: base(repository, mapper, unitOfWork, serviceProvider)
 		{
 			_logger = logger ?? throw new ArgumentNullException(nameof(logger));
@@ -39,21 +39,21 @@ namespace NormeLin.Services.DataBase.SupplierAddresses
 		}
 
 		/// <inheritdoc/>
-		public Result<PreparedEntity<SupplierAddressEntity>> PrepareSupplierAddressEntityForAdd(Data.SupplierAddresses.SupplierAddress supplierAddressToPrepare, SupplierEntity supplier, AddressEntity address)
+		public Result<PreparedEntity<SupplierAddressEntity>> PrepareSupplierAddressEntityForAdd(NormeLin.SupplierAddresses.SupplierAddress supplierAddressToPrepare, SupplierEntity supplier, AddressEntity address)
 		{
 			_logger.LogTrace("{methodName}({supplierAddressToPrepare})");
 			return this._PrepareSupplierAddressEntity(supplierAddressToPrepare, false, null, supplier, address);
 		}
 
 		/// <inheritdoc/>
-		public Result<PreparedEntity<SupplierAddressEntity>> PrepareSupplierAddressEntityForUpdate(Data.SupplierAddresses.SupplierAddress supplierAddressToPrepare, SupplierAddressEntity existingSupplierAddress)
+		public Result<PreparedEntity<SupplierAddressEntity>> PrepareSupplierAddressEntityForUpdate(NormeLin.SupplierAddresses.SupplierAddress supplierAddressToPrepare, SupplierAddressEntity existingSupplierAddress)
 		{
 			_logger.LogTrace("{methodName}({language})");
 			return this._PrepareSupplierAddressEntity(supplierAddressToPrepare, true, existingSupplierAddress, null, null);
 		}
 
 		private Result<PreparedEntity<SupplierAddressEntity>> _PrepareSupplierAddressEntity(
-			Data.SupplierAddresses.SupplierAddress supplierAddressToPrepare, 
+			NormeLin.SupplierAddresses.SupplierAddress supplierAddressToPrepare, 
 			bool isUpdate, SupplierAddressEntity existingSupplierAddress,
 			SupplierEntity supplierForAdd, 
 			AddressEntity addressForAdd
@@ -150,7 +150,7 @@ namespace NormeLin.Services.DataBase.SupplierAddresses
 		}
 
 		/// <inheritdoc/>
-		public async Task RemoveEntities(IEnumerable<SupplierAddressEntity> supplierAddressToRemoveList, CancellationToken cancellationToken = default)
+		public async Task RemoveWithExpand(IEnumerable<SupplierAddressEntity> supplierAddressToRemoveList, CancellationToken cancellationToken = default)
 		{
 			_logger.LogTrace("{methodName}");
 			// A null or empty list does nothing, and the address service is never resolved.

@@ -5,7 +5,7 @@ using System.Text.Json.Serialization;
 
 namespace NormeLin.Services.DataBase.SupplierAddresses
 {
-    public class SupplierAddressLink : DomainLink<SupplierAddress, SupplierAddressLink.AdditionalProperties, SupplierAddressLink.ExpandLinks>
+    public partial class SupplierAddressLink : DomainLink<SupplierAddress, SupplierAddressLink.AdditionalProperties, SupplierAddressLink.ExpandLinks>
     {
         #region Enums
         /// <summary>

@@ -1,6 +1,5 @@
 using FluentValidation;
 using GarteVia.Core.SqlData.Extensions.Data;
-using NormeLin.Shared;
 using NormeLin.SupplierAddresses;
 
 namespace NormeLin.Services.DataBase.SupplierAddresses

@@ -1,11 +1,8 @@
 using GarteVia.Core.Messaging;
 using ZalneBex.Default.Entities.Common.SupplierCompany;
-using NormeLin.TreatmentsSupplierCompanies;
 using NormeLin.Treatments;
-using ZalneBex.Default.Entities.Common.TreatmentSupplierCompany;
 using NormeLin.Lib;
 using NormeLin.Services.DataBase.Companies;
-using NormeLin.Services.DataBase.TreatmentSupplierCompanies;
 using FluentValidation;
 using GarteVia.Core.SqlData.Extensions;
 using GarteVia.Core.SqlData.Services.Database;
@@ -132,15 +129,18 @@ public class DbSupplierCompanyService : BaseDbDomainService<ISupplierCompanyRepo
         return Result.Success();
     }
 
-    public async Task<IReadOnlyDictionary<int, IReadOnlyList<SupplierCompanyEntity>>?> GetDictionaryBySupplierIds(
+    public async Task<IReadOnlyDictionary<int, IReadOnlyList<SupplierCompanyEntity>>?> GetBySupplierIdsAsDictionary(
                                        IEnumerable<int> supplierIds,
+                                       bool tracked = false,
                                        CancellationToken cancellationToken = default)
     {
-        _logger.LogTrace($"{nameof(GetDictionaryBySupplierIds)} called");
+        _logger.LogTrace($"{nameof(GetBySupplierIdsAsDictionary)} called");
 
-        var list = await GetBySupplierIds(
+        var list = await Repository.GetByIds(
                                                 supplierIds,
-                                                cancellationToken);
+                                                t => t.SupplierId,
+                                                cancellationToken,
+                                                tracked);
         Dictionary<int, IReadOnlyList<SupplierCompanyEntity>>? dictionary = null;
 
         if (list is not null && list.Count > 0)

@@ -3,8 +3,6 @@ using AutoMapper;
 using NormeLin.Services.DataBase.Companies;
 using NormeLin.SupplierCompanies;
 using ZalneBex.Default.Entities.Common.SupplierCompany;
-using ZalneBex.Default.Entities.Enterprise.Supplier;
-using ZalneBex.Libs;
 using System;
 using System.Linq.Expressions;
 
@@ -25,7 +23,7 @@ namespace NormeLin.Services.DataBase.SupplierCompanies
                 {
                     Action = DomainAction.None,
                     Id = source.CompanyId,
-                    Data = context.Mapper.Map<Data.SupplierCompanies.SupplierCompany>(source),
+                    Data = context.Mapper.Map<SupplierCompany>(source),
                     CreationDate = source.CreationDate,
                     ModificationDate = source.ModificationDate,
                     CreationUserId = source.CreationUserId,

@@ -10,7 +10,7 @@ using GarteVia.Core.Messaging;
 
 namespace NormeLin.Services.DataBase.SupplierToolings;
 
-public class DbSupplierToolingService : BaseDbDomainService<ISupplierToolingRepository, SupplierToolingEntity, SupplierToolingLink>, IDbSupplierToolingService, IDbDomainService<SupplierToolingLink>
+public partial class DbSupplierToolingService : BaseDbDomainService<ISupplierToolingRepository, SupplierToolingEntity, SupplierToolingLink>, IDbSupplierToolingService, IDbDomainService<SupplierToolingLink>
 {
     #region Constructor
     private readonly ILogger<DbSupplierToolingService> _logger;
@@ -32,11 +32,11 @@ public class DbSupplierToolingService : BaseDbDomainService<ISupplierToolingRepo
 
 
 
-    public async Task<IReadOnlyDictionary<int, IReadOnlyList<SupplierToolingEntity>>?> GetDictionaryBySupplierIds( IEnumerable<int> supplierIds, CancellationToken cancellationToken = default )
+    public async Task<IReadOnlyDictionary<int, IReadOnlyList<SupplierToolingEntity>>?> GetBySupplierIdsAsDictionary( IEnumerable<int> supplierIds, bool tracked = false, CancellationToken cancellationToken = default )
     {
         _logger.LogTrace( "GetSupplierToolingBySupplierIdsAsync" );
 
-        var supplierToolings = await GetBySupplierIds( supplierIds, cancellationToken );
+        var supplierToolings = await Repository.GetByIds( supplierIds, suto => suto.SupplierId, cancellationToken, tracked );
 
         IReadOnlyDictionary<int, IReadOnlyList<SupplierToolingEntity>>? toolingsBySupplierId = null;
         // An empty result gives null instead of an empty dictionary, so callers must check for
@@ -51,7 +51,7 @@ public class DbSupplierToolingService : BaseDbDomainService<ISupplierToolingRepo
 
 
 
-    protected override async Task<Result> HandleCollectionExpansion( IReadOnlyList<SupplierToolingLink> supplierToolingList, SupplierToolingLink.ExpandLinks? expandLinks, CancellationToken cancellationToken )
+    protected async Task<Result> HandleCollectionExpansion( IReadOnlyList<SupplierToolingLink> supplierToolingList, SupplierToolingLink.ExpandLinks? expandLinks, CancellationToken cancellationToken )
     {
         if (expandLinks == null || expandLinks == SupplierToolingLink.ExpandLinks.None)
             return Result.Success();

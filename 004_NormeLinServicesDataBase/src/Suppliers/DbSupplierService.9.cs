@@ -2,9 +2,7 @@ using AutoMapper;
 using FluentValidation;
 using Microsoft.Extensions.Logging;
 using GarteVia.Core.Messaging;
-using GarteVia.Core.MetadataServices;
 using GarteVia.Core.SqlData.Services.Database;
-using GarteVia.Core.SqlData.Validation;
 using NormeLin.Lib.Enums;
 using NormeLin.Services.DataBase.Materials;
 using NormeLin.Services.DataBase.SupplierCompanies;
@@ -29,7 +27,7 @@ public partial class DbSupplierService : BaseDbIdDomainService<ISupplierReposito
     /// </summary>
     public async Task<Result<GetSupplierByNameResponse>> GetSupplierSameNameSameTypeSameCompanyCheck(string? name,
         int? companyId,
-        Data.Lib.Enums.SupplierType supplierType, CancellationToken cancellationToken)
+        SupplierType supplierType, CancellationToken cancellationToken)
     {
         Logger.LogTrace(nameof(GetSupplierSameNameSameTypeSameCompanyCheck));
         if (string.IsNullOrWhiteSpace(name))

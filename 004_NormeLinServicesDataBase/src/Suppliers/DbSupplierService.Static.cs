@@ -1,7 +1,6 @@
 using System.Diagnostics.CodeAnalysis;
 
 using System.Linq.Expressions;
-using GarteVia.Core.DbServices;
 using GarteVia.Core.Messaging;
 using NormeLin.Services.DataBase.Addresses;
 using NormeLin.Services.DataBase.Contacts;
@@ -9,7 +8,6 @@ using NormeLin.Services.DataBase.SupplierAddresses;
 using NormeLin.Services.DataBase.SupplierCompanies;
 using NormeLin.Services.DataBase.SupplierToolings;
 using NormeLin.Services.DataBase.Toolings;
-using Sp.HttpServices.Backend.Resources;
 using ZalneBex.Core;
 using ZalneBex.Default.Entities.Common.Supplier;
 using ZalneBex.Default.Entities.Common.SupplierCompany;

@@ -5,7 +5,7 @@ using GarteVia.Core.SqlData.Services.Database;
 
 namespace NormeLin.Services.DataBase.Suppliers;
 
-// Written here: the list check that the vehicle class save calls (DbSupplierService, out, would hold it), written from
+// Written here: the list check that the vehicle class save calls (no piece of DbSupplierService held it), written from
 // that caller and the list saves beside it (treatments, storages): the action allowed and the data valid.
 public partial class DbSupplierService
 {

@@ -6,10 +6,8 @@ using NormeLin.Services.DataBase.SupplierCompanies;
 using NormeLin.Services.DataBase.SupplierToolings;
 using NormeLin.Suppliers;
 using ZalneBex.Default.Entities.Common.Company;
-using ZalneBex.Default.Entities.Common.SupplierType;
 using ZalneBex.Default.Entities.Common.Supplier;
 using NormeLin.Services.DataBase.Addresses;
-using NormeLin.Services.HttpWorkers.SupplierService;
 
 namespace NormeLin.Services.DataBase.Suppliers
 {

@@ -16,9 +16,17 @@ namespace NormeLin.Services.DataBase.Suppliers
 			this.CreateMap<SupplierEntity, Supplier>();
 
 			// When a destination link is passed in, it is returned unchanged. A new link is built
-			// only when none exists, by first mapping the entity to a Supplier.
+			// only when none exists, by first mapping the entity to a Supplier, with the entity's key
+			// and audit columns.
 			this.CreateMap<SupplierEntity, SupplierLink>()
-			    .ConvertUsing((src,cpy,ctx) => cpy ?? new SupplierLink(ctx.Mapper.Map<Supplier>(src)));
+			    .ConvertUsing((src,cpy,ctx) => cpy ?? new SupplierLink(ctx.Mapper.Map<Supplier>(src))
+			    {
+				    Id = src.Id,
+				    CreationDate = src.CreationDate,
+				    ModificationDate = src.ModificationDate,
+				    CreationUserId = src.CreationUserId,
+				    ModificationUserId = src.ModificationUserId,
+			    });
 
 			// Writes a link back onto an entity. Other members are taken from Data, while the key,
 			// audit fields and related collections keep the entity's current values.

@@ -1,5 +1,4 @@
 using NormeLin.Services.DataBase.Contacts;
-using NormeLin.Services.DataBase.Shared;
 using NormeLin.Services.DataBase.SupplierAddresses;
 using NormeLin.Services.DataBase.SupplierCompanies;
 using NormeLin.Services.DataBase.SupplierToolings;
@@ -11,7 +10,7 @@ namespace NormeLin.Services.DataBase.Suppliers;
 /// Each link property reads and writes a slot keyed by its ExpandLinks flag, so a list is filled
 /// only when that flag was part of the expand request.
 /// </summary>
-public class SupplierLink : DomainLink<NormeLin.Suppliers.Supplier, SupplierLink.AdditionalProperties, SupplierLink.ExpandLinks>
+public partial class SupplierLink : DomainLink<NormeLin.Suppliers.Supplier, SupplierLink.AdditionalProperties, SupplierLink.ExpandLinks>
 {
 	#region Methods
 

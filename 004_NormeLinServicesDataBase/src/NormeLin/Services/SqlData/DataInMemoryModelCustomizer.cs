@@ -11,6 +11,10 @@ using ZalneBex.Default.Entities.Common.FunctionalFamily;
 using ZalneBex.Default.Entities.Common.Product;
 using ZalneBex.Default.Entities.Common.Profile;
 using ZalneBex.Default.Entities.Common.Storage;
+using ZalneBex.Default.Entities.Common.Supplier;
+using ZalneBex.Default.Entities.Common.SupplierAddress;
+using ZalneBex.Default.Entities.Common.SupplierCompany;
+using ZalneBex.Default.Entities.Common.SupplierTooling;
 using ZalneBex.Default.Entities.Common.Tooling;
 using ZalneBex.Default.Entities.Common.Painting;
 using ZalneBex.Default.Entities.Common.PaintingTooling;
@@ -29,7 +33,7 @@ namespace NormeLin.Services.SqlData;
 /// </summary>
 public class DataInMemoryModelCustomizer(ModelCustomizerDependencies dependencies) : ModelCustomizer(dependencies)
 {
-    public static readonly IReadOnlySet<Type> KeptEntityTypes = new HashSet<Type> { typeof(ProfileEntity), typeof(AddressTypeEntity), typeof(FunctionalFamilyEntity), typeof(CompanyEntity), typeof(LocationEntity), typeof(CountryEntity), typeof(AddressEntity), typeof(ContactEntity), typeof(UserEntity), typeof(MaterialTypeEntity), typeof(ProductEntity), typeof(UnitEntity), typeof(StorageEntity), typeof(ToolingEntity), typeof(TreatmentEntity), typeof(TreatmentToolingEntity), typeof(PaintingEntity), typeof(PaintingToolingEntity), typeof(VehicleClassEntity) };
+    public static readonly IReadOnlySet<Type> KeptEntityTypes = new HashSet<Type> { typeof(ProfileEntity), typeof(AddressTypeEntity), typeof(FunctionalFamilyEntity), typeof(CompanyEntity), typeof(LocationEntity), typeof(CountryEntity), typeof(AddressEntity), typeof(ContactEntity), typeof(UserEntity), typeof(MaterialTypeEntity), typeof(ProductEntity), typeof(UnitEntity), typeof(StorageEntity), typeof(ToolingEntity), typeof(TreatmentEntity), typeof(TreatmentToolingEntity), typeof(PaintingEntity), typeof(PaintingToolingEntity), typeof(VehicleClassEntity), typeof(SupplierEntity), typeof(SupplierAddressEntity), typeof(SupplierCompanyEntity), typeof(SupplierToolingEntity) };
 
     public override void Customize(ModelBuilder modelBuilder, DbContext context)
     {

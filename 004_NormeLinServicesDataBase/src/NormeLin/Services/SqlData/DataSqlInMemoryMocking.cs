@@ -22,6 +22,10 @@ using NormeLin.Services.DataBase.PaintingToolings;
 using NormeLin.Services.DataBase.Treatments;
 using NormeLin.Services.DataBase.TreatmentToolings;
 using NormeLin.Services.DataBase.VehicleClasses;
+using NormeLin.Services.DataBase.SupplierAddresses;
+using NormeLin.Services.DataBase.SupplierCompanies;
+using NormeLin.Services.DataBase.SupplierToolings;
+using NormeLin.Services.DataBase.Suppliers;
 using NormeLin.Services.DataBase.Units;
 using NormeLin.Services.DataBase.Users;
 using NormeLin.Services.SqlData;
@@ -44,6 +48,10 @@ using ZalneBex.Default.Entities.Common.PaintingTooling;
 using ZalneBex.Default.Entities.Common.Treatment;
 using ZalneBex.Default.Entities.Common.TreatmentTooling;
 using ZalneBex.Default.Entities.Shipping.VehicleClass;
+using ZalneBex.Default.Entities.Common.Supplier;
+using ZalneBex.Default.Entities.Common.SupplierAddress;
+using ZalneBex.Default.Entities.Common.SupplierCompany;
+using ZalneBex.Default.Entities.Common.SupplierTooling;
 using ZalneBex.Default.Entities.Common.Unit;
 using ZalneBex.Default.Entities.Common.User;
 
@@ -85,6 +93,10 @@ public static class DataSqlInMemoryMocking
         services.AddScoped<IPaintingRepository, PaintingInMemoryRepository>();
         services.AddScoped<IPaintingToolingRepository, PaintingToolingInMemoryRepository>();
         services.AddScoped<IVehicleClassRepository, VehicleClassInMemoryRepository>();
+        services.AddScoped<ISupplierRepository, SupplierInMemoryRepository>();
+        services.AddScoped<ISupplierAddressRepository, SupplierAddressInMemoryRepository>();
+        services.AddScoped<ISupplierCompanyRepository, SupplierCompanyInMemoryRepository>();
+        services.AddScoped<ISupplierToolingRepository, SupplierToolingInMemoryRepository>();
         services.AddAutoMapper(typeof(ProfileEntityMapper).Assembly);
         services.TryAddSingleton(typeof(IApplicationParameterService<DataParameters>), typeof(DataInMemoryParameterService<DataParameters>));
 
@@ -106,6 +118,10 @@ public static class DataSqlInMemoryMocking
         services.AddDataService<DbPaintingService, PaintingLink, PaintingEntity>();
         services.AddDataService<DbPaintingToolingService, PaintingToolingLink, PaintingToolingEntity>();
         services.AddDataService<DbVehicleClassService, VehicleClassLink, VehicleClassEntity>();
+        services.AddDataService<DbSupplierService, SupplierLink, SupplierEntity>();
+        services.AddDataService<DbSupplierAddressService, SupplierAddressLink, SupplierAddressEntity>();
+        services.AddDataService<DbSupplierCompanyService, SupplierCompanyLink, SupplierCompanyEntity>();
+        services.AddDataService<DbSupplierToolingService, SupplierToolingLink, SupplierToolingEntity>();
         // The user service is of 154's id-service kind, not a domain service: registered under its interface.
         services.AddScoped<IDbUserService, DbUserService>();
         return services;

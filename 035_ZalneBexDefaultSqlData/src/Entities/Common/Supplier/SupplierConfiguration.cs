@@ -10,4 +10,10 @@ internal sealed class SupplierConfiguration : EntityTypeConfiguration<SupplierEn
 	public SupplierConfiguration()
 	{
 	}
+
+	// The supplier's contacts are the contact rows that name it (ContactEntity.SupplierId).
+	protected override void OnConfigure(Microsoft.EntityFrameworkCore.Metadata.Builders.EntityTypeBuilder<SupplierEntity> builder)
+	{
+		builder.HasMany(s => s.Contacts).WithOne().HasForeignKey(c => c.SupplierId);
+	}
 }

@@ -27,5 +27,12 @@ public class ContactDtoMapper : Profile
         CreateMap<ContactLink, ContactDto>()
             .IncludeMembers(i => i.Data)
             .ForMember(dto => dto.AdditionalProperties, opt => opt.MapFrom(i => i.GetAllAdditionalProperties()));
+
+        // The contacts a supplier save carries (as the address mapper's save maps).
+        CreateMap<DataContactDto, Contact>();
+        CreateMap<DataContactDto, ContactLink>()
+            .ForMember(x => x.Data, opt => opt.MapFrom(x => x));
+        CreateMap<SaveIdDto<DataContactDto>, ContactLink>()
+            .IncludeMembers(x => x.Data);
     }
 }

@@ -1,6 +1,6 @@
 using AutoMapper;
 using NormeLin.HttpServices.Subcontractors.Dto;
-using NormeLin.Services.DataBase.SupplierCompanies.SupplierCompanyLink;
+using static NormeLin.Services.DataBase.SupplierCompanies.SupplierCompanyLink;
 using NormeLin.SupplierCompanies;
 
 namespace NormeLin.Application.Subcontractors.Mappers;
@@ -9,8 +9,12 @@ public class SubcontractorCompanyDtoMapper : Profile
 {
     public SubcontractorCompanyDtoMapper()
     {
-        // Company members map by matching name only.
-        CreateMap<SubcontractorCompany, SubcontractorCompanyDto>();
+        // Company members map by matching name; the supplier id becomes the subcontractor id.
+        CreateMap<SupplierCompany, SubcontractorCompanyDto>()
+            .ForMember(dest => dest.SubcontractorId, opt => opt.MapFrom(src => src.SupplierId));
+        // The link with its company (as the supplier company mapper's link map).
+        CreateMap<NormeLin.Services.DataBase.SupplierCompanies.SupplierCompanyLink, SubcontractorCompanyDto>()
+            .IncludeMembers(x => x.Data);
         
         // Both directions convert through AsEnum, so the two enums must stay aligned.
         CreateMap<ExpandLinks, SubcontractorCompanyExpandLinksDto>()

@@ -34,7 +34,7 @@ public class SupplierDtoMapper : Profile
 
 
         CreateMap<DataSupplierDto, Supplier>()
-            .ForMember(member => member.SupplierType, opt => opt.MapFrom(_ => SupplierType.Default));
+            .ForMember(member => member.SupplierType, opt => opt.MapFrom(_ => SupplierType.Supplier));
         CreateMap<DataSupplierDto, SupplierLink>()
             .ForMember(member => member.Data, opt => opt.MapFrom(src => src))
             .ForMember(member => member.SupplierAddressList, opt => opt.MapFrom(src => src.Addresses))

@@ -1,5 +1,5 @@
 using AutoMapper;
-using EnumExtension;
+using GarteVia.Core.SqlData.Dto;
 using NormeLin.HttpServices.Suppliers.Dto;
 using NormeLin.Services.DataBase.SupplierAddresses;
 using NormeLin.SupplierAddresses;
@@ -31,7 +31,18 @@ public class SupplierAddressDtoMapper : Profile
         // AutoMapper's name matching, so renaming a property on either side silently drops it
         // unless mapped here.
         CreateMap<SupplierAddress, SupplierAddressDto>()
-            .ForMember(opt => opt.Name, opt => opt.MapFrom(src => src.Name))
-            .ForMember(opt => opt.Description, opt => opt.MapFrom(src => src.Description));
+            .ForMember(opt => opt.SupplierAddressName, opt => opt.MapFrom(src => src.Name))
+            .ForMember(opt => opt.SupplierAddressDescription, opt => opt.MapFrom(src => src.Description));
+
+        // The link with its address (as the address mapper's link map), and the addresses a supplier save carries.
+        CreateMap<SupplierAddressLink, SupplierAddressDto>()
+            .IncludeMembers(x => x.Data)
+            .ForMember(x => x.Address, opt => opt.MapFrom(x => x.Address));
+        CreateMap<DataSupplierAddressDto, SupplierAddress>();
+        CreateMap<DataSupplierAddressDto, SupplierAddressLink>()
+            .ForMember(x => x.Data, opt => opt.MapFrom(x => x))
+            .ForMember(x => x.Address, opt => opt.MapFrom(x => x.Address));
+        CreateMap<SaveIdDto<DataSupplierAddressDto>, SupplierAddressLink>()
+            .IncludeMembers(x => x.Data);
     }
 }

@@ -1,5 +1,4 @@
 using AutoMapper;
-using EnumExtension;
 using NormeLin.HttpServices.Suppliers.Dto;
 using NormeLin.Services.DataBase.SupplierCompanies;
 using NormeLin.SupplierCompanies;

@@ -3,6 +3,8 @@ using GarteVia.Core.SqlData.Endpoints.Add;
 using NormeLin.Application.Resources.Endpoints;
 using NormeLin.HttpServices.Subcontractors.Dto;
 using NormeLin.HttpServices.Subcontractors.Endpoints.Add;
+using Microsoft.Extensions.Logging;
+using Microsoft.AspNetCore.Http;
 
 namespace NormeLin.Application.Subcontractors.Endpoints.Add;
 

@@ -1,10 +1,12 @@
 using AutoMapper;
+using GarteVia.Core.Extensions.Data;
 using GarteVia.Core.Messaging;
 using GarteVia.Core.SqlData.Endpoints.Add;
 using NormeLin.HttpServices.Subcontractors.Dto;
 using NormeLin.HttpServices.Subcontractors.Endpoints.Add;
 using NormeLin.Services.DataBase.Suppliers;
 using SupplierLink = NormeLin.Services.DataBase.Suppliers.SupplierLink;
+using Microsoft.Extensions.Logging;
 
 namespace NormeLin.Application.Subcontractors.Endpoints.Add;
 
@@ -15,14 +17,13 @@ public class AddSubcontractorHandler : AddCommandHandler<AddSubcontractorCommand
     }
     
     /// <summary>
-    /// Saves the data and reloads it with the Gcvs expansion, so the response has the same shape as
-    /// get-by-id.
+    /// Saves the data through the supplier list save, which answers the subcontractor with its company and tooling
+    /// links.
     /// </summary>
-    public override async Task<Result<SubcontractorDto>> Handle(AddSubcontractorCommandDto command, CancellationToken cancellationToken)
+    protected override async Task<Result<SubcontractorDto>> ExecuteCommand(AddSubcontractorCommandDto command, CancellationToken cancellationToken)
     {
-        var result = await DbService.Add(command.Data, SupplierLink.Expand.Gcvs, cancellationToken: cancellationToken);
-        // The service result is returned unchanged; failures from the service pass straight to the
-        // caller.
-        return result;
+        var result = await DbService.AddWithExpand(command.CompanyIdForLists, [Mapper.Map<SupplierLink>(command.Data)], cancellationToken);
+        // Failures from the service pass straight to the caller.
+        return result.ToResult(suppliers => Mapper.Map<SubcontractorDto>(suppliers.Single()));
     }
 }

@@ -1,7 +1,9 @@
 using GarteVia.Core;
 using GarteVia.Core.SqlData.Endpoints.DeleteById;
-using NormeLin.Application.Resources;
 using NormeLin.HttpServices.Subcontractors.Endpoints.Delete;
+using NormeLin.Application.Resources.Endpoints;
+using Microsoft.Extensions.Logging;
+using Microsoft.AspNetCore.Http;
 
 namespace NormeLin.Application.Subcontractors.Endpoints.Delete;
 
@@ -13,7 +15,7 @@ public class DeleteSubcontractorEndpoint : DeleteByIdEndpoint<DeleteSubcontracto
     /// <summary>
     /// Shares the singular resource name with the get-by-id endpoint.
     /// </summary>
-    protected override string EntityName => Text.Subcontractor_EntityName;
+    protected override string EntityName => EntityText.Subcontractors;
 
     public DeleteSubcontractorEndpoint(IBackend backend, ILogger<DeleteSubcontractorEndpoint> logger, IHttpContextAccessor httpContextAccessor) : base(backend, logger, httpContextAccessor)
     {

@@ -6,6 +6,7 @@ using GarteVia.Core.SqlData.Endpoints.DeleteById;
 using NormeLin.HttpServices.Subcontractors.Endpoints.Delete;
 using NormeLin.Lib.Enums;
 using NormeLin.Services.DataBase.Suppliers;
+using Microsoft.Extensions.Logging;
 
 namespace NormeLin.Application.Subcontractors.Endpoints.Delete;
 

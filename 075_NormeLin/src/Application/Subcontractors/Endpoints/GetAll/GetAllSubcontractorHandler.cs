@@ -1,10 +1,13 @@
 using AutoMapper;
+using GarteVia.Core.Extensions.Data;
 using GarteVia.Core.Messaging;
+using NormeLin.Lib.Enums;
 using GarteVia.Core.SqlData.Dto;
 using GarteVia.Core.SqlData.Endpoints.GetAllItems;
 using NormeLin.HttpServices.Subcontractors.Dto;
 using NormeLin.HttpServices.Subcontractors.Endpoints.GetAll;
 using NormeLin.Services.DataBase.Suppliers;
+using Microsoft.Extensions.Logging;
 
 namespace NormeLin.Application.Subcontractors.Endpoints.GetAll;
 
@@ -15,14 +18,13 @@ public class GetAllSubcontractorHandler : GetAllItemsQueryHandler<GetAllSubcontr
     }
     
     /// <summary>
-    /// Fetches every supplier link with the Gcvs expansion; the query object is not read, so no
-    /// filter from the request reaches the service.
+    /// Fetches the subcontractors of the query's company (every company without one), with the additional properties
+    /// it asks for.
     /// </summary>
-    public override async Task<Result<ItemsResponseDto<SubcontractorDto>>> Handle(GetAllSubcontractorQueryDto query, CancellationToken cancellationToken)
+    protected override async Task<Result<ItemsResponseDto<SubcontractorDto>>> GetResult(GetAllSubcontractorQueryDto query, CancellationToken cancellationToken)
     {
-        var dbEntity = await DbService.GetItems(SupplierLink.Expand.Gcvs, cancellationToken: cancellationToken);
-        // Returned without mapping here; the service result is expected to convert to the items
-        // response.
-        return dbEntity;
+        var dbEntity = await DbService.GetAll(query.CompanyId, SupplierType.Subcontractor, null,
+            Mapper.Map<SupplierLink.AdditionalProperties?>(query.AdditionalProperties), cancellationToken: cancellationToken);
+        return dbEntity.ToItemsResponseDto(Mapper.Map<SubcontractorDto>);
     }
 }

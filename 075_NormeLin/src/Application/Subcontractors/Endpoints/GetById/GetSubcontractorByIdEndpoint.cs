@@ -1,10 +1,12 @@
 using GarteVia.Core;
 using GarteVia.Core.SqlData.Endpoints.GetItemById;
-using NormeLin.Application.Resources;
 using NormeLin.HttpServices.Subcontractors.Dto;
 using NormeLin.HttpServices.Subcontractors.Endpoints.GetById;
 using NormeLin.Services.DataBase.Suppliers;
 using SupplierLink = NormeLin.Services.DataBase.Suppliers.SupplierLink;
+using NormeLin.Application.Resources.Endpoints;
+using Microsoft.Extensions.Logging;
+using Microsoft.AspNetCore.Http;
 
 namespace NormeLin.Application.Subcontractors.Endpoints.GetById;
 
@@ -18,7 +20,7 @@ public class GetSubcontractorByIdEndpoint : GetItemByIdEndpoint<GetSubcontractor
     /// The name is read from localized resources, so messages built from it follow the resource
     /// culture.
     /// </summary>
-    protected override string EntityName => Text.Subcontractor_EntityName;
+    protected override string EntityName => EntityText.Subcontractors;
 
     public GetSubcontractorByIdEndpoint(IBackend backend, ILogger<GetSubcontractorByIdEndpoint> logger, IHttpContextAccessor httpContextAccessor) : base(backend, logger, httpContextAccessor)
     {

@@ -3,17 +3,9 @@ using Microsoft.Extensions.Logging;
 using GarteVia.Core.Extensions;
 using GarteVia.Core.Messaging;
 using NormeLin;
-using NormeLin.Async.Handler;
 using NormeLin.HttpServices.Subcontractors.Endpoints.Update;
 using NormeLin.HttpServices.Subcontractors.Dto;
 using NormeLin.Services.DataBase.Suppliers;
-using NormeLin.Services.DataBase.Common;
-using NormeLin.Services.DataBase.Common.QueryData;
-using NormeLin.Services.DataBase.SupplierContacts;
-using NormeLin.Services.DataBase.SupplierContacts.Common;
-using EnumConversion = NormeLin.Services.DataBase.SupplierContacts.EnumConversion;
-using NormeLin.Services.DataBase.Suppliers.Common.UpdateData;
-using NormeLin.Services.DataBase.Suppliers.Common;
 
 namespace NormeLin.Application.Subcontractors.Endpoints.Update;
 
@@ -21,7 +13,7 @@ namespace NormeLin.Application.Subcontractors.Endpoints.Update;
 /// Subcontractors have no table of their own: updates go through the supplier database service, so
 /// a subcontractor id is a supplier id.
 /// </summary>
-public class UpdateSubcontractorHandler : IdUpdateCommandHandler<
+public partial class UpdateSubcontractorHandler : IdUpdateCommandHandler<
   UpdateSubcontractorCommandDto,
   SubcontractorDto,
   Services.DataBase.Suppliers.IDbSupplierService,

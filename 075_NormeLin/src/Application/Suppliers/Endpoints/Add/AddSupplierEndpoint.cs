@@ -5,6 +5,7 @@ using GarteVia.Core.SqlData.Endpoints.Add;
 using NormeLin.HttpServices.Suppliers.Dto;
 using NormeLin.HttpServices.Suppliers.Endpoints.Add;
 using NormeLin.Lib;
+using NormeLin.Application.Resources.Endpoints;
 
 namespace NormeLin.Application.Suppliers.Endpoints.Add;
  
@@ -25,5 +26,5 @@ public class AddSupplierEndpoint
     /// <summary>
     /// The entity name for the add route, matching the other supplier endpoints.
     /// </summary>
-    protected override string EntityName => EntityNames.supplier;
+    protected override string EntityName => EntityText.Suppliers;
 }

@@ -13,7 +13,7 @@ namespace NormeLin.Application.Suppliers.Endpoints.Add;
 /// All add logic is inherited; the base writes the DataSupplierDto through the supplier service and
 /// maps the result to SupplierDto.
 /// </summary>
-public class AddSupplierHandler 
+public partial class AddSupplierHandler 
     : AddCommandHandler<AddSupplierCommandDto, SupplierDto, IDbSupplierService, DataSupplierDto>
 {
     public AddSupplierHandler(

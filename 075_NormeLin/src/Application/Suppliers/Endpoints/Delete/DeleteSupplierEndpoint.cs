@@ -4,6 +4,7 @@ using GarteVia.Core;
 using GarteVia.Core.SqlData.Endpoints.DeleteById;
 using NormeLin.HttpServices.Suppliers.Endpoints.Delete;
 using NormeLin.Lib;
+using NormeLin.Application.Resources.Endpoints;
 
 namespace NormeLin.Application.Suppliers.Endpoints.Delete;
  
@@ -27,5 +28,5 @@ public class DeleteSupplierEndpoint
     /// <summary>
     /// The same supplier entity name is used by the add, get and list endpoints.
     /// </summary>
-    protected override string EntityName => EntityNames.supplier;
+    protected override string EntityName => EntityText.Suppliers;
 }

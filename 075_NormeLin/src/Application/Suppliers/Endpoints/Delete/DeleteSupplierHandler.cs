@@ -30,9 +30,9 @@ public class DeleteSupplierHandler
         CancellationToken cancellationToken
     )
     {
-        // The single id is wrapped in a one-element list; SupplierType.all lets the row be deleted
+        // The single id is wrapped in a one-element list; no supplier type lets the row be deleted
         // whatever its type.
-        var result = await DbService.DeleteByIds([command.Id], supplierType: SupplierType.all, cancellationToken);
+        var result = await DbService.DeleteByIds([command.Id], supplierType: null, cancellationToken);
 
         // The response carries the deleted-row count, so an id that matched no row yields zero,
         // not an error.

@@ -5,6 +5,7 @@ using GarteVia.Core.SqlData.Endpoints.GetItemById;
 using NormeLin.HttpServices.Suppliers.Dto;
 using NormeLin.HttpServices.Suppliers.Endpoints.GetById;
 using NormeLin.Lib;
+using NormeLin.Application.Resources.Endpoints;
 
 namespace NormeLin.Application.Suppliers.Endpoints.GetById;
  
@@ -27,5 +28,5 @@ public class GetSupplierByIdEndpoint
     /// The entity name the generic base uses for this endpoint; it must match the other supplier
     /// endpoints.
     /// </summary>
-    protected override string EntityName => EntityNames.supplier;
+    protected override string EntityName => EntityText.Suppliers;
 }

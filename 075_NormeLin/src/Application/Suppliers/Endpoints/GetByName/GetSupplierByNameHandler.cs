@@ -45,9 +45,9 @@ public class GetSupplierByNameHandler : IQueryHandler<GetSupplierByNameQueryDto,
             return await Task.FromCanceled<GetSupplierByNameResponseDto>(cancellationToken);
         }
 
-        // SupplierType.all means no type filter is applied; only the name and company id narrow
-        // the search.
-        var result = await _dbService.GetSupplierByName(query.Name, SupplierType.all,
+        // The type applies no filter; only the name and company id narrow the search. The one found
+        // is compared with Supplier, so "not the same type" marks a subcontractor.
+        var result = await _dbService.GetSupplierByName(query.Name, SupplierType.Supplier,
             query.CompanyId, cancellationToken);
 
         // A failed database result passes through unchanged; ConvertOutput runs only on success.

@@ -4,6 +4,7 @@ using Microsoft.Extensions.Logging;
 using GarteVia.Core;
 using GarteVia.Core.SqlData.Endpoints.UpdateById;
 using NormeLin.HttpServices.Suppliers.Endpoints.Update;
+using NormeLin.Application.Resources.Endpoints;
 
 namespace NormeLin.Application.Suppliers.Endpoints.Update;
 
@@ -16,7 +17,7 @@ public class UpdateSupplierEndpoint : UpdateByIdEndpoint<
     NormeLin.HttpServices.Suppliers.Dto.DataSupplierDto,
     NormeLin.HttpServices.Suppliers.Dto.SupplierDto>
 {
-    protected override string EntityName => NormeLin.Services.DataBase.Suppliers.DataBaseNames.Supplier;
+    protected override string EntityName => EntityText.Suppliers;
 
     public UpdateSupplierEndpoint(IBackend backend,
         ILogger<UpdateSupplierEndpoint> logger,

@@ -1,7 +1,7 @@
 using AutoMapper;
 using Microsoft.Extensions.Logging;
 using GarteVia.Core.Messaging;
-using GarteVia.Core.SqlData.Messaging.Handlers.Update;
+using GarteVia.Core.Extensions.Data;
 using NormeLin.HttpServices.Suppliers.Dto;
 using NormeLin.HttpServices.Suppliers.Endpoints.Update;
 using NormeLin.Services.DataBase.Suppliers;
@@ -24,28 +24,17 @@ public class UpdateSupplierHandler
     }
 
     /// <summary>
-    /// When links are supplied, they must all be found before the base update runs; a null list
-    /// skips the check and leaves the links unvalidated.
+    /// Saves the data under the id from the command (as the painting update). The other version's check of the
+    /// command's supplier links (command.SupplierLinks through GetManySupplierLinksBySearchTerm) names members that no
+    /// part holds: this tree's update command carries no supplier links.
     /// </summary>
-    protected override async Task<Result<SupplierDto?>> HandleRequest(UpdateSupplierCommandDto command,
+    protected override async Task<Result<SupplierDto>> ExecuteCommand(UpdateSupplierCommandDto command,
         CancellationToken cancellationToken)
     {
-        if (command.SupplierLinks != null)
-        {
-            Result<IReadOnlyList<SupplierLink>> res = await dbService.GetManySupplierLinksBySearchTerm(new()
-            {
-                SearchTerm = $"({command.SupplierLinks.Distinct().Select(s => $"{s}|").Concat()[0..^0]})"
-            });
-
-            if (res.IsFailure)
-                return res;
-
-            // The count compares against the raw list, so a duplicated id fails the check even if
-            // every id exists: two copies of one id find one link against a count of two.
-            if (res.Value == null || res.Value.Count != command.SupplierLinks.Count)
-                return Result<SupplierDto?>.Failure("Invalid Supplier Links");
-        }
-        return await base.HandleRequest(command, cancellationToken);
+        var supplierLink = Mapper.Map<SupplierLink>(command.Data);
+        supplierLink.Id = command.Id;
+        return (await DbService.UpdateWithExpand(command.CompanyIdForLists, [supplierLink], cancellationToken))
+            .ToResult(suppliers => Mapper.Map<SupplierDto>(suppliers.Single()));
     }
 
 }
