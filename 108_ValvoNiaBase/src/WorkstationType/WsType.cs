@@ -180,5 +180,7 @@ namespace ValvoNia.Base.WorkstationType
         // Other-version members: the handling and vision workstation kinds whose paths 011's handling export sums; own values (chosen).
         Xtructure = 4120,
         VisionSystem = 4121,
+        // Other-version member: the workstation kind that 116's Garvefen welding export lists; own value (chosen).
+        s14Conception = 4125,
     }
 }

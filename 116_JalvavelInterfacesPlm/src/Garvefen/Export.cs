@@ -39,6 +39,16 @@ using Jalvavel.Processes.Plm.Link;
 
 namespace Jalvavel.Interfaces.Plm.Garvefen
 {
+    // Inside the namespace: 116's own Jalvavel.Interfaces.Plm.Cam3D/Dstv namespaces hide the types (as in Tekla's and Velsato's links).
+    using Cam3D = ValvoNia.Cad.Cam3D.Cam3D;
+    using Dstv = ValvoNia.Cad.Dstv.Dstv;
+    using Math = System.Math;
+    using Directory = System.IO.Directory;
+    using LocalSettings = ValvoNia.Cad.LocalSettings;
+    using EntityType = Jalvavel.Graphics.EntityType;
+    using DeformationState = Jalvavel.Graphics.DeformationState;
+    using ProfileType = ValvoNia.Cad.Cam3D.ProfileType;
+
     [LinkObjectInfo((int)Common.LinkObjectInfoId.Garvefen)]
     public class Export : IProjectExport
     {
@@ -284,7 +294,7 @@ namespace Jalvavel.Interfaces.Plm.Garvefen
             // Graphics are refreshed before Cam3D data is read, so the solids reflect the current
             // assembly.
             assemblyManager.UpdateGraphics(false);
-            if (cam3D != null && cam3D.Type == Cam3DType.PropsteelProject)
+            if (cam3D != null && cam3D.Type == Cam3DType.Project /* PropsteelProject in another version: the project model that this tree's Velsato and Telsazo exports test for */)
             {
                 if (assemblyManager.Graphics != null)
                 {
@@ -481,7 +491,7 @@ namespace Jalvavel.Interfaces.Plm.Garvefen
                                                     {
                                                         Name = part.Name,
                                                         Id = string.Format("{{{0}}}", pieceKey),
-                                                        Type = assembly.MainPartId == part.Id ? Xml.PartType.Profile : Xml.PartType.PC,
+                                                        Type = assembly.MainPartId == part.Id ? Xml.PartType.LeadingPart : Xml.PartType.AttachedPart /* Profile/PC in another version: the main part leads */,
                                                     };
 
                                                     // This identity frame is written when no
@@ -594,7 +604,7 @@ namespace Jalvavel.Interfaces.Plm.Garvefen
 
                                         if (weld.AboveLine != null)
                                         {
-                                            if (weld.AboveLine.Type != AssemblyWeldType.Undefined)
+                                            if (weld.AboveLine.Type != AssemblyWeldType.None)
                                             {
                                                 Path3D p = weld.AbovePath;
                                                 if (p != null && p.Curves != null && p.Curves.Count > 0)
@@ -618,7 +628,7 @@ namespace Jalvavel.Interfaces.Plm.Garvefen
 
                                                     if (weld.BelowLine != null)
                                                     {
-                                                        if (weld.BelowLine.Type != AssemblyWeldType.Undefined)
+                                                        if (weld.BelowLine.Type != AssemblyWeldType.None)
                                                         {
                                                             Path3D pb = weld.BelowPath;
                                                             if (pb != null && pb.Curves != null && pb.Curves.Count > 0)
@@ -710,7 +720,7 @@ namespace Jalvavel.Interfaces.Plm.Garvefen
                                         }
                                         if (weld.BelowLine != null)
                                         {
-                                            if (weld.BelowLine.Type != AssemblyWeldType.Undefined)
+                                            if (weld.BelowLine.Type != AssemblyWeldType.None)
                                             {
                                                 Path3D p = weld.BelowPath;
                                                 if (p != null && p.Curves != null && p.Curves.Count > 0)
@@ -728,7 +738,7 @@ namespace Jalvavel.Interfaces.Plm.Garvefen
 
                                                     if (weld.AboveLine != null)
                                                     {
-                                                        if (weld.AboveLine.Type != AssemblyWeldType.Undefined)
+                                                        if (weld.AboveLine.Type != AssemblyWeldType.None)
                                                         {
                                                             Path3D pa = weld.AbovePath;
                                                             if (pa != null && pa.Curves != null && pa.Curves.Count > 0)
@@ -1116,7 +1126,7 @@ namespace Jalvavel.Interfaces.Plm.Garvefen
                             // L profiles are trimmed by outline and inline solids; all other
                             // profile types are trimmed by break and macro solids. A subtraction
                             // that returns null leaves the previous solid unchanged.
-                            if (type == ProfileType.L)
+                            if (type == ProfileType.Plate) // L in another version: the part trimmed by outline and inline contours, a plate here
                             {
                                 if (isDeformed)
                                 {
@@ -1166,7 +1176,7 @@ namespace Jalvavel.Interfaces.Plm.Garvefen
 
                                     if (solid != null)
                                     {
-                                        if (type == ProfileType.L)
+                                        if (type == ProfileType.Plate) // L in another version: the part trimmed by outline and inline contours, a plate here
                                         {
                                             if (outlineSolids != null)
                                             {
@@ -1190,14 +1200,16 @@ namespace Jalvavel.Interfaces.Plm.Garvefen
                                                                     {
                                                                         Solid sv = null;
 
-                                                                        if (s.ElementData.Subtype == ElementSubtype.OutputMarking)
+                                                                        // OutputMarking/OutputCut in another version: the default contour is intersected and the
+                                                                        // outline contour cut, as 171's EyeshotHelper and AssemblyStepConverter pair them.
+                                                                        if (s.ElementData.Subtype == ElementSubtype.DefaultContourTooling)
                                                                         {
                                                                             // A marking keeps only the part of v that intersects
                                                                             // the current solid.
                                                                             sv = ValvoNia.Cad.Graphics.EyeshotHelper.GetSolidByIntersection(solid, v, false);
                                                                             forms.Add(sv);
                                                                         }
-                                                                        else if (s.ElementData.Subtype == ElementSubtype.OutputCut)
+                                                                        else if (s.ElementData.Subtype == ElementSubtype.OutlineContourTooling)
                                                                         {
                                                                             if (!isDeformed)
                                                                             {
@@ -1232,7 +1244,7 @@ namespace Jalvavel.Interfaces.Plm.Garvefen
                                                                             // On a deformed part the marking intersections are
                                                                             // only stored in forms for the later cuts. They
                                                                             // never replace the current solid.
-                                                                            if (!isDeformed || s.ElementData.Subtype != ElementSubtype.OutputMarking)
+                                                                            if (!isDeformed || s.ElementData.Subtype != ElementSubtype.DefaultContourTooling)
                                                                             {
                                                                                 solid = sv;
                                                                             }
@@ -1486,7 +1498,7 @@ namespace Jalvavel.Interfaces.Plm.Garvefen
                                                                         bool contains = false;
 
                                                                         // Region tells whether the 3d point is on the contour or inside
-                                                                        Region region = new Region(entity as ICurve, plane);
+                                                                        Region region = new Region(new[] { entity as ICurve }, plane); // the one outline on its plane (the library's stand-in takes it as an array)
 
                                                                         if (region.IsPointOnContour(contourPoint, Options.Precision) || region.IsPointInside(contourPoint))
                                                                         {

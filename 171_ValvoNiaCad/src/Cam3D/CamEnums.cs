@@ -250,5 +250,7 @@ namespace ValvoNia.Cad.Cam3D
         /// </summary>
         [TradKeyWordAttribute("Soudure incline")]
         Inclined,
+        // Other-version member whose name 116's Garvefen export writes as the seam type; own value (chosen).
+        ContinuousAndAlt = 27,
     }
 }

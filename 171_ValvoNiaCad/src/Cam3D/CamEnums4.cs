@@ -273,5 +273,9 @@ namespace ValvoNia.Cad.Cam3D
         PointFaceA = 30, // chosen
         PointFaceD = 31, // chosen
         Fingerlift = 32, // chosen
+        // Other-version members that 116's Garvefen export takes a part's origin at (by section: L/R, H, the others); own values.
+        WorkstationTransition = 33, // chosen
+        WsC_Clamping = 34, // chosen
+        Ws1_Out = 35, // chosen
     }
 }

@@ -38,6 +38,8 @@ namespace ValvoNia.Cad.Dstv.Export
 		[TradKeyWord("Piece")]
 		Part = 5,
 		// Other-version member that 116's DSTV export writes as "part_guid"; own value (chosen).
-		GUID = 6
+		GUID = 6,
+		// Other-version member that 116's Garvefen export sets on row 3 in file mode; own value (chosen: the converter writes nothing for it).
+		GeometryAndScribing = 7
 	}
 }
