@@ -34,16 +34,8 @@ namespace Jalvavel.Processes.Base.BackendApi {
             return await GetActiveUnitsAsync(System.Threading.CancellationToken.None);
         }
 
-        private async Task<IEnumerable<CountryDto>> GetCountriesAsync() {
-            return await GetCountriesAsync(System.Threading.CancellationToken.None);
-        }
-
         private async Task<IEnumerable<FunctionalFamilyDto>> GetFunctionalFamiliesAsync() {
             return await GetFunctionalFamiliesAsync(System.Threading.CancellationToken.None);
-        }
-
-        private async Task<IEnumerable<UserDto>> GetUsersAsync() {
-            return await GetUsersAsync(System.Threading.CancellationToken.None);
         }
 
         private async Task<IEnumerable<ModuleDto>> GetModulesAsync() {

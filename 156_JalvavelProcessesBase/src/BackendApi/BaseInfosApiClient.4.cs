@@ -7,7 +7,6 @@ using ZalneBex.Enums.Base;
 
 namespace Jalvavel.Processes.Base.BackendApi
 {
-    [System.CodeDom.Compiler.GeneratedCode("NSwag", "13.20.0.0 (NJsonSchema v10.9.0.0 (Newtonsoft.Json v11.0.0.0))")]
     public partial class BaseInfosApiClient : BackendApiClientBase
     {
         /// <exception cref="ApiException">A server side error occurred.</exception>

@@ -11,7 +11,6 @@ namespace Jalvavel.Processes.Base.BackendApi
     /// <summary>
     /// API for base infos like trafficions, AlarmColors, Designations
     /// </summary>
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("NSwag", "13.20.0.0 (NJsonSchema v10.9.0.0 (Newtonsoft.Json v11.0.0.0))")]
     public partial class BaseInfosApiClient : BackendApiClientBase
     {
         /// <summary>
@@ -39,26 +38,6 @@ namespace Jalvavel.Processes.Base.BackendApi
             return DeleteCountriesAsync(countriesIds, System.Threading.CancellationToken.None);
         }
         
-        /// <returns>Success</returns>
-        /// <exception cref="ApiException">A server side error occurred.</exception>
-        public System.Threading.Tasks.Task<System.Collections.Generic.IEnumerable<ZalneBex.Base.TreatmentDto>> SaveTreatmentsAsync(System.Collections.Generic.IEnumerable<ZalneBex.Enums.Base.TreatmentToSaveDto> treatmentToSaveList)
-        {
-            return SaveTreatmentsAsync(treatmentToSaveList, System.Threading.CancellationToken.None);
-        }
-        
-        /// <returns>Success</returns>
-        /// <exception cref="ApiException">A server side error occurred.</exception>
-        public System.Threading.Tasks.Task<System.Collections.Generic.IEnumerable<ZalneBex.Base.ProductDto>> GetProductsAsync(ZalneBex.Enums.Base.ProductExpandMode? productExpandMode)
-        {
-            return GetProductsAsync(productExpandMode, System.Threading.CancellationToken.None);
-        }
-        
-        /// <returns>Success</returns>
-        /// <exception cref="ApiException">A server side error occurred.</exception>
-        public System.Threading.Tasks.Task<System.Collections.Generic.IEnumerable<ZalneBex.Base.EnumValueDto>> GetEnumValuesByEnumIdsAsync(System.Collections.Generic.IEnumerable<int> enumIds)
-        {
-            return GetEnumValuesByEnumIdsAsync(enumIds, System.Threading.CancellationToken.None);
-        }
     }
 }
 

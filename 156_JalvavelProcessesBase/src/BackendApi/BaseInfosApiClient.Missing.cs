@@ -116,5 +116,58 @@ namespace Jalvavel.Processes.Base.BackendApi
         {
             return System.Threading.Tasks.Task.Run(() => SendAsync<IEnumerable<AddressDto>>(_httpClient, "GET", Query("api/sp/backend/baseinfos/addresses", Value("companyId", companyId), Value("contractId", contractId), Value("projectId", projectId), Value("supplierId", supplierId), Value("scope", scope)), null, System.Threading.CancellationToken.None)).GetAwaiter().GetResult();
         }
+    
+
+        // The token-taking requests that the parameterless and cancellation-free overloads of pieces .2, .4 and .6 forward to.
+        public virtual Task<IEnumerable<CountryDto>> GetCountriesAsync(CancellationToken cancellationToken)
+        {
+            return SendAsync<IEnumerable<CountryDto>>(_httpClient, "GET", "api/sp/backend/baseinfos/countries", null, cancellationToken);
+        }
+
+        public virtual Task<IEnumerable<FunctionalFamilyDto>> GetFunctionalFamiliesAsync(CancellationToken cancellationToken)
+        {
+            return SendAsync<IEnumerable<FunctionalFamilyDto>>(_httpClient, "GET", "api/sp/backend/baseinfos/functionalfamily/all", null, cancellationToken);
+        }
+
+        public virtual Task<IEnumerable<ModuleDto>> GetModulesAsync(CancellationToken cancellationToken)
+        {
+            return SendAsync<IEnumerable<ModuleDto>>(_httpClient, "GET", "api/sp/backend/baseinfos/modules", null, cancellationToken);
+        }
+
+        public virtual Task<IEnumerable<ProfileDto>> GetProfilesAsync(CancellationToken cancellationToken)
+        {
+            return SendAsync<IEnumerable<ProfileDto>>(_httpClient, "GET", "api/sp/backend/baseinfos/profiles", null, cancellationToken);
+        }
+
+        public virtual Task<int> DeleteStoragesAsync(IEnumerable<int> storageIdToDeleteList, CancellationToken cancellationToken)
+        {
+            return SendAsync<int>(_httpClient, "DELETE", "api/sp/backend/baseinfos/storages", storageIdToDeleteList, cancellationToken);
+        }
+
+        public virtual Task<IEnumerable<LocationDto>> GetLocationsAsync(int? companyId, int? storageId, int? locationId, CancellationToken cancellationToken)
+        {
+            return SendAsync<IEnumerable<LocationDto>>(_httpClient, "GET", Query("api/sp/backend/baseinfos/locations", Value("companyId", companyId), Value("storageId", storageId), Value("locationId", locationId)), null, cancellationToken);
+        }
+
+        public virtual Task<IEnumerable<LocationDto>> GetDefaultLocationForCompanyAsync(int companyId, CancellationToken cancellationToken)
+        {
+            return SendAsync<IEnumerable<LocationDto>>(_httpClient, "GET", Query("api/sp/backend/baseinfos/defaultlocation", Value("companyId", companyId)), null, cancellationToken);
+        }
+
+        public virtual Task<int> DeleteLocationsAsync(IEnumerable<int> locationIdToDeleteList, CancellationToken cancellationToken)
+        {
+            return SendAsync<int>(_httpClient, "DELETE", "api/sp/backend/baseinfos/locations", locationIdToDeleteList, cancellationToken);
+        }
+
+        // The country save and delete that piece .6 forwards to.
+        public virtual Task<IEnumerable<CountryDto>> SaveAllCountriesAsync(IEnumerable<CountrySaveDto> countryToSaveList, CancellationToken cancellationToken)
+        {
+            return SendAsync<IEnumerable<CountryDto>>(_httpClient, "POST", "api/sp/backend/baseinfos/countries/save", countryToSaveList, cancellationToken);
+        }
+
+        public virtual Task<int> DeleteCountriesAsync(IEnumerable<int> countriesIds, CancellationToken cancellationToken)
+        {
+            return SendAsync<int>(_httpClient, "DELETE", "api/sp/backend/baseinfos/countries", countriesIds, cancellationToken);
+        }
     }
 }

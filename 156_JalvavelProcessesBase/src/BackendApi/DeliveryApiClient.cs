@@ -132,7 +132,7 @@ namespace Jalvavel.Processes.Base.BackendApi
                         if (status_ != 200 && status_ != 204)
                         {
                             var responseData_ = await ResponseToStringAsync(response_).ConfigureAwait(false);
-                            throw new SwaggerException("The HTTP status code of the response was not expected (" + status_ + ").", status_, responseData_, headers_, null);
+                            throw new ApiException("The HTTP status code of the response was not expected (" + status_ + ").", status_, responseData_, headers_, null);
                         }
 
                         return default(System.Collections.Generic.IEnumerable<ZalneBex.Stock.DeliveryDto>);
@@ -241,7 +241,7 @@ namespace Jalvavel.Processes.Base.BackendApi
                         if (status_ != 200 && status_ != 204)
                         {
                             var responseData_ = await ResponseToStringAsync(response_).ConfigureAwait(false);
-                            throw new SwaggerException("The HTTP status code of the response was not expected (" + status_ + ").", status_, responseData_, headers_, null);
+                            throw new ApiException("The HTTP status code of the response was not expected (" + status_ + ").", status_, responseData_, headers_, null);
                         }
 
                         return default(ZalneBex.Stock.IDeliveryDto);
@@ -317,7 +317,7 @@ namespace Jalvavel.Processes.Base.BackendApi
                         else
                         {
                             var responseData_ = await ResponseToStringAsync(response_).ConfigureAwait(false);
-                            throw new SwaggerException("The HTTP status code of the response was not expected (" + status_ + ").", status_, responseData_, headers_, null);
+                            throw new ApiException("The HTTP status code of the response was not expected (" + status_ + ").", status_, responseData_, headers_, null);
                         }
                     }
                     finally
@@ -394,7 +394,7 @@ namespace Jalvavel.Processes.Base.BackendApi
                         else
                         {
                             var responseData_ = await ResponseToStringAsync(response_).ConfigureAwait(false);
-                            throw new SwaggerException("The HTTP status code of the response was not expected (" + status_ + ").", status_, responseData_, headers_, null);
+                            throw new ApiException("The HTTP status code of the response was not expected (" + status_ + ").", status_, responseData_, headers_, null);
                         }
                     }
                     finally
@@ -505,7 +505,7 @@ namespace Jalvavel.Processes.Base.BackendApi
                         if (status_ != 200 && status_ != 204)
                         {
                             var responseData_ = await ResponseToStringAsync(response_).ConfigureAwait(false);
-                            throw new SwaggerException("The HTTP status code of the response was not expected (" + status_ + ").", status_, responseData_, headers_, null);
+                            throw new ApiException("The HTTP status code of the response was not expected (" + status_ + ").", status_, responseData_, headers_, null);
                         }
 
                         return default(ZalneBex.Stock.DeliveryDto);

@@ -14,7 +14,7 @@ namespace Jalvavel.Processes.Base.BackendApi
 
         public async System.Threading.Tasks.Task<ZalneBex.Stock.PriceEnquiryDto> UpdatePriceEnquiryAsync(ZalneBex.Stock.PriceEnquiryAndDetailsSaveDto saveDto, bool? saveSuppliers)
         {
-            return await UpdatePriceEnquiryAsync(saveDto, saveSuppliers, System.Threading.CancellationToken.None);
+            return await SavePriceEnquiryAndItemsAsync(saveSuppliers, saveDto, System.Threading.CancellationToken.None);
         }
 
         public async System.Threading.Tasks.Task<ZalneBex.Stock.OrderToProcessProductionChangeDto> GetPriceEnquiryDetailToProcessProductionChangeAsync(int? penId, int? pendId)

@@ -33,5 +33,30 @@ namespace Jalvavel.Processes.Base.BackendApi
                 return new FileResponse(new System.IO.MemoryStream(data));
             }
         }
+
+        // The requests that the overloads of piece .2 forward to, on the same controller's routes.
+        public virtual System.Threading.Tasks.Task<IEnumerable<PriceEnquiryDto>> UpdatePriceEnquiryStatusAsync(int priceEnquiryStatus, IEnumerable<int> priceEnquiryIds, System.Threading.CancellationToken cancellationToken)
+        {
+            return SendAsync<IEnumerable<PriceEnquiryDto>>(_httpClient, "POST", Query("api/sp/backend/stock/priceenquiry/updatestatus", Value("priceEnquiryStatus", priceEnquiryStatus)), priceEnquiryIds, cancellationToken);
+        }
+
+        public virtual System.Threading.Tasks.Task<OrderToProcessProductionChangeDto> GetPriceEnquiryDetailToProcessProductionChangeAsync(int? penId, int? pendId, System.Threading.CancellationToken cancellationToken)
+        {
+            return SendAsync<OrderToProcessProductionChangeDto>(_httpClient, "GET", Query("api/sp/backend/stock/priceenquiry/gettoprocessproductionchange", Value("penId", penId), Value("pendId", pendId)), null, cancellationToken);
+        }
+
+        public virtual System.Threading.Tasks.Task<bool> ProcessProductionChangeForPriceEnquiryAsync(int? penId, int? pendId, IEnumerable<ProcessProductionChangeDto> pendToProcessList, System.Threading.CancellationToken cancellationToken)
+        {
+            return SendAsync<bool>(_httpClient, "POST", Query("api/sp/backend/stock/priceenquiry/processproductionchange", Value("penId", penId), Value("pendId", pendId)), pendToProcessList, cancellationToken);
+        }
+
+        public virtual System.Threading.Tasks.Task<PriceEnquiryDto> DuplicatePriceEnquiryAsync(int id, string newNumber, IEnumerable<int> supplierIds, System.Threading.CancellationToken cancellationToken)
+        {
+            // The route reads its supplier ids from the query, one supplierIds entry per id.
+            var url = Query("api/sp/backend/stock/priceenquiry/duplicate", Value("id", id), Value("newNumber", newNumber));
+            foreach (var supplierId in supplierIds ?? new int[0])
+                url += "&supplierIds=" + supplierId.ToString(System.Globalization.CultureInfo.InvariantCulture);
+            return SendAsync<PriceEnquiryDto>(_httpClient, "POST", url, null, cancellationToken);
+        }
     }
 }

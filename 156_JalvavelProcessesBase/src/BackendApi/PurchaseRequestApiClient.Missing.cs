@@ -82,5 +82,30 @@ namespace Jalvavel.Processes.Base.BackendApi
         {
             return System.Linq.Enumerable.ToList(System.Linq.Enumerable.Cast<ZalneBex.Stock.IPurchaseRequestDto>(System.Threading.Tasks.Task.Run(() => SendAsync<System.Collections.Generic.List<ZalneBex.Stock.PurchaseRequestDto>>(_httpClient, "PATCH", Query("api/sp/backend/stock/purchaserequest/ids", Value("purchaseRequestExpandMode", purchaseRequestExpandMode), Value("purchaseRequestDetailExpandMode", purchaseRequestDetailExpandMode), Value("importStatus", importStatus), Value("stockArticleExpandMode", stockArticleExpandMode), Value("productExpandMode", productExpandMode)), purchaseRequestIds, System.Threading.CancellationToken.None)).GetAwaiter().GetResult()));
         }
+    
+
+        // The requests that the overloads of piece .3 forward to, on 177's PurchaseRequestController routes. Its
+        // GetPurchaseRequestsAsync(status, datetime, employeeId, ids) carries the status change's arguments: the route
+        // purchaserequest/updatestatus (the ids in the body; piece .4, out, calls the same request UpdatePurchaseRequestStatusAsync),
+        // which answers the changed requests.
+        public virtual System.Threading.Tasks.Task<ZalneBex.Stock.PurchaseRequestDto> SavePurchaseRequestAsync(ZalneBex.Stock.PurchaseRequestDto purchaseRequestDto, System.Threading.CancellationToken cancellationToken)
+        {
+            return SendAsync<ZalneBex.Stock.PurchaseRequestDto>(_httpClient, "POST", "api/sp/backend/stock/purchaserequest/save", purchaseRequestDto, cancellationToken);
+        }
+
+        public virtual System.Threading.Tasks.Task<System.Collections.Generic.IEnumerable<ZalneBex.Stock.PurchaseRequestDetailDto>> SavePurchaseRequestDetailsAsync(int purchaseRequestId, System.Collections.Generic.IEnumerable<ZalneBex.Stock.PurchaseRequestDetailDto> purchaseRequestDetails, System.Threading.CancellationToken cancellationToken)
+        {
+            return SendAsync<System.Collections.Generic.IEnumerable<ZalneBex.Stock.PurchaseRequestDetailDto>>(_httpClient, "POST", Query("api/sp/backend/stock/purchaserequestdetails/save", Value("purchaseRequestId", purchaseRequestId)), purchaseRequestDetails, cancellationToken);
+        }
+
+        public virtual System.Threading.Tasks.Task<System.Collections.Generic.IEnumerable<ZalneBex.Stock.PurchaseRequestDetailDto>> GetPurchaseRequestDetailListForStockArticleAsync(int companyId, int stockArticleId, double length, double? width, System.Threading.CancellationToken cancellationToken)
+        {
+            return SendAsync<System.Collections.Generic.IEnumerable<ZalneBex.Stock.PurchaseRequestDetailDto>>(_httpClient, "GET", Query("api/sp/backend/stock/purchaserequestdetails/stockarticle", Value("companyId", companyId), Value("stockArticleId", stockArticleId), Value("length", length), Value("width", width)), null, cancellationToken);
+        }
+
+        public virtual System.Threading.Tasks.Task<System.Collections.Generic.IEnumerable<ZalneBex.Stock.PurchaseRequestDto>> GetPurchaseRequestsAsync(ZalneBex.Enums.Stock.PurchaseRequestStatusValue purchaseRequestStatusValue, System.DateTimeOffset datetime, int? employeeId, System.Collections.Generic.IEnumerable<int> purchaseRequestIds, System.Threading.CancellationToken cancellationToken)
+        {
+            return SendAsync<System.Collections.Generic.IEnumerable<ZalneBex.Stock.PurchaseRequestDto>>(_httpClient, "POST", Query("api/sp/backend/stock/purchaserequest/updatestatus", Value("purchaseRequestStatusValue", purchaseRequestStatusValue), Value("datetime", datetime), Value("employeeId", employeeId)), purchaseRequestIds, cancellationToken);
+        }
     }
 }

@@ -4,7 +4,7 @@ namespace Jalvavel.Processes.Base.BackendApi
     // stock management routes (177's StockManagementController, under api/sp/backend/stock).
     public partial class StockManagementApiClient
     {
-        public virtual System.Threading.Tasks.Task<System.Collections.Generic.IEnumerable<ZalneBex.Nesting.PlateOffcutDto>> GetAvailablePlateOffcutsAsync(System.DateTimeOffset dateTime, int profileId, int materialId, int storageId, int locationId, double length, double width, int? treatmentId, System.Threading.CancellationToken cancellationToken)
+        public virtual System.Threading.Tasks.Task<System.Collections.Generic.IEnumerable<ZalneBex.Nesting.PlateOffcutDto>> GetAvailablePlateOffcutsAsync(System.DateTimeOffset dateTime, int? profileId, int? materialId, int? storageId, int? locationId, double? length, double? width, int? treatmentId, System.Threading.CancellationToken cancellationToken)
         {
             return SendAsync<System.Collections.Generic.IEnumerable<ZalneBex.Nesting.PlateOffcutDto>>(_httpClient, "GET", Query("api/sp/backend/stock/stockarticle/plateoffcuts", Value("dateTime", dateTime), Value("profileId", profileId), Value("materialId", materialId), Value("storageId", storageId), Value("locationId", locationId), Value("length", length), Value("width", width), Value("treatmentId", treatmentId)), null, cancellationToken);
         }
@@ -66,6 +66,28 @@ namespace Jalvavel.Processes.Base.BackendApi
                     throw new ApiException("The HTTP status code of the response was not expected (" + status + ").", status, text, headers, null);
                 }
             }
+        }
+    
+
+        // The storage threshold requests that the overloads of piece .8 forward to (177's storagethresholds routes).
+        public virtual System.Threading.Tasks.Task<System.Collections.Generic.IEnumerable<ZalneBex.Stock.StorageThresholdSaveDto>> CreateStorageThresholdsAsync(int companyId, int stockArticleId, System.Collections.Generic.IEnumerable<ZalneBex.Stock.StorageThresholdSaveDto> storageThresholds, System.Threading.CancellationToken cancellationToken)
+        {
+            return SendAsync<System.Collections.Generic.IEnumerable<ZalneBex.Stock.StorageThresholdSaveDto>>(_httpClient, "POST", Query("api/sp/backend/stock/storagethresholds/create", Value("companyId", companyId), Value("stockArticleId", stockArticleId)), storageThresholds, cancellationToken);
+        }
+
+        public virtual System.Threading.Tasks.Task<string> DeleteStorageThresholdsByStockArticleIdAsync(int id, System.Threading.CancellationToken cancellationToken)
+        {
+            return SendAsync<string>(_httpClient, "DELETE", Query("api/sp/backend/stock/storagethresholds/stockarticle", Value("id", id)), null, cancellationToken);
+        }
+
+        public virtual System.Threading.Tasks.Task<System.Collections.Generic.IEnumerable<ZalneBex.Stock.StorageThresholdSaveDto>> UpdateStorageThresholdsAsync(int companyId, int stockArticleId, System.Collections.Generic.IEnumerable<ZalneBex.Stock.StorageThresholdSaveDto> storageThresholds, System.Threading.CancellationToken cancellationToken)
+        {
+            return SendAsync<System.Collections.Generic.IEnumerable<ZalneBex.Stock.StorageThresholdSaveDto>>(_httpClient, "POST", Query("api/sp/backend/stock/storagethresholds/update", Value("companyId", companyId), Value("stockArticleId", stockArticleId)), storageThresholds, cancellationToken);
+        }
+
+        public virtual System.Threading.Tasks.Task<System.Collections.Generic.IEnumerable<ZalneBex.Stock.StorageThresholdSaveDto>> SaveStorageThresholdsAsync(int companyId, int stockArticleId, bool deleteNotInList, System.Collections.Generic.IEnumerable<ZalneBex.Stock.StorageThresholdSaveDto> storageThresholds, System.Threading.CancellationToken cancellationToken)
+        {
+            return SendAsync<System.Collections.Generic.IEnumerable<ZalneBex.Stock.StorageThresholdSaveDto>>(_httpClient, "POST", Query("api/sp/backend/stock/storagethresholds/save", Value("companyId", companyId), Value("stockArticleId", stockArticleId), Value("deleteNotInList", deleteNotInList)), storageThresholds, cancellationToken);
         }
     }
 }

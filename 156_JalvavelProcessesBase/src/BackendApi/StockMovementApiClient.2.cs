@@ -2,42 +2,16 @@ using VelviLor;
 using System.Net.Http;
 using System.Threading.Tasks;
 using ZalneBex;
-using ZalneBex.AdministratorLogin;
-using ZalneBex.Solrozo;
-using ZalneBex.Az;
 using ZalneBex.Cad;
-using ZalneBex.Custom;
-using ZalneBex.External;
 using ZalneBex.Feedback;
-using ZalneBex.Images;
-using ZalneBex.Invoice;
-using ZalneBex.LiqVat;
-using ZalneBex.Logic;
 using ZalneBex.Nesting;
-using ZalneBex.Nestings;
-using ZalneBex.Offers;
-using ZalneBex.PackMedia;
-using ZalneBex.Requirement;
-using ZalneBex.Sales;
-using ZalneBex.Sales.Prices;
-using ZalneBex.Scan;
-using ZalneBex.Sector;
 using ZalneBex.Stock;
-using ZalneBex.Tracking;
-using ZalneBex.TransportRequest;
-using ZalneBex.User;
-using ZalneBex.UserData;
-using ZalneBex.WorkPrint;
-using Jalvavel.Processes.Base.Stock;
 using System.Collections.Generic;
 using System.Threading;
 using System;
-using Jalvavel.Processes.Base.BackendApi.AdministratorLogin;
-using Jalvavel.Processes.Base.BackendApi.Tracking;
 
 namespace Jalvavel.Processes.Base.BackendApi
 {
-    [System.CodeDom.Compiler.GeneratedCode("NSwag", "13.20.0.0 (NJsonSchema v10.9.0.0 (Newtonsoft.Json v11.0.0.0))")]
     public partial class StockMovementApiClient : BackendApiClientBase
     {
 

@@ -55,17 +55,17 @@ namespace Jalvavel.Processes.Base.BackendApi
 
         public IEnumerable<StockMovementDto> GetStockMovementsPMP(IEnumerable<StockMovementDto> stockMovementList)
         {
-            return Task.Run(() => SendAsync<IEnumerable<StockMovementDto>>(_httpClient, "PATCH", Route + "pmp", stockMovementList, CancellationToken.None)).GetAwaiter().GetResult();
+            return Task.Run(() => GetPMPAsync(stockMovementList, CancellationToken.None)).GetAwaiter().GetResult();
         }
 
         public IEnumerable<StockMovementProjectDto> GetStockMovementProjects(int idStockMovement)
         {
-            return Task.Run(() => SendAsync<IEnumerable<StockMovementProjectDto>>(_httpClient, "GET", Query(Route + "projects", Value("idStockMovement", idStockMovement)), null, CancellationToken.None)).GetAwaiter().GetResult();
+            return Task.Run(() => GetStockMovementProjectsAsync(idStockMovement, CancellationToken.None)).GetAwaiter().GetResult();
         }
 
         public bool SaveInternalMovements(IEnumerable<StockInternalMovementDto> internalMovements)
         {
-            return Task.Run(() => SendAsync<bool>(_httpClient, "POST", Route + "internal", internalMovements, CancellationToken.None)).GetAwaiter().GetResult();
+            return Task.Run(() => P_OT_PROD_ImportTransferFileAsync(internalMovements, CancellationToken.None)).GetAwaiter().GetResult();
         }
 
         public TrackingBarcodeInfoDto GetStockMovementBarcodeInfos(StockMovementBarcodeArgsDto stockMovementBarcodeArgs)
@@ -95,12 +95,39 @@ namespace Jalvavel.Processes.Base.BackendApi
 
         public IEnumerable<AutoStockOutputResultDto> RunManualAutoStockOutput(IEnumerable<FeedbackBarStockDto> feedbackBarStockList)
         {
-            return Task.Run(() => SendAsync<IEnumerable<AutoStockOutputResultDto>>(_httpClient, "POST", Route + "autooutput/manual", feedbackBarStockList, CancellationToken.None)).GetAwaiter().GetResult();
+            return Task.Run(() => RunManualAutoStockOutputAsync(feedbackBarStockList, CancellationToken.None)).GetAwaiter().GetResult();
         }
 
         public IEnumerable<AutoStockOutputResultDto> FixAutoStockOutput(IEnumerable<FeedbackBarStockDto> feedbackBarStockList)
         {
-            return Task.Run(() => SendAsync<IEnumerable<AutoStockOutputResultDto>>(_httpClient, "POST", Route + "autooutput/fix", feedbackBarStockList, CancellationToken.None)).GetAwaiter().GetResult();
+            return Task.Run(() => FixAutoStockOutputAsync(feedbackBarStockList, CancellationToken.None)).GetAwaiter().GetResult();
+        }
+    
+
+        // The token-taking requests (piece .2's short overloads forward to them; the synchronous calls above run them).
+        public Task<IEnumerable<StockMovementDto>> GetPMPAsync(IEnumerable<StockMovementDto> stockMovementList, CancellationToken cancellationToken)
+        {
+            return SendAsync<IEnumerable<StockMovementDto>>(_httpClient, "PATCH", Route + "pmp", stockMovementList, cancellationToken);
+        }
+
+        public Task<IEnumerable<StockMovementProjectDto>> GetStockMovementProjectsAsync(int idStockMovement, CancellationToken cancellationToken)
+        {
+            return SendAsync<IEnumerable<StockMovementProjectDto>>(_httpClient, "GET", Query(Route + "projects", Value("idStockMovement", idStockMovement)), null, cancellationToken);
+        }
+
+        public Task<bool> P_OT_PROD_ImportTransferFileAsync(IEnumerable<StockInternalMovementDto> internalMovements, CancellationToken cancellationToken)
+        {
+            return SendAsync<bool>(_httpClient, "POST", Route + "internal", internalMovements, cancellationToken);
+        }
+
+        public Task<IEnumerable<AutoStockOutputResultDto>> RunManualAutoStockOutputAsync(IEnumerable<FeedbackBarStockDto> feedbackBarStockList, CancellationToken cancellationToken)
+        {
+            return SendAsync<IEnumerable<AutoStockOutputResultDto>>(_httpClient, "POST", Route + "autooutput/manual", feedbackBarStockList, cancellationToken);
+        }
+
+        public Task<IEnumerable<AutoStockOutputResultDto>> FixAutoStockOutputAsync(IEnumerable<FeedbackBarStockDto> feedbackBarStockList, CancellationToken cancellationToken)
+        {
+            return SendAsync<IEnumerable<AutoStockOutputResultDto>>(_httpClient, "POST", Route + "autooutput/fix", feedbackBarStockList, cancellationToken);
         }
     }
 }

@@ -1,4 +1,3 @@
-using Jalvavel.Processes.Base.SupportFunctions;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -9,13 +8,10 @@ using Newtonsoft.Json.Converters;
 using ZalneBex.Analysis;
 using System.Threading;
 using System.Threading.Tasks;
-using ZalneBex.Cms;
-using ZalneBex.User;
 
 namespace Jalvavel.Processes.Base.BackendApi
 {
-	[System.CodeDom.Compiler.GeneratedCode("NSwag", "13.20.0.0 (NJsonSchema v10.9.0.0 (Newtonsoft.Json v11.0.0.0))")]
-	public class WorkstationAnalysisApiClient : BackendApiClientBase
+	public partial class WorkstationAnalysisApiClient : BackendApiClientBase
 	{
 		public async Task<IEnumerable<KpiByWorkstationDto>> GetKpiListByWorkstationAsync(int? companyId, int? workstationId, ZalneBex.Enums.Analysis.PeriodType? periodType, int? periodIndex, int? compareWorkstationId)
 		{

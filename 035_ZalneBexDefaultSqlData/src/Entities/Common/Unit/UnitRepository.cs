@@ -7,7 +7,7 @@ using ZalneBex.Default.SqlData.Entities.Stock.StockArticle;
 
 namespace ZalneBex.Default.SqlData.Entities.Common.Unit;
 
-internal class UnitRepository(IDbContext db)
+internal partial class UnitRepository(IDbContext db)
     : SqlRepository<UnitEntity>(db), IUnitRepository
 {
     public async Task<UnitEntity> Get(
@@ -46,15 +46,14 @@ internal class UnitRepository(IDbContext db)
         if (!string.IsNullOrEmpty(filterSql))
             sqlQuery += $" WHERE {filterSql}";
 
-        return (await GetQueryResult(sqlQuery,
+        return (await GetQueryResult<UnitResults.ForStockArticle>(sqlQuery,
             parameters,
             cancellationToken,
             m =>
             {
                 // Only these two columns are mapped into each result row.
-                m.Map(v => v.StockArticleId).To(v => v.StockArticleId);
-                m.Map(v => v.ValuationUnitName).To(v => v.ValuationUnitName);
-            }))
-            .AsReadOnly();
+                m.Map(v => v.StockArticleId).To(nameof(UnitResults.ForStockArticle.StockArticleId));
+                m.Map(v => v.ValuationUnitName).To(nameof(UnitResults.ForStockArticle.ValuationUnitName));
+            }));
     }
 }
