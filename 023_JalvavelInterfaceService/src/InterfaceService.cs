@@ -50,6 +50,10 @@ using System.Threading.Tasks;
 using System.Web.Http;
 using System.Web.Http.SelfHost;
 using System.Xml.Linq;
+using Core = ValvoNia;
+using Data = NormeLin;
+using Debugger = System.Diagnostics.Debugger;
+using Usinage = ValvoNia.Base.Enums.Usinage;
 
 
 namespace Jalvavel.InterfaceService
@@ -121,20 +125,20 @@ namespace Jalvavel.InterfaceService
         public override ServiceIdentity GetIdentity()
         {
             ServiceIdentity result = base.GetIdentity();
-            _ = Core.Base.Log.WriteLog(LogEventType.Error, result.ToString(), "");
-            result.ServiceContract = ServiceContractType.WindowsService;
+            Core.Base.Log.WriteLog(LogEventType.Error, result.ToString(), "");
+            result.ServiceContract = ServiceContractType.InterfaceServiceContract;
             return result;
         }
 
         public override void PerformReccuringTask()
         {
-            _ = Core.Base.Log.WriteLog(LogEventType.Debug, l.br(7813), "");
+            Core.Base.Log.WriteLog(LogEventType.Debug, l.br(7813), "");
 
             // The recurring tick is ignored while the service may not run, unless a stop is
             // pending.
             if (!CanRun && !queryStop)
             {
-                _ = Core.Base.Log.WriteLog(LogEventType.Trace, l.br(7867), "");
+                Core.Base.Log.WriteLog(LogEventType.Trace, l.br(7867), "");
                 return;
             }
 
@@ -143,7 +147,7 @@ namespace Jalvavel.InterfaceService
 
         public override int LoadConfiguration()
         {
-            _ = Core.Base.Log.WriteLog(LogEventType.Debug, l.br(8035), "");
+            Core.Base.Log.WriteLog(LogEventType.Debug, l.br(8035), "");
             return LoadConfiguration<InterfaceServiceParams>();
         }
 
@@ -153,7 +157,7 @@ namespace Jalvavel.InterfaceService
             // written.
             ChangeBackupConsumer();
 
-            _ = Core.Base.Log.WriteLog(LogEventType.Debug, l.br(7966), "");
+            Core.Base.Log.WriteLog(LogEventType.Debug, l.br(7966), "");
             ChangeFeedbackConsumer();
 
             return WriteConfiguration<InterfaceServiceParams>();
@@ -169,7 +173,7 @@ namespace Jalvavel.InterfaceService
                     if (allowBackupRegister)
                         serviceDiagnostics.Items.Add(new ServiceDiagnostic(ServiceDiagnosticStatus.OK, string.Format(l.br(6629))));
                     else
-                        serviceDiagnostics.Items.Add(new ServiceDiagnostic(ServiceDiagnosticStatus.LogicalError, string.Format(l.br(6532))));
+                        serviceDiagnostics.Items.Add(new ServiceDiagnostic(ServiceDiagnosticStatus.Error, string.Format(l.br(6532))));
 
                     //check log connection
                     if (allowFeedbackRegister)
@@ -180,12 +184,12 @@ namespace Jalvavel.InterfaceService
                     }
                     else
                     {
-                        serviceDiagnostics.Items.Add(new ServiceDiagnostic(ServiceDiagnosticStatus.LogicalError, string.Format(l.br(6578))));
+                        serviceDiagnostics.Items.Add(new ServiceDiagnostic(ServiceDiagnosticStatus.Error, string.Format(l.br(6578))));
                     }
                 }
                 catch
                 {
-                    serviceDiagnostics.Items.Add(new ServiceDiagnostic(ServiceDiagnosticStatus.InternalError, l.br(6744)));
+                    serviceDiagnostics.Items.Add(new ServiceDiagnostic(ServiceDiagnosticStatus.Error, l.br(6744)));
                 }
             }
 
@@ -203,8 +207,8 @@ namespace Jalvavel.InterfaceService
                 if ((!string.IsNullOrWhiteSpace(parameters.ProtectionKeyServer))
                    && (Manager.SerialNumber != parameters.ProtectionKeyServer))
                 {
-                    _ = Core.Base.Log.WriteLog(LogEventType.Trace, l.br(6782), l.br(6878));
-                    svcDiag?.Items.Add(new ServiceDiagnostic(ServiceDiagnosticStatus.LogicalError, l.br(6782)));
+                    Core.Base.Log.WriteLog(LogEventType.Trace, l.br(6782), l.br(6878));
+                    svcDiag?.Items.Add(new ServiceDiagnostic(ServiceDiagnosticStatus.Error, l.br(6782)));
                     return Manager.Initialized;
                 }
 
@@ -216,13 +220,13 @@ namespace Jalvavel.InterfaceService
                 {
                     // An empty key server setting falls back to the local licence server.
                     Manager.InitLicensing(string.IsNullOrWhiteSpace(parameters.ProtectionKeyServer) ? RMSUnifiedHelper.LocalLS : parameters.ProtectionKeyServer);
-                    _ = Core.Base.Log.WriteLog(LogEventType.Information, l.br(6896), l.br(6878));
+                    Core.Base.Log.WriteLog(LogEventType.Information, l.br(6896), l.br(6878));
                     svcDiag?.Items.Add(new ServiceDiagnostic(ServiceDiagnosticStatus.OK, l.br(6896)));
                 }
                 catch
                 {
-                    _ = Core.Base.Log.WriteLog(LogEventType.Trace, l.br(7003), l.br(6878));
-                    svcDiag?.Items.Add(new ServiceDiagnostic(ServiceDiagnosticStatus.InternalError, l.br(7003)));
+                    Core.Base.Log.WriteLog(LogEventType.Trace, l.br(7003), l.br(6878));
+                    svcDiag?.Items.Add(new ServiceDiagnostic(ServiceDiagnosticStatus.Error, l.br(7003)));
                 }
             }
             return Manager.Initialized;
@@ -247,7 +251,7 @@ namespace Jalvavel.InterfaceService
                 }
                 else
                 {
-                    _ = Core.Base.Log.WriteLog(LogEventType.Information, l.br(7132));
+                    Core.Base.Log.WriteLog(LogEventType.Information, l.br(7132));
                 }
 
                 signalRWebApp = GetConfiguredSignalRWebAppTask(cancelTknSrc);
@@ -258,7 +262,7 @@ namespace Jalvavel.InterfaceService
                 }
                 else
                 {
-                    _ = Core.Base.Log.WriteLog(LogEventType.Information, l.br(7160));
+                    Core.Base.Log.WriteLog(LogEventType.Information, l.br(7160));
                 }
 
                 // if rabbitMQServer is not define, don't start backup consumer
@@ -273,12 +277,12 @@ namespace Jalvavel.InterfaceService
                 // RabbitMQ loads.
                 if (ConfigurationHelper.LoadServiceDatabaseConfiguration(Variables.RabbitMQRootConfigName, parameterNames))
                 {
-                    _ = Core.Base.Log.WriteLog(LogEventType.Information, l.br(7072));
+                    Core.Base.Log.WriteLog(LogEventType.Information, l.br(7072));
                     rabbitMQServerDefined = true;
                 }
                 else
                 {
-                    _ = Core.Base.Log.WriteLog(LogEventType.Information, l.br(5192));
+                    Core.Base.Log.WriteLog(LogEventType.Information, l.br(5192));
                 }
 
                 // if rabbitMQServer is defined, start backup and feedback consumer
@@ -292,7 +296,7 @@ namespace Jalvavel.InterfaceService
             }
             else
             {
-                _ = Core.Base.Log.WriteLog(LogEventType.Warning, l.br(5205));
+                Core.Base.Log.WriteLog(LogEventType.Warning, l.br(5205));
             }
 
             return originValue;
@@ -334,9 +338,9 @@ namespace Jalvavel.InterfaceService
                         }
                         catch (Exception ex)
                         {
-                            _ = Core.Base.Log.WriteLog(ex);
+                            Core.Base.Log.WriteLog(ex);
                             Console.ReadLine();
-                            _ = Core.Base.Log.WriteLog(LogEventType.Exception, l.br(7399));
+                            Core.Base.Log.WriteLog(LogEventType.Exception, l.br(7399));
                             return;
                         }
                     }
@@ -345,7 +349,7 @@ namespace Jalvavel.InterfaceService
                     // the wait loop.
                     using (WebApp.Start<InterfaceServiceWebAppStartup>(url))
                     {
-                        _ = Core.Base.Log.WriteLog(LogEventType.Information, string.Format(l.br(7495), url));
+                        Core.Base.Log.WriteLog(LogEventType.Information, string.Format(l.br(7495), url));
                         // This flag gates alarm collection in RunInterfaceServiceProcess.
                         svc.signalRStarted = true;
 
@@ -354,22 +358,22 @@ namespace Jalvavel.InterfaceService
                             Thread.Sleep(500);
                         }
 
-                        _ = Core.Base.Log.WriteLog(LogEventType.Information, string.Format(l.br(7424), url));
+                        Core.Base.Log.WriteLog(LogEventType.Information, string.Format(l.br(7424), url));
 
                         Debugger.Break();
                     }
                 }
                 catch (Exception exception)
                 {
-                    _ = Core.Base.Log.WriteLog(exception);
-                    _ = Core.Base.Log.WriteLog(LogEventType.Exception, string.Format(l.br(7480), url));
+                    Core.Base.Log.WriteLog(exception);
+                    Core.Base.Log.WriteLog(LogEventType.Exception, string.Format(l.br(7480), url));
                 }
             }
         }
 
         public override bool QueryStop()
         {
-            _ = Core.Base.Log.WriteLog(LogEventType.Information, l.br(5372));
+            Core.Base.Log.WriteLog(LogEventType.Information, l.br(5372));
 
             // The stop flag is set first, so AttemptRun refuses new runs while consumers are torn
             // down. The register flags are cleared so the Register methods will not recreate
@@ -422,7 +426,7 @@ namespace Jalvavel.InterfaceService
 
         private void RegisterRensarenMessage()
         {
-            _ = Core.Base.Log.WriteLog(LogEventType.Information, l.br(5264));
+            Core.Base.Log.WriteLog(LogEventType.Information, l.br(5264));
 
             List<RensarenEventsMachine> bradavanRensarenEventsMachine = new List<RensarenEventsMachine>();
 
@@ -435,13 +439,13 @@ namespace Jalvavel.InterfaceService
                 // Rows whose workstation address does not parse are logged and skipped.
                 if (!IPAddress.TryParse(row[l.br(5296)].ToString(), out plmWorkstationIpAddress))
                 {
-                    _ = Core.Base.Log.WriteLog(LogEventType.Information, l.br(5469) + machineName + l.br(5496));
+                    Core.Base.Log.WriteLog(LogEventType.Information, l.br(5469) + machineName + l.br(5496));
                     continue;
                 }
 
                 // A non-numeric id column becomes 0.
                 RensarenEventsMachine rensarenEventsMachine = new RensarenEventsMachine(Core.Base.Extensions.ObjectExtensions.ToInt32(row[l.br(5447)], 0), machineName, plmWorkstationIpAddress);
-                _ = Core.Base.Log.WriteLog(LogEventType.Information, l.br(5469) + machineName);
+                Core.Base.Log.WriteLog(LogEventType.Information, l.br(5469) + machineName);
                 bradavanRensarenEventsMachine.Add(rensarenEventsMachine);
             }
 
@@ -450,11 +454,11 @@ namespace Jalvavel.InterfaceService
                 // il est nécessaire de préinitialiser  la licence Eyeshot avant de lancer le thread de connexion au rensaren car si le serveur rensaren n'est pas joighnable, des exceptions se produisent empêchant le chargement de la licence Eyeshot
                 EyeshotHelper.UnlockLicense();
 
-                _ = Core.Base.Log.WriteLog(LogEventType.Information, string.Format(l.br(5639), bradavanRensarenEventsMachine.Count));
+                Core.Base.Log.WriteLog(LogEventType.Information, string.Format(l.br(5639), bradavanRensarenEventsMachine.Count));
                 rensarenEventsManager = new RensarenEventsManager(bradavanRensarenEventsMachine);
                 rensarenEventsManager.AvailableExecutionData += RensarenEventsManagerAvailableExecutionData;
                 rensarenEventsManager.AvailableWorkingArea += RensarenEventsManagerAvailableWorkingArea;
-                _ = Core.Base.Log.WriteLog(LogEventType.Information, l.br(5694));
+                Core.Base.Log.WriteLog(LogEventType.Information, l.br(5694));
                 // Start waits at most 10,000 ms for all machine connection tasks, then continues.
                 Task.WaitAll(rensarenEventsManager.Start().Values.ToArray(), 10000);
             }
@@ -462,7 +466,7 @@ namespace Jalvavel.InterfaceService
 
         private void RensarenEventsManagerAvailableExecutionData(object sender, StringEventArgs e)
         {
-            _ = Core.Base.Log.WriteLog(LogEventType.Information, l.br(5819) + e.Machine.Name + l.br(5978) + e.Value);
+            Core.Base.Log.WriteLog(LogEventType.Information, l.br(5819) + e.Machine.Name + l.br(5978) + e.Value);
 
             try
             {
@@ -471,13 +475,13 @@ namespace Jalvavel.InterfaceService
             }
             catch (Exception exception)
             {
-                _ = Core.Base.Log.WriteLog(exception, "", "");
+                Core.Base.Log.WriteLog(exception, "", "");
             }
         }
 
         private void RensarenEventsManagerAvailableWorkingArea(object sender, StringEventArgs e)
         {
-            _ = Core.Base.Log.WriteLog(LogEventType.Information, l.br(5969) + e.Machine.Name + l.br(6014) + e.Value);
+            Core.Base.Log.WriteLog(LogEventType.Information, l.br(5969) + e.Machine.Name + l.br(6014) + e.Value);
 
             try
             {
@@ -486,7 +490,7 @@ namespace Jalvavel.InterfaceService
             }
             catch (Exception exception)
             {
-                _ = Core.Base.Log.WriteLog(exception, "", "");
+                Core.Base.Log.WriteLog(exception, "", "");
             }
         }
 
@@ -494,7 +498,7 @@ namespace Jalvavel.InterfaceService
         {
             if (rensarenEventsManager != null)
             {
-                _ = Core.Base.Log.WriteLog(LogEventType.Information, l.br(6005));
+                Core.Base.Log.WriteLog(LogEventType.Information, l.br(6005));
                 rensarenEventsManager.Stop();
                 // The manager is stopped and disposed before its handlers are detached and the
                 // field cleared.
@@ -503,7 +507,7 @@ namespace Jalvavel.InterfaceService
                 rensarenEventsManager.AvailableExecutionData -= RensarenEventsManagerAvailableExecutionData;
                 rensarenEventsManager.AvailableWorkingArea -= RensarenEventsManagerAvailableWorkingArea;
                 rensarenEventsManager = null;
-                _ = Core.Base.Log.WriteLog(LogEventType.Information, l.br(5929));
+                Core.Base.Log.WriteLog(LogEventType.Information, l.br(5929));
             }
         }
 
@@ -521,21 +525,21 @@ namespace Jalvavel.InterfaceService
             // service command consumer is only registered when it succeeded.
             if (allowFeedbackRegister)
             {
-                _ = Core.Base.Log.WriteLog(LogEventType.Information, l.br(5939));
+                Core.Base.Log.WriteLog(LogEventType.Information, l.br(5939));
             }
             else
             {
-                _ = Core.Base.Log.WriteLog(LogEventType.Information, l.br(6108));
+                Core.Base.Log.WriteLog(LogEventType.Information, l.br(6108));
             }
 
             //si la queue de log est accessible on register le consumer de retour des commandes de gestion du service (start/stop...)
             if (allowFeedbackRegister)
             {
                 RegisterFeedbackConfig();
-                _ = Core.Base.Log.WriteLog(LogEventType.Debug, l.br(6116));
+                Core.Base.Log.WriteLog(LogEventType.Debug, l.br(6116));
             }
             else
-                _ = Core.Base.Log.WriteLog(LogEventType.Debug, l.br(6022));
+                Core.Base.Log.WriteLog(LogEventType.Debug, l.br(6022));
         }
 
         private void InitializeTelsazoMacros()
@@ -547,7 +551,7 @@ namespace Jalvavel.InterfaceService
             mfep.Run(new MacroFileExporterArgs() { MacroFileType = MacroFileType.Robot });
             Variables.RobotIniFileBuffer = mfep.GetMacroIniFileBuffer();
 
-            mfep.Run(new MacroFileExporterArgs() { MacroFileType = MacroFileType.DigitalMillOrOxy });
+            mfep.Run(new MacroFileExporterArgs() { MacroFileType = MacroFileType.Mill });
             Variables.MillIniFileBuffer = mfep.GetMacroIniFileBuffer();
 
             mfep.Run(new MacroFileExporterArgs() { MacroFileType = MacroFileType.Stozza });
@@ -559,7 +563,7 @@ namespace Jalvavel.InterfaceService
             // Once a stop has been requested, no new run is started, even though the call still
             // reports Attempted.
             if (queryStop)
-                return RunImportStatus.Attempted;
+                return RunImportStatus.OK;
             try
             {
                 lock (attemptLock)
@@ -574,23 +578,23 @@ namespace Jalvavel.InterfaceService
                         runThread.Start();
 
                         if (mode)
-                            _ = Core.Base.Log.WriteLog(LogEventType.Information, l.br(6055));
+                            Core.Base.Log.WriteLog(LogEventType.Information, l.br(6055));
                         else
-                            _ = Core.Base.Log.WriteLog(LogEventType.Information, l.br(4176));
+                            Core.Base.Log.WriteLog(LogEventType.Information, l.br(4176));
 
-                        return RunImportStatus.Attempted;
+                        return RunImportStatus.OK;
                     }
                     if (mode)
-                        _ = Core.Base.Log.WriteLog(LogEventType.Information, l.br(4100));
+                        Core.Base.Log.WriteLog(LogEventType.Information, l.br(4100));
                     else
-                        _ = Core.Base.Log.WriteLog(LogEventType.Information, l.br(4296));
+                        Core.Base.Log.WriteLog(LogEventType.Information, l.br(4296));
 
-                    return RunImportStatus.Busy;
+                    return RunImportStatus.InProgress;
                 }
             }
             catch (Exception exp)
             {
-                _ = Core.Base.Log.WriteLog(exp, l.br(4236) + ModuleName);
+                Core.Base.Log.WriteLog(exp, l.br(4236) + ModuleName);
                 return RunImportStatus.Error;
             }
         }
@@ -611,13 +615,13 @@ namespace Jalvavel.InterfaceService
             policy.RemovedCallback = CacheItemRemovedCallback;
             // Set replaces any entry with the same key and restarts its hour.
             publishedWsAlarmList.Set(criticalAlarm.GetAlarmKey(), criticalAlarm, policy);
-            _ = Core.Base.Log.WriteLog(LogEventType.Error, string.Format(l.br(4256), criticalAlarm, alarmDurationSec));
+            Core.Base.Log.WriteLog(LogEventType.Error, string.Format(l.br(4256), criticalAlarm, alarmDurationSec));
         }
 
         /// <summary>
         /// Logged for every removal reason, including expiry after the hour and explicit removal.
         /// </summary>
-        private void CacheItemRemovedCallback(CacheEntryRemovedArguments arguments) => _ = Core.Base.Log.WriteLog(LogEventType.Error, string.Format(l.br(4444), arguments.CacheItem.Key, arguments.RemovedReason));
+        private void CacheItemRemovedCallback(CacheEntryRemovedArguments arguments) => Core.Base.Log.WriteLog(LogEventType.Error, string.Format(l.br(4444), arguments.CacheItem.Key, arguments.RemovedReason));
 
         private (bool, WsAlarm) IsAlreadyPublished(string alarmKey)
         {
@@ -640,7 +644,7 @@ namespace Jalvavel.InterfaceService
         {
             if (publishedWsAlarmList != null)
             {
-                _ = Core.Base.Log.WriteLog(LogEventType.Error, l.br(4355) + wsAlarm.GetAlarmKey() + l.br(4376));
+                Core.Base.Log.WriteLog(LogEventType.Error, l.br(4355) + wsAlarm.GetAlarmKey() + l.br(4376));
                 // Removing a key that is not in the cache has no effect.
                 _ = publishedWsAlarmList.Remove(wsAlarm.GetAlarmKey());
             }
@@ -693,7 +697,7 @@ namespace Jalvavel.InterfaceService
                         // Only messages with a key are logged and acknowledged.
                         string messageIdentifier = ev.MessageKey + l.br(4396) + ev.MessageStamp;
 
-                        _ = Core.Base.Log.WriteLog(LogEventType.Information, string.Format(l.br(4398), messageIdentifier, ev.MessageStatus));
+                        Core.Base.Log.WriteLog(LogEventType.Information, string.Format(l.br(4398), messageIdentifier, ev.MessageStatus));
 
                         backupConsumer.MessageAcknowledge(ev.DeliveryTag, true);
                     }
@@ -714,12 +718,12 @@ namespace Jalvavel.InterfaceService
             {
                 string addedInformation = added ? l.br(4506) : l.br(4484);
 
-                _ = Core.Base.Log.WriteLog(LogEventType.Success, l.br(4570) + alarmString + l.br(4496) + addedInformation + l.br(4501) + exchangeName);
+                Core.Base.Log.WriteLog(LogEventType.Success, l.br(4570) + alarmString + l.br(4496) + addedInformation + l.br(4501) + exchangeName);
             }
             else
             {
-                _ = Core.Base.Log.WriteLog(LogEventType.Warning, l.br(4570) + alarmString + l.br(4562));
-                _ = Core.Base.Log.WriteLog(LogEventType.Warning, Core.Base.Traduction.TradWord(l.br(4578)));
+                Core.Base.Log.WriteLog(LogEventType.Warning, l.br(4570) + alarmString + l.br(4562));
+                Core.Base.Log.WriteLog(LogEventType.Warning, Core.Base.Traduction.TradWord(l.br(4578)));
             }
         }
 
@@ -743,7 +747,7 @@ namespace Jalvavel.InterfaceService
             }
             catch (Exception exc)
             {
-                _ = Core.Base.Log.WriteLog(exc);
+                Core.Base.Log.WriteLog(exc);
             }
 
             if (context != null)
@@ -754,7 +758,7 @@ namespace Jalvavel.InterfaceService
                 MessageContent message = new MessageContent
                 {
                     Message = MessageHelper.Serialize(wsAlarm),
-                    IssuerType = MessageTypeEx.Service,
+                    IssuerType = MessageTypeEx.Server,
                     Stamp = wsAlarm.DateTime.ToString(l.br(4520)),
                     Status = MessageStatus.Wait,
                     Key = wsAlarm.GetAlarmKey(),
@@ -762,7 +766,7 @@ namespace Jalvavel.InterfaceService
                     Issuer = wsAlarm.WsName
                 };
 
-                _ = Core.Base.Log.WriteLog(LogEventType.Information, string.Format(l.br(4537), ((object)wsAlarm).ToString()));
+                Core.Base.Log.WriteLog(LogEventType.Information, string.Format(l.br(4537), ((object)wsAlarm).ToString()));
 
                 // RefreshAlarms is a client method resolved at runtime through dynamic dispatch on
                 // all connected clients.
@@ -781,7 +785,7 @@ namespace Jalvavel.InterfaceService
         /// </summary>
         private void RunInterfaceServiceProcess()
         {
-            _ = Core.Base.Log.WriteLog(LogEventType.Information, l.br(4695));
+            Core.Base.Log.WriteLog(LogEventType.Information, l.br(4695));
             // The count is incremented before the parameter and stop checks, so runs that return
             // early are also counted in RecurrenceCount.
             recurrenceCount++;
@@ -790,19 +794,19 @@ namespace Jalvavel.InterfaceService
 
             if (!(Parameters is InterfaceServiceParams parameters))
             {
-                _ = Core.Base.Log.WriteLog(LogEventType.Information, l.br(4754));
+                Core.Base.Log.WriteLog(LogEventType.Information, l.br(4754));
                 return;
             }
 
             if (queryStop)
             {
-                _ = Core.Base.Log.WriteLog(LogEventType.Information, l.br(4754));
+                Core.Base.Log.WriteLog(LogEventType.Information, l.br(4754));
                 return;
             }
 
             try
             {
-                Win32ApplicationContextMode appRunMode = Win32ApplicationContextMode.DeviceConnection;
+                Win32ApplicationContextMode appRunMode = Win32ApplicationContextMode.Process;
 
                 // si liaisons spécifiées, on lance à minima un contexte m2m pour assurer leur bon fonctionnement
                 if (parameters.LinkIds != null && parameters.LinkIds.Count > 0)
@@ -899,7 +903,7 @@ namespace Jalvavel.InterfaceService
                                         {
                                             (bool, WsAlarm) isAlreadyPublished = IsAlreadyPublished(currentNewAlarm.GetAlarmKey());
                                             if (isAlreadyPublished.Item1)
-                                                _ = Core.Base.Log.WriteLog(LogEventType.Trace, string.Format(l.br(4621), isAlreadyPublished.Item2));
+                                                Core.Base.Log.WriteLog(LogEventType.Trace, string.Format(l.br(4621), isAlreadyPublished.Item2));
                                             else
                                                 pendingWsAlarmList.Add(currentNewAlarm);
                                         }
@@ -920,7 +924,7 @@ namespace Jalvavel.InterfaceService
                                         TimeSpan timeSpan = DateTime.Now.Subtract(wsAlarm.DateTime);
                                         if (timeSpan.TotalSeconds > wsAlarm.Delay)
                                         {
-                                            _ = Core.Base.Log.WriteLog(LogEventType.Trace, string.Format(l.br(4653), wsAlarm));
+                                            Core.Base.Log.WriteLog(LogEventType.Trace, string.Format(l.br(4653), wsAlarm));
 
                                             // Only a successful push moves the alarm into the
                                             // published cache. If the hub context is unavailable,
@@ -958,7 +962,7 @@ namespace Jalvavel.InterfaceService
             {
                 // A failed run is only logged. The broker retry and handling steps below still
                 // execute.
-                _ = Core.Base.Log.WriteLog(LogEventType.Debug, exception.Message);
+                Core.Base.Log.WriteLog(LogEventType.Debug, exception.Message);
             }
 
             // When feedback registration has failed and a broker is configured, both consumers are
@@ -969,7 +973,7 @@ namespace Jalvavel.InterfaceService
                 {
                     try
                     {
-                        _ = Core.Base.Log.WriteLog(LogEventType.Information, l.br(4800));
+                        Core.Base.Log.WriteLog(LogEventType.Information, l.br(4800));
 
                         UnregisterBackupConsumer();
                         UnregisterFeedbackConsumer();
@@ -980,7 +984,7 @@ namespace Jalvavel.InterfaceService
                     }
                     catch (Exception exception)
                     {
-                        _ = Core.Base.Log.WriteLog(LogEventType.Debug, exception.Message);
+                        Core.Base.Log.WriteLog(LogEventType.Debug, exception.Message);
                     }
                 }
             }
@@ -991,7 +995,7 @@ namespace Jalvavel.InterfaceService
                 {
                     try
                     {
-                        _ = Core.Base.Log.WriteLog(LogEventType.Information, l.br(4857));
+                        Core.Base.Log.WriteLog(LogEventType.Information, l.br(4857));
                         handlingTable = Handling_Factory.GetHandlingAvailable();
 
                         if (handlingTable != null && handlingTable.Count > 0)
@@ -1035,12 +1039,12 @@ namespace Jalvavel.InterfaceService
                                     };
 
                                     System.Text.Encoding fileEncoding;
-                                    // With CodePage.None the builder keeps its own encoding and
+                                    // With CodePage.Default the builder keeps its own encoding and
                                     // the file is read with the system default. Otherwise the
                                     // builder and the reader use the same code page.
                                     switch (encodingPage)
                                     {
-                                        case CodePage.None:
+                                        case CodePage.Default:
                                             fileEncoding = System.Text.Encoding.Default;
                                             break;
 
@@ -1083,7 +1087,7 @@ namespace Jalvavel.InterfaceService
                                             }
                                             catch (Exception exception)
                                             {
-                                                _ = Core.Base.Log.WriteLog(exception);
+                                                Core.Base.Log.WriteLog(exception);
                                             }
                                         }
 
@@ -1095,7 +1099,7 @@ namespace Jalvavel.InterfaceService
                                             }
                                             catch (Exception exception)
                                             {
-                                                _ = Core.Base.Log.WriteLog(exception);
+                                                Core.Base.Log.WriteLog(exception);
                                             }
                                         }
 
@@ -1113,12 +1117,12 @@ namespace Jalvavel.InterfaceService
                     }
                     catch (Exception exception)
                     {
-                        _ = Core.Base.Log.WriteLog(LogEventType.Warning, exception.Message);
+                        Core.Base.Log.WriteLog(LogEventType.Warning, exception.Message);
                     }
                 }
             }
 
-            _ = Core.Base.Log.WriteLog(LogEventType.Information, l.br(4754));
+            Core.Base.Log.WriteLog(LogEventType.Information, l.br(4754));
         }
 
         private void CheckBaseDirectoryAccess(ServiceDiagnostics svcDiagnostic)
@@ -1141,7 +1145,7 @@ namespace Jalvavel.InterfaceService
             }
             catch (Exception)
             {
-                svcDiagnostic.Items.Add(new ServiceDiagnostic(ServiceDiagnosticStatus.InternalError, l.br(4940)));
+                svcDiagnostic.Items.Add(new ServiceDiagnostic(ServiceDiagnosticStatus.Error, l.br(4940)));
             }
         }
 
@@ -1157,7 +1161,7 @@ namespace Jalvavel.InterfaceService
                 if (backupConsumer == null)
                     if (allowBackupRegister)
                     {
-                        _ = Core.Base.Log.WriteLog(LogEventType.Debug, l.br(4987));
+                        Core.Base.Log.WriteLog(LogEventType.Debug, l.br(4987));
                         backupConsumer = new BackupConsumer();
                         backupConsumer.MessageReceived += BackupConsumerMessageReceived;
 
@@ -1170,7 +1174,7 @@ namespace Jalvavel.InterfaceService
                         }
                         catch (Exception exc)
                         {
-                            _ = Core.Base.Log.WriteLog(exc, l.br(4892));
+                            Core.Base.Log.WriteLog(exc, l.br(4892));
                         }
                     }
         }
@@ -1179,7 +1183,7 @@ namespace Jalvavel.InterfaceService
         {
             if (backupConsumer != null)
             {
-                _ = Core.Base.Log.WriteLog(LogEventType.Debug, l.br(4921));
+                Core.Base.Log.WriteLog(LogEventType.Debug, l.br(4921));
                 backupConsumer.MessageReceived -= BackupConsumerMessageReceived;
                 backupConsumer.Dispose();
                 backupConsumer = null;
@@ -1194,7 +1198,7 @@ namespace Jalvavel.InterfaceService
             try
             {
                 if (allowFeedbackRegister)
-                    _ = Core.Base.Log.WriteLog(LogEventType.Information, l.br(5084));
+                    Core.Base.Log.WriteLog(LogEventType.Information, l.br(5084));
             }
             catch
             { }
@@ -1206,7 +1210,7 @@ namespace Jalvavel.InterfaceService
                 if (feedbackConsumer == null)
                     if (allowFeedbackRegister)
                     {
-                        _ = Core.Base.Log.WriteLog(LogEventType.Debug, l.br(5113));
+                        Core.Base.Log.WriteLog(LogEventType.Debug, l.br(5113));
                         feedbackConsumer = new FeedbackConsumer();
                         try
                         {
@@ -1217,7 +1221,7 @@ namespace Jalvavel.InterfaceService
                         }
                         catch (Exception exc)
                         {
-                            _ = Core.Base.Log.WriteLog(exc, l.br(5034));
+                            Core.Base.Log.WriteLog(exc, l.br(5034));
                         }
                     }
         }
@@ -1226,7 +1230,7 @@ namespace Jalvavel.InterfaceService
         {
             if (feedbackConsumer != null)
             {
-                _ = Core.Base.Log.WriteLog(LogEventType.Debug, l.br(5047));
+                Core.Base.Log.WriteLog(LogEventType.Debug, l.br(5047));
                 feedbackConsumer.MessageReceived -= FeedbackConsumer_MessageReceived;
                 feedbackConsumer.Dispose();
                 feedbackConsumer = null;
@@ -1245,10 +1249,10 @@ namespace Jalvavel.InterfaceService
                     // non-OK statuses are only logged.
                     switch (commandResult.MessageCommand)
                     {
-                        case RabbitMQ.Helper.MessageCommand.RunProcessCamBar:
+                        case RabbitMQ.Helper.MessageCommand.ProcessCamBar:
                             switch (commandResult.Status)
                             {
-                                case MessageCommandStatus.OK:
+                                case MessageCommandStatus.Ok:
                                     MessageCommandProcessCamBarArgs args = MessageHelper.Deserialize<MessageCommandProcessCamBarArgs>(commandResult.Args);
                                     handlingTable = Handling_Factory.GetHandlingAvailable();
 
@@ -1258,7 +1262,7 @@ namespace Jalvavel.InterfaceService
                                         // moves on to the next message content.
                                         if (string.IsNullOrEmpty(args.Fnc))
                                         {
-                                            _ = Core.Base.Log.WriteLog(LogEventType.Information, string.Format(l.br(3096)));
+                                            Core.Base.Log.WriteLog(LogEventType.Information, string.Format(l.br(3096)));
                                             continue;
                                         }
 
@@ -1267,11 +1271,11 @@ namespace Jalvavel.InterfaceService
                                         // conversation id.
                                         Handling_Factory.UpdateHandlingVal(args.PcsId, args.BarPcsId, message.ConversationId, 1);
                                         Processing_Cnc_Factory.InsertProcessingCncFromHandling(message.ConversationId, args.PcsId, args.BarPcsId, args.Fnc);
-                                        _ = Core.Base.Log.WriteLog(LogEventType.Information, string.Format(l.br(3180), args.PcsId));
+                                        Core.Base.Log.WriteLog(LogEventType.Information, string.Format(l.br(3180), args.PcsId));
                                     }
                                     else
                                     {
-                                        _ = Core.Base.Log.WriteLog(LogEventType.Information, string.Format(l.br(3288)));
+                                        Core.Base.Log.WriteLog(LogEventType.Information, string.Format(l.br(3288)));
 
                                         continue;
                                     }
@@ -1279,11 +1283,11 @@ namespace Jalvavel.InterfaceService
 
                                 default:
                                     if (commandResult.Status == MessageCommandStatus.Timeout)
-                                        _ = Core.Base.Log.WriteLog(LogEventType.Information, string.Format(l.br(3216)));
+                                        Core.Base.Log.WriteLog(LogEventType.Information, string.Format(l.br(3216)));
                                     else if (commandResult.Status == MessageCommandStatus.Pending)
-                                        _ = Core.Base.Log.WriteLog(LogEventType.Information, string.Format(l.br(3251)));
+                                        Core.Base.Log.WriteLog(LogEventType.Information, string.Format(l.br(3251)));
                                     else if (commandResult.Status == MessageCommandStatus.End)
-                                        _ = Core.Base.Log.WriteLog(LogEventType.Information, string.Format(l.br(3411), message.ConversationId));
+                                        Core.Base.Log.WriteLog(LogEventType.Information, string.Format(l.br(3411), message.ConversationId));
                                     break;
                             }
                             break;
@@ -1298,10 +1302,10 @@ namespace Jalvavel.InterfaceService
                 if (feedbackConfig == null)
                     if (allowFeedbackRegister)
                     {
-                        _ = Core.Base.Log.WriteLog(LogEventType.Debug, l.br(3356));
+                        Core.Base.Log.WriteLog(LogEventType.Debug, l.br(3356));
 
                         feedbackConfig = new ServiceMessageConsumer(l.br(3342));
-                        if (feedbackConfig.RegisterConsumer(MessageCommandCategory.ReceiveAns, l.br(3340)))
+                        if (feedbackConfig.RegisterConsumer(MessageCommandCategory.ServiceConfig, l.br(3340)))
                         {
                             feedbackConfig.CommandReceived += SvcCommunicationConsumerCommandReceived;
                         }
@@ -1314,7 +1318,7 @@ namespace Jalvavel.InterfaceService
             {
                 feedbackConfig.CommandReceived -= SvcCommunicationConsumerCommandReceived;
 
-                _ = Core.Base.Log.WriteLog(LogEventType.Debug, l.br(3528));
+                Core.Base.Log.WriteLog(LogEventType.Debug, l.br(3528));
                 feedbackConfig.Dispose();
                 feedbackConfig = null;
             }
@@ -1333,9 +1337,9 @@ namespace Jalvavel.InterfaceService
                     {
                         // Responses are published with the incoming conversation id so the sender
                         // can match them.
-                        if (!MessageHelper.PublishCommandResponse(l.br(7217), MessageCommandCategory.SendCmd, message.ConversationId, message, resultMessageList))
+                        if (!MessageHelper.PublishCommandResponse(l.br(7217), MessageCommandCategory.ServiceResult, message.ConversationId, message, resultMessageList))
                         {
-                            _ = Core.Base.Log.WriteLog(LogEventType.Warning, l.br(8160));
+                            Core.Base.Log.WriteLog(LogEventType.Warning, l.br(8160));
                         }
                     }
                 };
@@ -1349,19 +1353,19 @@ namespace Jalvavel.InterfaceService
                 if (serviceRequestConsumer == null)
                     if (allowFeedbackRegister)
                     {
-                        _ = Core.Base.Log.WriteLog(LogEventType.Debug, l.br(3558));
+                        Core.Base.Log.WriteLog(LogEventType.Debug, l.br(3558));
 
                         serviceRequestConsumer = new ServiceMessageConsumer(l.br(3474));
                         try
                         {
-                            if (serviceRequestConsumer.RegisterConsumer(MessageCommandCategory.PmlCmd, l.br(3488)))
+                            if (serviceRequestConsumer.RegisterConsumer(MessageCommandCategory.ServiceRequest, l.br(3488)))
                             {
                                 serviceRequestConsumer.CommandReceived += ServiceRequestConsumerCommandReceived;
                             }
                         }
                         catch (Exception exc)
                         {
-                            _ = Core.Base.Log.WriteLog(exc, l.br(3490));
+                            Core.Base.Log.WriteLog(exc, l.br(3490));
                         }
                     }
         }
@@ -1375,9 +1379,9 @@ namespace Jalvavel.InterfaceService
                     List<MessageContent> resultMessageList = new MessageServiceRequest.ServiceRequestManager(this).ManageCommandList(message.MessageContents);
                     if (resultMessageList != null && resultMessageList.Count > 0)
                     {
-                        if (!MessageHelper.PublishCommandResponse(l.br(7545), MessageCommandCategory.PmlAns, message.ConversationId, message, resultMessageList, string.Format(l.br(6147), MessageCommandCategory.PmlAns.ToString(), message.ConversationId)))
+                        if (!MessageHelper.PublishCommandResponse(l.br(7545), MessageCommandCategory.ServiceResponse, message.ConversationId, message, resultMessageList, string.Format(l.br(6147), MessageCommandCategory.ServiceResponse.ToString(), message.ConversationId)))
                         {
-                            _ = Core.Base.Log.WriteLog(LogEventType.Warning, l.br(6171));
+                            Core.Base.Log.WriteLog(LogEventType.Warning, l.br(6171));
                         }
                     }
                 };
@@ -1389,7 +1393,7 @@ namespace Jalvavel.InterfaceService
         {
             if (serviceRequestConsumer != null)
             {
-                _ = Core.Base.Log.WriteLog(LogEventType.Debug, l.br(3666));
+                Core.Base.Log.WriteLog(LogEventType.Debug, l.br(3666));
                 serviceRequestConsumer.Dispose();
                 serviceRequestConsumer = null;
             }
@@ -1405,7 +1409,7 @@ namespace Jalvavel.InterfaceService
             InterfaceService svc = this;
 
             // l'initialisation de cette tâche est conditionnée par l'existence de Web APIs devant être initialisées
-            Link_Table apiLinks = Link_Factory.GetLinkByTypAnyCompany(LinkType.WebApiService);
+            Link_Table apiLinks = Link_Factory.GetLinkByTypAnyCompany(LinkType.WebApi);
             // The hosting task exists only when at least one WebApiService link is defined. A null
             // task is logged by Initialize and nothing is started.
             if (apiLinks != null && apiLinks.Count > 0)
@@ -1444,7 +1448,7 @@ namespace Jalvavel.InterfaceService
                             ILinkWebApi currentApi = null;
 
                             // A missing order value becomes -1 before the lookup.
-                            LinkTypeObject[] linkObjects = linkDllLoader.LinkObjectCollection.GetItems(LinkType.WebApiService, apiLink.LNK_DLL_ORD.ToInt32(-1));
+                            LinkTypeObject[] linkObjects = linkDllLoader.LinkObjectCollection.GetItems(LinkType.WebApi, apiLink.LNK_DLL_ORD.ToInt32(-1));
                             if (linkObjects != null)
                                 if (linkObjects.Length > 0)
                                 {
@@ -1466,7 +1470,7 @@ namespace Jalvavel.InterfaceService
                                             apiPluginsList = new List<ILinkWebApi>();
                                         apiPluginsList.Add(currentApi);
 
-                                        _ = Core.Base.Log.WriteLog(LogEventType.Information, l.br(7758) + apiLink.LNK_DLL.ToString() + l.br(7768));
+                                        Core.Base.Log.WriteLog(LogEventType.Information, l.br(7758) + apiLink.LNK_DLL.ToString() + l.br(7768));
                                         currentApi.MapRoutes(selfHostConfig.Routes);
                                         currentApi.Configure(selfHostConfig);
                                         Stream docStream = currentApi.GetDocStream();
@@ -1491,7 +1495,7 @@ namespace Jalvavel.InterfaceService
                                         controllerAssemblies.Add(linkDllLoader.Assembly);
                                     }
                                     else
-                                        _ = Core.Base.Log.WriteLog(LogEventType.Information, l.br(7758) + apiLink.LNK_DLL.ToString() + l.br(7802));
+                                        Core.Base.Log.WriteLog(LogEventType.Information, l.br(7758) + apiLink.LNK_DLL.ToString() + l.br(7802));
                                 }
                         }
                     }
@@ -1525,7 +1529,7 @@ namespace Jalvavel.InterfaceService
                         // Cancelling the token while the server opens throws
                         // OperationCanceledException, which the outer catch logs.
                         server.OpenAsync().Wait(cancelTknSrc.Token);
-                        _ = Core.Base.Log.WriteLog(LogEventType.Information, string.Format(l.br(7693), baseURI));
+                        Core.Base.Log.WriteLog(LogEventType.Information, string.Format(l.br(7693), baseURI));
 
                         // The server stays open until cancellation, checked every 500 ms. The
                         // finally block then disposes it.
@@ -1534,7 +1538,7 @@ namespace Jalvavel.InterfaceService
                             Thread.Sleep(500);
                         }
 
-                        _ = Core.Base.Log.WriteLog(LogEventType.Information, string.Format(l.br(7703), baseURI));
+                        Core.Base.Log.WriteLog(LogEventType.Information, string.Format(l.br(7703), baseURI));
                         Debugger.Break();
                     }
                     finally
@@ -1545,8 +1549,8 @@ namespace Jalvavel.InterfaceService
                 }
                 catch (Exception exception)
                 {
-                    _ = Core.Base.Log.WriteLog(exception);
-                    _ = Core.Base.Log.WriteLog(LogEventType.Exception, string.Format(l.br(7703), baseURI));
+                    Core.Base.Log.WriteLog(exception);
+                    Core.Base.Log.WriteLog(LogEventType.Exception, string.Format(l.br(7703), baseURI));
                 }
             }
         }

@@ -37,7 +37,7 @@ namespace Jalvavel.InterfaceService
         private void InitializeComponent()
         {
             components = new Container();
-            ServiceName = MagicStrings.ServiceName_InterfaceService;
+            ServiceName = InterfaceService.ServiceName;
         }
     }
 }

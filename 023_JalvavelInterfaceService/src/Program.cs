@@ -34,7 +34,7 @@ namespace Jalvavel.InterfaceService
 
             public override int GetMaxLogFileSize() => 16000;
 
-            public override string ServiceName => MagicStrings.ServiceName_InterfaceService;
+            public override string ServiceName => InterfaceService.ServiceName;
             public override bool CheckReccurencyTask => true;
         }
         #endregion

@@ -18,6 +18,13 @@ namespace System.Web.Http.SelfHost
 
         public Uri BaseAddress { get; private set; }
 
+        /// <summary>The binding's limits and client credential type (023's interface service sets them); the stand-in keeps them.</summary>
+        public long MaxBufferSize { get; set; } = 65536;
+
+        public long MaxReceivedMessageSize { get; set; } = 65536;
+
+        public System.ServiceModel.HttpClientCredentialType ClientCredentialType { get; set; }
+
         /// <summary>Lets a configuration set the binding (its security mode) before the server opens.</summary>
         protected virtual BindingParameterCollection OnConfigureBinding(HttpBinding httpBinding)
         {

@@ -47,11 +47,11 @@ namespace Jalvavel.InterfaceService.MessageServiceCommand
             {
                 switch (command)
                 {
-                    case MessageCommand.Ping:
+                    case MessageCommand.CommandPing:
                         // The format string has no placeholders, so the server name and time are
                         // evaluated but the result is always the literal
                         // "MessageCommandAlivePing".
-                        MessageCommandResult pingresult = new MessageCommandResult { MessageCommand = MessageCommand.Ping, Result = string.Format("MessageCommandAlivePing", _service.GetIdentity().ServerName, DateTime.Now.ToLongTimeString()), Status = MessageCommandStatus.OK };
+                        MessageCommandResult pingresult = new MessageCommandResult { MessageCommand = MessageCommand.CommandPing, Result = string.Format("MessageCommandAlivePing", _service.GetIdentity().ServerName, DateTime.Now.ToLongTimeString()), Status = MessageCommandStatus.Ok };
 
                         // send the result
                         response.Message = MessageCommandResult.Serialize(pingresult);

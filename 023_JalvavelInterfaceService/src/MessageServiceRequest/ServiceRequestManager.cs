@@ -54,7 +54,7 @@ namespace Jalvavel.InterfaceService.MessageServiceRequest
             {
                 switch (command)
                 {
-                    case MessageCommand.GetCamBar:
+                    case MessageCommand.CommandGetCamBar:
                         {
                             // Each handler runs against a new instance, so no state carries over
                             // between requests.
@@ -78,7 +78,7 @@ namespace Jalvavel.InterfaceService.MessageServiceRequest
                         }
                     // No result is set for a location update; the reply goes back with only the
                     // echoed issuer fields and no Message.
-                    case MessageCommand.SetWsLocation:
+                    case MessageCommand.CommandProcessHandlingZone:
                         {
                             var command1 = MessageHelper.Deserialize<MessageCommandProcessHandlingZone>(serviceCommand.Args);
                             new ServiceRequestProcessHandlingZone().ProcessCommand(command1, serviceCommand.IssuerId);

@@ -33,7 +33,8 @@ namespace Jalvavel.Processes.Plm.InterfaceService
 
     #endregion
     /// <summary>BaseMessageCommand.S</summary>
-    public class InterfaceServiceBaseMessageCommand : BaseMessageCommand.BaseMessageCommand
+    // Abstract, as CncBaseMessageCommandProcess: the base of the interface service's command processes, each of which gives its own Name and OnRun.
+    public abstract class InterfaceServiceBaseMessageCommand : BaseMessageCommand.BaseMessageCommand
     {
         #region Constructors
 

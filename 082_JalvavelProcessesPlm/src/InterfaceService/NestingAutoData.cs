@@ -70,7 +70,7 @@ namespace Jalvavel.Processes.Plm.InterfaceService
 
             // Only bar nestings are loaded. For any other type, every field stays null and IsValid
             // returns false.
-            if (nestingRow.NES_TYP.ToEnumType<NestingType>() == NestingType.BAR)
+            if (nestingRow.NES_TYP.ToEnumType<NestingType>() == NestingType.Bar)
             {
                 var fabjobId = nestingRow.MEF_ID.ToInt32();
                 var fabjobTable = Fabjob_Factory.GetById(fabjobId);
@@ -109,12 +109,12 @@ namespace Jalvavel.Processes.Plm.InterfaceService
                 // consistent for the NestBar_Neststk relation.
                 var nestBarTable = NestBar_Factory.GetByNesId(nesId, storageTable.Count > 0, true);
 
-                var wsparamTable = WSPARAM_Factory.GetByCompanyAndNestingType(companyId, NestingType.BAR);
+                var wsparamTable = WSPARAM_Factory.GetByCompanyAndNestingType(companyId, NestingType.Bar);
 
                 var nestItemTable = NestItem_Factory.GetByNesId(nesId);
-                // The index on DET_ID speeds up the per-part lookups that go through the
+                // The index on NED_ID speeds up the per-part lookups that go through the
                 // NestItem_Nestdet relation.
-                nestItemTable.AddIndex(nameof(NestItem_Row.DET_ID));
+                nestItemTable.AddIndex(nameof(NestItem_Row.NED_ID));
 
                 var nestdetTable = Nestdet_Factory.GetByNesId(nesId, false, true);
 
@@ -124,7 +124,7 @@ namespace Jalvavel.Processes.Plm.InterfaceService
 
                 var profileT_I = Profile_Factory.GetCorrespondanceTAndI();
 
-                var wsTable = Ws_Factory.GetForFormNesting(companyId, NestingType.BAR);
+                var wsTable = Ws_Factory.GetForFormNesting(companyId, NestingType.Bar);
 
                 var processingMonitorTable = Processing_Monitor_Factory.GetByNesId(nesId);
 
@@ -159,7 +159,8 @@ namespace Jalvavel.Processes.Plm.InterfaceService
                 //Impérativement fabdettable avant nestdettable
                 var fabdetTable = Fabdet_Factory.GetByMefIdAddPhase(fabjobId);
 
-                var dt = Nestdet_Factory.GetNestDetTableForNesting(fabjobId, NestingType.MEF, NestingType.BAR, nesId, false, true);
+                // The job's other details (this nesting excluded) are read with no source type, as 053's bar-nesting manager reads them.
+                var dt = Nestdet_Factory.GetNestDetTableForNesting(fabjobId, NestingType.None, NestingType.Bar, nesId, false, true);
 
                 // This is a second NestItem table loaded with id -1. It is renamed "PlmStock" so
                 // it can sit in the same database as nestItemTable under its own name.
@@ -211,7 +212,7 @@ namespace Jalvavel.Processes.Plm.InterfaceService
                                 var row = dtActiveProfile.NewRow();
                                 row[nameof(Profile_Row.PRF_ID)] = dtRow.PRF_ID;
                                 row[nameof(Profile_Row.PRF_NAM)] = profileRow.PRF_NAM;
-                                row[nameof(Profile_Row.ACT)] = 1;
+                                row["ACT"] = 1; // the active flag 030's LinearAuto reads (ProfileAutoCollection.GetProfile)
                                 dtActiveProfile.Rows.Add(row);
 
                                 //Si le profile est déjà créer pas besoin d'en re créer
@@ -283,7 +284,7 @@ namespace Jalvavel.Processes.Plm.InterfaceService
                                                         var newRow = dtActiveProfile.NewRow();
                                                         newRow[nameof(Profile_Row.PRF_ID)] = pr.PRF_ID;
                                                         newRow[nameof(Profile_Row.PRF_NAM)] = pr.PRF_NAM;
-                                                        newRow[nameof(Profile_Row.ACT)] = 1;
+                                                        newRow["ACT"] = 1;
                                                         dtActiveProfile.Rows.Add(newRow);
                                                     }
 

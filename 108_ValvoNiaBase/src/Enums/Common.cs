@@ -1465,6 +1465,8 @@ namespace ValvoNia.Base.Enums
         Configuration = 48,
         [LinkTypeKind(LinkTypeKind.Export)]
         NestingStockExportThirdParty = 49,
+        // Other-version link type for which 023's interface service runs its process in the machine-to-machine context; own value (chosen).
+        ManualFilmingStation = 50,
     };
 
     /// <summary>
@@ -2252,7 +2254,9 @@ namespace ValvoNia.Base.Enums
         Normal = 0,
         Temporary = 1,
         /// <summary>Named by Jalvavel.RabbitMQ (151, another version) when no content gives a status; no part gives its value.</summary>
-        Ready = 2
+        Ready = 2,
+        // Other-version member: the status 023's interface service gives the machine alarms it publishes to its clients; own value (chosen).
+        Wait = 3
     }
 
 

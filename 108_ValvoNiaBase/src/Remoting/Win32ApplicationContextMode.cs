@@ -14,6 +14,8 @@ namespace ValvoNia.Base.Remoting
         // of another version: Jalvavel.Win32's ServiceApplicationContext (185) runs a plain wait loop in this mode; own value (chosen)
         Console = 101,
         // of another version: the CN back end (138) runs its CncServiceProcess in this mode; own value (chosen)
-        Dispatcher = 102
+        Dispatcher = 102,
+        // of another version: 023's interface service runs its process in this mode when a manual filming station link is configured; own value (chosen)
+        M2MService = 103
     }
 }

@@ -49,6 +49,51 @@ namespace NormeLin.Base.ProfileBizLength
             }
         }
 
+        // GetByCPY_ID and GetTblEmptyWithPrfNam are joined from ProfileBizLength_Factory.2.cs (another version of this
+        // factory, out of the build): their SQL and names are that version's hidden strings (NormeLin_Base_ProfileBizLength,
+        // whose texts are not in the tree), and they share this factory's adapter.
+        public static ProfileBizLength_Table GetByCPY_ID(Int32 CPY_ID)
+        {
+            try
+            {
+                DbCommand com;
+                string strSql = NormeLin_Base_ProfileBizLength.c2.Trim() + Environment.NewLine;
+
+                com = ConnexionManager.PlmMain.GetCommand(strSql);
+                ConnexionManager.PlmMain.AddParameter(com, NormeLin_Base_ProfileBizLength.c3, DbType.Int32, CPY_ID);
+                SP_DataTable tbl = null;
+                // The adapter is stored in the shared field so a later Save can push changes made
+                // to this company's rows.
+                _adapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(com, ref tbl);
+                return new ProfileBizLength_Table(tbl);
+            }
+            catch
+            {
+                // Any failure, such as a bad connection or query, comes back as null rather than
+                // an exception, so callers must check for null.
+                return null;
+            }
+        }
+
+        public static ProfileBizLength_Table GetTblEmptyWithPrfNam()
+        {
+            try
+            {
+                string strSql = NormeLin_Base_ProfileBizLength.c4.Trim() + Environment.NewLine;
+                strSql += NormeLin_Base_ProfileBizLength.c5.Trim();
+
+                DbCommand com = ConnexionManager.PlmMain.GetCommand(strSql);
+                SP_DataTable tbl = null;
+                _adapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(com, ref tbl);
+                // The template is filled from a query that can leave this column empty, so nulls
+                // are allowed here to let new rows be added before it is set.
+                tbl.Columns[NormeLin_Base_ProfileBizLength.c6].AllowDBNull = true;
+
+                return new ProfileBizLength_Table(tbl);
+            }
+            catch { throw; }
+        }
+
         static public ProfileBizLength_Table GetAll()
         {
             // Selects PBL only, so the range and length columns used for matching stay empty in

@@ -167,6 +167,38 @@ namespace NormeLin.Base.ProfileBizLength
         public ProfileBizLength_Row(DataTable dt) : base(dt)
         {
         }
+        // PBL_DIS and this constructor are joined from ProfileBizLength_Factory.2.cs (another version of this row, out of the
+        // build); PBL_DIS's column name is that version's hidden string (NormeLin_Base_ProfileBizLength, texts not in the tree).
+        public Object PBL_DIS
+        {
+            get { return this[NormeLin_Base_ProfileBizLength.c20]; }
+            set { this[NormeLin_Base_ProfileBizLength.c21] = value; }
+        }
+        /// <summary>
+        /// Copies a row into another table without its key, so the copy gets its own key. The range
+        /// fields H1 to E2 are copied only when withRange is true. Otherwise they keep the new
+        /// row's defaults.
+        /// </summary>
+        public ProfileBizLength_Row(DataTable dt, ProfileBizLength_Row row, bool withRange) : base(dt)
+        {
+            CPY_ID = row.CPY_ID;
+            PBL_PRF_CAT = row.PBL_PRF_CAT;
+            PBL_LEN = row.PBL_LEN;
+            PBL_PRF_PRE = row.PBL_PRF_PRE;
+            PBL_DIS = row.PBL_DIS;
+            PRF_ID = row.PRF_ID;
+            if (withRange)
+            {
+                PBL_PRF_H1 = row.PBL_PRF_H1;
+                PBL_PRF_H2 = row.PBL_PRF_H2;
+                PBL_PRF_B1 = row.PBL_PRF_B1;
+                PBL_PRF_B2 = row.PBL_PRF_B2;
+                PBL_PRF_A1 = row.PBL_PRF_A1;
+                PBL_PRF_A2 = row.PBL_PRF_A2;
+                PBL_PRF_E1 = row.PBL_PRF_E1;
+                PBL_PRF_E2 = row.PBL_PRF_E2;
+            }
+        }
         public override void SetDefaultValue()
         {
         }

@@ -33,7 +33,9 @@ namespace Jalvavel.RabbitMQ.Config
         // Other-version categories that 082's CncBaseMessageCommandProcess (CheckCncService) listens on (PNI) and sends its
         // command to (the CNC server); own values (chosen).
         PNI = 7,
-        CncServer = 8
+        CncServer = 8,
+        // Other-version category that 082's InterfaceServiceBaseMessageCommand registers its reply consumer on; own value (chosen).
+        InterfaceService = 9
     }
     /// <summary>
     /// Kind of client that sent or receives a message. The explicit numbers must stay stable.

@@ -11,6 +11,10 @@ namespace Jalvavel.RabbitMQ.Model
         Unknow=0,
         Ok=1,
         Error=2,
-        Busy=3
+        Busy=3,
+        // Other-version statuses of a bar CAM process reply that 023's interface service logs; own values (chosen).
+        Timeout=4,
+        Pending=5,
+        End=6
     }
 }

@@ -16,6 +16,12 @@ namespace Swashbuckle.Application
             Stylesheets.Add(resourceName);
         }
 
+        /// <summary>The form with the stylesheet's media (023's interface service gives it); the stand-in keeps the name only.</summary>
+        public void InjectStylesheet(Assembly resourceAssembly, string resourceName, string media)
+        {
+            InjectStylesheet(resourceAssembly, resourceName);
+        }
+
         public void CustomAsset(string path, Assembly resourceAssembly, string resourceName)
         {
             CustomAssets[path] = resourceName;
