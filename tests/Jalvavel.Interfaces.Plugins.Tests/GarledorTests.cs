@@ -13,7 +13,7 @@ using Xunit;
 namespace Jalvavel.Interfaces.Plugins.Tests
 {
     // Jalvavel.Interfaces.Garledor: the stock reservation export is in (it writes its PNI through 082's PniJobExporter), and the web API
-    // feedback export (through 082's PniPrjExporter); the stock import (082 Met's RecalcPlateNesting, out) stays out. Also in: their
+    // feedback export (through 082's PniPrjExporter); the stock import has tests of its own (GarledorStockImportTests). Also in: their
     // options and its screen, and the JSON the links exchange with the web service.
     public class GarledorTests
     {
@@ -25,7 +25,6 @@ namespace Jalvavel.Interfaces.Plugins.Tests
             LinkDllLoader loader = LinkDllLoader.GetDllLoader(PluginLoader.DllPath(Plugin));
 
             Assert.NotNull(loader);
-            Assert.Empty(loader.LinkObjectCollection.GetItems(LinkType.NestingStockImport, -1) ?? new LinkTypeObject[0]);
             LinkTypeObject item = Assert.Single(loader.LinkObjectCollection.GetItems(LinkType.NestingStockExport, -1));
             Assert.Equal(typeof(StockExport).FullName, item.TypeObject.FullName);
 

@@ -2520,7 +2520,9 @@ namespace ValvoNia.Base.Enums
         // Other-version member that 082's DrafterDprFileCreator reads its workstations by; a value of its own (chosen).
         Tou = 70,
         // Other-version member: the tube nesting, for which 093's stock import takes aluminium stock as aluminium rectangles of the same width; own value (chosen).
-        Tubular = 71
+        Tubular = 71,
+        // Other-version member: the parametric stiffener nesting, in which 194's stock import takes flat bars for solid bars of the same A dimension; own value (chosen).
+        Parametric_Stiffner = 72
     }
 
     /// <summary>

@@ -905,5 +905,9 @@ namespace ValvoNia.Base.Enums
         AluminiumRectangle,
         WeldT,
         WeldRectangle,
+        // Other-version members that 194's stock import names (solid bars, which in a parametric stiffener nesting also take the flat bars of
+        // the same A dimension); own values (chosen).
+        SolidBar,
+        FlatBar,
     }
 }

@@ -212,7 +212,8 @@ namespace Jalvavel.Interfaces.Garledor.Export
                 {
                     using (WaEntryPointCaller ws = new WaEntryPointCaller(new WaBaseData(_options.PcName, _options.PcPort, _options.EntryPointInp, false, _options.UserName, _options.UserPwd), false, Jalvavel.Processes.Plm.WebApiTools.BaseData.WaEntryPointCaller.AuthMethod.AuthHeaders))
                     {
-                        String sb = ws.HttpPost(null, jsonString, "Export");
+                        // The other version's third argument named the call ("Export"); here it is the body's media type: JSON.
+                        String sb = ws.HttpPost(null, jsonString, "application/json");
                         //Vérification ok ou ko
                         ExportDataStatus eds = JsonConvert.DeserializeObject<ExportDataStatus>(sb);
                         if (eds != null)

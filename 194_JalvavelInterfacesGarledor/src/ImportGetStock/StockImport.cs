@@ -119,7 +119,7 @@ namespace Jalvavel.Interfaces.Garledor.ImportGetStock
         if (null == profileTable)
         {
           profileTable = Profile_Factory.GetAll();
-          profileTable.SetPrimaryKey(Profile_Base_Row.PRF_ID_FIELD);
+          profileTable.SetPrimaryKey(Profile_Table.PRF_ID);
         }
         return profileTable;
       }
@@ -195,7 +195,7 @@ namespace Jalvavel.Interfaces.Garledor.ImportGetStock
           {
             // Thickness is matched with a 0.001 tolerance, so 10 and 10.0004 fall in the same
             // header while 10 and 10.002 do not.
-            detail = instanceData.Headers.Find(Flt1 => Flt1.Grade == detRow.MAT_NAM.ToString() && Math.Abs(detRow.PRF_A.ToDouble() - Flt1.ThicknessMin) < 0.001 && Flt1.IDExterne == prjObj);
+            detail = instanceData.Headers.Find(Flt1 => Flt1.Grade == detRow.MAT_NAM.ToString() && System.Math.Abs(detRow.PRF_A.ToDouble() - Flt1.ThicknessMin) < 0.001 && Flt1.IDExterne == prjObj);
           }
 
           if (null == detail)
@@ -234,14 +234,14 @@ namespace Jalvavel.Interfaces.Garledor.ImportGetStock
           {
             // Later details in the same group only widen the ranges. Lengths 3000 then 4500 give
             // min 3000 and max 4500.
-            detail.LengthMin = Math.Min(detail.LengthMin, detRow.PCE_LEN.ToDouble());
-            detail.LengthMax = Math.Max(detail.LengthMax, detRow.PCE_LEN.ToDouble());
+            detail.LengthMin = System.Math.Min(detail.LengthMin, detRow.PCE_LEN.ToDouble());
+            detail.LengthMax = System.Math.Max(detail.LengthMax, detRow.PCE_LEN.ToDouble());
             // Width bounds only change for details with a width, so headers without a width keep
             // their initial width values.
             if (detRow.PCE_WDT.ToDouble() > 0)
             {
-              detail.WidthMin = Math.Min(detail.WidthMin, detRow.PCE_WDT.ToDouble());
-              detail.WidthMax = Math.Max(detRow.PCE_WDT.ToDouble(),detail.WidthMax);
+              detail.WidthMin = System.Math.Min(detail.WidthMin, detRow.PCE_WDT.ToDouble());
+              detail.WidthMax = System.Math.Max(detRow.PCE_WDT.ToDouble(),detail.WidthMax);
             }
           }
         }
@@ -268,10 +268,12 @@ namespace Jalvavel.Interfaces.Garledor.ImportGetStock
           false,
           this._options.UserName, this._options.UserPwd),
           false,
-          WaEntryPointCaller.AuthMethod.Ntlm))
+          // The other version's Ntlm (the user and password of the options) as Basic, this caller's user-and-password method.
+          WaEntryPointCaller.AuthMethod.Basic))
         {
+          // The other version's third argument named the call ("Get SAR Stock"); here it is the body's media type: JSON.
           var httpOutput =
-            ep.HttpPost(null, inputDataJson, "Get SAR Stock");
+            ep.HttpPost(null, inputDataJson, "application/json");
 
           if (!string.IsNullOrEmpty(httpOutput))
           {
@@ -292,14 +294,14 @@ namespace Jalvavel.Interfaces.Garledor.ImportGetStock
                   pniItem.Grade = header.Grade;
                   // Every item returned by the service is imported as a remnant, whatever the
                   // service sent.
-                  pniItem.StockType = StockType.Remnant;
+                  pniItem.StockType = Jalvavel.Pni.StockType.Remnant;
                   // If the code text cannot be parsed, the default enum value is kept and the item
                   // is not treated as a plate.
                   Enum.TryParse(header.DSTVProgarlaVel, out DstvProgarlaVel dp);
                   pniItem.DSTVProgarlaVel = dp;
                   // Lengths from the service are taken as millimetres. Plate width and thickness
                   // use the same unit.
-                  pniItem.Length.UOM = UOM.Millimeter;
+                  pniItem.Length.UOM = UOM.mm;
                   pniItem.Length.Value = item.Length;
                   pniItem.Quantity = item.Quantity;
                   pniItem.HeatNumber = item.Batch;
@@ -307,7 +309,7 @@ namespace Jalvavel.Interfaces.Garledor.ImportGetStock
                   pniItem.Comment1 = header.ProfileGroup;
                   pniItem.Comment2 = item.Plant;
                   pniItem.ItemCode = item.MaterialNumber;
-                  if (dp == DstvProgarlaVel.Plate)
+                  if (dp == DstvProgarlaVel.B)
                   {
                     pniItem.Width.Value = item.Width;
                     pniItem.Thickness.Value = item.Thickness;
@@ -565,7 +567,7 @@ namespace Jalvavel.Interfaces.Garledor.ImportGetStock
 							var offcutFile = string.Empty;
 							// A blank result means no offcut file was produced for that stock row.
 							var result = RecalcPlateNesting.GenerateOffcutIniCommon(stdDorrevikI, item.Contours,
-								ref offcutFile, inFWZ: false);
+								out offcutFile);
 							if (!string.IsNullOrWhiteSpace(result))
 							{
 								generatedOffcut.Add(result);
@@ -602,7 +604,7 @@ namespace Jalvavel.Interfaces.Garledor.ImportGetStock
 		/// </summary>
 		private List<NestDorrevikImp> CreateImportObjectsFromParsedPni(List<InventoryItem> inventoryItems, int userId)
 		{
-			using (var proTable = Project_Factory.GetByCpyId(CurrentCompany.ID, true))
+			var proTable = Project_Factory.GetByCpyId(CurrentCompany.ID, true);
 			{
         Drawing_Table drawTable = null;
         Equivalence_Table equivProfileTable = null;
@@ -640,7 +642,7 @@ namespace Jalvavel.Interfaces.Garledor.ImportGetStock
         // Each plate with a thickness gets a copy named from the default auto plate profile plus
         // the thickness. The copy is added only when that name differs from the item's own name,
         // ignoring case, so the stock can match either profile.
-        foreach (InventoryItem parsedItem in inventoryItems.Where(i=> i.DSTVProgarlaVel == DstvProgarlaVel.Plate))
+        foreach (InventoryItem parsedItem in inventoryItems.Where(i=> i.DSTVProgarlaVel == DstvProgarlaVel.B))
        {
 			    if (null != parsedItem.Thickness && parsedItem.Thickness.Value > 0d)
           {
@@ -683,10 +685,10 @@ namespace Jalvavel.Interfaces.Garledor.ImportGetStock
           nestDorrevikImp.NST_TYP = (int)inventoryItem.StockType.Value.ToEnumStockType();
           // A profile that is not found by its exact name is tried again with the separator
           // removed.
-          retour = GetTableIdValue(profileTable, CuleaConstantes.FIELD_PRFNAM, CuleaConstantes.FIELD_PRFID, strCpdSelect, ref objData);
+          retour = GetTableIdValue(profileTable, CuleaConstantes.FIELD_PRFNAM, CuleaConstantes.FIELD_PRFID, strCpdSelect, out objData);
           if (!retour)
           {
-            retour = GetTableIdValue(profileTable, CuleaConstantes.FIELD_PRFNAM, CuleaConstantes.FIELD_PRFID, strCpdSelect.Replace(CuleaConstantes.SEPARATEUR, ""), ref objData);
+            retour = GetTableIdValue(profileTable, CuleaConstantes.FIELD_PRFNAM, CuleaConstantes.FIELD_PRFID, strCpdSelect.Replace(CuleaConstantes.SEPARATEUR, ""), out objData);
           }
 
           if (retour)
@@ -694,7 +696,7 @@ namespace Jalvavel.Interfaces.Garledor.ImportGetStock
             nestDorrevikImp.PRF_ID = objData;
             // Si la matiere est renseigne.
 
-            if (GetTableIdValue(materialTable, CuleaConstantes.FIELD_MATNAM, CuleaConstantes.FIELD_MATID, inventoryItem.Grade, ref objData))
+            if (GetTableIdValue(materialTable, CuleaConstantes.FIELD_MATNAM, CuleaConstantes.FIELD_MATID, inventoryItem.Grade, out objData))
             {
               nestDorrevikImp.MAT_ID = objData;
 
@@ -795,7 +797,7 @@ namespace Jalvavel.Interfaces.Garledor.ImportGetStock
               }
               nestDorrevikImp.NST_DATE_LIV = null;
               nestDorrevikImp.NST_NEXT_DATE_LIV = null;
-              if (inventoryItem.DSTVProgarlaVel == DstvProgarlaVel.Plate)
+              if (inventoryItem.DSTVProgarlaVel == DstvProgarlaVel.B)
               {
                 if (UomExtensions.IsMetric(inventoryItem.Width.UOM))
                 {
@@ -838,8 +840,8 @@ namespace Jalvavel.Interfaces.Garledor.ImportGetStock
 
           // Material must be resolved for plates, and also for every profile when distinct
           // materials are enabled.
-          if (!(Param.MebDistinctMaterial && inventoryItem.DSTVProgarlaVel != DstvProgarlaVel.Plate))
-            isBeam = (inventoryItem.DSTVProgarlaVel == DstvProgarlaVel.Plate);
+          if (!(Param.MebDistinctMaterial && inventoryItem.DSTVProgarlaVel != DstvProgarlaVel.B))
+            isBeam = (inventoryItem.DSTVProgarlaVel == DstvProgarlaVel.B);
           else
             isBeam = true;
 
