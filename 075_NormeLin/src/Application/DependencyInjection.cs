@@ -6,6 +6,7 @@ using GarteVia.Core.Behaviors;
 using GarteVia.Core.Endpoints;
 using GarteVia.Core.SqlData.Behaviors;
 using GarteVia.Core.SqlData.Dto;
+using GarteVia.Core.SqlData.Extensions.Data;
 using NormeLin.HttpServices;
 using NormeLin.Services.DataBase;
 
@@ -19,13 +20,15 @@ public static class DependencyInjection
     /// <summary>
     /// The data application layer as the Data API program joins it: AddMyApplicationServices (handlers, behaviors,
     /// save-id validators, database services), the request validators and mappers of this assembly, the DTO
-    /// mappers of the HTTP services and this assembly's endpoints.
+    /// mappers of the HTTP services, 154's template services and this assembly's endpoints.
     /// </summary>
     public static IServiceCollection AddDataApplicationLayer(this IServiceCollection services, IBackend backend)
     {
         backend.AddMyApplicationServices(services);
         services.AddValidatorsFromAssembly(Assembly.GetExecutingAssembly());
         services.AddAutoMapper(Assembly.GetExecutingAssembly(), typeof(HttpServices.AssemblyRef).Assembly);
+        // 154's template and validation-export services, which the template handlers take (nothing else registered them).
+        services.AddDataValidators(typeof(HttpServices.AssemblyRef).Assembly);
         services.AddEndpoints(Assembly.GetExecutingAssembly());
         return services;
     }

@@ -7,6 +7,7 @@ using GarteVia.Core.Endpoints;
 using GarteVia.Core.Extensions.Data;
 using GarteVia.Core.SqlData.Behaviors;
 using GarteVia.Core.SqlData.Dto;
+using GarteVia.Core.SqlData.Extensions.Data;
 using Jalvavel.Stock.HttpServices;
 using System.Linq;
 using System.Reflection;
@@ -25,6 +26,8 @@ public static class DependencyInjection
         services.AddApplicationServices(backend);
         services.AddAutoMapper(typeof(HttpServices.AssemblyRef).Assembly);
         services.AddHttpServices(typeof(NormeLin.HttpServices.AssemblyRef).Assembly);
+        // 154's template and validation-export services, which the template handlers take (nothing else registered them).
+        services.AddDataValidators(typeof(HttpServices.AssemblyRef).Assembly);
         services.AddEndpoints(Assembly.GetExecutingAssembly());
         return services;
     }

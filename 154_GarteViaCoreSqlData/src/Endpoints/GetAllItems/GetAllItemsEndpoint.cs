@@ -48,7 +48,7 @@ namespace GarteVia.Core.SqlData.Endpoints.GetAllItems
                    await sender.Send(query, cancellationToken);
 
                if (result == null)
-                   return await this.ReturnsEmptyResponse(Errors.Error.InvalidResponse());
+                   return await this.ReturnsEmptyResponse(ObvaTec.Errors.Error.InvalidResponse());
                if (result.IsFailure)
                    return await this.ReturnsFailure(result);
 

@@ -5,8 +5,6 @@ using GarteVia.Core.SqlData.Endpoints.GetTemplate;
 using GarteVia.Core.SqlData.Services.Template;
 using NormeLin.HttpServices.MaterialTypes.Dto;
 using NormeLin.HttpServices.MaterialTypes.Endpoints.GetTemplate;
-using NormeLin.Services.DataBase.DimensionStyles;
-using NormeLin.Services.DataBase.DimensionStyles.Templates;
 using NormeLin.Services.DataBase;
 
 namespace NormeLin.Application.MaterialTypes.Endpoints.GetTemplate

@@ -1,4 +1,5 @@
 using AutoMapper;
+using Microsoft.Extensions.Logging;
 using GarteVia.Core.SqlData.Endpoints.GetTemplate;
 using GarteVia.Core.SqlData.Services.Template;
 using NormeLin.HttpServices.Units.Dto;
