@@ -31,6 +31,8 @@ namespace Wpm.Implement.Manager
 
         public IEntityList GetEntityList(string entityTypeKey) => new EntityList(() => OfType(entityTypeKey));
 
+        public IEntityList GetEntityList(string entityTypeKey, long id) => new EntityList(() => OfType(entityTypeKey).Where(e => e.Id == id));
+
         public IEntityList GetEntityList(string entityTypeKey, string fieldKey, ConditionOperator conditionOperator, object value)
             => new EntityList(() => OfType(entityTypeKey).Where(e => Matches(e, fieldKey, conditionOperator, value)));
 
@@ -41,6 +43,9 @@ namespace Wpm.Implement.Manager
 
         public long GetEntityListCount(string entityTypeKey, string fieldKey, ConditionOperator conditionOperator, object value)
             => OfType(entityTypeKey).Count(e => Matches(e, fieldKey, conditionOperator, value));
+
+        public long GetEntityListCount(string entityTypeKey, string fieldKey1, ConditionOperator conditionOperator1, object value1, string fieldKey2, ConditionOperator conditionOperator2, object value2)
+            => GetEntityListCount(entityTypeKey, LogicOperator.And, fieldKey1, conditionOperator1, value1, fieldKey2, conditionOperator2, value2);
 
         public long GetEntityListCount(string entityTypeKey, LogicOperator logicOperator, string fieldKey1, ConditionOperator conditionOperator1, object value1, string fieldKey2, ConditionOperator conditionOperator2, object value2)
         {

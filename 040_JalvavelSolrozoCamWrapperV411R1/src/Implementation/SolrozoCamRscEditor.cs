@@ -78,7 +78,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
             object value = cutMachine.GetCutMachineResource(true).GetSimpleParameterValue(parameterKey);
             if (value == null)
             {
-                value = cutMachine.Techno?.GetSimpleParameter(parameterKey)?.GetValue();
+                value = cutMachine.Techno?.GetParameterValue(parameterKey);
             }
 
             return value;
@@ -95,7 +95,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
             object value = cutMachine.GetCutMachineResource(true).GetSimpleParameterValue(parameterKey);
             if (value == null)
             {
-                value = cutMachine.Techno?.GetSimpleParameter(parameterKey)?.GetValue();
+                value = cutMachine.Techno?.GetParameterValue(parameterKey);
             }
 
             return value;
@@ -151,7 +151,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
                 {
                     return null;
                 }
-                IEntity entityContext = SolrozoCamHelper.ToContext(solrozoCamContext.Context).EntityManager.GetEntity(this.solrozoCamCuttingMachine.Id, ActcutConstants.GetName(ActcutConstants.MACHINE));
+                IEntity entityContext = SolrozoCamHelper.ToContext(solrozoCamContext.Context).EntityManager.GetEntity(this.solrozoCamCuttingMachine.Id, Actcut.ResourceManager.CutMachine.EntityTypeKey);
 
                 // This may be null when no tool class has that default value.
                 // getTechnoParameterValue then uses the overload without tool class and angle.
@@ -176,7 +176,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
 
                             // The list is new at this point, so this test sees its default
                             // TechnoType.
-                            if (technoParamsList.TechnoType != SolrozoConstants.TechnoType.Profile)
+                            if (technoParamsList.TechnoType != SolrozoConstants.TechnoType.TP)
                             {
                                 //Recuperation du Qualityset_minToolWidth
                                 technoParameters.DefaultGap = getTechnoParameterValue(resource, entityContext, materialSetEntity, "Techno_MinToolWidthPic");
@@ -306,7 +306,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
                 // NotPresent means the parameter existed but was empty and was filled on the
                 // in-memory resource, so it still needs a save. NewParam has already been saved
                 // through a fresh machine instance.
-                if (status == MachineParameterStatus.NotPresent)
+                if (status == MachineParameterStatus.Fixed)
                 {
                     result = true;
                     if (fixError)
@@ -314,7 +314,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
                         resource.Save();
                     }
                 }
-                else if (status == MachineParameterStatus.NewParam)
+                else if (status == MachineParameterStatus.Created)
                 {
                     result = true;
                 }
@@ -411,8 +411,8 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
                                 string simpleParamDefaultValue = "[" + simpleParamName + "]";
 
                                 var compareResult = this.CompareAndFillMachineParameterValueWithType(fixError, cutMachine, resource,
-                                    simpleParamName, simpleParamDefaultValue, MachineParameterType.XsBoolean);
-                                if (compareResult == MachineParameterStatus.NotPresent)
+                                    simpleParamName, simpleParamDefaultValue, MachineParameterType.ParamBool);
+                                if (compareResult == MachineParameterStatus.Fixed)
                                 {
                                     returnValue = true;
                                     if (fixError)
@@ -421,7 +421,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
                                         dicOfParamsAddAgain.Add(simpleParamName, false);
                                     }
                                 }
-                                else if (compareResult == MachineParameterStatus.NewParam)
+                                else if (compareResult == MachineParameterStatus.Created)
                                 {
                                     returnValue = true;
                                     if (fixError)
@@ -451,7 +451,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
                             var compareResult = this.CompareAndFillMachineParameterValueWithType(fixError, cutMachine, resource,
                                 simpleFieldName, defaultValuePattern, simpleFieldType);
 
-                            if (compareResult == MachineParameterStatus.NotPresent)
+                            if (compareResult == MachineParameterStatus.Fixed)
                             {
                                 returnValue = true;
                                 if (fixError)
@@ -460,7 +460,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
                                     dicOfParamsAddAgain.Add(simpleFieldName, simpleFieldInfoPropList.Attributes["Parameter_CustomValue"].Value);
                                 }
                             }
-                            else if (compareResult == MachineParameterStatus.NewParam || compareResult == MachineParameterStatus.TypeConflict)
+                            else if (compareResult == MachineParameterStatus.Created || compareResult == MachineParameterStatus.ToFix)
                             {
                                 returnValue = true;
                                 if (fixError)
@@ -682,10 +682,10 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
             object parameterValue = resource.GetSimpleParameterValue(parameterName);
             if (parameterValue != null && !string.IsNullOrEmpty(parameterValue.ToString()))
             {
-                return MachineParameterStatus.AlreadyPresent;
+                return MachineParameterStatus.Unchanged;
             }
 
-            parameterValue = cutMachine.Techno?.GetSimpleParameter(technoParameterName)?.GetValue();
+            parameterValue = cutMachine.Techno?.GetParameterValue(technoParameterName);
             if (parameterValue != null)
             {
                 if (fix)
@@ -702,18 +702,18 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
                             // at once, because the instance in hand predates the new
                             // customization.
                             this.SetParameterValues(null, parameterName, parameterValue);
-                            return MachineParameterStatus.NewParam;
+                            return MachineParameterStatus.Created;
                         }
                     }
                     else
                     {
                         this.SetParameterValues(resource, parameterName, parameterValue);
-                        return MachineParameterStatus.NotPresent;
+                        return MachineParameterStatus.Fixed;
                     }
                 }
-                return MachineParameterStatus.TypeConflict;
+                return MachineParameterStatus.ToFix;
             }
-            return MachineParameterStatus.AlreadyPresent;
+            return MachineParameterStatus.Unchanged;
         }
 
         /// <summary>
@@ -777,13 +777,13 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
                                 case MachineParameterType.String:
                                     resource.MachineResourceModel.SimpleParameterList.AddStringCustomizeSimpleParameter(filteredNameMachineParameter, valueUser, functionNorm, ref fakeValue);
                                     break;
-                                case MachineParameterType.XS18BooleanDoubleBehavior:
+                                case MachineParameterType.ParamDouble:
                                     resource.MachineResourceModel.SimpleParameterList.AddDoubleCustomizeSimpleParameter(filteredNameMachineParameter, valueUser, functionNorm, string.Empty, string.Empty, ref fakeValue);
                                     break;
-                                case MachineParameterType.XS18BooleanIntegerBehavior:
+                                case MachineParameterType.ParamLong:
                                     resource.MachineResourceModel.SimpleParameterList.AddLongCustomizeSimpleParameter(filteredNameMachineParameter, valueUser, functionNorm, ref fakeValue);
                                     break;
-                                case MachineParameterType.XsBoolean:
+                                case MachineParameterType.ParamBool:
                                     resource.MachineResourceModel.SimpleParameterList.AddBoolCustomizeSimpleParameter(filteredNameMachineParameter, valueUser, functionNorm, ref fakeValue);
                                     break;
                                 default:
@@ -799,7 +799,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
                                 this.SetParameterValues(null, filteredNameMachineParameter, ValueNotPresent);
                             }
 
-                            return MachineParameterStatus.NewParam;
+                            return MachineParameterStatus.Created;
                         }
                     }
                     else
@@ -807,14 +807,14 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
                         // An existing but null parameter is set to ValueNotPresent, which is null
                         // when the argument is omitted.
                         this.SetParameterValues(resource, filteredNameMachineParameter, ValueNotPresent);
-                        return MachineParameterStatus.NotPresent;
+                        return MachineParameterStatus.Fixed;
                     }
                 }
 
-                return MachineParameterStatus.TypeConflict;
+                return MachineParameterStatus.ToFix;
             }
             
-            return MachineParameterStatus.AlreadyPresent;
+            return MachineParameterStatus.Unchanged;
         }
 
 
@@ -902,7 +902,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
                                 genericTool.ListeAngles = "-45°/0°/45°";
                             }
 
-                            if (toolType != ToolType.SLOTMILL)
+                            if (toolType != ToolType.Milling)
                             {
                                 genericTool.Diameter = rscTool.Diameter;
                             }
@@ -912,7 +912,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
                             // A name starting with "*" marks the tool as disabled.
                             genericTool.Disabled = genericTool.Name.StartsWith("*");
 
-                            if (new[] { ToolType.DRILL, ToolType.TAP, ToolType.COUNTERSINK }.Contains(toolType) && rscTool?.PPCParameterList != null)
+                            if (new[] { ToolType.Drilling, ToolType.Tapping, ToolType.Countersink }.Contains(toolType) && rscTool?.PPCParameterList != null)
                             {
                                 Tool drill = rscTool as Tool;
                                 // PPC parameter 1 holds the numeric tool code. A non-numeric value
@@ -958,11 +958,11 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
 
                                 // A drill whose AdditionalIdentString is "1-mill" in any case, and
                                 // whose name passes IsHMillPrefix, is also flagged as a slot tool.
-                                if ((toolType == ToolType.DRILL) &&
+                                if ((toolType == ToolType.Drilling) &&
                                     (drill.AdditionalIdentString.ToUpperInvariant() == "1-MILL") &&
                                     genericTool.IsHMillPrefix())
                                 {
-                                    genericTool.Properties |= ToolProperty.ToolSlot;
+                                    genericTool.Properties |= ToolProperty.HMilling;
                                 }
                             }
                             else

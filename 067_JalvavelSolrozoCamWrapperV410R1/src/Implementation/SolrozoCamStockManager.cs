@@ -139,7 +139,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
                         continue;
                     var match =
                         stockPlates.Exists(
-                            dorrevikPlt => dorrevikPlt.Id.ToString() == format.GetFieldValueAsString(EXTERNAL_ID) && (dorrevikPlt.StockType != StockType.Sheet || !(dorrevikPlt.StockType == StockType.Scrap)));
+                            dorrevikPlt => dorrevikPlt.Id.ToString() == format.GetFieldValueAsString(EXTERNAL_ID) && (dorrevikPlt.StockType != StockType.Plate || !(dorrevikPlt.StockType == StockType.Scrap)));
                     if (match == false)
                     {
                         stockPlatesToDelete.Add(format);
@@ -160,7 +160,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
                 var orderedStockPlates = new List<StockPlate>();
                 orderedStockPlates.AddRange(plates.Where(dorrevikPlt => dorrevikPlt.StockType == StockType.ReducedBlank));
                 orderedStockPlates.AddRange(plates.Where(dorrevikPlt => dorrevikPlt.StockType == StockType.Scrap));
-                orderedStockPlates.AddRange(plates.Where(dorrevikPlt => dorrevikPlt.StockType == StockType.Sheet));
+                orderedStockPlates.AddRange(plates.Where(dorrevikPlt => dorrevikPlt.StockType == StockType.Plate));
                 orderedStockPlates.AddRange(plates.Where(dorrevikPlt => dorrevikPlt.StockType == StockType.ReplacedSheet));
                 // Adds every plate whose type is none of the four above, so each plate is created
                 // once. The type order sets which plates get created first: reduced blanks,
@@ -193,7 +193,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
                             var isAlreadyCut = false;
                             if (isStockExist == false)
                             {
-                                if (plate.StockType == StockType.Sheet || plate.StockType == StockType.Scrap)
+                                if (plate.StockType == StockType.Plate || plate.StockType == StockType.Scrap)
                                 {
                                     if (string.IsNullOrEmpty(plate.FileName) == false)
                                     {
@@ -499,7 +499,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
         private IEntityList GetStockPlateFromAgiName(string agiName)
         {
             var stockPlates = SolrozoCamHelper.ToContext(mSolrozoCamContext.Context).EntityManager.GetEntityList(
-           STOCK, NAME, ConditionOperator.Equal, agiName);
+           SHEET, STOCK, ConditionOperator.Equal, agiName);
             var entityStockPlates = stockPlates;
             if (entityStockPlates != null)
             {
@@ -534,8 +534,8 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
                 // GetSolrozoCamOffcutEntity searches.
                 offcut.SetFieldValue(REFERENCE, offcutGuid);
                 offcut.SetFieldValue(BARTUBE, offcutGuid);
-                offcut.SetFieldValue(@"_TYPE", SheetType.OffCut);
-                offcut.SetFieldValue(@"_OFFCUT_TYPE", OffCutType.Manual);
+                offcut.SetFieldValue(@"_TYPE", SheetType.Offcut);
+                offcut.SetFieldValue(@"_OFFCUT_TYPE", OffCutType.Normal);
                 offcut.Complete = true;
                 offcut.Save();
             }
@@ -551,38 +551,38 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
         {
             return new List<ISolrozoCamCustomField>
             {
-                new SolrozoCamCustomField(@"SLINE_MATERIAL_NAME", @"Material", FieldDescriptionType.String, FieldDescriptionEditableType.ReadOnly, FieldDescriptionVisibilityType.Visible, null),
-                new SolrozoCamCustomField(@"SLINE_STOCK_TYPE", @"Stock type", FieldDescriptionType.String, FieldDescriptionEditableType.ReadOnly, FieldDescriptionVisibilityType.Visible, null),
-                new SolrozoCamCustomField(@"SLINE_WAREHOUSE", @"Warehouse", FieldDescriptionType.String, FieldDescriptionEditableType.ReadOnly, FieldDescriptionVisibilityType.Visible, null),
-                new SolrozoCamCustomField(@"SLINE_LOCATION", @"Location", FieldDescriptionType.String, FieldDescriptionEditableType.ReadOnly, FieldDescriptionVisibilityType.Visible, null),
-                new SolrozoCamCustomField(@"SLINE_CASTING", @"Casting", FieldDescriptionType.String, FieldDescriptionEditableType.ReadOnly, FieldDescriptionVisibilityType.Visible, null),
-                new SolrozoCamCustomField(@"SLINE_TREATMENT_NAME", @"Treatment", FieldDescriptionType.String, FieldDescriptionEditableType.ReadOnly, FieldDescriptionVisibilityType.Visible, null),
-                new SolrozoCamCustomField(@"SLINE_COMMENT_1", @"Comment 1", FieldDescriptionType.String, FieldDescriptionEditableType.ReadOnly, FieldDescriptionVisibilityType.Visible, null),
-                new SolrozoCamCustomField(@"SLINE_COMMENT_2", @"Comment 2", FieldDescriptionType.String, FieldDescriptionEditableType.ReadOnly, FieldDescriptionVisibilityType.Visible, null),
-                new SolrozoCamCustomField(@"SLINE_CUST_FIELD3", @"Comment 3", FieldDescriptionType.String, FieldDescriptionEditableType.ReadOnly, FieldDescriptionVisibilityType.Visible, null),
-                new SolrozoCamCustomField(@"SLINE_CASTING_PROD", @"Casting production", FieldDescriptionType.String, FieldDescriptionEditableType.ReadOnly, FieldDescriptionVisibilityType.Visible, null),
-                new SolrozoCamCustomField(@"SLINE_PROFILE_ID", @"Profile id", FieldDescriptionType.Integer, FieldDescriptionEditableType.ReadOnly, FieldDescriptionVisibilityType.Hidden, null),
-                new SolrozoCamCustomField(@"SLINE_MATERIAL_ID", @"Material", FieldDescriptionType.Integer, FieldDescriptionEditableType.ReadOnly, FieldDescriptionVisibilityType.Hidden, null),
-                new SolrozoCamCustomField(@"SLINE_IS_BIZZ", @"Biz length", FieldDescriptionType.Integer, FieldDescriptionEditableType.ReadOnly, FieldDescriptionVisibilityType.Hidden, null),
-                new SolrozoCamCustomField(@"SLINE_COMMANDE", @"Order", FieldDescriptionType.String, FieldDescriptionEditableType.ReadOnly, FieldDescriptionVisibilityType.Visible, null),
-                new SolrozoCamCustomField(@"SLINE_PRIORITY", @"Priority", FieldDescriptionType.Integer, FieldDescriptionEditableType.ReadOnly, FieldDescriptionVisibilityType.Visible, null),
-                new SolrozoCamCustomField(@"SLINE_INSPEC_CERT", @"Inspection certificate", FieldDescriptionType.String, FieldDescriptionEditableType.ReadOnly, FieldDescriptionVisibilityType.Visible, null),
-                new SolrozoCamCustomField(@"SLINE_HEAT_NB", @"Heat number", FieldDescriptionType.String, FieldDescriptionEditableType.ReadOnly, FieldDescriptionVisibilityType.Visible, null),
-                new SolrozoCamCustomField(@"SLINE_CONTROL_NB", @"Control number", FieldDescriptionType.String, FieldDescriptionEditableType.ReadOnly, FieldDescriptionVisibilityType.Visible, null),
-                new SolrozoCamCustomField(@"SLINE_ROLLING_NB", @"Rolling number", FieldDescriptionType.String, FieldDescriptionEditableType.ReadOnly, FieldDescriptionVisibilityType.Visible, null),
-                new SolrozoCamCustomField(@"SLINE_SUPPLIER", @"Supplier", FieldDescriptionType.String, FieldDescriptionEditableType.ReadOnly, FieldDescriptionVisibilityType.Visible, null),
-                new SolrozoCamCustomField(@"SLINE_INSPEC_CERT_PROD", @"Inspection certificate", FieldDescriptionType.String, FieldDescriptionEditableType.ReadOnly, FieldDescriptionVisibilityType.Visible, null),
-                new SolrozoCamCustomField(@"SLINE_HEAT_NB_PROD", @"Heat number", FieldDescriptionType.String, FieldDescriptionEditableType.ReadOnly, FieldDescriptionVisibilityType.Visible, null),
-                new SolrozoCamCustomField(@"SLINE_CONTROL_NB_PROD", @"Control number", FieldDescriptionType.String, FieldDescriptionEditableType.ReadOnly, FieldDescriptionVisibilityType.Visible, null),
-                new SolrozoCamCustomField(@"SLINE_ROLLING_NB_PROD", @"Rolling number", FieldDescriptionType.String, FieldDescriptionEditableType.ReadOnly, FieldDescriptionVisibilityType.Visible, null),
-                new SolrozoCamCustomField(@"SLINE_SUPPLIER_PROD", @"Supplier", FieldDescriptionType.String, FieldDescriptionEditableType.ReadOnly, FieldDescriptionVisibilityType.Visible, null)
+                new SolrozoCamCustomField(@"SLINE_MATERIAL_NAME", @"Material", FieldDescriptionType.String, FieldDescriptionEditableType.NoEditable, FieldDescriptionVisibilityType.Visible, null),
+                new SolrozoCamCustomField(@"SLINE_STOCK_TYPE", @"Stock type", FieldDescriptionType.String, FieldDescriptionEditableType.NoEditable, FieldDescriptionVisibilityType.Visible, null),
+                new SolrozoCamCustomField(@"SLINE_WAREHOUSE", @"Warehouse", FieldDescriptionType.String, FieldDescriptionEditableType.NoEditable, FieldDescriptionVisibilityType.Visible, null),
+                new SolrozoCamCustomField(@"SLINE_LOCATION", @"Location", FieldDescriptionType.String, FieldDescriptionEditableType.NoEditable, FieldDescriptionVisibilityType.Visible, null),
+                new SolrozoCamCustomField(@"SLINE_CASTING", @"Casting", FieldDescriptionType.String, FieldDescriptionEditableType.NoEditable, FieldDescriptionVisibilityType.Visible, null),
+                new SolrozoCamCustomField(@"SLINE_TREATMENT_NAME", @"Treatment", FieldDescriptionType.String, FieldDescriptionEditableType.NoEditable, FieldDescriptionVisibilityType.Visible, null),
+                new SolrozoCamCustomField(@"SLINE_COMMENT_1", @"Comment 1", FieldDescriptionType.String, FieldDescriptionEditableType.NoEditable, FieldDescriptionVisibilityType.Visible, null),
+                new SolrozoCamCustomField(@"SLINE_COMMENT_2", @"Comment 2", FieldDescriptionType.String, FieldDescriptionEditableType.NoEditable, FieldDescriptionVisibilityType.Visible, null),
+                new SolrozoCamCustomField(@"SLINE_CUST_FIELD3", @"Comment 3", FieldDescriptionType.String, FieldDescriptionEditableType.NoEditable, FieldDescriptionVisibilityType.Visible, null),
+                new SolrozoCamCustomField(@"SLINE_CASTING_PROD", @"Casting production", FieldDescriptionType.String, FieldDescriptionEditableType.NoEditable, FieldDescriptionVisibilityType.Visible, null),
+                new SolrozoCamCustomField(@"SLINE_PROFILE_ID", @"Profile id", FieldDescriptionType.Integer, FieldDescriptionEditableType.NoEditable, FieldDescriptionVisibilityType.Hidden, null),
+                new SolrozoCamCustomField(@"SLINE_MATERIAL_ID", @"Material", FieldDescriptionType.Integer, FieldDescriptionEditableType.NoEditable, FieldDescriptionVisibilityType.Hidden, null),
+                new SolrozoCamCustomField(@"SLINE_IS_BIZZ", @"Biz length", FieldDescriptionType.Integer, FieldDescriptionEditableType.NoEditable, FieldDescriptionVisibilityType.Hidden, null),
+                new SolrozoCamCustomField(@"SLINE_COMMANDE", @"Order", FieldDescriptionType.String, FieldDescriptionEditableType.NoEditable, FieldDescriptionVisibilityType.Visible, null),
+                new SolrozoCamCustomField(@"SLINE_PRIORITY", @"Priority", FieldDescriptionType.Integer, FieldDescriptionEditableType.NoEditable, FieldDescriptionVisibilityType.Visible, null),
+                new SolrozoCamCustomField(@"SLINE_INSPEC_CERT", @"Inspection certificate", FieldDescriptionType.String, FieldDescriptionEditableType.NoEditable, FieldDescriptionVisibilityType.Visible, null),
+                new SolrozoCamCustomField(@"SLINE_HEAT_NB", @"Heat number", FieldDescriptionType.String, FieldDescriptionEditableType.NoEditable, FieldDescriptionVisibilityType.Visible, null),
+                new SolrozoCamCustomField(@"SLINE_CONTROL_NB", @"Control number", FieldDescriptionType.String, FieldDescriptionEditableType.NoEditable, FieldDescriptionVisibilityType.Visible, null),
+                new SolrozoCamCustomField(@"SLINE_ROLLING_NB", @"Rolling number", FieldDescriptionType.String, FieldDescriptionEditableType.NoEditable, FieldDescriptionVisibilityType.Visible, null),
+                new SolrozoCamCustomField(@"SLINE_SUPPLIER", @"Supplier", FieldDescriptionType.String, FieldDescriptionEditableType.NoEditable, FieldDescriptionVisibilityType.Visible, null),
+                new SolrozoCamCustomField(@"SLINE_INSPEC_CERT_PROD", @"Inspection certificate", FieldDescriptionType.String, FieldDescriptionEditableType.NoEditable, FieldDescriptionVisibilityType.Visible, null),
+                new SolrozoCamCustomField(@"SLINE_HEAT_NB_PROD", @"Heat number", FieldDescriptionType.String, FieldDescriptionEditableType.NoEditable, FieldDescriptionVisibilityType.Visible, null),
+                new SolrozoCamCustomField(@"SLINE_CONTROL_NB_PROD", @"Control number", FieldDescriptionType.String, FieldDescriptionEditableType.NoEditable, FieldDescriptionVisibilityType.Visible, null),
+                new SolrozoCamCustomField(@"SLINE_ROLLING_NB_PROD", @"Rolling number", FieldDescriptionType.String, FieldDescriptionEditableType.NoEditable, FieldDescriptionVisibilityType.Visible, null),
+                new SolrozoCamCustomField(@"SLINE_SUPPLIER_PROD", @"Supplier", FieldDescriptionType.String, FieldDescriptionEditableType.NoEditable, FieldDescriptionVisibilityType.Visible, null)
             };
         }
         private List<ISolrozoCamCustomField> GetCustomSheetFields()
         {
             return new List<ISolrozoCamCustomField>
             {
-                new SolrozoCamCustomField(@"SLINE_STOCK_ID", @"Stock id", FieldDescriptionType.Integer, FieldDescriptionEditableType.ReadOnly, FieldDescriptionVisibilityType.Hidden, null)
+                new SolrozoCamCustomField(@"SLINE_STOCK_ID", @"Stock id", FieldDescriptionType.Integer, FieldDescriptionEditableType.NoEditable, FieldDescriptionVisibilityType.Hidden, null)
             };
         }
         #endregion GetCustomFields

@@ -16,6 +16,8 @@ using System.Windows.Forms;
 using Wpm.Implement.ComponentEditor;
 using Wpm.Implement.Manager;
 using Wpm.Schema.Kernel;
+using SolrozoCamConstants = Jalvavel.SolrozoCam.Wrapper.V403.R1.Drafter.SolrozoCamConstants;
+using SolrozoCamCaptions = Jalvavel.SolrozoCam.Wrapper.V403.R1.Drafter.SolrozoCamCaptions;
 
 namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
 {
@@ -146,7 +148,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
                 {
                     // flatmatch exists in storehouse table knowing wpm id
                     if (stockPlates.Exists(match => match.Id.ToString() == flatmatch.GetFieldValueAsString(Jalvavel.SolrozoCam.Wrapper.V403.R1.Drafter.SolrozoCamConstants.FIELDNAME_EXTERNAL_ENTITY_ID)
-                       && (match.StockType != ValvoNia.Base.Enums.StockType.STOCK_TYPE_LASER || !(match.StockType == ValvoNia.Base.Enums.StockType.STOCK_TYPE_AUTOGEN))))
+                       && (match.StockType != ValvoNia.Base.Enums.StockType.Plate || !(match.StockType == ValvoNia.Base.Enums.StockType.Scrap))))
                     {
                         continue;
                     }
@@ -418,10 +420,10 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
                 List<Jalvavel.Solrozo.Base.Model.StockPlate> orderedStockPlates = new List<StockPlate>();
                 // Plates are grouped by stock type in the order plate, autogen, laser, web, then
                 // all others. This groups loads of the same kind.
-                orderedStockPlates.AddRange(formats.Where(dorrevikPlt => dorrevikPlt.StockType == ValvoNia.Base.Enums.StockType.STOCK_TYPE_PLATE));
-                orderedStockPlates.AddRange(formats.Where(dorrevikPlt => dorrevikPlt.StockType == ValvoNia.Base.Enums.StockType.STOCK_TYPE_AUTOGEN));
-                orderedStockPlates.AddRange(formats.Where(dorrevikPlt => dorrevikPlt.StockType == ValvoNia.Base.Enums.StockType.STOCK_TYPE_LASER));
-                orderedStockPlates.AddRange(formats.Where(dorrevikPlt => dorrevikPlt.StockType == ValvoNia.Base.Enums.StockType.STOCK_TYPE_WEB));
+                orderedStockPlates.AddRange(formats.Where(dorrevikPlt => dorrevikPlt.StockType == ValvoNia.Base.Enums.StockType.ReducedBlank));
+                orderedStockPlates.AddRange(formats.Where(dorrevikPlt => dorrevikPlt.StockType == ValvoNia.Base.Enums.StockType.Scrap));
+                orderedStockPlates.AddRange(formats.Where(dorrevikPlt => dorrevikPlt.StockType == ValvoNia.Base.Enums.StockType.Plate));
+                orderedStockPlates.AddRange(formats.Where(dorrevikPlt => dorrevikPlt.StockType == ValvoNia.Base.Enums.StockType.ReplacedSheet));
                 // The final pass adds plates of any other type. Each one is tested against the
                 // list built so far, so the cost grows with the square of the plate count.
                 orderedStockPlates.AddRange(formats.Where(dorrevikPlt => !orderedStockPlates.Any(o => o.Id == dorrevikPlt.Id)));
@@ -446,8 +448,8 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
                         bool checkDuplicated = false;
                         // on vérifie les doublons si la feuille est un laser ou un autogen
                         // pour éviter de créer plusier fois le même format
-                        if ((format.StockType == ValvoNia.Base.Enums.StockType.STOCK_TYPE_LASER
-                                || format.StockType == ValvoNia.Base.Enums.StockType.STOCK_TYPE_AUTOGEN)
+                        if ((format.StockType == ValvoNia.Base.Enums.StockType.Plate
+                                || format.StockType == ValvoNia.Base.Enums.StockType.Scrap)
                                 && !string.IsNullOrEmpty(format.FileName))
                         {
                             // on enleve les extensions
@@ -573,8 +575,8 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
                 offcutTube.SetFieldValue(Jalvavel.SolrozoCam.Wrapper.V403.R1.Drafter.SolrozoCamConstants.FIELDNAME_PART_GUID, offcutGuid);
                 offcutTube.SetFieldValue(Jalvavel.SolrozoCam.Wrapper.V403.R1.Drafter.SolrozoCamConstants.FIELDNAME_BARTUBE_MATERIAL, ent.Id);
                 // Both the bar type and the sheet type are set to offcut.
-                offcutTube.SetFieldValue(Jalvavel.SolrozoCam.Wrapper.V403.R1.Drafter.SolrozoCamConstants.FIELDNAME_BARTUBE_BARTYPE, OffCutType.OFFCUT);
-                offcutTube.SetFieldValue(Jalvavel.SolrozoCam.Wrapper.V403.R1.Drafter.SolrozoCamConstants.FIELDNAME_BARTUBE_SHEETTYPE, SheetType.OFFCUT);
+                offcutTube.SetFieldValue(Jalvavel.SolrozoCam.Wrapper.V403.R1.Drafter.SolrozoCamConstants.FIELDNAME_BARTUBE_BARTYPE, OffCutType.Normal);
+                offcutTube.SetFieldValue(Jalvavel.SolrozoCam.Wrapper.V403.R1.Drafter.SolrozoCamConstants.FIELDNAME_BARTUBE_SHEETTYPE, SheetType.Offcut);
                 offcutTube.Complete = true;
                 offcutTube.Save();
             }
@@ -591,31 +593,31 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
         {
             List<Jalvavel.SolrozoCam.Wrapper.Interface.ISolrozoCamCustomField> customStockAlmacamFieldList = new List<Jalvavel.SolrozoCam.Wrapper.Interface.ISolrozoCamCustomField>
                 {
-                    new SolrozoCamCustomField(SolrozoCamConstants.FIELDNAME_PART_SUPP, SolrozoCamConstants.FIELDNAME_PART_SUPP_TADEF, FieldDescriptionType.MmiMessage, FieldDescriptionEditableType.ReadWrite, FieldDescriptionVisibilityType.Invisible, null),
-                    new SolrozoCamCustomField(SolrozoCamConstants.FIELDNAME_PART_GUID, SolrozoCamConstants.FIELDNAME_PART_GUID_TADEF, FieldDescriptionType.MmiMessage, FieldDescriptionEditableType.ReadWrite, FieldDescriptionVisibilityType.Invisible, null),
-                    new SolrozoCamCustomField(SolrozoCamConstants.FIELDNAME_PART_HGHT, SolrozoCamConstants.FIELDNAME_PART_HGHT_TADEF, FieldDescriptionType.MmiMessage, FieldDescriptionEditableType.ReadWrite, FieldDescriptionVisibilityType.Invisible, null),
-                    new SolrozoCamCustomField(SolrozoCamConstants.FIELDNAME_PART_WTH, SolrozoCamConstants.FIELDNAME_PART_WTH_TADEF, FieldDescriptionType.MmiMessage, FieldDescriptionEditableType.ReadWrite, FieldDescriptionVisibilityType.Invisible, null),
-                    new SolrozoCamCustomField(SolrozoCamConstants.FIELDNAME_PART_QTE, SolrozoCamConstants.FIELDNAME_PART_QTE_TADEF, FieldDescriptionType.MmiMessage, FieldDescriptionEditableType.ReadWrite, FieldDescriptionVisibilityType.Invisible, null),
-                    new SolrozoCamCustomField(SolrozoCamConstants.FIELDNAME_PART_CODE_MATER, SolrozoCamConstants.FIELDNAME_PART_CODE_MATER_TADEF, FieldDescriptionType.MmiMessage, FieldDescriptionEditableType.ReadWrite, FieldDescriptionVisibilityType.Invisible, null),
-                    new SolrozoCamCustomField(SolrozoCamConstants.FIELDNAME_PART_TRAIT_VALUE, SolrozoCamConstants.FIELDNAME_PART_TRAIT_VALUE_TADEF, FieldDescriptionType.MmiMessage, FieldDescriptionEditableType.ReadWrite, FieldDescriptionVisibilityType.Invisible, null),
-                    new SolrozoCamCustomField(SolrozoCamConstants.FIELDNAME_PART_LENGTH_BIZ, SolrozoCamConstants.FIELDNAME_PART_LENGTH_BIZ_TADEF, FieldDescriptionType.MmiMessage, FieldDescriptionEditableType.ReadWrite, FieldDescriptionVisibilityType.Invisible, null),
-                    new SolrozoCamCustomField(SolrozoCamConstants.FIELDNAME_PART_CMDE, SolrozoCamConstants.FIELDNAME_PART_CMDE_TADEF, FieldDescriptionType.MmiMessage, FieldDescriptionEditableType.ReadWrite, FieldDescriptionVisibilityType.Invisible, null),
-                    new SolrozoCamCustomField(SolrozoCamConstants.FIELDNAME_PART_FUZZY, SolrozoCamConstants.FIELDNAME_PART_FUZZY_TADEF, FieldDescriptionType.MmiMessage, FieldDescriptionEditableType.ReadWrite, FieldDescriptionVisibilityType.Invisible, null),
-                    new SolrozoCamCustomField(SolrozoCamConstants.FIELDNAME_GAPLEFT_REMN, SolrozoCamConstants.FIELDNAME_GAPLEFT, FieldDescriptionType.EntNumeric, FieldDescriptionEditableType.ReadWrite, FieldDescriptionVisibilityType.Visible, null),
-                    new SolrozoCamCustomField(SolrozoCamConstants.FIELDNAME_PART_SUPP_PROD, SolrozoCamConstants.FIELDNAME_PART_SUPP_TADEF, FieldDescriptionType.EntNumeric, FieldDescriptionEditableType.ReadWrite, FieldDescriptionVisibilityType.Visible, null),
-                    new SolrozoCamCustomField(SolrozoCamConstants.FIELDNAME_GAPTOP_REMN, SolrozoCamConstants.FIELDNAME_GAPTOP, FieldDescriptionType.EntNumeric, FieldDescriptionEditableType.ReadWrite, FieldDescriptionVisibilityType.Visible, null),
-                    new SolrozoCamCustomField(SolrozoCamConstants.FIELDNAME_GAPRIGHT_REMN, SolrozoCamConstants.FIELDNAME_GAPRIGHT, FieldDescriptionType.MmiMessage, FieldDescriptionEditableType.ReadWrite, FieldDescriptionVisibilityType.Invisible, null),
-                    new SolrozoCamCustomField(SolrozoCamConstants.FIELDNAME_GAPBOTTOM_REMN, SolrozoCamConstants.FIELDNAME_GAPBOTTOM, FieldDescriptionType.EntNumeric, FieldDescriptionEditableType.ReadWrite, FieldDescriptionVisibilityType.Invisible, null),
-                    new SolrozoCamCustomField(SolrozoCamConstants.FIELDNAME_PART_CAST_NUM, SolrozoCamConstants.FIELDNAME_PART_CAST_NUM_TADEF, FieldDescriptionType.MmiMessage, FieldDescriptionEditableType.ReadWrite, FieldDescriptionVisibilityType.Invisible, null),
-                    new SolrozoCamCustomField(SolrozoCamConstants.FIELDNAME_PART_CERTI_NUM, SolrozoCamConstants.FIELDNAME_PART_CERTI_NUM_TADEF, FieldDescriptionType.MmiMessage, FieldDescriptionEditableType.ReadWrite, FieldDescriptionVisibilityType.Invisible, null),
-                    new SolrozoCamCustomField(SolrozoCamConstants.FIELDNAME_PART_CD_NUM, SolrozoCamConstants.FIELDNAME_PART_CD_NUM_TADEF, FieldDescriptionType.MmiMessage, FieldDescriptionEditableType.ReadWrite, FieldDescriptionVisibilityType.Invisible, null),
-                    new SolrozoCamCustomField(SolrozoCamConstants.FIELDNAME_PART_HEAT_NUM, SolrozoCamConstants.FIELDNAME_PART_HEAT_NUM_TADEF, FieldDescriptionType.MmiMessage, FieldDescriptionEditableType.ReadWrite, FieldDescriptionVisibilityType.Invisible, null),
-                    new SolrozoCamCustomField(SolrozoCamConstants.FIELDNAME_PART_NUM_ROLL, SolrozoCamConstants.FIELDNAME_PART_NUM_ROLL_TADEF, FieldDescriptionType.MmiMessage, FieldDescriptionEditableType.ReadWrite, FieldDescriptionVisibilityType.Invisible, null),
-                    new SolrozoCamCustomField(SolrozoCamConstants.FIELDNAME_PART_CAST_PROD, SolrozoCamConstants.FIELDNAME_PART_CAST_NUM_TADEF, FieldDescriptionType.MmiMessage, FieldDescriptionEditableType.ReadWrite, FieldDescriptionVisibilityType.Invisible, null),
-                    new SolrozoCamCustomField(SolrozoCamConstants.FIELDNAME_PART_CERTI_PROD, SolrozoCamConstants.FIELDNAME_PART_CERTI_NUM_TADEF, FieldDescriptionType.MmiMessage, FieldDescriptionEditableType.ReadWrite, FieldDescriptionVisibilityType.Invisible, null),
-                    new SolrozoCamCustomField(SolrozoCamConstants.FIELDNAME_PART_CD_PROD, SolrozoCamConstants.FIELDNAME_PART_CD_NUM_TADEF, FieldDescriptionType.MmiMessage, FieldDescriptionEditableType.ReadWrite, FieldDescriptionVisibilityType.Invisible, null),
-                    new SolrozoCamCustomField(SolrozoCamConstants.FIELDNAME_PART_HEAT_PROD, SolrozoCamConstants.FIELDNAME_PART_HEAT_NUM_TADEF, FieldDescriptionType.MmiMessage, FieldDescriptionEditableType.ReadWrite, FieldDescriptionVisibilityType.Invisible, null),
-                    new SolrozoCamCustomField(SolrozoCamConstants.FIELDNAME_PART_NUM_ROLL_PROD, SolrozoCamConstants.FIELDNAME_PART_NUM_ROLL_TADEF, FieldDescriptionType.MmiMessage, FieldDescriptionEditableType.ReadWrite, FieldDescriptionVisibilityType.Invisible, null),
+                    new SolrozoCamCustomField(SolrozoCamConstants.FIELDNAME_PART_SUPP, SolrozoCamConstants.FIELDNAME_PART_SUPP_TADEF, FieldDescriptionType.String, FieldDescriptionEditableType.AllSection, FieldDescriptionVisibilityType.Invisible, null),
+                    new SolrozoCamCustomField(SolrozoCamConstants.FIELDNAME_PART_GUID, SolrozoCamConstants.FIELDNAME_PART_GUID_TADEF, FieldDescriptionType.String, FieldDescriptionEditableType.AllSection, FieldDescriptionVisibilityType.Invisible, null),
+                    new SolrozoCamCustomField(SolrozoCamConstants.FIELDNAME_PART_HGHT, SolrozoCamConstants.FIELDNAME_PART_HGHT_TADEF, FieldDescriptionType.String, FieldDescriptionEditableType.AllSection, FieldDescriptionVisibilityType.Invisible, null),
+                    new SolrozoCamCustomField(SolrozoCamConstants.FIELDNAME_PART_WTH, SolrozoCamConstants.FIELDNAME_PART_WTH_TADEF, FieldDescriptionType.String, FieldDescriptionEditableType.AllSection, FieldDescriptionVisibilityType.Invisible, null),
+                    new SolrozoCamCustomField(SolrozoCamConstants.FIELDNAME_PART_QTE, SolrozoCamConstants.FIELDNAME_PART_QTE_TADEF, FieldDescriptionType.String, FieldDescriptionEditableType.AllSection, FieldDescriptionVisibilityType.Invisible, null),
+                    new SolrozoCamCustomField(SolrozoCamConstants.FIELDNAME_PART_CODE_MATER, SolrozoCamConstants.FIELDNAME_PART_CODE_MATER_TADEF, FieldDescriptionType.String, FieldDescriptionEditableType.AllSection, FieldDescriptionVisibilityType.Invisible, null),
+                    new SolrozoCamCustomField(SolrozoCamConstants.FIELDNAME_PART_TRAIT_VALUE, SolrozoCamConstants.FIELDNAME_PART_TRAIT_VALUE_TADEF, FieldDescriptionType.String, FieldDescriptionEditableType.AllSection, FieldDescriptionVisibilityType.Invisible, null),
+                    new SolrozoCamCustomField(SolrozoCamConstants.FIELDNAME_PART_LENGTH_BIZ, SolrozoCamConstants.FIELDNAME_PART_LENGTH_BIZ_TADEF, FieldDescriptionType.String, FieldDescriptionEditableType.AllSection, FieldDescriptionVisibilityType.Invisible, null),
+                    new SolrozoCamCustomField(SolrozoCamConstants.FIELDNAME_PART_CMDE, SolrozoCamConstants.FIELDNAME_PART_CMDE_TADEF, FieldDescriptionType.String, FieldDescriptionEditableType.AllSection, FieldDescriptionVisibilityType.Invisible, null),
+                    new SolrozoCamCustomField(SolrozoCamConstants.FIELDNAME_PART_FUZZY, SolrozoCamConstants.FIELDNAME_PART_FUZZY_TADEF, FieldDescriptionType.String, FieldDescriptionEditableType.AllSection, FieldDescriptionVisibilityType.Invisible, null),
+                    new SolrozoCamCustomField(SolrozoCamConstants.FIELDNAME_GAPLEFT_REMN, SolrozoCamConstants.FIELDNAME_GAPLEFT, FieldDescriptionType.Int, FieldDescriptionEditableType.AllSection, FieldDescriptionVisibilityType.Visible, null),
+                    new SolrozoCamCustomField(SolrozoCamConstants.FIELDNAME_PART_SUPP_PROD, SolrozoCamConstants.FIELDNAME_PART_SUPP_TADEF, FieldDescriptionType.Int, FieldDescriptionEditableType.AllSection, FieldDescriptionVisibilityType.Visible, null),
+                    new SolrozoCamCustomField(SolrozoCamConstants.FIELDNAME_GAPTOP_REMN, SolrozoCamConstants.FIELDNAME_GAPTOP, FieldDescriptionType.Int, FieldDescriptionEditableType.AllSection, FieldDescriptionVisibilityType.Visible, null),
+                    new SolrozoCamCustomField(SolrozoCamConstants.FIELDNAME_GAPRIGHT_REMN, SolrozoCamConstants.FIELDNAME_GAPRIGHT, FieldDescriptionType.String, FieldDescriptionEditableType.AllSection, FieldDescriptionVisibilityType.Invisible, null),
+                    new SolrozoCamCustomField(SolrozoCamConstants.FIELDNAME_GAPBOTTOM_REMN, SolrozoCamConstants.FIELDNAME_GAPBOTTOM, FieldDescriptionType.Int, FieldDescriptionEditableType.AllSection, FieldDescriptionVisibilityType.Invisible, null),
+                    new SolrozoCamCustomField(SolrozoCamConstants.FIELDNAME_PART_CAST_NUM, SolrozoCamConstants.FIELDNAME_PART_CAST_NUM_TADEF, FieldDescriptionType.String, FieldDescriptionEditableType.AllSection, FieldDescriptionVisibilityType.Invisible, null),
+                    new SolrozoCamCustomField(SolrozoCamConstants.FIELDNAME_PART_CERTI_NUM, SolrozoCamConstants.FIELDNAME_PART_CERTI_NUM_TADEF, FieldDescriptionType.String, FieldDescriptionEditableType.AllSection, FieldDescriptionVisibilityType.Invisible, null),
+                    new SolrozoCamCustomField(SolrozoCamConstants.FIELDNAME_PART_CD_NUM, SolrozoCamConstants.FIELDNAME_PART_CD_NUM_TADEF, FieldDescriptionType.String, FieldDescriptionEditableType.AllSection, FieldDescriptionVisibilityType.Invisible, null),
+                    new SolrozoCamCustomField(SolrozoCamConstants.FIELDNAME_PART_HEAT_NUM, SolrozoCamConstants.FIELDNAME_PART_HEAT_NUM_TADEF, FieldDescriptionType.String, FieldDescriptionEditableType.AllSection, FieldDescriptionVisibilityType.Invisible, null),
+                    new SolrozoCamCustomField(SolrozoCamConstants.FIELDNAME_PART_NUM_ROLL, SolrozoCamConstants.FIELDNAME_PART_NUM_ROLL_TADEF, FieldDescriptionType.String, FieldDescriptionEditableType.AllSection, FieldDescriptionVisibilityType.Invisible, null),
+                    new SolrozoCamCustomField(SolrozoCamConstants.FIELDNAME_PART_CAST_PROD, SolrozoCamConstants.FIELDNAME_PART_CAST_NUM_TADEF, FieldDescriptionType.String, FieldDescriptionEditableType.AllSection, FieldDescriptionVisibilityType.Invisible, null),
+                    new SolrozoCamCustomField(SolrozoCamConstants.FIELDNAME_PART_CERTI_PROD, SolrozoCamConstants.FIELDNAME_PART_CERTI_NUM_TADEF, FieldDescriptionType.String, FieldDescriptionEditableType.AllSection, FieldDescriptionVisibilityType.Invisible, null),
+                    new SolrozoCamCustomField(SolrozoCamConstants.FIELDNAME_PART_CD_PROD, SolrozoCamConstants.FIELDNAME_PART_CD_NUM_TADEF, FieldDescriptionType.String, FieldDescriptionEditableType.AllSection, FieldDescriptionVisibilityType.Invisible, null),
+                    new SolrozoCamCustomField(SolrozoCamConstants.FIELDNAME_PART_HEAT_PROD, SolrozoCamConstants.FIELDNAME_PART_HEAT_NUM_TADEF, FieldDescriptionType.String, FieldDescriptionEditableType.AllSection, FieldDescriptionVisibilityType.Invisible, null),
+                    new SolrozoCamCustomField(SolrozoCamConstants.FIELDNAME_PART_NUM_ROLL_PROD, SolrozoCamConstants.FIELDNAME_PART_NUM_ROLL_TADEF, FieldDescriptionType.String, FieldDescriptionEditableType.AllSection, FieldDescriptionVisibilityType.Invisible, null),
                 };
             return customStockAlmacamFieldList;
         }
@@ -624,7 +626,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
         {
             List<Jalvavel.SolrozoCam.Wrapper.Interface.ISolrozoCamCustomField> customStockAlmacamFieldList = new List<Jalvavel.SolrozoCam.Wrapper.Interface.ISolrozoCamCustomField>
                 {
-                    new SolrozoCamCustomField (SolrozoCamConstants.FIELDNAME_PART_GUID, SolrozoCamConstants.FIELDNAME_PART_GUID_TADEF, FieldDescriptionType.EntNumeric, FieldDescriptionEditableType.ReadWrite, FieldDescriptionVisibilityType.Visible, null)
+                    new SolrozoCamCustomField (SolrozoCamConstants.FIELDNAME_PART_GUID, SolrozoCamConstants.FIELDNAME_PART_GUID_TADEF, FieldDescriptionType.Int, FieldDescriptionEditableType.AllSection, FieldDescriptionVisibilityType.Visible, null)
                 };
             return customStockAlmacamFieldList;
         }

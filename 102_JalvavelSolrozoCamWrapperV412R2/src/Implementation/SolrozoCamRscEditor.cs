@@ -307,7 +307,7 @@ public partial class SolrozoCamRscEditor : SolrozoCamBase, ISolrozoCamRscEditor
             // value. "rscUsedLayoutFormat" is also passed as the default for the parameter if it
             // has to be created.
             status = this.ConfigureList(fixError, cutMachine, cutResource, globalStatus, "Format", "rscUsedLayoutFormat");
-            if (status == MachineParameterStatus.ValueUpdated)
+            if (status == MachineParameterStatus.Fixed)
             {
                 errorFound = true;
                 if (fixError)
@@ -315,7 +315,7 @@ public partial class SolrozoCamRscEditor : SolrozoCamBase, ISolrozoCamRscEditor
                     cutResource.Save();
                 }
             }
-            else if (status == MachineParameterStatus.Create)
+            else if (status == MachineParameterStatus.Created)
             {
                 errorFound = true;
             }
@@ -401,8 +401,8 @@ public partial class SolrozoCamRscEditor : SolrozoCamBase, ISolrozoCamRscEditor
                     // The version string becomes the key. The overload turns "rsc" into "usr", and
                     // it only creates a BOOLEAN parameter whose default text is "Version <version>
                     // active".
-                    status = this.ConfigureList(fixError, rscMachine, rscResource, version, value, MachineParameterType.BOOLEAN, null);
-                    if (status == MachineParameterStatus.ValueUpdated)
+                    status = this.ConfigureList(fixError, rscMachine, rscResource, version, value, MachineParameterType.ParamBool, null);
+                    if (status == MachineParameterStatus.Fixed)
                     {
                         errorFound = true;
                         if (fixError)
@@ -415,7 +415,7 @@ public partial class SolrozoCamRscEditor : SolrozoCamBase, ISolrozoCamRscEditor
                             parametersToLaunchSetup2D.Add(version, false);
                         }
                     }
-                    else if (status == MachineParameterStatus.Create)
+                    else if (status == MachineParameterStatus.Created)
                     {
                         errorFound = true;
                         if (fixError)
@@ -439,7 +439,7 @@ public partial class SolrozoCamRscEditor : SolrozoCamBase, ISolrozoCamRscEditor
                     // value inside ConfigureList. The value from the XML is only written by the
                     // loop at the end of this method.
                     status = this.ConfigureList(fixError, rscMachine, rscResource, key, value, type, null);
-                    if (status == MachineParameterStatus.ValueUpdated)
+                    if (status == MachineParameterStatus.Fixed)
                     {
                         errorFound = true;
                         if (fixError)
@@ -448,7 +448,7 @@ public partial class SolrozoCamRscEditor : SolrozoCamBase, ISolrozoCamRscEditor
                             parametersToLaunchSetup2D.Add(key, xmlNodeParam.Attributes["Value"].Value);
                         }
                     }
-                    else if (status == MachineParameterStatus.Create || status == MachineParameterStatus.Setup2D)
+                    else if (status == MachineParameterStatus.Created || status == MachineParameterStatus.ToFix)
                     {
                         errorFound = true;
                         if (fixError)
@@ -677,9 +677,9 @@ public partial class SolrozoCamRscEditor : SolrozoCamBase, ISolrozoCamRscEditor
     /// <param name="configParamValue">Valeur souhaité du paramètre</param>
     /// <param name="optionnalValue">(Optionnel) Valeur supplémentaire à ajouter dans une liste</param>
     /// <returns>MachineParameterStatus.OK : Le paramètre a déjà une valeur, ou la techno ne fournit pas de valeur
-    ///          MachineParameterStatus.Create : Le paramètre n'existe pas et a été créé par le code
-    ///          MachineParameterStatus.ValueUpdated : Le paramètre existe mais n'a pas de valeur, il a été corrigé
-    ///          MachineParameterStatus.Setup2D : Le paramètre n'a pas de valeur et n'a pas été corrigé
+    ///          MachineParameterStatus.Created : Le paramètre n'existe pas et a été créé par le code
+    ///          MachineParameterStatus.Fixed : Le paramètre existe mais n'a pas de valeur, il a été corrigé
+    ///          MachineParameterStatus.ToFix : Le paramètre n'a pas de valeur et n'a pas été corrigé
     ///          </returns> 
     private MachineParameterStatus ConfigureList(bool fixError, ICutMachine machineManager, ICutMachineResource cutResource, string configParamKey, string configParamValue, string optionnalValue)
     {
@@ -716,17 +716,17 @@ public partial class SolrozoCamRscEditor : SolrozoCamBase, ISolrozoCamRscEditor
                         // at once. The cutResource held here was loaded before the customisation
                         // was saved, so writing to it would not reach the new parameter.
                         this.SetResourceValueIfNotNull(null, configParamKey, value);
-                        return MachineParameterStatus.Create;
+                        return MachineParameterStatus.Created;
                     }
                 }
                 else
                 {
                     this.SetResourceValueIfNotNull(cutResource, configParamKey, value);
-                    return MachineParameterStatus.ValueUpdated;
+                    return MachineParameterStatus.Fixed;
                 }
             }
 
-            return MachineParameterStatus.Setup2D;
+            return MachineParameterStatus.ToFix;
         }
 
         return MachineParameterStatus.OK;
@@ -781,22 +781,22 @@ public partial class SolrozoCamRscEditor : SolrozoCamBase, ISolrozoCamRscEditor
                         // API accepts for that type.
                         switch (configParamType)
                         {
-                            case MachineParameterType.STRING:
+                            case MachineParameterType.ParamString:
                                 cutResource.MachineResourceModel.SimpleParameterList.AddStringCustomizeSimpleParameter(userParamKey, configParamValue, fcn, ref description);
 
                                 break;
 
-                            case MachineParameterType.FLOAT:
+                            case MachineParameterType.ParamDouble:
                                 cutResource.MachineResourceModel.SimpleParameterList.AddDoubleCustomizeSimpleParameter(userParamKey, configParamValue, fcn, string.Empty, string.Empty, ref description);
 
                                 break;
 
-                            case MachineParameterType.INTEGER:
+                            case MachineParameterType.ParamLong:
                                 cutResource.MachineResourceModel.SimpleParameterList.AddLongCustomizeSimpleParameter(userParamKey, configParamValue, fcn, ref description);
 
                                 break;
 
-                            case MachineParameterType.BOOLEAN:
+                            case MachineParameterType.ParamBool:
                                 cutResource.MachineResourceModel.SimpleParameterList.AddBoolCustomizeSimpleParameter(userParamKey, configParamValue, fcn, ref description);
 
                                 break;
@@ -812,7 +812,7 @@ public partial class SolrozoCamRscEditor : SolrozoCamBase, ISolrozoCamRscEditor
                             SetResourceValueIfNotNull(null, userParamKey, optionnalValue);
                         }
 
-                        return MachineParameterStatus.Create;
+                        return MachineParameterStatus.Created;
                     }
                 }
                 else
@@ -820,11 +820,11 @@ public partial class SolrozoCamRscEditor : SolrozoCamBase, ISolrozoCamRscEditor
                     // The parameter exists but has no value, and optionnalValue may be null here.
                     // Any value set on cutResource is kept only if the caller saves it.
                     SetResourceValueIfNotNull(cutResource, userParamKey, optionnalValue);
-                    return MachineParameterStatus.ValueUpdated;
+                    return MachineParameterStatus.Fixed;
                 }
             }
 
-            return MachineParameterStatus.Setup2D;
+            return MachineParameterStatus.ToFix;
         }
 
         return MachineParameterStatus.OK;
@@ -898,7 +898,7 @@ public partial class SolrozoCamRscEditor : SolrozoCamBase, ISolrozoCamRscEditor
                         // Drill families 53 and 52 report the efficient diameter as both diameter
                         // and height, along with a width and a sorted, ';'-joined list of fixation
                         // angles, for example "0;90;180". With no angle list, "0" is used.
-                        if (toolCode.ToolType == ToolType.Drill && (toolCode.ClassToolCode == 53 || toolCode.ClassToolCode == 52))
+                        if (toolCode.ToolType == ToolType.Drilling && (toolCode.ClassToolCode == 53 || toolCode.ClassToolCode == 52))
                         {
                             genericTool.Diameter = genericTool.Height = tl.EfficientDiameter;
                             genericTool.Width = tl.EfficientWidth;
@@ -917,7 +917,7 @@ public partial class SolrozoCamRscEditor : SolrozoCamBase, ISolrozoCamRscEditor
                                 genericTool.ListeAngles = "0";
                             }
                         }
-                        else if (toolCode.ToolType != ToolType.Tap)
+                        else if (toolCode.ToolType != ToolType.Tapping)
                         {
                             genericTool.Diameter = tl.EfficientDiameter;
                         }

@@ -14,6 +14,7 @@ using ValvoNia.Base.Tools;
 using ValvoNia.Base.TradCombos;
 using Wpm.Implement.ComponentEditor;
 using Wpm.Implement.Manager;
+using Wpm.Schema.Kernel;
 using Entity = Wpm.Implement.Manager.Entity;
 using StockType = ValvoNia.Base.Enums.StockType;
 using WpmKernelException = Wpm.Schema.Kernel.WpmKernelException;
@@ -112,8 +113,8 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
                         if (!stockPlates.Exists(match => match.Id.ToString() ==
                                                          format.GetFieldValueAsString(
                                                              SolrozoCamConst.FIELD_STOCKPLATE_ID) &&
-                                                         (match.StockType != StockType.QDec ||
-                                                          !(match.StockType == StockType.DS)) ))
+                                                         (match.StockType != StockType.Plate ||
+                                                          !(match.StockType == StockType.Scrap)) ))
                         {
                             deletedStockPlate.Add(format);
                         }
@@ -155,13 +156,13 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
                     SolrozoCamMaterialManager materialManager = new SolrozoCamMaterialManager(_SolrozoCamContext);
                     List<StockPlate> orderedStockPlates = new List<StockPlate>();
                     // Premier
-                    orderedStockPlates.AddRange(stockPlates.Where(dorrevikPlt => dorrevikPlt.StockType == StockType.SNG));
+                    orderedStockPlates.AddRange(stockPlates.Where(dorrevikPlt => dorrevikPlt.StockType == StockType.ReducedBlank));
                     // Demi
-                    orderedStockPlates.AddRange(stockPlates.Where(dorrevikPlt => dorrevikPlt.StockType == StockType.DS));
+                    orderedStockPlates.AddRange(stockPlates.Where(dorrevikPlt => dorrevikPlt.StockType == StockType.Scrap));
                     // QDec
-                    orderedStockPlates.AddRange(stockPlates.Where(dorrevikPlt => dorrevikPlt.StockType == StockType.QDec));
+                    orderedStockPlates.AddRange(stockPlates.Where(dorrevikPlt => dorrevikPlt.StockType == StockType.Plate));
                     // Rejet
-                    orderedStockPlates.AddRange(stockPlates.Where(dorrevikPlt => dorrevikPlt.StockType == StockType.REBUT));
+                    orderedStockPlates.AddRange(stockPlates.Where(dorrevikPlt => dorrevikPlt.StockType == StockType.Rebut));
                     // Complement avec les autres types de Taules
                     orderedStockPlates.AddRange(stockPlates.Where(dorrevikPlt => !orderedStockPlates.Any(o => o.Id == dorrevikPlt.Id)));
 
@@ -316,8 +317,8 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
             return new List<ISolrozoCamCustomField>()
             {
                 new SolrozoCamCustomField("Width", SolrozoCamConst.ECRAN_GENERAL,
-                    FieldDescriptionType.TypeEntier,
-                    FieldDescriptionEditableType.FDET_Value, FieldDescriptionVisibilityType.FDVT_DontCare),
+                    FieldDescriptionType.Int,
+                    FieldDescriptionEditableType.AllSection, FieldDescriptionVisibilityType.AllSection),
             };
         }
 
@@ -360,13 +361,13 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
             {
                 List<StockPlate> orderedStockPlates = new List<StockPlate>();
                 // Premier
-                orderedStockPlates.AddRange(stockPlates.Where(dorrevikPlt => dorrevikPlt.StockType == StockType.SNG));
+                orderedStockPlates.AddRange(stockPlates.Where(dorrevikPlt => dorrevikPlt.StockType == StockType.ReducedBlank));
                 // Demi
-                orderedStockPlates.AddRange(stockPlates.Where(dorrevikPlt => dorrevikPlt.StockType == StockType.DS));
+                orderedStockPlates.AddRange(stockPlates.Where(dorrevikPlt => dorrevikPlt.StockType == StockType.Scrap));
                 // Qualit dcoupe
-                orderedStockPlates.AddRange(stockPlates.Where(dorrevikPlt => dorrevikPlt.StockType == StockType.QDec));
+                orderedStockPlates.AddRange(stockPlates.Where(dorrevikPlt => dorrevikPlt.StockType == StockType.Plate));
                 // Rebut
-                orderedStockPlates.AddRange(stockPlates.Where(dorrevikPlt => dorrevikPlt.StockType == StockType.REBUT));
+                orderedStockPlates.AddRange(stockPlates.Where(dorrevikPlt => dorrevikPlt.StockType == StockType.Rebut));
 
                 // Complement avec les autres types de Taules
                 orderedStockPlates.AddRange(stockPlates.Where(dorrevikPlt => !orderedStockPlates.Any(o => o.Id == dorrevikPlt.Id)));
@@ -390,7 +391,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
                         else
                         {
                             bool rebutCreated = false;
-                            if (stockPlate.StockType == StockType.QDec || stockPlate.StockType == StockType.REBUT)
+                            if (stockPlate.StockType == StockType.Plate || stockPlate.StockType == StockType.Rebut)
                             {
                                 if (!string.IsNullOrEmpty(stockPlate.FileName))
                                 {
@@ -533,7 +534,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
                 internalEntity.SetFieldValue(SolrozoCamConst.FIELD_OFFCUT_OFFCUT_ID, offcutGuid);
                 internalEntity.SetFieldValue(SolrozoCamConst.FIELD_OFFCUT_NAME, offcutGuid);
                 internalEntity.SetFieldValue(SolrozoCamConst.FIELD_OFFCUT_SHEETTYPE, SheetType.Offcut);
-                internalEntity.SetFieldValue(SolrozoCamConst.FIELD_OFFCUT_OFFCUTTYPE, OffCutType.Used);
+                internalEntity.SetFieldValue(SolrozoCamConst.FIELD_OFFCUT_OFFCUTTYPE, OffCutType.Normal);
                 internalEntity.Complete = true;
                 internalEntity.Save();
             }
@@ -547,97 +548,97 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
             return new List<ISolrozoCamCustomField>()
             {
                 new SolrozoCamCustomField("Additional_FormatId", SolrozoCamConst.ECRAN_GENERAL,
-                    FieldDescriptionType.TypeTexte, FieldDescriptionEditableType.FDET_Value,
-                    FieldDescriptionVisibilityType.FDVT_Visible),
+                    FieldDescriptionType.String, FieldDescriptionEditableType.AllSection,
+                    FieldDescriptionVisibilityType.Visible),
                 new SolrozoCamCustomField("Additional_PlanAffaire", SolrozoCamConst.ECRAN_INFORMATION,
-                    FieldDescriptionType.TypeTexte, FieldDescriptionEditableType.FDET_Value,
-                    FieldDescriptionVisibilityType.FDVT_Visible),
+                    FieldDescriptionType.String, FieldDescriptionEditableType.AllSection,
+                    FieldDescriptionVisibilityType.Visible),
                 new SolrozoCamCustomField("Additional_OffcutType", SolrozoCamConst.ECRAN_INFORMATION,
-                    FieldDescriptionType.TypeTexte,
-                    FieldDescriptionEditableType.FDET_Value, FieldDescriptionVisibilityType.FDVT_Visible),
-                new SolrozoCamCustomField("Additional_CastID", SolrozoCamConst.ECRAN_GENERAL, FieldDescriptionType.TypeTexte,
-                    FieldDescriptionEditableType.FDET_Value, FieldDescriptionVisibilityType.FDVT_Visible),
+                    FieldDescriptionType.String,
+                    FieldDescriptionEditableType.AllSection, FieldDescriptionVisibilityType.Visible),
+                new SolrozoCamCustomField("Additional_CastID", SolrozoCamConst.ECRAN_GENERAL, FieldDescriptionType.String,
+                    FieldDescriptionEditableType.AllSection, FieldDescriptionVisibilityType.Visible),
                 new SolrozoCamCustomField("Additional_CastTreatment", SolrozoCamConst.ECRAN_GENERAL,
-                    FieldDescriptionType.TypeTexte,
-                    FieldDescriptionEditableType.FDET_Value, FieldDescriptionVisibilityType.FDVT_Visible),
+                    FieldDescriptionType.String,
+                    FieldDescriptionEditableType.AllSection, FieldDescriptionVisibilityType.Visible),
                 new SolrozoCamCustomField("Additional_RollingCertificat", SolrozoCamConst.ECRAN_GENERAL,
-                    FieldDescriptionType.TypeTexte,
-                    FieldDescriptionEditableType.FDET_Value,
-                    FieldDescriptionVisibilityType.FDVT_Visible),
+                    FieldDescriptionType.String,
+                    FieldDescriptionEditableType.AllSection,
+                    FieldDescriptionVisibilityType.Visible),
                 new SolrozoCamCustomField("Additional_Casting", SolrozoCamConst.ECRAN_GENERAL,
-                    FieldDescriptionType.TypeTexte,
-                    FieldDescriptionEditableType.FDET_Value,
-                    FieldDescriptionVisibilityType.FDVT_Visible),
+                    FieldDescriptionType.String,
+                    FieldDescriptionEditableType.AllSection,
+                    FieldDescriptionVisibilityType.Visible),
                 new SolrozoCamCustomField("Additional_BizLength", SolrozoCamConst.ECRAN_GENERAL,
-                    FieldDescriptionType.TypeTexte,
-                    FieldDescriptionEditableType.FDET_Value,
-                    FieldDescriptionVisibilityType.FDVT_Visible),
+                    FieldDescriptionType.String,
+                    FieldDescriptionEditableType.AllSection,
+                    FieldDescriptionVisibilityType.Visible),
                 new SolrozoCamCustomField("Additional_IsBreak", SolrozoCamConst.ECRAN_INFORMATION,
-                    FieldDescriptionType.TypeTexte,
-                    FieldDescriptionEditableType.FDET_Value,
-                    FieldDescriptionVisibilityType.FDVT_Visible),
+                    FieldDescriptionType.String,
+                    FieldDescriptionEditableType.AllSection,
+                    FieldDescriptionVisibilityType.Visible),
                 new SolrozoCamCustomField("Additional_PlanNumber", SolrozoCamConst.ECRAN_INFORMATION,
-                    FieldDescriptionType.TypeTexte,
-                    FieldDescriptionEditableType.FDET_Value,
-                    FieldDescriptionVisibilityType.FDVT_Visible),
+                    FieldDescriptionType.String,
+                    FieldDescriptionEditableType.AllSection,
+                    FieldDescriptionVisibilityType.Visible),
                 new SolrozoCamCustomField("Additional_GangNumber", SolrozoCamConst.ECRAN_INFORMATION,
-                    FieldDescriptionType.TypeEntier,
-                    FieldDescriptionEditableType.FDET_Value,
-                    FieldDescriptionVisibilityType.FDVT_DontCare),
+                    FieldDescriptionType.Int,
+                    FieldDescriptionEditableType.AllSection,
+                    FieldDescriptionVisibilityType.AllSection),
                 new SolrozoCamCustomField("Stockplate_SnD_ProdSupplier", SolrozoCamConst.ECRAN_INFORMATION,
-                    FieldDescriptionType.TypeEntier,
-                    FieldDescriptionEditableType.FDET_Value,
-                    FieldDescriptionVisibilityType.FDVT_DontCare),
+                    FieldDescriptionType.Int,
+                    FieldDescriptionEditableType.AllSection,
+                    FieldDescriptionVisibilityType.AllSection),
                 new SolrozoCamCustomField("Additional_MaxNest", SolrozoCamConst.ECRAN_MATERIALONSHEET,
-                    FieldDescriptionType.TypeEntier,
-                    FieldDescriptionEditableType.FDET_Value,
-                    FieldDescriptionVisibilityType.FDVT_DontCare),
+                    FieldDescriptionType.Int,
+                    FieldDescriptionEditableType.AllSection,
+                    FieldDescriptionVisibilityType.AllSection),
                 new SolrozoCamCustomField("Additional_MinNest", SolrozoCamConst.ECRAN_MATERIALONSHEET,
-                    FieldDescriptionType.TypeTexte,
-                    FieldDescriptionEditableType.FDET_Value,
-                    FieldDescriptionVisibilityType.FDVT_Visible),
+                    FieldDescriptionType.String,
+                    FieldDescriptionEditableType.AllSection,
+                    FieldDescriptionVisibilityType.Visible),
                 new SolrozoCamCustomField("StockPlate_ControlNumberProd", SolrozoCamConst.ECRAN_GENERAL,
-                    FieldDescriptionType.TypeEntier, FieldDescriptionEditableType.FDET_Value,
-                    FieldDescriptionVisibilityType.FDVT_Visible),
+                    FieldDescriptionType.Int, FieldDescriptionEditableType.AllSection,
+                    FieldDescriptionVisibilityType.Visible),
                 new SolrozoCamCustomField("Additional_RollingCertificatProd", SolrozoCamConst.ECRAN_GENERAL,
-                    FieldDescriptionType.TypeTexte,
-                    FieldDescriptionEditableType.FDET_Value,
-                    FieldDescriptionVisibilityType.FDVT_Visible),
+                    FieldDescriptionType.String,
+                    FieldDescriptionEditableType.AllSection,
+                    FieldDescriptionVisibilityType.Visible),
                 new SolrozoCamCustomField("Additional_StatusRestriction", SolrozoCamConst.ECRAN_INFORMATION,
-                    FieldDescriptionType.TypeTexte,
-                    FieldDescriptionEditableType.FDET_Value,
-                    FieldDescriptionVisibilityType.FDVT_Visible),
+                    FieldDescriptionType.String,
+                    FieldDescriptionEditableType.AllSection,
+                    FieldDescriptionVisibilityType.Visible),
                 new SolrozoCamCustomField("Additional_AffaireBilan", SolrozoCamConst.ECRAN_INFORMATION,
-                    FieldDescriptionType.TypeTexte,
-                    FieldDescriptionEditableType.FDET_Value,
-                    FieldDescriptionVisibilityType.FDVT_Visible),
+                    FieldDescriptionType.String,
+                    FieldDescriptionEditableType.AllSection,
+                    FieldDescriptionVisibilityType.Visible),
                 new SolrozoCamCustomField("StockPlate_ControlNumber", SolrozoCamConst.ECRAN_GENERAL,
-                    FieldDescriptionType.TypeTexte,
-                    FieldDescriptionEditableType.FDET_Value,
-                    FieldDescriptionVisibilityType.FDVT_Visible),
+                    FieldDescriptionType.String,
+                    FieldDescriptionEditableType.AllSection,
+                    FieldDescriptionVisibilityType.Visible),
                 new SolrozoCamCustomField("Additional_PlanAffaireProd", SolrozoCamConst.ECRAN_INFORMATION,
-                    FieldDescriptionType.TypeTexte,
-                    FieldDescriptionEditableType.FDET_Value,
-                    FieldDescriptionVisibilityType.FDVT_Visible),
+                    FieldDescriptionType.String,
+                    FieldDescriptionEditableType.AllSection,
+                    FieldDescriptionVisibilityType.Visible),
                 new SolrozoCamCustomField("Additional_StorageLocation", SolrozoCamConst.ECRAN_INFORMATION,
-                    FieldDescriptionType.TypeTexte,
-                    FieldDescriptionEditableType.FDET_Value,
-                    FieldDescriptionVisibilityType.FDVT_Visible),
-                new SolrozoCamCustomField("Additional_ExtId", SolrozoCamConst.ECRAN_GENERAL, FieldDescriptionType.TypeTexte,
-                    FieldDescriptionEditableType.FDET_Value,
-                    FieldDescriptionVisibilityType.FDVT_Visible),
+                    FieldDescriptionType.String,
+                    FieldDescriptionEditableType.AllSection,
+                    FieldDescriptionVisibilityType.Visible),
+                new SolrozoCamCustomField("Additional_ExtId", SolrozoCamConst.ECRAN_GENERAL, FieldDescriptionType.String,
+                    FieldDescriptionEditableType.AllSection,
+                    FieldDescriptionVisibilityType.Visible),
                 new SolrozoCamCustomField("Additional_CastProd", SolrozoCamConst.ECRAN_GENERAL,
-                    FieldDescriptionType.TypeTexte,
-                    FieldDescriptionEditableType.FDET_Value,
-                    FieldDescriptionVisibilityType.FDVT_Visible),
+                    FieldDescriptionType.String,
+                    FieldDescriptionEditableType.AllSection,
+                    FieldDescriptionVisibilityType.Visible),
                 new SolrozoCamCustomField("StockPlate_Supplier", SolrozoCamConst.ECRAN_GENERAL,
-                    FieldDescriptionType.TypeTexte,
-                    FieldDescriptionEditableType.FDET_Value,
-                    FieldDescriptionVisibilityType.FDVT_Visible),
+                    FieldDescriptionType.String,
+                    FieldDescriptionEditableType.AllSection,
+                    FieldDescriptionVisibilityType.Visible),
                 new SolrozoCamCustomField("Additional_Comment3", SolrozoCamConst.ECRAN_INFORMATION,
-                    FieldDescriptionType.TypeTexte,
-                    FieldDescriptionEditableType.FDET_Value,
-                    FieldDescriptionVisibilityType.FDVT_Visible)
+                    FieldDescriptionType.String,
+                    FieldDescriptionEditableType.AllSection,
+                    FieldDescriptionVisibilityType.Visible)
             };
         }
 

@@ -107,5 +107,14 @@ namespace ValvoNia.Base.Enums
         PAPER_CERTIFICATE = 76,
         CHUTE_BAR = 77,
         CHUTE_BOARD = 78,
+        // Other-version names that the 4.1.0 CAM wrapper (067) orders the sheets it hands the engine by (a cut-down blank, a
+        // replacing sheet); chosen, each its own.
+        ReducedBlank = 79,
+        ReplacedSheet = 80,
+        // Other-version names that the 4.1.2 R1 CAM wrapper (178) orders the stock it hands the engine by (sections, sections
+        // with an offset, tubes); chosen, each its own.
+        StockSection = 81,
+        StockSectionWithOffset = 82,
+        StockTube = 83,
     }
 }

@@ -24,6 +24,8 @@ namespace ValvoNia.Base.Enums
         Custom = 128
         ,
         // The flag the 4.0.2 CAM wrapper (135) reads for a two-axis compensated tool; chosen as the next free flag.
-        TwoAxisCompensation = 256
+        TwoAxisCompensation = 256,
+        // The flag the 4.1.2 R2 CAM wrapper (102) gives a countersink that cuts the hole to size; chosen as the next free flag.
+        CutHoleSize = 512
     }
 }

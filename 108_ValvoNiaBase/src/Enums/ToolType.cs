@@ -97,5 +97,8 @@ namespace ValvoNia.Base.Enums
         TapChipping,
         ThroughHoleLightFlanging,
         Tip,
+        // The countersinks the 4.1.2 R2 CAM wrapper (102) tells apart besides the plain one; own values (chosen).
+        MagnetCountersink,
+        AirblowCountersink,
     }
 }

@@ -19,7 +19,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
     /// <summary>
     /// Can get Stock plates for a given Drafter
     /// </summary>
-    public class SolrozoCamStockManager : SolrozoCamBase, ISolrozoCamStockManager
+    public partial class SolrozoCamStockManager : SolrozoCamBase, ISolrozoCamStockManager
 	{
 
         #region Constructors
@@ -89,7 +89,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
                         // Matching is on the external id stored as text, so the plate Id is
                         // compared through ToString. If several rows carry the same id, each of
                         // them is updated.
-                        if(entity.GetFieldValueAsString(StockExternalIdAGIFieldName) == stockPlate.Id.ToString())
+                        if(entity.GetFieldValueAsString(ExternalId) == stockPlate.Id.ToString())
                         {
                             existing = true;
                             if (updateOnly) UpdateCastingProduction(stockPlate);
@@ -110,7 +110,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
                 {
                     //Suppression (on ne supprime pas si une entrée est déjà utilisée par un composant)
                     if (entity.GetFieldValueAsInt(StockInUseFieldName) > 0) continue;
-                    if (!stockPlates.Exists(match => match.Id.ToString() == entity.GetFieldValueAsString(StockExternalIdAGIFieldName) && (match.StockType != StockType.StockTube || match.StockType != StockType.StockSectionWithOffset))) toDelete.Add(entity);
+                    if (!stockPlates.Exists(match => match.Id.ToString() == entity.GetFieldValueAsString(ExternalId) && (match.StockType != StockType.StockTube || match.StockType != StockType.StockSectionWithOffset))) toDelete.Add(entity);
                 }
                 if (toDelete.Count > 0) DeleteStockPlates(toDelete);
             }
@@ -125,7 +125,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
             IEntityList agiEntityList = GetAGIEntityList(agiName);
             if (agiEntityList.Count == 0) return false;
             foreach (IEntity entity in agiEntityList)
-                if (entity.GetFieldValueAsString(StockExternalIdAGIFieldName) == stockPlate.Id.ToString()) UpdateStockPlate(stockPlate, false);
+                if (entity.GetFieldValueAsString(ExternalId) == stockPlate.Id.ToString()) UpdateStockPlate(stockPlate, false);
             return true;
         }
 
@@ -150,7 +150,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
                             // Both the external id and the material must match. Only the first
                             // matching row's Id is returned per plate, and plates with no material
                             // or no row add nothing.
-                            var formatEntityList = SolrozoCamHelper.ToContext(SolrozoCamContext.Context).EntityManager.GetEntityList(STOCK_TABLE, LogicOperator.AND, StockExternalIdAGIFieldName, ConditionOperator.Equal, stockPlate.Id.ToString(), MATERIALID, ConditionOperator.Equal, material.Id);
+                            var formatEntityList = SolrozoCamHelper.ToContext(SolrozoCamContext.Context).EntityManager.GetEntityList(Stock, LogicOperator.AND, ExternalId, ConditionOperator.Equal, stockPlate.Id.ToString(), Material, ConditionOperator.Equal, material.Id);
                             if (formatEntityList != null)
                             {
                                 formatEntityList.Fill();
@@ -167,7 +167,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
 
         public InterfaceSolrozoCam.IEntity GetSolrozoCamOffcutEntity(string offcutGuid)
         {
-            var entityList = SolrozoCamHelper.ToContext(SolrozoCamContext.Context).EntityManager.GetEntityList(OFFCUT_TABLE, OFFCUT_GUID_FIELD_NAME, ConditionOperator.Equal, offcutGuid);
+            var entityList = SolrozoCamHelper.ToContext(SolrozoCamContext.Context).EntityManager.GetEntityList(Sheet, OFFCUT_GUID_FIELD_NAME, ConditionOperator.Equal, offcutGuid);
             entityList.Fill();
             // The first match may be null. It is still wrapped, so callers have to check
             // InternalEntity instead of the returned object.
@@ -228,12 +228,12 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
                     foreach (var offcutGuid in deletedOffcuts)
                     {
                         // Get entities
-                        var offcutEntityList = SolrozoCamHelper.ToContext(SolrozoCamContext.Context).EntityManager.GetEntityList(OFFCUT_TABLE, OFFCUT_GUID_FIELD_NAME, ConditionOperator.Equal, offcutGuid);
+                        var offcutEntityList = SolrozoCamHelper.ToContext(SolrozoCamContext.Context).EntityManager.GetEntityList(Sheet, OFFCUT_GUID_FIELD_NAME, ConditionOperator.Equal, offcutGuid);
                         offcutEntityList.Fill();
                         foreach (var offcutEntity in offcutEntityList)
                         {
                             var entity = (Entity)offcutEntity;
-                            var offcutMasterEntityList = SolrozoCamHelper.ToContext(SolrozoCamContext.Context).EntityManager.GetEntityList(OFFCUTMASTER_TABLE, OFFCUT_TABLE, ConditionOperator.Equal, entity.Id);
+                            var offcutMasterEntityList = SolrozoCamHelper.ToContext(SolrozoCamContext.Context).EntityManager.GetEntityList(OFFCUTMASTER_TABLE, Sheet, ConditionOperator.Equal, entity.Id);
 
                             // Get master entity
                             offcutMasterEntityList.Fill();
@@ -289,8 +289,8 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
         {
             var context = SolrozoCamContext.Context;
 
-            var result1 = CreateCustomFields(context, STOCK_TABLE, GetStockCustomFields(), fixError);
-            var result2 = CreateCustomFields(context, OFFCUT_TABLE, GetOffcutCustomFields(), fixError);
+            var result1 = CreateCustomFields(context, Stock, GetStockCustomFields(), fixError);
+            var result2 = CreateCustomFields(context, Sheet, GetOffcutCustomFields(), fixError);
 
             // Both tables are always checked. The result is true only when both checks succeed.
             return result1 & result2;
@@ -309,7 +309,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
             IEntityList entityList = null;
             IEntity match = null;
             // The format's 32-bit Id is compared against the external id field.
-            entityList = SolrozoCamHelper.ToContext(SolrozoCamContext.Context).EntityManager.GetEntityList(StockTable, StockExternalIdAGIFieldName, ConditionOperator.Equal, format.Id32);
+            entityList = SolrozoCamHelper.ToContext(SolrozoCamContext.Context).EntityManager.GetEntityList(Stock, ExternalId, ConditionOperator.Equal, format.Id32);
             if(entityList != null)
             {
                 entityList.Fill();
@@ -328,7 +328,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
         /// </summary>
         private IEntityList GetAGIEntityList(string agiName)
         {
-            var agiEntityList = SolrozoCamHelper.ToContext(SolrozoCamContext.Context).EntityManager.GetEntityList(StockTable, STOCKREFLIST_FIELDNAME, ConditionOperator.Equal, agiName);
+            var agiEntityList = SolrozoCamHelper.ToContext(SolrozoCamContext.Context).EntityManager.GetEntityList(Stock, Stock, ConditionOperator.Equal, agiName);
             IEntityList returnedList = agiEntityList;
             // A null list from the entity manager is returned as it is, without filling. Callers
             // read Count on the result.
@@ -359,7 +359,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
                     orderedStockPlates.AddRange(stockPlates.Where(dorrevikPlt => dorrevikPlt.StockType == StockType.StockSection));
                     orderedStockPlates.AddRange(stockPlates.Where(dorrevikPlt => dorrevikPlt.StockType == StockType.StockSectionWithOffset));
                     orderedStockPlates.AddRange(stockPlates.Where(dorrevikPlt => dorrevikPlt.StockType == StockType.StockTube));
-                    orderedStockPlates.AddRange(stockPlates.Where(dorrevikPlt => dorrevikPlt.StockType == StockType.Sheet));
+                    orderedStockPlates.AddRange(stockPlates.Where(dorrevikPlt => dorrevikPlt.StockType == StockType.Plate));
                     // Then all the others
                     orderedStockPlates.AddRange(stockPlates.Where(dorrevikPlt => !orderedStockPlates.Any(ordered => ordered.Id == dorrevikPlt.Id)));
 
@@ -372,7 +372,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
                             // An existing row must match both the external id and the resolved
                             // material. A row with the same id but a different material does not
                             // count and is created again.
-                            bool existingStockPlate = SolrozoCamHelper.ToContext(SolrozoCamContext.Context).EntityManager.GetEntityListCount(STOCK_TABLE, LogicOperator.AND, StockExternalIdAGIFieldName, ConditionOperator.Equal, stockPlate.Id.ToString(), MATERIALID, ConditionOperator.Equal, material.Id) > 0;
+                            bool existingStockPlate = SolrozoCamHelper.ToContext(SolrozoCamContext.Context).EntityManager.GetEntityListCount(Stock, LogicOperator.AND, ExternalId, ConditionOperator.Equal, stockPlate.Id.ToString(), Material, ConditionOperator.Equal, material.Id) > 0;
 
                             if (existingStockPlate)
                             {
@@ -392,11 +392,11 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
                                     {
                                         // The reference is the file name with both suffixes
                                         // removed. For example, "P120_BARTUBE" becomes "P120",
-                                        // which is then looked up as the NAME of a stock row with
+                                        // which is then looked up as the Name of a stock row with
                                         // the same material.
                                         var reference = stockPlate.FileName.Replace(formatT3, "").Replace(formatT2, "");
 
-                                        hasT24 = SolrozoCamHelper.ToContext(SolrozoCamContext.Context).EntityManager.GetEntityListCount(STOCK_TABLE, LogicOperator.AND, NAME, ConditionOperator.Equal, reference, MATERIALID, ConditionOperator.Equal, material.Id) > 0;
+                                        hasT24 = SolrozoCamHelper.ToContext(SolrozoCamContext.Context).EntityManager.GetEntityListCount(Stock, LogicOperator.AND, Name, ConditionOperator.Equal, reference, Material, ConditionOperator.Equal, material.Id) > 0;
                                     }
                                 }
 
@@ -407,7 +407,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
 
                                     if (hasT24 == false)
                                     {
-                                        stockRecord = SolrozoCamHelper.ToContext(SolrozoCamContext.Context).EntityManager.CreateEntity(STOCK_TABLE);
+                                        stockRecord = SolrozoCamHelper.ToContext(SolrozoCamContext.Context).EntityManager.CreateEntity(Stock);
                                     }
                                     else
                                     {
@@ -416,25 +416,25 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
                                         // If it has disappeared since the count, the plate is
                                         // skipped without being created.
                                         var reference = stockPlate.FileName.Replace(formatT3, "").Replace(formatT2, "");
-                                        var entityList = SolrozoCamHelper.ToContext(SolrozoCamContext.Context).EntityManager.GetEntityList(STOCK_TABLE, LogicOperator.AND, NAME, ConditionOperator.Equal, reference, MATERIALID, ConditionOperator.Equal, material.Id);
+                                        var entityList = SolrozoCamHelper.ToContext(SolrozoCamContext.Context).EntityManager.GetEntityList(Stock, LogicOperator.AND, Name, ConditionOperator.Equal, reference, Material, ConditionOperator.Equal, material.Id);
                                         entityList.Fill();
                                         stockRecord = entityList.FirstOrDefault();
                                         if (stockRecord == null)
                                             continue;
                                     }
 
-                                    stockRecord.SetFieldValue(StockExternalIdAGIFieldName, stockPlate.Id.ToString());
-                                    stockRecord.SetFieldValue(STOCKREFLIST_FIELDNAME, agiName);
+                                    stockRecord.SetFieldValue(ExternalId, stockPlate.Id.ToString());
+                                    stockRecord.SetFieldValue(Stock, agiName);
 
                                     // A reused T24 row keeps its own name, size and material. Only
                                     // the external id, the list name and the gaps are written onto
                                     // it.
                                     if (hasT24 == false)
                                     {
-                                        stockRecord.SetFieldValue(NAME, fileName);
+                                        stockRecord.SetFieldValue(Name, fileName);
                                         stockRecord.SetFieldValue(WIDTH, stockPlate.Width);
                                         stockRecord.SetFieldValue(LENGTH, stockPlate.Length);
-                                        stockRecord.SetFieldValue(MATERIALID, material.Id);
+                                        stockRecord.SetFieldValue(Material, material.Id);
                                     }
                                     stockRecord.SetFieldValue(GAPBOTTOM, stockPlate.GapBottom);
                                     stockRecord.SetFieldValue(GAPRIGHT, stockPlate.GapRight);
@@ -522,14 +522,14 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
             if (matchOffcutEntity != null)
             {
                 // Create new entity
-                var offcutEntity = SolrozoCamHelper.ToContext(SolrozoCamContext.Context).EntityManager.CreateEntity(OFFCUT_TABLE);
+                var offcutEntity = SolrozoCamHelper.ToContext(SolrozoCamContext.Context).EntityManager.CreateEntity(Sheet);
 
                 // The guid is written both to the GUID field and to the custom guid field that
                 // lookups use.
                 offcutEntity.SetFieldValue("GUID", offcutGuid);
                 offcutEntity.SetFieldValue(OFFCUT_GUID_FIELD_NAME, offcutGuid);
                 offcutEntity.SetFieldValue(MATERIALSHAPE, SheetType.Offcut);
-                offcutEntity.SetFieldValue("OFFCUT", OffCutType.MasterOffCut);
+                offcutEntity.SetFieldValue("OFFCUT", OffCutType.Normal);
                 offcutEntity.SetFieldValue(MATERIALFROMSTOCK, matchOffcutEntity.Id);
                 offcutEntity.Complete = true;
                 offcutEntity.Save();
@@ -547,31 +547,31 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
         {
             return new List<ISolrozoCamCustomField>
             {
-                new SolrozoCamCustomField("COMMENT02", "Not used", FieldDescriptionType.Integer, FieldDescriptionEditableType.NotEdit, FieldDescriptionVisibilityType.Visible),
-                new SolrozoCamCustomField("COMMENT03", "STOCKREF", FieldDescriptionType.Integer, FieldDescriptionEditableType.NotEdit, FieldDescriptionVisibilityType.Visible),
-                new SolrozoCamCustomField("COMMENT04", "MATERIAL_NAME", FieldDescriptionType.Integer, FieldDescriptionEditableType.NotEdit, FieldDescriptionVisibilityType.Visible),
-                new SolrozoCamCustomField("COMMENT05", "STOCKDATE_BEGIN", FieldDescriptionType.Integer, FieldDescriptionEditableType.NotEdit, FieldDescriptionVisibilityType.Visible),
-                new SolrozoCamCustomField("COMMENT06", "GRADE_ENCODED", FieldDescriptionType.Integer, FieldDescriptionEditableType.NotEdit, FieldDescriptionVisibilityType.Visible),
-                new SolrozoCamCustomField("COMMENT07", "THICKNESS_VAL", FieldDescriptionType.Integer, FieldDescriptionEditableType.NotEdit, FieldDescriptionVisibilityType.Visible),
-                new SolrozoCamCustomField("COMMENT08", "STOCK_WIDTH", FieldDescriptionType.Integer, FieldDescriptionEditableType.NotEdit, FieldDescriptionVisibilityType.Visible),
-                new SolrozoCamCustomField("COMMENT09", "STOCK_HEIGHT", FieldDescriptionType.Integer, FieldDescriptionEditableType.NotEdit, FieldDescriptionVisibilityType.Visible),
-                new SolrozoCamCustomField("COMMENT10", "STOCK_SURFACE", FieldDescriptionType.Integer, FieldDescriptionEditableType.NotEdit, FieldDescriptionVisibilityType.Visible),
-                new SolrozoCamCustomField("COMMENT11", "YIELD_STRESS", FieldDescriptionType.Integer, FieldDescriptionEditableType.NotEdit, FieldDescriptionVisibilityType.Visible),
-                new SolrozoCamCustomField("COMMENT26", "STOCK_DELIVERY_CONDITIONS", FieldDescriptionType.String, FieldDescriptionEditableType.NotEdit, FieldDescriptionVisibilityType.Not_Visible),
-                new SolrozoCamCustomField("COMMENT29", "Not used", FieldDescriptionType.String, FieldDescriptionEditableType.NotEdit, FieldDescriptionVisibilityType.Not_Visible),
-                new SolrozoCamCustomField("COMMENT27", "Country", FieldDescriptionType.String, FieldDescriptionEditableType.NotEdit, FieldDescriptionVisibilityType.Not_Visible),
-                new SolrozoCamCustomField("COMMENT13", "STOCKTYPE_CODE", FieldDescriptionType.Integer, FieldDescriptionEditableType.NotEdit, FieldDescriptionVisibilityType.Visible),
-                new SolrozoCamCustomField("COMMENT28", "MaterialQualitySTEUSCode", FieldDescriptionType.String, FieldDescriptionEditableType.NotEdit, FieldDescriptionVisibilityType.Visible),
-                new SolrozoCamCustomField("COMMENT14", "PAIRING", FieldDescriptionType.Integer, FieldDescriptionEditableType.NotEdit, FieldDescriptionVisibilityType.Visible),
-                new SolrozoCamCustomField("COMMENT15", "BATCH_SIZE", FieldDescriptionType.Integer, FieldDescriptionEditableType.NotEdit, FieldDescriptionVisibilityType.Visible),
-                new SolrozoCamCustomField("COMMENT16", "GAP_BOTTOM", FieldDescriptionType.Integer, FieldDescriptionEditableType.NotEdit, FieldDescriptionVisibilityType.Visible),
-                new SolrozoCamCustomField("COMMENT17", "GAP_RIGHT", FieldDescriptionType.Integer, FieldDescriptionEditableType.NotEdit, FieldDescriptionVisibilityType.Visible),
-                new SolrozoCamCustomField("COMMENT18", "GAP_TOP", FieldDescriptionType.Integer, FieldDescriptionEditableType.NotEdit, FieldDescriptionVisibilityType.Visible),
-                new SolrozoCamCustomField("COMMENT19", "PAIRING", FieldDescriptionType.Integer, FieldDescriptionEditableType.NotEdit, FieldDescriptionVisibilityType.Visible),
-                new SolrozoCamCustomField("COMMENT20", "BATCH_SIZE", FieldDescriptionType.Integer, FieldDescriptionEditableType.NotEdit, FieldDescriptionVisibilityType.Visible),
-                new SolrozoCamCustomField("COMMENT22", "GAP_BOTTOM", FieldDescriptionType.Integer, FieldDescriptionEditableType.NotEdit, FieldDescriptionVisibilityType.Visible),
-                new SolrozoCamCustomField("COMMENT23", "GAP_RIGHT", FieldDescriptionType.Integer, FieldDescriptionEditableType.NotEdit, FieldDescriptionVisibilityType.Visible),
-                new SolrozoCamCustomField("COMMENT24", "GAP_TOP", FieldDescriptionType.Integer, FieldDescriptionEditableType.NotEdit, FieldDescriptionVisibilityType.Visible)
+                new SolrozoCamCustomField("COMMENT02", "Not used", FieldDescriptionType.Integer, FieldDescriptionEditableType.NoEditable, FieldDescriptionVisibilityType.Visible),
+                new SolrozoCamCustomField("COMMENT03", "STOCKREF", FieldDescriptionType.Integer, FieldDescriptionEditableType.NoEditable, FieldDescriptionVisibilityType.Visible),
+                new SolrozoCamCustomField("COMMENT04", "MATERIAL_NAME", FieldDescriptionType.Integer, FieldDescriptionEditableType.NoEditable, FieldDescriptionVisibilityType.Visible),
+                new SolrozoCamCustomField("COMMENT05", "STOCKDATE_BEGIN", FieldDescriptionType.Integer, FieldDescriptionEditableType.NoEditable, FieldDescriptionVisibilityType.Visible),
+                new SolrozoCamCustomField("COMMENT06", "GRADE_ENCODED", FieldDescriptionType.Integer, FieldDescriptionEditableType.NoEditable, FieldDescriptionVisibilityType.Visible),
+                new SolrozoCamCustomField("COMMENT07", "THICKNESS_VAL", FieldDescriptionType.Integer, FieldDescriptionEditableType.NoEditable, FieldDescriptionVisibilityType.Visible),
+                new SolrozoCamCustomField("COMMENT08", "STOCK_WIDTH", FieldDescriptionType.Integer, FieldDescriptionEditableType.NoEditable, FieldDescriptionVisibilityType.Visible),
+                new SolrozoCamCustomField("COMMENT09", "STOCK_HEIGHT", FieldDescriptionType.Integer, FieldDescriptionEditableType.NoEditable, FieldDescriptionVisibilityType.Visible),
+                new SolrozoCamCustomField("COMMENT10", "STOCK_SURFACE", FieldDescriptionType.Integer, FieldDescriptionEditableType.NoEditable, FieldDescriptionVisibilityType.Visible),
+                new SolrozoCamCustomField("COMMENT11", "YIELD_STRESS", FieldDescriptionType.Integer, FieldDescriptionEditableType.NoEditable, FieldDescriptionVisibilityType.Visible),
+                new SolrozoCamCustomField("COMMENT26", "STOCK_DELIVERY_CONDITIONS", FieldDescriptionType.String, FieldDescriptionEditableType.NoEditable, FieldDescriptionVisibilityType.Invisible),
+                new SolrozoCamCustomField("COMMENT29", "Not used", FieldDescriptionType.String, FieldDescriptionEditableType.NoEditable, FieldDescriptionVisibilityType.Invisible),
+                new SolrozoCamCustomField("COMMENT27", "Country", FieldDescriptionType.String, FieldDescriptionEditableType.NoEditable, FieldDescriptionVisibilityType.Invisible),
+                new SolrozoCamCustomField("COMMENT13", "STOCKTYPE_CODE", FieldDescriptionType.Integer, FieldDescriptionEditableType.NoEditable, FieldDescriptionVisibilityType.Visible),
+                new SolrozoCamCustomField("COMMENT28", "MaterialQualitySTEUSCode", FieldDescriptionType.String, FieldDescriptionEditableType.NoEditable, FieldDescriptionVisibilityType.Visible),
+                new SolrozoCamCustomField("COMMENT14", "PAIRING", FieldDescriptionType.Integer, FieldDescriptionEditableType.NoEditable, FieldDescriptionVisibilityType.Visible),
+                new SolrozoCamCustomField("COMMENT15", "BATCH_SIZE", FieldDescriptionType.Integer, FieldDescriptionEditableType.NoEditable, FieldDescriptionVisibilityType.Visible),
+                new SolrozoCamCustomField("COMMENT16", "GAP_BOTTOM", FieldDescriptionType.Integer, FieldDescriptionEditableType.NoEditable, FieldDescriptionVisibilityType.Visible),
+                new SolrozoCamCustomField("COMMENT17", "GAP_RIGHT", FieldDescriptionType.Integer, FieldDescriptionEditableType.NoEditable, FieldDescriptionVisibilityType.Visible),
+                new SolrozoCamCustomField("COMMENT18", "GAP_TOP", FieldDescriptionType.Integer, FieldDescriptionEditableType.NoEditable, FieldDescriptionVisibilityType.Visible),
+                new SolrozoCamCustomField("COMMENT19", "PAIRING", FieldDescriptionType.Integer, FieldDescriptionEditableType.NoEditable, FieldDescriptionVisibilityType.Visible),
+                new SolrozoCamCustomField("COMMENT20", "BATCH_SIZE", FieldDescriptionType.Integer, FieldDescriptionEditableType.NoEditable, FieldDescriptionVisibilityType.Visible),
+                new SolrozoCamCustomField("COMMENT22", "GAP_BOTTOM", FieldDescriptionType.Integer, FieldDescriptionEditableType.NoEditable, FieldDescriptionVisibilityType.Visible),
+                new SolrozoCamCustomField("COMMENT23", "GAP_RIGHT", FieldDescriptionType.Integer, FieldDescriptionEditableType.NoEditable, FieldDescriptionVisibilityType.Visible),
+                new SolrozoCamCustomField("COMMENT24", "GAP_TOP", FieldDescriptionType.Integer, FieldDescriptionEditableType.NoEditable, FieldDescriptionVisibilityType.Visible)
             };
         }
 
@@ -582,7 +582,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
         {
             return new List<ISolrozoCamCustomField>
             {
-                new SolrozoCamCustomField("CUSTOM20", "STOCKREFLIST", FieldDescriptionType.String, FieldDescriptionEditableType.NotEdit, FieldDescriptionVisibilityType.Not_Visible)
+                new SolrozoCamCustomField("CUSTOM20", "STOCKREFLIST", FieldDescriptionType.String, FieldDescriptionEditableType.NoEditable, FieldDescriptionVisibilityType.Invisible)
             };
         }
 
@@ -599,20 +599,20 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
             if (material == null)
                 return false;
 
-            var stockEntityList = SolrozoCamHelper.ToContext(SolrozoCamContext.Context).EntityManager.GetEntityList(STOCK_TABLE, LogicOperator.AND, StockExternalIdAGIFieldName, ConditionOperator.Equal, stockPlate.Id.ToString(), MATERIALID, ConditionOperator.Equal, material.Id);
+            var stockEntityList = SolrozoCamHelper.ToContext(SolrozoCamContext.Context).EntityManager.GetEntityList(Stock, LogicOperator.AND, ExternalId, ConditionOperator.Equal, stockPlate.Id.ToString(), Material, ConditionOperator.Equal, material.Id);
             stockEntityList.Fill();
 
             // When no row matches both id and material and adding is allowed, the lookup falls
             // back to the id alone. The material is then rewritten onto that row further down.
             if (stockEntityList.Count == 0 && addMaterialIfNotExist)
             {
-                stockEntityList = SolrozoCamHelper.ToContext(SolrozoCamContext.Context).EntityManager.GetEntityList(STOCK_TABLE, StockExternalIdAGIFieldName, ConditionOperator.Equal, stockPlate.Id.ToString());
+                stockEntityList = SolrozoCamHelper.ToContext(SolrozoCamContext.Context).EntityManager.GetEntityList(Stock, ExternalId, ConditionOperator.Equal, stockPlate.Id.ToString());
                 stockEntityList.Fill();
             }
 
             if (stockEntityList.Count > 0)
             {
-                var stockDescEntityList = SolrozoCamHelper.ToContext(SolrozoCamContext.Context).EntityManager.GetEntityList(STOCKDESC_TABLE, STOCK_TABLE, ConditionOperator.Equal, stockEntityList.First().Id32);
+                var stockDescEntityList = SolrozoCamHelper.ToContext(SolrozoCamContext.Context).EntityManager.GetEntityList(STOCKDESC_TABLE, Stock, ConditionOperator.Equal, stockEntityList.First().Id32);
                 if (stockDescEntityList != null)
                 {
                     stockDescEntityList.Fill();
@@ -657,7 +657,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
                     // The material is rewritten only in add mode, where the row may have been
                     // found without a material match.
                     if (addMaterialIfNotExist)
-                        stockEntityList.First().SetFieldValue(MATERIALID, material.Id);
+                        stockEntityList.First().SetFieldValue(Material, material.Id);
 
                     string errorMessage = SetStockPlateDetails(stockPlate, stockEntityList.First(), encoder, this.StockTypeCollection);
                     if (!string.IsNullOrEmpty(errorMessage))
@@ -678,7 +678,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
         {
             // This is looked up by external id only, without a material filter. Only the first
             // matching row gets the casting production.
-            var stockEntityList = SolrozoCamHelper.ToContext(SolrozoCamContext.Context).EntityManager.GetEntityList(STOCK_TABLE, StockExternalIdAGIFieldName, ConditionOperator.Equal, stockPlate.Id.ToString());
+            var stockEntityList = SolrozoCamHelper.ToContext(SolrozoCamContext.Context).EntityManager.GetEntityList(Stock, ExternalId, ConditionOperator.Equal, stockPlate.Id.ToString());
             stockEntityList.Fill();
             if (stockEntityList.Count > 0)
             {
@@ -759,7 +759,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
                         }
 
                         // Liaison stock et on supprime les entrées
-                        var stockDescriptionEntityList = SolrozoCamHelper.ToContext(SolrozoCamContext.Context).EntityManager.GetEntityList(STOCKDESC_TABLE, STOCK_TABLE, ConditionOperator.Equal, deleteClaE.Id32);
+                        var stockDescriptionEntityList = SolrozoCamHelper.ToContext(SolrozoCamContext.Context).EntityManager.GetEntityList(STOCKDESC_TABLE, Stock, ConditionOperator.Equal, deleteClaE.Id32);
                         if (stockDescriptionEntityList != null)
                         {
                             stockDescriptionEntityList.Fill();
