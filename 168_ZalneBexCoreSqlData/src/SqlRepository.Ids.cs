@@ -11,7 +11,7 @@ public abstract partial class SqlRepository<TEntity>
     /// The rows of the table whose key column holds one of the ids; the ids go in as one
     /// table-valued parameter.
     /// </summary>
-    private IQueryable<TEntity> GetByIds(string tableName, string keyColumnName, IEnumerable<int> ids, bool tracked)
+    protected IQueryable<TEntity> GetByIds(string tableName, string keyColumnName, IEnumerable<int> ids, bool tracked)
     {
         if (ids is null)
         {

@@ -28,6 +28,12 @@ public class EntityMapper<T>
         return new RegisteringPropertyMap<T>(new PropertyMap<T>(prop), this);
     }
     
+    /// <summary>
+    /// Marks the rows read through this mapper as read-only results. The rows the base repository's query reading
+    /// builds are plain objects that no change tracker follows, so nothing more is needed.
+    /// </summary>
+    public EntityMapper<T> DoNotTrack() => this;
+
     public string GetColumn(PropertyInfo prop)
     {
         if (_propertyMap.TryGetValue(prop, out var col))
@@ -78,10 +84,11 @@ public class EntityMapper<T>
             _mapper = mapper;
         }
 
-        public override void To(string columnName)
+        public override PropertyMap<TEntity> To(string columnName)
         {
             base.To(columnName);
             _mapper.Register(Property, columnName);
+            return this;
         }
     }
 }

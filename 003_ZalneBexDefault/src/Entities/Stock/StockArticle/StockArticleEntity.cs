@@ -71,6 +71,15 @@ public sealed class StockArticleEntity : BaseIdEntity, ICreationDateEntity, IEnt
       get => partId;
       set => partId = value;
    }
+   /// <summary>
+   /// The storage the article is kept in (StockArticle.StorageId, joined to Storage by the painting query).
+   /// </summary>
+   private int? storageId;
+   public int? StorageId
+   {
+      get => storageId;
+      set => storageId = value;
+   }
    private int? valuationUnitId;
    public int? ValuationUnitId
    {

@@ -20,7 +20,7 @@ using ZalneBex.Default.SqlData.Entities.Stock.StorageThreshold;
 
 namespace ZalneBex.Default.SqlData.Entities.Common.Location;
 
-internal class LocationRepository : SqlRepository<LocationEntity>, ILocationRepository
+internal partial class LocationRepository : SqlRepository<LocationEntity>, ILocationRepository
 {
     public LocationRepository(IDbContext db) : base(db)
     {
@@ -52,7 +52,7 @@ internal class LocationRepository : SqlRepository<LocationEntity>, ILocationRepo
 
     public async Task<LocationEntity?> GetByIdAsync(int id, bool tracked = false, CancellationToken cancellationToken = default)
     { 
-        return await Get(tracked: tracked, predicate: e => e.Id == id, cancellationToken: cancellationToken);
+        return await Get(tracked: tracked, filter: e => e.Id == id, cancellationToken: cancellationToken);
     }
 
     public async Task<IReadOnlyList<LocationResults.ForStorageThreshold>> GetForStorageThresholdAsync(
@@ -89,11 +89,10 @@ internal class LocationRepository : SqlRepository<LocationEntity>, ILocationRepo
         IEnumerable<int> storageIds,
         bool tracked = false)
     {
-        // Both key arguments name Id, so this overload matches the given storage ids against the
-        // location id column.
+        // The storage ids are matched against the Location table's storage column.
         var list = await GetByIds(
-            nameof(LocationEntity.Id),
-            nameof(LocationEntity.Id),
+            "Location",
+            nameof(LocationEntity.StorageId),
             storageIds,
             tracked
         )

@@ -6,7 +6,7 @@ using ZalneBex.Default.Entities.Common.MaterialCode;
 
 namespace ZalneBex.Default.SqlData.Entities.Common.MaterialCode;
 
-public class MaterialCodeRepository(IDbContext db) : SqlRepository<MaterialCodeEntity>(db), IMaterialCodeRepository
+public partial class MaterialCodeRepository(IDbContext db) : SqlRepository<MaterialCodeEntity>(db), IMaterialCodeRepository
 {
     public Task<IReadOnlyList<MaterialCodeEntity>> GetAll(CancellationToken cancellationToken = default)
     {
@@ -17,7 +17,7 @@ public class MaterialCodeRepository(IDbContext db) : SqlRepository<MaterialCodeE
     public async Task<IReadOnlyList<MaterialCodeEntity>> GetByCompanyId(int id, CancellationToken cancellationToken = default)
     {
         // Untracked, so changes to the returned entities are not picked up by the context.
-        return await GetAll(tracked: false, predicate: p => p.CompanyId == id, cancellationToken: cancellationToken);
+        return await GetAll(tracked: false, filter: p => p.CompanyId == id, cancellationToken: cancellationToken);
     }
     
     public async Task<IReadOnlyList<MaterialCodeEntity>> GetByIds(IEnumerable<int> ids, bool tracked = true, CancellationToken cancellationToken = default)
@@ -94,6 +94,6 @@ public class MaterialCodeRepository(IDbContext db) : SqlRepository<MaterialCodeE
     
     public async Task<MaterialCodeEntity> Get(int id, bool tracked = true, CancellationToken cancellationToken = default)
     {
-        return await Get(tracked: tracked, predicate: p => p.Id == id, cancellationToken: cancellationToken);  
+        return await Get(tracked: tracked, filter: p => p.Id == id, cancellationToken: cancellationToken);  
     }
 }

@@ -52,8 +52,9 @@ internal partial class UnitRepository(IDbContext db)
             m =>
             {
                 // Only these two columns are mapped into each result row.
-                m.Map(v => v.StockArticleId).To(nameof(UnitResults.ForStockArticle.StockArticleId));
-                m.Map(v => v.ValuationUnitName).To(nameof(UnitResults.ForStockArticle.ValuationUnitName));
-            }));
+                m.Map(v => v.StockArticleId).To(v => v.StockArticleId);
+                m.Map(v => v.ValuationUnitName).To(v => v.ValuationUnitName);
+            }))
+            .AsReadOnly();
     }
 }

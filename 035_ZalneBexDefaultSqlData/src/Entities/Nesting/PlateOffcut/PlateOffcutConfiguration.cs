@@ -20,7 +20,7 @@ namespace ZalneBex.Default.SqlData.Entities.Nesting.PlateOffcut
         }
     }
 
-    public class PlateOffcutRepository : SqlRepository<PlateOffcutEntity>, IPlateOffcutRepository
+    public partial class PlateOffcutRepository : SqlRepository<PlateOffcutEntity>, IPlateOffcutRepository
     {
         public PlateOffcutRepository(IDbContext db) : base(db)
         {
@@ -28,7 +28,7 @@ namespace ZalneBex.Default.SqlData.Entities.Nesting.PlateOffcut
 
         public async Task<PlateOffcutEntity?> GetExistedOffcut(int id, bool tracked, CancellationToken cancellationToken)
         {
-            var item = await Get(tracked: tracked, expression: it => it.Id == id, cancellationToken: cancellationToken);
+            var item = await Get(tracked: tracked, filter: it => it.Id == id, cancellationToken: cancellationToken);
             return item;
         }
 

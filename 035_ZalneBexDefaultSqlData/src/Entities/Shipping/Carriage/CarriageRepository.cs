@@ -12,7 +12,7 @@ namespace ZalneBex.Default.SqlData.Entities.Shipping.Carriage
     /// Repository for carriage entities, adding dashboard card queries on top of the generic SQL
     /// repository.
     /// </summary>
-    public class CarriageRepository : SqlRepository<CarriageEntity>, ICarriageRepository
+    public partial class CarriageRepository : SqlRepository<CarriageEntity>, ICarriageRepository
     {
         public CarriageRepository(IDbContext db) : base(db)
         {

@@ -5,12 +5,12 @@ using ZalneBex.Core.Mapper;
 using ZalneBex.Core.SqlData;
 using ZalneBex.Core.SqlData.Extensions;
 using ZalneBex.Default.Entities.Shipping.Package;
-using ZalneBex.Default.Entities.Shipping.Package.PackageResults;
+using static ZalneBex.Default.Entities.Shipping.Package.PackageResults;
 using ZalneBex.Default.Enums;
 
 namespace ZalneBex.Default.SqlData.Entities.Shipping.Package;
 
-public class PackageRepository(IDbContext db) : SqlRepository<PackageEntity>(db), IPackageRepository
+public partial class PackageRepository(IDbContext db) : SqlRepository<PackageEntity>(db), IPackageRepository
 {
     public async Task<PackageEntity?> GetById(int id, bool tracked, CancellationToken cancellationToken = new())
     {
@@ -59,20 +59,20 @@ ORDER BY p.id, p.Name;
         // aliases in the SELECT list.
         var result = await GetQueryResult<PackageEntityForDashBoard>(sql, parameters, cancellationToken, o =>
         {
-            o.Property(p => p.Id, nameof(PackageEntity.Id));
-            o.Property(p => p.Name, nameof(PackageEntity.Name));
-            o.Property(p => p.StartDate, nameof(PackageEntity.StartDate));
-            o.Property(p => p.EndDate, nameof(PackageEntity.EndDate));
-            o.Property(p => p.Status, nameof(PackageEntity.Status));
-            o.Property(p => p.ProjectId, nameof(PackageEntity.ProjectId));
-            o.Property(p => p.ProjectName, nameof(PackageEntityForDashBoard.ProjectName));
-            o.Property(p => p.AdditionalData, nameof(PackageEntity.AdditionalData));
-            o.Property(p => p.DrawingId, nameof(PackageEntityForDashBoard.DrawingId));
-            o.Property(p => p.DrawingName, nameof(PackageEntityForDashBoard.DrawingName));
-            o.Property(p => p.PhaseId, nameof(PackageEntityForDashBoard.PhaseId));
-            o.Property(p => p.PhaseName, nameof(PackageEntityForDashBoard.PhaseName));
-            o.Property(p => p.JobId, nameof(PackageEntityForDashBoard.JobId));
-            o.Property(p => p.JobName, nameof(PackageEntityForDashBoard.JobName));
+            o.Map(p => p.Id).To(nameof(PackageEntityForDashBoard.Id));
+            o.Map(p => p.Name).To(nameof(PackageEntityForDashBoard.Name));
+            o.Map(p => p.StartDate).To(nameof(PackageEntityForDashBoard.StartDate));
+            o.Map(p => p.EndDate).To(nameof(PackageEntityForDashBoard.EndDate));
+            o.Map(p => p.Status).To(nameof(PackageEntityForDashBoard.Status));
+            o.Map(p => p.ProjectId).To(nameof(PackageEntityForDashBoard.ProjectId));
+            o.Map(p => p.ProjectName).To(nameof(PackageEntityForDashBoard.ProjectName));
+            o.Map(p => p.AdditionalData).To(nameof(PackageEntityForDashBoard.AdditionalData));
+            o.Map(p => p.DrawingId).To(nameof(PackageEntityForDashBoard.DrawingId));
+            o.Map(p => p.DrawingName).To(nameof(PackageEntityForDashBoard.DrawingName));
+            o.Map(p => p.PhaseId).To(nameof(PackageEntityForDashBoard.PhaseId));
+            o.Map(p => p.PhaseName).To(nameof(PackageEntityForDashBoard.PhaseName));
+            o.Map(p => p.JobId).To(nameof(PackageEntityForDashBoard.JobId));
+            o.Map(p => p.JobName).To(nameof(PackageEntityForDashBoard.JobName));
             
         });
         var actualResults = new List<ForDashBoardCards>();

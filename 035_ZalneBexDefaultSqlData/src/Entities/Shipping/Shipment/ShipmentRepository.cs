@@ -5,7 +5,7 @@ using ZalneBex.Core.SqlData;
 using ZalneBex.Core.SqlData.Extensions;
 using ZalneBex.Default.Entities.Shipping.Shipment;
 using ZalneBex.Default.Enums;
-using ZalneBex.Default.Shipping.Shipment.ShipmentResults;
+using static ZalneBex.Default.Shipping.Shipment.ShipmentResults;
 
 namespace ZalneBex.Default.SqlData.Entities.Shipping.Shipment;
 
@@ -13,7 +13,7 @@ namespace ZalneBex.Default.SqlData.Entities.Shipping.Shipment;
 /// Shipment queries go through the base SqlRepository; the dashboard query bypasses it with raw SQL
 /// scoped to one company.
 /// </summary>
-public class ShipmentRepository(IDbContext db)
+public partial class ShipmentRepository(IDbContext db)
     : SqlRepository<ShipmentEntity>(db), IShipmentRepository
 {
     public async Task<ShipmentEntity> Get(int id, bool tracked, CancellationToken cancellationToken)

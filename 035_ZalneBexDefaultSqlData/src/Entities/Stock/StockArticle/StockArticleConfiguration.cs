@@ -6,6 +6,10 @@ namespace ZalneBex.Default.SqlData.Entities.Stock.StockArticle;
 
 internal sealed class StockArticleConfiguration : EntityTypeConfiguration<StockArticleEntity>
 {
+    /// <summary>The table and its key column as other queries name them (the key qualified, as it sits beside joined tables).</summary>
+    internal const string TableName = "StockArticle";
+    internal const string Id = "StockArticle.Id";
+
     protected override void OnConfigure(EntityTypeBuilder<StockArticleEntity> builder)
     {
         builder.ToTable("StockArticle");

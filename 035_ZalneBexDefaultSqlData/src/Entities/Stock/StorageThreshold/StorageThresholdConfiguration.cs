@@ -11,6 +11,13 @@ namespace ZalneBex.Default.SqlData.Entities.Stock.StorageThreshold
 {
     internal sealed class StorageThresholdConfiguration() : EntityTypeConfiguration<StorageThresholdEntity>
     {
+        /// <summary>The table, its alias in joins, and the columns the repository's SQL names (as mapped below).</summary>
+        internal const string TableName = "StorageThreshold";
+        internal const string TableAlias = "ST";
+        internal const string Id = "Id";
+        internal const string StockArticleId = "StockArticleId";
+        internal const string CompanyId = "CompanyId";
+
         protected override void OnConfigure(EntityTypeBuilder<StorageThresholdEntity> builder)
         {
             builder.ToTable("StorageThreshold");

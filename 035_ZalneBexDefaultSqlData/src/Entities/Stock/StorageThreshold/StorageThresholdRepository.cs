@@ -10,7 +10,7 @@ using ZalneBex.Default.SqlData.Entities.Stock.StockArticle;
 
 namespace ZalneBex.Default.SqlData.Entities.Stock.StorageThreshold;
 
-internal class StorageThresholdRepository : SqlRepository<StorageThresholdEntity>, IStorageThresholdRepository
+internal partial class StorageThresholdRepository : SqlRepository<StorageThresholdEntity>, IStorageThresholdRepository
 {
     public StorageThresholdRepository(IDbContext db) : base(db)
     {
@@ -99,10 +99,10 @@ internal class StorageThresholdRepository : SqlRepository<StorageThresholdEntity
             whereParams.Add(companyId.Value.GetDbParameter("companyId"));
         
         List<StorageThresholdResults.HasThresholdsForStockArticle> results = await GetQueryResult<StorageThresholdResults.HasThresholdsForStockArticle>(query, whereParams, cancellationToken: cancellationToken,
-            configure:
+            mappers:
             e =>
             {
-                e.Map(j => j.StockArticleId);
+                e.Map(j => j.StockArticleId).To(nameof(StockArticleEntity.Id));
                 e.Map(j => j.HasStorageThresholds);
             }
         );
