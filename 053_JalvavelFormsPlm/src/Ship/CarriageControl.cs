@@ -298,7 +298,7 @@ namespace Jalvavel.Forms.Plm.Ship {
 			// The error is shown before Stop, so the locks stay held until the message box is
 			// closed.
 			if (e.Error != null)
-				ElnoRa.MessageBox.Show(Traduction.TradWord("Le recalcule des quantités crédité/décrédité a planté"), this._bgw.Text, SP_Message_Image.Error, e.Error.Message);
+				ElnoRa.MessageBox.Show(ValvoNia.Base.Traduction.TradWord("Le recalcule des quantités crédité/décrédité a planté"), this._bgw.Text, SP_Message_Image.Error, e.Error.Message);
 			this.Stop();
 			this.Completed?.Invoke(sender, e);
 		}

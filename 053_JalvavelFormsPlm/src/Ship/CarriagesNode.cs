@@ -30,7 +30,7 @@ namespace Jalvavel.Forms.Plm.Ship
         public CarriagesNode(int comId)
         {
             this.parentId = comId;
-            Text = Core.Base.Traduction.TradWord("Vehicles");
+            Text = ValvoNia.Base.Traduction.TradWord("Vehicles");
             ImageKey = Ui_Res.ImagesStr.Transport;
         }
     }

@@ -108,11 +108,11 @@ namespace Jalvavel.Forms.Plm.Ship
         }
         private void CreateProjectFolderNode()
         {
-            projectFolderNode = new FolderNode(_mefId, "Projects".Trad());
+            projectFolderNode = new FolderNode(_mefId, "Projects".TradWord());
         }
         private void CreateIntersiteFolderNode()
         {
-            intersiteFolderNode = new FolderNode(_mefId, "Intersites".Trad());
+            intersiteFolderNode = new FolderNode(_mefId, "Intersites".TradWord());
         }
 
         /// <summary>

@@ -7,7 +7,7 @@ namespace Jalvavel.Forms.Plm.Ship
     public class MefWsNode : FilterComponentNode
     {
         /// <summary>
-        /// A negative wsType is the default and keeps the module icon; only CondType.TEAM switches
+        /// A negative wsType is the default and keeps the module icon; only a group workstation (WsType.Group) switches
         /// it to the group icon.
         /// </summary>
         public MefWsNode(int mefId, int wsId, string wsNam, int wsType = -1) : base()
@@ -22,7 +22,7 @@ namespace Jalvavel.Forms.Plm.Ship
             ImageKey = "icons8-module-16.png";
 
             if (wsType < 0) return;
-            if (wsType == (int) CondType.TEAM)
+            if (wsType == (int) ValvoNia.Base.WorkstationType.WsType.Group)
                 ImageKey = "icons8-group-16.png";
         }
     }

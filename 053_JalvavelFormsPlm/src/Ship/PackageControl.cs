@@ -240,7 +240,7 @@ namespace Jalvavel.Forms.Plm.Ship
         {
             if (e.Error != null)
             {
-                ElnoRa.MessageBox.Show(Traduction.TradWord(317584), worker.Text, SP_Message_Image.Info, e.Error.Message);
+                ElnoRa.MessageBox.Show(ValvoNia.Base.Traduction.TradWord(317584), worker.Text, SP_Message_Image.Info, e.Error.Message);
             }
             // Stop runs before Completed is raised, so handlers see IsBusy as false.
             Stop();

@@ -285,7 +285,7 @@ namespace Jalvavel.Forms.Plm.Ship
         {
             // The error is shown before Stop so the lock is released whatever happened.
             if (e.Error != null)
-                ElnoRa.MessageBox.Show(Traduction.TradWord(global::aps.aicm(323193)), bgw.Text, SP_Message_Image.Error, e.Error.Message);
+                ElnoRa.MessageBox.Show(ValvoNia.Base.Traduction.TradWord(global::aps.aicm(323193)), bgw.Text, SP_Message_Image.Error, e.Error.Message);
             this.Stop();
             if (Completed != null)
                 Completed(sender, e);

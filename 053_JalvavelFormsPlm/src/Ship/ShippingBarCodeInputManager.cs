@@ -353,7 +353,7 @@ namespace Jalvavel.Forms.Plm.Ship {
                             if (packageMode && scanningItem == ShippingScanningItem.Part) {
                                 OnScanningMessage(global::aps.aicm(324938), ShippingScanningMessageType.Error, null);
                             }
-                            else if (Param.PackageComponentsView == PackageComponentsView.Separate) {
+                            else if (Param.PackageComponentsView == PackageComponentsView.Parts) {
                                 OnScanningMessage(global::aps.aicm(325035), ShippingScanningMessageType.Error, null);
                             }
                             else {
@@ -369,7 +369,7 @@ namespace Jalvavel.Forms.Plm.Ship {
                         else if (itemType == partDetailedBarCodeType) {
                             // With the ByAssembly view, a detailed part barcode adds every
                             // available assembly row of that component instead of the part itself.
-                            if (Param.PackageComponentsView == PackageComponentsView.ByAssembly) {
+                            if (Param.PackageComponentsView == PackageComponentsView.Assemblies) {
                                 scanningItem = ShippingScanningItem.Assembly;
                                 barCodeProcessReturn = ProcessAssemblyBarCode(componentIdGroup.Value.ToInt32());
                                 if (barCodeProcessReturn != ShippingScanningReturn.Success) {
@@ -399,7 +399,7 @@ namespace Jalvavel.Forms.Plm.Ship {
                             if (packageMode && scanningItem == ShippingScanningItem.Assembly) {
                                 OnScanningMessage(global::aps.aicm(324938), ShippingScanningMessageType.Error, null);
                             }
-                            else if (Param.PackageComponentsView == PackageComponentsView.ByAssembly) {
+                            else if (Param.PackageComponentsView == PackageComponentsView.Assemblies) {
                                 OnScanningMessage(global::aps.aicm(325093), ShippingScanningMessageType.Error, null);
                             }
                             else {
@@ -456,7 +456,7 @@ namespace Jalvavel.Forms.Plm.Ship {
                             }
                             // From here on the rules match the detailed part branch, using the
                             // component id found from the project and part names.
-                            if (Param.PackageComponentsView == PackageComponentsView.ByAssembly) {
+                            if (Param.PackageComponentsView == PackageComponentsView.Assemblies) {
                                 scanningItem = ShippingScanningItem.Assembly;
                                 barCodeProcessReturn = ProcessAssemblyBarCode(componentId);
                                 if (barCodeProcessReturn != ShippingScanningReturn.Success) {
@@ -482,7 +482,7 @@ namespace Jalvavel.Forms.Plm.Ship {
                             if (packageMode && scanningItem == ShippingScanningItem.Part) {
                                 OnScanningMessage(global::aps.aicm(324938), ShippingScanningMessageType.Error, null);
                             }
-                            else if (Param.PackageComponentsView == PackageComponentsView.Separate) {
+                            else if (Param.PackageComponentsView == PackageComponentsView.Parts) {
                                 OnScanningMessage(global::aps.aicm(325035), ShippingScanningMessageType.Error, null);
                             }
                             else {
@@ -501,8 +501,8 @@ namespace Jalvavel.Forms.Plm.Ship {
                             // instance's parts, while the other modes add the assembly instance.
                             // ByKitItem also lets a package of parts take the parts of an
                             // instance.
-                            var separate = Param.PackageComponentsView == PackageComponentsView.Separate;
-                            var byKitItem = Param.PackageComponentsView == PackageComponentsView.ByKitItem;
+                            var separate = Param.PackageComponentsView == PackageComponentsView.Parts;
+                            var byKitItem = Param.PackageComponentsView == PackageComponentsView.Both;
                             if (packageMode && scanningItem == ShippingScanningItem.Assembly && separate) {
                                 OnScanningMessage(global::aps.aicm(324938), ShippingScanningMessageType.Error, null);
                             }
@@ -524,7 +524,7 @@ namespace Jalvavel.Forms.Plm.Ship {
                                 if (instanceId > 0 && componentId > 0) {
                                     // The quantity of -1 is passed on to AddDetRows unchanged.
                                     // What it means is up to the subscriber.
-                                    if (scanningItem == ShippingScanningItem.None) {
+                                    if (scanningItem == ShippingScanningItem.Undefined) {
                                         if (!separate) {
                                             scanningItem = ShippingScanningItem.Assembly;
                                             barCodeProcessReturn = ProcessAssemblyInstanceBarCode(componentId, instanceId, -1);
@@ -605,7 +605,7 @@ namespace Jalvavel.Forms.Plm.Ship {
                 // less means it is exhausted.
                 if (currentPackage.QTY_LFT.ToInt32() > 0) {
                     if (AddDetRows != null) {
-                        r = AddDetRow(currentPackage) ? ShippingScanningReturn.Success : ShippingScanningReturn.GenericError;
+                        r = AddDetRow(currentPackage) ? ShippingScanningReturn.Success : ShippingScanningReturn.Error;
                     }
                 }
                 else {
@@ -626,7 +626,7 @@ namespace Jalvavel.Forms.Plm.Ship {
             ShippingScanningReturn r = ShippingScanningReturn.Error;
             // Every matching assembly row is tried in order. One success makes the whole scan
             // succeed, and otherwise the result of the last row is returned. Because of this, an
-            // earlier GenericError can be hidden by a later NoMoreAvailable, and no matching rows
+            // earlier Error can be hidden by a later NoMoreAvailable, and no matching rows
             // gives Error.
             bool atLeastSuccess = false;
             if (scanningMode == ShippingScanningMode.Package) {
@@ -635,7 +635,7 @@ namespace Jalvavel.Forms.Plm.Ship {
                     var currentAssemblyRow = assemblies[i].ToSpRow<PackageComponentView_Row>();
                     if (currentAssemblyRow.IsAvailable()) {
                         if (AddDetRows != null) {
-                            r = AddDetRow(currentAssemblyRow) ? ShippingScanningReturn.Success : ShippingScanningReturn.GenericError;
+                            r = AddDetRow(currentAssemblyRow) ? ShippingScanningReturn.Success : ShippingScanningReturn.Error;
                         }
                     }
                     else {
@@ -651,7 +651,7 @@ namespace Jalvavel.Forms.Plm.Ship {
                     var currentShipmentAssembly = shipmentAssemblies[i].ToSpRow<ShipmentComponentView_Row>();
                     if (currentShipmentAssembly.IsAvailable()) {
                         if (AddDetRows != null) {
-                            r = AddDetRow(currentShipmentAssembly) ? ShippingScanningReturn.Success : ShippingScanningReturn.GenericError;
+                            r = AddDetRow(currentShipmentAssembly) ? ShippingScanningReturn.Success : ShippingScanningReturn.Error;
                         }
                     }
                     else {
@@ -693,7 +693,7 @@ namespace Jalvavel.Forms.Plm.Ship {
             if (currentRow != null) {
                 if (currentRow.IsAvailable()) {
                     if (AddDetRows != null) {
-                        r = AddDetRow(currentRow, qty) ? ShippingScanningReturn.Success : ShippingScanningReturn.GenericError;
+                        r = AddDetRow(currentRow, qty) ? ShippingScanningReturn.Success : ShippingScanningReturn.Error;
                     }
                 }
                 else {
@@ -737,7 +737,7 @@ namespace Jalvavel.Forms.Plm.Ship {
                     if (currentRow != null) {
                         if (currentRow.IsAvailable()) {
                             if (AddDetRows != null) {
-                                r = AddDetRow(currentRow) ? ShippingScanningReturn.Success : ShippingScanningReturn.GenericError;
+                                r = AddDetRow(currentRow) ? ShippingScanningReturn.Success : ShippingScanningReturn.Error;
                             }
                         }
                         else {
@@ -784,7 +784,7 @@ namespace Jalvavel.Forms.Plm.Ship {
                 // then depends on the subscriber.
                 var availableRows = currentRows.Where(pceRow => pceRow.IsAvailable()).ToArray();
                 if (AddDetRows != null) {
-                    r = AddDetRows(availableRows, qty) ? ShippingScanningReturn.Success : ShippingScanningReturn.GenericError;
+                    r = AddDetRows(availableRows, qty) ? ShippingScanningReturn.Success : ShippingScanningReturn.Error;
                 }
                 return r;
             }
@@ -819,7 +819,7 @@ namespace Jalvavel.Forms.Plm.Ship {
             if (currentRow != null) {
                 if (currentRow.IsAvailable()) {
                     if (AddDetRows != null) {
-                        r = AddDetRow(currentRow) ? ShippingScanningReturn.Success : ShippingScanningReturn.GenericError;
+                        r = AddDetRow(currentRow) ? ShippingScanningReturn.Success : ShippingScanningReturn.Error;
                     }
                 }
                 else {
@@ -876,7 +876,7 @@ namespace Jalvavel.Forms.Plm.Ship {
                     if (currentRow != null) {
                         if (currentRow.IsAvailable()) {
                             if (AddDetRows != null) {
-                                r = AddDetRow(currentRow) ? ShippingScanningReturn.Success : ShippingScanningReturn.GenericError;
+                                r = AddDetRow(currentRow) ? ShippingScanningReturn.Success : ShippingScanningReturn.Error;
                             }
                         }
                         else {
@@ -1099,7 +1099,7 @@ namespace Jalvavel.Forms.Plm.Ship {
             // from these values.
             packageBarCodeType = EnumExtensions.GetDescription(BarcodeType.Package);
             assemblyBarCodeType = EnumExtensions.GetDescription(BarcodeType.PartInstance);
-            partDetailedBarCodeType = EnumExtensions.GetDescription(BarcodeType.Det);
+            partDetailedBarCodeType = EnumExtensions.GetDescription(BarcodeType.Part);
             partUndetailedBarCodeType = EnumExtensions.GetDescription(BarcodeType.Undet);
             partComponentBarCodeType = EnumExtensions.GetDescription(BarcodeType.Mef);
             componentInstanceBarCodeType = EnumExtensions.GetDescription(BarcodeType.ComponentInstance);

@@ -23,7 +23,7 @@ namespace Jalvavel.Forms.Plm.Ship
         public SubcontractorsNode(int parentId,bool forMef=false,Supplier_Table supplierTable=null)
         {
             this.parentId = parentId;
-            Text = "Subcontractors".Trad();
+            Text = "Subcontractors".TradWord();
             ImageKey = Ui_Res.ImagesStr.SubContractor;
             backgroundWorker = new BackgroundWorker();
             backgroundWorker.DoWork += BackgroundWorker_DoWork;

@@ -185,5 +185,11 @@ public enum BarcodeType
     Arret = 145,
     Encoded = 146,
     OpeIn = 147,
-    OpeStock = 148
+    OpeStock = 148,
+    // Other-version members that the shipping scanner (053's ShippingBarCodeInputManager) takes its undetailed-part, part-component,
+    // component-instance and own-company part codes from; own values (chosen; no description, so their name is their prefix).
+    Undet = 149,
+    Mef = 150,
+    ComponentInstance = 151,
+    MyCompanyPnMC = 152
 }

@@ -2573,7 +2573,12 @@ namespace ValvoNia.Base.Enums
         Inner = 6,
         // Other-version checks that 145's shipping repository asks a package for (a package save, a composition change).
         Default = 7, // chosen
-        COMPO_LINES = 8 // chosen
+        COMPO_LINES = 8, // chosen
+        // Other-version checks that 053's carriage, package and shipment recount jobs (CarriageControl, PackageControl,
+        // ShipmentControl) ask for: a full check; own values (chosen).
+        All = 9,
+        AllPackage = 10,
+        TIMESTAMPING = 11
     }
 
     /// <summary>

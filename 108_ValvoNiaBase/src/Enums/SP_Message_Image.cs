@@ -33,6 +33,8 @@ namespace ValvoNia.Base.Enums
         // Another version's name (065's Bravedex export shows its no-empty-path message with it); own value (chosen).
         Checked = 11,
         // The name Jalvavel.Forms.Base's stock reference screen (112, WA) asks its remnant question with, as Info.
-        Information_Image = Info
+        Information_Image = Info,
+        // Another version's name: the shipping scanner (053's FormShpScanningBarCodeManager) shows its other messages with no image; own value (chosen).
+        None = 12
     }
 }

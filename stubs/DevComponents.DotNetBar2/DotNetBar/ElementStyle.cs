@@ -9,6 +9,11 @@ namespace DevComponents.DotNetBar
     {
         public string Name { get; set; } = "";
 
+        public ElementStyle() { }
+
+        /// <summary>A style that paints its text in the given colour.</summary>
+        public ElementStyle(Color textColor) { TextColor = textColor; }
+
         /// <summary>Puts every setting of the style (not its Name and Class) back to its default.</summary>
         public void Reset()
         {

@@ -74,6 +74,30 @@ namespace NormeLin.Plm.Ship.Commons
             throw new NotSupportedException("QueriesFactory.GetShpWithPkgCompositionDataMonitorByComId: its body did not come with the commit");
         }
 
+        /// <summary>The parts of a carriage that a new MEF is made of (053's MEF creation dialog).</summary>
+        public static DataView GetCarriagePartsForMefCreation(int carId)
+        {
+            throw new NotSupportedException("QueriesFactory.GetCarriagePartsForMefCreation: its body did not come with the commit");
+        }
+
+        /// <summary>The parts of a carriage with the MEFs they can be associated with (053's MEF association dialog).</summary>
+        public static DataView GetCarriagePartsForMefAssociation(int cpyId, int carId)
+        {
+            throw new NotSupportedException("QueriesFactory.GetCarriagePartsForMefAssociation: its body did not come with the commit");
+        }
+
+        /// <summary>The parts of the given projects with their quantities (053's carriage, package and shipment recount jobs).</summary>
+        public static DataTable GetPartsWithQty(HashSet<int> comIds)
+        {
+            throw new NotSupportedException("QueriesFactory.GetPartsWithQty: its body did not come with the commit");
+        }
+
+        /// <summary>The assemblies of the given projects with their quantities (053's carriage, package and shipment recount jobs).</summary>
+        public static DataTable GetAssembliesWithQty(HashSet<int> comIds)
+        {
+            throw new NotSupportedException("QueriesFactory.GetAssembliesWithQty: its body did not come with the commit");
+        }
+
         /// <summary>The production state of one package (columns COM_TYP, tavm3k, votavm3).</summary>
         public static DataView GetPackageCompositionDataMonitorByComId(int comId, int pkgId, NormeLin.ConnectionFlavorBase connection = null)
         {
