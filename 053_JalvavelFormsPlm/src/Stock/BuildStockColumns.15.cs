@@ -241,21 +241,5 @@ namespace Jalvavel.Forms.Plm.Stock
 
         }
         #endregion
-
-        /// <summary>
-        /// Responses can be edited but never created or deleted. With readOnly true, every right
-        /// stays off.
-        /// </summary>
-        internal static Function GetPriceResponsesFunction(bool readOnly = false)
-        {
-            Function function = ReadOnlyFunction();
-            if (readOnly == false)
-            {
-                function.bCreation = false;
-                function.bDelete = false;
-                function.bModification = true;
-            }
-            return function;
-        }
     }
 }

@@ -8,6 +8,22 @@ namespace Jalvavel.Forms.Plm.Stock
     internal static partial class BuildStockColumns
     {
         /// <summary>
+        /// Responses can be edited but never created or deleted. With readOnly true, every right
+        /// stays off.
+        /// </summary>
+        internal static Function GetPriceResponsesFunction(bool readOnly = false)
+        {
+            Function function = Function.ReadOnlyFunction();
+            if (readOnly == false)
+            {
+                function.bCreation = false;
+                function.bDelete = false;
+                function.bModification = true;
+            }
+            return function;
+        }
+
+        /// <summary>
         /// Columns are added in the order written here, so optional columns come first and the
         /// price columns always follow. Edit rights come from
         /// GetPriceResponsesFunction(isReadOnly). ilCheckBoxImages must be non-null whenever

@@ -3377,7 +3377,9 @@ namespace ValvoNia.Base.Enums
         // Other-version member that Jalvavel.Forms.Plm's standard-tool editor FormToolStdEdit (053) sets; own value (chosen).
         Auto = 12,
         // Other-version member that Jalvavel.Forms.Plm's web dashboard FormDashboardWeb (053) sets; own value (chosen).
-        FORCE_VISIBLE = 13
+        FORCE_VISIBLE = 13,
+        // Other-version member that Jalvavel.Forms.Plm's stock article trackings screen FormStockArticleTrackings (053) sets; own value (chosen).
+        Optionnel = 14
     };
 
     /// <summary>

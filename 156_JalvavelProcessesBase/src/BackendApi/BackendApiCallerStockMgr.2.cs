@@ -363,23 +363,6 @@ namespace Jalvavel.Processes.Base.BackendApi
 			return stockLevelDtoList;
 		}
 
-		public StockLevelDtoList GetTrackingListForStockArticle(TrackingListFilterDto trackingListFilterDto)
-		{
-			// Returns null when login fails. Otherwise the client result is wrapped in a new
-			// StockLevelDtoList.
-			StockLevelDtoList res = null;
-			if (LogIn())
-			{
-				using (HttpClient c = GetHttpClient(null, timeoutInS: 120))
-				{
-					res = new StockLevelDtoList(
-							new StockManagementApiClient(c).GetTrackingListForStockArticle(
-								trackingListFilterDto));
-				}
-			}
-			return res;
-		}
-
 		public List<IStockLevelDto> GetStockLevelsAndBookingsByStaIds(IStockLevelFilterDto stockLevelFilter)
 		{
 			return Get(c => new StockLevelApiClient(c).GetStockLevelsAndBookingsByStaIds(stockLevelFilter).ToList());

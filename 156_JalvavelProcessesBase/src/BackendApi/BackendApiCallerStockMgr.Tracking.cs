@@ -1,0 +1,29 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Net.Http;
+using ZalneBex.Stock;
+
+namespace Jalvavel.Processes.Base.BackendApi
+{
+    // The article trackings call of the stock caller, moved here from its piece .2 (out: most of its calls go to client
+    // members in no part) because 053's article trackings screen (Stock/FormStockArticleTrackingsManager) makes it.
+    // Its list type StockLevelDtoList (in no part) is the stock-level DTO list the built callers return.
+    internal partial class BackendApiCallerStockMgr
+    {
+        public List<IStockLevelDto> GetTrackingListForStockArticle(TrackingListFilterDto trackingListFilterDto)
+        {
+            // Returns null when login fails. Otherwise the client result is wrapped in a new
+            // list.
+            List<IStockLevelDto> res = null;
+            if (LogIn())
+            {
+                using (HttpClient c = GetHttpClient(null, timeoutInSeconds: 120))
+                {
+                    res = new StockManagementApiClient(c).GetTrackingListForStockArticle(
+                            trackingListFilterDto).Cast<IStockLevelDto>().ToList();
+                }
+            }
+            return res;
+        }
+    }
+}
