@@ -41,7 +41,7 @@ namespace Jalvavel.Processes.Plm.CncMessageCommand
                 // short-circuit before args.WsId is read.
                 if (param.Args is null ||
                     !(param.Args is CncGetPlateFilesProcessArgs) ||
-                    (args.WsId==-1 || !(args.GetPegaso && Directory.Exists(args.DestPath))))
+                    (args.WsId==-1 || !(args.GetPegaso && System.IO.Directory.Exists(args.DestPath))))
                 {
                     OnLog(LogEventType.Error, abc.n134());
                     OnCancelled(abc.n134());
@@ -77,11 +77,11 @@ namespace Jalvavel.Processes.Plm.CncMessageCommand
 
                         // A fresh Guid stamp on each message keeps it distinct from other
                         // requests; IssuerId is fixed at 1 here, not the current user.
-                        var msgcItem = new MessageContent { Message = MessageCommand.GetFile.ToString(), Stamp = Guid.NewGuid().ToString(), Args = dir, IssuerId = 1, Issuer = abc.lch(88463), IssuerType = MessageTypeEx.User };
+                        var msgcItem = new MessageContent { Message = MessageCommand.CommandGetDirectory.ToString(), Stamp = Guid.NewGuid().ToString(), Args = dir, IssuerId = 1, Issuer = abc.lch(88463), IssuerType = MessageTypeEx.User };
                         msgbHeader.Add(msgcItem);
 
                         // Waits up to 60000 ms (one minute) for the server reply.
-                        SendCommand(MessageCommandCategory.Server, args.WsId, msgbHeader, timeout);
+                        SendCommand(MessageCommandCategory.CncServer, args.WsId, msgbHeader, timeout);
 
                         if (Cancel == true)
                         {

@@ -67,32 +67,32 @@ namespace Jalvavel.Processes.Plm.CncMessageCommand
                         {FilePath = abc.n148(), FileFilter = ".*" }, false);
                         // These file requests carry the current user's ID, while the directory
                         // requests below use IssuerId 1.
-                        msgbHeader.Add(new MessageContent { Message = MessageCommand.GetFiles.ToString(), Stamp = Guid.NewGuid().ToString(), Args = msgbArgs, IssuerId = (int)CurrentUser.ID, Issuer = abc.lch(85235), IssuerType = MessageTypeEx.User });
+                        msgbHeader.Add(new MessageContent { Message = MessageCommand.CommandGetFiles.ToString(), Stamp = Guid.NewGuid().ToString(), Args = msgbArgs, IssuerId = (int)CurrentUser.ID, Issuer = abc.lch(85235), IssuerType = MessageTypeEx.User });
                         msgbArgs = MessageHelper.Serialize(new MessageCommandGetFilesArgs { FilePath = abc.n149(), FileFilter = ".*" }, false);
-                        msgbHeader.Add(new MessageContent { Message = MessageCommand.GetFiles.ToString(), Stamp = Guid.NewGuid().ToString(), Args = msgbArgs, IssuerId = (int)CurrentUser.ID, Issuer = abc.lch(83556), IssuerType = MessageTypeEx.User });
+                        msgbHeader.Add(new MessageContent { Message = MessageCommand.CommandGetFiles.ToString(), Stamp = Guid.NewGuid().ToString(), Args = msgbArgs, IssuerId = (int)CurrentUser.ID, Issuer = abc.lch(83556), IssuerType = MessageTypeEx.User });
                         msgbArgs = MessageHelper.Serialize(new MessageCommandGetFilesArgs { FilePath = abc.lch(85290), FileFilter = ".*" }, false);
-                        msgbHeader.Add(new MessageContent { Message = MessageCommand.GetFiles.ToString(), Stamp = Guid.NewGuid().ToString(), Args = msgbArgs, IssuerId = (int)CurrentUser.ID, Issuer = abc.lch(85219), IssuerType = MessageTypeEx.User });
+                        msgbHeader.Add(new MessageContent { Message = MessageCommand.CommandGetFiles.ToString(), Stamp = Guid.NewGuid().ToString(), Args = msgbArgs, IssuerId = (int)CurrentUser.ID, Issuer = abc.lch(85219), IssuerType = MessageTypeEx.User });
                         msgbArgs = MessageHelper.Serialize(new MessageCommandGetFilesArgs { FilePath = abc.lch(85152), FileFilter = ".*" }, false);
-                        msgbHeader.Add(new MessageContent { Message = MessageCommand.GetFiles.ToString(), Stamp = Guid.NewGuid().ToString(), Args = msgbArgs, IssuerId = (int)CurrentUser.ID, Issuer = abc.lch(85180), IssuerType = MessageTypeEx.User });
+                        msgbHeader.Add(new MessageContent { Message = MessageCommand.CommandGetFiles.ToString(), Stamp = Guid.NewGuid().ToString(), Args = msgbArgs, IssuerId = (int)CurrentUser.ID, Issuer = abc.lch(85180), IssuerType = MessageTypeEx.User });
 
                         // All four directory requests write into this same folder under
                         // Param.sBaseFolder, so files with the same relative path can meet there.
                         var destDir = Path.Combine(Param.sBaseFolder, abc.n151());
                         msgbArgs = MessageHelper.Serialize(new MessageCommandGetDirectoryArgs { DirectoryPath = abc.n150(), SubDir = true, DestinationDirectory = destDir }, false);
-                        msgbHeader.Add(new MessageContent { Message = MessageCommand.GetFile.ToString(), Stamp = Guid.NewGuid().ToString(), Args = msgbArgs, IssuerId = 1, Issuer = abc.lch(82116), IssuerType = MessageTypeEx.User });
+                        msgbHeader.Add(new MessageContent { Message = MessageCommand.CommandGetDirectory.ToString(), Stamp = Guid.NewGuid().ToString(), Args = msgbArgs, IssuerId = 1, Issuer = abc.lch(82116), IssuerType = MessageTypeEx.User });
                         msgbArgs = MessageHelper.Serialize(new MessageCommandGetDirectoryArgs { DirectoryPath = abc.lch(85123), SubDir = true, DestinationDirectory = destDir }, false);
-                        msgbHeader.Add(new MessageContent { Message = MessageCommand.GetFile.ToString(), Stamp = Guid.NewGuid().ToString(), Args = msgbArgs, IssuerId = 1, Issuer = abc.lch(85086), IssuerType = MessageTypeEx.User });
+                        msgbHeader.Add(new MessageContent { Message = MessageCommand.CommandGetDirectory.ToString(), Stamp = Guid.NewGuid().ToString(), Args = msgbArgs, IssuerId = 1, Issuer = abc.lch(85086), IssuerType = MessageTypeEx.User });
                         msgbArgs = MessageHelper.Serialize(new MessageCommandGetDirectoryArgs { DirectoryPath = abc.lch(85301), SubDir = true, DestinationDirectory = destDir }, false);
-                        msgbHeader.Add(new MessageContent { Message = MessageCommand.GetFile.ToString(), Stamp = Guid.NewGuid().ToString(), Args = msgbArgs, IssuerId = 1, Issuer = abc.lch(85190), IssuerType = MessageTypeEx.User });
+                        msgbHeader.Add(new MessageContent { Message = MessageCommand.CommandGetDirectory.ToString(), Stamp = Guid.NewGuid().ToString(), Args = msgbArgs, IssuerId = 1, Issuer = abc.lch(85190), IssuerType = MessageTypeEx.User });
                         msgbArgs = MessageHelper.Serialize(new MessageCommandGetDirectoryArgs { DirectoryPath = abc.lch(83573), SubDir = true, DestinationDirectory = destDir }, false);
-                        msgbHeader.Add(new MessageContent { Message = MessageCommand.GetFile.ToString(), Stamp = Guid.NewGuid().ToString(), Args = msgbArgs, IssuerId = 1, Issuer = abc.lch(85204), IssuerType = MessageTypeEx.User });
+                        msgbHeader.Add(new MessageContent { Message = MessageCommand.CommandGetDirectory.ToString(), Stamp = Guid.NewGuid().ToString(), Args = msgbArgs, IssuerId = 1, Issuer = abc.lch(85204), IssuerType = MessageTypeEx.User });
 
                         // Must be set before SendCommand, since it is the only thing taken from
                         // the args for the sending step apart from WsId.
                         WsTelsazoRootDir = ((CncGetRobotFilesProcessArgs)param.Args).WsTelsazoRootDir;
 
                         // All eight messages go out in one batch, in the order they were added.
-                        SendCommand(MessageCommandCategory.Server, args.WsId, msgbHeader, timeout);
+                        SendCommand(MessageCommandCategory.CncServer, args.WsId, msgbHeader, timeout);
 
                         if (Cancel == true)
                         {

@@ -1,5 +1,4 @@
 using ValvoNia.Base.Extensions;
-using Jalvavel.Fnc.Attributes;
 using Jalvavel.Fnc.Enums;
 using System;
 using System.Collections.Generic;
@@ -69,9 +68,10 @@ namespace Jalvavel.Processes.Plm.Fnc
 
         public static FncMaterialCode[] GetDefaultMaterialCode()
         {
-            // Throws KeyNotFoundException when no code is tagged Serie, since the map only has
+            // The default codes are the mild-steel ones (MaterialCodeType.Steel). Throws
+            // KeyNotFoundException when no code is tagged Steel, since the map only has
             // keys for categories in use.
-            return DicMatTypes[MaterialCodeType.Serie].ToArray();
+            return DicMatTypes[MaterialCodeType.Steel].ToArray();
         }
 
         public static FncMaterialCode[] GetMaterialCodesByMaterialType(MaterialCodeType materialType)

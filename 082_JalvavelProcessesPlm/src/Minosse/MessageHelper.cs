@@ -59,7 +59,7 @@ namespace Jalvavel.Processes.Plm.Minosse
             {
                 // Both parameters are narrowed to int before the call, so a 64-bit value above the
                 // int range throws OverflowException here.
-                return (IntPtr)WinApi.SendMessage(hwnd, msg, (int)wParam, (int)lParam);
+                return (IntPtr)WinApi.SendMessage(hwnd, (int)msg, (int)wParam, (int)lParam);
             }
 
             // A zero result is also returned when no window exists, so callers cannot tell that

@@ -4,7 +4,7 @@ using System.Diagnostics;
 
 namespace Jalvavel.Processes.Plm.Minosse
 {
-    public static class MinosseHelper
+    public static partial class MinosseHelper
     {
         public static void SetProtectVariableToProcess(this Process process)
         {

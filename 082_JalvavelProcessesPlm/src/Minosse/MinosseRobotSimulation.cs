@@ -157,7 +157,7 @@ namespace Jalvavel.Processes.Plm.Minosse
 			{
 				if (partRow == null) throw new ArgumentNullException();
 				bool isT;
-				BarBlock.ProcessType processType = BarBlock.ProcessType.OXY;
+				BarBlock.ProcessType processType = BarBlock.ProcessType.Oxycutting;
 				CFnc fncFile;
 				// A part that cannot be simulated still goes through the checker, with an empty
 				// program.
@@ -241,11 +241,11 @@ namespace Jalvavel.Processes.Plm.Minosse
 		{
 			switch (process)
 			{
-				case BarBlock.SepProcessType.OXY:
-					StartRobot3D(BarBlock.ProcessType.OXY);
+				case BarBlock.SepProcessType.Oxycutting:
+					StartRobot3D(BarBlock.ProcessType.Oxycutting);
 					break;
-				case BarBlock.SepProcessType.PLASMA:
-					StartRobot3D(BarBlock.ProcessType.PLASMA);
+				case BarBlock.SepProcessType.Plasma:
+					StartRobot3D(BarBlock.ProcessType.Plasma);
 					break;
 				default:
 					throw new ArgumentOutOfRangeException("process");
@@ -280,10 +280,10 @@ namespace Jalvavel.Processes.Plm.Minosse
 			var strProcess = string.Empty;
 			switch (process)
 			{
-				case BarBlock.ProcessType.OXY:
+				case BarBlock.ProcessType.Oxycutting:
 					strProcess = "OXITAGLIO";
 					break;
-				case BarBlock.ProcessType.PLASMA:
+				case BarBlock.ProcessType.Plasma:
 					strProcess = "PLASMA";
 					break;
 				default:
@@ -359,30 +359,30 @@ namespace Jalvavel.Processes.Plm.Minosse
 		/// </summary>
 		private static BarBlock.ProcessType GetProcessType(ValvoNia.Cad.Cam3D.ProjectStructure.Part part)
 		{
-			var processType = BarBlock.ProcessType.OXY;
-			var macroType = PartMacroProcess.NONE;
+			var processType = BarBlock.ProcessType.Oxycutting;
+			var macroType = PartMacroProcess.Unknown;
 			if (part.GetToolings() != null && part.GetToolings().Macros != null)
 			{
 				foreach (var macro in part.GetToolings().Macros)
 				{
-					if (macro.Type == default(ValvoNia.Cad.Cam3D.Toolings.PartMacroType))
+					if (macro.Type == default(ValvoNia.Cad.Cam3D.PartMacroType))
 					{
-						var macroProcess2 = PartMacroProcess.NONE;
+						var macroProcess2 = PartMacroProcess.Unknown;
 						switch (macro.Process)
 						{
-							case PartMacroProcess.OXY:
-							case PartMacroProcess.OXY_BEVEL:
-								macroProcess2 = PartMacroProcess.OXY;
+							case PartMacroProcess.Oxycutting:
+							case PartMacroProcess.OxycuttingHD:
+								macroProcess2 = PartMacroProcess.Oxycutting;
 								break;
-							case PartMacroProcess.PLASMA:
-							case PartMacroProcess.PLASMA_HYPERTHERM:
-								macroProcess2 = PartMacroProcess.PLASMA;
+							case PartMacroProcess.Plasma:
+							case PartMacroProcess.PlasmaHD:
+								macroProcess2 = PartMacroProcess.Plasma;
 								break;
 						}
 						// Macros whose process maps to neither oxy nor plasma are ignored.
 						if (macroProcess2 != 0)
 						{
-							if (macroType == PartMacroProcess.NONE)
+							if (macroType == PartMacroProcess.Unknown)
 							{
 								macroType = macroProcess2;
 							}
@@ -390,22 +390,22 @@ namespace Jalvavel.Processes.Plm.Minosse
 							// it to NONE and stops the scan.
 							if (macroType != macroProcess2)
 							{
-								macroType = PartMacroProcess.NONE;
+								macroType = PartMacroProcess.Unknown;
 								break;
 							}
 						}
 					}
 				}
 			}
-			if (macroType == PartMacroProcess.NONE)
+			if (macroType == PartMacroProcess.Unknown)
 			{
-				macroType = PartMacroProcess.OXY;
+				macroType = PartMacroProcess.Oxycutting;
 			}
-			if (macroType == PartMacroProcess.OXY)
+			if (macroType == PartMacroProcess.Oxycutting)
 			{
 				if (Param.MacroOxy)
 				{
-					processType = BarBlock.ProcessType.OXY;
+					processType = BarBlock.ProcessType.Oxycutting;
 				}
 				else
 				{
@@ -413,18 +413,18 @@ namespace Jalvavel.Processes.Plm.Minosse
 					{
 						throw new InvalidOperationException("Oxy & Plasma non abilitati");
 					}
-					processType = BarBlock.ProcessType.PLASMA;
+					processType = BarBlock.ProcessType.Plasma;
 				}
 			}
 			else
 			{
-				if (macroType != PartMacroProcess.PLASMA)
+				if (macroType != PartMacroProcess.Plasma)
 				{
 					throw new InvalidOperationException();
 				}
 				if (Param.MacroPlasma)
 				{
-					processType = BarBlock.ProcessType.PLASMA;
+					processType = BarBlock.ProcessType.Plasma;
 				}
 				else
 				{
@@ -432,7 +432,7 @@ namespace Jalvavel.Processes.Plm.Minosse
 					{
 						throw new InvalidOperationException("Oxy & Plasma non abilitati");
 					}
-					processType = BarBlock.ProcessType.OXY;
+					processType = BarBlock.ProcessType.Oxycutting;
 				}
 			}
 			return processType;
@@ -450,7 +450,7 @@ namespace Jalvavel.Processes.Plm.Minosse
 				{
 					while (enumerator.MoveNext())
 					{
-						if (enumerator.Current.Type == default(ValvoNia.Cad.Cam3D.Toolings.PartMacroType))
+						if (enumerator.Current.Type == default(ValvoNia.Cad.Cam3D.PartMacroType))
 						{
 							hasMacro = true;
 							break;
@@ -459,19 +459,19 @@ namespace Jalvavel.Processes.Plm.Minosse
 				}
 			}
 			var hasLeadCut = toolings != null && toolings.Leadcuts != null && toolings.Leadcuts.Count > 0;
-			var isTube = part.GetProfile().Type == SectionType.CIRCULAR_TUBE;
+			var isTube = part.GetProfile().Type == SectionType.Pipe;
 			// A circular tube needs lead cuts; any other section needs a macro or a lead cut.
 			// Otherwise an empty program is returned.
 			if (isTube ? !hasLeadCut : (!hasMacro && !hasLeadCut))
 			{
 				return new CFnc();
 			}
-			var convertOptions = ConvertFncBlocks.NOTHING;
+			var convertOptions = default(ConvertFncBlocks);
 			
 			// Shape blocks are converted for every section except circular tubes.
 			if (!isTube)
 			{
-				convertOptions = ConvertFncBlocks.SHAPE;
+				convertOptions = ConvertFncBlocks.Macro;
 			}
 			var fncPart = FncConverter.ToFnc(part, convertOptions);
 			
@@ -484,7 +484,7 @@ namespace Jalvavel.Processes.Plm.Minosse
 			material.M = "MAT01";
 			fnc.Materials.Add(material);
 			fncPart.Head.Profil = profile.P;
-			fncPart.Head.Unite = FncUnit.MM;
+			fncPart.Head.Unite = FncUnit.Millimeter;
 			fncPart.Head.Quantity = 1;
 			fncPart.Head.Mark = "PAR00001";
 			fncPart.Head.Material = material.M;
@@ -499,14 +499,14 @@ namespace Jalvavel.Processes.Plm.Minosse
 			var fncBar = new BarEntity();
 			fncBar.Head.Unit = fncPart.Head.Unite;
 			fncBar.Head.ProfileCategory = profile.CP;
-			fncBar.Head.NestingType = BarBlock.NestingType.A;
+			fncBar.Head.NestingType = BarBlock.NestingType.Standard;
 			fncBar.Head.Profile = profile.P;
 			// One part per bar, so the bar is exactly as long as the part.
 			fncBar.Head.Length = fncPart.Head.Lp;
 			fncBar.Head.Process = process;
 			if (profile.CP == "TUB1RC")
 			{
-				fncBar.Head.Uposition = BarBlock.UpositionType.LEFT;
+				fncBar.Head.Uposition = BarBlock.UpositionType.Left;
 			}
 			fncBar.Head.Quantity = 1;
 			fncBar.Head.Name = fncPart.Head.Mark;
@@ -534,7 +534,7 @@ namespace Jalvavel.Processes.Plm.Minosse
 				{
 					nMot = paramByWscId[0].WPM_N.ToInt32(0);
 				}
-				fncBar.Head.Mot = BarBlock.CarriageType.SINGLE;
+				fncBar.Head.Mot = BarBlock.CarriageType.Single;
 				// nMot 1 gives LEFT, 2 gives RIGHT; 0, negative or 3 and above leave SINGLE.
 				if (nMot > 0)
 				{
@@ -543,12 +543,12 @@ namespace Jalvavel.Processes.Plm.Minosse
 					{
 						if (nMot == 1)
 						{
-							fncBar.Head.Mot = BarBlock.CarriageType.RIGHT;
+							fncBar.Head.Mot = BarBlock.CarriageType.Right;
 						}
 					}
 					else
 					{
-						fncBar.Head.Mot = BarBlock.CarriageType.LEFT;
+						fncBar.Head.Mot = BarBlock.CarriageType.Left;
 					}
 				}
 			}

@@ -288,7 +288,7 @@ namespace Jalvavel.Processes.Plm.Minosse
             this.DeleteFiles();
             try
             {
-                this.DoLog(LogEventType.Log, "Creazione file di report", "", "");
+                this.DoLog(LogEventType.Info, "Creazione file di report", "", "");
                 this.StartDDDMachineNC("PLM_REPORT_SNAPSHOTS");
                 result = this.ExitCode;
             }

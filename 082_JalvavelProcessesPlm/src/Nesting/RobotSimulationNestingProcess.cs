@@ -43,9 +43,9 @@ namespace Jalvavel.Processes.Plm.Nesting
             // Both settings are read for the workstation chosen above, so they must follow the
             // possible switch.
             var TypSim = ((NormeLin.Plm.OptimizeCuttingView.OptimizeCuttingViewRow)optimizeCutting).OptimizeCuttingViewTable.WsParamTable.
-                GetParameterValue(newWs_Id, "TypSim", NormeLin.Plm.WSPARAM.WsParamType.OPTIMIZESTKWORK_BOTH).ToString();
+                GetParameterValue(newWs_Id, "TypSim", NormeLin.Plm.WSPARAM.WsParamType.String).ToString();
             var SimType = ((NormeLin.Plm.OptimizeCuttingView.OptimizeCuttingViewRow)optimizeCutting).OptimizeCuttingViewTable.WsParamTable.
-                GetParameterValue(newWs_Id, PlmParameters.PRM_WSPARAM_EPP, NormeLin.Plm.WSPARAM.WsParamType.OPTIMIZESTKWORK);
+                GetParameterValue(newWs_Id, PlmParameters.PRM_WSPARAM_EPP, NormeLin.Plm.WSPARAM.WsParamType.String);
 
             Jalvavel.Processes.Plm.Minosse.MinosseRobotSimulation robotSimulationProcess = new Jalvavel.Processes.Plm.Minosse.MinosseRobotSimulation(
                 TypSim,

@@ -27,5 +27,7 @@ namespace Jalvavel.Processes.Plm.PartAction
         internal static string LabelCancel => ResourceManager.GetString("LabelCancel", Culture);
 
         internal static string ProductionTreeAction_NoMachineMacro => ResourceManager.GetString("ProductionTreeAction_NoMachineMacro", Culture);
+
+        internal static string UpdatePartDescription => ResourceManager.GetString("UpdatePartDescription", Culture);
     }
 }

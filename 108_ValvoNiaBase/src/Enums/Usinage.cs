@@ -346,5 +346,20 @@ namespace ValvoNia.Base.Enums
         Traçage_Poinçonnage,
         Traçage_Poinçonnage_Perçage,
         TsOppGlBottom,
+        // Other-version correspondences that 082's legacy production tree (ProductionTreeHelperV1.GetProcessingTimes) sorts tooling times by; own values (chosen).
+        UnKnown,
+        TracDS,
+        TracUI,
+        ParageAileDt,
+        Padding,
+        Defonce,
+        Dtc,
+        TraitSurface,
+        Ceda,
+        ArcAir,
+        PlanDecoup,
+        Plasma,
+        OpFo,
+        Gorge,
     }
 }

@@ -180,6 +180,10 @@ namespace ValvoNia.Base.WorkstationType
         // Other-version members: the handling and vision workstation kinds whose paths 011's handling export sums; own values (chosen).
         Xtructure = 4120,
         VisionSystem = 4121,
+        // Other-version members: the bar robot kinds that 082's MinosseRobotSimulation tells apart (K5 and CESOIA3D_AWD can be simulated, CESOIA is its fallback); own values (chosen).
+        CESOIA_TYPE = 4122,
+        K5_TYPE = 4123,
+        CESOIA3D_AWD_TYPE = 4124,
         // Other-version member: the workstation kind that 116's Garvefen welding export lists; own value (chosen).
         s14Conception = 4125,
     }

@@ -20,6 +20,10 @@ namespace Jalvavel.Fnc.BarBlock
         None = 7,
         End = 8,
         After = 9,
+        // Other-version members: the single carriage and the left/right carriage that Jalvavel.Processes.Plm's MinosseRobotSimulation (082) sets from the robot's ROBOT_CARICAZERO parameter; own values (chosen).
+        Single = 10,
+        Left = 11,
+        Right = 12,
     }
 
     /// <summary>
@@ -88,6 +92,8 @@ namespace Jalvavel.Fnc.BarBlock
         NotUsed = 6,
         UDefinedWithLinearProfile = 7,
         Normal = 8,
+        // Other-version member that Jalvavel.Processes.Plm's MinosseRobotSimulation (082) sets for a round tube; own value (chosen).
+        Left = 9,
     }
 
     public enum TecMode

@@ -169,5 +169,11 @@ namespace ValvoNia.Cad.Cam3D
 		Lower,
 		Plane1,
 		Upper,
+		// Other-version members that 082's ComputeWeldingSymbolProcess/AddWeldingSymbolsAssemblyAction name; own values (chosen).
+		Perimeter = 121,
+		XP = 122,
+		YP = 123,
+		ZP = 124,
+		AR = 125,
 	}
 }

@@ -48,5 +48,7 @@ namespace ValvoNia.Cad.Cam3D
 		// Other-version members that 082's Met drafter family (DrafterSolrozoCamPartCreator, DrafterIniFileCreator) names; own values (chosen).
 		Engrave,
 		ScribingMarkingAndMachining,
+		// Other-version members that 082's ComputeWeldingSymbolProcess/AddWeldingSymbolsAssemblyAction name; own values (chosen).
+		Editable_Text = 37,
 	};
 }

@@ -71,5 +71,7 @@ namespace ValvoNia.Cad.Cam3D
 		// Other-version members that 171's AdvanceSteelConverter gives a part's profile item (beam/flat part vs. plate of real size); own values (chosen).
 		Part = 37,
 		RealSize = 38,
+		// Other-version members that 082's ComputeWeldingSymbolProcess/AddWeldingSymbolsAssemblyAction name; own values (chosen).
+		Marked = 39,
 	}
 }

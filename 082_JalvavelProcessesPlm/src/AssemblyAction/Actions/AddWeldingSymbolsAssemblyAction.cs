@@ -135,11 +135,11 @@ namespace Jalvavel.Processes.Plm.AssemblyAction.Actions
                                                 var weldingCount = 0;
                                                 foreach (NormeLin.Plm.Part.Part_Row row in parts)
                                                 {
-                                                    if (!string.IsNullOrEmpty(row.PCE_NAM))
+                                                    if (!string.IsNullOrEmpty(row.PCE_NAM.ToString()))
                                                     {
                                                         if (comp.Scribings.ContainsKey(row.PCE_NAM.ToString()))
                                                         {
-                                                            var part = result.GetPart(row.PCE_NAM);
+                                                            var part = result.GetPart(row.PCE_NAM.ToString());
                                                             if (part != null)
                                                             {
                                                                 var p = -1;
@@ -147,14 +147,14 @@ namespace Jalvavel.Processes.Plm.AssemblyAction.Actions
                                                                 // dictionary is used: the counter stops the loop on
                                                                 // the second pass, so later groups are never turned
                                                                 // into markings.
-                                                                foreach (var key in comp.Scribings[row.PCE_NAM].Keys)
+                                                                foreach (var key in comp.Scribings[row.PCE_NAM.ToString()].Keys)
                                                                 {
                                                                     p++;
                                                                     if (p != 0)
                                                                         break;
 
                                                                     var scribings = new List<PartScribing>();
-                                                                    foreach (var bradavan in comp.Scribings[row.PCE_NAM][key])
+                                                                    foreach (var bradavan in comp.Scribings[row.PCE_NAM.ToString()][key])
                                                                     {
                                                                         var scrib = new PartScribing(bradavan.Item1, bradavan.Item2);
                                                                         scrib.Type = PartScribingType.Editable_Text;
@@ -252,14 +252,14 @@ namespace Jalvavel.Processes.Plm.AssemblyAction.Actions
         }
 
         /// <summary>
-        /// Only assemblies whose check state is Valid_2D or Valid_2D_Valid_3D are offered to this
+        /// Only assemblies whose check state is CheckedAndValid or Validated (the 2D and 2D/3D valid states) are offered to this
         /// action.
         /// </summary>
         public static bool CheckAssemblyRow(NormeLin.Plm.Assembly.Assembly_Row assemblyRow)
         {
             var res = assemblyRow.ASS_CHK.ToEnumType<PartCheckState>();
 
-            return res == PartCheckState.Valid_2D || res == PartCheckState.Valid_2D_Valid_3D;
+            return res == PartCheckState.CheckedAndValid || res == PartCheckState.Validated;
         }
 
         #endregion

@@ -5,6 +5,7 @@ using ValvoNia.Cad.Geometry.Geometry3D;
 using ValvoNia.Cad.Graphics;
 using Jalvavel.Processes.Base;
 using System;
+using PlanarSurface = ValvoNia.Cad.Geometry.Geometry3D.PlanarSurface;
 
 namespace Jalvavel.Processes.Plm.AssemblyAction.Actions
 {
@@ -13,7 +14,7 @@ namespace Jalvavel.Processes.Plm.AssemblyAction.Actions
     /// </summary>
     public partial class ComputeWeldingSymbolProcess : ApplicationProcess<ComputeWeldingSymbolProcessRunArgs, ComputeWeldingSymbolProcess.WeldingSymbolResult>
     {
-        private partial class WeldingSymbolSolidFactory : IDisposable
+        private partial class Data : IDisposable
         {
             /// <summary>
             /// Create the extruded shape of the welding symbol and stores it
@@ -21,26 +22,26 @@ namespace Jalvavel.Processes.Plm.AssemblyAction.Actions
             /// <param name="visibilityOnlyComputing">Defines if the computationg process is meant for visibility computing or selecting</param>
             private void ComputeWeldingSymbol(bool visibilityOnlyComputing = false)
             {
-                // The symbol solid is built only when both krb and krc are positive. Otherwise krg
+                // The symbol solid is built only when both m_Width and m_Height are positive. Otherwise m_nextPartSolid
                 // keeps its previous value, and HasIntersection returns false while it is null.
-                if (krb > 0 && krc > 0)
+                if (m_Width > 0 && m_Height > 0)
                 {
                     Vector3D xAxis = Vector3D.AxisX;
-                    Vector3D yAxis = Vector3D.Cross(kqz.AxisZ, xAxis);
+                    Vector3D yAxis = Vector3D.Cross(m_Coordinate.AxisZ, xAxis);
 
-                    Rectangle3D weldingSymbolPlanarShape = new Rectangle3D(new PlanarSurface(Point3D.Origin, xAxis, yAxis), kra, krb, krc);
+                    Rectangle3D weldingSymbolPlanarShape = new Rectangle3D(new PlanarSurface(Point3D.Origin, xAxis, yAxis), m_Point, m_Width, m_Height);
 
                     if (visibilityOnlyComputing)
                     {
                         // For visibility computing the rectangle gets a quarter turn about the
-                        // plate normal, so its krb extent runs along the Y axis instead of X. This
+                        // plate normal, so its m_Width extent runs along the Y axis instead of X. This
                         // matches the vertical orientations chosen in HasIntersection.
-                        weldingSymbolPlanarShape.TransformBy(new Rotation3D(kqz.AxisZ, Math.PI / 2));
+                        weldingSymbolPlanarShape.TransformBy(new Rotation3D(m_Coordinate.AxisZ, Math.PI / 2));
                     }
 
                     // Extrudes 0.5 against the plate normal, so the solid lies behind the plane of
                     // the rectangle.
-                    krg = global::Jalvavel.Graphics.EyeshotHelper.GetExtrudedSolid(weldingSymbolPlanarShape.ToPath().ToCompositeCurve(), (kqz.AxisZ * -1).ToVector3D(), 0.5);
+                    m_nextPartSolid = global::ValvoNia.Cad.Graphics.EyeshotHelper.GetExtrudedSolid(weldingSymbolPlanarShape.ToPath().ToCompositeCurve(), (m_Coordinate.AxisZ * -1).ToVector3D(), 0.5);
                 }
             }
 
@@ -52,55 +53,55 @@ namespace Jalvavel.Processes.Plm.AssemblyAction.Actions
             /// <returns></returns>
             private bool HasIntersection(Point3D point, bool visibilityOnlyComputing = false)
             {
-                if (krg is not null && krh is not null)
+                if (m_nextPartSolid is not null && m_FaceSolid is not null)
                 {
-                    if (point is not null && kre != WeldingSymbolArea.None)
+                    if (point is not null && m_WeldingSymbolPosition != WeldingSymbolArea.Unknown)
                     {
                         // Selecting uses a horizontal orientation based on the left or right half
                         // of the area. Visibility uses a vertical orientation based on the top or
                         // bottom half.
                         if (!visibilityOnlyComputing)
                         {
-                            switch (kre)
+                            switch (m_WeldingSymbolPosition)
                             {
                                 case WeldingSymbolArea.TopLeft:
                                 case WeldingSymbolArea.BottomLeft:
-                                    krk = WeldingSymbolOrientation.HorizontalLeft;
+                                    m_Orientation = WeldingSymbolOrientation.HorizontalLeft;
                                     break;
 
                                 case WeldingSymbolArea.TopRight:
                                 case WeldingSymbolArea.BottomRight:
-                                    krk = WeldingSymbolOrientation.HorizontalRight;
+                                    m_Orientation = WeldingSymbolOrientation.HorizontalRight;
                                     break;
                             }
                         }
                         else
                         {
-                            switch (kre)
+                            switch (m_WeldingSymbolPosition)
                             {
                                 case WeldingSymbolArea.BottomLeft:
                                 case WeldingSymbolArea.BottomRight:
-                                    krk = WeldingSymbolOrientation.VerticalBottom;
+                                    m_Orientation = WeldingSymbolOrientation.VerticalBottom;
                                     break;
 
                                 case WeldingSymbolArea.TopLeft:
                                 case WeldingSymbolArea.TopRight:
-                                    krk = WeldingSymbolOrientation.VerticalTop;
+                                    m_Orientation = WeldingSymbolOrientation.VerticalTop;
                                     break;
                             }
                         }
 
                         // When no orientation applies, the method falls through and returns false.
-                        if (krk is not WeldingSymbolOrientation.None)
+                        if (m_Orientation is not WeldingSymbolOrientation.Unknown)
                         {
-                            // Clones are transformed and intersected so that the stored krg and
-                            // krh solids are never moved or altered.
-                            Solid arrowShapeClone = (Solid)krh.Clone();
+                            // Clones are transformed and intersected so that the stored m_nextPartSolid and
+                            // m_FaceSolid solids are never moved or altered.
+                            Solid arrowShapeClone = (Solid)m_FaceSolid.Clone();
                             Vector3D weldingSymbolXVector = Vector3D.AxisX;
-                            Vector3D weldingSymbolYVector = Vector3D.Cross(kqz.AxisZ, weldingSymbolXVector);
+                            Vector3D weldingSymbolYVector = Vector3D.Cross(m_Coordinate.AxisZ, weldingSymbolXVector);
 
-                            WeldingSymbolOrientation currentOrientation = krk;
-                            Solid weldingSymbolShapeClone = (Solid)krg.Clone();
+                            WeldingSymbolOrientation currentOrientation = m_Orientation;
+                            Solid weldingSymbolShapeClone = (Solid)m_nextPartSolid.Clone();
                             // Places the symbol's local origin at the weld point before any
                             // orientation shift.
                             weldingSymbolShapeClone.TransformBy(new devDept.Geometry.Translation(new devDept.Geometry.Vector3D(point.X, point.Y, point.Z)));
@@ -113,10 +114,10 @@ namespace Jalvavel.Processes.Plm.AssemblyAction.Actions
                                     }
                                 case WeldingSymbolOrientation.HorizontalRight:
                                     {
-                                        // Shifts the symbol back by its krb extent so it lies on
+                                        // Shifts the symbol back by its m_Width extent so it lies on
                                         // the other side of the point. For example, a point at x =
-                                        // 10 with krb = 4 moves the origin to x = 6.
-                                        weldingSymbolShapeClone.TransformBy(new devDept.Geometry.Translation((weldingSymbolXVector * -1 * krb).ToVector3D()));
+                                        // 10 with m_Width = 4 moves the origin to x = 6.
+                                        weldingSymbolShapeClone.TransformBy(new devDept.Geometry.Translation((weldingSymbolXVector * -1 * m_Width).ToVector3D()));
                                         break;
                                     }
                                 case WeldingSymbolOrientation.VerticalBottom:
@@ -126,8 +127,8 @@ namespace Jalvavel.Processes.Plm.AssemblyAction.Actions
                                 case WeldingSymbolOrientation.VerticalTop:
                                     {
                                         // Same shift along the Y direction for the top
-                                        // orientation, using krb as the extent.
-                                        weldingSymbolShapeClone.TransformBy(new devDept.Geometry.Translation((weldingSymbolYVector * -1 * krb).ToVector3D()));
+                                        // orientation, using m_Width as the extent.
+                                        weldingSymbolShapeClone.TransformBy(new devDept.Geometry.Translation((weldingSymbolYVector * -1 * m_Width).ToVector3D()));
                                         break;
                                     }
                             }
@@ -164,7 +165,7 @@ namespace Jalvavel.Processes.Plm.AssemblyAction.Actions
 
     public class WeldingSymbolComputationOptionsException : BaseException
     {
-        public WeldingSymbolComputationOptionsException() : base("Welding symbol computation exception occured", ExceptionType.PROCESS)
+        public WeldingSymbolComputationOptionsException() : base("Welding symbol computation exception occured", ExceptionType.Error)
         {
         }
     }

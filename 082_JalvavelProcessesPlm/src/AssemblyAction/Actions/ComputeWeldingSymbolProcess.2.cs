@@ -9,6 +9,7 @@ using ValvoNia.Cad.Geometry.Array;
 using ValvoNia.Cad.Geometry.Geometry2D;
 using ValvoNia.Cad.Geometry.Geometry3D;
 using System;
+using ToolingType = ValvoNia.Cad.Cam3D.ToolingType;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Drawing;
@@ -50,14 +51,14 @@ namespace Jalvavel.Processes.Plm.AssemblyAction.Actions
                 assembly = param.Args.Assembly;
 
                 parts = assembly.GetParts();
-                mode = param.Args.Mode;
-                details = param.Args.Details;
-                graphics = param.Args.Graphics;
-                location = param.Args.Location;
-                size = new Size(param.Args.FontWidth, param.Args.FontHeight);
-                maxDistance = param.Args.MaxDistance;
-                edgeGap = param.Args.EdgeGap;
-                precision = param.Args.Precision;
+                representationMode = param.Args.Mode;
+                precisionLevel = param.Args.Details;
+                projectPreview = param.Args.Graphics;
+                symbolLocation = param.Args.Location;
+                symbolSize = new Size(param.Args.FontWidth, param.Args.FontHeight);
+                symbolDistance = param.Args.MaxDistance;
+                toolingEdgeGap = param.Args.EdgeGap;
+                tolerance = param.Args.Precision;
 
                 // Only assemblies with several parts, or one part used more than once, can hold a
                 // weld between parts; otherwise nothing is computed and the result stays null.
@@ -67,57 +68,57 @@ namespace Jalvavel.Processes.Plm.AssemblyAction.Actions
                 {
                     if ((assembly.GetToolings() != null))
                     {
-                        partHashes = new Dictionary<int, Dictionary<int,
+                        weldPaths = new Dictionary<int, Dictionary<int,
                             Dictionary<int, List<Tuple<int, PartPlane,
                             Path3D, bool, bool>>>>>();
-                        parentWeldsInfo = new Dictionary<int, Tuple<int, int, int, PartPlane,
+                        weldSegments = new Dictionary<int, Tuple<int, int, int, PartPlane,
                             int, int, Segment3D>>();
-                        partCoords = new Dictionary<int, CoordinateSystem3D>();
-                        bom = new Dictionary<int, Tuple<WeldingSymbolManager, double, double, Point2D>>();
-                        startEnd = new Dictionary<int, Tuple<Point3D, WeldingSymbolOrientation>>();
-                        weldOutlines = new Dictionary<int, List<Path3D>>();
-                        hullMountedMachines = new Dictionary<int, Tuple<int, int, PartPlane, List<Path3D>>>();
+                        partCoordinateSystems = new Dictionary<int, CoordinateSystem3D>();
+                        weldingSymbolManagers = new Dictionary<int, Tuple<WeldingSymbolManager, double, double, Point2D>>();
+                        weldingSymbolPositions = new Dictionary<int, Tuple<Point3D, WeldingSymbolOrientation>>();
+                        weldContours = new Dictionary<int, List<Path3D>>();
+                        weldGroups = new Dictionary<int, Tuple<int, int, PartPlane, List<Path3D>>>();
                         Segment3D transformedSeg = null;
 
                         // We found Welds
-                        welds = assembly.GetToolings().Welds;
-                        if (welds != null && welds.Count > 0)
+                        assemblyWelds = assembly.GetToolings().Welds;
+                        if (assemblyWelds != null && assemblyWelds.Count > 0)
                         {
                             // We remove existing WELDINGSYMBOL scribings on parts
                             foreach (Part part in parts.Where(p => p.GetToolings() != null && p.GetToolings().Count > 0 && p.GetToolings().Any(pt => pt.ToolingType == ToolingType.Notch) &&
-                                p.GetToolings().Scribings.Any(scr => scr.Type == PartScribingType.WELDINGSYMBOL)))
+                                p.GetToolings().Scribings.Any(scr => scr.Type == PartScribingType.Welding)))
                             {
-                                part.GetToolings().RemoveScribings(PartScribingType.WELDINGSYMBOL);
+                                part.GetToolings().RemoveScribings(PartScribingType.Welding);
                             }
 
                             // These two steps run once before the weld loop. The loop reads the
-                            // mappings they build, such as partsInstIndexes, partMapping and
-                            // matrices.
-                            SpecificNotchKick();
+                            // mappings they build, such as partIndexMap, parts and
+                            // partMatrices.
+                            CollectPartData();
                             if (Cancel)
                             {
                                 throw new OperationCanceledException();
                             }
 
-                            NotchSpecificProcess();
+                            ComputeSharedEdges();
                             if (Cancel)
                             {
                                 throw new OperationCanceledException();
                             }
 
-                            foreach (AssemblyWeld aWeld in welds)
+                            foreach (AssemblyWeld aWeld in assemblyWelds)
                             {
-                                OnLog(LogEventType.Development, "treat weld #" + aWeld.Id.ToString(), "");
-                                if (IsWeldComputable(aWeld.Id))
+                                OnLog(LogEventType.Debug, "treat weld #" + aWeld.Id.ToString(), "");
+                                if (IsWeldValid(aWeld.Id))
                                 {
-                                    OnLog(LogEventType.Development, "computing TODO TODO", "");
+                                    OnLog(LogEventType.Debug, "computing TODO TODO", "");
                                     if (Cancel)
                                     {
                                         throw new OperationCanceledException();
                                     }
 
                                     // We recover the analog Segment3D of the Weld
-                                    Segment3D weldSeg = ComputeWeldAnalogToSegment3D(aWeld.Id);
+                                    Segment3D weldSeg = GetLongestAbovePathSegment(aWeld.Id);
                                     if (weldSeg != null)
                                     {
                                         // A degenerated segment has no direction, so it cannot be
@@ -131,19 +132,19 @@ namespace Jalvavel.Processes.Plm.AssemblyAction.Actions
 
                                             // We compute the Part to weld
                                             Dictionary<int, Dictionary<int, List<Tuple<int, PartPlane, Path3D, bool, bool>>>> partHash =
-                                                WeldSegmentToHull(aWeld.Id);
+                                                GetWeldingScribings(aWeld.Id);
                                             if (partHash != null && partHash.Count > 0)
                                             {
-                                                OnLog(LogEventType.Development, "Part to weld number.." + partHash.Count.ToString(), "");
+                                                OnLog(LogEventType.Debug, "Part to weld number.." + partHash.Count.ToString(), "");
                                                 if (Cancel)
                                                 {
                                                     throw new OperationCanceledException();
                                                 }
 
                                                 // Adds the part hash to computed ones
-                                                if (!partHashes.ContainsKey(aWeld.Id))
+                                                if (!weldPaths.ContainsKey(aWeld.Id))
                                                 {
-                                                    partHashes.Add(aWeld.Id, partHash);
+                                                    weldPaths.Add(aWeld.Id, partHash);
                                                 }
 
                                                 //searching the deepest part
@@ -158,15 +159,15 @@ namespace Jalvavel.Processes.Plm.AssemblyAction.Actions
                                                 for (int typeWelding = 0; typeWelding <= 2; typeWelding++)
                                                 {
                                                     // Pass 1 always runs. Pass 0 runs only for Default
-                                                    // location and pass 2 only for LeftRight, so Above
+                                                    // symbolLocation and pass 2 only for LeftRight, so Above
                                                     // looks at the main part alone.
-                                                    if ((typeWelding == 0 && location == WeldingSymbolLocation.Default) || (typeWelding == 2 && location == WeldingSymbolLocation.LeftRight) || typeWelding == 1)
+                                                    if ((typeWelding == 0 && symbolLocation == WeldingSymbolLocation.Default) || (typeWelding == 2 && symbolLocation == WeldingSymbolLocation.LeftRight) || typeWelding == 1)
                                                     {
                                                         // The key is the partId
-                                                        foreach (int partId in partHashes[aWeld.Id].Keys)
+                                                        foreach (int partId in weldPaths[aWeld.Id].Keys)
                                                         {
                                                             //the key is the insance
-                                                            foreach (int inst in partHashes[aWeld.Id][partId].Keys)
+                                                            foreach (int inst in weldPaths[aWeld.Id][partId].Keys)
                                                             {
                                                                 if (Cancel)
                                                                 {
@@ -175,22 +176,22 @@ namespace Jalvavel.Processes.Plm.AssemblyAction.Actions
 
                                                                 // Pass 0 and pass 2 look only at parts that are not
                                                                 // the main part of the assembly, pass 1 only at the
-                                                                // main part. So with Default location a secondary
+                                                                // main part. So with Default symbolLocation a secondary
                                                                 // part is tried before the main part, and with
                                                                 // LeftRight the secondary parts are tried again
                                                                 // after it.
                                                                 if ((typeWelding == 0 &&
-                                                                    !partMapping[partsInstIndexes[partId][inst]].IsMainPart(assembly.Name)) ||
+                                                                    !this.parts[partIndexMap[partId][inst]].IsMainPart(assembly.Name)) ||
                                                                     (typeWelding == 1 &&
-                                                                    partMapping[partsInstIndexes[partId][inst]].IsMainPart(assembly.Name)) ||
+                                                                    this.parts[partIndexMap[partId][inst]].IsMainPart(assembly.Name)) ||
                                                                     (typeWelding == 2 &&
-                                                                    !partMapping[partsInstIndexes[partId][inst]].IsMainPart(assembly.Name)))
+                                                                    !this.parts[partIndexMap[partId][inst]].IsMainPart(assembly.Name)))
                                                                 {
                                                                     // The weld segment is cloned for every part instance
                                                                     // so that moving it into the part's frame never
                                                                     // changes weldSeg for the next instance.
                                                                     transformedSeg = (Segment3D)weldSeg.Clone();
-                                                                    if (matrices[partsInstIndexes[partId][inst]] != null)
+                                                                    if (partMatrices[partIndexMap[partId][inst]] != null)
                                                                     {
                                                                         // We need to transform the line in the reference of
                                                                         // the part as partHash are relative to parts
@@ -198,22 +199,22 @@ namespace Jalvavel.Processes.Plm.AssemblyAction.Actions
                                                                         // If the instance matrix cannot be inverted, the
                                                                         // segment is kept in assembly coordinates and is
                                                                         // compared that way.
-                                                                        if (matrices[partsInstIndexes[partId][inst]].Inverse(ref matrix))
+                                                                        if (partMatrices[partIndexMap[partId][inst]].Inverse(out matrix))
                                                                         {
                                                                             transformedSeg.TransformBy(new Transformation3D(matrix));
                                                                         }
                                                                     }
 
-                                                                    OnLog(LogEventType.Development, "The axe part over the shape SP : " + transformedSeg.StartPoint.ToString() + " to " + transformedSeg.EndPoint.ToString(), "");
+                                                                    OnLog(LogEventType.Debug, "The axe part over the shape SP : " + transformedSeg.StartPoint.ToString() + " to " + transformedSeg.EndPoint.ToString(), "");
                                                                     indexItem = -1;
-                                                                    for (int indexOutline = 0; indexOutline < partHashes[aWeld.Id][partId][inst].Count; indexOutline++)
+                                                                    for (int indexOutline = 0; indexOutline < weldPaths[aWeld.Id][partId][inst].Count; indexOutline++)
                                                                     {
-                                                                        Tuple<int, PartPlane, Path3D, bool, bool> outline = partHashes[aWeld.Id][partId][inst][indexOutline];
+                                                                        Tuple<int, PartPlane, Path3D, bool, bool> outline = weldPaths[aWeld.Id][partId][inst][indexOutline];
                                                                         indexItem++;
-                                                                        if (location == WeldingSymbolLocation.LeftRight ||
-                                                                            location == WeldingSymbolLocation.Default ||
-                                                                            (location == WeldingSymbolLocation.Above &&
-                                                                                partMapping[partsInstIndexes[partId][inst]]
+                                                                        if (symbolLocation == WeldingSymbolLocation.LeftRight ||
+                                                                            symbolLocation == WeldingSymbolLocation.Default ||
+                                                                            (symbolLocation == WeldingSymbolLocation.Above &&
+                                                                                this.parts[partIndexMap[partId][inst]]
                                                                                     .IsMainPart(assembly.Name)))
                                                                         {
                                                                             if (outline.Item3 != null)
@@ -240,19 +241,19 @@ namespace Jalvavel.Processes.Plm.AssemblyAction.Actions
                                                                                             v.Normalize();
                                                                                             Vector3D v1 = transformedSeg.Direction;
                                                                                             v1.Normalize();
-                                                                                            OnLog(LogEventType.Development, "The axe of element over the shape SP : " + segment.StartPoint.ToString() + " to " + segment.EndPoint.ToString(), "");
+                                                                                            OnLog(LogEventType.Debug, "The axe of element over the shape SP : " + segment.StartPoint.ToString() + " to " + segment.EndPoint.ToString(), "");
                                                                                             // The directions are normalized before the check so
                                                                                             // the 0.001 tolerance does not depend on the segment
                                                                                             // lengths. Colinear curves count only if they also
                                                                                             // overlap, meaning one endpoint lies on the other
-                                                                                            // segment within precision.
+                                                                                            // segment within tolerance.
                                                                                             if (Vector3D.AreColinear(v, v1, 0.001))
                                                                                             {
-                                                                                                OnLog(LogEventType.Development, "The 2 are colinear", "");
-                                                                                                if (transformedSeg.StartPoint.IsOn(segment, precision) ||
-                                                                                                    transformedSeg.EndPoint.IsOn(segment, precision) ||
-                                                                                                    segment.StartPoint.IsOn(transformedSeg, precision) ||
-                                                                                                    segment.EndPoint.IsOn(transformedSeg, precision))
+                                                                                                OnLog(LogEventType.Debug, "The 2 are colinear", "");
+                                                                                                if (transformedSeg.StartPoint.IsOn(segment, tolerance) ||
+                                                                                                    transformedSeg.EndPoint.IsOn(segment, tolerance) ||
+                                                                                                    segment.StartPoint.IsOn(transformedSeg, tolerance) ||
+                                                                                                    segment.EndPoint.IsOn(transformedSeg, tolerance))
                                                                                                 {
                                                                                                     isOutlineNotApplicable = true;
                                                                                                 }
@@ -263,16 +264,16 @@ namespace Jalvavel.Processes.Plm.AssemblyAction.Actions
                                                                                             if (!isOutlineNotApplicable)
                                                                                             {
                                                                                                 // This matches a curve with the same endpoints
-                                                                                                // within precision, in either direction, because an
+                                                                                                // within tolerance, in either direction, because an
                                                                                                 // outline curve may run opposite to the weld.
                                                                                                 if ((segment.StartPoint.Equals(
-                                                                                                transformedSeg.StartPoint, precision) &&
+                                                                                                transformedSeg.StartPoint, tolerance) &&
                                                                                                 segment.EndPoint.Equals(
-                                                                                                transformedSeg.EndPoint, precision)) ||
+                                                                                                transformedSeg.EndPoint, tolerance)) ||
                                                                                                 (segment.StartPoint.Equals(
-                                                                                                transformedSeg.EndPoint, precision) &&
+                                                                                                transformedSeg.EndPoint, tolerance) &&
                                                                                                 segment.EndPoint.Equals(
-                                                                                                transformedSeg.StartPoint, precision)))
+                                                                                                transformedSeg.StartPoint, tolerance)))
                                                                                                 {
                                                                                                     isOutlineNotApplicable = true;
                                                                                                 }
@@ -301,9 +302,9 @@ namespace Jalvavel.Processes.Plm.AssemblyAction.Actions
                                                                                             if (outline.Item4)
                                                                                             {
                                                                                                 // Case of extrusion
-                                                                                                if (partParentExtrusionToRemove != null)
+                                                                                                if (intersectionSolids != null)
                                                                                                 {
-                                                                                                    if (partParentExtrusionToRemove.ContainsKey(partsInstIndexes[partId][inst]))
+                                                                                                    if (intersectionSolids.ContainsKey(partIndexMap[partId][inst]))
                                                                                                     {
                                                                                                         int extrusionId = -1;
                                                                                                         PartPlane planeExtrusion = PartPlane.Perimeter;
@@ -313,7 +314,7 @@ namespace Jalvavel.Processes.Plm.AssemblyAction.Actions
                                                                                                         // axis segment replaces the weld segment, and the
                                                                                                         // stored outline entry is swapped for the
                                                                                                         // extrusion's own outline, with Item5 set to true.
-                                                                                                        if (GetProjectionOnExtrusionPartAxis(aWeld.Id,
+                                                                                                        if (ComputeHighlightSegment(aWeld.Id,
                                                                                                             transformedSeg, partId, inst, outline.Item1, indexItem, indexCurve, out extrusionId,
                                                                                                             out planeExtrusion, out extrusionAxisSegment))
                                                                                                         {
@@ -331,14 +332,14 @@ namespace Jalvavel.Processes.Plm.AssemblyAction.Actions
                                                                                                                         deepestPartId = partId;
                                                                                                                         deepestOccurrence = inst;
                                                                                                                         deepestOutlinePlane = planeExtrusion;
-                                                                                                                        // This writes into partHashes while it is being
+                                                                                                                        // This writes into weldPaths while it is being
                                                                                                                         // walked by index. That is fine here because only
                                                                                                                         // the value is replaced and the loop breaks straight
                                                                                                                         // after.
-                                                                                                                        partHashes[aWeld.Id][partId][inst][indexOutline] =
+                                                                                                                        weldPaths[aWeld.Id][partId][inst][indexOutline] =
                                                                                                                             new Tuple<int, PartPlane, Path3D, bool, bool>(
                                                                                                                             outline.Item1, outline.Item2,
-                                                                                                                            partExtrusions[partsInstIndexes[partId][inst]][extrusionId].Outline,
+                                                                                                                            GetExtrusionOutline(partIndexMap[partId][inst], extrusionId),
                                                                                                                             outline.Item4, true);
                                                                                                                         break;
                                                                                                                     }
@@ -367,57 +368,57 @@ namespace Jalvavel.Processes.Plm.AssemblyAction.Actions
                                                                                 // goes on with the next outline.
                                                                                 isOutlineNotApplicable = false;
 
-                                                                                OnLog(LogEventType.Development, "deepest part=" + deepestPartId.ToString() +
-                                                                                    " " + partMapping[partsInstIndexes[deepestPartId][deepestOccurrence]].Name +
+                                                                                OnLog(LogEventType.Debug, "deepest part=" + deepestPartId.ToString() +
+                                                                                    " " + this.parts[partIndexMap[deepestPartId][deepestOccurrence]].Name +
                                                                                     " occurrence=" + deepestOccurrence.ToString() +
-                                                                                    " " + partOrderMapping[partsInstIndexes[deepestPartId][deepestOccurrence]].Order.ToString() +
+                                                                                    " " + partItems[partIndexMap[deepestPartId][deepestOccurrence]].Order.ToString() +
                                                                                     " index outline=" + deepestOutlineIndex.ToString() + " plane=" + deepestOutlinePlane.ToString() +
                                                                                     " index item=" + indexItem.ToString() + " index crv=" + indexCurve.ToString(), "");
                                                                                 // A later pass or outline for the same weld
                                                                                 // overwrites the earlier parent info.
-                                                                                if (!parentWeldsInfo.ContainsKey(aWeld.Id))
+                                                                                if (!weldSegments.ContainsKey(aWeld.Id))
                                                                                 {
-                                                                                    parentWeldsInfo.Add(aWeld.Id, new Tuple<int, int, int, PartPlane, int, int, Segment3D>(deepestPartId,
+                                                                                    weldSegments.Add(aWeld.Id, new Tuple<int, int, int, PartPlane, int, int, Segment3D>(deepestPartId,
                                                                                         deepestOccurrence, deepestOutlineIndex, deepestOutlinePlane, indexItem, indexCurve, transformedSeg));
                                                                                 }
                                                                                 else
                                                                                 {
-                                                                                    parentWeldsInfo[aWeld.Id] = new Tuple<int, int, int, PartPlane, int, int, Segment3D>(deepestPartId,
+                                                                                    weldSegments[aWeld.Id] = new Tuple<int, int, int, PartPlane, int, int, Segment3D>(deepestPartId,
                                                                                         deepestOccurrence, deepestOutlineIndex, deepestOutlinePlane, indexItem, indexCurve, transformedSeg);
                                                                                 }
 
                                                                                 // We compute the start and the end of the segment
-                                                                                if (CalculStartAndEndPoint(aWeld.Id))
+                                                                                if (GenerateWeldingSymbol(aWeld.Id))
                                                                                 {
-                                                                                    OnLog(LogEventType.Development, "BOM number..." + bom[aWeld.Id].Item2.ToString() + " part length =" +
-                                                                                        bom[aWeld.Id].Item3.ToString() + " id point =" + bom[aWeld.Id].Item4.ToString(), "");
+                                                                                    OnLog(LogEventType.Debug, "BOM number..." + weldingSymbolManagers[aWeld.Id].Item2.ToString() + " part length =" +
+                                                                                        weldingSymbolManagers[aWeld.Id].Item3.ToString() + " id point =" + weldingSymbolManagers[aWeld.Id].Item4.ToString(), "");
                                                                                     if (Cancel)
                                                                                     {
                                                                                         throw new OperationCanceledException();
                                                                                     }
 
-                                                                                    if (CreateSturdyBOMJson(aWeld.Id, partHashes[aWeld.Id]))
+                                                                                    if (ComputeWeldingSolutions(aWeld.Id, weldPaths[aWeld.Id]))
                                                                                     {
-                                                                                        if (UpdateQuaternionSketch3DSfSymbol(aWeld.Id))
+                                                                                        if (SearchArrowheadPositionAndOrientation(aWeld.Id))
                                                                                         {
                                                                                             isOutlineNotApplicable = true;
-                                                                                            OnLog(LogEventType.Development, "last step...", "");
+                                                                                            OnLog(LogEventType.Debug, "last step...", "");
                                                                                             if (Cancel)
                                                                                             {
                                                                                                 throw new OperationCanceledException();
                                                                                             }
 
-                                                                                            if (weldOutlines.ContainsKey(aWeld.Id))
+                                                                                            if (weldContours.ContainsKey(aWeld.Id))
                                                                                             {
-                                                                                                if (parentWeldsInfo.ContainsKey(aWeld.Id))
+                                                                                                if (weldSegments.ContainsKey(aWeld.Id))
                                                                                                 {
-                                                                                                    if (!hullMountedMachines.ContainsKey(aWeld.Id))
+                                                                                                    if (!weldGroups.ContainsKey(aWeld.Id))
                                                                                                     {
                                                                                                         // The first successful placement for a weld is the
                                                                                                         // one kept. Later ones are ignored.
-                                                                                                        hullMountedMachines.Add(aWeld.Id,
-                                                                                                            new Tuple<int, int, PartPlane, List<Path3D>>(parentWeldsInfo[aWeld.Id].Item1, parentWeldsInfo[aWeld.Id].Item2,
-                                                                                                            parentWeldsInfo[aWeld.Id].Item4, weldOutlines[aWeld.Id]));
+                                                                                                        weldGroups.Add(aWeld.Id,
+                                                                                                            new Tuple<int, int, PartPlane, List<Path3D>>(weldSegments[aWeld.Id].Item1, weldSegments[aWeld.Id].Item2,
+                                                                                                            weldSegments[aWeld.Id].Item4, weldContours[aWeld.Id]));
                                                                                                     }
                                                                                                 }
                                                                                             }
@@ -459,7 +460,7 @@ namespace Jalvavel.Processes.Plm.AssemblyAction.Actions
                                             }
                                             else
                                             {
-                                                OnLog(LogEventType.Development, "Part to weld is null", "");
+                                                OnLog(LogEventType.Debug, "Part to weld is null", "");
                                             }
                                         }
                                     }
@@ -467,34 +468,34 @@ namespace Jalvavel.Processes.Plm.AssemblyAction.Actions
                             }
 
                             // Every part gets a Perimeter entry with a null path, so parts without
-                            // welds still appear in the result.
+                            // assemblyWelds still appear in the result.
                             results = new WeldingSymbolResult(param.Args.Assembly);
                             foreach (Part prt in assembly.GetParts())
                             {
                                 results.AddSymbol(prt.Name, prt.Id, PartPlane.Perimeter, null);
                             }
 
-                            if (hullMountedMachines != null && hullMountedMachines.Count > 0)
+                            if (weldGroups != null && weldGroups.Count > 0)
                             {
                                 // occ remembers the first instance seen for each part id. Symbols
-                                // are added only for welds on that same instance, so a part used
+                                // are added only for assemblyWelds on that same instance, so a part used
                                 // several times does not get symbols from its other instances.
                                 Dictionary<int, int> occ = new Dictionary<int, int>();
-                                foreach (int weldId in hullMountedMachines.Keys)
+                                foreach (int weldId in weldGroups.Keys)
                                 {
-                                    if (!occ.ContainsKey(hullMountedMachines[weldId].Item1))
+                                    if (!occ.ContainsKey(weldGroups[weldId].Item1))
                                     {
-                                        occ.Add(hullMountedMachines[weldId].Item1, hullMountedMachines[weldId].Item2);
+                                        occ.Add(weldGroups[weldId].Item1, weldGroups[weldId].Item2);
                                     }
 
-                                    if (occ.ContainsKey(hullMountedMachines[weldId].Item1))
+                                    if (occ.ContainsKey(weldGroups[weldId].Item1))
                                     {
-                                        if (occ[hullMountedMachines[weldId].Item1] == hullMountedMachines[weldId].Item2)
+                                        if (occ[weldGroups[weldId].Item1] == weldGroups[weldId].Item2)
                                         {
-                                            foreach (Path3D path in hullMountedMachines[weldId].Item4)
+                                            foreach (Path3D path in weldGroups[weldId].Item4)
                                             {
-                                                results.AddSymbol(partMapping[partsInstIndexes[hullMountedMachines[weldId].Item1][hullMountedMachines[weldId].Item2]].Name,
-                                                    hullMountedMachines[weldId].Item1, hullMountedMachines[weldId].Item3, path);
+                                                results.AddSymbol(this.parts[partIndexMap[weldGroups[weldId].Item1][weldGroups[weldId].Item2]].Name,
+                                                    weldGroups[weldId].Item1, weldGroups[weldId].Item3, path);
                                                 if (Cancel)
                                                 {
                                                     throw new OperationCanceledException();

@@ -36,14 +36,14 @@ namespace Jalvavel.Processes.Plm.AssemblyAction.Actions
 
             #region Controllo se l'assemblyWeld è stato inizializzato
 
-            if (this.kpu == null ||
-                this.kpu.Count == 0)
+            if (this.assemblyWelds == null ||
+                this.assemblyWelds.Count == 0)
             {
                 throw new ArgumentNullException("assemblyWelds");
             }
 
-            if (weldIndex >= this.kpu.Count ||
-                this.kpu[weldIndex] == null)
+            if (weldIndex >= this.assemblyWelds.Count ||
+                this.assemblyWelds[weldIndex] == null)
             {
                 throw new ArgumentNullException("weldIndex");
             }
@@ -51,7 +51,7 @@ namespace Jalvavel.Processes.Plm.AssemblyAction.Actions
             #endregion
 
             //assegna l'oggetto simbolo di saldatura
-            AssemblyWeld currWeld = this.kpu[weldIndex];
+            AssemblyWeld currWeld = this.assemblyWelds[weldIndex];
 
             #region Controllo se il simbolo è valido
 
@@ -68,15 +68,15 @@ namespace Jalvavel.Processes.Plm.AssemblyAction.Actions
                 return false;
             }
 
-            // Negative ids are refused before the dictionary lookup, so kpn is only queried with
+            // Negative ids are refused before the dictionary lookup, so partIndexMap is only queried with
             // ids that can be keys.
             if (currWeld.MainPartId < 0 ||
-                this.kpn.ContainsKey(currWeld.MainPartId) == false)
+                this.partIndexMap.ContainsKey(currWeld.MainPartId) == false)
             {
                 return false;
             }
             if (currWeld.SecondaryPartId < 0 ||
-                this.kpn.ContainsKey(currWeld.SecondaryPartId) == false)
+                this.partIndexMap.ContainsKey(currWeld.SecondaryPartId) == false)
             {
                 return false;
             }
@@ -84,31 +84,31 @@ namespace Jalvavel.Processes.Plm.AssemblyAction.Actions
             // The item id is checked inside the entry of its own part. That entry exists here
             // because the part id check above has already passed.
             if (currWeld.MainPartItemId < 0 ||
-                this.kpn[currWeld.MainPartId].ContainsKey(currWeld.MainPartItemId) == false)
+                this.partIndexMap[currWeld.MainPartId].ContainsKey(currWeld.MainPartItemId) == false)
             {
                 return false;
             }
             if (currWeld.SecondaryPartItemId < 0 ||
-                this.kpn[currWeld.SecondaryPartId].ContainsKey(currWeld.SecondaryPartItemId) == false)
+                this.partIndexMap[currWeld.SecondaryPartId].ContainsKey(currWeld.SecondaryPartItemId) == false)
             {
                 return false;
             }
 
-            // Later steps read the main item's key from all four of kpp, kpk, kpl and kpt, so the
+            // Later steps read the main item's key from all four of partMatrices, parts, partItems and partSolids, so the
             // weld is rejected if any one of them lacks it.
-            if (this.kpp.ContainsKey(this.kpn[currWeld.MainPartId][currWeld.MainPartItemId]) == false ||
-                this.kpk.ContainsKey(this.kpn[currWeld.MainPartId][currWeld.MainPartItemId]) == false ||
-                this.kpl.ContainsKey(this.kpn[currWeld.MainPartId][currWeld.MainPartItemId]) == false ||
-                this.kpt.ContainsKey(this.kpn[currWeld.MainPartId][currWeld.MainPartItemId]) == false)
+            if (this.partMatrices.ContainsKey(this.partIndexMap[currWeld.MainPartId][currWeld.MainPartItemId]) == false ||
+                this.parts.ContainsKey(this.partIndexMap[currWeld.MainPartId][currWeld.MainPartItemId]) == false ||
+                this.partItems.ContainsKey(this.partIndexMap[currWeld.MainPartId][currWeld.MainPartItemId]) == false ||
+                this.partSolids.ContainsKey(this.partIndexMap[currWeld.MainPartId][currWeld.MainPartItemId]) == false)
             {
                 return false;
             }
             // The same four-map requirement applies to the secondary item. Both sides must be
             // fully present, or the weld is rejected.
-            if (this.kpp.ContainsKey(this.kpn[currWeld.SecondaryPartId][currWeld.SecondaryPartItemId]) == false ||
-                this.kpk.ContainsKey(this.kpn[currWeld.SecondaryPartId][currWeld.SecondaryPartItemId]) == false ||
-                this.kpl.ContainsKey(this.kpn[currWeld.SecondaryPartId][currWeld.SecondaryPartItemId]) == false ||
-                this.kpt.ContainsKey(this.kpn[currWeld.SecondaryPartId][currWeld.SecondaryPartItemId]) == false)
+            if (this.partMatrices.ContainsKey(this.partIndexMap[currWeld.SecondaryPartId][currWeld.SecondaryPartItemId]) == false ||
+                this.parts.ContainsKey(this.partIndexMap[currWeld.SecondaryPartId][currWeld.SecondaryPartItemId]) == false ||
+                this.partItems.ContainsKey(this.partIndexMap[currWeld.SecondaryPartId][currWeld.SecondaryPartItemId]) == false ||
+                this.partSolids.ContainsKey(this.partIndexMap[currWeld.SecondaryPartId][currWeld.SecondaryPartItemId]) == false)
             {
                 return false;
             }
@@ -132,14 +132,14 @@ namespace Jalvavel.Processes.Plm.AssemblyAction.Actions
 
             #region Controllo se l'assemblyWeld è stato inizializzato
 
-            if (this.kpu == null ||
-                this.kpu.Count == 0)
+            if (this.assemblyWelds == null ||
+                this.assemblyWelds.Count == 0)
             {
                 throw new ArgumentNullException("assemblyWelds");
             }
 
-            if (weldIndex >= this.kpu.Count ||
-                this.kpu[weldIndex] == null)
+            if (weldIndex >= this.assemblyWelds.Count ||
+                this.assemblyWelds[weldIndex] == null)
             {
                 throw new ArgumentNullException("weldIndex");
             }
@@ -147,7 +147,7 @@ namespace Jalvavel.Processes.Plm.AssemblyAction.Actions
             #endregion
 
             //assegna l'oggetto simbolo di saldatura
-            AssemblyWeld currWeld = this.kpu[weldIndex];
+            AssemblyWeld currWeld = this.assemblyWelds[weldIndex];
 
             //se ho il path dall'alto
             if (currWeld.AbovePath != null &&
@@ -215,14 +215,14 @@ namespace Jalvavel.Processes.Plm.AssemblyAction.Actions
 
             #region Controllo se l'assemblyWeld è stato inizializzato
 
-            if (this.kpu == null ||
-                this.kpu.Count == 0)
+            if (this.assemblyWelds == null ||
+                this.assemblyWelds.Count == 0)
             {
                 throw new ArgumentNullException("assemblyWelds");
             }
 
-            if (weldIndex >= this.kpu.Count ||
-                this.kpu[weldIndex] == null)
+            if (weldIndex >= this.assemblyWelds.Count ||
+                this.assemblyWelds[weldIndex] == null)
             {
                 throw new ArgumentNullException("weldIndex");
             }
@@ -230,56 +230,56 @@ namespace Jalvavel.Processes.Plm.AssemblyAction.Actions
             #endregion
 
             //assegna l'oggetto simbolo di saldatura
-            AssemblyWeld currWeld = this.kpu[weldIndex];
+            AssemblyWeld currWeld = this.assemblyWelds[weldIndex];
 
             #endregion
 
             #region Controllo esistenza parametri
 
             // partId is used as an index into GetParts before the checks below run.
-            Part part = this.kpj.GetParts()[partId];
+            Part part = this.assembly.GetParts()[partId];
 
             // The conditions are evaluated left to right and each one guards the lookups after it.
             // The face entry must match faceListIndex, be on the Top plane, have Item4 false and
             // carry a curve at faceSide.
             if (segmentToIntersect != null &&
-                this.kpq.ContainsKey(this.kpn[partId][piId]) &&
-                this.kpr.ContainsKey(this.kpn[partId][piId]) &&
-                this.kpv.ContainsKey(weldIndex) &&
-                this.kpv[weldIndex].ContainsKey(partId) &&
-                this.kpv[weldIndex][partId].ContainsKey(piId) &&
-                this.kpv[weldIndex][partId][piId].Count > 0 &&
-                this.kpv[weldIndex][partId][piId][faceId] != null &&
-                this.kpv[weldIndex][partId][piId][faceId].Item1 == faceListIndex &&
-                this.kpv[weldIndex][partId][piId][faceId].Item2 == PartPlane.Top &&
-                this.kpv[weldIndex][partId][piId][faceId].Item4 == false &&
-                this.kpv[weldIndex][partId][piId][faceId].Item3 != null &&
-                this.kpv[weldIndex][partId][piId][faceId].Item3.Curves != null &&
-                this.kpv[weldIndex][partId][piId][faceId].Item3.Curves[faceSide] != null)
+                this.partFaces.ContainsKey(this.partIndexMap[partId][piId]) &&
+                this.faceIntersections.ContainsKey(this.partIndexMap[partId][piId]) &&
+                this.weldPaths.ContainsKey(weldIndex) &&
+                this.weldPaths[weldIndex].ContainsKey(partId) &&
+                this.weldPaths[weldIndex][partId].ContainsKey(piId) &&
+                this.weldPaths[weldIndex][partId][piId].Count > 0 &&
+                this.weldPaths[weldIndex][partId][piId][faceId] != null &&
+                this.weldPaths[weldIndex][partId][piId][faceId].Item1 == faceListIndex &&
+                this.weldPaths[weldIndex][partId][piId][faceId].Item2 == PartPlane.Top &&
+                this.weldPaths[weldIndex][partId][piId][faceId].Item4 == false &&
+                this.weldPaths[weldIndex][partId][piId][faceId].Item3 != null &&
+                this.weldPaths[weldIndex][partId][piId][faceId].Item3.Curves != null &&
+                this.weldPaths[weldIndex][partId][piId][faceId].Item3.Curves[faceSide] != null)
             {
 
-                Segment3D faceSegment = new Segment3D(this.kpv[weldIndex][partId][piId][faceId].Item3.Curves[faceSide].StartPoint,
-                    this.kpv[weldIndex][partId][piId][faceId].Item3.Curves[faceSide].EndPoint);
+                Segment3D faceSegment = new Segment3D(this.weldPaths[weldIndex][partId][piId][faceId].Item3.Curves[faceSide].StartPoint,
+                    this.weldPaths[weldIndex][partId][piId][faceId].Item3.Curves[faceSide].EndPoint);
 
                 #endregion
 
                 #region Calcolo intersezioni fra il contorno della faccia corrente e il segmento della canalina
 
-                Face3D currFace = this.kpq[this.kpn[partId][piId]][faceListIndex];
+                Face3D currFace = this.partFaces[this.partIndexMap[partId][piId]][faceListIndex];
                 //indice del segmento del contorno e punto di intersezione
                 List<Tuple<int, Point3D>> intersections = new List<Tuple<int, Point3D>>();
                 Point3D intersection = null;
-                SegmentIntersectionType intersType = SegmentIntersectionType.NotIntersecting;
+                SegmentIntersectionType intersType = SegmentIntersectionType.Disjoint;
 
                 for (Int32 j = 0; j < currFace.Outline.Curves.Count; j++)
                 {
                     intersection = null;
                     intersType = Segment3D.Intersection(new Segment3D(currFace.Outline.Curves[j].StartPoint,
                         currFace.Outline.Curves[j].EndPoint),
-                        faceSegment, ref intersection);
+                        faceSegment, out intersection);
 
                     //se i segmenti si sovrappongono prendo l'estremo più vicino al segmento da intersecare
-                    if (intersType == SegmentIntersectionType.Overlapping)
+                    if (intersType == SegmentIntersectionType.Coincide)
                     {
                         // Distances are computed with precision 8 so that their values can serve
                         // as exact dictionary keys below.
@@ -329,7 +329,7 @@ namespace Jalvavel.Processes.Plm.AssemblyAction.Actions
                         }
                     }
                     //se è un'intersezione
-                    else if (intersType == SegmentIntersectionType.Intersecting)
+                    else if (intersType == SegmentIntersectionType.UniquePoint)
                     {
                         // Each intersection records the index of the outline curve it lies on.
                         // That index is later matched against the adjacency links.
@@ -347,23 +347,23 @@ namespace Jalvavel.Processes.Plm.AssemblyAction.Actions
                 {
                     Int32 curveIndex = intersections[intersIndex].Item1;
 
-                    for (Int32 linkIndex = 0; linkIndex < this.kpr[this.kpn[partId][piId]].Count; linkIndex++)
+                    for (Int32 linkIndex = 0; linkIndex < this.faceIntersections[this.partIndexMap[partId][piId]].Count; linkIndex++)
                     {
                         //faccia adiacente sul segmento del contorno intersecato
-                        if (this.kpr[this.kpn[partId][piId]][linkIndex].Item1 == faceListIndex &&
-                            this.kpr[this.kpn[partId][piId]][linkIndex].Item2 == curveIndex)
+                        if (this.faceIntersections[this.partIndexMap[partId][piId]][linkIndex].Item1 == faceListIndex &&
+                            this.faceIntersections[this.partIndexMap[partId][piId]][linkIndex].Item2 == curveIndex)
                         {
-                            Face3D adjacentFace = this.kpq[this.kpn[partId][piId]][this.kpr[this.kpn[partId][piId]][linkIndex].Item3];
+                            Face3D adjacentFace = this.partFaces[this.partIndexMap[partId][piId]][this.faceIntersections[this.partIndexMap[partId][piId]][linkIndex].Item3];
                             Profile profile = part.GetProfile();
                             Boolean isDeformed = part.GetDeformedState() != null &&
                                 part.GetDeformedState().State == PartDeformationState.Deformed;
 
                             // ebSide is passed by ref into CanScribe, so the side it returns goes
                             // out with a true result.
-                            if (ComputeScribingProcess.CanScribe(ref ebSide, adjacentFace, profile, isDeformed, part.GetDeformedState()))
+                            if (ComputeScribingProcess.CanScribe(out ebSide, adjacentFace, profile, isDeformed, part.GetDeformedState()))
                             {
                                 //assegno faccia
-                                ebPath = this.kpr[this.kpn[partId][piId]][linkIndex].Item3;
+                                ebPath = this.faceIntersections[this.partIndexMap[partId][piId]][linkIndex].Item3;
 
                                 Vector3D vectorDirection = (Vector3D)((Point2D)new Segment3D(currFace.Outline.Curves[curveIndex].StartPoint,
                                     currFace.Outline.Curves[curveIndex].EndPoint).Direction).Clone();
@@ -380,13 +380,13 @@ namespace Jalvavel.Processes.Plm.AssemblyAction.Actions
                                 if (intersPoint == currFace.Outline.Curves[curveIndex].StartPoint)
                                 {
                                     ebSegment = new Segment3D(intersPoint,
-                                    intersPoint + (Point3D)(vectorDirection * 2 * this.kqg));
+                                    intersPoint + (Point3D)(vectorDirection * 2 * this.tolerance));
                                 }
 
                                 //se l'intersezione è sull'endPoint del segmento scelto
                                 if (intersPoint == currFace.Outline.Curves[curveIndex].EndPoint)
                                 {
-                                    ebSegment = new Segment3D(intersPoint - (Point3D)(vectorDirection * 2 * this.kqg),
+                                    ebSegment = new Segment3D(intersPoint - (Point3D)(vectorDirection * 2 * this.tolerance),
                                                                 intersPoint);
                                 }
 

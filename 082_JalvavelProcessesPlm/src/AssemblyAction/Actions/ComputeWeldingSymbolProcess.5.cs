@@ -22,23 +22,23 @@ namespace Jalvavel.Processes.Plm.AssemblyAction.Actions
         /// <returns></returns>
         private Dictionary<int, Dictionary<int, List<Tuple<int, PartPlane, Path3D, bool, bool>>>> GetWeldingScribings(int weldId)
         {
-            // -1 is rejected as the value meaning no weld; ids beyond kpu are rejected below
+            // -1 is rejected as the value meaning no weld; ids beyond assemblyWelds are rejected below
             // before any indexing.
             if (weldId == -1)
                 throw new ArgumentNullException(LC.G(""));
-            if (kpu == null || kpu.Count == 0)
+            if (assemblyWelds == null || assemblyWelds.Count == 0)
                 throw new ArgumentNullException(LC.G(""));
-            if (weldId >= kpu.Count || kpu[weldId] is null)
+            if (weldId >= assemblyWelds.Count || assemblyWelds[weldId] is null)
                 throw new ArgumentNullException(LC.G(""));
-            var weld = kpu[weldId];
+            var weld = assemblyWelds[weldId];
             //conterrà il ritorno dell'elenco degli scribings di tutti i parts coinvolti in relazione alla saldatura
             Dictionary<int, Dictionary<int, List<Tuple<int, PartPlane, Path3D, bool, bool>>>> weldingScribings = null;
             // The main item is added first and the secondary second.
             var orderList = new List<int>();
             //otteniamo l'item del principale
-            orderList.Add(kpn[weld.MainPartId][weld.MainPartItemId]);
+            orderList.Add(partIndexMap[weld.MainPartId][weld.MainPartItemId]);
             //otteniamo l'item del secondario
-            orderList.Add(kpn[weld.SecondaryPartId][weld.SecondaryPartItemId]);
+            orderList.Add(partIndexMap[weld.SecondaryPartId][weld.SecondaryPartItemId]);
             using (var process = new ComputeScribingProcess())
             {
                 // Only the two items of this weld are passed in ItemOrders, and IsWeldingProcess
@@ -46,8 +46,8 @@ namespace Jalvavel.Processes.Plm.AssemblyAction.Actions
                 // gap.
                 var result = process.Run(new ComputeScribingProcessRunArgs(null, null)
                 {
-                    Assembly = kpj,
-                    Graphics = kpm is null ? null : kpm,
+                    Assembly = assembly,
+                    Graphics = projectPreview is null ? null : projectPreview,
                     AddScribingOnSecondaries = true,
                     MaximumDistance = new ScribingComputationOptions().MaximumDistance,
                     EdgeGap = 0d,
@@ -59,8 +59,8 @@ namespace Jalvavel.Processes.Plm.AssemblyAction.Actions
                 if (result != null && result.Scribings != null && result.Scribings.Count > 0)
                 {
                     weldingScribings = new Dictionary<int, Dictionary<int, List<Tuple<int, PartPlane, Path3D, bool, bool>>>>();
-                    var main = kpk[kpn[weld.MainPartId][weld.MainPartItemId]];
-                    var secondary = kpk[kpn[weld.SecondaryPartId][weld.SecondaryPartItemId]];
+                    var main = parts[partIndexMap[weld.MainPartId][weld.MainPartItemId]];
+                    var secondary = parts[partIndexMap[weld.SecondaryPartId][weld.SecondaryPartItemId]];
                     if (result.Scribings.ContainsKey(main.Name) && result.Scribings[main.Name].Count > 0)
                     {
                         if (result.Scribings[main.Name].ContainsKey(weld.MainPartId))
@@ -69,7 +69,7 @@ namespace Jalvavel.Processes.Plm.AssemblyAction.Actions
                             {
                                 // Keeps only scribings produced on the main item by the secondary
                                 // item, so lines left by other parts of the assembly are dropped.
-                                if (scribing.Item1 == kpn[weld.MainPartId][weld.MainPartItemId] && scribing.Item2 == kpn[weld.SecondaryPartId][weld.SecondaryPartItemId])
+                                if (scribing.Item1 == partIndexMap[weld.MainPartId][weld.MainPartItemId] && scribing.Item2 == partIndexMap[weld.SecondaryPartId][weld.SecondaryPartItemId])
                                 {
                                     if (!weldingScribings.ContainsKey(weld.MainPartId))
                                         weldingScribings.Add(weld.MainPartId, new Dictionary<int, List<Tuple<int, PartPlane, Path3D, bool, bool>>>());
@@ -90,7 +90,7 @@ namespace Jalvavel.Processes.Plm.AssemblyAction.Actions
                             {
                                 // Mirror of the main-part filter: keeps lines on the secondary
                                 // item that come from the main item.
-                                if (scribing.Item1 == kpn[weld.SecondaryPartId][weld.SecondaryPartItemId] && scribing.Item2 == kpn[weld.MainPartId][weld.MainPartItemId])
+                                if (scribing.Item1 == partIndexMap[weld.SecondaryPartId][weld.SecondaryPartItemId] && scribing.Item2 == partIndexMap[weld.MainPartId][weld.MainPartItemId])
                                 {
                                     if (!weldingScribings.ContainsKey(weld.SecondaryPartId))
                                         weldingScribings.Add(weld.SecondaryPartId, new Dictionary<int, List<Tuple<int, PartPlane, Path3D, bool, bool>>>());
@@ -117,28 +117,28 @@ namespace Jalvavel.Processes.Plm.AssemblyAction.Actions
         {
             if (weldId == -1)
                 throw new ArgumentNullException(LC.G(""));
-            if (kpu == null || kpu.Count == 0)
+            if (assemblyWelds == null || assemblyWelds.Count == 0)
                 throw new ArgumentNullException(LC.G(""));
-            if (weldId >= kpu.Count || kpu[weldId] is null)
+            if (weldId >= assemblyWelds.Count || assemblyWelds[weldId] is null)
                 throw new ArgumentNullException(LC.G(""));
-            var weld = kpu[weldId];
+            var weld = assemblyWelds[weldId];
             if (weld != null)
             {
-                // Welds with no entry in kpw have no starting scribing to work from and always
+                // Welds with no entry in weldSegments have no starting scribing to work from and always
                 // yield false.
-                if (kpw.ContainsKey(weldId))
+                if (weldSegments.ContainsKey(weldId))
                 {
                     //verifichiamo se la saldatura è affine tramite il Ri del pezzo primario
-                    if (AreCurrentWeldAffine(weldId))
+                    if (CollectWeldingSymbolInformations(weldId))
                     {
-                        OnLog(ValvoNia.Base.Enums.LogEventType.Trace, LC.G(nameof(AreCurrentWeldAffine)) + ": " + kpx[weldId].Origin.ToString() + ", " + kpx[weld.Id].AxisX.ToString() + ", " + kpx[weldId].AxisY.ToString() + ", " + kpx[weldId].AxisZ.ToString(), "");
+                        OnLog(ValvoNia.Base.Enums.LogEventType.Trace, LC.G(nameof(CollectWeldingSymbolInformations)) + ": " + partCoordinateSystems[weldId].Origin.ToString() + ", " + partCoordinateSystems[weld.Id].AxisX.ToString() + ", " + partCoordinateSystems[weldId].AxisY.ToString() + ", " + partCoordinateSystems[weldId].AxisZ.ToString(), "");
                         //controllo di cancel
                         if (Cancel)
                             throw new OperationCanceledException();
                         //core della computazione
-                        if (CreateAndAddWeldingSymbol(weldId))
+                        if (GenerateWeldingSymbolArrow(weldId))
                         {
-                            OnLog(ValvoNia.Base.Enums.LogEventType.Trace, LC.G(nameof(CreateAndAddWeldingSymbol)) + ": " + kpz[weldId].Item1.ToString() + ", " + kpz[weldId].Item2.ToString(), "");
+                            OnLog(ValvoNia.Base.Enums.LogEventType.Trace, LC.G(nameof(GenerateWeldingSymbolArrow)) + ": " + weldingSymbolPositions[weldId].Item1.ToString() + ", " + weldingSymbolPositions[weldId].Item2.ToString(), "");
                             // Cancellation is checked again after creation so a cancel requested
                             // during it is honoured before reporting success.
                             if (Cancel)
@@ -148,10 +148,10 @@ namespace Jalvavel.Processes.Plm.AssemblyAction.Actions
                     }
                     if (weldingScribings != null)
                     {
-                        // The lookup is keyed by the part id and item id stored in kpw, and
+                        // The lookup is keyed by the part id and item id stored in weldSegments, and
                         // indexed by the scribing position stored there; it throws if
                         // weldingScribings lacks those keys or that position.
-                        var scribingPath = weldingScribings[kpw[weldId].Item1][kpw[weldId].Item2][kpw[weldId].Item5].Item3;
+                        var scribingPath = weldingScribings[weldSegments[weldId].Item1][weldSegments[weldId].Item2][weldSegments[weldId].Item5].Item3;
                         // Only welds marked Around walk the path; others give up after the first
                         // failed attempt.
                         if (weld.Around)
@@ -160,13 +160,13 @@ namespace Jalvavel.Processes.Plm.AssemblyAction.Actions
                             {
                                 if (scribingPath.Curves != null && scribingPath.Curves.Count > 0)
                                 {
-                                    var visitedCurve = kpw[weldId].Item6;
+                                    var visitedCurve = weldSegments[weldId].Item6;
                                     do
                                     {
                                         //setta il nuovo schribing visitato
                                         var sStartSegment = new Segment3D(scribingPath.Curves[visitedCurve].StartPoint, scribingPath.Curves[visitedCurve].EndPoint);
                                         //aggiorna il nuovo scribing visitato
-                                        kpw[weld.Id] = new Tuple<int, int, int, PartPlane, int, int, Segment3D>(kpw[weld.Id].Item1, kpw[weld.Id].Item2, kpw[weld.Id].Item3, kpw[weld.Id].Item4, kpw[weld.Id].Item5, kpw[weld.Id].Item6, sStartSegment);
+                                        weldSegments[weld.Id] = new Tuple<int, int, int, PartPlane, int, int, Segment3D>(weldSegments[weld.Id].Item1, weldSegments[weld.Id].Item2, weldSegments[weld.Id].Item3, weldSegments[weld.Id].Item4, weldSegments[weld.Id].Item5, weldSegments[weld.Id].Item6, sStartSegment);
                                         //richiama se stessa il metodo
                                         if (ComputeWeldingSolutions(weldId))
                                             return true;
@@ -176,7 +176,7 @@ namespace Jalvavel.Processes.Plm.AssemblyAction.Actions
                                         // 2, 3, 0, 1.
                                         visitedCurve = visitedCurve >= scribingPath.Curves.Count - 1 ? 0 : visitedCurve + 1;
                                     }
-                                    while (visitedCurve != kpw[weldId].Item6);
+                                    while (visitedCurve != weldSegments[weldId].Item6);
                                     // Every curve of the path failed, so the weld has no valid
                                     // symbol position.
                                     return false;

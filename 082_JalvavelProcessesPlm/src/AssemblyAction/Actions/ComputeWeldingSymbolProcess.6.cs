@@ -14,10 +14,10 @@ namespace Jalvavel.Processes.Plm.AssemblyAction.Actions
 	public partial class ComputeWeldingSymbolProcess : ApplicationProcess<ComputeWeldingSymbolProcessRunArgs, ComputeWeldingSymbolProcess.WeldingSymbolResult>
 	{
 		/// <summary>
-		/// Places the symbol's frame for weld pmnh on the face given by kpw, then pushes it inward
-		/// until it sits at least kqg from the face contour. Returns true once a frame is stored
+		/// Places the symbol's frame for weld pmnh on the face given by weldSegments, then pushes it inward
+		/// until it sits at least tolerance from the face contour. Returns true once a frame is stored
 		/// and the location lies inside the face; false when any lookup or geometry check fails.
-		/// Requires GenerateWeldingSymbol to have filled kpy for this weld first.
+		/// Requires GenerateWeldingSymbol to have filled weldingSymbolManagers for this weld first.
 		/// </summary>
 		private bool CollectWeldingSymbolInformations(int pmnh)
 		{
@@ -27,27 +27,27 @@ namespace Jalvavel.Processes.Plm.AssemblyAction.Actions
 			if (pmnh == -1)
 				throw new ArgumentNullException(@"weldingId");
 
-			if ((this.kpu == null) || (this.kpu.Count == 0))
+			if ((this.assemblyWelds == null) || (this.assemblyWelds.Count == 0))
 				throw new ArgumentNullException(@"assemblyWelds");
 
 			// An index past the end is reported as a null argument, the same as a missing weld.
-			if ((pmnh >= this.kpu.Count) || (this.kpu[pmnh] == null))
+			if ((pmnh >= this.assemblyWelds.Count) || (this.assemblyWelds[pmnh] == null))
 				throw new ArgumentNullException(@"weldingId");
 
-			var weld = this.kpu[pmnh];
+			var weld = this.assemblyWelds[pmnh];
 
-			if (this.kpw.ContainsKey(pmnh) && (this.kpy.ContainsKey(pmnh) == true))
+			if (this.weldSegments.ContainsKey(pmnh) && (this.weldingSymbolManagers.ContainsKey(pmnh) == true))
 			{
-				var wfyh = this.kpw[pmnh].Item4;
+				var wfyh = this.weldSegments[pmnh].Item4;
 				// A clone is used so that projecting its end points below leaves the segment
-				// stored in kpw unchanged.
-				var lpclr = (Segment3D)this.kpw[pmnh].Item7.Clone();
+				// stored in weldSegments unchanged.
+				var lpclr = (Segment3D)this.weldSegments[pmnh].Item7.Clone();
 
 				if (wfyh != PartPlane.None)
 				{
 					if (lpclr != null && lpclr.IsDegenerated() == false)
 					{
-						var gjs = this.kpq[this.kpn[this.kpw[pmnh].Item1][this.kpw[pmnh].Item2]][this.kpw[pmnh].Item3];
+						var gjs = this.partFaces[this.partIndexMap[this.weldSegments[pmnh].Item1][this.weldSegments[pmnh].Item2]][this.weldSegments[pmnh].Item3];
 						if (gjs != null && gjs.Outline != null && gjs.Outline.Curves != null && gjs.Outline.Curves.Count > 0)
 						{
 							var location = lpclr.MidPoint;
@@ -65,13 +65,13 @@ namespace Jalvavel.Processes.Plm.AssemblyAction.Actions
 							wtng = lpclr.Direction;
 							wtng.Normalize();
 
-							if ((this.kpv.ContainsKey(pmnh) == true)
-								&& (this.kpv[pmnh] != null)
-								&& (this.kpv[pmnh].ContainsKey(this.kpw[pmnh].Item1) == true)
-								&& (this.kpv[pmnh][this.kpw[pmnh].Item1].ContainsKey(this.kpw[pmnh].Item2) == true)
-								&& (this.kpv[pmnh][this.kpw[pmnh].Item1][this.kpw[pmnh].Item2][this.kpw[pmnh].Item5] != null))
+							if ((this.weldPaths.ContainsKey(pmnh) == true)
+								&& (this.weldPaths[pmnh] != null)
+								&& (this.weldPaths[pmnh].ContainsKey(this.weldSegments[pmnh].Item1) == true)
+								&& (this.weldPaths[pmnh][this.weldSegments[pmnh].Item1].ContainsKey(this.weldSegments[pmnh].Item2) == true)
+								&& (this.weldPaths[pmnh][this.weldSegments[pmnh].Item1][this.weldSegments[pmnh].Item2][this.weldSegments[pmnh].Item5] != null))
 							{
-								var plane = this.kpv[pmnh][this.kpw[pmnh].Item1][this.kpw[pmnh].Item2][this.kpw[pmnh].Item5].Item3;
+								var plane = this.weldPaths[pmnh][this.weldSegments[pmnh].Item1][this.weldSegments[pmnh].Item2][this.weldSegments[pmnh].Item5].Item3;
 								// When the contour plane's normal opposes the face normal, the
 								// direction is flipped so that the cross product below points the
 								// same way for both windings.
@@ -80,18 +80,18 @@ namespace Jalvavel.Processes.Plm.AssemblyAction.Actions
 								{
 									var zm = (Point3D)location.Clone();
 									// The test point is moved one unit to the left of the
-									// direction, in the face plane. Item5 of the kpv entry then
+									// direction, in the face plane. Item5 of the weldPaths entry then
 									// decides whether that side should be inside the closed
 									// contour, and the direction is reversed when it is not.
 									zm.TransformBy(new Translation3D(Vector3D.Cross(uuaz, wtng)).Matrix);
 									if (EyeshotHelper.IsInside(new Face3D(plane), uuaz, zm, 0, true) == true)
 									{
-										if (this.kpv[pmnh][this.kpw[pmnh].Item1][this.kpw[pmnh].Item2][this.kpw[pmnh].Item5].Item5 == false)
+										if (this.weldPaths[pmnh][this.weldSegments[pmnh].Item1][this.weldSegments[pmnh].Item2][this.weldSegments[pmnh].Item5].Item5 == false)
 											wtng.Reverse();
 									}
 									else if (EyeshotHelper.IsInside(new Face3D(plane), uuaz, zm, 0, true) == false)
 									{
-										if (this.kpv[pmnh][this.kpw[pmnh].Item1][this.kpw[pmnh].Item2][this.kpw[pmnh].Item5].Item5 == true)
+										if (this.weldPaths[pmnh][this.weldSegments[pmnh].Item1][this.weldSegments[pmnh].Item2][this.weldSegments[pmnh].Item5].Item5 == true)
 											wtng.Reverse();
 									}
 								}
@@ -101,27 +101,27 @@ namespace Jalvavel.Processes.Plm.AssemblyAction.Actions
 							// and this axis runs across it.
 							var uqxh = Vector3D.Cross(uuaz, wtng);
 
-							if (this.kpx.ContainsKey(pmnh) == false)
-								this.kpx.Add(pmnh, new CoordinateSystem3D(location, wtng, uqxh));
+							if (this.partCoordinateSystems.ContainsKey(pmnh) == false)
+								this.partCoordinateSystems.Add(pmnh, new CoordinateSystem3D(location, wtng, uqxh));
 							else
-								this.kpx[pmnh] = new CoordinateSystem3D(location, wtng, uqxh);
+								this.partCoordinateSystems[pmnh] = new CoordinateSystem3D(location, wtng, uqxh);
 
-							if (this.kpq.ContainsKey(this.kpn[this.kpw[pmnh].Item1][this.kpw[pmnh].Item2]) == true && this.kpw[pmnh].Item3 > -1)
+							if (this.partFaces.ContainsKey(this.partIndexMap[this.weldSegments[pmnh].Item1][this.weldSegments[pmnh].Item2]) == true && this.weldSegments[pmnh].Item3 > -1)
 							{
 								location = location.ProjectTo(gjs.GetPlane());
 
-								this.kpx[pmnh] = new CoordinateSystem3D(location, wtng, uqxh);
+								this.partCoordinateSystems[pmnh] = new CoordinateSystem3D(location, wtng, uqxh);
 
 								if (EyeshotHelper.IsInside(gjs, uuaz, location, 0, true) == true)
 								{
-									// Being inside with margin kqg already means the symbol clears
+									// Being inside with margin tolerance already means the symbol clears
 									// the face edges.
-									if (EyeshotHelper.IsInside(gjs, uuaz, location, this.kqg, true) == true) return true;
+									if (EyeshotHelper.IsInside(gjs, uuaz, location, this.tolerance, true) == true) return true;
 
 									Segment3D ftjg = null;
-									var distance = EyeshotHelper.GetDistanceFromContours(gjs, location, ref ftjg);
+									var distance = EyeshotHelper.GetDistanceFromContours(gjs, location, out ftjg);
 
-									if (distance < this.kqg)
+									if (distance < this.tolerance)
 									{
 										if (ftjg != null)
 										{
@@ -149,23 +149,23 @@ namespace Jalvavel.Processes.Plm.AssemblyAction.Actions
 
 											// This moves the location inward, at right angles to
 											// the nearest edge, by the missing margin. For
-											// example, with kqg 5 and a distance of 2 it moves by
+											// example, with tolerance 5 and a distance of 2 it moves by
 											// 3.
-											location.TransformBy(new Translation3D(sughf * (this.kqg - distance)).Matrix);
+											location.TransformBy(new Translation3D(sughf * (this.tolerance - distance)).Matrix);
 
-											this.kpx[pmnh] = new CoordinateSystem3D(location, wtng, uqxh);
+											this.partCoordinateSystems[pmnh] = new CoordinateSystem3D(location, wtng, uqxh);
 
-											if (EyeshotHelper.IsInside(gjs, uuaz, location, this.kqg, true) == true) return true;
+											if (EyeshotHelper.IsInside(gjs, uuaz, location, this.tolerance, true) == true) return true;
 
 											// If one move is not enough, for instance near a
 											// corner, the location also moves along the edge by
 											// the same amount. The final check is not used, so
 											// true is returned either way.
-											location.TransformBy(new Translation3D(embdn * (this.kqg - distance)).Matrix);
+											location.TransformBy(new Translation3D(embdn * (this.tolerance - distance)).Matrix);
 
-											this.kpx[pmnh] = new CoordinateSystem3D(location, wtng, uqxh);
+											this.partCoordinateSystems[pmnh] = new CoordinateSystem3D(location, wtng, uqxh);
 
-											EyeshotHelper.IsInside(gjs, uuaz, location, this.kqg, true);
+											EyeshotHelper.IsInside(gjs, uuaz, location, this.tolerance, true);
 										}
 									}
 
@@ -181,36 +181,36 @@ namespace Jalvavel.Processes.Plm.AssemblyAction.Actions
 		}
 
 		/// <summary>
-		/// Builds the symbol and caches its size and 2D minimum in kpy. An empty bounding box
-		/// returns false and leaves kpy as it was.
+		/// Builds the symbol and caches its size and 2D minimum in weldingSymbolManagers. An empty bounding box
+		/// returns false and leaves weldingSymbolManagers as it was.
 		/// </summary>
 		private bool GenerateWeldingSymbol(int pmnh)
 		{
 			if (pmnh == -1)
 				throw new ArgumentNullException(@"weldingId");
 
-			if ((this.kpu == null) || (this.kpu.Count == 0))
+			if ((this.assemblyWelds == null) || (this.assemblyWelds.Count == 0))
 				throw new ArgumentNullException(@"assemblyWelds");
 
-			if ((pmnh >= this.kpu.Count) || (this.kpu[pmnh] == null))
+			if ((pmnh >= this.assemblyWelds.Count) || (this.assemblyWelds[pmnh] == null))
 				throw new ArgumentNullException(@"weldingId");
 
-			var weld = this.kpu[pmnh];
+			var weld = this.assemblyWelds[pmnh];
 
-			if (this.kpw.ContainsKey(pmnh))
+			if (this.weldSegments.ContainsKey(pmnh))
 			{
 				var weldingSymbol = new WeldingSymbolManager(weld);
 
-				weldingSymbol.Compute(this.kqh, this.kqc, weld.GetUnit(), this.kqd, default(ArrowLocation));
+				weldingSymbol.Compute(this.symbolSize, this.representationMode, weld.GetUnit(), this.precisionLevel, default(ArrowLocation));
 
 				var nbgbz = weldingSymbol.GetBoundingBox();
 
 				if ((nbgbz != null) && (nbgbz.Width > 0 || nbgbz.Height > 0))
 				{
-					if (this.kpy.ContainsKey(pmnh) == false)
-						this.kpy.Add(pmnh, new Tuple<WeldingSymbolManager, double, double, Point2D>(weldingSymbol, nbgbz.Width, nbgbz.Height, nbgbz.Min));
+					if (this.weldingSymbolManagers.ContainsKey(pmnh) == false)
+						this.weldingSymbolManagers.Add(pmnh, new Tuple<WeldingSymbolManager, double, double, Point2D>(weldingSymbol, nbgbz.Width, nbgbz.Height, nbgbz.Min));
 					else
-						this.kpy[pmnh] = new Tuple<WeldingSymbolManager, double, double, Point2D>(weldingSymbol, nbgbz.Width, nbgbz.Height, nbgbz.Min);
+						this.weldingSymbolManagers[pmnh] = new Tuple<WeldingSymbolManager, double, double, Point2D>(weldingSymbol, nbgbz.Width, nbgbz.Height, nbgbz.Min);
 
 					return true;
 				}
@@ -224,25 +224,25 @@ namespace Jalvavel.Processes.Plm.AssemblyAction.Actions
 			if (pmnh == -1)
 				throw new ArgumentNullException(@"weldingId");
 
-			if ((this.kpu == null) || (this.kpu.Count == 0))
+			if ((this.assemblyWelds == null) || (this.assemblyWelds.Count == 0))
 				throw new ArgumentNullException(@"assemblyWelds");
 
-			if ((pmnh >= this.kpu.Count) || (this.kpu[pmnh] == null))
+			if ((pmnh >= this.assemblyWelds.Count) || (this.assemblyWelds[pmnh] == null))
 				throw new ArgumentNullException(@"weldingId");
 
-			var weld = this.kpu[pmnh];
+			var weld = this.assemblyWelds[pmnh];
 
-			if (this.kpw.ContainsKey(pmnh) && (this.kpx.ContainsKey(pmnh) == true) && (this.kpy.ContainsKey(pmnh) == true)
-				&& (this.kpq.ContainsKey(this.kpn[this.kpw[pmnh].Item1][this.kpw[pmnh].Item2]) == true) && this.kpw[pmnh].Item3 > -1)
+			if (this.weldSegments.ContainsKey(pmnh) && (this.partCoordinateSystems.ContainsKey(pmnh) == true) && (this.weldingSymbolManagers.ContainsKey(pmnh) == true)
+				&& (this.partFaces.ContainsKey(this.partIndexMap[this.weldSegments[pmnh].Item1][this.weldSegments[pmnh].Item2]) == true) && this.weldSegments[pmnh].Item3 > -1)
 			{
-				var krmrl = this.kqt(pmnh);
+				var krmrl = this.SolidSupport(pmnh);
 				if (krmrl != null)
 				{
 					base.OnLog(LogEventType.Information, @"	ComputeArrow", "");
 
-					// The arrow receives the frame from kpx together with the symbol's minimum,
-					// width and height from kpy, so both earlier steps must have run.
-					using (var arrow = new zu(krmrl, this.kpx[pmnh], this.kpy[pmnh].Item4, this.kpy[pmnh].Item2, this.kpy[pmnh].Item3, this.kqg))
+					// The arrow receives the frame from partCoordinateSystems together with the symbol's minimum,
+					// width and height from weldingSymbolManagers, so both earlier steps must have run.
+					using (var arrow = new Data(krmrl, this.partCoordinateSystems[pmnh], this.weldingSymbolManagers[pmnh].Item4, this.weldingSymbolManagers[pmnh].Item2, this.weldingSymbolManagers[pmnh].Item3, this.tolerance))
 					{
 						base.OnLog(LogEventType.Information, @"	IsDoubleWeldLine : " + weld.IsDoubleWeldLine().ToString(), "");
 
@@ -252,32 +252,32 @@ namespace Jalvavel.Processes.Plm.AssemblyAction.Actions
 						// line halves the dimension first, giving 20/2+1 = 11 instead of 21 for a
 						// 20 by 30 symbol.
 						if (weld.IsDoubleWeldLine() == true)
-							nqpz = Math.Min(this.kpy[pmnh].Item2, this.kpy[pmnh].Item3) / 2 + 1;
+							nqpz = Math.Min(this.weldingSymbolManagers[pmnh].Item2, this.weldingSymbolManagers[pmnh].Item3) / 2 + 1;
 						else
-							nqpz = Math.Min(this.kpy[pmnh].Item2, this.kpy[pmnh].Item3) + 1;
+							nqpz = Math.Min(this.weldingSymbolManagers[pmnh].Item2, this.weldingSymbolManagers[pmnh].Item3) + 1;
 
-						base.OnLog(LogEventType.Information, @"	HalfWidth : " + nqpz.ToString() + @" Scale : " + this.kqi.ToString(), "");
+						base.OnLog(LogEventType.Information, @"	HalfWidth : " + nqpz.ToString() + @" Scale : " + this.symbolDistance.ToString(), "");
 
-						if (arrow.Compute(false, false, this.kqi, nqpz) == true && arrow.Location != null)
+						if (arrow.Compute(false, false, this.symbolDistance, nqpz) == true && arrow.Location != null)
 						{
 							base.OnLog(LogEventType.Information, @"	UserOrientation", "");
 
-							if (this.kpz.ContainsKey(pmnh) == false)
-								this.kpz.Add(pmnh, new Tuple<Point3D, WeldingSymbolOrientation>(arrow.Location, arrow.Orientation));
+							if (this.weldingSymbolPositions.ContainsKey(pmnh) == false)
+								this.weldingSymbolPositions.Add(pmnh, new Tuple<Point3D, WeldingSymbolOrientation>(arrow.Location, arrow.Orientation));
 							else
-								this.kpz[pmnh] = new Tuple<Point3D, WeldingSymbolOrientation>(arrow.Location, arrow.Orientation);
+								this.weldingSymbolPositions[pmnh] = new Tuple<Point3D, WeldingSymbolOrientation>(arrow.Location, arrow.Orientation);
 						}
-						else if (arrow.Compute(true, false, this.kqi, nqpz) == true && arrow.Location != null)
+						else if (arrow.Compute(true, false, this.symbolDistance, nqpz) == true && arrow.Location != null)
 						{
 							base.OnLog(LogEventType.Information, @"	Inverted", "");
 
-							if (this.kpz.ContainsKey(pmnh) == false)
-								this.kpz.Add(pmnh, new Tuple<Point3D, WeldingSymbolOrientation>(arrow.Location, arrow.Orientation));
+							if (this.weldingSymbolPositions.ContainsKey(pmnh) == false)
+								this.weldingSymbolPositions.Add(pmnh, new Tuple<Point3D, WeldingSymbolOrientation>(arrow.Location, arrow.Orientation));
 							else
-								this.kpz[pmnh] = new Tuple<Point3D, WeldingSymbolOrientation>(arrow.Location, arrow.Orientation);
+								this.weldingSymbolPositions[pmnh] = new Tuple<Point3D, WeldingSymbolOrientation>(arrow.Location, arrow.Orientation);
 						}
 
-						if (this.kpz.ContainsKey(pmnh) == true)
+						if (this.weldingSymbolPositions.ContainsKey(pmnh) == true)
 							return true;
 					}
 				}

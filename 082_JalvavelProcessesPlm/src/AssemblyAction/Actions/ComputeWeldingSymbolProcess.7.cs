@@ -1,5 +1,6 @@
 using DevComponents.DotNetBar.Controls;
 using System;
+using PlanarSurface = ValvoNia.Cad.Geometry.Geometry3D.PlanarSurface;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Drawing;
@@ -35,42 +36,42 @@ namespace Jalvavel.Processes.Plm.AssemblyAction.Actions
             }
             // These three checks throw, whereas missing dictionary entries below only return null,
             // so an index outside the weld list is treated as a caller error.
-            if(this.kpu == null || this.kpu.Count == 0)
+            if(this.assemblyWelds == null || this.assemblyWelds.Count == 0)
             {
                 throw new ArgumentNullException("La liste des assemblyWelds ne doit pas être nulle ou vide.");
             }
-            if(assemblyWeldIndex >= this.kpu.Count || this.kpu[assemblyWeldIndex] == null)
+            if(assemblyWeldIndex >= this.assemblyWelds.Count || this.assemblyWelds[assemblyWeldIndex] == null)
             {
                 throw new ArgumentNullException("L'index de l'assemblyWeld est incorrect ou pointe sur un assemblyWeld nul.");
             }
-            // The weld needs its face reference (kpw), its plane (kpx) and its symbol data (kpy).
+            // The weld needs its face reference (weldSegments), its plane (partCoordinateSystems) and its symbol data (weldingSymbolManagers).
             // Without all three, no support solid is produced.
-            if(!this.kpw.ContainsKey(assemblyWeldIndex))
+            if(!this.weldSegments.ContainsKey(assemblyWeldIndex))
             {
                 return null;
             }
-            if(!this.kpx.ContainsKey(assemblyWeldIndex))
+            if(!this.partCoordinateSystems.ContainsKey(assemblyWeldIndex))
             {
                 return null;
             }
-            if(!this.kpy.ContainsKey(assemblyWeldIndex))
+            if(!this.weldingSymbolManagers.ContainsKey(assemblyWeldIndex))
             {
                 return null;
             }
             //Vérifie que la pièce associée possède bien des faces.
-            if(!this.kpq.ContainsKey(this.kpn[this.kpw[assemblyWeldIndex].Item1][this.kpw[assemblyWeldIndex].Item2]))
+            if(!this.partFaces.ContainsKey(this.partIndexMap[this.weldSegments[assemblyWeldIndex].Item1][this.weldSegments[assemblyWeldIndex].Item2]))
             {
                 return null;
             }
             // A negative Item3 means the weld has no face on the part.
-            if(this.kpw[assemblyWeldIndex].Item3 <= -1)
+            if(this.weldSegments[assemblyWeldIndex].Item3 <= -1)
             {
                 return null;
             }
-            // The part id is found through kpn[Item1][Item2] and keys both kpq and kps; Item3 is
+            // The part id is found through partIndexMap[Item1][Item2] and keys both partFaces and intersectionSolids; Item3 is
             // the face index within that part, so a face is identified by the pair (part id,
             // Item3).
-            Face3D face = this.kpq[this.kpn[this.kpw[assemblyWeldIndex].Item1][this.kpw[assemblyWeldIndex].Item2]][this.kpw[assemblyWeldIndex].Item3]; //On obtient la face associée à la soudure référence.
+            Face3D face = this.partFaces[this.partIndexMap[this.weldSegments[assemblyWeldIndex].Item1][this.weldSegments[assemblyWeldIndex].Item2]][this.weldSegments[assemblyWeldIndex].Item3]; //On obtient la face associée à la soudure référence.
             if(face == null)
             {
                 return null;
@@ -91,36 +92,36 @@ namespace Jalvavel.Processes.Plm.AssemblyAction.Actions
             try
             {
                 //Gestion des clés du dictionaire "faceSolidByFace3DIdByPartId"
-                if(this.kps == null)
+                if(this.intersectionSolids == null)
                 {
-                    this.kps = new Dictionary<int, Dictionary<int, Solid>>();
+                    this.intersectionSolids = new Dictionary<int, Dictionary<int, Solid>>();
                 }
                 // Solids are cached per part id, then per face index, so two welds on the same
                 // face of the same part share one solid and only the first builds it.
-                if(!this.kps.ContainsKey(this.kpn[this.kpw[assemblyWeldIndex].Item1][this.kpw[assemblyWeldIndex].Item2]))
+                if(!this.intersectionSolids.ContainsKey(this.partIndexMap[this.weldSegments[assemblyWeldIndex].Item1][this.weldSegments[assemblyWeldIndex].Item2]))
                 {
-                    this.kps.Add(this.kpn[this.kpw[assemblyWeldIndex].Item1][this.kpw[assemblyWeldIndex].Item2], new Dictionary<int, Solid>());
+                    this.intersectionSolids.Add(this.partIndexMap[this.weldSegments[assemblyWeldIndex].Item1][this.weldSegments[assemblyWeldIndex].Item2], new Dictionary<int, Solid>());
                 }
                 //Test si la valeur qui y est concernée est bien la bonne.
-                if(this.kps.ContainsKey(this.kpn[this.kpw[assemblyWeldIndex].Item1][this.kpw[assemblyWeldIndex].Item2]))
+                if(this.intersectionSolids.ContainsKey(this.partIndexMap[this.weldSegments[assemblyWeldIndex].Item1][this.weldSegments[assemblyWeldIndex].Item2]))
                 {
-                    if(this.kps[this.kpn[this.kpw[assemblyWeldIndex].Item1][this.kpw[assemblyWeldIndex].Item2]] != null)
+                    if(this.intersectionSolids[this.partIndexMap[this.weldSegments[assemblyWeldIndex].Item1][this.weldSegments[assemblyWeldIndex].Item2]] != null)
                     {
-                        if(this.kps[this.kpn[this.kpw[assemblyWeldIndex].Item1][this.kpw[assemblyWeldIndex].Item2]].Count > 0)
+                        if(this.intersectionSolids[this.partIndexMap[this.weldSegments[assemblyWeldIndex].Item1][this.weldSegments[assemblyWeldIndex].Item2]].Count > 0)
                         {
                             // A face already built is returned as is; the holes and markings below
                             // are not added a second time to the same face.
-                            if(this.kps[this.kpn[this.kpw[assemblyWeldIndex].Item1][this.kpw[assemblyWeldIndex].Item2]].ContainsKey(this.kpw[assemblyWeldIndex].Item3))
+                            if(this.intersectionSolids[this.partIndexMap[this.weldSegments[assemblyWeldIndex].Item1][this.weldSegments[assemblyWeldIndex].Item2]].ContainsKey(this.weldSegments[assemblyWeldIndex].Item3))
                             {
-                                return this.kps[this.kpn[this.kpw[assemblyWeldIndex].Item1][this.kpw[assemblyWeldIndex].Item2]][this.kpw[assemblyWeldIndex].Item3];
+                                return this.intersectionSolids[this.partIndexMap[this.weldSegments[assemblyWeldIndex].Item1][this.weldSegments[assemblyWeldIndex].Item2]][this.weldSegments[assemblyWeldIndex].Item3];
                             }
                         }
                     }
                 }
                 //Gestion des peintures jaunes.
-                if(this.kpo.ContainsKey(this.kpn[this.kpw[assemblyWeldIndex].Item1][this.kpw[assemblyWeldIndex].Item2]))
+                if(this.partGraphics.ContainsKey(this.partIndexMap[this.weldSegments[assemblyWeldIndex].Item1][this.weldSegments[assemblyWeldIndex].Item2]))
                 {
-                    Jalvavel.Graphics.PartGraphics graphicsPart = this.kpo[this.kpn[this.kpw[assemblyWeldIndex].Item1][this.kpw[assemblyWeldIndex].Item2]];
+                    Jalvavel.Graphics.PartGraphics graphicsPart = this.partGraphics[this.partIndexMap[this.weldSegments[assemblyWeldIndex].Item1][this.weldSegments[assemblyWeldIndex].Item2]];
                     if(graphicsPart != null && graphicsPart.Type == Jalvavel.Graphics.EntityType.Part && graphicsPart.Id > -1)
                     {
                         // The deformed profile solid is preferred, and the plain profile solid is
@@ -130,18 +131,18 @@ namespace Jalvavel.Processes.Plm.AssemblyAction.Actions
                         {
                             solideDataPart = graphicsPart.FastPartProfileSolid;
                         }
-                        Jalvavel.Graphics.ProfileType profileType = graphicsPart.GetProfileType();
+                        var profileType = graphicsPart.GetProfileType();
                         bool isDeformable = false;
                         if(solideDataPart != null)
                         {
                             // With no solid data at all, the part counts as not deformable and the
                             // method later returns null, because both solid checks fail.
-                            isDeformable = solideDataPart.ItemData.Deformation == Jalvavel.Graphics.DeformationState.Deformable;
+                            isDeformable = solideDataPart.ItemData.Deformation == Jalvavel.Graphics.DeformationState.Deformed;
                         }       
                         Jalvavel.Graphics.GraphicsData.SolidCollectionData realHoleSolids = null;
                         Jalvavel.Graphics.GraphicsData.SolidCollectionData realMarkingSolids = null;
                         //Ajout de l'ensemble des solides de perçages et de marquages provenant de la base de données.
-                        if(profileType == Jalvavel.Graphics.ProfileType.Sheet)
+                        if(profileType == ValvoNia.Cad.Cam3D.ProfileType.Plate)
                         {
                             if(isDeformable)
                             {
@@ -168,7 +169,7 @@ namespace Jalvavel.Processes.Plm.AssemblyAction.Actions
                                 realMarkingSolids = graphicsPart.RealMarkingSolids;
                             }
                         }
-                        else if(profileType == Jalvavel.Graphics.ProfileType.Marked)
+                        else if(profileType == ValvoNia.Cad.Cam3D.ProfileType.Marked)
                         {
                             realHoleSolids = graphicsPart.RealHoleSolids;
                             realMarkingSolids = graphicsPart.RealMarkingSolids;
@@ -287,7 +288,7 @@ namespace Jalvavel.Processes.Plm.AssemblyAction.Actions
                                     foreach(Path3D path in paths)
                                     {
                                         // Inlines is created only when needed. The paths are
-                                        // appended to the Face3D stored in kpq itself, so the
+                                        // appended to the Face3D stored in partFaces itself, so the
                                         // change is visible to any other code that reads that
                                         // face.
                                         if(face.Inlines == null)
@@ -298,19 +299,19 @@ namespace Jalvavel.Processes.Plm.AssemblyAction.Actions
                                     }
                                 }
                                 //solide associé à la face, permettra de créer un texte sur cette face.
-                                Solid newSolid = DevDeptSolidFromSurface(face, this.kpx[assemblyWeldIndex], this.kqg);
+                                Solid newSolid = DevDeptSolidFromSurface(face, this.partCoordinateSystems[assemblyWeldIndex], this.tolerance);
                                 // The index is checked again before adding, so an existing entry
                                 // is never overwritten and Add never throws on a duplicate key.
-                                if(!this.kps[this.kpn[this.kpw[assemblyWeldIndex].Item1][this.kpw[assemblyWeldIndex].Item2]].ContainsKey(this.kpw[assemblyWeldIndex].Item3))
+                                if(!this.intersectionSolids[this.partIndexMap[this.weldSegments[assemblyWeldIndex].Item1][this.weldSegments[assemblyWeldIndex].Item2]].ContainsKey(this.weldSegments[assemblyWeldIndex].Item3))
                                 {
-                                    this.kps[this.kpn[this.kpw[assemblyWeldIndex].Item1][this.kpw[assemblyWeldIndex].Item2]].Add(this.kpw[assemblyWeldIndex].Item3, newSolid);
+                                    this.intersectionSolids[this.partIndexMap[this.weldSegments[assemblyWeldIndex].Item1][this.weldSegments[assemblyWeldIndex].Item2]].Add(this.weldSegments[assemblyWeldIndex].Item3, newSolid);
                                 }
 
                                 return newSolid;
                             }//Fin : if(solideDataPart.Solid != null)
                         }//Fin : if(solideDataPart != null)
                     }//Fin : if(graphicsPart != null && graphicsPart.Type == Sp.Graphics.EntityType.Part && graphicsPart.Id > -1)
-                }//Fin : if(this.kpo.ContainsKey(this.kpn[this.kpw[assemblyWeldIndex].Item1][this.kpw[assemblyWeldIndex].Item2]))
+                }//Fin : if(this.partGraphics.ContainsKey(this.partIndexMap[this.weldSegments[assemblyWeldIndex].Item1][this.weldSegments[assemblyWeldIndex].Item2]))
             }
             catch
             {
@@ -334,33 +335,33 @@ namespace Jalvavel.Processes.Plm.AssemblyAction.Actions
             {
                 throw new ArgumentNullException("L'index de l'assemblyWeld est incorrect ou pointe sur un assemblyWeld nul.");
             }
-            if(this.kpu == null || this.kpu.Count == 0)
+            if(this.assemblyWelds == null || this.assemblyWelds.Count == 0)
             {
                 throw new ArgumentNullException("La liste des assemblyWelds ne doit pas être nulle ou vide.");
             }
-            if(assemblyWeldIndex >= this.kpu.Count || this.kpu[assemblyWeldIndex] == null)
+            if(assemblyWeldIndex >= this.assemblyWelds.Count || this.assemblyWelds[assemblyWeldIndex] == null)
             {
                 throw new ArgumentNullException("L'index de l'assemblyWeld est incorrect ou pointe sur un assemblyWeld nul.");
             }
-            if(!this.kpw.ContainsKey(assemblyWeldIndex))
+            if(!this.weldSegments.ContainsKey(assemblyWeldIndex))
             {
                 return false;
             }
-            if(!this.kpx.ContainsKey(assemblyWeldIndex))
+            if(!this.partCoordinateSystems.ContainsKey(assemblyWeldIndex))
             {
                 return false;
             }
-            if(!this.kpy.ContainsKey(assemblyWeldIndex))
+            if(!this.weldingSymbolManagers.ContainsKey(assemblyWeldIndex))
             {
                 return false;
             }
-            if(!this.kpz.ContainsKey(assemblyWeldIndex))
+            if(!this.weldingSymbolPositions.ContainsKey(assemblyWeldIndex))
             {
                 return false;
             }
             // The manager is disposed in the finally block on every exit, including when the
-            // method returns false, so this kpy entry's manager cannot be used after this call.
-            WeldingSymbolManager mng = this.kpy[assemblyWeldIndex].Item1;
+            // method returns false, so this weldingSymbolManagers entry's manager cannot be used after this call.
+            WeldingSymbolManager mng = this.weldingSymbolManagers[assemblyWeldIndex].Item1;
             //Pour la suite de la méthode : 
             //changer le PlanarSurface pour positionner la flèche à la bonne orientation et à la bonne position.
             //La définition du peint est toujours la même de valeur en (0,0)
@@ -372,28 +373,28 @@ namespace Jalvavel.Processes.Plm.AssemblyAction.Actions
                 // crossed with X. For example, a plane normal of (0,0,1) gives Y = (0,0,1) x
                 // (1,0,0) = (0,1,0).
                 Vector3D baseOrientation = Vector3D.AxisX; //base sur l'axe x
-                Vector3D orientation = Vector3D.Cross(this.kpx[assemblyWeldIndex].AxisZ, baseOrientation);
+                Vector3D orientation = Vector3D.Cross(this.partCoordinateSystems[assemblyWeldIndex].AxisZ, baseOrientation);
                 PlanarSurface surface = new PlanarSurface(Point3D.Origin, baseOrientation, orientation);
                 // For the two vertical orientations, the whole frame is turned a quarter turn
                 // about the plane normal, so the symbol reads along the rotated X axis.
-                if(this.kpz[assemblyWeldIndex].Item2 == WeldingSymbolOrientation.VerticalBottom || this.kpz[assemblyWeldIndex].Item2 == WeldingSymbolOrientation.VerticalTop)
+                if(this.weldingSymbolPositions[assemblyWeldIndex].Item2 == WeldingSymbolOrientation.VerticalBottom || this.weldingSymbolPositions[assemblyWeldIndex].Item2 == WeldingSymbolOrientation.VerticalTop)
                 {
                     //Appliquer une rotation de Pi/2.
-                    surface.CS.TransformBy(new Rotation3D(this.kpx[assemblyWeldIndex].AxisZ, Math.PI / 2));
+                    surface.CS.TransformBy(new Rotation3D(this.partCoordinateSystems[assemblyWeldIndex].AxisZ, Math.PI / 2));
                 }
                 // The 3D position is cloned so that the translation below leaves the stored point
-                // in kpz unchanged.
-                Point3D ptOrigin = (Point3D)this.kpz[assemblyWeldIndex].Item1.Clone(); //Position en 3D dans le plan.
-                WeldingSymbolOrientation orientationDevice = this.kpz[assemblyWeldIndex].Item2;
+                // in weldingSymbolPositions unchanged.
+                Point3D ptOrigin = (Point3D)this.weldingSymbolPositions[assemblyWeldIndex].Item1.Clone(); //Position en 3D dans le plan.
+                WeldingSymbolOrientation orientationDevice = this.weldingSymbolPositions[assemblyWeldIndex].Item2;
                 switch(orientationDevice)
                 {
                     // Only VerticalTop and HorizontalRight move the origin. It moves back along
-                    // local X by kpy Item2; for example, with Item2 = 10 and X = (1,0,0), the
+                    // local X by weldingSymbolManagers Item2; for example, with Item2 = 10 and X = (1,0,0), the
                     // point moves by (-10,0,0).
                     case WeldingSymbolOrientation.VerticalTop:
                     case WeldingSymbolOrientation.HorizontalRight:
                         //Décaler la flèche vers la gauche en fonction de la taille de la flèche.
-                        ptOrigin.TransformBy(new Translation3D(-1 * this.kpy[assemblyWeldIndex].Item2 * surface.CS.AxisX).Matrix);
+                        ptOrigin.TransformBy(new Translation3D(-1 * this.weldingSymbolManagers[assemblyWeldIndex].Item2 * surface.CS.AxisX).Matrix);
                         break;
                 }
                 // The surface is rebuilt at the shifted origin, keeping the possibly rotated axes,
@@ -403,16 +404,16 @@ namespace Jalvavel.Processes.Plm.AssemblyAction.Actions
                 ValvoNia.Cad.Cam3D.WeldingSymbol.ArrowLocation location = ValvoNia.Cad.Cam3D.WeldingSymbol.ArrowLocation.Under;
                 // The same two orientations that shift the origin put the arrow on top; all other
                 // orientations leave it under the reference line.
-                if(this.kpz[assemblyWeldIndex].Item2 == WeldingSymbolOrientation.HorizontalRight || this.kpz[assemblyWeldIndex].Item2 == WeldingSymbolOrientation.VerticalTop)
+                if(this.weldingSymbolPositions[assemblyWeldIndex].Item2 == WeldingSymbolOrientation.HorizontalRight || this.weldingSymbolPositions[assemblyWeldIndex].Item2 == WeldingSymbolOrientation.VerticalTop)
                 {
                     location = ValvoNia.Cad.Cam3D.WeldingSymbol.ArrowLocation.Top;
                 }
                 // The plane origin is expressed in the local 2D frame of the new surface, so
                 // GetPaths draws the arrow relative to the weld plane.
-                Point2D origin = this.kpx[assemblyWeldIndex].Origin.ToPoint2D(surface);
+                Point2D origin = this.partCoordinateSystems[assemblyWeldIndex].Origin.ToPoint2D(surface);
                 // A null or empty result makes the method return false, and nothing is stored in
-                // kqa.
-                List<Path2D> result = this.kpy[assemblyWeldIndex].Item1.GetPaths(origin, location);
+                // weldContours.
+                List<Path2D> result = this.weldingSymbolManagers[assemblyWeldIndex].Item1.GetPaths(origin, location);
                 if(result != null)
                 {
                     if(result.Count > 0)
@@ -427,10 +428,10 @@ namespace Jalvavel.Processes.Plm.AssemblyAction.Actions
                             result2.Add(path2);
                         }
                         // Only the first result for an index is stored. A later call for the same
-                        // weld still returns true but leaves the paths already in kqa unchanged.
-                        if(!this.kqa.ContainsKey(assemblyWeldIndex))
+                        // weld still returns true but leaves the paths already in weldContours unchanged.
+                        if(!this.weldContours.ContainsKey(assemblyWeldIndex))
                         {
-                            this.kqa.Add(assemblyWeldIndex, result2);
+                            this.weldContours.Add(assemblyWeldIndex, result2);
                         }
                         return true;
                     }

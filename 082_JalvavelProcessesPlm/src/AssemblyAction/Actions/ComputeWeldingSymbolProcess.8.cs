@@ -1,4 +1,7 @@
 using System;
+using EntityType = Jalvavel.Graphics.EntityType;
+using DeformationState = Jalvavel.Graphics.DeformationState;
+using PlanarSurface = ValvoNia.Cad.Geometry.Geometry3D.PlanarSurface;
 using System.Collections.Generic;
 using System.Linq;
 using ValvoNia.Cad;
@@ -13,7 +16,7 @@ using Jalvavel.Graphics.GraphicsData;
 using Jalvavel.Graphics.Metadata;
 using Jalvavel.Graphics.Solids;
 using devDept.Eyeshot.Entities;
-using EyeshotHelper = Jalvavel.Graphics.EyeshotHelper;
+using EyeshotHelper = ValvoNia.Cad.Graphics.EyeshotHelper;
 
 namespace Jalvavel.Processes.Plm.AssemblyAction.Actions
 {
@@ -108,7 +111,7 @@ namespace Jalvavel.Processes.Plm.AssemblyAction.Actions
                             scribeSolids = part.RealMarkingSolids;
                         }
                     }
-                    else if (profileType == ProfileType.Sheet)
+                    else if (profileType == ProfileType.Plate)
                     {
                         breakSolids = part.BreakSolids;
                         macroSolids = part.MacroSolids;
@@ -285,7 +288,7 @@ namespace Jalvavel.Processes.Plm.AssemblyAction.Actions
                                         }
                                     }
                                 }
-                                else if (profileType == ProfileType.Sheet)
+                                else if (profileType == ProfileType.Plate)
                                 {
                                     if (breakSolids != null)
                                     {

@@ -63,7 +63,7 @@ namespace Jalvavel.Processes.Plm.AssemblyAction.Actions
             #region Methods
 
             /// <summary>
-            /// Returns true and sets Location when a candidate spot passes IsValidLocation. A null
+            /// Returns true and sets Location when a candidate spot passes HasIntersection. A null
             /// face solid always gives false.
             /// </summary>
             public bool Compute(bool vertical = false, bool compute2 = false, double max = 100, double step = 10)
@@ -75,33 +75,33 @@ namespace Jalvavel.Processes.Plm.AssemblyAction.Actions
                     // must be kept.
                     if (!compute2 && (m_WeldingSymbolPosition == WeldingSymbolArea.Unknown || vertical))
                     {
-                        Log.WriteLine(LogEventType.Information, "C - Compute welding symbol possible position");
+                        ValvoNia.Base.Log.WriteLine(LogEventType.Information, "C - Compute welding symbol possible position");
                         m_WeldingSymbolPosition = manageWeldingSymbolPosition();
-                        Log.WriteLine(LogEventType.Information, "C - Nearest area ==> " + m_WeldingSymbolPosition.ToString());
+                        ValvoNia.Base.Log.WriteLine(LogEventType.Information, "C - Nearest area ==> " + m_WeldingSymbolPosition.ToString());
                     }
 
                     // The candidate list is built once and reused until a failed search clears it.
                     if (m_WeldingSymbolPossiblePositions == null)
                     {
-                        Log.WriteLine(LogEventType.Information, "C - Compute welding symbol possible positions");
+                        ValvoNia.Base.Log.WriteLine(LogEventType.Information, "C - Compute welding symbol possible positions");
                         manageWeldingSymbolPossiblePositions(max, step);
-                        Log.WriteLine(LogEventType.Information, "C - Welding symbol possible positions count ==> " + (m_WeldingSymbolPossiblePositions != null ? m_WeldingSymbolPossiblePositions.Count : 0));
+                        ValvoNia.Base.Log.WriteLine(LogEventType.Information, "C - Welding symbol possible positions count ==> " + (m_WeldingSymbolPossiblePositions != null ? m_WeldingSymbolPossiblePositions.Count : 0));
                     }
 
                     if (m_WeldingSymbolPosition != WeldingSymbolArea.Unknown && m_WeldingSymbolPossiblePositions != null && m_WeldingSymbolPossiblePositions.Count > 0)
                     {
-                        Log.WriteLine(LogEventType.Information, "C - Execute compute plan orientation deleguate");
-                        ComputePlanOrientationDeleguate(vertical);
+                        ValvoNia.Base.Log.WriteLine(LogEventType.Information, "C - Execute compute plan orientation deleguate");
+                        ComputeWeldingSymbol(vertical);
                         if (m_nextPartSolid != null)
                         {
                             if (m_FaceSolid != null)
                             {
-                                Log.WriteLine(LogEventType.Information, "C - Look for welding symbol location");
+                                ValvoNia.Base.Log.WriteLine(LogEventType.Information, "C - Look for welding symbol location");
                                 foreach (Point3D possible in m_WeldingSymbolPossiblePositions)
                                 {
                                     // Candidates are tried in ring order, nearest ring first. The
                                     // first free spot wins.
-                                    if (IsValidLocation(possible, vertical))
+                                    if (HasIntersection(possible, vertical))
                                     {
                                         // The point is stored as a clone, so Location does not
                                         // share the list entry, which Dispose drops.
@@ -143,12 +143,12 @@ namespace Jalvavel.Processes.Plm.AssemblyAction.Actions
             {
                 WeldingSymbolArea ret = WeldingSymbolArea.Unknown;
 
-                Log.WriteLine(LogEventType.Information, "C - Compute welding symbol area");
+                ValvoNia.Base.Log.WriteLine(LogEventType.Information, "C - Compute welding symbol area");
 
                 // Find orientation of the face compare to the part coordinate system
                 double angle = Vector3D.SignedAngleBetween(Vector3D.AxisX, m_Coordinate.AxisX, m_Coordinate.AxisZ);
 
-                Log.WriteLine(LogEventType.Information, "C - Face angle ==> " + angle.ToString());
+                ValvoNia.Base.Log.WriteLine(LogEventType.Information, "C - Face angle ==> " + angle.ToString());
 
                 if (angle >= 0 && angle < Math.PI / 2)
                 {
@@ -183,12 +183,12 @@ namespace Jalvavel.Processes.Plm.AssemblyAction.Actions
             /// </summary>
             private WeldingSymbolArea manageWeldingSymbolPosition2()
             {
-                Log.WriteLine(LogEventType.Information, "C - Compute welding symbol area on main angles");
+                ValvoNia.Base.Log.WriteLine(LogEventType.Information, "C - Compute welding symbol area on main angles");
 
                 // Find orientation of the face compare to the part coordinate system
                 double angle = Vector3D.SignedAngleBetween(Vector3D.AxisX, m_Coordinate.AxisX, m_Coordinate.AxisZ);
 
-                Log.WriteLine(LogEventType.Information, "C - Face angle ==> " + angle.ToString());
+                ValvoNia.Base.Log.WriteLine(LogEventType.Information, "C - Face angle ==> " + angle.ToString());
 
                 WeldingSymbolArea ret = WeldingSymbolArea.Unknown;
 
@@ -318,19 +318,19 @@ namespace Jalvavel.Processes.Plm.AssemblyAction.Actions
             /// </summary>
             public void AddSymbol(string partName, int partId, PartPlane plane, Path3D path)
             {
-                if (!kqy.ContainsKey(partName))
+                if (!_scribings.ContainsKey(partName))
                 {
-                    kqy.Add(partName, new Dictionary<int, List<Tuple<PartPlane, Path3D>>>());
+                    _scribings.Add(partName, new Dictionary<int, List<Tuple<PartPlane, Path3D>>>());
                 }
-                if (!kqy[partName].ContainsKey(partId))
+                if (!_scribings[partName].ContainsKey(partId))
                 {
-                    kqy[partName].Add(partId, new List<Tuple<PartPlane, Path3D>>());
+                    _scribings[partName].Add(partId, new List<Tuple<PartPlane, Path3D>>());
                 }
                 // Part and plane buckets are created even when nothing is stored, so a part with
                 // no symbols still gets an entry.
                 if (plane != PartPlane.None && path != null)
                 {
-                    kqy[partName][partId].Add(new Tuple<PartPlane, Path3D>(plane, path));
+                    _scribings[partName][partId].Add(new Tuple<PartPlane, Path3D>(plane, path));
                 }
             }
 

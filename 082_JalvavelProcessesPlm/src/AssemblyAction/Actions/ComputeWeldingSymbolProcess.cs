@@ -128,7 +128,7 @@ namespace Jalvavel.Processes.Plm.AssemblyAction.Actions
             weldGroups = null;
             // Defaults give one symbol per intersecting part at the highest precision level.
             representationMode = WeldingSymbolRepresentationMode.PerIntersectingPart;
-            precisionLevel = WeldingSymbolPrecisionLevel.VeryHigh;
+            precisionLevel = WeldingSymbolPrecisionLevel.Detailed;
             // Tolerance of 0.5 is in the same units as the geometry it is compared against.
             tolerance = 0.5;
             // The tooling edge gap comes from the shared Param setting, not a fixed value, so it

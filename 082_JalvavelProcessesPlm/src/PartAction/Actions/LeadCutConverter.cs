@@ -13,6 +13,8 @@ using ValvoNia.Cad.Cam3D.BaseData;
 using NormeLin.Plm;
 using NormeLin;
 using ValvoNia.Base.Enums;
+using Param = ValvoNia.Base.Param;
+using ToolingType = ValvoNia.Cad.Cam3D.ToolingType;
 
 
 
@@ -72,25 +74,23 @@ namespace Jalvavel.Processes.Plm.PartAction.Actions
                             if (this.profil != null)
                             {
                                 //On se limite aux formes connues
-                                if (this.profil.Type == SectionType.IPEA ||
-                                    this.profil.Type == SectionType.IPE ||
-                                    this.profil.Type == SectionType.HE ||
-                                    this.profil.Type == SectionType.UPN ||
-                                    this.profil.Type == SectionType.RND ||
-                                    this.profil.Type == SectionType.TUB ||
-                                    this.profil.Type == SectionType.PLAT)
+                                if (this.profil.Type == SectionType.I ||
+                                    this.profil.Type == SectionType.U ||
+                                    this.profil.Type == SectionType.RU ||
+                                    this.profil.Type == SectionType.RO ||
+                                    this.profil.Type == SectionType.Plate)
                                 {
                                     string camString = (string)this.partRow.GetManager().CamString.Clone();
 
                                     this.ccam = new CCam();
                                     this.ccam.Lire(camString);
 
-                                    if (this.ccam == null || this.ccam.type == CamEntitee.AUCUNE)
+                                    if (this.ccam == null || this.ccam.type == CamEntitee.CAM_UNKNOW)
                                     {
                                         this.ccam = this.partRow.BuildCam();
                                     }
 
-                                    if (this.ccam != null && this.ccam.type == CamEntitee.PROFIL)
+                                    if (this.ccam != null && this.ccam.type == CamEntitee.CAM_PIECE)
                                     {
                                         //Calcul des entailles à partir des tooling breaks
                                         ProcessTooling(part, this.options);
@@ -141,7 +141,7 @@ namespace Jalvavel.Processes.Plm.PartAction.Actions
                                 //Couper le trajet du Ccam existant si nécessaire avant d'ajouter les entailles
                                 if (this.ccam.Scribing.Count > 0)
                                 {
-                                    this.ccam.Scribing[this.ccam.Scribing.Count - 1].SetEnd();
+                                    this.ccam.Scribing[this.ccam.Scribing.Count - 1].SetEnd(true);
                                 }
 
                                 foreach (CamPath ctool in ctools)
@@ -154,7 +154,7 @@ namespace Jalvavel.Processes.Plm.PartAction.Actions
                                 switch (tooling.ToolingType)
                                 {
                                     case ToolingType.Break:
-                                        this.partRow.TryAddPartToolTransformation(Usinage.TRAITE_COUPLE);
+                                        this.partRow.TryAddPartToolTransformation(Usinage.Transformation_Coupe);
                                         PartBreak partBreak = (PartBreak)tooling;
                                         if (this.ccam.Break.Count() > 0)
                                         {
@@ -211,7 +211,7 @@ namespace Jalvavel.Processes.Plm.PartAction.Actions
                                     case ToolingType.Macro:
                                         {
                                             {
-                                                this.partRow.TryAddPartToolTransformation(Usinage.DEBIT);
+                                                this.partRow.TryAddPartToolTransformation(Usinage.Transformation_Grugeage);
                                                 PartMacro partMacro = (PartMacro)tooling;
 
                                                 //Retirer les macros existantes en la sauvegardant la macro en cam
@@ -253,7 +253,7 @@ namespace Jalvavel.Processes.Plm.PartAction.Actions
                                     case ToolingType.Leadcut:
                                         {
                                             {
-                                                this.partRow.TryAddPartToolTransformation(Usinage.DEBIT);
+                                                this.partRow.TryAddPartToolTransformation(Usinage.Transformation_Grugeage);
                                                 this.ccam.Path.Clear();
                                                 this.ccam.Path3D.Clear();
                                                 leadcutNeedUpdate = true;
@@ -262,7 +262,7 @@ namespace Jalvavel.Processes.Plm.PartAction.Actions
                                         }
                                     case ToolingType.Fold:
                                         {
-                                            this.partRow.TryAddPartToolTransformation(Usinage.MARK4DOBLAGE);
+                                            this.partRow.TryAddPartToolTransformation(Usinage.Transformation_Pliage);
                                             foldNeedUpdate = true;
                                             this.ccam.Fold.Clear();
 
@@ -270,7 +270,7 @@ namespace Jalvavel.Processes.Plm.PartAction.Actions
                                         }
                                     case ToolingType.Chamfer:
                                         {
-                                            this.partRow.TryAddPartToolTransformation(Usinage.MARK4CHANFREIN);
+                                            this.partRow.TryAddPartToolTransformation(Usinage.Transformation_Chanfrein);
                                             chamferNeedUpdate = true;
 
                                             if (this.ccam.Outline.Count > 0)
@@ -322,7 +322,7 @@ namespace Jalvavel.Processes.Plm.PartAction.Actions
                     }
                 }
 
-                if (profil.Type != SectionType.PLAT)
+                if (profil.Type != SectionType.Plate)
                 {
                     bool hideLeadcut = Param.LeadcutAnalysis;
                     Leadcut lct = Param.Leadcut;
@@ -351,7 +351,7 @@ namespace Jalvavel.Processes.Plm.PartAction.Actions
 
                 this.ccam.RebuildScribingBlocInput();
 
-                this.partRow.UpdateCam3DWithCam(this.ccam, hasChangedPart: false);
+                this.partRow.UpdateCam3DWithCam(this.ccam);
 
                 if (Param.PartChecking)
                 {
@@ -428,7 +428,7 @@ namespace Jalvavel.Processes.Plm.PartAction.Actions
             //Chamfers
             if (options.ConvertChamfer)
             {
-                if (part.GetProfile().Type == SectionType.PLAT)
+                if (part.GetProfile().Type == SectionType.Plate)
                 {
                     List<PartChamfer> chamfers = part.GetToolings().Chamfers;
 

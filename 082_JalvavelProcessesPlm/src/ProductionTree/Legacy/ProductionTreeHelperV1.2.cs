@@ -1,4 +1,5 @@
 using System;
+using Profile = ValvoNia.Cad.Cam3D.BaseData.Profile;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
@@ -37,13 +38,13 @@ namespace Jalvavel.Processes.Plm.ProductionTree.Legacy
             // and restored in the finally block so it never stays pointing at the disposed process
             // for this run.
             NormeLin.Plm.Production.IProcessingTimeCalculation previousTimeCalculator = NormeLin.Plm.Production.ProductionEntity.TimeCalculator;
-            dqu(0, 75000, Traduction.TradWord("Préparation des données nécessaires à la création de l'arborescence"));
+            RaiseReportProgress(0, 75000, Traduction.TradWord("Préparation des données nécessaires à la création de l'arborescence"));
 
             try
             {
                 SP_Database database = new SP_Database((IDbTransactionManager)null);
-                dpr = new ProcessProductionManager(productionId, database, new HanchAutoMarkManager());
-                timeCalculation = new TimeCalculationProcess(productionId, dpr, null);
+                _productionManager = new ProcessProductionManager(productionId, database, new HanchAutoMarkManager());
+                timeCalculation = new TimeCalculationProcess(productionId, _productionManager, null);
                 NormeLin.Plm.Production.ProductionEntity.TimeCalculator = timeCalculation;
 
                 // A full job loads all production data and the feedback processing info. A
@@ -53,35 +54,35 @@ namespace Jalvavel.Processes.Plm.ProductionTree.Legacy
                 {
                     if (Variables.IsModeDebugTech)
                     {
-                        dqu(0, 76000, "Chargement routage processing");
+                        RaiseReportProgress(0, 76000, "Chargement routage processing");
                         if (Variables.NewProductionTreeHelperForHandling)
-                            dqu(0, 76000, "Chargement des pistes de cache pour le nouvel arbre de production");
+                            RaiseReportProgress(0, 76000, "Chargement des pistes de cache pour le nouvel arbre de production");
                     }
-                    dpr.ProcessProductionData.Load(productionId, true, false);
+                    _productionManager.ProcessProductionData.Load(productionId, true, false);
                 }
                 else
                 {
                     if (Variables.IsModeDebugTech)
-                        dqu(0, 76000, "Chargement des données");
-                    dpr.ProcessProductionData.FilterBarId = FilteredBarIds;
-                    dpr.ProcessProductionData.InitEmpty(productionId, dqu);
+                        RaiseReportProgress(0, 76000, "Chargement des données");
+                    _productionManager.ProcessProductionData.FilterBarId = FilteredBarIds;
+                    _productionManager.ProcessProductionData.InitEmpty(productionId, RaiseReportProgress);
                     if (Variables.IsModeDebugTech)
-                        dqu(0, 76000, "Préparation de la simulation des différents chemins de traitement");
-                    dpr.InitSimulationPathProcessingForMef();
+                        RaiseReportProgress(0, 76000, "Préparation de la simulation des différents chemins de traitement");
+                    _productionManager.InitSimulationPathProcessingForMef();
                 }
 
-                dpp = null;
+                DoneProcessingsTable = null;
                 if (fabricationJob != null && !fabricationJob.OnlyCurrentPath)
-                    dpp = Processing_Factory.GetFeedbackProcessingInfoForPeBar(productionId);
+                    DoneProcessingsTable = Processing_Factory.GetFeedbackProcessingInfoForPeBar(productionId);
 
                 // The profile cache is loaded only when it is empty, so it is reused across calls.
                 // If the same profile id appears more than once, the first entry is kept. Profiles
                 // that cannot be converted to Cam3D are left out.
-                if ((dpu == null) || (dpu.Count <= 0))
+                if ((_prfById == null) || (_prfById.Count <= 0))
                 {
-                    dqu(0, 77000, Traduction.TradWord("Chargement des profils"));
+                    RaiseReportProgress(0, 77000, Traduction.TradWord("Chargement des profils"));
 
-                    dpu = new Dictionary<int, PrfEntity>();
+                    _prfById = new Dictionary<int, PrfEntity>();
 
                     foreach (Profile_Row profileRow in ((SortableBindingList<Profile_Row>) Profile_Factory.GetAll(null)))
                     {
@@ -90,14 +91,14 @@ namespace Jalvavel.Processes.Plm.ProductionTree.Legacy
 
                         if (profile != null)
                         {
-                            if (!dpu.ContainsKey(profileId))
-                                dpu.Add(profileId, FncConverter.ToFnc(profile, null));
+                            if (!_prfById.ContainsKey(profileId))
+                                _prfById.Add(profileId, FncConverter.ToFnc(profile, null));
                         }
                     }
                 }
 
-                List<ProductionEntity_Bundle> bundles = dpr.GetBundlePEList();
-                List<ProductionEntity_Bar> singleBars = dpr.GetSingleBarPEList();
+                List<ProductionEntity_Bundle> bundles = _productionManager.GetBundlePEList();
+                List<ProductionEntity_Bar> singleBars = _productionManager.GetSingleBarPEList();
 
                 dpz = bundles.Count + singleBars.Count;
                 // A zero count is treated as incomplete data. The check also keeps the step
@@ -128,7 +129,7 @@ namespace Jalvavel.Processes.Plm.ProductionTree.Legacy
                 {
                     dqb += dqa;
 
-                    dqu(0, dqb, string.Format(messageFormat, peb.DisplayName, Traduction.TradWord("en cours de chargement")));
+                    RaiseReportProgress(0, dqb, string.Format(messageFormat, peb.DisplayName, Traduction.TradWord("en cours de chargement")));
 
                     var batch = new Serialization.Batch(productionId, peb.NestId, peb.BundleId, false);
                     fabricationJob.Batches.Add(batch);
@@ -140,36 +141,36 @@ namespace Jalvavel.Processes.Plm.ProductionTree.Legacy
                         // entry.
                         if (bar == null) continue;
 
-                        var barbatch = dqs(project, batch, peb.NestId, bar);
+                        var barbatch = CreateBar(project, batch, peb.NestId, bar);
 
                         // When the new handling helper is active, bar parts are not filled here,
                         // and only the batch and bar structure are built.
                         if (!Variables.NewProductionTreeHelperForHandling)
                         {
-                            var nestItemRows = dpr.ProcessProductionData.NestItemTable.Select(string.Format("BAR_ID = {0}", barbatch.BarId));
+                            var nestItemRows = _productionManager.ProcessProductionData.NestItemTable.Select(string.Format("BAR_ID = {0}", barbatch.BarId));
                             foreach (var nestItemRow in nestItemRows)
                             {
                                 // Items are matched to nestdet rows by item order. Items with no
                                 // match are skipped, and only the first match is used.
-                                var br = sbper.BradavanPENestdetRow.Where(pe => pe.PEN_ITM_ORD == nestItemRow.ITM_ORD);
+                                var br = sbper.BradavanPENestdetRow.Where(pe => pe.PEN_ITM_ORD == nestItemRow.ITM_ORD.ToInt32(0));
                                 if (br.Count() <= 0) continue;
                                 var by = br.First().NestdetRow;
                                 // Parts are keyed by PCE_ID as a string. A part that already
-                                // exists only has its quantity raised; otherwise dqr creates it,
+                                // exists only has its quantity raised; otherwise CreatePart creates it,
                                 // presumably starting from this row's quantity.
                                 var cp = project.Parts.GetById(by.PCE_ID.ToString());
                                 if (cp != null) cp.Quantity += nestItemRow.ITM_QTY.ToInt32();
-                                else cp = dqr(project, nestItemRow, by);
+                                else cp = CreatePart(project, nestItemRow, by);
 
                                 // One BarPart is added per unit of ITM_QTY. A quantity of zero or
                                 // less adds none, yet the part quantity is still adjusted above.
                                 for (uint i = 0; i < nestItemRow.ITM_QTY.ToInt32(); ++i)
-                                    barbatch.BarParts.Add(new BarPart(cp, nestItemRow.ITM_ORD.ToInt32(), dqt(nestItemRow)));
+                                    barbatch.BarParts.Add(new BarPart(cp, nestItemRow.ITM_ORD.ToInt32(), GetRetouchLabel(nestItemRow)));
                             }
                         }
                     }
 
-                    dqu(0, -1, string.Format(messageFormat, peb.DisplayName, Traduction.TradWord("terminé avec succès")));
+                    RaiseReportProgress(0, -1, string.Format(messageFormat, peb.DisplayName, Traduction.TradWord("terminé avec succès")));
 
                     dqk(project, batch, productionId, -1, -1, peb, null, new List<int>(), ids1, ids2, ids3, fabricationJob);
                 }
@@ -195,21 +196,21 @@ namespace Jalvavel.Processes.Plm.ProductionTree.Legacy
                 {
                     dqb += dqa;
 
-                    dqu(0, dqb, string.Format(messageFormat, singleBar.DisplayName, Traduction.TradWord("en cours de chargement")));
+                    RaiseReportProgress(0, dqb, string.Format(messageFormat, singleBar.DisplayName, Traduction.TradWord("en cours de chargement")));
 
-                    // A single-bar batch gets a fresh id from dqw and the single flag set to true,
+                    // A single-bar batch gets a fresh id from NextIndex and the single flag set to true,
                     // unlike bundle batches, which use the bundle id.
-                    var batch2 = new Serialization.Batch(productionId, singleBar.NestId, dqw(), true);
+                    var batch2 = new Serialization.Batch(productionId, singleBar.NestId, NextIndex(), true);
                     fabricationJob.Batches.Add(batch2);
 
                     NestBar_Row barRow = singleBar.RowAttached as NestBar_Row;
                     if (barRow != null)
                     {
-                        Serialization.Bar serialBar = dqs(project, batch2, singleBar.NestId, barRow);
+                        Serialization.Bar serialBar = CreateBar(project, batch2, singleBar.NestId, barRow);
 
                         if (!Variables.NewProductionTreeHelperForHandling)
                         {
-                            var nestItemRows = dpr.ProcessProductionData.NestItemTable.Select(string.Format("BAR_ID = {0}", serialBar.BarId));
+                            var nestItemRows = _productionManager.ProcessProductionData.NestItemTable.Select(string.Format("BAR_ID = {0}", serialBar.BarId));
                             foreach (var nestidtableRow in nestItemRows)
                             {
                                 NestItem_Row[] itemRows = null;
@@ -217,25 +218,25 @@ namespace Jalvavel.Processes.Plm.ProductionTree.Legacy
                                 // BAR_IDS stands for the items of that other bar, which are looked
                                 // up here. A row with neither is rejected.
                                 if (!nestidtableRow.NED_ID.IsNullOrDbNull()) itemRows = new NestItem_Row[]{ nestidtableRow };
-                                else if (!nestidtableRow.BAR_IDS.IsNullOrDbNull()) itemRows = dpr.ProcessProductionData.NestItemTable.Select(string.Format("BAR_ID = {0}", nestidtableRow.BAR_IDS));
+                                else if (!nestidtableRow.BAR_IDS.IsNullOrDbNull()) itemRows = _productionManager.ProcessProductionData.NestItemTable.Select(string.Format("BAR_ID = {0}", nestidtableRow.BAR_IDS));
                                 else throw new InvalidOperationException();
 
                                 foreach (var nestItemRow in itemRows)
                                 {
-                                    var br = singleBar.BradavanPENestdetRow.Where(pe => pe.PEN_ITM_ORD == nestItemRow.ITM_ORD);
+                                    var br = singleBar.BradavanPENestdetRow.Where(pe => pe.PEN_ITM_ORD == nestItemRow.ITM_ORD.ToInt32(0));
                                     if (br.Count() > 0)
                                     {
                                         var by = br.First().NestdetRow;
                                         var cp = project.Parts.GetById(by.PCE_ID.ToString());
                                         if (cp != null) cp.Quantity += nestItemRow.ITM_QTY.ToInt32();
-                                        else cp = dqr(project, nestItemRow, by);
+                                        else cp = CreatePart(project, nestItemRow, by);
 
                                         // One BarPart is added per unit of quantity. The order and
                                         // time are taken from the outer row, not from the row the
                                         // items were found through.
                                         for (uint i = 0; i < nestItemRow.ITM_QTY.ToInt32(); ++i)
                                             serialBar.BarParts.Add(new BarPart(cp, nestItemRow.ITM_ORD.ToInt32(),
-                                                dqt(nestidtableRow)));
+                                                GetRetouchLabel(nestidtableRow)));
                                     }
                                 }
                             }
@@ -243,11 +244,11 @@ namespace Jalvavel.Processes.Plm.ProductionTree.Legacy
                         }
                     }
 
-                    dqu(0, -1, string.Format(messageFormat, singleBar.DisplayName, Traduction.TradWord("terminé avec succès")));
+                    RaiseReportProgress(0, -1, string.Format(messageFormat, singleBar.DisplayName, Traduction.TradWord("terminé avec succès")));
 
                     // The batch is already in the job. If this call returns zero or less, the
                     // batch is removed again so the job keeps no batch without content.
-                    if (dql(project, batch2, batch2.RootBars.GetById(singleBar.BarId.ToString()), productionId, -1, -1, false, singleBar, null, new List<int>(), ids1, ids2, ids3, singleBar, fabricationJob, -1, null) <= 0)
+                    if (InternalCreateProductionTreeBarsTransforms2022(project, batch2, batch2.RootBars.GetById(singleBar.BarId.ToString()), productionId, -1, -1, false, singleBar, null, new List<int>(), ids1, ids2, ids3, singleBar, fabricationJob, -1, null) <= 0)
                     {
                         fabricationJob.Batches.Remove(batch2);
                     }
@@ -270,7 +271,7 @@ namespace Jalvavel.Processes.Plm.ProductionTree.Legacy
                         else if (logType == ProjectCheckerLogType.Error)
                             argType = ProgressArgType.Error;
 
-                        dqu(argType, -1, string.Format("Anomalie détectée : {0} -{1}-", Traduction.TradWord(message.Message), message.Details));
+                        RaiseReportProgress(argType, -1, string.Format("Anomalie détectée : {0} -{1}-", Traduction.TradWord(message.Message), message.Details));
                     }
                 }
             }

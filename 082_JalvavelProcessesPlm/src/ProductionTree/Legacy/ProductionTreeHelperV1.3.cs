@@ -5,22 +5,9 @@ using System.Linq;
 using ValvoNia.Base;
 using ValvoNia.Base.Extensions;
 using ValvoNia.Base.Tools;
-using NormeLin.Cloud.Objects;
-using NormeLin.Plm.Chain;
-using NormeLin.Plm.Chain.Partial;
-using NormeLin.Plm.Direction;
-using NormeLin.Plm.Geometry;
 using NormeLin.Plm.Grp_Ws_Way;
-using NormeLin.Plm.Nri01;
 using NormeLin.Plm.Production;
-using Jalvavel.Processes.Plm.NriCompare;
-using Jalvavel.Processes.Plm.OEM.Cloud.Objects;
-using Jalvavel.Processes.Plm.ProductionPackage;
-using Jalvavel.Processes.Plm.ProductionTree.Errors;
-using Jalvavel.Processes.Plm.ProductionTree.KitParts;
 using Jalvavel.Processes.Plm.ProductionTree.Serialization;
-using Jalvavel.Processes.Plm.ProductionTree.Stages;
-using NormeLin.Plm.CycleLine;
 using Jalvavel.Processes.Plm.ProductionTree.Legacy;
 
 namespace Jalvavel.Processes.Plm.ProductionTree.Legacy
@@ -39,7 +26,7 @@ namespace Jalvavel.Processes.Plm.ProductionTree.Legacy
         private static List<int> GetWsListByEntry(ProductionEntity_Bar barPE, List<int> allowed, List<int> excluded)
         {
             return barPE.WayValidTable.AsEnumerable().Where(w =>
-                    (w.WS_ID.ToInt32(0) > 0 && w.GWW_WAY > 0 &&
+                    (w.WS_ID.ToInt32(0) > 0 && w.GWW_WAY.ToInt32(0) > 0 &&
                     w.WAY_INC.ToInt32(0) == 0 && (w.W_OTH == 0 || w.W_OTH == 2 || w.W_OTH == 4) &&
                     (w.WBB_BUF1 == 0 || w.WS_KW == 0) &&
                     (allowed == null || allowed.Contains(w.WS_ID.ToInt32(0))) &&
@@ -53,7 +40,7 @@ namespace Jalvavel.Processes.Plm.ProductionTree.Legacy
 
             // This query is deferred and never enumerated, so it has no effect on the result.
             var explodingWs = bundlePE.WayValidTable.AsEnumerable().Where(w =>
-                    (w.WS_ID.ToInt32(0) > 0 && w.GWW_WAY > 0 &&
+                    (w.WS_ID.ToInt32(0) > 0 && w.GWW_WAY.ToInt32(0) > 0 &&
                     w.WAY_INC.ToInt32(0) == 0 && (w.W_OTH == 0 || w.W_OTH == 2 || w.W_OTH == 4) &&
                     (w.WBB_BUF1 == 0 || w.WS_KW == 0) &&
                     (allowed == null || allowed.Contains(w.WS_ID.ToInt32(0))) &&
@@ -68,7 +55,7 @@ namespace Jalvavel.Processes.Plm.ProductionTree.Legacy
                 // its rows, not only the rows that passed this filter.
                 List<int> ws = barPE.WayValidTable.AsEnumerable().
                 Where(w =>
-                        (w.WS_ID.ToInt32(0) > 0 && w.GWW_WAY > 0 &&
+                        (w.WS_ID.ToInt32(0) > 0 && w.GWW_WAY.ToInt32(0) > 0 &&
                         w.WAY_INC.ToInt32(0) == 0 && (w.W_OTH == 0 || w.W_OTH == 2 || w.W_OTH == 4) &&
                         (w.WBB_BUF1 == 0 || w.WS_KW == 0) &&
                         (allowed == null || allowed.Contains(w.WS_ID.ToInt32(0))) &&
@@ -126,7 +113,7 @@ namespace Jalvavel.Processes.Plm.ProductionTree.Legacy
         private static HashSet<int> GetExplodeWayMax(ProductionEntity entryPE, int prsyraNo, int prevWs, List<int> allowed, List<int> excluded)
         {
             if (Variables.IsModeDebugTech)
-                ProgressArgs(ProgressArgType.Data, 100, "GetExplodeWayMax Entry WayValidErrors: " + entryPE.DisplayName);
+                RaiseReportProgress(ProgressArgType.Data, 100, "GetExplodeWayMax Entry WayValidErrors: " + entryPE.DisplayName);
 
             // wayError, wayWarning and w0 are built but play no part in the returned set.
             var wayError = new List<int>();
@@ -136,7 +123,7 @@ namespace Jalvavel.Processes.Plm.ProductionTree.Legacy
             }
 
             if (Variables.IsModeDebugTech)
-                ProgressArgs(ProgressArgType.Data, 100, "GetExplodeWayMax Entry WayValidWarnings: " + entryPE.DisplayName);
+                RaiseReportProgress(ProgressArgType.Data, 100, "GetExplodeWayMax Entry WayValidWarnings: " + entryPE.DisplayName);
 
             // A way counts as a warning when its highest WS_KO value is above zero.
             var wayWarning = entryPE.WayValidTable.AsEnumerable().GroupBy(g => g.GWW_WAY.ToInt32(0)).Select(g => new { Way = g.Key, MaxWarning = g.Max(r => r.WS_KO.ToInt32(0)) }).Where(r => r.MaxWarning > 0).Select(r => r.Way).ToList();
@@ -152,12 +139,12 @@ namespace Jalvavel.Processes.Plm.ProductionTree.Legacy
             }).GroupBy(w => w.way).Select(g => new { way = g.Key, cutws = g.Max(w => w.cutwsinc), inc = g.Max(w => w.included), exc = g.Max(w => w.excluded) }).Where(w => w.inc == 0 && w.exc == 0).Select(w => w.way).Distinct().ToList();
 
             if (Variables.IsModeDebugTech)
-                ProgressArgs(ProgressArgType.Data, 100, "GetExplodeWayMax WayValidTable.GetWayListMax: " + entryPE.DisplayName);
+                RaiseReportProgress(ProgressArgType.Data, 100, "GetExplodeWayMax WayValidTable.GetWayListMax: " + entryPE.DisplayName);
 
             HashSet<int> wayMaxList = entryPE.GetWayListMax(new HashSet<int>(list), true);
 
             if (Variables.IsModeDebugTech)
-                ProgressArgs(ProgressArgType.Data, 100, "GetExplodeWayMax WayValidTable.Get1: " + entryPE.DisplayName);
+                RaiseReportProgress(ProgressArgType.Data, 100, "GetExplodeWayMax WayValidTable.Get1: " + entryPE.DisplayName);
 
             return wayMaxList;
         }

@@ -26,7 +26,7 @@ public static partial class ProductionTreeHelperV1
         TransformMachine transformMachine;
         bool transformDone;
         if (Variables.IsModeDebugTech)
-            dqu(0, 100, abc.lch(27637));
+            RaiseReportProgress(0, 100, abc.lch(27637));
         HashSet<int> ways = null;
 
         if (fabricationJob != null)
@@ -41,16 +41,16 @@ public static partial class ProductionTreeHelperV1
         // Ways come from the bundle's actual routing only when the job is restricted to the
         // current path; otherwise every valid way within the level range and workstation filters
         // is planned.
-        if (ways == null) ways = dqj(bundle, prsyraNo, levelLimit, wsAllowedList, wsExcludedList);
+        if (ways == null) ways = GetExplodeWayMax(bundle, prsyraNo, levelLimit, wsAllowedList, wsExcludedList);
 
         if (Variables.IsModeDebugTech)
-            dqu(0, 100, abc.lch(27486));
+            RaiseReportProgress(0, 100, abc.lch(27486));
         foreach (int way in ways)
         {
             // Processes are cleared before each way so that each way is planned from scratch; with
             // a current-path job the existing processes are kept because they are looked up, not
             // rebuilt.
-            if (fabricationJob == null || !fabricationJob.OnlyCurrentPath) dpr.DeleteProcesses(bundle);
+            if (fabricationJob == null || !fabricationJob.OnlyCurrentPath) _productionManager.DeleteProcesses(bundle);
             List<BarContext> barContexts = new List<BarContext>();
             // Bars are ordered by their nest bar id so the copied bars and transforms are produced
             // in a stable order.
@@ -61,9 +61,9 @@ public static partial class ProductionTreeHelperV1
             // lists; rows are grouped per workstation and level, and the largest pass-through and
             // offcut values of the group are used.
             var steps = from w in bundle.WayValidTable.AsEnumerable()
-                where w.WS_ID > 0 && w.GWW_WAY == way && (wsAllowedList == null || wsAllowedList.Contains(w.WS_ID)) && (wsExcludedList == null || !wsExcludedList.Contains(w.WS_ID))
+                where w.WS_ID.ToInt32(0) > 0 && w.GWW_WAY.ToInt32(0) == way && (wsAllowedList == null || wsAllowedList.Contains(w.WS_ID.ToInt32(0))) && (wsExcludedList == null || !wsExcludedList.Contains(w.WS_ID.ToInt32(0)))
                 group w by new { Ws = w.WS_ID.ToInt32(), Way = w.GWW_WAY.ToInt32(), Level = w.GWW_LEVEL.ToInt32() } into nd
-                where (fabricationJob == null || fabricationJob.OnlyCurrentPath || prsyraNo == -1 || startProcessing == null || fabricationJob.Level.HasValue && fabricationJob.Level > prsyraNo || fabricationJob.Level.HasValue && fabricationJob.Level == prsyraNo && fabricationJob.Ws.HasValue && fabricationJob.Ws == startProcessing.PWS_ID) && nd.Key.Way == way && (!(fabricationJob is { OnlyCurrentPath: false }) || !(fabricationJob.Level > prsyraNo))
+                where (fabricationJob == null || fabricationJob.OnlyCurrentPath || prsyraNo == -1 || startProcessing == null || fabricationJob.Level.HasValue && fabricationJob.Level > prsyraNo || fabricationJob.Level.HasValue && fabricationJob.Level == prsyraNo && fabricationJob.Ws.HasValue && fabricationJob.Ws == startProcessing.WS_ID.ToInt32(0)) && nd.Key.Way == way && (!(fabricationJob is { OnlyCurrentPath: false }) || !(fabricationJob.Level > prsyraNo))
                 orderby nd.Key.Level
                 select new { wsId = nd.Key.Ws, wayNum = nd.Key.Way, wayLevel = nd.Key.Level, passThrue = nd.Max(r => r.GWW_USI.ToInt32()), obgl = nd.Max(r => r.GWW_OBL.ToInt32()) };
             Processing_Row prev = null;
@@ -86,14 +86,14 @@ public static partial class ProductionTreeHelperV1
                 if (fabricationJob != null)
                     if (fabricationJob.OnlyCurrentPath)
                     {
-                        prev = bundle.FindNextProcessing(startProcessing, wsId, ref foundHole);
+                        prev = bundle.FindNextProcessing(startProcessing, wsId, out foundHole);
                         // When no processing is found for this workstation, the previous one stays
                         // current so the chain is not broken.
                         if (prev == null)
                             prev = next;
                     }
-                    else prev = bundle.CreateProcess(next, wsId, 1, wayNum, bradavanMachinesUsed, wayLevel, creationMode, ref foundHole, null, false, false);
-                else prev = bundle.CreateProcess(next, wsId, 1, wayNum, bradavanMachinesUsed, wayLevel, creationMode, ref foundHole, null, false, false);
+                    else prev = bundle.CreateProcess(next, wsId, 1, wayNum, bradavanMachinesUsed, wayLevel, creationMode, out foundHole, null, false, false);
+                else prev = bundle.CreateProcess(next, wsId, 1, wayNum, bradavanMachinesUsed, wayLevel, creationMode, out foundHole, null, false, false);
 
                 // An unchanged processing means this step added nothing, so no transforms are made
                 // for it.
@@ -117,12 +117,12 @@ public static partial class ProductionTreeHelperV1
                             b1.InBar = b1.Transform.OutBars[0];
                         else
                         {
-                            copiedBar = b1.InBar.InternalBar.Copy(dqx().ToString(), string.Format(abc.lch(27420), (object)b1.RootBar.BarRefId, (object)dqm(bundle), (object)b1.InBar.InternalBar.PeInstance, (object)wayNum, (object)wayLevel));
+                            copiedBar = b1.InBar.InternalBar.Copy(NextNegativeIndex().ToString(), string.Format(abc.lch(27420), (object)b1.RootBar.BarRefId, (object)GetEntityCode(bundle), (object)b1.InBar.InternalBar.PeInstance, (object)wayNum, (object)wayLevel));
                             batch.AllBars.Add(copiedBar);
                             BarRef newbarRef = new BarRef(copiedBar, false);
                             double cuttingTime = 0, drillingTime = 0, copingTime = 0, scribingTime = 0, markingTime = 0;
-                            List<ProcessProductionManager.ProcessingToolingData> ltdata = dpr.GetProcessingToolings4Processing(prev.PCS_ID.ToInt32(), true);
-                            dqq(ltdata, out drillingTime, out cuttingTime, out copingTime, out markingTime, out scribingTime);
+                            var ltdata = _productionManager.GetProcessingToolings4Processing(prev.PCS_ID.ToInt32(), true);
+                            GetToolingTimes(ltdata, out drillingTime, out cuttingTime, out copingTime, out markingTime, out scribingTime);
                             transformMachine = new TransformMachine(mac);
                             transformMachine.ToolingTime.DrillingTime = drillingTime;
                             transformMachine.ToolingTime.CuttingTime = cuttingTime;
@@ -133,14 +133,14 @@ public static partial class ProductionTreeHelperV1
                             // Done is only taken from the stored processing rows for current-path
                             // jobs; otherwise a new transform always starts not done.
                             if (fabricationJob != null && fabricationJob.OnlyCurrentPath)
-                                if (dpp != null)
+                                if (DoneProcessingsTable != null)
                                 {
-                                    DataRow[] rows = dpp.Select(string.Format(abc.lch(27426), prev.PCS_ID));
+                                    DataRow[] rows = DoneProcessingsTable.Select(string.Format(abc.lch(27426), prev.PCS_ID));
                                     if (rows.Length > 0)
                                         transformDone = rows[0][abc.lch(27444)].ToInt32() <= 0;
                                 }
                             var transformName = string.Format(abc.lch(27265), transformMachine.MachineName, b1.InBar.BarRefId, newbarRef.BarRefId);
-                            var transform = new Transform(transformName, b1.InBar, transformMachine, dqy())
+                            var transform = new Transform(transformName, b1.InBar, transformMachine, NextSecondaryIndex())
                             {
                                 DidTransform = foundHole,
                                 PassThrough = passThrue,
@@ -161,11 +161,11 @@ public static partial class ProductionTreeHelperV1
             if (foundHole)
             {
                 if (Variables.IsModeDebugTech)
-                    dqu(0, 100, abc.lch(27307));
+                    RaiseReportProgress(0, 100, abc.lch(27307));
                 // Uses the offspring of the last processing reached, and the workstation and level
                 // of the last step, to continue planning each downstream bar from its latest bar
                 // record.
-                foreach (ProcessProductionManager.CoupleProductionEntityQty p in dpr.GetProcessingOffSpringPEList(prev))
+                foreach (ProcessProductionManager.CoupleProductionEntityQty p in _productionManager.GetProcessingOffSpringPEList(prev))
                 {
                     ProductionEntity_Bar pebar = p.PE as ProductionEntity_Bar;
                     if (pebar != null)
@@ -180,13 +180,13 @@ public static partial class ProductionTreeHelperV1
 
                         // Bars whose root has no context in this bundle are skipped.
                         if (prevLastBara != null)
-                            dql(project, batch, prevLastBara, creationMode, wayLevel, wsId, true, p.PE, next, bradavanMachinesUsed, wsAllowedList, wsExcludedList, wsOtherList, pebar, fabricationJob, -1, null);
+                            InternalCreateProductionTreeBarsTransforms2022(project, batch, prevLastBara, creationMode, wayLevel, wsId, true, p.PE, next, bradavanMachinesUsed, wsAllowedList, wsExcludedList, wsOtherList, pebar, fabricationJob, -1, null);
                     }
                 }
             }
         }
 
         // Final cleanup, under the same condition as the clearing before each way.
-        if (fabricationJob == null || !fabricationJob.OnlyCurrentPath) dpr.DeleteProcesses(bundle);
+        if (fabricationJob == null || !fabricationJob.OnlyCurrentPath) _productionManager.DeleteProcesses(bundle);
     }
 }

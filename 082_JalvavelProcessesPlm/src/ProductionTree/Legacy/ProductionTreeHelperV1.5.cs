@@ -1,27 +1,16 @@
 using ValvoNia.Base;
-using ValvoNia.Base.BXR;
+using Variables = ValvoNia.Base.Variables;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
-using ValvoNia.CoreDebug;
-using ValvoNia.Native;
 using ValvoNia.UI;
 using NormeLin;
 using NormeLin.Base;
-using NormeLin.Base.Bar;
 
-using NormeLin.Base.Part;
-using NormeLin.Base.Work;
 using NormeLin.Plm;
-using NormeLin.Plm.Finishing;
 using NormeLin.Plm.Grp_Ws_Way;
-using NormeLin.Plm.Machine;
-using NormeLin.Plm.Prefabbricated;
-using NormeLin.Plm.Prjct.Pp1;
 using NormeLin.Plm.Production;
-using Jalvavel.Logic.Objects.Data_FromOdp;
 using Jalvavel.Processes.Plm.ProductionTree;
 using Jalvavel.Processes.Plm.ProductionTree.Serialization;
-using TeldaRia.Xml;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -53,7 +42,7 @@ namespace Jalvavel.Processes.Plm.ProductionTree.Legacy
             int cq = 0;
             // When the handling switch is on, boxes are skipped and count zero.
             if (Variables.NewProductionTreeHelperForHandling == true &&
-                pe.PDE_TYP.ToEnumType(ProductionEntityType.Bar) == ProductionEntityType.Box)
+                pe.PDE_TYP.ToEnumType(ProductionEntityType.Bar) == ProductionEntityType.Packet)
             {
                 Console.WriteLine($"{System.DateTime.Now} - Box exit.OK");
                 return cq;
@@ -96,7 +85,7 @@ namespace Jalvavel.Processes.Plm.ProductionTree.Legacy
                         }
 
                     }
-                    else witems = GetWaysList(pe, prsyraNo, currentWsId, toInternalMacroBars, head);
+                    else witems = GetExplodeWayMax(pe, prsyraNo, currentWsId, toInternalMacroBars, head);
                 }
 
                 foreach (int way in witems)
@@ -109,7 +98,7 @@ namespace Jalvavel.Processes.Plm.ProductionTree.Legacy
                     bool restore = true;
                     if (fabricationJob == null || fabricationJob.OnlyCurrentPath == false)
                     {
-                        DPR.DeleteProcesses(pe);
+                        _productionManager.DeleteProcesses(pe);
                         // A redo pass runs only when hiWs has entries. The second pass clears the
                         // processes and runs the way again without the forced-cutting toolings,
                         // because redoWay is reset there.
@@ -126,7 +115,7 @@ namespace Jalvavel.Processes.Plm.ProductionTree.Legacy
                         if (restore == false)
                         {
                             redoWay = false;
-                            DPR.DeleteProcesses(pe);
+                            _productionManager.DeleteProcesses(pe);
                         }
 
                         // Path steps for the current way only, sorted by way, level and
@@ -199,13 +188,13 @@ namespace Jalvavel.Processes.Plm.ProductionTree.Legacy
                                 // left, and the transform is flagged as forced cutting.
                                 if (b.WsIdCut != wsId)
                                 {
-                                    ListaTooling.AddRange(DPR.ProcessProductionData.BradavanToolingCut);
+                                    ListaTooling.AddRange(_productionManager.ProcessProductionData.BradavanToolingCut);
                                 }
                                 else if (redoWay)
                                 {
                                     if (hiWs.Contains(b.WsIdCut))
                                     {
-                                        List<int> toolingCuttingForced = DPR.ProcessProductionData.ToolingTable.Select(tr => tr.TOL_ID.ToInt32(0)).Distinct().Except(DPR.ProcessProductionData.BradavanToolingCut).ToList();
+                                        List<int> toolingCuttingForced = _productionManager.ProcessProductionData.ToolingTable.Select(tr => tr.TOL_ID.ToInt32(0)).Distinct().Except(_productionManager.ProcessProductionData.BradavanToolingCut).ToList();
                                         ListaTooling.AddRange(toolingCuttingForced);
                                         cuttingForced = true;
                                     }
@@ -215,7 +204,7 @@ namespace Jalvavel.Processes.Plm.ProductionTree.Legacy
 
                             if (fabricationJob != null && fabricationJob.OnlyCurrentPath)
                             {
-                                cp = pe.FindNextProcessing(prevProcessing, wsId, ref newTransform);
+                                cp = pe.FindNextProcessing(prevProcessing, wsId, out newTransform);
                                 // In current-path mode no processing is created. When no next
                                 // processing is found, cp stays on the previous one, and the
                                 // reference check below skips the step.
@@ -225,7 +214,7 @@ namespace Jalvavel.Processes.Plm.ProductionTree.Legacy
                             {
                                 List<SkipTooling> bradavanSkip = new List<SkipTooling>();
                                 foreach (int dt in ListaTooling) bradavanSkip.Add(new SkipTooling(dt, 0));
-                                cp = pe.CreateProcess(p, wsId, 1, wayNum, processBackLinks, wayLevel, qty, ref newTransform, bradavanSkip);
+                                cp = pe.CreateProcess(p, wsId, 1, wayNum, processBackLinks, wayLevel, qty, out newTransform, bradavanSkip);
                             }
 
                             // The same processing object coming back means nothing new was created
@@ -237,7 +226,7 @@ namespace Jalvavel.Processes.Plm.ProductionTree.Legacy
 
                                 // A step counts as pass-through when the path marks it so
                                 // (PassThrue <= 0) or when its processing carries no toolings.
-                                passThrue |= DPR.GetProcessingToolings4Processing(cp.PCS_ID.ToInt32(0), true).Count() <= 0;
+                                passThrue |= _productionManager.GetProcessingToolings4Processing(cp.PCS_ID.ToInt32(0), true).Count() <= 0;
                                 Machine machine = project.Layout.GetMachineOrUnloadingAreaById(wsId);
                                 if (machine == null) throw new Exception("Machine not found " + wsId.ToString());
                                 // When an existing transform matches the bar, machine and flags,
@@ -282,7 +271,7 @@ namespace Jalvavel.Processes.Plm.ProductionTree.Legacy
                                     if (alreadyExistingPeBar == null)
                                     {
                                         Bar bar;
-                                        bar = newBarRef.InternalBar.Copy(GetNextBarId().ToString(), $"{barRef.BarRefId}-{GetEntityCode(pe)}-v{newBarRef.InternalBar.PeInstance}-WB{wayNum}-L{wayLevel}");
+                                        bar = newBarRef.InternalBar.Copy(NextNegativeIndex().ToString(), $"{barRef.BarRefId}-{GetEntityCode(pe)}-v{newBarRef.InternalBar.PeInstance}-WB{wayNum}-L{wayLevel}");
                                         batch.AllBars.Add(bar);
                                         alreadyExistingPeBar = new BarRef(bar);
                                         if (alreadyExistingPeProcessed) batch.LeafBars.Add(new BarRef(bar));
@@ -295,7 +284,7 @@ namespace Jalvavel.Processes.Plm.ProductionTree.Legacy
                                     double coping;
                                     double marking;
                                     double scribing;
-                                    var aaaa = DPR.GetProcessingToolings4Processing(cp.PCS_ID.ToInt32(0), true);
+                                    var aaaa = _productionManager.GetProcessingToolings4Processing(cp.PCS_ID.ToInt32(0), true);
                                     GetToolingTimes(aaaa, out drilling, out cutting, out coping, out marking, out scribing);
                                     TransformMachine tm = new TransformMachine(machine);
 
@@ -318,7 +307,7 @@ namespace Jalvavel.Processes.Plm.ProductionTree.Legacy
                                     }
 
 
-                                    Transform transform = new Transform($"{tm.MachineName}_{newBarRef.BarRefId}_{alreadyExistingPeBar.BarRefId}", newBarRef, tm, GetFinishings());
+                                    Transform transform = new Transform($"{tm.MachineName}_{newBarRef.BarRefId}_{alreadyExistingPeBar.BarRefId}", newBarRef, tm, NextSecondaryIndex());
                                     transform.DidTransform = newTransform;
                                     transform.PassThrough = passThrue;
                                     transform.Done = done;
@@ -351,7 +340,7 @@ namespace Jalvavel.Processes.Plm.ProductionTree.Legacy
 
                                 Machine machine = project.Layout.GetMachineOrUnloadingAreaById(wsId);
                                 double cutting, drilling, coping, marking, scribing;
-                                GetToolingTimes(DPR.GetProcessingToolings4Processing(cp.PCS_ID.ToInt32(0), true), out drilling, out cutting, out coping, out marking, out scribing);
+                                GetToolingTimes(_productionManager.GetProcessingToolings4Processing(cp.PCS_ID.ToInt32(0), true), out drilling, out cutting, out coping, out marking, out scribing);
 
 
 
@@ -384,7 +373,7 @@ namespace Jalvavel.Processes.Plm.ProductionTree.Legacy
 
                                 Transform transform = new Transform(
                                     $"{tm.MachineName}_{newBarRef.BarRefId}_{((cuttingForced?"(REDO CUTTING)":"(REDO)"))}",
-                                    newBarRef, tm, GetFinishings());
+                                    newBarRef, tm, NextSecondaryIndex());
                                 transform.OnlyCutForced = cuttingForced;
                                 transform.DidTransform = newTransform;
                                 transform.Done = done;
@@ -399,7 +388,7 @@ namespace Jalvavel.Processes.Plm.ProductionTree.Legacy
 
                                 #region NEW AFTER BROTHERS
 
-                                var brothers = DPR.GetProcessingOffSpringPEList(cp);
+                                var brothers = _productionManager.GetProcessingOffSpringPEList(cp);
 
 
                                 Dictionary<int, Dictionary<int, int>> wayReusables = null;
@@ -457,13 +446,13 @@ namespace Jalvavel.Processes.Plm.ProductionTree.Legacy
                                         if (mayExtract)
                                         {
 
-                                            int wsid = GetNextBarId();
+                                            int wsid = NextNegativeIndex();
 
                                             // Each offspring bar gets a new id. Its parent is the
                                             // current bar, and rr is its instance number.
                                             Bar brotherBar = new Bar(wsid.ToString(), $"{newBarRef.BarRefId}-{GetEntityCode(brother.PE)}-v{rr}-WB{wayNum}-L{wayLevel}", newBarRef.BarRefId);
                                             if (project.Parts?.Count > 0)
-                                                brotherBar.BarParts.AddRange(GetBarParts(brother.PE, project));
+                                                brotherBar.BarParts.AddRange(GetProductionEntityBarParts(brother.PE, project));
                                             brotherBar.Length = brother.PE.Length;
                                             // The production entity weight is multiplied by 1000
                                             // before it is stored on the bar, for example 0.25
@@ -484,7 +473,7 @@ namespace Jalvavel.Processes.Plm.ProductionTree.Legacy
                                                 if (witem >= 0) handlingSeqNum = r + rr + witem;
                                                 else handlingSeqNum = r + rr;
 
-                                                brotherBar.Handling = GetHandlingSide(handling, brother.PE, handlingSeqNum);
+                                                brotherBar.Handling = GetHandlingNameWithContainer(handling, brother.PE, handlingSeqNum);
                                             }
 
                                             var brotherBarRef = new BarRef(brotherBar);
@@ -555,7 +544,7 @@ namespace Jalvavel.Processes.Plm.ProductionTree.Legacy
             while (DoWhile);
             // Outside current-path mode, the processes built for this entity are deleted at the
             // end. Only the transforms and bars added to the batch remain.
-            if (fabricationJob == null || fabricationJob.OnlyCurrentPath == false) DPR.DeleteProcesses(pe);
+            if (fabricationJob == null || fabricationJob.OnlyCurrentPath == false) _productionManager.DeleteProcesses(pe);
             return cq;
         }
     }

@@ -11,7 +11,6 @@ using NormeLin.Base.Tooling;
 using NormeLin.Plm.Fabdet;
 using NormeLin.Plm.Fabjob;
 using NormeLin.Plm.Production;
-using NormeLin.Plm.Segment;
 using NormeLin.Plm.WSPARAM;
 using NormeLin.Plm.Ws;
 using NormeLin.Plm.WsPath;
@@ -42,7 +41,7 @@ namespace Jalvavel.Processes.Plm.ProductionTree.Legacy
         /// <summary>
         /// For ReportProgress event.
         /// </summary>
-        private static ProgressChangedEventHandler _reportProgress;
+        private static System.ComponentModel.ProgressChangedEventHandler _reportProgress;
 
         /// <summary>
         /// Production manager.
@@ -148,7 +147,7 @@ namespace Jalvavel.Processes.Plm.ProductionTree.Legacy
         /// <summary>
         /// To report progress during operations that have to be long (the UI then would have to be kept responsive).
         /// </summary>
-        public static event ProgressChangedEventHandler ReportProgress
+        public static event System.ComponentModel.ProgressChangedEventHandler ReportProgress
         {
             // The handler is stored in a static delegate, so subscribers stay attached across
             // builds until they are removed explicitly.
@@ -210,10 +209,10 @@ namespace Jalvavel.Processes.Plm.ProductionTree.Legacy
             if (wsAllowedList.Count <= 0) return null;
             if (mefId <= 0) return null;
 
-            // dqv runs before the project is created, and the project copies the current
+            // ResetData runs before the project is created, and the project copies the current
             // length-check flag, so SetCheckLength has to be called before a build for the flag to
             // apply.
-            dqv();
+            ResetData();
             var guid = Guid.NewGuid();
             // The order id is kept in a static field, so concurrent builds would overwrite each
             // other's state; every build is expected to run on one thread at a time.
@@ -261,7 +260,7 @@ namespace Jalvavel.Processes.Plm.ProductionTree.Legacy
             if (workloadMefList.Count <= 0) return null;
             if (export == null) return null;
 
-            dqv();
+            ResetData();
 
             Project project = new Project(export.Id, "Projet");
             project.LengthsChecked = _checkLengths;
@@ -321,8 +320,8 @@ namespace Jalvavel.Processes.Plm.ProductionTree.Legacy
         {
             // Progress goes through a fixed series of START values, here 0, then 25000 and 50000,
             // as loading moves through its stages.
-            dqu(
-                ProgressArgType.START,
+            RaiseReportProgress(
+                ProgressArgType.Info,
                 0,
                 Traduction.TradWord(global::abc.lch(16970)));
 
@@ -338,20 +337,15 @@ namespace Jalvavel.Processes.Plm.ProductionTree.Legacy
 
             Ws_Table
                 wss = Ws_Factory.GetByCpyId(
-                    CurrentCompany.ID,
-                    tryGetFromSession: false,
-                    onlyActivated: false,
-                    onlyEnabled: false,
-                    onlySelectable: false);
+                    CurrentCompany.ID);
 
             WsPath_Table
                 paths = WsPath_Factory.GetByCpyId(
-                    CurrentCompany.ID,
-                    tryGetFromSession: false);
+                    CurrentCompany.ID);
 
 
-            dqu(
-                ProgressArgType.START,
+            RaiseReportProgress(
+                ProgressArgType.Info,
                 25000,
                 Traduction.TradWord(global::abc.lch(16999)));
 
@@ -403,8 +397,8 @@ namespace Jalvavel.Processes.Plm.ProductionTree.Legacy
                 }
             }
 
-            dqu(
-                ProgressArgType.START,
+            RaiseReportProgress(
+                ProgressArgType.Info,
                 50000,
                 Traduction.TradWord(global::abc.lch(16858)));
 

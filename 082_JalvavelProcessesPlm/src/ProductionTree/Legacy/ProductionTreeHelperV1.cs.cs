@@ -3,12 +3,10 @@ using ElnoRa;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
-using ValvoNia.Base.Process;
 using ValvoNia.Base.Tools;
-using ValvoNia.Base.Tools.NestTool;
-using ValvoNia.Base.Xml;
 using NormeLin;
 using NormeLin.Base.Tooling;
+using Usinage = ValvoNia.Base.Enums.Usinage;
 using NormeLin.Plm.Fabdet;
 using NormeLin.Plm.NestBar;
 using NormeLin.Plm.NestItem;
@@ -16,17 +14,7 @@ using NormeLin.Plm.Nestdet;
 using NormeLin.Plm.Neststk;
 using NormeLin.Plm.Production;
 using Jalvavel.Fnc.Entity;
-using Jalvavel.Fnc.Profile;
-using Jalvavel.Logic.Common;
-using Jalvavel.Processes.Base.Decomposition.Workshop;
 using Jalvavel.Processes.Plm.ProductionTree.Serialization;
-using Jalvavel.Processes.Plm.ProductionTree.Serialization.AdditionalData;
-using Jalvavel.Processes.Plm.ProductionTree.Serialization.AdditionalData.Mecacentre;
-using Jalvavel.Processes.Plm.ProductionTree.Serialization.AdditionalData.Mecacentre.Drill;
-using Jalvavel.Processes.Plm.ProductionTree.Serialization.AdditionalData.Processing;
-using Jalvavel.Processes.Plm.ProductionTree.Serialization.AdditionalData.Triade;
-using Jalvavel.Processes.Plm.ProductionTree.Serialization.AdditionalData.Triade.Serialize;
-using Jalvavel.Processes.Plm.ProductionTree.Serialization.Template;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -44,9 +32,9 @@ namespace Jalvavel.Processes.Plm.ProductionTree.Legacy
 			{
 				case ProductionEntityType.Bar:// bar
 					return string.Format(user.Plm.ProductionTree.BarTreeDescription, item.PDE_KEY_1);
-				case ProductionEntityType.Item:// item
+				case ProductionEntityType.BundleItem:// item
 					return string.Format(user.Plm.ProductionTree.ItemTreeDescription, item.PDE_KEY_1);
-				case ProductionEntityType.NestDorrevik:
+				case ProductionEntityType.Stock:
 					return string.Format(user.Plm.ProductionTree.NestDorrevikTreeDescription, item.PDE_KEY_1);
 				default://piece
 					return string.Format(user.Plm.ProductionTree.PieceTreeDescription, item.PDE_KEY_1, item.PDE_KEY_2);
@@ -69,7 +57,7 @@ namespace Jalvavel.Processes.Plm.ProductionTree.Legacy
 				part = prj.Parts.GetById(item.PDE_KEY_2.ToString());
 				parts.Add(new Serialization.BarPart(part, 0, ""));
 			}
-			else if (type == ProductionEntityType.Item)
+			else if (type == ProductionEntityType.BundleItem)
 			{
 				var rows = item.BradavanPENestdetRow;
 				if (rows?.Count > 0)
@@ -103,12 +91,12 @@ namespace Jalvavel.Processes.Plm.ProductionTree.Legacy
 
 		private static string GetHandlingName(NestBar_Row row)
 		{
-			return dpr.GetHandlingNameForPE(row);
+			return _productionManager.GetHandlingNameForPE(row);
 		}
 
 		private static string GetHandlingNameWithContainer(ProductionEntity_Bar item, ProductionEntity cnt, int i)
 		{
-			return dpr.GetHandlingNameForPE(item.ProductionEntityRow, cnt.ProductionEntityRow, i);
+			return _productionManager.GetHandlingNameForPE(item.ProductionEntityRow, cnt.ProductionEntityRow, i);
 		}
 
 		private static void GetProcessingTimes(IEnumerable<Processing_Tooling_Row> prodtool, out double paddingTime, out double traitementSurfaceTime, out double arcAirTime, out double dtcTime, out double unknownSurfaceTime)
@@ -118,7 +106,7 @@ namespace Jalvavel.Processes.Plm.ProductionTree.Legacy
 			paddingTime = traitementSurfaceTime = dtcTime = unknownSurfaceTime = arcAirTime = 0.0;
 			foreach (var ligne in prodtool)
 			{
-				var tool = dpr.ProcessProductionData.ToolingTable.FindPrimaryKey(ligne.TOL_ID);
+				var tool = _productionManager.ProcessProductionData.ToolingTable.FindPrimaryKey(ligne.TOL_ID);
 				if (tool != null)
 				{
 					// A missing or non-positive time adds -1 to its total instead of 0, so each
@@ -179,11 +167,11 @@ namespace Jalvavel.Processes.Plm.ProductionTree.Legacy
 			part.Contract = ndr.COM_NAM.ToString();
 			part.GetToolings(dps);
 			//2 - second way
-			if (dpt == null)
+			if (_fabdets == null)
 			{
-				dpt = Fabdet_Factory.GetByMefId(dqc);
+				_fabdets = Fabdet_Factory.GetByMefId(_mefId);
 			}
-			var linesFiltered = dpt.AsEnumerable().Where(c => c.PCE_ID == ndr.PCE_ID);
+			var linesFiltered = _fabdets.AsEnumerable().Where(c => c.PCE_ID == ndr.PCE_ID);
 			// Only the first matching fabrication line supplies the supply chain data. A missing
 			// date falls back to the current time, and a blank comment falls back to "UNKNOWN".
 			if (linesFiltered.Count() > 0)
@@ -225,12 +213,12 @@ namespace Jalvavel.Processes.Plm.ProductionTree.Legacy
 				{
 					PrfName = nbr["BAR_NAM"].ToString().Trim(),
 					PrfId = bar.PrfId.ToString(),
-					FncProfile = dpu[nbr["PRF_ID"].ToInt32(0)]
+					FncProfile = _prfById[nbr["PRF_ID"].ToInt32(0)]
 				};
 				prj.Profiles.Add(definition);
 			}
 
-			var neststk = dpr.ProcessProductionData.NestDorrevikTable.FindPrimaryKey(nbr.NST_ID);
+			var neststk = _productionManager.ProcessProductionData.NestDorrevikTable.FindPrimaryKey(nbr.NST_ID);
 			if (neststk != null)
 				bar.Length = neststk.NST_LEN.ToDouble(0);
 			// BAR_WEIGHT is taken as weight per unit length, for example 12.5 per unit over a
@@ -271,14 +259,14 @@ namespace Jalvavel.Processes.Plm.ProductionTree.Legacy
 			return isSpecial;
 		}
 
-		private static void ReportProgress(ProgressArgType type, int id, string message)
+		private static void RaiseReportProgress(ProgressArgType type, int id, string message)
 		{
-			if (dpq != null)
+			if (_reportProgress != null)
 			{
 				// Each message is prefixed with the local timestamp. Nothing is reported when no
 				// handler is set.
 				message = $"{DateTime.Now}:-" + message;
-				dpq(null, new System.ComponentModel.ProgressChangedEventArgs(id, new ProgressArg(type, message)));
+				_reportProgress(null, new System.ComponentModel.ProgressChangedEventArgs(id, new ProgressArg(type, message)));
 			}
 		}
 
@@ -292,7 +280,7 @@ namespace Jalvavel.Processes.Plm.ProductionTree.Legacy
 			dpx = -1;
 			dpy = 1;
 			dpw = 1;
-			dqc = -1;
+			_mefId = -1;
 		}
 
 		/// <summary>

@@ -193,6 +193,16 @@ namespace Jalvavel.Processes.Plm.ProductionTree.Serialization
         {
             get { return onlyCurrentPath; }
         }
+
+        /// <summary>
+        /// The level and workstation a job restarts from (another version's members that the legacy helper's bundle step
+        /// reads); nothing sets them in this version, so they stay null and the step plans every level.
+        /// </summary>
+        [XmlIgnore]
+        public int? Level { get; set; }
+
+        [XmlIgnore]
+        public int? Ws { get; set; }
         #endregion // for each plan
 
     }

@@ -214,7 +214,7 @@ namespace Jalvavel.Processes.Plm.TimeCalculation.Plate
         /// Matches the calculator's LogEvent signature; from and messageType travel as extra
         /// arguments to the base logger.
         /// </summary>
-        private void OnLog(Core.Base.Enums.LogEventType logEventType, string message, string from, string messageType)
+        private void OnLog(LogEventType logEventType, string message, string from, string messageType)
         {
             base.OnLog(logEventType, message, new object[] { from, messageType });
         }

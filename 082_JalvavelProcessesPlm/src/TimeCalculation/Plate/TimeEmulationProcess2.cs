@@ -4,12 +4,6 @@ using System.IO;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Ini;
-using Jalvavel.Processes.Plm.TimeCalculation.Time;
-using NormeLin.Plm.FabJob;
-using NormeLin.Plm.FabEquMac;
-using NormeLin.Plm.FabElem;
-using NormeLin.Plm.FabOp;
-using NormeLin.Plm.FabClcRes;
 using Jalvavel.Processes.Base;
 using ValvoNia.Base.Extensions;
 using NormeLin.Plm.FabjobPi;
@@ -185,7 +179,7 @@ namespace Jalvavel.Processes.Plm.TimeCalculation.Plate
                 var professionalCalcTimes = new List<Jalvavel.Solrozo.Base.Model.PnTimeInfo>();
                 var summaryCalcTimes = new List<Tuple<int, int, string, string>>();
 
-                using (MinosseTTSTimeCalc minosseCalc = new MinosseTTSTimeCalc(MinossePath))
+                using (MinosseTTSTimeCalc minosseCalc = new MinosseTTSTimeCalc(MinossePath, null))
                 {
                     minosseCalc.LogEvent += new Melbevan.MelbevanProgram.LogEventHandler(minosseCalc_LogEvent);
 

@@ -6,6 +6,9 @@ namespace ValvoNia.Cad.Cam3D.WeldingSymbol
 	public enum ArrowLocation
 	{
 		Left = 0,
-		Right = 1
+		Right = 1,
+		// Other-version members that 082's ComputeWeldingSymbolProcess/AddWeldingSymbolsAssemblyAction name; own values (chosen).
+		Top = 2,
+		Under = 3,
 	}
 }

@@ -12,6 +12,10 @@ namespace ValvoNia.Cad.Cam3D.WeldingSymbol
 		[TradKeyWord("Priorite Piece Maitre")]
 		PriorityOnMainPart = 1,
 		[TradKeyWord("Piece Maitre Seulement")]
-		MainPartOnly = 2
+		MainPartOnly = 2,
+		// Other-version members that 082's ComputeWeldingSymbolProcess/AddWeldingSymbolsAssemblyAction name; own values (chosen).
+		Default = 3,
+		LeftRight = 4,
+		Above = 5,
 	}
 }

@@ -14,6 +14,8 @@ namespace ValvoNia.Cad.Cam3D.WeldingSymbol
 		[TradKeyWord("ISO2553")]
 		ISO2553 = 1,
 		// Other-version member that Jalvavel.Processes.Plm's WeldingSymbolComputationOptions (082) takes as its default mode; own value (chosen).
-		Auto = 2
+		Auto = 2,
+		// Other-version members that 082's ComputeWeldingSymbolProcess/AddWeldingSymbolsAssemblyAction name; own values (chosen).
+		PerIntersectingPart = 3,
 	}
 }

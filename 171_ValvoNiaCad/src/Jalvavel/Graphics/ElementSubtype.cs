@@ -54,5 +54,8 @@ namespace Jalvavel.Graphics
         // Other-version names that ValvoNia.Services.Cad (055: ComputeScribingProcess) reads; no part gives their values: chosen.
         FOLD = 38,
         VIFOLD = 39,
-    }
+		// Other-version members that 082's ComputeWeldingSymbolProcess/AddWeldingSymbolsAssemblyAction name; own values (chosen).
+		Window = 40,
+		Pierced = 41,
+	}
 }

@@ -26,6 +26,8 @@ namespace Jalvavel.Graphics
         DrawingItem = 17,
         PartItem = 18,
         // Other-version names that the ElnoRa.Graphics work units (169, WorkUnits N-Z) read; no part gives their values: chosen.
-        Legend = 19
-    }
+        Legend = 19,
+		// Other-version members that 082's ComputeWeldingSymbolProcess/AddWeldingSymbolsAssemblyAction name; own values (chosen).
+		Virtuel = 20,
+	}
 }

@@ -12,7 +12,7 @@ using System.Collections.Generic;
 namespace Jalvavel.Processes.Plm.PartAction.Actions.EdgeScribing
 {
     /// <summary>
-    /// Replaces the freezone marks on a profile part's machining data with new cut-guide marks
+    /// Replaces the edge marks (PartEdge) on a profile part's machining data with new cut-guide marks
     /// built from EdgeScribingOptions.
     /// </summary>
     public class EdgeScribingPartAction : PartActionBase
@@ -81,23 +81,21 @@ namespace Jalvavel.Processes.Plm.PartAction.Actions.EdgeScribing
                         this.partProfile = part.GetProfile();
                     }
                     if (part != null && this.partProfile != null &&
-                        (this.partProfile.Type == SectionType.ProfileL ||
-                        this.partProfile.Type == SectionType.ProfileU ||
-                        this.partProfile.Type == SectionType.ProfileI ||
-                        this.partProfile.Type == SectionType.TubeRectangular ||
-                        this.partProfile.Type == SectionType.TubeSquare ||
-                        this.partProfile.Type == SectionType.ProfileH))
+                        (this.partProfile.Type == SectionType.L ||
+                        this.partProfile.Type == SectionType.U ||
+                        this.partProfile.Type == SectionType.I ||
+                        this.partProfile.Type == SectionType.M))
                     {
                         string partCamString = (string)partRow.GetManager().CamString.Clone();
                         this.partCam = new CCam();
                         this.partCam.Lire(partCamString);
                         // Falls back to building the data from the row when the stored string does
                         // not parse into a known entity.
-                        if (this.partCam == null || this.partCam.type == CamEntitee.Undefined)
+                        if (this.partCam == null || this.partCam.type == CamEntitee.CAM_UNKNOW)
                         {
                             this.partCam = partRow.BuildCam();
                         }
-                        if (this.partCam != null && this.partCam.type == CamEntitee.Profile)
+                        if (this.partCam != null && this.partCam.type == CamEntitee.CAM_PIECE)
                         {
                             foreach (var item in part.AddCutHelpScribing(0, opt.Length, true, true, opt.AddToWeb, opt.AddToTopFlange, opt.AddToBottomFlange))
                             {
@@ -107,9 +105,9 @@ namespace Jalvavel.Processes.Plm.PartAction.Actions.EdgeScribing
                                 {
                                     foreach (var pItem in item.Value)
                                     {
-                                        // Tagged as freezone marks so the next run can find and
+                                        // Tagged as edge marks (PartEdge) so the next run can find and
                                         // remove them as old marks.
-                                        pItem.Type = PartScribingType.MarkFreezone;
+                                        pItem.Type = PartScribingType.PartEdge;
                                     }
                                     this.addedItems.Add(item.Key, item.Value);
                                 }
@@ -133,7 +131,7 @@ namespace Jalvavel.Processes.Plm.PartAction.Actions.EdgeScribing
                     // Walks backwards so RemoveAt does not shift indexes still to be visited.
                     for (int i = this.partCam.Scribing.Count - 1; i >= 0; i--) //Suppression des anciennes
                     {
-                        if (this.partCam.Scribing[i].Type == ScribingType.MarkFreezone)
+                        if (this.partCam.Scribing[i].Type == ScribingType.PartEdge)
                             this.partCam.Scribing.RemoveAt(i);
                     }
                     foreach (var key in this.addedItems.Keys)

@@ -35,7 +35,7 @@ namespace Jalvavel.Processes.Plm.PartAction.Actions.FixErrorPartAction
 			{
 				case PartErrorTypeValue.HoleError:
 					return FixType.FixErrorHole.GetFixList();
-				case PartErrorTypeValue.Macro:
+				case PartErrorTypeValue.PartMacroProblem:
 					return FixType.FixErrorMacro.GetFixList();
 				case PartErrorTypeValue.Part:
 					return FixType.FixErrorPart.GetFixList();

@@ -81,7 +81,7 @@ namespace Jalvavel.Processes.Plm.PartAction.Actions.FixErrorPartAction.FixType
 							{
 								// With this parameter at 10001, the hole becomes scribing paths.
 								// At 10000 it is removed. Any other value turns it into a
-								// scribe-type hole in place.
+								// pointing (a marked, undrilled hole) in place.
 								if (Param.CheckHoleDiaThickSubstitute == 10001)
 								{
 									if (cCam.Scribing.Count() > 0)
@@ -109,7 +109,7 @@ namespace Jalvavel.Processes.Plm.PartAction.Actions.FixErrorPartAction.FixType
 									// this loop iterates.
 									cCam.Hole.Remove(matchHoleResult);
 									result = true;
-									partRow.TryAddPartToolTransformation(Core.Base.Enums.Usinage.Trou);
+									partRow.TryAddPartToolTransformation(ValvoNia.Base.Enums.Usinage.Transformation_Percage);
 									continue;
 								}
 
@@ -122,7 +122,7 @@ namespace Jalvavel.Processes.Plm.PartAction.Actions.FixErrorPartAction.FixType
 										continue;    //comme l'element a ete supprimer on passe au trou suivant
 								}
 
-								matchHoleResult.Type = CamHoleType.Scribe;
+								matchHoleResult.Type = CamHoleType.P_POINTAGE;
 								matchHoleResult.Clean();
 								result = true;
 							}

@@ -34,7 +34,7 @@ namespace Jalvavel.Processes.Plm.PartAction.Actions.FixErrorPartAction.FixType
 			{
 				OnInvokeMethod(() =>
 				{
-					partRow.UpdateManager(NormeLin.Cam3DUpdateMode.ByCam, NormeLin.Cam3DUpdateLevel.Tooling_Notch_Nri01);
+					partRow.UpdateManager(NormeLin.Cam3DUpdateMode.Refresh3D, NormeLin.Cam3DUpdateLevel.Tooling_Notch_Nri01);
 				});
 				// Always reports a change, whatever the update did.
 				return true;
