@@ -58,7 +58,7 @@ namespace Jalvavel.Processes.Plm.CncMessageCommand
                     msgbHeader.Add(msgc);
 
                     // Waits up to 10000 ms (ten seconds) for the Clear to be confirmed.
-                    SendCommand(MessageCommandCategory.Server, args.WsId, msgbHeader, timeout, Traduction.TradWord(abc.n166()));
+                    SendCommand(MessageCommandCategory.CncServer, args.WsId, msgbHeader, timeout, Traduction.TradWord(abc.n166()));
 
                     if (Result == true)
                     {
@@ -76,14 +76,14 @@ namespace Jalvavel.Processes.Plm.CncMessageCommand
                             NumDB = args.NumDB,
                             WsType = args.WsType
                         };
-                        msgc.Message = MessageCommand.SetPPCParams.ToString();
+                        msgc.Message = MessageCommand.CommandSetPPCParam.ToString();
                         msgc.Args = MessageHelper.Serialize<MessageCommandSetPPCParamsArgs>(args_PPCParams, false);
                         msgbHeader.Add(msgc);
 
                         // The parameter send uses a timeout of -1, unlike the 10000 ms for the
                         // Clear; how -1 is read depends on SendCommand.
                         timeout = -1;
-                        SendCommand(MessageCommandCategory.Server, args.WsId, msgbHeader, timeout, Traduction.TradWord(abc.n166()));
+                        SendCommand(MessageCommandCategory.CncServer, args.WsId, msgbHeader, timeout, Traduction.TradWord(abc.n166()));
 
                         // The branch is flipped from the other processes: false means success
                         // here.

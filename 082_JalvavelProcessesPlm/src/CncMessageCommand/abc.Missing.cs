@@ -1,5 +1,5 @@
 /// <summary>
-/// Hidden-string accessors of this assembly that the CNC message-command processes (CncGetPlateFilesProcess, CncGetRobotFilesProcess)
+/// Hidden-string accessors of this assembly that the CNC message-command processes (CncGetPlateFilesProcess, CncGetRobotFilesProcess, CncSetPPCParamsProcess)
 /// read and that no piece holds. They take no id that could be handed on to the ResourceStrings runtime, so each throws:
 /// no text is written in their place.
 /// </summary>
@@ -25,6 +25,14 @@ internal static partial class abc
   public static string n151() => throw Hidden(nameof(n151));
   public static string n152() => throw Hidden(nameof(n152));
   public static string n153() => throw Hidden(nameof(n153));
+  public static string n122() => throw Hidden(nameof(n122));
+  public static string n137() => throw Hidden(nameof(n137));
+  public static string n163() => throw Hidden(nameof(n163));
+  public static string n164() => throw Hidden(nameof(n164));
+  public static string n165() => throw Hidden(nameof(n165));
+  public static string n166() => throw Hidden(nameof(n166));
+  public static string n167() => throw Hidden(nameof(n167));
+  public static string o299() => throw Hidden(nameof(o299));
 
   private static System.NotSupportedException Hidden(string name) => new System.NotSupportedException("abc." + name + ": a hidden string with no id to hand on");
 }

@@ -35,7 +35,9 @@ namespace Jalvavel.RabbitMQ.Config
         PNI = 7,
         CncServer = 8,
         // Other-version category that 082's InterfaceServiceBaseMessageCommand registers its reply consumer on; own value (chosen).
-        InterfaceService = 9
+        InterfaceService = 9,
+        // Other-version category that 082's CncSetPPCParamsProcess registers its user reply consumer on; own value (chosen).
+        User = 10
     }
     /// <summary>
     /// Kind of client that sent or receives a message. The explicit numbers must stay stable.

@@ -50,6 +50,8 @@ namespace Jalvavel.RabbitMQ.Helper
               /// </summary>
               CommandProcessHandlingZone,
               // Other-version command: the CNC's tool list that 082's CncBaseMessageCommandProcess (CheckCncService) asks for; own value (chosen).
-              PNIGetToolsList = 11
+              PNIGetToolsList = 11,
+              // Other-version command: the clearing 082's CncSetPPCParamsProcess sends the CNC server before its PPC parameters; own value (chosen).
+              Clear = 12
     }
 }
