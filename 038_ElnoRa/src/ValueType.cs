@@ -19,6 +19,11 @@ namespace ElnoRa {
         // chosen: another version's unit that 053's standard-tools screen sets on its cycle-time column; the conversions know only the first three
         TimeOnly = 8,
         // chosen: another version's unit that 053's production quantity feedback screen sets on its duration columns; the conversions know only the first three
-        ShortTimeSpan = 9
+        ShortTimeSpan = 9,
+        // chosen: another version's unit that 053's operation-type form sets on its duration input; the conversions know only the first three
+        Ticks = 10,
+        // chosen: other-version kinds that 053's operation and workstation-feedback revision screens set on their date columns; the conversions know only the first three
+        ShortDateWithTime = 11,
+        DateTime = 12
     }
 }

@@ -29,7 +29,7 @@ namespace Jalvavel.Forms.Plm.Analysis
 
         internal static Boolean IsOnDevMachine()
         {
-            return RootParameters.IsOnDev;
+            return Variables.RootParameters.IsOnDev;
         }
 
         public static List<Appointment> GetOrderedAppointments(this CalendarModel calendarModel)
@@ -63,7 +63,7 @@ namespace Jalvavel.Forms.Plm.Analysis
         {
             try
             {
-                var table = FeedbackFbkCsl.FeedbackFbkCsl_Factory.GetBarsFeedback(ffcId, dateStart: null, dateEnd: null, buildDatagridWs: false, analysisFilter: BarAnalysisFilter.Both);
+                var table = NormeLin.Plm.Feedback.FeedbackFbkCsl.FeedbackFbkCsl_Factory.GetBarsFeedback(ffcId, startDate: null, endDate: null, includeWaiting: false, barAnalysisFilter: BarAnalysisFilter.Feedback);
                 // With a null or empty result no dialog opens and the user sees nothing.
                 if (table != null && table.Count > 0)
                 {
@@ -97,7 +97,7 @@ namespace Jalvavel.Forms.Plm.Analysis
             {
                 // Any failure, in the fetch or in the dialog, is shown to the user instead of
                 // being thrown to the caller.
-                Controls.MessageBox.Show(ex);
+                ElnoRa.MessageBox.Show(ex);
             }
         }
 

@@ -15,6 +15,8 @@ using NormeLin.Base.Lock;
 using NormeLin.Plm.Feedback.Feedback_Type;
 using Jalvavel.Forms.Data;
 using LockStandard = NormeLin.Base.Lock.LockStandard;
+using Traduction = ValvoNia.Base.Traduction;
+using Variables = ValvoNia.UI.Variables;
 
 namespace Jalvavel.Forms.Plm.Feedback
 {

@@ -52,7 +52,7 @@ namespace Jalvavel.Forms.Plm.Feedback
 
         internal global::DevComponents.DotNetBar.LabelX lblWsCorrectError;
 
-        internal global::ElnoRa.Data.SP_TableLayoutPanel sptlpEmploye;
+        internal global::ElnoRa.SpTableLayoutPanel sptlpEmploye;
 
         internal global::ElnoRa.SP_DataGridView dgvEmployee;
 
@@ -214,7 +214,7 @@ namespace Jalvavel.Forms.Plm.Feedback
             this.btnShowWsGood = new global::DevComponents.DotNetBar.ButtonItem();
             this.stiWorkstation = new global::DevComponents.DotNetBar.SuperTabItem();
             this.stcpEmployee = new global::DevComponents.DotNetBar.SuperTabControlPanel();
-            this.sptlpEmploye = new global::ElnoRa.Data.SP_TableLayoutPanel();
+            this.sptlpEmploye = new global::ElnoRa.SpTableLayoutPanel();
             this.pnlEmpFilter = new global::DevComponents.DotNetBar.PanelEx();
             this.tlpEmpFilter = new global::System.Windows.Forms.TableLayoutPanel();
             this.lblEmpFilter = new global::DevComponents.DotNetBar.LabelX();
@@ -1514,7 +1514,7 @@ namespace Jalvavel.Forms.Plm.Feedback
             this.HelpId = 218;
             this.Icon = ((global::System.Drawing.Icon)(resources.GetObject("$this.Icon")));
             this.Name = "FormFixAttendance";
-            this.PnlRechercheVisible = global::ValvoNia.Base.Enums.PnlRechercheStatus.RequetesAutoClose;
+            this.PnlRechercheVisible = global::ValvoNia.Base.Enums.PnlRechercheStatus.AutoHide;
             this.Size = new global::System.Drawing.Size(963, 478);
             this.Titre = "Forcer l\'historique";
             this.Controls.SetChildIndex(this.toolBarDockSiteBottom, 0);

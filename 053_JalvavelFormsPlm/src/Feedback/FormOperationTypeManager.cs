@@ -21,9 +21,9 @@ namespace Jalvavel.Forms.Plm.Feedback
 
 			form.dbstbRubric.UserControlCreationType = typeof(Jalvavel.Forms.Base.FormRubricManager);
 
-			LockStandard = new NormeLin.Base.Lock.LockStandard(form.Name, Module.Database.Base.ModuleType.Production);
+			LockStandard = new NormeLin.Base.Lock.LockStandard(form.Name, "Production"); // the lock key: the name of another version's module type Production (chosen)
 
-			if (Core.Base.Module.ModuleManager.Manager.HaveModule(Core.Base.Features.ProductionScheduling))
+			if (ValvoNia.Base.Module.ModuleManager.Manager.HaveModule(ValvoNia.Base.Features.ProductionScheduling))
 			{
                 form.lblProjectScheduling.Visible = true;
                 form.chbProjectScheduling.Visible = true;
