@@ -47,5 +47,8 @@ namespace Jalvavel.Solrozo.Base.Enums
         // Other-version members that 082's Met drafter family (DrafterSolrozoCamPartCreator, DrafterIniFileCreator) names; own values (chosen).
         Aborted,
         Success,
+        // Other-version members that 053's 3D cutting screen reports (a part without its DSTV child, a bad TEK file); own values (chosen).
+        PartWithoutDSTVChild,
+        BadTekFile,
     }
 }

@@ -8,6 +8,13 @@ namespace Jalvavel.Solrozo.Base.Helpers
         /// The column of a nesting bar row that holds the bar's internal id (082's TimeCalculationProcess reads the multiple
         /// nestings' stored times by it). Nothing shows the column's name: it throws.
         /// </summary>
+        /// <summary>
+        /// The local-settings keys under which 053's 3D cutting screen keeps its bar layout and its preview dock size
+        /// (other-version names; their texts did not come: chosen, named after themselves).
+        /// </summary>
+        public const string Configuration3DCuttingName = "Configuration3DCuttingName";
+        public const string ConfigurationPartName3DCutting = "ConfigurationPartName3DCutting";
+
         public static string BarIntIdColumnName => throw new NotSupportedException("SolrozoHelper.BarIntIdColumnName: its value did not come with the commit");
     }
 }

@@ -39,6 +39,8 @@ namespace NormeLin.Plm.Nestdet
         SPECIFIC_MARK_ERROR = 2048,
         ToolNotFound = 4096,
         UnknowError = 8192,
+        // Other-version member: the DSTV/3D export error that 053's 3D cutting screen marks on a part whose nest file is not made; own value (chosen).
+        DSTVError = 16384,
     }
 
     [Flags]

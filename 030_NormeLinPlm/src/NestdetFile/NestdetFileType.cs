@@ -7,6 +7,9 @@ namespace NormeLin.Plm.NestdetFile
     {
         Xml3D,
         SvgPreview,
+        // Other-version members: the nest file and its log that 053's 3D cutting screen stores for a nest detail; own values (chosen).
+        NestFile,
+        NestLogFile,
     }
 
 }

@@ -5,6 +5,13 @@ namespace Jalvavel.Forms.Plm.Nesting
 
 	public class FieldBindingList : KeyedCollection<FieldName, FieldBinding>
 	{
+		/// <summary>
+		/// The local-settings keys under which the 3D cutting screen keeps its preview's layout and options (other-version
+		/// names; their texts did not come: chosen, named after themselves).
+		/// </summary>
+		public const string PreviewControlConfigurationNest3DCutting = "PreviewControlConfigurationNest3DCutting";
+		public const string PreviewControlOptionsConfigurationNest3DCutting = "PreviewControlOptionsConfigurationNest3DCutting";
+
 		public FieldBindingList()
 		{
 		}

@@ -1149,7 +1149,7 @@ namespace Jalvavel.Forms.Plm._3DCutting
 
 								using (FormProcess formProcess = new FormProcess(solrozoTubeCreator, false, true, false))
 								{
-									runArgs = new SolrozoTubeCreatorRunArgs(SolrozoTubeCreatorRunArgs.SolrozoTubeCreatorCommand.GetMaterialFileNames)
+									runArgs = new SolrozoTubeCreatorRunArgs(SolrozoTubeCreatorRunArgs.SolrozoTubeCreatorCommand.Export3DCut)
 									{
 										MaterialDataList = materialDataList
 									};

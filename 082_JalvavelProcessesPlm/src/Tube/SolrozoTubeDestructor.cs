@@ -41,7 +41,7 @@ namespace Jalvavel.Processes.Plm.Tube
     {
         public List<string> RemovedBarList { get; set; }
     }
-    internal class SolrozoTubeDestructor : ApplicationProcess<SolrozoTubeDestructorRunArgs, SolrozoTubeDestructorResult>
+    public class SolrozoTubeDestructor : ApplicationProcess<SolrozoTubeDestructorRunArgs, SolrozoTubeDestructorResult>
     {
         public override string Name => "TUBE_DESTRUCTION";
         public override string Text => "Suppression de nesting";

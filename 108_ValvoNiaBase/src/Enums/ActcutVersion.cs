@@ -83,5 +83,8 @@ public enum ActcutVersion
     // Other-version names that 082's PartSubDirMover (sp19) and PlateNestingFilesChecker (Omega: no INI folder search) compare the
     // detected version with; chosen.
     sp19 = 10056,
-    Omega = 10057
+    Omega = 10057,
+    // Other-version name that 053's 3D cutting screen compares the detected version with (the version whose tube nesting it
+    // drafts and deletes); no part pins its value (chosen).
+    Version2010 = 10058
 }

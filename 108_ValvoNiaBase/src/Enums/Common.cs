@@ -2522,7 +2522,9 @@ namespace ValvoNia.Base.Enums
         // Other-version member: the tube nesting, for which 093's stock import takes aluminium stock as aluminium rectangles of the same width; own value (chosen).
         Tubular = 71,
         // Other-version member: the parametric stiffener nesting, in which 194's stock import takes flat bars for solid bars of the same A dimension; own value (chosen).
-        Parametric_Stiffner = 72
+        Parametric_Stiffner = 72,
+        // Other-version member: the 3D cutting nesting whose workstations 053's 3D cutting screen (Form3DCuttingManager) lists; own value (chosen).
+        Tripman = 73
     }
 
     /// <summary>
@@ -2821,6 +2823,8 @@ namespace ValvoNia.Base.Enums
         Required = 24,
         // Other-version members that 082's Met drafter family (DrafterSolrozoCamPartCreator, DrafterIniFileCreator) names; own values (chosen).
         Custom,
+        // Other-version member: the solid (3D-only) part that 053's 3D cutting screen previews from its 3D model; own value (chosen).
+        Solid,
     };
 
     /// <summary>

@@ -38,5 +38,7 @@ namespace ValvoNia.Base.Enums
         ShellOnly,
         // Other-version member that 111's Representation2DOptionsControl offers beside Wireframe ("Texture avec section"); own value (chosen).
         SectionTextures,
+        // Other-version member: the solid view in which 053's 3D cutting screen previews a solid part; own value (chosen).
+        Solid,
     }
 }
