@@ -50,8 +50,8 @@ namespace ElnoRa.Data
         {
             this.bizLenValue = bizLenValue;
             unitconv = new UnitConverter();
-            unitconv.SP_Type = MeasurementType.length;
-            unitconv.SP_separation_decimale = DecimalSeparator.c;
+            unitconv.SP_Type = MeasurementType.Distance; // other version: length (UnitConverter converts lengths as Distance)
+            unitconv.SP_separation_decimale = DecimalSeparator.Comma;
             // Zero decimals, so the header shows a whole number in the user's unit.
             unitconv.SP_Nb_Decimale = 0;
             unitconv.SP_Unite = Param.Unite;
