@@ -19,12 +19,10 @@ namespace Jalvavel.Interfaces.Plm.Ifc_Api
     using Jalvavel.Processes.Api.Model.Link;
     using Jalvavel.Processes.Base.BackendService;
     using Jalvavel.Processes.Base.BackendService.Callers;
-    using Jalvavel.Forms.Data.Link.BackgroundWorker;
-    using Jalvavel.Forms.Data.Link.ObjectManager;
     using Jalvavel.Interfaces.Plm.Ifc_Api.Mappers;
     using Newtonsoft.Json;
 
-    [LinkObjectInfo((int)ZalneBexLinkType.IFCImport)]
+    [LinkObjectInfo((int)Common.LinkObjectInfoId.Ifc_Api)] // other version: ZalneBexLinkType.IFCImport
     public class Import : BackgroundImport, IProjectImport
     {
         #region Fields
@@ -92,7 +90,7 @@ namespace Jalvavel.Interfaces.Plm.Ifc_Api
         {
             if (!CheckLicense())
             {
-                throw new ProtectException(null);
+                throw new ProtectException((string)null);
             }
 
             result = new ImportResult();
@@ -237,7 +235,7 @@ namespace Jalvavel.Interfaces.Plm.Ifc_Api
             // Options are guarded by the same licence check as the import itself.
             if (!CheckLicense())
             {
-                throw new ProtectException(null);
+                throw new ProtectException((string)null);
             }
 
             var dialogResult = DialogResult.None;

@@ -14,6 +14,9 @@ using SAPI = ZalneBex.Cad.Cam3D.ProfileItems;
 
 namespace Jalvavel.Interfaces.Plm.Ifc_Api.Mappers
 {
+    // 116's own Cam3D namespace hides the model class (as in the Tekla and Garvefen links)
+    using Cam3D = ValvoNia.Cad.Cam3D.Cam3D;
+
     internal class Cam3DDtoMapper
     {
         private const string UserInfoSetName = "UserInfo";
@@ -327,7 +330,9 @@ namespace Jalvavel.Interfaces.Plm.Ifc_Api.Mappers
 
                 // Only a profile whose section type is Open counts as Structural; a missing
                 // profile or any other section type becomes Laminate.
-                partProfileItem.ProfileType = profile != null && profile.Type == Core.Cad.Cam3D.SectionType.Open ? ProfileType.Structural : ProfileType.Laminate;
+                // other version: Core.Cad.Cam3D.SectionType.Open (a section profile) / ProfileType.Structural / Laminate: here a known
+                // section other than a plate gives a beam item, else a plate item
+                partProfileItem.ProfileType = profile != null && profile.Type != SectionType.Plate && profile.Type != SectionType.Unknown ? ProfileType.Beam : ProfileType.Plate;
                 _cam3D.ProfileItems.PartProfileItems.Add(partProfileItem);
 
                 if (partDto.Metadata != null && partDto.Metadata.Sets != null)

@@ -8,6 +8,8 @@ namespace Jalvavel.Interfaces.Plm.Ifc_Api.Mappers
     using ZalneBex.Cad.Interface.Ifc;
     using IfcConverterOptions = ValvoNia.Cad.Ifc.IfcConverterOptions;
     using IfcOptionsDto = ZalneBex.Cad.Interface.Ifc.IfcOptionsDto;
+    // the back end's option enums (Model.Cad.*) stand in ZalneBex.Model.Cad (043)
+    using Model = ZalneBex.Model;
 
     /// <summary>
     /// Maps the import settings onto the transfer settings of the CAD model layer. Each call builds
@@ -44,10 +46,10 @@ namespace Jalvavel.Interfaces.Plm.Ifc_Api.Mappers
             // fails the conversion.
             switch (options.Unit)
             {
-                case Unite.UniteSI:
+                case Unite.Metrique: // other version: UniteSI
                     result.Units = Model.Cad.UnitSystem.Metric;
                     break;
-                case Unite.United:
+                case Unite.Imperial: // other version: United
                     result.Units = Model.Cad.UnitSystem.Imperial;
                     break;
                 default:

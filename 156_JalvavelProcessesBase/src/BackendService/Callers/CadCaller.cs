@@ -32,10 +32,10 @@ namespace Jalvavel.Processes.Base.BackendService.Callers
             var output = new ConvertIfcToCam3DWorkUnitResponseDto();
             var token = LogIn();
 
-            if (token.AllRight)
+            if (token.success)
             {
 
-                using (var http = GetHttpClient(token.ApiToken))
+                using (var http = GetHttpClient(token.accessToken))
                 {
 
                     InterfaceClient client = new(http);
@@ -49,7 +49,7 @@ namespace Jalvavel.Processes.Base.BackendService.Callers
                     // On a 401 the call is retried once after a fresh login. The retry reuses the
                     // same client and query, so the stream is sent a second time from wherever the
                     // first attempt left its position.
-                    if (resp.StatusCode == HttpStatusCode.Unauthorized && LogIn().AllRight)
+                    if (resp.StatusCode == HttpStatusCode.Unauthorized && LogIn().success)
                     {
                         resp = client.ConvertIfcToCam3DWorkUnit(cadQueryDto);
                     }
@@ -83,10 +83,10 @@ namespace Jalvavel.Processes.Base.BackendService.Callers
             var output = new ConvertIfcToCam3DWorkUnitStatusResponseDto();
             var token = LogIn();
 
-            if (token.AllRight)
+            if (token.success)
             {
 
-                using (var http = GetHttpClient(token.ApiToken))
+                using (var http = GetHttpClient(token.accessToken))
                 {
 
                     InterfaceClient client = new(http);
@@ -97,7 +97,7 @@ namespace Jalvavel.Processes.Base.BackendService.Callers
                     resp = client.ConvertIfcToCam3DWorkUnitStatus(cadQueryDto);
 
                     // A 401 gets one retry after a fresh login, on the same client and query.
-                    if (resp.StatusCode == HttpStatusCode.Unauthorized && LogIn().AllRight)
+                    if (resp.StatusCode == HttpStatusCode.Unauthorized && LogIn().success)
                     {
                         resp = client.ConvertIfcToCam3DWorkUnitStatus(cadQueryDto);
                     }
