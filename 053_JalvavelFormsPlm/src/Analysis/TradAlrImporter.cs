@@ -2,7 +2,6 @@ using NormeLin.Plm.Trad_Alr;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Tools;
-using ValvoNia.Controls;
 using NormeLin;
 using System;
 using System.Collections.Generic;
@@ -54,7 +53,7 @@ namespace Jalvavel.Forms.Plm.Analysis
                 {
                     foreach (string fileNAme in Parameters.AlarmBaseFileNames)
                     {
-                        ListFilesToImport.AddRange(Directory.GetFiles(ImportFolderPath, fileNAme+"."+lang, SearchOption.TopDirectoryOnly));                        
+                        ListFilesToImport.AddRange(System.IO.Directory.GetFiles(ImportFolderPath, fileNAme+"."+lang, SearchOption.TopDirectoryOnly));                        
                     }
                 }
             }
@@ -137,9 +136,9 @@ namespace Jalvavel.Forms.Plm.Analysis
 
             // Only Russian text is re-encoded, from code page 1251. Every other language keeps the
             // text as ReadAllLines decoded it.
-            if (lang.HasValue && lang == Langue.RUS)
+            if (lang.HasValue && lang == Langue.RUSSE)
             {
-                import = new ImportEncoder(CodePage.Windows1251);
+                import = new ImportEncoder(CodePage.Ansi_1251);
             }
             
             string[] lines = File.ReadAllLines(filePath);
@@ -218,7 +217,7 @@ namespace Jalvavel.Forms.Plm.Analysis
                     
                     if (alarmHeader == Parameters.AlarmTagStart && !string.IsNullOrWhiteSpace(trimLine))
                     {                    	
-                    	if (lang.HasValue && lang == Langue.RUS)
+                    	if (lang.HasValue && lang == Langue.RUSSE)
                         {
                             trimLine = import.ToUnicode(trimLine);
                         }

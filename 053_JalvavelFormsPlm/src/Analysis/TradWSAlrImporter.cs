@@ -62,7 +62,7 @@ namespace Jalvavel.Forms.Plm.Analysis
                 {
                     foreach (string baseFileName in Parameters.AlarmBaseFileNames)
                     {
-                        this.ListFilesToImport.AddRange(Directory.GetFiles(ImportFolderPath, baseFileName + global::aps.aicm(548912) + langExt, SearchOption.TopDirectoryOnly));
+                        this.ListFilesToImport.AddRange(System.IO.Directory.GetFiles(ImportFolderPath, baseFileName + global::aps.aicm(548912) + langExt, SearchOption.TopDirectoryOnly));
                     }
                 }
                 #endregion
@@ -139,8 +139,8 @@ namespace Jalvavel.Forms.Plm.Analysis
             }
             // Russian files are decoded from code page 1251 line by line; other languages are used
             // as read.
-            if (lang.HasValue && lang == Langue.Ru)
-                encoder = new ImportEncoder(ValvoNia.Base.Enums.CodePage.Windows1251);
+            if (lang.HasValue && lang == Langue.RUSSE)
+                encoder = new ImportEncoder(ValvoNia.Base.Enums.CodePage.Ansi_1251);
             string[] lines = File.ReadAllLines(filePath);
             if (lines.Length > 0)
             {
@@ -229,7 +229,7 @@ namespace Jalvavel.Forms.Plm.Analysis
                         {
                             if (string.IsNullOrWhiteSpace(lineTrim)==false)
                             {
-                                if (lang.HasValue && lang == Langue.Ru)
+                                if (lang.HasValue && lang == Langue.RUSSE)
                                 {
                                     lineTrim = encoder.ToUnicode(lineTrim);
                                 }

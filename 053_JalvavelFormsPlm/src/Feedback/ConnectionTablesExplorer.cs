@@ -52,7 +52,7 @@ namespace Jalvavel.Forms.Plm.Feedback
         /// Flags are combined bitwise, one per tab. Set this before Initialize, because it is read
         /// only there.
         /// </summary>
-        public Enums.FbkConsolKind Mode
+        public global::ValvoNia.Base.Enums.FbkConsolKind Mode
         {
             get { return consolKindFmStep; }
             set { consolKindFmStep = value; }
@@ -93,7 +93,7 @@ namespace Jalvavel.Forms.Plm.Feedback
             {
                 // Each test only checks whether the flag's bits overlap Mode. A kind that is not
                 // set hides its tab, so the tab never shows a null table.
-                if ((consolKindFmStep & Enums.FbkConsolKind.Workstation) > 0)
+                if ((consolKindFmStep & global::ValvoNia.Base.Enums.FbkConsolKind.Workstation) > 0)
                 {
                     this.dsfbkfoundEqWorkstation = FeedbackEquivWorkstation_Factory.GetValidatedByCpyId(CurrentCompany.ID);
                     // Every loaded table is added to the shared database so it sits alongside the
@@ -109,7 +109,7 @@ namespace Jalvavel.Forms.Plm.Feedback
                 {
                     this.tabItem2.Visible = false;
                 }
-                if ((consolKindFmStep & Enums.FbkConsolKind.Project) > 0)
+                if ((consolKindFmStep & global::ValvoNia.Base.Enums.FbkConsolKind.Project) > 0)
                 {
                     this.dsfbkfoundEqProj = FeedbackEquivProject_Factory.GetValidatedByCpyId(CurrentCompany.ID);
                     this.db.Add(this.dsfbkfoundEqProj);
@@ -123,7 +123,7 @@ namespace Jalvavel.Forms.Plm.Feedback
                 {
                     this.tabItem3.Visible = false;
                 }
-                if ((consolKindFmStep & Enums.FbkConsolKind.Drg) > 0)
+                if ((consolKindFmStep & global::ValvoNia.Base.Enums.FbkConsolKind.Drawing) > 0)
                 {
                     this.dsfbkfoundEqDrg = FeedbackEquivDrawing_Factory.GetValidatedByCpyId(CurrentCompany.ID);
                     this.db.Add(this.dsfbkfoundEqDrg);
@@ -137,7 +137,7 @@ namespace Jalvavel.Forms.Plm.Feedback
                 {
                     this.tabItem4.Visible = false;
                 }
-                if ((consolKindFmStep & Enums.FbkConsolKind.Assembly) > 0)
+                if ((consolKindFmStep & global::ValvoNia.Base.Enums.FbkConsolKind.Assembly) > 0)
                 {
                     this.dsfbkfoundEqAssbly = FeedbackEquivAssembly_Factory.GetValidatedByCpyId(CurrentCompany.ID);
                     this.db.Add(this.dsfbkfoundEqAssbly);
@@ -151,7 +151,7 @@ namespace Jalvavel.Forms.Plm.Feedback
                 {
                     this.tabItem5.Visible = false;
                 }
-                if ((consolKindFmStep & Enums.FbkConsolKind.Parts) > 0)
+                if ((consolKindFmStep & global::ValvoNia.Base.Enums.FbkConsolKind.Part) > 0)
                 {
                     this.dsfbkfoundEqItem = FeedbackEquivPart_Factory.GetValidatedByCpyId(CurrentCompany.ID);
                     this.db.Add(this.dsfbkfoundEqItem);
@@ -165,7 +165,7 @@ namespace Jalvavel.Forms.Plm.Feedback
                 {
                     this.tabItem6.Visible = false;
                 }
-                if ((consolKindFmStep & Enums.FbkConsolKind.Profile) > 0)
+                if ((consolKindFmStep & global::ValvoNia.Base.Enums.FbkConsolKind.Profile) > 0)
                 {
                     // Profiles are fetched with GetAll rather than by company ID, unlike the
                     // feedback equivalence tables.
@@ -181,7 +181,7 @@ namespace Jalvavel.Forms.Plm.Feedback
                 {
                     this.tabItem10.Visible = false;
                 }
-                if ((consolKindFmStep & Enums.FbkConsolKind.Material) > 0)
+                if ((consolKindFmStep & global::ValvoNia.Base.Enums.FbkConsolKind.Material) > 0)
                 {
                     // Materials are fetched with GetAll as well, so they are not filtered by the
                     // current company.
@@ -197,7 +197,7 @@ namespace Jalvavel.Forms.Plm.Feedback
                 {
                     this.tabItem11.Visible = false;
                 }
-                if ((consolKindFmStep & Enums.FbkConsolKind.Treatment) > 0)
+                if ((consolKindFmStep & global::ValvoNia.Base.Enums.FbkConsolKind.Treatment) > 0)
                 {
                     this.dsfbkfoundEqTrtms = FeedbackEquivTreatment_Factory.GetValidatedByCpyId(CurrentCompany.ID);
                     this.db.Add(this.dsfbkfoundEqTrtms);
@@ -211,7 +211,7 @@ namespace Jalvavel.Forms.Plm.Feedback
                 {
                     this.tabItem12.Visible = false;
                 }
-                if ((consolKindFmStep & Enums.FbkConsolKind.Employee) > 0)
+                if ((consolKindFmStep & global::ValvoNia.Base.Enums.FbkConsolKind.Employee) > 0)
                 {
                     this.dsfbkfoundEqEmp = FeedbackEquivEmployee_Factory.GetValidatedByCpyId(CurrentCompany.ID);
                     this.db.Add(this.dsfbkfoundEqEmp);
@@ -225,7 +225,7 @@ namespace Jalvavel.Forms.Plm.Feedback
                 {
                     this.tabItem7.Visible = false;
                 }
-                if ((consolKindFmStep & Enums.FbkConsolKind.Mef) > 0)
+                if ((consolKindFmStep & global::ValvoNia.Base.Enums.FbkConsolKind.Mef) > 0)
                 {
                     this.dsfbkfoundEqMef = FeedbackEquivMef_Factory.GetValidatedByCpyId(CurrentCompany.ID);
                     this.db.Add(this.dsfbkfoundEqMef);

@@ -119,7 +119,7 @@ namespace Jalvavel.Forms.Plm.Feedback
 			this.ActiveKey2 = false;
 			this.HelpId = 121;
 			this.Name = "";
-			this.PnlRechercheVisible = PnlRechercheStatus.Hidden;
+			this.PnlRechercheVisible = PnlRechercheStatus.Hide;
 			this.Size = new Size(881, 481);
 			((ISupportInitialize)this.tsButtonBar).EndInit();
 			this.pnlRecherche.ResumeLayout(false);

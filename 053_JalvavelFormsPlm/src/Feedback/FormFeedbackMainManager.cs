@@ -3,7 +3,6 @@ using ElnoRa;
 using ElnoRa.Data;
 using ElnoRa.Link;
 using ValvoNia.Base;
-using ValvoNia.Base.BusinessObjects;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Module;
 using ValvoNia.Base.TradCombos;
@@ -325,7 +324,7 @@ namespace Jalvavel.Forms.Plm.Feedback
         private void DoByScreenDemand()
         {
             // Only the two mismatch demands open a screen; None and any other value do nothing.
-            if (m_ScreenDemand == FeedbackScreenDemand.FixMissmatche1ppp || m_ScreenDemand == FeedbackScreenDemand.FixMissmatche2ppp)
+            if (m_ScreenDemand == FeedbackScreenDemand.NotConsolidated || m_ScreenDemand == FeedbackScreenDemand.Quarantine)
                 DoFixMissmatch();
         }
 
@@ -342,11 +341,5 @@ namespace Jalvavel.Forms.Plm.Feedback
                 SendRibbonDroitManager(function);
             }
         }
-    }
-    public enum FeedbackScreenDemand
-    {
-        None,
-        FixMissmatche1ppp,
-        FixMissmatche2ppp
     }
 }

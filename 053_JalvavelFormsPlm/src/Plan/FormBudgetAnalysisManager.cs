@@ -127,11 +127,11 @@ namespace Jalvavel.Forms.Plm.Plan
             this.Form.tsGraphMode.SelectedTab = this.Form.tiStandard;
             this.Resource = Resource_Factory.GetById(this.ResourceId);
             SpDatabase.Add(this.Resource);
-            this.TaskItem = TaskItem_Factory.GetByRscId(this.CompanyId, this.ResourceId);
+            this.TaskItem = TaskItem_Factory.GetByRscId(this.CompanyId, this.ResourceId, false);
             SpDatabase.Add(this.TaskItem);
             // Links the task items to the loaded resource through Rsc_Id, so both tables are kept
             // in the same data set under the Resource relation.
-            SpDatabase.AddDependency(this.TaskItem, new string[]{ nameof(TaskItem_Table.Rsc_Id) }, this.Resource, new string[]{nameof(TaskItem_Table.Rsc_Id), }, nameof(TaskItem_Field.Resource) );
+            SpDatabase.AddDependency(this.TaskItem, new string[]{ nameof(TaskItem_Row.RSC_ID) }, this.Resource, new string[]{nameof(TaskItem_Row.RSC_ID), }, TaskItem_Table.FK_TASK_ITEM_IT_RSC );
             // Sets the field and the input together, so the analysed year matches the displayed
             // year from the start.
             this.Form.iiYear.Value = this.Year = DateTime.Now.Year;
@@ -245,13 +245,13 @@ namespace Jalvavel.Forms.Plm.Plan
             // reuse it, and ProcessCharts clears it before adding series.
             if (this.chartSdt ==  null )
             {
-                this.chartSdt = new XyChart(dateTimeDisplay: DateTimeDisplay.Date);
+                this.chartSdt = new XyChart(dateTimeDisplay: DateTimeDisplay.Day);
                 this.Form.chartStd.SetChart(this.chartSdt);
             }
 
             if (this.chartCumul == null)
             {
-                this.chartCumul = new XyChart(dateTimeDisplay: DateTimeDisplay.Date);
+                this.chartCumul = new XyChart(dateTimeDisplay: DateTimeDisplay.Day);
                 this.Form.chartCumul.SetChart(this.chartCumul);
 
             }
@@ -283,31 +283,31 @@ namespace Jalvavel.Forms.Plm.Plan
             {
                 // Each source adds its own series, named after the source and the measure. A
                 // source that did not load leaves no series.
-                if (this.isBudgetSdtInit) this.chartSdt.SetPoints(ValvoNia.Base.Traduction.TradWord("Budget") + " durée", this.budgetSdtDurationPoints, ChartMeasure.EffectifDuration);
-                if (this.isPlanningSdtInit) this.chartSdt.SetPoints(ValvoNia.Base.Traduction.TradWord("Planification") + " durée", this.taskSdtDurationPoints, ChartMeasure.EffectifDuration);
-                if (this.isProductionSdtInit) this.chartSdt.SetPoints(ValvoNia.Base.Traduction.TradWord("Production") + " durée", this.productionSdtDurationPoints, ChartMeasure.EffectifDuration);
+                if (this.isBudgetSdtInit) this.chartSdt.SetPoints(ValvoNia.Base.Traduction.TradWord("Budget") + " durée", this.budgetSdtDurationPoints, ChartMeasure.TimeHours);
+                if (this.isPlanningSdtInit) this.chartSdt.SetPoints(ValvoNia.Base.Traduction.TradWord("Planification") + " durée", this.taskSdtDurationPoints, ChartMeasure.TimeHours);
+                if (this.isProductionSdtInit) this.chartSdt.SetPoints(ValvoNia.Base.Traduction.TradWord("Production") + " durée", this.productionSdtDurationPoints, ChartMeasure.TimeHours);
             }
             else
             {
-                if (this.isBudgetSdtInit) this.chartSdt.SetPoints(ValvoNia.Base.Traduction.TradWord("Budget") + " poids", this.budgetSdtWeightPoints, ChartMeasure.Weight);
-                if (this.isPlanningSdtInit) this.chartSdt.SetPoints(ValvoNia.Base.Traduction.TradWord("Planification") + " poids", this.taskSdtWeightPoints, ChartMeasure.Weight);
-                if (this.isProductionSdtInit) this.chartSdt.SetPoints(ValvoNia.Base.Traduction.TradWord("Production") + " poids", this.productionSdtWeightPoints, ChartMeasure.Weight);
+                if (this.isBudgetSdtInit) this.chartSdt.SetPoints(ValvoNia.Base.Traduction.TradWord("Budget") + " poids", this.budgetSdtWeightPoints, ChartMeasure.WeightTonne);
+                if (this.isPlanningSdtInit) this.chartSdt.SetPoints(ValvoNia.Base.Traduction.TradWord("Planification") + " poids", this.taskSdtWeightPoints, ChartMeasure.WeightTonne);
+                if (this.isProductionSdtInit) this.chartSdt.SetPoints(ValvoNia.Base.Traduction.TradWord("Production") + " poids", this.productionSdtWeightPoints, ChartMeasure.WeightTonne);
             }
 
             // The cumulative chart follows its own combo, so it can show weights while the weekly
             // chart shows durations.
             if (cumulType == GraphMode.Duration)
             {
-                if (this.isBudgetSdtInit) this.chartCumul.SetPoints(ValvoNia.Base.Traduction.TradWord("Budget") + " durée", this.budgetCumulDurationPoints, ChartMeasure.EffectifDuration);
-                if (this.isPlanningSdtInit) this.chartCumul.SetPoints(ValvoNia.Base.Traduction.TradWord("Planification") + " durée", this.taskCumulDurationPoints, ChartMeasure.EffectifDuration);
-                if (this.isProductionSdtInit) this.chartCumul.SetPoints(ValvoNia.Base.Traduction.TradWord("Production") + " durée", this.productionCumulDurationPoints, ChartMeasure.EffectifDuration);
+                if (this.isBudgetSdtInit) this.chartCumul.SetPoints(ValvoNia.Base.Traduction.TradWord("Budget") + " durée", this.budgetCumulDurationPoints, ChartMeasure.TimeHours);
+                if (this.isPlanningSdtInit) this.chartCumul.SetPoints(ValvoNia.Base.Traduction.TradWord("Planification") + " durée", this.taskCumulDurationPoints, ChartMeasure.TimeHours);
+                if (this.isProductionSdtInit) this.chartCumul.SetPoints(ValvoNia.Base.Traduction.TradWord("Production") + " durée", this.productionCumulDurationPoints, ChartMeasure.TimeHours);
 
             }
             else
             {
-                if (this.isBudgetSdtInit) this.chartCumul.SetPoints(ValvoNia.Base.Traduction.TradWord("Budget") + " poids", this.budgetCumulWeightPoints, ChartMeasure.Weight);
-                if (this.isPlanningSdtInit) this.chartCumul.SetPoints(ValvoNia.Base.Traduction.TradWord("Planification") + " poids", this.taskCumulWeightPoints, ChartMeasure.Weight);
-                if (this.isProductionSdtInit) this.chartCumul.SetPoints(ValvoNia.Base.Traduction.TradWord("Production") + " poids", this.productionCumulWeightPoints, ChartMeasure.Weight);
+                if (this.isBudgetSdtInit) this.chartCumul.SetPoints(ValvoNia.Base.Traduction.TradWord("Budget") + " poids", this.budgetCumulWeightPoints, ChartMeasure.WeightTonne);
+                if (this.isPlanningSdtInit) this.chartCumul.SetPoints(ValvoNia.Base.Traduction.TradWord("Planification") + " poids", this.taskCumulWeightPoints, ChartMeasure.WeightTonne);
+                if (this.isProductionSdtInit) this.chartCumul.SetPoints(ValvoNia.Base.Traduction.TradWord("Production") + " poids", this.productionCumulWeightPoints, ChartMeasure.WeightTonne);
             }
         }
 

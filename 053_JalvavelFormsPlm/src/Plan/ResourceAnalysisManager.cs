@@ -44,7 +44,7 @@ namespace Jalvavel.Forms.Plm.Plan
            _year = year;
            _resource = NormeLin.Plm.WorkResource.Resource.Resource_Factory.GetById(rscId);
            _plannedThroughput = NormeLin.Plm.WorkResource.Resource.Resource_Factory.GetPlannedThroughputByRscId(rscId);
-           _rscTaskItems = NormeLin.Plm.Plan.TaskItem.TaskItem_Factory.GetByRscId(_cpyId, _rscId);
+           _rscTaskItems = NormeLin.Plm.Plan.TaskItem.TaskItem_Factory.GetByRscId(_cpyId, _rscId, false);
 
            // The planning model is built only when the resource and at least one of its task items
            // exist. Otherwise IsPlanningLoaded stays false and GetPlanningWeekData returns zeros.

@@ -27,7 +27,7 @@ namespace Jalvavel.Forms.Plm.WorkloadScheduling
             this.components = new System.ComponentModel.Container();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(FormConfigureWorkloadSchedulingFilter));
             this.panelEx1 = new DevComponents.DotNetBar.PanelEx();
-            this.tlpFilterItems = new ElnoRa.Data.SP_TableLayoutPanel();
+            this.tlpFilterItems = new ElnoRa.SpTableLayoutPanel();
             this.panelDrawing = new DevComponents.DotNetBar.PanelEx();
             this.lstvDrawing = new DevComponents.DotNetBar.Controls.ListViewEx();
             this.colDrawingName = ((System.Windows.Forms.ColumnHeader)(new System.Windows.Forms.ColumnHeader()));
@@ -738,7 +738,7 @@ namespace Jalvavel.Forms.Plm.WorkloadScheduling
             // bar1
             // 
             this.bar1.AntiAlias = true;
-            this.bar1.BarType = DevComponents.DotNetBar.eBarType.ToolBar;
+            this.bar1.BarType = DevComponents.DotNetBar.eBarType.Toolbar;
             this.bar1.Dock = System.Windows.Forms.DockStyle.Bottom;
             this.bar1.Font = new System.Drawing.Font("Calibri", 9F);
             this.bar1.IsMaximized = false;
@@ -865,7 +865,7 @@ namespace Jalvavel.Forms.Plm.WorkloadScheduling
         internal DevComponents.DotNetBar.ButtonItem btnRAZ;
         internal DevComponents.DotNetBar.ButtonItem btnApply;
         internal DevComponents.DotNetBar.ButtonItem btnQuit;
-        internal ElnoRa.Data.SP_TableLayoutPanel tlpFilterItems;
+        internal ElnoRa.SpTableLayoutPanel tlpFilterItems;
         internal System.Windows.Forms.ImageList imagListEtat;
     }
 }
