@@ -855,7 +855,19 @@ namespace Jalvavel.Solrozo.Base{
         WaitingForCompletion = 14,
         Complete = 15,
         // The stage 082's RecalcPlateNesting sets a recomputed plate to (another version); a value of its own (chosen).
-        Verification = 16
+        Verification = 16,
+        // The stages the 4.1.3 CAM wrapper (042) lists nestings by (in progress, to cut, closed, cut) and gives a plate nesting
+        // by its cutting process; values of their own (chosen), the processes in its order: only Oxygen and after carry
+        // drilling and cut details.
+        InProgress = 17,
+        ToCut = 18,
+        Closed = 19,
+        Cut = 20,
+        TopCut = 21,
+        Router = 22,
+        Oxygen = 23,
+        Plasma = 24,
+        NC4 = 25
       }
       public enum OptimizeMethod {
         Normal,

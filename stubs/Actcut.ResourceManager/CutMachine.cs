@@ -23,6 +23,7 @@ namespace Actcut.ResourceManager
         public IEntity Entity { get; }
         public IEntity MachineEntity => Entity;
         public ARsc40.Techno Techno { get; }
+        public ICutMachineInfo CutMachineInfo => new CutMachineInfo(Entity);
         /// <summary>The machine's resource, as last saved (values set and not saved are dropped).</summary>
         public ICutMachineResource GetCutMachineResource(bool readOnly) => resource.Read();
 

@@ -18,5 +18,7 @@ namespace Actcut.ResourceManager
         IEntityList MaterialSetEntityList { get; }
         IEntityList ToolClassEntityList { get; }
         IEntityList AngleEntityList { get; }
+        /// <summary>The 4.1.3 wrapper's (042) access to the machine's conditions.</summary>
+        ICutMachineInfo CutMachineInfo { get; }
     }
 }

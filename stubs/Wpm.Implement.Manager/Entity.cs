@@ -98,5 +98,29 @@ namespace Wpm.Implement.Manager
         {
             lock (model.Entities) { return model.Entities.Remove(Id); }
         }
+
+        public long ImplementedEntityId => ImplementedEntity.Id;
+
+        /// <summary>The record's guid: its _GUID field when it holds one, else one drawn for the record.</summary>
+        public Guid Guid => System.Guid.TryParse(GetFieldValueAsString("_GUID"), out var guid) ? guid : ownGuid;
+        private readonly Guid ownGuid = System.Guid.NewGuid();
+
+        /// <summary>The stand-in's record is the stored one: there is nothing to read again.</summary>
+        public void Refresh() { }
+
+        /// <summary>Deletes the record; the stand-in's records own no others.</summary>
+        public bool DeleteCascaded() => Delete();
+
+        /// <summary>Writes a file field's content (kept as bytes) to a file: the given one, or a new temporary one.</summary>
+        public bool GetFieldValueInFile(string fieldKey, ref string fileName)
+        {
+            if (!(GetFieldValue(fieldKey) is byte[] content)) return false;
+            if (string.IsNullOrEmpty(fileName)) fileName = System.IO.Path.GetTempFileName();
+            System.IO.File.WriteAllBytes(fileName, content);
+            return true;
+        }
+
+        /// <summary>Keeps a file's content in a file field.</summary>
+        public void SetFieldValueFromFile(string fieldKey, string fileName) => SetFieldValue(fieldKey, System.IO.File.ReadAllBytes(fileName));
     }
 }

@@ -18,6 +18,7 @@ namespace Wpm.Implement.Manager
         }
 
         public int Count => items.Count;
+        public IEntity this[int index] => items[index];
 
         public IQueryType QueryType { get; } = new QueryType();
 

@@ -62,7 +62,7 @@ namespace Wpm.Implement.Manager
             }
         }
 
-        /// <summary>Compares a field with a value as the engine's query does: as text for equality and Like (% for any text), as numbers otherwise.</summary>
+        /// <summary>Compares a field with a value as the engine's query does: as text for equality, Contains and Like (% for any text), as numbers otherwise.</summary>
         private static bool Matches(IEntity entity, string fieldKey, ConditionOperator conditionOperator, object value)
         {
             string left = entity.GetFieldValueAsString(fieldKey);
@@ -75,6 +75,8 @@ namespace Wpm.Implement.Manager
                     return string.Equals(left, right, StringComparison.OrdinalIgnoreCase);
                 case ConditionOperator.NotEqual:
                     return !string.Equals(left, right, StringComparison.OrdinalIgnoreCase);
+                case ConditionOperator.Contains:
+                    return left.IndexOf(right, StringComparison.OrdinalIgnoreCase) >= 0;
                 case ConditionOperator.Like:
                     return System.Text.RegularExpressions.Regex.IsMatch(left, "^" + System.Text.RegularExpressions.Regex.Escape(right).Replace("%", ".*") + "$", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
                 default:

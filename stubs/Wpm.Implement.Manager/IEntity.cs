@@ -23,5 +23,12 @@ namespace Wpm.Implement.Manager
         bool Save();
         bool Save(ITransaction transaction);
         bool Delete();
+        /// <summary>The 4.1.3 wrapper's (042) members.</summary>
+        long ImplementedEntityId { get; }
+        System.Guid Guid { get; }
+        void Refresh();
+        bool DeleteCascaded();
+        bool GetFieldValueInFile(string fieldKey, ref string fileName);
+        void SetFieldValueFromFile(string fieldKey, string fileName);
     }
 }

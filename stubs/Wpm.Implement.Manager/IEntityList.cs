@@ -6,6 +6,7 @@ namespace Wpm.Implement.Manager
     public interface IEntityList : IEnumerable<IEntity>
     {
         int Count { get; }
+        IEntity this[int index] { get; }
         IQueryType QueryType { get; }
         void Fill(bool bExcludeObsoletes);
         void Fill();

@@ -193,5 +193,55 @@ namespace Jalvavel.SolrozoCam.Wrapper.Tests
                 Variables.SetEntryAssembly(null);
             }
         }
+
+        /// <summary>
+        /// A part taken out of a 4.1.3 engine (042) through 048's part front: its machinable part goes with what the engine holds
+        /// of it (its nested part, its cutting path, its exported part); another part's records stay.
+        /// </summary>
+        [Fact]
+        public void APartDeletedFromAFourOneThreeEngineTakesItsNestedAndExportedRecordsWithIt()
+        {
+            EngineVersionTests.RegisterEngine("4.1.3.1300");
+            try
+            {
+                SolrozoCamManager.DetectVersion();
+
+                string model = "JOB" + Guid.NewGuid().ToString("N").Substring(0, 6);
+                var engine = new Wpm.Implement.Manager.ModelsRepository().GetModelContext(model);
+                Func<string, string, object, Wpm.Implement.Manager.IEntity> record = (type, field, value) =>
+                {
+                    var entity = engine.EntityManager.CreateEntity(type);
+                    entity.SetFieldValue(field, value);
+                    entity.Save();
+                    return entity;
+                };
+                var records = new List<Wpm.Implement.Manager.IEntity>();
+                foreach (string guid in new[] { "P-1", "P-2" })
+                {
+                    var part = record("_MACHINABLE_PART", "_GUID", guid);
+                    part.SetFieldValue("_WS_MACHINABLE_PART", part.Id);
+                    records.Add(part);
+                    records.Add(record("/WorkspaceSolrozoCam/NestedPart", "_WS_MACHINABLE_PART", part.Id));
+                    records.Add(record("_CUTTING_PATH", "_WS_MACHINABLE_PART", part.Id));
+                    records.Add(record("/WorkspaceSolrozoCam/ExportedPart", "_WS_MACHINABLE_PART", part.Id));
+                }
+
+                Assert.True(new SolrozoCamPartManager(new SolrozoCamContext(model)).DeleteMachinablePart("P-1"));
+
+                Func<Wpm.Implement.Manager.IEntity, bool> kept = entity =>
+                {
+                    var list = engine.EntityManager.GetEntityList(entity.EntityTypeKey, entity.Id);
+                    list.Fill(false);
+                    return list.Count == 1;
+                };
+                Assert.Equal(new[] { false, false, false, false, true, true, true, true }, records.Select(kept).ToArray());
+            }
+            finally
+            {
+                WrapperJobTests.RegisterEngine();
+                SolrozoCamManager.DetectVersion();
+                Variables.SetEntryAssembly(null);
+            }
+        }
     }
 }

@@ -653,5 +653,13 @@ namespace Jalvavel.Solrozo.Base.Model
             get { return m_widthUnit; }
             set { m_widthUnit = value; }
         }
+
+        /// <summary>
+        /// The part's key name in the nesting engine's results, and the keys of the part and of its part set in a nesting's
+        /// positions (the 4.1.3 CAM wrapper (042) matches engine results to the part by them).
+        /// </summary>
+        public string PartHashedText { get; set; }
+        public string PartKey { get; set; }
+        public string PartSetKey { get; set; }
     }
 }

@@ -41,6 +41,8 @@ namespace Jalvavel.Solrozo.Base.Model
         // in the tree fills them).
         public PlateNestingStatus Status { get; set; }
         public List<PlateNestingRin> PlateNestingRins { get; set; }
+        /// <summary>The nesting's name before it was renamed (the 4.1.3 CAM wrapper (042) finds a stock's nesting by either).</summary>
+        public string InitialNestName { get; set; }
         public string TipoPIsta { get; set; }
     }
 

@@ -99,6 +99,13 @@ namespace Jalvavel.Solrozo.Base.Model
         public string SupplierProd { get; set; }
 
         /// <summary>
+        /// The plate nestings cut from this plate (the 4.1.3 CAM wrapper's nesting manager finds a nesting's stock by them).
+        /// Not written with the plate's XML.
+        /// </summary>
+        [XmlIgnore]
+        public System.Collections.Generic.List<PlateNesting> PlateNestings { get; set; } = new System.Collections.Generic.List<PlateNesting>();
+
+        /// <summary>
         /// New sheets start as intermediate rectangular stock unless the caller sets another type.
         /// </summary>
         public StockPlate()

@@ -5,6 +5,8 @@ namespace Actcut.ActcutModelHelper
     public enum CamObjectType
     {
         None,
-        Contour
+        Contour,
+        /// <summary>A sheet nesting (the batch runner's object, 4.1.3 wrapper).</summary>
+        CamNesting
     }
 }

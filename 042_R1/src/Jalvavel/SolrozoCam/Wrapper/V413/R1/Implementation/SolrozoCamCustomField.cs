@@ -78,10 +78,10 @@ namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Implementation
         /// <param name="key">Clé du champ</param>
         /// <param name="name">Nom du champ</param>
         /// <param name="fieldType">Type du champ</param>
-        /// <param name="fieldEditable">Editable du champ</param>
-        /// <param name="fieldVisible">Visible du champ</param>
+        /// <param name="fieldEditable">Editable du champ (the part manager gives its fields only key, name and type: editable everywhere)</param>
+        /// <param name="fieldVisible">Visible du champ (by default, visible everywhere)</param>
         /// <param name="libUnit">Symble de l'unitée du champ</param>
-        public SolrozoCamCustomField(string key, string name, Enums.SolrozoCam.FieldDescriptionType fieldType , Enums.SolrozoCam.FieldDescriptionEditableType fieldEditable, Enums.SolrozoCam.FieldDescriptionVisibilityType fieldVisible, string libUnit = null)
+        public SolrozoCamCustomField(string key, string name, Enums.SolrozoCam.FieldDescriptionType fieldType , Enums.SolrozoCam.FieldDescriptionEditableType fieldEditable = Enums.SolrozoCam.FieldDescriptionEditableType.AllSection, Enums.SolrozoCam.FieldDescriptionVisibilityType fieldVisible = Enums.SolrozoCam.FieldDescriptionVisibilityType.AllSection, string libUnit = null)
             : this()
         {
             // Delegates to SetValues so both paths build the display name the same way; the

@@ -1,15 +1,9 @@
-using Actcut.ActcutRemoteControl;
 using Actcut.CommonModelManager;
 using Actcut.NestingManager;
 using Actcut.TubeNestingManager;
-using Actcut.TubeModelManager;
 using Jalvavel.Solrozo.Base.Helpers;
 using Jalvavel.Solrozo.Base.Model;
-using Jalvavel.SolrozoCam.Implementation;
-using Jalvavel.SolrozoCam.Wrapper.Constants;
 using Jalvavel.SolrozoCam.Wrapper.Interface;
-using Jalvavel.SolrozoCam.Wrapper.V413.R1.Logic;
-using ValvoNia.Base.Helpers;
 using ValvoNia.Cad;
 using System;
 using System.Collections;

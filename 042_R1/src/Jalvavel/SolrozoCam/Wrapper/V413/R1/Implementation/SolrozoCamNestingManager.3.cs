@@ -15,6 +15,7 @@ using System.Text;
 using Wpm.Implement.Manager;
 using Wpm.Schema.Kernel;
 using IEntity = Wpm.Implement.Manager.IEntity;
+using Directory = System.IO.Directory;
 
 namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Implementation
 {

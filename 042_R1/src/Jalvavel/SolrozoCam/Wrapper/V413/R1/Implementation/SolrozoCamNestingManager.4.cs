@@ -7,8 +7,6 @@ using Jalvavel.SolrozoCam.Wrapper.Model;
 using ValvoNia.Base;
 using ValvoNia.Base.Constants;
 using ValvoNia.Base.Extensions;
-using ValvoNia.Base.Helpers;
-using ValvoNia.Base.LogEvent;
 using ValvoNia.Base.TradCombos;
 using System;
 using System.Collections.Generic;

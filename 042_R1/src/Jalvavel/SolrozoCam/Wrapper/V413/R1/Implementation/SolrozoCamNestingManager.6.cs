@@ -8,18 +8,13 @@ using global::Actcut.SolrozoCAMConstants.CadProperties;
 using global::Actcut.NestingManager;
 using global::Solrozo.BaseUI.ErrorMessage;
 using global::Jalvavel.Solrozo.Base;
-using global::Jalvavel.Solrozo.Base.Exceptions;
-using global::Jalvavel.Solrozo.Base.ExceptionsMessages;
 using global::Jalvavel.Solrozo.Base.Helpers;
 using global::Jalvavel.Solrozo.Base.Interfaces;
 using global::Jalvavel.Solrozo.Base.Model;
 using global::Jalvavel.Solrozo.Base.Properties;
-using global::Jalvavel.SolrozoCam.Wrapper.Helpers;
 using global::Jalvavel.SolrozoCam.Wrapper.Interface;
 using global::Jalvavel.SolrozoCam.Wrapper.Model;
-using global::ValvoNia.Base.Utilities;
 using global::ValvoNia.Cad;
-using global::ValvoNia.Cad.Model;
 using global::Wpm.Implement.Manager;
 
 namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Implementation

@@ -1,3 +1,4 @@
+using IEntity = Wpm.Implement.Manager.IEntity;
 using Actcut.SolrozoCAMConstants;
 using Actcut.NestingManager;
 using Jalvavel.Solrozo.Base;
@@ -334,7 +335,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Implementation
                 int? perageNb = SolrozoCamWrapperHelper.GetIntValue(dataSP, "PERA_NB");
                 if (perageNb != null)
                 {
-                    nestingInfos.Add(new PlateNestingInfos(Traduction.TradWord("Perçages"), null, null, null, null, perageNb));
+                    SolrozoCamWrapperHelper.ComputeNestingInfo(nestingInfos, Traduction.TradWord("Perçages"), null, null, null, perageNb);
                 }
 
                 // crownTest Width

@@ -1,14 +1,9 @@
-using Actcut.ActcutModel.Model;
 using Actcut.NestingManager;
 using Jalvavel.Solrozo.Base.Model;
 using Jalvavel.SolrozoCam.Wrapper.Enums;
-using Jalvavel.SolrozoCam.Wrapper.Extensions;
 using ValvoNia.Base.Enums;
-using ValvoNia.Base.Log;
 using ValvoNia.Base.TradCombos;
 using ValvoNia.Base.Tools;
-using ValvoNia.Cad.Model.Entities;
-using ValvoNia.ModelTools;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,18 +1,12 @@
-using Solrozo.Base.UI;
-using Solrozo.Base.UI.Win.Messages;
 using Solrozo.BaseUI.ErrorMessage;
-using Solrozo.Log.Kernel;
 using Solrozo.NetKernel;
 using Jalvavel.Solrozo.Base;
 using Jalvavel.Solrozo.Base.Enums;
 using Jalvavel.Solrozo.Base.Interfaces;
 using Jalvavel.Solrozo.Base.Model;
-using Jalvavel.Solrozo.LogUI;
 using Jalvavel.SolrozoCam.Wrapper.Drafter;
 using static Jalvavel.SolrozoCam.Wrapper.Enums.SolrozoCam;
 using Jalvavel.SolrozoCam.Wrapper.Interface;
-using Jalvavel.SolrozoCam.Wrapper.ItemData;
-using Jalvavel.SolrozoCam.Wrapper.LangManager;
 using Jalvavel.SolrozoCam.Wrapper.Model;
 using Jalvavel.SolrozoCam.Wrapper.V413.R1.ImplementationSolrozoCam;
 using ValvoNia.Base;
@@ -28,14 +22,12 @@ using ValvoNia.Cad.Cam3D;
 using ValvoNia.Cad.Cam3D.BaseData;
 using Actcut.ActcutModelManager;
 using Wpm.Implement.Manager;
-using ValvoNia.Base.Tools.Registry;
 using Actcut.NestingManager;
-using Actcut.TubeModelManager;
 using Wpm.Schema.Kernel;
-using Actcut.ActcutModelManagerUI;
 using System.IO;
 using Actcut.ResourceManager;
 using ValvoNia.Cad.Geometry.Geometry3D;
+using Math = System.Math;
 using ExportPartAction = Jalvavel.Solrozo.Base.SolrozoCamConstants.Drafter.ExportPartAction;
 
 namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Implementation;
@@ -176,9 +168,9 @@ public class SolrozoCamPartManager : SolrozoCamBase, ISolrozoCamPartManager
         Action<int> updateGeometry = CreateUpdateDefaultGeometryAction(partReferenceManager);
 
         // GetReference if export new part else create new if necessary
-        if (partAction == ExportPartAction.ExportNewPart || (partAction == ExportPartAction.ExportPart && entityReference == null))
+        if (partAction == ExportPartAction.Create || (partAction == ExportPartAction.Update && entityReference == null))
         {
-            if (partAction == ExportPartAction.ExportPart)
+            if (partAction == ExportPartAction.Update)
             {
                 if (entityReference == null)
                 {
@@ -497,7 +489,7 @@ public class SolrozoCamPartManager : SolrozoCamBase, ISolrozoCamPartManager
         {
             // '&=' still calls the delete for every part; DeleteMachinablePart always returns
             // true, so this returns true.
-            nestParts.ForEach(part => ret &= DeleteMachinablePart(part.Guid, PartStep.ExportedPart, true));
+            nestParts.ForEach(part => ret &= DeleteMachinablePart(part.Guid, PartStep.MachinablePart, true));
         }
 
         return ret;
@@ -590,7 +582,7 @@ public class SolrozoCamPartManager : SolrozoCamBase, ISolrozoCamPartManager
     }
 
     /// <summary>
-    /// partStep: all, 1 nested, 2 exportedPart, 4 machinablePart
+    /// partStep: all, 1 nested, 2 exportedPart, 4 machinablePart (048's Reference, MachinablePart, ToProduce)
     /// </summary>
     /// <param name="partName"></param>
     /// <param name="partStep"></param>
@@ -616,14 +608,14 @@ public class SolrozoCamPartManager : SolrozoCamBase, ISolrozoCamPartManager
             IEntityList entityCuttingPathList = SolrozoCamHelper.ToContext(_solrozoCamContext.Context).EntityManager.GetEntityList(ComponentCommon._ENT_MACHINABLE_PART,
                                                                                                                             ComponentCommon._FLD_GUID, ConditionOperator.EqualTo, partName);
 
-            if ((partStep & PartStep.OnlyMachinable) == PartStep.OnlyMachinable)
+            if ((partStep & PartStep.ToProduce) == PartStep.ToProduce)
                 entityCuttingPathList.Fill(); // fill entity list with no filter
             
             IEntityList nestedPartList = SolrozoCamHelper.ToContext(_solrozoCamContext.Context).EntityManager.GetEntityList("/WorkspaceSolrozoCam/NestedPart",
                                                                                                                        ComponentCommon._FLD_WS_MACHINABLE_PART, ConditionOperator.EqualTo, entityPart.ImplementedEntityId);
             IEntityList implementedPartList = SolrozoCamHelper.ToContext(_solrozoCamContext.Context).EntityManager.GetEntityList(ComponentCommon._ENT_CUTTING_PATH,
                                                                                                                             ComponentCommon._FLD_WS_MACHINABLE_PART, ConditionOperator.EqualTo, entityPart.ImplementedEntityId);
-            if ((partStep & PartStep.ExportedPart) == PartStep.ExportedPart)
+            if ((partStep & PartStep.MachinablePart) == PartStep.MachinablePart)
             {
                 nestedPartList.Fill(); // fill entity list with no filter
                 implementedPartList.Fill();
@@ -631,7 +623,7 @@ public class SolrozoCamPartManager : SolrozoCamBase, ISolrozoCamPartManager
             
             IEntityList entityExportedPartList = SolrozoCamHelper.ToContext(_solrozoCamContext.Context).EntityManager.GetEntityList("/WorkspaceSolrozoCam/ExportedPart",
                                                                                                                               ComponentCommon._FLD_WS_MACHINABLE_PART, ConditionOperator.EqualTo, entityPart.GetFieldValue(ComponentCommon._FLD_WS_MACHINABLE_PART));
-            if ((partStep & PartStep.Nested) == PartStep.Nested)
+            if ((partStep & PartStep.Reference) == PartStep.Reference)
                 entityExportedPartList.Fill(); // fill entity list with no filter
 
             // Each machinable part is cleared in its own transaction: nested parts first, then
@@ -1146,15 +1138,15 @@ public class SolrozoCamPartManager : SolrozoCamBase, ISolrozoCamPartManager
         // Symmetry is allowed when either axis flag is true or unset, since only an explicit false
         // blocks it.
         var allowSym = (np.AllowSymX != false) || (np.AllowSymY != false);
-        RotationAuthorization tmpRot = RotationAuthorization.NoSymNo90;
+        RotationAuthorization tmpRot = RotationAuthorization.None;
 
         // Precedence runs any rotation, then 90 degrees, then XY symmetry, then none.
         if (np.AllowAnyRotation)
-            tmpRot = RotationAuthorization.AnyRotation;
+            tmpRot = RotationAuthorization.Any;
         else if (np.AllowRotation90)
-            tmpRot = RotationAuthorization.R90;
+            tmpRot = RotationAuthorization.Quarter;
         else if (np.AllowSymXY)
-            tmpRot = RotationAuthorization.SymNo90;
+            tmpRot = RotationAuthorization.Half;
 
         result |= SolrozoCamBase.UpdateEntityValue<long>(solrozoPce, ComponentCommon._FLD_MACHINABLE_PART_AUTHORIZE_ROTATION, (int)tmpRot);
         result |= SolrozoCamBase.UpdateEntityValue(solrozoPce, ComponentCommon._FLD_EXPORTED_PART_ALLOW_SYM, allowSym);
@@ -1166,34 +1158,34 @@ public class SolrozoCamPartManager : SolrozoCamBase, ISolrozoCamPartManager
     {
         return new List<ISolrozoCamCustomField>
         {
-            new SolrozoCamCustomField(CustomFieldName.PartNewName, CustomFieldCaption.PartNewName, FieldDescriptionType.StringType),
-            new SolrozoCamCustomField(CustomFieldName.PartSource, CustomFieldCaption.PartSource, FieldDescriptionType.StringType),
-            new SolrozoCamCustomField(CustomFieldName.PartPriority, CustomFieldCaption.PartPriority, FieldDescriptionType.StringType),
-            new SolrozoCamCustomField(CustomFieldName.PartPriorityLabel, CustomFieldCaption.PartPriorityLabel, FieldDescriptionType.StringType),
-            new SolrozoCamCustomField(CustomFieldName.PartIsCatalogPart, CustomFieldCaption.PartIsCatalogPart, FieldDescriptionType.StringType),
-            new SolrozoCamCustomField(CustomFieldName.ExportedPartReflection, CustomFieldCaption.ExportedPartReflection, FieldDescriptionType.StringType),
-            new SolrozoCamCustomField(CustomFieldName.ExportedPartRotation, CustomFieldCaption.ExportedPartRotation, FieldDescriptionType.StringType),
-            new SolrozoCamCustomField(CustomFieldName.ExportedPartAllowSym, CustomFieldCaption.ExportedPartAllowSym, FieldDescriptionType.StringType),
-            new SolrozoCamCustomField(CustomFieldName.PartMaterial, CustomFieldCaption.PartMaterial, FieldDescriptionType.StringType),
-            new SolrozoCamCustomField(CustomFieldName.PartFinishRefCode, CustomFieldCaption.PartFinishRefCode, FieldDescriptionType.StringType),
-            new SolrozoCamCustomField(CustomFieldName.PartFinishInternType, CustomFieldCaption.PartFinishInternType, FieldDescriptionType.StringType),
-            new SolrozoCamCustomField(CustomFieldName.PartTreatmenRefCode, CustomFieldCaption.PartTreatmenRefCode, FieldDescriptionType.StringType),
-            new SolrozoCamCustomField(CustomFieldName.PartTreatmenInternType, CustomFieldCaption.PartTreatmenInternType, FieldDescriptionType.StringType),
-            new SolrozoCamCustomField(CustomFieldName.PreparationActionAdditionalName, CustomFieldCaption.PreparationActionAdditionalName, FieldDescriptionType.StringType),
-            new SolrozoCamCustomField(CustomFieldName.OperationCode, CustomFieldCaption.OperationCode, FieldDescriptionType.StringType),
-            new SolrozoCamCustomField(CustomFieldName.PreparationActionName, CustomFieldCaption.PreparationActionName, FieldDescriptionType.StringType),
-            new SolrozoCamCustomField(CustomFieldName.PreparationActionShortName, CustomFieldCaption.PreparationActionShortName, FieldDescriptionType.StringType),
-            new SolrozoCamCustomField(CustomFieldName.PreparationActionDescription, CustomFieldCaption.PreparationActionDescription, FieldDescriptionType.StringType),
-            new SolrozoCamCustomField(CustomFieldName.PreparationActionCoversheet, CustomFieldCaption.PreparationActionCoversheet, FieldDescriptionType.StringType),
-            new SolrozoCamCustomField(CustomFieldName.PreparationActionCampaign, CustomFieldCaption.PreparationActionCampaign, FieldDescriptionType.StringType),
-            new SolrozoCamCustomField(CustomFieldName.PreparationActionPage, CustomFieldCaption.PreparationActionPage, FieldDescriptionType.StringType),
-            new SolrozoCamCustomField(CustomFieldName.PreparationActionClient, CustomFieldCaption.PreparationActionClient, FieldDescriptionType.StringType),
-            new SolrozoCamCustomField(CustomFieldName.PreparationActionLogo, CustomFieldCaption.PreparationActionLogo, FieldDescriptionType.StringType),
-            new SolrozoCamCustomField(CustomFieldName.PreparationActionAngle, CustomFieldCaption.PreparationActionAngle, FieldDescriptionType.StringType),
-            new SolrozoCamCustomField(CustomFieldName.ExportedPartLengthUnit, CustomFieldCaption.ExportedPartLengthUnit, FieldDescriptionType.StringType, FieldDescriptionEditableType.Editable, FieldDescriptionVisibilityType.Visible, UnitConverter.sLibUnit()),
-            new SolrozoCamCustomField(CustomFieldName.MachinablePartWidthUnit, CustomFieldCaption.MachinablePartWidthUnit, FieldDescriptionType.StringType, FieldDescriptionEditableType.Editable, FieldDescriptionVisibilityType.Visible, UnitConverter.sLibUnit()),
-            new SolrozoCamCustomField(CustomFieldName.ExportedPartNestingReference, CustomFieldCaption.ExportedPartNestingReference, FieldDescriptionType.StringType),
-            new SolrozoCamCustomField(CustomFieldName.MachinablePartLinkMarkingReference, CustomFieldCaption.MachinablePartLinkMarkingReference, FieldDescriptionType.LongType)
+            new SolrozoCamCustomField(CustomFieldName.PartNewName, CustomFieldCaption.PartNewName, FieldDescriptionType.String),
+            new SolrozoCamCustomField(CustomFieldName.PartSource, CustomFieldCaption.PartSource, FieldDescriptionType.String),
+            new SolrozoCamCustomField(CustomFieldName.PartPriority, CustomFieldCaption.PartPriority, FieldDescriptionType.String),
+            new SolrozoCamCustomField(CustomFieldName.PartPriorityLabel, CustomFieldCaption.PartPriorityLabel, FieldDescriptionType.String),
+            new SolrozoCamCustomField(CustomFieldName.PartIsCatalogPart, CustomFieldCaption.PartIsCatalogPart, FieldDescriptionType.String),
+            new SolrozoCamCustomField(CustomFieldName.ExportedPartReflection, CustomFieldCaption.ExportedPartReflection, FieldDescriptionType.String),
+            new SolrozoCamCustomField(CustomFieldName.ExportedPartRotation, CustomFieldCaption.ExportedPartRotation, FieldDescriptionType.String),
+            new SolrozoCamCustomField(CustomFieldName.ExportedPartAllowSym, CustomFieldCaption.ExportedPartAllowSym, FieldDescriptionType.String),
+            new SolrozoCamCustomField(CustomFieldName.PartMaterial, CustomFieldCaption.PartMaterial, FieldDescriptionType.String),
+            new SolrozoCamCustomField(CustomFieldName.PartFinishRefCode, CustomFieldCaption.PartFinishRefCode, FieldDescriptionType.String),
+            new SolrozoCamCustomField(CustomFieldName.PartFinishInternType, CustomFieldCaption.PartFinishInternType, FieldDescriptionType.String),
+            new SolrozoCamCustomField(CustomFieldName.PartTreatmenRefCode, CustomFieldCaption.PartTreatmenRefCode, FieldDescriptionType.String),
+            new SolrozoCamCustomField(CustomFieldName.PartTreatmenInternType, CustomFieldCaption.PartTreatmenInternType, FieldDescriptionType.String),
+            new SolrozoCamCustomField(CustomFieldName.PreparationActionAdditionalName, CustomFieldCaption.PreparationActionAdditionalName, FieldDescriptionType.String),
+            new SolrozoCamCustomField(CustomFieldName.OperationCode, CustomFieldCaption.OperationCode, FieldDescriptionType.String),
+            new SolrozoCamCustomField(CustomFieldName.PreparationActionName, CustomFieldCaption.PreparationActionName, FieldDescriptionType.String),
+            new SolrozoCamCustomField(CustomFieldName.PreparationActionShortName, CustomFieldCaption.PreparationActionShortName, FieldDescriptionType.String),
+            new SolrozoCamCustomField(CustomFieldName.PreparationActionDescription, CustomFieldCaption.PreparationActionDescription, FieldDescriptionType.String),
+            new SolrozoCamCustomField(CustomFieldName.PreparationActionCoversheet, CustomFieldCaption.PreparationActionCoversheet, FieldDescriptionType.String),
+            new SolrozoCamCustomField(CustomFieldName.PreparationActionCampaign, CustomFieldCaption.PreparationActionCampaign, FieldDescriptionType.String),
+            new SolrozoCamCustomField(CustomFieldName.PreparationActionPage, CustomFieldCaption.PreparationActionPage, FieldDescriptionType.String),
+            new SolrozoCamCustomField(CustomFieldName.PreparationActionClient, CustomFieldCaption.PreparationActionClient, FieldDescriptionType.String),
+            new SolrozoCamCustomField(CustomFieldName.PreparationActionLogo, CustomFieldCaption.PreparationActionLogo, FieldDescriptionType.String),
+            new SolrozoCamCustomField(CustomFieldName.PreparationActionAngle, CustomFieldCaption.PreparationActionAngle, FieldDescriptionType.String),
+            new SolrozoCamCustomField(CustomFieldName.ExportedPartLengthUnit, CustomFieldCaption.ExportedPartLengthUnit, FieldDescriptionType.String, FieldDescriptionEditableType.AllSection, FieldDescriptionVisibilityType.Visible, UnitConverter.sLibUnit()),
+            new SolrozoCamCustomField(CustomFieldName.MachinablePartWidthUnit, CustomFieldCaption.MachinablePartWidthUnit, FieldDescriptionType.String, FieldDescriptionEditableType.AllSection, FieldDescriptionVisibilityType.Visible, UnitConverter.sLibUnit()),
+            new SolrozoCamCustomField(CustomFieldName.ExportedPartNestingReference, CustomFieldCaption.ExportedPartNestingReference, FieldDescriptionType.String),
+            new SolrozoCamCustomField(CustomFieldName.MachinablePartLinkMarkingReference, CustomFieldCaption.MachinablePartLinkMarkingReference, FieldDescriptionType.Int)
         };
     }
 

@@ -1,0 +1,6 @@
+// Stand-in for Actcut.CommonModelManager (the CAM engine's batch runner, in the model manager's assembly), which no registry serves: only what the CAM wrapper calls.
+namespace Actcut.CommonModelManager
+{
+    /// <summary>The step a batch run stops after.</summary>
+    public enum BatchStep { Nesting, Viewer, Sequencing }
+}

@@ -1,0 +1,10 @@
+// Stand-in for Actcut.ActcutModelManager (the CAM engine's model manager), which no registry serves: only what the CAM wrapper calls.
+namespace Actcut.ActcutModelManager
+{
+    /// <summary>The step a nesting sent to the workshop is taken back to.</summary>
+    public enum RestoreNestingStep
+    {
+        Nesting,
+        Toolpath
+    }
+}

@@ -1,0 +1,11 @@
+// Stand-in for Actcut.NestingManager (the CAM engine's sheet nesting manager), which no registry serves: only what the CAM wrapper calls.
+using Wpm.Implement.Manager;
+
+namespace Actcut.NestingManager
+{
+    /// <summary>A nesting's properties: the cutting machine it is for.</summary>
+    public interface INestingProperty
+    {
+        IEntity CutMachineEntity { get; }
+    }
+}

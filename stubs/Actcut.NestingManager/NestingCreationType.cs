@@ -1,0 +1,10 @@
+// Stand-in for Actcut.NestingManager (the CAM engine's sheet nesting manager), which no registry serves: only what the CAM wrapper calls.
+namespace Actcut.SolrozoCAMConstants
+{
+    /// <summary>How a nesting was made.</summary>
+    public enum NestingCreationType
+    {
+        Automatic,
+        Manual
+    }
+}

@@ -1,0 +1,10 @@
+// Stand-in for Solrozo.BaseUI (the CAM engine's base user-interface and kernel helpers), which no registry serves: only what the CAM wrapper calls.
+using System.Collections.Generic;
+
+namespace Solrozo.BaseUI.ErrorMessage
+{
+    /// <summary>The messages an engine operation reports, in order.</summary>
+    public class ErrorMessageList : List<string>, IErrorMessageList
+    {
+    }
+}
