@@ -1,6 +1,7 @@
 // The members of FormStandardForApiManager<T> that its pieces use and that no piece declares: the
 // fields behind its properties, buttons and keys, this tree's ManagedForm members (the key
-// overloads with an id, the progress and closing events, CloseAction and the bool Dispose), and
+// overloads with an id, the progress and closing events, CloseAction and the bool Dispose), the
+// modal opening of a sub-screen (OpenModalManagedForm, which the Load/Shown/Closed handlers of piece .2 serve), and
 // the routines whose bodies did not come with the commit (these throw).
 using System;
 using System.Collections.Generic;
@@ -69,6 +70,42 @@ namespace Jalvavel.Forms.Data
         private FormRetour formReturnValue;
         private bool deleting, hasSaved, isReadOnly, isClosing;
         protected bool suspendEnableSaveButtons;
+
+        #endregion
+
+        #region Sub-screen
+
+        /// <summary>
+        /// Opens a screen in a modal window (another version's member; the stock screens of 053 call it). The window's
+        /// manager and the screen are kept (zp, zo) for FormStandardManager_Load/Shown/Closed, which hand them to
+        /// OnOpenFormLoad/Shown/Closed. A function given sets the screen's rights; disableNextDbInput turns its
+        /// delete/next input off.
+        /// </summary>
+        protected void OpenModalManagedForm(ManagedForm managedForm, Function function = null, bool disableNextDbInput = false)
+        {
+            if (function != null)
+            {
+                managedForm.SetDroits(function);
+            }
+            if (disableNextDbInput)
+            {
+                managedForm.DisableDeleteNextInput();
+            }
+            managedForm.ParentForm = this;
+            if (!managedForm.IsLoad)
+            {
+                managedForm.Load();
+            }
+
+            zo = managedForm;
+            zp = new SpFormManager<SpForm>();
+            zp.Form.Load += FormStandardManager_Load;
+            zp.Shown += FormStandardManager_Shown;
+            zp.FormClosed += FormStandardManager_Closed;
+            zp.Load();
+            zp.PositionneEtAfficheFormCenterScreen(managedForm);
+            zp.ShowDialog();
+        }
 
         #endregion
 

@@ -107,7 +107,7 @@ namespace Jalvavel.Forms.Plm.Stock
             this.tsButtonBar.BeginInit();
             this.pnlRecherche.SuspendLayout();
             this.pnlPrincipal.SuspendLayout();
-            this.errorProviderForm.BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.errorProviderForm)).BeginInit();
             this.pnlThresholds.SuspendLayout();
             this.pnlThresholdsGrid.SuspendLayout();
             this.dgvThresholds.BeginInit();
@@ -273,7 +273,7 @@ namespace Jalvavel.Forms.Plm.Stock
             this.dgvThresholds.SupportFiltering = false;
             this.dgvThresholds.SupportMove = false;
             this.dgvThresholds.TabIndex = 71;
-            this.dgvThresholds.TradContext = SpTrad.NoTrad;
+            this.dgvThresholds.TradContext = 0;
             this.dgvThresholds.VirtualMode = false;
             this.toolBarSelect.AntiAlias = true;
             this.toolBarSelect.BackColor = Color.Transparent;
@@ -614,7 +614,7 @@ namespace Jalvavel.Forms.Plm.Stock
             this.tsButtonBar.EndInit();
             this.pnlRecherche.ResumeLayout(false);
             this.pnlPrincipal.ResumeLayout(false);
-            this.errorProviderForm.EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.errorProviderForm)).EndInit();
             this.pnlThresholds.ResumeLayout(false);
             this.pnlThresholdsGrid.ResumeLayout(false);
             this.dgvThresholds.EndInit();

@@ -52,7 +52,7 @@ namespace Jalvavel.Forms.Plm.Stock
 
             if (createContext)
             {
-                var backendApiCallerStockMgr = new BackendApiCallerStockMgr(PlmContext, ContributorRole.StockManager);
+                var backendApiCallerStockMgr = new BackendApiCallerStockMgr(PlmContext, ContributorRole.User);
                 var stockCntx = new StockContext(BaseInfoApiCaller, backendApiCallerStockMgr, PlmContext.CpyId, PlmContext.UserId);
                 stockArticleContext = new StockArticleContext(stockCntx);
             }
@@ -263,7 +263,7 @@ namespace Jalvavel.Forms.Plm.Stock
             // the article keeps the thresholds it already holds.
             if (storageThresholdViewModelList != default)
             {
-                stockArticle.StorageThresholds = new(storageThresholdViewModelList.ToModelList().Cast<StorageThresholdDto>());
+                stockArticle.StorageThresholds = new List<StorageThresholdDto>(storageThresholdViewModelList.ToModelList().Cast<StorageThresholdDto>());
             }
 
             return () =>
@@ -335,7 +335,7 @@ namespace Jalvavel.Forms.Plm.Stock
 
         private void BuildGridColumns()
         {
-            BuildStockColumns.StorageThresholds(Form.dgvThresholds, stockArticleContext.DisplayUnit, Form.ilCheckBoxImages, editMode: false, addDeleteButton: false);
+            BuildStockColumns.StorageThresholds(Form.dgvThresholds, stockArticleContext.DisplayUnit, Form.ilCheckBoxImages);
         }
 
         /// <summary>
@@ -360,8 +360,8 @@ namespace Jalvavel.Forms.Plm.Stock
         private void LoadStockArticleValues()
         {
             // The "is used" answer decides what can be edited. Identity fields (selector, profile,
-            // material, treatment, product) are editable only for StockArticleUsedTypes.Article.
-            // The valuation unit is locked only for Product.
+            // material, treatment, product) are editable only for StockArticleUsedTypes.NotUsed.
+            // The valuation unit is locked once the article is Used.
             StockArticleUsedTypes usedType = default;
             if (stockArticleContext.StockArticle == null)
             {
@@ -372,12 +372,12 @@ namespace Jalvavel.Forms.Plm.Stock
             stockArticleViewModel = new StockArticleViewModel(stockArticleContext.StockArticle);
 
             usedType = stockArticleContext.StockMgrApiCaller.GetStockArticleIsUsed(stockArticleContext.StockArticle.Id);
-            Form.stockArticleSelector.Enabled = usedType == StockArticleUsedTypes.Article;
-            Form.stbcProfile.Enabled = usedType == StockArticleUsedTypes.Article;
-            Form.stbcMaterial.Enabled = usedType == StockArticleUsedTypes.Article;
-            Form.stbcTreatment.Enabled = usedType == StockArticleUsedTypes.Article;
-            Form.stbcProduct.Enabled = usedType == StockArticleUsedTypes.Article;
-            Form.stbcValuationUnit.Enabled = usedType != StockArticleUsedTypes.Product;
+            Form.stockArticleSelector.Enabled = usedType == StockArticleUsedTypes.NotUsed;
+            Form.stbcProfile.Enabled = usedType == StockArticleUsedTypes.NotUsed;
+            Form.stbcMaterial.Enabled = usedType == StockArticleUsedTypes.NotUsed;
+            Form.stbcTreatment.Enabled = usedType == StockArticleUsedTypes.NotUsed;
+            Form.stbcProduct.Enabled = usedType == StockArticleUsedTypes.NotUsed;
+            Form.stbcValuationUnit.Enabled = usedType != StockArticleUsedTypes.Used;
         }
 
         private void TreatmentsListRequired(object sender, ElnoRa.SelectTextBox.EntitiesListRequiredEventArgs e)
@@ -406,7 +406,7 @@ namespace Jalvavel.Forms.Plm.Stock
 
         private void ProductListRequired(object sender, ElnoRa.SelectTextBox.EntitiesListRequiredEventArgs e)
         {
-            var products = BaseInfoApiCaller.GetProductList(ProductExpandMode.ArticleInfo);
+            var products = BaseInfoApiCaller.GetProductList(ProductExpandMode.All);
             e.Entities = ProductViewModelList.ToViewModelObjectList(products);
         }
 
@@ -440,7 +440,7 @@ namespace Jalvavel.Forms.Plm.Stock
                 // Switching back to profile mode clears the product. Switching to product mode
                 // clears profile, material and treatment, so the saved article never carries both
                 // identities.
-                if (Form.stockArticleSelector.SelectedMode == StockArticleSelector.StockArticleSelectorModes.None)
+                if (Form.stockArticleSelector.SelectedMode == StockArticleSelector.StockArticleSelectorModes.Profile)
                 {
                     stockArticleViewModel.Product = null;
                     return;
@@ -463,7 +463,7 @@ namespace Jalvavel.Forms.Plm.Stock
         /// </summary>
         private void SetControlsPositions()
         {
-            if (Form.stockArticleSelector.SelectedMode == StockArticleSelector.StockArticleSelectorModes.None)
+            if (Form.stockArticleSelector.SelectedMode == StockArticleSelector.StockArticleSelectorModes.Profile)
             {
                 int rowIdx = stockArticleContext.IsProductManagementEnabled ? 1 : 0;
 
@@ -560,7 +560,7 @@ namespace Jalvavel.Forms.Plm.Stock
                     thresholdsLoaded = false;
                 }
             }
-            else if (Form.stockArticleSelector.SelectedMode == StockArticleSelector.StockArticleSelectorModes.None)
+            else if (Form.stockArticleSelector.SelectedMode == StockArticleSelector.StockArticleSelectorModes.Profile)
             {
                 if (!string.IsNullOrWhiteSpace(propertyName) && propertyName.ToStringValue() == global::aps.aicm(214541))
                 {
@@ -597,7 +597,7 @@ namespace Jalvavel.Forms.Plm.Stock
                         Form.errorProviderForm.SetError(Form.stbcProduct, Traduction.TradWord(global::aps.aicm(213561)));
                     }
                 }
-                else if (Form.stockArticleSelector.SelectedMode == StockArticleSelector.StockArticleSelectorModes.None)
+                else if (Form.stockArticleSelector.SelectedMode == StockArticleSelector.StockArticleSelectorModes.Profile)
                 {
                     e.Cancel = stockArticleViewModel.Profile == default || stockArticleViewModel.Material == default;
                     if (e.Cancel)
@@ -637,7 +637,7 @@ namespace Jalvavel.Forms.Plm.Stock
         private ISortableBindingList GetDataSource()
         {
             int stockArticleId = stockArticleViewModel.Id;
-            IEnumerable<Model.Stock.IStorageThresholdDto> stockArticles = default;
+            IEnumerable<IStorageThresholdDto> stockArticles = default;
 
             // An unsaved article opened from thresholds may already exist in the backend. It is
             // looked up by its key fields so that the existing thresholds are shown.
@@ -692,7 +692,7 @@ namespace Jalvavel.Forms.Plm.Stock
                 stockArticleViewModel.ModelObject.ValuationUnitId = stockArticle.ValuationUnit?.Id;
                 // The usage check is made with the context article's id, not the id just found.
                 var isUsed = stockArticleContext.StockMgrApiCaller.GetStockArticleIsUsed(stockArticleContext.StockArticle.Id);
-                Form.stbcValuationUnit.Enabled = isUsed != StockArticleUsedTypes.Product;
+                Form.stbcValuationUnit.Enabled = isUsed != StockArticleUsedTypes.Used;
                 return stockArticleId;
             }
 
@@ -709,7 +709,7 @@ namespace Jalvavel.Forms.Plm.Stock
             {
                 // New thresholds use the profile's category, or NoCategory in product mode or when
                 // no profile is set.
-                var category = stockArticleViewModel.Profile?.ModelObject.Category ?? Profile_Category.NoCategory;
+                var category = stockArticleViewModel.Profile?.ModelObject.Category ?? Profile_Category.Null;
                 storageThresholdViewModelList.AddNewStorageThreshold(stockArticleContext.CompanyId, stockArticleViewModel.Id, ObjectExtensions.ToInt32(stockArticleViewModel.ModelObject.ValuationUnitId), category, stockArticleViewModel.Storage?.ModelObject, stockArticleViewModel.Location?.ModelObject);
             }
         }

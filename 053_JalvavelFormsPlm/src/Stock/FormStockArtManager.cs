@@ -20,7 +20,7 @@ namespace Jalvavel.Forms.Plm.Stock
         public FormStockArtManager() : base()
         {
             Form.PnlRechercheVisible = PnlRechercheStatus.Visible;
-            BackendApiCallerStockMgr backendApiCaller = new BackendApiCallerStockMgr(PlmContext, ContributorRole.StockMgr);
+            BackendApiCallerStockMgr backendApiCaller = new BackendApiCallerStockMgr(PlmContext, ContributorRole.User);
             StockContext stockContext = new StockContext(BaseInfoApiCaller, backendApiCaller, this.PlmContext.CpyId, this.PlmContext.UserId);
             stockArtcontext = new StockArticleContext(stockContext);
 
@@ -102,7 +102,7 @@ namespace Jalvavel.Forms.Plm.Stock
             {
                 // A cancelled creation changed nothing, so the reload is skipped. Any other
                 // closing action reloads the list.
-                if ((managedForm as FormStockArtElementManager).LastAction != FormStandardAction.NewCanceled)
+                if ((managedForm as FormStockArtElementManager).LastAction != FormStandardAction.Undefined)
                 {
                     LoadData();
                 }

@@ -32,10 +32,10 @@ namespace Jalvavel.Forms.Plm.Stock
         {
             // Apply starts disabled until a load finishes and EnableSaveButtons evaluates the
             // selection.
-            Form.SearchPanelVisible = ValvoNia.Base.Enums.PnlRechercheStatus.OuvertHandMade;
+            Form.SearchPanelVisible = ValvoNia.Base.Enums.PnlRechercheStatus.Ouvert;
             Form.btnApply.Enabled = false;
 
-            var stockMgrCaller = new BackendApiCallerStockMgr(PlmContext, ContributorRole.Global);
+            var stockMgrCaller = new BackendApiCallerStockMgr(PlmContext, ContributorRole.User);
 
             var stockContext = new StockContext(BaseInfoApiCaller, stockMgrCaller, PlmContext.CpyId, PlmContext.UserId);
             // The base context is wrapped in an article context, so the same instance can later be
@@ -149,7 +149,7 @@ namespace Jalvavel.Forms.Plm.Stock
             // something in it.
             if (managedForm is FormStockArtElementManager frmMgr)
             {
-                if (frmMgr.LastAction != Jalvavel.Forms.Data.FormStandardAction.None)
+                if (frmMgr.LastAction != Jalvavel.Forms.Data.FormStandardAction.Undefined)
                 {
                     RefreshDataAll();
                 }
@@ -177,7 +177,7 @@ namespace Jalvavel.Forms.Plm.Stock
             // The grid columns need the context's display unit, so they are built after the
             // context is created.
             BuildStockColumns.StorageThresholds(Form.dgvThresholds, _stockContext.DisplayUnit, 
-                Form.ilCheckBoxImages, displayArticle: true);
+                Form.ilCheckBoxImages, showStockArticle: true);
         }
 
         private void EnableSaveButtons()
