@@ -41,7 +41,7 @@ namespace Jalvavel.Forms.Plm.Ship
         {
             switch (ValvoNia.Base.Param.ShpWeightType)
             {
-                case WeightType.WeightKg:
+                case WeightType.kg:
                     return ValvoNia.Base.Traduction.TradWord("header_Weight");
                 case WeightType.UnitizedWeightKg:
                     return ValvoNia.Base.Traduction.TradWord("Header_UnitizedWeight");
@@ -58,7 +58,7 @@ namespace Jalvavel.Forms.Plm.Ship
         {
             switch (ValvoNia.Base.Param.ShpWeightType)
             {
-                case WeightType.WeightKg:
+                case WeightType.kg:
                     return ValvoNia.Base.Traduction.TradWord("header_Coeff");
                 case WeightType.UnitizedWeightKg:
                     return ValvoNia.Base.Traduction.TradWord("header_CoeffUW");
@@ -76,7 +76,7 @@ namespace Jalvavel.Forms.Plm.Ship
         /// </summary>
         private static void AddCoeffColumn(ElnoRa.SP_DataGridView _grd, string linkedColumn)
         {
-            if (ValvoNia.Base.Param.ShpWeightType == WeightType.WeightKg)
+            if (ValvoNia.Base.Param.ShpWeightType == WeightType.kg)
                 return;
             SPTextBoxMesureColumn _col = SP_DataGridViewColumn.AddTextBoxMesureColumn("Coeff", linkedColumn);
             _col.VideSiZero = false;
@@ -88,7 +88,7 @@ namespace Jalvavel.Forms.Plm.Ship
             _col.DataPropertyName = "Coeff";
             _col.HeaderText = Traduction.TradWord("Header_Coefficient");
             // This is always true when reached, because the WeightKg case has already returned.
-            _col.Visible = Param.ShpWeightType != WeightType.WeightKg;
+            _col.Visible = Param.ShpWeightType != WeightType.kg;
             _grd.Columns.Add(_col);
         }
         /// <summary>
@@ -141,7 +141,7 @@ namespace Jalvavel.Forms.Plm.Ship
             SPTextBoxMesureColumn col_dim = SP_DataGridViewColumn.AddTextBoxMesureColumn("Assemblies.ISHP_DIM", "");
             col_dim.VideSiZero = false;
             col_dim.Unite = Param.Unite;
-            col_dim.Type = MeasurementType.Longueur;
+            col_dim.Type = MeasurementType.Distance;
             col_dim.AffichageUnite = true;
             col_dim.ReadOnly = true;
             col_dim.DataPropertyName = "ISHP_DIM";
@@ -149,7 +149,7 @@ namespace Jalvavel.Forms.Plm.Ship
             SPTextBoxMesureColumn col_width = SP_DataGridViewColumn.AddTextBoxMesureColumn("Assemblies.ISHP_WIDTH", "");
             col_width.VideSiZero = false;
             col_width.Unite = Param.Unite;
-            col_width.Type = MeasurementType.Longueur;
+            col_width.Type = MeasurementType.Distance;
             col_width.AffichageUnite = true;
             col_width.ReadOnly = true;
             col_width.DataPropertyName = "ISHP_WIDTH";
@@ -157,7 +157,7 @@ namespace Jalvavel.Forms.Plm.Ship
             SPTextBoxMesureColumn col_height = SP_DataGridViewColumn.AddTextBoxMesureColumn("Assemblies.ISHP_HEIGHT", "");
             col_height.VideSiZero = false;
             col_height.Unite = Param.Unite;
-            col_height.Type = MeasurementType.Longueur;
+            col_height.Type = MeasurementType.Distance;
             col_height.AffichageUnite = true;
             col_height.ReadOnly = true;
             col_height.DataPropertyName = "ISHP_HEIGHT";
@@ -247,7 +247,7 @@ namespace Jalvavel.Forms.Plm.Ship
         /// </summary>
         internal static void Carriages(ElnoRa.SP_DataGridView dgv, Vehicle_Table vehicleTable = null, VehicleClass_Table vehicleClsTable = null)
         {
-            SP_ImageColumn col_transport = SP_DataGridViewColumn.AddImageColumn("Vehicle.VEH_ID", SP_ImageColumnType.Carriage_Transports, true, ValvoNia.Base.Traduction.TradWord("Car_Header_PictureSC"));
+            SP_ImageColumn col_transport = SP_DataGridViewColumn.AddImageColumn("Vehicle.VEH_ID", SP_ImageColumnType.CarriageType, true, ValvoNia.Base.Traduction.TradWord("Car_Header_PictureSC"));
             dgv.Columns.Add(col_transport);
             col_transport.Tag = "Image";
             col_transport.Frozen = true;
@@ -306,7 +306,7 @@ namespace Jalvavel.Forms.Plm.Ship
             SPTextBoxMesureColumn col_pkgCount = SP_DataGridViewColumn.AddTextBoxMesureColumn("Vehicle.VEH_PKG_COUNT", "Vehicle");
             col_pkgCount.VideSiZero = false;
             col_pkgCount.Unite = Param.Unite;
-            col_pkgCount.Type = MeasurementType.Quantite;
+            col_pkgCount.Type = MeasurementType.Unitaire;
             col_pkgCount.AffichageUnite = true;
             // Package counts are shown with no decimals.
             col_pkgCount.NbDecimale = 0;
@@ -320,7 +320,7 @@ namespace Jalvavel.Forms.Plm.Ship
             dgv.Columns.Add(col_weight);
             // Unitized weight and coefficient columns only exist when the weight type is not
             // kilograms. The Visible test inside this block is therefore always true.
-            if (ValvoNia.Base.Param.ShpWeightType != WeightType.WeightKg)
+            if (ValvoNia.Base.Param.ShpWeightType != WeightType.kg)
             {
                 var col_UnitizedWeight = SP_DataGridViewColumn.AddTextBoxMesureColumn("Vehicle.VEH_MODULE_WEIGHT", "Vehicle");
                 col_UnitizedWeight.VideSiZero = false;
@@ -328,7 +328,7 @@ namespace Jalvavel.Forms.Plm.Ship
                 col_UnitizedWeight.Type = MeasurementType.Poids;
                 col_UnitizedWeight.AffichageUnite = true;
                 col_UnitizedWeight.HeaderText = Traduction.TradWord("Header_UnitizedWeight");
-                col_UnitizedWeight.Visible = !(ValvoNia.Base.Param.ShpWeightType == WeightType.WeightKg);
+                col_UnitizedWeight.Visible = !(ValvoNia.Base.Param.ShpWeightType == WeightType.kg);
                 dgv.Columns.Add(col_UnitizedWeight);
                 var col_Coeff = SP_DataGridViewColumn.AddTextBoxMesureColumn("Coeff", "Vehicle");
                 col_Coeff.HeaderText = GetWeightCoeffHeader();
@@ -418,7 +418,7 @@ namespace Jalvavel.Forms.Plm.Ship
         /// </summary>
         internal static void Packages(SP_DataGridView dgv, PackageType_Table packageTypeTable = null, bool isPackageCreation = true, bool addDetQty = false)
         {
-            var col_statut = SP_DataGridViewColumn.AddImageColumn("PACKAGES.PKG_ID", SP_ImageColumnType.Progress, true, ValvoNia.Base.Traduction.TradWord("header_Progress"));
+            var col_statut = SP_DataGridViewColumn.AddImageColumn("PACKAGES.PKG_ID", SP_ImageColumnType.PackageStatus, true, ValvoNia.Base.Traduction.TradWord("header_Progress"));
             dgv.Columns.Add(col_statut);
             col_statut.Frozen = true;
             var col_pkgStatus = SP_DataGridViewColumn.AddImageColumn("PACKAGES.PKG_STATUS", SP_ImageColumnType.PackageStatus, true, Traduction.TradWord("Header_PackageStatus"));
@@ -427,7 +427,7 @@ namespace Jalvavel.Forms.Plm.Ship
             var col_inspection = SP_DataGridViewColumn.AddImageColumn("PACKAGES.PKG_INSPECTION", SP_ImageColumnType.PackageInspection, true, Traduction.TradWord("Header_QualityCode"));
             dgv.Columns.Add(col_inspection);
             col_inspection.Frozen = true;
-            var col_Image = SP_DataGridViewColumn.AddImageColumn("PACKAGES.PKG_IMAGE", SP_ImageColumnType.PackagesImage, true, Traduction.TradWord("header_picturePl"));
+            var col_Image = SP_DataGridViewColumn.AddImageColumn("PACKAGES.PKG_IMAGE", SP_ImageColumnType.BinaryImage, true, Traduction.TradWord("header_picturePl"));
             dgv.Columns.Add(col_Image);
             col_Image.Frozen = true;
             // The attachment column is only added when no package type table is supplied.
@@ -484,7 +484,7 @@ namespace Jalvavel.Forms.Plm.Ship
             col_weight.AffichageUnite = true;
             col_weight.HeaderText = GetWeightHeader();
             dgv.Columns.Add(col_weight);
-            if (ValvoNia.Base.Param.ShpWeightType != WeightType.WeightKg)
+            if (ValvoNia.Base.Param.ShpWeightType != WeightType.kg)
             {
                 var col_UnitizedWeight = SP_DataGridViewColumn.AddTextBoxMesureColumn("PACKAGES.PKG_MODULE_WEIGHT", "PKG_DISPLAY_NAME");
                 col_UnitizedWeight.VideSiZero = false;
@@ -492,7 +492,7 @@ namespace Jalvavel.Forms.Plm.Ship
                 col_UnitizedWeight.Type = MeasurementType.Poids;
                 col_UnitizedWeight.AffichageUnite = true;
                 col_UnitizedWeight.HeaderText = Traduction.TradWord("Header_UnitizedWeight");
-                col_UnitizedWeight.Visible = !(ValvoNia.Base.Param.ShpWeightType == WeightType.WeightKg);
+                col_UnitizedWeight.Visible = !(ValvoNia.Base.Param.ShpWeightType == WeightType.kg);
                 dgv.Columns.Add(col_UnitizedWeight);
                 var col_Coeff = SP_DataGridViewColumn.AddTextBoxMesureColumn("Coeff", "PKG_DISPLAY_NAME");
                 col_Coeff.HeaderText = GetWeightCoeffHeader();
@@ -519,19 +519,19 @@ namespace Jalvavel.Forms.Plm.Ship
             SPTextBoxMesureColumn col_width = SP_DataGridViewColumn.AddTextBoxMesureColumn("PACKAGES.PKG_WIDTH", "PKG_DISPLAY_NAME");
             col_width.VideSiZero = false;
             col_width.Unite = Param.Unite;
-            col_width.Type = MeasurementType.Longueur;
+            col_width.Type = MeasurementType.Distance;
             col_width.AffichageUnite = true;
             dgv.Columns.Add(col_width);
             SPTextBoxMesureColumn col_length = SP_DataGridViewColumn.AddTextBoxMesureColumn("PACKAGES.PKG_LENGTH", "PKG_DISPLAY_NAME");
             col_length.VideSiZero = false;
             col_length.Unite = Param.Unite;
-            col_length.Type = MeasurementType.Longueur;
+            col_length.Type = MeasurementType.Distance;
             col_length.AffichageUnite = true;
             dgv.Columns.Add(col_length);
             SPTextBoxMesureColumn col_height = SP_DataGridViewColumn.AddTextBoxMesureColumn("PACKAGES.PKG_HEIGHT", "PKG_DISPLAY_NAME");
             col_height.VideSiZero = false;
             col_height.Unite = Param.Unite;
-            col_height.Type = MeasurementType.Longueur;
+            col_height.Type = MeasurementType.Distance;
             col_height.AffichageUnite = true;
             dgv.Columns.Add(col_height);
             var col_date = SP_DataGridViewColumn.AddDateTimeColumn("PACKAGES.PKG_DATE", "PKG_DISPLAY_NAME", true);
@@ -752,7 +752,7 @@ namespace Jalvavel.Forms.Plm.Ship
                 var col = SP_DataGridViewColumn.AddTextBoxMesureColumn("PIECES.ISHP_LENGTH", "");
                 col.VideSiZero = false;
                 col.Unite = Param.Unite;
-                col.Type = MeasurementType.Longueur;
+                col.Type = MeasurementType.Distance;
                 col.AffichageUnite = true;
                 col.ReadOnly = true;
                 col.DataPropertyName = "ISHP_LENGTH";
@@ -763,7 +763,7 @@ namespace Jalvavel.Forms.Plm.Ship
                 var col = SP_DataGridViewColumn.AddTextBoxMesureColumn("PIECES.ISHP_WIDTH", "");
                 col.VideSiZero = false;
                 col.Unite = Param.Unite;
-                col.Type = MeasurementType.Longueur;
+                col.Type = MeasurementType.Distance;
                 col.AffichageUnite = true;
                 col.ReadOnly = true;
                 col.DataPropertyName = "ISHP_WIDTH";
@@ -875,7 +875,7 @@ namespace Jalvavel.Forms.Plm.Ship
                 var col = SP_DataGridViewColumn.AddTextBoxMesureColumn("ISHP_BARLENGTH", "");
                 col.VideSiZero = false;
                 col.Unite = Param.Unite;
-                col.Type = MeasurementType.Longueur;
+                col.Type = MeasurementType.Distance;
                 col.AffichageUnite = true;
                 col.ReadOnly = true;
                 // The length column shows "TotalL", not the bar length field its header is taken
@@ -888,7 +888,7 @@ namespace Jalvavel.Forms.Plm.Ship
                 var col = SP_DataGridViewColumn.AddTextBoxMesureColumn("ISHP_NEST_L", "");
                 col.VideSiZero = false;
                 col.Unite = Param.Unite;
-                col.Type = MeasurementType.Longueur;
+                col.Type = MeasurementType.Distance;
                 col.AffichageUnite = true;
                 col.ReadOnly = true;
                 col.DataPropertyName = "ISHP_NEST_L";
@@ -958,7 +958,7 @@ namespace Jalvavel.Forms.Plm.Ship
         internal static void ProjectFilter(SP_DataGridView dgv)
         {
             dgv.Function = Function.ReadOnlyFunction();
-            SP_ImageColumn col_projectType = SP_DataGridViewColumn.AddImageColumn("ProjectType.PCT_TYPE_ID", SP_ImageColumnType.TypeProject, true, ValvoNia.Base.Traduction.TradWord("header_TypeProject"));
+            SP_ImageColumn col_projectType = SP_DataGridViewColumn.AddImageColumn("ProjectType.PCT_TYPE_ID", SP_ImageColumnType.StdProject, true, ValvoNia.Base.Traduction.TradWord("header_TypeProject"));
             dgv.Columns.Add(col_projectType);
             col_projectType.Frozen = true;
             DataGridViewColumn col_name = SP_DataGridViewColumn.AddTextBoxColumn("PCT_NAME", "PCT_CODE");
@@ -1134,21 +1134,21 @@ namespace Jalvavel.Forms.Plm.Ship
             SPTextBoxMesureColumn col_width = SP_DataGridViewColumn.AddTextBoxMesureColumn("PACKAGES.PKG_WIDTH", "PKG_DISPLAY_NAME");
             col_width.VideSiZero = false;
             col_width.Unite = Param.Unite;
-            col_width.Type = MeasurementType.Longueur;
+            col_width.Type = MeasurementType.Distance;
             col_width.AffichageUnite = true;
             col_width.DataPropertyName = "PKG_WIDTH";
             dgv.Columns.Add(col_width);
             SPTextBoxMesureColumn col_length = SP_DataGridViewColumn.AddTextBoxMesureColumn("PACKAGES.PKG_LENGTH", "PKG_DISPLAY_NAME");
             col_length.VideSiZero = false;
             col_length.Unite = Param.Unite;
-            col_length.Type = MeasurementType.Longueur;
+            col_length.Type = MeasurementType.Distance;
             col_length.AffichageUnite = true;
             col_length.DataPropertyName = "PKG_LENGTH";
             dgv.Columns.Add(col_length);
             SPTextBoxMesureColumn col_height = SP_DataGridViewColumn.AddTextBoxMesureColumn("PACKAGES.PKG_HEIGHT", "PackageType.PT_CODE");
             col_height.VideSiZero = false;
             col_height.Unite = Param.Unite;
-            col_height.Type = MeasurementType.Longueur;
+            col_height.Type = MeasurementType.Distance;
             col_height.AffichageUnite = true;
             col_height.DataPropertyName = "PKG_HEIGHT";
             dgv.Columns.Add(col_height);
@@ -1209,12 +1209,12 @@ namespace Jalvavel.Forms.Plm.Ship
         internal static void Shipments(SP_DataGridView dgv, bool showComments = true, bool setFunction = true, bool addProjectCol = true, bool addDetQty = false, bool shpChk = false, bool carSta = false, bool carNam = false)
         {
             dgv.EditGrid = false;
-            SP_ImageColumn col_statut = SP_DataGridViewColumn.AddImageColumn("SHP_ID", SP_ImageColumnType.Progress, true, Traduction.TradWord("header_Progress"));
+            SP_ImageColumn col_statut = SP_DataGridViewColumn.AddImageColumn("SHP_ID", SP_ImageColumnType.ShipmentStatus, true, Traduction.TradWord("header_Progress"));
             dgv.Columns.Add(col_statut);
             col_statut.Frozen = true;
             if (shpChk)
             {
-                SP_ImageColumn col_check = SP_DataGridViewColumn.AddImageColumn("SHP_CHECK", SP_ImageColumnType.ShipmentCheck, true, Traduction.TradWord("Header_Control"));
+                SP_ImageColumn col_check = SP_DataGridViewColumn.AddImageColumn("SHP_CHECK", SP_ImageColumnType.ShipmentCheckState, true, Traduction.TradWord("Header_Control"));
                 dgv.Columns.Add(col_check);
                 col_check.Frozen = true;
             }
@@ -1267,7 +1267,7 @@ namespace Jalvavel.Forms.Plm.Ship
             dgv.Columns.Add(col_weight);
             // Unitized weight and coefficient columns are only added in modes other than
             // kilograms.
-            if (Param.ShpWeightType != WeightType.WeightKg)
+            if (Param.ShpWeightType != WeightType.kg)
             {
                 var col_UnitizedWeight = SP_DataGridViewColumn.AddTextBoxMesureColumn("SHP_MODULE_WEIGHT", "SHIPMENT");
                 col_UnitizedWeight.VideSiZero = false;
@@ -1275,7 +1275,7 @@ namespace Jalvavel.Forms.Plm.Ship
                 col_UnitizedWeight.Type = MeasurementType.Poids;
                 col_UnitizedWeight.AffichageUnite = true;
                 col_UnitizedWeight.HeaderText = Traduction.TradWord("Header_UnitizedWeight");
-                col_UnitizedWeight.Visible = !(Param.ShpWeightType == WeightType.WeightKg);
+                col_UnitizedWeight.Visible = !(Param.ShpWeightType == WeightType.kg);
                 dgv.Columns.Add(col_UnitizedWeight);
                 var col_Coeff = SP_DataGridViewColumn.AddTextBoxMesureColumn("Coeff", "SHIPMENT");
                 col_Coeff.HeaderText = GetWeightCoeffHeader();
