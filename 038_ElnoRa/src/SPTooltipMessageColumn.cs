@@ -9,6 +9,8 @@ namespace ElnoRa
         Pourcentage = 1,
         ValuePourcentage = 2,
         // chosen: another version's tooltip of the part percentage (141's part tool grid); the bar cell's tooltip switch has no case for it
-        PercentPce = 3
+        PercentPce = 3,
+        // chosen: another version's tooltip kind that 053's job priorities dialog sets on its calculated column; the bar cell's tooltip switch has no case for it
+        IgnoreTooltipOnDisable = 4
     }
 }

@@ -24,6 +24,11 @@ namespace NormeLin.Plm.Subcontracting
         Subcontractors = Subcontractor,
         None = 100,
         Jobs = 101,
-        Projects = 102
+        Projects = 102,
+
+        // Members of another version that 053's subcontracting column builder (BuildSubcontractingColumns) orders its
+        // columns by: grouping by the physical file and by the file; values of their own (chosen).
+        PhysicalFile = 103,
+        File = 104
     }
 }

@@ -14,6 +14,8 @@ using ValvoNia.UI;
 using ValvoNia.Base.Enums;
 using SP_DataGridViewColumn = ElnoRa.SP_DataGridViewColumn;
 using MessageBox = ElnoRa.MessageBox;
+using Log = ValvoNia.UI.Log;
+using Traduction = ValvoNia.Base.Traduction;
 
 
 namespace Jalvavel.Forms.Plm.Nesting

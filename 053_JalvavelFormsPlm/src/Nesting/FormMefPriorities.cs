@@ -13,25 +13,16 @@ using ElnoRa;
 using ElnoRa.Graphics;
 using ElnoRa.Data;
 using ElnoRa.Data.Alridex;
-using ElnoRa.ColumnTemplates;
-using ElnoRa.ColumnTemplates.Plm;
-using ElnoRa.ColumnTemplates.Plm.Nesting;
-using ElnoRa.ColumnTemplates.Plm.Plan;
-using ElnoRa.ColumnTemplates.Plm.Ship;
-using ElnoRa.ColumnTemplates.Plm.ECR;
 
 using ValvoNia;
 using ValvoNia.Base;
-using ValvoNia.Base.PartnerShare;
 using ValvoNia.UI;
 
 using NormeLin;
 using NormeLin.Base;
 using DevComponents.AdvTree;
 using DevComponents.DotNetBar.Schedule;
-using DlhSoft.ProjectData.GanttChart.Models.WPF;
 using NormeLin.Plm;
-using ElnoRa.ColumnTemplates.Surveillance;
 
 namespace Jalvavel.Forms.Plm.Nesting
 {

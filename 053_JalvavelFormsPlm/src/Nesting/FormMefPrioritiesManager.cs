@@ -18,6 +18,9 @@ using NormeLin.Plm.Nesting;
 using NormeLin.Plm.Production;
 using Jalvavel.Forms.Data.Link;
 using Jalvavel.Processes.Base.Link;
+using ValvoNia.Base.Extensions;
+using Traduction = ValvoNia.Base.Traduction;
+using LinkHelper = Jalvavel.Processes.Base.Link.LinkHelper;
 
 namespace Jalvavel.Forms.Plm.Nesting
 {
@@ -42,7 +45,7 @@ namespace Jalvavel.Forms.Plm.Nesting
         public FormMefPrioritiesManager()
         {
             bgwUpdate = new BackGroundWorkerForm(false, false, false);
-            bgwUpdate.Text = Language.Language.Tradcode(395848);
+            bgwUpdate.Text = Traduction.TradWord(395848);
             bgwUpdate.WorkerSupportsCancellation = true;
             bgwUpdate.WorkerReportsProgress = true;
             bgwUpdate.TradStatusText = false;
@@ -344,7 +347,7 @@ namespace Jalvavel.Forms.Plm.Nesting
             // export, so every link exports programs carrying all the new priorities, not just
             // those of its own order.
             new CamBuilderBarUpdate(mefIdsprio).Build();
-            LinkHelper.RunLinkExport(exportThreadingManager, link);
+            LinkHelper.RunLinkExport(exportThreadingManager, link, null);
         }
 
         private void bgwUpdate_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)

@@ -407,7 +407,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                 // The duration is held in seconds and shown through the time span editor. ReadOnly
                 // keeps it display-only, even though seconds are enabled for editing.
                 ElnoRa.LongTimeSpanEditColumn TimeCol = new ElnoRa.LongTimeSpanEditColumn();
-                TimeCol.CellValueType = ElnoRa.ValueType.Second;
+                TimeCol.CellValueType = ElnoRa.ValueType.Seconds;
                 TimeCol.EditSecond = true;
                 TimeCol.HeaderText = Traduction.TradWord("HPP_Celduration");
                 TimeCol.DataPropertyName = "Time";

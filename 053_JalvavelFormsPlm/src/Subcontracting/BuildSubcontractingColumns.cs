@@ -48,7 +48,7 @@ namespace Jalvavel.Forms.Plm.Subcontracting
         /// <summary>
         /// Replaces the grid's columns with the read-only layout for one filter. Columns are
         /// cleared first so repeated calls never stack layouts. A filter with no case here, such as
-        /// all, leaves the grid with no columns but still read-only.
+        /// None, leaves the grid with no columns but still read-only.
         /// </summary>
         internal static void Filter(SP_DataGridView dgv, SubcontractingFilter filter, DrawingStatusCollection drawingStatusCollec)
         {
@@ -56,15 +56,15 @@ namespace Jalvavel.Forms.Plm.Subcontracting
             dgv.Function = Function.ReadOnlyFunction();
             switch (filter)
             {
-                case SubcontractingFilter.project:
+                case SubcontractingFilter.Project:
                     ProjectFilter(dgv, drawingStatusCollec);
                     break;
 
-                case SubcontractingFilter.fabjob:
+                case SubcontractingFilter.Fabjob:
                     FabjobFilter(dgv, drawingStatusCollec);
                     break;
 
-                case SubcontractingFilter.subContractor:
+                case SubcontractingFilter.Subcontractor:
                     SubcontractorFiltered(dgv);
                     break;
             }
@@ -313,7 +313,7 @@ namespace Jalvavel.Forms.Plm.Subcontracting
                                                                                   true, TradWord("Pas de sign. individuelle"));
                 dgv.Columns.Add(isNotSignedImageColumn);
                 var dquantiteDisp = SP_DataGridViewColumn.AddTextBoxColumn((@"Quantité disp."), ("Qte"), true);
-                dquantiteDinormeLinPropertyName = ("Qte");
+                dquantiteDisp.DataPropertyName = ("Qte");
                 dquantiteDisp.Width = 150;
                 dgv.Columns.Add(dquantiteDisp);
 
@@ -418,7 +418,7 @@ namespace Jalvavel.Forms.Plm.Subcontracting
                     // also freezes every column displayed to its left.
                     switch(subcontractingGrouping)
                     {
-                        case SubcontractingGrouping.fichierPhysique:
+                        case SubcontractingGrouping.PhysicalFile:
                             {
                                 dgv.Columns[(@"OriginalFilename")].DisplayIndex = displayIndex++;
                                 dgv.Columns[(@"SubContractorName")].Frozen = true;
@@ -426,7 +426,7 @@ namespace Jalvavel.Forms.Plm.Subcontracting
                                 dgv.Columns[(@"OriginalFilename")].Frozen = true;
                                 break;
                             }
-                        case SubcontractingGrouping.fichier:
+                        case SubcontractingGrouping.File:
                             {
                                 dgv.Columns[(@"Fichier")].DisplayIndex = displayIndex++;
                                 dgv.Columns[(@"fichier physique")].DisplayIndex = displayIndex++;
@@ -434,13 +434,13 @@ namespace Jalvavel.Forms.Plm.Subcontracting
                                 dgv.Columns[(@"Fichier")].Frozen = true;
                                 break;
                             }
-                        case SubcontractingGrouping.sousTraitant:
+                        case SubcontractingGrouping.Subcontractor:
                             {
                                 dgv.Columns[(@"Reference phase")].DisplayIndex = displayIndex++;
                                 dgv.Columns[(@"Reference phase")].Frozen = true;
                                 break;
                             }
-                        case SubcontractingGrouping.projet:
+                        case SubcontractingGrouping.Projects:
                             {
                                 // For project grouping the split file column takes the first free
                                 // slot, then physicalFileName, then JobName. Each gets the next
@@ -474,17 +474,17 @@ namespace Jalvavel.Forms.Plm.Subcontracting
 
                 switch(filterSelectorValue)
                 {
-                    case SubcontractingFilter.all:
+                    case SubcontractingFilter.None:
                     {
                         break;
                     }
 
-                    case SubcontractingFilter.fabjob:
+                    case SubcontractingFilter.Fabjob:
                     {
                         dgcSubcontractingFabjobName.Visible = false;
                         break;
                     }
-                    case SubcontractingFilter.project:
+                    case SubcontractingFilter.Project:
                     {
                         dgcSubcontractingProjectName.Visible = false;
 
@@ -492,7 +492,7 @@ namespace Jalvavel.Forms.Plm.Subcontracting
                     }
                     // Swaps the two project name columns and hides the subcontractor column, which
                     // would repeat the filter's own value on every row.
-                    case SubcontractingFilter.subContractor:
+                    case SubcontractingFilter.Subcontractor:
                     {
                         dgProjectNameForSubcontractorFilter.Visible = true;
                         dgcSubcontractingProjectName.Visible = false;

@@ -23,6 +23,8 @@ namespace ValvoNia.Base.Enums
         // Other-version member that NormeLin.Plm's MefBuilderView names; own value (chosen).
         BY_LINE_AND_COLUMN_PLM = 10,
         // Other-version member that 145 TimeTrackingRepository names; own value (chosen).
-        Chrono = 11
+        Chrono = 11,
+        // Other-version member: the automatic priority mode under which 053's nesting column builder (SetDataGridViewParam) hides the nature column; own value (chosen).
+        Auto = 12
     }
 }

@@ -186,5 +186,7 @@ namespace ValvoNia.Base.WorkstationType
         CESOIA3D_AWD_TYPE = 4124,
         // Other-version member: the workstation kind that 116's Garvefen welding export lists; own value (chosen).
         s14Conception = 4125,
+        // Other-version member: the light workstation kind for which 053's bar multi-edit dialog (BarMultiModifManager) writes no bar cut length; own value (chosen).
+        Light = 4126,
     }
 }
