@@ -1,6 +1,6 @@
 // The members of FormStandardManager<T> that its pieces use and that no piece declares: the fields
 // behind its properties, buttons, keys and history, the ManagedForm members, and the routines
-// whose bodies did not come with the commit (these throw).
+// whose bodies did not come with the commit (these throw), and the modal opening of a sub-screen.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -230,18 +230,68 @@ namespace Jalvavel.Forms.Data
             throw new NotImplementedException("FormStandardManager.SetEditable: its body did not come with the commit");
         }
 
+        /// <summary>
+        /// Opens a screen in a modal window, as FormStandardForApiManager's OpenModalManagedForm does. The window's
+        /// manager and the screen are kept (aet, aes) for OnManagedFormLoad/Shown/Closed and the screen's messaging
+        /// request, which hand them to OnOpenFormLoad/Shown/Closed and OpenManageFormQueryShowMessagerie. A function
+        /// given sets the screen's rights; suspendBinding suspends this screen's bindings (SuspendBindingNormeLinBase)
+        /// while the sub-screen is open and resumes them once it is closed.
+        /// </summary>
         protected void OpenModalManagedForm(ManagedForm managedForm, bool suspendBinding, Function function)
         {
-            throw new NotImplementedException("FormStandardManager.OpenModalManagedForm: its body did not come with the commit");
+            OpenModalManagedForm(managedForm, suspendBinding, function, null);
         }
 
         /// <summary>
         /// Another version's overload that opens the sub-screen under a title (112's bundle stock screen, 053's project
-        /// screen call it); like the overload above, its body did not come.
+        /// screen call it with a title already translated): the window shows the title as given.
         /// </summary>
         protected void OpenModalManagedForm(ManagedForm managedForm, bool suspendBinding, string title)
         {
-            throw new NotImplementedException("FormStandardManager.OpenModalManagedForm (with a title): its body did not come with the commit");
+            OpenModalManagedForm(managedForm, suspendBinding, null, title);
+        }
+
+        private void OpenModalManagedForm(ManagedForm managedForm, bool suspendBinding, Function function, string title)
+        {
+            if (function != null)
+            {
+                managedForm.SetDroits(function);
+            }
+            managedForm.ParentForm = this;
+            if (!managedForm.IsLoad)
+            {
+                managedForm.Load();
+            }
+
+            aes = managedForm;
+            aet = new SpFormManager<SpForm>();
+            aet.Form.Load += OnManagedFormLoad;
+            aet.Shown += OnManagedFormShown;
+            aet.FormClosed += OnManagedFormClosed;
+            managedForm.QueryShowMessagerie += OnManagedFormQueryShowMessagerie;
+            if (suspendBinding)
+            {
+                SuspendBindingNormeLinBase = true;
+            }
+            try
+            {
+                aet.Load();
+                aet.PositionneEtAfficheFormCenterScreen(managedForm);
+                if (title != null)
+                {
+                    aet.TradTitle = false;
+                    aet.Form.Text = title;
+                }
+                aet.ShowDialog();
+            }
+            finally
+            {
+                managedForm.QueryShowMessagerie -= OnManagedFormQueryShowMessagerie;
+                if (suspendBinding)
+                {
+                    SuspendBindingNormeLinBase = false;
+                }
+            }
         }
 
         /// <summary>
