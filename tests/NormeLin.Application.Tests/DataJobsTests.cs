@@ -363,6 +363,59 @@ namespace NormeLin.Application.Tests
             Assert.Empty(program.CreateScope().ServiceProvider.GetRequiredService<DataDbContext>().MaterialTypes.Where(t => t.Id == id));
         }
 
+        private async Task<NormeLin.HttpServices.Materials.Dto.MaterialDto> AddMaterial(string name)
+        {
+            await Sender().Send(new NormeLin.HttpServices.MaterialTypes.Endpoints.Add.AddMaterialTypeCommandDto(new("STEEL " + name, "", NormeLin.HttpServices.MaterialCodes.Dto.MaterialCodeValueDto.MidSteel)));
+            var typeId = program.CreateScope().ServiceProvider.GetRequiredService<DataDbContext>().MaterialTypes.Single(t => t.Name == "STEEL " + name).Id;
+            var added = await Sender().Send(new NormeLin.HttpServices.Materials.Endpoints.Add.AddMaterialCommandDto(Material(name, typeId)));
+            Assert.True(added.IsSuccess, added.Error?.Message);
+            return added.Value;
+        }
+
+        private static NormeLin.HttpServices.Materials.Dto.DataMaterialDto Material(string name, int? typeId)
+            => new(name, "mild steel", 7.85, NormeLin.HttpServices.Materials.Dto.MaterialScopeDto.UsableInProduction, "S", typeId, null);
+
+        [Fact]
+        public async Task AddMaterial_StoresItWithItsType_AndGetByIdReadsIt()
+        {
+            var added = await AddMaterial("S235JR");
+            var read = await Sender().Send(new NormeLin.HttpServices.Materials.Endpoints.GetById.GetMaterialByIdQueryDto(added.Id, null, null));
+
+            Assert.Equal("STEEL S235JR", added.MaterialType?.Name);
+            Assert.Equal(("S235JR", added.MaterialTypeId), (read.Value.Name, read.Value.MaterialTypeId));
+        }
+
+        [Fact]
+        public async Task UpdateMaterial_ChangesTheStoredMaterial_AndAnUnknownIdIsRefused()
+        {
+            var added = await AddMaterial("S275JR");
+            var updated = await Sender().Send(new NormeLin.HttpServices.Materials.Endpoints.Update.UpdateMaterialCommandDto(added.Id, Material("S275J2", added.MaterialTypeId)));
+            var unknown = await Sender().Send(new NormeLin.HttpServices.Materials.Endpoints.Update.UpdateMaterialCommandDto(added.Id + 100, Material("S275J0", added.MaterialTypeId)));
+
+            Assert.True(updated.IsSuccess, updated.Error?.Message);
+            Assert.Equal("S275J2", program.CreateScope().ServiceProvider.GetRequiredService<DataDbContext>().Materials.Single(m => m.Id == added.Id).Name);
+            Assert.True(unknown.IsFailure);
+        }
+
+        [Fact]
+        public async Task DeleteMaterial_RemovesIt()
+        {
+            var added = await AddMaterial("S355JR");
+            var deleted = await Sender().Send(new NormeLin.HttpServices.Materials.Endpoints.Delete.DeleteMaterialCommandDto() with { Id = added.Id });
+
+            Assert.Equal(1, deleted.Value.Count);
+            Assert.Empty(program.CreateScope().ServiceProvider.GetRequiredService<DataDbContext>().Materials.Where(m => m.Id == added.Id));
+        }
+
+        [Fact]
+        public async Task AddMaterial_WithoutAName_IsRefusedByItsValidator()
+        {
+            var result = await Sender().Send(new NormeLin.HttpServices.Materials.Endpoints.Add.AddMaterialCommandDto(Material("", null)));
+
+            Assert.True(result.IsFailure);
+            Assert.Empty(program.CreateScope().ServiceProvider.GetRequiredService<DataDbContext>().Materials.Where(m => m.Name == ""));
+        }
+
         [Fact]
         public async Task SaveMaterialTypes_AddsTheNewOnes_AndUpdatesTheStoredOnes_ThenDeleteItemsRemovesBoth()
         {

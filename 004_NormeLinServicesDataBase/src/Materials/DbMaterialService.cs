@@ -7,7 +7,6 @@ using NormeLin.Materials;
 using NormeLin.Services.DataBase.FunctionalFamilies;
 using NormeLin.Services.DataBase.MaterialCodeMats;
 using NormeLin.Services.DataBase.MaterialTypes;
-using NormeLin.Services.Mapping;
 using ObvaTec;
 using ObvaTec.Errors;
 using ZalneBex.Core;
@@ -19,7 +18,7 @@ using ZalneBex.Default.Entities.Stock.StockArticle;
 
 namespace NormeLin.Services.DataBase.Materials
 {
-    public class DbMaterialService
+    public partial class DbMaterialService
         : BaseDbIdDomainService<IMaterialRepository, MaterialEntity, MaterialLink>,
             IDbMaterialService
     {
@@ -64,7 +63,7 @@ namespace NormeLin.Services.DataBase.Materials
         /// This wraps the batch overload for a single item. Both a failure and an empty batch
         /// result become UnknownError, so the original error from the batch is not passed on.
         /// </summary>
-        public override async Task<Result<MaterialLink>> AddWithExpand(MaterialLink data, CancellationToken cancellationToken)
+        public async Task<Result<MaterialLink>> AddWithExpand(MaterialLink data, CancellationToken cancellationToken)
         {
             var res = await AddWithExpand(new List<MaterialLink> { data }, cancellationToken);
             if (res.IsSuccess)
@@ -88,7 +87,7 @@ namespace NormeLin.Services.DataBase.Materials
             }
         }
 
-        public async Task<Result<IReadOnlyList<MaterialLink>>> AddOrUpdateWithExpand(
+        public async Task<Result<IReadOnlyList<MaterialLink>>> SaveMaterials(
             IEnumerable<MaterialLink> dataList,
             CancellationToken cancellationToken
         )
@@ -107,10 +106,10 @@ namespace NormeLin.Services.DataBase.Materials
                     // appear in the result.
                     switch (materialLink.Action)
                     {
-                        case Backend.Core.SqlData.Services.Database.DomainAction.Add:
+                        case DomainAction.Add:
                             toAdd.Add(materialLink);
                             break;
-                        case Backend.Core.SqlData.Services.Database.DomainAction.Update:
+                        case DomainAction.Update:
                             toUpdate.Add(materialLink);
                             break;
                     }
@@ -260,7 +259,7 @@ namespace NormeLin.Services.DataBase.Materials
         /// for the material's id, using 0 when the id is null. A failure passes the batch error
         /// through.
         /// </summary>
-        public override async Task<Result<MaterialLink>> UpdateWithExpand(MaterialLink material, CancellationToken cancellationToken)
+        public async Task<Result<MaterialLink>> UpdateWithExpand(MaterialLink material, CancellationToken cancellationToken)
         {
             var res = await UpdateWithExpand(new List<MaterialLink> { material }, cancellationToken);
             if (res.IsSuccess)
@@ -282,13 +281,13 @@ namespace NormeLin.Services.DataBase.Materials
             }
         }
 
-        public override async Task<Result<int>> Remove(IEnumerable<int> ids, CancellationToken cancellationToken)
+        public async Task<Result<int>> Remove(IEnumerable<int> ids, CancellationToken cancellationToken)
         {
             _logger.LogTrace(LDbMaterialService.ro());
             // A null list means no lookup result at all, which is reported as NotFound for every
             // requested id. An empty list passes this check and returns Success with a count of
             // zero.
-            IReadOnlyList<MaterialEntity>? materials = await GetByIdsAsEntityList(ids);
+            IReadOnlyList<MaterialEntity>? materials = await GetByIdsAsEntityList(ids, false, cancellationToken);
             if (materials is not null)
             {
                 // The name aside, these are the ids of the materials that were found. Their code
@@ -310,20 +309,19 @@ namespace NormeLin.Services.DataBase.Materials
         }
         #region Queries
 
-        public override async Task<Result<MaterialLink>> GetById(
+        public async Task<Result<MaterialLink>> GetById(
             int id,
-            MaterialLink.ExpandLinks? expandLinks,
             int? companyId,
+            MaterialLink.ExpandLinks? expandLinks,
             CancellationToken cancellationToken
         )
         {
             _logger.LogTrace($"{LDbMaterialService.ro()}{id}{LDbMaterialService.rd()}");
-            // expandFunc is null, so links are attached only afterwards by CommonExpandAsync
-            // through the finalDataModifier.
+            // getFunction is null, so links are attached only afterwards by CommonExpandAsync
+            // through the expandFunction.
             var result = await GetById(
                 id,
-                expandFunc: null,
-                finalDataModifier: async materials => await CommonExpandAsync(
+                expandFunction: async materials => await CommonExpandAsync(
                     new List<MaterialLink> { materials },
                     companyId: companyId,
                     expandLinks: expandLinks,
@@ -334,16 +332,16 @@ namespace NormeLin.Services.DataBase.Materials
             return result;
         }
 
-        public override async Task<Result<IReadOnlyList<MaterialLink>>> GetAll(
-            MaterialLink.ExpandLinks? expandLinks,
+        public async Task<Result<IReadOnlyList<MaterialLink>>> GetAll(
             int? companyId,
+            MaterialLink.ExpandLinks? expandLinks,
             CancellationToken cancellationToken
         )
         {
             _logger.LogTrace(LDbMaterialService.ro());
             var result = await GetAll(
-                expandFunc: null,
-                finalDataModifier: async materials => await CommonExpandAsync(
+                getFunction: null,
+                expandFunction: async materials => await CommonExpandAsync(
                     materials,
                     companyId: companyId,
                     expandLinks: expandLinks,
@@ -354,18 +352,17 @@ namespace NormeLin.Services.DataBase.Materials
             return result;
         }
 
-        public override async Task<Result<IReadOnlyList<MaterialLink>>> GetByIds(
+        public async Task<Result<IReadOnlyList<MaterialLink>>> GetByIds(
             IEnumerable<int> ids,
-            MaterialLink.ExpandLinks? expandLinks,
             int? companyId,
+            MaterialLink.ExpandLinks? expandLinks,
             CancellationToken cancellationToken
         )
         {
             _logger.LogTrace(LDbMaterialService.ro());
             var result = await GetByIds(
                 ids,
-                expandFunc: null,
-                finalDataModifier: async materials => await CommonExpandAsync(
+                expandFunction: async materials => await CommonExpandAsync(
                     materials,
                     companyId: companyId,
                     expandLinks: expandLinks,

@@ -18,12 +18,12 @@ public class MaterialEntityMapper : Profile
         CreateMap<MaterialEntity, NormeLin.Materials.Material>();
 
         // Built by hand so audit fields and the linked type come from the row, while Action starts
-        // as Unknown; the type is mapped through its own profile.
+        // as None; the type is mapped through its own profile.
         CreateMap<MaterialEntity, MaterialLink>()
             .ConvertUsing((source, dest, context) =>
                 new MaterialLink
                 {
-                    Action = DomainAction.Unknown,
+                    Action = DomainAction.None,
                     Id = source.Id,
                     Data = context.Mapper.Map<NormeLin.Materials.Material>(source),
                     CreationDate = source.CreationDate,

@@ -1,6 +1,7 @@
 namespace NormeLin.Application;
 
-// Written for the build: the endpoint that gives the stock profile of a profile names this group, which no part held.
+// Written for the build: the endpoint that gives the stock profile of a profile names this group, and the material update
+// endpoint its entity name, which no part held.
 /// <summary>
 /// Names shared by the data endpoints.
 /// </summary>
@@ -13,4 +14,10 @@ public static class Constants
         /// </summary>
         public const string GroupNameStock = "Stock";
     }
+
+    /// <summary>
+    /// The entity name (route segment and tag) of the material update endpoint: "Materials", the path 160's material
+    /// client calls (written for the build; no part held it).
+    /// </summary>
+    public const string MaterialsEntityName = "Materials";
 }

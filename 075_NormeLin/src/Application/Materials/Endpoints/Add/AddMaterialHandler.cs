@@ -9,7 +9,7 @@ using NormeLin.Services.DataBase.Materials;
 
 namespace NormeLin.Application.Materials.Endpoints.Add;
 
-public class AddMaterialHandler : AddCommandHandler<AddMaterialCommandDto, MaterialDto, IDbMaterialService, DataMaterialDto> {
+public partial class AddMaterialHandler : AddCommandHandler<AddMaterialCommandDto, MaterialDto, IDbMaterialService, DataMaterialDto> {
   /// <summary>
   /// Stores a new material through the material service, mapping the incoming DataMaterialDto and
   /// answering with the stored item as a MaterialDto.

@@ -5,12 +5,11 @@ using NormeLin.HttpServices.Materials.Dto;
 using NormeLin.HttpServices.Materials.Endpoints.Update;
 using NormeLin.HttpServices.Units;
 using NormeLin.Services.DataBase.Materials;
-using NormeLin.Services.DataBase.Supplies.Common;
 using NormeLin.Services.DataBase.Units;
 
 namespace NormeLin.Application.Materials.Endpoints.Update;
 
-public class UpdateMaterialHandler(ILogger<UpdateMaterialHandler> logger, IMapper mapper, IDbMaterialService dbService) :
+public partial class UpdateMaterialHandler(ILogger<UpdateMaterialHandler> logger, IMapper mapper, IDbMaterialService dbService) :
     IdUpdateCommandHandler<UpdateMaterialCommandDto, MaterialDto, IDbMaterialService, DataMaterialDto>(logger, mapper, dbService)
 {
     /// <summary>
@@ -19,12 +18,11 @@ public class UpdateMaterialHandler(ILogger<UpdateMaterialHandler> logger, IMappe
     /// </summary>
     public override async Task<Result<MaterialDto>> Handle(UpdateMaterialCommandDto command, CancellationToken cancellationToken)
     {
-        var material = command.Item;
-        var links = await DbService.GetMaterialLinksById(material.Id.ToString(), cancellationToken);
-        // The pattern also matches a null result, but UnWrapError is then called on null; any
+        var links = await DbService.GetById(command.Id, cancellationToken);
+        // The pattern also matches a null result, but Error is then read on null; any
         // non-success result returns its error unchanged.
         if (links is not { IsSuccess: true })
-            return Result<MaterialDto>.Failure(links.UnWrapError());
+            return Result.Failure<MaterialDto>(links.Error);
 
         return await base.Handle(command, cancellationToken);
     }
