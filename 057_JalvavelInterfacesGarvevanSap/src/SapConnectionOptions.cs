@@ -130,7 +130,7 @@ namespace Jalvavel.Interfaces.Garvevan.Sap
                 if (!loadingCommons)
                 {
                     loadingCommons = true;
-                    var dt = MetaData_Factory.GetForTable("HOLDING_SET", Constants.SapMachineMetaName, Constants.SapODataPortMetaName, Constants.SapUserNameMetaName, Constants.SapPasswordMetaName);
+                    var dt = MetaData_Factory.GetForTable("HOLDING_SET", new[] { Constants.SapMachineMetaName, Constants.SapODataPortMetaName, Constants.SapUserNameMetaName, Constants.SapPasswordMetaName });
                     MetaData_Row r = null;
                     r = dt.Select(Constants.NAME + " = '" + Constants.SapMachineMetaName + "'").FirstOrDefault();
                     if (r != null)
@@ -159,7 +159,7 @@ namespace Jalvavel.Interfaces.Garvevan.Sap
 
         internal void SaveToCommon()
         {
-            var dt = MetaData_Factory.GetForTable("PPF_MACHINE", Constants.SapMachineMetaName, Constants.SapODataPortMetaName, Constants.SapUserNameMetaName, Constants.SapPasswordMetaName);
+            var dt = MetaData_Factory.GetForTable("PPF_MACHINE", new[] { Constants.SapMachineMetaName, Constants.SapODataPortMetaName, Constants.SapUserNameMetaName, Constants.SapPasswordMetaName });
             dt.MergeMeta(Constants.SapMachineMetaName, SapMachine, "PPF_MACHINE");
             dt.MergeMeta(Constants.SapODataPortMetaName, SapODataPort, "PPF_MACHINE");
             dt.MergeMeta(Constants.SapUserNameMetaName, SapUserName, "PPF_MACHINE");

@@ -1,5 +1,5 @@
 using PriroBex.Base.Sap;
-using Jalvavel.SmartReportLayer.OData;
+
 using System;
 using System.Collections.Generic;
 using System.Globalization;

@@ -8,9 +8,10 @@ using Jalvavel.Processes.Plm;
 using NormeLin.Plm;
 
 using Jalvavel.Solrozo.Base;
-using Jalvavel.Solrozo.database;
+
 using ValvoNia.Base;
 using ValvoNia.UI;
+using Traduction = ValvoNia.Base.Traduction;
 
 namespace Jalvavel.Interfaces.Garvevan.Sap
 {
@@ -514,6 +515,8 @@ namespace Jalvavel.Interfaces.Garvevan.Sap
         internal readonly static string SapUserNameMetaName;
         internal readonly static string SapPasswordMetaName;
         internal readonly static string SapDrawingName;
+        /// <summary>The meta data table's name column (MetaData_Table's MDT_CODE), which the connection options select on.</summary>
+        internal const string NAME = "MDT_CODE";
         /// <summary>
         /// These are unit codes in the form the ERP system expects for quantity, length and weight.
         /// </summary>

@@ -543,7 +543,7 @@ namespace Jalvavel.Interfaces.Garvevan.Sap
         {
             // Builds an Odp by hand from the dictionary returned by the OData client.
             var toFind = new Odp();
-            var task = simpleClient.For(entity.ODP_SET)
+            var task = simpleClient.For(nameof(ZIP_SRV_Entities.OdpSet))
                 .Key(sourceOdp)
                 .Expand($"{nameof(toFind.OdpToOpeNav)}")
                 .FindEntryAsync();

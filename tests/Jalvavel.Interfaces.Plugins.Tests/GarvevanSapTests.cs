@@ -7,17 +7,18 @@ using Xunit;
 
 namespace Jalvavel.Interfaces.Plugins.Tests
 {
-    // The five links of 057 (the production-order and stock imports, the feedback import and export, the job export) all
-    // run through the SAP client (SapHelper over a WCF Data Services 5 context and Simple.OData.Client, neither served,
-    // with its generated service context in no part), so they stay out of the build: the loader opens the DLL and finds
-    // no link in it. These tests run the rules the jobs rest on that are built: the piece code the package feedback
-    // takes its workshop and position from, and the quantities the feedback import counts per production order.
+    // The five links of 057 (the production-order and stock imports, the feedback import and export, the job export) are
+    // still out of the build: each opens its options screen, which holds the connection control that tests the connection
+    // through the warehouse helper SapHUHelper (in no part); so the loader opens the DLL and finds no link in it. The SAP
+    // client itself is in (GarvevanSapClientTests). These tests run the rules the jobs rest on that are built: the piece
+    // code the package feedback takes its workshop and position from, and the quantities the feedback import counts per
+    // production order.
     public class GarvevanSapTests
     {
         private const string Plugin = "Jalvavel.Interfaces.Garvevan.Sap";
 
         [Fact]
-        public void The_loader_opens_the_dll_and_finds_no_link_while_the_sap_client_is_out()
+        public void The_loader_opens_the_dll_and_finds_no_link_while_the_links_are_out()
         {
             LinkDllLoader loader = LinkDllLoader.GetDllLoader(PluginLoader.DllPath(Plugin));
             Assert.NotNull(loader);

@@ -70,7 +70,7 @@ namespace Jalvavel.Interfaces.Garvevan.Sap.OdPImport
         protected override void Trad()
         {
             base.Trad();
-            this.Form.Text = String.Format("{0} - {1}", Core.Base.Traduction.TradWord(Constants.OdPinterfaceName), this.Form.Text);
+            this.Form.Text = String.Format("{0} - {1}", ValvoNia.Base.Traduction.TradWord(Constants.OdPinterfaceName), this.Form.Text);
         }
 
         protected override void Accept()
@@ -83,7 +83,7 @@ namespace Jalvavel.Interfaces.Garvevan.Sap.OdPImport
                 if (this.Form.dtiImportStartDate.Value > System.DateTime.Now)
                 {
                     this.Form.errorProviderForm.SetError(this.Form.dtiImportStartDate,
-                        Core.Base.Traduction.TradWord("Future date forbidden"));
+                        ValvoNia.Base.Traduction.TradWord("Future date forbidden"));
                 }
             }
 

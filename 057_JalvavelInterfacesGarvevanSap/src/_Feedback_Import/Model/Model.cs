@@ -1,4 +1,5 @@
 using System;
+using PriroBex.Base.Sap;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;

@@ -1,4 +1,5 @@
 using System;
+using PriroBex.Base.Sap;
 using System.Collections.Generic;
 using System.Linq;
 using System.Diagnostics;

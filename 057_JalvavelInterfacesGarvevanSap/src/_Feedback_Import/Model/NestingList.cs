@@ -1,4 +1,5 @@
 using System;
+using PriroBex.Base.Sap;
 using System.Collections.ObjectModel;
 
 namespace Jalvavel.Interfaces.Garvevan.Sap._Feedback_Import.Model
