@@ -5,7 +5,7 @@ namespace Jalvavel.Forms.Plm.ProjectManager
 {
     #region Class PartErrorFix
 
-    public partial class PartErrorFix : Core.UI.FormBaseDialog
+    public partial class PartErrorFix : FormBaseDialog
     {
         #region Constructeur
 
@@ -21,13 +21,13 @@ namespace Jalvavel.Forms.Plm.ProjectManager
             // 
             dgvcPart = ElnoRa.SP_DataGridViewColumn.AddTextBoxColumn("Part", "#,0", true);
             dgvcPart.Frozen = false;
-            dgvcPart.HeaderText = Core.Base.Traduction.TradWord("Part");
+            dgvcPart.HeaderText = ValvoNia.Base.Traduction.TradWord("Part");
             this.dgErr.Columns.Add(dgvcPart);
             // The Message column is created as a checkbox column, making it the selectable column
             // of the dialog.
             dgvcMessage = ElnoRa.SP_DataGridViewColumn.AddCheckBoxColumn("Message", "#,0", false);
             dgvcMessage.Frozen = false;
-            dgvcMessage.HeaderText = Core.Base.Traduction.TradWord("Message");
+            dgvcMessage.HeaderText = ValvoNia.Base.Traduction.TradWord("Message");
             this.dgErr.Columns.Add(dgvcMessage);
             // Read-only is cleared after the column is added, and grid editing is then switched
             // on, so the box can be ticked.

@@ -1,12 +1,12 @@
 using System;
 using ValvoNia.Base.Exceptions;
-using Jalvavel.Forms.Base.Managers.FormBase;
 using Jalvavel.Processes.Plm.PartAction.Actions.FixErrorPartAction;
 using ValvoNia.Cn;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using ValvoNia.UI;
-using Jalvavel.Forms.Plm.Parameters;
+using Log = ValvoNia.UI.Log;
+using Traduction = ValvoNia.Base.Traduction;
 
 namespace Jalvavel.Forms.Plm.ProjectManager
 {

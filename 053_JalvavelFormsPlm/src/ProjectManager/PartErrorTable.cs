@@ -1,12 +1,10 @@
 using System.Collections.Generic;
 using System.Linq;
-using Jalvavel.Processes.Base.PartAction;
 using ValvoNia.Base.Collections;
 using Jalvavel.Processes.Plm.PartAction.Actions.FixErrorPartAction;
 using ValvoNia.Base.TradCombos;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
-using Jalvavel.Forms.Plm.Parameters;
 
 namespace Jalvavel.Forms.Plm.ProjectManager
 {

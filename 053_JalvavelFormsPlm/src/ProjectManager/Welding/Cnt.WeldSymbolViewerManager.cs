@@ -30,7 +30,7 @@ namespace Jalvavel.Forms.Plm.ProjectManager.Welding
         private Color color = Color.Black;
         private Unite unit;
         private ArrowLocation currentArrowLocation;
-        private WeldingSymbolPrecisionLevel precisionLevel = WeldingSymbolPrecisionLevel.Medium;
+        private WeldingSymbolPrecisionLevel precisionLevel = WeldingSymbolPrecisionLevel.Default;
         #endregion
 
         #region Public constructors
@@ -78,7 +78,7 @@ namespace Jalvavel.Forms.Plm.ProjectManager.Welding
         #endregion
 
         #region Public methods
-        public void Compute(IWeldDetails selectedWeldingRow, Unite partUnit = Unite.Millimeter, WeldingSymbolPrecisionLevel precision = WeldingSymbolPrecisionLevel.Medium, ArrowLocation arrowLocation = ArrowLocation.UnderSegment)
+        public void Compute(IWeldDetails selectedWeldingRow, Unite partUnit = Unite.Millimeter, WeldingSymbolPrecisionLevel precision = WeldingSymbolPrecisionLevel.Default, ArrowLocation arrowLocation = ArrowLocation.Right)
         {
             // Recomputing happens only when the row or the arrow location changes. A new unit or
             // precision alone does not trigger it.
@@ -130,18 +130,18 @@ namespace Jalvavel.Forms.Plm.ProjectManager.Welding
                 {
                     switch (options.Mode)
                     {
-                        case WeldingSymbolRepresentationMode.Historic:
+                        case WeldingSymbolRepresentationMode.AWS24:
                             // The company's representation mode overrides the arrow location
                             // passed to Compute, so the stored value can differ from what the
                             // caller asked for. The next Compute call compares against this
                             // overridden value.
-                            this.currentArrowLocation = ArrowLocation.UnderSegment;
+                            this.currentArrowLocation = ArrowLocation.Right;
                             break;
 
                         case WeldingSymbolRepresentationMode.ISO2553:
                             // The ISO 2553 mode always draws the arrow on the segment, whatever
                             // the caller passed.
-                            this.currentArrowLocation = ArrowLocation.OnTheSegment;
+                            this.currentArrowLocation = ArrowLocation.Left;
                             break;
                     }
 
@@ -159,7 +159,7 @@ namespace Jalvavel.Forms.Plm.ProjectManager.Welding
                     origin = new Point2D(0, 0);
 
                     location = this.currentArrowLocation;
-                    if (location == ArrowLocation.OnTheSegment)
+                    if (location == ArrowLocation.Left)
                     {
                         // With the arrow on the segment, the origin sits a border to the left of
                         // the symbol, and the box is widened on that side so the margin is kept
@@ -167,7 +167,7 @@ namespace Jalvavel.Forms.Plm.ProjectManager.Welding
                         origin = new Point2D(boundingBox2D.Min.X - BorderSize, -BorderSize);
                         boundingBox2D.Min.X -= BorderSize;
                     }
-                    else if (location == ArrowLocation.UnderSegment)
+                    else if (location == ArrowLocation.Right)
                     {
                         // With the arrow under the segment, the origin and the extra border go on
                         // the right side instead.
@@ -264,7 +264,7 @@ namespace Jalvavel.Forms.Plm.ProjectManager.Welding
                                         segment = (Segment2D)curve;
                                         e.Graphics.DrawLine(pen, ToControlPoint(area, segment.StartPoint, this.boundingBox), ToControlPoint(area, segment.EndPoint, this.boundingBox));
                                     }
-                                    else if (curve.CurveType == ValvoNia.Cad.Geometry.CurveType.ArcOfCircle)
+                                    else if (curve.CurveType == ValvoNia.Cad.Geometry.CurveType.Arc)
                                     {
                                         Arc2D arc;
                                         arc = (Arc2D)curve;
