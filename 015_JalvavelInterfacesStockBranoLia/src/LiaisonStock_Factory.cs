@@ -82,12 +82,12 @@ namespace Jalvavel.Interfaces.Stock.BranoLia
             {
                 strSql += " SELECT GUID NestAppro,DOC_NUMBER,DOC_DATE,TIE_NAME,MST_PRIMARY_INFORMATION,NES_QUANTITY NB_CONSO,NES_PRODUCTION_DATE PRODUCTION_DATE,NES_IGNORE_RESERVATION"+Environment.NewLine;
                 strSql += " FROM NESTING_STOCK A WHERE A.NES_ID = "+nesId+Environment.NewLine;
-                strSql += " AND (doc_iscorrection='False'  and doc_as_inventory='False') AND STATUS= " + ServerBranoLiaName + Constants.ParamPrefix +Environment.NewLine;
+                strSql += " AND (doc_iscorrection='False'  and doc_as_inventory='False') AND STATUS= " + ServerBranoLiaName + ConnexionManager.Prefix +Environment.NewLine;
             }
             else
             {
                 strSql += " SELECT GUID NestAppro,DOC_NUMBER,DOC_DATE,TIE_NAME,MST_PRIMARY_INFORMATION,NES_QUANTITY NB_CONSO,NES_PRODUCTION_DATE PRODUCTION_DATE,NES_IGNORE_RESERVATION"+Environment.NewLine;
-                strSql += " FROM NESTING_STOCK  WHERE (doc_iscorrection='False'  and doc_as_inventory='False') AND STATUS= " + ServerBranoLiaName + Constants.ParamPrefix + Environment.NewLine;
+                strSql += " FROM NESTING_STOCK  WHERE (doc_iscorrection='False'  and doc_as_inventory='False') AND STATUS= " + ServerBranoLiaName + ConnexionManager.Prefix + Environment.NewLine;
             }
             DbCommand cmd = ConnexionManager.PlmMain.GetCommand(strSql);
             _dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref dataTable, false);
@@ -586,7 +586,7 @@ namespace Jalvavel.Interfaces.Stock.BranoLia
             strSql += "   MST_PRIMARY_INFORMATION, NES_QUANTITY,GUID,NES_DOC_ID,NES_PRODUCTION_DATE,NES_IGNORE_RESERVATION"+Environment.NewLine;
             strSql += "  FROM NESTING_STOCK A"+Environment.NewLine;
             strSql += "  INNER JOIN LOTS L ON L.NES_ID=A.NES_ID"+Environment.NewLine;
-            strSql += "  AND (doc_iscorrection='False' and doc_as_inventory='False') AND STATUS= " + ServerBranoLiaName + Constants.ParamPrefix +Environment.NewLine;
+            strSql += "  AND (doc_iscorrection='False' and doc_as_inventory='False') AND STATUS= " + ServerBranoLiaName + ConnexionManager.Prefix +Environment.NewLine;
             DbCommand cmd = ConnexionManager.PlmMain.GetCommand(strSql);
             _dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref dataTable, false, true);
             return dataTable;
@@ -672,7 +672,7 @@ namespace Jalvavel.Interfaces.Stock.BranoLia
             strSql += " "+ServerBranoLiaName+"SR_STATUS_LINK_CHANGE_STATUS.ID,"+Environment.NewLine;
             strSql += " FROM"+Environment.NewLine;
             strSql += " "+ServerBranoLiaName+"SR_STATUS_LINK_CHANGE_STATUS"+Environment.NewLine;
-            if (problem != ProjectAnalysisFilter.All.ToInt32(0))
+            if (problem != ProjectAnalysisFilter.ALL.ToInt32(0))
             {
                 strSql += " INNER JOIN "+ServerBranoLiaName+"SR_ORDER_TYPE"+Environment.NewLine;
                 strSql += " ON "+ServerBranoLiaName+"SR_STATUS_LINK_CHANGE_STATUS.TYPE="+ServerBranoLiaName+"SR_ORDER_TYPE.ID"+Environment.NewLine;
@@ -703,7 +703,7 @@ namespace Jalvavel.Interfaces.Stock.BranoLia
                 strSql += " AND STATUS <> 'PARAM_STATUS_UNREG_THING')"+Environment.NewLine;
             }
 
-            if (problem != ProjectAnalysisFilter.All.ToInt32(0))
+            if (problem != ProjectAnalysisFilter.ALL.ToInt32(0))
             {
                 strSql += " AND OBJECT_NUMBER ='"+EscapeSql(number)+"'"+Environment.NewLine;
             }

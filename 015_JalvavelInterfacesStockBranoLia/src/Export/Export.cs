@@ -74,7 +74,7 @@ namespace Jalvavel.Interfaces.Stock.BranoLia.Export
           _optionsMultiFields = LinkDllLoader.Deserialize(link_Row.LNK_OPT.ToString(), typeof(Options)) as Options;
         // _optionsMultiFields comes from the import link's options. If no link row is found, it
         // keeps whatever value it had before, or null on the first run.
-        if (_optionsMultiFields.CodePage!=CodePage.None)
+        if (_optionsMultiFields.CodePage!=CodePage.Undefined)
           LiaisonStock_Factory.Encoder = new ImportEncoder(_optionsMultiFields.CodePage);
 
         // read feedback data

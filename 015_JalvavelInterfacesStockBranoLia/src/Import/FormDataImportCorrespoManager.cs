@@ -161,12 +161,12 @@ namespace Jalvavel.Interfaces.Stock.BranoLia.Import
 
             // The full tables supply display names for bound IDs. The per-row narrowing happens on
             // cell entry.
-            var matNamColumn = Controls.Data.SP_DataGridViewColumn.AddDbSearchTextBoxColumn("MATNAM",
+            var matNamColumn = ElnoRa.Data.SP_DataGridViewColumn.AddDbSearchTextBoxColumn("MATNAM",
                 "MATNAM",
                  "MAT_ID",
                  materials);
 
-            var prfNamColumn = Controls.Data.SP_DataGridViewColumn.AddDbSearchTextBoxColumn("PRFNAM",
+            var prfNamColumn = ElnoRa.Data.SP_DataGridViewColumn.AddDbSearchTextBoxColumn("PRFNAM",
                 "PRFNAM",
                  "PRF_ID",
                profiles);

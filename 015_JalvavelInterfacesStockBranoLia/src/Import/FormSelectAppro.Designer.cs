@@ -93,7 +93,7 @@ namespace Jalvavel.Interfaces.Stock.BranoLia.Import
 			this.splvNestingAppro.ShowUpdateButton = false;
 			this.splvNestingAppro.Size = new System.Drawing.Size(423, 218);
 			this.splvNestingAppro.SortColumn = 0;
-			this.splvNestingAppro.SortColumnOrder = System.Windows.Forms.SortOrder.None;
+			this.splvNestingAppro.SortColumnOrder = (int)System.Windows.Forms.SortOrder.None;
 			this.splvNestingAppro.TabIndex = 3;
 			// 
 			// 

@@ -108,7 +108,7 @@ namespace Jalvavel.Interfaces.Stock.BranoLia.Import
             // DialogResult is not set.
             if(_bradavanSelect.Count == 0 && form.chbOnly.Checked)
             {
-                MessageBox.Show(Traduction.TradWord("Attention, après validation, aucun changement ne sera effectué car aucune nappe n'a été séléctionnée !"), "", SP_Message_Image.LogSpotWarrning);
+                MessageBox.Show(Traduction.TradWord("Attention, après validation, aucun changement ne sera effectué car aucune nappe n'a été séléctionnée !"), "", SP_Message_Image.Warning);
                 return;
             }
 

@@ -30,7 +30,7 @@ namespace Jalvavel.Interfaces.Stock.BranoLia.Import
             this.bar1 = new DevComponents.DotNetBar.Bar();
             this.btnOk = new DevComponents.DotNetBar.ButtonItem();
             this.btnCancel = new DevComponents.DotNetBar.ButtonItem();
-            this.splProject = new Controls.SpListView();
+            this.splProject = new ElnoRa.SpListView();
             this.columnHeader1 = new System.Windows.Forms.ColumnHeader();
             ((System.ComponentModel.ISupportInitialize)(this.bar1)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.splProject.WorkingArea)).BeginInit();

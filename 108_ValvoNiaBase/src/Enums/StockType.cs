@@ -116,5 +116,15 @@ namespace ValvoNia.Base.Enums
         StockSection = 81,
         StockSectionWithOffset = 82,
         StockTube = 83,
+        // Other-version bar kinds that 015's BranoLia bar row (Imb_Stock_Bar_Row) gives its bar type by (aluminium and magnetic
+        // bars and sheets, special bars, rectangular and round tubes, aluminium angles); chosen, each its own.
+        BAR_ALU = 84,
+        TOLE_AIMANTEE = 85,
+        TOLE_ALU = 86,
+        BAR_SPECIAL_AIMANTEE = 87,
+        BAR_SPECIAL_ALU = 88,
+        TUBE_RECTANGULAIRE = 89,
+        TUBE_ROND = 90,
+        CORNIERE_ALU = 91,
     }
 }
