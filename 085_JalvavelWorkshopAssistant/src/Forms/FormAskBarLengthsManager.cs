@@ -11,6 +11,8 @@ using NormeLin.Plm.Feedback;
 using NormeLin.Plm.WSPARAM;
 using Jalvavel.Forms.Base.WA;
 using Jalvavel.WorkshopAssistant.Modules;
+using Traduction = ValvoNia.Base.Traduction;
+using Log = ValvoNia.UI.Log;
 
 namespace Jalvavel.WorkshopAssistant.Forms
 {
@@ -34,12 +36,12 @@ namespace Jalvavel.WorkshopAssistant.Forms
             _workstationId = -1;
             _wsParamTable = wsParamTable;
             UnitConverter unitConverter = new UnitConverter();
-            unitConverter.SP_Type = MeasurementType.eLength;
+            unitConverter.SP_Type = MeasurementType.Distance;
             // Zero decimals, so the width label shows whole units only.
             unitConverter.SP_Nb_Decimale = 0;
             int num;
             // Any non-zero unit option means inches; only 0 gives millimetres.
-            if (LocalSettings.ProductionFeedbackOptions.Unit != 0)
+            if (ValvoNia.Base.Variables.LocalSettings.ProductionFeedbackOptions.Unit != 0)
             {
                 num = 1;
             }
@@ -50,11 +52,11 @@ namespace Jalvavel.WorkshopAssistant.Forms
             int num2 = num;
             if (num2 == 0)
             {
-                unitConverter.SP_Unite = Unite.eMM;
+                unitConverter.SP_Unite = Unite.Mm;
             }
             else
             {
-                unitConverter.SP_Unite = Unite.eInch;
+                unitConverter.SP_Unite = Unite.Inch;
             }
             // The input workstation takes precedence. WS_ID is the fallback when INPUT_WS cannot
             // be converted, and 0 when neither can. Both parameter lookups match on this id.

@@ -191,5 +191,8 @@ public enum BarcodeType
     Undet = 149,
     Mef = 150,
     ComponentInstance = 151,
-    MyCompanyPnMC = 152
+    MyCompanyPnMC = 152,
+    // Other-version member that the workshop assistant's assembly GUID question (085) takes a customer's assembly label under;
+    // own value (chosen; no description, so its name is its prefix).
+    TALRERIX_LABEL = 153
 }

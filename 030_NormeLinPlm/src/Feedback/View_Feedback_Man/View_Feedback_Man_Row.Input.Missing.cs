@@ -1,7 +1,7 @@
 namespace NormeLin.Plm.Feedback.View_Feedback_Man
 {
     /// <summary>
-    /// The entered storage and location columns of the feedback view that 082's post-processor input values and 085's
+    /// The entered storage, location and workstation columns of the feedback view that 082's post-processor input values and 085's
     /// feedback screen read; each reads the view's column of its name, as the columns of View_Feedback_Man_Row.Columns.cs do.
     /// </summary>
     public partial class View_Feedback_Man_Row
@@ -16,6 +16,13 @@ namespace NormeLin.Plm.Feedback.View_Feedback_Man
         {
             get { return this["INPUT_LOC"]; }
             set { this["INPUT_LOC"] = value; }
+        }
+
+        // The workstation the entry was made at, which 085's bar-lengths question reads its workstation parameters by.
+        public object INPUT_WS
+        {
+            get { return this["INPUT_WS"]; }
+            set { this["INPUT_WS"] = value; }
         }
     }
 }
