@@ -96,5 +96,17 @@ namespace Cam3DTests
             Assert.True(section.HasValidDimensions());
             Assert.True(Assert.Single(section.GetContours(true)).IsClosed());
         }
+
+        [Fact]
+        public void StandardIBeam_RefusesInvalidSizesThroughTheBaseOutline_AndAValidOneStopsAtItsHiddenRadiusKeys()
+        {
+            // Invalid sizes take the base outline, which reads no hidden key and refuses them; a valid beam goes on to read its
+            // radius and slope keys, hidden strings whose table (the linked ResourceStrings runtime's) did not come with the commit.
+            var thickWeb = new StandardIBeam("IPE 100") { Height = 100, Width = 55, WebThickness = 60, FlangeThickness = 5.7 };
+            var valid = new StandardIBeam("IPE 100") { Height = 100, Width = 55, WebThickness = 4.1, FlangeThickness = 5.7 };
+
+            Assert.Throws<InvalidProfileDimensionException>(() => thickWeb.GetContours(true));
+            Assert.EndsWith("Table", Assert.Throws<TypeInitializationException>(() => valid.GetContours(true)).TypeName);
+        }
     }
 }

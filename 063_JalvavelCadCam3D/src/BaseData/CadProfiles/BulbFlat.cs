@@ -1,9 +1,7 @@
-using Jalvavel.Cad.Cam3D.BaseData.CadProfiles.Converters;
 using Jalvavel.Cad.Cam3D.Exceptions;
 using Jalvavel.Cad.Geometry;
 using Jalvavel.Cad.Geometry.Curves;
 using Jalvavel.Cad.Geometry.Surfaces;
-using Jalvavel.Cad.Lib.Attributes;
 using Jalvavel.Cad.Lib.Enums.Geometry;
 using Jalvavel.Cad.Lib.Helpers;
 using System.Text.Json.Serialization;
@@ -193,7 +191,7 @@ namespace Jalvavel.Cad.Cam3D.BaseData.CadProfiles
                     elements.Add(new Segment(0, webHeight - bulbThickness - 2 * bulbRadius, flangeWidth - webThickness - bulbRadius, 0, webHeight - bulbThickness - 2 * bulbRadius, webThickness + bulbRadius));
 
                     //Contour line at top-right of the bulb
-                    elements.Add(new Arc(PlanarSurface.ZY, new Point3D(0, webHeight - bulbThickness - 3 * bulbRadius, webThickness + bulbRadius), new Point3D(elements.Last().EndPoint), new Point3D(0, webHeight - bulbThickness - 3 * bulbRadius, webThickness), CurveOrientationType.Counterclockwise));
+                    elements.Add(new Arc(PlanarSurface.ZY, new Point3D(0, webHeight - bulbThickness - 3 * bulbRadius, webThickness + bulbRadius), new Point3D(elements.Last().EndPoint), new Point3D(0, webHeight - bulbThickness - 3 * bulbRadius, webThickness), CurveOrientationType.Trigonometric));
 
                     //Contour line at left
                     elements.Add(new Segment(0, webHeight - bulbThickness - 3 * bulbRadius, webThickness, 0, -webHeight, webThickness));
@@ -216,7 +214,7 @@ namespace Jalvavel.Cad.Cam3D.BaseData.CadProfiles
                     elements.Add(new Segment(0, webHeight - bulbRadius - bulbRadius * cosB, flangeWidth - webThickness - bulbRadius + (bulbRadius * sinB), 0, webHeight - flangeMaxThickness + t2 * sinB, webThickness + (t2 * cosB)));
 
                     //Contour line at top-right of the bulb
-                    elements.Add(new Arc(PlanarSurface.ZY, new Point3D(0, webHeight - flangeMaxThickness - t2, webThickness + bulbRadius), new Point3D(elements.Last().EndPoint), new Point3D(0, webHeight - flangeMaxThickness - t2, webThickness), CurveOrientationType.Counterclockwise));
+                    elements.Add(new Arc(PlanarSurface.ZY, new Point3D(0, webHeight - flangeMaxThickness - t2, webThickness + bulbRadius), new Point3D(elements.Last().EndPoint), new Point3D(0, webHeight - flangeMaxThickness - t2, webThickness), CurveOrientationType.Trigonometric));
 
                     //Contour line at left
                     elements.Add(new Segment(0, webHeight - flangeMaxThickness - t2, webThickness, 0, -webHeight, webThickness));

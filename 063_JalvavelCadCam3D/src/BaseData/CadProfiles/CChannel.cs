@@ -1,4 +1,3 @@
-using Jalvavel.Cad.Cam3D.BaseData.CadProfiles.Converters;
 using Jalvavel.Cad.Cam3D.Exceptions;
 using Jalvavel.Cad.Geometry;
 using Jalvavel.Cad.Geometry.Curves;
@@ -65,11 +64,11 @@ namespace Jalvavel.Cad.Cam3D.BaseData.CadProfiles
                 // The inner bottom corner is a quarter arc. Its centre lies one radius inside the
                 // web face and above the flange face, so it meets the neighbouring segments
                 // tangentially.
-                elements.Add(new Arc(PlanarSurface.ZY, new Point3D(0, -height + flangeThickness + webRadius, width - webThickness - webRadius), new Point3D(0, -height + flangeThickness, width - webThickness - webRadius), new Point3D(0, -height + flangeThickness + webRadius, width - webThickness), CurveOrientationType.Counterclockwise));
+                elements.Add(new Arc(PlanarSurface.ZY, new Point3D(0, -height + flangeThickness + webRadius, width - webThickness - webRadius), new Point3D(0, -height + flangeThickness, width - webThickness - webRadius), new Point3D(0, -height + flangeThickness + webRadius, width - webThickness), CurveOrientationType.Trigonometric));
 
                 elements.Add(new Segment(0, -height + flangeThickness + webRadius, width - webThickness, 0, height - flangeThickness - webRadius, width - webThickness));
 
-                elements.Add(new Arc(PlanarSurface.ZY, new Point3D(0, height - flangeThickness - webRadius, width - webThickness - webRadius), new Point3D(0, height - flangeThickness - webRadius, width - webThickness), new Point3D(0, height - flangeThickness, width - webThickness - webRadius), CurveOrientationType.Counterclockwise));
+                elements.Add(new Arc(PlanarSurface.ZY, new Point3D(0, height - flangeThickness - webRadius, width - webThickness - webRadius), new Point3D(0, height - flangeThickness - webRadius, width - webThickness), new Point3D(0, height - flangeThickness, width - webThickness - webRadius), CurveOrientationType.Trigonometric));
 
                 elements.Add(new Segment(0, height - flangeThickness, width - webThickness - webRadius, 0, height - flangeThickness, -width));
 

@@ -1,4 +1,3 @@
-using Jalvavel.Cad.Cam3D.BaseData.CadProfiles.Converters;
 using Jalvavel.Cad.Cam3D.Exceptions;
 using Jalvavel.Cad.Geometry.Curves;
 using Jalvavel.Cad.Lib.Helpers;

@@ -1,4 +1,3 @@
-using Jalvavel.Cad.Cam3D.BaseData.CadProfiles.Converters;
 using System.Text.Json.Serialization;
 using NormeLin.Lib.Enums;
 

@@ -15,7 +15,7 @@ namespace Jalvavel.Cad.Cam3D.BaseData.CadProfiles;
 [JsonConverter(typeof(Cam3DItemJsonConverter<RoundBar>))]
 public sealed class RoundBar : BaseBar
 {
-    public override ProfileCategory? Category => ProfileCategory.RoundSolidBar;
+    public override ProfileCategory? Category => ProfileCategory.RoundBar;
     public double Height => Diameter;
     public double Diameter
     {

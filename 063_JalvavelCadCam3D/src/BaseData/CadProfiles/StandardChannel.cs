@@ -199,19 +199,19 @@ public sealed partial class StandardChannel : BaseChannel
         // segment ends where the next begins.
         segs.Add(new Segment(0, -h, -w, 0, (-h) + smin - yc1, -w));
 
-        segs.Add(new Arc(PlanarSurface.ZY, new Point3D(0, (-h) + smin - yc1, (-w) + r2), new Point3D(0, (-h) + smin - yc1, -w), new Point3D(0, (-h) + smin + (yc1 * sinθ), (-w) + (yc1 * cosθ)), CurveOrientationType.ClockwiseNavigation));
+        segs.Add(new Arc(PlanarSurface.ZY, new Point3D(0, (-h) + smin - yc1, (-w) + r2), new Point3D(0, (-h) + smin - yc1, -w), new Point3D(0, (-h) + smin + (yc1 * sinθ), (-w) + (yc1 * cosθ)), CurveOrientationType.Clockwise));
 
         segs.Add(new Segment(0, (-h) + smin + (yc1 * sinθ), (-w) + (yc1 * cosθ), 0, (-h) + smax - (yc2 * sinθ), (w - t) - (yc2 * cosθ)));
 
-        segs.Add(new Arc(PlanarSurface.ZY, new Point3D(0, (-h) + smax + yc2, (w - t) - r1), new Point3D(0, (-h) + smax - (yc2 * sinθ), (w - t) - (yc2 * cosθ)), new Point3D(0, (-h) + smax + yc2, w - t), CurveOrientationType.CounterclockwiseNavigation));
+        segs.Add(new Arc(PlanarSurface.ZY, new Point3D(0, (-h) + smax + yc2, (w - t) - r1), new Point3D(0, (-h) + smax - (yc2 * sinθ), (w - t) - (yc2 * cosθ)), new Point3D(0, (-h) + smax + yc2, w - t), CurveOrientationType.Trigonometric));
 
         segs.Add(new Segment(0, -h + smax + yc2, w - t, 0, h - smax - yc2, w - t));
 
-        segs.Add(new Arc(PlanarSurface.ZY, new Point3D(0, h - smax - yc2, (w - t) - r1), new Point3D(0, h - smax - yc2, w - t), new Point3D(0, h - smax + (yc2 * sinθ), (w - t) - (yc2 * cosθ)), CurveOrientationType.CounterclockwiseNavigation));
+        segs.Add(new Arc(PlanarSurface.ZY, new Point3D(0, h - smax - yc2, (w - t) - r1), new Point3D(0, h - smax - yc2, w - t), new Point3D(0, h - smax + (yc2 * sinθ), (w - t) - (yc2 * cosθ)), CurveOrientationType.Trigonometric));
 
         segs.Add(new Segment(0, h - smax + (yc2 * sinθ), (w - t) - (yc2 * cosθ), 0, h - smin - (yc1 * sinθ), (-w) + (yc1 * cosθ)));
 
-        segs.Add(new Arc(PlanarSurface.ZY, new Point3D(0, h - smin + yc1, (-w) + r2), new Point3D(0, h - smin - (yc1 * sinθ), (-w) + (yc1 * cosθ)), new Point3D(0, h - smin + yc1, -w), CurveOrientationType.ClockwiseNavigation));
+        segs.Add(new Arc(PlanarSurface.ZY, new Point3D(0, h - smin + yc1, (-w) + r2), new Point3D(0, h - smin - (yc1 * sinθ), (-w) + (yc1 * cosθ)), new Point3D(0, h - smin + yc1, -w), CurveOrientationType.Clockwise));
 
         segs.Add(new Segment(0, h - smin + yc1, -w, 0, h, -w));
         segs.Add(new Segment(0, h, -w, 0, h, w));

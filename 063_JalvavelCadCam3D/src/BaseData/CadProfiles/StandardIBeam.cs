@@ -208,28 +208,28 @@ public sealed partial class StandardIBeam : BaseI
         // meet directly at the corner.
         if (r2 > 0)
         {
-            segs.Add(new Arc(PlanarSurface.ZY, new Point3D(0, (-h) + smin - xc1, (-w) + r2), new Point3D(0, (-h) + smin - xc1, -w), new Point3D(0, (-h) + smin + (xc1 * sinθ), (-w) + (xc1 * cosθ)), CurveOrientationType.ClockwiseNavigation));
+            segs.Add(new Arc(PlanarSurface.ZY, new Point3D(0, (-h) + smin - xc1, (-w) + r2), new Point3D(0, (-h) + smin - xc1, -w), new Point3D(0, (-h) + smin + (xc1 * sinθ), (-w) + (xc1 * cosθ)), CurveOrientationType.Clockwise));
         }
 
         segs.Add(new Segment(0, (-h) + smin + (xc1 * sinθ), (-w) + (xc1 * cosθ), 0, (-h) + smax - (xc2 * sinθ), (-t) - (xc2 * cosθ)));
 
         if (r1 > 0)
         {
-            segs.Add(new Arc(PlanarSurface.ZY, new Point3D(0, (-h) + smax + xc2, (-t) - r1), new Point3D(0, (-h) + smax - (xc2 * sinθ), (-t) - (xc2 * cosθ)), new Point3D(0, (-h) + smax + xc2, -t), CurveOrientationType.CounterclockwiseNavigation));
+            segs.Add(new Arc(PlanarSurface.ZY, new Point3D(0, (-h) + smax + xc2, (-t) - r1), new Point3D(0, (-h) + smax - (xc2 * sinθ), (-t) - (xc2 * cosθ)), new Point3D(0, (-h) + smax + xc2, -t), CurveOrientationType.Trigonometric));
         }
 
         segs.Add(new Segment(0, -h + smax + xc2, -t, 0, h - smax - xc2, -t));
 
         if (r1 > 0)
         {
-            segs.Add(new Arc(PlanarSurface.ZY, new Point3D(0, h - smax - xc2, (-t) - r1), new Point3D(0, h - smax - xc2, -t), new Point3D(0, h - smax + (xc2 * sinθ), (-t) - (xc2 * cosθ)), CurveOrientationType.CounterclockwiseNavigation));
+            segs.Add(new Arc(PlanarSurface.ZY, new Point3D(0, h - smax - xc2, (-t) - r1), new Point3D(0, h - smax - xc2, -t), new Point3D(0, h - smax + (xc2 * sinθ), (-t) - (xc2 * cosθ)), CurveOrientationType.Trigonometric));
         }
 
         segs.Add(new Segment(0, h - smax + (xc2 * sinθ), (-t) - (xc2 * cosθ), 0, h - smin - (xc1 * sinθ), (-w) + (xc1 * cosθ)));
 
         if (r2 > 0)
         {
-            segs.Add(new Arc(PlanarSurface.ZY, new Point3D(0, h - smin + xc1, (-w) + r2), new Point3D(0, h - smin - (xc1 * sinθ), (-w) + (xc1 * cosθ)), new Point3D(0, h - smin + xc1, -w), CurveOrientationType.ClockwiseNavigation));
+            segs.Add(new Arc(PlanarSurface.ZY, new Point3D(0, h - smin + xc1, (-w) + r2), new Point3D(0, h - smin - (xc1 * sinθ), (-w) + (xc1 * cosθ)), new Point3D(0, h - smin + xc1, -w), CurveOrientationType.Clockwise));
         }
         segs.Add(new Segment(0, h - smin + xc1, -w, 0, h, -w));
         segs.Add(new Segment(0, h, -w, 0, h, w));
@@ -239,28 +239,28 @@ public sealed partial class StandardIBeam : BaseI
 
         if (r2 > 0)
         {
-            segs.Add(new Arc(PlanarSurface.ZY, new Point3D(0, h - smin + xc1, w - r2), new Point3D(0, h - smin + xc1, w), new Point3D(0, h - smin - (xc1 * sinθ), w - (xc1 * cosθ)), CurveOrientationType.ClockwiseNavigation));
+            segs.Add(new Arc(PlanarSurface.ZY, new Point3D(0, h - smin + xc1, w - r2), new Point3D(0, h - smin + xc1, w), new Point3D(0, h - smin - (xc1 * sinθ), w - (xc1 * cosθ)), CurveOrientationType.Clockwise));
         }
 
         segs.Add(new Segment(0, h - smax + (xc2 * sinθ), t + (xc2 * cosθ), 0, h - smin - (xc1 * sinθ), w - (xc1 * cosθ)));
 
         if (r1 > 0)
         {
-            segs.Add(new Arc(PlanarSurface.ZY, new Point3D(0, h - smax - xc2, t + r1), new Point3D(0, h - smax + (xc2 * sinθ), t + (xc2 * cosθ)), new Point3D(0, h - smax - xc2, t), CurveOrientationType.CounterclockwiseNavigation));
+            segs.Add(new Arc(PlanarSurface.ZY, new Point3D(0, h - smax - xc2, t + r1), new Point3D(0, h - smax + (xc2 * sinθ), t + (xc2 * cosθ)), new Point3D(0, h - smax - xc2, t), CurveOrientationType.Trigonometric));
         }
 
         segs.Add(new Segment(0, h - smax - xc2, t, 0, (-h) + smax + xc2, t));
 
         if (r1 > 0)
         {
-            segs.Add(new Arc(PlanarSurface.ZY, new Point3D(0, (-h) + smax + xc2, t + r1), new Point3D(0, (-h) + smax + xc2, t), new Point3D(0, (-h) + smax - (xc2 * sinθ), t + (xc2 * cosθ)), CurveOrientationType.CounterclockwiseNavigation));
+            segs.Add(new Arc(PlanarSurface.ZY, new Point3D(0, (-h) + smax + xc2, t + r1), new Point3D(0, (-h) + smax + xc2, t), new Point3D(0, (-h) + smax - (xc2 * sinθ), t + (xc2 * cosθ)), CurveOrientationType.Trigonometric));
         }
 
         segs.Add(new Segment(0, (-h) + smax - (xc2 * sinθ), t + (xc2 * cosθ), 0, (-h) + smin + (xc1 * sinθ), w - (xc1 * cosθ)));
 
         if (r2 > 0)
         {
-            segs.Add(new Arc(PlanarSurface.ZY, new Point3D(0, (-h) + smin - xc1, w - r2), new Point3D(0, (-h) + smin + (xc1 * sinθ), w - (xc1 * cosθ)), new Point3D(0, (-h) + smin - xc1, w), CurveOrientationType.ClockwiseNavigation));
+            segs.Add(new Arc(PlanarSurface.ZY, new Point3D(0, (-h) + smin - xc1, w - r2), new Point3D(0, (-h) + smin + (xc1 * sinθ), w - (xc1 * cosθ)), new Point3D(0, (-h) + smin - xc1, w), CurveOrientationType.Clockwise));
         }
 
         segs.Add(new Segment(0, (-h) + smin - xc1, w, 0, -h, w));
