@@ -15,9 +15,9 @@ namespace Jalvavel.Interfaces.Plugins.Tests
 {
     // The loader finds one link in the part, the stock browse project import; building it stops at its constructor's first
     // line, the licence manager (VelviLor.Manager, over the missing native Sentinel library); past it, its names are
-    // CymerelStrings' texts, which did not come, and its run asks the stock web service. The feedback export (its
-    // SQL lines are hidden strings), the ElleTra feedback import (another version's table API) and the project export are out of the
-    // build. These tests run the feedback file the export writes and its options screen resends from, the codes it
+    // CymerelStrings' texts, which did not come, and its run asks the stock web service. The feedback export is listed too; its
+    // constructor stops at the same licence manager, its run asks the PLM database and then reads its SQL lines as hidden strings.
+    // The ElleTra feedback import (another version's table API) and the project export are out of the build. These tests run the feedback file the export writes and its options screen resends from, the codes it
     // computes, the ElleTra record files the import reads, and the stock browse options screen, and stop the export's options screen where it stops.
     public class CymerelTests : IDisposable
     {
@@ -43,6 +43,29 @@ namespace Jalvavel.Interfaces.Plugins.Tests
 
             var error = Assert.IsType<TargetInvocationException>(Record.Exception(() => Activator.CreateInstance(item.TypeObject, true)));
             Assert.IsType<TypeInitializationException>(error.InnerException);
+        }
+
+        [Fact]
+        public void The_feedback_export_refuses_its_options_screen_without_a_licence_and_reads_back_its_options()
+        {
+            LinkDllLoader loader = LinkDllLoader.GetDllLoader(PluginLoader.DllPath(Plugin));
+            LinkTypeObject item = Assert.Single(loader.LinkObjectCollection.GetItems(LinkType.FeedbackDataExport, -1));
+            Assert.Equal("Jalvavel.Interfaces.Cymerel.Export.Export", item.TypeObject.FullName);
+            Assert.IsType<TargetInvocationException>(Record.Exception(() => Activator.CreateInstance(item.TypeObject, true)));
+
+            var export = (Jalvavel.Interfaces.Cymerel.Export.Export)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(item.TypeObject);
+            Assert.False(export.CheckLicense());
+            Assert.Throws<VelviLor.ProtectException>(() => export.ShowDialogOptions());
+
+            export.SetOptions(new ExportOptions { WasteBeams = 900, UrlName = "FEEDBACK", LastProcessedFeedbackId = 41 });
+            string xml = export.SerializeOptions();
+            export.DeserializeOptions("<not options/>");
+            Assert.Equal(1500, ((ExportOptions)export.GetOptions()).WasteBeams);
+            export.DeserializeOptions(xml);
+            var options = (ExportOptions)export.GetOptions();
+            Assert.Equal(900, options.WasteBeams);
+            Assert.Equal("FEEDBACK", options.UrlName);
+            Assert.Equal(41, options.LastProcessedFeedbackId);
         }
 
         [Fact]

@@ -72,8 +72,8 @@ namespace Jalvavel.Interfaces.Cymerel.Export
 
             if (currentPsr.Bars.Count > 0)
             {
-                SP_DataTable profileTable = Profile_Factory.GetAllIdNameCategory(null);
-                SP_DataTable materialTable = Material_Factory.GetAll(null);
+                Profile_Table profileTable = Profile_Factory.GetAllIdNameCategory(null);
+                Material_Table materialTable = Material_Factory.GetAll(null);
                 DataTable projects = Project_Factory.GetAllProjectNames(CurrentCompany.ID);
                 DataTable ultWeightSteel = null;
                 HashSet<int> hashCodesForGrades = new HashSet<int>();
@@ -435,7 +435,7 @@ namespace Jalvavel.Interfaces.Cymerel.Export
             // The options dialog requires a valid license; without one a protection exception is
             // thrown.
             if (!CheckLicense())
-                throw new ProtectException(null);
+                throw new ProtectException((string)null);
 
             DialogResult result = DialogResult.None;
             using (FormExportOptionsManager formMng = new FormExportOptionsManager(options, readOnly))
