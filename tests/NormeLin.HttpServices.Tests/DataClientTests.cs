@@ -9,6 +9,10 @@ using GarteVia.Core.Context;
 using Microsoft.AspNetCore.Mvc.Testing;
 using Microsoft.AspNetCore.TestHost;
 using Microsoft.Extensions.DependencyInjection;
+using NormeLin.HttpServices.AddressTypes;
+using NormeLin.HttpServices.AddressTypes.Endpoints.GetAll;
+using NormeLin.HttpServices.Contacts;
+using NormeLin.HttpServices.Contacts.Endpoints.GetAll;
 using NormeLin.HttpServices.Profiles;
 using NormeLin.HttpServices.Profiles.Endpoints.GetById;
 using NormeLin.HttpServices.Profiles.Endpoints.GetProfileIdForStock;
@@ -40,8 +44,8 @@ namespace NormeLin.HttpServices.Tests
         private static HttpResponseMessage Answer(HttpStatusCode status, string body, string mediaType) =>
             new(status) { Content = new StringContent(body, Encoding.UTF8, mediaType) };
 
-        /// <summary>The profile client from a request scope of the API, as the signed-in user with token "tok".</summary>
-        private static IProfileHttpService Client(DataBackend backend, out IDisposable api)
+        /// <summary>A request scope of the API, as the signed-in user with token "tok".</summary>
+        private static IServiceProvider Scope(DataBackend backend, out IDisposable api)
         {
             var factory = new WebApplicationFactory<GarteVia.Stock.API.Program>().WithWebHostBuilder(b => b
                 .UseSetting("Services:DataUri", "http://data.test/")
@@ -49,8 +53,12 @@ namespace NormeLin.HttpServices.Tests
             api = factory;
             var scope = factory.Services.CreateScope();
             scope.ServiceProvider.GetRequiredService<IUserContext>().Token = "tok";
-            return scope.ServiceProvider.GetRequiredService<IProfileHttpService>();
+            return scope.ServiceProvider;
         }
+
+        /// <summary>The profile client from a request scope of the API.</summary>
+        private static IProfileHttpService Client(DataBackend backend, out IDisposable api) =>
+            Scope(backend, out api).GetRequiredService<IProfileHttpService>();
 
         [Fact]
         public async Task ProfileIdForStock_IsAskedOfTheDataBackendWithTheUsersTokenAndItsAnswerRead()
@@ -66,6 +74,37 @@ namespace NormeLin.HttpServices.Tests
                 Assert.Equal("{\"ProfileIds\":[40]}", body);
                 Assert.True(result.IsSuccess);
                 Assert.Equal(41, result.Value.ProfileIdDictionary[40]);
+            }
+        }
+
+        [Fact]
+        public async Task Contacts_ArePostedForWithTheirFilter_AndTheListRead()
+        {
+            var backend = new DataBackend(_ => Answer(HttpStatusCode.OK, "{\"items\":[{\"id\":5,\"name\":\"Novak\"}]}", "application/json"));
+            // Nothing registers the contact client (its interface is no IApplicationHttpService): made over the API's HTTP service.
+            var client = ActivatorUtilities.CreateInstance<ContactHttpService>(Scope(backend, out var api));
+            using (api)
+            {
+                var result = await client.GetAll(new GetAllContactQueryDto(3, null, null));
+
+                var (request, body) = Assert.Single(backend.Received);
+                Assert.Equal((HttpMethod.Post, "http://data.test/Contact/GetAll", "Bearer tok"), (request.Method, request.RequestUri!.ToString(), request.Headers.Authorization!.ToString()));
+                Assert.Contains("\"SupplierId\":3", body);
+                Assert.Equal((5, "Novak"), (result.Value.Items[0].Id, result.Value.Items[0].Name));
+            }
+        }
+
+        [Fact]
+        public async Task AddressTypes_AreAskedOfTheDataBackend_AndTheListRead()
+        {
+            var backend = new DataBackend(_ => Answer(HttpStatusCode.OK, "{\"items\":[{\"id\":2,\"name\":\"Delivery\"}]}", "application/json"));
+            IAddressTypeHttpService client = ActivatorUtilities.CreateInstance<AddressTypeHttpService>(Scope(backend, out var api));
+            using (api)
+            {
+                var result = await client.GetAll(new GetAllAddressTypeQueryDto());
+
+                Assert.Equal(HttpMethod.Get, Assert.Single(backend.Received).Request.Method);
+                Assert.Equal((2, "Delivery"), (result.Value.Items[0].Id, result.Value.Items[0].Name));
             }
         }
 

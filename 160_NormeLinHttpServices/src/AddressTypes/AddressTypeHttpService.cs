@@ -2,16 +2,9 @@ using GarteVia.Core.Context;
 using GarteVia.Core.Messaging;
 using GarteVia.Core.Services.Http;
 using GarteVia.Core.SqlData.Dto;
-using NormeLin.HttpServices.AddressTypes.Dto.Search;
+using NormeLin.HttpServices.AddressTypes.Dto;
 using NormeLin.HttpServices.AddressTypes.Endpoints;
-using NormeLin.HttpServices.AddressTypes.Endpoints.Delete;
-using NormeLin.HttpServices.AddressTypes.Endpoints.DeleteMultiple;
 using NormeLin.HttpServices.AddressTypes.Endpoints.GetAll;
-using NormeLin.HttpServices.AddressTypes.Endpoints.GetPaginated;
-using NormeLin.HttpServices.AddressTypes.Endpoints.GetSingle;
-using NormeLin.HttpServices.AddressTypes.Endpoints.Insert;
-using NormeLin.HttpServices.AddressTypes.Endpoints.NewItems;
-using NormeLin.HttpServices.AddressTypes.Endpoints.Update;
 using ObvaTec.Enums;
 
 namespace NormeLin.HttpServices.AddressTypes;
@@ -24,8 +17,8 @@ public class AddressTypeHttpService(IHttpService httpService, IUserContext userC
 {
     /// <summary>
     /// This is an explicit interface implementation, so it can only be called through
-    /// IGetAllAddressType, not on the class. It sends the empty query as a GET to the AddressTypes
+    /// IAddressTypeHttpService, not on the class. It sends the empty query as a GET to the AddressTypes
     /// GetAll endpoint and returns its Result unchanged.
     /// </summary>
-    async Task<Result<ItemsResponseDto<AddressTypeDto>>> IGetAllAddressType.Execute(GetAllAddressTypeQueryDto query, CancellationToken cancellationToken) => await CallEndpoint<GetAllAddressTypeQueryDto, ItemsResponseDto<AddressTypeDto>>(HttpMethodType.Get, EndpointCalls.AddressTypes.GetAll, query, cancellationToken);
+    async Task<Result<ItemsResponseDto<AddressTypeDto>>> IAddressTypeHttpService.GetAll(GetAllAddressTypeQueryDto query, CancellationToken cancellationToken) => await CallEndpoint<GetAllAddressTypeQueryDto, ItemsResponseDto<AddressTypeDto>>(HttpMethodType.Get, EndpointCalls.AddressTypes.GetAll, query, cancellationToken);
 }

@@ -1,9 +1,7 @@
 using NormeLin.HttpServices.Companies.Dto;
 using NormeLin.HttpServices.Companies.Endpoints.GetAll;
 using GarteVia.Core.Messaging;
-using GarteVia.Core.Models;
 using GarteVia.Core.SqlData.Dto;
-using GarteVia.Core.SqlData.Queries.GetItems;
 using GarteVia.Core.Extensions.Data;
 using NormeLin.HttpServices.Companies.Endpoints.GetAllDescriptionData;
 using ObvaTec.Enums;
@@ -20,7 +18,7 @@ public class CompanyHttpService : DataHttpService, ICompanyHttpService
     {
     }
 
-    public async Task<Result<IReadOnlyDictionary<int, CompanyDto>>> GetAllAsync(
+    public async Task<Result<IReadOnlyDictionary<int, CompanyDto>>> GetAll(
       GetAllCompanyQueryDto query,
       CancellationToken cancellationToken)
     {
@@ -31,7 +29,7 @@ public class CompanyHttpService : DataHttpService, ICompanyHttpService
       return result.ToResult((Func <ItemsResponseDto<CompanyDto>, IReadOnlyDictionary<int, CompanyDto>>)(x => x.Items?.ToDictionary(y => y.Id, y => y)));
     }
 
-    public virtual async Task<Result<DescriptionDataResponseDto<CompanyDescriptionDataDto>>> GetDescriptionDataAsync(
+    public virtual async Task<Result<DescriptionDataResponseDto<CompanyDescriptionDataDto>>> GetAllDescriptionData(
       IEnumerable<int> ids,
       CancellationToken cancellationToken)
     {

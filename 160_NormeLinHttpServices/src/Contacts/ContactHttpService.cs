@@ -4,17 +4,8 @@ using GarteVia.Core.Context;
 using GarteVia.Core.Messaging;
 using GarteVia.Core.Services.Http;
 using GarteVia.Core.SqlData.Dto;
-using GarteVia.Core.SqlData.Services.Http;
-using NormeLin.HttpServices.Accounts.Models;
 using NormeLin.HttpServices.Contacts.Dto;
-using NormeLin.HttpServices.Contacts.Endpoints.Add;
-using GarteVia.Core.Exceptions.Base;
-using NormeLin.HttpServices.Contacts.Endpoints.AddByProfile;
-using NormeLin.HttpServices.Contacts.Endpoints.Delete;
 using NormeLin.HttpServices.Contacts.Endpoints.GetAll;
-using NormeLin.HttpServices.Contacts.Endpoints.GetById;
-using NormeLin.HttpServices.Contacts.Endpoints.GetTemplate;
-using NormeLin.HttpServices.Contacts.Endpoints.Update;
 using GarteVia.Core.SqlData.Endpoints.GetTemplate;
 
 namespace NormeLin.HttpServices.Contacts;

@@ -19,4 +19,10 @@ public record PropertyRulesDto(string PropertyName, List<RuleDto> Rules)
     : this(propertyName, [])
   {
   }
+
+  // The description-data handler and endpoint read their hidden texts through this name (another version's holder): the
+  // id is handed on to this assembly's own hidden-string runtime, as o.j and Label.Get do.
+  public static string aam(int id) => da.abl(id);
+
+  public static string aan(int id) => da.abl(id);
 }
