@@ -7,6 +7,9 @@ using ValvoNia.Base.Attributes;
 using ValvoNia.Base.Enums;
 namespace Jalvavel.Solrozo.Base{
   public static partial class SolrozoConstants {
+    // The offcut drawing's and program list's file extensions the 4.1.2 CAM wrapper (178) names offcut files with (chosen).
+    public const string dpr = ".dpr";
+    public const string pgmlist = ".pgmlist";
     public const string MinTrapDoorUnload = "UNLO_TRAP_MIN";
     public const string MaxTrapDoorUnload = "UNLO_TRAP_MAX";
     public const int TrapDoorUnloadWidth = 2500;
@@ -867,7 +870,13 @@ namespace Jalvavel.Solrozo.Base{
         Router = 22,
         Oxygen = 23,
         Plasma = 24,
-        NC4 = 25
+        NC4 = 25,
+        // The stages the 4.1.2 CAM wrapper (178) lists nestings by (suggested, on the workshop's cutting machine, beta,
+        // presetting); values of their own (chosen).
+        TAJSuggested = 26,
+        TAJWSCutMachine = 27,
+        TAJBETA = 28,
+        TAJPresetting = 29
       }
       public enum OptimizeMethod {
         Normal,

@@ -18,6 +18,9 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1
   /// </summary>
   internal static class SolrozoCamHelper
   {
+    /// <summary>The nesting field that holds its agi name (the 4.1.3 manager writes the agi name there).</summary>
+    public const string FIELD_AGI_NAME = global::Actcut.SolrozoCAMConstants.CadProperties.CadPropertyDefinition.SheetMetalFormatUsedNumber;
+
     public static global::Wpm.Implement.Manager.IContext ToContext(
       this Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam.IContext context)
     {

@@ -1,4 +1,5 @@
 // Stand-in for Actcut.ActcutModelManager (the CAM engine's model manager), which no registry serves: only what the CAM wrapper calls.
+using System.Linq;
 using System.Collections.Generic;
 using Solrozo.BaseUI.ErrorMessage;
 using Wpm.Implement.Manager;
@@ -28,6 +29,11 @@ namespace Actcut.ActcutModelManager
 
         /// <summary>Runs the tasks: the engine computes each nesting's cutting sequence; the stand-in computes none and takes the
         /// nesting to its toolpath step (as a restored sequenced nesting).</summary>
+        public void ExecuteNestingAutoSequenceTaskSync(IContext context, List<ITask> tasks, bool withOptions, ref IErrorMessageList errors)
+        {
+            ExecuteNestingAutoSequenceTaskSync(context, (tasks ?? new List<ITask>()).OfType<NestingAutoSequenceTask>().ToList(), withOptions, ref errors);
+        }
+
         public void ExecuteNestingAutoSequenceTaskSync(IContext context, List<NestingAutoSequenceTask> tasks, bool withOptions, ref IErrorMessageList errors)
         {
             foreach (var task in tasks ?? new List<NestingAutoSequenceTask>())

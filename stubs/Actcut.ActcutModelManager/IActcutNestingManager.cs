@@ -11,6 +11,7 @@ namespace Actcut.ActcutModelManager
         void ChangeNestingMachine(ITransaction transaction, IEntity nestingEntity, ChangeNestingMachineData data, ref IErrorMessageList errors);
         IEnumerable<NestingAutoSequenceTask> CreateNestingAutoSequenceTask(IContext context, IList<IEntity> nestingEntities, bool withOptions, out IErrorMessageList errors);
         void ExecuteNestingAutoSequenceTaskSync(IContext context, List<NestingAutoSequenceTask> tasks, bool withOptions, ref IErrorMessageList errors);
+        void ExecuteNestingAutoSequenceTaskSync(IContext context, List<ITask> tasks, bool withOptions, ref IErrorMessageList errors);
         void DeleteNesting(ITransaction transaction, IEnumerable<IEntity> nestingEntities, bool deleteParts, ref IErrorMessageList errors);
     }
 }

@@ -4,7 +4,7 @@ using Wpm.Implement.Manager;
 namespace Actcut.ActcutModelManager
 {
     /// <summary>The sequencing of one nesting, as the nesting manager builds it to run.</summary>
-    public class NestingAutoSequenceTask
+    public class NestingAutoSequenceTask : ITask
     {
         public NestingAutoSequenceTask(IEntity nestingEntity) { NestingEntity = nestingEntity; }
         public IEntity NestingEntity { get; }

@@ -5,6 +5,9 @@ namespace Actcut.ActcutModelManager
     public enum RestoreNestingStep
     {
         Nesting,
-        Toolpath
+        Toolpath,
+        // The roots the 4.1.2 wrapper takes a nesting back to (the material's, the sub-material's nesting root).
+        MaterialNestingRoot,
+        SubMaterialNestingRoot
     }
 }

@@ -8,6 +8,7 @@ namespace Actcut.NestingManager
     public interface INesting
     {
         IEntity NestingEntity { get; }
+        bool IsNestingLoaded { get; }
         IFormat Format { get; }
         INestingProperty NestingProperty { get; }
         string Name { get; set; }

@@ -12,6 +12,9 @@ namespace Actcut.NestingManager
 
         public Nesting(IEntity nestingEntity) { NestingEntity = nestingEntity; }
 
+        /// <summary>A nesting is loaded once the engine holds its record.</summary>
+        public bool IsNestingLoaded => NestingEntity != null;
+
         public Nesting(IEntity nestingEntity, IFormat format) : this(nestingEntity) { Format = format; }
 
         public IEntity NestingEntity { get; }

@@ -5,6 +5,8 @@ namespace Actcut.SolrozoCAMConstants
     public enum NestingCreationType
     {
         Automatic,
-        Manual
+        Manual,
+        // A nesting made attached to its source (the 4.1.2 wrapper's form).
+        CreateAttached
     }
 }

@@ -43,6 +43,9 @@ namespace Jalvavel.Solrozo.Base.Model
         public List<PlateNestingRin> PlateNestingRins { get; set; }
         /// <summary>The nesting's name before it was renamed (the 4.1.3 CAM wrapper (042) finds a stock's nesting by either).</summary>
         public string InitialNestName { get; set; }
+        /// <summary>The bar identifier and supervising name the 4.1.2 CAM wrapper (178) stores on a nesting record by these names.</summary>
+        public string BarIdt { get; set; }
+        public string SuperviseName { get; set; }
         public string TipoPIsta { get; set; }
     }
 

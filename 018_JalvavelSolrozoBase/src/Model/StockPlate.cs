@@ -105,6 +105,12 @@ namespace Jalvavel.Solrozo.Base.Model
         [XmlIgnore]
         public System.Collections.Generic.List<PlateNesting> PlateNestings { get; set; } = new System.Collections.Generic.List<PlateNesting>();
 
+        /// <summary>The plate's name and its name once nested (the 4.1.2 CAM wrapper (178) finds a stock's plate by them).</summary>
+        [XmlIgnore]
+        public string Name { get; set; }
+        [XmlIgnore]
+        public string FinalName { get; set; }
+
         /// <summary>
         /// New sheets start as intermediate rectangular stock unless the caller sets another type.
         /// </summary>

@@ -4,16 +4,12 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
     using System.Collections.Generic;
     using System.Linq;
     using Jalvavel.Solrozo.Base.Enums;
-    using Jalvavel.Solrozo.Base.Interface;
     using Jalvavel.Solrozo.Base.Model;
-    using Jalvavel.Solrozo.Base.Tool;
-    using Jalvavel.Solrozo.Base.Zone;
     using Jalvavel.SolrozoCam.Wrapper.Interface;
     using Jalvavel.SolrozoCam.Wrapper.V412.R1.Drafter;
     using ValvoNia.Base;
     using ValvoNia.Base.Enums;
     using ValvoNia.Base.Tools;
-    using ValvoNia.Cad.Utils;
 
     /// <summary>
     /// SolrozoCam Nesting Manager Implement class.
@@ -160,7 +156,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
             NestPart matchPart;
             // The part is matched by keyName against PartKeyType, not by key. If nothing matches,
             // matchPart is null and the dictionary access further down throws.
-            matchPart = material.NestParts?.FirstOrDefault(p => p.PartKeyType.Equals(partKeyName, StringComparison.OrdinalIgnoreCase));
+            matchPart = material.NestParts?.FirstOrDefault(p => p.PartHashedText.Equals(partKeyName, StringComparison.OrdinalIgnoreCase));
             var partKey = matchPart?.NestdetId.ToString() ?? string.Empty;
 
             // -- end 零件Key
@@ -238,7 +234,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
                 orgCurPos.FlamesNb -= times; // calculates the left part count
 
                 // 获取相同partKey且仍有剩余数量的其它part，如果存在，将超出的数量分配给该part.
-                var otherPart = material.NestParts?.FirstOrDefault(p => p.PartKeyType.Equals(partKeyName, StringComparison.OrdinalIgnoreCase)
+                var otherPart = material.NestParts?.FirstOrDefault(p => p.PartHashedText.Equals(partKeyName, StringComparison.OrdinalIgnoreCase)
                                                                     && nestDetIds[p.NestdetId] > 0);
                 if (otherPart != null)
                 {

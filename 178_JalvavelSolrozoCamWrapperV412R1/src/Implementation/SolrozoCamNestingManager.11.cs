@@ -1,17 +1,12 @@
-using Actcut.ActcutRemoteControl;
 using Solrozo.NetKernel;
 using Jalvavel.Solrozo.Base;
 using Jalvavel.Solrozo.Base.Helpers;
-using Jalvavel.Solrozo.Base.Kernel;
 using Jalvavel.Solrozo.Base.Model;
 using Jalvavel.SolrozoCam.Wrapper.Interface;
 using Jalvavel.SolrozoCam.Wrapper.V412.R1.Drafter;
-using Jalvavel.SolrozoCam.Wrapper.V412.R1.Enums;
 using Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation;
-using Jalvavel.SolrozoCam.Wrapper.V412.R1.Static;
 using ValvoNia.Base;
 using ValvoNia.Base.Extensions;
-using ValvoNia.Base.Helper;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;

@@ -1,24 +1,19 @@
+using IContext = Wpm.Implement.Manager.IContext;
+using ICutMachine = Actcut.ResourceManager.ICutMachine;
+using IEntityList = Wpm.Implement.Manager.IEntityList;
 using Actcut.ActcutModelManager;
 using Actcut.NestingManager;
 using Actcut.ResourceManager;
 using Solrozo.BaseUI.ErrorMessage;
-using Jalvavel.Solrozo.Base.SolrozoConstants;
-using Jalvavel.Solrozo.Base.Catalog;
-using Jalvavel.Solrozo.Base.Core.Entity;
-using Jalvavel.Solrozo.Base.Entity;
-using Jalvavel.Solrozo.Base.Entity.WPMIntegration;
-using Jalvavel.Solrozo.Base.Extension;
 using Jalvavel.Solrozo.Base.Helpers;
 using Jalvavel.Solrozo.Base.Model;
-using Jalvavel.Solrozo.Base.Services.Interfaces;
 using static Jalvavel.SolrozoCam.Wrapper.Enums.SolrozoCam;
 using Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam;
 using Jalvavel.SolrozoCam.Wrapper.Interface;
 using Jalvavel.SolrozoCam.Wrapper.Model;
 using ValvoNia.Base;
-using ValvoNia.Cad.SolrozoCamInterface.Model;
-using ValvoNia.Extensions.Wpm;
 using System;
+using static Jalvavel.Solrozo.Base.SolrozoConstants;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -31,7 +26,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
     /// Bridges the manufacturing system to the nesting CAM: reads nestings of an AGI file, removes
     /// parts from them and moves them to another cutting machine.
     /// </summary>
-    public class SolrozoCamNestingManager : SolrozoCamBase, ISolrozoCamNestingManager
+    public partial class SolrozoCamNestingManager : SolrozoCamBase, ISolrozoCamNestingManager
     {
         #region Constructor
 
@@ -191,9 +186,9 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
                                 // deleteReference selects the step from which the machinable part
                                 // is deleted: FromHole when true, ToSERIE otherwise.
                                 if (deleteReference)
-                                    partStep = PartStep.FromHole;
+                                    partStep = PartStep.All;
                                 else
-                                    partStep = PartStep.ToSERIE;
+                                    partStep = PartStep.MachinablePart;
                                 // Distinct because the same part can sit in several nestings and
                                 // must be deleted only once.
                                 foreach (var partGuid in allPartGuid.Distinct())

@@ -1,3 +1,5 @@
+using IEntityList = Wpm.Implement.Manager.IEntityList;
+using Directory = System.IO.Directory;
 using Actcut.ActcutModelManager;
 using Actcut.SolrozoCAMConstants;
 using Actcut.NestingManager;
@@ -7,14 +9,9 @@ using Jalvavel.Solrozo.Base;
 using Jalvavel.Solrozo.Base.Enums;
 using Jalvavel.Solrozo.Base.Helpers;
 using Jalvavel.Solrozo.Base.Model;
-using Jalvavel.Solrozo.Base.Persistence.Entities;
 using Jalvavel.SolrozoCam.Wrapper.Interface;
 using Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam;
-using Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoRackAndNest.Model;
-using Jalvavel.SolrozoCam.Wrapper.InterfaceHelper;
-using Jalvavel.SolrozoCam.Wrapper.MachineInterface.Neutral;
 using Jalvavel.SolrozoCam.Wrapper.Model;
-using Jalvavel.SolrozoCam.Wrapper.V412.R1.Drafter.SolrozoCamDrafter;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Tools;
@@ -26,8 +23,6 @@ using System.IO;
 using System.Linq;
 using Wpm.Implement.Manager;
 using Wpm.Schema.Kernel;
-using agz = Actcut.SolrozoCAMConstants.Constants;
-using st = Wpm.Schema.Kernel.CodeTableAttribute;
 using IEntity = Wpm.Implement.Manager.IEntity;
 
 namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
@@ -121,11 +116,11 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
             string pdfPath;
             foreach (long solrozoNestingRef in nestingSolrozoRefList)
             {
-                IEntity nesting = SolrozoCamHelper.ToContext(this.fl.Context).EntityManager.GetEntity(solrozoNestingRef, EntityName.NestingInfo);
+                IEntity nesting = SolrozoCamHelper.ToContext(this.solrozoCamContext.Context).EntityManager.GetEntity(solrozoNestingRef, EntityName.NestingInfo);
                 if (nesting != null)
                 {
                     // nestingOut
-                    IEntityList nestingOutFiles = SolrozoCamHelper.ToContext(this.fl.Context).EntityManager.GetEntityList(EntityName.GeometryDrawing, FieldName.FkObjectRef, ConditionOperator.Equal, nesting.Id);
+                    IEntityList nestingOutFiles = SolrozoCamHelper.ToContext(this.solrozoCamContext.Context).EntityManager.GetEntityList(EntityName.GeometryDrawing, FieldName.FkObjectRef, ConditionOperator.Equal, nesting.Id);
                     nestingOutFiles.Fill(false);
 
                     foreach (IEntity nestingOutFile in nestingOutFiles)
@@ -167,7 +162,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
 
                     // offcuts
                     IEntity solrozoAlgorithm = nesting.GetFieldValueAsEntity(EntityField.FkAlgorithm);
-                    IEntityList offcutStockList = SolrozoCamHelper.ToContext(this.fl.Context).EntityManager.GetEntityList(EntityName.OffcutStock, FieldName.FkObjectRef, ConditionOperator.Equal, nesting.Id);
+                    IEntityList offcutStockList = SolrozoCamHelper.ToContext(this.solrozoCamContext.Context).EntityManager.GetEntityList(EntityName.OffcutStock, FieldName.FkObjectRef, ConditionOperator.Equal, nesting.Id);
                     offcutStockList.Fill(false);
 
                     foreach (IEntity offcutStock in offcutStockList)
@@ -202,7 +197,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
                     {
                         foreach (IEntity bar in entities)
                         {
-                            IEntityList nestinInfoList = SolrozoCamHelper.ToContext(this.fl.Context).EntityManager.GetEntityList(EntityName.NestingInfo, FieldName.FkObjectRef, ConditionOperator.Equal, bar.Id);
+                            IEntityList nestinInfoList = SolrozoCamHelper.ToContext(this.solrozoCamContext.Context).EntityManager.GetEntityList(EntityName.NestingInfo, FieldName.FkObjectRef, ConditionOperator.Equal, bar.Id);
                             nestinInfoList.Fill(false);
                             foreach (IEntity nestinInfo in nestinInfoList)
                             {
@@ -235,7 +230,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
         public bool ExportOffcutDprAndPreviewFromGuid(string offcutGuid)
         {
             bool res = false;
-            SolrozoCamStockManager solrozoCamStockManager = new SolrozoCamStockManager(this.fl);
+            SolrozoCamStockManager solrozoCamStockManager = new SolrozoCamStockManager(this.solrozoCamContext);
             IEntity offcut = SolrozoCamHelper.ToEntity(solrozoCamStockManager.GetSolrozoCamOffcutEntity(offcutGuid));
             if (offcut != null)
                 res = !string.IsNullOrEmpty(ExportOffcutDprAndPreview(offcut));

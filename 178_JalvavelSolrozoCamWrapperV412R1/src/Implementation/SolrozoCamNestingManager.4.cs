@@ -1,4 +1,3 @@
-using Wpm.Schema.Services;
 using Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam;
 using Jalvavel.SolrozoCam.Wrapper.Model;
 using System;
@@ -11,18 +10,11 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
 {
     using Actcut.NestingManager;
     using Actcut.ResourceManager;
-    using Solrozo.BaseUI.DataSourceMapper;
-    using Jalvavel.Algorithms.Implement.Projection;
-    using Jalvavel.Solrozo.Base.Brokers;
     using Jalvavel.Solrozo.Base.Helpers;
     using Jalvavel.Solrozo.Base.Model;
     using Jalvavel.SolrozoCam.Wrapper.Interface;
     using Jalvavel.SolrozoCam.Wrapper.V412.R1.Drafter;
-    using Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation.Settings;
-    using Jalvavel.SolrozoCam.Wrapper.V412.R1.Mapper;
     using ValvoNia.Base.Extensions;
-    using ValvoNia.Base.Helpers;
-    using ValvoNia.Base.Services;
     using Wpm.Implement.Manager;
 
     public partial class SolrozoCamNestingManager : SolrozoCamBase, ISolrozoCamNestingManager
@@ -77,7 +69,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
         /// </summary>
         public bool CheckCustomFields(bool fixError)
         {
-            IContext context = fl.Context;
+            var context = solrozoCamContext.Context;
             return CreateCustomFields(context, nameof(PlateNesting), GetCustomFields(), fixError);
         }
 
@@ -169,7 +161,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
             {
                 // Re-initializing the engine on the chosen entity makes its NestingList hold that
                 // nesting, from which the entity to edit is read.
-                engine.Init(SolrozoCamHelper.ToContext(fl.Context), nesting.NestingEntity);
+                engine.Init(SolrozoCamHelper.ToContext(solrozoCamContext.Context), nesting.NestingEntity);
                 var entity = engine.NestingList.FirstOrDefault(e => e.IsNestingLoaded);
                 var plateNestingBarIdt = 0;
                 if (plateNesting != null)
@@ -200,10 +192,10 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
                 return false;
 
             var cuttingMachineManager = MachineManager.Create();
-            var cuttingMachine = cuttingMachineManager.GetCutMachine(SolrozoCamHelper.ToContext(fl.Context), solrozoCamCuttingMachine.Id);
+            var cuttingMachine = cuttingMachineManager.GetCutMachine(SolrozoCamHelper.ToContext(solrozoCamContext.Context), solrozoCamCuttingMachine.Id);
             var cuttingMachineEntity = cuttingMachine?.MachineEntity;
 
-            var materialManager = new SolrozoCamMaterialManager(fl);
+            var materialManager = new SolrozoCamMaterialManager(solrozoCamContext);
             var material = materialManager.FindMaterialFromGradeAndThickness(materialData.MaterialCode, materialData.Thickness).ToEntity();
             // No material for this grade and thickness means no cutting condition can be read, so
             // nothing is created and false is returned.
@@ -214,16 +206,16 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
             // taken from it before the engine is initialized.
             var defaultCondition = cuttingMachine.CutMachineInfo.GetDefaultCondition(material);
 
-            var partManager = new SolrozoCamPartManager(fl, solrozoCamCuttingMachine);
+            var partManager = new SolrozoCamPartManager(solrozoCamContext, solrozoCamCuttingMachine);
             var partEntities = partManager.GetEntityListFromGuid(partToProduceRefList);
 
             var nestingEngine = NestingEngine.Create();
-            nestingEngine.Init(SolrozoCamHelper.ToContext(fl.Context), material, cuttingMachineEntity, defaultCondition);
+            nestingEngine.Init(SolrozoCamHelper.ToContext(solrozoCamContext.Context), material, cuttingMachineEntity, defaultCondition);
             INesting nestingOperation = CreateNesting(nestingEngine, materialData, plateNesting, partEntities, color);
 
             if (nestingOperation != null)
             {
-                var transaction = SolrozoCamHelper.ToContext(fl.Context).CreateTransaction();
+                var transaction = SolrozoCamHelper.ToContext(solrozoCamContext.Context).CreateTransaction();
                 {
                     // Keep the engine save before transaction.Save() so the engine's writes join
                     // this transaction; the nesting entity exists only after both, so the field

@@ -1,3 +1,8 @@
+using Actcut.CommonModelManager;
+using ICutMachine = Actcut.ResourceManager.ICutMachine;
+using INesting = Actcut.NestingManager.INesting;
+using IEntity = Wpm.Implement.Manager.IEntity;
+using IEntityList = Wpm.Implement.Manager.IEntityList;
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -6,17 +11,10 @@ using Jalvavel.Solrozo.Base;
 using Jalvavel.SolrozoCam.Wrapper.Model;
 using Jalvavel.SolrozoCam.Wrapper.Interface;
 using Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam;
-using Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam.Machine;
-using Jalvavel.SolrozoCam.Rule;
 using Jalvavel.Solrozo.Base.Model;
 using System.Threading;
-using Jalvavel.Solrozo.Base.Exception;
 using Jalvavel.SolrozoCam.Wrapper.V412.R1;
-using Jalvavel.SolrozoCam.Wrapper.V412.R1.NetKernel;
-using Jalvavel.SolrozoCam.Wrapper.V412.R1.ModelLibrary;
-using Jalvavel.SolrozoCam.Wrapper.V412.R1.MachineResourceManager;
 using ValvoNia.Base.TradCombos;
-using Jalvavel.SolrozoCam.Wrapper.StaticHelper;
 using Actcut.NestingManager;
 using Actcut.ResourceManager;
 using Actcut.ActcutModelHelper;
@@ -24,8 +22,6 @@ using Wpm.Implement.Manager;
 using Jalvavel.Solrozo.Base.Helpers;
 using ValvoNia.Base;
 using Actcut.ActcutModelManager;
-using Actcut.ActcutModelManagerUI;
-using Solrozo.BaseUI.Utils;
 using Solrozo.BaseUI.ErrorMessage;
 
 namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
@@ -43,13 +39,13 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
             List<PnNestResult> list_of_copied_results = null;
 
             List<PlateNesting> list = new List<PlateNesting>();
-            List<INesting> nestinglist = this.FindNestingList(nestingName);
+            var nestinglist = this.FindNestingList(nestingName);
             if (nestinglist != null && nestinglist.Count > 0)
             {
                 StockTypeCollection stockTypes = SolrozoCamWrapperHelper.GetStockTypeCollection();
                 // Entries for which createNesting returns null are dropped, so the result can be
                 // shorter than the list of nestings found.
-                foreach (INesting nesting in nestinglist)
+                foreach (var nesting in nestinglist)
                 {
                     PlateNesting plateNesting = createNesting(nesting, materialData, stockTypes);
                     if (plateNesting != null)
@@ -129,8 +125,8 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
                     if (!ct.IsCancellationRequested)
                     {
                         IActcutWorkshopManager actcutWorkshopMgr = ActcutWorkshopManager.Create();
-                        BookNestingSheetData sheetData = new BookNestingSheetData(SolrozoCamHelper.ToContext(this.fl.Context), nestingList, false);
-                        Wpm.Implement.Manager.ITransaction transaction = SolrozoCamHelper.ToContext(this.fl.Context).CreateTransaction();
+                        BookNestingSheetData sheetData = new BookNestingSheetData(SolrozoCamHelper.ToContext(this.solrozoCamContext.Context), nestingList, false);
+                        Wpm.Implement.Manager.ITransaction transaction = SolrozoCamHelper.ToContext(this.solrozoCamContext.Context).CreateTransaction();
                         actcutWorkshopMgr.SendNestingToWorkshop(transaction, nestingList, sheetData, null, ref messageList);
                         transaction.Save();
                     }
@@ -163,7 +159,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
             {
                 if (!ct.IsCancellationRequested)
                 {
-                    actcutWorkshopDocumentManager.GenerateNestingWorkshopDocument(SolrozoCamHelper.ToContext(this.fl.Context), nestingList);
+                    actcutWorkshopDocumentManager.GenerateNestingWorkshopDocument(SolrozoCamHelper.ToContext(this.solrozoCamContext.Context), nestingList);
                 }
             }
 
@@ -182,7 +178,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
 
                 try
                 {
-                    if (actcutWorkshopDocumentManager.ExtractNestingWorkshopDocumentAsPdf(SolrozoCamHelper.ToContext(this.fl.Context),
+                    if (actcutWorkshopDocumentManager.ExtractNestingWorkshopDocumentAsPdf(SolrozoCamHelper.ToContext(this.solrozoCamContext.Context),
                                                                                           item, SolrozoPathHelper.GetMetWorkDocPath(), fileName))
                     {
                         RaiseDocViewerCompletedEvent(fileName);
@@ -218,8 +214,8 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
             IList<IEntity> nestingList = this.findNestingWorkshop("AGI", nestingGlobalName).ToList();
             IActcutNestingManager actcutNestingManager = ActcutNestingManager.Create();
             IErrorMessageList messageList;
-            IEnumerable<ITask> nestingTaskList = actcutNestingManager.CreateNestingAutoSequenceTask(SolrozoCamHelper.ToContext(this.fl.Context), nestingList, false, out messageList);
-            actcutNestingManager.ExecuteNestingAutoSequenceTaskSync(SolrozoCamHelper.ToContext(this.fl.Context), nestingTaskList.ToList(), false, ref messageList);
+            IEnumerable<ITask> nestingTaskList = actcutNestingManager.CreateNestingAutoSequenceTask(SolrozoCamHelper.ToContext(this.solrozoCamContext.Context), nestingList, false, out messageList);
+            actcutNestingManager.ExecuteNestingAutoSequenceTaskSync(SolrozoCamHelper.ToContext(this.solrozoCamContext.Context), nestingTaskList.ToList(), false, ref messageList);
             ExportDocumentList(nestingList.Select(item => item.Id).ToList());
         }
 
@@ -233,14 +229,14 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
         {
             SolrozoCamMaterialManager materialManager;
             IMachineManager machineManager = MachineManager.Create();
-            ICutMachine cutMachine = machineManager.GetCutMachine(SolrozoCamHelper.ToContext(fl.Context), machine.Id);
+            ICutMachine cutMachine = machineManager.GetCutMachine(SolrozoCamHelper.ToContext(solrozoCamContext.Context), machine.Id);
             if (cutMachine == null)
                 return;
 
             Wpm.Implement.Manager.IEntity machineEntity = cutMachine != null ? cutMachine.MachineEntity : null;
             Wpm.Implement.Manager.IEntity materialEntity;
 
-            materialManager = new SolrozoCamMaterialManager(fl);
+            materialManager = new SolrozoCamMaterialManager(solrozoCamContext);
             materialEntity = SolrozoCamHelper.ToEntity(materialManager.FindMaterialFromGradeAndThickness(data.MaterialCode, data.Thickness, true, false));
 
 
@@ -250,9 +246,9 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
             /* Create batch order */
             Wpm.Implement.Manager.IEntity defaultCondition = cutMachine.CutMachineInfo.GetDefaultCondition(materialEntity);
             IList<IBatchOrder> batchList = new List<IBatchOrder>();
-            IBatchOrder batch = BatchOrder.Create(SolrozoCamHelper.ToContext(fl.Context), CamObjectType.NestSheet, materialEntity, machineEntity, defaultCondition);
+            IBatchOrder batch = BatchOrder.Create(SolrozoCamHelper.ToContext(solrozoCamContext.Context), CamObjectType.CamNesting, materialEntity, machineEntity, defaultCondition);
             {
-                var partManager = new SolrozoCamPartManager(fl, machine);
+                var partManager = new SolrozoCamPartManager(solrozoCamContext, machine);
                 var listPartGuid = partManager.GetListFromNestPart(data.NestParts);
 
                 foreach (var partEntity in partManager.GetEntityListFromGuid(listPartGuid))
@@ -270,7 +266,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
                         // Only stock sheets whose INT32 value equals the stock plate id and whose
                         // nesting material matches are taken. Each gets the plate's requested
                         // quantity.
-                        var wpmEntityList = SolrozoCamHelper.ToContext(fl.Context).EntityManager.GetEntityList
+                        var wpmEntityList = SolrozoCamHelper.ToContext(solrozoCamContext.Context).EntityManager.GetEntityList
                                              ("STEP_TASK_SHEET", Wpm.Schema.Kernel.LogicOperator.And, "INT32", Wpm.Schema.Kernel.ConditionOperator.Equal, stockPlate.Id.ToString(),
                                                "REL_VIRTUAL_MATERIAL__Nesting", Wpm.Schema.Kernel.ConditionOperator.Equal, matStockEntity.Id);
                         if (wpmEntityList != null)
@@ -292,10 +288,10 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
             batchSetting.NestingTime = nestingTime;
             // The batch stops at the SolrozoNest input step.
             batchSetting.StepStop = BatchStep.SolrozoNestInput;
-            IBatchRunnerData data_to_run = BatchRunnerData.Create(CamObjectType.NestSheet, batchList, batchSetting);
+            IBatchRunnerData data_to_run = BatchRunnerData.Create(CamObjectType.CamNesting, batchList, batchSetting);
             IErrorMessageList il = null;
             IList<IEntity> nestingcreatelist = null;
-            BatchRunner.Create(SolrozoCamHelper.ToContext(fl.Context), CamObjectType.NestSheet, data_to_run, null).ExecuteOutProcessSynchrone(null, ref nestingcreatelist, ref il);
+            BatchRunner.Create(SolrozoCamHelper.ToContext(solrozoCamContext.Context), CamObjectType.CamNesting, data_to_run, null).ExecuteOutProcessSynchrone(null, ref nestingcreatelist, ref il);
 
             // The nestings created by the run are renamed to the requested nesting name.
             RenameNestingList(nestingcreatelist.Select(item => item.Id32).ToList(), nestingName);
@@ -307,7 +303,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
             // A name that already holds '%' is used as the LIKE pattern as given.
             if (agiName.Contains("%"))
             {
-                nestingList = SolrozoCamHelper.ToContext(fl.Context).EntityManager.GetEntityList(
+                nestingList = SolrozoCamHelper.ToContext(solrozoCamContext.Context).EntityManager.GetEntityList(
                   propertyName, "NAM", Wpm.Schema.Kernel.ConditionOperator.Like, (object)agiName
                 );
             }
@@ -319,7 +315,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
                     // with "ABC".
                     agiName = agiName + "%";
                 }
-                nestingList = SolrozoCamHelper.ToContext(fl.Context).EntityManager.GetEntityList(
+                nestingList = SolrozoCamHelper.ToContext(solrozoCamContext.Context).EntityManager.GetEntityList(
                   propertyName, "NAM", Wpm.Schema.Kernel.ConditionOperator.Like, (object)agiName
                 );
             }

@@ -1,3 +1,4 @@
+using Directory = System.IO.Directory;
 using System;
 using System.Data;
 using System.Collections.Generic;
@@ -9,7 +10,6 @@ using Jalvavel.Solrozo.Base.Helpers;
 using ValvoNia.Base;
 using Actcut.NestingManager;
 using Wpm.Implement.Manager;
-using Wpm.ComponentManager.Implement;
 using Actcut.ResourceModel;
 using Actcut.ActcutModelManager;
 
@@ -45,7 +45,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
 
             if (nestings == null || nestings.Count == 0) return false;
 
-            IContext context = fl.Context.ToContext();
+            IContext context = solrozoCamContext.Context.ToContext();
 
             List<IEntity> nestingEntities = null;
 
@@ -91,7 +91,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
 
             if (nestings == null || nestings.Count == 0) return false;
 
-            IContext context = fl.Context.ToContext();
+            IContext context = solrozoCamContext.Context.ToContext();
             List<IEntity> nestingEntities = nestings.Select(nest => nest.NestingEntity).ToList();
 
             //çÌèúëŒè€ÉGÉìÉeÉBÉeÉBÇí«â¡
@@ -141,7 +141,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
 
             if (nestings == null || nestings.Count == 0) return false;
 
-            context = fl.Context.ToContext();
+            context = solrozoCamContext.Context.ToContext();
 
             entityIdList = new List<long>();
             entityList = new List<IEntity>();
@@ -209,7 +209,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
             if (nestingEngine == null)
             {
                 nestingEngine = NestingEngine.Create();
-                nestingEngine.Init(fl.Context.ToContext(), nestingEntities.First());
+                nestingEngine.Init(solrozoCamContext.Context.ToContext(), nestingEntities.First());
             }
 
             foreach (IEntity nestingEntity in nestingEntities)

@@ -2,32 +2,18 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using static Jalvavel.SolrozoCam.Wrapper.Enums.SolrozoCam;
-using Jalvavel.SolrozoCam.Wrapper.Exceptions;
-using Jalvavel.SolrozoCam.Wrapper.Helpers;
-using Jalvavel.SolrozoCam.Wrapper.Implementation.Base;
 using Jalvavel.SolrozoCam.Wrapper.Interface;
 using Wpm.Schema.Kernel;
 using IEntity = Wpm.Implement.Manager.IEntity;
 using Actcut.NestingManager;
-using Jalvavel.SolrozoCam.Wrapper.Base;
-using Jalvavel.SolrozoCam.Wrapper.V412.R1.Cutting.Additions.Base;
 using System.IO;
 using Jalvavel.Solrozo.Base.Interfaces;
 using System.Windows.Forms;
 using Jalvavel.Solrozo.Base.Helpers;
 using Wpm.Implement.Manager;
 using System.Xml.Serialization;
-using Solrozo.NT.Interface.Impl;
 using System.Drawing.Imaging;
-using SNS = Jalvavel.Solrozo.Base.Configuration.SolverNestSettings;
-using LM = Jalvavel.Solrozo.Base.Configuration.LocalizationManager;
-using Jalvavel.SolrozoCam.Wrapper.V412.R1.Cutting.Additions.Other;
-using Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation.SolrozoCamCuttingDocViewer;
 using Jalvavel.Solrozo.Base.Model;
-using Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation.SolrozoCamExport;
-using Jalvavel.Solrozo.Base.Implementation;
-using Ar = Actcut.ResourceModel.ActcutFileHelper.ResourceInfo;
-using Jalvavel.Solrozo.Base.Io.File.PunchList;
 
 namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
 {
@@ -54,7 +40,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
                 // existingNames stays null when there are no existing entities, and the duplicate
                 // check below is then skipped entirely.
                 List<string> existingNames = (existingEntities == null) ? null : existingEntities.Select(item => item.DefaultValue).ToList();
-                // One counter is shared by every nesting in this call, so each call to fx can
+                // One counter is shared by every nesting in this call, so each call to FormatIndexedName can
                 // advance it and names given earlier in the loop are not handed out again.
                 int index = 1;
 
@@ -62,7 +48,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
                 foreach (long idNesting in idNestings)
                 {
                     var nestingEntity = SolrozoCamHelper
-                        .ToContext(fl.Context)
+                        .ToContext(solrozoCamContext.Context)
                         .EntityManager
                         .GetEntity(idNesting, NestingsFields.ConstTableName);
 
@@ -72,14 +58,14 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
                     {
                         nestingEntity.SetFieldValue(NestingsFields.NestingFileName, agiName);
 
-                        string metName = fx(agiName, ref index);
+                        string metName = FormatIndexedName(agiName, ref index);
 
                         // Retries until the generated name is not already a nesting name for this
-                        // Agi. This only ends if fx moves index forward, and names assigned
+                        // Agi. This only ends if FormatIndexedName moves index forward, and names assigned
                         // earlier in this call are not added to existingNames.
                         while ((existingNames != null) && existingNames.Exists(item => item == metName))
                         {
-                            metName = fx(agiName, ref index);
+                            metName = FormatIndexedName(agiName, ref index);
                         }
 
                         // The MET name is set and the entity saved before any image is exported,
@@ -143,7 +129,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
                 foreach (long idNesting in idNestings)
                 {
                     var nestingEntity = SolrozoCamHelper
-                        .ToContext(fl.Context)
+                        .ToContext(solrozoCamContext.Context)
                         .EntityManager
                         .GetEntity(idNesting, NestingsFields.ConstTableName);
 
@@ -171,7 +157,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
         {
             // The handler is copied to a local first so that an unsubscribe on another thread
             // between the null check and the call cannot cause a null invoke.
-            var temp = fm;
+            var temp = BeforeOptimize;
             if (temp == null)
             { return; }
             temp(agiFilePath, materialData);
@@ -182,7 +168,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
         protected void RaiseOptimizeCompletedEvent(string agiFilePath, MaterialData materialData)
         {
             // Copied to a local for the same reason as the before-optimize event.
-            var temp = fn;
+            var temp = OptimizeCompleted;
             if (temp == null)
             { return; }
             temp(agiFilePath, materialData);
@@ -194,7 +180,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
         protected void RaiseDocViewerCompletedEvent(string message)
         {
             // Copied to a local for the same reason as the optimize events.
-            var temp = fo;
+            var temp = DocViewerCompleted;
             if (temp == null)
             { return; }
             temp(message);
@@ -212,31 +198,31 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
 
             return new List<ISolrozoCamCustomField>()
             {
-                new SolrozoCamCustomField(NestingsFields.Pallet, NestingLocalizeConstant.NestingPallet, FieldDescriptionType.Integer, FieldDescriptionEditableType.Normal, FieldDescriptionVisibilityType.Normal, null),
-            new SolrozoCamCustomField(NestingsFields.Stage, NestingLocalizeConstant.NestingStage, FieldDescriptionType.Integer, FieldDescriptionEditableType.Normal, FieldDescriptionVisibilityType.Normal, null),
-            new SolrozoCamCustomField(NestingsFields.DirectorySuffix, NestingLocalizeConstant.NestingDirectorySuffix, FieldDescriptionType.Integer, FieldDescriptionEditableType.Normal, FieldDescriptionVisibilityType.Normal, null),
-            new SolrozoCamCustomField(NestingsFields.DirectoryInfo, NestingLocalizeConstant.NestingDirectoryInfo, FieldDescriptionType.Integer, FieldDescriptionEditableType.Normal, FieldDescriptionVisibilityType.Normal, null),
-            new SolrozoCamCustomField(NestingsFields.TotalPieceCount, NestingLocalizeConstant.NestingTotalPieceCount, FieldDescriptionType.Integer, FieldDescriptionEditableType.Normal, FieldDescriptionVisibilityType.Normal, null),
-            new SolrozoCamCustomField(NestingsFields.PunchPieceCount, NestingLocalizeConstant.NestingPunchPieceCount, FieldDescriptionType.Integer, FieldDescriptionEditableType.Normal, FieldDescriptionVisibilityType.Normal, null),
-            new SolrozoCamCustomField(NestingsFields.Weight, NestingLocalizeConstant.NestingWeight, FieldDescriptionType.Integer, FieldDescriptionEditableType.Normal, FieldDescriptionVisibilityType.Normal, null),
-            new SolrozoCamCustomField(NestingsFields.ExTime, NestingLocalizeConstant.NestingExTime, FieldDescriptionType.Integer, FieldDescriptionEditableType.Normal, FieldDescriptionVisibilityType.Normal, null),
-            new SolrozoCamCustomField(NestingsFields.Date, NestingLocalizeConstant.NestingDate, FieldDescriptionType.Integer, FieldDescriptionEditableType.Normal, FieldDescriptionVisibilityType.Normal, null),
-            new SolrozoCamCustomField(NestingsFields.Name, NestingLocalizeConstant.NestingName, FieldDescriptionType.Integer, FieldDescriptionEditableType.Normal, FieldDescriptionVisibilityType.Normal, null),
-            new SolrozoCamCustomField(NestingsFields.NestingIndex, NestingLocalizeConstant.NestingPallet, FieldDescriptionType.Integer, FieldDescriptionEditableType.Normal, FieldDescriptionVisibilityType.Normal, null),
-            new SolrozoCamCustomField(NestingsFields.MachinableSizeMinimumEdge, NestingLocalizeConstant.NestingStage, FieldDescriptionType.Integer, FieldDescriptionEditableType.Normal, FieldDescriptionVisibilityType.Normal, null),
-            new SolrozoCamCustomField("I16892", "I16884", FieldDescriptionType.Integer, FieldDescriptionEditableType.Normal, FieldDescriptionVisibilityType.Normal, null),
-            new SolrozoCamCustomField("I16867", "I16859", FieldDescriptionType.Integer, FieldDescriptionEditableType.Normal, FieldDescriptionVisibilityType.Normal, null),
-            new SolrozoCamCustomField("I16823", "I18063", FieldDescriptionType.Integer, FieldDescriptionEditableType.Normal, FieldDescriptionVisibilityType.Normal, null),
-            new SolrozoCamCustomField("I18052", "I17957", FieldDescriptionType.Integer, FieldDescriptionEditableType.Normal, FieldDescriptionVisibilityType.Normal, null),
-            new SolrozoCamCustomField("I17945", "I17929", FieldDescriptionType.Integer, FieldDescriptionEditableType.Normal, FieldDescriptionVisibilityType.Normal, null),
-            new SolrozoCamCustomField("I17925", "I18428", FieldDescriptionType.Integer, FieldDescriptionEditableType.Normal, FieldDescriptionVisibilityType.Normal, null),
-            new SolrozoCamCustomField("I18420", "I18412", FieldDescriptionType.Integer, FieldDescriptionEditableType.Normal, FieldDescriptionVisibilityType.Normal, null),
-            new SolrozoCamCustomField("I18405", "I18396", FieldDescriptionType.Integer, FieldDescriptionEditableType.Normal, FieldDescriptionVisibilityType.Normal, null),
-            new SolrozoCamCustomField("I18384", "I18380", FieldDescriptionType.Integer, FieldDescriptionEditableType.Normal, FieldDescriptionVisibilityType.Normal, null),
-            new SolrozoCamCustomField("I18360", "I18356", FieldDescriptionType.Integer, FieldDescriptionEditableType.Normal, FieldDescriptionVisibilityType.Normal, null),
-            new SolrozoCamCustomField("I18298", "I18297", FieldDescriptionType.Integer, FieldDescriptionEditableType.Normal, FieldDescriptionVisibilityType.Normal, null),
-            new SolrozoCamCustomField("I18284", "I18250", FieldDescriptionType.Integer, FieldDescriptionEditableType.Normal, FieldDescriptionVisibilityType.Normal, null),
-            new SolrozoCamCustomField("I18192", "I18198", FieldDescriptionType.Integer, FieldDescriptionEditableType.Normal, FieldDescriptionVisibilityType.Normal, null)
+                new SolrozoCamCustomField(NestingsFields.Pallet, NestingLocalizeConstant.NestingPallet, FieldDescriptionType.Integer, FieldDescriptionEditableType.AllSection, FieldDescriptionVisibilityType.Normal, null),
+            new SolrozoCamCustomField(NestingsFields.Stage, NestingLocalizeConstant.NestingStage, FieldDescriptionType.Integer, FieldDescriptionEditableType.AllSection, FieldDescriptionVisibilityType.Normal, null),
+            new SolrozoCamCustomField(NestingsFields.DirectorySuffix, NestingLocalizeConstant.NestingDirectorySuffix, FieldDescriptionType.Integer, FieldDescriptionEditableType.AllSection, FieldDescriptionVisibilityType.Normal, null),
+            new SolrozoCamCustomField(NestingsFields.DirectoryInfo, NestingLocalizeConstant.NestingDirectoryInfo, FieldDescriptionType.Integer, FieldDescriptionEditableType.AllSection, FieldDescriptionVisibilityType.Normal, null),
+            new SolrozoCamCustomField(NestingsFields.TotalPieceCount, NestingLocalizeConstant.NestingTotalPieceCount, FieldDescriptionType.Integer, FieldDescriptionEditableType.AllSection, FieldDescriptionVisibilityType.Normal, null),
+            new SolrozoCamCustomField(NestingsFields.PunchPieceCount, NestingLocalizeConstant.NestingPunchPieceCount, FieldDescriptionType.Integer, FieldDescriptionEditableType.AllSection, FieldDescriptionVisibilityType.Normal, null),
+            new SolrozoCamCustomField(NestingsFields.Weight, NestingLocalizeConstant.NestingWeight, FieldDescriptionType.Integer, FieldDescriptionEditableType.AllSection, FieldDescriptionVisibilityType.Normal, null),
+            new SolrozoCamCustomField(NestingsFields.ExTime, NestingLocalizeConstant.NestingExTime, FieldDescriptionType.Integer, FieldDescriptionEditableType.AllSection, FieldDescriptionVisibilityType.Normal, null),
+            new SolrozoCamCustomField(NestingsFields.Date, NestingLocalizeConstant.NestingDate, FieldDescriptionType.Integer, FieldDescriptionEditableType.AllSection, FieldDescriptionVisibilityType.Normal, null),
+            new SolrozoCamCustomField(NestingsFields.Name, NestingLocalizeConstant.NestingName, FieldDescriptionType.Integer, FieldDescriptionEditableType.AllSection, FieldDescriptionVisibilityType.Normal, null),
+            new SolrozoCamCustomField(NestingsFields.NestingIndex, NestingLocalizeConstant.NestingPallet, FieldDescriptionType.Integer, FieldDescriptionEditableType.AllSection, FieldDescriptionVisibilityType.Normal, null),
+            new SolrozoCamCustomField(NestingsFields.MachinableSizeMinimumEdge, NestingLocalizeConstant.NestingStage, FieldDescriptionType.Integer, FieldDescriptionEditableType.AllSection, FieldDescriptionVisibilityType.Normal, null),
+            new SolrozoCamCustomField("I16892", "I16884", FieldDescriptionType.Integer, FieldDescriptionEditableType.AllSection, FieldDescriptionVisibilityType.Normal, null),
+            new SolrozoCamCustomField("I16867", "I16859", FieldDescriptionType.Integer, FieldDescriptionEditableType.AllSection, FieldDescriptionVisibilityType.Normal, null),
+            new SolrozoCamCustomField("I16823", "I18063", FieldDescriptionType.Integer, FieldDescriptionEditableType.AllSection, FieldDescriptionVisibilityType.Normal, null),
+            new SolrozoCamCustomField("I18052", "I17957", FieldDescriptionType.Integer, FieldDescriptionEditableType.AllSection, FieldDescriptionVisibilityType.Normal, null),
+            new SolrozoCamCustomField("I17945", "I17929", FieldDescriptionType.Integer, FieldDescriptionEditableType.AllSection, FieldDescriptionVisibilityType.Normal, null),
+            new SolrozoCamCustomField("I17925", "I18428", FieldDescriptionType.Integer, FieldDescriptionEditableType.AllSection, FieldDescriptionVisibilityType.Normal, null),
+            new SolrozoCamCustomField("I18420", "I18412", FieldDescriptionType.Integer, FieldDescriptionEditableType.AllSection, FieldDescriptionVisibilityType.Normal, null),
+            new SolrozoCamCustomField("I18405", "I18396", FieldDescriptionType.Integer, FieldDescriptionEditableType.AllSection, FieldDescriptionVisibilityType.Normal, null),
+            new SolrozoCamCustomField("I18384", "I18380", FieldDescriptionType.Integer, FieldDescriptionEditableType.AllSection, FieldDescriptionVisibilityType.Normal, null),
+            new SolrozoCamCustomField("I18360", "I18356", FieldDescriptionType.Integer, FieldDescriptionEditableType.AllSection, FieldDescriptionVisibilityType.Normal, null),
+            new SolrozoCamCustomField("I18298", "I18297", FieldDescriptionType.Integer, FieldDescriptionEditableType.AllSection, FieldDescriptionVisibilityType.Normal, null),
+            new SolrozoCamCustomField("I18284", "I18250", FieldDescriptionType.Integer, FieldDescriptionEditableType.AllSection, FieldDescriptionVisibilityType.Normal, null),
+            new SolrozoCamCustomField("I18192", "I18198", FieldDescriptionType.Integer, FieldDescriptionEditableType.AllSection, FieldDescriptionVisibilityType.Normal, null)
         };
         }
     }

@@ -1,3 +1,4 @@
+using IEntity = Wpm.Implement.Manager.IEntity;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -10,8 +11,6 @@ using Jalvavel.SolrozoCam.Wrapper.Interface;
 using Jalvavel.SolrozoCam.Wrapper.V412.R1.Drafter;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
-using ValvoNia.Cad.LoiCommon.Drafter;
-using ValvoNia.Cad.LoiCommon.Nesting;
 using Wpm.Implement.Manager;
 using IPart = Actcut.NestingManager.IPart;
 using INesting = Actcut.NestingManager.INesting;
@@ -23,7 +22,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
     {
         private INesting CreateLoadNesting(INestingEngine nestingEngine, MaterialData materialData, PlateNesting nesting, IEnumerable<IEntity> stockPlates, System.Drawing.Color ceditcolor)
         {
-            var stockManager = new SolrozoCamStockManager(fl);
+            var stockManager = new SolrozoCamStockManager(solrozoCamContext);
             var plist = stockManager.GetSolrozoCamStockPlateRefList(materialData.StockPlates);
             foreach (var entity in stockManager.GetEntityListFromGuid(plist))
             {
@@ -66,7 +65,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
                         {
                             part = null;
                             partKey = pnPosition.PartSetKey ?? pnPosition.PartKey;
-                            var partGuid = materialData.NestParts.FirstOrDefault(p => p.Key == pnPosition.NestPartKey)?.Guid;
+                            var partGuid = materialData.NestParts.FirstOrDefault(p => p.PartKey == pnPosition.PartKey)?.Guid;
 
                             if (!string.IsNullOrEmpty(partGuid))
                             {
@@ -76,7 +75,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
                                 if (originalPart != null)
                                     part = nestingEngine.AddPart(originalPart, false);
                                 else
-                                    Log.WriteLog(LogEventType.WarningMessageBox, $"Nesting Part {pnPosition.PartKey} can't be deduced from the original plate", "", "");
+                                    Log.WriteLog(LogEventType.Warning, $"Nesting Part {pnPosition.PartKey} can't be deduced from the original plate", "", "");
                             }
 
                         }
@@ -218,17 +217,17 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
             // The stage is recognised by the localization key stored as the previous material; any
             // other key gives Undefined.
             if (matprec == stageEnd)
-                nea.Stage = NestingStage.Completed;
+                nea.Stage = NestingStage.Complete;
             else if (matprec == stageOptim)
-                nea.Stage = NestingStage.Calculating;
+                nea.Stage = NestingStage.Running;
             else if (matprec == stagePartsRemaining || matprec == stageUnknown)
                 nea.Stage = NestingStage.InProgress;
             else
-                nea.Stage = NestingStage.Undefined;
+                nea.Stage = NestingStage.Unknown;
 
             // Cut statistics are read only from the Calculating stage onwards, which depends on
             // the ordering of the stage enum.
-            if (nea.Stage >= NestingStage.Calculating)
+            if (nea.Stage >= NestingStage.Running)
                 AddNestingLeadCutNumber(structAndVersion, nea);
 
             // Results, placements and the stock plate need the material's stock plates; placements

@@ -1,3 +1,5 @@
+using Nesting = Actcut.NestingManager.Nesting;
+using IEntity = Wpm.Implement.Manager.IEntity;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -79,12 +81,12 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
                     // The engine is initialised from the first entity, so every entity in the set
                     // is assumed to share its settings.
                     nestingEngine.Init(solrozoCamContext.Context.ToContext(), enumerable.First());
-                    string errorString;
+                    string errorString = null;
                     foreach (IEntity item in enumerable)
                     {
                         // An entry that reports an error is raised to the caller, and the loop
                         // carries on with the remaining entries instead of stopping.
-                        nestingEngine.AddNesting(item, out errorString);
+                        nestingEngine.AddNesting(item, ref errorString);
                         if (string.IsNullOrEmpty(errorString))
                         {
                             continue;
@@ -100,7 +102,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
                         List<INesting> list2 = new List<INesting>();
                         foreach (Actcut.NestingManager.INesting item2 in list)
                         {
-                            list2.Add(new Nesting(item2));
+                            list2.Add(new ImplementationSolrozoCam.Nesting(item2));
                         }
 
                         return list2;

@@ -1,8 +1,9 @@
+using ICutMachine = Actcut.ResourceManager.ICutMachine;
+using Math = System.Math;
+using ExportPartAction = Jalvavel.Solrozo.Base.SolrozoCamConstants.Drafter.ExportPartAction;
 using Actcut.ActcutModelManager;
 using Actcut.ResourceManager;
 using Solrozo.BaseUI.ErrorMessage;
-using Solrozo.NetKernel.Interfaces;
-using Jalvavel.Solrozo.Base.SolrozoCamConstants.Drafter;
 using Jalvavel.Solrozo.Base.Enums;
 using Jalvavel.Solrozo.Base.Interfaces;
 using Jalvavel.Solrozo.Base.Model;
@@ -21,6 +22,7 @@ using ValvoNia.Cad.Cam3D.ProjectStructure;
 using ValvoNia.Cad.Cam3D.Toolings;
 using ValvoNia.Cad.Geometry.Geometry3D;
 using System;
+using static Jalvavel.Solrozo.Base.SolrozoCamConstants.Drafter;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -35,7 +37,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
     /// <summary>
     /// Partの全ての処理を行うクラスです。DprファイルのインポートやCAMへの送信処理なども行います。
     /// </summary>
-    public class SolrozoCamPartManager : SolrozoCamBase, ISolrozoCamPartManager
+    public partial class SolrozoCamPartManager : SolrozoCamBase, ISolrozoCamPartManager
     {
         ISolrozoCamContext isContext;
 
@@ -231,13 +233,13 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
             // Synchro always takes this branch. Modify takes it only when no reference exists for
             // this material, in which case the part is created or reused instead of being
             // modified. Any other action re-prepares and redraws an existing part.
-            if (partAction == ExportPartAction.Synchro || (partAction == ExportPartAction.Modify && machinablePartEntity == null))
+            if (partAction == ExportPartAction.Create || (partAction == ExportPartAction.Update && machinablePartEntity == null))
             {
-                if (partAction == ExportPartAction.Modify)
+                if (partAction == ExportPartAction.Update)
                 {
                     if (machinablePartEntity == null)
                     {
-                        Log.WriteLog(Core.Base.Enums.LogEventType.Info, $"Part {partGuid} is not existing yet on server side, we will create it instead of modifying it");
+                        Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Info, $"Part {partGuid} is not existing yet on server side, we will create it instead of modifying it");
                         // Retries the lookup without the material filter. If a reference with this
                         // name exists under another material, its material is changed to matToUse
                         // and the resulting machinable parts are prepared and saved inside one
@@ -263,7 +265,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
                 // Ne pas réimporter une pièce déjà existante si elle est valide
                 if (machinablePartEntity != null)
                 {
-                    Log.WriteLog(Core.Base.Enums.LogEventType.Info, $"Part {partGuid} is already existing on server side");
+                    Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Info, $"Part {partGuid} is already existing on server side");
                     bool needToImport = false;
                     // La pièce du serveur est-elle valide ? (ce n'est pas parce qu'elle existe qu'elle est valide) validité = largeur et longueur non nulles
                     double width = machinablePartEntity != null ? machinablePartEntity.GetFieldValueAsDouble("_WIDTH") : 0;
@@ -294,7 +296,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
 
                     if (needToImport)
                     {
-                        Log.WriteLog(Core.Base.Enums.LogEventType.Info, $"Part {partGuid} is not valid, extract it again");
+                        Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Info, $"Part {partGuid} is not valid, extract it again");
                         result = DoPrepareDrawMachinablePart(partGuid, partCam3D, toolingGrants, bradavanStartingPoints, actcutRM, machinablePartEntity, out partToProduceId, out partTools, arCutMachine.MachineEntity, condition);
                     }
                     else
@@ -308,7 +310,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
                 // Il n’y a pas de pièce machinée existante => création et dessin de la nouvelle pièce
                 if (machinablePartEntity == null)
                 {
-                    Log.WriteLog(Core.Base.Enums.LogEventType.Info, $"Part {partGuid} is not existing on server side, we will create it instead of modifying it");
+                    Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Info, $"Part {partGuid} is not existing on server side, we will create it instead of modifying it");
                     machinablePartEntity = DoCreateMachinablePart(partGuid, matToUse, arCutMachine.MachineEntity, actcutRM, condition);
                     result = Drafter.DrawPart(isContext.Context, machinablePartEntity.Id32, partCam3D, toolingGrants, bradavanStartingPoints, modifyPart, out partTools, false);
                     machinablePartEntity.Refresh();
@@ -318,14 +320,14 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
                     // created.
                     if (Math.Abs(Drafter.Length - 0) < 0.01 || Math.Abs(Drafter.Width - 0) < 0.01)
                     {
-                        Log.WriteLog(Core.Base.Enums.LogEventType.Warning, $"Part {partGuid} has no valid dimensions after drawing");
+                        Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Warning, $"Part {partGuid} has no valid dimensions after drawing");
                         result = false;
                     }
                 }
             }
             else
             {
-                Log.WriteLog(Core.Base.Enums.LogEventType.Info, $"Part {partGuid} is already existing on server side, we will prepare and draw it again");
+                Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Info, $"Part {partGuid} is already existing on server side, we will prepare and draw it again");
                 result = DoPrepareDrawMachinablePart(partGuid, partCam3D, toolingGrants, bradavanStartingPoints, actcutRM, machinablePartEntity, out partToProduceId, out partTools, arCutMachine.MachineEntity, condition);
             }
 
@@ -574,10 +576,10 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
             {
                 nestParts.ForEach(part =>
                 {
-                    // With PartStep.ReferenceToProduce and the workshop filter, this removes only
+                    // With PartStep.MachinablePart and the workshop filter, this removes only
                     // the production link and 2D data for the current machine, not the part
                     // itself.
-                    result &= DeleteMachinablePart(part.Guid, PartStep.ReferenceToProduce, true); //Ne supprime plus la pièce complétement mais seulement le lien
+                    result &= DeleteMachinablePart(part.Guid, PartStep.MachinablePart, true); //Ne supprime plus la pièce complétement mais seulement le lien
                 });
             }
 
@@ -727,7 +729,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
                 IEntityList pceEntities = SolrozoCamHelper.ToContext(this.isContext.Context).EntityManager.GetEntityList(pceEntityName, mpcReferenceFieldName, ConditionOperator.Equal, partName);
                 // Each list is only filled when its flag is present in partStep. An unfilled list
                 // is expected to enumerate nothing, so only the selected steps get deleted.
-                if ((partStep & PartStep.Preview) == PartStep.Preview)
+                if ((partStep & PartStep.ToProduce) == PartStep.ToProduce)
                 {
                     pceEntities.Fill(false);
                 }
@@ -737,7 +739,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
 
                 // Get Existing references to produce.
                 IEntityList toProduceEntities = SolrozoCamHelper.ToContext(this.isContext.Context).EntityManager.GetEntityList(mpcRefToProduceFieldName, pcReferenceFieldName, ConditionOperator.Equal, mpcInstanceEntity.ImplementedEntityId);
-                if ((partStep & PartStep.ReferenceToProduce) == PartStep.ReferenceToProduce)
+                if ((partStep & PartStep.MachinablePart) == PartStep.MachinablePart)
                 {
                     preportEntities.Fill(false);
                     toProduceEntities.Fill(false);
@@ -745,7 +747,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
 
                 // Get Existing sheet.
                 IEntityList sheetEntities = SolrozoCamHelper.ToContext(this.isContext.Context).EntityManager.GetEntityList(sheSheetEntityName, pcReferenceFieldName, ConditionOperator.Equal, mpcInstanceEntity.GetFieldValue(sheSheetEntityName));
-                if ((partStep & PartStep.Nesting) == PartStep.Nesting)
+                if ((partStep & PartStep.Reference) == PartStep.Reference)
                 {
                     sheetEntities.Fill(false);
                 }
@@ -1047,7 +1049,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
                     }
                     else
                     {
-                        Log.WriteLog(Core.Base.Enums.LogEventType.Error, $"No nest part found for the NestDetId : {nedId}");
+                        Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Error, $"No nest part found for the NestDetId : {nedId}");
                     }
                 }
 
@@ -1057,7 +1059,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
                 {
                     if (nestParts.Select(np => np.NestdetId).ToList().Except(updatedNestDetIds).Any())
                     {
-                        Log.WriteLog(Core.Base.Enums.LogEventType.Error, "Some nest parts have no machinable part instance");
+                        Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Error, "Some nest parts have no machinable part instance");
                     }
                 }
             }
@@ -1223,35 +1225,35 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
         {
             return new List<ISolrozoCamCustomField>()
             {
-                new SolrozoCamCustomField(mpcContractRefFieldName, mpcContractRefFieldName, FieldDescriptionType.String, FieldDescriptionEditableType.Editable, FieldDescriptionVisibilityType.Visible, null),
-                new SolrozoCamCustomField(mpcContractDescriptionFieldName, mpcContractDescriptionFieldName, FieldDescriptionType.String, FieldDescriptionEditableType.Editable, FieldDescriptionVisibilityType.Visible, null),
-                new SolrozoCamCustomField(mpcProjectNameFieldName, mpcProjectNameFieldName, FieldDescriptionType.String, FieldDescriptionEditableType.Editable, FieldDescriptionVisibilityType.Visible, null),
-                new SolrozoCamCustomField(mpcProjectDescriptionFieldName, mpcProjectDescriptionFieldName, FieldDescriptionType.String, FieldDescriptionEditableType.Editable, FieldDescriptionVisibilityType.Visible, null),
-                new SolrozoCamCustomField(mpcDrawingNameFieldName, mpcDrawingNameFieldName, FieldDescriptionType.String, FieldDescriptionEditableType.Editable, FieldDescriptionVisibilityType.Visible, null),
-                new SolrozoCamCustomField(mpcPceAssemblyFieldName, mpcPceAssemblyFieldName, FieldDescriptionType.String, FieldDescriptionEditableType.Editable, FieldDescriptionVisibilityType.Visible, null),
-                new SolrozoCamCustomField(mpcPceReferenceFieldName, mpcPceReferenceFieldName, FieldDescriptionType.String, FieldDescriptionEditableType.Editable, FieldDescriptionVisibilityType.Visible, null),
-                new SolrozoCamCustomField(mpcDesignationFieldName, mpcDesignationFieldName, FieldDescriptionType.String, FieldDescriptionEditableType.Editable, FieldDescriptionVisibilityType.Visible, null),
-                new SolrozoCamCustomField(mpcPieceKeyDescriptionFieldName, mpcPieceKeyDescriptionFieldName, FieldDescriptionType.String, FieldDescriptionEditableType.Editable, FieldDescriptionVisibilityType.Visible, null),
-                new SolrozoCamCustomField(mpcTreatmentNameFieldName, mpcTreatmentNameFieldName, FieldDescriptionType.String, FieldDescriptionEditableType.Editable, FieldDescriptionVisibilityType.Visible, null),
-                new SolrozoCamCustomField(mpcFinishNameFieldName, mpcFinishNameFieldName, FieldDescriptionType.String, FieldDescriptionEditableType.Editable, FieldDescriptionVisibilityType.Visible, null),
-                new SolrozoCamCustomField(mpcComment1FieldName, mpcComment1FieldName, FieldDescriptionType.String, FieldDescriptionEditableType.Editable, FieldDescriptionVisibilityType.Visible, null),
-                new SolrozoCamCustomField(mpcComment2FieldName, mpcComment2FieldName, FieldDescriptionType.String, FieldDescriptionEditableType.Editable, FieldDescriptionVisibilityType.Visible, null),
-                new SolrozoCamCustomField(mpcComment3FieldName, mpcComment3FieldName, FieldDescriptionType.String, FieldDescriptionEditableType.Editable, FieldDescriptionVisibilityType.Visible, null),
-                new SolrozoCamCustomField(mpcComment4FieldName, mpcComment4FieldName, FieldDescriptionType.String, FieldDescriptionEditableType.Editable, FieldDescriptionVisibilityType.Visible, null),
-                new SolrozoCamCustomField(mpcCompanyDataFieldName, mpcCompanyDataFieldName, FieldDescriptionType.String, FieldDescriptionEditableType.Editable, FieldDescriptionVisibilityType.Visible, null),
-                new SolrozoCamCustomField(mpcProjectComment1FieldName, mpcProjectComment1FieldName, FieldDescriptionType.String, FieldDescriptionEditableType.Editable, FieldDescriptionVisibilityType.Visible, null),
-                new SolrozoCamCustomField(mpcProjectComment2FieldName, mpcProjectComment2FieldName, FieldDescriptionType.String, FieldDescriptionEditableType.Editable, FieldDescriptionVisibilityType.Visible, null),
-                new SolrozoCamCustomField(mpcProjectComment3FieldName, mpcProjectComment3FieldName, FieldDescriptionType.String, FieldDescriptionEditableType.Editable, FieldDescriptionVisibilityType.Visible, null),
-                new SolrozoCamCustomField(mpcProjectSourceFieldName, mpcProjectSourceFieldName, FieldDescriptionType.String, FieldDescriptionEditableType.Editable, FieldDescriptionVisibilityType.Visible, null),
-                new SolrozoCamCustomField(mpcPartSourceFieldName, mpcPartSourceFieldName, FieldDescriptionType.String, FieldDescriptionEditableType.Editable, FieldDescriptionVisibilityType.Visible, null),
-                new SolrozoCamCustomField(mpcPieceKeyPieceDefinitionFieldName, mpcPieceKeyPieceDefinitionFieldName, FieldDescriptionType.String, FieldDescriptionEditableType.Editable, FieldDescriptionVisibilityType.Visible, null),
-                new SolrozoCamCustomField(mpcPieceKeyDocumentFieldName, mpcPieceKeyDocumentFieldName, FieldDescriptionType.String, FieldDescriptionEditableType.Editable, FieldDescriptionVisibilityType.Visible, null),
-                new SolrozoCamCustomField(mpcPreparationDegreeFieldName, mpcPreparationDegreeFieldName, FieldDescriptionType.String, FieldDescriptionEditableType.Editable, FieldDescriptionVisibilityType.Visible, null),
-                new SolrozoCamCustomField(mpcExecutionClassFieldName, mpcExecutionClassFieldName, FieldDescriptionType.String, FieldDescriptionEditableType.Editable, FieldDescriptionVisibilityType.Visible, null),
-                new SolrozoCamCustomField(mpcLengthUnitFieldName, mpcLengthUnitFieldName, FieldDescriptionType.String, FieldDescriptionEditableType.Editable, FieldDescriptionVisibilityType.Visible, UnitConverter.sLibUnit()),
-                new SolrozoCamCustomField(mpcWidthUnitFieldName, mpcWidthUnitFieldName, FieldDescriptionType.String, FieldDescriptionEditableType.Editable, FieldDescriptionVisibilityType.Visible, UnitConverter.sLibUnit()),
-                new SolrozoCamCustomField(mpcToolNameListFieldName, mpcToolNameListFieldName, FieldDescriptionType.String, FieldDescriptionEditableType.Editable, FieldDescriptionVisibilityType.Visible, null),
-                new SolrozoCamCustomField(mpcNestIdFieldName, mpcNestIdFieldName, FieldDescriptionType.Integer, FieldDescriptionEditableType.Editable, FieldDescriptionVisibilityType.Visible, null),
+                new SolrozoCamCustomField(mpcContractRefFieldName, mpcContractRefFieldName, FieldDescriptionType.String, FieldDescriptionEditableType.AllSection, FieldDescriptionVisibilityType.Visible, null),
+                new SolrozoCamCustomField(mpcContractDescriptionFieldName, mpcContractDescriptionFieldName, FieldDescriptionType.String, FieldDescriptionEditableType.AllSection, FieldDescriptionVisibilityType.Visible, null),
+                new SolrozoCamCustomField(mpcProjectNameFieldName, mpcProjectNameFieldName, FieldDescriptionType.String, FieldDescriptionEditableType.AllSection, FieldDescriptionVisibilityType.Visible, null),
+                new SolrozoCamCustomField(mpcProjectDescriptionFieldName, mpcProjectDescriptionFieldName, FieldDescriptionType.String, FieldDescriptionEditableType.AllSection, FieldDescriptionVisibilityType.Visible, null),
+                new SolrozoCamCustomField(mpcDrawingNameFieldName, mpcDrawingNameFieldName, FieldDescriptionType.String, FieldDescriptionEditableType.AllSection, FieldDescriptionVisibilityType.Visible, null),
+                new SolrozoCamCustomField(mpcPceAssemblyFieldName, mpcPceAssemblyFieldName, FieldDescriptionType.String, FieldDescriptionEditableType.AllSection, FieldDescriptionVisibilityType.Visible, null),
+                new SolrozoCamCustomField(mpcPceReferenceFieldName, mpcPceReferenceFieldName, FieldDescriptionType.String, FieldDescriptionEditableType.AllSection, FieldDescriptionVisibilityType.Visible, null),
+                new SolrozoCamCustomField(mpcDesignationFieldName, mpcDesignationFieldName, FieldDescriptionType.String, FieldDescriptionEditableType.AllSection, FieldDescriptionVisibilityType.Visible, null),
+                new SolrozoCamCustomField(mpcPieceKeyDescriptionFieldName, mpcPieceKeyDescriptionFieldName, FieldDescriptionType.String, FieldDescriptionEditableType.AllSection, FieldDescriptionVisibilityType.Visible, null),
+                new SolrozoCamCustomField(mpcTreatmentNameFieldName, mpcTreatmentNameFieldName, FieldDescriptionType.String, FieldDescriptionEditableType.AllSection, FieldDescriptionVisibilityType.Visible, null),
+                new SolrozoCamCustomField(mpcFinishNameFieldName, mpcFinishNameFieldName, FieldDescriptionType.String, FieldDescriptionEditableType.AllSection, FieldDescriptionVisibilityType.Visible, null),
+                new SolrozoCamCustomField(mpcComment1FieldName, mpcComment1FieldName, FieldDescriptionType.String, FieldDescriptionEditableType.AllSection, FieldDescriptionVisibilityType.Visible, null),
+                new SolrozoCamCustomField(mpcComment2FieldName, mpcComment2FieldName, FieldDescriptionType.String, FieldDescriptionEditableType.AllSection, FieldDescriptionVisibilityType.Visible, null),
+                new SolrozoCamCustomField(mpcComment3FieldName, mpcComment3FieldName, FieldDescriptionType.String, FieldDescriptionEditableType.AllSection, FieldDescriptionVisibilityType.Visible, null),
+                new SolrozoCamCustomField(mpcComment4FieldName, mpcComment4FieldName, FieldDescriptionType.String, FieldDescriptionEditableType.AllSection, FieldDescriptionVisibilityType.Visible, null),
+                new SolrozoCamCustomField(mpcCompanyDataFieldName, mpcCompanyDataFieldName, FieldDescriptionType.String, FieldDescriptionEditableType.AllSection, FieldDescriptionVisibilityType.Visible, null),
+                new SolrozoCamCustomField(mpcProjectComment1FieldName, mpcProjectComment1FieldName, FieldDescriptionType.String, FieldDescriptionEditableType.AllSection, FieldDescriptionVisibilityType.Visible, null),
+                new SolrozoCamCustomField(mpcProjectComment2FieldName, mpcProjectComment2FieldName, FieldDescriptionType.String, FieldDescriptionEditableType.AllSection, FieldDescriptionVisibilityType.Visible, null),
+                new SolrozoCamCustomField(mpcProjectComment3FieldName, mpcProjectComment3FieldName, FieldDescriptionType.String, FieldDescriptionEditableType.AllSection, FieldDescriptionVisibilityType.Visible, null),
+                new SolrozoCamCustomField(mpcProjectSourceFieldName, mpcProjectSourceFieldName, FieldDescriptionType.String, FieldDescriptionEditableType.AllSection, FieldDescriptionVisibilityType.Visible, null),
+                new SolrozoCamCustomField(mpcPartSourceFieldName, mpcPartSourceFieldName, FieldDescriptionType.String, FieldDescriptionEditableType.AllSection, FieldDescriptionVisibilityType.Visible, null),
+                new SolrozoCamCustomField(mpcPieceKeyPieceDefinitionFieldName, mpcPieceKeyPieceDefinitionFieldName, FieldDescriptionType.String, FieldDescriptionEditableType.AllSection, FieldDescriptionVisibilityType.Visible, null),
+                new SolrozoCamCustomField(mpcPieceKeyDocumentFieldName, mpcPieceKeyDocumentFieldName, FieldDescriptionType.String, FieldDescriptionEditableType.AllSection, FieldDescriptionVisibilityType.Visible, null),
+                new SolrozoCamCustomField(mpcPreparationDegreeFieldName, mpcPreparationDegreeFieldName, FieldDescriptionType.String, FieldDescriptionEditableType.AllSection, FieldDescriptionVisibilityType.Visible, null),
+                new SolrozoCamCustomField(mpcExecutionClassFieldName, mpcExecutionClassFieldName, FieldDescriptionType.String, FieldDescriptionEditableType.AllSection, FieldDescriptionVisibilityType.Visible, null),
+                new SolrozoCamCustomField(mpcLengthUnitFieldName, mpcLengthUnitFieldName, FieldDescriptionType.String, FieldDescriptionEditableType.AllSection, FieldDescriptionVisibilityType.Visible, UnitConverter.sLibUnit()),
+                new SolrozoCamCustomField(mpcWidthUnitFieldName, mpcWidthUnitFieldName, FieldDescriptionType.String, FieldDescriptionEditableType.AllSection, FieldDescriptionVisibilityType.Visible, UnitConverter.sLibUnit()),
+                new SolrozoCamCustomField(mpcToolNameListFieldName, mpcToolNameListFieldName, FieldDescriptionType.String, FieldDescriptionEditableType.AllSection, FieldDescriptionVisibilityType.Visible, null),
+                new SolrozoCamCustomField(mpcNestIdFieldName, mpcNestIdFieldName, FieldDescriptionType.Integer, FieldDescriptionEditableType.AllSection, FieldDescriptionVisibilityType.Visible, null),
             };
         }
 
@@ -1321,21 +1323,21 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
             bool result = false;
             bool hasSymAuthorized = machiningInfo.AllowSymX || machiningInfo.AllowSymY;
 
-            RotationAuthorization rotationAuthorized = RotationAuthorization.NoRotation;
+            RotationAuthorization rotationAuthorized = RotationAuthorization.None;
 
             // Precedence: any rotation, then 90°, then the XY symmetry flag mapped to 180°; with
             // none set, rotation is not allowed. Symmetry is allowed if X or Y is.
             if (machiningInfo.AllowAnyRotation)
             {
-                rotationAuthorized = RotationAuthorization.Free;
+                rotationAuthorized = RotationAuthorization.Any;
             }
             else if (machiningInfo.AllowRotation90)
             {
-                rotationAuthorized = RotationAuthorization.Rotation90;
+                rotationAuthorized = RotationAuthorization.Quarter;
             }
             else if (machiningInfo.AllowSymXY)
             {
-                rotationAuthorized = RotationAuthorization.Rotation180;
+                rotationAuthorized = RotationAuthorization.Half;
             }
 
             return result | UpdateEntityValue(machinablePart, mpcRotationAuthorized, (long)rotationAuthorized) | UpdateEntityValue(machinablePart, mpcAllowSymmetryValue, hasSymAuthorized);
@@ -1401,7 +1403,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
         {
             return delegate (int solrozoPceId)
             {
-                Log.WriteLog(Core.Base.Enums.LogEventType.Info, $"Start modifying preview/picture/processus of part {solrozoPceId}");
+                Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Info, $"Start modifying preview/picture/processus of part {solrozoPceId}");
                 var partDrawn = SolrozoCamHelper.ToContext(isContext.Context).EntityManager.GetEntity(solrozoPceId, pceEntityName);
 
                 // Both flags are passed as false to SetMachinablePartGeometryAsDefault for the

@@ -12,11 +12,11 @@ namespace Actcut.CommonModelManager
     /// </summary>
     public class BatchRunner
     {
-        private readonly BatchRunnerData data;
+        private readonly IBatchRunnerData data;
 
-        private BatchRunner(BatchRunnerData data) { this.data = data; }
+        private BatchRunner(IBatchRunnerData data) { this.data = data; }
 
-        public static BatchRunner Create(IContext context, CamObjectType objectType, BatchRunnerData data, object options)
+        public static BatchRunner Create(IContext context, CamObjectType objectType, IBatchRunnerData data, object options)
         {
             return new BatchRunner(data);
         }

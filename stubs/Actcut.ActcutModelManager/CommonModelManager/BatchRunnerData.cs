@@ -5,15 +5,15 @@ using Actcut.ActcutModelHelper;
 namespace Actcut.CommonModelManager
 {
     /// <summary>What a batch runner runs: its orders and setting.</summary>
-    public class BatchRunnerData
+    public class BatchRunnerData : IBatchRunnerData
     {
-        public static BatchRunnerData Create(CamObjectType objectType, IList<IBatchOrder> orders, BatchSetting setting)
+        public static BatchRunnerData Create(CamObjectType objectType, IList<IBatchOrder> orders, IBatchSetting setting)
         {
             return new BatchRunnerData { ObjectType = objectType, Orders = orders ?? new List<IBatchOrder>(), Setting = setting };
         }
 
         public CamObjectType ObjectType { get; private set; }
         public IList<IBatchOrder> Orders { get; private set; }
-        public BatchSetting Setting { get; private set; }
+        public IBatchSetting Setting { get; private set; }
     }
 }

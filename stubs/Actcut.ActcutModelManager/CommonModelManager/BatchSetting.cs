@@ -2,7 +2,7 @@
 namespace Actcut.CommonModelManager
 {
     /// <summary>How a batch runs: the step it stops after and the time each nesting may take.</summary>
-    public class BatchSetting
+    public class BatchSetting : IBatchSetting
     {
         public static BatchSetting Create() { return new BatchSetting(); }
         public BatchStep StepStop { get; set; }

@@ -2,5 +2,5 @@
 namespace Actcut.CommonModelManager
 {
     /// <summary>The step a batch run stops after.</summary>
-    public enum BatchStep { Nesting, Viewer, Sequencing }
+    public enum BatchStep { Nesting, Viewer, Sequencing, SolrozoNestInput }
 }
