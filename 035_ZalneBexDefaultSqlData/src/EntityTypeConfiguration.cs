@@ -7,10 +7,22 @@ namespace ZalneBex.Default.SqlData;
 internal abstract class EntityTypeConfiguration<TEntity> : CoreEntityTypeConfiguration<TEntity>
     where TEntity : class, IEntity
 {
+    private Action<EntityTypeBuilder<TEntity>> _configureEntity;
+
     /// <summary>
-    /// Adds nothing beyond the core configuration; derived configurations inherit this empty hook.
+    /// Keeps the mapping that a derived configuration's constructor hands in; OnConfigure applies it.
+    /// </summary>
+    protected void ConfigureEntity(Action<EntityTypeBuilder<TEntity>> configure)
+    {
+        _configureEntity = configure;
+    }
+
+    /// <summary>
+    /// Applies the mapping handed to ConfigureEntity, if any; derived configurations that override this hook map
+    /// their entity themselves.
     /// </summary>
     protected override void OnConfigure(EntityTypeBuilder<TEntity> builder)
     {
+        _configureEntity?.Invoke(builder);
     }
 }

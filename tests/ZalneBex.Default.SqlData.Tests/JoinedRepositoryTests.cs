@@ -7,8 +7,12 @@ using ZalneBex.Core.Mapper;
 using ZalneBex.Core.SqlData;
 using ZalneBex.Default.Entities.Common.Location;
 using ZalneBex.Default.Entities.Common.MaterialCode;
+using ZalneBex.Default.Entities.Common.MaterialCodeMat;
 using ZalneBex.Default.Entities.Common.Painting;
+using ZalneBex.Default.Entities.Common.Supplier;
+using ZalneBex.Default.Entities.Common.SupplierAddress;
 using ZalneBex.Default.Entities.Nesting.PlateOffcut;
+using ZalneBex.Default.Entities.Production.Fabjob;
 using ZalneBex.Default.Entities.Shipping.Carriage;
 using ZalneBex.Default.Entities.Shipping.Package;
 using ZalneBex.Default.Entities.Shipping.Shipment;
@@ -16,7 +20,7 @@ using ZalneBex.Default.Entities.Stock.StorageThreshold;
 
 namespace ZalneBexDefaultSqlDataTests
 {
-    // The carriage, location, material code, package, painting, plate offcut, shipment and storage threshold repositories (internal, found by the hosts' assembly scan) read over EF in-memory (by id, by company); their SQL queries (storage ids, company, stock articles, offcut ids, dashboard) need a server and have no test here.
+    // The carriage, fabjob, location, material code, material code link, package, painting, plate offcut, shipment, storage threshold and supplier repositories (internal, found by the hosts' assembly scan) read over EF in-memory (by id, by company); their SQL queries (storage ids, company, stock articles, offcut ids, dashboard) need a server and have no test here.
     public class JoinedRepositoryTests
     {
         private sealed class NoDbInfo : IDbInfo
@@ -40,8 +44,13 @@ namespace ZalneBexDefaultSqlDataTests
                 modelBuilder.Entity<PaintingEntity>().Ignore(e => e.CreationUser).Ignore(e => e.ModificationUser)
                     .Ignore(e => e.StockArticles).Ignore(e => e.PaintingToolings);
                 modelBuilder.Entity<MaterialCodeEntity>();
+                modelBuilder.Entity<SupplierAddressEntity>().Ignore(e => e.CreationUser).Ignore(e => e.ModificationUser)
+                    .Ignore(e => e.Supplier).Ignore(e => e.Address).HasKey(e => new { e.SupplierId, e.AddressId });
+                modelBuilder.Entity<MaterialCodeMatEntity>().Ignore(e => e.Material).Ignore(e => e.MaterialCode)
+                    .HasKey(e => new { e.MaterialId, e.MaterialCodId });
                 modelBuilder.Entity<PlateOffcutEntity>();
                 modelBuilder.Entity<CarriageEntity>().Ignore(e => e.CreationUser).Ignore(e => e.ModificationUser);
+                modelBuilder.Entity<FabjobEntity>().Ignore(e => e.CreationUser).Ignore(e => e.ModificationUser);
                 modelBuilder.Entity<PackageEntity>().Ignore(e => e.CreationUser).Ignore(e => e.ModificationUser);
                 modelBuilder.Entity<ShipmentEntity>().Ignore(e => e.CreationUser).Ignore(e => e.ModificationUser);
                 modelBuilder.Entity<StorageThresholdEntity>().Ignore(e => e.CreationUser).Ignore(e => e.ModificationUser)
@@ -124,6 +133,44 @@ namespace ZalneBexDefaultSqlDataTests
             ICarriageRepository repository = new ZalneBex.Default.SqlData.Entities.Shipping.Carriage.CarriageRepository(db);
 
             Assert.Equal("Truck 2", (await repository.GetById(2)).Name);
+        }
+
+        [Fact]
+        public async Task The_code_links_of_a_material_are_listed()
+        {
+            using var db = new MemoryContext();
+            db.Set<MaterialCodeMatEntity>().AddRange(new MaterialCodeMatEntity { MaterialId = 1, MaterialCodId = 5 },
+                new MaterialCodeMatEntity { MaterialId = 2, MaterialCodId = 5 }, new MaterialCodeMatEntity { MaterialId = 2, MaterialCodId = 6 });
+            db.SaveChanges();
+
+            IMaterialCodeMatRepository repository = new ZalneBex.Default.SqlData.Entities.Common.MaterialCodeMat.MaterialCodeMatRepository(db);
+
+            Assert.Equal(new[] { 5, 6 }, (await repository.GetByMaterial(2)).Select(l => l.MaterialCodId).OrderBy(i => i));
+        }
+
+        [Fact]
+        public async Task The_addresses_of_a_supplier_are_listed()
+        {
+            using var db = new MemoryContext();
+            db.Set<SupplierAddressEntity>().AddRange(new SupplierAddressEntity { SupplierId = 3, AddressId = 10 },
+                new SupplierAddressEntity { SupplierId = 4, AddressId = 11 }, new SupplierAddressEntity { SupplierId = 3, AddressId = 12 });
+            db.SaveChanges();
+
+            ISupplierRepository repository = new ZalneBex.Default.SqlData.Entities.Common.Supplier.SupplierRepository(db);
+
+            Assert.Equal(new[] { 10, 12 }, (await repository.GetAddressesForSupplier(3)).OrderBy(i => i));
+        }
+
+        [Fact]
+        public async Task A_fabjob_is_read_by_its_id()
+        {
+            using var db = new MemoryContext();
+            db.Set<FabjobEntity>().AddRange(new FabjobEntity { Id = 1, Name = "FJ 1" }, new FabjobEntity { Id = 2, Name = "FJ 2" });
+            db.SaveChanges();
+
+            IFabjobRepository repository = new ZalneBex.Default.SqlData.Entities.Production.Fabjob.FabjobRepository(db);
+
+            Assert.Equal("FJ 2", (await repository.GetById(2)).Name);
         }
 
         [Fact]

@@ -6,7 +6,6 @@ using System.Threading;
 using System.Threading.Tasks;
 using Microsoft.EntityFrameworkCore;
 using ObvaTec.Extensions;
-using ObvaTec.Linq;
 using ZalneBex.Core;
 using ZalneBex.Core.SqlData;
 using ZalneBex.Core.SqlData.Extensions;
@@ -14,7 +13,7 @@ using ZalneBex.Default.Entities.Common.MaterialCodeMat;
 
 namespace ZalneBex.Default.SqlData.Entities.Common.MaterialCodeMat
 {
-    public class MaterialCodeMatRepository : SqlRepository<MaterialCodeMatEntity>, IMaterialCodeMatRepository
+    public partial class MaterialCodeMatRepository : SqlRepository<MaterialCodeMatEntity>, IMaterialCodeMatRepository
     {
         public MaterialCodeMatRepository(IDbContext db) : base(db)
         {

@@ -8,19 +8,20 @@ using ZalneBex.Default.Enums;
 
 namespace ZalneBex.Default.SqlData.Entities.Common.Supplier;
 
-public class SupplierRepository : SqlRepository<SupplierEntity>, ISupplierRepository
+public partial class SupplierRepository : SqlRepository<SupplierEntity>, ISupplierRepository
 {
     public SupplierRepository(IDbContext db)
         : base(db)
     {
+        _db = db;
     }
 
-    async Task<SupplierEntity> IIdRepository<SupplierEntity>.Get(int id, bool tracked, CancellationToken cancellationToken)
+    public async Task<SupplierEntity> Get(int id, bool tracked, CancellationToken cancellationToken)
     {
         return await Get(tracked, e => e.Id == id, null, cancellationToken);
     }
 
-    async Task<IReadOnlyList<SupplierEntity>> ISupplierRepository.Get(int cpyId, SupplierTypeEntity? supplierType, CancellationToken cancellationToken)
+    public async Task<IReadOnlyList<SupplierEntity>> Get(int cpyId, SupplierTypeEntity? supplierType, CancellationToken cancellationToken)
     {
         var parameters = new List<DbParameter>();
         // A cpyId of zero or less means no company filter, so all companies are returned.
@@ -42,7 +43,7 @@ public class SupplierRepository : SqlRepository<SupplierEntity>, ISupplierReposi
         return await ExecuteSql(sql, parameters, false).ToListAsync(cancellationToken);
     }
 
-    async Task<IReadOnlyList<SupplierEntity>> ISupplierRepository.Get(IEnumerable<int> ids, bool tracked, CancellationToken cancellationToken)
+    public async Task<IReadOnlyList<SupplierEntity>> Get(IEnumerable<int> ids, bool tracked, CancellationToken cancellationToken)
     {
         return await GetByIds(ids, tracked).ToListAsync(cancellationToken);
     }
