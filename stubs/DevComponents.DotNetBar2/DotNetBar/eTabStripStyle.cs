@@ -27,6 +27,8 @@ namespace DevComponents.DotNetBar
         // set by 087's Trumpf export options screen
         ScrollableOneNote,
         // set by 053's workstation feedback details screen
-        VS2005
+        VS2005,
+        // set by 036's Jalnevia job import options screen
+        Office2007BackstageTab
     }
 }

@@ -175,8 +175,8 @@ namespace Jalvavel.Interfaces.Job.Jalnevia.Exp1
             this.upImportUnit.MinimumSize = new System.Drawing.Size(250, 20);
             this.upImportUnit.Name = "upImportUnit";
             this.upImportUnit.Size = new System.Drawing.Size(250, 20);
-            this.upImportUnit.SP_Type = ValvoNia.Base.Enums.MeasurementType.Mesurement;
-            this.upImportUnit.SP_Unite = ValvoNia.Base.Enums.Unite.Milimeter;
+            this.upImportUnit.SP_Type = ValvoNia.Base.Enums.MeasurementType.Distance;
+            this.upImportUnit.SP_Unite = ValvoNia.Base.Enums.Unite.Metrique;
             this.upImportUnit.SP_UniteObject = 1;
             this.upImportUnit.TabIndex = 4;
             this.upImportUnit.Visible = false;
@@ -210,12 +210,12 @@ namespace Jalvavel.Interfaces.Job.Jalnevia.Exp1
         internal ElnoRa.UnitPicker upImportUnit;
         internal System.Windows.Forms.BindingSource bsOptions;
         private DevComponents.DotNetBar.Bar bState;
-        private DevComponents.DotNetBar.ButtonItem btnOk;
+        internal DevComponents.DotNetBar.ButtonItem btnOk;
         private DevComponents.DotNetBar.ButtonItem btnCancel;
-        private DevComponents.DotNetBar.PanelEx pnlPrincipal;
+        internal DevComponents.DotNetBar.PanelEx pnlPrincipal;
         private DevComponents.DotNetBar.LabelX lblFormat;
         private DevComponents.DotNetBar.LabelX lblCSVSeparator;
-        internal SpComboBox cbFormat;
+        internal ElnoRa.SpComboBox cbFormat;
         internal SPTextBox tbCSVSeparator;
     }
 }

@@ -2,6 +2,7 @@ namespace Jalvavel.Interfaces.Job.Jalnevia.Exp1
 {
     using System;
     using System.Windows.Forms;
+    using ValvoNia.Base;
     using ValvoNia.Base.Xls;
     using ValvoNia.UI;
 

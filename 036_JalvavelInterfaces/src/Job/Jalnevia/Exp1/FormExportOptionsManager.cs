@@ -13,6 +13,7 @@ namespace Jalvavel.Interfaces.Job.Jalnevia.Exp1
 	{
 		#region Private Fields
 		private ExportOptions exportOptions;
+		private Jalvavel.Forms.Data.ControlReadOnlyManager readOnlyManager;
 		#endregion
 
 		#region Public Constructors
@@ -40,11 +41,25 @@ namespace Jalvavel.Interfaces.Job.Jalnevia.Exp1
 				if (comboBox.SelectedItem is InterfaceFileFormat)
 				{
 					exportOptions.Format = (InterfaceFileFormat)comboBox.SelectedItem;
-					((ObjectManager<FormExportOptions>)this).form.tbCSVSeparator.Enabled = (InterfaceFileFormat)((ComboBox)comboBox).SelectedItem == InterfaceFileFormat.CSV;
+					form.tbCSVSeparator.Enabled = (InterfaceFileFormat)((ComboBox)comboBox).SelectedItem == InterfaceFileFormat.CSV;
 				}
 			}
 		}
 
+		#endregion
+
+		#region SOLVEVANReadOnly
+		/// <summary>
+		/// As the other options screens do: the principal panel's controls are made read-only and OK is
+		/// disabled, so a read-only dialog cannot return OK.
+		/// </summary>
+		public void SetReadOnly(bool value)
+		{
+			if (readOnlyManager == null)
+				readOnlyManager = new Jalvavel.Forms.Data.ControlReadOnlyManager(form.pnlPrincipal);
+			readOnlyManager.ReadOnly = value;
+			form.btnOk.Enabled = !value;
+		}
 		#endregion
 
 		#region Protected Methods

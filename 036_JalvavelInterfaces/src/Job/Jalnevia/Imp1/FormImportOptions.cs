@@ -167,7 +167,7 @@ namespace Jalvavel.Interfaces.Job.Jalnevia.Imp1
 			// chkImportBars
 			// 
 			this.chkImportBars.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
-			this.chkImportBars.DataBindings.Add( new System.Windows.Forms.Binding( "Checked", this.bsOptions, "Bars", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged ) );
+			this.chkImportBars.DataBindings.Add( new System.Windows.Forms.Binding( "Checked", this.bsOptions, "ImportBars", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged ) );
 			this.chkImportBars.Location = new System.Drawing.Point( 15, 15 );
 			this.chkImportBars.Name = "chkImportBars";
 			this.chkImportBars.Size = new System.Drawing.Size( 162, 18 );
@@ -260,8 +260,8 @@ namespace Jalvavel.Interfaces.Job.Jalnevia.Imp1
 			this.upImportUnit.MinimumSize = new System.Drawing.Size( 250, 20 );
 			this.upImportUnit.Name = "upImportUnit";
 			this.upImportUnit.Size = new System.Drawing.Size( 250, 20 );
-			this.upImportUnit.SP_Type = ValvoNia.Base.Enums.MeasurementType.ThreeDimLength;
-			this.upImportUnit.SP_Unite = ValvoNia.Base.Enums.Unite.COOR_METER;
+			this.upImportUnit.SP_Type = ValvoNia.Base.Enums.MeasurementType.Distance;
+			this.upImportUnit.SP_Unite = ValvoNia.Base.Enums.Unite.Metrique;
 			this.upImportUnit.SP_UniteObject = 1;
 			this.upImportUnit.TabIndex = 6;
 			// 

@@ -293,7 +293,7 @@ namespace Jalvavel.Interfaces.Job.Jalnevia.Imp1
 							// Takes the next value of a company counter, once per file and only
 							// when at least one stock is kept.
 							nesting.NES_BON = Param_Factory.UpdateCompteurParam(CurrentCompany.ID, StringTableDecoder.GetString(14972));
-							nesting.NES_STA = (int)NestingStatus.stationPrepared;
+							nesting.NES_STA = (int)ValvoNia.Base.Enums.DrawingStatus.AProduire;
 							nesting.USR_IDC = userId;
 							nesting.USR_IDM = userId;
 
@@ -487,7 +487,7 @@ namespace Jalvavel.Interfaces.Job.Jalnevia.Imp1
 									currentBarRow.NST_ID = stockRow.NST_ID;
 									currentBarRow.BAR_IDT = barIndex++;
 									currentBarRow.WS_ID = wksId;
-									currentBarRow.BAR_NEED_RECALC = (int)NestBarNeedRecalc.NonCaculee;
+									currentBarRow.BAR_NEED_RECALC = (int)ZalneBex.Enums.Nesting.NestingBarNeedRecalc.AfterImport;
 
 									this.nestBarTable.NewRow(currentBarRow);
 								}
