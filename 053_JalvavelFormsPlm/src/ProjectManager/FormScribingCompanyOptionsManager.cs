@@ -54,7 +54,7 @@ namespace Jalvavel.Forms.Plm.ProjectManager
 				return;
             }
 
-            CurrentCompany.ScribingOptions = Core.Services.Cad.Scribing.ScribingComputationOptions.Serialize(Form.scribingOptionControl.ScribingOptions);
+            CurrentCompany.ScribingOptions = ValvoNia.Services.Cad.Scribing.ScribingComputationOptions.Serialize(Form.scribingOptionControl.ScribingOptions);
 		}		
 		
 		protected override void Open(string key)
@@ -83,7 +83,7 @@ namespace Jalvavel.Forms.Plm.ProjectManager
 			base.Load();
 			switch (Verrou)
 			{
-				case Verrou.Nouveau:
+				case Verrou.Modifiable:
 					// A new record may only pick from companies the current user's groups can
 					// reach.
 					Form.ecCle0.Requete = Group_ForUsers_Factory.ReqCompanyForUserCourant;
@@ -92,7 +92,7 @@ namespace Jalvavel.Forms.Plm.ProjectManager
 				case Verrou.Consulter:
 				case Verrou.ReadOnly:
 			    case Verrou.Undefined:
-				case Verrou.Modifier:									
+				case Verrou.LockOk:									
 				break;							
 			}	
 		}		

@@ -7,6 +7,9 @@ namespace Jalvavel.Processes.Plm.TemplatedEntities
     {
         Update,
         Add,
-        Delete
+        Delete,
+        // Other-version modes that 053's templated drawings manager titles its window by (FormTemplatedDrawingsManager.Trad); the updaters have no branch for them; chosen.
+        Gallery,
+        UpdateGallery
     }
 }

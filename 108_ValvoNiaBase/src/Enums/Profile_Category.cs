@@ -909,5 +909,10 @@ namespace ValvoNia.Base.Enums
         // the same A dimension); own values (chosen).
         SolidBar,
         FlatBar,
+        // Other-version categories that 053's scribing option control (ScribingOptionControl) gives its profile buttons BP, HEA, CNL and UPN; own values (chosen).
+        Platband,
+        I_Beam,
+        Channel,
+        Rolled_Beam,
     }
 }

@@ -40,6 +40,8 @@ namespace ValvoNia.Base.Enums
         // is under way), so none was placed. Its service run goes on only when the answer is another, and its inventory
         // run stops on it.
         VERROUILLE = ErrorLocked,
-        VerrouObtenu = ErrorLocked
+        VerrouObtenu = ErrorLocked,
+        // Other-version member that 053's FormScribingCompanyOptionsManager names beside its other lock states (no lock state known); own value (chosen).
+        Undefined = 12
     }
 }

@@ -280,5 +280,7 @@ namespace ValvoNia.Cad.Cam3D
 		Purlin5Rails = 148,
 		PurlinOpen = 149,
 		PurlinClosed = 150,
+		// Other-version member whose parts 053's cutting manager (FormCuttingManager) leaves out of its break-angle rows; no part gives its meaning or value: chosen.
+		PUT = 151,
 	}
 }

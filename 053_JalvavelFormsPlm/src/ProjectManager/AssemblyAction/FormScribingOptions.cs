@@ -4,15 +4,10 @@ using ElnoRa.Data;
 using NormeLin;
 using ZalneBex.Enums;
 
-using ValvoNia.Solrozo;
 using ValvoNia.Services;
-using ValvoNia.Entities;
-using ValvoNia.Logic;
 using ValvoNia.Cn;
 using ValvoNia.Single;
 using ValvoNia.Cad;
-using ValvoNia.Log;
-using ValvoNia.Txt;
 
 using Jalvavel.Edition;
 
@@ -20,11 +15,8 @@ using NormeLin.Base;
 using NormeLin.Plm;
 
 using Jalvavel.Processes;
-using Jalvavel.Processes.Cn;
-using Jalvavel.Processes.Single;
 using Jalvavel.Processes.Base;
 using Jalvavel.Processes.Plm;
-using Jalvavel.Processes.ServiceHosting;
 
 using Jalvavel.Solrozo.Base;
 

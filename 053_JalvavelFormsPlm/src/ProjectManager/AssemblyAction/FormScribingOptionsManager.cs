@@ -6,17 +6,11 @@ using NormeLin;
 using ZalneBex.Enums;
 
 using Jalvavel.Forms.Data;
-using Jalvavel.Forms.Controls;
 
-using ValvoNia.Solrozo;
 using ValvoNia.Services;
-using ValvoNia.Entities;
-using ValvoNia.Logic;
 using ValvoNia.Cn;
 using ValvoNia.Single;
 using ValvoNia.Cad;
-using ValvoNia.Log;
-using ValvoNia.Txt;
 
 using Jalvavel.Edition;
 
@@ -24,11 +18,8 @@ using NormeLin.Base;
 using NormeLin.Plm;
 
 using Jalvavel.Processes;
-using Jalvavel.Processes.Cn;
-using Jalvavel.Processes.Single;
 using Jalvavel.Processes.Base;
 using Jalvavel.Processes.Plm;
-using Jalvavel.Processes.ServiceHosting;
 
 using Jalvavel.Solrozo.Base;
 
@@ -54,7 +45,6 @@ using System.Windows.Forms;
 using System.Drawing.Design;
 using DevComponents.DotNetBar.SuperGrid;
 using Jalvavel.Forms.Plm.Nesting;
-using ValvoNia.Solrozo.Objects;
 
 namespace Jalvavel.Forms.Plm.ProjectManager.AssemblyAction
 {

@@ -15,6 +15,7 @@ namespace Jalvavel.Forms.Plm.ProjectManager.PartAction
     using ValvoNia.UI;
     using ValvoNia.Cad.Cam3D.Toolings;
     using ValvoNia.Base.Extensions;
+    using Traduction = ValvoNia.Base.Traduction;
 
     using NormeLin;
     using NormeLin.Plm;
@@ -53,12 +54,12 @@ namespace Jalvavel.Forms.Plm.ProjectManager.PartAction
                 throw new ArgumentNullException();
             }
 
-            // Only parts, pieces, assemblies and drawings have a loader below; any other level is
+            // Only projects, parts, assemblies and drawings have a loader below; any other level is
             // refused here.
-            if(selectedElementLevel.Level != Level.Part &&
-                selectedElementLevel.Level != Level.Pce &&
-                selectedElementLevel.Level != Level.Ass &&
-                selectedElementLevel.Level != Level.Dwg)
+            if(selectedElementLevel.Level != Level.Project &&
+                selectedElementLevel.Level != Level.Part &&
+                selectedElementLevel.Level != Level.Assembly &&
+                selectedElementLevel.Level != Level.Drawing)
             {
                 throw new ArgumentException();
             }
@@ -203,16 +204,16 @@ namespace Jalvavel.Forms.Plm.ProjectManager.PartAction
                 CamCutting_Table camCuttingTable = selectedElementLevel switch
                 {
                     SelectedElementLevel list
-                     when list.Level == Level.Part
+                     when list.Level == Level.Project
                      => CamCutting_Factory.GetByComIdList(list.ToArray()),
                     SelectedElementLevel list
-                     when list.Level == Level.Dwg
+                     when list.Level == Level.Drawing
                      => CamCutting_Factory.GetByDwgIdList(list.ToArray()),
                     SelectedElementLevel list
-                     when list.Level == Level.Ass
+                     when list.Level == Level.Assembly
                      => CamCutting_Factory.GetByAssIdList(list.ToArray()),
                     SelectedElementLevel list
-                     when list.Level == Level.Pce
+                     when list.Level == Level.Part
                      => CamCutting_Factory.GetByPceIdList(list.ToArray()),
                     _ => new CamCutting_Table()
                 };
@@ -225,19 +226,19 @@ namespace Jalvavel.Forms.Plm.ProjectManager.PartAction
 
                 switch (selectedElementLevel.Level)
                 {
-                    case Level.Part:
+                    case Level.Project:
                         partTable = Part_Factory.GetByComIds(new HashSet<int>(selectedElementLevel.ToArray()));
                         break;
 
-                    case Level.Dwg:
+                    case Level.Drawing:
                         partTable = Part_Factory.GetByDwgIds(new HashSet<int>(selectedElementLevel.ToArray()));
                         break;
 
-                    case Level.Ass:
+                    case Level.Assembly:
                         partTable = Part_Factory.GetByAssIds(new HashSet<int>(selectedElementLevel.ToArray()));
                         break;
 
-                    case Level.Pce:
+                    case Level.Part:
                         partTable = Part_Factory.GetByIdList(selectedElementLevel.ToArray());
                         break;
                 }
