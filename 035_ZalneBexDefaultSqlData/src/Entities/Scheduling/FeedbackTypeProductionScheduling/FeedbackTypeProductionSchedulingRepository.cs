@@ -5,11 +5,11 @@ using ZalneBex.Core.Mapper;
 using ZalneBex.Core.SqlData;
 using ZalneBex.Core.SqlData.Extensions;
 using ZalneBex.Default.Entities.Scheduling.FeedbackTypeProductionScheduling;
-using ZalneBex.Default.Shipping.FeedbackTypeProductionScheduling.FeedbackTypeProductionSchedulingResults;
+using static ZalneBex.Default.Shipping.FeedbackTypeProductionScheduling.FeedbackTypeProductionSchedulingResults;
 
 namespace ZalneBex.Default.SqlData.Entities.Scheduling.FeedbackTypeProductionScheduling;
 
-public class FeedbackTypeProductionSchedulingRepository(
+public partial class FeedbackTypeProductionSchedulingRepository(
     IDbContext db
 ) : SqlRepository<FeedbackTypeProductionSchedulingEntity>(db),
     IFeedbackTypeProductionSchedulingRepository
@@ -72,7 +72,7 @@ public class FeedbackTypeProductionSchedulingRepository(
             queryString,
             parameters,
             cancellationToken
-            , mapperExpression: mapper =>
+            , mappers: mapper =>
             {
                 mapper.MapProperty(compareProperty => compareProperty.ProjectId);
                 mapper.MapProperty(compareProperty => compareProperty.ProjectName);
@@ -312,7 +312,7 @@ public class FeedbackTypeProductionSchedulingRepository(
             queryString,
             parameters,
             cancellationToken
-            , mapperExpression: mapper =>
+            , mappers: mapper =>
             {
                 mapper.MapProperty(compareProperty => compareProperty.ProjectId);
                 mapper.MapProperty(compareProperty => compareProperty.ProjectName);
@@ -453,7 +453,7 @@ public class FeedbackTypeProductionSchedulingRepository(
             queryString,
             parameters,
             cancellationToken
-            , mapperExpression: mapper =>
+            , mappers: mapper =>
             {
                 mapper.MapProperty(compareProperty => compareProperty.ProjectId);
                 mapper.MapProperty(compareProperty => compareProperty.ProjectName);
@@ -548,7 +548,7 @@ public class FeedbackTypeProductionSchedulingRepository(
             queryString,
             parameters,
             cancellationToken
-            , mapperExpression: mapper =>
+            , mappers: mapper =>
             {
                 mapper.MapProperty(compareProperty => compareProperty.ProjectId);
                 mapper.MapProperty(compareProperty => compareProperty.ProjectName);
