@@ -11,8 +11,10 @@ using ValvoNia.Cad.Cam;
 using ValvoNia.UI;
 using NormeLin.Plm.Part;
 using Jalvavel.Forms.Base;
-using Jalvavel.Forms.Base.Managers;
 using Jalvavel.Graphics;
+using Log = ValvoNia.UI.Log;
+using Traduction = ValvoNia.Base.Traduction;
+using Variables = ValvoNia.Base.Variables;
 #endregion
 
 namespace Jalvavel.Forms.Plm.ProjectManager
@@ -44,10 +46,10 @@ namespace Jalvavel.Forms.Plm.ProjectManager
         }
         public override void Load()
         {
-            Form.preview.Options.LoadFromLocalSettings(nameof(ProjectManagerForm), true, false);
+            Form.preview.Options.LoadFromLocalSettings("ProjectManagerForm", true, false);
 
-            Form.preview.CreateViewports(ViewportType.Single);
-            Form.preview.AddManager(ManagerType.Light);
+            Form.preview.CreateViewports(ViewportType.OneViewport);
+            Form.preview.AddManager(ManagerType.PartPreview);
             Form.preview.Options.ControlOptions.MenuOptions.Enabled = false;
             Form.preview.Options.ControlOptions.TabOptions.Enabled = false;
 
@@ -89,7 +91,7 @@ namespace Jalvavel.Forms.Plm.ProjectManager
             // to local settings.
             if (_setting)
             {
-                Form.preview.Options.SaveToLocalSettings(nameof(ProjectManagerForm));
+                Form.preview.Options.SaveToLocalSettings("ProjectManagerForm", true, false);
             }
             base.Dispose();
         }
@@ -108,24 +110,24 @@ namespace Jalvavel.Forms.Plm.ProjectManager
         {
             try
             {
-                Form.btnOk.WriteLogClickButton();
+                Log.WriteLogClickButton(Form.btnOk);
                 Form.DialogResult = DialogResult.OK;
             }
             catch (Exception ex)
             {
-                Controls.MessageBox.Show(ex);
+                ElnoRa.MessageBox.Show(ex);
             }
         }
         private void OnBtnCancelClick(object sender, EventArgs e)
         {
             try
             {
-                Form.btnCancel.WriteLogClickButton();
+                Log.WriteLogClickButton(Form.btnCancel);
                 Form.DialogResult = DialogResult.Cancel;
             }
             catch (Exception ex)
             {
-                Controls.MessageBox.Show(ex);
+                ElnoRa.MessageBox.Show(ex);
             }
         }
         private void OnPreviewDoubleClick(object sender, EventArgs e)
@@ -172,7 +174,7 @@ namespace Jalvavel.Forms.Plm.ProjectManager
         {
             if (node != null)
             {
-                Form.preview.Activate(ManagerType.Light);
+                Form.preview.Activate(ManagerType.PartPreview);
 
                 // Graphics are built lazily only when the node has none yet; nodes from the
                 // background load already carry them.
@@ -242,7 +244,7 @@ namespace Jalvavel.Forms.Plm.ProjectManager
                 if (profilId <= 0)
                 {
                     var profilRow = NormeLin.Plm.PartView.PartView_Table.GetProfil(
-                        cam.ReadHead(Cad.CadData.CadHead.Profil),
+                        cam.ReadHead("PCE_MCG"),
                         cam.Shape.Unit);
 
                     if (profilRow != null)
