@@ -1923,7 +1923,11 @@ namespace ValvoNia.Base.Enums
         /// <summary>Every material code type (NormeLin.Base MaterialMapper); named by NormeLin.Base (another version); no part gives its value.</summary>
         All = 4,
         /// <summary>A material cut 3-axis/5-axis (082 DrafterIniFileCreator reads it to set its 5-axis flag); own value (chosen).</summary>
-        _3_5 = 5
+        _3_5 = 5,
+        /// <summary>A Z/ISIS plate (178's SetPlateOffcut writes its profile sub-group and category to the Z axis fields); named by another version; own value (chosen).</summary>
+        Z_Isis_Plate = 6,
+        /// <summary>A plate remnant (178's SetPlateOffcut always writes its bundle length, unconverted); named by another version; own value (chosen).</summary>
+        PlateRemnant_Plate = 7
     }
 
     /// <summary>

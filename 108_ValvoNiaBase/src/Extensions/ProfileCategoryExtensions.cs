@@ -2,7 +2,7 @@ namespace ValvoNia.Base.Extensions
 {
     using Enums;
 
-    public static class ProfileCategoryExtensions
+    public static partial class ProfileCategoryExtensions
     {
         /// <summary>
         /// The plate set is R, _5 and _6. Every other category, X and Q included, counts as a
