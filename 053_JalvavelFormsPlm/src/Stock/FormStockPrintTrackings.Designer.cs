@@ -46,7 +46,7 @@ namespace Jalvavel.Forms.Plm.Stock
             tsButtonBar.BeginInit();
             pnlRecherche.SuspendLayout();
             pnlPrincipal.SuspendLayout();
-            errorProviderForm.BeginInit();
+            ((System.ComponentModel.ISupportInitialize)errorProviderForm).BeginInit();
             pnlTrackings.SuspendLayout();
             var dataGridViewCellStyle2 = new System.Windows.Forms.DataGridViewCellStyle();
             ((System.ComponentModel.ISupportInitialize)dgvTrackings).BeginInit();

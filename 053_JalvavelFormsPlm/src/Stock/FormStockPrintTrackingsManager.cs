@@ -207,7 +207,7 @@ namespace Jalvavel.Forms.Plm.Stock
         /// </summary>
         private void BsItemsOnListChanged(string prop = null)
         {
-            if (prop.ToStringValue(TRACKINGCOLUMNS.SELECTED) == TRACKINGCOLUMNS.SELECTED)
+            if (prop.ToStringValue(nameof(PrintTrackingViewModel.Selected)) == nameof(PrintTrackingViewModel.Selected))
             {
                 Enable_BtnPrint(_trackings.HasSelected);
             }
@@ -330,7 +330,7 @@ namespace Jalvavel.Forms.Plm.Stock
                         }
 
                         tracking.LabelsInfos = trackingInfos;
-                        tracking.BarcodeType = TrackingLabelBarcodeType.Code128;
+                        tracking.BarcodeType = TrackingLabelBarcodeType.Barcode;
                     }
 
                     int tmplId = _stockContext.StockReportLabelsId;
@@ -343,13 +343,14 @@ namespace Jalvavel.Forms.Plm.Stock
                     {
                         var pgInfo = new ReportContext()
                         {
-                            ReportModule = TradCombos.ReportModule.ProductionSchedule,
+                            ReportModule = ValvoNia.Base.TradCombos.ReportModule.Planification,
                             UserId = CurrentUser.ID
                         };
 
                         // The whole DTO travels as an object parameter, and the loader hands it
-                        // back as the event args above.
-                        pgInfo.AddParam("_SpGrpProdSortie", ReportParamType.ObjData).Value = tracking;
+                        // back as the event args above; it goes under the name the loader reads it by
+                        // (Jalvavel.Edition's EditionConstant.ReportCRWarehousePartID).
+                        pgInfo.AddParam("ReportCRWarehousePartID", ReportParamType.Object).Value = tracking;
 
                         try
                         {

@@ -222,16 +222,6 @@ namespace Jalvavel.Processes.Base.BackendApi
             return trackingDtos;
         }
 
-        public TrackingLabelsGenerationResultDto GenerateTrackingLabels(GenerateTrackingLabelsArgsDto args)
-        {
-            TrackingLabelsGenerationResultDto dto = null;
-            if (LogIn())
-                using (var httpClient = GetHttpClient())
-                    dto = new TrackingApiClient(httpClient).GenerateTrackingLabels(args);
-
-            return dto;
-        }
-
         public ITrackingValidationResultDto ValidateTracking(TrackingValidationInfoDto trackingValidationInfoDto)
         {
             ITrackingValidationResultDto dto = null;

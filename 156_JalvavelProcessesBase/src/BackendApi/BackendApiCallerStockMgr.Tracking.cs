@@ -8,6 +8,8 @@ namespace Jalvavel.Processes.Base.BackendApi
     // The article trackings call of the stock caller, moved here from its piece .2 (out: most of its calls go to client
     // members in no part) because 053's article trackings screen (Stock/FormStockArticleTrackingsManager) makes it.
     // Its list type StockLevelDtoList (in no part) is the stock-level DTO list the built callers return.
+    // The tracking labels call, moved here from its piece .3 (out), because 053's print trackings screen
+    // (Stock/FormStockPrintTrackingsManager) makes it.
     internal partial class BackendApiCallerStockMgr
     {
         public List<IStockLevelDto> GetTrackingListForStockArticle(TrackingListFilterDto trackingListFilterDto)
@@ -24,6 +26,16 @@ namespace Jalvavel.Processes.Base.BackendApi
                 }
             }
             return res;
+        }
+
+        public TrackingLabelsGenerationResultDto GenerateTrackingLabels(GenerateTrackingLabelsArgsDto args)
+        {
+            TrackingLabelsGenerationResultDto dto = null;
+            if (LogIn())
+                using (var httpClient = GetHttpClient())
+                    dto = new TrackingApiClient(httpClient).GenerateTrackingLabels(args);
+
+            return dto;
         }
     }
 }

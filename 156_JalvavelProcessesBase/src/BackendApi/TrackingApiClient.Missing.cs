@@ -67,6 +67,12 @@ namespace Jalvavel.Processes.Base.BackendApi
             return System.Threading.Tasks.Task.Run(async () => await GetAvailableTrackingsAsync(trackingListFilterDto)).GetAwaiter().GetResult();
         }
 
+        // The synchronous form of the labels request (TrackingApiClient.4's GenerateLabelsAsync, 177's trackings/labels).
+        public virtual ZalneBex.Stock.TrackingLabelsGenerationResultDto GenerateTrackingLabels(GenerateTrackingLabelsArgsDto args)
+        {
+            return System.Threading.Tasks.Task.Run(async () => await GenerateLabelsAsync(args, System.Threading.CancellationToken.None)).GetAwaiter().GetResult();
+        }
+
         public virtual System.Threading.Tasks.Task<System.Collections.Generic.IEnumerable<ZalneBex.Stock.TrackingDto>> GetAvailableTrackingsForManualBarAsync(TrackingListFilterDto trackingListFilterDto, System.Threading.CancellationToken cancellationToken)
         {
             return SendAsync<System.Collections.Generic.IEnumerable<ZalneBex.Stock.TrackingDto>>(_httpClient, "PATCH", "api/sp/backend/stock/trackings/availableformanualbar", trackingListFilterDto, cancellationToken);
