@@ -17,7 +17,8 @@ namespace Jalvavel.Interfaces.Plugins.Tests
     // line, the licence manager (VelviLor.Manager, over the missing native Sentinel library); past it, its names are
     // CymerelStrings' texts, which did not come, and its run asks the stock web service. The feedback export is listed too; its
     // constructor stops at the same licence manager, its run asks the PLM database and then reads its SQL lines as hidden strings.
-    // The ElleTra feedback import (another version's table API) and the project export are out of the build. These tests run the feedback file the export writes and its options screen resends from, the codes it
+    // The project export is listed too; its constructor stops at the same licence manager, its run asks the PLM database and then
+    // reads its cache folder name as a hidden resource name. The ElleTra feedback import (another version's table API) is out of the build. These tests run the feedback file the export writes and its options screen resends from, the codes it
     // computes, the ElleTra record files the import reads, and the stock browse options screen, and stop the export's options screen where it stops.
     public class CymerelTests : IDisposable
     {
@@ -66,6 +67,19 @@ namespace Jalvavel.Interfaces.Plugins.Tests
             Assert.Equal(900, options.WasteBeams);
             Assert.Equal("FEEDBACK", options.UrlName);
             Assert.Equal(41, options.LastProcessedFeedbackId);
+        }
+
+        [Fact]
+        public void The_project_export_is_listed_and_refuses_its_options_screen_without_a_licence()
+        {
+            LinkDllLoader loader = LinkDllLoader.GetDllLoader(PluginLoader.DllPath(Plugin));
+            LinkTypeObject item = Assert.Single(loader.LinkObjectCollection.GetItems(LinkType.ProjectExport, -1));
+            Assert.Equal("Jalvavel.Interfaces.Cymerel.PrjExport.PrjExport", item.TypeObject.FullName);
+            Assert.IsType<TargetInvocationException>(Record.Exception(() => Activator.CreateInstance(item.TypeObject, true)));
+
+            var export = (Jalvavel.Processes.Base.Link.IProjectExport)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(item.TypeObject);
+            Assert.False(export.CheckLicense());
+            Assert.Throws<VelviLor.ProtectException>(() => export.ShowDialogOptions());
         }
 
         [Fact]

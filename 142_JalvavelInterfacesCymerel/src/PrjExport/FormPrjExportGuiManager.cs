@@ -8,6 +8,7 @@ using ValvoNia.Base.Extensions;
 using Jalvavel.Forms;
 using Jalvavel.Forms.Data;
 using Jalvavel.Interfaces.Cymerel.PrjExportData;
+using MessageBox = System.Windows.Forms.MessageBox;
 
 
 namespace Jalvavel.Interfaces.Cymerel.PrjExport

@@ -26,7 +26,7 @@ namespace Jalvavel.Interfaces.Cymerel.PrjExportData
             // The header text comes from the resources, not from the project.
             this.Header = Resources.cymerel_Interfaces_Steel.PrjExportData.PrjExportJson.JsonHeader;
             // The timestamp is fixed when the object is constructed, not when it is serialized.
-            this.TimeStamp = System.DateTime.Now.ToString(ValvoNia.Base.Constants.HyphenDateFormat);
+            this.TimeStamp = System.DateTime.Now.ToString(PrjExportDateFormat.HyphenDateFormat);
             // Every member starts non-null, so the JSON writer never meets a null order, data
             // block or item list.
             this.Order = string.Empty;

@@ -38,8 +38,8 @@ namespace Jalvavel.Interfaces.Cymerel.PrjExportData
             this.Description = string.Empty;
             // The order date and the delivery date both default to the construction time, written
             // with the same hyphen date format as the timestamp.
-            this.OrderDate = System.DateTime.Now.ToString(ValvoNia.Base.Constants.HyphenDateFormat);
-            this.DeliveryDate = System.DateTime.Now.ToString(ValvoNia.Base.Constants.HyphenDateFormat);
+            this.OrderDate = System.DateTime.Now.ToString(PrjExportDateFormat.HyphenDateFormat);
+            this.DeliveryDate = System.DateTime.Now.ToString(PrjExportDateFormat.HyphenDateFormat);
             this.User = string.Empty;
         }
     }

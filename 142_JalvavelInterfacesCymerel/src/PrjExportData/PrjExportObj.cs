@@ -204,9 +204,9 @@ namespace Jalvavel.Interfaces.Cymerel.PrjExportData
 
                 string strComCache = Path.Combine(strCachePath, Jalvavel.Interfaces.Cymerel.Properties.Resources.HCCfXafyszYOQzM);
 
-                if (!Directory.Exists(strComCache))
+                if (!System.IO.Directory.Exists(strComCache))
                 {
-                    Directory.CreateDirectory(strComCache);
+                    System.IO.Directory.CreateDirectory(strComCache);
                 }
 
                 // All three file names start with the project id, so each project has its own
@@ -424,7 +424,7 @@ namespace Jalvavel.Interfaces.Cymerel.PrjExportData
             string urlParam = null;
             // When the configured address carries parameters, they are split off into urlParam and
             // the body is posted URL-encoded; otherwise it is posted as plain JSON.
-            serviceUrl = WaBaseDataHelper.CheckIfNeedUrlEncoder(serviceUrl, ref urlParam);
+            serviceUrl = WaBaseDataHelper.CheckIfNeedUrlEncoder(serviceUrl, out urlParam);
 
 
             // Connect to API
@@ -1027,7 +1027,7 @@ namespace Jalvavel.Interfaces.Cymerel.PrjExportData
                     cam.Open();
                     while (cam.LitNextEntite())
                     {
-                        if (cam.type == CamEntitee.Block)
+                        if (cam.type == CamEntitee.CAM_PIECE)
                         {
                             string filter = string.Format(Jalvavel.Interfaces.Cymerel.Properties.Resources.PqJoJxYpgNuznQMmQ, cam.ReadHead(Jalvavel.Interfaces.Cymerel.Properties.Resources.pMaSWFIhnjZ));
 
@@ -1061,7 +1061,7 @@ namespace Jalvavel.Interfaces.Cymerel.PrjExportData
 
                                 // For plate profiles this column is set to 1; for other profiles
                                 // it keeps the value it had.
-                                if (cam.Shape.Category == Profile_Category.PLA)
+                                if (cam.Shape.Category.IsPlate())
                                 {
                                     drs[0][Jalvavel.Interfaces.Cymerel.Properties.Resources.xGbQuNvtGIrPB] = 1;
                                 }
@@ -1072,8 +1072,7 @@ namespace Jalvavel.Interfaces.Cymerel.PrjExportData
                         }
                     }
 
-                    cam.Close();
-                    cam.Dispose();
+                    cam.CloseFile();
                     cam = null;
                 }
 

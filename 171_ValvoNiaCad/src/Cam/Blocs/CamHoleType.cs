@@ -155,5 +155,7 @@ namespace ValvoNia.Cad.Cam.Blocs {
         Standard = 173,
         Romain = 174,
         Texte = 175,
+        // Other-version hole type that 142's project export (PrjExportObj) leaves out of its hole count; own value (chosen).
+        ChapeauInterieur = 176,
     }
 }
