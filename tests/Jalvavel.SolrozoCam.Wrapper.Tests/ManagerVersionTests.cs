@@ -10,7 +10,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.Tests
 {
     /// <summary>
     /// The managers of the later versions as the PLM reaches them through 048's fronts, each loaded for the installed engine's
-    /// version: the stock managers of 4.1.0 (067), 4.1.2 R1 (178) and 4.1.2 R2 (102), and the resource editors of 4.1.2 R2 (102) and 4.1.1 (040).
+    /// version: the stock managers of 4.1.0 (067), 4.1.1 (040), 4.1.2 R1 (178) and 4.1.2 R2 (102), and the resource editors of 4.1.2 R2 (102) and 4.1.1 (040).
     /// </summary>
     public class ManagerVersionTests
     {
@@ -53,6 +53,53 @@ namespace Jalvavel.SolrozoCam.Wrapper.Tests
                 plate.Commande = "PO-7";
                 Assert.True(stock.ChangeStockPlates(plate, "AGI-4"));
                 Assert.Equal("PO-7", sheet.GetFieldValueAsString("SHEET_COMMANDE"));
+            }
+            finally
+            {
+                WrapperJobTests.RegisterEngine();
+                SolrozoCamManager.DetectVersion();
+                Variables.SetEntryAssembly(null);
+            }
+        }
+
+        /// <summary>
+        /// The PLM on a 4.1.1 engine (040): the sheet is recorded in its stock on the engine's material of the plate's grade and
+        /// thickness, with its quantity record beside it; a change of the plate is written on the sheet the stock holds.
+        /// </summary>
+        [Fact]
+        public void ASheetHandedToAFourOneOneEngineIsRecordedWithItsQuantity()
+        {
+            EngineVersionTests.RegisterEngine("4.1.1.2500");
+            try
+            {
+                SolrozoCamManager.DetectVersion();
+
+                string model = "JOB" + Guid.NewGuid().ToString("N").Substring(0, 6);
+                var engine = new Wpm.Implement.Manager.ModelsRepository().GetModelContext(model);
+                var quality = engine.EntityManager.CreateEntity("_QUALITY");
+                quality.SetFieldValue("_NAME", "S275");
+                quality.Save();
+                var material = engine.EntityManager.CreateEntity("_MATERIAL");
+                material.SetFieldValue("_MATERIAL\\_THICKNESS", quality.Id);
+                material.SetFieldValue("_THICKNESS", 12.0);
+                material.Save();
+
+                var stock = new SolrozoCamStockManager(new SolrozoCamContext(model));
+                var plate = new StockPlate { Id = 71, MaterialCode = "S275", Thickness = 12, Length = 3000, Width = 1500, Quantity = 4, UsedQuantity = 1, StockType = ValvoNia.Base.Enums.StockType.Plate };
+                Assert.True(stock.SetStockPlates(new List<StockPlate> { plate }, "AGI-3", false));
+
+                var sheets = engine.EntityManager.GetEntityList("_SHEET", "_EXTERNAL_ID", Wpm.Schema.Kernel.ConditionOperator.Equal, "71");
+                sheets.Fill(false);
+                var sheet = sheets.Single();
+                Assert.Equal("AGI-3", sheet.GetFieldValueAsString("_STOCK"));
+                Assert.Equal(material.Id, sheet.GetFieldValueAsLong("_MATERIAL"));
+                var quantities = engine.EntityManager.GetEntityList("_BARTUBE", "_SHEET", Wpm.Schema.Kernel.ConditionOperator.Equal, sheet.Id);
+                quantities.Fill(false);
+                Assert.Equal(4, quantities.Single().GetFieldValueAsInt("_SHEET_QUANTITY"));
+
+                plate.Length = 2500;
+                Assert.True(stock.ChangeStockPlates(plate, "AGI-3"));
+                Assert.Equal(2500.0, sheet.GetFieldValueAsDouble("SHEET_LENGTH"));
             }
             finally
             {

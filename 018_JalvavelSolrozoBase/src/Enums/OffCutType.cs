@@ -22,5 +22,7 @@ namespace Jalvavel.Solrozo.Base.Enums
         Standard = 5,
         // Other-version name that the 4.1.3 CAM wrapper (042) gives the sheet records it creates; own value (chosen).
         TYPE_SCRAP = 6,
+        // Other-version name that the 4.1.1 CAM wrapper (040) gives the offcuts it creates; own value (chosen).
+        Rectangular = 7,
     }
 }

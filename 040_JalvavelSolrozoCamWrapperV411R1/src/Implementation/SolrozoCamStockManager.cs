@@ -22,7 +22,7 @@ using StockType = ValvoNia.Base.Enums.StockType;
 using IEntityList = Wpm.Implement.Manager.IEntityList;
 namespace  Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
 {
-    public class SolrozoCamStockManager : SolrozoCamBase, ISolrozoCamStockManager
+    public partial class SolrozoCamStockManager : SolrozoCamBase, ISolrozoCamStockManager
     {
         private const string SheetSuffix = "_SHEET";
         private const string BarTubeSuffix = "_BARTUBE";
@@ -489,7 +489,7 @@ namespace  Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
                 {
                     offcut.SetFieldValue(tableNames[3], material.Id);
                     offcut.SetFieldValue(tableFieldNames[2], offcutGuid);
-                    offcut.SetFieldValue(tableFieldNames[6], SheetType.OffCut);
+                    offcut.SetFieldValue(tableFieldNames[6], SheetType.Offcut);
                     // The guid is written to two fields, so both lookups by guid find this offcut.
                     offcut.SetFieldValue(tableFieldNames[4], offcutGuid);
                     offcut.SetFieldValue(tableFieldNames[7], OffCutType.Rectangular);

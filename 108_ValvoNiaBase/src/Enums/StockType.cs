@@ -126,5 +126,8 @@ namespace ValvoNia.Base.Enums
         TUBE_RECTANGULAIRE = 89,
         TUBE_ROND = 90,
         CORNIERE_ALU = 91,
+        // Other-version members that the 4.1.1 CAM wrapper's (040) stock manager orders its stock plates by; own values (chosen).
+        DropPlate = 92,
+        Sheet = 93,
     }
 }

@@ -16,7 +16,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.Enums
         /// <summary>
         /// Indicates the permission levels allowed for the dynamic descriptions of a data structure
         /// </summary>
-        public enum FieldDescriptionEditableType : long { NoEditable = 0, AllSection = 1, OnlyCurrentSection = 2, OnlyComplete = 3, OnlyNoComplete = 4, /* other-version names that the 4.0.1 wrapper (123) sets; no part pins their values: chosen, each its own */ No = 5, /* the 4.0.2 wrapper's (135) name: chosen */ NonEditable = 6 }
+        public enum FieldDescriptionEditableType : long { NoEditable = 0, AllSection = 1, OnlyCurrentSection = 2, OnlyComplete = 3, OnlyNoComplete = 4, /* other-version names that the 4.0.1 wrapper (123) sets; no part pins their values: chosen, each its own */ No = 5, /* the 4.0.2 wrapper's (135) name: chosen */ NonEditable = 6, /* the 4.1.1 wrapper's (040) name of AllSection (042's callers were joined to AllSection) */ Editable = AllSection }
 
         /// <summary>
         /// Indicates the type of a dynamic description of a data structure
