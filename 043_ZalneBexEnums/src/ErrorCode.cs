@@ -129,6 +129,8 @@ namespace ZalneBex.Enums
 		ProgrammingError = 95,
 		ExistingParentObject = 96,
 		// Other-version member that GarteVia.API's BackendApiController names (a post without its file part); own value (chosen).
-		InvalidPost = 97
+		InvalidPost = 97,
+		// Other-version member that Jalvavel.Forms.Plm's stock inventories screen (053) compares an API answer with (no licence: no message is shown); own value (chosen).
+		NotLicense = 98
 	}
 }

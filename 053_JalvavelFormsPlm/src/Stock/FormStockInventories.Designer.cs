@@ -215,7 +215,7 @@ namespace Jalvavel.Forms.Plm.Stock
 			this.dgvInventories.SupportFiltering = false;
 			this.dgvInventories.SupportMove = false;
 			this.dgvInventories.TabIndex = 0;
-			this.dgvInventories.TradContext = default(ZalneBex.EnumContexteTrad);
+			this.dgvInventories.TradContext = 0;
 			this.dgvInventories.VirtualMode = false;
 			// 
 			// btnRefresh
@@ -265,7 +265,7 @@ namespace Jalvavel.Forms.Plm.Stock
 			this.Icon = (Icon)resources.GetObject("$this.Icon");
 			this.LabelKey1 = "Stock";
 			this.Name = "FormStockInventories";
-			this.SearchPanelVisible = ValvoNia.Base.Enums.PnlRechercheStatus.HiddenKeepPathHidden;
+			this.SearchPanelVisible = ValvoNia.Base.Enums.PnlRechercheStatus.Masque;
 			this.Size = new System.Drawing.Size(1028, 546);
 			this.Title = "Inventaires stock";
 			this.Controls.SetChildIndex(this.toolBarDockSiteBottom, 0);

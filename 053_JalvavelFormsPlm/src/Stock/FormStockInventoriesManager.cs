@@ -54,7 +54,7 @@ namespace Jalvavel.Forms.Plm.Stock
         /// <summary>
         /// Gets the BackendApiCaller service for the manager.
         /// </summary>
-        private BackendApiCallerStockMgr StockMgrService => stockMgrService ?? (stockMgrService = new BackendApiCallerStockMgr(PlmContext, ContributorRole.Viewer));
+        private BackendApiCallerStockMgr StockMgrService => stockMgrService ?? (stockMgrService = new BackendApiCallerStockMgr(PlmContext, ContributorRole.User));
 
         private string stockInventoryLastUsedDir = string.Empty;
 
@@ -230,7 +230,7 @@ namespace Jalvavel.Forms.Plm.Stock
             // leave mid-save.
             var enabled = !IsWaitAnimEnabled() && !Form.tsBtnSave.Enabled;
 
-            InvokeMethod(Form, () =>
+            InvokeExtensions.InvokeMethod(Form, () =>
             {
                 RibbonToolPanel.TabEnabled = enabled;
 
@@ -325,7 +325,8 @@ namespace Jalvavel.Forms.Plm.Stock
         private void SetStateText()
         {
             var text = string.Empty;
-            var traductionRecordCount = Traduction.TradLibelle((int)CompteurMot.recordcount);
+            // CompteurMot (its counter words, in no part): the record-count word read by its name.
+            var traductionRecordCount = Traduction.TradWord("recordcount");
 
             text = string.Format("{0}  => {1}", Form.bsInventories.Count, traductionRecordCount);
             SetStateString(text);

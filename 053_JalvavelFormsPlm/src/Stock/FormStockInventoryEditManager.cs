@@ -48,7 +48,7 @@ namespace Jalvavel.Forms.Plm.Stock
         /// Falls back to millimetres when there is no context or it has no unit, so the measure
         /// boxes always get a unit.
         /// </summary>
-        private Unite _paramUnit => _stockInventoryContext?.ParamUnit ?? Unite.MilliMeter;
+        private Unite _paramUnit => _stockInventoryContext?.ParamUnit ?? Unite.Mm;
         private IBackendApiCallerBaseInfo _baseInfosApiCaller => _baseInfosCaller;
         private BackendApiCallerStockMgr _stockMgrApiCaller => _stockInventoryContext.StockMgrApiCaller;
 
@@ -601,7 +601,7 @@ namespace Jalvavel.Forms.Plm.Stock
             // For average-price (AVP) valuation, the price is asked for again whenever the article
             // or the date changes. A price is taken only when the backend returns exactly one
             // result; any other count sets the price to 0. IsPMP flags a price taken this way.
-            if (_stockInventoryContext.ValuationType == StockValuationType.AVP)
+            if (_stockInventoryContext.ValuationType == StockValuationType.PMP)
             {
                 if (propertyName == "IsModeMultiple" || propertyName == "ProfileId" || propertyName == "MaterialId" ||
                     propertyName == "ProductId" || propertyName == "CreationDateTime")
@@ -612,9 +612,9 @@ namespace Jalvavel.Forms.Plm.Stock
                     // An article id of 0 means no article is resolved yet, so no request is made.
                     if (articleId != 0)
                     {
-                        var stockPmps = _stockInventoryContext.StockMgrApiCaller.GetPMP(new List<Model.Stock.StockMovementDto>()
+                        var stockPmps = _stockInventoryContext.StockMgrApiCaller.GetPMP(new List<ZalneBex.Stock.StockMovementDto>()
                         {
-                            new Model.Stock.StockMovementDto()
+                            new ZalneBex.Stock.StockMovementDto()
                             {
                                 StockArticleId = articleId,
                                 CompanyId = _inventoryViewModel.CompanyId,
@@ -634,7 +634,7 @@ namespace Jalvavel.Forms.Plm.Stock
                     }
                 }
             }
-            else if (_stockInventoryContext.ValuationType == StockValuationType.Tracking)
+            else if (_stockInventoryContext.ValuationType == StockValuationType.Batch)
             {
                 if (propertyName == "TrackingId")
                 {
@@ -650,7 +650,7 @@ namespace Jalvavel.Forms.Plm.Stock
 
         private void bsStorageListEntitiesListRequired(object sender, EntitiesListRequiredEventArgs e)
         {
-            List<Model.Base.IStorageDto> list = _baseInfosApiCaller.GetStoragesList(_stockInventoryContext.CompanyId);
+            List<ZalneBex.Base.IStorageDto> list = _baseInfosApiCaller.GetStoragesList(_stockInventoryContext.CompanyId);
             e.Entities = StorageViewModelList.ToViewModelObjectList(list, false);
         }
 
@@ -663,7 +663,7 @@ namespace Jalvavel.Forms.Plm.Stock
                 storageId = _inventoryViewModel.Storage.Id;
             }
 
-            List<Model.Base.ILocationDto> list = _baseInfosApiCaller.GetLocationsList(_stockInventoryContext.CompanyId, storageId);
+            List<ZalneBex.Base.ILocationDto> list = _baseInfosApiCaller.GetLocationsList(_stockInventoryContext.CompanyId, storageId);
             e.Entities = LocationViewModelList.ToViewModelObjectList(list, false);
         }
 
@@ -680,10 +680,10 @@ namespace Jalvavel.Forms.Plm.Stock
 
             try
             {
-                List<Model.Stock.ITrackingDto> trackings =
+                List<ZalneBex.Stock.ITrackingDto> trackings =
                     _stockMgrApiCaller.GetTrackingList(_stockInventoryContext.CompanyId, -1, profilId, materialId, treatmentd, productId, 0, 0, TrackingExpandMode.None, ZalneBex.Enums.Stock.CertificateExpandMode.None);
                 e.Entities = TrackingViewModelList.ToViewModelObjectList(trackings, _stockInventoryContext.IsValuationEnabled,
-                    Unite.MilliMeter, false, false);
+                    Unite.Mm, false, false);
             }
             catch (ApiException ex)
             {
@@ -729,7 +729,7 @@ namespace Jalvavel.Forms.Plm.Stock
                 // Profile and Material are dereferenced without a null check. In product mode the
                 // offcut control is hidden, and it is only enabled when PlateOffcutEnabled is
                 // true.
-                List<Model.Nesting.IPlateOffcutDto> plateOffcuts = _stockMgrApiCaller.GetPlateOffcuts(
+                List<ZalneBex.Nesting.IPlateOffcutDto> plateOffcuts = _stockMgrApiCaller.GetPlateOffcuts(
                     _stockInventoryContext.CompanyId,
                     _inventoryViewModel.Profile.Id,
                     _inventoryViewModel.Material.Id,
@@ -764,31 +764,31 @@ namespace Jalvavel.Forms.Plm.Stock
 
         private void bsTreatmentListEntitiesListRequired(object sender, EntitiesListRequiredEventArgs e)
         {
-            List<Model.Base.ITreatmentDto> list = _baseInfosCaller.GetTreatmentsList(Model.Enums.Base.TreatmentExpandMode.None, -1);
+            List<ZalneBex.Base.ITreatmentDto> list = _baseInfosCaller.GetTreatmentsList(ZalneBex.Enums.Base.TreatmentExpandMode.None, -1);
             e.Entities = TreatmentViewModelList.ToViewModelObjectList(list, false);
         }
 
         private void bsProductListEntitiesListRequired(object sender, EntitiesListRequiredEventArgs e)
         {
-            List<Model.Base.IProductDto> list = _baseInfosCaller.GetProductList(Model.Enums.Base.ProductExpandMode.None);
+            List<ZalneBex.Base.IProductDto> list = _baseInfosCaller.GetProductList(ZalneBex.Enums.Base.ProductExpandMode.None);
             e.Entities = ProductViewModelList.ToViewModelObjectList(list, false);
         }
 
         private void bsMaterialListEntitiesListRequired(object sender, EntitiesListRequiredEventArgs e)
         {
-            List<Model.Base.IMaterialDto> list = _baseInfosCaller.GetMaterialsList(Model.Enums.Base.MaterialExpandMode.None, -1);
+            List<ZalneBex.Base.IMaterialDto> list = _baseInfosCaller.GetMaterialsList(ZalneBex.Enums.Base.MaterialExpandMode.None, -1);
             e.Entities = MaterialViewModelList.ToViewModelObjectList(list, false);
         }
 
         private void bsProfileListEntitiesListRequired(object sender, EntitiesListRequiredEventArgs e)
         {
-            List<Model.Base.IProfileDto> list = _baseInfosCaller.GetProfilesOfDefaultStockUnit();
+            List<ZalneBex.Base.IProfileDto> list = _baseInfosCaller.GetProfilesOfDefaultStockUnit();
             e.Entities = ProfileViewModelList.ToViewModelObjectList(list, false);
         }
 
         private void bsUnitListEntitiesListRequired(object sender, EntitiesListRequiredEventArgs e)
         {
-            List<Model.Base.IUnitDto> list = _baseInfosCaller.GetActiveUnitsList();
+            List<ZalneBex.Base.IUnitDto> list = _baseInfosCaller.GetActiveUnitsList();
             e.Entities = UnitViewModelList.ToViewModelObjectList(list, false);
         }
 
@@ -797,7 +797,7 @@ namespace Jalvavel.Forms.Plm.Stock
             SupplierViewModelList items = null;
             try
             {
-                List<Model.Stock.ISupplierDto> list = _stockMgrApiCaller.GetSuppliersList(_stockInventoryContext.CompanyId);
+                List<ZalneBex.Stock.ISupplierDto> list = _stockMgrApiCaller.GetSuppliersList(_stockInventoryContext.CompanyId);
                 items = SupplierViewModelList.ToViewModelObjectList(list, false);
             }
             catch (ApiException ex)
@@ -1010,7 +1010,7 @@ namespace Jalvavel.Forms.Plm.Stock
         {
             // The price is editable except under tracking valuation with a tracking selected. In
             // that case the batch price is used.
-            Form.tbmPrice.Enabled = !(_stockInventoryContext.IsValuationEnabled && _stockInventoryContext.ValuationType == StockValuationType.Tracking) || (_inventoryViewModel?.ModelObject?.Tracking == null);
+            Form.tbmPrice.Enabled = !(_stockInventoryContext.IsValuationEnabled && _stockInventoryContext.ValuationType == StockValuationType.Batch) || (_inventoryViewModel?.ModelObject?.Tracking == null);
         }
 
         #endregion 

@@ -67,6 +67,13 @@ namespace Jalvavel.Processes.Base.BackendApi
             return System.Threading.Tasks.Task.Run(async () => await GetAvailableTrackingsAsync(trackingListFilterDto)).GetAwaiter().GetResult();
         }
 
+        // The synchronous form of the tracking list request (GetTrackingsAsync, 177's PATCH trackings), which the stock
+        // caller's GetTrackingList makes (053's inventory edit dialog).
+        public virtual System.Collections.Generic.IEnumerable<ZalneBex.Stock.TrackingDto> GetTrackings(TrackingListFilterDto trackingListFilterDto)
+        {
+            return System.Threading.Tasks.Task.Run(async () => await GetTrackingsAsync(trackingListFilterDto)).GetAwaiter().GetResult();
+        }
+
         // The synchronous form of the labels request (TrackingApiClient.4's GenerateLabelsAsync, 177's trackings/labels).
         public virtual ZalneBex.Stock.TrackingLabelsGenerationResultDto GenerateTrackingLabels(GenerateTrackingLabelsArgsDto args)
         {
