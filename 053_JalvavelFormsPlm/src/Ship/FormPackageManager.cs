@@ -705,7 +705,7 @@ namespace Jalvavel.Forms.Plm.Ship
                 int comId = this.form.ecCle0.ValeurCleInt.ToInt32(0);
                 if (comId > 0)
                 {
-                    if (Param.PackageAutoNumMode != PackageAutoNumMode.None)
+                    if (Param.PackageAutoNumMode != PackageAutoNumMode.Disabled)
                     {
                         // Reads the counter values as they were before taking the next number, so
                         // they can be restored if creation is cancelled.
@@ -724,11 +724,11 @@ namespace Jalvavel.Forms.Plm.Ship
 
                             // Only the counter of the mode in use is recorded; the other stays
                             // null and is skipped on restore.
-                            if (autoNumMode == PackageAutoNumMode.CompanyCounter)
+                            if (autoNumMode == PackageAutoNumMode.Company)
                             {
                                 this.nextPkgNumAdd = packageNumToUse.Value.ToInt32(0);
                             }
-                            else if (autoNumMode == PackageAutoNumMode.ProjectCounter)
+                            else if (autoNumMode == PackageAutoNumMode.Project)
                                 this.nextPkgNumUpdate = packageNumToUse.Value.ToInt32(0);
                             base.Action_New();
                         }
@@ -1015,12 +1015,12 @@ namespace Jalvavel.Forms.Plm.Ship
             if (!this.paramBackUp.HasValue)
                 this.paramBackUp = autoNumMode;
 
-            if (autoNumMode == PackageAutoNumMode.CompanyCounter)
+            if (autoNumMode == PackageAutoNumMode.Company)
             {
                 if (!this.idPackageStatusCounterForPackageTable.HasValue)
                     this.idPackageStatusCounterForPackageTable = NormeLin.Base.Param.Param_Factory.ValeurParam(CurrentCompany.ID, NormeLin.Base.Param.Fields.PrmValuePkgCounter, null, null, null).ToInt32Nullable();
             }
-            else if (autoNumMode == PackageAutoNumMode.ProjectCounter)
+            else if (autoNumMode == PackageAutoNumMode.Project)
             {
                 // The project counter is read once per form; later projects chosen in the same
                 // form keep the first project's values.
@@ -1045,7 +1045,7 @@ namespace Jalvavel.Forms.Plm.Ship
             PackageAutoNumMode paramBackUpValue = this.paramBackUp.Value;
             switch (paramBackUpValue)
             {
-                case PackageAutoNumMode.CompanyCounter:
+                case PackageAutoNumMode.Company:
                     {
                         if (this.idPackageStatusCounterForPackageTable.HasValue == false)
                             break;
@@ -1055,7 +1055,7 @@ namespace Jalvavel.Forms.Plm.Ship
                         NormeLin.Base.Param.Param_Factory.TryRestoreIntParamValue(CurrentCompany.ID, NormeLin.Base.Param.Fields.PrmValuePkgCounter, this.nextPkgNumAdd.Value, this.idPackageStatusCounterForPackageTable.Value, null);
                         break;
                     }
-                case PackageAutoNumMode.ProjectCounter:
+                case PackageAutoNumMode.Project:
                     {
                         if (this.packageAutoNumCounterIdWorkOrder.HasValue == false)
                             break;

@@ -200,7 +200,7 @@ namespace Jalvavel.Forms.Plm.Ship
                 SpDatabase.Remove(m_tDoc);
                 m_tDoc = null;
             }
-            if (form.ons.SelectedTab == form.tiDocuments)
+            if (form.tabStripMain.SelectedTab == form.tiDocuments)
             {
                 LoadDocuments();
             }
@@ -631,7 +631,7 @@ namespace Jalvavel.Forms.Plm.Ship
 
                 // The stock release dialog opens only when the saved status is Shipped and both
                 // stock parameters are enabled. It covers this one shipment.
-                if (m_rShipment.ShipmentStatus == PackageStatus.Shipped && IsStockManagementEnabled && IsDestockOnShipment)
+                if (m_rShipment.ShipmentStatus == PackageStatus.Sent && IsStockManagementEnabled && IsDestockOnShipment)
                 {
                     using (FormShippingProductDestockManager destockManager = new FormShippingProductDestockManager(new ShippingProductDestockContext(CurrentStockContext)
                     {
@@ -693,7 +693,7 @@ namespace Jalvavel.Forms.Plm.Ship
             form.ecCle0.Load += new EventHandler(ecCle0_Load);
             form.tsBtnNew.Click += new EventHandler(tsBtnNew_Click);
             form.ecCle1.Enter += new EventHandler(ecCle1_Enter);
-            form.ons.SelectedTabChanged += new TabStrip.SelectedTabChangedEventHandler(ons_SelectedTabChanged);
+            form.tabStripMain.SelectedTabChanged += new TabStrip.SelectedTabChangedEventHandler(ons_SelectedTabChanged);
             form.dbstbShipmentCategory.Load += dbSearchTextBoxCategory_Load;
             form.dbstbSubcontractorOrg.Enter += dbstbSubcontractorOrg_Enter;
             form.dbstbSubcontractor.Enter += dbstbSubcontractor_Enter;
@@ -717,7 +717,7 @@ namespace Jalvavel.Forms.Plm.Ship
             form.ecCle0.Load -= new EventHandler(ecCle0_Load);
             form.tsBtnNew.Click -= new EventHandler(tsBtnNew_Click);
             form.ecCle1.Enter -= new EventHandler(ecCle1_Enter);
-            form.ons.SelectedTabChanged -= new TabStrip.SelectedTabChangedEventHandler(ons_SelectedTabChanged);
+            form.tabStripMain.SelectedTabChanged -= new TabStrip.SelectedTabChangedEventHandler(ons_SelectedTabChanged);
             form.dbstbShipmentCategory.Load -= dbSearchTextBoxCategory_Load;
             form.dbstbSubcontractorOrg.Enter -= dbstbSubcontractorOrg_Enter;
             form.dbstbSubcontractor.Enter -= dbstbSubcontractor_Enter;
@@ -766,7 +766,7 @@ namespace Jalvavel.Forms.Plm.Ship
 
         private void tsBtnNew_Click(object sender, EventArgs e)
         {
-            PackageAutoNumMode packageAutoNumMode = PackageAutoNumMode.ManualNum;
+            PackageAutoNumMode packageAutoNumMode = PackageAutoNumMode.Disabled;
 
             // A number is proposed only when the shipment field is empty, a project is chosen and
             // numbering is not manual.
@@ -775,7 +775,7 @@ namespace Jalvavel.Forms.Plm.Ship
                 var _shippingId = form.ecCle0.ValeurCleInt.ToInt32(0);
                 if (_shippingId > 0)
                 {
-                    if (Param.PackageAutoNumMode != PackageAutoNumMode.ManualNum)
+                    if (Param.PackageAutoNumMode != PackageAutoNumMode.Disabled)
                     {
                         //si automatique, on incremente le dernier index pour proposer un nouvel index
                         NextAutoNumShp(_shippingId);
@@ -790,15 +790,15 @@ namespace Jalvavel.Forms.Plm.Ship
                             // The number issued is stored in the field for its mode.
                             // RestoreShipmentAutoNumCounter reads the same field for the same
                             // mode.
-                            if (packageAutoNumMode == PackageAutoNumMode.NumCompanyAuto)
+                            if (packageAutoNumMode == PackageAutoNumMode.Company)
                             {
                                 m_iPrevShpAuto = nextNUM.Value.ToInt32(0);
                             }
-                            else if (packageAutoNumMode == PackageAutoNumMode.NumClientAuto)
+                            else if (packageAutoNumMode == PackageAutoNumMode.Project)
                             {
                                 m_iPrevPkgSuppilerNum = nextNUM.Value.ToInt32(0);
                             }
-                            else if (packageAutoNumMode == PackageAutoNumMode.NumMefAuto)
+                            else if (packageAutoNumMode == PackageAutoNumMode.Contract)
                             {
                                 m_iPrevPkgCustomerNum = nextNUM.Value.ToInt32(0);
                             }
@@ -820,14 +820,14 @@ namespace Jalvavel.Forms.Plm.Ship
             if (m_ePrevPkgIsAutoNum.HasValue == false)
                 m_ePrevPkgIsAutoNum = packageAutoNumMode;
 
-            if (packageAutoNumMode == PackageAutoNumMode.NumCompanyAuto)
+            if (packageAutoNumMode == PackageAutoNumMode.Company)
             {
                 if (m_iPrevShpAutoNumIncr.HasValue == false)
                 {
                     m_iPrevShpAutoNumIncr = Param_Factory.ValeurParam(CurrentCompany.ID, global::aps.aicm(272969)).ToInt32Nullable();
                 }
             }
-            else if ((packageAutoNumMode == PackageAutoNumMode.NumClientAuto))
+            else if ((packageAutoNumMode == PackageAutoNumMode.Project))
             {
                 if ((m_iPrevPkgAutoNum.HasValue == false))
                 {
@@ -840,7 +840,7 @@ namespace Jalvavel.Forms.Plm.Ship
                         m_iPrevProjectAutoNumIncr = projectRow["PROJECT_AUTO_COUNT_SUP_NUM"].ToInt32Nullable();
                 }
             }
-            else if ((packageAutoNumMode == PackageAutoNumMode.NumMefAuto))
+            else if ((packageAutoNumMode == PackageAutoNumMode.Contract))
             {
                 if ((m_iPrevPkgAutoNumIncr.HasValue == false))
                 {
@@ -872,17 +872,17 @@ namespace Jalvavel.Forms.Plm.Ship
 
             // Each branch hands the issued number and the previously stored counter to a Try*
             // restore. The factory decides whether the rollback still applies.
-            if (packageAutoNumMode == PackageAutoNumMode.NumCompanyAuto && m_iPrevShpAutoNumIncr.HasValue && m_iPrevShpAuto.HasValue)
+            if (packageAutoNumMode == PackageAutoNumMode.Company && m_iPrevShpAutoNumIncr.HasValue && m_iPrevShpAuto.HasValue)
             {
                 Param_Factory.TryRestoreIntParamValue(CurrentCompany.ID, global::aps.aicm(272848), m_iPrevShpAuto.Value, m_iPrevShpAutoNumIncr.Value);
                 return;
             }
-            if (packageAutoNumMode == PackageAutoNumMode.NumClientAuto && m_iPrevPkgAutoNum.HasValue && m_iPrevPkgSuppilerNum.HasValue)
+            if (packageAutoNumMode == PackageAutoNumMode.Project && m_iPrevPkgAutoNum.HasValue && m_iPrevPkgSuppilerNum.HasValue)
             {
                 Project_Factory.TryRestoreShipmentAutoNumCounter(m_iPrevPkgAutoNum.Value, m_iPrevPkgSuppilerNum.Value, m_iPrevProjectAutoNumIncr.ToInt32(0));
                 return;
             }
-            if (packageAutoNumMode == PackageAutoNumMode.NumMefAuto && m_iPrevPkgAutoNumIncr.HasValue && m_iPrevPkgCustomerNum.HasValue)
+            if (packageAutoNumMode == PackageAutoNumMode.Contract && m_iPrevPkgAutoNumIncr.HasValue && m_iPrevPkgCustomerNum.HasValue)
             {
                 Contract_Factory.TryRestoreShipmentAutoNumCounter(m_iPrevPkgAutoNumIncr.Value, m_iPrevPkgCustomerNum.Value, m_iPrevCtaAutoNumIncr.ToInt32(0));
             }
@@ -944,19 +944,19 @@ namespace Jalvavel.Forms.Plm.Ship
             // Shipped may go to Delivered or back to InProgress.
             result.Add(statusShipper);//statusShipper actuel historique
 
-            if (statusShipper == PackageStatus.InProgress)
+            if (statusShipper == PackageStatus.Pending)
             {
-                result.Add(PackageStatus.Shipped);
+                result.Add(PackageStatus.Sent);
                 result.Add(PackageStatus.Delivered);
             }
             else if (statusShipper == PackageStatus.Delivered)
             {
-                result.Add(PackageStatus.InProgress);
+                result.Add(PackageStatus.Pending);
             }
-            else if (statusShipper == PackageStatus.Shipped)
+            else if (statusShipper == PackageStatus.Sent)
             {
                 result.Add(PackageStatus.Delivered);
-                result.Add(PackageStatus.InProgress);
+                result.Add(PackageStatus.Pending);
             }
 
             return result;
