@@ -26,7 +26,7 @@ namespace Jalvavel.Forms.Plm.Stock
         private ShippingProductDestockViewModelList lastShippingProductToDestockList;
         private CompletedEventHandler completedEvntHandler;
         private DestockChangedEventHandler destockChangedEventHandler;
-        private Action requestClose;
+        private System.Action requestClose;
         private IContainer components;
         internal SP_DataGridView dgvShippingProducts;
         internal BindingSource bsShippingProducts;
@@ -96,7 +96,7 @@ namespace Jalvavel.Forms.Plm.Stock
             }
         }
         
-        public Action RequestClose
+        public System.Action RequestClose
         {
             get => this.requestClose;
             set => this.requestClose = value;

@@ -73,7 +73,7 @@ namespace Jalvavel.Forms.Plm.Stock
 				// Always raises, even when the value is unchanged, so the error state is
 				// re-evaluated on every edit.
 				this.selectedQuantity = value;
-				this.RaisePropertyChanged(Cte.SelectedQuantity);
+				this.RaisePropertyChanged(nameof(this.SelectedQuantity));
             }
         }
 
@@ -81,14 +81,14 @@ namespace Jalvavel.Forms.Plm.Stock
         /// Out-of-range rows are reported as errors but do not block saving.
         /// </summary>
         public bool AllowSavingIfError => true;
-		public string Error => this[Cte.ErrorProperty];
+		public string Error => this[nameof(this.Error)];
 		public string this[string columnName]
 		{
 			get
 			{
-				// The range message is reported only for the File column key; every other column
-				// returns no error.
-				if (columnName == Cte.File)
+				// The range message is reported only under the row's Error key (as the shipping
+				// destock row); every other column returns no error.
+				if (columnName == nameof(this.Error))
 				{
 					if (this.CheckErrors())
 					{
@@ -133,7 +133,7 @@ namespace Jalvavel.Forms.Plm.Stock
 			}
 			// SelectedQuantity is the only editable property, and only when the list is not
 			// read-only.
-			if (propertyName == Cte.SelectedQuantity)
+			if (propertyName == nameof(this.SelectedQuantity))
 			{
 				return false;
 			}

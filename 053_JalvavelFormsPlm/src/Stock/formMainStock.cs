@@ -342,7 +342,7 @@ namespace Jalvavel.Forms.Plm.Stock
             // 
             // spDockingExtender
             // 
-            this.spDockingExtender.FormDockingMode = DockingMode.Visual;
+            this.spDockingExtender.FormDockingMode = DockingMode.Internal;
             // 
             // btnShowTree
             // 
@@ -434,7 +434,7 @@ namespace Jalvavel.Forms.Plm.Stock
             this.stockViewSelector.Name = "StockViewSelector";
             this.stockViewSelector.ReadOnly = false;
             this.stockViewSelector.TitleMouseOverStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
-            this.stockViewSelector.Value = StockView.OnStock;
+            this.stockViewSelector.Value = StockView.Any;
             // 
             // btnRefresh
             // 

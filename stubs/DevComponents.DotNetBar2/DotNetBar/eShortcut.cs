@@ -73,6 +73,7 @@ namespace DevComponents.DotNetBar
         F8,
         F9,
         CtrlShiftV,
-        AltBackSpace
+        AltBackSpace,
+        CtrlE
     }
 }
