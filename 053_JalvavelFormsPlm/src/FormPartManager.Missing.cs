@@ -96,15 +96,6 @@ namespace Jalvavel.Forms.Plm
             throw new NotSupportedException("FormPartManager.btnGoNextGrp_Click: no piece holds its work");
         }
 
-        /// <summary>The cutting sheet (ElnoRa.FicheDebit of another version) that a double-click on a revision opens: in no part.</summary>
-        private static class FicheDebit
-        {
-            public static void Show(string camFilePath)
-            {
-                throw new NotSupportedException("FicheDebit.Show: the cutting sheet did not come with the commit");
-            }
-        }
-
         /// <summary>The production notice (AdvertPartProduction of another version) shown when a part in production changes: in no part.</summary>
         private static class AdvertPartProduction
         {

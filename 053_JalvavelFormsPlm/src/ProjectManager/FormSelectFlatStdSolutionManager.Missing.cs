@@ -12,8 +12,14 @@ namespace Jalvavel.Forms.Plm.ProjectManager
         /// <summary>Name of a temporary part row that is never saved; the value is chosen: no piece shows it.</summary>
         public const string DefaultPartName = "PART";
     }
+}
 
-    /// <summary>The cutting sheet (ElnoRa.FicheDebit of another version) that a double-click on the preview opens: in no part.</summary>
+namespace Jalvavel.Forms.Plm
+{
+    /// <summary>
+    /// The cutting sheet (ElnoRa.FicheDebit of another version) that a double-click on a part preview opens (the part
+    /// screen's revisions, the flat-standard solution dialog): in no part.
+    /// </summary>
     internal static class FicheDebit
     {
         public static void Show(string camFilePath)
