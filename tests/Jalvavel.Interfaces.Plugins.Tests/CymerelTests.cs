@@ -1,6 +1,8 @@
 using System;
+using System.ComponentModel;
 using System.Data;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using Jalvavel.Interfaces.Cymerel.ElleTraData;
 using Jalvavel.Interfaces.Cymerel.Export;
@@ -18,7 +20,9 @@ namespace Jalvavel.Interfaces.Plugins.Tests
     // CymerelStrings' texts, which did not come, and its run asks the stock web service. The feedback export is listed too; its
     // constructor stops at the same licence manager, its run asks the PLM database and then reads its SQL lines as hidden strings.
     // The project export is listed too; its constructor stops at the same licence manager, its run asks the PLM database and then
-    // reads its cache folder name as a hidden resource name. The ElleTra feedback import (another version's table API) is out of the build. These tests run the feedback file the export writes and its options screen resends from, the codes it
+    // reads its cache folder name as a hidden resource name. The ElleTra feedback import is listed too; its constructor stops at the same licence manager, and its run stops
+    // under Mono at its progress form; past it, its worker takes the record files by name and renames each one it took (the
+    // records it reads go to the PLM database). These tests run the feedback file the export writes and its options screen resends from, the codes it
     // computes, the ElleTra record files the import reads, and the stock browse options screen, and stop the export's options screen where it stops.
     public class CymerelTests : IDisposable
     {
@@ -80,6 +84,38 @@ namespace Jalvavel.Interfaces.Plugins.Tests
             var export = (Jalvavel.Processes.Base.Link.IProjectExport)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(item.TypeObject);
             Assert.False(export.CheckLicense());
             Assert.Throws<VelviLor.ProtectException>(() => export.ShowDialogOptions());
+        }
+
+        [Fact]
+        public void The_feedback_import_renames_a_supplier_file_it_took_and_leaves_it_on_the_next_run()
+        {
+            LinkDllLoader loader = LinkDllLoader.GetDllLoader(PluginLoader.DllPath(Plugin));
+            LinkTypeObject item = Assert.Single(loader.LinkObjectCollection.GetItems(LinkType.FeedbackDataImport, -1));
+            Assert.Equal("Jalvavel.Interfaces.Cymerel.Import.Import", item.TypeObject.FullName);
+            Assert.IsType<TargetInvocationException>(Record.Exception(() => Activator.CreateInstance(item.TypeObject, true)));
+            var import = (Jalvavel.Processes.Base.Link.IFeedbackDataImport)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(item.TypeObject);
+
+            // a supplier file without a line of ten fields (nothing for the database) and a file of no record type
+            string supplier = Path.Combine(this.folder, "FOR0001.fdb");
+            string other = Path.Combine(this.folder, "XYZ0001.fdb");
+            File.WriteAllText(supplier, "123;ACME\r\n");
+            File.WriteAllText(other, "");
+
+            // the run stops under Mono at its progress form (user32 GetActiveWindow) before it touches a file; past it, its
+            // worker takes the files
+            Assert.IsType<EntryPointNotFoundException>(Record.Exception(() => import.Run(new[] { supplier, other }, null)));
+            Assert.True(File.Exists(supplier));
+            MethodInfo work = item.TypeObject.GetMethod("BgwImportDoWork", BindingFlags.Instance | BindingFlags.NonPublic);
+            work.Invoke(import, new object[] { null, new DoWorkEventArgs(null) });
+
+            Assert.False(File.Exists(supplier));
+            Assert.True(File.Exists(other));
+            string done = Assert.Single(Directory.GetFiles(this.folder, "FOR0001*"));
+            Assert.EndsWith("FOR0001_OK.fdb", done);
+
+            Record.Exception(() => import.Run(new[] { done }, null));
+            work.Invoke(import, new object[] { null, new DoWorkEventArgs(null) });
+            Assert.Equal(new[] { done, other }, Directory.GetFiles(this.folder).OrderBy(f => f));
         }
 
         [Fact]

@@ -5,10 +5,12 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
 using System.Text;
 using System.Threading;
 using System.Xml.Linq;
 using Jalvavel.Interfaces.Garvevan.Sap;
+using Jalvavel.Interfaces.Garvevan.Sap.Controls;
 using Newtonsoft.Json.Linq;
 using Xunit;
 
@@ -85,6 +87,26 @@ namespace Jalvavel.Interfaces.Plugins.Tests
                 JObject parameters = (JObject)JObject.Parse(group.Body)["parameters"];
                 Assert.Equal("BAR-1", (string)parameters["ZzNestingId"]);
                 Assert.Equal(new[] { "1000001/0050", "1000002/0050" }, parameters["OdpsToBeNested"].Select(o => (string)o["Aufnr"] + "/" + (string)o["Vornr"]));
+            }
+        }
+
+        [Fact]
+        public void The_connection_test_of_warehouse_options_fetches_a_token_from_the_warehouse_service()
+        {
+            using (var sap = new FakeGateway((method, url, body) => url.EndsWith("$metadata") ? "<edmx:Edmx xmlns:edmx=\"http://schemas.microsoft.com/ado/2007/06/edmx\"/>" : null))
+            {
+                var options = new SapHUConnectionOptions { SapMachine = "127.0.0.1", SapODataPort = sap.Options.SapODataPort, SapUserName = "u", SapPassword = "p" };
+
+                // the helper the connection control's test button takes for these options
+                MethodInfo getHelper = typeof(SapConnectionOptionsControl).GetMethod("GetSapHelper", BindingFlags.NonPublic | BindingFlags.Static);
+                using (var helper = (ISapHelper)getHelper.Invoke(null, new object[] { options }))
+                {
+                    Assert.True(helper.GetToken());
+                }
+
+                var request = Assert.Single(sap.Requests);
+                Assert.EndsWith("/ZPLM_WAREHOUSEMGMT_GW_SRV/$metadata", request.Url);
+                Assert.Equal("fetch", request.Token);
             }
         }
 

@@ -8,9 +8,8 @@ using Xunit;
 namespace Jalvavel.Interfaces.Plugins.Tests
 {
     // The five links of 057 (the production-order and stock imports, the feedback import and export, the job export) are
-    // still out of the build: each opens its options screen, which holds the connection control that tests the connection
-    // through the warehouse helper SapHUHelper (in no part); so the loader opens the DLL and finds no link in it. The SAP
-    // client itself is in (GarvevanSapClientTests). These tests run the rules the jobs rest on that are built: the piece
+    // still out of the build (their reasons are in the part's project file); so the loader opens the DLL and finds no link
+    // in it. The SAP client and the connection control's test are in (GarvevanSapClientTests). These tests run the rules the jobs rest on that are built: the piece
     // code the package feedback takes its workshop and position from, and the quantities the feedback import counts per
     // production order.
     public class GarvevanSapTests

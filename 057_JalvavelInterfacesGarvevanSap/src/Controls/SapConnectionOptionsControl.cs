@@ -5,15 +5,10 @@ using System.Windows.Forms;
 
 namespace Jalvavel.Interfaces.Garvevan.Sap.Controls
 {
-    using Core.Base;
-    using Core.UI;
-    
-    
-    using Data;
-    using Forms.Data;
-    using Forms.Data.Bp;
-    using Processes.Api.Model.Link;
-    using Processes.Logic;
+    using ValvoNia.Base;
+    using ValvoNia.UI;
+    using Traduction = ValvoNia.Base.Traduction;
+    using Log = ValvoNia.UI.Log;
     using MessageBox = ElnoRa.MessageBox;
 
 
@@ -290,7 +285,7 @@ namespace Jalvavel.Interfaces.Garvevan.Sap.Controls
             // 
             this.tbSapODataPort.Border.Class = "TextBoxBorder";
             this.tbSapODataPort.Border.CornerType = DevComponents.DotNetBar.eCornerType.Square;
-            this.tbSapODataPort.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.bsSapConnectionOptions, "ODataPort", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.tbSapODataPort.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.bsSapConnectionOptions, "SapODataPort", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this.tbSapODataPort.Location = new System.Drawing.Point(127, 63);
             this.tbSapODataPort.Name = "tbSapODataPort";
             this.tbSapODataPort.PreventEnterBeep = true;
@@ -304,7 +299,7 @@ namespace Jalvavel.Interfaces.Garvevan.Sap.Controls
             // 
             this.tbSapUserName.Border.Class = "TextBoxBorder";
             this.tbSapUserName.Border.CornerType = DevComponents.DotNetBar.eCornerType.Square;
-            this.tbSapUserName.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.bsSapConnectionOptions, "SapUsername", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.tbSapUserName.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.bsSapConnectionOptions, "SapUserName", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this.tbSapUserName.Location = new System.Drawing.Point(127, 92);
             this.tbSapUserName.Name = "tbSapUserName";
             this.tbSapUserName.PreventEnterBeep = true;
@@ -333,7 +328,7 @@ namespace Jalvavel.Interfaces.Garvevan.Sap.Controls
             // 
             this.tbSapMachine.Border.Class = "TextBoxBorder";
             this.tbSapMachine.Border.CornerType = DevComponents.DotNetBar.eCornerType.Square;
-            this.tbSapMachine.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.bsSapConnectionOptions, "ODataMachine", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.tbSapMachine.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.bsSapConnectionOptions, "SapMachine", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this.tbSapMachine.Location = new System.Drawing.Point(127, 34);
             this.tbSapMachine.Name = "tbSapMachine";
             this.tbSapMachine.PreventEnterBeep = true;

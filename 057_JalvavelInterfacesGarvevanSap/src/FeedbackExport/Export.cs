@@ -6,6 +6,8 @@ using Jalvavel.Processes.Api.Link;
 using Jalvavel.Processes.Base.Link;
 using VelviLor;
 using NormeLin.Base.Link;
+using Core = ValvoNia;
+using Licensing = VelviLor;
 
 namespace Jalvavel.Interfaces.Garvevan.Sap.FeedbackExport
 {
@@ -50,7 +52,7 @@ namespace Jalvavel.Interfaces.Garvevan.Sap.FeedbackExport
 
             options = new ExportOptions();
 
-            Core.Base.Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Summary, Name + " instanciated", "", "");
+            Core.Base.Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Info, Name + " instanciated", "", "");
         }
 
         #endregion
@@ -72,7 +74,7 @@ namespace Jalvavel.Interfaces.Garvevan.Sap.FeedbackExport
             if (linkData == null)
                 throw new ArgumentNullException("LinkData is null.");
 
-            Core.Base.Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Task, "Performing FeedbackExport -" + this.Name, "", "");
+            Core.Base.Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Info, "Performing FeedbackExport -" + this.Name, "", "");
             #region debugging code
             Core.Base.Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Info,
                 "Decimal separator: " + System.Threading.Thread.CurrentThread.CurrentCulture.NumberFormat.NumberDecimalSeparator
@@ -82,7 +84,7 @@ namespace Jalvavel.Interfaces.Garvevan.Sap.FeedbackExport
 
             id = linkData.Id;
 
-            Core.Base.Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Task,
+            Core.Base.Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Info,
                 "Link data - id: " + id.ToString()
                 , "", "");
 

@@ -1,7 +1,7 @@
 using NormeLin.Plm.Ws;
 using Jalvavel.Forms.Data.Link;
-using Jalvavel.Forms.Plm.Db;
 using System.Windows.Forms;
+using Core = ValvoNia;
 
 namespace Jalvavel.Interfaces.Garvevan.Sap.FeedbackExport
 {
@@ -18,7 +18,7 @@ namespace Jalvavel.Interfaces.Garvevan.Sap.FeedbackExport
     {
         // helper vars
         private ExportOptions exportOptions;
-        private Data.Plm.Ws.Ws_Table wsTable;
+        private NormeLin.Plm.Ws.Ws_Table wsTable;
 
 
         /// <summary>

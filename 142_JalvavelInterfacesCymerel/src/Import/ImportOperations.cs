@@ -8,6 +8,7 @@ using System;
 using System.Data;
 using System.IO;
 using System.Linq;
+using ValvoNia.Base.Extensions;
 using Data = NormeLin;
 
 namespace Jalvavel.Interfaces.Cymerel.Import
@@ -95,8 +96,8 @@ namespace Jalvavel.Interfaces.Cymerel.Import
       NormeLin.Base.Supplier_Address.Supplier_Address_Table sa = NormeLin.Base.Supplier_Address.Supplier_Address_Factory.GetAll();
       // Metadata for the supplier table is purged before the metadata table is loaded, so the
       // purge has already happened and is not rolled back if the import later fails.
-      NormeLin.Plm.MetaData.MetaData_Factory.PurgeDatabase(su.Table.TableName, "SUP_ID");
-      NormeLin.Plm.MetaData.MetaData_Table met = NormeLin.Plm.MetaData.MetaData_Factory.GetForTable(su.Table.TableName);
+      NormeLin.Plm.MetaData.MetaData_Factory.PurgeDatabase(su.TableName, "SUP_ID");
+      NormeLin.Plm.MetaData.MetaData_Table met = NormeLin.Plm.MetaData.MetaData_Factory.GetForTable(su.TableName);
       try
       {
         dBase.Add(su);
@@ -121,7 +122,7 @@ namespace Jalvavel.Interfaces.Cymerel.Import
         {
           String mi;
           //SUP
-          mi = String.Format("WHERE " + NormeLin.Base.Supplier.Supplier_Table.FOR_CODEColumn + " = '{0}'", SqlEscape(el.MasterKey));
+          mi = String.Format(NormeLin.Base.Supplier.Supplier_Table.SUP_ID_EXT + " = '{0}'", SqlEscape(el.MasterKey));
           NormeLin.Base.Supplier.Supplier_Row[] rw = (NormeLin.Base.Supplier.Supplier_Row[])su.Select(mi);
           // Only the first match is used when several rows share the same code.
           if (rw.Length > 0)
@@ -131,12 +132,12 @@ namespace Jalvavel.Interfaces.Cymerel.Import
           }
           else
           {
-            sr = new Data.Base.Supplier.Supplier_Row(su.Table);
+            sr = new Data.Base.Supplier.Supplier_Row(su.GetTable());
             el.SaveData(sr, true);
             su.NewRow(sr);
           }
           //ADR
-          mi = String.Format("WHERE " + Data.Base.Address.Address_Table.ADD_INTERNColumn + " = '{0}{1}'", Constants.FOR, SqlEscape(el.MasterKey));
+          mi = String.Format("ADR_CNT = '{0}{1}'", Constants.FOR, SqlEscape(el.MasterKey));
           NormeLin.Base.Address.Address_Row[] aRw = (Data.Base.Address.Address_Row[])ad.Select(mi);
           if (aRw.Length > 0)
           {
@@ -145,12 +146,13 @@ namespace Jalvavel.Interfaces.Cymerel.Import
           }
           else
           {
-            adr = new Data.Base.Address.Address_Row(ad.Table);
+            adr = new Data.Base.Address.Address_Row(ad.GetTable());
             el.SaveData(adr, true);
             ad.NewRow(adr);
           }
           //SuA
-          mi = String.Format("WHERE " + Data.Base.Supplier.Supplier_Table.FOR_INTERNColumn + " = '{0}{1}'", Constants.FOR, SqlEscape(el.MasterKey));
+          // The link row is found by the name ClRecFOR gives it ("FO " and the code).
+          mi = String.Format(NormeLin.Base.Supplier_Address.Supplier_Address_Table.SUAD_NAM + " = 'FO {0}'", SqlEscape(el.MasterKey));
           NormeLin.Base.Supplier_Address.Supplier_Address_Row[] suaRw = (NormeLin.Base.Supplier_Address.Supplier_Address_Row[])sa.Select(mi);
           if (suaRw.Length > 0)
           {
@@ -159,14 +161,14 @@ namespace Jalvavel.Interfaces.Cymerel.Import
           }
           else
           {
-            sar = new NormeLin.Base.Supplier_Address.Supplier_Address_Row(sa.Table);
+            sar = new NormeLin.Base.Supplier_Address.Supplier_Address_Row(sa.GetTable());
             el.SaveData(sr, adr, sar, true);
             sa.NewRow(sar);
           }
           //SUPMET
           if (rw.Length > 0)
           {
-            mi = String.Format("WHERE " + Data.Base.Address.Address_Table.ADDTYPEColumn + " = {0}", sr.SUP_ID.ToInt32());
+            mi = String.Format("MDT_ROW_ID = {0}", sr.SUP_ID.ToInt32());
             NormeLin.Plm.MetaData.MetaData_Row[] metrw = (Data.Plm.MetaData.MetaData_Row[])met.Select(mi);
             if (metrw.Length > 0)
             {
@@ -175,14 +177,14 @@ namespace Jalvavel.Interfaces.Cymerel.Import
             }
             else
             {
-              mtd = new Data.Plm.MetaData.MetaData_Row(met.Table);
+              mtd = new Data.Plm.MetaData.MetaData_Row(met.GetTable());
               el.SaveData(sr, mtd, true);
               met.NewRow(mtd);
             }
           }
           else
           {
-            mtd = new Data.Plm.MetaData.MetaData_Row(met.Table);
+            mtd = new Data.Plm.MetaData.MetaData_Row(met.GetTable());
             el.SaveData(sr, mtd, true);
             met.NewRow(mtd);
           }
@@ -243,7 +245,7 @@ namespace Jalvavel.Interfaces.Cymerel.Import
         {
           String mi;
           //SUP
-          mi = String.Format("WHERE " + NormeLin.Base.Customer.Customer_Table.COD_CLIColumn + " = '{0}'", SqlEscape(el.CodCli));
+          mi = String.Format("CLI_COD = '{0}'", SqlEscape(el.CodCli));
           NormeLin.Base.Customer.Customer_Row[] rw = (NormeLin.Base.Customer.Customer_Row[])su.Select(mi);
           // The progress step happens only for matched records, so the bar falls short of the
           // total when branches are skipped, until EndStep sets it to 100.
@@ -251,7 +253,7 @@ namespace Jalvavel.Interfaces.Cymerel.Import
           {
             sr = rw[0];
             //ADR
-            mi = String.Format("WHERE " + Data.Base.Address.Address_Table.ADD_INTERNColumn + " = '{0}{1}-{2}'", "CLI-", SqlEscape(el.CodCli), SqlEscape(el.MasterKey));
+            mi = String.Format("ADR_CNT = '{0}{1}-{2}'", "CLI-", SqlEscape(el.CodCli), SqlEscape(el.MasterKey));
             NormeLin.Base.Address.Address_Row[] aRw = (Data.Base.Address.Address_Row[])ad.Select(mi);
             if (aRw.Length > 0)
             {
@@ -260,13 +262,14 @@ namespace Jalvavel.Interfaces.Cymerel.Import
             }
             else
             {
-              adr = new Data.Base.Address.Address_Row(ad.Table);
+              adr = new Data.Base.Address.Address_Row(ad.GetTable());
               el.SaveData(adr, true);
               ad.NewRow(adr);
             }
             //SuA
-            mi = String.Format("WHERE " + Data.Base.Supplier.Supplier_Table.FOR_INTERNColumn + " = '{0}{1}-{2}'", "CLI-", SqlEscape(el.CodCli), SqlEscape(el.MasterKey));
-            NormeLin.Base.Customer_Address.Customer_Address_Row[] suaRw = (NormeLin.Base.Customer_Address.Customer_Address_Row[])sa.Select(mi);
+            // The link table's column names are hidden: its rows are matched through their name property.
+            mi = String.Format("{0}{1}-{2}", "CLI-", el.CodCli, el.MasterKey);
+            NormeLin.Base.Customer_Address.Customer_Address_Row[] suaRw = sa.Select(r => mi.Equals(r.CUAD_NAM));
             if (suaRw.Length > 0)
             {
               sar = suaRw[0];
@@ -274,7 +277,7 @@ namespace Jalvavel.Interfaces.Cymerel.Import
             }
             else
             {
-              sar = new NormeLin.Base.Customer_Address.Customer_Address_Row(sa.Table);
+              sar = new NormeLin.Base.Customer_Address.Customer_Address_Row(sa.GetTable());
               el.SaveData(sr, adr, sar, true);
               sa.NewRow(sar);
             }
@@ -315,8 +318,8 @@ namespace Jalvavel.Interfaces.Cymerel.Import
       NormeLin.Base.Customer.Customer_Table su = NormeLin.Base.Customer.Customer_Factory.GetAll();
       NormeLin.Base.Address.Address_Table ad = NormeLin.Base.Address.Address_Factory.GetAll();
       NormeLin.Base.Customer_Address.Customer_Address_Table sa = NormeLin.Base.Customer_Address.Customer_Address_Factory.GetAll();
-      NormeLin.Plm.MetaData.MetaData_Factory.PurgeDatabase(su.Table.TableName, "CLI_ID");
-      NormeLin.Plm.MetaData.MetaData_Table met = NormeLin.Plm.MetaData.MetaData_Factory.GetForTable(su.Table.TableName);
+      NormeLin.Plm.MetaData.MetaData_Factory.PurgeDatabase(su.TableName, "CLI_ID");
+      NormeLin.Plm.MetaData.MetaData_Table met = NormeLin.Plm.MetaData.MetaData_Factory.GetForTable(su.TableName);
       try
       {
         dBase.Add(su);
@@ -336,7 +339,7 @@ namespace Jalvavel.Interfaces.Cymerel.Import
         {
           String mi;
           //SUP
-          mi = String.Format("WHERE " + NormeLin.Base.Supplier.Supplier_Table.FOR_CODEColumn + " = '{0}'", SqlEscape(el.MasterKey));
+          mi = String.Format("CLI_COD = '{0}'", SqlEscape(el.MasterKey));
           NormeLin.Base.Customer.Customer_Row[] rw = (NormeLin.Base.Customer.Customer_Row[])su.Select(mi);
           if (rw.Length > 0)
           {
@@ -345,12 +348,12 @@ namespace Jalvavel.Interfaces.Cymerel.Import
           }
           else
           {
-            sr = new Data.Base.Customer.Customer_Row(su.Table);
+            sr = new Data.Base.Customer.Customer_Row(su.GetTable());
             el.SaveData(sr, true);
             su.NewRow(sr);
           }
           //ADR
-          mi = String.Format("WHERE " + Data.Base.Address.Address_Table.ADD_INTERNColumn + " = '{0}{1}'", "CLI-", SqlEscape(el.MasterKey));
+          mi = String.Format("ADR_CNT = '{0}{1}'", "CLI-", SqlEscape(el.MasterKey));
           NormeLin.Base.Address.Address_Row[] aRw = (Data.Base.Address.Address_Row[])ad.Select(mi);
           if (aRw.Length > 0)
           {
@@ -359,13 +362,13 @@ namespace Jalvavel.Interfaces.Cymerel.Import
           }
           else
           {
-            adr = new Data.Base.Address.Address_Row(ad.Table);
+            adr = new Data.Base.Address.Address_Row(ad.GetTable());
             el.SaveData(adr, true);
             ad.NewRow(adr);
           }
           //SuA
-          mi = String.Format("WHERE " + Data.Base.Supplier.Supplier_Table.FOR_INTERNColumn + " = '{0}{1}'", "CLI-", SqlEscape(el.MasterKey));
-          NormeLin.Base.Customer_Address.Customer_Address_Row[] suaRw = (NormeLin.Base.Customer_Address.Customer_Address_Row[])sa.Select(mi);
+          mi = String.Format("{0}{1}", "CLI-", el.MasterKey);
+          NormeLin.Base.Customer_Address.Customer_Address_Row[] suaRw = sa.Select(r => mi.Equals(r.CUAD_NAM));
           if (suaRw.Length > 0)
           {
             sar = suaRw[0];
@@ -373,14 +376,14 @@ namespace Jalvavel.Interfaces.Cymerel.Import
           }
           else
           {
-            sar = new NormeLin.Base.Customer_Address.Customer_Address_Row(sa.Table);
+            sar = new NormeLin.Base.Customer_Address.Customer_Address_Row(sa.GetTable());
             el.SaveData(sr, adr, sar, true);
             sa.NewRow(sar);
           }
           //SUPMET
           if (rw.Length > 0)
           {
-            mi = String.Format("WHERE " + Data.Base.Address.Address_Table.ADDTYPEColumn + " = {0}", sr.CLI_ID.ToInt32());
+            mi = String.Format("MDT_ROW_ID = {0}", sr.CLI_ID.ToInt32());
             NormeLin.Plm.MetaData.MetaData_Row[] metrw = (Data.Plm.MetaData.MetaData_Row[])met.Select(mi);
             if (metrw.Length > 0)
             {
@@ -389,14 +392,14 @@ namespace Jalvavel.Interfaces.Cymerel.Import
             }
             else
             {
-              mtd = new Data.Plm.MetaData.MetaData_Row(met.Table);
+              mtd = new Data.Plm.MetaData.MetaData_Row(met.GetTable());
               el.SaveData(sr, mtd, true);
               met.NewRow(mtd);
             }
           }
           else
           {
-            mtd = new Data.Plm.MetaData.MetaData_Row(met.Table);
+            mtd = new Data.Plm.MetaData.MetaData_Row(met.GetTable());
             el.SaveData(sr, mtd, true);
             met.NewRow(mtd);
           }
