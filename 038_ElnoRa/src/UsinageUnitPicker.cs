@@ -153,7 +153,7 @@ namespace ElnoRa
             this.chs.Style.BackColorSchemePart = DevComponents.DotNetBar.eColorSchemePart.BarBackground;
             this.chs.Style.BackColor2SchemePart = DevComponents.DotNetBar.eColorSchemePart.BarBackground2;
             this.chs.Style.BackColorGradientAngle = 90;
-            this.chs.Style.Border = DevComponents.DotNetBar.eBorderType.SingleLine;
+            this.chs.Style.Border = DevComponents.DotNetBar.eStyleBorderType.Solid; // another version named the single line eBorderType.SingleLine
             this.chs.Style.BorderBottom = DevComponents.DotNetBar.eStyleBorderType.Solid;
             this.chs.Style.BorderBottomWidth = 1;
             this.chs.Style.BorderColorSchemePart = DevComponents.DotNetBar.eColorSchemePart.BarDockedBorder;

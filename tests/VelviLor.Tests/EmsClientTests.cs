@@ -78,6 +78,30 @@ namespace VelviLor.Tests
             Assert.EndsWith("no licence", error.ErrorMessage);
         }
 
+        // A product suite search refused by the licence server: the query goes to the suites' path and the refusal comes
+        // back as an ApiException named after the operation.
+        [Fact]
+        public void ProductSuiteSearch_IsRefusedAsTheServerRefusesIt()
+        {
+            ApiException ex = null;
+            var seen = Refused(403, "no licence", url =>
+                ex = Assert.Throws<ApiException>(() => new ProductSuiteApi(new Configuration { BasePath = url }).SearchProductSuites(name: "Suite")));
+
+            Assert.Equal("/ProductSuite", seen.Path);
+            Assert.Equal(403, ex.ErrorCode);
+            Assert.Equal("Error calling SearchProductSuites: no licence", ex.Message);
+        }
+
+        // A user look-up: a missing id is refused with 400; with an id the client stops at its path, a hidden string whose
+        // text did not come, before any request is sent.
+        [Fact]
+        public void UserLookup_RefusesAMissingId_AndStopsAtItsHiddenPath()
+        {
+            var api = new UserApi(new Configuration { BasePath = "http://127.0.0.1:1" });
+            Assert.Equal(400, Assert.Throws<ApiException>(() => api.GetUser(null)).ErrorCode);
+            Assert.Throws<NotSupportedException>(() => api.GetUser("u1"));
+        }
+
         // A required parameter left out is refused before any request; no answer at all maps to status 0.
         [Fact]
         public void MissingId_IsRefusedWith400_AndNoAnswerMapsToStatus0()

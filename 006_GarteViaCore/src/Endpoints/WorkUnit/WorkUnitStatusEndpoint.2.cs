@@ -40,9 +40,9 @@ namespace GarteVia.Core.Endpoints.WorkUnit
                 return await ReturnsFailure(handlerResult);
 
             var statusResult = handlerResult.Value;
-            // Both Accepted and Running mean the job is unfinished; the caller gets 202 with the
+            // Both Accepted (this tree's Pending) and Running mean the job is unfinished; the caller gets 202 with the
             // plain status and polls again.
-            if (statusResult.Value.Status == WorkUnitStatusValueDto.Accepted || statusResult.Value.Status == WorkUnitStatusValueDto.Running)
+            if (statusResult.Value.Status == WorkUnitStatusValueDto.Pending || statusResult.Value.Status == WorkUnitStatusValueDto.Running)
                 return TypedResults.Accepted(string.Empty, (WorkUnitStatusDto) statusResult.Value);
 
             if (statusResult.Value.Status == WorkUnitStatusValueDto.Completed)

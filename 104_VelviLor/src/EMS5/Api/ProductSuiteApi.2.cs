@@ -262,6 +262,7 @@ namespace VelviLor.EMS5.Api
             return new VelviLor.EMS5.Client.ApiResponse<ProductSuite>(localVarStatusCode,localVarResponse.Headers.ToDictionary(x => x.Name, x => x.Value.ToString()),(ProductSuite) Configuration.ApiClient.Deserialize(localVarResponse, typeof(ProductSuite)));
         }
 
+#if EMS5_REPEATED_MEMBERS // repeats the members of the same names in ProductSuiteApi.cs (this one waits on another version's timeout setting); one copy is built
         /// <summary>
         /// Retrieve product suites with specified fields. All parameters except page_start_index and page_size are case sensitive.  Additionally all the following query filter parameters are also supported: include: item1,item2 (include products when id matches item1 or item2) include: item1 (include products when id matches item1) exclude: item1,item2 (exclude products when id matches item1 or item2) exclude: item1 (exclude products when id matches item1) like: pattern1 (include products when id like pattern1) notlike: pattern1 (exclude products when id like pattern1) range: [start, end] (include products with id: start &lt;= id &lt;= end) range: [start (exclude products with id: start &lt;= id &lt;= end) range: start, end] (exclude products with id: start &lt;= id &lt;= end) range: (min, max) (include products with id: min &lt; id &lt; max) min: min_value (include products with id &gt; min_value. E.g. min: 5 - include all products with id greater than 5) max: max_value (include products with id &lt; max_value. E.g. max: 5 - include all products with id lesser than 5)
         /// </summary>
@@ -484,5 +485,6 @@ namespace VelviLor.EMS5.Api
 
             
         }
+#endif
     }
 }

@@ -94,6 +94,20 @@ namespace VelviLor.EMS5.Client
             return await RestClient.ExecuteAsync(request);
         }
 
+        /// <summary>
+        /// The form UserApi's async calls use: the path comes with its values already filled in, and the auth settings
+        /// name the scheme whose credentials the caller has already put in the headers, so they add nothing here. (Taken
+        /// as a plain IEnumerable so that a call passing null path parameters still finds the form above.)
+        /// </summary>
+        public Task<IRestResponse> CallApiAsync(
+            String path, RestSharp.Method method, List<KeyValuePair<String, String>> queryParams, Object postBody,
+            Dictionary<String, String> headerParams, Dictionary<String, String> formParams,
+            Dictionary<String, FileParameter> fileParams, IEnumerable authSettings,
+            String contentType)
+        {
+            return CallApiAsync(path, method, queryParams, postBody, headerParams, formParams, fileParams, new Dictionary<String, String>(), contentType);
+        }
+
         public FileParameter ParameterToFile(string name, Stream stream)
         {
             var fileName = stream is FileStream ? Path.GetFileName(((FileStream)stream).Name) : "no_file_name_provided";

@@ -7,7 +7,7 @@ namespace VelviLor.EMS5.Client
     /// The settings that the EMS REST clients share: the service's base path, the Basic credentials, the default
     /// headers and the ApiClient that sends the requests. Setting BasePath makes a new ApiClient for that path.
     /// </summary>
-    public class Configuration : IReadableConfiguration
+    public partial class Configuration : IReadableConfiguration
     {
         public const string ISO8601_DATETIME_FORMAT = "o";
 
