@@ -5,6 +5,7 @@ using Jalvavel.Processes.Api.Link;
 using Jalvavel.Processes.Api.Model.Link;
 using ValvoNia.Base.Enums;
 using Xunit;
+using GirderCamExport = Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam.Export;
 using KissExport = Jalvavel.Interfaces.Plm.Kiss.Export;
 using NordaVanExport = Jalvavel.Interfaces.Plm.NordaVan.Export.Export;
 using StrucadFile = Jalvavel.Interfaces.Plm.StruCad.Import.StrucadFile;
@@ -38,6 +39,7 @@ namespace Jalvavel.Interfaces.Plm.Tests
         [Theory]
         [InlineData(22, typeof(NordaVanExport))]
         [InlineData(3, typeof(KissExport))]
+        [InlineData(17, typeof(GirderCamExport))]
         public void The_loader_lists_the_export_and_building_it_stops_at_the_licence_lookup(int linkId, Type type)
         {
             LinkTypeObject item = Assert.Single(Loader().LinkObjectCollection.GetItems(LinkType.ProjectExport, linkId));

@@ -12,6 +12,8 @@ namespace ValvoNia.Base
         public static readonly Feature TelsazoMtFeasability = new Feature("TelsazoMtFeasability", "TelsazoMtFeasability", "");
         /// <summary>Import of PNI projects (one of the features that enable the main window's import button).</summary>
         public static readonly Feature PNIImport = new Feature("PNIImport", "PNIImport", "");
+        /// <summary>The girder CAM export of Jalvavel.Interfaces.Plm (116, project export 17): the link reads its feature info under it and refuses its options and run without it.</summary>
+        public static readonly Feature A003Export = new Feature("A003Export", "A003Export", "");
         /// <summary>Workshop monitoring (the mobile REST service (145) leases it for a monitoring session).</summary>
         public static readonly Feature WorkshopMonitoring = new Feature("WorkshopMonitoring", "WorkshopMonitoring", "");
         /// <summary>Custom import/export interfaces (the customer-specific link plug-ins take it when they are built).</summary>

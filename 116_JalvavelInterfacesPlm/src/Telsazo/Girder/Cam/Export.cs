@@ -4,21 +4,14 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam
     using System.Collections.Generic;
     using System.Windows.Forms;
     using devDept.Eyeshot;
-    using devDept.Eyeshot.Base;
-    using devDept.Eyeshot.Block;
-    using devDept.Eyeshot.Collections;
     using devDept.Eyeshot.Control;
     using devDept.Eyeshot.Entities;
-    using devDept.Eyeshot.Entities.Interfaces;
-    using devDept.Eyeshot.Labels;
     using devDept.Geometry;
     using devDept.Graphics;
     using NormeLin.Plm.Assembly;
     using ValvoNia.Base;
     using ValvoNia.Base.Attributes;
     using ValvoNia.Base.Enums;
-    using ValvoNia.Base.Linear;
-    using ValvoNia.Base.Units;
     using ValvoNia.Base.WorkstationType;
     using ValvoNia.Cad;
     using ValvoNia.Cad.Cam;
@@ -26,6 +19,7 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam
     using ValvoNia.Cad.Cam3D.ProjectStructure;
     using ValvoNia.Cad.Geometry.Array;
     using ValvoNia.Cad.Geometry.Geometry3D;
+    using Point3D = ValvoNia.Cad.Geometry.Geometry3D.Point3D;
     using Jalvavel.Graphics;
     using Jalvavel.Graphics.GraphicsData;
     using ElnoRa;
@@ -35,7 +29,6 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam
     using Jalvavel.Processes.Api.Link;
     using Jalvavel.Processes.Api.Model.Link;
     using Jalvavel.Processes.Base.Link;
-    using Jalvavel.Processes.Plm.Assembly.Link;
     using Jalvavel.Processes.Plm.Link;
 
     /// <summary>Represents the <c>Export</c> class.</summary>
@@ -159,7 +152,7 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam
         /// <summary>
         /// Get export name
         /// </summary>
-        public string Name => Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam.ih.ffq(76854);
+        public string Name => ih.ffq(76854);
 
         #endregion Properties
 
@@ -268,20 +261,20 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam
         /// <exception cref="ProtectException">Thrown when Protect.</exception>
         public void Run(ILinkData linkData, IExportThreadingManager exportThreading, string exportFolderPath, ILinkExportParameters parameters)
         {
-            ValvoNia.Base.Log.WriteLog(LogEventType.Information, Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam.ih.ffq(77051), Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam.ih.ffq(76941), "");
-            ValvoNia.Base.Log.WriteLog(LogEventType.Information, Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam.ih.ffq(76976), Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam.ih.ffq(76941), exportFolderPath);
+            ValvoNia.Base.Log.WriteLog(LogEventType.Information, ih.ffq(77051), ih.ffq(76941), "");
+            ValvoNia.Base.Log.WriteLog(LogEventType.Information, ih.ffq(76976), ih.ffq(76941), exportFolderPath);
 
             // The licence is checked again here, because Run can be called without the options
             // dialog ever being shown.
             if (CheckLicense() == false)
             {
-                ValvoNia.Base.Log.WriteLog(LogEventType.Error, Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam.ih.ffq(77634), Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam.ih.ffq(76941), "");
+                ValvoNia.Base.Log.WriteLog(LogEventType.Error, ih.ffq(77634), ih.ffq(76941), "");
                 throw new ProtectException();
             }
 
             // With the 3D engine off, no assembly is exported. The user only gets a warning
             // message.
-            if (LocalSettings.GraphicOptions.Activate3DEngine == true)
+            if (ValvoNia.Cad.LocalSettings.GraphicOptions.Activate3DEngine == true)
             {
                 // Null parameters end the run silently, with no message and no progress report.
                 if (parameters == null)
@@ -294,7 +287,7 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam
                 // Export Project
                 if (parameters is ProjectExportParameters exProjPar)
                 {
-                    ValvoNia.Base.Log.WriteLog(LogEventType.Information, Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam.ih.ffq(77651), Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam.ih.ffq(76941), "");
+                    ValvoNia.Base.Log.WriteLog(LogEventType.Information, ih.ffq(77651), ih.ffq(76941), "");
                     // Only the first workstation in WsIdList is used, even when the list holds
                     // more than one.
                     if (exProjPar.MefId > -1 && exProjPar.WsIdList != null && exProjPar.WsIdList.Count > 0 && exportThreading != null)
@@ -302,8 +295,8 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam
                         var mefId = exProjPar.MefId;
                         var wsId = exProjPar.WsIdList[0];
 
-                        ValvoNia.Base.Log.WriteLog(LogEventType.Information, Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam.ih.ffq(77680), Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam.ih.ffq(76941), mefId.ToString());
-                        ValvoNia.Base.Log.WriteLog(LogEventType.Information, Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam.ih.ffq(77678), Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam.ih.ffq(76941), wsId.ToString());
+                        ValvoNia.Base.Log.WriteLog(LogEventType.Information, ih.ffq(77680), ih.ffq(76941), mefId.ToString());
+                        ValvoNia.Base.Log.WriteLog(LogEventType.Information, ih.ffq(77678), ih.ffq(76941), wsId.ToString());
 
                         // An empty export folder leaves assemblies null, so the run ends without
                         // an error and without output.
@@ -317,13 +310,13 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam
                 // Export Landscape
                 else if (parameters is DefaultExportParameters exLandParam)
                 {
-                    ValvoNia.Base.Log.WriteLog(LogEventType.Information, Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam.ih.ffq(77691), Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam.ih.ffq(76941), "");
+                    ValvoNia.Base.Log.WriteLog(LogEventType.Information, ih.ffq(77691), ih.ffq(76941), "");
                     // Selection exports need only a selection id, not a workstation.
                     if (exLandParam.SelectionId > -1 && exportThreading != null)
                     {
                         var selectionId = exLandParam.SelectionId;
 
-                        ValvoNia.Base.Log.WriteLog(LogEventType.Information, Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam.ih.ffq(77595), Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam.ih.ffq(76941), selectionId.ToString());
+                        ValvoNia.Base.Log.WriteLog(LogEventType.Information, ih.ffq(77595), ih.ffq(76941), selectionId.ToString());
                         if (string.IsNullOrEmpty(exportFolderPath) == false && selectionId > -1)
                         {
                             assemblies = Assembly_Factory.GetAssembliesFromSelection(selectionId);
@@ -335,7 +328,7 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam
                 // check above failed. In that case no progress is reported at all.
                 if (assemblies != null && assemblies.Count > 0)
                 {
-                    ValvoNia.Base.Log.WriteLog(LogEventType.Information, Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam.ih.ffq(77602), Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam.ih.ffq(76941), assemblies.Count.ToString());
+                    ValvoNia.Base.Log.WriteLog(LogEventType.Information, ih.ffq(77602), ih.ffq(76941), assemblies.Count.ToString());
                     int progress = 0;
                     int indice = 0;
                     // The starting 0 is reported before the loop so the display resets before the
@@ -344,7 +337,7 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam
 
                     foreach (Assembly_Row assRow in assemblies)
                     {
-                        ValvoNia.Base.Log.WriteLog(LogEventType.Information, Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam.ih.ffq(77624), Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam.ih.ffq(76941), assRow.ASS_ID + Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam.ih.ffq(77769) + assRow.ASS_NAM);
+                        ValvoNia.Base.Log.WriteLog(LogEventType.Information, ih.ffq(77624), ih.ffq(76941), assRow.ASS_ID + ih.ffq(77769) + assRow.ASS_NAM);
 
                         // Progress is the share of assemblies finished so far, truncated to an
                         // int. With 3 assemblies it reads 0 before the first one, then 33, 66 and
@@ -372,10 +365,10 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam
             }
             else
             {
-                ValvoNia.Base.Log.WriteLog(LogEventType.Error, Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam.ih.ffq(77775), Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam.ih.ffq(76941), "");
+                ValvoNia.Base.Log.WriteLog(LogEventType.Error, ih.ffq(77775), ih.ffq(76941), "");
                 ElnoRa.MessageBox.Show(
-                    ValvoNia.Base.Traduction.TradWord(Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam.ih.ffq(77802)),
-                    Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam.ih.ffq(77703),
+                    ValvoNia.Base.Traduction.TradWord(ih.ffq(77802)),
+                    ih.ffq(77703),
                     SP_Message_Image.Warning,
                     MessageBoxButtons.OK);
             }
@@ -396,41 +389,41 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam
         /// <param name="exportFileName">Filename of the file.</param>
         private void SetAssemblyRow(Assembly_Row assRow, string exportFileName)
         {
-            ValvoNia.Base.Log.WriteLog(LogEventType.Information, Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam.ih.ffq(77351), Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam.ih.ffq(77508), "");
+            ValvoNia.Base.Log.WriteLog(LogEventType.Information, ih.ffq(77351), ih.ffq(77508), "");
             // Run already rejects an empty path. This check covers any other caller.
             if (string.IsNullOrEmpty(exportFileName))
             {
-                throw new ArgumentNullException(Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam.ih.ffq(77547));
+                throw new ArgumentNullException(ih.ffq(77547));
             }
 
             if (assRow == null)
             {
-                throw new ArgumentNullException(Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam.ih.ffq(77560));
+                throw new ArgumentNullException(ih.ffq(77560));
             }
 
             // The row is kept in a field because the later export stages read it from there, not
             // from a parameter.
             _assRow = assRow;
-            ValvoNia.Base.Log.WriteLog(LogEventType.Information, Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam.ih.ffq(77443), Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam.ih.ffq(77508), "");
+            ValvoNia.Base.Log.WriteLog(LogEventType.Information, ih.ffq(77443), ih.ffq(77508), "");
             Cam3DAssemblyRowManager cam3DAssemblyRowManager = _assRow.GetManager();
-            ValvoNia.Base.Log.WriteLog(LogEventType.Information, Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam.ih.ffq(77475), Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam.ih.ffq(77508), "");
+            ValvoNia.Base.Log.WriteLog(LogEventType.Information, ih.ffq(77475), ih.ffq(77508), "");
             _cam3D = cam3DAssemblyRowManager.Cam3D;
 
             // Only a Cam3D of type Project is exported. A null Cam3D, or one of another type, is
             // just logged.
             if (_cam3D != null && _cam3D.Type == Cam3DType.Project)
             {
-                ValvoNia.Base.Log.WriteLog(LogEventType.Information, Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam.ih.ffq(77499), Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam.ih.ffq(77508), "");
+                ValvoNia.Base.Log.WriteLog(LogEventType.Information, ih.ffq(77499), ih.ffq(77508), "");
                 if (cam3DAssemblyRowManager.Graphics != null)
                 {
-                    ValvoNia.Base.Log.WriteLog(LogEventType.Information, Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam.ih.ffq(73989), Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam.ih.ffq(77508), "");
+                    ValvoNia.Base.Log.WriteLog(LogEventType.Information, ih.ffq(73989), ih.ffq(77508), "");
                     // Only the first assembly of the project structure decides whether the part
                     // count is enough to export.
                     Assembly firstAss = _cam3D.ProjectStructure.Assemblies.GetFirst();
                     if (firstAss != null)
                     {
-                        ValvoNia.Base.Log.WriteLog(LogEventType.Information, Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam.ih.ffq(74008), Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam.ih.ffq(77508), firstAss.GetParts().Count.ToString());
-                        ValvoNia.Base.Log.WriteLog(LogEventType.Information, Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam.ih.ffq(74017), Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam.ih.ffq(77508), firstAss.GetPartItems().Count.ToString());
+                        ValvoNia.Base.Log.WriteLog(LogEventType.Information, ih.ffq(74008), ih.ffq(77508), firstAss.GetParts().Count.ToString());
+                        ValvoNia.Base.Log.WriteLog(LogEventType.Information, ih.ffq(74017), ih.ffq(77508), firstAss.GetPartItems().Count.ToString());
 
                         // Only assemblies with more than one part, or a single part that has more
                         // than one item, are exported. Anything smaller only gets logged and
@@ -473,22 +466,22 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam
                         }
                         else
                         {
-                            ValvoNia.Base.Log.WriteLog(LogEventType.Information, Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam.ih.ffq(74030), Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam.ih.ffq(77508), "");
+                            ValvoNia.Base.Log.WriteLog(LogEventType.Information, ih.ffq(74030), ih.ffq(77508), "");
                         }
                     }
                     else
                     {
-                        ValvoNia.Base.Log.WriteLog(LogEventType.Information, Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam.ih.ffq(74181), Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam.ih.ffq(77508), "");
+                        ValvoNia.Base.Log.WriteLog(LogEventType.Information, ih.ffq(74181), ih.ffq(77508), "");
                     }
                 }
                 else
                 {
-                    ValvoNia.Base.Log.WriteLog(LogEventType.Information, Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam.ih.ffq(74212), Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam.ih.ffq(77508), "");
+                    ValvoNia.Base.Log.WriteLog(LogEventType.Information, ih.ffq(74212), ih.ffq(77508), "");
                 }
             }
             else
             {
-                ValvoNia.Base.Log.WriteLog(LogEventType.Information, Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam.ih.ffq(74236), Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam.ih.ffq(77508), "");
+                ValvoNia.Base.Log.WriteLog(LogEventType.Information, ih.ffq(74236), ih.ffq(77508), "");
             }
         }
 
@@ -497,20 +490,20 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam
         /// <returns>True if part graphics were found.</returns>
         private bool SearchPartGraphics(ProjectPreviewObject proGraph)
         {
-            ValvoNia.Base.Log.WriteLog(LogEventType.Information, Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam.ih.ffq(73815), Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam.ih.ffq(73836), "");
+            ValvoNia.Base.Log.WriteLog(LogEventType.Information, ih.ffq(73815), ih.ffq(73836), "");
             if (proGraph == null)
             {
-                throw new ArgumentNullException(Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam.ih.ffq(73747));
+                throw new ArgumentNullException(ih.ffq(73747));
             }
 
-            ValvoNia.Base.Log.WriteLog(LogEventType.Information, Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam.ih.ffq(73752), Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam.ih.ffq(73836), proGraph.Entities.Count.ToString());
+            ValvoNia.Base.Log.WriteLog(LogEventType.Information, ih.ffq(73752), ih.ffq(73836), proGraph.Entities.Count.ToString());
             // The count is logged before the null test, so a null Entities collection would throw
             // at that log call and never reach this check.
             if (proGraph.Entities != null && proGraph.Entities.Count > 0)
             {
                 // Get part ids in graphics
                 Dictionary<int, PartGraphics> allGraphics = proGraph.GetPartItems(-1);
-                ValvoNia.Base.Log.WriteLog(LogEventType.Information, Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam.ih.ffq(73764), Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam.ih.ffq(73836), allGraphics.Count.ToString());
+                ValvoNia.Base.Log.WriteLog(LogEventType.Information, ih.ffq(73764), ih.ffq(73836), allGraphics.Count.ToString());
                 if (allGraphics != null && allGraphics.Count > 0)
                 {
                     _partIdBradavan = new List<int>();
@@ -518,7 +511,7 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam
                     // state its mesh is in.
                     foreach (var itemP in allGraphics.Keys)
                     {
-                        ValvoNia.Base.Log.WriteLog(LogEventType.Information, Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam.ih.ffq(73782), Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam.ih.ffq(73836), itemP.ToString());
+                        ValvoNia.Base.Log.WriteLog(LogEventType.Information, ih.ffq(73782), ih.ffq(73836), itemP.ToString());
                         // The keys of a dictionary are unique within one call. The check keeps the
                         // list free of duplicates if it is ever filled from more than one source.
                         if (!_partIdBradavan.Contains(itemP))
@@ -553,7 +546,7 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam
                                 _profileTypeDic.Add(itemP, partGraphics.GetProfileType());
                             }
 
-                            ValvoNia.Base.Log.WriteLog(LogEventType.Information, Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam.ih.ffq(73921), Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam.ih.ffq(73836), _profileTypeDic[itemP].ToString());
+                            ValvoNia.Base.Log.WriteLog(LogEventType.Information, ih.ffq(73921), ih.ffq(73836), _profileTypeDic[itemP].ToString());
 
                             Matrix matrixTransformation = proGraph.GetPartTransformation(itemP);
                             // Only the first transformation seen for a part id is kept, matching
@@ -563,11 +556,11 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam
                                 _transformationMatrixDic.Add(itemP, matrixTransformation);
                             }
 
-                            ValvoNia.Base.Log.WriteLog(LogEventType.Information, Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam.ih.ffq(73935), Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam.ih.ffq(73836), matrixTransformation.ToString());
+                            ValvoNia.Base.Log.WriteLog(LogEventType.Information, ih.ffq(73935), ih.ffq(73836), matrixTransformation.ToString());
                         }
                         else
                         {
-                            ValvoNia.Base.Log.WriteLog(LogEventType.Information, Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam.ih.ffq(73947), Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam.ih.ffq(73836), "");
+                            ValvoNia.Base.Log.WriteLog(LogEventType.Information, ih.ffq(73947), ih.ffq(73836), "");
                         }
                     }
 
@@ -578,7 +571,7 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam
             }
             else
             {
-                ValvoNia.Base.Log.WriteLog(LogEventType.Information, Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam.ih.ffq(73974), Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam.ih.ffq(73836), "");
+                ValvoNia.Base.Log.WriteLog(LogEventType.Information, ih.ffq(73974), ih.ffq(73836), "");
             }
 
             return false;
