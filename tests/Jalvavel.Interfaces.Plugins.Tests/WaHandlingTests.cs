@@ -12,20 +12,26 @@ using Xunit;
 
 namespace Jalvavel.Interfaces.Plugins.Tests
 {
-    // 011's link (Export, a post-processing link: "Générer les chargements") stays out of the build: it rebuilds the chosen
-    // paths with PathTransform, which names texts and row columns of another version, and opens the bar and path screen
-    // FormBaseHandlingManager, which names members of another version (its form is written, out with it). The loader opens the DLL and finds no
-    // link in it. These tests run what is built: the options screen, the path selector and the merging of equal paths.
+    // 011's link (Export, a post-processing link: "Générer les chargements") opens the bar and path screen over the PLM database,
+    // then writes the handling rows of the chosen paths. These tests run the loader, the options screen, the path selector and
+    // the merging of equal paths.
     public class WaHandlingTests
     {
         private const string Plugin = "Jalvavel.Interfaces.WA.Handling";
 
         [Fact]
-        public void The_loader_opens_the_dll_and_finds_no_post_processing_link_while_the_export_is_out()
+        public void The_loader_builds_the_handling_export_whose_run_stops_at_its_screen_and_whose_options_fall_back_to_defaults()
         {
-            LinkDllLoader loader = LinkDllLoader.GetDllLoader(PluginLoader.DllPath(Plugin));
-            Assert.NotNull(loader);
-            Assert.Empty(loader.LinkObjectCollection.GetItems(LinkType.PostPro, -1) ?? new LinkTypeObject[0]);
+            var export = Assert.IsType<Export>(PluginLoader.Load(Plugin, LinkType.PostPro));
+            // The run opens the bar and path screen first; building it stops where its grid's filter button reads its text
+            // (038's Resources.Filter, whose resource did not come).
+            Exception error = Record.Exception(() => export.Run(System.IO.Path.GetTempPath(), new InputValuesList { new InputValues { PcsId = 40 } }, 1, null));
+            Assert.Contains("Resources.Filter", Assert.IsType<NotSupportedException>(Assert.IsType<System.Reflection.TargetInvocationException>(error).InnerException).Message);
+
+            // Unreadable options fall back to the defaults; options of another link are refused.
+            export.DeserializeOptions("<not xml");
+            Assert.IsType<ExportOptions>(export.GetOptions());
+            Assert.Throws<ArgumentOutOfRangeException>(() => export.SetOptions(new Jalvavel.Interfaces.Solvivan.WebApi.PniWebApiOptions()));
         }
 
         [Fact]

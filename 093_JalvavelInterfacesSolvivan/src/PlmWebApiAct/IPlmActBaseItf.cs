@@ -7,7 +7,6 @@ namespace Jalvavel.Interfaces.Solvivan.PlmWebApiAct;
 
 using Jalvavel.Processes.Plm.WebApiTools.MultiCommand;
 using ValvoNia.Base;
-using ValvoNia.Base.Commun;
 
 /// <summary>
 /// Internal contract; both command methods report their outcome only through the returned bool.

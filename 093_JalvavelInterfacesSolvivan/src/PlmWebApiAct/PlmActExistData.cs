@@ -100,7 +100,7 @@ namespace Jalvavel.Interfaces.Solvivan.PlmWebApiAct
       }
 
       PlmWebApiParam paramPrc = null;
-      paramPrc = this.prcData.HasInputParam("str17565", PlmWebApiParam.ParamType.Integer);
+      paramPrc = this.prcData.HasInputParam("str17565", PlmWebApiParam.ParamType.Int);
       if (paramPrc == null)
       {
         return false;
@@ -108,7 +108,7 @@ namespace Jalvavel.Interfaces.Solvivan.PlmWebApiAct
 
       this.cpyId = paramPrc.ToInt();
 
-      paramPrc = this.prcData.HasInputParam("str17543", PlmWebApiParam.ParamType.Integer);
+      paramPrc = this.prcData.HasInputParam("str17543", PlmWebApiParam.ParamType.Int);
       if (paramPrc == null)
       {
         return false;

@@ -90,7 +90,7 @@ namespace Jalvavel.Interfaces.Solvivan.PlmWebApiAct
       // match.
       this.mefName = paramPrc.ToString().Trim();
       // Both name and company id are required; the lookup is per company.
-      paramPrc = this.prcData.HasInputParam("str17468", PlmWebApiParam.ParamType.Integer);
+      paramPrc = this.prcData.HasInputParam("str17468", PlmWebApiParam.ParamType.Int);
       if (paramPrc == null)
       {
         return false;

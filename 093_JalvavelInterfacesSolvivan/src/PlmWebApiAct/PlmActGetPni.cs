@@ -2,8 +2,6 @@ using DevComponents.DotNetBar;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
-using ValvoNia.Data.Interfaces;
-using ValvoNia.Data.Plm.Base;
 using NormeLin.Base.Link;
 using NormeLin.Plm.Fabjob;
 using Jalvavel.Interfaces.Solvivan.WebApi;

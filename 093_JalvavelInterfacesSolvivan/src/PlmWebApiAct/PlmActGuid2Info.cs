@@ -3,8 +3,6 @@ using Jalvavel.Processes.Plm.WebApiTools.MultiCommand;
 using NormeLin.Base.Project;
 using System.Data;
 using ValvoNia.Base.Enums;
-using ValvoNia.Data.Interfaces;
-using ValvoNia.Data.Plm.Base;
 
 namespace Jalvavel.Interfaces.Solvivan.PlmWebApiAct
 {

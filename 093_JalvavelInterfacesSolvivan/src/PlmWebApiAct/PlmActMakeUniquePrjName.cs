@@ -73,14 +73,14 @@ namespace Jalvavel.Interfaces.Solvivan.PlmWebApiAct
             PlmWebApiParam param = null;
 
             #region check project name
-            param = prcData.HasInputParam("name", PlmWebApiParam.ParamType.PAR);
+            param = prcData.HasInputParam("name", PlmWebApiParam.ParamType.String);
             if (param == null)
                 return false;
             prjName = param.ToString().Trim();
             #endregion check project name
 
             #region check company id
-            param = prcData.HasInputParam("cpyId", PlmWebApiParam.ParamType.INT);
+            param = prcData.HasInputParam("cpyId", PlmWebApiParam.ParamType.Int);
             if (param == null)
                 return false;
             cpyId = param.ToInt();

@@ -1,7 +1,5 @@
 using System;
 using Jalvavel.Processes.Plm.WebApiTools.MultiCommand;
-using ValvoNia.Data.Interfaces;
-using ValvoNia.Data.Plm.Base;
 using NormeLin.Plm.Fabjob;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;

@@ -1,7 +1,6 @@
 using Jalvavel.Pni;
 using Jalvavel.Pni.Serialization;
 using Jalvavel.Processes;
-using Jalvavel.Processes.Api.Model.Operation;
 using Jalvavel.Processes.Base;
 using Jalvavel.Processes.Plm;
 using Jalvavel.Processes.Plm.Pni;

@@ -42,7 +42,7 @@ namespace Jalvavel.Interfaces.Solvivan.PlmWebApiAct
 
             Jalvavel.Processes.Plm.WebApiTools.MultiCommand.PlmWebApiParam pr = null;
 
-            pr = prcData.HasInputParam("InputData", Jalvavel.Processes.Plm.WebApiTools.MultiCommand.PlmWebApiParam.ParamType.iString);
+            pr = prcData.HasInputParam("InputData", Jalvavel.Processes.Plm.WebApiTools.MultiCommand.PlmWebApiParam.ParamType.String);
             if (pr == null) return true;
             else
             {

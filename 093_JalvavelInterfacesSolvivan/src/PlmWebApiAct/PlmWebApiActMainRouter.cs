@@ -1,8 +1,6 @@
 using System;
 using Jalvavel.Processes.Plm.WebApiTools.MultiCommand;
 using Jalvavel.Processes.Base;
-using Jalvavel.Processes.Plm.Base;
-using Jalvavel.Processes.Api.Model.Operation;
 
 namespace Jalvavel.Interfaces.Solvivan.PlmWebApiAct
 {

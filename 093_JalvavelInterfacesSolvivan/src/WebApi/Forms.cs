@@ -20,7 +20,7 @@ namespace Jalvavel.Interfaces.Solvivan.WebApi
         internal DevComponents.DotNetBar.TabStrip ts;
         internal DevComponents.DotNetBar.TabItem tiOptions;
         internal DevComponents.DotNetBar.ButtonX btnJobImportOptions;
-        internal Controls.SpComboBox cbFormat;
+        internal ElnoRa.SpComboBox cbFormat;
         internal DevComponents.DotNetBar.LabelX lblFormat;
         internal DevComponents.DotNetBar.Controls.CheckBoxX cbExpTooling;
         internal DevComponents.DotNetBar.Controls.CheckBoxX chCreateWebLog;
@@ -62,7 +62,7 @@ namespace Jalvavel.Interfaces.Solvivan.WebApi
             this.bsOptions = new System.Windows.Forms.BindingSource(this.components);
             this.pnlDstv = new DevComponents.DotNetBar.PanelEx();
             this.cbExpTooling = new DevComponents.DotNetBar.Controls.CheckBoxX();
-            this.cbFormat = new Controls.SpComboBox();
+            this.cbFormat = new ElnoRa.SpComboBox();
             this.lblFormat = new DevComponents.DotNetBar.LabelX();
             this.btnJobImportOptions = new DevComponents.DotNetBar.ButtonX();
             this.chkSendToProduction = new DevComponents.DotNetBar.Controls.CheckBoxX();
@@ -98,7 +98,7 @@ namespace Jalvavel.Interfaces.Solvivan.WebApi
             // 
             // bsOptions
             // 
-            this.bsOptions.DataSource = typeof(SolvivanWebApiOptions);
+            this.bsOptions.DataSource = typeof(PniWebApiOptions);
             // 
             // pnlDstv
             // 
@@ -131,7 +131,7 @@ namespace Jalvavel.Interfaces.Solvivan.WebApi
             // 
             // 
             this.cbExpTooling.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
-            this.cbExpTooling.DataBindings.Add(new System.Windows.Forms.Binding("Checked", this.bsOptions, "DstvExtensions", true));
+            this.cbExpTooling.DataBindings.Add(new System.Windows.Forms.Binding("Checked", this.bsOptions, "ExportTooling", true));
             this.cbExpTooling.Location = new System.Drawing.Point(184, 49);
             this.cbExpTooling.Name = "cbExpTooling";
             this.cbExpTooling.Size = new System.Drawing.Size(93, 15);
@@ -141,8 +141,8 @@ namespace Jalvavel.Interfaces.Solvivan.WebApi
             // 
             // cbFormat
             // 
-            this.cbFormat.DataBindings.Add(new System.Windows.Forms.Binding("CodePage", this.bsOptions, "CodePage", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
-            this.cbFormat.DisplayMember = "Name";
+            this.cbFormat.DataBindings.Add(new System.Windows.Forms.Binding("SelectedValue", this.bsOptions, "ExportFormatInt", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.cbFormat.DisplayMember = "TradText";
             this.cbFormat.DrawMode = System.Windows.Forms.DrawMode.OwnerDrawFixed;
             this.cbFormat.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.cbFormat.ForeColor = System.Drawing.Color.Black;
@@ -153,7 +153,7 @@ namespace Jalvavel.Interfaces.Solvivan.WebApi
             this.cbFormat.Size = new System.Drawing.Size(106, 20);
             this.cbFormat.Style = DevComponents.DotNetBar.eDotNetBarStyle.OfficeMobile2014;
             this.cbFormat.TabIndex = 4;
-            this.cbFormat.ValueMember = "CodePage";
+            this.cbFormat.ValueMember = "Value";
             // 
             // lblFormat
             // 
@@ -234,7 +234,7 @@ namespace Jalvavel.Interfaces.Solvivan.WebApi
             // 
             // 
             this.chCreateWebLog.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
-            this.chCreateWebLog.DataBindings.Add(new System.Windows.Forms.Binding("Checked", this.bsOptions, "CreateLog", true));
+            this.chCreateWebLog.DataBindings.Add(new System.Windows.Forms.Binding("Checked", this.bsOptions, "CreateWebLog", true));
             this.chCreateWebLog.Location = new System.Drawing.Point(12, 73);
             this.chCreateWebLog.Name = "chCreateWebLog";
             this.chCreateWebLog.Size = new System.Drawing.Size(169, 23);
@@ -266,8 +266,8 @@ namespace Jalvavel.Interfaces.Solvivan.WebApi
     {
         bool isReadOnly;
 
-        SolvivanWebApiOptions importOptions = null;
-        public FormOptionsManager(SolvivanWebApiOptions options, bool isReadOnly)
+        PniWebApiOptions importOptions = null;
+        public FormOptionsManager(PniWebApiOptions options, bool isReadOnly)
             : base(isReadOnly)
         {
             this.isReadOnly = isReadOnly;
@@ -279,7 +279,7 @@ namespace Jalvavel.Interfaces.Solvivan.WebApi
 
             ExportFormatCollection formats = ExportFormatCollection.GetAll();
             formats.DoTrad();
-            // The combo's CodePage binding writes back on every change, not on validation, so the
+            // The combo's format binding writes back on every change, not on validation, so the
             // bound options follow the selected format at once.
             this.Form.cbFormat.DataSource = formats;
             this.Form.ts.SelectedTab = this.Form.tiOptions;

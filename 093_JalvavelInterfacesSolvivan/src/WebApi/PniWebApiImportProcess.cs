@@ -16,7 +16,6 @@ using Jalvavel.Processes.Plm.InterfaceService;
 using Jalvavel.Processes.Plm.Met;
 using Jalvavel.Processes.Plm.Nesting;
 using Jalvavel.Processes.Plm.Production;
-using Jalvavel.Processes.PlmResource.Jci;
 
 namespace Jalvavel.Interfaces.Solvivan.WebApi
 {
@@ -46,7 +45,7 @@ namespace Jalvavel.Interfaces.Solvivan.WebApi
     {
       if (Cancel)
       {
-        OnLog(LogEventType.Normal, Text + " canceled");
+        OnLog(LogEventType.Information, Text + " canceled");
         OnCancelled();
         return true;
       }
@@ -109,7 +108,7 @@ namespace Jalvavel.Interfaces.Solvivan.WebApi
       }
       else
       {
-        OnLog(LogEventType.Normal, "Nothing imported.");
+        OnLog(LogEventType.Information, "Nothing imported.");
       }
     }
 
@@ -124,7 +123,7 @@ namespace Jalvavel.Interfaces.Solvivan.WebApi
         {
           // Update, check and export run in this order so the check and exports work on the
           // updated mefs.
-          Log.WriteLog(LogEventType.Information, "Sending imported fabjobs to production.");
+          ValvoNia.Base.Log.WriteLog(LogEventType.Information, "Sending imported fabjobs to production.");
           // update mefs
           UpdateMef();
           // check production mef
@@ -134,7 +133,7 @@ namespace Jalvavel.Interfaces.Solvivan.WebApi
         }
         else
         {
-          Log.WriteLog(LogEventType.Debug, "No imported fabjobs to send to production.");
+          ValvoNia.Base.Log.WriteLog(LogEventType.Debug, "No imported fabjobs to send to production.");
         }
 
         // clean
@@ -159,7 +158,7 @@ namespace Jalvavel.Interfaces.Solvivan.WebApi
 
       // update all mefs
       var bradavanUpdateMef = createdMefs.GetMefIds();
-      Log.WriteLog(LogEventType.Debug, "Updating mefs: " + String.Join(", ", bradavanUpdateMef));
+      ValvoNia.Base.Log.WriteLog(LogEventType.Debug, "Updating mefs: " + String.Join(", ", bradavanUpdateMef));
 
       using (var plmUpdateMef = new UpdateMef())
       {
@@ -196,7 +195,7 @@ namespace Jalvavel.Interfaces.Solvivan.WebApi
         return;
 
       var bradavanCheckProdMef = createdMefs.GetMefIds();
-      Log.WriteLog(LogEventType.Debug, "Checking production for mefs: " + String.Join(", ", bradavanCheckProdMef));
+      ValvoNia.Base.Log.WriteLog(LogEventType.Debug, "Checking production for mefs: " + String.Join(", ", bradavanCheckProdMef));
 
       using (var plmCheckProdMef = new CheckProductionMef())
       {
@@ -226,7 +225,7 @@ namespace Jalvavel.Interfaces.Solvivan.WebApi
       mefNames = bradavanFabjob?.ToDictionary(fabjobRow => fabjobRow.MEF_ID.ToInt32(), fabjobRow => fabjobRow.MEF_NAM.ToString());
       bradavanMef.ForEach(mefId => 
       {
-        Log.WriteLog(LogEventType.Debug, "Exporting productions for mef: " + mefId);
+        ValvoNia.Base.Log.WriteLog(LogEventType.Debug, "Exporting productions for mef: " + mefId);
 
         using (var exportProductionProcess = new ExportToProductionProcess())
         {
@@ -267,7 +266,7 @@ namespace Jalvavel.Interfaces.Solvivan.WebApi
       {
         if (info.NestingType == NestingType.Cutting)
         {
-          Log.WriteLog(LogEventType.Debug, "Recalculating nesting for mef: " + info.MefId.ToString());
+          ValvoNia.Base.Log.WriteLog(LogEventType.Debug, "Recalculating nesting for mef: " + info.MefId.ToString());
           using (var p = new RecalcPlateNesting())
           {
             MaterialEqualityList materialEqualityList =  null;
@@ -327,8 +326,8 @@ namespace Jalvavel.Interfaces.Solvivan.WebApi
         if (CurrentCompany.ID != cpyId)
         {
           CurrentCompany.ID = cpyId;
-          CurrentCompany.UsiCutting = NormeLin.Base.Tooling.Tooling_Factory.GetToolingForCorrespondance(CurrentCompany.ID, Usinage.Laser);
-          CurrentCompany.UsiOutline = NormeLin.Base.Tooling.Tooling_Factory.GetToolingForCorrespondance(CurrentCompany.ID, Usinage.Winjet_CoupeForme);
+          CurrentCompany.UsiCutting = NormeLin.Base.Tooling.Tooling_Factory.GetToolingForCorrespondance(CurrentCompany.ID, ValvoNia.Base.Enums.Usinage.Cutting);
+          CurrentCompany.UsiOutline = NormeLin.Base.Tooling.Tooling_Factory.GetToolingForCorrespondance(CurrentCompany.ID, ValvoNia.Base.Enums.Usinage.Outline);
 
           // the base folder
           Param.sBaseFolder = runParam.Args.PlmBaseFolder;

@@ -18,10 +18,10 @@ namespace Jalvavel.Interfaces.Solvivan.WebApi
     {
         public Type ControlerType
         {
-            get { return typeof(SolvivanController); }
+            get { return typeof(PniController); }
         }
         private bool readOnly;
-        private SolvivanWebApiOptions options;
+        private PniWebApiOptions options;
 
         public string Name
         {
@@ -44,10 +44,10 @@ namespace Jalvavel.Interfaces.Solvivan.WebApi
 
         public void DeserializeOptions(string xml)
         {
-            options = LinkDllLoader.Deserialize<SolvivanWebApiOptions>(xml);
+            options = LinkDllLoader.Deserialize<PniWebApiOptions>(xml);
             // A null result from deserialization falls back to default options, so GetOptions and
             // SerializeOptions never see null after this call.
-            if (options == null) this.options = new SolvivanWebApiOptions();
+            if (options == null) this.options = new PniWebApiOptions();
         }
 
         public LinkOptions GetOptions() { return options; }
@@ -59,8 +59,8 @@ namespace Jalvavel.Interfaces.Solvivan.WebApi
             // A null argument is ignored and keeps the current options rather than clearing them.
             if (options != null)
             {
-                var ops = options as SolvivanWebApiOptions;
-                // Only SolvivanWebApiOptions are accepted; any other LinkOptions subtype is
+                var ops = options as PniWebApiOptions;
+                // Only PniWebApiOptions are accepted; any other LinkOptions subtype is
                 // rejected instead of being silently dropped.
                 if (ops == null)
                     throw new ArgumentOutOfRangeException();

@@ -29,6 +29,8 @@ namespace DevComponents.DotNetBar
         // set by 053's workstation feedback details screen
         VS2005,
         // set by 036's Jalnevia job import options screen
-        Office2007BackstageTab
+        Office2007BackstageTab,
+        // set by 093's web API options screen
+        OfficeMobile2014
     }
 }
