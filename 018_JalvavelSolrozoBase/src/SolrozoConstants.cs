@@ -876,7 +876,13 @@ namespace Jalvavel.Solrozo.Base{
         TAJSuggested = 26,
         TAJWSCutMachine = 27,
         TAJBETA = 28,
-        TAJPresetting = 29
+        TAJPresetting = 29,
+        // The stages the 4.1.1 CAM wrapper (040) gives a plate nesting by its engine state (initial, final, the engine's; Final and
+        // after are converted, so the order counts) and lists part references by (the theoretical nesting); values of their own (chosen).
+        Initial = 30,
+        Final = 31,
+        Engine = 32,
+        TheoricalNesting = 33
       }
       public enum OptimizeMethod {
         Normal,

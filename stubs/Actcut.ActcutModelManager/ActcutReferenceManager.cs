@@ -59,6 +59,10 @@ namespace Actcut.ActcutModelManager
             return part;
         }
 
+        /// <summary>The 4.1.1 engine's form, with the index as a double.</summary>
+        public IEntity CreateMachinablePart(IContext context, IEntity reference, IEntity machine, IEntity condition, string name, double index, bool save)
+            => CreateMachinablePart(context, reference, machine, condition, name, (int)index, save);
+
         public void SaveMachinablePart(IContext context, IEntity machinablePart, bool doPreparation)
         {
             if (doPreparation) machinablePart.SetFieldValue("_PREPARATION", true);

@@ -11,6 +11,7 @@ namespace Actcut.ActcutModelManager
         IEntity CreateReference(IContext context, string name, IEntity material);
         IEnumerable<Tuple<IEntity, IEntity>> CreateReferenceFrom3DFile(IContext context, string name, string fileName, IEntity quality, IEntity machine, IEntity condition);
         IEntity CreateMachinablePart(IContext context, IEntity reference, IEntity machine, IEntity condition, string name, int index, bool save);
+        IEntity CreateMachinablePart(IContext context, IEntity reference, IEntity machine, IEntity condition, string name, double index, bool save);
         void SaveMachinablePart(IContext context, IEntity machinablePart, bool doPreparation);
         IEnumerable<IEntity> GetReferenceMachinablePartList(IContext context, IEntity reference);
         void InitMachinablePartGeometry(IContext context, IEntity machinablePart);

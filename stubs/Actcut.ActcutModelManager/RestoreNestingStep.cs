@@ -8,6 +8,9 @@ namespace Actcut.ActcutModelManager
         Toolpath,
         // The roots the 4.1.2 wrapper takes a nesting back to (the material's, the sub-material's nesting root).
         MaterialNestingRoot,
-        SubMaterialNestingRoot
+        SubMaterialNestingRoot,
+        // The steps the 4.1.1 wrapper (040) takes a nesting sent to the workshop back to (a whole root, a single nesting).
+        RestorePart,
+        RestoreFromPart
     }
 }

@@ -12,6 +12,9 @@ namespace Actcut.NestingManager
         IFormat Format { get; }
         INestingProperty NestingProperty { get; }
         string Name { get; set; }
+        // The 4.1.1 wrapper's (040) names: the nesting's name, and its index among the nestings of one run (0 the main one).
+        string NestingName { get; }
+        int NestingIndex { get; set; }
         double Length { get; set; }
         double Width { get; set; }
         int Multiplicity { get; set; }

@@ -21,6 +21,8 @@ namespace Actcut.NestingManager
         public IFormat Format { get; }
         public INestingProperty NestingProperty { get; set; }
         public string Name { get; set; }
+        public string NestingName => Name;
+        public int NestingIndex { get; set; }
         public double Length { get; set; }
         public double Width { get; set; }
         public int Multiplicity { get; set; }

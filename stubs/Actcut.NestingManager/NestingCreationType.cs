@@ -7,6 +7,8 @@ namespace Actcut.SolrozoCAMConstants
         Automatic,
         Manual,
         // A nesting made attached to its source (the 4.1.2 wrapper's form).
-        CreateAttached
+        CreateAttached,
+        // A plain nesting (the 4.1.1 wrapper's form).
+        ncNormal
     }
 }

@@ -14,6 +14,7 @@ namespace Actcut.NestingManager
         public static readonly string NestingEntityType = Actcut.SolrozoCAMConstants.CadProperties.CadEntityDefinition.Nesting.ToString();
         /// <summary>The field that holds a nesting's cutting machine (the model manager's change of machine writes the same field).</summary>
         public const string CutMachineField = "_CUT_MACHINE";
+        public const string NestingIndexField = "_NESTING_INDEX";
         private readonly List<INesting> nestings = new List<INesting>();
         private readonly List<IPart> parts = new List<IPart>();
 
@@ -52,6 +53,7 @@ namespace Actcut.NestingManager
                 Length = nestingEntity.GetFieldValueAsDouble("_LENGTH"),
                 Width = nestingEntity.GetFieldValueAsDouble("_WIDTH"),
                 Multiplicity = nestingEntity.GetFieldValueAsInt("_QUANTITY"),
+                NestingIndex = nestingEntity.GetFieldValueAsInt(NestingIndexField),
                 NestingProperty = new NestingProperty(nestingEntity.GetFieldValueAsEntity(CutMachineField)),
             };
             nestings.Add(nesting);
@@ -90,6 +92,7 @@ namespace Actcut.NestingManager
                 entity.SetFieldValue("_LENGTH", nesting.Length);
                 entity.SetFieldValue("_WIDTH", nesting.Width);
                 entity.SetFieldValue("_QUANTITY", nesting.Multiplicity);
+                entity.SetFieldValue(NestingIndexField, nesting.NestingIndex);
                 entity.SetFieldValue(CutMachineField, nesting.NestingProperty?.CutMachineEntity);
                 saved &= entity.Save(transaction);
             }

@@ -77,6 +77,8 @@ namespace Wpm.Implement.Manager
                     return !string.Equals(left, right, StringComparison.OrdinalIgnoreCase);
                 case ConditionOperator.Contains:
                     return left.IndexOf(right, StringComparison.OrdinalIgnoreCase) >= 0;
+                case ConditionOperator.StartWith:
+                    return left.StartsWith(right.TrimEnd('*'), StringComparison.OrdinalIgnoreCase);
                 case ConditionOperator.Like:
                     return System.Text.RegularExpressions.Regex.IsMatch(left, "^" + System.Text.RegularExpressions.Regex.Escape(right).Replace("%", ".*") + "$", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
                 default:

@@ -46,6 +46,9 @@ namespace Jalvavel.Solrozo.Base.Model
         /// <summary>The bar identifier and supervising name the 4.1.2 CAM wrapper (178) stores on a nesting record by these names.</summary>
         public string BarIdt { get; set; }
         public string SuperviseName { get; set; }
+
+        /// <summary>The plate nesting's id, by which the 4.1.1 CAM wrapper (040) finds the plate that resulted in it.</summary>
+        public long Id { get; set; }
         public string TipoPIsta { get; set; }
     }
 

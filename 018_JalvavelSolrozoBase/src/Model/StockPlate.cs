@@ -111,6 +111,15 @@ namespace Jalvavel.Solrozo.Base.Model
         [XmlIgnore]
         public string FinalName { get; set; }
 
+        /// <summary>The nesting the plate is cut in, and whether it replaced another plate and the plate nesting it resulted in
+        /// (the 4.1.1 CAM wrapper (040) finds a nesting's plate by them).</summary>
+        [XmlIgnore]
+        public string Nesting { get; set; }
+        [XmlIgnore]
+        public bool IsReplacedPlate { get; set; }
+        [XmlIgnore]
+        public int ResultingPlateId { get; set; }
+
         /// <summary>
         /// New sheets start as intermediate rectangular stock unless the caller sets another type.
         /// </summary>

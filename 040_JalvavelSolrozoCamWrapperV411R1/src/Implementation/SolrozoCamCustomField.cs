@@ -81,7 +81,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
         /// Goes through the parameterless constructor first, so the debug log line is written
         /// before the values are set.
         /// </summary>
-        public SolrozoCamCustomField(string key, string name, FieldDescriptionType fieldType, FieldDescriptionEditableType fieldEditable, FieldDescriptionVisibilityType fieldVisible, string libUnit = null)
+        public SolrozoCamCustomField(string key, string name, FieldDescriptionType fieldType, FieldDescriptionEditableType fieldEditable = FieldDescriptionEditableType.AllSection, FieldDescriptionVisibilityType fieldVisible = FieldDescriptionVisibilityType.AllSection, string libUnit = null)
             : this()
         {
             SetValues(key, name, fieldType, fieldEditable, fieldVisible, libUnit);

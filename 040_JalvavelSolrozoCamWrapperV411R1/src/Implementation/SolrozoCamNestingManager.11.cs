@@ -1,33 +1,14 @@
 using Actcut.NestingManager;
-using Actcut.Resource.File.ProfileWorkpieceRsc;
-using Solrozo.BaseUI.Services;
-using Jalvavel.Solrozo.Base.Enumerator;
-using Jalvavel.Solrozo.Base.Functions.Wrapper;
 using Jalvavel.Solrozo.Base.Helpers;
 using Jalvavel.Solrozo.Base.Model;
-using Jalvavel.Solrozo.Base.Nest;
-using Jalvavel.Solrozo.Base.Types;
 using Jalvavel.SolrozoCam.Wrapper.Interface;
-using Jalvavel.SolrozoCam.Wrapper.V411.R1.SolrozoCamDynamicCode;
-using Jalvavel.SolrozoCam.Wrapper.V411.R1.Base;
 using Jalvavel.SolrozoCam.Wrapper.V411.R1.Drafter;
-using Jalvavel.SolrozoCam.Wrapper.V411.R1.INestModel;
-using Jalvavel.SolrozoCam.Wrapper.V411.R1.IProductModel;
 using ValvoNia.Cad;
 using System;
 using System.Collections.Generic;
 using System.Reflection;
-using Wpm.Implement.Error;
-using Wpm.Implement.Schema.Kernel;
-using Wpm.Schema.Enumerator;
-using Jalvavel.Solrozo.Base.Nest.Advanced;
 using Wpm.Implement.Manager;
-using Wpm.Implement.Helpers;
-using Wpm.Implement.Common;
-using Actcut.ActcutModelManager.Enumerator;
-using Actcut.TubeModelManager;
 using Actcut.TubeNestingManager;
-using Actcut.Solrozo.ResourceTubeKernel;
 
 namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
 {

@@ -1,5 +1,4 @@
 using Actcut.ActcutModelManager;
-using ActcutModelManagerUI;
 using Actcut.NestingManager;
 using Actcut.ResourceManager;
 using Solrozo.BaseUI.ErrorMessage;
@@ -8,7 +7,7 @@ using Jalvavel.SolrozoCam.Wrapper.Interface;
 using Jalvavel.SolrozoCam.Wrapper.Model;
 using Jalvavel.SolrozoCam.Wrapper.V411.R1.Drafter;
 using Jalvavel.Solrozo.Base;
-using Jalvavel.Solrozo.Base.SolrozoConstants;
+using static Jalvavel.Solrozo.Base.SolrozoConstants;
 using Jalvavel.Solrozo.Base.Helpers;
 using Jalvavel.Solrozo.Base.Model;
 using ValvoNia.Base;
@@ -20,7 +19,6 @@ using System.IO;
 using System.Linq;
 using System.Xml.Serialization;
 using Wpm.Implement.Manager;
-using Wpm.Implement.ModelSetting;
 using Wpm.Schema.Kernel;
 using InterfaceSolrozoCam = Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam;
 
@@ -43,7 +41,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
                 {
                     // The engine is initialised from the first layout entity, then every entity,
                     // including that first one, is added to it.
-                    engine.Init(SolrozoCamHelper.ToContext(fh.Context), agiEntityList.First());
+                    engine.Init(SolrozoCamHelper.ToContext(_solrozoCamContext.Context), agiEntityList.First());
                     string format = null;
                     foreach (var agiEntity in agiEntityList)
                     {
@@ -89,7 +87,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
         /// </summary>
         public List<InterfaceSolrozoCam.INesting> GetNestingStages(string agiName)
         {
-            var nestingList = RecupNestings(agiName, out var engine);
+            var nestingList = GetNestingsOnActcut(agiName, out bool _);
 
             if (nestingList != null && nestingList.Any())
             {
@@ -117,22 +115,22 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
         /// <summary>
         /// Récupère la liste des références de pièces d'un plan de découpe donné
         /// </summary>
-        public List<long> FindNestingRefList(string agiName, PlateNesting.NestingStage nestingStage)
+        public List<long> FindNestingRefList(string agiName, SolrozoConstants.PlateNesting.NestingStage nestingStage)
         {
             IEntityList list = null;
             switch (nestingStage)
             {
-                case PlateNesting.NestingStage.Nesting:
+                case SolrozoConstants.PlateNesting.NestingStage.Nesting:
                     {
                         list = FindParts(Constants.Nesting.PARENT_NESTING, agiName);
                         break;
                     }
-                case PlateNesting.NestingStage.TheoricalNesting:
+                case SolrozoConstants.PlateNesting.NestingStage.TheoricalNesting:
                     {
                         list = FindParts(Constants.TheoricalNesting.PARENT_THEORICALNESTING, agiName);
                         break;
                     }
-                case PlateNesting.NestingStage.Cutting:
+                case SolrozoConstants.PlateNesting.NestingStage.Cutting:
                     {
                         list = FindParts(Constants.Nesting.PARENT_LASERCUTTING, agiName);
                         break;
@@ -148,7 +146,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
         public bool RemovePartListFromNesting(string agiFileName, List<string> partGuidToRemove, bool deleteReference)
         {
             SolrozoCamPartManager mPart;
-            PartStep step = PartStep.Nesting;
+            PartStep step = PartStep.MachinablePart;
             var partNameToDelete = new List<string>();
             var agiEntityList = SolrozoCamHelper.ToEntityEnumerable(GetNestingEntities(agiFileName));
 
@@ -157,14 +155,14 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
                 INestingEngine nestingEngine = NestingEngine.Create();
                 try
                 {
-                    nestingEngine.Init(SolrozoCamHelper.ToContext(fh.Context), agiEntityList.First());
+                    nestingEngine.Init(SolrozoCamHelper.ToContext(_solrozoCamContext.Context), agiEntityList.First());
 
                     foreach (var agiEntity in agiEntityList)
                     {
                         nestingEngine.AddNesting(agiEntity);
                     }
 
-                    ITransaction t = SolrozoCamHelper.ToContext(fh.Context).CreateTransaction();
+                    ITransaction t = SolrozoCamHelper.ToContext(_solrozoCamContext.Context).CreateTransaction();
                     foreach (Nesting nesting in nestingEngine.NestingList)
                     {
                         IList<IPartSet> partSetList = new List<IPartSet>();
@@ -212,14 +210,14 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
 
                     if (partNameToDelete != null && partNameToDelete.Count > 0)
                     {
-                        mPart = new SolrozoCamPartManager(fh, null);
+                        mPart = new SolrozoCamPartManager(_solrozoCamContext, null);
 
 
                         // Without deleteReference only the nesting-stage part is deleted; with it
                         // the deletion goes down to the part reference itself.
                         if (deleteReference)
                         {
-                            step = PartStep.Part;
+                            step = PartStep.All;
                         }
                         // The same part can sit on several layouts, so names are de-duplicated to
                         // delete each machinable part once.
@@ -251,12 +249,12 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
 
             // This overload fills nestingEngine with the job's layouts, and the loop below goes
             // through the engine's layouts.
-            if (FindNestingList(materialData.GetFileBaseName(), ref nestingEngine).Count() > 0)
+            if (GetNestingEntitiesWithEngine(materialData.GetFileBaseName(), ref nestingEngine).Count() > 0)
             {
-                Wpm.Implement.Manager.IContext context = SolrozoCamHelper.ToContext(fh.Context);
-                ICutMachine cutMachine = MachineManager.Create().GetCutMachine(SolrozoCamHelper.ToContext(fh.Context), newCutMachine.Id);
+                Wpm.Implement.Manager.IContext context = SolrozoCamHelper.ToContext(_solrozoCamContext.Context);
+                ICutMachine cutMachine = MachineManager.Create().GetCutMachine(SolrozoCamHelper.ToContext(_solrozoCamContext.Context), newCutMachine.Id);
                 IEntity cutMachineEntity = cutMachine != null ? cutMachine.MachineEntity : null;
-                IEntity material = SolrozoCamHelper.ToEntity(new SolrozoCamMaterialManager(fh).FindMaterialFromGradeAndThickness(materialData.MaterialCode, materialData.Thickness, true, false));
+                IEntity material = SolrozoCamHelper.ToEntity(new SolrozoCamMaterialManager(_solrozoCamContext).FindMaterialFromGradeAndThickness(materialData.MaterialCode, materialData.Thickness, true, false));
                 if (material != null)
                 {
                     // Only material is null-checked here; cutMachine is used without a check, so

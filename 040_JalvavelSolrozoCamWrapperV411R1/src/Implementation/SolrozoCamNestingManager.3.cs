@@ -1,11 +1,9 @@
 using Actcut.ActcutModelManager;
 using Actcut.NestingManager;
-using Actcut.SolidIdentifierManager;
 using Solrozo.BaseUI.ErrorMessage;
 using Jalvavel.Solrozo.Base;
 using Jalvavel.Solrozo.Base.Helpers;
 using Jalvavel.Solrozo.Base.Model;
-using Jalvavel.SolrozoCam.Wrapper.Helpers;
 using Jalvavel.SolrozoCam.Wrapper.Interface;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
@@ -46,12 +44,12 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
 					// The engine takes its context from the first entity, so every later
 					// AddNesting must belong to the same kind of nesting; the empty case never
 					// reaches this line.
-					nestingEngine.Init(SolrozoCamHelper.ToContext(fh.Context), nestingEntities.First());
+					nestingEngine.Init(SolrozoCamHelper.ToContext(_solrozoCamContext.Context), nestingEntities.First());
 					foreach (var nestingEntity in nestingEntities)
 					{
 						// An error from one nesting is raised but the loop goes on, so later
 						// nestings are still added to the engine.
-						nestingEngine.AddNesting(nestingEntity, out errorMessage);
+						nestingEngine.AddNesting(nestingEntity, ref errorMessage);
 						if (!string.IsNullOrEmpty(errorMessage))
 							RaiseSolrozoCAMError(errorMessage); ;
 					}
@@ -144,7 +142,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
 			IActcutWorkshopManager actcutWorkshopManager = ActcutWorkshopManager.Create();
 
 			//remove Sequenced
-			while (RestoreToCutNesting(agiRootName, actcutWorkshopManager, out errorMessageList) && count < 500)
+			while (RestoreToCutNesting(agiRootName, actcutWorkshopManager, ref errorMessageList) && count < 500)
 			{
                 count++;
 			}
@@ -152,7 +150,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
             // Sequenced nestings are restored only after the to-cut pass, and the counter is reset
             // so each pass gets its own 500-call limit.
             count = 0;
-            while (RestoreSequencedNesting(agiRootName, actcutWorkshopManager, out errorMessageList) && count < 500)
+            while (RestoreSequencedNesting(agiRootName, actcutWorkshopManager, ref errorMessageList) && count < 500)
             {
                 count++;
             }
@@ -164,7 +162,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
                 IActcutNestingManager actcutNestingManager = ActcutNestingManager.Create();
                 //remove tubenesting
                 count = 0;
-                while (RestoreTubeNesting(agiRootName, actcutNestingManager) && count < 500)
+                while (RestoreNestingNotSequenced(agiRootName, actcutNestingManager) && count < 500)
                 {
                     count++;
                 }
@@ -182,10 +180,10 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
 
 			foreach (long solrozoRef in nestingSolrozoRefList)
 			{
-				IEntity nesting = SolrozoCamHelper.ToContext(fh.Context).EntityManager.GetEntity(solrozoRef, "tbnest");
+				IEntity nesting = SolrozoCamHelper.ToContext(_solrozoCamContext.Context).EntityManager.GetEntity(solrozoRef, "tbnest");
 				if (nesting != null)
 				{
-					IEntityList refNestingList = SolrozoCamHelper.ToContext(fh.Context).EntityManager.GetEntityList("tbnestref", "nestrefnesidnest", ConditionOperator.Equal, nesting.Id);
+					IEntityList refNestingList = SolrozoCamHelper.ToContext(_solrozoCamContext.Context).EntityManager.GetEntityList("tbnestref", "nestrefnesidnest", ConditionOperator.Equal, nesting.Id);
 					refNestingList.Fill(false);
 					foreach (IEntity refNesting in refNestingList)
 					{
@@ -211,7 +209,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
 								string fileDest = Path.Combine(folderDest, fileName);
 								// For a UNC path the root is the server and share, so this checks
 								// that the share can be reached before copying.
-								if (Directory.Exists(Path.GetPathRoot(fileDest)))
+								if (System.IO.Directory.Exists(Path.GetPathRoot(fileDest)))
 								{
 									// An existing file at the target is overwritten.
 									File.Copy(fileToExport, fileDest, true);
@@ -233,7 +231,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
 					}
 
 					IEntity barNest = nesting.GetFieldValueAsEntity("nesidbarnest");
-					IEntityList barNestList = SolrozoCamHelper.ToContext(fh.Context).EntityManager.GetEntityList("nesidbarnest", "nestrefnesidnest", ConditionOperator.Equal, nesting.Id);
+					IEntityList barNestList = SolrozoCamHelper.ToContext(_solrozoCamContext.Context).EntityManager.GetEntityList("nesidbarnest", "nestrefnesidnest", ConditionOperator.Equal, nesting.Id);
 					barNestList.Fill(false);
 					foreach (IEntity barNestItem in barNestList)
 					{
@@ -263,7 +261,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
                     {
                         foreach (IEntity entityNesting in nestingEntities)
                         {
-                            IEntityList nestpartEntityList = SolrozoCamHelper.ToContext(fh.Context).EntityManager.GetEntityList("netsp", "netspidnesting", ConditionOperator.Equal, entityNesting.Id);
+                            IEntityList nestpartEntityList = SolrozoCamHelper.ToContext(_solrozoCamContext.Context).EntityManager.GetEntityList("netsp", "netspidnesting", ConditionOperator.Equal, entityNesting.Id);
                             nestpartEntityList.Fill(false);
                             foreach (IEntity nestpartEntity in nestpartEntityList)
                             {
@@ -294,7 +292,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
 		{
 			bool correctExportation = false;
 
-			SolrozoCamStockManager stockManager = new SolrozoCamStockManager(fh);
+			SolrozoCamStockManager stockManager = new SolrozoCamStockManager(_solrozoCamContext);
 			IEntity barRefEntity = SolrozoCamHelper.ToEntity(stockManager.GetSolrozoCamOffcutEntity(offcutGuid));
 
 			if (barRefEntity != null)

@@ -12,52 +12,8 @@ using Jalvavel.SolrozoCam.Wrapper.Interface;
 using Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam;
 using Jalvavel.SolrozoCam.Wrapper.Model;
 using Wpm.Implement.Manager;
-using constructionLine = Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam.constructionLine;
 using IEntity = Wpm.Implement.Manager.IEntity;
-using SolrozoCamHelper = Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam.SolrozoCamHelper;
-using automatic = Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam.automatic;
-using bool_value = Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam.bool_value;
-using complete = Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam.complete;
-using doubleValue = Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam.doubleValue;
-using double_value = Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam.double_value;
-using efficiency = Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam.efficiency;
-using fieldRescan = Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam.fieldRescan;
-using full = Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam.full;
-using globalRescan = Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam.globalRescan;
-using ISolrozoCamUserDefinedEntity = Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam.ISolrozoCamUserDefinedEntity;
-using IEntityDescription = Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam.IEntityDescription;
 using IEntityList = Wpm.Implement.Manager.IEntityList;
-using integer_value = Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam.integer_value;
-using keepConnection = Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam.keepConnection;
-using keepRunningLenght = Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam.keepRunningLenght;
-using keepSheetProtection = Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam.keepSheetProtection;
-using lineThickness = Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam.lineThickness;
-using mirrorENum = Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam.mirrorENum;
-using newNode = Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam.newNode;
-using noPartMirroring = Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam.noPartMirroring;
-using object_list = Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam.object_list;
-using orderEnum = Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam.orderEnum;
-using outputAndEstimatedRemnants = Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam.outputAndEstimatedRemnants;
-using outputAndNewRemnants = Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam.outputAndNewRemnants;
-using outputAndNoRemnants = Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam.outputAndNoRemnants;
-using outputOnly = Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam.outputOnly;
-using parts = Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam.parts;
-using partsCCW = Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam.partsCCW;
-using Point2d = Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam.Point2d;
-using reScanCorrection = Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam.reScanCorrection;
-using recommendedRemnants = Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam.recommendedRemnants;
-using reference = Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam.reference;
-using round = Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam.round;
-using serialization = Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam.serialization;
-using sheetCNC = Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam.sheetCNC;
-using sheetCutWeb = Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam.sheetCutWeb;
-using sheetCutWidth = Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam.sheetCutWidth;
-using sheetEnum = Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam.sheetEnum;
-using sheetType = Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam.sheetType;
-using sorting = Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam.sorting;
-using tempo = Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam.tempo;
-using text_value = Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam.text_value;
-using wideSide = Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam.wideSide;
 
 namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
 {
@@ -88,7 +44,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
             remnant.SetFieldValue("DPR_FILENAME", fileName);
             // Parts are exported only when a sheet is passed; the remnant is then marked complete
             // and saved before any file is written.
-            if (sheet != null) ExportParts(sheet, remnant);
+            if (sheet != null) importCustomFields(sheet, remnant);
             remnant.Complete = true;
             remnant.Save();
 
@@ -183,7 +139,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
 
             // The text is written as ASCII, so non-ASCII characters become '?'. FileMode.Create
             // overwrites any existing file.
-            var data = Encoding.ASCII.GetBytes(content);
+            var data = System.Text.Encoding.ASCII.GetBytes(content);
 
             using (var fs = new FileStream(path, FileMode.Create, FileAccess.Write))
             {
@@ -223,10 +179,10 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
                     try
                     {
                         if (doNesterOptimize)
-                            OptimizeNest(solrozoCamCuttingMachine, maxTime, materialData, nesting);
+                            NestMaterial(solrozoCamCuttingMachine, maxTime, materialData, nesting);
 
                         if (doPathFinder)
-                            OptimizePath(nesting);
+                            associateAutoSequence(nesting);
                     }
                     catch (Exception ex)
                     {
@@ -325,9 +281,9 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
         /// <param name="fixError">if set to <c>true</c> [fix error].</param>
         public bool CheckCustomFields(bool fixError)
         {
-            var context = _acWrapper.Context;
+            var context = _solrozoCamContext.Context;
             // Creation of missing custom fields on AGIS_IKS happens only when fixError is true.
-            return CreateCustomFields(context, "AGIS_IKS", CheckComp_S(),fixError);
+            return CreateCustomFields(context, "AGIS_IKS", GetDefaultCsvDataPreview(),fixError);
         }
 
         /// <summary>
@@ -349,7 +305,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
                     // updated. plateNesting is dereferenced here, so the null-conditional on the
                     // next line does not guard against a null plateNesting.
                     if (ni.DefaultValue != plateNesting.Name) continue;
-                    SetNestingInfo_S(ni, plateNesting, contract, project, barIdt, barCode, barPcsId, userName, plateNesting?.StockPlate?.Commande, encoder);
+                    SetNestingFields(ni, plateNesting, contract, project, barIdt, barCode, barPcsId, userName, plateNesting?.StockPlate?.Commande, encoder);
                     ni.Save();
                 }
             }
@@ -405,7 +361,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
                         var sps = stockPlates.Where(sp => !string.IsNullOrEmpty(sp.Nesting) && sp.Nesting == nestingName).ToList();
                         if (sps.Any())
                         {
-                            SetRunInfo_S(ni, sps.First().CastingProduction, encoder);
+                            SetSingleField(ni, sps.First().CastingProduction, encoder);
                             ni.Save();
                         }
                     }

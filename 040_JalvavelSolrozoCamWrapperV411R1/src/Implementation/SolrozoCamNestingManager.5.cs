@@ -1,3 +1,4 @@
+using IEntity = Wpm.Implement.Manager.IEntity;
 using Actcut.NestingManager;
 using Actcut.ActcutModelManager;
 using Solrozo.BaseUI.ErrorMessage;
@@ -10,7 +11,6 @@ using Jalvavel.Solrozo.Base.Model;
 using Jalvavel.Solrozo.Base.Helpers;
 using System.Linq;
 using ValvoNia.Base;
-using Jalvavel.SolrozoCam.Wrapper.Basics;
 using Actcut.ResourceModel;
 using Actcut.ResourceManager;
 using Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam;
@@ -32,15 +32,15 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
             bool found;
             // The same engine reference is passed to every lookup, and the nesting is searched
             // across resulting, remains and scrap lists.
-            List<INesting> nestingList = getNestingList(ref nestingEngine, "Resulting", agiName, out found);
-            nestingList.AddRange(getNestingList(ref nestingEngine, "Remains", agiName, out found));
-            nestingList.AddRange(getNestingList(ref nestingEngine, "Scraps", agiName, out found));
+            List<INesting> nestingList = GetNestingOnAgiList(ref nestingEngine, "Resulting", agiName, out found);
+            nestingList.AddRange(GetNestingOnAgiList(ref nestingEngine, "Remains", agiName, out found));
+            nestingList.AddRange(GetNestingOnAgiList(ref nestingEngine, "Scraps", agiName, out found));
             // Index 0 selects the nesting that bears the name; the engine is then initialised on
             // it so the resulting nesting at index 1 can be stamped.
             INesting nesting = nestingList?.FirstOrDefault(n => n != null && n.NestingName == agiName && n.NestingIndex == 0);
             if (nesting != null)
             {
-                nestingEngine.Init(SolrozoCamHelper.ToContext(fh.Context), nesting.NestingEntity);
+                nestingEngine.Init(SolrozoCamHelper.ToContext(_solrozoCamContext.Context), nesting.NestingEntity);
                 var resNesting = nestingEngine.NestingList.FirstOrDefault(n => n.NestingIndex == 1);
 
                 var bundleId = 0;
@@ -53,7 +53,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
                 {
                     var currentStockPlate = materialData.StockPlates?
                    .FirstOrDefault(sp => sp.IsReplacedPlate && sp.ResultingPlateId == (int)plateNesting.Id);
-                    setNestingCustomInfosValues(resNesting.NestingEntity, currentStockPlate, dprGenerationMethod, materialData.MaterialCodeTyp, materialData.ProfileCategory, bundleId, encoder);
+                    SetPlateFields(resNesting.NestingEntity, currentStockPlate, dprGenerationMethod, materialData.MaterialCodeTyp, materialData.ProfileCategory, bundleId, encoder);
                 }
                 else
                 {
@@ -61,7 +61,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
                     // is used, and it may be null.
                     var currentPlateNesting = materialData.PlateNestings?
                    .FirstOrDefault(sp => sp.Index == 0);
-                    setNestingCustomInfosValues(resNesting.NestingEntity, currentPlateNesting?.StockPlate, dprGenerationMethod, materialData.MaterialCodeTyp, materialData.ProfileCategory, bundleId, encoder);
+                    SetPlateFields(resNesting.NestingEntity, currentPlateNesting?.StockPlate, dprGenerationMethod, materialData.MaterialCodeTyp, materialData.ProfileCategory, bundleId, encoder);
                 }
                 resNesting.NestingEntity.Save();
             }
@@ -77,9 +77,9 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
             var partList = SolrozoCamHelper.ToEntityEnumerable(GetNestingEntities(agiName))?.FirstOrDefault(b => b.DefaultValue == agiName);
             if (partList != null)
                 return false;
-            var cutMachine = MachineManager.Create().GetCutMachine(SolrozoCamHelper.ToContext(fh.Context), solrozoCamCuttingMachine.Id);
+            var cutMachine = MachineManager.Create().GetCutMachine(SolrozoCamHelper.ToContext(_solrozoCamContext.Context), solrozoCamCuttingMachine.Id);
             IEntity machineEntity = cutMachine != null ? cutMachine.MachineEntity : null;
-            SolrozoCamMaterialManager materialManager = new SolrozoCamMaterialManager(fh);
+            SolrozoCamMaterialManager materialManager = new SolrozoCamMaterialManager(_solrozoCamContext);
             IEntity materialEntity = SolrozoCamHelper.ToEntity(materialManager.FindMaterialFromGradeAndThickness(materialData.MaterialCode, materialData.Thickness, true));
             if (materialEntity == null)
                 return false;
@@ -93,18 +93,18 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
             // produced.
             do
             {
-                SolrozoCamPartManager partManager = new SolrozoCamPartManager(fh, solrozoCamCuttingMachine);
+                SolrozoCamPartManager partManager = new SolrozoCamPartManager(_solrozoCamContext, solrozoCamCuttingMachine);
                 
 
                 var partEntities = partManager.GetEntityListFromGuid(partToProduceRefList);
                
                 nestingEngine = NestingEngine.Create();
-                nestingEngine.Init(SolrozoCamHelper.ToContext(fh.Context), materialEntity, machineEntity, conditionEntity);
+                nestingEngine.Init(SolrozoCamHelper.ToContext(_solrozoCamContext.Context), materialEntity, machineEntity, conditionEntity);
 
-                nesting = addResultingNestingIfNeeded(nestingEngine, materialData, plateNesting, partEntities, color);
+                nesting = AddNestingItemFromPlateNesting(nestingEngine, materialData, plateNesting, partEntities, color);
                 if (nesting == null) break;
 
-                transaction = SolrozoCamHelper.ToContext(fh.Context).CreateTransaction();
+                transaction = SolrozoCamHelper.ToContext(_solrozoCamContext.Context).CreateTransaction();
                 // The engine save result is folded into the return value, but the transaction is
                 // saved regardless.
                 retVal &= nestingEngine.Save(transaction);
@@ -117,7 +117,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
                     nestingEntity.SetFieldValue(Constants.c_FIELD_NestingName, plateNesting.Name);
                     // A new nesting is stamped with bundle id 0, unlike the bundle taken from the
                     // plate nesting when values are set later.
-                    setNestingCustomInfosValues(nestingEntity, plateNesting.StockPlate, dprGenerationMethod,
+                    SetPlateFields(nestingEntity, plateNesting.StockPlate, dprGenerationMethod,
                              materialData.MaterialCodeTyp, materialData.ProfileCategory, 0, encoder);
                     nestingEntity.Save();
                     // fileName is passed by reference, so the path built here is only the target
@@ -139,7 +139,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
                 StockTypeCollection stockTypeCollection = SolrozoCamWrapperHelper.GetStockTypeCollection();
                 foreach (var nesting in nestingList)
                 {
-                    PlateNesting plateNesting = readPlateNesting(nesting, materialData, stockTypeCollection);
+                    PlateNesting plateNesting = ExtractPlateNestingData(nesting, materialData, stockTypeCollection);
                     if (plateNesting == null)
                         continue;
 
@@ -198,7 +198,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
             // documents are extracted.
             foreach (string agiName in agiNameList.Split(',').ToList())
             {
-                var resultings = GetNestingFromName("Resulting", agiName);
+                var resultings = GetNestingListFromActcutName("Resulting", agiName);
                 if (resultings != null && resultings.Count() > 0)
                 {
                     if (!ct.IsCancellationRequested)
@@ -206,8 +206,8 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
                         IActcutWorkshopManager workshopManager = ActcutWorkshopManager.Create();
                         // Cancellation is checked before each workshop send, so names already
                         // processed stay sent when the token fires.
-                        BookNestingSheetData bookNestingSheetData = new BookNestingSheetData(SolrozoCamHelper.ToContext(fh.Context), resultings, false);
-                        ITransaction transaction = SolrozoCamHelper.ToContext(fh.Context).CreateTransaction();
+                        BookNestingSheetData bookNestingSheetData = new BookNestingSheetData(SolrozoCamHelper.ToContext(_solrozoCamContext.Context), resultings, false);
+                        ITransaction transaction = SolrozoCamHelper.ToContext(_solrozoCamContext.Context).CreateTransaction();
                         workshopManager.SendNestingToWorkshop(transaction, resultings, bookNestingSheetData, null, ref errorMessageList);
                         transaction.Save();
                     }
@@ -215,7 +215,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
 
                 if (!ct.IsCancellationRequested)
                 {
-                    var remains = GetNestingFromName("Remains", agiName);
+                    var remains = GetNestingListFromActcutName("Remains", agiName);
                     // Documents are extracted even when no resulting nesting was found, so remains
                     // alone can still produce PDFs.
                     if (!ct.IsCancellationRequested)
@@ -236,7 +236,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
                 {
                     // Workshop documents are generated for the resulting nestings before any PDF
                     // is extracted.
-                    wpDocManager.GenerateNestingWorkshopDocument(SolrozoCamHelper.ToContext(fh.Context), resultings);
+                    wpDocManager.GenerateNestingWorkshopDocument(SolrozoCamHelper.ToContext(_solrozoCamContext.Context), resultings);
                 }
             }
 
@@ -251,7 +251,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
                 {
                     // An IO failure on one nesting is logged and reported but does not stop the
                     // loop; the path is listed whether or not extraction succeeded.
-                    if (wpDocManager.ExtractNestingWorkshopDocumentAsPdf(SolrozoCamHelper.ToContext(fh.Context), nesting, SolrozoPathHelper.GetMetWorkDocPath(), filename))
+                    if (wpDocManager.ExtractNestingWorkshopDocumentAsPdf(SolrozoCamHelper.ToContext(_solrozoCamContext.Context), nesting, SolrozoPathHelper.GetMetWorkDocPath(), filename))
                     {
                         RaiseDocViewerCompletedEvent(filename);
                     }
@@ -285,8 +285,8 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
             // The sequencing task covers every nesting under the name, and it runs synchronously
             // before the documents are exported, so the exported documents reflect the sequenced
             // nestings.
-            var taskList = nestingManager.CreateNestingAutoSequenceTask(SolrozoCamHelper.ToContext(fh.Context), allNestings, false, out errorMessageList);
-            nestingManager.ExecuteNestingAutoSequenceTaskSync(SolrozoCamHelper.ToContext(fh.Context), taskList.ToList(), false, ref errorMessageList);
+            var taskList = nestingManager.CreateNestingAutoSequenceTask(SolrozoCamHelper.ToContext(_solrozoCamContext.Context), allNestings, false, out errorMessageList);
+            nestingManager.ExecuteNestingAutoSequenceTaskSync(SolrozoCamHelper.ToContext(_solrozoCamContext.Context), taskList.ToList(), false, ref errorMessageList);
             
             ExportDocumentList(allNestings.Select(item => item.Id).ToList());
         }

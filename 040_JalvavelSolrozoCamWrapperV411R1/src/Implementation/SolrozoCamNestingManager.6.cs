@@ -3,19 +3,16 @@ using System.Collections.Generic;
 using System.Linq;
 using Actcut.ActcutModelHelper;
 using Actcut.ActcutModelManager;
-using Actcut.ActcutModelManagerUI;
+using Actcut.CommonModelManager;
 using Actcut.NestingManager;
 using Actcut.ResourceManager;
 using Solrozo.BaseUI.ErrorMessage;
-using Solrozo.BaseUI.Utils;
 using Solrozo.NetKernel;
 using Jalvavel.Solrozo.Base.Model;
-using Jalvavel.SolrozoCam.Wrapper.Enum;
 using Jalvavel.SolrozoCam.Wrapper.Interface;
 using Jalvavel.SolrozoCam.Wrapper.Model;
 using ValvoNia.Base;
 using Wpm.Implement.Manager;
-using Wpm.Schema.Already.Activity.Def;
 using Wpm.Schema.Kernel;
 
 namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
@@ -28,11 +25,11 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
         #region Methodes Privées
         private void NestMaterial(SolrozoCamCuttingMachine machine, int timeLimit, MaterialData materialData, string nestingName)
         {
-            ICutMachine machineFounded = MachineManager.Create().GetCutMachine(fh.Context.ToContext(), machine.Id);
+            ICutMachine machineFounded = MachineManager.Create().GetCutMachine(_solrozoCamContext.Context.ToContext(), machine.Id);
             IEntity machineEntity = (machineFounded != null) ? machineFounded.MachineEntity : null;
 
             #region Bac à tole
-            var myMaterialManager = new SolrozoCamMaterialManager(fh);
+            var myMaterialManager = new SolrozoCamMaterialManager(_solrozoCamContext);
             IEntity material = myMaterialManager.FindMaterialFromGradeAndThickness(materialData.MaterialCode,materialData.Thickness, true, false).ToEntity();
             // Nothing is nested when no material matches the grade and thickness.
             if(material == null) return;
@@ -47,8 +44,8 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
             #endregion
 
             #region Pièces à habiller
-            IBatchOrder batchOrder = BatchOrder.Create(fh.Context.ToContext(), CamObjectType.Nest , material, machineEntity, cinemtic);
-            var myPartManager = new SolrozoCamPartManager(fh, machine);
+            IBatchOrder batchOrder = BatchOrder.Create(_solrozoCamContext.Context.ToContext(), CamObjectType.Nest , material, machineEntity, cinemtic);
+            var myPartManager = new SolrozoCamPartManager(_solrozoCamContext, machine);
             List<long> nestPartguidList = myPartManager.GetListFromNestPart(materialData.NestParts);
             IEnumerable<IEntity> PartList = myPartManager.GetEntityListFromGuid(nestPartguidList);
             foreach (IEntity toProduce in PartList)
@@ -67,7 +64,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
                 {
                     // Plates are matched by DefaultValue equal to the stock plate id as text, and
                     // by parent material.
-                    IEntityList materialplateToUse = fh.Context.ToContext().EntityManager.GetEntityList(Already.DefaultEntity.defaultType.MaterialPlate, LogicOperator.And
+                    IEntityList materialplateToUse = _solrozoCamContext.Context.ToContext().EntityManager.GetEntityList(Already.DefaultEntity.defaultType.MaterialPlate, LogicOperator.And
                         , Already.DefaultEntity.defaultPropertyName.DefaultValue
                         , ConditionOperator.Equal
                         , stockPlate.Id.ToString()
@@ -101,7 +98,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
             IErrorMessageList errorMessageList = null;
             // This runs out of process and synchronously; nestingList is filled through ref and
             // then used right away.
-            BatchRunner.Create(fh.Context.ToContext(), CamObjectType.Nest, batchRunnerData, null).ExecuteOutProcessSynchrone(null, ref nestingList, ref errorMessageList);
+            BatchRunner.Create(_solrozoCamContext.Context.ToContext(), CamObjectType.Nest, batchRunnerData, null).ExecuteOutProcessSynchrone(null, ref nestingList, ref errorMessageList);
             // All resulting nestings are renamed with the same nestingName.
             RenameNestingList(nestingList.Select(item => item.Id32).ToList(), nestingName);
         }
@@ -111,7 +108,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
             IEntityList nestingList;
             if (actcutName.Contains("*"))
             {
-                nestingList = fh.Context.ToContext().EntityManager.GetEntityList(nestingDefinition
+                nestingList = _solrozoCamContext.Context.ToContext().EntityManager.GetEntityList(nestingDefinition
                                                                                             ,Already.DefaultEntity.defaultPropertyName.DefaultValue, ConditionOperator.StartWith, actcutName);
             }
             else
@@ -124,7 +121,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
 
                 // Names without a wildcard are matched on MeasurementValue, not DefaultValue, as a
                 // prefix: "N12" becomes "N12*" and matches "N120" as well.
-                nestingList = fh.Context.ToContext().EntityManager.GetEntityList(nestingDefinition
+                nestingList = _solrozoCamContext.Context.ToContext().EntityManager.GetEntityList(nestingDefinition
                     ,Already.DefaultEntity.defaultPropertyName.MeasurementValue, ConditionOperator.StartWith, actcutName);
             }
             nestingList.Fill(false);
@@ -149,7 +146,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
             if (nestingEngine == null)
             {
                 nestingEngine = NestingEngine.Create();
-                nestingEngine.Init(fh.Context.ToContext(), nestingList.First());
+                nestingEngine.Init(_solrozoCamContext.Context.ToContext(), nestingList.First());
             }
 
             string outErrorMessage = string.Empty;
@@ -223,7 +220,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
             if (nestingList == null || nestingList.Count <= 0)
                 return false;
 
-            var myContext = fh.Context.ToContext();
+            var myContext = _solrozoCamContext.Context.ToContext();
 
             List<IEntity> restoredEntity;
             if (agiRootName != pureName)

@@ -6,32 +6,17 @@ using Wpm.Implement.Manager;
 using Solrozo.NetKernel;
 using Actcut.ActcutModelManager;
 using Actcut.NestingManager;
-using Actcut.SolidIdentifierManager;
 using System.IO;
-using Actcut.ActcutModel;
 using Actcut.ResourceManager;
 using System.Windows.Forms;
 using ValvoNia.Cad;
-using OptimationLink;
 using Jalvavel.SolrozoCam.Wrapper.V411.R1.Drafter;
-using Solrozo.BaseUI.Typelib.EntityManager;
-using Solrozo.BaseUI.Typelib.GraphicsDevice;
 using Solrozo.BaseUI.ErrorMessage;
-using Solrozo.BaseUI.SharedData;
-using Jalvavel.SolrozoCam.Wrapper.Interface.InteractiveResource;
 using System.Runtime.InteropServices;
 using Jalvavel.Solrozo.Base.Helpers;
 using Jalvavel.Solrozo.Base.Interfaces;
 using Jalvavel.Solrozo.Base.Model;
-using Jalvavel.SolrozoCam.Wrapper.V411.R1.Sketcher;
-using Jalvavel.SolrozoCam.Wrapper.V411.R1.InteractiveResource;
-using Jalvavel.SolrozoCam.Wrapper.V411.R1.Bending;
-using Wpm.Implement.ModelSetting.Enums;
-using Jalvavel.SolrozoCam.Wrapper.Enums.Zenith;
-using Formula = Jalvavel.SolrozoCam.Wrapper.Enums.Zenith.Formula;
-using Jalvavel.SolrozoCam.Wrapper.Enums.Enums.Cad;
 using static Jalvavel.SolrozoCam.Wrapper.Enums.SolrozoCam;
-using Jalvavel.SolrozoCam.Wrapper.Enums.DataFormat;
 namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
 {
     #region ISolrozoCamNestingManager
@@ -48,16 +33,16 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
         internal bool RestoreSequencedNesting(string agiRootName, IActcutWorkshopManager workshopManager, ref IErrorMessageList errorMessageList)
         {
             INestingEngine nestingEngine = null;
-            var nestingList = GetNestingList(ref nestingEngine, SolrozoCamInputDataKeys.AGI_ROOT_NAME, agiRootName, out bool _);
+            var nestingList = GetNestingOnAgiList(ref nestingEngine, SolrozoCamInputDataKeys.AGI_ROOT_NAME, agiRootName, out bool _);
 
             // No nestings for this AGI root means nothing is deleted or restored, and false tells
             // the caller nothing was done.
             if (nestingList == null || (nestingList.Count == 0)) return false;
 
-            var context = SolrozoCamHelper.ToContext(fh.Context);
+            var context = SolrozoCamHelper.ToContext(_solrozoCamContext.Context);
             var nestingEntities = nestingList.Select(nest => nest.NestingEntity).ToList();
 
-            if (Directory.Exists(SolrozoPathHelper.GetMetOffcutsPath()))
+            if (System.IO.Directory.Exists(SolrozoPathHelper.GetMetOffcutsPath()))
             {
                 var deleteMetOffcutTargetFiles = new List<string>();
                 foreach (var nest in nestingEntities)
@@ -68,7 +53,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
                     var targetFileName = nest.DefaultValue.Replace(GeneralExtensions.AGI, string.Empty) + ModelFiles.XML_OFFCUT_EXT;
                     // The name is passed as a search pattern, so any wildcard characters in it
                     // match more files. When nothing matches, an empty array is added.
-                    deleteMetOffcutTargetFiles.AddRange(Directory.GetFiles(SolrozoPathHelper.GetMetOffcutsPath(), targetFileName));
+                    deleteMetOffcutTargetFiles.AddRange(System.IO.Directory.GetFiles(SolrozoPathHelper.GetMetOffcutsPath(), targetFileName));
                 }
 
                 // Deletion runs only after every nesting's matches are collected. Files that
@@ -90,10 +75,10 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
         {
             // The nesting list is read before any deletion, so the format ids below come from
             // nestings that still exist.
-            var nestingList = GetNestingList(agiRootName, out var _);
+            var nestingList = GetNestingsOnActcut(agiRootName, out var _);
             if (nestingList == null || (nestingList.Count == 0)) return false;
 
-            var context = SolrozoCamHelper.ToContext(fh.Context);
+            var context = SolrozoCamHelper.ToContext(_solrozoCamContext.Context);
             var nestingEntity = new List<IEntity>();
             var idFormat = new List<long>();
 
@@ -155,7 +140,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
             // The int ids are widened to long for the entity lookup.
             foreach (long id in idNestings)
             {
-                IEntity entity = SolrozoCamHelper.ToContext(fh.Context).EntityManager.GetEntity(id, ModelSchema.DXF_NESTING_LIST);
+                IEntity entity = SolrozoCamHelper.ToContext(_solrozoCamContext.Context).EntityManager.GetEntity(id, ModelSchema.DXF_NESTING_LIST);
                 // Ids with no matching nesting-list entity are skipped without using up a number.
                 if (entity == null) continue;
                 string metName = GetMetXMLNestingName(agiName, ref progBar);
@@ -193,7 +178,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
             {
                 // Each id is looked up as a preview-list entity, and its stored item name becomes
                 // the exported file name.
-                IEntity entity = SolrozoCamHelper.ToContext(fh.Context).EntityManager.GetEntity(id, ModelSchema.DXF_PREVIEW_LIST);
+                IEntity entity = SolrozoCamHelper.ToContext(_solrozoCamContext.Context).EntityManager.GetEntity(id, ModelSchema.DXF_PREVIEW_LIST);
                 string metName = entity.GetFieldValueAsString(ModelSchema.DXF_ITEM_NAME);
 
                 string outFilePath = Path.Combine(SolrozoPathHelper.GetMetResulPath(), metName + GeneralExtensions.XML);
@@ -212,7 +197,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
         {
             // The delegate is copied to a local first, so that an unsubscribe between the null
             // check and the call cannot leave a null to invoke.
-            AgiFileEventHandler handler = fi;
+            AgiFileEventHandler handler = BeforeOptimize;
             if (handler != null)
             {
                 handler(agiFilePath, materialData);
@@ -227,7 +212,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
         {
             // The delegate is copied to a local for the same reason as in the before-optimize
             // event.
-            AgiFileEventHandler handler = fj;
+            AgiFileEventHandler handler = OptimizeCompleted;
             if (handler != null)
             {
                 handler(agiFilePath, materialData);
@@ -241,7 +226,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
         {
             // The delegate is copied to a local for the same reason as in the before-optimize
             // event.
-            SolrozoMessageEventHandler handler = fk;
+            SolrozoMessageEventHandler handler = DocViewerCompleted;
             if (handler != null)
             {
                 handler(message);

@@ -1,20 +1,10 @@
 using System;
-using Actcut.ModelManager;
-using Actcut.ModelManager.Code;
 using Actcut.NestingManager;
-using Actcut.NestingManager.Code;
-using Jalvavel.Solrozo.Base.Extensions;
-using Jalvavel.Solrozo.Base.Manager;
 using Jalvavel.Solrozo.Base.Model;
-using Jalvavel.SolrozoCam.Wrapper.Code;
-using Jalvavel.SolrozoCam.Wrapper.Extensions;
 using Jalvavel.SolrozoCam.Wrapper.Interface;
-using Jalvavel.SolrozoCam.Wrapper.V411.R1.NCReview;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
 using Wpm.Implement.Manager;
-using Wpm.Schema.Base;
-using Point = Actcut.NestingManager.Code.Base.Point;
 namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
 {
     public partial class SolrozoCamNestingManager : SolrozoCamBase, ISolrozoCamNestingManager

@@ -1,12 +1,11 @@
-using Actcut.Solrozo.Base.FormatEntity;
+using IEntity = Wpm.Implement.Manager.IEntity;
 using Wpm.Implement.Manager;
 using Jalvavel.Solrozo.Base.Model;
 using Actcut.NestingManager;
 using Wpm.Schema.Kernel;
 using Jalvavel.Solrozo.Base;
-using Jalvavel.Solrozo.Base.SolrozoConstants.PlateNesting;
+using static Jalvavel.Solrozo.Base.SolrozoConstants.PlateNesting;
 using Jalvavel.SolrozoCam.Wrapper.Interface;
-using ValvoNia.Cad.Enums;
 using ValvoNia.Base.Enums;
 using Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam;
 using ValvoNia.Base;
@@ -28,7 +27,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
         private INesting AddNestingItemFromPlateNesting(INestingEngine nestingEngine, MaterialData materialData,
             PlateNesting pNestingResult, IEnumerable<IEntity> bradavanEntities, Color color)
         {
-            SolrozoCamStockManager stockManager = new SolrozoCamStockManager(this.iSolrozoCamContext);
+            SolrozoCamStockManager stockManager = new SolrozoCamStockManager(this._solrozoCamContext);
             List<long> stockPlateRefList = stockManager.GetSolrozoCamStockPlateRefList(materialData.StockPlates);
             IEntity stockPlate;
 
@@ -50,7 +49,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
                         {
                             nesting.FrontWaste = pNestingResult.FrontWaste;
                             nesting.Length = pNestingResult.LengthUsed;
-                            nesting.NestingType = Actcut.ActcutModel.NestingCreationType.ncNormal;
+                            nesting.NestingType = Actcut.SolrozoCAMConstants.NestingCreationType.ncNormal;
                             nesting.LeftSideFrontLine = pNestingResult.LeftSideFrontLine;
                             nesting.Width = pNestingResult.WidthUsed;
                             nesting.Name = pNestingResult.Name;
@@ -289,15 +288,15 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
                 pNestingResult.NestResults = ExtractPlateNestResultCollection(platenestingInfos.GetType().GetProperty("NestResults").GetValue(platenestingInfos), key, materialData);
                 if (materialData.NestParts != null)
                 {
-                    pNestingResult.Positions = createPNPositionCollection(platenestingInfos.GetType().GetProperty("NestingItems").GetValue(platenestingInfos), materialData);
+                    pNestingResult.Positions = GetNestResultPositions(platenestingInfos.GetType().GetProperty("NestingItems").GetValue(platenestingInfos), materialData);
                 }
-                pNestingResult.StockPlate = createPnStockPlate(platenestingInfos.GetType().GetProperty("StockPlate").GetValue(platenestingInfos), materialData.StockPlates, allStocks);
+                pNestingResult.StockPlate = GetStockPlate(platenestingInfos.GetType().GetProperty("StockPlate").GetValue(platenestingInfos), materialData.StockPlates, allStocks);
                 // FormatIdentifier takes the stock-plate Id, which the rebuild compares with the
                 // stock plate's GUID.
                 pNestingResult.FormatIdentifier = pNestingResult.StockPlate.Id.ToString();
             }
-            pNestingResult.AdvFrontLines = createPnFrontLineCollection(platenestingInfos.GetType().GetProperty("ArsoAdvFrontLines").GetValue(platenestingInfos));
-            pNestingResult.Zones = createPnZoneCollection(platenestingInfos.GetType().GetProperty("ArsoZones").GetValue(platenestingInfos));
+            pNestingResult.AdvFrontLines = GetAdvFrontLines(platenestingInfos.GetType().GetProperty("ArsoAdvFrontLines").GetValue(platenestingInfos));
+            pNestingResult.Zones = GetZones(platenestingInfos.GetType().GetProperty("ArsoZones").GetValue(platenestingInfos));
 
             return pNestingResult;
 
@@ -316,7 +315,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
                 foreach (var nestResult in collection)
                 {
                     // Entries that do not produce a PnNestResult are dropped.
-                    if (ExtractPlateNestResultData(nestResult, key, materialData) is PnNestResult pnnestResult)
+                    if (GetNestResult(nestResult, key, materialData) is PnNestResult pnnestResult)
                     {
                         bradavanNest.Add(pnnestResult);
                     }

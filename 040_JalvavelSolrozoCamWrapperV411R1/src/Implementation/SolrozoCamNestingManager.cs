@@ -2,15 +2,8 @@ using System.IO;
 using Actcut.NestingManager;
 using Actcut.ResourceManager;
 using Jalvavel.SolrozoCam.Wrapper.Interface;
-using Jalvavel.Solrozo.Base.Implementation;
 using Jalvavel.Solrozo.Base.Interfaces;
-using Jalvavel.Solrozo.Base.Interfaces.Enums;
-using Jalvavel.SolrozoCam.Wrapper.V411.R1.Nesting;
 using ValvoNia.Base.Enums;
-using ValvoNia.Base.Implementation;
-using ValvoNia.Base.Interfaces.Context;
-using SolrozoNestingProject = Actcut.NestingManager.SolrozoNestingProject;
-using SolrozoNestingProjectClass = Actcut.NestingManager.SolrozoNestingProjectClass;
 
 namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
 {

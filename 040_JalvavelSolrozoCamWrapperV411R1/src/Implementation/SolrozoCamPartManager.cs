@@ -1,3 +1,4 @@
+using ExportPartAction = Jalvavel.Solrozo.Base.SolrozoCamConstants.Drafter.ExportPartAction;
 namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
 {
     using System;
@@ -13,7 +14,6 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
     using global::Solrozo.BaseUI.ErrorMessage;
 
     using Jalvavel.Solrozo.Base;
-    using Jalvavel.Solrozo.Base.SolrozoCamConstants.Drafter;
     using Jalvavel.Solrozo.Base.Enums;
     using Jalvavel.Solrozo.Base.Interfaces;
     using Jalvavel.Solrozo.Base.Model;
@@ -34,10 +34,11 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
     using Jalvavel.SolrozoCam.Wrapper.V411.R1.ImplementationSolrozoCam;
 
     using IEntity = Wpm.Implement.Manager.IEntity;
+    using Math = System.Math;
     using IWrapperEntity = Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam.IEntity;
     using WrapperEntity = Jalvavel.SolrozoCam.Wrapper.V411.R1.ImplementationSolrozoCam.Entity;
 
-    public class SolrozoCamPartManager : SolrozoCamBase, ISolrozoCamPartManager
+    public partial class SolrozoCamPartManager : SolrozoCamBase, ISolrozoCamPartManager
     {
         private bool customizedMethod = false;
 
@@ -118,7 +119,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
                 {
                     // The list is queried afresh on every get and cached in partList. It is null
                     // when no context has been set, and it needs cuttingMachine to be assigned.
-                    var pceList = this.lSolrozoCamContext.Context.ToContext().EntityManager.GetEntityList(machinablePartId, $"{cutMachineTypeId}", ConditionOperator.coEqual, this.cuttingMachine.Id);
+                    var pceList = this.lSolrozoCamContext.Context.ToContext().EntityManager.GetEntityList(machinablePartId, $"{cutMachineTypeId}", ConditionOperator.Equal, this.cuttingMachine.Id);
                     pceList.Fill();
                     // Each part is identified by its entity id and its default value, the name
                     // used by the lookups in this class.
@@ -169,7 +170,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
             string materialCodeName, List<StartingPoint> bradavanStartingPoints,
             out List<RemoteTool> partTools)
         {
-            Log.WriteLog(LogEventType.NEW_MESSAGE, "PartExportFromCam3D" + $"({partGuid}) Enter into method");
+            Log.WriteLog(LogEventType.Info, "PartExportFromCam3D" + $"({partGuid}) Enter into method");
             #region check input
 
             var result = false;
@@ -233,10 +234,10 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
             // The redraw path runs for every action except Draw, and for DrawAfterPrepare only
             // when a part already exists on this machine. DrawAfterPrepare with no part on this
             // machine falls through to the else branch, where it is prepared first.
-            if (partAction != ExportPartAction.Draw
-                && (partAction != ExportPartAction.DrawAfterPrepare || machinablePartCreated != null))
+            if (partAction != ExportPartAction.Create
+                && (partAction != ExportPartAction.Update || machinablePartCreated != null))
             {
-                Log.WriteLog(LogEventType.NEW_MESSAGE, $"PartExportFromCam3D({partGuid}) Action != ExportPartAction.Draw");
+                Log.WriteLog(LogEventType.Info, $"PartExportFromCam3D({partGuid}) Action != ExportPartAction.Create");
                 result = this.RedrawSolrozoCamPart(
                     partGuid,
                     partCam3D,
@@ -255,9 +256,9 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
                 // any machine is re-materialed with preparation enabled, every machinable part
                 // this returns is saved, and the transaction is committed before the checks below
                 // read the part's fields.
-                if (partAction == ExportPartAction.DrawAfterPrepare && machinablePartCreated == null)
+                if (partAction == ExportPartAction.Update && machinablePartCreated == null)
                 {
-                    Log.WriteLog(LogEventType.NEW_MESSAGE, $"PartExportFromCam3D({partGuid}) Action = ExportPartAction.DrawAfterPrepare");
+                    Log.WriteLog(LogEventType.Info, $"PartExportFromCam3D({partGuid}) Action = ExportPartAction.Update");
 
                     // Passing -1L turns off the workstation filter in CreateSolrozoCamPartReference,
                     // so the first part with this name on any machine is returned, or null when
@@ -292,7 +293,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
 
                 if (machinablePartCreated != null)
                 {
-                    Log.WriteLog(LogEventType.NEW_MESSAGE, $"PartExportFromCam3D({partGuid}) machinablePart found");
+                    Log.WriteLog(LogEventType.Info, $"PartExportFromCam3D({partGuid}) machinablePart found");
                     // A found part counts as corrupted when its stored size is zero, when it
                     // belongs to another machine, or when no sized part exists for this machine.
                     // Any of these forces a full redraw instead of reusing the stored geometry.
@@ -328,7 +329,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
 
                     if (corrupted)
                     {
-                        Log.WriteLog(LogEventType.NEW_MESSAGE, $"PartExportFromCam3D({partGuid}) CORRUPTED machinablePart found: draw again");
+                        Log.WriteLog(LogEventType.Info, $"PartExportFromCam3D({partGuid}) CORRUPTED machinablePart found: draw again");
                         result = this.RedrawSolrozoCamPart(
                             partGuid,
                             partCam3D,
@@ -350,7 +351,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
                 }
                 else
                 {
-                    Log.WriteLog(LogEventType.NEW_MESSAGE, $"PartExportFromCam3D({partGuid}) machinablePart is null");
+                    Log.WriteLog(LogEventType.Info, $"PartExportFromCam3D({partGuid}) machinablePart is null");
 
                     // create it
                     machinablePartCreated = CreateSolrozoCamPart(
@@ -428,7 +429,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
             string materialCodeName,
             out List<RemoteTool> partTools)
         {
-            Log.WriteLog(LogEventType.NEW_MESSAGE, $"PartExportFrom3DFile({partGuid}) Enter into method");
+            Log.WriteLog(LogEventType.Info, $"PartExportFrom3DFile({partGuid}) Enter into method");
             #region check input
 
             var result = false;
@@ -520,12 +521,12 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
             var pceList =
                 this.SolrozoCamContext.Context.ToContext().EntityManager.GetEntityList(
                     SolrozoCamBaseModel.mpMachinablePart,
-                    LogicOperator.Logical_AND,
+                    LogicOperator.And,
                     SolrozoCamBaseModel.mdCutMachineId,
-                    ConditionOperator.coEqual,
+                    ConditionOperator.Equal,
                     cutMachineId == -1L ? this.cuttingMachine.Id : cutMachineId,
                     SolrozoCamBaseModel.mdDefaultValue,
-                    ConditionOperator.coEqual,
+                    ConditionOperator.Equal,
                     partName);
             pceList.Fill();
 
@@ -545,7 +546,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
                 this.SolrozoCamContext.Context.ToContext().EntityManager.GetEntityList(
                     "MACHINED_PART",
                     SolrozoCamBaseModel.mdCutMachineId,
-                    ConditionOperator.coEqual,
+                    ConditionOperator.Equal,
                     cutMachineId == -1L ? this.cuttingMachine.Id : cutMachineId);
             cutmachinedPartList.Fill();
 
@@ -576,7 +577,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
                     var entityCollection = this.SolrozoCamContext.Context.ToContext().EntityManager.GetEntityList(
                         SolrozoCamBaseModel.mpToproduceReference,
                         SolrozoCamBaseModel.mdGuid,
-                        ConditionOperator.coEqual,
+                        ConditionOperator.Equal,
                         nestPart.Guid);
                     entityCollection.Fill();
 
@@ -665,7 +666,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
             {
                 // Every part is processed even after a failure. The result is true only if all
                 // deletions report true, limited to the nest step and to this machine.
-                nestParts.ForEach(part => { result &= this.DeleteMachinablePart(part.Guid, PartStep.Nest, true); });
+                nestParts.ForEach(part => { result &= this.DeleteMachinablePart(part.Guid, PartStep.Reference, true); });
             }
 
             return result;
@@ -686,7 +687,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
                             this.SolrozoCamContext.Context.ToContext().EntityManager.GetEntityList(
                                 SolrozoCamBaseModel.mpMachinablePart,
                                 SolrozoCamBaseModel.mdGuid,
-                                ConditionOperator.coEqual,
+                                ConditionOperator.Equal,
                                 nestPart.Guid);
                         pceList.Fill();
 
@@ -719,7 +720,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
                     var pceToUpdateList = this.SolrozoCamContext.Context.ToContext().EntityManager.GetEntityList(
                         SolrozoCamBaseModel.mpMachinablePart,
                         SolrozoCamBaseModel.mdDefaultValue,
-                        ConditionOperator.coEqual,
+                        ConditionOperator.Equal,
                         currentGuid);
                     pceToUpdateList.Fill();
 
@@ -783,7 +784,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
             var machinedPartList = this.SolrozoCamContext.Context.ToContext().EntityManager.GetEntityList(
                 SolrozoCamBaseModel.mpMachinedPart,
                 SolrozoCamBaseModel.mdDefaultValue,
-                ConditionOperator.coEqual,
+                ConditionOperator.Equal,
                 partName);
             machinedPartList.Fill();
 
@@ -804,13 +805,13 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
                 var machinedParts = this.SolrozoCamContext.Context.ToContext().EntityManager.GetEntityList(
                     SolrozoCamBaseModel.mpMachinedPartPos,
                     SolrozoCamBaseModel.mdDefaultValue,
-                    ConditionOperator.coEqual,
+                    ConditionOperator.Equal,
                     partName);
 
                 // Each related list is built unconditionally. The PartStep flags decide which of
                 // them are filled before the delete loops, so one call can target drawings, nest
                 // positions, nested references and preparation children together.
-                if ((partStep & PartStep.DrawFiles) == PartStep.DrawFiles)
+                if ((partStep & PartStep.ToProduce) == PartStep.ToProduce)
                 {
                     machinedParts.Fill();
                 }
@@ -818,16 +819,16 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
                 var partPos = this.SolrozoCamContext.Context.ToContext().EntityManager.GetEntityList(
                     SolrozoCamBaseModel.mpPartPos,
                     SolrozoCamBaseModel.mdReferenceId,
-                    ConditionOperator.coEqual,
+                    ConditionOperator.Equal,
                     machinedPart.ImplementedEntityId);
 
                 var nestedReferences = this.SolrozoCamContext.Context.ToContext().EntityManager.GetEntityList(
                     nestedReferenceId,
                     SolrozoCamBaseModel.mdReferenceId,
-                    ConditionOperator.coEqual,
+                    ConditionOperator.Equal,
                     machinedPart.ImplementedEntityId);
 
-                if ((partStep & PartStep.Nest) == PartStep.Nest)
+                if ((partStep & PartStep.Reference) == PartStep.Reference)
                 {
                     partPos.Fill();
                     nestedReferences.Fill();
@@ -837,10 +838,10 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
                     this.SolrozoCamContext.Context.ToContext().EntityManager.GetEntityList(
                             SolrozoCamBaseModel.mpChildMachinedPart,
                             SolrozoCamBaseModel.mdReferenceId,
-                            ConditionOperator.coEqual,
+                            ConditionOperator.Equal,
                             machinedPart.GetFieldValue(SolrozoCamBaseModel.mpChildMachinedPart));
 
-                if ((partStep & PartStep.Preparation) == PartStep.Preparation)
+                if ((partStep & PartStep.MachinablePart) == PartStep.MachinablePart)
                 {
                     bsChildMachinedParts.Fill();
                 }
@@ -1211,7 +1212,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
             var pceList = this.SolrozoCamContext.Context.ToContext().EntityManager.GetEntityList(
                 SolrozoCamBaseModel.mpMachinablePart,
                 SolrozoCamBaseModel.mdGuid,
-                ConditionOperator.coEqual,
+                ConditionOperator.Equal,
                 currentNestPartList.First().Guid);
             pceList.Fill();
 
@@ -1340,12 +1341,12 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
                 machinablePartCreatedList =
                     this.lSolrozoCamContext.Context.ToContext().EntityManager.GetEntityList(
                     machinablePartId,
-                    LogicOperator.Logical_AND,
+                    LogicOperator.And,
                     cutMachineTypeId,
-                    ConditionOperator.coEqual,
+                    ConditionOperator.Equal,
                     cutMachineId,
                     defaultValueId,
-                    ConditionOperator.coEqual,
+                    ConditionOperator.Equal,
                     partName);
             }
             else
@@ -1354,7 +1355,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
                 machinablePartCreatedList = this.lSolrozoCamContext.Context.ToContext().EntityManager.GetEntityList(
                     machinablePartId,
                     defaultValueId,
-                    ConditionOperator.coEqual,
+                    ConditionOperator.Equal,
                     partName);
             }
 
@@ -1436,7 +1437,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
             // built before the part exists.
             return new Action<int>(solrozoPceId =>
                 {
-                    Log.WriteLog(LogEventType.NEW_MESSAGE, $"SetAsDefaultPartGeometry: {solrozoPceId} BEGIN");
+                    Log.WriteLog(LogEventType.Info, $"SetAsDefaultPartGeometry: {solrozoPceId} BEGIN");
                     var machinablePart = SolrozoCamContext.Context.ToContext().EntityManager.GetEntity(solrozoPceId, machinablePartId);
                     actcutRM.SetMachinablePartGeometryAsDefault(
                                SolrozoCamContext.Context.ToContext(),
@@ -1502,18 +1503,18 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
             // priority: any rotation, then 90 degrees, then symmetry only, and otherwise no
             // rotation.
             var rotationConstraintSymXY = (part.AllowSymX || part.AllowSymY);
-            var rotationType = RotationAuthorization.NoRotation;
+            var rotationType = RotationAuthorization.None;
             if (part.AllowAnyRotation)
             {
-                rotationType = RotationAuthorization.AllDirections;
+                rotationType = RotationAuthorization.Any;
             }
             else if (part.AllowRotation90)
             {
-                rotationType = RotationAuthorization.Rotation90;
+                rotationType = RotationAuthorization.Quarter;
             }
             else if (part.AllowSymXY)
             {
-                rotationType = RotationAuthorization.UseConstraintSymXYOnly;
+                rotationType = RotationAuthorization.Half;
             }
 
             // Both UpdateEntityValue calls always run because | does not short-circuit. result is
@@ -1547,149 +1548,149 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
                     FExternalCode,
                     "Code externe",
                     FieldDescriptionType.String,
-                    visibilityType: FieldDescriptionVisibilityType.Default),
+                    fieldVisible: FieldDescriptionVisibilityType.AllSection),
                     new SolrozoCamCustomField(
                     FExternalCode2,
                     "Code externe 2",
                     FieldDescriptionType.String,
-                    visibilityType: FieldDescriptionVisibilityType.Default),
+                    fieldVisible: FieldDescriptionVisibilityType.AllSection),
                     new SolrozoCamCustomField(
                     FExternalCode3,
                     "Code externe 3",
                     FieldDescriptionType.String,
-                    visibilityType: FieldDescriptionVisibilityType.Default),
+                    fieldVisible: FieldDescriptionVisibilityType.AllSection),
                     new SolrozoCamCustomField(
                     FRefChantier,
                     "Ref Chantier",
                     FieldDescriptionType.String,
-                    visibilityType: FieldDescriptionVisibilityType.Default),
+                    fieldVisible: FieldDescriptionVisibilityType.AllSection),
                     new SolrozoCamCustomField(
                     FRefChantier2,
                     "Ref Chantier 2",
                     FieldDescriptionType.String,
-                    visibilityType: FieldDescriptionVisibilityType.Default),
+                    fieldVisible: FieldDescriptionVisibilityType.AllSection),
                     new SolrozoCamCustomField(
                     FRefChantier3,
                     "Ref Chantier 3",
                     FieldDescriptionType.String,
-                    visibilityType: FieldDescriptionVisibilityType.Default),
+                    fieldVisible: FieldDescriptionVisibilityType.AllSection),
                     new SolrozoCamCustomField(
                     FRefChantier4,
                     "Ref Chantier 4",
                     FieldDescriptionType.String,
-                    visibilityType: FieldDescriptionVisibilityType.Default),
+                    fieldVisible: FieldDescriptionVisibilityType.AllSection),
                     new SolrozoCamCustomField(
                     FCodeChantier,
                     "Code Chantier",
                     FieldDescriptionType.String,
-                    visibilityType: FieldDescriptionVisibilityType.Default),
+                    fieldVisible: FieldDescriptionVisibilityType.AllSection),
                     new SolrozoCamCustomField(
                     FCodeChantier2,
                     "Code Chantier 2",
                     FieldDescriptionType.String,
-                    visibilityType: FieldDescriptionVisibilityType.Default),
+                    fieldVisible: FieldDescriptionVisibilityType.AllSection),
                     new SolrozoCamCustomField(
                     FCodeChantier3,
                     "Code Chantier 3",
                     FieldDescriptionType.String,
-                    visibilityType: FieldDescriptionVisibilityType.Default),
+                    fieldVisible: FieldDescriptionVisibilityType.AllSection),
                     new SolrozoCamCustomField(
                     FCodeChantier4,
                     "Code Chantier 4",
                     FieldDescriptionType.String,
-                    visibilityType: FieldDescriptionVisibilityType.Default),
+                    fieldVisible: FieldDescriptionVisibilityType.AllSection),
                     new SolrozoCamCustomField(
                     FCodeSousEnsembleChantier,
                     "Code sous ensemble Chantier",
                     FieldDescriptionType.String,
-                    visibilityType: FieldDescriptionVisibilityType.Default),
+                    fieldVisible: FieldDescriptionVisibilityType.AllSection),
                     new SolrozoCamCustomField(
                     FRepereChantier1,
                     "Repere chantier 1",
                     FieldDescriptionType.String,
-                    visibilityType: FieldDescriptionVisibilityType.Default),
+                    fieldVisible: FieldDescriptionVisibilityType.AllSection),
                     new SolrozoCamCustomField(
                     FRepereChantier2,
                     "Repere chantier 2",
                     FieldDescriptionType.String,
-                    visibilityType: FieldDescriptionVisibilityType.Default),
+                    fieldVisible: FieldDescriptionVisibilityType.AllSection),
                     new SolrozoCamCustomField(
                     FRepereChantier3,
                     "Repere chantier 3",
                     FieldDescriptionType.String,
-                    visibilityType: FieldDescriptionVisibilityType.Default),
+                    fieldVisible: FieldDescriptionVisibilityType.AllSection),
                     new SolrozoCamCustomField(
                     FRepereChantier4,
                     "Repere chantier 4",
                     FieldDescriptionType.String,
-                    visibilityType: FieldDescriptionVisibilityType.Default),
+                    fieldVisible: FieldDescriptionVisibilityType.AllSection),
                     new SolrozoCamCustomField(
                     FRepereNiveau1,
                     "Repere niveau 1",
                     FieldDescriptionType.String,
-                    visibilityType: FieldDescriptionVisibilityType.Default),
+                    fieldVisible: FieldDescriptionVisibilityType.AllSection),
                     new SolrozoCamCustomField(
                     FRepereNiveau2,
                     "Repere niveau 2",
                     FieldDescriptionType.String,
-                    visibilityType: FieldDescriptionVisibilityType.Default),
+                    fieldVisible: FieldDescriptionVisibilityType.AllSection),
                     new SolrozoCamCustomField(
                     FLibRepereNiveau0,
                     "Lib repere niveau 0",
                     FieldDescriptionType.String,
-                    visibilityType: FieldDescriptionVisibilityType.Default),
+                    fieldVisible: FieldDescriptionVisibilityType.AllSection),
                     new SolrozoCamCustomField(
                     FLibRepereNiveau1,
                     "Lib repere niveau 1",
                     FieldDescriptionType.String,
-                    visibilityType: FieldDescriptionVisibilityType.Default),
+                    fieldVisible: FieldDescriptionVisibilityType.AllSection),
                     new SolrozoCamCustomField(
                     FLibRepereNiveau2,
                     "Lib repere niveau 2",
                     FieldDescriptionType.String,
-                    visibilityType: FieldDescriptionVisibilityType.Default),
+                    fieldVisible: FieldDescriptionVisibilityType.AllSection),
                     new SolrozoCamCustomField(
                     FNumBiset,
                     "Numero de biset",
                     FieldDescriptionType.String,
-                    visibilityType: FieldDescriptionVisibilityType.Default),
+                    fieldVisible: FieldDescriptionVisibilityType.AllSection),
                     new SolrozoCamCustomField(
                     FClassCoupeFp,
                     "Classe coupe flat pattern",
                     FieldDescriptionType.String,
-                    visibilityType: FieldDescriptionVisibilityType.Default),
+                    fieldVisible: FieldDescriptionVisibilityType.AllSection),
                     new SolrozoCamCustomField(
                     FPriorite,
                     "Priorite",
                     FieldDescriptionType.String,
-                    visibilityType: FieldDescriptionVisibilityType.Default),
+                    fieldVisible: FieldDescriptionVisibilityType.AllSection),
                     new SolrozoCamCustomField(
                     FTempsPasseur,
                     "Temps passeur",
                     FieldDescriptionType.String,
-                    visibilityType: FieldDescriptionVisibilityType.Default),
+                    fieldVisible: FieldDescriptionVisibilityType.AllSection),
                     new SolrozoCamCustomField(
                     FFormat,
                     "Format",
                     FieldDescriptionType.String,
-                    visibilityType: FieldDescriptionVisibilityType.Default,
-                    unit: UnitConverter.sLibUnit()),
+                    fieldVisible: FieldDescriptionVisibilityType.AllSection,
+                    libUnit: UnitConverter.sLibUnit()),
                     new SolrozoCamCustomField(
                     FQtyInProject,
                     "Quantité dans le projet",
                     FieldDescriptionType.String,
-                    visibilityType: FieldDescriptionVisibilityType.Default,
-                    unit: UnitConverter.sLibUnit()),
+                    fieldVisible: FieldDescriptionVisibilityType.AllSection,
+                    libUnit: UnitConverter.sLibUnit()),
                     new SolrozoCamCustomField(
                     FContractCode,
                     "Code de contrat",
                     FieldDescriptionType.String,
-                    visibilityType: FieldDescriptionVisibilityType.Default),
+                    fieldVisible: FieldDescriptionVisibilityType.AllSection),
                     new SolrozoCamCustomField(
                     FPartComments,
                     "Commentaires de pièce",
-                    FieldDescriptionType.StringText,
-                    visibilityType: FieldDescriptionVisibilityType.Default)
+                    FieldDescriptionType.Text,
+                    fieldVisible: FieldDescriptionVisibilityType.AllSection)
             };
             return result;
         }

@@ -7,6 +7,8 @@ namespace Actcut.ActcutModelHelper
         None,
         Contour,
         /// <summary>A sheet nesting (the batch runner's object, 4.1.3 wrapper).</summary>
-        CamNesting
+        CamNesting,
+        /// <summary>The 4.1.1 wrapper's (040) name of CamNesting.</summary>
+        Nest = CamNesting
     }
 }
