@@ -131,6 +131,8 @@ namespace ZalneBex.Enums
 		// Other-version member that GarteVia.API's BackendApiController names (a post without its file part); own value (chosen).
 		InvalidPost = 97,
 		// Other-version member that Jalvavel.Forms.Plm's stock inventories screen (053) compares an API answer with (no licence: no message is shown); own value (chosen).
-		NotLicense = 98
+		NotLicense = 98,
+		// Other-version member that Jalvavel.Forms.Plm's shipping destock control (053) compares an API answer with (the rows it returns are kept); own value (chosen).
+		OperationCanceledForLocalStockGest = 99
 	}
 }

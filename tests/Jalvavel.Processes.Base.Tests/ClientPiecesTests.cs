@@ -11,7 +11,7 @@ using Xunit;
 namespace Jalvavel.Processes.Base.Tests
 {
     // The short overloads of the client pieces brought in (BaseInfos .4/.6, StockManagement .4/.5/.8, WorkstationAnalysis .2/.3,
-    // PriceEnquiry .2, PurchaseRequest .3, StockMovement .2, Delivery) reach the back-end's routes through the requests they forward to.
+    // PriceEnquiry .2/.cs, PurchaseRequest .3, StockMovement .2, Delivery) reach the back-end's routes through the requests they forward to.
     public class ClientPiecesTests
     {
         private sealed class Handler : HttpMessageHandler
@@ -46,6 +46,7 @@ namespace Jalvavel.Processes.Base.Tests
             yield return new object[] { "null", "PATCH", "/api/sp/backend/stock/pmp", "[]", (Func<HttpClient, Task>)(c => new StockMovementApiClient(c).GetPMPAsync(new ZalneBex.Stock.StockMovementDto[0])) };
             yield return new object[] { "null", "PATCH", "/api/sp/backend/stock/stocktoterm?langNumber=2", null, (Func<HttpClient, Task>)(c => new StockManagementApiClient(c).GetStockDateAndTermDateAndUnitsAsync(2, new ZalneBex.Stock.StockToTermRequestDto())) };
             yield return new object[] { "null", "POST", "/api/sp/backend/stock/priceenquiry/duplicate?id=5&newNumber=PE2&supplierIds=7&supplierIds=8", null, (Func<HttpClient, Task>)(c => new PriceEnquiryApiClient(c).DuplicatePriceEnquiryAsync(5, "PE2", new[] { 7, 8 })) };
+            yield return new object[] { "[]", "POST", "/api/sp/backend/stock/priceenquiry/updatestatus?priceEnquiryStatus=1", "[4,5]", (Func<HttpClient, Task>)(c => new PriceEnquiryApiClient(c).GetPriceEnquiryByStatusAndIdsAsync(PriceEnquiryStatusValue.Validated, new[] { 4, 5 })) };
             yield return new object[] { "null", "POST", "/api/sp/backend/stock/purchaserequestdetails/save?purchaseRequestId=6", "[]", (Func<HttpClient, Task>)(c => new PurchaseRequestApiClient(c).SavePurchaseRequestDetailsAsync(6, new ZalneBex.Stock.PurchaseRequestDetailDto[0])) };
         }
 

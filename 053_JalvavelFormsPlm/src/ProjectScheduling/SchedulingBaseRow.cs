@@ -1,8 +1,6 @@
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Controls;
 using DevComponents.DotNetBar.Rendering;
-using DlhSoft.ProjectData;
-using DlhSoft.ProjectData.GanttChart.Controls;
 using ValvoNia.Base;
 using ValvoNia.Base.Data;
 using ValvoNia.Base.ProgressMonitor;

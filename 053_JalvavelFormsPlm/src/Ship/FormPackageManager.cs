@@ -113,7 +113,7 @@ namespace Jalvavel.Forms.Plm.Ship
         {
             get
             {
-                this._stockContext ??= new StockContext(this.GetNewBackendApiCallerBaseInfo(), new BackendApiCallerStockMgr(this.PlmContext, ContributorRole.Stock), this.PlmContext.CpyId, this.PlmContext.UserId);
+                this._stockContext ??= new StockContext(this.GetNewBackendApiCallerBaseInfo(), new BackendApiCallerStockMgr(this.PlmContext, ContributorRole.Employee), this.PlmContext.CpyId, this.PlmContext.UserId);
                 return this._stockContext;
             }
         }
@@ -219,12 +219,12 @@ namespace Jalvavel.Forms.Plm.Ship
             {
                 // Only a user-chosen status change (employeeIdBack) from the stored Programmed
                 // state to Valid triggers the confirmation.
-                changingFromProgrammedToValid = this.employeeIdBack && pkgStatusRow.PKS_STA.ToInt32(0) == (int)PackageStatus.Programmed && this.packageRow.PKG_STA_Int == (int)PackageStatus.Valid;
+                changingFromProgrammedToValid = this.employeeIdBack && pkgStatusRow.PKS_STA.ToInt32(0) == (int)PackageStatus.Pending && this.packageRow.PKG_STA_Int == (int)PackageStatus.Prepared;
             }
 
             // The Programmed prompt is shown only when the status was Programmed when loaded or
             // last chosen and is still Programmed.
-            if (this.defaultStatusIdx == (int)PackageStatus.Programmed && this.packageRow.PKG_STA_Int == ((int)PackageStatus.Programmed))
+            if (this.defaultStatusIdx == (int)PackageStatus.Pending && this.packageRow.PKG_STA_Int == ((int)PackageStatus.Pending))
             {
                 msg = Traduction.TradWord("Vous enregistrez en tant que colis programmé !");
                 // An empty translation skips the question, and the save then goes on without
@@ -316,7 +316,7 @@ namespace Jalvavel.Forms.Plm.Ship
                 packageRow.PKG_DEP_FCAST = this.PlanningDate;
 
             // The package group is set to the project text shown in the first key box.
-            packageRow[NormeLin.Plm.Ship.Package.Fields.PKG_GRP_Field] = this.form.ecCle0.Text;
+            packageRow[Package_Table.PKG_GRP] = this.form.ecCle0.Text;
 
             this.packageTable.NewRow(packageRow);
             this.sourcePackageRow = packageRow;
@@ -488,10 +488,10 @@ namespace Jalvavel.Forms.Plm.Ship
                 // With a single history entry, its date becomes the earliest date allowed for the
                 // next status.
                 if (this.packageStatusTable.Count == 1)
-                    this.EarliestAllowedDateTimeForStatus = pkgStatusRow[NormeLin.Plm.Ship.PackageStatus.Fields.PKS_DAT_Field].ToDateTime(true);
+                    this.EarliestAllowedDateTimeForStatus = pkgStatusRow[nameof(PackageStatus_Row.PKS_DAT)].ToDateTime(true);
 
                 // Reset is offered only while the newest status is Programmed.
-                if (pkgStatusRow.PKS_STA.ToEnumType<PackageStatus>() == PackageStatus.Programmed)
+                if (pkgStatusRow.PKS_STA.ToEnumType<PackageStatus>() == PackageStatus.Pending)
                     this.form.btnCmReset.Enabled = true;
                 else
                     this.form.btnCmReset.Enabled = false;
@@ -517,7 +517,7 @@ namespace Jalvavel.Forms.Plm.Ship
                 this.SpDatabase.Add(this.packageStatusTable);
                 // Destocking is offered only after a change to Produced, when the status manager
                 // is used and the package is still in stock.
-                if (this.packageRow.PackageStatus == PackageStatus.Produced && this.IsPackageStatusManagerInUse && this.PackageIsStillInStock)
+                if (this.packageRow.PackageStatus == PackageStatus.Checked && this.IsPackageStatusManagerInUse && this.PackageIsStillInStock)
                 {
                     using (var pkgManager = new FormShippingProductDestockManager(new ShippingProductDestockContext(this.stockContext)
                     {
@@ -778,11 +778,11 @@ namespace Jalvavel.Forms.Plm.Ship
             if (this.form != null)
             {
                 // Property names are compared without regard to case.
-                if (e.PropertyName.ToUpperInvariant() == NormeLin.Plm.Ship.Package.Fields.PKG_TYP_ID_Field.ToUpperInvariant())
+                if (e.PropertyName.ToUpperInvariant() == Package_Table.PKG_TYP_ID.ToUpperInvariant())
                 {
                     this.AssertCurrentPackageTypeIsValid();
                 }
-                else if (e.PropertyName.ToUpperInvariant() == NormeLin.Plm.Ship.Package.Fields.PKG_STA_Field.ToUpperInvariant())
+                else if (e.PropertyName.ToUpperInvariant() == Package_Table.PKG_STA.ToUpperInvariant())
                 {
                     // The employee box opens only after a user status change, on a package with
                     // details, while the status box is enabled.
@@ -923,7 +923,7 @@ namespace Jalvavel.Forms.Plm.Ship
         {
             // Dates are checked only when the status field changed; on success any previous error
             // is cleared.
-            if (this.packageTable.IsFieldUpdate(this.packageRow.DataRow, NormeLin.Plm.Ship.Package.Fields.PKG_STA_Field))
+            if (this.packageTable.IsFieldUpdate(this.packageRow.DataRow, Package_Table.PKG_STA))
             {
                 if (this.EarliestAllowedDateTimeForStatus.HasValue && this.packageStatusTable != null && this.packageStatusTable.Count > 0)
                 {
@@ -963,7 +963,7 @@ namespace Jalvavel.Forms.Plm.Ship
             // with no translation leaves null.
             int ndx = -1;
             ValvoNia.Base.TradCombos.PackageStatusCollection packageStatusColList = ValvoNia.Base.TradCombos.PackageStatusCollection.GetAll();
-            var subList = new TradComboList<PackageStatusTrad>();
+            var subList = new ValvoNia.Base.TradCombos.PackageStatusCollection();
             foreach (var _ in statusList)
             {
                 subList.Add(null);
@@ -987,22 +987,22 @@ namespace Jalvavel.Forms.Plm.Ship
             // has no target.
             var pkgStatusList = new List<PackageStatus>();
             pkgStatusList.Add(pkgStatus);
-            if (pkgStatus != PackageStatus.Valid)
+            if (pkgStatus != PackageStatus.Prepared)
             {
-                if (pkgStatus == PackageStatus.Programmed)
+                if (pkgStatus == PackageStatus.Pending)
                 {
-                    pkgStatusList.Add(PackageStatus.Valid);
+                    pkgStatusList.Add(PackageStatus.Prepared);
                 }
-                else if (pkgStatus == PackageStatus.Produced)
+                else if (pkgStatus == PackageStatus.Checked)
                 {
-                    pkgStatusList.Add(PackageStatus.Programmed);
-                    pkgStatusList.Add(PackageStatus.Valid);
+                    pkgStatusList.Add(PackageStatus.Pending);
+                    pkgStatusList.Add(PackageStatus.Prepared);
                 }
             }
             else
             {
-                pkgStatusList.Add(PackageStatus.Produced);
-                pkgStatusList.Add(PackageStatus.Programmed);
+                pkgStatusList.Add(PackageStatus.Checked);
+                pkgStatusList.Add(PackageStatus.Pending);
             }
             return pkgStatusList;
         }

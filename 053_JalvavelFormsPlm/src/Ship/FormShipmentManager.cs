@@ -117,7 +117,7 @@ namespace Jalvavel.Forms.Plm.Ship
             {
                 if (m_stockContext == null)
                 {
-                    m_stockContext = new StockContext(GetNewBackendApiCallerBaseInfo(), new BackendApiCallerStockMgr(PlmContext, ContributorRole.Client), PlmContext.CpyId, PlmContext.UserId);
+                    m_stockContext = new StockContext(GetNewBackendApiCallerBaseInfo(), new BackendApiCallerStockMgr(PlmContext, ContributorRole.Employee), PlmContext.CpyId, PlmContext.UserId);
                 }
                 return m_stockContext;
             }
@@ -965,7 +965,7 @@ namespace Jalvavel.Forms.Plm.Ship
         private TradComboList<TradPackageStatus> TradListForComboStatus(List<PackageStatus> currentList)
         {
             PackageStatusCollection tradStatusList = PackageStatusCollection.GetAll();
-            TradComboList<TradPackageStatus> resultTradCombo = new TradComboList<TradPackageStatus>();
+            TradComboList<TradPackageStatus> resultTradCombo = new PackageStatusCollection();
 
             foreach (PackageStatus iCurrentShipperStatus in currentList)
             {

@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using ValvoNia.UI;
 using ValvoNia.Base;
+using Traduction = ValvoNia.Base.Traduction;
 using ZalneBex.Ship;
 using Jalvavel.Forms.Plm.Stock.Contexts;
 using Jalvavel.Forms.Base;

@@ -166,9 +166,9 @@ namespace Jalvavel.Forms.Plm.Ship
     {
       VehicleClass_Row mVehicleClasseRow = VehicleClass_Factory.GetById(svehicle_Row.VHC_CLS_ID.ToInt32()).GetFirst();
 
-      // The type combo opens only for a class whose mode is Truck and when no type is imposed by
+      // The type combo opens only for a class whose mode is Road (a truck) and when no type is imposed by
       // the caller; an unknown class id leaves it closed.
-      if (mVehicleClasseRow != null && mVehicleClasseRow.VHC_CLS_MOD.ToEnumType<CarriageMode>() == CarriageMode.Truck && ForcedType == null)
+      if (mVehicleClasseRow != null && mVehicleClasseRow.VHC_CLS_MOD.ToEnumType<CarriageMode>() == CarriageMode.Road && ForcedType == null)
         Form.cbType.Enabled = true;
       else
         Form.cbType.Enabled = false;

@@ -89,15 +89,14 @@ namespace Jalvavel.Forms.Plm.Stock
 
         private void stbcFilterProject_EntitiesListRequired(object sender, ElnoRa.SelectTextBox.EntitiesListRequiredEventArgs e)
         {
-            var projectDtos = _shippingProductDestockContext.StockMgrApiCaller.GetProjectsList(_shippingProductDestockContext.CompanyId);
+            var projectDtos = _shippingProductDestockContext.StockMgrApiCaller.GetProjectsList(_shippingProductDestockContext.CompanyId, ZalneBex.Enums.ProjectManager.ProjectStatusFilter.AnyActive);
             e.Entities = ProjectViewModelList.ToViewModelObjectList(projectDtos, false);
         }
 
         private void stbcFilterLocation_EntitiesListRequired(object sender, ElnoRa.SelectTextBox.EntitiesListRequiredEventArgs e)
         {
-            List<Model.Base.ILocationDto> locationDtos;
-            var locationFilterMode = LocationFilterMode.All;
-            locationDtos = _shippingProductDestockContext.BaseInfoApiCaller.GetLocationsList(_shippingProductDestockContext.CompanyId, locationFilterMode);
+            List<ZalneBex.Base.ILocationDto> locationDtos;
+            locationDtos = _shippingProductDestockContext.BaseInfoApiCaller.GetLocationsList(_shippingProductDestockContext.CompanyId, 0);
             e.Entities = LocationViewModelList.ToViewModelObjectList(locationDtos, false);
         }
 
@@ -184,7 +183,7 @@ namespace Jalvavel.Forms.Plm.Stock
             // With indefinite stock management only the contract filter is shown, moved up into
             // the project's place and preset from the product. With general management only the
             // project filter is shown and preset. Other modes leave the layout unchanged.
-            if (stockLevelManagement == StockLevelManagement.Indefinite)
+            if (stockLevelManagement == StockLevelManagement.Contract)
             {
                 Form.lblContract.Top = Form.lblProject.Top;
                 Form.tbxProject.Visible = false;
@@ -196,7 +195,7 @@ namespace Jalvavel.Forms.Plm.Stock
                 Form.controlContainerProject.Visible = false;
                 Form.stbcFilterContract.SelectedEntity = _shippingProductDestockContext.ShippingProductViewModel.Contract;
             }
-            else if (stockLevelManagement == StockLevelManagement.General)
+            else if (stockLevelManagement == StockLevelManagement.Project)
             {
                 Form.lblContract.Visible = false;
                 Form.tbxContract.Visible = false;

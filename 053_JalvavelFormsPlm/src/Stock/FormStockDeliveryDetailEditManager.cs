@@ -53,7 +53,7 @@ namespace Jalvavel.Forms.Plm.Stock
 
     private void mStbcProfile_EntitiesListRequired(object sender, EntitiesListRequiredEventArgs e)
     {
-      List<Model.Base.IProfileDto> profileDtoList = this._stockDeliveryContext.BaseInfoApiCaller.GetProfilesForUnit(this._stockDeliveryContext.DisplayUnit);
+      List<ZalneBex.Base.IProfileDto> profileDtoList = this._stockDeliveryContext.BaseInfoApiCaller.GetProfilesForUnit(this._stockDeliveryContext.DisplayUnit);
       e.Entities = (IEnumerable<Processes.Api.Model.ViewModels.IViewModelObjectBase>) ViewModels.ProfileViewModelList.ToViewModelObjectList(profileDtoList, false);
     }
 
@@ -85,7 +85,7 @@ namespace Jalvavel.Forms.Plm.Stock
       object sender,
       EntitiesListRequiredEventArgs e)
     {
-      List<Model.ProjectManager.IContractDto> contractsList = this._stockDeliveryContext.StockMgrApiCaller.GetContractsList(this._companyId, ContractExpandMode.None);
+      List<ZalneBex.ProjectManager.IContractDto> contractsList = this._stockDeliveryContext.StockMgrApiCaller.GetContractsList(this._companyId, ContractExpandMode.None);
       e.Entities = (IEnumerable<Processes.Api.Model.ViewModels.IViewModelObjectBase>) ViewModels.ContractViewModelList.ToViewModelObjectList(contractsList, false);
     }
 
@@ -93,7 +93,7 @@ namespace Jalvavel.Forms.Plm.Stock
       object sender,
       EntitiesListRequiredEventArgs e)
     {
-      List<Model.ProjectManager.IProjectDto> projectsList = this._stockDeliveryContext.StockMgrApiCaller.GetProjectsList(this._companyId, ProjectStatusFilter.NoFilter);
+      List<ZalneBex.ProjectManager.IProjectDto> projectsList = this._stockDeliveryContext.StockMgrApiCaller.GetProjectsList(this._companyId, ProjectStatusFilter.None);
       e.Entities = (IEnumerable<Processes.Api.Model.ViewModels.IViewModelObjectBase>) ViewModels.ProjectViewModelList.ToViewModelObjectList(projectsList, false);
     }
 
@@ -101,7 +101,7 @@ namespace Jalvavel.Forms.Plm.Stock
       object sender,
       EntitiesListRequiredEventArgs e)
     {
-      List<Model.Base.IUnitDto> activeUnitsList = this._stockDeliveryContext.BaseInfoApiCaller.GetActiveUnitsList();
+      List<ZalneBex.Base.IUnitDto> activeUnitsList = this._stockDeliveryContext.BaseInfoApiCaller.GetActiveUnitsList();
       e.Entities = (IEnumerable<Processes.Api.Model.ViewModels.IViewModelObjectBase>) ViewModels.UnitViewModelList.ToViewModelObjectList(activeUnitsList, false);
     }
 
@@ -235,7 +235,7 @@ namespace Jalvavel.Forms.Plm.Stock
       if ((profileId <= 0 || materialId <= 0) && productId <= 0)
         return;
       // The order's supplier scopes the suggestion. A null result leaves the line unchanged.
-      Model.Stock.IOrderDetailDto orderDetailDto = this._stockDeliveryContext.StockMgrApiCaller.SuggestPriceOrUnit(this._stockDeliveryContext.Order.SupplierId, profileId, materialId, treatmentId, productId);
+      ZalneBex.Stock.IOrderDetailDto orderDetailDto = this._stockDeliveryContext.StockMgrApiCaller.SuggestPriceOrUnit(this._stockDeliveryContext.Order.SupplierId, profileId, materialId, treatmentId, productId);
       if (orderDetailDto == null)
         return;
       // The price and the unit are applied independently, so a suggestion can fill one without the
@@ -508,7 +508,7 @@ namespace Jalvavel.Forms.Plm.Stock
       // reads values the form displays through those bindings.
       this.mSetActiveControl();
       this.mSetBindings();
-      this.mSetPropertyValue(this.Form.bpPrincipale);
+      this.mSetPropertyValue(this.Form.pnlPrincipal);
       this.mSamePrice_SpecificUnitIf();
       return base.ShowDialog();
     }

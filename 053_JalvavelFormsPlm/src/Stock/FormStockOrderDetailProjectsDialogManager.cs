@@ -102,7 +102,7 @@ namespace Jalvavel.Forms.Plm.Stock
         {
           if(odpvm.HasError)
           {
-            MessageBox.Show(Traduction.TradWord(ReadTermsRes(011001)),this.Form.TitleText,SP_Message_Image.Error,System.Windows.Forms.MessageBoxButtons.OK);
+            MessageBox.Show(Traduction.TradWord(011001),this.Form.TitleText,SP_Message_Image.Error,System.Windows.Forms.MessageBoxButtons.OK);
             return;
           }
 
@@ -119,7 +119,7 @@ namespace Jalvavel.Forms.Plm.Stock
         // 3 (total 7) are rejected.
         if(quantifyTotal>this.context.OrderDetail.Quantity-this.context.OrderDetail.DeliveredQuantity)
         {
-          MessageBox.Show(Traduction.TradWord(ReadTermsRes(007614)),this.Form.TitleText,SP_Message_Image.Error,System.Windows.Forms.MessageBoxButtons.OK);
+          MessageBox.Show(Traduction.TradWord(007614),this.Form.TitleText,SP_Message_Image.Error,System.Windows.Forms.MessageBoxButtons.OK);
           return;
         }
 

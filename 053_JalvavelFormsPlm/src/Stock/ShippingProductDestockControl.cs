@@ -132,7 +132,7 @@ namespace Jalvavel.Forms.Plm.Stock
             {
                 if (e.Error is ApiException apiException)
                 {
-                    if (apiException.ErrorCode == Model.Enums.ErrorCode.OperationCanceledForLocalStockGest)
+                    if (apiException.ErrorCode == ZalneBex.Enums.ErrorCode.OperationCanceledForLocalStockGest)
                     {
                         this.lastShippingProductToDestockList = e.DataSource as ShippingProductDestockViewModelList;
                     }
@@ -181,7 +181,7 @@ namespace Jalvavel.Forms.Plm.Stock
                 return;
             }
 
-            if (dgv.Columns.Contains(GlobalVarsDefinitions.ColStockButton.Key) && dgv.Columns[GlobalVarsDefinitions.ColStockButton.Key].Index == e.ColumnIndex)
+            if (dgv.Columns.Contains("ExistingItem") && dgv.Columns["ExistingItem"].Index == e.ColumnIndex)
             {
                 var link = dgv.Rows[e.RowIndex].Cells[e.ColumnIndex] as DataGridViewLinkCell;
                 if (link != null && !string.IsNullOrWhiteSpace(ObjectExtensions.ToTrimNullable(link.Value)))
@@ -412,14 +412,14 @@ namespace Jalvavel.Forms.Plm.Stock
                         // Shipment lines carry the shipment, shipment detail and package detail
                         // ids. Package lines carry only the package ids. A line with neither id is
                         // still added, without ids or bookings.
-                        if (shippingProductDestockViewModel.ModelObject.ShipmentId?.GetValueOrDefault() > 0)
+                        if (shippingProductDestockViewModel.ModelObject.ShipmentId > 0)
                         {
                             shippingProductToDestockDto.ShipmentId = shippingProductDestockViewModel.ModelObject.ShipmentId;
                             shippingProductToDestockDto.ShipmentDetailId = shippingProductDestockViewModel.ModelObject.ShipmentDetailId;
                             shippingProductToDestockDto.PackageDetailId = shippingProductDestockViewModel.ModelObject.PackageDetailId;
                             shippingProductToDestockDto.StockLevelBookingList = stockLevelBookings;
                         }
-                        else if (shippingProductDestockViewModel.ModelObject.PackageId?.GetValueOrDefault() > 0)
+                        else if (shippingProductDestockViewModel.ModelObject.PackageId > 0)
                         {
                             shippingProductToDestockDto.PackageId = shippingProductDestockViewModel.ModelObject.PackageId;
                             shippingProductToDestockDto.PackageDetailId = shippingProductDestockViewModel.ModelObject.PackageDetailId;
@@ -484,14 +484,14 @@ namespace Jalvavel.Forms.Plm.Stock
                     // Validate quantity to ship vs stock level selection
                     if (shippingProductDestockViewModel.QuantityToShip == quantity)
                     {
-                        if (shippingProductDestockViewModel.ModelObject.ShipmentId?.GetValueOrDefault() > 0)
+                        if (shippingProductDestockViewModel.ModelObject.ShipmentId > 0)
                         {
                             shippingProductToDestockDto.ShipmentId = shippingProductDestockViewModel.ModelObject.ShipmentId;
                             shippingProductToDestockDto.ShipmentDetailId = shippingProductDestockViewModel.ModelObject.ShipmentDetailId;
                             shippingProductToDestockDto.PackageDetailId = shippingProductDestockViewModel.ModelObject.PackageDetailId;
                             shippingProductToDestockDto.StockLevelBookingList = stockLevelBookings;
                         }
-                        else if (shippingProductDestockViewModel.ModelObject.PackageId?.GetValueOrDefault() > 0)
+                        else if (shippingProductDestockViewModel.ModelObject.PackageId > 0)
                         {
                             shippingProductToDestockDto.PackageId = shippingProductDestockViewModel.ModelObject.PackageId;
                             shippingProductToDestockDto.PackageDetailId = shippingProductDestockViewModel.ModelObject.PackageDetailId;

@@ -362,10 +362,5 @@ namespace Jalvavel.Processes.Base.BackendApi
 			}
 			return stockLevelDtoList;
 		}
-
-		public List<IStockLevelDto> GetStockLevelsAndBookingsByStaIds(IStockLevelFilterDto stockLevelFilter)
-		{
-			return Get(c => new StockLevelApiClient(c).GetStockLevelsAndBookingsByStaIds(stockLevelFilter).ToList());
-		}
 	}
 }

@@ -147,45 +147,6 @@ namespace Jalvavel.Processes.Base.BackendApi
 
         #endregion
 
-        #region Shipping
-
-        /// <summary>
-        /// Get shipping product to destock from shipping product
-        /// </summary>
-        /// <param name="args"></param>
-        /// <returns></returns>
-        public List<IShippingProductDto> GetShippingProductToDestock(IShippingProductArgsDto args)
-        {
-            return Get(httpClient =>
-            {
-                var api = new ShipmentApiClient(httpClient);
-                return api.GetShippingProductToDestock(args);
-            });
-        }
-        /// <summary>
-        /// Destock shipping products
-        /// </summary>
-        /// <param name="companyId"></param>
-        /// <param name="shippingProductToDestockList"></param>
-        /// <param name="allowPartialDestock"></param>
-        /// <returns></returns>
-        public bool DestockShippingProducts(int companyId,
-            List<IShippingProductToDestockDto> shippingProductToDestockList,
-            bool allowPartialDestock)
-        {
-            return Get(httpClient => 
-            {
-                var api = new ShipmentApiClient(httpClient);
-                // allowPartialDestock is forwarded unchanged, and the result tells whether the
-                // backend reported success.
-                return api.DestockShippingProducts(companyId,
-                    shippingProductToDestockList?.Select(dto => dto as ShippingProductToDestockDto).ToList(),
-                    allowPartialDestock);
-            });
-        }
-
-        #endregion
-
         #region BackendApi
 
         /// <summary>

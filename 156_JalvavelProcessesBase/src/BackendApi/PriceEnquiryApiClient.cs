@@ -2,7 +2,6 @@ namespace Jalvavel.Processes.Base.BackendApi
 {
 	#pragma warning disable 1591
 
-	[System.CodeDom.Compiler.GeneratedCode("NSwag", "13.20.0.0 (NJsonSchema v10.9.0.0 (Newtonsoft.Json v11.0.0.0))")]
 	public partial class PriceEnquiryApiClient : Jalvavel.Processes.Base.BackendApi.BackendApiClientBase
 	{
 		/// <exception cref="ApiException">A server side error occurred.</exception>

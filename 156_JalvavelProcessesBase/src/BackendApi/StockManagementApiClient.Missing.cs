@@ -101,5 +101,10 @@ namespace Jalvavel.Processes.Base.BackendApi
         {
             return SendAsync<System.Collections.Generic.IEnumerable<ZalneBex.Stock.StorageThresholdSaveDto>>(_httpClient, "POST", Query("api/sp/backend/stock/storagethresholds/save", Value("companyId", companyId), Value("stockArticleId", stockArticleId), Value("deleteNotInList", deleteNotInList)), storageThresholds, cancellationToken);
         }
+
+        public virtual System.Collections.Generic.IEnumerable<ZalneBex.Stock.StockLevelDto> GetStockLevelsAndBookingsByStaIds(ZalneBex.Stock.StockLevelFilterDto stockLevelFilter)
+        {
+            return System.Threading.Tasks.Task.Run(() => SendAsync<System.Collections.Generic.IEnumerable<ZalneBex.Stock.StockLevelDto>>(_httpClient, "PATCH", "api/sp/backend/stock/shippingproductstock", stockLevelFilter, System.Threading.CancellationToken.None)).GetAwaiter().GetResult();
+        }
     }
 }

@@ -42,6 +42,10 @@ namespace DevComponents.DotNetBar
         HeaderDockSiteBackground,
         ItemSeparatorShade,
         // the menu border colour (053's feedback main screen's bars)
-        MenuBorder
+        MenuBorder,
+        // the control, button shadow and button text colours (053's order-line projects dialog)
+        Control,
+        ButtonShadow,
+        ButtonText
     }
 }

@@ -25,5 +25,8 @@ namespace ZalneBex.Stock
 
 		// Other-version member that Jalvavel.Logic's DeliveryService (.3) reads; no provider or mapper of this version fills it.
 		public string MachineCode { get; set; }
+
+		// A copy that 053's order-line projects dialog edits (as StockLevelDto's).
+		public object Clone() => MemberwiseClone();
 	}
 }
