@@ -14,7 +14,7 @@ namespace Jalvavel.Interfaces.Garvevan.Sap
         /// Builds the profile from the thickness alone. It is complete only when the thickness is
         /// greater than zero, and otherwise it is named "FLAT".
         /// </summary>
-        private static SpProfile MapMSLAProfile(DataServiceCollection<OData.ZCA_CHARACTERISTICS_ODATA_SRV.Char> characteristics, SapProfileClass profileClass = SapProfileClass.MSLA)
+        private static SpProfile MapMSLAProfile(DataServiceCollection<Char> characteristics, SapProfileClass profileClass = SapProfileClass.MSLA)
         {
             // prepara contenitore profilo
             var sapProfile = new SpProfile { ProfileClass = profileClass };
@@ -62,7 +62,7 @@ namespace Jalvavel.Interfaces.Garvevan.Sap
         /// Builds the steel grade name from the quality code and then appends a toughness suffix
         /// taken from the resilience code.
         /// </summary>
-        private static SpMaterial MapMSLAGrade(DataServiceCollection<OData.ZCA_CHARACTERISTICS_ODATA_SRV.Char> characteristics, SapProfileClass profileClass = SapProfileClass.MSLA)
+        private static SpMaterial MapMSLAGrade(DataServiceCollection<Char> characteristics, SapProfileClass profileClass = SapProfileClass.MSLA)
         {
             // prepara contenitore materiale
             var sapMaterial = new SpMaterial { ProfileClass = profileClass };
@@ -407,7 +407,7 @@ namespace Jalvavel.Interfaces.Garvevan.Sap
             return sapMaterial;
         }
 
-        private static SpTreatment MapMSLATreatment(DataServiceCollection<OData.ZCA_CHARACTERISTICS_ODATA_SRV.Char> characteristics, SapProfileClass profileClass = SapProfileClass.MSLA)
+        private static SpTreatment MapMSLATreatment(DataServiceCollection<Char> characteristics, SapProfileClass profileClass = SapProfileClass.MSLA)
         {
             // Always returns null, so sheet and plate items get no treatment from these
             // characteristics.
@@ -418,7 +418,7 @@ namespace Jalvavel.Interfaces.Garvevan.Sap
         /// Reads the shape and sizes. Returns null when the shape is unknown, when the shape is not
         /// set, or when a size the shape needs is negative.
         /// </summary>
-        private static SpDimensions MapMSLADimensions(DataServiceCollection<OData.ZCA_CHARACTERISTICS_ODATA_SRV.Char> characteristics)
+        private static SpDimensions MapMSLADimensions(DataServiceCollection<Char> characteristics)
         {
             // prepara contenitore
             var sapDim = new SpDimensions();
@@ -505,7 +505,7 @@ namespace Jalvavel.Interfaces.Garvevan.Sap
         /// Copies only the stock flag onto the part. A missing, empty or blank value leaves the
         /// part's existing flag untouched.
         /// </summary>
-        private static void MapMSLAComment(DataServiceCollection<OData.ZCA_CHARACTERISTICS_ODATA_SRV.Char> characteristics, SpPart part)
+        private static void MapMSLAComment(DataServiceCollection<Char> characteristics, SpPart part)
         {
             // Uses the exact enum name, so this lookup does not see names changed by MapMSLAGrade.
             // When the flag repeats, only the first match is used.

@@ -14,6 +14,8 @@ using NormeLin.Plm.Ws;
 using Jalvavel.Forms.Plm;
 using Jalvavel.Interfaces.Garvevan.Sap._Feedback_Import.Model;
 using VelviLor;
+using Licensing = VelviLor;
+using Core = ValvoNia;
 using Jalvavel.Processes.Api.Link;
 using Jalvavel.Processes.Api.Model.Link;
 using Jalvavel.Processes.Base.Link;

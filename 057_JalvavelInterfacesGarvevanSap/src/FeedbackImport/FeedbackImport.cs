@@ -182,7 +182,7 @@ namespace Jalvavel.Interfaces.Garvevan.Sap.FeedbackImport
             // thread, separately from the check in Run.
             if (!CheckLicense())
             {
-                throw new ProtectException(null);
+                throw new ProtectException((string)null);
             }
 
             // Everything depends on getting a token. If it fails, the method returns without an
@@ -235,7 +235,7 @@ namespace Jalvavel.Interfaces.Garvevan.Sap.FeedbackImport
                             Nesting nes = nesEnu.Current;
 
                             CheckInfo check = nes.Check();
-                            if (check == null || check.State == CheckInfo.StateEnum.Ok)
+                            if (check == null || check.State == CheckInfoState.Ok)
                             {
                                 //Nesting versuch das Feedback einzutragen, neue Bemerkungen wir also automatisch bei lкgelnden und freien ODP's gemacht
                                 //aber viel wichtiger, das pro Nesting das Feedback manuel auf maximal Planstcksatz Menge begrenzt wird.
@@ -396,7 +396,7 @@ namespace Jalvavel.Interfaces.Garvevan.Sap.FeedbackImport
         {
             if (!CheckLicense())
             {
-                throw new ProtectException(null);
+                throw new ProtectException((string)null);
             }
             this.filePath = filePath;
             // In thread mode, Completed is raised from RunWorkerCompleted. In direct mode, it is
@@ -437,7 +437,7 @@ namespace Jalvavel.Interfaces.Garvevan.Sap.FeedbackImport
         {
             if (!CheckLicense())
             {
-                throw new ProtectException(null);
+                throw new ProtectException((string)null);
             }
 
             DialogResult dlgOptions = DialogResult.None;
@@ -528,7 +528,7 @@ namespace Jalvavel.Interfaces.Garvevan.Sap.FeedbackImport
         /// row is subtracted first, so only the new difference is booked. Example: 6 produced, 4
         /// already in MOI_QTY, so 2 are booked.
         /// </summary>
-        private static void TryFeedbackQuantity(int qty, Workstation ws, int odpNum, GarvevanOdpImpFlag_Table nesFlgTab, View_Feedback_Man_Table manFmTab, FeedbackTyp fTyp, int nedId)
+        private static void TryFeedbackQuantity(int qty, _Feedback_Import.Model.Workstation ws, int odpNum, GarvevanOdpImpFlag_Table nesFlgTab, View_Feedback_Man_Table manFmTab, FeedbackTyp fTyp, int nedId)
         {
             if (nesFlgTab == null)
             {

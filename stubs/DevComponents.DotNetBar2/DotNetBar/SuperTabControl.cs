@@ -52,6 +52,17 @@ namespace DevComponents.DotNetBar
             set { SelectTab(value, eEventSource.Code); }
         }
 
+        // The selected tab's panel; setting a panel selects the tab it belongs to.
+        public SuperTabControlPanel SelectedPanel
+        {
+            get { return _selectedTab?.AttachedControl as SuperTabControlPanel; }
+            set
+            {
+                if (value?.TabItem != null)
+                    SelectTab(value.TabItem, eEventSource.Code);
+            }
+        }
+
         public int SelectedTabIndex
         {
             get { return _selectedTab == null ? -1 : Tabs.IndexOf(_selectedTab); }
