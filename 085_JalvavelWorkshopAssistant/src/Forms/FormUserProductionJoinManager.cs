@@ -143,7 +143,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
                 dataCaseOf dataLine = new dataCaseOf();
 
                 // On boucle sur le wievdeback table pour recuperer le libellé de la nomenclature 
-                foreach (View_Feedback_Man.View_Feedback_Man_Row currentFeedback in currentFeedBackView)
+                foreach (NormeLin.Plm.Feedback.View_Feedback_Man.View_Feedback_Man_Row currentFeedback in currentFeedBackView)
                 {
                     if (currentFeedback.PCS_ID.ToInt32() == checkingProductionJobTableRows.PCS_ID.ToInt32())
                     {
@@ -349,14 +349,14 @@ namespace Jalvavel.WorkshopAssistant.Forms
 
                 switch (barcodeType)
                 {
-                    case BarcodeType.None:
+                    case BarcodeType.Unknown:
                         return false;
 
-                    case BarcodeType.ProductionFeedback:
+                    case BarcodeType.Action:
                         ProdFbkBarcodeAction Action = Helper.GetBarcodeAction(barcode);
                         // A start scan accepts the current row like OK; a stop scan cancels the
                         // dialog. Other actions do nothing.
-                        if (Action == ProdFbkBarcodeAction.StartJob)
+                        if (Action == ProdFbkBarcodeAction.StartWork)
                         {
                             //start Job
                             Form.btnOk.RaiseClick();
@@ -371,7 +371,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
 
                         break;
 
-                    case BarcodeType.EmployeeBadgeNumber:
+                    case BarcodeType.Operator:
                         // Badges are compared as strings, so the inner value must match
                         // EMP_BADGE_NUM.ToString() exactly.
                         string InnerCode = Extension.InnerValue(barcode);
