@@ -132,7 +132,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
                 }
 
                 // create new Stock Plate
-                plateNesting.StockPlate = FillStockPlateSolrozoCam(coreNestResult.GetType().GetProperty("StockPlate").GetValue(coreNestResult), materialData.StockPlates, stockTypes);
+                plateNesting.StockPlate = GetStockPlate(coreNestResult.GetType().GetProperty("StockPlate").GetValue(coreNestResult), materialData.StockPlates, stockTypes);
                 // This assumes FillStockPlateSolrozoCam returns a non-null plate. A null plate throws
                 // here.
                 plateNesting.FormatIdentifier = plateNesting.StockPlate.Id.ToString();
@@ -140,9 +140,9 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
 
             }
 
-            plateNesting.AdvFrontLines = FillAdvFrontLineSolrozoCam(coreNestResult.GetType().GetProperty("AdvFrontLines").GetValue(coreNestResult));
+            plateNesting.AdvFrontLines = GetFrontLines(coreNestResult.GetType().GetProperty("AdvFrontLines").GetValue(coreNestResult));
 
-            plateNesting.Zones = FillZoneSolrozoCam(coreNestResult.GetType().GetProperty("Zones").GetValue(coreNestResult));
+            plateNesting.Zones = GetZones(coreNestResult.GetType().GetProperty("Zones").GetValue(coreNestResult));
             return plateNesting;
         }
 
@@ -221,7 +221,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
             }
             else
             {
-                var partItem = materialData.NestParts?.FirstOrDefault(p => p.Name == masterName);
+                var partItem = materialData.NestParts?.FirstOrDefault(p => p.PartName == masterName);
                 if (partItem?.NestdetId != null)
                 {
                     partKey = partItem.NestdetId.ToString();
@@ -280,7 +280,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
 
                     foreach (var item in list)
                     {
-                        var positions = FillPositionWrapperSolrozoCam(item, materialData, dictPartKeyQty);
+                        var positions = GetPositionList(item, materialData, dictPartKeyQty);
                         // Empty or null position lists from the wrapper add nothing.
                         if (positions != null && positions.Count > 0)
                             res.AddRange(positions);

@@ -274,7 +274,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
             {
                 // The null check is on the source item and runs after GetZone has already been
                 // called with it.
-                PnZone zone = GetZone(item);
+                PnZone zone = PnConvertToZone(item);
                 if (item == null)
                     continue;
 

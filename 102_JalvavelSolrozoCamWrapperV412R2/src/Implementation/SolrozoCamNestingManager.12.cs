@@ -1,12 +1,12 @@
 using Actcut.ActcutModelManager;
 using Actcut.NestingManager;
+using Jalvavel.Solrozo.Base;
 using Jalvavel.Solrozo.Base.Helpers;
 using Jalvavel.Solrozo.Base.Model;
 using Jalvavel.SolrozoCam.Wrapper.Interface;
 using System.Collections.Generic;
 using System.Linq;
 using Wpm.Implement.Manager;
-using Wpm.Implement.ModelSetting;
 using Wpm.Schema.Kernel;
 
 namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation

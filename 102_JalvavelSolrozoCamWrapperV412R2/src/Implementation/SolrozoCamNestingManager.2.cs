@@ -4,7 +4,7 @@ using System.Linq;
 using Jalvavel.SolrozoCam.Wrapper.Model;
 using Jalvavel.SolrozoCam.Wrapper.V412.R2.ImplementationSolrozoCam;
 using static Jalvavel.SolrozoCam.Wrapper.Enums.SolrozoCam;
-using Jalvavel.Solrozo.Base.SolrozoConstants.PlateNesting;
+using static Jalvavel.Solrozo.Base.SolrozoConstants.PlateNesting;
 using Jalvavel.Solrozo.Base.Helpers;
 using Jalvavel.Solrozo.Base.Model;
 using ValvoNia.Base;
@@ -12,23 +12,8 @@ using ValvoNia.Base;
 using Jalvavel.SolrozoCam.Wrapper.Interface;
 using Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam;
 using Jalvavel.SolrozoCam.Wrapper.Implementation;
-using Jalvavel.Solrozo.Base.SolrozoConstants.Turrets.ToolSelection;
-using Jalvavel.Solrozo.Base.SolrozoConstants.Material;
-using Jalvavel.SolrozoCam.Wrapper.Enums.AdditionalOperationMachine;
 using Jalvavel.SolrozoCam.Wrapper.V412.R2.Drafter;
-using Jalvavel.SolrozoCam.Wrapper.Enums.Drafter;
-using Jalvavel.SolrozoCam.Wrapper.Enums.SolrozoEngraverMachine;
-using Jalvavel.SolrozoCam.Wrapper.Enums.HandlingMachine;
-using Jalvavel.SolrozoCam.Wrapper.Enums.ToolMagazine;
-using Jalvavel.SolrozoCam.Wrapper.Exceptions.SolrozoCam;
-using Jalvavel.Solrozo.Base.Data;
-using Jalvavel.SolrozoCam.Wrapper.Enums.CardReaderMachine;
-using Jalvavel.Solrozo.Base.Data.HelperData;
-using Jalvavel.SolrozoCam.Wrapper.V412.R2.Drafter.ColorEditors;
 using Jalvavel.Solrozo.Base;
-using Actcut.TubeModelManagerUI.Component;
-using Actcut.TubeModelManager;
-using Jalvavel.SolrozoCam.Wrapper.Helpers;
 using ValvoNia.Cad;
 using Actcut.SolrozoCAMConstants;
 
@@ -61,11 +46,11 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
                 {
                     // The engine is initialised with the first entity and then has every entity
                     // added, the first one included.
-                    nestingEngine.Init(SolrozoCamHelper.ToContext(this.fl.Context), nestingEntities.First());
+                    nestingEngine.Init(SolrozoCamHelper.ToContext(this.solrozoCamContext.Context), nestingEntities.First());
                     string error = string.Empty;
                     foreach (var nestingEntity in nestingEntities)
                     {
-                        nestingEngine.AddNesting(nestingEntity, out error);
+                        nestingEngine.AddNesting(nestingEntity, ref error);
                         // The error is raised for each failed nesting, and loading goes on with
                         // the rest.
                         if (!string.IsNullOrEmpty(error))
@@ -102,7 +87,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
         /// </summary>
         public List<INesting> GetNestingStages(string agiName)
         {
-			var nestingList = this.GetNestings(agiName, out bool isValid);
+			var nestingList = this.GetNestingEngineListFromName(agiName, out bool isValid);
             if (nestingList != null)
             {
                 if (nestingList.Any())
@@ -172,7 +157,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
                 Actcut.NestingManager.INestingEngine nestingEngine = Actcut.NestingManager.NestingEngine.Create();
                 try
                 {
-                    nestingEngine.Init(SolrozoCamHelper.ToContext(this.fl.Context), nestingEntities.First());
+                    nestingEngine.Init(SolrozoCamHelper.ToContext(this.solrozoCamContext.Context), nestingEntities.First());
 
                     foreach (var nestingEntity in nestingEntities)
                     {
@@ -180,7 +165,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
                     }
 
 
-                    Wpm.Implement.Manager.ITransaction tra = SolrozoCamHelper.ToContext(this.fl.Context).CreateTransaction();
+                    Wpm.Implement.Manager.ITransaction tra = SolrozoCamHelper.ToContext(this.solrozoCamContext.Context).CreateTransaction();
 
                     foreach (Actcut.NestingManager.Nesting nesting in nestingEngine.NestingList)
                     {
@@ -240,11 +225,11 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
                         // manager; any other name uses the plate part manager.
                         if (agiFileName.Contains(Actcut.SolrozoCAMConstants.TubeNestingConstants.TUBE_NESTING_PAPER_SHEET_CODE))
                         {
-                            solrozoCamPartManager = new SolrozoCamTubePartManager(this.fl, null);
+                            solrozoCamPartManager = new SolrozoCamTubePartManager(this.solrozoCamContext, null);
                         }
                         else
                         {
-                            solrozoCamPartManager = new SolrozoCamPartManager(this.fl, null);
+                            solrozoCamPartManager = new SolrozoCamPartManager(this.solrozoCamContext, null);
                         }
 
                         // Without deleteReference only the generated parts go; with it every step
@@ -287,29 +272,29 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
             Actcut.ActcutModelManager.IActcutNestingManager actcutNestingManager = null;
 
             Wpm.Implement.Manager.ITransaction tra = null;
-            global::Solrozo.BaseUI.ErrorMessage.IErrorMessageList bradavanErr;
+            global::Solrozo.BaseUI.ErrorMessage.IErrorMessageList bradavanErr = null;
 
             string nameFile;
 
             string coll = string.Empty;
 
-            // This engine is replaced by the one GetNesting returns through its out parameter.
+            // This engine is passed to GetNestingEntities by ref, which fills it with the nestings found.
             nestingEngine = Actcut.NestingManager.NestingEngine.Create();
 
-            var nestingEntities = this.GetNesting(materialData.GetFileBaseName(), out nestingEngine);
+            var nestingEntities = this.GetNestingEntities(materialData.GetFileBaseName(), ref nestingEngine);
 
             if (nestingEntities.Count() > 0)
             {
 
-                newCont = SolrozoCamHelper.ToContext(this.fl.Context);
+                newCont = SolrozoCamHelper.ToContext(this.solrozoCamContext.Context);
 
-                var sourceQualityCode = Actcut.ResourceManager.MachineManager.Create().GetCutMachine(SolrozoCamHelper.ToContext(this.fl.Context), newCutMachine.Id);
+                var sourceQualityCode = Actcut.ResourceManager.MachineManager.Create().GetCutMachine(SolrozoCamHelper.ToContext(this.solrozoCamContext.Context), newCutMachine.Id);
 
                 // If the machine is not found, cutMachineEntity is null, and sourceQualityCode is
                 // still dereferenced below.
                 var cutMachineEntity = (sourceQualityCode != null) ? sourceQualityCode.MachineEntity : null;
 
-                Wpm.Implement.Manager.IEntity commezziaEntity = SolrozoCamHelper.ToEntity(new SolrozoCamMaterialManager(this.fl).FindMaterialFromGradeAndThickness(materialData.MaterialCode, materialData.Thickness, true, false));
+                Wpm.Implement.Manager.IEntity commezziaEntity = SolrozoCamHelper.ToEntity(new SolrozoCamMaterialManager(this.solrozoCamContext).FindMaterialFromGradeAndThickness(materialData.MaterialCode, materialData.Thickness, true, false));
 
                 if (commezziaEntity == null)
                 {
@@ -340,7 +325,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
 
                     // Errors reported in bradavanErr are not checked, so the result file is deleted
                     // even if the change failed.
-                    actcutNestingManager.ChangeNestingMachine(tra, nesting.NestingEntity, newData, out bradavanErr);
+                    actcutNestingManager.ChangeNestingMachine(tra, nesting.NestingEntity, newData, ref bradavanErr);
 
                     // RSCCBL holds the base name of the result file; the CSV in the result path
                     // carries that name plus ".csv", e.g. "N001" gives "N001.csv".

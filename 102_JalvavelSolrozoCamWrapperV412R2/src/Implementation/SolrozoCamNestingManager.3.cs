@@ -1,7 +1,6 @@
 using Jalvavel.SolrozoCam.Wrapper.Implementation;
 using Jalvavel.SolrozoCam.Wrapper.Interface;
 using Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam;
-using Jalvavel.SolrozoCam.Wrapper.V412.R2.Enums;
 using Jalvavel.Solrozo.Base;
 using System;
 using System.Collections.Generic;
@@ -13,6 +12,7 @@ using Wpm.Schema.Kernel;
 using Jalvavel.Solrozo.Base.Helpers;
 using Jalvavel.Solrozo.Base.Model;
 using IEntity = Wpm.Implement.Manager.IEntity;
+using IEntityList = Wpm.Implement.Manager.IEntityList;
 
 namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
 {
@@ -45,13 +45,13 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
                     // The engine is initialised with the first nesting only, and every nesting in
                     // the list is then added to it. If the list is empty, Init is never called, so
                     // a new engine stays uninitialised.
-                    nestingEngine.Init(SolrozoCamHelper.ToContext(this.fl.Context), nestingEntities.First());
+                    nestingEngine.Init(SolrozoCamHelper.ToContext(this.solrozoCamContext.Context), nestingEntities.First());
 
                     foreach (IEntity item in nestingEntities)
                     {
                         // A failed AddNesting is reported, but the loop goes on, so the engine can
                         // hold fewer nestings than nestingEntities returns.
-                        nestingEngine.AddNesting(item, out errorMessage);
+                        nestingEngine.AddNesting(item, ref errorMessage);
                         if (!string.IsNullOrEmpty(errorMessage))
                         {
                             RaiseSolrozoCAMError(errorMessage);
@@ -140,19 +140,19 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
 
             retries = 0;
             error = null;
-            while (RestoreToCutNesting(agiRootName, workshopManager, out error) && retries < 500) retries ++;
+            while (RestoreToCutNesting(agiRootName, workshopManager, ref error) && retries < 500) retries ++;
 
             // This runs after the to-cut nestings are restored, so that sequenced nestings left
             // behind by that step are also cleared before the part list is removed.
             retries = 0;
-            while (RestoreSequencedNesting(agiRootName, workshopManager, out error) && retries < 500) retries++; // remove sequencing program lists
+            while (RestoreSequencedNesting(agiRootName, workshopManager, ref error) && retries < 500) retries++; // remove sequencing program lists
             // The AGI file itself is deleted only when the part list was removed. If removal
             // fails, nothing further is deleted, and the restore steps above are not undone.
             if (RemovePartListFromNesting(agiRootName, null, deleteReference))
             {
                 Actcut.ActcutModelManager.IActcutNestingManager nestingManager = Actcut.ActcutModelManager.ActcutNestingManager.Create();
                 retries = 0;
-                while (DeleteAgiFile(agiRootName, nestingManager) && retries < 500) retries++;               
+                while (RestoreOrderOperationNesting(agiRootName, nestingManager) && retries < 500) retries++;               
             }
         }
 
@@ -172,10 +172,10 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
 
             foreach (long nestingSolrozoRef in nestingSolrozoRefList)
             {
-                nestingEntity = SolrozoCamHelper.ToContext(this.fl.Context).EntityManager.GetEntity(nestingSolrozoRef, SolrozoCAM_Entities.CNC_Nesting);
+                nestingEntity = SolrozoCamHelper.ToContext(this.solrozoCamContext.Context).EntityManager.GetEntity(nestingSolrozoRef, SolrozoCAM_Entities.CNC_Nesting);
                 if (nestingEntity != null)
                 {
-                    IEntityList partAssignmentList = SolrozoCamHelper.ToContext(this.fl.Context).EntityManager.GetEntityList(SolrozoCAM_Entities.ACTCUT_Express, 
+                    IEntityList partAssignmentList = SolrozoCamHelper.ToContext(this.solrozoCamContext.Context).EntityManager.GetEntityList(SolrozoCAM_Entities.ACTCUT_Express, 
                                                                                                  SolrozoCAM_EntityPropertyKeys.WorkShopRef, 
                                                                                                  ConditionOperator.Equals,
                                                                                                  nestingEntity.Id);
@@ -231,7 +231,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
 
                     IEntity actCutModelEntity = nestingEntity.GetFieldValueAsEntity(SolrozoCAM_EntityPropertyKeys.Model);
 
-                    IEntityList tablesSorted = SolrozoCamHelper.ToContext(this.fl.Context).EntityManager.GetEntityList(SolrozoCAM_Entities.ACTCUT_Drawers,
+                    IEntityList tablesSorted = SolrozoCamHelper.ToContext(this.solrozoCamContext.Context).EntityManager.GetEntityList(SolrozoCAM_Entities.ACTCUT_Drawers,
                                                                                     SolrozoCAM_EntityPropertyKeys.WorkShopRef,
                                                                                     ConditionOperator.Equals,
                                                                                     nestingEntity.Id);
@@ -239,7 +239,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
 
                     foreach (IEntity actcutDrawerEntity in tablesSorted)
                     {
-                        string fileDawer = this.ExportOffcutDprAndPreview(actcutDrawerEntity, actCutModelEntity);
+                        string fileDawer = ExportOffcutDprAndPreview(actcutDrawerEntity, actCutModelEntity);
                         // A missing drawing file is raised only as a message, not as an error, and
                         // the remaining drawers are still exported.
                         if (!File.Exists(fileDawer))
@@ -275,7 +275,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
                     {
                         foreach (IEntity ent in nestingEntities)
                         {
-                            IEntityList listProgByBar = SolrozoCamHelper.ToContext(this.fl.Context).EntityManager.GetEntityList(SolrozoCAM_Entities.CNC_PartAssignment, SolrozoCAM_EntityPropertyKeys.WorkShopRef,
+                            IEntityList listProgByBar = SolrozoCamHelper.ToContext(this.solrozoCamContext.Context).EntityManager.GetEntityList(SolrozoCAM_Entities.CNC_PartAssignment, SolrozoCAM_EntityPropertyKeys.WorkShopRef,
                                     ConditionOperator.Equals, ent.Id);
                             listProgByBar.Fill(false);
                             foreach(IEntity entAss in listProgByBar)
@@ -311,7 +311,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
         public bool ExportOffcutDprAndPreviewFromGuid(string offcutGuid) 
         {
             bool retorno = false;
-            SolrozoCamStockManager stockManager = new SolrozoCamStockManager(this.fl);
+            SolrozoCamStockManager stockManager = new SolrozoCamStockManager(this.solrozoCamContext);
             // An offcut GUID that is not found returns false without raising anything.
             IEntity entSolrozoCamOffcutEntity = SolrozoCamHelper.ToEntity(stockManager.GetSolrozoCamOffcutEntity(offcutGuid));
             if (entSolrozoCamOffcutEntity != null)

@@ -6,7 +6,6 @@ using System.Text;
 
 using Wpm.Schema.Kernel;
 using Wpm.Implement.Manager;
-using Wpm.Implement.ModelSetting;
 
 using ValvoNia.Base.Tools;
 using ValvoNia.Base.Extensions;
@@ -140,7 +139,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
                         dprText = string.Join(ca.zn(31333), lines);
 
                     // ASCII encoding turns any non-ASCII character in the drawing text into '?'.
-                    bytes = Encoding.ASCII.GetBytes(dprText);
+                    bytes = System.Text.Encoding.ASCII.GetBytes(dprText);
 
                     using (FileStream textStream = new FileStream(dprPath, FileMode.Create, FileAccess.Write))
                     {
@@ -270,7 +269,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
 
         public bool CheckCustomFields(bool fixError)
         {
-            var ctx = fl.Context;
+            var ctx = solrozoCamContext.Context;
             return CreateCustomFields(ctx, ca.zn(31026), GetCustomFieldsList(), fixError);
         }
 
@@ -293,7 +292,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
                     {
                         // The order is read with null-conditional access, so a plate without stock
                         // plate data passes null.
-                        SetNestingEntityInfos(nestingEntity, plateNesting, contract, project, barIdt, barCode, barPcsId, userName, plateNesting?.StockPlate?.Commande, encoder);
+                        SetPartFields(nestingEntity, plateNesting, contract, project, barIdt, barCode, barPcsId, userName, plateNesting?.StockPlate?.Commande, encoder);
 
                         nestingEntity.Save();
                     }
@@ -340,7 +339,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
                         var sps = stockPlates.Where(x => x.Name == nestingName).ToList();
                         if (sps.Any())
                         {
-                            SetNestingCastingProduction(nestingEntity, sps.First().CastingProduction, encoder);
+                            SetProcessField(nestingEntity, sps.First().CastingProduction, encoder);
                             nestingEntity.Save();
                         }
                     }

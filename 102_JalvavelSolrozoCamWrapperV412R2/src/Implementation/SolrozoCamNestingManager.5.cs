@@ -1,29 +1,19 @@
-using Actcut.ActcutModel;
 using Actcut.ActcutModelManager;
 using Actcut.CommonModelManager;
 using Actcut.NestingManager;
 using Actcut.ResourceManager;
 using Actcut.ResourceModel;
-using Actcut.SolidIdentifierManager;
 using Actcut.TubeNestingManager;
-using Actcut.TubeNestingManager.Entities;
 using Solrozo.BaseUI.ErrorMessage;
-using Solrozo.BaseUI.Utils;
 using Solrozo.NetKernel;
-using Solrozo.NetKernel.Extensions;
 using Jalvavel.SolrozoCam.Wrapper.Interface;
 using Jalvavel.SolrozoCam.Wrapper.Model;
 using Jalvavel.SolrozoCam.Wrapper.V412.R2.Drafter;
 using Jalvavel.Solrozo.Base;
-using Jalvavel.Solrozo.Base.CutPathCalculator;
-using Jalvavel.Solrozo.Base.Entities;
 using Jalvavel.Solrozo.Base.Helpers;
-using Jalvavel.Solrozo.Base.Log;
 using Jalvavel.Solrozo.Base.Model;
 using ValvoNia.Base;
 using ValvoNia.Base.TradCombos;
-using ValvoNia.Cad.Model;
-using ValvoNia.Cad.Service;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -58,7 +48,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
 
             if (nesting != null)
             {
-                nestingEngine.Init(SolrozoCamHelper.ToContext(fl.Context), nesting.NestingEntity);
+                nestingEngine.Init(SolrozoCamHelper.ToContext(solrozoCamContext.Context), nesting.NestingEntity);
                 INesting n = nestingEngine.NestingList.FirstOrDefault(nesting1 => nesting1.Name.StartsWith(plateNesting.Name));
 
                 var partIndex = 0;
@@ -70,12 +60,12 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
                 if (materialData.StockPlates != null)
                 {
                     StockPlate stockPlate = (materialData.StockPlates == null) ? null : materialData.StockPlates.FirstOrDefault(x => x.Barcode == plateNesting.StockPlate.Barcode);
-                    SetNestingCustomInfos(n.NestingEntity, stockPlate, dprGenerationMethod, materialData.MaterialCodeTyp, materialData.ProfileCategory, partIndex, encoder);
+                    FillStockPlateValues(n.NestingEntity, stockPlate, dprGenerationMethod, materialData.MaterialCodeTyp, materialData.ProfileCategory, partIndex, encoder);
                 }
                 else
                 {
                     PlateNesting plateNestingP = (materialData.PlateNestings == null) ? null : materialData.PlateNestings.FirstOrDefault(x => x.StockPlate.Barcode == plateNesting.StockPlate.Barcode);
-                    SetNestingCustomInfos(n.NestingEntity, plateNestingP?.StockPlate, dprGenerationMethod, materialData.MaterialCodeTyp, materialData.ProfileCategory, partIndex, encoder);
+                    FillStockPlateValues(n.NestingEntity, plateNestingP?.StockPlate, dprGenerationMethod, materialData.MaterialCodeTyp, materialData.ProfileCategory, partIndex, encoder);
                 }
 
                 n.NestingEntity.Save();
@@ -95,10 +85,10 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
             // returns false instead.
             if (entityTaskCurrent != null) return false;
 
-            ICutMachine cutMachine = MachineManager.Create().GetCutMachine(SolrozoCamHelper.ToContext(fl.Context), solrozoCamCuttingMachine.Id);
+            ICutMachine cutMachine = MachineManager.Create().GetCutMachine(SolrozoCamHelper.ToContext(solrozoCamContext.Context), solrozoCamCuttingMachine.Id);
             IEntity entityMachine = (cutMachine != null) ? cutMachine.MachineEntity : null;
 
-            SolrozoCamMaterialManager solrozoCamMaterialManager = new SolrozoCamMaterialManager(fl);
+            SolrozoCamMaterialManager solrozoCamMaterialManager = new SolrozoCamMaterialManager(solrozoCamContext);
             IEntity matField = SolrozoCamHelper.ToEntity(solrozoCamMaterialManager.FindMaterialFromGradeAndThickness(materialData.MaterialCode, materialData.Thickness, true, false));
             // Without a material matching the grade and thickness, no nesting can be built, so the
             // method returns false.
@@ -108,17 +98,17 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
 
             INestingEngine nestingEngine = NestingEngine.Create();
 
-            SolrozoCamPartManager solrozoCamPartManager = new SolrozoCamPartManager(fl, solrozoCamCuttingMachine);
+            SolrozoCamPartManager solrozoCamPartManager = new SolrozoCamPartManager(solrozoCamContext, solrozoCamCuttingMachine);
             IEnumerable<IEntity> partList = solrozoCamPartManager.GetEntityListFromGuid(partToProduceRefList);
 
-            nestingEngine.Init(SolrozoCamHelper.ToContext(fl.Context), matField, entityMachine, condition);
+            nestingEngine.Init(SolrozoCamHelper.ToContext(solrozoCamContext.Context), matField, entityMachine, condition);
 
             // Nesting
-            INesting nesting = GenerateNesting(nestingEngine, materialData, plateNesting, partList, color);
+            INesting nesting = CreatePlateNesting(nestingEngine, materialData, plateNesting, partList, color);
             if (nesting != null)
             {
                 ITransaction transaction;
-                transaction = SolrozoCamHelper.ToContext(fl.Context).CreateTransaction();
+                transaction = SolrozoCamHelper.ToContext(solrozoCamContext.Context).CreateTransaction();
 
                 IEntity nestingEntity = nesting.NestingEntity;
                 // The engine save is committed through the transaction before the entity's own
@@ -136,7 +126,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
 
                     // A new nesting always gets part index 0. In SetNestingCustomInfosValues, the
                     // plate's bundle id is used instead.
-                    SetNestingCustomInfos(entityTaskCurrent, plateNesting.StockPlate, dprGenerationMethod, materialData.MaterialCodeTyp, materialData.ProfileCategory, 0, encoder);
+                    FillStockPlateValues(entityTaskCurrent, plateNesting.StockPlate, dprGenerationMethod, materialData.MaterialCodeTyp, materialData.ProfileCategory, 0, encoder);
 
                     entityTaskCurrent.SetFieldValue(KernelConstants.NESTING_FIELD_CUSTOM_INFO4, plateNesting.Name);
 
@@ -164,7 +154,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
 
                 foreach (Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam.INesting nesting in nestingList)
                 {
-                    PlateNesting plateNesting = ToPlateNesting(nesting, materialData, stockTypeCollection);
+                    PlateNesting plateNesting = FillPlateNestingSolrozoCam(nesting, materialData, stockTypeCollection);
 
                     if (plateNesting != null)
                     {
@@ -249,9 +239,9 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
                     {
                         // Envoi à l'atelier
                         IActcutWorkshopManager actcutWorkshopManager = ActcutWorkshopManager.Create();
-                        BookNestingSheetData nestingSheetData = new BookNestingSheetData(SolrozoCamHelper.ToContext(fl.Context), nestingEntities, false);
+                        BookNestingSheetData nestingSheetData = new BookNestingSheetData(SolrozoCamHelper.ToContext(solrozoCamContext.Context), nestingEntities, false);
 
-                        ITransaction transaction = SolrozoCamHelper.ToContext(fl.Context).CreateTransaction();
+                        ITransaction transaction = SolrozoCamHelper.ToContext(solrozoCamContext.Context).CreateTransaction();
                         actcutWorkshopManager.SendNestingToWorkshop(transaction, nestingEntities, nestingSheetData, null, ref errorMessageList);
                         transaction.Save();
                     }
@@ -285,7 +275,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
                 if (!ct.IsCancellationRequested)
                 {
                     // Génération des feuilles d'atelier nesting
-                    actcutWorkshopDocumentManager.GenerateNestingWorkshopDocument(SolrozoCamHelper.ToContext(fl.Context), nestingEntities);
+                    actcutWorkshopDocumentManager.GenerateNestingWorkshopDocument(SolrozoCamHelper.ToContext(solrozoCamContext.Context), nestingEntities);
                 }
             }
 
@@ -304,7 +294,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
                 var pdf = entity.DefaultValue.Replace(SolrozoExtension.ActcutWorkshopDocument, SolrozoExtension.Pdf);
                 try
                 {
-                    if (actcutWorkshopDocumentManager.ExtractNestingWorkshopDocumentAsPdf(SolrozoCamHelper.ToContext(fl.Context), entity, SolrozoPathHelper.GetMetWorkDocPath(), pdf))
+                    if (actcutWorkshopDocumentManager.ExtractNestingWorkshopDocumentAsPdf(SolrozoCamHelper.ToContext(solrozoCamContext.Context), entity, SolrozoPathHelper.GetMetWorkDocPath(), pdf))
                     {
                         RaiseDocViewerCompletedEvent(pdf);
                     }
@@ -333,8 +323,8 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
             IList<IEntity> nestingEntities = ExecuteMacro("Galvelix_Solrozo_DP_76_018_Solrozo_4_Profil_v32_FindNestingFromTask", nestingList).ToList();
 
             IActcutNestingManager actcutNestingManager = ActcutNestingManager.Create();
-            IEnumerable<ITask> nestingSequenceTaskList = actcutNestingManager.CreateNestingAutoSequenceTask(SolrozoCamHelper.ToContext(fl.Context), nestingEntities, false, out IErrorMessageList errorMessageList);
-            actcutNestingManager.ExecuteNestingAutoSequenceTaskSync(SolrozoCamHelper.ToContext(fl.Context), nestingSequenceTaskList.ToList(), false, ref errorMessageList);
+            IEnumerable<ITask> nestingSequenceTaskList = actcutNestingManager.CreateNestingAutoSequenceTask(SolrozoCamHelper.ToContext(solrozoCamContext.Context), nestingEntities, false, out IErrorMessageList errorMessageList);
+            actcutNestingManager.ExecuteNestingAutoSequenceTaskSync(SolrozoCamHelper.ToContext(solrozoCamContext.Context), nestingSequenceTaskList.ToList(), false, ref errorMessageList);
 			ExportDocumentList(nestingEntities.Select(item => item.Id).ToList());
         }
     }

@@ -4,7 +4,7 @@ using System.IO;
 using System.Linq;
 
 using Actcut.ActcutModelManager;
-using Actcut.ActcutModelManagerUI;
+using Actcut.CommonModelManager;
 using Actcut.NestingManager;
 using Actcut.ResourceManager;
 
@@ -33,11 +33,11 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
             string name)
         {
             // If the machine is not found, machineEntity is null.
-            ICutMachine cutMachine = MachineManager.Create().GetCutMachine(SolrozoCamHelper.ToContext(context.Context), cuttingMachine.Id);
+            ICutMachine cutMachine = MachineManager.Create().GetCutMachine(SolrozoCamHelper.ToContext(solrozoCamContext.Context), cuttingMachine.Id);
             IEntity machineEntity = (cutMachine != null) ? cutMachine.MachineEntity : null;
 
             // Look for the material
-            SolrozoCamMaterialManager materialManager = new SolrozoCamMaterialManager(context);
+            SolrozoCamMaterialManager materialManager = new SolrozoCamMaterialManager(solrozoCamContext);
             IEntity material = SolrozoCamHelper.ToEntity(
                 materialManager.FindMaterialFromGradeAndThickness(materialData.MaterialCode, materialData.Thickness, true, false));
 
@@ -50,14 +50,14 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
 
             IList<IBatchOrder> platesOrder = new List<IBatchOrder>();
             IBatchOrder platesToCut = BatchOrder.Create(
-                SolrozoCamHelper.ToContext(context.Context),
+                SolrozoCamHelper.ToContext(solrozoCamContext.Context),
                 Actcut.ActcutModelHelper.CamObjectType.SolrozoCamParts,
                 material,
                 machineEntity,
                 defaultCondition);
 
             // Add part(s) to cut.
-            SolrozoCamPartManager partManager = new SolrozoCamPartManager(context, cuttingMachine);
+            SolrozoCamPartManager partManager = new SolrozoCamPartManager(solrozoCamContext, cuttingMachine);
             List<long> nestPartsId = partManager.GetListFromNestPart(materialData.NestParts);
 
             foreach (IEntity part in partManager.GetEntityListFromGuid(nestPartsId))
@@ -73,7 +73,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
                     // Selects the formats whose "Active" equals the stock plate's id and whose
                     // "Id_Plate" equals the matched plate's id.
                     IEntityList plateFormats =
-                        SolrozoCamHelper.ToContext(context.Context).EntityManager.GetEntityList("Format",
+                        SolrozoCamHelper.ToContext(solrozoCamContext.Context).EntityManager.GetEntityList("Format",
                             LogicOperator.And, "Active", ConditionOperator.Equal, stockPlate.Id.ToString(), "Id_Plate", ConditionOperator.Equal,
                             plate.Id);
                     if (plateFormats != null)
@@ -105,7 +105,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
             IList<IEntity> outputEntityList = null;
             IErrorMessageList errorMessage = null;
 
-            var runner = BatchRunner.Create(SolrozoCamHelper.ToContext(context.Context),
+            var runner = BatchRunner.Create(SolrozoCamHelper.ToContext(solrozoCamContext.Context),
                 Actcut.ActcutModelHelper.CamObjectType.SolrozoCamParts,
                 nestRunnerData,
                 null);
@@ -133,7 +133,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
             // on.
             if (name.Contains('*'))
             {
-                entityList = SolrozoCamHelper.ToContext(context.Context).EntityManager.GetEntityList(domainName, "Name",
+                entityList = SolrozoCamHelper.ToContext(solrozoCamContext.Context).EntityManager.GetEntityList(domainName, "Name",
                     ConditionOperator.Like, name);
             }
             else
@@ -141,7 +141,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
                 if (!name.EndsWith("*"))
                     name = $"{name}*";
 
-                entityList = SolrozoCamHelper.ToContext(context.Context).EntityManager.GetEntityList(domainName,
+                entityList = SolrozoCamHelper.ToContext(solrozoCamContext.Context).EntityManager.GetEntityList(domainName,
                     "DefaultValue", ConditionOperator.Like, name);
             }
 
@@ -176,7 +176,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
                 if (nestingEngine == null)
                 {
                     nestingEngine = NestingEngine.Create();
-                    nestingEngine.Init(SolrozoCamHelper.ToContext(context.Context), entityList.First());
+                    nestingEngine.Init(SolrozoCamHelper.ToContext(solrozoCamContext.Context), entityList.First());
                 }
 
                 foreach (IEntity e in entityList)
@@ -265,7 +265,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
             if ((ilistNestings == null) || (ilistNestings.Count == 0))
                 return false;
 
-            IContext context = SolrozoCamHelper.ToContext(this.context.Context);
+            IContext context = SolrozoCamHelper.ToContext(this.solrozoCamContext.Context);
 
             // With the marker, entities whose DefaultValue starts with "SolrozoCamParts.COUNTERLINE."
             // followed by the full root name are left out. Without it, every matched nesting is

@@ -35,7 +35,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
             // transaction is created.
             if (nestings == null || nestings.Count == 0)
                 return false;
-            var context = _context.Context.ToContext();
+            var context = solrozoCamContext.Context.ToContext();
             var nestingEntities = nestings.Select(nest => nest.NestingEntity).ToList();
 
             // Offcut cleanup runs only when the folder exists, since Directory.GetFiles throws
@@ -89,7 +89,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
             if (nestings == null || nestings.Count == 0)
                 return false;
 
-            var context = _context.Context.ToContext();
+            var context = solrozoCamContext.Context.ToContext();
             var readyForDeleteNesting = new List<long>();
             var nestingEntities = new List<IEntity>();
 
@@ -162,7 +162,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
                 var i = 1;
                 foreach (var id in idNestings)
                 {
-                    var nestingEntity = _context.Context.ToContext().EntityManager.GetEntity(id, ActcutConstantsHelper.ENT_CAM_PRGM_GROUP);
+                    var nestingEntity = solrozoCamContext.Context.ToContext().EntityManager.GetEntity(id, ActcutConstantsHelper.ENT_CAM_PRGM_GROUP);
 
                     if (nestingEntity != null)
                     {
@@ -206,7 +206,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
             {
                 foreach (var id in idNestings)
                 {
-                    var nestingEntity = _context.Context.ToContext().EntityManager.GetEntity(id, ActcutConstantsHelper.ENT_CAM_PRGM_GROUP);
+                    var nestingEntity = solrozoCamContext.Context.ToContext().EntityManager.GetEntity(id, ActcutConstantsHelper.ENT_CAM_PRGM_GROUP);
 
                     if (nestingEntity == null)
                         continue;
@@ -272,7 +272,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
         {
             // The delegate is copied to a local so a handler unsubscribing between the null check
             // and the call cannot cause a NullReferenceException.
-            var _optimizeFile = _beforeOptimize;
+            var _optimizeFile = BeforeOptimize;
 
             if (_optimizeFile == null) return;
 
@@ -293,7 +293,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
         {
             // The local copy guards against a handler being removed between the check and the
             // invocation.
-            var _optimizeCompeleted = _optimizeCompleted;
+            var _optimizeCompeleted = OptimizeCompleted;
 
             if (_optimizeCompeleted == null) return;
 
@@ -313,7 +313,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
 
         {
             // The local copy keeps the null check and the call on the same delegate instance.
-            var _docCompleted = _docViewerCompleted;
+            var _docCompleted = DocViewerCompleted;
 
             if (_docCompleted == null) return;
 

@@ -2,17 +2,13 @@ using Actcut.SolrozoCAMConstants;
 using Actcut.NestingManager;
 using Jalvavel.Solrozo.Base.Model;
 using Jalvavel.SolrozoCam.Wrapper.Interface;
-using Jalvavel.SolrozoCam.Wrapper.V412.R2.Nesting;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
-using ValvoNia.Base.Helpers;
 using ValvoNia.Base.Tools;
-using ValvoNia.Cad.Helpers;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using Wpm.Implement.Manager;
-using Wpm.Implement.Manager.Exceptions;
 
 namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
 {
@@ -47,7 +43,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
 
 				// The stock plate values are filled before the offcut file reference, and the file
 				// reference is written last.
-				FillStockPlateValuesFromPnMaterial(stockPlateEntity, pnMaterial, encoder);
+				SetStockPlateFields(stockPlateEntity, pnMaterial, encoder);
 
 				//it is an offcut
 				if (pnMaterial != null &&
@@ -79,9 +75,9 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
 		private INesting CreatePlateNesting(INestingEngine nestingEngine, MaterialData materialData, PlateNesting plateNesting,
 			IEnumerable<IEntity> referencedEntities, System.Drawing.Color color)
 		{
-			SolrozoCamStockManager stockManager = new SolrozoCamStockManager(fl);
+			SolrozoCamStockManager stockManager = new SolrozoCamStockManager(solrozoCamContext);
 			IEnumerable<long> stockPlateIdList = stockManager.GetSolrozoCamStockPlateRefList(materialData.StockPlates);
-			using (IEnumerator<IEntity> enumerator = stockManager.GetEntityListFromGuid(stockPlateIdList).GetEnumerator())
+			using (IEnumerator<IEntity> enumerator = stockManager.GetEntityListFromGuid(stockPlateIdList.ToList()).GetEnumerator())
 			{
 				while (enumerator.MoveNext())
 				{

@@ -3,16 +3,11 @@ using System.Runtime;
 using Jalvavel.Solrozo.Base.Interfaces;
 using ValvoNia.Base;
 using MOD = Actcut.NestingManager;
-using ACTCUT = Actcut.ActcutModel;
 using CFG = Actcut.SolrozoCAMConstants;
 using ALM = Jalvavel.SolrozoCam.Wrapper;
-using Jalvavel.SolrozoCam.Filter;
 using drw = Jalvavel.SolrozoCam.Wrapper.V412.R2.Drafter;
 using Jalvavel.SolrozoCam.Wrapper.V412.R2;
 using Jalvavel.SolrozoCam.Wrapper.V412.R2.Drafter;
-using Jalvavel.SolrozoCam.Wrapper.V412.R2.Utilities;
-using Jalvavel.SolrozoCam.Wrapper.V412.R2.InternalCommons;
-using Jalvavel.Plus.Misc;
 
 namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
 {

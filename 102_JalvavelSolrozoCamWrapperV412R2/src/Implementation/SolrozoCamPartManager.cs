@@ -5,7 +5,7 @@ using System.Linq;
 using Actcut.ActcutModelManager;
 using Solrozo.BaseUI.ErrorMessage;
 using Jalvavel.Solrozo.Base.Enums;
-using Jalvavel.Solrozo.Base.SolrozoCamConstants.Drafter;
+using static Jalvavel.Solrozo.Base.SolrozoCamConstants.Drafter;
 using Jalvavel.Solrozo.Base.Interfaces;
 using Jalvavel.Solrozo.Base.Model;
 using static Jalvavel.SolrozoCam.Wrapper.Enums.SolrozoCam;
@@ -23,6 +23,8 @@ using Wpm.Implement.Manager;
 using Wpm.Schema.Kernel;
 using IWrapperEntity = Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam.IEntity;
 using ManagerTransaction = Wpm.Implement.Manager.Transaction;
+using Entity = Jalvavel.SolrozoCam.Wrapper.V412.R2.ImplementationSolrozoCam.Entity;
+using Math = System.Math;
 
 namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
 {

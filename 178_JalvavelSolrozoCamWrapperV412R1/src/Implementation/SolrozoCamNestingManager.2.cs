@@ -44,7 +44,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
         public List<InterfaceSolrozoCam.INesting> GetNestingStages(string agiName)
         {
             bool newStarted;
-            var query = OpenSolrozoBase(agiName, out newStarted);
+            var query = FindCutNesting(agiName, out newStarted);
             if (query != null)
             {
                 if (query.Any())
@@ -91,18 +91,18 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
             switch (nestingStage)
             {
                 case Solrozo.Base.SolrozoConstants.PlateNesting.NestingStage.TAJSuggested:
-                    nestingList = FindNestingRef(Entities.TAJ55Entity.CommonNestingFileId, agiName);
+                    nestingList = findNestingWorkshop(Entities.TAJ55Entity.CommonNestingFileId, agiName);
                     break;
 
                 case Solrozo.Base.SolrozoConstants.PlateNesting.NestingStage.TAJWSCutMachine:
-                    nestingList = FindNestingRef(Entities.TAJ55WSEntity.CommonNestingFileId, agiName);
+                    nestingList = findNestingWorkshop(Entities.TAJ55WSEntity.CommonNestingFileId, agiName);
                     break;
 
                 case Solrozo.Base.SolrozoConstants.PlateNesting.NestingStage.TAJBETA:
                     break;
 
                 case Solrozo.Base.SolrozoConstants.PlateNesting.NestingStage.TAJPresetting:
-                    nestingList = FindNestingRef(Entities.TAJ55CentralDepotEntity.CommonNestingFileId, agiName);
+                    nestingList = findNestingWorkshop(Entities.TAJ55CentralDepotEntity.CommonNestingFileId, agiName);
                     break;
 
                 default: break;

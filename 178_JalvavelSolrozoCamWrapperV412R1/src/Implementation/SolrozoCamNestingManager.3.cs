@@ -45,7 +45,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
         {
             PartsGuidUsedInAgi res = new PartsGuidUsedInAgi(agiFileName);
             INestingEngine agiMangerObject = NestingEngine.Create();
-            var entities = GetNestingEntities(nesBonFilter, ref agiMangerObject);
+            var entities = FindNestingRefCount(nesBonFilter, ref agiMangerObject);
             // Entities are fetched only to tell whether anything matched. The parts come from the
             // nesting list that the fetch loaded into the engine passed by ref.
             if (entities != null && entities.Count() > 0)
@@ -71,10 +71,10 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
             // The result joins nesting, info, settings and cut-direction entities in that order,
             // so one name can yield entities of four kinds.
             return SolrozoCamHelper.FromEntityEnumerable(
-                GetNestingListOrder(EntityName.NestingList, agiName)
-                .Concat(GetNestingListOrder(EntityName.NestingInfoList, agiName))
-                .Concat(GetNestingListOrder(EntityName.NestingSettingsList, agiName))
-                .Concat(GetNestingListOrder(EntityName.CutDir, agiName))
+                findNestingWorkshop(EntityName.NestingList, agiName)
+                .Concat(findNestingWorkshop(EntityName.NestingInfoList, agiName))
+                .Concat(findNestingWorkshop(EntityName.NestingSettingsList, agiName))
+                .Concat(findNestingWorkshop(EntityName.CutDir, agiName))
                 );
         }
 
@@ -100,7 +100,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
             {
                 IActcutNestingManager nestingManager = ActcutNestingManager.Create();
                 count = 0;
-                while (Delete(agiRootName, nestingManager) && count < 500) count++;
+                while (DeleteCutNesting(agiRootName, nestingManager) && count < 500) count++;
 
             }
         }
@@ -263,7 +263,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
                 profile = profile.Replace(AgiField.Profn, "").Replace(Constants.cProfn, Constants.cOFF);
             remnant.SetFieldValue(AgiField.Profile, profile);
             if (sheet != null)
-                InitializeLimitedRemnant(sheet, remnant);
+                CopyFirstEntityInSecond(sheet, remnant);
             // The remnant is marked complete and saved before any file is written, so the database
             // change stays even if the file write below fails.
             remnant.Complete = true;
@@ -274,7 +274,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
 
             // proglist
             path = Path.Combine(SolrozoPathHelper.GetMetOffcutsPath(), string.Format("{0}{1}", profile, SolrozoConstants.pgmlist));
-            AddToSolrozoResource(remnant, path);
+            ExportMetResult(remnant, path);
 
             path = Path.Combine(SolrozoPathHelper.GetMetOffcutsPath(), profile);
 
@@ -401,9 +401,9 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
                     try
                     {
                         if (doNesterOptimize)
-                            OptimizeInitializeAndSave(solrozoCamCuttingMachine, maxTime, md, barGuid);
+                            applyBatchList(solrozoCamCuttingMachine, maxTime, md, barGuid);
                         if (doPathFinder)
-                            DoPathFinder(barGuid);
+                            sendNestingWorkShop(barGuid);
                     }
                     catch (Exception ex)
                     {

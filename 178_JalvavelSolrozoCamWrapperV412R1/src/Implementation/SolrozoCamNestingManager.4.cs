@@ -29,7 +29,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
             {
                 // Nestings are found by the file base name of the material data; a material with
                 // none is skipped.
-                var result = GetNodeEntities(nameof(PlateNesting), materialData.GetFileBaseName());
+                var result = findNestingWorkshop(nameof(PlateNesting), materialData.GetFileBaseName());
                 if (result != null && result.Count > 0)
                     ExportPreviewNestingList(result.Select(entity => entity.Id32));
             }
@@ -85,7 +85,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
                     // match is updated and saved.
                     if (entity.DefaultValue == plateNesting.Name)
                     {
-                        SetNestingInfos(entity, plateNesting, contract, project, barIdt, barCode, barPcsId, userName, plateNesting?.StockPlate?.Commande, encoder);
+                        SetBundle(entity, plateNesting, contract, project, barIdt, barCode, barPcsId, userName, plateNesting?.StockPlate?.Commande, encoder);
                         entity.Save();
                     }
                 }
@@ -120,7 +120,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
         public bool SetNestingCastingInfos(string agiName, List<StockPlate> stockPlates)
         {
             var result = true;
-            IEnumerable<IEntity> entities = GetNodeEntities(nameof(PlateParameters), agiName);
+            IEnumerable<IEntity> entities = findNestingWorkshop(nameof(PlateParameters), agiName);
             if (entities != null && entities.Count() > 0)
             {
                 foreach (var entity in entities)
@@ -133,7 +133,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
                         var matchedStockPlates = stockPlates.Where(sp => sp.FinalName == nestingName).ToList();
                         if (matchedStockPlates.Any())
                         {
-                            SetCastingInfos(entity, matchedStockPlates.First().CastingProduction, encoder);
+                            SetColorPixel(entity, matchedStockPlates.First().CastingProduction, encoder);
                             entity.Save();
                         }
                     }
@@ -151,9 +151,9 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
             INesting nesting;
             // The same engine is passed by ref to the plate, tube and section searches, and later
             // initialized with the nesting found, so the three calls must share it.
-            var nestings = GetAllAvailablePlateNestingsFromStock(ref engine, nameof(PlateParameters), agiName, out _);
-            nestings.AddRange(GetAllAvailablePlateNestingsFromStock(ref engine, nameof(TubeParameters), agiName, out _));
-            nestings.AddRange(GetAllAvailablePlateNestingsFromStock(ref engine, nameof(SectionParameters), agiName, out _));
+            var nestings = FindNesting(ref engine, nameof(PlateParameters), agiName, out _);
+            nestings.AddRange(FindNesting(ref engine, nameof(TubeParameters), agiName, out _));
+            nestings.AddRange(FindNesting(ref engine, nameof(SectionParameters), agiName, out _));
             // Only the first loaded nesting across plate, tube and section parameters is updated;
             // if none is loaded, nothing is written and true is still returned.
             nesting = nestings?.FirstOrDefault(n => n.IsNestingLoaded);
@@ -171,9 +171,9 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
                 // plate taken from the matching plate nesting, and either may end as null when no
                 // name matches.
                 if(materialData.StockPlates != null)
-                    SetNestingCustomInfosValues(entity.NestingEntity, materialData.StockPlates.FirstOrDefault(m => m.Name == plateNesting?.Name), dprGenerationMethod, materialData.MaterialCodeTyp, materialData.ProfileCategory, plateNestingBarIdt, encoder);
+                    SetPlateOffcut(entity.NestingEntity, materialData.StockPlates.FirstOrDefault(m => m.Name == plateNesting?.Name), dprGenerationMethod, materialData.MaterialCodeTyp, materialData.ProfileCategory, plateNestingBarIdt, encoder);
                 else
-                    SetNestingCustomInfosValues(entity.NestingEntity, materialData.PlateNestings?.FirstOrDefault(m => m.Name == plateNesting?.Name)?.StockPlate, dprGenerationMethod, materialData.MaterialCodeTyp, materialData.ProfileCategory, plateNestingBarIdt, encoder);
+                    SetPlateOffcut(entity.NestingEntity, materialData.PlateNestings?.FirstOrDefault(m => m.Name == plateNesting?.Name)?.StockPlate, dprGenerationMethod, materialData.MaterialCodeTyp, materialData.ProfileCategory, plateNestingBarIdt, encoder);
 
                 entity.NestingEntity.Save();
             }
@@ -211,7 +211,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
 
             var nestingEngine = NestingEngine.Create();
             nestingEngine.Init(SolrozoCamHelper.ToContext(solrozoCamContext.Context), material, cuttingMachineEntity, defaultCondition);
-            INesting nestingOperation = CreateNesting(nestingEngine, materialData, plateNesting, partEntities, color);
+            INesting nestingOperation = CreateLoadNesting(nestingEngine, materialData, plateNesting, partEntities, color);
 
             if (nestingOperation != null)
             {
@@ -232,7 +232,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
                         nestingEntity.SetFieldValue(nameof(PlateNesting.SuperviseName), plateNesting.Name);
 
                         // A new nesting has no bundle yet, so the bar id passed is 0.
-                        SetNestingCustomInfosValues(nestingEntity, plateNesting.StockPlate, dprGenerationMethod, materialData.MaterialCodeTyp, materialData.ProfileCategory, 0, encoder);
+                        SetPlateOffcut(nestingEntity, plateNesting.StockPlate, dprGenerationMethod, materialData.MaterialCodeTyp, materialData.ProfileCategory, 0, encoder);
 
                         nestingEntity.Save();
 
@@ -240,7 +240,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
                         // in the result folder, so equal plate names share one file.
                         string agiPreviewPath = Path.Combine(SolrozoPathHelper.GetMetResulPath(), plateNesting.Name + ".bmp");
 
-                        SetNestingAgiPreview(nestingEntity, agiPreviewPath);
+                        ExportMetResult(nestingEntity, agiPreviewPath);
                     }
                 }
             }

@@ -43,11 +43,11 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
             if (nestinglist != null && nestinglist.Count > 0)
             {
                 StockTypeCollection stockTypes = SolrozoCamWrapperHelper.GetStockTypeCollection();
-                // Entries for which createNesting returns null are dropped, so the result can be
+                // Entries for which SolrozoNestingToSolrozo returns null are dropped, so the result can be
                 // shorter than the list of nestings found.
                 foreach (var nesting in nestinglist)
                 {
-                    PlateNesting plateNesting = createNesting(nesting, materialData, stockTypes);
+                    PlateNesting plateNesting = SolrozoNestingToSolrozo(nesting, materialData, stockTypes);
                     if (plateNesting != null)
                     {
                         list.Add(plateNesting);

@@ -197,7 +197,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
             string errorMessage = null;
             List<INesting> cutNestingList = new List<INesting>();
 
-            IEntityList nestingEntities = ft(nestingTop, findName);
+            IEntityList nestingEntities = findNestingWorkshop(nestingTop, findName);
             isUseSrchName = false;
 
             // When nothing matches, an empty list comes back, the flag stays false and the engine

@@ -40,7 +40,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
                 // existingNames stays null when there are no existing entities, and the duplicate
                 // check below is then skipped entirely.
                 List<string> existingNames = (existingEntities == null) ? null : existingEntities.Select(item => item.DefaultValue).ToList();
-                // One counter is shared by every nesting in this call, so each call to FormatIndexedName can
+                // One counter is shared by every nesting in this call, so each call to GetNumberedName can
                 // advance it and names given earlier in the loop are not handed out again.
                 int index = 1;
 
@@ -58,14 +58,14 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
                     {
                         nestingEntity.SetFieldValue(NestingsFields.NestingFileName, agiName);
 
-                        string metName = FormatIndexedName(agiName, ref index);
+                        string metName = GetNumberedName(agiName, ref index);
 
                         // Retries until the generated name is not already a nesting name for this
-                        // Agi. This only ends if FormatIndexedName moves index forward, and names assigned
+                        // Agi. This only ends if GetNumberedName moves index forward, and names assigned
                         // earlier in this call are not added to existingNames.
                         while ((existingNames != null) && existingNames.Exists(item => item == metName))
                         {
-                            metName = FormatIndexedName(agiName, ref index);
+                            metName = GetNumberedName(agiName, ref index);
                         }
 
                         // The MET name is set and the entity saved before any image is exported,

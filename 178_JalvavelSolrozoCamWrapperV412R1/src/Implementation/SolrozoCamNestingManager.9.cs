@@ -235,15 +235,15 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
             // format identifier is left unset.
             if (materialData != null && materialData.StockPlates != null)
             {
-                nea.NestResults = ParseNestResult(o.GetType().GetProperty("Results").GetValue(o), name, materialData);
+                nea.NestResults = ConvertFromSolrozoCadNestResult(o.GetType().GetProperty("Results").GetValue(o), name, materialData);
                 if (materialData.NestParts != null)
-                    nea.Positions = ParsePosition(o.GetType().GetProperty("Sheets").GetValue(o), materialData);
-                nea.StockPlate = ParseStockPlate(o.GetType().GetProperty("InitialStock").GetValue(o), materialData.StockPlates, types);
+                    nea.Positions = ConvertFromSolrozoCadPnPosition(o.GetType().GetProperty("Sheets").GetValue(o), materialData);
+                nea.StockPlate = ConvertToStockPlate(o.GetType().GetProperty("InitialStock").GetValue(o), materialData.StockPlates, types);
                 nea.FormatIdentifier = nea.StockPlate.Id.ToString();
             }
 
-            nea.AdvFrontLines = ParseAdvFrontLine(o.GetType().GetProperty("FrontLines").GetValue(o));
-            nea.Zones = ParseZone(o.GetType().GetProperty("Zones").GetValue(o));
+            nea.AdvFrontLines = GetAFLines(o.GetType().GetProperty("FrontLines").GetValue(o));
+            nea.Zones = GetPnZones(o.GetType().GetProperty("Zones").GetValue(o));
             return nea;
         }
 

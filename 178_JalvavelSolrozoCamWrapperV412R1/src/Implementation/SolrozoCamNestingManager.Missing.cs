@@ -27,20 +27,12 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
     }
 
     /// <summary>
-    /// The 4.1.2 nesting manager's names and routines that no 4.1.2 piece holds.
+    /// The 4.1.2 nesting manager's names that no 4.1.2 piece holds.
     /// Names the 4.1.3 manager (042) writes the same records with are joined to its names; the others are chosen in the
-    /// engine's _UPPER_CASE style. Routines no piece shows the work of throw.
+    /// engine's _UPPER_CASE style. The routines the pieces call under other versions' names are their own (joined in the callers).
     /// </summary>
     public partial class SolrozoCamNestingManager
     {
-        /// <summary>
-        /// The agi name followed by the counter on three digits; the counter moves on (4.1.3's routine of that name).
-        /// </summary>
-        private static string FormatIndexedName(string agiName, ref int iterator)
-        {
-            return string.Format("{0}-{1:D3}", agiName, iterator++);
-        }
-
         /// <summary>The nesting record and its fields (joined to the 4.1.3 manager's where it writes the same).</summary>
         private static class NestingsFields
         {
@@ -183,51 +175,5 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
             public const string cProfn = "PROFN";
             public const string cOFF = "OFF";
         }
-
-        private IEnumerable<IEntity> GetNestingEntities(string nesBonFilter, ref INestingEngine nestingEngine) { throw new NotSupportedException(nameof(GetNestingEntities)); }
-
-        private static void SetNestingInfos(IEntity entity, PlateNesting plateNesting, string contract, string project, string barIdt, string barCode, int barPcsId, string userName, string order, Encoder encoder) { throw new NotSupportedException(nameof(SetNestingInfos)); }
-
-        private static void SetNestingCustomInfosValues(IEntity entity, StockPlate stockPlate, int dprGenerationMethod, MaterialCodeType materialCodeType, Profile_Category profileCategory, int barIdt, Encoder encoder) { throw new NotSupportedException(nameof(SetNestingCustomInfosValues)); }
-
-        private IEntityList FindNestingRef(string nestingFileField, string agiName) { throw new NotSupportedException(nameof(FindNestingRef)); }
-
-        private IEnumerable<INesting> OpenSolrozoBase(string agiName, out bool newStarted) { throw new NotSupportedException(nameof(OpenSolrozoBase)); }
-
-        private bool Delete(string agiRootName, IActcutNestingManager nestingManager) { throw new NotSupportedException(nameof(Delete)); }
-
-        private static void InitializeLimitedRemnant(IEntity sheet, IEntity remnant) { throw new NotSupportedException(nameof(InitializeLimitedRemnant)); }
-
-        private static void AddToSolrozoResource(IEntity remnant, string path) { throw new NotSupportedException(nameof(AddToSolrozoResource)); }
-
-        private void OptimizeInitializeAndSave(SolrozoCamCuttingMachine solrozoCamCuttingMachine, int maxTime, MaterialData materialData, string barGuid) { throw new NotSupportedException(nameof(OptimizeInitializeAndSave)); }
-
-        private void DoPathFinder(string barGuid) { throw new NotSupportedException(nameof(DoPathFinder)); }
-
-        private IEnumerable<IEntity> GetNestingListOrder(string entityName, string agiName) { throw new NotSupportedException(nameof(GetNestingListOrder)); }
-
-        private List<IEntity> GetNodeEntities(string nodeName, string agiName) { throw new NotSupportedException(nameof(GetNodeEntities)); }
-
-        private void SetCastingInfos(IEntity entity, string castingProduction, Encoder encoder) { throw new NotSupportedException(nameof(SetCastingInfos)); }
-
-        private List<INesting> GetAllAvailablePlateNestingsFromStock(ref INestingEngine engine, string nodeName, string agiName, out string errorMessage) { throw new NotSupportedException(nameof(GetAllAvailablePlateNestingsFromStock)); }
-
-        private INesting CreateNesting(INestingEngine nestingEngine, MaterialData materialData, PlateNesting plateNesting, List<IEntity> partEntities, Color color) { throw new NotSupportedException(nameof(CreateNesting)); }
-
-        private void SetNestingAgiPreview(IEntity nestingEntity, string agiPreviewPath) { throw new NotSupportedException(nameof(SetNestingAgiPreview)); }
-
-        private PlateNesting createNesting(Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam.INesting nesting, MaterialData materialData, StockTypeCollection stockTypes) { throw new NotSupportedException(nameof(createNesting)); }
-
-        private IEntityList ft(string nestingTop, string findName) { throw new NotSupportedException(nameof(ft)); }
-
-        private List<PnNestResult> ParseNestResult(object results, string name, MaterialData materialData) { throw new NotSupportedException(nameof(ParseNestResult)); }
-
-        private List<PnPosition> ParsePosition(object sheets, MaterialData materialData) { throw new NotSupportedException(nameof(ParsePosition)); }
-
-        private StockPlate ParseStockPlate(object initialStock, List<StockPlate> stockPlates, StockTypeCollection types) { throw new NotSupportedException(nameof(ParseStockPlate)); }
-
-        private List<AdvFrontLine> ParseAdvFrontLine(object frontLines) { throw new NotSupportedException(nameof(ParseAdvFrontLine)); }
-
-        private List<PnZone> ParseZone(object zones) { throw new NotSupportedException(nameof(ParseZone)); }
     }
 }
