@@ -138,6 +138,8 @@ namespace ElnoRa
         // The image columns of 053's nesting and subcontracting column builders (SetDataGridViewParam, BuildSubcontractingColumns), another version's members; the cell draws no icon for them (chosen)
         MoveUp, MoveDown, StatusImage, LogoGroupe, FormMethodBrut, SchemaMini, ProjectConfig, SchemaDXF, Répétition, Outside, ExcludeTo3D, NESTJOBS, SIGNE_VALIDE,
         // the download column of 053's job priorities dialog (FormMefPrioritiesManager), another version's member; the cell draws no icon for it (chosen)
-        Download
+        Download,
+        // the assembly icon column of 053's subcontracting search (FormSubContractingSearchManager), another version's member; the cell draws no icon for it (chosen)
+        AssemblyBe
     }
 }

@@ -725,7 +725,8 @@ namespace Jalvavel.Forms.Plm
 		{
 			get
 			{
-				return CurrentUser.GetFunctionByType(typeof(FormProjectComposerManager));
+				// the project composer's manager is out of the build with the project screen: its function is found by its type's full name
+				return CurrentUser.GetFunctionByFullName("Jalvavel.Forms.Plm.FormProjectComposerManager");
 			}
 		}
 

@@ -22,6 +22,9 @@ namespace NormeLin.Plm.LinearAuto
         /// </summary>
         Bundle_Stock = 3,
         // Other-version member that LinearNestingBarAutoCollection names; own value (chosen).
-        Standard = 4
+        Standard = 4,
+        // Other-version member that 053's manual bar choice (FormSelectManualBarManager) compares a stock entry's type with (a bar
+        // whose stock is the input of an earlier bar, its items counted once); nothing of this version gives it; own value (chosen).
+        DORREVIK_INPUT_PART = 5
     }
 }

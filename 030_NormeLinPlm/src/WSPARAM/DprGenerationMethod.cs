@@ -18,6 +18,9 @@ namespace NormeLin.Plm.WSPARAM
         Nesting,
         SMA,
         WithPrgFiles,
+        // Other-version member that 053's agi file manager (AgiFileManager) compares a workstation's method with (the stock filled
+        // with the nest's electrodes); own value (chosen).
+        StockedWithNestElectrodes,
     }
 
 }

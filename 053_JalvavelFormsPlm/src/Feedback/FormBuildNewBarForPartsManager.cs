@@ -9,6 +9,8 @@ namespace Jalvavel.Forms.Plm.Feedback {
 	using DevComponents.DotNetBar.Validator;
 	using System.Windows.Forms;
 	using ValvoNia.Base;
+	using Log = ValvoNia.UI.Log;
+	using Traduction = ValvoNia.Base.Traduction;
 
 	public sealed class FormBuildNewBarForPartsManager : FormBaseDialogManager<FormBuildNewBarForParts> {
 		private BuildBarData data;

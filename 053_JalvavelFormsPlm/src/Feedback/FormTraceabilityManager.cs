@@ -287,11 +287,11 @@ namespace Jalvavel.Forms.Plm.Feedback
             try
             {
                 ValvoNia.Base.Enums.BarcodeType barcodeType = ValvoNia.Base.WA.WaHelper.GetBarcodeType(barcode);
-                if (barcodeType != ValvoNia.Base.Enums.BarcodeType.NULL)
+                if (barcodeType != ValvoNia.Base.Enums.BarcodeType.Unknown)
                 {
 
 
-                    if (barcodeType == ValvoNia.Base.Enums.BarcodeType.ACTION)
+                    if (barcodeType == ValvoNia.Base.Enums.BarcodeType.Action)
                     {
                         // Action barcodes with any value other than OK, CANCEL or OPEN_FREE_WINDOW
                         // are accepted without effect.
@@ -299,12 +299,12 @@ namespace Jalvavel.Forms.Plm.Feedback
 
                         switch (barcodeAction)
                         {
-                            case ValvoNia.Base.Enums.ProdFbkBarcodeAction.OK:
+                            case ValvoNia.Base.Enums.ProdFbkBarcodeAction.Validate:
                             {
                                 Form.btnOk.RaiseClick();
                                 break;
                             }
-                            case ValvoNia.Base.Enums.ProdFbkBarcodeAction.CANCEL:
+                            case ValvoNia.Base.Enums.ProdFbkBarcodeAction.Cancel:
                             {
                                 Form.btnCancel.RaiseClick();
 
@@ -346,7 +346,7 @@ namespace Jalvavel.Forms.Plm.Feedback
                             }
                         }
                     }
-                    else if (barcodeType == ValvoNia.Base.Enums.BarcodeType.TRACEABILITY)
+                    else if (barcodeType == ValvoNia.Base.Enums.BarcodeType.TrackingId)
                     {
                         // Only traceability barcodes containing both markers go on to value
                         // extraction. The others raise the unavailable item alert and still count

@@ -4,6 +4,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using Directory = System.IO.Directory;
 
 using ValvoNia.Base;
 using Jalvavel.Solrozo.Base.Helpers;
@@ -405,7 +406,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                     if (SolrozoHelper.TryDeleteFile(file))
                     {
                         this.OnLog(
-                            LogEventType.Caution,
+                            LogEventType.Warning,
                             @"Impossible de supprimer le fichier : " + file);
                     }
                 }
@@ -443,13 +444,13 @@ namespace Jalvavel.Forms.Plm.Nesting
         public void RestoreBackup(MaterialData md)
         {
             // With this Actcut version backups are never made, so there is nothing to restore.
-            if (ActcutManager.DetectedVersion == ActcutVersion.V1000)
+            if (ActcutManager.DetectedVersion == ActcutVersion.v1000)
             {
                 return;
             }
 
-            // Only Default-mode files have "{0}" backups; other modes are left untouched.
-            if (md.Mode != FileCreationMode.Default)
+            // Only Normal-mode (default) files have "{0}" backups; other modes are left untouched.
+            if (md.Mode != FileCreationMode.Normal)
             {
                 return;
             }
@@ -486,7 +487,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                     if (SolrozoHelper.TryDeleteFile(fileMain))
                     {
                         this.OnLog(
-                            LogEventType.Caution,
+                            LogEventType.Warning,
                             @"Impossible de supprimer le fichier : " + file);
                     }
 
@@ -515,7 +516,7 @@ namespace Jalvavel.Forms.Plm.Nesting
         {
             // Backups are made only in Default mode, but then this method returns before
             // refreshing the stock.
-            if (md.Mode != FileCreationMode.Default)
+            if (md.Mode != FileCreationMode.Normal)
             {
                 return;
             }
@@ -657,7 +658,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 
             // With this Actcut version no backup copies are kept, so commit only forgets the
             // processed list.
-            if (ActcutManager.DetectedVersion == ActcutVersion.V1000)
+            if (ActcutManager.DetectedVersion == ActcutVersion.v1000)
             {
                 this.ClearProcessed();
                 return;
@@ -665,7 +666,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 
             // Only materials in Default mode are committed; the rest are dropped from the list by
             // ClearProcessed at the end.
-            var bradavanRootName = this.bradavanProcessed.Where(md => md.Mode == FileCreationMode.Default).ToList();
+            var bradavanRootName = this.bradavanProcessed.Where(md => md.Mode == FileCreationMode.Normal).ToList();
             
             foreach (var md in bradavanRootName)
             {
@@ -706,7 +707,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                             }
 
                             this.OnLog(
-                                LogEventType.Caution,
+                                LogEventType.Warning,
                                 @"Impossible de supprimer le fichier : " + file);
                         }
 
@@ -726,13 +727,13 @@ namespace Jalvavel.Forms.Plm.Nesting
                                     }
 
                                     this.OnLog(
-                                        LogEventType.Caution,
+                                        LogEventType.Warning,
                                         @"Impossible de supprimer le fichier : " + backupFile);
                                 }
                             }
                         }
 
-                        md.Mode = FileCreationMode.Default;
+                        md.Mode = FileCreationMode.Normal;
                     }
                 }
                 catch (Exception ex)
@@ -784,7 +785,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                     this.agiFileCreator = this.InitiateAgiFileCreator();
                 }
 
-                this.agiFileCreator.Mode = FileCreationMode.Default;
+                this.agiFileCreator.Mode = FileCreationMode.Normal;
                 this.agiFileCreator.ManagePlateBizLen = manageBizLen;
                 this.agiFileCreator.ExcludeStockdMatId = excludeStockdMatId;
                 this.agiFileCreator.EquivalenceProfileTable = this.EquivalenceProfileTable;
@@ -1149,7 +1150,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                 
                 // With this Actcut version the bars are exploded when the destination stock is
                 // filled.
-                var forceExplosion = ActcutManager.DetectedVersion == ActcutVersion.V1000;
+                var forceExplosion = ActcutManager.DetectedVersion == ActcutVersion.v1000;
 
                 PlateNestingHelper.FillStockPlates(
                     materialDst,
@@ -1249,7 +1250,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                     return;
                 }
 
-                if (ActcutManager.DetectedVersion == ActcutVersion.V1000)
+                if (ActcutManager.DetectedVersion == ActcutVersion.v1000)
                 {
                     PlateNestingHelper.FillStockPlates(
                         materialSrc,
@@ -1293,7 +1294,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 
                 // The merge takes the source data with this Actcut version, and the source proxy
                 // with the others.
-                if (ActcutManager.DetectedVersion == ActcutVersion.V1000)
+                if (ActcutManager.DetectedVersion == ActcutVersion.v1000)
                 {
                     agiProxy.Obj.MergeFromAgi(materialDst, materialSrc, CurrentUser.Name.Trim(), ValvoNia.UI.Constants.Colors.Gray.Light, false);
                 }

@@ -10,7 +10,8 @@ using ValvoNia.Base.Tools;
 using ValvoNia.Cn;
 using ValvoNia.UI;
 using NormeLin.Plm.LinearAuto;
-using Jalvavel.Forms.Base.Forms;
+using Traduction = ValvoNia.Base.Traduction;
+using Variables = ValvoNia.Base.Variables;
 using NormeLin.Plm.Nestdet;
 
 namespace Jalvavel.Forms.Plm.Nesting
@@ -66,10 +67,10 @@ namespace Jalvavel.Forms.Plm.Nesting
         {
             form.btnSelect.Click += new EventHandler(form_btnSelect_Click);
             form.Shown += new EventHandler(form_Shown);
-            form.dgvBar.LoadingDataAuto += new Controls.LoadingDataAutoEventHandler(form_LoadingDataAuto);
+            form.dgvBar.LoadingDataAuto += new LoadingDataAutoEventHandler(form_LoadingDataAuto);
             form.btnAuto.Click += new EventHandler(form_btnAuto_Click);
             form.dgvBar.CellDoubleClick += new DataGridViewCellEventHandler(form_dgvBar_CellDoubleClick);
-            form.dgvBar.SelectionChanged += new Controls.DataGridViewSelectionChangedEventHandler(form_dgvBar_SelectionChanged);
+            form.dgvBar.SelectionChanged += new DataGridViewSelectionChangedEventHandler(form_dgvBar_SelectionChanged);
             form.advItems.DataColumnCreated += new DevComponents.DotNetBar.Controls.DataColumnEventHandler(advItems_DataColumnCreated);
             form.advItems.Format += new DevComponents.DotNetBar.Controls.TreeConvertEventHandler(advItems_Format);
         }
@@ -78,9 +79,9 @@ namespace Jalvavel.Forms.Plm.Nesting
         {
             form.btnSelect.Click -= new EventHandler(form_btnSelect_Click);
             form.Shown -= new EventHandler(form_Shown);
-            form.dgvBar.LoadingDataAuto -= new Controls.LoadingDataAutoEventHandler(form_LoadingDataAuto);
+            form.dgvBar.LoadingDataAuto -= new LoadingDataAutoEventHandler(form_LoadingDataAuto);
             form.dgvBar.CellDoubleClick -= new DataGridViewCellEventHandler(form_dgvBar_CellDoubleClick);
-            form.dgvBar.SelectionChanged -= new Controls.DataGridViewSelectionChangedEventHandler(form_dgvBar_SelectionChanged);
+            form.dgvBar.SelectionChanged -= new DataGridViewSelectionChangedEventHandler(form_dgvBar_SelectionChanged);
             form.btnAuto.Click -= new EventHandler(form_btnAuto_Click);
             form.advItems.Format -= new DevComponents.DotNetBar.Controls.TreeConvertEventHandler(advItems_Format);
             form.advItems.DataColumnCreated -= new DevComponents.DotNetBar.Controls.DataColumnEventHandler(advItems_DataColumnCreated);

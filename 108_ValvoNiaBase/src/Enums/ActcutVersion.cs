@@ -86,5 +86,8 @@ public enum ActcutVersion
     Omega = 10057,
     // Other-version name that 053's 3D cutting screen compares the detected version with (the version whose tube nesting it
     // drafts and deletes); no part pins its value (chosen).
-    Version2010 = 10058
+    Version2010 = 10058,
+    // Other-version name that 053's offcut drafter file manager (DrafterFileManager) compares the detected version with (the version
+    // that registers offcuts in the drafter by name); no part pins its value (chosen).
+    Version_2022 = 10059
 }

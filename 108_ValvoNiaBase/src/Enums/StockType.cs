@@ -129,5 +129,8 @@ namespace ValvoNia.Base.Enums
         // Other-version members that the 4.1.1 CAM wrapper's (040) stock manager orders its stock plates by; own values (chosen).
         DropPlate = 92,
         Sheet = 93,
+        // Other-version member that 053's agi file manager (AgiFileManager) hands the plate business-length stock run as its default
+        // stock type (a stock of one kind); own value (chosen).
+        Homogenious = 94,
     }
 }

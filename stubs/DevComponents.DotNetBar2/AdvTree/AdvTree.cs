@@ -52,6 +52,7 @@ namespace DevComponents.AdvTree
                 _lastSelected = selected;
                 SelectedIndexChanged?.Invoke(this, EventArgs.Empty);
                 SelectionChanged?.Invoke(this, EventArgs.Empty);
+                AfterNodeSelect?.Invoke(this, new AdvTreeNodeEventArgs(eTreeAction.Mouse, selected));
             };
             _view.BeforeExpand += (s, e) => e.Cancel = RaiseCancel(BeforeExpand, e.Node, eTreeAction.Expand);
             _view.BeforeCollapse += (s, e) => e.Cancel = RaiseCancel(BeforeCollapse, e.Node, eTreeAction.Collapse);
@@ -102,7 +103,10 @@ namespace DevComponents.AdvTree
         public event EventHandler<ColumnMovedEventArgs> ColumnMoved;
 
         /// <summary>Raised for each column the tree creates for a field of its data.</summary>
-        public event EventHandler<DevComponents.DotNetBar.Controls.DataColumnEventArgs> DataColumnCreated;
+        public event DevComponents.DotNetBar.Controls.DataColumnEventHandler DataColumnCreated;
+
+        /// <summary>Raised for each bound field's value before its cell shows it; the handler may replace the value.</summary>
+        public event DevComponents.DotNetBar.Controls.TreeConvertEventHandler Format;
 
         /// <summary>Raised after a node was dropped under a new parent (this stand-in has no mouse drag).</summary>
         public event TreeDragDropEventHandler AfterNodeDrop;
@@ -132,7 +136,7 @@ namespace DevComponents.AdvTree
         }
 
         /// <summary>Raised for each node the tree creates for an item of its data.</summary>
-        public event EventHandler<DevComponents.DotNetBar.Controls.DataNodeEventArgs> DataNodeCreated;
+        public event DevComponents.DotNetBar.Controls.DataNodeEventHandler DataNodeCreated;
 
         protected virtual void OnDataNodeCreated(DevComponents.DotNetBar.Controls.DataNodeEventArgs e)
         {
@@ -363,6 +367,21 @@ namespace DevComponents.AdvTree
         /// <summary>Raised when the selected row changes.</summary>
         public event EventHandler SelectionChanged;
 
+        /// <summary>Raised after a row is selected (with a null node when the selection is cleared).</summary>
+        public event AdvTreeNodeEventHandler AfterNodeSelect;
+
+        /// <summary>The value (ValueMember, else the bound item) of the selected row, or null.</summary>
+        public object SelectedValue => _valueMember.Length > 0 ? SelectedNode?.DataKey : SelectedNode?.BoundItem;
+
+        /// <summary>How the rows are laid out (the stand-in shows every view as a tree).</summary>
+        public eView View { get; set; }
+
+        /// <summary>The size of a tile in the tile view.</summary>
+        public System.Drawing.Size TileSize { get; set; }
+
+        /// <summary>The colour of the line under a group in the tile view.</summary>
+        public System.Drawing.Color TileGroupLineColor { get; set; }
+
         /// <summary>Whether a cell is being edited (the stand-in edits no cells in place).</summary>
         public bool IsCellEditing => false;
 
@@ -438,7 +457,14 @@ namespace DevComponents.AdvTree
                 var node = new Node();
                 for (int i = 0; i < members.Length; i++)
                 {
-                    string text = Convert.ToString(fields.Find(members[i].Trim(), true)?.GetValue(item));
+                    object value = fields.Find(members[i].Trim(), true)?.GetValue(item);
+                    if (Format != null)
+                    {
+                        var args = new DevComponents.DotNetBar.Controls.TreeConvertEventArgs(value, typeof(string), item, members[i].Trim());
+                        Format(this, args);
+                        value = args.Value;
+                    }
+                    string text = Convert.ToString(value);
                     if (i == 0)
                         node.Text = text;
                     else
@@ -446,6 +472,7 @@ namespace DevComponents.AdvTree
                 }
                 if (_valueMember.Length > 0)
                     node.DataKey = fields.Find(_valueMember, true)?.GetValue(item);
+                node.BoundItem = item;
                 OnDataNodeCreated(new DevComponents.DotNetBar.Controls.DataNodeEventArgs(node, item));
                 if (_groupingMembers.Length > 0)
                 {

@@ -111,6 +111,9 @@ namespace DevComponents.AdvTree
 
         public object DataKey { get; set; }
 
+        /// <summary>The data item a bound tree made this node from (SelectedValue's value when no ValueMember is set).</summary>
+        internal object BoundItem { get; set; }
+
         public string DataKeyString { get; set; }
 
         public object ContextMenu { get; set; }

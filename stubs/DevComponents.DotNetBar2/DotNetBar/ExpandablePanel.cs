@@ -15,8 +15,26 @@ namespace DevComponents.DotNetBar
         /// <summary>The height of the title bar, in pixels.</summary>
         public int TitleHeight { get; set; } = 26;
 
-        /// <summary>Whether the panel is open; a collapsed panel shows only its title bar.</summary>
-        public bool Expanded { get; set; } = true;
+        private bool _expanded = true;
+
+        /// <summary>Whether the panel is open; a collapsed panel shows only its title bar. A change raises ExpandedChanged.</summary>
+        public bool Expanded
+        {
+            get { return _expanded; }
+            set
+            {
+                if (_expanded == value)
+                    return;
+                _expanded = value;
+                ExpandedChanged?.Invoke(this, new ExpandedChangeEventArgs(eEventSource.Code, value));
+            }
+        }
+
+        /// <summary>Raised when the panel opens or closes.</summary>
+        public event ExpandChangeEventHandler ExpandedChanged;
+
+        /// <summary>The side the panel folds towards.</summary>
+        public eCollapseDirection CollapseDirection { get; set; }
 
         /// <summary>Whether the child controls are hidden while the panel is collapsed.</summary>
         public bool HideControlsWhenCollapsed { get; set; }

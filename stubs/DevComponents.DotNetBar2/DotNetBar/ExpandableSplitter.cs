@@ -23,6 +23,9 @@ namespace DevComponents.DotNetBar
 
         public eSplitterStyle Style { get; set; }
 
+        /// <summary>Whether a click anywhere on the splitter (not only on its button) folds the control.</summary>
+        public bool ExpandActionClick { get; set; } = true;
+
         public Color BackColor2 { get; set; }
 
         public eColorSchemePart BackColor2SchemePart { get; set; }

@@ -16,9 +16,12 @@ namespace DevComponents.DotNetBar
             TextBox.LostFocus += (s, e) => LostFocus?.Invoke(this, e);
             TextBox.KeyPress += (s, e) => KeyPress?.Invoke(this, e);
             TextBox.KeyUp += (s, e) => KeyUp?.Invoke(this, e);
+            TextBox.KeyDown += (s, e) => KeyDown?.Invoke(this, e);
         }
 
         public event KeyEventHandler KeyUp;
+
+        public event KeyEventHandler KeyDown;
 
         public bool Focused => TextBox.Focused;
 

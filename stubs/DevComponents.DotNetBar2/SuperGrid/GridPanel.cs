@@ -32,6 +32,9 @@ namespace DevComponents.DotNetBar.SuperGrid
         /// <summary>The text row shown above the column header.</summary>
         public GridTextRow Caption { get; } = new GridTextRow();
 
+        /// <summary>The title row shown above the caption.</summary>
+        public GridTextRow Title { get; } = new GridTextRow();
+
         /// <summary>Whether the user may drag columns to reorder them.</summary>
         public ColumnDragBehavior ColumnDragBehavior { get; set; }
 

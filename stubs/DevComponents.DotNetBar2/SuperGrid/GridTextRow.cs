@@ -9,5 +9,8 @@ namespace DevComponents.DotNetBar.SuperGrid
         public bool AllowSelection { get; set; } = true;
 
         public int RowHeight { get; set; }
+
+        /// <summary>Whether the row is shown.</summary>
+        public bool Visible { get; set; } = true;
     }
 }

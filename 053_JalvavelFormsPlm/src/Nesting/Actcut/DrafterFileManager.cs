@@ -227,7 +227,7 @@ namespace Jalvavel.Forms.Plm.Nesting.Actcut
                 geo.TransformBy(rot);
             }
 
-            return geo.GetBytesFromFace3D();
+            return FaceSerializer.GetBytesFromFace3D(geo);
         }
 
         private string GenerateRevitGeo(PlateOffcut_Row plateOffcut, int nbRotations = 0)
@@ -236,13 +236,13 @@ namespace Jalvavel.Forms.Plm.Nesting.Actcut
             // Without rotation the stored bytes are decoded directly as UTF-16 text, with no round
             // trip through Face3D.
             if (nbRotations == 0)
-                return uniEncode.GetString(plateOffcut.PLO_GEO);
+                return uniEncode.GetString((byte[])plateOffcut.PLO_GEO);
 
-            var geo = plateOffcut.PLO_GEO.GetFace3DFromBytes();
+            var geo = FaceSerializer.GetFace3DFromBytes((byte[])plateOffcut.PLO_GEO);
             var rot = new Rotation3D(Vector3D.AxisZ, Utility.DegreesToRadians(nbRotations * 90));
             geo.TransformBy(rot);
             
-            byte[] bytes = geo.GetBytesFromFace3D();
+            byte[] bytes = FaceSerializer.GetBytesFromFace3D(geo);
 
             var revitGeo = uniEncode.GetString(bytes);
             

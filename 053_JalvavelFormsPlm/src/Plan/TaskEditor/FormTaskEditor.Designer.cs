@@ -45,16 +45,16 @@ namespace Jalvavel.Forms.Plm.Plan.TaskEditor
         private LabelX labelX3;
         private LabelX labelX2;
         private LabelX labelX1;
-        internal SpComboBox cbResType;
+        internal ElnoRa.SpComboBox cbResType;
         internal SuperGridControl sgDepend;
         private PanelEx PanelEx2;
-        internal SpDateTimeInput dtiEarlyStart;
+        internal ValvoNia.UI.SpDateTimeInput dtiEarlyStart;
         private LabelX labelX5;
-        internal SpDateTimeInput dtiLateFinish;
+        internal ValvoNia.UI.SpDateTimeInput dtiLateFinish;
         private LabelX labelX8;
-        internal SpDateTimeInput dtiEarlyFinish;
+        internal ValvoNia.UI.SpDateTimeInput dtiEarlyFinish;
         private LabelX labelX7;
-        internal SpDateTimeInput dtiLateStart;
+        internal ValvoNia.UI.SpDateTimeInput dtiLateStart;
         private LabelX labelX6;
         internal TabStrip tsDetails;
         internal TabItem tiDependencies;
@@ -317,7 +317,7 @@ namespace Jalvavel.Forms.Plm.Plan.TaskEditor
             this.tbmEffortWeight.MinimumSize = new System.Drawing.Size(60, 20);
             this.tbmEffortWeight.Name = "tbmEffortWeight";
             this.tbmEffortWeight.Size = new System.Drawing.Size(92, 20);
-            this.tbmEffortWeight.SP_Type = ValvoNia.Base.Enums.MeasurementType.PlmPlanEffortWeight;
+            this.tbmEffortWeight.SP_Type = ValvoNia.Base.Enums.MeasurementType.Poids2;
             this.tbmEffortWeight.SP_Type_Int = 15;
             this.tbmEffortWeight.TabIndex = 4;
             this.tbmEffortWeight.TextBoxBackColor = System.Drawing.SystemColors.Window;
@@ -333,7 +333,7 @@ namespace Jalvavel.Forms.Plm.Plan.TaskEditor
             this.tbmEffortTime.Name = "tbmEffortTime";
             this.tbmEffortTime.Size = new System.Drawing.Size(92, 20);
             this.tbmEffortTime.SP_Nb_Decimale = 3;
-            this.tbmEffortTime.SP_Type = ValvoNia.Base.Enums.MeasurementType.PlmPlanEffortTime;
+            this.tbmEffortTime.SP_Type = ValvoNia.Base.Enums.MeasurementType.Temps2;
             this.tbmEffortTime.SP_Type_Int = 16;
             this.tbmEffortTime.TabIndex = 3;
             this.tbmEffortTime.TextBoxBackColor = System.Drawing.SystemColors.Window;
@@ -439,7 +439,7 @@ namespace Jalvavel.Forms.Plm.Plan.TaskEditor
             this.dtiLateFinish.ButtonDropDown.Shortcut = DevComponents.DotNetBar.eShortcut.AltDown;
             this.dtiLateFinish.ButtonDropDown.Visible = true;
             this.dtiLateFinish.DataBindings.Add(new System.Windows.Forms.Binding("_EditValue", this.bsFormEdit, "LateFinish", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
-            this.dtiLateFinish.DateTimeSelectorVisibility = DevComponents.Editors.DateTimeAdv.eDateTimeSelectorVisibility.All;
+            this.dtiLateFinish.DateTimeSelectorVisibility = DevComponents.Editors.DateTimeAdv.eDateTimeSelectorVisibility.Both;
             this.dtiLateFinish.IsPopupCalendarOpen = false;
             this.dtiLateFinish.Location = new System.Drawing.Point(113, 99);
             // 
@@ -504,7 +504,7 @@ namespace Jalvavel.Forms.Plm.Plan.TaskEditor
             this.dtiEarlyFinish.ButtonDropDown.Shortcut = DevComponents.DotNetBar.eShortcut.AltDown;
             this.dtiEarlyFinish.ButtonDropDown.Visible = true;
             this.dtiEarlyFinish.DataBindings.Add(new System.Windows.Forms.Binding("_EditValue", this.bsFormEdit, "EarlyFinish", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
-            this.dtiEarlyFinish.DateTimeSelectorVisibility = DevComponents.Editors.DateTimeAdv.eDateTimeSelectorVisibility.All;
+            this.dtiEarlyFinish.DateTimeSelectorVisibility = DevComponents.Editors.DateTimeAdv.eDateTimeSelectorVisibility.Both;
             this.dtiEarlyFinish.IsPopupCalendarOpen = false;
             this.dtiEarlyFinish.Location = new System.Drawing.Point(113, 70);
             // 
@@ -569,7 +569,7 @@ namespace Jalvavel.Forms.Plm.Plan.TaskEditor
             this.dtiLateStart.ButtonDropDown.Shortcut = DevComponents.DotNetBar.eShortcut.AltDown;
             this.dtiLateStart.ButtonDropDown.Visible = true;
             this.dtiLateStart.DataBindings.Add(new System.Windows.Forms.Binding("_EditValue", this.bsFormEdit, "LateStart", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
-            this.dtiLateStart.DateTimeSelectorVisibility = DevComponents.Editors.DateTimeAdv.eDateTimeSelectorVisibility.All;
+            this.dtiLateStart.DateTimeSelectorVisibility = DevComponents.Editors.DateTimeAdv.eDateTimeSelectorVisibility.Both;
             this.dtiLateStart.IsPopupCalendarOpen = false;
             this.dtiLateStart.Location = new System.Drawing.Point(113, 41);
             // 
@@ -836,7 +836,7 @@ namespace Jalvavel.Forms.Plm.Plan.TaskEditor
             this.dtiEarlyStart.ButtonDropDown.Shortcut = DevComponents.DotNetBar.eShortcut.AltDown;
             this.dtiEarlyStart.ButtonDropDown.Visible = true;
             this.dtiEarlyStart.DataBindings.Add(new System.Windows.Forms.Binding("_EditValue", this.bsFormEdit, "EarlyStart", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
-            this.dtiEarlyStart.DateTimeSelectorVisibility = DevComponents.Editors.DateTimeAdv.eDateTimeSelectorVisibility.All;
+            this.dtiEarlyStart.DateTimeSelectorVisibility = DevComponents.Editors.DateTimeAdv.eDateTimeSelectorVisibility.Both;
             this.dtiEarlyStart.IsPopupCalendarOpen = false;
             this.dtiEarlyStart.Location = new System.Drawing.Point(113, 12);
             // 

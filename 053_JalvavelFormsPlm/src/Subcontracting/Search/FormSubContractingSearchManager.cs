@@ -7,6 +7,7 @@ using NormeLin.Plm.Subcontracting;
 using System;
 using System.Linq;
 using System.Windows.Forms;
+using SP_DataGridViewColumn = ElnoRa.SP_DataGridViewColumn;
 
 namespace Jalvavel.Forms.Plm.Subcontracting.Search
 {

@@ -64,6 +64,13 @@ namespace DevComponents.DotNetBar.Validator
         private bool Check(Control control, ValidatorBase validator)
         {
             bool valid = validator.Validate(control);
+            // A custom validator also asks the handlers of CustomValidatorValidateValue (sender: the validator).
+            if (valid && validator is CustomValidator && validator.Enabled && CustomValidatorValidateValue != null)
+            {
+                ValidateValueEventArgs args = new ValidateValueEventArgs(control);
+                CustomValidatorValidateValue(validator, args);
+                valid = args.IsValid;
+            }
             Highlighter?.SetHighlightColor(control, valid ? eHighlightColor.None : validator.HighlightColor);
             ErrorProvider?.SetError(control, valid ? "" : validator.ErrorMessage);
             return valid;
