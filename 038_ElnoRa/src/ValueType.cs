@@ -24,6 +24,8 @@ namespace ElnoRa {
         Ticks = 10,
         // chosen: other-version kinds that 053's operation and workstation-feedback revision screens set on their date columns; the conversions know only the first three
         ShortDateWithTime = 11,
-        DateTime = 12
+        DateTime = 12,
+        // chosen: another version's kind that 053's employee column builder (BuildEmployeesFbkColumns) sets on its long-backed time columns; the conversions know only the first three
+        ImportedInLong = 13
     }
 }

@@ -21,6 +21,8 @@ namespace ZalneBex.Enums.Stock
 		Ready = 11,
 		Increase = 12,
 		Decrease = 13,
-		Partial = 14
+		Partial = 14,
+		// Other-version member that 053's order line edit reads for a change the user chose to ignore; own value (chosen).
+		Ignored = 15
 	}
 }

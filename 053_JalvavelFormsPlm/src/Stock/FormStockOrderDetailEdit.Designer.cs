@@ -398,7 +398,7 @@ namespace Jalvavel.Forms.Plm.Stock
             this.tbmAmount.MinimumSize = new System.Drawing.Size(60, 20);
             this.tbmAmount.Name = "tbmAmount";
             this.tbmAmount.Size = new System.Drawing.Size(134, 20);
-            this.tbmAmount.SP_Type = ValvoNia.Base.Enums.MeasurementType.Monetaire;
+            this.tbmAmount.SP_Type = ValvoNia.Base.Enums.MeasurementType.Money;
             this.tbmAmount.SP_Type_Int = -1;
             this.tbmAmount.TabIndex = 17;
             this.tbmAmount.TextBoxBackColor = System.Drawing.SystemColors.Window;
@@ -424,7 +424,7 @@ namespace Jalvavel.Forms.Plm.Stock
             this.tbmAdditionalCost.MinimumSize = new System.Drawing.Size(60, 20);
             this.tbmAdditionalCost.Name = "tbmAdditionalCost";
             this.tbmAdditionalCost.Size = new System.Drawing.Size(134, 20);
-            this.tbmAdditionalCost.SP_Type = ValvoNia.Base.Enums.MeasurementType.Monetaire;
+            this.tbmAdditionalCost.SP_Type = ValvoNia.Base.Enums.MeasurementType.Money;
             this.tbmAdditionalCost.SP_Type_Int = -1;
             this.tbmAdditionalCost.TabIndex = 16;
             this.tbmAdditionalCost.TextBoxBackColor = System.Drawing.SystemColors.Window;
@@ -450,7 +450,7 @@ namespace Jalvavel.Forms.Plm.Stock
             this.tbmPrice.MinimumSize = new System.Drawing.Size(60, 20);
             this.tbmPrice.Name = "tbmPrice";
             this.tbmPrice.Size = new System.Drawing.Size(134, 20);
-            this.tbmPrice.SP_Type = ValvoNia.Base.Enums.MeasurementType.Monetaire;
+            this.tbmPrice.SP_Type = ValvoNia.Base.Enums.MeasurementType.Money;
             this.tbmPrice.SP_Type_Int = -1;
             this.tbmPrice.TabIndex = 14;
             this.tbmPrice.TextBoxBackColor = System.Drawing.SystemColors.Window;

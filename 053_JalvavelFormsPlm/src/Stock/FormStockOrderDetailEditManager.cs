@@ -60,7 +60,7 @@ namespace Jalvavel.Forms.Plm.Stock
             // hides the contract selector. Order level hides the project selector.
             switch (pck.StockLevelManagement)
             {
-                case StockLevelManagement.Order:
+                case StockLevelManagement.Contract:
                     Form.lblProject.Visible = false;
                     Form.stbcProject.Visible = false;
                     break;
@@ -124,7 +124,7 @@ namespace Jalvavel.Forms.Plm.Stock
 
         void stbcProduct_EntitiesListRequired(object sender, EntitiesListRequiredEventArgs e)
         {
-            var entities = pck.BaseInfoApiCaller.GetProductList();
+            var entities = pck.BaseInfoApiCaller.GetProductList(ProductExpandMode.None);
             e.Entities = ProductViewModelList.ToViewModelObjectList(entities, false);
         }
 
@@ -135,7 +135,7 @@ namespace Jalvavel.Forms.Plm.Stock
         }
         void stbcProject_EntitiesListRequired(object sender, EntitiesListRequiredEventArgs e)
         {
-            var entities = pck.StockMgrApiCaller.GetProjectsList(companyId);
+            var entities = pck.StockMgrApiCaller.GetProjectsList(companyId, ZalneBex.Enums.ProjectManager.ProjectStatusFilter.AnyActive);
             e.Entities = ProjectViewModelList.ToViewModelObjectList(entities, false);
         }
 
@@ -324,7 +324,7 @@ namespace Jalvavel.Forms.Plm.Stock
 
             ControlObligatoire(Form.tbmAmount, nameof(OrderDetailViewModel.Amount), nameof(OrderDetailViewModel.Amount));
             ControlObligatoire(Form.iiQuantity, nameof(OrderDetailViewModel.Quantity), nameof(OrderDetailViewModel.Quantity));
-            ControlObligatoire(Form.tbmAdditionalCost, nameof(OrderDetailViewModel.AdditionalCostAmount), nameof(OrderDetailViewModel.AdditionalCostAmount));
+            ControlObligatoire(Form.tbmAdditionalCost, nameof(OrderDetailViewModel.AdditionalCost), nameof(OrderDetailViewModel.AdditionalCost));
 
             ControlObligatoire(Form.tbmPrice, nameof(OrderDetailViewModel.Price), nameof(OrderDetailViewModel.Price));
 
@@ -448,7 +448,7 @@ namespace Jalvavel.Forms.Plm.Stock
 
         private void UpdateFormForStockArticle()
         {
-            if (this.Form.stockArticleSelector.SelectedMode == StockArticleSelector.StockArticleSelectorModes.None)
+            if (this.Form.stockArticleSelector.SelectedMode == StockArticleSelector.StockArticleSelectorModes.Profile)
             {
                 // When product management is on, row 0 holds the article selector, so the fields
                 // start on row 1.
@@ -626,7 +626,7 @@ namespace Jalvavel.Forms.Plm.Stock
                     // Leaving Product mode clears the product. Entering it clears profile,
                     // material and treatment, and resets length and width to 0, so the line holds
                     // only one kind of article.
-                    if (this.Form.stockArticleSelector.SelectedMode==StockArticleSelector.StockArticleSelectorModes.None)
+                    if (this.Form.stockArticleSelector.SelectedMode==StockArticleSelector.StockArticleSelectorModes.Profile)
                     {
                         orderDetailViewModel.Product = null;
                     }
@@ -767,9 +767,9 @@ namespace Jalvavel.Forms.Plm.Stock
             {
                 // Assigns Reçu only if the status differs, so no redundant change notification is
                 // raised.
-                if (orderDetailViewModel.Status != OrderDetailStatus.Reçu)
+                if (orderDetailViewModel.Status != OrderDetailStatus.FullyDelivered)
                 {
-                    orderDetailViewModel.Status = OrderDetailStatus.Reçu;
+                    orderDetailViewModel.Status = OrderDetailStatus.FullyDelivered;
                 }
               
             }
@@ -934,7 +934,7 @@ namespace Jalvavel.Forms.Plm.Stock
                             break;
                         }
 
-                        if (orderDetailProject.ProductionChange == OrderDetailProjectProductionChange.Increase)
+                        if (orderDetailProject.ProductionChange == OrderDetailProjectProductionChange.Added)
                         {
                             nestingNumber = orderDetailProject.NestingNumber;
                             quantity = orderDetailProject.Quantity;
@@ -943,12 +943,12 @@ namespace Jalvavel.Forms.Plm.Stock
                             break;
                         }
 
-                        if(orderDetailProject.ProductionChange==OrderDetailProjectProductionChange.Delete)
+                        if(orderDetailProject.ProductionChange==OrderDetailProjectProductionChange.Deleted)
                         {
                             nestingNumber= orderDetailProject.NestingNumber;
                             quantity= orderDetailProject.Quantity;  
 
-                            if (this.pck.StockLevelManagement == Core.Base.Enums.StockLevelManagement.Order)
+                            if (this.pck.StockLevelManagement == Core.Base.Enums.StockLevelManagement.Contract)
                             {
                                 message = string.Format(Traduction.TradWord("Suivant le plan de découpe {1} une quantité de {0} n'est plus prévue, vous pouvez valider ou ignorer cette information."), quantity, nestingNumber);
                             }

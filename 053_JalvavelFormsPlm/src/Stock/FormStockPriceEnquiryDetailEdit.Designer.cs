@@ -252,9 +252,9 @@ namespace Jalvavel.Forms.Plm.Stock
 			this.tbmWeight.Name = "tbmWeight";
 			this.tbmWeight.ReadOnly = true;
 			this.tbmWeight.Size = new System.Drawing.Size(134, 20);
-			this.tbmWeight.SP_Type = ValvoNia.Base.Enums.MeasurementType.WEIGHT;
+			this.tbmWeight.SP_Type = ValvoNia.Base.Enums.MeasurementType.Poids;
 
-			this.tbmWeight.SP_Type_Int = ((int)(ValvoNia.Base.Enums.MeasurementType.WEIGHT));
+			this.tbmWeight.SP_Type_Int = ((int)(ValvoNia.Base.Enums.MeasurementType.Poids));
 			this.tbmWeight.TabIndex = 15;
 			this.tbmWeight.TextBoxBackColor = System.Drawing.SystemColors.Window;
 			this.tbmWeight.TextBoxForeColor = System.Drawing.Color.Black;

@@ -83,7 +83,7 @@ namespace Jalvavel.Forms.Plm.Stock
 
         private void SelectProductEntitiesListRequired(object a, EntitiesListRequiredEventArgs b)
         {
-            var products = stockPriceEnquiryContext.BaseInfoApiCaller.GetProductList();
+            var products = stockPriceEnquiryContext.BaseInfoApiCaller.GetProductList(ZalneBex.Enums.Base.ProductExpandMode.None);
             b.Entities = ProductViewModelList.ToViewModelObjectList(products, false);
         }
 
@@ -144,7 +144,7 @@ namespace Jalvavel.Forms.Plm.Stock
 
             // While the order is under analysis the whole form goes read-only and the per-field
             // enabling below is skipped.
-            var readonlyMode = stockPriceEnquiryContext.PriceEnquiry.Status == PriceEnquiryStatusValue.OrderUnderAnalysis;
+            var readonlyMode = stockPriceEnquiryContext.PriceEnquiry.Status == PriceEnquiryStatusValue.Validated;
             SetReadOnly(readonlyMode);
             // Weight is never editable here; it stays disabled in every mode.
             Form.tbmWeight.Enabled = false;
@@ -216,14 +216,14 @@ namespace Jalvavel.Forms.Plm.Stock
 
         private void LoadBindings()
         {
-            Binding(Form.stbcProfile, nameof(Form.stbcProfile.EntityId), nameof(PriceEnquiryDetailViewModel.ProfileId));
-            Binding(Form.stbcMaterial, nameof(Form.stbcMaterial.EntityId), nameof(PriceEnquiryDetailViewModel.MaterialId));
-            Binding(Form.stbcTreatment, nameof(Form.stbcTreatment.EntityId), nameof(PriceEnquiryDetailViewModel.TreatmentId));
-            Binding(Form.stbcProduct, nameof(Form.stbcProduct.EntityId), nameof(PriceEnquiryDetailViewModel.ProductId));
+            Binding(Form.stbcProfile, nameof(Form.stbcProfile.SelectedEntity), nameof(PriceEnquiryDetailViewModel.Profile));
+            Binding(Form.stbcMaterial, nameof(Form.stbcMaterial.SelectedEntity), nameof(PriceEnquiryDetailViewModel.Material));
+            Binding(Form.stbcTreatment, nameof(Form.stbcTreatment.SelectedEntity), nameof(PriceEnquiryDetailViewModel.Treatment));
+            Binding(Form.stbcProduct, nameof(Form.stbcProduct.SelectedEntity), nameof(PriceEnquiryDetailViewModel.Product));
             Binding(Form.iiQuantity, nameof(Form.iiQuantity.Value), nameof(PriceEnquiryDetailViewModel.Quantity));
-            Binding(Form.tbmLength, nameof(Form.tbmLength.Value), nameof(PriceEnquiryDetailViewModel.Length));
-            Binding(Form.tbmWidth, nameof(Form.tbmWidth.Value), nameof(PriceEnquiryDetailViewModel.Width));
-            Binding(Form.tbmWeight, nameof(Form.tbmWeight.Value), nameof(PriceEnquiryDetailViewModel.Weight));
+            Binding(Form.tbmLength, nameof(Form.tbmLength.SP_Val), nameof(PriceEnquiryDetailViewModel.Length));
+            Binding(Form.tbmWidth, nameof(Form.tbmWidth.SP_Val), nameof(PriceEnquiryDetailViewModel.Width));
+            Binding(Form.tbmWeight, nameof(Form.tbmWeight.SP_Val), nameof(PriceEnquiryDetailViewModel.Weight));
             Binding(Form.tbxComment, nameof(Form.tbxComment.Text), nameof(PriceEnquiryDetailViewModel.Comment));
         }
 

@@ -4,6 +4,7 @@ using ElnoRa;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.TradCombos;
+using DateTimeInputColumn = DevComponents.DotNetBar.Controls.DataGridViewDateTimeInputColumn;
 
 namespace Jalvavel.Forms.Plm.Analysis.Employee
 {
@@ -21,27 +22,27 @@ namespace Jalvavel.Forms.Plm.Analysis.Employee
         internal static void EmployeesFilter(SP_DataGridView dgvEmployeeFilter)
         {
             {
-                DataGridViewColumn imageCol = SP_DataGridViewColumn.AddImageColumn("EmpImage", SP_ImageColumnType.Image, true, true, false);
+                DataGridViewColumn imageCol = SP_DataGridViewColumn.AddImageColumn("EmpImage", SP_ImageColumnType.BinaryImage, true, true, false);
                 imageCol.Frozen = true;
                 dgvEmployeeFilter.Columns.Add(imageCol);
             }
             {
-                DataGridViewColumn imageCol = SP_DataGridViewColumn.AddImageColumn("EmpStatus", SP_ImageColumnType.Image, true, true, false);
+                DataGridViewColumn imageCol = SP_DataGridViewColumn.AddImageColumn("EmpStatus", SP_ImageColumnType.BinaryImage, true, true, false);
                 imageCol.Frozen = true;
                 dgvEmployeeFilter.Columns.Add(imageCol);
             }
             {
-                DataGridViewColumn imageCol = SP_DataGridViewColumn.AddImageColumn("EmpState", SP_ImageColumnType.Image, true, true, false);
+                DataGridViewColumn imageCol = SP_DataGridViewColumn.AddImageColumn("EmpState", SP_ImageColumnType.BinaryImage, true, true, false);
                 imageCol.Frozen = true;
                 dgvEmployeeFilter.Columns.Add(imageCol);
             }
             {
-                DataGridViewColumn imageCol = SP_DataGridViewColumn.AddImageColumn("EmpHumeur", SP_ImageColumnType.Status, true, true, false);
+                DataGridViewColumn imageCol = SP_DataGridViewColumn.AddImageColumn("EmpHumeur", SP_ImageColumnType.EmpMood, true, true, false);
                 imageCol.Frozen = true;
                 dgvEmployeeFilter.Columns.Add(imageCol);
             }
             {
-                DataGridViewColumn imageCol = SP_DataGridViewColumn.AddImageColumn("EmpHumeurTendance", SP_ImageColumnType.Status, true, true, false);
+                DataGridViewColumn imageCol = SP_DataGridViewColumn.AddImageColumn("EmpHumeurTendance", SP_ImageColumnType.EmpMood, true, true, false);
                 imageCol.Frozen = true;
                 dgvEmployeeFilter.Columns.Add(imageCol);
             }
@@ -185,7 +186,7 @@ namespace Jalvavel.Forms.Plm.Analysis.Employee
 
             // The "as" cast gives null if the factory returns a different column type, and the
             // next property write would then throw.
-            ElnoRa.DateTimeInputColumn cellTemplate = startDateCol as DateTimeInputColumn;
+            DateTimeInputColumn cellTemplate = startDateCol as DateTimeInputColumn;
 
             startDateCol.HeaderText = Traduction.TradWord("Début d'affectation");
             startDateCol.Width = 150;
@@ -197,7 +198,7 @@ namespace Jalvavel.Forms.Plm.Analysis.Employee
 
             DataGridViewColumn endDateCol = SP_DataGridViewColumn.AddDateTimeInputColumn("EndDate", "yyyy-MM-dd HH:mm:ss", true, true, true, eDateTimeSelectorVisibility.Both);
 
-            ElnoRa.DateTimeInputColumn cellTemplaten = endDateCol as DateTimeInputColumn;
+            DateTimeInputColumn cellTemplaten = endDateCol as DateTimeInputColumn;
 
             endDateCol.HeaderText = Traduction.TradWord("Fin d'affectation");
             endDateCol.Width = 150;
@@ -232,7 +233,7 @@ namespace Jalvavel.Forms.Plm.Analysis.Employee
 
             dgvEmpMood.Columns.Add(SP_DataGridViewColumn.AddTextBoxColumn("LibSensitiveText", "ProductS", true, Traduction.TradWord("Ressentit de la personne"), 150));
 
-            var image2 = SP_DataGridViewColumn.AddImageColumn("EmpHumeur", SP_ImageColumnType.Visible, true);
+            var image2 = SP_DataGridViewColumn.AddImageColumn("EmpHumeur", SP_ImageColumnType.EmpMood, true);
 
             dgvEmpMood.Columns.Add(image2);
 
