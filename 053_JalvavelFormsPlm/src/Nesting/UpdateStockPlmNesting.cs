@@ -4,6 +4,7 @@ using System.Linq;
 using ValvoNia.Base;
 using ValvoNia.Base.Collections;
 using ValvoNia.Base.Enums;
+using ValvoNia.Base.Extensions;
 using NormeLin.Plm.Neststk;
 using ZalneBex.Nesting;
 using ZalneBex.Stock;
@@ -15,7 +16,7 @@ namespace Jalvavel.Forms.Plm.Nesting
     /// entries, to the back-end service in one transaction. The work runs on a background worker,
     /// and Completed passes on the worker result.
     /// </summary>
-    public class UpdateStockPlmNesting
+    public partial class UpdateStockPlmNesting
     {
         private NestingContext _nestingContext;
         private BackGroundWorkerForm _backGroundWorker;
@@ -151,7 +152,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 
                     // Only rows changed in this session are sent, so unchanged stock is not
                     // rewritten by the back-end save.
-                    if (neststkRow.RowInternalState != System.Data.DataRowState.Modified) continue;
+                    if (neststkRow.State != System.Data.DataRowState.Modified) continue;
 
                     var nestingStockDto = new NeststkDto();
                     nestingStockDto.Id = neststkRow.NST_ID.ToInt32(0);
@@ -202,7 +203,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                             var index = -1;
 
                             #region D2207-14441-07072024
-                            if(stockType == StockType.ResidualWasteStock || stockType == StockType.RemnantStock)
+                            if(stockType == StockType.Scrap || stockType == StockType.Remnant)
                             {
                                 // Residual waste and remnant stock are matched by Id alone, so
                                 // several cuts from one remnant add to a single line whatever

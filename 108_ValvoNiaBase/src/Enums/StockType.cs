@@ -132,5 +132,8 @@ namespace ValvoNia.Base.Enums
         // Other-version member that 053's agi file manager (AgiFileManager) hands the plate business-length stock run as its default
         // stock type (a stock of one kind); own value (chosen).
         Homogenious = 94,
+        // Other-version member that 053's stock update (UpdateStockPlmNesting) never sends: the optimize-cutting stage's own stock rows;
+        // own value (chosen).
+        OptimizeCutting = 95,
     }
 }

@@ -58,5 +58,11 @@ namespace ZalneBex.Nesting
 		public int? OtherNestingId { get; set; }
 
 		public int SourceOrderDetailId { get; set; }
+
+		// Other-version members that 053's stock update (UpdateStockPlmNesting) fills and 062's NestingStockService (.8/.9) reads:
+		// the other contract or project a reserved stock row is taken from.
+		public int? OtherProjectId { get; set; }
+
+		public int? OtherContractId { get; set; }
 	}
 }
