@@ -1,31 +1,52 @@
+using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Reflection;
+using System.Runtime.Serialization;
 using Jalvavel.Interfaces.Garvevan.Sap;
+using SapFeedback = Jalvavel.Interfaces.Garvevan.Sap.FeedbackImport;
 using Jalvavel.Processes.Api.Link;
 using ValvoNia.Base.Enums;
 using Xunit;
 
 namespace Jalvavel.Interfaces.Plugins.Tests
 {
-    // The five links of 057 (the production-order and stock imports, the feedback import and export, the job export) are
-    // still out of the build (their reasons are in the part's project file); so the loader opens the DLL and finds no link
-    // in it. The SAP client and the connection control's test are in (GarvevanSapClientTests). These tests run the rules the jobs rest on that are built: the piece
-    // code the package feedback takes its workshop and position from, and the quantities the feedback import counts per
-    // production order.
+    // Of the five links of 057 (the production-order and stock imports, the feedback import and export, the job export) the
+    // feedback import is in; the others are still out of the build (their reasons are in the part's project file). Its run
+    // asks SAP and the PLM database, so here the loader builds it and its options are written and read back as the program
+    // stores them. The SAP client and the connection control's test are in (GarvevanSapClientTests). These tests also run
+    // the rules the jobs rest on that are built: the piece code the package feedback takes its workshop and position from,
+    // and the quantities the feedback import counts per production order.
     public class GarvevanSapTests
     {
         private const string Plugin = "Jalvavel.Interfaces.Garvevan.Sap";
 
         [Fact]
-        public void The_loader_opens_the_dll_and_finds_no_link_while_the_links_are_out()
+        public void The_loader_finds_only_the_feedback_import_whose_options_are_written_and_read_back()
         {
             LinkDllLoader loader = LinkDllLoader.GetDllLoader(PluginLoader.DllPath(Plugin));
-            Assert.NotNull(loader);
             Assert.Empty(loader.LinkObjectCollection.GetItems(new List<LinkType>
             {
-                LinkType.ProjectImport, LinkType.NestingStockImport, LinkType.FabricationJobExport,
-                LinkType.FeedbackDataImport, LinkType.FeedbackDataExport
+                LinkType.ProjectImport, LinkType.NestingStockImport, LinkType.FabricationJobExport, LinkType.FeedbackDataExport
             }));
+            LinkTypeObject item = Assert.Single(loader.LinkObjectCollection.GetItems(LinkType.FeedbackDataImport, -1));
+            Assert.Equal(typeof(SapFeedback.Import).FullName, item.TypeObject.FullName);
+            // Building it stops at the licence manager, as for the other feedback imports here.
+            Assert.IsType<TargetInvocationException>(Record.Exception(() => Activator.CreateInstance(item.TypeObject, true)));
+
+            var import = (SapFeedback.Import)FormatterServices.GetUninitializedObject(item.TypeObject);
+            import.SetOptions(new SapFeedback.ImportOptions { Division = "D100", TimeStamp = new DateTime(2024, 5, 6, 7, 8, 9) });
+            var reloaded = (SapFeedback.Import)FormatterServices.GetUninitializedObject(item.TypeObject);
+            reloaded.DeserializeOptions(import.SerializeOptions());
+            var options = Assert.IsType<SapFeedback.ImportOptions>(reloaded.GetOptions());
+            Assert.Equal("D100", options.Division);
+            Assert.Equal(new DateTime(2024, 5, 6, 7, 8, 9), options.TimeStamp);
+            Assert.NotNull(options.ConnectionOptions);
+
+            // Options of another link are refused; unreadable text gives fresh options.
+            Assert.Throws<ArgumentOutOfRangeException>(() => reloaded.SetOptions(new Jalvavel.Interfaces.Garvevan.Sap.FeedbackExport.ExportOptions()));
+            reloaded.DeserializeOptions("<not options/>");
+            Assert.Null(((SapFeedback.ImportOptions)reloaded.GetOptions()).Division);
         }
 
         [Fact]

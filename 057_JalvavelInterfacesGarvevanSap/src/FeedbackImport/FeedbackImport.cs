@@ -546,13 +546,13 @@ namespace Jalvavel.Interfaces.Garvevan.Sap.FeedbackImport
                 // The workstation name goes into a DataTable filter expression, so single quotes
                 // are doubled to keep the string literal closed. A null name becomes an empty
                 // literal.
-                nesFlgRow = nesFlgTab.Select($"{GarvevanOdpImpFlag_Factory.WS_column} = '{ws.Name?.Replace("'", "''")}' and {GarvevanOdpImpFlag_Factory.ODP_column} = {odpNum}").FirstOrDefault();
+                nesFlgRow = nesFlgTab.Select($"{GarvevanOdpImpFlag_Table.MOI_WS} = '{ws.Name?.Replace("'", "''")}' and {GarvevanOdpImpFlag_Table.MOI_ODP} = {odpNum}").FirstOrDefault();
             }
             else
             {
                 // Without a workstation, the lookup matches on the order number alone and takes
                 // the first row found.
-                nesFlgRow = nesFlgTab.Select($"{GarvevanOdpImpFlag_Factory.ODP_column} = {odpNum}").FirstOrDefault();
+                nesFlgRow = nesFlgTab.Select($"{GarvevanOdpImpFlag_Table.MOI_ODP} = {odpNum}").FirstOrDefault();
             }
             if (nesFlgRow != null)
             {
@@ -590,13 +590,13 @@ namespace Jalvavel.Interfaces.Garvevan.Sap.FeedbackImport
                     switch (fTyp)
                     {
                         case FeedbackTyp.Nesting:
-                            // Nesting and Part bookings look up different REMARK_KEY_IND values
-                            // for the same PLANSATZ_ID and workstation, so each type only fills
-                            // its own manual rows.
-                            expr = $"{View_Feedback_Man_Factory.PLANSATZ_ID} = {nedId} and {View_Feedback_Man_Factory.WORK_STATION} = '{ws.Name?.Replace("'", "''")}' and {View_Feedback_Man_Factory.REMARK_KEY_IND} = {1}";
+                            // Nesting and Part bookings look up different PDE_TYP values (1 bar,
+                            // 2 part) on the workstation, the bar by its bar id and the part by its
+                            // nesting detail id, so each type only fills its own manual rows.
+                            expr = $"{nameof(View_Feedback_Man_Row.NESTING_BAR_ID)} = {nedId} and {nameof(View_Feedback_Man_Row.WS_NAM)} = '{ws.Name?.Replace("'", "''")}' and {nameof(View_Feedback_Man_Row.PDE_TYP)} = {1}";
                             break;
                         case FeedbackTyp.Part:
-                            expr = $"{View_Feedback_Man_Factory.PLANSATZ_ID} = {nedId} and {View_Feedback_Man_Factory.WORK_STATION} = '{ws.Name?.Replace("'", "''")}' and {View_Feedback_Man_Factory.REMARK_KEY_IND} = {2}";
+                            expr = $"{nameof(View_Feedback_Man_Row.PART_NED_ID)} = {nedId} and {nameof(View_Feedback_Man_Row.WS_NAM)} = '{ws.Name?.Replace("'", "''")}' and {nameof(View_Feedback_Man_Row.PDE_TYP)} = {2}";
                             break;
                         default:
                             // Only the two FeedbackTyp values are handled. Any other value stops

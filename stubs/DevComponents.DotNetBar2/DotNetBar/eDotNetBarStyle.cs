@@ -16,6 +16,7 @@ namespace DevComponents.DotNetBar
         Office2000,
         Office2003,
         Office2016,
-        Windows2000
+        Windows2000,
+        OfficeXP
     }
 }
