@@ -46,6 +46,9 @@ namespace ZalneBex.Enums.Stock
 		/// <summary>Same as Detail (the spelling Jalvavel.Logic's stock services use).</summary>
 		detail = Detail,
 		// Other-version members that Jalvavel.Logic's stock services (Services/Stock) name; own values (chosen).
-		HistoryStatus = 2048
+		HistoryStatus = 2048,
+		// Other-version members that 053's purchase-request import dialog names; own values (chosen).
+		Supplier = 4096,
+		EmployeePurchaser = 8192
 	}
 }

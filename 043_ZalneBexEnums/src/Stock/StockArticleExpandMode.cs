@@ -23,6 +23,8 @@ namespace ZalneBex.Enums.Stock
 		WithProduct = 4,
 		Basic = 8,
 		ProfileOnly = 16,
-		Profile = 32
+		Profile = 32,
+		/// <summary>Expands the stock levels (053's purchase-request import dialog, another version); chosen value.</summary>
+		StockLevel = 64
 	}
 }

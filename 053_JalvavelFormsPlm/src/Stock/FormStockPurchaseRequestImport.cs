@@ -185,7 +185,7 @@ namespace Jalvavel.Forms.Plm.Stock
             this.stockPurchaseRequestsStatusSelector.Name = "stockPurchaseRequestsStatusSelector";
             this.stockPurchaseRequestsStatusSelector.ReadOnly = false;
             this.stockPurchaseRequestsStatusSelector.TitleMouseOverStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
-            this.stockPurchaseRequestsStatusSelector.Value = ZalneBex.Enums.Stock.PurchaseRequestStatusFilter.InProgress;
+            this.stockPurchaseRequestsStatusSelector.Value = ZalneBex.Enums.Stock.PurchaseRequestStatusFilter.Pending;
             // 
             // pnlLeft
             // 

@@ -32,8 +32,8 @@ namespace Jalvavel.Forms.Plm.Stock
         private Dictionary<int, PurchaseRequestDetailViewModelList> onm;
         private bool onn;
 
-        private Model.Stock.ImportOrderDetailsResponse ono;
-        private Model.Stock.IImportPriceEnquiryDetailsResponse onp;
+        private ZalneBex.Stock.ImportOrderDetailsResponse ono;
+        private ZalneBex.Stock.IImportPriceEnquiryDetailsResponse onp;
 
         internal FormStockPurchaseRequestImportManager(StockContext stockContext)
         {
@@ -50,10 +50,10 @@ namespace Jalvavel.Forms.Plm.Stock
 
             DisableBtnDelete = true;
 
-            Form.stockPurchaseRequestsStatusSelector.Mode = ElnoRa.Data.Alridex.Stock.StockPurchaseRequestsStatusSelectorMode.Filter;
+            Form.stockPurchaseRequestsStatusSelector.Mode = ElnoRa.Data.Alridex.Stock.StockPurchaseRequestsStatusSelectorMode.Import;
             // The status filter accepts a single value and starts on open requests.
             Form.stockPurchaseRequestsStatusSelector.MultiSelection = false;
-            Form.stockPurchaseRequestsStatusSelector.SetSelectedValues(Model.Enums.Stock.PurchaseRequestStatusFilter.Opened);
+            Form.stockPurchaseRequestsStatusSelector.SetSelectedValues(new[] { ZalneBex.Enums.Stock.PurchaseRequestStatusFilter.Pending });
 
             SetFirstControl(Form.stbcEmployee);
 
@@ -72,7 +72,7 @@ namespace Jalvavel.Forms.Plm.Stock
         protected virtual void BuildColumns()
         {
             // dgvPrq
-            BuildStockColumns.PurchaseRequests(Form.dgvPrq, oni.StockLevelManagement, showEmployee: true);
+            BuildStockColumns.PurchaseRequests(Form.dgvPrq, oni.StockLevelManagement);
 
             // dgvPrqDetails
             BuildStockColumns.PurchaseRequestDetailsForImport(Form.dgvPrqDetails, oni.IsProductManagementEnabled, false, Form.ilCheckBoxImages, oni.DisplayUnit);
@@ -97,9 +97,9 @@ namespace Jalvavel.Forms.Plm.Stock
                 int contractId = Form.stbcContract.SelectedEntity?.Id > 0 ? Form.stbcContract.SelectedEntity.Id : -1;
                 int projectId = Form.stbcProject.SelectedEntity?.Id > 0 ? Form.stbcProject.SelectedEntity.Id : -1;
 
-                result = PurchaseRequestViewModelList.ToViewModelObjectList(oni.StockMgrApiCaller.GetPurchaseRequestsList(CpyId, contractId, projectId, -1, Form.stockPurchaseRequestsStatusSelector.Value, Model.Enums.Stock.PurchaseRequestProductionChangeFilter.None,
-                    Model.Enums.Stock.PurchaseRequestExpandMode.Supplier | Model.Enums.Stock.PurchaseRequestExpandMode.ProjectManager | Model.Enums.Stock.PurchaseRequestExpandMode.EmployeePurchaser, Model.Enums.Stock.PurchaseRequestDetailExpandMode.None,
-                    Model.Enums.Stock.ImportStatus.None, Model.Enums.Stock.StockArticleExpandMode.None, Model.Enums.Base.ProductExpandMode.None), true);
+                result = PurchaseRequestViewModelList.ToViewModelObjectList(oni.StockMgrApiCaller.GetPurchaseRequestsList(CpyId, contractId, projectId, -1, Form.stockPurchaseRequestsStatusSelector.Value, ZalneBex.Enums.Stock.PurchaseRequestProductionChangeFilter.None,
+                    ZalneBex.Enums.Stock.PurchaseRequestExpandMode.Supplier | ZalneBex.Enums.Stock.PurchaseRequestExpandMode.ProjectManager | ZalneBex.Enums.Stock.PurchaseRequestExpandMode.EmployeePurchaser, ZalneBex.Enums.Stock.PurchaseRequestDetailExpandMode.None,
+                    ZalneBex.Enums.Stock.ImportStatus.None, ZalneBex.Enums.Stock.StockArticleExpandMode.None, ZalneBex.Enums.Base.ProductExpandMode.None), true);
             }
             catch (Processes.Base.BackendApi.ApiException exc)
             {
@@ -128,9 +128,9 @@ namespace Jalvavel.Forms.Plm.Stock
 
             if (result is null)
             {
-                var purchaseRequestDto = oni.StockMgrApiCaller.GetPurchaseRequest(purId, Model.Enums.Stock.PurchaseRequestExpandMode.PriceAndQuantity,
-                     Model.Enums.Stock.PurchaseRequestDetailExpandMode.ArticleReference,
-                     Model.Enums.Stock.ImportStatus.None, Model.Enums.Stock.StockArticleExpandMode.StockLevel, Model.Enums.Base.ProductExpandMode.None);
+                var purchaseRequestDto = oni.StockMgrApiCaller.GetPurchaseRequest(purId, ZalneBex.Enums.Stock.PurchaseRequestExpandMode.Details,
+                     ZalneBex.Enums.Stock.PurchaseRequestDetailExpandMode.StockArticle,
+                     ZalneBex.Enums.Stock.ImportStatus.None, ZalneBex.Enums.Stock.StockArticleExpandMode.StockLevel, ZalneBex.Enums.Base.ProductExpandMode.None);
 
                 // When the back end returns no request, result stays null and nothing is cached,
                 // so the next visit to that request queries again.
@@ -221,7 +221,7 @@ namespace Jalvavel.Forms.Plm.Stock
                         // Only lines with no production change can be imported. Unticking a
                         // blocked line raises ListChanged again with Selected false, so the line
                         // goes through the Remove branch instead of being added.
-                        if (row.ProductionChange == Model.Enums.Stock.PurchaseRequestDetailProductionChange.None)
+                        if (row.ProductionChange == ZalneBex.Enums.Stock.PurchaseRequestDetailProductionChange.NoChanges)
                             onl.Add(row);
                         else
                             row.Selected = false;
@@ -252,7 +252,7 @@ namespace Jalvavel.Forms.Plm.Stock
             // Every line in the selection is marked Done, and the bound grid is refreshed so the
             // new status shows without a reload.
             foreach(var purDet in onl)
-                purDet.ImportStatus = Model.Enums.Stock.ImportStatus.Done;
+                purDet.ImportStatus = ZalneBex.Enums.Stock.ImportStatus.Imported;
 
             Form.bsPurchaseRequestDetails.ResetBindings(false);
         }
@@ -379,14 +379,14 @@ namespace Jalvavel.Forms.Plm.Stock
         private void ooo(object sender, ElnoRa.SelectTextBox.EntitiesListRequiredEventArgs args)
         {
             // The employee list is requested with the Locked employee filter.
-            var employees = oni.StockMgrApiCaller.GetEmployeesList(CpyId, null, null, Model.Enums.ProjectManager.EmployeeFilter.Locked);
+            var employees = oni.StockMgrApiCaller.GetEmployeesList(CpyId, null, null, ZalneBex.Enums.ProjectManager.EmployeeFilter.Locked);
 
             args.Entities = Stock.ViewModels.EmployeeViewModelList.ToViewModelObjectList(employees, false);
         }
 
         private void oop(object sender, ElnoRa.SelectTextBox.EntitiesListRequiredEventArgs args)
         {
-            var contracts = oni.StockMgrApiCaller.GetContractsList(CpyId, Model.Enums.ProjectManager.ContractExpandMode.None);
+            var contracts = oni.StockMgrApiCaller.GetContractsList(CpyId, ZalneBex.Enums.ProjectManager.ContractExpandMode.None);
 
             args.Entities = ContractViewModelList.ToViewModelObjectList(contracts, false);
         }
@@ -394,7 +394,7 @@ namespace Jalvavel.Forms.Plm.Stock
         private void ooq(object sender, ElnoRa.SelectTextBox.EntitiesListRequiredEventArgs args)
         {
             // Only projects with the Working status are offered.
-            var projects = oni.StockMgrApiCaller.GetProjectsList(CpyId, Model.Enums.ProjectManager.ProjectStatusFilter.Working);
+            var projects = oni.StockMgrApiCaller.GetProjectsList(CpyId, ZalneBex.Enums.ProjectManager.ProjectStatusFilter.AnyActive);
 
             args.Entities = ProjectViewModelList.ToViewModelObjectList(projects, false);
         }
@@ -434,7 +434,7 @@ namespace Jalvavel.Forms.Plm.Stock
                 var order = stockOrderContext.Order;
 
                 // The key list holds only the target document of this context.
-                return OrderViewModelList.ToViewModelObjectList(new List<Model.Stock.IOrderDto> { order }, false);
+                return OrderViewModelList.ToViewModelObjectList(new List<ZalneBex.Stock.IOrderDto> { order }, false);
             }
             else if (oni is StockPriceEnquiryContext stockPriceEnquiryContext)
             {
@@ -442,7 +442,7 @@ namespace Jalvavel.Forms.Plm.Stock
 
                 var priceEnquiry = stockPriceEnquiryContext.PriceEnquiry;
 
-                return PriceEnquiryViewModelList.ToViewModelObjectList(new List<Model.Stock.IPriceEnquiryDto> { priceEnquiry }, false);
+                return PriceEnquiryViewModelList.ToViewModelObjectList(new List<ZalneBex.Stock.IPriceEnquiryDto> { priceEnquiry }, false);
             }
             else
                 return null;

@@ -62,23 +62,6 @@ namespace Jalvavel.Processes.Base.BackendApi
 			return res;
 		}
 
-		public ImportOrderDetailsResponse ImportOrderDetails(
-			int companyId, int ordId, int supplierId,
-			int? empId, int[] purchaseRequestDetailIds)
-		{
-			ImportOrderDetailsResponse res = null;
-			if (LogIn())
-			{
-				using (HttpClient c = GetHttpClient(null, timeoutInS: 120))
-				{
-					res = new OrderApiClient(c).ImportOrderDetails(
-							companyId, ordId, supplierId, empId,
-							purchaseRequestDetailIds);
-				}
-			}
-			return res;
-		}
-
 		public OrderDetailDtoList GetOrderDetailListForStockArticle(
 			int companyId, int stockArticleId, double length, double? width)
 		{

@@ -291,16 +291,6 @@ namespace Jalvavel.Processes.Base.BackendApi
                 return priceEnquiryApiClient.SavePriceEnquiryDetails(details, deleteNotInList, priceEnquiryToEmptyIdList).ToList();
             });
         }
-        public IImportPriceEnquiryDetailsResponse ImportPriceEnquiryDetailsFromPurchaseRequestDetails(int priceEnquiryId, int? employeeId, HashSet<int> purchaseRequestDetailIds)
-        {
-            return Get(httpClient =>
-            {
-                PriceEnquiryApiClient priceEnquiryApiClient = new(httpClient);
-
-                return priceEnquiryApiClient.ImportPriceEnquiryDetailsFromPurchaseRequestDetails(priceEnquiryId, employeeId, purchaseRequestDetailIds);
-            });
-        }
-
         #endregion
 
         #region Utils
