@@ -9,8 +9,6 @@ namespace Actcut.SolrozoCAMConstants
         // A nesting made attached to its source (the 4.1.2 wrapper's form).
         CreateAttached,
         // A plain nesting (the 4.1.1 wrapper's form).
-        ncNormal,
-        // A nesting cut with kerfs (the 4.1.2 R2 wrapper's (102) form).
-        WithKerfs
+        ncNormal
     }
 }
