@@ -122,5 +122,6 @@ namespace ValvoNia.Base.Enums
         Defect = 40, // chosen
         OK = 41, // chosen
         FixItDone = 42, // chosen
+        OPEN_FREE_WINDOW = 43, // chosen (053's traceability dialog: the scanned action that opens the manual entry)
     }
 }
