@@ -22,6 +22,13 @@ namespace Jalvavel.Pni
 		// Other-version member: the format 194's Garledor web API export asks of 082's Pni project export; own value (chosen).
 		BeamsSurfaces = 6,
 		// Other-version member: the default format of 093's Solvivan export options; own value (chosen).
-		Dxf = 7
+		Dxf = 7,
+		// Other-version members: the format 093's web API asks of 082's Pni job and project exports, and the formats its PLM actions
+		// PlmActGetPni/PlmActGetPniPrj choose (WithImages; Float, Decimal, Round by the request's "format"); own values (chosen).
+		Xml = 8,
+		WithImages = 9,
+		Float = 10,
+		Decimal = 11,
+		Round = 12
 	}
 }

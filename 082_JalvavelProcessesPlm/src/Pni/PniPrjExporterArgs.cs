@@ -9,7 +9,7 @@ namespace Jalvavel.Processes.Plm.Pni
     /// Encapsulates various properties (in prj.prj record) to export
     /// - for the whole selection or a single project
     /// </summary>
-    public class PniPrjExporterArgs
+    public partial class PniPrjExporterArgs
     {
         /// <summary>
         /// Project ids to export one by one; starts empty, never null after construction. The list

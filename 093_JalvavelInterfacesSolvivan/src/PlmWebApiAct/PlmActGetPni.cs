@@ -15,6 +15,7 @@ using Jalvavel.Processes.Plm.WebApiTools.MultiCommand;
 using System;
 using System.IO;
 using System.Web.Http;
+using Data = NormeLin;
 
 namespace Jalvavel.Interfaces.Solvivan.PlmWebApiAct
 {
@@ -27,7 +28,7 @@ namespace Jalvavel.Interfaces.Solvivan.PlmWebApiAct
     /// Output encoding, kept as escaped XML text unless the IMP_EXPORT_PNI parameter selects
     /// another one.
     /// </summary>
-    PlmWebApiParam.ParamType exportType = PlmWebApiParam.ParamType.t_XMLSTRING;
+    PlmWebApiParam.ParamType exportType = PlmWebApiParam.ParamType.EscapedString;
     private PlmWebApiStream er;
     public PlmWebApiStream prcData
     {
@@ -122,14 +123,14 @@ namespace Jalvavel.Interfaces.Solvivan.PlmWebApiAct
             }
             PniSerializer sr = new PniSerializer();
             this.prcData.SetInitialOutParam(1);
-            // The t_BIGINT case carries the GZIP choice and t_BYTEARRAY the "1" choice; any other
+            // The MultiByte case carries the GZIP choice and EncodedString the "1" choice; any other
             // value is sent as escaped XML.
             switch (this.exportType)
             {
-              case PlmWebApiParam.ParamType.t_BYTEARRAY:
+              case PlmWebApiParam.ParamType.EncodedString:
                 this.prcData.OutputResults[0].SetEncoded(PlmImportDataType.IMP_PRINTED_DOCUMENT, sr.Serialize(pni));
                 break;
-              case PlmWebApiParam.ParamType.t_BIGINT:
+              case PlmWebApiParam.ParamType.MultiByte:
                 this.prcData.OutputResults[0].SetMultiByte(PlmImportDataType.IMP_PRINTED_DOCUMENT, sr.Serialize(pni));
                 break;
               default:
@@ -166,29 +167,29 @@ namespace Jalvavel.Interfaces.Solvivan.PlmWebApiAct
         return false;
       PlmWebApiParam par = null;
 
-      par = prcData.HasInputParam(PlmImportDataType.MEF_NAM, PlmWebApiParam.ParamType.t_STRING);
+      par = prcData.HasInputParam(PlmImportDataType.MEF_NAM, PlmWebApiParam.ParamType.String);
       if (par == null) return false;
       this.mefName = par.ToString().Trim();
 
 
-      par = prcData.HasInputParam(PlmImportDataType.CPY_ID, PlmWebApiParam.ParamType.t_UINT);
+      par = prcData.HasInputParam(PlmImportDataType.CPY_ID, PlmWebApiParam.ParamType.Int);
       if (par == null) return false;
       this.cpyId = par.ToInt();
 
-      par = prcData.HasInputParam(PlmImportDataType.IMP_EXPORT_PNI, PlmWebApiParam.ParamType.t_STRING);
+      par = prcData.HasInputParam(PlmImportDataType.IMP_EXPORT_PNI, PlmWebApiParam.ParamType.String);
       // The parameter is optional. "1" and any unknown value select the byte array form, "XML"
       // selects text and "GZIP" selects multi-byte.
       if (par != null)
       {
         string param = par.ToString().Trim().ToUpper();
         if (param == "1")
-          exportType = PlmWebApiParam.ParamType.t_BYTEARRAY;
+          exportType = PlmWebApiParam.ParamType.EncodedString;
         else if (param == "XML")
-          exportType = PlmWebApiParam.ParamType.t_XMLSTRING;
+          exportType = PlmWebApiParam.ParamType.EscapedString;
         else if (param == "GZIP")
-          exportType = PlmWebApiParam.ParamType.t_BIGINT;
+          exportType = PlmWebApiParam.ParamType.MultiByte;
         else
-          exportType = PlmWebApiParam.ParamType.t_BYTEARRAY;
+          exportType = PlmWebApiParam.ParamType.EncodedString;
       }
       // These checks run after the optional parameter, so an empty name or a zero company id still
       // rejects the command.

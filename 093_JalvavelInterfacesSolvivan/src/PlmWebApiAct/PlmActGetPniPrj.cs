@@ -3,6 +3,7 @@ using System.IO;
 using System.Linq;
 using ValvoNia.Base;
 using NormeLin;
+using ValvoNia.Base.Extensions;
 using NormeLin.Base;
 using NormeLin.Base.Project;
 using NormeLin.Plm;
@@ -26,7 +27,7 @@ namespace Jalvavel.Interfaces.Solvivan.PlmWebApiAct
         /// output is BUS, while an unrecognized "enctype" value falls to ENC.
         /// </summary>
         private Jalvavel.Pni.PartExportFormat exportFormat = Jalvavel.Pni.PartExportFormat.Float;
-        private PlmWebApiParam.ParamType exportType = PlmWebApiParam.ParamType.BUS;
+        private PlmWebApiParam.ParamType exportType = PlmWebApiParam.ParamType.EscapedString;
 
         private PlmWebApiStream eo = null;
         #region local class properties
@@ -58,7 +59,7 @@ namespace Jalvavel.Interfaces.Solvivan.PlmWebApiAct
             if (prjTab == null || prjTab.Count == 0)
             {
                 #region exit code 1
-                Log.WriteLog(Enums.LogEventType.Error, "Project not found: " + prjName, "", "");
+                Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Error, "Project not found: " + prjName, "", "");
                 return false;
                 #endregion
             }
@@ -110,13 +111,13 @@ namespace Jalvavel.Interfaces.Solvivan.PlmWebApiAct
                                     // The default label shares the BUS branch, so any unexpected
                                     // type still produces escaped XML.
                                     default:
-                                    case PlmWebApiParam.ParamType.BUS:
+                                    case PlmWebApiParam.ParamType.EscapedString:
                                         prcData.OutputResults[0].SetEscapedXmlString("PniPrj", pniSer.Serialize(pni));
                                         break;
-                                    case PlmWebApiParam.ParamType.ENC:
+                                    case PlmWebApiParam.ParamType.EncodedString:
                                         prcData.OutputResults[0].SetEncoded("PniPrj", pniSer.Serialize(pni));
                                         break;
-                                    case PlmWebApiParam.ParamType.MBC:
+                                    case PlmWebApiParam.ParamType.MultiByte:
                                         prcData.OutputResults[0].SetMultiByte("PniPrj", pniSer.Serialize(pni));
                                         break;
                                 }
@@ -131,7 +132,7 @@ namespace Jalvavel.Interfaces.Solvivan.PlmWebApiAct
                     }
                 }
             }
-            catch (Exception ex) { Log.WriteLog(Enums.LogEventType.Error, ex.Message, "", ""); return false; }
+            catch (Exception ex) { Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Error, ex.Message, "", ""); return false; }
             #endregion analog PNI call in PrjSender
 
             return true;
@@ -145,7 +146,7 @@ namespace Jalvavel.Interfaces.Solvivan.PlmWebApiAct
             PlmWebApiParam param = null;
 
             #region check project name
-            param = prcData.HasInputParam("prjName", PlmWebApiParam.ParamType.PAR);
+            param = prcData.HasInputParam("prjName", PlmWebApiParam.ParamType.String);
             if (param == null)
                 return false;
             // Trimmed here so that a name of only spaces fails the empty check at the end.
@@ -153,14 +154,14 @@ namespace Jalvavel.Interfaces.Solvivan.PlmWebApiAct
             #endregion check project name
 
             #region check company id
-            param = prcData.HasInputParam("cpyId", PlmWebApiParam.ParamType.INT);
+            param = prcData.HasInputParam("cpyId", PlmWebApiParam.ParamType.Int);
             if (param == null)
                 return false;
             cpyId = param.ToInt();
             #endregion check company id
 
             #region check export type
-            param = prcData.HasInputParam("enctype", PlmWebApiParam.ParamType.PAR);
+            param = prcData.HasInputParam("enctype", PlmWebApiParam.ParamType.String);
             if (param != null)
             {
                 switch (param.ToString().Trim().ToUpper())
@@ -169,20 +170,20 @@ namespace Jalvavel.Interfaces.Solvivan.PlmWebApiAct
                     // and not the field's BUS default.
                     default:
                     case "ENC":
-                        exportType = PlmWebApiParam.ParamType.ENC;
+                        exportType = PlmWebApiParam.ParamType.EncodedString;
                         break;
                     case "BUS":
-                        exportType = PlmWebApiParam.ParamType.BUS;
+                        exportType = PlmWebApiParam.ParamType.EscapedString;
                         break;
                     case "MBC":
-                        exportType = PlmWebApiParam.ParamType.MBC;
+                        exportType = PlmWebApiParam.ParamType.MultiByte;
                         break;
                 }
             }
             #endregion check export type
 
             #region check export format
-            param = prcData.HasInputParam("format", PlmWebApiParam.ParamType.PAR);
+            param = prcData.HasInputParam("format", PlmWebApiParam.ParamType.String);
             if (param != null)
             {
                 switch (param.ToString().Trim().ToUpper())

@@ -63,7 +63,7 @@ namespace Jalvavel.Interfaces.Solvivan.PlmWebApiAct
 
       // Only the first input parameter is read, and it must be a GUID; any other parameters are
       // ignored.
-      if (!prcData.InputParams[0].IsA(PlmWebApiParam.ParamType.t_GUID))
+      if (!prcData.InputParams[0].IsA(PlmWebApiParam.ParamType.Guid))
         return false;
 
       keyGuid = prcData.InputParams[0].ToGuid();

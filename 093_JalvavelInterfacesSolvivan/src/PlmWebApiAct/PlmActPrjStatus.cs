@@ -61,7 +61,7 @@ namespace Jalvavel.Interfaces.Solvivan.PlmWebApiAct
                 planName = planName.ToUpper();
 
             prm = prcData.HasInputParam(new string(new char[] { (char)0x63, (char)0x70, (char)0x79, (char)0x5f, (char)0x69, (char)0x64 }),
-                PlmWebApiParam.ParamType.Integer);
+                PlmWebApiParam.ParamType.Int);
             if (prm == null)
                 return false;
             cpyId = prm.ToInt();
@@ -277,7 +277,7 @@ namespace Jalvavel.Interfaces.Solvivan.PlmWebApiAct
         }
         private bool InitCompanyDataForSolvivanOperations(int cpyId, out int linkId)
         {
-            linkId = Jalvavel.Processes.Base.WebApiHelper.GetLinkObject(typeof(Jalvavel.Interfaces.Solvivan.WebApi.SolvivanController), -1).LinkRow.LNK_ID.ToInt32(0);
+            linkId = Jalvavel.Processes.Base.WebApiHelper.GetLinkObject(typeof(Jalvavel.Interfaces.Solvivan.WebApi.PniController), -1).LinkRow.LNK_ID.ToInt32(0);
             if (linkId == 0)
                 return false;
 

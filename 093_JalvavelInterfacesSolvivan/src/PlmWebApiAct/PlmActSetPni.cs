@@ -87,10 +87,10 @@ namespace Jalvavel.Interfaces.Solvivan.PlmWebApiAct
       if (prcData == null || prcData.InputParams == null || prcData.InputParams.Count == 0)
         return false;
       PlmWebApiParam par = null;
-      par = prcData.HasInputParam(PlmImportDataType.CPY_ID, PlmWebApiParam.ParamType.t_UINT);
+      par = prcData.HasInputParam(PlmImportDataType.CPY_ID, PlmWebApiParam.ParamType.Int);
       if (par == null) return false;
       this.cpyId = par.ToInt();
-      par = prcData.HasInputParam(PlmImportDataType.IMP_PNI_DATA, PlmWebApiParam.ParamType.t_BYTEARRAY);
+      par = prcData.HasInputParam(PlmImportDataType.IMP_PNI_DATA, PlmWebApiParam.ParamType.EncodedString);
       if (par == null) return false;
       var sz = new PniSerializer();
       this.pniObj = sz.Deserialize(par.ToString());

@@ -111,9 +111,9 @@ namespace Jalvavel.Interfaces.Solvivan.PlmWebApiAct
 
             Jalvavel.Processes.Plm.WebApiTools.MultiCommand.PlmWebApiParam pr = null;
 
-            pr = prcData.HasInputParam("CompanyId", Jalvavel.Processes.Plm.WebApiTools.MultiCommand.PlmWebApiParam.ParamType.iIntParam);
+            pr = prcData.HasInputParam("CompanyId", Jalvavel.Processes.Plm.WebApiTools.MultiCommand.PlmWebApiParam.ParamType.Int);
             if (pr == null) return false; else cpyId = pr.ToInt();
-            pr = prcData.HasInputParam("PniObject", Jalvavel.Processes.Plm.WebApiTools.MultiCommand.PlmWebApiParam.ParamType.iText);
+            pr = prcData.HasInputParam("PniObject", Jalvavel.Processes.Plm.WebApiTools.MultiCommand.PlmWebApiParam.ParamType.String);
             if (pr == null) return false;
             {
                 var serPni = new PniSerializer();

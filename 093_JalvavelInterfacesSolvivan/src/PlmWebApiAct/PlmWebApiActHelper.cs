@@ -24,8 +24,8 @@ namespace Jalvavel.Interfaces.Solvivan.PlmWebApiAct
             {
                 CurrentCompany.ID = cpyId;
 
-                CurrentCompany.UsiCutting = Tooling_Factory.GetToolingForCorrespondance(CurrentCompany.ID, Usinage.iTL_Tube_Profile);
-                CurrentCompany.UsiOutline = Tooling_Factory.GetToolingForCorrespondance(CurrentCompany.ID, ValvoNia.Base.Enums.Usinage.iTL_PROFILE_2D);
+                CurrentCompany.UsiCutting = Tooling_Factory.GetToolingForCorrespondance(CurrentCompany.ID, ValvoNia.Base.Enums.Usinage.Cutting);
+                CurrentCompany.UsiOutline = Tooling_Factory.GetToolingForCorrespondance(CurrentCompany.ID, ValvoNia.Base.Enums.Usinage.Outline);
 
                 Param.sBaseFolder = ValvoNia.Base.Tools.StringFunctions.AddSlashToDirectory(Param_Factory.ValeurParam("BaseDirectory", string.Empty).ToString().Trim());
                 Param.BackupFolder = ValvoNia.Base.Tools.StringFunctions.AddSlashToDirectory(Param_Factory.ValeurParam("BackupFolder", string.Empty).ToString().Trim());

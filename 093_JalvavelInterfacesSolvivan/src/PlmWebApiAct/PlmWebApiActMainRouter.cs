@@ -81,7 +81,7 @@ namespace Jalvavel.Interfaces.Solvivan.PlmWebApiAct
                 {
                     if (!comd.ExecuteCommand(prcData))
                     {
-                        prcData.ErrorStatus = PlmWebApiStream.ErrorStatusType.iARGUMENTS_ERROR;
+                        prcData.ErrorStatus = PlmWebApiStream.ErrorStatusType.Error;
                         actionCode = 400;
                     }
 
@@ -93,16 +93,9 @@ namespace Jalvavel.Interfaces.Solvivan.PlmWebApiAct
                            inp,
                            feedback,
                            actionCode,
-                            NormeLin.Base.Link_Web_Data.Link_Web_Data_Helper.GetCallingParam(
-                                enumParamForCalling: ValvoNia.Base.Enums.eParamForCalling.OUT_WEBDATA,
-                                paramValue: true,
-                                sParamValue: null,
-                                intParamValue: 0),
+                            NormeLin.Base.Link_Web_Data.Link_Web_Data_Helper.GetCallingParam(prcData.Command, true),
                            defaultActionCode,
-                           1, // LWD_UPDATED = 1
-                           0, //eStatus,
-                           0, // a2ActionCode,
-                           forceInsert: false
+                           1 // LWD_UPDATED = 1
                            );
                     }
                 }
@@ -123,17 +116,10 @@ namespace Jalvavel.Interfaces.Solvivan.PlmWebApiAct
                         inp,
                         feedback,
                         actionCode,
-                        NormeLin.Base.Link_Web_Data.Link_Web_Data_Helper.GetCallingParam(
-                            enumParamForCalling: ValvoNia.Base.Enums.eParamForCalling.OUT_WEBDATA,
-                            paramValue: true,
-                            sParamValue: null,
-                            intParamValue: 0),
+                        NormeLin.Base.Link_Web_Data.Link_Web_Data_Helper.GetCallingParam(prcData.Command, true),
                         defaultActionCode,
-                        1, // LWD_UPDATED = 1
-                        0, //eStatus,
-                        0, // a2ActionCode,
-                        forceInsert: false
-                        );
+                           1 // LWD_UPDATED = 1
+                           );
 
                 }
                 return;
@@ -142,11 +128,11 @@ namespace Jalvavel.Interfaces.Solvivan.PlmWebApiAct
             //treatment that cannot be overriden.
             switch (prcData.ErrorStatus)
             {
-                case PlmWebApiStream.ErrorStatusType.iErrorNotExecuted:
-                    prcData.ErrorStatus = PlmWebApiStream.ErrorStatusType.iErrorExecutedWithWarnings;
+                case PlmWebApiStream.ErrorStatusType.Processing:
+                    prcData.ErrorStatus = PlmWebApiStream.ErrorStatusType.Ok;
                     break;
-                case PlmWebApiStream.ErrorStatusType.iErrorExecutedWithoutErreur:
-                case PlmWebApiStream.ErrorStatusType.iARGUMENTS_ERROR:
+                case PlmWebApiStream.ErrorStatusType.Undefined:
+                case PlmWebApiStream.ErrorStatusType.Error:
                 default:
                     PlmWebApiHelper.SetObjectAsError(prcData, null, null, null);
                     break;

@@ -24,6 +24,7 @@ using Jalvavel.Processes.Base;
 using Jalvavel.Processes.Plm.Pni;
 using NormeLin.Base.Project;
 using NormeLin.Base.Link_Web_Data;
+using ZalneBex.Enums.LinkWebData;
 using Jalvavel.Interfaces.Solvivan.PlmWebApiAct;
 using Jalvavel.Processes.Plm.WebApiTools.MultiCommand;
 using Swashbuckle.Swagger.Annotations;
@@ -109,8 +110,8 @@ namespace Jalvavel.Interfaces.Solvivan.WebApi
             {
                 Log.WriteLog(LogEventType.Error, $"MEF name '{mefname}' not found");
                 CreateWebDataFeedback(cpyId, null, Properties.Resources.MefNotFound, 400,
-                    Link_Web_Data_Helper.GetCallingParam(callingParam), (int)(Link_Web_Data_CONSTANT.ACTIONS_ENUM.ACT_GET),
-                    (int)Link_Web_Data_CONSTANT.ACTIONTYPE_ENUM.ACTTYPE_WS_CLIENT_POST);
+                    Link_Web_Data_Helper.GetCallingParam(callingParam), (int)(LinkWDataAction.PniInterface),
+                    (int)LinkWDataActionType.I);
                 return retVal;
             }
 
@@ -156,8 +157,8 @@ namespace Jalvavel.Interfaces.Solvivan.WebApi
                     {
                         Log.WriteLog(LogEventType.Error, Properties.Resources.PniWebApi_GetPni_ExportFileNotDeleted);
                         CreateWebDataFeedback(cpyId, null, Properties.Resources.PniWebApi_GetPni_ExportFileNotDeleted, 400,
-                            Link_Web_Data_Helper.GetCallingParam(callingParam), (int)(Link_Web_Data_CONSTANT.ACTIONS_ENUM.ACT_GET),
-                            (int)Link_Web_Data_CONSTANT.ACTIONTYPE_ENUM.ACTTYPE_WS_CLIENT_POST);
+                            Link_Web_Data_Helper.GetCallingParam(callingParam), (int)(LinkWDataAction.PniInterface),
+                            (int)LinkWDataActionType.I);
                         return retVal;
                     }
 
@@ -171,23 +172,23 @@ namespace Jalvavel.Interfaces.Solvivan.WebApi
                         {
                             Log.WriteLog(LogEventType.Error, $"MEF name '{mefname}': " + Properties.Resources.PniWebApi_GetPni_ExportFileNotFound);
                             CreateWebDataFeedback(cpyId, null, Properties.Resources.PniWebApi_GetPni_ExportFileNotFound, 400,
-                                Link_Web_Data_Helper.GetCallingParam(callingParam), (int)(Link_Web_Data_CONSTANT.ACTIONS_ENUM.ACT_GET),
-                                (int)Link_Web_Data_CONSTANT.ACTIONTYPE_ENUM.ACTTYPE_WS_CLIENT_POST);
+                                Link_Web_Data_Helper.GetCallingParam(callingParam), (int)(LinkWDataAction.PniInterface),
+                                (int)LinkWDataActionType.I);
                             return retVal;
                         }
 
                         PniSerializer serializer = new PniSerializer();
                         retVal = serializer.Serialize(pni);
                         CreateWebDataFeedback(cpyId, null, retVal, 200,
-                            Link_Web_Data_Helper.GetCallingParam(callingParam), (int)(Link_Web_Data_CONSTANT.ACTIONS_ENUM.ACT_GET),
-                            (int)Link_Web_Data_CONSTANT.ACTIONTYPE_ENUM.ACTTYPE_WS_CLIENT_POST);
+                            Link_Web_Data_Helper.GetCallingParam(callingParam), (int)(LinkWDataAction.PniInterface),
+                            (int)LinkWDataActionType.I);
                     }
                     else
                     {
                         Log.WriteLog(LogEventType.Error, $"MEF name '{mefname}' : Export file not found");
                         CreateWebDataFeedback(cpyId, null, Properties.Resources.PniWebApi_GetPni_ExportFileNotFound, 400,
-                            Link_Web_Data_Helper.GetCallingParam(callingParam), (int)(Link_Web_Data_CONSTANT.ACTIONS_ENUM.ACT_GET),
-                            (int)Link_Web_Data_CONSTANT.ACTIONTYPE_ENUM.ACTTYPE_WS_CLIENT_POST);
+                            Link_Web_Data_Helper.GetCallingParam(callingParam), (int)(LinkWDataAction.PniInterface),
+                            (int)LinkWDataActionType.I);
                     }
                 }
             }
@@ -195,8 +196,8 @@ namespace Jalvavel.Interfaces.Solvivan.WebApi
             {
                 Log.WriteLog(LogEventType.Error, $"Error during Pni creation of MEF name '{mefname}'");
                 CreateWebDataFeedback(cpyId, null, Properties.Resources.PniWebApi_GetPni_ErreurGenerationFichierPni, 400,
-                    Link_Web_Data_Helper.GetCallingParam(callingParam), (int)(Link_Web_Data_CONSTANT.ACTIONS_ENUM.ACT_GET),
-                    (int)Link_Web_Data_CONSTANT.ACTIONTYPE_ENUM.ACTTYPE_WS_CLIENT_POST);
+                    Link_Web_Data_Helper.GetCallingParam(callingParam), (int)(LinkWDataAction.PniInterface),
+                    (int)LinkWDataActionType.I);
             }
             finally
             {
@@ -243,7 +244,7 @@ namespace Jalvavel.Interfaces.Solvivan.WebApi
             jsonStr = JsonConvert.SerializeObject(objDataOut.OutputResults, Newtonsoft.Json.Formatting.Indented);
             result = new HttpResponseMessage()
             {
-                StatusCode = objDataOut.ErrorStatus == PlmWebApiStream.ErrorStatusType.NO_ERROR ? System.Net.HttpStatusCode.OK : System.Net.HttpStatusCode.BadRequest,
+                StatusCode = objDataOut.ErrorStatus == PlmWebApiStream.ErrorStatusType.Ok ? System.Net.HttpStatusCode.OK : System.Net.HttpStatusCode.BadRequest,
                 Content = new StringContent(jsonStr),
             };
 
@@ -256,8 +257,8 @@ namespace Jalvavel.Interfaces.Solvivan.WebApi
                 string sRes = jsonStr;
                 Link_Web_Data_Helper.CreateWebDataFeedback(null, sRes,
                     (int)result.StatusCode,
-                    Link_Web_Data_Helper.GetCallingParam(callingParam), (int)Link_Web_Data_CONSTANT.ACTIONS_ENUM.ACT_PLM_EXECUTE_WEBAPI,
-                    (int)Link_Web_Data_CONSTANT.ACTIONTYPE_ENUM.ACTTYPE_WS_PLANET_GET2);
+                    Link_Web_Data_Helper.GetCallingParam(callingParam), (int)LinkWDataAction.MultiCommand,
+                    (int)LinkWDataActionType.O);
                 return result;
             }
             catch
@@ -298,7 +299,7 @@ namespace Jalvavel.Interfaces.Solvivan.WebApi
             jsonStr = JsonConvert.SerializeObject(objDataOut.OutputResults, Newtonsoft.Json.Formatting.Indented);
             result = new HttpResponseMessage()
             {
-                StatusCode = objDataOut.ErrorStatus == PlmWebApiStream.ErrorStatusType.NO_ERROR ? System.Net.HttpStatusCode.OK : System.Net.HttpStatusCode.BadRequest,
+                StatusCode = objDataOut.ErrorStatus == PlmWebApiStream.ErrorStatusType.Ok ? System.Net.HttpStatusCode.OK : System.Net.HttpStatusCode.BadRequest,
                 Content = new StringContent(jsonStr),
             };
 
@@ -311,8 +312,8 @@ namespace Jalvavel.Interfaces.Solvivan.WebApi
                 string sRes = jsonStr;
                 Link_Web_Data_Helper.CreateWebDataFeedback(null, sRes,
                     (int)result.StatusCode,
-                    Link_Web_Data_Helper.GetCallingParam(callingParam), (int)Link_Web_Data_CONSTANT.ACTIONS_ENUM.ACT_PLM_EXECUTE_WEBAPI,
-                    (int)Link_Web_Data_CONSTANT.ACTIONTYPE_ENUM.ACTTYPE_WS_PLANET_GET2);
+                    Link_Web_Data_Helper.GetCallingParam(callingParam), (int)LinkWDataAction.MultiCommand,
+                    (int)LinkWDataActionType.O);
                 return result;
             }
             catch
@@ -345,7 +346,7 @@ namespace Jalvavel.Interfaces.Solvivan.WebApi
             jsonStr = JsonConvert.SerializeObject(objDataOut.OutputResults, Newtonsoft.Json.Formatting.Indented);
             result = new HttpResponseMessage()
             {
-                StatusCode = objDataOut.ErrorStatus == PlmWebApiStream.ErrorStatusType.NO_ERROR ? System.Net.HttpStatusCode.OK : System.Net.HttpStatusCode.BadRequest,
+                StatusCode = objDataOut.ErrorStatus == PlmWebApiStream.ErrorStatusType.Ok ? System.Net.HttpStatusCode.OK : System.Net.HttpStatusCode.BadRequest,
                 Content = new StringContent(jsonStr),
             };
 
@@ -358,8 +359,8 @@ namespace Jalvavel.Interfaces.Solvivan.WebApi
                 string sRes = jsonStr;
                 Link_Web_Data_Helper.CreateWebDataFeedback(null, sRes,
                     (int)result.StatusCode,
-                    Link_Web_Data_Helper.GetCallingParam(callingParam), (int)Link_Web_Data_CONSTANT.ACTIONS_ENUM.ACT_PLM_EXECUTE_WEBAPI,
-                    (int)Link_Web_Data_CONSTANT.ACTIONTYPE_ENUM.ACTTYPE_WS_PLANET_GET2);
+                    Link_Web_Data_Helper.GetCallingParam(callingParam), (int)LinkWDataAction.MultiCommand,
+                    (int)LinkWDataActionType.O);
                 return result;
             }
             catch
@@ -400,7 +401,7 @@ namespace Jalvavel.Interfaces.Solvivan.WebApi
             objPlmDataInp.InputParams[2].SetString("PLAN_NAM", (planName == null ? "" : planName));
             PlmWebApiStream objDataOut = InternalPlmExecuteWebApiImmediate(objPlmDataInp);
             HttpResponseMessage result = new HttpResponseMessage();
-            result.StatusCode = objDataOut.ErrorStatus == PlmWebApiStream.ErrorStatusType.NO_ERROR ? System.Net.HttpStatusCode.OK : System.Net.HttpStatusCode.BadRequest;
+            result.StatusCode = objDataOut.ErrorStatus == PlmWebApiStream.ErrorStatusType.Ok ? System.Net.HttpStatusCode.OK : System.Net.HttpStatusCode.BadRequest;
             if (result.StatusCode == System.Net.HttpStatusCode.BadRequest)
             {
                 objDataOut.SetInitialOutParam(1);
@@ -417,8 +418,8 @@ namespace Jalvavel.Interfaces.Solvivan.WebApi
                 }
                 prjStatus = jsonStr;
                 CreateWebDataFeedback(cpyId, null, prjStatus, (int)result.StatusCode,
-                    Link_Web_Data_Helper.GetCallingParam(callingParam), (int)Link_Web_Data_CONSTANT.ACTIONS_ENUM.ACT_PLM_EXECUTE_WEBAPI,
-                    (int)Link_Web_Data_CONSTANT.ACTIONTYPE_ENUM.ACTTYPE_WS_PLANET_GET2);
+                    Link_Web_Data_Helper.GetCallingParam(callingParam), (int)LinkWDataAction.MultiCommand,
+                    (int)LinkWDataActionType.O);
                 return result;
             }
             catch
@@ -457,7 +458,7 @@ namespace Jalvavel.Interfaces.Solvivan.WebApi
             objPlmDataInp.InputParams[3].SetString("PRJ_STATUS_ID", statusId);
             PlmWebApiStream objDataOut = InternalPlmExecuteWebApiImmediate(objPlmDataInp);
             result = new HttpResponseMessage();
-            result.StatusCode = objDataOut.ErrorStatus == PlmWebApiStream.ErrorStatusType.NO_ERROR ? System.Net.HttpStatusCode.OK : System.Net.HttpStatusCode.BadRequest;
+            result.StatusCode = objDataOut.ErrorStatus == PlmWebApiStream.ErrorStatusType.Ok ? System.Net.HttpStatusCode.OK : System.Net.HttpStatusCode.BadRequest;
             objDataOut.SetInitialOutParam(1);
             if (result.StatusCode == System.Net.HttpStatusCode.OK)
             {
@@ -479,8 +480,8 @@ namespace Jalvavel.Interfaces.Solvivan.WebApi
                 }
                 prjStatus = jsonStr;
                 CreateWebDataFeedback(cpyId, null, prjStatus, (int)result.StatusCode,
-                    Link_Web_Data_Helper.GetCallingParam(callingParam, true), (int)Link_Web_Data_CONSTANT.ACTIONS_ENUM.ACT_PLM_EXECUTE_WEBAPI,
-                    (int)Link_Web_Data_CONSTANT.ACTIONTYPE_ENUM.ACTTYPE_WS_CLIENT_POST);
+                    Link_Web_Data_Helper.GetCallingParam(callingParam, true), (int)LinkWDataAction.MultiCommand,
+                    (int)LinkWDataActionType.I);
                 return result;
             }
             catch
@@ -516,7 +517,7 @@ namespace Jalvavel.Interfaces.Solvivan.WebApi
             
             PlmWebApiStream objDataOut = InternalPlmExecuteWebApiImmediate(objPlmDataInp);
 
-            PlmWebApiParam pniParam = objDataOut.HasOutputParam(PniWebApiAct2Cte.PARAM_PNI_OUTPUT, PlmWebApiParam.ParamType.STRING);
+            PlmWebApiParam pniParam = objDataOut.HasOutputParam(PniWebApiAct2Cte.PARAM_PNI_OUTPUT, PlmWebApiParam.ParamType.String);
 
             string sXmlPNI;
             if (pniParam == null)
@@ -529,7 +530,7 @@ namespace Jalvavel.Interfaces.Solvivan.WebApi
             {
                 sXmlPNI = pniParam.ToString();
             }
-            result.StatusCode = objDataOut.ErrorStatus == PlmWebApiStream.ErrorStatusType.NO_ERROR ? System.Net.HttpStatusCode.OK : System.Net.HttpStatusCode.BadRequest;
+            result.StatusCode = objDataOut.ErrorStatus == PlmWebApiStream.ErrorStatusType.Ok ? System.Net.HttpStatusCode.OK : System.Net.HttpStatusCode.BadRequest;
             result.Content = new StringContent(sXmlPNI);                
 
             try
@@ -542,8 +543,8 @@ namespace Jalvavel.Interfaces.Solvivan.WebApi
                 jsonStr = sXmlPNI;
 
                 CreateWebDataFeedback(cpyId, null, jsonStr, (int)result.StatusCode,
-                    Link_Web_Data_Helper.GetCallingParam(callingParam), (int)(Link_Web_Data_CONSTANT.ACTIONS_ENUM.ACT_PLM_EXECUTE_WEBAPI),
-                    (int)Link_Web_Data_CONSTANT.ACTIONTYPE_ENUM.ACTTYPE_WS_PLANET_GET2);
+                    Link_Web_Data_Helper.GetCallingParam(callingParam), (int)(LinkWDataAction.MultiCommand),
+                    (int)LinkWDataActionType.O);
                 return result;
             }
             catch
@@ -583,14 +584,14 @@ namespace Jalvavel.Interfaces.Solvivan.WebApi
             PlmWebApiStream objDataOut = InternalPlmExecuteWebApiImmediate(objPlmDataInp);
 
             HttpResponseMessage result = new HttpResponseMessage();
-            if (objDataOut.HasOutputParam("PNI_STATUS", PlmWebApiParam.ParamType.STRING) == null)
+            if (objDataOut.HasOutputParam("PNI_STATUS", PlmWebApiParam.ParamType.String) == null)
             {
                 PlmWebApiHelper.SetObjectAsError(objDataOut, null, "PNI_STATUS", "No Output Param for Pni Status");
             }
 
             string jsonStr = JsonConvert.SerializeObject(objDataOut.OutputResults, Newtonsoft.Json.Formatting.Indented);
             result.Content = new StringContent(jsonStr);
-            result.StatusCode = objDataOut.ErrorStatus == PlmWebApiStream.ErrorStatusType.NO_ERROR ? System.Net.HttpStatusCode.OK : System.Net.HttpStatusCode.BadRequest;
+            result.StatusCode = objDataOut.ErrorStatus == PlmWebApiStream.ErrorStatusType.Ok ? System.Net.HttpStatusCode.OK : System.Net.HttpStatusCode.BadRequest;
 
             try
             {
@@ -601,8 +602,8 @@ namespace Jalvavel.Interfaces.Solvivan.WebApi
 
                 string sRes = jsonStr;
                 CreateWebDataFeedback(cpyId, serializedPni, sRes, (int)result.StatusCode,
-                    Link_Web_Data_Helper.GetCallingParam(callingParam, true), (int)Link_Web_Data_CONSTANT.ACTIONS_ENUM.ACT_PLM_EXECUTE_WEBAPI,
-                    (int)Link_Web_Data_CONSTANT.ACTIONTYPE_ENUM.ACTTYPE_WS_CLIENT_POST);
+                    Link_Web_Data_Helper.GetCallingParam(callingParam, true), (int)LinkWDataAction.MultiCommand,
+                    (int)LinkWDataActionType.I);
                 return result;
             }
             catch
@@ -648,7 +649,7 @@ namespace Jalvavel.Interfaces.Solvivan.WebApi
             PlmWebApiStream objDataOut = InternalPlmExecuteWebApiImmediate(objPlmDataInp);
 
             HttpResponseMessage result = new HttpResponseMessage();
-            PlmWebApiParam pniParam = objDataOut.HasOutputParam("PNI_XML", PlmWebApiParam.ParamType.STRING);
+            PlmWebApiParam pniParam = objDataOut.HasOutputParam("PNI_XML", PlmWebApiParam.ParamType.String);
 
             string sXmlPNI;
             if (pniParam == null)
@@ -662,7 +663,7 @@ namespace Jalvavel.Interfaces.Solvivan.WebApi
                 sXmlPNI = pniParam.ToString();
             }
 
-            result.StatusCode = objDataOut.ErrorStatus == PlmWebApiStream.ErrorStatusType.NO_ERROR ? System.Net.HttpStatusCode.OK : System.Net.HttpStatusCode.BadRequest;
+            result.StatusCode = objDataOut.ErrorStatus == PlmWebApiStream.ErrorStatusType.Ok ? System.Net.HttpStatusCode.OK : System.Net.HttpStatusCode.BadRequest;
             result.Content = new StringContent(sXmlPNI);
 
             try
@@ -675,8 +676,8 @@ namespace Jalvavel.Interfaces.Solvivan.WebApi
                 jsonStr = sXmlPNI;
 
                 CreateWebDataFeedback(cpyId, null, jsonStr, (int)result.StatusCode,
-                    Link_Web_Data_Helper.GetCallingParam(callingParam), (int)(Link_Web_Data_CONSTANT.ACTIONS_ENUM.ACT_PLM_EXECUTE_WEBAPI),
-                    (int)Link_Web_Data_CONSTANT.ACTIONTYPE_ENUM.ACTTYPE_WS_PLANET_GET2);
+                    Link_Web_Data_Helper.GetCallingParam(callingParam), (int)(LinkWDataAction.MultiCommand),
+                    (int)LinkWDataActionType.O);
                 return result;
             }
             catch
@@ -718,7 +719,7 @@ namespace Jalvavel.Interfaces.Solvivan.WebApi
 
             HttpResponseMessage result = new HttpResponseMessage();
 
-            result.StatusCode = objDataOut.ErrorStatus == PlmWebApiStream.ErrorStatusType.NO_ERROR ? System.Net.HttpStatusCode.OK : System.Net.HttpStatusCode.BadRequest;
+            result.StatusCode = objDataOut.ErrorStatus == PlmWebApiStream.ErrorStatusType.Ok ? System.Net.HttpStatusCode.OK : System.Net.HttpStatusCode.BadRequest;
 
             try
             {
@@ -728,8 +729,8 @@ namespace Jalvavel.Interfaces.Solvivan.WebApi
                 }
 
                 CreateWebDataFeedback(cpyId, serializedPni, null, (int)result.StatusCode,
-                    Link_Web_Data_Helper.GetCallingParam(callingParam, true), (int)Link_Web_Data_CONSTANT.ACTIONS_ENUM.ACT_PLM_EXECUTE_WEBAPI,
-                    (int)Link_Web_Data_CONSTANT.ACTIONTYPE_ENUM.ACTTYPE_WS_CLIENT_POST);
+                    Link_Web_Data_Helper.GetCallingParam(callingParam, true), (int)LinkWDataAction.MultiCommand,
+                    (int)LinkWDataActionType.I);
 
                 return result;
             }
@@ -1048,8 +1049,8 @@ namespace Jalvavel.Interfaces.Solvivan.WebApi
                 Log.WriteLog(LogEventType.Error, Properties.Resources.PniWebApi_InitCompanyDataForPniOperations_NoCompanyFound);
                 CreateWebDataFeedback(cpyId, null, Properties.Resources.PniWebApi_InitCompanyDataForPniOperations_NoCompanyFound, 400,
                     Link_Web_Data_Helper.GetCallingParam(callingParam),
-                    (int)(Link_Web_Data_CONSTANT.ACTIONS_ENUM.ACT_GET),
-                    (int)Link_Web_Data_CONSTANT.ACTIONTYPE_ENUM.ACTTYPE_WS_CLIENT_POST);
+                    (int)(LinkWDataAction.PniInterface),
+                    (int)LinkWDataActionType.I);
                 return retVal;
             }
 
@@ -1058,8 +1059,8 @@ namespace Jalvavel.Interfaces.Solvivan.WebApi
                 Log.WriteLog(LogEventType.Error, $"PniGetPrjStatus: Info:{Properties.Resources.PniWebApi_PniGetPrjStatus_NoProjectName}");
                 CreateWebDataFeedback(cpyId, null, Properties.Resources.PniWebApi_PniGetPrjStatus_NoProjectName, 400,
                     Link_Web_Data_Helper.GetCallingParam(callingParam),
-                    (int)(Link_Web_Data_CONSTANT.ACTIONS_ENUM.ACT_GET),
-                    (int)Link_Web_Data_CONSTANT.ACTIONTYPE_ENUM.ACTTYPE_WS_CLIENT_POST);
+                    (int)(LinkWDataAction.PniInterface),
+                    (int)LinkWDataActionType.I);
                 return retVal;
             }
             if (string.IsNullOrEmpty(planName))
@@ -1067,8 +1068,8 @@ namespace Jalvavel.Interfaces.Solvivan.WebApi
                 Log.WriteLog(LogEventType.Error, $"PniGetPrjStatus: Info:{Properties.Resources.PniWebApi_PniGetPrjStatus_NoPlanName}");
                 CreateWebDataFeedback(cpyId, null, Properties.Resources.PniWebApi_PniGetPrjStatus_NoPlanName, 400,
                     Link_Web_Data_Helper.GetCallingParam(callingParam),
-                    (int)(Link_Web_Data_CONSTANT.ACTIONS_ENUM.ACT_GET),
-                    (int)Link_Web_Data_CONSTANT.ACTIONTYPE_ENUM.ACTTYPE_WS_CLIENT_POST);
+                    (int)(LinkWDataAction.PniInterface),
+                    (int)LinkWDataActionType.I);
                 return retVal;
             }
 
@@ -1080,8 +1081,8 @@ namespace Jalvavel.Interfaces.Solvivan.WebApi
                     Log.WriteLog(LogEventType.Error, "PniGetPrjStatus: Info: Project not found");
                     CreateWebDataFeedback(cpyId, null, Properties.Resources.PniWebApi_PniGetPrjStatus_ProjectNotFound, 400,
                         Link_Web_Data_Helper.GetCallingParam(callingParam),
-                        (int)(Link_Web_Data_CONSTANT.ACTIONS_ENUM.ACT_GET),
-                        (int)Link_Web_Data_CONSTANT.ACTIONTYPE_ENUM.ACTTYPE_WS_CLIENT_POST);
+                        (int)(LinkWDataAction.PniInterface),
+                        (int)LinkWDataActionType.I);
                     return retVal;
                 }
                 else
@@ -1131,13 +1132,13 @@ namespace Jalvavel.Interfaces.Solvivan.WebApi
                 Log.WriteLog(LogEventType.Error, "PniGetPrjStatus : Response: Error by getting project");
                 CreateWebDataFeedback(cpyId, null, Properties.Resources.PNI_ERROR_BRADAVAN, 400,
                     Link_Web_Data_Helper.GetCallingParam(callingParam),
-                    (int)(Link_Web_Data_CONSTANT.ACTIONS_ENUM.ACT_GET),
-                    (int)Link_Web_Data_CONSTANT.ACTIONTYPE_ENUM.ACTTYPE_WS_CLIENT_POST);
+                    (int)(LinkWDataAction.PniInterface),
+                    (int)LinkWDataActionType.I);
             }
             CreateWebDataFeedback(cpyId, null, retVal.Result, 200,
                     Link_Web_Data_Helper.GetCallingParam(callingParam),
-                    (int)(Link_Web_Data_CONSTANT.ACTIONS_ENUM.ACT_GET),
-                    (int)Link_Web_Data_CONSTANT.ACTIONTYPE_ENUM.ACTTYPE_WS_CLIENT_POST);
+                    (int)(LinkWDataAction.PniInterface),
+                    (int)LinkWDataActionType.I);
             return retVal;
         }
 
@@ -1154,8 +1155,8 @@ namespace Jalvavel.Interfaces.Solvivan.WebApi
             {
                 Log.WriteLog(LogEventType.Error, $"Project name '{prjName}' not found");
                 CreateWebDataFeedback(cpyId, null, Properties.Resources.PrjNotFound, 400,
-                    Link_Web_Data_Helper.GetCallingParam(callingParam), (int)(Link_Web_Data_CONSTANT.ACTIONS_ENUM.ACT_GET),
-                    (int)Link_Web_Data_CONSTANT.ACTIONTYPE_ENUM.ACTTYPE_WS_CLIENT_POST);
+                    Link_Web_Data_Helper.GetCallingParam(callingParam), (int)(LinkWDataAction.PniInterface),
+                    (int)LinkWDataActionType.I);
                 return retVal;
             }
 
@@ -1167,7 +1168,7 @@ namespace Jalvavel.Interfaces.Solvivan.WebApi
                 {
                     PniPrjExporterArgs args = new PniPrjExporterArgs();
                     args.PartExportFormat = PartExportFormat.Xml;
-                    int iPrjID = tabPrj[0].DataRow[Project_Table.COM_ID_FIELD].ToInt32();
+                    int iPrjID = tabPrj[0].DataRow[Project_Table.COL_I_ID].ToInt32();
                     args.BradavanPrjId.Add(iPrjID);
                     args.Note2BarName = false;
                     args.ExportFolderPath = Path.GetTempPath();
@@ -1183,10 +1184,10 @@ namespace Jalvavel.Interfaces.Solvivan.WebApi
                             if (bLoaded)
                             {
                                 string serializedPni = serializer.Serialize(pni);
-                                retVal.Content = new StringContent(serializedPni, Encoding.UTF8);
+                                retVal.Content = new StringContent(serializedPni, System.Text.Encoding.UTF8);
                                 CreateWebDataFeedback(cpyId, null, serializedPni, 200,
-                                    Link_Web_Data_Helper.GetCallingParam(callingParam), (int)(Link_Web_Data_CONSTANT.ACTIONS_ENUM.ACT_GET),
-                                    (int)Link_Web_Data_CONSTANT.ACTIONTYPE_ENUM.ACTTYPE_WS_CLIENT_POST);
+                                    Link_Web_Data_Helper.GetCallingParam(callingParam), (int)(LinkWDataAction.PniInterface),
+                                    (int)LinkWDataActionType.I);
                             }
                             else
                             {
@@ -1206,8 +1207,8 @@ namespace Jalvavel.Interfaces.Solvivan.WebApi
             {
                 Log.WriteLog(LogEventType.Error, $"Error during Pni creation of Project name '{prjName}'");
                 CreateWebDataFeedback(cpyId, null, Properties.Resources.PniWebApi_GetPni_ErreurGenerationFichierPni, 400,
-                    Link_Web_Data_Helper.GetCallingParam(callingParam), (int)(Link_Web_Data_CONSTANT.ACTIONS_ENUM.ACT_GET),
-                    (int)Link_Web_Data_CONSTANT.ACTIONTYPE_ENUM.ACTTYPE_WS_CLIENT_POST);
+                    Link_Web_Data_Helper.GetCallingParam(callingParam), (int)(LinkWDataAction.PniInterface),
+                    (int)LinkWDataActionType.I);
             }
             finally
             {
@@ -1234,8 +1235,8 @@ namespace Jalvavel.Interfaces.Solvivan.WebApi
 
                 CreateWebDataFeedback(cpyId, null, Properties.Resources.PniWebApi_InitCompanyDataForPniOperations_NoCompanyFound, 400,
                     Link_Web_Data_Helper.GetCallingParam(callingParam, true),
-                    (int)(Link_Web_Data_CONSTANT.ACTIONS_ENUM.ACT_GET),
-                    (int)Link_Web_Data_CONSTANT.ACTIONTYPE_ENUM.ACTTYPE_WS_CLIENT_POST);
+                    (int)(LinkWDataAction.PniInterface),
+                    (int)LinkWDataActionType.I);
 
                 return new ResponseData(Properties.Resources.PniWebApi_PniGetPrjStatus_SetPrjStatus_Result_TagName, Properties.Resources.PniWebApi_PniGetPrjStatus_SetPrjStatus_Result_GenericError);
             }
@@ -1245,8 +1246,8 @@ namespace Jalvavel.Interfaces.Solvivan.WebApi
                 Log.WriteLog(LogEventType.Error, $"PniSetPrjStatus: Info:{Properties.Resources.PniWebApi_PniGetPrjStatus_NoProjectName}");
                 CreateWebDataFeedback(cpyId, null, Properties.Resources.PniWebApi_PniGetPrjStatus_NoProjectName, 400,
                     Link_Web_Data_Helper.GetCallingParam(callingParam, true),
-                    (int)(Link_Web_Data_CONSTANT.ACTIONS_ENUM.ACT_GET),
-                    (int)Link_Web_Data_CONSTANT.ACTIONTYPE_ENUM.ACTTYPE_WS_CLIENT_POST);
+                    (int)(LinkWDataAction.PniInterface),
+                    (int)LinkWDataActionType.I);
                 return new ResponseData(Properties.Resources.PniWebApi_PniGetPrjStatus_SetPrjStatus_Result_TagName, Properties.Resources.PniWebApi_PniGetPrjStatus_SetPrjStatus_Result_GenericError);
             }
             if (string.IsNullOrEmpty(planName))
@@ -1254,8 +1255,8 @@ namespace Jalvavel.Interfaces.Solvivan.WebApi
                 Log.WriteLog(LogEventType.Error, $"PniSetPrjStatus: Info:{Properties.Resources.PniWebApi_PniGetPrjStatus_NoPlanName}");
                 CreateWebDataFeedback(cpyId, null, Properties.Resources.PniWebApi_PniGetPrjStatus_NoPlanName, 400,
                     Link_Web_Data_Helper.GetCallingParam(callingParam, true),
-                    (int)(Link_Web_Data_CONSTANT.ACTIONS_ENUM.ACT_GET),
-                    (int)Link_Web_Data_CONSTANT.ACTIONTYPE_ENUM.ACTTYPE_WS_CLIENT_POST);
+                    (int)(LinkWDataAction.PniInterface),
+                    (int)LinkWDataActionType.I);
                 return new ResponseData(Properties.Resources.PniWebApi_PniGetPrjStatus_SetPrjStatus_Result_TagName, Properties.Resources.PniWebApi_PniGetPrjStatus_SetPrjStatus_Result_GenericError);
             }
             if (string.IsNullOrEmpty(statusId))
@@ -1263,8 +1264,8 @@ namespace Jalvavel.Interfaces.Solvivan.WebApi
                 Log.WriteLog(LogEventType.Error, $"PniSetPrjStatus: Info:{Properties.Resources.PniWebApi_PniGetPrjStatus_NoStatus}");
                 CreateWebDataFeedback(cpyId, null, Properties.Resources.PniWebApi_PniGetPrjStatus_NoStatus, 400,
                     Link_Web_Data_Helper.GetCallingParam(callingParam, true),
-                    (int)(Link_Web_Data_CONSTANT.ACTIONS_ENUM.ACT_GET),
-                    (int)Link_Web_Data_CONSTANT.ACTIONTYPE_ENUM.ACTTYPE_WS_CLIENT_POST);
+                    (int)(LinkWDataAction.PniInterface),
+                    (int)LinkWDataActionType.I);
                 return new ResponseData(Properties.Resources.PniWebApi_PniGetPrjStatus_SetPrjStatus_Result_TagName, Properties.Resources.PniWebApi_PniGetPrjStatus_SetPrjStatus_Result_GenericError);
             }
 
@@ -1277,8 +1278,8 @@ namespace Jalvavel.Interfaces.Solvivan.WebApi
                     Log.WriteLog(LogEventType.Error, "PniSetPrjStatus: Info: Project not found");
                     CreateWebDataFeedback(cpyId, null, Properties.Resources.PniWebApi_PniGetPrjStatus_ProjectNotFound, 400,
                         Link_Web_Data_Helper.GetCallingParam(callingParam, true),
-                        (int)(Link_Web_Data_CONSTANT.ACTIONS_ENUM.ACT_GET),
-                        (int)Link_Web_Data_CONSTANT.ACTIONTYPE_ENUM.ACTTYPE_WS_CLIENT_POST);
+                        (int)(LinkWDataAction.PniInterface),
+                        (int)LinkWDataActionType.I);
                     return new ResponseData(Properties.Resources.PniWebApi_PniGetPrjStatus_SetPrjStatus_Result_TagName, Properties.Resources.PniWebApi_PniGetPrjStatus_SetPrjStatus_Result_GenericError);
                 }
                 else
@@ -1300,11 +1301,11 @@ namespace Jalvavel.Interfaces.Solvivan.WebApi
                             Log.WriteLog(LogEventType.Error, "PniSetPrjStatus: Info: Plan not found");
                             CreateWebDataFeedback(cpyId, null, Properties.Resources.PniWebApi_PniGetPrjStatus_PlanNotFound, 400,
                                 Link_Web_Data_Helper.GetCallingParam(callingParam, true),
-                                (int)(Link_Web_Data_CONSTANT.ACTIONS_ENUM.ACT_GET),
-                                (int)Link_Web_Data_CONSTANT.ACTIONTYPE_ENUM.ACTTYPE_WS_CLIENT_POST);
+                                (int)(LinkWDataAction.PniInterface),
+                                (int)LinkWDataActionType.I);
                             return new ResponseData(Properties.Resources.PniWebApi_PniGetPrjStatus_SetPrjStatus_Result_TagName, Properties.Resources.PniWebApi_PniGetPrjStatus_SetPrjStatus_Result_GenericError);
                         }
-                        plnEvolTab = Drawing_Status_Evol_Factory.GetByDwgIdWithNam();
+                        plnEvolTab = Drawing_Status_Evol_Factory.GetByDwgIdWithNam(-1);
                         tabPlan.DrawingStatusEvolTable = plnEvolTab;
                         plnEvolTab.GetTable().Columns[Drawing_Status_Evol_Table.FIELD_FILE_NAM].AllowDBNull = true;
                     }
@@ -1314,25 +1315,25 @@ namespace Jalvavel.Interfaces.Solvivan.WebApi
                     switch (statusId.ToUpper())
                     {
                         case PniWebApiPssCte.WS_PNI_STATUS_OPEN:
-                            iStatus = (int)DrawingStatus.Draft; //open
+                            iStatus = (int)DrawingStatus.Creation; //open
                             break;
                         case PniWebApiPssCte.WS_PNI_STATUS_CANCEL:
-                            iStatus = (int)DrawingStatus.Cancelled; //cancel
+                            iStatus = (int)DrawingStatus.Estimation; //cancel
                             break;
                         case PniWebApiPssCte.WS_PNI_STATUS_CLOSE:
-                            iStatus = (int)DrawingStatus.Released; //closed
+                            iStatus = (int)DrawingStatus.Abandonne; //closed
                             break;
                         case PniWebApiPssCte.WS_PNI_STATUS_SENT:
-                            iStatus = (int)DrawingStatus.Sent; //sent
+                            iStatus = (int)DrawingStatus.Approvisionnement; //sent
                             break;
                         case PniWebApiPssCte.WS_PNI_STATUS_COMPLETE:
-                            iStatus = (int)DrawingStatus.Completed; //completed
+                            iStatus = (int)DrawingStatus.AProduire; //completed
                             break;
                         case PniWebApiPssCte.WS_PNI_STATUS_COMPLETE2:
-                            iStatus = (int)DrawingStatus.Completed; //completed
+                            iStatus = (int)DrawingStatus.AProduire; //completed
                             break;
                         case PniWebApiPssCte.WS_PNI_STATUS_ONHOLD:
-                            iStatus = (int)DrawingStatus.OnHold; //hold
+                            iStatus = (int)DrawingStatus.Archive; //hold
                             break;
                         default:
                             iStatus = -1;
@@ -1344,8 +1345,8 @@ namespace Jalvavel.Interfaces.Solvivan.WebApi
                         Log.WriteLog(LogEventType.Error, "PniSetPrjStatus: Info: Invalid Status Id");
                         CreateWebDataFeedback(cpyId, null, Properties.Resources.PniWebApi_PniGetPrjStatus_SetPrjStatus_Result_InvalidStatus, 400,
                             Link_Web_Data_Helper.GetCallingParam(callingParam, true),
-                            (int)(Link_Web_Data_CONSTANT.ACTIONS_ENUM.ACT_GET),
-                            (int)Link_Web_Data_CONSTANT.ACTIONTYPE_ENUM.ACTTYPE_WS_CLIENT_POST);
+                            (int)(LinkWDataAction.PniInterface),
+                            (int)LinkWDataActionType.I);
                         return new ResponseData(Properties.Resources.PniWebApi_PniGetPrjStatus_SetPrjStatus_Result_TagName, Properties.Resources.PniWebApi_PniGetPrjStatus_SetPrjStatus_Result_GenericError);
                     }
 
@@ -1394,14 +1395,14 @@ namespace Jalvavel.Interfaces.Solvivan.WebApi
                 Log.WriteLog(LogEventType.Error, "PniSetPrjStatus: Info: error in set project status");
                 CreateWebDataFeedback(cpyId, null, Properties.Resources.PniWebApi_PniGetPrjStatus_SetPrjStatus_Result_GenericError, 400,
                     Link_Web_Data_Helper.GetCallingParam(callingParam, true),
-                    (int)(Link_Web_Data_CONSTANT.ACTIONS_ENUM.ACT_GET),
-                    (int)Link_Web_Data_CONSTANT.ACTIONTYPE_ENUM.ACTTYPE_WS_CLIENT_POST);
+                    (int)(LinkWDataAction.PniInterface),
+                    (int)LinkWDataActionType.I);
                 return new ResponseData(Properties.Resources.PniWebApi_PniGetPrjStatus_SetPrjStatus_Result_TagName, Properties.Resources.PniWebApi_PniGetPrjStatus_SetPrjStatus_Result_GenericError);
             }
             CreateWebDataFeedback(cpyId, null, null, 200,
                 Link_Web_Data_Helper.GetCallingParam(callingParam, true),
-                (int)(Link_Web_Data_CONSTANT.ACTIONS_ENUM.ACT_GET),
-                (int)Link_Web_Data_CONSTANT.ACTIONTYPE_ENUM.ACTTYPE_WS_CLIENT_POST);
+                (int)(LinkWDataAction.PniInterface),
+                (int)LinkWDataActionType.I);
             return new ResponseData(Properties.Resources.PniWebApi_PniGetPrjStatus_SetPrjStatus_Result_TagName, Properties.Resources.PniWebApi_PniGetPrjStatus_SetPrjStatus_Result_GenericError);
         }
 
@@ -1447,7 +1448,7 @@ namespace Jalvavel.Interfaces.Solvivan.WebApi
 
             if (defaultActionCode > 0)
             {
-                PlmWebApiParam cpyParam = objPlmDataInp.HasInputParam("COM_ID", PlmWebApiParam.ParamType.STRING);
+                PlmWebApiParam cpyParam = objPlmDataInp.HasInputParam("COM_ID", PlmWebApiParam.ParamType.String);
                 if (cpyParam != null)
                 {
                     int cpyId = cpyParam.Value.ToInt32();
@@ -1473,8 +1474,8 @@ namespace Jalvavel.Interfaces.Solvivan.WebApi
                     Log.WriteLog(LogEventType.Error, Properties.Resources.PniWebApi_InitCompanyDataForPniOperations_NoCompanyFound);
                     CreateWebDataFeedback(cpyId, null, Properties.Resources.PniWebApi_InitCompanyDataForPniOperations_NoCompanyFound, 400,
                         Link_Web_Data_Helper.GetCallingParam(nameof(ImportPniTask), true),
-                        (int)(Link_Web_Data_CONSTANT.ACTIONS_ENUM.ACT_GET),
-                        (int)Link_Web_Data_CONSTANT.ACTIONTYPE_ENUM.ACTTYPE_WS_CLIENT_POST);
+                        (int)(LinkWDataAction.PniInterface),
+                        (int)LinkWDataActionType.I);
                     return;
                 }
 
@@ -1488,8 +1489,8 @@ namespace Jalvavel.Interfaces.Solvivan.WebApi
                 runner.Run(impArgs);
                 CreateWebDataFeedback(cpyId, sPni, null, 200,
                     Link_Web_Data_Helper.GetCallingParam(nameof(ImportPniTask), true),
-                    (int)(Link_Web_Data_CONSTANT.ACTIONS_ENUM.ACT_GET),
-                    (int)Link_Web_Data_CONSTANT.ACTIONTYPE_ENUM.ACTTYPE_WS_CLIENT_POST);
+                    (int)(LinkWDataAction.PniInterface),
+                    (int)LinkWDataActionType.I);
             }
             Log.WriteLog(LogEventType.DebugInformation, "Leaving ImportPniTask");
         }
@@ -1541,16 +1542,16 @@ namespace Jalvavel.Interfaces.Solvivan.WebApi
                             {
                                 CreateWebDataFeedback(cpyId, sPni, null, 200,
                                     Link_Web_Data_Helper.GetCallingParam(nameof(ImportPniPrjTask), true),
-                                    (int)(Link_Web_Data_CONSTANT.ACTIONS_ENUM.ACT_GET),
-                                    (int)Link_Web_Data_CONSTANT.ACTIONTYPE_ENUM.ACTTYPE_WS_CLIENT_POST);
+                                    (int)(LinkWDataAction.PniInterface),
+                                    (int)LinkWDataActionType.I);
                             }
                             else
                             {
                                 Log.WriteLog(LogEventType.Error, Properties.Resources.PniWebApi_ImportPni_PartImportError);
                                 CreateWebDataFeedback(cpyId, sPni, null, 400,
                                     Link_Web_Data_Helper.GetCallingParam(nameof(ImportPniPrjTask), true),
-                                    (int)(Link_Web_Data_CONSTANT.ACTIONS_ENUM.ACT_GET),
-                                    (int)Link_Web_Data_CONSTANT.ACTIONTYPE_ENUM.ACTTYPE_WS_CLIENT_POST);
+                                    (int)(LinkWDataAction.PniInterface),
+                                    (int)LinkWDataActionType.I);
                             }
                         }
                     }
@@ -1559,8 +1560,8 @@ namespace Jalvavel.Interfaces.Solvivan.WebApi
                 {
                     CreateWebDataFeedback(cpyId, sPni, null, 400,
                         Link_Web_Data_Helper.GetCallingParam(nameof(ImportPniPrjTask), true),
-                        (int)(Link_Web_Data_CONSTANT.ACTIONS_ENUM.ACT_GET),
-                        (int)Link_Web_Data_CONSTANT.ACTIONTYPE_ENUM.ACTTYPE_WS_CLIENT_POST);
+                        (int)(LinkWDataAction.PniInterface),
+                        (int)LinkWDataActionType.I);
                 }
             }
             catch
@@ -1568,8 +1569,8 @@ namespace Jalvavel.Interfaces.Solvivan.WebApi
                 Log.WriteLog(LogEventType.Error, $"Error occurred importing PRJ PNI for cpyID {cpyId}");
                 CreateWebDataFeedback(cpyId, null, null, 400,
                     Link_Web_Data_Helper.GetCallingParam(nameof(ImportPniPrjTask), true),
-                    (int)(Link_Web_Data_CONSTANT.ACTIONS_ENUM.ACT_GET),
-                    (int)Link_Web_Data_CONSTANT.ACTIONTYPE_ENUM.ACTTYPE_WS_CLIENT_POST);
+                    (int)(LinkWDataAction.PniInterface),
+                    (int)LinkWDataActionType.I);
             }
     }
     
@@ -1606,8 +1607,8 @@ namespace Jalvavel.Interfaces.Solvivan.WebApi
                 CurrentCompany.ID = cpyId;
 
                 //--- set the cutting tab
-                CurrentCompany.UsiCutting = Tooling_Factory.GetToolingForCorrespondance(CurrentCompany.ID, Usinage.PEO_DECOUPE_ID);
-                CurrentCompany.UsiOutline = Tooling_Factory.GetToolingForCorrespondance(CurrentCompany.ID, Usinage.PEO_CONTOUR_ID);
+                CurrentCompany.UsiCutting = Tooling_Factory.GetToolingForCorrespondance(CurrentCompany.ID, ValvoNia.Base.Enums.Usinage.Cutting);
+                CurrentCompany.UsiOutline = Tooling_Factory.GetToolingForCorrespondance(CurrentCompany.ID, ValvoNia.Base.Enums.Usinage.Outline);
                 Param.sBaseFolder = ValvoNia.Base.Tools.StringFunctions.AddSlashToDirectory(Param_Factory.ValeurParam(PARAM_BASE.PARAM_BASE_BASE_DIR, string.Empty).ToString().Trim());
                 Param.BackupFolder = StringFunctions.AddSlashToDirectory(Param_Factory.ValeurParam(PARAM_BASE.PARAM_BASE_BACKUP_DIR, string.Empty).ToString().Trim());
                 Param_Factory.InitParamCompany();

@@ -2,6 +2,7 @@
 // service (023) calls on each hosted web API link and which no piece of SolvivanWebApi holds.
 using System.Web.Http;
 using System.Xml.Serialization;
+using Jalvavel.Pni;
 using Jalvavel.Pni.Serialization;
 
 namespace Jalvavel.Interfaces.Solvivan.WebApi

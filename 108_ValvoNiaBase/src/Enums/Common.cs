@@ -265,7 +265,15 @@ namespace ValvoNia.Base.Enums
         // Other-version members: the drawing statuses in which 053's drawing screen asks before a save and then locks the form; own values (chosen).
         Fabrication = 162,
         Preparation = 163,
-        Final = 164
+        Final = 164,
+        // Other-version members: the drawing statuses that 093's PLM web API action PlmActPrjStatus reads and writes by name; own values (chosen).
+        Verified = 165,
+        RetourCommentaire = 166,
+        Work = 167,
+        Released = 168,
+        InForge = 169,
+        WeldingInProgress = 170,
+        CuttingInProgress = 171
     }
 
     /// <summary>

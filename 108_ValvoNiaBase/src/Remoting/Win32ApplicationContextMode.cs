@@ -16,6 +16,8 @@ namespace ValvoNia.Base.Remoting
         // of another version: the CN back end (138) runs its CncServiceProcess in this mode; own value (chosen)
         Dispatcher = 102,
         // of another version: 023's interface service runs its process in this mode when a manual filming station link is configured; own value (chosen)
-        M2MService = 103
+        M2MService = 103,
+        // of another version: 093's web API runs its PNI import process in this mode; own value (chosen)
+        Plm = 104
     }
 }

@@ -26,5 +26,10 @@ namespace ValvoNia.Base.TaskQueue
         public int CpyId { get; }
 
         internal Action<TaskQueueItem> Action { get; }
+
+        /// <summary>What the action hands back to whoever asks for the job's state (GetState).</summary>
+        public object Result { get; set; }
+
+        internal WorkerStatus Status { get; set; } = WorkerStatus.Waiting;
     }
 }

@@ -1,5 +1,5 @@
 // ValvoNia.Base.TaskQueue is named by Jalvavel.RabbitMQ (151) and the interface services (023, 093) and held by
-// no part; written here with the members that its callers use.
+// no part; written here with the members that its callers use (s25: GetState, for 093's web API).
 using System;
 using System.Collections.Concurrent;
 using System.Threading;
@@ -13,6 +13,7 @@ namespace ValvoNia.Base.TaskQueue
     public class TaskQueueManager
     {
         private readonly BlockingCollection<TaskQueueItem> items = new BlockingCollection<TaskQueueItem>();
+        private readonly ConcurrentDictionary<Guid, TaskQueueItem> byId = new ConcurrentDictionary<Guid, TaskQueueItem>();
         private readonly object workerLock = new object();
         private Thread worker;
 
@@ -32,8 +33,22 @@ namespace ValvoNia.Base.TaskQueue
                     worker.Start();
                 }
             }
+            byId[item.Id] = item;
             items.Add(item);
             return item.Id;
+        }
+
+        /// <summary>
+        /// The state of a job added to the queue (its status and the result its action set), or null for an unknown id.
+        /// </summary>
+        public WorkerState GetState(Guid id)
+        {
+            TaskQueueItem item;
+            if (!byId.TryGetValue(id, out item))
+            {
+                return null;
+            }
+            return new WorkerState { Status = item.Status, Result = item.Result };
         }
 
         private void Run()
@@ -42,11 +57,14 @@ namespace ValvoNia.Base.TaskQueue
             {
                 try
                 {
+                    item.Status = WorkerStatus.Running;
                     item.Action?.Invoke(item);
+                    item.Status = WorkerStatus.Completed;
                 }
                 catch (Exception ex)
                 {
                     // A failing job is logged and the queue goes on with the next one.
+                    item.Status = WorkerStatus.Error;
                     Log.WriteLog(ex, "TaskQueueManager", "", false);
                 }
             }

@@ -8,6 +8,9 @@ namespace NormeLin.Base.Project_Status_Evol
     {
         public static string COL_USER_RESPONSIBLE_ID => throw NotCome(nameof(COL_USER_RESPONSIBLE_ID));
         public static string COL_IMPLIED_USER_ID => throw NotCome(nameof(COL_IMPLIED_USER_ID));
+        // The two columns 093's web API (SetPrjStatus) makes nullable before its save, likewise another version's.
+        public static string EVTFOL_COL_FIELD => throw NotCome(nameof(EVTFOL_COL_FIELD));
+        public static string EVFDSC_COL_FIELD => throw NotCome(nameof(EVFDSC_COL_FIELD));
 
         private static NotSupportedException NotCome(string name)
         {
