@@ -882,7 +882,11 @@ namespace Jalvavel.Solrozo.Base{
         Initial = 30,
         Final = 31,
         Engine = 32,
-        TheoricalNesting = 33
+        TheoricalNesting = 33,
+        // The stages the 4.1.1 CAM wrapper's tube manager (040) gives a tube nesting by its engine state (nested, calculated
+        // only); values of their own (chosen).
+        Nested = 34,
+        CalculatedOnly = 35
       }
       public enum OptimizeMethod {
         Normal,

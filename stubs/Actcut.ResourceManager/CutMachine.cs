@@ -24,6 +24,10 @@ namespace Actcut.ResourceManager
         public IEntity MachineEntity => Entity;
         public ARsc40.Techno Techno { get; }
         public ICutMachineInfo CutMachineInfo => new CutMachineInfo(Entity);
+        public ICut3DMachineInfo Cut3DMachineInfo => new CutMachineInfo(Entity);
+        /// <summary>The machine's cutting conditions.</summary>
+        public IEntityList ConditionEntityList => Linked(Actcut.ResourceManager.CutMachineInfo.ConditionTypeKey);
+        public ICut3DMachineResource GetCut3DMachineResource(bool readOnly) => new Cut3DMachineResource();
         /// <summary>The machine's resource, as last saved (values set and not saved are dropped).</summary>
         public ICutMachineResource GetCutMachineResource(bool readOnly) => resource.Read();
 

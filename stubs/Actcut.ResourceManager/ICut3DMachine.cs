@@ -3,5 +3,9 @@ namespace Actcut.ResourceManager
 {
     public interface ICut3DMachine : ICutMachine
     {
+        /// <summary>The 4.1.1 tube manager's (040) access to the 3D machine's conditions and resource.</summary>
+        ICut3DMachineInfo Cut3DMachineInfo { get; }
+        Wpm.Implement.Manager.IEntityList ConditionEntityList { get; }
+        ICut3DMachineResource GetCut3DMachineResource(bool readOnly);
     }
 }

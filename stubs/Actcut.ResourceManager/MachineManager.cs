@@ -1,5 +1,6 @@
 // Stand-in for Actcut.ResourceManager (the CAM engine's resource manager), which no registry serves: only what the CAM wrapper calls.
 using System.Collections.Generic;
+using System.Linq;
 using Wpm.Implement.Manager;
 
 namespace Actcut.ResourceManager
@@ -17,6 +18,16 @@ namespace Actcut.ResourceManager
         public ICutMachine GetCutMachine(IContext context, long machineId) => Get(context, machineId);
 
         public ICut3DMachine GetCut3DMachine(IContext context, long machineId) => Get(context, machineId);
+
+        /// <summary>The model's 3D cut cells (type key chosen); a cell names its machine in its EntityMachine field.</summary>
+        public const string Cut3DCellTypeKey = "_CUT3D_CELL";
+
+        public static IEnumerable<IEntity> GetCut3DCellEntityList(IContext context)
+        {
+            var list = context.EntityManager.GetEntityList(Cut3DCellTypeKey);
+            list.Fill(false);
+            return list.ToList();
+        }
 
         private static CutMachine Get(IContext context, long machineId)
         {

@@ -5,5 +5,6 @@ namespace Actcut.TubeNestingManager
     public interface INestingTube
     {
         INestingTubeProperty NestingTubeProperty { get; }
+        Wpm.Implement.Manager.IEntity NestingTubeEntity { get; }
     }
 }

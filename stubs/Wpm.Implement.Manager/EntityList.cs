@@ -36,6 +36,10 @@ namespace Wpm.Implement.Manager
 
         public void Fill() => Fill(false);
 
+        public void Add(IEntity entity) => items.Add(entity);
+
+        public bool Remove(IEntity entity) => items.Remove(entity);
+
         public IEnumerator<IEntity> GetEnumerator() => items.GetEnumerator();
 
         IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();

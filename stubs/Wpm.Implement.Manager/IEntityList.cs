@@ -10,5 +10,8 @@ namespace Wpm.Implement.Manager
         IQueryType QueryType { get; }
         void Fill(bool bExcludeObsoletes);
         void Fill();
+        /// <summary>The 4.1.1 tube manager's (040) merge of two lists and drop of entries (the read list only, not the model).</summary>
+        void Add(IEntity entity);
+        bool Remove(IEntity entity);
     }
 }

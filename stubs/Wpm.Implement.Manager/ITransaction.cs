@@ -5,5 +5,8 @@ namespace Wpm.Implement.Manager
     {
         void Save();
         void DeleteEntity(IEntity entity);
+        /// <summary>The 4.1.1 tube manager's (040) drop of the changes a failed save left pending.</summary>
+        void ResetModifiedEntity();
+        void ResetDeletedEntity();
     }
 }

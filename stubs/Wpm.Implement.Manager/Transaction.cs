@@ -15,6 +15,12 @@ namespace Wpm.Implement.Manager
         /// <summary>The entity is deleted when the transaction is saved.</summary>
         public void DeleteEntity(IEntity entity) => deleted.Add(entity);
 
+        /// <summary>The stand-in keeps no pending change but its deletions: nothing to drop.</summary>
+        public void ResetModifiedEntity() { }
+
+        /// <summary>The pending deletions are dropped.</summary>
+        public void ResetDeletedEntity() => deleted.Clear();
+
         private readonly System.Collections.Generic.List<IEntity> deleted = new System.Collections.Generic.List<IEntity>();
     }
 }

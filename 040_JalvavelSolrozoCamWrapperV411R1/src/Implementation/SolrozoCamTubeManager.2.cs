@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using Actcut.ActcutModelHelper;
-using Actcut.ActcutModelManagerUI;
 using Actcut.ResourceManager;
 using Actcut.ResourceModel;
 using Actcut.SolidIdentifierManager;
@@ -17,6 +16,8 @@ using ValvoNia.Base;
 using Wpm.Implement.Manager;
 using Wpm.Schema.Kernel;
 using IEntity = Wpm.Implement.Manager.IEntity;
+using ICut3DMachine = Actcut.ResourceManager.ICut3DMachine;
+using Directory = System.IO.Directory;
 
 namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
 {
@@ -63,20 +64,20 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
             var context = SolrozoCamContext.Context.ToContext();
 
             List<IEntity> referenceTubeList;
-            if (!CheckControlCreationBatch(context, materialData, out referenceTubeList))
+            if (!AssignMaterialCuttingInfo(context, materialData, out referenceTubeList))
                 return null;
 
 
             SolrozoCamCuttingMachine solrozoCutMachine;
             ICut3DMachine cutMachine;
-            if (!FindCutMachine(materialData.WsName, out solrozoCutMachine, out cutMachine))
+            if (!GetCurrentCuttingMachine(materialData.WsName, out solrozoCutMachine, out cutMachine))
             {
                 RaiseSolrozoCAMError(Tx0(25004) + materialData.WsName + Tx0(24677));
                 return null;
             }
 
             IEntity tubeMachine;
-            if (!FindTubeMachine(context, solrozoCutMachine, out tubeMachine))
+            if (!GetDefaultCondition(context, solrozoCutMachine, out tubeMachine))
             {
                 RaiseSolrozoCAMError(Tx0(25019) + solrozoCutMachine.DefaultValue + Tx0(24677));
                 return null;
@@ -87,12 +88,12 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
             // matches the amperage, the workshop is looked up by machine and material alone.
             if (materialData.Amperage != -1)
             {
-                workShop = GetWorkshop(cutMachine, materialData);
+                workShop = FindMaterial(cutMachine, materialData);
             }
 
             if (workShop == null)
             {
-                if (!FindWorkshop(cutMachine, materialData, out workShop))
+                if (!FindCutCondition(cutMachine, materialData, out workShop))
                 {
                     RaiseSolrozoCAMError(Tx0(24599) + materialData.MaterialCode + Tx0(25060) + materialData.WsName + Tx0(24677));
                     return null;
@@ -169,7 +170,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
             // CreationBatchOrder uses the order.
             nestBatchOrder.InitReference();
 
-            if (!CreationBatchOrder(context, materialData, nestBatchOrder))
+            if (!CreateBarTubes(context, materialData, nestBatchOrder))
             {
                 RaiseSolrozoCAMError(Tx0(25155) + materialData.WsName);
                 return null;
@@ -181,7 +182,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
 
             // The runner stops after the nesting calculation and prints no workshop documents.
             // Only the nested batches are collected here.
-            nestBatchSetting.StepStop = BatchStep.NestingCalculation;
+            nestBatchSetting.StepStop = Actcut.CommonModelManager.BatchStep.NestingCalculation;
             nestBatchSetting.WorkshopDocumentPrint = false;
             nestBatchSetting.UseDefaultPrinter = false;
 
@@ -224,7 +225,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
             #endregion
 
             // This stays null when the run returns no batch. GenerateNesting then receives null.
-            List<TubeNested> tubeNestedSingleList = null;
+            List<INestingTube> tubeNestedSingleList = null;
 
             if (batchList != null && batchList.Count > 0)
             {
@@ -235,7 +236,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
                 if (materialData.PlateNestings?.Count > 0)
                     nestingIndex += materialData.PlateNestings.Max(pn => pn.Index);
 
-                tubeNestedSingleList = GenerateAllParts(context, solrozoProgName, nestingIndex, batchList, out var errorTubeList);
+                tubeNestedSingleList = CreateNestingTube(context, solrozoProgName, nestingIndex, batchList, out var errorTubeList);
                 if (errorTubeList != null && errorTubeList.Count > 0)
                 {
                     var erreurs = string.Join(Environment.NewLine, errorTubeList);
@@ -250,9 +251,9 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
             RaiseSolrozoMessageEvent(Traduction.TradWord(Tx0(25172)) + " - " + Traduction.TradWord("Création du batch"));
 
             // batchList may be null or empty here when nothing was nested.
-            var paramSolrozo = GetSolrozoCAMParameter(context, solrozoProgName, batchList, materialData.KeepSolrozoProgramName);
+            var paramSolrozo = SetSolrozoRscFileListFromDatabase(context, solrozoProgName, batchList, materialData.KeepSolrozoProgramName);
 
-            return GenerateNesting(materialData, tubeNestedSingleList, false, paramSolrozo);
+            return ProcessNestings(materialData, tubeNestedSingleList, false, paramSolrozo);
         }
 
         #endregion
@@ -261,14 +262,14 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
 
         public bool CheckCustomFields(bool fixError)
         {
-            var context = oi.Context;
+            var context = camContext.Context;
 
             var referencesPiecesCopeauCustomFields = GetCustomFields();
 
             // The ToolPart fields are created only when the project-information fields succeed. A
             // failure on the first category returns false without touching the second.
-            if (CreateCustomFields(context, LocProjectInformation.Name, referencesPiecesCopeauCustomFields, fixError))
-                CreateCustomFields(context, FieldCategory.ToolPart, referencesPiecesCopeauCustomFields, fixError);
+            if (CreateCustomFields(context, EntityReferenceTableName, referencesPiecesCopeauCustomFields, fixError))
+                CreateCustomFields(context, EntityToProduceReferenceTableName, referencesPiecesCopeauCustomFields, fixError);
             else
                 return false;
 
@@ -298,7 +299,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
             {
                 // &= keeps deleting the remaining batches after a failure. The result is true only
                 // if every deletion succeeds.
-                ret &= DeleteTubeBatch(partname, deleteAllItems);
+                ret &= DeleteCurrentNestingTube(partname, deleteAllItems);
             }
 
             return ret;
@@ -333,7 +334,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
                     var toDelete = plref.ToEntity();
                     if (toDelete != null)
                     {
-                        dExport.DeleteReferenceTube(transaction, plref.ToEntity());
+                        Actcut.TubeModelManager.ReferenceTubeHelper.DeleteReferenceTube(transaction, plref.ToEntity());
 
                         try
                         {

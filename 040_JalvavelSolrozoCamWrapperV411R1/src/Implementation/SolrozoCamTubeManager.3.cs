@@ -13,15 +13,10 @@ using System.Windows.Forms;
 using ps = Jalvavel.Solrozo.Base.Model;
 using IEntity = Wpm.Implement.Manager.IEntity;
 using IEntityList = Wpm.Implement.Manager.IEntityList;
-using Actcut.ActcutModel;       //    Actcut.ActcutModel.dll 
+using ICut3DMachine = Actcut.ResourceManager.ICut3DMachine;
 using Actcut.NestingManager;   //      Actcut.NestingManager.dll 
 using Actcut.ResourceManager; ///   Actcut.ResourceManager.dll 
 using Solrozo.BaseUI.ErrorMessage;  // Solrozo.BaseUI.dll 
-using Solrozo.BaseUI.Utils; /// Solrozo.BaseUI.dll 
-using Solrozo.NetKernel.Module.DataManager;  // Solrozo.NetKernel.dll 
-using Solrozo.NetKernel.Module.UnitConverter; /// Solrozo.NetKernel.dll 
-using Jalvavel.SolrozoCam.Wrapper.Utils;   /// Jalvavel.SolrozoCam.Wrapper.dll 
-using Wpm.Implement.ModelSetting; /// Wpm.Implement.ModelSetting.dll 
 using Wpm.Schema.Kernel; /// Wpm.Schema.Kernel.dll 
 using Actcut.TubeNestingManager;
 using Actcut.TubeModelManager;
@@ -40,7 +35,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
         /// </summary>
         public Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam.IEntityList FindNestingTube(string tubeName,long cutMachineId)
         {
-            Wpm.Implement.Manager.IContext ctx = Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation.SolrozoCamHelper.ToContext(SolrozoCamContext.Context);
+            Wpm.Implement.Manager.IContext ctx = Jalvavel.SolrozoCam.Wrapper.V411.R1.SolrozoCamHelper.ToContext(SolrozoCamContext.Context);
 
             IEntityList nestingTubeEntityList = null;
 
@@ -139,7 +134,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
          
             RaiseSolrozoMessageEvent(ValvoNia.Base.Traduction.TradWord(bx.yx(20978)) + bx.yx(22295) + ValvoNia.Base.Traduction.TradWord(bx.yx(20936)));          
          
-            ctx = Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation.SolrozoCamHelper.ToContext(SolrozoCamContext.Context);
+            ctx = Jalvavel.SolrozoCam.Wrapper.V411.R1.SolrozoCamHelper.ToContext(SolrozoCamContext.Context);
             nestingTubeEngine = null; 
             nestingTubeEntityList = new List<IEntity>();
             nestingTubeList = null;
@@ -148,7 +143,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
             foreach (ps.PlateNesting nestingCut in materialData.PlateNestings)
             {
                 // get all nesting tube for this project
-                List<IEntity> bradavanNestingTubesRaj = LoadNestingTubeEntityList(ref nestingTubeEngine, nestingCut.Name);
+                List<IEntity> bradavanNestingTubesRaj = GetNestingTubeEntityList(ref nestingTubeEngine, nestingCut.Name);
 
                 if (bradavanNestingTubesRaj != null && bradavanNestingTubesRaj.Count > 0)
                 {
@@ -191,7 +186,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
                         bool firstNesting = true;
                         foreach (Actcut.TubeNestingManager.INestingTube nestingTube in bradavanNestingTubeList)
                         {
-                           AddAroundPieces(ctx, idPieceToReport, nestingTube, firstNesting);
+                           ExtractGCode(ctx, idPieceToReport, nestingTube, firstNesting);
                            nestingTubeList.Add(new Jalvavel.SolrozoCam.Wrapper.V411.R1.ImplementationSolrozoCam.NestingTube(nestingTube));
 
                             firstNesting = false;
@@ -210,7 +205,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
 
 
                 Dictionary<string, string> dicTemp = null;
-                dicTemp = GetNestingFolders(ctx, idPieceToReport, nestingTubeEntityList, materialData.KeepSolrozoProgramName);
+                dicTemp = SetSolrozoRscFileListFromDatabase(ctx, idPieceToReport, nestingTubeEntityList, materialData.KeepSolrozoProgramName);
 
                 if (dicTemp != null)
                 {
@@ -229,7 +224,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
             }
 
             // nestingTubeList stays null when no tube nesting was found for any plate nesting.
-            return BuildPlateNestingList(materialData, nestingTubeList, true, dicIdNestingFolder);
+            return ProcessNestings(materialData, nestingTubeList, true, dicIdNestingFolder);
             
 
         }
@@ -247,7 +242,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
 
             Dictionary<ps.MaterialData, List<Tuple<int, string>>> returnValue = null;
 
-            Wpm.Implement.Manager.IContext ctx = Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation.SolrozoCamHelper.ToContext(SolrozoCamContext.Context);
+            Wpm.Implement.Manager.IContext ctx = Jalvavel.SolrozoCam.Wrapper.V411.R1.SolrozoCamHelper.ToContext(SolrozoCamContext.Context);
 
             foreach (ps.MaterialData materialData in materialDataList)
             {
@@ -260,7 +255,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
                     // On failure machineId is left unchanged and the loop continues, so the next
                     // item with the same WsId tries the lookup again; machine keeps its value from
                     // the last successful lookup.
-                    if (!TryGetCutMachine(materialData.WsName, out cuttingMachine, out machine))
+                    if (!GetCurrentCuttingMachine(materialData.WsName, out cuttingMachine, out machine))
                     {
                         RaiseSolrozoCAMError(bx.yx(23851) + materialData.WsName + bx.yx(24296));  
 
@@ -275,7 +270,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
                 {
                     List<Tuple<int, string>> tupleList;
 
-                    if (!TryGetAmperageList(machine, materialData, out tupleList))
+                    if (!GetCondition(machine, materialData, out tupleList))
                     {
                         RaiseSolrozoCAMError(bx.yx(24064) + materialData.MaterialCode + bx.yx(24085) + materialData.WsName + bx.yx(24296));
                         continue;
@@ -307,13 +302,13 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
            
             
             // get all cut nesting for  specific context for a user 
-            IEnumerable<IEntity> cutNestingList = GetCutNestingEntityList(bx.yx(24539), nestingName);
+            IEnumerable<IEntity> cutNestingList = GetNestEntityList(bx.yx(24539), nestingName);
 
             if (cutNestingList != null && cutNestingList.Count() > 0)
             {
                   // All restores share one transaction that is saved once after the loop, so the
                   // status changes are committed together.
-                  ITransaction ts = Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation.SolrozoCamHelper.ToContext(this.oi.Context).CreateTransaction();
+                  ITransaction ts = Jalvavel.SolrozoCam.Wrapper.V411.R1.SolrozoCamHelper.ToContext(this.camContext.Context).CreateTransaction();
                 IErrorMessageList bradavan = null;
                 // The error list is passed by ref and reused for every nesting, so messages
                 // collect across the whole batch.

@@ -6,7 +6,6 @@ using Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam;
 using Jalvavel.SolrozoCam.Wrapper.Interface;
 using Jalvavel.SolrozoCam.Wrapper.V411.R1.Drafter;
 using Jalvavel.SolrozoCam.Wrapper.V411.R1.ImplementationSolrozoCam;
-using Jalvavel.SolrozoCam.Wrapper.V411.R1.Report;
 using ValvoNia.Base;
 using System;
 using System.Collections.Generic;
@@ -15,7 +14,11 @@ using System.Linq;
 using Wpm.Implement.Manager;
 using Wpm.Schema.Kernel;
 using IEntity = Wpm.Implement.Manager.IEntity;
+using Directory = System.IO.Directory;
 using INestingTube = Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam.INestingTube;
+using IContext = Wpm.Implement.Manager.IContext;
+using ICut3DMachine = Actcut.ResourceManager.ICut3DMachine;
+using IEntityList = Wpm.Implement.Manager.IEntityList;
 
 
 namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
@@ -131,7 +134,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
         /// <param name="alnTubeEntityList"></param>
         /// <param name="errors"></param>
         /// <returns></returns>
-        private static List<INestingTube> CreateNestingTube(IContext context, String alnnRscRoot,
+        private List<INestingTube> CreateNestingTube(IContext context, String alnnRscRoot,
             int nestingBlockMaterial, IList<IEntity> alnTubeEntityList, out List<string> errors)
         {
             INestingTubeEngine tubeEngine = default;
@@ -168,7 +171,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
 
                 tubeEntity.Refresh();
 
-                tubeEngine.AddNestingTube(tubeEntity, ref errorMessage);
+                tubeEngine.AddNestingTube(tubeEntity, out errorMessage);
 
                 // A non-empty message is collected, and the loop continues with the remaining
                 // tubes instead of stopping.
@@ -188,7 +191,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
                     bool isFirst = true;
                     foreach (var nestingTube in nestingTubeList)
                     {
-                        SetSolrozoRscFileListFromDatabase(context, alnnRscRoot, nestingTube, isFirst);
+                        SetSolrozoRscFileListFromDatabase(context, alnnRscRoot, new List<IEntity> { nestingTube.NestingTubeEntity }, isFirst);
                         list.Add(new ImplementationSolrozoCam.NestingTube(nestingTube));
                         isFirst = false;
                     }

@@ -1,9 +1,6 @@
 namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
 {
     #region Solrozo Classes
-    using Solrozo.NetKernel.Application;
-    using Solrozo.NetKernel.Data;
-    using Jalvavel.Solrozo.Base.Constant;
     using Jalvavel.Solrozo.Base.Helpers;
     using Jalvavel.Solrozo.Base.Model;
     using Jalvavel.SolrozoCam.Wrapper.Enums;
@@ -23,6 +20,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
     using System;
     using System.Collections.Generic;
     using System.IO;
+    using Directory = System.IO.Directory;
     using System.Linq;
     #endregion
 
@@ -63,7 +61,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
                 // file name.
                 string fieldValueAsString = nestingTube.NestingTubeEntity.GetFieldValueAsString("pg");
                 string gcodeFile = Path.Combine(tempFolder, fieldValueAsString + ".nc");
-                nestingTube.NestingTubeEntity.GetFieldValueInFile("pgdata", out gcodeFile);
+                nestingTube.NestingTubeEntity.GetFieldValueInFile("pgdata", ref gcodeFile);
             }
             catch (System.Exception ex)
             {
@@ -125,7 +123,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
                 if (nestingTubeEngine == null)
                 {
                     nestingTubeEngine = NestingTubeEngine.Create();
-                    nestingTubeEngine.Init(SolrozoCamHelper.ToContext(this.oi!.Context), entityList.First());
+                    nestingTubeEngine.Init(SolrozoCamHelper.ToContext(this.camContext.Context), entityList.First());
                 }
 
                 foreach (Wpm.Implement.Manager.IEntity item in entityList)
@@ -143,7 +141,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
         {
             // Nests are matched on "bpnestcodenc" with a Like condition, so nestCode may contain
             // pattern characters and can match several nests.
-            Wpm.Implement.Manager.IEntityList entityList = SolrozoCamHelper.ToContext(this.oi!.Context)
+            Wpm.Implement.Manager.IEntityList entityList = SolrozoCamHelper.ToContext(this.camContext.Context)
                 .EntityManager.GetEntityList(nestName, "bpnestcodenc", ConditionOperator.Like, nestCode);
             entityList.Fill();
             return entityList;
@@ -210,7 +208,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
             bool flag = false;
             string defaultString = Traduction.TradWord("Create bar tubes");
             RaiseSolrozoMessageEvent(defaultString.EmptyIfNull());
-            SolrozoCamMaterialManager solrozoCamMaterialManager = new SolrozoCamMaterialManager(this.oi!);
+            SolrozoCamMaterialManager solrozoCamMaterialManager = new SolrozoCamMaterialManager(this.camContext);
             foreach (StockPlate stockPlate in materialData.StockPlates)
             {
                 Wpm.Implement.Manager.IEntity? quality = solrozoCamMaterialManager.FindOrCreateQuality(stockPlate.MaterialCode);

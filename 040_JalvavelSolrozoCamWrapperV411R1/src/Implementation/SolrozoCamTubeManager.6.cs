@@ -1,11 +1,7 @@
-using ActcutModelWrapper.Helper;
-using Jalvavel.SolrozoCam.Wrapper.Base.Helper;
-using Jalvavel.SolrozoCam.Wrapper.Base.Helper.WrapperException;
 using Jalvavel.SolrozoCam.Wrapper.Interface;
 using Jalvavel.SolrozoCam.Wrapper.V411.R1;
 using ValvoNia.Base;
 using ValvoNia.Cad;
-using ValvoNia.Cad.Plan;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -33,7 +29,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
             Actcut.TubeNestingManager.INestingTubeEngine planCoupeTube = null;
             Wpm.Implement.Manager.IContext context = null;
             Wpm.Implement.Manager.Transaction transaction = null;
-            Solrozo.BaseUI.ErrorMessage.IErrorMessageList errors = null;
+            global::Solrozo.BaseUI.ErrorMessage.IErrorMessageList errors = null;
             Actcut.TubeModelManager.DeleteNestingTubeResult deletedResult = null;
             System.Text.StringBuilder builder;
 
@@ -42,7 +38,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
 
             // planCoupeTube stays null when no nesting plan is found for the group. That leads to
             // the "No nesting" message below.
-            SelectNestingTubePlan(ref planCoupeTube, "Lecture du workshop de nesting", groupPath);
+            LoadNestingTubes(ref planCoupeTube, "Lecture du workshop de nesting", groupPath);
 
             if (planCoupeTube != null && planCoupeTube.NestingTubeList?.Count() > 0)
             {
@@ -103,7 +99,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
                 // return false after the error is raised.
                 if (errors != null && errors.Count > 0)
                 {
-                    builder = AssociateErrors(errors);
+                    builder = CreateGroupedErrorMessage(errors);
                     RaiseSolrozoCAMError(builder.ToString());
                     RaiseSolrozoMessageEvent($"{Traduction.TradWord("DeleteNesting")} {Traduction.TradWord("OK")} {groupPath}");
                     lb_return = false;
@@ -197,7 +193,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
                     {
 
                         //Supprime les références de wojs des produits issus des barres
-                        ReferenceTubeHelper.DeleteReferenceTube(transaction, tube);
+                        Actcut.TubeModelManager.ReferenceTubeHelper.DeleteReferenceTube(transaction, tube);
                         
                         try
                         {
@@ -241,7 +237,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
         {
             List<Wpm.Implement.Manager.IEntity> nestingTubeEntityList = null;
 
-            SelectNestingTubePlan(ref nestingPlan, "Lecture du workshop de nesting tube", groupPath);
+            LoadNestingTubes(ref nestingPlan, "Lecture du workshop de nesting tube", groupPath);
 
             // This returns null, not an empty list, when the group has no plan or no nested tubes.
             // Callers must test for null.

@@ -2,13 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using Solrozo.Wpm.Schema.Kernel;
-using Jalvavel.SolrozoCam.Wrapper.Core;
-using Jalvavel.SolrozoCam.Wrapper.Helper;
 using Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam;
 using Jalvavel.SolrozoCam.Wrapper.Interface;
 using System.Reflection;
-using Solrozo.Wpm.Schema.Kernel.Objects;
 using Jalvavel.Solrozo.Base;
 using Jalvavel.Solrozo.Base.Helpers;
 
@@ -132,7 +128,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
         ? Jalvavel.Solrozo.Base.SolrozoConstants.PlateNesting.NestingStage.Nested
         : (stateName == global::bx.yx(18759) || stateName == global::bx.yx(18730)
           ? Jalvavel.Solrozo.Base.SolrozoConstants.PlateNesting.NestingStage.CalculatedOnly
-          : Jalvavel.Solrozo.Base.SolrozoConstants.PlateNesting.NestingStage.Undefined);
+          : Jalvavel.Solrozo.Base.SolrozoConstants.PlateNesting.NestingStage.Unknown);
       object versionInfo = nestingState.GetType().GetProperty(global::bx.yx(18749)).GetValue(nestingState);
       int version;
       int.TryParse(versionInfo.GetType().GetProperty(global::bx.yx(18701)).GetValue(versionInfo).ToString(), out version);
@@ -144,7 +140,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
       {
         plateNesting.NestResults = this.GetNestResultList(nestingHead.GetType().GetProperty(global::bx.yx(18716)).GetValue(nestingHead), key, old);
         plateNesting.Positions = this.ReadPositionList(nestingHead.GetType().GetProperty(global::bx.yx(19169)).GetValue(nestingHead), old);
-        plateNesting.StockPlate = this.GetStockPlates(nestingHead.GetType().GetProperty(global::bx.yx(19181)).GetValue(nestingHead), old.StockPlates);
+        plateNesting.StockPlate = this.GetStocBarFromTuyau(nestingHead.GetType().GetProperty(global::bx.yx(19181)).GetValue(nestingHead), old.StockPlates);
         // This assumes GetStockPlates returns a non-null plate. A null plate throws here.
         plateNesting.FormatIdentifier = plateNesting.StockPlate.Id.ToString();
       }
@@ -231,7 +227,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
     {
       // A position is converted only when the looked-up property is absent on its nested object.
       // Otherwise null is returned, and ReadPositionList drops that row.
-      return position.GetType().GetProperty(global::bx.yx(18964)).GetValue(position).GetType().GetProperty(global::bx.yx(19424)) == null ? this.AssignPositionInfo(position, stock) : null;
+      return position.GetType().GetProperty(global::bx.yx(18964)).GetValue(position).GetType().GetProperty(global::bx.yx(19424)) == null ? this.GetPositionFromTuyau(position, stock) : null;
     }
     }
 }

@@ -5,39 +5,24 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 
-using Solrozo.Entities;
-using Solrozo.NetKernel.CAD.Implement;
-using Wpm.Implement.ModelSetting;
 using Wpm.Schema.Kernel;
 using Wpm.Implement.Manager;
 
-using Actcut.RemoteControl.Entities.SolidIdentifier;
-using Actcut.ActcutModel;
 
 using Jalvavel.Solrozo.Base;
 using Jalvavel.Solrozo.Base.Model;
-using Jalvavel.Solrozo.Base.Delegate;
 
 using ValvoNia.Base;
-using ValvoNia.Base.BaseUI.Logger;
 
 using Jalvavel.SolrozoCam.Wrapper;
-using Jalvavel.SolrozoCam.Wrapper.Manager;
 using Jalvavel.SolrozoCam.Wrapper.Model;
 using Jalvavel.SolrozoCam.Wrapper.Interface;
-using Jalvavel.SolrozoCam.Wrapper.Delegate;
-using Jalvavel.SolrozoCam.Wrapper.Common;
-using Jalvavel.SolrozoCam.Wrapper.Positioner;
-using Jalvavel.SolrozoCam.Wrapper.Extension;
 using System.Diagnostics.Eventing.Reader;
 
 using Actcut.ResourceModel;
 
-using Solrozo.BaseUI.ParameterGrid;
 using Wpm.Implement.ComponentEditor;
-using ValvoNia.Base.BaseUI;
 using Jalvavel.SolrozoCam.Wrapper.Drafter;
-using Solrozo.BaseUI;
 
 namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
 {

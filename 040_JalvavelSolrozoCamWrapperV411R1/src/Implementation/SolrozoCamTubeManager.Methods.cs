@@ -4,24 +4,13 @@ using Actcut.NestingManager;
 using Actcut.ResourceManager;
 using Actcut.TubeModelManager;
 using Actcut.TubeNestingManager;
-using ActcutModelManagerUI.EntityCreation;
-using ActcutRemoteControl.Define;
 using Solrozo.BaseUI.ErrorMessage;
-using Solrozo.BaseUI.Utils;
-using Solrozo.Cad.RscCustom.Helper;
-using Solrozo.Component.Data;
-using Solrozo.NetKernel.Declaration.Tools;
-using Solrozo.NetKernel.Management;
-using Solrozo.NetKernel.Manager;
-using SP.SOLROZO.DrafterManager;
 using Jalvavel.Solrozo.Base.Helpers;
 using Jalvavel.Solrozo.Base.Model;
-using Jalvavel.SolrozoCam.Wrapper.Helper;
 using Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam;
 using Jalvavel.SolrozoCam.Wrapper.Model;
 using Jalvavel.SolrozoCam.Wrapper.V411.R1.Drafter;
 using ValvoNia.Base;
-using ValvoNia.Helper;
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -30,11 +19,10 @@ using System.Runtime.CompilerServices;
 using System.Text;
 using System.Windows.Forms;
 using Wpm.Implement.Manager;
-using Wpm.Implement.ModelSetting.Helper;
-using Wpm.Implement.NodeModelBase;
-using Wpm.Schema.Exceptions;
 using IContext = Wpm.Implement.Manager.IContext;
 using IEntity = Wpm.Implement.Manager.IEntity;
+using Directory = System.IO.Directory;
+using ICut3DMachine = Actcut.ResourceManager.ICut3DMachine;
 
 namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
 {
@@ -66,7 +54,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
 			{
 				foreach (string barGuid in barGuidList)
 				{
-					IEnumerable<IEntity> nestings = this.GetEntitiesFromBarGuid("PLACEHOLDER_KEY_A", barGuid);
+					IEnumerable<IEntity> nestings = this.GetNestEntityList("PLACEHOLDER_KEY_A", barGuid);
 					if (nestings != null && nestings.Count<IEntity>() > 0)
 					{
 						IActcutWorkshopTubeManager workshopTubeManager = ActcutWorkshopTubeManager.Create();
@@ -74,16 +62,16 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
 						// Each bar gets its own transaction, saved right after the send, so the
 						// workshop sheets looked up below for the same bar are read after that
 						// save.
-						Wpm.Implement.Manager.ITransaction transaction = SolrozoCamHelper.ToContext(this.oi.Context).CreateTransaction();
+						Wpm.Implement.Manager.ITransaction transaction = SolrozoCamHelper.ToContext(this.camContext.Context).CreateTransaction();
 						workshopTubeManager.SendNestingTubeToWorkshop(transaction, nestings, bookData, (ProgressWorkerMessage)null, ref errorMessageList);
 						transaction.Save();
 					}
 					// This lookup runs after the send step so that sheets produced for this bar
 					// are found and exported in the same pass.
-					IEnumerable<IEntity> sheets = this.GetEntitiesFromBarGuid("PLACEHOLDER_KEY_B", barGuid);
+					IEnumerable<IEntity> sheets = this.GetNestEntityList("PLACEHOLDER_KEY_B", barGuid);
 					if (sheets != null && sheets.Count<IEntity>() > 0)
 					{
-						this.ExportWorkshopSheetFiles(context, path, sheets, ref fileList);
+						this.GenerateReports(context, path, sheets, ref fileList);
 					}
 				}
 			}
@@ -132,7 +120,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
 			enumerable = MachineManager.GetCut3DCellEntityList(context);
 			// Takes the first cut cell whose EntityMachine equals the machine's DefaultValue; any
 			// later matches are ignored.
-			defaultCondition = enumerable.FirstOrDefault(x => x.GetValueString("EntityMachine") == ((SolrozoCamBaseModel)cuttingMachine).DefaultValue);
+			defaultCondition = enumerable.FirstOrDefault(x => x.GetFieldValueAsString("EntityMachine") == ((SolrozoCamBaseModel)cuttingMachine).DefaultValue);
 			if (defaultCondition == null)
 			{
 				this.RaiseSolrozoCAMError("Impossible de recupérer la condition de coupe pour le poste " + cuttingMachine.DefaultValue + " dans le cadre de la génération des gammes.");
@@ -193,7 +181,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
 					IEntity tubeRef = EntityCreationHelper.CreateToProduceReferenceTube(context, rscEntity, (long)nestPart.Quantity);
 					if (tubeRef != null)
 					{
-						this.AssignMaterialCuttingInfo(nestPart, tubeRef, materialData);
+						this.SetNestingTubeNestPartFields(nestPart, tubeRef, encoder);
 						this.RaiseSolrozoMessageEvent(string.Format("      ({0}/{1}) Lier le material cutting info à la pièce {2}", num, materialData.NestParts.Count, tubeRef.DefaultValue));
 						parts.Add(tubeRef);
 						// The reference is saved only after its cutting info is assigned and it

@@ -18,6 +18,9 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Wpm.Implement.Manager;
+using IContext = Wpm.Implement.Manager.IContext;
+using IEntity = Wpm.Implement.Manager.IEntity;
+using ICut3DMachine = Actcut.ResourceManager.ICut3DMachine;
 
 namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
 {
@@ -85,7 +88,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
         /// </summary>
         public List<InterfaceSolrozoCam.INestingTube> GetNestingStages(string nestingName)
         {
-            List<Actcut.TubeNestingManager.INestingTube> list = GetNestingTubes(nestingName);
+            List<Actcut.TubeNestingManager.INestingTube> list = GetNestingTubeList(nestingName);
             if (list != null && list.Any())
             {
                 List<InterfaceSolrozoCam.INestingTube> list2 = new List<InterfaceSolrozoCam.INestingTube>();
@@ -118,7 +121,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
             ISolidIdentifierEngine solidIdentifierEngine = null;
             SolrozoCamCuttingMachine wrapperObject;
             ICut3DMachine wsObject;
-            if (ConfigureSolrozoCam(materialData.WsName, out wrapperObject, out wsObject))
+            if (GetCurrentCuttingMachine(materialData.WsName, out wrapperObject, out wsObject))
             {
                 solidIdentifierEngine = ActcutTubeImportManager.Create().NewSolidIdentifierEngine(context);
                 solidIdentifierEngine.AllowGenerateNewSection = true;
@@ -129,7 +132,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
                 return null;
             }
             IEntity entity;
-            if (!ConfigureSolrozoCamCutting(context, wrapperObject, out entity))
+            if (!GetDefaultCondition(context, wrapperObject, out entity))
             {
                 RaiseSolrozoCAMError(Traduction.TradWord(32302)+ wrapperObject.DefaultValue+Traduction.TradWord(32337));
                 return null;
@@ -137,7 +140,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
             long id = entity.Id;
             // Prefers an existing material matching both grade and thickness; otherwise falls back
             // to the quality for the grade alone.
-            IEntity entity2 = solrozoCamMaterialManager.FindMaterialFromGradeAndThickness(materialData.MaterialCode, materialData.Thickness, false, true);
+            IEntity entity2 = solrozoCamMaterialManager.FindMaterialFromGradeAndThickness(materialData.MaterialCode, materialData.Thickness, false, true)?.ToEntity();
             if (entity2 == null)
             {
                 entity2 = solrozoCamMaterialManager.FindOrCreateQuality(materialData.MaterialCode);
@@ -177,7 +180,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
                         PartId = nestPart.PartId,
                         Guid = enumerable.First().Id.ToString()
                     };
-                    UpdateNestPart(nestPart, enumerable.ToList());
+                    SetNestingTubesNestPartFields(nestPart, enumerable.ToList(), encoder);
                     materialData2.NestParts.Add(nestPart2);
                     RaiseSolrozoMessageEvent(string.Format(Traduction.TradWord(32705), num, materialData.NestParts.Count, enumerable.First().DefaultValue));
                 }
@@ -218,7 +221,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
             IContext context = this.SolrozoCamContext.Context.ToContext();
             SolrozoCamCuttingMachine wrapperObject;
             ICut3DMachine wsObject;
-            if (!ConfigureSolrozoCam(materialData.WsName, out wrapperObject, out wsObject))
+            if (!GetCurrentCuttingMachine(materialData.WsName, out wrapperObject, out wsObject))
             {
                 RaiseSolrozoCAMError(Traduction.TradWord(25811) + materialData.WsName + Traduction.TradWord(25791));
                 return false;
@@ -228,17 +231,17 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
             IEntity entity = null;
             if (materialData.Amperage != -1)
             {
-                entity = FindCutConditionByAmperage(wsObject, materialData);
+                entity = FindMaterial(wsObject, materialData);
             }
             // Also used as the fallback when the amperage lookup finds nothing.
-            if (entity == null && !TryFindCutCondition(wsObject, materialData, out entity))
+            if (entity == null && !FindCutCondition(wsObject, materialData, out entity))
             {
                 RaiseSolrozoCAMError(Traduction.TradWord(25780) + materialData.MaterialCode + Traduction.TradWord(25753) + materialData.WsName + Traduction.TradWord(25791));
                 return false;
             }
             long fillerWeldingParameterId = entity.Id;
             IEntity entity2;
-            if (!ConfigureSolrozoCamCutting(context, wrapperObject, out entity2))
+            if (!GetDefaultCondition(context, wrapperObject, out entity2))
             {
                 RaiseSolrozoCAMError(Traduction.TradWord(25748) + wrapperObject.DefaultValue + Traduction.TradWord(25791));
                 return false;
@@ -285,7 +288,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
             // ProcessMachinableTubes runs on them.
             transaction.Save();
             RaiseSolrozoMessageEvent(Traduction.TradWord(25918) + Traduction.TradWord(31488) + ":\n" + Traduction.TradWord(25906));
-            if (ProcessMachinableTubes(context, list))
+            if (AutoTooling(context, list))
             {
                 RaiseSolrozoMessageEvent(Traduction.TradWord(25918) + Traduction.TradWord(25906) + ":\n" + Traduction.TradWord(26352));
             }

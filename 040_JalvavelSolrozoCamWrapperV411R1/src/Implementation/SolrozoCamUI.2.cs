@@ -1,6 +1,5 @@
 using Actcut.ActcutRemoteControl;
 using Solrozo.BaseUI.ErrorMessage;
-using Solrozo.BaseUI.NetKernel;
 using Solrozo.NetKernel;
 using Jalvavel.SolrozoCam.Wrapper.Interface;
 using Jalvavel.SolrozoCam.Wrapper.Model;
@@ -43,7 +42,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
 			string solrozoCamError = null;
 
 			bool res = true;
-			if (this.isInitialized)
+			if (this.IsSolrozoCamStarted)
 			{
 				// The error list is replaced on every initialised call, so messages from an
 				// earlier call do not carry over.
@@ -56,12 +55,12 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
 					// means it was cancelled.
 					int hashEntityCode = SolrozoCamHelper.ToEntity(solrozoPart).GetFieldValueAsInt("IdentifierCode");
 
-					remoteId = this.actcutModelManager.EditMachinablePart(SolrozoCamHelper.ToEntity(solrozoPart), out remoteCatchError);
+					remoteId = this.SolrozoCamRemoteControl.EditMachinablePart(SolrozoCamHelper.ToEntity(solrozoPart), out remoteCatchError);
 					Log.WriteLog(LogEventType.Debug, string.Format(Ch.Strings.drafterHandlerOpenDrafterPart, remoteId), logMessage: "");
 
 					// Success here depends on both the returned remote id and the error list
 					// filled by the edit call.
-					res = this.ProcessRemoteActcutModelManagerError(remoteId, remoteCatchError, 0, null);
+					res = this.WaitForResponse(remoteId, remoteCatchError, 0, null);
 
 					// The preview export runs only when the remote call succeeded and the
 					// IdentifierCode changed. The entity is converted again here so the value read
@@ -69,7 +68,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
 					if (res && hashEntityCode != SolrozoCamHelper.ToEntity(solrozoPart).GetFieldValueAsInt("IdentifierCode"))
 					{
 						// ..e non annullata, si registra export fase di anteprima del file dpr
-						SolrozoCamPartManager pm = new SolrozoCamPartManager(this.rm, (SolrozoCamCuttingMachine)null);
+						SolrozoCamPartManager pm = new SolrozoCamPartManager(this._SolrozoCamContext, (SolrozoCamCuttingMachine)null);
 						Entity entity = new Entity(SolrozoCamHelper.ToEntity(solrozoPart));
 
 						res = pm.PartExportPreview(entity, emfFile);
@@ -110,16 +109,16 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
 			string solrozoCamError = null;
 
 			bool res = true;
-			if (this.isInitialized)
+			if (this.IsSolrozoCamStarted)
 			{
 				this.ErrorMessageList = new ConcurrentBag<string>();
 				// Verifica iniziale sull'Entità
 				if (solrozoOffcut != null)
 				{
-					remoteId = this.actcutModelManager.EditOffcut(SolrozoCamHelper.ToEntity(solrozoOffcut), out remoteCatchError);
+					remoteId = this.SolrozoCamRemoteControl.EditOffcut(SolrozoCamHelper.ToEntity(solrozoOffcut), out remoteCatchError);
 					Log.WriteLog(LogEventType.Debug, string.Format(Ch.Strings.drafterHandlerOpenDrafterOffcut, remoteId), logMessage: "");
 
-					res = this.ProcessRemoteActcutModelManagerError(remoteId, remoteCatchError, 0, null);
+					res = this.WaitForResponse(remoteId, remoteCatchError, 0, null);
 
 					// An offcut counts as saved only if the export returns a non-empty result. A
 					// null or empty result makes the method return false.
@@ -154,13 +153,13 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
 			string solrozoCamError = null;
 
 			bool res = true;
-			if (this.isInitialized)
+			if (this.IsSolrozoCamStarted)
 			{
 				this.ErrorMessageList = new ConcurrentBag<string>();
 
 				if (!string.IsNullOrEmpty(agiName))
 				{
-					SolrozoCamNestingManager nm = new SolrozoCamNestingManager(this.rm);
+					SolrozoCamNestingManager nm = new SolrozoCamNestingManager(this._SolrozoCamContext);
 					// All nestings that match the name are edited one after another, each in its
 					// own editor session.
 					IEnumerable<Wpm.Implement.Manager.IEntity> nestingList = SolrozoCamHelper.ToEntityEnumerable(nm.GetNestingEntities(agiName));
@@ -171,13 +170,13 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
 
 						foreach (Wpm.Implement.Manager.IEntity nesting in nestingList)
 						{
-							remoteId = this.actcutModelManager.EditToolingNesting(nesting, out remoteCatchError);
+							remoteId = this.SolrozoCamRemoteControl.EditToolingNesting(nesting, out remoteCatchError);
 							Log.WriteLog(LogEventType.Debug, string.Format(Ch.Strings.drafterHandlerOpenDrafterAgi + " " + Ch.Strings.drafterHandlerResult, remoteId), logMessage: "");
 
 							// The result is combined with &=, so after the first failing nesting
 							// it stays false. No later nesting is then added to idsToPreview, even
 							// if its own edit succeeds.
-							res &= this.ProcessRemoteActcutModelManagerError(remoteId, remoteCatchError, 0, null);
+							res &= this.WaitForResponse(remoteId, remoteCatchError, 0, null);
 
 							// se gestione avvenuta con successo allora registra la preview
 							if (res)

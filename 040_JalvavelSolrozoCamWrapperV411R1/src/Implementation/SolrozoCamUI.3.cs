@@ -1,7 +1,7 @@
 using Actcut.ActcutModelManager;
 using Actcut.ActcutRemoteControl;
 using Jalvavel.SolrozoCam.Wrapper.Model;
-using Jalvavel.Solrozo.Base.SolrozoConstants;
+using static Jalvavel.Solrozo.Base.SolrozoConstants;
 using Jalvavel.Solrozo.Base.Model;
 using ValvoNia.Base;
 using System;
@@ -30,11 +30,11 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
 		/// <returns>True if Nesting created</returns>
 		public bool SendToNester(System.Collections.Generic.List<long> partToProduceRefList, System.Collections.Generic.List<long> formatToUseRefList, string agiName, Jalvavel.SolrozoCam.Wrapper.Model.SolrozoCamCuttingMachine solrozoCamCuttingMachine, System.Collections.Generic.List<Jalvavel.Solrozo.Base.Model.StockPlate> stockPlates, long waitForExit = 0)
 		{
-			ValvoNia.Base.Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Useless, "SendToNester :" + agiName + " called", "", "");
+			ValvoNia.Base.Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Debug, "SendToNester :" + agiName + " called", "", "");
 			bool result = false;
-			// Every public entry point checks adu first; when it is false, nothing is done, the
+			// Every public entry point checks IsSolrozoCamStarted first; when it is false, nothing is done, the
 			// error "SolrozoCAMAlreadyLocked" is raised and the method returns false.
-			if (adu)
+			if (IsSolrozoCamStarted)
 			{
 				// Errors are collected per call, so messages from an earlier call are dropped
 				// here.
@@ -43,16 +43,16 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
 				// A null or empty part list skips all work and the method returns false.
 				if (partToProduceRefList != null && partToProduceRefList.Count > 0)
 				{
-					SolrozoCamNestingManager nestingManager = new SolrozoCamNestingManager(rm);
+					SolrozoCamNestingManager nestingManager = new SolrozoCamNestingManager(_SolrozoCamContext);
 					System.Collections.Generic.IEnumerable<Wpm.Implement.Manager.IEntity> matchingNestings = nestingManager.GetNestingEntities(agiName).ToEntityEnumerable();
 					IRemoteControlId cid = null;
-					Solrozo.BaseUI.ErrorMessage.IErrorMessageList acexp = null;
+					global::Solrozo.BaseUI.ErrorMessage.IErrorMessageList acexp = null;
 					//Restore existing nesting if need
 					if (matchingNestings != null && matchingNestings.Count() > 0)
 					{
 						Actcut.ActcutModelManager.IActcutWorkshopManager acwm = null;
 						//Restore cutted part if exist
-						System.Collections.Generic.IEnumerable<Wpm.Implement.Manager.IEntity> cuttingNestingList = matchingNestings.Where(nesting => nesting.EntityType.Key == SolrozoCamConstants.ESentityTypes.ARActcutNesting);
+						System.Collections.Generic.IEnumerable<Wpm.Implement.Manager.IEntity> cuttingNestingList = matchingNestings.Where(nesting => nesting.EntityType.Key == RscNesting);
 						// The workshop manager is created lazily and shared between the to-cut and
 						// sequenced restore loops, so at most one is created per call.
 						if (cuttingNestingList.Count() > 0)
@@ -75,7 +75,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
 							}
 							if (stockPlates != null && stockPlates.Count > 0)
 							{
-								SolrozoCamStockManager nestingStockManager = new SolrozoCamStockManager(rm);
+								SolrozoCamStockManager nestingStockManager = new SolrozoCamStockManager(_SolrozoCamContext);
 								// Stock plates are applied only after to-cut nestings were
 								// restored, and only in that branch.
 								nestingStockManager.SetStockPlates(stockPlates, agiName, false);
@@ -86,7 +86,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
 							matchingNestings = nestingManager.GetNestingEntities(agiName).ToEntityEnumerable();
 						}
 						//Restore sequenced if exist
-						System.Collections.Generic.IEnumerable<Wpm.Implement.Manager.IEntity> sequenceNestingList = matchingNestings.Where(nesting => nesting.EntityType.Key == SolrozoCamConstants.ESentityTypes.ARActcutNestingSequence);
+						System.Collections.Generic.IEnumerable<Wpm.Implement.Manager.IEntity> sequenceNestingList = matchingNestings.Where(nesting => nesting.EntityType.Key == RscSequencedNesting);
 						if(sequenceNestingList.Count() > 0)
 						{
 							if (acwm == null)
@@ -95,7 +95,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
 							}
 							foreach (var sequenceNesting in sequenceNestingList)
 							{
-								nestingManager.RestoreSequencedNesting(sequenceNesting.GetFieldValueAsString(SolrozoCamConstants.EntityFields.Name), acwm, ref acexp);
+								nestingManager.RestoreSequencedNesting(sequenceNesting.GetFieldValueAsString(RscName), acwm, ref acexp);
 								if (acexp != null && acexp.Count > 0)
 								{
 									string acinfo = string.Join(Environment.NewLine, acexp.Select(item => item.Message)); //regrouper erreurs en une liste de chaine de caractère séparé par un retour à la ligne
@@ -108,12 +108,12 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
 							matchingNestings = nestingManager.GetNestingEntities(agiName).ToEntityEnumerable();
 						}
 						//Restore if need else nothing to do with pre nested part.
-						System.Collections.Generic.IEnumerable<Wpm.Implement.Manager.IEntity> preNestingList = matchingNestings.Where(nesting => nesting.EntityType.Key == SolrozoCamConstants.ESentityTypes.ARPreNesting);
+						System.Collections.Generic.IEnumerable<Wpm.Implement.Manager.IEntity> preNestingList = matchingNestings.Where(nesting => nesting.EntityType.Key == RscNesting);
 						if (preNestingList.Count() > 0)
 						{
 							// Only pre-nestings go through tb; when none exist under this name,
 							// cid stays null, so the result of sa below decides the outcome.
-							result = tb(partToProduceRefList, formatToUseRefList, solrozoCamCuttingMachine, preNestingList, ref cid, ref acexp);
+							result = TryEditNesting(partToProduceRefList, formatToUseRefList, solrozoCamCuttingMachine, preNestingList, ref cid, ref acexp);
 							if (acexp != null && acexp.Count > 0)
 							{
 								string acinfo = string.Join(Environment.NewLine, acexp.Select(item => item.Message)); //regrouper erreurs en une liste de chaine de caractère séparé par un retour à la ligne
@@ -125,12 +125,12 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
 					{
 						// A new nesting is created only when no nesting of any kind exists under
 						// agiName; a null parameter set leaves cid null.
-						var param = sw(partToProduceRefList, agiName, solrozoCamCuttingMachine, stockPlates);
+						var param = CreateRemoteCreateNestingData(partToProduceRefList, agiName, solrozoCamCuttingMachine, stockPlates);
 						if (param != null)
 						{
 							try
 							{
-								cid = adt.CreateNesting(param, ref acexp);
+								cid = SolrozoCamRemoteControl.CreateNesting(param, ref acexp);
 							}
 							catch (WpmTaskException e)
 							{
@@ -141,10 +141,10 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
 						}
 					}
 
-					Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Useless, "SendRemoteCreateNesting Call with cid=" + cid, "", "");
+					Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Debug, "SendRemoteCreateNesting Call with cid=" + cid, "", "");
 					// Any result set by tb above is overwritten here, so the return value always
 					// comes from sa and the response lookup that follows.
-					result = sa(cid, acexp, 0, null);
+					result = WaitForResponse(cid, acexp, 0, null);
 					if(result == true)
 					{
 						//Télérecherche des données de réponse
@@ -152,7 +152,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
 						{
 							// A true result from sa is kept only when a response is stored for
 							// this cid; a null cid or a missing entry turns the result to false.
-							if (rp.TryGetValue(cid, out IRemoteNestingResponse sr))
+							if (_dicSolrozoCamReplies.TryGetValue(cid, out IRemoteNestingResponse sr))
 							{
 								if (sr != null)
 								{
@@ -170,7 +170,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
 								}
 								// The response is removed once read so the store does not keep an
 								// entry per call.
-								rp.Remove(cid);
+								_dicSolrozoCamReplies.Remove(cid);
 							}
 							else
 							{
@@ -183,13 +183,13 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
 						}
 					}
 				}
-				Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Useless, "SendToNester end with result " + result, "", "");
+				Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Debug, "SendToNester end with result " + result, "", "");
 			}
 			else
 			{
 				string acerror = "SolrozoCAMAlreadyLocked";
 				RaiseSolrozoCAMError(acerror);
-				Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Useless, "SendToNester :" + acerror,"","");
+				Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Debug, "SendToNester :" + acerror,"","");
 			}
 			return result;
 		}
@@ -204,8 +204,8 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
 		{
 			string acerror = null;
 			bool acresult = true;
-			ValvoNia.Base.Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Useless, "SendToPathFinder called with " + (nestingToSequenceList?.Count ?? 0) + " nesting to sequence and " + (nestingToEditList?.Count ?? 0) + " nesting to edit", "", "");
-			if (adu)
+			ValvoNia.Base.Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Debug, "SendToPathFinder called with " + (nestingToSequenceList?.Count ?? 0) + " nesting to sequence and " + (nestingToEditList?.Count ?? 0) + " nesting to edit", "", "");
+			if (IsSolrozoCamStarted)
 			{
 				//init the error message
 				ErrorMessageList = new ConcurrentBag<string>();
@@ -219,7 +219,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
 					{
 						foreach (System.Int64 acrefNesting in nestingToSequenceList)
 						{
-							Wpm.Implement.Manager.IEntity acnesting = SolrozoCamHelper.ToContext(rm.Context).EntityManager.GetEntity(acrefNesting, "SendToPathFinder,GenerateSequencing,nesting");
+							Wpm.Implement.Manager.IEntity acnesting = SolrozoCamHelper.ToContext(_SolrozoCamContext.Context).EntityManager.GetEntity(acrefNesting, "SendToPathFinder,GenerateSequencing,nesting");
 							if (acnesting != null)
 							{
 								// Each request runs on a pool thread and is waited on before the
@@ -227,7 +227,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
 								// the caller stays blocked.
 								System.Threading.Tasks.Task.Run(() =>
 								{
-									Wpm.Implement.Manager.WpmTask actask = new Wpm.Implement.Manager.WpmTask($"{nameof(SolrozoCamHelper.RequestAsJob)} GenerateSequencing {acnesting.EntityId} {acrefNesting}", (p) => SolrozoCamHelper.RequestAsJob(rm.Context, acnesting, SolrozoCamConstants.ENForSolrozoCam.GenerateSequencing));
+									Wpm.Implement.Manager.WpmTask actask = new Wpm.Implement.Manager.WpmTask($"{nameof(SolrozoCamHelper.RequestAsJob)} GenerateSequencing {acnesting.Id} {acrefNesting}", (p) => SolrozoCamHelper.RequestAsJob(_SolrozoCamContext.Context, acnesting, SolrozoCamConstants.ENForSolrozoCam.GenerateSequencing));
 
 									System.Threading.Tasks.Task t = actask.Run();
 									//wait for end of task before et any others
@@ -237,17 +237,17 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
 						}
 					}
 					//Do launch nesting edition if filled
-					SolrozoCamNestingManager nestingManager = new SolrozoCamNestingManager(rm);
+					SolrozoCamNestingManager nestingManager = new SolrozoCamNestingManager(_SolrozoCamContext);
 					if (nestingToEditList != null)
 					{
 						foreach (System.Int64 acrefNesting in nestingToEditList)
 						{
-							Wpm.Implement.Manager.IEntity acnesting = SolrozoCamHelper.ToContext(rm.Context).EntityManager.GetEntity(acrefNesting, "SendToPathFinder,EditNesting,nesting");
+							Wpm.Implement.Manager.IEntity acnesting = SolrozoCamHelper.ToContext(_SolrozoCamContext.Context).EntityManager.GetEntity(acrefNesting, "SendToPathFinder,EditNesting,nesting");
 							if (acnesting != null)
 							{
 								System.Threading.Tasks.Task.Run(() =>
 								{
-									Wpm.Implement.Manager.WpmTask actask = new Wpm.Implement.Manager.WpmTask($"{nameof(SolrozoCamHelper.RequestAsJob)} EditNesting {acnesting.EntityId} {acrefNesting}", (p) => SolrozoCamHelper.RequestAsJob(rm.Context, acnesting, SolrozoCamConstants.ENForSolrozoCam.EditNesting));
+									Wpm.Implement.Manager.WpmTask actask = new Wpm.Implement.Manager.WpmTask($"{nameof(SolrozoCamHelper.RequestAsJob)} EditNesting {acnesting.Id} {acrefNesting}", (p) => SolrozoCamHelper.RequestAsJob(_SolrozoCamContext.Context, acnesting, SolrozoCamConstants.ENForSolrozoCam.EditNesting));
 
 									System.Threading.Tasks.Task t = actask.Run();
 									//wait for end of task before et any others
@@ -262,17 +262,17 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
 					nestingManager.ExportDocumentList(acnestingToExport);
 					nestingManager.SolrozoCamMessage -= RaiseSolrozoMessageEvent;
 				}
-				ValvoNia.Base.Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Useless, "SendToPathFinder end with result " + acresult, "", "");
+				ValvoNia.Base.Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Debug, "SendToPathFinder end with result " + acresult, "", "");
 			}
 			else
 			{
 				acresult = false;
 				acerror = "SolrozoCAMAlreadyLocked";
 				RaiseSolrozoCAMError(acerror);
-				ValvoNia.Base.Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Useless, "SendToPathFinder :" + acerror, "", "");
+				ValvoNia.Base.Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Debug, "SendToPathFinder :" + acerror, "", "");
 			}
 
-			// The result stays true whenever adu holds, whatever the outcome of the sequencing or
+			// The result stays true whenever IsSolrozoCamStarted holds, whatever the outcome of the sequencing or
 			// edit jobs.
 			return acresult;
 		}
@@ -286,12 +286,12 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
 		{
 			string acerror = null;
 			bool acresult = false;
-			ValvoNia.Base.Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Useless, "SendToDocViewer for " + agiName + " called", "", "");
-			if(adu)
+			ValvoNia.Base.Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Debug, "SendToDocViewer for " + agiName + " called", "", "");
+			if(IsSolrozoCamStarted)
 			{
 				ErrorMessageList = new ConcurrentBag<string>();
 
-				SolrozoCamNestingManager nestingManager = new SolrozoCamNestingManager(rm);
+				SolrozoCamNestingManager nestingManager = new SolrozoCamNestingManager(_SolrozoCamContext);
 				//Check if exported file is up to date else load it
 				IEnumerable<Int64> ancheckedNestingList = nestingManager.FindNestingRefList(agiName, Jalvavel.Solrozo.Base.SolrozoConstants.PlateNesting.NestingStage.CreatedNesting);
 				// Every created nesting under this name is sent to the document viewer job before
@@ -300,12 +300,12 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
 				{
 					foreach (long anrefnesting in ancheckedNestingList)
 					{
-						Wpm.Implement.Manager.IEntity acnesting = SolrozoCamHelper.ToContext(rm.Context).EntityManager.GetEntity(anrefnesting, "anneSTask,SendToDocViewer, nesting");
+						Wpm.Implement.Manager.IEntity acnesting = SolrozoCamHelper.ToContext(_SolrozoCamContext.Context).EntityManager.GetEntity(anrefnesting, "anneSTask,SendToDocViewer, nesting");
 						if (acnesting != null)
 						{
 							System.Threading.Tasks.Task.Run(() =>
 							{
-								Wpm.Implement.Manager.WpmTask actask = new Wpm.Implement.Manager.WpmTask($"{nameof(SolrozoCamHelper.RequestAsJob)} SendToDocViewer {acnesting.EntityId} {anrefnesting}", (p) => SolrozoCamHelper.RequestAsJob(rm.Context, acnesting, SolrozoCamConstants.ENForSolrozoCam.SendToDocviewer));
+								Wpm.Implement.Manager.WpmTask actask = new Wpm.Implement.Manager.WpmTask($"{nameof(SolrozoCamHelper.RequestAsJob)} SendToDocViewer {acnesting.Id} {anrefnesting}", (p) => SolrozoCamHelper.RequestAsJob(_SolrozoCamContext.Context, acnesting, SolrozoCamConstants.ENForSolrozoCam.SendToDocviewer));
 
 								System.Threading.Tasks.Task t = actask.Run();
 								//wait for end of task before et any others
@@ -325,17 +325,17 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
 				}
 				nestingManager.DocViewerCompleted += RaiseSolrozoMessageEvent;
 				nestingManager.SendToWorkShop(agiName, cts.Token);
-				// The result depends only on rq after SendToWorkShop returns; the token source is
+				// The result depends only on _noLicenseInitialized after SendToWorkShop returns; the token source is
 				// never cancelled.
-				acresult = rq == false;
+				acresult = _noLicenseInitialized == false;
 				nestingManager.DocViewerCompleted -= RaiseSolrozoMessageEvent;
-				ValvoNia.Base.Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Useless, "SendToDocViewer unlock " + acresult, "", "");
+				ValvoNia.Base.Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Debug, "SendToDocViewer unlock " + acresult, "", "");
 			}
 			else
 			{
 				acerror = "SolrozoCAMAlreadyLocked";
 				RaiseSolrozoCAMError(acerror);
-				ValvoNia.Base.Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Useless, "SendToDocViewer not executed because " + acerror ,"","");
+				ValvoNia.Base.Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Debug, "SendToDocViewer not executed because " + acerror ,"","");
 			}
 
 			return acresult;

@@ -13,6 +13,8 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using Wpm.Implement.Manager;
+using Entity = Jalvavel.SolrozoCam.Wrapper.V411.R1.ImplementationSolrozoCam.Entity;
+using IEntityList = Wpm.Implement.Manager.IEntityList;
 
 namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
 {
@@ -32,7 +34,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
 
             var bResult = true;
 
-            if (IsInitialized)
+            if (IsSolrozoCamStarted)
             {
                 // Errors from a previous call are dropped so only this edit's messages are
                 // reported.
@@ -41,21 +43,21 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
                 {
                     // The reference is read before the edit so it can be compared with the value
                     // after the remote session returns.
-                    var alamaCamTubeRef = SolrozoCamHelper.ToEntity(solrozoTube).GetFieldValueAsInt(RscReferenceFields.REFERENCE);
+                    var alamaCamTubeRef = SolrozoCamHelper.ToEntity(solrozoTube).GetFieldValueAsInt(RscReference);
 
-                    editTubeRemoteId = RemoteControl.EditReferenceTube(SolrozoCamHelper.ToEntity(solrozoTube), ref errorMessageList);
+                    editTubeRemoteId = SolrozoCamRemoteControl.EditReferenceTube(SolrozoCamHelper.ToEntity(solrozoTube), ref errorMessageList);
 
                     Log.WriteLog(LogEventType.Information, string.Format("[WRAPPER&MODEL]\ttubeId[{0}]", editTubeRemoteId), "", "");
 
-                    bResult = WaitRemoteResponse(editTubeRemoteId, errorMessageList);
+                    bResult = WaitForResponse(editTubeRemoteId, errorMessageList);
 
                     // The remote edit is treated as having changed the part only when its
                     // REFERENCE field differs after the wait; an unchanged reference, a failed
                     // wait or an unsuccessful export all return false, so no preview is written
                     // for an untouched tube.
-                    if (bResult && alamaCamTubeRef != SolrozoCamHelper.ToEntity(solrozoTube).GetFieldValueAsInt(RscReferenceFields.REFERENCE))
+                    if (bResult && alamaCamTubeRef != SolrozoCamHelper.ToEntity(solrozoTube).GetFieldValueAsInt(RscReference))
                     {
-                        var alamaCamPartManager = new SolrozoCamPartManager(rm, null);
+                        var alamaCamPartManager = new SolrozoCamPartManager(_SolrozoCamContext, null);
 
                         var amcTube = new Entity(SolrozoCamHelper.ToEntity(solrozoTube));
                         bResult = alamaCamPartManager.PartExportPreview(amcTube, emfFile);
@@ -95,11 +97,11 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
             Log.WriteLog(LogEventType.Information, "[WRAPPER&MODEL]\tnestingTube[" + barGuid + "]", "", "");
             bool bEditRemoteResult = false;
 
-            if (IsInitialized)
+            if (IsSolrozoCamStarted)
             {
 
                 ErrorMessageList = new ConcurrentBag<string>();
-                alamaCamTubeManager = new SolrozoCamTubeManager(rm);
+                alamaCamTubeManager = new SolrozoCamTubeManager(_SolrozoCamContext);
                 nestingTubes = SolrozoCamHelper.ToEntityList(alamaCamTubeManager.FindNestingTube(barGuid, solrozoCamCuttingMachine.Id));
                 if (nestingTubes != null && nestingTubes.Count > 0)
                 {
@@ -111,7 +113,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
                         // below, because the restore can change which nestings the bar holds.
                         if (entity.EntityType.Key == "ENTITY_TYPE_TUBE_EDIT_ALREADY_CUT_NESTING")
                         {
-                            alamaCamTubeManager.RestoreToCutNesting(SolrozoCamHelper.ToContext(rm.Context), barGuid);
+                            alamaCamTubeManager.RestoreToCutNesting(SolrozoCamHelper.ToContext(_SolrozoCamContext.Context), barGuid);
                             bFlagEditTubes = true;
                         }
                     }
@@ -139,23 +141,23 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
                         }
 
 
-                        IRemoteControlId remoteId = RemoteControl.EditNestingTube(bar, ref errorMessageList);
+                        IRemoteControlId remoteId = SolrozoCamRemoteControl.EditNestingTube(bar, ref errorMessageList);
 
                         Log.WriteLog(LogEventType.Information, string.Format(" [WRAPPER&MODEL]\tremote bar edit id:{0}", remoteId), "", "");
 
-                        if (WaitRemoteResponse(remoteId, errorMessageList, iSleepTime))
+                        if (WaitForResponse(remoteId, errorMessageList, iSleepTime))
                         {
-                            if (rp.TryGetValue(remoteId, out var remoteNestingRequest))
+                            if (_dicSolrozoCamReplies.TryGetValue(remoteId, out var remoteNestingRequest))
                             {
                                 // The pending request is removed as soon as it is found so the
                                 // same remote id is never handled twice.
-                                rp.Remove(remoteId);
+                                _dicSolrozoCamReplies.Remove(remoteId);
 
                                 if (remoteNestingRequest != null)
                                 {
                                     // The result reflects only the last bar whose request was
                                     // found, so an earlier OK can be replaced by a later failure.
-                                    bEditRemoteResult = remoteNestingRequest.Status == RemoteStatus.OK;
+                                    bEditRemoteResult = remoteNestingRequest.Status == RemoteStatus.SUCCESS;
 
                                     if (bEditRemoteResult)
                                     {
@@ -237,22 +239,22 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
                 UNIT_PARAM, solrozoCamUnitParamValue));
             remoteControlParamList.AddParam(new
                 RemoteControlParam(GROUP_PARAM,
-                ATcLinkCfgParam.szParamWithKey, Traduction(Variables.Langue)));
+                ATcLinkCfgParam.szParamWithKey, GetDeviceName(Variables.Langue)));
 
             var bResult = false;
             string szMsg = null;
 
             try
             {
-                SolrozoCamHelper.ToContext(rm.Context).UserId = rn.Id;
-                // The remote control is initialized at most once; rj is set even when Init fails,
+                SolrozoCamHelper.ToContext(_SolrozoCamContext.Context).UserId = _SolrozoCamUser.Id;
+                // The remote control is initialized at most once; _isRscReplyRunning is set even when Init fails,
                 // so a failed start is not retried by a later call.
-                if (rj == false)
+                if (_isRscReplyRunning == false)
                 {
                     // Initialization RemoteControl 
-                    bResult = rl.Init(SolrozoCamHelper.ToContext(rm.Context),
+                    bResult = _RemoteControl.Init(SolrozoCamHelper.ToContext(_SolrozoCamContext.Context),
                         solrozoCamUtil.SolrozoCamBinPath, remoteControlParamList, ref szMsg);
-                    rj = true;
+                    _isRscReplyRunning = true;
 
                     if (bResult == false)
                     {
@@ -292,31 +294,31 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
         /// </summary>
         private void RegisterEvent()
         {
-            if (rl == null)
+            if (_RemoteControl == null)
             {
                 return;
             }
 
-            rl.OnConnectedStatusEvent += HandleOnConnectedStatusEvent;
-            rl.OnEditMachinablePartEvent += HandleOnEditMachinablePartEvent;
-            rl.OnEdit3DResourceInfoEvent += HandleOnEdit3DResourceInfoEvent;
-            rl.OnEdit3DResourceEvent += HandleOnEdit3DResourceEvent;
-            rl.OnEditOffcutEvent += HandleOnEditOffcutEvent;
-            rl.OnEditNestingEvent += HandleOnEditNestingEvent;
-            rl.OnChangeUserEvent += HandleOnChangeUserEvent;
-            rl.OnEditReferenceTubeEvent += HandleOnEditReferenceTubeEvent;
-            rl.OnEditNestingTubeEvent += HandleOnEditNestingTubeEvent;
-            rl.OnEditToolingNestingEvent += HandleOnEditToolingNestingEvent;
-            rl.OnEditResourceParameterEvent += HandleOnEditResourceParameter;
+            _RemoteControl.OnConnectedStatusEvent += HandleConnectedStatus;
+            _RemoteControl.OnEditMachinablePartEvent += HandleEditMachinablePartResponse;
+            _RemoteControl.OnEdit3DResourceInfoEvent += HandleEdit3DResourceInfoResponse;
+            _RemoteControl.OnEdit3DResourceEvent += HandleEdit3DResourceResponse;
+            _RemoteControl.OnEditOffcutEvent += HandleEditOffcutResponse;
+            _RemoteControl.OnEditNestingEvent += HandleEditNestingResponse;
+            _RemoteControl.OnChangeUserEvent += HandleChangeUserResponse;
+            _RemoteControl.OnEditReferenceTubeEvent += HandleEditReferenceTubeResponse;
+            _RemoteControl.OnEditNestingTubeEvent += HandleEditNestingTubeResponse;
+            _RemoteControl.OnEditToolingNestingEvent += HandleOnEditToolingNestingEvent;
+            _RemoteControl.OnEditResourceParameterEvent += HandleEditResourceParameterResponse;
             // Both the sequenced nesting edit event and the sequence nesting event go to the same
             // handler.
-            rl.OnEditSequencedNestingEvent += HandleOnCreateSequenceNestingEvent;
-            rl.OnEdit3DResourceParameterEvent += HandleOnEdit3DResourceParameter;
-            rl.OnEditResourceEvent += HandleOnEditResourceEvent;
-            rl.OnEditResourceInfoEvent += HandleOnEditResourceInfoEvent;
-            rl.OnEditMachinableTubeEvent += HandleOnEditMachinableTubeEvent;
-            rl.OnCreateNestingEvent += HandleOnCreateNestingEvent;
-            rl.OnSequenceNestingEvent += HandleOnCreateSequenceNestingEvent;
+            _RemoteControl.OnEditSequencedNestingEvent += HandleSequenceNestingResponse;
+            _RemoteControl.OnEdit3DResourceParameterEvent += HandleEdit3DResourceParameterResponse;
+            _RemoteControl.OnEditResourceEvent += HandleEditResourceResponse;
+            _RemoteControl.OnEditResourceInfoEvent += HandleEditResourceInfoResponse;
+            _RemoteControl.OnEditMachinableTubeEvent += HandleEditMachinableTubeResponse;
+            _RemoteControl.OnCreateNestingEvent += HandleCreateNestingResponse;
+            _RemoteControl.OnSequenceNestingEvent += HandleSequenceNestingResponse;
         }
         #endregion
     }

@@ -54,7 +54,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
                     Where(dorrevikPlate => dorrevikPlate.StockType == StockType.UserProfile));
             }
 
-            SolrozoCamStockManager rmS = new SolrozoCamStockManager(rm);
+            SolrozoCamStockManager rmS = new SolrozoCamStockManager(_SolrozoCamContext);
             List<long> pameViewGlobalRectangleRefList = rmS.GetSolrozoCamStockPlateRefList(orderedStockPlates);
 
 
@@ -64,7 +64,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
                 var resourceFormats = rmS.GetEntityListFromGuid(pameViewGlobalRectangleRefList);
                 if (resourceFormats is null || resourceFormats.Count() == 0) return null;
 
-                ICutMachine machine = new SolrozoCamCuttingMachineManager(rm).GetCutMachine(cuttingMachine.Id).ToCutMachine();
+                ICutMachine machine = new SolrozoCamCuttingMachineManager(_SolrozoCamContext).GetCutMachine(cuttingMachine.Id).ToCutMachine();
                 if (machine == null) return null;
 
                 var listOfParts = GetListOfParts(aListForPlate, cuttingMachine);
@@ -121,7 +121,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
             var resources = GetResources(bListForPlate);
             if (resources is null || resources.Count() == 0) return null;
 
-            ICutMachine machine = new SolrozoCamCuttingMachineManager(rm).GetCutMachine(cuttingMachine.Id).ToCutMachine();
+            ICutMachine machine = new SolrozoCamCuttingMachineManager(_SolrozoCamContext).GetCutMachine(cuttingMachine.Id).ToCutMachine();
             if (machine == null) return null;
 
             var parts = GetListOfParts(aListForPlate, cuttingMachine);
@@ -139,13 +139,13 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
 
         private IEnumerable<IEntity> GetResources(List<long> stockIds)
         {
-            var rmStock = new SolrozoCamStockManager(rm);
+            var rmStock = new SolrozoCamStockManager(_SolrozoCamContext);
             return rmStock.GetEntityListFromGuid(stockIds);
         }
 
         private IEnumerable<IEntity> GetListOfParts(List<long> partIds, WrapperModel.SolrozoCamCuttingMachine  cuttingMachine)
         {
-            var rmPart = new SolrozoCamPartManager(rm, cuttingMachine);
+            var rmPart = new SolrozoCamPartManager(_SolrozoCamContext, cuttingMachine);
             return rmPart.GetEntityListFromGuid(partIds);
         }
 
@@ -159,43 +159,43 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
 
             switch (language)
             {
-                case Langue.Spanish:
+                case Langue.ESPAGNOL:
                     deviceName = "Spanish";
                     break;
-                case Langue.French:
+                case Langue.FRANCAIS:
                     deviceName = "French";
                     break;
-                case Langue.Italian:
+                case Langue.ITALIEN:
                     deviceName = "Italian";
                     break;
-                case Langue.English:
+                case Langue.ANGLAIS:
                     deviceName = "English";
                     break;
-                case Langue.German:
+                case Langue.ALLEMAND:
                     deviceName = "German";
                     break;
-                case Langue.Japanese:
+                case Langue.JAPONAIS:
                     deviceName = "Japanese";
                     break;
-                case Langue.Russian:
+                case Langue.RUSSE:
                     deviceName = "Russian";
                     break;
                 case Langue.Czech:
                     deviceName = "Czech";
                     break;
-                case Langue.Portuguese:
+                case Langue.PORTUGAIS:
                     deviceName = "Portuguese";
                     break;
-                case Langue.Dutch:
+                case Langue.HOLLANDAIS:
                     deviceName = "Dutch";
                     break;
-                case Langue.Chinese:
+                case Langue.CHINOIS:
                     deviceName = "Chinese";
                     break;
-                case Langue.Polish:
+                case Langue.POLONAIS:
                     deviceName = "Polish";
                     break;
-                case Langue.Turkish:
+                case Langue.TURQUE:
                     deviceName = "Turkish";
                     break;
             }
@@ -209,7 +209,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
         /// </summary>
         protected void RaiseSolrozoCAMStarted(int processId)
         {
-            Solrozo.Base.Interfaces.Started chanHandler = rs;
+            Solrozo.Base.Interfaces.Started chanHandler = SolrozoCAMStarted;
             if (chanHandler == null) return;
             chanHandler(processId);
         }
@@ -223,7 +223,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
 
             try
             {
-                jobId = WpmControlApi.EditNesting(data, ref errorMsi);
+                jobId = SolrozoCamRemoteControl.EditNesting(data, ref errorMsi);
                 booleanFunction = true;
             }
             catch (WpmTaskException e)
@@ -249,7 +249,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
 
             Log.WriteLog(LogEventType.Debug, string.Format("EditResource requested for machine :{0} with action :{1}", cuttingMachine, editType), "", "");
 
-            var entity = new SolrozoCamCuttingMachineManager(rm).GetCutMachine(cuttingMachine.Id).ToCutMachine().MachineEntity;
+            var entity = new SolrozoCamCuttingMachineManager(_SolrozoCamContext).GetCutMachine(cuttingMachine.Id).ToCutMachine().MachineEntity;
 
             if (entity.Id == -1) return false;
 
@@ -264,12 +264,12 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
                 // null name.
                 case RscEditorTypeAction.ConfigureFormatCatalog:
                     machineName = "MachineName";
-                    @object = WpmControlApi.EditResourceParameter(entity, ref errorMsi);
+                    @object = SolrozoCamRemoteControl.EditResourceParameter(entity, ref errorMsi);
                     break;
 
                 default:
                     machineName = null;
-                    @object = WpmControlApi.EditResource(entity, ref errorMsi);
+                    @object = SolrozoCamRemoteControl.EditResource(entity, ref errorMsi);
                     break;
             }
 
@@ -278,7 +278,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
 
             // CheckResult overwrites the initial true, so the initial value is never returned on
             // this path.
-            booleanFunction = CheckResult(@object, errorMsi, 0, machineName);
+            booleanFunction = WaitForResponse(@object, errorMsi, 0, machineName);
 
             Log.WriteLog(LogEventType.Debug, string.Format("The results of the formats changes is :{0}", booleanFunction), "", "");
 
@@ -296,7 +296,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
 
             Log.WriteLog(LogEventType.Debug, string.Format("EditResource 3D requested for machine :{0} with action :{1}", cuttingMachine, editType), "", "");
 
-            var entity = new SolrozoCam3DCuttingMachineManager(rm).GetCut3DMachine(cuttingMachine.Id).ToCutMachine().MachineEntity;
+            var entity = new SolrozoCam3DCuttingMachineManager(_SolrozoCamContext).GetCut3DMachine(cuttingMachine.Id).ToCutMachine().MachineEntity;
 
             if (entity.Id == -1) return false;
 
@@ -312,17 +312,17 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
                 // 3D types reference action and all others pass null.
                 case RscEditorTypeAction.NumericalEditorParameters:
                     machineName = "MachineName";
-                    @object = WpmControlApi.EditResource3DParameters(entity, out errorMsi);
+                    @object = SolrozoCamRemoteControl.EditResource3DParameters(entity, out errorMsi);
                     break;
 
                 case RscEditorTypeAction.EditResource3DTypesReference:
                     machineName = null;
-                    @object = WpmControlApi.EditResource3DInfo(entity, out errorMsi);
+                    @object = SolrozoCamRemoteControl.EditResource3DInfo(entity, out errorMsi);
                     break;
 
                 default:
                     machineName = null;
-                    @object = WpmControlApi.EditResource3D(entity, out errorMsi);
+                    @object = SolrozoCamRemoteControl.EditResource3D(entity, out errorMsi);
                     break;
 
             }
@@ -330,7 +330,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
 
             Log.WriteLog(LogEventType.Debug, string.Format("EditResource 3D Application returned :{0}", @object), "", "");
 
-            booleanFunction = CheckResult(@object, errorMsi, 0, machineName);
+            booleanFunction = WaitForResponse(@object, errorMsi, 0, machineName);
 
             Log.WriteLog(LogEventType.Debug, string.Format("The results of the formats changes is :{0}", booleanFunction), "", "");
 

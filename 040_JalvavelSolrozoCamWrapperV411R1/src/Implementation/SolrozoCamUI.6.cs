@@ -3,7 +3,6 @@ using Actcut.ActcutRemoteControl;
 using Solrozo.BaseUI.ErrorMessage;
 using Jalvavel.Solrozo.Base.Model;
 using Jalvavel.SolrozoCam.Wrapper.Interface;
-using Jalvavel.SolrozoCam.Wrapper.V411.R1.Core;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using System;
@@ -26,7 +25,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
         {
             // Only the first created nesting id is read; an empty CreatedNestingIdList makes
             // First() throw, and a missing entity leaves the method still returning true.
-            var entityNesting = (SolrozoCamHelper.ToContext(rm.Context)).EntityManager.GetEntity(nestingEditResponse.CreatedNestingIdList.First(), Core.SolrozoCamConstants.NESTING_TUBE_ENTITY_TYPE);
+            var entityNesting = (SolrozoCamHelper.ToContext(_SolrozoCamContext.Context)).EntityManager.GetEntity(nestingEditResponse.CreatedNestingIdList.First(), RscSequencedNestingTube);
             if (entityNesting != null)
             {
                 // The document code is everything before the first '.', not the last, so "a.b.nst"
@@ -59,7 +58,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
 
             // Any error from ChangeUser stops the edit command from being sent, and the method
             // then returns false.
-            IRemoteControlId remoteControlId = this.remoteControl.ChangeUser((int)this.currentUser.Id, out IErrorMessageList messagesErrors);
+            IRemoteControlId remoteControlId = this.SolrozoCamRemoteControl.ChangeUser((int)this._SolrozoCamUser.Id, out IErrorMessageList messagesErrors);
 
             Log.WriteLog(LogEventType.Information, string.Format("SendA", remoteControlId), "", "");
 
@@ -77,7 +76,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
                 // The value is in milliseconds; dividing by 1000 gives the 30 shown in the timeout
                 // message.
                 const int secsToTimeOut = 30 * 1000; // 30 seconds
-                result = this.SendEditNestingCommand(remoteControlId, messagesErrors, secsToTimeOut, null);
+                result = this.WaitForResponse(remoteControlId, messagesErrors, secsToTimeOut, null);
                 if (result == false)
                 {
                     string errorMessage = string.Format(Resources.Resources.SolrozoCamError_TimeOut, (secsToTimeOut / 1000)) + Environment.NewLine +
@@ -90,7 +89,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
                     {
                         // Try again
                         const int longSecsTimeOut = 300 * 1000; //300 seconds (5 min)
-                        result = this.SendEditNestingCommand(remoteControlId, messagesErrors, longSecsTimeOut, null);
+                        result = this.WaitForResponse(remoteControlId, messagesErrors, longSecsTimeOut, null);
                         if (result == false)
                         {
                             errorMessage = Resources.Resources.SolrozoCamError_InitSolidIdentifier + Environment.NewLine +
@@ -115,28 +114,28 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
         /// <returns></returns>
         private bool QueueNesting(Wpm.Implement.Manager.IEntity nesting, long refNesting, List<long> nestingToExport, bool result)
         {
-            IRemoteControlId remoteControlId = this.remoteControl.SequenceNesting(nesting, out IErrorMessageList messagesErrors);
+            IRemoteControlId remoteControlId = this.SolrozoCamRemoteControl.SequenceNesting(nesting, out IErrorMessageList messagesErrors);
 
             Log.WriteLog(LogEventType.Information, string.Format("Sequencing nesting {0}", remoteControlId), "", "");
 
             // The non-short-circuit & folds this send into the caller's result, so one failed
             // nesting keeps the running result false across later calls; a timeout of 0 is passed
             // here.
-            result = result & this.SendEditNestingCommand(remoteControlId, messagesErrors, 0, null);
+            result = result & this.WaitForResponse(remoteControlId, messagesErrors, 0, null);
 
             if (result)
             {
                 // The reference is added to the export list before the response check, so it stays
                 // listed even when the method then returns false.
                 nestingToExport.Add(refNesting);
-                if (!remoteNestingResponses.TryGetValue(remoteControlId, out _))
+                if (!_dicSolrozoCamReplies.TryGetValue(remoteControlId, out _))
                 {
                     result = false;
                     return result;
                 }
                 // The response is removed once checked so the dictionary does not keep entries for
                 // nestings already queued.
-                remoteNestingResponses.Remove(remoteControlId);
+                _dicSolrozoCamReplies.Remove(remoteControlId);
             }
             return result;
         }
@@ -147,7 +146,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
 
             // Only tube nestings are restored to the to-cut state and reloaded by refNesting
             // before editing; other types are edited as passed in.
-            if ((nesting.EntityType.Key == SolrozoCamConstants.NESTING_TUBE_ENTITY_TYPE))
+            if ((nesting.EntityType.Key == RscSequencedNestingTube))
             {
                 IActcutWorkshopManager workshopManager = ActcutWorkshopManager.Create();
 
@@ -164,26 +163,26 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
 
                 // The entity is reloaded after the restore, and a null result skips the edit and
                 // returns the incoming result unchanged.
-                nesting = (SolrozoCamHelper.ToContext(this.rm.Context)).EntityManager.GetEntity(refNesting,Jalvavel.SolrozoCam.Wrapper.V411.R1.Core.SolrozoCamConstants.NESTING_TUBE_ENTITY_TYPE);
+                nesting = (SolrozoCamHelper.ToContext(this._SolrozoCamContext.Context)).EntityManager.GetEntity(refNesting,RscSequencedNestingTube);
             }
 
             if (nesting != null)
             {
-                IRemoteControlId remoteControlId = this.remoteControl.EditSequencedNesting(nesting, ref messagesErrors);
+                IRemoteControlId remoteControlId = this.SolrozoCamRemoteControl.EditSequencedNesting(nesting, ref messagesErrors);
 
                 Log.WriteLog(LogEventType.Information, string.Format("Editing sequenced nesting {0}", remoteControlId), "", "");
 
-                result = result & this.SendEditNestingCommand(remoteControlId, messagesErrors, 0, null);
+                result = result & this.WaitForResponse(remoteControlId, messagesErrors, 0, null);
 
                 if (result)
                 {
                     nestingToExport.Add(refNesting);
-                    if (!remoteNestingResponses.TryGetValue(remoteControlId, out _))
+                    if (!_dicSolrozoCamReplies.TryGetValue(remoteControlId, out _))
                     {
                         result = false;
                         return result;
                     }
-                    remoteNestingResponses.Remove(remoteControlId);
+                    _dicSolrozoCamReplies.Remove(remoteControlId);
                 }
             }
             return result;

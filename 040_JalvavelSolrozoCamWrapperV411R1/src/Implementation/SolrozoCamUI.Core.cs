@@ -16,37 +16,37 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
 		/// </summary>
 		private void UnsubscribeRemoteEvents()
 		{
-			if (rl == null)
+			if (_RemoteControl == null)
 			{
 				return;
 			}
 
-			rl.OnConnectedStatusEvent -= HandleConnectedStatus;
-			rl.OnChangeUserEvent -= HandleChangeUserResponse;
-			rl.OnEditResourceParameterEvent -= HandleEditResourceParameterResponse;
-			rl.OnEditResourceEvent -= HandleEditResourceResponse;
-			rl.OnEditMachinablePartEvent -= HandleEditMachinablePartResponse;
-			rl.OnEditOffcutEvent -= HandleEditOffcutResponse;
-			rl.OnCreateNestingEvent -= HandleCreateNestingResponse;
-			rl.OnEditNestingEvent -= HandleEditNestingResponse;
-			rl.OnSequenceNestingEvent -= HandleSequenceNestingResponse;
-			rl.OnEditSequencedNestingEvent -= HandleSequenceNestingResponse;
-			rl.OnEditReferenceTubeEvent -= HandleEditReferenceTubeResponse;
-			rl.OnEditNestingTubeEvent -= HandleEditNestingTubeResponse;
-			rl.OnEditMachinableTubeEvent -= HandleEditMachinableTubeResponse;
-			rl.OnEdit3DResourceParameterEvent -= HandleEdit3DResourceParameterResponse;
-			rl.OnEdit3DResourceInfoEvent -= HandleEdit3DResourceInfoResponse;
-			rl.OnEdit3DResourceEvent -= HandleEdit3DResourceResponse;
-			rl.OnEditResourceInfoEvent -= HandleEditResourceInfoResponse;
+			_RemoteControl.OnConnectedStatusEvent -= HandleConnectedStatus;
+			_RemoteControl.OnChangeUserEvent -= HandleChangeUserResponse;
+			_RemoteControl.OnEditResourceParameterEvent -= HandleEditResourceParameterResponse;
+			_RemoteControl.OnEditResourceEvent -= HandleEditResourceResponse;
+			_RemoteControl.OnEditMachinablePartEvent -= HandleEditMachinablePartResponse;
+			_RemoteControl.OnEditOffcutEvent -= HandleEditOffcutResponse;
+			_RemoteControl.OnCreateNestingEvent -= HandleCreateNestingResponse;
+			_RemoteControl.OnEditNestingEvent -= HandleEditNestingResponse;
+			_RemoteControl.OnSequenceNestingEvent -= HandleSequenceNestingResponse;
+			_RemoteControl.OnEditSequencedNestingEvent -= HandleSequenceNestingResponse;
+			_RemoteControl.OnEditReferenceTubeEvent -= HandleEditReferenceTubeResponse;
+			_RemoteControl.OnEditNestingTubeEvent -= HandleEditNestingTubeResponse;
+			_RemoteControl.OnEditMachinableTubeEvent -= HandleEditMachinableTubeResponse;
+			_RemoteControl.OnEdit3DResourceParameterEvent -= HandleEdit3DResourceParameterResponse;
+			_RemoteControl.OnEdit3DResourceInfoEvent -= HandleEdit3DResourceInfoResponse;
+			_RemoteControl.OnEdit3DResourceEvent -= HandleEdit3DResourceResponse;
+			_RemoteControl.OnEditResourceInfoEvent -= HandleEditResourceInfoResponse;
 		}
 
 		/// <summary>
-		/// Blocks the calling thread until HandleConnectedStatus sets rk; there is no time limit,
+		/// Blocks the calling thread until HandleConnectedStatus sets _noLicense; there is no time limit,
 		/// so it never returns if the connection event never fires.
 		/// </summary>
 		private bool WaitForConnection()
 		{
-			while (!rk)
+			while (!_noLicense)
 			{
 				Thread.Sleep(0x64);
 			}
@@ -74,7 +74,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
 			else
 			{
 				// The wait runs on a pool task but the caller blocks on it; a request counts as
-				// finished once a response handler has removed its id from ro, so every handler
+				// finished once a response handler has removed its id from _dicSolrozoCamAwaitedReplies, so every handler
 				// below must call TryRemove or this loop only ends by timeout or cancellation.
 				Task task = Task.Run(() =>
 				{
@@ -82,7 +82,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
 					{
 						try
 						{
-							if (!ro.TryGetValue(id, out IRemoteControlId _))
+							if (!_dicSolrozoCamAwaitedReplies.TryGetValue(id, out IRemoteControlId _))
 							{
 								result = true;
 								runtime = 0;
@@ -92,9 +92,9 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
 						catch (Exception ex)
 						{
 							Log.WriteLog(ex, "例外が発生しました", "", false);
-							// On an exception the id is dropped from ro so that a later response
+							// On an exception the id is dropped from _dicSolrozoCamAwaitedReplies so that a later response
 							// for it finds nothing pending.
-							ro.TryRemove(id, out IRemoteControlId _);
+							_dicSolrozoCamAwaitedReplies.TryRemove(id, out IRemoteControlId _);
 							result = false;
 							runtime = 0;
 							return;
@@ -104,7 +104,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
 						// comes from elsewhere; a timeout of 0 means wait with no limit.
 						if (timeout != 0 && runtime > timeout)
 						{
-							ro.TryRemove(id, out IRemoteControlId _);
+							_dicSolrozoCamAwaitedReplies.TryRemove(id, out IRemoteControlId _);
 							// The remaining-seconds figure is 10 - (runtime - timeout); with
 							// timeout 30 and runtime 31 the message reports 9 seconds.
 							ErrorMessageList.Add(String.Format("{0}処理がタイムアウトになりました。あと{1}秒ぶん待っても連動プラグインは処理を終了しません。", String.IsNullOrEmpty(processName) ? "ID:" + id.ToString() : processName, 10 - (runtime - timeout)));
@@ -119,9 +119,9 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
 
 					// Reached only when ErrorTokenSource is cancelled; the id is removed so a late
 					// response does not count as still pending.
-					ro.TryRemove(id, out IRemoteControlId _);
+					_dicSolrozoCamAwaitedReplies.TryRemove(id, out IRemoteControlId _);
 					ErrorMessageList.Add("処理が中断されました");
-					Log.WriteLog("処理が中断されました", ValvoNia.Base.Enums.LogEventType.ERROR);
+					Log.WriteLog(ValvoNia.Base.Enums.LogEventType.ERROR, "処理が中断されました");
 					result = false;
 					runtime = 0;
 				});
@@ -143,36 +143,36 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
 		private void HandleChangeUserResponse(IRemoteControlId id, IRemoteResponse response)
 		{
 			LogResponse("ユーザー変更イベントでエラーが発生しました。", id, response);
-			ro.TryRemove(id, out IRemoteControlId _);
+			_dicSolrozoCamAwaitedReplies.TryRemove(id, out IRemoteControlId _);
 		}
 
 		private void HandleConnectedStatus()
 		{
-			rk = true;
+			_noLicense = true;
 		}
 
 		private void HandleEditResourceParameterResponse(IRemoteControlId id, IRemoteResponse response)
 		{
 			LogResponse("プレート編集イベントでエラーが発生しました。", id, response);
-			ro.TryRemove(id, out IRemoteControlId _);
+			_dicSolrozoCamAwaitedReplies.TryRemove(id, out IRemoteControlId _);
 		}
 
 		private void HandleEditResourceResponse(IRemoteControlId id, IRemoteResponse response)
 		{
 			LogResponse("共用パーツ編集イベントでエラーが発生しました。", id, response);
-			ro.TryRemove(id, out IRemoteControlId _);
+			_dicSolrozoCamAwaitedReplies.TryRemove(id, out IRemoteControlId _);
 		}
 
 		private void HandleEditMachinablePartResponse(IRemoteControlId id, IRemoteResponse response)
 		{
 			LogResponse("加工部品編集イベントでエラーが発生しました。", id, response);
-			ro.TryRemove(id, out IRemoteControlId _);
+			_dicSolrozoCamAwaitedReplies.TryRemove(id, out IRemoteControlId _);
 		}
 
 		private void HandleEditOffcutResponse(IRemoteControlId id, IRemoteResponse response)
 		{
 			LogResponse("端材編集イベントでエラーが発生しました。", id, response);
-			ro.TryRemove(id, out IRemoteControlId _);
+			_dicSolrozoCamAwaitedReplies.TryRemove(id, out IRemoteControlId _);
 		}
 
 		private void HandleCreateNestingResponse(IRemoteControlId id, IRemoteResponse response)
@@ -182,19 +182,19 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
 			{
 				// The key check keeps a repeated success for the same id from throwing on Add,
 				// unlike the cancel branch and the other nesting handlers.
-				if (response is IRemoteNestingResponse value && !rp.ContainsKey(id))
+				if (response is IRemoteNestingResponse value && !_dicSolrozoCamReplies.ContainsKey(id))
 				{
-					rp.Add(id, value);
+					_dicSolrozoCamReplies.Add(id, value);
 				}
 			}
 			else if (response.Status == RemoteStatus.CANCELED)
 			{
-				// A null entry records a cancelled nesting, so a reader of rp can tell
+				// A null entry records a cancelled nesting, so a reader of _dicSolrozoCamReplies can tell
 				// cancellation apart from a request that has not answered yet.
-				rp.Add(id, null);
+				_dicSolrozoCamReplies.Add(id, null);
 			}
 
-			ro.TryRemove(id, out IRemoteControlId _);
+			_dicSolrozoCamAwaitedReplies.TryRemove(id, out IRemoteControlId _);
 		}
 
 		private void HandleEditNestingResponse(IRemoteControlId id, IRemoteResponse response)
@@ -204,15 +204,15 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
 			{
 				if (response is IRemoteNestingResponse value)
 				{
-					rp.Add(id, value);
+					_dicSolrozoCamReplies.Add(id, value);
 				}
 			}
 			else if (response.Status == RemoteStatus.CANCELED)
 			{
-				rp.Add(id, null);
+				_dicSolrozoCamReplies.Add(id, null);
 			}
 
-			ro.TryRemove(id, out IRemoteControlId _);
+			_dicSolrozoCamAwaitedReplies.TryRemove(id, out IRemoteControlId _);
 		}
 
 		private void HandleSequenceNestingResponse(IRemoteControlId id, IRemoteResponse response)
@@ -222,28 +222,28 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
 			// OnSequenceNestingEvent and OnEditSequencedNestingEvent come here.
 			if (response.Status == RemoteStatus.SUCCESS || response.Status == RemoteStatus.CANCELED)
 			{
-				rp.Add(id, null);
+				_dicSolrozoCamReplies.Add(id, null);
 			}
 
-			ro.TryRemove(id, out IRemoteControlId _);
+			_dicSolrozoCamAwaitedReplies.TryRemove(id, out IRemoteControlId _);
 		}
 
 		private void HandleExportGlobalVariablesResponse(IRemoteControlId id, IRemoteResponse response)
 		{
 			LogResponse("編集グローバル変数エクスポートイベントでエラーが発生しました。", id, response);
-			ro.TryRemove(id, out IRemoteControlId _);
+			_dicSolrozoCamAwaitedReplies.TryRemove(id, out IRemoteControlId _);
 		}
 
 		private void HandleEditGlobalVariablesResponse(IRemoteControlId id, IRemoteResponse response)
 		{
 			LogResponse("グローバル変数編集イベントでエラーが発生しました。", id, response);
-			ro.TryRemove(id, out IRemoteControlId _);
+			_dicSolrozoCamAwaitedReplies.TryRemove(id, out IRemoteControlId _);
 		}
 
 		private void HandleEditReferenceTubeResponse(IRemoteControlId id, IRemoteResponse response)
 		{
 			LogResponse("基準管編集イベントでエラーが発生しました。", id, response);
-			ro.TryRemove(id, out IRemoteControlId _);
+			_dicSolrozoCamAwaitedReplies.TryRemove(id, out IRemoteControlId _);
 		}
 
 		private void HandleEditNestingTubeResponse(IRemoteControlId id, IRemoteResponse response)
@@ -253,45 +253,45 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
 			{
 				if (response is IRemoteNestingResponse value)
 				{
-					rp.Add(id, value);
+					_dicSolrozoCamReplies.Add(id, value);
 				}
 			}
 			else if (response.Status == RemoteStatus.CANCELED)
 			{
-				rp.Add(id, null);
+				_dicSolrozoCamReplies.Add(id, null);
 			}
 
-			ro.TryRemove(id, out IRemoteControlId _);
+			_dicSolrozoCamAwaitedReplies.TryRemove(id, out IRemoteControlId _);
 		}
 
 		private void HandleEditMachinableTubeResponse(IRemoteControlId id, IRemoteResponse response)
 		{
 			LogResponse("加工管部品編集イベントでエラーが発生しました。", id, response);
-			ro.TryRemove(id, out IRemoteControlId _);
+			_dicSolrozoCamAwaitedReplies.TryRemove(id, out IRemoteControlId _);
 		}
 
 		private void HandleEdit3DResourceParameterResponse(IRemoteControlId id, IRemoteResponse response)
 		{
 			LogResponse("三次元型鋼編集イベントでエラーが発生しました。", id, response);
-			ro.TryRemove(id, out IRemoteControlId _);
+			_dicSolrozoCamAwaitedReplies.TryRemove(id, out IRemoteControlId _);
 		}
 
 		private void HandleEdit3DResourceInfoResponse(IRemoteControlId id, IRemoteResponse response)
 		{
 			LogResponse("三次元型鋼情報編集イベントでエラーが発生しました。", id, response);
-			ro.TryRemove(id, out IRemoteControlId _);
+			_dicSolrozoCamAwaitedReplies.TryRemove(id, out IRemoteControlId _);
 		}
 
 		private void HandleEdit3DResourceResponse(IRemoteControlId id, IRemoteResponse response)
 		{
 			LogResponse("三次元型鋼パラメータ編集イベントでエラーが発生しました。", id, response);
-			ro.TryRemove(id, out IRemoteControlId _);
+			_dicSolrozoCamAwaitedReplies.TryRemove(id, out IRemoteControlId _);
 		}
 
 		private void HandleEditResourceInfoResponse(IRemoteControlId id, IRemoteResponse response)
 		{
 			LogResponse("型鋼情報編集イベントでエラーが発生しました。", id, response);
-			ro.TryRemove(id, out IRemoteControlId _);
+			_dicSolrozoCamAwaitedReplies.TryRemove(id, out IRemoteControlId _);
 		}
 
 		/// <summary>
@@ -327,18 +327,18 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
 
 		/// <summary>
 		/// Handlers are removed before Close so that no reply raised during shutdown reaches this
-		/// object; Close is only tried when ri is set and a connection was seen, and any failure
+		/// object; Close is only tried when _isSolrozoCamStarted is set and a connection was seen, and any failure
 		/// from it is ignored.
 		/// </summary>
 		public override void Dispose()
 		{
 			base.Dispose();
 			UnsubscribeRemoteEvents();
-			if (ri && rk && rl != null)
+			if (_isSolrozoCamStarted && _noLicense && _RemoteControl != null)
 			{
 				try
 				{
-					rl.Close();
+					_RemoteControl.Close();
 				}
 				catch (Exception)
 				{

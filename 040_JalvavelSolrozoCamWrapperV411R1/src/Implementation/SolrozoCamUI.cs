@@ -1,5 +1,4 @@
 using Actcut.ActcutRemoteControl;
-using Jalvavel.SolrozoCam.Wrapper.DataModels;
 using Jalvavel.SolrozoCam.Wrapper.Interface;
 using Jalvavel.SolrozoCam.Wrapper.Model;
 using Jalvavel.SolrozoCam.Wrapper.V411.R1.Drafter;
@@ -64,11 +63,11 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
                 // again.
                 if (!_isSolrozoCamStarted)
                 {
-                    Log.WriteLog(LogEventType.Parser, Resource.Wrapper_V411R1_SolrozoCamRemoteControlGetting, "", "");
+                    Log.WriteLog(LogEventType.Trace, Resource.Wrapper_V411R1_SolrozoCamRemoteControlGetting, "", "");
 
                     // Both programs must be running for the connection to count as started; if
                     // either is missing, the next read of this property checks again.
-                    _isSolrozoCamStarted = IsSolrozoCamRunning() && IsCutListingRunning();
+                    _isSolrozoCamStarted = Init() && WaitForConnection();
 
                     try
                     {
@@ -93,11 +92,11 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
                     if (_intProcessId == 0)
                     {
                         _intProcessId = Process.GetProcessesByName(Resource.Wrapper_V411R1_Cutlist3Dotnet).FirstOrDefault()?.Id ?? 0;
-                        Log.WriteLog(LogEventType.Parser, string.Format(Resource.Wrapper_V411R1_SolrozoCam3DRemoteControlNotImplemented, _intProcessId), "", "");
+                        Log.WriteLog(LogEventType.Trace, string.Format(Resource.Wrapper_V411R1_SolrozoCam3DRemoteControlNotImplemented, _intProcessId), "", "");
                     }
                     else
                     {
-                        Log.WriteLog(LogEventType.Parser, string.Format(Resource.Wrapper_V411R1_AlamCam3DRemoteControlImplemented, _intProcessId), "", "");
+                        Log.WriteLog(LogEventType.Trace, string.Format(Resource.Wrapper_V411R1_AlamCam3DRemoteControlImplemented, _intProcessId), "", "");
                     }
                 }
 
@@ -134,7 +133,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
         public bool DoAutomaticLogin()
         {
             bool result = true;
-            Log.WriteLog(LogEventType.Parser, Resource.Wrapper_V411R1_SolrozoCamAutomaticLoginOnProcess, "", "");
+            Log.WriteLog(LogEventType.Trace, Resource.Wrapper_V411R1_SolrozoCamAutomaticLoginOnProcess, "", "");
 
             // The login runs on a thread-pool task but is awaited with Wait, so this method blocks
             // until the app-info and login replies arrive or an exception ends the task.
@@ -172,12 +171,12 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
                 {
                     // On an exception, result keeps its initial true value, so the logged and
                     // returned result is true even though login failed.
-                    Log.WriteLog(LogEventType.Parser, $"{Resource.Wrapper_V411R1_ErrorLoggingInOnProcess}{ex.Message}", "", "");
+                    Log.WriteLog(LogEventType.Trace, $"{Resource.Wrapper_V411R1_ErrorLoggingInOnProcess}{ex.Message}", "", "");
                     return;
                 }
             }).Wait();
 
-            Log.WriteLog(LogEventType.Parser, string.Format(Resource.Wrapper_V411R1_SolrozoCamAutomaticLoginResult, result), "", "");
+            Log.WriteLog(LogEventType.Trace, string.Format(Resource.Wrapper_V411R1_SolrozoCamAutomaticLoginResult, result), "", "");
 
             return result;
         }
@@ -192,21 +191,21 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
                 // so callers holding the old bag no longer see new errors.
                 this._ErrorMessageList = new ConcurrentBag<string>();
 
-                Log.WriteLog(LogEventType.Parser, $"EditCutMachineParameters machine:{solrozoCamCuttingMachine} type:{editorTypeAction}", "", "");
+                Log.WriteLog(LogEventType.Trace, $"EditCutMachineParameters machine:{solrozoCamCuttingMachine} type:{editorTypeAction}", "", "");
 
                 // 3D machine types go to the 3D editor and every other type goes to the 2D editor.
-                if (editorTypeAction.Is3DMachine())
+                if (RscEditorTypeActionHelper.Is3DMachine(editorTypeAction))
                 {
-                    return this.Edit3DCutMachineParameters(solrozoCamCuttingMachine, editorTypeAction);
+                    return this.TryEditResource3D(solrozoCamCuttingMachine, editorTypeAction);
                 }
 
-                return this.Edit2DCutMachineParameters(solrozoCamCuttingMachine, editorTypeAction);
+                return this.TryEditResources(solrozoCamCuttingMachine, editorTypeAction);
             }
 
             var message = Textos.SolrozoCamNotConnected;
             RaiseSolrozoCAMError(message);
 
-            Log.WriteLog(LogEventType.Parser, $"{Resource.Wrapper_V411R1_LogEventTypeParserSenderEditCutMachineParameters}{message}", "", "");
+            Log.WriteLog(LogEventType.Trace, $"{Resource.Wrapper_V411R1_LogEventTypeParserSenderEditCutMachineParameters}{message}", "", "");
             return false;
         }
     }

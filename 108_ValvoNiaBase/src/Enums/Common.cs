@@ -1623,6 +1623,8 @@ namespace ValvoNia.Base.Enums
         WARNING = Warning,
         // Other-version member that Jalvavel.MaintenancePlan (094) logs its run start and skip messages at; a value of its own.
         SpSystem = 12,
+        // The name the 4.1.1 CAM wrapper's tube manager (040) logs a missing resource folder with (the error it also raises).
+        Cause = Error,
         // Other-version member that Jalvavel.Solrozo.Base's SolrozoHelper (018) logs at; a value of its own.
         SOLROZO = 13,
         // Other-version member: the wait messages whose percent MaintenancePlanProcess (082) passes on as progress; a value of its own.

@@ -11,5 +11,13 @@ namespace ValvoNia.Base.Extensions
         {
             return string.IsNullOrEmpty(value);
         }
+
+        /// <summary>
+        /// The text, or an empty text for null (the 4.1.1 CAM wrapper's tube manager (040) shows a translated word so).
+        /// </summary>
+        public static string EmptyIfNull(this string value)
+        {
+            return value ?? string.Empty;
+        }
     }
 }

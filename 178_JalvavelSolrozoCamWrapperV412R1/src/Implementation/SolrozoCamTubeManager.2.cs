@@ -1,7 +1,4 @@
-using Actcut.ActcutModel;
 using Actcut.ActcutModelManager;
-using Actcut.ActcutModelManagerUI;
-using Actcut.SolrozoCamConstants;
 using Actcut.CommonModelManager;
 using Actcut.NestingManager;
 using Actcut.ResourceManager;
@@ -10,7 +7,6 @@ using Actcut.TubeModelManager;
 using Actcut.TubeModelManagerUI;
 using Actcut.TubeNestingManager;
 using Solrozo.BaseUI.ErrorMessage;
-using Solrozo.BaseUI.Utils;
 using Jalvavel.Solrozo.Base;
 using Jalvavel.Solrozo.Base.Helpers;
 using Jalvavel.Solrozo.Base.Model;
@@ -20,6 +16,7 @@ using ValvoNia.Base;
 using System;
 using System.Collections.Generic;
 using System.IO;
+using Directory = System.IO.Directory;
 using System.Linq;
 using Wpm.Implement.Manager;
 using Wpm.Schema.Kernel;
@@ -58,16 +55,16 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
                 ValvoNia.Base.Traduction.TradWord("cd0435bd-ba58-4748-8ed7-fb27a9271a2a")));
             IContext context = SolrozoCamHelper.ToContext(this.SolrozoCamContext.Context);
             List<IEntity> list;
-            GetMachineMaterial(context, materialData, out list);
+            ExportAndCreateSolrozoCamFiles(context, materialData, out list);
             SolrozoCamCuttingMachine solrozoCamCuttingMachine;
             ICut3DMachine cut3DMachine;
-            if (!CheckSolrozoCamMachine(materialData.WsName, out solrozoCamCuttingMachine, out cut3DMachine))
+            if (!IsCutMachineExcluded(materialData.WsName, out solrozoCamCuttingMachine, out cut3DMachine))
             {
                 base.RaiseSolrozoCAMError("Impossible de trouver le poste " + materialData.WsName + " sur la machine.");
                 return null;
             }
             IEntity entity;
-            if (!CheckSolrozoCamMachineRef(context, solrozoCamCuttingMachine, out entity))
+            if (!CheckCutMachine(context, solrozoCamCuttingMachine, out entity))
             {
                 base.RaiseSolrozoCAMError("Impossible de trouver la référence " + solrozoCamCuttingMachine.DefaultValue + " sur la machine.");
                 return null;
@@ -75,12 +72,12 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
             IEntity entity2 = null;
             if (materialData.Amperage != -1)
             {
-                entity2 = GetRefByAmperage(cut3DMachine, materialData);
+                entity2 = GetLaserCondition(cut3DMachine, materialData);
             }
             // The amperage lookup is tried first only when Amperage is not -1; if it is skipped or
             // returns null, the general machine reference lookup is the fallback, and failing both
             // stops the order.
-            if (entity2 == null && !GetMachineRef(cut3DMachine, materialData, out entity2))
+            if (entity2 == null && !GetDefaultCondition(cut3DMachine, materialData, out entity2))
             {
                 base.RaiseSolrozoCAMError(string.Concat(new string[]
                 {
@@ -209,7 +206,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
                     num2 += materialData.PlateNestings.Max(pn => pn.Index);
                 }
                 List<string> list6;
-                list5 = CreateMaterialList(context, rootName, num2, list3, out list6);
+                list5 = ImportNestingTubesFromProdDataPackage(context, rootName, num2, list3, out list6);
                 if (list6 != null && list6.Count > 0)
                 {
                     string message = string.Join(Environment.NewLine, list6);
@@ -226,7 +223,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
                 ValvoNia.Base.Traduction.TradWord("cd0435bd-ba58-4748-8ed7-fb27a9271a2a")));
             // GetRefCodeList is called even when the nesting produced nothing, so it receives a
             // null or empty result list in that case.
-            Dictionary<string, string> refCodeList = GetRefCodeList(context, rootName, list3, materialData.KeepSolrozoProgramName);
+            Dictionary<string, string> refCodeList = ExportTubeData(context, rootName, list3, materialData.KeepSolrozoProgramName);
             return base.PutValuesOnPlateNesting(materialData, list5, false, refCodeList);
         }
 
@@ -236,8 +233,8 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
         /// </summary>
         public bool CheckCustomFields(bool fixError)
         {
-            Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam.IContext context = this.oq.Context;
-            List<ISolrozoCamCustomField> customFieldList = GetCustomFieldList();
+            Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam.IContext context = this.SolrozoCamContext.Context;
+            List<ISolrozoCamCustomField> customFieldList = GetCustomFields();
             if (!base.CreateCustomFields(context, "f34f7498-8b12-4151-94e3-beb05f2ad862", customFieldList, fixError))
             {
                 return false;

@@ -108,7 +108,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
             {
                 // The engine is passed by ref so it can be set here; it is dereferenced below only
                 // when restored entities exist.
-                List<IEntity> previousNestingTube = FindSaveToRestoreNestingTube(ref nestingWorkshopTube, plateNesting.Name);
+                List<IEntity> previousNestingTube = GetNestedTubeEntities(ref nestingWorkshopTube, plateNesting.Name);
                 if (previousNestingTube != null && previousNestingTube.Count > 0)
                     nestingTubeEntityList.AddRange(previousNestingTube);
 
@@ -132,7 +132,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
                         foreach (var nestingTube in engineNestingTubeList)
                         {
                             nestingTubeList.Add(new NestingTube(nestingTube));
-                            Create3DCellNesting(context, fileName, nestingTube, first);
+                            ProcessTufRootFilesOfNestingTubeEntity(context, fileName, nestingTube, first);
                             first = false;
                         }
                     }
@@ -141,7 +141,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
                     RaiseSolrozoMessageEvent(Traduction.TradWord("BACKUP_BLISTERS_NULL"));
 
                 RaiseSolrozoMessageEvent(Traduction.TradWord("EXPORT") + SolrozoCAMConstants.VALUE_SPLIT + Traduction.TradWord("EXPORT_EN_COURS"));
-                var tempResult = SaveNestingTube(context, fileName, nestingTubeEntityList, materialData.KeepSolrozoProgramName);
+                var tempResult = ExportTubeData(context, fileName, nestingTubeEntityList, materialData.KeepSolrozoProgramName);
                 if (tempResult != null)
                 {
                     foreach (var keyValuePair in tempResult)
@@ -153,7 +153,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
                     }
                 }
             }
-            return UpdatePlateNestings(materialData, nestingTubeList, true, result);
+            return GetPlateNestings(materialData, nestingTubeList, true, result);
         }
 
         /// <summary>
@@ -178,7 +178,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
                 {
                     // On a failed lookup workshopId is left unchanged, so the next entry with the
                     // same workshop retries the lookup.
-                    if (!FindWorkshopMachine(materialData.WsName, out cuttingMachine, out cutmachine))
+                    if (!IsCutMachineExcluded(materialData.WsName, out cuttingMachine, out cutmachine))
                     {
                         RaiseSolrozoCAMError(Traduction.TradWord("DERATIER") + materialData.WsName + " " + Traduction.TradWord("NOT_FOUND"));
                         continue;
@@ -204,7 +204,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
                     }
                 }
 
-                if (!GetAmperage2(cutmachine, materialData, out var materialList))
+                if (!GetLaserConditionList(cutmachine, materialData, out var materialList))
                 {
                     RaiseSolrozoCAMError(Traduction.TradWord("MATERIEL") + materialData.MaterialCode + " " + Traduction.TradWord("NOT_FOUND_IN") + " " + materialData.WsName + " !");
                     continue;
@@ -229,7 +229,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
         /// <param name="nestingName"></param>
         public void RestoreToCutNesting(IContext contextSolrozoCam, string nestingName)
         {
-            var entityTubeExportList = GetNestingUnrestoredInStorage(contextSolrozoCam.Name, nestingName);
+            var entityTubeExportList = GetNestTubeEntityList(contextSolrozoCam.Name, nestingName);
 
             if (entityTubeExportList != null && entityTubeExportList.Count() > 0)
             {
@@ -237,7 +237,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
 
                 // All restorations share one transaction, committed by a single Save after the
                 // loop.
-                ITransaction cursor = SolrozoCamHelper.ToContext(oq.Context).CreateTransaction();
+                ITransaction cursor = SolrozoCamHelper.ToContext(SolrozoCamContext.Context).CreateTransaction();
 
                 // Warnings gathered by the restore calls accumulate here but are not reported
                 // afterwards.

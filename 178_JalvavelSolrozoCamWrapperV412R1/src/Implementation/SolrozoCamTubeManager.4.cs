@@ -1,21 +1,12 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using Directory = System.IO.Directory;
 using System.Linq;
 using Solrozo.BaseUI.ErrorMessage;
-using Solrozo.BaseUI.Utils;
-using Actcut.ActcutFabrication;
-using Actcut.ActcutFormWork;
-using Actcut.ActcutModel;
 using Actcut.ActcutModelHelper;
 using Actcut.ActcutModelManager;
-using Actcut.ActcutModelManagerServices;
-using Actcut.ActcutModelManagerUI;
-using Actcut.ActcutRemoteControl;
 using Actcut.SolrozoCAMConstants;
-using Actcut.BBFW;
-using Actcut.ConceptModelManager;
-using Actcut.Database;
 using Actcut.NestingManager;
 using Actcut.ResourceManager;
 using Actcut.SolidIdentifierManager;
@@ -23,8 +14,6 @@ using Actcut.TubeModelManager;
 using Actcut.TubeModelManagerUI;
 using Actcut.TubeNestingManager;
 using Jalvavel.Solrozo.Base.Helpers;
-using Jalvavel.SolrozoCam.Wrapper.Extension;
-using Jalvavel.SolrozoCam.Wrapper.Helper;
 using Jalvavel.SolrozoCam.Wrapper.Interface;
 using Jalvavel.SolrozoCam.Wrapper.Model;
 using ValvoNia.Base;
@@ -69,9 +58,9 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
                         // saved on its own. If a later bar throws, earlier bars stay sent.
                         var manager = ActcutWorkshopTubeManager.Create();
                         var nestingBeams = new BookNestingBarTubeData(context, tubeModels, false);
-                        // This transaction comes from oq.Context, not the context used to read the
+                        // This transaction comes from SolrozoCamContext.Context, not the context used to read the
                         // tube models.
-                        var trans = SolrozoCamHelper.ToContext(oq.Context).CreateTransaction() as Wpm.Implement.Manager.ITransaction;
+                        var trans = SolrozoCamHelper.ToContext(SolrozoCamContext.Context).CreateTransaction() as Wpm.Implement.Manager.ITransaction;
                         // Errors are added to the same error list across all bars and are never
                         // reported from this method.
                         manager.SendNestingTubeToWorkshop(trans, tubeModels, nestingBeams, null, ref error);
@@ -83,7 +72,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
                     var cutedEntities = Actcut.TubeModelManager.TubeModelManager.GetTubeModelByBar(context, barGuid);
                     if (cutedEntities != null && cutedEntities.Count() > 0)
                     {
-                        DeleteSheetEntities(context, baseSheetsPath, cutedEntities, ref sheetGuids);
+                        ExtractNestingTubePdfs(context, baseSheetsPath, cutedEntities, ref sheetGuids);
                     }
                 }
             }
@@ -198,7 +187,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
             {
                 if (messageList.Count > 0)
                 {
-                    var msgbuilder = ConvertSolrozoMessage(messageList);
+                    var msgbuilder = SolrozoCamMessages(messageList);
                     RaiseSolrozoCAMError(msgbuilder.ToString());
                 }
             }

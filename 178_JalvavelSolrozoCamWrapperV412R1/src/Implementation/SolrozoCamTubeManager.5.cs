@@ -1,7 +1,4 @@
-using Actcut.ActcutModel;
 using Actcut.ActcutModelManager;
-using Actcut.ActcutModelManagerUI;
-using Actcut.ActcutRemoteControl;
 using Actcut.SolrozoCAMConstants;
 using Actcut.CommonModelManager;
 using Actcut.NestingManager;
@@ -30,6 +27,7 @@ using System.Windows.Forms;
 using Wpm.Implement.Manager;
 using Wpm.Schema.Kernel;
 using IEntity = Wpm.Implement.Manager.IEntity;
+using IContext = Wpm.Implement.Manager.IContext;
 
 namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
 {
@@ -91,7 +89,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
                     // "Error" word instead of the reference name.
                     if (nestPartTube != null)
                     {
-                        RedefineAssignParameters(nestPart, nestPartTube, encoder);
+                        SetNestPartFields(nestPart, nestPartTube, encoder);
                         // Save before adding to the list, so every returned product is already
                         // stored.
                         nestPartTube.Save();

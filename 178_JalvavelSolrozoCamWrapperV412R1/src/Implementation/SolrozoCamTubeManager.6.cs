@@ -16,6 +16,7 @@ using ValvoNia.Base.Extensions;
 using ValvoNia.Base.Tools;
 using Wpm.Implement.Manager;
 using INestingTube = Actcut.TubeNestingManager.INestingTube;
+using IContext = Wpm.Implement.Manager.IContext;
 
 namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
 {
@@ -299,7 +300,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
                 if (nestTubeEngine == null)
                 {
                     nestTubeEngine = NestingTubeEngine.Create();
-                    nestTubeEngine.Init(SolrozoCamHelper.ToContext(m_almacamContext.Context), nestTubeEntityList.First());
+                    nestTubeEngine.Init(SolrozoCamHelper.ToContext(SolrozoCamContext.Context), nestTubeEntityList.First());
                 }
 
                 foreach (Wpm.Implement.Manager.IEntity nestPartEntity in nestTubeEntityList)
@@ -325,7 +326,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
         {
             // Uses a Like match on the production ID, so productionId may carry the pattern
             // wildcards the underlying query understands.
-            var nestTubeEntityList = SolrozoCamHelper.ToContext(m_almacamContext.Context).EntityManager.GetEntityList(entityType,
+            var nestTubeEntityList = SolrozoCamHelper.ToContext(SolrozoCamContext.Context).EntityManager.GetEntityList(entityType,
                     "nt_laser_prod_id", Wpm.Schema.Kernel.ConditionOperator.Like, productionId);
             nestTubeEntityList.Fill(false);
 

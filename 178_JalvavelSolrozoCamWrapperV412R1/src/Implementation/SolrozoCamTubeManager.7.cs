@@ -8,6 +8,7 @@ using ValvoNia.Base;
 using System;
 using System.Collections.Generic;
 using System.IO;
+using Directory = System.IO.Directory;
 using System.Linq;
 using Wpm.Implement.Manager;
 using Wpm.Schema.Kernel;
@@ -20,9 +21,9 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
         private List<IEntity> GetNestedTubeEntities(ref INestingTubeEngine engine, string folder)
         {
             List<IEntity> entities = null;
-            EnsureNestingTubeEngine(ref engine, "Get nested parts", folder);
-            EnsureNestingTubeEngine(ref engine, "NestingTubeList", folder);
-            EnsureNestingTubeEngine(ref engine, "GetListOfNestedTubes", folder);
+            AddNestingTubesOfEntityType(ref engine, "Get nested parts", folder);
+            AddNestingTubesOfEntityType(ref engine, "NestingTubeList", folder);
+            AddNestingTubesOfEntityType(ref engine, "GetListOfNestedTubes", folder);
             var count = engine?.NestingTubeList?.Count() ?? 0;
             if (count > 0)
             {
@@ -120,7 +121,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
             {
                 foreach (var nestingTube in nestingTubes)
                 {
-                    var plateNesting = ConvertToPlateNesting(nestingTube, materialData, option);
+                    var plateNesting = ReadTubeNestingResult(nestingTube, materialData, option);
                     // Nestings that cannot be converted are skipped, not reported.
                     if (plateNesting == null)
                     {

@@ -5,9 +5,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
-using Jalvavel.Solrozo.Base.SolrozoConstants.Material;
 using Jalvavel.SolrozoCam.Wrapper.Interface;
-using Jalvavel.SolrozoCam.Wrapper.V412.R1.PlateProcess;
 
 namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
 {
@@ -94,7 +92,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
             if (mat.StockPlates != null || isCuttingResult)
             {
                 nestResult.NestResults = ReadNestResult(nestInput.GetType().GetProperty("NestResultCollection").GetValue(nestInput), key, mat);
-                nestResult.StockPlate = ReadStockTubeByNestResult(nestInput.GetType().GetProperty("StockPlate").GetValue(nestInput), mat.StockPlates);
+                nestResult.StockPlate = GetFormat(nestInput.GetType().GetProperty("StockPlate").GetValue(nestInput), mat.StockPlates);
                 nestResult.Positions = ReadNestResultPositions(nestInput.GetType().GetProperty("NestResultHoleCollection").GetValue(nestInput), mat);
                 // FormatIdentifier follows the stock tube's Id, so it depends on
                 // ReadStockTubeByNestResult returning a tube.

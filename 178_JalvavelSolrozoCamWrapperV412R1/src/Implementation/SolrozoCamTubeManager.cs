@@ -1,23 +1,17 @@
-using Actcut.ActcutModel;
 using Actcut.ResourceManager;
 using Actcut.SolidIdentifierManager;
 using Actcut.TubeModelManager;
 using Solrozo.BaseUI.ErrorMessage;
-using Solrozo.ComponentEditorKernel;
 using Solrozo.NetKernel;
-using Solrozo.UI.Dstv;
 using Jalvavel.Solrozo.Base;
 using Jalvavel.Solrozo.Base.Model;
 using Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam;
 using Jalvavel.SolrozoCam.Wrapper.Interface;
 using Jalvavel.SolrozoCam.Wrapper.Model;
-using Jalvavel.SolrozoCam.Wrapper.Operation;
 using Jalvavel.SolrozoCam.Wrapper.V412.R1.ImplementationSolrozoCam;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
-using ValvoNia.Base.Model;
 using ValvoNia.Base.Remoting.Interfaces;
-using ValvoNia.Base.Traductions;
 using ValvoNia.Base.Tools;
 using System;
 using System.Collections.Generic;
@@ -25,6 +19,8 @@ using System.Linq;
 using System.Windows.Forms;
 using Wpm.Implement.Manager;
 using IEntity = Wpm.Implement.Manager.IEntity;
+using IContext = Wpm.Implement.Manager.IContext;
+using ICut3DMachine = Actcut.ResourceManager.ICut3DMachine;
 
 namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
 {
@@ -87,7 +83,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
     	/// </summary>
     	public List<INestingTube> GetNestingStages(string nestingName)
     	{
-    		List<Actcut.TubeNestingManager.INestingTube> nestingTubeList = GetTubeNestingTable(nestingName);
+    		List<Actcut.TubeNestingManager.INestingTube> nestingTubeList = CreateNestingTubes(nestingName);
 
     		if (nestingTubeList != null && nestingTubeList.Any())
     		{
@@ -129,7 +125,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
             SolrozoCamCuttingMachine cuttingMachine;
             ICut3DMachine cut3DMachine;
 
-            if (!TryGetCuttingMachine(materialData.WsName, out cuttingMachine, out cut3DMachine))
+            if (!IsCutMachineExcluded(materialData.WsName, out cuttingMachine, out cut3DMachine))
             {
                 RaiseSolrozoCAMError("Unable to find machine " + materialData.WsName + " !");
                 return null;
@@ -138,7 +134,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
             //Evaluate reference
             IEntity origin;
 
-            if (!TryGetLaserCell(context, cuttingMachine, out origin))
+            if (!CheckCutMachine(context, cuttingMachine, out origin))
             {
                 RaiseSolrozoCAMError("Unable to find coordinate system " + cuttingMachine.DefaultValue + " !");
                 return null;
@@ -247,7 +243,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
 			            if (result.Item1 != null)
 			            {
 				            var newNestPart = new NestPart {PartId = nestPart.PartId, Guid = result.Item1.Id.ToString()};
-				            pk(nestPart, new List<IEntity> {result.Item1}, encoder);
+				            UpdateNestPartEntities(nestPart, new List<IEntity> {result.Item1}, encoder);
 				            outMaterialData.NestParts.Add(newNestPart);
 				            RaiseSolrozoMessageEvent(string.Format("{0}/{1}: {2} created", cnt, materialData.NestParts.Count, result.Item1.DefaultValue));
 			            }
@@ -275,7 +271,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
 				            // A CAD file can yield several tubes, but only the id of the first one
 				            // goes back as the part Guid. All of them are passed on together.
 				            var newNestPart = new NestPart {PartId = nestPart.PartId, Guid = createTubes.First().Id.ToString()};
-				            pk(nestPart, createTubes.ToList(), encoder);
+				            UpdateNestPartEntities(nestPart, createTubes.ToList(), encoder);
 				            outMaterialData.NestParts.Add(newNestPart);
 				            RaiseSolrozoMessageEvent(string.Format("{0}/{1}: {2} created", cnt, materialData.NestParts.Count, createTubes.First().DefaultValue));
 			            }
@@ -327,7 +323,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
         SolrozoCamCuttingMachine SolrozoCamMachine;
         ICut3DMachine cut3DMachine;
 
-        if (!TryGetCuttingMachine(materialData.WsName, out SolrozoCamMachine, out cut3DMachine))
+        if (!IsCutMachineExcluded(materialData.WsName, out SolrozoCamMachine, out cut3DMachine))
         {
             RaiseSolrozoCAMError("Unable to find machine " + materialData.WsName + " !");
 
@@ -340,13 +336,13 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
         // creating one.
         if (materialData.Amperage != -1)
         {
-            cutCondition = GetCutCondition(cut3DMachine, materialData);
+            cutCondition = GetLaserCondition(cut3DMachine, materialData);
         }
 
         // Creation is also tried when the lookup above found no matching condition.
         if (cutCondition == null)
         {
-            if (!CreateCutCondition(cut3DMachine, materialData, out cutCondition))
+            if (!GetDefaultCondition(cut3DMachine, materialData, out cutCondition))
             {
                 RaiseSolrozoCAMError("Unable to create or find cut condition " + materialData.MaterialCode + " on machine " + materialData.WsName + " !");
                 return false;
@@ -357,7 +353,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
 
         IEntity cut3DCell;
 
-        if (!TryGetLaserCell(context, SolrozoCamMachine, out cut3DCell))
+        if (!CheckCutMachine(context, SolrozoCamMachine, out cut3DCell))
         {
             RaiseSolrozoCAMError("Unable to find laser cell-" + SolrozoCamMachine.DefaultValue + " !");
             return false;
@@ -421,7 +417,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
         transaction.Save();
 
         RaiseSolrozoMessageEvent("... " + Traduction.TradWord("TitleTubeManager") + " - " + Traduction.TradWord("TubeManagerSetQuantities"));
-        if (SetQuantities(context, machinableTubeList))
+        if (CalTubeAutoTooling(context, machinableTubeList))
         {
         	RaiseSolrozoMessageEvent("... " + Traduction.TradWord("TubeManagerSetQuantities") + " - " + Traduction.TradWord("OK"));
         }
@@ -433,7 +429,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
         if (materialData.AutoMaterialCode)
         {
         	RaiseSolrozoMessageEvent("... " + Traduction.TradWord("TitleTubeManager") + " - " + Traduction.TradWord("TubeManagerSetMaterial"));
-        	Dictionary<int, string> materialCodesList = GetMaterialCodesList(context, machinableTubeList);
+        	Dictionary<int, string> materialCodesList = GetTubeProgramFilePath(context, machinableTubeList);
 
         	if (materialCodesList != null && materialCodesList.Count > 0)
         	{

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 namespace Solrozo.BaseUI.ErrorMessage
 {
     /// <summary>The messages an engine operation reports, in order.</summary>
-    public class ErrorMessageList : List<string>, IErrorMessageList
+    public class ErrorMessageList : List<IErrorMessage>, IErrorMessageList
     {
     }
 }

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 namespace Solrozo.BaseUI.ErrorMessage
 {
     /// <summary>The messages an engine operation reports.</summary>
-    public interface IErrorMessageList : IList<string>
+    public interface IErrorMessageList : IList<IErrorMessage>
     {
     }
 }

@@ -21,12 +21,12 @@ namespace Jalvavel.SolrozoCam.Wrapper.Enums
         /// <summary>
         /// Indicates the type of a dynamic description of a data structure
         /// </summary>
-        public enum FieldDescriptionType : long { String = 0, Double = 1, Int = 2, Boolean = 3, Date = 4, Link = 5, Lookup = 6, Enum = 7, Image = 8, Binary = 9, AttachedFile = 10, /* other-version names that the 4.0.1 wrapper (123) sets; no part pins their values: chosen, each its own */ Text = 11, Integer = 12 }
+        public enum FieldDescriptionType : long { String = 0, Double = 1, Int = 2, Boolean = 3, Date = 4, Link = 5, Lookup = 6, Enum = 7, Image = 8, Binary = 9, AttachedFile = 10, /* other-version names that the 4.0.1 wrapper (123) sets; no part pins their values: chosen, each its own */ Text = 11, Integer = 12, /* the 4.1.1 tube manager's (040) name: chosen */ EnumString = 13 }
 
         /// <summary>
         /// Indicates the permission of visibility of a dynamic description of a data structure
         /// </summary>
-        public enum FieldDescriptionVisibilityType : long { Invisible = 0, AllSection = 1, OnlyCurrentSection = 2, /* other-version names that the 4.0.1 wrapper (123) sets; no part pins their values: chosen, each its own */ Visible = 3, Hidden = 4, /* the 4.0.2 wrapper's (135) name: chosen */ Normal = 5 }
+        public enum FieldDescriptionVisibilityType : long { Invisible = 0, AllSection = 1, OnlyCurrentSection = 2, /* other-version names that the 4.0.1 wrapper (123) sets; no part pins their values: chosen, each its own */ Visible = 3, Hidden = 4, /* the 4.0.2 wrapper's (135) name: chosen */ Normal = 5, /* the 4.1.1 tube manager's (040) name: chosen */ UseFieldDescription = 6 }
 
         /// <summary>
         /// Status of a machine parameter relative to the shared machine and part libraries.

@@ -1,0 +1,14 @@
+// Stand-in for Actcut.TubeModelManager (the CAM engine's tube model manager), which no registry serves: only what the CAM wrapper calls.
+using System.Collections.Generic;
+using Actcut.SolidIdentifierManager;
+using Solrozo.BaseUI.ErrorMessage;
+using Wpm.Implement.Manager;
+
+namespace Actcut.TubeModelManager
+{
+    public interface IActcutReferenceTubeManager
+    {
+        IEnumerable<IEntity> CreateTubesFromCADFile(IContext context, string cadFile, long materialId, long cut3dCellId, ref ISolidIdentifierEngine solidIdentifierEngine, ref IErrorMessageList errors);
+        IEntity CreateMachinableTube(ITransaction transaction, IEntity tube, NewMachinableTubeData data);
+    }
+}

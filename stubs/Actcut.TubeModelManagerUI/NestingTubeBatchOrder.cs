@@ -1,0 +1,35 @@
+// Stand-in for Actcut.TubeModelManagerUI (the CAM engine's tube batch manager), which no registry serves: only what the CAM wrapper calls.
+using System.Collections.Generic;
+using Wpm.Implement.Manager;
+
+namespace Actcut.TubeModelManagerUI
+{
+    /// <summary>Keeps what a tube batch order is given: its tubes to produce and its bars; its section is the tube file's.</summary>
+    public class NestingTubeBatchOrder : INestingTubeBatchOrder
+    {
+        public static INestingTubeBatchOrder Create(IContext context, int ownerId, IEntity quality, IEntity machine, IEntity workshop, IEntity sectionEntity)
+        {
+            return new NestingTubeBatchOrder { SectionEntity = sectionEntity };
+        }
+
+        public IEntity SectionEntity { get; private set; }
+        public IList<IEntity> References { get; } = new List<IEntity>();
+        public IList<IEntity> BarTubes { get; } = new List<IEntity>();
+
+        public object AddBatchToProduceReference(IEntity reference, IEntity machine, IEntity workshop)
+        {
+            if (reference == null) return null;
+            References.Add(reference);
+            return reference;
+        }
+
+        public object AddBatchBarTube(IEntity barTube)
+        {
+            if (barTube == null) return null;
+            BarTubes.Add(barTube);
+            return barTube;
+        }
+
+        public void InitReference() { }
+    }
+}
