@@ -4,6 +4,20 @@ namespace Jalvavel.Solrozo.Base
     // Values are chosen: each name equal to itself, unless the name or a member beside it shows the value (noted).
     public static partial class SolrozoConstants
     {
+        /// <summary>The property names of the nester's zone and clamp results, which the 4.1.2 R2 CAM wrapper (102) reads by
+        /// reflection (the names the 4.1.2 R1 wrapper (178) reads them by).</summary>
+        public static class IPnZone
+        {
+            public const string Prop_Length = "Length";
+            public const string Prop_Width = "Width";
+            public const string Prop_Position = "Position";
+            public const string Prop_Clamps = "Clamps";
+        }
+        public static class IPnClamp
+        {
+            public const string Prop_IsActive = "IsActive";
+            public const string Prop_Position = "Position";
+        }
         public const string BarCodeSolrozoQuotes = "\"";  // the quotes stripped from a bar code description (the name shows it)
         public const string Begintools = "Begintools";
         public const string Commentenddelim = "Commentenddelim";

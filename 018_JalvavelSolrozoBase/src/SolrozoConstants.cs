@@ -886,7 +886,16 @@ namespace Jalvavel.Solrozo.Base{
         // The stages the 4.1.1 CAM wrapper's tube manager (040) gives a tube nesting by its engine state (nested, calculated
         // only); values of their own (chosen).
         Nested = 34,
-        CalculatedOnly = 35
+        CalculatedOnly = 35,
+        // The stages the 4.1.2 R2 CAM wrapper (102) gives a plate nesting by its machine code (none, tubular, folding,
+        // machining; Folding and after get lead-ins, so the order counts) and lists an agi's generated parts and sheets by;
+        // values of their own (chosen).
+        None = 36,
+        Tubular = 37,
+        Folding = 38,
+        Machining = 39,
+        NestedScrap = 40,
+        NestedSheet = 41
       }
       public enum OptimizeMethod {
         Normal,

@@ -11,6 +11,9 @@ namespace Actcut.ActcutModelManager
         SubMaterialNestingRoot,
         // The steps the 4.1.1 wrapper (040) takes a nesting sent to the workshop back to (a whole root, a single nesting).
         RestorePart,
-        RestoreFromPart
+        RestoreFromPart,
+        // The steps the 4.1.2 R2 wrapper (102) takes a nesting back to (the optimizer's, the cut nestings').
+        Optimizer,
+        CutNestings
     }
 }

@@ -9,6 +9,8 @@ namespace Actcut.SolrozoCAMConstants
         // A nesting made attached to its source (the 4.1.2 wrapper's form).
         CreateAttached,
         // A plain nesting (the 4.1.1 wrapper's form).
-        ncNormal
+        ncNormal,
+        // A nesting cut with kerfs (the 4.1.2 R2 wrapper's (102) form).
+        WithKerfs
     }
 }

@@ -62,10 +62,12 @@ namespace Wpm.Implement.Manager
             }
         }
 
-        /// <summary>Compares a field with a value as the engine's query does: as text for equality, Contains and Like (% for any text), as numbers otherwise.</summary>
+        /// <summary>Compares a field with a value as the engine's query does: as text for equality, Contains and Like (% or * for any text), as numbers otherwise.</summary>
         private static bool Matches(IEntity entity, string fieldKey, ConditionOperator conditionOperator, object value)
         {
-            string left = entity.GetFieldValueAsString(fieldKey);
+            // "DefaultValue" is the record's default value (its name), as the 4.1.2 R2 wrapper (102) queries it.
+            string left = string.Equals(Entity.Key(fieldKey), "DefaultValue", StringComparison.OrdinalIgnoreCase) && entity.GetFieldValue(fieldKey) == null
+                ? entity.DefaultValue : entity.GetFieldValueAsString(fieldKey);
             string right = value is IEntity linked ? linked.Id.ToString(CultureInfo.InvariantCulture) : Convert.ToString(value, CultureInfo.InvariantCulture) ?? string.Empty;
             switch (conditionOperator)
             {
@@ -80,7 +82,7 @@ namespace Wpm.Implement.Manager
                 case ConditionOperator.StartWith:
                     return left.StartsWith(right.TrimEnd('*'), StringComparison.OrdinalIgnoreCase);
                 case ConditionOperator.Like:
-                    return System.Text.RegularExpressions.Regex.IsMatch(left, "^" + System.Text.RegularExpressions.Regex.Escape(right).Replace("%", ".*") + "$", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+                    return System.Text.RegularExpressions.Regex.IsMatch(left, "^" + System.Text.RegularExpressions.Regex.Escape(right).Replace("%", ".*").Replace(@"\*", ".*") + "$", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
                 default:
                     double.TryParse(left, NumberStyles.Any, CultureInfo.InvariantCulture, out var l);
                     double.TryParse(right, NumberStyles.Any, CultureInfo.InvariantCulture, out var r);

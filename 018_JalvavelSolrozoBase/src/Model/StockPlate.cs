@@ -120,6 +120,10 @@ namespace Jalvavel.Solrozo.Base.Model
         [XmlIgnore]
         public int ResultingPlateId { get; set; }
 
+        /// <summary>The plate's bar code (the 4.1.2 R2 CAM wrapper (102) finds a nesting's stock plate by it).</summary>
+        [XmlIgnore]
+        public string Barcode { get; set; }
+
         /// <summary>
         /// New sheets start as intermediate rectangular stock unless the caller sets another type.
         /// </summary>

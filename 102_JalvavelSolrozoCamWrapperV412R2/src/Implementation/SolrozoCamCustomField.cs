@@ -28,11 +28,11 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
 		/// </summary>
 		/// <param name="key">Key of the custom field: this key is the SolrozoCam field key which is overwritten</param>
 		/// <param name="name">Name displayed to the user in the dialog</param>
-		/// <param name="fieldType">Type of field. Beware of the type of value given to the SetValue calls for example</param>
-		/// <param name="fieldEditable">Is the user allowed to edit the field</param>
-		/// <param name="fieldVisible">Is the field visible to the user</param>
+		/// <param name="fieldType">Type of field. Beware of the type of value given to the SetValue calls for example. A string when not given (the part manager gives its required fields by key and name only)</param>
+		/// <param name="fieldEditable">Is the user allowed to edit the field (in every section when not given, as the 4.1.3 wrapper's)</param>
+		/// <param name="fieldVisible">Is the field visible to the user (in every section when not given, as the 4.1.3 wrapper's)</param>
 		/// <param name="libUnit">[Optional] Unit to display to the user. (Should not be an SolrozoCam unit: the conversion is not done and the numbers should directly be what the user sees)</param>
-		public SolrozoCamCustomField(string key, string name, FieldDescriptionType fieldType, FieldDescriptionEditableType fieldEditable, FieldDescriptionVisibilityType fieldVisible, string libUnit = null)
+		public SolrozoCamCustomField(string key, string name, FieldDescriptionType fieldType = FieldDescriptionType.String, FieldDescriptionEditableType fieldEditable = FieldDescriptionEditableType.AllSection, FieldDescriptionVisibilityType fieldVisible = FieldDescriptionVisibilityType.AllSection, string libUnit = null)
 			: this()
 		{
 			// Runs after the parameterless constructor, so construction is logged before the

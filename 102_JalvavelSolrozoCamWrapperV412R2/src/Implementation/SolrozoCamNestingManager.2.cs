@@ -118,10 +118,10 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
             switch (nestingStage)
             {
                 case Jalvavel.Solrozo.Base.SolrozoConstants.PlateNesting.NestingStage.Nesting:
-                    nestingRefs = this.GetPartEntities("NESTED", agiName);
+                    nestingRefs = this.GetEntityList("NESTED", agiName);
                     break;
                 case Jalvavel.Solrozo.Base.SolrozoConstants.PlateNesting.NestingStage.NestedScrap:
-                    nestingRefs = this.GetPartEntities("GENERATED", agiName);
+                    nestingRefs = this.GetEntityList("GENERATED", agiName);
                     break;
                 case NestingStage.NestedSheet:
                     nestingRefs = this.GetSheetEntities(agiName);
@@ -232,9 +232,9 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
                             solrozoCamPartManager = new SolrozoCamPartManager(this.solrozoCamContext, null);
                         }
 
-                        // Without deleteReference only the generated parts go; with it every step
+                        // Without deleteReference only the machinable parts go; with it every step
                         // of the part is deleted.
-                        partStep = PartStep.Generated;
+                        partStep = PartStep.MachinablePart;
 
                         if (deleteReference)
                         {

@@ -117,10 +117,10 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
         /// <returns></returns>
         public IEnumerable<Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam.IEntity> GetNestingEntities(string agiName)
         {
-            IEnumerable<IEntity> parts = this.ToList<IEntity>(SolrozoCAM_Entities.CNC_Part, agiName);
-            IEnumerable<IEntity> nesting = this.ToList<IEntity>(SolrozoCAM_Entities.CNC_Nesting, agiName);
-            IEnumerable<IEntity> operations = this.ToList<IEntity>(SolrozoCAM_Entities.CNC_Operation, agiName);
-            IEnumerable<IEntity> programs = this.ToList<IEntity>(SolrozoCAM_Entities.CNC_Program, agiName);
+            IEnumerable<IEntity> parts = this.GetEntityList(SolrozoCAM_Entities.CNC_Part, agiName);
+            IEnumerable<IEntity> nesting = this.GetEntityList(SolrozoCAM_Entities.CNC_Nesting, agiName);
+            IEnumerable<IEntity> operations = this.GetEntityList(SolrozoCAM_Entities.CNC_Operation, agiName);
+            IEnumerable<IEntity> programs = this.GetEntityList(SolrozoCAM_Entities.CNC_Program, agiName);
             // The order is parts, then nestings, then operations, then programs. Callers that take
             // the first element, like the engine initialisation above, get a part when any part
             // exists for the filter.

@@ -48,7 +48,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
             // Scrap data is linked to the source sheet before the save, so a single Save persists
             // both the completion flag and the link.
             if (sheet != null)
-                SaveScrap(sheet, remnant);
+                AssingCustomFieldValues(sheet, remnant);
 
             remnant.Complete = true;
             #endregion
@@ -59,7 +59,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
             // format argument changes the extension.
             aaa = string.Format(ca.zn(32140), aaa, ca.zn(32183));
             dprPath = Path.Combine(SolrozoPathHelper.GetMetOffcutsPath(-1), string.Format(ca.zn(32140), aaa, ca.zn(32176)));
-            ExportOffcutPreview(remnant, dprPath);
+            CreateStencilCopy(remnant, dprPath);
             // dprPath now names the drawing file that is returned; it is returned even if the
             // field holds no bytes and nothing gets written.
             dprPath = Path.Combine(SolrozoPathHelper.GetMetOffcutsPath(-1), aaa);
@@ -179,9 +179,9 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
                             RaiseBeforeOptimizeEvent(currentAgi, materialData); try
                             {
                                 if (doNesterOptimize)
-                                    OptimizeNesting(solrozoCamCuttingMachine, maxTime, materialData, currentAgi);
+                                    BulkCuttingLaunchNestOnCenterline(solrozoCamCuttingMachine, maxTime, materialData, currentAgi);
                                 if (doPathFinder)
-                                    PathFinder(currentAgi);
+                                    ExportDocumentList(currentAgi);
                             }
                             catch (Exception e)
                             {
@@ -238,7 +238,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
         {
             foreach (var materialData in bradavanMaterialData)
             {
-                var nestingList = QueryNestings(ca.zn(30891), materialData.GetFileBaseName()); if (nestingList != null)
+                var nestingList = GetEntityList(ca.zn(30891), materialData.GetFileBaseName()); if (nestingList != null)
                 if (nestingList.Count > 0)
                 {
                     ExportPreviewNestingList(nestingList.Select((entity) => entity.Id32));
@@ -270,7 +270,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
         public bool CheckCustomFields(bool fixError)
         {
             var ctx = solrozoCamContext.Context;
-            return CreateCustomFields(ctx, ca.zn(31026), GetCustomFieldsList(), fixError);
+            return CreateCustomFields(ctx, ca.zn(31026), GetCustomFields(), fixError);
         }
 
 
@@ -327,7 +327,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
         {
             bool retVal = true;
 
-            IEnumerable<IEntity> querryResult = QueryNestings(ca.zn(31011), agiName); if (querryResult != null)
+            IEnumerable<IEntity> querryResult = GetEntityList(ca.zn(31011), agiName); if (querryResult != null)
             if (querryResult.Count() > 0)
                 foreach (IEntity nestingEntity in querryResult)
                 {

@@ -38,9 +38,9 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
             // The sheet, section and solid lists are gathered into one, and the engine variable is
             // filled in by reference from these lookups. It is used below to re-init on the
             // matched nesting.
-            var nestingList = FindNestingListInTask(ref nestingEngine, MaterialConstant.SheetMetal, agiName, out _);
-                nestingList.AddRange(FindNestingListInTask(ref nestingEngine, MaterialConstant.SectionMetal, agiName, out _));
-                nestingList.AddRange(FindNestingListInTask(ref nestingEngine, MaterialConstant.Solid, agiName, out _));
+            var nestingList = CreateNestingList(ref nestingEngine, MaterialConstant.SheetMetal, agiName, out _);
+                nestingList.AddRange(CreateNestingList(ref nestingEngine, MaterialConstant.SectionMetal, agiName, out _));
+                nestingList.AddRange(CreateNestingList(ref nestingEngine, MaterialConstant.Solid, agiName, out _));
 
             // The match is by name prefix, so the first nesting whose name starts with the plate
             // name is the one used.
@@ -136,7 +136,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
                     // path of its history file.
                     entityTaskCurrent.Save();
 
-                    AddNestingInLocalProm(entityTaskCurrent, metPartSetFilePath);
+                    CreateStencilCopy(entityTaskCurrent, metPartSetFilePath);
                 }
             }
 

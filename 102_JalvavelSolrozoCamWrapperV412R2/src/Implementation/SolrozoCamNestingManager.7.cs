@@ -28,7 +28,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
                                               ref IErrorMessageList errorMessageList)
         {
             var agiNestingEngine = default(INestingEngine);
-            var nestings = GetNestingData(ref agiNestingEngine, ActcutConstantsHelper.AGI_NESTING_NEST_BLOCKNAME,
+            var nestings = CreateNestingList(ref agiNestingEngine, ActcutConstantsHelper.AGI_NESTING_NEST_BLOCKNAME,
                                           agiRootName, out var byNestMaterial);
 
             // With no nestings, this returns false before any offcut file is deleted or any
@@ -83,7 +83,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
         private bool RestoreOrderOperationNesting(string nestingDesignSteel, IActcutNestingManager nestingManager)
         {
             bool byNestMaterial;
-            var nestings = GetNestingDataList(nestingDesignSteel, out byNestMaterial);
+            var nestings = GetNestingEngineListFromName(nestingDesignSteel, out byNestMaterial);
             
             // With no nestings, this returns false and nothing is deleted.
             if (nestings == null || nestings.Count == 0)

@@ -28,7 +28,7 @@ using Math = System.Math;
 
 namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
 {
-    public class SolrozoCamPartManager : SolrozoCamBase, ISolrozoCamPartManager
+    public partial class SolrozoCamPartManager : SolrozoCamBase, ISolrozoCamPartManager
     {
         public ISolrozoCamContext SolrozoCamContext { get; set; }
 
@@ -141,10 +141,10 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
             // A full rebuild is requested, or an existing reference was expected but no part for
             // this material exists; every other case updates the existing reference in the else
             // branch below.
-            if (partAction == ExportPartAction.RecreateReferenceAndPartFromSolrozoCam
-                || (partAction == ExportPartAction.CreatePartWithExistingReference && machinablePartEntity == null))
+            if (partAction == ExportPartAction.Create
+                || (partAction == ExportPartAction.Update && machinablePartEntity == null))
             {
-                if (partAction == ExportPartAction.CreatePartWithExistingReference)
+                if (partAction == ExportPartAction.Update)
                 {
                     Log.WriteLog(LogEventType.Info, $"Creating new part {partGuid}");
 
@@ -437,7 +437,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
         {
             var result = true;
             if (nestParts != null && nestParts.Count > 0)
-                nestParts.ForEach(part => result &= DeleteMachinablePart(part.Guid, PartStep.DeleteStacks, true));
+                nestParts.ForEach(part => result &= DeleteMachinablePart(part.Guid, PartStep.MachinablePart, true));
             return result;
         }
 
@@ -544,7 +544,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
                     , SolrozoCamMachinablePart.MachinablePartFieldName, ConditionOperator.Equal, partName);
                 // Each list is only queried up front and filled when its step flag is set; an
                 // unfilled list is assumed to yield nothing, so that step deletes nothing.
-                if ((partStep & PartStep.DeleteChildren) == PartStep.DeleteChildren)
+                if ((partStep & PartStep.ToProduce) == PartStep.ToProduce)
                     eremove.Fill(false);
 
                 var ers = SolrozoCamHelper.ToContext(SolrozoCamContext.Context).EntityManager.GetEntityList("SP_APRODUCE_STACKS"
@@ -552,7 +552,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
 
                 var producedItems = SolrozoCamHelper.ToContext(SolrozoCamContext.Context).EntityManager.GetEntityList("SP_APRODUCE"
                     , "SPMFW_TO_PRODUCE_REF", ConditionOperator.Equal, mpeEntity.ImplementedEntityId);
-                if ((partStep & PartStep.DeleteStacks) == PartStep.DeleteStacks)
+                if ((partStep & PartStep.MachinablePart) == PartStep.MachinablePart)
                 {
                     ers.Fill(false);
                     producedItems.Fill(false);
@@ -560,7 +560,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
 
                 var albaRefs = SolrozoCamHelper.ToContext(SolrozoCamContext.Context).EntityManager.GetEntityList("SP_MAPPING_ITEMS"
                     , "SPMFW_TO_PRODUCE_REF", ConditionOperator.Equal, mpeEntity.GetFieldValue("SPMFW_TO_PRODUCE_REF"));
-                if ((partStep & PartStep.DeleteSolrozo) == PartStep.DeleteSolrozo)
+                if ((partStep & PartStep.Reference) == PartStep.Reference)
                     albaRefs.Fill(false);
 
                 // One transaction per machinable part: stacks, children, produced items and
@@ -1019,11 +1019,11 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
             // Order gives precedence: any rotation beats the 90 flag, which beats SymXY; with none
             // set the value stays None.
             if (nestPart.AllowAnyRotation)
-                rotationAuthorization = RotationAuthorization.AllAngles;
+                rotationAuthorization = RotationAuthorization.Any;
             else if (nestPart.AllowRotation90)
-                rotationAuthorization = RotationAuthorization.AllAnglesButNot90;
+                rotationAuthorization = RotationAuthorization.Quarter;
             else if (nestPart.AllowSymXY)
-                rotationAuthorization = RotationAuthorization.SymXY;
+                rotationAuthorization = RotationAuthorization.Half;
 
             // '|' instead of '||' so both fields are always written, whatever the rotation result.
             result = result
@@ -1131,14 +1131,14 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
                 ,new SolrozoCamCustomField("SP_COMP_COMMENT", "SPCP_PART_SOURCE")
                 ,new SolrozoCamCustomField("SP_TOOL_CODES", "SPCP_TOOL_CODES")
                 ,new SolrozoCamCustomField("SP_PARENT_LENGTH", "SPCP_PARENT_LENGTH",
-                    FieldDescriptionType.String, FieldDescriptionEditableType.None, FieldDescriptionVisibilityType.Visible,
+                    FieldDescriptionType.String, FieldDescriptionEditableType.NoEditable, FieldDescriptionVisibilityType.Visible,
                     UnitConverter.sLibUnit())
                 ,new SolrozoCamCustomField("SP_PARENT_WIDTH", "SPCP_PARENT_WIDTH",
-                    FieldDescriptionType.String, FieldDescriptionEditableType.None, FieldDescriptionVisibilityType.Visible,
+                    FieldDescriptionType.String, FieldDescriptionEditableType.NoEditable, FieldDescriptionVisibilityType.Visible,
                     UnitConverter.sLibUnit())
                 ,new SolrozoCamCustomField("SP_WEIGHT", "SPCP_WEIGHT")
                 ,new SolrozoCamCustomField("SP_THICKNESS", "SPCP_THICKNESS",
-                    FieldDescriptionType.Float, FieldDescriptionEditableType.None, FieldDescriptionVisibilityType.Visible,
+                    FieldDescriptionType.Double, FieldDescriptionEditableType.NoEditable, FieldDescriptionVisibilityType.Visible,
                     null)
                 };
         }

@@ -22,7 +22,7 @@ using WpmKernelException = Wpm.Schema.Kernel.WpmKernelException;
 using Jalvavel.Solrozo.Base.Model;
 namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
 {
-    public class SolrozoCamStockManager : SolrozoCamBase, ISolrozoCamStockManager
+    public partial class SolrozoCamStockManager : SolrozoCamBase, ISolrozoCamStockManager
     {
         private const string TYPE_SHEET = "_SHEET";
         private const string TYPE_BARTUBE = "_BARTUBE";

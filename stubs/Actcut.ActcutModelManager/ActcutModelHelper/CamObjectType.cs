@@ -9,6 +9,8 @@ namespace Actcut.ActcutModelHelper
         /// <summary>A sheet nesting (the batch runner's object, 4.1.3 wrapper).</summary>
         CamNesting,
         /// <summary>The 4.1.1 wrapper's (040) name of CamNesting.</summary>
-        Nest = CamNesting
+        Nest = CamNesting,
+        /// <summary>The 4.1.2 R2 wrapper's (102) name of CamNesting (the batch runner's parts to nest).</summary>
+        SolrozoCamParts = CamNesting
     }
 }
