@@ -140,6 +140,8 @@ namespace ElnoRa
         // the download column of 053's job priorities dialog (FormMefPrioritiesManager), another version's member; the cell draws no icon for it (chosen)
         Download,
         // the assembly icon column of 053's subcontracting search (FormSubContractingSearchManager), another version's member; the cell draws no icon for it (chosen)
-        AssemblyBe
+        AssemblyBe,
+        // The image columns of 053's package column builder (BuildPackageColumns), another version's members; the cell draws no icon for them (chosen)
+        ShipmentStatus, PackageInspection, Status, Security, CarriageStatus
     }
 }

@@ -281,7 +281,7 @@ namespace Jalvavel.Forms.Plm.Nesting {
                     s = (s | this.UpdateDiffVisibility(node));
                 }
             }
-            if (((rootnode.StateNode == Core.Base.Enums.StateNode.Unchanged) ? 0 : 1) == 0) {
+            if (((rootnode.StateNode == ValvoNia.Base.Enums.StateNode.Same) ? 0 : 1) == 0) {
                 if (((rootnode.Nodes.Count == 0) ? 0 : 1) == 0) {
                     s = !this.btnDiff.Checked;
                 }
@@ -342,7 +342,7 @@ namespace Jalvavel.Forms.Plm.Nesting {
                     s = (s | this.ExpandDifferences(node));
                 }
             }
-            if (((rootnode.StateNode == Core.Base.Enums.StateNode.Unchanged) ? 0 : 1) == 0) {
+            if (((rootnode.StateNode == ValvoNia.Base.Enums.StateNode.Same) ? 0 : 1) == 0) {
                 if ((((rootnode.Nodes.Count == 0) ? 0 : 1) == 0) && (s == false)) {
                     s = false;
                 }

@@ -4,17 +4,13 @@ using System.Data;
 using System.Windows.Forms;
 using ValvoNia.Base;
 using ValvoNia.Base.Extensions;
-using ValvoNia.Base.ErrorHelper;
 using ElnoRa.Data;
 using NormeLin.Base.Slot;
-using ElnoRa.Data.SourceDest;
-using Jalvavel.Generation.Base;
 using NormeLin.Base.Location;
 using NormeLin.Base.Lock;
 using Jalvavel.Forms.Base;
 using Jalvavel.Forms;
 using Jalvavel.Forms.Data;
-using Jalvavel.Forms.Transparency;
 
 namespace Jalvavel.Forms.Plm.Palletizing
 {
@@ -27,7 +23,7 @@ namespace Jalvavel.Forms.Plm.Palletizing
         public FormConfigurationSlotManager()
         {
             ChampObligatoire(Form.tbSlotName);
-            LockStandard = new LockStandard(Form.Name, Trad.T(32268, LocalConstants.Id2M));
+            LockStandard = new LockStandard(Form.Name, Palletizing.Trad.T(32268, LocalConstants.Id2M));
         }
         #endregion
 
@@ -64,14 +60,14 @@ namespace Jalvavel.Forms.Plm.Palletizing
             SpDatabase.Add(Slot_Table);
             Form.tbSlotName.MaxLength = Slot_Table.SLO_NAM_LENGTH;
             Form.tbSlotDes.MaxLength = Slot_Table.SLO_DES_LENGTH;
-            Form.sourceDestStorage.EnTeteSource = Trad.T(22162, LocalConstants.Id2M);
+            Form.sourceDestStorage.EnTeteSource = Palletizing.Trad.T(22162, LocalConstants.Id2M);
             // Single selection on both lists keeps the slot tied to at most one storage area or
             // one location, matching the single STR_ID and LOC_ID pair on the row.
             Form.sourceDestStorage.SetMultiSelect(ElnoRa.Data.SourceDest.TargetLv.Dest, false);
             Form.sourceDestStorage.SetMultiSelect(ElnoRa.Data.SourceDest.TargetLv.Source, false);
             EmplacementListe = Location_Factory.GetStorageAndLocation(CurrentCompany.ID);
             UpdateListeDesEmplacements();
-            SetPickPallet(SConvert.ToInt(Slot_Row.PAL_ID));
+            SetPickPallet(Slot_Row.PAL_ID.ToInt32());
         }
         protected override void Delete(CancelEventArgs e)
         {
@@ -89,7 +85,7 @@ namespace Jalvavel.Forms.Plm.Palletizing
                 Form.bsSlot.DataSource = Slot_Row;
             }
             UpdateListeDesEmplacements();
-            SetPickPallet(SConvert.ToInt(Slot_Row.PAL_ID));
+            SetPickPallet(Slot_Row.PAL_ID.ToInt32());
         }
         protected override void FormVisible()
         {
@@ -137,20 +133,20 @@ namespace Jalvavel.Forms.Plm.Palletizing
                 // Rows arrive grouped by STR_ID; the storage area itself is listed once, on the
                 // first row of each group, before its locations, so the user can pick either the
                 // whole area or one location in it.
-                if (SConvert.ToInt(Row.STR_ID) != staID)
+                if (Row.STR_ID.ToInt32() != staID)
                 {
                     // A group whose first row has no LOC_ID is left here, because the else branch
                     // below adds the bare storage area for that row instead.
                     if (Row.LOC_ID != DBNull.Value)
-                        Form.sourceDestStorage.AddToListView(Row.STR_ID.ToString(), Row[Location_Table.STR_DSGNColumn].ToString(), Slot_Table.FindStrIdLocId(SConvert.ToInt(Slot_Row.PAL_ID), SConvert.ToInt(Row.STR_ID), -1) != null);
-                    staID = SConvert.ToInt(Row.STR_ID);
+                        Form.sourceDestStorage.AddToListView(Row.STR_ID.ToString(), Row.STR_NAM.ToString(), Slot_Table.FindStrIdLocId(Slot_Row.PAL_ID.ToInt32(), Row.STR_ID.ToInt32(), -1) != null);
+                    staID = Row.STR_ID.ToInt32();
                 }
                 if (Row.LOC_ID != DBNull.Value)
                 {
-                    Form.sourceDestStorage.AddToListView(Row.STR_ID.ToString() + "."  + Row.LOC_ID.ToString(), Row[Location_Table.STR_DSGNColumn].ToString() + "|" + Row[Location_Table.LOC_DSGNColumn].ToString(), Slot_Table.FindStrIdLocId(SConvert.ToInt(Slot_Row.PAL_ID), SConvert.ToInt(Row.STR_ID), SConvert.ToInt(Row.LOC_ID)) != null);
+                    Form.sourceDestStorage.AddToListView(Row.STR_ID.ToString() + "."  + Row.LOC_ID.ToString(), Row.STR_NAM.ToString() + "|" + Row.LOC_NAM.ToString(), Slot_Table.FindStrIdLocId(Slot_Row.PAL_ID.ToInt32(), Row.STR_ID.ToInt32(), Row.LOC_ID.ToInt32()) != null);
                 }
                 else
-                    Form.sourceDestStorage.AddToListView(Row.STR_ID.ToString(), Row[Location_Table.STR_DSGNColumn].ToString(), Slot_Table.FindStrIdLocId(SConvert.ToInt(Slot_Row.PAL_ID), SConvert.ToInt(Row.STR_ID), -1) != null);
+                    Form.sourceDestStorage.AddToListView(Row.STR_ID.ToString(), Row.STR_NAM.ToString(), Slot_Table.FindStrIdLocId(Slot_Row.PAL_ID.ToInt32(), Row.STR_ID.ToInt32(), -1) != null);
             }
             Form.ResumeLayout();
         }
@@ -160,18 +156,17 @@ namespace Jalvavel.Forms.Plm.Palletizing
             int Sta = -1;
             if (e.Key.IndexOf(".") >= 0)
             {
-                Sta = SConvert.ToInt(e.Key.Substring(0, e.Key.IndexOf(Constantes.tPNT)));
-                // The key was built as STR_ID + "." + LOC_ID, yet the location part is read from
-                // two characters past the separator, so the separator and the first location digit
-                // are skipped unless Constantes.tPNT is longer than one character.
-                Loc = SConvert.ToInt(e.Key.Substring(e.Key.IndexOf(Constantes.tPNT) + 2));
+                Sta = e.Key.Substring(0, e.Key.IndexOf(Constantes.tPNT)).ToInt32();
+                // The key was built as STR_ID + "." + LOC_ID, so the location part starts right after the
+                // separator (it was read from two characters past it, which dropped the first location digit).
+                Loc = e.Key.Substring(e.Key.IndexOf(Constantes.tPNT) + 1).ToInt32();
             }
             else
             {
                 // A key with no separator names a whole storage area, so the location is cleared
                 // to DBNull.
                 Loc = DBNull.Value;
-                Sta = SConvert.ToInt(e.Key);
+                Sta = e.Key.ToInt32();
             }
             Slot_Row.STR_ID = Sta;
             Slot_Row.LOC_ID = Loc;
@@ -187,7 +182,7 @@ namespace Jalvavel.Forms.Plm.Palletizing
         }
         private void dbSearchTextBoxCabin_KeySelected(object sender, KeySelectedEventArgs e)
         {
-            Slot_Row.PAL_ID = SConvert.ToInt(e.ValeurRetourCle);
+            Slot_Row.PAL_ID = e.ValeurRetourCle.ToInt32();
         }
         /// <summary>
         /// Only positive ids are shown; zero or a missing pallet clears the search box.

@@ -357,7 +357,7 @@ namespace Jalvavel.Forms.Plm.Ship
             col_onstockowner.HeaderText = Traduction.TradWord("Header_OnStockOwner");
             dgv.Columns.Add(col_onstockowner);
             // Editing rights come from the shipping manager function assigned to the current user.
-            dgv.Function = CurrentUser.GetFunctionByType(typeof(FormMainShippingManager));
+            dgv.Function = CurrentUser.GetFunctionByFullName("Jalvavel.Forms.Plm.Ship.FormMainShippingManager");
             dgv.Columns.Add(SP_DataGridViewColumn.AddTextBoxColumn("Vehicle.VEH_HTML_FILE", "Vehicle.VEH_ID", true));
             dgv.Columns.Add(SP_DataGridViewColumn.AddTextBoxColumn("Vehicle.VEH_DPL_HTMLFILE", "Vehicle.VEH_ID", true));
             dgv.SetColumnRecherche(col_name);
@@ -558,11 +558,11 @@ namespace Jalvavel.Forms.Plm.Ship
             dgv.Columns.Add(col_Comment2);
             var col_zonefabsyracuse = SP_DataGridViewColumn.AddTextBoxColumn("PACKAGES.PKG_NAME_SYRACUSE", "PKG_DISPLAY_NAME", true, false, false);
             dgv.Columns.Add(col_zonefabsyracuse);
-            dgv.Function = CurrentUser.GetFunctionByType(typeof(FormMainShippingManager));
+            dgv.Function = CurrentUser.GetFunctionByFullName("Jalvavel.Forms.Plm.Ship.FormMainShippingManager");
             // Falls back to the packaging manager function when the user has no shipping manager
             // function.
             if (dgv.Function is null)
-                dgv.Function = ValvoNia.Base.CurrentUser.GetFunctionByType(typeof(FormMainPackagingManager));
+                dgv.Function = ValvoNia.Base.CurrentUser.GetFunctionByFullName("Jalvavel.Forms.Plm.Ship.FormMainPackagingManager");
             dgv.Columns.Add(SP_DataGridViewColumn.AddTextBoxColumn("DptsOrders.DORS_ID", "PACKAGES", true));
             dgv.Columns.Add(SP_DataGridViewColumn.AddTextBoxColumn("Projects.PCT_ID", "PACKAGES", true));
             dgv.SetColumnRecherche(col_mark);
@@ -1172,7 +1172,7 @@ namespace Jalvavel.Forms.Plm.Ship
             col_ptcomment.HeaderText = Traduction.TradWord("Header_PackageTypeComment");
             col_ptcomment.Tag = "Comment";
             dgv.Columns.Add(col_ptcomment);
-            dgv.Function = CurrentUser.GetFunctionByType(typeof(FormMainShippingManager));
+            dgv.Function = CurrentUser.GetFunctionByFullName("Jalvavel.Forms.Plm.Ship.FormMainShippingManager");
             dgv.AllowDrop = false;
             dgv.AllowUserToAddRows = false;
             // Rows can be deleted even though editing and adding are off.
@@ -1354,7 +1354,7 @@ namespace Jalvavel.Forms.Plm.Ship
             DataGridViewColumn col_html = SP_DataGridViewColumn.AddTextBoxColumn("SHP_HTML_FILE", "SHIPMENT", true, false, false);
             dgv.Columns.Add(col_html);
             if (setFunction)
-                dgv.Function = new Function(CurrentUser.GetFunctionByType(typeof(FormMainShippingManager)));
+                dgv.Function = new Function(CurrentUser.GetFunctionByFullName("Jalvavel.Forms.Plm.Ship.FormMainShippingManager"));
             dgv.Columns.Add(SP_DataGridViewColumn.AddTextBoxColumn("DptsOrders.DORS_ID", "Projects.PCT_CODE", true));
             dgv.Columns.Add(SP_DataGridViewColumn.AddTextBoxColumn("Projects.PCT_ID", "Projects.PCT_CODE", true));
             dgv.SetColumnRecherche(col_name);
@@ -1402,7 +1402,7 @@ namespace Jalvavel.Forms.Plm.Ship
             col_length.ReadOnly = true;
             dgv.Columns.Add(col_length);
             dgv.SetColumnRecherche(col_mark);
-            dgv.Function = CurrentUser.GetFunctionByType(typeof(FormMainShippingManager));
+            dgv.Function = CurrentUser.GetFunctionByFullName("Jalvavel.Forms.Plm.Ship.FormMainShippingManager");
         }
         /// <summary>
         /// Builds the subcontractor filter grid. The name column also shows the weight progress.

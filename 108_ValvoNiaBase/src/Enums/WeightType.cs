@@ -27,6 +27,9 @@ namespace ValvoNia.Base.Enums
         ORI_CUR = 15,
         USER = 16,
         // Other-version name that 145's shipping service takes as a new shipment's weight type; no part gives its value: chosen.
-        Theorical = 17
+        Theorical = 17,
+        // Other-version names of the shipping weight kinds that 053's package column builder (BuildPackageColumns) heads its weight columns by; no part gives their values: chosen.
+        UnitizedWeightKg = 18,
+        Modular_Weight = 19
     }
 }

@@ -41,27 +41,6 @@ namespace Jalvavel.Processes.Base.BackendApi
 		}
 
 
-		public OrderDetailDtoList SaveOrderDetails(
-			int companyId, int ordId,
-			OrderDetailDtoList orderDetailDtoList)
-		{
-			// Returns null when login fails, so callers must check for null rather than for an
-			// empty list.
-			OrderDetailDtoList res = null;
-			if (LogIn())
-			{
-				using (HttpClient c = GetHttpClient(null, timeoutInS: 120))
-				{
-					// The client result is wrapped in a new OrderDetailDtoList rather than
-					// returned as is.
-					res = new OrderDetailDtoList(
-						new OrderApiClient(c).SaveOrderDetails(
-							companyId, ordId, orderDetailDtoList));
-				}
-			}
-			return res;
-		}
-
 		public OrderDetailDtoList GetOrderDetailListForStockArticle(
 			int companyId, int stockArticleId, double length, double? width)
 		{
@@ -96,38 +75,6 @@ namespace Jalvavel.Processes.Base.BackendApi
 				}
 				catch (ApiException ex)
 				{
-					if (ex.StatusCode != HttpStatusCode.NotFound)
-						throw ex;
-				}
-			}
-			return res;
-		}
-
-		public IClearOrderDetailResultDto ClearOrderDetails(
-			int orderId,
-			int[] orderDetailIds,
-			int? employeeId)
-		{
-			IClearOrderDetailResultDto res = null;
-			if (LogIn())
-			{
-				try
-				{
-					using (HttpClient c = GetHttpClient(null, timeoutInS: 120))
-					{
-						// The client takes employeeId before the detail ids, which is not the
-						// order of this method's parameters. Keep the two orders aligned when
-						// editing.
-						res = new OrderApiClient(c).ClearOrderDetails(
-							orderId,
-							employeeId,
-							orderDetailIds);
-					}
-				}
-				catch (ApiException ex)
-				{
-					// A 404 is treated as "nothing to clear" and gives null. Other API errors are
-					// rethrown.
 					if (ex.StatusCode != HttpStatusCode.NotFound)
 						throw ex;
 				}

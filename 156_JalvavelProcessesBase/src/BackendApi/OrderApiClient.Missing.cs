@@ -70,6 +70,11 @@ namespace Jalvavel.Processes.Base.BackendApi
             return SendAsync<ZalneBex.Stock.OrderDto>(_httpClient, "PUT", "api/sp/backend/stock/order", order, cancellationToken);
         }
 
+        public virtual ZalneBex.Stock.ClearOrderDetailResultDto ClearOrderDetails(int orderId, int? employeeId, System.Collections.Generic.IEnumerable<int> orderDetailIds)
+        {
+            return System.Threading.Tasks.Task.Run(() => SendAsync<ZalneBex.Stock.ClearOrderDetailResultDto>(_httpClient, "PATCH", Query("api/sp/backend/stock/orderdetails/clear", Value("orderId", orderId), Value("employeeId", employeeId)), orderDetailIds, System.Threading.CancellationToken.None)).GetAwaiter().GetResult();
+        }
+
         public virtual ZalneBex.Stock.OrderDetailDto SuggestPriceOrUnit(int supplierId, int profileId, int materialId, int treatmentId, int productId)
         {
             return System.Threading.Tasks.Task.Run(() => SendAsync<ZalneBex.Stock.OrderDetailDto>(_httpClient, "GET", Query("api/sp/backend/stock/orderdetails/suggestpriceunit", Value("supplierId", supplierId), Value("profileId", profileId), Value("materialId", materialId), Value("treatmentId", treatmentId), Value("productId", productId)), null, System.Threading.CancellationToken.None)).GetAwaiter().GetResult();

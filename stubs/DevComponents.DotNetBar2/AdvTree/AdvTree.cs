@@ -683,6 +683,8 @@ namespace DevComponents.AdvTree
         public event AdvTreeNodeCancelEventHandler BeforeCollapse;
 
         public ElementStyle NodeStyleSelected { get; set; }
+        /// <summary>The style of expanded nodes (kept; the stand-in draws them as the others).</summary>
+        public ElementStyle NodeStyleExpanded { get; set; }
 
         /// <summary>The style of the cells of the selected row (kept; the stand-in marks the selected row in its own way).</summary>
         public ElementStyle CellStyleSelected { get; set; }

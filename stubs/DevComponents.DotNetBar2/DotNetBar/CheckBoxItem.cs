@@ -12,6 +12,9 @@ namespace DevComponents.DotNetBar
 
         public eCheckBoxStyle CheckBoxStyle { get; set; }
 
+        /// <summary>The keys that activate the item (kept; no key is dispatched here).</summary>
+        public System.Collections.Generic.List<eShortcut> Shortcuts { get; } = new System.Collections.Generic.List<eShortcut>();
+
         /// <summary>Whether the item shows its Text beside the check box.</summary>
         public bool TextVisible { get; set; } = true;
 

@@ -23,6 +23,9 @@ namespace DevComponents.DotNetBar
 
         public event KeyEventHandler KeyDown;
 
+        /// <summary>The keys that activate the item (kept; no key is dispatched here).</summary>
+        public System.Collections.Generic.List<eShortcut> Shortcuts { get; } = new System.Collections.Generic.List<eShortcut>();
+
         public bool Focused => TextBox.Focused;
 
         public void SelectAll() => TextBox.SelectAll();

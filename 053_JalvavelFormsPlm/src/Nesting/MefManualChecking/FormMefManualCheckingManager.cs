@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using DevComponents.AdvTree;
 using DevComponents.DotNetBar;
 using ElnoRa.Data.Alridex;
-using ElnoRa.Plm.Nesting;
 using ValvoNia;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
@@ -21,7 +20,6 @@ using NormeLin.Plm.Nesting;
 using NormeLin.Plm.Nestdet;
 using NormeLin.Plm.Neststk;
 using NormeLin.Plm.NestBar;
-using Jalvavel.Processes.Base.Enums;
 using Jalvavel.Processes.Plm;
 using Jalvavel.Processes.Plm.Nesting;
 using ColumnHeader = DevComponents.AdvTree.ColumnHeader;
@@ -57,7 +55,7 @@ namespace Jalvavel.Forms.Plm.Nesting.MefManualChecking
       // Converter for measures shown in the tree: two decimals, a point as separator and the unit
       // taken from Param.Unite.
       converter = new UnitConverter()
-        {SP_Nb_Decimale = 2, SP_separation_decimale = DecimalSeparator.point, SP_Type = MeasurementType.M3, SP_Unite = Param.Unite};
+        {SP_Nb_Decimale = 2, SP_separation_decimale = DecimalSeparator.Point, SP_Type = MeasurementType.Volume, SP_Unite = Param.Unite};
       
       _updateMef = updateMef;
       _bradavanFabJobRow = bradavanFabJobRow;
@@ -86,7 +84,7 @@ namespace Jalvavel.Forms.Plm.Nesting.MefManualChecking
       }
       catch (Exception ex)
       {
-        Controls.MessageBox.Show(ex);
+        ElnoRa.MessageBox.Show(ex);
       }
     }
 

@@ -73,13 +73,13 @@ namespace Jalvavel.Forms.Plm.Nesting.MefManualChecking
 			NesId = nestBar.NES_ID.ToInt32();
 			// Only the word passed into the shared label format differs between linear and other
 			// nesting types.
-			if (nestingType == NestingType.Lineaire)
+			if (nestingType == NestingType.Bar)
 			{
-				BarName = string.Format(Traduction.TradSolrozo(449193), Traduction.TradWord(449152), nestBar.BAR_IDT);
+				BarName = string.Format(Traduction.TradWord(449193), Traduction.TradWord(449152), nestBar.BAR_IDT);
 			}
 			else
 			{
-				BarName = string.Format(Traduction.TradSolrozo(449193), Traduction.TradWord(449157), nestBar.BAR_IDT);
+				BarName = string.Format(Traduction.TradWord(449193), Traduction.TradWord(449157), nestBar.BAR_IDT);
 			}
 			ProfileId = fabdet.PRF_ID.ToInt32();
 			Profile = fabdet.PRF_NAM.ToString();
@@ -93,13 +93,13 @@ namespace Jalvavel.Forms.Plm.Nesting.MefManualChecking
 			switch (fabdet.LMF_MOD.ToInt32())
 			{
 			case 1:
-				StateNode = StateNode.MatOrProfileBarIsDifferent;
+				StateNode = StateNode.Different;
 				break;
 			case 2:
-				StateNode = StateNode.AllChangesRejected;
+				StateNode = StateNode.Delete;
 				break;
 			default:
-				StateNode = StateNode.AllChangesAccepted;
+				StateNode = StateNode.Same;
 				break;
 			}
 		}
@@ -112,7 +112,7 @@ namespace Jalvavel.Forms.Plm.Nesting.MefManualChecking
 		/// </summary>
 		internal bool CompareProperties(NormeLin.Plm.Neststk.Neststk_Row neststk, NormeLin.Base.Profile.Profile_Row profile, NormeLin.Base.Material.Material_Row material, NormeLin.Base.Equivalence.Equivalence_Row equivalenceMaterial, bool checkProfile)
 		{
-			StateNode = StateNode.AllChangesAccepted;
+			StateNode = StateNode.Same;
 			if (neststk != null)
 			{
 				// The profile is compared only when checkProfile is false; when it is true the
@@ -120,8 +120,8 @@ namespace Jalvavel.Forms.Plm.Nesting.MefManualChecking
 				if (!checkProfile && ProfileId != neststk.PRF_ID.ToInt32())
 				{
 					BarProfile = ((profile?.PRF_NAM.ToString()) ?? string.Empty);
-					StateNode = StateNode.MatOrProfileBarIsDifferent;
-					base.SetExpectedValue(MefPartManualChecking.MefPartDifference.ProfileDifferent, neststk.PRF_ID.ToInt32());
+					StateNode = StateNode.Different;
+					base.SetExpectedValue(MefPartManualChecking.MefPartDifference.Profile, neststk.PRF_ID.ToInt32());
 					RejectChanges = false;
 				}
 				else
@@ -133,8 +133,8 @@ namespace Jalvavel.Forms.Plm.Nesting.MefManualChecking
 				if (MaterialGradeId != neststk.MAT_ID.ToInt32() && equivalenceMaterial == null)
 				{
 					BarMaterialGrade = ((material?.MAT_NAM.ToString()) ?? string.Empty);
-					StateNode = StateNode.MatOrProfileBarIsDifferent;
-					base.SetExpectedValue(MefPartManualChecking.MefPartDifference.MaterialGradeDifferent, neststk.MAT_ID.ToInt32());
+					StateNode = StateNode.Different;
+					base.SetExpectedValue(MefPartManualChecking.MefPartDifference.MaterialGrade, neststk.MAT_ID.ToInt32());
 					RejectChanges = false;
 				}
 				else
@@ -143,7 +143,7 @@ namespace Jalvavel.Forms.Plm.Nesting.MefManualChecking
 				}
 			}
 			// A grade check that passes does not undo a profile mismatch found just before it.
-			return StateNode != StateNode.AllChangesAccepted;
+			return StateNode != StateNode.Same;
 		}
 
 		public bool Equals(MefManualCheckerItem other)

@@ -78,7 +78,7 @@ namespace Jalvavel.Forms.Plm.Nesting.MefManualChecking
 			// Uses the nest id and name, so every item of the same nest maps to the same node
 			// name.
 			MefNode a = new MefNode(mefManualCheckerItem.NesId, mefManualCheckerItem.NesName);
-			if (mefManualCheckerItem.NestingType == NestingType.Lineaire)
+			if (mefManualCheckerItem.NestingType == NestingType.Bar)
 			{
 				a.ImageKey = "TypeNestLIN";
 			}
@@ -98,7 +98,7 @@ namespace Jalvavel.Forms.Plm.Nesting.MefManualChecking
 			// Rows for one bar share the name "Bar" plus the id, so they can be matched to a
 			// single node.
 			BarNode barNode = new BarNode(mefManualCheckerItem.BarId, mefManualCheckerItem.BarName);
-			if (mefManualCheckerItem.NestingType == NestingType.Lineaire)
+			if (mefManualCheckerItem.NestingType == NestingType.Bar)
 			{
 				barNode.ImageKey = "TypeNestLIN";
 			}
@@ -121,7 +121,7 @@ namespace Jalvavel.Forms.Plm.Nesting.MefManualChecking
 			SetCellValue("MaterialNameCell", mefManualCheckerItem.BarMaterialGrade);
 			SetCellValue("TreatmentNameCell", string.Empty);
 			SetCellValue("ErrorImageCell", string.Empty);
-			base.StateNode = StateNode.AllChangesAccepted;
+			base.StateNode = StateNode.Same;
 		}
 	}
 	public class PartNode : BaseNode

@@ -72,11 +72,11 @@ namespace Jalvavel.Forms.Plm.Ship.Search
             packageComponentsView = Param.PackageComponentsView;
             switch (packageComponentsView)
             {
-                case PackageComponentsView.Part:
+                case PackageComponentsView.Parts:
                     Form.chkAssembly.Visible = false;
                     Form.chkPart.Checked = true;
                     break;
-                case PackageComponentsView.Assembly:
+                case PackageComponentsView.Assemblies:
                     Form.chkPart.Visible = false;
                     Form.chkAssembly.Checked = true;
                     break;
