@@ -12,6 +12,7 @@ using System.Collections.Generic;
 using System.Linq;
 using BaseData = ValvoNia.Cad.Cam3D.BaseData;
 using ProjectStructure = ValvoNia.Cad.Cam3D.ProjectStructure;
+using ToolingType = ValvoNia.Cad.Cam3D.ToolingType;
 
 namespace Jalvavel.Interfaces.Garvevan.Sap
 {
@@ -61,7 +62,7 @@ namespace Jalvavel.Interfaces.Garvevan.Sap
         {
             // ParseExact throws if ProjectEndDate is not exactly in yyyy-MM-dd form, which ends
             // the whole build. Comment3 keeps the raw date string.
-            var nuProject = new ProjectStructure.Project() { Name = project.ProjectName, Description = project.ProjectDescription, Origin = ProjectOrigin.Sap, EndDate = System.DateTime.ParseExact(project.ProjectEndDate, "yyyy-MM-dd", System.Globalization.CultureInfo.InvariantCulture), Comment1 = project.Workshops, Comment3 = project.ProjectEndDate };
+            var nuProject = new ProjectStructure.Project() { Name = project.ProjectName, Description = project.ProjectDescription, Origin = ProjectOrigin.ERP, EndDate = System.DateTime.ParseExact(project.ProjectEndDate, "yyyy-MM-dd", System.Globalization.CultureInfo.InvariantCulture), Comment1 = project.Workshops, Comment3 = project.ProjectEndDate };
             // Customers are matched by code. If none matches, CustomerId is left at its default
             // rather than failing.
             var nuCustId = resultingCam3D.BaseData.Customers?.Where(c3dc => c3dc.Code == project.Customer.ClientCode)?.FirstOrDefault()?.Id;
@@ -69,7 +70,7 @@ namespace Jalvavel.Interfaces.Garvevan.Sap
                 nuProject.CustomerId = (int)nuCustId;
             // Every project gets exactly one drawing, and all of its production-order assemblies
             // hang from it.
-            var drawing = new ValvoNia.Cad.Cam3D.ProjectStructure.Drawing() { Name = ValvoNia.Base.Constants.SapDrawingName, Quantity = 1, ProjectId = nuProject.Id };
+            var drawing = new ValvoNia.Cad.Cam3D.ProjectStructure.Drawing() { Name = Constants.SapDrawingName, Quantity = 1, ProjectId = nuProject.Id };
             resultingCam3D.ProjectStructure.Projects.Add(nuProject);
             resultingCam3D.ProjectStructure.Drawings.Add(drawing);
             BuildAssyParts(project.Parts, nuProject, drawing);
@@ -106,7 +107,7 @@ namespace Jalvavel.Interfaces.Garvevan.Sap
                         // Parts are keyed by mark within the project. Profile, length, toolings
                         // and undeformed state are built only when the mark is first seen, and
                         // later occurrences just get more assembly links.
-                        var nuPart = parentProject.GetPart(p.PartMark);
+                        var nuPart = parentProject.GetParts()?.FirstOrDefault(x => x.Name == p.PartMark);
                         if (nuPart == null)
                         {
                             nuPart = new ValvoNia.Cad.Cam3D.ProjectStructure.Part() { Name = p.PartMark, Code = p.PartCode.ToString(), Description = p.PartDescription, Unit = Unite.Metric, Comment1 = p.Comment1, Comment2 = p.Comment2, Comment3 = p.Comment3 };
@@ -159,7 +160,7 @@ namespace Jalvavel.Interfaces.Garvevan.Sap
             ValvoNia.Cad.Cam3D.ProfileType profileType = default;
             // Only plate profiles are handled as flat plates. Every other section, including
             // UnknownProfile, takes the linear-profile branch below.
-            profileType = (p3DProfile is Plate_Profile) ? ProfileType.FlatPlot : ProfileType.Profile;
+            profileType = (p3DProfile is Plate_Profile) ? ProfileType.Plate : ProfileType.Profile;
 
             // A part with no material or a blank material name gets no MaterialId and no material
             // metadata.
@@ -250,12 +251,12 @@ namespace Jalvavel.Interfaces.Garvevan.Sap
                     // has its path replaced rather than a second one being added.
                     if (sapPart.Dimensions.OuterDiameter > 0)
                     {
-                        var contourOuter = toolings.Where(t => t.ToolingType == ToolingType.Contour && (t as PartContour).Type == PartContourType.External).FirstOrDefault();
+                        var contourOuter = toolings.Where(t => t.ToolingType == ToolingType.Contour && (t as PartContour).Type == PartContourType.Outline).FirstOrDefault();
                         if (contourOuter == null)
                         {
                             var nuOuterContour = new PartContour()
                             {
-                                Type = PartContourType.External,
+                                Type = PartContourType.Outline,
                                 Contour = new Path3D(
                                     new Circle3D(
                                         new Point3D(nuLength / 2, nuwidth / 2, sapPart.Profile.A / 2),
@@ -299,7 +300,7 @@ namespace Jalvavel.Interfaces.Garvevan.Sap
             // quantity is truncated to int.
             if (sapPart.UnmappedToolings != null)
                 foreach (var tooling in sapPart.UnmappedToolings)
-                    if (toolings.Where(t => t.ToolingType == ToolingType.UnmappedTooling && (t as PartUnmappedTooling).Name == tooling.Name).FirstOrDefault() == null)
+                    if (toolings.Where(t => t.ToolingType == ToolingType.Unmapped && (t as PartUnmappedTooling).Name == tooling.Name).FirstOrDefault() == null)
                         p.AddTooling(new PartUnmappedTooling(tooling.Name, (int)tooling.Quantity, tooling.Description));
             // The profile item must be registered before its Id is linked to the part.
             resultingCam3D.ProfileItems.PartProfileItems.Add(nuProfileItem);
@@ -317,16 +318,16 @@ namespace Jalvavel.Interfaces.Garvevan.Sap
             BaseData.Profile profile = null;
             switch (sapPart.Profile.SectionType)
             {
-                case SectionType.Piastra:
+                case SectionType.Plate:
                     profile = new BaseData.Plate_Profile() { A = sapPart.Profile.A };
                     break;
-                case SectionType.Angolare:
+                case SectionType.L:
                     switch (sapPart.Profile.SectionSubType)
                     {
-                        case SectionSubType.Equal_Leg:
+                        case SectionSubType.L1:
                             profile = new BaseData.L1_Profile() { H = sapPart.Profile.H, B = sapPart.Profile.B, A =( sapPart.Profile.A > 0 ? sapPart.Profile.A : 0 ), R = (sapPart.Profile.R > 0 ? sapPart.Profile.R : 0) };
                             break;
-                        case SectionSubType.Uneqaul_Leg:
+                        case SectionSubType.L2:
                             profile = new BaseData.L2_Profile() { H = sapPart.Profile.H, B = sapPart.Profile.B, A = (sapPart.Profile.A > 0 ? sapPart.Profile.A : 0), R = (sapPart.Profile.R > 0 ? sapPart.Profile.R : 0) };
                             break;
                     }
@@ -334,13 +335,13 @@ namespace Jalvavel.Interfaces.Garvevan.Sap
                 case SectionType.IPE:
                     switch (sapPart.Profile.SectionSubType)
                     {
-                        case SectionSubType.IPE:
+                        case SectionSubType.I1:
                             profile = new BaseData.I1_Profile() { B = sapPart.Profile.B, H = sapPart.Profile.H, A = sapPart.Profile.A, E = sapPart.Profile.E , R = (sapPart.Profile.R > 0 ? sapPart.Profile.R : 0)};
                             break;
-                        case SectionSubType.INP:
+                        case SectionSubType.I2:
                             profile = new BaseData.I2_Profile() { B = sapPart.Profile.B, H = sapPart.Profile.H, A = sapPart.Profile.A, E = sapPart.Profile.E, R = (sapPart.Profile.R > 0 ? sapPart.Profile.R : 0) };
                             break;
-                        case SectionSubType.IPN:
+                        case SectionSubType.I3:
                             profile = new BaseData.I3_Profile() { B = sapPart.Profile.B, H = sapPart.Profile.H, A = sapPart.Profile.A, E = sapPart.Profile.E, E1 = sapPart.Profile.E1, C = sapPart.Profile.C };
                             break;
                     }
@@ -351,39 +352,39 @@ namespace Jalvavel.Interfaces.Garvevan.Sap
                         case SectionSubType.UPE:
                             profile = new BaseData.U1_Profile() { B = sapPart.Profile.B, H = sapPart.Profile.H, A = sapPart.Profile.A, E = sapPart.Profile.E, R = sapPart.Profile.R };
                             break;
-                        case SectionSubType.UPN:
+                        case SectionSubType.U2:
                             profile = new BaseData.U2_Profile() { B = sapPart.Profile.B, H = sapPart.Profile.H, A = sapPart.Profile.A, E = sapPart.Profile.E, R = sapPart.Profile.R };
                             break;
-                        case SectionSubType.UPbenttoback:
+                        case SectionSubType.U3:
                             profile = new BaseData.U3_Profile() { B = sapPart.Profile.B, H = sapPart.Profile.H, A = sapPart.Profile.A, E = sapPart.Profile.E, R = sapPart.Profile.R };
                             break;
                     }
                     break;
-                case SectionType.ROTONDO:
+                case SectionType.RO:
                     profile = new BaseData.RO_Profile() { H = sapPart.Profile.H, A = sapPart.Profile.A };
                     break;
-                case SectionType.MSQuadro:
+                case SectionType.M:
                     profile = new BaseData.M_Profile() { H = sapPart.Profile.H, B = sapPart.Profile.B, A = sapPart.Profile.A, R = ( sapPart.Profile.R > 0 ? sapPart.Profile.R : 0) };
                     break;
-                case SectionType.RETTANGOLARE:
+                case SectionType.RU:
                     profile = new BaseData.RU_Profile() { H = sapPart.Profile.H };
                     break;
-                case SectionType.BANDA_LARGA:
+                case SectionType.B:
                     profile = new BaseData.B_Profile() { H = sapPart.Profile.H, A = sapPart.Profile.A };
                     break;
-                case SectionType.CERCHIO_IN_C:
+                case SectionType.T:
                     if(sapPart.Profile.SectionSubType==SectionSubType.T1)
                         profile = new BaseData.T1_Profile() { H = sapPart.Profile.H, B = sapPart.Profile.B, A = ( sapPart.Profile.A > 0 ? sapPart.Profile.A : 0), E = (sapPart.Profile.E > 0 ? sapPart.Profile.E : 0) , R = (sapPart.Profile.R > 0 ? sapPart.Profile.R : 0) };
                     break;
-                case SectionType.CS_UPN:
-                    if(sapPart.Profile.SectionSubType==SectionSubType.CS_UPN)
+                case SectionType.C:
+                    if(sapPart.Profile.SectionSubType==SectionSubType.C2)
                         profile = new BaseData.C2_Profile() { B = sapPart.Profile.B, H = sapPart.Profile.H, A = sapPart.Profile.A, R = (sapPart.Profile.R > 0 ? sapPart.Profile.R : 0), C = sapPart.Profile.C };
                     break;
-                case SectionType.BIN_UNO:
+                case SectionType.W:
                     profile = new BaseData.W_Profile() { C = sapPart.Profile.C, H = sapPart.Profile.H, B = sapPart.Profile.B, A = sapPart.Profile.A, R = (sapPart.Profile.R > 0 ? sapPart.Profile.R : 0) };
                     break;
-                case SectionType.Z_35:
-                    if (sapPart.Profile.SectionSubType == SectionSubType.Z_35)
+                case SectionType.Z:
+                    if (sapPart.Profile.SectionSubType == SectionSubType.Z2)
                         profile = new BaseData.Z2_Profile() { C = sapPart.Profile.C, H = sapPart.Profile.H, B = sapPart.Profile.B, A = sapPart.Profile.A, R = (sapPart.Profile.R > 0 ? sapPart.Profile.R : 0) };
                     break;
                 default:
@@ -409,11 +410,11 @@ namespace Jalvavel.Interfaces.Garvevan.Sap
             {
                 switch (c.Type)
                 {
-                    case CharacteristicDataType.String:
+                    case CharacteristicDataType.Alpha:
                         metadata.Add(new MetadataItem()
                         {
-                            AddOrMerge = MetadataHandlingMode.merge,
-                            ValueType = MetadataValueType.notNumeric,
+                            AddOrMerge = MetadataHandlingMode.Merge,
+                            ValueType = MetadataValueType.String,
                             LinkedEntityType = ItemType.Profile,
                             MetaCodeName = c.Name,
                             StringValue = c.StringValue,
@@ -423,8 +424,8 @@ namespace Jalvavel.Interfaces.Garvevan.Sap
                     case CharacteristicDataType.Numeric:
                         metadata.Add(new MetadataItem()
                         {
-                            AddOrMerge = MetadataHandlingMode.merge,
-                            ValueType = MetadataValueType.numeric,
+                            AddOrMerge = MetadataHandlingMode.Merge,
+                            ValueType = MetadataValueType.Numeric,
                             LinkedEntityType = ItemType.Profile,
                             MetaCodeName = c.Name,
                             NumericValue = c.NumericValue,
@@ -446,11 +447,11 @@ namespace Jalvavel.Interfaces.Garvevan.Sap
             {
                 switch (c.Type)
                 {
-                    case CharacteristicDataType.String:
+                    case CharacteristicDataType.Alpha:
                         metadata.Add(new MetadataItem()
                         {
-                            AddOrMerge = MetadataHandlingMode.merge,
-                            ValueType = MetadataValueType.notNumeric,
+                            AddOrMerge = MetadataHandlingMode.Merge,
+                            ValueType = MetadataValueType.String,
                             LinkedEntityType = ItemType.Material,
                             MetaCodeName = c.Name,
                             StringValue = c.StringValue,
@@ -460,8 +461,8 @@ namespace Jalvavel.Interfaces.Garvevan.Sap
                     case CharacteristicDataType.Numeric:
                         metadata.Add(new MetadataItem()
                         {
-                            AddOrMerge = MetadataHandlingMode.merge,
-                            ValueType = MetadataValueType.numeric,
+                            AddOrMerge = MetadataHandlingMode.Merge,
+                            ValueType = MetadataValueType.Numeric,
                             LinkedEntityType = ItemType.Material,
                             MetaCodeName = c.Name,
                             NumericValue = c.NumericValue,
@@ -480,11 +481,11 @@ namespace Jalvavel.Interfaces.Garvevan.Sap
             {
                 switch (c.Type)
                 {
-                    case CharacteristicDataType.String:
+                    case CharacteristicDataType.Alpha:
                         metadata.Add(new MetadataItem()
                         {
-                            AddOrMerge = MetadataHandlingMode.merge,
-                            ValueType = MetadataValueType.notNumeric,
+                            AddOrMerge = MetadataHandlingMode.Merge,
+                            ValueType = MetadataValueType.String,
                             LinkedEntityType = ItemType.Treatment,
                             MetaCodeName = c.Name,
                             StringValue = c.StringValue,
@@ -494,8 +495,8 @@ namespace Jalvavel.Interfaces.Garvevan.Sap
                     case CharacteristicDataType.Numeric:
                         metadata.Add(new MetadataItem()
                         {
-                            AddOrMerge = MetadataHandlingMode.merge,
-                            ValueType = MetadataValueType.numeric,
+                            AddOrMerge = MetadataHandlingMode.Merge,
+                            ValueType = MetadataValueType.Numeric,
                             LinkedEntityType = ItemType.Treatment,
                             MetaCodeName = c.Name,
                             NumericValue = c.NumericValue,

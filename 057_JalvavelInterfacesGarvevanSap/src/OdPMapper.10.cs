@@ -2,18 +2,11 @@ namespace Jalvavel.Interfaces.Garvevan.Sap
 {
     using GFE = global::ValvoNia.Base.Extensions;
     using System;
-    using Jalvavel.Processes.Cutting;
     using NormeLin;
     using NormeLin.Plm.MetaData;
-    using NormeLin.Plm.MasterData;
-    using NormeLin.Plm.MasterData.Strategies;
-    using NormeLin.Plm.Parameters;
-    using Jalvavel.Processes.Cutting.Pulpit;
     using NormeLin.Plm.Production;
-    using NormeLin.Plm.Warehouse;
     using NormeLin.Plm;
     using Jalvavel.Processes;
-    using Jalvavel.Processes.Production.Profiling;
 
     partial class OdPMapper : IDisposable
     {

@@ -3,10 +3,8 @@ using ValvoNia.Cad.Cam3D.Toolings;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
-using ValvoNia.Base.Patterns.X;
 
 
-using NormeLin.Table;
 using NormeLin.Plm.Assembly;
 using NormeLin.Plm.Part;
 using NormeLin;
@@ -14,7 +12,6 @@ using NormeLin.Plm.KeyAss;
 using NormeLin.Plm.KeyAss_Item;
 
 
-using Jalvavel.Processes.Base.Models.LoadBalancing;
 
 using System;
 using System.Collections.Generic;
@@ -69,7 +66,7 @@ namespace Jalvavel.Interfaces.Garvevan.Sap
 
             if (proj.ProjectId > 0)
             {
-                var partRows = partTable.Where(m => m.PCE_NAM == part.PartMark)
+                var partRows = partTable.Where(m => m.PCE_NAM.ToString() == part.PartMark)
                                         .ToList();
                 // Only an unambiguous match counts; zero or several rows with the same name leave
                 // the stored part untouched.
@@ -84,11 +81,11 @@ namespace Jalvavel.Interfaces.Garvevan.Sap
                         // technically closed; otherwise its assembly is left as is.
                         if (string.IsNullOrWhiteSpace(previousOdP?.Sttxt) == false && previousOdP.Sttxt.Contains(SapOdpStatuses.TECO.ToString()) == false)
                         {
-                            existingAssemblyRow = assyTable.Where(m => m.ASS_NAM == previousOdP.Aufnr).FirstOrDefault();
+                            existingAssemblyRow = assyTable.Where(m => m.ASS_NAM.ToString() == previousOdP.Aufnr).FirstOrDefault();
                             if (existingAssemblyRow is null == false)
                             {
-                                existingKeyAssyRow = keyAssyTable.Where(m => m.ASS_ID == existingAssemblyRow.Id_Ass).FirstOrDefault();
-                                var existingKeyAssItems = keyAssItemTable.Where(m => m.ASS_ID == existingAssemblyRow.Id_Ass).Count();
+                                existingKeyAssyRow = keyAssyTable.Where(m => m.ASS_ID.ToInt32(0) == existingAssemblyRow.ASS_ID.ToInt32(0)).FirstOrDefault();
+                                var existingKeyAssItems = keyAssItemTable.Where(m => m.ASS_ID.ToInt32(0) == existingAssemblyRow.ASS_ID.ToInt32(0)).Count();
                             }
                         }
                     }

@@ -1,7 +1,6 @@
 using ValvoNia.Base;
 using ValvoNia.Base.Extensions;
 using ValvoNia.Cad.Cam3D.Toolings;
-using ValvoNia.Cad.Common.Objects;
 using NormeLin.Plm;
 using NormeLin.Plm.Cam3D;
 using NormeLin.Plm.Part;
@@ -324,7 +323,7 @@ namespace Jalvavel.Interfaces.Garvevan.Sap
             var length = 0.0;
             var width = 0.0;
             var toolings = new List<PartTooling>();
-            var partRow = this.partTable.Where(row => row.PMK_PARTMARK == partMark).FirstOrDefault();
+            var partRow = this.partTable.Where(row => row.PCE_NAM.ToString() == partMark).FirstOrDefault();
             if (partRow != null)
             {
                 // A value that cannot be converted becomes 0.0.

@@ -3,7 +3,6 @@ using System.Data.Services.Client;
 
 using ValvoNia.Base;
 using ValvoNia.Cad.Cam3D;
-using Jalvavel.Interfaces.Plm;
 using System.Linq;
 
 namespace Jalvavel.Interfaces.Garvevan.Sap

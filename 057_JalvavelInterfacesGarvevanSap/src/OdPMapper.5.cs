@@ -5,6 +5,7 @@ using System.Data.Services.Client;
 using System.Globalization;
 using System.Linq;
 using ValvoNia.Cad.Cam3D;
+using ValvoNia.Base.Support;
 using NormeLin.Plm.MetaData;
 using Jalvavel.Interfaces.Garvevan.Sap._Feedback_Import.Model;
 using System.Net.Http;
@@ -26,9 +27,9 @@ namespace Jalvavel.Interfaces.Garvevan.Sap
             NumberFormatInfo commaDec = new NumberFormatInfo();
             commaDec.NumberDecimalSeparator = string.Format(",");
             return (from mtDataRow in profileMetadataTable
-                    where mtDataRow.valueRelativeId == prfId
-                    select string.Format("{0}{1}{2}",mtDataRow.CustomerValue,Externals.Sap.E_ProfilAssFilterSepatartorL ,
-                                              mtDataRow.garvevanValue)).ToList();
+                    where mtDataRow.MDT_ROW_ID.ToInt32(0) == prfId
+                    select string.Format("{0}{1}{2}",mtDataRow.MDT_CODE,Externals.Sap.E_ProfilAssFilterSepatartorL ,
+                                              mtDataRow.MDT_C)).ToList();
 
     }
 
@@ -95,13 +96,13 @@ namespace Jalvavel.Interfaces.Garvevan.Sap
             // dimensions alone.
             if (Constants.SapMSPCruShaped.Contains(newProfile.Cat))
             {
-                newProfile.SectionType = SectionType.Tond;
+                newProfile.SectionType = SectionType.Round;
                 newProfile.Name = string.Format("Tond");
                 newProfile.SectionSubType = SectionSubType.lnk;
             }
             else if (Constants.SapMSPCbShaped.Contains(newProfile.Cat))
             {
-                newProfile.SectionType = SectionType.Circ;
+                newProfile.SectionType = SectionType.Circular;
                 newProfile.SectionSubType = SectionSubType.lnk;
                 // A round bar often carries only its diameter in H; copying it into A keeps the
                 // "x" + A part of the name and any use of A filled. Example: H = 20, A = 0 gives A
@@ -111,8 +112,8 @@ namespace Jalvavel.Interfaces.Garvevan.Sap
             }
             else if (Constants.SapMSPCl1Shaped.Contains(newProfile.Cat))
             {
-                newProfile.SectionType = SectionType.TSl;
-                newProfile.SectionSubType = SectionSubType.UndefinedUsingQuestionMark;
+                newProfile.SectionType = SectionType.L;
+                newProfile.SectionSubType = SectionSubType.Unknown;
                 newProfile.Name = string.Format("Ang L");
                 // An equal-leg angle may come with only one leg in H; B takes H so both legs are
                 // set. The name code then leaves B out because B equals H.
@@ -123,7 +124,7 @@ namespace Jalvavel.Interfaces.Garvevan.Sap
             }
             else if (Constants.SapMSPCt1Shaped.Contains(newProfile.Cat))
             {
-                newProfile.SectionType = SectionType.TSt;
+                newProfile.SectionType = SectionType.T;
                 newProfile.SectionSubType = SectionSubType.Usef;
                 newProfile.Name = string.Format("Ang T");
             }
@@ -373,9 +374,9 @@ namespace Jalvavel.Interfaces.Garvevan.Sap
             NumberFormatInfo commaDec = new NumberFormatInfo();
             commaDec.NumberDecimalSeparator = string.Format(",");
             return (from mtDataRow in profileMetadataTable
-                    where mtDataRow.valueRelativeId == prfId
-                    select string.Format("{0}{1}{2}",mtDataRow.CustomerValue, Externals.Sap.E_ProfilAssFilterSepatartorL,
-                    mtDataRow.garvevanValue)).ToList();
+                    where mtDataRow.MDT_ROW_ID.ToInt32(0) == prfId
+                    select string.Format("{0}{1}{2}",mtDataRow.MDT_CODE, Externals.Sap.E_ProfilAssFilterSepatartorL,
+                    mtDataRow.MDT_C)).ToList();
 
         }
         #endregion

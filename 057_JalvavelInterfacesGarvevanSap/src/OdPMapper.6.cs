@@ -128,7 +128,7 @@ namespace Jalvavel.Interfaces.Garvevan.Sap
             switch (shape)
             {
                 case SapMSPFShape.U:
-                    hu.SectionType = ValvoNia.Cad.Cam3D.SectionType.TUBE;
+                    hu.SectionType = ValvoNia.Cad.Cam3D.SectionType.Tube;
                     hu.SectionSubType = ValvoNia.Cad.Cam3D.SectionSubType.UPE;
                     hu.Name = "U-Nut Profil";
                     break;
@@ -144,7 +144,7 @@ namespace Jalvavel.Interfaces.Garvevan.Sap
                     break;
                 case SapMSPFShape.PL:
                 case SapMSPFShape.PA:
-                    hu.SectionType = ValvoNia.Cad.Cam3D.SectionType.FLAT;
+                    hu.SectionType = ValvoNia.Cad.Cam3D.SectionType.Flat;
                     hu.SectionSubType = ValvoNia.Cad.Cam3D.SectionSubType.FLAT_EDGE;
                     hu.Name = "Flachprofil";
                     break;

@@ -30,7 +30,7 @@ namespace Jalvavel.Interfaces.Garvevan.Sap
         {
             var z = new SpMaterial()
             {
-                ProfileClass = Core.Data.Plm.Enums.ProfileClass.MSPS,
+                ProfileClass = SapProfileClass.MSPS,
             };
             foreach (var item in b)
             {
@@ -202,7 +202,7 @@ namespace Jalvavel.Interfaces.Garvevan.Sap
         {
             var z = new SpProfile()
             {
-                ProfileClass = Core.Data.Plm.Enums.ProfileClass.MSRO,
+                ProfileClass = SapProfileClass.MSRO,
                 SectionType = SectionType.Round,
                 SectionSubType = SectionSubType.Flowform,
             };
@@ -370,7 +370,7 @@ namespace Jalvavel.Interfaces.Garvevan.Sap
         {
             var z = new SpMaterial()
             {
-                ProfileClass = Core.Data.Plm.Enums.ProfileClass.MSRO,
+                ProfileClass = SapProfileClass.MSRO,
             };
             var item = b.Where(c => c.Atnam == SapMSROProfileCharacteristic.MS_QUALITA_RO.ToString()).FirstOrDefault();
             if (item != null)

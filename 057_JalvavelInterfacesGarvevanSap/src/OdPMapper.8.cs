@@ -1,5 +1,6 @@
 #region using
 using ValvoNia.Cad.Cam3D;
+using ValvoNia.Base.Support;
 using NormeLin;
 using NormeLin.Plm.MetaData;
 using Jalvavel.Processes.Base;
@@ -106,16 +107,16 @@ namespace Jalvavel.Interfaces.Garvevan.Sap
       }
       else if (Constants.SapMSTRu1Shaped.Contains(r.Cat))
       {
-        r.SectionType = SectionType.Unp;
+        r.SectionType = SectionType.UPN;
         r.SectionSubType = SectionSubType.UpNormale;
       }
       else if (Constants.SapMSTRu2Shaped.Contains(r.Cat))
       {
-        r.SectionType = SectionType.Unp;
+        r.SectionType = SectionType.UPN;
         r.SectionSubType = SectionSubType.UpLeggera;
       }
       else
-        r.SectionType = SectionType.Unp;
+        r.SectionType = SectionType.UPN;
 
       // Incomplete profiles all share the placeholder name instead of a partial Cat + Desc. A
       // complete profile with Cat "HE" and Desc "200A" is named "HE200A".
@@ -467,7 +468,7 @@ namespace Jalvavel.Interfaces.Garvevan.Sap
     /// </summary>
     static internal List<String> Filters4MSTRProfile(MetaData_Table profileMetadataTable, Int32 prfId)
     {
-      return profileMetadataTable.Where(m => m.PRF_ID == prfId)
+      return profileMetadataTable.Where(m => m.MDT_ROW_ID.ToInt32(0) == prfId)
         .Select(m => String.Format("{0}={1}", m.MDT_CODE, m.MDT_C)).ToList();
     }
   }

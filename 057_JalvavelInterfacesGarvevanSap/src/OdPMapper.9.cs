@@ -10,12 +10,7 @@ using NormeLin.Plm.Assembly;
 using NormeLin.Plm.KeyAss;
 using NormeLin.Plm.KeyAss_Item;
 using NormeLin.Plm.MetaData;
-using NormeLin.Plm.Odp;
 using NormeLin.Plm.Part;
-using WindowsFormsApplication1.SapPlmAssemblyService;
-using WindowsFormsApplication1.SapPlmKeyAssemblyService;
-using WindowsFormsApplication1.SapPlmOdpService;
-using WindowsFormsApplication1.SapPlmPartService;
 
 namespace Jalvavel.Interfaces.Garvevan.Sap {
 	internal partial class OdPMapper : IDisposable {
@@ -62,7 +57,7 @@ namespace Jalvavel.Interfaces.Garvevan.Sap {
 			// the prefix empty and the section type unset.
 			if (Constants.SapMSTUrShaped.Contains(profile.Cat)) {
 				sectionName = Param.RoundTubesPrefix;
-				profile.SectionType = SectionType.ClosedRoundTube;
+				profile.SectionType = SectionType.Pipe;
 				profile.SectionSubType = SectionSubType.CenterLineRadius;
 			}
 			else if (Constants.SapMSTUsShaped.Contains(profile.Cat)) {
@@ -73,12 +68,12 @@ namespace Jalvavel.Interfaces.Garvevan.Sap {
 					sectionName = Param.SquareTubesPrefix;
 					profile.B = profile.H;
 				}
-				profile.SectionType = SectionType.ClosedRectangularTube;
+				profile.SectionType = SectionType.RectangularTube;
 				profile.SectionSubType = SectionSubType.CenterLineRadius;
 			}
 			else if (Constants.SapMSTUoShaped.Contains(profile.Cat)) {
 				sectionName = Param.RectangularTubesPrefix;
-				profile.SectionType = SectionType.ClosedRectangularTube;
+				profile.SectionType = SectionType.RectangularTube;
 				profile.SectionSubType = SectionSubType.CenterLineRadius;
 				// For this shape R is derived as half the minor dimension less the thickness,
 				// replacing any MS_RC value read above; e.g. B = 60 and A = 4 give R = 26.
@@ -269,7 +264,7 @@ namespace Jalvavel.Interfaces.Garvevan.Sap {
 			// returned unparsed; the comma-decimal format above is not used.
 			List<string> vals = (from m in profileMetadataTable
 				where m.MDT_ROW_ID.ToInt32(0) == prfId && m.MDT_CODE.ToString() == SapMSLAProfileCharacteristic.MS_SPESS_LA.ToString()
-				select m.MDT_SHORT_STR).ToList();
+				select m.MDT_C.ToString()).ToList();
 			return vals;
 		}
 

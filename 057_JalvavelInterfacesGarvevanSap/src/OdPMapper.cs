@@ -5,16 +5,12 @@ using System.Linq;
 using ValvoNia.Base;
 using ValvoNia.Base.Extensions;
 using NormeLin;
-using NormeLin.Base.Master;
 using NormeLin.Base.Project;
-using NormeLin.SOLVEVAN_Part_Part.Enums;
 using NormeLin.Plm.Assembly;
 using NormeLin.Plm.Cam3D;
 using NormeLin.Plm.KeyAss;
 using NormeLin.Plm.KeyAss_Item;
-using NormeLin.Plm.Meta_Language;
 using NormeLin.Plm.Part;
-using Jalvavel.Interfaces.Garvevan.Sap.HU;
 
 namespace Jalvavel.Interfaces.Garvevan.Sap
 {

@@ -50,6 +50,30 @@ namespace Jalvavel.Interfaces.Garvevan.Sap
         /// <summary>Last change (SAP timestamp).</summary>
         public string ChangedTimestamp { get; set; }
 
+        /// <summary>Order model (the mapper takes only orders without one).</summary>
+        public string ZzOdpModel { get; set; }
+
+        /// <summary>Customer number.</summary>
+        public string Kunnr { get; set; }
+
+        /// <summary>Customer name.</summary>
+        public string Name1 { get; set; }
+
+        /// <summary>Mark of the part the order makes.</summary>
+        public string PartMark { get; set; }
+
+        /// <summary>Description of the part the order makes.</summary>
+        public string PartDescription { get; set; }
+
+        /// <summary>Id of this order in the order tree.</summary>
+        public string ObjectId { get; set; }
+
+        /// <summary>Id of the parent order (an order's children carry its ObjectId here).</summary>
+        public string ParentId { get; set; }
+
+        /// <summary>The order's characteristics.</summary>
+        public DataServiceCollection<Char> OdpToCharNav { get; set; } = new DataServiceCollection<Char>(null, TrackingMode.None);
+
         /// <summary>The order's operations.</summary>
         public DataServiceCollection<Ope> OdpToOpeNav { get; set; } = new DataServiceCollection<Ope>(null, TrackingMode.None);
 

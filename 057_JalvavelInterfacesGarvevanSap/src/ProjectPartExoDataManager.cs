@@ -1,6 +1,4 @@
-using Sp.Com.SpSql2005Lib;
 using ValvoNia.Base.Extensions;
-using Jalvavel.Interfaces.Plm;
 using System;
 using System.Collections.Generic;
 using System.Linq;

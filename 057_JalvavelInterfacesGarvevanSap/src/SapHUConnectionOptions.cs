@@ -524,6 +524,24 @@ namespace Jalvavel.Interfaces.Garvevan.Sap
         internal const string SapLengthUnitCm = "CM";
         internal const string SapLengthUnitMm = "MM";
         internal const string SapWeightUnitKg = "KG";
+        // SAP quality, forming and supply codes the OdP mapper reads; no part gives their values: chosen (the name each maps to,
+        // the supply's one-letter code).
+        internal const string SapAcrQ235 = "ACR Q235"; // chosen
+        internal const string SapCorQPD245 = "COR Q.PD 245"; // chosen
+        internal const string SapCor355 = "COR 355"; // chosen
+        internal const string SapC45 = "C45"; // chosen
+        internal const string SapQ550 = "Q550"; // chosen
+        internal const string SapS235 = "S235"; // chosen
+        internal const string SapS275 = "S275"; // chosen
+        internal const string SapS355 = "S355"; // chosen
+        internal const string SapS460 = "S460"; // chosen
+        internal const string SapLaminatoACaldo = "LAMINATO A CALDO"; // chosen
+        internal const string SapTondo = "TONDO"; // chosen
+        internal const string SapPiattino = "PIATTINO"; // chosen
+        internal const string SapMSFornituraNoFornitureLongDescription = "M"; // chosen
+        internal const string SapMSFornituraFrontCompleteLatheLongDescription = "C"; // chosen
+        internal const string SapMSFornituraCaratCompleteStructuraLongDescription = "N"; // chosen
+        internal const string SapMSFornituraStrutturaUPLatheLongDescription = "U"; // chosen
         internal readonly static string[] SapMSTRi1Shaped;
         internal readonly static string[] SapMSTRi2Shaped;
         internal readonly static string[] SapMSTRi3Shaped;

@@ -1,8 +1,10 @@
+using System.Collections.Generic;
+
 namespace Jalvavel.Interfaces.Garvevan.Sap
 {
     /// <summary>
     /// The SAP client of the warehouse-management gateway (handling units), as SapHelper is that of the production gateway.
-    /// Written from its built caller, the connection control's test (GetToken).
+    /// Written from its built callers, the connection control's test (GetToken) and the package feedback export (PutPackage).
     /// </summary>
     public class SapHUHelper : SapHelperBase<ZPLM_WAREHOUSEMGMT_GW_SRV_Entities>
     {
@@ -21,6 +23,15 @@ namespace Jalvavel.Interfaces.Garvevan.Sap
             Simple.OData.Client.ODataClient.ClearMetadataCache();
             simpleClient.GetMetadataAsync().Wait();
             return !string.IsNullOrWhiteSpace(sapToken);
+        }
+
+        /// <summary>
+        /// Creates the handling unit with its positions in one request (a deep insert on the unit set); answers the unit
+        /// the service created.
+        /// </summary>
+        public IDictionary<string, object> PutPackage(Hdr package)
+        {
+            return simpleClient.For("HdrSet").Set(package).InsertEntryAsync().Result;
         }
     }
 }

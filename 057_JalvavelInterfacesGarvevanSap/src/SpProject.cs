@@ -1,4 +1,3 @@
-using Jalvavel.SmartReportLayer.OData;
 using System;
 using System.Collections.Generic;
 using System.Linq;

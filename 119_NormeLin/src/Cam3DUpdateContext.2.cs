@@ -43,6 +43,8 @@ namespace NormeLin
         DataOnly,
         // Other-version mode that Jalvavel.Processes.Plm's ReplaceMaterialProcess (082) updates its parts' statistics in only when needed; own value at the end.
         UpdateStatIfNecessary, // chosen
+        // Other-version mode that 057's OdP mapper loads its parts' Cam3D with (asynchronously); own value at the end.
+        Asynchronous, // chosen
     };
     /// <summary>
     /// Source des données à charger

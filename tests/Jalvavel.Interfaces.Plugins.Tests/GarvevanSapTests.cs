@@ -2,9 +2,13 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Reflection;
+using System.Data.Services.Client;
 using System.Runtime.Serialization;
 using Jalvavel.Interfaces.Garvevan.Sap;
+using SapExport = Jalvavel.Interfaces.Garvevan.Sap.FeedbackExport;
 using SapFeedback = Jalvavel.Interfaces.Garvevan.Sap.FeedbackImport;
+using SapChar = Jalvavel.Interfaces.Garvevan.Sap.Char;
+using SapOdP = Jalvavel.Interfaces.Garvevan.Sap.OdPImport;
 using Jalvavel.Processes.Api.Link;
 using ValvoNia.Base.Enums;
 using Xunit;
@@ -12,23 +16,28 @@ using Xunit;
 namespace Jalvavel.Interfaces.Plugins.Tests
 {
     // Of the five links of 057 (the production-order and stock imports, the feedback import and export, the job export) the
-    // feedback import is in; the others are still out of the build (their reasons are in the part's project file). Its run
-    // asks SAP and the PLM database, so here the loader builds it and its options are written and read back as the program
-    // stores them. The SAP client and the connection control's test are in (GarvevanSapClientTests). These tests also run
-    // the rules the jobs rest on that are built: the piece code the package feedback takes its workshop and position from,
-    // and the quantities the feedback import counts per production order.
+    // production-order import and the feedback import and export are in; the other two are still out of the build (their
+    // reasons are in the part's project file). Their runs ask SAP and the PLM database, so here the loader builds them, the
+    // feedback links' options are written and read back as the program stores them, and the production-order mapper and CAM
+    // builder run on small inputs, as the import hands them on. The SAP client and the connection control's test are in
+    // (GarvevanSapClientTests). These tests also run the rules the jobs rest on that are built: the piece code the package
+    // feedback takes its workshop and position from, and the quantities the feedback import counts per production order.
     public class GarvevanSapTests
     {
         private const string Plugin = "Jalvavel.Interfaces.Garvevan.Sap";
 
         [Fact]
-        public void The_loader_finds_only_the_feedback_import_whose_options_are_written_and_read_back()
+        public void The_loader_finds_the_order_import_and_the_feedback_import_whose_options_are_written_and_read_back()
         {
             LinkDllLoader loader = LinkDllLoader.GetDllLoader(PluginLoader.DllPath(Plugin));
             Assert.Empty(loader.LinkObjectCollection.GetItems(new List<LinkType>
             {
-                LinkType.ProjectImport, LinkType.NestingStockImport, LinkType.FabricationJobExport, LinkType.FeedbackDataExport
+                LinkType.NestingStockImport, LinkType.FabricationJobExport
             }));
+            LinkTypeObject odp = Assert.Single(loader.LinkObjectCollection.GetItems(LinkType.ProjectImport, -1));
+            Assert.Equal(typeof(SapOdP.Import).FullName, odp.TypeObject.FullName);
+            // Building it stops under Mono at its progress form (user32 GetActiveWindow).
+            Assert.IsType<TargetInvocationException>(Record.Exception(() => Activator.CreateInstance(odp.TypeObject, true)));
             LinkTypeObject item = Assert.Single(loader.LinkObjectCollection.GetItems(LinkType.FeedbackDataImport, -1));
             Assert.Equal(typeof(SapFeedback.Import).FullName, item.TypeObject.FullName);
             // Building it stops at the licence manager, as for the other feedback imports here.
@@ -44,9 +53,101 @@ namespace Jalvavel.Interfaces.Plugins.Tests
             Assert.NotNull(options.ConnectionOptions);
 
             // Options of another link are refused; unreadable text gives fresh options.
-            Assert.Throws<ArgumentOutOfRangeException>(() => reloaded.SetOptions(new Jalvavel.Interfaces.Garvevan.Sap.FeedbackExport.ExportOptions()));
+            Assert.Throws<ArgumentOutOfRangeException>(() => reloaded.SetOptions(new SapExport.ExportOptions()));
             reloaded.DeserializeOptions("<not options/>");
             Assert.Null(((SapFeedback.ImportOptions)reloaded.GetOptions()).Division);
+        }
+
+        [Fact]
+        public void The_package_feedback_export_keeps_its_options_and_refuses_to_run_without_a_link()
+        {
+            LinkDllLoader loader = LinkDllLoader.GetDllLoader(PluginLoader.DllPath(Plugin));
+            LinkTypeObject item = Assert.Single(loader.LinkObjectCollection.GetItems(LinkType.FeedbackDataExport, -1));
+            Assert.Equal(typeof(SapExport.Export).FullName, item.TypeObject.FullName);
+            // Building it stops at the licence manager, as for the feedback import.
+            Assert.NotNull(Record.Exception(() => Activator.CreateInstance(item.TypeObject, true)));
+
+            var export = (SapExport.Export)FormatterServices.GetUninitializedObject(item.TypeObject);
+            export.SetOptions(new SapExport.ExportOptions { Division = "D100", ConnectionOptions = new SapHUConnectionOptions { SapMachine = "127.0.0.1" } });
+            var reloaded = (SapExport.Export)FormatterServices.GetUninitializedObject(item.TypeObject);
+            reloaded.DeserializeOptions(export.SerializeOptions());
+            var options = Assert.IsType<SapExport.ExportOptions>(reloaded.GetOptions());
+            Assert.Equal("D100", options.Division);
+            Assert.Equal("127.0.0.1", options.ConnectionOptions.SapMachine);
+
+            // With no licence information the check passes (the program's rule), and a run without link data is refused.
+            Assert.Throws<ArgumentNullException>(() => reloaded.Run(null, null, null, null));
+        }
+
+        [Fact]
+        public void The_order_mapper_reads_a_beam_profile_and_a_plate_s_sizes_from_the_order_s_characteristics()
+        {
+            SpProfile beam = Map<SpProfile>("MapProfile", Chars("MSTR", ("MS_PROFILO_TR", "HE", 0), ("MS_DESIGN_TR", "200A", 0),
+                ("MS_H_TR", null, 190), ("MS_B_TR", null, 200), ("MS_TW_TR", null, 6.5), ("MS_TF_TR", null, 10)));
+            Assert.Equal(SapProfileClass.MSTR, beam.ProfileClass);
+            Assert.True(beam.IsComplete);
+            Assert.Equal("HE200A", beam.Name);
+            Assert.Equal(6.5, beam.A);
+            Assert.Equal(10, beam.E);
+            // Without its flange thickness the beam is incomplete and takes the placeholder name.
+            Assert.Equal("<SPSNEW>", Map<SpProfile>("MapProfile", Chars("MSTR", ("MS_PROFILO_TR", "HE", 0), ("MS_H_TR", null, 190))).Name);
+
+            var plate = new SpProfile { ProfileClass = SapProfileClass.MSLA };
+            SpDimensions sizes = Map<SpDimensions>("MapDimensions", plate,
+                Chars("MSLA", ("MS_PROD_LA", "PLO", 0), ("MS_LUNGH", null, 1200), ("MS_LARG_LA", null, 300)));
+            Assert.Equal(SapPlateShapes.Piastra, sizes.PlateShape);
+            Assert.Equal(1200, sizes.Lenght);
+            Assert.Equal(300, sizes.Width);
+            // A negative width, or a shape code it does not know, gives no sizes.
+            Assert.Null(Map<SpDimensions>("MapDimensions", plate, Chars("MSLA", ("MS_PROD_LA", "PLO", 0), ("MS_LARG_LA", null, -5))));
+            Assert.Null(Map<SpDimensions>("MapDimensions", plate, Chars("MSLA", ("MS_PROD_LA", "XYZ", 0))));
+        }
+
+        [Fact]
+        public void The_order_import_turns_a_mapped_order_into_a_model_with_one_part_item_per_unit()
+        {
+            var disc = new SpProfile { ProfileClass = SapProfileClass.MSLA, SectionType = ValvoNia.Cad.Cam3D.SectionType.Plate, A = 10, Name = "PL10", IsComplete = true };
+            var part = new SpPart
+            {
+                PartMark = "P1",
+                PartCode = new SpPartCode("10", "1000123", "W1", "S355"),
+                Profile = disc,
+                Dimensions = new SpDimensions { PlateShape = SapPlateShapes.Disco, OuterDiameter = 200, Lenght = 150 },
+            };
+            part.OdPs.Add(new SpPartOdP { Odp = "1000123", OdpQty = 2, ChildrenInheritedQty = 1 });
+            var project = new SpProject { ProjectName = "K100", ProjectEndDate = "2024-05-06", Customer = new SpCustomer { ClientCode = "C1" } };
+            project.Parts.Add(part);
+
+            using (var builder = new Cam3DBuilder())
+            {
+                builder.Build(new List<SpProject> { project }, new List<SpCustomer> { project.Customer }, new List<SpProfile> { disc }, new List<SpMaterial>());
+                var model = builder.ResultingCam3D.ProjectStructure;
+
+                Assert.Equal("K100", Assert.Single(model.Projects).Name);
+                Assert.Equal("104647", Assert.Single(model.Drawings).Name);
+                Assert.Equal("1000123", Assert.Single(model.Assemblies).Name);
+                var built = Assert.Single(model.Parts);
+                Assert.Equal("10_1000123_W1_S355", built.Code);
+                // two units of the order and one its children inherit
+                Assert.Equal(3, built.PartItems.Count);
+                // a disc's plate takes its diameter where the length is shorter
+                var item = Assert.Single(builder.ResultingCam3D.ProfileItems.PartProfileItems);
+                Assert.Equal(200, item.Length);
+                Assert.Equal(200, item.Width);
+            }
+        }
+
+        private static DataServiceCollection<SapChar> Chars(string profileClass, params (string Name, string Text, double Number)[] values)
+        {
+            var chars = new DataServiceCollection<SapChar>(null, TrackingMode.None);
+            foreach (var v in values)
+                chars.Add(SapChar.CreateChar("1000123", "0010", v.Name, profileClass, "", "", v.Name, "", v.Text, v.Number));
+            return chars;
+        }
+
+        private static T Map<T>(string method, params object[] args)
+        {
+            return (T)typeof(OdPMapper).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, args);
         }
 
         [Fact]

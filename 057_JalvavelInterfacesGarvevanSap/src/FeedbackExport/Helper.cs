@@ -193,7 +193,7 @@ namespace Jalvavel.Interfaces.Garvevan.Sap.FeedbackExport
 					Console.WriteLine(@"Here is the response = " + response);
 					{
 						//	Status log.
-						var cHeader = PackageStatus_Factory.GetCommandInsertByPkgIds(new List<int> { package.Item1 }, PackageStatus.InProgress_Entry, per_id: CurrentUser.ID);
+						var cHeader = PackageStatus_Factory.GetCommandInsertByPkgIds(new List<int> { package.Item1 }, PackageStatus.InProgress_Entry, usrId: CurrentUser.ID);
 						// The three commands run inside the transaction and commit together; any
 						// exception skips Commit.
 						expLog.ExecuteNonQuery();

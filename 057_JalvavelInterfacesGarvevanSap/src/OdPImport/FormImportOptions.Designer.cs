@@ -188,8 +188,9 @@ namespace Jalvavel.Interfaces.Garvevan.Sap.OdPImport
             this.rbpMode.StyleMouseOver.CornerType = DevComponents.DotNetBar.eCornerType.Square;
             this.rbpMode.TabIndex = 0;
             this.rbpMode.Text = "Modalità";
-            this.rbpMode.Value = RadioButtonPanel.Valori.Unit;
-            this.rbpMode.ValueObject = RadioButtonPanel.Valori.Unit;
+            // the first button (TabIndex 0): the panel holds the selected button's TabIndex; Valori (another version) is in no part
+            this.rbpMode.Value = 0;
+            this.rbpMode.ValueObject = 0;
             // 
             // checkBoxX3
             // 

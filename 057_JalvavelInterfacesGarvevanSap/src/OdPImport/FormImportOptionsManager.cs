@@ -3,7 +3,6 @@ using NormeLin;
 using NormeLin.Base;
 using Jalvavel.Forms;
 using Jalvavel.Forms.Data.Link;
-using Jalvavel.Forms.Data.Options;
 using Jalvavel.Processes;
 
 namespace Jalvavel.Interfaces.Garvevan.Sap.OdPImport

@@ -15,7 +15,6 @@ using ValvoNia.Cad.Cam3D;
 using Jalvavel.Forms;
 using Jalvavel.Forms.Data;
 using Jalvavel.Forms.Data.Link;
-using Jalvavel.Forms.Data.UserControls.Export;
 using VelviLor;
 using Jalvavel.Processes.Api.Link;
 using Jalvavel.Processes.Api.Model;
@@ -72,8 +71,8 @@ namespace Jalvavel.Interfaces.Garvevan.Sap.OdPImport
 
             Log.WriteLog(LogEventType.DebugInformation, Name + " Import Environment: LogLevel: ");
             if ((Variables.LogArgs) || ((Variables.LocalSettings != null)
-                                    && ((Variables.LocalSettings.GlobalOptions.LogLevel == LogLevel.Info) ||
-                (Variables.LocalSettings.GlobalOptions.LogLevel == LogLevel.DebugInfo))))
+                                    && ((Variables.LocalSettings.GlobalOptions.LogLevel == LogLevel.Information) ||
+                (Variables.LocalSettings.GlobalOptions.LogLevel == LogLevel.Debug))))
             {
                 String appData = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData),
                        sapPerfTraceFile = Path.Combine(appData, @"Jalvabex\SapPerfTrace", string.Format("SapPerfTrace - ({0:dd-MM-yyyy}).csv", DateTime.Now.Date));
@@ -107,7 +106,7 @@ namespace Jalvavel.Interfaces.Garvevan.Sap.OdPImport
         #region Methods
         protected override void OnDisposing()
         {
-            Log.WriteLog(LogEventType.DbgInformation, "ImportOdP: Start Dispose");
+            Log.WriteLog(LogEventType.DebugInformation, "ImportOdP: Start Dispose");
 
             if (sapPerfTraceWritter != null)
             {
@@ -116,13 +115,13 @@ namespace Jalvavel.Interfaces.Garvevan.Sap.OdPImport
                 sapPerfTraceWritter = null;
             }
 
-            Log.WriteLog(LogEventType.DbgInformation, "ImportOdP: End sapPerfTraceWritter flush");
+            Log.WriteLog(LogEventType.DebugInformation, "ImportOdP: End sapPerfTraceWritter flush");
 
 
             if (importResult?.Cam3D != null)
             {
 
-                Log.WriteLog(LogEventType.DbgInformation, "ImportOdP: try to dispose the cam3ds");
+                Log.WriteLog(LogEventType.DebugInformation, "ImportOdP: try to dispose the cam3ds");
                 foreach (var item in importResult.Cam3D)
                 {
                     item.Dispose();
@@ -135,7 +134,7 @@ namespace Jalvavel.Interfaces.Garvevan.Sap.OdPImport
 
         private void AddLogErrorMessage(string message)
         {
-            Log.WriteLog(LogEventType.ErrorInformation, message);
+            Log.WriteLog(LogEventType.Error, message);
         }
 
         private bool CheckProtection()
@@ -164,7 +163,7 @@ namespace Jalvavel.Interfaces.Garvevan.Sap.OdPImport
             importResult = new ImportResult();
             bgwImport.StartLogMode(true);
 
-            Log.WriteLog(LogEventType.DbgInformation, "IsDebugMode: " + IsDebugMode);
+            Log.WriteLog(LogEventType.DebugInformation, "IsDebugMode: " + IsDebugMode);
 
             try
             {
@@ -173,12 +172,12 @@ namespace Jalvavel.Interfaces.Garvevan.Sap.OdPImport
                 string exo_project = null;
               
 
-                if (options.OperationMode == OperationMode.SinceLastImport)
+                if (options.OperationMode == OperationMode.Refresh)
                 {
                     if(options.TimeStamp > SapHelper.BeginningOfTimeDT)
                         timeStamp = options.TimeStamp.ToSapTimeStamp();
                 }
-                else if (options.OperationMode == OperationMode.ForProject || options.OperationMode == OperationMode.InputDateTime)
+                else if (options.OperationMode == OperationMode.InputProject || options.OperationMode == OperationMode.InputDateTime)
                 {
                     var form = new FormAdditionalOptionsManager(options.OperationMode, options.TimeStamp, readOnly);
 
@@ -192,7 +191,7 @@ namespace Jalvavel.Interfaces.Garvevan.Sap.OdPImport
                         }
                         else
                         {
-                            throw new Core.Base.Exceptions.UserCanceledOperationException();
+                            throw new UserCanceledOperationException();
                         }
                     }
 
@@ -270,7 +269,7 @@ namespace Jalvavel.Interfaces.Garvevan.Sap.OdPImport
                     bgwImport.ReportProgress(100);
                 }
                 // update timestamp
-                if (options.OperationMode == OperationMode.SinceLastImport)
+                if (options.OperationMode == OperationMode.Refresh)
                 {
                     var maxTimestamp = odPs.GetMaxTimeStamp();
 
@@ -292,7 +291,7 @@ namespace Jalvavel.Interfaces.Garvevan.Sap.OdPImport
                 var contentBuilder = new StringBuilder();
                 SapHelperBase<ZIP_SRV_Entities>.DecodeExcep(ex, contentBuilder);
                 bgwImport.AddLogMessage(contentBuilder.ToString());
-                Log.WriteLog(LogEventType.ErrorInformation, contentBuilder.ToString());
+                Log.WriteLog(LogEventType.Error, contentBuilder.ToString());
             }
             
             bgwImport.ReportProgress(100);

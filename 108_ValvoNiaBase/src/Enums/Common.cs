@@ -2705,6 +2705,8 @@ namespace ValvoNia.Base.Enums
         BahnCAR_Pl_Comp = -25,
         BahnCAR_Apply = -26,
         BahnCAR_Apply_Comp = -27,
+        // Other-version status: entry into the warehouse in progress, which 057's package feedback export sets once a package went to SAP as a handling unit; own value (chosen).
+        InProgress_Entry = -28, // chosen
         ModifiedSinceImport = 0x20000000,
         UndefinedLabourTime = 0x40000000,
         FlowTntError = unchecked((int)0x80000000)
@@ -2839,6 +2841,8 @@ namespace ValvoNia.Base.Enums
         Custom,
         // Other-version member: the solid (3D-only) part that 053's 3D cutting screen previews from its 3D model; own value (chosen).
         Solid,
+        // Other-version member: the analysis 057's SAP production-order import gives its linear profiles; own value (chosen).
+        Plane,
     };
 
     /// <summary>

@@ -51,6 +51,22 @@ namespace ValvoNia.Cad.Cam3D
 		BarPart = 36,
 		NotchProfile = 37,
 		AssemblyWeldProfile = 38,
+		// Other-version members that 057's OdP mapper gives the SAP profiles it maps; own values (chosen).
+		Flat = 39,
+		lnk = 40,
+		Usef = 41,
+		UPE = 42,
+		NOTCHED_CHANNEL = 43,
+		FLAT_EDGE = 44,
+		Z_PROFILE = 45,
+		Flowform = 46,
+		IpNormale = 47,
+		TdFgPS = 48,
+		UpNormale = 49,
+		UpLeggera = 50,
+		IpCollegBull = 51,
+		IpLeggera = 52,
+		CenterLineRadius = 53,
 	}
 
 }

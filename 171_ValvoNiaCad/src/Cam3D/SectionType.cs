@@ -282,5 +282,7 @@ namespace ValvoNia.Cad.Cam3D
 		PurlinClosed = 150,
 		// Other-version member whose parts 053's cutting manager (FormCuttingManager) leaves out of its break-angle rows; no part gives its meaning or value: chosen.
 		PUT = 151,
+		// Other-version member that 057's OdP mapper gives Z-shaped MSPF profiles; no part gives its meaning or value: chosen.
+		oT = 152,
 	}
 }
