@@ -17,6 +17,7 @@ namespace Jalvavel.WorkshopAssistant.Tests
     /// The screen's manager cannot be built under Mono (052's MultiThreading calls user32 GetActiveWindow), so the rule
     /// runs on the manager without its form, with the context the sign-in builds.
     /// </summary>
+    [Collection("Local settings")]
     public class WorkstationChoiceTests : IDisposable
     {
         private readonly string folder = Path.Combine(Path.GetTempPath(), "wa-" + Guid.NewGuid().ToString("N"));

@@ -39,7 +39,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
             unitConverter.SP_Type = MeasurementType.Length;
             unitConverter.SP_Nb_Decimale = 0;
             // A nonzero Unit setting selects millimetres; zero selects metric.
-            unitConverter.SP_Unite = (LocalSettings.ProductionFeedbackOptions.Unit != 0) ? Unite.Mm : Unite.Metrique;
+            unitConverter.SP_Unite = (ValvoNia.Base.Variables.LocalSettings.ProductionFeedbackOptions.Unit != 0) ? Unite.Mm : Unite.Metrique;
 
             Form.lbLengh.Text = unitConverter.SetVal(rowMaster.NESTING_BAR_LEN.ToDouble());
 

@@ -2,6 +2,7 @@ using DevComponents.DotNetBar;
 using ZalneBex.Enums;
 using System;
 using System.Windows.Forms;
+using Controls = ElnoRa;
 
 namespace Jalvavel.WorkshopAssistant.Forms
 {

@@ -1,5 +1,6 @@
 using ElnoRa;
 using ValvoNia.Base;
+using Core = ValvoNia;
 using NormeLin.Plm.Plate_Offcut;
 using Jalvavel.WorkshopAssistant.Modules;
 using System;

@@ -21,6 +21,8 @@ using Jalvavel.Edition;
 using ValvoNia.Base;
 using ElnoRa;
 using ValvoNia.UI;
+using Log = ValvoNia.UI.Log;
+using View_Feedback_Man = NormeLin.Plm.Feedback.View_Feedback_Man;
 
 namespace Jalvavel.WorkshopAssistant.Forms {
 	/// <summary>
@@ -464,7 +466,7 @@ namespace Jalvavel.WorkshopAssistant.Forms {
 
 
 			// Get Items & SubItems for the bar
-			NestItem_Table items = NestItem_Factory.GetItemsAndSubItemForBar(processing.BarId.ToInt32(0));
+			DataTable items = NestItem_Factory.GetItemsAndSubItemForBar(processing.BarId.ToInt32(0));
 			//Remove all the node
 			this.Form.tvPartList.BeginUpdate();
 			// Nodes are unloaded before the tree is cleared, so each NestitemPlateNode can release

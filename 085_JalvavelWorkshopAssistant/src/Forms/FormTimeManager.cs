@@ -5,7 +5,6 @@ using ElnoRa;
 using ZalneBex;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
-using BC = NormeLin.Base.BcDataBase;
 using Jalvavel.Forms.Data;
 using Jalvavel.Forms.Base;
 

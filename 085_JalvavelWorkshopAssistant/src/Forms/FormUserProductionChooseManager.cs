@@ -19,6 +19,7 @@ using ValvoNia.Base.Extensions;
 using DevComponents.DotNetBar;
 using Jalvavel.Forms.Data;
 using ValvoNia.UI;
+using Traduction = ValvoNia.Base.Traduction;
 
 namespace Jalvavel.WorkshopAssistant.Forms
 {
@@ -288,9 +289,9 @@ namespace Jalvavel.WorkshopAssistant.Forms
 			try
 			{
 				BarcodeType barcodeType = Helper.GetBarcodeType(barcodeInput);
-				if (barcodeType == BarcodeType.InvalidBarcode)
+				if (barcodeType == BarcodeType.Unknown)
 					return false;
-				if (barcodeType == BarcodeType.OtherkindOfBarcode)
+				if (barcodeType == BarcodeType.Operator)
 				{
 					// A non-action barcode is taken as an employee badge. The first job whose
 					// badge list holds it becomes current; if none matches, the selection is left
@@ -312,18 +313,18 @@ namespace Jalvavel.WorkshopAssistant.Forms
 						index++;
 					}
 				}
-				else if (barcodeType == BarcodeType.BarcodeProdFbkAction)
+				else if (barcodeType == BarcodeType.Action)
 				{
 					var action = Helper.GetBarcodeAction(barcodeInput);
 					switch (action)
 					{
 						// Start and Finish reuse the button handlers, so a scan goes through the
 						// same path and DialogResult as a click.
-						case ProdFbkBarcodeAction.Start:
+						case ProdFbkBarcodeAction.StartWork:
 							Form.btnOk.RaiseClick();
 							break;
 
-						case ProdFbkBarcodeAction.Finish:
+						case ProdFbkBarcodeAction.Stop:
 							Form.btnCancel.RaiseClick();
 							break;
 

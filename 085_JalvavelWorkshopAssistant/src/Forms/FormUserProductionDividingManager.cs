@@ -55,7 +55,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
             Form.kbcNumPad.Keyboard = TouchKeyboardFactory.CreateNumericKeyboard(false);
             // Without a touch screen the keypad is hidden and the top panel fills the form, so the
             // grid takes the freed space.
-            if (LocalSettings.ProductionFeedbackOptions.TouchScreen == true )
+            if (Variables.LocalSettings.ProductionFeedbackOptions.TouchScreen == true )
                this.Form.kbcNumPad.Visible = true;
             else
             {
@@ -156,7 +156,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
                     ProcessingMonitorManDetail_Row monitorManDetailRow;
                     monitorManDetailRow = new ProcessingMonitorManDetail_Row(m_ProcessingMonitorManDetailTable.GetTable());
                     monitorManDetailRow.SetDefaultValue();
-                    monitorManDetailRow.PMP_TYP = ProcessingCheckingProductionType.Worked.ToString();
+                    monitorManDetailRow.PMP_TYP = ProcessingCheckingProductionType.P.ToString();
                     monitorManDetailRow.PMP_DUR = emp.DURATION;
                     monitorManDetailRow.EMP_ID = emp.EMP_ID;
                     // Each row gets its own DateTime.Now, so the end times of the rows can differ

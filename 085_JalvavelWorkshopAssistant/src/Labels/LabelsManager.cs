@@ -1,5 +1,7 @@
 using Jalvavel.Processes.Plm;
 using View_Feedback_Man = NormeLin.Plm.Feedback.View_Feedback_Man;
+using Processing_Monitor_Man = NormeLin.Plm.Feedback.Processing_Monitor_Man;
+using TradCombos = ValvoNia.Base.TradCombos;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -205,7 +207,7 @@ namespace Jalvavel.WorkshopAssistant.Labels
       try
       {
         Log.WriteLog( LogEventType.Information, "Labels - Generate Report activate" );
-        var printerwrapper = Printers.GetPrinter( LocalSettings.ProductionFeedbackOptions.LabelPrinter,
+        var printerwrapper = Printers.GetPrinter( Variables.LocalSettings.ProductionFeedbackOptions.LabelPrinter,
           true );
 
         // A null PrinterSettings is passed on when no label printer wrapper is returned.
@@ -542,7 +544,7 @@ namespace Jalvavel.WorkshopAssistant.Labels
     private ReportContext GetPartReportContext( ProcessingEntityLabel processingEntityLabel )
     {
       ReportContext result = new ReportContext();
-      result.ReportModule = TradCombos.ReportModule.LabelPart;
+      result.ReportModule = TradCombos.ReportModule.PartLabel;
       result.UserId = CurrentUser.ID;
       result.AddParam( Labo.Culture.labels.label_DocumentID,
         ReportParamType.Select ).Value = localizeReport.labelReports_PCS_ID;
@@ -558,7 +560,7 @@ namespace Jalvavel.WorkshopAssistant.Labels
       const string PARAM_BAR_ID_KEY = "BarId";
 
       ReportContext result = new ReportContext();
-      result.ReportModule = TradCombos.ReportModule.LabelRemains;
+      result.ReportModule = TradCombos.ReportModule.RemainLabel;
       result.UserId = CurrentUser.ID;
       // One pair of PCS id and label quantity, which SetStockInfos uses as the number of copies.
       var labelInfos = new List<Tuple<int, int>>{ new Tuple<int, int>( processingEntityLabel.PcsId
@@ -645,7 +647,7 @@ namespace Jalvavel.WorkshopAssistant.Labels
         }
 
         reportContextInfoRemains.UserId = CurrentUser.ID;
-        reportContextInfoRemains.ReportModule = TradCombos.ReportModule.LabelRemains;
+        reportContextInfoRemains.ReportModule = TradCombos.ReportModule.RemainLabel;
 
         SetStockInfos( l, reportContextInfoRemains );
       }
@@ -710,7 +712,7 @@ namespace Jalvavel.WorkshopAssistant.Labels
           }
           generateTrackingLabelsArgsDto.LabelsInfos = trackingLabelsInfoDtos;
           generateTrackingLabelsArgsDto.BarcodeType = TrackingLabelBarcodeType.Code128;
-          reportContextInfoRemains.AddParam( PARAM_STOCK_LABELS_KEY, ReportParamType.Object_ ).Value =
+          reportContextInfoRemains.AddParam( PARAM_STOCK_LABELS_KEY, ReportParamType.Object ).Value =
             generateTrackingLabelsArgsDto;
         }
       }

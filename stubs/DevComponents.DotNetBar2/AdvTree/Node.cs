@@ -125,6 +125,13 @@ namespace DevComponents.AdvTree
 
         public CellCollection Cells { get; }
 
+        /// <summary>The control shown in the node's first cell (that cell's HostedControl).</summary>
+        public System.Windows.Forms.Control HostedControl
+        {
+            get { return Cells[0].HostedControl; }
+            set { Cells[0].HostedControl = value; }
+        }
+
         /// <summary>Called when the node becomes the selected node of its tree.</summary>
         protected internal virtual void OnSelected(eTreeAction action)
         {

@@ -7,5 +7,14 @@ namespace DevComponents.DotNetBar.Keyboard
     public class KeyboardControl : Control
     {
         public Keyboard Keyboard { get; set; } = Keyboard.CreateDefaultKeyboard();
+
+        /// <summary>The colours the keys are drawn with.</summary>
+        public VirtualKeyboardColorTable ColorTable { get; set; }
+
+        /// <summary>Whether the bar above the keys (its title and hide button) shows.</summary>
+        public bool IsTopBarVisible { get; set; } = true;
+
+        /// <summary>What draws the keys.</summary>
+        public FlatStyleRenderer Renderer { get; set; }
     }
 }
