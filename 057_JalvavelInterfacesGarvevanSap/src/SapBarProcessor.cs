@@ -2,23 +2,14 @@ using ValvoNia.Base;
 using ValvoNia.Base.Extensions;
 using NormeLin;
 using NormeLin.Plm;
-using NormeLin.Plm.Admin;
 using NormeLin.Plm.MetaData;
-using NormeLin.Plm.Project;
-using NormeLin.Plm.Project.Garvevan;
-using NormeLin.Plm.Project.Garvevan.Sap;
-using NormeLin.Plm.Project.Garvevan.Sap.Com;
-using NormeLin.Plm.Project.Garvevan.Sap.CutOpe;
-using NormeLin.Plm.Project.Garvevan.Sap.Nest;
-using NormeLin.Plm.Project.Garvevan.Sap.Odp;
-using NormeLin.Plm.Project.ProjectPart;
 using NormeLin.Plm.Ws;
 using Jalvavel.Processes.Base.Link;
-using Jalvavel.Processes.Plm.net.plm;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Xml.Serialization;
+using StockChar = Jalvavel.Interfaces.Garvevan.Sap20180615.StockChar;
 
 namespace Jalvavel.Interfaces.Garvevan.Sap
 {
@@ -882,7 +873,7 @@ namespace Jalvavel.Interfaces.Garvevan.Sap
             // The classification characteristics are read as XML stored in metadata whose column
             // matches the import key without its first character. Each entry is copied onto the
             // component.
-            string classifInUse = MetaData_Factory.GetForColumnLike("MDT_X", stockImportKey.Remove(0, 1), "MDT_X_001").FirstOrDefault().MDT_X.ToString();
+            string classifInUse = MetaData_Factory.GetForColumnLike("MDT_X", stockImportKey.Remove(0, 1), new[] { "MDT_X_001" }).FirstOrDefault().MDT_X.ToString();
             XmlSerializer xts = new XmlSerializer(typeof(StockToStockCharNav), new XmlRootAttribute("StockToStockCharNav"));
 
             StockToStockCharNav stockCharNav = null;
@@ -894,7 +885,7 @@ namespace Jalvavel.Interfaces.Garvevan.Sap
             {
                 foreach (StockChar sk in stockCharNav)
                 {
-                    com.ComToComCharNav.Add(new ComChar
+                    com.ComToComCharNav.Add(new Char
                     {
                         SymbolId = sk.SymbolId,
                         Dimen = sk.Dimen,

@@ -1,7 +1,6 @@
 using ElnoRa;
 using ValvoNia.Base;
 using Jalvavel.Processes.Base.Link;
-using Jalvavel.SmartReportLayer.OData;
 using System;
 using System.Windows.Forms;
 

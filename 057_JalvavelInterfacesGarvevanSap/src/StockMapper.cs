@@ -10,6 +10,9 @@ using ValvoNia.Cad.Geometry.Geometry3D;
 using NormeLin.Plm.Neststk;
 using NormeLin.Plm.Plate_Offcut;
 using NormeLin.Plm.PlateNesting;
+using NestingType = ValvoNia.Base.Enums.NestingType;
+using StockChar = Jalvavel.Interfaces.Garvevan.Sap20180615.StockChar;
+using Debugger = System.Diagnostics.Debugger;
 
 namespace Jalvavel.Interfaces.Garvevan.Sap
 {
@@ -49,7 +52,7 @@ namespace Jalvavel.Interfaces.Garvevan.Sap
 							nestDorrevikImp.NST_UNI = Unite.mm;
 							nestDorrevikImp.NST_LEN = lengthValue.Atflv;
 							break;
-						case SapUnit.INCH:
+						case SapUnit.@in:
 						case SapUnit.IN:
 							nestDorrevikImp.NST_UNI = Unite.inch;
 							nestDorrevikImp.NST_LEN = lengthValue.Atflv * 25.4;
@@ -77,7 +80,7 @@ namespace Jalvavel.Interfaces.Garvevan.Sap
 							case SapUnit.MM:
 								nestDorrevikImp.NST_WDT = widthValue.Atflv;
 								break;
-							case SapUnit.INCH:
+							case SapUnit.@in:
 							case SapUnit.IN:
 								nestDorrevikImp.NST_WDT = widthValue.Atflv * 25.4;
 								break;
@@ -105,7 +108,7 @@ namespace Jalvavel.Interfaces.Garvevan.Sap
 								nestDorrevikImp.NST_WDT = diameterValue.Atflv;
 								suroundingLength = diameterValue.Atflv;
 								break;
-							case SapUnit.INCH:
+							case SapUnit.@in:
 							case SapUnit.IN:
 								nestDorrevikImp.NST_LEN = diameterValue.Atflv * 25.4;
 								nestDorrevikImp.NST_WDT = diameterValue.Atflv * 25.4;
@@ -126,7 +129,7 @@ namespace Jalvavel.Interfaces.Garvevan.Sap
 								case SapUnit.MM:
 									thickness = thicknessValue.Atflv;
 									break;
-								case SapUnit.INCH:
+								case SapUnit.@in:
 								case SapUnit.IN:
 									thickness = thicknessValue.Atflv * 25.4;
 									break;
@@ -142,7 +145,7 @@ namespace Jalvavel.Interfaces.Garvevan.Sap
 							{
 								new PlateContour
 								{
-									Type = PartContourType.Outside2D,
+									Type = PartContourType.Outline,
 									Path = new Path3D(new Circle3D(
 										new Point3D(suroundingLength / 2, suroundingLength / 2),
 										suroundingLength / 2), false)
@@ -161,7 +164,7 @@ namespace Jalvavel.Interfaces.Garvevan.Sap
 				if (nestingType == NestingType.Cutting)
 				{
 					var stockComment =
-						source.StockToStockCharNav.Where(sc => sc.Atnam == SapMSLAProfileCharacteristic.MS_STOCK_LA.ToString()).Select(sc => sc.StringValue).FirstOrDefault();
+						source.StockToStockCharNav.Where(sc => sc.Atnam == SapMSLAProfileCharacteristic.MS_STOCK_LA.ToString()).Select(sc => sc.Atwrt).FirstOrDefault();
 					if (!string.IsNullOrWhiteSpace(stockComment))
 					{
 						nestDorrevikImp.NST_CMT3 = stockComment;

@@ -9,17 +9,23 @@ using SapExport = Jalvavel.Interfaces.Garvevan.Sap.FeedbackExport;
 using SapFeedback = Jalvavel.Interfaces.Garvevan.Sap.FeedbackImport;
 using SapChar = Jalvavel.Interfaces.Garvevan.Sap.Char;
 using SapOdP = Jalvavel.Interfaces.Garvevan.Sap.OdPImport;
+using SapJob = Jalvavel.Interfaces.Garvevan.Sap.FabJobExport;
+using SapStock = Jalvavel.Interfaces.Garvevan.Sap.StockImport;
+using StockChar = Jalvavel.Interfaces.Garvevan.Sap20180615.StockChar;
+using SapStockItem = Jalvavel.Interfaces.Garvevan.Sap.Stock;
+using System.Windows.Forms;
+using NormeLin.Plm.Neststk;
 using Jalvavel.Processes.Api.Link;
+using Jalvavel.Processes.Base.Link;
 using ValvoNia.Base.Enums;
 using Xunit;
 
 namespace Jalvavel.Interfaces.Plugins.Tests
 {
-    // Of the five links of 057 (the production-order and stock imports, the feedback import and export, the job export) the
-    // production-order import and the feedback import and export are in; the other two are still out of the build (their
-    // reasons are in the part's project file). Their runs ask SAP and the PLM database, so here the loader builds them, the
-    // feedback links' options are written and read back as the program stores them, and the production-order mapper and CAM
-    // builder run on small inputs, as the import hands them on. The SAP client and the connection control's test are in
+    // The five links of 057 (the production-order and stock imports, the feedback import and export, the job export) are in.
+    // Their runs ask SAP and the PLM database, so here the loader builds them, the links' options are written and read back
+    // as the program stores them, and the production-order mapper, the CAM builder and the stock mapper run on small inputs,
+    // as the imports hand them on. The SAP client and the connection control's test are in
     // (GarvevanSapClientTests). These tests also run the rules the jobs rest on that are built: the piece code the package
     // feedback takes its workshop and position from, and the quantities the feedback import counts per production order.
     public class GarvevanSapTests
@@ -30,10 +36,6 @@ namespace Jalvavel.Interfaces.Plugins.Tests
         public void The_loader_finds_the_order_import_and_the_feedback_import_whose_options_are_written_and_read_back()
         {
             LinkDllLoader loader = LinkDllLoader.GetDllLoader(PluginLoader.DllPath(Plugin));
-            Assert.Empty(loader.LinkObjectCollection.GetItems(new List<LinkType>
-            {
-                LinkType.NestingStockImport, LinkType.FabricationJobExport
-            }));
             LinkTypeObject odp = Assert.Single(loader.LinkObjectCollection.GetItems(LinkType.ProjectImport, -1));
             Assert.Equal(typeof(SapOdP.Import).FullName, odp.TypeObject.FullName);
             // Building it stops under Mono at its progress form (user32 GetActiveWindow).
@@ -77,6 +79,88 @@ namespace Jalvavel.Interfaces.Plugins.Tests
 
             // With no licence information the check passes (the program's rule), and a run without link data is refused.
             Assert.Throws<ArgumentNullException>(() => reloaded.Run(null, null, null, null));
+        }
+
+        [Fact]
+        public void The_job_export_keeps_its_work_center_map_and_logs_a_refused_licence()
+        {
+            LinkDllLoader loader = LinkDllLoader.GetDllLoader(PluginLoader.DllPath(Plugin));
+            LinkTypeObject item = Assert.Single(loader.LinkObjectCollection.GetItems(LinkType.FabricationJobExport, -1));
+            Assert.Equal(typeof(SapJob.Export).FullName, item.TypeObject.FullName);
+            // Building it stops at the licence manager, as for the feedback links.
+            Assert.IsType<TargetInvocationException>(Record.Exception(() => Activator.CreateInstance(item.TypeObject, true)));
+            var export = (SapJob.Export)FormatterServices.GetUninitializedObject(item.TypeObject);
+            var map = new SapJob.WorkStationCenter { WsId = 4, WsName = "SAW 4", ClName = "CL04" };
+            export.SetOptions(new SapJob.ExportOptions { Division = "D100", MachineEquiv = new List<SapJob.WorkStationCenter> { map } });
+            var reloaded = (SapJob.Export)FormatterServices.GetUninitializedObject(item.TypeObject);
+            reloaded.DeserializeOptions(export.SerializeOptions());
+            var options = Assert.IsType<SapJob.ExportOptions>(reloaded.GetOptions());
+            Assert.Equal("CL04", options.WsToSapCL(4));
+            Assert.Null(options.WsToSapCL(5));
+
+            // No licence here: the run logs the refusal and still ends the progress.
+            var threading = new LogThreading();
+            reloaded.Run(null, threading, null, null);
+            Assert.IsType<VelviLor.ProtectException>(Assert.Single(threading.Errors));
+            Assert.Equal(100, threading.Progress);
+        }
+
+        [Fact]
+        public void The_stock_import_maps_a_stock_item_into_free_and_ordered_rows_and_a_disc_in_inches_into_a_round_plate()
+        {
+            LinkDllLoader loader = LinkDllLoader.GetDllLoader(PluginLoader.DllPath(Plugin));
+            LinkTypeObject item = Assert.Single(loader.LinkObjectCollection.GetItems(LinkType.NestingStockImport, -1));
+            Assert.Equal(typeof(SapStock.Import).FullName, item.TypeObject.FullName);
+
+            // 12 on hand, 2 reserved, 3 on order: a free row of 10 and an ordered row of 3.
+            var bar = new SapStockItem { Werks = "P1", Matnr = "MSTR", Chart = "HE200A S355", StockItemCode = "ST1", StockBase = 12, StockZimp = 2, StockOda = 3, PrfId = 7, MatId = 9 };
+            bar.StockToStockCharNav.Add(StockCharOf("MS_LUNGH", "MM", 6000));
+            List<NestDorrevikImp> rows = StockMapper.MapStock(bar, NestingType.Barre, null);
+            Assert.Equal(2, rows.Count);
+            Assert.Equal(new object[] { 2, 10m, "AST1", 6000.0 }, new[] { rows[0].NST_TYP, rows[0].NST_QTY, rows[0].NST_CLEIMP, rows[0].NST_LEN });
+            Assert.Equal(new object[] { 1, 3m, "CST1" }, new[] { rows[1].NST_TYP, rows[1].NST_QTY, rows[1].NST_CLEIMP });
+
+            // A plate-cutting disc of 2 in diameter and 10 mm thickness: length holds the diameter, width the thickness,
+            // and it gets a round outline (type 3).
+            var disc = new SapStockItem { Chart = "D2", StockItemCode = "ST2", StockBase = 1 };
+            disc.StockToStockCharNav.Add(StockCharOf("MS_LUNGH", "MM", 0));
+            disc.StockToStockCharNav.Add(StockCharOf("MS_DIAMEST_LA", "IN", 2));
+            disc.StockToStockCharNav.Add(StockCharOf("MS_SPESS_LA", "MM", 10));
+            NestDorrevikImp round = Assert.Single(StockMapper.MapStock(disc, NestingType.Cutting, null));
+            Assert.Equal(new object[] { 3, 50.8, 10.0 }, new[] { round.NST_TYP, round.NST_LEN, round.NST_WDT });
+            Assert.Single(round.Contours);
+
+            // A length with no unit it knows gives nothing.
+            var unknown = new SapStockItem { Chart = "X", StockItemCode = "ST3", StockBase = 1 };
+            unknown.StockToStockCharNav.Add(StockCharOf("MS_LUNGH", "FT", 1));
+            Assert.Null(StockMapper.MapStock(unknown, NestingType.Barre, null));
+        }
+
+        private static StockChar StockCharOf(string name, string unit, double value)
+        {
+            // Through the fields: the setters name the property by a hidden string, which cannot be read here.
+            var c = new StockChar();
+            foreach (var (field, v) in new (string, object)[] { ("_Atnam", name), ("_Dimen", unit), ("_Atflv", value) })
+                typeof(StockChar).GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(c, v);
+            return c;
+        }
+
+        /// <summary>Keeps what an export logs and its last progress, without showing a window.</summary>
+        private sealed class LogThreading : IExportThreadingManager
+        {
+            public readonly List<Exception> Errors = new List<Exception>();
+            public int Progress;
+            public bool CancellationPending => false;
+            public bool CanLog => true;
+            public Control Control => null;
+            public bool LogEnabled { get; set; }
+            public bool WorkerReportsProgress => true;
+            public void AddLogMessage(string message) { }
+            public void AddLogMessage(Exception exception) { Errors.Add(exception); }
+            public void ReportProgress(int percentProgress) { Progress = percentProgress; }
+            public void SetExportName(string exportName, bool reportProgress) { }
+            public void ShowLog(bool autoclose) { }
+            public void InvokMethod(MethodInvoker methodInvoker) { }
         }
 
         [Fact]

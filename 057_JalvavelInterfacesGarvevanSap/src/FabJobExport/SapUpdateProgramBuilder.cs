@@ -168,7 +168,7 @@ namespace Jalvavel.Interfaces.Garvevan.Sap.FabJobExport
             {
                 foreach (var stuc in stucs)
                 {
-                    component.ComToComCharNav.Add(new ComChar()
+                    component.ComToComCharNav.Add(new Char()
                     {
                         SymbolId = stuc.SymbolId,
                         Dimen = stuc.Dimen,

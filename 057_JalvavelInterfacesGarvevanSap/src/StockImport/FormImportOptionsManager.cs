@@ -3,11 +3,9 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using ElnoRa;
-using NormeLin.Link;
 using Jalvavel.Forms.Data.Link;
 using Jalvavel.Forms;
 using Jalvavel.Interfaces.Garvevan.Sap._Feedback_Import.Model;
-using Jalvavel.Interfaces.Garvevan.Sap._Feedback_Import.StockImport;
 using System.Xml.Serialization;
 
 namespace Jalvavel.Interfaces.Garvevan.Sap.StockImport

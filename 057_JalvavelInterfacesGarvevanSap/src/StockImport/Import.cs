@@ -59,6 +59,7 @@ using System.Xml;
 using System.Xml.Linq;
 using System.Xml.Serialization;
 using NormeLin.Plm;
+using Debugger = System.Diagnostics.Debugger;
 
 #endregion
 
@@ -102,7 +103,7 @@ namespace Jalvavel.Interfaces.Garvevan.Sap.StockImport
                 switch (Variables.LocalSettings.GlobalOptions.LogLevel)
                 {
                     case LogLevel.Information:
-                    case LogLevel.WarningError:
+                    case LogLevel.Warning:
                         logArgs = true;
                         break;
                     default:
@@ -360,7 +361,8 @@ namespace Jalvavel.Interfaces.Garvevan.Sap.StockImport
             // importDiscs is decided only for MoreCuttingPlate. For every other nesting type it
             // stays false, so no diameter candidates are generated.
             var importDiscs = false;
-            if (dorrevikParams.NesTyp == NestingType.MoreCuttingPlate)
+            // (another version's MoreCuttingPlate: the plate cutting type under which StockMapper builds the discs' contours)
+            if (dorrevikParams.NesTyp == NestingType.Cutting)
             {
                 var isKnownParameter = false;
                 var plateCuttingInterfaceParameter = string.Empty;
@@ -389,7 +391,7 @@ namespace Jalvavel.Interfaces.Garvevan.Sap.StockImport
                     {
                         (parameters as NestDorrevikImpImportParameters).Invoker.InvokeMethod(() =>
                         {
-                            if (ElnoRa.MessageBox.Show(Traduction.TradWord("Doit on importer du stock pour les disques lors de l'importation"), Traduction.TradWord("Question"), SP_Message_Image.QuestionInformation, MessageBoxButtons.YesNo, true, false, false) == DialogResult.Yes)
+                            if (ElnoRa.MessageBox.Show(Traduction.TradWord("Doit on importer du stock pour les disques lors de l'importation"), Traduction.TradWord("Question"), SP_Message_Image.Question, MessageBoxButtons.YesNo, true, false, false) == DialogResult.Yes)
                             {
                                 importDiscs = true;
                             }
@@ -410,7 +412,7 @@ namespace Jalvavel.Interfaces.Garvevan.Sap.StockImport
             var isquerybymaterialclass = false;
             // && binds tighter than ||. This reads as (MebDistinctMaterial and Barre) or
             // MoreCuttingPlate, so plate cutting always expands by material.
-            if (Param.MebDistinctMaterial && dorrevikParams.NesTyp == NestingType.Barre || dorrevikParams.NesTyp == NestingType.MoreCuttingPlate)
+            if (Param.MebDistinctMaterial && dorrevikParams.NesTyp == NestingType.Barre || dorrevikParams.NesTyp == NestingType.Cutting)
             {
                 isquerybymaterialclass = true;
             }
@@ -667,7 +669,7 @@ namespace Jalvavel.Interfaces.Garvevan.Sap.StockImport
 
                 }
                 //已经计算了需要导入的stk件
-                if (dorrevikParams.NesTyp == NestingType.MoreCuttingPlate)
+                if (dorrevikParams.NesTyp == NestingType.Cutting)
                 {
                     // Only mapped items that carry contours become plate offcut records.
                     var offCutList = nestDorrevikImpList.Where(nsi => nsi.Contours != null).ToList();

@@ -107,6 +107,26 @@ namespace DevComponents.DotNetBar
         /// <summary>The side the drop-down opens on; the stand-in opens it below the button.</summary>
         public ePopupSide PopupSide { get; set; }
 
+        /// <summary>Whether the drop-down is open; setting it true opens the sub-items' drop-down as a click does.</summary>
+        public bool Expanded
+        {
+            get { return _expanded; }
+            set
+            {
+                _expanded = value;
+                if (value && SubItems.Count > 0)
+                {
+                    var menu = new ContextMenuStrip();
+                    foreach (BaseItem item in SubItems)
+                        AddPopupControls(menu, item);
+                    menu.Closed += (sender, args) => { _expanded = false; PopupClose?.Invoke(this, System.EventArgs.Empty); };
+                    menu.Show(this, new Point(0, Height));
+                }
+            }
+        }
+
+        private bool _expanded;
+
         private bool _checked;
 
         /// <summary>Whether the button shows as pressed; a checked button is drawn sunken.</summary>

@@ -12,6 +12,12 @@ namespace DevComponents.DotNetBar
 
         public eColorSchemePart ColorSchemePart { get; set; } = eColorSchemePart.None;
 
+        /// <summary>A plain colour given where a style colour is taken (a bar's border colour set to a system colour).</summary>
+        public static implicit operator ColorEx(Color color)
+        {
+            return new ColorEx { Color = color };
+        }
+
         /// <summary>
         /// The colour as it is painted: the scheme part's colour when one is named, with Alpha applied.
         /// </summary>

@@ -46,6 +46,8 @@ namespace DevComponents.DotNetBar
         // the control, button shadow and button text colours (053's order-line projects dialog)
         Control,
         ButtonShadow,
-        ButtonText
+        ButtonText,
+        // the item background colour (057's job export options screen)
+        Item
     }
 }

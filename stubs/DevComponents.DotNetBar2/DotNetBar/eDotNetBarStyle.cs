@@ -17,6 +17,8 @@ namespace DevComponents.DotNetBar
         Office2003,
         Office2016,
         Windows2000,
-        OfficeXP
+        OfficeXP,
+        // 057's job export options screen
+        Windows2008
     }
 }
