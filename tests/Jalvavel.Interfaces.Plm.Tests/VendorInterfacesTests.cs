@@ -10,6 +10,7 @@ using KissExport = Jalvavel.Interfaces.Plm.Kiss.Export;
 using NordaVanExport = Jalvavel.Interfaces.Plm.NordaVan.Export.Export;
 using StrucadFile = Jalvavel.Interfaces.Plm.StruCad.Import.StrucadFile;
 using StruCadImport = Jalvavel.Interfaces.Plm.StruCad.Import.Import;
+using TallalorExport = Jalvavel.Interfaces.Plm.Tallalor.Export;
 using TallalorSerializer = Jalvavel.Interfaces.Plm.Tallalor.Serializer;
 using TAssemblyItem = Jalvavel.Interfaces.Plm.Tallalor.Xml.TAssemblyItem;
 
@@ -40,6 +41,7 @@ namespace Jalvavel.Interfaces.Plm.Tests
         [InlineData(22, typeof(NordaVanExport))]
         [InlineData(3, typeof(KissExport))]
         [InlineData(17, typeof(GirderCamExport))]
+        [InlineData(21, typeof(TallalorExport))]
         public void The_loader_lists_the_export_and_building_it_stops_at_the_licence_lookup(int linkId, Type type)
         {
             LinkTypeObject item = Assert.Single(Loader().LinkObjectCollection.GetItems(LinkType.ProjectExport, linkId));

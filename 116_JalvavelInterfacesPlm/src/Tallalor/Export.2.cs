@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using ValvoNia.Base;
 using ValvoNia.Base.Tools;
-using ValvoNia.Business;
 using ValvoNia.Cad.Cam3D;
 using ValvoNia.Cad.Cam3D.ProjectStructure;
 using ValvoNia.Cad.Geometry.Array;
@@ -14,11 +13,11 @@ using NormeLin.Plm.Cam3D;
 using Jalvavel.Forms.Plm;
 using Jalvavel.Graphics;
 using Jalvavel.Interfaces.Plm.Tallalor.Xml;
-using VelviLor.General;
-using VelviLor.License;
 using Jalvavel.Processes.Base;
 using Jalvavel.Processes.Base.Link;
 using ProjectStructure = ValvoNia.Cad.Cam3D.ProjectStructure;
+using Data = NormeLin;
+using Directory = System.IO.Directory;
 
 namespace Jalvavel.Interfaces.Plm.Tallalor
 {
@@ -44,9 +43,9 @@ namespace Jalvavel.Interfaces.Plm.Tallalor
           throw new ArgumentNullException(I18n.Get(4781));
         }
         Cam3DAssemblyRowManager assemblyRowManager = row.GetManager();
-        Cam3D assembly = assemblyRowManager.Cam3D;
+        ValvoNia.Cad.Cam3D.Cam3D assembly = assemblyRowManager.Cam3D;
         assemblyRowManager.UpdateGraphics(false);
-        if (assembly != null && assembly.Type == Cam3DType.ASSEMBLY)
+        if (assembly != null && assembly.Type == Cam3DType.Assembly)
         {
           if (assemblyRowManager.Graphics != null)
           {
@@ -61,33 +60,33 @@ namespace Jalvavel.Interfaces.Plm.Tallalor
                 if (items != null && items.Count > 0)
                 {
                   // Initialize graphics
-                  m_Preview = currentAssembly.GetGraphics(false);
+                  projectPreview = currentAssembly.GetGraphics(false);
                   // Key -1 is passed to collect part items; the caches below are replaced on every
                   // call, so they only ever hold the current assembly.
-                  m_PartGraphicsHash = m_Preview.GetPartItems(-1);
-                  m_SolidHash = new Dictionary<int, devDept.Eyeshot.Entities.Solid>();
-                  m_FaceListHash = new Dictionary<int, List<Face3D>>();
-                  m_PartHash = new Dictionary<int, Part>();
-                  foreach (int partItemKey in m_PartGraphicsHash.Keys)
+                  this.partGraphics = projectPreview.GetPartItems(-1);
+                  solids = new Dictionary<int, devDept.Eyeshot.Entities.Solid>();
+                  this.faces = new Dictionary<int, List<Face3D>>();
+                  parts = new Dictionary<int, Part>();
+                  foreach (int partItemKey in this.partGraphics.Keys)
                   {
-                    PartGraphics partGraphics = m_PartGraphicsHash[partItemKey];
-                    if (partGraphics != null && partGraphics.Type == EntityType.PART && partGraphics.Id > -1)
+                    PartGraphics partGraphics = this.partGraphics[partItemKey];
+                    if (partGraphics != null && partGraphics.Type == EntityType.Part && partGraphics.Id > -1)
                     {
-                      if (!m_PartHash.ContainsKey(partItemKey))
+                      if (!parts.ContainsKey(partItemKey))
                       {
-                        m_PartHash.Add(partItemKey,
+                        parts.Add(partItemKey,
                           currentAssembly.ItemCam3D.ProjectStructure.Parts.GetItemById(partGraphics.Id));
                       }
                       // Solids are cached by part id, not by part item key, so several items of
                       // the same part share one mesh.
-                      if (!m_SolidHash.ContainsKey(partGraphics.Id))
+                      if (!solids.ContainsKey(partGraphics.Id))
                       {
-                        devDept.Eyeshot.Entities.Solid solid = GetGraphicsMesh(partGraphics, m_ExportOptions.UseRealProfiles);
+                        devDept.Eyeshot.Entities.Solid solid = GetGraphicsMesh(partGraphics, exportOptions.UseRealProfiles);
                         if (solid != null)
                         {
                           // A null mesh is not cached; InitializeGraphicsMesh looks up this
                           // dictionary by part id with the indexer and throws for a missing id.
-                          m_SolidHash.Add(partGraphics.Id, solid);
+                          solids.Add(partGraphics.Id, solid);
                         }
                       }
                     }
@@ -102,15 +101,15 @@ namespace Jalvavel.Interfaces.Plm.Tallalor
                       int i = -1;
                       foreach (AssemblyItem assemblyItem in currentAssembly.AssemblyItems)
                       {
-                        // m_AssemblyCounter is incremented before the export check, so it also
+                        // partCounter is incremented before the export check, so it also
                         // counts items that are skipped or have no name, and the numbers in folder
                         // and file names can have gaps.
-                        m_AssemblyCounter++;
+                        partCounter++;
                         i++;
                         // Without ExplodeQuantity only the first assembly item is exported and the
                         // loop breaks on the second, with the quantity summed from the drawings
                         // instead; with it, every item gets its own file and a quantity of 1.
-                        if (m_ExportOptions.ExplodeQuantity || (!m_ExportOptions.ExplodeQuantity && i == 0))
+                        if (exportOptions.ExplodeQuantity || (!exportOptions.ExplodeQuantity && i == 0))
                         {
                           TAssemblyItem xStructureNode = new TAssemblyItem();
                           CreateItemNode(xStructureNode, currentAssembly, assemblyItem);
@@ -128,7 +127,7 @@ namespace Jalvavel.Interfaces.Plm.Tallalor
                               secondaries.AddRange(currentAssembly.GetSecondaries());
                             }
                             // Export part graphics
-                            m_AccessoryCounter = 0;
+                            solidCounter = 0;
                             foreach (Part secondary in secondaries)
                             {
                               if (IsPartExportable(secondary))
@@ -139,7 +138,7 @@ namespace Jalvavel.Interfaces.Plm.Tallalor
                                 {
                                   foreach (PartItem accessoryItem in secondary.PartItems)
                                   {
-                                    m_AccessoryCounter++;
+                                    solidCounter++;
                                     TAccessoryItem xAccessoryItem = new TAccessoryItem();
                                     CreateAccessoryNode(xAccessoryItem, xStructureNode, currentAssembly, assemblyItem, secondary, accessoryItem);
 
@@ -162,16 +161,16 @@ namespace Jalvavel.Interfaces.Plm.Tallalor
                             string assemblyDir = StringFunctions.ReplaceInvalidFileChars(currentAssembly.Name);
                             // The counter suffix keeps names unique when several assemblies share
                             // a name, e.g. "Frame" exported third becomes "Frame_3".
-                            string assemblyName = assemblyDir + "_" + m_AssemblyCounter;
-                            if (!m_AssemblyNames.ContainsKey(currentAssembly.GetProject().Name))
+                            string assemblyName = assemblyDir + "_" + partCounter;
+                            if (!folderGroups.ContainsKey(currentAssembly.GetProject().Name))
                             {
-                              m_AssemblyNames.Add(currentAssembly.GetProject().Name, new List<string>());
+                              folderGroups.Add(currentAssembly.GetProject().Name, new List<string>());
                             }
                             // Names are kept per project name so that a name is listed only once,
                             // even if the same assembly is exported again.
-                            if (!m_AssemblyNames[currentAssembly.GetProject().Name].Contains(assemblyName))
+                            if (!folderGroups[currentAssembly.GetProject().Name].Contains(assemblyName))
                             {
-                              m_AssemblyNames[currentAssembly.GetProject().Name].Add(assemblyName);
+                              folderGroups[currentAssembly.GetProject().Name].Add(assemblyName);
                             }
                             string currentSaveFolder = Path.Combine(dirPath, assemblyName);
                             if (!Directory.Exists(currentSaveFolder))
@@ -180,7 +179,7 @@ namespace Jalvavel.Interfaces.Plm.Tallalor
                             }
                             // The file name equals the folder name plus ".xml", e.g.
                             // Frame_3\Frame_3.xml.
-                            string xmlFullFilePath = Path.Combine(currentSaveFolder, assemblyDir + "_" + m_AssemblyCounter + ".xml");
+                            string xmlFullFilePath = Path.Combine(currentSaveFolder, assemblyDir + "_" + partCounter + ".xml");
                             Serializer.Serialize(xStructureNode, xmlFullFilePath);
                             // Returns after the first item that produces a named node, so each
                             // call writes at most one XML file, even when ExplodeQuantity is set
@@ -226,20 +225,20 @@ namespace Jalvavel.Interfaces.Plm.Tallalor
         throw new ArgumentNullException(I18n.Get(4344));
       }
       // Throws KeyNotFoundException when no solid was cached for this part id.
-      devDept.Eyeshot.Entities.Solid solid = m_SolidHash[part.Id];
+      devDept.Eyeshot.Entities.Solid solid = solids[part.Id];
       if (solid != null)
       {
-        if (!m_FaceListHash.ContainsKey(part.Id))
+        if (!this.faces.ContainsKey(part.Id))
         {
-          List<Face3D> faces = Graphics.EyeshotHelper.GetFaces(solid);
-          m_FaceListHash.Add(part.Id, new List<Face3D>());
+          List<Face3D> faces = ValvoNia.Cad.Graphics.EyeshotHelper.GetFaces(solid);
+          this.faces.Add(part.Id, new List<Face3D>());
           if (faces != null && faces.Count > 0)
           {
-            if (m_FaceListHash.ContainsKey(part.Id))
+            if (this.faces.ContainsKey(part.Id))
             {
               foreach (Face3D face3D in faces)
               {
-                m_FaceListHash[part.Id].Add(face3D);
+                this.faces[part.Id].Add(face3D);
               }
             }
           }
@@ -257,7 +256,7 @@ namespace Jalvavel.Interfaces.Plm.Tallalor
       itemNode.Description = assembly.Description;
       itemNode.AssemblyId = assembly.GetProject() != null ? assembly.GetProject().Name : string.Empty;
       // When quantities are exploded, each item is its own file, so its count is 1.
-      if (m_ExportOptions.ExplodeQuantity)
+      if (exportOptions.ExplodeQuantity)
       {
         itemNode.NumberOfSameAssemblyInExport = 1;
       }
@@ -282,10 +281,10 @@ namespace Jalvavel.Interfaces.Plm.Tallalor
 
       // IDs are assigned once per assembly key and item key pair. When the pair is already known,
       // IDstr is left unset on this new node.
-      if (!m_AssemblyIds.ContainsKey(itemKey))
+      if (!nameCounters.ContainsKey(itemKey))
       {
-        m_AssemblyIds.Add(itemKey, ++m_ExportParameterId);
-        itemNode.IDstr = m_AssemblyIds[itemKey].ToString();
+        nameCounters.Add(itemKey, ++faceCounter);
+        itemNode.IDstr = nameCounters[itemKey].ToString();
       }
       // Version formatted with four components, appended directly to the plugin name without a
       // separator.

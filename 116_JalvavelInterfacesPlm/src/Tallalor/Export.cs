@@ -3,19 +3,12 @@ using Ionic.Zip;
 using ValvoNia.Base;
 using ValvoNia.Base.Attributes;
 using ValvoNia.Base.Enums;
-using ValvoNia.Base.Features;
 using ValvoNia.Base.WorkstationType;
 using ValvoNia.Cad;
-using ValvoNia.Cad.Cam3D.BeamStructure;
-using ValvoNia.Cad.Cam3D.Entities;
 using ValvoNia.Cad.Cam3D.ProjectStructure;
-using ValvoNia.Cad.Cam3D.WeldingStructure;
 using ElnoRa;
 using ElnoRa.Link;
 using ValvoNia.Cad.Geometry.Geometry3D;
-using ValvoNia.Model.Cad.Cam3D.WeldingStructure;
-using NormeLin.NordaVan.Assembly;
-using NormeLin.Model.Plm.Assembly;
 using NormeLin.Plm.Assembly;
 using Jalvavel.Forms;
 using Jalvavel.Graphics;
@@ -23,8 +16,6 @@ using VelviLor;
 using Jalvavel.Processes.Api.Link;
 using Jalvavel.Processes.Api.Model.Link;
 using Jalvavel.Processes.Base.Link;
-using Jalvavel.Processes.Base.ProjectTree;
-using Jalvavel.Processes.Base.WorkstationType;
 using Jalvavel.Processes.Plm.Link;
 using System;
 using System.Collections.Generic;
@@ -32,6 +23,8 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using System.Xml.Serialization;
+using Data = NormeLin;
+using Directory = System.IO.Directory;
 
 namespace Jalvavel.Interfaces.Plm.Tallalor
 {
@@ -99,7 +92,7 @@ namespace Jalvavel.Interfaces.Plm.Tallalor
             // The options dialog is refused without the welding export feature, the same as Run.
             if (!CheckLicense())
             {
-                throw new ProtectException(null);
+                throw new ProtectException((string)null);
             }
 
             using FormExportOptionsManager formExportOptionsManager = new FormExportOptionsManager(exportOptions, readOnly);
@@ -191,11 +184,11 @@ namespace Jalvavel.Interfaces.Plm.Tallalor
         {
             if (!CheckLicense())
             {
-                throw new ProtectException(null);
+                throw new ProtectException((string)null);
             }
 
             // When the 3D engine is not active, only a warning is shown and no files are touched.
-            if (LocalSettings.GraphicOptions.Activate3DEngine)
+            if (ValvoNia.Cad.LocalSettings.GraphicOptions.Activate3DEngine)
             {
                 if (parameters != null)
                 {
