@@ -60,7 +60,11 @@ namespace Jalvavel.Solrozo.Base
             public enum ExportPartAction
             {
                 Create,
-                Update
+                Update,
+                // The 4.1.0 wrapper's (067) part export: a preview only, and the rollback of an automatic machining that
+                // deleted the machinable part.
+                CreatePreviewOnly,
+                RollBackAutoMachinableDelete
             }
         }
 

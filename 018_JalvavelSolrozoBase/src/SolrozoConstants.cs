@@ -895,7 +895,19 @@ namespace Jalvavel.Solrozo.Base{
         Folding = 38,
         Machining = 39,
         NestedScrap = 40,
-        NestedSheet = 41
+        NestedSheet = 41,
+        // The stages the 4.1.2 CAM wrapper's tube manager (178) gives a tube nesting result by its engine activity (ended,
+        // begun, interrupted); values of their own (chosen).
+        End = 45,
+        Begin = 46,
+        Interrupted = 47,
+        // The stages the 4.1.0 CAM wrapper (067) reads a nesting by (validated, to correct, cut out, machined, blocked);
+        // values of their own (chosen).
+        Validated = 50,
+        ToCorrect = 51,
+        Cutout = 52,
+        Machined = 53,
+        Blocked = 54
       }
       public enum OptimizeMethod {
         Normal,

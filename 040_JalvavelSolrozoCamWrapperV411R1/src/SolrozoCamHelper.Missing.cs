@@ -136,5 +136,17 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1
 
       return null;
     }
+
+    /// <summary>
+    /// Asks the engine to run a job (sequencing, nesting edit, document viewer) on a nesting. No piece or sibling version
+    /// shows how the request reaches the engine: it throws.
+    /// </summary>
+    public static void RequestAsJob(
+      Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam.IContext context,
+      global::Wpm.Implement.Manager.IEntity nesting,
+      Jalvavel.SolrozoCam.Wrapper.V411.R1.Core.SolrozoCamConstants.ENForSolrozoCam job)
+    {
+      throw new NotSupportedException("SolrozoCamHelper.RequestAsJob: no part shows how a job is requested from the engine");
+    }
   }
 }

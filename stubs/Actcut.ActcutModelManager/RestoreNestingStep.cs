@@ -14,6 +14,10 @@ namespace Actcut.ActcutModelManager
         RestoreFromPart,
         // The steps the 4.1.2 R2 wrapper (102) takes a nesting back to (the optimizer's, the cut nestings').
         Optimizer,
-        CutNestings
+        CutNestings,
+        // The 4.1.0 wrapper's (067) names of RestorePart (a whole root) and RestoreFromPart (a single nesting), used at the same
+        // place as the 4.1.1 wrapper's.
+        restoreRecallNestingSWFast = RestorePart,
+        restoreRecallNestingMDXFast = RestoreFromPart
     }
 }

@@ -11,6 +11,8 @@ namespace Actcut.SolrozoCAMConstants
         // A plain nesting (the 4.1.1 wrapper's form).
         ncNormal,
         // A nesting cut with kerfs (the 4.1.2 R2 wrapper's (102) form).
-        WithKerfs
+        WithKerfs,
+        // A nesting of optimized parts (the 4.1.0 wrapper's (067) form).
+        OptimizedParts
     }
 }

@@ -28,6 +28,7 @@ namespace Actcut.ResourceManager
         /// <summary>The machine's cutting conditions.</summary>
         public IEntityList ConditionEntityList => Linked(Actcut.ResourceManager.CutMachineInfo.ConditionTypeKey);
         public ICut3DMachineResource GetCut3DMachineResource(bool readOnly) => new Cut3DMachineResource();
+        public ICut3DMachineResource GetCut3DMachineResource() => GetCut3DMachineResource(true);
         /// <summary>The machine's resource, as last saved (values set and not saved are dropped).</summary>
         public ICutMachineResource GetCutMachineResource(bool readOnly) => resource.Read();
 

@@ -7,5 +7,7 @@ namespace Actcut.ResourceManager
         ICut3DMachineInfo Cut3DMachineInfo { get; }
         Wpm.Implement.Manager.IEntityList ConditionEntityList { get; }
         ICut3DMachineResource GetCut3DMachineResource(bool readOnly);
+        /// <summary>The 4.1.2 tube resource editor's (178) form.</summary>
+        ICut3DMachineResource GetCut3DMachineResource();
     }
 }

@@ -30,6 +30,19 @@ namespace Actcut.TubeModelManager
             return new List<IEntity> { tube };
         }
 
+        /// <summary>A tube from a DSTV file, kept as one from a CAD file; no message (the file is not read). Item2: none.</summary>
+        public System.Tuple<IEntity, IEntity> CreateTubeFromDSTVFile(IContext context, string dstvFile, long materialId, long cut3dCellId, IDstvConfiguration configuration, out Solrozo.NetKernel.MessageList messages)
+        {
+            messages = new Solrozo.NetKernel.MessageList();
+            ISolidIdentifierEngine engine = null;
+            IErrorMessageList errors = null;
+            foreach (var tube in CreateTubesFromCADFile(context, dstvFile, materialId, cut3dCellId, ref engine, ref errors))
+                return System.Tuple.Create(tube, (IEntity)null);
+            return System.Tuple.Create((IEntity)null, (IEntity)null);
+        }
+
+        public void DeleteReferenceTube(ITransaction transaction, IEntity referenceTube) => ReferenceTubeHelper.DeleteReferenceTube(transaction, referenceTube);
+
         public IEntity CreateMachinableTube(ITransaction transaction, IEntity tube, NewMachinableTubeData data)
         {
             if (tube == null)

@@ -9,6 +9,8 @@ namespace Actcut.TubeModelManager
     public interface IActcutReferenceTubeManager
     {
         IEnumerable<IEntity> CreateTubesFromCADFile(IContext context, string cadFile, long materialId, long cut3dCellId, ref ISolidIdentifierEngine solidIdentifierEngine, ref IErrorMessageList errors);
+        System.Tuple<IEntity, IEntity> CreateTubeFromDSTVFile(IContext context, string dstvFile, long materialId, long cut3dCellId, IDstvConfiguration configuration, out Solrozo.NetKernel.MessageList messages);
+        void DeleteReferenceTube(ITransaction transaction, IEntity referenceTube);
         IEntity CreateMachinableTube(ITransaction transaction, IEntity tube, NewMachinableTubeData data);
     }
 }

@@ -2,5 +2,5 @@
 namespace Actcut.TubeModelManager
 {
     /// <summary>What a restore of a cut tube nesting goes back to.</summary>
-    public enum RestoreNestingTubeStep { UpdateNestedTubeStatus }
+    public enum RestoreNestingTubeStep { UpdateNestedTubeStatus, Save }
 }

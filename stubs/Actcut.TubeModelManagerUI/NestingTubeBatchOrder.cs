@@ -12,6 +12,10 @@ namespace Actcut.TubeModelManagerUI
             return new NestingTubeBatchOrder { SectionEntity = sectionEntity };
         }
 
+        /// <summary>The 4.1.2 wrapper's (178) form: the order's object kind in place of its owner.</summary>
+        public static INestingTubeBatchOrder Create(IContext context, Actcut.ActcutModelHelper.CamObjectType objectType, IEntity quality, IEntity machine, IEntity workshop, IEntity sectionEntity)
+            => Create(context, (int)objectType, quality, machine, workshop, sectionEntity);
+
         public IEntity SectionEntity { get; private set; }
         public IList<IEntity> References { get; } = new List<IEntity>();
         public IList<IEntity> BarTubes { get; } = new List<IEntity>();

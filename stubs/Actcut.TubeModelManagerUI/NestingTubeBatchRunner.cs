@@ -14,6 +14,10 @@ namespace Actcut.TubeModelManagerUI
         private readonly NestingTubeBatchRunnerData data;
         private NestingTubeBatchRunner(NestingTubeBatchRunnerData data) { this.data = data; }
 
+        /// <summary>The 4.1.2 wrapper's (178) form.</summary>
+        public static NestingTubeBatchRunner Create(IContext context, Actcut.ActcutModelHelper.CamObjectType objectType, INestingTubeBatchRunnerData data, string title, object owner)
+            => Create(context, (int)objectType, data as NestingTubeBatchRunnerData, title, owner);
+
         public static NestingTubeBatchRunner Create(IContext context, int ownerId, NestingTubeBatchRunnerData data, string title, object owner)
         {
             return new NestingTubeBatchRunner(data);

@@ -2,7 +2,7 @@
 namespace Actcut.TubeModelManagerUI
 {
     /// <summary>How a tube batch runs: the step it stops after and its printing.</summary>
-    public class NestingTubeBatchSetting
+    public class NestingTubeBatchSetting : INestingTubeBatchSetting
     {
         public static NestingTubeBatchSetting Create() { return new NestingTubeBatchSetting(); }
         public Actcut.CommonModelManager.BatchStep StepStop { get; set; }

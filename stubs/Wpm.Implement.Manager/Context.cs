@@ -17,6 +17,7 @@ namespace Wpm.Implement.Manager
         public IEntityManager EntityManager { get; }
         public IKernel Kernel => model;
         public IModel Model => model;
+        public string Name => model.DatabaseName;
         public long UserId { get; set; }
         public IParameterSetManager ParameterSetManager => model.Parameters;
         public ITransaction CreateTransaction() => new Transaction(this);

@@ -37,6 +37,8 @@ namespace Wpm.Implement.Manager
         /// <summary>The engine names a field by its key, written bare or in brackets ("[_NAME]" is _NAME).</summary>
         internal static string Key(string key) => key?.Trim().Trim('[', ']').Trim();
 
+        public object GetInternalValue(string fieldKey) => GetFieldValue(fieldKey);
+
         public object GetFieldValue(string fieldKey)
         {
             fieldKey = Key(fieldKey);

@@ -62,7 +62,7 @@ namespace Wpm.Implement.Manager
             }
         }
 
-        /// <summary>Compares a field with a value as the engine's query does: as text for equality, Contains and Like (% or * for any text), as numbers otherwise.</summary>
+        /// <summary>Compares a field with a value as the engine's query does: as text for equality, Contains, Like (% or * for any text) and IN (one of a ";"-separated list), as numbers otherwise.</summary>
         private static bool Matches(IEntity entity, string fieldKey, ConditionOperator conditionOperator, object value)
         {
             // "DefaultValue" is the record's default value (its name), as the 4.1.2 R2 wrapper (102) queries it.
@@ -81,6 +81,8 @@ namespace Wpm.Implement.Manager
                     return left.IndexOf(right, StringComparison.OrdinalIgnoreCase) >= 0;
                 case ConditionOperator.StartWith:
                     return left.StartsWith(right.TrimEnd('*'), StringComparison.OrdinalIgnoreCase);
+                case ConditionOperator.IN:
+                    return right.Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries).Any(v => string.Equals(left, v.Trim(), StringComparison.OrdinalIgnoreCase));
                 case ConditionOperator.Like:
                     return System.Text.RegularExpressions.Regex.IsMatch(left, "^" + System.Text.RegularExpressions.Regex.Escape(right).Replace("%", ".*").Replace(@"\*", ".*") + "$", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
                 default:

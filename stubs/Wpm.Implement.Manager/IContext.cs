@@ -8,7 +8,9 @@ namespace Wpm.Implement.Manager
         IEntityManager EntityManager { get; }
         IKernel Kernel { get; }
         IModel Model { get; }
-        long UserId { get; }
+        /// <summary>The context's name: its model's.</summary>
+        string Name { get; }
+        long UserId { get; set; }
         IParameterSetManager ParameterSetManager { get; }
         ITransaction CreateTransaction();
     }

@@ -13,6 +13,8 @@ namespace Wpm.Implement.Manager
         IContext Context { get; }
         bool Complete { get; set; }
         object GetFieldValue(string fieldKey);
+        /// <summary>A field's stored value (the 4.1.2 wrapper's form).</summary>
+        object GetInternalValue(string fieldKey);
         string GetFieldValueAsString(string fieldKey);
         int GetFieldValueAsInt(string fieldKey);
         long GetFieldValueAsLong(string fieldKey);

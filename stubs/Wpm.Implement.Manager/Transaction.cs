@@ -15,6 +15,9 @@ namespace Wpm.Implement.Manager
         /// <summary>The entity is deleted when the transaction is saved.</summary>
         public void DeleteEntity(IEntity entity) => deleted.Add(entity);
 
+        /// <summary>Each entity is saved when it is saved: a modification waits for nothing.</summary>
+        public void ModifyEntity(IEntity entity) { }
+
         /// <summary>The stand-in keeps no pending change but its deletions: nothing to drop.</summary>
         public void ResetModifiedEntity() { }
 

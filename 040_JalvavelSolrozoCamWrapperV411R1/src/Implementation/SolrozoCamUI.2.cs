@@ -35,7 +35,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
         /// <param name="emfFile">Se presente, path del file emf destinazione</param>
 		public bool OpenDrafterPart(InterfaceSolrozoCam.IEntity solrozoPart, string emfFile)
 		{
-			Log.WriteLog(LogEventType.Debug, string.Format(Ch.Strings.drafterHandlerOpenDrafterPart, solrozoPart), logMessage: "");
+			Log.WriteLog(LogEventType.Debug, string.Format(Ch.Strings.drafterHandlerOpenDrafterPart, solrozoPart), "");
 
 			IRemoteControlId remoteId = null;   // oggetto remote id
 			IErrorMessageList remoteCatchError = null;
@@ -56,7 +56,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
 					int hashEntityCode = SolrozoCamHelper.ToEntity(solrozoPart).GetFieldValueAsInt("IdentifierCode");
 
 					remoteId = this.SolrozoCamRemoteControl.EditMachinablePart(SolrozoCamHelper.ToEntity(solrozoPart), out remoteCatchError);
-					Log.WriteLog(LogEventType.Debug, string.Format(Ch.Strings.drafterHandlerOpenDrafterPart, remoteId), logMessage: "");
+					Log.WriteLog(LogEventType.Debug, string.Format(Ch.Strings.drafterHandlerOpenDrafterPart, remoteId), "");
 
 					// Success here depends on both the returned remote id and the error list
 					// filled by the edit call.
@@ -81,7 +81,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
 					}
 				}
 
-				Log.WriteLog(LogEventType.Debug, string.Format(Ch.Strings.solrozoCamHandlerResult, res), logMessage: "");
+				Log.WriteLog(LogEventType.Debug, string.Format(Ch.Strings.solrozoCamHandlerResult, res), "");
 			}
 			else
 			{
@@ -91,7 +91,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
 				solrozoCamError = Ch.Strings.drafterHandlerNotInitialized;
 				this.RaiseSolrozoCAMError(solrozoCamError);
 
-				Log.WriteLog(LogEventType.Debug, Ch.Strings.drafterHandlerOperationUnsuccessful + solrozoCamError, logMessage: "");
+				Log.WriteLog(LogEventType.Debug, Ch.Strings.drafterHandlerOperationUnsuccessful + solrozoCamError, "");
 			}
 			return res;
 		}
@@ -102,7 +102,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
 		/// <param name="solrozoOffcut">Codice Scarto</param>
 		public bool OpenDrafterOffcut(IEntity solrozoOffcut)
 		{
-			Log.WriteLog(LogEventType.Debug, string.Format(Ch.Strings.drafterHandlerOpenDrafterOffcut, solrozoOffcut), logMessage: "");
+			Log.WriteLog(LogEventType.Debug, string.Format(Ch.Strings.drafterHandlerOpenDrafterOffcut, solrozoOffcut), "");
 
 			IRemoteControlId remoteId = null;   // oggetto remote id
 			IErrorMessageList remoteCatchError = null;
@@ -116,7 +116,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
 				if (solrozoOffcut != null)
 				{
 					remoteId = this.SolrozoCamRemoteControl.EditOffcut(SolrozoCamHelper.ToEntity(solrozoOffcut), out remoteCatchError);
-					Log.WriteLog(LogEventType.Debug, string.Format(Ch.Strings.drafterHandlerOpenDrafterOffcut, remoteId), logMessage: "");
+					Log.WriteLog(LogEventType.Debug, string.Format(Ch.Strings.drafterHandlerOpenDrafterOffcut, remoteId), "");
 
 					res = this.WaitForResponse(remoteId, remoteCatchError, 0, null);
 
@@ -126,7 +126,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
 						res = !string.IsNullOrEmpty(SolrozoCamNestingManager.ExportOffcutDprAndPreview(SolrozoCamHelper.ToEntity(solrozoOffcut), null));
 				}
 
-				Log.WriteLog(LogEventType.Debug, string.Format(Ch.Strings.drafterHandlerResult, res), logMessage: "");
+				Log.WriteLog(LogEventType.Debug, string.Format(Ch.Strings.drafterHandlerResult, res), "");
 			}
 			else
 			{
@@ -134,7 +134,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
 				solrozoCamError = Ch.Strings.drafterHandlerNotInitialized;
 				this.RaiseSolrozoCAMError(solrozoCamError);
 
-				Log.WriteLog(LogEventType.Debug, Ch.Strings.drafterHandlerOperationUnsuccessful + solrozoCamError, logMessage: "");
+				Log.WriteLog(LogEventType.Debug, Ch.Strings.drafterHandlerOperationUnsuccessful + solrozoCamError, "");
 			}
 			return res;
 		}
@@ -146,7 +146,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
 		/// <param name="waitForExit">Tempo di attesa di uscita dalla Form in ms</param>
 		public bool OpenDrafterAgi(string agiName, long waitForExit = 0)
 		{
-			Log.WriteLog(LogEventType.Debug, Ch.Strings.drafterHandlerOpenDrafterAgi1 + " " + agiName + " " + Ch.Strings.drafterHandlerOpenDrafterAgi2, logMessage: "");
+			Log.WriteLog(LogEventType.Debug, Ch.Strings.drafterHandlerOpenDrafterAgi1 + " " + agiName + " " + Ch.Strings.drafterHandlerOpenDrafterAgi2, "");
 
 			IRemoteControlId remoteId = null;   // oggetto remote id
 			IErrorMessageList remoteCatchError = null;
@@ -171,7 +171,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
 						foreach (Wpm.Implement.Manager.IEntity nesting in nestingList)
 						{
 							remoteId = this.SolrozoCamRemoteControl.EditToolingNesting(nesting, out remoteCatchError);
-							Log.WriteLog(LogEventType.Debug, string.Format(Ch.Strings.drafterHandlerOpenDrafterAgi + " " + Ch.Strings.drafterHandlerResult, remoteId), logMessage: "");
+							Log.WriteLog(LogEventType.Debug, string.Format(Ch.Strings.drafterHandlerOpenDrafterAgi + " " + Ch.Strings.drafterHandlerResult, remoteId), "");
 
 							// The result is combined with &=, so after the first failing nesting
 							// it stays false. No later nesting is then added to idsToPreview, even
@@ -194,7 +194,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
 						}
 					}
 				}
-				Log.WriteLog(LogEventType.Debug, string.Format(Ch.Strings.drafterHandlerResult, res), logMessage: "");
+				Log.WriteLog(LogEventType.Debug, string.Format(Ch.Strings.drafterHandlerResult, res), "");
 			}
 			else
 			{
@@ -202,7 +202,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
 				solrozoCamError = Ch.Strings.drafterHandlerNotInitialized;
 				this.RaiseSolrozoCAMError(solrozoCamError);
 
-				Log.WriteLog(LogEventType.Debug, Ch.Strings.drafterHandlerOperationUnsuccessful + solrozoCamError, logMessage: "");
+				Log.WriteLog(LogEventType.Debug, Ch.Strings.drafterHandlerOperationUnsuccessful + solrozoCamError, "");
 			}
 			return res;
 		}

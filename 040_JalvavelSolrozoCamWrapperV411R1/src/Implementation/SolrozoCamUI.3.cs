@@ -3,6 +3,7 @@ using Actcut.ActcutRemoteControl;
 using Jalvavel.SolrozoCam.Wrapper.Model;
 using static Jalvavel.Solrozo.Base.SolrozoConstants;
 using Jalvavel.Solrozo.Base.Model;
+using Jalvavel.SolrozoCam.Wrapper.V411.R1.Core;
 using ValvoNia.Base;
 using System;
 using System.Collections.Concurrent;
@@ -293,7 +294,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
 
 				SolrozoCamNestingManager nestingManager = new SolrozoCamNestingManager(_SolrozoCamContext);
 				//Check if exported file is up to date else load it
-				IEnumerable<Int64> ancheckedNestingList = nestingManager.FindNestingRefList(agiName, Jalvavel.Solrozo.Base.SolrozoConstants.PlateNesting.NestingStage.CreatedNesting);
+				IEnumerable<Int64> ancheckedNestingList = nestingManager.FindNestingRefList(agiName, Jalvavel.Solrozo.Base.SolrozoConstants.PlateNesting.NestingStage.Nesting);
 				// Every created nesting under this name is sent to the document viewer job before
 				// the viewer is opened, one at a time.
 				if (ancheckedNestingList != null && ancheckedNestingList.Count() > 0)

@@ -48,7 +48,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
                     Where(dorrevikPlt => (dorrevikPlt.StockType == StockType.Frame)));
 
                 orderedStockPlates.AddRange(myOrderGroup.ToList().
-                    Where(dorrevikPlt => (dorrevikPlt.StockType == StockType.Tube)));
+                    Where(dorrevikPlt => (dorrevikPlt.StockType == StockType.TUBE)));
 
                 orderedStockPlates.AddRange(myOrderGroup.ToList().
                     Where(dorrevikPlate => dorrevikPlate.StockType == StockType.UserProfile));

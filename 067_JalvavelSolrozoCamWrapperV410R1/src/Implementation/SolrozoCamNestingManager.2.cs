@@ -23,7 +23,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
     {
       bool success;
       // Null stands for no stages, so callers must test for null rather than for an empty list.
-      List<INesting> nestingList = this.pGetNestingStages(agiName, out success);
+      List<INesting> nestingList = this.GetNestingFromEntity(agiName, out success);
       if (nestingList != null && nestingList.Any<INesting>())
       {
         List<Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam.INesting> nestingStages = new List<Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam.INesting>();
@@ -45,16 +45,16 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
       switch (nestingStage)
       {
         case SolrozoConstants.PlateNesting.NestingStage.Nested:
-          entityList = this.pFindNestingList("Nested", agiName);
+          entityList = this.GetNestingEntities("Nested", agiName);
           break;
         case SolrozoConstants.PlateNesting.NestingStage.Cutout:
-          entityList = this.pFindNestingList("Cutout", agiName);
+          entityList = this.GetNestingEntities("Cutout", agiName);
           break;
         case SolrozoConstants.PlateNesting.NestingStage.Machined:
           entityList = null;
           break;
         case SolrozoConstants.PlateNesting.NestingStage.Blocked:
-          entityList = this.pFindNestingList("Blocked", agiName);
+          entityList = this.GetNestingEntities("Blocked", agiName);
           break;
         default:
           entityList = null;
@@ -78,10 +78,10 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
         {
           // The engine is initialised from the first nesting entity, which is why an empty entity
           // list skips all the work.
-          nestingEngine.Init(SolrozoCamHelper.ToContext(this.fh.Context), entityEnumerable.First<IEntity>());
+          nestingEngine.Init(SolrozoCamHelper.ToContext(this._solrozoCamContext.Context), entityEnumerable.First<IEntity>());
           foreach (IEntity entity in entityEnumerable)
             nestingEngine.AddNesting(entity);
-          ITransaction tr = SolrozoCamHelper.ToContext(this.fh.Context).CreateTransaction();
+          ITransaction tr = SolrozoCamHelper.ToContext(this._solrozoCamContext.Context).CreateTransaction();
           foreach (Nesting nesting in nestingEngine.NestingList)
           {
             List<IPartSet> partSetList = new List<IPartSet>();
@@ -115,13 +115,13 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
           tr.Save();
           if (source != null && source.Count<string>() > 0)
           {
-            SolrozoCamPartManager partManager = new SolrozoCamPartManager(this.fh, (SolrozoCamCuttingMachine) null);
-            // With deleteReference the machinable part is deleted at the Nested step, otherwise at
-            // the Machined step.
+            SolrozoCamPartManager partManager = new SolrozoCamPartManager(this._solrozoCamContext, (SolrozoCamCuttingMachine) null);
+            // With deleteReference the part goes with its reference (all steps), otherwise only
+            // its machinable part.
             if (deleteReference)
-              partStep = Jalvavel.SolrozoCam.Wrapper.Enums.SolrozoCam.PartStep.Nested;
+              partStep = Jalvavel.SolrozoCam.Wrapper.Enums.SolrozoCam.PartStep.All;
             else
-              partStep = Jalvavel.SolrozoCam.Wrapper.Enums.SolrozoCam.PartStep.Machined;
+              partStep = Jalvavel.SolrozoCam.Wrapper.Enums.SolrozoCam.PartStep.MachinablePart;
             // The same part can sit in several nestings, so Distinct makes each part get only one
             // delete call.
             foreach (string partGuid in source.Distinct<string>().ToList<string>())
@@ -147,10 +147,10 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
       // entities.
       if (this.LoadNestingEngine(materialData.GetFileBaseName(), ref o).Count<IEntity>() > 0)
       {
-        IContext context = SolrozoCamHelper.ToContext(this.fh.Context);
-        ICutMachine cutMachine = MachineManager.Create().GetCutMachine(SolrozoCamHelper.ToContext(this.fh.Context), newCutMachine.Id);
+        IContext context = SolrozoCamHelper.ToContext(this._solrozoCamContext.Context);
+        ICutMachine cutMachine = MachineManager.Create().GetCutMachine(SolrozoCamHelper.ToContext(this._solrozoCamContext.Context), newCutMachine.Id);
         IEntity machineEntity = cutMachine != null ? cutMachine.MachineEntity : null;
-        IEntity entity = SolrozoCamHelper.ToEntity(new SolrozoCamMaterialManager(this.fh).FindMaterialFromGradeAndThickness(materialData.MaterialCode, materialData.Thickness, true, false));
+        IEntity entity = SolrozoCamHelper.ToEntity(new SolrozoCamMaterialManager(this._solrozoCamContext).FindMaterialFromGradeAndThickness(materialData.MaterialCode, materialData.Thickness, true, false));
         // If no material matches the grade and thickness, no machine change is made and an empty
         // string is returned.
         if (entity == null)
@@ -219,7 +219,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
           nestingEngine = NestingEngine.Create();
         try
         {
-          nestingEngine.Init(SolrozoCamHelper.ToContext(this.fh.Context), entityEnumerable.First<IEntity>());
+          nestingEngine.Init(SolrozoCamHelper.ToContext(this._solrozoCamContext.Context), entityEnumerable.First<IEntity>());
           foreach (IEntity entity in entityEnumerable)
           {
             nestingEngine.AddNesting(entity, ref error);

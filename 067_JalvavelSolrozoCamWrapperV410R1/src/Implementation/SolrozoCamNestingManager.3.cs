@@ -1,11 +1,10 @@
 using Actcut.ActcutModelManager;
 using Actcut.NestingManager;
 using Solrozo.BaseUI.ErrorMessage;
+using Jalvavel.Solrozo.Base;
 using Jalvavel.Solrozo.Base.Constants;
 using Jalvavel.Solrozo.Base.Helpers;
 using Jalvavel.Solrozo.Base.Model;
-using Jalvavel.Solrozo.Base.Tools;
-using Jalvavel.Solrozo.Base.Tools.CutlistTools;
 using Jalvavel.SolrozoCam.Wrapper.Interface;
 using Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam;
 using Jalvavel.SolrozoCam.Wrapper.Model;
@@ -24,26 +23,14 @@ using System.Text;
 using Wpm.Implement.Manager;
 using IEntity = Wpm.Implement.Manager.IEntity;
 using IEntityList = Wpm.Implement.Manager.IEntityList;
-using static Jalvavel.Solrozo.Base.Constants.SolrozoCamConstants;
-using static Jalvavel.Solrozo.Base.Constants.SolrozoCamConstants.Fields.AlmacamParameter;
-using static Jalvavel.Solrozo.Base.Constants.SolrozoCamConstants.Fields.AlmacamReference;
-using static Jalvavel.Solrozo.Base.Constants.SolrozoCamConstants.Fields.Barcode;
-using static Jalvavel.Solrozo.Base.Constants.SolrozoCamConstants.Fields.BarcodeResult;
-using static Jalvavel.Solrozo.Base.Constants.SolrozoCamConstants.Fields.Client;
-using static Jalvavel.Solrozo.Base.Constants.SolrozoCamConstants.Fields.CutListDetail;
-using static Jalvavel.Solrozo.Base.Constants.SolrozoCamConstants.Fields.CutListMaterial;
-using static Jalvavel.Solrozo.Base.Constants.SolrozoCamConstants.Fields.DesignMaterial;
-using static Jalvavel.Solrozo.Base.Constants.SolrozoCamConstants.Fields.DesignSheet;
-using static Jalvavel.Solrozo.Base.Constants.SolrozoCamConstants.Fields.GeneratedOffcut;
-using static Jalvavel.Solrozo.Base.Constants.SolrozoCamConstants.Fields.Job;
-using static Jalvavel.Solrozo.Base.Constants.SolrozoCamConstants.Fields.KeysPartKitPart;
-using static Jalvavel.Solrozo.Base.Constants.SolrozoCamConstants.Fields.PalletPallet_PalletLine;
-using static Jalvavel.Solrozo.Base.Constants.SolrozoCamConstants.Fields.PalletPallet_PalletLine_CutlistLine;
-using static Jalvavel.Solrozo.Base.Constants.SolrozoCamConstants.Fields.Parts;
-using static Jalvavel.Solrozo.Base.Constants.SolrozoCamConstants.Fields.SmallCompAttribute;
-using static Jalvavel.Solrozo.Base.Constants.SolrozoCamConstants.Fields.StockLocation;
-using static Jalvavel.Solrozo.Base.Constants.SolrozoCamConstants.Fields.Stockmaster;
-using static Jalvavel.Solrozo.Base.Constants.SolrozoCamConstants.Fields.TraceabilitySolrozoCam;
+using static Jalvavel.Solrozo.Base.SolrozoCamConstants;
+using static Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation.SolrozoCamFields.AlmacamParameter;
+using static Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation.SolrozoCamFields.AlmacamReference;
+using static Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation.SolrozoCamFields.DesignSheet;
+using static Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation.SolrozoCamFields.GeneratedOffcut;
+using static Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation.SolrozoCamFields.Parts;
+using static Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation.SolrozoCamFields.Stockmaster;
+using INesting = Actcut.NestingManager.INesting;
 
 namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
 {
@@ -54,7 +41,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
             PartsGuidUsedInAgi partsGuidUsedInAgi = new PartsGuidUsedInAgi(agiFileName);
 
             var nEngine = NestingEngine.Create();
-            IEnumerable<IEntity> nes = GetNestingEntitiesFiltered(nesBonFilter, ref nEngine);
+            IEnumerable<IEntity> nes = LoadNestingEngine(nesBonFilter, ref nEngine);
             // nes only decides whether to go on. The nestings themselves are read from
             // nEngine.NestingList, which GetNestingEntitiesFiltered fills through the ref
             // parameter.
@@ -88,10 +75,10 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
         {
             // Nestings are gathered from the four workshop tables (to-cut, sequenced and both
             // backups) in this order.
-            return SolrozoCamHelper.FromEntityEnumerable(GetNests(nameof(SolrozoCamConstants.CnEntityCnWorkshopTable), agiName)
-                .Concat(GetNests(nameof(SolrozoCamConstants.CnEntityCnWorkshopSequencedTable), agiName))
-                .Concat(GetNests(nameof(SolrozoCamConstants.CnEntityCnWorkshopBackupTable), agiName))
-                .Concat(GetNests(nameof(SolrozoCamConstants.CnEntityCnWorkshopSequencedBackupTable), agiName)));
+            return SolrozoCamHelper.FromEntityEnumerable(GetNestingEntities(nameof(SolrozoCamConstants.CnEntityCnWorkshopTable), agiName)
+                .Concat(GetNestingEntities(nameof(SolrozoCamConstants.CnEntityCnWorkshopSequencedTable), agiName))
+                .Concat(GetNestingEntities(nameof(SolrozoCamConstants.CnEntityCnWorkshopBackupTable), agiName))
+                .Concat(GetNestingEntities(nameof(SolrozoCamConstants.CnEntityCnWorkshopSequencedBackupTable), agiName)));
 
         }
 
@@ -123,7 +110,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
 
                 //remove nestings
                 cnt = 0;
-                while (RemoveNestings(agiRootName, nestingManager) && cnt < 500)
+                while (SaveToCatInThreadTask(agiRootName, nestingManager) && cnt < 500)
                 { cnt++; }
             }
 
@@ -144,10 +131,10 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
                     while (enumerator.MoveNext())
                     {
                         long current = enumerator.Current;
-                        IEntity nestingEntity = SolrozoCamHelper.ToContext(this.fh.Context).EntityManager.GetEntity(current, SolrozoCamNestingAllRefTable);
+                        IEntity nestingEntity = SolrozoCamHelper.ToContext(this._solrozoCamContext.Context).EntityManager.GetEntity(current, SolrozoCamNestingAllRefTable);
                         if (!(nestingEntity == null))
                         {
-                            IEntityList documentList = SolrozoCamHelper.ToContext(this.fh.Context).EntityManager.GetEntityList(SolrozoCamNestingDocumentTable, ImdnDocumentId, Schema.ConditionOperator.Equal, nestingEntity.Id);
+                            IEntityList documentList = SolrozoCamHelper.ToContext(this._solrozoCamContext.Context).EntityManager.GetEntityList(SolrozoCamNestingDocumentTable, ImdnDocumentId, Schema.ConditionOperator.Equal, nestingEntity.Id);
                             documentList.Fill(false);
                             using (IEnumerator<IEntity> documentEnumerator = documentList.GetEnumerator())
                             {
@@ -186,13 +173,13 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
                                         string sharedFile = Path.Combine(sharedPath, fileName);
                                         // Only the root of the shared path is checked. An existing
                                         // file of the same name is overwritten.
-                                        if (Directory.Exists(Path.GetPathRoot(sharedFile)))
+                                        if (System.IO.Directory.Exists(Path.GetPathRoot(sharedFile)))
                                         {
                                             File.Copy(localPath, sharedFile, true);
                                             continue;
                                         }
                                         this.RaiseSolrozoCAMError("File could not be created in shared path: " + sharedFile);
-                                        Log.WriteLog(LogEventType.ALMAERROR, "File could not be created in shared path: " + sharedFile, "", "");
+                                        Log.WriteLog(LogEventType.Error, "File could not be created in shared path: " + sharedFile, "", "");
                                         continue;
                                     }
                                     catch (Exception ex)
@@ -207,7 +194,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
                             // The sheet is passed on so ParseKeyOffcutDpr can fill the offcut's
                             // keys from it before the offcut is saved.
                             IEntity sheet = nestingEntity.GetFieldValueAsEntity(DocumentList_FK);
-                            IEntityList offcutList = SolrozoCamHelper.ToContext(this.fh.Context).EntityManager.GetEntityList(DocumentList_FK, ImdnDocumentId, Schema.ConditionOperator.Equal, nestingEntity.Id);
+                            IEntityList offcutList = SolrozoCamHelper.ToContext(this._solrozoCamContext.Context).EntityManager.GetEntityList(DocumentList_FK, ImdnDocumentId, Schema.ConditionOperator.Equal, nestingEntity.Id);
                             offcutList.Fill(false);
                             using (IEnumerator<IEntity> offcutEnumerator = offcutList.GetEnumerator())
                             {
@@ -253,7 +240,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
                                 {
                                     IEntity nesting_Entity = enumerator.Current;
 
-                                    IEntityList filesList = SolrozoCamHelper.ToContext(fh.Context).EntityManager.GetEntityList(SolrozoCamNestingAgiRefTable, NageiPreview, Schema.ConditionOperator.Equal, nesting_Entity.Id);
+                                    IEntityList filesList = SolrozoCamHelper.ToContext(_solrozoCamContext.Context).EntityManager.GetEntityList(SolrozoCamNestingAgiRefTable, NageiPreview, Schema.ConditionOperator.Equal, nesting_Entity.Id);
                                     filesList.Fill(false);
 
                                     using (IEnumerator<IEntity> fileEnumerator = filesList.GetEnumerator())
@@ -294,7 +281,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
         public bool ExportOffcutDprAndPreviewFromGuid(string offcutGuid)
         {
             bool response = false;
-            SolrozoCamStockManager solrozoCamStockManager = new SolrozoCamStockManager(this.fh);
+            SolrozoCamStockManager solrozoCamStockManager = new SolrozoCamStockManager(this._solrozoCamContext);
 
             var remnant = SolrozoCamHelper.ToEntity(solrozoCamStockManager.GetSolrozoCamOffcutEntity(offcutGuid));
             if (remnant != null)
@@ -334,7 +321,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
             remnant.SetFieldValue(OffcutMaterialGuid, offcutName);
             if (sheet != null)
             {
-                ParseKeyOffcutDpr(sheet, remnant);
+                CopyDrawerFields(sheet, remnant);
             }
             // The remnant is saved with its new name and parsed keys before any file is written,
             // so those changes persist even if the file writing below throws.
@@ -429,9 +416,9 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
                     {
                         dprText = string.Join("\n", lines);
                     }
-                    // Encoding.ASCII turns any non-ASCII character into '?'. FileMode.Create
+                    // System.Text.Encoding.ASCII turns any non-ASCII character into '?'. FileMode.Create
                     // overwrites an existing DPR of the same name.
-                    byte[] buffer = Encoding.ASCII.GetBytes(dprText);
+                    byte[] buffer = System.Text.Encoding.ASCII.GetBytes(dprText);
                     using (FileStream fileStream = new FileStream(filePath, FileMode.Create, FileAccess.Write))
                     {
                         fileStream.Write(buffer, 0, buffer.Length);
@@ -466,11 +453,11 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
                             {
                                 if (doNesterOptimize)
                                 {
-                                    this.Optimize(solrozoCamCuttingMachine, maxTime, current, rootName);
+                                    this.StartMacroProcess(solrozoCamCuttingMachine, maxTime, current, rootName);
                                 }
                                 if (doPathFinder)
                                 {
-                                    this.GeneratePathFinder(rootName);
+                                    this.RenderNestings(rootName);
                                 }
                             }
                             catch (Exception ex)

@@ -1,13 +1,7 @@
 using Actcut.NestingManager;
 using Actcut.ResourceManager;
-using Actcut.ResourceModel.Card;
-using Actcut.ResourceModel.Machine;
-using Actcut.ResourceModel.Pump;
-using Actcut.ResourceModel.Pump.Enum;
-using Solrozo.NetKernel.NetStandard.Extensions;
 using Jalvavel.Solrozo.Base.Helpers;
 using Jalvavel.Solrozo.Base.Model;
-using Jalvavel.SolrozoCam.Wrapper.Helpers;
 using Jalvavel.SolrozoCam.Wrapper.Interface;
 using Jalvavel.SolrozoCam.Wrapper.Model;
 using Jalvavel.SolrozoCam.Wrapper.V410.R1.Drafter;
@@ -100,9 +94,9 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
 
         public bool CheckCustomFields(bool fixError)
         {
-            var resultContext = fh.Context;
+            var resultContext = _solrozoCamContext.Context;
 
-            return CreateCustomFields(resultContext, SolrozoCamConstants.ECLASS_SPECIFICATION, GetSpecificationFieldList(), fixError);
+            return CreateCustomFields(resultContext, SolrozoCamConstants.ECLASS_SPECIFICATION, _GetCustomFieldForObjectPlate(), fixError);
         }
 
         /// <summary>
@@ -122,7 +116,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
                     // null-conditional access to StockPlate below is reached.
                     if (entity.DefaultValue == plateNesting.Name)
                     {
-                        SetNestingInfos(entity, plateNesting, contract, project, barIdt, barCode, barPcsId, userName, plateNesting?.StockPlate?.Commande, encoder);
+                        _FillPlateInfos(entity, plateNesting, contract, project, barIdt, barCode, barPcsId, userName, plateNesting?.StockPlate?.Commande, encoder);
 
                         entity.Save();
                     }
@@ -175,10 +169,10 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
                         // A record is linked to the first stock plate whose plate list contains
                         // its plan name; when several stock plates contain it, only the first is
                         // used.
-                        var stockPlate = stockPlates.Where(sp => sp.PlateNestingList.Any(p => p.Name == nestingName)).ToList();
+                        var stockPlate = stockPlates.Where(sp => sp.PlateNestings.Any(p => p.Name == nestingName)).ToList();
                         if (stockPlate.Any())
                         {
-                            SetNestingCastingInfos(entity, stockPlate.First().CastingProduction, encoder);
+                            FillGeneralField(entity, stockPlate.First().CastingProduction, encoder);
 
                             entity.Save();
                         }
@@ -197,14 +191,14 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
             bool result = true;
             INestingEngine nestingEngine = null;
             // nestingEngine is passed by reference, so after these calls it holds the engine left
-            // by the last GetNestings call, and that engine is the one initialised below.
-            var nestings = GetNestings(ref nestingEngine, SolrozoCamConstants.ACTCUT_MACHINE_ROSA, agiName, out bool _);
-            nestings.AddRange(GetNestings(ref nestingEngine, SolrozoCamConstants.WORLDSUR_ROSA_R600E, agiName, out var _));
-            nestings.AddRange(GetNestings(ref nestingEngine, SolrozoCamConstants.AUTOCUT_ROSA, agiName, out var _));
+            // by the last GetNestingListFromEntity call, and that engine is the one initialised below.
+            var nestings = GetNestingListFromEntity(ref nestingEngine, SolrozoCamConstants.ACTCUT_MACHINE_ROSA, agiName, out bool _);
+            nestings.AddRange(GetNestingListFromEntity(ref nestingEngine, SolrozoCamConstants.WORLDSUR_ROSA_R600E, agiName, out var _));
+            nestings.AddRange(GetNestingListFromEntity(ref nestingEngine, SolrozoCamConstants.AUTOCUT_ROSA, agiName, out var _));
             var nesting = nestings?.FirstOrDefault(n => n.NestingEntity.GetFieldValueAsString("iStampNestingRef") == plateNesting.Name);
             if (nesting != null)
             {
-                nestingEngine.Init(SolrozoCamHelper.ToContext(fh.Context), nesting.NestingEntity);
+                nestingEngine.Init(SolrozoCamHelper.ToContext(_solrozoCamContext.Context), nesting.NestingEntity);
 
                 // After Init, the plan to update is chosen by the reference GUID of the main
                 // model, not by name; nestingFinal is used without a null check.
@@ -220,13 +214,13 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
                 {
                     var stockPlate = materialData.StockPlates?.FirstOrDefault(sp => sp.Name == plateNesting.Name);
 
-                    SetNestingCustomInfosValues(nestingFinal.NestingEntity, stockPlate, dprGenerationMethod, materialData.MaterialCodeTyp, materialData.ProfileCategory, bundleId, encoder);
+                    FillPlateFieldsFromPlate(nestingFinal.NestingEntity, stockPlate, dprGenerationMethod, materialData.MaterialCodeTyp, materialData.ProfileCategory, bundleId, encoder);
                 }
                 else
                 {
                     var platenesting = materialData.PlateNestings?.FirstOrDefault(sp => sp.Name == plateNesting.Name);
 
-                    SetNestingCustomInfosValues(nestingFinal.NestingEntity, platenesting?.StockPlate, dprGenerationMethod, materialData.MaterialCodeTyp, materialData.ProfileCategory, bundleId, encoder);
+                    FillPlateFieldsFromPlate(nestingFinal.NestingEntity, platenesting?.StockPlate, dprGenerationMethod, materialData.MaterialCodeTyp, materialData.ProfileCategory, bundleId, encoder);
 
                 }
                 nestingFinal.NestingEntity.Save();
@@ -241,7 +235,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
         public bool AddNesting(string agiName, MaterialData materialData, PlateNesting plateNesting,
             SolrozoCamCuttingMachine solrozoCamCuttingMachine, List<long> partToProduceRefList, int dprGenerationMethod, Color color)
         {
-            var context = fh;
+            var context = _solrozoCamContext;
 
             // On verifie si on a pas deja le calepin
             var result = GetNestingEntities(agiName);
@@ -273,7 +267,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
 
             // The layer is built before Init, so a failed layer returns early without initialising
             // the engine.
-            var nestingLayer = SetNestingLayer(nestingEngine, materialData, plateNesting, null, color);
+            var nestingLayer = AddNests(nestingEngine, materialData, plateNesting, null, color);
 
             if (nestingLayer == null) return false;
 
@@ -298,7 +292,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
                 nestingEntity.SetFieldValue(SolrozoCamConstants.NESTING_AGI_NAME, agiName);
 
                 // A new plan always gets bundle id 0.
-                SetNestingCustomInfosValues(nestingEntity, plateNesting.StockPlate, dprGenerationMethod, materialData.MaterialCodeTyp, materialData.ProfileCategory, 0, encoder);
+                FillPlateFieldsFromPlate(nestingEntity, plateNesting.StockPlate, dprGenerationMethod, materialData.MaterialCodeTyp, materialData.ProfileCategory, 0, encoder);
 
                 // The material factors path is the result folder plus the plate name plus the NC
                 // extension, for example "P12" becomes "P12" followed by NC_EXTENSION in that

@@ -1,18 +1,15 @@
 using Actcut.ActcutModelHelper;
 using Actcut.ActcutModelManager;
-using Actcut.ActcutModelManagerUI;
 using Actcut.NestingManager;
 using Actcut.ResourceManager;
 using Solrozo.BaseUI;
 using Solrozo.BaseUI.ErrorMessage;
-using Solrozo.BaseUI.Utils;
 using Jalvavel.Solrozo.Base;
 using Jalvavel.Solrozo.Base.Helpers;
 using Jalvavel.Solrozo.Base.Model;
 using Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam;
 using Jalvavel.SolrozoCam.Wrapper.Interface;
 using Jalvavel.SolrozoCam.Wrapper.Model;
-using Jalvavel.SolrozoCam.Wrapper.V410.R1.Properties;
 using ValvoNia.Base;
 using ValvoNia.Base.TradCombos;
 using System;
@@ -23,6 +20,12 @@ using System.Threading;
 using System.Windows.Forms;
 using Wpm.Implement.Manager;
 using Wpm.Schema.Kernel;
+using IEntity = Wpm.Implement.Manager.IEntity;
+using IEntityList = Wpm.Implement.Manager.IEntityList;
+using INesting = Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam.INesting;
+using ICutMachine = Actcut.ResourceManager.ICutMachine;
+using Actcut.CommonModelManager;
+using ProgressWorkerMessage = Actcut.TubeModelManager.ProgressWorkerMessage;
 
 namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
 {
@@ -46,7 +49,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
 
                 foreach (INesting biNesting in biNestings)
                 {
-                    PlateNesting enviroNesting = GetEnviroNesting(biNesting, materialData, stockTypeCollection);
+                    PlateNesting enviroNesting = ConvertPlateNesting(biNesting, materialData, stockTypeCollection);
                     if (enviroNesting != null)
                     {
                         #region Add Nesting Entity
@@ -134,9 +137,9 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
                     {
                         IActcutWorkshopManager workshopManager = ActcutWorkshopManager.Create();
 
-                        BookNestingSheetData data = new BookNestingSheetData(fh.Context.ToContext(), agiList, false);
+                        BookNestingSheetData data = new BookNestingSheetData(_solrozoCamContext.Context.ToContext(), agiList, false);
 
-                        ITransaction transactionEntity = fh.Context.ToContext().CreateTransaction();
+                        ITransaction transactionEntity = _solrozoCamContext.Context.ToContext().CreateTransaction();
                         {
                             workshopManager.SendNestingToWorkshop(transactionEntity, agiList, data, (ProgressWorkerMessage)null, ref errorMessageList);
                             transactionEntity.Save();
@@ -164,7 +167,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
             // by name, with the separator appended so the IN condition gets the same list form.
             if (strGuidNames.Contains(DocEditionConstant.entityListSeparator))
             {
-                 entityList = fh.Context.ToContext().EntityManager.GetEntityList(model, SchemaConstant.FieldGUID, ConditionOperator.IN, strGuidNames);
+                 entityList = _solrozoCamContext.Context.ToContext().EntityManager.GetEntityList(model, SchemaConstant.FieldGUID, ConditionOperator.IN, strGuidNames);
             }
             else
             {
@@ -172,7 +175,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
                 {
                     strGuidNames += DocEditionConstant.entityListSeparator;
                 }
-                entityList = fh.Context.ToContext().EntityManager.GetEntityList(model, SchemaConstant.FieldNAME, ConditionOperator.IN, strGuidNames);
+                entityList = _solrozoCamContext.Context.ToContext().EntityManager.GetEntityList(model, SchemaConstant.FieldNAME, ConditionOperator.IN, strGuidNames);
             }
 
             // Entities are loaded here so callers can enumerate and count the list right away.
@@ -200,7 +203,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
             {
                 if (!ct.IsCancellationRequested)
                 {
-                    documentManager.GenerateNestingWorkshopDocument(fh.Context.ToContext(), agiList);
+                    documentManager.GenerateNestingWorkshopDocument(_solrozoCamContext.Context.ToContext(), agiList);
                 }
             }
 
@@ -220,7 +223,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
                 string docNumber = agiEntity.DefaultValue.Replace(@"\", "_");
                 try
                 {
-                    if (documentManager.ExtractNestingWorkshopDocumentAsPdf(fh.Context.ToContext(), agiEntity, SolrozoPathHelper.GetMetWorkDocPath(), docNumber))
+                    if (documentManager.ExtractNestingWorkshopDocumentAsPdf(_solrozoCamContext.Context.ToContext(), agiEntity, SolrozoPathHelper.GetMetWorkDocPath(), docNumber))
                     {
                         RaiseDocViewerCompletedEvent(docNumber);
                     }
@@ -253,8 +256,8 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
 
             // Sequencing tasks are created and run synchronously before the documents are
             // exported, so the exported documents reflect the sequenced layouts.
-            IEnumerable<ITask> tasks = actcutNestingManager.CreateNestingAutoSequenceTask(fh.Context.ToContext(), entityList, false, out IErrorMessageList errorMessages);
-            actcutNestingManager.ExecuteNestingAutoSequenceTaskSync(fh.Context.ToContext(), tasks.ToList(), false, ref errorMessages);
+            IEnumerable<ITask> tasks = actcutNestingManager.CreateNestingAutoSequenceTask(_solrozoCamContext.Context.ToContext(), entityList, false, out IErrorMessageList errorMessages);
+            actcutNestingManager.ExecuteNestingAutoSequenceTaskSync(_solrozoCamContext.Context.ToContext(), tasks.ToList(), false, ref errorMessages);
 
             ExportDocumentList(entityList.Select(item => item.Id).ToList());
         }
@@ -270,9 +273,9 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
             IList<IEntity> entityOutList = null;
             IErrorMessageList errorMessageList = null;
 
-            ICutMachine cutMachine = MachineManager.Create().GetCutMachine(fh.Context.ToContext(), machine.Id);
+            ICutMachine cutMachine = MachineManager.Create().GetCutMachine(_solrozoCamContext.Context.ToContext(), machine.Id);
             IEntity machineEntity = cutMachine != null ? cutMachine.MachineEntity : null;
-            materialManager = new SolrozoCamMaterialManager(fh);
+            materialManager = new SolrozoCamMaterialManager(_solrozoCamContext);
             // With no material for the grade and thickness, no batch is run and no output list is
             // renamed.
             materialEntity = materialManager.FindMaterialFromGradeAndThickness(materialData.MaterialCode, materialData.Thickness, true, false).ToEntity();
@@ -280,9 +283,9 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
             // cutMachine is assumed non-null past this point; a missing machine stops here with an
             // exception.
             IEntity workConditionEntity = cutMachine.CutMachineInfo.GetDefaultCondition(materialEntity);
-            order = BatchOrder.Create(fh.Context.ToContext(), CamObjectType.Initialize, materialEntity, machineEntity, workConditionEntity);
+            order = BatchOrder.Create(_solrozoCamContext.Context.ToContext(), CamObjectType.Initialize, materialEntity, machineEntity, workConditionEntity);
             orders = new List<IBatchOrder>();
-            SolrozoCamPartManager solrozoCamPartManager = new SolrozoCamPartManager(fh, machine);
+            SolrozoCamPartManager solrozoCamPartManager = new SolrozoCamPartManager(_solrozoCamContext, machine);
             List<long> listGuid = solrozoCamPartManager.GetListFromNestPart(materialData.NestParts);
             foreach (var item in solrozoCamPartManager.GetEntityListFromGuid(listGuid))
             {
@@ -295,7 +298,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
                 {
                     // A format is added only when both its id and its material match the stock
                     // plate, so a plate whose material does not resolve adds no format.
-                    IEntityList formatEntityList = fh.Context.ToContext().EntityManager.GetEntityList(FmFormatData.FmFormatDataEntityName, LogicOperator.And, SchemaConstant.FieldID, ConditionOperator.EqualTo, item.Id.ToString(), SchemaConstant.FieldMATERIAL, ConditionOperator.EqualTo, materialReference.Id);
+                    IEntityList formatEntityList = _solrozoCamContext.Context.ToContext().EntityManager.GetEntityList(FmFormatData.FmFormatDataEntityName, LogicOperator.And, SchemaConstant.FieldID, ConditionOperator.EqualTo, item.Id.ToString(), SchemaConstant.FieldMATERIAL, ConditionOperator.EqualTo, materialReference.Id);
                     if (formatEntityList != null)
                     {
                         formatEntityList.Fill(false);
@@ -318,7 +321,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
 
             data = BatchRunnerData.Create(CamObjectType.Initialize, orders, setting);
 
-            BatchRunner runner = BatchRunner.Create(fh.Context.ToContext(), CamObjectType.Initialize, data, (ProgressWorkerMessage)null);
+            BatchRunner runner = BatchRunner.Create(_solrozoCamContext.Context.ToContext(), CamObjectType.Initialize, data, (ProgressWorkerMessage)null);
             // Runs out of process and blocks until finished; entityOutList is filled by the runner
             // and is then renamed as one list.
             runner.ExecuteOutProcessSynchrone((ITask)null, ref entityOutList, ref errorMessageList);

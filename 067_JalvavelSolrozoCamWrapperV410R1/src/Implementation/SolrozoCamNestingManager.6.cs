@@ -2,13 +2,11 @@ using Actcut.ActcutModelManager;
 using Actcut.NestingManager;
 using Actcut.ResourceModel;
 using Solrozo.BaseUI.ErrorMessage;
-using Solrozo.BaseUI.Utils;
 using Jalvavel.Solrozo.Base.Helpers;
 using Jalvavel.SolrozoCam.Wrapper.Interface;
-using Jalvavel.SolrozoCam.Wrapper.V410.R1.Drafter.SolrozoCamDrafter;
+using static Jalvavel.SolrozoCam.Wrapper.V410.R1.Drafter.SolrozoCamDrafter;
 using ValvoNia.Base;
 using ValvoNia.Cad;
-using ValvoNia.Cad.Helpers;
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -30,7 +28,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
             string nestingId = null;
             resultModify = false;
 
-            IEntityList nestingsEntity = GetNestingsFromEntityByDepr(supportArray, depr);
+            IEntityList nestingsEntity = GetNestingEntities(supportArray, depr);
 
             if (nestingsEntity != null && nestingsEntity.Count > 0)
             {
@@ -39,7 +37,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
                     nestingEngine = NestingEngine.Create();
                     // The engine is initialised from the first entity found and then reused for
                     // every later support type passed in by reference.
-                    nestingEngine.Init(fh.Context.ToContext(), nestingsEntity.First());
+                    nestingEngine.Init(_solrozoCamContext.Context.ToContext(), nestingsEntity.First());
                 }
                 foreach (IEntity nestingEntity in nestingsEntity)
                 {
@@ -111,7 +109,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
             if (nestListTmp == null || nestListTmp.Count == 0)
                 return false;
 
-            var context = fh.Context.ToContext();
+            var context = _solrozoCamContext.Context.ToContext();
             List<IEntity> nestingEntities;
             // The names differ only when ".agi" was cut off; then nestings whose main part name
             // equals the one extracted from the full name are skipped and the rest use the MDX
@@ -150,18 +148,18 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
             if (nestListTmp == null || nestListTmp.Count == 0)
                 return false;
 
-            var context = fh.Context.ToContext();
+            var context = _solrozoCamContext.Context.ToContext();
             List<IEntity> nestingEntities = nestListTmp.Select(n => n.NestingEntity).ToList();
 
             // Offcut files tied to these nestings are deleted before the restore; the search
             // pattern is the entity name with a fixed text removed and a file pattern appended.
-            if (Directory.Exists(SolrozoPathHelper.GetMetOffcutsPath(-1)))
+            if (System.IO.Directory.Exists(SolrozoPathHelper.GetMetOffcutsPath(-1)))
             {
                 var offcutFiles = new List<string>();
                 foreach (var nestingEntity in nestingEntities)
                 {
                     string searchPattern = nestingEntity.DefaultValue.Replace(SolrozoCamConsts.cstr_nesting_OffcutNameToRemove, "") + SolrozoCamConsts.cstr_offcut_FileSearchPattern;
-                    offcutFiles.AddRange(Directory.GetFiles(SolrozoPathHelper.GetMetOffcutsPath(-1), searchPattern));
+                    offcutFiles.AddRange(System.IO.Directory.GetFiles(SolrozoPathHelper.GetMetOffcutsPath(-1), searchPattern));
                 }
                 // Deletion goes through TryDeleteFile, one file at a time.
                 offcutFiles.ForEach(file => SolrozoHelper.TryDeleteFile(file));
@@ -182,7 +180,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
             if (nestListTmp == null || nestListTmp.Count == 0)
                 return false;
 
-            var context = fh.Context.ToContext();
+            var context = _solrozoCamContext.Context.ToContext();
             var savedNestingIds = new List<long>();
             var nestingEntitiesList = new List<IEntity>();
             IErrorMessageList errorMessageList = null;

@@ -2,21 +2,18 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
-using Actcut.ActcutModel;
 using Actcut.NestingManager;
-using Actcut.TubeModelManagerUI.Model;
 using Jalvavel.Solrozo.Base.Model;
 using ValvoNia.Base;
-using ValvoNia.Base.Engine;
 using ValvoNia.Base.Extensions;
 using ValvoNia.Base.Tools;
 using ValvoNia.Cad.Extensions;
 using Wpm.Implement.Manager;
 using ValvoNia.Base.Enums;
 using Jalvavel.SolrozoCam.Wrapper.Interface;
-using Jalvavel.SolrozoCam.Wrapper.V410.R1.Extensions;
-using Actcut.ResourceModel.Tools;
 using IEntity = Wpm.Implement.Manager.IEntity;
+using Actcut.SolrozoCAMConstants;
+using NestingType = Actcut.SolrozoCAMConstants.NestingCreationType;
 
 namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
 {
@@ -104,7 +101,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
 
         private INesting AddNests(INestingEngine nestingEngine, MaterialData materialData, PlateNesting plateNesting, IEnumerable<IEntity> entities, Color currentColor)
         {
-            SolrozoCamStockManager manager = new SolrozoCamStockManager(fh);
+            SolrozoCamStockManager manager = new SolrozoCamStockManager(_solrozoCamContext);
             var list = manager.GetSolrozoCamStockPlateRefList(materialData.StockPlates);
             foreach (var onEntity in manager.GetEntityListFromGuid(list))
             {
@@ -153,8 +150,8 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
                                         currentPart = null;
                                         currentPartId = pnPosition.PartSetKey ?? pnPosition.PartKey;
                                         // Find reference to IEntity
-                                        string guid = materialData.NestParts.FirstOrDefault(info => info.RefGuid == currentPartId)?.Guid;
-                                        // The position key is matched against RefGuid in
+                                        string guid = materialData.NestParts.FirstOrDefault(info => info.PartKey == currentPartId)?.Guid;
+                                        // The position key is matched against PartKey in
                                         // NestParts, and the Guid found there is compared with
                                         // each entity's Reference field; an unknown key yields no
                                         // part and writes no log entry.

@@ -82,13 +82,13 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
                 {
                     res.Positions = ConvertPnPositions(nestProps.GetType().GetProperty("_partInfos").GetValue(nestProps), material);
                 }
-                res.StockPlate = ConvertStockPlateCollection(nestProps.GetType().GetProperty("_containerInfos").GetValue(nestProps), material.StockPlates, stockTypes);
+                res.StockPlate = DeserializeStockPlate(nestProps.GetType().GetProperty("_containerInfos").GetValue(nestProps), material.StockPlates, stockTypes);
                 res.FormatIdentifier = res.StockPlate.Id.ToString();
             }
 
-            res.AdvFrontLines = ConvertAdvFrontLine(nestProps.GetType().GetProperty("_frontLinesInfos").GetValue(nestProps));
+            res.AdvFrontLines = DeserializeAdvanceFrontLines(nestProps.GetType().GetProperty("_frontLinesInfos").GetValue(nestProps));
 
-            res.Zones = ConvertNestZone(nestProps.GetType().GetProperty("_zoneInfosItem").GetValue(nestProps));
+            res.Zones = DeserializeListPnZone(nestProps.GetType().GetProperty("_zoneInfosItem").GetValue(nestProps));
             
             return res;
         }
@@ -132,7 +132,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
             }
             else
             {
-                var part = material.NestParts?.FirstOrDefault(nestPart => nestPart.Name == nResultBaseKeyName);
+                var part = material.NestParts?.FirstOrDefault(nestPart => nestPart.PartName == nResultBaseKeyName);
                 partKey = part?.NestdetId.ToString() ?? string.Empty;
             }
             int.TryParse(nestRes.GetType().GetProperty("_quantity").GetValue(nestRes).ToString(), out var qty);
@@ -192,7 +192,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
             string innerPartKey;
             // Positions are matched to parts by name, so the first part with that name is charged
             // first. With no match the part key stays empty and no quantity is tracked.
-            var part = material.NestParts?.FirstOrDefault(nestPart => nestPart.Name == partKeyName);
+            var part = material.NestParts?.FirstOrDefault(nestPart => nestPart.PartName == partKeyName);
             if (part != null)
             {
                 innerPartKey = part.NestdetId.ToString();
@@ -273,7 +273,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
             // Only the first other part with the same name and remaining quantity above zero takes
             // the overflow. It takes all of it even if that drives its count negative. If no such
             // part exists, the overflow is dropped and this position keeps only what fits.
-            var otherPart = material.NestParts?.FirstOrDefault(nestPart => nestPart.Name == partKeyName && nestDetIds[nestPart.NestdetId] > 0);
+            var otherPart = material.NestParts?.FirstOrDefault(nestPart => nestPart.PartName == partKeyName && nestDetIds[nestPart.NestdetId] > 0);
             if (otherPart != null)
             {
                 nestDetIds[otherPart.NestdetId] -= overflow;

@@ -1,13 +1,10 @@
 using Actcut.NestingManager;
-using Jalvavel.Solrozo.Base.Attributes;
 using Jalvavel.Solrozo.Base.Model;
 using Jalvavel.SolrozoCam.Wrapper.Interface;
 using Jalvavel.SolrozoCam.Wrapper.V410.R1;
 using Jalvavel.SolrozoCam.Wrapper.V410.R1.Drafter;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.TradCombos;
-using ValvoNia.Cad.Model;
-using ValvoNia.Cad.Tube;
 using System;
 using System.Collections.Generic;
 using System.Linq;

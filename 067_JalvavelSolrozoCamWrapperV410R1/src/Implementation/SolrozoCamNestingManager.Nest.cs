@@ -36,7 +36,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
                 for (var itn = idNestings.GetEnumerator(); itn.MoveNext();)
                 {
                     var inNesting = itn.Current;
-                    var iln = fh.Context.ToContext().EntityManager.GetEntity(inNesting, Consts.NESTING_ENTITY);
+                    var iln = _solrozoCamContext.Context.ToContext().EntityManager.GetEntity(inNesting, Consts.NESTING_ENTITY);
                     // Ids with no matching nesting entity are passed over silently.
                     if (iln != null)
                     {
@@ -44,7 +44,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
                         // The first candidate name is drawn before the collision check. The while
                         // loop below draws more only while the candidate matches an existing
                         // nesting name.
-                        metName = _GetNewNestingName(agiName, ref pdfNestingIndex);
+                        metName = ReturnSuffix(agiName, ref pdfNestingIndex);
                         // The path field gets the agi name whether or not a free name is found on
                         // the first try, and it is written before the name is set.
                         iln.SetFieldValue(Consts.NESTING_NEST_FIELD_PATH, agiName);
@@ -55,7 +55,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
                             // in this call stay unique only because the shared index keeps moving.
                             while (itnList.Exists(metName.Equals) == true)
                             {
-                                metName = _GetNewNestingName(agiName, ref pdfNestingIndex);
+                                metName = ReturnSuffix(agiName, ref pdfNestingIndex);
                             }
                         }
 
@@ -69,7 +69,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
                         pdfFilePath = Path.Combine(SolrozoPathHelper.GetMetResulPath(), String.Concat(metName, InterfaceDefines.ConstantSystem.MET_PDF_EXTENSION));
                         // The path goes in by ref and may come back changed, so the value after
                         // this call is the one the entity used.
-                        iln.GetFieldValueInFile<String>(InterfaceDefines.ConstantNesting.NestingPathPdf, ref pdfFilePath);
+                        iln.GetFieldValueInFile(InterfaceDefines.ConstantNesting.NestingPathPdf, ref pdfFilePath);
                     }
                 }
             }
@@ -86,10 +86,10 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
                 for (var itn = idNestings.GetEnumerator(); itn.MoveNext();)
                 {
                     var inNesting = itn.Current;
-                    IEntity iln = fh.Context.ToContext().EntityManager.GetEntity(inNesting, Consts.NESTING_ENTITY);
+                    IEntity iln = _solrozoCamContext.Context.ToContext().EntityManager.GetEntity(inNesting, Consts.NESTING_ENTITY);
                     String metName = iln.GetFieldValueAsString(Consts.NESTING_NEST_FIELD_NAME);
                     String pdfPath = Path.Combine(SolrozoPathHelper.GetMetResulPath(), String.Concat(metName, ".pdf"));
-                    iln.GetFieldValueInFile<String>(Consts.NESTING_NEST_FIELD_NCPATH, ref pdfPath);
+                    iln.GetFieldValueInFile(Consts.NESTING_NEST_FIELD_NCPATH, ref pdfPath);
                 }
             }
         }
@@ -98,7 +98,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
         {
             // The handler is copied to a local first so an unsubscribe between the null check and
             // the call cannot leave a null to invoke.
-            AgiFileEventHandler itn = fi;
+            AgiFileEventHandler itn = _beforeOptimize;
             if (itn == null)
             {
                 return;
@@ -110,7 +110,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
         protected void RaiseOptimizeCompletedEvent(string agiFilePath, MaterialData materialData)
         {
             // The handler is copied to a local for the same reason as the before-optimize event.
-            AgiFileEventHandler itn = fj;
+            AgiFileEventHandler itn = _optimizeCompleted;
             if (itn == null)
             {
                 return;
@@ -122,7 +122,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
         protected void RaiseDocViewerCompletedEvent(string message)
         {
             // The handler is copied to a local for the same reason as the before-optimize event.
-            SolrozoMessageEventHandler itn = fk;
+            SolrozoMessageEventHandler itn = _docViewerCompleted;
             if (itn == null)
             {
                 return;
@@ -200,7 +200,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
                     iln.SetFieldValue(Consts.NESTING_NEST_FIELD_BUNDLE, inPlateNesting.BundleId.ToString().ToASCII(asciiEncoder));
                 }
 
-                _FillOffcutInfos(iln, inPlateNesting.StockPlate, asciiEncoder);
+                FillStockData(iln, inPlateNesting.StockPlate, asciiEncoder);
                 // The modified value is stored as given, without ASCII conversion.
                 iln.SetFieldValue(Consts.NESTING_NEST_FIELD_MODIFIED, modified);
                 // With no stock plate or no file name, the offcut file name field is set to an

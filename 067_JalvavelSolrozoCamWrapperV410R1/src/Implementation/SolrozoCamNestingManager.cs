@@ -7,10 +7,12 @@ using Actcut.NestingManager;
 using Jalvavel.Solrozo.Base.Interfaces;
 using Jalvavel.SolrozoCam.Wrapper.Interface;
 using Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam;
-using Jalvavel.SolrozoCam.Wrapper.Property;
 using Jalvavel.SolrozoCam.Wrapper.V410.R1.ImplementationSolrozoCam;
 using ValvoNia.Base;
 using Wpm.Implement.Manager;
+using INesting = Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam.INesting;
+using IEntity = Wpm.Implement.Manager.IEntity;
+using Nesting = Jalvavel.SolrozoCam.Wrapper.V410.R1.ImplementationSolrozoCam.Nesting;
 namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
 {
 	public partial class SolrozoCamNestingManager : SolrozoCamBase, ISolrozoCamNestingManager, ISolrozoCamBase, ISolrozoCamBaseCommon, IDisposable

@@ -1,27 +1,21 @@
 using Actcut.ActcutModelManager;
-using Actcut.ActcutModelManagerUI;
 using Actcut.NestingManager;
 using Actcut.ResourceManager;
 using Solrozo.BaseUI.ErrorMessage;
 using Solrozo.NetKernel;
 using static Jalvavel.SolrozoCam.Wrapper.Enums.SolrozoCam;
-using Jalvavel.SolrozoCam.Wrapper.Exceptions;
 using Jalvavel.SolrozoCam.Wrapper.Interface;
 using Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam;
 using Jalvavel.SolrozoCam.Wrapper.Model;
-using Jalvavel.Solrozo.Base.SolrozoCamConstants;
-using Jalvavel.Solrozo.Base.SolrozoCamConstants.Drafter;
+using static Jalvavel.Solrozo.Base.SolrozoCamConstants;
+using static Jalvavel.Solrozo.Base.SolrozoCamConstants.Drafter;
 using Jalvavel.Solrozo.Base.Enums;
 using Jalvavel.Solrozo.Base.Interfaces;
 using Jalvavel.Solrozo.Base.Model;
 using ValvoNia.Base;
-using ValvoNia.Base.DataBase.DataBaseExceptions;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
-using ValvoNia.Base.Parameters;
-using ValvoNia.Base.Services.MessageManager;
-using ValvoNia.Base.Services.TechnicalDataIdentifiers;
-using ValvoNia.Base.Services.TechnicalDataIdentifiers.ObbjectsForAPI;
+using static ValvoNia.Base.Parameters;
 using ValvoNia.Base.Tools;
 using ValvoNia.Cad.Cam3D;
 using ValvoNia.Cad.Cam3D.BaseData;
@@ -36,8 +30,10 @@ using System.Linq;
 using System.Windows.Forms;
 using Wpm.Implement.Manager;
 using Wpm.Schema.Kernel;
-using Wpm.Schema.Tools;
 using IEntity = Wpm.Implement.Manager.IEntity;
+using IEntityList = Wpm.Implement.Manager.IEntityList;
+using ICutMachine = Actcut.ResourceManager.ICutMachine;
+using Part = ValvoNia.Cad.Cam3D.ProjectStructure.Part;
 
 
 
@@ -47,7 +43,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
     /// class implements ISolrozoCamPartManager
     /// for manage parts
     /// </summary>
-    public class SolrozoCamPartManager : SolrozoCamBase, ISolrozoCamPartManager
+    public partial class SolrozoCamPartManager : SolrozoCamBase, ISolrozoCamPartManager
     {
         #region Properties
         private const string fieldReference = "_REFERENCE";
@@ -149,7 +145,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
             {
                 if (solrozoCamContext != null)
                 {
-                    IEntityList bradavanEnt = SolrozoCamHelper.ToContext(solrozoCamContext.Context).EntityManager.GetEntityList(fieldReference, fieldCutMachineType, ConditionOperator.EGAL, solrozoCamCuttingMachine.Id);
+                    IEntityList bradavanEnt = SolrozoCamHelper.ToContext(solrozoCamContext.Context).EntityManager.GetEntityList(fieldReference, fieldCutMachineType, ConditionOperator.Equal, solrozoCamCuttingMachine.Id);
                     bradavanEnt.Fill();
 
                     bradavanSolrozoCamPart = bradavanEnt.Select(item => new SolrozoCamPart(item.Id, item.DefaultValue)).ToList();
@@ -227,7 +223,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
             Action<int> AutoMachining;
             IEntity entRef = null;
 
-            Log.WriteLog(LogEventType.Beginning, $"SolrozoCamPartManager::PartExportFromCam3D with Guid [{partGuid}]");
+            Log.WriteLog(LogEventType.Info, $"SolrozoCamPartManager::PartExportFromCam3D with Guid [{partGuid}]");
 
             partTools = null;// initialize because only set when part is exported. because of it is optional in the drafter
 
@@ -275,7 +271,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
             if (partAction != ExportPartAction.CreatePreviewOnly
                 && (partAction != ExportPartAction.RollBackAutoMachinableDelete || entRef != null))
             {
-                Log.WriteLog(LogEventType.Beginning, $"SolrozoCamPartManager::PartExportFromCam3D with Guid [{partGuid}] - use the found ref...");
+                Log.WriteLog(LogEventType.Info, $"SolrozoCamPartManager::PartExportFromCam3D with Guid [{partGuid}] - use the found ref...");
 
                 result = PrepareDrafter(partGuid, partCam3D, toolingGrants, bradavanStartingPoints, pcMngRef, entRef, out drafterPartId, out partTools, cutMachine.MachineEntity, cutMachineEnt);
             }
@@ -283,7 +279,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
             {
                 if (partAction == ExportPartAction.RollBackAutoMachinableDelete && entRef == null)
                 {
-                    Log.WriteLog(LogEventType.Beginning, $"SolrozoCamPartManager::PartExportFromCam3D with Guid [{partGuid}] - rollback - ref is null !");
+                    Log.WriteLog(LogEventType.Info, $"SolrozoCamPartManager::PartExportFromCam3D with Guid [{partGuid}] - rollback - ref is null !");
 
                     // This lookup drops the material filter, so a reference drafted with another
                     // material can be found and moved to the current material before it is checked
@@ -294,12 +290,12 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
                     data.MaterialId = entMaterial.Id;
 
                     var trans = (Wpm.Implement.Manager.Transaction)SolrozoCamHelper.ToContext(this.solrozoCamContext.Context).CreateTransaction();
-                    IList<IEntity> refMachinable;
-                    IErrorMessageList error;
+                    IList<IEntity> refMachinable = null;
+                    IErrorMessageList error = null;
                     // The material change runs inside one transaction; each machinable part it
                     // returns is saved before the transaction itself is saved.
                     pcMngRef.ChangeReferenceMaterial(trans, entRef, data
-                                                    , out refMachinable, out error);
+                                                    , ref refMachinable, ref error);
 
                     foreach (var refm in refMachinable)
                     {
@@ -310,14 +306,14 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
 
                 if (entRef != null)
                 {
-                    Log.WriteLog(LogEventType.Beginning, $"SolrozoCamPartManager::PartExportFromCam3D with Guid [{partGuid}] - check the found ref...");
+                    Log.WriteLog(LogEventType.Info, $"SolrozoCamPartManager::PartExportFromCam3D with Guid [{partGuid}] - check the found ref...");
 
                     bool toProduceRefIsWrong = false;
                     // A reference with zero thickness or width (within 0.01) is treated as not
                     // drafted, so it is drafted again rather than reused.
                     double thicLEng = entRef != null ? entRef.GetFieldValueAsDouble("_THICKNESS_") : 0;
                     double thicWidth = entRef != null ? entRef.GetFieldValueAsDouble("_WIDTH_") : 0;
-                    if (Math.Abs(thicLEng - 0) < 0.01 || Math.Abs(thicWidth - 0) < 0.01)
+                    if (System.Math.Abs(thicLEng - 0) < 0.01 || System.Math.Abs(thicWidth - 0) < 0.01)
                     {
                         toProduceRefIsWrong = true;
                     }
@@ -334,7 +330,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
                         IEntity existRef = SolrozoCamHelper.ToEntity(FindMachinablePart(partGuid, this.solrozoCamCuttingMachine.Id));
                         double thicLEng2 = existRef != null ? existRef.GetFieldValueAsDouble("_THICKNESS_") : 0;
                         double thicWidth2 = existRef != null ? existRef.GetFieldValueAsDouble("_WIDTH_") : 0;
-                        if (Math.Abs(thicLEng2 - 0) < 0.01 || Math.Abs(thicWidth2 - 0) < 0.01)
+                        if (System.Math.Abs(thicLEng2 - 0) < 0.01 || System.Math.Abs(thicWidth2 - 0) < 0.01)
                         {
                             toProduceRefIsWrong = true;
                         }
@@ -342,7 +338,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
 
                     if (toProduceRefIsWrong)
                     {
-                        Log.WriteLog(LogEventType.Beginning, $"SolrozoCamPartManager::PartExportFromCam3D with Guid [{partGuid}] - prepareDrafter...");
+                        Log.WriteLog(LogEventType.Info, $"SolrozoCamPartManager::PartExportFromCam3D with Guid [{partGuid}] - prepareDrafter...");
 
                         result = PrepareDrafter(partGuid, partCam3D, toolingGrants, bradavanStartingPoints, pcMngRef, entRef, out drafterPartId, out partTools, cutMachine.MachineEntity, cutMachineEnt);
                     }
@@ -356,7 +352,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
                 }
                 else
                 {
-                    Log.WriteLog(LogEventType.Beginning, $"SolrozoCamPartManager::PartExportFromCam3D with Guid [{partGuid}] - entRef is null then try to use another method...");
+                    Log.WriteLog(LogEventType.Info, $"SolrozoCamPartManager::PartExportFromCam3D with Guid [{partGuid}] - entRef is null then try to use another method...");
 
                     // No reference exists at all, so a new reference and machinable part are
                     // created and drawn without the prepare step used by PrepareDrafter.
@@ -367,7 +363,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
 
                     // A drawn part with length or width under 0.01 is reported as a failure even
                     // when DrawPart succeeded.
-                    if (Math.Abs(this.Drafter.Length - 0) < 0.01 || Math.Abs(this.Drafter.Width - 0) < 0.01)
+                    if (System.Math.Abs(this.Drafter.Length - 0) < 0.01 || System.Math.Abs(this.Drafter.Width - 0) < 0.01)
                     {
                         Log.WriteLog(LogEventType.Warning, $"SolrozoCamPartManager::PartExportFromCam3D with Guid [{partGuid}] - the part is too small !");
                         result = false;
@@ -427,7 +423,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
         {
             bool result = false;
 
-            Log.WriteLog(LogEventType.Beginning, $"SolrozoCamPartManager::PartExportFrom3DFile with Guid [{partGuid}]");
+            Log.WriteLog(LogEventType.Info, $"SolrozoCamPartManager::PartExportFrom3DFile with Guid [{partGuid}]");
 
             partTools = null;// initialize because only set when part is exported. because of it is optional in the drafter
 
@@ -509,8 +505,8 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
         {
             IEntityList pcsFound = SolrozoCamHelper.ToContext(this.solrozoCamContext.Context).EntityManager.GetEntityList(
                                             fieldReference, LogicOperator.AND,
-                                            fieldCutMachineType, ConditionOperator.EGAL, (cutMachineId == -1) ? this.solrozoCamCuttingMachine.Id : cutMachineId,
-                                            fieldNestedReference, ConditionOperator.EGAL, partName);
+                                            fieldCutMachineType, ConditionOperator.Equal, (cutMachineId == -1) ? this.solrozoCamCuttingMachine.Id : cutMachineId,
+                                            fieldNestedReference, ConditionOperator.Equal, partName);
             pcsFound.Fill();
             // The first reference for this machine and nested reference gives the part; only its
             // first machinable part is returned.
@@ -525,7 +521,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
             {
                 IEntityList pces = SolrozoCamHelper.ToContext(this.solrozoCamContext.Context).EntityManager.GetEntityList(
                                             fieldMachinablePrt,
-                                            fieldCutMachineType, ConditionOperator.EGAL, (cutMachineId == -1) ? this.solrozoCamCuttingMachine.Id : cutMachineId);
+                                            fieldCutMachineType, ConditionOperator.Equal, (cutMachineId == -1) ? this.solrozoCamCuttingMachine.Id : cutMachineId);
                 pces.Fill();
                 // When no reference matches, machinable parts of the machine are searched by
                 // default value without regard to case, for example "Part-01" matches "PART-01".
@@ -554,7 +550,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
                 {
                     Boolean somethingChanged = false;
                     NestPart nestPart = group.First();
-                    IEntityList entPartMachinable = SolrozoCamHelper.ToContext(this.solrozoCamContext.Context).EntityManager.GetEntityList(ImplementedEntityTable.SOLROZO_PIECEDEFS, ImplementedEntityField.SOLROZO_PIECEDEFS_PLM_PART_ID, ConditionOperator.EGAL, nestPart.Guid);
+                    IEntityList entPartMachinable = SolrozoCamHelper.ToContext(this.solrozoCamContext.Context).EntityManager.GetEntityList(ImplementedEntityTable.SOLROZO_PIECEDEFS, ImplementedEntityField.SOLROZO_PIECEDEFS_PLM_PART_ID, ConditionOperator.Equal, nestPart.Guid);
                     entPartMachinable.Fill();
                     if (entPartMachinable != null && entPartMachinable.Count() > 0)
                     {
@@ -601,7 +597,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
                         if (validPrep)
                         {
                             var pcMngRef = ActcutReferenceManager.Create();
-                            IList<IEntity> refMachinablePart = pcMngRef.GetReferenceMachinablePartList(SolrozoCamHelper.ToContext(this.solrozoCamContext.Context), entPartDrafted);
+                            IList<IEntity> refMachinablePart = pcMngRef.GetReferenceMachinablePartList(SolrozoCamHelper.ToContext(this.solrozoCamContext.Context), entPartDrafted).ToList();
                             if (refMachinablePart != null && refMachinablePart.Count() > 0)
                             {
                                 foreach (var pce in refMachinablePart)
@@ -634,7 +630,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
             {
                 // Every part is deleted even after a failure, and the result is the AND of all
                 // deletions.
-                nestParts.ForEach(part => result &= DeleteMachinablePart(part.Guid, PartStep.Production, true));
+                nestParts.ForEach(part => result &= DeleteMachinablePart(part.Guid, PartStep.MachinablePart, true));
             }
             return result;
         }
@@ -653,7 +649,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
                 {
                     IEntityList entListFound = SolrozoCamHelper.ToContext(this.solrozoCamContext.Context).EntityManager.GetEntityList(
                         ImplementedEntityTable.SOLROZO_PIECEDEFS,
-                        ImplementedEntityField.SOLROZO_PIECEDEFS_PLM_PART_ID, ConditionOperator.EGAL,
+                        ImplementedEntityField.SOLROZO_PIECEDEFS_PLM_PART_ID, ConditionOperator.Equal,
                         np.Guid
                         );
                     // The item should exist already. The entry is made when SendToProduction is called
@@ -690,7 +686,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
                 {
                     IEntityList entList = SolrozoCamHelper.ToContext(this.solrozoCamContext.Context).EntityManager.GetEntityList(
                         ImplementedEntityTable.SOLROZO_PIECEDEFS,
-                        ImplementedEntityField.SOLROZO_PIECEDEFS_PLM_PART_ID, ConditionOperator.EGAL,
+                        ImplementedEntityField.SOLROZO_PIECEDEFS_PLM_PART_ID, ConditionOperator.Equal,
                         guid
                         );
                     entList.Fill();
@@ -764,7 +760,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
         /// <returns></returns>
         public bool DeleteMachinablePart(string partName, PartStep partStep = PartStep.All, bool filterOnWS = false)
         {
-            IEntityList machinableParts = SolrozoCamHelper.ToContext(this.solrozoCamContext.Context).EntityManager.GetEntityList(fieldMachinablePrt, fieldName, ConditionOperator.EGAL, partName);
+            IEntityList machinableParts = SolrozoCamHelper.ToContext(this.solrozoCamContext.Context).EntityManager.GetEntityList(fieldMachinablePrt, fieldName, ConditionOperator.Equal, partName);
             machinableParts.Fill();
 
             foreach (IEntity machinablePart in machinableParts)
@@ -784,21 +780,21 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
 
                 // Each list is always created but only filled when its step is in partStep, so the
                 // lists left unfilled delete nothing in the transaction below.
-                IEntityList toProduceRefs = SolrozoCamHelper.ToContext(this.solrozoCamContext.Context).EntityManager.GetEntityList(fieldToProduceRef, fieldName, ConditionOperator.EGAL, partName);
-                if ((partStep & PartStep.Preparation) == PartStep.Preparation)
+                IEntityList toProduceRefs = SolrozoCamHelper.ToContext(this.solrozoCamContext.Context).EntityManager.GetEntityList(fieldToProduceRef, fieldName, ConditionOperator.Equal, partName);
+                if ((partStep & PartStep.ToProduce) == PartStep.ToProduce)
                 {
                     toProduceRefs.Fill();
                 }
 
-                IEntityList pieceDefs = SolrozoCamHelper.ToContext(this.solrozoCamContext.Context).EntityManager.GetEntityList(ImplementedEntityTable.SOLROZO_PIECEDEFS, "ID", ConditionOperator.EGAL, machinablePart.ImplementedEntityId);
-                IEntityList multiCutDescs = SolrozoCamHelper.ToContext(this.solrozoCamContext.Context).EntityManager.GetEntityList(ImplementedEntityTable.SOLROZO_MULTICUTFILEDESC, "ID", ConditionOperator.EGAL, machinablePart.ImplementedEntityId);
-                if ((partStep & PartStep.Production) == PartStep.Production)
+                IEntityList pieceDefs = SolrozoCamHelper.ToContext(this.solrozoCamContext.Context).EntityManager.GetEntityList(ImplementedEntityTable.SOLROZO_PIECEDEFS, "ID", ConditionOperator.Equal, machinablePart.ImplementedEntityId);
+                IEntityList multiCutDescs = SolrozoCamHelper.ToContext(this.solrozoCamContext.Context).EntityManager.GetEntityList(ImplementedEntityTable.SOLROZO_MULTICUTFILEDESC, "ID", ConditionOperator.Equal, machinablePart.ImplementedEntityId);
+                if ((partStep & PartStep.MachinablePart) == PartStep.MachinablePart)
                 {
                     pieceDefs.Fill();
                     multiCutDescs.Fill();
                 }
 
-                IEntityList references = SolrozoCamHelper.ToContext(this.solrozoCamContext.Context).EntityManager.GetEntityList(fieldReference, "ID", ConditionOperator.EGAL, machinablePart.GetFieldValue(fieldReference));
+                IEntityList references = SolrozoCamHelper.ToContext(this.solrozoCamContext.Context).EntityManager.GetEntityList(fieldReference, "ID", ConditionOperator.Equal, machinablePart.GetFieldValue(fieldReference));
                 if ((partStep & PartStep.Reference) == PartStep.Reference)
                 {
                     references.Fill();
@@ -1108,7 +1104,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
             IEntity machinablePartFound = null;
             bool found = false;
 
-            IList<IEntity> refMachinablePart = referenceManager.GetReferenceMachinablePartList(SolrozoCamHelper.ToContext(this.solrozoCamContext.Context), reference);
+            IList<IEntity> refMachinablePart = referenceManager.GetReferenceMachinablePartList(SolrozoCamHelper.ToContext(this.solrozoCamContext.Context), reference).ToList();
             if (refMachinablePart.Count() > 0)
             {
                 foreach (var machinablePart in refMachinablePart)
@@ -1189,14 +1185,14 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
             {
                 pcsFound = SolrozoCamHelper.ToContext(this.solrozoCamContext.Context).EntityManager.GetEntityList(
                                 fieldReference, LogicOperator.AND,
-                                fieldCutMachineType, ConditionOperator.EGAL, cutMachineId,
-                                fieldNestedReference, ConditionOperator.EGAL, partGuid);
+                                fieldCutMachineType, ConditionOperator.Equal, cutMachineId,
+                                fieldNestedReference, ConditionOperator.Equal, partGuid);
             }
             else
             {
                 pcsFound = SolrozoCamHelper.ToContext(this.solrozoCamContext.Context).EntityManager.GetEntityList(
                                 fieldReference,
-                                fieldNestedReference, ConditionOperator.EGAL, partGuid);
+                                fieldNestedReference, ConditionOperator.Equal, partGuid);
             }
 
             pcsFound.Fill();
@@ -1220,7 +1216,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
         {
             List<long> result = new List<long>();
             IEntityList entMachinable = SolrozoCamHelper.ToContext(this.solrozoCamContext.Context).EntityManager.GetEntityList(ImplementedEntityTable.SOLROZO_MULTICUTFILEDESC
-                                        , ImplementedEntityField.SOLROZO_MULTICUTFILEDESC_PLM_PART_ID, ConditionOperator.EGAL, group.First().Guid);
+                                        , ImplementedEntityField.SOLROZO_MULTICUTFILEDESC_PLM_PART_ID, ConditionOperator.Equal, group.First().Guid);
             entMachinable.Fill();
 
             // Records are created for every nested part when none exist for the Guid, or when
@@ -1370,19 +1366,19 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
             bool authorizationFlipping = nestedPart.AllowSymX || nestedPart.AllowSymY;
             // The checks run in order, so AllowAnyRotation wins over AllowRotation90, which wins
             // over AllowSymXY; with none set no rotation is allowed.
-            RotationAuthorization rotationAuthorization = RotationAuthorization.NoRotationAllowed;
+            RotationAuthorization rotationAuthorization = RotationAuthorization.None;
 
             if (nestedPart.AllowAnyRotation)
             {
-                rotationAuthorization = RotationAuthorization.IndifferentRotations;
+                rotationAuthorization = RotationAuthorization.Any;
             }
             else if (nestedPart.AllowRotation90)
             {
-                rotationAuthorization = RotationAuthorization.No90RotationAllowed;
+                rotationAuthorization = RotationAuthorization.Quarter;
             }
             else if (nestedPart.AllowSymXY)
             {
-                rotationAuthorization = RotationAuthorization.No180RotationAllowed;
+                rotationAuthorization = RotationAuthorization.Half;
             }
 
             // The non-short-circuit | makes both updates always run.
@@ -1440,73 +1436,73 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
             return new List<ISolrozoCamCustomField>
             {
                 new SolrozoCamCustomField(ImplementedEntityField.SOLROZO_PIECEDEFS_CONTRACTNAME
-                    , "The Contract number.", FieldDescriptionType.TEXT, FieldDescriptionEditableType.NOT_EDITABLE, FieldDescriptionVisibilityType.ON)
+                    , "The Contract number.", FieldDescriptionType.String, FieldDescriptionEditableType.NoEditable, FieldDescriptionVisibilityType.Visible)
                 , new SolrozoCamCustomField(ImplementedEntityField.SOLROZO_PIECEDEFS_COMMENTINVANAME
-                    , "The first comment of the invoice.", FieldDescriptionType.TEXT, FieldDescriptionEditableType.NOT_EDITABLE, FieldDescriptionVisibilityType.ON)
+                    , "The first comment of the invoice.", FieldDescriptionType.String, FieldDescriptionEditableType.NoEditable, FieldDescriptionVisibilityType.Visible)
                 , new SolrozoCamCustomField(ImplementedEntityField.SOLROZO_PIECEDEFS_COMMENTINVAVNAME
-                    , "The first comment on invoice.", FieldDescriptionType.TEXT, FieldDescriptionEditableType.NOT_EDITABLE, FieldDescriptionVisibilityType.ON)
+                    , "The first comment on invoice.", FieldDescriptionType.String, FieldDescriptionEditableType.NoEditable, FieldDescriptionVisibilityType.Visible)
                 , new SolrozoCamCustomField(ImplementedEntityField.SOLROZO_PIECEDEFS_COMMENTINVAVNAME2
-                    , "The second comment on invoice.", FieldDescriptionType.TEXT, FieldDescriptionEditableType.NOT_EDITABLE, FieldDescriptionVisibilityType.ON)
+                    , "The second comment on invoice.", FieldDescriptionType.String, FieldDescriptionEditableType.NoEditable, FieldDescriptionVisibilityType.Visible)
                 , new SolrozoCamCustomField(ImplementedEntityField.SOLROZO_PIECEDEFS_COMMENTINVAVNAME3
-                    , "The third comment on invoice.", FieldDescriptionType.TEXT, FieldDescriptionEditableType.NOT_EDITABLE, FieldDescriptionVisibilityType.ON)
+                    , "The third comment on invoice.", FieldDescriptionType.String, FieldDescriptionEditableType.NoEditable, FieldDescriptionVisibilityType.Visible)
                 , new SolrozoCamCustomField(ImplementedEntityField.SOLROZO_PIECEDEFS_COMMENTINVAVNAME4
-                    , "The fourth comment on invoice.", FieldDescriptionType.TEXT, FieldDescriptionEditableType.NOT_EDITABLE, FieldDescriptionVisibilityType.ON)
+                    , "The fourth comment on invoice.", FieldDescriptionType.String, FieldDescriptionEditableType.NoEditable, FieldDescriptionVisibilityType.Visible)
                 , new SolrozoCamCustomField(ImplementedEntityField.SOLROZO_PIECEDEFS_COMPAGEPRODNAME
-                    , "The production campaign.", FieldDescriptionType.TEXT, FieldDescriptionEditableType.NOT_EDITABLE, FieldDescriptionVisibilityType.ON)
+                    , "The production campaign.", FieldDescriptionType.String, FieldDescriptionEditableType.NoEditable, FieldDescriptionVisibilityType.Visible)
                 , new SolrozoCamCustomField(ImplementedEntityField.SOLROZO_PIECEDEFS_CONTRACTDESCRIPTION
-                    , "The order description.", FieldDescriptionType.TEXT, FieldDescriptionEditableType.NOT_EDITABLE, FieldDescriptionVisibilityType.ON)
+                    , "The order description.", FieldDescriptionType.String, FieldDescriptionEditableType.NoEditable, FieldDescriptionVisibilityType.Visible)
                 , new SolrozoCamCustomField(ImplementedEntityField.SOLROZO_PIECEDEFS_PARTDRAWINGNAME
-                    , "The part drawing name.", FieldDescriptionType.TEXT, FieldDescriptionEditableType.NOT_EDITABLE, FieldDescriptionVisibilityType.ON)
+                    , "The part drawing name.", FieldDescriptionType.String, FieldDescriptionEditableType.NoEditable, FieldDescriptionVisibilityType.Visible)
                 , new SolrozoCamCustomField(ImplementedEntityField.SOLROZO_PIECEDEFS_PARTDESCRIPTION
-                    , "The part description.", FieldDescriptionType.TEXT, FieldDescriptionEditableType.NOT_EDITABLE, FieldDescriptionVisibilityType.ON)
+                    , "The part description.", FieldDescriptionType.String, FieldDescriptionEditableType.NoEditable, FieldDescriptionVisibilityType.Visible)
                 , new SolrozoCamCustomField(ImplementedEntityField.SOLROZO_PIECEDEFS_GFINISH
-                    , "The finish name.", FieldDescriptionType.TEXT, FieldDescriptionEditableType.NOT_EDITABLE, FieldDescriptionVisibilityType.ON)
+                    , "The finish name.", FieldDescriptionType.String, FieldDescriptionEditableType.NoEditable, FieldDescriptionVisibilityType.Visible)
                 , new SolrozoCamCustomField(ImplementedEntityField.SOLROZO_PIECEDEFS_MATERIALNAME
-                    , "The material name.", FieldDescriptionType.TEXT, FieldDescriptionEditableType.NOT_EDITABLE, FieldDescriptionVisibilityType.ON)
+                    , "The material name.", FieldDescriptionType.String, FieldDescriptionEditableType.NoEditable, FieldDescriptionVisibilityType.Visible)
                 , new SolrozoCamCustomField(ImplementedEntityField.SOLROZO_PIECEDEFS_LENGTHEXPO
-                    , "The length of expo.", FieldDescriptionType.TEXT, FieldDescriptionEditableType.NOT_EDITABLE, FieldDescriptionVisibilityType.ON)
+                    , "The length of expo.", FieldDescriptionType.String, FieldDescriptionEditableType.NoEditable, FieldDescriptionVisibilityType.Visible)
                 , new SolrozoCamCustomField(ImplementedEntityField.SOLROZO_PIECEDEFS_WIDTHEXPO
-                    , "The width of expo.", FieldDescriptionType.TEXT, FieldDescriptionEditableType.NOT_EDITABLE, FieldDescriptionVisibilityType.ON)
+                    , "The width of expo.", FieldDescriptionType.String, FieldDescriptionEditableType.NoEditable, FieldDescriptionVisibilityType.Visible)
                 , new SolrozoCamCustomField(ImplementedEntityField.SOLROZO_PIECEDEFS_ORIGINDATOUR
-                    , "Integration order entities.", FieldDescriptionType.TEXT, FieldDescriptionEditableType.NOT_EDITABLE, FieldDescriptionVisibilityType.ON)
+                    , "Integration order entities.", FieldDescriptionType.String, FieldDescriptionEditableType.NoEditable, FieldDescriptionVisibilityType.Visible)
                 , new SolrozoCamCustomField(ImplementedEntityField.SOLROZO_PIECEDEFS_ORIGINDATPAR
-                    , "Integration an item data entity.", FieldDescriptionType.TEXT, FieldDescriptionEditableType.NOT_EDITABLE, FieldDescriptionVisibilityType.ON)
+                    , "Integration an item data entity.", FieldDescriptionType.String, FieldDescriptionEditableType.NoEditable, FieldDescriptionVisibilityType.Visible)
                 , new SolrozoCamCustomField(ImplementedEntityField.SOLROZO_PIECEDEFS_INFOSREFNAME
-                    , "The refference information (company information)", FieldDescriptionType.TEXT, FieldDescriptionEditableType.NOT_EDITABLE, FieldDescriptionVisibilityType.ON)
+                    , "The refference information (company information)", FieldDescriptionType.String, FieldDescriptionEditableType.NoEditable, FieldDescriptionVisibilityType.Visible)
                 , new SolrozoCamCustomField(ImplementedEntityField.SOLROZO_PIECEDEFS_DRAFTPARTNAME
-                    , "Le nom du pièce final qui a été déposé", FieldDescriptionType.TEXT, FieldDescriptionEditableType.NOT_EDITABLE, FieldDescriptionVisibilityType.ON)
+                    , "Le nom du pièce final qui a été déposé", FieldDescriptionType.String, FieldDescriptionEditableType.NoEditable, FieldDescriptionVisibilityType.Visible)
                 , new SolrozoCamCustomField(ImplementedEntityField.SOLROZO_PIECEDEFS_ASSEMBLYNAME
-                    , "Le nom de l'ensemble de la pièce", FieldDescriptionType.TEXT, FieldDescriptionEditableType.NOT_EDITABLE, FieldDescriptionVisibilityType.ON)
+                    , "Le nom de l'ensemble de la pièce", FieldDescriptionType.String, FieldDescriptionEditableType.NoEditable, FieldDescriptionVisibilityType.Visible)
                 , new SolrozoCamCustomField(ImplementedEntityField.SOLROZO_PIECEDEFS_CUSTOMERNAME
-                    , "The customer name.", FieldDescriptionType.TEXT, FieldDescriptionEditableType.NOT_EDITABLE, FieldDescriptionVisibilityType.ON)
+                    , "The customer name.", FieldDescriptionType.String, FieldDescriptionEditableType.NoEditable, FieldDescriptionVisibilityType.Visible)
                 , new SolrozoCamCustomField(ImplementedEntityField.SOLROZO_CUTJOB_TREATMENTNAME
-                    , "Name of the heat-treatment.", FieldDescriptionType.TEXT, FieldDescriptionEditableType.NOT_EDITABLE, FieldDescriptionVisibilityType.ON)
+                    , "Name of the heat-treatment.", FieldDescriptionType.String, FieldDescriptionEditableType.NoEditable, FieldDescriptionVisibilityType.Visible)
                 , new SolrozoCamCustomField(ImplementedEntityField.SOLROZO_PIECEDEFS_PHASEAFFECTATION
-                    , "Assignment installation phase.", FieldDescriptionType.TEXT, FieldDescriptionEditableType.NOT_EDITABLE, FieldDescriptionVisibilityType.ON)
+                    , "Assignment installation phase.", FieldDescriptionType.String, FieldDescriptionEditableType.NoEditable, FieldDescriptionVisibilityType.Visible)
                 , new SolrozoCamCustomField(ImplementedEntityField.SOLROZO_PIECEDEFS_PROJECTSOURCE
-                    , "Source of the item data", FieldDescriptionType.TEXT, FieldDescriptionEditableType.NOT_EDITABLE, FieldDescriptionVisibilityType.ON)
+                    , "Source of the item data", FieldDescriptionType.String, FieldDescriptionEditableType.NoEditable, FieldDescriptionVisibilityType.Visible)
                 , new SolrozoCamCustomField(ImplementedEntityField.SOLROZO_PIECEDEFS_PARTSOURCE
-                    , "Source of the part", FieldDescriptionType.TEXT, FieldDescriptionEditableType.NOT_EDITABLE, FieldDescriptionVisibilityType.ON)
+                    , "Source of the part", FieldDescriptionType.String, FieldDescriptionEditableType.NoEditable, FieldDescriptionVisibilityType.Visible)
                 , new SolrozoCamCustomField(ImplementedEntityField.SOLROZO_CUTJOB_JOBNAME
-                    , "Title of the part", FieldDescriptionType.TEXT, FieldDescriptionEditableType.NOT_EDITABLE, FieldDescriptionVisibilityType.ON)
+                    , "Title of the part", FieldDescriptionType.String, FieldDescriptionEditableType.NoEditable, FieldDescriptionVisibilityType.Visible)
                 , new SolrozoCamCustomField(ImplementedEntityField.SOLROZO_LISTTOOLS
                     , "Reference tools"
-                    , FieldDescriptionType.TEXT
-                    , FieldDescriptionEditableType.NOT_EDITABLE
-                    , FieldDescriptionVisibilityType.ON
+                    , FieldDescriptionType.String
+                    , FieldDescriptionEditableType.NoEditable
+                    , FieldDescriptionVisibilityType.Visible
                     , UnitConverter.sLibUnit() //Dans le cas où le résultat du calcul est à afficher en fonction de l’unité de l’utilisateur(et que ça varie dans la base de données).
                     )
                  , new SolrozoCamCustomField(ImplementedEntityField.SOLROZO_PIECEDEFS_MULTICUTQTT
                     , "Reserved for Fabrikam."
-                    , FieldDescriptionType.TEXT
-                    , FieldDescriptionEditableType.NOT_EDITABLE
-                    , FieldDescriptionVisibilityType.ON
+                    , FieldDescriptionType.String
+                    , FieldDescriptionEditableType.NoEditable
+                    , FieldDescriptionVisibilityType.Visible
                     , UnitConverter.sLibUnit() //Dans le cas où le résultat du calcul est à afficher en fonction de l’unité de l’utilisateur(et que ça varie dans la base de données).
                     )
                 , new SolrozoCamCustomField(ImplementedEntityField.SOLROZO_PIECEDEFS_PROJECTNAME
-                    , "The project name", FieldDescriptionType.TEXT, FieldDescriptionEditableType.NOT_EDITABLE, FieldDescriptionVisibilityType.ON)
+                    , "The project name", FieldDescriptionType.String, FieldDescriptionEditableType.NoEditable, FieldDescriptionVisibilityType.Visible)
                 , new SolrozoCamCustomField(ImplementedEntityField.SOLROZO_PIECEDEFS_COMMENTINVANAME3
-                    , "The third comment.", FieldDescriptionType.TASK_PARAMS, FieldDescriptionEditableType.NOT_EDITABLE, FieldDescriptionVisibilityType.ON)
+                    , "The third comment.", FieldDescriptionType.TASK_PARAMS, FieldDescriptionEditableType.NoEditable, FieldDescriptionVisibilityType.Visible)
             };
         }
 
@@ -1545,7 +1541,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
             // the default one.
             return solrozoPceId =>
             {
-                Log.WriteLog(LogEventType.Beginning, string.Format("SolrozoCamPartManager::AutoLaunchMachining with machinable part Id [{0}]", solrozoPceId));
+                Log.WriteLog(LogEventType.Info, string.Format("SolrozoCamPartManager::AutoLaunchMachining with machinable part Id [{0}]", solrozoPceId));
                 IEntity machinablePart = SolrozoCamHelper.ToContext(this.solrozoCamContext.Context).EntityManager.GetEntity(solrozoPceId, fieldMachinablePrt);
                 actcutRM.SetMachinablePartGeometryAsDefault(SolrozoCamHelper.ToContext(this.solrozoCamContext.Context), machinablePart, false, false);
             };

@@ -1129,6 +1129,9 @@ namespace ValvoNia.Base.Enums
         CHINOIS_TRADITION = 14,
         [LanguageCode("sk", null), Description("SVK")]
         SLOVAQUE = 15,
+        /// <summary>Other-version member that the 4.1.1 CAM wrapper (040) hands its engine as the Czech interface language; own value (chosen).</summary>
+        [LanguageCode("cs", null)]
+        Czech = 16,
 
     };
 

@@ -135,5 +135,10 @@ namespace ValvoNia.Base.Enums
         // Other-version member that 053's stock update (UpdateStockPlmNesting) never sends: the optimize-cutting stage's own stock rows;
         // own value (chosen).
         OptimizeCutting = 95,
+        // Other-version members that the 4.1.1 CAM wrapper's (040) user interface orders the stock it hands the engine by (after
+        // the plates); own values (chosen, each its own).
+        Cpl = 96,
+        Frame = 97,
+        UserProfile = 98,
     }
 }

@@ -17,11 +17,11 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
         /// </summary>
         public override string ToolClassKey
         {
-            get { return "_CUT3D_MACHINE_TYPE"; }
+            get { return "_CUT_MACHINE_TOOLCLASS"; }
         }
         public override string EntityTypeKey
         {
-            get { return "_CUT_MACHINE_TOOLCLASS"; }
+            get { return "_CUT3D_MACHINE_TYPE"; }
         }
 
         public SolrozoCam3DCuttingMachineManager()

@@ -3,6 +3,7 @@ using Actcut.CommonModelManager;
 using Actcut.NestingManager;
 using Actcut.ResourceManager;
 using Actcut.ResourceModel;
+using Actcut.SolidIdentifierManager;
 using Actcut.TubeModelManager;
 using Actcut.TubeModelManagerUI;
 using Actcut.TubeNestingManager;
@@ -147,7 +148,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
             // The order's own reference initialisation runs before InitReferenceForBatchOrder
             // applies the material data, so this order must be kept.
             nestingTubeBatchOrder.InitReference();
-            if (!InitReferenceForBatchOrder(context, materialData, nestingTubeBatchOrder))
+            if (!CreateBarTubes(context, materialData, nestingTubeBatchOrder))
             {
                 base.RaiseSolrozoCAMError("Impossible d'initialiser les références pour le poste " + materialData.WsName);
                 return null;
@@ -224,7 +225,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
             // GetRefCodeList is called even when the nesting produced nothing, so it receives a
             // null or empty result list in that case.
             Dictionary<string, string> refCodeList = ExportTubeData(context, rootName, list3, materialData.KeepSolrozoProgramName);
-            return base.PutValuesOnPlateNesting(materialData, list5, false, refCodeList);
+            return GetPlateNestings(materialData, list5, false, refCodeList);
         }
 
         /// <summary>
@@ -257,7 +258,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
             foreach (string input in removedBarList)
             {
                 // Uses a non-short-circuit AND so every bar is still attempted after a failure.
-                result &= this.DeleteBar(input, deleteAllItems);
+                result &= this.DeleteCurrentNestingTube(input, deleteAllItems);
             }
             return result;
         }
@@ -291,7 +292,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
                             Wpm.Implement.Manager.IEntity entity2 = SolrozoCamHelper.ToEntity(entity);
                             if (entity2 != null)
                             {
-                                NestingTubeManager.DeleteReferenceTube(transaction, SolrozoCamHelper.ToEntity(entity));
+                                ReferenceTubeHelper.DeleteReferenceTube(transaction, SolrozoCamHelper.ToEntity(entity));
                                 try
                                 {
                                     transaction.Save();

@@ -82,7 +82,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
                     var origin = context.EntityManager.GetEntity(nestPartId, "R_NEST_PART01");
                     if (origin == null)
                         RaiseSolrozoCAMError(string.Format("No origin tube found for nestpart: {0}, wsname: {1}", nestPartId, materialData.WsName));
-                    var nestPartTube = SolrozoCamTubeNestingNavigationHelper.CreateToProduceReferenceTube(context,
+                    var nestPartTube = EntityCreationHelper.CreateToProduceReferenceTube(context,
                         origin,
                         nestPart.Quantity);
                     // A null result still counts toward progress, but it reports the translated

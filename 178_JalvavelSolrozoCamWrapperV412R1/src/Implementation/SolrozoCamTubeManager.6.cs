@@ -61,7 +61,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
                 objNestingTubeEntity.Save();
                 objNestingTubeEntity.Refresh();
 
-                nestTubeEngine.AddNestingTube(objNestingTubeEntity, ref nestTubeId);
+                nestTubeEngine.AddNestingTube(objNestingTubeEntity, out nestTubeId);
 
                 if (!string.IsNullOrEmpty(nestTubeId))
                 {
@@ -305,7 +305,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
 
                 foreach (Wpm.Implement.Manager.IEntity nestPartEntity in nestTubeEntityList)
                 {
-                    nestTubeEngine.AddNestingTube(nestPartEntity, ref nestPartId);
+                    nestTubeEngine.AddNestingTube(nestPartEntity, out nestPartId);
                 }
 
                 // Returns every tube the shared engine holds so far, including tubes from earlier

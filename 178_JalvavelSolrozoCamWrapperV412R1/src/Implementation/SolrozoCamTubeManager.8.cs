@@ -128,7 +128,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
             object nestPart = nestResult.GetType().GetProperty("NestPart").GetValue(nestResult);
             string key = nestPart.GetType().GetProperty("Key").GetValue(nestPart).ToString();
             // The part id is taken from the result's own "Id" property only when it parses as an
-            // integer. Otherwise it falls back to the material part whose AlmacamRefSolidName
+            // integer. Otherwise it falls back to the material part whose PartHashedText
             // matches the nest part key, and then to an empty string.
             object partId = nestResult.GetType().GetMethod("GetPropertyValue", new Type[] { typeof(string) }).Invoke(nestResult, new object[] { "Id" });
             string id = null;
@@ -142,7 +142,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
             }
             if (id == null)
             {
-                var matNestPart = mat.NestParts?.FirstOrDefault(item => item.AlmacamRefSolidName == key);
+                var matNestPart = mat.NestParts?.FirstOrDefault(item => item.PartHashedText == key);
 
                 if (matNestPart != null)
                 {
@@ -242,9 +242,9 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
             var refTube = mapSolid.GetType().GetProperty("Key").GetValue(mapSolid).ToString();
             var id = string.Empty;
             // The part id is matched first by the referenced solid key against
-            // AlmacamRefSolidName. If that fails, the hole key is parsed as a NestdetId. If
+            // PartHashedText. If that fails, the hole key is parsed as a NestdetId. If
             // neither matches, PartKey stays empty.
-            var nestPart = mat.NestParts?.FirstOrDefault(item => item.AlmacamRefSolidName == refTube);
+            var nestPart = mat.NestParts?.FirstOrDefault(item => item.PartHashedText == refTube);
             if (nestPart != null)
             {
                 var nestdetID = nestPart.NestdetId;

@@ -179,7 +179,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
 
             // The grade mapping is only checked when at least one DSTV file is in the list. A
             // failed check is logged and reported, but the import still goes on.
-            if (materialData.NestParts.Any(prt => prt.FileType == Jalvavel.Solrozo.Base.Model.Solrozo3DFileType.VectorFile))
+            if (materialData.NestParts.Any(prt => prt.FileType == Jalvavel.Solrozo.Base.Model.Solrozo3DFileType.Dstv))
             {
 	            if (!wsManager.CheckMappingGradeItem(materialData.MaterialName, quality.Id32))
 	            {
@@ -214,7 +214,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
 	            {
 		            IErrorMessageList errorMessageList = null;
 
-		            if (nestPart.FileType == Jalvavel.Solrozo.Base.Model.Solrozo3DFileType.VectorFile)
+		            if (nestPart.FileType == Jalvavel.Solrozo.Base.Model.Solrozo3DFileType.Dstv)
 		            {
 			            int idVectorFile = nestPart.NestdetId;
 
@@ -264,7 +264,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
 		            }
 		            else
 		            {
-			            var createTubes = ReferenceTubeManager.CreateTubesFromCADFile(context, partPath, materialId, referenceId, ref solidIdentifierEngine, out errorMessageList);
+			            var createTubes = ReferenceTubeManager.CreateTubesFromCADFile(context, partPath, materialId, referenceId, ref solidIdentifierEngine, ref errorMessageList);
 
 			            if (createTubes != null && createTubes.Count() > 0)
 			            {
@@ -386,7 +386,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
         	{
         		// The pattern limits the lookup to nestable tubes, so an id of any other entity
         		// type gives no result.
-        		var entity = context.EntityManager.GetEntity(guid, patternName: $"_NESTABLE_TUBE");
+        		var entity = context.EntityManager.GetEntity(guid, $"_NESTABLE_TUBE");
 
         		if (entity == null)
         		{

@@ -10,6 +10,11 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.ImplementationSolrozoCam
 
         public object InternalNestingTube { get { return internalNestingTube; } }
 
+        /// <summary>The nesting tube's fields the tube manager writes: the data package (production) it belongs to, which
+        /// it is looked up by, and its production number (chosen).</summary>
+        internal const string DataPackageId = "nt_laser_prod_id";
+        internal const string ProductionNumber = "nt_prod_num";
+
         string conditionValue;
 
         public string ConditionValue { get { return conditionValue; } }

@@ -11,6 +11,11 @@ namespace Actcut.ActcutModelHelper
         /// <summary>The 4.1.1 wrapper's (040) name of CamNesting.</summary>
         Nest = CamNesting,
         /// <summary>The 4.1.2 R2 wrapper's (102) name of CamNesting (the batch runner's parts to nest).</summary>
-        SolrozoCamParts = CamNesting
+        SolrozoCamParts = CamNesting,
+        /// <summary>The 4.1.0 wrapper's (067) name of CamNesting (its batch runner's object).</summary>
+        Initialize = CamNesting,
+        /// <summary>The 4.1.2 wrapper's (178) tube batch's object and its tube tooling's (values chosen).</summary>
+        Standard = 3,
+        BeamTubeBar = 4
     }
 }

@@ -16,17 +16,17 @@ namespace Jalvavel.SolrozoCam.Wrapper.Enums
         /// <summary>
         /// Indicates the permission levels allowed for the dynamic descriptions of a data structure
         /// </summary>
-        public enum FieldDescriptionEditableType : long { NoEditable = 0, AllSection = 1, OnlyCurrentSection = 2, OnlyComplete = 3, OnlyNoComplete = 4, /* other-version names that the 4.0.1 wrapper (123) sets; no part pins their values: chosen, each its own */ No = 5, /* the 4.0.2 wrapper's (135) name: chosen */ NonEditable = 6, /* the 4.1.1 wrapper's (040) name of AllSection (042's callers were joined to AllSection) */ Editable = AllSection }
+        public enum FieldDescriptionEditableType : long { NoEditable = 0, AllSection = 1, OnlyCurrentSection = 2, OnlyComplete = 3, OnlyNoComplete = 4, /* other-version names that the 4.0.1 wrapper (123) sets; no part pins their values: chosen, each its own */ No = 5, /* the 4.0.2 wrapper's (135) name: chosen */ NonEditable = 6, /* the 4.1.1 wrapper's (040) name of AllSection (042's callers were joined to AllSection) */ Editable = AllSection, /* the 4.1.2 tube manager's (178) name of a read-only field */ None = NoEditable, /* the 4.1.0 wrapper's (067) name (editable by the administrator): chosen */ EditableAdministrator = 7 }
 
         /// <summary>
         /// Indicates the type of a dynamic description of a data structure
         /// </summary>
-        public enum FieldDescriptionType : long { String = 0, Double = 1, Int = 2, Boolean = 3, Date = 4, Link = 5, Lookup = 6, Enum = 7, Image = 8, Binary = 9, AttachedFile = 10, /* other-version names that the 4.0.1 wrapper (123) sets; no part pins their values: chosen, each its own */ Text = 11, Integer = 12, /* the 4.1.1 tube manager's (040) name: chosen */ EnumString = 13 }
+        public enum FieldDescriptionType : long { String = 0, Double = 1, Int = 2, Boolean = 3, Date = 4, Link = 5, Lookup = 6, Enum = 7, Image = 8, Binary = 9, AttachedFile = 10, /* other-version names that the 4.0.1 wrapper (123) sets; no part pins their values: chosen, each its own */ Text = 11, Integer = 12, /* the 4.1.1 tube manager's (040) name: chosen */ EnumString = 13, /* the 4.1.2 tube manager's (178) name of a text field */ Unicode = String, /* the 4.1.0 wrapper's (067) name (a task's parameters): chosen */ TASK_PARAMS = 14 }
 
         /// <summary>
         /// Indicates the permission of visibility of a dynamic description of a data structure
         /// </summary>
-        public enum FieldDescriptionVisibilityType : long { Invisible = 0, AllSection = 1, OnlyCurrentSection = 2, /* other-version names that the 4.0.1 wrapper (123) sets; no part pins their values: chosen, each its own */ Visible = 3, Hidden = 4, /* the 4.0.2 wrapper's (135) name: chosen */ Normal = 5, /* the 4.1.1 tube manager's (040) name: chosen */ UseFieldDescription = 6 }
+        public enum FieldDescriptionVisibilityType : long { Invisible = 0, AllSection = 1, OnlyCurrentSection = 2, /* other-version names that the 4.0.1 wrapper (123) sets; no part pins their values: chosen, each its own */ Visible = 3, Hidden = 4, /* the 4.0.2 wrapper's (135) name: chosen */ Normal = 5, /* the 4.1.1 tube manager's (040) name: chosen */ UseFieldDescription = 6, /* the 4.1.2 tube manager's (178) name (shown in the summary): chosen */ Summary = 7, /* the 4.1.0 wrapper's (067) name (shown after the others): chosen */ AddAtTheEnd = 8 }
 
         /// <summary>
         /// Status of a machine parameter relative to the shared machine and part libraries.

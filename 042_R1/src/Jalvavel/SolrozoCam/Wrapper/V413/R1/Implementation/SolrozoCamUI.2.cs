@@ -5,13 +5,11 @@ using System.Linq;
 using Actcut.ActcutModelManager;
 using Actcut.ActcutRemoteControl;
 using Solrozo.BaseUI.ErrorMessage;
-using Jalvavel.SolrozoCam.Wrapper.Helper;
 using Jalvavel.SolrozoCam.Wrapper.Interface;
 using Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam;
 using Jalvavel.SolrozoCam.Wrapper.Model;
 using Jalvavel.Solrozo.Base.Model;
 using ValvoNia.Base;
-using ValvoNia.Cad.File.Common.Model;
 using Wpm.Implement.Manager;
 using Wpm.Schema.Kernel;
 

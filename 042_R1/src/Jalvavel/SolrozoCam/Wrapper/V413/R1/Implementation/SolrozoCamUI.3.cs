@@ -24,7 +24,6 @@ using Jalvavel.SolrozoCam.Wrapper.Model;
 using Jalvavel.Solrozo.Base.Model;
 using Jalvavel.SolrozoCam.Wrapper.Implementation;
 using Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam;
-using Actcut.ResourceManager.ResourceMessage;
 
 using Jalvavel.SolrozoCam.Wrapper.V413.R1.ImplementationSolrozoCam;
 

@@ -1,5 +1,4 @@
 using Actcut.ActcutRemoteControl;
-using Actcut.ActcutRemoteControl.Category;
 using Jalvavel.SolrozoCam.Wrapper.Interface;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
@@ -141,7 +140,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Implementation
             return true;
         }
 
-        private bool RunProcessAndWait(IRemoteControlId id, Solrozo.BaseUI.ErrorMessage.IErrorMessageList messageList, int timeout = 0, string processName = null)
+        private bool RunProcessAndWait(IRemoteControlId id, global::Solrozo.BaseUI.ErrorMessage.IErrorMessageList messageList, int timeout = 0, string processName = null)
         {
             bool result = false;
 
@@ -179,7 +178,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Implementation
             }
             else if (messageList != null && messageList.Count > 0)
             {
-                foreach (Solrozo.BaseUI.ErrorMessage.IErrorMessage message in messageList)
+                foreach (global::Solrozo.BaseUI.ErrorMessage.IErrorMessage message in messageList)
                 {
                     ErrorMessageList.Add(message.Message);
                     Log.WriteLog(LogEventType.Error, "2 - Solrozo NOK  message -> " + message.Message);

@@ -6,13 +6,8 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Diagnostics;
 using System.Reflection;
-using Actcut.ActcutModel.ActcutModel;
 using Actcut.ActcutRemoteControl;
 using Solrozo.BaseUI.ErrorMessage;
-using Jalvavel.SolrozoCam.Wrapper.Data;
-using Jalvavel.SolrozoCam.Wrapper.Data.WpmImplement;
-using Jalvavel.SolrozoCam.Wrapper.Helpers;
-using Jalvavel.SolrozoCam.Wrapper.Helpers.ModelManager;
 using Jalvavel.SolrozoCam.Wrapper.Interface;
 using Jalvavel.SolrozoCam.Wrapper.Model;
 using Jalvavel.Solrozo.Base.Interfaces;
@@ -68,9 +63,9 @@ namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Implementation
 	    {
 		    // Cancel status is logged as a successful cancel but is still added to the error list
 		    // so the caller sees it.
-		    if (rr.Status != RemoteStatus.Success)
+		    if (rr.Status != RemoteStatus.SUCCESS)
 		    {
-			    if (rr.Status == RemoteStatus.Cancel)
+			    if (rr.Status == RemoteStatus.CANCELED)
 			    {
 				    Log.WriteLog(LogEventType.Debug,
 					    string.Format(
@@ -336,19 +331,19 @@ namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Implementation
 		    switch (lang)
 		    {
 			        
-			    case Langue.FR_FR:
+			    case Langue.FRANCAIS:
 			        strLanguage = "fr-FR";
 			        break;
-			    case Langue.DE_DE:
+			    case Langue.ALLEMAND:
 			        strLanguage =  "de-DE";
 			        break;
-			    case Langue.IT_IT:
+			    case Langue.ITALIEN:
 			        strLanguage = "it-IT";
 			        break;
-			    case Langue.EN_EN:
+			    case Langue.ANGLAIS:
 			        strLanguage = "en-EN";
 			        break;
-			    case Langue.ES_ES:
+			    case Langue.ESPAGNOL:
 			        strLanguage = "es-ES";
 			        break;
 			    case Langue.AR_AR:
@@ -361,19 +356,19 @@ namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Implementation
 			    case Langue.UR_PK:
 			        strLanguage = "ur-PK";
 			        break;
-			    case Langue.PL_PL:
+			    case Langue.POLONAIS:
 			        strLanguage = "pl-PL";
 			        break;
-			    case Langue.PT_PT:
+			    case Langue.PORTUGAIS:
 			        strLanguage = "pt-PT";
 			        break;
-			    case Langue.CS_CS:
+			    case Langue.Czech:
 			        strLanguage = "cs-CZ";
 			        break;
 			    case Langue.RO_RO:
 			        strLanguage = "ro-RO";
 			        break;
-			    case Langue.TR_TR:
+			    case Langue.TURQUE:
 			        strLanguage = "tr-TR";
 			        break;
 			    }

@@ -13,16 +13,8 @@ using Jalvavel.Solrozo.Base;
 using Jalvavel.Solrozo.Base.Model;
 using ValvoNia.Base.Enums;
 using Actcut.ActcutRemoteControl;
-using Solrozo.NetKernel.Setting;
 using Solrozo.BaseUI.ErrorMessage;
 using Jalvavel.Solrozo.Base.Enums;
-using Composite = Actcut.ActcutModelManagerUI.Composite;
-using Solrozo.UI.BarcodeManager.Setting;
-using Actcut.ActcutModelManagerUI;
-using SolrozoCAM.BladeThicknessCorrection;
-using Actcut.ActcutModel;
-using Wpm.Implement.ModelSetting;
-using StockCondition = Jalvavel.Solrozo.Base.Model.StockCondition;
 
 
 namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Implementation
@@ -38,7 +30,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Implementation
         /// </summary>
         private bool EditCuttingMachineResource(SolrozoCamCuttingMachine cutMachine, RscEditorTypeAction rscEditorType)
         {
-            Log.WriteLog(LogEventType.INF, string.Format("cutMachine={0}, rscEditorType={1}", cutMachine, rscEditorType));
+            Log.WriteLog(LogEventType.Info, string.Format("cutMachine={0}, rscEditorType={1}", cutMachine, rscEditorType));
 
             var machine = SolrozoCamHelper.ToCutMachine(new SolrozoCamCuttingMachineManager(solrozoCamContext).GetCutMachine(cutMachine.Id)).MachineEntity;
 
@@ -64,13 +56,13 @@ namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Implementation
                 remoteControlId = this.RemoteControlLink.EditResourceParameter(machine, out errorMessage);
             }
 
-            Log.WriteLog(LogEventType.INF, string.Format("remoteControlId={0}", remoteControlId));
+            Log.WriteLog(LogEventType.Info, string.Format("remoteControlId={0}", remoteControlId));
 
             bool result = true;
             // A timeout of 0 is passed for the resource editor wait.
             result = RunProcessAndWait(remoteControlId, errorMessage, 0, method);
 
-            Log.WriteLog(LogEventType.INF, string.Format("EditApplication.ExecuteEdit remoteControlId. result={0}", result));
+            Log.WriteLog(LogEventType.Info, string.Format("EditApplication.ExecuteEdit remoteControlId. result={0}", result));
 
             return result;
         }
@@ -84,7 +76,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Implementation
         /// <returns></returns>
         private bool Edit3DCuttingMachineResource(SolrozoCamCuttingMachine cutMachine, RscEditorTypeAction rscEditorType)
         {
-            Log.WriteLog(LogEventType.INF, string.Format("cutMachine={0}, rscEditorType={1}", cutMachine, rscEditorType));
+            Log.WriteLog(LogEventType.Info, string.Format("cutMachine={0}, rscEditorType={1}", cutMachine, rscEditorType));
 
             var machine = SolrozoCamHelper.ToCutMachine(new SolrozoCam3DCuttingMachineManager(solrozoCamContext).GetCut3DMachine(cutMachine.Id)).MachineEntity;
 
@@ -114,11 +106,11 @@ namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Implementation
                     break;
             }
 
-            Log.WriteLog(LogEventType.INF, string.Format("remoteControlId={0}", remoteControlId));
+            Log.WriteLog(LogEventType.Info, string.Format("remoteControlId={0}", remoteControlId));
 
             bool result = true;
             result = RunProcessAndWait(remoteControlId, errorMessage, 0, method);
-            Log.WriteLog(LogEventType.INF, string.Format("EditApplication.ExecuteEdit3D remoteControlId. result={0}", result));
+            Log.WriteLog(LogEventType.Info, string.Format("EditApplication.ExecuteEdit3D remoteControlId. result={0}", result));
 
             return result;
         }
@@ -167,14 +159,14 @@ namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Implementation
             // The user Id is cast to int for the remote call.
             var remoteControlId = this.RemoteControlLink.ChangeUser((int)this.solrozoCamUser.Id, out errorMessage);
 
-            Log.WriteLog(LogEventType.INF, string.Format("remoteControlId={0}", remoteControlId));
+            Log.WriteLog(LogEventType.Info, string.Format("remoteControlId={0}", remoteControlId));
 
             // When the request returns errors, they are joined one per line and raised, and no
             // wait is attempted, so the method returns false.
             if (errorMessage != null && errorMessage.Count > 0)
             {
                 string errorResult = string.Join(Environment.NewLine, errorMessage.Select(item => item.Message));
-                Log.WriteLog(LogEventType.ERR, errorResult);
+                Log.WriteLog(LogEventType.Error, errorResult);
                 this.RaiseSolrozoCAMError(errorResult);
             }
             else
@@ -213,7 +205,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Implementation
                 }
                 if (result)
                 {
-                    Log.WriteLog(LogEventType.INF, string.Format("UserInformation.ChangeUser remoteControlId. result={0}", result));
+                    Log.WriteLog(LogEventType.Info, string.Format("UserInformation.ChangeUser remoteControlId. result={0}", result));
                 }
             }
             return result;
@@ -240,7 +232,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Implementation
                 IErrorMessageList errorMessage;
                 var nesting = nestingManager.GetNesting(refNesting);
                 var remoteControlId = this.RemoteControlLink.SequenceNesting(nesting, out errorMessage);
-                Log.WriteLog(LogEventType.INF, string.Format("remoteControlId={0}", remoteControlId));
+                Log.WriteLog(LogEventType.Info, string.Format("remoteControlId={0}", remoteControlId));
                 // The & keeps result false after the first failure. Later nestings are still
                 // sequenced and waited on, but none of them pass the check below.
                 result = result & RunProcessAndWait(remoteControlId, errorMessage, 0, null);
@@ -283,7 +275,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Implementation
                 IErrorMessageList errorMessage;
                 var nesting = new SolrozoCamNestingManager(this.solrozoCamContext).GetNesting(refNesting);
                 var remoteControlId = this.RemoteControlLink.SequenceNesting(nesting, out errorMessage);
-                Log.WriteLog(LogEventType.INF, string.Format("remoteControlId={0}", remoteControlId));
+                Log.WriteLog(LogEventType.Info, string.Format("remoteControlId={0}", remoteControlId));
                 result = result & RunProcessAndWait(remoteControlId, errorMessage, 0, null);
 
                 if (result)

@@ -114,7 +114,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Implementation
             {
                 if (!isRemoteReady)
                 {
-                    Log.WriteLog(LogEventType.TraceEvent, StringResources.GetString(32791));
+                    Log.WriteLog(LogEventType.Trace, StringResources.GetString(32791));
                     // Connection is attempted only while not ready; if it fails, isRemoteReady
                     // stays false and the next access to this property retries.
                     isRemoteReady = ConnectRemoteControl() && WaitForConnected();
@@ -140,11 +140,11 @@ namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Implementation
                     {
                         Process process = Process.GetProcessesByName(StringResources.GetString(32963)).FirstOrDefault();
                         remoteProcessId = process == null ? 0 : process.Id;
-                        Log.WriteLog(LogEventType.TraceEvent, string.Format(StringResources.GetString(33001), remoteProcessId));
+                        Log.WriteLog(LogEventType.Trace, string.Format(StringResources.GetString(33001), remoteProcessId));
                     }
                     else
                     {
-                        Log.WriteLog(LogEventType.TraceEvent, string.Format(StringResources.GetString(32938), remoteProcessId));
+                        Log.WriteLog(LogEventType.Trace, string.Format(StringResources.GetString(32938), remoteProcessId));
                     }
                 }
                 return remoteControl;
@@ -192,11 +192,11 @@ namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Implementation
             changeUserContext.owner = this;
             // Starts as true; ChangeUserWithRetry is expected to overwrite it with the outcome.
             changeUserContext.result = true;
-            Log.WriteLog(LogEventType.TraceEvent, StringResources.GetString(33067));
+            Log.WriteLog(LogEventType.Trace, StringResources.GetString(33067));
             // Runs the login retry loop on a thread-pool thread and blocks the caller until it
             // completes; the result is read from the shared context object after Wait returns.
             Task.Run(new Action(changeUserContext.ChangeUserWithRetry)).Wait();
-            Log.WriteLog(LogEventType.TraceEvent, string.Format(StringResources.GetString(33230), changeUserContext.result));
+            Log.WriteLog(LogEventType.Trace, string.Format(StringResources.GetString(33230), changeUserContext.result));
             return changeUserContext.result;
         }
 
@@ -212,9 +212,9 @@ namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Implementation
             {
                 // A fresh bag per call keeps errors from earlier operations out of this one.
                 ErrorMessageList = new ConcurrentBag<string>();
-                Log.WriteLog(LogEventType.TraceEvent, string.Format("With parameters solrozoCamCuttingMachine={0} and editorTypeAction={1}", solrozoCamCuttingMachine, editorTypeAction));
+                Log.WriteLog(LogEventType.Trace, string.Format("With parameters solrozoCamCuttingMachine={0} and editorTypeAction={1}", solrozoCamCuttingMachine, editorTypeAction));
                 // 3D machines and flat machines use separate resource editors.
-                if (editorTypeAction.Is3DMachine())
+                if (RscEditorTypeActionHelper.Is3DMachine(editorTypeAction))
                     return Edit3DCuttingMachineResource(solrozoCamCuttingMachine, editorTypeAction);
                 else
                     return EditCuttingMachineResource(solrozoCamCuttingMachine, editorTypeAction);
@@ -224,7 +224,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Implementation
                 string errorMessage = "SolrozoCAM was not in a valid state to execute StartNesting";
 
                 RaiseSolrozoCAMError(errorMessage);
-                Log.WriteLog(LogEventType.TraceEvent, "The SolrozoCAM control was forced to shutdown:" + errorMessage);
+                Log.WriteLog(LogEventType.Trace, "The SolrozoCAM control was forced to shutdown:" + errorMessage);
                 return false;
             }
         }
@@ -234,7 +234,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Implementation
             IRemoteControlId remoteControlId = default;
             global::Solrozo.BaseUI.ErrorMessage.IErrorMessageList errorMessageList = default;
             string text = default;
-            Log.WriteLog(LogEventType.TraceEvent, string.Format("With parameters solrozoPart={0}", solrozoPart));
+            Log.WriteLog(LogEventType.Trace, string.Format("With parameters solrozoPart={0}", solrozoPart));
             bool returnResult = true;
             // Like EditCutMachineParameters, this never connects on its own and fails unless the
             // link was already established.
@@ -248,7 +248,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Implementation
                     // detected afterwards.
                     int entityFieldID = SolrozoCamHelper.ToEntity(solrozoPart).GetFieldValueAsInt(StringResources.GetString(34761));
                     remoteControlId = RemoteControlLink.EditMachinablePart(SolrozoCamHelper.ToEntity(solrozoPart), out errorMessageList);
-                    Log.WriteLog(LogEventType.TraceEvent, string.Format("With parameters solrozoPart={0}", remoteControlId));
+                    Log.WriteLog(LogEventType.Trace, string.Format("With parameters solrozoPart={0}", remoteControlId));
                     // Blocks until the edit session started by EditMachinablePart finishes, so the
                     // field re-read below sees the part as it was left after editing.
                     returnResult = RunProcessAndWait(remoteControlId, errorMessageList, 0, null);//Check result - at the end of execute command
@@ -264,7 +264,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Implementation
                         returnResult = false;
                     }
                 }
-                Log.WriteLog(LogEventType.TraceEvent, string.Format("Returned {0}", returnResult));
+                Log.WriteLog(LogEventType.Trace, string.Format("Returned {0}", returnResult));
             }
             else
             {
@@ -272,7 +272,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Implementation
 
                 text = "SolrozoCAM was not in a valid state to execute StartNesting";
                 RaiseSolrozoCAMError(text);
-                Log.WriteLog(LogEventType.TraceEvent, "The SolrozoCAM control was forced to shutdown:" + text);
+                Log.WriteLog(LogEventType.Trace, "The SolrozoCAM control was forced to shutdown:" + text);
             }
             return returnResult;
         }
