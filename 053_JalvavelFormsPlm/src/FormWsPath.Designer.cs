@@ -496,7 +496,7 @@ namespace Jalvavel.Forms.Plm
             this.tbmSpeed.MinimumSize = new System.Drawing.Size(60, 20);
             this.tbmSpeed.Name = "tbmSpeed";
             this.tbmSpeed.Size = new System.Drawing.Size(140, 20);
-            this.tbmSpeed.SP_Type = ValvoNia.Base.Enums.MeasurementType.Speed;
+            this.tbmSpeed.SP_Type = ValvoNia.Base.Enums.MeasurementType.Vitesse;
             this.tbmSpeed.SP_Type_Int = 10;
             this.tbmSpeed.TabIndex = 5;
             this.tbmSpeed.TextBoxBackColor = System.Drawing.SystemColors.Window;

@@ -129,7 +129,7 @@ namespace Jalvavel.Forms.Plm
 		{
 			base.Trad();
 
-			form.Text = Core.Base.Traduction.TradWord(form.Text);
+			form.Text = Traduction.TradWord(form.Text);
 		}
 		#endregion
 

@@ -395,5 +395,100 @@ namespace Jalvavel.Forms.Plm.Stock
             function.bModification = true;
             return function;
         }
+
+        // (Moved here from .8, which stays out.)
+        #region AvailableStock
+
+        /// <summary>
+        /// Construction des colonnes du stock disponible pour les sorties de stock
+        /// </summary>
+        internal static void AvailableStockForOutput(SP_DataGridView dgv, StockLevelManagement stockLevelManagement, bool profileEquivalence = false, bool materialEquivalence = false, bool readOnly = false)
+        {
+            // Rights always come from readOnly here; unlike AutoStockOutputs, no function can be
+            // passed in.
+            dgv.Function = GetAutoStockOutputFunction(readOnly);
+
+            dgv.CanEditGrid = false;
+
+            // profileEquivalence and materialEquivalence are independent flags, separate from
+            // stockLevelManagement; both may be true and both columns are then added.
+            if (profileEquivalence)
+            {
+                var col1 = SP_DataGridViewColumn.AddTextBoxColumn("CUR_GRP_NAM", ModelDb.TABLE_CUR_GRP);
+                col1.DataPropertyName = "CUR_GRP_NAM";
+                col1.Name = "CUR_GRP_NAM";
+                dgv.Columns.Add(col1);
+            }
+
+            if (materialEquivalence)
+            {
+                var col1 = SP_DataGridViewColumn.AddTextBoxColumn(ModelDb.FIELD_PRF_COD, ModelDb.VIEW_ARI_STO_LOT);
+                col1.DataPropertyName = ModelDb.FIELD_PRF_COD;
+                col1.Name = ModelDb.FIELD_PRF_COD;
+                dgv.Columns.Add(col1);
+            }
+
+            var col2 = SP_DataGridViewColumn.AddTextBoxColumn("DOC_NUM_SYS", ModelDb.VIEW_ARI_STO_LOT);
+            col2.HeaderText = Traduction.TradWord("Référence");
+            col2.DataPropertyName = "DOC_NUM_SYS";
+            dgv.Columns.Add(col2);
+
+            // Zero remaining quantity is shown as 0, while a zero remaining weight is left blank.
+            var col20 = SP_DataGridViewColumn.AddTextBoxMesureColumn("REMAINING_QTY", ModelDb.VIEW_ARI_STO_LOT);
+            col20.HeaderText = Traduction.TradWord("Qté restante");
+            col20.VideSiZero = false;
+            col20.Unite = Param.Unite;
+            col20.Type = MeasurementType.Weight;
+            col20.AffichageUnite = true;
+            col20.ReadOnly = true;
+            col20.Name = "REMAINING_QTY";
+            col20.DataPropertyName = "REMAINING_QTY";
+            dgv.Columns.Add(col20);
+
+            var col21 = SP_DataGridViewColumn.AddTextBoxMesureColumn("REMAINING_WEIGHT", ModelDb.VIEW_ARI_STO_LOT);
+            col21.HeaderText = Traduction.TradWord("Poids restant");
+            col21.VideSiZero = true;
+            col21.Unite = Param.Unite;
+            col21.Type = MeasurementType.Weight;
+            col21.AffichageUnite = true;
+            col21.ReadOnly = true;
+            col21.Name = "REMAINING_WEIGHT";
+            col21.DataPropertyName = "REMAINING_WEIGHT";
+            dgv.Columns.Add(col21);
+
+            var col17 = SP_DataGridViewColumn.AddTextBoxColumn(ModelDb.FIELD_DOC_DTE, ModelDb.TABLE_DOC);
+            col17.HeaderText = Traduction.TradWord("Date Réception");
+            col17.DataPropertyName = "DOC_DTE";
+            col17.Name = "DOC_DTE";
+            dgv.Columns.Add(col17);
+
+            var col26 = SP_DataGridViewColumn.AddTextBoxColumn("XREF_DOC_NUM_SYS", ModelDb.VIEW_ARI_STO_LOT);
+            col26.HeaderText = Traduction.TradWord("BL Reception");
+            col26.DataPropertyName = "XREF_DOC_NUM_SYS";
+            col26.Name = "XREF_DOC_NUM_SYS";
+            dgv.Columns.Add(col26);
+
+            if (stockLevelManagement == StockLevelManagement.MaterialEquivalence)
+            {
+                var col5 = SP_DataGridViewColumn.AddTextBoxColumn("ARI_STO_LOT__MTL_COD", ModelDb.VIEW_ARI_STO_LOT);
+                col5.DataPropertyName = ModelDb.VIEW_ARI_STO_LOT__MTL_COD;
+                dgv.Columns.Add(col5);
+            }
+            else if (stockLevelManagement == StockLevelManagement.ProfileEquivalence)
+            {
+                var col5 = SP_DataGridViewColumn.AddTextBoxColumn("ARI_STO_LOT__EQV_PRF_DES", ModelDb.VIEW_ARI_EQV_PRF);
+                col5.DataPropertyName = ModelDb.VIEW_ARI_STO_LOT__EQV_PRF_DES;
+                dgv.Columns.Add(col5);
+            }
+
+            // Named STO_LOT__DORREVIK_COD while bound to the stock code field, so lookups by name must
+            // use that column name.
+            var col27 = SP_DataGridViewColumn.AddTextBoxColumn(ModelDb.FIELD_DORREVIK_COD, ModelDb.TABLE_DORREVIK);
+            col27.DataPropertyName = ModelDb.FIELD_DORREVIK_COD;
+            col27.Name = "STO_LOT__DORREVIK_COD";
+            dgv.Columns.Add(col27);
+
+        }
+        #endregion
     }
 }

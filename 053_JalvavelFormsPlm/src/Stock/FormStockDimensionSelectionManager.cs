@@ -82,7 +82,7 @@ namespace Jalvavel.Forms.Plm.Stock
                 {
                     // The cast assumes every ApiException raised here carries a string result. A
                     // "dimension not found" code is an expected empty result and is not reported.
-                    if (((ApiException<string>)exc).Result != ErrorCode.DimensionFixNotFound.ToString())
+                    if (((ApiException<string>)exc).Result != ZalneBex.Enums.ErrorCode.NotFound.ToString())
                         ElnoRa.Data.MessageBox.Show(e.Error);
                 }
                 
@@ -108,13 +108,13 @@ namespace Jalvavel.Forms.Plm.Stock
 
         private void OnContractEntityListRequired(object sender, ElnoRa.SelectTextBox.EntitiesListRequiredEventArgs e)
         {
-            var apiList = _stockContext.StockMgrApiCaller.GetContractsList(_stockContext.CompanyId, Model.Enums.ProjectManager.ContractExpandMode.None);
+            var apiList = _stockContext.StockMgrApiCaller.GetContractsList(_stockContext.CompanyId, ZalneBex.Enums.ProjectManager.ContractExpandMode.None);
             e.Entities = ViewModels.ContractViewModelList.ToViewModelObjectList(apiList, false);
         }
         
         private void OnProjectEntityListRequired(object sender, ElnoRa.SelectTextBox.EntitiesListRequiredEventArgs e)
         {
-            var apiList = _stockContext.StockMgrApiCaller.GetProjectsList(_stockContext.CompanyId, Model.Enums.ProjectManager.ProjectStatusFilter.None);
+            var apiList = _stockContext.StockMgrApiCaller.GetProjectsList(_stockContext.CompanyId, ZalneBex.Enums.ProjectManager.ProjectStatusFilter.None);
             e.Entities = ViewModels.ProjectViewModelList.ToViewModelObjectList(apiList, false);
         }
 
@@ -162,7 +162,7 @@ namespace Jalvavel.Forms.Plm.Stock
 
             // Material management filters by contract and hides the project filter;
             // MaterialTolerance does the reverse. Other modes leave both as designed.
-            if (smm == StockLevelManagement.Material)
+            if (smm == StockLevelManagement.Contract)
             {
                 Form.lblContract.Visible = true;
                 // The contract from the requested dimension is preselected, so the first search is
@@ -172,7 +172,7 @@ namespace Jalvavel.Forms.Plm.Stock
                 Form.controlContainerProject.Visible = false;
                 Form.lblProject.Visible = false;
             }
-            else if (smm == StockLevelManagement.MaterialTolerance)
+            else if (smm == StockLevelManagement.Project)
             {
                 Form.lblContract.Visible = false;
                 Form.controlContainerContract.Visible = false;
@@ -347,8 +347,8 @@ namespace Jalvavel.Forms.Plm.Stock
 
             string title = dim;
 
-            // The unit label is appended only for unit U1.
-            if (uc.SP_Unite == Unite.U1)
+            // The unit label is appended only for metric values (the imperial feet-and-inches text carries its own marks).
+            if (uc.SP_Unite == Unite.Metrique)
                 title += " " + uc.sLibUnit();
 
             // A positive width means a plate, shown as length x width; a bar shows the length
@@ -357,7 +357,7 @@ namespace Jalvavel.Forms.Plm.Stock
             {
                 title += " x " + uc.SetVal(_feedbackBarStockViewModel.Width);
 
-                if (uc.SP_Unite == Unite.U1)
+                if (uc.SP_Unite == Unite.Metrique)
                     title += " " + uc.sLibUnit();
 
                 // The offcut name is added only for plates that come from an offcut.

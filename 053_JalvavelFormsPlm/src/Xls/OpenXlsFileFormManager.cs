@@ -26,6 +26,8 @@ using Jalvavel.Processes.Plm.TimeCalculation.Xls;
 using System;
 using System.IO;
 using System.Windows.Forms;
+using Log = ValvoNia.UI.Log;
+using Traduction = ValvoNia.Base.Traduction;
 
 namespace Jalvavel.Forms.Plm.Xls
 {

@@ -37,6 +37,9 @@ namespace ValvoNia.Base.Enums
         Stock = 21,
         Mono = 22,
         Multi = 23,
+        // The equivalence levels that 053's available-stock column builder (BuildStockColumns.AvailableStockForOutput) adds its code column on (another version); own values (chosen).
+        MaterialEquivalence = 24,
+        ProfileEquivalence = 25,
         // Another version's French name of None.
         Aucune = None
     }

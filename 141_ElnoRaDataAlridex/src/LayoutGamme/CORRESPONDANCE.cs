@@ -71,7 +71,9 @@ namespace ElnoRa.Data.Alridex.LayoutGamme
         Write = 5,
         Normal = 6,
         Filled = 7,
-        Process = 8
+        Process = 8,
+        // Other-version member that 053's workstation path screen (FormWsPathManager) opens a path read-only in; own value (chosen).
+        Path = 9
     }
 
     public delegate void WorkstationCancelEventHandler(object sender, WorkstationCancelEventArgs e);

@@ -267,30 +267,6 @@ namespace Jalvavel.Processes.Base.BackendApi
 			return stockLevelDtoList;
 		}
 
-		public List<IStockLevelDto> GetStockLevelsForAutoOutputFix(StockLevelFilterDto stockLevelFilterDto)
-		{
-			List<IStockLevelDto> stockLevelDtoList = null;
-			if (LogIn())
-			{
-				try
-				{
-					using (HttpClient c = GetHttpClient(null, timeoutInS: 120))
-					{
-						stockLevelDtoList =
-							new StockManagementApiClient(c).GetStockLevelsForAutoOutputFix(
-									stockLevelFilterDto)
-								.ToList();
-					}
-				}
-				finally
-				{
-					if (stockLevelDtoList == null)
-					{
-						stockLevelDtoList = new List<IStockLevelDto>();
-					}
-				}
-			}
-			return stockLevelDtoList;
-		}
+		// GetStockLevelsForAutoOutputFix: moved to BackendApiCallerStockMgr.StockLevels.cs (this piece is out).
 	}
 }

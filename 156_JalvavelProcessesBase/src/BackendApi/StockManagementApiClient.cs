@@ -89,12 +89,13 @@ namespace Jalvavel.Processes.Base.BackendApi
         {
             return await base.GetValue(_httpClient, JsonSerializerSettings, async message =>
             {
-                message.Method = new System.Net.Http.HttpMethod("POST");
+                message.Method = new System.Net.Http.HttpMethod("PATCH");
 
                 message.Content = new System.Net.Http.StringContent(Newtonsoft.Json.JsonConvert.SerializeObject(stockLevelFilter));
                 message.Content.Headers.ContentType = System.Net.Http.Headers.MediaTypeHeaderValue.Parse("application/json");
                 var urlBuilder_ = new System.Text.StringBuilder();
-                urlBuilder_.Append("api/StockManagement/GetStockLevelsForAutoOutputFix");
+                // 177 answers this call on PATCH stocklevels/autooutputfix (the route written here was another version's).
+                urlBuilder_.Append("api/sp/backend/stock/stocklevels/autooutputfix");
 
                 PrepareRequest(_httpClient, message, urlBuilder_);
                 var url_ = urlBuilder_.ToString();

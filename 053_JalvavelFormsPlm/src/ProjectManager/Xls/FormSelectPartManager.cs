@@ -15,6 +15,8 @@ namespace Jalvavel.Forms.Plm.ProjectManager.Xls
     using NormeLin.Plm.Part;
     using Jalvavel.Forms.Base;
     using Jalvavel.Processes.Plm;
+    using Log = ValvoNia.UI.Log;
+    using Traduction = ValvoNia.Base.Traduction;
 
     public sealed class FormSelectPartManager : FormBaseDialogManager<FormSelectPart>
     {

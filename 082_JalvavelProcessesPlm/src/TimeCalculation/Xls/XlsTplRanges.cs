@@ -119,6 +119,10 @@ namespace Jalvavel.Processes.Plm.TimeCalculation.Xls
         /// <summary>
         /// Cell that receives the computed result.
         /// </summary>
-        Result
+        Result,
+
+        // Other-version member: the range name that marks a bar template (053's OpenXlsFileFormManager offers bar
+        // selection when a template holds it); named after itself (chosen).
+        XlsOperationGeneratorCallCode
     }
 }

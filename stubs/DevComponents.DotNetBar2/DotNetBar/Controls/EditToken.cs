@@ -23,5 +23,10 @@ namespace DevComponents.DotNetBar.Controls
         public string Text { get => text ?? Value; set => text = value; }
 
         public object Tag { get; set; }
+
+        /// <summary>The symbol shown before the token's text, and its colour.</summary>
+        public string Symbol { get; set; }
+
+        public System.Drawing.Color SymbolColor { get; set; }
     }
 }
