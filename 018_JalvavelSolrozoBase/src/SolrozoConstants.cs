@@ -907,7 +907,9 @@ namespace Jalvavel.Solrozo.Base{
         ToCorrect = 51,
         Cutout = 52,
         Machined = 53,
-        Blocked = 54
+        Blocked = 54,
+        // The stage the 4.1.3 CAM wrapper's (042) tube results give a nesting made for a machine of no head type; a value of its own (chosen).
+        Sequenced = 55
       }
       public enum OptimizeMethod {
         Normal,

@@ -14,5 +14,8 @@ namespace Actcut.SolrozoCAMConstants
         public const string SPLIT_PARTS_CHAR = "#";
         /// <summary>What joins the two halves of an engine message.</summary>
         public const string VALUE_SPLIT = " : ";
+        /// <summary>The categories of the custom fields of the bars and of the 3D machined parts (the 4.1.3 wrapper (042) creates them).</summary>
+        public const string BarListCategoryName = "_BAR_LIST";
+        public const string Machining3DPartCategoryName = "_MACHINING_3D_PART";
     }
 }

@@ -122,6 +122,13 @@ namespace Wpm.Implement.Manager
             return true;
         }
 
+        /// <summary>A file field's content as text; a field that holds text gives that text.</summary>
+        public string GetFieldValueInFile(string fieldKey)
+        {
+            object value = GetFieldValue(fieldKey);
+            return value is byte[] content ? System.Text.Encoding.UTF8.GetString(content) : value?.ToString();
+        }
+
         /// <summary>Keeps a file's content in a file field.</summary>
         public void SetFieldValueFromFile(string fieldKey, string fileName) => SetFieldValue(fieldKey, System.IO.File.ReadAllBytes(fileName));
     }

@@ -31,6 +31,8 @@ namespace Wpm.Implement.Manager
         void Refresh();
         bool DeleteCascaded();
         bool GetFieldValueInFile(string fieldKey, ref string fileName);
+        /// <summary>A file field's content as text (the 4.1.3 tube manager's (042) form).</summary>
+        string GetFieldValueInFile(string fieldKey);
         void SetFieldValueFromFile(string fieldKey, string fileName);
     }
 }

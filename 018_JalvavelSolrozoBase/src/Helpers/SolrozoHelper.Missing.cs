@@ -16,5 +16,14 @@ namespace Jalvavel.Solrozo.Base.Helpers
         public const string ConfigurationPartName3DCutting = "ConfigurationPartName3DCutting";
 
         public static string BarIntIdColumnName => throw new NotSupportedException("SolrozoHelper.BarIntIdColumnName: its value did not come with the commit");
+
+        /// <summary>
+        /// The infos of a CAM object that its file name holds (067's nesting restore reads the fifth, the main part's name).
+        /// Nothing shows the file name's layout: it throws.
+        /// </summary>
+        public static Tuple<string, string, string, string, string> ExtractSolrozoObjectInfosFromFileName(string fileName)
+        {
+            throw new NotSupportedException("SolrozoHelper.ExtractSolrozoObjectInfosFromFileName: the file name's layout did not come with the commit");
+        }
     }
 }

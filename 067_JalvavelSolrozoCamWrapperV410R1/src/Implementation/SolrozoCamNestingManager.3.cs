@@ -409,7 +409,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
                         // id line. Lines up to and including designIdLine are kept, then the guid
                         // entry, then the remaining lines.
                         dprText = string.Join("\n", lines.Take(designIdLine + 1));
-                        dprText += string.Format("{0}={1}", "IMAI_V(DPR_V_DESIGN_GUID)", remnant.DefaultValue);
+                        dprText += string.Format("\n{0}={1}\n", "IMAI_V(DPR_V_DESIGN_GUID)", remnant.DefaultValue);
                         dprText += string.Join("\n", lines.Skip(designIdLine + 1));
                     }
                     else

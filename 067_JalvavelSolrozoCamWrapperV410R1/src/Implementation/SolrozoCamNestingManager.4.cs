@@ -201,8 +201,9 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
                 nestingEngine.Init(SolrozoCamHelper.ToContext(_solrozoCamContext.Context), nesting.NestingEntity);
 
                 // After Init, the plan to update is chosen by the reference GUID of the main
-                // model, not by name; nestingFinal is used without a null check.
-                var nestingFinal = nestingEngine.NestingList.FirstOrDefault(n => n.NestingEntity.GetFieldValueAsString("iStampGuidRef") == _mainBaseModel.GetRefGuid().ToString());
+                // nesting (the one found above, as 4.1.1 takes the main nesting first), not by name;
+                // nestingFinal is used without a null check.
+                var nestingFinal = nestingEngine.NestingList.FirstOrDefault(n => n.NestingEntity.GetFieldValueAsString("iStampGuidRef") == nesting.NestingEntity.GetFieldValueAsString(SchemaConstant.FieldGUID));
                 var bundleId = 0;
                 if (plateNesting != null)
                 {

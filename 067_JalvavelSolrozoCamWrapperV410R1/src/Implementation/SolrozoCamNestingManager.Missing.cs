@@ -78,6 +78,13 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
             return list;
         }
 
+        /// <summary>The main part's name that a nesting's name holds (the restore skips the nestings of the main part the
+        /// file name names). Nothing shows how the name holds it: it throws.</summary>
+        private string GetValueOfMainPartName(string nestingName)
+        {
+            throw new NotSupportedException("GetValueOfMainPartName: the layout of a nesting's name did not come with the commit");
+        }
+
         /// <summary>
         /// The positions of a nesting copied for one more sheet of its multiplicity: a part set's position is split over the
         /// part set's results by their remaining quantities (which it uses up). No 4.1.0 piece holds it; this is the routine

@@ -16,6 +16,8 @@ namespace Actcut.ActcutModelHelper
         Initialize = CamNesting,
         /// <summary>The 4.1.2 wrapper's (178) tube batch's object and its tube tooling's (values chosen).</summary>
         Standard = 3,
-        BeamTubeBar = 4
+        BeamTubeBar = 4,
+        /// <summary>The 4.1.3 wrapper's (042) tube batch's object (value chosen).</summary>
+        Invalid = -1
     }
 }

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using Actcut.ResourceManager;
 using Actcut.TubeModelManager;
 using Jalvavel.SolrozoCam.Wrapper.Interface;
-using Jalvavel.Solrozo.Base.Enum;
 using Jalvavel.Solrozo.Base.Model;
 using Wpm.Implement.Manager;
 
@@ -51,18 +50,18 @@ namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Implementation
                     var default_materialCode = qualitySet.DefaultValue;
                     // Material states are linked to a quality set through their QUALITYSET_ENUM
                     // field holding the quality set's Id.
-                    foreach (var materialState in machine.MaterialSetEntityList.Where(ms => ms.GetFieldValueAsInt(CommonFieldNames.QUALITYSET_ENUM) == qualitySet.Id))
+                    foreach (var materialState in machine.MaterialSetEntityList.Where(ms => ms.GetFieldValueAsInt(RscTypeField.QUALITYSET_ID) == qualitySet.Id))
                     {
                         // The material code comes from the quality set's DefaultValue, so all
                         // thicknesses in one set share it.
-                        var qualityState = new GenericTechnoParams { MaterialCode = default_materialCode, Thickness = materialState.GetFieldValueAsDouble(CommonFieldNames.THICKNESS) };
+                        var qualityState = new GenericTechnoParams { MaterialCode = default_materialCode, Thickness = materialState.GetFieldValueAsDouble(OneProfileRscField.THICKNESS) };
                         // The material state Id is kept in Description so the entry can be traced
                         // back to its source.
                         qualityState.Description = materialState.Id.ToString();
                         GenericTechnoParams gtp = qualityState;
-                        gtp.EdgeGapLeft = Parameter(machineRess, condition, materialState, E_ParameterName.GAP_LEFT);
-                        gtp.EdgeGapRight = Parameter(machineRess, condition, materialState, E_ParameterName.GAP_RIGHT);
-                        gtp.DefaultGap = Parameter(machineRess, condition, materialState, E_ParameterName.DEFAULT_GAP);
+                        gtp.EdgeGapLeft = Parameter(machineRess, condition, materialState, ParameterField.PARAMETER_FACE_1.Key);
+                        gtp.EdgeGapRight = Parameter(machineRess, condition, materialState, ParameterField.PARAMETER_FACE_2.Key);
+                        gtp.DefaultGap = Parameter(machineRess, condition, materialState, ParameterField.DEFAULT_GAP.Key);
                         genericTechnoParamsList.Add(gtp);
                     }
                 }

@@ -4,25 +4,20 @@ using System.IO;
 using System.Linq;
 using Solrozo.BaseUI.ErrorMessage;
 using Actcut.TubeModelManagerUI;
-using Actcut.TubeModel;
 using Actcut.TubeModelManager;
-using Actcut.TubeSolidIdentifierManager;
 using Actcut.TubeNestingManager;
 using Actcut.ResourceModel;
 using Actcut.ResourceManager;
 using Actcut.TubeResourceManager;
-using Actcut.ActcutModelManagerUI;
+using Actcut.CommonModelManager;
 using Jalvavel.Solrozo.Base;
 using Jalvavel.Solrozo.Base.Helpers;
-using Jalvavel.Solrozo.Base.Identifier;
-using Jalvavel.Solrozo.Base.Messages;
 using Jalvavel.Solrozo.Base.Model;
 using Jalvavel.SolrozoCam.Wrapper;
 using Jalvavel.SolrozoCam.Wrapper.Implementation;
 using Jalvavel.SolrozoCam.Wrapper.Interface;
 using Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam;
 using Jalvavel.SolrozoCam.Wrapper.Model;
-using Jalvavel.SolrozoCam.Wrapper.Properties;
 using Jalvavel.SolrozoCam.Wrapper.V413.R1.ImplementationSolrozoCam;
 using ValvoNia.Base;
 using Wpm.Implement.Manager;
@@ -34,6 +29,9 @@ using IEntityList = Wpm.Implement.Manager.IEntityList;
 using Wpm.Schema.Kernel;
 using Actcut.ActcutModelHelper;
 using Wpm.Implement.ComponentEditor;
+using Directory = System.IO.Directory;
+using INestingTube = Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam.INestingTube;
+using Entity = Jalvavel.SolrozoCam.Wrapper.V413.R1.ImplementationSolrozoCam.Entity;
 
 namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Implementation
 {
@@ -392,7 +390,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Implementation
                     // is not found.
                     if (cutMachineId != -1)
                     {
-                        IEntityList cut3DMachineList = Actcut.ResourceManager.MachineManager.GetCut3DCellEntityList(context);
+                        IEnumerable<IEntity> cut3DMachineList = Actcut.ResourceManager.MachineManager.GetCut3DCellEntityList(context);
                         if ((cut3DMachineList != null) && (cut3DMachineList.Count() > 0))
                         {
                             foreach (IEntity cut3DMachine in cut3DMachineList.Where(m => m.Id32 == cutMachineId))

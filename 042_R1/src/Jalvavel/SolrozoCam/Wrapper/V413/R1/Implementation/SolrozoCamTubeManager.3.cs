@@ -2,33 +2,28 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Solrozo.BaseUI.ErrorMessage;
-using Solrozo.BaseUI.Preview;
-using Solrozo.BaseUI.Utils;
 using Jalvavel.Solrozo.Base;
 using Jalvavel.Solrozo.Base.Model;
-using Jalvavel.SolrozoCam.Wrapper.Exception;
 using Jalvavel.SolrozoCam.Wrapper.Interface;
 using Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam;
 using Jalvavel.SolrozoCam.Wrapper.Model;
 using Jalvavel.SolrozoCam.Wrapper.V413.R1.ImplementationSolrozoCam;
 using ValvoNia.Base;
-using Wpm.Implement.Declaration;
 using Wpm.Implement.Manager;
 using Wpm.Schema.Kernel;
 using Context = Wpm.Implement.Manager.Context;
 using StringBuilder=System.Text.StringBuilder;
 using MaterialData=Jalvavel.Solrozo.Base.Model.MaterialData;
 using ActcutDependenciesConstants = Actcut.SolrozoCAMConstants.ActcutDependenciesConstants;
-using TubeNestingManager = Actcut.TubeNestingManager.TubeNestingManager;
 using NestingTube = Jalvavel.SolrozoCam.Wrapper.V413.R1.ImplementationSolrozoCam.NestingTube;
 using ActcutMachineConstants = Actcut.SolrozoCAMConstants.ActcutMachineConstants;
 using MachineManager = Actcut.ResourceManager.MachineManager;
 using ICut3DMachine = Actcut.ResourceManager.ICut3DMachine;
-using Machine = Actcut.ResourceManager.Machine;
 using INestingTubeEngine = Actcut.TubeNestingManager.INestingTubeEngine;
 using RestoreNestingTubeStep = Actcut.TubeModelManager.RestoreNestingTubeStep;
 using TubeModelManager = Actcut.TubeModelManager;
 using IActcutWorkshopTubeManager = Actcut.TubeModelManager.IActcutWorkshopTubeManager;
+using EntityList = Jalvavel.SolrozoCam.Wrapper.V413.R1.ImplementationSolrozoCam.EntityList;
 
 namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Implementation
 {

@@ -4,14 +4,12 @@ using System.Collections.Generic;
 using System.IO;
 using System.Text;
 using System.Reflection;
-using Solrozo.UI;
 using Solrozo.BaseUI;
 using Wpm.Implement.Manager;
-using Solrozo.BaseUI.Forms;
-using Solrozo.BaseUI.DialogForm;
 using Solrozo.BaseUI.ErrorMessage;
 using Actcut.ResourceManager;
 using Actcut.TubeModelManager;
+using Actcut.TubeModelManagerUI;
 using Actcut.TubeNestingManager;
 using Actcut.ActcutModelHelper;
 using Actcut.SolrozoCAMConstants;
@@ -23,6 +21,9 @@ using Jalvavel.SolrozoCam.Wrapper.Interface;
 using Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam;
 using Jalvavel.SolrozoCam.Wrapper.Model;
 using IEntity = Wpm.Implement.Manager.IEntity;
+using IContext = Wpm.Implement.Manager.IContext;
+using ICut3DMachine = Actcut.ResourceManager.ICut3DMachine;
+using Directory = System.IO.Directory;
 
 namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Implementation
 {
@@ -107,7 +108,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Implementation
 				Transaction transaction = (Transaction)this.SolrozoCamContext.Context.ToContext().CreateTransaction();
 				foreach (KeyValuePair<int, int> keyValuePair in partReferenceList)
 				{
-					Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam.IEntity referenceTube = base.FindReferenceTube(keyValuePair.Key.ToString(), -1L);
+					Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam.IEntity referenceTube = FindReferenceTube(keyValuePair.Key.ToString(), -1L);
 					bool flag2 = referenceTube == null;
 					if (!flag2)
 					{
@@ -213,14 +214,14 @@ namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Implementation
 			tubeAutoToolingData.Force = false;
 			// With Force left false, tooling is not forced. The boolean result comes from the
 			// tooling call even when errors are raised below.
-			result = ReferenceTubeManager.MachinableTubeAutoToolingSync(context, default(CamObjectType), cutEntityList, tubeAutoToolingData, false, ref errorMessageList);
+			result = TubeNestingMachineImpl.MachinableTubeAutoToolingSync(context, default(CamObjectType), cutEntityList, tubeAutoToolingData, false, ref errorMessageList);
 			bool flag2 = errorMessageList != null;
 			if (flag2)
 			{
 				bool flag3 = errorMessageList.Count > 0;
 				if (flag3)
 				{
-					autoToolingErrorMessage = this.BuildErrorSummary(errorMessageList);
+					autoToolingErrorMessage = BuildErrorSummary(errorMessageList);
 					base.RaiseSolrozoCAMError(autoToolingErrorMessage.ToString());
 				}
 			}

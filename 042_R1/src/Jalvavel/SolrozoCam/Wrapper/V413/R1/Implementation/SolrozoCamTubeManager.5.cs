@@ -1,4 +1,3 @@
-using Actcut.ActcutModel;
 using Actcut.CommonModelManager;
 using Actcut.NestingManager;
 using Actcut.ResourceManager;
@@ -6,7 +5,6 @@ using Actcut.ResourceModel;
 using Actcut.TubeModelManager;
 using Actcut.TubeNestingManager;
 using Solrozo.BaseUI.ErrorMessage;
-using Solrozo.NetKernel.License;
 using Jalvavel.Solrozo.Base.Model;
 using Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam;
 using Jalvavel.SolrozoCam.Wrapper.Interface;
@@ -17,14 +15,12 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
-using Wpm.Implement.ComponentEditor.ApplicationInfo;
 using Wpm.Implement.Manager;
-using Wpm.Implement.ModelSetting;
-using Wpm.Implement.Settings;
-using Wpm.Implement.Settings.UI;
 using Wpm.Schema.Kernel;
 using IEntity = Wpm.Implement.Manager.IEntity;
 using INestingTube = Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam.INestingTube;
+using IContext = Wpm.Implement.Manager.IContext;
+using ICut3DMachine = Actcut.ResourceManager.ICut3DMachine;
 
 namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Implementation
 {
@@ -75,7 +71,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Implementation
                     RaiseSolrozoCAMError(string.Format("l_CantFindEntity", guid, materialFile.WsName));
                 }
 
-                IEntity referenceTube = ReferenceTubeManager.CreateToProduceReferenceTube(context, wpm, nestPart.Quantity);
+                IEntity referenceTube = EntityCreationHelper.CreateToProduceReferenceTube(context, wpm, nestPart.Quantity);
                 if (referenceTube != null)
                 {
                     // The nest part fields are copied onto the tube before it is saved, so the
@@ -306,7 +302,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Implementation
                 referenceTube.SetFieldValue("Identification marking", string.Format("{0}_{1}", materialCode, index++));
                 referenceTube.Save();
 
-                nestingEngine.AddNestingTube(referenceTube, ref createdNestingTubeId);
+                nestingEngine.AddNestingTube(referenceTube, out createdNestingTubeId);
 
                 // The main marking is set after the tube is added to the engine and only
                 // refreshed, not saved.

@@ -23,6 +23,7 @@ using Wpm.Implement.Manager;
 using Wpm.Schema.Kernel;
 
 using Jalvavel.Solrozo.Base.Model;
+using Directory = System.IO.Directory;
 
 namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Implementation
 {
@@ -210,7 +211,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Implementation
                 string error = null;
                 foreach (IEntity ent in list)
                 {
-                    nestingTubeEngine.AddNestingTube(ent, ref error);
+                    nestingTubeEngine.AddNestingTube(ent, out error);
                 }
 
                 // This returns the engine's whole accumulated list, including tubes added by

@@ -1,6 +1,3 @@
-using Actcut.ActcutRemoteControl;
-using Actcut.ActcutRemoteControl.Constants;
-using Actcut.ActcutRemoteControl.EntityDescription;
 using Actcut.SolrozoCAMConstants;
 using Actcut.CommonModelManager;
 using Actcut.ResourceManager;
@@ -9,9 +6,6 @@ using Actcut.TubeModelManager;
 using Actcut.TubeNestingManager;
 using Solrozo.BaseUI.ErrorMessage;
 using Solrozo.NetKernel;
-using Jalvavel.SolrozoCam.Wrapper.Implementation.UIManagerSetting;
-using Jalvavel.SolrozoCam.Wrapper.V413.R1.Interface;
-using Jalvavel.SolrozoCam.Wrapper.V413.R1.Tools;
 using Jalvavel.Solrozo.Base.Model;
 using ValvoNia.Base;
 using ValvoNia.Base.Tools;
@@ -19,27 +13,13 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
-using static Solrozo.NetKernel.RestrictedRuleManager;
 using System.IO;
-using ValvoNia.Format;
 using ValvoNia.Base.Enums;
 using System.Data;
-using Actcut.ActcutModelManagerUI;
-using ValvoNia.CommonModelManagement;
-using Actcut.ATurret40;
-using Actcut.SolrozoCamInitializationInterface;
 using Wpm.Implement.Manager;
-using Wpm.Implement.ModelSetting.Enumeration;
 using Wpm.Schema.Kernel;
-using Actcut.ActcutModel.UpdatePartByProfileManager;
-using Actcut.SolrozoCAMEntityDescription;
 using ValvoNia.Cad;
-using Jalvavel.SolrozoCam.Constants;
-using Solrozo.BaseUI.Controls;
-using Actcut.ResourceModel.InventoryManager;
 using Actcut.NestingManager;
-using Actcut.ActcutModelManager.OutilCoupeRestriction;
-using static ValvoNia.Base.Enums.EnumTechnology;
 using Actcut.SolidIdentifierManager;
 using Jalvavel.SolrozoCam.Wrapper.Implementation;
 using Jalvavel.SolrozoCam.Wrapper.Interface;
@@ -144,11 +124,11 @@ namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Implementation
                     {
                         // Only this overload returns a DeleteNestingTubeResult; with useless false
                         // deleteResult stays null and no reference tube or bar cleanup happens.
-                        deleteNestingTubeManager.DeleteNestingTube(transaction, arModels, false, out deleteResult, out errorMessages);
+                        deleteNestingTubeManager.DeleteNestingTube(transaction, arModels, false, ref deleteResult, ref errorMessages);
                     }
                     else
                     {
-                        deleteNestingTubeManager.DeleteNestingTube(transaction, arModels, false, out errorMessages);
+                        deleteNestingTubeManager.DeleteNestingTube(transaction, arModels, false, ref errorMessages);
                     }
 
                     // The nesting tube deletions are saved before the cleanup below; a later
@@ -181,7 +161,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Implementation
                     // user; errors in the cleanup steps are only logged.
                     if (errorMessages != null && errorMessages.Count > 0)
                     {
-                        var text = this.BuildErrorSummary(errorMessages);
+                        var text = BuildErrorSummary(errorMessages);
                         RaiseSolrozoCAMError(text.ToString());
                         RaiseSolrozoMessageEvent(Traduction.TradWord("Enregistrer") + " : " + Traduction.TradWord("Erreur") + " : " + profile);
                         isOk = false;

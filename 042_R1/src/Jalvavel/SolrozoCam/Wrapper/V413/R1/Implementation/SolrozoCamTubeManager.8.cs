@@ -13,12 +13,15 @@ using Jalvavel.Solrozo.Base.Helpers;
 using Jalvavel.SolrozoCam.Wrapper.Implementation;
 using Jalvavel.SolrozoCam.Wrapper.Interface;
 using Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam;
-using Actcut.ActcutRemoteControl;
 using Wpm.Implement.Manager;
 using Wpm.Schema.Kernel;
-using Actcut.ActcutModel;
 using Actcut.SolrozoCAMConstants;
 using NestingStage = Jalvavel.Solrozo.Base.SolrozoConstants.PlateNesting.NestingStage;
+using IContext = Wpm.Implement.Manager.IContext;
+using IEntity = Wpm.Implement.Manager.IEntity;
+using INestingTube = Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam.INestingTube;
+using Directory = System.IO.Directory;
+using IEntityList = Wpm.Implement.Manager.IEntityList;
 
 namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Implementation {
   public partial class SolrozoCamTubeManager : SolrozoCamBase, ISolrozoCamTubeManager {
@@ -225,14 +228,14 @@ namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Implementation {
           .GetProperty("MachineType")
           .GetValue(programProps).ToString();
       // Machine type SingleHead maps to Nested, None or Undefined to Sequenced, anything else to
-      // Undefined.
+      // Unknown.
       if (machineType == "SingleHead") {
         nesting.Stage = NestingStage.Nested;
       } else if (machineType == "None" ||
           machineType == "Undefined") {
         nesting.Stage = NestingStage.Sequenced;
       } else {
-        nesting.Stage = NestingStage.Undefined;
+        nesting.Stage = NestingStage.Unknown;
       }
       // The configuration node and its version are optional; a missing or non-integer version
       // leaves Version unset.

@@ -1,13 +1,8 @@
-using Actcut.ActcutRemoteControl.Types;
 using Solrozo.NetKernel;
-using Jalvavel.Solrozo.Base.Interface;
 using Jalvavel.Solrozo.Base.Model;
 using Jalvavel.SolrozoCam.Wrapper.Interface;
 using Jalvavel.SolrozoCam.Wrapper.Model;
-using Jalvavel.SolrozoCam.Wrapper.V413.R1.Database;
 using ValvoNia.Base;
-using ValvoNia.Base.Implementation;
-using ValvoNia.Base.Interface;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel.Design;
@@ -16,7 +11,6 @@ using System.Reflection;
 using System.Threading;
 using System.Xml.Serialization;
 using Wpm.Implement.Manager;
-using Wpm.ModelSetting.Manager;
 using Wpm.Schema.Kernel;
 
 namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Implementation
@@ -36,14 +30,14 @@ namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Implementation
 
             string partSetKey;
             // A numeric "CutPart" part set is used as the key directly; otherwise the element name
-            // is matched against TubeNo and the key is empty when nothing matches.
+            // is matched against PartHashedText and the key is empty when nothing matches.
             if (partNumberObject != null && int.TryParse(partNumberObject.ToString(), out int input_PartSetNo))
             {
                 partSetKey = input_PartSetNo.ToString();
             }
             else // Key가 문자열 그대로 들어있는 경우 ex.PX120-PL2000*8000_444
             {
-                var foundNestd = resultData.NestParts?.FirstOrDefault(n => n.TubeNo == key);
+                var foundNestd = resultData.NestParts?.FirstOrDefault(n => n.PartHashedText == key);
                 partSetKey = foundNestd?.NestdetId.ToString();
 
                 partSetKey = string.IsNullOrEmpty(partSetKey) ? string.Empty : partSetKey;
@@ -149,12 +143,12 @@ namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Implementation
 
             string key = partInfo.GetType().GetProperty("Name").GetValue(partInfo).ToString();
 
-            var nestPart = resultData.NestParts?.FirstOrDefault(n => n.TubeNo == refTube);
+            var nestPart = resultData.NestParts?.FirstOrDefault(n => n.PartHashedText == refTube);
 
             string nestPartSetKey = nestPart?.NestdetId.ToString();
             nestPartSetKey = string.IsNullOrEmpty(nestPartSetKey) ? string.Empty : nestPartSetKey;
 
-            // Fallback when the profile name matches no nest part's TubeNo: use the numeric
+            // Fallback when the profile name matches no nest part's PartHashedText: use the numeric
             // "CutPart" part set, but only if a nest part with that NestdetId exists, else PartKey
             // stays empty.
             if (string.IsNullOrEmpty(nestPartSetKey))

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Actcut.ActcutModel;
 using Actcut.NestingManager;
 using Actcut.ResourceManager;
 using Actcut.ResourceModel;
@@ -21,10 +20,10 @@ using Jalvavel.SolrozoCam.Wrapper.V413.R1.ImplementationSolrozoCam;
 using Wpm.Implement.Manager;
 using Actcut.CommonModelManager;
 using Solrozo.NetKernel;
-using Solrozo.UI.Dstv;
 using CHAR = System.String;
 using IEntity = Wpm.Implement.Manager.IEntity;
 using INestingTube = Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam.INestingTube;
+using ICut3DMachine = Actcut.ResourceManager.ICut3DMachine;
 
 namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Implementation
 {
@@ -221,7 +220,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Implementation
                             RaiseSolrozoMessageEvent(np.PartName + "  -  " + Traduction.TradWord("Deleted"));
                         }
                         var dstvConfiguration = DstvConfigurationManager.Create().GetDefaultDstvConfiguration(context);
-                        var tuple = ReferenceTubeManager.CreateTubeFromDSTVFile(context, path, qualityId, refTubeId, dstvConfiguration, ref messageList);
+                        var tuple = ReferenceTubeManager.CreateTubeFromDSTVFile(context, path, qualityId, refTubeId, dstvConfiguration, out messageList);
                         var tube = tuple.Item1;
                         if (tube != null)
                         {
