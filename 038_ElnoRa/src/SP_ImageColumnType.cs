@@ -142,6 +142,8 @@ namespace ElnoRa
         // the assembly icon column of 053's subcontracting search (FormSubContractingSearchManager), another version's member; the cell draws no icon for it (chosen)
         AssemblyBe,
         // The image columns of 053's package column builder (BuildPackageColumns), another version's members; the cell draws no icon for them (chosen)
-        ShipmentStatus, PackageInspection, Status, Security, CarriageStatus
+        ShipmentStatus, PackageInspection, Status, Security, CarriageStatus,
+        // the check column of 053's automatic stock outputs grid (BuildStockColumns.AutoStockOutputs), another version's member; the cell draws no icon for it (chosen)
+        Check_32
     }
 }

@@ -133,6 +133,8 @@ namespace ZalneBex.Enums
 		// Other-version member that Jalvavel.Forms.Plm's stock inventories screen (053) compares an API answer with (no licence: no message is shown); own value (chosen).
 		NotLicense = 98,
 		// Other-version member that Jalvavel.Forms.Plm's shipping destock control (053) compares an API answer with (the rows it returns are kept); own value (chosen).
-		OperationCanceledForLocalStockGest = 99
+		OperationCanceledForLocalStockGest = 99,
+		// Other-version member that Jalvavel.Forms.Plm's automatic stock outputs screen (053) compares an API answer with (the rows it returns are kept, no message); own value (chosen).
+		LanguageManagementIsDisable = 100
 	}
 }

@@ -9,7 +9,7 @@ namespace NormeLin.Plm.Production
 	/// Typed access to a Processing_Cnc row. Many getters and setters use different CST keys, so
 	/// reading back a value just set can go to another column.
 	/// </summary>
-	public class Processing_Cnc_Row : Row
+	public partial class Processing_Cnc_Row : Row
     {
         public object PCN_ID => this[CST.G_solrozo1619];
         public object PCS_ID

@@ -38,6 +38,7 @@ using System.Web;
 using System.Web.UI;
 using DevComponents.DotNetBar.SuperGrid;
 using ElnoRa.Graphics;
+using Jalvavel.Forms.Plm.ProductionCapacity;
 using ValvoNia.Base.Enums;
 
 namespace Jalvavel.Forms.Plm.ProjectScheduling
@@ -651,14 +652,14 @@ namespace Jalvavel.Forms.Plm.ProjectScheduling
             return false;
         }
         /// <summary>
-        /// timeValue is turned into a TimeSpan first. In Open entry mode the result is a number,
+        /// timeValue is turned into a TimeSpan first. In Hours entry mode (Open in another version) the result is a number,
         /// the total hours rounded to zero decimals; otherwise it is a formatted string. Callers
         /// therefore get either a number or a string back.
         /// </summary>
         public static object GetFormattedTime(double timeValue)
         {
-            TimeSpan ts = Controls.LongTimeSpanEdit.ObjectToTimeSpan(timeValue, Controls.ValueType.Time, true);
-            if (Param.PlanTimeEntryFormatMode == PlanTimeEntryFormatModeValues.Open)
+            TimeSpan ts = ElnoRa.LongTimeSpanEdit.ObjectToTimeSpan(timeValue, ElnoRa.ValueType.Time, true);
+            if (Param.PlanTimeEntryFormatMode == PlanTimeEntryFormatModeValues.Hours)
                 return ValvoNia.Base.Tools.Math.Round(ts.TotalHours, 0, false);
             else
                 return ConversionFunctions.TimeSpanToString(ts, true, true, false, "", true);

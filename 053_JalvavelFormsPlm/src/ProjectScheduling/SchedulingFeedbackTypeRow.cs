@@ -556,7 +556,7 @@ namespace Jalvavel.Forms.Plm.ProjectScheduling
         /// Builds a filter on the entity column of the weekly planning table; when ID is not an int
         /// the filter compares against -1 so the clause stays valid SQL and matches nothing.
         /// </summary>
-        public override string JoinExpression { get => $@"WHERE {(ID is int ? ID : "-1")} = {Data.Plm.Feedback.FbkTypPrdScd.FbkTypPrdScd_Table.EntitySceID}"; }
+        public override string JoinExpression { get => $@"WHERE {(ID is int ? ID : "-1")} = {FbkTypPrdScd_Table.EntitySceID}"; }
 
         /// <summary>
         /// Tableau de numéros de semaines pour lesquelles il a des retours d'activités

@@ -388,20 +388,20 @@ namespace Jalvavel.Forms.Plm.ProjectScheduling
                     int value = (int)planMgtLvl;
                     switch (value)
                     {
-                        case (int)PlanProjectType.Sales://COM
+                        case (int)PlanProjectType.Project://COM
                             // Each case casts schedulingRow to the row type tied to that plan
                             // level; if the actual type differs, the as-cast yields null and
                             // reading COM_ID throws. TYP_ID is always 0 here because FDB_TYP_ID is
                             // fixed.
                             query = String.Format("Select * from FBK_TYP_COM_MGT_VIEW where COM_ID={0} AND FBK_PRD_SCD_ID = {1} and TYP_ID={2}", (schedulingRow as NormeLin.Base.Project.Project_Row).COM_ID, ID, FDB_TYP_ID);
                             break;
-                        case (int)PlanProjectType.Design://DRW
+                        case (int)PlanProjectType.Drawing://DRW
                             query = String.Format("Select * from FBK_TYP_COM_MGT_VIEW where COM_ID={0} AND FBK_PRD_SCD_ID = {1} and TYP_ID={2}", (schedulingRow as NormeLin.Plm.Drawing.Drawing_Row).COM_ID, ID, FDB_TYP_ID);
                             break;
                         case (int)PlanProjectType.Phase://JOB
                             query = String.Format("Select * from FBK_TYP_COM_MGT_VIEW where COM_ID={0} AND FBK_PRD_SCD_ID = {1} and TYP_ID={2}", (schedulingRow as NormeLin.Plm.Phase.Phase_Row).COM_ID, ID, FDB_TYP_ID);
                             break;
-                        case (int)PlanProjectType.Production://Marche
+                        case (int)PlanProjectType.Job://Marche
                             query = String.Format("Select * from FBK_TYP_COM_MGT_VIEW where COM_ID={0} AND FBK_PRD_SCD_ID = {1} and TYP_ID={2}", (schedulingRow as NormeLin.Plm.Job.Job_Row).COM_ID, ID, FDB_TYP_ID);
                             break;
                         default:

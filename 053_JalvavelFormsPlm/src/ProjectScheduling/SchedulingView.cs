@@ -259,9 +259,9 @@ namespace Jalvavel.Forms.Plm.ProjectScheduling
             SchedulingSummaryRow schedulingSummaryRow = this.Items.FirstOrDefault<SchedulingBaseRow>((Func<SchedulingBaseRow, bool>) (sum => sum.FDB_TYP_ID.ToInt32(0) == schedulingFbkTyp.FDB_TYP_ID.ToInt32(0) && sum is SchedulingSummaryRow)) as SchedulingSummaryRow;
             if (schedulingSummaryRow != null)
             {
-              schedulingSummaryRow.EstimatedTimeSeconds = new int?(schedulingSummaryRow.EstimatedTimeSeconds.ToInt32(0) + schedulingFbkTyp.EstimatedTimeSeconds.ToInt32(0));
-              schedulingSummaryRow.TimeToSchedulingSeconds = new int?(schedulingSummaryRow.TimeToSchedulingSeconds.ToInt32(0) + schedulingFbkTyp.TimeToSchedulingSeconds.ToInt32(0));
-              schedulingSummaryRow.ScheduledTimeSeconds = new int?(schedulingSummaryRow.ScheduledTimeSeconds.ToInt32(0) + schedulingFbkTyp.ScheduledTimeSeconds.ToInt32(0));
+              schedulingSummaryRow.EstimatedTimeSeconds = (double) new int?(schedulingSummaryRow.EstimatedTimeSeconds.ToInt32(0) + schedulingFbkTyp.EstimatedTimeSeconds.ToInt32(0));
+              schedulingSummaryRow.TimeToSchedulingSeconds = (double) new int?(schedulingSummaryRow.TimeToSchedulingSeconds.ToInt32(0) + schedulingFbkTyp.TimeToSchedulingSeconds.ToInt32(0));
+              schedulingSummaryRow.ScheduledTimeSeconds = (double) new int?(schedulingSummaryRow.ScheduledTimeSeconds.ToInt32(0) + schedulingFbkTyp.ScheduledTimeSeconds.ToInt32(0));
             }
           }
         }
@@ -322,9 +322,9 @@ namespace Jalvavel.Forms.Plm.ProjectScheduling
               SchedulingSummaryRow schedulingSummaryRow = this.Items.FirstOrDefault<SchedulingBaseRow>((Func<SchedulingBaseRow, bool>) (sum => sum.FDB_TYP_ID.ToInt32(0) == schedulingFbkTyp.FDB_TYP_ID.ToInt32(0) && sum is SchedulingSummaryRow)) as SchedulingSummaryRow;
               if (schedulingSummaryRow != null)
               {
-                schedulingSummaryRow.EstimatedTimeSeconds = new int?(schedulingSummaryRow.EstimatedTimeSeconds.ToInt32(0) + schedulingFbkTyp.EstimatedTimeSeconds.ToInt32(0));
-                schedulingSummaryRow.TimeToSchedulingSeconds = new int?(schedulingSummaryRow.TimeToSchedulingSeconds.ToInt32(0) + schedulingFbkTyp.TimeToSchedulingSeconds.ToInt32(0));
-                schedulingSummaryRow.ScheduledTimeSeconds = new int?(schedulingSummaryRow.ScheduledTimeSeconds.ToInt32(0) + schedulingFbkTyp.ScheduledTimeSeconds.ToInt32(0));
+                schedulingSummaryRow.EstimatedTimeSeconds = (double) new int?(schedulingSummaryRow.EstimatedTimeSeconds.ToInt32(0) + schedulingFbkTyp.EstimatedTimeSeconds.ToInt32(0));
+                schedulingSummaryRow.TimeToSchedulingSeconds = (double) new int?(schedulingSummaryRow.TimeToSchedulingSeconds.ToInt32(0) + schedulingFbkTyp.TimeToSchedulingSeconds.ToInt32(0));
+                schedulingSummaryRow.ScheduledTimeSeconds = (double) new int?(schedulingSummaryRow.ScheduledTimeSeconds.ToInt32(0) + schedulingFbkTyp.ScheduledTimeSeconds.ToInt32(0));
               }
             }
           }
@@ -376,9 +376,9 @@ namespace Jalvavel.Forms.Plm.ProjectScheduling
               SchedulingSummaryRow schedulingSummaryRow = this.Items.FirstOrDefault<SchedulingBaseRow>((Func<SchedulingBaseRow, bool>) (sum => sum.FDB_TYP_ID.ToInt32(0) == schedulingFbkTyp.FDB_TYP_ID.ToInt32(0) && sum is SchedulingSummaryRow)) as SchedulingSummaryRow;
               if (schedulingSummaryRow != null)
               {
-                schedulingSummaryRow.EstimatedTimeSeconds = new int?(schedulingSummaryRow.EstimatedTimeSeconds.ToInt32(0) + schedulingFbkTyp.EstimatedTimeSeconds.ToInt32(0));
-                schedulingSummaryRow.TimeToSchedulingSeconds = new int?(schedulingSummaryRow.TimeToSchedulingSeconds.ToInt32(0) + schedulingFbkTyp.TimeToSchedulingSeconds.ToInt32(0));
-                schedulingSummaryRow.ScheduledTimeSeconds = new int?(schedulingSummaryRow.ScheduledTimeSeconds.ToInt32(0) + schedulingFbkTyp.ScheduledTimeSeconds.ToInt32(0));
+                schedulingSummaryRow.EstimatedTimeSeconds = (double) new int?(schedulingSummaryRow.EstimatedTimeSeconds.ToInt32(0) + schedulingFbkTyp.EstimatedTimeSeconds.ToInt32(0));
+                schedulingSummaryRow.TimeToSchedulingSeconds = (double) new int?(schedulingSummaryRow.TimeToSchedulingSeconds.ToInt32(0) + schedulingFbkTyp.TimeToSchedulingSeconds.ToInt32(0));
+                schedulingSummaryRow.ScheduledTimeSeconds = (double) new int?(schedulingSummaryRow.ScheduledTimeSeconds.ToInt32(0) + schedulingFbkTyp.ScheduledTimeSeconds.ToInt32(0));
               }
             }
           }
@@ -430,9 +430,9 @@ namespace Jalvavel.Forms.Plm.ProjectScheduling
               SchedulingSummaryRow schedulingSummaryRow = this.Items.FirstOrDefault<SchedulingBaseRow>((Func<SchedulingBaseRow, bool>) (sum => sum.FDB_TYP_ID.ToInt32(0) == schedulingFbkTyp.FDB_TYP_ID.ToInt32(0) && sum is SchedulingSummaryRow)) as SchedulingSummaryRow;
               if (schedulingSummaryRow != null)
               {
-                schedulingSummaryRow.EstimatedTimeSeconds = new int?(schedulingSummaryRow.EstimatedTimeSeconds.ToInt32(0) + schedulingFbkTyp.EstimatedTimeSeconds.ToInt32(0));
-                schedulingSummaryRow.TimeToSchedulingSeconds = new int?(schedulingSummaryRow.TimeToSchedulingSeconds.ToInt32(0) + schedulingFbkTyp.TimeToSchedulingSeconds.ToInt32(0));
-                schedulingSummaryRow.ScheduledTimeSeconds = new int?(schedulingSummaryRow.ScheduledTimeSeconds.ToInt32(0) + schedulingFbkTyp.ScheduledTimeSeconds.ToInt32(0));
+                schedulingSummaryRow.EstimatedTimeSeconds = (double) new int?(schedulingSummaryRow.EstimatedTimeSeconds.ToInt32(0) + schedulingFbkTyp.EstimatedTimeSeconds.ToInt32(0));
+                schedulingSummaryRow.TimeToSchedulingSeconds = (double) new int?(schedulingSummaryRow.TimeToSchedulingSeconds.ToInt32(0) + schedulingFbkTyp.TimeToSchedulingSeconds.ToInt32(0));
+                schedulingSummaryRow.ScheduledTimeSeconds = (double) new int?(schedulingSummaryRow.ScheduledTimeSeconds.ToInt32(0) + schedulingFbkTyp.ScheduledTimeSeconds.ToInt32(0));
               }
             }
           }
@@ -613,7 +613,7 @@ namespace Jalvavel.Forms.Plm.ProjectScheduling
         // IsAllScheduled is only ever set to false here; it is never set back to true, so a later
         // fully scheduled pass leaves it as it was.
         if (feedbackTypeRow.ScheduledTimeSeconds.ToDouble(0.0) < feedbackTypeRow.EstimatedTimeSeconds.ToDouble(0.0))
-          schedulingProjectRow.IsAllScheduled = new bool?(false);
+          schedulingProjectRow.IsAllScheduled = (bool) new bool?(false);
       }
       int index = 1;
       while (index <= ((IEnumerable<double>) numArray).Count<double>())

@@ -364,7 +364,7 @@ namespace Jalvavel.Forms.Plm.Stock {
         this.feedbackBarStockToBeCheckedSelector.Name = "feedbackBarStockToBeCheckedSelector";
         this.feedbackBarStockToBeCheckedSelector.ReadOnly = false;
         this.feedbackBarStockToBeCheckedSelector.TitleMouseOverStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
-        this.feedbackBarStockToBeCheckedSelector.Value = ZalneBex.Enums.Feedback.FeedbackBarStockStatusFilter.InProgress;
+        this.feedbackBarStockToBeCheckedSelector.Value = ZalneBex.Enums.Feedback.FeedbackBarStockStatusFilter.NotProcessed;
         // 
         // feedbackBarStockStatusSelector
         // 
@@ -373,7 +373,7 @@ namespace Jalvavel.Forms.Plm.Stock {
         this.feedbackBarStockStatusSelector.Name = "feedbackBarStockStatusSelector";
         this.feedbackBarStockStatusSelector.ReadOnly = false;
         this.feedbackBarStockStatusSelector.TitleMouseOverStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
-        this.feedbackBarStockStatusSelector.Value = ZalneBex.Enums.Feedback.FeedbackBarStockStatusFilter.ToValidate;
+        this.feedbackBarStockStatusSelector.Value = ZalneBex.Enums.Feedback.FeedbackBarStockStatusFilter.ToBeChecked;
         // 
         // dgvSelectedItems
         // 

@@ -12,7 +12,7 @@ using ValvoNia.Base.Collections;
 using ValvoNia.Base.Extensions;
 using ValvoNia.Base.Module;
 using ValvoNia.Base.Tools;
-using ValvoNia.UI.Constants;
+using static ValvoNia.UI.Constants;
 using Jalvavel.Forms.Data;
 using Jalvavel.Forms.Plm;
 using Jalvavel.Forms.Plm.Stock;
@@ -24,6 +24,8 @@ using ZalneBex.Ship;
 using Jalvavel.Processes;
 using ApiException = Jalvavel.Processes.Base.BackendApi.ApiException;
 using MessageBox = ElnoRa.MessageBox;
+using MethodInvoker = System.Windows.Forms.MethodInvoker;
+using ErrorCode = ZalneBex.Enums.ErrorCode;
 
 namespace Jalvavel.Forms.Plm.Stock
 {
@@ -217,7 +219,7 @@ namespace Jalvavel.Forms.Plm.Stock
 
             if (!e.Cancel && MessageBox.Show(Traduction.TradWord("Order of your entries may be corrupted, do you want to save ?")
                                             , title
-                                            , Core.Base.Enums.SP_Message_Image.WARN
+                                            , Core.Base.Enums.SP_Message_Image.Warning
                                             , MessageBoxButtons.OKCancel) == DialogResult.Cancel)
             {
                 e.Cancel = true;
@@ -353,7 +355,7 @@ namespace Jalvavel.Forms.Plm.Stock
                     if (row != null)
                     {
                         FeedbackBarStockViewModel bar = (row.DataBoundItem as FeedbackBarStockViewModel);
-                        if (bar != null && bar.Status == FeedbackBarStockStatus.Ready)
+                        if (bar != null && bar.Status == FeedbackBarStockStatus.ToBeChecked)
                         {
                             if (column.Name.StartsWith("bLink"))
                                 e.CellStyle.BackColor = GetColorForTrackingLink();
@@ -442,7 +444,7 @@ namespace Jalvavel.Forms.Plm.Stock
                     if (row != null)
                     {
                         FeedbackBarStockViewModel bar = (row.DataBoundItem as FeedbackBarStockViewModel);
-                        if (bar != null && bar.Status == FeedbackBarStockStatus.ToBeLinked)
+                        if (bar != null && bar.Status == FeedbackBarStockStatus.OutputMissing)
                         {
                             if (column.Name.StartsWith("bLink"))
                                 e.CellStyle.BackColor = GetColorForTrackingLink();

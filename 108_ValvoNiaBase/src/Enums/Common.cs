@@ -3336,7 +3336,10 @@ namespace ValvoNia.Base.Enums
         TUBE = 104,
         PART = 105,
         NESTBAR = 106,
-        OTHER = 107
+        OTHER = 107,
+        // Schedule types that 053's project scheduling view reads from SCDT_TYP (project-level and phase-level plans); values chosen.
+        SCHEDULED = 108,
+        WL = 109
     }
     /// <summary>
     /// Valeur du type de format de la date du temps passé sur la colonne TpsPassé pour les plans
@@ -3354,7 +3357,9 @@ namespace ValvoNia.Base.Enums
         // Format that the feedback week rows of another version name (NormeLin.Plm FbkWeekRow); value chosen.
         Days = 2,
         // Other-version member: the decimal-hours entry that 053's ProjectScheduling Helper converts durations for; own value (chosen).
-        Decimal = 3
+        Decimal = 3,
+        // Other-version member: the entry mode in which 053's project scheduling view turns week times into durations through its Helper; own value (chosen).
+        DUR_INT = 4
     }
 
     public enum PlateOffcutStatus

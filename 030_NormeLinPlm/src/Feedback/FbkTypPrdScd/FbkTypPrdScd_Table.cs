@@ -39,6 +39,9 @@ namespace NormeLin.Plm.Feedback.FbkTypPrdScd
 		}
 		#endregion
 
+		// Other-version name that 053's project scheduling rows filter on: the schedule entity column.
+		public const string EntitySceID = Description.Fields.SCE_ID;
+
 		#region CONSTRUCTEURS
 
 		public FbkTypPrdScd_Table(SP_DataTable dt)

@@ -5,6 +5,9 @@ namespace NormeLin.Plm.WorkResource.ScheduleEntity
 	/// </summary>
 	public class ScheduleEntity_Table: Table<ScheduleEntity_Row>
 	{
+		// Other-version name that 053's project scheduling rows look a row's Scheduling_ID up by: SCE_ID, the column a job's Scheduling_ID reads.
+		public const string EntityJobStepTypeID = "SCE_ID";
+
 		public ScheduleEntity_Table(SP_DataTable dt) : base(dt) { }
 		public ScheduleEntity_Table() : base() { }
 
