@@ -1,4 +1,5 @@
 // Stand-in for Actcut.ActcutRemoteControl (the CAM engine's remote control of its editor windows), which no registry serves: only what the CAM wrapper calls.
+using System.Collections.Generic;
 using Solrozo.BaseUI.ErrorMessage;
 using Wpm.Implement.Manager;
 
@@ -60,5 +61,15 @@ namespace Actcut.ActcutRemoteControl
         IRemoteControlId EditReferenceTube(IEntity tube, ref IErrorMessageList errorMessageList);
 
         IRemoteControlId EditNestingTube(IEntity nesting, ref IErrorMessageList errorMessageList);
+
+        // The 4.1.2 R1 wrapper's forms: a nesting edit request by its interface, the login and setting messages, and the
+        // answers not yet read.
+        IRemoteControlId EditNesting(IRemoteEditNestingData data, ref IErrorMessageList errorMessageList);
+
+        void SendLogin(string userName, string hashedPassword);
+
+        void SendSettingChange(OptionsRequest request);
+
+        List<IRemoteResponse> PendingResponses { get; }
     }
 }

@@ -1,4 +1,5 @@
 // Stand-in for Actcut.ActcutRemoteControl (the CAM engine's remote control of its editor windows), which no registry serves: only what the CAM wrapper calls.
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.Threading.Tasks;
 using Solrozo.BaseUI.ErrorMessage;
@@ -102,5 +103,21 @@ namespace Actcut.ActcutRemoteControl
         public IRemoteControlId EditReferenceTube(IEntity tube, ref IErrorMessageList errorMessageList) => AnswerInto(() => OnEditReferenceTubeEvent, ref errorMessageList);
 
         public IRemoteControlId EditNestingTube(IEntity nesting, ref IErrorMessageList errorMessageList) => AnswerInto(() => OnEditNestingTubeEvent, ref errorMessageList);
+
+        public IRemoteControlId EditNesting(IRemoteEditNestingData data, ref IErrorMessageList errorMessageList) => AnswerInto(() => OnEditNestingEvent, ref errorMessageList);
+
+        /// <summary>The engine's answers to the login and setting messages, not yet read by the caller.</summary>
+        public List<IRemoteResponse> PendingResponses { get; } = new List<IRemoteResponse>();
+
+        /// <summary>The engine takes the login: a success answer is queued a moment later.</summary>
+        public void SendLogin(string userName, string hashedPassword) => Queue();
+
+        /// <summary>The engine takes the setting change: a success answer is queued a moment later.</summary>
+        public void SendSettingChange(OptionsRequest request) => Queue();
+
+        private void Queue()
+        {
+            Task.Delay(AnswerDelay).ContinueWith(t => { lock (PendingResponses) PendingResponses.Add(new RemoteResponse(RemoteStatus.SUCCESS)); });
+        }
     }
 }

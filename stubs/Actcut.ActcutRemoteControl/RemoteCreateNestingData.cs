@@ -25,5 +25,11 @@ namespace Actcut.ActcutRemoteControl
 
         /// <summary>A sheet format with the quantity to use and the gaps kept at its edges.</summary>
         public void AddFormat(IEntity format, int quantity, double gapLeft, double gapRight, double gapTop, double gapBottom) => Formats.Add(format);
+
+        /// <summary>A sheet format with the quantity to use (the 4.1.3 form).</summary>
+        public void AddFormat(IEntity format, int quantity) => Formats.Add(format);
+
+        /// <summary>A sheet format with the quantity to use, its edge gaps and the gap kept to an offcut (the 4.1.3 form).</summary>
+        public void AddFormat(IEntity format, int quantity, double gapLeft, double gapRight, double gapTop, double gapBottom, double gapOffcut) => Formats.Add(format);
     }
 }

@@ -5,7 +5,7 @@ using Wpm.Implement.Manager;
 namespace Actcut.ActcutRemoteControl
 {
     /// <summary>A request to edit nestings: the nestings with the parts and sheet formats they may take.</summary>
-    public class RemoteEditNestingData
+    public class RemoteEditNestingData : IRemoteEditNestingData
     {
         public List<IEntity> Parts { get; } = new List<IEntity>();
 

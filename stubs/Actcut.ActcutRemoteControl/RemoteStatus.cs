@@ -6,6 +6,11 @@ namespace Actcut.ActcutRemoteControl
     {
         SUCCESS,
         CANCELED,
-        ERROR
+        ERROR,
+        // The 4.1.3 engine's names for the same ends: no error, failed (chosen: SUCCESS, ERROR).
+        None = SUCCESS,
+        Failed = ERROR,
+        // The 4.1.2 R1 wrapper's name for an answer that succeeded for some sheets only; own value (chosen). The stand-in never gives it.
+        PartiallySucceeded = 10
     }
 }

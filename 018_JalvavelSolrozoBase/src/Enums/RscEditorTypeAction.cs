@@ -20,6 +20,21 @@ namespace Jalvavel.Solrozo.Base.Enums
 
         NumericalEditorParameters = 21,
 
-        EditResource3DTypesReference = 22
+        EditResource3DTypesReference = 22,
+
+        // Other-version members that the 4.1.3 CAM wrapper (042) opens the engine's resource editors by (the part size editor,
+        // the 3D parameters, the 3D info, the general 3D editor); own values (chosen).
+        PartSizeEditor = 30,
+
+        ReonModelCutter = 31,
+
+        TubeCutAssistant = 32,
+
+        Default = 33,
+        // Other-version members that the 4.1.2 R1 CAM wrapper (178) opens the engine's 3D resource editors by (the 3D
+        // parameters, the 3D info, the general 3D editor); own values (chosen).
+        SequenceTubes = 40,
+        ReloadingList = 41,
+        EdtingPath = 42
     }
 }

@@ -180,7 +180,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
                 case Langue.RUSSE:
                     deviceName = "Russian";
                     break;
-                case Langue.Czech:
+                case (Langue)16: // Czech: another version's language, in no Langue member here (chosen value)
                     deviceName = "Czech";
                     break;
                 case Langue.PORTUGAIS:

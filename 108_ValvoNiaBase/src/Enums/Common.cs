@@ -1129,9 +1129,6 @@ namespace ValvoNia.Base.Enums
         CHINOIS_TRADITION = 14,
         [LanguageCode("sk", null), Description("SVK")]
         SLOVAQUE = 15,
-        /// <summary>Other-version member that the 4.1.1 CAM wrapper (040) hands its engine as the Czech interface language; own value (chosen).</summary>
-        [LanguageCode("cs", null)]
-        Czech = 16,
 
     };
 
@@ -1588,6 +1585,8 @@ namespace ValvoNia.Base.Enums
         TRACE = Trace,
         Ne_Pas_Afficher = Debug,
         DebugLog = Debug,
+        // The name the 4.1.3 CAM wrapper's (042) user interface logs its shown lines with (chosen: Info).
+        DISPLAY = Info,
         // The name 082's EmployeeReader uses for the same level.
         DevDebugMessage = Debug,
         // The name the 4.1.3 CAM wrapper (042) traces its routines' starts with.

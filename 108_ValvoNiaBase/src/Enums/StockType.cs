@@ -140,5 +140,18 @@ namespace ValvoNia.Base.Enums
         Cpl = 96,
         Frame = 97,
         UserProfile = 98,
+        // Other-version members that the 4.1.3 CAM wrapper's (042) user interface orders the sheets it hands the engine by (in this
+        // order, within one priority); own values (chosen, each its own).
+        Arbitrary = 99,
+        Rectangular = 100,
+        UsableOffcut = 101,
+        Triangular = 102,
+        // Other-version members that the 4.1.2 R1 CAM wrapper's (178) user interface orders the sheets it hands the engine by (in
+        // this order, within one priority: the stock of its steel service's remnants, new sheets and offcuts, then new sheets);
+        // own values (chosen, each its own).
+        Pelnemex_Remnant = 110,
+        Pelnemex_NewStock = 111,
+        Pelnemex_Offcut = 112,
+        StockPlate_NewStock = 113,
     }
 }

@@ -7,10 +7,8 @@ using Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam;
 using Jalvavel.SolrozoCam.Wrapper.Interface;
 using Actcut.NestingManager;
 using ARsc40;
-using ATurret40;
-using Jalvavel.SolrozoCam.Wrapper.Automation;
-using Jalvavel.SolrozoCam.Wrapper.ResourceModel;
 using Jalvavel.SolrozoCam.Wrapper.V412.R1.Drafter;
+using Jalvavel.SolrozoCam.Wrapper.Automation;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 
@@ -29,7 +27,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
         /// <returns>boolean flag indicationg success status of export</returns>
         public bool OpenDrafterPart(IEntity solrozoPart, string emfFile)
         {
-            WriteLog(LogEventType.Information, $"Executing OpenDrafterPart({solrozoPart})");
+            Log.WriteLog(LogEventType.Information, $"Executing OpenDrafterPart({solrozoPart})");
 
             // A null part skips editing and export and still returns true.
             bool exportStatus = true;
@@ -44,9 +42,9 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
                     // The material code is read before editing so it can be compared with the
                     // value saved by the editor afterwards.
                     int materialCode = solrozoPart.ToEntity().GetFieldValueAsInt("MATERIAL.CODE");
-                    var remote = SolrozoCamPartManager.ActcutApplication.EditMachinablePart(solrozoPart.ToEntity(), ref Error);
+                    var remote = SolrozoCamPartManager.ActcutApplication.EditMachinablePart(solrozoPart.ToEntity(), out Error);
 
-                    WriteLog(LogEventType.Information, $"PartManager {remote}");
+                    Log.WriteLog(LogEventType.Information, $"PartManager {remote}");
                     // The result of the remote edit decides whether the export runs at all.
                     exportStatus = SolrozoCamCOMWrapperUtils.WaitForRemoteOperationToFinish(remote, Error);
                     // A preview is exported only when the edit finished and the part's material
@@ -54,7 +52,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
                     // false, even if the edit itself finished.
                     if (exportStatus && materialCode != solrozoPart.ToEntity().GetFieldValueAsInt("MATERIAL.CODE"))
                     {
-                            SolrozoCamPartManager partManager = new SolrozoCamPartManager(rz, null);
+                            SolrozoCamPartManager partManager = new SolrozoCamPartManager(_solrozoCamContext, null);
                             var entity = new ImplementationSolrozoCam.Entity(solrozoPart.ToEntity());
                             exportStatus = partManager.PartExportPreview(entity, emfFile);
                     }
@@ -63,7 +61,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
                         exportStatus = false;
                     }
                 }
-                WriteLog(LogEventType.Information, $"Edit completed with status {exportStatus}");
+                Log.WriteLog(LogEventType.Information, $"Edit completed with status {exportStatus}");
             }
             else
             {
@@ -85,7 +83,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
         /// <returns>boolean flag indicationg success status of export</returns>
         public bool OpenDrafterOffcut(IEntity solrozoOffcut)
         {
-            WriteLog(LogEventType.Information, $"Executing OpenDrafterOffcut({solrozoOffcut})");
+            Log.WriteLog(LogEventType.Information, $"Executing OpenDrafterOffcut({solrozoOffcut})");
             
             // A null offcut skips editing and export and still returns true.
             bool exportStatus = true;
@@ -97,9 +95,9 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
 
                 if (solrozoOffcut != null)
                 {
-                    var remote = SolrozoCamPartManager.ActcutApplication.EditOffcut(solrozoOffcut.ToEntity(), ref Error);
+                    var remote = SolrozoCamPartManager.ActcutApplication.EditOffcut(solrozoOffcut.ToEntity(), out Error);
                     
-                    WriteLog(LogEventType.Information, $"OffcutManager {remote}");
+                    Log.WriteLog(LogEventType.Information, $"OffcutManager {remote}");
                     // The offcut is exported only after the remote edit has finished, so the
                     // export reads the saved result.
                     exportStatus = SolrozoCamCOMWrapperUtils.WaitForRemoteOperationToFinish(remote, Error);
@@ -109,7 +107,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
                         exportStatus = !String.IsNullOrEmpty(SolrozoCamNestingManager.ExportOffcutDprAndPreview(solrozoOffcut.ToEntity(), null));
                     }
                 }
-                WriteLog(LogEventType.Information, $"Edit completed with status {exportStatus}");
+                Log.WriteLog(LogEventType.Information, $"Edit completed with status {exportStatus}");
 
             }
             else
@@ -132,7 +130,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
         /// <returns>boolean flag indicationg success status of export</returns>
         public bool OpenDrafterAgi(string agiName, long waitForExit = 0)
         {
-            WriteLog(LogEventType.Information, $"Executing OpenDrafterAgi({agiName})");
+            Log.WriteLog(LogEventType.Information, $"Executing OpenDrafterAgi({agiName})");
             // An empty job name, or a job with no nests, returns true without opening the editor.
             bool exportStatus = true;
             if (Jalvavel.SolrozoCam.Wrapper.Automation.SolrozoCamCOMWrapperUtils.ApplicationMode)
@@ -142,15 +140,15 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
                 ErrorMessageList = new ConcurrentBag<string>();
                 if (!string.IsNullOrEmpty(agiName))
                 {
-                    SolrozoCamNestingManager nestingManager = new SolrozoCamNestingManager(rz);
+                    SolrozoCamNestingManager nestingManager = new SolrozoCamNestingManager(_solrozoCamContext);
                     IEnumerable<Wpm.Implement.Manager.IEntity> nestEntities = nestingManager.GetNestingEntities(agiName).ToEntityEnumerable();
                     if (nestEntities != null && nestEntities.Count() > 0)
                     {
                         var nestsToExport = new List<int>();
                         foreach (var nestEntity in nestEntities)
                         {
-                            var remote = SolrozoCamPartManager.ActcutApplication.EditToolingNesting(nestEntity, ref Error);
-                            WriteLog(LogEventType.Information, $"NestingManager {remote}");
+                            var remote = SolrozoCamPartManager.ActcutApplication.EditToolingNesting(nestEntity, out Error);
+                            Log.WriteLog(LogEventType.Information, $"NestingManager {remote}");
 
                             // The status is combined with &=, so after the first nest whose edit
                             // fails, it stays false. Later nests are still opened for editing but
@@ -174,7 +172,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
                     }
                 }
 
-                WriteLog(LogEventType.Information, $"Edit completed with status {exportStatus}");
+                Log.WriteLog(LogEventType.Information, $"Edit completed with status {exportStatus}");
             }
             else
             {

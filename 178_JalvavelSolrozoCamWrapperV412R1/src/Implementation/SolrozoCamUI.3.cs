@@ -1,9 +1,8 @@
 using Actcut.ActcutModelManager;
-using Actcut.ActcutModelManagerUI;
 using Actcut.ActcutRemoteControl;
 using Solrozo.BaseUI.ErrorMessage;
 using Jalvavel.Solrozo.Base;
-using Jalvavel.Solrozo.Base.SolrozoConstants.PlateNesting;
+using static Jalvavel.Solrozo.Base.SolrozoConstants.PlateNesting;
 using Jalvavel.Solrozo.Base.Model;
 using Jalvavel.SolrozoCam.Wrapper.Model;
 using ValvoNia.Base;
@@ -30,7 +29,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
         {
             Log.WriteLog(LogEventType.Information, $"[OpNestingTransferToPTR.PerformNestingTransferX. agiName={agiName}]", string.Empty, string.Empty);
             bool result = false;
-            if (IsConfigurationExeValid == true)
+            if (IsBoundToSolrozoCamUi == true)
             {
                 // Errors are collected fresh on each call, so only this transfer's messages are
                 // kept.
@@ -38,7 +37,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
                 // A null or empty part list sends nothing and returns false.
                 if (partToProduceRefList != null && partToProduceRefList.Count > 0)
                 {
-                    var nestingManager = new SolrozoCamNestingManager(rz);
+                    var nestingManager = new SolrozoCamNestingManager(_solrozoCamContext);
                     var nestingEntities = SolrozoCamHelper.ToEntityEnumerable(nestingManager.GetNestingEntities(agiName));
                     IRemoteControlId nestingId = null;
                     IErrorMessageList errorMessages = null;
@@ -67,7 +66,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
                             {
                                 // Errors are reported per nesting and the loop goes on, so one
                                 // failed restore does not stop the others.
-                                nestingManager.RestoreToCutNesting(ffNesting.DefaultValue, tws, out errorMessages);
+                                nestingManager.RestoreToCutNesting(ffNesting.DefaultValue, tws, ref errorMessages);
                                 if (errorMessages != null && errorMessages.Count > 0)
                                 {
                                     string errors = string.Join(Environment.NewLine, errorMessages.Select(item => item.Message));
@@ -78,10 +77,10 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
                             if (stockPlates != null && stockPlates.Count > 0)
                             {
                                 // Match stock en cours de nesting.
-                                var stockManager = new SolrozoCamStockManager(rz);
+                                var stockManager = new SolrozoCamStockManager(_solrozoCamContext);
                                 // Stock plates are applied only when free-flow nestings exist for
                                 // this job.
-                                stockManager.SetStockPlates(stockPlates, agiName);
+                                stockManager.SetStockPlates(stockPlates, agiName, false);
                             }
 
                             // Re - load entities
@@ -102,7 +101,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
                             {
                                 // Progressive nestings are restored from their stored sequence
                                 // index list rather than from their default value.
-                                nestingManager.RestoreSequencedNesting(ffNesting.GetFieldValueAsString(Constants.FIELD_ACTCUT_NESTING_SEQUENCE_NESTING_INDEX_LIST), tws, out errorMessages);
+                                nestingManager.RestoreSequencedNesting(ffNesting.GetFieldValueAsString(Constants.FIELD_ACTCUT_NESTING_SEQUENCE_NESTING_INDEX_LIST), tws, ref errorMessages);
                                 if (errorMessages != null && errorMessages.Count > 0)
                                 {
                                     string errors = string.Join(Environment.NewLine, errorMessages.Select(item => item.Message));
@@ -120,7 +119,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
                         if (lovNestingEntities != null && lovNestingEntities.Count() > 0)
                         {
                             // LayoutOnlyNesting
-                            result = CreateLayoutOnlyNesting(partToProduceRefList, formatToUseRefList, solrozoCamCuttingMachine, lovNestingEntities, out nestingId, out errorMessages);
+                            result = TryEditNesting(partToProduceRefList, formatToUseRefList, solrozoCamCuttingMachine, lovNestingEntities, ref nestingId, ref errorMessages);
                             if (errorMessages != null && errorMessages.Count > 0)
                             {
                                 string errors = string.Join(Environment.NewLine, errorMessages.Select(item => item.Message));
@@ -132,14 +131,14 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
                     else
                     {
                         // Construction de la requête
-                        var createNestingData = CreateNestingRequest(partToProduceRefList, agiName, solrozoCamCuttingMachine, stockPlates);
+                        var createNestingData = GetCreateNestingData(partToProduceRefList, agiName, solrozoCamCuttingMachine, stockPlates);
                         // With no request built, nothing is sent and nestingId stays null.
                         if (createNestingData != null)
                         {
                             // En cas d'erreur cette méthode lève une exception
                             try
                             {
-                                nestingId = _nestingManager.CreateNesting(createNestingData, out errorMessages);
+                                nestingId = _activeInterface.CreateNesting(createNestingData, ref errorMessages);
                             }
                             catch (WpmTaskException wtEx)
                             {
@@ -153,13 +152,13 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
                     // This check decides the outcome and replaces any value the layout-only step
                     // returned above. Its inputs are the id and error list from whichever branch
                     // ran last.
-                    result = CheckTransferResult(nestingId, errorMessages);
+                    result = WaitProcess(nestingId, errorMessages);
 
                     if (result == true)
                     {
                         if (nestingId != null)
                         {
-                            if (sc.TryGetValue(nestingId, out IRemoteNestingResponse remoteNestingResponse) == true)
+                            if (_dictionaryResponsesNesting.TryGetValue(nestingId, out IRemoteNestingResponse remoteNestingResponse) == true)
                             {
                                 if (remoteNestingResponse != null)
                                 {
@@ -178,7 +177,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
                                     }
                                 }
                                 // Purge de la réponse a solrozo pour éviter le surrissement du dico
-                                sc.Remove(nestingId);
+                                _dictionaryResponsesNesting.Remove(nestingId);
                             }
                             else
                             {
@@ -218,7 +217,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
             // Starts true and is set false only for an invalid configuration, so empty lists or
             // dropped references still return true.
             bool result = true;
-            if (IsConfigurationExeValid == true)
+            if (IsBoundToSolrozoCamUi == true)
             {
                 ErrorMessageList = new ConcurrentBag<string>();
                 // Both lists null or empty skips the export but still returns true.
@@ -235,7 +234,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
                             // caller until it finishes.
                             Task.Run(() =>
                             {
-                                nesting = SolrozoCamHelper.ToContext(rz.Context).EntityManager.GetEntity(refNesting, "SolrozoCam_Wrapper.SendToPathFinder");
+                                nesting = SolrozoCamHelper.ToContext(_solrozoCamContext.Context).EntityManager.GetEntity(refNesting, "SolrozoCam_Wrapper.SendToPathFinder");
                             }).Wait();
                             // Only references that resolve to an entity are exported, and unknown
                             // ones are dropped without an error. A reference in both lists is
@@ -245,7 +244,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
                         }
                     }
 
-                    var nestingManager = new SolrozoCamNestingManager(rz);
+                    var nestingManager = new SolrozoCamNestingManager(_solrozoCamContext);
 
                     if (nestingToEditList != null)
                     {
@@ -254,7 +253,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
                             IEntity nesting = null;
                             Task.Run(() =>
                             {
-                                nesting = SolrozoCamHelper.ToContext(rz.Context).EntityManager.GetEntity(refNesting, "SolrozoCam_Wrapper.SendToPathFinder");
+                                nesting = SolrozoCamHelper.ToContext(_solrozoCamContext.Context).EntityManager.GetEntity(refNesting, "SolrozoCam_Wrapper.SendToPathFinder");
                             }).Wait();
                             if (nesting != null)
                                 nestingToExport.Add(refNesting);
@@ -287,12 +286,12 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
         public bool SendToDocViewer(string agiName, long waitForExit = 0)
         {
             bool result = false;
-            if (IsConfigurationExeValid == true)
+            if (IsBoundToSolrozoCamUi == true)
             {
                 Log.WriteLog(LogEventType.Information, $"[OpNestingTransferToPTR.TransferAgiWorkshopNestingsToDocViewer. agiName={agiName}]", string.Empty, string.Empty);
                 ErrorMessageList = new ConcurrentBag<string>();
                 // Determiner les nestings associés à l'agi
-                var nestingManager = new SolrozoCamNestingManager(rz);
+                var nestingManager = new SolrozoCamNestingManager(_solrozoCamContext);
                 // Only nestings at the Sequenced stage are preloaded.
                 var sequenceableNestingRefs = nestingManager.FindNestingRefList(agiName, NestingStage.Sequenced);
                 if (sequenceableNestingRefs != null && sequenceableNestingRefs.Count > 0)
@@ -305,7 +304,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
                         IEntity nesting = null;
                         Task.Run(() =>
                         {
-                            nesting = SolrozoCamHelper.ToContext(rz.Context).EntityManager.GetEntity(nestingRef, "SolrozoCam.SendToDocViewer.Preload");
+                            nesting = SolrozoCamHelper.ToContext(_solrozoCamContext.Context).EntityManager.GetEntity(nestingRef, "SolrozoCam.SendToDocViewer.Preload");
                         }).Wait();
                     }
 
@@ -326,7 +325,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
                 nestingManager.SendToWorkShop(agiName, token.Token);
                 nestingManager.DocViewerCompleted -= RaiseSolrozoMessageEvent;
 
-                result = !sd;
+                result = !killed;
 
                 Log.WriteLog(LogEventType.Information, $"[OpNestingTransferToPTR.TransferAgiWorkshopNestingsToDocViewer. Result={result}]", string.Empty, string.Empty);
             }

@@ -13,7 +13,6 @@ using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Linq;
 using A = ARsc40;
-using T = ATurret40;
 
 namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
 {
@@ -23,7 +22,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
 		{
 			Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Info, string.Format(global::ca.zm(28452), solrozoTube));
 			bool result = true;
-			if (aei)
+			if (IsBoundToSolrozoCamUi)
 			{
 				// A fresh bag per call keeps errors from an earlier operation out of this one.
 				ErrorMessageList = new ConcurrentBag<string>();
@@ -31,14 +30,14 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
 				{
 					int fieldValueAsInt = SolrozoCamHelper.ToEntity(solrozoTube).GetFieldValueAsInt(global::ca.zm(27903));
 					global::Solrozo.BaseUI.ErrorMessage.IErrorMessageList errorMessageList = null;
-					Actcut.ActcutRemoteControl.IRemoteControlId id = aeh.EditReferenceTube(SolrozoCamHelper.ToEntity(solrozoTube), ref errorMessageList);
+					Actcut.ActcutRemoteControl.IRemoteControlId id = _activeInterface.EditReferenceTube(SolrozoCamHelper.ToEntity(solrozoTube), ref errorMessageList);
 					Log.WriteLog(LogEventType.Info, string.Format(global::ca.zm(28452), id));
 					// The preview is exported only when the edit succeeded and the field read
 					// before editing changed; an unchanged value makes the method return false
 					// even after a successful edit.
-					if ((result = sn(id, errorMessageList, 0, null)) && fieldValueAsInt != SolrozoCamHelper.ToEntity(solrozoTube).GetFieldValueAsInt(global::ca.zm(27903)))
+					if ((result = WaitProcess(id, errorMessageList, 0, null)) && fieldValueAsInt != SolrozoCamHelper.ToEntity(solrozoTube).GetFieldValueAsInt(global::ca.zm(27903)))
 					{
-						SolrozoCamPartManager solrozoCamPartManager = new SolrozoCamPartManager(rz, null);
+						SolrozoCamPartManager solrozoCamPartManager = new SolrozoCamPartManager(_solrozoCamContext, null);
 						Jalvavel.SolrozoCam.Wrapper.V412.R1.ImplementationSolrozoCam.Entity part = new Jalvavel.SolrozoCam.Wrapper.V412.R1.ImplementationSolrozoCam.Entity(SolrozoCamHelper.ToEntity(solrozoTube));
 						result = solrozoCamPartManager.PartExportPreview(part, emfFile);
 					}
@@ -61,10 +60,10 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
 		{
 			Log.WriteLog(LogEventType.Info, global::ca.zm(20880) + barGuid + global::ca.zm(20843));
 			bool result = false;
-			if (aei)
+			if (IsBoundToSolrozoCamUi)
 			{
 				ErrorMessageList = new ConcurrentBag<string>();
-				SolrozoCamTubeManager solrozoCamTubeManager = new SolrozoCamTubeManager(rz);
+				SolrozoCamTubeManager solrozoCamTubeManager = new SolrozoCamTubeManager(_solrozoCamContext);
 				global::Wpm.Implement.Manager.IEntityList entityList = SolrozoCamHelper.ToEntityList(solrozoCamTubeManager.FindNestingTube(barGuid, solrozoCamCuttingMachine.Id));
 				global::Solrozo.BaseUI.ErrorMessage.IErrorMessageList errorMessageList = null;
 				if (entityList != null && entityList.Count > 0)
@@ -76,7 +75,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
 						// flag records that at least one restore ran.
 						if (item.EntityType.Key == global::ca.zm(20832))
 						{
-							solrozoCamTubeManager.RestoreToCutNesting(SolrozoCamHelper.ToContext(rz.Context), barGuid);
+							solrozoCamTubeManager.RestoreToCutNesting(SolrozoCamHelper.ToContext(_solrozoCamContext.Context), barGuid);
 							flag = true;
 						}
 					}
@@ -94,22 +93,22 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
 							string text = ValvoNia.Base.Traduction.TradWord(global::ca.zm(20794)) + global::ca.zm(20780) + ValvoNia.Base.Traduction.TradWord(global::ca.zm(20770));
 							RaiseSolrozoCAMError(text);
 							// When the field equals 1 the error is raised and the editor is still
-							// opened, but 5000 is passed to sn instead of 0.
+							// opened, but 5000 is passed to WaitProcess instead of 0.
 							num = 5000;
 						}
-						Actcut.ActcutRemoteControl.IRemoteControlId id = aeh.EditNestingTube(item2, ref errorMessageList);
+						Actcut.ActcutRemoteControl.IRemoteControlId id = _activeInterface.EditNestingTube(item2, ref errorMessageList);
 						Log.WriteLog(LogEventType.Info, string.Format(global::ca.zm(20765), id));
-						if (sn(id, errorMessageList, num, null))
+						if (WaitProcess(id, errorMessageList, num, null))
 						{
 							// The response is removed once read so the dictionary does not keep
 							// entries for finished edits.
-							if (sc.TryGetValue(id, out IRemoteNestingResponse value))
+							if (_dictionaryResponsesNesting.TryGetValue(id, out IRemoteNestingResponse value))
 							{
-								sc.Remove(id);
+								_dictionaryResponsesNesting.Remove(id);
 								// The result reflects the last editor that answered; an earlier
 								// success is overwritten if a later response reports another
 								// status.
-								if (value != null && (result = value.Status == RemoteStatus.Success))
+								if (value != null && (result = value.Status == RemoteStatus.SUCCESS))
 								{
 									Jalvavel.Solrozo.Base.Model.NestingTubeEditResponse nestingTubeEditResponse = new Jalvavel.Solrozo.Base.Model.NestingTubeEditResponse
 									{
@@ -123,7 +122,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
 									// step.
 									if (nestingTubeEditResponse.CreatedNestingIdList?.Count > 0)
 									{
-										ts(nestingTubeEditResponse, barGuid);
+										UpdateNestingGuid(nestingTubeEditResponse, barGuid);
 									}
 									RaiseSolrozoMessageEvent(Jalvavel.Solrozo.Base.Model.NestingTubeEditResponse.Serialize(nestingTubeEditResponse));
 								}
@@ -159,25 +158,25 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
 			string text = global::ca.zm(21556);
 			// The unit parameter follows the application's unit setting, so drawings open in
 			// inches only when INCH is selected.
-			if (ValvoNia.Base.Param.Unite == Unite.INCH)
+			if (ValvoNia.Base.Param.Unite == Unite.Inch)
 			{
 				text = global::ca.zm(21551);
 			}
 			string text2 = text;
 			remoteControlParamList.AddParam(new Actcut.ActcutRemoteControl.RemoteControlParam(global::ca.zm(21540), global::ca.zm(21921), text2));
-			remoteControlParamList.AddParam(new Actcut.ActcutRemoteControl.RemoteControlParam(global::ca.zm(21540), global::ca.zm(21997), to(ValvoNia.Base.Variables.Langue)));
+			remoteControlParamList.AddParam(new Actcut.ActcutRemoteControl.RemoteControlParam(global::ca.zm(21540), global::ca.zm(21997), GetISOCode(ValvoNia.Base.Variables.Langue)));
 			bool flag = false;
 			try
 			{
 				// The user id must be on the context before Init, which receives that context.
-				SolrozoCamHelper.ToContext(rz.Context).UserId = sa.Id;
-				// Init is attempted only once; rw is set even when it fails, so a failed
+				SolrozoCamHelper.ToContext(_solrozoCamContext.Context).UserId = _solrozoCamUser.Id;
+				// Init is attempted only once; _boundToSolrozoCam is set even when it fails, so a failed
 				// initialization is not retried by later calls.
-				if (!rw)
+				if (!_boundToSolrozoCam)
 				{
 					string errorMessage = null;
-					flag = ry.Init(SolrozoCamHelper.ToContext(rz.Context), solrozoCamUtil.SolrozoCamBinPath, remoteControlParamList, ref errorMessage);
-					rw = true;
+					flag = _remoteControl.Init(SolrozoCamHelper.ToContext(_solrozoCamContext.Context), solrozoCamUtil.SolrozoCamBinPath, remoteControlParamList, ref errorMessage);
+					_boundToSolrozoCam = true;
 					if (!flag)
 					{
 						ErrorMessageList.Add(errorMessage);
@@ -209,29 +208,29 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
 
 		private void SubscribeRemoteControlEvents()
 		{
-			if (ry == null)
+			if (_remoteControl == null)
 			{
 				return;
 			}
-			ry.OnConnectedStatusEvent += sq;
-			ry.OnChangeUserEvent += so;
-			ry.OnEditResourceEvent += ss;
-			ry.OnEditResourceParameterEvent += sr;
-			ry.OnEditMachinablePartEvent += su;
-			ry.OnEditOffcutEvent += sv;
-			ry.OnCreateNestingEvent += sw;
-			ry.OnEditNestingEvent += sx;
+			_remoteControl.OnConnectedStatusEvent += ConnectedStatusEvent;
+			_remoteControl.OnChangeUserEvent += ChangeUsreRespnoseEvent;
+			_remoteControl.OnEditResourceEvent += EditResourceResponseEvent;
+			_remoteControl.OnEditResourceParameterEvent += EditResourceParameterResponseEvent;
+			_remoteControl.OnEditMachinablePartEvent += EditMachinablePartResponseEvent;
+			_remoteControl.OnEditOffcutEvent += EditOffcutResponseEvent;
+			_remoteControl.OnCreateNestingEvent += CreateNestingResponseEvent;
+			_remoteControl.OnEditNestingEvent += EditNestingResponseEvent;
 			// Editing and sequencing a nesting share one handler.
-			ry.OnEditSequencedNestingEvent += sy;
-			ry.OnSequenceNestingEvent += sy;
-			ry.OnEditToolingNestingEvent += ta;
-			ry.OnEdit3DResourceEvent += th;
-			ry.OnEdit3DResourceInfoEvent += tg;
-			ry.OnEdit3DResourceParameterEvent += tf;
-			ry.OnEditResourceInfoEvent += ti;
-			ry.OnEditMachinableTubeEvent += te;
-			ry.OnEditNestingTubeEvent += td;
-			ry.OnEditReferenceTubeEvent += tb;
+			_remoteControl.OnEditSequencedNestingEvent += SequenceNestingResponseEvent;
+			_remoteControl.OnSequenceNestingEvent += SequenceNestingResponseEvent;
+			_remoteControl.OnEditToolingNestingEvent += EditToolingNestingResponseEvent;
+			_remoteControl.OnEdit3DResourceEvent += Edit3DResourceResponseEvent;
+			_remoteControl.OnEdit3DResourceInfoEvent += Edit3DResourceInfoResponseEvent;
+			_remoteControl.OnEdit3DResourceParameterEvent += Edit3DResourceParameterResponseEvent;
+			_remoteControl.OnEditResourceInfoEvent += EditResourceInfoResponseEvent;
+			_remoteControl.OnEditMachinableTubeEvent += EditMachinableTubeResponseEvent;
+			_remoteControl.OnEditNestingTubeEvent += EditNestingTubeResponseEvent;
+			_remoteControl.OnEditReferenceTubeEvent += EditReferenceTubeResponseEvent;
 		}
 	}
 }

@@ -1,19 +1,12 @@
-using Actcut.ActcutModelManagerUI;
 using Actcut.ActcutRemoteControl;
 using Solrozo.BaseUI.ErrorMessage;
-using Solrozo.NetKernel.SolrozoCamConstants;
-using Solrozo.UI.Kernel.Base;
-using Jalvavel.SolrozoCam.Wrapper.Entity;
 using Jalvavel.SolrozoCam.Wrapper.Interface;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
-using ValvoNia.Base.ExceptionProcess;
-using ValvoNia.Base.Work;
 using System;
 using System.Collections.Concurrent;
 using System.Threading;
 using System.Threading.Tasks;
-using ApplicationBase = Solrozo.UI.Kernel.Base.ApplicationBase;
 
 namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
 {
@@ -27,42 +20,42 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
         /// </summary>
         private void DisconnectedEvent()
         {
-            // Handlers can only be removed from an existing connection. With no _remote there is
+            // Handlers can only be removed from an existing connection. With no _remoteControl there is
             // nothing to unhook.
-            if (_remote == null) return;
+            if (_remoteControl == null) return;
 
             // The handlers are removed before the connection is closed in Dispose, so no response
             // callback runs against a disposed instance.
-            _remote.OnConnectedStatusEvent -= ConnectedStatusEvent;
+            _remoteControl.OnConnectedStatusEvent -= ConnectedStatusEvent;
 
             #region Nesting
 
-            _remote.OnCreateNestingEvent -= CreateNestingResponseEvent;
-            _remote.OnEditNestingEvent -= EditNestingResponseEvent;
-            _remote.OnSequenceNestingEvent -= SequenceNestingResponseEvent;
-            _remote.OnEditSequencedNestingEvent -= SequenceNestingResponseEvent;
+            _remoteControl.OnCreateNestingEvent -= CreateNestingResponseEvent;
+            _remoteControl.OnEditNestingEvent -= EditNestingResponseEvent;
+            _remoteControl.OnSequenceNestingEvent -= SequenceNestingResponseEvent;
+            _remoteControl.OnEditSequencedNestingEvent -= SequenceNestingResponseEvent;
 
             #endregion Nesting
 
             #region Resource
 
-            _remote.OnEditResourceEvent -= EditResourceResponseEvent;
-            _remote.OnEditResourceInfoEvent -= EditResourceInfoResponseEvent;
-            _remote.OnEditReferenceTubeEvent -= EditReferenceTubeResponseEvent;
-            _remote.OnEditResourceParameterEvent -= EditResourceParameterResponseEvent;
-            _remote.OnEditOffcutEvent -= EditOffcutResponseEvent;
-            _remote.OnEditMachinablePartEvent -= EditMachinablePartResponseEvent;
-            _remote.OnEditMachinableTubeEvent -= EditMachinableTubeResponseEvent;
-            _remote.OnEditNestingTubeEvent -= EditNestingTubeResponseEvent;
-            _remote.OnEdit3DResourceEvent -= Edit3DResourceResponseEvent;
-            _remote.OnEdit3DResourceInfoEvent -= Edit3DResourceInfoResponseEvent;
-            _remote.OnEdit3DResourceParameterEvent -= Edit3DResourceParameterResponseEvent;
+            _remoteControl.OnEditResourceEvent -= EditResourceResponseEvent;
+            _remoteControl.OnEditResourceInfoEvent -= EditResourceInfoResponseEvent;
+            _remoteControl.OnEditReferenceTubeEvent -= EditReferenceTubeResponseEvent;
+            _remoteControl.OnEditResourceParameterEvent -= EditResourceParameterResponseEvent;
+            _remoteControl.OnEditOffcutEvent -= EditOffcutResponseEvent;
+            _remoteControl.OnEditMachinablePartEvent -= EditMachinablePartResponseEvent;
+            _remoteControl.OnEditMachinableTubeEvent -= EditMachinableTubeResponseEvent;
+            _remoteControl.OnEditNestingTubeEvent -= EditNestingTubeResponseEvent;
+            _remoteControl.OnEdit3DResourceEvent -= Edit3DResourceResponseEvent;
+            _remoteControl.OnEdit3DResourceInfoEvent -= Edit3DResourceInfoResponseEvent;
+            _remoteControl.OnEdit3DResourceParameterEvent -= Edit3DResourceParameterResponseEvent;
 
             #endregion Resource
 
             #region User
 
-            _remote.OnChangeUserEvent -= ChangeUsreRespnoseEvent;
+            _remoteControl.OnChangeUserEvent -= ChangeUsreRespnoseEvent;
 
             #endregion User
         }
@@ -135,9 +128,9 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
         {
             ProcessResponse(C_N308, id, response);
 
-            // Each handler removes its id from _commandIds after processing. This removal marks
+            // Each handler removes its id from _dictionaryResponseNestingId after processing. This removal marks
             // the command as finished for anything still tracking that id.
-            _commandIds.TryRemove(id, out _);
+            _dictionaryResponseNestingId.TryRemove(id, out _);
         }
 
         private void ConnectedStatusEvent()
@@ -151,28 +144,28 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
         {
             ProcessResponse(C_N337, id, response);
 
-            _commandIds.TryRemove(id, out _);
+            _dictionaryResponseNestingId.TryRemove(id, out _);
         }
 
         private void EditResourceResponseEvent(IRemoteControlId id, IRemoteResponse response)
         {
             ProcessResponse(C_N326, id, response);
 
-            _commandIds.TryRemove(id, out _);
+            _dictionaryResponseNestingId.TryRemove(id, out _);
         }
 
         private void EditMachinablePartResponseEvent(IRemoteControlId id, IRemoteResponse response)
         {
             ProcessResponse(C_N322, id, response);
 
-            _commandIds.TryRemove(id, out _);
+            _dictionaryResponseNestingId.TryRemove(id, out _);
         }
 
         private void EditOffcutResponseEvent(IRemoteControlId id, IRemoteResponse response)
         {
             ProcessResponse(C_N289, id, response);
 
-            _commandIds.TryRemove(id, out _);
+            _dictionaryResponseNestingId.TryRemove(id, out _);
         }
 
         private void CreateNestingResponseEvent(IRemoteControlId id, IRemoteResponse response)
@@ -183,7 +176,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
 
             #region Status
 
-            if (response.Status == RemoteStatus.Success)
+            if (response.Status == RemoteStatus.SUCCESS)
             {
                 nestingResponse = response as IRemoteNestingResponse;
 
@@ -191,21 +184,21 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
                 {
                     // Unlike the edit handlers, this adds only when no result is stored for the id
                     // yet, so a repeated response for the same id keeps the first stored result.
-                    if (!_results.ContainsKey(id))
-                        _results.Add(id, nestingResponse);
+                    if (!_dictionaryResponsesNesting.ContainsKey(id))
+                        _dictionaryResponsesNesting.Add(id, nestingResponse);
                 }
             }
             else if (response.Status == RemoteStatus.PartiallySucceeded)
             {
                 // 부분 성공은 에러 메시지에 결과가 제공되지만, 실패한 플레이트만 결과로 제공됩니다.
-                _results.Add(id, null);
+                _dictionaryResponsesNesting.Add(id, null);
             }
 
             #endregion Status
 
             // The id is removed only after the result is stored. This ordering lets a waiter that
             // sees the id gone find the result already present.
-            _commandIds.TryRemove(id, out _);
+            _dictionaryResponseNestingId.TryRemove(id, out _);
         }
 
         private void EditNestingResponseEvent(IRemoteControlId id, IRemoteResponse response)
@@ -216,23 +209,23 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
 
             #region Status
 
-            if (response.Status == RemoteStatus.Success)
+            if (response.Status == RemoteStatus.SUCCESS)
             {
                 nestingResponse = response as IRemoteNestingResponse;
 
                 if (nestingResponse != null)
                 {
-                    _results.Add(id, nestingResponse);
+                    _dictionaryResponsesNesting.Add(id, nestingResponse);
                 }
             }
             else if (response.Status == RemoteStatus.PartiallySucceeded)
             {
-                _results.Add(id, null);
+                _dictionaryResponsesNesting.Add(id, null);
             }
 
             #endregion Status
 
-            _commandIds.TryRemove(id, out _);
+            _dictionaryResponseNestingId.TryRemove(id, out _);
         }
 
         private void SequenceNestingResponseEvent(IRemoteControlId id, IRemoteResponse response)
@@ -241,50 +234,50 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
 
             #region Status
 
-            if (response.Status == RemoteStatus.Success || response.Status == RemoteStatus.PartiallySucceeded)
+            if (response.Status == RemoteStatus.SUCCESS || response.Status == RemoteStatus.PartiallySucceeded)
             {
-                // 한번 더 Wait에서 로직을 수행하기 때문에 _results 에게 결과값을 넘김
-                _results.Add(id, null);
+                // 한번 더 Wait에서 로직을 수행하기 때문에 _dictionaryResponsesNesting 에게 결과값을 넘김
+                _dictionaryResponsesNesting.Add(id, null);
             }
 
             #endregion Status
 
-            _commandIds.TryRemove(id, out _);
+            _dictionaryResponseNestingId.TryRemove(id, out _);
         }
 
         private void EditSequencedNestingResponseEvent(IRemoteControlId id, IRemoteResponse response)
         {
             ProcessResponse(C_N241, id, response);
 
-            _commandIds.TryRemove(id, out _);
+            _dictionaryResponseNestingId.TryRemove(id, out _);
         }
 
         private void Edit3DResourceParameterResponseEvent(IRemoteControlId id, IRemoteResponse response)
         {
             ProcessResponse(C_N228, id, response);
 
-            _commandIds.TryRemove(id, out _);
+            _dictionaryResponseNestingId.TryRemove(id, out _);
         }
 
         private void Edit3DResourceInfoResponseEvent(IRemoteControlId id, IRemoteResponse response)
         {
             ProcessResponse(C_N172, id, response);
 
-            _commandIds.TryRemove(id, out _);
+            _dictionaryResponseNestingId.TryRemove(id, out _);
         }
 
         private void Edit3DResourceResponseEvent(IRemoteControlId id, IRemoteResponse response)
         {
             ProcessResponse(C_N157, id, response);
 
-            _commandIds.TryRemove(id, out _);
+            _dictionaryResponseNestingId.TryRemove(id, out _);
         }
 
         private void EditMachinableTubeResponseEvent(IRemoteControlId id, IRemoteResponse response)
         {
             ProcessResponse(C_N153, id, response);
 
-            _commandIds.TryRemove(id, out _);
+            _dictionaryResponseNestingId.TryRemove(id, out _);
         }
 
         private void EditNestingTubeResponseEvent(IRemoteControlId id, IRemoteResponse response)
@@ -295,24 +288,24 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
 
             #region Status
 
-            if (response.Status == RemoteStatus.Success)
+            if (response.Status == RemoteStatus.SUCCESS)
             {
                 nestingResponse = response as IRemoteNestingResponse;
 
                 if (nestingResponse != null)
                 {
-                    _results.Add(id, nestingResponse);
+                    _dictionaryResponsesNesting.Add(id, nestingResponse);
                 }
             }
             else if (response.Status == RemoteStatus.PartiallySucceeded)
             {
                 // 부분 성공은 에러 메시지에 결과가 제공되지만, 실패한 플레이트만 결과로 제공됩니다.
-                _results.Add(id, null);
+                _dictionaryResponsesNesting.Add(id, null);
             }
 
             #endregion Status
 
-            _commandIds.TryRemove(id, out _);
+            _dictionaryResponseNestingId.TryRemove(id, out _);
         }
 
         /// <summary>
@@ -323,21 +316,21 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
         {
             ProcessResponse("CreateResource", id, response);
 
-            _commandIds.TryRemove(id, out _);
+            _dictionaryResponseNestingId.TryRemove(id, out _);
         }
 
         private void EditReferenceTubeResponseEvent(IRemoteControlId id, IRemoteResponse response)
         {
             ProcessResponse(C_N113, id, response);
 
-            _commandIds.TryRemove(id, out _);
+            _dictionaryResponseNestingId.TryRemove(id, out _);
         }
 
         private void EditResourceInfoResponseEvent(IRemoteControlId id, IRemoteResponse response)
         {
             ProcessResponse(C_N82, id, response);
 
-            _commandIds.TryRemove(id, out _);
+            _dictionaryResponseNestingId.TryRemove(id, out _);
         }
 
         /// <summary>
@@ -347,7 +340,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
         {
             #region Success
 
-            if (response.Status == RemoteStatus.Success)
+            if (response.Status == RemoteStatus.SUCCESS)
             {
                 Log.WriteLog(LogEventType.Error, string.Format(N4, id, processName));
                 ErrorMessageList.Add(string.Format(Resource.CommonMessageResource.C_N49, id, processName));
@@ -397,12 +390,12 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
 
             // Close is attempted only when the connection was both established and confirmed by
             // the status event.
-            if (_isConnectedServer == true && IsConnectingServer == true && _remote != null)
+            if (_isConnectedServer == true && IsConnectingServer == true && _remoteControl != null)
             {
                 try
                 {
                     // Any exception from closing is swallowed so that disposal always completes.
-                    _remote.Close();
+                    _remoteControl.Close();
                 }
                 catch (Exception)
                 {

@@ -5,47 +5,27 @@ using System.Windows.Forms;
 using System.Reflection;
 
 using Actcut.ResourceModel;
-using Actcut.ActcutModel;
-using ValvoNia.Base.Interfaces;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using Jalvavel.SolrozoCam.Wrapper.Interface;
 using Jalvavel.SolrozoCam.Wrapper.Model;
-using Jalvavel.SolrozoCam.Wrapper.Model.EntityWithStatus;
 using Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation;
 using Jalvavel.Solrozo.Base.Model;
-using Actcut.ActcutModelManagerUI;
-using ValvoNia.Cad.Interface;
 using ValvoNia.Cad;
-using ValvoNia.Base.Utility;
 using Actcut.ActcutRemoteControl;
 using Wpm.Implement.Manager;
 using Actcut.ResourceManager;
-using Jalvavel.Solrozo.Base.Forms.ProgressBarForm;
-using Jalvavel.Solrozo.Base.Forms.ProgressBarForm.I18N;
 using System.Resources;
-using Solrozo.UI;
-using Actcut.ActcutModelManagerUI.I18N;
 using Wpm.Implement.ComponentEditor;
 using Solrozo.BaseUI.ErrorMessage;
 using Jalvavel.Solrozo.Base.Enums;
 using Solrozo.BaseUI;
-using Jalvavel.SolrozoCam.Wrapper.I18N;
-using Jalvavel.Solrozo.Base.Errors;
 using ActcutSolidIdentifierManager = Actcut.SolidIdentifierManager;
-using SpSolidIdentifierManager = ValvoNia.Cad.SolidIdentifierManager;
 using Actcut.NestingManager;
 using Jalvavel.Solrozo.Base;
 using AGlobal = Actcut.SolrozoCAMConstants.Global;
 using AGlobalActcutModel = Actcut.SolrozoCAMConstants.GlobalActcutModel;
-using AGlobalActcutUI = Actcut.SolrozoCAMConstants.GlobalActcutModelUI;
-using AGlobalTube = Actcut.SolrozoCAMConstants.GlobalTube;
-using AGlobalTubeUI = Actcut.SolrozoCAMConstants.GlobalTubeUI;
-using AGlobalCommonModel = Actcut.SolrozoCAMConstants.GlobalCommonModel;
-using AGlobalCommonModelUI = Actcut.SolrozoCAMConstants.GlobalCommonModelUI;
-using AGlobalNestingManager = Actcut.SolrozoCAMConstants.GlobalNestingManager;
 using AGlobalResourceManager = Actcut.SolrozoCAMConstants.GlobalResourceManager;
-using TubeManagerUI = Actcut.TubeModelManagerUI.TubeManagerUI;
 
 namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
 {
@@ -79,7 +59,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
                 orderedStockPlates.AddRange(grp.ToList().FindAll(dorrevikPlt => !orderedStockPlates.Contains(dorrevikPlt))); //All the others
             }
 
-            var stockManager = new SolrozoCamStockManager(rz);
+            var stockManager = new SolrozoCamStockManager(_solrozoCamContext);
             var solrozoCamStockGuids = stockManager.GetSolrozoCamStockPlateRefList(orderedStockPlates);
             if (solrozoCamStockGuids == null || solrozoCamStockGuids.Count == 0)
                 return null;
@@ -88,7 +68,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
             if (stockEntityList == null || stockEntityList.Count() == 0)
                 return null;
 
-            var solrozoCamMachineTableData = new SolrozoCamCuttingMachineManager(rz).GetCutMachine(currentTableEdit.Id);
+            var solrozoCamMachineTableData = new SolrozoCamCuttingMachineManager(_solrozoCamContext).GetCutMachine(currentTableEdit.Id);
             var cutMachine = SolrozoCamHelper.ToCutMachine(solrozoCamMachineTableData);
             if (cutMachine == null)
                 return null;
@@ -127,7 +107,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
                 // Entities are matched back to the requested plates by reference, and the first
                 // match wins. If two plates share a reference, the later one's quantity and gaps
                 // are never used.
-                StockPlate found = orderedStockPlates.FirstOrDefault(plt => plt.Reference == referenceValue);
+                StockPlate found = orderedStockPlates.FirstOrDefault(plt => plt.FormatReference == referenceValue);
                 int quantity = 0;
                 double gapOffcut = 0;
                 double gapLeft = 0;
@@ -181,7 +161,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
             if (nestingEntities == null || nestingEntities.Count() == 0)
                 return null;
 
-            var solrozoCamMachineTableData = new SolrozoCamCuttingMachineManager(rz).GetCutMachine(currentTableEdit.Id);
+            var solrozoCamMachineTableData = new SolrozoCamCuttingMachineManager(_solrozoCamContext).GetCutMachine(currentTableEdit.Id);
             var machine = SolrozoCamHelper.ToCutMachine(solrozoCamMachineTableData);
             if (machine == null)
                 return null;
@@ -207,13 +187,13 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
 
         private IEnumerable<IEntity> GetSolrozoCamMultiNestingReflist(List<long> nestingIds)
         {
-            var entityList = new SolrozoCamStockManager(rz);
+            var entityList = new SolrozoCamStockManager(_solrozoCamContext);
             return entityList.GetEntityListFromGuid(nestingIds);
         }
 
         private IEnumerable<IEntity> GetSolrozoCamPartReflist(List<long> partIds, SolrozoCamCuttingMachine cuttingMachine)
         {
-            var entityList = new SolrozoCamPartManager(rz, cuttingMachine);
+            var entityList = new SolrozoCamPartManager(_solrozoCamContext, cuttingMachine);
             return entityList.GetEntityListFromGuid(partIds);
         }
 
@@ -225,48 +205,48 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
             string langueIso = "EN";
             switch (langue)
             {
-                case Langue.French:
+                case Langue.FRANCAIS:
                     langueIso = "FR";
                     break;
-                case Langue.English:
+                case Langue.ANGLAIS:
                     langueIso = "EN";
                     break;
-                case Langue.German:
+                case Langue.ALLEMAND:
                     langueIso = "DE";
                     break;
-                case Langue.Chinese:
+                case Langue.CHINOIS:
                     langueIso = "CN";
                     break;
-                case Langue.Italian:
+                case Langue.ITALIEN:
                     langueIso = "IT";
                     break;
-                case Langue.Russian:
+                case Langue.RUSSE:
                     langueIso = "RU";
                     break;
-                case Langue.Spanish:
+                case Langue.ESPAGNOL:
                     langueIso = "ES";
                     break;
-                case Langue.Romanian:
+                case (Langue)20: // RO_RO: another version's language, in no Langue member here (chosen value)
                     langueIso = "RO";
                     break;
-                case Langue.Polish:
+                case Langue.POLONAIS:
                     langueIso = "PL";
                     break;
-                case Langue.Czech:
+                case (Langue)16: // Czech: another version's language, in no Langue member here (chosen value)
                     // Czech maps to "CS" and Chinese to "CN". These are the codes the rest of the
                     // code receives.
                     langueIso = "CS";
                     break;
-                case Langue.Korean:
+                case Langue.COREEN:
                     langueIso = "KO";
                     break;
-                case Langue.Ukrainian:
+                case (Langue)21: // Ukrainian: another version's language, in no Langue member here (chosen value)
                     langueIso = "UK";
                     break;
-                case Langue.Danish:
+                case (Langue)22: // Danish: another version's language, in no Langue member here (chosen value)
                     langueIso = "DA";
                     break;
-                case Langue.Dutch:
+                case Langue.HOLLANDAIS:
                     langueIso = "NL";
                     break;
             }
@@ -278,7 +258,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
         {
             // The handler is copied to a local first. If it is unsubscribed between the null check
             // and the call, the call still uses the copy instead of a null field.
-            var temp = sf;
+            var temp = SolrozoCAMStarted;
             if (temp == null) return;
 
             temp(processId);
@@ -294,7 +274,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
             IRemoteEditNestingData remoteEditNestingData = GetEditNestingData(solrozoCamProdIds, solrozoCamProdIdsAlt, cuttingMachine, nestingEntities);
             try
             {
-                actCutID = aeh.EditNesting(remoteEditNestingData, ref rErrorMessageList);
+                actCutID = _activeInterface.EditNesting(remoteEditNestingData, ref rErrorMessageList);
                 retVal = true;
             }
             catch (WpmTaskException exc)
@@ -320,7 +300,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
 
             ValvoNia.Base.Log.WriteLog(LogEventType.DEBUG, string.Format("SolrozoCamUI_StartActFromCuttingMachine -> machine Id={0}, editor action={1}", cuttingMachine, editorAction));
 
-            localCondition = SolrozoCamHelper.ToCutMachine(new SolrozoCamCuttingMachineManager(rz).GetCutMachine(cuttingMachine.Id)).MachineEntity;
+            localCondition = SolrozoCamHelper.ToCutMachine(new SolrozoCamCuttingMachineManager(_solrozoCamContext).GetCutMachine(cuttingMachine.Id)).MachineEntity;
 
             // An id of -1 means the machine has no resource entity in the suite, so no editor is
             // opened.
@@ -337,17 +317,17 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
             if (editorAction == default(RscEditorTypeAction))
             {
                 editor = "-resourceEditor";
-                actCutID = aeh.EditResourceParameter(localCondition, ref errorMessageList);
+                actCutID = _activeInterface.EditResourceParameter(localCondition, ref errorMessageList);
             }
             else
             {
-                actCutID = aeh.EditResource(localCondition, ref errorMessageList);
+                actCutID = _activeInterface.EditResource(localCondition, ref errorMessageList);
             }
 
             ValvoNia.Base.Log.WriteLog(LogEventType.DEBUG, string.Format("EditResourceParameter result ({0})", actCutID));
 
-            // The result of sn becomes the method's result, overriding the initial true.
-            retVal = sn(actCutID, errorMessageList, 0, editor);
+            // The result of WaitProcess becomes the method's result, overriding the initial true.
+            retVal = WaitProcess(actCutID, errorMessageList, 0, editor);
 
             ValvoNia.Base.Log.WriteLog(LogEventType.DEBUG, string.Format("StartActFromCuttingMachine result ({0})", retVal));
 

@@ -42,24 +42,24 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
             {
                 case RscEditorTypeAction.SequenceTubes:
                     editorErrorMsg = "MSG_FORMYOUR3DMACHINECAMCKECKTHEMEASURE";
-                    edtitorRemoteId = _actcutComponentEditor.EditResource3DParameters(resource, out editorMessageList);
+                    edtitorRemoteId = _activeInterface.EditResource3DParameters(resource, out editorMessageList);
                     break;
                 case RscEditorTypeAction.ReloadingList:
                     editorErrorMsg = null;
-                    edtitorRemoteId = _actcutComponentEditor.EditResource3DInfo(resource, out editorMessageList);
+                    edtitorRemoteId = _activeInterface.EditResource3DInfo(resource, out editorMessageList);
                     break;
 
                 case RscEditorTypeAction.EdtingPath:
                 default:
                     editorErrorMsg = null;
-                    edtitorRemoteId = _actcutComponentEditor.EditResource3D(resource, out editorMessageList);
+                    edtitorRemoteId = _activeInterface.EditResource3D(resource, out editorMessageList);
                     break;
             }
 
             Log.WriteLog(LogEventType.Information, string.Format("Status: {0}", edtitorRemoteId), "", "");
 
             // A timeout of 0 is passed here, unlike the 30-second wait used for the user change.
-            isSuccess = HandleRemoteControleId(edtitorRemoteId, editorMessageList, 0, editorErrorMsg);
+            isSuccess = WaitProcess(edtitorRemoteId, editorMessageList, 0, editorErrorMsg);
             Log.WriteLog(LogEventType.Information, string.Format("Status: {0}", isSuccess), "", "");
             return isSuccess;
         }
@@ -109,7 +109,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
         private bool PostSolrozoCamNestingEditor()
         {
             var result = true;
-            IRemoteControlId remoteControlId = _actcutComponentEditor.ChangeUser((int)_currentUser.Id, out var errorMessageList);
+            IRemoteControlId remoteControlId = _activeInterface.ChangeUser((int)_solrozoCamUser.Id, out var errorMessageList);
 
             Log.WriteLog(LogEventType.Information, string.Format("Called user change {0}", remoteControlId), "", "");
             if ((errorMessageList != null) && (errorMessageList.Count > 0))
@@ -132,7 +132,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
                 // divides by 1000 to show 30.
                 var timeout = 30 * 1000;
 
-                result = HandleRemoteControleId(remoteControlId, errorMessageList, timeout, null);
+                result = WaitProcess(remoteControlId, errorMessageList, timeout, null);
 
                 if (result == false)
                 {
@@ -142,12 +142,12 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
                     RaiseSolrozoCAMError(errorMessage);
 
                     // A second, longer wait of 300 seconds happens only when the remote id is
-                    // already keyed in _nestPrgIDsByBomID. Otherwise the first failure stands.
-                    if (_nestPrgIDsByBomID.TryGetValue(remoteControlId, out var _))
+                    // already keyed in _dictionaryResponseNestingId. Otherwise the first failure stands.
+                    if (_dictionaryResponseNestingId.TryGetValue(remoteControlId, out var _))
                     {
                         timeout = 300 * 1000;
 
-                        result = HandleRemoteControleId(remoteControlId, errorMessageList, timeout, null);
+                        result = WaitProcess(remoteControlId, errorMessageList, timeout, null);
 
                         if (result == false)
                         {
@@ -168,7 +168,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
         private bool SequenceBomsAndReturnNestingsToExport(IEntity nesting, long refNesting, List<long> nestingToExport)
         {
             var result = true;
-            IRemoteControlId remoteControlId = _actcutComponentEditor.SequenceNesting(nesting, out var errorMessageList);
+            IRemoteControlId remoteControlId = _activeInterface.SequenceNesting(nesting, out var errorMessageList);
             IRemoteNestingResponse remoteNestingResponse;
 
             Log.WriteLog(LogEventType.Information, string.Format("Failed to create a bom sequence: {0}", remoteControlId), "", "");
@@ -176,14 +176,14 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
             // Checks the remote result for this call only. The reference nesting is added to the
             // export list before the color guide lookup, so it stays listed even when that lookup
             // fails.
-            result = result & HandleRemoteControleId(remoteControlId, errorMessageList, 0, null);
+            result = result & WaitProcess(remoteControlId, errorMessageList, 0, null);
 
             if (result)
             {
                 nestingToExport.Add(refNesting);
 
                 // A sequenced nesting with no stored response counts as a failure.
-                if (!_remoteColorGuides.TryGetValue(remoteControlId, out remoteNestingResponse))
+                if (!_dictionaryResponsesNesting.TryGetValue(remoteControlId, out remoteNestingResponse))
                 {
                     result = false;
 
@@ -192,7 +192,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
                 {
                     // The entry is removed once it is read, so each remote id's response is used
                     // only once.
-                    _remoteColorGuides.Remove(remoteControlId);
+                    _dictionaryResponsesNesting.Remove(remoteControlId);
                 }
             }
 

@@ -8,7 +8,6 @@ using Jalvavel.Solrozo.Base.Model;
 using Jalvavel.SolrozoCam.Wrapper.V412.R1.ImplementationSolrozoCam;
 using Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam;
 using Jalvavel.SolrozoCam.Wrapper.Interface;
-using Jalvavel.SolrozoCam.Wrapper.V412.R1.Nesting;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using Solrozo.BaseUI.ErrorMessage;
@@ -16,12 +15,10 @@ using Actcut.ActcutRemoteControl;
 using Actcut.ActcutModelManager;
 using Actcut.TubeModelManager;
 using Actcut.ResourceManager;
-using Actcut.ActcutModel;
 using Actcut.CommonModelManager;
 using Actcut.SolidIdentifierManager;
 using System.Diagnostics;
 using Jalvavel.SolrozoCam.Wrapper.V412.R1.Drafter;
-using Jalvavel.SolrozoCam.Wrapper.V412.R1.Utility;
 using System.Windows.Forms;
 
 namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
@@ -30,7 +27,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
     {
 
         /// <summary>
-        /// Registers the id in sb and blocks while it stays there; returns false on timeout or on
+        /// Registers the id in _dictionaryResponseNestingId and blocks while it stays there; returns false on timeout or on
         /// any exception thrown while waiting.
         /// </summary>
         private bool StartSolrozoCAM(Actcut.ActcutRemoteControl.IRemoteControlId id, string processName, int timeout)
@@ -45,14 +42,14 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
 
                 // TryAdd leaves an existing entry for the same id untouched, so a repeated call
                 // still waits on it.
-                sb.TryAdd(id, id);
+                _dictionaryResponseNestingId.TryAdd(id, id);
 
                 sw = new Stopwatch();
                 sw.Start();
                 solrozoId = 0;
 
                 // With a process name, the id comes from the first running process of that name;
-                // without one, se is reported only when it is nonzero.
+                // without one, processId is reported only when it is nonzero.
                 if (processName != null)
                 {
                     Process solrozoProcess = Process.GetProcessesByName(processName).FirstOrDefault();
@@ -60,15 +57,15 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
                     if (solrozoId != 0)
                         RaiseSolrozoCAMStarted(solrozoId);
                 }
-                else if (se != 0)
+                else if (processId != 0)
                 {
-                    RaiseSolrozoCAMStarted(se);
+                    RaiseSolrozoCAMStarted(processId);
                 }
 
                 isTimedOut = false;
-                // The loop ends only when the id leaves sb or the timeout passes; some other code
+                // The loop ends only when the id leaves _dictionaryResponseNestingId or the timeout passes; some other code
                 // must remove the id.
-                while (sb.TryGetValue(id, out IRemoteControlId runningId) && !isTimedOut)
+                while (_dictionaryResponseNestingId.TryGetValue(id, out IRemoteControlId runningId) && !isTimedOut)
                 {
                     System.Threading.Thread.Sleep(500);
 
@@ -117,11 +114,11 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
         {
             bool result = true;
             var nestingToExport = new List<long>();
-            var nestingManager = new SolrozoCamNestingManager((SolrozoCamContext)this.Context);
+            var nestingManager = new SolrozoCamNestingManager((SolrozoCamContext)this.SolrozoCamContext);
 
             foreach (long refNesting in artworkNestingIds)
             {
-                var nesting = SolrozoCamHelper.ToContext(rz.Context).EntityManager.GetEntity(refNesting, "MachineNesting");
+                var nesting = SolrozoCamHelper.ToContext(_solrozoCamContext.Context).EntityManager.GetEntity(refNesting, "MachineNesting");
 
                 Action exportNesting = () =>
                 {
@@ -137,29 +134,29 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
                         if (pn != null && pn.Count > 0)
                             RaiseSolrozoCAMError(string.Join(Environment.NewLine, pn.Select(item => item.Message)));
 
-                        nesting = SolrozoCamHelper.ToContext(rz.Context).EntityManager.GetEntity(refNesting, "SequencedNesting");
+                        nesting = SolrozoCamHelper.ToContext(_solrozoCamContext.Context).EntityManager.GetEntity(refNesting, "SequencedNesting");
                     }
 
                     if (nesting != null)
                     {
-                        IRemoteControlId id = aeh.EditSequencedNesting(nesting, ref pn);
+                        IRemoteControlId id = _activeInterface.EditSequencedNesting(nesting, ref pn);
 
                         Log.WriteLog(LogEventType.Debug, string.Format("Edit sequenced nesting {0}", id));
                         // Once result turns false it stays false, so later nestings skip the
                         // response check and are not added.
-                        result &= sn(id, pn, 0, null);
+                        result &= WaitProcess(id, pn, 0, null);
 
                         if (result)
                         {
                             nestingToExport.Add(refNesting);
                             // A missing response marks the export as failed; an existing one is
                             // removed so the dictionary does not grow.
-                            if (!sc.TryGetValue(id, out IRemoteNestingResponse remoteNestingResponse))
+                            if (!_dictionaryResponsesNesting.TryGetValue(id, out IRemoteNestingResponse remoteNestingResponse))
                             {
                                 result = false;
                                 return;
                             }
-                            sc.Remove(id);
+                            _dictionaryResponsesNesting.Remove(id);
                         }
                     }
                 };

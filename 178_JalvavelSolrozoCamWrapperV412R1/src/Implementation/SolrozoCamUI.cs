@@ -13,35 +13,21 @@ using System.Windows.Forms;
 using System.Xml.Serialization;
 using System.Xml.XPath;
 using Actcut.ActcutModelManager;
-using Actcut.ActcutModelManagerUI;
-using Actcut.ActcutNestingManager;
 using Actcut.ActcutRemoteControl;
-using Actcut.SolrozoCamSettings;
 using Actcut.CommonModelManager;
 using Actcut.TubeModelManager;
 using Actcut.TubeModelManagerUI;
 using Actcut.TubeNestingManager;
-using Solrozo.BaseUI.Drawing2D;
-using Solrozo.Business.UiComponents.SwitchableSolidMenu;
 using Solrozo.NetKernel;
-using Solrozo.UI.ColorPanel;
-using Jalvavel.Solrozo.Base.Dto;
-using Jalvavel.Solrozo.Base.Dto.UiLayer;
 using Jalvavel.Solrozo.Base.Enums;
 using Jalvavel.Solrozo.Base.Interfaces;
-using Jalvavel.Solrozo.Impl.Old2016;
 using Jalvavel.SolrozoCam.Wrapper.Interface;
 using Jalvavel.SolrozoCam.Wrapper.Model;
-using Jalvavel.SolrozoCam.Wrapper.Properties;
 using Jalvavel.SolrozoCam.Wrapper.V412.R1;
 using Jalvavel.SolrozoCam.Wrapper.V412.R1.Drafter;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
-using ValvoNia.Base.Params;
-using ValvoNia.Base.Params.Kernel;
 using ValvoNia.Cad;
-using ValvoNia.Task;
-using SolrozoCamHelperOld = Jalvavel.SolrozoCam.Wrapper.V412.R1.SolrozoCamHelperOld;
 
 namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
 {
@@ -116,7 +102,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
                     // Binding succeeds only when no ActcutRemote instance is found and a fresh one
                     // starts; if one already runs, the flag stays false and this block reruns on
                     // every access.
-                    _boundToSolrozoCamUi = !this.CheckActcutRemoteExist() && StartSolrozoCAMAndGetProcessRemote();
+                    _boundToSolrozoCamUi = !this.CheckActcutRemoteExist() && InitializeRemoteControl();
 
                     #region Provvisorio
                     try
@@ -264,7 +250,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
                 Log.WriteLog(LogEventType.Information, string.Format("EditCutMachineParameters __ SolrozoCamCuttingMachine machine {0} editorTypeAction {1}", solrozoCamCuttingMachine, editorTypeAction), "", "");
                 if (RscEditorTypeActionHelper.Is3DMachine(editorTypeAction))
                 {
-                    return this.Edit3DCutMachineParameters(solrozoCamCuttingMachine, editorTypeAction);
+                    return this.HandleRemoteResourceModel(solrozoCamCuttingMachine, editorTypeAction);
                 }
                 return this.EditFlatCutMachineParameters(solrozoCamCuttingMachine, editorTypeAction);
             }

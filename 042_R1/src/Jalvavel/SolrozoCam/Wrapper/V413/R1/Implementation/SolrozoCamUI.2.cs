@@ -36,7 +36,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Implementation
                     IErrorMessageList errorMessageList = null;
                     // errorMessageList is filled by the remote call and then handed to
                     // RunProcessAndWait for reporting.
-                    var nestingRepId = RemoteControlLink.EditOffcut(SolrozoCamHelper.ToEntity(solrozoOffcut), ref errorMessageList);
+                    var nestingRepId = RemoteControlLink.EditOffcut(SolrozoCamHelper.ToEntity(solrozoOffcut), out errorMessageList);
                     Log.WriteLog(ValvoNia.Base.Enums.LogEventType.DISPLAY, $"index id => Nesting Id : {nestingRepId}");
 
                     // The preview is exported only after the editor process has ended, so it shows
@@ -56,7 +56,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Implementation
                 // The remote is not reachable: the error is raised to the caller and also logged,
                 // and the method returns false.
                 result = false;
-                const string message = TextResources.SolrozoCAMIsNotReachable;
+                string message = TextResources.SolrozoCAMIsNotReachable;
                 RaiseSolrozoCAMError(message);
                 Log.WriteLog(ValvoNia.Base.Enums.LogEventType.DISPLAY, TextResources.FunctionnalError + "=> " + message);
             }
@@ -90,7 +90,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Implementation
                         IErrorMessageList errorMessageList = null;
                         foreach (var solrozoNestingEntity in solrozoNestingEntities)
                         {
-                            var nestingRepId = RemoteControlLink.EditToolingNesting(solrozoNestingEntity, ref errorMessageList);
+                            var nestingRepId = RemoteControlLink.EditToolingNesting(solrozoNestingEntity, out errorMessageList);
                             Log.WriteLog(ValvoNia.Base.Enums.LogEventType.DISPLAY, $"index id => Nesting Id : {nestingRepId}");
                             // result is combined with &=, so one failed edit makes the whole call
                             // false, and from then on no later nesting is added to the preview
@@ -117,7 +117,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Implementation
             else
             {
                 result = false;
-                const string message = TextResources.SolrozoCAMIsNotReachable;
+                string message = TextResources.SolrozoCAMIsNotReachable;
                 RaiseSolrozoCAMError(message);
                 Log.WriteLog(ValvoNia.Base.Enums.LogEventType.DISPLAY, TextResources.FunctionnalError + "=> " + message);
             }
@@ -289,7 +289,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Implementation
             }
             else
             {
-                const string message = TextResources.SolrozoCAMIsNotReachable;
+                string message = TextResources.SolrozoCAMIsNotReachable;
                 RaiseSolrozoCAMError(message);
                 Log.WriteLog(ValvoNia.Base.Enums.LogEventType.DISPLAY, TextResources.FunctionnalError + "=> " + message);
             }

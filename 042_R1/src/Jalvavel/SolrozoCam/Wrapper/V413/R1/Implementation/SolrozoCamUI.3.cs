@@ -118,9 +118,9 @@ namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Implementation
 
                 List<long> docViewerNestingListToOpen = null;
                 SolrozoCamNestingManager nestingManager = new SolrozoCamNestingManager(solrozoCamContext);
-                // Only nestings in the FINISHED stage are cleaned before the workshop viewer
+                // Only closed (finished) nestings are cleaned before the workshop viewer
                 // opens; a null or empty result skips the cleanup but the viewer is still opened.
-                docViewerNestingListToOpen = nestingManager.FindNestingRefList(agiName, SolrozoConstants.PlateNesting.NestingStage.FINISHED);
+                docViewerNestingListToOpen = nestingManager.FindNestingRefList(agiName, SolrozoConstants.PlateNesting.NestingStage.Closed);
                 if (docViewerNestingListToOpen != null && docViewerNestingListToOpen.Count > 0)
                 {
                     foreach (var refNesting in docViewerNestingListToOpen)

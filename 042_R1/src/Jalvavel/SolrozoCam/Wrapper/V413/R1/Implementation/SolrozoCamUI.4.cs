@@ -17,7 +17,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Implementation
         private bool ConnectRemoteControl()
         {
             IRemoteControlParamList param = new RemoteControlParamList();
-            String error;
+            String error = null;
 
             var solrozoCAMUtil = new SolrozoCamUtil();
             bool solrozoStart = false;
@@ -33,7 +33,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Implementation
                 {
                     solrozoStart = remoteControl.Init(
                         SolrozoCamHelper.ToContext(solrozoCamContext.Context),
-                        solrozoCAMUtil.SolrozoCamBinPath, param, out error);
+                        solrozoCAMUtil.SolrozoCamBinPath, param, ref error);
                     // The editor is marked open even when Init fails, so a later call does not
                     // retry Init.
                     isEditorOpen = true;

@@ -226,7 +226,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Implementation
 			    var stockPlateRef = SolrozoCamWrapperHelper.GetStringValue(dorrevikPltIndex, "");
 			    // When several plates share a Ref, only the first one in priority order supplies
 			    // quantity and gaps.
-			    plt = sortedOrderedStockPlates.FirstOrDefault(dorrevikPlt => dorrevikPlt.Ref == stockPlateRef);
+			    plt = sortedOrderedStockPlates.FirstOrDefault(dorrevikPlt => dorrevikPlt.FormatReference == stockPlateRef);
 
 			    int qty;
 			    if (plt != null) 
@@ -346,14 +346,14 @@ namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Implementation
 			    case Langue.ESPAGNOL:
 			        strLanguage = "es-ES";
 			        break;
-			    case Langue.AR_AR:
+			    case (Langue)17: // AR_AR: another version's language, in no Langue member here (chosen value)
 			        // Arabic maps to the Egyptian culture code.
 			        strLanguage = "ar-EG";
 			        break;
-			    case Langue.HR_HR:
+			    case (Langue)18: // HR_HR: another version's language, in no Langue member here (chosen value)
 			        strLanguage = "hr-HR";
 			        break;
-			    case Langue.UR_PK:
+			    case (Langue)19: // UR_PK: another version's language, in no Langue member here (chosen value)
 			        strLanguage = "ur-PK";
 			        break;
 			    case Langue.POLONAIS:
@@ -362,10 +362,10 @@ namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Implementation
 			    case Langue.PORTUGAIS:
 			        strLanguage = "pt-PT";
 			        break;
-			    case Langue.Czech:
+			    case (Langue)16: // Czech: another version's language, in no Langue member here (chosen value)
 			        strLanguage = "cs-CZ";
 			        break;
-			    case Langue.RO_RO:
+			    case (Langue)20: // RO_RO: another version's language, in no Langue member here (chosen value)
 			        strLanguage = "ro-RO";
 			        break;
 			    case Langue.TURQUE:

@@ -41,19 +41,19 @@ namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Implementation
                 return false;
             }
             IRemoteControlId remoteControlId = null;
-            IErrorMessageList errorMessage;
+            IErrorMessageList errorMessage = null;
             string method;
             // Only the part size editor passes a method name to RunProcessAndWait. The parameter
             // editor passes null.
             if (rscEditorType == RscEditorTypeAction.PartSizeEditor)
             {
                 method = "EditResource";
-                remoteControlId = this.RemoteControlLink.EditResource(machine, out errorMessage);
+                remoteControlId = this.RemoteControlLink.EditResource(machine, ref errorMessage);
             }
             else
             {
                 method = null;
-                remoteControlId = this.RemoteControlLink.EditResourceParameter(machine, out errorMessage);
+                remoteControlId = this.RemoteControlLink.EditResourceParameter(machine, ref errorMessage);
             }
 
             Log.WriteLog(LogEventType.Info, string.Format("remoteControlId={0}", remoteControlId));
