@@ -1,12 +1,8 @@
 using Actcut.ActcutModelManager;
-using Actcut.ActcutModelManagerUI;
 using Actcut.ActcutRemoteControl;
-using Actcut.ActcutRemoteControlManager;
 using Actcut.NestingManager;
 using Actcut.ResourceManager;
 using Solrozo.BaseUI.ErrorMessage;
-using Jalvavel.SolrozoCam.Wrapper.Constants;
-using Jalvavel.SolrozoCam.Wrapper.CoreModel.Enum;
 using System;
 using Jalvavel.SolrozoCam.Wrapper.Interface;
 using System.Collections.Generic;

@@ -2,7 +2,6 @@ using Actcut.ActcutModelManager;
 using Actcut.ActcutRemoteControl;
 using Solrozo.BaseUI.ErrorMessage;
 using Jalvavel.Solrozo.Base;
-using Jalvavel.Solrozo.Base.Graph.Label;
 using Jalvavel.Solrozo.Base.Model;
 using Jalvavel.SolrozoCam.Wrapper.V410.R1.ImplementationSolrozoCam;
 using ValvoNia.Base;

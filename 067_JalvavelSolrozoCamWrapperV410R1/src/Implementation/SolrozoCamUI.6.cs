@@ -1,8 +1,6 @@
-using Actcut.ActcutModel;
 using Actcut.ActcutRemoteControl;
 using Actcut.ResourceManager;
 using Solrozo.BaseUI.ErrorMessage;
-using ATurret40;
 using Jalvavel.Solrozo.Base.Interfaces;
 using Jalvavel.Solrozo.Base.Model;
 using Jalvavel.SolrozoCam.Wrapper.Interface;

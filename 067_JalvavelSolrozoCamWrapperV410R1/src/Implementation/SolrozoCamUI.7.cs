@@ -4,8 +4,6 @@ using System.Windows.Forms;
 using Solrozo.BaseUI.ErrorMessage;
 using Actcut.ActcutRemoteControl;
 using Jalvavel.Solrozo.Base.Enums;
-using Jalvavel.Solrozo.Base.Service;
-using Jalvavel.Solrozo.Base.Service.Implementation;
 using Jalvavel.SolrozoCam.Wrapper.Interface;
 using Jalvavel.SolrozoCam.Wrapper.Model;
 using Jalvavel.SolrozoCam.Wrapper.V410.R1.Drafter;

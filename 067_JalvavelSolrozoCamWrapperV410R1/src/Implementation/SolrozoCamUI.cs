@@ -4,7 +4,6 @@ using System.Linq;
 using Jalvavel.SolrozoCam.Wrapper.V410.R1;
 using System.Reflection;
 using System.Diagnostics;
-using Actcut.ActcutModel;
 using ValvoNia.Base;
 using Jalvavel.Solrozo.Base;
 using Jalvavel.Solrozo.Base.Enums;
@@ -16,14 +15,10 @@ using Jalvavel.SolrozoCam.Wrapper.Model;
 using Jalvavel.SolrozoCam.Wrapper.Interface;
 using Actcut.ActcutRemoteControl;
 using System.Threading.Tasks;
-using ValvoNia.Cad.Actcut.Enums;
 using Jalvavel.Solrozo.Base.Model;
 using Actcut.ActcutModelManager;
 using Actcut.ResourceModel;
 using Wpm.Schema.Kernel;
-using Wpm.Schema.Exceptions;
-using Wpm.Schema.Enums;
-using Wpm.Schema.Extensions;
 
 namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
 {
