@@ -144,6 +144,8 @@ namespace ElnoRa
         // The image columns of 053's package column builder (BuildPackageColumns), another version's members; the cell draws no icon for them (chosen)
         ShipmentStatus, PackageInspection, Status, Security, CarriageStatus,
         // the check column of 053's automatic stock outputs grid (BuildStockColumns.AutoStockOutputs), another version's member; the cell draws no icon for it (chosen)
-        Check_32
+        Check_32,
+        // the status column of 053's stock options/bookings grids (BuildStockColumns.Options/Bookings), another version's member; the cell draws no icon for it (chosen)
+        BookingStatus
     }
 }

@@ -18,6 +18,8 @@ namespace ZalneBex.Enums.ProjectManager
 		Finished = 64,
 		Archived = 128,
 		/// <summary>The projects still running (not aborted, finished or archived); the default filter GarteVia.API's project and nesting routes name (another version).</summary>
-		AnyActive = Creation | Evaluation | Purchase | ToProduce | Production
+		AnyActive = Creation | Evaluation | Purchase | ToProduce | Production,
+		/// <summary>Every project status: the filter 053's stock options screen lists projects with when its state selector is hidden (another version's name).</summary>
+		All = Creation | Evaluation | Aborted | Purchase | ToProduce | Production | Finished | Archived
 	}
 }

@@ -127,7 +127,7 @@ namespace Jalvavel.Forms.Plm.Stock
             if (ValvoNia.Base.Param.DrawingStatus)
             {
 
-                this.Form.projectMgrStateFilterSelector.Mode = ElnoRa.Data.Alridex.ProjectManager.ProjectManagerStateFilterSelectorMode.DrawingStatus;
+                this.Form.projectMgrStateFilterSelector.Mode = ElnoRa.Data.Alridex.ProjectManager.ProjectManagerStateFilterSelectorMode.StockFilter;
                 this.Form.projectMgrStateFilterSelector.Visible = true;
 
                 this.Form.projectMgrStateFilterSelector.SetSelectedValues(this.Form.projectMgrStateFilterSelector.GetLastSelectionUser(this.Form.Name + "projectMgrStateFilterSelector"));
@@ -135,7 +135,7 @@ namespace Jalvavel.Forms.Plm.Stock
             else
             {
                 this.Form.projectMgrStateFilterSelector.Visible = false;
-                this.Form.projectMgrStateFilterSelector.Value = ValvoNia.Base.Enums.DrawingStatus.All;
+                this.Form.projectMgrStateFilterSelector.Value = ValvoNia.Base.Enums.DrawingStatus.AllStatus;
             }
 
             if (ValvoNia.Base.Param.DrawingStatus)
@@ -165,7 +165,7 @@ namespace Jalvavel.Forms.Plm.Stock
                 this.Form.stockBookingsSelector.HideButton(BookingFilter.Project);
                 this.Form.projectMgrStateFilterSelector.Visible = false;
             }
-            else if (_StockContext.StockLevelManagement == StockLevelManagement.StockArt)
+            else if (_StockContext.StockLevelManagement == StockLevelManagement.BookingArticle)
             {//Can't show contract
                 this.Form.stockBookingsSelector.HideButton(BookingFilter.Contract);
             }
@@ -180,11 +180,11 @@ namespace Jalvavel.Forms.Plm.Stock
             _StockArticleContext = stockArticleContext;
             this.Form.btnLevelFilter.Visible = false;
             this.Form.projectMgrStateFilterSelector.Visible = false;
-            this.Form.projectMgrStateFilterSelector.Value = ValvoNia.Base.Enums.DrawingStatus.All;
+            this.Form.projectMgrStateFilterSelector.Value = ValvoNia.Base.Enums.DrawingStatus.AllStatus;
             this.Form.stockBookingsSelector.Visible = false;
             // The setter skips the assignment when the value is already StockArt, so no change
             // event is raised in that case.
-            _SelectedBookingFilter = BookingFilter.StockArt;
+            _SelectedBookingFilter = BookingFilter.StockArticle;
         }
         #endregion Constructors
 
@@ -245,7 +245,7 @@ namespace Jalvavel.Forms.Plm.Stock
         {
             // Going to the stock article makes no sense when the list is already filtered by stock
             // article.
-            this.Form.btnGoToStockArt.Enabled = (this.Form.bsBookings.Current as BookingViewModel) != null && _SelectedBookingFilter != BookingFilter.StockArt;
+            this.Form.btnGoToStockArt.Enabled = (this.Form.bsBookings.Current as BookingViewModel) != null && _SelectedBookingFilter != BookingFilter.StockArticle;
         }
 
         private void btnGoToStockArt_Click(object sender, System.EventArgs e)
@@ -266,7 +266,7 @@ namespace Jalvavel.Forms.Plm.Stock
                     // reloads the article list; the jump to the booking's article then follows in
                     // dgvFilter_LoadDataAutoCompleted. _CurrentBookingViewModel has to be set
                     // first, because that handler reads it.
-                    _SelectedBookingFilter = BookingFilter.StockArt;
+                    _SelectedBookingFilter = BookingFilter.StockArticle;
                 }
             }
         }
@@ -281,7 +281,7 @@ namespace Jalvavel.Forms.Plm.Stock
                 // ignored.
                 bs.PositionChanged -= bsFilter_PositionChanged;
 
-                if (BookingFilter.StockArt == _SelectedBookingFilter)
+                if (BookingFilter.StockArticle == _SelectedBookingFilter)
                 {
                     if (_CurrentBookingViewModel != null)
                     {
@@ -326,7 +326,7 @@ namespace Jalvavel.Forms.Plm.Stock
             // Reached after btnGoToStockArt switched the filter to StockArt. The jump has to wait
             // for this event because the article list it searches is only complete once the load
             // is done.
-            if (_SelectedBookingFilter == BookingFilter.StockArt && _CurrentBookingViewModel != null)
+            if (_SelectedBookingFilter == BookingFilter.StockArticle && _CurrentBookingViewModel != null)
             {
                 // Started on a separate task because GoToStockArt blocks on autoResetEvent while
                 // the UI thread performs the position change.
@@ -496,7 +496,7 @@ namespace Jalvavel.Forms.Plm.Stock
         {
             switch (_SelectedBookingFilter)
             {
-                case BookingFilter.StockArt:
+                case BookingFilter.StockArticle:
                     return this.LoadStockArticleListViewData();
                 case BookingFilter.Contract:
                     return this.LoadContractListViewData();
@@ -577,14 +577,14 @@ namespace Jalvavel.Forms.Plm.Stock
             {
                 // Without the state selector (drawing status off, no project level, or opened from
                 // an article) only projects in production are listed.
-                ProjectStatusFilter projectStatusFilter = ProjectStatusFilter.EnCoursDeProduction;
+                ProjectStatusFilter projectStatusFilter = ProjectStatusFilter.Production;
                 if (this.Form.projectMgrStateFilterSelector.Visible)
                 {
                     projectStatusFilter = this.Form.projectMgrStateFilterSelector.GetSelectedValues().ToProjectStatusFilter();
                 }
                 else
                 {
-                    projectStatusFilter = ProjectStatusFilter.EnCoursDeProduction;
+                    projectStatusFilter = ProjectStatusFilter.Production;
                 }
                 return ProjectViewModelList.ToViewModelObjectList(_StockContext.StockMgrApiCaller.GetProjectsList(_StockContext.CompanyId, projectStatusFilter), false);
             }
@@ -618,7 +618,7 @@ namespace Jalvavel.Forms.Plm.Stock
                 {
                     switch (this._SelectedBookingFilter)
                     {
-                        case BookingFilter.StockArt:
+                        case BookingFilter.StockArticle:
                             articleId = _CurrentStatusViewModel.Id;
                             break;
                         case BookingFilter.Contract:
@@ -789,7 +789,7 @@ namespace Jalvavel.Forms.Plm.Stock
 
             switch (selectedBookingFilter)
             {
-                case BookingFilter.StockArt:
+                case BookingFilter.StockArticle:
                 case BookingFilter.Contract:
                 case BookingFilter.Project:
                     {
@@ -882,7 +882,7 @@ namespace Jalvavel.Forms.Plm.Stock
                     case BookingFilter.Contract:
                         elementsText = Traduction.TradWord("Contracts");
                         break;
-                    case BookingFilter.StockArt:
+                    case BookingFilter.StockArticle:
                         elementsText = Traduction.TradWord("Articles");
                         break;
                 }
@@ -1045,7 +1045,7 @@ namespace Jalvavel.Forms.Plm.Stock
             {
                 // A cancelled child form changed nothing, so the lists are reloaded only after the
                 // other actions.
-                if (((FormStockBookingManager)managedForm).LastAction != Jalvavel.Forms.Data.FormStandardAction.Cancel)
+                if (((FormStockBookingManager)managedForm).LastAction != Jalvavel.Forms.Data.FormStandardAction.Undefined)
                 {
                     CallPopulateDatagridBookings();
                 }
@@ -1075,7 +1075,7 @@ namespace Jalvavel.Forms.Plm.Stock
                         {
                             // Any failure of Find is swallowed so that idx stays -1 and no jump is
                             // attempted.
-                            idx = ExplorerBindingSource.Find(nameof(NormeLinBaseObject.Id), FastSearchId);
+                            idx = ExplorerBindingSource.Find(nameof(IViewModelObjectBase.Id), FastSearchId);
                         }
                         catch
                         {

@@ -79,7 +79,7 @@ namespace Jalvavel.Forms.Plm.Stock
 
             if (Param.DrawingStatus)
             {
-                Form.projectMgrStateFilterSelector.Mode = ProjectManagerStateFilterSelectorMode.Advanced;
+                Form.projectMgrStateFilterSelector.Mode = ProjectManagerStateFilterSelectorMode.StockFilter;
                 Form.projectMgrStateFilterSelector.Visible = true;
                 Form.projectMgrStateFilterSelector.SetSelectedValues(Form.projectMgrStateFilterSelector
                     .GetLastSelectionUser(Form.Name + projectManagerStateFilterOptionsEntryName));
@@ -106,7 +106,7 @@ namespace Jalvavel.Forms.Plm.Stock
             InitializeOptionsGrid();
 
             // Filtrages sur les modes de gestion
-            if (this.stockContext.StockLevelManagement == ValvoNia.Base.Enums.StockLevelManagement.LESS)
+            if (this.stockContext.StockLevelManagement == ValvoNia.Base.Enums.StockLevelManagement.None)
             {
                 // Masquer les projets
                 Form.stockOptionsSelector.HideButton(BookingFilter.Project);
@@ -119,7 +119,7 @@ namespace Jalvavel.Forms.Plm.Stock
                 return;
             }
 
-            if (this.stockContext.StockLevelManagement == StockLevelManagement.ARTICLES)
+            if (this.stockContext.StockLevelManagement == StockLevelManagement.BookingArticle)
             {
                 // Masquer les contrats
                 Form.stockOptionsSelector.HideButton(BookingFilter.Contract);
@@ -697,7 +697,7 @@ namespace Jalvavel.Forms.Plm.Stock
             Form.projectMgrStateFilterSelector.ValueChanged += projectMgrStateFilterSelector_ValueChanged;
             Form.cmbOption.PopupOpen += cmbOption_PopupOpen;
             Form.bsOptions.CurrentItemChanged += bsOptions_CurrentItemChanged;
-            Form.btnLevelOptions.DataBindings.Add(nameof(ContextItem.SelectedElement), Form.bsOptions, nameof(IViewModelObjectBase.DisplayName), true);
+            Form.btnLevelOptions.DataBindings.Add(nameof(ElnoRa.Data.ButtonLevel.SelectedElement), Form.bsOptions, nameof(IViewModelObjectBase.DisplayName), true);
             Form.dgvOptions.LoadDataAutoCompleted += dgvOptions_LoadDataAutoCompleted;
             Form.dgvFilter.LoadingDataAuto += dgvFilter_LoadingDataAuto;
             Form.bsFilter.CurrentItemChanged += bsFilter_CurrentItemChanged;
@@ -775,7 +775,7 @@ namespace Jalvavel.Forms.Plm.Stock
             if (managedForm is FormStockOptionManager)
             {
                 // The grids reload only when the child form actually did something.
-                if (((FormStockOptionManager)managedForm).LastAction != FormStandardAction.None)
+                if (((FormStockOptionManager)managedForm).LastAction != FormStandardAction.Undefined)
                     LoadFilterOrOptions();
             }
         }
@@ -826,8 +826,8 @@ namespace Jalvavel.Forms.Plm.Stock
             // Only deletions are tracked here. Creation and editing go through the child form and
             // are saved there.
             if (e.ListChangedType != ListChangedType.ItemDeleted) return;
-            Enable_BtnSave();
-            Enable_BtnCancel();
+            Enable_BtnSave(true);
+            Enable_BtnCancel(true);
         }
 
         private void dgvOptions_LoadingDataAuto(object sender, LoadingDataAutoEventArgs e)

@@ -40,6 +40,9 @@ namespace ValvoNia.Base.Enums
         // The equivalence levels that 053's available-stock column builder (BuildStockColumns.AvailableStockForOutput) adds its code column on (another version); own values (chosen).
         MaterialEquivalence = 24,
         ProfileEquivalence = 25,
+        // The pallet and loading-unit levels that 053's stock options/bookings column builders (BuildStockColumns.Options/Bookings) add their barcode/serial-number column on (another version); own values (chosen).
+        PalletizedBookings = 26,
+        LoadingUnits = 27,
         // Another version's French name of None.
         Aucune = None
     }

@@ -1,0 +1,9 @@
+namespace Jalvavel.Forms.Plm.Stock
+{
+    // The frame mode whose name the stock options screen (FormStockOptionsManager) gives its grid's context menu; in no part
+    // (another version's enum), written with the one member it reads (s25 a052d).
+    internal enum FramesMode
+    {
+        Plm
+    }
+}
