@@ -909,7 +909,15 @@ namespace Jalvavel.Solrozo.Base{
         Machined = 53,
         Blocked = 54,
         // The stage the 4.1.3 CAM wrapper's (042) tube results give a nesting made for a machine of no head type; a value of its own (chosen).
-        Sequenced = 55
+        Sequenced = 55,
+        // The stages the 4.1.2 R2 CAM wrapper's tube manager (102) gives a tube nesting result by its stock tube's state (cut;
+        // planned or initial); values of their own (chosen).
+        CutOff = 80,
+        Planned = 81,
+        // The stages the 4.1.0 CAM wrapper's tube manager (067) gives a tube nesting result by its stock's standard (standard: a
+        // final solution; scrap or used scrap: a single scrap solution); values of their own (chosen).
+        FinalSolution = 85,
+        SingleScrapSolution = 86
       }
       public enum OptimizeMethod {
         Normal,

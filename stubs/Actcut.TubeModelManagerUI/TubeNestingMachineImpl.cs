@@ -14,5 +14,11 @@ namespace Actcut.TubeModelManagerUI
         {
             return TubeAutoToolManager.Instance.MachinableTubeAutoToolingSync(context, (long)objectType, machinableTubes, settings, showProgress, out errors);
         }
+
+        /// <summary>The 4.1.2 R2 wrapper's (102) form: the tubes as a sequence.</summary>
+        public static bool MachinableTubeAutoToolingSync(IContext context, CamObjectType objectType, IEnumerable<IEntity> machinableTubes, TubeAutoToolingData settings, bool showProgress, ref IErrorMessageList errors)
+        {
+            return MachinableTubeAutoToolingSync(context, objectType, new List<IEntity>(machinableTubes), settings, showProgress, ref errors);
+        }
     }
 }

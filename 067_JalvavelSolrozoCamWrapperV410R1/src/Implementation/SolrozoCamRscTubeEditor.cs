@@ -50,26 +50,26 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
                     // Materials are matched to a quality by its Id through the quality-number
                     // field, so one quality gives one entry per thickness and a quality with no
                     // materials adds nothing.
-                    foreach (var physicalSolid in cut.MaterialSetEntityList.Where(ms => ms.GetFieldValueAsInt(ModelDefinition.FLD_MATERIAL_QUALITYNUMBER) == qualitySet.Id))
+                    foreach (var physicalSolid in cut.MaterialSetEntityList.Where(ms => ms.GetFieldValueAsInt(RscTypeField.QUALITYSET_ID) == qualitySet.Id))
                     {
                         technoParams = new GenericTechnoParams
                         {
                             MaterialCode = materialCode,
-                            Thickness = physicalSolid.GetFieldValueAsDouble(ModelDefinition.FLD_MATERIAL_THICKNESS),
+                            Thickness = physicalSolid.GetFieldValueAsDouble(OneProfileRscField.THICKNESS),
                             Description = ((physicalSolid.Id)).ToString(),
                         };
                         technoParams.EdgeGapRight = GetParameterValue(resource,
                             currentParameterSet,
                             physicalSolid,
-                            ModelDefinition.FLD_PARAM_DIST_OVERLAP_AFTER);
+                            ParameterField.PARAMETER_FACE_2.Key);
                         technoParams.EdgeGapLeft = GetParameterValue(resource,
                             currentParameterSet,
                             physicalSolid,
-                            ModelDefinition.FLD_PARAM_DIST_OVERLAP_BEHIND);
+                            ParameterField.PARAMETER_FACE_1.Key);
                         technoParams.DefaultGap = GetParameterValue(resource,
                             currentParameterSet,
                             physicalSolid,
-                            ModelDefinition.FLD_PARAM_CUTGAP);
+                            ParameterField.DEFAULT_GAP.Key);
                         list.Add(technoParams);
                     }
                 }

@@ -1,8 +1,6 @@
 namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
 {
-    using Actcut.ActcutModel;
     using Actcut.ActcutModelManager;
-    using Actcut.ActcutRemoteControl;
     using Actcut.NestingManager;
     using Actcut.ResourceManager;
     using Actcut.SolidIdentifierManager;
@@ -11,12 +9,6 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
     using Jalvavel.Solrozo.Base;
     using Jalvavel.Solrozo.Base.Model;
     using Jalvavel.SolrozoCam.Wrapper.Interface;
-    using Jalvavel.SolrozoCam.Wrapper.Interface.Exception;
-    using Jalvavel.SolrozoCam.Wrapper.Interface.Implementation;
-    using Jalvavel.SolrozoCam.Wrapper.Interface.Report;
-    using Jalvavel.SolrozoCam.Wrapper.Interface.Request;
-    using Jalvavel.SolrozoCam.Wrapper.Interface.Response;
-    using Jalvavel.SolrozoCam.Wrapper.Interface.Util;
     using ValvoNia.Base;
     using System;
     using System.Windows.Forms;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using Actcut.ActcutModelHelper;
-using Actcut.ActcutModelManagerUI;
 using Actcut.ResourceManager;
 using Actcut.TubeModelManagerUI;
 using Solrozo.BaseUI.ErrorMessage;
@@ -15,6 +14,8 @@ using ValvoNia.Base;
 using Wpm.Implement.Manager;
 using Wpm.Schema.Kernel;
 using Entity = Jalvavel.SolrozoCam.Wrapper.V410.R1.ImplementationSolrozoCam.Entity;
+using Directory = System.IO.Directory;
+using INestingTube = Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam.INestingTube;
 
 namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
 {
@@ -59,15 +60,15 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
             context = SolrozoCamHelper.ToContext(SolrozoCamContext.Context);
             // The reference tube list is loaded first because each entry is added to the batch
             // order later, after the order exists.
-            GetReferenceTubeList(context, materialData, out referenceTubeFieldListEntity);
+            CreateReferenceTube(context, materialData, out referenceTubeFieldListEntity);
 
-            if (OpenCutConfiguration(materialData.WsName, out solrozoCamCuttingMachine, out cut3DMachine) == false)
+            if (FindSelectedMachine(materialData.WsName, out solrozoCamCuttingMachine, out cut3DMachine) == false)
             {
                 RaiseSolrozoCAMError("La configuration de coupe " + materialData.WsName + " n'existe pas dans Actcut3D.");
                 return null;
             }
 
-            if (GetPlateThickness(context, solrozoCamCuttingMachine, out IEntity plateThickness) == false)
+            if (FindNestingWorkshopMachine(context, solrozoCamCuttingMachine, out IEntity plateThickness) == false)
             {
                 RaiseSolrozoCAMError("La configuration de coupe " + solrozoCamCuttingMachine.DefaultValue + " n'est pas conforme.");
                 return null;
@@ -79,12 +80,12 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
             // the amperage, the default workshop of the configuration is used instead.
             if (materialData.Amperage != -1)
             {
-                workshop = GetWorkshopByAmperage(cut3DMachine, materialData);
+                workshop = FindCutCondition(cut3DMachine, materialData);
             }
 
             if (workshop == null)
             {
-                if (GetDefaultWorkshopByConfiguration(cut3DMachine, materialData, out workshop) == false)
+                if (GetDefaultLuminocouleur(cut3DMachine, materialData, out workshop) == false)
                 {
                     RaiseSolrozoCAMError("L'amperage envoyé n'existe pas et aucun atelier de coupe par défaut trouvé pour la matière " + materialData.MaterialCode + " et la configuration de coupe " + materialData.WsName);
                     return null;
@@ -130,7 +131,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
 
             // The order needs quality, thickness and both workshops, so it is created only after
             // all of them are resolved.
-            INestingTubeBatchOrder batchOrder = NestingTubeBatchOrder.Create(context, CamObjectType.UNKNOWN, materialQuality, plateThickness, workshop, workshopFieldReference);
+            INestingTubeBatchOrder batchOrder = NestingTubeBatchOrder.Create(context, CamObjectType.Invalid, materialQuality, plateThickness, workshop, workshopFieldReference);
 
             if (batchOrder == null)
             {
@@ -163,7 +164,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
             // written to the order.
             batchOrder.InitReference();
 
-            if (false == SetPiecesInfo(context, materialData, batchOrder))
+            if (false == LoadAndSaveNestStock(context, materialData, batchOrder))
             {
                 RaiseSolrozoCAMError("Impossible de mettre à jour les pièces de la conserve " + materialData.WsName);
                 return null;
@@ -176,9 +177,9 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
             nestingTubeBatchSetting.WorkshopDocumentPrint = false;
             // Nesting stops at the program path check step, and printing is turned off so the run
             // needs no printer.
-            nestingTubeBatchSetting.StepStop = BatchStep.CONTROLL_PROG_PATH;
-            nestingTubeBatchRunnerData = NestingTubeBatchRunnerData.Create(CamObjectType.UNKNOWN, new List<INestingTubeBatchOrder>() { batchOrder }, nestingTubeBatchSetting);
-            NestingTubeBatchRunner nestingTubeBatchRunner = NestingTubeBatchRunner.Create(context, CamObjectType.UNKNOWN, nestingTubeBatchRunnerData, "", null);
+            nestingTubeBatchSetting.StepStop = Actcut.CommonModelManager.BatchStep.BatchStepGcode;
+            nestingTubeBatchRunnerData = NestingTubeBatchRunnerData.Create(CamObjectType.Invalid, new List<INestingTubeBatchOrder>() { batchOrder }, nestingTubeBatchSetting);
+            NestingTubeBatchRunner nestingTubeBatchRunner = NestingTubeBatchRunner.Create(context, CamObjectType.Invalid, nestingTubeBatchRunnerData, "", null);
             // Runs synchronously, so nestingTubeOutList and errorMessageList are filled when this
             // call returns.
             nestingTubeBatchRunner.ExecuteOutProcessSynchrone(null, ref nestingTubeOutList, ref errorMessageList);
@@ -229,7 +230,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
                 }
 
 
-                nestingPlateDataList = ConvertNestingTubeOutListToNestingPlateDataList(context, rootName, startIndex, nestingTubeOutList, out List<string> nestingInfoErrorBuffer);
+                nestingPlateDataList = CreateNestingTubes(context, rootName, startIndex, nestingTubeOutList, out List<string> nestingInfoErrorBuffer);
 
                 if (nestingInfoErrorBuffer != null && nestingInfoErrorBuffer.Count > 0)
                 {
@@ -245,9 +246,9 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
             RaiseSolrozoMessageEvent(Traduction.TradWord("Actcut3D") + " : " + Traduction.TradWord("Création des pièces confrontée à Solrozo"));
             // Runs even when nesting produced nothing. In that case nestingPlateDataList stays
             // null when passed to the result builder.
-            Dictionary<string, string> solrozoProgramName = CreateSolrozoProgramName(context, rootName, nestingTubeOutList, materialData.KeepSolrozoProgramName);
+            Dictionary<string, string> solrozoProgramName = ExportTubePrograms(context, rootName, nestingTubeOutList, materialData.KeepSolrozoProgramName);
 
-            return CreateMaterialDataResultOrder(materialData, nestingPlateDataList, false, solrozoProgramName);
+            return ParseSubNestings(materialData, nestingPlateDataList, false, solrozoProgramName);
         }
 
         /// <summary>
@@ -256,9 +257,9 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
         /// <param name="fixError">if set to <c>true</c> [fix error].</param>
         public bool CheckCustomFields(bool fixError)
         {
-            Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam.IContext context = oi.Context;
+            Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam.IContext context = SolrozoCamContext.Context;
 
-            List<ISolrozoCamCustomField> customFieldList = GetCustomFieldList();
+            List<ISolrozoCamCustomField> customFieldList = CreateCustomFieldList();
 
             if (!CreateCustomFields(context, CutConstant.CLASS_NESTPLATE, customFieldList, fixError))
             {
@@ -286,7 +287,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
 
             foreach (string barName in removedBarList)
             {
-                ok &= DeleteBarByName(barName, deleteAllItems);
+                ok &= DeleteNestingCore(barName, deleteAllItems);
             }
 
             return ok;
@@ -326,7 +327,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
                     continue;
                 }
 
-                SolrozoCamEntityManager.DeleteReferenceTube(transaction, SolrozoCamHelper.ToEntity(referenceTube));
+                Actcut.TubeModelManager.ReferenceTubeHelper.DeleteReferenceTube(transaction, SolrozoCamHelper.ToEntity(referenceTube));
 
                 // If a save fails, the pending changes are reset so the next part starts from a
                 // clean transaction, and the overall result becomes false.

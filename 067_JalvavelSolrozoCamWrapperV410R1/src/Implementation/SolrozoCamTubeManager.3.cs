@@ -2,12 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Data;
-using ttRsc = Jalvavel.Solrozo.Base.Traduction; // Use Cautious
-using ttToc = Jalvavel.Solrozo.Base.Traduction; // Use Cautious
 
 using Jalvavel.SolrozoCam.Wrapper.Interface;
-using Jalvavel.SolrozoCam.Wrapper.Base;
-using caUi = Jalvavel.Solrozo.Base.UI;
 using Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam;
 using Jalvavel.SolrozoCam.Wrapper.V410.R1;
 using Jalvavel.SolrozoCam.Wrapper.V410.R1.ImplementationSolrozoCam;
@@ -18,18 +14,13 @@ using Actcut.TubeModelManager;
 using wi = Wpm.Implement.Manager;
 using Jalvavel.Solrozo.Base.Model;
 using Actcut.TubeNestingManager;
-using lc = Solrozo.NetKernel.ToolsKit.LogCraft.Core;
-using Wpm.Implement.Manager.Helpers;
-using Actcut.ModelManager;
-using tmt = Jalvavel.Solrozo.Base.UI.Message.Traduction; // Use Cautious
 using ValvoNia.Base;
-using RsConstants = Actcut.ResourceManager.Constants;
 using Actcut.ResourceModel;
 using Solrozo.BaseUI.ErrorMessage;
 using ValvoNia.Cad;
 using Actcut.NestingManager;
-using Solrozo.BaseUI.Utils;
 using Jalvavel.Solrozo.Base;
+using ICut3DMachine = Actcut.ResourceManager.ICut3DMachine;
 
 namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
 {
@@ -135,7 +126,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
             { 
                 // nestingTubeEngine is passed by ref and is used below. entityList keeps growing
                 // across iterations, so later names also count earlier matches.
-                var plateNestingEntityList = FindPlateNesting(ref nestingTubeEngine, plateNesting.Name);
+                var plateNestingEntityList = GetNestingTubeEntities(ref nestingTubeEngine, plateNesting.Name);
                 if (plateNestingEntityList != null && plateNestingEntityList.Count > 0)
                 {
                     entityList.AddRange(plateNestingEntityList);
@@ -164,7 +155,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
                         is_multiple_nesting = true;
                         foreach (var tube in nestingTubeList)
                         {
-                            CreateNestingMap(context, matchingStr, tube, is_multiple_nesting);
+                            AddFileMarking(context, matchingStr, tube, is_multiple_nesting);
                             tubeList.Add(new ImplementationSolrozoCam.NestingTube(tube));
                             is_multiple_nesting = false;
                         }
@@ -177,7 +168,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
 
                 /// get program of the nesting
                 RaiseSolrozoMessageEvent(ValvoNia.Base.Traduction.TradWord(bx.yx(4113)) + bx.yx(4343) + ValvoNia.Base.Traduction.TradWord(bx.yx(4307)));
-                var plateProgram = GetPlateProgram(context, matchingStr, entityList, materialData.KeepSolrozoProgramName);
+                var plateProgram = ExportTubePrograms(context, matchingStr, entityList, materialData.KeepSolrozoProgramName);
                 if (plateProgram != null)
                 {
                     foreach (var kp in plateProgram)
@@ -192,7 +183,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
                 }
             }
 
-            return CreatePlateNestingList(materialData, tubeList, true, programTextList);
+            return ParseSubNestings(materialData, tubeList, true, programTextList);
         }
         /// <summary>
         /// Maps each material to its amperage list, looked up on the machine of its workshop.
@@ -215,7 +206,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
                     // On a failed lookup, facility keeps its old value. A later material of that
                     // workshop retries the lookup, while cut3DMachine may still hold the previous
                     // machine.
-                    if (!GetCutMachine(materialData.WsName, out SolrozoCamCuttingMachine cuttingMachine, out cut3DMachine))
+                    if (!FindSelectedMachine(materialData.WsName, out SolrozoCamCuttingMachine cuttingMachine, out cut3DMachine))
                     {
                         RaiseSolrozoCAMError(bx.yx(4772) + materialData.WsName + bx.yx(4798));
                         continue;
@@ -226,7 +217,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
 
                 if (cut3DMachine != null)
                 {
-                    if (!GetAmperageForMaterialData(cut3DMachine, materialData, out List<Tuple<int, string>> materialDataAmperageList))
+                    if (!TryGetAvailableCutConditions(cut3DMachine, materialData, out List<Tuple<int, string>> materialDataAmperageList))
                     {
                         RaiseSolrozoCAMError(bx.yx(4745) + materialData.MaterialCode + bx.yx(4764) + materialData.WsName + bx.yx(4798));
                         continue;
@@ -259,18 +250,17 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
             wi.ITransaction transaction = null;       
             IErrorMessageList errorList = null;
 
-            // The arguments are passed as name then machine, while the signature takes a string
-            // name and a long machine id, so nestingName has to convert implicitly to long.
-            IEnumerable<wi.IEntity> nestingTube = FindNestingTube(bx.yx(4683), nestingName);
+            // The to-cut nestings of the entity class that carry the nesting's name (code).
+            IEnumerable<wi.IEntity> nestingTube = GetNestingTubeList(bx.yx(4683), nestingName);
             if (nestingTube != null && nestingTube.Count() > 0)
             {                
                actcutWorkshopTubeManager = ActcutWorkshopTubeManager.Create();
                // All restores share one transaction, which is saved once after the loop. errorList
                // is shared and passed by ref across the calls.
-               transaction = SolrozoCamHelper.ToContext(this.oi.Context).CreateTransaction();
+               transaction = SolrozoCamHelper.ToContext(this.SolrozoCamContext.Context).CreateTransaction();
                foreach (var nestingTubeEntity in nestingTube)
                {
-                    actcutWorkshopTubeManager.RestoreToCutNestingTube(transaction, nestingTubeEntity, RestoreNestingTubeStep.STEP_2, null, ref errorList);
+                    actcutWorkshopTubeManager.RestoreToCutNestingTube(transaction, nestingTubeEntity, RestoreNestingTubeStep.UpdateNestedTubeStatus, null, ref errorList);
                }
                transaction.Save();
             }

@@ -1,9 +1,5 @@
 using Solrozo.BaseUI.ErrorMessage;
-using Solrozo.BaseUI.Utils;
 using Actcut.ActcutModelManager;
-using Actcut.ActcutModelManagerUI;
-using Actcut.ActcutModel;
-using Actcut.ActcutRemoteControl;
 using Actcut.NestingManager;
 using Actcut.TubeModelManager;
 using Actcut.TubeModelManagerUI;
@@ -15,12 +11,8 @@ using Jalvavel.Solrozo.Base.Model;
 using Jalvavel.SolrozoCam.Wrapper.Model;
 using ValvoNia.Cad;
 using ValvoNia.Base;
-using Turret;
 using Wpm.Implement.Manager;
 using Wpm.Schema.Kernel;
-using Wpm.Schema.Services;
-using Wpm.Schema.UI;
-using Wpm.Schema.Exceptions;
 using Jalvavel.SolrozoCam.Wrapper.Interface;
 using Jalvavel.SolrozoCam.Wrapper.V410.R1.Drafter;
 using System;
@@ -61,23 +53,23 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
                 // workings exported, and the reverse.
                 foreach (string barGuid in barGuidList)
                 {
-                    IEnumerable<IEntity> remainingTubes = GetEntitiesByType(EntityType.RemainingTubeEntity, barGuid);
+                    IEnumerable<IEntity> remainingTubes = GetNestingTubeList(EntityType.RemainingTubeEntity, barGuid);
                     if (remainingTubes != null && remainingTubes.Count() > 0)
                     {
                         IActcutWorkshopTubeManager tubeManager = ActcutWorkshopTubeManager.Create();
                         BookNestingBarTubeData barData = new BookNestingBarTubeData(tubeContext, remainingTubes, false);
                         // The transaction comes from the oi context, not from tubeContext, and is
                         // saved per bar, so bars already sent stay saved if a later bar throws.
-                        ITransaction tubeTransaction = SolrozoCamHelper.ToContext(this.oi.Context).CreateTransaction();
+                        ITransaction tubeTransaction = SolrozoCamHelper.ToContext(this.SolrozoCamContext.Context).CreateTransaction();
                         // errorMessageList is shared by reference across all bars and is not read
                         // afterwards.
                         tubeManager.SendNestingTubeToWorkshop(tubeTransaction, remainingTubes, barData, null, ref errorMessageList);
                         tubeTransaction.Save();
                     }
-                    IEnumerable<IEntity> remainingWorkings = GetEntitiesByType(EntityType.RemainingTubeWorkingEntity, barGuid);
+                    IEnumerable<IEntity> remainingWorkings = GetNestingTubeList(EntityType.RemainingTubeWorkingEntity, barGuid);
                     if (remainingWorkings != null && remainingWorkings.Count() > 0)
                     {
-                        ExportWorkshopSingle(tubeContext, sheetPath, remainingWorkings, ref resultList);
+                        GenerateWorkshopDocuments(tubeContext, sheetPath, remainingWorkings, ref resultList);
                     }
                 }
             }
@@ -157,7 +149,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
             TubeAutoToolingData tubeToolingData = new TubeAutoToolingData();
             // Force is false, so tooling is requested without forcing it.
             tubeToolingData.Force = false;
-            result = TubeManager.MachinableTubeAutoToolingSync(tubeContext, Actcut.ActcutModelHelper.CamObjectType.__Unknown__, nestingList, tubeToolingData, false, ref tubeErrorList);
+            result = TubeNestingMachineImpl.MachinableTubeAutoToolingSync(tubeContext, Actcut.ActcutModelHelper.CamObjectType.Invalid, nestingList, tubeToolingData, false, ref tubeErrorList);
             // Tooling errors are raised as one grouped message; the returned result is kept either
             // way.
             if (tubeErrorList != null)
@@ -191,10 +183,10 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
                     {
                         RaiseSolrozoCAMError(string.Format("Part_End_Nesting_KO", tubeId, materialData.WsName));
                     }
-                    IEntity createdTube = TubeManager.CreateToProduceReferenceTube(tubeContext, tubeEntity, part.Quantity);
+                    IEntity createdTube = EntityCreationHelper.CreateToProduceReferenceTube(tubeContext, tubeEntity, part.Quantity);
                     if (createdTube != null)
                     {
-                        UpdateCreatedTube(part, createdTube, encoder);
+                        FillJob(part, createdTube, encoder);
                         // partCount only advances for parsed parts, so with 3 parts where the
                         // second fails to parse, the messages read 1 of 3, then 2 of 3.
                         RaiseSolrozoMessageEvent(string.Format("Part_Step_Nesting_OK", partCount, materialData.NestParts.Count, createdTube.DefaultValue));

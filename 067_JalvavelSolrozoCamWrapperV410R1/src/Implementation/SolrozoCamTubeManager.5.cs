@@ -16,6 +16,7 @@ using System.IO;
 using System.Linq;
 using Wpm.Implement.Manager;
 using Wpm.Schema.Kernel;
+using Directory = System.IO.Directory;
 namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation {
 
 	/// <summary>Wrapper class for managing tubes in SolrozoCam
@@ -86,7 +87,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation {
 				}
 				if (conditions != null) {
 					if (conditions.Count() > 0) {
-						os(machine, materialData, out defaultCondition);
+						GetDefaultLuminocouleur(machine, materialData, out defaultCondition);
 						foreach (IEntity condition in conditions) {
 							if (defaultCondition != null && condition.Id32 == defaultCondition.Id32) {
 								// Inserting at index 0 keeps the default condition first whatever
@@ -137,7 +138,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation {
 				tube.Save();
 
 				tube.Refresh();
-				engine.AddNestingTube(tube, ref error);
+				engine.AddNestingTube(tube, out error);
 
 				if (string.IsNullOrEmpty(error)) {
 					continue;
@@ -152,7 +153,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation {
 				bool isFirst = true;
 				foreach (Actcut.TubeNestingManager.INestingTube engineTube in engineTubes) {
 					// Only the first engine tube is passed with isFirst set to true.
-					ox(context, groupName, engineTube, isFirst);
+					AddFileMarking(context, groupName, engineTube, isFirst);
 					nestingTubes.Add(new NestingTube(engineTube));
 
 					isFirst = false;
@@ -198,7 +199,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation {
 			}
 			foreach (IEntity tube in tubes) {
 				string mark = tube.GetFieldValueAsString("MARCM");
-				IEntityList programs = context.EntityManager.GetEntityList("TUBE_MARK_PRG", "oPROGRAM_TUBE", ConditionOperator.EQ, new object[] {
+				IEntityList programs = context.EntityManager.GetEntityList("TUBE_MARK_PRG", "oPROGRAM_TUBE", ConditionOperator.Equal, new object[] {
 					tube.Id
 				});
 				programs.Fill(false);

@@ -3,15 +3,8 @@ using Actcut.TubeNestingManager;
 using Jalvavel.Solrozo.Base.Helpers;
 using Jalvavel.Solrozo.Base.Model;
 using static Jalvavel.SolrozoCam.Wrapper.Enums.SolrozoCam;
-using Jalvavel.SolrozoCam.Wrapper.Enums.Job;
-using Jalvavel.SolrozoCam.Wrapper.EventArgs;
-using Jalvavel.SolrozoCam.Wrapper.Exceptions;
-using Jalvavel.SolrozoCam.Wrapper.Exceptions.JobHandler;
-using Jalvavel.SolrozoCam.Wrapper.Exceptions.MHtls;
-using Jalvavel.SolrozoCam.Wrapper.Extensions;
 using Jalvavel.SolrozoCam.Wrapper.Interface;
 using Jalvavel.SolrozoCam.Wrapper.V410.R1.Drafter;
-using Jalvavel.SolrozoCam.Wrapper.V410.R1.Setting;
 using ValvoNia.Base;
 using ValvoNia.Base.Extensions;
 using ValvoNia.Base.Tools;
@@ -21,7 +14,7 @@ using System.IO;
 using System.Linq;
 using Wpm.Implement.Manager;
 using Wpm.Schema.Kernel;
-using Wpm.Schema.Helpers;
+using Directory = System.IO.Directory;
 
 namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
 {
@@ -51,10 +44,11 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
             try
             {
                 var test = tube.NestingTubeEntity.GetFieldValueAsString("ID");
+                string fileRess = null;
                 // The marking path is built from the entity ID only when the entity has a
                 // non-empty RESS_FILE_NAME. Errors while reading the fields are logged and not
                 // rethrown.
-                if (tube.NestingTubeEntity.GetFieldValueInFile("RESS_FILE_NAME", out var fileRess) && !string.IsNullOrEmpty(fileRess))
+                if (tube.NestingTubeEntity.GetFieldValueInFile("RESS_FILE_NAME", ref fileRess) && !string.IsNullOrEmpty(fileRess))
                 {
                     //assigner dossier de travail
                     fileRess = Path.Combine(markingDir, $"{test}.dosp");
@@ -103,7 +97,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
                 if (nestingTubeEngine == null)
                 {
                     nestingTubeEngine = NestingTubeEngine.Create();
-                    nestingTubeEngine.Init(SolrozoCamHelper.ToContext(this._solrozoCamContext.Context), nestingTubes.First());
+                    nestingTubeEngine.Init(SolrozoCamHelper.ToContext(this.SolrozoCamContext.Context), nestingTubes.First());
                 }
 
                 string message;
@@ -126,7 +120,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
         {
             // The match uses Like on CODE, so the section number is applied as a pattern and may
             // match more than one code.
-            var result = SolrozoCamHelper.ToContext(this._solrozoCamContext.Context).EntityManager.GetEntityList(entityClass, "CODE", ConditionOperator.Like, code);
+            var result = SolrozoCamHelper.ToContext(this.SolrozoCamContext.Context).EntityManager.GetEntityList(entityClass, "CODE", ConditionOperator.Like, code);
             // Fill(false) loads the entities before Count and enumeration are used by the caller.
             result.Fill(false); //fill the list
 
@@ -138,7 +132,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
         {
             var result = new List<ISolrozoCamCustomField>();
 
-            result.Add(new SolrozoCamCustomField("MICRO_ID", "", FieldDescriptionType.TEXT, FieldDescriptionEditableType.NOT_EDITABLE, FieldDescriptionVisibilityType.VISIBLE, null));
+            result.Add(new SolrozoCamCustomField("MICRO_ID", "", FieldDescriptionType.String, FieldDescriptionEditableType.NoEditable, FieldDescriptionVisibilityType.Visible, null));
 
             //
             return result;
@@ -204,7 +198,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
             if (message == null)
                 message = "";
             RaiseSolrozoMessageEvent(message);
-            var solrozoCamMaterialManager = new SolrozoCamMaterialManager(this._solrozoCamContext);
+            var solrozoCamMaterialManager = new SolrozoCamMaterialManager(this.SolrozoCamContext);
             foreach (var stockPlate in materialData.StockPlates)
             {
                 var quality = solrozoCamMaterialManager.FindOrCreateQuality(stockPlate.MaterialCode);

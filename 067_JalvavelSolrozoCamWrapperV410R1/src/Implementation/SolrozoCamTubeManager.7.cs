@@ -35,12 +35,12 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
         {
             bool result = true;
             INestingTubeEngine nestingTubeEngine = null;
-            // The nesting is restored to its to-cut state before the engine is filled, and oz is
-            // called three times with the same guide and one shared engine reference.
+            // The nesting is restored to its to-cut state before the engine is filled, and
+            // ExportNestingTubes is called three times with the same guide and one shared engine reference.
             RestoreToCutNesting(SolrozoCamHelper.ToContext(SolrozoCamContext.Context), calageGuide);
-            oz(ref nestingTubeEngine, "14112", calageGuide);
-            oz(ref nestingTubeEngine, "14108", calageGuide);
-            oz(ref nestingTubeEngine, "14110", calageGuide);
+            ExportNestingTubes(ref nestingTubeEngine, "14112", calageGuide);
+            ExportNestingTubes(ref nestingTubeEngine, "14108", calageGuide);
+            ExportNestingTubes(ref nestingTubeEngine, "14110", calageGuide);
 
             // When the engine is null or holds no nestings, the method returns true and sends no
             // message.
@@ -98,7 +98,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
                     // run, so whatever was deleted stays deleted.
                     if (errorMessageList != null && errorMessageList.Count > 0)
                     {
-                        StringBuilder errorMessages = oq(errorMessageList);
+                        StringBuilder errorMessages = GroupErrorMessages(errorMessageList);
                         RaiseSolrozoCAMError(errorMessages.ToString());
                         RaiseSolrozoMessageEvent(Traduction.TradWord("14461") + "14541" + Traduction.TradWord("14351") + "14541" + calageGuide);
                         result = false;
@@ -180,7 +180,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
                         continue;
                     }
 
-                    ads.DeleteReferenceTube(transaction, crossSectionEntity);
+                    ReferenceTubeHelper.DeleteReferenceTube(transaction, crossSectionEntity);
 
                     try
                     {
@@ -215,9 +215,9 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
             // Returns null, not an empty list, when no nesting is found, so callers must check for
             // null.
             List<IEntity> nestingTubeEntityList = null;
-            oz(ref nestingTubeEngine, "14600", calageGuide);
-            oz(ref nestingTubeEngine, "14170", calageGuide);
-            oz(ref nestingTubeEngine, "14185", calageGuide);
+            ExportNestingTubes(ref nestingTubeEngine, "14600", calageGuide);
+            ExportNestingTubes(ref nestingTubeEngine, "14170", calageGuide);
+            ExportNestingTubes(ref nestingTubeEngine, "14185", calageGuide);
             if (nestingTubeEngine != null && nestingTubeEngine.NestingTubeList?.Count() > 0)
             {
                 nestingTubeEntityList = new List<IEntity>();
@@ -258,9 +258,9 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
 
                     // Générer la fiche
                     string referenceTubeName = crossSectionEntity.DefaultValue;
-                    // pm runs for every cross section, even one whose workshop document is not
+                    // PurgeModelFiles runs for every cross section, even one whose workshop document is not
                     // generated afterwards.
-                    pm(context, crosssection_id32, productionApp, referenceTubeName);
+                    PurgeModelFiles(context, crosssection_id32, productionApp, referenceTubeName);
 
                     // Extraire le pdf
                     if (actcutWorkshopDocumentTubeManager.GenerateNestingTubeWorkshopDocument(context, crossSectionEntity))

@@ -1,6 +1,6 @@
 using Jalvavel.Solrozo.Base;
-using Jalvavel.Solrozo.Base.SolrozoConstants;
-using Jalvavel.Solrozo.Base.SolrozoConstants.PlateNesting;
+using static Jalvavel.Solrozo.Base.SolrozoConstants;
+using static Jalvavel.Solrozo.Base.SolrozoConstants.PlateNesting;
 using Jalvavel.Solrozo.Base.Helpers;
 using Jalvavel.Solrozo.Base.Model;
 using Jalvavel.SolrozoCam.Wrapper.Interface;
@@ -15,6 +15,11 @@ using System.Reflection;
 using Wpm.Implement.Manager;
 using Wpm.Schema.Kernel;
 using static Jalvavel.Solrozo.Base.Helpers.SolrozoHelper;
+using IContext = Wpm.Implement.Manager.IContext;
+using PlateNesting = Jalvavel.Solrozo.Base.Model.PlateNesting;
+using Directory = System.IO.Directory;
+using IEntity = Wpm.Implement.Manager.IEntity;
+using IEntityList = Wpm.Implement.Manager.IEntityList;
 
 namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
 {
@@ -181,7 +186,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
 			object obj3 = value2.GetType().GetProperty("Standard").GetValue(value2);
 			string text3 = obj3.GetType().GetProperty("Name").GetValue(obj3).ToString();
 			// The stock standard name sets the stage: STANDARD gives a final solution, SCRAP or
-			// USEDSCRAP a single scrap solution, and anything else Invalid.
+			// USEDSCRAP a single scrap solution, and anything else Unknown.
 			if (text3 == "STANDARD")
 			{
 				result.Stage = NestingStage.FinalSolution;
@@ -192,7 +197,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
 			}
 			else
 			{
-				result.Stage = NestingStage.Invalid;
+				result.Stage = NestingStage.Unknown;
 			}
 			object value3 = value2.GetType().GetProperty("Quote").GetValue(value2);
 			int.TryParse(value3.GetType().GetProperty("Id").GetValue(value3).ToString(), out index);
@@ -240,14 +245,14 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
 			PropertyInfo identifierProperty = value3.GetType().GetProperty("Identifier");
 			int result;
 			// Use the piece identifier when it parses as an integer; otherwise look the part up by
-			// name, falling back to an empty key.
+			// hashed name (as the engine names it), falling back to an empty key.
 			if (int.TryParse((identifierProperty != null) ? identifierProperty.GetValue(value3).ToString() : null, out result))
 			{
 				partKey = result.ToString();
 			}
 			else
 			{
-				partKey = prefix.NestParts?.FirstOrDefault((NestPart p) => p.Name == key)?.NestdetId.ToString() ?? string.Empty;
+				partKey = prefix.NestParts?.FirstOrDefault((NestPart p) => p.PartHashedText == key)?.NestdetId.ToString() ?? string.Empty;
 			}
 			int.TryParse(cutter.GetType().GetProperty("Nb").GetValue(cutter).ToString(), out num);
 			object obj = value.GetType().GetProperty("Extremities").GetValue(value);

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Actcut.ActcutModel;
 using Actcut.NestingManager;
 using Actcut.ResourceManager;
 using Actcut.ResourceModel;
@@ -92,7 +91,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
         /// </returns>
         public List<InterfaceSolrozoCam.INestingTube> GetNestingStages(string nestingName)
         {
-            var nestingTubes = this.FindNestingTubeAndTube(nestingName);
+            var nestingTubes = this.CreateNestingTubeListFromEntitys(nestingName);
             // A nesting without stages gives null rather than an empty list, so callers must check
             // for null.
             if (nestingTubes != null && nestingTubes.Any())
@@ -135,7 +134,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
             ICut3DMachine cutConditionSet;
             // The cutting machine and cut condition set both come from the workspace named in the
             // material data. The import cannot continue without them.
-            if (!this.GetCurrentSetting(materialData.WsName, out cuttingMachine, out cutConditionSet))
+            if (!this.FindSelectedMachine(materialData.WsName, out cuttingMachine, out cutConditionSet))
             {
                 this.RaiseSolrozoCAMError("No Cut Condition Set found in the context of the " + materialData.WsName + " workspace of the working directory");
                 return null;
@@ -144,7 +143,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
             IEntity cut3DCellEntity;
             // The 3D cut cell of the machine is required. Its Id is given to every tube created
             // from the CAD files.
-            if (!this.GetCurrentCut3DCel(context, cuttingMachine, out cut3DCellEntity))
+            if (!this.FindNestingWorkshopMachine(context, cuttingMachine, out cut3DCellEntity))
             {
                 this.RaiseSolrozoCAMError("No Cut Condition Set found in the context of the " + ((SolrozoCamBaseModel)cuttingMachine).DefaultValue + " workspace of the working directory");
                 return null;
@@ -173,7 +172,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
 
             // The result holds only the parts that produced geometry, so it can be shorter than
             // the input list.
-            var result = new MaterialData(new Core.Base.Tools.UnitConverter())
+            var result = new MaterialData(new ValvoNia.Base.Tools.UnitConverter())
             {
                 NestParts = new List<NestPart>()
             };
@@ -246,7 +245,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
 
             SolrozoCamCuttingMachine cuttingMachine;
             ICut3DMachine cutConditionSet;
-            if (!this.GetCurrentSetting(materialData.WsName, out cuttingMachine, out cutConditionSet))
+            if (!this.FindSelectedMachine(materialData.WsName, out cuttingMachine, out cutConditionSet))
             {
                 this.RaiseSolrozoCAMError("No Cut Condition Set found in the context of the " + materialData.WsName + " workspace");
                 return result;
@@ -257,12 +256,12 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
             // the amperage, the material's default cut condition set is used.
             if (materialData.Amperage != -1)
             {
-                cutConditionEntity = FindCutConditionAssociatedToMaterialWithAmperage(cutConditionSet, materialData);
+                cutConditionEntity = FindCutCondition(cutConditionSet, materialData);
             }
             
             if (cutConditionEntity == null)
             {
-                if (!this.GetCutConditionSet(cutConditionSet, materialData, out cutConditionEntity))
+                if (!this.GetDefaultLuminocouleur(cutConditionSet, materialData, out cutConditionEntity))
                 {
                     this.RaiseSolrozoCAMError("No Cut Condition Set found in the context of the " + materialData.MaterialCode + " material of the " + materialData.WsName + " workspace");
                     return result;
@@ -272,7 +271,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
             long cutConditionSetId = cutConditionEntity.Id;
 
             IEntity cut3DCellEntity;
-            if (!this.GetCurrentCut3DCel(context, cuttingMachine, out cut3DCellEntity))
+            if (!this.FindNestingWorkshopMachine(context, cuttingMachine, out cut3DCellEntity))
             {
                 this.RaiseSolrozoCAMError("No Cut Condition Set found in the context of the " + ((SolrozoCamBaseModel)cuttingMachine).DefaultValue + " workspace");
                 return result;
@@ -329,7 +328,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
 
             // The final messages only report whether parts exist for the created tubes. They do
             // not change the value returned.
-            if (this.Cad2dPartExists(context, result2))
+            if (this.TubeAutoTooling(context, result2))
             {
                 this.RaiseSolrozoMessageEvent("- " + Traduction.TradWord("Machinable") + " " + Traduction.TradWord("Reference"));
             }

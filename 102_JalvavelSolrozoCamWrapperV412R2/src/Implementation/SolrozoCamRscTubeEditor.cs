@@ -1,5 +1,4 @@
 using Actcut.ResourceManager;
-using Solrozo.Base.Common.Manager;
 using Solrozo.NetKernel;
 using Jalvavel.SolrozoCam.Wrapper.Interface;
 using Jalvavel.SolrozoCam.Wrapper.Model;
@@ -68,18 +67,18 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
 
                     // Material entries are tied to a quality through the associated-quality field,
                     // which is matched against the quality set's Id.
-                    foreach (IEntity materialEntity in cutMachine8Axes.MaterialSetEntityList.Where(ms => ms.GetFieldValueAsInt(Constants.ASSOCIATED_QUALITY) == qualitySet.Id))
+                    foreach (IEntity materialEntity in cutMachine8Axes.MaterialSetEntityList.Where(ms => ms.GetFieldValueAsInt(RscTypeField.QUALITYSET_ID) == qualitySet.Id))
                     {
                         // One entry per material entry; Description carries the entity Id as text.
                         genParams = new GenericTechnoParams()
                         {
                             MaterialCode = materialSymbol,
-                            Thickness = materialEntity.GetFieldValueAsDouble(Constants.THICKNESS),
+                            Thickness = materialEntity.GetFieldValueAsDouble(OneProfileRscField.THICKNESS),
                             Description = materialEntity.Id.ToString()
                         };
-                        genParams.EdgeGapRight = GetParameterValueDouble(cut3DMachineResourceA3D, eMachineCondition, materialEntity, Constants.CONDITION_GAPR);
-                        genParams.EdgeGapLeft = GetParameterValueDouble(cut3DMachineResourceA3D, eMachineCondition, materialEntity, Constants.CONDITION_GAPL);
-                        genParams.DefaultGap = GetParameterValueDouble(cut3DMachineResourceA3D, eMachineCondition, materialEntity, Constants.CONDITION_KERF);
+                        genParams.EdgeGapRight = GetParameterValueDouble(cut3DMachineResourceA3D, eMachineCondition, materialEntity, ParameterField.PARAMETER_FACE_2.Key);
+                        genParams.EdgeGapLeft = GetParameterValueDouble(cut3DMachineResourceA3D, eMachineCondition, materialEntity, ParameterField.PARAMETER_FACE_1.Key);
+                        genParams.DefaultGap = GetParameterValueDouble(cut3DMachineResourceA3D, eMachineCondition, materialEntity, ParameterField.DEFAULT_GAP.Key);
 
                         genericTechnoParamsList.Add(genParams);
                     }

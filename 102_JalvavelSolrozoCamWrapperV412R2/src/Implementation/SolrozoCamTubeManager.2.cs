@@ -1,26 +1,15 @@
 using Jalvavel.Solrozo.Base;
-using Jalvavel.Solrozo.Base.DataHandler.DataFile;
 using Jalvavel.Solrozo.Base.Helpers;
 using Jalvavel.Solrozo.Base.Model;
-using Jalvavel.Solrozo.CNC;
 using Jalvavel.SolrozoCam.Wrapper.Interface;
 using Jalvavel.SolrozoCam.Wrapper.Model;
-using Jalvavel.SolrozoCam.Wrapper.Model.Plane;
-using Jalvavel.SolrozoCam.Wrapper.Model.Tube;
-using Jalvavel.SolrozoCam.Wrapper.OsPlan;
-using Jalvavel.SolrozoCam.Wrapper.V412.R2.DataHandler;
-using Jalvavel.SolrozoCam.Wrapper.V412.R2.Helpers;
-using Jalvavel.SolrozoCam.Wrapper.V412.R2.Unused;
 using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using Actcut.ActcutModel;
 using Actcut.ActcutModelHelper;
 using Actcut.ActcutModelManager;
-using Actcut.ActcutModelManagerUI;
-using Actcut.ActcutRemoteControl;
 using Actcut.SolrozoCAMConstants;
 using Actcut.CommonModelManager;
 using Actcut.ResourceManager;
@@ -30,11 +19,8 @@ using Actcut.TubeModelManager;
 using Actcut.TubeModelManagerUI;
 using Actcut.TubeNestingManager;
 using Solrozo.BaseUI.ErrorMessage;
-using Solrozo.BaseUI.Utils;
-using Jalvavel.SolrozoCam.Wrapper.V412.R2.Core;
 using Wpm.Implement.Manager;
 using Wpm.Schema.Kernel;
-using Wpm.ComponentEditor.Manager;
 using IContext = Wpm.Implement.Manager.IContext;
 using IEntity = Wpm.Implement.Manager.IEntity;
 
@@ -49,7 +35,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
                 RaiseSolrozoCAMError(ValvoNia.Base.Traduction.TradWord(25724) + ValvoNia.Base.Traduction.TradWord(25760) + ValvoNia.Base.Traduction.TradWord(25756));
                 return null;
             }
-            // Stock bars are required as well, because AddStockToBatchOrder later needs something
+            // Stock bars are required as well, because CreateSingleTubeOrder later needs something
             // to nest the parts into.
             if (materialData.StockPlates == null || materialData.StockPlates.Count == 0)
             {
@@ -64,14 +50,14 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
             IContext contextWpm = SolrozoCamHelper.ToContext(SolrozoCamContext.Context);
             SolrozoCamCuttingMachine cuttingMachine;
             ICut3DMachine cut3DMachine;
-            if (!FindCuttingMachine(materialData.WsName, out cuttingMachine, out cut3DMachine))
+            if (!GetCutMachineWithCut3DMachineInfomation(materialData.WsName, out cuttingMachine, out cut3DMachine))
             {
                 RaiseSolrozoCAMError(ValvoNia.Base.Traduction.TradWord(25900) + materialData.WsName + ValvoNia.Base.Traduction.TradWord(26003));
                 return null;
             }
 
-            GetReferencesToProduce(contextWpm, materialData, out List<IEntity> references);
-            if (!TryGetMachineEntity(contextWpm, cuttingMachine, out IEntity machineEntity))
+            InitReferenceParts(contextWpm, materialData, out List<IEntity> references);
+            if (!GetSolrozoCamCuttingMachineWithCamDatabaseMachineName(contextWpm, cuttingMachine, out IEntity machineEntity))
             {
                 RaiseSolrozoCAMError(ValvoNia.Base.Traduction.TradWord(26038) + ((SolrozoCamBaseModel)cuttingMachine).DefaultValue + ValvoNia.Base.Traduction.TradWord(26003));
                 return null;
@@ -83,11 +69,11 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
             // condition matched it.
             if (materialData.Amperage != -1)
             {
-                cuttingCondition = FindCuttingConditionByAmperage(cut3DMachine, materialData);
+                cuttingCondition = GetCondition(cut3DMachine, materialData);
             }
             if (cuttingCondition == null)
             {
-                if (!TryFindCuttingCondition(cut3DMachine, materialData, out cuttingCondition))
+                if (!GetMostSuitableCutCondition(cut3DMachine, materialData, out cuttingCondition))
                 {
                     RaiseSolrozoCAMError(ValvoNia.Base.Traduction.TradWord(26066) + materialData.MaterialCode + ValvoNia.Base.Traduction.TradWord(26152) + materialData.WsName + ValvoNia.Base.Traduction.TradWord(26003));
                     return null;
@@ -118,7 +104,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
                 RaiseSolrozoCAMError(string.Format(ValvoNia.Base.Traduction.TradWord(26402), tubeGuid, materialData.WsName));
                 return null;
             }
-            IEntity tool = tubeEntity.GetFieldValueAsEntity(ToolConstants.EntityName);
+            IEntity tool = tubeEntity.GetFieldValueAsEntity(REFERENCE_ALIAS);
             if (tool == null)
             {
                 RaiseSolrozoCAMError(ValvoNia.Base.Traduction.TradWord(26422) + materialData.WsName + ValvoNia.Base.Traduction.TradWord(26003));
@@ -154,7 +140,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
             // InitReference is called after every reference has been added and before any stock is
             // added.
             batchOrder.InitReference();
-            if (!AddStockToBatchOrder(contextWpm, materialData, batchOrder))
+            if (!CreateSingleTubeOrder(contextWpm, materialData, batchOrder))
             {
                 RaiseSolrozoCAMError(ValvoNia.Base.Traduction.TradWord(26544) + materialData.WsName);
                 return null;
@@ -218,7 +204,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
                 {
                     firstIndex += materialData.PlateNestings.Max((PlateNesting pn) => pn.Index);
                 }
-                nestingTubes = CreateNestingTubeDrafting(contextWpm, rootName, firstIndex, nestings, out List<string> draftingErrors);
+                nestingTubes = CreateNestingForWorkSubPart(contextWpm, rootName, firstIndex, nestings, out List<string> draftingErrors);
                 if (draftingErrors != null && draftingErrors.Count > 0)
                 {
                     string draftingError = string.Join(Environment.NewLine, draftingErrors);
@@ -230,10 +216,10 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
                 RaiseSolrozoMessageEvent(ValvoNia.Base.Traduction.TradWord(26886));
             }
             RaiseSolrozoMessageEvent(ValvoNia.Base.Traduction.TradWord(26910) + ValvoNia.Base.Traduction.TradWord(25760) + ValvoNia.Base.Traduction.TradWord(25890));
-            // CreateBarNames is called even when nestings is null or empty. In that case
-            // nestingTubes is still null when it reaches CreateNestings.
-            Dictionary<string, string> barNames = CreateBarNames(contextWpm, rootName, nestings, materialData.KeepSolrozoProgramName);
-            return CreateNestings(materialData, nestingTubes, false, barNames);
+            // SynchronizeTubeProgramList is called even when nestings is null or empty. In that case
+            // nestingTubes is still null when it reaches GetNestings.
+            Dictionary<string, string> barNames = SynchronizeTubeProgramList(contextWpm, rootName, nestings, materialData.KeepSolrozoProgramName);
+            return GetNestings(materialData, nestingTubes, false, barNames);
         }
 
         /// <summary>
@@ -242,8 +228,8 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
         /// </summary>
         public bool CheckCustomFields(bool fixError)
         {
-            InterfaceSolrozoCam.IContext context = oq.Context;
-            List<ISolrozoCamCustomField> customFields = GetIfcCustomFields();
+            InterfaceSolrozoCam.IContext context = SolrozoCamContext.Context;
+            List<ISolrozoCamCustomField> customFields = GetCustomFields();
             if (!CreateCustomFields(context, "NestingTube", customFields, fixError))
             {
                 return false;
@@ -265,7 +251,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
             {
                 // Using &= without short-circuiting means every bar is attempted even after one
                 // fails. The result is true only if every deletion succeeds.
-                result &= DeleteBar(item, deleteAllItems);
+                result &= RestoreToCutNesting(item, deleteAllItems);
             }
             return result;
         }
@@ -294,7 +280,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
                 {
                     continue;
                 }
-                referenceTubeManager.DeleteReferenceTube(transaction, SolrozoCamHelper.ToEntity(referenceTube));
+                ReferenceTubeManager.DeleteReferenceTube(transaction, SolrozoCamHelper.ToEntity(referenceTube));
                 try
                 {
                     transaction.Save();
@@ -303,7 +289,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
                 {
                     // A failed save is logged and marks the result false. The pending changes are
                     // then reset so the failed deletion is not carried into the next part's save.
-                    ValvoNia.Base.Log.WriteLog(ex, string.Format(ValvoNia.Base.Traduction.TradWord(26949), nestingTube.Id32), "", bWriteStackTrace: false);
+                    ValvoNia.Base.Log.WriteLog(ex, string.Format(ValvoNia.Base.Traduction.TradWord(26949), nestingTube.Id32), "", false);
                     result = false;
                     transaction.ResetModifiedEntity();
                     transaction.ResetDeletedEntity();

@@ -3,29 +3,20 @@ using System.Collections.Generic;
 using System.Linq;
 using Jalvavel.SolrozoCam.Wrapper.Interface;
 using ValvoNia.Base;
-using ValvoNia.Resource.ConfigFile;
-using Jalvavel.SolrozoCam.Wrapper.Exceptions;
 using Jalvavel.SolrozoCam.Wrapper.V412.R2.ImplementationSolrozoCam;
 using Jalvavel.SolrozoCam.Wrapper.V412.R2.Drafter;
-using Jalvavel.SolrozoCam.Wrapper.Implementation.Enums;
 using Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam;
 using ValvoNia.Base.Enums;
-using Jalvavel.ApplicationDirectory;
-using Jalvavel.ConfigFile;
-using Jalvavel.Resource.Common;
 
 using Jalvavel.Solrozo.Base;
 
-using Jalvavel.SolrozoCam.Wrapper.V412.R2.Common;
 
 using Jalvavel.Solrozo.Base.Model;
 
 
-using Jalvavel.Solrozo.Base.Measure;
 
 using System.Windows.Forms;
 
-using ValvoNia.Base.ConfigFile;
 
 
 
@@ -34,35 +25,28 @@ using ValvoNia.Base.ConfigFile;
 
 
 using Actcut.ResourceManager;
-using Actcut.ActcutModel;
 using Wpm.Implement.Manager;
 using Actcut.NestingManager;
 using Actcut.CommonModelManager;
-using Actcut.Common.Constants;
 using Actcut.SolrozoCAMConstants;
-using static Wpm.Implement.Manager.FileManager;
 using static Wpm.Implement.Manager.EntityManager;
-using static Wpm.Implement.Manager.DetailManager;
-using static Wpm.Implement.Manager.XOManager;
-using static Wpm.Implement.Manager.GeometryManager;
-using static Wpm.Implement.Manager.PartManager;
-using static Wpm.Implement.Manager.DxfManager;
-using static Wpm.Implement.Manager.LogoManager;
 using static Wpm.Schema.Kernel.ConditionOperator;
 using Wpm.Schema.Kernel;
 
-using static Wpm.Implement.Manager.LabManager;
 
 using Actcut.TubeModelManager;
 using Actcut.TubeNestingManager;
+using Actcut.SolidIdentifierManager;
+using SolrozoCAMConstants = Actcut.SolrozoCAMConstants.SolrozoCAMConstants;
 
 #endregion ACTCUT
-using Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam.Hypertherm;
-using Wpm.Implement.ModelSetting;
 
 using IEntity = Wpm.Implement.Manager.IEntity;
 using IEntityList = Wpm.Implement.Manager.IEntityList;
 using INestingTube = Actcut.TubeNestingManager.INestingTube;
+using IContext = Wpm.Implement.Manager.IContext;
+using Entity = Jalvavel.SolrozoCam.Wrapper.V412.R2.ImplementationSolrozoCam.Entity;
+using EntityList = Jalvavel.SolrozoCam.Wrapper.V412.R2.ImplementationSolrozoCam.EntityList;
 
 namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
 {
@@ -90,7 +74,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
                         IEnumerable<IEntity> entityListPlane = MachineManager.GetCut3DCellEntityList(context);
                         if (entityListPlane != null && entityListPlane.Count() > 0)
                         {
-                            foreach (IEntity enity3D in entityListPlane.Where(entity3D => entity3D.GetFieldAsInt(3311) == cutMachineId))
+                            foreach (IEntity enity3D in entityListPlane.Where(entity3D => entity3D.GetFieldValueAsInt(SolrozoCAMConstants.FIELD_CUT3DCELL_MACHINE) == cutMachineId))
                             {
                                 id3DList.Add(enity3D.Id32);
                             }
@@ -98,7 +82,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
                     }
                     #endregion
                     // Find reference part
-                    IEntityList entityList = context.EntityManager.GetEntityList(3311, 3621, EQUAL, pid);
+                    IEntityList entityList = context.EntityManager.GetEntityList(KindOfTubeNesting.Name, SolidIdentifierManager.Solid2DModel.Fields.ToId, EQUAL, pid);
                     entityList.Fill(false);
                     // When cell ids exist, only a part whose cutting cell is one of them is taken.
                     // If none matches, entity stays null rather than falling back to the first
@@ -107,7 +91,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
                     {
                         foreach (var entity1 in entityList)
                         {
-                            int cutting3DId = entity1.GetFieldValueAsInt(3322);
+                            int cutting3DId = entity1.GetFieldValueAsInt("MACHINE_ID");
                             if (id3DList.Contains(cutting3DId))
                             {
                                 entity = entity1;
@@ -147,7 +131,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
                 cut3DCellEntityList = MachineManager.GetCut3DCellEntityList(context);
                 if (cut3DCellEntityList != null && cut3DCellEntityList.Count() > 0)
                 {
-                    foreach (IEntity enity3D in cut3DCellEntityList.Where(entity3D => entity3D.GetFieldAsInt(3311) == cutMachineId))
+                    foreach (IEntity enity3D in cut3DCellEntityList.Where(entity3D => entity3D.GetFieldValueAsInt(SolrozoCAMConstants.FIELD_CUT3DCELL_MACHINE) == cutMachineId))
                     {
                         id3DList.Add(enity3D.Id32);
                     }
@@ -155,13 +139,13 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
             }
             #endregion
             #region Find Tube Nesting
-            IEntityList nestingTubeEntityList = context.EntityManager.GetEntityList(3039, 3034, LIKE, tubeName);
+            IEntityList nestingTubeEntityList = context.EntityManager.GetEntityList(SolrozoCAMConstants.FAMILY_3DCELLNESTINGTUBE, SolrozoCAMConstants.FIELD_3DCELLNESTINGTUBE_NAME, LIKE, tubeName);
             #endregion
             #region Find Tube Not Used
             nestingTubeEntityList.Fill();
             // Unused tubes are matched on the same name field and appended, so both kinds come
             // back in one list.
-            IEntityList notUsedTubeEntityList = context.EntityManager.GetEntityList(3111, 3034, LIKE, tubeName);
+            IEntityList notUsedTubeEntityList = context.EntityManager.GetEntityList(SolrozoCAMConstants.FAMILY_BLISTERS_OF_3DCELLNESTINGTUBE, SolrozoCAMConstants.FIELD_3DCELLNESTINGTUBE_NAME, LIKE, tubeName);
             notUsedTubeEntityList.Fill(false);
             if (notUsedTubeEntityList != null && notUsedTubeEntityList.Count > 0)
             {
@@ -181,7 +165,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
                 List<IEntity> entities = new List<IEntity>();
                 foreach (IEntity tube in nestingTubeEntityList)
                 {
-                    int cutting3DId = tube.GetFieldValueAsInt(3320);
+                    int cutting3DId = tube.GetFieldValueAsInt(SolrozoCAMConstants.FIELD_3DCELLNESTINGTUBE_CUT3DCELL);
                     if (!id3DList.Contains(cutting3DId))
                     {
                         entities.Add(tube);
@@ -208,7 +192,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
             }
             RaiseSolrozoMessageEvent(Traduction.TradWord("Read Tube Nesting") + ": " + Traduction.TradWord("Tube Nesting is processing"));
             IContext context = null;
-            // The engine is handed by ref to PrepareTubeRelease for every nesting, so each call
+            // The engine is handed by ref to CompareTube for every nesting, so each call
             // can set or reuse the same instance.
             INestingTubeEngine nestingTubeEngine = null;
             List<Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam.INestingTube> pieceList = null;
@@ -225,7 +209,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
                 foreach (PlateNesting plateNesting in materialData.PlateNestings)
                 {
                     #region Release Part if define
-                    List<IEntity> partsToRelease = PrepareTubeRelease(ref nestingTubeEngine, plateNesting.Name);
+                    List<IEntity> partsToRelease = CompareTube(ref nestingTubeEngine, plateNesting.Name);
                     if (partsToRelease != null && partsToRelease.Count > 0)
                     {
                         listParttoRelease.AddRange(partsToRelease);
@@ -245,7 +229,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
                         if (nestingTubeList != null && nestingTubeList.Any())
                         {
                             // pieceList stays null when no nesting needed a release, and that null
-                            // goes to ReadNestingTubeDone.
+                            // goes to GetNestings.
                             if (pieceList == null)
                             {
                                 pieceList = new List<Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam.INestingTube>();
@@ -255,7 +239,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
                             bool first = true;
                             foreach (INestingTube piece in nestingTubeList)
                             {
-                                ProcessAddPiece(context, programName, piece, first);
+                                DeletePreviewImageOfTube(context, programName, piece, first);
                                 pieceList.Add(new NestingTube(piece));
                                 first = false;//only first we want to clear result attributes
                             }
@@ -267,7 +251,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
                     }
                     RaiseSolrozoMessageEvent(Traduction.TradWord("Read Tube Nesting") + ": " + Traduction.TradWord("Check there is not defeat tube"));
                     // Runs whether or not tubes were released, so every program name is checked.
-                    Dictionary<string, string> keyValuePairs = ReadNestingTubeList(context, programName, listParttoRelease, materialData.KeepSolrozoProgramName);
+                    Dictionary<string, string> keyValuePairs = SynchronizeTubeProgramList(context, programName, listParttoRelease, materialData.KeepSolrozoProgramName);
                     if (keyValuePairs != null)
                     {
                         foreach (KeyValuePair<string, string> item in keyValuePairs)
@@ -284,7 +268,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
                 #endregion                
                 // The true flag and the merged file info are passed only after every plate nesting
                 // has been read.
-                return ReadNestingTubeDone(materialData, pieceList, true, nestingFileInfo);
+                return GetNestings(materialData, pieceList, true, nestingFileInfo);
             }
             catch (Exception ex)
             {

@@ -12,12 +12,12 @@ using Actcut.TubeModelManager;
 using SOLROZONetKernel = Solrozo.NetKernel;
 using Solrozo.BaseUI.ErrorMessage;
 using Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam;
-using Jalvavel.SolrozoCam.Wrapper.IMP;
 using System.IO;
 using Actcut.NestingManager;
 using Jalvavel.Solrozo.Base.Model;
 using Actcut.TubeNestingManager;
-using Jalvavel.SolrozoCam.Wrapper.V412.R2.Model;
+using ICut3DMachine = Actcut.ResourceManager.ICut3DMachine;
+using Directory = System.IO.Directory;
 
 // ReSharper disable once CheckNamespace
 namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
@@ -69,7 +69,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
                     }
 
                     List<Tuple<int, string>> amperageList;
-                    if (!this.GetMatarialCodeInferiorCutList(cut3DMachine_V, item, out amperageList))
+                    if (!this.TryGetTotalAmperage(cut3DMachine_V, item, out amperageList))
                     {
                         this.RaiseSolrozoCAMError("정의된 사용전류(MaterialCode): " + item.MaterialCode + "는 등록된 전류가 없습니다." + "[WP명: " + item.WsName + "]");
                         continue;
@@ -93,12 +93,12 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
             {
                 // Every bar of the nesting is restored inside one transaction. That transaction is
                 // saved only after the whole loop has finished.
-                var workshopBars = GetEntity("WorkshopSheetBarWgane where Name = *", nestingName);
+                var workshopBars = GetTubeLayout("WorkshopSheetBarWgane where Name = *", nestingName);
                 if (workshopBars != null && workshopBars.Count() > 0)
                 {
                     IActcutWorkshopTubeManager workshopManager = ActcutWorkshopTubeManager.Create();
 
-                    var transaction = SolrozoCamHelper.ToContext(oq.Context).CreateTransaction();
+                    var transaction = SolrozoCamHelper.ToContext(SolrozoCamContext.Context).CreateTransaction();
                     IErrorMessageList errorMessageList = null;
 
                     foreach (var item in workshopBars)
@@ -141,7 +141,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
 
                 foreach (var item in barGuidList)
                 {
-                    var workshopBars = GetEntity("WorkshopSheetBarWgane where Name = ", item);
+                    var workshopBars = GetTubeLayout("WorkshopSheetBarWgane where Name = ", item);
                     if (workshopBars != null && workshopBars.Count() > 0)
                     {
                         IActcutWorkshopTubeManager workshopManager = ActcutWorkshopTubeManager.Create();
@@ -150,16 +150,16 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
 
                         // Each bar gets its own transaction, saved before the export below. Bars
                         // already sent stay saved if a later one throws.
-                        var transaction = SolrozoCamHelper.ToContext(oq.Context).CreateTransaction();
+                        var transaction = SolrozoCamHelper.ToContext(SolrozoCamContext.Context).CreateTransaction();
                         workshopManager.SendNestingTubeToWorkshop(transaction, workshopBars, bookNestingBarData, null, ref errorMessageList);
                         transaction.Save();
                     }
 
                     //가공공문 출력
-                    var companyLog = GetEntity("WorkshopSheetBarWgane where Name = ", item);
+                    var companyLog = GetTubeLayout("WorkshopSheetBarWgane where Name = ", item);
                     if (companyLog != null && companyLog.Count() > 0)
                     {
-                        ExportTubeSheet(context, path, companyLog, ref result);
+                        GenerateNestingTubeWorkshopDocument(context, path, companyLog, ref result);
                     }
                 }
             }

@@ -2,7 +2,6 @@ using Actcut.ActcutModelHelper;
 using Actcut.ResourceManager;
 using Actcut.ResourceModel;
 using Actcut.TubeModelManager;
-using Solrozo.UI.Dialogs;
 using Jalvavel.SolrozoCam.Wrapper.Interface;
 using Jalvavel.SolrozoCam.Wrapper.Model;
 using Jalvavel.Solrozo.Base.Model;
@@ -13,16 +12,13 @@ using System;
 using System.IO;
 using System.Reflection;
 using System.Text;
-using Actcut.CommonModelManager.AccessTable;
-using Actcut.CommonModelManager.Interface;
 using Actcut.NestingManager;
 using Actcut.CommonModelManager;
-using Actcut.CommonModelManager.Helpers;
 using Solrozo.BaseUI.ErrorMessage;
 using Solrozo.NetKernel;
 using Jalvavel.Solrozo.Base.Helpers;
 using Wpm.Implement.Manager;
-using ValvoNia.Base.KernelPropertyEditor.TypeConverter;
+using Actcut.TubeModelManagerUI;
 
 namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
 {
@@ -62,7 +58,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
 
 				// Force is false, so the sync returns whether any tube was actually modified;
 				// errors are collected rather than thrown.
-				isModified = TubeModelHelper.MachinableTubeAutoToolingSync(context, CamObjectType.Part, tubes.AsEnumerable(),tubeAutoToolingData, false, ref autoToolingMessage);
+				isModified = TubeNestingMachineImpl.MachinableTubeAutoToolingSync(context, CamObjectType.Part, tubes.AsEnumerable(),tubeAutoToolingData, false, ref autoToolingMessage);
 
 				if (autoToolingMessage != null && autoToolingMessage.Count > 0)
 				{
@@ -102,7 +98,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
 					continue;
                 }
 
-				IEntity nestInfoTube = SolrozoCamHelper.ToContext(oq.Context).EntityManager.GetEntity(tube.Id32,CategoryStrings.Table_InfoTube);
+				IEntity nestInfoTube = SolrozoCamHelper.ToContext(SolrozoCamContext.Context).EntityManager.GetEntity(tube.Id32,CategoryStrings.Table_InfoTube);
 
                 if (nestInfoTube == null)
                     continue;
@@ -139,11 +135,11 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
 					}
 
 					// Create ToProduce tube
-					IEntity newInternalTube = TubeModelHelper.CreateToProduceReferenceTube(context, sourceInternalTube, nestPart.Quantity);
+					IEntity newInternalTube = EntityCreationHelper.CreateToProduceReferenceTube(context, sourceInternalTube, nestPart.Quantity);
 					if (newInternalTube != null)
 					{
 						// Transfer fields
-						this.TransferFieldPropertyValue(nestPart, newInternalTube, FieldsToTransferForTube);
+						UpdateEntityWithNestPart(nestPart, newInternalTube, encoder);
 
 						// Add to returned parts
 						returnParts.Add(newInternalTube);

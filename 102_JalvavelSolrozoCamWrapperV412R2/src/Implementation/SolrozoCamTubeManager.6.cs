@@ -5,24 +5,23 @@ using System.Linq;
 using System.Windows.Forms;
 using Actcut.ResourceManager;
 using Actcut.TubeNestingManager;
-using Solrozo.BaseUI.Model;
 using Solrozo.NetKernel;
-using Solrozo.UI;
 using Jalvavel.Solrozo.Base.Helpers;
 using Jalvavel.Solrozo.Base.Model;
-using Jalvavel.Solrozo.Base.UserControlView;
 using Jalvavel.SolrozoCam.Wrapper.Interface;
 using Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam;
 using Jalvavel.SolrozoCam.Wrapper.V412.R2.Drafter;
 using Jalvavel.SolrozoCam.Wrapper.V412.R2.ImplementationSolrozoCam;
 using ValvoNia.Base;
-using ValvoNia.Base.Csv;
 using Wpm.Implement.Manager;
-using Wpm.Implement.ModelSetting;
 using Wpm.Schema.Kernel;
 using IEntity = Wpm.Implement.Manager.IEntity;
 using INestingTube = Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam.INestingTube;
 using NestingTube = Jalvavel.SolrozoCam.Wrapper.V412.R2.ImplementationSolrozoCam.NestingTube;
+using ICut3DMachine = Actcut.ResourceManager.ICut3DMachine;
+using IContext = Wpm.Implement.Manager.IContext;
+using IEntityList = Wpm.Implement.Manager.IEntityList;
+using Directory = System.IO.Directory;
 
 namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
 {
@@ -99,7 +98,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
                     {
                         // The default condition is put first in the list so callers can use the
                         // first entry as the preselected setting.
-                        GetCondition(machine, materialData, out condition); //get default condition for material
+                        GetMostSuitableCutCondition(machine, materialData, out condition); //get default condition for material
                         foreach (var value in conditions)
                         {
                             if(condition != null && value.Id32 == condition.Id32)
@@ -148,7 +147,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
                 workSubPart.SetFieldValue(FieldNameConstants.SP_C_SUB_PART_A_TUBE_NAME, string.Format("{0}-{1}", materialCode, materialDrawingCount++));
 
                 // Add a new nesting tube
-                nestingEngine.AddNestingTube(workSubPart, ref tubeShapePath);
+                nestingEngine.AddNestingTube(workSubPart, out tubeShapePath);
 
                 // A sub-part without a shape path is neither saved nor listed, but its new
                 // material code and name stay set on the entity.
@@ -172,7 +171,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
 
                     // Only the first nesting gets the first-flag, so the default path treatment
                     // for the material is applied once and differently from the rest.
-                    SetDefaultPathForMaterialTube(context, materialCode, nestingTubeEngine, first);
+                    DeletePreviewImageOfTube(context, materialCode, nestingTubeEngine, first);
 
                     first = false;
                 }

@@ -9,7 +9,6 @@ using Actcut.TubeModelManagerUI;
 using Actcut.TubeNestingManager;
 using Jalvavel.Solrozo.Base.Helpers;
 using Jalvavel.Solrozo.Base.Model;
-using Jalvavel.Solrozo.Base.ModelTube;
 using static Jalvavel.SolrozoCam.Wrapper.Enums.SolrozoCam;
 using Jalvavel.SolrozoCam.Wrapper.Interface;
 using ValvoNia.Base;
@@ -17,6 +16,7 @@ using ValvoNia.Base.Extensions;
 using ValvoNia.Base.Tools;
 using Wpm.Implement.Manager;
 using Wpm.Schema.Kernel;
+using Directory = System.IO.Directory;
 
 namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
 {
@@ -111,7 +111,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
                     tubeEngine = NestingTubeEngine.Create();
                     // The engine is initialised from the first layout of the first type that has
                     // any layouts. Every later layout is added on top of that base.
-                    tubeEngine.Init(oq.Context.ToContext(), layOutEnt.First());
+                    tubeEngine.Init(SolrozoCamContext.Context.ToContext(), layOutEnt.First());
                 }
 
                 foreach (IEntity sourceEnt in layOutEnt)
@@ -119,7 +119,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
                     string err = null;
                     // A failure reported through err is dropped. A layout that cannot be added
                     // simply does not appear in NestingTubeList.
-                    tubeEngine.AddNestingTube(sourceEnt, ref err);
+                    tubeEngine.AddNestingTube(sourceEnt, out err);
                 }
 
                 // This holds the engine's whole list, including tubes added by earlier layout
@@ -141,7 +141,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
         {
             // The Like operator matches on the config id field. Whatever pattern semantics the
             // tube code carries apply here.
-            var layOutEnt = oq.Context.ToContext().EntityManager.GetEntityList(
+            var layOutEnt = SolrozoCamContext.Context.ToContext().EntityManager.GetEntityList(
                 typeName,
                 SpecialTubeLayout.FIELDNAMEOFCONFIGID,
                 ConditionOperator.Like, tubeCode);
@@ -223,7 +223,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
             var msg = Traduction.TradWord("Creating the nested cut entity for each nested part");
             msg = msg ?? "";
             RaiseSolrozoMessageEvent(msg);
-            SolrozoCamMaterialManager materialManager = new SolrozoCamMaterialManager(oq);
+            SolrozoCamMaterialManager materialManager = new SolrozoCamMaterialManager(SolrozoCamContext);
             foreach (var stockTube in material.StockPlates)
             {
                 var qualityEntity = materialManager.FindOrCreateQuality(stockTube.MaterialCode);

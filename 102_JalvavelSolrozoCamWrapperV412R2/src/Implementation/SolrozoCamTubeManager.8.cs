@@ -31,9 +31,9 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
 
             // The same engine reference is passed through the three comparisons, and the last one
             // to set it decides which tubes are deleted.
-            CompareTube(ref nestingTubeEngineResult, "COMPARE_TUBE_RESTORE_1", strErrorMessage);
-            CompareTube(ref nestingTubeEngineResult, "COMPARE_TUBE_RESTORE_2", strErrorMessage);
-            CompareTube(ref nestingTubeEngineResult, "COMPARE_TUBE_RESTORE_3", strErrorMessage);
+            GetTubeEngine(ref nestingTubeEngineResult, "COMPARE_TUBE_RESTORE_1", strErrorMessage);
+            GetTubeEngine(ref nestingTubeEngineResult, "COMPARE_TUBE_RESTORE_2", strErrorMessage);
+            GetTubeEngine(ref nestingTubeEngineResult, "COMPARE_TUBE_RESTORE_3", strErrorMessage);
             // If the engine or its list is null or empty, nothing is deleted, no message is
             // raised, and the method returns true.
             if (nestingTubeEngineResult?.NestingTubeList?.Count() > 0)
@@ -53,9 +53,9 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
                     context = SolrozoCamHelper.ToContext(SolrozoCamContext.Context);
                     Transaction = (Transaction)context.CreateTransaction();
                     if (bIsAppliDebug)
-                        nestingTubeManagerUI.DeleteNestingTube(Transaction, entityNestingTubeList, false, out deleteNestingTubeResult, out errorMessageList);
+                        nestingTubeManagerUI.DeleteNestingTube(Transaction, entityNestingTubeList, false, ref deleteNestingTubeResult, ref errorMessageList);
                     else
-                        nestingTubeManagerUI.DeleteNestingTube(Transaction, entityNestingTubeList, false, out errorMessageList);
+                        nestingTubeManagerUI.DeleteNestingTube(Transaction, entityNestingTubeList, false, ref errorMessageList);
 
                     // The nesting deletion is saved before the dependent cleanup, and the helpers
                     // below reuse this same transaction.
@@ -77,7 +77,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
                     // returns false even though the transaction was already saved.
                     if (errorMessageList != null && errorMessageList.Count > 0)
                     {
-                        sbError = GetErrorMessageList(errorMessageList);
+                        sbError = BuildAutoToolingMessage(errorMessageList);
                         RaiseSolrozoCAMError(sbError.ToString());
                         RaiseSolrozoMessageEvent(TradWord("OPERAZIONE COMPLETATA") + ": " + TradWord("ERRORE") + ": " + strErrorMessage);
                         bResultRestoreToCutNesting = false;
@@ -122,7 +122,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
                 List<int> referenceTubeDependentIdList = new List<int>();
                 foreach (int referenceTubeIdToDelete in referenceTubeIdList)
                 {
-                    IEntity referenceTubeToDelete = context.EntityManager.GetEntity(referenceTubeIdToDelete, ENTITY_TUBE_CODE);
+                    IEntity referenceTubeToDelete = context.EntityManager.GetEntity(referenceTubeIdToDelete, REFERENCE_TUBE_NAME);
                     // Only tubes whose FOREIGNKEY_REFTUBE_BARH value is zero are gathered, and the
                     // ID_TT value is what gets deleted, not the listed reference tube itself.
                     if (referenceTubeToDelete != null && !(referenceTubeToDelete.GetFieldValueAsLong(FOREIGNKEY_REFTUBE_BARH) != 0))
@@ -136,7 +136,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
                     IEntity referenceTubeDependentToDelete = context.EntityManager.GetEntity(referenceTubeDependentIdToDelete, "ID_TT");
                     if (referenceTubeDependentToDelete != null)
                     {
-                        ActcutReferenceTubeManager.DeleteReferenceTube(transaction, referenceTubeDependentToDelete);
+                        ReferenceTubeHelper.DeleteReferenceTube(transaction, referenceTubeDependentToDelete);
                         try
                         {
                             transaction.Save();
@@ -171,9 +171,9 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
         {
             List<IEntity> compareTubeDifferenceList = null;
 
-            CompareTube(ref nestingTubeEngine, "COMPARE_TUBE_1", strErrorMessage);
-            CompareTube(ref nestingTubeEngine, "COMPARE_TUBE_2", strErrorMessage);
-            CompareTube(ref nestingTubeEngine, "COMPARE_TUBE_3", strErrorMessage);
+            GetTubeEngine(ref nestingTubeEngine, "COMPARE_TUBE_1", strErrorMessage);
+            GetTubeEngine(ref nestingTubeEngine, "COMPARE_TUBE_2", strErrorMessage);
+            GetTubeEngine(ref nestingTubeEngine, "COMPARE_TUBE_3", strErrorMessage);
 
             if (nestingTubeEngine != null)
             {
@@ -207,7 +207,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
                     // The entity's DefaultValue is used both as the prepared document name and as
                     // the PDF name, without ".pdf".
                     string strFileName = nestingTubeEntity.DefaultValue;
-                    PrepareNestingTubeWorkshopDocument(context, nestingTubeEntity.Id32, strPath, strFileName);
+                    ClearNestings(context, nestingTubeEntity.Id32, strPath, strFileName);
                     if (workshopDocumentTubeManager.GenerateNestingTubeWorkshopDocument(context, nestingTubeEntity) == false)
                     {
                         //Problema nella generazione dei documenti per alcuni tubi, ma non fermo il programma

@@ -1,36 +1,18 @@
-using ACTCUT.UTCT;
 using Jalvavel.Solrozo.Base;
 using Jalvavel.Solrozo.Base.Helpers;
 using Jalvavel.Solrozo.Base.Model;
 using ValvoNia.Base;
-using Jalvavel.SolrozoCam.Wrapper.Common;
-using Jalvavel.SolrozoCam.Wrapper.Common.ConditionalForm;
-using Jalvavel.SolrozoCam.Wrapper.Common.Logging;
-using Jalvavel.SolrozoCam.Wrapper.Common.Logic;
-using Jalvavel.SolrozoCam.Wrapper.DummyObjects;
 using Jalvavel.SolrozoCam.Wrapper.Interface;
 using Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam;
 using Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation;
-using Jalvavel.SolrozoCam.Wrapper.V412.R2.Machine;
-using Jalvavel.SolrozoCam.Wrapper.V412.R2.Machine.ACT;
 using ValvoNia.Cad;
-using NormeLin;
-using Jalvavel.Machine.Interfacing.Actcut.Geo;
-using Jalvavel.Machine.Interfacing.Actcut.Nesting.Extensions;
-using Jalvavel.Machine.Interfacing.Actcut.Nesting.Models;
-using Jalvavel.Machine.Interfacing.Actcut.Nesting.ModelUtils;
-using Jalvavel.Machine.Interfacing.Actcut.Nesting.ModelUtils.DrawSheet;
-using Jalvavel.Machine.Interfacing.Actcut.Nesting.ModelUtils.Extensions;
-using Jalvavel.Machine.Interfacing.Actcut.Nesting.ModelUtils.Model;
-using Jalvavel.Machine.Interfacing.Actcut.Nesting.ModelUtils.SolidIdentifier;
-using Jalvavel.Machine.Interfacing.Actcut.Nesting.Structures;
 using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using static Jalvavel.SolrozoCam.Wrapper.V412.R2.Common.RscTableEditor;
+using Directory = System.IO.Directory;
 
 namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
 {
@@ -244,8 +226,8 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
 			{
 				result.NestResults = GetNestResults(nestDetails.GetType().GetProperty("TubeNestings").GetValue(nestDetails), jobName, materialData);
 				result.Positions = GetPositions(nestDetails.GetType().GetProperty("NestedTube").GetValue(nestDetails), materialData);
-				result.StockPlate = GetStockPlate(nestDetails.GetType().GetProperty("StockTube").GetValue(nestDetails), materialData.StockPlates);
-				// The format identifier is the stock plate id as text, so GetStockPlate must
+				result.StockPlate = GetFormatTube(nestDetails.GetType().GetProperty("StockTube").GetValue(nestDetails), materialData.StockPlates);
+				// The format identifier is the stock plate id as text, so GetFormatTube must
 				// return a plate here.
 				result.FormatIdentifier = result.StockPlate.Id.ToString();
 			}
@@ -286,7 +268,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
 			}
 			else
 			{
-				nest1 = materialData.NestParts?.FirstOrDefault(n => n.Name == key)?.NestdetId.ToString();
+				nest1 = materialData.NestParts?.FirstOrDefault(n => n.PartHashedText == key)?.NestdetId.ToString();
 				nest1 = nest1 ?? string.Empty;
 			}
 
@@ -316,7 +298,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
 			{
 				foreach (var position in positions)
 				{
-					var pnPosition = GetPosition(position, materialData);
+					var pnPosition = GetLastChildPosition(position, materialData);
 					if (pnPosition != null) result.Add(pnPosition);
 				}
 			}

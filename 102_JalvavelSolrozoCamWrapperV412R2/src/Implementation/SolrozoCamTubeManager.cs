@@ -17,7 +17,6 @@ using Actcut.TubeNestingManager;
 using Actcut.SolidIdentifierManager;
 using Actcut.ResourceManager;
 using Actcut.CommonModelManager;
-using Solrozo.UI.Dstv;
 using Solrozo.BaseUI.ErrorMessage;
 using ValvoNia.Base.Tools;
 
@@ -68,7 +67,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
         /// </summary>
         public List<Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam.INestingTube> GetNestingStages(string nestingName)
         {
-            List<Actcut.TubeNestingManager.INestingTube> tmpList = GetActcutNestingStages(nestingName);
+            List<Actcut.TubeNestingManager.INestingTube> tmpList = GetNestingTubes(nestingName);
             if (tmpList != null && tmpList.Any())
             {
                 List<Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam.INestingTube> list = new List<Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam.INestingTube>();
@@ -110,7 +109,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
             // ones, instead of rejecting the part.
             solidIdentifierEngine.AllowGenerateNewSection = true;
 
-            if (!CheckMachine(materialData.WsName, out machine, out cutMachine))
+            if (!GetCutMachineWithCut3DMachineInfomation(materialData.WsName, out machine, out cutMachine))
             {
                 RaiseSolrozoCAMError(SolrozoCAMErrorString.COULD_NOT_FIND_MACHINE_CSO + materialData.WsName + SolrozoCAMErrorString.COULD_NOT_ON_ALMACAM_MLA);
                 return null;
@@ -119,7 +118,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
             Wpm.Implement.Manager.IEntity finalMachine;
             // The workshop machine must be coupled to a cut cell; the coupled entity's id, not the
             // workshop machine's, is what the reference tubes are created against.
-            if (!IsCouple(context, machine, out finalMachine))
+            if (!GetSolrozoCamCuttingMachineWithCamDatabaseMachineName(context, machine, out finalMachine))
             {
                 RaiseSolrozoCAMError(SolrozoCAMErrorString.COULD_NOT_FIND_MACHINE_CSO + machine.DefaultValue + SolrozoCAMErrorString.COULD_NOT_ON_ALMACAM_MLA);
                 return null;
@@ -154,7 +153,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
             long qualitySetId = qualitySet.Id;
             // A grade mapping is only checked when at least one part is a DSTV file; a failed
             // mapping is logged and reported but does not stop the import.
-            if (materialData.NestParts.Any(prt => prt.FileType == Solrozo3DFileType.DSTVUISFile))
+            if (materialData.NestParts.Any(prt => prt.FileType == Solrozo3DFileType.Dstv))
             {
                 if (!mgr.CheckMappingGradeItem(materialData.MaterialName, qualitySet.Id32))
                 {
@@ -180,7 +179,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
                 try
                 {
                     IErrorMessageList msgList = null;
-                    if (np.FileType == Solrozo3DFileType.DSTVUISFile)
+                    if (np.FileType == Solrozo3DFileType.Dstv)
                     {
                         int nestdetId = np.NestdetId;
                         // A DSTV part is looked up by its NestdetId on this machine; an existing
@@ -198,7 +197,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
                         IDstvConfiguration dstvConfiguration = DstvConfigurationManager.Create().GetDefaultDstvConfiguration(context);
                         // The DSTV path uses the default DSTV configuration of the context and
                         // reports parser output through parsingMessages, not through msgList.
-                        var result = ReferenceTubeManager.CreateTubeFromDSTVFile(context, stepFilePath, qualitySetId, machineID, dstvConfiguration, ref parsingMessages);
+                        var result = ReferenceTubeManager.CreateTubeFromDSTVFile(context, stepFilePath, qualitySetId, machineID, dstvConfiguration, out parsingMessages);
                         if (result.Item1 != null)
                         {
                             NestPart nestPart = new NestPart
@@ -207,7 +206,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
                                 Guid = result.Item1.Id.ToString()
                             };
 
-                            EncodePartData(np, new List<IEntity> { result.Item1 }, encoder);
+                            UpdateNestingPart(np, new List<IEntity> { result.Item1 }, encoder);
 
                             output.NestParts.Add(nestPart);
                             RaiseSolrozoMessageEvent(string.Format(SolrozoCAMMessageString.ITEM_IMPORT_SUCCESS_CSD_CSD_CSO, idxFile,
@@ -235,7 +234,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
                     {
                         // The CAD path can yield several tubes from one file; only the first
                         // tube's id goes back as the part Guid, while all of them are passed to
-                        // EncodePartData.
+                        // UpdateNestingPart.
                         IEnumerable<IEntity> result = ReferenceTubeManager.CreateTubesFromCADFile(context, stepFilePath, qualitySetId, machineID, ref solidIdentifierEngine, ref msgList);
                         if (result != null && result.Count() > 0)
                         {
@@ -244,7 +243,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
                                 PartId = np.PartId,
                                 Guid = result.First().Id.ToString()
                             };
-                            EncodePartData(np, result.ToList(), encoder);
+                            UpdateNestingPart(np, result.ToList(), encoder);
 
                             output.NestParts.Add(nestPart);
                             RaiseSolrozoMessageEvent(string.Format(SolrozoCAMMessageString.ITEM_IMPORT_SUCCESS_CSD_CSD_CSO, idxFile,
@@ -304,7 +303,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
 
 
             IContext context = SolrozoCamHelper.ToContext(this.SolrozoCamContext.Context);
-            if (!CheckMachine(materialData.WsName, out var machine, out var cutMachine))
+            if (!GetCutMachineWithCut3DMachineInfomation(materialData.WsName, out var machine, out var cutMachine))
             {
                 RaiseSolrozoCAMError(SolrozoCAMErrorString.COULD_NOT_FIND_MACHINE_CSO + materialData.WsName + SolrozoCAMErrorString.MESSAGE_SEPARATOR_CSD);
                 return false;
@@ -313,10 +312,10 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
             IEntity cutCondition = null;
             // An Amperage of -1 skips the lookup and always goes to creating a cut condition.
             if (materialData.Amperage != -1)
-                cutCondition = FindCutCondition(cutMachine, materialData);
+                cutCondition = GetCondition(cutMachine, materialData);
             if (cutCondition == null)
             {
-                if (!CreateCutCondition(cutMachine, materialData, out cutCondition))
+                if (!GetMostSuitableCutCondition(cutMachine, materialData, out cutCondition))
                 {
                     RaiseSolrozoCAMError(SolrozoCAMErrorString.COULD_NOT_FIND_CUTCONDITION_CSO + materialData.MaterialCode + SolrozoCAMErrorString.FOR_CSO + materialData.WsName + SolrozoCAMErrorString.MESSAGE_SEPARATOR_CSD);
                     return false;
@@ -325,7 +324,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
             long cutConditionId = cutCondition.Id;
 
             Wpm.Implement.Manager.IEntity cut3dCell;
-            if (!IsCouple(context, machine, out cut3dCell))
+            if (!GetSolrozoCamCuttingMachineWithCamDatabaseMachineName(context, machine, out cut3dCell))
             {
                 RaiseSolrozoCAMError(SolrozoCAMErrorString.COULD_NOT_FIND_3DCELL_CSO + machine.DefaultValue + SolrozoCAMErrorString.MESSAGE_SEPARATOR_CSD);
                 return false;
@@ -351,7 +350,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
                 // progress counter.
                 if (long.TryParse(np.Guid, out long internalId))
                 {
-                    IEntity referenceTube = context.EntityManager.GetEntity(internalId, TABLE_SOLROZO_CAM_REFERENCE_TUBE);
+                    IEntity referenceTube = context.EntityManager.GetEntity(internalId, REFERENCE_TUBE_NAME);
                     if (referenceTube == null)
                         RaiseSolrozoCAMError(string.Format(SolrozoCAMErrorString.COULD_NOT_FIND_REFERENCE_TUBE_WITH_ID_CSD_CSO, internalId, materialData.WsName));
                     // The looked-up reference tube is added to the list even when it was not
@@ -378,7 +377,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
             RaiseSolrozoMessageEvent(SolrozoCAMErrorString.ITEM_SPACE + Traduction.TradWord(SolrozoCAMMessageString.CREATING_MACHINABLE_TUBE_MLA) + SolrozoCAMMessageString.MESSAGE_SEPARATOR_HIS + Traduction.TradWord(SolrozoCAMMessageString.EXECUTION_DONE_MLA));
 
             //set dstv configuration
-            if (!SetDstvConfiguration(context, machinableTubes))
+            if (!CheckAndUpdateTubeAutoTooling(context, machinableTubes))
                 RaiseSolrozoMessageEvent(SolrozoCAMErrorString.ITEM_SPACE + Traduction.TradWord(SolrozoCAMMessageString.EXECUTION_DONE_MLA) + SolrozoCAMMessageString.MESSAGE_SEPARATOR_HIS + Traduction.TradWord(SolrozoCAMMessageString.ITEM_RUDIMENTARY));
             else
                 RaiseSolrozoMessageEvent(SolrozoCAMErrorString.ITEM_SPACE + Traduction.TradWord(SolrozoCAMMessageString.EXECUTION_DONE_MLA) + SolrozoCAMMessageString.MESSAGE_SEPARATOR_HIS + Traduction.TradWord(SolrozoCAMErrorString.EXECUTION_DONE_MLA));
@@ -388,7 +387,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
 
                 // The grade map is keyed by tube id; grades are then applied to reference tubes by
                 // part name, not by that id.
-                Dictionary<int, string> materialSet = GetMaterialGrade(context, machinableTubes);
+                Dictionary<int, string> materialSet = TubesToNestingCnc(context, machinableTubes);
                 if (materialSet != null && materialSet.Count > 0)
                 {
                     RaiseSolrozoMessageEvent(SolrozoCAMErrorString.ITEM_SPACE + Traduction.TradWord(SolrozoCAMMessageString.SEARCH_AND_ASSIGN_QUALITY_SET_MLA) + SolrozoCAMMessageString.MESSAGE_SEPARATOR_HIS + Traduction.TradWord(SolrozoCAMErrorString.EXECUTION_DONE_MLA));

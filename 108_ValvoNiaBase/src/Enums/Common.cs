@@ -1597,6 +1597,8 @@ namespace ValvoNia.Base.Enums
         eLicensingError = Error,
         InformationLog = Info,
         WarningLog = Warning,
+        // The name the 4.1.2 R2 CAM wrapper's tube manager (102) logs a material-to-quality mapping failure with (chosen: Warning).
+        W = Warning,
         /// <summary>Same as Trace.</summary>
         LOG_TRACE = Trace,
         /// <summary>Connection parameters log entry (NormeLin.Base ConnectionProvider); named by NormeLin.Base (another version); no part gives its value.</summary>

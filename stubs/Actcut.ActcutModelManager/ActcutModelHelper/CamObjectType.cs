@@ -17,6 +17,8 @@ namespace Actcut.ActcutModelHelper
         /// <summary>The 4.1.2 wrapper's (178) tube batch's object and its tube tooling's (values chosen).</summary>
         Standard = 3,
         BeamTubeBar = 4,
+        /// <summary>The 4.1.2 R2 wrapper's (102) name of its tube tooling's object (178 tools its tubes as BeamTubeBar).</summary>
+        Part = BeamTubeBar,
         /// <summary>The 4.1.3 wrapper's (042) tube batch's object (value chosen).</summary>
         Invalid = -1
     }
