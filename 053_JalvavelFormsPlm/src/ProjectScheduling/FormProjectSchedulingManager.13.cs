@@ -323,14 +323,5 @@ namespace Jalvavel.Forms.Plm.ProjectScheduling
             middleB = Math.Max(0, color.B - (color.B * percentage / 100));
             tuh = Color.FromArgb(color.A, middleR, middleG, middleB);
         }
-
-        internal static bool IsDebugInfoRequired()
-        {
-            // True only while a debugger is attached and both the left Ctrl and left Shift keys
-            // are held down at the moment of the call. The right-hand keys do not count.
-            return Debugger.IsAttached
-                && System.Windows.Input.Keyboard.IsKeyDown(System.Windows.Input.Key.LeftCtrl)
-                && System.Windows.Input.Keyboard.IsKeyDown(System.Windows.Input.Key.LeftShift);
-        }
     }
 }
