@@ -917,7 +917,17 @@ namespace Jalvavel.Solrozo.Base{
         // The stages the 4.1.0 CAM wrapper's tube manager (067) gives a tube nesting result by its stock's standard (standard: a
         // final solution; scrap or used scrap: a single scrap solution); values of their own (chosen).
         FinalSolution = 85,
-        SingleScrapSolution = 86
+        SingleScrapSolution = 86,
+        // The stages the 4.0.3 CAM wrapper (080) lists nestings by (calculated, adjusted, initial, manual) and gives a plate nesting
+        // by its engine stage name (forced, finished, processed; Finished and after are converted, so the order counts);
+        // values of their own (chosen).
+        CalculatedNesting = 100,
+        AdjustedNesting = 101,
+        InitialNesting = 102,
+        ManualNesting = 103,
+        Forced = 104,
+        Finished = 105,
+        Processed = 106
       }
       public enum OptimizeMethod {
         Normal,

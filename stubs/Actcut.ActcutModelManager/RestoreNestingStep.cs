@@ -18,6 +18,10 @@ namespace Actcut.ActcutModelManager
         // The 4.1.0 wrapper's (067) names of RestorePart (a whole root) and RestoreFromPart (a single nesting), used at the same
         // place as the 4.1.1 wrapper's.
         restoreRecallNestingSWFast = RestorePart,
-        restoreRecallNestingMDXFast = RestoreFromPart
+        restoreRecallNestingMDXFast = RestoreFromPart,
+        // The 4.0.3 wrapper's (080) names of RestoreFromPart (a sub-nesting) and RestorePart (a whole root), used at the same
+        // place as the 4.1.1 wrapper's.
+        Cutting = RestoreFromPart,
+        TransferToMachine = RestorePart
     }
 }

@@ -13,6 +13,8 @@ namespace Actcut.SolrozoCAMConstants
         // A nesting cut with kerfs (the 4.1.2 R2 wrapper's (102) form).
         WithKerfs,
         // A nesting of optimized parts (the 4.1.0 wrapper's (067) form).
-        OptimizedParts
+        OptimizedParts,
+        // A nesting imported from a nesting result (the 4.0.3 wrapper's (080) form).
+        IMPORTED
     }
 }

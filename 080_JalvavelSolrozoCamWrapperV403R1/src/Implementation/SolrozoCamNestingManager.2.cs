@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using Jalvavel.Solrozo.Base;
-using Jalvavel.Solrozo.Base.SolrozoConstants.PlateNesting;
+using static Jalvavel.Solrozo.Base.SolrozoConstants.PlateNesting;
 using Jalvavel.Solrozo.Base.Helpers;
 using Jalvavel.Solrozo.Base.Model;
 using Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam;
@@ -13,6 +13,8 @@ using Actcut.ActcutModelManager;
 using Actcut.NestingManager;
 using Actcut.ResourceManager;
 using ErrorMessage = global::Solrozo.BaseUI.ErrorMessage;
+using IEntityList = Wpm.Implement.Manager.IEntityList;
+using ICutMachine = Actcut.ResourceManager.ICutMachine;
 
 #if ForDrafter
 using SolrozoCam.DrafterRscEditor;
@@ -107,14 +109,14 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
                 INestingEngine nEngine = NestingEngine.Create();
                 try
                 {
-                    nEngine.Init(SolrozoCamHelper.ToContext(m_SolrozoCamContext.Context), nestingList.First());
+                    nEngine.Init(SolrozoCamHelper.ToContext(SolrozoCamContext.Context), nestingList.First());
 
                     foreach (var nesting in nestingList)
                     {
                         nEngine.AddNesting(nesting);
                     }
 
-                    ITransaction transaction = SolrozoCamHelper.ToContext(m_SolrozoCamContext.Context).CreateTransaction();
+                    ITransaction transaction = SolrozoCamHelper.ToContext(SolrozoCamContext.Context).CreateTransaction();
 
                     foreach (Nesting nesting in nEngine.NestingList)
                     {
@@ -155,10 +157,10 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
                     {
                         if (partGuidList.Count > 0)
                         {
-                            var pManager = new SolrozoCamPartManager(m_SolrozoCamContext, null);
+                            var pManager = new SolrozoCamPartManager(SolrozoCamContext, null);
                             var ps = deleteReference ?
                                 Wrapper.Enums.SolrozoCam.PartStep.PartAndReference :
-                                Wrapper.Enums.SolrozoCam.PartStep.Part;
+                                Wrapper.Enums.SolrozoCam.PartStep.ToProduce;
 
                             foreach (var guid in partGuidList.Distinct())
                             {
@@ -181,17 +183,17 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
             string metFileName = string.Empty;
             INestingEngine nestingEngine = null;
 
-            var context = SolrozoCamHelper.ToContext(m_SolrozoCamContext.Context);
+            var context = SolrozoCamHelper.ToContext(SolrozoCamContext.Context);
             ICutMachine cutMachine = null;
 
             if (cutMachine == null)
             {
-                cutMachine = MachineManager.Create().GetCutMachine(SolrozoCamHelper.ToContext(m_SolrozoCamContext.Context), newCutMachine.Id);
+                cutMachine = MachineManager.Create().GetCutMachine(SolrozoCamHelper.ToContext(SolrozoCamContext.Context), newCutMachine.Id);
             }
 
             var newCutMachineEntity = cutMachine == null ? null : cutMachine.MachineEntity;
 
-            var material = SolrozoCamHelper.ToEntity(new SolrozoCamMaterialManager(m_SolrozoCamContext).FindMaterialFromGradeAndThickness(materialData.MaterialCode, materialData.Thickness, true, false));
+            var material = SolrozoCamHelper.ToEntity(new SolrozoCamMaterialManager(SolrozoCamContext).FindMaterialFromGradeAndThickness(materialData.MaterialCode, materialData.Thickness, true, false));
             if (material == null) return metFileName;
 
             var condition = cutMachine.CutMachineInfo.GetDefaultCondition(material);
@@ -248,7 +250,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
                         nestingEngine = NestingEngine.Create();
                     try
                     {
-                        nestingEngine.Init(SolrozoCamHelper.ToContext(m_SolrozoCamContext.Context), nestingList.First());
+                        nestingEngine.Init(SolrozoCamHelper.ToContext(SolrozoCamContext.Context), nestingList.First());
                         foreach (var entity in nestingList)
                         {
                             nestingEngine.AddNesting(entity, ref errorMessage);

@@ -2,7 +2,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
 {
     using Actcut.ActcutModelManager;
     using Actcut.NestingManager;
-    using Solrozo.BaseUI.ErrorMessage;
+    using global::Solrozo.BaseUI.ErrorMessage;
     using Jalvavel.Solrozo.Base.Helpers;
     using Jalvavel.Solrozo.Base.Model;
     using Jalvavel.SolrozoCam.Wrapper.Interface;
@@ -16,7 +16,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
     using ValvoNia.Base.Tools;
     using Wpm.Implement.Manager;
     using Wpm.Schema.Kernel;
-    using Jalvavel.Solrozo.Base.Interface;
+    using Jalvavel.Solrozo.Base;
 
     public partial class SolrozoCamNestingManager : SolrozoCamBase, ISolrozoCamNestingManager
     {
@@ -30,7 +30,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
             var nestingEngine = NestingEngine.Create();
             // The engine is passed by ref so the filter call can fill it. The loop below reads the
             // engine's own NestingList, and the returned list only decides whether to loop at all.
-            var nestingList = GetNestingListFromFilter(nesBonFilter, ref nestingEngine);
+            var nestingList = FindNestingEntities(nesBonFilter, ref nestingEngine);
 
             if (nestingList != null && nestingList.Count() > 0)
             {
@@ -117,11 +117,11 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
 
             foreach (long refSolrozo in nestingSolrozoRefList)
             {
-                nestingEntity = SolrozoCamHelper.ToContext(fh.Context).EntityManager.GetEntity(refSolrozo, Constant.CTN_ENTITY_NAME);
+                nestingEntity = SolrozoCamHelper.ToContext(SolrozoCamContext.Context).EntityManager.GetEntity(refSolrozo, Constant.CTN_ENTITY_NAME);
 
                 if (nestingEntity != null)
                 {
-                    var bonDocs = SolrozoCamHelper.ToContext(fh.Context).EntityManager.GetEntityList("bon_doc", "Id_bon", ConditionOperator.Equal, nestingEntity.Id);
+                    var bonDocs = SolrozoCamHelper.ToContext(SolrozoCamContext.Context).EntityManager.GetEntityList("bon_doc", "Id_bon", ConditionOperator.Equal, nestingEntity.Id);
                     bonDocs.Fill(false);
 
                     foreach (IEntity bonDoc in bonDocs)
@@ -146,7 +146,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
                                 destinationPath = Path.Combine(destinationDocPath, fileName);
 
                                 // If destinationDocPath root not exist, we do not try anything.
-                                if (Directory.Exists(Path.GetPathRoot(destinationPath)))
+                                if (System.IO.Directory.Exists(Path.GetPathRoot(destinationPath)))
                                 {
                                     // Copy the file from the source to the destination
                                     File.Copy(sourcePath, destinationPath, true);
@@ -169,7 +169,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
 
                     // IMPORT DPR + PREVIEW ASSOCIE
                     var sheetEntity = nestingEntity.GetFieldValueAsEntity(Constant.AGI_FIELD_RESSOURCE);
-                    var offcutEntityList = SolrozoCamHelper.ToContext(fh.Context).EntityManager.GetEntityList(Constant.AGI_FIELD_RESSOURCE, "Id_bon", ConditionOperator.Equal, nestingEntity.Id);
+                    var offcutEntityList = SolrozoCamHelper.ToContext(SolrozoCamContext.Context).EntityManager.GetEntityList(Constant.AGI_FIELD_RESSOURCE, "Id_bon", ConditionOperator.Equal, nestingEntity.Id);
                     offcutEntityList.Fill(false);
 
                     foreach (IEntity offcutEntity in offcutEntityList)
@@ -207,7 +207,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
                     {
                         foreach (IEntity bonPGMEntity in bonPGMEntityList)
                         {
-                            IEntityList pgrmList = SolrozoCamHelper.ToContext(fh.Context).EntityManager.GetEntityList("pgm_gpao", "Id_bon", ConditionOperator.Equal, bonPGMEntity.Id);
+                            IEntityList pgrmList = SolrozoCamHelper.ToContext(SolrozoCamContext.Context).EntityManager.GetEntityList("pgm_gpao", "Id_bon", ConditionOperator.Equal, bonPGMEntity.Id);
                             pgrmList.Fill(false);
 
                             foreach (IEntity pgmEntity in pgrmList)
@@ -243,7 +243,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
             // that case.
             var exportDone = false;
 
-            var solrozoCamStockManager = new SolrozoCamStockManager(fh);
+            var solrozoCamStockManager = new SolrozoCamStockManager(SolrozoCamContext);
 
             var offcutEntity = SolrozoCamHelper.ToEntity(solrozoCamStockManager.GetSolrozoCamOffcutEntity(offcutGuid));
 
@@ -299,7 +299,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
 
             if (sheet != null)
             {
-                FlagSheetAsUsedForLaserCut(sheet, remnant);
+                CopyCustomFields(sheet, remnant);
             }
 
             // On met la replace des parts découpées au laser immédiatement
@@ -399,7 +399,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
 
                     // ASCII encoding turns any non-ASCII character, such as an accented letter,
                     // into '?'.
-                    var arrayBytesForFile = Encoding.ASCII.GetBytes(cadPreview);
+                    var arrayBytesForFile = System.Text.Encoding.ASCII.GetBytes(cadPreview);
 
                     // FileMode.Create truncates any existing preview at this path.
                     using (var fileStreamForCadpreview = new FileStream(bonDprDestinationPath, FileMode.Create, FileAccess.Write))
@@ -438,12 +438,12 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
                         {
                             if (doNesterOptimize)
                             {
-                                NesterOptimize(solrozoCamCuttingMachine, maxTime, materialData, rootName);
+                                CreateBatchOrder(solrozoCamCuttingMachine, maxTime, materialData, rootName);
                             }
 
                             if (doPathFinder)
                             {
-                                PathFinderOptimize(rootName);
+                                SendNestingToSolrozoCut(rootName);
                             }
                         }
                         catch (Exception exception)

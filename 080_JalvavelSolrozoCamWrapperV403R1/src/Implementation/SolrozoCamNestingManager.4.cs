@@ -10,11 +10,13 @@ using Actcut.ResourceManager;
 using Actcut.NestingManager;
 using Jalvavel.Solrozo.Base.Helpers;
 using Jalvavel.Solrozo.Base.Model;
-using ValvoNia.Base.Parameters;
-using ValvoNia.Base.Helpers;
+using static ValvoNia.Base.Parameters;
 using ValvoNia.Base.Extensions;
-using ValvoNia.Base.Models;
 using ValvoNia.Cad.Extensions;
+using IEntity = Wpm.Implement.Manager.IEntity;
+using IEntityList = Wpm.Implement.Manager.IEntityList;
+using INesting = Actcut.NestingManager.INesting;
+using ICutMachine = Actcut.ResourceManager.ICutMachine;
 
 namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
 {
@@ -97,8 +99,8 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
         /// </summary>
         public bool CheckCustomFields(bool fixError)
         {
-            var context = this.fh.Context;
-            return this.CreateCustomFields(context, CAMFieldsDefintionsConstants.NestingDefinitionName, this.GetNestingCustomFields(), fixError);
+            var context = this.SolrozoCamContext.Context;
+            return this.CreateCustomFields(context, CAMFieldsDefintionsConstants.NestingDefinitionName, this.GetNestingCustomFieldList(), fixError);
         }
 
         /// <summary>
@@ -117,7 +119,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
                     {
                         // The stock plate order is passed with null propagation, so a plate
                         // nesting without a stock plate still gets the other fields written.
-                        base.SetNestingInfos(nesting, plateNesting, contract, project, barIdt, barCode, barPcsId, userName, plateNesting?.StockPlate?.Commande, encoder);
+                        SetNesting(nesting, plateNesting, contract, project, barIdt, barCode, barPcsId, userName, plateNesting?.StockPlate?.Commande, encoder);
                         nesting.Save();
                     }
                 }
@@ -160,10 +162,10 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
                     {
                         // Matches stock plates to the nesting by pattern name; when several match,
                         // only the casting production of the first is written.
-                        var stocksPlatesCurrent = stockPlates.Where(pl => pl.Patern.Equals(nestingEntityName)).ToList();
+                        var stocksPlatesCurrent = stockPlates.Where(pl => pl.Name.Equals(nestingEntityName)).ToList();
                         if (stocksPlatesCurrent.Any())
                         {
-                            base.SetNestingCastingInfos(nestingEntity, stocksPlatesCurrent.First().CastingProduction, encoder);
+                            SetPartitionIndex(nestingEntity, stocksPlatesCurrent.First().CastingProduction, encoder);
                             nestingEntity.Save();
                         }
                     }
@@ -178,15 +180,15 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
             INestingEngine nestingEngine = null;
             // Nestings are gathered by three fields that may hold the material name; the same
             // engine reference is passed so all lookups share it.
-            List<INesting> nesting = this.GetNesting(ref nestingEngine, CAMFieldsConstants.NestingNameField, agiName, out _);
-            nesting.AddRange(this.GetNesting(ref nestingEngine, CAMFieldsConstants.NestingV2MaterialField, agiName, out _));
-            nesting.AddRange(this.GetNesting(ref nestingEngine, CAMFieldsConstants.NestingApacsMaterialField, agiName, out _));
+            List<INesting> nesting = this.GetNestings(ref nestingEngine, CAMFieldsConstants.NestingNameField, agiName, out _);
+            nesting.AddRange(this.GetNestings(ref nestingEngine, CAMFieldsConstants.NestingV2MaterialField, agiName, out _));
+            nesting.AddRange(this.GetNestings(ref nestingEngine, CAMFieldsConstants.NestingApacsMaterialField, agiName, out _));
             INesting nestingData = nesting?.FirstOrDefault(item => item.Name == plateNesting.Name);
             if (nestingData != null)
             {
                 // The engine is reinitialised on the found entity, and the nesting is taken again
                 // from the engine's list so that stock fields are written through that instance.
-                nestingEngine.Init(this.fh.Context.ToContext(), nestingData.NestingEntity);
+                nestingEngine.Init(this.SolrozoCamContext.Context.ToContext(), nestingData.NestingEntity);
                 INesting wpm77Nesting = nestingEngine.NestingList.FirstOrDefault(item => item.Name == plateNesting.Name);
                 // Bundle id stays 0 when no plate nesting is given.
                 int bundleId = 0;
@@ -198,13 +200,13 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
                 // comes from the plate nesting with the same name.
                 if (materialData.StockPlates != null)
                 {
-                    var stockPlate = materialData.StockPlates?.FirstOrDefault(pl => pl.Id == plateNesting.StockPlateId);
-                    base.SetNestingStockInfos(wpm77Nesting.NestingEntity, stockPlate, dprGenerationMethod, materialData.MaterialCodeTyp, materialData.ProfileCategory, bundleId, encoder);
+                    var stockPlate = materialData.StockPlates?.FirstOrDefault(pl => pl.Id == plateNesting.StockPlate?.Id);
+                    SetPartitionFields(wpm77Nesting.NestingEntity, stockPlate, dprGenerationMethod, materialData.MaterialCodeTyp, materialData.ProfileCategory, bundleId, encoder);
                 }
                 else
                 {
                     var stockPlate = materialData.PlateNestings?.FirstOrDefault(pl => pl.Name == wpm77Nesting.Name)?.StockPlate;
-                    base.SetNestingStockInfos(wpm77Nesting.NestingEntity, stockPlate, dprGenerationMethod, materialData.MaterialCodeTyp, materialData.ProfileCategory, bundleId, encoder);
+                    SetPartitionFields(wpm77Nesting.NestingEntity, stockPlate, dprGenerationMethod, materialData.MaterialCodeTyp, materialData.ProfileCategory, bundleId, encoder);
                 }
                 wpm77Nesting.NestingEntity.Save();
             }
@@ -224,10 +226,10 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
                 return false;
             }
 
-            ICutMachine cutMachine = MachineManager.Create().GetCutMachine(this.fh.Context.ToContext(), solrozoCamCuttingMachine.Id);
+            ICutMachine cutMachine = MachineManager.Create().GetCutMachine(this.SolrozoCamContext.Context.ToContext(), solrozoCamCuttingMachine.Id);
             IEntity machineEntity = (cutMachine != null) ? cutMachine.MachineEntity : null;
 
-            var solrozoMaterialManager = new SolrozoCamMaterialManager(this.fh);
+            var solrozoMaterialManager = new SolrozoCamMaterialManager(this.SolrozoCamContext);
             // The two flags are passed as given to the material lookup; a null result stops the
             // creation.
             IEntity materialEntity = solrozoMaterialManager.FindMaterialFromGradeAndThickness(materialData.MaterialCode, materialData.Thickness, true, false).ToEntity();
@@ -242,20 +244,20 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
 
             INestingEngine nestingEngine = null;
             INesting nesting = null;
-            IEntityList partEntityList = null;
+            List<IEntity> partEntityList = null;
 
-            var solrozoPartManager = new SolrozoCamPartManager(this.fh, solrozoCamCuttingMachine);
+            var solrozoPartManager = new SolrozoCamPartManager(this.SolrozoCamContext, solrozoCamCuttingMachine);
             partEntityList = solrozoPartManager.GetEntityListFromGuid(partToProduceRefList);
 
             nestingEngine = NestingEngine.Create();
             // The engine must be initialised with material, machine and condition before the
             // nesting object is built from the parts.
-            nestingEngine.Init(this.fh.Context.ToContext(), materialEntity, machineEntity, machineCondition);
-            nesting = this.CreateNestingObject(nestingEngine, materialData, plateNesting, partEntityList, color);
+            nestingEngine.Init(this.SolrozoCamContext.Context.ToContext(), materialEntity, machineEntity, machineCondition);
+            nesting = this.AddNestingToFormat(nestingEngine, materialData, plateNesting, partEntityList, color);
 
             if (nesting != null)
             {
-                var transaction = this.fh.Context.ToContext().CreateTransaction();
+                var transaction = this.SolrozoCamContext.Context.ToContext().CreateTransaction();
                 // The engine save result is kept in result, but the transaction is saved whatever
                 // that result is.
                 result &= nestingEngine.Save(transaction);
@@ -268,7 +270,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
                     nestingEntity.SetFieldValue(CAMFieldsConstants.NestingV2MaterialField, agiName);
                     nestingEntity.SetFieldValue(CAMFieldsConstants.NestingNameField, plateNesting.Name);
                     // New nestings are always written with bundle id 0.
-                    base.SetNestingStockInfos(nestingEntity, plateNesting.StockPlate, dprGenerationMethod, materialData.MaterialCodeTyp, materialData.ProfileCategory, 0, encoder);
+                    SetPartitionFields(nestingEntity, plateNesting.StockPlate, dprGenerationMethod, materialData.MaterialCodeTyp, materialData.ProfileCategory, 0, encoder);
                     nestingEntity.Save();
                     // The nesting picture is exported as a tif named after the plate nesting into
                     // the result folder.

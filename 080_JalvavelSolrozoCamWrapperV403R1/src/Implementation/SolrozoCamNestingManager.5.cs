@@ -1,4 +1,3 @@
-using Jalvavel.Solrozo.Base.Enum;
 using Jalvavel.Solrozo.Base.Helpers;
 using Jalvavel.Solrozo.Base.Model;
 using Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam;
@@ -7,7 +6,6 @@ using System.Linq;
 using ValvoNia.Base.TradCombos;
 using Jalvavel.SolrozoCam.Wrapper.Interface;
 using Jalvavel.SolrozoCam.Wrapper.V403.R1.Drafter;
-using Jalvavel.SolrozoCam.Wrapper.V403.R1.Entity;
 using System.Threading;
 using Wpm.Implement.Manager;
 using Actcut.NestingManager;
@@ -20,10 +18,12 @@ using System.IO;
 using System;
 using ValvoNia.Base;
 using Wpm.Schema.Kernel;
-using Actcut.ActcutModelManagerUI;
-using Solrozo.BaseUI.Utils;
 using Jalvavel.SolrozoCam.Wrapper.Model;
-using Jalvavel.SolrozoCam.Wrapper.V403.R1.FreeForm;
+using IEntity = Wpm.Implement.Manager.IEntity;
+using IEntityList = Wpm.Implement.Manager.IEntityList;
+using INesting = Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam.INesting;
+using ICutMachine = Actcut.ResourceManager.ICutMachine;
+using Actcut.CommonModelManager;
 
 
 namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
@@ -55,7 +55,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
 
                 foreach (INesting nesting in nestingList)
                 {
-                    var plateNesting = GetPlateNestingFromNesting(nesting, materialData, stockTypeCollection);
+                    var plateNesting = GetPlateNestingData(nesting, materialData, stockTypeCollection);
                     if (plateNesting != null)
                     {
                         plateNestingList.Add(plateNesting);
@@ -142,10 +142,10 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
                     if (!ct.IsCancellationRequested)
                     {
                         IActcutWorkshopManager actcutWorkshopManager = ActcutWorkshopManager.Create();
-                        BookNestingSheetData bookNestingSheetData = new BookNestingSheetData(SolrozoCamHelper.ToContext(fh.Context), nestingResultList, false);
+                        BookNestingSheetData bookNestingSheetData = new BookNestingSheetData(SolrozoCamHelper.ToContext(SolrozoCamContext.Context), nestingResultList, false);
                         // The send runs in its own transaction, and that transaction is saved for
                         // each name.
-                        ITransaction trans = SolrozoCamHelper.ToContext(fh.Context).CreateTransaction();
+                        ITransaction trans = SolrozoCamHelper.ToContext(SolrozoCamContext.Context).CreateTransaction();
                         actcutWorkshopManager.SendNestingToWorkshop(trans, nestingResultList, bookNestingSheetData, null, ref listError);
                         trans.Save();
                     }
@@ -196,7 +196,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
                 {
                     // The workshop document is generated once for the whole list of nesting
                     // results, before each item is extracted as a PDF.
-                    workshopDocumentManager.GenerateNestingWorkshopDocument(SolrozoCamHelper.ToContext(fh.Context), listAgiEntityData);
+                    workshopDocumentManager.GenerateNestingWorkshopDocument(SolrozoCamHelper.ToContext(SolrozoCamContext.Context), listAgiEntityData);
 
                 }
             }
@@ -212,7 +212,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
                 string fileName = itemToConvert.DefaultValue.Replace(">", "_");
                 try
                 {
-                    if (workshopDocumentManager.ExtractNestingWorkshopDocumentAsPdf(SolrozoCamHelper.ToContext(fh.Context), itemToConvert, SolrozoPathHelper.GetMetWorkDocPath(), fileName))
+                    if (workshopDocumentManager.ExtractNestingWorkshopDocumentAsPdf(SolrozoCamHelper.ToContext(SolrozoCamContext.Context), itemToConvert, SolrozoPathHelper.GetMetWorkDocPath(), fileName))
                     {
                         RaiseDocViewerCompletedEvent(fileName);
                     }
@@ -253,8 +253,8 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
             IErrorMessageList listError;
             // The sequencing tasks are built for every nesting result of the name, then run
             // synchronously before the documents are exported.
-            nestingAutoSequenceTaskList = actcutNestingManager.CreateNestingAutoSequenceTask(SolrozoCamHelper.ToContext(fh.Context), entityList, false, out listError);
-            actcutNestingManager.ExecuteNestingAutoSequenceTaskSync(SolrozoCamHelper.ToContext(fh.Context), nestingAutoSequenceTaskList.ToList(), false, ref listError);
+            nestingAutoSequenceTaskList = actcutNestingManager.CreateNestingAutoSequenceTask(SolrozoCamHelper.ToContext(SolrozoCamContext.Context), entityList, false, out listError);
+            actcutNestingManager.ExecuteNestingAutoSequenceTaskSync(SolrozoCamHelper.ToContext(SolrozoCamContext.Context), nestingAutoSequenceTaskList.ToList(), false, ref listError);
 
             // Génération du document de l'atelier
             ExportDocumentList(entityList.Select(item => item.Id).ToList());
@@ -270,12 +270,12 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
         /// <param name="nameSetting"></param>
         private void CreateBatchOrder(SolrozoCamCuttingMachine selectedMachine, int nestingTime, MaterialData materialData, string nameSetting)
         {
-            ICutMachine cutMachine = MachineManager.Create().GetCutMachine(SolrozoCamHelper.ToContext(fh.Context), selectedMachine.Id);
+            ICutMachine cutMachine = MachineManager.Create().GetCutMachine(SolrozoCamHelper.ToContext(SolrozoCamContext.Context), selectedMachine.Id);
             IEntity cutMachineEntity = cutMachine != null ? cutMachine.MachineEntity : null;
 
             #region check material
 
-            SolrozoCamMaterialManager matManager = new SolrozoCamMaterialManager(fh);
+            SolrozoCamMaterialManager matManager = new SolrozoCamMaterialManager(SolrozoCamContext);
             IEntity matEntity = SolrozoCamHelper.ToEntity(matManager.FindMaterialFromGradeAndThickness(materialData.MaterialCode, materialData.Thickness, true, false));
             // With no material for the grade and thickness, no batch order is created.
             if (matEntity == null) return;
@@ -287,9 +287,9 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
             // The default machining condition for the material is passed along with the machine to
             // the order and to every part.
             IEntity machineEntity = cutMachine.CutMachineInfo.GetDefaultCondition(matEntity);
-            IBatchOrder batchOrder = BatchOrder.Create(SolrozoCamHelper.ToContext(fh.Context), CamObjectType.Detail, matEntity, cutMachineEntity, machineEntity);
+            IBatchOrder batchOrder = BatchOrder.Create(SolrozoCamHelper.ToContext(SolrozoCamContext.Context), CamObjectType.Detail, matEntity, cutMachineEntity, machineEntity);
 
-            SolrozoCamPartManager PartManager = new SolrozoCamPartManager(fh, selectedMachine);
+            SolrozoCamPartManager PartManager = new SolrozoCamPartManager(SolrozoCamContext, selectedMachine);
 
             var guidList = PartManager.GetListFromNestPart(materialData.NestParts);
             foreach (var partEntity in PartManager.GetEntityListFromGuid(guidList))
@@ -306,7 +306,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
                 {
                     // Formats are matched on the plate's referenced id and on the material of that
                     // plate, which may differ from the order material.
-                    IEntityList formatList = SolrozoCamHelper.ToContext(fh.Context).EntityManager.GetEntityList(GlobalCache.CECFormatTableEntityName, LogicOperator.And, GlobalCache.CCEFARSC_Referenced, ConditionOperator.IsEqual, plate.Id.ToString(), GlobalCache.CCEFFMT_Material, ConditionOperator.IsEqual, sheetMaterialEntity.Id);
+                    IEntityList formatList = SolrozoCamHelper.ToContext(SolrozoCamContext.Context).EntityManager.GetEntityList(GlobalCache.CECFormatTableEntityName, LogicOperator.And, GlobalCache.CCEFARSC_Referenced, ConditionOperator.IsEqual, plate.Id.ToString(), GlobalCache.CCEFFMT_Material, ConditionOperator.IsEqual, sheetMaterialEntity.Id);
 
                     if (formatList != null)
                     {
@@ -332,7 +332,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
             IBatchSetting batchSetting = BatchSetting.Create();
             batchSetting.NestingTime = nestingTime;
             // StepStop is set to 1 for this batch run.
-            batchSetting.StepStop = 1;
+            batchSetting.StepStop = (BatchStep)1;
             #endregion Create BatchSetting
 
             #region Create BatchRunData
@@ -344,7 +344,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
             #region Create BatchRunner
             IList<IEntity> machineAutoList = null;
             IErrorMessageList messageOut = null;
-            BatchRunner bRunner = BatchRunner.Create(SolrozoCamHelper.ToContext(fh.Context), CamObjectType.Detail, batchRunnerData, null);
+            BatchRunner bRunner = BatchRunner.Create(SolrozoCamHelper.ToContext(SolrozoCamContext.Context), CamObjectType.Detail, batchRunnerData, null);
             // The batch runs synchronously out of process and fills machineAutoList with the
             // nestings it created; these nestings are then renamed with nameSetting.
             bRunner.ExecuteOutProcessSynchrone(null, ref machineAutoList, ref messageOut);
@@ -369,13 +369,13 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
             // of Id32 values.
             if (idList.Contains(@"*"))
             {
-                returnNestingResultEntityList = SolrozoCamHelper.ToContext(fh.Context).EntityManager.GetEntityList(tableName, GlobalCache.CCEFName, ConditionOperator.IsIn, idList);
+                returnNestingResultEntityList = SolrozoCamHelper.ToContext(SolrozoCamContext.Context).EntityManager.GetEntityList(tableName, GlobalCache.CCEFName, ConditionOperator.IsIn, idList);
             }
             else
             {
                 // A trailing comma is added to the Id32 list when it has none.
                 if (!idList.EndsWith(@",")) idList = idList + @",";
-                returnNestingResultEntityList = SolrozoCamHelper.ToContext(fh.Context).EntityManager.GetEntityList(tableName, GlobalCache.CCEFId32, ConditionOperator.IsIn, idList);
+                returnNestingResultEntityList = SolrozoCamHelper.ToContext(SolrozoCamContext.Context).EntityManager.GetEntityList(tableName, GlobalCache.CCEFId32, ConditionOperator.IsIn, idList);
             }
 
             // Fill loads the entities, so callers can count and enumerate them right away.

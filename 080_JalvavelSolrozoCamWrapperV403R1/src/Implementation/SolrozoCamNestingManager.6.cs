@@ -1,18 +1,13 @@
-using Jalvavel.SolrozoCam.Base.Gui;
 using Jalvavel.SolrozoCam.Wrapper.Implementation;
 using Jalvavel.SolrozoCam.Wrapper.Interface;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using Jalvavel.SolrozoCam.Wrapper.V403.R1.TubeManagement;
 using ValvoNia.Base;
-using Jalvavel.Base;
 using Jalvavel.Solrozo.Base.Helpers;
 using ValvoNia.Cad;
 using Solrozo.BaseUI.ErrorMessage;
-using Solrozo.BaseUI.Utils;
-using Jalvavel.Remoting.Client;
 
 namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
 {
@@ -51,7 +46,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
                 if (nestingEngine == null)
                 {
                     nestingEngine = Actcut.NestingManager.NestingEngine.Create();
-                    nestingEngine.Init(SolrozoCamHelper.ToContext(mContextWrapper.Context), agdEntities.First());
+                    nestingEngine.Init(SolrozoCamHelper.ToContext(SolrozoCamContext.Context), agdEntities.First());
 
                 }
 
@@ -136,7 +131,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
             // opened.
             if (nestingList == null || nestingList.Count == 0) return false;
 
-            var context = SolrozoCamHelper.ToContext(mContextWrapper.Context);
+            var context = SolrozoCamHelper.ToContext(SolrozoCamContext.Context);
 
             IEnumerable<Wpm.Implement.Manager.IEntity> nestingEntities = null;
 
@@ -182,7 +177,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
 
             if (nestingList == null || nestingList.Count == 0) return false;
 
-            var context = SolrozoCamHelper.ToContext(mContextWrapper.Context);
+            var context = SolrozoCamHelper.ToContext(SolrozoCamContext.Context);
 
             var nestingEntities = nestingList.Select(nest => nest.NestingEntity).ToList();
 
@@ -226,7 +221,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
             // Returns false when no stage holds the nesting, and nothing is deleted.
             if (nestingList == null || nestingList.Count == 0) return false;
 
-            var context = SolrozoCamHelper.ToContext(mContextWrapper.Context);
+            var context = SolrozoCamHelper.ToContext(SolrozoCamContext.Context);
 
             var nestingEntities = new List<Wpm.Implement.Manager.IEntity>();
 

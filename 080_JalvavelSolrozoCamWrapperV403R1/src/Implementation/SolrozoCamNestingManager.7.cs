@@ -2,24 +2,18 @@ using Actcut.SolidIdentifierManager;
 using Jalvavel.Solrozo.Base.Helpers;
 using Jalvavel.Solrozo.Base.Interfaces;
 using Jalvavel.Solrozo.Base.Model;
-using Jalvavel.SolrozoCam.Wrapper.Base;
 using Jalvavel.SolrozoCam.Wrapper.Enums;
 using static Jalvavel.SolrozoCam.Wrapper.Enums.SolrozoCam;
-using Jalvavel.SolrozoCam.Wrapper.Helpers;
 using Jalvavel.SolrozoCam.Wrapper.Interface;
 using Jalvavel.SolrozoCam.Wrapper.V403.R1.Drafter;
-using Jalvavel.Common.Enums;
-using Jalvavel.Common.Helpers;
 using ValvoNia.Base;
 using ValvoNia.Base.Extensions;
 using ValvoNia.Base.Tools;
-using ValvoNia.Base.Types;
 using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using Wpm.Implement.Manager;
-using Wpm.Implement.ModelManager.Interface;
 
 namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
 {
@@ -35,7 +29,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
         protected void RaiseBeforeOptimizeEvent(string agiFilePath, MaterialData materialData)
         {
             // fire event.
-            fi?.Invoke(agiFilePath, materialData);
+            BeforeOptimize?.Invoke(agiFilePath, materialData);
         }
 
         /// <summary>
@@ -45,7 +39,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
         protected void RaiseOptimizeCompletedEvent(string agiFilePath, MaterialData materialData)
         {
             // fire event
-            fj?.Invoke(agiFilePath, materialData);
+            OptimizeCompleted?.Invoke(agiFilePath, materialData);
         }
 
         /// <summary>
@@ -55,7 +49,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
         protected void RaiseDocViewerCompletedEvent(string message)
         {
             // fire event
-            fk?.Invoke(message);
+            DocViewerCompleted?.Invoke(message);
         }
 
         /// <summary>
@@ -83,7 +77,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
             foreach (int nestingId in idNestings)
             {
                 // Ids that do not resolve to a PlateNesting entity are skipped without any error.
-                IEntity nestingEntity = fh.Context.ToContext().EntityManager.GetEntity(nestingId, "PlateNesting");
+                IEntity nestingEntity = SolrozoCamContext.Context.ToContext().EntityManager.GetEntity(nestingId, "PlateNesting");
 
                 if (nestingEntity == null)
                     continue;
@@ -92,14 +86,14 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
                 // stored by the single Save call.
                 nestingEntity.SetFieldValue("NEST_File", agiName);
 
-                // GetNestName advances the seed through ref, so each call gives the next candidate
+                // GetMetFileName advances the seed through ref, so each call gives the next candidate
                 // name.
-                string nestName = GetNestName(agiName, ref seed);
+                string nestName = GetMetFileName(agiName, ref seed);
 
                 // Keep drawing new names until one is not among the existing child names. This
                 // keeps result names from clashing with nestings already linked to this job file.
                 while (childList != null && childList.Exists(childName => childName == nestName))
-                    nestName = GetNestName(agiName, ref seed);
+                    nestName = GetMetFileName(agiName, ref seed);
 
                 nestingEntity.SetFieldValue(PlateNestingTableFieldNames.NEST_Met, nestName);
 
@@ -131,7 +125,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
             foreach (int nestingId in idNestings)
             {
                 // Entities are fetched by id and table name, one for each id in the list.
-                IEntity nestingEntity = fh.Context.ToContext().EntityManager.GetEntity(nestingId, "PlateNesting");
+                IEntity nestingEntity = SolrozoCamContext.Context.ToContext().EntityManager.GetEntity(nestingId, "PlateNesting");
 
                 // The result name is read from NEST_Met, the field RenameNestingList writes, so
                 // the preview follows the latest rename.
@@ -291,7 +285,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
 
                 // The offcut is set from the stock plate before NEST_SheetProduct, which is
                 // written last.
-                SetCurrentOffcut(ie, nesting.StockPlate, encoder);
+                SetBlockPartitionFields(ie, nesting.StockPlate, encoder);
 
                 // This runs after the MefName step, so metName is the value NEST_FileData holds
                 // when the method finishes without error. It is stored without the ASCII

@@ -1,11 +1,7 @@
-using SolrozoCamBusinessLayer.CadConverter;
 using Jalvavel.SolrozoCam.Wrapper.Interface;
-using Jalvavel.SolrozoCam.Wrapper.V403.R1.AppliedFunctions;
 using Jalvavel.SolrozoCam.Wrapper.V403.R1.Drafter;
-using Jalvavel.SolrozoCam.Wrapper.V403.R1.Erp;
 using Jalvavel.Solrozo.Base;
 using Jalvavel.Solrozo.Base.Model;
-using Jalvavel.Solrozo.Base.Tool;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
@@ -121,7 +117,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
         {
             Actcut.NestingManager.IFrontLine FrontLine = null;
             Actcut.NestingManager.ICompleteFrontLine CompleteFrontLine = null;
-            var entityManager = new SolrozoCamStockManager(fh);
+            var entityManager = new SolrozoCamStockManager(SolrozoCamContext);
             var pnListRef = entityManager.GetSolrozoCamStockPlateRefList(materialData.StockPlates);
             var stockList = entityManager.GetEntityListFromGuid(pnListRef);
             foreach (var stock in stockList)
@@ -145,7 +141,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
                             nest.UtilLength = plateNesting.UtilLength;
                             // Imported nestings are always created with a multiplicity of 1.
                             nest.Multiplicity = 1;
-                            nest.NestingType = Actcut.ActcutModel.NestingCreationType.IMPORTED;
+                            nest.NestingType = Actcut.SolrozoCAMConstants.NestingCreationType.IMPORTED;
                             nest.TotalWaste = plateNesting.TotalWaste;
                             nest.Width = plateNesting.WidthUsed;
 

@@ -1,19 +1,14 @@
 using Actcut.ActcutRemoteControl;
-using Actcut.NestingManager.ModelExch;
-using Actcut.SolidIdentifierManager.RemoteControl;
-using Jalvavel.Solrozo.Base.SolrozoConstants.Enum;
 using Jalvavel.Solrozo.Base.Model;
-using Jalvavel.SolrozoCam.Wrapper.Constants;
 using Jalvavel.SolrozoCam.Wrapper.Interface;
 using Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam;
 using Jalvavel.SolrozoCam.Wrapper.V403.R1.Drafter;
-using Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation.Viewer;
 using ValvoNia.Base.TradCombos;
 using ValvoNia.Base.Tools;
-using ValvoNia.Base.Units;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using static Jalvavel.Solrozo.Base.SolrozoConstants.PlateNesting;
 
 namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
 {
@@ -79,14 +74,14 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
             // Unknown.
             switch (stage)
             {
-                case SolrozoConstants.Nesting.Forced: result.Stage = PlateNesting.NestingStage.Forced; break;
-                case SolrozoConstants.Nesting.Finished: result.Stage = PlateNesting.NestingStage.Finished; break;
+                case SolrozoConstants.Nesting.Forced: result.Stage = NestingStage.Forced; break;
+                case SolrozoConstants.Nesting.Finished: result.Stage = NestingStage.Finished; break;
                 case SolrozoConstants.Nesting.Processing:
-                case SolrozoConstants.Nesting.Processed: result.Stage = PlateNesting.NestingStage.Processed; break;
-                default: result.Stage = PlateNesting.NestingStage.Unknown; break;
+                case SolrozoConstants.Nesting.Processed: result.Stage = NestingStage.Processed; break;
+                default: result.Stage = NestingStage.Unknown; break;
             }
             // Plan infos are converted only for stages ordered at or after Finished in the enum.
-            if (result.Stage >= PlateNesting.NestingStage.Finished)
+            if (result.Stage >= NestingStage.Finished)
             {
                 SolrozoCamWrapperHelper.ConvertPlateNestingInfos(((dynamic)planData).Info, result);
             }
@@ -100,12 +95,12 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
                 {
                     result.Positions = GetPnPositions(nest.GetType().GetProperty("PartSetCutLists").GetValue(nest), materialData);
                 }
-                result.StockPlate = GetPnStockPlate(nest.GetType().GetProperty("PlateFormat").GetValue(nest), materialData.StockPlates, stockTypeList);
-                // This relies on GetPnStockPlate returning a non-null plate.
+                result.StockPlate = GetStockPlate(nest.GetType().GetProperty("PlateFormat").GetValue(nest), materialData.StockPlates, stockTypeList);
+                // This relies on GetStockPlate returning a non-null plate.
                 result.FormatIdentifier = $"{result.StockPlate.Id}";
             }
             //  Parcours la donnée avancée du nesting contenant les informations d'une jointure
-            result.AdvFrontLines = GetPnAdvFrontLines(nest.GetType().GetProperty("StarLines").GetValue(nest));
+            result.AdvFrontLines = GetAdvFrontline(nest.GetType().GetProperty("StarLines").GetValue(nest));
 
             // Fix_v3.43 Ajout des zones de jointure.
             //  Parcours la donnée avancée du nesting contenant les informations des zones de jointure
@@ -148,7 +143,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
             }
             else
             {
-                partKey = materialData.NestParts?.FirstOrDefault(part => part.Reference.Equals(key))?.NestdetId.ToString() ?? string.Empty;
+                partKey = materialData.NestParts?.FirstOrDefault(part => part.PartName.Equals(key))?.NestdetId.ToString() ?? string.Empty;
             }
 
             int.TryParse(data.NestNumber.ToString(), out int qty);
@@ -197,7 +192,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
         {
             var @part = data.PartCut;
             string partKeyName = @part.PartKeyName.ToString();
-            dynamic nestPart = materialData.NestParts?.FirstOrDefault(item => item.Reference.Equals(partKeyName));
+            dynamic nestPart = materialData.NestParts?.FirstOrDefault(item => item.PartName.Equals(partKeyName));
             string partKey = nestPart?.NestdetId.ToString() ?? string.Empty;
 
             double.TryParse(data.Angle.ToString(), out double angle);
@@ -255,7 +250,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
                 p.FlamesNb -= savedFlamesNb;
 
                 // CONTOURING
-                nestPart = materialData.NestParts?.FirstOrDefault(item => item.Reference.Equals(partKeyName));
+                nestPart = materialData.NestParts?.FirstOrDefault(item => item.PartName.Equals(partKeyName));
                 if (nestPart != null)
                 {
                     //Fix : on enlève "savedFlamesNb" au nb de flammes du contour. Solution temporaire valide sur les cas courants, à revoir si on a une solution au niveau plus élevé

@@ -9,18 +9,11 @@ using Actcut.TubeNestingManager;
 using ValvoNia.Base;
 using ValvoNia.Cad;
 using Jalvavel.Solrozo.Base.Interfaces;
-using Jalvavel.Solrozo.Base.Implement;
-using Jalvavel.SolrozoCam.Wrapper.Utility;
 using Jalvavel.SolrozoCam.Wrapper.Interface;
-using Jalvavel.SolrozoCam.Wrapper.Interface.EntitySolrozoCam;
 using Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam;
 using Jalvavel.SolrozoCam.Wrapper.V403.R1.Drafter;
-using Jalvavel.SolrozoCam.Wrapper.V403.R1.ImplementationActcut;
 using Jalvavel.SolrozoCam.Wrapper.V403.R1.ImplementationSolrozoCam;
-using Jalvavel.SolrozoCam.Wrapper.V403.R1.ImplementationEntity;
-using Jalvavel.SolrozoCam.Wrapper.V403.R1.ImplementationEntitySolrozoCam;
-using Jalvavel.SolrozoCam.Wrapper.V403.R1.ImplementationEntitySolrozoCam.NcExchn;
-using Jalvavel.SolrozoCam.Wrapper.V403.R1.ImplementationEntitySolrozoCam.NcFile;
+using IEntity = Wpm.Implement.Manager.IEntity;
 
 namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
 {

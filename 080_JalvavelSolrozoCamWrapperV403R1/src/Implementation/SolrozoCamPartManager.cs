@@ -7,6 +7,7 @@ using ValvoNia.Base.Extensions;
 using SolrozoCAM = Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation;
 using ActcutModelManager = Actcut.ActcutModelManager;
 using ResourceManager = Actcut.ResourceManager;
+using Core = ValvoNia;
 
 namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
 {
@@ -74,7 +75,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
                 {
                     // The drafter is created once, with the model id and this manager's cut
                     // machine. Changing SolrozoCamCuttingMachine afterwards does not rebuild it.
-                    this.SolrozoCamDrafter = new Jalvavel.SolrozoCam.Wrapper.V403.R1.Drafter.SolrozoCamDrafter(SolrozoCamUtil.SolrozoCamBinPath, SolrozoCAM.SolrozoCamHelper.ToContext(cbc.Context).Model.Id32, Convert.ToInt32(this.cm.Id));
+                    this.SolrozoCamDrafter = new Jalvavel.SolrozoCam.Wrapper.V403.R1.Drafter.SolrozoCamDrafter(SolrozoCamUtil.SolrozoCamBinPath, SolrozoCamHelper.ToContext(cbc.Context).Model.Id32, Convert.ToInt32(this.cm.Id));
                 }
                 return this.SolrozoCamDrafter;
             }
@@ -88,7 +89,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
                 // null when no context is set.
                 if (this.cbc != null)
                 {
-                    Wpm.Implement.Manager.IEntityList list = SolrozoCAM.SolrozoCamHelper.ToContext(this.cbc.Context).EntityManager.GetEntityList("MACHINABLE_PART", "_CUT_MACHINE_TYPE", Wpm.Schema.Kernel.ConditionOperator.Equal, this.cm.Id);
+                    Wpm.Implement.Manager.IEntityList list = SolrozoCamHelper.ToContext(this.cbc.Context).EntityManager.GetEntityList("MACHINABLE_PART", "_CUT_MACHINE_TYPE", Wpm.Schema.Kernel.ConditionOperator.Equal, this.cm.Id);
                     list.Fill(false);
                     this.partList = (from item in list select new Model.SolrozoCamPart(item.Id, item.DefaultValue)).ToList<Model.SolrozoCamPart>();
                     return this.partList;
@@ -109,7 +110,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
             //On récupère toutes les infos nécessaires : CM, défaut condition...
             SolrozoCAM.SolrozoCamMaterialManager materialManager = new SolrozoCAM.SolrozoCamMaterialManager(this.cbc);
             ActcutModelManager.IActcutReferenceManager actcutRM = ActcutModelManager.ActcutReferenceManager.Create();
-            ResourceManager.ICutMachine cutMachine = SolrozoCAM.SolrozoCamHelper.ToCutMachine(cuttingMachineManager.GetCutMachine(this.cm.Id));
+            ResourceManager.ICutMachine cutMachine = SolrozoCamHelper.ToCutMachine(cuttingMachineManager.GetCutMachine(this.cm.Id));
             partTools = null;
             if (cutMachine == null)
                 return ret;
@@ -120,7 +121,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
             Core.Cad.Cam3D.BaseData.Profile profile = part.GetProfile();
             if (profile == null)
                 return ret;
-            Wpm.Implement.Manager.IEntity materialCode = SolrozoCAM.SolrozoCamHelper.ToEntity(materialManager.FindMaterialFromGradeAndThickness(materialCodeName, profile.GetThickness(), true, false));
+            Wpm.Implement.Manager.IEntity materialCode = SolrozoCamHelper.ToEntity(materialManager.FindMaterialFromGradeAndThickness(materialCodeName, profile.GetThickness(), true, false));
             if (materialCode == null)
                 return ret;
             //récup la condition machining part / CM / Matériau
@@ -135,18 +136,18 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
             //On charge ou on crée le bin file via actcut3DRM
             this.Drafter.CustomizedMethod = this.CustomizedMethod;
 
-            if (partAction != Solrozo.Base.SolrozoCamConstants.Drafter.ExportPartAction.CreateNewPart)
+            if (partAction != Solrozo.Base.SolrozoCamConstants.Drafter.ExportPartAction.Create)
             {
                 //récupère la référence existante
                 onCreateMachinablePart = this.CreateOnCreateMachinablePartAction(actcutRM);
                 mpEnt = this.FindReference(partGuid, materialCode.Id);
             }
 
-            // The existing geometry is updated unless the action is CreateNewPart, or it is
-            // CreateFromModifiedPart with no reference found for this material. Those two cases
+            // The existing geometry is updated unless the action is Create, or it is
+            // Update with no reference found for this material. Those two cases
             // fall through to the creation branch below.
-            if (partAction != Solrozo.Base.SolrozoCamConstants.Drafter.ExportPartAction.CreateNewPart
-                && (partAction != Solrozo.Base.SolrozoCamConstants.Drafter.ExportPartAction.CreateFromModifiedPart || mpEnt != null))
+            if (partAction != Solrozo.Base.SolrozoCamConstants.Drafter.ExportPartAction.Create
+                && (partAction != Solrozo.Base.SolrozoCamConstants.Drafter.ExportPartAction.Update || mpEnt != null))
             {
                 Core.Base.Log.WriteLog(Core.Base.Enums.LogEventType.Information, "SolrozoCamPartManager.PartExportFromCam3D - Mise à jour de la pièce [" + partGuid + "]");
                 ret = this.CreateAndPutOnSheetBase(partGuid, partCam3D, toolingGrants, bradavanStartingPoints, actcutRM, mpEnt, out mpId, out partTools, cutMachine.MachineEntity, defautCondition);
@@ -156,7 +157,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
                 // A modified part with no reference for the requested material is looked up again
                 // under any material. Its material is then changed, with preparation, and every
                 // part reported as changed is saved inside one transaction.
-                if (partAction == Solrozo.Base.SolrozoCamConstants.Drafter.ExportPartAction.CreateFromModifiedPart && mpEnt == null)
+                if (partAction == Solrozo.Base.SolrozoCamConstants.Drafter.ExportPartAction.Update && mpEnt == null)
                 {
                     Core.Base.Log.WriteLog(Core.Base.Enums.LogEventType.Information, "SolrozoCamPartManager.PartExportFromCam3D - Création seulement usinage [" + partGuid + @"]...");
                     mpEnt = this.FindReference(partGuid, -1);
@@ -164,12 +165,12 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
                     ActcutModelManager.ChangeReferenceMaterialData materialData = new ActcutModelManager.ChangeReferenceMaterialData();
                     materialData.MaterialId = materialCode.Id;
                     materialData.DoPreparation = true;
-                    Wpm.Implement.Manager.ITransaction transaction = SolrozoCAM.SolrozoCamHelper.ToContext(this.cbc.Context).CreateTransaction();
+                    Wpm.Implement.Manager.ITransaction transaction = SolrozoCamHelper.ToContext(this.cbc.Context).CreateTransaction();
                     IList<Wpm.Implement.Manager.IEntity> changedParts = null;
                     global::Solrozo.BaseUI.ErrorMessage.IErrorMessageList errors = null;
-                    actcutRM.ChangeReferenceMaterial(transaction, mpEnt, materialData, ref changedParts, ref errors);
+                    actcutRM.ChangeReferenceMaterial((Wpm.Implement.Manager.Transaction)transaction, mpEnt, materialData, ref changedParts, ref errors);
                     foreach (Wpm.Implement.Manager.IEntity changedPart in changedParts)
-                        actcutRM.SaveMachinablePart(SolrozoCAM.SolrozoCamHelper.ToContext(this.cbc.Context), changedPart, true);
+                        actcutRM.SaveMachinablePart(SolrozoCamHelper.ToContext(this.cbc.Context), changedPart, true);
                     transaction.Save();
                 }
 
@@ -194,7 +195,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
                     else
                     {
                         //même machine, on vérifie aussi le dessin à plat de la machinable part
-                        Wpm.Implement.Manager.IEntity mp = SolrozoCAM.SolrozoCamHelper.ToEntity(this.FindMachinablePart(partGuid, this.cm.Id));
+                        Wpm.Implement.Manager.IEntity mp = SolrozoCamHelper.ToEntity(this.FindMachinablePart(partGuid, this.cm.Id));
                         partLeft = mp != null ? mp.GetFieldValueAsDouble("LEFT") : 0.0;
                         partBottom = mp != null ? mp.GetFieldValueAsDouble("BOTTOM") : 0.0;
                         if (Math.Abs(partLeft - 0.0) < 0.01 || Math.Abs(partBottom - 0.0) < 0.01)
@@ -231,7 +232,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
 
             // The SOLROZO_PCE entity is looked up by the id produced by whichever branch ran. When no
             // branch set it, mpId stays -1.
-            Wpm.Implement.Manager.IEntity PIO = SolrozoCAM.SolrozoCamHelper.ToContext(this.cbc.Context).EntityManager.GetEntity(mpId, "SOLROZO_PCE");
+            Wpm.Implement.Manager.IEntity PIO = SolrozoCamHelper.ToContext(this.cbc.Context).EntityManager.GetEntity(mpId, "SOLROZO_PCE");
 
             #region Patch MADA-376649
             var version = this.SolrozoCamUtil.Version;
@@ -276,13 +277,13 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
             bool ret = false;
             Core.Base.Log.WriteLog(Core.Base.Enums.LogEventType.Information, "SolrozoCamPartManager.PartExportFrom3DFile - Export DPR de la pièce [" + partGuid + "]");
             //On récupère toutes les infos nécessaires : CM, défaut condition...
-            ResourceManager.ICutMachine cutMachine = SolrozoCAM.SolrozoCamHelper.ToCutMachine(cuttingMachineManager.GetCutMachine(this.cm.Id));
+            ResourceManager.ICutMachine cutMachine = SolrozoCamHelper.ToCutMachine(cuttingMachineManager.GetCutMachine(this.cm.Id));
             partTools = null;
             if (cutMachine == null)
                 return ret;
             SolrozoCAM.SolrozoCamMaterialManager materialManager = new SolrozoCAM.SolrozoCamMaterialManager(this.cbc);
             //récup matériau
-            Wpm.Implement.Manager.IEntity materialCode = SolrozoCAM.SolrozoCamHelper.ToEntity(materialManager.FindMaterialFromGradeAndThickness(materialCodeName, partThickness, true, false));
+            Wpm.Implement.Manager.IEntity materialCode = SolrozoCamHelper.ToEntity(materialManager.FindMaterialFromGradeAndThickness(materialCodeName, partThickness, true, false));
             if (materialCode == null)
                 return ret;
             Wpm.Implement.Manager.IEntity quality = materialManager.FindOrCreateQuality(materialCodeName);
@@ -296,7 +297,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
             ActcutModelManager.IActcutReferenceManager actcutRM = ActcutModelManager.ActcutReferenceManager.Create();
             //CHARGER/ Créer le 3D depuis le fichier
             //retourne une paire de CuttingObject RemnantPart
-            IEnumerable<(Wpm.Implement.Manager.IEntity cuttingObject, Wpm.Implement.Manager.IEntity remnantPart)> tupleResult = actcutRM.CreateReferenceFrom3DFile(SolrozoCAM.SolrozoCamHelper.ToContext(this.cbc.Context), partGuid, fileName, quality, cutMachine.MachineEntity, defautCondition);
+            IEnumerable<(Wpm.Implement.Manager.IEntity cuttingObject, Wpm.Implement.Manager.IEntity remnantPart)> tupleResult = actcutRM.CreateReferenceFrom3DFile(SolrozoCamHelper.ToContext(this.cbc.Context), partGuid, fileName, quality, cutMachine.MachineEntity, defautCondition)?.Select(t => (t.Item1, t.Item2));
 
             // Each cutting object and remnant pair is processed. The result becomes true as soon
             // as one chamfer preparation succeeds, and partTools keeps the tools of the last pair.
@@ -310,7 +311,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
 
                     // The remnant part is saved before chamfer preparation starts on its cutting
                     // object.
-                    actcutRM.SaveMachinablePart(SolrozoCAM.SolrozoCamHelper.ToContext(this.cbc.Context), remnantPart, true);
+                    actcutRM.SaveMachinablePart(SolrozoCamHelper.ToContext(this.cbc.Context), remnantPart, true);
 
 
                     Action<int> afterCreateMachinablePart = this.CreateOnCreateMachinablePartAction(actcutRM);
@@ -327,7 +328,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
         public bool PartExportPreview(Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam.IEntity resultPart, string emfFile)
         {
             ActcutModelManager.IActcutReferenceManager actcutRM = ActcutModelManager.ActcutReferenceManager.Create();
-            Wpm.Implement.Manager.IEntity up = SolrozoCAM.SolrozoCamHelper.ToEntity(resultPart);
+            Wpm.Implement.Manager.IEntity up = SolrozoCamHelper.ToEntity(resultPart);
             return this.PartExportPreview(emfFile, actcutRM, up);
         }
 
@@ -337,7 +338,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
         {
             // A cutMachineId of -1 means the manager's own cut machine is used.
             long machineId = cutMachineId == -1 ? this.cm.Id : cutMachineId;
-            Wpm.Implement.Manager.IEntityList list = SolrozoCAM.SolrozoCamHelper.ToContext(this.cbc.Context).EntityManager.GetEntityList("MACHINABLE_PART", Wpm.Schema.Kernel.LogicOperator.And, "_CUT_MACHINE_TYPE", Wpm.Schema.Kernel.ConditionOperator.Equal, machineId, "NAME", Wpm.Schema.Kernel.ConditionOperator.Equal, partName);
+            Wpm.Implement.Manager.IEntityList list = SolrozoCamHelper.ToContext(this.cbc.Context).EntityManager.GetEntityList("MACHINABLE_PART", Wpm.Schema.Kernel.LogicOperator.And, "_CUT_MACHINE_TYPE", Wpm.Schema.Kernel.ConditionOperator.Equal, machineId, "NAME", Wpm.Schema.Kernel.ConditionOperator.Equal, partName);
             list.Fill(false);
             // An exact NAME match on this machine returns the first machinable part of that
             // reference. Otherwise a case-insensitive match on DefaultValue is tried among all
@@ -346,9 +347,9 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
             {
                 ActcutModelManager.IActcutReferenceManager actcutRM = ActcutModelManager.ActcutReferenceManager.Create();
                 Wpm.Implement.Manager.IEntity reference = list.First<Wpm.Implement.Manager.IEntity>();
-                return new Jalvavel.SolrozoCam.Wrapper.V403.R1.ImplementationSolrozoCam.Entity(actcutRM.GetReferenceMachinablePartList(SolrozoCAM.SolrozoCamHelper.ToContext(this.cbc.Context), reference).FirstOrDefault<Wpm.Implement.Manager.IEntity>());
+                return new Jalvavel.SolrozoCam.Wrapper.V403.R1.ImplementationSolrozoCam.Entity(actcutRM.GetReferenceMachinablePartList(SolrozoCamHelper.ToContext(this.cbc.Context), reference).FirstOrDefault<Wpm.Implement.Manager.IEntity>());
             }
-            Wpm.Implement.Manager.IEntityList machinablePartList = SolrozoCAM.SolrozoCamHelper.ToContext(this.cbc.Context).EntityManager.GetEntityList("MACHINABLE_PART", "_CUT_MACHINE_TYPE", Wpm.Schema.Kernel.ConditionOperator.Equal, machineId);
+            Wpm.Implement.Manager.IEntityList machinablePartList = SolrozoCamHelper.ToContext(this.cbc.Context).EntityManager.GetEntityList("MACHINABLE_PART", "_CUT_MACHINE_TYPE", Wpm.Schema.Kernel.ConditionOperator.Equal, machineId);
             machinablePartList.Fill(false);
             return new Jalvavel.SolrozoCam.Wrapper.V403.R1.ImplementationSolrozoCam.Entity(machinablePartList.FirstOrDefault<Wpm.Implement.Manager.IEntity>(item => item.DefaultValue.ToUpperInvariant() == partName.ToUpperInvariant()));
         }
@@ -368,7 +369,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
                     Solrozo.Base.Model.NestPart todoNestPart = nestPartsGr.First();
                     bool createPart = false;
                     Wpm.Implement.Manager.IEntity todoCuttingObject = null;
-                    Wpm.Implement.Manager.IEntityList cuttingObjectList = SolrozoCAM.SolrozoCamHelper.ToContext(this.cbc.Context).EntityManager.GetEntityList("CUTTING_OBJECT", "_TO_PRODUCE_REFERENCE", Wpm.Schema.Kernel.ConditionOperator.Equal, todoNestPart.Guid);
+                    Wpm.Implement.Manager.IEntityList cuttingObjectList = SolrozoCamHelper.ToContext(this.cbc.Context).EntityManager.GetEntityList("CUTTING_OBJECT", "_TO_PRODUCE_REFERENCE", Wpm.Schema.Kernel.ConditionOperator.Equal, todoNestPart.Guid);
                     if (cuttingObjectList != null)
                         cuttingObjectList.Fill(false);
                     if (cuttingObjectList != null && cuttingObjectList.Count > 0)
@@ -398,7 +399,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
                         if (createPart)
                             partToProduceRefList.AddRange(this.CreateNewMachinablePart(nestPartsGr.ToList<Solrozo.Base.Model.NestPart>(), todoCuttingObject, forceCreation));
 
-                        Wpm.Implement.Manager.IEntity machPce = SolrozoCAM.SolrozoCamHelper.ToEntity(this.FindMachinablePart(todoNestPart.Guid, -1L));
+                        Wpm.Implement.Manager.IEntity machPce = SolrozoCamHelper.ToEntity(this.FindMachinablePart(todoNestPart.Guid, -1L));
                         // The non-short-circuit '|' guarantees that both the gap and the rotation
                         // options are written before deciding whether to save.
                         if (machPce != null && (this.UpdatePartGapParam(todoNestPart, machPce) | this.UpdateAllRotationOptions(todoNestPart, machPce)))
@@ -408,7 +409,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
                         {
                             IEnumerable<Wpm.Implement.Manager.IEntity> list = null;
                             ActcutModelManager.IActcutReferenceManager actcutRM = ActcutModelManager.ActcutReferenceManager.Create();
-                            list = actcutRM.GetReferenceMachinablePartList(SolrozoCAM.SolrozoCamHelper.ToContext(this.cbc.Context), todoCuttingObject);
+                            list = actcutRM.GetReferenceMachinablePartList(SolrozoCamHelper.ToContext(this.cbc.Context), todoCuttingObject);
                             if (list != null && list.Count<Wpm.Implement.Manager.IEntity>() > 0)
                             {
                                 foreach (Wpm.Implement.Manager.IEntity remParts in list)
@@ -417,7 +418,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
                                     // parts of the reference are saved again. The part already
                                     // handled above (machPce) is excluded by comparing ids.
                                     if ((machPce != null ? machPce.Id32 : -1) != remParts.Id32)
-                                        actcutRM.SaveMachinablePart(SolrozoCAM.SolrozoCamHelper.ToContext(this.cbc.Context), remParts, true);
+                                        actcutRM.SaveMachinablePart(SolrozoCamHelper.ToContext(this.cbc.Context), remParts, true);
                                 }
                             }
                         }
@@ -430,7 +431,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
         private List<long> CreateNewMachinablePart(List<Solrozo.Base.Model.NestPart> bradavanNestPart, Wpm.Implement.Manager.IEntity todoCuttingObject, bool forceCreation)
         {
             List<long> partToProduceRefList = new List<long>();
-            Wpm.Implement.Manager.IEntityList nestingPartList = SolrozoCAM.SolrozoCamHelper.ToContext(this.cbc.Context).EntityManager.GetEntityList("SOLROZO_PCE", "_TO_PRODUCE_REFERENCE", Wpm.Schema.Kernel.ConditionOperator.Equal, bradavanNestPart.First().Guid);
+            Wpm.Implement.Manager.IEntityList nestingPartList = SolrozoCamHelper.ToContext(this.cbc.Context).EntityManager.GetEntityList("SOLROZO_PCE", "_TO_PRODUCE_REFERENCE", Wpm.Schema.Kernel.ConditionOperator.Equal, bradavanNestPart.First().Guid);
             nestingPartList.Fill(false);
             // New SOLROZO_PCE rows are created when none exist for this Guid, or when creation is
             // forced. Otherwise the existing rows are matched to nest parts through
@@ -439,7 +440,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
             {
                 foreach (Solrozo.Base.Model.NestPart nestPart in bradavanNestPart)
                 {
-                    Wpm.Implement.Manager.IEntity nestingPart = SolrozoCAM.SolrozoCamHelper.ToContext(this.cbc.Context).EntityManager.CreateEntity("SOLROZO_PCE");
+                    Wpm.Implement.Manager.IEntity nestingPart = SolrozoCamHelper.ToContext(this.cbc.Context).EntityManager.CreateEntity("SOLROZO_PCE");
                     nestingPart.SetFieldValue("_CUTTING_OBJECT", todoCuttingObject.Id);
                     this.FillMachinablePart(partToProduceRefList, nestPart, nestingPart);
                 }
@@ -556,14 +557,14 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
             //options de rotation
             bool asym = nedPart.AllowSymX || nedPart.AllowSymY;
             // The rotation flags are checked in priority order: AllowAnyRotation, then
-            // AllowRotation90, then AllowSymXY. When none of them is set, XYAndSymX is used.
-            Solrozo.Base.Enums.RotationAuthorization rAuth = Solrozo.Base.Enums.RotationAuthorization.XYAndSymX;
+            // AllowRotation90, then AllowSymXY. When none of them is set, None is used.
+            Solrozo.Base.Enums.RotationAuthorization rAuth = Solrozo.Base.Enums.RotationAuthorization.None;
             if (nedPart.AllowAnyRotation)
-                rAuth = Solrozo.Base.Enums.RotationAuthorization.XYAndSymXandSymY;
+                rAuth = Solrozo.Base.Enums.RotationAuthorization.Any;
             else if (nedPart.AllowRotation90)
                 rAuth = Solrozo.Base.Enums.RotationAuthorization.None;
             else if (nedPart.AllowSymXY)
-                rAuth = Solrozo.Base.Enums.RotationAuthorization.XY;
+                rAuth = Solrozo.Base.Enums.RotationAuthorization.Half;
             // The single '|' (not '||') makes both the orientation and the asymmetry updates
             // always run, even when the first one already reported a change.
             return update | SolrozoCAM.SolrozoCamBase.UpdateEntityValue<long>(machPce, "ORIENTATION_OPTIONS", (int)rAuth) | SolrozoCAM.SolrozoCamBase.UpdateEntityValue<bool>(machPce, "ASYMM", asym);
@@ -593,7 +594,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
         {
             bool ret = true;
             if (nestParts != null && nestParts.Count > 0)
-                nestParts.ForEach(part => ret &= this.DeleteMachinablePart(part.Guid, Enums.SolrozoCam.PartStep.Nest, true));
+                nestParts.ForEach(part => ret &= this.DeleteMachinablePart(part.Guid, Enums.SolrozoCam.PartStep.MachinablePart, true));
             return ret;
         }
 
@@ -606,7 +607,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
                 {
                     // A guid with no cutting object makes the overall result false, but the
                     // remaining parts are still updated.
-                    Wpm.Implement.Manager.IEntityList list = SolrozoCAM.SolrozoCamHelper.ToContext(this.cbc.Context).EntityManager.GetEntityList("_CUTTING_OBJECT", "_TO_PRODUCE_REFERENCE", Wpm.Schema.Kernel.ConditionOperator.Equal, nedPart.Guid);
+                    Wpm.Implement.Manager.IEntityList list = SolrozoCamHelper.ToContext(this.cbc.Context).EntityManager.GetEntityList("_CUTTING_OBJECT", "_TO_PRODUCE_REFERENCE", Wpm.Schema.Kernel.ConditionOperator.Equal, nedPart.Guid);
                     list.Fill(false);
                     Wpm.Implement.Manager.IEntity cuttingObject = list.FirstOrDefault<Wpm.Implement.Manager.IEntity>();
                     if (cuttingObject == null)
@@ -656,7 +657,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
                 // Guids are deduplicated so each nested-part query runs once per part.
                 foreach (string partGuid in (from part in nestParts select part.Guid).Distinct())
                 {
-                    Wpm.Implement.Manager.IEntityList nestedPartList = SolrozoCAM.SolrozoCamHelper.ToContext(this.cbc.Context).EntityManager.GetEntityList("NESTED_PART", "_TO_PRODUCE_REFERENCE", Wpm.Schema.Kernel.ConditionOperator.Equal, partGuid);
+                    Wpm.Implement.Manager.IEntityList nestedPartList = SolrozoCamHelper.ToContext(this.cbc.Context).EntityManager.GetEntityList("NESTED_PART", "_TO_PRODUCE_REFERENCE", Wpm.Schema.Kernel.ConditionOperator.Equal, partGuid);
                     nestedPartList.Fill(false);
                     foreach (Wpm.Implement.Manager.IEntity pcePart in nestedPartList)
                     {
@@ -676,7 +677,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
                 foreach (long guid in partToProduceRefList)
                 {
                     // Ids that do not resolve to a CUTTING_OBJECT are skipped.
-                    Wpm.Implement.Manager.IEntity e = SolrozoCAM.SolrozoCamHelper.ToContext(this.cbc.Context).EntityManager.GetEntity(guid, "CUTTING_OBJECT");
+                    Wpm.Implement.Manager.IEntity e = SolrozoCamHelper.ToContext(this.cbc.Context).EntityManager.GetEntity(guid, "CUTTING_OBJECT");
                     if (e != null)
                         ret.Add(e);
                 }
@@ -703,7 +704,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
             Wpm.Implement.Manager.IEntityList partToDelList2 = null;
             Wpm.Implement.Manager.IEntityList partToDelList3 = null;
             Wpm.Implement.Manager.IEntityList partToDelList4 = null;
-            Wpm.Implement.Manager.IEntityList machinablePartList = SolrozoCAM.SolrozoCamHelper.ToContext(this.cbc.Context).EntityManager.GetEntityList("MACHINABLE_PART", "NAME", Wpm.Schema.Kernel.ConditionOperator.Equal, partName);
+            Wpm.Implement.Manager.IEntityList machinablePartList = SolrozoCamHelper.ToContext(this.cbc.Context).EntityManager.GetEntityList("MACHINABLE_PART", "NAME", Wpm.Schema.Kernel.ConditionOperator.Equal, partName);
             machinablePartList.Fill(false);
             foreach (Wpm.Implement.Manager.IEntity part in machinablePartList)
             {
@@ -712,25 +713,25 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
                 // processed.
                 if (!(!filterOnWS || part.ImplementedEntity?.GetFieldValueAsEntity("CUT_MACHINE_TYPE")?.Id == this.cm.Id))
                     continue;
-                partToDelList = SolrozoCAM.SolrozoCamHelper.ToContext(this.cbc.Context).EntityManager.GetEntityList("_CUTTING_OBJECT", "NAME", Wpm.Schema.Kernel.ConditionOperator.Equal, partName);
+                partToDelList = SolrozoCamHelper.ToContext(this.cbc.Context).EntityManager.GetEntityList("_CUTTING_OBJECT", "NAME", Wpm.Schema.Kernel.ConditionOperator.Equal, partName);
                 // Each list is filled only when its step flag is part of partStep. PartStep.All is
-                // expected to cover Part, Nest and NestedPart together.
-                if ((partStep & Enums.SolrozoCam.PartStep.Part) == Enums.SolrozoCam.PartStep.Part)
+                // expected to cover ToProduce, MachinablePart and Reference together.
+                if ((partStep & Enums.SolrozoCam.PartStep.ToProduce) == Enums.SolrozoCam.PartStep.ToProduce)
                     partToDelList.Fill(false);
-                partToDelList2 = SolrozoCAM.SolrozoCamHelper.ToContext(this.cbc.Context).EntityManager.GetEntityList("REMNANT_PART", "_CUTTING_OBJECT", Wpm.Schema.Kernel.ConditionOperator.Equal, part.ImplementedEntityId);
-                partToDelList4 = SolrozoCAM.SolrozoCamHelper.ToContext(this.cbc.Context).EntityManager.GetEntityList("SOLROZO_PCE", "_CUTTING_OBJECT", Wpm.Schema.Kernel.ConditionOperator.Equal, part.ImplementedEntityId);
-                if ((partStep & Enums.SolrozoCam.PartStep.Nest) == Enums.SolrozoCam.PartStep.Nest)
+                partToDelList2 = SolrozoCamHelper.ToContext(this.cbc.Context).EntityManager.GetEntityList("REMNANT_PART", "_CUTTING_OBJECT", Wpm.Schema.Kernel.ConditionOperator.Equal, part.ImplementedEntityId);
+                partToDelList4 = SolrozoCamHelper.ToContext(this.cbc.Context).EntityManager.GetEntityList("SOLROZO_PCE", "_CUTTING_OBJECT", Wpm.Schema.Kernel.ConditionOperator.Equal, part.ImplementedEntityId);
+                if ((partStep & Enums.SolrozoCam.PartStep.MachinablePart) == Enums.SolrozoCam.PartStep.MachinablePart)
                 {
                     partToDelList2.Fill(false);
                     partToDelList4.Fill(false);
                 }
-                partToDelList3 = SolrozoCAM.SolrozoCamHelper.ToContext(this.cbc.Context).EntityManager.GetEntityList("NESTED_PART", "_CUTTING_OBJECT", Wpm.Schema.Kernel.ConditionOperator.Equal, part.GetFieldValue("NESTED_PART"));
-                if ((partStep & Enums.SolrozoCam.PartStep.NestedPart) == Enums.SolrozoCam.PartStep.NestedPart)
+                partToDelList3 = SolrozoCamHelper.ToContext(this.cbc.Context).EntityManager.GetEntityList("NESTED_PART", "_CUTTING_OBJECT", Wpm.Schema.Kernel.ConditionOperator.Equal, part.GetFieldValue("NESTED_PART"));
+                if ((partStep & Enums.SolrozoCam.PartStep.Reference) == Enums.SolrozoCam.PartStep.Reference)
                     partToDelList3.Fill(false);
                 // Remnant parts are queued for deletion before the cutting object, and nesting
                 // parts before nested parts. All deletions for one machinable part are then
                 // committed in a single transaction.
-                Wpm.Implement.Manager.Transaction tr = (Wpm.Implement.Manager.Transaction)SolrozoCAM.SolrozoCamHelper.ToContext(this.cbc.Context).CreateTransaction();
+                Wpm.Implement.Manager.Transaction tr = (Wpm.Implement.Manager.Transaction)SolrozoCamHelper.ToContext(this.cbc.Context).CreateTransaction();
                 foreach (Wpm.Implement.Manager.IEntity partToDel in partToDelList2)
                     tr.DeleteEntity(partToDel);
                 foreach (Wpm.Implement.Manager.IEntity partToDel in partToDelList)
@@ -755,7 +756,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
                 for (int i = 0; i < partGuidList.Length; i++)
                 {
                     string partGuid = partGuidList[i];
-                    Wpm.Implement.Manager.IEntity part = SolrozoCAM.SolrozoCamHelper.ToEntity(this.FindMachinablePart(partGuid));
+                    Wpm.Implement.Manager.IEntity part = SolrozoCamHelper.ToEntity(this.FindMachinablePart(partGuid));
                     if (part != null && part.Id32 > 0)
                     {
                         List<Solrozo.Base.Model.RemoteTool> partTools = this.Drafter.GetPartListTools(this.cbc.Context, part.Id32);
@@ -812,7 +813,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
         {
             bool resultRotation = false;
             SolrozoCAM.SolrozoCamStockManager stockManager = new SolrozoCAM.SolrozoCamStockManager(this.cbc);
-            var offcutEnty = SolrozoCAM.SolrozoCamHelper.ToEntity(stockManager.GetSolrozoCamOffcutEntity(offcutGuid));
+            var offcutEnty = SolrozoCamHelper.ToEntity(stockManager.GetSolrozoCamOffcutEntity(offcutGuid));
             if (offcutEnty != null)
             {
                 this.Drafter.RotateOffcut(this.cbc.Context, offcutEnty.Id32, angle);
@@ -827,7 +828,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
             {
                 foreach (Solrozo.Base.Model.NestPart nestPart in nestParts)
                 {
-                    Wpm.Implement.Manager.IEntity cuttingObject = SolrozoCAM.SolrozoCamHelper.ToEntity(this.FindMachinablePart(nestPart.Guid, -1L));
+                    Wpm.Implement.Manager.IEntity cuttingObject = SolrozoCamHelper.ToEntity(this.FindMachinablePart(nestPart.Guid, -1L));
                     if (cuttingObject != null)
                     {
                         // Marking the entity Complete and saving it asks for automatic machining.
@@ -846,11 +847,11 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
 
             //On récupère toutes les infos nécessaires : CM, défaut condition...
             SolrozoCAM.SolrozoCamMaterialManager materialManager = new SolrozoCAM.SolrozoCamMaterialManager(this.cbc);
-            ResourceManager.ICutMachine cutMachine = SolrozoCAM.SolrozoCamHelper.ToCutMachine(cuttingMachineManager.GetCutMachine(this.cm.Id));
+            ResourceManager.ICutMachine cutMachine = SolrozoCamHelper.ToCutMachine(cuttingMachineManager.GetCutMachine(this.cm.Id));
             if (cutMachine == null)
                 return ret;
             //récup matériau
-            Wpm.Implement.Manager.IEntity materialCode = SolrozoCAM.SolrozoCamHelper.ToEntity(materialManager.FindMaterialFromGradeAndThickness(materialCodeName, thickness, true, false));
+            Wpm.Implement.Manager.IEntity materialCode = SolrozoCamHelper.ToEntity(materialManager.FindMaterialFromGradeAndThickness(materialCodeName, thickness, true, false));
             if (materialCode == null)
                 return ret;
             //récup la condition machining part / CM / Matériau
@@ -864,19 +865,19 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
             if (face != null)
             {
                 Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam.IEntity entityMaterial = new Jalvavel.SolrozoCam.Wrapper.V403.R1.ImplementationSolrozoCam.Entity(materialCode);
-                offcutEnty = SolrozoCAM.SolrozoCamHelper.ToEntity(stockManager.CreateSolrozoCamOffcutEntity(offcutGuid, entityMaterial));
+                offcutEnty = SolrozoCamHelper.ToEntity(stockManager.CreateSolrozoCamOffcutEntity(offcutGuid, entityMaterial));
                 bool redrawn = offcutExists;
                 //dessiner le offcut via le drafter
                 ret = this.Drafter.DrawOffcut(this.cbc.Context, offcutEnty.Id32, face, redrawn);
                 offcutEnty.Refresh();
             }
             else
-                offcutEnty = SolrozoCAM.SolrozoCamHelper.ToEntity(stockManager.GetSolrozoCamOffcutEntity(offcutGuid));
+                offcutEnty = SolrozoCamHelper.ToEntity(stockManager.GetSolrozoCamOffcutEntity(offcutGuid));
 
             if (offcutEnty != null)
             {
                 //donne le preview tu depui la db 
-                Wpm.Implement.Manager.IEntity offcutStockSheetLibrary = SolrozoCAM.SolrozoCamHelper.ToContext(this.cbc.Context).EntityManager.GetEntity(offcutEnty.Id, "SOLROZO_ASSE_NIO");
+                Wpm.Implement.Manager.IEntity offcutStockSheetLibrary = SolrozoCamHelper.ToContext(this.cbc.Context).EntityManager.GetEntity(offcutEnty.Id, "SOLROZO_ASSE_NIO");
                 // The old preview is removed before the nesting manager exports the preview and
                 // the DPR for this offcut guid.
                 if (File.Exists(previewFile))
@@ -904,9 +905,9 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
                 // true.
                 if (chamfers != null && chamfers.Count > 0)
                 {
-                    Wpm.Implement.Manager.IEntity machinablePart = SolrozoCAM.SolrozoCamHelper.ToEntity(this.FindMachinablePart(partGuid, -1L));
+                    Wpm.Implement.Manager.IEntity machinablePart = SolrozoCamHelper.ToEntity(this.FindMachinablePart(partGuid, -1L));
                     if (machinablePart != null)
-                        actcutRM.InitMachinablePartGeometry(SolrozoCAM.SolrozoCamHelper.ToContext(this.cbc.Context), machinablePart);
+                        actcutRM.InitMachinablePartGeometry(SolrozoCamHelper.ToContext(this.cbc.Context), machinablePart);
                     else
                         skipDrawing = true;
                 }
@@ -925,7 +926,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
         {
             Wpm.Implement.Manager.IEntity machinablePart = null;
             bool found = false;
-            IEnumerable<Wpm.Implement.Manager.IEntity> machinableParts = actcutRM.GetReferenceMachinablePartList(SolrozoCAM.SolrozoCamHelper.ToContext(this.cbc.Context), referenceEnt);
+            IEnumerable<Wpm.Implement.Manager.IEntity> machinableParts = actcutRM.GetReferenceMachinablePartList(SolrozoCamHelper.ToContext(this.cbc.Context), referenceEnt);
             if (machinableParts.Count<Wpm.Implement.Manager.IEntity>() > 0)
             {
                 foreach (Wpm.Implement.Manager.IEntity existingPart in machinableParts)
@@ -939,7 +940,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
                         //les machinable parts des autres machines sont supprimées
                         try
                         {
-                            Wpm.Implement.Manager.ITransaction transaction = SolrozoCAM.SolrozoCamHelper.ToContext(this.cbc.Context).CreateTransaction();
+                            Wpm.Implement.Manager.ITransaction transaction = SolrozoCamHelper.ToContext(this.cbc.Context).CreateTransaction();
                             transaction.DeleteEntity(existingPart);
                             transaction.Save();
                         }
@@ -956,8 +957,8 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
             // default machine is switched to this machine.
             if (!found)
             {
-                machinablePart = actcutRM.CreateMachinablePart(SolrozoCAM.SolrozoCamHelper.ToContext(this.cbc.Context), referenceEnt, cutMachineEnt, defautCondition, referenceEnt.DefaultValue, 0.0, false);
-                actcutRM.SaveMachinablePart(SolrozoCAM.SolrozoCamHelper.ToContext(this.cbc.Context), machinablePart, true);
+                machinablePart = actcutRM.CreateMachinablePart(SolrozoCamHelper.ToContext(this.cbc.Context), referenceEnt, cutMachineEnt, defautCondition, referenceEnt.DefaultValue, 0.0, false);
+                actcutRM.SaveMachinablePart(SolrozoCamHelper.ToContext(this.cbc.Context), machinablePart, true);
                 referenceEnt.SetFieldValue(CLI_DEFAULT_CUT_MACHINE_TYPE, cutMachineEnt);
                 referenceEnt.Save();
             }
@@ -970,10 +971,10 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
         {
             // The reference gets this machine as its default before the machinable part is
             // created. The part is then refreshed so callers read the stored values.
-            Wpm.Implement.Manager.IEntity referenceEnt = actcutRM.CreateReference(SolrozoCAM.SolrozoCamHelper.ToContext(this.cbc.Context), partGuid, materialCode);
+            Wpm.Implement.Manager.IEntity referenceEnt = actcutRM.CreateReference(SolrozoCamHelper.ToContext(this.cbc.Context), partGuid, materialCode);
             referenceEnt.SetFieldValue(CLI_DEFAULT_CUT_MACHINE_TYPE, cutMachineEnt);
             referenceEnt.Save();
-            Wpm.Implement.Manager.IEntity machinablePart = actcutRM.CreateMachinablePart(SolrozoCAM.SolrozoCamHelper.ToContext(this.cbc.Context), referenceEnt, cutMachineEnt, defautCondition, partGuid, 0.0, false);
+            Wpm.Implement.Manager.IEntity machinablePart = actcutRM.CreateMachinablePart(SolrozoCamHelper.ToContext(this.cbc.Context), referenceEnt, cutMachineEnt, defautCondition, partGuid, 0.0, false);
             machinablePart.Refresh();
             return machinablePart;
         }
@@ -984,9 +985,9 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
             // A negative materialId drops the first condition, so any machinable part with that
             // name matches. The first row found is returned, or null when there is none.
             if (materialId >= 0)
-                list = SolrozoCAM.SolrozoCamHelper.ToContext(this.cbc.Context).EntityManager.GetEntityList("MACHINABLE_PART", Wpm.Schema.Kernel.LogicOperator.And, "_CUT_MACHINE_TYPE", Wpm.Schema.Kernel.ConditionOperator.Equal, materialId, "NAME", Wpm.Schema.Kernel.ConditionOperator.Equal, partName);
+                list = SolrozoCamHelper.ToContext(this.cbc.Context).EntityManager.GetEntityList("MACHINABLE_PART", Wpm.Schema.Kernel.LogicOperator.And, "_CUT_MACHINE_TYPE", Wpm.Schema.Kernel.ConditionOperator.Equal, materialId, "NAME", Wpm.Schema.Kernel.ConditionOperator.Equal, partName);
             else
-                list = SolrozoCAM.SolrozoCamHelper.ToContext(this.cbc.Context).EntityManager.GetEntityList("MACHINABLE_PART", "NAME", Wpm.Schema.Kernel.ConditionOperator.Equal, partName);
+                list = SolrozoCamHelper.ToContext(this.cbc.Context).EntityManager.GetEntityList("MACHINABLE_PART", "NAME", Wpm.Schema.Kernel.ConditionOperator.Equal, partName);
             list.Fill(false);
             if (list.Count == 0)
                 return null;
@@ -1017,8 +1018,8 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
                 Wpm.Implement.Manager.IEntity mpCutMachEnt = null;
                 Core.Base.Log.WriteLog(Core.Base.Enums.LogEventType.Information, string.Format("SolrozoCamPartManager.CreateAndPutOnSheetBase - Action update machining part geométrie for CM ({0}) - Process if CM is not null..", solrozoPceId));
                 {
-                    mpCutMachEnt = SolrozoCAM.SolrozoCamHelper.ToContext(this.cbc.Context).EntityManager.GetEntity(solrozoPceId, "MACHINABLE_PART");
-                    actcutRM.SetMachinablePartGeometryAsDefault(SolrozoCAM.SolrozoCamHelper.ToContext(this.cbc.Context), mpCutMachEnt, false, false);
+                    mpCutMachEnt = SolrozoCamHelper.ToContext(this.cbc.Context).EntityManager.GetEntity(solrozoPceId, "MACHINABLE_PART");
+                    actcutRM.SetMachinablePartGeometryAsDefault(SolrozoCamHelper.ToContext(this.cbc.Context), mpCutMachEnt, false, false);
                 }
             });
         }

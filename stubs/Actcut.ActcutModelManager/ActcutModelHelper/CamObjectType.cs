@@ -20,6 +20,8 @@ namespace Actcut.ActcutModelHelper
         /// <summary>The 4.1.2 R2 wrapper's (102) name of its tube tooling's object (178 tools its tubes as BeamTubeBar).</summary>
         Part = BeamTubeBar,
         /// <summary>The 4.1.3 wrapper's (042) tube batch's object (value chosen).</summary>
-        Invalid = -1
+        Invalid = -1,
+        /// <summary>The 4.0.3 wrapper's (080) name of CamNesting (its batch runner's object).</summary>
+        Detail = CamNesting
     }
 }
