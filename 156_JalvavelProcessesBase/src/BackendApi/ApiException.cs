@@ -8,7 +8,7 @@ namespace Jalvavel.Processes.Base.BackendApi
 {
 
     [System.CodeDom.Compiler.GeneratedCode("NSwag", "13.20.0.0 (NJsonSchema v10.9.0.0 (Newtonsoft.Json v11.0.0.0))")]
-    public class ApiException : Exception, IApiException
+    public partial class ApiException : Exception, IApiException
     {
         public ErrorCode ErrorCode { get; set; }
 

@@ -31,7 +31,7 @@ namespace Jalvavel.Processes.Base.BackendApi
 			{
 				// Each call opens its own HttpClient with a 120-second timeout and disposes it
 				// before returning.
-				using (HttpClient c = GetHttpClient(null, timeoutInS: 120))
+				using (HttpClient c = GetHttpClient(null, timeoutInSeconds: 120))
 				{
 					new OrderApiClient(c).DeleteOrderByIds(orderIds);
 					resBool = true;
@@ -47,7 +47,7 @@ namespace Jalvavel.Processes.Base.BackendApi
 			OrderDetailDtoList res = null;
 			if (LogIn())
 			{
-				using (HttpClient c = GetHttpClient(null, timeoutInS: 120))
+				using (HttpClient c = GetHttpClient(null, timeoutInSeconds: 120))
 				{
 					res = new OrderDetailDtoList(
 						new OrderApiClient(c).GetOrderDetailListForStockArticle(
@@ -67,7 +67,7 @@ namespace Jalvavel.Processes.Base.BackendApi
 				// returns null. Any other ApiException is rethrown.
 				try
 				{
-					using (HttpClient c = GetHttpClient(null, timeoutInS: 120))
+					using (HttpClient c = GetHttpClient(null, timeoutInSeconds: 120))
 					{
 						res = new OrderApiClient(c).SuggestPriceOrUnit(supplierId, profileId,
 							materialId, treatmentId, productId);
@@ -112,7 +112,7 @@ namespace Jalvavel.Processes.Base.BackendApi
 			{
 				try
 				{
-					using (HttpClient c = GetHttpClient(null, timeoutInS: 120))
+					using (HttpClient c = GetHttpClient(null, timeoutInSeconds: 120))
 					{
 						orderApprovalDtoList =
 							new OrderApiClient(c).GetOrderApprovals(orderId).ToList();
@@ -134,7 +134,7 @@ namespace Jalvavel.Processes.Base.BackendApi
 			IOrderApprovalResultDto res = null;
 			if (LogIn())
 			{
-				using (HttpClient c = GetHttpClient(null, timeoutInS: 120))
+				using (HttpClient c = GetHttpClient(null, timeoutInSeconds: 120))
 				{
 					res = new OrderApiClient(c).ApproveOrder(
 						orderId, userId);
@@ -158,7 +158,7 @@ namespace Jalvavel.Processes.Base.BackendApi
 			IDeliveryDto res = null;
 			if (LogIn())
 			{
-				using (HttpClient c = GetHttpClient(null, timeoutInS: 120))
+				using (HttpClient c = GetHttpClient(null, timeoutInSeconds: 120))
 				{
 					var apiClient = new DeliveryApiClient(c);
 					// Every exception here is logged and swallowed, so a failed call and a
@@ -190,7 +190,7 @@ namespace Jalvavel.Processes.Base.BackendApi
 			IDeliveryDto resIDeliveryDto = null;
 			if (LogIn())
 			{
-				using (HttpClient c = GetHttpClient(null, timeoutInS: 120))
+				using (HttpClient c = GetHttpClient(null, timeoutInSeconds: 120))
 				{
 					resIDeliveryDto = new DeliveryApiClient(c).SaveDelivery(
 						(transactionToken != null ? Convert.ToBase64String(transactionToken) : null),
@@ -221,14 +221,15 @@ namespace Jalvavel.Processes.Base.BackendApi
 					orderDetailExpandMode,
 					stockArticleExpandMode,
 					cpyId)
-				.ToList());
+				.ToList<IDeliveryDto>());
 		}
 
 		public CancelDeliveriesResultDto CancelDeliveries(int companyId, List<CancelDeliveriesDto> deliveriesToCancelDto, byte[] transactionToken = null)
 		{
+			// The client takes the transaction token before the deliveries.
 			return Get(c => new DeliveryApiClient(c).CancelDeliveries(companyId,
-				deliveriesToCancelDto,
-				(transactionToken != null ? Convert.ToBase64String(transactionToken) : null)));
+				(transactionToken != null ? Convert.ToBase64String(transactionToken) : null),
+				deliveriesToCancelDto));
 		}
 
 		public List<IDeliveryDto> SaveDeliveriesDocuments(int companyId, List<DeliveryDto> deliveries, byte[] transactionToken = null)
@@ -248,12 +249,12 @@ namespace Jalvavel.Processes.Base.BackendApi
 			{
 				try
 				{
-					using (HttpClient c = GetHttpClient(null, timeoutInS: 120))
+					using (HttpClient c = GetHttpClient(null, timeoutInSeconds: 120))
 					{
 						stockLevelDtoList =
 							new StockManagementApiClient(c).GetStockLevels(
 									stockLevelFilterDto)
-								.ToList();
+								.ToList<IStockLevelDto>();
 					}
 				}
 				finally

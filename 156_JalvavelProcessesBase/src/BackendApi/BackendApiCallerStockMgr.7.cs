@@ -100,27 +100,7 @@ namespace Jalvavel.Processes.Base.BackendApi
         }
         #endregion
 
-        #region Term
-        /// <summary>
-        /// Get all Stock to term
-        /// </summary>
-        /// <param name="language">language</param>
-        /// <param name="stockToTermRequest">Stock to term request</param>
-        /// <returns>the list fo Stock to term</returns>
-        internal List<IStockToTermDto> GetStockToTerm(Langue language, IStockToTermRequestDto stockToTermRequest)
-        {
-            return GetClient((httpClient) =>
-            {
-                // The language enum is sent as its underlying integer value.
-                var retVal = new StockManagementApiClient(httpClient)
-                            .GetStockToTerm((int)language,
-                                            stockToTermRequest as StockToTermRequestDto);
-
-                // A null response is passed through as null.
-                return retVal == null ? null : retVal.ToList<IStockToTermDto>();
-            });
-        }
-        #endregion
+        // GetStockToTerm moved unchanged to BackendApiCallerStockMgr.ToTerm.cs (s26 a052).
 
         #region Supplier
         /// <summary>

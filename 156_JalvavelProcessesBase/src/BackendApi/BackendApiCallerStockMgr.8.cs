@@ -1,19 +1,7 @@
 using Microsoft.SqlServer.Server;
 using Newtonsoft.Json;
-using ZalneBex.Acq;
-using ZalneBex.Chr.User;
-using ZalneBex.Dlv;
 using ZalneBex.Enums;
-using ZalneBex.Enums.Acq;
-using ZalneBex.Enums.Dlv;
 using ZalneBex.Enums.Stock;
-using ZalneBex.Proc.Ao.FabProcess;
-using ZalneBex.Prt.Assem;
-using ZalneBex.Prt.Items;
-using ZalneBex.Prt.Projects;
-using ZalneBex.Prt.Su;
-using ZalneBex.Prt.Types;
-using ZalneBex.Slg.Journal.JeCompta.Box;
 using ZalneBex.Stock;
 using System;
 using System.Collections.Generic;
@@ -23,16 +11,6 @@ using System.Net.Http;
 using System.Net.Http.Headers;
 using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
-using Jalvavel.Fichier.Image;
-using ZalneBex.Chr.ChdSalary;
-using ZalneBex.Chr.Holiday;
-using ZalneBex.Chr.User.Sector;
-using ZalneBex.Chr.User.UserSetting;
-using ZalneBex.Prt.Items.VirtualPicking;
-using ZalneBex.Stock.Complies;
-using ZalneBex.Stock.IScan;
-using ZalneBex.Stock.LocationType.LocationTypeOccu;
-using ZalneBex.Stock.Serials;
 
 namespace Jalvavel.Processes.Base.BackendApi
 {
@@ -183,39 +161,6 @@ namespace Jalvavel.Processes.Base.BackendApi
             }
 
             return null;
-        }
-
-        public bool DeletePurchaseRequestByIds(HashSet<int> purchaseRequestIds)
-        {
-            if (LogIn())
-            {
-                using (HttpClient httpClient = GetHttpClient(null, 120))
-                {
-                    PurchaseRequestApiClient purchaseRequestApiClient = new PurchaseRequestApiClient(httpClient);
-
-                    purchaseRequestApiClient.DeletePurchaseRequestByIds(purchaseRequestIds);
-                    return true;
-                }
-            }
-
-            return false;
-        }
-
-        public async Task<List<IStockMovementDto>> SaveStockOutputAsync(StockMovementDto stockOutput)
-        {
-            List<IStockMovementDto> result = null;
-
-            if (LogIn())
-            {
-                using (HttpClient httpClient = GetHttpClient(null, 120))
-                {
-                    StockMovementApiClient stockMovementApiClient = new StockMovementApiClient(httpClient);
-
-                    await stockMovementApiClient.SaveStockOutputAsync(stockOutput);
-                }
-            }
-
-            return result;
         }
     }
 }

@@ -6,7 +6,7 @@ namespace Jalvavel.Processes.Base.BackendApi {
         {
             async System.Threading.Tasks.Task<System.Collections.Generic.IEnumerable<ZalneBex.Stock.InventoryDto>> Run()
             {
-                var result_ = await this.ProcessInventoryAsync(companyId, inventoryDate, processAllProfileStock, processAllProductStock, processAllPlateStock, System.Threading.CancellationToken.None).ConfigureAwait(false);
+                var result_ = await this.GetAll3Async(companyId, inventoryDate, processAllProfileStock, processAllProductStock, processAllPlateStock, System.Threading.CancellationToken.None).ConfigureAwait(false);
                 return result_;
             }
             return Run();
@@ -16,7 +16,7 @@ namespace Jalvavel.Processes.Base.BackendApi {
         {
             async System.Threading.Tasks.Task<System.Collections.Generic.IEnumerable<ZalneBex.Stock.OfflineInventoryDataDto>> Run()
             {
-                var result_ = await this.GetOfflineDataAsync(companyId, System.Threading.CancellationToken.None).ConfigureAwait(false);
+                var result_ = await this.GetOfflineInventoryDataAsync(companyId, System.Threading.CancellationToken.None).ConfigureAwait(false);
                 return result_;
             }
             return Run();
@@ -32,7 +32,7 @@ namespace Jalvavel.Processes.Base.BackendApi {
             return Run();
         }
         /// <returns>Success</returns>
-        public System.Threading.Tasks.Task<ZalneBex.Stock.ImportInventoryDetailsResponse> UploadInventoriesAsync(int companyId, int langNumber, ZalneBex.StockEntityManipulations.ProcessUnite unite, FileParameter fileToUpload)
+        public System.Threading.Tasks.Task<ZalneBex.Stock.ImportInventoryDetailsResponse> UploadInventoriesAsync(int companyId, int langNumber, ValvoNia.Base.Enums.Unite unite, FileParameter fileToUpload)
         {
             async System.Threading.Tasks.Task<ZalneBex.Stock.ImportInventoryDetailsResponse> Run()
             {

@@ -6,7 +6,6 @@ namespace Jalvavel.Processes.Base.BackendApi;
 
 using System = global::System;
 
-[global::System.CodeDom.Compiler.GeneratedCode("NSwag", "13.20.0.0 (NJsonSchema v10.9.0.0 (Newtonsoft.Json v11.0.0.0))")]
 public partial class OrderApiClient : BackendApiClientBase
 {
     /// <returns>Success</returns>
@@ -41,9 +40,9 @@ public partial class OrderApiClient : BackendApiClientBase
             foreach (var item_ in orderIds) queryValues.Add("orderIds", System.Uri.EscapeDataString(ConvertToString(item_, System.Globalization.CultureInfo.InvariantCulture)));
         }
 
-        // version comes from the base class and picks the API version segment of the route. The
+        // 177 answers this call on order/updatestatus (the versioned route written here was another version's). The
         // query string is built only from the keys set above.
-        var resource_ = $"api/v{version}/Order/UpdateOrderStatus?{GenerateQueryString(queryValues)}";
+        var resource_ = $"api/sp/backend/stock/order/updatestatus?{GenerateQueryString(queryValues)}";
         // Removing a leading '/' keeps the path relative, so it is resolved under the client's
         // base address rather than the host root.
         var requestUrl_ = resource_.TrimStart('/');
@@ -63,7 +62,8 @@ public partial class OrderApiClient : BackendApiClientBase
     /// <exception cref="BackendApiException">A server side error occurred.</exception>
     public async System.Threading.Tasks.Task<System.Collections.Generic.IEnumerable<OrderDto>> SaveOrderAndDetailsAsync(OrderAndDetailsSaveDto saveDto, System.Threading.CancellationToken cancellationToken)
     {
-        var resource_ = $"api/v{version}/Order/SaveOrderAndDetails";
+        // 177's order/saveorderanddetails (the versioned route written here was another version's).
+        var resource_ = $"api/sp/backend/stock/order/saveorderanddetails";
         var requestUrl_ = resource_.TrimStart('/');
         // The whole save object is serialized as the request body. The server answers with the
         // orders as they were saved.
@@ -100,7 +100,8 @@ public partial class OrderApiClient : BackendApiClientBase
         if (employeeId != null)
             queryValues["employeeId"] = System.Uri.EscapeDataString(ConvertToString(employeeId, System.Globalization.CultureInfo.InvariantCulture));
 
-        var resource_ = $"api/v{version}/Order/DuplicateOrder?{GenerateQueryString(queryValues)}";
+        // 177's order/duplicate (the versioned route written here was another version's).
+        var resource_ = $"api/sp/backend/stock/order/duplicate?{GenerateQueryString(queryValues)}";
         var requestUrl_ = resource_.TrimStart('/');
         // This call has no request body. All input travels in the query string, and the server
         // returns the newly created order.
@@ -124,11 +125,11 @@ public partial class OrderApiClient : BackendApiClientBase
     /// <exception cref="BackendApiException">A server side error occurred.</exception>
     public async System.Threading.Tasks.Task<System.Collections.Generic.IEnumerable<OrderApprovalDto>> GetOrderApprovalsAsync(int orderId, System.Threading.CancellationToken cancellationToken)
     {
-        // orderId is placed in the route path instead of the query. The call is still sent as POST
-        // even though it only reads approvals.
-        var resource_ = $"api/v{version}/Order/GetOrderApprovals/{orderId}";
+        // 177 reads the approvals on GET orderapprovals with orderId in the query (the versioned POST route with
+        // orderId in its path, written here, was another version's).
+        var resource_ = $"api/sp/backend/stock/orderapprovals?orderId={orderId}";
         var requestUrl_ = resource_.TrimStart('/');
-        return await ExecuteRequestAsync<System.Collections.Generic.IEnumerable<OrderApprovalDto>>(HttpMethod.Post, requestUrl_, cancellationToken).ConfigureAwait(false);
+        return await ExecuteRequestAsync<System.Collections.Generic.IEnumerable<OrderApprovalDto>>(HttpMethod.Get, requestUrl_, cancellationToken).ConfigureAwait(false);
     }
 
     /// <summary>
@@ -160,7 +161,8 @@ public partial class OrderApiClient : BackendApiClientBase
         if (dateTime != null)
             queryValues["dateTime"] = System.Uri.EscapeDataString(ConvertToString(dateTime, System.Globalization.CultureInfo.InvariantCulture));
 
-        var resource_ = $"api/v{version}/Order/SaveOrderApproval?{GenerateQueryString(queryValues)}";
+        // 177's order/approve (the versioned route written here was another version's).
+        var resource_ = $"api/sp/backend/stock/order/approve?{GenerateQueryString(queryValues)}";
         var requestUrl_ = resource_.TrimStart('/');
         // Like the other calls without a body, every value here travels in the query string. The
         // server's result is returned as an OrderApprovalResultDto.

@@ -21,7 +21,6 @@ namespace Jalvavel.Processes.Base.BackendApi
 {
     #pragma warning disable 1591
 
-    [System.CodeDom.Compiler.GeneratedCode("NSwag", "13.20.0.0 (NJsonSchema v10.9.0.0 (Newtonsoft.Json v11.0.0.0))")]
     public partial class PriceEnquiryApiClient : BackendApiClientBase
     {
         /// <summary>
@@ -30,9 +29,11 @@ namespace Jalvavel.Processes.Base.BackendApi
         /// <param name="saveSuppliers">Save Supplier List</param>
         /// <returns>Success</returns>
         /// <exception cref="BackendApiException">A server side error occurred.</exception>
-        public async System.Threading.Tasks.Task<ZalneBex.Stock.PriceEnquiryDto> SavePriceEnquiryAndDetailsAsync(bool saveSuppliers, PriceEnquirySaveDto saveDto)
+        public async System.Threading.Tasks.Task<ZalneBex.Stock.PriceEnquiryDto> SavePriceEnquiryAndDetailsAsync(bool saveSuppliers, ZalneBex.Stock.PriceEnquiryAndDetailsSaveDto saveDto)
         {
-            var result_ = await SavePriceEnquiryAndDetailsAsync(saveSuppliers, saveDto, System.Threading.CancellationToken.None).ConfigureAwait(false);
+            // 177's save-with-details route (priceenquiries/savepriceenquiryanddetails) takes the enquiry with its details; the
+            // request is piece .9's SavePriceEnquiryAndItemsAsync, as piece .2 calls it.
+            var result_ = await SavePriceEnquiryAndItemsAsync(saveSuppliers, saveDto, System.Threading.CancellationToken.None).ConfigureAwait(false);
             return result_;
         }
 

@@ -2,7 +2,6 @@ namespace Jalvavel.Processes.Base.BackendApi
 {
     using System = global::System;
 
-    [System.CodeDom.Compiler.GeneratedCode("NSwag", "13.20.0.0 (NJsonSchema v10.9.0.0 (Newtonsoft.Json v11.0.0.0))")]
     public partial class PurchaseRequestApiClient : BackendApiClientBase
     {
         /// <summary>
@@ -14,7 +13,7 @@ namespace Jalvavel.Processes.Base.BackendApi
         /// <exception cref="ApiException">A server side error occurred.</exception>
         public System.Threading.Tasks.Task<ZalneBex.Stock.PurchaseRequestToProcessProductionChangeDto> ReadPurchaseRequestWithPurIdAndPudIdForProductionChangeAsync(int? purId, int? pudId)
         {
-            return System.Threading.Tasks.Task.Run(async () => await ReadPurchaseRequestWithPurIdAndPudIdForProductionChangeAsync(purId, pudId, System.Threading.CancellationToken.None));
+            return System.Threading.Tasks.Task.Run(async () => await GetPurchaseRequestDetailToProcessProductionChangeAsync(purId, pudId, System.Threading.CancellationToken.None));
         }
         /// <summary>
         /// Update new items in PurchaseRequest as Imported.
@@ -30,7 +29,7 @@ namespace Jalvavel.Processes.Base.BackendApi
         /// </summary>
         /// <returns>Success</returns>
         /// <exception cref="ApiException">A server side error occurred.</exception>
-        public System.Threading.Tasks.Task<System.Collections.Generic.IEnumerable<ZalneBex.Stock.PurchaseRequestDto>> UpdatePurchaseRequestStatusAsync(ZalneBex.Enums.Stock.PurchaseRequestStatusEnum purchaseRequestStatusValue, System.DateTime? datetime, int? employeeId, System.Collections.Generic.IEnumerable<int> purchaseRequestIds)
+        public System.Threading.Tasks.Task<System.Collections.Generic.IEnumerable<ZalneBex.Stock.PurchaseRequestDto>> UpdatePurchaseRequestStatusAsync(ZalneBex.Enums.Stock.PurchaseRequestStatusValue purchaseRequestStatusValue, System.DateTime? datetime, int? employeeId, System.Collections.Generic.IEnumerable<int> purchaseRequestIds)
         {
             return System.Threading.Tasks.Task.Run(async () => await UpdatePurchaseRequestStatusAsync(purchaseRequestStatusValue, datetime, employeeId, purchaseRequestIds, System.Threading.CancellationToken.None));
         }
@@ -45,20 +44,6 @@ namespace Jalvavel.Processes.Base.BackendApi
         public System.Threading.Tasks.Task<System.Collections.Generic.IEnumerable<ZalneBex.Stock.PurchaseRequestDto>> GetPurchaseRequestByIdsAsync(ZalneBex.Enums.Stock.PurchaseRequestExpandMode? purchaseRequestExpandMode, ZalneBex.Enums.Stock.PurchaseRequestDetailExpandMode? purchaseRequestDetailExpandMode, ZalneBex.Enums.Stock.ImportStatus? detailImportStatus, ZalneBex.Enums.Stock.StockArticleExpandMode? stockArticleExpandMode, ZalneBex.Enums.Base.ProductExpandMode? productExpandMode, System.Collections.Generic.IEnumerable<int> purchaseRequestIds)
         {
             return System.Threading.Tasks.Task.Run(async () => await GetPurchaseRequestByIdsAsync(purchaseRequestExpandMode, purchaseRequestDetailExpandMode, detailImportStatus, stockArticleExpandMode, productExpandMode, purchaseRequestIds, System.Threading.CancellationToken.None));
-        }
-        /// <returns>Success</returns>
-        /// <exception cref="ApiException">A server side error occurred.</exception>
-        public System.Threading.Tasks.Task<ZalneBex.Stock.PurchaseRequestDto> SavePurchaseRequestAndDetailsAsync(ZalneBex.Stock.PurchaseRequestAndDetailsSaveDto saveDto)
-        {
-            return System.Threading.Tasks.Task.Run(async () => await SavePurchaseRequestAndDetailsAsync(saveDto, System.Threading.CancellationToken.None));
-        }
-        /// <param name="newNumber">New unique number for duplicated row.</param>
-        /// <param name="employeeId">Optional filter for duplicating only entities with specified employee id</param>
-        /// <returns>Success</returns>
-        /// <exception cref="ApiException">A server side error occurred.</exception>
-        public System.Threading.Tasks.Task<ZalneBex.Stock.PurchaseRequestDto> DuplicatePurchaseRequestAsync(int id, string newNumber, int? employeeId)
-        {
-            return System.Threading.Tasks.Task.Run(async () => await DuplicatePurchaseRequestAsync(id, newNumber, employeeId, System.Threading.CancellationToken.None));
         }
     }
 }

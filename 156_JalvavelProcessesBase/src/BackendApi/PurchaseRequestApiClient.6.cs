@@ -5,7 +5,6 @@ using System.Threading.Tasks;
 
 namespace Jalvavel.Processes.Base.BackendApi
 {
-    [System.CodeDom.Compiler.GeneratedCode("NSwag", "13.20.0.0 (NJsonSchema v10.9.0.0 (Newtonsoft.Json v11.0.0.0))")]
     public partial class PurchaseRequestApiClient : BackendApiClientBase
     {
 
@@ -20,7 +19,8 @@ namespace Jalvavel.Processes.Base.BackendApi
                 using (var request = new System.Net.Http.HttpRequestMessage())
                 {
                     var urlBuilder_ = new System.Text.StringBuilder();
-                    urlBuilder_.Append("api/PurchaseRequests?");
+                    // 177 answers a purchase request by its number on purchaserequestnumber (the route written here was another version's).
+                    urlBuilder_.Append("api/sp/backend/stock/purchaserequestnumber?");
                     urlBuilder_.Append(System.Uri.EscapeDataString("companyId")).Append("=").Append(System.Uri.EscapeDataString(ConvertToString(companyId, System.Globalization.CultureInfo.InvariantCulture))).Append("&");
                     urlBuilder_.Append(System.Uri.EscapeDataString("number")).Append("=").Append(System.Uri.EscapeDataString(number == null ? "" : ConvertToString(number, System.Globalization.CultureInfo.InvariantCulture))).Append("&");
                     if (purchaseRequestExpandMode != null)

@@ -86,7 +86,7 @@ namespace Jalvavel.Processes.Base.BackendApi
 
         // The requests that the overloads of piece .3 forward to, on 177's PurchaseRequestController routes. Its
         // GetPurchaseRequestsAsync(status, datetime, employeeId, ids) carries the status change's arguments: the route
-        // purchaserequest/updatestatus (the ids in the body; piece .4, out, calls the same request UpdatePurchaseRequestStatusAsync),
+        // purchaserequest/updatestatus (the ids in the body; piece .4 calls the same request UpdatePurchaseRequestStatusAsync, in PurchaseRequestApiClient.Status.Missing.cs),
         // which answers the changed requests.
         public virtual System.Threading.Tasks.Task<ZalneBex.Stock.PurchaseRequestDto> SavePurchaseRequestAsync(ZalneBex.Stock.PurchaseRequestDto purchaseRequestDto, System.Threading.CancellationToken cancellationToken)
         {

@@ -88,29 +88,11 @@ namespace Jalvavel.Processes.Base.BackendApi
         /// <param name="companyId">optional</param>
         /// <param name="stockArticleId">optional</param>
         /// <param name="storageThresholds">optional</param>
-        /// <exception cref="SwaggerException">A server side error occurred.</exception>
-        public virtual System.Threading.Tasks.Task<System.Collections.Generic.IEnumerable<ZalneBex.Stock.StorageThresholdSaveDto>> CreateStorageThresholdsAsync(int companyId, int stockArticleId, System.Collections.Generic.IEnumerable<ZalneBex.Stock.StorageThresholdSaveDto> storageThresholds)
-        {
-            return CreateStorageThresholdsAsync(companyId, stockArticleId, storageThresholds, System.Threading.CancellationToken.None);
-        }
-
-        /// <param name="companyId">optional</param>
-        /// <param name="stockArticleId">optional</param>
-        /// <param name="storageThresholds">optional</param>
         public virtual System.Collections.Generic.IEnumerable<ZalneBex.Stock.StorageThresholdSaveDto> CreateStorageThresholds(int companyId, int stockArticleId, System.Collections.Generic.IEnumerable<ZalneBex.Stock.StorageThresholdSaveDto> storageThresholds)
         {
             return System.Threading.Tasks.Task.Run(() => CreateStorageThresholdsAsync(companyId, stockArticleId, storageThresholds)).GetAwaiter().GetResult();
         }
 
-        /// <param name="companyId">optional</param>
-        /// <param name="stockArticleId">optional</param>
-        /// <param name="storageThresholds">optional</param>
-        /// <exception cref="SwaggerException">A server side error occurred.</exception>
-        public virtual System.Threading.Tasks.Task<System.Collections.Generic.IEnumerable<ZalneBex.Stock.StorageThresholdSaveDto>> UpdateStorageThresholdsAsync(int companyId, int stockArticleId, System.Collections.Generic.IEnumerable<ZalneBex.Stock.StorageThresholdSaveDto> storageThresholds)
-        {
-            return UpdateStorageThresholdsAsync(companyId, stockArticleId, storageThresholds, System.Threading.CancellationToken.None);
-        }
-        
         /// <param name="companyId">optional</param>
         /// <param name="stockArticleId">optional</param>
         /// <param name="storageThresholds">optional</param>

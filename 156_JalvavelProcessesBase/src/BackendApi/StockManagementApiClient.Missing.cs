@@ -85,13 +85,8 @@ namespace Jalvavel.Processes.Base.BackendApi
             return SendAsync<System.Collections.Generic.IEnumerable<ZalneBex.Stock.StorageThresholdSaveDto>>(_httpClient, "POST", Query("api/sp/backend/stock/storagethresholds/update", Value("companyId", companyId), Value("stockArticleId", stockArticleId)), storageThresholds, cancellationToken);
         }
 
-        // The threshold list and save calls of the stock caller (BackendApiCallerStockMgr.Thresholds.cs), on 177's
-        // storagethresholds GET route and the save route below.
-        public virtual System.Collections.Generic.IEnumerable<ZalneBex.Stock.StorageThresholdDto> GetStorageThresholds(System.Nullable<int> companyId, System.Nullable<int> stockArticleId)
-        {
-            return System.Threading.Tasks.Task.Run(() => SendAsync<System.Collections.Generic.IEnumerable<ZalneBex.Stock.StorageThresholdDto>>(_httpClient, "GET", Query("api/sp/backend/stock/storagethresholds", Value("companyId", companyId), Value("stockArticleId", stockArticleId)), null, System.Threading.CancellationToken.None)).GetAwaiter().GetResult();
-        }
-
+        // The threshold save call of the stock caller (BackendApiCallerStockMgr.Thresholds.cs), on 177's save route below
+        // (its list call is piece .3's GetStorageThresholds, over the request in StockManagementApiClient.Levels.Missing.cs).
         public virtual System.Collections.Generic.IEnumerable<ZalneBex.Stock.StorageThresholdSaveDto> SaveStorageThresholds(int companyId, int stockArticleId, bool deleteNotInList, System.Collections.Generic.IEnumerable<ZalneBex.Stock.StorageThresholdSaveDto> storageThresholds)
         {
             return System.Threading.Tasks.Task.Run(() => SaveStorageThresholdsAsync(companyId, stockArticleId, deleteNotInList, storageThresholds, System.Threading.CancellationToken.None)).GetAwaiter().GetResult();
@@ -100,11 +95,6 @@ namespace Jalvavel.Processes.Base.BackendApi
         public virtual System.Threading.Tasks.Task<System.Collections.Generic.IEnumerable<ZalneBex.Stock.StorageThresholdSaveDto>> SaveStorageThresholdsAsync(int companyId, int stockArticleId, bool deleteNotInList, System.Collections.Generic.IEnumerable<ZalneBex.Stock.StorageThresholdSaveDto> storageThresholds, System.Threading.CancellationToken cancellationToken)
         {
             return SendAsync<System.Collections.Generic.IEnumerable<ZalneBex.Stock.StorageThresholdSaveDto>>(_httpClient, "POST", Query("api/sp/backend/stock/storagethresholds/save", Value("companyId", companyId), Value("stockArticleId", stockArticleId), Value("deleteNotInList", deleteNotInList)), storageThresholds, cancellationToken);
-        }
-
-        public virtual System.Collections.Generic.IEnumerable<ZalneBex.Stock.StockLevelDto> GetStockLevelsAndBookingsByStaIds(ZalneBex.Stock.StockLevelFilterDto stockLevelFilter)
-        {
-            return System.Threading.Tasks.Task.Run(() => SendAsync<System.Collections.Generic.IEnumerable<ZalneBex.Stock.StockLevelDto>>(_httpClient, "PATCH", "api/sp/backend/stock/shippingproductstock", stockLevelFilter, System.Threading.CancellationToken.None)).GetAwaiter().GetResult();
         }
     }
 }

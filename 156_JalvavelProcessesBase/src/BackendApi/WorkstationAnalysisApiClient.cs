@@ -7,7 +7,6 @@ using ZalneBex.Analysis;
 namespace Jalvavel.Processes.Base.BackendApi {
 	#pragma warning disable 1591
 
-	[System.CodeDom.Compiler.GeneratedCode("NSwag", "13.20.0.0 (NJsonSchema v10.9.0.0 (Newtonsoft.Json v11.0.0.0))")]
 	public partial class WorkstationAnalysisApiClient : BackendApiClientBase {
 		/// <returns>Success</returns>
 		/// <exception cref="ApiException">A server side error occurred.</exception>
@@ -21,9 +20,10 @@ namespace Jalvavel.Processes.Base.BackendApi {
 			var content_ = new System.Net.Http.MultipartFormDataContent();
 
 			var request_ = new System.Net.Http.HttpRequestMessage();
-			request_.Content = content_;
+			// 177 answers these calls on its api/sp/backend/analysis/workstation routes and refuses a multipart body there (415):
+			// the request goes without the empty form, and on the route, that another version's client wrote here.
 			request_.Method = new System.Net.Http.HttpMethod("GET");
-			request_.RequestUri = new System.Uri(BaseUrl + "/api/WorkstationAnalysis/GetAlarmsAndMessagesSummaryByWorkstation?CompanyId=" + companyId + "&PeriodType=" + periodType + "&PeriodIndex=" + periodIndex + "&WorkstationId=" + workstationId + "&CompareWorkstationId=" + compareWorkstationId, System.UriKind.RelativeOrAbsolute);
+			request_.RequestUri = new System.Uri(BaseUrl + "/api/sp/backend/analysis/workstation/alarms/summary/byworkstation?CompanyId=" + companyId + "&PeriodType=" + periodType + "&PeriodIndex=" + periodIndex + "&WorkstationId=" + workstationId + "&CompareWorkstationId=" + compareWorkstationId, System.UriKind.RelativeOrAbsolute);
 
 			PrepareRequest(request_, null);
 			var response_ = await HttpClient.SendAsync(request_, System.Net.Http.HttpCompletionOption.ResponseHeadersRead);
@@ -60,9 +60,10 @@ namespace Jalvavel.Processes.Base.BackendApi {
 			var content_ = new System.Net.Http.MultipartFormDataContent();
 
 			var request_ = new System.Net.Http.HttpRequestMessage();
-			request_.Content = content_;
+			// 177 answers these calls on its api/sp/backend/analysis/workstation routes and refuses a multipart body there (415):
+			// the request goes without the empty form, and on the route, that another version's client wrote here.
 			request_.Method = new System.Net.Http.HttpMethod("GET");
-			request_.RequestUri = new System.Uri(BaseUrl + "/api/WorkstationAnalysis/GetAlarmsAndMessagesDetailsCountByWorkstation?CompanyId=" + companyId + "&PeriodType=" + periodType + "&PeriodIndex=" + periodIndex + "&WorkstationId=" + workstationId + "&CompareWorkstationId=" + compareWorkstationId, System.UriKind.RelativeOrAbsolute);
+			request_.RequestUri = new System.Uri(BaseUrl + "/api/sp/backend/analysis/workstation/alarms/countdetails/byworkstation?CompanyId=" + companyId + "&PeriodType=" + periodType + "&PeriodIndex=" + periodIndex + "&WorkstationId=" + workstationId + "&CompareWorkstationId=" + compareWorkstationId, System.UriKind.RelativeOrAbsolute);
 
 			PrepareRequest(request_, null);
 			var response_ = await HttpClient.SendAsync(request_, System.Net.Http.HttpCompletionOption.ResponseHeadersRead);
@@ -99,9 +100,10 @@ namespace Jalvavel.Processes.Base.BackendApi {
 			var content_ = new System.Net.Http.MultipartFormDataContent();
 
 			var request_ = new System.Net.Http.HttpRequestMessage();
-			request_.Content = content_;
+			// 177 answers these calls on its api/sp/backend/analysis/workstation routes and refuses a multipart body there (415):
+			// the request goes without the empty form, and on the route, that another version's client wrote here.
 			request_.Method = new System.Net.Http.HttpMethod("GET");
-			request_.RequestUri = new System.Uri(BaseUrl + "/api/WorkstationAnalysis/GetAlarmsAndMessagesSummary?CompanyId=" + companyId + "&WorkstationId=" + workstationId + "&PeriodType=" + periodType + "&PeriodIndex=" + periodIndex + "&ComparePeriodIndex=" + comparePeriodIndex, System.UriKind.RelativeOrAbsolute);
+			request_.RequestUri = new System.Uri(BaseUrl + "/api/sp/backend/analysis/workstation/alarms/summary/byperiod?CompanyId=" + companyId + "&WorkstationId=" + workstationId + "&PeriodType=" + periodType + "&PeriodIndex=" + periodIndex + "&ComparePeriodIndex=" + comparePeriodIndex, System.UriKind.RelativeOrAbsolute);
 
 			PrepareRequest(request_, null);
 			var response_ = await HttpClient.SendAsync(request_, System.Net.Http.HttpCompletionOption.ResponseHeadersRead);
@@ -138,9 +140,10 @@ namespace Jalvavel.Processes.Base.BackendApi {
 			var content_ = new System.Net.Http.MultipartFormDataContent();
 
 			var request_ = new System.Net.Http.HttpRequestMessage();
-			request_.Content = content_;
+			// 177 answers these calls on its api/sp/backend/analysis/workstation routes and refuses a multipart body there (415):
+			// the request goes without the empty form, and on the route, that another version's client wrote here.
 			request_.Method = new System.Net.Http.HttpMethod("GET");
-			request_.RequestUri = new System.Uri(BaseUrl + "/api/WorkstationAnalysis/GetAlarmsAndMessagesDetailsCountByPeriod?CompanyId=" + companyId + "&WorkstationId=" + workstationId + "&PeriodType=" + periodType + "&PeriodIndex=" + periodIndex + "&ComparePeriodIndex=" + comparePeriodIndex, System.UriKind.RelativeOrAbsolute);
+			request_.RequestUri = new System.Uri(BaseUrl + "/api/sp/backend/analysis/workstation/alarms/countdetails/byperiod?CompanyId=" + companyId + "&WorkstationId=" + workstationId + "&PeriodType=" + periodType + "&PeriodIndex=" + periodIndex + "&ComparePeriodIndex=" + comparePeriodIndex, System.UriKind.RelativeOrAbsolute);
 
 			PrepareRequest(request_, null);
 			var response_ = await HttpClient.SendAsync(request_, System.Net.Http.HttpCompletionOption.ResponseHeadersRead);
