@@ -42,6 +42,11 @@ namespace ElnoRa
         /// </summary>
         public bool IsProcessing => anh;
 
+        /// <summary>
+        /// True while the grid's automatic load (BeginLoadDataAuto/LoadingDataAuto on its worker ali) runs.
+        /// </summary>
+        public bool IsBusy => ali.IsBusy;
+
         public SP_DataGridView()
         {
             InitializeComponent();

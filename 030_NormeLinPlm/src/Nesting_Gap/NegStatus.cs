@@ -14,6 +14,11 @@ namespace NormeLin.Plm.Nesting_Gap
         /// AllForced equals 0x6, both forced bits set; a value with only one of them is not
         /// AllForced.
         /// </summary>
-        AllForced = PartGapForced | CommonCutForced
+        AllForced = PartGapForced | CommonCutForced,
+        // Other-version members that 053's plate nesting gaps screen (FormPlateNestingGapsManager) reads on its gap rows:
+        // the schema's forced lengthwise and crosswise gaps (drawn bold) and the row in error (drawn red); own values (chosen).
+        GapXForced = 0x8, // chosen
+        GapYForced = 0x10, // chosen
+        Error = 0x20, // chosen
     }
 }

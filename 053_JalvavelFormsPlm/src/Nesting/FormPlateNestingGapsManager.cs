@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Jalvavel.Forms.Data;
 using ElnoRa;
-using Jalvavel.Forms.Base.MainHmi;
 using ValvoNia.Base;
 using ValvoNia.Base.Extensions;
 using NormeLin;
@@ -115,7 +114,7 @@ namespace Jalvavel.Forms.Plm.Nesting
             Form.btnRefresh.Click += new EventHandler(Refreshing);
             Form.btnReset.Click += new EventHandler(ResetingGap);
 
-            Form.btnCmbNestingGaps.PopupOpen += new DevComponents.DotNetBar.DotNetBarManager.PopupOpenEventHandler(btnCmbNestingGaps_PopupOpen);
+            Form.btnCmbNestingGaps.PopupOpen += new DevComponents.DotNetBar.DotNetBarPopupEventHandler(btnCmbNestingGaps_PopupOpen);
             Form.dgvNestingGaps.BeforeDelete += new System.ComponentModel.CancelEventHandler(dgvNestingGaps_BeforeDelete);
             Form.dgvNestingGaps.CellFormatting += new NormeLinGridViewCellFormattingEventHandler(dgvNestingGaps_CellFormatting);
 
@@ -137,7 +136,7 @@ namespace Jalvavel.Forms.Plm.Nesting
             Form.btnRefresh.Click -= new EventHandler(Refreshing);
             Form.btnReset.Click -= new EventHandler(ResetingGap);
 
-            Form.btnCmbNestingGaps.PopupOpen -= new DevComponents.DotNetBar.DotNetBarManager.PopupOpenEventHandler(btnCmbNestingGaps_PopupOpen);
+            Form.btnCmbNestingGaps.PopupOpen -= new DevComponents.DotNetBar.DotNetBarPopupEventHandler(btnCmbNestingGaps_PopupOpen);
             Form.dgvNestingGaps.BeforeDelete -= new System.ComponentModel.CancelEventHandler(dgvNestingGaps_BeforeDelete);
             Form.dgvNestingGaps.CellFormatting -= new NormeLinGridViewCellFormattingEventHandler(dgvNestingGaps_CellFormatting);
 
@@ -191,7 +190,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 
         private void Refreshing(object sender, EventArgs e)
         {
-            Log.WriteLog(Core.Base.Enums.LogEventType.DebugMode, "FormNestingList", "Refreshing", "");
+            Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Debug, "FormNestingList", "Refreshing", "");
 
             // Pending edits enable Cancel. The user is asked to save first; if Cancel is still
             // enabled afterwards, the reload is skipped so unsaved edits are not overwritten.
@@ -299,7 +298,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 
         private void dgvNestingGaps_BeforeDelete(object sender, System.ComponentModel.CancelEventArgs e)
         {
-            e.Cancel = (Controls.MessageBox.Show(Core.Base.Traduction.TradWord("Voulez-vous réellement supprimer ce plateau?"), Core.Base.Traduction.TradWord("Attention"), Core.Base.Enums.SP_Message_Image.Interrogation, System.Windows.Forms.MessageBoxButtons.OKCancel) != System.Windows.Forms.DialogResult.OK);
+            e.Cancel = (ElnoRa.MessageBox.Show(ValvoNia.Base.Traduction.TradWord("Voulez-vous réellement supprimer ce plateau?"), ValvoNia.Base.Traduction.TradWord("Attention"), ValvoNia.Base.Enums.SP_Message_Image.Interrogation, System.Windows.Forms.MessageBoxButtons.OKCancel) != System.Windows.Forms.DialogResult.OK);
         }
 
 
@@ -349,7 +348,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                     {
                         if (!pou_Row.DataBoundItem.IsNullOrDbNull() && pou_Row.DataBoundItem is ValvoNia.Base.Data.IReadOnlyPropertyObject)
                         {
-                            row = (Core.Base.Data.IReadOnlyPropertyObject)pou_Row.DataBoundItem;
+                            row = (ValvoNia.Base.Data.IReadOnlyPropertyObject)pou_Row.DataBoundItem;
                         }
                     }
                     catch (Exception) { }
@@ -382,12 +381,12 @@ namespace Jalvavel.Forms.Plm.Nesting
             Form.dgvNestingGaps.Columns.Clear();
 
             //Label Column
-            System.Windows.Forms.DataGridViewColumn Label = Controls.SP_DataGridViewColumn.AddTextBoxColumn("NEG_SCHEMA_LABEL", "Label", true);
+            System.Windows.Forms.DataGridViewColumn Label = ElnoRa.SP_DataGridViewColumn.AddTextBoxColumn("NEG_SCHEMA_LABEL", "Label", true);
             Form.dgvNestingGaps.Columns.Add(Label);
 
             //Height Column
-            SPTextBoxMesureColumn plateHeight = Controls.SP_DataGridViewColumn.AddTextBoxMesureColumn("NEG_PLATE_HEIGHT", "Hauteur Plateau");
-            plateHeight.Type = Core.Base.Enums.MeasurementType.Dimension;
+            SPTextBoxMesureColumn plateHeight = ElnoRa.SP_DataGridViewColumn.AddTextBoxMesureColumn("NEG_PLATE_HEIGHT", "Hauteur Plateau");
+            plateHeight.Type = ValvoNia.Base.Enums.MeasurementType.Dimension;
             plateHeight.AffichageUnite = true;
             plateHeight.VideSiZero = false;
             plateHeight.Unite = Param.Unite;
@@ -396,12 +395,12 @@ namespace Jalvavel.Forms.Plm.Nesting
             Form.dgvNestingGaps.Columns.Add(plateHeight);
 
             //Package Count Column
-            System.Windows.Forms.DataGridViewColumn pkgCount = Controls.SP_DataGridViewColumn.AddTextBoxColumn("NEG_COUNT", "Nb Pkgs", true);
+            System.Windows.Forms.DataGridViewColumn pkgCount = ElnoRa.SP_DataGridViewColumn.AddTextBoxColumn("NEG_COUNT", "Nb Pkgs", true);
             Form.dgvNestingGaps.Columns.Add(pkgCount);
 
             //Gap X Column
-            SPTextBoxMesureColumn gapX = Controls.SP_DataGridViewColumn.AddTextBoxMesureColumn("NEG_SCHEMA_GAP_X", "Ecart inter-pièces Long. - Imposé");
-            gapX.Type = Core.Base.Enums.MeasurementType.Dimension;
+            SPTextBoxMesureColumn gapX = ElnoRa.SP_DataGridViewColumn.AddTextBoxMesureColumn("NEG_SCHEMA_GAP_X", "Ecart inter-pièces Long. - Imposé");
+            gapX.Type = ValvoNia.Base.Enums.MeasurementType.Dimension;
             gapX.AffichageUnite = true;
             gapX.VideSiZero = false;
             gapX.Unite = Param.Unite;
@@ -409,8 +408,8 @@ namespace Jalvavel.Forms.Plm.Nesting
             Form.dgvNestingGaps.Columns.Add(gapX);
 
             //Gap Y Column
-            SPTextBoxMesureColumn gapY = Controls.SP_DataGridViewColumn.AddTextBoxMesureColumn("NEG_SCHEMA_GAP_Y", "Ecart inter-pièces Transv. - Imposé");
-            gapY.Type = Core.Base.Enums.MeasurementType.Dimension;
+            SPTextBoxMesureColumn gapY = ElnoRa.SP_DataGridViewColumn.AddTextBoxMesureColumn("NEG_SCHEMA_GAP_Y", "Ecart inter-pièces Transv. - Imposé");
+            gapY.Type = ValvoNia.Base.Enums.MeasurementType.Dimension;
             gapY.AffichageUnite = true;
             gapY.VideSiZero = false;
             gapY.Unite = Param.Unite;
@@ -426,7 +425,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 
         private void SetStateString()
         {
-            this.SetStateString($"{Form.bsNestingGaps.Count} {Core.Base.Traduction.TradWord("Gaps")}");
+            this.SetStateString($"{Form.bsNestingGaps.Count} {ValvoNia.Base.Traduction.TradWord("Gaps")}");
         }
 
         #endregion

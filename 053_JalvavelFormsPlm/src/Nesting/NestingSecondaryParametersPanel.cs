@@ -10,7 +10,6 @@ using ValvoNia.Base.Extensions;
 using ValvoNia.Base.Tools;
 using ValvoNia.Base.WorkstationType;
 using ValvoNia.UI;
-using NormeLin.Plm.Tools;
 using u = NormeLin.Plm.OptimizeCuttingView;
 
 namespace Jalvavel.Forms.Plm.Nesting
@@ -112,7 +111,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                     break;
                 // A change of workstation type can change the kerf list, so the amperage source is
                 // rebound.
-                case WsTool.cs_Ws_WS_TYP:
+                case NormeLin.Plm.Ws.Ws_Table.Description.Fields.WS_TYP:
                     if (m_bar != null)
                     {
                         m_kerfBindingSource.DataSource = m_bar.KerfList;
@@ -139,9 +138,9 @@ namespace Jalvavel.Forms.Plm.Nesting
                 {
                     // An unrecognised WS_TYP falls back to WsType.None.
                     _wsType = (WsType)drWs.WS_TYP.ToEnumType(typeof(WsType), WsType.None);
-                    _wsCutParamsets = m_bar.OptimizeCuttingViewTable.WsCutParamsetTable.Select(String.Format(WsCutParamsetTool
+                    _wsCutParamsets = m_bar.OptimizeCuttingViewTable.WsCutParamsetTable.Select(String.Format(NormeLin.Plm.Ws.Ws_Table.Description.Fields
                                                                                                                   .
-                                                                                                                  cs_WsCutParamset_WS_ID + "={0}",
+                                                                                                                  WS_ID + "={0}",
                                                                                                               drWs.WS_ID));
                 }
             }

@@ -188,5 +188,7 @@ namespace ValvoNia.Base.WorkstationType
         s14Conception = 4125,
         // Other-version member: the light workstation kind for which 053's bar multi-edit dialog (BarMultiModifManager) writes no bar cut length; own value (chosen).
         Light = 4126,
+        // Other-version member: the cutting workstation kind for which 053's nesting secondary parameters panel shows the technology and amperage and lets the cut length be set only when the workstation has no cut parameter sets; own value (chosen).
+        BandCut = 4127,
     }
 }

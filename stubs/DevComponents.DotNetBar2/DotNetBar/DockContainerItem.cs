@@ -6,6 +6,11 @@ namespace DevComponents.DotNetBar
 {
     public class DockContainerItem : BaseItem
     {
+        /// <summary>A tab with no name yet (the designer sets it).</summary>
+        public DockContainerItem()
+        {
+        }
+
         public DockContainerItem(string name)
         {
             Name = name;

@@ -35,6 +35,9 @@ namespace DevComponents.DotNetBar
         /// <summary>The shortcuts that the manager passes on to the focused control instead of keeping for its items.</summary>
         public List<eShortcut> AutoDispatchShortcuts { get; } = new List<eShortcut>();
 
+        /// <summary>Whether a docked bar may fill the whole form; kept, not acted on.</summary>
+        public bool EnableFullSizeDock { get; set; } = true;
+
         /// <summary>The images the items of the bars take by index.</summary>
         public System.Windows.Forms.ImageList Images { get; set; }
 
