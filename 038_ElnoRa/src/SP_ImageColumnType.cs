@@ -146,6 +146,13 @@ namespace ElnoRa
         // the check column of 053's automatic stock outputs grid (BuildStockColumns.AutoStockOutputs), another version's member; the cell draws no icon for it (chosen)
         Check_32,
         // the status column of 053's stock options/bookings grids (BuildStockColumns.Options/Bookings), another version's member; the cell draws no icon for it (chosen)
-        BookingStatus
+        BookingStatus,
+        // the image column of 085's parts list (FormPartsManager), another version's member; the cell draws no icon for it (chosen)
+        ImageList,
+        // the image columns of 053's analysis column builders (BuildShipAnalysisColumns.Carriage: Cad, Prepa; BuildStockTrackingColumns: zoom, image), another version's members; the cell draws no icon for them (chosen)
+        Cad,
+        Prepa,
+        zoom,
+        image
     }
 }

@@ -547,7 +547,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
 						// the unchanged tables are saved.
 						if (prod_ent_id_bundle > 0)
 						{
-							var pp = new ProcessProductionData();
+							var pp = new ProcessProductionData(null);
 							pp.DataBase = newBundleDb;
 							pp.LoadInfoBundle(prod_ent_id_bundle);
 							pp.NestbarTable = newNestBarT;
@@ -862,7 +862,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
 				Console.WriteLine("Scan Treatment : " + _BarCode);
 		        try
 		        {
-			        if (Helper.GetBarcodeType(barcode) == BarcodeType.Specific_15)
+			        if (Helper.GetBarcodeType(barcode) == BarcodeType.Action)
 			        {
 				        HandleBarCode15(barcode);
 			        }
@@ -881,7 +881,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
 				KeyCodeReturn = Keys.None;
 				switch (Helper.GetBarcodeAction(barcode))
 				{
-					case ProdFbkBarcodeAction.Code_15_OpenOrFinishing:
+					case ProdFbkBarcodeAction.F1:
 					{
 						// Open/finish acts like F1, and only in bar mode.
 						if (_contextCallFromBundle == false)
@@ -893,7 +893,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
 
 						break;
 					}
-					case ProdFbkBarcodeAction.Code_15_Reciling:
+					case ProdFbkBarcodeAction.Cancel:
 					{
 						Close();
 						return;

@@ -8,6 +8,7 @@ using NormeLin.Plm;
 using Jalvavel.Forms.Base.WA;
 using Jalvavel.Processes.Api.Model;
 using Jalvavel.WorkshopAssistant.Modules;
+using Data = NormeLin;
 
 namespace Jalvavel.WorkshopAssistant.Forms
 {
