@@ -95,7 +95,7 @@ namespace Jalvavel.Forms.Plm
 
         #endregion Attributs
 
-        private ValvoNia.Base.Enums.Profile_Category prfCat = ValvoNia.Base.Enums.Profile_Category.NonDefine;
+        private ValvoNia.Base.Enums.Profile_Category prfCat = ValvoNia.Base.Enums.Profile_Category.Null;
 
         #region Constructeur
 
@@ -120,13 +120,13 @@ namespace Jalvavel.Forms.Plm
             DisableBtnPrint = true;
             BuildColumns();
             _TolIdsTempo = new List<int>();
-            Form.cbKeyassType.DisplayMember = "Var";
-            Form.cbKeyassType.ValueMember = "KeyassType_Id";
+            Form.cbKeyassType.DisplayMember = TradComboListItem.TradTextConstant;
+            Form.cbKeyassType.ValueMember = TradComboListItem.ValueConstant;
             TradComboList<TradComboListItem> keyassPartTypeList = TradComboListHelper.GetAll(new KeyassPartType[] { });
-            // When subcontracting is off, the list is built with BUY_PART passed in. Otherwise it
+            // When subcontracting is off, the list is built with InStock (the bought kind) passed in. Otherwise it
             // is built with no part types passed.
             if (Param.SubContracting == false)
-                keyassPartTypeList = TradComboListHelper.GetAll(KeyassPartType.BUY_PART);
+                keyassPartTypeList = TradComboListHelper.GetAll(KeyassPartType.InStock);
             keyassPartTypeList.DoTrad();
             Form.cbKeyassType.DataSource = keyassPartTypeList;
             ShowSupplierCombobox();
@@ -178,7 +178,7 @@ namespace Jalvavel.Forms.Plm
         protected override void BeforeSave(CancelEventArgs e)
         {
             // Demande de confirmation lors d'un changement de profil
-            if (prfCat == Profile_Category.NonDefine)
+            if (prfCat == Profile_Category.Null)
             {
                 if (_ModifProperties.Contains("PRF_CAT"))
                 {
@@ -445,14 +445,14 @@ namespace Jalvavel.Forms.Plm
             // Création du verrou et vérification
             _lock = new LockRequete("PCE_ID", _partIds, Name);
             // The lock covers every selected PCE_ID at once. If it cannot be taken, Verrou is set
-            // to NotOk for the whole form.
+            // to BloqueEnEcriture (view only) for the whole form.
             if (_lock.Add(true))
             {
-                this.Verrou = Verrou.Ok;
+                this.Verrou = Verrou.Modifiable;
             }
             else
             {
-                this.Verrou = Verrou.NotOk;
+                this.Verrou = Verrou.BloqueEnEcriture;
             }
         }
 
@@ -598,7 +598,7 @@ namespace Jalvavel.Forms.Plm
             string commRef1 = string.Empty, commRef2 = string.Empty, commRef3 = string.Empty, description = string.Empty, supplier = string.Empty;
             int profileId = -1, refTransformationId = -1, materialId = -1, finitionId = -1, groupId = -1, typeId = -1, kpceType = -1, supplierid = -1;
             bool? basicProfile = null;
-            ValvoNia.Base.Enums.Profile_Category profCat = ValvoNia.Base.Enums.Profile_Category.NonDefine;
+            ValvoNia.Base.Enums.Profile_Category profCat = ValvoNia.Base.Enums.Profile_Category.Null;
 
             _ModCmt1Collection.Clear();
             _ModCmt2Collection.Clear();
@@ -606,7 +606,7 @@ namespace Jalvavel.Forms.Plm
             _ModCmt4Collection.Clear();
             _ModSupplierCollection.Clear();
 
-            // With an empty list, no control is touched and prfCat becomes NonDefine.
+            // With an empty list, no control is touched and prfCat becomes Null.
             if (_partViewRowList.Count > 0)
             {
                 foreach (PartView_Row pvr in _partViewRowList)
@@ -648,7 +648,7 @@ namespace Jalvavel.Forms.Plm
                     // profile picker.
                     bool rowBasicProfile = pvr.PRF_CAT.ToString() == "100" || pvr.PRF_CAT.ToString() == "110" || pvr.PRF_CAT.ToString() == "120";
 
-                    var rowProfCat = pvr.PRF_CAT.ToProfileCategory(ValvoNia.Base.Enums.Profile_Category.NonDefine);
+                    var rowProfCat = pvr.PRF_CAT.ToProfileCategory(ValvoNia.Base.Enums.Profile_Category.Null);
 
                     if (pvr.PCE_CMT1 != null)
                     {
@@ -795,11 +795,11 @@ namespace Jalvavel.Forms.Plm
                     }
 
                     // profCat stays set only if every part has the same category. A mixed
-                    // selection ends as NonDefine, which BeforeSave uses to decide on the
+                    // selection ends as Null, which BeforeSave uses to decide on the
                     // confirmation.
                     if (profCat != rowProfCat)
                     {
-                        profCat = Profile_Category.NonDefine;
+                        profCat = Profile_Category.Null;
                     }
 
                     if (basicProfile != rowBasicProfile)
@@ -1073,7 +1073,7 @@ namespace Jalvavel.Forms.Plm
             _ColumnTypePiec.ReadOnly = true;
             _ColumnTypePiec.SortMode = DataGridViewColumnSortMode.NotSortable;
             _ColumnTypePiec.MinimumWidth = 90;
-            _ColumnTypePiec.DisplayMember = "Var";
+            _ColumnTypePiec.DisplayMember = TradComboListItem.TradTextConstant;
             _ColumnTypePiec.ValueMember = BRH_Factory.sBRH_ID;
             _ColumnTypePiec.DropDownStyle = ComboBoxStyle.DropDownList;
 
@@ -1489,9 +1489,9 @@ namespace Jalvavel.Forms.Plm
 
         private void ShowSupplierCombobox()
         {
-            // Supplier controls are visible only when the selected key type is BUY_PART. A missing
+            // Supplier controls are visible only when the selected key type is InStock (bought). A missing
             // selection reads as 0.
-            if (Form.cbKeyassType.SelectedValue.ToInt32(0) == ((int)KeyassPartType.BUY_PART))
+            if (Form.cbKeyassType.SelectedValue.ToInt32(0) == ((int)KeyassPartType.InStock))
             {
                 Form.dbstbSupplier.Visible = true;
                 Form.btnClearSupplier.Visible = true;

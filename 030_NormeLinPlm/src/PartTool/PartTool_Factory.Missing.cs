@@ -9,5 +9,8 @@ namespace NormeLin.Plm.PartTool
         {
             throw new NotSupportedException("PartTool_Factory.GetSqlReadAll: its body did not come with the commit");
         }
+
+        // The tool quantity column by the name another version's multi-part editor (053) reads it (PartTool_Row.cFLD_TOL_QTE).
+        public const string sPTO_QTY = "PTO_QTY";
     }
 }

@@ -10,6 +10,8 @@ namespace NormeLin.Plm.PartTool
         public const string cFLD_TOL_ID = "TOL_ID";
         // The tool quantity of the part.
         public const string cFLD_TOL_QTE = "PTO_QTY";
+        // The revision that another version's multi-part editor (053) gives a new part tool: the row's PTO_REV (PartTool_Factory sets it from the project's revision count).
+        public const string COM_NB_REV = "PTO_REV";
         // The use kind (machined, not machined, subcontracted) whose change recomputes the part's tool lists.
         public const string cFLD_TOL_USI = "PTO_USI";
         // The tool's time on the part.

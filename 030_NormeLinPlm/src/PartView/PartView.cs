@@ -77,7 +77,7 @@ namespace NormeLin.Plm.PartView
     }
 
   }
-  public static class PartView_Factory
+  public static partial class PartView_Factory
 	{
 
     #region GetPartView (Pce ou Dwg)

@@ -737,6 +737,12 @@ namespace ValvoNia.Cad.Cam3D
         LowerLeft,
         Origine,
         Web,
+        // Other-version members that 053's PartHoleRef reads from a part's hole-reference rows (no reference, or the
+        // reference-hole size); own values (chosen).
+        No = 30,
+        M12 = 31,
+        M16 = 32,
+        M20 = 33,
     }
 
     /// <summary>

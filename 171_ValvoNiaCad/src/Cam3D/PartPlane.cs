@@ -175,5 +175,7 @@ namespace ValvoNia.Cad.Cam3D
 		YP = 123,
 		ZP = 124,
 		AR = 125,
+		// Other-version member that 053's PartHoleRef falls back to for a missing plane (it matches no face); own value (chosen).
+		All = 126,
 	}
 }

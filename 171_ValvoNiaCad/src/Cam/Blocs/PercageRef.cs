@@ -25,5 +25,15 @@ namespace ValvoNia.Cad.Cam.Blocs {
         PERCAGE_DROIT = 68,
         PERCAGE_GAUCHE = 71,
         DESSUS_MONTEE = 83,
+        // Other-version members that 053's multi-part editor (FormPartMultiModifManager, PartHoleRef) names: the four drilling
+        // references of its face panels and the reference-hole sizes; own values in the same character scheme (chosen).
+        Undefined = 85, // chosen 'U'
+        EmptyWeb = 69, // chosen 'E'
+        WebOnMainFace = 87, // chosen 'W'
+        FlangeOnMainFace = 70, // chosen 'F'
+        WebOnOppositeFace = 79, // chosen 'O'
+        M12 = 97, // chosen 'a'
+        M16 = 98, // chosen 'b'
+        M20 = 99, // chosen 'c'
     }
 }
