@@ -54,7 +54,7 @@ namespace Jalvavel.Forms.Plm.Analysis
             // setting.
             firstMeasureColumn.VideSiZero = false;
             firstMeasureColumn.Unite = Param.Unite;
-            firstMeasureColumn.Type = Enums.MeasurementType.Length;
+            firstMeasureColumn.Type = ValvoNia.Base.Enums.MeasurementType.Length;
             firstMeasureColumn.AffichageUnite = true;
             dgv.Columns.Add(firstMeasureColumn);
 
@@ -70,19 +70,19 @@ namespace Jalvavel.Forms.Plm.Analysis
             ElnoRa.SPTextBoxMesureColumn secondMeasureColumn = SP_DataGridViewColumn.AddTextBoxMesureColumn(aps.aicm(474272), aps.aicm(474569));
             secondMeasureColumn.VideSiZero = false;
             secondMeasureColumn.Unite = Param.Unite;
-            secondMeasureColumn.Type = Enums.MeasurementType.Weight;
+            secondMeasureColumn.Type = ValvoNia.Base.Enums.MeasurementType.Weight;
             secondMeasureColumn.AffichageUnite = true;
             dgv.Columns.Add(secondMeasureColumn);
             ElnoRa.SPTextBoxMesureColumn thirdMeasureColumn = SP_DataGridViewColumn.AddTextBoxMesureColumn(aps.aicm(474213), aps.aicm(474569));
             thirdMeasureColumn.VideSiZero = false;
             thirdMeasureColumn.Unite = Param.Unite;
-            thirdMeasureColumn.Type = Enums.MeasurementType.Length;
+            thirdMeasureColumn.Type = ValvoNia.Base.Enums.MeasurementType.Length;
             thirdMeasureColumn.AffichageUnite = true;
             dgv.Columns.Add(thirdMeasureColumn);
             ElnoRa.SPTextBoxMesureColumn fourthMeasureColumn = SP_DataGridViewColumn.AddTextBoxMesureColumn(aps.aicm(474282), aps.aicm(474569));
             fourthMeasureColumn.VideSiZero = false;
             fourthMeasureColumn.Unite = Param.Unite;
-            fourthMeasureColumn.Type = Enums.MeasurementType.Length;
+            fourthMeasureColumn.Type = ValvoNia.Base.Enums.MeasurementType.Length;
             fourthMeasureColumn.AffichageUnite = true;
             dgv.Columns.Add(fourthMeasureColumn);
 

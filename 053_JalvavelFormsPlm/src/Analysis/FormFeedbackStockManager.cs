@@ -22,6 +22,10 @@ using Jalvavel.Forms.Data;
 using Jalvavel.Processes.Api.Link;
 using Jalvavel.Processes.Api.Model.Link;
 using Jalvavel.Processes.Base.Link;
+using SP_DataGridViewColumn = ElnoRa.SP_DataGridViewColumn;
+using Traduction = ValvoNia.Base.Traduction;
+using Variables = ValvoNia.Base.Variables;
+using Math = System.Math;
 
 namespace Jalvavel.Forms.Plm.Analysis
 {
@@ -1084,7 +1088,7 @@ namespace Jalvavel.Forms.Plm.Analysis
             mesureColumn.VideSiZero = true;
             mesureColumn.Unite = ValvoNia.Base.Param.Unite;
             string headerText = ValvoNia.Base.Traduction.TradWord("Métrage ");
-            if (mesureColumn.Unite == ValvoNia.Base.Enums.Unite.Unite_mm)
+            if (mesureColumn.Unite == ValvoNia.Base.Enums.Unite.Mm)
                 headerText = headerText + " (" + ValvoNia.Base.Traduction.TradWord("mm") + ")";
             mesureColumn.HeaderText = headerText;
             Form.dgvBars.Columns.Insert(Form.dgvBars.Columns.IndexOf(Form.dgvBars.Columns["Col_Bar_NB_BAR_PLM"]) + 1, mesureColumn);
@@ -1257,8 +1261,8 @@ namespace Jalvavel.Forms.Plm.Analysis
                 // matching object, or an object that does not implement the interface. Callers
                 // must treat null as "no stock data".
                 LinkDllLoader pbLoader = LinkDllLoader.GetDllLoader(StringFunctions.AddSlashToDirectory(Variables.InterfaceFolder) + mLinkRow.LNK_DLL.ToString());
-                // A link type that cannot be read falls back to Extract.
-                var linkTypeEnum = (LinkType)mLinkRow.LNK_TYP.ToEnumType(typeof(LinkType), LinkType.Extract);
+                // A link type that cannot be read falls back to the stock information import.
+                var linkTypeEnum = (LinkType)mLinkRow.LNK_TYP.ToEnumType(typeof(LinkType), LinkType.StockInfoImport);
                 ILinkImport iImport = null;
                 LinkTypeObject[] linkObjects = pbLoader.LinkObjectCollection.GetItems(linkTypeEnum, mLinkRow.LNK_DLL_ORD.ToInt32(-1));
                 if (linkObjects != null && linkObjects.Length > 0)

@@ -42,7 +42,7 @@ namespace Jalvavel.Forms.Plm.Analysis
         internal ButtonItem buttonItem2;
         internal PanelEx pnlFilter;
         internal System.ComponentModel.BackgroundWorker bgwLoadGraphs;
-        internal PeriodSelector periodSelector;
+        internal ElnoRa.Data.Alridex.Plan.PeriodSelector periodSelector;
         internal PeriodToolBar periodToolBar1;
         internal ElnoRa.Data.SpTabStrip spTabStrip1;
 
@@ -79,7 +79,7 @@ namespace Jalvavel.Forms.Plm.Analysis
             DataGridViewCellStyle style2 = new DataGridViewCellStyle();
             ComponentResourceManager resources = new ComponentResourceManager(typeof(Jalvavel.Forms.Plm.Analysis.FormShipAnalysis));
             this.periodToolBar1 = new ElnoRa.Data.Alridex.PeriodToolBar();
-            this.periodSelector = new ElnoRa.Data.Alridex.PeriodSelector();
+            this.periodSelector = new ElnoRa.Data.Alridex.Plan.PeriodSelector();
             this.btnGraphics = new DevComponents.DotNetBar.ButtonItem();
             this.btnRefresh = new DevComponents.DotNetBar.ButtonItem();
             this.btnSelectWs = new DevComponents.DotNetBar.ButtonItem();

@@ -7,7 +7,7 @@ namespace Jalvavel.Forms.Plm.Analysis.Employee
 
         #region Composants créés par le Concepteur d'interfaces
         internal ElnoRa.SpDockingExtender spDockingExtender1;
-        internal ElnoRa.Data.Alridex.PeriodSelector periodSelector;
+        internal ElnoRa.Data.Alridex.Plan.PeriodSelector periodSelector;
         internal DevComponents.DotNetBar.PanelEx pnlMain;
         internal ElnoRa.Data.Alridex.PeriodToolBar periodToolBar1;
         internal DevComponents.DotNetBar.PanelEx pnlFill;
@@ -215,7 +215,7 @@ namespace Jalvavel.Forms.Plm.Analysis.Employee
             lblWeekAttendance = new DevComponents.DotNetBar.LabelX();
             lblWeekTimeToDispatch = new DevComponents.DotNetBar.LabelX();
             periodToolBar1 = new ElnoRa.Data.Alridex.PeriodToolBar();
-            periodSelector = new ElnoRa.Data.Alridex.PeriodSelector();
+            periodSelector = new ElnoRa.Data.Alridex.Plan.PeriodSelector();
             btnRefresh = new DevComponents.DotNetBar.ButtonItem();
             btnWorkWeek = new DevComponents.DotNetBar.ButtonItem();
             btnWeek = new DevComponents.DotNetBar.ButtonItem();

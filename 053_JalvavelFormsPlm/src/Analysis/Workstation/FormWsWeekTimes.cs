@@ -9,7 +9,6 @@ namespace Jalvavel.Forms.Plm.Analysis.Workstation
 	using ValvoNia.UI;
 	using System.ComponentModel.Design;
 	using NormeLin.Base;
-	using NormeLin.Base.Database;
 	using ElnoRa;
 	using System.Windows.Forms.DataVisualization.Charting;
 

@@ -115,12 +115,12 @@ namespace Jalvavel.Forms.Plm.Analysis.Workstation
             // Chart
             if (this.chart is null)
             {
-                this.chart = new XyChart(null, false, true, false, DateTimeDisplay.DateTimeBr);
+                this.chart = new XyChart(null, false, true, false, DateTimeDisplay.Week);
                 this.Form.bgwChart1.Chart2.SetChart(this.chart, false);
             }
-            // FindPrimaryKey below looks rows up by WS_ID2, so the key must be set first; if wsId
+            // FindPrimaryKey below looks rows up by WS_ID, so the key must be set first; if wsId
             // has no row, reading WS_NAM fails.
-            this.wsTable.SetPrimaryKey(Ws_Table.WS_ID2);
+            this.wsTable.SetPrimaryKey(Ws_Table.WS_ID);
 
             // Paramètre du graphe
             this.chart.Title = this.wsTable.FindPrimaryKey(this.wsId).WS_NAM.ToString().Trim();
@@ -163,19 +163,19 @@ namespace Jalvavel.Forms.Plm.Analysis.Workstation
             this.chart.SetPoints(
                     Traduction.TradWord("Heures_prévisionelles"),
                     points,
-                    ChartMeasure.Custom, false
+                    ChartMeasure.None, false
                     );
 
             this.chart.SetPoints(
                     Traduction.TradWord("Heures_réelles"),
                     points2,
-                    ChartMeasure.Custom, true
+                    ChartMeasure.None, true
                     );
 
             this.chart.SetPoints(
                     Traduction.TradWord("heures_négociés"),
                     points3,
-                    ChartMeasure.Custom, true
+                    ChartMeasure.None, true
                     );
         }
 

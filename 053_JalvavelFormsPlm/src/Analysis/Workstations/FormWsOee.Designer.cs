@@ -9,7 +9,7 @@ namespace Jalvavel.Forms.Plm.Analysis.Workstations
         private System.ComponentModel.IContainer components = null;
         internal ElnoRa.SpDockingExtender spDockingExtender;
         internal ElnoRa.Data.Alridex.PeriodToolBar barFilters;
-        internal ElnoRa.Data.Alridex.PeriodSelector periodSelector;
+        internal ElnoRa.Data.Alridex.Plan.PeriodSelector periodSelector;
         internal DevComponents.DotNetBar.ButtonItem btnRefresh;
         internal ElnoRa.Chart.ChartControl chartTimes;
         internal DevComponents.DotNetBar.PanelEx pnlTimes;
@@ -56,7 +56,7 @@ namespace Jalvavel.Forms.Plm.Analysis.Workstations
             this.pnlOee = new DevComponents.DotNetBar.PanelEx();
             this.chartOee = new ElnoRa.Chart.ChartControl();
             this.btnRefresh = new DevComponents.DotNetBar.ButtonItem();
-            this.periodSelector = new ElnoRa.Data.Alridex.PeriodSelector();
+            this.periodSelector = new ElnoRa.Data.Alridex.Plan.PeriodSelector();
             ((System.ComponentModel.ISupportInitialize)(this.tsButtonBar)).BeginInit();
             this.pnlRecherche.SuspendLayout();
             this.pnlPrincipal.SuspendLayout();
@@ -318,7 +318,7 @@ namespace Jalvavel.Forms.Plm.Analysis.Workstations
             this.barFilters.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
             this.barFilters.TabIndex = 5;
             this.barFilters.TabStop = false;
-            this.barFilters.View = ElnoRa.Data.Alridex.Plan.CalendarView.None;
+            this.barFilters.View = ElnoRa.Data.Alridex.Plan.CalendarView.Null;
             // 
             // tsGeneral
             // 
@@ -392,7 +392,7 @@ namespace Jalvavel.Forms.Plm.Analysis.Workstations
             this.periodSelector.MultiSelection = false;
             this.periodSelector.Name = "periodSelector";
             this.periodSelector.TitleMouseOverStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
-            this.periodSelector.Value = ElnoRa.Data.Alridex.Plan.CalendarView.None;
+            this.periodSelector.Value = ElnoRa.Data.Alridex.Plan.CalendarView.Null;
             // 
             // FormWsOee
             // 

@@ -3,8 +3,6 @@ using ElnoRa;
 using ElnoRa.Chart;
 using ElnoRa.Chart.Xy;
 using ElnoRa.Data.Alridex.Analysis.WsOee;
-using ElnoRa.Data.Alridex.PeriodToolBar;
-using ElnoRa.Data.Periodic;
 using ValvoNia.Base;
 using ValvoNia.Base.Tools;
 using Jalvavel.Forms.Data;
@@ -59,8 +57,8 @@ namespace Jalvavel.Forms.Plm.Analysis.Workstations
             Form.barFilters.PeriodSelector = Form.periodSelector;
             Form.periodSelector.Visible = false;
             Form.periodSelector.MultiSelection = false;
-            Form.periodSelector.Value = CalendarView.Days;
-            Form.barFilters.SetDayMode(DayMode.FromSelectedDate);
+            Form.periodSelector.Value = CalendarView.Day;
+            Form.barFilters.SetDayMode(ElnoRa.Data.Alridex.PeriodToolBar.DayMode.DateOnly);
             Form.barFilters.ShowFindButton = true;
             Form.barFilters.HideMoveButtons();
             Form.barFilters.SetStartDateLabel(Traduction.TradWord(520975));
@@ -105,7 +103,7 @@ namespace Jalvavel.Forms.Plm.Analysis.Workstations
             }
             ChargerInterface();
         }
-        private void FormChart(ChartControl chart)
+        private void FormChart(ElnoRa.Chart.ChartControl chart)
         {
             chart.SetNavButtonsVisibility(true);
             chart.NextButtonClick += Chart_NextButtonClick;
@@ -140,9 +138,9 @@ namespace Jalvavel.Forms.Plm.Analysis.Workstations
         }
         private void FormBarOpFilter_PeriodSelectorValueChanged(object sender, EventArgs e)
         {
-            // Undefined is skipped because it is the value set while the selector is being reset,
+            // Null (no view) is skipped because it is the value set while the selector is being reset,
             // and loading then would use no period.
-            if (Form.periodSelector.Value != CalendarView.Undefined)
+            if (Form.periodSelector.Value != CalendarView.Null)
             {
                 ChargerInterface();
             }
@@ -157,11 +155,11 @@ namespace Jalvavel.Forms.Plm.Analysis.Workstations
             Form.chartTimes.ClearAllCharts();
             DesacitveForm(false);
             System.DateTime dateBegin, dateEnd;
-            // Both ends start at the chosen day; GetOneDayPeriod widens them by reference into
+            // Both ends start at the chosen day; GetOneDayPeriod widens them into
             // that single day's range.
             dateBegin = Form.barFilters.StartDate;
             dateEnd = Form.barFilters.StartDate;
-            DateTimeFunctions.GetOneDayPeriod(ref dateBegin, ref dateEnd);
+            DateTimeFunctions.GetOneDayPeriod(ref dateBegin, out dateEnd);
             wsOeeLoaderArgs = new WsOeeLoaderArgs();
             wsOeeLoaderArgs.CpyId = ValvoNia.Base.CurrentCompany.ID;
             // currentWsElement must not be null here, unlike in FormVisible, which tolerates it.
@@ -256,7 +254,7 @@ namespace Jalvavel.Forms.Plm.Analysis.Workstations
                     // and titles.
                     if (xyTimeChart == null)
                     {
-                        xyTimeChart = new XyChart(null, true, true, false, ElnoRa.Chart.Xy.DateTimeDisplay.ByMinuteAndSecond);
+                        xyTimeChart = new XyChart(null, true, true, false, ElnoRa.Chart.Xy.DateTimeDisplay.Day);
                         Form.chartTimes.SetChart(xyTimeChart, false);
                     }
                     List<StringXyPoint> collXyPointsTime = new List<StringXyPoint>();
@@ -269,10 +267,10 @@ namespace Jalvavel.Forms.Plm.Analysis.Workstations
                     // The points are added from the first to the last measure and reversed so the
                     // bar chart lists them in reading order from the top.
                     collXyPointsTime.Reverse();
-                    xyTimeChart.SetPoints(Traduction.TradWord(521165), collXyPointsTime, ChartMeasure.Duration);
+                    xyTimeChart.SetPoints(Traduction.TradWord(521165), collXyPointsTime, ChartMeasure.TimeHours);
                     xyTimeChart.Title = Form.barFilters.StartDate.ToShortDateString() + Traduction.TradWord(520346) + currentWsElement.Name;
                     if (xyOeeChart == null) {
-                        xyOeeChart = new XyChart(null, true, true, false, ElnoRa.Chart.Xy.DateTimeDisplay.ByMinuteAndSecond);
+                        xyOeeChart = new XyChart(null, true, true, false, ElnoRa.Chart.Xy.DateTimeDisplay.Day);
                         Form.chartOee.SetChart(xyOeeChart, false);
                     }
                     List<StringXyPoint> collXyPointsOee = new List<StringXyPoint>();
@@ -280,7 +278,7 @@ namespace Jalvavel.Forms.Plm.Analysis.Workstations
                     collXyPointsOee.Add(new StringXyPoint(Traduction.TradWord(493903), wsOeeLoaderResult.TRG));
                     collXyPointsOee.Add(new StringXyPoint(Traduction.TradWord(493907), wsOeeLoaderResult.TRE));
                     collXyPointsOee.Reverse();
-                    xyOeeChart.SetPoints(Traduction.TradWord(493063), collXyPointsOee, ChartMeasure.ProductionRatio);
+                    xyOeeChart.SetPoints(Traduction.TradWord(493063), collXyPointsOee, ChartMeasure.None);
                     xyOeeChart.Title = Form.barFilters.StartDate.ToShortDateString() + Traduction.TradWord(520346) + currentWsElement.Name;
                     Form.barFilters.Select();
                     Form.barFilters.Focus();
