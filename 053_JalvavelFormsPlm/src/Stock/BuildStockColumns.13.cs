@@ -29,7 +29,7 @@ namespace Jalvavel.Forms.Plm.Stock
                 dgv.Columns.Add(colSerialNumber);
             }
             var colItem = SP_DataGridViewColumn.AddTextBoxColumn(LibSpLng.Item, LibSpLng.Item);
-            colItem.HeaderText = Traduction.TradWord(LibSpLng.Item, Traduction.eTypeTrad.M_S);
+            colItem.HeaderText = Traduction.TradWord(LibSpLng.Item);
             colItem.DataPropertyName = DtbStocks.COL_ARTICLE_NAME;
             dgv.Columns.Add(colItem);
             // Weight here is a plain text column, so it shows no unit and no zero handling, unlike
@@ -80,14 +80,14 @@ namespace Jalvavel.Forms.Plm.Stock
             colQty.Name = DtbStocks.COL_QTY;
             dgv.Columns.Add(colQty);
             var colItem = SP_DataGridViewColumn.AddTextBoxColumn(LibSpLng.Item, LibSpLng.Item);
-            colItem.HeaderText = Traduction.TradWord(LibSpLng.Item, Traduction.eTypeTrad.M_S);
+            colItem.HeaderText = Traduction.TradWord(LibSpLng.Item);
             // The item column is bound to the number field, not to the article name used in the
             // other grids.
             colItem.DataPropertyName = DtbStocks.COL_NUM;
             dgv.Columns.Add(colItem);
             var colLocationName = SP_DataGridViewColumn.AddTextBoxColumn(LibSpLng.LocationName_LSF, LibSpLng.LocationName_LSF);
-            // The location header uses the M_UC translation type, unlike the other grids.
-            colLocationName.HeaderText = Traduction.TradWord(LibSpLng.LocationName_LSF, Traduction.eTypeTrad.M_UC);
+            // The location header is translated by its word (another version named a translation type here).
+            colLocationName.HeaderText = Traduction.TradWord(LibSpLng.LocationName_LSF);
             colLocationName.DataPropertyName = DtbStocks.COL_LOCATION_NAME;
             dgv.Columns.Add(colLocationName);
             var colSectorName = SP_DataGridViewColumn.AddTextBoxColumn(LibSpLng.Sector_LSF, LibSpLng.Sector_LSF);

@@ -12,9 +12,11 @@ namespace Jalvavel.Forms.Plm.Stock
         internal const string COL_IDS_DORREVIK = "IDS_DORREVIK";
         internal const string COL_LOCATION_NAME = "LOCATION_NAME";
         internal const string COL_LOT_NUMBER = "LOT_NUMBER";
+        internal const string COL_NUM = "NUM";
         internal const string COL_PLANNING = "PLANNING";
         internal const string COL_POIDS = "POIDS";
         internal const string COL_QTYUNIT = "QTYUNIT";
+        internal const string COL_QTY = "QTY";
         internal const string COL_SECTOR_NAME = "SECTOR_NAME";
         internal const string COL_SERIAL_NUMBER = "SERIAL_NUMBER";
         internal const string COL_STATUS = "STATUS";

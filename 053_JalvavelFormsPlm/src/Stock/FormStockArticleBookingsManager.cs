@@ -56,7 +56,7 @@ namespace Jalvavel.Forms.Plm.Stock
             DisableBtnNextDbInput = true;
 
             this.SetGridFunction();
-            OpenFormLastAction = FormStandardAction.None;
+            OpenFormLastAction = FormStandardAction.Undefined;
         }
         #endregion
 
@@ -141,7 +141,7 @@ namespace Jalvavel.Forms.Plm.Stock
 
                 // Reload only when the booking dialog actually did something; closing it without
                 // action leaves the grid as is.
-                if (stockEntryFormManager.LastAction != FormStandardAction.None)
+                if (stockEntryFormManager.LastAction != FormStandardAction.Undefined)
                 {
                     OpenFormLastAction = stockEntryFormManager.LastAction;
                     LoadGridAsync();
@@ -247,9 +247,7 @@ namespace Jalvavel.Forms.Plm.Stock
                     Width = _StockArticleContext.Width,
                     PlateOffcut = (PlateOffcutDto)_StockArticleContext.PlateOffcut,
                     StockArticle = (StockArticleDto)_StockArticleContext.StockArticle,
-                    Profile = _StockArticleContext.StockArticle.Profile,
-                    Material = _StockArticleContext.StockArticle.Material,
-                    Treatment = _StockArticleContext.StockArticle.Treatment,
+                    // its profile, material and treatment are its stock article's (set above), as the booking view model reads them
                 };
                 // Storage and location are filled in only for nonzero ids, and a location only
                 // inside a storage, so a new booking never points to a location without its
@@ -371,9 +369,9 @@ namespace Jalvavel.Forms.Plm.Stock
                             _StockArticleContext.PlateOffcut?.Id ?? 0,
                             _StockArticleContext.TrackingId ?? -1,
                             _StockArticleContext.LocationId ?? -1,
-                            Model.Enums.Stock.BookingStatus.All, Model.Enums.Stock.BookingExpandMode.All,
-                            Model.Enums.Stock.StockArticleExpandMode.None,
-                            Model.Enums.Base.ProductExpandMode.None),
+                            ZalneBex.Enums.Stock.BookingStatus.All, ZalneBex.Enums.Stock.BookingExpandMode.All,
+                            ZalneBex.Enums.Stock.StockArticleExpandMode.None,
+                            ZalneBex.Enums.Base.ProductExpandMode.None),
                         _StockArticleContext.IsValuationEnabled);
             }
             catch (ApiException exc)

@@ -58,7 +58,7 @@ namespace Jalvavel.Forms.Plm.Stock
 			// load.
 			this.SetOptionsToDgvAndLoadFromContext();
 
-			this.OpenFormLastAction = FormStandardAction.None;
+			this.OpenFormLastAction = FormStandardAction.Undefined;
 		}
 
 		protected override void HandleEvents()
@@ -145,7 +145,7 @@ namespace Jalvavel.Forms.Plm.Stock
 			// The is-check above ensures this cast succeeds.
 			var manager = (FormStockOptionManager)managedForm;
 			// Si la dernière action n'est pas l'action par défaut
-			if (manager.LastAction != FormStandardAction.None)
+			if (manager.LastAction != FormStandardAction.Undefined)
 			{
 				// Enregistre la dernière action du formulaire
 				this.OpenFormLastAction = manager.LastAction;
@@ -244,9 +244,7 @@ namespace Jalvavel.Forms.Plm.Stock
 					Length = this._StockArticleContext.Length,
 					Width = this._StockArticleContext.Width,
 					StockArticle = (StockArticleDto)this._StockArticleContext.StockArticle,
-					Profile = this._StockArticleContext.StockArticle.Profile,
-					Material = this._StockArticleContext.StockArticle.Material,
-					Treatment = this._StockArticleContext.StockArticle.Treatment,
+					// its profile, material and treatment are its stock article's (set above), as the booking view model reads them
 				};
 				// A null or zero storage id means no storage is preset on the new reservation; a
 				// location is preset only inside a preset storage, and it reuses that storage id.
@@ -334,8 +332,8 @@ namespace Jalvavel.Forms.Plm.Stock
 			try
 			{
 				// The -1 arguments and the 0 appear to leave those filters open; tracking and
-				// location filter only when the context sets them. Only reservations with status
-				// InStock are returned.
+				// location filter only when the context sets them. Only the article's options
+				// are returned (the status a new one gets here).
 				list = BookingViewModelList.ToViewModelObjectList(this._StockArticleContext.StockMgrApiCaller.GetBookings(
 					this._CompanyId,
 					-1,
@@ -347,8 +345,8 @@ namespace Jalvavel.Forms.Plm.Stock
 					0,
 					this._StockArticleContext.TrackingId ?? -1,
 					this._StockArticleContext.LocationId ?? -1,
-					BookingStatus.InStock,
-					BookingExpandMode.LiteralizeWithSupplyOrigin | BookingExpandMode.NoStockArticle | BookingExpandMode.NoLocationLevelList | BookingExpandMode.NoConsumptionList,
+					BookingStatus.Option,
+					BookingExpandMode.ProjectManager | BookingExpandMode.Nesting | BookingExpandMode.Storage,
 					StockArticleExpandMode.None,
 					ProductExpandMode.None
 					), this._StockArticleContext.IsValuationEnabled,false);

@@ -367,7 +367,7 @@ namespace Jalvavel.Forms.Plm.Stock
             this.ActiveKey2 = false;
             this.MinimumSize = new System.Drawing.Size(0x4ec, 0x212);
             this.Name = "FormStockInternalMovement";
-            this.SearchPanelVisible = ValvoNia.Base.Enums.PnlRechercheStatus.Gone;
+            this.SearchPanelVisible = ValvoNia.Base.Enums.PnlRechercheStatus.Masque;
             this.Size = new System.Drawing.Size(0x4ec, 0x212);
             this.Title = "TitleForm";
             this.Controls.SetChildIndex(this.toolBarDockSiteBottom, 0);

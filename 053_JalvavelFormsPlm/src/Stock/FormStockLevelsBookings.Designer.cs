@@ -465,7 +465,7 @@ namespace Jalvavel.Forms.Plm.Stock
             this.LabelKey1 = "txtNonDefini";
             this.MinimumSize = new System.Drawing.Size(1260, 530);
             this.Name = "FormStockLevelsBookings";
-            this.SearchPanelVisible = ValvoNia.Base.Enums.PnlRechercheStatus.VisibleAuto;
+            this.SearchPanelVisible = ValvoNia.Base.Enums.PnlRechercheStatus.Visible;
             this.Size = new System.Drawing.Size(1260, 530);
             this.Title = "txtRelativeInventoryAtDate";
             this.Controls.SetChildIndex(this.toolBarDockSiteBottom, 0);

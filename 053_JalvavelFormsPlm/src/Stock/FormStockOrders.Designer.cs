@@ -505,7 +505,7 @@ namespace Jalvavel.Forms.Plm.Stock
             this.stockOrdersSelector.Name = "stockOrdersSelector";
             this.stockOrdersSelector.ReadOnly = false;
             this.stockOrdersSelector.TitleMouseOverStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
-            this.stockOrdersSelector.Value = ((Model.Enums.Stock.OrderFilter)(-1));
+            this.stockOrdersSelector.Value = ((ZalneBex.Enums.Stock.OrderFilter)(-1));
             // 
             // stockOrdersStatusSelector
             // 
@@ -514,7 +514,7 @@ namespace Jalvavel.Forms.Plm.Stock
             this.stockOrdersStatusSelector.Name = "stockOrdersStatusSelector";
             this.stockOrdersStatusSelector.ReadOnly = false;
             this.stockOrdersStatusSelector.TitleMouseOverStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
-            this.stockOrdersStatusSelector.Value = ((Model.Enums.Stock.OrderStatusFilter)(1));
+            this.stockOrdersStatusSelector.Value = ((ZalneBex.Enums.Stock.OrderStatusFilter)(1));
             // 
             // stockOrdersProductionChangeSelector
             // 
@@ -523,7 +523,7 @@ namespace Jalvavel.Forms.Plm.Stock
             this.stockOrdersProductionChangeSelector.Name = "stockOrdersProductionChangeSelector";
             this.stockOrdersProductionChangeSelector.ReadOnly = false;
             this.stockOrdersProductionChangeSelector.TitleMouseOverStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
-            this.stockOrdersProductionChangeSelector.Value = ((Model.Enums.Stock.OrderProductionChangeFilter)(0));
+            this.stockOrdersProductionChangeSelector.Value = ((ZalneBex.Enums.Stock.OrderProductionChangeFilter)(0));
             // 
             // btnTest
             // 
@@ -591,7 +591,7 @@ namespace Jalvavel.Forms.Plm.Stock
             this.btnSetUnit.Category = "Affichage";
             this.btnSetUnit.Icon = ((System.Drawing.Icon)(resources.GetObject("btnSetUnit.Icon")));
             this.btnSetUnit.Name = "btnSetUnit";
-            this.btnSetUnit.SelectedUnit = Core.Base.Enums.Unite.NaN;
+            this.btnSetUnit.SelectedUnit = Core.Base.Enums.Unite.Undefined;
             this.btnSetUnit.Text = "Dimensions";
             // 
             // btnCopy

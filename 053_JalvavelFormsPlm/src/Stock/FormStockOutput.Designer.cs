@@ -1203,7 +1203,7 @@ namespace Jalvavel.Forms.Plm.Stock
 			this.btnSetUnit.Category = "Other";
 			this.btnSetUnit.Icon = ((System.Drawing.Icon)(resources.GetObject("btnSetUnit.Icon")));
 			this.btnSetUnit.Name = "btnSetUnit";
-			this.btnSetUnit.SelectedUnit = Core.Base.Enums.Unite.Inconnue;
+			this.btnSetUnit.SelectedUnit = Core.Base.Enums.Unite.Undefined;
 			this.btnSetUnit.Text = "Unité";
 			// 
 			// FormStockOutput

@@ -103,7 +103,7 @@ namespace Jalvavel.Forms.Plm.Stock
             tlvtbDateFilter.TabIndex = 5;
             tlvtbDateFilter.TabStop = false;
             tlvtbDateFilter.Text = "timeLineViewToolBar1";
-            tlvtbDateFilter.View = CalendarView.Days;
+            tlvtbDateFilter.View = CalendarView.Day;
             // 
             // lblProfile
             // 
@@ -405,7 +405,7 @@ namespace Jalvavel.Forms.Plm.Stock
             LabelKey1 = "#langue55_11_132";
             MinimumSize = new Size(1400, 720);
             Name = "FormStockToTerm";
-            SearchPanelVisible = ValvoNia.Base.Enums.PnlRechercheStatus.InvisibleByTag;
+            SearchPanelVisible = ValvoNia.Base.Enums.PnlRechercheStatus.Masque;
             Size = new Size(1400, 720);
             Title = "#langue2521_11_209";
             // 

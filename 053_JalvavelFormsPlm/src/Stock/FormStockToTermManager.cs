@@ -65,7 +65,7 @@ namespace Jalvavel.Forms.Plm.Stock
 			Form.tlvtbDateFilter.MaxNbPeriod = 100;
 			Form.tlvtbDateFilter.NbPeriod = 4;
 			Form.tlvtbDateFilter.Items[2].Visible = false;
-			Form.tlvtbDateFilter.View = CalendarView.Weeks;
+			Form.tlvtbDateFilter.View = CalendarView.Week;
 			Form.tlvtbDateFilter.SelectedDate = DateTime.Now.Date;
 			Form.rbQuantity.Checked = true;
 
@@ -144,21 +144,21 @@ namespace Jalvavel.Forms.Plm.Stock
 
 		private void OnSelectProfileListRequired(object sender, ElnoRa.SelectTextBox.EntitiesListRequiredEventArgs e)
 		{
-			e.Entities = BaseInfoApiCaller.GetProfilesOfDefaultStockUnit().ToViewModelObjectList();
+			e.Entities = ProfileViewModelList.ToViewModelObjectList(BaseInfoApiCaller.GetProfilesOfDefaultStockUnit());
 		}
 
 		private void OnSelectMaterialListRequired(object sender, ElnoRa.SelectTextBox.EntitiesListRequiredEventArgs e)
 		{
-			e.Entities = BaseInfoApiCaller.GetMaterialsList().ToViewModelObjectList();
+			e.Entities = MaterialViewModelList.ToViewModelObjectList(BaseInfoApiCaller.GetMaterialsList());
 		}
 
 		private void OnSelectTreatmentListRequired(object sender, ElnoRa.SelectTextBox.EntitiesListRequiredEventArgs e)
 		{
-			e.Entities = BaseInfoApiCaller.GetTreatmentsList().ToViewModelObjectList();
+			e.Entities = TreatmentViewModelList.ToViewModelObjectList(BaseInfoApiCaller.GetTreatmentsList());
 		}
 		private void OnSelectProductListRequired(object sender, ElnoRa.SelectTextBox.EntitiesListRequiredEventArgs e)
 		{
-			e.Entities = BaseInfoApiCaller.GetProductList().ToViewModelObjectList();
+			e.Entities = ProductViewModelList.ToViewModelObjectList(BaseInfoApiCaller.GetProductList(ZalneBex.Enums.Base.ProductExpandMode.None));
 		}
 
 		private void OnLoadDataAutoClick(object sender, EventArgs e)
@@ -471,7 +471,7 @@ namespace Jalvavel.Forms.Plm.Stock
 
 			try
 			{
-				_Dtos = _StockContext.StockMgrApiCaller.GetStockToTerm(_RequestDto, Variables.Langue);
+				_Dtos = _StockContext.StockMgrApiCaller.GetStockToTerm(Variables.Langue, _RequestDto);
 			}
 			catch (Jalvavel.Processes.Base.BackendApi.ApiException exApi)
 			{
@@ -576,7 +576,7 @@ namespace Jalvavel.Forms.Plm.Stock
 				spTextBoxMesureColumnLength.Name = "Length";
 				spTextBoxMesureColumnLength.HeaderText = Traduction.TradWord("Length");
 				spTextBoxMesureColumnLength.VideSiZero = true;
-				spTextBoxMesureColumnLength.Type = MeasurementType.MM;
+				spTextBoxMesureColumnLength.Type = MeasurementType.Distance;
 				spTextBoxMesureColumnLength.Unite = unit;
 				spTextBoxMesureColumnLength.AffichageUnite = true;
 				spTextBoxMesureColumnLength.Frozen = true;
@@ -589,7 +589,7 @@ namespace Jalvavel.Forms.Plm.Stock
 				spTextBoxMesureColumnWidth.Name = "Width";
 				spTextBoxMesureColumnWidth.HeaderText = Traduction.TradWord("Width");
 				spTextBoxMesureColumnWidth.VideSiZero = true;
-				spTextBoxMesureColumnWidth.Type = MeasurementType.MM;
+				spTextBoxMesureColumnWidth.Type = MeasurementType.Distance;
 				spTextBoxMesureColumnWidth.Unite = unit;
 				spTextBoxMesureColumnWidth.AffichageUnite = true;
 				spTextBoxMesureColumnWidth.Frozen = true;
@@ -609,7 +609,7 @@ namespace Jalvavel.Forms.Plm.Stock
 				spTextBoxMesureColumnStockArticle.Name = StockArticleColumnName;
 				spTextBoxMesureColumnStockArticle.HeaderText = Traduction.TradWord("S.C.N");
 				spTextBoxMesureColumnStockArticle.VideSiZero = false;
-				spTextBoxMesureColumnStockArticle.Type = MeasurementType.Absolut;
+				spTextBoxMesureColumnStockArticle.Type = MeasurementType.Autre;
 				spTextBoxMesureColumnStockArticle.Unite = unit;
 				spTextBoxMesureColumnStockArticle.AffichageUnite = true;
 				spTextBoxMesureColumnStockArticle.Frozen = true;
@@ -680,7 +680,7 @@ namespace Jalvavel.Forms.Plm.Stock
 					spTextBoxMesureColumnQty.HeaderText = Traduction.TradWord("Qté.");
 					spTextBoxMesureColumnQty.VideSiZero = false;
 					spTextBoxMesureColumnQty.Unite = unit;
-					spTextBoxMesureColumnQty.Type = MeasurementType.Absolut;
+					spTextBoxMesureColumnQty.Type = MeasurementType.Autre;
 					spTextBoxMesureColumnQty.AffichageUnite = true;
 					spTextBoxMesureColumnQty.Name = QuantityColumnName + "m";
 					spTextBoxMesureColumnQty.SortMode = DataGridViewColumnSortMode.NotSortable;
@@ -707,7 +707,7 @@ namespace Jalvavel.Forms.Plm.Stock
 					spTextBoxMesureColumnBook.HeaderText = Traduction.TradWord("Booké");
 					spTextBoxMesureColumnBook.VideSiZero = false;
 					spTextBoxMesureColumnBook.Unite = unit;
-					spTextBoxMesureColumnBook.Type = MeasurementType.Absolut;
+					spTextBoxMesureColumnBook.Type = MeasurementType.Autre;
 					spTextBoxMesureColumnBook.AffichageUnite = true;
 					spTextBoxMesureColumnBook.Name = "Booked";
 					spTextBoxMesureColumnBook.SortMode = DataGridViewColumnSortMode.NotSortable;
@@ -734,7 +734,7 @@ namespace Jalvavel.Forms.Plm.Stock
 					spTextBoxMesureColumnNeed.HeaderText = Traduction.TradWord("Besoin");
 					spTextBoxMesureColumnNeed.VideSiZero = false;
 					spTextBoxMesureColumnNeed.Unite = unit;
-					spTextBoxMesureColumnNeed.Type = MeasurementType.Absolut;
+					spTextBoxMesureColumnNeed.Type = MeasurementType.Autre;
 					spTextBoxMesureColumnNeed.AffichageUnite = true;
 					spTextBoxMesureColumnNeed.SortMode = DataGridViewColumnSortMode.NotSortable;
 					Form.dgvStockToTerm.Columns.Add(spTextBoxMesureColumnNeed);

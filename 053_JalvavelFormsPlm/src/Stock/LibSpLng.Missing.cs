@@ -11,6 +11,7 @@ namespace Jalvavel.Forms.Plm.Stock
         internal static string Item => throw new NotSupportedException();
         internal static string LoadingUnit_LSF => throw new NotSupportedException();
         internal static string LocationName_LSF => throw new NotSupportedException();
+        internal static string Lot => throw new NotSupportedException();
         internal static string Planning => throw new NotSupportedException();
         internal static string QUANTITY => throw new NotSupportedException();
         internal static string Qty => throw new NotSupportedException();
