@@ -1,10 +1,5 @@
-using Sharp3D.Math.Core;
 using ValvoNia.Cad.Cam3D;
-using ValvoNia.Cad.Cam3D.Nodes;
 using ValvoNia.Cad.Geometry.Geometry3D;
-using ValvoNia.Cad.Nodes;
-using ValvoNia.Cad.Nodes.Cam3DNodes;
-using Jalvavel.Forms.Plm.Cam._3D;
 using System;
 using System.Windows.Forms;
 using devDept.Geometry;

@@ -1,7 +1,4 @@
-using ValvoNia.Cad.Cam3D.Nodes;
 using ValvoNia.Cad.Geometry.Geometry3D;
-using ValvoNia.Cad.Nodes;
-using ValvoNia.Cad.Nodes.Cam3DNodes;
 using System;
 using System.Windows.Forms;
 

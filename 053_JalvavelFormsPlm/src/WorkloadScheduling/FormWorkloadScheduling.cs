@@ -32,7 +32,7 @@ namespace Jalvavel.Forms.Plm.WorkloadScheduling
         internal WorkloadSchedulingDay workloadSchedulingDay;
         internal PanelEx pnlTopCenter;
         private ExpandableSplitter expandableSplitter1;
-        internal ElnoRa.Data.Alridex.PeriodSelector periodSelector;
+        internal ElnoRa.Data.Alridex.Plan.PeriodSelector periodSelector;
         internal ElnoRa.Data.Alridex.PeriodToolBar periodToolBar1;
         private ItemContainer itemContainer1;
         private LabelItem labelItem1;
@@ -129,7 +129,7 @@ namespace Jalvavel.Forms.Plm.WorkloadScheduling
             this.workloadSchedulingWeek = new WorkloadSchedulingWeek();
             this.workloadSchedulingDay = new WorkloadSchedulingDay();
             this.expandableSplitter1 = new ExpandableSplitter();
-            this.periodSelector = new ElnoRa.Data.Alridex.PeriodSelector();
+            this.periodSelector = new ElnoRa.Data.Alridex.Plan.PeriodSelector();
             this.btnConfigureFilter = new ButtonItem();
             this.btnApplyFilter = new ButtonItem();
             this.btnScheduling = new ButtonItem();
