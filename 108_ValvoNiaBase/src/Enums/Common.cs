@@ -2059,6 +2059,8 @@ namespace ValvoNia.Base.Enums
         Decimal = 65, // chosen
         // Other-version member that 164's Seldelio counting-sheet export (Exp2) gives its hidden unit picker; own value.
         Getting = 66, // chosen
+        // Other-version member that 053's budget analysis screen (FormBudgetAnalysisManager) gives its unit converter; own value.
+        DateTime = 67, // chosen
     };
 
     /// <summary>

@@ -29,6 +29,7 @@ namespace DlhSoft.Windows.Data
         {
             TaskItems = taskItems ?? new ObservableCollection<TaskItem>();
             ResourceManager = resourceManager;
+            if (resourceManager != null) resourceManager.TaskManagers.Add(this);
             Schedule = schedule ?? Schedule.Continuous;
             AreDependencyConstraintsEnabled = areDependencyConstraintsEnabled;
             IsAutomaticSummaryEnabled = isAutomaticSummaryEnabled;
@@ -63,6 +64,7 @@ namespace DlhSoft.Windows.Data
         public void Dispose()
         {
             if (TaskItems != null) TaskItems.CollectionChanged -= OnTaskItemsChanged;
+            if (ResourceManager != null) ResourceManager.TaskManagers.Remove(this);
             var notifying = source as INotifyCollectionChanged;
             if (notifying != null) notifying.CollectionChanged -= OnSourceChanged;
         }
