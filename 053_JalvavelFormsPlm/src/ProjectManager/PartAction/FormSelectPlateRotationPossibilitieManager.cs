@@ -16,6 +16,8 @@ using ValvoNia.Cad.Cam3D.ProjectStructure;
 using ValvoNia.Cad.Geometry.Geometry3D;
 using ValvoNia.Cad.Cam3D.Toolings;
 using Jalvavel.Graphics;
+using Log = ValvoNia.UI.Log;
+using Traduction = ValvoNia.Base.Traduction;
 
 namespace Jalvavel.Forms.Plm.ProjectManager.PartAction
 {
@@ -59,7 +61,7 @@ namespace Jalvavel.Forms.Plm.ProjectManager.PartAction
                 representationOptions = cacheOptions.RepresentationOptions;
 
             if (representationOptions == null)
-                representationOptions = new ValvoNia.Cad.Graphics.Options.Representation2DOptions(ValvoNia.Base.Enums.RepresentationMode.Employment_Study);
+                representationOptions = new ValvoNia.Cad.Graphics.Options.Representation2DOptions(ValvoNia.Base.Enums.RepresentationMode.Default); // the default representation (this version has no employment-study mode)
 
             // The same key is used to save in Dispose, so preview settings persist between
             // openings of this dialog.
@@ -68,8 +70,8 @@ namespace Jalvavel.Forms.Plm.ProjectManager.PartAction
             Form.preview.Options.ControlOptions.MenuOptions.Enabled = false;
 
             Form.preview.Initialize();
-            Form.preview.CreateViewports(ViewportType.Single, ManagerType.View2DRepresentation, "", DataType.CAM3D);
-            Form.preview.AddManager(ElnoRa.Graphics.ManagerType.View2D);
+            Form.preview.CreateViewports(ViewportType.OneViewport, ManagerType.PartPreview, "", DataType.CAM);
+            Form.preview.AddManager(ElnoRa.Graphics.ManagerType.PartPreview); // the 2D view of one part: a preview manager
             isLoaded = true;
             base.Load();
         }
@@ -162,7 +164,7 @@ namespace Jalvavel.Forms.Plm.ProjectManager.PartAction
             if (node != null)
             {
                 // Activate the 2D view
-                Form.preview.Activate(ManagerType.View2D, true);
+                Form.preview.Activate(ManagerType.PartPreview, true);
                 // Create the graphics if it does not exist
                 if (node.Graphics == default)
                 {
@@ -206,7 +208,7 @@ namespace Jalvavel.Forms.Plm.ProjectManager.PartAction
                 // Rotates the part it is given in place, so callers pass a clone; the negative
                 // sign matches the rotation used when measuring the options.
                 part3D.RotatePlate(-rot.RotationAngle);
-                GraphicsObject go = part3D.GetGraphics(show3DOutline: true);
+                GraphicsObject go = part3D.GetGraphics(forceUpdate: true); // no outline switch here: the rotated clone's graphics are rebuilt
                 return go;
             }
             return default;
@@ -251,7 +253,7 @@ namespace Jalvavel.Forms.Plm.ProjectManager.PartAction
                         if (part3D != default)
                         {
                             // Get the inner or outer contour
-                            PartContour cont2D = part3D.GetToolings().Contours.Where(c => c.Type == PartContourType.Main).FirstOrDefault();
+                            PartContour cont2D = part3D.GetToolings().Contours.Where(c => c.Type == PartContourType.Outline).FirstOrDefault();
                             if (cont2D != default)
                             {
                                 // Get the segments
@@ -307,8 +309,8 @@ namespace Jalvavel.Forms.Plm.ProjectManager.PartAction
                                     // Width and height are read from the bounding box of the main
                                     // contour after rotation, which gives the footprint the option
                                     // would need.
-                                    double maxLength = part3D.GetToolings().Contours.Where(c => c.Type == PartContourType.Main).FirstOrDefault().Path3D.BoundingBox.Width;
-                                    double maxHeight = part3D.GetToolings().Contours.Where(c => c.Type == PartContourType.Main).FirstOrDefault().Path3D.BoundingBox.Height;
+                                    double maxLength = part3D.GetToolings().Contours.Where(c => c.Type == PartContourType.Outline).FirstOrDefault().Path3D.BoundingBox.Width;
+                                    double maxHeight = part3D.GetToolings().Contours.Where(c => c.Type == PartContourType.Outline).FirstOrDefault().Path3D.BoundingBox.Height;
                                     rotPossibilities.Add(new RotationPossibility(angle, maxLength, maxHeight));
                                     part3D.RotatePlate(angle);
                                 }

@@ -3,6 +3,7 @@ using System;
 using System.ComponentModel;
 using DevComponents.AdvTree;
 using DevComponents.DotNetBar.Controls;
+using TradComboList = ValvoNia.Cad.Cam3D.TradComboList;
 
 namespace Jalvavel.Forms.Plm.ProjectManager.Welding
 {

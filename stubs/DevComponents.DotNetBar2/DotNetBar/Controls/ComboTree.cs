@@ -17,6 +17,7 @@ namespace DevComponents.DotNetBar.Controls
                 Node node = _tree.SelectedNode;
                 Text = node?.Text ?? "";
                 SelectionChanged?.Invoke(this, new AdvTreeNodeEventArgs(eTreeAction.Mouse, node));
+                OnSelectedIndexChanged(System.EventArgs.Empty);
                 if (IsPopupOpen)
                     CloseDropDown();
             };
@@ -25,6 +26,29 @@ namespace DevComponents.DotNetBar.Controls
         public event AdvTreeNodeEventHandler SelectionChanged;
 
         public NodeCollection Nodes => _tree.Nodes;
+
+        /// <summary>Raised after the picked row changed (after SelectionChanged).</summary>
+        public event System.EventHandler SelectedIndexChanged;
+
+        protected virtual void OnSelectedIndexChanged(System.EventArgs e)
+        {
+            SelectedIndexChanged?.Invoke(this, e);
+        }
+
+        /// <summary>The tree shown in the drop-down.</summary>
+        public DevComponents.AdvTree.AdvTree AdvTree => _tree;
+
+        /// <summary>The drop-down tree's columns.</summary>
+        public ColumnHeaderCollection Columns => _tree.Columns;
+
+        public bool ColumnsVisible
+        {
+            get { return _tree.ColumnsVisible; }
+            set { _tree.ColumnsVisible = value; }
+        }
+
+        /// <summary>The name of the data member that gives a row's value; kept (the stand-in binds no data).</summary>
+        public string ValueMember { get; set; }
 
         public Node SelectedNode
         {
