@@ -12,6 +12,8 @@ using ValvoNia.Base.Tools;
 using NormeLin;
 using NormeLin.Base.Link;
 using NormeLin.Plm.Feedback;
+using View_Feedback_Man = NormeLin.Plm.Feedback.View_Feedback_Man;
+using Processing_Monitor_Man_Bar = NormeLin.Plm.Feedback.Processing_Monitor_Man_Bar;
 using ZalneBex.Enums.Stock;
 using ZalneBex.Stock;
 using Jalvavel.Processes.Api.Model;
@@ -94,7 +96,7 @@ namespace Jalvavel.Forms.Plm.Stock {
                 filter.LocationId = barRow.LOC_ID.ToInt32();
                 filter.Width = barRow.PMB_WDT.ToDouble();
                 filter.Length = barRow.PMB_LEN.ToDouble();
-                filter.DimensionComparison = DimensionComparison.Equal;
+                filter.DimensionComparison = DimensionComparison.StrictlyEqual;
                 filter.CompanyId = context.CpyId;
                 filter.DateTime = DateTime.Now;
                 filter.ExpandMode = TrackingExpandMode.Subs;
@@ -182,7 +184,7 @@ namespace Jalvavel.Forms.Plm.Stock {
                 }
 
                 if (interactive) {
-                    if (result.ValidationError == ValidationError.NoOutputTrkNumber) {
+                    if (result.ValidationError == ValidationError.NotFound) {
                         WaHelper.ShowNotFoundWarning(context, trackingId, vfmr);
                     }
                     else if (result.ValidationError != ValidationError.None) {
@@ -227,7 +229,7 @@ namespace Jalvavel.Forms.Plm.Stock {
                 result = parameter.PcsStockInfoList;
                 return parameter.CheckResult;
             }
-            return ValidationError.ServerError;
+            return ValidationError.NoStockInterface;
         }
 
         #endregion
