@@ -22,6 +22,9 @@ using NormeLin.Base;
 using NormeLin.Base.Project_Fbk_Typ;
 using Jalvavel.Forms.Plm.Feedback;
 using DateTimeEditControl = ElnoRa.Data.DateTimeEditControl;
+using Variables = ValvoNia.Base.Variables;
+using Traduction = ValvoNia.Base.Traduction;
+using Constants = ValvoNia.UI.Constants;
 
 namespace Jalvavel.Forms.Plm.Analysis
 {
@@ -164,7 +167,7 @@ namespace Jalvavel.Forms.Plm.Analysis
                 Size = new Size(0x76, 20),
                 TabIndex = 4,
                 TimeSpanValue = TimeSpan.Parse("00:00:00"),
-                ValueType = ElnoRa.ValueType.Duration
+                ValueType = ElnoRa.ValueType.Seconds
             };
 
         private void InitializeComponent()

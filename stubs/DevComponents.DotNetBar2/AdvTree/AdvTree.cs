@@ -387,6 +387,14 @@ namespace DevComponents.AdvTree
 
         public event CellEditEventHandler AfterCellEdit;
 
+        /// <summary>Raised when a cell edit is ending, before its new text is applied; the handler may change the text.</summary>
+        public event CellEditEventHandler CellEditEnding;
+
+        protected virtual void OnCellEditEnding(CellEditEventArgs e)
+        {
+            CellEditEnding?.Invoke(this, e);
+        }
+
         protected virtual void OnAfterCellEdit(CellEditEventArgs e)
         {
             AfterCellEdit?.Invoke(this, e);

@@ -51,6 +51,9 @@ namespace DevComponents.AdvTree
 
         public ElementStyle StyleMouseOver { get; set; }
 
+        /// <summary>The style of the cell while it is selected.</summary>
+        public ElementStyle StyleSelected { get; set; }
+
         public AdvTree TreeControl => Parent?.TreeControl;
 
         /// <summary>The column the cell stands in: the tree's column at the cell's index in its node, or null.</summary>

@@ -23,5 +23,8 @@ namespace DevComponents.AdvTree
         public string NewText { get; set; }
 
         public bool Cancel { get; set; }
+
+        /// <summary>The editor that edited the cell (a custom editor, or null).</summary>
+        public ICellEditControl Editor { get; set; }
     }
 }
