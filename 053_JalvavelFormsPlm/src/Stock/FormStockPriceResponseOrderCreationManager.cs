@@ -54,7 +54,7 @@ namespace Jalvavel.Forms.Plm.Stock
         {
             // The employee list is fetched each time the selector asks for it, including internal
             // and external employees.
-            var employees = _context.StockMgrApiCaller.GetEmployeesList(CpyId, null, null, EmployeeFilter.InternalAndExternal);
+            var employees = _context.StockMgrApiCaller.GetEmployeesList(CpyId, null, null, EmployeeFilter.None);
 
             e.Entities = EmployeeViewModelList.ToViewModelObjectList(employees, false);
         }
@@ -246,12 +246,12 @@ namespace Jalvavel.Forms.Plm.Stock
         #region Private methods
         private void InitializeGrids()
         {
-            BuildStockColumns.PriceEnquirySuppliers(Form.dgvSuppliers, cbColVisible: true, Form.ilCheckBoxImages);
+            BuildStockColumns.PriceEnquirySuppliers(Form.dgvSuppliers, showSelect: true, Form.ilCheckBoxImages);
             // CanEditGrid is switched off while EditGrid is switched on, which keeps the check box
             // column usable in a grid that otherwise cannot be edited.
             Form.dgvSuppliers.CanEditGrid = false;
             Form.dgvSuppliers.EditGrid = true;
-            BuildStockColumns.PriceResponses(Form.dgvResponses, cbColVisible: true, Form.ilCheckBoxImages, withExternalCodeCol: true, withDeliveryTime: true, withAveragePrice: false, withStockVisible: false);
+            BuildStockColumns.PriceResponses(Form.dgvResponses, showSelect: true, Form.ilCheckBoxImages);
             Form.dgvResponses.CanEditGrid = false;
             Form.dgvResponses.EditGrid = true;
         }
@@ -385,13 +385,13 @@ namespace Jalvavel.Forms.Plm.Stock
         {
             // One order request is built per ticked supplier. It carries the chosen employee and
             // the ids of that supplier's ticked responses.
-            List<Model.Stock.IPriceEnquirySupplierDto> suppliers = new List<Model.Stock.IPriceEnquirySupplierDto>();
+            List<IPriceEnquirySupplierDto> suppliers = new List<IPriceEnquirySupplierDto>();
             foreach (PriceEnquirySupplierViewModel supplier in _suppliers)
             {
                 if (supplier.Selected)
                 {
-                    // NewOrderEmployeeId is null when no employee has been picked.
-                    var priceEnquirySupplier = new PriceEnquirySupplierDto() { SupplierId = supplier.SupplierId, PriceEnquiryId = supplier.PriceEnquiryId, NewOrderNumber = supplier.NewOrderNumber, NewOrderEmployeeId = Form.stbcEmployee.SelectedEntity?.Id, ResponseIdForNewOrderList = new List<int>() };
+                    // NewOrderEmployeeId is 0 when no employee has been picked.
+                    var priceEnquirySupplier = new PriceEnquirySupplierDto() { SupplierId = supplier.SupplierId, PriceEnquiryId = supplier.PriceEnquiryId, NewOrderNumber = supplier.NewOrderNumber, NewOrderEmployeeId = Form.stbcEmployee.SelectedEntity?.Id ?? 0, ResponseIdForNewOrderList = new List<int>() };
                     foreach (PriceResponseViewModel response in _responses)
                     {
                         if (response.SupplierId == supplier.SupplierId)
@@ -436,10 +436,10 @@ namespace Jalvavel.Forms.Plm.Stock
         protected override void AfterSave(SaveResult saveResult = null)
         {
             base.AfterSave(saveResult);
-            // A non-null result marks the last action as Close before the window is closed.
+            // A non-null result marks the last action as Update (the orders were saved) before the window is closed.
             if (saveResult != null)
             {
-                LastAction = FormStandardAction.Close;
+                LastAction = FormStandardAction.Update;
             }
             // The window closes after every save, whether or not a result was returned.
             CloseAction();
@@ -467,7 +467,7 @@ namespace Jalvavel.Forms.Plm.Stock
                 {
                     // Only details still NotDone that have responses are used, and only responses
                     // already marked IsSelected are loaded. Each of these starts ticked.
-                    if (detail.Status == PriceEnquiryDetailStatus.NotDone && detail.Responses?.Any() == true)
+                    if (detail.Status == PriceEnquiryDetailStatus.InProgress && detail.Responses?.Any() == true)
                     {
                         foreach (var response in detail.Responses)
                         {

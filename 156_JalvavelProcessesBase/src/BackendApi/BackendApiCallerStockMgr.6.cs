@@ -20,22 +20,7 @@ namespace Jalvavel.Processes.Base.BackendApi
     {
         #region PriceEnquiries
 
-        /// <summary>
-        /// Create orders from price responses
-        /// </summary>
-        /// <param name="priceEnquirySupplierList"></param>
-        /// <returns></returns>
-        public string CreateOrdersFromPriceResponses(List<IPriceEnquirySupplierDto> priceEnquirySupplierList)
-        {
-            return Get(httpClient =>
-            {
-                var api = new PriceEnquiryApiClient(httpClient);
-                // The "as" cast turns any element that is not a PriceEnquirySupplierDto into a
-                // null entry, which is still sent in the list. A null input list is passed on as
-                // null instead of throwing.
-                return api.CreateOrdersFromPriceResponses(priceEnquirySupplierList?.Select(sup => sup as PriceEnquirySupplierDto).ToList());
-            });
-        }
+        // CreateOrdersFromPriceResponses moved unchanged to BackendApiCallerStockMgr.PriceEnquiry.cs (s26 a052b).
 
         /// <summary>
         /// Get suppliers for price enquiries

@@ -10,9 +10,27 @@ namespace Jalvavel.Processes.Base.BackendApi
 {
     // The price enquiry suppliers call and the price enquiry export of the stock caller, moved here from its pieces .6 and
     // .5 (out: most of their calls go to clients in no part) because 053's copy-price-enquiry and price-enquiry export
-    // dialogs (Stock/FormStockCopyPriceEnquiryDialogManager, FormStockPriceEnquiryExportManager) make them.
+    // dialogs (Stock/FormStockCopyPriceEnquiryDialogManager, FormStockPriceEnquiryExportManager) make them; (s26 a052b) the orders from
+    // price responses, moved unchanged from .6 for 053's order creation dialog (FormStockPriceResponseOrderCreationManager).
     internal partial class BackendApiCallerStockMgr
     {
+        /// <summary>
+        /// Create orders from price responses
+        /// </summary>
+        /// <param name="priceEnquirySupplierList"></param>
+        /// <returns></returns>
+        public string CreateOrdersFromPriceResponses(List<IPriceEnquirySupplierDto> priceEnquirySupplierList)
+        {
+            return Get(httpClient =>
+            {
+                var api = new PriceEnquiryApiClient(httpClient);
+                // The "as" cast turns any element that is not a PriceEnquirySupplierDto into a
+                // null entry, which is still sent in the list. A null input list is passed on as
+                // null instead of throwing.
+                return api.CreateOrdersFromPriceResponses(priceEnquirySupplierList?.Select(sup => sup as PriceEnquirySupplierDto).ToList());
+            });
+        }
+
         /// <summary>
         /// Get all suppliers for price enquiry
         /// </summary>
