@@ -927,7 +927,11 @@ namespace Jalvavel.Solrozo.Base{
         ManualNesting = 103,
         Forced = 104,
         Finished = 105,
-        Processed = 106
+        Processed = 106,
+        // The stage the 4.0.3 CAM wrapper's tube manager (080) gives a tube nesting whose partitioning status is possible (the
+        // 4.0.2 wrapper (135) maps it to a leftover stage no part holds; its required and missing statuses are Planned and None,
+        // as 135 has them); a value of its own (chosen).
+        Possible = 107
       }
       public enum OptimizeMethod {
         Normal,

@@ -9,7 +9,7 @@ namespace Actcut.TubeModelManagerUI
         IEntity SectionEntity { get; }
         IList<IEntity> References { get; }
         IList<IEntity> BarTubes { get; }
-        object AddBatchToProduceReference(IEntity reference, IEntity machine, IEntity workshop);
+        IEntity AddBatchToProduceReference(IEntity reference, IEntity machine, IEntity workshop);
         object AddBatchBarTube(IEntity barTube);
         void InitReference();
     }

@@ -7,5 +7,6 @@ namespace Actcut.TubeModelManagerUI
         Actcut.CommonModelManager.BatchStep StepStop { get; set; }
         bool WorkshopDocumentPrint { get; set; }
         bool UseDefaultPrinter { get; set; }
+        bool GenerateJobOrder { get; set; }
     }
 }

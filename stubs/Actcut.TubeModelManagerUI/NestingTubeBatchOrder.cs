@@ -20,7 +20,7 @@ namespace Actcut.TubeModelManagerUI
         public IList<IEntity> References { get; } = new List<IEntity>();
         public IList<IEntity> BarTubes { get; } = new List<IEntity>();
 
-        public object AddBatchToProduceReference(IEntity reference, IEntity machine, IEntity workshop)
+        public IEntity AddBatchToProduceReference(IEntity reference, IEntity machine, IEntity workshop)
         {
             if (reference == null) return null;
             References.Add(reference);

@@ -8,5 +8,6 @@ namespace Actcut.TubeModelManagerUI
         public Actcut.CommonModelManager.BatchStep StepStop { get; set; }
         public bool WorkshopDocumentPrint { get; set; }
         public bool UseDefaultPrinter { get; set; }
+        public bool GenerateJobOrder { get; set; }
     }
 }

@@ -102,6 +102,8 @@ namespace Wpm.Implement.Manager
         }
 
         public long ImplementedEntityId => ImplementedEntity.Id;
+        public int PInteger0 => GetFieldValueAsInt(nameof(PInteger0));
+        public long PEntityId => GetFieldValueAsLong(nameof(PEntityId));
 
         /// <summary>The record's guid: its _GUID field when it holds one, else one drawn for the record.</summary>
         public Guid Guid => System.Guid.TryParse(GetFieldValueAsString("_GUID"), out var guid) ? guid : ownGuid;

@@ -34,5 +34,8 @@ namespace Wpm.Implement.Manager
         /// <summary>A file field's content as text (the 4.1.3 tube manager's (042) form).</summary>
         string GetFieldValueInFile(string fieldKey);
         void SetFieldValueFromFile(string fieldKey, string fileName);
+        /// <summary>The 4.0.3 wrapper's (080) reads of a cut cell's object type and machine: held as fields of those names.</summary>
+        int PInteger0 { get; }
+        long PEntityId { get; }
     }
 }

@@ -1,20 +1,19 @@
-using Actcut.ActcutModel;
 using Actcut.ActcutModelHelper;
 using Actcut.ResourceManager;
 using Actcut.ResourceModel;
 using Actcut.TubeModelManager;
 using Actcut.TubeModelManagerUI;
 using Solrozo.BaseUI.ErrorMessage;
-using Solrozo.BaseUI.Utils;
 using Jalvavel.Solrozo.Base.Helpers;
 using Jalvavel.Solrozo.Base.Model;
-using Jalvavel.Solrozo.Base.ViewModels;
 using Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam;
 using Jalvavel.SolrozoCam.Wrapper.Interface;
 using Jalvavel.SolrozoCam.Wrapper.Model;
 using Jalvavel.SolrozoCam.Wrapper.V403.R1.ImplementationSolrozoCam;
-using Jalvavel.SolrozoCam.Wrapper.V403.R1.Interface;
 using ValvoNia.Base;
+using Directory = System.IO.Directory;
+using ICut3DMachine = Actcut.ResourceManager.ICut3DMachine;
+using IEntityList = Wpm.Implement.Manager.IEntityList;
 using ValvoNia.Cad;
 using System;
 using System.Collections.Generic;
@@ -51,18 +50,18 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
 
             RaiseSolrozoMessageEvent($"{Traduction.TradWord("Gallelia_Solrozo_CreateNestingBatch")}:{Traduction.TradWord("Gallelia_Solrozo_Batch_CheckData")}");
             IContext context = SolrozoCamHelper.ToContext(SolrozoCamContext.Context);
-            CreateCustomFields(context, TRADUCTION_NESTING_TUBE_FIELDS_FILENAME, GetNestingTubeCommonCustomFieldDefs());
-            CreateCustomFields(context, TRADUCTION_STOCK_FIELDS_FILENAME, GetStockBarCommonCustomFieldDefs());
+            CreateCustomFields(SolrozoCamContext.Context, TRADUCTION_NESTING_TUBE_FIELDS_FILENAME, GetCamCustomField(), false);
+            CreateCustomFields(SolrozoCamContext.Context, TRADUCTION_STOCK_FIELDS_FILENAME, GetCamCustomField(), false);
             // Stock must be imported before the batch order exists, because each imported stock
             // entity is attached to the order in the loop below.
-            ImportStockEntityList(context, materialData, out List<IEntity> batchToProduceReferenceList);
-            if (!TryGetWsNameAndMachineCut(materialData.WsName, out SolrozoCamCuttingMachine cutMachine, out ICut3DMachine cut3dMachine))
+            CreateToProduceReferences(context, materialData, out List<IEntity> batchToProduceReferenceList);
+            if (!GetMachine(materialData.WsName, out SolrozoCamCuttingMachine cutMachine, out ICut3DMachine cut3dMachine))
             {
                 RaiseSolrozoCAMError($"{Traduction.TradWord("Gallelia_Solrozo_Err_TubeIdNotFound")}{materialData.WsName}");
                 return null;
             }
 
-            if (!TryGetProfilCell(context, cutMachine, out IEntity cell))
+            if (!GetSawCondition(context, cutMachine, out IEntity cell))
             {
                 RaiseSolrozoCAMError($"{Traduction.TradWord("Gallelia_Solrozo_CutCell_NotFound")}{cutMachine.DefaultValue}");
                 return null;
@@ -74,12 +73,12 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
             // either way.
             if (materialData.Amperage != -1)
             {
-                pathEntity = GetJobOrderPath(cut3dMachine, materialData);
+                pathEntity = GetCandidate(cut3dMachine, materialData);
             }
 
             // The general lookup runs only if no path was found yet, so a path matched on amperage
             // takes priority.
-            if (pathEntity == null && !TryGetJobOrderPath(cut3dMachine, materialData, out pathEntity))
+            if (pathEntity == null && !GetMaterialCondition(cut3dMachine, materialData, out pathEntity))
             {
                 RaiseSolrozoCAMError($"{Traduction.TradWord("Gallelia_Solrozo_NestingRunner_JobOrder_Error")}{materialData.MaterialCode}{Traduction.TradWord("Gallelia_Solrozo_NestingRunner_For")}{materialData.WsName}");
                 return null;
@@ -145,7 +144,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
             // InitReference is called after all stock has been attached, so that
             // FillBatchToProduceReference can split the parts over the complete stock list.
             batchOrder.InitReference();
-            if (!FillBatchToProduceReference(context, materialData, batchOrder))
+            if (!CreateTubeBarOrder(context, materialData, batchOrder))
             {
                 RaiseSolrozoCAMError($"{Traduction.TradWord("Gallelia_Solrozo_StockSplit_Error")}{materialData.WsName}");
                 return null;
@@ -156,14 +155,14 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
             // Stops the run after the first step, with no job order, printer or workshop
             // documents. Program data is produced separately from the returned planning
             // references.
-            configNestingTubeExecution.StepStop = 1;
+            configNestingTubeExecution.StepStop = Actcut.CommonModelManager.BatchStep.Nesting;
             configNestingTubeExecution.UseDefaultPrinter = false;
             configNestingTubeExecution.GenerateJobOrder = false;
             configNestingTubeExecution.WorkshopDocumentPrint = false;
             INestingTubeBatchRunnerData runnerData = NestingTubeBatchRunnerData.Create(CamObjectType.BD32_EXETASK, new List<INestingTubeBatchOrder> { batchOrder }, configNestingTubeExecution);
             // Runs the batch out of process and waits; results and errors come back only through
             // the two ref lists, so both start as null and each is null-checked afterwards.
-            INestingTubeBatchRunner nestingTubeBatchRunner = NestingTubeBatchRunner.Create(context, CamObjectType.BD32_EXETASK, runnerData, "", null);
+            NestingTubeBatchRunner nestingTubeBatchRunner = NestingTubeBatchRunner.Create(context, CamObjectType.BD32_EXETASK, runnerData, "", null);
             IList<IEntity> planningTubeReferenceList = null;
             IErrorMessageList errorCodeList = null;
             nestingTubeBatchRunner.ExecuteOutProcessSynchrone(null, ref planningTubeReferenceList, ref errorCodeList);
@@ -207,7 +206,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
                     counter += materialData.PlateNestings.Max(pn => pn.Index);
                 }
 
-                nestingTubeList = AddReferenceForAllPartToProduce(context, rootName, counter, planningTubeReferenceList, out List<string> listErrorMessage);
+                nestingTubeList = CreateNestingTubeList(context, rootName, counter, planningTubeReferenceList, out List<string> listErrorMessage);
                 if (listErrorMessage != null && listErrorMessage.Count > 0)
                 {
                     string errorMessage = String.Join(Environment.NewLine, listErrorMessage);
@@ -220,14 +219,14 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
             }
 
             RaiseSolrozoMessageEvent($"{Traduction.TradWord("Gallelia_Solrozo_Finished_Successfully")}:{Traduction.TradWord("Gallelia_Solrozo_Batch_CheckData")}");
-            Dictionary<string, string> planningTubeReferenceXml = GetPlanningTubeReferenceXml(context, rootName, planningTubeReferenceList, materialData.KeepSolrozoProgramName);
-            return CreateSolrozoCamResult(materialData, nestingTubeList, forOrderedToPlate: false, planningTubeReferenceXml);
+            Dictionary<string, string> planningTubeReferenceXml = SaveMaterialModel(context, rootName, planningTubeReferenceList, materialData.KeepSolrozoProgramName);
+            return PopulateNestings(materialData, nestingTubeList, isGetResult: false, planningTubeReferenceXml);
         }
 
         public bool CheckCustomFields(bool fixError)
         {
-            Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam.IContext context = oi.Context;
-            List<ISolrozoCamCustomField> customFieldDef = GetNestingTubeCommonCustomFieldDefsEx();
+            Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam.IContext context = SolrozoCamContext.Context;
+            List<ISolrozoCamCustomField> customFieldDef = GetCamCustomField();
             // The tube field file is updated only when the stock fields succeed. Both use the same
             // definitions, and the method returns true even if the second call fails.
             if (CreateCustomFields(context, TRADUCTION_STOCK_FIELDS_FILENAME, customFieldDef, fixError))
@@ -253,7 +252,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
             bool succes = true;
             foreach (string profilPartId in removedBarList)
             {
-                succes &= DeleteBarList(profilPartId, deleteAllItems);
+                succes &= DoDeleteNestingTube(profilPartId, deleteAllItems);
             }
 
             return succes;
@@ -324,7 +323,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
                         IEnumerable<IEntity> cut3dCellEntityList = MachineManager.GetCut3DCellEntityList(context);
                         if (cut3dCellEntityList != null && cut3dCellEntityList.Count() > 0)
                         {
-                            foreach (IEntity cut3dCellEntity in cut3dCellEntityList.Where((c) => c.GetFieldValueAsInt32("MACHINE_ID") == cutMachineId))
+                            foreach (IEntity cut3dCellEntity in cut3dCellEntityList.Where((c) => c.GetFieldValueAsInt("MACHINE_ID") == cutMachineId))
                             {
                                 assignedTube3dInfoIdList.Add(cut3dCellEntity.Id32);
                             }
@@ -338,7 +337,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
                     if (assignedTube3dInfoIdList.Count > 0 && entityList != null)
                     {
                         //Recherche de la bonne correspondance l'extid de l'entité peut être en double si on travaille avec la projection et la pièce
-                        entityList.Fill(autoclose: false);
+                        entityList.Fill(false);
                         foreach (IEntity entity in entityList)
                         {
                             // The match is made on the TUBEPIECE_EXTID field against the cell ids.
@@ -353,6 +352,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
                     }
                     else
                     {
+                        entityList?.Fill(false);
                         referenceTube = (entityList != null) ? entityList.FirstOrDefault() : null;
                     }
 

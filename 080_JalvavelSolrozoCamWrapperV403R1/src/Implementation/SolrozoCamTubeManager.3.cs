@@ -1,28 +1,23 @@
-using Actcut.ActcutModel.Engine;
-using Actcut.ActcutModel.Model;
-using Actcut.InteropCommonTypes;
 using Actcut.ResourceManager;
 using Actcut.TubeModelManager;
 using Actcut.TubeNestingManager;
 using Solrozo.BaseUI.ErrorMessage;
 using ARsc40;
-using Jalvavel.Solrozo.Base.Enum;
 using Jalvavel.Solrozo.Base.Model;
 using Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam;
 using Jalvavel.SolrozoCam.Wrapper.Model;
-using Jalvavel.SolrozoCam.Wrapper.Tool;
 using Jalvavel.SolrozoCam.Wrapper.V403.R1.Drafter;
 using Jalvavel.SolrozoCam.Wrapper.V403.R1.ImplementationSolrozoCam;
-using Jalvavel.SolrozoCam.Wrapper.V403.R1.Tool;
 using ValvoNia.Base;
 using ValvoNia.Cad;
-using ValvoNia.Model;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using Wpm.Implement.Manager;
 using Wpm.Schema.Kernel;
 using ConditionOperator = Wpm.Schema.Kernel.ConditionOperator;
+using IContext = Wpm.Implement.Manager.IContext;
+using ICut3DMachine = Actcut.ResourceManager.ICut3DMachine;
 using IEntity = Wpm.Implement.Manager.IEntity;
 using IEntityList = Wpm.Implement.Manager.IEntityList;
 using INestingTube = Actcut.TubeNestingManager.INestingTube;
@@ -113,7 +108,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
             INestingTubeEngine engineNestingTube = null;
             foreach (PlateNesting itemPlate in materialData.PlateNestings)
             {
-                List<IEntity> nestingTubeEntityList = FindNestingTube(ref engineNestingTube, itemPlate.Name);
+                List<IEntity> nestingTubeEntityList = GetNestingTubeEntityList(ref engineNestingTube, itemPlate.Name);
                 if (nestingTubeEntityList != null && nestingTubeEntityList.Count > 0)
                 {
                     // nestingTubeEntity is never cleared, so each plate sees the entities found
@@ -139,7 +134,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
                         bool first = true;
                         foreach (INestingTube item in list)
                         {
-                            InitNestingTube(context, name, item, first);
+                            DeleteTubeTempFile(context, name, item, first);
                             nestingTubeList.Add(new Jalvavel.SolrozoCam.Wrapper.V403.R1.ImplementationSolrozoCam.NestingTube(item));
                             first = false;
                         }
@@ -151,7 +146,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
                 }
                 RaiseSolrozoMessageEvent(Traduction.TradWord("Analyse des tôles") + ELCParametersConstants.C_STRING_CST + Traduction.TradWord(" : Informations des nestings"));
 
-                Dictionary<string, string> result = GetNestingAxisIdentifier(context, name, nestingTubeEntity, materialData.KeepSolrozoProgramName);
+                Dictionary<string, string> result = SaveMaterialModel(context, name, nestingTubeEntity, materialData.KeepSolrozoProgramName);
                 if (result != null)
                 {
                     // When two plates give the same key, the value seen first is kept and later
@@ -161,7 +156,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
                             tubeNestingLocked.Add(item.Key, item.Value);
                 }
             }
-            return CreatePlateNesting(materialData, nestingTubeList, true, tubeNestingLocked);
+            return PopulateNestings(materialData, nestingTubeList, true, tubeNestingLocked);
         }
         #endregion
 
@@ -184,9 +179,9 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
                 {
                     // On failure the material is skipped and workShopId is left unchanged, so the
                     // next material triggers another lookup.
-                    if (!GetCut3DMachine(material.WsName, out wa, out cutMachine))
+                    if (!GetMachine(material.WsName, out wa, out cutMachine))
                     {
-                        RaiseSolrozoCAMError(Drafter.SolrozoCamDrafterRscEditor.BF7(19208) + material.WsName + Drafter.SolrozoCamDrafterRscEditor.BF7(19124));
+                        RaiseSolrozoCAMError(bx.yx(19208) + material.WsName + bx.yx(19124));
                         continue;
                     }
                     workShopId = material.WsId;
@@ -194,8 +189,8 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
                 if (cutMachine != null)
                 {
                     List<Tuple<int, string>> res;
-                    if (!GetMaterialDataAmperage(cutMachine, material, out res))
-                        RaiseSolrozoCAMError(Drafter.SolrozoCamDrafterRscEditor.BF7(19216) + material.MaterialCode + Drafter.SolrozoCamDrafterRscEditor.BF7(18860) + material.WsName + Drafter.SolrozoCamDrafterRscEditor.BF7(19124));
+                    if (!GetCandidateList(cutMachine, material, out res))
+                        RaiseSolrozoCAMError(bx.yx(19216) + material.MaterialCode + bx.yx(18860) + material.WsName + bx.yx(19124));
                     else
                     {
                         if (result == null)
@@ -214,15 +209,15 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
         /// <summary>
         /// Puts every "CutTubeNesting" nesting with this name back into the to-cut state.
         /// </summary>
-        public void RestoreToCutNesting(IContext contextSolrozoCam, string nestingName)
+        public void RestoreToCutNesting(Wpm.Implement.Manager.IContext contextSolrozoCam, string nestingName)
         {
-            IEnumerable<IEntity> nestingTubeList = FindNestingTube("CutTubeNesting", nestingName);
+            IEnumerable<IEntity> nestingTubeList = GetNestSetTubeList("CutTubeNesting", nestingName);
             if (nestingTubeList != null && Enumerable.Count<IEntity>(nestingTubeList) > 0)
             {
                 IActcutWorkshopTubeManager tubeManagerWorkshop = ActcutWorkshopTubeManager.Create();
                 // All nestings are restored in one transaction that is saved once after the loop,
                 // so they are written together.
-                ITransaction cutTransaction = SolrozoCamHelper.ToContext(oi.Context).CreateTransaction();
+                ITransaction cutTransaction = SolrozoCamHelper.ToContext(SolrozoCamContext.Context).CreateTransaction();
                 IErrorMessageList errorMessage = null;
                 foreach (var item in nestingTubeList)
                     tubeManagerWorkshop.RestoreToCutNestingTube(cutTransaction, item, RestoreNestingTubeStep.Tube, null, ref errorMessage);

@@ -1,5 +1,4 @@
 using Actcut.ResourceManager;
-using Solrozo.BaseUI.Controls;
 using Jalvavel.Solrozo.Base.Helpers;
 using Jalvavel.Solrozo.Base.Model;
 using Jalvavel.SolrozoCam.Wrapper.Interface;
@@ -16,18 +15,10 @@ using System.Security.AccessControl;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 using System.Xml.Xsl;
-using IComponentEditor = Wpm.Implement.Manager.IComponentEditor;
+using Directory = System.IO.Directory;
 using IContext = Wpm.Implement.Manager.IContext;
-using IDrawingDocument = Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam.IDrawingDocument;
 using IEntity = Wpm.Implement.Manager.IEntity;
-using IEntityListConstraint = Wpm.Implement.Manager.IEntityListConstraint;
-using IManager = Wpm.Implement.Manager.IManager;
 using INestingTube = Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam.INestingTube;
-using IPlate = Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam.IPlate;
-using IPlateProvider = Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam.IPlateProvider;
-using ISheet = Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam.ISheet;
-using ITexture = Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam.ITexture;
-using IToolProvider = Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam.IToolProvider;
 
 namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
 {
@@ -158,7 +149,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
                 _nestingTube.Save();
                 _nestingTube.Refresh();
 
-                _nestingTubeEngine.AddNestingTube(_nestingTube, ref _errorMessage);
+                _nestingTubeEngine.AddNestingTube(_nestingTube, out _errorMessage);
 
                 if (!string.IsNullOrEmpty(_errorMessage))
                 {
@@ -174,7 +165,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
                 {
                     _nestingTubeList.Add(new NestingTube(p));
                     // Only the first resulting nesting is saved with isFirst set to true.
-                    SaveNestingTubeAndGerbers(iContext, iProfileNo, p, isFirst);
+                    DeleteTubeTempFile(iContext, iProfileNo, p, isFirst);
                     isFirst = false;
                 }
             }
@@ -282,7 +273,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
                             else
                             {
                                 RaiseSolrozoCAMError(string.Concat("ドライブが見つかりません。", _copyPath));
-                                Log.WriteLog(ValvoNia.Base.Enums.LogEventType.失敗, string.Concat("ドライブが見つかりません。", _copyPath), "", "");
+                                Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Error, string.Concat("ドライブが見つかりません。", _copyPath), "", "");
                             }
                         }
                         catch (Exception ex)

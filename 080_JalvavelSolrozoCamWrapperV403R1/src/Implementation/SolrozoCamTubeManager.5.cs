@@ -6,7 +6,6 @@ using Actcut.ResourceManager;
 using Actcut.ResourceModel;
 using Actcut.TubeModelManagerUI;
 using Actcut.TubeNestingManager;
-using Jalvavel.Solrozo.Base.Enumeration;
 using Jalvavel.Solrozo.Base.Model;
 using static Jalvavel.SolrozoCam.Wrapper.Enums.SolrozoCam;
 using Jalvavel.SolrozoCam.Wrapper.Interface;
@@ -14,9 +13,9 @@ using Jalvavel.Solrozo.Base.Helpers;
 using ValvoNia.Base;
 using ValvoNia.Base.Extensions;
 using Wpm.Implement.Manager;
-using Wpm.Implement.ModelSetting;
 using Wpm.Schema.Kernel;
 using ValvoNia.Base.Tools;
+using Directory = System.IO.Directory;
 
 namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
 {
@@ -61,7 +60,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
 					string filename;
 					string pathTprFile = Path.Combine(folder, tpr + ".tpr");
 
-					tube.NestingTubeEntity.GetFieldValueInFile("RCODE", out filename);
+					tube.NestingTubeEntity.GetFieldValueInFile("RCODE", ref pathTprFile);
 				}
 
 			}
@@ -99,7 +98,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
 				if (nestingTubeEngine == null)
 				{
 					nestingTubeEngine = NestingTubeEngine.Create();
-					nestingTubeEngine.Init(SolrozoCamHelper.ToContext(oi.Context), nestSetTubeList.First());
+					nestingTubeEngine.Init(SolrozoCamHelper.ToContext(SolrozoCamContext.Context), nestSetTubeList.First());
 				}
 
 				foreach (IEntity tube in nestSetTubeList)
@@ -117,7 +116,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
 		{
 			// Matches the project reference with a like condition on the order name, so the order
 			// name acts as the pattern.
-			IEntityList nestSetTubeList = SolrozoCamHelper.ToContext(oi.Context).EntityManager.GetEntityList(nestSetName, solrozo_fieldname_projectref, ConditionOperator.like, orderName);
+			IEntityList nestSetTubeList = SolrozoCamHelper.ToContext(SolrozoCamContext.Context).EntityManager.GetEntityList(nestSetName, solrozo_fieldname_projectref, ConditionOperator.Like, orderName);
 			nestSetTubeList.Fill(false);
 
 			return nestSetTubeList;
@@ -126,7 +125,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
 		{
 			List<ISolrozoCamCustomField> list = new List<ISolrozoCamCustomField>()
 			{
-				new SolrozoCamCustomField("SOLROZO_NSTREF", "Nesting Ref", FieldDescriptionType.FieldDescription_String, FieldDescriptionEditableType.FieldDescription_TotaleEditable, FieldDescriptionVisibilityType.FieldDescription_ShowInWindows, null),
+				new SolrozoCamCustomField("SOLROZO_NSTREF", "Nesting Ref", FieldDescriptionType.STRING, FieldDescriptionEditableType.AllSection, FieldDescriptionVisibilityType.Standard, null),
 			};
 			return list;
 		}
@@ -176,7 +175,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
 
 			RaiseSolrozoMessageEvent(message);
 
-			SolrozoCamMaterialManager solrozoCAMMaterialManager = new SolrozoCamMaterialManager(oi);
+			SolrozoCamMaterialManager solrozoCAMMaterialManager = new SolrozoCamMaterialManager(SolrozoCamContext);
             foreach (var item in materialData.StockPlates)
             {
 				IEntity materialEntity = solrozoCAMMaterialManager.FindOrCreateQuality(item.MaterialCode);
@@ -191,7 +190,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
 
 				// A tube bar order is keyed by stock id plus material; an existing one is reused
 				// instead of duplicated.
-				bool exist1 = context.EntityManager.GetEntityListCount(solrozo_kernelname_tubebarorder, LogicOperator.none, solrozo_fieldname_tubeid, ConditionOperator.eq, item.Id.ToString(), solrozo_fieldname_materialref, ConditionOperator.eq, materialEntity.Id) > 0;
+				bool exist1 = context.EntityManager.GetEntityListCount(solrozo_kernelname_tubebarorder, LogicOperator.And, solrozo_fieldname_tubeid, ConditionOperator.Equal, item.Id.ToString(), solrozo_fieldname_materialref, ConditionOperator.Equal, materialEntity.Id) > 0;
 
 				IEntity entity = null;
 
@@ -211,7 +210,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
 				}
 				else
 				{
-					IEntityList t = context.EntityManager.GetEntityList(solrozo_kernelname_tubebarorder, LogicOperator.none, solrozo_fieldname_tubeid, ConditionOperator.eq, item.Id.ToString(), solrozo_fieldname_materialref, ConditionOperator.eq, materialEntity.Id);
+					IEntityList t = context.EntityManager.GetEntityList(solrozo_kernelname_tubebarorder, LogicOperator.And, solrozo_fieldname_tubeid, ConditionOperator.Equal, item.Id.ToString(), solrozo_fieldname_materialref, ConditionOperator.Equal, materialEntity.Id);
 					t.Fill(false);
 
 					entity = t.FirstOrDefault();
@@ -251,7 +250,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
 
 			// The profile resource is looked up by the bar order id; only the first match is
 			// updated, and one is created when none exists.
-			profileRscList = context.EntityManager.GetEntityList(solrozo_kernelname_profilerscofject, solrozo_fieldname_orderid, ConditionOperator.eq, entity.Id32);
+			profileRscList = context.EntityManager.GetEntityList(solrozo_kernelname_profilerscofject, solrozo_fieldname_orderid, ConditionOperator.Equal, entity.Id32);
 			profileRscList.Fill(false);
 
 			if (profileRscList.Count > 0)

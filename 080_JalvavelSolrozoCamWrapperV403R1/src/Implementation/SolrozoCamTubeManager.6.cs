@@ -1,34 +1,17 @@
-using Actcut.ActcutModelManagerUI;
 using Actcut.NestingManager;
 using Actcut.ResourceManager;
 using Actcut.ResourceModel;
 using Actcut.SolidIdentifierManager;
 using Actcut.TubeModelManager;
-using Actcut.TubeModelManagerUI;
 using Actcut.TubeNestingManager;
-using Solrozo.NetKernel.Service;
+using Actcut.TubeModelManagerUI;
 using Jalvavel.SolrozoCam.Wrapper.V403.R1.Drafter;
-using Jalvavel.SolrozoCam.Wrapper.V403.R1.Drafter.Common;
-using Jalvavel.SolrozoCam.Wrapper.Exception;
 using Jalvavel.SolrozoCam.Wrapper.Interface;
-using Jalvavel.SolrozoCam.Wrapper.Utilities;
 using Jalvavel.Solrozo.Base;
 using ValvoNia.Cad;
-using ValvoNia.Cad.Database;
-using ValvoNia.Cad.DwgOperation;
-using ValvoNia.Cad.DwgOperation.Solrozo;
-using ValvoNia.Cad.Entities;
 using ValvoNia.Cad.Geometry;
-using ValvoNia.Cad.Wrapper;
 using ValvoNia.Base;
-using ValvoNia.Base.Rules;
-using ValvoNia.Base.Utilities;
-using ValvoNia.Base.SolrozoCam;
-using ValvoNia.Base.Exception;
-using ValvoNia.Base.Constant;
-using ValvoNia.Base.KnowledgeMsgExceptionSc;
 using ValvoNia.Base.Xls;
-using ValvoNia.Base.Xls.Util;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -37,14 +20,10 @@ using System.IO;
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
-using ActcutRemoteControl;
-using Actcut.ActcutModel;
 using Wpm.Implement.Manager;
-using Wpm.Implement.ModelSetting;
 using Solrozo.BaseUI;
 using Solrozo.BaseUI.ErrorMessage;
 using Jalvavel.SolrozoCam.Wrapper.V403.R1;
-using Jalvavel.SolrozoCam.Wrapper.V403.R1.Contact;
 
 namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
 {
@@ -124,7 +103,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
 
                     if (errorMessageList != null && errorMessageList.Count > 0)
                     {
-                        StringBuilder errors = BuildErrorMessages(errorMessageList);
+                        StringBuilder errors = GetErrorMessageText(errorMessageList);
                         RaiseSolrozoCAMError(errors.ToString());
                         result = false;
                         // Errors from the deletion turn the result false even when every
@@ -199,7 +178,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
                     {
                         // Each reference tube is saved on its own so that one failed save does not
                         // stop the others.
-                        ActcutReferenceTubeManager.DeleteReferenceTube(transaction, entity);
+                        ReferenceTubeManager.DeleteReferenceTube(transaction, entity);
                         try
                         {
                             transaction.Save();

@@ -4,14 +4,13 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
     using System.Collections.Generic;
     using System.IO;
     using System.Linq;
-	using Jalvavel.SolrozoCam.Wrapper.V403.R1.Kernel;
-    using Jalvavel.SolrozoCam.Wrapper.V403.R1.Extensions;
     using Jalvavel.Solrozo.Base;
     using Jalvavel.Solrozo.Base.Model;
     using ValvoNia.Base;
     using ValvoNia.Cad;
     using ValvoNia.Cad.Geometry;
     using Wpm.Schema.Kernel;
+    using Directory = System.IO.Directory;
 
     public partial class SolrozoCamTubeManager : SolrozoCamBase, Jalvavel.SolrozoCam.Wrapper.Interface.ISolrozoCamTubeManager
     {
@@ -199,7 +198,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
             // status value, including an unknown one, falls back to MIssing.
             if (_statusString == "VALUE_REQUIRED")
             {
-                oNestDone.Stage = Jalvavel.Solrozo.Base.SolrozoConstants.PlateNesting.NestingStage.Required;
+                oNestDone.Stage = Jalvavel.Solrozo.Base.SolrozoConstants.PlateNesting.NestingStage.Planned;
             }
             else if (_statusString == "VALUE_PONIBIL" || _statusString == "VALUE_POSIBIL")
             {
@@ -207,7 +206,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
             }
             else
             {
-                oNestDone.Stage = Jalvavel.Solrozo.Base.SolrozoConstants.PlateNesting.NestingStage.MIssing;
+                oNestDone.Stage = Jalvavel.Solrozo.Base.SolrozoConstants.PlateNesting.NestingStage.None;
             }
 
             var oVersion = item.GetType().GetProperty("AppVersion").GetValue(item);
@@ -224,7 +223,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
             {
                 oNestDone.NestResults = GetNestResults(output.GetType().GetProperty("Parties").GetValue(output), key, oProfileData);
                 oNestDone.Positions = GetPositions(output.GetType().GetProperty("Placements").GetValue(output), oProfileData);
-                oNestDone.StockPlate = GetStockSheet(output.GetType().GetProperty("StockApply").GetValue(output), oProfileData.StockPlates);
+                oNestDone.StockPlate = getPsp(output.GetType().GetProperty("StockApply").GetValue(output), oProfileData.StockPlates);
 
                 // StockPlate is dereferenced here, so this assumes GetStockSheet returns an object
                 // whenever this branch runs.
@@ -274,7 +273,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
             }
             else
             {
-                var obj2 = oProfileData.NestParts?.FirstOrDefault(x => x.Key == key)?.NestdetId;
+                var obj2 = oProfileData.NestParts?.FirstOrDefault(x => x.Guid == key)?.NestdetId;
                 partKey = (obj2)?.ToString() ?? string.Empty;
             }
 
@@ -329,7 +328,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
             var pieceName = item.GetType().GetProperty("Element").GetValue(item).GetType().GetProperty("PIECE_NAME");
             if (pieceName == null)
             {
-                return CaptureStockElementPosition(item, oProfileData);
+                return getPpn(item, oProfileData);
             }
 
             return null;

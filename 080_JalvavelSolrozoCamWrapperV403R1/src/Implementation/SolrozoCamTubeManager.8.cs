@@ -1,10 +1,7 @@
-using Solrozo.NetKernel.Entity;
 using Jalvavel.SolrozoCam.Wrapper.Implementation;
 using Jalvavel.SolrozoCam.Wrapper.Interface;
 using Jalvavel.SolrozoCam.Wrapper.Model;
 using Jalvavel.SolrozoCam.Wrapper.V403.R1.Drafter;
-using Jalvavel.SolrozoCam.Wrapper.V403.R1.ErrorMessages;
-using Jalvavel.Solrozo.Base.Extensions;
 using Jalvavel.Solrozo.Base.Model;
 using ValvoNia.Base;
 using ValvoNia.Base.Extensions;

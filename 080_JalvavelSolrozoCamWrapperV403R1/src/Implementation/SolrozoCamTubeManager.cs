@@ -4,18 +4,13 @@ using System.Linq;
 using Jalvavel.SolrozoCam.Wrapper.Interface;
 using Jalvavel.SolrozoCam.Wrapper.Model;
 using Wpm.Schema.Kernel;
-using Actcut.ActcutModel;
-using Solrozo.NetKernel.Model;
 using Jalvavel.Solrozo.Base.Model;
 using Actcut.TubeModelManager;
-using Jalvavel.Solrozo.Base.Exceptions;
 using ValvoNia.Base;
 using ValvoNia.Base.Tools;
 using System.IO;
 using Solrozo.BaseUI.ErrorMessage;
 using Wpm.Implement.Manager;
-using Actcut.ActcutModelManagerUI;
-using Actcut.Application;
 using Actcut.ResourceManager;
 using Actcut.SolidIdentifierManager;
 using Actcut.TubeNestingManager;
@@ -69,7 +64,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
         /// <returns> Liste des tubes imbriqués ou null si rien n'est trouvé </returns>
         public List<InterfaceSolrozoCam.INestingTube> GetNestingStages(string nestingName)
         {
-            var stagingNestingTubes = GetStagingNestingTubes(nestingName);
+            var stagingNestingTubes = GetNestSetTubesList(nestingName);
 
             // A null result and an empty result are handled the same way; either one makes the
             // method return null, never an empty list.
@@ -114,7 +109,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
 
             Jalvavel.SolrozoCam.Wrapper.Model.SolrozoCamCuttingMachine algeCuttingMachines;
             ICut3DMachine cut3dMachine;
-            if (!this.TryGetCuttingMachine(materialData.WsName, out algeCuttingMachines, out cut3dMachine))
+            if (!this.GetMachine(materialData.WsName, out algeCuttingMachines, out cut3dMachine))
             {
                 RaiseSolrozoCAMError("Poste d'import inexistant : " + materialData.WsName + " pour la copie des profils");
                 return null;
@@ -123,7 +118,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
             IEntity cuttingMachine;
             // The reference tubes are created under the root cutting machine entity resolved for
             // this workstation.
-            if (!TryGetRootCuttingMachine(context, algeCuttingMachines, out cuttingMachine))
+            if (!GetSawCondition(context, algeCuttingMachines, out cuttingMachine))
             {
                 RaiseSolrozoCAMError("Dossier de création impossible : " + ((SolrozoCamBaseModel)algeCuttingMachines).DefaultValue + " pour la copie des profils");
                 return null;
@@ -180,7 +175,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
                         Guid = insertList.First().Id.ToString()
                     };
 
-                    UpdateTubesFromNestPart(nestpart, insertList.ToList(), encoder);
+                    FillNestPartProperties(nestpart, insertList.ToList(), encoder);
 
                     materialTubeData.NestParts.Add(inserted);
 
@@ -228,7 +223,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
 
             SolrozoCamCuttingMachine algeCuttingMachines;
             ICut3DMachine cut3dMachine;
-            if (!this.TryGetCuttingMachine(materialData.WsName, out algeCuttingMachines, out cut3dMachine))
+            if (!this.GetMachine(materialData.WsName, out algeCuttingMachines, out cut3dMachine))
             {
                 RaiseSolrozoCAMError("Poste d'import inexistant : " + materialData.WsName + " pour la copie des profils");
                 return success;
@@ -240,12 +235,12 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
             // null.
             if (materialData.Amperage != -1)
             {
-                cutConditionEntity = GetOrCreateCutCondition(cut3dMachine, materialData);
+                cutConditionEntity = GetCandidate(cut3dMachine, materialData);
             }
 
             if (cutConditionEntity == null)
             {
-                if (!TryGetCutCondition(cut3dMachine, materialData, out cutConditionEntity))
+                if (!GetMaterialCondition(cut3dMachine, materialData, out cutConditionEntity))
                 {
                     RaiseSolrozoCAMError("Pas de condition de découpe : " + materialData.MaterialCode + " pour le poste " + materialData.WsName + " pour la copie des profils");
                     return success;
@@ -255,7 +250,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
             long cutConditionId = cutConditionEntity.Id;
 
             IEntity cuttingMachine;
-            if (!TryGetRootCuttingMachine(context, algeCuttingMachines, out cuttingMachine))
+            if (!GetSawCondition(context, algeCuttingMachines, out cuttingMachine))
             {
                 RaiseSolrozoCAMError("Machine de coupe inexistante : " + ((SolrozoCamBaseModel)algeCuttingMachines).DefaultValue + " pour la copie des profils");
                 return success;
@@ -312,7 +307,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
             RaiseSolrozoMessageEvent("\t" + Traduction.TradWord("Copie liste des profils") + " : " + Traduction.TradWord("Nombre de profils usinés créés"));
             // A failure to add to the selection set is only reported and does not change the
             // returned value.
-            if (!AddInSelectionSet(context, entities))
+            if (!GenerateAutoTooling(context, entities))
             {
                 RaiseSolrozoMessageEvent("\t" + Traduction.TradWord("Nombre de profils usinés créés") + " : " + Traduction.TradWord("Echec"));
             }

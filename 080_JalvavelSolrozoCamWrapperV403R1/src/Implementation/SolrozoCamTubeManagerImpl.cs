@@ -11,10 +11,8 @@ using Wpm.Implement.Manager;
 using Actcut.TubeModelManager;
 using Jalvavel.SolrozoCam.Wrapper.V403.R1.Drafter;
 using Actcut.TubeNestingManager;
-using Jalvavel.SolrozoCam.Wrapper.Model.ODS;
 using Actcut.ResourceManager;
 using Solrozo.BaseUI.ErrorMessage;
-using Solrozo.BaseUI.Utils;
 
 namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
 {
@@ -63,7 +61,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
                 foreach (string barGuid in barGuidList)
                 {
                     // Find tube cutting base on Bar
-                    IEnumerable<IEntity> tubeCuttingList = GetBarTubeEntityList("TubeCutting", barGuid);
+                    IEnumerable<IEntity> tubeCuttingList = GetNestSetTubeList("TubeCutting", barGuid);
 
                     // Send tube cutting to workshop
                     if (tubeCuttingList != null && tubeCuttingList.Count() > 0)
@@ -76,7 +74,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
 
                         // Each bar gets its own transaction, saved only after the send returns, so
                         // bars handled before a failure stay saved.
-                        ITransaction trans = SolrozoCamHelper.ToContext(oi.Context).CreateTransaction();
+                        ITransaction trans = SolrozoCamHelper.ToContext(SolrozoCamContext.Context).CreateTransaction();
 
                         // Export
                         actcutWorkshopTubeManager.SendNestingTubeToWorkshop(trans, tubeCuttingList, bookNestingBarTubeData, (ProgressWorkerMessage)null, ref errorMessageExportList);
@@ -85,14 +83,14 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
                     }
 
                     // Find tube welding base
-                    IEnumerable<IEntity> tubeWeldingList = GetBarTubeEntityList("TubeWelding", barGuid);
+                    IEnumerable<IEntity> tubeWeldingList = GetNestSetTubeList("TubeWelding", barGuid);
 
                     // Generate welding sheet
                     if (tubeWeldingList != null && tubeWeldingList.Count() > 0)
                     {
                         // GenerateWeldingODS adds the names of the files it writes to
                         // workshopFileName, which is what this method returns.
-                        GenerateWeldingODS(context, workshopeTubeSheetPath, tubeWeldingList, ref workshopFileName);
+                        GeneratePdfFromTubeDrawing(context, workshopeTubeSheetPath, tubeWeldingList, ref workshopFileName);
                     }
                 }
             }
@@ -177,7 +175,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
             TubeAutoToolingData tubeAutoToolingData = new TubeAutoToolingData() { Force = false };
 
             // Auto tooling sync tube
-            autoToolingMachinableSyncResult = TubeManager.MachinableTubeAutoToolingSync(context, Actcut.ActcutModelHelper.CamObjectType.Tube, tubeCuttingList, tubeAutoToolingData, false, ref errorMessageAutoList);
+            autoToolingMachinableSyncResult = Actcut.TubeModelManagerUI.TubeNestingMachineImpl.MachinableTubeAutoToolingSync(context, Actcut.ActcutModelHelper.CamObjectType.Tube, tubeCuttingList, tubeAutoToolingData, false, ref errorMessageAutoList);
 
             // Errors are raised as one combined message, but the sync result is returned unchanged
             // whether or not errors were reported.
@@ -236,10 +234,10 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
                     }
 
                     // Create to produce reference
-                    IEntity toProduceReference = TubeManager.CreateToProduceReferenceTube(context, referenceEntity, (long)nestPart.Quantity);
+                    IEntity toProduceReference = EntityCreationHelper.CreateToProduceReferenceTube(context, referenceEntity, (long)nestPart.Quantity);
                     if (toProduceReference != null)
                     {
-                        UpdateToProduceReference(nestPart, toProduceReference, encoder);
+                        FillNestPart(nestPart, toProduceReference, encoder);
                         toProduceReference.Save();
                         toProduceReferenceList.Add(toProduceReference);
                         // The total is the number of all nest parts, including any skipped because

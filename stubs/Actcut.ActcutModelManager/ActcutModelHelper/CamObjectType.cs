@@ -22,6 +22,10 @@ namespace Actcut.ActcutModelHelper
         /// <summary>The 4.1.3 wrapper's (042) tube batch's object (value chosen).</summary>
         Invalid = -1,
         /// <summary>The 4.0.3 wrapper's (080) name of CamNesting (its batch runner's object).</summary>
-        Detail = CamNesting
+        Detail = CamNesting,
+        /// <summary>The 4.0.3 tube manager's (080) name of Standard (its tube batch's object, as 178 creates it at the same place).</summary>
+        BD32_EXETASK = Standard,
+        /// <summary>The 4.0.3 tube manager's (080) name of its tubes' object (178 tools its tubes as BeamTubeBar).</summary>
+        Tube = BeamTubeBar
     }
 }
