@@ -9,6 +9,7 @@ using NormeLin.Base.Project;
 using NormeLin.Base.Tools;
 using System;
 using System.Windows.Forms;
+using SP_DataGridViewColumn = ElnoRa.SP_DataGridViewColumn;
 
 namespace Jalvavel.Forms.Plm.ProjectManager
 {
@@ -63,7 +64,7 @@ namespace Jalvavel.Forms.Plm.ProjectManager
         {
             SelectComponentEvent = selectComponent;
             SelectComponentEventPhase = selectComponentPhase;
-            targetModule = ComponentSearchTargetModule.Project;
+            targetModule = ComponentSearchTargetModule.ProjectManager;
             showPhaseTab = showPhase;
             fromPhaseTab = fromPhase;
             UpdatePhaseVisibility();
@@ -76,7 +77,7 @@ namespace Jalvavel.Forms.Plm.ProjectManager
         internal FormComponentSearchManager(SelectFabjobEventHandler selectFabjob)
         {
             SelectFabjobEvent = selectFabjob;
-            targetModule = ComponentSearchTargetModule.Plan;
+            targetModule = ComponentSearchTargetModule.FabricationJob;
             UpdatePhaseVisibility();
         }
 
@@ -151,7 +152,7 @@ namespace Jalvavel.Forms.Plm.ProjectManager
         /// </summary>
         private void AddDataGridViewColumns()
         {
-            if (targetModule == ComponentSearchTargetModule.Plan)
+            if (targetModule == ComponentSearchTargetModule.FabricationJob)
             {
                 colFabJobId = SP_DataGridViewColumn.AddTextBoxColumn("FabJobId", "FabJob", true, false, false);
                 colFabJobNam = SP_DataGridViewColumn.AddTextBoxColumn("FabJobName", "FabJob");
@@ -200,7 +201,7 @@ namespace Jalvavel.Forms.Plm.ProjectManager
             colCmt4.DataPropertyName = "Cmt4";
             colCmt4.HeaderText = Traduction.TradWord("Comment4");
 
-            if (targetModule == ComponentSearchTargetModule.Plan)
+            if (targetModule == ComponentSearchTargetModule.FabricationJob)
             {
                 Form.dgvResults.Columns.Add(colFabJobId);
                 Form.dgvResults.Columns.Add(colFabJobNam);
@@ -256,7 +257,7 @@ namespace Jalvavel.Forms.Plm.ProjectManager
         {
             if (Form.dgvResults.SelectedRow.Count > 0)
             {
-                if (targetModule == ComponentSearchTargetModule.Project)
+                if (targetModule == ComponentSearchTargetModule.ProjectManager)
                 {
                     var dgvr = Form.dgvResults.CurrentRow;
                     Int32 contrId = dgvr.Cells[colIDContr.Name].Value.ToInt32();
@@ -334,7 +335,7 @@ namespace Jalvavel.Forms.Plm.ProjectManager
                         Form.Hide();
                     }
                 }
-                else if (targetModule == ComponentSearchTargetModule.Plan)
+                else if (targetModule == ComponentSearchTargetModule.FabricationJob)
                 {
                     // This column only exists in Plan mode, and that is the only branch that reads
                     // it. A fab job id of 0 or less is ignored.
@@ -471,19 +472,19 @@ namespace Jalvavel.Forms.Plm.ProjectManager
             }
             if (Form.chbCmt1.Checked)
             {
-                result.CommentSearch |= ComponentCommentSearch.Cmt1;
+                result.CommentSearch |= ComponentCommentSearch.Comment1;
             }
             if (Form.chbCmt2.Checked)
             {
-                result.CommentSearch |= ComponentCommentSearch.Cmt2;
+                result.CommentSearch |= ComponentCommentSearch.Comment2;
             }
             if (Form.chbCmt3.Checked)
             {
-                result.CommentSearch |= ComponentCommentSearch.Cmt3;
+                result.CommentSearch |= ComponentCommentSearch.Comment3;
             }
             if (Form.chbCmt4.Checked)
             {
-                result.CommentSearch |= ComponentCommentSearch.Cmt4;
+                result.CommentSearch |= ComponentCommentSearch.Comment4;
             }
             result.SearchPattern = pattern;
             result.Comment = Form.tbCmt.Text;
@@ -518,22 +519,22 @@ namespace Jalvavel.Forms.Plm.ProjectManager
                 // result.
                 switch (searchMode)
                 {
-                    case ComponentSearchMode.AssemblyMode:
+                    case ComponentSearchMode.ByAssemblyName:
                         source = GetAssembliesNameLike(searchPattern);
                         break;
-                    case ComponentSearchMode.PartMode:
+                    case ComponentSearchMode.ByPartName:
                         source = GetPartsNameLike(searchPattern);
                         break;
-                    case ComponentSearchMode.MacroMode:
+                    case ComponentSearchMode.ByPartMacroName:
                         source = GetMacrosNameLike(searchPattern);
                         break;
-                    case ComponentSearchMode.ProfileMode:
+                    case ComponentSearchMode.ByPartProfileName:
                         source = GetProfilesNameLike(searchPattern);
                         break;
-                    case ComponentSearchMode.PhaseMode:
+                    case ComponentSearchMode.ByPhaseName:
                         source = GetPhasesNameLike(searchPattern);
                         break;
-                    case ComponentSearchMode.JobMode:
+                    case ComponentSearchMode.ByJobName:
                         source = GetJobsNameLike(searchPattern);
                         break;
                 }
@@ -596,38 +597,38 @@ namespace Jalvavel.Forms.Plm.ProjectManager
             pattern = String.Empty;
             if (!String.IsNullOrWhiteSpace(Form.tbSearchAssemblyPattern.Text))
             {
-                searchMode = ComponentSearchMode.AssemblyMode;
+                searchMode = ComponentSearchMode.ByAssemblyName;
                 Form.tsGeneral.SelectedTab = Form.tiGeneral;
                 pattern = Form.tbSearchAssemblyPattern.Text;
             }
             else if (!String.IsNullOrWhiteSpace(Form.tbSearchPartPattern.Text))
             {
-                searchMode = ComponentSearchMode.PartMode;
+                searchMode = ComponentSearchMode.ByPartName;
                 Form.tsGeneral.SelectedTab = Form.tiGeneral;
                 pattern = Form.tbSearchPartPattern.Text;
 
             }
             else if (!String.IsNullOrWhiteSpace(Form.tbSearchMacroPattern.Text))
             {
-                searchMode = ComponentSearchMode.MacroMode;
+                searchMode = ComponentSearchMode.ByPartMacroName;
                 Form.tsGeneral.SelectedTab = Form.tiMacro;
                 pattern = Form.tbSearchMacroPattern.Text;
             }
             else if (!String.IsNullOrWhiteSpace(Form.tbSearchProfilePattern.Text))
             {
-                searchMode = ComponentSearchMode.ProfileMode;
+                searchMode = ComponentSearchMode.ByPartProfileName;
                 Form.tsGeneral.SelectedTab = Form.tiProfile;
                 pattern = Form.tbSearchProfilePattern.Text;
             }
             else if (!String.IsNullOrWhiteSpace(Form.tbSearchPhasePattern.Text))
             {
-                searchMode = ComponentSearchMode.PhaseMode;
+                searchMode = ComponentSearchMode.ByPhaseName;
                 pattern = Form.tbSearchPhasePattern.Text;
                 Form.tsGeneral.SelectedTab = Form.tiPhase;
             }
             else if (!String.IsNullOrWhiteSpace(Form.tbSearchJobPattern.Text))
             {
-                searchMode = ComponentSearchMode.JobMode;
+                searchMode = ComponentSearchMode.ByJobName;
                 pattern = Form.tbSearchJobPattern.Text;
                 Form.tsGeneral.SelectedTab = Form.tiPhase;
             }
@@ -646,7 +647,7 @@ namespace Jalvavel.Forms.Plm.ProjectManager
                 || !String.IsNullOrWhiteSpace(Form.tbTreatment.Text)
             )
             {
-                searchMode = ComponentSearchMode.PartMode;
+                searchMode = ComponentSearchMode.ByPartName;
                 pattern = "%";
                 Form.tsGeneral.SelectedTab = Form.tiGeneral;
             }
@@ -766,14 +767,14 @@ namespace Jalvavel.Forms.Plm.ProjectManager
         /// </summary>
         private void Dgv_LoadDataAutoCompleted(object sender, LoadDataAutoCompletedEventArgs e)
         {
-            colMarkNam.Visible = (searchMode != ComponentSearchMode.PhaseMode) && (searchMode != ComponentSearchMode.JobMode);
-            colAsblNam.Visible = (searchMode != ComponentSearchMode.PhaseMode) && (searchMode != ComponentSearchMode.JobMode);
-            colPartNam.Visible = (searchMode != ComponentSearchMode.AssemblyMode) && (searchMode != ComponentSearchMode.PhaseMode) && (searchMode != ComponentSearchMode.JobMode);
+            colMarkNam.Visible = (searchMode != ComponentSearchMode.ByPhaseName) && (searchMode != ComponentSearchMode.ByJobName);
+            colAsblNam.Visible = (searchMode != ComponentSearchMode.ByPhaseName) && (searchMode != ComponentSearchMode.ByJobName);
+            colPartNam.Visible = (searchMode != ComponentSearchMode.ByAssemblyName) && (searchMode != ComponentSearchMode.ByPhaseName) && (searchMode != ComponentSearchMode.ByJobName);
             colTreatNam.Visible = !String.IsNullOrWhiteSpace(Form.tbTreatment.Text);
             colMaterialNam.Visible = !String.IsNullOrWhiteSpace(Form.tbMaterial.Text);
-            colMacroNam.Visible = searchMode == ComponentSearchMode.MacroMode;
+            colMacroNam.Visible = searchMode == ComponentSearchMode.ByPartMacroName;
             colPntNam.Visible = !String.IsNullOrWhiteSpace(Form.tbPainting.Text);
-            colProfileNam.Visible = searchMode == ComponentSearchMode.ProfileMode;
+            colProfileNam.Visible = searchMode == ComponentSearchMode.ByPartProfileName;
             colDescription.Visible = !String.IsNullOrWhiteSpace(Form.tbCmt.Text) && Form.chbDescription.Checked;
             colCmt1.Visible = !String.IsNullOrWhiteSpace(Form.tbCmt.Text) && Form.chbCmt1.Checked;
             colCmt2.Visible = !String.IsNullOrWhiteSpace(Form.tbCmt.Text) && Form.chbCmt2.Checked;
@@ -786,7 +787,7 @@ namespace Jalvavel.Forms.Plm.ProjectManager
             {
                 colIDPhase.Visible = false;
                 colIDJob.Visible = false;
-                colJobNam.Visible = searchMode != ComponentSearchMode.PhaseMode;
+                colJobNam.Visible = searchMode != ComponentSearchMode.ByPhaseName;
             }
 
             Form.tbSearchAssemblyPattern.Enabled = true;
@@ -951,7 +952,7 @@ namespace Jalvavel.Forms.Plm.ProjectManager
                 )
                 {
                     e.Handled = true;
-                    searchMode = ComponentSearchMode.PartMode;
+                    searchMode = ComponentSearchMode.ByPartName;
                     pattern = Form.tbSearchPartPattern.Text;
                     GetData();
                 }
@@ -968,7 +969,7 @@ namespace Jalvavel.Forms.Plm.ProjectManager
                 )
                 {
                     e.Handled = true;
-                    searchMode = ComponentSearchMode.AssemblyMode;
+                    searchMode = ComponentSearchMode.ByAssemblyName;
                     pattern = Form.tbSearchAssemblyPattern.Text;
                     GetData();
                 }
@@ -985,7 +986,7 @@ namespace Jalvavel.Forms.Plm.ProjectManager
                 )
                 {
                     e.Handled = true;
-                    searchMode = ComponentSearchMode.MacroMode;
+                    searchMode = ComponentSearchMode.ByPartMacroName;
                     pattern = Form.tbSearchMacroPattern.Text;
                     GetData();
                 }
@@ -1002,7 +1003,7 @@ namespace Jalvavel.Forms.Plm.ProjectManager
                 )
                 {
                     e.Handled = true;
-                    searchMode = ComponentSearchMode.ProfileMode;
+                    searchMode = ComponentSearchMode.ByPartProfileName;
                     pattern = Form.tbSearchProfilePattern.Text;
                     GetData();
                 }
@@ -1019,7 +1020,7 @@ namespace Jalvavel.Forms.Plm.ProjectManager
                 )
                 {
                     e.Handled = true;
-                    searchMode = ComponentSearchMode.PhaseMode;
+                    searchMode = ComponentSearchMode.ByPhaseName;
                     pattern = Form.tbSearchPhasePattern.Text;
                     GetData();
                 }
@@ -1036,7 +1037,7 @@ namespace Jalvavel.Forms.Plm.ProjectManager
                 )
                 {
                     e.Handled = true;
-                    searchMode = ComponentSearchMode.JobMode;
+                    searchMode = ComponentSearchMode.ByJobName;
                     pattern = Form.tbSearchJobPattern.Text;
                     GetData();
                 }

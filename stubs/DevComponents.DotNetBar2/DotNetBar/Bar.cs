@@ -20,6 +20,9 @@ namespace DevComponents.DotNetBar
 
         public BarBackgroundStyle BackgroundStyle { get; } = new BarBackgroundStyle();
 
+        /// <summary>The colour of the line under a single-line bar (this stand-in keeps the setting only; 053's component search sets it).</summary>
+        public System.Drawing.Color SingleLineColor { get; set; }
+
         /// <summary>The button of the bar that accepts a dialog, or null.</summary>
         public ButtonItem OkButton { get; set; }
 

@@ -33,6 +33,9 @@ namespace DevComponents.DotNetBar
 
         public TabsCollection Tabs { get; }
 
+        /// <summary>The style of the strip's background (053's component search sets its borders and text alignment).</summary>
+        public ElementStyle BackgroundStyle { get; } = new ElementStyle();
+
         /// <summary>The colours of the tabs.</summary>
         public ColorScheme ColorScheme { get; set; } = new ColorScheme();
 

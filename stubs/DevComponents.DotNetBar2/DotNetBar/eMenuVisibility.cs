@@ -6,6 +6,8 @@ namespace DevComponents.DotNetBar
     public enum eMenuVisibility
     {
         VisibleAlways,
-        VisibleIfRecentlyUsed
+        VisibleIfRecentlyUsed,
+        /// <summary>The item never shows in a menu (053's component search); chosen.</summary>
+        VisibleNever
     }
 }
