@@ -75,5 +75,10 @@ namespace ValvoNia.Cad.AutoMark {
         Top = 9, // chosen
         Bottom = 10, // chosen
         Default = 11, // chosen
+        // Other-version members: the four faces that 116's Velsato TDK manual setup screen (FormManualSetupTDKManager) maps its planes to; own values.
+        F1 = 12, // chosen
+        F2 = 13, // chosen
+        F3 = 14, // chosen
+        F4 = 15, // chosen
     }
 }

@@ -277,5 +277,8 @@ namespace ValvoNia.Cad.Cam3D
         WorkstationTransition = 33, // chosen
         WsC_Clamping = 34, // chosen
         Ws1_Out = 35, // chosen
+        // Other-version members that 116's Velsato TDK manual setup screen (FormManualSetupTDKManager) takes its origin at; own values.
+        Bottom_flange_right = 36, // chosen
+        Bottom_flange_left = 37, // chosen
     }
 }

@@ -39,6 +39,8 @@ namespace ValvoNia.Cad.Cam3D
         // Other-version members that 116's Danobat export tells its inner and end breaks by; own values.
         Interior = 20, // chosen
         End = 21, // chosen
+        // Other-version member that 116's Velsato TDK manual setup screen (FormManualSetupTDKManager) tells a start break by; own value.
+        Start = 22, // chosen
     }
 
     /// <summary>
@@ -65,6 +67,8 @@ namespace ValvoNia.Cad.Cam3D
         // Other-version members: the horizontal and S-shaped cut breaks that Jalvavel.Processes.Plm's CheckPartProcess (082) adds for the machine test and sorts; own values (chosen).
         Horizontal_Cut = 11,
         S_Shape_Cut = 12,
+        // Other-version member that 116's Velsato TDK manual setup screen (FormManualSetupTDKManager) gives its start break; own value.
+        Normal = 13, // chosen
     }
 
     /// <summary>
@@ -523,6 +527,8 @@ namespace ValvoNia.Cad.Cam3D
         Drill,
         Point1,
         Single,
+        // Other-version member that 116's Velsato TDK manual setup screen (FormManualSetupTDKManager) tells its cut holes by; own value (chosen).
+        Cut,
     }
 
     /// <summary>
@@ -684,6 +690,8 @@ namespace ValvoNia.Cad.Cam3D
         Blind,
         // Other-version member: the plotted hole 082's HoleProcessResolver gives a hole its workstation plots; own value (chosen).
         Plot,
+        // Other-version member that 116's Velsato TDK tooling rows (JalnoRa) run on a head fixed by the format; own value (chosen).
+        Polishing,
     }
 
     /// <summary>
@@ -743,6 +751,8 @@ namespace ValvoNia.Cad.Cam3D
         M12 = 31,
         M16 = 32,
         M20 = 33,
+        // Other-version member that 116's Velsato TDK manual setup screen (FormManualSetupTDKManager) measures its holes from; own value.
+        PlaneCenter = 34, // chosen
     }
 
     /// <summary>

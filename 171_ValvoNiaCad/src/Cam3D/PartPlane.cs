@@ -177,5 +177,13 @@ namespace ValvoNia.Cad.Cam3D
 		AR = 125,
 		// Other-version member that 053's PartHoleRef falls back to for a missing plane (it matches no face); own value (chosen).
 		All = 126,
+		// Other-version side faces that 116's Velsato TDK writer (ExportTDK) maps to its head letters; own values (chosen).
+		lx = 127,
+		ly = 128,
+		rx = 129,
+		ry = 130,
+		rz = 131,
+		// Other-version member: the fourth face that 116's Velsato TDK manual setup screen (FormManualSetupTDKManager) gives its RY station; own value (chosen).
+		RY = 132,
 	}
 }

@@ -39,5 +39,7 @@ namespace ValvoNia.Cad.Cam3D
 		InnerLeft = 23, // chosen
 		InnerRight = 24, // chosen
 		Top = 25, // chosen
+		// Other-version member that 116's Velsato TDK tooling rows (JalnoRa) tell a bar run reversed by, with Right; own value.
+		Bottom = 26, // chosen
 	}
 }

@@ -83,5 +83,8 @@ namespace ValvoNia.Cad.Cam3D
 		RotRev = 61, // chosen
 		// Other-version members that 082's Met drafter family (DrafterSolrozoCamPartCreator, DrafterIniFileCreator) names; own values (chosen).
 		PositionIndependent,
+		// Other-version members that 116's Velsato TDK manual setup screen (FormManualSetupTDKManager) turns the bar by; own values (chosen).
+		Positive90,
+		Negative90,
 	}
 }

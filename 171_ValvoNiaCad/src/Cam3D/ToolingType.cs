@@ -175,5 +175,7 @@ namespace ValvoNia.Cad.Cam3D
 		MULTITOOLS_SCRIBING,
 		RearDrilling,
 		ThreadMarker,
+		// Other-version member that 116's Velsato TDK tooling rows (JalnoRa) compute from the bar nesting; own value (chosen).
+		Moulure,
 	}
 }

@@ -257,7 +257,7 @@ internal partial class ExportTDK
 
         // The written order is slot 0, slot 2, slot 1, matching xz, yz and xy, and bjd is updated
         // only when a line is actually written.
-        if ((bjo == PartPlane.xz && head0 != "'") || (bjo == PartPlane.yz && head2 != "'") || (bjo == PartPlane.xy && head1 != "'"))
+        if ((bjo == PartPlane.XZ && head0 != "'") || (bjo == PartPlane.YZ && head2 != "'") || (bjo == PartPlane.XY && head1 != "'"))
         {
             bjx("ToolMarkerPosition={0},{1},{2})", head0, head2, head1);
             bjd[0] = ((index0 != -1) ? (bit[index0].Tete + 1) : (-1));

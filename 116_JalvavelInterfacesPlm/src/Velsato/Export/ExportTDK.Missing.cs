@@ -16,5 +16,12 @@ namespace Jalvavel.Interfaces.Plm.Velsato.Export
 		{
 			throw new NotSupportedException("ExportTDK: the TDK writer's main pass is in no piece of this version");
 		}
+
+		// The three row tests by which bju picks the heads of its marker slots (compiler-named lambdas of another build): no piece shows what they test.
+		private static bool bkc(JalnoRa row) => throw new NotImplementedException("ExportTDK.bkc: no piece shows the row test");
+
+		private static bool bkd(JalnoRa row) => throw new NotImplementedException("ExportTDK.bkd: no piece shows the row test");
+
+		private static bool bke(JalnoRa row) => throw new NotImplementedException("ExportTDK.bke: no piece shows the row test");
 	}
 }

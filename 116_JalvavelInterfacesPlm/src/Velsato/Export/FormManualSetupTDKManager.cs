@@ -15,6 +15,7 @@ using ValvoNia.UI;
 using Jalvavel.Forms;
 using Jalvavel.Interfaces.Plm.Common;
 using MessageBox = ElnoRa.MessageBox;
+using ToolingType = ValvoNia.Cad.Cam3D.ToolingType;
 
 namespace Jalvavel.Interfaces.Plm.Velsato.Export
 {

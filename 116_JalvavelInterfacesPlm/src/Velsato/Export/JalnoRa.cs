@@ -103,7 +103,7 @@ namespace Jalvavel.Interfaces.Plm.Velsato.Export
                 // A tooling lying within 0.01 of that reference is flagged as the squaring cut.
                 this.affranch = Math.Abs(this.originalX - distFromStartProfile) < 0.01;
 
-                if (options.StpTDK.ScrapSide == ScrapSide.Generate)
+                if (options.StpTDK.ScrapSide == Scrap.Generate)
                     tolerance = -scrapLength;
 
                 // With ScrapSide.Generate, scrap 20 and saw 4, a non-F6 format gives a tolerance
@@ -140,7 +140,7 @@ namespace Jalvavel.Interfaces.Plm.Velsato.Export
 
             // Positions are computed in millimetres and divided by this coefficient at the end, so
             // 254 mm becomes 100 when the unit is not PeddUnite.Mm.
-            if (options.Unite is PeddUnite.Mm)
+            if (options.Unite is Unit.Milimeter)
                 coefPeddingMillimeter = 1;
             else
                 coefPeddingMillimeter = 2.54;

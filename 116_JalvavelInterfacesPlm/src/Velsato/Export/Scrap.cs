@@ -16,5 +16,9 @@ namespace Jalvavel.Interfaces.Plm.Velsato.Export
 		/// at the end chute.
 		/// </summary>
 		End,
+		/// <summary>
+		/// Other-version member the TDK tooling rows (JalnoRa) widen their tolerance by (chosen).
+		/// </summary>
+		Generate,
 	}
 }
