@@ -66,4 +66,10 @@ public static partial class Param
     public const string RM_WIDTH_NAME = "RM_WIDTH_NAME";
     public const string RM_LENGTH_CODE = "RM_LENGTH_CODE";
     public const string RM_LENGTH_NAME = "RM_LENGTH_NAME";
+
+    // The piece dimensions' decimal count, decimal separator and decimal kind that 053's StockInterfaceHelper formats the stock lengths
+    // of its tracking query with; nothing shows their values (the kind's type neither: the helper reads it into an unused local).
+    public static int PieceFormat => throw new NotSupportedException("Param.PieceFormat: its value did not come with the commit");
+    public static DecimalSeparator LibDec => throw new NotSupportedException("Param.LibDec: its value did not come with the commit");
+    public static object DecimalType => throw new NotSupportedException("Param.DecimalType: its value did not come with the commit");
 }

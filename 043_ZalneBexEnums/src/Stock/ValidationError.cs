@@ -66,6 +66,10 @@ namespace ZalneBex.Enums.Stock
         RmatIssue = 0b0010_0000_0000_0000_0000,
         LmatIssue = 0b0100_0000_0000_0000_0000,
 
-        BadStep = 0b1000_0000_0000_0000_0000 // chosen
+        BadStep = 0b1000_0000_0000_0000_0000, // chosen
+        // Other-version results that the workshop assistant's heat-number question (085) accepts beside None: a number the stock does not
+        // manage and one already registered; own values (chosen), each its own bit.
+        NotManaged = 0b0001_0000_0000_0000_0000_0000,
+        AlreadyRegistered = 0b0010_0000_0000_0000_0000_0000
     }
 }

@@ -45,8 +45,8 @@ namespace Jalvavel.Forms.Plm.Stock {
                 filter.PlateOffcutId = vfmr.NESTING_BAR_PLO_ID.ToInt32();
                 filter.WithPlateOffcutDetail = false;
                 filter.LocationId = vfmr.INPUT_LOC_ID.ToInt32();
-                filter.DimensionComparison = DimensionComparison.LessThanOrEqual;
-                filter.ExpandMode = TrackingExpandMode.Subs;
+                filter.DimensionComparison = DimensionComparison.GreaterOrEqual;
+                filter.ExpandMode = TrackingExpandMode.All;
                 trackings = apiCaller.GetAvailableTrackings(filter);
                 if (trackings != null && trackings.Count > 0) {
                     List<StockInfo> stockInfos = null;
@@ -99,7 +99,7 @@ namespace Jalvavel.Forms.Plm.Stock {
                 filter.DimensionComparison = DimensionComparison.StrictlyEqual;
                 filter.CompanyId = context.CpyId;
                 filter.DateTime = DateTime.Now;
-                filter.ExpandMode = TrackingExpandMode.Subs;
+                filter.ExpandMode = TrackingExpandMode.All;
                 filter.TreatmentId = barRow.TRT_ID.ToInt32();
                 trackings = apiCaller.GetAvailableTrackingsForManualBar(filter);
                 if (trackings != null && trackings.Count > 0) {

@@ -122,13 +122,13 @@ namespace Jalvavel.WorkshopAssistant.Forms
                 if (_context.CompanyStockManagement)
                 {
                     var stockResults = StockInterfaceHelper.ValidateTrackingId(null, Context, str,
-                          _rowMaster);
+                          _rowMaster, true);
                     validationError = stockResults.ValidationError;
                 }
                 else
                 {
                     PcsStockInfoList stockInfos = null;
-                    validationError = StockInterfaceHelper.ValidateFromStockInterface(_context, str, new[]{_rowMaster}, ref stockInfos);
+                    validationError = StockInterfaceHelper.ValidateFromStockInterface(_context, str, new[]{_rowMaster}, out stockInfos);
                 }
 
                 if (validationError != ValidationError.None && validationError != ValidationError.NotManaged &&

@@ -26,6 +26,7 @@ using Jalvavel.Processes.Base.BackendApi;
 using Jalvavel.WorkshopAssistant.Modules;
 using Log = ValvoNia.UI.Log;
 using MessageBox = ElnoRa.MessageBox;
+using Traduction = ValvoNia.Base.Traduction;
 
 namespace Jalvavel.WorkshopAssistant.Forms
 {
@@ -58,12 +59,12 @@ namespace Jalvavel.WorkshopAssistant.Forms
 			this._finishingTime = timeInput;
 			this._activateCastInput = activateCastInput;
 
-			this._backendapicallerstockmgr = new BackendApiCallerStockMgr(base.Context, ContributorRole.Unspecified);
+			this._backendapicallerstockmgr = new BackendApiCallerStockMgr(base.Context, ContributorRole.None);
 
 			HashSet<int> pceIdList = new HashSet<int>();
 			foreach (View_Feedback_Man_Row viewManRow in viewFeedbackManRows)
 			{
-				pceIdList.Add(viewManRow[Feedback_ManufacturingPlanDataV2.PART_PCE_ID].ToInt32(0));
+				pceIdList.Add(viewManRow[nameof(View_Feedback_Man_Row.PART_PCE_ID)].ToInt32(0));
 			}
 			base.Form.dbstbProfile.Command = Profile_Factory.GetCommandForPceIdList(pceIdList);
 			base.Form.dbstbProfile.Requete = string.Empty;
@@ -77,16 +78,16 @@ namespace Jalvavel.WorkshopAssistant.Forms
 			base.Form.dbstbRemnantStorage.Requete = string.Empty;
 
 			UnitConverter uc = new UnitConverter();
-			uc.SP_Type = MeasurementType.LEN;
+			uc.SP_Type = MeasurementType.Length;
 			uc.SP_Nb_Decimale = 0;
 
-			if (Core.Base.Variables.LocalSettings.ProductionFeedbackOptions.Unit == FbkUnit.M)
+			if ((Unite)ValvoNia.Base.Variables.LocalSettings.ProductionFeedbackOptions.Unit == Unite.Metrique)
 			{
-				uc.SP_Unite = Unite.M;
+				uc.SP_Unite = Unite.Metrique;
 			}
 			else
 			{
-				uc.SP_Unite = Unite.IN;
+				uc.SP_Unite = Unite.Imperial;
 			}
 
 			base.Form.tbmBarLength.SP_Unite = uc.SP_Unite;
@@ -127,13 +128,13 @@ namespace Jalvavel.WorkshopAssistant.Forms
 				base.Form.tbRemnantLocation.Visible = true;
 			}
 
-			base.Form.lblTrackingId.Visible = (this._activateCastInput != FbkInputOption.None);
-			base.Form.tbTrackingId.Visible = (this._activateCastInput != FbkInputOption.None);
-			base.Form.dbstbTrackingId.Visible = (this._activateCastInput != FbkInputOption.None);
+			base.Form.lblTrackingId.Visible = (this._activateCastInput != FbkInputOption.Disable);
+			base.Form.tbTrackingId.Visible = (this._activateCastInput != FbkInputOption.Disable);
+			base.Form.dbstbTrackingId.Visible = (this._activateCastInput != FbkInputOption.Disable);
 			base.Form.dbstbTrackingId.AutomaticSort = false;
 			// With PLM stock the searchable tracking box replaces the plain text box in the same
 			// place. Otherwise only the text box is used.
-			if (this._activateCastInput != FbkInputOption.None && StockInterfaceHelper.HasPlmStock())
+			if (this._activateCastInput != FbkInputOption.Disable && StockInterfaceHelper.HasPlmStock())
 			{
 				base.Form.tbTrackingId.Visible = false;
 				base.Form.dbstbTrackingId.Location = base.Form.tbTrackingId.Location;
@@ -187,12 +188,12 @@ namespace Jalvavel.WorkshopAssistant.Forms
 			// Cast-related barcodes are only handled when the base manager did not consume the
 			// code and cast input is enabled. Otherwise true is returned, so the code counts as
 			// handled.
-			if (!base.ProcessBarCode(barCode) && this._activateCastInput != FbkInputOption.None)
+			if (!base.ProcessBarCode(barCode) && this._activateCastInput != FbkInputOption.Disable)
 			{
 				BarcodeType btype = Helper.GetBarcodeType(barCode);
 				switch (btype)
 				{
-					case BarcodeType.Tracking:
+					case BarcodeType.TrackingId:
 						var td = barCode.ParseTrackingIdInfos();
 						if (td.Item1 > 0)
 						{
@@ -329,7 +330,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
 					base.Form.errorProvider.SetError(base.Form.dbstbMaterial, Traduction.TradWord("Mandatory field"));
 				}
 
-				if (_activateCastInput == FbkInputOption.Mandatory)
+				if (_activateCastInput == FbkInputOption.Needed)
 				{
 					if (this._monitorManBarRow.PMB_TRA.IsNullOrDbNull() || (this._monitorManBarRow.PMB_TRA).ToString() == string.Empty)
 					{
@@ -551,9 +552,9 @@ namespace Jalvavel.WorkshopAssistant.Forms
 
 		private void dbstbTrackingId_Enter(object sender, EventArgs e)
 		{
-			this.form.dbstbTrackingId.Table = Tracking_Factory.TableName;
-			this.form.dbstbTrackingId.ChampCle = Tracking_Row.PrimaryKeyName;
-			this.form.dbstbTrackingId.Champ = Tracking_Row.Description_TrkNameName;
+			this.form.dbstbTrackingId.Table = Tracking_Table.Description.Name;
+			this.form.dbstbTrackingId.ChampCle = Tracking_Table.Description.Fields.TRK_ID;
+			this.form.dbstbTrackingId.Champ = Tracking_Table.Description.Fields.TRK_NAM;
 			this.form.dbstbTrackingId.AutoCreation = false;
 			this.form.dbstbTrackingId.ModeRequete = true;
 			this.form.dbstbTrackingId.MaxLength = 60;
@@ -615,7 +616,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
 				// Any failure while building the command leaves no piece map, and the key-selected
 				// handler then ignores selections.
 				_availablePieces = null;
-				Core.Base.Log.WriteLog(ex);
+				Log.WriteLog(ex);
 				System.Diagnostics.Debugger.Break();
 			}
 		}
@@ -640,7 +641,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
 				base.Form.tbmBarLength.ValueChanged -= ResetPlmTrackings;
 				base.Form.tbmBarWidth.ValueChanged -= ResetPlmTrackings;
 				this._monitorManBarRow.PMB_LEN = openInfo.Length.Value;
-				if (openInfo.Width.HasValue)
+				if (openInfo.Width != null)
 				{
 					this._monitorManBarRow.PMB_WDT = openInfo.Width.Value;
 				}
@@ -665,7 +666,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
 		{
 			// Only positive numbers overwrite the row, so values read as 0 or -1 keep whatever the
 			// operator already entered. A blank tracking name fills nothing and alerts instead.
-			if (_activateCastInput > FbkInputOption.None && !string.IsNullOrWhiteSpace(arg.trkName))
+			if (_activateCastInput > FbkInputOption.Disable && !string.IsNullOrWhiteSpace(arg.trkName))
 			{
 				this._monitorManBarRow.PMB_TRA = arg.trkName;
 				if (arg.lenth > 0)

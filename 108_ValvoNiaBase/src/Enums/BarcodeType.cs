@@ -194,5 +194,13 @@ public enum BarcodeType
     MyCompanyPnMC = 152,
     // Other-version member that the workshop assistant's assembly GUID question (085) takes a customer's assembly label under;
     // own value (chosen; no description, so its name is its prefix).
-    TALRERIX_LABEL = 153
+    TALRERIX_LABEL = 153,
+    // Other-version member that the workshop assistant's heat-number question (085) takes a heat number's label under (the cast value
+    // between its two markers); own value (chosen; no description, so its name is its prefix).
+    FlowPrint = 154,
+    // Other-version members that the workshop assistant's manual bar question (085) takes a cast part's stock movement label and a cast
+    // part's label (its cast value between two markers) under; own values (chosen; no description, so their name is their prefix: the
+    // longer name takes the lower value, as GetBarcodeType tries the members in value order).
+    CastMachinePartInCast = 155,
+    CastMachinePart = 156
 }

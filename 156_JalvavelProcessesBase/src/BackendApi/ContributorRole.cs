@@ -26,5 +26,7 @@ public enum ContributorRole
     // another version's role (117's stock import builds its BackendApiCallerImportData with it to send its orders and deliveries); value chosen
     Deliveries = 10,
     // another version's role (132's supplier import builds its BackendApiCallerStockMgr with it to send its supplier file); value chosen
-    Reader = 11
+    Reader = 11,
+    // another version's role (053's StockInterfaceHelper builds its BackendApiCallerStockMgr with it when none is given; 085's LabelsManager too); value chosen
+    None = 12
 }

@@ -18,6 +18,13 @@ namespace NormeLin.Plm.Feedback.View_Feedback_Man
             set { this["INPUT_LOC"] = value; }
         }
 
+        // The entered location's id, which 085's feedback screen sets from a scanned location and 053's StockInterfaceHelper filters the available trackings by.
+        public object INPUT_LOC_ID
+        {
+            get { return this["INPUT_LOC_ID"]; }
+            set { this["INPUT_LOC_ID"] = value; }
+        }
+
         // The workstation the entry was made at, which 085's bar-lengths question reads its workstation parameters by.
         public object INPUT_WS
         {
