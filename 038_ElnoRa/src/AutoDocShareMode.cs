@@ -13,6 +13,8 @@ namespace ElnoRa {
         AddToExistingInTab = ShareTab,
         // Other-version members that Jalvavel.Forms.Base's users-management designer (112) sets; own values (chosen).
         Shared = 3,
-        Exclusive = 4
+        Exclusive = 4,
+        // Other-version member that 053's ship analysis designer (FormShipAnalysis) sets; own value (chosen).
+        Absolute = 5
     }
 }

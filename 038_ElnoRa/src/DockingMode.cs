@@ -12,6 +12,9 @@ namespace ElnoRa {
         // Other-version members that Jalvavel.Forms.Base's users-management and solrozo CAM configuration designers (112)
         // set; own values (chosen).
         Standard = 3,
-        None = 4
+        None = 4,
+        // Other-version members that 053's time dispatch and ship analysis designers (FormTimeDispatch, FormShipAnalysis) set; own values (chosen).
+        VisualStudio2005 = 5,
+        AutoDockWindow = 6
     }
 }

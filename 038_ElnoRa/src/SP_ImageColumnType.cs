@@ -153,6 +153,8 @@ namespace ElnoRa
         Cad,
         Prepa,
         zoom,
-        image
+        image,
+        // the details column of 085's welding form (FormAssemblyWeldingPFManager), another version's member; the cell draws no icon for it (chosen)
+        ViewDetails
     }
 }

@@ -2,7 +2,7 @@
 /// The piece that the hidden strings of this assembly are read through. It decodes nothing: it
 /// hands the id on to the ResourceStrings runtime linked into this project.
 /// </summary>
-internal static class aps
+internal static partial class aps
 {
   public static string aicm(int id) => ResourceStrings.Get(id);
 }

@@ -27,6 +27,12 @@ namespace DevComponents.DotNetBar.Schedule
 
         public System.DateTime TimeLineViewStartDate { get; set; } = System.DateTime.Today;
 
+        /// <summary>Whether times show on a 24-hour clock (053's resource calendar and schedule screens set it).</summary>
+        public bool Is24HourFormat { get; set; }
+
+        /// <summary>The view a click on a year view's day opens.</summary>
+        public eCalendarView YearViewLinkView { get; set; } = eCalendarView.Day;
+
         public System.DateTime TimeLineViewEndDate { get; set; } = System.DateTime.Today.AddDays(1);
 
         /// <summary>Raised when an item of the view is clicked.</summary>

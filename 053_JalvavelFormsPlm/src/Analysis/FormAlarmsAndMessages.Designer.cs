@@ -49,7 +49,7 @@ namespace Jalvavel.Forms.Plm.Analysis
         internal ElnoRa.BackgroundWorkerChart bgwChart2;
         internal ElnoRa.BackgroundWorkerChart bgwChart3;
         internal ElnoRa.BackgroundWorkerChart bgwChart4;
-        internal ElnoRa.Data.Alridex.PeriodSelector periodSelector;
+        internal ElnoRa.Data.Alridex.Plan.PeriodSelector periodSelector;
 
         public FormAlarmsAndMessages()
         {
@@ -78,7 +78,7 @@ namespace Jalvavel.Forms.Plm.Analysis
             dataGridViewCellStyle10 = new System.Windows.Forms.DataGridViewCellStyle();
             resources = new System.ComponentModel.ComponentResourceManager(typeof(FormAlarmsAndMessages));
             this.periodToolBar1 = new ElnoRa.Data.Alridex.PeriodToolBar();
-            this.periodSelector = new global::ElnoRa.Data.Alridex.PeriodSelector();
+            this.periodSelector = new global::ElnoRa.Data.Alridex.Plan.PeriodSelector();
             this.btnAlarms = new global::DevComponents.DotNetBar.ButtonItem();
             this.btnMessages = new global::DevComponents.DotNetBar.ButtonItem();
             this.pnlMain = new global::DevComponents.DotNetBar.PanelEx();
@@ -324,14 +324,14 @@ namespace Jalvavel.Forms.Plm.Analysis
             this.periodToolBar1.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
             this.periodToolBar1.TabIndex = 4;
             this.periodToolBar1.TabStop = false;
-            this.periodToolBar1.View = ElnoRa.Data.Alridex.Plan.CalendarView.None;
+            this.periodToolBar1.View = ElnoRa.Data.Alridex.Plan.CalendarView.Null;
             //
             //periodSelector
             //
             this.periodSelector.GlobalItem = false;
             this.periodSelector.Name = "periodSelector";
             this.periodSelector.TitleMouseOverStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
-            this.periodSelector.Value = ElnoRa.Data.Alridex.Plan.CalendarView.None;
+            this.periodSelector.Value = ElnoRa.Data.Alridex.Plan.CalendarView.Null;
             //
             //btnAlarms
             //
@@ -635,7 +635,7 @@ namespace Jalvavel.Forms.Plm.Analysis
             this.spDockingExtender.GetSpDockProperties(this.pnlChart3).ImageIndex = 1;
             this.spDockingExtender.GetSpDockProperties(this.pnlChart3).Order = 3;
             this.spDockingExtender.GetSpDockProperties(this.pnlChart3).Orientation = DevComponents.DotNetBar.eOrientation.Vertical;
-            this.spDockingExtender.GetSpDockProperties(this.pnlChart3).ShareMode = ElnoRa.AutoDocShareMode.Share;
+            this.spDockingExtender.GetSpDockProperties(this.pnlChart3).ShareMode = ElnoRa.AutoDocShareMode.Shared;
             this.spDockingExtender.GetSpDockProperties(this.pnlChart3).StateButton = null;
             this.spDockingExtender.GetSpDockProperties(this.pnlChart3).Title = global::aps.aicm(553084);
             this.pnlChart3.Style.Alignment = System.Drawing.StringAlignment.Center;
@@ -663,7 +663,7 @@ namespace Jalvavel.Forms.Plm.Analysis
             this.spDockingExtender.GetSpDockProperties(this.pnlChart4).ImageIndex = 1;
             this.spDockingExtender.GetSpDockProperties(this.pnlChart4).Order = 3;
             this.spDockingExtender.GetSpDockProperties(this.pnlChart4).Orientation = DevComponents.DotNetBar.eOrientation.Vertical;
-            this.spDockingExtender.GetSpDockProperties(this.pnlChart4).ShareMode = ElnoRa.AutoDocShareMode.Share;
+            this.spDockingExtender.GetSpDockProperties(this.pnlChart4).ShareMode = ElnoRa.AutoDocShareMode.Shared;
             this.spDockingExtender.GetSpDockProperties(this.pnlChart4).StateButton = null;
             this.spDockingExtender.GetSpDockProperties(this.pnlChart4).Title = global::aps.aicm(553084);
             this.pnlChart4.Style.Alignment = System.Drawing.StringAlignment.Center;
@@ -789,7 +789,7 @@ namespace Jalvavel.Forms.Plm.Analysis
             this.spDockingExtender.GetSpDockProperties(this.pnlChart1).ImageIndex = 0;
             this.spDockingExtender.GetSpDockProperties(this.pnlChart1).Order = 1;
             this.spDockingExtender.GetSpDockProperties(this.pnlChart1).Orientation = DevComponents.DotNetBar.eOrientation.Vertical;
-            this.spDockingExtender.GetSpDockProperties(this.pnlChart1).ShareMode = ElnoRa.AutoDocShareMode.Share;
+            this.spDockingExtender.GetSpDockProperties(this.pnlChart1).ShareMode = ElnoRa.AutoDocShareMode.Shared;
             this.spDockingExtender.GetSpDockProperties(this.pnlChart1).StateButton = null;
             this.spDockingExtender.GetSpDockProperties(this.pnlChart1).Title = global::aps.aicm(555577);
             this.pnlChart1.Style.Alignment = System.Drawing.StringAlignment.Center;
@@ -833,7 +833,7 @@ namespace Jalvavel.Forms.Plm.Analysis
             this.spDockingExtender.GetSpDockProperties(this.pnlChart2).ImageIndex = 1;
             this.spDockingExtender.GetSpDockProperties(this.pnlChart2).Order = 2;
             this.spDockingExtender.GetSpDockProperties(this.pnlChart2).Orientation = DevComponents.DotNetBar.eOrientation.Vertical;
-            this.spDockingExtender.GetSpDockProperties(this.pnlChart2).ShareMode = ElnoRa.AutoDocShareMode.Share;
+            this.spDockingExtender.GetSpDockProperties(this.pnlChart2).ShareMode = ElnoRa.AutoDocShareMode.Shared;
             this.spDockingExtender.GetSpDockProperties(this.pnlChart2).StateButton = null;
             this.spDockingExtender.GetSpDockProperties(this.pnlChart2).Title = global::aps.aicm(553084);
             this.pnlChart2.Style.Alignment = System.Drawing.StringAlignment.Center;

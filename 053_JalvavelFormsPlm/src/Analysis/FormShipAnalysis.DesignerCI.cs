@@ -263,11 +263,11 @@ namespace Jalvavel.Forms.Plm.Analysis
             this.periodToolBar1.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
             this.periodToolBar1.TabIndex = 5;
             this.periodToolBar1.TabStop = false;
-            this.periodToolBar1.View = ElnoRa.Data.Alridex.Plan.CalendarView.undef;
+            this.periodToolBar1.View = ElnoRa.Data.Alridex.Plan.CalendarView.Null;
             this.periodSelector.GlobalItem = false;
             this.periodSelector.Name = "periodSelector";
             this.periodSelector.TitleMouseOverStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
-            this.periodSelector.Value = ElnoRa.Data.Alridex.Plan.CalendarView.undef;
+            this.periodSelector.Value = ElnoRa.Data.Alridex.Plan.CalendarView.Null;
             this.btnGraphics.AutoCheckOnClick = true;
             this.btnGraphics.BeginGroup = true;
             this.btnGraphics.Category = "AnalyseCharge";

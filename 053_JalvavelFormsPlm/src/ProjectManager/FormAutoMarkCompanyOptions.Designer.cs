@@ -4,7 +4,6 @@ using ValvoNia.Base;
 using Jalvavel.Forms.Data;
 using System.ComponentModel;
 using ElnoRa;
-using ElnoRa.Base;
 using ElnoRa.Data;
 using NormeLin.Base;
 

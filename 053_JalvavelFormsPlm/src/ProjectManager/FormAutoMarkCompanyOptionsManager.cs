@@ -25,7 +25,7 @@ namespace Jalvavel.Forms.Plm.ProjectManager
 			base.FormVisible();
 			// In read-only lock mode the options control is made read-only as well, since it is
 			// not bound like the other fields.
-			if (Verrou == Verrou.LectureSeule)
+			if (Verrou == Verrou.BloqueEnEcriture)
 			{
 				Form.autoMarkOptionsControl.SetReadOnly();
 			}

@@ -16,16 +16,8 @@ using NormeLin.Base;
 using NormeLin.Base.Group_ForUsers;
 using NormeLin.Base.Lock;
 using NormeLin.Base.ToolMill;
-using NormeLin.Plm.Nests;
 using NormeLin.Plm.WsMacro;
 using Jalvavel.Forms.Data;
-using Jalvavel.Forms.Tools;
-using Jalvavel.Hmi.Nc;
-using Jalvavel.Processes.Plm.Nest;
-using Jalvavel.Processes.Plm.Data;
-using Jalvavel.Processes.Plm.WsMacro.Nc2SpProcs;
-using ZalneBex.Other;
-using Jalvavel.Processes.Plm.ToolMill.Nc2SpProcs;
 using MessageBox = ElnoRa.MessageBox;
 
 namespace Jalvavel.Forms.Plm.ProjectManager
@@ -135,14 +127,14 @@ namespace Jalvavel.Forms.Plm.ProjectManager
 
         private void AddColumns()
         {
-            SP_ImageColumn imageColumn = SP_DataGridViewColumn.AddImageColumn("ExistInDatabase", SP_ImageColumnType.Image, UtilityMessage.Msg_ExistenceClose, true, 100);
+            SP_ImageColumn imageColumn = SP_DataGridViewColumn.AddImageColumn("ExistInDatabase", SP_ImageColumnType.image, UtilityMessage.Msg_ExistenceClose, true, 100);
             Form.dgvToolMill.Columns.Add(imageColumn);
             imageColumn.ToolTipText = Traduction.TradWord("");
             imageColumn.Frozen = true;
             imageColumn.SortMode = DataGridViewColumnSortMode.NotSortable;
 
 
-            imageColumn = SP_DataGridViewColumn.AddImageColumn("ExistInFile", SP_ImageColumnType.Image, UtilityMessage.Msg_ExistenceClose, true, 100);
+            imageColumn = SP_DataGridViewColumn.AddImageColumn("ExistInFile", SP_ImageColumnType.image, UtilityMessage.Msg_ExistenceClose, true, 100);
             Form.dgvToolMill.Columns.Add(imageColumn);
             imageColumn.ToolTipText = Traduction.TradWord("");
             imageColumn.Frozen = true;

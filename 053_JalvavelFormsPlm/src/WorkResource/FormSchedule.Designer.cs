@@ -406,12 +406,12 @@ namespace Jalvavel.Forms.Plm.WorkResource
             // 
             // btnAnyClear
             // 
-            this.btnAnyClear.Image = global::Jalvavel.Forms.Plm.Plan.Resources.editClear;
+            this.btnAnyClear.Image = global::Jalvavel.Forms.Plm.Resources.editClear;
             this.btnAnyClear.Name = "btnAnyClear";
             // 
             // btnAnySelect
             // 
-            this.btnAnySelect.Image = global::Jalvavel.Forms.Plm.Plan.Resources.select;
+            this.btnAnySelect.Image = global::Jalvavel.Forms.Plm.Resources.select;
             this.btnAnySelect.Name = "btnAnySelect";
             // 
             // pnlHeader
@@ -559,13 +559,13 @@ namespace Jalvavel.Forms.Plm.WorkResource
             // 
             // cmiAnySelect
             // 
-            this.cmiAnySelect.Image = global::Jalvavel.Forms.Plm.Plan.Resources.select;
+            this.cmiAnySelect.Image = global::Jalvavel.Forms.Plm.Resources.select;
             this.cmiAnySelect.Name = "cmiAnySelect";
             this.cmiAnySelect.Text = "buttonItem100";
             // 
             // cmiAnyClear
             // 
-            this.cmiAnyClear.Image = global::Jalvavel.Forms.Plm.Plan.Resources.editClear;
+            this.cmiAnyClear.Image = global::Jalvavel.Forms.Plm.Resources.editClear;
             this.cmiAnyClear.Name = "cmiAnyClear";
             this.cmiAnyClear.Text = "buttonItem101";
             // 

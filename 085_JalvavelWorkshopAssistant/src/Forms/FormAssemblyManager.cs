@@ -193,7 +193,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
         }
         private void GenerateColumns()
         {
-            BuildViewColumns.Part(this.Form.dgvParts, ProjectManagerMode.Plm, false, null);
+            BuildViewColumns.Part(this.Form.dgvParts, ProjectManagerMode.ProjectManager, false, null);
 
             this.Form.dgvParts.Function = Function.ReadOnlyFunction();
             List<string> bradavanColumns = new List<string>();
@@ -405,7 +405,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
         {
             // Ids of zero or below mean no assembly, so no preview is shown.
             if (selectedAssembly > 0)
-                Program.App.DisplayPreview(Form.Owner, ElnoRa.Graphics.ManagerType.Assembly, selectedAssembly, assemblyDisplayName);
+                Program.App.DisplayPreview(Form.Owner, ElnoRa.Graphics.ManagerType.AssemblyPreview, selectedAssembly, assemblyDisplayName);
         }
 
         /// <summary>
@@ -421,33 +421,33 @@ namespace Jalvavel.WorkshopAssistant.Forms
             Console.WriteLine("---------------------" + lireBarCode);
             try
             {
-                if (Helper.GetBarcodeType(editValue) == ValvoNia.Base.Enums.BarcodeType.OrderTraveler)
+                if (Helper.GetBarcodeType(editValue) == ValvoNia.Base.Enums.BarcodeType.Action)
                 {
                     KeyCodeReturn = Keys.None;
                     ProdFbkBarcodeAction action = Helper.GetBarcodeAction(editValue);
-                    if (action != ProdFbkBarcodeAction.None)
+                    if (action != ProdFbkBarcodeAction.Unknown)
                         switch (action)
                         {
                             default:
                                 break;
-                            case ProdFbkBarcodeAction.Acheminer:
+                            case ProdFbkBarcodeAction.F1:
                                 Close();
                                 KeyCodeReturn = Keys.F1;
                                 break;
 
-                            case ProdFbkBarcodeAction.Details:
+                            case ProdFbkBarcodeAction.F2:
                                 Close();
                                 KeyCodeReturn = Keys.F2;
                                 break;
 
-                            case ProdFbkBarcodeAction.OrderData:
+                            case ProdFbkBarcodeAction.F3:
                                 if (Form.tiAttachments.Visible && Form.tsGeneral.SelectedTab == Form.tiAttachments)
                                     Form.tsGeneral.SelectedTab = Form.tiGeneral;
                                 else
                                     Close();
                                 break;
 
-                            case ProdFbkBarcodeAction.Documents:
+                            case ProdFbkBarcodeAction.F4:
                                 // Unlike F4, this action switches to documents even with document
                                 // management off whenever the tab is visible; it closes only when
                                 // the setting is on.
@@ -462,12 +462,12 @@ namespace Jalvavel.WorkshopAssistant.Forms
                                 }
                                 break;
 
-                            case ProdFbkBarcodeAction.Timer:
+                            case ProdFbkBarcodeAction.F5:
                                 Close();
                                 KeyCodeReturn = Keys.F5;
                                 break;
 
-                            case ProdFbkBarcodeAction.Ordre:
+                            case ProdFbkBarcodeAction.F6:
                                 Close();
                                 KeyCodeReturn = Keys.F6;
                                 break;

@@ -7,6 +7,8 @@ using ValvoNia.UI;
 using NormeLin.Plm.AssemblyWeld;
 using NormeLin.Plm.WeldingView;
 using Jalvavel.Forms;
+using Log = ValvoNia.UI.Log;
+using Traduction = ValvoNia.Base.Traduction;
 
 namespace Jalvavel.WorkshopAssistant.Forms
 {
@@ -210,10 +212,10 @@ namespace Jalvavel.WorkshopAssistant.Forms
             try
             {
                 var barcodeType = Helper.GetBarcodeType(code);
-                if (barcodeType == BarcodeType.Nomenclature)
+                if (barcodeType == BarcodeType.Action)
                 {
                     var barcodeAction = Helper.GetBarcodeAction(code);
-                    if (barcodeAction == ProdFbkBarcodeAction.Start)
+                    if (barcodeAction == ProdFbkBarcodeAction.PStart)
                     {
                             KeyCodeReturn = Keys.F1;
                             Form.DialogResult = DialogResult.OK;
@@ -249,7 +251,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
                         this.Close();
                     }
                     else
-                    if (barcodeAction == ProdFbkBarcodeAction.Pause
+                    if (barcodeAction == ProdFbkBarcodeAction.PPause
                         || barcodeAction == ProdFbkBarcodeAction.Failed
                         || barcodeAction == ProdFbkBarcodeAction.Pause_Failed
                         )

@@ -123,5 +123,11 @@ namespace ValvoNia.Base.Enums
         OK = 41, // chosen
         FixItDone = 42, // chosen
         OPEN_FREE_WINDOW = 43, // chosen (053's traceability dialog: the scanned action that opens the manual entry)
+        // Other-version actions that 085's welding form (FormAssemblyWeldingPFManager) maps to its function keys (its Start and Pause are PStart and PPause); chosen
+        Finished = 44,
+        Stop_Failed = 45,
+        Stop_Resume = 46,
+        Failed = 47,
+        Pause_Failed = 48,
     }
 }

@@ -38,6 +38,9 @@ namespace DevComponents.DotNetBar
         /// <summary>Whether a docked bar may fill the whole form; kept, not acted on.</summary>
         public bool EnableFullSizeDock { get; set; } = true;
 
+        /// <summary>Whether the manager watches the keyboard through a system hook; kept, not acted on.</summary>
+        public bool UseHook { get; set; }
+
         /// <summary>The images the items of the bars take by index.</summary>
         public System.Windows.Forms.ImageList Images { get; set; }
 

@@ -117,6 +117,9 @@ namespace DevComponents.DotNetBar
 
         public eColorSchemePart BorderTopColorSchemePart { get; set; }
 
+        /// <summary>The scheme colour of the right border (053's auto-mark editor sets it; kept only).</summary>
+        public eColorSchemePart BorderRightColorSchemePart { get; set; }
+
         /// <summary>The border width of every side at once.</summary>
         public int BorderWidth
         {

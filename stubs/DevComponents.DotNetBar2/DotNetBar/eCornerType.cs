@@ -7,6 +7,8 @@ namespace DevComponents.DotNetBar
         Inherit,
         Square,
         Rounded,
-        Rectangular
+        Rectangular,
+        /// <summary>Cut corners (053's auto-mark editor sets it on its tab strip); this stand-in draws nothing, value chosen.</summary>
+        Diagonal
     }
 }

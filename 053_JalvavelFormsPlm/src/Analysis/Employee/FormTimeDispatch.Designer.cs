@@ -2222,7 +2222,7 @@ namespace Jalvavel.Forms.Plm.Analysis.Employee
             periodSelector.Name = "periodSelector";
             periodSelector.ReadOnly = false;
             periodSelector.TitleMouseOverStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
-            periodSelector.Value = ElnoRa.Data.Alridex.Plan.CalendarView.Period;
+            periodSelector.Value = ElnoRa.Data.Alridex.Plan.CalendarView.Custom;
             // 
             // btnRefresh
             // 

@@ -183,7 +183,7 @@ namespace Jalvavel.Forms.Plm.Analysis.Employee
 
             Form.periodToolBar1.FirstDayOfWeek = Param.AnalysisFirstDayOfWeek;
             Form.periodSelector.Value = CalendarView.Week;
-            Form.periodSelector.HideButton(CalendarView.All);
+            Form.periodSelector.HideButton(CalendarView.Null);
             Form.periodSelector.Enabled = false;
             Form.periodToolBar1.ShowCurrentButton = true;
             Form.ecCle0.Enabled = true;
@@ -263,7 +263,7 @@ namespace Jalvavel.Forms.Plm.Analysis.Employee
                 return;
             }
 
-            if (Controls.MessageBox.Show(Traduction.TradWord("EmployeeBreakTime.Confirmation"), Form.Titre, Core.Base.Enums.SP_Message_Image.Question, MessageBoxButtons.YesNo) == DialogResult.No)
+            if (ElnoRa.MessageBox.Show(Traduction.TradWord("EmployeeBreakTime.Confirmation"), Form.Titre, ValvoNia.Base.Enums.SP_Message_Image.Question, MessageBoxButtons.YesNo) == DialogResult.No)
                 e.Cancel = true;
         }
 
@@ -359,7 +359,7 @@ namespace Jalvavel.Forms.Plm.Analysis.Employee
             if (e.ListChangedType == ListChangedType.ItemChanged)
             {
                 // On s'intéresse que à l'évènement Target
-                if (e.PropertyDescriptor.Name == Employee_Table.COL_Target_Value)
+                if (e.PropertyDescriptor.Name == nameof(Employee_Row.COM_EXTRA_DUR))
                 {
                     Employee_Row empRow = employees[e.NewIndex];
                     // Rows without a positive DAYNUM cannot be matched to a day label or
@@ -570,7 +570,7 @@ namespace Jalvavel.Forms.Plm.Analysis.Employee
         {
             if (e.Error != null)
             {
-                Controls.Data.MessageBox.Show(e.Error);
+                ElnoRa.Data.MessageBox.Show(e.Error);
             }
             else if (employees != null)
             {
@@ -807,7 +807,7 @@ namespace Jalvavel.Forms.Plm.Analysis.Employee
                 DateTime currentDay = Form.periodToolBar1.StartDate.AddDays(workWeek.IndexOf(day));
                 // Day names always come from the French culture and are then passed to TradWord,
                 // so the lookup key does not depend on the user's language.
-                string nameDay = Traduction.GetCultureFromLangEnum(Core.Base.Enums.Langue.Francais).DateTimeFormat.GetDayName(day);
+                string nameDay = Traduction.GetCultureFromLangEnum(ValvoNia.Base.Enums.Langue.FRANCAIS).DateTimeFormat.GetDayName(day);
                 label.Text = string.Format("<span align=\"center\"><b>{0:D2} {1}</b>", currentDay.Day, Traduction.TradWord(nameDay));
                 label.Tag = currentDay.Date;
 

@@ -120,7 +120,7 @@ namespace Jalvavel.Forms.Plm.ProjectManager.PartAction
             // chkHidePartBelow
             // 
             this.chkHidePartBelow.BeginGroup = true;
-            this.chkHidePartBelow.DataBindings.Add(new System.Windows.Forms.Binding("Checked", this.pakAutoMarkOptions, "HidePartBelow", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.chkHidePartBelow.DataBindings.Add(new System.Windows.Forms.Binding("Checked", this.pakAutoMarkOptions, "PartTypeConfiguration", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this.chkHidePartBelow.Name = "chkHidePartBelow";
             this.chkHidePartBelow.Text = "Masquer pièces en dessous";
             this.chkHidePartBelow.CheckedChanged += new DevComponents.DotNetBar.CheckBoxChangeEventHandler(this.chkHidePartBelow_CheckedChanged);

@@ -26,6 +26,9 @@ namespace DevComponents.DotNetBar.Controls
 
         public bool LabelVisible { get; set; } = true;
 
+        /// <summary>The width kept for the label before the track.</summary>
+        public int LabelWidth { get; set; } = 38;
+
         public int Step { get; set; } = 1;
 
         public int Minimum
