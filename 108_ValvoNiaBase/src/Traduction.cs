@@ -176,6 +176,9 @@ namespace ValvoNia.Base
 
 		// The same form with a default, which ElnoRa.Graphics' menu (169: GraphicMenu) calls.
 		public static string TradWord(int key, int defaultValue) => TradWord(key.ToString(CultureInfo.InvariantCulture), defaultValue.ToString(CultureInfo.InvariantCulture));
+
+		// The form with a default text, which 053's internal movement screen (FormStockInternalMovementManager) calls (s27 a052).
+		public static string TradWord(int key, string defaultValue) => TradWord(key.ToString(CultureInfo.InvariantCulture), defaultValue);
 		#endregion
 
 		#region Traduction d'une phrase en mot clé

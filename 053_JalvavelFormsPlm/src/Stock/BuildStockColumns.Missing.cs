@@ -23,5 +23,11 @@ namespace Jalvavel.Forms.Plm.Stock
         {
             return GetDisplayUnit(displayUnit);
         }
+
+        // (s27 a052) The internal movement screen's (FormStockInternalMovementManager) column keys under hidden names, written from
+        // its callers: mcg, the cell whose double-click reopens a row's bookings, is the destination booked quantity; mci, the
+        // edit that resets OnlyMoveNonbooked and checks the bookings again ("a new quantity"), is the moved quantity.
+        internal const string mcg = nameof(ViewModels.StockInternalMovementViewModel.DestinationBookedQuantity);
+        internal const string mci = nameof(ViewModels.StockInternalMovementViewModel.DestinationQuantity);
     }
 }

@@ -163,7 +163,7 @@ namespace Jalvavel.Forms.Plm.Stock
                 {
                     // Absent identifiers and width are sent as -1 rather than null. Length is
                     // passed unchanged.
-                    var bookings = _stockInternalMovementContext.StockMgrApiCaller.GetBookings(_stockInternalMovementContext.CompanyId, stockArticleId: _stockInternalMovementContext.StockInternalMovement.StockArticleId ?? -1, length: _stockInternalMovementContext.StockInternalMovement.Length, width: _stockInternalMovementContext.StockInternalMovement.Width ?? -1, plateOffcutId: _stockInternalMovementContext.StockInternalMovement.PlateOffcutId ?? -1, trackingId: _stockInternalMovementContext.StockInternalMovement.TrackingId ?? -1, currentLocationId: _stockInternalMovementContext.StockInternalMovement.CurrentLocationId ?? -1, bookingStatus: BookingStatus.NotSet, bookingExpandMode: BookingExpandMode.BookingWithSimpleStockArticle);
+                    var bookings = _stockInternalMovementContext.StockMgrApiCaller.GetBookings(_stockInternalMovementContext.CompanyId, cntId: -1, comId: -1, nesId: -1, staId: _stockInternalMovementContext.StockInternalMovement.StockArticleId ?? -1, len: _stockInternalMovementContext.StockInternalMovement.Length, wdt: _stockInternalMovementContext.StockInternalMovement.Width ?? -1, ploId: _stockInternalMovementContext.StockInternalMovement.PlateOffcutId ?? -1, trkId: _stockInternalMovementContext.StockInternalMovement.TrackingId ?? -1, locId: _stockInternalMovementContext.StockInternalMovement.CurrentLocationId ?? -1, bookingStatus: BookingStatus.All, bookingExpandMode: BookingExpandMode.StockArticle, stockArticleExpandMode: StockArticleExpandMode.None, productExpandMode: ProductExpandMode.None);
                     list = StockInternalMovementBookingViewModelList.ToViewModelObjectList(bookings);
                 }
                 catch (ApiException ex)
@@ -187,7 +187,7 @@ namespace Jalvavel.Forms.Plm.Stock
 
             // Never returns null, so the grid always gets a bindable list, empty on failure or
             // when nothing is found.
-            return list ?? new StockInternalMovementBookingViewModelList(enable: true);
+            return list ?? new StockInternalMovementBookingViewModelList(readOnly: false);
         }
 
         private void BindDataGrid()
@@ -283,7 +283,7 @@ namespace Jalvavel.Forms.Plm.Stock
             // base handler runs.
             if (!e.Cancel)
             {
-                base.LastAction = FormStandardAction.Save;
+                base.LastAction = FormStandardAction.Update;
             }
 
             base.BeforeSave(e);
@@ -352,31 +352,31 @@ namespace Jalvavel.Forms.Plm.Stock
             // added.
             base.Form.bsViewModel.DataSource = _stockInternalMovementContext.StockInternalMovement;
 
-            AddViewModelDataBinding(base.Form.tbxQuantity, "Text", VmProp.StockInternalMovementViewModel.FinalQuantity);
-            AddViewModelDataBinding(base.Form.tbxBookedQuantity, "Text", VmProp.StockInternalMovementViewModel.FinalBookedQuantity);
-            AddViewModelDataBinding(base.Form.tbxFinalQuantity, "Text", VmProp.StockInternalMovementViewModel.FinalQuantity);
-            AddViewModelDataBinding(base.Form.tbxFinalBookedQuantity, "Text", VmProp.StockInternalMovementViewModel.FinalBookedQuantity);
+            AddViewModelDataBinding(base.Form.tbxQuantity, "Text", nameof(StockInternalMovementViewModel.FinalQuantity));
+            AddViewModelDataBinding(base.Form.tbxBookedQuantity, "Text", nameof(StockInternalMovementViewModel.FinalBookedQuantity));
+            AddViewModelDataBinding(base.Form.tbxFinalQuantity, "Text", nameof(StockInternalMovementViewModel.FinalQuantity));
+            AddViewModelDataBinding(base.Form.tbxFinalBookedQuantity, "Text", nameof(StockInternalMovementViewModel.FinalBookedQuantity));
 
-            AddViewModelDataBinding(base.Form.tbxLocation, "Text", VmProp.StockInternalMovementViewModel.SourceLocationName);
-            AddViewModelDataBinding(base.Form.tbxStorage, "Text", VmProp.StockInternalMovementViewModel.SourceContainerName);
-            AddViewModelDataBinding(base.Form.tbxDestinationLocation, "Text", VmProp.StockInternalMovementViewModel.DestinationLocationName);
-            AddViewModelDataBinding(base.Form.tbxDestinationStorage, "Text", VmProp.StockInternalMovementViewModel.DestinationContainerName);
+            AddViewModelDataBinding(base.Form.tbxLocation, "Text", nameof(StockInternalMovementViewModel.CurrentLocationName));
+            AddViewModelDataBinding(base.Form.tbxStorage, "Text", nameof(StockInternalMovementViewModel.CurrentStorageName));
+            AddViewModelDataBinding(base.Form.tbxDestinationLocation, "Text", nameof(StockInternalMovementViewModel.DestinationLocationName));
+            AddViewModelDataBinding(base.Form.tbxDestinationStorage, "Text", nameof(StockInternalMovementViewModel.DestinationStorageName));
 
-            AddViewModelDataBinding(base.Form.tbxTracking, "Text", VmProp.StockInternalMovementViewModel.TrackingNumber);
+            AddViewModelDataBinding(base.Form.tbxTracking, "Text", nameof(StockInternalMovementViewModel.TrackingNumber));
 
-            AddViewModelDataBinding(base.Form.tbmLength, "Text", VmProp.StockInternalMovementViewModel.Length);
-            AddViewModelDataBinding(base.Form.tbmWidth, "Text", VmProp.StockInternalMovementViewModel.Width);
+            AddViewModelDataBinding(base.Form.tbmLength, "Text", nameof(StockInternalMovementViewModel.Length));
+            AddViewModelDataBinding(base.Form.tbmWidth, "Text", nameof(StockInternalMovementViewModel.Width));
 
-            AddViewModelDataBinding(base.Form.tbxProfile, "Text", VmProp.StockInternalMovementViewModel.ProfileCaption);
-            AddViewModelDataBinding(base.Form.tbxTreatment, "Text", VmProp.StockInternalMovementViewModel.TreatmentCaption);
-            AddViewModelDataBinding(base.Form.tbxMaterial, "Text", VmProp.StockInternalMovementViewModel.MaterialCaption);
+            AddViewModelDataBinding(base.Form.tbxProfile, "Text", nameof(StockInternalMovementViewModel.ProfileNameDisplay));
+            AddViewModelDataBinding(base.Form.tbxTreatment, "Text", nameof(StockInternalMovementViewModel.TreatmentName));
+            AddViewModelDataBinding(base.Form.tbxMaterial, "Text", nameof(StockInternalMovementViewModel.MaterialName));
 
-            AddViewModelDataBinding(base.Form.tbxPlateOffcut, "Text", VmProp.StockInternalMovementViewModel.PlateOffcutCaption);
+            AddViewModelDataBinding(base.Form.tbxPlateOffcut, "Text", nameof(StockInternalMovementViewModel.PlateOffcutName));
 
-            AddViewModelDataBinding(base.Form.tbxDestinationBookedQuantity, "Text", VmProp.StockInternalMovementViewModel.DestinationBookedQuantity);
-            AddViewModelDataBinding(base.Form.tbxDestinationQuantity, "Text", VmProp.StockInternalMovementViewModel.DestinationQuantity);
+            AddViewModelDataBinding(base.Form.tbxDestinationBookedQuantity, "Text", nameof(StockInternalMovementViewModel.DestinationBookedQuantity));
+            AddViewModelDataBinding(base.Form.tbxDestinationQuantity, "Text", nameof(StockInternalMovementViewModel.DestinationQuantity));
 
-            AddViewModelDataBinding(base.Form.chkOnlyMoveNonbooked, "Checked", VmProp.StockInternalMovementViewModel.OnlyMoveNonbooked);
+            AddViewModelDataBinding(base.Form.chkOnlyMoveNonbooked, "Checked", nameof(StockInternalMovementViewModel.OnlyMoveNonbooked));
         }
     }
 }

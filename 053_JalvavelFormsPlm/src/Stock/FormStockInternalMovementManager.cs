@@ -37,7 +37,7 @@ namespace Jalvavel.Forms.Plm.Stock
             : this()
         {
             _context = stockInternalMovementContext;
-            Form.dtiDate.DateTimeSelectorVisibility = eDateTimeSelectorVisibility.DateCalendarTimeTextbox;
+            Form.dtiDate.DateTimeSelectorVisibility = eDateTimeSelectorVisibility.Both;
             Form.dtiDate.Format = eDateTimePickerFormat.Custom;
             // The date field shows both date and time in the current culture's short patterns,
             // because the movement is saved with its full timestamp.
@@ -293,7 +293,7 @@ namespace Jalvavel.Forms.Plm.Stock
                     item.ClearPropertyCache();
                 }
             }
-            catch (BackendApi.ApiException ex)
+            catch (Jalvavel.Processes.Base.BackendApi.ApiException ex)
             {
                 // NotFound means no stock level matched and is not reported; the list is then
                 // returned empty, and any other failure is shown and also yields an empty or
@@ -346,7 +346,7 @@ namespace Jalvavel.Forms.Plm.Stock
                     {
                         // Here the whole current quantity is booked once, so that booking is
                         // carried with the moved quantity without asking the user.
-                        var stockInternalMovement = _context.StockMgrApiCaller.GetBooking(movement.UniqueBookingId.Value);
+                        var stockInternalMovement = _context.StockMgrApiCaller.GetBooking(movement.UniqueBookingId.Value, ZalneBex.Enums.Stock.BookingExpandMode.ProjectManager | ZalneBex.Enums.Stock.BookingExpandMode.Nesting, ZalneBex.Enums.Stock.StockArticleExpandMode.None, ZalneBex.Enums.Base.ProductExpandMode.None);
                         movement.BookingViewModelList = new StockInternalMovementBookingViewModelList(false)
                         {
                             new StockInternalMovementBookingViewModel(new StockInternalMovementBookingDto
@@ -410,7 +410,7 @@ namespace Jalvavel.Forms.Plm.Stock
                     // row's earlier values, and any other outcome leaves the row as it is.
                     // _currentMovement is cleared in every case so the next edit can open the
                     // dialog.
-                    if (obj.LastAction == FormStandardAction.Ok && obj.BookingViewModels != null)
+                    if (obj.LastAction == FormStandardAction.Update && obj.BookingViewModels != null)
                     {
                         _currentMovement.BookingViewModelList = obj.BookingViewModels;
                         if (_currentMovement.BookingViewModelList?.Any() == true)
@@ -423,7 +423,7 @@ namespace Jalvavel.Forms.Plm.Stock
 
                         _currentMovement.ClearPropertyCache();
                     }
-                    else if (obj.LastAction == FormStandardAction.Cancel)
+                    else if (obj.LastAction == FormStandardAction.Undefined)
                     {
                         _currentMovement.Revert();
                     }

@@ -134,7 +134,7 @@ namespace Jalvavel.Forms.Plm.Stock
                 OpenModalManagedForm(orderCreationManager, null, true);
 
                 // A None action from the child form leaves this form's own LastAction unchanged.
-                if (orderCreationManager.LastAction != FormStandardAction.None)
+                if (orderCreationManager.LastAction != FormStandardAction.Undefined)
                 {
                     LastAction = orderCreationManager.LastAction;
                 }
@@ -161,7 +161,7 @@ namespace Jalvavel.Forms.Plm.Stock
 
         private void SelectedSupplierChangedEventHandler(object sender, PropertyChangedEventArgs e)
         {
-            if (e.PropertyName != nameof(ElnoRa.SelectTextBox.SelectedEntity)) return;
+            if (e.PropertyName != nameof(ElnoRa.SelectTextBox.SelectTextBoxControl.SelectedEntity)) return;
 
             // The reference edited for the previous supplier is copied back into the enquiry's
             // supplier list before the binding moves to the new supplier.
@@ -375,14 +375,14 @@ namespace Jalvavel.Forms.Plm.Stock
                 var dto = new PriceResponseAutoSelectionDto
                 {
                     AutoSelectMode = autoSelectMode,
-                    PriceEnquiryIdList = new HashSet<int>() { _priceEnquiryContext.PriceEnquiry.Id }
+                    PriceEnquiryIdList = new List<int>() { _priceEnquiryContext.PriceEnquiry.Id }
                 };
 
-                if (autoSelectMode == PriceResponsesAutoSelectMode.SelectCheapestUnselectedPerPriceEnquiryDetail)
+                if (autoSelectMode == PriceResponsesAutoSelectMode.SelectLowestPrice)
                 {
                     // For this mode only details that are checked in the grid and whose status is
                     // Ended are sent; any other mode targets the whole enquiry.
-                    var priceEnquiryDetailIdList = _priceResponseListBindingList?.Where(det => det.Selected && det.DetailStatus == PriceEnquiryDetailStatus.Ended).Select(det => det.PriceEnquiryDetailId).ToHashSet();
+                    var priceEnquiryDetailIdList = _priceResponseListBindingList?.Where(det => det.Selected && det.DetailStatus == PriceEnquiryDetailStatus.Published).Select(det => det.PriceEnquiryDetailId).ToList();
                     // An empty or null selection stops here with a message instead of calling the
                     // server with no details.
                     if (priceEnquiryDetailIdList?.Any() == true)
@@ -721,10 +721,10 @@ namespace Jalvavel.Forms.Plm.Stock
             {
                 //The first time we have the supplier reference in the supplier list, after a save he is stored in the stock. Reload it from DB to fix it.
                 _priceEnquiry = _priceEnquiryContext.StockMgrApiCaller.GetPriceEnquiryByIds(
-                    new HashSet<int> { _priceEnquiryContext.PriceEnquiry.Id },
                     PriceEnquiryExpandMode.Details | PriceEnquiryExpandMode.Suppliers,
-                    PriceEnquiryDetailExpandMode.Article | PriceEnquiryDetailExpandMode.Responses,
-                    PriceResponseExpandMode.Unit)?.FirstOrDefault();
+                    PriceEnquiryDetailExpandMode.StockArticle | PriceEnquiryDetailExpandMode.Responses,
+                    PriceResponseExpandMode.ValuationUnit,
+                    new HashSet<int> { _priceEnquiryContext.PriceEnquiry.Id })?.FirstOrDefault();
 
                 if (_selectedPriceEnquirySupplier != default)
                 {

@@ -48,67 +48,7 @@ namespace Jalvavel.Processes.Base.BackendApi
             });
         }
 
-        /// <summary>
-        /// Save price responses for enquiry
-        /// </summary>
-        /// <param name="responses"></param>
-        /// <returns></returns>
-        public List<IPriceResponseDto> SavePriceResponsesForEnquiry(List<IPriceResponseDto> responses)
-        {
-            return Get(httpClient =>
-            {
-                var api = new PriceEnquiryApiClient(httpClient);
-
-                // Unlike the other conversions here, responses is not null-checked, so a null list
-                // throws before any request is made. Non-PriceResponseDto elements become null
-                // entries through the "as" cast. The leading true is always sent as the first
-                // argument.
-                var result = api.SavePriceResponsesForEnquiry(true, responses.Select(prr => prr as PriceResponseDto).ToList());
-                return result?.ToList<IPriceResponseDto>();
-            });
-        }
-
-        /// <summary>
-        /// Import price responses
-        /// </summary>
-        /// <param name="priceEnquiryId"></param>
-        /// <param name="supplierId"></param>
-        /// <param name="importData"></param>
-        /// <returns></returns>
-        public List<IPriceResponseImportResultDto> ImportPriceResponses(int priceEnquiryId,
-            int supplierId,
-            IFileParameter importData,
-            int languageNumber,
-            Unite displayUnitSystem)
-        {
-            return Get(httpClient =>
-            {
-                var api = new PriceEnquiryApiClient(httpClient);
-                // The uploaded file, language number and display unit system are forwarded
-                // unchanged; any parsing and unit conversion happen in the backend.
-                return api.ImportPriceResponses(priceEnquiryId,
-                    supplierId,
-                    importData,
-                    languageNumber,
-                    displayUnitSystem);
-            });
-        }
-
-        /// <summary>
-        /// Select best price response for every price enquiry detail
-        /// </summary>
-        /// <param name="priceResponseAutoSelection"></param>
-        /// <returns></returns>
-        public string AutoSelectPriceResponses(IPriceResponseAutoSelectionDto priceResponseAutoSelection)
-        {
-            return Get(httpClient =>
-            {
-                var api = new PriceEnquiryApiClient(httpClient);
-                // The selection of the best response per enquiry detail is done by the backend.
-                // The returned string comes straight from the API client.
-                return api.AutoSelectPriceResponses(priceResponseAutoSelection);
-            });
-        }
+        // SavePriceResponsesForEnquiry, ImportPriceResponses and AutoSelectPriceResponses moved to BackendApiCallerStockMgr.PriceEnquiry.cs (s27 a052).
         #endregion
 
         #region StockTraceability

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Net.Http;
 using System.Linq;
+using ValvoNia.Base.Enums;
 using ZalneBex.Stock;
 using Jalvavel.Processes.Api.BackendApi;
 
@@ -11,7 +12,10 @@ namespace Jalvavel.Processes.Base.BackendApi
     // The price enquiry suppliers call and the price enquiry export of the stock caller, moved here from its pieces .6 and
     // .5 (out: most of their calls go to clients in no part) because 053's copy-price-enquiry and price-enquiry export
     // dialogs (Stock/FormStockCopyPriceEnquiryDialogManager, FormStockPriceEnquiryExportManager) make them; (s26 a052b) the orders from
-    // price responses, moved unchanged from .6 for 053's order creation dialog (FormStockPriceResponseOrderCreationManager).
+    // price responses, moved unchanged from .6 for 053's order creation dialog (FormStockPriceResponseOrderCreationManager); (s27 a052)
+    // the price response saving, import and automatic selection, moved from .6 for 053's price response screen
+    // (FormStockPriceResponseManager): the import's client call joined to the client's argument order, the selection passed as the
+    // client's PriceResponseAutoSelectionDto (as .7 passes both).
     internal partial class BackendApiCallerStockMgr
     {
         /// <summary>
@@ -76,6 +80,69 @@ namespace Jalvavel.Processes.Base.BackendApi
             }
 
             return result;
+        }
+
+        /// <summary>
+        /// Save price responses for enquiry
+        /// </summary>
+        /// <param name="responses"></param>
+        /// <returns></returns>
+        public List<IPriceResponseDto> SavePriceResponsesForEnquiry(List<IPriceResponseDto> responses)
+        {
+            return Get(httpClient =>
+            {
+                var api = new PriceEnquiryApiClient(httpClient);
+
+                // Unlike the other conversions here, responses is not null-checked, so a null list
+                // throws before any request is made. Non-PriceResponseDto elements become null
+                // entries through the "as" cast. The leading true is always sent as the first
+                // argument.
+                var result = api.SavePriceResponsesForEnquiry(true, responses.Select(prr => prr as PriceResponseDto).ToList());
+                return result?.ToList<IPriceResponseDto>();
+            });
+        }
+
+        /// <summary>
+        /// Import price responses
+        /// </summary>
+        /// <param name="priceEnquiryId"></param>
+        /// <param name="supplierId"></param>
+        /// <param name="importData"></param>
+        /// <returns></returns>
+        public List<IPriceResponseImportResultDto> ImportPriceResponses(int priceEnquiryId,
+            int supplierId,
+            IFileParameter importData,
+            int languageNumber,
+            Unite displayUnitSystem)
+        {
+            return Get(httpClient =>
+            {
+                var api = new PriceEnquiryApiClient(httpClient);
+                // The uploaded file, language number and display unit system are forwarded
+                // unchanged; any parsing and unit conversion happen in the backend.
+                // The client takes the file last, as a FileParameter (as .7's ImportPriceResponseFile passes it).
+                return api.ImportPriceResponses(priceEnquiryId,
+                    supplierId,
+                    languageNumber,
+                    displayUnitSystem,
+                    importData as FileParameter)?.ToList<IPriceResponseImportResultDto>();
+            });
+        }
+
+        /// <summary>
+        /// Select best price response for every price enquiry detail
+        /// </summary>
+        /// <param name="priceResponseAutoSelection"></param>
+        /// <returns></returns>
+        public string AutoSelectPriceResponses(IPriceResponseAutoSelectionDto priceResponseAutoSelection)
+        {
+            return Get(httpClient =>
+            {
+                var api = new PriceEnquiryApiClient(httpClient);
+                // The selection of the best response per enquiry detail is done by the backend.
+                // The returned string comes straight from the API client.
+                return api.AutoSelectPriceResponses(priceResponseAutoSelection as PriceResponseAutoSelectionDto);
+            });
         }
     }
 }

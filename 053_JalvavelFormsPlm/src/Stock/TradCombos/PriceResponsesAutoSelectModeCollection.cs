@@ -14,9 +14,9 @@ namespace Jalvavel.Forms.Plm.Stock.TradCombos
 		{
 			var collection = new PriceResponsesAutoSelectModeCollection();
 
-			collection.AddNewItem((int)AutoSelectModeValue.Manual, AutoSelectModeValue.Manual.GetTradEnumKeyWord());
-			collection.AddNewItem((int)AutoSelectModeValue.AutomaticMinimum, AutoSelectModeValue.AutomaticMinimum.GetTradEnumKeyWord());
-			collection.AddNewItem((int)AutoSelectModeValue.AutomaticMaximum, AutoSelectModeValue.AutomaticMaximum.GetTradEnumKeyWord());
+			collection.AddNewItem((int)AutoSelectModeValue.None, AutoSelectModeValue.None.GetTradEnumKeyWord());
+			collection.AddNewItem((int)AutoSelectModeValue.SelectLowestPrice, AutoSelectModeValue.SelectLowestPrice.GetTradEnumKeyWord());
+			collection.AddNewItem((int)AutoSelectModeValue.SelectHighestOccurrenceOfSupplierCommonOnAll, AutoSelectModeValue.SelectHighestOccurrenceOfSupplierCommonOnAll.GetTradEnumKeyWord());
 
 			return collection;
 		}

@@ -468,7 +468,7 @@ namespace Jalvavel.Forms.Plm.Stock.ViewModels
         /// </summary>
         private IPropertySetter FinalQuantitySetter()
         {
-            return new PropertySetter<IStockInternalMovementDto>(this, nameof(this.FinalQuantity));
+            return new PropertySetter<IStockInternalMovementDto>(this, nameof(IStockInternalMovementDto.DestinationQuantity));
         }
 
         /// <summary>
@@ -476,7 +476,7 @@ namespace Jalvavel.Forms.Plm.Stock.ViewModels
         /// </summary>
         private IPropertySetter CanOnlyMoveNonbookedSetter()
         {
-            return new PropertySetter<IStockInternalMovementDto>(this, nameof(this.CanOnlyMoveNonbooked));
+            return new PropertySetter<IStockInternalMovementDto>(this, nameof(IStockInternalMovementDto.OnlyMoveNonbooked));
         }
 
         #endregion méthodes privées
