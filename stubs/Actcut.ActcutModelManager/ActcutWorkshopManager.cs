@@ -14,6 +14,8 @@ namespace Actcut.ActcutModelManager
         public const string WorkshopStepField = "_WORKSHOP_STEP";
         /// <summary>The step of a nesting sent to the workshop (chosen).</summary>
         public const string WorkshopStep = "Workshop";
+        /// <summary>The field a sequenced nesting's creating reference is read from (080's UI; chosen: the field the 4.0.2 wrapper reads at the same place).</summary>
+        public const string FullyQualifiedFieldName_SolidNesting_CreatedBy = "_REFERENCE";
 
         public static IActcutWorkshopManager Create() { return new ActcutWorkshopManager(); }
 

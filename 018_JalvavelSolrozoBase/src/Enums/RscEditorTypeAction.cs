@@ -35,6 +35,13 @@ namespace Jalvavel.Solrozo.Base.Enums
         // parameters, the 3D info, the general 3D editor); own values (chosen).
         SequenceTubes = 40,
         ReloadingList = 41,
-        EdtingPath = 42
+        EdtingPath = 42,
+        // Other-version members that the 4.0.3 CAM wrapper (080) opens the engine's resource editors by (the 2D parameters, the
+        // 2D resource, the 3D parameters, the 3D info, the general 3D editor); own values (chosen).
+        EditResourceParameters = 50,
+        EditResource = 51,
+        Edit3DParameters = 52,
+        Edit3DInfo = 53,
+        Edit3D = 54
     }
 }

@@ -37,16 +37,16 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
             IRemoteControlId remoteControlId = null;
             IErrorMessageList errorMessageList = null;
 
-            Log.WriteLog(LogEventType.Flow, $"{"ezcody".vs()}{agiName}{".zzcody".vs()}");
+            Log.WriteLog(LogEventType.Trace, $"{"ezcody".vs()}{agiName}{".zzcody".vs()}");
 
             var result = false;
-            if (_allowNesting)
+            if (adtgSolrozoCamUIStarted)
             {
                 this.ErrorMessageList = new ConcurrentBag<string>();
 
                 if (partToProduceRefList?.Count() > 0)
                 {
-                    var nestingManager = new SolrozoCamNestingManager(this.rm);
+                    var nestingManager = new SolrozoCamNestingManager(this.gkSolrozoCamContext);
 
                     var existingVirtualNestingList = nestingManager.GetNestingEntities(agiName).ToEntityEnumerable();
 
@@ -83,7 +83,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
                             // puts the plates of the cut nestings back into stock for this name.
                             if (stockPlates?.Count > 0)
                             {
-                                var stockManager = new SolrozoCamStockManager(this.rm);
+                                var stockManager = new SolrozoCamStockManager(this.gkSolrozoCamContext);
                                 stockManager.SetStockPlates(stockPlates, agiName, false);
                             }
 
@@ -122,7 +122,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
                         // restores, remoteControlId stays null and the wait below gets a null id.
                         if (existingToUpdateNestingList.Count() > 0)
                         {
-                            result = this.UpdateNestings(partToProduceRefList, formatToUseRefList, solrozoCamCuttingMachine, existingToUpdateNestingList, ref remoteControlId, ref errorMessageList);
+                            result = this.EditNestingBlockingFiver(partToProduceRefList, formatToUseRefList, solrozoCamCuttingMachine, existingToUpdateNestingList, ref remoteControlId, ref errorMessageList);
                             if (errorMessageList != null && errorMessageList.Count > 0)
                             {
                                 var errMsg = string.Join(Environment.NewLine, errorMessageList.Select(item => item.Message));
@@ -134,12 +134,12 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
                     {
                         // Without existing nestings for this name a new nesting is created; a null
                         // request from InitNestingData leaves remoteControlId null.
-                        var remoteNestingData = this.InitNestingData(partToProduceRefList, agiName, solrozoCamCuttingMachine, stockPlates);
+                        var remoteNestingData = this.CreateNestingData(partToProduceRefList, agiName, solrozoCamCuttingMachine, stockPlates);
                         if (remoteNestingData != null)
                         {
                             try
                             {
-                                remoteControlId = this.RemoteManager.CreateNesting(remoteNestingData, ref errorMessageList);
+                                remoteControlId = this.gkRemoteControlAccess.CreateNesting(remoteNestingData, ref errorMessageList);
                             }
                             catch (Wpm.Implement.Manager.WpmTaskException ex)
                             {
@@ -150,16 +150,16 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
                         }
                     }
 
-                    Log.WriteLog(LogEventType.Flow, string.Format(":bzx".vs(), remoteControlId));
+                    Log.WriteLog(LogEventType.Trace, string.Format(":bzx".vs(), remoteControlId));
                     // The result of UpdateNestings is always overwritten here, so the outcome
                     // depends only on the wait and on the response lookup.
-                    result = this.WaitForNesting(remoteControlId, errorMessageList);
+                    result = this.WaitForSendRequestResult(remoteControlId, errorMessageList);
 
                     if (result)
                     {
                         // A successful wait still counts as a failure when no response is stored
                         // for this id.
-                        if (remoteControlId != null && this.rp.TryGetValue(remoteControlId, out var remoteNestingResponse) == true)
+                        if (remoteControlId != null && this.gkListRemoteControlCompositeNestingResponse.TryGetValue(remoteControlId, out var remoteNestingResponse) == true)
                         {
                             if (remoteNestingResponse != null)
                             {
@@ -182,7 +182,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
 
                             // The response is removed once read so the shared response map does
                             // not keep entries for finished requests.
-                            this.rp.Remove(remoteControlId);
+                            this.gkListRemoteControlCompositeNestingResponse.Remove(remoteControlId);
                         }
                         else
                         {
@@ -191,7 +191,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
                     }
                 }
 
-                Log.WriteLog(LogEventType.Flow, string.Format(":cozy".vs(), result));
+                Log.WriteLog(LogEventType.Trace, string.Format(":cozy".vs(), result));
             }
             else
             {
@@ -199,7 +199,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
                 // returns false without touching any nesting.
                 var errMsg = "dxcody".vs();
                 this.RaiseSolrozoCAMError(errMsg);
-                Log.WriteLog(LogEventType.Flow, $"{"eycody".vs()}{errMsg}");
+                Log.WriteLog(LogEventType.Trace, $"{"eycody".vs()}{errMsg}");
             }
 
             return result;
@@ -220,9 +220,9 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
             string errMsg;
 
             var result = true;
-            Log.WriteLog(LogEventType.Flow, string.Format("fsdody".vs(), nestingToSequenceList?.Count ?? 0, nestingToEditList?.Count ?? 0));
+            Log.WriteLog(LogEventType.Trace, string.Format("fsdody".vs(), nestingToSequenceList?.Count ?? 0, nestingToEditList?.Count ?? 0));
 
-            if (_allowNesting)
+            if (adtgSolrozoCamUIStarted)
             {
                 this.ErrorMessageList = new ConcurrentBag<string>();
 
@@ -237,7 +237,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
                         {
                             // Ids that do not resolve to a "SolidNesting" entity are skipped
                             // without any message.
-                            var nesting = SolrozoCamHelper.ToContext(this.rm.Context).EntityManager.GetEntity(refNesting, "SolidNesting");
+                            var nesting = SolrozoCamHelper.ToContext(this.gkSolrozoCamContext.Context).EntityManager.GetEntity(refNesting, "SolidNesting");
                             if (nesting != null)
                             {
                                 // Each add runs on a worker task but is awaited at once, so the
@@ -250,19 +250,19 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
                         }
                     }
 
-                    var nestingManager = new SolrozoCamNestingManager(this.rm);
+                    var nestingManager = new SolrozoCamNestingManager(this.gkSolrozoCamContext);
                     if (nestingToEditList != null)
                     {
                         foreach (var refNesting in nestingToEditList)
                         {
                             // Only ids that resolve to a "VirtualNesting" entity get a preview
                             // export; other ids are skipped without any message.
-                            var nesting = SolrozoCamHelper.ToContext(this.rm.Context).EntityManager.GetEntity(refNesting, "VirtualNesting");
+                            var nesting = SolrozoCamHelper.ToContext(this.gkSolrozoCamContext.Context).EntityManager.GetEntity(refNesting, "VirtualNesting");
                             if (nesting != null)
                             {
                                 Task.Run(() =>
                                 {
-                                    nestingManager.ExportPreviewNestingList(new List<long>() { refNesting });
+                                    nestingManager.ExportPreviewNestingList(new List<int>() { (int)refNesting });
                                 }).Wait();
                             }
                         }
@@ -280,14 +280,14 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
 
                 // result is never set to false on this path, so true is returned whatever the
                 // exports did.
-                Log.WriteLog(LogEventType.Flow, string.Format("vkdody".vs(), result));
+                Log.WriteLog(LogEventType.Trace, string.Format("vkdody".vs(), result));
             }
             else
             {
                 result = false;
                 errMsg = "alrcody".vs();
                 this.RaiseSolrozoCAMError(errMsg);
-                Log.WriteLog(LogEventType.Flow, $"{"etdcody".vs()}{errMsg}");
+                Log.WriteLog(LogEventType.Trace, $"{"etdcody".vs()}{errMsg}");
             }
 
             return result;

@@ -3,10 +3,6 @@ using System.Linq;
 using System.Collections.Generic;
 using System.Collections;
 
-using ARSCLib;
-using ARSCLib.Exceptions;
-using ATURRETLib;
-using STCT_Turret40_CSharedTreeServer;
 
 using Actcut.TubeModelManager;
 using Actcut.ResourceManager;
@@ -14,43 +10,29 @@ using Actcut.ResourceModel;
 using Actcut.SolidIdentifierManager;
 using Actcut.NestingManager;
 using Actcut.TubeNestingManager;
-using Actcut.ActcutModel;
 using Actcut.ActcutModelManager;
-using Actcut.ActcutModelManagerUI;
 using Actcut.ActcutRemoteControl;
 using Actcut.TubeModelManagerUI;
 
 using Solrozo.BaseUI.ErrorMessage;
-using Solrozo.NetKernel.AutomationOption;
 
 using Wpm.Implement.Manager;
-using Wpm.Schema.Kernel.Options;
 using Wpm;
 using Wpm.Implement;
-using Wpm.Implement.ModelSetting;
-using Wpm.Implement.ModelSetting.Crud;
-using Wpm.Implement.ModelSetting.Rsc.Editor;
-using Wpm.Schema.Kernel.Rsc;
-using Wpm.Implement.ModelSetting.Model;
 
 using Jalvavel.Solrozo.Base;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
-using ValvoNia.Cad.ACIS;
-using ValvoNia.Cad.Brep;
-using ValvoNia.Cad.JSONParts;
-using ValvoNia.Base.Path;
 
 using Jalvavel.SolrozoCam.Wrapper;
 using Jalvavel.SolrozoCam.Wrapper.Interface;
-using Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation.Resource;
 using Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam;
 using Jalvavel.SolrozoCam.Wrapper.V403.R1.ImplementationSolrozoCam;
 using Jalvavel.SolrozoCam.Wrapper.Model;
 using System.Collections.Concurrent;
-using Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation.Drafter;
 using Jalvavel.SolrozoCam.Wrapper.V403.R1.Drafter;
 using IEntity = Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam.IEntity;
+using Entity = Jalvavel.SolrozoCam.Wrapper.V403.R1.ImplementationSolrozoCam.Entity;
 
 
 namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
@@ -80,7 +62,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
 
             // When the editor is not ready, the error is raised through RaiseSolrozoCAMError and
             // false is returned without opening anything.
-            if (_isReady)
+            if (adtgSolrozoCamUIStarted)
             {
                 // Clear the error List
                 ErrorMessageList = new ConcurrentBag<string>();
@@ -92,10 +74,10 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
                     //Initial Part check
                     int oldPartId = SolrozoCamHelper.ToEntity(solrozoPart).GetFieldValueAsInt("ID");
                     //Run the script server
-                    _cmntModel = _schemaManager.EditMachinablePart(SolrozoCamHelper.ToEntity(solrozoPart), ref _schemaError);
+                    _cmntModel = gkRemoteControlAccess.EditMachinablePart(SolrozoCamHelper.ToEntity(solrozoPart), out _schemaError);
 
 
-                    returnValue = CheckCmntModelResult(_cmntModel, _schemaError);
+                    returnValue = WaitForSendRequestResult(_cmntModel, _schemaError);
                     Log.WriteLog(LogEventType.Debug, string.Format("DPP: EdiMachinablePart: {0}", _cmntModel), "", "");
 
                     // Check part id
@@ -103,7 +85,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
                     {
                         // A part manager is created only when a changed part needs its preview
                         // refreshed.
-                        SolrozoCamPartManager _partManager = new SolrozoCamPartManager(rm, null);
+                        SolrozoCamPartManager _partManager = new SolrozoCamPartManager(gkSolrozoCamContext, null);
 
                         Entity newPart = new Entity(SolrozoCamHelper.ToEntity(solrozoPart));
                         returnValue = _partManager.PartExportPreview(newPart, emfFile);
@@ -122,7 +104,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
             else
             {
                 returnValue = false;
-                _schemaErrorAsString = Jalvavel.SolrozoCam.Wrapper.Solrozo.Interface.Base.Messages.SolrozoCamWrapperInterface.NewDrafterIsNotReadyMessage;
+                _schemaErrorAsString = SolrozoCamWrapperInterface.NewDrafterIsNotReadyMessage;
                 RaiseSolrozoCAMError(_schemaErrorAsString);
                 Log.WriteLog(LogEventType.Debug, string.Format("DPP: New drafter is not ready: {0}", _schemaErrorAsString), "", "");
             }
@@ -148,7 +130,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
 
             bool returnValue = true;
 
-            if (_isReady)
+            if (adtgSolrozoCamUIStarted)
             {
                 // Clear the error List
                 ErrorMessageList = new ConcurrentBag<string>();
@@ -156,9 +138,9 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
                 // With a null offcut nothing runs and true is returned.
                 if (solrozoOffcut != null)
                 {
-                    _cmntModel = _schemaManager.EditOffcut(SolrozoCamHelper.ToEntity(solrozoOffcut), ref _schemaError);
+                    _cmntModel = gkRemoteControlAccess.EditOffcut(SolrozoCamHelper.ToEntity(solrozoOffcut), out _schemaError);
 
-                    returnValue = CheckCmntModelResult(_cmntModel, _schemaError);
+                    returnValue = WaitForSendRequestResult(_cmntModel, _schemaError);
                     Log.WriteLog(LogEventType.Debug, string.Format("DPO: EditOffcut / EditNS: {0}", _cmntModel), "", "");
 
                     // Offcut previews are exported whenever the edit succeeded, with no check for
@@ -176,7 +158,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
             else
             {
                 returnValue = false;
-                _schemaErrorAsString = Jalvavel.SolrozoCam.Wrapper.Solrozo.Interface.Base.Messages.SolrozoCamWrapperInterface.NewDrafterIsNotReadyMessage;
+                _schemaErrorAsString = SolrozoCamWrapperInterface.NewDrafterIsNotReadyMessage;
                 RaiseSolrozoCAMError(_schemaErrorAsString);
                 Log.WriteLog(LogEventType.Debug, string.Format("DPO: New drafter is not ready: {0}", _schemaErrorAsString), "", "");
             }
@@ -199,7 +181,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
 
             bool returnValue = true;
 
-            if (_isReady)
+            if (adtgSolrozoCamUIStarted)
             {
                 // Clear the error List
                 ErrorMessageList = new ConcurrentBag<string>();
@@ -207,7 +189,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
                 // An empty or null AGI name also returns true, since returnValue starts as true.
                 if (!string.IsNullOrEmpty(agiName))
                 {
-                    SolrozoCamNestingManager nestingManager = new SolrozoCamNestingManager(rm);
+                    SolrozoCamNestingManager nestingManager = new SolrozoCamNestingManager(gkSolrozoCamContext);
 
                     IEnumerable<Wpm.Implement.Manager.IEntity> nestingList = SolrozoCamHelper.ToEntityEnumerable(nestingManager.GetNestingEntities(agiName));
 
@@ -220,12 +202,12 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
                         {
                             // The same error list variable is passed by ref on every pass, so it
                             // may still hold the state left by the previous nesting.
-                            _cmntModel = _schemaManager.EditToolingNesting(nesting, ref _schemaError);
+                            _cmntModel = gkRemoteControlAccess.EditToolingNesting(nesting, out _schemaError);
 
                             // The result is AND-ed, so after the first failed nesting returnValue
                             // stays false and no later nesting is added to the export list, even
                             // if its edit succeeds. Later nestings are still opened in the editor.
-                            returnValue &= CheckCmntModelResult(_cmntModel, _schemaError);
+                            returnValue &= WaitForSendRequestResult(_cmntModel, _schemaError);
                             Log.WriteLog(LogEventType.Debug, string.Format("DP Ret Value: CheckCModelResult: {0}", _cmntModel), "", "");
 
                             if (returnValue)
@@ -249,7 +231,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
             else
             {
                 returnValue = false;
-                _schemaErrorAsString = Jalvavel.SolrozoCam.Wrapper.Solrozo.Interface.Base.Messages.SolrozoCamWrapperInterface.NewDrafterIsNotReadyMessage;
+                _schemaErrorAsString = SolrozoCamWrapperInterface.NewDrafterIsNotReadyMessage;
                 RaiseSolrozoCAMError(_schemaErrorAsString);
                 Log.WriteLog(LogEventType.Debug, string.Format("DPA New drafter is not ready: {0}", _schemaErrorAsString), "", "");
             }

@@ -1,29 +1,16 @@
-using Actcut.ActcutModel;
 using Actcut.ActcutRemoteControl;
 using Actcut.NestingManager;
 using Actcut.TubeNestingManager;
 using Solrozo.BaseUI.ErrorMessage;
 using Jalvavel.Solrozo.Base;
-using Jalvavel.Solrozo.Base.Comparatifs;
-using Jalvavel.Solrozo.Base.DAO;
 using Jalvavel.Solrozo.Base.Enums;
-using Jalvavel.Solrozo.Base.ExtendedIO;
-using Jalvavel.Solrozo.Base.Implement;
 using Jalvavel.Solrozo.Base.Interfaces;
 using Jalvavel.Solrozo.Base.Model;
-using Jalvavel.Solrozo.Base.Vb;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
-using ValvoNia.Cad.File;
-using ValvoNia.Cad.ManagerLayer;
-using ValvoNia.Cad.ManagerUtils;
-using ValvoNia.Cad.Object;
-using ValvoNia.Cad.ObjectGeometry;
 using Jalvavel.SolrozoCam.Wrapper.Model;
 using Jalvavel.SolrozoCam.Wrapper.V403.R1.ImplementationSolrozoCam;
-using Jalvavel.SolrozoCam.Wrapper.V403.R1.DocViewer;
 using Jalvavel.SolrozoCam.Wrapper.V403.R1.Drafter;
-using Jalvavel.SolrozoCam.Wrapper.V403.R1.Managers;
 using System;
 using System.Collections.Generic;
 using System.Collections.Concurrent;
@@ -56,12 +43,12 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
 
             // Every public feature here is gated by this check. When it fails, the caller gets
             // false plus an error event rather than an exception.
-            if (IsLmdRequestedOrDealsWithMachine)
+            if (adtgSolrozoCamUIStarted)
             {
                 // The error list is reset on each call so that messages from an earlier call are
                 // not reported again.
                 ErrorMessageList = new ConcurrentBag<string>();
-                var nestingManager = new SolrozoCamNestingManager(rm);
+                var nestingManager = new SolrozoCamNestingManager(gkSolrozoCamContext);
                 var nestingList = nestingManager.FindNestingRefList(agiName, SolrozoConstants.PlateNesting.NestingStage.Closed);
                 if (nestingList != null && nestingList.Count > 0)
                 {
@@ -69,7 +56,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
                     {
                         // An id whose entity can no longer be found is skipped, so it neither
                         // saves nor stops the loop.
-                        var nesting = SolrozoCamHelper.ToContext(rm.Context).EntityManager.GetEntity(nestingId, "Nesting");
+                        var nesting = SolrozoCamHelper.ToContext(gkSolrozoCamContext.Context).EntityManager.GetEntity(nestingId, "Nesting");
 
                         if (null == nesting)
                             continue;
@@ -94,7 +81,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
                 nestingManager.DocViewerCompleted -= new SolrozoMessageEventHandler(this.RaiseSolrozoMessageEvent);
                 // The result is the negation of rq, so true means the send ended without rq being
                 // set.
-                result = !rq;
+                result = !gkIsOnFocus;
 
                 Log.WriteLog(LogEventType.Info, $"DOCV DONE rv {result}", "", "");
             }
@@ -119,7 +106,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
             Log.WriteLog(LogEventType.Info, $"Open tube {solrozoTube} in drafter", "", "");
             IErrorMessageList issues = null;
             bool result = true;
-            if (IsLmdRequestedOrDealsWithMachine)
+            if (adtgSolrozoCamUIStarted)
             {
                 ErrorMessageList = new ConcurrentBag<string>();
                 if (solrozoTube != null)
@@ -127,15 +114,15 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
                     // The FILRSC value is read before editing so it can be compared afterwards. A
                     // changed value is the only sign here that the drafter edit changed the tube.
                     var oldRsc = SolrozoCamHelper.ToEntity(solrozoTube).GetFieldValueAsInt("FILRSC");
-                    var editRequestId = this.drafterManager.EditReferenceTube(SolrozoCamHelper.ToEntity(solrozoTube), ref issues);
+                    var editRequestId = this.gkRemoteControlAccess.EditReferenceTube(SolrozoCamHelper.ToEntity(solrozoTube), ref issues);
                     Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Info, $"Open tube {editRequestId} in drafter", "", "");
-                    result = AskForRemoteResult(editRequestId, issues);
+                    result = WaitForSendRequestResult(editRequestId, issues);
                     // The preview is exported only when the remote edit succeeded and FILRSC
                     // changed. An unchanged tube returns false even though the edit itself
                     // succeeded.
                     if (result && oldRsc != SolrozoCamHelper.ToEntity(solrozoTube).GetFieldValueAsInt("FILRSC"))
                     {
-                        var tubeManager = new SolrozoCamPartManager(rm);
+                        var tubeManager = new SolrozoCamPartManager(gkSolrozoCamContext);
                         // The preview is exported from a new Entity built around the edited tube
                         // entity.
                         var partSinge = new Entity(SolrozoCamHelper.ToEntity(solrozoTube));
@@ -173,10 +160,10 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
             bool result = false;
             IErrorMessageList issues = null;
 
-            if (IsLmdRequestedOrDealsWithMachine)
+            if (adtgSolrozoCamUIStarted)
             {
                 ErrorMessageList = new ConcurrentBag<string>();
-                SolrozoCamTubeManager tubeManager = new SolrozoCamTubeManager(rm);
+                SolrozoCamTubeManager tubeManager = new SolrozoCamTubeManager(gkSolrozoCamContext);
 
                 var entities = SolrozoCamHelper.ToEntityList(tubeManager.FindNestingTube(barGuid, solrozoCamCuttingMachine.Id));
 
@@ -190,7 +177,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
                         // have changed.
                         if (entitiy.EntityType.Key == "VNestingTube")
                         {
-                            tubeManager.RestoreToCutNesting(SolrozoCamHelper.ToContext(rm.Context), barGuid);
+                            tubeManager.RestoreToCutNesting(SolrozoCamHelper.ToContext(gkSolrozoCamContext.Context), barGuid);
                             isDeleted = true;
                         }
 
@@ -213,21 +200,21 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
                             RaiseSolrozoCAMError(error);
                             waitTime = 5000;
                         }
-                        var editRequestId = this.drafterManager.EditNestingTube(entitiy, ref issues);
+                        var editRequestId = this.gkRemoteControlAccess.EditNestingTube(entitiy, ref issues);
                         Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Info, $"EditRequestId {editRequestId}", "", "");
 
-                        if (AskForRemoteResult(editRequestId, issues, waitTime))
+                        if (WaitForSendRequestResult(editRequestId, issues, waitTime))
                         {
                             // The response is removed once read so that rp does not keep responses
                             // from finished requests.
-                            if (this.rp.TryGetValue(editRequestId, out var response))
+                            if (this.gkListRemoteControlCompositeNestingResponse.TryGetValue(editRequestId, out var response))
                             {
-                                this.rp.Remove(editRequestId);
+                                this.gkListRemoteControlCompositeNestingResponse.Remove(editRequestId);
                                 if (response != null)
                                 {
                                     // result reflects only the last response that was read, so an
                                     // earlier success can be overwritten by a later failure.
-                                    result = (response.Status == RemoteStatus.Done);
+                                    result = (response.Status == RemoteStatus.SUCCESS);
 
                                     if (result)
                                     {

@@ -11,7 +11,6 @@ using Jalvavel.SolrozoCam.Wrapper.Interface;
 using Jalvavel.SolrozoCam.Wrapper.V403.R1.Drafter;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
-using ValvoNia.Base.Errors;
 
 namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
 {
@@ -38,7 +37,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
             }
 
             paramList.AddParam(new RemoteControlParam("Session.NormalizedWidth", "System.String", normalizedWidth));
-            paramList.AddParam(new RemoteControlParam("Session.Language", "System.String", GetLanguageTag(Variables.Langue)));
+            paramList.AddParam(new RemoteControlParam("Session.Language", "System.String", GetLanguageFileName(Variables.Langue)));
 
             // Stays false unless Init is called and succeeds, so an exception or a skipped Init
             // both report failure.
@@ -46,14 +45,14 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
             try
             {
                 // Set before Init so the context passed in already carries the user id.
-                SolrozoCamHelper.ToContext(rm.Context).UserId = rn.Id;
+                SolrozoCamHelper.ToContext(gkSolrozoCamContext.Context).UserId = gkSolrozoCamUser.Id;
 
                 // Init runs at most once: the flag is set after the call whether or not it
                 // succeeded, so a failed Init is not retried by later calls.
                 if (!rj)
                 {
-                    string errorInfo;
-                    result = rl.Init(SolrozoCamHelper.ToContext(rm.Context), util.SolrozoCamBinPath, paramList, out errorInfo);
+                    string errorInfo = null;
+                    result = gkRemoteControl.Init(SolrozoCamHelper.ToContext(gkSolrozoCamContext.Context), util.SolrozoCamBinPath, paramList, ref errorInfo);
                     rj = true;
                     if (!result)
                     {
@@ -95,30 +94,30 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
         /// </summary>
         private void Subscribe()
         {
-            if (rl == null)
+            if (gkRemoteControl == null)
             {
                 return;
             }
 
-            rl.OnConnectedStatusEvent += OnConnect;
-            rl.OnChangeUserEvent += OnChangeUser;
-            rl.OnEdit3DResourceParameterEvent += OnEdit3DResourceParameter;
-            rl.OnEditResourceParameterEvent += OnEditResourceParameter;
-            rl.OnEditResourceEvent += OnEditResource;
-            rl.OnEdit3DResourceEvent += OnEdit3DResource;
-            rl.OnEditMachinablePartEvent += OnEditMachinablePart;
-            rl.OnEditMachinableTubeEvent += OnEditMachinableTube;
-            rl.OnEditResourceInfoEvent += OnEditResourceInfo;
-            rl.OnEdit3DResourceInfoEvent += OnEdit3DResourceInfo;
-            rl.OnEditOffcutEvent += OnEditOffcut;
+            gkRemoteControl.OnConnectedStatusEvent += OnConnect;
+            gkRemoteControl.OnChangeUserEvent += OnChangeUser;
+            gkRemoteControl.OnEdit3DResourceParameterEvent += OnEdit3DResourceParameter;
+            gkRemoteControl.OnEditResourceParameterEvent += OnEditResourceParameter;
+            gkRemoteControl.OnEditResourceEvent += OnEditResource;
+            gkRemoteControl.OnEdit3DResourceEvent += OnEdit3DResource;
+            gkRemoteControl.OnEditMachinablePartEvent += OnEditMachinablePart;
+            gkRemoteControl.OnEditMachinableTubeEvent += OnEditMachinableTube;
+            gkRemoteControl.OnEditResourceInfoEvent += OnEditResourceInfo;
+            gkRemoteControl.OnEdit3DResourceInfoEvent += OnEditResponse;
+            gkRemoteControl.OnEditOffcutEvent += OnEditOffcut;
             // Both sequenced-nesting events share one handler.
-            rl.OnEditSequencedNestingEvent += OnSequenceNesting;
-            rl.OnCreateNestingEvent += OnCreateNesting;
-            rl.OnEditToolingNestingEvent += OnEditToolingNesting;
-            rl.OnEditNestingEvent += OnEditNesting;
-            rl.OnEditNestingTubeEvent += OnEditNestingTube;
-            rl.OnEditReferenceTubeEvent += OnEditReferenceTube;
-            rl.OnSequenceNestingEvent += OnSequenceNesting;
+            gkRemoteControl.OnEditSequencedNestingEvent += OnSequenceNesting;
+            gkRemoteControl.OnCreateNestingEvent += OnCreateNesting;
+            gkRemoteControl.OnEditToolingNestingEvent += OnEditToolingNesting;
+            gkRemoteControl.OnEditNestingEvent += OnEditNesting;
+            gkRemoteControl.OnEditNestingTubeEvent += OnEditNestingTube;
+            gkRemoteControl.OnEditReferenceTubeEvent += OnEditReferenceTube;
+            gkRemoteControl.OnSequenceNestingEvent += OnSequenceNesting;
         }
 
         /// <summary>
@@ -127,28 +126,28 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
         /// </summary>
         private void Unsubscribe()
         {
-            if (rl == null)
+            if (gkRemoteControl == null)
             {
                 return;
             }
 
-            rl.OnConnectedStatusEvent -= OnConnect;
-            rl.OnEditNestingEvent -= OnEditNesting;
-            rl.OnEditReferenceTubeEvent -= OnEditReferenceTube;
-            rl.OnEditNestingTubeEvent -= OnEditNestingTube;
-            rl.OnEdit3DResourceInfoEvent -= OnEdit3DResourceInfo;
-            rl.OnEdit3DResourceParameterEvent -= OnEdit3DResourceParameter;
-            rl.OnChangeUserEvent -= OnChangeUser;
-            rl.OnCreateNestingEvent -= OnCreateNesting;
-            rl.OnEditOffcutEvent -= OnEditOffcut;
-            rl.OnEditMachinableTubeEvent -= OnEditMachinableTube;
-            rl.OnEditResourceEvent -= OnEditResource;
-            rl.OnSequenceNestingEvent -= OnSequenceNesting;
-            rl.OnEditSequencedNestingEvent -= OnSequenceNesting;
-            rl.OnEditMachinablePartEvent -= OnEditMachinablePart;
-            rl.OnEditResourceInfoEvent -= OnEditResourceInfo;
-            rl.OnEditResourceParameterEvent -= OnEditResourceParameter;
-            rl.OnEdit3DResourceEvent -= OnEdit3DResource;
+            gkRemoteControl.OnConnectedStatusEvent -= OnConnect;
+            gkRemoteControl.OnEditNestingEvent -= OnEditNesting;
+            gkRemoteControl.OnEditReferenceTubeEvent -= OnEditReferenceTube;
+            gkRemoteControl.OnEditNestingTubeEvent -= OnEditNestingTube;
+            gkRemoteControl.OnEdit3DResourceInfoEvent -= OnEditResponse;
+            gkRemoteControl.OnEdit3DResourceParameterEvent -= OnEdit3DResourceParameter;
+            gkRemoteControl.OnChangeUserEvent -= OnChangeUser;
+            gkRemoteControl.OnCreateNestingEvent -= OnCreateNesting;
+            gkRemoteControl.OnEditOffcutEvent -= OnEditOffcut;
+            gkRemoteControl.OnEditMachinableTubeEvent -= OnEditMachinableTube;
+            gkRemoteControl.OnEditResourceEvent -= OnEditResource;
+            gkRemoteControl.OnSequenceNestingEvent -= OnSequenceNesting;
+            gkRemoteControl.OnEditSequencedNestingEvent -= OnSequenceNesting;
+            gkRemoteControl.OnEditMachinablePartEvent -= OnEditMachinablePart;
+            gkRemoteControl.OnEditResourceInfoEvent -= OnEditResourceInfo;
+            gkRemoteControl.OnEditResourceParameterEvent -= OnEditResourceParameter;
+            gkRemoteControl.OnEdit3DResourceEvent -= OnEdit3DResource;
         }
 
         /// <summary>
@@ -207,10 +206,10 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
 
         private void OnChangeUser(IRemoteControlId id, IRemoteResponse response)
         {
-            OnReceive("OnChangeUser", id, response);
+            WriteTrace("OnChangeUser", id, response);
             // Each handler drops the id from the pending map after handling it, whatever the
             // status.
-            ro.TryRemove(id, out _);
+            gkRemoteControlIdList.TryRemove(id, out _);
         }
 
         private void OnConnect()
@@ -221,100 +220,100 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
 
         private void OnEditResourceParameter(IRemoteControlId id, IRemoteResponse response)
         {
-            OnReceive("OnEditResourceParameter", id, response);
-            ro.TryRemove(id, out _);
+            WriteTrace("OnEditResourceParameter", id, response);
+            gkRemoteControlIdList.TryRemove(id, out _);
         }
 
         private void OnEditResource(IRemoteControlId id, IRemoteResponse response)
         {
-            OnReceive("OnEditResource", id, response);
-            ro.TryRemove(id, out _);
+            WriteTrace("OnEditResource", id, response);
+            gkRemoteControlIdList.TryRemove(id, out _);
         }
 
         private void OnEditMachinablePart(IRemoteControlId id, IRemoteResponse response)
         {
-            OnReceive("OnEditMachinablePart", id, response);
-            ro.TryRemove(id, out _);
+            WriteTrace("OnEditMachinablePart", id, response);
+            gkRemoteControlIdList.TryRemove(id, out _);
         }
 
         private void OnEditOffcut(IRemoteControlId id, IRemoteResponse response)
         {
-            OnReceive("OnEditOffcut", id, response);
-            ro.TryRemove(id, out _);
+            WriteTrace("OnEditOffcut", id, response);
+            gkRemoteControlIdList.TryRemove(id, out _);
         }
 
         private void OnCreateNesting(IRemoteControlId id, IRemoteResponse response)
         {
-            OnReceive("OnCreateNesting", id, response);
+            WriteTrace("OnCreateNesting", id, response);
             // A running nesting response is stored once per id, and later running responses for
             // the same id are ignored. An error stores a null entry so the id still gets a record.
-            if (response.Status == RemoteStatus.RUNNING)
+            if (response.Status == RemoteStatus.SUCCESS)
             {
                 if (response is IRemoteNestingResponse remoteNestingResponse)
                 {
-                    if (!rp.ContainsKey(id))
+                    if (!gkListRemoteControlCompositeNestingResponse.ContainsKey(id))
                     {
-                        rp.Add(id, remoteNestingResponse);
+                        gkListRemoteControlCompositeNestingResponse.Add(id, remoteNestingResponse);
                     }
                 }
             }
             else if (response.Status == RemoteStatus.ERROR)
             {
-                rp.Add(id, null);
+                gkListRemoteControlCompositeNestingResponse.Add(id, null);
             }
 
-            ro.TryRemove(id, out _);
+            gkRemoteControlIdList.TryRemove(id, out _);
         }
 
         private void OnEditNesting(IRemoteControlId id, IRemoteResponse response)
         {
-            OnReceive("OnEditNesting", id, response);
+            WriteTrace("OnEditNesting", id, response);
             // Running responses of nesting type are stored and an error stores a null entry, the
             // same as OnCreateNesting but without the duplicate check.
-            if (response.Status == RemoteStatus.RUNNING)
+            if (response.Status == RemoteStatus.SUCCESS)
             {
                 if (response is IRemoteNestingResponse remoteNestingResponse)
                 {
-                    rp.Add(id, remoteNestingResponse);
+                    gkListRemoteControlCompositeNestingResponse.Add(id, remoteNestingResponse);
                 }
             }
             else if (response.Status == RemoteStatus.ERROR)
             {
-                rp.Add(id, null);
+                gkListRemoteControlCompositeNestingResponse.Add(id, null);
             }
 
-            ro.TryRemove(id, out _);
+            gkRemoteControlIdList.TryRemove(id, out _);
         }
 
         private void OnSequenceNesting(IRemoteControlId id, IRemoteResponse response)
         {
-            OnReceive("OnSequenceNesting", id, response);
+            WriteTrace("OnSequenceNesting", id, response);
             // No response object is kept for sequencing; running and error both record only a null
             // entry for the id.
-            if (response.Status == RemoteStatus.RUNNING || response.Status == RemoteStatus.ERROR)
+            if (response.Status == RemoteStatus.SUCCESS || response.Status == RemoteStatus.ERROR)
             {
-                rp.Add(id, null);
+                gkListRemoteControlCompositeNestingResponse.Add(id, null);
             }
 
-            ro.TryRemove(id, out _);
+            gkRemoteControlIdList.TryRemove(id, out _);
         }
 
         private void OnEditResponse(IRemoteControlId id, IRemoteResponse response)
         {
-            OnReceive("OnEdit3DResourceInfo", id, response);
-            ro.TryRemove(id, out _);
+            WriteTrace("OnEdit3DResourceInfo", id, response);
+            gkRemoteControlIdList.TryRemove(id, out _);
         }
 
         private void OnEditToolingNesting(IRemoteControlId id, IRemoteResponse response)
         {
-            OnReceive("OnEditToolingNesting", id, response);
-            ro.TryRemove(id, out _);
+            WriteTrace("OnEditToolingNesting", id, response);
+            gkRemoteControlIdList.TryRemove(id, out _);
         }
 
         private void OnEditReferenceTube(IRemoteControlId id, IRemoteResponse response)
         {
-            OnReceive("OnEditReferenceTube", id, response);
-            ro.TryRemove(id, out _);
+            WriteTrace("OnEditReferenceTube", id, response);
+            gkRemoteControlIdList.TryRemove(id, out _);
         }
     }
 }

@@ -10,7 +10,6 @@ using Jalvavel.SolrozoCam.Wrapper.Interface;
 using Jalvavel.SolrozoCam.Wrapper.Model;
 using Jalvavel.SolrozoCam.Wrapper.V403.R1.Drafter;
 using Jalvavel.Solrozo.Base;
-using Jalvavel.Solrozo.Base.Extensions;
 using Jalvavel.Solrozo.Base.Interfaces;
 using Jalvavel.Solrozo.Base.Model;
 using ValvoNia.Base;
@@ -27,61 +26,61 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
         {
             WriteTrace(Resources.IDS_COMPLETE_MESSAGE, id, response);
 
-            if (response.Status == RemoteStatus.Success)
+            if (response.Status == RemoteStatus.SUCCESS)
             {
                 var nestingResponse = response as IRemoteNestingResponse;
                 if (nestingResponse != null)
                 {
                     // Only successful responses that are nesting responses are stored. A success
                     // of another response type is traced but never added here.
-                    _nestingResponse.Add(id, nestingResponse);
+                    gkListRemoteControlCompositeNestingResponse.Add(id, nestingResponse);
                 }
             }
             else if (response.Status == RemoteStatus.Failed)
             {
                 // A failed nesting is stored with a null value, so code waiting on this id can see
                 // that it has finished. A second completion for the same id would make Add throw.
-                _nestingResponse.Add(id, null); // 실패한 경우는 Log 기록한다. 현재 네스팅 완료가 Blocking 코드로 바뀌어서 추가하는 코드
+                gkListRemoteControlCompositeNestingResponse.Add(id, null); // 실패한 경우는 Log 기록한다. 현재 네스팅 완료가 Blocking 코드로 바뀌어서 추가하는 코드
             }
 
             // The id is removed from the pending process map on every outcome, so it no longer
             // counts as running once any response arrives.
-            _ = _processDic.TryRemove(id, out IRemoteControlId _);
+            _ = gkRemoteControlIdList.TryRemove(id, out IRemoteControlId _);
         }
 
         private void RemoteControl_ViewMarkNumberingCompleted(IRemoteControlId id, IRemoteResponse response)
         {
             WriteTrace(Resources.IDS_COMPLETE_MESSAGE, id, response);
 
-            _ = _processDic.TryRemove(id, out IRemoteControlId _);
+            _ = gkRemoteControlIdList.TryRemove(id, out IRemoteControlId _);
         }
 
         private void RemoteControl_ViewRiserExecutionCompleted(IRemoteControlId id, IRemoteResponse response)
         {
             WriteTrace(Resources.IDS_COMPLETE_MESSAGE, id, response);
 
-            _ = _processDic.TryRemove(id, out IRemoteControlId _);
+            _ = gkRemoteControlIdList.TryRemove(id, out IRemoteControlId _);
         }
 
         private void RemoteControl_ViewRiserNumberingCompleted(IRemoteControlId id, IRemoteResponse response)
         {
             WriteTrace(Resources.IDS_COMPLETE_MESSAGE, id, response);
 
-            _ = _processDic.TryRemove(id, out IRemoteControlId _);
+            _ = gkRemoteControlIdList.TryRemove(id, out IRemoteControlId _);
         }
 
         private void RemoteControl_ViewTagNumberingCompleted(IRemoteControlId id, IRemoteResponse response)
         {
             WriteTrace(Resources.IDS_COMPLETE_MESSAGE, id, response);
 
-            _ = _processDic.TryRemove(id, out IRemoteControlId _);
+            _ = gkRemoteControlIdList.TryRemove(id, out IRemoteControlId _);
         }
 
         private void RemoteControl_ViewNumberingCompleted(IRemoteControlId id, IRemoteResponse response)
         {
             WriteTrace(Resources.IDS_COMPLETE_MESSAGE, id, response);
 
-            _ = _processDic.TryRemove(id, out IRemoteControlId _);
+            _ = gkRemoteControlIdList.TryRemove(id, out IRemoteControlId _);
         }
 
         /// <summary>
@@ -90,19 +89,19 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
         /// </summary>
         private void WriteTrace(string actionName, IRemoteControlId id, IRemoteResponse response)
         {
-            if (response.Status == RemoteStatus.Success)
+            if (response.Status == RemoteStatus.SUCCESS)
             {
-                _ = Log.WriteLog(LogEventType.Error, string.Format(Resources.WRITE_TRACE_FAIL_MESSAGE1, id, actionName));
+                Log.WriteLog(LogEventType.Error, string.Format(Resources.WRITE_TRACE_FAIL_MESSAGE1, id, actionName));
                 ErrorMessageList.Add(string.Format(Resources.ERRORMESSAGE_FAIL, id, actionName));
             }
             else if (response.Status == RemoteStatus.Failed)
             {
-                _ = Log.WriteLog(LogEventType.Error, string.Format(Resources.WRITE_TRACE_CANCEL_MESSAGE1, id, actionName));
+                Log.WriteLog(LogEventType.Error, string.Format(Resources.WRITE_TRACE_CANCEL_MESSAGE1, id, actionName));
                 ErrorMessageList.Add(string.Format(Resources.ERRORMESSAGE_CANCEL, id, actionName));
             }
             else
             {
-                _ = Log.WriteLog(LogEventType.Error, string.Format(Resources.ERRORMESSAGE_UNKNOWNERRR, id, actionName));
+                Log.WriteLog(LogEventType.Error, string.Format(Resources.ERRORMESSAGE_UNKNOWNERRR, id, actionName));
 
                 if (response.ErrorMessageList.Count > 0)
                 {
@@ -110,7 +109,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
 
                     foreach (IErrorMessage em in response.ErrorMessageList)
                     {
-                        _ = Log.WriteLog(LogEventType.Error, "Wrapper errormessagelist : " + em.Message);
+                        Log.WriteLog(LogEventType.Error, "Wrapper errormessagelist : " + em.Message);
                         ErrorMessageList.Add(em.Message);
                     }
                 }
@@ -125,21 +124,21 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
         {
             // Remote control events are unregistered after the base class is disposed.
             base.Dispose();
-            UnregisterRemoteControlEvents();
+            Unsubscribe();
 
             // The remote session is closed only when both ownership flags are set. A session
             // supplied from outside stays open.
-            if (_OwnAssistant)
+            if (gkSolrozoCamUIStarted)
             {
-                if (_OwnAssistantImbriCut)
+                if (rk)
                 {
-                    if (_remoteControl != null)
+                    if (gkRemoteControl != null)
                     {
                         try
                         {
                             // Errors from Close are ignored so that disposal finishes even when
                             // the remote side is already gone.
-                            _remoteControl.Close();
+                            gkRemoteControl.Close();
                         }
                         catch (Exception)
                         {
@@ -185,7 +184,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
                 newList.AddRange(group.ToList().Where(dorrevikPlt => dorrevikPlt.StockType != StockType.Sobit));
             }
 
-            SolrozoCamStockManager solrozoCamStockManager = new SolrozoCamStockManager(_remoteContext);
+            SolrozoCamStockManager solrozoCamStockManager = new SolrozoCamStockManager(gkSolrozoCamContext);
             List<long> stockPlateRefList = solrozoCamStockManager.GetSolrozoCamStockPlateRefList(newList);
             if (stockPlateRefList == null || stockPlateRefList.Count == 0)
             {
@@ -198,7 +197,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
                 return null;
             }
 
-            ICutMachine cutMachine = new SolrozoCamCuttingMachineManager(_remoteContext).GetCutMachine(cuttingMachine.Id).ToCutMachine();
+            Actcut.ResourceManager.ICutMachine cutMachine = new SolrozoCamCuttingMachineManager(gkSolrozoCamContext).GetCutMachine(cuttingMachine.Id).ToCutMachine();
             if (cutMachine == null)
             {
                 return null;
@@ -244,7 +243,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
                     // The stock entity's Name is matched against the plate Guid as text. When a
                     // plate matches, its quantity and four gaps go with the format; otherwise the
                     // format is added with no extra values.
-                    tempStockPlate = newList.FirstOrDefault(format => string.Equals(format.Guid.ToString(), stockPlateEntity.Name));
+                    tempStockPlate = newList.FirstOrDefault(format => string.Equals(format.Id.ToString(), stockPlateEntity.DefaultValue));
                 }
 
                 if (tempStockPlate != null)
@@ -272,7 +271,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
 
             // The machine is only checked for existence. An edit request carries no machine,
             // condition or material entity.
-            if (new SolrozoCamCuttingMachineManager(_remoteContext).GetCutMachine(cuttingMachine.Id).ToCutMachine() == null)
+            if (new SolrozoCamCuttingMachineManager(gkSolrozoCamContext).GetCutMachine(cuttingMachine.Id).ToCutMachine() == null)
             {
                 return null;
             }
@@ -307,13 +306,13 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
 
         private IEnumerable<IEntity> GetSolrozoCmStockEntities(List<long> guidList)
         {
-            SolrozoCamStockManager solrozoCamStockManager = new SolrozoCamStockManager(_remoteContext);
+            SolrozoCamStockManager solrozoCamStockManager = new SolrozoCamStockManager(gkSolrozoCamContext);
             return solrozoCamStockManager.GetEntityListFromGuid(guidList);
         }
 
         private IEnumerable<IEntity> GetSolrozoCamEntities(List<long> entities, SolrozoCamCuttingMachine cuttingMachine)
         {
-            SolrozoCamPartManager solrozoCamPartManager = new SolrozoCamPartManager(_remoteContext, cuttingMachine);
+            SolrozoCamPartManager solrozoCamPartManager = new SolrozoCamPartManager(gkSolrozoCamContext, cuttingMachine);
             return solrozoCamPartManager.GetEntityListFromGuid(entities);
         }
 
@@ -324,43 +323,43 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
 
             switch (language)
             {
-                case Langue.JPN:
+                case Langue.JAPONAIS:
                     installPath = "JA";
                     break;
-                case Langue.KOR:
+                case Langue.COREEN:
                     installPath = "KO";
                     break;
-                case Langue.CHS:
+                case Langue.CHINOIS:
                     installPath = "ZH-CN";
                     break;
-                case Langue.ENU:
+                case Langue.ANGLAIS_US:
                     installPath = "EN";
                     break;
-                case Langue.CHT:
+                case Langue.CHINOIS_TRADITION:
                     installPath = "ZH-TW";
                     break;
-                case Langue.ENG:
+                case Langue.ANGLAIS:
                     installPath = "EN-GB";
                     break;
-                case Langue.CSY:
+                case (Langue)16: // CSY (Czech): another version's language, in no Langue member here (chosen value, as 040's Czech)
                     installPath = "CS";
                     break;
-                case Langue.FIN:
+                case (Langue)23: // FIN (Finnish): another version's language, in no Langue member here (chosen value)
                     installPath = "FI";
                     break;
-                case Langue.FRA:
+                case Langue.FRANCAIS:
                     installPath = "FR";
                     break;
-                case Langue.DEU:
+                case Langue.ALLEMAND:
                     installPath = "DE";
                     break;
-                case Langue.PTB:
+                case Langue.PORTUGAIS:
                     installPath = "PT-BR";
                     break;
-                case Langue.ITA:
+                case Langue.ITALIEN:
                     installPath = "IT";
                     break;
-                case Langue.ESN:
+                case Langue.ESPAGNOL:
                     installPath = "ES";
                     break;
             }
@@ -371,7 +370,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
         {
             // Copying the delegate to a local first means a handler removed on another thread
             // between the check and the call cannot cause a null invocation.
-            Started SolrozoCAMStarted = this.SolrozoCAMStarted;
+            Started SolrozoCAMStarted = this.gkStartedEventHandler;
 
             if (SolrozoCAMStarted == null)
                 return;
@@ -397,7 +396,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
             try
             {
                 // The return value is true when EditNesting returns normally.
-                assistantId = RemoteControlEx.EditNesting(requestModel, ref errorMessageList);
+                assistantId = gkRemoteControlAccess.EditNesting(requestModel, ref errorMessageList);
                 isBlockingFiverUsed = true;
             }
             catch (WpmTaskException ex)

@@ -26,7 +26,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
         private bool EditCuttingMachineResource( SolrozoCamCuttingMachine machine , RscEditorTypeAction action )
         {
             Wpm.Implement.Manager.IEntity machineEntity = null;
-            machineEntity = SolrozoCamHelper.ToCutMachine( new SolrozoCamCuttingMachineManager( rm ).GetCutMachine( machine.Id ) ).MachineEntity;
+            machineEntity = SolrozoCamHelper.ToCutMachine( new SolrozoCamCuttingMachineManager( gkSolrozoCamContext ).GetCutMachine( machine.Id ) ).MachineEntity;
 
             // An id of -1 is treated as machine not found; the editor is never opened and false is
             // returned.
@@ -37,14 +37,14 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
             }
             
             IRemoteControlId remoteControlId = null;
-            IErrorMessageList errorMessageList;
+            IErrorMessageList errorMessageList = null;
             string parameters = "";
 
             switch( action )
             {
                 case RscEditorTypeAction.EditResourceParameters:
                     parameters = SpNs.Strings.SolrozoCamEditResourceParameters;
-                    remoteControlId = ads.EditResourceParameter( machineEntity , out errorMessageList );
+                    remoteControlId = gkRemoteControlAccess.EditResourceParameter( machineEntity , ref errorMessageList );
                     break;
 
                 case RscEditorTypeAction.EditResource:
@@ -52,13 +52,13 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
                 // string is passed.
                 default:
                     parameters = null;
-                    remoteControlId = ads.EditResource( machineEntity , out errorMessageList );
+                    remoteControlId = gkRemoteControlAccess.EditResource( machineEntity , ref errorMessageList );
                     break;
             }
 
             Log.WriteLog( ValvoNia.Base.Enums.LogEventType.Debug , string.Format( SpNs.Strings.SolrozoCamEditResourceExecuted , remoteControlId ) );
             // A timeout of 0 is passed, unlike the user change which waits 30 seconds.
-            bool result = checkEditorOutput( remoteControlId , errorMessageList , 0 , parameters );
+            bool result = WaitForSendRequestResult( remoteControlId , errorMessageList , 0 , parameters );
             Log.WriteLog( ValvoNia.Base.Enums.LogEventType.Debug , string.Format( SpNs.Strings.SolrozoCamCheckEditorOutputResultOperationExcuted , result ) );
             return result;
         }
@@ -66,7 +66,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
         private bool EditCuttingMachine3DResource( SolrozoCamCuttingMachine machine , RscEditorTypeAction action )
         {
             Wpm.Implement.Manager.IEntity machineEntity = null;
-            machineEntity = SolrozoCamHelper.ToCutMachine( new SolrozoCam3DCuttingMachineManager( rm ).GetCut3DMachine( machine.Id ) ).MachineEntity;
+            machineEntity = SolrozoCamHelper.ToCutMachine( new SolrozoCam3DCuttingMachineManager( gkSolrozoCamContext ).GetCut3DMachine( machine.Id ) ).MachineEntity;
 
             if( machineEntity.Id == -1 )
             {
@@ -83,24 +83,24 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
                 // Only the 3D parameters editor passes a parameters string to the output check.
                 case RscEditorTypeAction.Edit3DParameters:
                     parameters = SpNs.Strings.SolrozoCamEdit3DResourceParameters;
-                    remoteControlId = ads.EditResource3DParameters( machineEntity , out errorMessageList );
+                    remoteControlId = gkRemoteControlAccess.EditResource3DParameters( machineEntity , out errorMessageList );
                     break;
 
                 case RscEditorTypeAction.Edit3DInfo:
                     parameters = null;
-                    remoteControlId = ads.EditResource3DInfo( machineEntity , out errorMessageList );
+                    remoteControlId = gkRemoteControlAccess.EditResource3DInfo( machineEntity , out errorMessageList );
                     break;
 
                 case RscEditorTypeAction.Edit3D:
                 // Unlisted actions, including 2D ones, open the full 3D resource editor.
                 default:
                     parameters = null;
-                    remoteControlId = ads.EditResource3D( machineEntity , out errorMessageList );
+                    remoteControlId = gkRemoteControlAccess.EditResource3D( machineEntity , out errorMessageList );
                     break;
             }
 
             Log.WriteLog( ValvoNia.Base.Enums.LogEventType.Debug , string.Format( SpNs.Strings.SolrozoCamEdit3DResourceExecuted , remoteControlId ) );
-            bool result = checkEditorOutput( remoteControlId , errorMessageList , 0 , parameters );
+            bool result = WaitForSendRequestResult( remoteControlId , errorMessageList , 0 , parameters );
             Log.WriteLog( ValvoNia.Base.Enums.LogEventType.Debug , string.Format( SpNs.Strings.SolrozoCamEdit3DResourceResultOperationExcuted , result ) );
             return result;
         }      
@@ -112,7 +112,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
         private bool ChangeSolrozoCamUserInternal() {
             bool result = true;
             // The user id is narrowed to int before being sent to the editor.
-            IRemoteControlId remoteControlId = ads.ChangeUser( (int) rn.Id , out IErrorMessageList errorMessageList );
+            IRemoteControlId remoteControlId = gkRemoteControlAccess.ChangeUser( (int) gkSolrozoCamUser.Id , out IErrorMessageList errorMessageList );
 
             Log.WriteLog( ValvoNia.Base.Enums.LogEventType.Debug , string.Format( SpNs.Strings.SolrozoCamChangeUserRemoteControlIdExecuted , remoteControlId ) );
 
@@ -134,7 +134,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
                 // First wait for the editor to confirm the user change, in milliseconds (30
                 // seconds).
                 int timeout = 30000;
-                result = checkEditorOutput( remoteControlId , errorMessageList , (int) timeout , null );
+                result = WaitForSendRequestResult( remoteControlId , errorMessageList , (int) timeout , null );
                 Log.WriteLog( ValvoNia.Base.Enums.LogEventType.Debug , string.Format( SpNs.Strings.SolrozoCamChangeUserRemoteControlCheckEditorOutputResultExecuted , result ) );
 
                 if( !result )
@@ -147,11 +147,11 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
                     // attempted; otherwise the first timeout result stands. The second wait polls
                     // the same change-user remote control id, not the one read from the
                     // dictionary.
-                    if( remoteControlDictionary.TryGetValue( AcmModelDrawing2DDictionaryKeys.Cutting , out IRemoteControlId remoteCotrolId ) )
+                    if( gkRemoteControlIdList.TryGetValue( remoteControlId , out IRemoteControlId remoteCotrolId ) )
                     {
                         // Second wait is 300000 ms, i.e. five minutes, ten times the first.
                         timeout = 300000;
-                        result = checkEditorOutput( remoteControlId , errorMessageList , (int) timeout , null );
+                        result = WaitForSendRequestResult( remoteControlId , errorMessageList , (int) timeout , null );
 
                         if( !result )
                         {
@@ -170,7 +170,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
             Wpm.Implement.Manager.IEntity nesting;
             // Only the first created nesting id is used; First throws when the list is empty. When
             // the entity is not found nothing is saved, yet true is still returned.
-            if( ( nesting = SolrozoCamHelper.ToContext( rm.Context ).EntityManager.GetEntity( res.CreatedNestingIdList.First() , "hop_model" ) ) != null )
+            if( ( nesting = SolrozoCamHelper.ToContext( gkSolrozoCamContext.Context ).EntityManager.GetEntity( res.CreatedNestingIdList.First() , "hop_model" ) ) != null )
             {
                 // The drawing name is the text before the first dot, e.g. "A12.tube.nst" gives
                 // "A12"; without a dot the whole name is kept. The full name goes into the
@@ -199,7 +199,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
             // Only stock of type Dorrevik_Stkin that also meets the condition is kept, ordered by
             // length, then width, both ascending. The query is lazy, so the condition runs on
             // enumeration and later changes to the list are seen.
-            IEnumerable<StockPlate> filteredStockPlateList = stockPlateList.Where( dorrevikPlt => dorrevikPlt.StockType == Core.Base.Enums.StockType.Dorrevik_Stkin && dorrevikCondition( dorrevikPlt ) ).OrderBy( dorrevikPlt => dorrevikPlt.Length ).ThenBy( dorrevikPlt => dorrevikPlt.Width );
+            IEnumerable<StockPlate> filteredStockPlateList = stockPlateList.Where( dorrevikPlt => dorrevikPlt.StockType == ValvoNia.Base.Enums.StockType.Dorrevik_Stkin && dorrevikCondition( dorrevikPlt ) ).OrderBy( dorrevikPlt => dorrevikPlt.Length ).ThenBy( dorrevikPlt => dorrevikPlt.Width );
 
             return filteredStockPlateList;
         }

@@ -154,18 +154,18 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
             {
                 if (!gkSolrozoCamUIStarted)
                 {
-                    ValvoNia.Base.Log.WriteLog(ValvoNia.Base.Enums.LogEventType.eInfo, bx.yx(36170), string.Empty, string.Empty);
+                    ValvoNia.Base.Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Info, bx.yx(36170), string.Empty, string.Empty);
                     // The start is attempted only while the flag is false; once an instance
                     // starts, later reads return the remote control without checking the process
                     // again.
-                    gkSolrozoCamUIStarted = (IsRunningServerApplication() && TryStartInstance());
+                    gkSolrozoCamUIStarted = (InitializeSolutionClient() && WaitForConnect());
                     try
                     {
                         // The process handle is read from a non-public field of RemoteControl
                         // through reflection; if the field is absent or the read throws, the id
                         // stays 0 and the name lookup below is used instead.
-                        var field = typeof(Actcut.ActcutRemoteControl.RemoteControl).GetField(bx.yx(35981), System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.GetField);
-                        var obj = field?.GetValue(gkRemoteControl);
+                        var @field = typeof(Actcut.ActcutRemoteControl.RemoteControl).GetField(bx.yx(35981), System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.GetField);
+                        var obj = @field?.GetValue(gkRemoteControl);
 
                         if (obj is System.Diagnostics.Process process)
                         {
@@ -181,11 +181,11 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
                         // With several processes of that name, FirstOrDefault picks whichever the
                         // system lists first, which need not be the instance started here.
                         gkProcessIdToValideInstance = System.Diagnostics.Process.GetProcessesByName(bx.yx(36073)).FirstOrDefault()?.Id ?? 0;
-                        ValvoNia.Base.Log.WriteLog(ValvoNia.Base.Enums.LogEventType.eInfo, string.Format(bx.yx(35870), gkProcessIdToValideInstance), string.Empty, string.Empty);
+                        ValvoNia.Base.Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Info, string.Format(bx.yx(35870), gkProcessIdToValideInstance), string.Empty, string.Empty);
                     }
                     else
                     {
-                        ValvoNia.Base.Log.WriteLog(ValvoNia.Base.Enums.LogEventType.eInfo, string.Format(bx.yx(35933), gkProcessIdToValideInstance), string.Empty, string.Empty);
+                        ValvoNia.Base.Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Info, string.Format(bx.yx(35933), gkProcessIdToValideInstance), string.Empty, string.Empty);
                     }
                 }
                 return gkRemoteControl;
@@ -238,7 +238,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
             // reported as success.
             bool result = true;
 
-            ValvoNia.Base.Log.WriteLog(ValvoNia.Base.Enums.LogEventType.eInfo, bx.yx(33699), string.Empty, string.Empty);
+            ValvoNia.Base.Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Info, bx.yx(33699), string.Empty, string.Empty);
             // The work runs on a thread-pool task and the caller blocks on Wait, so this method is
             // synchronous for the host; an exception inside the task surfaces as an
             // AggregateException from Wait.
@@ -251,10 +251,10 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
                     // The getter of gkRemoteControlAccess starts the editor on first access, so
                     // adtgSolrozoCamUIStarted is read before it here; on the first call the login is
                     // skipped and the result is false until a later call finds the editor started.
-                    result = (adtgSolrozoCamUIStarted && (bool)gkRemoteControlAccess?.DoAutomaticLogin(gkSolrozoCamContext.ServicePath, gkSolrozoCamContext.ServicePort, gkSolrozoCamContext.LoginUser, gkSolrozoCamContext.LoginPassword));
+                    result = (adtgSolrozoCamUIStarted && ChangeSolrozoCamUserInternal());
                 }
             }).Wait();
-            ValvoNia.Base.Log.WriteLog(ValvoNia.Base.Enums.LogEventType.eInfo, string.Format(bx.yx(33778), result), string.Empty, string.Empty);
+            ValvoNia.Base.Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Info, string.Format(bx.yx(33778), result), string.Empty, string.Empty);
             return result;
         }
         #endregion
@@ -276,12 +276,12 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
                 // A fresh bag per request, so ErrorMessageList only holds errors from the current
                 // edit; callers holding the previous bag keep the old messages.
                 gkErrorMessageList = new ConcurrentBag<string>();
-                ValvoNia.Base.Log.WriteLog(ValvoNia.Base.Enums.LogEventType.eInfo, string.Format(bx.yx(33289), solrozoCamCuttingMachine, editorTypeAction), string.Empty, string.Empty);
+                ValvoNia.Base.Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Info, string.Format(bx.yx(33289), solrozoCamCuttingMachine, editorTypeAction), string.Empty, string.Empty);
 
 
                 // The editor type decides between the 3D and 2D editing paths; both receive the
                 // same machine and action.
-                return Jalvavel.Solrozo.Base.Enums.RscEditorTypeActionHelper.Is3DMachine(editorTypeAction) ? _EditCutMachine3DParameters(solrozoCamCuttingMachine, editorTypeAction) : _EditCutMachineParameters(solrozoCamCuttingMachine, editorTypeAction);
+                return Jalvavel.Solrozo.Base.Enums.RscEditorTypeActionHelper.Is3DMachine(editorTypeAction) ? EditCuttingMachine3DResource(solrozoCamCuttingMachine, editorTypeAction) : EditCuttingMachineResource(solrozoCamCuttingMachine, editorTypeAction);
             }
             else
             {
@@ -290,7 +290,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
                 // The error is raised to listeners and logged, and the method reports false
                 // instead of throwing.
                 RaiseSolrozoCAMError(errorMessage);
-                ValvoNia.Base.Log.WriteLog(ValvoNia.Base.Enums.LogEventType.eInfo, bx.yx(32812) + errorMessage, string.Empty, string.Empty);
+                ValvoNia.Base.Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Info, bx.yx(32812) + errorMessage, string.Empty, string.Empty);
                 return false;
             }
         }

@@ -153,5 +153,14 @@ namespace ValvoNia.Base.Enums
         Pelnemex_NewStock = 111,
         Pelnemex_Offcut = 112,
         StockPlate_NewStock = 113,
+        // Other-version members that the 4.0.3 CAM wrapper's (080) user interface orders the sheets it hands the engine by (in
+        // this order, within one priority: remainder sheets, new sheets, coils, prepierced sheets, then all but Sobit) and
+        // filters its stock plates by (Dorrevik_Stkin); own values (chosen, each its own).
+        RemaindSheet = 114,
+        NewSheet = 115,
+        Coil = 116,
+        Prepierced = 117,
+        Sobit = 118,
+        Dorrevik_Stkin = 119,
     }
 }

@@ -1,0 +1,13 @@
+// The message class the drafter requests (SolrozoCamUI.2) read as Jalvavel.SolrozoCam.Wrapper.Solrozo.Interface.Base.Messages.SolrozoCamWrapperInterface (a namespace in no part); written from its callers.
+using System;
+
+namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
+{
+    /// <summary>
+    /// The drafter's refusal text; the resource did not come with the commit: reading it throws.
+    /// </summary>
+    internal static class SolrozoCamWrapperInterface
+    {
+        internal static string NewDrafterIsNotReadyMessage => throw new NotSupportedException("SolrozoCamWrapperInterface.NewDrafterIsNotReadyMessage: its text did not come with the commit");
+    }
+}

@@ -1,0 +1,44 @@
+using System;
+using System.Collections.Generic;
+using Jalvavel.SolrozoCam.Wrapper.Implementation;
+using Jalvavel.SolrozoCam.Wrapper.Model;
+using ValvoNia.Base;
+using Xunit;
+
+namespace Jalvavel.SolrozoCam.Wrapper.Tests
+{
+    /// <summary>
+    /// The user interface of a 4.0.3 R1 engine (080) as the PLM reaches it through 048's front.
+    /// </summary>
+    public class FourZeroThreeUITests
+    {
+        /// <summary>
+        /// A bar's tube nestings asked for before the engine's remote control has started: nothing is opened, the call
+        /// answers false and the PLM hears why through the front's error event.
+        /// </summary>
+        [Fact]
+        public void TubeNestingsOfABarAreNotOpenedBeforeTheEngineHasStarted()
+        {
+            EngineVersionTests.RegisterEngine("4.0.3.1000");
+            try
+            {
+                SolrozoCamManager.DetectVersion();
+                string model = "JOB" + Guid.NewGuid().ToString("N").Substring(0, 6);
+                var ui = new SolrozoCamUI(new SolrozoCamContext(model), new SolrozoCamUser(model));
+                var errors = new List<string>();
+                ui.SolrozoCamError += errors.Add;
+
+                bool opened = ui.OpenNestingTube(Guid.NewGuid().ToString(), new SolrozoCamCuttingMachine(1, "TUBE-1"));
+
+                Assert.False(opened);
+                Assert.Equal(new[] { "Feature is not available for the version of this software." }, errors);
+            }
+            finally
+            {
+                WrapperJobTests.RegisterEngine();
+                SolrozoCamManager.DetectVersion();
+                Variables.SetEntryAssembly(null);
+            }
+        }
+    }
+}
