@@ -828,6 +828,9 @@ namespace Jalvavel.Solrozo.Base{
       public const string PlmPartToolCodeList = "prt_tool_codes";
     }
     public static class PlateNesting {
+      // The suffix of a nesting's work set file in the result folder (the 4.0.2 CAM wrapper (135) deletes it when a nesting
+      // moves to another machine); chosen.
+      public const string workSetName = ".wks";
       public enum NestingStage {
         Unknown  = -1,
         Nester   =  0,
@@ -931,7 +934,14 @@ namespace Jalvavel.Solrozo.Base{
         // The stage the 4.0.3 CAM wrapper's tube manager (080) gives a tube nesting whose partitioning status is possible (the
         // 4.0.2 wrapper (135) maps it to a leftover stage no part holds; its required and missing statuses are Planned and None,
         // as 135 has them); a value of its own (chosen).
-        Possible = 107
+        Possible = 107,
+        // The stages the 4.0.2 CAM wrapper (135) lists nestings by (appeared, in the nesting plan, in the plan for the SDF,
+        // nested in the SDF, nothing); values of their own (chosen).
+        Appeared = 110,
+        NestingPlan = 111,
+        NestingPlanForSDF = 112,
+        NestedInSDF = 113,
+        Nothing = 114
       }
       public enum OptimizeMethod {
         Normal,

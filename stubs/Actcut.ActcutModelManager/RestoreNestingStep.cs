@@ -22,6 +22,10 @@ namespace Actcut.ActcutModelManager
         // The 4.0.3 wrapper's (080) names of RestoreFromPart (a sub-nesting) and RestorePart (a whole root), used at the same
         // place as the 4.1.1 wrapper's.
         Cutting = RestoreFromPart,
-        TransferToMachine = RestorePart
+        TransferToMachine = RestorePart,
+        // The 4.0.2 wrapper's (135) names of RestorePart (a whole root) and RestoreFromPart (a sub-nesting), used at the same
+        // place as the 4.1.1 wrapper's.
+        cutNestingToCnc = RestorePart,
+        cutNestingToNcPrg = RestoreFromPart
     }
 }

@@ -2,14 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
-using ACTCUT.NestingManager;
+using Actcut.NestingManager;
 using Jalvavel.Solrozo.Base.Model;
 using Jalvavel.SolrozoCam.Wrapper.Interface;
 using Jalvavel.SolrozoCam.Wrapper.V402.R1.Drafter;
-using Jalvavel.SolrozoCam.Wrapper.V402.R1.StockPlateEditor;
-using Jalvavel.SolrozoCam.Wrapper.V402.R1.StockPieceEditor;
 
-using ValvoNia.Base.Managers;
 using ValvoNia.Base.TradCombos;
 using ValvoNia.Base.Enums;
 

@@ -1,21 +1,13 @@
-using Actcut.ActcutModel;
 using Actcut.ActcutModelManager;
 using Actcut.NestingManager;
 using Actcut.ResourceManager;
 using Solrozo.BaseUI.ErrorMessage;
 using Jalvavel.Solrozo.Base;
-using Jalvavel.Solrozo.Base.SolrozoConstants;
-using Jalvavel.Solrozo.Base.SolrozoDataBaseSession;
-using Jalvavel.Solrozo.Base.FormulaCalculator;
+using static Jalvavel.Solrozo.Base.SolrozoConstants;
 using Jalvavel.Solrozo.Base.Helpers;
 using Jalvavel.Solrozo.Base.Model;
-using Jalvavel.Solrozo.Base.SqLite.SqliteEntityLoader;
-using Jalvavel.Solrozo.Base.SqLite.SqlLoaderModel;
-using Jalvavel.SolrozoCam.Wrapper.Checker;
 using Jalvavel.SolrozoCam.Wrapper.Enums;
 using static Jalvavel.SolrozoCam.Wrapper.Enums.SolrozoCam;
-using Jalvavel.SolrozoCam.Wrapper.Helpers.Nesting;
-using Jalvavel.SolrozoCam.Wrapper.Holing;
 using Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam;
 using Jalvavel.SolrozoCam.Wrapper.Model;
 using ValvoNia.Base;
@@ -24,13 +16,11 @@ using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using Jalvavel.SolrozoCam.Wrapper.Enums.SolrozoCam.ShroupLine;
-using Jalvavel.Solrozo.Base.SolrozoConstants.WieldingShrinkage;
 using WpmEntities = Wpm.Implement.Manager.IEntityList;
-using WpmFind = Wpm.Implement.Manager.FindEntity;
 using WpmIContext = Wpm.Implement.Manager.IContext;
 using WpmIEntity = Wpm.Implement.Manager.IEntity;
 using WpmITransaction = Wpm.Implement.Manager.ITransaction;
+using ICutMachine = Actcut.ResourceManager.ICutMachine;
 
 namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Implementation
 {
@@ -39,9 +29,9 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Implementation
 
         public List<Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam.INesting> GetNestingStages(string agiName)
         {
-            // FindNestingList returns null when loading fails and an empty sequence when the file
+            // GetNestingList returns null when loading fails and an empty sequence when the file
             // has no nestings; both give null here.
-            var nestings = FindNestingList(agiName, out _);
+            var nestings = GetNestingList(agiName, out _);
             if (nestings != null && nestings.Any())
             {
                 // Créer une liste pour les imbrications résultantes
@@ -73,13 +63,13 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Implementation
                 default:
                 case SolrozoConstants.PlateNesting.NestingStage.Appeared:
                 case SolrozoConstants.PlateNesting.NestingStage.NestingPlan:
-                    nestings = FindNestingPlanList(DbDefinition.VBAName.PlateNesting_classname, agiName); ;
+                    nestings = FindNestingEntities(DbDefinition.VBAName.PlateNesting_classname, agiName); ;
                     break;
                 case SolrozoConstants.PlateNesting.NestingStage.NestingPlanForSDF:
-                    nestings = FindNestingPlanList(DbDefinition.VBAName.PlateNesting_Plan_classname, agiName);
+                    nestings = FindNestingEntities(DbDefinition.VBAName.PlateNesting_Plan_classname, agiName);
                     break;
                 case SolrozoConstants.PlateNesting.NestingStage.NestedInSDF:
-                    nestings = FindNestingPlanList(DbDefinition.VBAName.PlateNesting_classname, agiName);
+                    nestings = FindNestingEntities(DbDefinition.VBAName.PlateNesting_classname, agiName);
                     break;
                 case SolrozoConstants.PlateNesting.NestingStage.Nothing:
                     break;
@@ -100,10 +90,10 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Implementation
                 INestingEngine _nestingEngine = Actcut.NestingManager.NestingEngine.Create();
                 try
                 {
-                    _nestingEngine.Init(SolrozoCamHelper.ToContext(ez.Context),nestings.First());
+                    _nestingEngine.Init(SolrozoCamHelper.ToContext(SolrozoCamContext.Context),nestings.First());
                     foreach (var nesting in nestings)
                         _nestingEngine.AddNesting(nesting);
-                    WpmITransaction __transaction = SolrozoCamHelper.ToContext(ez.Context).CreateTransaction();
+                    WpmITransaction __transaction = SolrozoCamHelper.ToContext(SolrozoCamContext.Context).CreateTransaction();
                     // Only nestings the engine loaded from this file are edited; every change goes
                     // into one transaction that is written at the end.
                     foreach (Nesting nesting in _nestingEngine.NestingList)
@@ -142,12 +132,12 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Implementation
                     if (partListWanaRemove != null && partListWanaRemove.Count > 0)
                     {
                         SolrozoCamPartManager partManager =
-                    new SolrozoCamPartManager(ez, null);
+                    new SolrozoCamPartManager(SolrozoCamContext, null);
                         // The default step keeps the SDF reference; deleteReference picks the step
                         // that removes it as well.
-                        PartStep step = PartStep.SdfReferencesRemovedAndNotNested;
+                        PartStep step = PartStep.ToProduce;
                         if(deleteReference) 
-                             step = PartStep.SdfReferencesRemoved;
+                             step = PartStep.PartAndReference;
                         // A part nested in several nestings or positions appears more than once in
                         // the list, so Distinct keeps it to one delete call per part.
                         foreach (var part in partListWanaRemove.Distinct())
@@ -181,17 +171,17 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Implementation
         public string ChangeNestingWS( MaterialData materialData, SolrozoCamCuttingMachine newCutMachine)
         {
             INestingEngine __nestingEngine = Actcut.NestingManager.NestingEngine.Create();
-            var context = SolrozoCamHelper.ToContext(ez.Context);
+            var context = SolrozoCamHelper.ToContext(SolrozoCamContext.Context);
             // The machine is looked up before the nestings are loaded, and it is looked up even
             // when the file turns out to have no nestings.
-            ICutMachine __cutMachine = Actcut.ResourceManager.MachineManager.Create().GetCutMachine(SolrozoCamHelper.ToContext(ez.Context), newCutMachine.Id);
+            ICutMachine __cutMachine = Actcut.ResourceManager.MachineManager.Create().GetCutMachine(SolrozoCamHelper.ToContext(SolrozoCamContext.Context), newCutMachine.Id);
             // The engine passed by ref is filled by FindNestingList; a file with no nestings
             // returns an empty profile and changes nothing.
             if (FindNestingList(materialData.GetFileBaseName(), ref __nestingEngine).Count() <= 0)
                 return string.Empty;
 
             WpmIEntity __machineEntity = __cutMachine == null ? null : __cutMachine.MachineEntity;
-            var entityMateriel = SolrozoCamHelper.ToEntity(new SolrozoCamMaterialManager(ez).FindMaterialFromGradeAndThickness(materialData.MaterialCode, materialData.Thickness, true));
+            var entityMateriel = SolrozoCamHelper.ToEntity(new SolrozoCamMaterialManager(SolrozoCamContext).FindMaterialFromGradeAndThickness(materialData.MaterialCode, materialData.Thickness, true));
             string __printerProfile = string.Empty;
 
             // A material that is not found skips the whole move, and the empty profile is
@@ -259,7 +249,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Implementation
                     }
                     // The engine is set up from the first nesting, which all later nestings added
                     // to it depend on.
-                    pNestingEngine.Init(SolrozoCamHelper.ToContext(ez.Context), nestings.First());
+                    pNestingEngine.Init(SolrozoCamHelper.ToContext(SolrozoCamContext.Context), nestings.First());
                     String __nestingErrorMessageList = null;
                     foreach (var nesting in nestings)
                     {

@@ -1,4 +1,3 @@
-using Actcut.ActcutModel;
 using Actcut.ActcutModelManager;
 using Actcut.NestingManager;
 using Solrozo.BaseUI.ErrorMessage;
@@ -7,6 +6,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Text;
+using Jalvavel.Solrozo.Base;
 using Jalvavel.Solrozo.Base.Helpers;
 using Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam;
 using Jalvavel.SolrozoCam.Wrapper.Model;
@@ -18,6 +18,8 @@ using Jalvavel.Solrozo.Base.Model;
 using Wpm.Implement.Manager;
 using Wpm.Schema.Kernel;
 using IEntity = Wpm.Implement.Manager.IEntity;
+using Directory = System.IO.Directory;
+using Encoding = System.Text.Encoding;
 
 namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Implementation
 {
@@ -27,12 +29,12 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Implementation
         {
             var partsGuidUsedInAgi = new PartsGuidUsedInAgi(agiFileName);
             var nestingEngine = NestingEngine.Create();
-            var entities = getNestingListPartsUsed(nesBonFilter, ref nestingEngine);
+            var entities = FindNestingList(nesBonFilter, ref nestingEngine);
             if (entities != null && entities.Count() > 0)
             {
                 foreach (Actcut.NestingManager.Nesting nesting in nestingEngine.NestingList)
                 {
-                    var nestingName = nesting.NestingEntity.GetFieldValueAsString(Actcut.ActcutModel.NestingField.Name);
+                    var nestingName = nesting.NestingEntity.GetFieldValueAsString(NestingField.Name);
                     foreach (INestedPart nestedPart in nesting.NestedPartList)
                     {
                         partsGuidUsedInAgi.AddPartGuidUsed(nestedPart.Part.ReferenceEntity.DefaultValue, nestingName);
@@ -47,15 +49,15 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Implementation
             // and the export name, and the results are concatenated. A nesting that matches more
             // than one field can appear more than once.
             return SolrozoCamHelper.FromEntityEnumerable(
-                getNestingEntities(Actcut.ActcutModel.WorkshopField.Name, agiName)
+                FindNestingEntities(WorkshopField.Name, agiName)
                 .Concat(
-                    getNestingEntities(Actcut.ActcutModel.NestingField.Name, agiName)
+                    FindNestingEntities(NestingField.Name, agiName)
                 )
                 .Concat(
-                    getNestingEntities(Actcut.ActcutModel.NestingField.TubeName, agiName)
+                    FindNestingEntities(NestingField.TubeName, agiName)
                 )
                 .Concat(
-                    getNestingEntities(Actcut.ActcutModel.NestingField.ExportName, agiName)
+                    FindNestingEntities(NestingField.ExportName, agiName)
                 )
             );
         }
@@ -87,7 +89,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Implementation
                 var actcutNestingManager = ActcutNestingManager.Create();
 
                 count = 0;
-                while (DeleteNestingUsedOpIns(agiRootName, actcutNestingManager) && count < 500)
+                while (DeleteNestList(agiRootName, actcutNestingManager) && count < 500)
                 {
                     count++;
                 }
@@ -100,10 +102,10 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Implementation
             {
                 foreach (long nestingSolrozoRef in nestingSolrozoRefList)
                 {
-                    var nesting = SolrozoCamHelper.ToContext(ez.Context).EntityManager.GetEntity(nestingSolrozoRef, NestingField.Name);
+                    var nesting = SolrozoCamHelper.ToContext(SolrozoCamContext.Context).EntityManager.GetEntity(nestingSolrozoRef, NestingField.Name);
                     if (nesting != null)
                     {
-                        var documentList = SolrozoCamHelper.ToContext(ez.Context).EntityManager.GetEntityList(DocumentField.Name, DocumentField.Nesting.Name, ConditionOperator.Equals, nesting.Id);
+                        var documentList = SolrozoCamHelper.ToContext(SolrozoCamContext.Context).EntityManager.GetEntityList(DocumentField.Name, DocumentField.Nesting.Name, ConditionOperator.Equals, nesting.Id);
                         documentList.Fill(false);
                         
                         foreach (var document in documentList)
@@ -149,7 +151,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Implementation
                         // The sheet entity linked to the vignette is passed to every offcut
                         // export, so each offcut also gets added to the previous vignette.
                         var vignetteOffcut = nesting.GetFieldValueAsEntity(NestingField.PreventOffcutDprFile);
-                        var nest_wasteOffcutList = SolrozoCamHelper.ToContext(ez.Context).EntityManager.GetEntityList(NestingField.PreventOffcutDprFile, NestingField.Name, ConditionOperator.Equals, nesting.Id);
+                        var nest_wasteOffcutList = SolrozoCamHelper.ToContext(SolrozoCamContext.Context).EntityManager.GetEntityList(NestingField.PreventOffcutDprFile, NestingField.Name, ConditionOperator.Equals, nesting.Id);
                         nest_wasteOffcutList.Fill(false);
                         
                         foreach (var wasteOffcut in nest_wasteOffcutList)
@@ -202,7 +204,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Implementation
             remnant.SetFieldValue(DocumentField.Almaref, solrozoRef_string);
             if (sheet != null)
             {
-                addVignette2Previous(sheet, remnant);
+                CopyCustomFields(sheet, remnant);
             }
             remnant.Complete = true;
             remnant.Save();
@@ -342,7 +344,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Implementation
                     {
                         foreach (var nesting in entities)
                         {
-                            var sheets = SolrozoCamHelper.ToContext(ez.Context).EntityManager.GetEntityList(NestingField.Sheets.Name, NestingField.Sheets.Bar, ConditionOperator.Equals, nesting.Id);
+                            var sheets = SolrozoCamHelper.ToContext(SolrozoCamContext.Context).EntityManager.GetEntityList(NestingField.Sheets.Name, NestingField.Sheets.Bar, ConditionOperator.Equals, nesting.Id);
                             sheets.Fill(false);
                             foreach (var text in sheets)
                             {
@@ -374,7 +376,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Implementation
 		public bool ExportOffcutDprAndPreviewFromGuid(string offcutGuid)
         {
             var exported = false;
-            var alStock = new SolrozoCamStockManager(ez);
+            var alStock = new SolrozoCamStockManager(SolrozoCamContext);
 
             var offcut = SolrozoCamHelper.ToEntity(alStock.GetSolrozoCamOffcutEntity(offcutGuid));
             if (offcut != null)
@@ -404,11 +406,11 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Implementation
                         {
                             if (doNesterOptimize)
                             {
-                                DoNesterOptimize(solrozoCamCuttingMachine, maxTime, materialData, text);
+                                CreateNestingCadFile(solrozoCamCuttingMachine, maxTime, materialData, text);
                             }
                             if (doPathFinder)
                             {
-                                DoPathFinder(text);
+                                RenameNestingList(text);
                             }
                         }
                         catch (Exception err)

@@ -11,6 +11,10 @@ using Actcut.ResourceManager;
 using Wpm.Implement.Manager;
 using Jalvavel.Solrozo.Base.Helpers;
 using System.IO;
+using IEntity = Wpm.Implement.Manager.IEntity;
+using IEntityList = Wpm.Implement.Manager.IEntityList;
+using INesting = Actcut.NestingManager.INesting;
+using ICutMachine = Actcut.ResourceManager.ICutMachine;
 
 namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Implementation
 {
@@ -29,7 +33,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Implementation
             {
                 // Nestings are searched by the FICHIER field using the material's file base name;
                 // a material with no match is skipped without error.
-                IEntityList listNesting = FindMaterialNesting("FICHIER", materialData.GetFileBaseName());
+                IEntityList listNesting = FindNestingEntities("FICHIER", materialData.GetFileBaseName());
                 if (listNesting != null && listNesting.Count > 0)
                 {
                     // To extract the preview, we need to pass the ID of a nesting
@@ -74,10 +78,10 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Implementation
         {
             bool returnValue = true;
 
-            InterfaceSolrozoCam.IContext context = ez.Context;
+            InterfaceSolrozoCam.IContext context = SolrozoCamContext.Context;
             // All fields named by the ERP mapping list are checked in one call; with fixError
             // false, missing fields are only reported through the return value.
-            returnValue &= CreateCustomFields(context, "CUSTOM_FIELDS_NOM_CADRE_NEST", GetErpMappingList(), fixError);
+            returnValue &= CreateCustomFields(context, "CUSTOM_FIELDS_NOM_CADRE_NEST", GetCustomFields(), fixError);
 
             return returnValue;
         }
@@ -108,7 +112,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Implementation
                     {
                         // The order number comes from the stock plate, and is passed as null when
                         // the plate nesting or its stock plate is absent.
-                        SetNestingInfos(nestingEntity, plateNesting, contract, project, barIdt, barCode, barPcsId, userName, plateNesting?.StockPlate?.Commande, encoder);
+                        SetPlateNestingFields(nestingEntity, plateNesting, contract, project, barIdt, barCode, barPcsId, userName, plateNesting?.StockPlate?.Commande, encoder);
                         nestingEntity.Save();
                     }
                 }
@@ -154,7 +158,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Implementation
         public bool SetNestingCastingInfos(string agiName, List<StockPlate> stockPlates)
         {
             bool returnValue = true;
-            IEnumerable<IEntity> castingEntities = FindMaterialNesting("NOM_FICHIER", agiName);
+            IEnumerable<IEntity> castingEntities = FindNestingEntities("NOM_FICHIER", agiName);
             if (castingEntities != null && castingEntities.Count() > 0)
             {
                 foreach (IEntity castingEntity in castingEntities)
@@ -166,10 +170,10 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Implementation
                     {
                         // When several stock plates share the name, only the first one's casting
                         // production is used.
-                        List<StockPlate> stockList = stockPlates.Where(st => st.PlateName1 == nestingName).ToList();
+                        List<StockPlate> stockList = stockPlates.Where(st => st.Name == nestingName).ToList();
                         if (stockList.Any())
                         {
-                            SetCastingInformationOnNesting(castingEntity, stockList.First().CastingProduction, encoder);
+                            SetSolrozoBundle(castingEntity, stockList.First().CastingProduction, encoder);
                             castingEntity.Save();
                         }
                     }
@@ -193,9 +197,9 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Implementation
             INestingEngine nec = null;
             bool found;
             // We need to have the NestingEngine whether the NestingList is empty or not, hence the use of a ref param for the NestingEngine
-            List<INesting> nestings = FindNestings(ref nec, "NOM_PLAQUE", agiName, out found);
-            nestings.AddRange(FindNestings(ref nec, "SECOND_SEARCH_FIELD", agiName, out found));
-            nestings.AddRange(FindNestings(ref nec, "THIRD_SEARCH_FIELD", agiName, out found));
+            List<INesting> nestings = Nesting(ref nec, "NOM_PLAQUE", agiName, out found);
+            nestings.AddRange(Nesting(ref nec, "SECOND_SEARCH_FIELD", agiName, out found));
+            nestings.AddRange(Nesting(ref nec, "THIRD_SEARCH_FIELD", agiName, out found));
             // Three searches with one engine may return the same nesting more than once;
             // FirstOrDefault keeps only the first whose DefaultValue equals the plate name, so
             // duplicates do no harm.
@@ -206,23 +210,23 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Implementation
                 // The engine is initialised again around the nesting that was found, and the
                 // entity written to is then taken from its NestingList, not from the search
                 // result.
-                nec.Init(SolrozoCamHelper.ToContext(ez.Context), nesting.NestingEntity);
+                nec.Init(SolrozoCamHelper.ToContext(SolrozoCamContext.Context), nesting.NestingEntity);
                 var nestingData = nec.NestingList.FirstOrDefault(n => n.NestingEntity.DefaultValue == plateNesting.Name);
                 // A missing PlateNesting or bundle id gives 0, the same bundle id AddNesting
                 // writes for a new nesting.
                 int bundleId = plateNesting?.BundleId ?? 0;
-                // When the material carries stock plates, the plate is matched by PlateName1;
+                // When the material carries stock plates, the plate is matched by Name;
                 // otherwise it comes from the PlateNestings entry with the same name. In both
                 // branches a missing match passes a null plate on.
                 if (materialData.StockPlates != null)
                 {
-                    StockPlate plate = materialData.StockPlates?.FirstOrDefault(st => st.PlateName1 == plateNesting.Name);
-                    SetNestingCustomInfosValues(nestingData.NestingEntity, plate, dprGenerationMethod, materialData.MaterialCodeTyp, materialData.ProfileCategory, bundleId, encoder);
+                    StockPlate plate = materialData.StockPlates?.FirstOrDefault(st => st.Name == plateNesting.Name);
+                    SetItemData(nestingData.NestingEntity, plate, dprGenerationMethod, materialData.MaterialCodeTyp, materialData.ProfileCategory, bundleId, encoder);
                 }
                 else
                 {
                     PlateNesting plateInMaterialData = materialData.PlateNestings?.FirstOrDefault(pn => pn.Name == plateNesting.Name);
-                    SetNestingCustomInfosValues(nestingData.NestingEntity, plateInMaterialData?.StockPlate, dprGenerationMethod, materialData.MaterialCodeTyp, materialData.ProfileCategory, bundleId, encoder);
+                    SetItemData(nestingData.NestingEntity, plateInMaterialData?.StockPlate, dprGenerationMethod, materialData.MaterialCodeTyp, materialData.ProfileCategory, bundleId, encoder);
                 }
                 nestingData.NestingEntity.Save();
             }
@@ -257,9 +261,9 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Implementation
             }
 
             // Initialize the object from SolrozoCam
-            ICutMachine cutMachine = MachineManager.Create().GetCutMachine(SolrozoCamHelper.ToContext(ez.Context), solrozoCamCuttingMachine.Id);
+            ICutMachine cutMachine = MachineManager.Create().GetCutMachine(SolrozoCamHelper.ToContext(SolrozoCamContext.Context), solrozoCamCuttingMachine.Id);
             IEntity barMaterialEntity = cutMachine?.MachineEntity;
-            IEntity grade = SolrozoCamHelper.ToEntity(new SolrozoCamMaterialManager(ez)
+            IEntity grade = SolrozoCamHelper.ToEntity(new SolrozoCamMaterialManager(SolrozoCamContext)
                                                     .FindMaterialFromGradeAndThickness(materialData.MaterialCode, materialData.Thickness, true, false));
             // Without a grade matching both material code and thickness there is no default cut
             // condition to look up, so the nesting is not created.
@@ -271,21 +275,21 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Implementation
             // dereferences it, so a machine id with no cut machine throws here.
             IEntity conditionEntity = cutMachine.CutMachineInfo.GetDefaultCondition(grade);
             INestingEngine nectEngine = NestingEngine.Create();
-            nectEngine.Init(SolrozoCamHelper.ToContext(ez.Context), grade, barMaterialEntity, conditionEntity);
+            nectEngine.Init(SolrozoCamHelper.ToContext(SolrozoCamContext.Context), grade, barMaterialEntity, conditionEntity);
             INesting nesting = null;
 
             // Create the list of parts of the nesting
-            IEnumerable<IEntity> partList = new SolrozoCamPartManager(ez, solrozoCamCuttingMachine).GetEntityListFromGuid(partToProduceRefList);
-            // CreateNesting may return null, for example with no parts; then nothing is saved and
+            IEnumerable<IEntity> partList = new SolrozoCamPartManager(SolrozoCamContext, solrozoCamCuttingMachine).GetEntityListFromGuid(partToProduceRefList);
+            // WriteNesting may return null, for example with no parts; then nothing is saved and
             // the method still returns true.
-            nesting = CreateNesting(nectEngine, materialData, plateNesting, partList, color);
+            nesting = WriteNesting(nectEngine, materialData, plateNesting, partList, color);
 
             // Save the nesting and add it to the material
             if (nesting != null)
             {
                 // The engine saves inside a transaction, and the transaction must be saved before
                 // the entity fields below are set, so those later writes go onto a stored nesting.
-                ITransaction transaction = SolrozoCamHelper.ToContext(ez.Context).CreateTransaction();
+                ITransaction transaction = SolrozoCamHelper.ToContext(SolrozoCamContext.Context).CreateTransaction();
                 // The result reflects only the engine save; later field saves do not change it.
                 returnValue &= nectEngine.Save(transaction);
                 transaction.Save();
@@ -295,7 +299,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Implementation
                 {
                     nestingEntity.SetFieldValue("NOM_FICHIER", agiName);
                     nestingEntity.SetFieldValue("NOM_PLAQUE", plateNesting.Name);
-                    SetNestingCustomInfosValues(nestingEntity, plateNesting.StockPlate, dprGenerationMethod, materialData.MaterialCodeTyp, materialData.ProfileCategory, 0, encoder);
+                    SetItemData(nestingEntity, plateNesting.StockPlate, dprGenerationMethod, materialData.MaterialCodeTyp, materialData.ProfileCategory, 0, encoder);
                     nestingEntity.Save();
 
                     // Create the NEST_MET in which to extract the .met file

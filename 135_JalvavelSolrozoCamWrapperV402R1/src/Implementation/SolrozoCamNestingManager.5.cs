@@ -8,29 +8,25 @@ using Actcut.ResourceManager;
 using Actcut.NestingManager;
 using Actcut.ActcutModelHelper;
 using Actcut.ActcutModelManager;
-using Actcut.ActcutModelManagerUI;
 using Actcut.ResourceModel;
+using Actcut.CommonModelManager;
 
 using Jalvavel.Solrozo.Base.Model;
 
 
 using Interface = Jalvavel.SolrozoCam.Wrapper.Interface;
-using Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam.Part;
 using Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam;
 using Jalvavel.SolrozoCam.Wrapper.Model;
-using Jalvavel.SolrozoCam.Wrapper.ModelConst;
 using Jalvavel.SolrozoCam.Wrapper.V402.R1.Drafter;
 using ValvoNia.Base.TradCombos;
-using Jalvavel.SolrozoCam.Wrapper.ModelHelper;
 using System.ComponentModel;
-using Solrozo.BaseUI.Utils;
 using Solrozo.BaseUI.ErrorMessage;
-using Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam.Nesting;
 using Wpm.Implement.Manager;
 using Jalvavel.Solrozo.Base.Helpers;
 using Wpm.Schema.Kernel;
-using Jalvavel.SolrozoCam.Wrapper.ModelHelper.Settings;
 using ValvoNia.Base;
+using IEntity = Wpm.Implement.Manager.IEntity;
+using IEntityList = Wpm.Implement.Manager.IEntityList;
 
 namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Implementation
 {
@@ -54,12 +50,12 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Implementation
             var nestings = FindNestingList(nestingName);
             if (nestings != null && nestings.Count > 0)
             {
-                // The stock type collection is fetched once and shared by every ReadNesting call
+                // The stock type collection is fetched once and shared by every ConvertPlateNesting call
                 // in the loop.
                 var stockTypeCollection = SolrozoCamWrapperHelper.GetStockTypeCollection();
                 foreach (var nesting in nestings)
                 {
-                    var plateNesting = ReadNesting(nesting, materialData, stockTypeCollection);
+                    var plateNesting = ConvertPlateNesting(nesting, materialData, stockTypeCollection);
                     if (plateNesting != null)
                     {
                         // The original is added before any split, so it stays first in the list
@@ -153,9 +149,9 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Implementation
                 if (nestings != null && nestings.Count() > 0 && ct.IsCancellationRequested == false)
                 {
                     var nestingWorkshopManager = ActcutWorkshopManager.Create();
-                    var nestingSheetData = new BookNestingSheetData(ModelHelper.SolrozoCamHelper.ToContext(ez.Context), nestings, false);
+                    var nestingSheetData = new BookNestingSheetData(SolrozoCamHelper.ToContext(SolrozoCamContext.Context), nestings, false);
 
-                    var workshopTransaction = ModelHelper.SolrozoCamHelper.ToContext(ez.Context).CreateTransaction();
+                    var workshopTransaction = SolrozoCamHelper.ToContext(SolrozoCamContext.Context).CreateTransaction();
                     nestingWorkshopManager.SendNestingToWorkshop(workshopTransaction, nestings, nestingSheetData, null, ref errorMessageList);
                     workshopTransaction.Save();
                 }
@@ -195,7 +191,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Implementation
             {
                 if (ct.IsCancellationRequested == false)
                 {
-                    nestingWorkshopDocumentManager.GenerateNestingWorkshopDocument(ModelHelper.SolrozoCamHelper.ToContext(ez.Context), bookNestingList);
+                    nestingWorkshopDocumentManager.GenerateNestingWorkshopDocument(SolrozoCamHelper.ToContext(SolrozoCamContext.Context), bookNestingList);
                 }
             }
 
@@ -211,7 +207,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Implementation
                 var exportPdfFileName = item.DefaultValue.Replace(".pdf", ".met_work.pdf");
                 try
                 {
-                    if (nestingWorkshopDocumentManager.ExtractNestingWorkshopDocumentAsPdf(ModelHelper.SolrozoCamHelper.ToContext(ez.Context), item, SolrozoPathHelper.GetMetWorkDocPath(), exportPdfFileName))
+                    if (nestingWorkshopDocumentManager.ExtractNestingWorkshopDocumentAsPdf(SolrozoCamHelper.ToContext(SolrozoCamContext.Context), item, SolrozoPathHelper.GetMetWorkDocPath(), exportPdfFileName))
                     {
                         RaiseDocViewerCompletedEvent(exportPdfFileName);
                     }
@@ -247,8 +243,8 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Implementation
             var nestingsRsc = FindNestingEntities(SolrozoCamModelType.ProfileAGI, guids).ToList();
 
             var nestingManager = ActcutNestingManager.Create();
-            var nestingTasks = nestingManager.CreateNestingAutoSequenceTask(ModelHelper.SolrozoCamHelper.ToContext(ez.Context), nestingsRsc, false, out var errorMessageList);
-            nestingManager.ExecuteNestingAutoSequenceTaskSync(ModelHelper.SolrozoCamHelper.ToContext(ez.Context), nestingTasks.ToList(), false, ref errorMessageList);
+            var nestingTasks = nestingManager.CreateNestingAutoSequenceTask(SolrozoCamHelper.ToContext(SolrozoCamContext.Context), nestingsRsc, false, out var errorMessageList);
+            nestingManager.ExecuteNestingAutoSequenceTaskSync(SolrozoCamHelper.ToContext(SolrozoCamContext.Context), nestingTasks.ToList(), false, ref errorMessageList);
 
             ExportDocumentList(nestingsRsc.Select(item => item.Id).ToList());
         }
@@ -260,11 +256,11 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Implementation
         private void CreateNestingCadFile(SolrozoCamCuttingMachine machine, int nestingTime, MaterialData materialData, string cadFile)
         {
 
-            var cutMachine = MachineManager.Create().GetCutMachine(ModelHelper.SolrozoCamHelper.ToContext(ez.Context), machine.Id);
+            var cutMachine = MachineManager.Create().GetCutMachine(SolrozoCamHelper.ToContext(SolrozoCamContext.Context), machine.Id);
             var machineEntity = cutMachine != null ? cutMachine.MachineEntity : null;
 
-            var partManager = new SolrozoCamMaterialManager(ez);
-            var material = ModelHelper.SolrozoCamHelper.ToEntity(partManager.FindMaterialFromGradeAndThickness(materialData.MaterialCode, materialData.Thickness, true, false));
+            var partManager = new SolrozoCamMaterialManager(SolrozoCamContext);
+            var material = SolrozoCamHelper.ToEntity(partManager.FindMaterialFromGradeAndThickness(materialData.MaterialCode, materialData.Thickness, true, false));
             // If no material matches the grade and thickness, the method returns without running
             // any nesting.
             if (material == null)
@@ -276,12 +272,12 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Implementation
             var batchOrderList = new List<IBatchOrder>();
 
             // ss on ajoute une pièce il ne le traitera pas
-            var partManager2 = new SolrozoCamPartManager(ez, machine);
+            var partManager2 = new SolrozoCamPartManager(SolrozoCamContext, machine);
 
             var contourNestPart = partManager2.GetListFromNestPart(materialData.NestParts);
             var piecesList = partManager2.GetEntityListFromGuid(contourNestPart);
 
-            var batchOrder = BatchOrder.Create(ModelHelper.SolrozoCamHelper.ToContext(ez.Context), CamObjectType.ProductionBill, material, machineEntity, condition);
+            var batchOrder = BatchOrder.Create(SolrozoCamHelper.ToContext(SolrozoCamContext.Context), CamObjectType.ProductionBill, material, machineEntity, condition);
             foreach (var piece in piecesList)
             {
                 batchOrder.AddBatchToProduceReference(piece, machineEntity, condition);
@@ -289,7 +285,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Implementation
 
             foreach (var stockPlate in materialData.StockPlates)
             {
-                var material1 = ModelHelper.SolrozoCamHelper.ToEntity(partManager.FindMaterialFromGradeAndThickness(stockPlate.MaterialCode, stockPlate.Thickness, true, false));
+                var material1 = SolrozoCamHelper.ToEntity(partManager.FindMaterialFromGradeAndThickness(stockPlate.MaterialCode, stockPlate.Thickness, true, false));
                 // A stock plate whose grade and thickness match no material is skipped, and the
                 // other plates are still offered.
                 if (material1 == null)
@@ -299,7 +295,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Implementation
 
                 // Formats are matched on both the stock plate id and the material id, so a plate
                 // id alone does not select a format.
-                var nestFormatList = ModelHelper.SolrozoCamHelper.ToContext(ez.Context).EntityManager.GetEntityList(SolrozoCamModelType.ProfileAGI,
+                var nestFormatList = SolrozoCamHelper.ToContext(SolrozoCamContext.Context).EntityManager.GetEntityList(SolrozoCamModelType.ProfileAGI,
                                                                  LogicOperator.And,
                                                                  SolrozoCamAttributeTypeValue.SolrozoCamNestFormatId.ToString(),
                                                                  ConditionOperator.Equal,
@@ -324,7 +320,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Implementation
             var batchSetting = BatchSetting.Create();
             batchSetting.NestingTime = nestingTime;
             // StepStop is set to 1 on the batch settings passed to the runner.
-            batchSetting.StepStop = 1;
+            batchSetting.StepStop = (BatchStep)1;
             var pBatchRunnerData = BatchRunnerData.Create(CamObjectType.ProductionBill, batchOrderList, batchSetting);
             IList<IEntity> outEntities = null;
             IErrorMessageList errorMessageList = null;
@@ -332,7 +328,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Implementation
 
             // The run is synchronous and out of process. outEntities is filled by the runner
             // before the produced entities are handed on.
-            BatchRunner.Create(ModelHelper.SolrozoCamHelper.ToContext(ez.Context), CamObjectType.ProductionBill, pBatchRunnerData, null)
+            BatchRunner.Create(SolrozoCamHelper.ToContext(SolrozoCamContext.Context), CamObjectType.ProductionBill, pBatchRunnerData, null)
                        .ExecuteOutProcessSynchrone(null, ref outEntities, ref errorMessageList);
 
             RenameNestingList(outEntities.Select(item => item.Id32).ToList(), cadFile);
@@ -347,7 +343,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Implementation
             IEntityList entities;
             if (nestingName.Contains(""))
             {
-                entities = ModelHelper.SolrozoCamHelper.ToContext(ez.Context).EntityManager.GetEntityList(modelType, "", ConditionOperator.Like, nestingName);
+                entities = SolrozoCamHelper.ToContext(SolrozoCamContext.Context).EntityManager.GetEntityList(modelType, "", ConditionOperator.Like, nestingName);
             }
             else
             {
@@ -356,7 +352,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Implementation
                     nestingName += "";
                 }
 
-                entities = ModelHelper.SolrozoCamHelper.ToContext(ez.Context).EntityManager.GetEntityList(modelType, "", ConditionOperator.Like, nestingName);
+                entities = SolrozoCamHelper.ToContext(SolrozoCamContext.Context).EntityManager.GetEntityList(modelType, "", ConditionOperator.Like, nestingName);
             }
 
             entities.Fill(false);

@@ -5,18 +5,15 @@ using System.Data;
 using System.Collections.Generic;
 using Wpm.Implement.Manager;
 using Wpm.Schema.Kernel;
-using Wpm.Schema.Manager.Application;
 using Solrozo.BaseUI;
 using Solrozo.BaseUI.ErrorMessage;
-using Solrozo.BaseUI.Utils;
 using Jalvavel.SolrozoCam.Wrapper.Interface;
-using Wpm.Implement.ModelSetting;
 using Actcut.NestingManager;
 using Actcut.ActcutModelManager;
 using ValvoNia.Base;
 using Jalvavel.Solrozo.Base;
-using Jalvavel.Solrozo.UI.FileOpenSaveDialog;
 using Jalvavel.Solrozo.Base.Helpers;
+using Directory = System.IO.Directory;
 
 namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Implementation
 {
@@ -39,7 +36,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Implementation
             
             // A null entity list returns an empty list with bresult false, the same as finding
             // nothing.
-            entityList = fh(nestKeyword, partName);
+            entityList = FindNestingEntities(nestKeyword, partName);
             if (entityList == null)
             {
                 return nestingList;
@@ -52,7 +49,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Implementation
                 if (nestEng == null)
                 {
                      nestEng= NestingEngine.Create();
-                    nestEng.Init(SolrozoCamHelper.ToContext(ez.Context),entityList.First());
+                    nestEng.Init(SolrozoCamHelper.ToContext(SolrozoCamContext.Context),entityList.First());
                 }
                 string nestProposedName = null;
                 foreach (IEntity entity in entityList)
@@ -135,7 +132,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Implementation
             {
                 return false;
             }
-            var context = SolrozoCamHelper.ToContext(ez.Context);
+            var context = SolrozoCamHelper.ToContext(SolrozoCamContext.Context);
             IEnumerable<IEntity> restoreNestingList= null ;
             // A bare folder name restores every layout in the folder back to CNC; a suffixed name
             // restores only the matching layouts back to NC program.
@@ -178,7 +175,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Implementation
             {
                 return false;
             }
-            var context = SolrozoCamHelper.ToContext(ez.Context);
+            var context = SolrozoCamHelper.ToContext(SolrozoCamContext.Context);
             var nestEnList = nestingList.Select(nest => nest.NestingEntity).ToList<IEntity>();
 
             // Leftover files are named after the layout without ".nst" plus "_" and a suffix, for
@@ -216,7 +213,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Implementation
             {
                 return false;
             }
-            var context = SolrozoCamHelper.ToContext(ez.Context);
+            var context = SolrozoCamHelper.ToContext(SolrozoCamContext.Context);
             List<long> nestFormatIdList = new List<long>();
             List<IEntity> entityList = new List<IEntity>();
             IErrorMessageList errorMessageList = null;

@@ -2,8 +2,6 @@ using Jalvavel.SolrozoCam.Wrapper.Interface;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Jalvavel.SolrozoCam.Wrapper.Adapters;
-using Jalvavel.SolrozoCam.Wrapper.Adapters.V402.R1.R1;
 using Jalvavel.SolrozoCam.Wrapper.V402.R1.Drafter;
 using Exception = System.Exception;
 using System.IO;
@@ -33,7 +31,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Implementation
                 {
                     // Ids that do not resolve to a plate-and-profile nesting are skipped, and the
                     // counter does not advance for them.
-                    var nesting = _context.Context.ToContext().EntityManager.GetEntity(id, SolrozoCamConsts.Entities.MetalPlateAndProfile);
+                    var nesting = SolrozoCamContext.Context.ToContext().EntityManager.GetEntity(id, SolrozoCamConsts.Entities.MetalPlateAndProfile);
                     if (nesting == null)
                     {
                         continue;
@@ -74,7 +72,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Implementation
                 foreach (var id in idNestings)
                 {
                     // Unlike the rename path, a missing entity is not skipped here.
-                    var nesting = _context.Context.ToContext().EntityManager.GetEntity(id, SolrozoCamConsts.Entities.MetalPlateAndProfile);
+                    var nesting = SolrozoCamContext.Context.ToContext().EntityManager.GetEntity(id, SolrozoCamConsts.Entities.MetalPlateAndProfile);
                     var analysisName = nesting.GetFieldValueAsString(SolrozoCamConsts.Fields.Analysis);
 
                     var metFilePath = Path.Combine(SolrozoPathHelper.GetMetResulPath(), analysisName + SolrozoCamConsts.FileExtensions.Wmr);
@@ -165,7 +163,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Implementation
         /// exception is swallowed, so a failure part way through leaves the earlier fields set and
         /// gives the caller no signal.
         /// </summary>
-        private static void SetPlateNestingFields(IEntity nesting, PlateNesting plate, string materialName, string stockName, string stockThickness, string stockType, int plateCount, string plateWeight, string execTime, Core.Base.Tools.Encoder encoder)
+        private static void SetPlateNestingFields(IEntity nesting, PlateNesting plate, string materialName, string stockName, string stockThickness, string stockType, int plateCount, string plateWeight, string execTime, Encoder encoder)
         {
             try
             {
@@ -196,7 +194,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Implementation
 
                 // Stock document fields are filled before the scrap weight and offcut name are
                 // written.
-                FillStockDocFields(nesting, plate.StockPlate, encoder) ;
+                SetOffcutData(nesting, plate.StockPlate, encoder) ;
 
                 nesting.SetFieldValue(SolrozoCamConsts.Fields.MefScarto, plateWeight);
 

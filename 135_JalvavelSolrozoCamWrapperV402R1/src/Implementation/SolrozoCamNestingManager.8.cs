@@ -145,7 +145,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Implementation
             IEnumerable<IEntity> nestParts,
             Color iColor)
         {
-            SolrozoCamStockManager mStockManager = new Implementation.SolrozoCamStockManager(ez);
+            SolrozoCamStockManager mStockManager = new Implementation.SolrozoCamStockManager(SolrozoCamContext);
 
             List<long> refOfCollection = mStockManager.GetSolrozoCamStockPlateRefList(materialData.StockPlates);
 
@@ -178,7 +178,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Implementation
 
                                 // The creation type is set from a raw numeric value rather than a
                                 // named member.
-                                nestingToFill.NestingType = (Actcut.ActcutModel.NestingCreationType)1;
+                                nestingToFill.NestingType = (Actcut.SolrozoCAMConstants.NestingCreationType)1;
 
                                 nestingToFill.Width = nesting.WidthUsed;
                                 nestingToFill.Length = nesting.LengthUsed;

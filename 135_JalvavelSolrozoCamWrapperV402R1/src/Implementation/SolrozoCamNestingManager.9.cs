@@ -4,45 +4,14 @@ using System.Linq;
 using System.Windows.Forms;
 using ValvoNia.Base.Tools;
 using Jalvavel.SolrozoCam.Wrapper.Interface;
-using Jalvavel.SolrozoCam.Wrapper.V402.R1.Tools;
 using ValvoNia.Base.TradCombos;
-using Jalvavel.Solrozo.Base.Tools.TradCombos.MaterialCodes;
-using Jalvavel.SolrozoCam.Wrapper.Tools;
-using Jalvavel.Solrozo.Base.Tools;
-using Jalvavel.Solrozo.Base.Model.Finishings;
 using ValvoNia.Base;
-using ValvoNia.Base.Language;
-using Jalvavel.Solid.Base;
 using Jalvavel.Solrozo.Base.Model;
-using Jalvavel.SolrozoCam.Wrapper.Exceptions;
 using Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam;
 using Jalvavel.SolrozoCam.Wrapper.V402.R1.Drafter;
-using Jalvavel.SolrozoCam.Wrapper.V402.R1.Tools.SolidIdentifierManager;
 using ValvoNia.Base.Exceptions;
-using ValvoNia.Base.GenericObject;
-using ValvoNia.Base.Logger;
-using Jalvavel.Solrozo.Base.SolrozoConstants.PlateNesting;
-using Jalvavel.SolrozoCam.Wrapper.V402.R1.Manager;
-using Jalvavel.Solrozo.Base.ServiceManager;
-using Jalvavel.SolrozoCam.Wrapper.V402.R1.Tools.TubeNested;
-using Jalvavel.SolrozoCam.Wrapper.V402.R1.Tools.NCParsing;
-using Jalvavel.Solrozo.Base.Model.Measure;
-using Jalvavel.Solrozo.Base.Model.PartFamily;
-using Jalvavel.Solrozo.Base.Model.PlateStockPlate;
-using Jalvavel.Solrozo.Base.Model.Tube;
-using Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam.Attributes;
-using Jalvavel.SolrozoCam.Wrapper.V402.R1.Manager.Smdl;
-using ValvoNia.Base.Converter;
-using Jalvavel.Solrozo.Base.Model.ToolingLibrary;
+using static Jalvavel.Solrozo.Base.SolrozoConstants.PlateNesting;
 using Jalvavel.SolrozoCam.Wrapper.Model;
-using Jalvavel.SolrozoCam.Wrapper.VersionedOperations;
-using Jalvavel.SolrozoCam.Wrapper.V402.R1.Frameworks.SMDL;
-using Jalvavel.SolrozoCam.Wrapper.V402.R1.Tools.MultiplePlateTypes;
-using Jalvavel.Solid.Base.SMDL.Geometry;
-using Jalvavel.Solid.Base.SMDL;
-using ValvoNia.Base.NetKernel;
-using ValvoNia.Base.Services.ServiceDiscovery;
-using ValvoNia.Base.Services;
 
 namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Implementation
 {
@@ -120,11 +89,11 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Implementation
                 }
             }
 
-            // Stage names not listed here, including a missing stage name, fall to Reset. Both
+            // Stage names not listed here, including a missing stage name, fall to Unknown. Both
             // processing-finished names map to the same stage.
             if (sid == "stcIdentification")
             {
-                platenesting.Stage = NestingStage.Identified;
+                platenesting.Stage = NestingStage.Initial;
             }
             else if (sid == "stcNestingFinished")
             {
@@ -132,16 +101,16 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Implementation
             }
             else if (sid == "stcProcessingFinished" || sid == "stcFlamCutFinished")
             {
-                platenesting.Stage = NestingStage.FlamCutFinish;
+                platenesting.Stage = NestingStage.Processed;
             }
             else
             {
-                platenesting.Stage = NestingStage.Reset;
+                platenesting.Stage = NestingStage.Unknown;
             }
 
             // This relies on the numeric order of NestingStage. Only stages declared after
-            // Identified read the orientation infos, and Reset is also compared by its number.
-            if (platenesting.Stage > NestingStage.Identified)
+            // Initial read the orientation infos, and Unknown is also compared by its number.
+            if (platenesting.Stage > NestingStage.Initial)
             {
                 SolrozoCamWrapperHelper.ConvertPlateNestingInfos(partSet.GetType().GetProperty("PlateOrientationInfo").GetValue(partSet, null), platenesting);
             }
@@ -158,14 +127,14 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Implementation
                     platenesting.Positions = this.ConvertPositions(nestData.GetType().GetProperty("Position").GetValue(nestData, null), material);
                 }
 
-                platenesting.StockPlate = this.fy(nestData.GetType().GetProperty("StockPlate").GetValue(nestData, null), material.StockPlates, stockTypes);
+                platenesting.StockPlate = this.GetPlate(nestData.GetType().GetProperty("StockPlate").GetValue(nestData, null), material.StockPlates, stockTypes);
                 // This assumes fy always returns a stock plate. A null here throws when Id is
                 // read.
                 platenesting.FormatIdentifier = platenesting.StockPlate.Id.ToString();
             }
 
-            platenesting.AdvFrontLines = this.fz(nestData.GetType().GetProperty("Front").GetValue(nestData, null));
-            platenesting.Zones = this.gb(nestData.GetType().GetProperty("NestingAreas").GetValue(nestData, null));
+            platenesting.AdvFrontLines = this.GetAdvFrontLine(nestData.GetType().GetProperty("Front").GetValue(nestData, null));
+            platenesting.Zones = this.GetPnZones(nestData.GetType().GetProperty("NestingAreas").GetValue(nestData, null));
             return platenesting;
         }
 
@@ -208,7 +177,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Implementation
             }
             else
             {
-                partKey = material.NestParts?.FirstOrDefault(nestPart => nestPart.RscIdentifier == key)?.NestdetId.ToString() ?? string.Empty;
+                partKey = material.NestParts?.FirstOrDefault(nestPart => nestPart.PartName == key)?.NestdetId.ToString() ?? string.Empty;
             }
 
             int quantity = 0;
@@ -267,7 +236,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Implementation
             object positionName = position.GetType().GetProperty("Name").GetValue(position, null);
             string name = positionName.GetType().GetProperty("Name").GetValue(positionName, null).ToString();
             string partKeyName = positionName.GetType().GetProperty("PartKeyName").GetValue(positionName, null).ToString();
-            Jalvavel.Solrozo.Base.Model.NestPart nestPart = material.NestParts?.FirstOrDefault(candidate => candidate.RscIdentifier == partKeyName);
+            Jalvavel.Solrozo.Base.Model.NestPart nestPart = material.NestParts?.FirstOrDefault(candidate => candidate.PartName == partKeyName);
             string partKey = nestPart?.NestdetId.ToString() ?? string.Empty;
             int isNormalFlag = 0;
             int.TryParse(positionName.GetType().GetProperty("IsNormal").GetValue(positionName, null).ToString(), out isNormalFlag);
@@ -356,7 +325,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Implementation
             // the surplus, and it takes all of it. If the surplus is larger than that line's
             // remainder, the line goes negative and nothing is spread further. If no such line
             // exists, the surplus is not placed anywhere.
-            var otherPart = material.NestParts?.FirstOrDefault(candidate => candidate.RscIdentifier == partKeyName && nestDetIds.ContainsKey(candidate.NestdetId) && nestDetIds[candidate.NestdetId] > 0);
+            var otherPart = material.NestParts?.FirstOrDefault(candidate => candidate.PartName == partKeyName && nestDetIds.ContainsKey(candidate.NestdetId) && nestDetIds[candidate.NestdetId] > 0);
             if (otherPart != null)
             {
                 int otherDetId = otherPart.NestdetId;

@@ -6,7 +6,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Implementation
 	using System.Linq;
 	using Jalvavel.SolrozoCam.Wrapper.Interface;
 	using Jalvavel.SolrozoCam.Wrapper.Model;
-	using Jalvavel.SolrozoCam.Wrapper.Enums.SolrozoCam;
+	using static Jalvavel.SolrozoCam.Wrapper.Enums.SolrozoCam;
 	using Jalvavel.Solrozo.Base.Interfaces;
 	using Jalvavel.Solrozo.Base.Model;
 	using Jalvavel.Solrozo.Base.Enums;
@@ -20,6 +20,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Implementation
 	using Actcut.ActcutModelManager;
 	using global::Solrozo.BaseUI.ErrorMessage;
 	using IEntity = Wpm.Implement.Manager.IEntity;
+	using Math = System.Math;
 	using SolrozoCamEntity = Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam.IEntity;
 	using LogEventType = ValvoNia.Base.Enums.LogEventType;
 	using ExportPartAction = Jalvavel.Solrozo.Base.SolrozoCamConstants.Drafter.ExportPartAction;
@@ -282,10 +283,10 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Implementation
 			var singlePathCallback = this.singlePath(actcutRM);
 			var partEntity = this.FindInTempTableMachinablePartEntity(partGuid, alMaterial.Id);
 
-			// The delete-and-redraw path runs for every action other than All, except Geometry
+			// The delete-and-redraw path runs for every action other than Create, except Update
 			// when no part exists yet with this material. Those two cases fall through to the
 			// branch below.
-			if ((partAction != ExportPartAction.All) && ((partAction != ExportPartAction.Geometry) || (partEntity != null)))
+			if ((partAction != ExportPartAction.Create) && ((partAction != ExportPartAction.Update) || (partEntity != null)))
 			{
 				Log.WriteLog(LogEventType.Information, string.Concat(bu.xm(7175), partGuid, bu.xm(6766)), "", "");
 				result = this.DeletePartTemp(partGuid, partCam3D, toolingGrants, bradavanStartingPoints, actcutRM, partEntity, out partEntityId, out partTools, cm.MachineEntity, cutCondition);
@@ -293,7 +294,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Implementation
 			else
 			{
 				// The part does not exist with this material: we change the material of the existing one.
-				if (partAction == ExportPartAction.Geometry)
+				if (partAction == ExportPartAction.Update)
 				{
 					Log.WriteLog(LogEventType.Information, string.Concat(bu.xm(7175), partGuid, bu.xm(7288)), "", "");
 
@@ -310,7 +311,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Implementation
 					IList<IEntity> machinableParts = null;
 					IErrorMessageList errorMessages = null;
 
-					actcutRM.ChangeReferenceMaterial(transaction, partEntity, changeMaterialData, ref machinableParts, ref errorMessages);
+					actcutRM.ChangeReferenceMaterial((Transaction)transaction, partEntity, changeMaterialData, ref machinableParts, ref errorMessages);
 
 					// The machinable parts returned by the material change are saved one by one
 					// before the transaction is saved.
@@ -465,7 +466,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Implementation
 			var actcutRM = ActcutReferenceManager.Create();
 
 			// on crée le référentiel.
-			var query = actcutRM.CreateReferenceFrom3DFile(SolrozoCamHelper.ToContext(this.SolrozoCamContext.Context), partGuid, fileName, quality, cm.MachineEntity, cutCondition);
+			var query = actcutRM.CreateReferenceFrom3DFile(SolrozoCamHelper.ToContext(this.SolrozoCamContext.Context), partGuid, fileName, quality, cm.MachineEntity, cutCondition)?.Select(t => (t.Item1, t.Item2));
 			System.ValueTuple<IEntity, IEntity> val = default(System.ValueTuple<IEntity, IEntity>);
 			// Each reference and machinable part pair from the 3D file is saved and its chamfers
 			// prepared. The preview is written for every pair that succeeds, so the last one wins.
@@ -1051,7 +1052,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Implementation
 			{
 				// Only parts of the current cutting machine are removed, and only their production
 				// info entities.
-				nestParts.ForEach(part => result &= this.DeleteMachinablePart(part.Guid, PartStep.InProdInfo, true));
+				nestParts.ForEach(part => result &= this.DeleteMachinablePart(part.Guid, PartStep.MachinablePart, true));
 			}
 			return result;
 		}
@@ -1183,7 +1184,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Implementation
 
 				// Each list is filled only when partStep contains the matching flag. Only filled
 				// lists give entities to delete.
-				if ((partStep & PartStep.InProduction) == PartStep.InProduction)
+				if ((partStep & PartStep.ToProduce) == PartStep.ToProduce)
 				{
 					entityList1.Fill(false);
 				}
@@ -1192,7 +1193,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Implementation
 				entityList2 = context.EntityManager.GetEntityList(bu.xm(3539), bu.xm(3536), ConditionOperator.Equal, phase.ImplementedEntityId);
 
 				// Treatment into production info entity.
-				if ((partStep & PartStep.InProdInfo) == PartStep.InProdInfo)
+				if ((partStep & PartStep.MachinablePart) == PartStep.MachinablePart)
 				{
 					entityListWhereReference.Fill(false);
 					entityList2.Fill(false);
@@ -1200,7 +1201,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Implementation
 
 				var entityList3 = context.EntityManager.GetEntityList(bu.xm(3524), bu.xm(3536), ConditionOperator.Equal, phase.GetFieldValue(bu.xm(3524)));
 
-				if ((partStep & PartStep.InTempTable) == PartStep.InTempTable)
+				if ((partStep & PartStep.Reference) == PartStep.Reference)
 				{
 					entityList3.Fill(false);
 				}
@@ -1448,21 +1449,21 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Implementation
 			var allowSymmetry = part.AllowSymX || part.AllowSymY;
 
 			// convert the rotation flags of the nestpart into solrozo cam rotation flag.
-			var rotationSymFlag = RotationAuthorization.NoSymXY;
+			var rotationSymFlag = RotationAuthorization.None;
 
 			// The checks run in this order: any rotation, 90 degrees, XY symmetry. The first flag
-			// set wins, and NoSymXY is the default.
+			// set wins, and None is the default.
 			if (part.AllowAnyRotation)
 			{
-				rotationSymFlag = RotationAuthorization.AnyRotation;
+				rotationSymFlag = RotationAuthorization.Any;
 			}
 			else if (part.AllowRotation90)
 			{
-				rotationSymFlag = RotationAuthorization.Allow90;
+				rotationSymFlag = RotationAuthorization.Quarter;
 			}
 			else if (part.AllowSymXY)
 			{
-				rotationSymFlag = RotationAuthorization.AllowSymXY;
+				rotationSymFlag = RotationAuthorization.Half;
 			}
 
 			// The non-short-circuit | makes both values get written.

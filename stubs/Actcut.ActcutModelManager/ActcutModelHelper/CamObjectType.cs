@@ -26,6 +26,8 @@ namespace Actcut.ActcutModelHelper
         /// <summary>The 4.0.3 tube manager's (080) name of Standard (its tube batch's object, as 178 creates it at the same place).</summary>
         BD32_EXETASK = Standard,
         /// <summary>The 4.0.3 tube manager's (080) name of its tubes' object (178 tools its tubes as BeamTubeBar).</summary>
-        Tube = BeamTubeBar
+        Tube = BeamTubeBar,
+        /// <summary>The 4.0.2 wrapper's (135) name of CamNesting (its batch runner's object).</summary>
+        ProductionBill = CamNesting
     }
 }
