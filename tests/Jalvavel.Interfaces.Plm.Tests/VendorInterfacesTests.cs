@@ -92,7 +92,7 @@ namespace Jalvavel.Interfaces.Plm.Tests
                 File.Delete(path);
             }
         }
-        // The Tallalor export's link is out (other versions' pieces); the XML writer it calls is in. It writes its comment lines
+        // The Tallalor export's XML writer (which its per-assembly pass calls). It writes its comment lines
         // first, and the date line's culture (Variables.Culture) reads the language list's hidden strings: it stops there.
         [Fact]
         public void The_Tallalor_writer_stops_at_the_culture_of_its_date_comment()

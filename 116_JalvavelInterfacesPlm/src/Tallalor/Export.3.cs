@@ -5,6 +5,7 @@ using ValvoNia.Cad.Cam3D;
 using ValvoNia.Cad.Cam3D.BaseData;
 using ValvoNia.Cad.Cam3D.ProfileItems;
 using ValvoNia.Cad.Cam3D.ProjectStructure;
+using ProjectStructure = ValvoNia.Cad.Cam3D.ProjectStructure;
 using ValvoNia.Cad.Geometry.Array;
 using ValvoNia.Cad.Geometry.Geometry3D;
 using Jalvavel.Interfaces.Plm.Tallalor.Xml;
@@ -53,14 +54,14 @@ namespace Jalvavel.Interfaces.Plm.Tallalor
                ptkey=part.Key + "_" + partItem.Key;
             // The numeric key is shared across all occurrences of the same part and item pair, so
             // a repeated pair reuses its earlier number instead of taking a new one. Keys start at
-            // eyq plus one, assigned in first-seen order.
-            if(!eyt.ContainsKey(ptkey))
+            // faceCounter plus one, assigned in first-seen order.
+            if(!nameCounters.ContainsKey(ptkey))
             {
-                eyt.Add(ptkey, ++eyq);
+                nameCounters.Add(ptkey, ++faceCounter);
 
             }
-            accessory.PartID = (eyt[ptkey]).ToString();
-            accessory.Key=eyt[ptkey];
+            accessory.PartID = (nameCounters[ptkey]).ToString();
+            accessory.Key=nameCounters[ptkey];
 
             // Parts without a profile item export a length of zero, not an error.
             accessory.PartLength = part.GetPartProfileItem() != null ? ValvoNia.Base.Tools.Math.Round(part.GetPartProfileItem().Length, 6) : 0;
@@ -80,18 +81,18 @@ namespace Jalvavel.Interfaces.Plm.Tallalor
             }
             accessory.Guid = guid;
 
-            accessory.OrderInAssembly = eyo;
+            accessory.OrderInAssembly = solidCounter;
             // Parent defaults to the assembly item's key, or zero when that key has not been
             // registered yet. A zero parent therefore means the assembly entry was not assigned
             // before this part.
-            accessory.ParentKey = eyt.ContainsKey(apkey) ? eyt[apkey]:0;
+            accessory.ParentKey = nameCounters.ContainsKey(apkey) ? nameCounters[apkey]:0;
             // Non-main parts are re-parented to the main part of the assembly, using the key of
             // its first part item. This needs the main part to exist with at least one part item,
             // and its key to be registered first, otherwise the parent becomes zero.
             if(!part.IsMainPart())
             {
                 var mainItem = assembly.GetMainPart().Key + "_" + assembly.GetMainPart().PartItems[0].Key;
-            accessory.ParentKey = eyt.ContainsKey(mainItem) ? eyt[mainItem]:0 ;
+            accessory.ParentKey = nameCounters.ContainsKey(mainItem) ? nameCounters[mainItem]:0 ;
             }
         }
 

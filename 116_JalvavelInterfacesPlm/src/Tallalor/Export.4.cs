@@ -31,7 +31,7 @@ namespace Jalvavel.Interfaces.Plm.Tallalor
                 TSection_Profile_Rectangle_Hollow tsection_Profile_Rectangle_Hollow = new TSection_Profile_Rectangle_Hollow();
                 // A profile of any other type still gets the hollow-rectangle description and an
                 // empty section object. Its dimensions keep their default values.
-                if (profile.Type == SectionType.QUADRO)
+                if (profile.Type == SectionType.M)
                 {
                     M_Profile m_Profile = profile as M_Profile;
                     if (!(m_Profile == null))
@@ -76,7 +76,7 @@ namespace Jalvavel.Interfaces.Plm.Tallalor
                         tsection_Profile_I_Type.InternalDepth = i_Profile.H - profile.GetFlangeThickness(false) * 2.0;
                         tsection_Profile_I_Type.FlangeThickness = i_Profile.E;
                         tsection_Profile_I_Type.OverallWidth = i_Profile.B;
-                        if (profile.SubType == SectionSubType.IPE)
+                        if (profile.SubType == SectionSubType.I1)
                         {
                             // The cast is not null-checked. If a profile has subtype IPE but is
                             // not an I1_Profile, reading R throws a NullReferenceException.
@@ -88,7 +88,7 @@ namespace Jalvavel.Interfaces.Plm.Tallalor
                             tsection_Profile_I_Type.FlangeSlope = 0.0;
                             tsection_Profile_I_Type.EdgeRadius = 0.0;
                         }
-                        else if (profile.SubType == SectionSubType.IPN)
+                        else if (profile.SubType == SectionSubType.I2)
                         {
                             // The cast is not null-checked. A profile with subtype IPN that is not
                             // an I2_Profile makes the next line throw.
@@ -100,7 +100,7 @@ namespace Jalvavel.Interfaces.Plm.Tallalor
                         }
                     }
                 }
-                else if (profile.Type == SectionType.T_Profile)
+                else if (profile.Type == SectionType.T)
                 {
                     T_Profile t_Profile = profile as T_Profile;
                     if (!(t_Profile == null))
@@ -206,7 +206,7 @@ namespace Jalvavel.Interfaces.Plm.Tallalor
                 if (!part.IsMainPart(assembly.Name))
                 {
                     TSection_Profile_Angle tsection_Profile_Angle = new TSection_Profile_Angle();
-                    if (profile.Type == SectionType.L_Profile)
+                    if (profile.Type == SectionType.L)
                     {
                         L_Profile l_Profile = profile as L_Profile;
                         if (!(l_Profile == null))
@@ -271,14 +271,14 @@ namespace Jalvavel.Interfaces.Plm.Tallalor
                 TSection_Profile tsection_Profile = new TSection_Profile();
                 // RECTANGLE must be an RO_Profile and ROUND an RU_Profile for the length to be
                 // set. In every case the description is RO.
-                if (profile.Type == SectionType.RECTANGLE)
+                if (profile.Type == SectionType.RO)
                 {
                     if (!(profile as RO_Profile == null))
                     {
                         accessoryItem.PartLength = profileItem.Length;
                     }
                 }
-                else if (profile.Type == SectionType.ROUND && !(profile as RU_Profile == null))
+                else if (profile.Type == SectionType.RU && !(profile as RU_Profile == null))
                 {
                     accessoryItem.PartLength = profileItem.Length;
                 }

@@ -51,7 +51,7 @@ namespace Jalvavel.Interfaces.Plm.Tallalor
                 // face geometry below, whatever its section type.
                 switch (part.GetProfile().Type)
                 {
-                    case SectionType.Plane:
+                    case SectionType.Plate:
                     case SectionType.Closed:
 
                         SetToolingContourPartAsSectionSectionClosed(profileItem, assemblyItem, assembly, assemblyAssemblyItem, part, partPartItem);
@@ -102,7 +102,7 @@ namespace Jalvavel.Interfaces.Plm.Tallalor
                 {
                     if (part.GetProfile() is not null)
                     {
-                        if (part.GetProfile().Type == SectionType.Plane || part.GetProfile().Type == SectionType.Closed)
+                        if (part.GetProfile().Type == SectionType.Plate || part.GetProfile().Type == SectionType.Closed)
                         {
                             List<Xml.TPositionXYZ> listWithPoints = new List<Xml.TPositionXYZ>();
 
@@ -170,7 +170,7 @@ namespace Jalvavel.Interfaces.Plm.Tallalor
         }
 
         /// <summary>
-        /// Writes every face of the part held in eyy as vertex arrays in the assembly's local
+        /// Writes every face of the part held in faces as vertex arrays in the assembly's local
         /// system. Faces without holes become one polygon each. Faces with holes become triangles.
         /// </summary>
         private void SetToolingContourPartAsAccessoryWithMesh(Xml.TAccessoryItem profileItem, Xml.TAssemblyItem assemblyItem, Assembly assembly, AssemblyItem assemblyAssemblyItem, Part part, PartItem partPartItem)
@@ -199,10 +199,10 @@ namespace Jalvavel.Interfaces.Plm.Tallalor
             {
                 throw new ArgumentNullException("partPartItem");
             }
-            if (this.eyy is not null)
+            if (this.faces is not null)
             {
-                // Parts without an entry in eyy get no FaceVertex.
-                if (this.eyy.ContainsKey(part.Id))
+                // Parts without an entry in faces get no FaceVertex.
+                if (this.faces.ContainsKey(part.Id))
                 {
                     CoordinateSystem3D coordinateSystem3D = GetCoordinateGlobalFacingPartWithMatrix(assemblyItem, assembly, assemblyAssemblyItem);
 
@@ -225,7 +225,7 @@ namespace Jalvavel.Interfaces.Plm.Tallalor
 
                     List<Xml.TPositionXYZ[]> faceVertex = new List<Xml.TPositionXYZ[]>();
 
-                    foreach (Face3D face in this.eyy[part.Id])
+                    foreach (Face3D face in this.faces[part.Id])
                     {
                         if (face.Outline is not null)
                         {
@@ -238,7 +238,7 @@ namespace Jalvavel.Interfaces.Plm.Tallalor
                                 {
                                     Path3D path = face.Outline.Clone() as Path3D;
 
-                                    // The clone is transformed so that the face data in eyy stays
+                                    // The clone is transformed so that the face data in faces stays
                                     // in its own coordinates.
                                     path.TransformBy(new Transformation3D(matrix));
 

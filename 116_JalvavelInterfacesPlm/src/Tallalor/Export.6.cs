@@ -69,7 +69,7 @@ namespace Jalvavel.Interfaces.Plm.Tallalor
                                 TFeatureHole tFeatureHole = null;
                                 switch (hole.Geometry)
                                 {
-                                    case PartHoleGeometry.Circular:
+                                    case PartHoleGeometry.Circle:
                                     case PartHoleGeometry.PartDrilling:
                                         {
                                             // The Create methods return null for a geometry they
@@ -124,7 +124,7 @@ namespace Jalvavel.Interfaces.Plm.Tallalor
                                     }
                                     hole.GetPoints()[i].Clone();
                                     matrix = new Identity3D().Matrix;
-                                    CoordinateSystem3D coordinateSystem3D = this.faa(tAssemblyItem, assembly, assemblyItem, part, hole, i);
+                                    CoordinateSystem3D coordinateSystem3D = this.GetHoleCoordinateSystem(tAssemblyItem, assembly, assemblyItem, part, hole, i);
                                     transformation3D = this.ezx(tAssemblyItem, assembly, assemblyItem, part).FromGlobalToLocal();
                                     // Composition goes right to left. The hole's local frame for
                                     // point i is first taken to global coordinates, then global is
@@ -200,7 +200,7 @@ namespace Jalvavel.Interfaces.Plm.Tallalor
             }
             // Drilling holes are written as circular features, the same as Circular. With diameter
             // 17 the radius is 8.5.
-            if (hole.Geometry == PartHoleGeometry.Circular || hole.Geometry == PartHoleGeometry.PartDrilling)
+            if (hole.Geometry == PartHoleGeometry.Circle || hole.Geometry == PartHoleGeometry.PartDrilling)
             {
                 return new TFeatureHoleCircular()
                 {

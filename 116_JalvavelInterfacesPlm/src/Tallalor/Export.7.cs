@@ -6,12 +6,9 @@ using ValvoNia.Base.Attributes;
 using ValvoNia.Cad.Cam3D;
 using ValvoNia.Cad.Cam3D.ProjectStructure;
 using ValvoNia.Cad.Cam3D.Toolings;
-using ValvoNia.Cad.CamSettings;
 using Jalvavel.Processes.Api.Model.Link;
 using Jalvavel.Processes.Base.Link;
-using SX_XMLUtils;
 using NormeLin.Plm;
-using ValvoNia.Cad.Machines;
 using ValvoNia.Cad.Geometry.Geometry3D;
 using System.Xml;
 using System.Xml.XPath;
@@ -23,11 +20,8 @@ using Jalvavel.Interfaces.Plm.Tallalor.Xml;
 
 namespace Jalvavel.Interfaces.Plm.Tallalor
 {
-    [LinkObjectInfo(linkObjectId: (int)LinkObjectEnum.TallalorExport)]
     public partial class Export : IProjectExport
     {
-
-        public string Name { get; }
 
         private int laserCuttingEntitiesCount;
         private int weldingEntitiesCount;
@@ -76,8 +70,8 @@ namespace Jalvavel.Interfaces.Plm.Tallalor
                                     for (var j = 0; j < weld.AbovePath.Curves.Count; j++)
                                     {
                                         var curve = weld.AbovePath.Curves[j];
-                                        var toolingXWeld = _GetWelding(accessoryXItem, assemblyXItem, assembly, assemblyItem, part, partItem, weld, curve, true);
-                                        // A curve for which _GetWelding returns null uses no
+                                        var toolingXWeld = AddWeld(accessoryXItem, assemblyXItem, assembly, assemblyItem, part, partItem, weld, curve, true);
+                                        // A curve for which AddWeld returns null uses no
                                         // number from either counter.
                                         if (toolingXWeld != null)
                                         {
@@ -115,7 +109,7 @@ namespace Jalvavel.Interfaces.Plm.Tallalor
                                     for (var j = 0; j < weld.BelowPath.Curves.Count; j++)
                                     {
                                         var curve = weld.BelowPath.Curves[j];
-                                        var toolingXWeld = _GetWelding(accessoryXItem, assemblyXItem, assembly, assemblyItem, part, partItem, weld, curve, false);
+                                        var toolingXWeld = AddWeld(accessoryXItem, assemblyXItem, assembly, assemblyItem, part, partItem, weld, curve, false);
                                         if (toolingXWeld != null)
                                         {
                                             var assemItemWeldKey = assembly.Key + spDelimiter3 + assemblyItem.Key + spDelimiter3 + weld.Key;

@@ -6,37 +6,17 @@ using ValvoNia.Base.Tools;
 using ValvoNia.Cad;
 using ValvoNia.Cad.Cam3D;
 using ValvoNia.Cad.Cam3D.BaseData;
-using ValvoNia.Cad.Cam3D.Export.Config.Sequences;
-using ValvoNia.Cad.Cam3D.Export.Config.Structures;
-using ValvoNia.Cad.Cam3D.InterfaceTools;
 using ValvoNia.Cad.Cam3D.ProjectStructure;
 using ValvoNia.Cad.Cam3D.Toolings;
 using ValvoNia.Cad.Geometry.Geometry2D;
 using ValvoNia.Cad.Geometry.Geometry3D;
-using ValvoNia.Cad.Utilities;
-using ValvoNia.Cn.Base.Tools;
-using Jalvavel.Hmi.Cn.Pieces.Plantec;
 using Jalvavel.Interfaces.Plm.Tallalor.Xml;
-using Jalvavel.Interfaces.Plm.Cam.Export.Clamps;
-using Jalvavel.Interfaces.Plm.Cam.Plantec;
 using Jalvavel.Interfaces.Plm.NordaVan.Export;
 using Jalvavel.Interfaces.Plm.Zalmeto.Export;
 using Jalvavel.Processes.Api.Model.Link;
-using Jalvavel.Processes.Api.Model.Process;
-using Jalvavel.Processes.Api.ProcessManagers;
-using Jalvavel.Processes.Api.SPDeclarationTypes.Understanding;
-using Jalvavel.Processes.Api.SPDeclarationTypes.Understanding.Export;
-using Jalvavel.Processes.Api.SPMethods.Data.Project.GetActives;
-using Jalvavel.Processes.Api.SPMethods.Data.Project.Read;
-using Jalvavel.Processes.Api.SPMethods.Export.Exportation;
 using Jalvavel.Processes.Base.Link;
 using ValvoNia.Base.Attributes;
-using ValvoNia.Base.Interfaces;
 using NormeLin.Base.Enums;
-using ZalneBex.Linq;
-using Jalvavel.Processes.Api.Model.Process.ProcessInput;
-using Jalvavel.Processes.Api.SPDeclarationTypes.Cnc.Process;
-using Jalvavel.Processes.Api.SPDeclarationTypes.Plantec.ItemTypes.Piece;
 
 namespace Jalvavel.Interfaces.Plm.Tallalor
 {
@@ -84,7 +64,7 @@ namespace Jalvavel.Interfaces.Plm.Tallalor
         weld.FiletSize = ValvoNia.Base.Tools.Math.Round(System.Math.Max(aAssemblyWeld.AboveLine != null ? aAssemblyWeld.AboveLine.Size : 0, aAssemblyWeld.BelowLine != null ? aAssemblyWeld.BelowLine.Size : 0), 6, false);
         // Stitch mode is on only for the two chain shapes; every other shape exports as a
         // continuous weld.
-        weld.StitchMode = aAssemblyWeld.Shape == AssemblyWeldShape.ChainStaggered || aAssemblyWeld.Shape == AssemblyWeldShape.ChainApart;
+        weld.StitchMode = aAssemblyWeld.Shape == AssemblyWeldShape.Staggered || aAssemblyWeld.Shape == AssemblyWeldShape.Chain;
         weld.AngleAbove = aAssemblyWeld.AboveLine != null ? ValvoNia.Base.Tools.Math.Round(aAssemblyWeld.AboveLine.Angle, 6, false) : 0;
         weld.AngleBelow = aAssemblyWeld.BelowLine != null ? ValvoNia.Base.Tools.Math.Round(aAssemblyWeld.BelowLine.Angle, 6, false) : 0;
         weld.AroundWeld = aAssemblyWeld.Around;
@@ -114,10 +94,10 @@ namespace Jalvavel.Interfaces.Plm.Tallalor
             case AssemblyWeldProcess.SMAW:
               weld.ProcessType = 1;
               break;
-            case AssemblyWeldProcess.MIGMAG:
+            case AssemblyWeldProcess.GMAW:
               weld.ProcessType = 2;
               break;
-            case AssemblyWeldProcess.TIG:
+            case AssemblyWeldProcess.GTAW:
               weld.ProcessType = 3;
               break;
             case AssemblyWeldProcess.LBW:
@@ -216,7 +196,7 @@ namespace Jalvavel.Interfaces.Plm.Tallalor
         throw new ArgumentNullException("GetAssemblyMainPartCoordinateSystemByItem.aPart'");
 
       if (aPart.GetProfile() != null)
-        if (aPart.GetProfile().Type == SectionType.TUBE)
+        if (aPart.GetProfile().Type == SectionType.RO)
           return GetAssemblyMainPartCoordinateSystemTubeByItem(aTAssemblyItem, aAssembly, aAssemblyItem, aPart);
         else
           return GetAssemblyMainPartCoordinateSystemProfileByItem(aTAssemblyItem, aAssembly, aAssemblyItem, aPart);
@@ -237,7 +217,7 @@ namespace Jalvavel.Interfaces.Plm.Tallalor
         throw new ArgumentNullException("GetAssemblyMainPartCoordinateSystemTubeByItem.aAssemblyItem'");
       if (aPart == null)
         throw new ArgumentNullException("GetAssemblyMainPartCoordinateSystemTubeByItem.aPart'");
-      if (aPart.GetProfile() != null && aPart.GetProfile().Type == SectionType.TUBE)
+      if (aPart.GetProfile() != null && aPart.GetProfile().Type == SectionType.RO)
       {
         CoordinateSystem3D result = new CoordinateSystem3D();
         // The origin sits half the profile width along global Y, for example a width of 60 puts it
@@ -269,7 +249,7 @@ namespace Jalvavel.Interfaces.Plm.Tallalor
       if (aPart == null)
         throw new ArgumentNullException("GetAssemblyMainPartCoordinateSystemProfileByItem.aPart'");
 
-      if (aPart.GetProfile() != null && aPart.GetProfile().Type != SectionType.TUBE)
+      if (aPart.GetProfile() != null && aPart.GetProfile().Type != SectionType.RO)
       {
         CoordinateSystem3D result = new CoordinateSystem3D();
         // For non-tube profiles the origin is left at its default, local X is global X and local Z

@@ -3,29 +3,17 @@ using Newtonsoft.Json;
 using ValvoNia.Base;
 using ValvoNia.Cad;
 using ValvoNia.Cad.Cam3D;
-using ValvoNia.Cad.Cam3D.Materials;
 using ValvoNia.Cad.Cam3D.ProjectStructure;
 using ValvoNia.Cad.Cam3D.Toolings;
 using ValvoNia.Cad.Geometry.Geometry2D;
 using ValvoNia.Cad.Geometry.Geometry3D;
-using ValvoNia.Cs;
-using ValvoNia.Cs.Base;
-using NormeLin.Tallalor;
 using Jalvavel.Graphics;
 using Jalvavel.Graphics.Solids;
 using Jalvavel.Hmi;
 using Jalvavel.Interfaces.Plm.Tallalor.Xml;
 using Jalvavel.Processes.Api.Model;
 using Jalvavel.Processes.Api.Model.Link;
-using Jalvavel.Processes.Base.Auth;
 using Jalvavel.Processes.Base.Link;
-using Jalvavel.Processes.Data.Auth;
-using Jalvavel.Processes.Data.Cad.Cam3d;
-using Jalvavel.Processes.Data.Cad.Cam3d.Project;
-using Jalvavel.Processes.Data.Plm;
-using Jalvavel.Processes.Plm.Cad.Cam3d;
-using Jalvavel.Processes.Project;
-using Jalvavel.Processes.Project.Steps;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -127,7 +115,7 @@ namespace Jalvavel.Interfaces.Plm.Tallalor
         {
             if (graphics != null)
             {
-                if (graphics.Type == Jalvavel.Graphics.EntityType.Parte)
+                if (graphics.Type == Jalvavel.Graphics.EntityType.Part)
                 {
                     // An Id of -1 or below marks a part without a valid identity, and no solid is
                     // built for it.
@@ -165,7 +153,7 @@ namespace Jalvavel.Interfaces.Plm.Tallalor
                                 // oldFast is true only when the chosen profile data is in the
                                 // deformed state. It decides both which feature sets are read and
                                 // how IList outlines are handled.
-                                oldFast = data.ItemData.Deformation == Jalvavel.Graphics.DeformationState.Deformata;
+                                oldFast = data.ItemData.Deformation == Jalvavel.Graphics.DeformationState.Deformed;
                             }
                             outlines = null;
                             inlines = null;
@@ -175,7 +163,7 @@ namespace Jalvavel.Interfaces.Plm.Tallalor
                             // For tubes, the deformed outline and inline sets are preferred when
                             // the profile data is deformed, and the plain sets are used when no
                             // deformed set exists.
-                            if (profileType == Jalvavel.Graphics.ProfileType.Tubo)
+                            if (profileType == ValvoNia.Cad.Cam3D.ProfileType.Tube)
                             {
                                 if (oldFast)
                                 {
@@ -226,7 +214,7 @@ namespace Jalvavel.Interfaces.Plm.Tallalor
                                     }
                                     if (solid != null)
                                     {
-                                        if (profileType == Jalvavel.Graphics.ProfileType.Tubo)
+                                        if (profileType == ValvoNia.Cad.Cam3D.ProfileType.Tube)
                                         {
                                             if (outlines != null)
                                             {
@@ -260,7 +248,7 @@ namespace Jalvavel.Interfaces.Plm.Tallalor
                                                                                     // The intersection is taken against the working
                                                                                     // solid as it stands now, so earlier outlines affect
                                                                                     // the later ones.
-                                                                                    currentSolid = Jalvavel.Graphics.EyeshotHelper.GetSolidByIntersection(solid, profileSolid, false);
+                                                                                    currentSolid = GetSolidByIntersection(solid, profileSolid, false);
                                                                                     solidParts.Add(currentSolid);
                                                                                 }
                                                                                 else if (outline.ElementData.Subtype == Jalvavel.Graphics.ElementSubtype.IList)
@@ -286,7 +274,7 @@ namespace Jalvavel.Interfaces.Plm.Tallalor
                                                                                                 var lastSolid = solidParts[sIndex];
                                                                                                 // The difference uses the current working solid, the
                                                                                                 // paired UList part and this profile together.
-                                                                                                currentSolid = Jalvavel.Graphics.EyeshotHelper.GetSolidByRemoveDifference(solid, lastSolid, profileSolid, false);
+                                                                                                currentSolid = GetSolidByRemoveDifference(solid, lastSolid, profileSolid, false);
                                                                                             }
                                                                                         }
                                                                                     }
@@ -342,7 +330,7 @@ namespace Jalvavel.Interfaces.Plm.Tallalor
                                                                                 // the previous removal. If a removal gives null,
                                                                                 // that step is skipped and the solid stays as it
                                                                                 // was.
-                                                                                var currentSolid = Jalvavel.Graphics.EyeshotHelper.GetSolidByRemove(solid, profileSolid, false);
+                                                                                var currentSolid = GetSolidByRemove(solid, profileSolid, false);
                                                                                 if (currentSolid != null)
                                                                                 {
                                                                                     solid = currentSolid;
@@ -382,7 +370,7 @@ namespace Jalvavel.Interfaces.Plm.Tallalor
                                                                             {
                                                                                 // Breaks are removed one after another. A removal
                                                                                 // that gives null leaves the solid unchanged.
-                                                                                var currentSolid = Jalvavel.Graphics.EyeshotHelper.GetSolidByRemove(solid, profileSolid, false);
+                                                                                var currentSolid = GetSolidByRemove(solid, profileSolid, false);
                                                                                 if (currentSolid != null)
                                                                                 {
                                                                                     solid = currentSolid;
@@ -419,7 +407,7 @@ namespace Jalvavel.Interfaces.Plm.Tallalor
                                                                             {
                                                                                 // Macros are removed after all breaks, working from
                                                                                 // the solid those removals left.
-                                                                                var currentSolid = Jalvavel.Graphics.EyeshotHelper.GetSolidByRemove(solid, profileSolid, false);
+                                                                                var currentSolid = GetSolidByRemove(solid, profileSolid, false);
                                                                                 if (currentSolid != null)
                                                                                 {
                                                                                     solid = currentSolid;

@@ -10,8 +10,9 @@ namespace Jalvavel.Interfaces.Plm.Tallalor
 {
   /// <summary>
   /// The export's members that Run and ExportAssemblyToXml call and no piece of this version holds. Export.3-9 are other
-  /// versions' copies (over fields and types in no part), so nothing shows the mesh, coordinate system, accessory and hole
-  /// steps: each throws, and an assembly stops at its first part mesh with that message.
+  /// versions' pieces whose routines have other names and shapes (GeneratePart, AddHoles, GetSolidIntersect ...), so
+  /// nothing shows this version's mesh, coordinate system, accessory and hole steps: each throws, and an assembly stops at
+  /// its first part mesh with that message. Below them, the routines that Export.3-9 call and no piece holds.
   /// </summary>
   public partial class Export
   {
@@ -71,5 +72,83 @@ namespace Jalvavel.Interfaces.Plm.Tallalor
     {
       throw new NotSupportedException("Tallalor export: CreateFeatureHoleSlotted is in no piece of this version");
     }
+
+    // Routines that the other versions' pieces Export.3-.8 call and no piece holds (their names are another build's);
+    // nothing shows which frame or section each builds, so each throws.
+    private CoordinateSystem3D GetPartTransform(TAssemblyItem structureNode, ProjectStructure.Assembly assembly, AssemblyItem assemblyItem)
+    {
+      throw new NotImplementedException("Tallalor export: GetPartTransform: no piece shows the frame it returns");
+    }
+
+    private CoordinateSystem3D GetAccessotyPositionSystem(TAssemblyItem structureNode, ProjectStructure.Assembly assembly, AssemblyItem assemblyItem, Part part)
+    {
+      throw new NotImplementedException("Tallalor export: GetAccessotyPositionSystem: no piece shows the frame it returns");
+    }
+
+    private CoordinateSystem3D GetTransformationGlobalFacingPartLocalZero(TAssemblyItem structureNode, ProjectStructure.Assembly assembly, AssemblyItem assemblyItem, Part part)
+    {
+      throw new NotImplementedException("Tallalor export: GetTransformationGlobalFacingPartLocalZero: no piece shows the frame it returns");
+    }
+
+    private CoordinateSystem3D GetCoordinateGlobalFacingPartWithMatrix(TAssemblyItem structureNode, ProjectStructure.Assembly assembly, AssemblyItem assemblyItem)
+    {
+      throw new NotImplementedException("Tallalor export: GetCoordinateGlobalFacingPartWithMatrix: no piece shows the frame it returns");
+    }
+
+    /// <summary>Export.6's frame of the assembly item that a hole point is taken into (an obfuscated name of another build).</summary>
+    private CoordinateSystem3D ezx(TAssemblyItem structureNode, ProjectStructure.Assembly assembly, AssemblyItem assemblyItem, Part part)
+    {
+      throw new NotImplementedException("Tallalor export: ezx: no piece shows the frame it returns");
+    }
+
+    private void GenerateStiffener(TAccessoryItem accessoryItem, TAssemblyItem structureNode, ProjectStructure.Assembly assembly, AssemblyItem assemblyItem, Part part, PartItem partItem)
+    {
+      throw new NotImplementedException("Tallalor export: GenerateStiffener: no piece shows the section it builds");
+    }
+
+    private void GeneratePlate(TAccessoryItem accessoryItem, TAssemblyItem structureNode, ProjectStructure.Assembly assembly, AssemblyItem assemblyItem, Part part, PartItem partItem)
+    {
+      throw new NotImplementedException("Tallalor export: GeneratePlate: no piece shows the section it builds");
+    }
+
+    private void GenerateBilge(TAccessoryItem accessoryItem, TAssemblyItem structureNode, ProjectStructure.Assembly assembly, AssemblyItem assemblyItem, Part part, PartItem partItem)
+    {
+      throw new NotImplementedException("Tallalor export: GenerateBilge: no piece shows the section it builds");
+    }
+
+    private void GenerateDoubleBottom(TAccessoryItem accessoryItem, TAssemblyItem structureNode, ProjectStructure.Assembly assembly, AssemblyItem assemblyItem, Part part, PartItem partItem)
+    {
+      throw new NotImplementedException("Tallalor export: GenerateDoubleBottom: no piece shows the section it builds");
+    }
+
+    private void GenerateBrace(TAccessoryItem accessoryItem, TAssemblyItem structureNode, ProjectStructure.Assembly assembly, AssemblyItem assemblyItem, Part part, PartItem partItem)
+    {
+      throw new NotImplementedException("Tallalor export: GenerateBrace: no piece shows the section it builds");
+    }
+
+    // The solid booleans that Export.9's GetSolidIntersect calls as Jalvavel.Graphics.EyeshotHelper's, a class in no part
+    // (written there, it would hide ValvoNia.Cad.Graphics.EyeshotHelper in the 41 files that name it bare): they rest on
+    // the 3D engine's solid booleans, which the Eyeshot stand-in does not compute, so each throws.
+    private static devDept.Eyeshot.Entities.Solid GetSolidByIntersection(devDept.Eyeshot.Entities.Solid solid, devDept.Eyeshot.Entities.Solid tool, bool fast)
+    {
+      throw new NotSupportedException("Tallalor export: GetSolidByIntersection: the Eyeshot stand-in computes no solid booleans");
+    }
+
+    private static devDept.Eyeshot.Entities.Solid GetSolidByRemoveDifference(devDept.Eyeshot.Entities.Solid solid, devDept.Eyeshot.Entities.Solid part, devDept.Eyeshot.Entities.Solid tool, bool fast)
+    {
+      throw new NotSupportedException("Tallalor export: GetSolidByRemoveDifference: the Eyeshot stand-in computes no solid booleans");
+    }
+
+    private static devDept.Eyeshot.Entities.Solid GetSolidByRemove(devDept.Eyeshot.Entities.Solid solid, devDept.Eyeshot.Entities.Solid tool, bool fast)
+    {
+      throw new NotSupportedException("Tallalor export: GetSolidByRemove: the Eyeshot stand-in computes no solid booleans");
+    }
+
+    // Export.7's weld key separators (another build's texts): nothing shows them, so each read throws.
+    private static string spDelimiter2 => throw new NotImplementedException("Tallalor export: spDelimiter2: no piece shows its text");
+
+    private static string spDelimiter3 => throw new NotImplementedException("Tallalor export: spDelimiter3: no piece shows its text");
+
+    private static string spDelimiter4 => throw new NotImplementedException("Tallalor export: spDelimiter4: no piece shows its text");
   }
 }

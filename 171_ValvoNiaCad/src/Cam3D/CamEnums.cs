@@ -84,7 +84,10 @@ namespace ValvoNia.Cad.Cam3D
         [TradKeyWordAttribute("Soudure procede SW")]
         SW,
         // 017 ExportCAM3D (chosen)
-        Unknown = 33
+        Unknown = 33,
+        // Other-version members that 116's Tallalor export (Export.8, its weld process codes) names; own values (chosen).
+        BEAMCUT = 34,
+        PLASMACUT = 35
     }
 
     /// <summary>

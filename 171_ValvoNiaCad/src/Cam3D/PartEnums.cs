@@ -253,6 +253,8 @@ namespace ValvoNia.Cad.Cam3D
         Inner,
         Out,
         ProfileContour,
+        // Other-version member that 116's Tallalor export (Export.5) takes a plate's section outline from; own value (chosen).
+        Sawing,
     }
 
     /// <summary>
@@ -529,6 +531,8 @@ namespace ValvoNia.Cad.Cam3D
         Single,
         // Other-version member that 116's Velsato TDK manual setup screen (FormManualSetupTDKManager) tells its cut holes by; own value (chosen).
         Cut,
+        // Other-version member that 116's Tallalor export (Export.6) writes as a circular hole beside Circle; own value (chosen).
+        PartDrilling,
     }
 
     /// <summary>

@@ -284,5 +284,16 @@ namespace ValvoNia.Cad.Cam3D
 		PUT = 151,
 		// Other-version member that 057's OdP mapper gives Z-shaped MSPF profiles; no part gives its meaning or value: chosen.
 		oT = 152,
+		// Other-version (ship-building) sections that 116's Tallalor export (Export.3) dispatches its section generators on; own values (chosen).
+		ELEMENT_CURVE = 153,
+		CUBE = 154,
+		STG = 155,
+		PLATE_CURVED_SURFACE = 156,
+		PLATE_V_SECTION = 157,
+		PLATE_CURVE = 158,
+		PLATE = 159,
+		ANGLE = 160,
+		BAR_LYR = 161,
+		BAR_HP = 162,
 	}
 }

@@ -57,5 +57,8 @@ namespace Jalvavel.Graphics
 		// Other-version members that 082's ComputeWeldingSymbolProcess/AddWeldingSymbolsAssemblyAction name; own values (chosen).
 		Window = 40,
 		Pierced = 41,
+		// Other-version members that 116's Tallalor export (Export.9, a tube's outline solids) tells apart; own values (chosen).
+		UList = 42,
+		IList = 43,
 	}
 }

@@ -15,5 +15,8 @@ namespace devDept.Geometry
         }
 
         public int V3 { get; set; }
+
+        /// <summary>The three vertex indices in order (V1, V2, V3).</summary>
+        public int[] ToArray() => new[] { V1, V2, V3 };
     }
 }
