@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using System.Linq;
 using ValvoNia.Base.Extensions;
 using Jalvavel.WorkshopAssistant.Modules;
+using Data = NormeLin;
+using Core = ValvoNia;
 
 namespace Jalvavel.WorkshopAssistant
 {
@@ -50,7 +52,7 @@ namespace Jalvavel.WorkshopAssistant
         /// Returns null only when the bar label dialog is cancelled; every row's INPUT_QTY is then
         /// zeroed.
         /// </summary>
-        public List<Processes.Plm.Report.LabelResult> Run(List<Data.Plm.Feedback.View_Feedback_Man.View_Feedback_Man_Row> viewFeedbackManRowList, bool isBar)
+        public List<Processes.Plm.LabelResult> Run(List<Data.Plm.Feedback.View_Feedback_Man.View_Feedback_Man_Row> viewFeedbackManRowList, bool isBar)
         {
             Processes.Plm.Cnc.SelectProcessingList selectProcessingList;
 
@@ -132,7 +134,7 @@ namespace Jalvavel.WorkshopAssistant
                     }
                 }
 
-                var results = new List<Processes.Plm.Report.LabelResult>();
+                var results = new List<Processes.Plm.LabelResult>();
 
                 foreach (var selectProcessing in selectProcessingList)
                 {
@@ -178,7 +180,7 @@ namespace Jalvavel.WorkshopAssistant
 
                         // The label quantity is aligned to the final input quantity before the
                         // label is returned.
-                        if (selectProcessing.PartLabelSelection is Processes.Plm.Report.LabelResult label)
+                        if (selectProcessing.PartLabelSelection is Processes.Plm.LabelResult label)
                         {
                             label.UpdateQuantity(selectProcessing.ViewFeedbackManRow.INPUT_QTY.ToInt32(0));
 
@@ -196,7 +198,7 @@ namespace Jalvavel.WorkshopAssistant
             return null;
         }
 
-        public void PrintLabels(IEnumerable<Processes.Plm.Report.LabelResult> labelResults)
+        public void PrintLabels(IEnumerable<Processes.Plm.LabelResult> labelResults)
         {
             var labelManager = new Labels.LabelsManager(_context);
 
@@ -206,15 +208,15 @@ namespace Jalvavel.WorkshopAssistant
 
                 e.ReportContext = rc;
 
-                rc.ReportModule = Core.Base.TradCombos.ReportModule.Labels;
+                rc.ReportModule = Core.Base.TradCombos.ReportModule.PartLabel;
                 rc.UserId = Core.Base.CurrentUser.ID;
 
-                var p = rc.AddParam("PCS_ID", "PCS_ID", Edition.ReportParamType.Number);
+                var p = rc.AddParam("PCS_ID", "PCS_ID", Edition.ReportParamType.Integer);
                 // PcnId and BarId are read from a cast to ProcessingBarLabel, so any other label
                 // type throws here.
                 p.Value = ((Data.Plm.Feedback.ProcessingBarLabel)e.ProcessingEntityLabel).PcnId;
 
-                var barParam = rc.AddParam("BAR_ID", "BAR_ID", Edition.ReportParamType.Number);
+                var barParam = rc.AddParam("BAR_ID", "BAR_ID", Edition.ReportParamType.Integer);
                 barParam.Value = ((Data.Plm.Feedback.ProcessingBarLabel)e.ProcessingEntityLabel).BarId;
             };
 
@@ -224,15 +226,15 @@ namespace Jalvavel.WorkshopAssistant
 
                 e.ReportContext = rc;
 
-                rc.ReportModule = Core.Base.TradCombos.ReportModule.RemainLabels;
+                rc.ReportModule = Core.Base.TradCombos.ReportModule.RemainLabel;
                 rc.UserId = Core.Base.CurrentUser.ID;
 
-                var p = rc.AddParam("BAR_ID", "BAR_ID", Edition.ReportParamType.Number);
+                var p = rc.AddParam("BAR_ID", "BAR_ID", Edition.ReportParamType.Integer);
                 // The remain label's BAR_ID parameter is filled from PcnId, not from BarId.
                 p.Value = ((Data.Plm.Feedback.ProcessingBarLabel)e.ProcessingEntityLabel).PcnId;
             };
 
-            labelManager.PrintLabels(new Processes.Plm.Report.LabelResultList(labelResults));
+            labelManager.PrintLabels(new Processes.Plm.LabelResultList(labelResults));
         }
 
         /// <summary>
@@ -296,7 +298,7 @@ namespace Jalvavel.WorkshopAssistant
                     var pbl = Data.Plm.Feedback.ProcessingBarLabel.GetFromViewFeedbackManRow(viewFeedbackManRow);
 
                     selectProcessing.PartLabelSelection =
-                        new Processes.Plm.Report.LabelResult(pbl, pcsStockInfo, null, true);
+                        new Processes.Plm.LabelResult(pbl, pcsStockInfo, null, true);
                 }
 
                 selectProcessingList.Add(selectProcessing);
@@ -312,7 +314,7 @@ namespace Jalvavel.WorkshopAssistant
         Processes.Plm.Cnc.SelectProcessingList PrepareSelectBarProcessingWithLabels(List<Data.Plm.Feedback.View_Feedback_Man.View_Feedback_Man_Row> viewFeedbackManRowList)
         {
             var selectProcessingList = new Processes.Plm.Cnc.SelectProcessingList();
-            Processes.Plm.Report.LabelResult[] labelResults;
+            Processes.Plm.LabelResult[] labelResults;
 
             using (var formLabelsManager = new Forms.FormBarsLabelManager(_context,
                 Data.Plm.Feedback.ProcessingBarLabel.GetFromViewFeedbackManRowList(viewFeedbackManRowList),

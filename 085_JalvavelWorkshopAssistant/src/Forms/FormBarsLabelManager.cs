@@ -18,6 +18,10 @@ using Jalvavel.Edition;
 using DevComponents.DotNetBar.Controls;
 using Jalvavel.Processes.Api.Model;
 using MessageBox = ElnoRa.MessageBox;
+using Data = NormeLin;
+using Core = ValvoNia;
+using Log = ValvoNia.UI.Log;
+using Variables = ValvoNia.Base.Variables;
 
 namespace Jalvavel.WorkshopAssistant.Forms
 {
@@ -28,12 +32,12 @@ namespace Jalvavel.WorkshopAssistant.Forms
         /// <summary>   The processing list. </summary>
         Data.Plm.Feedback.ProcessingBarLabel[] processingList = null;
         /// <summary>   List of results. </summary>
-        Processes.Plm.Report.LabelResultList resultList = null;
+        Processes.Plm.LabelResultList resultList = null;
         /// <summary>   Gets the result list. </summary>
         ///
         /// <value> The result list. </value>
 
-        public Processes.Plm.Report.LabelResultList ResultList { get { return this.resultList; } }
+        public Processes.Plm.LabelResultList ResultList { get { return this.resultList; } }
         /// <summary>   The current bar. </summary>
         Data.Plm.Feedback.ProcessingBarLabel currentBar = null;
         /// <summary>   Information about the current stock. </summary>
@@ -62,7 +66,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
 
             this.processingList = processingList;
 
-            this.resultList = new Processes.Plm.Report.LabelResultList();
+            this.resultList = new Processes.Plm.LabelResultList();
 
             this.Form.tvPartList.Nodes.Clear();
 
@@ -73,7 +77,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
             unitConverter = new UnitConverter
             {
                 SP_Type = Core.Base.Enums.MeasurementType.Length,
-                SP_Unite = (Variables.LocalSettings.ProductionFeedbackOptions.Unit == 0) ? Core.Base.Enums.Unite.milimeter : Core.Base.Enums.Unite.inch,
+                SP_Unite = (Variables.LocalSettings.ProductionFeedbackOptions.Unit == 0) ? Core.Base.Enums.Unite.Metrique : Core.Base.Enums.Unite.Imperial,
             };
 
             // Bar mode shows the bar tab, hides the info panel, and uses the bar-list title for
@@ -303,7 +307,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
                     // A bar node with a quantity of 0 adds nothing to the result list.
                     if (labelEntities.Count > 0)
                     {
-                        this.resultList.Add(new Processes.Plm.Report.LabelResult((Data.Plm.Feedback.ProcessingBarLabel)labelNodeCurrent.Tag, null, labelEntities, true));
+                        this.resultList.Add(new Processes.Plm.LabelResult((Data.Plm.Feedback.ProcessingBarLabel)labelNodeCurrent.Tag, null, labelEntities, true));
                     }
                 }
 
@@ -389,7 +393,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
 
                     // In part mode a result is added for every confirmed bar, even when its label
                     // list is empty. In bar mode, a bar with no labels gets no entry.
-                    this.resultList.Add(new Processes.Plm.Report.LabelResult(currentBar, this.currentStockInfo, labelEntities, true));
+                    this.resultList.Add(new Processes.Plm.LabelResult(currentBar, this.currentStockInfo, labelEntities, true));
 
                 }
             }

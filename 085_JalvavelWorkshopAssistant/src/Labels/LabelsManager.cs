@@ -235,8 +235,8 @@ namespace Jalvavel.WorkshopAssistant.Labels
           // The remnant report row is only loaded when at least one result is a remnant or remnant
           // supply label, so a list with neither never reads the remnant report.
           if ( labelResults.Any( labelResult =>
-            labelResult.ProcessingTypeLabel() == Labo.Culture.labels.label_Remains ||
-            labelResult.ProcessingTypeLabel() == Labo.Culture.labels.label_RemainsSupply ) )
+            labelResult.ProcessingTypeLabel() == "BAR" ||
+            labelResult.ProcessingTypeLabel() == "PLATE" ) )
           {
             Log.WriteLog( LogEventType.Information, "Get remainReport dans crfull" );
             Log.WriteLog( LogEventType.Information, "ReportCRFull_Factory.GetById - Start" );
@@ -500,10 +500,10 @@ namespace Jalvavel.WorkshopAssistant.Labels
                           if ( PCS_ID > 0 )
                           {
                             filter = new ReportFilter( CurrentCompany.ID, TradCombos.ReportModule.Undefined,
-                              FilterDataType.NoFilter );
+                              FilterDataType.None );
                             ReportFilterIdListCriteria plmReportFilterIdListCriteria =
-                              new ReportFilterIdListCriteria( FilterDataType.Processing_,
-                                FilterData.GetTable( FilterDataType.Processing_ ) );
+                              new ReportFilterIdListCriteria( FilterDataType.ProcessingMonitorMan,
+                                FilterData.GetTable( FilterDataType.ProcessingMonitorMan ) );
                             plmReportFilterIdListCriteria.Check = true;
                             plmReportFilterIdListCriteria.Values.Add( PCS_ID );
                             filter.CriteriaList.Add( plmReportFilterIdListCriteria.Type,
@@ -547,7 +547,7 @@ namespace Jalvavel.WorkshopAssistant.Labels
       result.ReportModule = TradCombos.ReportModule.PartLabel;
       result.UserId = CurrentUser.ID;
       result.AddParam( Labo.Culture.labels.label_DocumentID,
-        ReportParamType.Select ).Value = localizeReport.labelReports_PCS_ID;
+        ReportParamType.Integer ).Value = localizeReport.labelReports_PCS_ID;
       return result;
     }
 
@@ -567,19 +567,19 @@ namespace Jalvavel.WorkshopAssistant.Labels
         , processingEntityLabel.Quantity ) };
 
       SetStockInfos( labelInfos, result );
-      result.AddParam( PARAM_INFOS_KEY, PARAM_INFO_HEADERS_KEY, ReportParamType.List_ ).Value =
+      result.AddParam( PARAM_INFOS_KEY, PARAM_INFO_HEADERS_KEY, ReportParamType.IntegerList ).Value =
         labelInfos;
 
       if ( processingEntityLabel is ProcessingBarLabel processingBarLabel )
       {
-        result.AddParam( PARAM_BAR_ID_KEY, PARAM_BAR_ID_HEADER_KEY, ReportParamType.List_ ).Value =
+        result.AddParam( PARAM_BAR_ID_KEY, PARAM_BAR_ID_HEADER_KEY, ReportParamType.IntegerList ).Value =
           processingBarLabel.BarId;
       }
       else
       {
         // Any label that is not a bar label is cast to a plate label, so another label type throws
         // InvalidCastException here.
-        result.AddParam( PARAM_BAR_ID_KEY, PARAM_BAR_ID_HEADER_KEY, ReportParamType.List_ ).Value =
+        result.AddParam( PARAM_BAR_ID_KEY, PARAM_BAR_ID_HEADER_KEY, ReportParamType.IntegerList ).Value =
           ( ( ProcessingPlateLabel )processingEntityLabel ).BarId;
       }
       return result;
@@ -599,7 +599,7 @@ namespace Jalvavel.WorkshopAssistant.Labels
           {
             if ( ( res.LabelEntityList != null ) && ( res.LabelEntityList.Count > 0 ) )
             {
-              if ( res.ProcessingTypeLabel() == Labo.Culture.labels.label_Remains )
+              if ( res.ProcessingTypeLabel() == "BAR" )
               {
                 return ( ( ProcessingEntityLabel )res.ProcessingBarLabel ).PcsId > 0;
               }
@@ -615,7 +615,7 @@ namespace Jalvavel.WorkshopAssistant.Labels
           {
             if ( ( res.LabelEntityList != null ) && ( res.LabelEntityList.Count > 0 ) )
             {
-              if ( res.ProcessingTypeLabel() == Labo.Culture.labels.label_RemainsSupply )
+              if ( res.ProcessingTypeLabel() == "PLATE" )
               {
                 return res.ProcessingPlateLabel != null &&
                        ( ( ProcessingEntityLabel )res.ProcessingPlateLabel ).PcsId > 0;
@@ -637,12 +637,12 @@ namespace Jalvavel.WorkshopAssistant.Labels
         {
           reportContextInfoRemains.AddParam( PARAM_INFO_HEADERS_KEY,
             localizeReport.labelReports_PCS_ID,
-            ReportParamType.Select ).Value
+            ReportParamType.Integer ).Value
             = l[ 0 ].Item1;
         }
         else
         {
-          reportContextInfoRemains.AddParam( PARAM_INFO_HEADERS_KEY, PARAM_INFOS_KEY, ReportParamType.List_ ).Value =
+          reportContextInfoRemains.AddParam( PARAM_INFO_HEADERS_KEY, PARAM_INFOS_KEY, ReportParamType.IntegerList ).Value =
             l.Select( tpl => tpl.Item1 ).ToArray();
         }
 
@@ -711,7 +711,7 @@ namespace Jalvavel.WorkshopAssistant.Labels
             }
           }
           generateTrackingLabelsArgsDto.LabelsInfos = trackingLabelsInfoDtos;
-          generateTrackingLabelsArgsDto.BarcodeType = TrackingLabelBarcodeType.Code128;
+          generateTrackingLabelsArgsDto.BarcodeType = TrackingLabelBarcodeType.Barcode;
           reportContextInfoRemains.AddParam( PARAM_STOCK_LABELS_KEY, ReportParamType.Object ).Value =
             generateTrackingLabelsArgsDto;
         }

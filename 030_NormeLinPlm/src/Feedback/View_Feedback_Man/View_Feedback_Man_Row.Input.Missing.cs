@@ -31,5 +31,12 @@ namespace NormeLin.Plm.Feedback.View_Feedback_Man
             get { return this["INPUT_WS"]; }
             set { this["INPUT_WS"] = value; }
         }
+
+        // (s27) The CNC data the workstation's exporter returned for the entry, which 085's CncManager sets.
+        public object INPUT_CNC_DATA
+        {
+            get { return this["INPUT_CNC_DATA"]; }
+            set { this["INPUT_CNC_DATA"] = value; }
+        }
     }
 }
