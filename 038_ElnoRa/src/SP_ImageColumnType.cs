@@ -155,6 +155,8 @@ namespace ElnoRa
         zoom,
         image,
         // the details column of 085's welding form (FormAssemblyWeldingPFManager), another version's member; the cell draws no icon for it (chosen)
-        ViewDetails
+        ViewDetails,
+        // The image columns of 053's affair-screen column builder (BuildViewColumns: the project's sale and revision flags, the part's revision, quality request, fabrication category, generic and model flags), another version's members; the cell draws no icon for them (chosen)
+        Sale, Ordo, Revision, ControlRequest, OfCategorie, Generic, Model
     }
 }

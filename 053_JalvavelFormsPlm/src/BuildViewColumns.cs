@@ -195,10 +195,10 @@ namespace Jalvavel.Forms.Plm
             dataGridViewColumnTextBoxProjCode.Frozen = true;
             // The scan image column is added only under long-term backup archiving, and it is
             // frozen with the others in the left block.
-            if (Param.ArcManagement == ArchiveManagement.LongTermBackup)
+            if (Param.ArcManagement == ArchiveManagement.Enabled)
             {
                 // Pour l'affichage des images
-                DataGridViewColumn dataGridViewColumnImageScn = SP_DataGridViewColumn.AddImageColumn(Param.ProjFlagScn, SP_ImageColumnType.DocScan, true);
+                DataGridViewColumn dataGridViewColumnImageScn = SP_DataGridViewColumn.AddImageColumn(Param.ProjFlagScn, SP_ImageColumnType.ArcState, true);
                 DataGridView.Columns.Add(dataGridViewColumnImageScn);
                 dataGridViewColumnImageScn.Frozen = true;
                 // Tooltip keys are the column key with "Tooltip" appended, so renaming a flag key
@@ -215,7 +215,7 @@ namespace Jalvavel.Forms.Plm
             if (Param.PartChecking == true)
             {
                 // Pour l'affichage des images
-                DataGridViewColumn dataGridViewColumnImageRef = SP_DataGridViewColumn.AddImageColumn(Param.ProjFlagRef, SP_ImageColumnType.PartChecking, true);
+                DataGridViewColumn dataGridViewColumnImageRef = SP_DataGridViewColumn.AddImageColumn(Param.ProjFlagRef, SP_ImageColumnType.PartCheckState, true);
                 DataGridView.Columns.Add(dataGridViewColumnImageRef);
                 dataGridViewColumnImageRef.Frozen = true;
                 dataGridViewColumnImageRef.ToolTipText = Traduction.TradWord(Param.ProjFlagRef + "Tooltip");
@@ -242,7 +242,7 @@ namespace Jalvavel.Forms.Plm
                 if (bPhase == false)
                 {
                     // Pour l'affichage des images
-                    dataGridViewColumnImageFabriq = SP_DataGridViewColumn.AddImageColumn(Param.ProjFlagFabriq, SP_ImageColumnType.TriggerProd, false);
+                    dataGridViewColumnImageFabriq = SP_DataGridViewColumn.AddImageColumn(Param.ProjFlagFabriq, SP_ImageColumnType.InProduction, false);
                     DataGridView.Columns.Add(dataGridViewColumnImageFabriq);
                     dataGridViewColumnImageFabriq.ToolTipText = Traduction.TradWord(Param.ProjFlagFabriq + "Tooltip");
                     dataGridViewColumnImageFabriq.Frozen = true;
@@ -252,7 +252,7 @@ namespace Jalvavel.Forms.Plm
             if (Param.GestionProduit == true)
             {
                 // Pour l'affichage des images
-                DataGridViewColumn dataGridViewColumnImageNomencl = SP_DataGridViewColumn.AddImageColumn(Param.ProjFlagNomencl, SP_ImageColumnType.Nomencl, true);
+                DataGridViewColumn dataGridViewColumnImageNomencl = SP_DataGridViewColumn.AddImageColumn(Param.ProjFlagNomencl, SP_ImageColumnType.Product, true);
                 DataGridView.Columns.Add(dataGridViewColumnImageNomencl);
                 dataGridViewColumnImageNomencl.ToolTipText = Traduction.TradWord(Param.ProjFlagNomencl + "Tooltip");
                 dataGridViewColumnImageNomencl.Frozen = true;
@@ -265,7 +265,7 @@ namespace Jalvavel.Forms.Plm
                 // from the Param value directly.
                 string strProjFlagGed = Param.ProjFlagGed;
                 // Pour l'affichage des images
-                DataGridViewColumn dataGridViewcolumnImgGed = SP_DataGridViewColumn.AddImageColumn(Param.ProjFlagGed, SP_ImageColumnType.Ged, true);
+                DataGridViewColumn dataGridViewcolumnImgGed = SP_DataGridViewColumn.AddImageColumn(Param.ProjFlagGed, SP_ImageColumnType.Attachment, true);
                 // Frozen is set before the column is added here. This still works, because
                 // everything added before it is frozen too.
                 dataGridViewcolumnImgGed.Frozen = true;
@@ -288,7 +288,7 @@ namespace Jalvavel.Forms.Plm
             // With ColumnValue tooltips, hovering shows the values behind the segments, labelled
             // by the translated names given below.
             dataGridViewColumnPrg.ActiveTooltip = true;
-            dataGridViewColumnPrg.TooltipType = SPTooltipMessageColumn.ColumnValue;
+            dataGridViewColumnPrg.TooltipType = SPTooltipMessageColumn.Value;
             dataGridViewColumnPrg.TotalColumn = Param.ProjAdvancement;
             dataGridViewColumnPrg.AddColumnValue(Color.Green, Param.ProjPerShipped, Traduction.TradWord(Param.PerShippedHeader));
             dataGridViewColumnPrg.AddColumnValue(Color.Orange, Param.ProjPerStatusFormattedString, Traduction.TradWord(Param.PerAdvStatusHeader));
@@ -514,7 +514,7 @@ namespace Jalvavel.Forms.Plm
             if (Param.GestionProduit == true)
             {
                 // Pour l'affichage des images
-                DataGridViewColumn dataGridViewColumnImgNomencl = SP_DataGridViewColumn.AddImageColumn(Param.PartFlagNomencl, SP_ImageColumnType.Nomencl, true);
+                DataGridViewColumn dataGridViewColumnImgNomencl = SP_DataGridViewColumn.AddImageColumn(Param.PartFlagNomencl, SP_ImageColumnType.Product, true);
                 dataGridViewColumnImgNomencl.ToolTipText = Traduction.TradWord(Param.PartFlagNomencl + "Tooltip");
                 DataGridView.Columns.Add(dataGridViewColumnImgNomencl);
                 dataGridViewColumnImgNomencl.Frozen = true;
@@ -522,7 +522,7 @@ namespace Jalvavel.Forms.Plm
 
             if (Param.GestionGuid == true)
             {
-                DataGridViewColumn dataGridViewColumnPartFlagGuid = SP_DataGridViewColumn.AddImageColumn(Param.PartFlagGuid, SP_ImageColumnType.NomenclGuid, true);
+                DataGridViewColumn dataGridViewColumnPartFlagGuid = SP_DataGridViewColumn.AddImageColumn(Param.PartFlagGuid, SP_ImageColumnType.Guid, true);
                 dataGridViewColumnPartFlagGuid.ToolTipText = Traduction.TradWord(Param.PartFlagGuid + "Tooltip");
                 DataGridView.Columns.Add(dataGridViewColumnPartFlagGuid);
                 dataGridViewColumnPartFlagGuid.Frozen = true;
@@ -537,7 +537,7 @@ namespace Jalvavel.Forms.Plm
             if (Param.PartChecking == true)
             {
                 // Pour l'affichage des images
-                DataGridViewColumn dataGridViewColumnImageRef = SP_DataGridViewColumn.AddImageColumn(Param.PartFlagRef, SP_ImageColumnType.PartReference, true);
+                DataGridViewColumn dataGridViewColumnImageRef = SP_DataGridViewColumn.AddImageColumn(Param.PartFlagRef, SP_ImageColumnType.PartCheckState, true);
                 DataGridView.Columns.Add(dataGridViewColumnImageRef);
                 dataGridViewColumnImageRef.ToolTipText = Traduction.TradWord(Param.PartFlagRef + "Tooltip");
                 dataGridViewColumnImageRef.Frozen = true;
@@ -556,7 +556,7 @@ namespace Jalvavel.Forms.Plm
 
             if (Param.SubContracting == true)
             {
-                DataGridViewColumn dataGridViewColumnImageSubContracting = SP_DataGridViewColumn.AddImageColumn(global::aps.aicm(49434), SP_ImageColumnType.SubContracting, true);
+                DataGridViewColumn dataGridViewColumnImageSubContracting = SP_DataGridViewColumn.AddImageColumn(global::aps.aicm(49434), SP_ImageColumnType.PartContractorType, true);
                 dataGridViewColumnImageSubContracting.ToolTipText = Traduction.TradWord(global::aps.aicm(49506));
                 DataGridView.Columns.Add(dataGridViewColumnImageSubContracting);
                 dataGridViewColumnImageSubContracting.Frozen = true;
@@ -565,7 +565,7 @@ namespace Jalvavel.Forms.Plm
             // Gestion de la GED documentaire électronique (si il n'y a pas d'autorisation cela ne s'affichera pas)
             if (Param.ElectronicDocumentManagement == true)
             {
-                DataGridViewColumn dataGridViewColumnImgGed = SP_DataGridViewColumn.AddImageColumn(global::aps.aicm(49482), SP_ImageColumnType.Ged, true);
+                DataGridViewColumn dataGridViewColumnImgGed = SP_DataGridViewColumn.AddImageColumn(global::aps.aicm(49482), SP_ImageColumnType.Attachment, true);
                 dataGridViewColumnImgGed.Frozen = true;
                 dataGridViewColumnImgGed.ToolTipText = Traduction.TradWord(global::aps.aicm(49494));
                 DataGridView.Columns.Add(dataGridViewColumnImgGed);
@@ -674,7 +674,7 @@ namespace Jalvavel.Forms.Plm
             // for nesting.
             if (VelviLor.Manager.HaveAutorisation(Features._3DCutting))
             {
-                DataGridViewColumn dataGridViewRawParts = SP_DataGridViewColumn.AddImageColumn(Param.PartRawParts, SP_ImageColumnType._3DCutting, true);
+                DataGridViewColumn dataGridViewRawParts = SP_DataGridViewColumn.AddImageColumn(Param.PartRawParts, SP_ImageColumnType.Part3DCutting, true);
                 // Stated explicitly because this column is added after the frozen block. A frozen
                 // column here would freeze every column to its left.
                 dataGridViewRawParts.Frozen = false;
@@ -900,7 +900,7 @@ namespace Jalvavel.Forms.Plm
 
             if (Param.PartChecking == true)
             {
-                DataGridViewColumn dataGridViewColumnImageRef = SP_DataGridViewColumn.AddImageColumn(global::aps.aicm(59285), SP_ImageColumnType.PartChecking, true);
+                DataGridViewColumn dataGridViewColumnImageRef = SP_DataGridViewColumn.AddImageColumn(global::aps.aicm(59285), SP_ImageColumnType.PartCheckState, true);
                 dataGridViewColumnImageRef.ToolTipText = Traduction.TradWord(global::aps.aicm(58621));
                 DataGridView.Columns.Add(dataGridViewColumnImageRef);
                 dataGridViewColumnImageRef.Frozen = true;
@@ -909,7 +909,7 @@ namespace Jalvavel.Forms.Plm
 
             if (Param.GestionProduit == true)
             {
-                DataGridViewColumn dataGridViewColumnImgNomencl = SP_DataGridViewColumn.AddImageColumn(global::aps.aicm(61325), SP_ImageColumnType.Nomencl, true);
+                DataGridViewColumn dataGridViewColumnImgNomencl = SP_DataGridViewColumn.AddImageColumn(global::aps.aicm(61325), SP_ImageColumnType.Product, true);
                 DataGridView.Columns.Add(dataGridViewColumnImgNomencl);
                 dataGridViewColumnImgNomencl.ToolTipText = Traduction.TradWord(global::aps.aicm(61418));
                 dataGridViewColumnImgNomencl.Frozen = true;
@@ -919,7 +919,7 @@ namespace Jalvavel.Forms.Plm
             {
                 // Reuses the part-checking image type for the 3D flag, with its own key and
                 // tooltip.
-                DataGridViewColumn dataGridViewColumnImageRev2 = SP_DataGridViewColumn.AddImageColumn(Param.AssyFlag3Dimension, SP_ImageColumnType.PartChecking, true);
+                DataGridViewColumn dataGridViewColumnImageRev2 = SP_DataGridViewColumn.AddImageColumn(Param.AssyFlag3Dimension, SP_ImageColumnType.PartCheckState, true);
                 dataGridViewColumnImageRev2.ToolTipText = Traduction.TradWord(Param.AssyFlag3DimensionHeader);
                 DataGridView.Columns.Add(dataGridViewColumnImageRev2);
                 dataGridViewColumnImageRev2.Frozen = true;
@@ -930,7 +930,7 @@ namespace Jalvavel.Forms.Plm
             if (Param.ElectronicDocumentManagement == true)
             {
                 // Pour l'affichage des images
-                DataGridViewColumn dataGridViewColumnImageFabric = SP_DataGridViewColumn.AddImageColumn(Param.AssyFlagGed, SP_ImageColumnType.Ged, true);
+                DataGridViewColumn dataGridViewColumnImageFabric = SP_DataGridViewColumn.AddImageColumn(Param.AssyFlagGed, SP_ImageColumnType.Attachment, true);
                 dataGridViewColumnImageFabric.Frozen = true;
                 dataGridViewColumnImageFabric.ToolTipText = Traduction.TradWord(Param.AssyFlagGedHeader);
                 DataGridView.Columns.Add(dataGridViewColumnImageFabric);
@@ -1105,7 +1105,7 @@ namespace Jalvavel.Forms.Plm
 
             if (Param.PartChecking == true)
             {
-                DataGridViewColumn dataGridViewColumnImageRef = SP_DataGridViewColumn.AddImageColumn(global::aps.aicm(64503), SP_ImageColumnType.PartChecking, true);
+                DataGridViewColumn dataGridViewColumnImageRef = SP_DataGridViewColumn.AddImageColumn(global::aps.aicm(64503), SP_ImageColumnType.PartCheckState, true);
                 dataGridViewColumnImageRef.ToolTipText = Traduction.TradWord(global::aps.aicm(64511));
                 DataGridView.Columns.Add(dataGridViewColumnImageRef);
                 dataGridViewColumnImageRef.Frozen = true;
@@ -1114,7 +1114,7 @@ namespace Jalvavel.Forms.Plm
 
             if (Param.GestionProduit == true)
             {
-                DataGridViewColumn dataGridViewColumnImgNomencl = SP_DataGridViewColumn.AddImageColumn(global::aps.aicm(64468), SP_ImageColumnType.Nomencl, true);
+                DataGridViewColumn dataGridViewColumnImgNomencl = SP_DataGridViewColumn.AddImageColumn(global::aps.aicm(64468), SP_ImageColumnType.Product, true);
                 DataGridView.Columns.Add(dataGridViewColumnImgNomencl);
                 dataGridViewColumnImgNomencl.ToolTipText = Traduction.TradWord(global::aps.aicm(64032));
                 dataGridViewColumnImgNomencl.Frozen = true;
@@ -1123,7 +1123,7 @@ namespace Jalvavel.Forms.Plm
             // Gestion de la GED documentaire électronique (si il n'y a pas d'autorisation cela ne s'affichera pas)
             if (Param.ElectronicDocumentManagement == true)
             {
-                DataGridViewColumn dataGridViewColumnImgGed = SP_DataGridViewColumn.AddImageColumn(global::aps.aicm(64049), SP_ImageColumnType.Ged, true);
+                DataGridViewColumn dataGridViewColumnImgGed = SP_DataGridViewColumn.AddImageColumn(global::aps.aicm(64049), SP_ImageColumnType.Attachment, true);
                 dataGridViewColumnImgGed.Frozen = true;
                 dataGridViewColumnImgGed.ToolTipText = Traduction.TradWord(global::aps.aicm(64061));
                 DataGridView.Columns.Add(dataGridViewColumnImgGed);
@@ -1200,7 +1200,7 @@ namespace Jalvavel.Forms.Plm
 
             // Shown only in Range priority mode. Project shows its priority column in any mode
             // other than None.
-            if (Param.ProdPriorityMode == ProdPriorityMode.Range)
+            if (Param.ProdPriorityMode == ProdPriorityMode.Drawing)
             {
                 DataGridView.Columns.Add(SP_DataGridViewColumn.AddTextBoxColumn(global::aps.aicm(34667), Param.GridDrawing, true, Traduction.TradWord(global::aps.aicm(34730))));
             }

@@ -126,6 +126,8 @@ namespace ValvoNia.Base.Enums
         NotManaged = 0,
         Creation = 1,
         ToProduce = 2,
+        // Other-version member: the default phase status under which 053's job grid (BuildViewColumns.Job) leaves out its status column; own value (chosen).
+        Waiting = 3,
     }
 
     /// <summary>
@@ -2061,6 +2063,9 @@ namespace ValvoNia.Base.Enums
         Getting = 66, // chosen
         // Other-version member that 053's budget analysis screen (FormBudgetAnalysisManager) gives its unit converter; own value.
         DateTime = 67, // chosen
+        // Other-version members that 053's affair-screen column builder (BuildViewColumns) gives its read-only weight/hour and natural-unit columns; own values.
+        Keyboard = 68, // chosen
+        Natural = 69, // chosen
     };
 
     /// <summary>
