@@ -17,6 +17,9 @@ namespace DevComponents.DotNetBar.Schedule
 
         public eCalendarView ECalendarView { get; }
 
+        /// <summary>The colour scheme the view paints with.</summary>
+        public eCalendarColor CalendarColor { get; set; } = eCalendarColor.Blue;
+
         /// <summary>The area of the view under the point: none, as the stand-in lays no areas out.</summary>
         public virtual eViewArea GetViewAreaFromPoint(Point pt)
         {

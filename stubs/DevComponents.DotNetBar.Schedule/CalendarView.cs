@@ -108,9 +108,42 @@ namespace DevComponents.DotNetBar.Schedule
             }
         }
 
-        public DateTime? DateSelectionStart { get; set; }
+        private DateTime? dateSelectionStart;
+        private DateTime? dateSelectionEnd;
 
-        public DateTime? DateSelectionEnd { get; set; }
+        /// <summary>Raised when the start of the date selection changes.</summary>
+        public event EventHandler<DateSelectionEventArgs> DateSelectionStartChanged;
+
+        /// <summary>Raised when the end of the date selection changes.</summary>
+        public event EventHandler<DateSelectionEventArgs> DateSelectionEndChanged;
+
+        /// <summary>The start of the selected time slots; a change raises DateSelectionStartChanged.</summary>
+        public DateTime? DateSelectionStart
+        {
+            get { return dateSelectionStart; }
+            set
+            {
+                if (dateSelectionStart == value)
+                    return;
+                DateTime? oldValue = dateSelectionStart;
+                dateSelectionStart = value;
+                DateSelectionStartChanged?.Invoke(this, new DateSelectionEventArgs(oldValue, value));
+            }
+        }
+
+        /// <summary>The end of the selected time slots; a change raises DateSelectionEndChanged.</summary>
+        public DateTime? DateSelectionEnd
+        {
+            get { return dateSelectionEnd; }
+            set
+            {
+                if (dateSelectionEnd == value)
+                    return;
+                DateTime? oldValue = dateSelectionEnd;
+                dateSelectionEnd = value;
+                DateSelectionEndChanged?.Invoke(this, new DateSelectionEventArgs(oldValue, value));
+            }
+        }
 
         /// <summary>The time slot under the point: none, as the stand-in lays no slots out.</summary>
         public bool GetDateSelectionFromPoint(Point pt, out DateTime startDate, out DateTime endDate)
@@ -136,6 +169,66 @@ namespace DevComponents.DotNetBar.Schedule
         {
             if (updateCount > 0 && --updateCount == 0)
                 ResumeLayout();
+        }
+
+        private WeekDayView weekView;
+        private BaseView timeLineView;
+        private ViewDisplayCustomizations viewDisplayCustomizations;
+
+        /// <summary>The week view, over the week range (WeekViewStartDate to WeekViewEndDate).</summary>
+        public WeekDayView WeekView
+        {
+            get
+            {
+                if (weekView == null)
+                    weekView = new WeekDayView(this, eCalendarView.Week);
+                weekView.StartDate = WeekViewStartDate;
+                weekView.EndDate = WeekViewEndDate;
+                return weekView;
+            }
+        }
+
+        /// <summary>The time line view.</summary>
+        public BaseView TimeLineView
+        {
+            get
+            {
+                if (timeLineView == null)
+                    timeLineView = new BaseView(this, eCalendarView.TimeLine);
+                return timeLineView;
+            }
+        }
+
+        /// <summary>The view's display settings (its day slot backgrounds).</summary>
+        public ViewDisplayCustomizations ViewDisplayCustomizations
+        {
+            get
+            {
+                if (viewDisplayCustomizations == null)
+                    viewDisplayCustomizations = new ViewDisplayCustomizations(this);
+                return viewDisplayCustomizations;
+            }
+            set { viewDisplayCustomizations = value; }
+        }
+
+        public DateTime YearViewStartDate { get; set; } = new DateTime(DateTime.Today.Year, 1, 1);
+
+        public DateTime YearViewEndDate { get; set; } = new DateTime(DateTime.Today.Year, 12, 31);
+
+        /// <summary>Moves the week and month ranges so that they hold the given date (their lengths kept).</summary>
+        public void ShowDate(DateTime date)
+        {
+            if (date.Date < WeekViewStartDate.Date || date.Date > WeekViewEndDate.Date)
+            {
+                TimeSpan length = WeekViewEndDate - WeekViewStartDate;
+                WeekViewStartDate = date.Date;
+                WeekViewEndDate = date.Date + length;
+            }
+            if (date.Date < MonthViewStartDate.Date || date.Date > MonthViewEndDate.Date)
+            {
+                MonthViewStartDate = new DateTime(date.Year, date.Month, 1);
+                MonthViewEndDate = MonthViewStartDate.AddMonths(1).AddDays(-1);
+            }
         }
 
         public DateTime WeekViewStartDate { get; set; } = DateTime.Today;

@@ -22,6 +22,12 @@ namespace DevComponents.DotNetBar.Schedule
             return new ColorDef(new[] { color, ControlPaint.LightLight(color) });
         }
 
+        /// <summary>The colour of the given part of the view: the first colour of its fill.</summary>
+        public Color GetColor(int part)
+        {
+            return GetColorDef(part).Colors[0];
+        }
+
         private static Color SchemeColor(eCalendarColor colorSch)
         {
             switch (colorSch)

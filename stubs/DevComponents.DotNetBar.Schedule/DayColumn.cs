@@ -12,5 +12,8 @@ namespace DevComponents.DotNetBar.Schedule
         }
 
         public DateTime Date { get; set; }
+
+        /// <summary>The column's area in the view: empty, as the stand-in lays no columns out.</summary>
+        public System.Drawing.Rectangle Bounds { get; set; }
     }
 }

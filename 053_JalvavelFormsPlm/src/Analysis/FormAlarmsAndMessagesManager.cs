@@ -30,6 +30,7 @@ using System.Linq;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
+using Colors = ValvoNia.UI.Constants.Colors;
 
 namespace Jalvavel.Forms.Plm.Analysis
 {
@@ -409,7 +410,7 @@ namespace Jalvavel.Forms.Plm.Analysis
 
         private void periodSelector_ItemValueChanged(object sender, EventArgs e)
         {
-            if ((CalendarView)form.periodSelector.Value != CalendarView.None)
+            if ((CalendarView)form.periodSelector.Value != CalendarView.Null)
                 InitItemEnabled();
         }
         private void dgvAlarms_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
@@ -767,17 +768,17 @@ namespace Jalvavel.Forms.Plm.Analysis
         {
             if (form.btnAlarms.Checked && form.btnMessages.Checked)
             {
-                form.btnLevelAlarmsAndMessages.Icon = Resources.AlarmsAndMessages;
+                form.btnLevelAlarmsAndMessages.Icon = Properties.Resources.AlarmsAndMessages;
                 form.btnLevelAlarmsAndMessages.LevelText = "ALARMS AND MESSAGES";
             }
             else if (form.btnAlarms.Checked)
             {
-                form.btnLevelAlarmsAndMessages.Icon = Resources.Alarms;
+                form.btnLevelAlarmsAndMessages.Icon = Properties.Resources.Alarms;
                 form.btnLevelAlarmsAndMessages.LevelText = "ALARMS";
             }
             else if (form.btnMessages.Checked)
             {
-                form.btnLevelAlarmsAndMessages.Icon = Resources.Messages;
+                form.btnLevelAlarmsAndMessages.Icon = Properties.Resources.Messages;
                 form.btnLevelAlarmsAndMessages.LevelText = "MESSAGES";
             }
         }
@@ -951,7 +952,7 @@ namespace Jalvavel.Forms.Plm.Analysis
                     foreach (DataRow dr in dtValues.Rows)
                     {
                         PiePoint p = new PiePoint(Convert.ToString(dr["WORK_TYP"]).Trim(),
-                            ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(dr["NBRE"], 0));
+                            ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(dr["NBRE"], 0), null);
                         points.Add(p);
                     }
                 }
@@ -967,7 +968,7 @@ namespace Jalvavel.Forms.Plm.Analysis
         {
             if (_xyChart2 == null)
             {
-                _xyChart2 = new XyChart(null, false, true, false, DateTimeDisplay.Date);
+                _xyChart2 = new XyChart(null, false, true, false, DateTimeDisplay.Day);
                 base.Form.bgwChart2.Chart2.SetChart(_xyChart2, false);
             }
 
@@ -1004,8 +1005,8 @@ namespace Jalvavel.Forms.Plm.Analysis
                     }
                 }
             }
-            _xyChart2.SetPoints(Traduction.TradWord("Alarms"), pointsAlr, ChartMeasure.Events, color: GetColorAlarms(FacIType.Alarm));
-            _xyChart2.SetPoints(Traduction.TradWord("Messages"), pointsMess, ChartMeasure.Events, true, color: GetColorAlarms(FacIType.Message));
+            _xyChart2.SetPoints(Traduction.TradWord("Alarms"), pointsAlr, ChartMeasure.Count, color: GetColorAlarms(FacIType.Alarm));
+            _xyChart2.SetPoints(Traduction.TradWord("Messages"), pointsMess, ChartMeasure.Count, true, color: GetColorAlarms(FacIType.Message));
         }
 
         /// <summary>
@@ -1015,7 +1016,7 @@ namespace Jalvavel.Forms.Plm.Analysis
         {
             if (_xyChart3 == null)
             {
-                _xyChart3 = new XyChart(null, false, true, true, DateTimeDisplay.Date);
+                _xyChart3 = new XyChart(null, false, true, true, DateTimeDisplay.Day);
                 base.Form.bgwChart3.Chart2.SetChart(_xyChart3, false);
             }
 
@@ -1059,8 +1060,8 @@ namespace Jalvavel.Forms.Plm.Analysis
                 }
             }
 
-            _xyChart3.SetPoints(Traduction.TradWord("Alarms"), pointsAlr, ChartMeasure.Events, color: GetColorAlarms(FacIType.Alarm));
-            _xyChart3.SetPoints(Traduction.TradWord("Messages"), pointsMess, ChartMeasure.Events, true, color: GetColorAlarms(FacIType.Message));
+            _xyChart3.SetPoints(Traduction.TradWord("Alarms"), pointsAlr, ChartMeasure.Count, color: GetColorAlarms(FacIType.Alarm));
+            _xyChart3.SetPoints(Traduction.TradWord("Messages"), pointsMess, ChartMeasure.Count, true, color: GetColorAlarms(FacIType.Message));
         }
 
         /// <summary>
@@ -1070,7 +1071,7 @@ namespace Jalvavel.Forms.Plm.Analysis
         {
             if (_xyChart4 == null)
             {
-                _xyChart4 = new XyChart(null, false, true, false, DateTimeDisplay.Date);
+                _xyChart4 = new XyChart(null, false, true, false, DateTimeDisplay.Day);
                 base.Form.bgwChart4.Chart2.SetChart(_xyChart4, false);
             }
 
@@ -1105,8 +1106,8 @@ namespace Jalvavel.Forms.Plm.Analysis
                 }
             }
 
-            _xyChart4.SetPoints(Traduction.TradWord("Alarms"), pointsAlr, ChartMeasure.Hours, color: GetColorAlarms(FacIType.Alarm));
-            _xyChart4.SetPoints(Traduction.TradWord("Messages"), pointsMess, ChartMeasure.Hours, true, color: GetColorAlarms(FacIType.Message));
+            _xyChart4.SetPoints(Traduction.TradWord("Alarms"), pointsAlr, ChartMeasure.TimeHours, color: GetColorAlarms(FacIType.Alarm));
+            _xyChart4.SetPoints(Traduction.TradWord("Messages"), pointsMess, ChartMeasure.TimeHours, true, color: GetColorAlarms(FacIType.Message));
         }
         #endregion
 

@@ -28,7 +28,7 @@ namespace Jalvavel.Forms.Plm.Analysis {
             comboItemAll;
 
         public FormTradAlrImportManager()
-            : this(Core.Base.Configuration.SpConfiguration.GetAttribute(SpConstraints.Custom.FNCFilesImportFolderAtt, Variables.ExecutableFolder, true)) { }
+            : this(ValvoNia.Base.Configuration.SpConfiguration.GetAttribute(SpConstraints.Custom.FNCFilesImportFolderAtt, Variables.ExecutableFolder, true)) { }
 
         public FormTradAlrImportManager(string defaultPath)
             : base(defaultPath, null) {
@@ -38,7 +38,7 @@ namespace Jalvavel.Forms.Plm.Analysis {
             form.cbLang.Items.Clear();
             LanguageCollection lang = LanguageCollection.GetAllVisible();
 
-            comboItemAll = new ComboItem(Core.Base.Traduction.TradWord(Const.CstArb_TblTranslation_All));
+            comboItemAll = new ComboItem(ValvoNia.Base.Traduction.TradWord(Const.CstArb_TblTranslation_All));
             comboItemAll.Value = Const.CstArb_TblTranslation_All;
             // Index 11 of imgFlags is the "AttachFile[2]" image, so reordering the designer image
             // keys changes this icon.
@@ -48,16 +48,16 @@ namespace Jalvavel.Forms.Plm.Analysis {
             foreach (var matchingLanguage in Trad_Alr_Factory.LangDictionary) {
                 if (matchingLanguage.Value != null) {
                     ComboItem comboItem;
-                    comboItem = new ComboItem(Core.Base.Traduction.TradWord(matchingLanguage.Value.ToString()));
+                    comboItem = new ComboItem(ValvoNia.Base.Traduction.TradWord(matchingLanguage.Value.ToString()));
                     // USA has no value of its own: it reuses the UK key, so both entries produce
                     // the same file filter. First throws if the dictionary holds no UK entry.
-                    if (matchingLanguage.Value == ValvoNia.Base.Enums.Langue.USA)
-                        comboItem.Value = Trad_Alr_Factory.LangDictionary.First(match => match.Value == ValvoNia.Base.Enums.Langue.UK).Key;
+                    if (matchingLanguage.Value == ValvoNia.Base.Enums.Langue.ANGLAIS_US)
+                        comboItem.Value = Trad_Alr_Factory.LangDictionary.First(match => match.Value == ValvoNia.Base.Enums.Langue.ANGLAIS).Key;
                     else
                         comboItem.Value = matchingLanguage.Key;
                     // Lookup by the enum value; a language missing from the visible collection
                     // would fail here.
-                    comboItem.Image = lang[matchingLanguage.Value.Value].Icons[IconSize.Size16].ToBitmap();
+                    comboItem.Image = lang[matchingLanguage.Value.Value].Icons[IconSize.Size_16x16].ToBitmap();
                     form.cbLang.Items.Add(comboItem);
                     // The item matching the current UI language is preselected; if none matches,
                     // the "All" item added first becomes the default.

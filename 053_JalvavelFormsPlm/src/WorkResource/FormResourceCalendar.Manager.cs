@@ -156,7 +156,7 @@ namespace Jalvavel.Forms.Plm.WorkResource
         {
             switch (Form.calendarViewSelector.Value)
             {
-                case CalendarView.None:
+                case CalendarView.Null:
                     Form.cvSchedule.SelectedView = DevComponents.DotNetBar.Schedule.eCalendarView.None;
                     break;
                 case CalendarView.Day:
@@ -178,8 +178,8 @@ namespace Jalvavel.Forms.Plm.WorkResource
                     // Each case sets the selector only when it differs. The selector's
                     // ValueChanged sets the calendar view back, so without this guard the two
                     // handlers would keep calling each other.
-                    if (Form.calendarViewSelector.Value != CalendarView.None)
-                        Form.calendarViewSelector.Value = CalendarView.None; // This will call also valuechanged, so no other processing needed
+                    if (Form.calendarViewSelector.Value != CalendarView.Null)
+                        Form.calendarViewSelector.Value = CalendarView.Null; // This will call also valuechanged, so no other processing needed
                     break;
                 case DevComponents.DotNetBar.Schedule.eCalendarView.Day:
                     if (Form.calendarViewSelector.Value != CalendarView.Day)
@@ -398,7 +398,7 @@ namespace Jalvavel.Forms.Plm.WorkResource
             {
                 DlhSoft.Windows.Data.Task task = taskManager.GetTaskAt(i);
 
-                TaskItemRowTaskItem tks = task.Item as TaskItemRowTaskItem;
+                TaskItemRowTaskItem tks = task.TaskItem as TaskItemRowTaskItem;
 
                 // One appointment is created for each work interval, so a task that spans breaks
                 // or several days shows as several locked blocks.

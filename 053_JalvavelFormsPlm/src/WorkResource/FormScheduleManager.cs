@@ -156,7 +156,7 @@ namespace Jalvavel.Forms.Plm.WorkResource
 
         protected override void HandleEvents()
         {
-            ((DevComponents.DotNetBar.PopupItem)Form.cmiTimeTable).PopupOpen += new DevComponents.DotNetBar.DotNetBarManager.PopupOpenEventHandler(DateSelectionMenu_PopupOpen);
+            Form.cmiTimeTable.PopupOpen += new DevComponents.DotNetBar.DotNetBarPopupEventHandler(DateSelectionMenu_PopupOpen);
 
             Form.cmiAllDay.Click += Form_cmiAllDayClick;
 
@@ -181,7 +181,7 @@ namespace Jalvavel.Forms.Plm.WorkResource
 
         protected override void UnhandleEvents()
         {
-            ((DevComponents.DotNetBar.PopupItem)Form.cmiTimeTable).PopupOpen -= new DevComponents.DotNetBar.DotNetBarManager.PopupOpenEventHandler(DateSelectionMenu_PopupOpen);
+            Form.cmiTimeTable.PopupOpen -= new DevComponents.DotNetBar.DotNetBarPopupEventHandler(DateSelectionMenu_PopupOpen);
 
             Form.cmiAllDay.Click -= Form_cmiAllDayClick;
 

@@ -33,6 +33,8 @@ namespace Jalvavel.Processes.Plm.ProgressMonitor
         AchvNbrWork = 105, // chosen
         ProgressNbr = 106, // chosen
         ProgressTime = 107, // chosen
-        ProgressNbrTime = 108 // chosen
+        ProgressNbrTime = 108, // chosen
+        // Other-version member that 053's alarms/messages screen gives its workstation column's alarm/message bar; own value (chosen).
+        PositiveInductor = 109 // chosen
     }
 }

@@ -14,6 +14,7 @@ namespace DevComponents.Schedule.Model
         public const string CategoryRed = "Red";
         public const string CategoryYellow = "Yellow";
         public const string TimerMarkerTentative = "Tentative";
+        public const string TimerMarkerBusy = "Busy";
 
         private string subject;
         private string tooltip;
@@ -56,6 +57,20 @@ namespace DevComponents.Schedule.Model
         public string Description { get => description; set { description = value; OnPropertyChanged(new PropertyChangedEventArgs(nameof(Description))); } }
 
         private bool visible = true;
+        private bool isSelected;
+        private string imageKey;
+
+        /// <summary>Whether the entry is selected in the views.</summary>
+        public bool IsSelected { get => isSelected; set { isSelected = value; OnPropertyChanged(new PropertyChangedEventArgs(nameof(IsSelected))); } }
+
+        /// <summary>The key of the image (in the view's image list) shown on the entry.</summary>
+        public string ImageKey { get => imageKey; set { imageKey = value; OnPropertyChanged(new PropertyChangedEventArgs(nameof(ImageKey))); } }
+
+        /// <summary>Whether the entry is one occurrence made from a recurring entry; the stand-in's model makes none.</summary>
+        public bool IsRecurringInstance => RootAppointment != null;
+
+        /// <summary>The recurring entry an occurrence was made from; null for an entry of its own.</summary>
+        public Appointment RootAppointment { get; internal set; }
 
         /// <summary>The calendar model whose Appointments hold the entry; null while it is in none.</summary>
         public CalendarModel Calendar { get; internal set; }

@@ -48,6 +48,8 @@ namespace DevComponents.DotNetBar
         ButtonShadow,
         ButtonText,
         // the item background colour (057's job export options screen)
-        Item
+        Item,
+        // the border colour (053's alarm translation-import dialog's panel)
+        Border
     }
 }

@@ -15,7 +15,15 @@ namespace DlhSoft.Windows.Data
         private IEnumerable<TaskItem> source;
 
         public TaskManager(IEnumerable<TaskItem> taskItems, ResourceManager resourceManager)
-            : this(taskItems as ObservableCollection<TaskItem>, resourceManager, null, true, true, true)
+            : this(taskItems, resourceManager, null, true, true, true)
+        {
+        }
+
+        /// <summary>Over a collection of another item type (053's resource calendar gives its own task items), which
+        /// TaskItems follows as it changes.</summary>
+        public TaskManager(IEnumerable<TaskItem> taskItems, ResourceManager resourceManager, Schedule schedule,
+            bool areDependencyConstraintsEnabled, bool isAutomaticSummaryEnabled, bool isAutomaticSchedulingEnabled)
+            : this(taskItems as ObservableCollection<TaskItem>, resourceManager, schedule, areDependencyConstraintsEnabled, isAutomaticSummaryEnabled, isAutomaticSchedulingEnabled)
         {
             if (taskItems == null || taskItems is ObservableCollection<TaskItem>) return;
             source = taskItems;
@@ -54,6 +62,15 @@ namespace DlhSoft.Windows.Data
         }
 
         public Predicate<object> VisibilityFilter { get; set; }
+
+        /// <summary>The number of tasks, one per task item.</summary>
+        public int Count { get { return TaskItems.Count; } }
+
+        /// <summary>The task of the task item at the index.</summary>
+        public Task GetTaskAt(int index)
+        {
+            return new Task(TaskItems[index]);
+        }
 
         public bool AreDependencyConstraintsEnabled { get; set; }
 

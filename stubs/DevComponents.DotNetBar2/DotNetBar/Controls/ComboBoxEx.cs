@@ -22,6 +22,9 @@ namespace DevComponents.DotNetBar.Controls
         /// <summary>Whether the item height follows the font (kept for callers; the stand-in keeps ItemHeight as set).</summary>
         public bool AutoItemHeight { get; set; } = true;
 
+        /// <summary>The images the items name by index (053's alarm translation-import dialog's language flags).</summary>
+        public ImageList Images { get; set; }
+
         protected override void OnDrawItem(DrawItemEventArgs e)
         {
             e.DrawBackground();

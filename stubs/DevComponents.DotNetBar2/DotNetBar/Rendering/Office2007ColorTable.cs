@@ -66,6 +66,8 @@ namespace DevComponents.DotNetBar.Rendering
             AdvTree.Selection.NodeMarker.TextColor = canvasColor;
 
             SwitchButton.Default.OnTextColor = baseColor;
+
+            CalendarView = new Office2007CalendarViewColorTable(light);
         }
 
         public Office2007RibbonTabGroupColorTableCollection RibbonTabGroupColors { get; } = new Office2007RibbonTabGroupColorTableCollection();
@@ -94,6 +96,9 @@ namespace DevComponents.DotNetBar.Rendering
         public Office2007SwitchButtonColorTable SwitchButton { get; set; } = new Office2007SwitchButtonColorTable();
 
         public Office2007FormColorTable Form { get; set; } = new Office2007FormColorTable();
+
+        /// <summary>The fills of the calendar views (053's resource calendar and schedule screens darken and swap them).</summary>
+        public Office2007CalendarViewColorTable CalendarView { get; set; }
 
         private void AddTabGroup(string name, Color color)
         {
