@@ -40,16 +40,16 @@ namespace Jalvavel.Forms.Plm.Ship
         private VehicleClass_Table vehicleClassTable;
         private VehicleClass_Row vehicleClassRow;
 
-        private CarriageModeCollection carriageModes;
+        private TradComboList<TradComboListItem> carriageModes;
         #endregion
         
 		#region constructeur
 		public FormVehicleClassesManager()
         {
             // The combo shows slw and stores sln for the carriage mode.
-            base.form.ccbMode.DisplayMember = nameof(CarriageMode.slw);
-            base.form.ccbMode.ValueMember = nameof(CarriageMode.sln);
-            carriageModes = CarriageModeCollection.GetAll();
+            base.form.ccbMode.DisplayMember = TradComboListItem.TradTextConstant;
+            base.form.ccbMode.ValueMember = TradComboListItem.ValueConstant;
+            carriageModes = ValvoNia.Base.Tools.TradComboListHelper.GetAll<ValvoNia.Base.Enums.CarriageMode>();
             base.form.ccbMode.DataSource = carriageModes;
 
             ChampObligatoire(base.form.tbxName);
