@@ -17,6 +17,7 @@ using NormeLin.Base.ProductStorage;
 using NormeLin.Base.Product;
 using ZalneBex.Enums.Base;
 using ZalneBex.Rights;
+using ValvoNia.Base.Extensions;
 
 namespace Jalvavel.Forms.Plm.Stock {
 	public class FormMainStockManager : FormStandardManager<FormMainStock> {
@@ -31,7 +32,7 @@ namespace Jalvavel.Forms.Plm.Stock {
 		private BackendApiCallerStockMgr BackendApiCaller {
 			get {
 				if (this._backendApiCaller == null) {
-					this._backendApiCaller = new BackendApiCallerStockMgr(this.PlmContext, ContributorRole.Manager);
+					this._backendApiCaller = new BackendApiCallerStockMgr(this.PlmContext, ContributorRole.User);
 				}
 				return this._backendApiCaller;
 			}
@@ -427,7 +428,7 @@ namespace Jalvavel.Forms.Plm.Stock {
 				manager.Load();
 				// A product with PRD_ID of zero or below leaves the view unchanged, even on OK.
 				if (manager.ShowDialog() == DialogResult.OK && manager.PRD_ID > 0) {
-					this.Form.stockViewSelector.Value = StockView.FreeStock;
+					this.Form.stockViewSelector.Value = StockView.Any;
 				}
 			}
 		}
@@ -666,20 +667,20 @@ namespace Jalvavel.Forms.Plm.Stock {
 
 		#region private methods
 		private void InitToolBarButton() {
-			this.form.btnPurchaseRequests.Tag = ModuleFunctionKeys.PurchaseRequest;
-			this.form.btnOptions.Tag = ModuleFunctionKeys.StockManagementOption;
-			this.form.btnCertificates.Tag = ModuleFunctionKeys.StockCertificated;
-			this.form.btnBookings.Tag = ModuleFunctionKeys.StockManagementOption;
-			this.form.btnAutoStockOutputs.Tag = ModuleFunctionKeys.StockOutputGlue;
-			this.form.btnPriceEnquiry.Tag = ModuleFunctionKeys.StockValorize;
-			this.form.btnOrders.Tag = ModuleFunctionKeys.StockManagerOrder;
+			this.form.btnPurchaseRequests.Tag = ModuleFunctionKeys.PurchaseRequests;
+			this.form.btnOptions.Tag = ModuleFunctionKeys.Bookings;
+			this.form.btnCertificates.Tag = ModuleFunctionKeys.Certificates;
+			this.form.btnBookings.Tag = ModuleFunctionKeys.Bookings;
+			this.form.btnAutoStockOutputs.Tag = ModuleFunctionKeys.AutoStockOutputs;
+			this.form.btnPriceEnquiry.Tag = ModuleFunctionKeys.PriceEnquiries;
+			this.form.btnOrders.Tag = ModuleFunctionKeys.Orders;
 			this.form.btnDelivery.Tag = 999;
-			this.form.btnStockLevels.Tag = ModuleFunctionKeys.StockManagerMovement;
-			this.form.btnInventory.Tag = ModuleFunctionKeys.StockShipment;
+			this.form.btnStockLevels.Tag = ModuleFunctionKeys.StockLevels;
+			this.form.btnInventory.Tag = ModuleFunctionKeys.Inventory;
 			this.form.btnStockInput.Tag = ModuleFunctionKeys.StockInput;
 			this.form.btnStockOutput.Tag = ModuleFunctionKeys.StockOutput;
-			this.form.btnStockToTerm.Tag = ModuleFunctionKeys.StockManualOutput;
-			this.form.btnStockMovements.Tag = ModuleFunctionKeys.StockManualInput;
+			this.form.btnStockToTerm.Tag = ModuleFunctionKeys.StockToTerm;
+			this.form.btnStockMovements.Tag = ModuleFunctionKeys.StockMovements;
 			// Collects the tool items after their Tags are set above, so this loop must run after
 			// the assignments.
 			foreach (BaseItem item in this.form.tsBtnTools.SubItems) {
