@@ -5,5 +5,7 @@ namespace Actcut.TubeModelManager
     public class TubeAutoToolingData
     {
         public bool Force { get; set; }
+        // Whether the tooling marks the tubes as well (the 4.0.1 (123) and 4.0.2 (135) wrappers set it); held.
+        public bool MakeAutoMarking { get; set; }
     }
 }

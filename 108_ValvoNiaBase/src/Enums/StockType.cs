@@ -162,5 +162,11 @@ namespace ValvoNia.Base.Enums
         Prepierced = 117,
         Sobit = 118,
         Dorrevik_Stkin = 119,
+        // Other-version members that the 4.0.2 CAM wrapper's (135) user interface orders the sheets it hands the engine by (in
+        // this order, within one priority: "H", "Q", "Z", then undefined); own values (chosen, each its own).
+        H = 120,
+        Q = 121,
+        Z = 122,
+        UNDEFINED = 123,
     }
 }

@@ -14,7 +14,6 @@ using Jalvavel.Solrozo.Base;
 using Jalvavel.Solrozo.Base.Helpers;
 using Jalvavel.Solrozo.Base.Model;
 using static Jalvavel.SolrozoCam.Wrapper.Enums.SolrozoCam;
-using Jalvavel.SolrozoCam.Wrapper.Helpers;
 using Jalvavel.SolrozoCam.Wrapper.Interface;
 using Jalvavel.SolrozoCam.Wrapper.Model;
 using ValvoNia.Base;
@@ -25,6 +24,7 @@ using Wpm.Schema.Kernel;
 using IContext = Wpm.Implement.Manager.IContext;
 using IEntity = Wpm.Implement.Manager.IEntity;
 using INestingTube = Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam.INestingTube;
+using Directory = System.IO.Directory;
 
 namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Implementation
 {
@@ -33,7 +33,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Implementation
     /// parts to produce and machinable tubes, runs nesting batches, exports the cutting files and
     /// maps the nesting results back to PlateNesting objects.
     /// </summary>
-    public class SolrozoCamTubeManager : SolrozoCamBase, ISolrozoCamTubeManager
+    public partial class SolrozoCamTubeManager : SolrozoCamBase, ISolrozoCamTubeManager
     {
         #region Variables
         /// <summary>
@@ -372,11 +372,11 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Implementation
                 IEntityList entityList;
                 if (cutMachineId == -1)
                 {
-                    entityList = context.EntityManager.GetEntityList(SolrozoConstants.EntityPart.TreeItem.REFERENCE_TUBE, ReferenceParts.ReferenceGeneratorId, Wpm.Schema.Kernel.ConditionOperator.egal, refGeneratorId);
+                    entityList = context.EntityManager.GetEntityList(SolrozoConstants.EntityPart.TreeItem.REFERENCE_TUBE, ReferenceParts.ReferenceGeneratorId, Wpm.Schema.Kernel.ConditionOperator.Equal, refGeneratorId);
                 }
                 else
                 {
-                    entityList = context.EntityManager.GetEntityList(SolrozoConstants.EntityPart.TreeItem.REFERENCE_TUBE, Wpm.Schema.Kernel.LogicOperator.and, ReferenceParts.ReferenceGeneratorId, Wpm.Schema.Kernel.ConditionOperator.egal, refGeneratorId, ReferenceParts.CutId, Wpm.Schema.Kernel.ConditionOperator.egal, cutMachineId);
+                    entityList = context.EntityManager.GetEntityList(SolrozoConstants.EntityPart.TreeItem.REFERENCE_TUBE, Wpm.Schema.Kernel.LogicOperator.And, ReferenceParts.ReferenceGeneratorId, Wpm.Schema.Kernel.ConditionOperator.Equal, refGeneratorId, ReferenceParts.CutId, Wpm.Schema.Kernel.ConditionOperator.Equal, cutMachineId);
                 }
 
                 entityList.Fill(false);
@@ -565,7 +565,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Implementation
             }
             // Existing tooling is not forced and no automatic marking is added.
             TubeAutoToolingData autoToolingData = new TubeAutoToolingData() { Force = false, MakeAutoMarking = false };
-            result = this.ReferenceTubeManager.MachinableTubeAutoToolingSync(context, CamObjectType.None, machinableTubeList, autoToolingData, false, ref errorList);
+            result = TubeNestingMachineImpl.MachinableTubeAutoToolingSync(context, CamObjectType.None, machinableTubeList, autoToolingData, false, ref errorList);
             if (errorList != null && errorList.Count > 0)
             {
                 System.Text.StringBuilder message = BuildErrorMessage(errorList);
@@ -764,7 +764,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Implementation
                 }
                 foreach (IEntity nestingEnt in entityList)
                 {
-                    nestingEngine.AddNestingTube(nestingEnt, ref error);
+                    nestingEngine.AddNestingTube(nestingEnt, out error);
                 }
                 result = nestingEngine.NestingTubeList.ToList();
             }
@@ -775,7 +775,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Implementation
         {
             // Uses the like operator, so the name may match more than one nesting, depending on
             // the database's pattern rules.
-            IEntityList entityList = SolrozoCamHelper.ToContext(solrozoCamContext.Context).EntityManager.GetEntityList(entityType, NameField, Wpm.Schema.Kernel.ConditionOperator.like, nestingName);
+            IEntityList entityList = SolrozoCamHelper.ToContext(solrozoCamContext.Context).EntityManager.GetEntityList(entityType, NameField, Wpm.Schema.Kernel.ConditionOperator.Like, nestingName);
             entityList.Fill(false);
             return entityList;
         }
@@ -930,7 +930,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Implementation
             setting.GenerateJobOrder = false;
             setting.UseDefaultPrinter = false;
             // The batch stops at step 2. No workshop documents or job orders are produced.
-            setting.StepStop = 2;
+            setting.StepStop = (Actcut.CommonModelManager.BatchStep)2;
             INestingTubeBatchRunnerData runnerData = Actcut.TubeModelManagerUI.NestingTubeBatchRunnerData.Create(CamObjectType.None, new List<Actcut.TubeModelManagerUI.INestingTubeBatchOrder>() { nestingOrder }, setting);
             var nestingBatchExecuter = Actcut.TubeModelManagerUI.NestingTubeBatchRunner.Create(context, CamObjectType.None, runnerData, "", null);
             nestingBatchExecuter.ExecuteOutProcessSynchrone(null, ref createdNestingList, ref errorList);
@@ -1005,7 +1005,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Implementation
                     {
                         RaiseSolrozoCAMError(String.Format("No entity in to produce execution table with id '{0}' in WS '{1}'", partId, materialData.WsName));
                     }
-                    IEntity toProduceEnt = this.ReferenceTubeManager.CreateToProduceReferenceTube(context, referenceTubeEnt, (long)part.Quantity);
+                    IEntity toProduceEnt = EntityCreationHelper.CreateToProduceReferenceTube(context, referenceTubeEnt, (long)part.Quantity);
                     if (toProduceEnt != null)
                     {
                         SetNestPartFields(part, toProduceEnt, encoder);
@@ -1043,7 +1043,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Implementation
 
                 //verification de l'existence de l'entité des barres et creation de son contenu. 
                 //Si utilisé uniquement la quantité est mise à jour
-                bool isExists = context.EntityManager.GetEntityListCount("_BATCH_BAR_TUBE", Wpm.Schema.Kernel.LogicOperator.and, SolrozoConstants.EntityPart.TreeItem.BATCH_BAR_TUBE.BAR_CODE, Wpm.Schema.Kernel.ConditionOperator.egal, stockPlate.Id.ToString(), SolrozoConstants.EntityPart.TreeItem.BATCH_BAR_TUBE.MATERIAL, Wpm.Schema.Kernel.ConditionOperator.egal, stockMaterialGroupEntity.Id) > 0;
+                bool isExists = context.EntityManager.GetEntityListCount("_BATCH_BAR_TUBE", Wpm.Schema.Kernel.LogicOperator.And, SolrozoConstants.EntityPart.TreeItem.BATCH_BAR_TUBE.BAR_CODE, Wpm.Schema.Kernel.ConditionOperator.Equal, stockPlate.Id.ToString(), SolrozoConstants.EntityPart.TreeItem.BATCH_BAR_TUBE.MATERIAL, Wpm.Schema.Kernel.ConditionOperator.Equal, stockMaterialGroupEntity.Id) > 0;
                 IEntity barEntity = null;
                 if (!isExists)
                 {
@@ -1060,7 +1060,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Implementation
                 else
                 {
                     //Recupere l'entité recherché
-                    var entityList = context.EntityManager.GetEntityList("_BATCH_BAR_TUBE", Wpm.Schema.Kernel.LogicOperator.and, SolrozoConstants.EntityPart.TreeItem.BATCH_BAR_TUBE.BAR_CODE, Wpm.Schema.Kernel.ConditionOperator.egal, stockPlate.Id.ToString(), SolrozoConstants.EntityPart.TreeItem.BATCH_BAR_TUBE.MATERIAL, Wpm.Schema.Kernel.ConditionOperator.egal, stockMaterialGroupEntity.Id);
+                    var entityList = context.EntityManager.GetEntityList("_BATCH_BAR_TUBE", Wpm.Schema.Kernel.LogicOperator.And, SolrozoConstants.EntityPart.TreeItem.BATCH_BAR_TUBE.BAR_CODE, Wpm.Schema.Kernel.ConditionOperator.Equal, stockPlate.Id.ToString(), SolrozoConstants.EntityPart.TreeItem.BATCH_BAR_TUBE.MATERIAL, Wpm.Schema.Kernel.ConditionOperator.Equal, stockMaterialGroupEntity.Id);
                     entityList.Fill(false);
                     barEntity = entityList.FirstOrDefault();
                 }
@@ -1089,7 +1089,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Implementation
         private void UpdateBarStock(IContext context, StockPlate stockPlate, IEntity barEntity)
         {
             IEntity stockEntity = null;
-            IEntityList stockList = context.EntityManager.GetEntityList("_STOCK", "_BATCH_BAR_TUBE", Wpm.Schema.Kernel.ConditionOperator.egal, barEntity.Id32);
+            IEntityList stockList = context.EntityManager.GetEntityList("_STOCK", "_BATCH_BAR_TUBE", Wpm.Schema.Kernel.ConditionOperator.Equal, barEntity.Id32);
             stockList.Fill(false);
             if (stockList.Count > 0)
             {
@@ -1145,7 +1145,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Implementation
                 nestingEnt.SetFieldValue(NameField, String.Format("{0}_{1}", workshopName, index++));
                 nestingEnt.Save();
                 nestingEnt.Refresh();
-                nestingEngine.AddNestingTube(nestingEnt, ref error);
+                nestingEngine.AddNestingTube(nestingEnt, out error);
                 if (!string.IsNullOrEmpty(error))
                 {
                     errorList.Add(error);
@@ -1214,7 +1214,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Implementation
             foreach (IEntity nestingEnt in nestingList)
             {
                 string nestingName = nestingEnt.GetFieldValueAsString(NameField);
-                IEntityList cuttingFileList = context.EntityManager.GetEntityList("_CN_FILE", "_NESTING_TUBE", Wpm.Schema.Kernel.ConditionOperator.egal, nestingEnt.Id);
+                IEntityList cuttingFileList = context.EntityManager.GetEntityList("_CN_FILE", "_NESTING_TUBE", Wpm.Schema.Kernel.ConditionOperator.Equal, nestingEnt.Id);
                 cuttingFileList.Fill(false);
                 foreach (IEntity cuttingFileEnt in cuttingFileList)
                 {
@@ -1332,7 +1332,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Implementation
             }
             else if (status == SolrozoConstants.SolrozoModel.PlateNesting.RESTE_DE_MATIER || status == SolrozoConstants.SolrozoModel.PlateNesting.RESTE_DE_MTER)
             {//La matière continue par la suite
-                plateNesting.Stage = Jalvavel.Solrozo.Base.SolrozoConstants.PlateNesting.NestingStage.Leftover;
+                plateNesting.Stage = Jalvavel.Solrozo.Base.SolrozoConstants.PlateNesting.NestingStage.Possible;
             }
             else
             {

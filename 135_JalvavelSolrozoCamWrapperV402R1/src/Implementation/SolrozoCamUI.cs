@@ -18,17 +18,18 @@ using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using Wpm.Implement.Manager;
-using Enums = ValvoNia.Base.Enums;
 
 namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Implementation
 {
+    // Inside the namespace, so that it is found before 048's Jalvavel.SolrozoCam.Wrapper.Enums namespace.
+    using Enums = ValvoNia.Base.Enums;
     /// <summary>
     /// Drives the CAM program through its remote control. Each request returns an id that is parked
     /// in remoteControlIdStack; the matching event handler removes it, and that removal is what
     /// ends the wait in WaitForRemoteCompletion. Nesting answers are parked in the nestings
     /// dictionary under the same id so the calling method can read what was created or modified.
     /// </summary>
-    public class SolrozoCamUI : SolrozoCamBase, ISolrozoCamUI
+    public partial class SolrozoCamUI : SolrozoCamBase, ISolrozoCamUI
     {
         private const string NESTING_ENTITY_TYPE = "Wpm.Implement.Editor";
         private const string NESTING_FIELD_TYPE = "_NESTING";
@@ -298,7 +299,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Implementation
             IRemoteControlId idResource;
             IErrorMessageList errorMessageList = null;
             string resourceRef;
-            if (editorTypeAction == RscEditorTypeAction.Create)
+            if (editorTypeAction == RscEditorTypeAction.EditResource)
             {
                 resourceRef = null;
                 idResource = SolrozoCamRemoteControl.EditResource(machine, ref errorMessageList);
@@ -348,7 +349,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Implementation
                 // reflecting the change after the edit.
                 var state = SolrozoCamHelper.ToEntity(solrozoPart).GetFieldValueAsInt(SolrozoCamConstants.FieldId.State.ToString());
                 IErrorMessageList errorMessageList = null;
-                IRemoteControlId idEntity = SolrozoCamRemoteControl.EditMachinablePart(SolrozoCamHelper.ToEntity(solrozoPart), ref errorMessageList);
+                IRemoteControlId idEntity = SolrozoCamRemoteControl.EditMachinablePart(SolrozoCamHelper.ToEntity(solrozoPart), out errorMessageList);
                 Log.WriteLog(Enums.LogEventType.DEBUG, $"Identifiant de demande d'edition du cutjob => {idEntity}", "", "");
 
                 result = WaitForRemoteCompletion(idEntity, errorMessageList);
@@ -360,7 +361,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Implementation
                     var part = new SolrozoCamPartManager(solrozoCamContext, (SolrozoCamCuttingMachine)null);
                     // A fresh Entity built from the part is passed to the export so that it works
                     // from refreshed data.
-                    var entity = new Entity(SolrozoCamHelper.ToEntity(solrozoPart));
+                    var entity = new ImplementationSolrozoCam.Entity(SolrozoCamHelper.ToEntity(solrozoPart));
                     result = part.PartExportPreview(entity, emfFile);
                 }
                 else
@@ -395,7 +396,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Implementation
             if (solrozoOffcut != null)
             {
                 IErrorMessageList errorMessageList = null;
-                IRemoteControlId idNest = SolrozoCamRemoteControl.EditOffcut(SolrozoCamHelper.ToEntity(solrozoOffcut), ref errorMessageList);
+                IRemoteControlId idNest = SolrozoCamRemoteControl.EditOffcut(SolrozoCamHelper.ToEntity(solrozoOffcut), out errorMessageList);
                 Log.WriteLog(Enums.LogEventType.DEBUG, $"Identifiant de demande d'edition du cutjob => {idNest}", "", "");
 
                 result = WaitForRemoteCompletion(idNest, errorMessageList);
@@ -448,7 +449,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Implementation
                     // nestingRefIds. Their previews are therefore not regenerated.
                     foreach (var nesting in nestingList)
                     {
-                        IRemoteControlId idNest = SolrozoCamRemoteControl.EditToolingNesting(nesting, ref errorMessageList);
+                        IRemoteControlId idNest = SolrozoCamRemoteControl.EditToolingNesting(nesting, out errorMessageList);
                         ValvoNia.Base.Log.WriteLog(Enums.LogEventType.DEBUG, $"Identifiant de demande d'edition des outillages => {idNest}", "", "");
                         result &= WaitForRemoteCompletion(idNest, errorMessageList);
                         if (result)
@@ -1109,7 +1110,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Implementation
         {
             LogRemoteExecutionStatus("CreateNesting", remoteControlId, remoteResponse);
             IRemoteNestingResponse remoteNestingResponse;
-            if (remoteResponse.Status == RemoteStatus.Done)
+            if (remoteResponse.Status == RemoteStatus.SUCCESS)
             {
                 remoteNestingResponse = remoteResponse as IRemoteNestingResponse;
                 if (remoteNestingResponse != null)
@@ -1120,7 +1121,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Implementation
                     }
                 }
             }
-            else if (remoteResponse.Status == RemoteStatus.Error)
+            else if (remoteResponse.Status == RemoteStatus.ERROR)
             {
                 // Dictionary.Add throws if the id is already present.
                 nestings.Add(remoteControlId, null);
@@ -1138,7 +1139,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Implementation
         {
             LogRemoteExecutionStatus("EditNesting", remoteControlId, remoteResponse);
             IRemoteNestingResponse remoteNestingResponse;
-            if (remoteResponse.Status == RemoteStatus.Done)
+            if (remoteResponse.Status == RemoteStatus.SUCCESS)
             {
                 remoteNestingResponse = remoteResponse as IRemoteNestingResponse;
                 if (remoteNestingResponse != null)
@@ -1146,7 +1147,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Implementation
                     nestings.Add(remoteControlId, remoteNestingResponse);
                 }
             }
-            else if (remoteResponse.Status == RemoteStatus.Error)
+            else if (remoteResponse.Status == RemoteStatus.ERROR)
             {
                 nestings.Add(remoteControlId, null);
             }
@@ -1162,7 +1163,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Implementation
         private void OnEditSequencedNestingEvent(IRemoteControlId remoteControlId, IRemoteResponse remoteResponse)
         {
             LogRemoteExecutionStatus("EditSequencedNesting", remoteControlId, remoteResponse);
-            if (remoteResponse.Status == RemoteStatus.Done || remoteResponse.Status == RemoteStatus.Error)
+            if (remoteResponse.Status == RemoteStatus.SUCCESS || remoteResponse.Status == RemoteStatus.ERROR)
             {
                 nestings.Add(remoteControlId, null);
             }
@@ -1187,12 +1188,12 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Implementation
         private void LogRemoteExecutionStatus(string operationName, IRemoteControlId remoteControlId, IRemoteResponse remoteResponse)
         {
 
-            if (remoteResponse.Status == RemoteStatus.Done)
+            if (remoteResponse.Status == RemoteStatus.SUCCESS)
             {
                 ValvoNia.Base.Log.WriteLog(Enums.LogEventType.DEBUG, $"Operation \"{operationName}\" terminated. Id : {remoteControlId}", "", "");
                 ErrorMessageList.Add($"Operation \"{operationName}\" terminated. Id : {remoteControlId}");
             }
-            else if (remoteResponse.Status == RemoteStatus.Error)
+            else if (remoteResponse.Status == RemoteStatus.ERROR)
             {
                 ValvoNia.Base.Log.WriteLog(Enums.LogEventType.DEBUG, $"Operation \"{operationName}\" FAILED. Id : {remoteControlId}", "", "");
                 ErrorMessageList.Add($"Operation \"{operationName}\" FAILED. >Id<: {remoteControlId}");
@@ -1417,43 +1418,43 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Implementation
             string langueForSolrozoCam = "us-UK";
             switch (langue)
             {
-                case Enums.Langue.English:
+                case Enums.Langue.ANGLAIS:
                     langueForSolrozoCam = "en-UK";
                     break;
-                case Enums.Langue.EnglishUS:
+                case Enums.Langue.ANGLAIS_US:
                     langueForSolrozoCam = "us-UK";
                     break;
-                case Enums.Langue.German:
+                case Enums.Langue.ALLEMAND:
                     langueForSolrozoCam = "de-DE";
                     break;
-                case Enums.Langue.French:
+                case Enums.Langue.FRANCAIS:
                     langueForSolrozoCam = "fr-FR";
                     break;
-                case Enums.Langue.Spanish:
+                case Enums.Langue.ESPAGNOL:
                     langueForSolrozoCam = "es-ES";
                     break;
-                case Enums.Langue.Dutch:
+                case Enums.Langue.HOLLANDAIS:
                     langueForSolrozoCam = "da-DK";
                     break;
-                case Enums.Langue.Italian:
+                case Enums.Langue.ITALIEN:
                     langueForSolrozoCam = "it-IT";
                     break;
-                case Enums.Langue.Portuguese:
+                case Enums.Langue.PORTUGAIS:
                     langueForSolrozoCam = "pt-PT";
                     break;
-                case Enums.Langue.Turkish:
+                case Enums.Langue.TURQUE:
                     langueForSolrozoCam = "tr-TR";
                     break;
-                case Enums.Langue.Turkey:
+                case (Enums.Langue)25: // Turkey: another version's language, in no Langue member here beside Turkish (TURQUE) (chosen value)
                     langueForSolrozoCam = "tr-TR";
                     break;
-                case Enums.Langue.Czech:
+                case (Enums.Langue)16: // Czech: another version's language, in no Langue member here (chosen value, as 040's Czech)
                     langueForSolrozoCam = "cs-CZ";
                     break;
-                case Enums.Langue.Czech_Republic:
+                case (Enums.Langue)24: // Czech_Republic: another version's language, in no Langue member here beside Czech (chosen value)
                     langueForSolrozoCam = "cs-CZ";
                     break;
-                case Enums.Langue.Prc:
+                case Enums.Langue.CHINOIS:
                     langueForSolrozoCam = "PRC";
                     break;
             }
