@@ -31,5 +31,16 @@ namespace ElnoRa
             SetColumn(col, sNomColonne);
             return col;
         }
+
+        /// <summary>
+        /// Another version's text column by name alone (085's current-jobs list): a text column named after, bound to and
+        /// headed by the translated column name, as the (name) SetColumn does.
+        /// </summary>
+        public static System.Windows.Forms.DataGridViewTextBoxColumn AddTextBoxColumn(string sNomColonne)
+        {
+            var col = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            SetColumn(col, sNomColonne);
+            return col;
+        }
     }
 }

@@ -157,6 +157,10 @@ namespace ElnoRa
         // the details column of 085's welding form (FormAssemblyWeldingPFManager), another version's member; the cell draws no icon for it (chosen)
         ViewDetails,
         // The image columns of 053's affair-screen column builder (BuildViewColumns: the project's sale and revision flags, the part's revision, quality request, fabrication category, generic and model flags), another version's members; the cell draws no icon for them (chosen)
-        Sale, Ordo, Revision, ControlRequest, OfCategorie, Generic, Model
+        Sale, Ordo, Revision, ControlRequest, OfCategorie, Generic, Model,
+        // the quantity progress column of 085's current-jobs list (FormListCurrentProductionJobsManager), another version's member; the cell draws no icon for it (chosen)
+        RoundedBar,
+        // the tool-check (wrench) column of 053's drilling dialog (FormDrillingManager), which ORs these three other-version members; values chosen apart so that their OR names no member: the cell draws no icon for it
+        ConverterDesignTime = 0x1000, Reciprocal = 0x2000, Draw = 0x4000
     }
 }

@@ -2,7 +2,7 @@ namespace NormeLin
 {
     using System.Collections.Generic;
 
-    public static class Constants
+    public static partial class Constants
     {
         /// <summary>
         /// Database version this code expects.

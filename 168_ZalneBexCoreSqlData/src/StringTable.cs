@@ -6,7 +6,7 @@ using System.Reflection;
 /// Lazily built table of length-prefixed strings read from an embedded resource; entries are
 /// fetched by a key computed from each string's byte offset.
 /// </summary>
-internal sealed class StringTable
+internal sealed partial class StringTable
 {
     public static string Get(int p) => Table.Instance.Get(p);
 

@@ -1,3 +1,4 @@
+using View_Feedback_Man = NormeLin.Plm.Feedback.View_Feedback_Man;
 using ElnoRa;
 using ValvoNia.Base;
 using ValvoNia.Base.Collections;
@@ -293,13 +294,13 @@ namespace Jalvavel.WorkshopAssistant.Forms
 
             // A non-zero feedback Unit setting makes the registered quantity display in time
             // units; zero shows quantity units.
-            if ((LocalSettings.ProductionFeedbackOptions.Unit == 0 ? false : true))
+            if ((ValvoNia.Base.Variables.LocalSettings.ProductionFeedbackOptions.Unit == 0 ? false : true))
                 (regQte as SPTextBoxMesureColumn).Unite = Unite.TimeUnit;
             else
                 (regQte as SPTextBoxMesureColumn).Unite = Unite.QuantityUnit;
 
             (regQte as SPTextBoxMesureColumn).AffichageUnite = true;
-            (regQte as SPTextBoxMesureColumn).Type = MeasurementType.Quantity;
+            (regQte as SPTextBoxMesureColumn).Type = MeasurementType.Unitaire;
 
             this.Form.dgvProductionJobs.Columns.Add(regQte);
 
@@ -310,13 +311,13 @@ namespace Jalvavel.WorkshopAssistant.Forms
                 remaLot.HeaderText = Traduction.TradWord(Constants.HeaderColumnCaption.LotQte);
                 remaLot.DataPropertyName = "CHL_QTY";
                 remaLot.Name = StringTable.Ma_Tbl.remaLot;
-                if ((LocalSettings.ProductionFeedbackOptions.Unit == 0 ? false : true))
+                if ((ValvoNia.Base.Variables.LocalSettings.ProductionFeedbackOptions.Unit == 0 ? false : true))
                     (remaLot as SPTextBoxMesureColumn).Unite = Unite.TimeUnit;
                 else
                     (remaLot as SPTextBoxMesureColumn).Unite = Unite.QuantityUnit;
 
                 (remaLot as SPTextBoxMesureColumn).AffichageUnite = true;
-                (remaLot as SPTextBoxMesureColumn).Type = MeasurementType.Quantity;
+                (remaLot as SPTextBoxMesureColumn).Type = MeasurementType.Unitaire;
 
                 this.Form.dgvProductionJobs.Columns.Add(remaLot);
             }
@@ -348,7 +349,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
         private void btnStopChecking_Click(object sender, EventArgs e)
         {
             var confirmAction = new FormConfirm("ResultStopConfirm", Constants.ListButtonsTraduction.StopCheckingConfrm,
-            true, false, string.Empty, ConfirmMode.WARNING) { StartPosition = FormStartPosition.CenterParent, Font = Form.Font };
+            true, false, string.Empty, ConfirmMode.Warning) { StartPosition = FormStartPosition.CenterParent, Font = Form.Font };
             if (confirmAction.ShowDialog() == DialogResult.OK)
             {
                 var dicEmpJob = new HashSet<int>();
@@ -418,7 +419,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
                 // jobs.
                 string msg = string.Format(Traduction.TradWord(Constants.ListButtonsTraduction.CancelChckMultiple), dicEmpJob.Count);
                 if (new FormConfirm(msg, Constants.ListButtonsTraduction.CancelChckTite,
-                false, false, string.Empty, ConfirmMode.WARNING) { StartPosition = FormStartPosition.CenterParent, Font = Form.Font }.ShowDialog() == DialogResult.OK)
+                false, false, string.Empty, ConfirmMode.Warning) { StartPosition = FormStartPosition.CenterParent, Font = Form.Font }.ShowDialog() == DialogResult.OK)
                 {
                     // As when stopping, trackings are collapsed first and each job is cancelled
                     // afterwards.
@@ -444,7 +445,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
             // skipped.
             foreach (EmployeeJob job in employesJobs.Where(job => job.JOB_ID?.ToInt32(0) > 0))
             {
-                if ((CheckingState)job.JOB_STATUS == CheckingState.RUNNING)
+                if ((CheckingState)job.JOB_STATUS == CheckingState.InProgress)
                     job.JOB_TIME = ((TimeSpan)job.JOB_TIME) + TimeSpan.FromSeconds(1);
             }
         }

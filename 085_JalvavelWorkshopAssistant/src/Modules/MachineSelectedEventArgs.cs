@@ -5,7 +5,7 @@ namespace Jalvavel.WorkshopAssistant.Modules
     /// <summary>
     /// Carries the name passed in by whoever raised the event; null or empty is not rejected.
     /// </summary>
-    public class MachineSelectedEventArgs : EventArgs
+    public partial class MachineSelectedEventArgs : EventArgs
     {
         private readonly string _settingsName;
 

@@ -11,7 +11,7 @@ namespace Jalvavel.WorkshopAssistant.Modules
     /// Holds the terminal's modules keyed by module type, so no two modules may share a Type;
     /// adding a duplicate throws ArgumentException from KeyedCollection.
     /// </summary>
-    public class ModuleItemList : KeyedCollection<WorkshopAssistantModule, ModuleItem>
+    public partial class ModuleItemList : KeyedCollection<WorkshopAssistantModule, ModuleItem>
     {
         public ModuleItemList()
         {

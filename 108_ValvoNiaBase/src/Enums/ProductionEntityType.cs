@@ -73,6 +73,10 @@ namespace ValvoNia.Base.Enums
         Batch = 221,
         Barcode = 222,
         // Other-version kind whose processings 011's handling screen reads bars of by bundle; own value (chosen).
-        Material = 223
+        Material = 223,
+        // Other-version kinds (production orders, their lines, checkings) whose jobs 085's current-jobs list (FormListCurrentProductionJobsManager) shows columns for; own values (chosen).
+        PRODUCTIONORDER = 224,
+        PRODUCTIONORDERLINE = 225,
+        PRODUCTIONCHECKING = 226
     }
 }

@@ -69,5 +69,8 @@ namespace ValvoNia.Base.Enums
         // The display units that 053's stock view models hand to their tracking (StockLevelViewModel, StockInputViewModel; another version); own values.
         Unit = 122, // chosen
         Number = 123, // chosen
+        // The display units of the registered and remaining quantity columns of 085's current-jobs list (FormListCurrentProductionJobsManager: time when the feedback unit setting is not 0, else quantity; another version); own values.
+        TimeUnit = 124, // chosen
+        QuantityUnit = 125, // chosen
     }
 }
