@@ -827,6 +827,17 @@ namespace Jalvavel.Solrozo.Base{
       public const string PlmPartWidthUnit  = "prt_width_unit";
       public const string PlmPartToolCodeList = "prt_tool_codes";
     }
+    // The keywords the 4.0.1 CAM wrapper (123) finds a job file's reference lists by (the Imerman, standard and nesting
+    // reference lists; FindNestingRefList); values chosen.
+    public static class SolrozoComponentAndPart {
+      public static class Material {
+        public static class SearchKeyword {
+          public const string ImermanReferenceList = "_IMERMAN_REFERENCE_LIST";
+          public const string StandardReferenceList = "_STANDARD_REFERENCE_LIST";
+          public const string NestingReferenceList = "_NESTING_REFERENCE_LIST";
+        }
+      }
+    }
     public static class PlateNesting {
       // The suffix of a nesting's work set file in the result folder (the 4.0.2 CAM wrapper (135) deletes it when a nesting
       // moves to another machine); chosen.
@@ -941,7 +952,15 @@ namespace Jalvavel.Solrozo.Base{
         NestingPlan = 111,
         NestingPlanForSDF = 112,
         NestedInSDF = 113,
-        Nothing = 114
+        Nothing = 114,
+        // The stages the 4.0.1 CAM wrapper (123) reads: a nesting above the optimizer, not validated yet, below Validated, and
+        // one laid out (or to drill), above it (its pieces convert the plate data of Validated and the stages above); the
+        // reference lists it searches by (Imerman, standards, inside sections); values of their own (chosen).
+        Unvalidated = 48,
+        LayedOut = 56,
+        Imerman = 115,
+        Standards = 116,
+        InsideSections = 117
       }
       public enum OptimizeMethod {
         Normal,

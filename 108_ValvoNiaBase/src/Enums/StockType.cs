@@ -168,5 +168,8 @@ namespace ValvoNia.Base.Enums
         Q = 121,
         Z = 122,
         UNDEFINED = 123,
+        // The stock kind the 4.0.1 CAM wrapper's (123) nesting reader starts a format's stock type with, before it reads the
+        // engine's; an own value (chosen).
+        SA = 124,
     }
 }

@@ -16,7 +16,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Implementation
   using IEntityList = Wpm.Implement.Manager.IEntityList;
   using ITransaction = Wpm.Implement.Manager.ITransaction;
   using Actcut.ResourceManager;
-  using Jalvavel.SolrozoCam.Wrapper.Enums.SolrozoCam;
+  using static Jalvavel.SolrozoCam.Wrapper.Enums.SolrozoCam;
 
   public partial class SolrozoCamNestingManager : SolrozoCamBase, ISolrozoCamNestingManager
   {
@@ -63,16 +63,16 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Implementation
       switch (nestingStage)
       {
         case SolrozoConstants.PlateNesting.NestingStage.Imerman:
-          entityList = SearchEntityList(SolrozoConstants.SolrozoComponentAndPart.Material.SearchKeyword.ImermanReferenceList, agiName);
+          entityList = GetEntityList(SolrozoConstants.SolrozoComponentAndPart.Material.SearchKeyword.ImermanReferenceList, agiName);
           break;
         default:
           switch (nestingStage)
           {
             case SolrozoConstants.PlateNesting.NestingStage.Standards:
-              entityList = SearchEntityList(SolrozoConstants.SolrozoComponentAndPart.Material.SearchKeyword.StandardReferenceList, agiName);
+              entityList = GetEntityList(SolrozoConstants.SolrozoComponentAndPart.Material.SearchKeyword.StandardReferenceList, agiName);
               break;
             case SolrozoConstants.PlateNesting.NestingStage.InsideSections:
-              entityList = SearchEntityList(SolrozoConstants.SolrozoComponentAndPart.Material.SearchKeyword.NestingReferenceList, agiName);
+              entityList = GetEntityList(SolrozoConstants.SolrozoComponentAndPart.Material.SearchKeyword.NestingReferenceList, agiName);
               break;
             default:
               entityList = null;
@@ -102,12 +102,12 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Implementation
         {
           // The engine is set up from the first nesting entity, and then every entity is added,
           // including that first one.
-          nestingEngine.Init(SolrozoCamHelper.ToContext(ez.Context), aCAMNestingIEntities.First());
+          nestingEngine.Init(SolrozoCamHelper.ToContext(solrozoCamContext.Context), aCAMNestingIEntities.First());
           foreach (var aCAMNestingFile in aCAMNestingIEntities)
           {
             nestingEngine.AddNesting(aCAMNestingFile);
           }
-          var transaction = SolrozoCamHelper.ToContext(ez.Context).CreateTransaction();
+          var transaction = SolrozoCamHelper.ToContext(solrozoCamContext.Context).CreateTransaction();
           foreach (Actcut.NestingManager.Nesting nesting in nestingEngine.NestingList)
           {
             // Part sets are collected in a first pass and their positions are removed in a second
@@ -146,10 +146,10 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Implementation
           transaction.Save();
           if (removedPartNames.Count > 0)
           {
-            var partManager = new SolrozoCamPartManager(ez, null);
+            var partManager = new SolrozoCamPartManager(solrozoCamContext, null);
             // By default only the drawing and turret punch steps are deleted, so the part
             // reference stays. deleteReference widens the deletion to every step.
-            Jalvavel.SolrozoCam.Wrapper.Enums.SolrozoCam.PartStep partStep = Jalvavel.SolrozoCam.Wrapper.Enums.SolrozoCam.PartStep.DrawingAndTurretPunch;
+            Jalvavel.SolrozoCam.Wrapper.Enums.SolrozoCam.PartStep partStep = Jalvavel.SolrozoCam.Wrapper.Enums.SolrozoCam.PartStep.MachinablePart;
             if (deleteReference)
             {
               partStep = Jalvavel.SolrozoCam.Wrapper.Enums.SolrozoCam.PartStep.All;
@@ -190,7 +190,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Implementation
         return defCondition;
 
       }
-      var context = SolrozoCamHelper.ToContext(this.ez.Context);
+      var context = SolrozoCamHelper.ToContext(this.solrozoCamContext.Context);
       var machineManager = MachineManager.Create();
       ICutMachine iCutMachine = machineManager.GetCutMachine(context, newCutMachine.Id);
       if (iCutMachine == null)
@@ -198,7 +198,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Implementation
         return defCondition;
       }
       IEntity iEntity = iCutMachine.MachineEntity;
-      var solrozoMaterialManager = new SolrozoCamMaterialManager(ez);
+      var solrozoMaterialManager = new SolrozoCamMaterialManager(solrozoCamContext);
       immEntity = SolrozoCamHelper.ToEntity(solrozoMaterialManager.FindMaterialFromGradeAndThickness(materialData.MaterialCode, materialData.Thickness, true, false));
       if (immEntity == null)
       {
@@ -275,7 +275,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Implementation
         {
           // The engine is set up from the first entity before all entities, including that first
           // one, are added.
-          agiNestingEngine.Init(SolrozoCamHelper.ToContext(ez.Context), aCAMNestingIEntities.First());
+          agiNestingEngine.Init(SolrozoCamHelper.ToContext(solrozoCamContext.Context), aCAMNestingIEntities.First());
 
           foreach (var aCAMNestingIEntity in aCAMNestingIEntities)
           {

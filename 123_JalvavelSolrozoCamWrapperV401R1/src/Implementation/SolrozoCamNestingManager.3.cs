@@ -1,22 +1,10 @@
 using Actcut.ActcutModelManager;
-using Actcut.ActcutModelManagerUI;
-using Actcut.ActcutModelManagerUI.Model;
-using Actcut.ActcutRemoteControl.Interface;
 using Actcut.NestingManager;
 using Solrozo.BaseUI.ErrorMessage;
-using Solrozo.BaseUI.PropertyEditor;
-using Solrozo.BaseUI.PropertyEditor.Model;
-using Actcut.TubeModelManager;
-using Actcut.TubeModelManagerUI;
 using Jalvavel.Solrozo.Base;
 using Jalvavel.Solrozo.Base.Model;
-using Jalvavel.Solrozo.Base.NC;
-using Jalvavel.Solrozo.Base.PathManager;
-using Jalvavel.Solrozo.Base.Model.DxpTube;
 using Jalvavel.SolrozoCam.Wrapper.Interface;
 using Jalvavel.SolrozoCam.Wrapper.Model;
-using Jalvavel.SolrozoCam.Wrapper.V401.R1.Drawer;
-using Jalvavel.SolrozoCam.Wrapper.V401.R1.Machine;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Exceptions;
@@ -27,12 +15,12 @@ using System.Linq;
 using System.IO;
 using Wpm.Implement.Manager;
 using Wpm.Schema.Kernel;
-using Wpm.Implement.ModelSetting;
 using Jalvavel.Solrozo.Base.Helpers;
 using System.Text;
 using System.Windows.Forms;
+using Directory = System.IO.Directory;
+using Encoding = System.Text.Encoding;
 using Jalvavel.SolrozoCam.Wrapper.V401.R1.Drafter;
-using Jalvavel.SolrozoCam.Wrapper.V401.R1.Implementation.Model;
 
 namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Implementation
 {
@@ -51,7 +39,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Implementation
         {
             PartsGuidUsedInAgi partGuidUsed = new PartsGuidUsedInAgi(agiFileName);
             INestingEngine nestingEngin = NestingEngine.Create();
-            var nestingEntities = GetNestingEntities(nesBonFilter, ref nestingEngin);
+            var nestingEntities = getNestingIEntities(nesBonFilter, ref nestingEngin);
             if (nestingEntities != null && nestingEntities.Count() > 0)
             {
                 // The loop goes over nestingEngin.NestingList, which GetNestingEntities fills
@@ -81,10 +69,10 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Implementation
         {
             // The four nesting states are concatenated in this fixed order: to cut, sequenced,
             // cut, then closed.
-            IEnumerable<IEntity> nestingEntities = GetNestingEntityList(OptiMaterialConstants.ToCutNesting, agiName)
-                .Concat<IEntity>(GetNestingEntityList(OptiMaterialConstants.SequencedNesting, agiName))
-                .Concat<IEntity>(GetNestingEntityList(OptiMaterialConstants.CutNesting, agiName))
-                .Concat<IEntity>(GetNestingEntityList(OptiMaterialConstants.ClosedNesting, agiName));
+            IEnumerable<IEntity> nestingEntities = GetEntityList(OptiMaterialConstants.ToCutNesting, agiName)
+                .Concat<IEntity>(GetEntityList(OptiMaterialConstants.SequencedNesting, agiName))
+                .Concat<IEntity>(GetEntityList(OptiMaterialConstants.CutNesting, agiName))
+                .Concat<IEntity>(GetEntityList(OptiMaterialConstants.ClosedNesting, agiName));
             return SolrozoCamHelper.FromEntityEnumerable(nestingEntities);
         }
 
@@ -119,7 +107,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Implementation
             {
                 IActcutNestingManager actcutNestingManager = ActcutNestingManager.Create();
                 i = 0;
-                while (this.DeleteNestingFile(agiRootName, actcutNestingManager) && (i < 500))
+                while (this.DeleteAllNestings(agiRootName, actcutNestingManager) && (i < 500))
                 {
                     i++;
                 }
@@ -137,10 +125,10 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Implementation
             {
                 foreach (long nestingSolrozoRef in nestingSolrozoRefList)
                 {
-                    IEntity nesting = SolrozoCamHelper.ToContext(ez.Context).EntityManager.GetEntity(nestingSolrozoRef, OptiMaterialConstants.Nesting);
+                    IEntity nesting = SolrozoCamHelper.ToContext(solrozoCamContext.Context).EntityManager.GetEntity(nestingSolrozoRef, OptiMaterialConstants.Nesting);
                     if (nesting != null)
                     {
-                        IEntityList sheeps = SolrozoCamHelper.ToContext(ez.Context).EntityManager
+                        IEntityList sheeps = SolrozoCamHelper.ToContext(solrozoCamContext.Context).EntityManager
                             .GetEntityList(OptiMaterialConstants.Sheep, OptiMaterialConstants.ParentSolrozoRef, ConditionOperator.Equal, nesting.Id);
                         sheeps.Fill();
 
@@ -180,7 +168,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Implementation
                                         else
                                         {
                                             RaiseSolrozoCAMError(Constants.NETWORK_PATH_SAVE_FILE_PATH_NOT_FOUND + filePath);
-                                            Log.WriteLog(LogEventType.ErrorHasOccurred,
+                                            Log.WriteLog(LogEventType.Error,
                                                        Constants.NETWORK_PATH_SAVE_FILE_PATH_NOT_FOUND + filePath);
                                         }
                                     }
@@ -188,7 +176,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Implementation
                                     {
                                         // Copy failures are only logged, with no message box, so
                                         // the remaining sheets and offcuts are still exported.
-                                        Log.WriteLog(exp, string.Concat(Constants.NETWORK_PATH_COPY_ERROR, docPath), applyMessageBox: false);
+                                        Log.WriteLog(exp, string.Concat(Constants.NETWORK_PATH_COPY_ERROR, docPath));
                                     }
                                 }
                             }
@@ -198,7 +186,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Implementation
                         IEntity remnant = nesting.GetFieldValueAsEntity(OptiMaterialConstants.KopierterArbeitsbereich);
 
                         // Export of preview and dpr of the offcuts of the nesting
-                        IEntityList offcuts = SolrozoCamHelper.ToContext(ez.Context).EntityManager
+                        IEntityList offcuts = SolrozoCamHelper.ToContext(solrozoCamContext.Context).EntityManager
                             .GetEntityList(OptiMaterialConstants.KopierterArbeitsbereich, OptiMaterialConstants.ParentSolrozoRef, ConditionOperator.Equal, nesting.Id);
                         offcuts.Fill();
 
@@ -233,7 +221,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Implementation
                     {
                         foreach (IEntity bar in bars)
                         {
-                            IEntityList barParts = SolrozoCamHelper.ToContext(ez.Context).EntityManager
+                            IEntityList barParts = SolrozoCamHelper.ToContext(solrozoCamContext.Context).EntityManager
                                 .GetEntityList(OptiMaterialConstants.Barkneteteililst, OptiMaterialConstants.ParentSolrozoRef, ConditionOperator.Equal, bar.Id);
                             barParts.Fill();
                             foreach (IEntity barpart in barParts)
@@ -260,7 +248,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Implementation
         public bool ExportOffcutDprAndPreviewFromGuid(string offcutGuid)
         {
             bool returnVal = false;
-            SolrozoCamStockManager solrozoCamStockManager = new SolrozoCamStockManager(ez);
+            SolrozoCamStockManager solrozoCamStockManager = new SolrozoCamStockManager(solrozoCamContext);
             IEntity remnant =
                 SolrozoCamHelper.ToEntity(solrozoCamStockManager.GetSolrozoCamOffcutEntity(offcutGuid));
             if (remnant != null)
@@ -428,11 +416,11 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Implementation
                         {
                             if (doNesterOptimize)
                             {
-                                OptimiseBars(solrozoCamCuttingMachine, maxTime, materialData, agiName);
+                                CreateProductionBatch(solrozoCamCuttingMachine, maxTime, materialData, agiName);
                             }
                             if (doPathFinder)
                             {
-                                OptimiseNCCode(agiName);
+                                ExportDocument(agiName);
                             }
                         }
                         catch (Exception exception)

@@ -12,6 +12,10 @@ using Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam;
 using System;
 using ValvoNia.Base.Extensions;
 using Jalvavel.Solrozo.Base.Model;
+using IEntity = Wpm.Implement.Manager.IEntity;
+using IEntityList = Wpm.Implement.Manager.IEntityList;
+using ICutMachine = Actcut.ResourceManager.ICutMachine;
+using INesting = Actcut.NestingManager.INesting;
 
 namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Implementation
 {
@@ -56,7 +60,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Implementation
             {
                 // Layouts are matched by the material's file base name, one export per material
                 // that has any.
-                IEntityList nestings = FindEntities(DefaultCustomFields.AgiCustomFieldsEntity, materialData.GetFileBaseName());
+                IEntityList nestings = GetEntityList(DefaultCustomFields.AgiCustomFieldsEntity, materialData.GetFileBaseName());
                 if (nestings != null && nestings.Count > 0)
                 {
                     ExportPreviewNestingList(nestings.Select(entity => entity.Id32));
@@ -89,8 +93,8 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Implementation
         /// <param name="fixError">ON SOUHAITE FIXER SI POSSIBLE</param>
         public bool CheckCustomFields(bool fixError)
         {
-            var context = ez.Context;
-            return CreateCustomFields(context, DefaultCustomFields.AgiCustomFieldsEntity, GetCustomFields(), fixError);
+            var context = solrozoCamContext.Context;
+            return CreateCustomFields(context, DefaultCustomFields.AgiCustomFieldsEntity, CreateListCustomMetField(), fixError);
         }
         
         public bool SetNestingInfos(string agiName, PlateNesting plateNesting, string contract, string project, string barIdt, string barCode, int barPcsId, string userName)
@@ -141,7 +145,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Implementation
             bool bResult = true;
             
             //On récupère la liste des nestings avec le nom du fichier Geo
-            var nestingEntities = FindEntities(DefaultCustomFields.NestingEntity, agiName);
+            var nestingEntities = GetEntityList(DefaultCustomFields.NestingEntity, agiName);
 
             if (nestingEntities != null && nestingEntities.Count() > 0)
                 foreach (var nestingEntity in nestingEntities)
@@ -174,9 +178,9 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Implementation
             // The engine reference is passed by ref so the three lookups share one engine; the one
             // left here is reused by Init below. The found flag is overwritten by each call and
             // not read.
-            List<INesting> nestings = GetMachineNestings(ref nestingEngine, SorterMachineNames.SourisInitiale_Out, agiName, out bool found);
-            nestings.AddRange(GetMachineNestings(ref nestingEngine, SorterMachineNames.SourisInBis_Out, agiName, out found));
-            nestings.AddRange(GetMachineNestings(ref nestingEngine, SorterMachineNames.SourisOut, agiName, out found));
+            List<INesting> nestings = GetNestingList(ref nestingEngine, SorterMachineNames.SourisInitiale_Out, agiName, out bool found);
+            nestings.AddRange(GetNestingList(ref nestingEngine, SorterMachineNames.SourisInBis_Out, agiName, out found));
+            nestings.AddRange(GetNestingList(ref nestingEngine, SorterMachineNames.SourisOut, agiName, out found));
 
             // Names are compared exactly; if two machines hold a layout with the same name, the
             // first in the order initial, bis, out wins.
@@ -187,7 +191,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Implementation
                 // The engine is re-initialised on the matched layout so that its NestingList holds
                 // that layout; the entity saved below comes from this list, not from the lookup
                 // above.
-                nestingEngine.Init(SolrozoCamHelper.ToContext(ez.Context), nesting.NestingEntity);
+                nestingEngine.Init(SolrozoCamHelper.ToContext(solrozoCamContext.Context), nesting.NestingEntity);
                 // Pour test j'ajoute la nesting que je recherche 
                 var nestingToTest = nestingEngine.NestingList.FirstOrDefault(n => n.Name == plateNesting.Name);
 
@@ -226,10 +230,10 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Implementation
                 return false;
             }
 
-            ICutMachine cutMachine = MachineManager.Create().GetCutMachine(SolrozoCamHelper.ToContext(ez.Context), solrozoCamCuttingMachine.Id);
+            ICutMachine cutMachine = MachineManager.Create().GetCutMachine(SolrozoCamHelper.ToContext(solrozoCamContext.Context), solrozoCamCuttingMachine.Id);
             IEntity machineEntity = cutMachine?.MachineEntity;
 
-            SolrozoCamMaterialManager solrozoCamMaterialManager = new SolrozoCamMaterialManager(ez);
+            SolrozoCamMaterialManager solrozoCamMaterialManager = new SolrozoCamMaterialManager(solrozoCamContext);
             // Material is found by grade and thickness; with no match the method returns false
             // before any engine is created.
             var entityMaterial = SolrozoCamHelper.ToEntity((solrozoCamMaterialManager.FindMaterialFromGradeAndThickness(materialData.MaterialCode, materialData.Thickness, true, false)));
@@ -239,11 +243,11 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Implementation
             // line rather than returning false.
             var conditionMaterial = cutMachine.CutMachineInfo.GetDefaultCondition(entityMaterial);
 
-            SolrozoCamPartManager solrozoCamPartManager = new SolrozoCamPartManager(ez, solrozoCamCuttingMachine);
+            SolrozoCamPartManager solrozoCamPartManager = new SolrozoCamPartManager(solrozoCamContext, solrozoCamCuttingMachine);
             var partEntities = solrozoCamPartManager.GetEntityListFromGuid(partToProduceRefList);
 
             INestingEngine nestingEngine = NestingEngine.Create();
-            nestingEngine.Init(SolrozoCamHelper.ToContext(ez.Context), entityMaterial, machineEntity, conditionMaterial);
+            nestingEngine.Init(SolrozoCamHelper.ToContext(solrozoCamContext.Context), entityMaterial, machineEntity, conditionMaterial);
             INesting nesting = CreateNesting(nestingEngine, materialData, plateNesting, partEntities, color);
 
             if (nesting != null)
@@ -251,7 +255,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Implementation
                 // The engine writes into a transaction that must be saved before the layout entity
                 // below is edited, so the custom fields are written to an entity that already
                 // exists.
-                var transaction = SolrozoCamHelper.ToContext(ez.Context).CreateTransaction();
+                var transaction = SolrozoCamHelper.ToContext(solrozoCamContext.Context).CreateTransaction();
                 // Save failures are folded into the result, but the transaction is still saved and
                 // the fields still written.
                 bResult &= nestingEngine.Save(transaction);

@@ -1,13 +1,8 @@
 using Actcut.ActcutModelManager;
-using Actcut.ActcutModelManagerUI;
-using Actcut.EntityFat.Model;
 using Actcut.NestingManager;
 using Actcut.ResourceManager;
-using Actcut.TubeModelManager;
-using Actcut.TubeModelManagerUI;
 using Solrozo.BaseUI;
 using Solrozo.BaseUI.ErrorMessage;
-using Solrozo.BaseUI.Utils;
 using Jalvavel.Solrozo.Base.Helpers;
 using Jalvavel.Solrozo.Base.Model;
 using Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam;
@@ -20,9 +15,12 @@ using System.IO;
 using System.Linq;
 using System.Threading;
 using Wpm.Implement.Manager;
-using Wpm.Implement.ModelSetting.Services;
 using Wpm.Schema.Kernel;
-using static Actcut.ActcutModelHelper;
+using Actcut.ActcutModelHelper;
+using Actcut.CommonModelManager;
+using IEntityList = Wpm.Implement.Manager.IEntityList;
+using IEntity = Wpm.Implement.Manager.IEntity;
+using ICutMachine = Actcut.ResourceManager.ICutMachine;
 
 namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Implementation
 {
@@ -48,7 +46,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Implementation
 
                 foreach (var nest in nestingList)
                 {
-                    PlateNesting processedNesting = CopyNest(nest, materialData, stcollection);
+                    PlateNesting processedNesting = ReceiveNesting(nest, materialData, stcollection);
                     if (processedNesting is null == false)
                     {
                         plateNestingList.Add(processedNesting);
@@ -128,10 +126,10 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Implementation
                     if (!ct.IsCancellationRequested)
                     {
                         IActcutWorkshopManager actcutWorkshopManager = ActcutWorkshopManager.Create();
-                        BookNestingSheetData bookNestingSheetData = new BookNestingSheetData(ez.Context.ToContext(), setOfUseEntity, false);
+                        BookNestingSheetData bookNestingSheetData = new BookNestingSheetData(solrozoCamContext.Context.ToContext(), setOfUseEntity, false);
                         // The send runs in its own transaction, which is saved after each name, so
                         // names already sent stay sent if a later one is cancelled.
-                        ITransaction transaction = ez.Context.ToContext().CreateTransaction();
+                        ITransaction transaction = solrozoCamContext.Context.ToContext().CreateTransaction();
                         actcutWorkshopManager.SendNestingToWorkshop(transaction, setOfUseEntity, bookNestingSheetData, null, ref errorMessageList);
                         transaction.Save();
                     }
@@ -166,7 +164,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Implementation
             {
                 if (!ct.IsCancellationRequested)
                 {
-                    wdm.GenerateNestingWorkshopDocument(ez.Context.ToContext(), setOfUseEntity);
+                    wdm.GenerateNestingWorkshopDocument(solrozoCamContext.Context.ToContext(), setOfUseEntity);
                 }
             }
 
@@ -184,7 +182,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Implementation
 
                 try
                 {
-                    if (wdm.ExtractNestingWorkshopDocumentAsPdf(ez.Context.ToContext(), item, SolrozoPathHelper.GetMetWorkDocPath(), pdfName))
+                    if (wdm.ExtractNestingWorkshopDocumentAsPdf(solrozoCamContext.Context.ToContext(), item, SolrozoPathHelper.GetMetWorkDocPath(), pdfName))
                     {
                         RaiseDocViewerCompletedEvent(pdfName);
                     }
@@ -218,8 +216,8 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Implementation
             IErrorMessageList errorMessageList = default;
             // The auto sequence must finish before export, because the export reads the sequenced
             // documents.
-            var taskManagerList = nestingManager.CreateNestingAutoSequenceTask(ez.Context.ToContext(), setOfUseEntity, false, out errorMessageList);
-            nestingManager.ExecuteNestingAutoSequenceTaskSync(ez.Context.ToContext(), taskManagerList.ToList(), false, ref errorMessageList);
+            var taskManagerList = nestingManager.CreateNestingAutoSequenceTask(solrozoCamContext.Context.ToContext(), setOfUseEntity.ToList(), false, out errorMessageList);
+            nestingManager.ExecuteNestingAutoSequenceTaskSync(solrozoCamContext.Context.ToContext(), taskManagerList.ToList(), false, ref errorMessageList);
             ExportDocumentList(setOfUseEntity.ToList().Select(item => item.Id).ToList());
         }
 
@@ -235,13 +233,13 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Implementation
             IEntity getmat = default;
 
 
-            ICutMachine cutMachine = MachineManager.Create().GetCutMachine(ez.Context.ToContext(), machine.Id);
+            ICutMachine cutMachine = MachineManager.Create().GetCutMachine(solrozoCamContext.Context.ToContext(), machine.Id);
 
             IEntity wMachine = (cutMachine is null == false) ? cutMachine.MachineEntity : null;
 
             if (materialManager is null)
             {
-                materialManager = new SolrozoCamMaterialManager(ez);
+                materialManager = new SolrozoCamMaterialManager(solrozoCamContext);
             }
 
             if (getmat is null)
@@ -257,9 +255,9 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Implementation
 
 
             var batchOrderList = new List<IBatchOrder>();
-            var batchOrder = BatchOrder.Create(ez.Context.ToContext(), CamObjectType.Nesting, getmat, wMachine, condition);
+            var batchOrder = BatchOrder.Create(solrozoCamContext.Context.ToContext(), CamObjectType.CamNesting, getmat, wMachine, condition);
 
-            SolrozoCamPartManager partManager = new SolrozoCamPartManager(ez, machine);
+            SolrozoCamPartManager partManager = new SolrozoCamPartManager(solrozoCamContext, machine);
             List<long> partIdList = partManager.GetListFromNestPart(materialData.NestParts);
             foreach (IEntity partEntity in partManager.GetEntityListFromGuid(partIdList))
             {
@@ -273,7 +271,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Implementation
                 var stockMat = materialManager.FindMaterialFromGradeAndThickness(stockplate.MaterialCode, stockplate.Thickness, true, false).ToEntity();
                 if (stockMat is null == false)
                 {
-                    var setOfReference = ez.Context.ToContext().EntityManager.GetEntityList("Set Of Reference", LogicOperator.None, "USERID", ConditionOperator.Equal, stockplate.Id.ToString(), "MATERIAL_ID", ConditionOperator.Equal, stockMat.Id);
+                    var setOfReference = solrozoCamContext.Context.ToContext().EntityManager.GetEntityList("Set Of Reference", LogicOperator.None, "USERID", ConditionOperator.Equal, stockplate.Id.ToString(), "MATERIAL_ID", ConditionOperator.Equal, stockMat.Id);
                     if (setOfReference is null == false)
                     {
                         setOfReference.Fill(false);
@@ -295,15 +293,15 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Implementation
 
             // StepStop and NestingTime are the batch limits; nestingTime is passed through as
             // given.
-            batchSetting.StepStop = 1;
+            batchSetting.StepStop = (BatchStep)1;
             batchSetting.NestingTime = nestingTime;
 
-            IBatchRunnerData batchData = BatchRunnerData.Create(CamObjectType.Nesting, batchOrderList, batchSetting);
+            IBatchRunnerData batchData = BatchRunnerData.Create(CamObjectType.CamNesting, batchOrderList, batchSetting);
 
 
             IList<IEntity> resultEntityList = default;
             IErrorMessageList errorMessageList = default;
-            BatchRunner.Create(ez.Context.ToContext(), CamObjectType.Nesting, batchData, null).ExecuteOutProcessSynchrone(null, ref resultEntityList, ref errorMessageList);
+            BatchRunner.Create(solrozoCamContext.Context.ToContext(), CamObjectType.CamNesting, batchData, null).ExecuteOutProcessSynchrone(null, ref resultEntityList, ref errorMessageList);
 
             // Rename Sequence
             RenameNestingList(resultEntityList.Select(item => item.Id32).ToList(), agiName);
@@ -317,7 +315,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Implementation
             // gets the suffix added once, then is matched on the second field.
             if (agiName.Contains("[marker]"))
             {
-                entityList = ez.Context.ToContext().EntityManager.GetEntityList(entityType, "[field1]", ConditionOperator.Like, agiName);
+                entityList = solrozoCamContext.Context.ToContext().EntityManager.GetEntityList(entityType, "[field1]", ConditionOperator.Like, agiName);
             }
             else
             {
@@ -325,7 +323,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Implementation
                 {
                     agiName += "[suffix]";
                 }
-                entityList = ez.Context.ToContext().EntityManager.GetEntityList(entityType, "[field2]", ConditionOperator.Like, agiName);
+                entityList = solrozoCamContext.Context.ToContext().EntityManager.GetEntityList(entityType, "[field2]", ConditionOperator.Like, agiName);
             }
             // Fill loads the entities before they are returned, so callers can count and read
             // them.

@@ -6,11 +6,7 @@ using System.IO;
 using System.Linq;
 using Actcut.ActcutModelManager;
 using Actcut.NestingManager;
-using Actcut.ResourceModel.DataModel;
 using Solrozo.BaseUI.ErrorMessage;
-using Solrozo.Common.Constants.Common;
-using Solrozo.NetKernel.Application;
-using Solrozo.NetKernel.Application.Common.SolrozoCommand;
 using Jalvavel.SolrozoCam.Wrapper.Interface;
 using Jalvavel.SolrozoCam.Wrapper.V401.R1.Drafter;
 using Jalvavel.Solrozo.Base;
@@ -18,6 +14,7 @@ using Jalvavel.Solrozo.Base.Constants;
 using Jalvavel.Solrozo.Base.Helpers;
 using ValvoNia.Base;
 using Wpm.Implement.Manager;
+using Directory = System.IO.Directory;
 
 #endregion
 
@@ -49,7 +46,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Implementation
                 if (nestEngine == null)
                 {
                     nestEngine = NestingEngine.Create();
-                    nestEngine.Init(ez.Context.ToContext(), sheetModelEntityList.First());
+                    nestEngine.Init(solrozoCamContext.Context.ToContext(), sheetModelEntityList.First());
                 }
 
                 foreach (IEntity entity in sheetModelEntityList)
@@ -128,7 +125,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Implementation
                 return false;
             }
 
-            IContext context = ez.Context.ToContext();
+            IContext context = solrozoCamContext.Context.ToContext();
             List<IEntity> cuttingDesignTypeEntityList = null;
 
             if (agiRootName == stripNrObid)
@@ -146,12 +143,12 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Implementation
             {
                 if (agiRootName == stripNrObid)
                 {
-                    workshopManager.RestoreToCutNesting(trans, nestEntity, RestoreNestingStep.ReplaceAllNestings, ref errorMessageList);
+                    workshopManager.RestoreToCutNesting(trans, nestEntity, RestoreNestingStep.RestorePart, null, ref errorMessageList);
                 }
                 else
                 {
                     // Only replace nesting specified by agiName
-                    workshopManager.RestoreToCutNesting(trans, nestEntity, RestoreNestingStep.ReplaceSingleNesting, ref errorMessageList);
+                    workshopManager.RestoreToCutNesting(trans, nestEntity, RestoreNestingStep.RestoreFromPart, null, ref errorMessageList);
                 }
             }
 
@@ -176,7 +173,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Implementation
                 return false;
             }
 
-            IContext context = ez.Context.ToContext();
+            IContext context = solrozoCamContext.Context.ToContext();
             List<IEntity> cuttingDesignTypeEntityList = nestList.Select(nest => nest.NestingEntity).ToList();
 
             if (Directory.Exists(SolrozoPathHelper.GetMetOffcutsPath()))
@@ -222,7 +219,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Implementation
                 return false;
             }
 
-            IContext context = ez.Context.ToContext();
+            IContext context = solrozoCamContext.Context.ToContext();
             List<long> cuttingOffset = new List<long>();
             List<IEntity> entityListToDelete = new List<IEntity>();
 

@@ -3,17 +3,15 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using Jalvavel.SolrozoCam.Wrapper.V401.R1.Drafter;
-using Jalvavel.SolrozoCam.Wrapper.Entity;
 using Jalvavel.SolrozoCam.Wrapper.Interface;
 using Jalvavel.Solrozo.Base.Helpers;
 using Jalvavel.Solrozo.Base.Interfaces;
 using Jalvavel.Solrozo.Base.Model;
-using Jalvavel.Solrozo.Base.Params;
 using static Jalvavel.SolrozoCam.Wrapper.Enums.SolrozoCam;
 using ValvoNia.Base.Extensions;
-using ValvoNia.Base.Helpers;
 using ValvoNia.Base.Tools;
 using System.Windows.Forms;
+using IEntity = Wpm.Implement.Manager.IEntity;
 
 namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Implementation
 {
@@ -45,7 +43,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Implementation
             {
                 #region Edit entity
 
-                var nestingEntity = ez.Context.ToContext().EntityManager.GetEntity(idNesting, CONST_ENTITY_CUSTOMFIELDS_NAME);
+                var nestingEntity = solrozoCamContext.Context.ToContext().EntityManager.GetEntity(idNesting, CONST_ENTITY_CUSTOMFIELDS_NAME);
                 // An id with no matching custom-field entity is skipped, and the counter is not
                 // advanced for it.
                 if (nestingEntity == null)
@@ -57,7 +55,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Implementation
 
                 // One counter serves the whole list, so two nestings renamed in the same call do
                 // not receive the same generated name.
-                string metName = GetNameSolrozoCam(agiName, ref iMetName);
+                string metName = IncrementEntityDefaultValue(agiName, ref iMetName);
 
                 // Names already used as default values of the nesting entities for this job are
                 // skipped; iMetName is passed by ref so each retry and each later nesting
@@ -66,7 +64,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Implementation
                 {
                     do
                     {
-                        metName = GetNameSolrozoCam(agiName, ref iMetName);
+                        metName = IncrementEntityDefaultValue(agiName, ref iMetName);
                     } while (customFieldsNames.Exists(item => item == metName));
                 }
 
@@ -110,7 +108,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Implementation
 
                     #region Get entity
 
-                    var nestingEntity = ez.Context.ToContext().EntityManager.GetEntity(idNesting, CONST_ENTITY_CUSTOMFIELDS_NAME);
+                    var nestingEntity = solrozoCamContext.Context.ToContext().EntityManager.GetEntity(idNesting, CONST_ENTITY_CUSTOMFIELDS_NAME);
 
                     string name = nestingEntity.GetFieldValueAsString(CONST_FIELD_CUSTOM_NAME);
 
@@ -137,19 +135,19 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Implementation
         {
             // Raised before optimization of a job file starts; nothing happens when no handler is
             // attached.
-            this.fa?.Invoke(agiFilePath, materialData);
+            this.BeforeOptimize?.Invoke(agiFilePath, materialData);
         }
 
         protected void RaiseOptimizeCompletedEvent(string agiFilePath, MaterialData materialData)
         {
             // Raised after optimization of a job file finishes, with the same material data.
-            this.fb?.Invoke(agiFilePath, materialData);
+            this.OptimizeCompleted?.Invoke(agiFilePath, materialData);
         }
 
         protected void RaiseDocViewerCompletedEvent(string message)
         {
             // Passes the document viewer's completion message to any attached handler.
-            this.fc?.Invoke(message);
+            this.DocViewerCompleted?.Invoke(message);
         }
 
         /// <summary>
@@ -160,35 +158,35 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Implementation
         {
             return new List<ISolrozoCamCustomField>()
             {
-                new SolrozoCamCustomField(CONST_BUNDLE_ID, CONST_BUNDLE_ID, FieldDescriptionType.CHAR, FieldDescriptionEditableType.RO, FieldDescriptionVisibilityType.ALL, null),//from sites is VISIBILITY_LIST
-                new SolrozoCamCustomField(CONST_FIELD_CUSTOM_MET_NAME, CONST_FIELD_CUSTOM_MET_NAME, FieldDescriptionType.CHAR, FieldDescriptionEditableType.RO, FieldDescriptionVisibilityType.ALL, null),//from sites is VISIBILITY_LIST
-                new SolrozoCamCustomField(CONST_FILED_CUSTOM_CAD_NAME, CONST_FILED_CUSTOM_CAD_NAME, FieldDescriptionType.CHAR, FieldDescriptionEditableType.RO, FieldDescriptionVisibilityType.ALL, null),//from sites is VISIBILITY_LIST
-                new SolrozoCamCustomField(CONST_FIELD_CUSTOM_AGIFILENAME, CONST_FIELD_CUSTOM_AGIFILEPATH, FieldDescriptionType.CHAR, FieldDescriptionEditableType.RO, FieldDescriptionVisibilityType.ALL, null),//from sites is VISIBILITY_LIST
-                new SolrozoCamCustomField(CONST_FIELD_CUSTOM_THICKNESS, CONST_FIELD_CUSTOM_THICKNESS_CODE, FieldDescriptionType.CHAR, FieldDescriptionEditableType.RO, FieldDescriptionVisibilityType.ALL, null),//from sites is VISIBILITY_LIST
-                new SolrozoCamCustomField(CONST_FIELD_CUSTOM_QUALITY, CONST_FIELD_CUSTOM_QUALITY, FieldDescriptionType.CHAR, FieldDescriptionEditableType.RO, FieldDescriptionVisibilityType.ALL, null),//from sites is VISIBILITY_LIST
-                new SolrozoCamCustomField(CONST_FILED_CUSTOM_LOCATION, CONST_FILED_CUSTOM_LOCATION, FieldDescriptionType.CHAR, FieldDescriptionEditableType.RO, FieldDescriptionVisibilityType.ALL, null),//from sites is VISIBILITY_LIST
-                new SolrozoCamCustomField(CONST_FIELD_CUSTOM_WORKUNIT, CONST_FIELD_CUSTOM_WORKUNIT, FieldDescriptionType.CHAR, FieldDescriptionEditableType.RO, FieldDescriptionVisibilityType.ALL, null),//from sites is VISIBILITY_LIST
-                new SolrozoCamCustomField(CONST_FIELD_CUSTOM_DIMENSION01, CONST_FIELD_CUSTOM_DIMENSION01_CODE, FieldDescriptionType.CHAR, FieldDescriptionEditableType.RO, FieldDescriptionVisibilityType.ALL, null),//from sites is VISIBILITY_LIST
-                new SolrozoCamCustomField(CONST_FIELD_CUSTOM_DIMENSION02, CONST_FIELD_CUSTOM_DIMENSION02_CODE, FieldDescriptionType.CHAR, FieldDescriptionEditableType.RO, FieldDescriptionVisibilityType.ALL, null),//from sites is VISIBILITY_LIST
-                new SolrozoCamCustomField(CONST_FIELD_CUSTOM_DEF_OPT, CONST_FIELD_CUSTOM_DEF_OPT_CODE, FieldDescriptionType.CHAR, FieldDescriptionEditableType.RO, FieldDescriptionVisibilityType.ALL, null),//from sites is VISIBILITY_LIST
-                new SolrozoCamCustomField(CONST_FIELD_CUSTOM_MET_RUN, CONST_FIELD_CUSTOM_MET_RUN, FieldDescriptionType.CHAR, FieldDescriptionEditableType.RO, FieldDescriptionVisibilityType.ALL, null),//from sites is VISIBILITY_LIST
-                new SolrozoCamCustomField(CONST_FIELD_CUSTOM_MET_RUN_DATE, CONST_FIELD_CUSTOM_MET_RUN_DATE, FieldDescriptionType.CHAR, FieldDescriptionEditableType.RO, FieldDescriptionVisibilityType.ALL, null),//from sites is VISIBILITY_LIST
-                new SolrozoCamCustomField(CONST_FIELD_CUSTOM_MET_RUN_TIME, CONST_FIELD_CUSTOM_MET_RUN_TIME, FieldDescriptionType.CHAR, FieldDescriptionEditableType.RO, FieldDescriptionVisibilityType.ALL, null),//from sites is VISIBILITY_LIST
-                new SolrozoCamCustomField(CONST_FIELD_CUSTOM_MET, CONST_FIELD_CUSTOM_MET, FieldDescriptionType.CHAR, FieldDescriptionEditableType.RO, FieldDescriptionVisibilityType.ALL, null),//from sites is VISIBILITY_LIST
+                new SolrozoCamCustomField(CONST_BUNDLE_ID, CONST_BUNDLE_ID, FieldDescriptionType.Text, FieldDescriptionEditableType.No, FieldDescriptionVisibilityType.Visible, null),//from sites is VISIBILITY_LIST
+                new SolrozoCamCustomField(CONST_FIELD_CUSTOM_MET_NAME, CONST_FIELD_CUSTOM_MET_NAME, FieldDescriptionType.Text, FieldDescriptionEditableType.No, FieldDescriptionVisibilityType.Visible, null),//from sites is VISIBILITY_LIST
+                new SolrozoCamCustomField(CONST_FILED_CUSTOM_CAD_NAME, CONST_FILED_CUSTOM_CAD_NAME, FieldDescriptionType.Text, FieldDescriptionEditableType.No, FieldDescriptionVisibilityType.Visible, null),//from sites is VISIBILITY_LIST
+                new SolrozoCamCustomField(CONST_FIELD_CUSTOM_AGIFILENAME, CONST_FIELD_CUSTOM_AGIFILEPATH, FieldDescriptionType.Text, FieldDescriptionEditableType.No, FieldDescriptionVisibilityType.Visible, null),//from sites is VISIBILITY_LIST
+                new SolrozoCamCustomField(CONST_FIELD_CUSTOM_THICKNESS, CONST_FIELD_CUSTOM_THICKNESS_CODE, FieldDescriptionType.Text, FieldDescriptionEditableType.No, FieldDescriptionVisibilityType.Visible, null),//from sites is VISIBILITY_LIST
+                new SolrozoCamCustomField(CONST_FIELD_CUSTOM_QUALITY, CONST_FIELD_CUSTOM_QUALITY, FieldDescriptionType.Text, FieldDescriptionEditableType.No, FieldDescriptionVisibilityType.Visible, null),//from sites is VISIBILITY_LIST
+                new SolrozoCamCustomField(CONST_FILED_CUSTOM_LOCATION, CONST_FILED_CUSTOM_LOCATION, FieldDescriptionType.Text, FieldDescriptionEditableType.No, FieldDescriptionVisibilityType.Visible, null),//from sites is VISIBILITY_LIST
+                new SolrozoCamCustomField(CONST_FIELD_CUSTOM_WORKUNIT, CONST_FIELD_CUSTOM_WORKUNIT, FieldDescriptionType.Text, FieldDescriptionEditableType.No, FieldDescriptionVisibilityType.Visible, null),//from sites is VISIBILITY_LIST
+                new SolrozoCamCustomField(CONST_FIELD_CUSTOM_DIMENSION01, CONST_FIELD_CUSTOM_DIMENSION01_CODE, FieldDescriptionType.Text, FieldDescriptionEditableType.No, FieldDescriptionVisibilityType.Visible, null),//from sites is VISIBILITY_LIST
+                new SolrozoCamCustomField(CONST_FIELD_CUSTOM_DIMENSION02, CONST_FIELD_CUSTOM_DIMENSION02_CODE, FieldDescriptionType.Text, FieldDescriptionEditableType.No, FieldDescriptionVisibilityType.Visible, null),//from sites is VISIBILITY_LIST
+                new SolrozoCamCustomField(CONST_FIELD_CUSTOM_DEF_OPT, CONST_FIELD_CUSTOM_DEF_OPT_CODE, FieldDescriptionType.Text, FieldDescriptionEditableType.No, FieldDescriptionVisibilityType.Visible, null),//from sites is VISIBILITY_LIST
+                new SolrozoCamCustomField(CONST_FIELD_CUSTOM_MET_RUN, CONST_FIELD_CUSTOM_MET_RUN, FieldDescriptionType.Text, FieldDescriptionEditableType.No, FieldDescriptionVisibilityType.Visible, null),//from sites is VISIBILITY_LIST
+                new SolrozoCamCustomField(CONST_FIELD_CUSTOM_MET_RUN_DATE, CONST_FIELD_CUSTOM_MET_RUN_DATE, FieldDescriptionType.Text, FieldDescriptionEditableType.No, FieldDescriptionVisibilityType.Visible, null),//from sites is VISIBILITY_LIST
+                new SolrozoCamCustomField(CONST_FIELD_CUSTOM_MET_RUN_TIME, CONST_FIELD_CUSTOM_MET_RUN_TIME, FieldDescriptionType.Text, FieldDescriptionEditableType.No, FieldDescriptionVisibilityType.Visible, null),//from sites is VISIBILITY_LIST
+                new SolrozoCamCustomField(CONST_FIELD_CUSTOM_MET, CONST_FIELD_CUSTOM_MET, FieldDescriptionType.Text, FieldDescriptionEditableType.No, FieldDescriptionVisibilityType.Visible, null),//from sites is VISIBILITY_LIST
                 //offcut fields
-                new SolrozoCamCustomField(CONST_FIELD_CUSTOM_STOCKPLATE_FILENAME, CONST_FIELD_CUSTOM_STOCKPLATE_FILENAME, FieldDescriptionType.CHAR, FieldDescriptionEditableType.RO, FieldDescriptionVisibilityType.ALL, null),
-                new SolrozoCamCustomField(CONST_FIELD_CUSTOM_STOCKPLATE_THK, CONST_FIELD_CUSTOM_STOCKPLATE_THK, FieldDescriptionType.CHAR, FieldDescriptionEditableType.RO, FieldDescriptionVisibilityType.ALL, null),
-                new SolrozoCamCustomField(CONST_FIELD_CUSTOM_STOCKPLATE_QUALITY, CONST_FIELD_CUSTOM_STOCKPLATE_QUALITY, FieldDescriptionType.CHAR, FieldDescriptionEditableType.RO, FieldDescriptionVisibilityType.ALL, null),
-                new SolrozoCamCustomField(CONST_FIELD_CUSTOM_STOCKPLATE_SIZEX, CONST_FIELD_CUSTOM_STOCKPLATE_SIZEX, FieldDescriptionType.CHAR, FieldDescriptionEditableType.RO, FieldDescriptionVisibilityType.ALL, null),
-                new SolrozoCamCustomField(CONST_FIELD_CUSTOM_STOCKPLATE_SIZEY, CONST_FIELD_CUSTOM_STOCKPLATE_SIZEY, FieldDescriptionType.CHAR, FieldDescriptionEditableType.RO, FieldDescriptionVisibilityType.ALL, null),
-                new SolrozoCamCustomField(CONST_FIELD_CUSTOM_STOCKPLATE_PLATENO, CONST_FIELD_CUSTOM_STOCKPLATE_PLATENO, FieldDescriptionType.CHAR, FieldDescriptionEditableType.RO, FieldDescriptionVisibilityType.ALL, null),
-                new SolrozoCamCustomField(CONST_FIELD_CUSTOM_STOCKPLATE_USEINFO, CONST_FIELD_CUSTOM_STOCKPLATE_USEINFO, FieldDescriptionType.CHAR, FieldDescriptionEditableType.RO, FieldDescriptionVisibilityType.ALL, null),
+                new SolrozoCamCustomField(CONST_FIELD_CUSTOM_STOCKPLATE_FILENAME, CONST_FIELD_CUSTOM_STOCKPLATE_FILENAME, FieldDescriptionType.Text, FieldDescriptionEditableType.No, FieldDescriptionVisibilityType.Visible, null),
+                new SolrozoCamCustomField(CONST_FIELD_CUSTOM_STOCKPLATE_THK, CONST_FIELD_CUSTOM_STOCKPLATE_THK, FieldDescriptionType.Text, FieldDescriptionEditableType.No, FieldDescriptionVisibilityType.Visible, null),
+                new SolrozoCamCustomField(CONST_FIELD_CUSTOM_STOCKPLATE_QUALITY, CONST_FIELD_CUSTOM_STOCKPLATE_QUALITY, FieldDescriptionType.Text, FieldDescriptionEditableType.No, FieldDescriptionVisibilityType.Visible, null),
+                new SolrozoCamCustomField(CONST_FIELD_CUSTOM_STOCKPLATE_SIZEX, CONST_FIELD_CUSTOM_STOCKPLATE_SIZEX, FieldDescriptionType.Text, FieldDescriptionEditableType.No, FieldDescriptionVisibilityType.Visible, null),
+                new SolrozoCamCustomField(CONST_FIELD_CUSTOM_STOCKPLATE_SIZEY, CONST_FIELD_CUSTOM_STOCKPLATE_SIZEY, FieldDescriptionType.Text, FieldDescriptionEditableType.No, FieldDescriptionVisibilityType.Visible, null),
+                new SolrozoCamCustomField(CONST_FIELD_CUSTOM_STOCKPLATE_PLATENO, CONST_FIELD_CUSTOM_STOCKPLATE_PLATENO, FieldDescriptionType.Text, FieldDescriptionEditableType.No, FieldDescriptionVisibilityType.Visible, null),
+                new SolrozoCamCustomField(CONST_FIELD_CUSTOM_STOCKPLATE_USEINFO, CONST_FIELD_CUSTOM_STOCKPLATE_USEINFO, FieldDescriptionType.Text, FieldDescriptionEditableType.No, FieldDescriptionVisibilityType.Visible, null),
 
-                new SolrozoCamCustomField(CONST_FIELD_CUSTOM_WEIGHTNET, CONST_FIELD_CUSTOM_WEIGHTNET, FieldDescriptionType.CHAR, FieldDescriptionEditableType.RO, FieldDescriptionVisibilityType.ALL, null),
+                new SolrozoCamCustomField(CONST_FIELD_CUSTOM_WEIGHTNET, CONST_FIELD_CUSTOM_WEIGHTNET, FieldDescriptionType.Text, FieldDescriptionEditableType.No, FieldDescriptionVisibilityType.Visible, null),
                 /** Waste Information */
-                new SolrozoCamCustomField(CONST_FIELD_CUSTOM_RUN_WICONLINEMM_T, CONST_FIELD_CUSTOM_RUN_WICONLINEMM_T, FieldDescriptionType.CHAR, FieldDescriptionEditableType.RO, FieldDescriptionVisibilityType.ALL, null),
+                new SolrozoCamCustomField(CONST_FIELD_CUSTOM_RUN_WICONLINEMM_T, CONST_FIELD_CUSTOM_RUN_WICONLINEMM_T, FieldDescriptionType.Text, FieldDescriptionEditableType.No, FieldDescriptionVisibilityType.Visible, null),
                 /** Material Utilization */
-                new SolrozoCamCustomField(CONST_FIELD_CUSTOM_RUN_MU, CONST_FIELD_CUSTOM_RUN_MU, FieldDescriptionType.CHAR, FieldDescriptionEditableType.RO, FieldDescriptionVisibilityType.ALL, null),
+                new SolrozoCamCustomField(CONST_FIELD_CUSTOM_RUN_MU, CONST_FIELD_CUSTOM_RUN_MU, FieldDescriptionType.Text, FieldDescriptionEditableType.No, FieldDescriptionVisibilityType.Visible, null),
             };
         }
 

@@ -94,14 +94,14 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Implementation
 					plateNesting.Positions = ReceivePositions(oldNesting.GetType().GetProperty("Positions").GetValue(oldNesting),material);
 				}
 				// Stockplate
-				plateNesting.StockPlate =ConvertStockPlates(oldNesting.GetType().GetProperty("Plate").GetValue(oldNesting), material.StockPlates, stockTypesCollection);
+				plateNesting.StockPlate =GetFormat(oldNesting.GetType().GetProperty("Plate").GetValue(oldNesting), material.StockPlates, stockTypesCollection);
 				plateNesting.FormatIdentifier = plateNesting.StockPlate.Id.ToString();
 			}
 
 			// Lines
-			plateNesting.AdvFrontLines = ReceiveAdvFontLines(oldNesting.GetType().GetProperty("AdvLines").GetValue(oldNesting));
+			plateNesting.AdvFrontLines = GetAdvFontLines(oldNesting.GetType().GetProperty("AdvLines").GetValue(oldNesting));
 			//Zones
-			plateNesting.Zones = ReceiveAdvancedZone(oldNesting.GetType().GetProperty("Zones").GetValue(oldNesting));
+			plateNesting.Zones = GetZones(oldNesting.GetType().GetProperty("Zones").GetValue(oldNesting));
 
 			return plateNesting;
 		}
@@ -142,7 +142,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Implementation
 			else
 			{
 				// ovn must be int ... but we never know
-				NestPart part = material.NestParts?.FirstOrDefault(x => x.SolrozoCamKey == key);
+				NestPart part = material.NestParts?.FirstOrDefault(x => x.PartName == key);
 				pnKey = part?.NestdetId.ToString()??string.Empty;
 			}
 
@@ -203,7 +203,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Implementation
 			string key = bitem.GetType().GetProperty("GroupKey").GetValue(bitem).ToString();
 			string partKeyName = bitem.GetType().GetProperty("BlockKey").GetValue(bitem).ToString();
 
-			NestPart part = material.NestParts?.FirstOrDefault(x => x.SolrozoCamKey == partKeyName);
+			NestPart part = material.NestParts?.FirstOrDefault(x => x.PartName == partKeyName);
 			string partKey;
 			if (part != null)
 			{
@@ -289,7 +289,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Implementation
 
 			// The overflow goes to the first order line for the same CAM key that still has need
 			// left. The first order line reached 0 above, so it cannot be picked again.
-			NestPart layoutPart = material.NestParts?.FirstOrDefault(x => x.SolrozoCamKey == partKeyName && nestDetIds[x.NestdetId] > 0);
+			NestPart layoutPart = material.NestParts?.FirstOrDefault(x => x.PartName == partKeyName && nestDetIds[x.NestdetId] > 0);
 			if (layoutPart != null)
 			{
 				int layoutNestDetId = layoutPart.NestdetId;

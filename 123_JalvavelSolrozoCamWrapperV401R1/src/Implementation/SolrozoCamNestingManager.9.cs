@@ -6,19 +6,14 @@ using System.Reflection;
 using System.Security.Cryptography;
 using System.Windows.Forms;
 using Actcut.ActcutModelManager;
-using Actcut.ActcutRemoteControl;
-using Actcut.ActcutRemoteControl.V500;
-using Actcut.ActcutModel;
 using Actcut.ResourceManager;
 using Actcut.ResourceModel;
-using Jalvavel.Solrozo.Base.BusinessException;
 using Jalvavel.Solrozo.Base.Model;
 using Jalvavel.SolrozoCam.Wrapper.Interface;
 using ValvoNia.Cad;
 using ValvoNia.Base.Enums;
-using ValvoNia.Base.Interfaces;
-using ValvoNia.Base.Model;
 using ValvoNia.Base.TradCombos;
+using StockType = ValvoNia.Base.Enums.StockType;
 
 namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Implementation
 {
@@ -98,7 +93,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Implementation
             var result = new List<AdvFrontLine>();
 
             // read fields
-            var type = AdvFrontLineType.Front;
+            var type = AdvFrontLineType.FrontLineCut;
             // If Type does not parse, the value left by the failed TryParse is used.
             Enum.TryParse<AdvFrontLineType>(
                 advFrontLines.GetType().GetProperty("Type")

@@ -1,6 +1,5 @@
 namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Implementation
 {
-    using Core.Base;
     using Jalvavel.Solrozo.Base.Interfaces;
     using Jalvavel.SolrozoCam.Wrapper.Interface;
     using Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam;
@@ -10,6 +9,8 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Implementation
     using System.Linq;
     using Wpm.Implement.Manager;
     using Wpm.Schema.Kernel;
+    using ValvoNia.Base;
+    using IEntity = Wpm.Implement.Manager.IEntity;
 
     public partial class SolrozoCamNestingManager : SolrozoCamBase, ISolrozoCamNestingManager, ISolrozoCamBase, ISolrozoCamBaseCommon, IDisposable
     {
@@ -70,7 +71,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Implementation
                     {
                         // A non-empty message from one entity is reported as an error but does not
                         // stop the loop, so the other nestings are still added.
-                        engine.AddNesting(entity, out msg);
+                        engine.AddNesting(entity, ref msg);
                         if (!string.IsNullOrEmpty(msg))
                         {
                             this.RaiseSolrozoCAMError(msg);

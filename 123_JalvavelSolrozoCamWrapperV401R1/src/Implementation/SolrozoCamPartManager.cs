@@ -5,8 +5,7 @@ using System.Linq;
 using Actcut.ActcutModelManager;
 using Solrozo.BaseUI.ErrorMessage;
 using Jalvavel.Solrozo.Base;
-using Jalvavel.Solrozo.Base.SolrozoCamConstants.Drafter;
-using Jalvavel.Solrozo.Base.SolrozoCamConstants.Nesting;
+using static Jalvavel.Solrozo.Base.SolrozoCamConstants.Drafter;
 using Jalvavel.Solrozo.Base.Enums;
 using Jalvavel.Solrozo.Base.Interfaces;
 using Jalvavel.Solrozo.Base.Model;
@@ -30,6 +29,7 @@ using Wpm.Schema.Kernel;
 using Entity = Jalvavel.SolrozoCam.Wrapper.V401.R1.ImplementationSolrozoCam.Entity;
 using IEntity = Wpm.Implement.Manager.IEntity;
 using Part = ValvoNia.Cad.Cam3D.ProjectStructure.Part;
+using Math = System.Math;
 
 namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Implementation
 {
@@ -168,7 +168,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Implementation
                     // The list is queried again on every access and replaces the cached field. It
                     // is null when there is no context.
                     var nsts = SolrozoCamHelper.ToContext(_solrozoCamContext.Context).EntityManager.GetEntityList(
-                        UnitConverter.xn(18329), UnitConverter.xn(18318), ConditionOperator.cndEqualTo,
+                        bu.xn(18329), bu.xn(18318), ConditionOperator.Equal,
                         _solrozoCamCuttingMachine.Id);
                     nsts.Fill(false);
                     _partBradavan = nsts.Select(item => new SolrozoCamPart(item.Id, item.DefaultValue)).ToList();
@@ -258,7 +258,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Implementation
 
             #endregion
 
-            Log.WriteLog(LogEventType.LOGEVT_INFORMATION, "Nest : " + partGuid + " - début de PartExportFromCam3D");
+            Log.WriteLog(LogEventType.Information, "Nest : " + partGuid + " - début de PartExportFromCam3D");
 
             HoleUpdate = false;
             // partTools is set to null first, so every early return leaves it null.
@@ -312,10 +312,10 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Implementation
             // AddInnerHole runs for every action except CreatePart and except UpdatePart on a part
             // that has no machinable part for this material. Those two cases take the else branch
             // below.
-            if (partAction != ExportPartAction.CreatePart &&
-                (partAction != ExportPartAction.UpdatePart || fragment != null))
+            if (partAction != ExportPartAction.Create &&
+                (partAction != ExportPartAction.Update || fragment != null))
             {
-                Log.WriteLog(LogEventType.LOGEVT_INFORMATION,
+                Log.WriteLog(LogEventType.Information,
                     "Nest : " + partGuid + " - create/update entity MachinablePart");
                 HoleUpdate = AddInnerHole(partGuid, partCam3D, toolingGrants, bradavanStartingPoints,
                     actcutRM, fragment, out fragmentId, out partTools, cutMachine.MachineEntity, defaultEntity);
@@ -325,9 +325,9 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Implementation
                 // With UpdatePart on a part missing for this material, the part is looked up again
                 // without the material filter and moved to the new material in a transaction. Each
                 // changed machinable part is saved before the transaction is saved.
-                if (partAction == ExportPartAction.UpdatePart && fragment == null)
+                if (partAction == ExportPartAction.Update && fragment == null)
                 {
-                    Log.WriteLog(LogEventType.LOGEVT_INFORMATION, "Nest : " + partGuid + " - part doesn't exist");
+                    Log.WriteLog(LogEventType.Information, "Nest : " + partGuid + " - part doesn't exist");
 
                     // This lookup can return null, so the branch that follows may still create a
                     // new part.
@@ -342,7 +342,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Implementation
                     IList<IEntity> changedMachinableParts = null;
                     IErrorMessageList errorMessages = null;
 
-                    actcutRM.ChangeReferenceMaterial(t, fragment, changeMatData, ref changedMachinableParts,
+                    actcutRM.ChangeReferenceMaterial((Transaction)t, fragment, changeMatData, ref changedMachinableParts,
                         ref errorMessages);
 
                     foreach (var changedMachinablePart in changedMachinableParts)
@@ -354,12 +354,12 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Implementation
 
                 if (fragment != null)
                 {
-                    Log.WriteLog(LogEventType.LOGEVT_INFORMATION,
+                    Log.WriteLog(LogEventType.Information,
                         "Nest : " + partGuid + " - retrieve external geometry");
 
                     var sp = false;
-                    var w = fragment != null ? fragment.GetFieldValueAsDouble(UnitConverter.xn(17198)) : 0.0;
-                    var l = fragment != null ? fragment.GetFieldValueAsDouble(UnitConverter.xn(17191)) : 0.0;
+                    var w = fragment != null ? fragment.GetFieldValueAsDouble(bu.xn(17198)) : 0.0;
+                    var l = fragment != null ? fragment.GetFieldValueAsDouble(bu.xn(17191)) : 0.0;
 
                     // A width or length under 0.01 counts as no geometry, so the part is prepared
                     // again. For example, a width of 0.004 triggers preparation.
@@ -369,7 +369,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Implementation
 
                     // A part held by another cutting machine is always prepared again, whatever
                     // its size.
-                    if (fragment.GetFieldValueAsLong(UnitConverter.xn(17163)) != _solrozoCamCuttingMachine.Id)
+                    if (fragment.GetFieldValueAsLong(bu.xn(17163)) != _solrozoCamCuttingMachine.Id)
                     {
                         sp = true;
                     }
@@ -381,10 +381,10 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Implementation
                         var machinablePart =
                             SolrozoCamHelper.ToEntity(FindMachinablePart(partGuid, _solrozoCamCuttingMachine.Id));
                         w = machinablePart != null
-                            ? machinablePart.GetFieldValueAsDouble(UnitConverter.xn(17198))
+                            ? machinablePart.GetFieldValueAsDouble(bu.xn(17198))
                             : 0.0;
                         l = machinablePart != null
-                            ? machinablePart.GetFieldValueAsDouble(UnitConverter.xn(17191))
+                            ? machinablePart.GetFieldValueAsDouble(bu.xn(17191))
                             : 0.0;
                         if (Math.Abs(w - 0.00d) < 0.01 ||
                             Math.Abs(l - 0.00d) < 0.01)
@@ -393,7 +393,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Implementation
 
                     if (sp)
                     {
-                        Log.WriteLog(LogEventType.LOGEVT_INFORMATION,
+                        Log.WriteLog(LogEventType.Information,
                             "Nest : " + partGuid + " - prepare partCam3D");
                         HoleUpdate = AddInnerHole(partGuid, partCam3D, toolingGrants, bradavanStartingPoints,
                             actcutRM, fragment, out fragmentId, out partTools, cutMachine.MachineEntity,
@@ -404,7 +404,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Implementation
                 }
                 else
                 {
-                    Log.WriteLog(LogEventType.LOGEVT_INFORMATION, "Nest : " + partGuid + " - create new fragment");
+                    Log.WriteLog(LogEventType.Information, "Nest : " + partGuid + " - create new fragment");
 
                     fragment = CreateMachinablePartEntity2D(partGuid, materialEntity, cutMachine.MachineEntity,
                         actcutRM, defaultEntity);
@@ -420,7 +420,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Implementation
                     // failure, although the machinable part has already been created.
                     if (Math.Abs(Drafter.Length - 0.00d) < 0.01 || Math.Abs(Drafter.Width - 0.00d) < 0.01)
                     {
-                        Log.WriteLog(LogEventType.LOGEVT_WARNING, "Nest : " + partGuid + " - ERROR Autodrawing");
+                        Log.WriteLog(LogEventType.Warning, "Nest : " + partGuid + " - ERROR Autodrawing");
                         HoleUpdate = false;
                     }
                 }
@@ -429,7 +429,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Implementation
             // fragmentId stays -1 when no branch set it, for example on the "keep geometry" path.
             // The lookup is then made with -1.
             var mpEnt = SolrozoCamHelper.ToContext(_solrozoCamContext.Context).EntityManager
-                .GetEntity(fragmentId, UnitConverter.xn(19526));
+                .GetEntity(fragmentId, bu.xn(19526));
 
             #region Ajout des partTool
 
@@ -476,8 +476,8 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Implementation
 
             #endregion
 
-            Log.WriteLog(LogEventType.LOGEVT_INFORMATION,
-                UnitConverter.xn(19350) + partGuid + UnitConverter.xn(21695));
+            Log.WriteLog(LogEventType.Information,
+                bu.xn(19350) + partGuid + bu.xn(21695));
 
             isOK = false;
             partTools = null;
@@ -554,9 +554,9 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Implementation
         {
             // A cutMachineId of -1 means the current cutting machine.
             var referencableItems = SolrozoCamHelper.ToContext(_solrozoCamContext.Context).EntityManager.GetEntityList(
-                UnitConverter.xn(21532), LogicOperator.lopAnd,
-                UnitConverter.xn(21527), ConditionOperator.cndEqualTo,
-                cutMachineId == -1L ? _solrozoCamCuttingMachine.Id : cutMachineId, UnitConverter.xn(21991), ConditionOperator.cndEqualTo,
+                bu.xn(21532), LogicOperator.lopAnd,
+                bu.xn(21527), ConditionOperator.Equal,
+                cutMachineId == -1L ? _solrozoCamCuttingMachine.Id : cutMachineId, bu.xn(21991), ConditionOperator.Equal,
                 partName);
             referencableItems.Fill(false);
 
@@ -574,8 +574,8 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Implementation
             }
 
             var materials = SolrozoCamHelper.ToContext(_solrozoCamContext.Context).EntityManager.GetEntityList(
-                UnitConverter.xn(21951), UnitConverter.xn(21920),
-                ConditionOperator.cndEqualTo,
+                bu.xn(21951), bu.xn(21920),
+                ConditionOperator.Equal,
                 cutMachineId == -1L ? _solrozoCamCuttingMachine.Id : cutMachineId);
             materials.Fill(false);
 
@@ -611,7 +611,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Implementation
                     IEntity referenceEntity = null;
 
                     var bradavanReference = SolrozoCamHelper.ToContext(_solrozoCamContext.Context).EntityManager.GetEntityList(
-                        UnitConverter.xn(22226), UnitConverter.xn(22188), ConditionOperator.cndEqualTo,
+                        bu.xn(22226), bu.xn(22188), ConditionOperator.Equal,
                         firstNestPart.Guid);
                     bradavanReference.Fill(false);
 
@@ -681,7 +681,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Implementation
                     {
                         // Only the CAM_ACTIVITIES step is removed, and only for entities on the
                         // current station.
-                        result &= DeleteMachinablePart(part.Guid, PartStep.CAM_ACTIVITIES, true);
+                        result &= DeleteMachinablePart(part.Guid, PartStep.MachinablePart, true);
                     });
 
             return result;
@@ -703,8 +703,8 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Implementation
                 foreach (var np in nestParts)
                 {
                     var bradavanRef = SolrozoCamHelper.ToContext(_solrozoCamContext.Context).EntityManager.GetEntityList(
-                        UnitConverter.xn(22421),
-                        UnitConverter.xn(22389), ConditionOperator.cndEqualTo, np.Guid);
+                        bu.xn(22421),
+                        bu.xn(22389), ConditionOperator.Equal, np.Guid);
                     bradavanRef.Fill(false);
                     var reference = bradavanRef.FirstOrDefault();
                     if (reference == null)
@@ -736,8 +736,8 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Implementation
             foreach (var part in nestParts.Select(part => part.Guid).Distinct())
             {
                 var partItemList = SolrozoCamHelper.ToContext(_solrozoCamContext.Context).EntityManager.GetEntityList(
-                    UnitConverter.xn(22309),
-                    UnitConverter.xn(22279), ConditionOperator.cndEqualTo, part);
+                    bu.xn(22309),
+                    bu.xn(22279), ConditionOperator.Equal, part);
                 partItemList.Fill(false);
                 foreach (var item in partItemList)
                     if (item != null)
@@ -765,7 +765,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Implementation
             foreach (var plmId in partToProduceRefList)
             {
                 var entity = SolrozoCamHelper.ToContext(_solrozoCamContext.Context)
-                    .EntityManager.GetEntity(plmId, UnitConverter.xn(20720));
+                    .EntityManager.GetEntity(plmId, bu.xn(20720));
                 if (entity != null)
                     toReturn.Add(entity);
             }
@@ -802,8 +802,8 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Implementation
             {
                 SetNestPartAttributes(nestPart, reference, encoder);
 
-                var quantity = reference.GetFieldValueAsInt(UnitConverter.xn(22819));
-                var quantityDone = reference.GetFieldValueAsInt(UnitConverter.xn(22841));
+                var quantity = reference.GetFieldValueAsInt(bu.xn(22819));
+                var quantityDone = reference.GetFieldValueAsInt(bu.xn(22841));
 
                 // A worked example, with stored quantity 10 and 4 already done. A request of 12 is
                 // higher, so 12 is written. A request of 7 is lower, and the 6 still to make is
@@ -811,18 +811,18 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Implementation
                 // above 5, so the stored quantity stays at 10 and the method returns false.
                 if (quantity < nestPart.Quantity ||
                     (quantity > nestPart.Quantity && quantity - quantityDone <= nestPart.Quantity))
-                    reference.SetFieldValue(UnitConverter.xn(22819), nestPart.Quantity);
+                    reference.SetFieldValue(bu.xn(22819), nestPart.Quantity);
 
                 reference.Save();
 
                 // The result compares the stored quantity after saving, so it is false whenever
                 // the rule above kept the old quantity. The attributes are still saved in that
                 // case.
-                return reference.GetFieldValueAsInt(UnitConverter.xn(22819)) == nestPart.Quantity;
+                return reference.GetFieldValueAsInt(bu.xn(22819)) == nestPart.Quantity;
             }
             catch (Exception ex)
             {
-                RaiseSolrozoCAMError(nestPart.PartName + UnitConverter.xn(22813) + ex.Message);
+                RaiseSolrozoCAMError(nestPart.PartName + bu.xn(22813) + ex.Message);
             }
 
             return false;
@@ -846,44 +846,44 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Implementation
             {
                 #region Set new UserData
 
-                referenceEntity.SetFieldValue(UnitConverter.xn(27949), nestPart.ContractName.ToASCII(encoder));
-                referenceEntity.SetFieldValue(UnitConverter.xn(27934), nestPart.ContractDescription.ToASCII(encoder));
-                referenceEntity.SetFieldValue(UnitConverter.xn(27914), nestPart.ProjectName.ToASCII(encoder));
-                referenceEntity.SetFieldValue(UnitConverter.xn(27906), nestPart.TreatmentName.ToASCII(encoder));
-                referenceEntity.SetFieldValue(UnitConverter.xn(28410), nestPart.FinishName.ToASCII(encoder));
-                referenceEntity.SetFieldValue(UnitConverter.xn(28402), nestPart.ProjectSource.ToASCII(encoder));
-                referenceEntity.SetFieldValue(UnitConverter.xn(28387), nestPart.PartSource.ToASCII(encoder));
-                referenceEntity.SetFieldValue(UnitConverter.xn(28374), nestPart.PhaseName.ToASCII(encoder));
-                referenceEntity.SetFieldValue(UnitConverter.xn(28353), nestPart.JobName.ToASCII(encoder));
-                referenceEntity.SetFieldValue(UnitConverter.xn(28347), nestPart.PreparationDegree.ToASCII(encoder));
-                referenceEntity.SetFieldValue(UnitConverter.xn(28328), nestPart.ExecutionClass.ToASCII(encoder));
-                referenceEntity.SetFieldValue(UnitConverter.xn(28327), nestPart.AssemblyName.ToASCII(encoder));
-                referenceEntity.SetFieldValue(UnitConverter.xn(28319), nestPart.PartName.ToASCII(encoder));
-                referenceEntity.SetFieldValue(UnitConverter.xn(28311), nestPart.MaterialName.ToASCII(encoder));
-                referenceEntity.SetFieldValue(UnitConverter.xn(28303), nestPart.Description.ToASCII(encoder));
-                referenceEntity.SetFieldValue(UnitConverter.xn(28295), nestPart.Comment1.ToASCII(encoder));
-                referenceEntity.SetFieldValue(UnitConverter.xn(28272), nestPart.Comment2.ToASCII(encoder));
-                referenceEntity.SetFieldValue(UnitConverter.xn(28241), nestPart.CustomerName.ToASCII(encoder));
-                referenceEntity.SetFieldValue(UnitConverter.xn(28233), nestPart.ProjectComment1.ToASCII(encoder));
-                referenceEntity.SetFieldValue(UnitConverter.xn(28219), nestPart.LengthUnit.ToASCII(encoder));
-                referenceEntity.SetFieldValue(UnitConverter.xn(28200), nestPart.WidthUnit.ToASCII(encoder));
-                referenceEntity.SetFieldValue(UnitConverter.xn(28199), nestPart.ProjectComment2.ToASCII(encoder));
-                referenceEntity.SetFieldValue(UnitConverter.xn(28177), nestPart.ProjectComment3.ToASCII(encoder));
-                referenceEntity.SetFieldValue(UnitConverter.xn(28171), nestPart.ProjectDescription.ToASCII(encoder));
-                referenceEntity.SetFieldValue(UnitConverter.xn(28167), nestPart.DrawingName.ToASCII(encoder));
-                referenceEntity.SetFieldValue(UnitConverter.xn(28671), nestPart.Comment3.ToASCII(encoder));
-                referenceEntity.SetFieldValue(UnitConverter.xn(28648), nestPart.Comment4.ToASCII(encoder));
-                referenceEntity.SetFieldValue(UnitConverter.xn(28265), nestPart.ToolNameList.ToASCII(encoder));
+                referenceEntity.SetFieldValue(bu.xn(27949), nestPart.ContractName.ToASCII(encoder));
+                referenceEntity.SetFieldValue(bu.xn(27934), nestPart.ContractDescription.ToASCII(encoder));
+                referenceEntity.SetFieldValue(bu.xn(27914), nestPart.ProjectName.ToASCII(encoder));
+                referenceEntity.SetFieldValue(bu.xn(27906), nestPart.TreatmentName.ToASCII(encoder));
+                referenceEntity.SetFieldValue(bu.xn(28410), nestPart.FinishName.ToASCII(encoder));
+                referenceEntity.SetFieldValue(bu.xn(28402), nestPart.ProjectSource.ToASCII(encoder));
+                referenceEntity.SetFieldValue(bu.xn(28387), nestPart.PartSource.ToASCII(encoder));
+                referenceEntity.SetFieldValue(bu.xn(28374), nestPart.PhaseName.ToASCII(encoder));
+                referenceEntity.SetFieldValue(bu.xn(28353), nestPart.JobName.ToASCII(encoder));
+                referenceEntity.SetFieldValue(bu.xn(28347), nestPart.PreparationDegree.ToASCII(encoder));
+                referenceEntity.SetFieldValue(bu.xn(28328), nestPart.ExecutionClass.ToASCII(encoder));
+                referenceEntity.SetFieldValue(bu.xn(28327), nestPart.AssemblyName.ToASCII(encoder));
+                referenceEntity.SetFieldValue(bu.xn(28319), nestPart.PartName.ToASCII(encoder));
+                referenceEntity.SetFieldValue(bu.xn(28311), nestPart.MaterialName.ToASCII(encoder));
+                referenceEntity.SetFieldValue(bu.xn(28303), nestPart.Description.ToASCII(encoder));
+                referenceEntity.SetFieldValue(bu.xn(28295), nestPart.Comment1.ToASCII(encoder));
+                referenceEntity.SetFieldValue(bu.xn(28272), nestPart.Comment2.ToASCII(encoder));
+                referenceEntity.SetFieldValue(bu.xn(28241), nestPart.CustomerName.ToASCII(encoder));
+                referenceEntity.SetFieldValue(bu.xn(28233), nestPart.ProjectComment1.ToASCII(encoder));
+                referenceEntity.SetFieldValue(bu.xn(28219), nestPart.LengthUnit.ToASCII(encoder));
+                referenceEntity.SetFieldValue(bu.xn(28200), nestPart.WidthUnit.ToASCII(encoder));
+                referenceEntity.SetFieldValue(bu.xn(28199), nestPart.ProjectComment2.ToASCII(encoder));
+                referenceEntity.SetFieldValue(bu.xn(28177), nestPart.ProjectComment3.ToASCII(encoder));
+                referenceEntity.SetFieldValue(bu.xn(28171), nestPart.ProjectDescription.ToASCII(encoder));
+                referenceEntity.SetFieldValue(bu.xn(28167), nestPart.DrawingName.ToASCII(encoder));
+                referenceEntity.SetFieldValue(bu.xn(28671), nestPart.Comment3.ToASCII(encoder));
+                referenceEntity.SetFieldValue(bu.xn(28648), nestPart.Comment4.ToASCII(encoder));
+                referenceEntity.SetFieldValue(bu.xn(28265), nestPart.ToolNameList.ToASCII(encoder));
 
                 #endregion
 
                 // The nestdet id is written only when one is supplied, as SetUserData does.
                 if (nestdetId.HasValue)
-                    referenceEntity.SetFieldValue(UnitConverter.xn(28641), nestdetId);
+                    referenceEntity.SetFieldValue(bu.xn(28641), nestdetId);
             }
             catch (Exception ex)
             {
-                Log.WriteLog(ex, UnitConverter.xn(28639));
+                Log.WriteLog(ex, bu.xn(28639));
                 // The exception is logged here and then thrown again, so callers handle the
                 // failure themselves.
                 throw ex;
@@ -901,22 +901,22 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Implementation
             var changed = false;
             // Symmetry is allowed when either axis allows it.
             var allowSymmetry = nestPart.AllowSymX || nestPart.AllowSymY;
-            var rot = RotationAuthorization.ROT_NoRotation;
+            var rot = RotationAuthorization.None;
 
             // Priority runs from any rotation, then 90°, then symmetric-to-90. Only the first flag
             // that is set counts, and with none set rotation is forbidden.
             if (nestPart.AllowAnyRotation)
-                rot = RotationAuthorization.ROT_Any;
+                rot = RotationAuthorization.Any;
             else if (nestPart.AllowRotation90)
-                rot = RotationAuthorization.ROT_Rotation90;
+                rot = RotationAuthorization.Quarter;
             else if (nestPart.AllowSymXY)
-                rot = RotationAuthorization.ROT_SymTo90;
+                rot = RotationAuthorization.Half;
 
             // The "|" operator evaluates both updates, so rotation and symmetry are each written
             // when they differ.
             return changed |
-                   SolrozoCamBase.UpdateEntityValue<long>(machinablePart, UnitConverter.xn(28476), (int) rot) |
-                   SolrozoCamBase.UpdateEntityValue(machinablePart, UnitConverter.xn(28436), allowSymmetry);
+                   SolrozoCamBase.UpdateEntityValue<long>(machinablePart, bu.xn(28476), (int) rot) |
+                   SolrozoCamBase.UpdateEntityValue(machinablePart, bu.xn(28436), allowSymmetry);
         }
 
         /// <summary>
@@ -936,7 +936,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Implementation
             // The flag is written as true whenever any gap value changed in this call, or when
             // GapType is 2. It is written after the four gaps so that `changed` already reflects
             // them.
-            changed |= SolrozoCamBase.UpdateEntityValue(macPart, UnitConverter.xn(26806),
+            changed |= SolrozoCamBase.UpdateEntityValue(macPart, bu.xn(26806),
                 changed || nestPart.GapType == 2);
             return changed;
         }
@@ -954,7 +954,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Implementation
             var toReturn = new List<long>();
 
             var bradavanEntities = SolrozoCamHelper.ToContext(_solrozoCamContext.Context).EntityManager.GetEntityList(
-                UnitConverter.xn(23958), UnitConverter.xn(23900), ConditionOperator.cndEqualTo,
+                bu.xn(23958), bu.xn(23900), ConditionOperator.Equal,
                 nestParts.First().Guid);
             bradavanEntities.Fill(false);
 
@@ -966,8 +966,8 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Implementation
                 foreach (var nestPart in nestParts)
                 {
                     var entity = SolrozoCamHelper.ToContext(_solrozoCamContext.Context).EntityManager
-                        .CreateEntity(UnitConverter.xn(23958));
-                    entity.SetFieldValue(UnitConverter.xn(24277), refEntity.Id);
+                        .CreateEntity(bu.xn(23958));
+                    entity.SetFieldValue(bu.xn(24277), refEntity.Id);
 
                     SetUserData(toReturn, nestPart, entity);
                 }
@@ -980,7 +980,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Implementation
                 // matching nest part is only logged and not updated.
                 foreach (var entity in bradavanEntities)
                 {
-                    var nestdetId = entity.GetFieldValueAsInt(UnitConverter.xn(24256));
+                    var nestdetId = entity.GetFieldValueAsInt(bu.xn(24256));
                     var nestPart = nestParts.FirstOrDefault(np => np.NestdetId == nestdetId);
 
                     if (nestPart != null)
@@ -989,15 +989,15 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Implementation
                         bradavanNestdetIds.Add(nestdetId);
                     }
                     else
-                        Log.WriteLog(LogEventType.LOGEVT_ERROR,
-                            string.Format(UnitConverter.xn(24254), nestdetId));
+                        Log.WriteLog(LogEventType.Error,
+                            string.Format(bu.xn(24254), nestdetId));
                 }
 
                 // Nest parts whose nestdet id matched no existing entity are logged, not created,
                 // and only when at least one entity matched.
                 if (bradavanNestdetIds.Count > 0)
                     if (nestParts.Select(np => np.NestdetId).ToList().Except(bradavanNestdetIds).Any())
-                        Log.WriteLog(LogEventType.LOGEVT_ERROR, UnitConverter.xn(24173));
+                        Log.WriteLog(LogEventType.Error, bu.xn(24173));
             }
 
             return toReturn;
@@ -1020,7 +1020,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Implementation
 
             // The reference is linked to the machine and saved before its machinable part is
             // created.
-            reference.SetFieldValue(UnitConverter.xn(24350), machine);
+            reference.SetFieldValue(bu.xn(24350), machine);
             reference.Save();
 
             var machinablePart = actcutRm.CreateMachinablePart(SolrozoCamHelper.ToContext(_solrozoCamContext.Context),
@@ -1053,7 +1053,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Implementation
                 {
                     // Machinable parts that belong to other machines are deleted, each in its own
                     // transaction. A failed deletion is ignored and the loop moves on.
-                    if (item.GetFieldValueAsLong(UnitConverter.xn(22673)) != machine.Id32)
+                    if (item.GetFieldValueAsLong(bu.xn(22673)) != machine.Id32)
                     {
                         try
                         {
@@ -1081,7 +1081,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Implementation
                 machinablePart = actcutRm.CreateMachinablePart(SolrozoCamHelper.ToContext(_solrozoCamContext.Context),
                     reference, machine, defaultCondition, reference.DefaultValue, 0d, false);
                 actcutRm.SaveMachinablePart(SolrozoCamHelper.ToContext(_solrozoCamContext.Context), machinablePart, true);
-                reference.SetFieldValue(UnitConverter.xn(22659), machine);
+                reference.SetFieldValue(bu.xn(22659), machine);
                 reference.Save();
             }
 
@@ -1171,11 +1171,11 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Implementation
         /// <param name="partStep">Level of delete (PartStep.CAM_ALL level delete all associate with the part name, default PartStep.CAM_ALL)</param>
         /// <param name="filterOnWS">Filter , if true delete only on the station workplace, false delete on all platform</param>
         /// <returns><see langword="true"/> if deleting successful</returns>
-        public bool DeleteMachinablePart(string partName, PartStep partStep = PartStep.CAM_ALL, bool filterOnWS = false)
+        public bool DeleteMachinablePart(string partName, PartStep partStep = PartStep.All, bool filterOnWS = false)
         {
             var nstEntities = SolrozoCamHelper.ToContext(_solrozoCamContext.Context).EntityManager.GetEntityList(
-                UnitConverter.xn(20640),
-                UnitConverter.xn(20637), ConditionOperator.cndEqualTo,
+                bu.xn(20640),
+                bu.xn(20637), ConditionOperator.Equal,
                 partName);
             nstEntities.Fill(false);
 
@@ -1184,36 +1184,36 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Implementation
                 // With filterOnWS, only entities whose linked station is the current cutting
                 // machine are deleted. A null link never matches, so those entities are skipped.
                 if (filterOnWS) //filter by the current cutting station
-                    if (entity.ImplementedEntity?.GetFieldValueAsEntity(UnitConverter.xn(20627))?.Id !=
+                    if (entity.ImplementedEntity?.GetFieldValueAsEntity(bu.xn(20627))?.Id !=
                         _solrozoCamCuttingMachine.Id) continue;
 
                 var machinableParts = SolrozoCamHelper.ToContext(_solrozoCamContext.Context).EntityManager.GetEntityList(
-                    UnitConverter.xn(20613),
-                    UnitConverter.xn(20637), ConditionOperator.cndEqualTo,
+                    bu.xn(20613),
+                    bu.xn(20637), ConditionOperator.Equal,
                     partName);
                 // Each list is created every time, but is filled only when its flag is present in
                 // partStep.
-                if ((partStep & PartStep.CAM_MACHINABLEPART) == PartStep.CAM_MACHINABLEPART)
+                if ((partStep & PartStep.ToProduce) == PartStep.ToProduce)
                     machinableParts.Fill(false);
 
                 var machinablePartFragments = SolrozoCamHelper.ToContext(_solrozoCamContext.Context).EntityManager.GetEntityList(
-                    UnitConverter.xn(20587),
-                    UnitConverter.xn(20552), ConditionOperator.cndEqualTo,
+                    bu.xn(20587),
+                    bu.xn(20552), ConditionOperator.Equal,
                     entity.ImplementedEntityId);
                 machinablePartFragments.Fill(false);
 
                 var entity2DM = SolrozoCamHelper.ToContext(_solrozoCamContext.Context).EntityManager.GetEntityList(
-                    UnitConverter.xn(20555),
-                    UnitConverter.xn(20552), ConditionOperator.cndEqualTo,
+                    bu.xn(20555),
+                    bu.xn(20552), ConditionOperator.Equal,
                     entity.ImplementedEntityId);
-                if ((partStep & PartStep.CAM_ACTIVITIES) == PartStep.CAM_ACTIVITIES)
+                if ((partStep & PartStep.MachinablePart) == PartStep.MachinablePart)
                     entity2DM.Fill(false);
 
                 var activities = SolrozoCamHelper.ToContext(_solrozoCamContext.Context).EntityManager.GetEntityList(
-                    UnitConverter.xn(20540),
-                    UnitConverter.xn(20552), ConditionOperator.cndEqualTo,
-                    entity.GetFieldValue(UnitConverter.xn(20540)));
-                if ((partStep & PartStep.PM_ACTIVITIES) == PartStep.PM_ACTIVITIES)
+                    bu.xn(20540),
+                    bu.xn(20552), ConditionOperator.Equal,
+                    entity.GetFieldValue(bu.xn(20540)));
+                if ((partStep & PartStep.Reference) == PartStep.Reference)
                     activities.Fill(false);
 
                 // Deletion order inside one transaction: fragments, then machinable parts, then
@@ -1308,9 +1308,9 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Implementation
             var fields = GetAllCustomFields();
             // Only the result for the first entity type decides the return value. The second
             // creation is attempted, but its outcome is ignored.
-            if (!CreateCustomFields(context, UnitConverter.xn(21445), fields, fixError))
+            if (!CreateCustomFields(context, bu.xn(21445), fields, fixError))
                 return false;
-            CreateCustomFields(context, UnitConverter.xn(21377), fields, fixError);
+            CreateCustomFields(context, bu.xn(21377), fields, fixError);
             return true;
         }
 
@@ -1426,7 +1426,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Implementation
             if (offcutEntity != null)
             {
                 var offcutExternalEntity = SolrozoCamHelper.ToContext(_solrozoCamContext.Context)
-                    .EntityManager.GetEntity(offcutEntity.Id, UnitConverter.xn(21312));
+                    .EntityManager.GetEntity(offcutEntity.Id, bu.xn(21312));
 
                 // The old preview is removed before the export, even when the export does not run.
                 if (File.Exists(previewFile))
@@ -1457,15 +1457,15 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Implementation
         {
             // A negative idNst selects the lookup by name only. The first match is returned.
             var bradavanEnt = idNst >= 0 ? SolrozoCamHelper.ToContext(_solrozoCamContext.Context).EntityManager.GetEntityList(
-                UnitConverter.xn(22890),
+                bu.xn(22890),
                 LogicOperator.lopAnd,
-                UnitConverter.xn(22870), ConditionOperator.cndEqualTo,
-                idNst, UnitConverter.xn(22848), ConditionOperator.cndEqualTo, partName) : null;
+                bu.xn(22870), ConditionOperator.Equal,
+                idNst, bu.xn(22848), ConditionOperator.Equal, partName) : null;
 
             if (bradavanEnt == null)
                 bradavanEnt = SolrozoCamHelper.ToContext(_solrozoCamContext.Context).EntityManager.GetEntityList(
-                    UnitConverter.xn(22890),
-                    UnitConverter.xn(22848), ConditionOperator.cndEqualTo,
+                    bu.xn(22890),
+                    bu.xn(22848), ConditionOperator.Equal,
                     partName);
 
             bradavanEnt.Fill(false);
@@ -1490,10 +1490,10 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Implementation
                 SetNestPartAttributes(nestPart, machinablePart, encoder, nestPart.NestdetId);
                 machinablePart.Save();
 
-                machinablePart.SetFieldValue(UnitConverter.xn(24517), nestPart.Priority);
-                machinablePart.SetFieldValue(UnitConverter.xn(24501), nestPart.IsCatalogPart);
-                machinablePart.SetFieldValue(UnitConverter.xn(24495), nestPart.Quantity);
-                machinablePart.SetFieldValue(UnitConverter.xn(24473), nestPart.Guid);
+                machinablePart.SetFieldValue(bu.xn(24517), nestPart.Priority);
+                machinablePart.SetFieldValue(bu.xn(24501), nestPart.IsCatalogPart);
+                machinablePart.SetFieldValue(bu.xn(24495), nestPart.Quantity);
+                machinablePart.SetFieldValue(bu.xn(24473), nestPart.Guid);
 
                 machinablePart.Save();
 
@@ -1515,66 +1515,66 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Implementation
         {
             return new List<ISolrozoCamCustomField>
             {
-                new SolrozoCamCustomField(UnitConverter.xn(22801), UnitConverter.xn(23278), FieldDescriptionType.CAM_DbField,
-                    FieldDescriptionEditableType.CAM_NotEditable, FieldDescriptionVisibilityType.CAM_Visible),
-                new SolrozoCamCustomField(UnitConverter.xn(23246), UnitConverter.xn(23226), FieldDescriptionType.CAM_DbField,
-                    FieldDescriptionEditableType.CAM_NotEditable, FieldDescriptionVisibilityType.CAM_Visible),
-                new SolrozoCamCustomField(UnitConverter.xn(23222), UnitConverter.xn(23192), FieldDescriptionType.CAM_DbField,
-                    FieldDescriptionEditableType.CAM_NotEditable, FieldDescriptionVisibilityType.CAM_Visible),
-                new SolrozoCamCustomField(UnitConverter.xn(23184), UnitConverter.xn(23180), FieldDescriptionType.CAM_DbField,
-                    FieldDescriptionEditableType.CAM_NotEditable, FieldDescriptionVisibilityType.CAM_Visible),
-                new SolrozoCamCustomField(UnitConverter.xn(23157), UnitConverter.xn(23149), FieldDescriptionType.CAM_DbField,
-                    FieldDescriptionEditableType.CAM_NotEditable, FieldDescriptionVisibilityType.CAM_Visible),
-                new SolrozoCamCustomField(UnitConverter.xn(23132), UnitConverter.xn(23124), FieldDescriptionType.CAM_DbField,
-                    FieldDescriptionEditableType.CAM_NotEditable, FieldDescriptionVisibilityType.CAM_Visible),
-                new SolrozoCamCustomField(UnitConverter.xn(23119), UnitConverter.xn(23079), FieldDescriptionType.CAM_DbField,
-                    FieldDescriptionEditableType.CAM_NotEditable, FieldDescriptionVisibilityType.CAM_Visible),
-                new SolrozoCamCustomField(UnitConverter.xn(23069), UnitConverter.xn(23061), FieldDescriptionType.CAM_DbField,
-                    FieldDescriptionEditableType.CAM_NotEditable, FieldDescriptionVisibilityType.CAM_Visible),
-                new SolrozoCamCustomField(UnitConverter.xn(23052), UnitConverter.xn(23533), FieldDescriptionType.CAM_DbField,
-                    FieldDescriptionEditableType.CAM_NotEditable, FieldDescriptionVisibilityType.CAM_Visible),
-                new SolrozoCamCustomField(UnitConverter.xn(23509), UnitConverter.xn(25675), FieldDescriptionType.CAM_DbField,
-                    FieldDescriptionEditableType.CAM_NotEditable, FieldDescriptionVisibilityType.CAM_Visible),
-                new SolrozoCamCustomField(UnitConverter.xn(25632), UnitConverter.xn(25624), FieldDescriptionType.CAM_DbField,
-                    FieldDescriptionEditableType.CAM_NotEditable, FieldDescriptionVisibilityType.CAM_Visible),
-                new SolrozoCamCustomField(UnitConverter.xn(26096), UnitConverter.xn(26089), FieldDescriptionType.CAM_DbField,
-                    FieldDescriptionEditableType.CAM_NotEditable, FieldDescriptionVisibilityType.CAM_Visible),
-                new SolrozoCamCustomField(UnitConverter.xn(26079), UnitConverter.xn(26056), FieldDescriptionType.CAM_DbField,
-                    FieldDescriptionEditableType.CAM_NotEditable, FieldDescriptionVisibilityType.CAM_Visible),
-                new SolrozoCamCustomField(UnitConverter.xn(26054), UnitConverter.xn(26047), FieldDescriptionType.CAM_DbField,
-                    FieldDescriptionEditableType.CAM_NotEditable, FieldDescriptionVisibilityType.CAM_Visible),
-                new SolrozoCamCustomField(UnitConverter.xn(25957), UnitConverter.xn(25934), FieldDescriptionType.CAM_DbField,
-                    FieldDescriptionEditableType.CAM_NotEditable, FieldDescriptionVisibilityType.CAM_Visible),
-                new SolrozoCamCustomField(UnitConverter.xn(25916), UnitConverter.xn(25876), FieldDescriptionType.CAM_DbField,
-                    FieldDescriptionEditableType.CAM_NotEditable, FieldDescriptionVisibilityType.CAM_Visible),
-                new SolrozoCamCustomField(UnitConverter.xn(25867), UnitConverter.xn(24598), FieldDescriptionType.CAM_DbField,
-                    FieldDescriptionEditableType.CAM_NotEditable, FieldDescriptionVisibilityType.CAM_Visible),
-                new SolrozoCamCustomField(UnitConverter.xn(25069), UnitConverter.xn(27857), FieldDescriptionType.CAM_DbField,
-                    FieldDescriptionEditableType.CAM_NotEditable, FieldDescriptionVisibilityType.CAM_Visible),
-                new SolrozoCamCustomField(UnitConverter.xn(27843), UnitConverter.xn(27809), FieldDescriptionType.CAM_DbField,
-                    FieldDescriptionEditableType.CAM_NotEditable, FieldDescriptionVisibilityType.CAM_Visible),
-                new SolrozoCamCustomField(UnitConverter.xn(27795), UnitConverter.xn(27774), FieldDescriptionType.CAM_DbField,
-                    FieldDescriptionEditableType.CAM_NotEditable, FieldDescriptionVisibilityType.CAM_Visible),
-                new SolrozoCamCustomField(UnitConverter.xn(27700), UnitConverter.xn(27676), FieldDescriptionType.CAM_DbField,
-                    FieldDescriptionEditableType.CAM_NotEditable, FieldDescriptionVisibilityType.CAM_Visible),
-                new SolrozoCamCustomField(UnitConverter.xn(27657), UnitConverter.xn(27649), FieldDescriptionType.CAM_DbField,
-                    FieldDescriptionEditableType.CAM_NotEditable, FieldDescriptionVisibilityType.CAM_Visible),
-                new SolrozoCamCustomField(UnitConverter.xn(28155), UnitConverter.xn(28149), FieldDescriptionType.CAM_DbField,
-                    FieldDescriptionEditableType.CAM_NotEditable, FieldDescriptionVisibilityType.CAM_Visible),
-                new SolrozoCamCustomField(UnitConverter.xn(28139), UnitConverter.xn(28120), FieldDescriptionType.CAM_DbField,
-                    FieldDescriptionEditableType.CAM_NotEditable, FieldDescriptionVisibilityType.CAM_Visible),
-                new SolrozoCamCustomField(UnitConverter.xn(28106), UnitConverter.xn(28089), FieldDescriptionType.CAM_DbField,
-                    FieldDescriptionEditableType.CAM_NotEditable, FieldDescriptionVisibilityType.CAM_Visible),
-                new SolrozoCamCustomField(UnitConverter.xn(28074), UnitConverter.xn(28071), FieldDescriptionType.CAM_DbField,
-                    FieldDescriptionEditableType.CAM_NotEditable, FieldDescriptionVisibilityType.CAM_Visible,
+                new SolrozoCamCustomField(bu.xn(22801), bu.xn(23278), FieldDescriptionType.Text,
+                    FieldDescriptionEditableType.No, FieldDescriptionVisibilityType.Visible),
+                new SolrozoCamCustomField(bu.xn(23246), bu.xn(23226), FieldDescriptionType.Text,
+                    FieldDescriptionEditableType.No, FieldDescriptionVisibilityType.Visible),
+                new SolrozoCamCustomField(bu.xn(23222), bu.xn(23192), FieldDescriptionType.Text,
+                    FieldDescriptionEditableType.No, FieldDescriptionVisibilityType.Visible),
+                new SolrozoCamCustomField(bu.xn(23184), bu.xn(23180), FieldDescriptionType.Text,
+                    FieldDescriptionEditableType.No, FieldDescriptionVisibilityType.Visible),
+                new SolrozoCamCustomField(bu.xn(23157), bu.xn(23149), FieldDescriptionType.Text,
+                    FieldDescriptionEditableType.No, FieldDescriptionVisibilityType.Visible),
+                new SolrozoCamCustomField(bu.xn(23132), bu.xn(23124), FieldDescriptionType.Text,
+                    FieldDescriptionEditableType.No, FieldDescriptionVisibilityType.Visible),
+                new SolrozoCamCustomField(bu.xn(23119), bu.xn(23079), FieldDescriptionType.Text,
+                    FieldDescriptionEditableType.No, FieldDescriptionVisibilityType.Visible),
+                new SolrozoCamCustomField(bu.xn(23069), bu.xn(23061), FieldDescriptionType.Text,
+                    FieldDescriptionEditableType.No, FieldDescriptionVisibilityType.Visible),
+                new SolrozoCamCustomField(bu.xn(23052), bu.xn(23533), FieldDescriptionType.Text,
+                    FieldDescriptionEditableType.No, FieldDescriptionVisibilityType.Visible),
+                new SolrozoCamCustomField(bu.xn(23509), bu.xn(25675), FieldDescriptionType.Text,
+                    FieldDescriptionEditableType.No, FieldDescriptionVisibilityType.Visible),
+                new SolrozoCamCustomField(bu.xn(25632), bu.xn(25624), FieldDescriptionType.Text,
+                    FieldDescriptionEditableType.No, FieldDescriptionVisibilityType.Visible),
+                new SolrozoCamCustomField(bu.xn(26096), bu.xn(26089), FieldDescriptionType.Text,
+                    FieldDescriptionEditableType.No, FieldDescriptionVisibilityType.Visible),
+                new SolrozoCamCustomField(bu.xn(26079), bu.xn(26056), FieldDescriptionType.Text,
+                    FieldDescriptionEditableType.No, FieldDescriptionVisibilityType.Visible),
+                new SolrozoCamCustomField(bu.xn(26054), bu.xn(26047), FieldDescriptionType.Text,
+                    FieldDescriptionEditableType.No, FieldDescriptionVisibilityType.Visible),
+                new SolrozoCamCustomField(bu.xn(25957), bu.xn(25934), FieldDescriptionType.Text,
+                    FieldDescriptionEditableType.No, FieldDescriptionVisibilityType.Visible),
+                new SolrozoCamCustomField(bu.xn(25916), bu.xn(25876), FieldDescriptionType.Text,
+                    FieldDescriptionEditableType.No, FieldDescriptionVisibilityType.Visible),
+                new SolrozoCamCustomField(bu.xn(25867), bu.xn(24598), FieldDescriptionType.Text,
+                    FieldDescriptionEditableType.No, FieldDescriptionVisibilityType.Visible),
+                new SolrozoCamCustomField(bu.xn(25069), bu.xn(27857), FieldDescriptionType.Text,
+                    FieldDescriptionEditableType.No, FieldDescriptionVisibilityType.Visible),
+                new SolrozoCamCustomField(bu.xn(27843), bu.xn(27809), FieldDescriptionType.Text,
+                    FieldDescriptionEditableType.No, FieldDescriptionVisibilityType.Visible),
+                new SolrozoCamCustomField(bu.xn(27795), bu.xn(27774), FieldDescriptionType.Text,
+                    FieldDescriptionEditableType.No, FieldDescriptionVisibilityType.Visible),
+                new SolrozoCamCustomField(bu.xn(27700), bu.xn(27676), FieldDescriptionType.Text,
+                    FieldDescriptionEditableType.No, FieldDescriptionVisibilityType.Visible),
+                new SolrozoCamCustomField(bu.xn(27657), bu.xn(27649), FieldDescriptionType.Text,
+                    FieldDescriptionEditableType.No, FieldDescriptionVisibilityType.Visible),
+                new SolrozoCamCustomField(bu.xn(28155), bu.xn(28149), FieldDescriptionType.Text,
+                    FieldDescriptionEditableType.No, FieldDescriptionVisibilityType.Visible),
+                new SolrozoCamCustomField(bu.xn(28139), bu.xn(28120), FieldDescriptionType.Text,
+                    FieldDescriptionEditableType.No, FieldDescriptionVisibilityType.Visible),
+                new SolrozoCamCustomField(bu.xn(28106), bu.xn(28089), FieldDescriptionType.Text,
+                    FieldDescriptionEditableType.No, FieldDescriptionVisibilityType.Visible),
+                new SolrozoCamCustomField(bu.xn(28074), bu.xn(28071), FieldDescriptionType.Text,
+                    FieldDescriptionEditableType.No, FieldDescriptionVisibilityType.Visible,
                     UnitConverter.sLibUnit()),
-                new SolrozoCamCustomField(UnitConverter.xn(28048), UnitConverter.xn(28028), FieldDescriptionType.CAM_DbField,
-                    FieldDescriptionEditableType.CAM_NotEditable, FieldDescriptionVisibilityType.CAM_Visible,
+                new SolrozoCamCustomField(bu.xn(28048), bu.xn(28028), FieldDescriptionType.Text,
+                    FieldDescriptionEditableType.No, FieldDescriptionVisibilityType.Visible,
                     UnitConverter.sLibUnit()),
-                new SolrozoCamCustomField(UnitConverter.xn(28020), UnitConverter.xn(28003), FieldDescriptionType.CAM_DbField,
-                    FieldDescriptionEditableType.CAM_NotEditable, FieldDescriptionVisibilityType.CAM_Visible),
-                new SolrozoCamCustomField(UnitConverter.xn(27999), UnitConverter.xn(27966), FieldDescriptionType.CAM_DbFile,
-                    FieldDescriptionEditableType.CAM_NotEditable, FieldDescriptionVisibilityType.CAM_Visible)
+                new SolrozoCamCustomField(bu.xn(28020), bu.xn(28003), FieldDescriptionType.Text,
+                    FieldDescriptionEditableType.No, FieldDescriptionVisibilityType.Visible),
+                new SolrozoCamCustomField(bu.xn(27999), bu.xn(27966), FieldDescriptionType.AttachedFile,
+                    FieldDescriptionEditableType.No, FieldDescriptionVisibilityType.Visible)
             };
         }
 
@@ -1599,7 +1599,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Implementation
                 {
                     // The image field is written to the given path. The path is passed by ref, as
                     // the API requires.
-                    machinablePart.GetFieldValueInFile(UnitConverter.xn(26737), ref previewFile);
+                    machinablePart.GetFieldValueInFile(bu.xn(26737), ref previewFile);
                     hasChanged = true;
                 }
             }
@@ -1618,9 +1618,9 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Implementation
             // calls it with a machinable part id to make the geometry just drawn the default.
             return new Action<int>(solrozoPceId =>
             {
-                Log.WriteLog(LogEventType.LOGEVT_INFORMATION, $"update machinablepart {solrozoPceId}");
+                Log.WriteLog(LogEventType.Information, $"update machinablepart {solrozoPceId}");
                 var mp = SolrozoCamHelper.ToContext(_solrozoCamContext.Context)
-                    .EntityManager.GetEntity(solrozoPceId, UnitConverter.xn(16526));
+                    .EntityManager.GetEntity(solrozoPceId, bu.xn(16526));
                 actcutRM.SetMachinablePartGeometryAsDefault(
                     SolrozoCamHelper.ToContext(_solrozoCamContext.Context),
                     mp, false, false);
