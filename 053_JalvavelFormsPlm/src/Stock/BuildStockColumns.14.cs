@@ -384,18 +384,5 @@ namespace Jalvavel.Forms.Plm.Stock
             colIssueReleaseDate.DataPropertyName = nameof(EntityCertificateTracking.IssueReleaseDate);
             dgv.Columns.Add(colIssueReleaseDate);
         }
-
-        /// <summary>
-        /// Returns a function that starts from read-only and then enables creation, deletion and
-        /// modification. Grids that use it allow the full set of edits.
-        /// </summary>
-        internal static Function GetHeatsFunction()
-        {
-            var f = Function.ReadOnlyFunction();
-            f.bCreation = true;
-            f.bDelete = true;
-            f.bModification = true;
-            return f;
-        }
     }
 }

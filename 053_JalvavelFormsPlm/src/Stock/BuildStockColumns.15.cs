@@ -13,28 +13,6 @@ namespace Jalvavel.Forms.Plm.Stock
 {
     internal static partial class BuildStockColumns
     {
-        #region Heat
-        /// <summary>
-        /// Builds the cast (heat) grid: a heat text column and an N507 text column. It sets only
-        /// the edit rights returned by GetHeatsFunction and adds the two columns.
-        /// </summary>
-        internal static void Heats(SP_DataGridView dgv)
-        {
-            dgv.Function = GetHeatsFunction();
-
-            var colM120 = SP_DataGridViewColumn.AddTextBoxColumn(@"M120", @"String");
-            colM120.HeaderText = Traduction.TradWord(@"Coulée");
-            colM120.DataPropertyName = @"M120";
-            colM120.Name = @"M120";
-            dgv.Columns.Add(colM120);
-            var colN507 = SP_DataGridViewColumn.AddTextBoxColumn(@"N507", @"String");
-            colN507.HeaderText = Traduction.TradWord(@"N507");
-            colN507.Name = @"N507";
-            colN507.DataPropertyName = @"N507";
-            dgv.Columns.Add(colN507);
-        }
-        #endregion
-
         #region PriceEnquiry
         /// <summary>
         /// Price enquiries start from the read-only rights and allow creation only, so modification

@@ -891,5 +891,40 @@ namespace Jalvavel.Forms.Plm.Stock
         }
 
         #endregion
+
+        #region Heat
+        /// <summary>
+        /// Builds the cast (heat) grid: a heat text column and an N507 text column. It sets only
+        /// the edit rights returned by GetHeatsFunction and adds the two columns.
+        /// </summary>
+        internal static void Heats(SP_DataGridView dgv)
+        {
+            dgv.Function = GetHeatsFunction();
+
+            var colM120 = SP_DataGridViewColumn.AddTextBoxColumn(@"M120", @"String");
+            colM120.HeaderText = Traduction.TradWord(@"Coulée");
+            colM120.DataPropertyName = nameof(ElnoRa.Data.Alridex.Stock.ViewModels.HeatViewModel.Number);
+            colM120.Name = @"M120";
+            dgv.Columns.Add(colM120);
+            var colN507 = SP_DataGridViewColumn.AddTextBoxColumn(@"N507", @"String");
+            colN507.HeaderText = Traduction.TradWord(@"N507");
+            colN507.Name = @"N507";
+            colN507.DataPropertyName = nameof(ElnoRa.Data.Alridex.Stock.ViewModels.HeatViewModel.CheckNumber);
+            dgv.Columns.Add(colN507);
+        }
+        #endregion
+
+        /// <summary>
+        /// Returns a function that starts from read-only and then enables creation, deletion and
+        /// modification. Grids that use it allow the full set of edits.
+        /// </summary>
+        internal static Function GetHeatsFunction()
+        {
+            var f = Function.ReadOnlyFunction();
+            f.bCreation = true;
+            f.bDelete = true;
+            f.bModification = true;
+            return f;
+        }
     }
 }

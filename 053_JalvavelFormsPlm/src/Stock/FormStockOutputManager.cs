@@ -128,7 +128,7 @@ public sealed class FormStockOutputManager : FormStandardForApiManager<FormStock
 
     private void HandleStbcContractEntitiesListRequired(object sender, EntitiesListRequiredEventArgs e)
     {
-        var availableContractList = this._stockContext.StockMgrApiCaller.GetContractsList(base.CpyId, ContractExpandMode.OnlyAssociatedWithStock);
+        var availableContractList = this._stockContext.StockMgrApiCaller.GetContractsList(base.CpyId, ContractExpandMode.None);
         e.Entities = ContractViewModelList.ToViewModelObjectList(availableContractList, false);
     }
 
@@ -257,8 +257,8 @@ public sealed class FormStockOutputManager : FormStandardForApiManager<FormStock
             case System.ComponentModel.ListChangedType.ItemChanged:
                 // Only changes to the project or weight columns affect the allocated total. Other
                 // column edits do not recompute it.
-                if (e.PropertyDescriptor.Name == StockMovementProjectViewModel.PropertyName.ProjectId
-                    || e.PropertyDescriptor.Name == StockMovementProjectViewModel.PropertyName.Weight)
+                if (e.PropertyDescriptor.Name == nameof(StockMovementProjectViewModel.ProjectId)
+                    || e.PropertyDescriptor.Name == nameof(StockMovementProjectViewModel.Weight))
                     this.ComputeWeightToAllocateValue();
                 break;
             case System.ComponentModel.ListChangedType.ItemDeleted:
@@ -273,9 +273,9 @@ public sealed class FormStockOutputManager : FormStandardForApiManager<FormStock
     {
         // Leaving a mode clears the fields of the other mode, so that the article lookup uses only
         // one identification path.
-        if (e.PropertyName == StockOutputViewModel.PropertyName.IsPlate)
+        if (e.PropertyName == nameof(StockOutputViewModel.IsPlate))
         {
-            if(this.Form.stockArticleSelector.SelectedMode == StockArticleSelector.StockArticleSelectorModes.Article)
+            if(this.Form.stockArticleSelector.SelectedMode == StockArticleSelector.StockArticleSelectorModes.Profile)
             {
                 this._stockOutputViewModel.Product = null;
             }
@@ -294,7 +294,7 @@ public sealed class FormStockOutputManager : FormStandardForApiManager<FormStock
 
     private void StockLevelMovement_PropertyChanged(object sender, PropertyChangedEventArgs e)
     {
-        if (e.PropertyName == StockLevelMovementViewModel.PropertyName.DisplayUnit)
+        if (e.PropertyName == nameof(SetDisplayUnitControl.SelectedUnit))
         {
             // Outside stock levels, the chosen unit is stored per form and read back. When opened
             // from stock levels, the unit only applies to this context.
@@ -472,10 +472,10 @@ public sealed class FormStockOutputManager : FormStandardForApiManager<FormStock
         // on cherche à récupérer les informations du stock correspondantes
         // à un profilé / matériau / traitement
 
-        if (e.PropertyName == StockOutputViewModel.PropertyName.Profile
-            || e.PropertyName == StockOutputViewModel.PropertyName.Material
-            || e.PropertyName == StockOutputViewModel.PropertyName.Product
-            || e.PropertyName == StockOutputViewModel.PropertyName.Treatment)
+        if (e.PropertyName == nameof(StockOutputViewModel.Profile)
+            || e.PropertyName == nameof(StockOutputViewModel.Material)
+            || e.PropertyName == nameof(StockOutputViewModel.Product)
+            || e.PropertyName == nameof(StockOutputViewModel.Treatment))
         {
             // The stock article is cleared first so that a failed or incomplete lookup never
             // leaves the previous article's weights in place.
@@ -521,10 +521,10 @@ public sealed class FormStockOutputManager : FormStandardForApiManager<FormStock
             this.ComputeWeightToAllocateValue();
         }
 
-        if (e.PropertyName == StockOutputViewModel.PropertyName.Length
-            || e.PropertyName == StockOutputViewModel.PropertyName.Width
-            || e.PropertyName == StockOutputViewModel.PropertyName.Quantity
-            || e.PropertyName == StockOutputViewModel.PropertyName.PlateOffcut)
+        if (e.PropertyName == nameof(StockOutputViewModel.Length)
+            || e.PropertyName == nameof(StockOutputViewModel.Width)
+            || e.PropertyName == nameof(StockOutputViewModel.Quantity)
+            || e.PropertyName == nameof(StockOutputViewModel.PlateOffcut))
         {
             this.UpdateWeight();
             this.ComputeWeightToAllocateValue();
@@ -532,9 +532,9 @@ public sealed class FormStockOutputManager : FormStandardForApiManager<FormStock
 
         // Quantity appears in both groups because it scales both the withdrawn weight and the
         // leftover weight.
-        if (e.PropertyName == StockOutputViewModel.PropertyName.ScrapLength
-            || e.PropertyName == StockOutputViewModel.PropertyName.ScrapWidth
-            || e.PropertyName == StockOutputViewModel.PropertyName.Quantity)
+        if (e.PropertyName == nameof(StockOutputViewModel.ScrapLength)
+            || e.PropertyName == nameof(StockOutputViewModel.ScrapWidth)
+            || e.PropertyName == nameof(StockOutputViewModel.Quantity))
         {
             this.UpdateOffcutWeight();
             this.ComputeWeightToAllocateValue();
@@ -547,7 +547,7 @@ public sealed class FormStockOutputManager : FormStandardForApiManager<FormStock
     {
         #region Contrats, projets et lieu de stockage et dimensions
 
-        if (propertyName.ToStringValue(StockMovementViewModel.PropertyName.Booking) == StockMovementViewModel.PropertyName.Booking)
+        if (propertyName.ToStringValue(nameof(StockOutputViewModel.HasBooking)) == nameof(StockOutputViewModel.HasBooking))
         {
             // A contract and a project are mutually exclusive for a booking. Choosing a project
             // disables the contract selector, and choosing a contract disables the project
@@ -555,19 +555,19 @@ public sealed class FormStockOutputManager : FormStandardForApiManager<FormStock
             this.Form.stbcContract.Enabled = this.Form.chbBooking.Checked && this._stockOutputViewModel.Project == null;
         }
 
-        if (propertyName.ToStringValue(StockMovementViewModel.PropertyName.Contract) == StockMovementViewModel.PropertyName.Contract)
+        if (propertyName.ToStringValue(nameof(StockOutputViewModel.Contract)) == nameof(StockOutputViewModel.Contract))
         {
             this.Form.stbcProject.Enabled = this.Form.chbBooking.Checked && this._stockOutputViewModel.Contract == null;
         }
 
-        if (propertyName.ToStringValue(StockMovementViewModel.PropertyName.Storage) == StockMovementViewModel.PropertyName.Storage)
+        if (propertyName.ToStringValue(nameof(StockOutputViewModel.Storage)) == nameof(StockOutputViewModel.Storage))
         {
             // The list of locations depends on the storage, so the cached list must be discarded
             // when the storage changes.
             this.Form.stbcLocation.ClearEntitiesCache();
         }
 
-        if (propertyName.ToStringValue(StockOutputViewModel.PropertyName.IsPlate) == StockOutputViewModel.PropertyName.IsPlate)
+        if (propertyName.ToStringValue(nameof(StockOutputViewModel.IsPlate)) == nameof(StockOutputViewModel.IsPlate))
         {
             if (this._stockOutputViewModel.IsPlate)
             {
@@ -617,35 +617,35 @@ public sealed class FormStockOutputManager : FormStandardForApiManager<FormStock
         }
 
         // filtre des chutes / lots sur les caractéristiques de l'article et son emplacement
-        if (propertyName.ToStringValue(StockOutputViewModel.PropertyName.Length) == StockOutputViewModel.PropertyName.Length
-             || propertyName.ToStringValue(StockOutputViewModel.PropertyName.Profile) == StockOutputViewModel.PropertyName.Profile
-             || propertyName.ToStringValue(StockMovementViewModel.PropertyName.Storage) == StockMovementViewModel.PropertyName.Storage
-             || propertyName.ToStringValue(StockMovementViewModel.PropertyName.Location) == StockMovementViewModel.PropertyName.Location
-             || propertyName.ToStringValue(StockOutputViewModel.PropertyName.Width) == StockOutputViewModel.PropertyName.Width
-             || propertyName.ToStringValue(StockOutputViewModel.PropertyName.OutputDateTime) == StockOutputViewModel.PropertyName.OutputDateTime)
+        if (propertyName.ToStringValue(nameof(StockOutputViewModel.Length)) == nameof(StockOutputViewModel.Length)
+             || propertyName.ToStringValue(nameof(StockOutputViewModel.Profile)) == nameof(StockOutputViewModel.Profile)
+             || propertyName.ToStringValue(nameof(StockOutputViewModel.Storage)) == nameof(StockOutputViewModel.Storage)
+             || propertyName.ToStringValue(nameof(StockOutputViewModel.Location)) == nameof(StockOutputViewModel.Location)
+             || propertyName.ToStringValue(nameof(StockOutputViewModel.Width)) == nameof(StockOutputViewModel.Width)
+             || propertyName.ToStringValue(nameof(StockOutputViewModel.OutputDateTime)) == nameof(StockOutputViewModel.OutputDateTime))
         {
             this.UpdateTrackingEnableStateAndData(this._stockOutputViewModel.TrackingEnabled);
             this.UpdatePlateOffcutEnableStateAndData(this._stockOutputViewModel.PlateOffcutEnabled);
         }
 
-        if (propertyName.ToStringValue(StockOutputViewModel.PropertyName.PlateOffcut) == StockOutputViewModel.PropertyName.PlateOffcut)
+        if (propertyName.ToStringValue(nameof(StockOutputViewModel.PlateOffcut)) == nameof(StockOutputViewModel.PlateOffcut))
         {
             this.UpdateTrackingEnableStateAndData(this._stockOutputViewModel.TrackingEnabled);
         }
 
-        if (propertyName.ToStringValue(StockOutputViewModel.PropertyName.Product) == StockOutputViewModel.PropertyName.Product)
+        if (propertyName.ToStringValue(nameof(StockOutputViewModel.Product)) == nameof(StockOutputViewModel.Product))
         {
             this.UpdateTrackingEnableStateAndData(this._stockOutputViewModel.TrackingEnabled);
         }
 
         #endregion
 
-        if (propertyName.ToStringValue(StockMovementViewModel.PropertyName.Booking) == StockMovementViewModel.PropertyName.Booking
-           || propertyName.ToStringValue(StockMovementViewModel.PropertyName.Contract) == StockMovementViewModel.PropertyName.Contract
-           || propertyName.ToStringValue(StockMovementViewModel.PropertyName.Storage) == StockMovementViewModel.PropertyName.Storage
-           || propertyName.ToStringValue(StockMovementViewModel.PropertyName.Project) == StockMovementViewModel.PropertyName.Project
-           || propertyName.ToStringValue(StockMovementViewModel.PropertyName.Tracking) == StockMovementViewModel.PropertyName.Tracking
-           || propertyName.ToStringValue(StockMovementViewModel.PropertyName.Location) == StockMovementViewModel.PropertyName.Location)
+        if (propertyName.ToStringValue(nameof(StockOutputViewModel.HasBooking)) == nameof(StockOutputViewModel.HasBooking)
+           || propertyName.ToStringValue(nameof(StockOutputViewModel.Contract)) == nameof(StockOutputViewModel.Contract)
+           || propertyName.ToStringValue(nameof(StockOutputViewModel.Storage)) == nameof(StockOutputViewModel.Storage)
+           || propertyName.ToStringValue(nameof(StockOutputViewModel.Project)) == nameof(StockOutputViewModel.Project)
+           || propertyName.ToStringValue(nameof(StockOutputViewModel.Tracking)) == nameof(StockOutputViewModel.Tracking)
+           || propertyName.ToStringValue(nameof(StockOutputViewModel.Location)) == nameof(StockOutputViewModel.Location))
         {
             // The available quantity depends on the booking, storage, location, lot and so on. So
             // it is queried again whenever any of these change.
@@ -940,8 +940,8 @@ public sealed class FormStockOutputManager : FormStandardForApiManager<FormStock
             }
             else
             {
-                this.Form.btnSetUnit.SelectedUnit = StockContext.GetDisplayUnit(this.Form.Name, readingMode: true);
-                this._stockContext.DisplayUnit = StockContext.GetDisplayUnit(this.Form.Name, readingMode: false);
+                this.Form.btnSetUnit.SelectedUnit = StockContext.GetDisplayUnit(this.Form.Name, retNullIfSaved: true);
+                this._stockContext.DisplayUnit = StockContext.GetDisplayUnit(this.Form.Name, retNullIfSaved: false);
             }
 
             // The profile is taken from the context only when its unit matches the display unit,
@@ -1019,28 +1019,28 @@ public sealed class FormStockOutputManager : FormStandardForApiManager<FormStock
         this.ClearDataBindings();
 
         this.Form.bsViewModel.DataSource = this._stockOutputViewModel;
-        this.AddViewModelDataBinding(this.Form.iiOutputQuantity, ControlProperty.Value, StockOutputViewModel.PropertyName.OutputQuantity);
-        this.AddViewModelDataBinding(this.Form.tbmOutputWeight, ControlProperty.Value, StockOutputViewModel.PropertyName.Weight);
+        this.AddViewModelDataBinding(this.Form.iiOutputQuantity, "Value", nameof(StockOutputViewModel.Quantity));
+        this.AddViewModelDataBinding(this.Form.tbmOutputWeight, "SP_Val", nameof(StockOutputViewModel.Weight));
 
-        this.AddViewModelDataBinding(this.Form.stbcStorage, ControlProperty.SelectedEntity, StockOutputViewModel.PropertyName.Storage);
-        this.AddViewModelDataBinding(this.Form.tbmLength, ControlProperty.Value, StockOutputViewModel.PropertyName.Length);
-        this.AddViewModelDataBinding(this.Form.stbcPlateOffcut, ControlProperty.SelectedEntity, StockOutputViewModel.PropertyName.PlateOffcut);
-        this.AddViewModelDataBinding(this.Form.stbcProduct, ControlProperty.SelectedEntity, StockOutputViewModel.PropertyName.Product);
-        this.AddViewModelDataBinding(this.Form.dtiDate, ControlProperty.Text, StockOutputViewModel.PropertyName.OutputDateTime);
-        this.AddViewModelDataBinding(this.Form.stbcTreatment, ControlProperty.SelectedEntity, StockOutputViewModel.PropertyName.Treatment);
-        this.AddViewModelDataBinding(this.Form.stbcProject, ControlProperty.SelectedEntity, StockOutputViewModel.PropertyName.Project);
-        this.AddViewModelDataBinding(this.Form.stbcContract, ControlProperty.SelectedEntity, StockOutputViewModel.PropertyName.Contract);
-        this.AddViewModelDataBinding(this.Form.stbcMaterial, ControlProperty.SelectedEntity, StockOutputViewModel.PropertyName.Material);
-        this.AddViewModelDataBinding(this.Form.stbcTracking, ControlProperty.SelectedEntity, StockOutputViewModel.PropertyName.Tracking);
-        this.AddViewModelDataBinding(this.Form.stbcOffcutLocation, ControlProperty.SelectedEntity, StockOutputViewModel.PropertyName.OffcutLocation);
-        this.AddViewModelDataBinding(this.Form.tbmScrapLength, ControlProperty.Value, StockOutputViewModel.PropertyName.ScrapLength);
-        this.AddViewModelDataBinding(this.Form.stbcLocation, ControlProperty.SelectedEntity, StockOutputViewModel.PropertyName.Location);
-        this.AddViewModelDataBinding(this.Form.stbcOffcutStorage, ControlProperty.SelectedEntity, StockOutputViewModel.PropertyName.OffcutStorage);
-        this.AddViewModelDataBinding(this.Form.tbmWeightToAllocate, ControlProperty.Value, StockOutputViewModel.PropertyName.WeightToAllocate);
-        this.AddViewModelDataBinding(this.Form.tbmOffcutWeight, ControlProperty.Value, StockOutputViewModel.PropertyName.OffcutWeight);
-        this.AddViewModelDataBinding(this.Form.tbmWidth, ControlProperty.Value, StockOutputViewModel.PropertyName.Width);
-        this.AddViewModelDataBinding(this.Form.stbcProfile, ControlProperty.SelectedEntity, StockOutputViewModel.PropertyName.Profile);
-        this.AddViewModelDataBinding(this.Form.tbmScrapWidth, ControlProperty.Value, StockOutputViewModel.PropertyName.ScrapWidth);
+        this.AddViewModelDataBinding(this.Form.stbcStorage, "SelectedEntity", nameof(StockOutputViewModel.Storage));
+        this.AddViewModelDataBinding(this.Form.tbmLength, "SP_Val", nameof(StockOutputViewModel.Length));
+        this.AddViewModelDataBinding(this.Form.stbcPlateOffcut, "SelectedEntity", nameof(StockOutputViewModel.PlateOffcut));
+        this.AddViewModelDataBinding(this.Form.stbcProduct, "SelectedEntity", nameof(StockOutputViewModel.Product));
+        this.AddViewModelDataBinding(this.Form.dtiDate, "Text", nameof(StockOutputViewModel.OutputDateTime));
+        this.AddViewModelDataBinding(this.Form.stbcTreatment, "SelectedEntity", nameof(StockOutputViewModel.Treatment));
+        this.AddViewModelDataBinding(this.Form.stbcProject, "SelectedEntity", nameof(StockOutputViewModel.Project));
+        this.AddViewModelDataBinding(this.Form.stbcContract, "SelectedEntity", nameof(StockOutputViewModel.Contract));
+        this.AddViewModelDataBinding(this.Form.stbcMaterial, "SelectedEntity", nameof(StockOutputViewModel.Material));
+        this.AddViewModelDataBinding(this.Form.stbcTracking, "SelectedEntity", nameof(StockOutputViewModel.Tracking));
+        this.AddViewModelDataBinding(this.Form.stbcOffcutLocation, "SelectedEntity", nameof(StockOutputViewModel.OffcutLocation));
+        this.AddViewModelDataBinding(this.Form.tbmScrapLength, "SP_Val", nameof(StockOutputViewModel.ScrapLength));
+        this.AddViewModelDataBinding(this.Form.stbcLocation, "SelectedEntity", nameof(StockOutputViewModel.Location));
+        this.AddViewModelDataBinding(this.Form.stbcOffcutStorage, "SelectedEntity", nameof(StockOutputViewModel.OffcutStorage));
+        this.AddViewModelDataBinding(this.Form.tbmWeightToAllocate, "SP_Val", nameof(StockOutputViewModel.WeightToAllocate));
+        this.AddViewModelDataBinding(this.Form.tbmOffcutWeight, "SP_Val", nameof(StockOutputViewModel.OffcutWeight));
+        this.AddViewModelDataBinding(this.Form.tbmWidth, "SP_Val", nameof(StockOutputViewModel.Width));
+        this.AddViewModelDataBinding(this.Form.stbcProfile, "SelectedEntity", nameof(StockOutputViewModel.Profile));
+        this.AddViewModelDataBinding(this.Form.tbmScrapWidth, "SP_Val", nameof(StockOutputViewModel.ScrapWidth));
 
     }
 
@@ -1072,7 +1072,7 @@ public sealed class FormStockOutputManager : FormStandardForApiManager<FormStock
     /// </summary>
     private void ResetVisibilityForAllFields()
     {
-        if (this.Form.stockArticleSelector.SelectedMode == StockArticleSelector.StockArticleSelectorModes.Article)
+        if (this.Form.stockArticleSelector.SelectedMode == StockArticleSelector.StockArticleSelectorModes.Profile)
         {
             // article de type plat
             bool coupe = this._stockOutputViewModel?.IsPlate ?? false;

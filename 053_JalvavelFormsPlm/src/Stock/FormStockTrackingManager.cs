@@ -266,17 +266,17 @@ namespace Jalvavel.Forms.Plm.Stock
         {
             ClearDataBindings();
 
-            AddViewModelDataBinding(Form.tbxNumber, nameof(viewModelObject.Number));
-            AddViewModelDataBinding(Form.tbxProfile, nameof(viewModelObject.Profile));
-            AddViewModelDataBinding(Form.tbxMaterial, nameof(viewModelObject.Material));
-            AddViewModelDataBinding(Form.tbxTreatment, nameof(viewModelObject.Treatment));
-            AddViewModelDataBinding(Form.tbxComment, nameof(viewModelObject.Comment));
-            AddViewModelDataBinding(Form.tbxRollingNumber, nameof(viewModelObject.RollingNumber));
-            AddViewModelDataBinding(Form.tbxProduct, nameof(viewModelObject.Product));
-            AddViewModelDataBinding(Form.tbxQuantity, nameof(viewModelObject.Quantity));
-            AddViewModelDataBinding(Form.tbmLength, nameof(viewModelObject.Length));
-            AddViewModelDataBinding(Form.tbmWidth, nameof(viewModelObject.Width));
-            AddViewModelDataBinding(Form.tbmWeight, nameof(viewModelObject.Weight));
+            AddViewModelDataBinding(Form.tbxNumber, "Text", nameof(viewModelObject.Number));
+            AddViewModelDataBinding(Form.tbxProfile, "Text", nameof(viewModelObject.ProfileName));
+            AddViewModelDataBinding(Form.tbxMaterial, "Text", nameof(viewModelObject.MaterialName));
+            AddViewModelDataBinding(Form.tbxTreatment, "Text", nameof(viewModelObject.TreatmentName));
+            AddViewModelDataBinding(Form.tbxComment, "Text", nameof(viewModelObject.Comment));
+            AddViewModelDataBinding(Form.tbxRollingNumber, "Text", nameof(viewModelObject.RollingNumber));
+            AddViewModelDataBinding(Form.tbxProduct, "Text", nameof(viewModelObject.ProductName));
+            AddViewModelDataBinding(Form.tbxQuantity, "Text", nameof(viewModelObject.Quantity));
+            AddViewModelDataBinding(Form.tbmLength, "SP_Val", nameof(viewModelObject.Length));
+            AddViewModelDataBinding(Form.tbmWidth, "SP_Val", nameof(viewModelObject.Width));
+            AddViewModelDataBinding(Form.tbmWeight, "SP_Val", nameof(viewModelObject.Weight));
 
             Form.bsViewModel.DataSource = viewModelObject;
         }

@@ -52,5 +52,15 @@ namespace ZalneBex.Stock
 		MaterialDto Material { get; set; }
 		int? OriginDataInt2 { get; set; }
 		string OriginDataString { get; set; }
+
+		// Another version's members, which 053's manual output screen (StockOutputViewModel) reads and writes; this tree's
+		// back end neither fills nor reads them.
+		TreatmentDto Treatment { get; set; }
+		ProductDto Product { get; set; }
+		double ScrapLength { get; set; }
+		double ScrapWidth { get; set; }
+		bool HasBooking { get; set; }
+		IStorageDto OffcutStorage { get; set; }
+		ILocationDto OffcutLocation { get; set; }
 	}
 }

@@ -52,6 +52,15 @@ namespace ZalneBex.Stock
 		public MaterialDto Material { get; set; }
 		public int? OriginDataInt2 { get; set; }
 		public string OriginDataString { get; set; }
+
+		// Another version's members (see IStockMovementDto): 053's manual output screen reads and writes them.
+		public TreatmentDto Treatment { get; set; }
+		public ProductDto Product { get; set; }
+		public double ScrapLength { get; set; }
+		public double ScrapWidth { get; set; }
+		public bool HasBooking { get; set; }
+		public IStorageDto OffcutStorage { get; set; }
+		public ILocationDto OffcutLocation { get; set; }
 	
 		/// <summary>
 		/// A shallow copy (StockMovementService copies a movement before it turns it into its direct output or a destock).

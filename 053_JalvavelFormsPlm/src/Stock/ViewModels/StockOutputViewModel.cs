@@ -514,7 +514,7 @@ namespace Jalvavel.Forms.Plm.Stock.ViewModels
             this.modelObject = new StockMovementDto()
             {
                 MvtType = StockMovementType.Output,
-                MvtOrigin = StockMovementOrigin.UserInput
+                MvtOrigin = StockMovementOrigin.Manual
             };
         }
 
