@@ -1,6 +1,6 @@
 namespace NormeLin.Plm.CamDrilling
 {
-    public class CamDrilling_Table : Table<CamDrilling_Row>
+    public partial class CamDrilling_Table : Table<CamDrilling_Row>
     {
         public CamDrilling_Table(SP_DataTable dt) : base(dt)
         {

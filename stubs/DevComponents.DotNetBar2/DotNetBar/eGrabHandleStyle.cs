@@ -6,6 +6,8 @@ namespace DevComponents.DotNetBar
     public enum eGrabHandleStyle
     {
         None,
-        Caption
+        Caption,
+        // the grab handle of 053's add-weld dialog's state bar (FormAddWeld)
+        Lines
     }
 }

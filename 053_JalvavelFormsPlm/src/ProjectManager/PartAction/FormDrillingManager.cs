@@ -23,6 +23,7 @@ namespace Jalvavel.Forms.Plm.ProjectManager.PartAction
 	using System.Linq;
 	using System.Threading.Tasks;
 	using System.Windows.Forms;
+	using Traduction = ValvoNia.Base.Traduction;
 
 	public sealed class FormDrillingManager : FormBaseDialogManager<FormDrilling>
 	{
@@ -53,7 +54,7 @@ namespace Jalvavel.Forms.Plm.ProjectManager.PartAction
 			// Only component, drawing, assembly and piece levels have matching factory lookups
 			// below; other levels are rejected.
 			if (selectedElementLevel == null) throw new ArgumentNullException();
-			if (selectedElementLevel.Level != Level.Com && selectedElementLevel.Level != Level.Drg && selectedElementLevel.Level != Level.Ass && selectedElementLevel.Level != Level.Pce) throw new ArgumentException();
+			if (selectedElementLevel.Level != Level.Project && selectedElementLevel.Level != Level.Drawing && selectedElementLevel.Level != Level.Assembly && selectedElementLevel.Level != Level.Part) throw new ArgumentException();
 			this.selectedElementLevel = selectedElementLevel;
 
 			// OK stays off until the asynchronous load has bound the table.
@@ -69,7 +70,7 @@ namespace Jalvavel.Forms.Plm.ProjectManager.PartAction
 
 			this.drillingSrcColumn = new DrillingEditorColumn(false, true, true, true, true);
 			this.drillingSrcColumn.AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
-			this.drillingSrcColumn.DataPropertyName = "CamDrillingTable.DrillingSrc";
+			this.drillingSrcColumn.DataPropertyName = "DrillingSrc";
 			this.drillingSrcColumn.DefaultUnit = Unite.Millimeter;
 			this.drillingSrcColumn.FillWeight = 50;
 			this.drillingSrcColumn.HeaderText = "Source facteur d'usinage";
@@ -82,7 +83,7 @@ namespace Jalvavel.Forms.Plm.ProjectManager.PartAction
 
 			this.drillingDestColumn = new DrillingEditorColumn(false, true, true, true, true);
 			this.drillingDestColumn.AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
-			this.drillingDestColumn.DataPropertyName = "CamDrillingTable.DrillingDest";
+			this.drillingDestColumn.DataPropertyName = "DrillingDest";
 			this.drillingDestColumn.DefaultUnit = Unite.Millimeter;
 			this.drillingDestColumn.FillWeight = 50;
 			this.drillingDestColumn.HeaderText = "Destination facteur d'usinage";
@@ -90,7 +91,7 @@ namespace Jalvavel.Forms.Plm.ProjectManager.PartAction
 			this.drillingDestColumn.SortMode = DataGridViewColumnSortMode.Automatic;
 			this.Form.dgvData.Columns.Add(this.drillingDestColumn);
 
-			this.filterDestColumn = SP_DataGridViewColumn.AddEnumComboBoxColumn<CamDrillingFaceFilter>(Traduction.TradWord("Filtre face"), "FilterDest", null);
+			this.filterDestColumn = SP_DataGridViewColumn.AddEnumComboBoxColumn<CamDrillingFaceFilter>(Traduction.TradWord("Filtre face"), "FaceFilterBinding", null);
 			this.filterDestColumn.HeaderText = Traduction.TradWord("Filtre face");
 			this.filterDestColumn.Width = 110;
 			this.Form.dgvData.Columns.Add(this.filterDestColumn);
@@ -255,16 +256,16 @@ namespace Jalvavel.Forms.Plm.ProjectManager.PartAction
 				if (this.selectedElementLevel.Count > 0) {
 					lvl = this.selectedElementLevel.Level;
 					switch (lvl) {
-						case Level.Com:
+						case Level.Project:
 							camDrillingTable = NormeLin.Plm.CamDrilling.CamDrilling_Factory.GetByComIdList(this.selectedElementLevel.ToArray());
 							break;
-						case Level.Drg:
+						case Level.Drawing:
 							camDrillingTable = NormeLin.Plm.CamDrilling.CamDrilling_Factory.GetByDwgIdList(this.selectedElementLevel.ToArray());
 							break;
-						case Level.Ass:
+						case Level.Assembly:
 							camDrillingTable = NormeLin.Plm.CamDrilling.CamDrilling_Factory.GetByAssIdList(this.selectedElementLevel.ToArray());
 							break;
-						case Level.Pce:
+						case Level.Part:
 							camDrillingTable = NormeLin.Plm.CamDrilling.CamDrilling_Factory.GetByPceIdList(this.selectedElementLevel.ToArray());
 							break;
 					}
@@ -288,16 +289,16 @@ namespace Jalvavel.Forms.Plm.ProjectManager.PartAction
 
 				partTable = null;
 				switch (this.selectedElementLevel.Level) {
-					case Level.Com:
+					case Level.Project:
 						partTable = NormeLin.Plm.Part.Part_Factory.GetByComIds(new HashSet<int>(this.selectedElementLevel.ToArray()));
 						break;
-					case Level.Drg:
+					case Level.Drawing:
 						partTable = NormeLin.Plm.Part.Part_Factory.GetByDwgIds(new HashSet<int>(this.selectedElementLevel.ToArray()));
 						break;
-					case Level.Ass:
+					case Level.Assembly:
 						partTable = NormeLin.Plm.Part.Part_Factory.GetByAssIds(new HashSet<int>(this.selectedElementLevel.ToArray()));
 						break;
-					case Level.Pce:
+					case Level.Part:
 						partTable = NormeLin.Plm.Part.Part_Factory.GetByIdList(selectedElementLevel.ToArray());
 						break;
 				}
@@ -332,11 +333,11 @@ namespace Jalvavel.Forms.Plm.ProjectManager.PartAction
 													camDrillingRow.CDR_UNI = part.Unit.ToInt32();
 
 													switch (partHole.Geometry) {
-														case PartHoleGeometry.round:
+														case PartHoleGeometry.Circle:
 															camDrillingRow.CDR_ATTR = RoundHoleAttribute;
 															camDrillingRow.CDR_DIA = partHole.Diameter;
 															break;
-														case PartHoleGeometry.square:
+														case PartHoleGeometry.Rectangle:
 															camDrillingRow.CDR_ATTR = SquareHoleAttribute;
 															camDrillingRow.CDR_V0 = partHole.Length;
 															camDrillingRow.CDR_V1 = partHole.Width;
@@ -351,7 +352,7 @@ namespace Jalvavel.Forms.Plm.ProjectManager.PartAction
 																camDrillingRow.CDR_V3 = partHole.Diameter / 2;
 															}
 															break;
-														case PartHoleGeometry.triangle:
+														case PartHoleGeometry.Triangle:
 															camDrillingRow.CDR_ATTR = TriangleHoleAttribute;
 															// The triangle keeps its angle in V1, unlike the
 															// square, which uses V1 for width.

@@ -5,13 +5,10 @@ using ValvoNia.UI;
 using ValvoNia.Base;
 using ValvoNia.Base.Extensions;
 using NormeLin.Plm.PartView;
-using ValvoNia.Windows;
-using Jalvavel.Solrozo.Plm.Part;
 using ValvoNia.Base.Enums;
 using ValvoNia.Cad.Cam.Blocs;
-using ValvoNia.UI.Cad.Cam.ComponentEditor;
-using ValvoNia.UI.Cad.Cam.Blocs;
 using Jalvavel.Processes.Plm.PartAction.Actions;
+using Traduction = ValvoNia.Base.Traduction;
 
 namespace Jalvavel.Forms.Plm.ProjectManager.PartAction
 {
@@ -63,21 +60,21 @@ namespace Jalvavel.Forms.Plm.ProjectManager.PartAction
             get { return selectedInlineChamfer; }
         }
         //varriables de sélection de processus
-        private ScribingProcess selectedScribing=ScribingProcess.None;
+        private ScribingProcess selectedScribing=ScribingProcess.Null;
         /// <summary>
         /// Besides the named members, this may hold the value -1000, which stands for the default
         /// macro process. It is not a named enum member, so every switch on it goes through int.
         /// </summary>
-        private MacroProcessTooling selectedMacro=MacroProcessTooling.None;
+        private MacroProcessTooling selectedMacro=MacroProcessTooling.Null;
         private MarkProcess selectedMarking=MarkProcess.None;
         // variables d'initialisation en cours
         private MarkProcess initialMarkProcess= MarkProcess.None;
-        private ScribingProcess initialScribingProcess = ScribingProcess.None;
-        private MacroProcessTooling initialMacroProcess = MacroProcessTooling.None;
-        private ContourProcess selectedOutlineChamfer=ContourProcess.None;
-        private ContourProcess selectedInlineChamfer = ContourProcess.None;
-        private ContourProcess initialInlineChamferProcess = ContourProcess.None;
-        private ContourProcess initialOutlineChamferProcess = ContourProcess.None;
+        private ScribingProcess initialScribingProcess = ScribingProcess.Null;
+        private MacroProcessTooling initialMacroProcess = MacroProcessTooling.Null;
+        private ContourProcess selectedOutlineChamfer=ContourProcess.Null;
+        private ContourProcess selectedInlineChamfer = ContourProcess.Null;
+        private ContourProcess initialInlineChamferProcess = ContourProcess.Null;
+        private ContourProcess initialOutlineChamferProcess = ContourProcess.Null;
         public FormProcessToolingManager()
             : base()
         {
@@ -169,11 +166,11 @@ namespace Jalvavel.Forms.Plm.ProjectManager.PartAction
             }
             // An operation that no row carries is shown with nothing checked, whatever value its
             // selected field holds.
-            this.SetScribingProcess(acScribing ? selectedScribing : ScribingProcess.None);
+            this.SetScribingProcess(acScribing ? selectedScribing : ScribingProcess.Null);
             this.SetMarkingProcess(acMarking ? selectedMarking : MarkProcess.None);
-            this.SetMacroProcess(acMacroProc ? selectedMacro : MacroProcessTooling.None);
-            this.SetInlineChamferProcess(acInlineChamfer ? selectedInlineChamfer : ContourProcess.None);
-            this.SetOutlineChamferProcess(acOutlineChamfer ? selectedOutlineChamfer : ContourProcess.None);
+            this.SetMacroProcess(acMacroProc ? selectedMacro : MacroProcessTooling.Null);
+            this.SetInlineChamferProcess(acInlineChamfer ? selectedInlineChamfer : ContourProcess.Null);
+            this.SetOutlineChamferProcess(acOutlineChamfer ? selectedOutlineChamfer : ContourProcess.Null);
             this.form.scribingProcessNode.Enabled = acScribing;
             this.form.inkjetScribingProcessNode.Enabled = acScribing;
             this.form.inkjetMarkProcessNode.Enabled = acMarking;
@@ -234,10 +231,10 @@ namespace Jalvavel.Forms.Plm.ProjectManager.PartAction
             // whatever a previous load left behind.
             this.acScribing = this.acMarking = this.acMacroProc = false;
             this.acInlineChamfer = this.acOutlineChamfer = false;
-            this.selectedScribing = ScribingProcess.None;
+            this.selectedScribing = ScribingProcess.Null;
             this.selectedMarking = MarkProcess.None;
-            this.selectedMacro = MacroProcessTooling.None;
-            this.selectedInlineChamfer = this.selectedOutlineChamfer = ContourProcess.None;
+            this.selectedMacro = MacroProcessTooling.Null;
+            this.selectedInlineChamfer = this.selectedOutlineChamfer = ContourProcess.Null;
             // first1, first2 and first3 mark the first row that carries scribing, marking and
             // macro respectively. That row's value becomes the candidate common value.
             bool first1 = true, first2 = true, first3 = true;
@@ -250,12 +247,12 @@ namespace Jalvavel.Forms.Plm.ProjectManager.PartAction
                     if (pvRow != null)
                     {
                         //scribing
-                        ScribingProcess scribing = ScribingProcess.None;
+                        ScribingProcess scribing = ScribingProcess.Null;
                         bool valueScribing = false;
                         // The part row reports both the process and whether the operation exists
                         // for that part. Parts without the operation do not affect the common
                         // value.
-                        pvRow.GetPartRow().GetScribingProcess(ref scribing, ref valueScribing);
+                        pvRow.GetPartRow().GetScribingProcess(out scribing, out valueScribing);
                         if (valueScribing)
                         {
                             acScribing = true;
@@ -269,7 +266,7 @@ namespace Jalvavel.Forms.Plm.ProjectManager.PartAction
                             // and later operations keep what the rows before this point gave them.
                             if (selectedScribing != scribing)
                             {
-                                selectedScribing = ScribingProcess.None;
+                                selectedScribing = ScribingProcess.Null;
                                 break;
                             }
                         }
@@ -277,7 +274,7 @@ namespace Jalvavel.Forms.Plm.ProjectManager.PartAction
                         //marking
                         MarkProcess marking = MarkProcess.None;
                         bool valueMarking = false;
-                        pvRow.GetPartRow().GetMarkProcess(ref marking, ref valueMarking);
+                        pvRow.GetPartRow().GetMarkProcess(out marking, out valueMarking);
                         if (valueMarking)
                         {
                             acMarking = true;
@@ -297,7 +294,7 @@ namespace Jalvavel.Forms.Plm.ProjectManager.PartAction
                         //macro
                         MacroType macro = MacroType.None;
                         bool valueMacro = false;
-                        pvRow.GetPartRow().GetMacroProcess(ref macro, ref valueMacro);
+                        pvRow.GetPartRow().GetMacroProcess(out macro, out valueMacro);
                         if (valueMacro)
                         {
                             acMacroProc = true;
@@ -311,20 +308,20 @@ namespace Jalvavel.Forms.Plm.ProjectManager.PartAction
                             }
                             if ((int)selectedMacro != (int)macro)
                             {
-                                selectedMacro = MacroProcessTooling.None;
+                                selectedMacro = MacroProcessTooling.Null;
                                 break;
                             }
                         }
                         // chamfer
                         if (pvRow.GetPartRow().PRF_CAT.ToEnumType<Profile_Category>() == Profile_Category.Plate
-                            || pvRow.GetPartRow().PRF_CAT.ToEnumType<Profile_Category>() == Profile_Category.UProfile
+                            || pvRow.GetPartRow().PRF_CAT.ToEnumType<Profile_Category>() == Profile_Category.U
                             || pvRow.GetPartRow().PRF_CAT.ToEnumType<Profile_Category>() == Profile_Category.Tube)
                         {
-                            ContourProcess inlineChamfer = ContourProcess.None;
-                            ContourProcess outlineChamfer = ContourProcess.None;
+                            ContourProcess inlineChamfer = ContourProcess.Null;
+                            ContourProcess outlineChamfer = ContourProcess.Null;
                             bool valueChamfer = false;
                             // inline
-                            pvRow.GetPartRow().GetInlineChamferProcess(ref inlineChamfer, ref valueChamfer);
+                            pvRow.GetPartRow().GetInlineChamferProcess(out inlineChamfer, out valueChamfer);
                             if (valueChamfer)
                             {
                                 this.acInlineChamfer = true;
@@ -333,31 +330,31 @@ namespace Jalvavel.Forms.Plm.ProjectManager.PartAction
                                 // B, A give A, then None, then A again.
                                 if (this.selectedInlineChamfer != inlineChamfer)
                                 {
-                                    if (this.selectedInlineChamfer == ContourProcess.None)
+                                    if (this.selectedInlineChamfer == ContourProcess.Null)
                                     {
                                         this.selectedInlineChamfer = inlineChamfer;
                                     }
                                     else
                                     {
-                                        this.selectedInlineChamfer = ContourProcess.None;
+                                        this.selectedInlineChamfer = ContourProcess.Null;
                                     }
 
                                 }
                             }
                             // outline
-                            pvRow.GetPartRow().GetOutlineChamferProcess(ref outlineChamfer, ref valueChamfer);
+                            pvRow.GetPartRow().GetOutlineChamferProcess(out outlineChamfer, out valueChamfer);
                             if (valueChamfer)
                             {
                                 this.acOutlineChamfer = true;
                                 if (this.selectedOutlineChamfer != outlineChamfer)
                                 {
-                                    if (this.selectedOutlineChamfer == ContourProcess.None)
+                                    if (this.selectedOutlineChamfer == ContourProcess.Null)
                                     {
                                         this.selectedOutlineChamfer = outlineChamfer;
                                     }
                                     else
                                     {
-                                        this.selectedOutlineChamfer = ContourProcess.None;
+                                        this.selectedOutlineChamfer = ContourProcess.Null;
                                     }
 
                                 }
@@ -373,11 +370,11 @@ namespace Jalvavel.Forms.Plm.ProjectManager.PartAction
                     {
                         // A row that is not bound to a PartView_Row clears every result and stops
                         // the scan, so the dialog shows nothing applicable.
-                        selectedScribing = ScribingProcess.None;
-                        selectedOutlineChamfer = ContourProcess.None;
-                        selectedMacro = MacroProcessTooling.None;
+                        selectedScribing = ScribingProcess.Null;
+                        selectedOutlineChamfer = ContourProcess.Null;
+                        selectedMacro = MacroProcessTooling.Null;
                         this.selectedMarking = MarkProcess.None;
-                        selectedInlineChamfer = ContourProcess.None;
+                        selectedInlineChamfer = ContourProcess.Null;
                         acScribing = acMacroProc = acMarking = false;
                         acInlineChamfer = acOutlineChamfer = false;
 
@@ -389,11 +386,11 @@ namespace Jalvavel.Forms.Plm.ProjectManager.PartAction
             {
                 // With no selection collection, every operation is treated as applicable and
                 // nothing is pre-checked, so the user can choose freely.
-                selectedScribing = ScribingProcess.None;
-                selectedMacro = MacroProcessTooling.None;
+                selectedScribing = ScribingProcess.Null;
+                selectedMacro = MacroProcessTooling.Null;
                 this.selectedMarking = MarkProcess.None;
                 acScribing = acMacroProc = acMarking = true;
-                selectedOutlineChamfer = selectedInlineChamfer = ContourProcess.None;
+                selectedOutlineChamfer = selectedInlineChamfer = ContourProcess.Null;
                 this.acOutlineChamfer = this.acInlineChamfer = true;
             }
         }
@@ -506,10 +503,10 @@ namespace Jalvavel.Forms.Plm.ProjectManager.PartAction
                     case ScribingProcess.Plasma:
                         this.form.scribingProcessNode.Cells[1].Text = this.form.PlasmaScribingProcessNode.Text;
                         break;
-                    case ScribingProcess.Inekjet:
+                    case ScribingProcess.Inkjet:
                         this.form.scribingProcessNode.Cells[1].Text = this.form.inkjetScribingProcessNode.Text;
                         break;
-                    case ScribingProcess.Dotmaking:
+                    case ScribingProcess.DotMarking:
                         this.form.scribingProcessNode.Cells[1].Text = this.form.DotmarkingScribingProcessNode.Text;
                         break;
                     default:
@@ -540,7 +537,7 @@ namespace Jalvavel.Forms.Plm.ProjectManager.PartAction
                     case MarkProcess.Inkjet:
                         this.form.markProcessNode.Cells[1].Text = this.form.inkjetMarkProcessNode.Text;
                         break;
-                    case MarkProcess.Dotmarking:
+                    case MarkProcess.DotMarking:
                         this.form.markProcessNode.Cells[1].Text = this.form.DotmarkingMarkProcessNode.Text;
                         break;
                     default:
@@ -565,7 +562,7 @@ namespace Jalvavel.Forms.Plm.ProjectManager.PartAction
                     case (int)MacroProcessTooling.Milling:
                         this.form.macroProcessNode.Cells[1].Text = this.form.macroMillingProcessNode.Text;
                         break;
-                    case (int)MacroProcessTooling.Undefined:
+                    case (int)MacroProcessTooling.Unknown:
                         this.form.macroProcessNode.Cells[1].Text = this.form.macroUndefinedProcessNode.Text;
                         break;
 
@@ -623,7 +620,7 @@ namespace Jalvavel.Forms.Plm.ProjectManager.PartAction
             // without a matching case leave the current checks untouched.
             switch ((int)selected)
             {
-                case (int)ScribingProcess.None:
+                case (int)ScribingProcess.Null:
                     this.form.undefinedScribingProcessNode.Checked = false;
                     this.form.millingScribingProcessNode.Checked = false;
                     this.form.PlasmaScribingProcessNode.Checked = false;
@@ -651,14 +648,14 @@ namespace Jalvavel.Forms.Plm.ProjectManager.PartAction
                     this.form.inkjetScribingProcessNode.Checked = false;
                     this.form.DotmarkingScribingProcessNode.Checked = false;
                     break;
-                case (int)ScribingProcess.Inekjet:
+                case (int)ScribingProcess.Inkjet:
                     this.form.undefinedScribingProcessNode.Checked = false;
                     this.form.millingScribingProcessNode.Checked = false;
                     this.form.PlasmaScribingProcessNode.Checked = false;
                     this.form.inkjetScribingProcessNode.Checked = true;
                     this.form.DotmarkingScribingProcessNode.Checked = false;
                     break;
-                case (int)ScribingProcess.Dotmaking:
+                case (int)ScribingProcess.DotMarking:
                     this.form.undefinedScribingProcessNode.Checked = false;
                     this.form.millingScribingProcessNode.Checked = false;
                     this.form.PlasmaScribingProcessNode.Checked = false;
@@ -725,7 +722,7 @@ namespace Jalvavel.Forms.Plm.ProjectManager.PartAction
                     this.form.inkjetMarkProcessNode.Checked = true;
                     this.form.DotmarkingMarkProcessNode.Checked = false;
                     break;
-                case (int)MarkProcess.Dotmarking:
+                case (int)MarkProcess.DotMarking:
                     this.form.undefinedMarkProcessNode.Checked = false;
                     this.form.punchingMarkProcessNode.Checked = false;
                     this.form.scribingMarkProcessNode.Checked = false;
@@ -747,14 +744,14 @@ namespace Jalvavel.Forms.Plm.ProjectManager.PartAction
         {
             switch ((int)selected)
             {
-                case (int)MacroProcessTooling.None:
+                case (int)MacroProcessTooling.Null:
                     this.form.macroUndefinedProcessNode.Checked = false;
                     this.form.macroOxycuttingProcessNode.Checked = false;
                     this.form.macroPlasmaProcessNode.Checked = false;
                     this.form.macroMillingProcessNode.Checked = false;
                     this.form.macroDefaultProcessNode.Checked = false;
                     break;
-                case (int)MacroProcessTooling.Undefined:
+                case (int)MacroProcessTooling.Unknown:
                     this.form.macroUndefinedProcessNode.Checked = true;
                     this.form.macroOxycuttingProcessNode.Checked = false;
                     this.form.macroPlasmaProcessNode.Checked = false;
@@ -920,11 +917,11 @@ namespace Jalvavel.Forms.Plm.ProjectManager.PartAction
             }
             if (this.form.inkjetScribingProcessNode.Checked)
             {
-                return ScribingProcess.Inekjet;
+                return ScribingProcess.Inkjet;
             }
             if (this.form.DotmarkingScribingProcessNode.Checked)
             {
-                return ScribingProcess.Dotmaking;
+                return ScribingProcess.DotMarking;
             }
             if (this.form.millingScribingProcessNode.Checked)
             {
@@ -934,7 +931,7 @@ namespace Jalvavel.Forms.Plm.ProjectManager.PartAction
             {
                 return ScribingProcess.Undefined;
             }
-            return ScribingProcess.None;
+            return ScribingProcess.Null;
         }
 
         /// <summary>
@@ -966,7 +963,7 @@ namespace Jalvavel.Forms.Plm.ProjectManager.PartAction
             }
             if (this.form.DotmarkingMarkProcessNode.Checked)
             {
-                return MarkProcess.Dotmarking;
+                return MarkProcess.DotMarking;
             }
             return MarkProcess.None;
         }
@@ -1000,9 +997,9 @@ namespace Jalvavel.Forms.Plm.ProjectManager.PartAction
             }
             if (this.form.macroUndefinedProcessNode.Checked)
             {
-                return MacroProcessTooling.Undefined;
+                return MacroProcessTooling.Unknown;
             }
-            return MacroProcessTooling.None;
+            return MacroProcessTooling.Null;
         }
         // processus de chanfrein
         private ContourProcess processFromInlineChamfer()
@@ -1025,7 +1022,7 @@ namespace Jalvavel.Forms.Plm.ProjectManager.PartAction
             {
                 return ContourProcess.Undefined;
             }
-            return ContourProcess.None;
+            return ContourProcess.Null;
         }
         // processus de chanfrein
         private ContourProcess processFromOutlineChamfer()
@@ -1047,7 +1044,7 @@ namespace Jalvavel.Forms.Plm.ProjectManager.PartAction
             {
                 return ContourProcess.Undefined;
             }
-            return ContourProcess.None;
+            return ContourProcess.Null;
         }
         #endregion
     }

@@ -127,7 +127,7 @@ namespace Jalvavel.Forms.Plm.ProjectManager.Welding
             // 
             // 
             this.lblPart2.BackgroundStyle.BackColor = System.Drawing.Color.Transparent;
-            this.lblPart2.BackgroundStyle.Border = DevComponents.DotNetBar.eBorderType.None;
+            this.lblPart2.BackgroundStyle.Border = DevComponents.DotNetBar.eStyleBorderType.None;
             this.lblPart2.BackgroundStyle.CornerDiameter = 4;
             this.lblPart2.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
             this.lblPart2.BackgroundStyle.PaddingBottom = 2;
@@ -146,7 +146,7 @@ namespace Jalvavel.Forms.Plm.ProjectManager.Welding
             // 
             // 
             this.lblPart1.BackgroundStyle.BackColor = System.Drawing.Color.Transparent;
-            this.lblPart1.BackgroundStyle.Border = DevComponents.DotNetBar.eBorderType.None;
+            this.lblPart1.BackgroundStyle.Border = DevComponents.DotNetBar.eStyleBorderType.None;
             this.lblPart1.BackgroundStyle.CornerDiameter = 4;
             this.lblPart1.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
             this.lblPart1.BackgroundStyle.PaddingBottom = 2;

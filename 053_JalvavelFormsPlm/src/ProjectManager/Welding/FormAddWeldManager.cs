@@ -5,6 +5,9 @@ using System.Windows.Forms;
 using ValvoNia.Base;
 using ValvoNia.Base.Extensions;
 using NormeLin.Plm;
+using WeldingView = NormeLin.Plm.WeldingView;
+using KeyAss_Item = NormeLin.Plm.KeyAss_Item;
+using Part = NormeLin.Plm.Part;
 
 namespace Jalvavel.Forms.Plm.ProjectManager.Welding
 {
@@ -114,7 +117,7 @@ namespace Jalvavel.Forms.Plm.ProjectManager.Welding
             }
             catch (System.Exception ex)
             {
-                Controls.MessageBox.Show(ex);
+                ElnoRa.MessageBox.Show(ex);
             }
         }
 
@@ -127,7 +130,7 @@ namespace Jalvavel.Forms.Plm.ProjectManager.Welding
             }
             catch (System.Exception ex)
             {
-                Controls.MessageBox.Show(ex);
+                ElnoRa.MessageBox.Show(ex);
             }
         }
 

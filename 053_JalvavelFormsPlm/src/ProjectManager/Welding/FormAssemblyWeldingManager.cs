@@ -15,6 +15,9 @@ using NormeLin.Plm.Weld;
 using ValvoNia.Base.Enums;
 using NormeLin.Base.Tooling;
 using ValvoNia.UI;
+using Traduction = ValvoNia.Base.Traduction;
+using Log = ValvoNia.UI.Log;
+using Usinage = ValvoNia.Base.Enums.Usinage;
 
 namespace Jalvavel.Forms.Plm.ProjectManager.Welding
 {
@@ -46,28 +49,28 @@ namespace Jalvavel.Forms.Plm.ProjectManager.Welding
         {
             base.Load();
 
-            DataGridViewColumn btnImageColumn = Controls.SP_DataGridViewColumn.AddImageColumn(
+            DataGridViewColumn btnImageColumn = ElnoRa.SP_DataGridViewColumn.AddImageColumn(
                 "Actions",
-                SP_ImageColumnType.BtnImageView_Detail,
+                SP_ImageColumnType.ViewDetails,
                 true);
 
             btnImageColumn.ToolTipText = Traduction.TradWord("Actions");
             btnImageColumn.Frozen = true;
             Form.dgvData.Columns.Add(btnImageColumn);
 
-            NodeColumn dgvNodeColumn = Controls.SP_DataGridViewColumn.AddNodeColumn();
+            NodeColumn dgvNodeColumn = ElnoRa.SP_DataGridViewColumn.AddNodeColumn();
             dgvNodeColumn.IndentNextColumnText = true;
             dgvNodeColumn.Frozen = true;
             Form.dgvData.Columns.Add(dgvNodeColumn);
 
-            DataGridViewColumn dgvTextColumn = Controls.SP_DataGridViewColumn.AddTextBoxColumn("WeldRef", "STRING", true, true, false);
+            DataGridViewColumn dgvTextColumn = ElnoRa.SP_DataGridViewColumn.AddTextBoxColumn("WeldRef", "STRING", true, true, false);
             dgvTextColumn.HeaderText = string.Format("Welding procedure ref. {0}", Traduction.TradWord(""));
             // Columns are wider when a project id is given. In that mode rows cannot be added or
             // deleted in the grid.
             dgvTextColumn.Width = projectGuid.HasValue ? 110 : 80;
             Form.dgvData.Columns.Add(dgvTextColumn);
 
-            dgvTextColumn = Controls.SP_DataGridViewColumn.AddTextBoxColumn("BlockRef", "STRING", true, true, false);
+            dgvTextColumn = ElnoRa.SP_DataGridViewColumn.AddTextBoxColumn("BlockRef", "STRING", true, true, false);
             dgvTextColumn.HeaderText = string.Format("Component ref. {0}", Traduction.TradWord(""));
             dgvTextColumn.Width = projectGuid.HasValue ? 110 : 80;
             Form.dgvData.Columns.Add(dgvTextColumn);
@@ -80,7 +83,7 @@ namespace Jalvavel.Forms.Plm.ProjectManager.Welding
                 // The qualification column is shown only for an assembly opened outside a project.
                 if (assemblyId > -1)
                 {
-                    dgvTextColumn = Controls.SP_DataGridViewColumn.AddTextBoxColumn("WQT_ID", "WQT_ID", true, true, false);
+                    dgvTextColumn = ElnoRa.SP_DataGridViewColumn.AddTextBoxColumn("WQT_ID", "WQT_ID", true, true, false);
                     dgvTextColumn.HeaderText = Traduction.TradWord("Qualification");
                     dgvTextColumn.Width = 60;
                     Form.dgvData.Columns.Add(dgvTextColumn);                    
@@ -98,7 +101,7 @@ namespace Jalvavel.Forms.Plm.ProjectManager.Welding
             // registered directly with the database, which is what OK updates and saves.
             if (assemblyId > -1)
             {
-                dgvTextColumn = Controls.SP_DataGridViewColumn.AddTextBoxColumn("TOL_PRICE", "STRING", true, true, false);
+                dgvTextColumn = ElnoRa.SP_DataGridViewColumn.AddTextBoxColumn("TOL_PRICE", "STRING", true, true, false);
                 dgvTextColumn.HeaderText = Traduction.TradWord("TOL_PRICE");
                 dgvTextColumn.Width = 220;
                 Form.dgvData.Columns.Add(dgvTextColumn);
@@ -107,10 +110,10 @@ namespace Jalvavel.Forms.Plm.ProjectManager.Welding
                 assemblyWeldTable = AssemblyWeld_Factory.GetById(assemblyId, true);
                 // Set so that saving welds also refreshes the assembly block tooling table.
                 assemblyWeldTable.UpdateAssemblyBlockToolingTable = true;
-                assemblyToolTable = AssemblyTool_Factory.GetByAssId(assemblyId);
+                assemblyToolTable = AssemblyTool_Factory.GetByAssId(assemblyId, false);
                 database.Add(assemblyToolTable);
 
-                dgvTextColumn = Controls.SP_DataGridViewColumn.AddTextBoxColumn("WPP_COATING", "STRING", true, true, false);
+                dgvTextColumn = ElnoRa.SP_DataGridViewColumn.AddTextBoxColumn("WPP_COATING", "STRING", true, true, false);
                 dgvTextColumn.HeaderText = Traduction.TradWord("Surface treatment");
                 dgvTextColumn.Width = 60;
                 Form.dgvData.Columns.Add(dgvTextColumn);
@@ -238,7 +241,7 @@ namespace Jalvavel.Forms.Plm.ProjectManager.Welding
                                         {
                                             double length = 0;
                                             int nbWelds = 0;
-                                            _assWeldGussetRow.UpdateLengthAndNumbers(ref length, ref nbWelds);
+                                            _assWeldGussetRow.UpdateLengthAndNumbers(out length, out nbWelds);
                                             total += length;
                                             nbPts += nbWelds > 1 ? nbWelds : 1;
                                         }
