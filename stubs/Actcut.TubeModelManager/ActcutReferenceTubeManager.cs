@@ -43,6 +43,13 @@ namespace Actcut.TubeModelManager
 
         public void DeleteReferenceTube(ITransaction transaction, IEntity referenceTube) => ReferenceTubeHelper.DeleteReferenceTube(transaction, referenceTube);
 
+        // The 4.0.1 form: the same tube; the stand-in raises no engine error.
+        public IEntity CreateMachinableTube(ITransaction transaction, IEntity tube, NewMachinableTubeData data, out IErrorMessageList errors)
+        {
+            errors = null;
+            return CreateMachinableTube(transaction, tube, data);
+        }
+
         public IEntity CreateMachinableTube(ITransaction transaction, IEntity tube, NewMachinableTubeData data)
         {
             if (tube == null)

@@ -12,5 +12,7 @@ namespace Actcut.TubeModelManager
         System.Tuple<IEntity, IEntity> CreateTubeFromDSTVFile(IContext context, string dstvFile, long materialId, long cut3dCellId, IDstvConfiguration configuration, out Solrozo.NetKernel.MessageList messages);
         void DeleteReferenceTube(ITransaction transaction, IEntity referenceTube);
         IEntity CreateMachinableTube(ITransaction transaction, IEntity tube, NewMachinableTubeData data);
+        // The 4.0.1 form (123's tube manager), which also answers the engine's errors.
+        IEntity CreateMachinableTube(ITransaction transaction, IEntity tube, NewMachinableTubeData data, out IErrorMessageList errors);
     }
 }

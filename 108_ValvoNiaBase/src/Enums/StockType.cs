@@ -171,5 +171,23 @@ namespace ValvoNia.Base.Enums
         // The stock kind the 4.0.1 CAM wrapper's (123) nesting reader starts a format's stock type with, before it reads the
         // engine's; an own value (chosen).
         SA = 124,
+        // The long plates the 4.0.1 CAM wrapper's (123) user interface orders the sheets it hands the engine by (after the
+        // remnants, before the scrap and standard plates); an own value (chosen).
+        LONG_PLATE = 125,
+        // Other-version members that the 4.1.2 R2 CAM wrapper's (102) user interface orders the sheets it hands the engine by (user
+        // stock, rectangles, skeletons, steel drops, then the rest); own values (chosen).
+        UserStock = 126,
+        Rectangle = 127,
+        Skelleton = 128,
+        SteelDrop = 129,
+        // Other-version members that the 4.1.0 CAM wrapper's (067) user interface orders the sheets it hands the engine by (in
+        // this order, within one priority: usable, remains, notch-excluded, casual, catalog, imported, then pseudo sheets); own
+        // values (chosen).
+        Usable = 130,
+        ExcludeNotch = 131,
+        Casual = 132,
+        Catalog = 133,
+        Imported = 134,
+        Pseudo = 135,
     }
 }

@@ -5,7 +5,6 @@ using Actcut.TubeModelManager;
 using Actcut.TubeModelManagerUI;
 using Actcut.TubeNestingManager;
 using Solrozo.BaseUI.ErrorMessage;
-using Solrozo.BaseUI.Utils;
 using Jalvavel.Solrozo.Base;
 using Jalvavel.Solrozo.Base.Helpers;
 using Jalvavel.Solrozo.Base.Model;
@@ -25,16 +24,15 @@ using ValvoNia.Base.Remoting.Interfaces;
 using ValvoNia.Base.Tools;
 using Wpm.Implement.Manager;
 using Wpm.Schema.Kernel;
-using static Jalvavel.SolrozoCam.Wrapper.SolrozoCamConstants;
-using static Jalvavel.SolrozoCam.Wrapper.SolrozoCamTranslateCommon;
 using SolrozoCamEntity = Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam.IEntity;
 using SolrozoCamNestingTube = Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam.INestingTube;
 using Encoder = ValvoNia.Base.Tools.Encoder;
+using Directory = System.IO.Directory;
 
 
 namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Implementation
 {
-    public class SolrozoCamTubeManager : SolrozoCamBase, ISolrozoCamTubeManager
+    public partial class SolrozoCamTubeManager : SolrozoCamBase, ISolrozoCamTubeManager
     {
         private ISolrozoCamContext _solrozoCamContext;
 
@@ -157,7 +155,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Implementation
                     // SolidIEngine is passed by ref and shared across all files, so sections
                     // created for one file are available to the next. AllowGenerateNewSection lets
                     // the engine create sections it does not find.
-                    var bradavanEnts = actcutReferenceTubeManager.CreateTubesFromCADFile(context, CircularDXF, tubeQualityId, tubeCut3dCellId, ref SolidIEngine, out errMsgList);
+                    var bradavanEnts = actcutReferenceTubeManager.CreateTubesFromCADFile(context, CircularDXF, tubeQualityId, tubeCut3dCellId, ref SolidIEngine, ref errMsgList);
 
                     if (bradavanEnts != null && bradavanEnts.Count() > 0)
                     {
@@ -417,7 +415,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Implementation
             nestingTubeBatchSetting.GenerateJobOrder = false;
             // StepStop is set to 2 and job order generation is disabled, so the batch does not
             // generate job orders.
-            nestingTubeBatchSetting.StepStop = 2;
+            nestingTubeBatchSetting.StepStop = (Actcut.CommonModelManager.BatchStep)2;
             nestingTubeBatchSetting.WorkshopDocumentPrint = false;
 
             nestingTubeBatchRunnerData = NestingTubeBatchRunnerData.Create(CamObjectType.Tube,
@@ -432,7 +430,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Implementation
 
             // Runs synchronously in a separate process. Errors are reported, but processing still
             // continues with whatever job tasks came back.
-            nestingTubeBatchRunner.ExecuteOutProcessSynchrone(null, out outJobTaskList, out errMessageList);
+            nestingTubeBatchRunner.ExecuteOutProcessSynchrone(null, ref outJobTaskList, ref errMessageList);
 
             if (errMessageList != null && errMessageList.Count > 0)
             {
@@ -699,7 +697,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Implementation
 
                     // The quantity is cast to long and passed on. A reference tube that is not
                     // found is reported but still passed in as null.
-                    IEntity toProduceReferenceTube = actcutReferenceTubeManager.CreateToProduceReferenceTube(context, referenceTube, (long)nestPart.Quantity);
+                    IEntity toProduceReferenceTube = EntityCreationHelper.CreateToProduceReferenceTube(context, referenceTube, (long)nestPart.Quantity);
 
                     if (toProduceReferenceTube != null)
                     {
@@ -741,10 +739,10 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Implementation
                 MakeAutoMarking = false
             };
 
-            IErrorMessageList errMsgList;
-            isAutoToolingDone = actcutReferenceTubeManager.MachinableTubeAutoToolingSync(context,
+            IErrorMessageList errMsgList = null;
+            isAutoToolingDone = TubeNestingMachineImpl.MachinableTubeAutoToolingSync(context,
                 CamObjectType.Tube, machinableTubeList, tubeAutoToolingData,
-                false, out errMsgList);
+                false, ref errMsgList);
 
             if (errMsgList != null)
             {
@@ -923,7 +921,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Implementation
             }
             else
             {
-                plateNesting.Stage = SolrozoConstants.PlateNesting.NestingStage.Undefined;
+                plateNesting.Stage = SolrozoConstants.PlateNesting.NestingStage.Unknown;
             }
 
             object revision = nestingStatus.GetType().GetProperty("Revision").GetValue(nestingStatus);
@@ -1388,14 +1386,14 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Implementation
                     var context = SolrozoCamHelper.ToContext(this.SolrozoCamContext.Context);
                     Transaction trans = (Transaction)context.CreateTransaction();
                     DeleteNestingTubeResult deleteResult = null;
-                    IErrorMessageList msgErrors;
+                    IErrorMessageList msgErrors = null;
                     if (deleteAllItems)
                     {
-                        actcutNestingTubeManager.DeleteNestingTube(trans, machinableTubeList, false, out deleteResult, out msgErrors);
+                        actcutNestingTubeManager.DeleteNestingTube(trans, machinableTubeList, false, ref deleteResult, ref msgErrors);
                     }
                     else
                     {
-                        actcutNestingTubeManager.DeleteNestingTube(trans, machinableTubeList, false, out msgErrors);
+                        actcutNestingTubeManager.DeleteNestingTube(trans, machinableTubeList, false, ref msgErrors);
                     }
 
                     // The nestings are saved as deleted before the related product units and bars

@@ -109,8 +109,8 @@ public class SolrozoCamUI : SolrozoCamBase, ISolrozoCamUI, ISolrozoCamBase, ISol
 					// Reads the private process field of RemoteControl by reflection to learn the
 					// CAM process id; any failure is swallowed and the lookup by process name
 					// below is used instead.
-					FieldInfo field = typeof(RemoteControl).GetField("_remoteProcess", BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.GetField);
-					object value = field?.GetValue(_remoteControl);
+					FieldInfo @field = typeof(RemoteControl).GetField("_remoteProcess", BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.GetField);
+					object value = @field?.GetValue(_remoteControl);
 					Process obj = value as Process;
 					if (obj != null)
 					{
@@ -245,17 +245,17 @@ public class SolrozoCamUI : SolrozoCamBase, ISolrozoCamUI, ISolrozoCamBase, ISol
 				IEntity machineEntity = SolrozoCamHelper.ToCutMachine(solrozoCamCuttingMachineManager.GetCutMachine(((SolrozoCamBaseModel)solrozoCamCuttingMachine).Id)).MachineEntity;
 				Log.WriteLog(LogEventType.INFO, $"EditCutMachineParameters::solrozoCamCuttingMachine:{solrozoCamCuttingMachine}, editorTypeAction:{editorTypeAction}", "");
 				IRemoteControlId remoteControlId;
-				IErrorMessageList errorMessageList;
+				IErrorMessageList errorMessageList = null;
 				string editorPath;
-				if (rscEditorTypeAction == Jalvavel.Solrozo.Base.Enums.RscEditorTypeAction.EditParameter)
+				if (rscEditorTypeAction == Jalvavel.Solrozo.Base.Enums.RscEditorTypeAction.EditResourceParameters)
 				{
 					editorPath = "Wpm.Implement.Editor";
-					remoteControlId = remoteControl.EditResourceParameter(machineEntity, out errorMessageList);
+					remoteControlId = remoteControl.EditResourceParameter(machineEntity, ref errorMessageList);
 				}
 				else
 				{
 					editorPath = null;
-					remoteControlId = remoteControl.EditResource(machineEntity, out errorMessageList);
+					remoteControlId = remoteControl.EditResource(machineEntity, ref errorMessageList);
 				}
 				Log.WriteLog(LogEventType.INFO, $"EditCutMachine id:{remoteControlId}", "");
 				// A timeout of 0 waits with no limit until the editor closes; the editor path lets
@@ -436,7 +436,7 @@ public class SolrozoCamUI : SolrozoCamBase, ISolrozoCamUI, ISolrozoCamBase, ISol
 						}
 						foreach (IEntity item2 in enumerable2)
 						{
-							solrozoCamNestingManager.RestoreToCutNesting(item2.DefaultValue, workshopManager, out errorMessageList);
+							solrozoCamNestingManager.RestoreToCutNesting(item2.DefaultValue, workshopManager, ref errorMessageList);
 							if (errorMessageList != null && errorMessageList.Count > 0)
 							{
 								string error = string.Join(Environment.NewLine, errorMessageList.Select((IErrorMessage item) => item.Message));
@@ -460,7 +460,7 @@ public class SolrozoCamUI : SolrozoCamBase, ISolrozoCamUI, ISolrozoCamBase, ISol
 						}
 						foreach (IEntity item3 in enumerable3)
 						{
-							solrozoCamNestingManager.RestoreSequencedNesting(item3.GetFieldValueAsString("IMPORTED_FILE_PATH"), workshopManager, out errorMessageList);
+							solrozoCamNestingManager.RestoreSequencedNesting(item3.GetFieldValueAsString("IMPORTED_FILE_PATH"), workshopManager, ref errorMessageList);
 							if (errorMessageList != null && errorMessageList.Count > 0)
 							{
 								string error2 = string.Join(Environment.NewLine, errorMessageList.Select((IErrorMessage item) => item.Message));
@@ -489,7 +489,7 @@ public class SolrozoCamUI : SolrozoCamBase, ISolrozoCamUI, ISolrozoCamBase, ISol
 					{
 						try
 						{
-							remoteControlId = remoteControl.CreateNesting(remoteCreateNestingData, out errorMessageList);
+							remoteControlId = remoteControl.CreateNesting(remoteCreateNestingData, ref errorMessageList);
 						}
 						catch (WpmTaskException ex)
 						{
@@ -598,7 +598,7 @@ public class SolrozoCamUI : SolrozoCamBase, ISolrozoCamUI, ISolrozoCamBase, ISol
 							if (nesting2.EntityType.Key == "_SEQUENCED_NESTING")
 							{
 								IActcutWorkshopManager workshopManager = ActcutWorkshopManager.Create();
-								nestingManager.RestoreToCutNesting(nesting2.DefaultValue, workshopManager, out errorMessageList);
+								nestingManager.RestoreToCutNesting(nesting2.DefaultValue, workshopManager, ref errorMessageList);
 								if (errorMessageList != null && errorMessageList.Count > 0)
 								{
 									string error = string.Join(Environment.NewLine, errorMessageList.Select((IErrorMessage item) => item.Message));
@@ -608,7 +608,7 @@ public class SolrozoCamUI : SolrozoCamBase, ISolrozoCamUI, ISolrozoCamBase, ISol
 							}
 							if (nesting2 != null)
 							{
-								IRemoteControlId remoteControlId = remoteControl.EditSequencedNesting(nesting2, out errorMessageList);
+								IRemoteControlId remoteControlId = remoteControl.EditSequencedNesting(nesting2, ref errorMessageList);
 								Log.WriteLog(LogEventType.INFO, $"Edit sequence Remote Id : {remoteControlId}", "");
 								result &= RemoteActionCompleted(remoteControlId, errorMessageList);
 								if (result)
@@ -655,7 +655,7 @@ public class SolrozoCamUI : SolrozoCamBase, ISolrozoCamUI, ISolrozoCamBase, ISol
 				SolrozoCamNestingManager nestingManager = new SolrozoCamNestingManager(_solrozoCamContext);
 				// Each edited nesting of this name that loads as sequenced is restored to a cut
 				// nesting before the documents are sent to the workshop.
-				List<long> list = nestingManager.FindNestingRefList(agiName, Jalvavel.Solrozo.Base.SolrozoConstants.PlateNesting.NestingStage.EditedNesting);
+				List<long> list = nestingManager.FindNestingRefList(agiName, Jalvavel.Solrozo.Base.SolrozoConstants.PlateNesting.NestingStage.Sequenced);
 				if (list != null && list.Count > 0)
 				{
 					foreach (long ct in list)
@@ -671,7 +671,7 @@ public class SolrozoCamUI : SolrozoCamBase, ISolrozoCamUI, ISolrozoCamBase, ISol
 								if (toSequenceEntity.EntityType.Key == "_SEQUENCED_NESTING")
 								{
 									workshopManager = ActcutWorkshopManager.Create();
-									nestingManager.RestoreToCutNesting(toSequenceEntity.DefaultValue, workshopManager, out errorMessageList);
+									nestingManager.RestoreToCutNesting(toSequenceEntity.DefaultValue, workshopManager, ref errorMessageList);
 									if (errorMessageList != null && errorMessageList.Count > 0)
 									{
 										string error = string.Join(Environment.NewLine, errorMessageList.Select((IErrorMessage item) => item.Message));
@@ -733,7 +733,7 @@ public class SolrozoCamUI : SolrozoCamBase, ISolrozoCamUI, ISolrozoCamBase, ISol
 		IRemoteControlParamList remoteControlParamList = new RemoteControlParamList();
 		// The CAM import unit follows the application unit, millimetres or inch, and is sent with
 		// the import language as start parameters.
-		string value = ((Param.Unite != ValvoNia.Base.Enums.Unite.MM) ? SolrozoCamConstants2V401R1.ACTCUT_INCH : SolrozoCamConstants2V401R1.ACTCUT_MILLIMETERS);
+		string value = ((Param.Unite != ValvoNia.Base.Enums.Unite.Mm) ? SolrozoCamConstants2V401R1.ACTCUT_INCH : SolrozoCamConstants2V401R1.ACTCUT_MILLIMETERS);
 		string text = GetLanguageCode(Variables.Langue);
 		remoteControlParamList.AddParam(new RemoteControlParam(SolrozoCamConstants2V401R1.ACTCUT_IMPORT_PATH, "CURRENT_WORKING_DXF", value));
 		remoteControlParamList.AddParam(new RemoteControlParam(SolrozoCamConstants2V401R1.ACTCUT_IMPORT_PATH, "CURRENT_WORKING_DXF_LANGUAGE", text));
@@ -747,7 +747,8 @@ public class SolrozoCamUI : SolrozoCamBase, ISolrozoCamUI, ISolrozoCamBase, ISol
 			// _connected stays false.
 			if (!_remoteControlInitialized)
 			{
-				result = _remoteControl.Init(SolrozoCamHelper.ToContext(_solrozoCamContext.Context), solrozoCamUtil.SolrozoCamBinPath, remoteControlParamList, out var returnError);
+				string returnError = null;
+				result = _remoteControl.Init(SolrozoCamHelper.ToContext(_solrozoCamContext.Context), solrozoCamUtil.SolrozoCamBinPath, remoteControlParamList, ref returnError);
 				_remoteControlInitialized = true;
 				if (!result)
 				{
@@ -965,7 +966,7 @@ public class SolrozoCamUI : SolrozoCamBase, ISolrozoCamUI, ISolrozoCamBase, ISol
 				_createdNestingDictionary.Add(id, remoteNestingResponse);
 			}
 		}
-		else if (response.Status == RemoteStatus.CANCEL)
+		else if (response.Status == RemoteStatus.CANCELED)
 		{
 			// A cancel stores a null entry so that callers can tell a completed but cancelled
 			// action apart from one that never answered.
@@ -986,7 +987,7 @@ public class SolrozoCamUI : SolrozoCamBase, ISolrozoCamUI, ISolrozoCamBase, ISol
 				_createdNestingDictionary.Add(id, item);
 			}
 		}
-		else if (response.Status == RemoteStatus.CANCEL)
+		else if (response.Status == RemoteStatus.CANCELED)
 		{
 			_createdNestingDictionary.Add(id, null);
 		}
@@ -1004,7 +1005,7 @@ public class SolrozoCamUI : SolrozoCamBase, ISolrozoCamUI, ISolrozoCamBase, ISol
 		HandleRemoteStopwatchResponse(SolrozoCamConstants2V401R1.RemoteActions.EDIT_SEQUENCED_NESTING, id, response);
 		// Success and cancel both store only a null entry: callers check only that the key exists,
 		// and never read the response.
-		if (response.Status == RemoteStatus.SUCCESS || response.Status == RemoteStatus.CANCEL)
+		if (response.Status == RemoteStatus.SUCCESS || response.Status == RemoteStatus.CANCELED)
 		{
 			_createdNestingDictionary.Add(id, null);
 		}
@@ -1025,7 +1026,7 @@ public class SolrozoCamUI : SolrozoCamBase, ISolrozoCamUI, ISolrozoCamBase, ISol
 			ErrorMessageList.Add(string.Format(SolrozoCamConstants2V401R1.GlobalMessages.ACTION_ACTCUT_SUCCESSFUL, id, actionName));
 			return;
 		}
-		if (response.Status == RemoteStatus.CANCEL)
+		if (response.Status == RemoteStatus.CANCELED)
 		{
 			Log.WriteLog(LogEventType.INFO, string.Format(SolrozoCamConstants2V401R1.GlobalMessages.ACTION_ACTCUT_CANCELED, id, actionName), "", "");
 			ErrorMessageList.Add(string.Format(SolrozoCamConstants2V401R1.GlobalMessages.ACTION_ACTCUT_CANCELED, id, actionName));
@@ -1079,10 +1080,10 @@ public class SolrozoCamUI : SolrozoCamBase, ISolrozoCamUI, ISolrozoCamBase, ISol
 			List<StockPlate> orderedStockPlates = new List<StockPlate>();
 			// Inside one priority group the order is remnants, long plates, scrap, then standard
 			// plates, each sorted by length and then width.
-			orderedStockPlates.AddRange(FilterAndSortStockPlates(groupPlt.ToList(), (StockPlate dorrevikPlt) => dorrevikPlt.StockType == StockType.REMNANT));
+			orderedStockPlates.AddRange(FilterAndSortStockPlates(groupPlt.ToList(), (StockPlate dorrevikPlt) => dorrevikPlt.StockType == StockType.Remnant));
 			orderedStockPlates.AddRange(FilterAndSortStockPlates(groupPlt.ToList(), (StockPlate dorrevikPlt) => dorrevikPlt.StockType == StockType.LONG_PLATE));
-			orderedStockPlates.AddRange(FilterAndSortStockPlates(groupPlt.ToList(), (StockPlate dorrevikPlt) => dorrevikPlt.StockType == StockType.SCRAP));
-			orderedStockPlates.AddRange(FilterAndSortStockPlates(groupPlt.ToList(), (StockPlate dorrevikPlt) => dorrevikPlt.StockType == StockType.STANDARD));
+			orderedStockPlates.AddRange(FilterAndSortStockPlates(groupPlt.ToList(), (StockPlate dorrevikPlt) => dorrevikPlt.StockType == StockType.Scrap));
+			orderedStockPlates.AddRange(FilterAndSortStockPlates(groupPlt.ToList(), (StockPlate dorrevikPlt) => dorrevikPlt.StockType == StockType.Standard));
 			// This catch-all pass adds only plates whose Id was not taken by the four typed
 			// passes, so plates of any other stock type still reach the nesting, once each and at
 			// the end of their group.
@@ -1100,7 +1101,7 @@ public class SolrozoCamUI : SolrozoCamBase, ISolrozoCamUI, ISolrozoCamBase, ISol
 		{
 			return null;
 		}
-		ICutMachine val = SolrozoCamHelper.ToCutMachine(new SolrozoCamCuttingMachineManager(_solrozoCamContext).GetCutMachine(((SolrozoCamBaseModel)solrozoCamCuttingMachine).Id));
+		Actcut.ResourceManager.ICutMachine val = SolrozoCamHelper.ToCutMachine(new SolrozoCamCuttingMachineManager(_solrozoCamContext).GetCutMachine(((SolrozoCamBaseModel)solrozoCamCuttingMachine).Id));
 		if (val == null)
 		{
 			return null;
@@ -1195,48 +1196,48 @@ public class SolrozoCamUI : SolrozoCamBase, ISolrozoCamUI, ISolrozoCamBase, ISol
 		string result = "ENG";
 		switch (language)
 		{
-		case Langue.FR:
+		case Langue.FRANCAIS:
 			result = "FRA";
 			break;
-		case Langue.EN:
+		case Langue.ANGLAIS:
 			result = "ENG";
 			break;
-		case Langue.DE:
+		case Langue.ALLEMAND:
 			result = "GER";
 			break;
 		// Any language not listed falls back to "ENG".
 		default:
 			result = "ENG";
 			break;
-		case Langue.ES:
+		case Langue.ESPAGNOL:
 			result = "SPA";
 			break;
-		case Langue.PT_BR:
+		case Langue.PORTUGAIS:
 			result = "BRA";
 			break;
-		case Langue.ZH:
+		case Langue.CHINOIS:
 			result = "CHI";
 			break;
-		case Langue.KO:
+		case Langue.COREEN:
 			result = "KOR";
 			break;
-		case Langue.IT:
+		case Langue.ITALIEN:
 			result = "ITA";
 			break;
-		case Langue.JP:
+		case Langue.JAPONAIS:
 			result = "JAP";
 			break;
 		// Russian is mapped to the code "POR", as written.
-		case Langue.RU:
+		case Langue.RUSSE:
 			result = "POR";
 			break;
-		case Langue.TU:
+		case Langue.TURQUE:
 			result = "TUR";
 			break;
-		case Langue.PL:
+		case Langue.POLONAIS:
 			result = "POL";
 			break;
-		case Langue.FI:
+		case (Langue)23: // FIN (Finnish): another version's language, in no Langue member here (chosen value, as 080's)
 			result = "FIN";
 			break;
 		}
@@ -1254,7 +1255,7 @@ public class SolrozoCamUI : SolrozoCamBase, ISolrozoCamUI, ISolrozoCamBase, ISol
 		RemoteEditNestingData remoteEditNestingData = GetRemoteEditNestingData(partToProduceRefList, formatToUseRefList, solrozoCamCuttingMachine, nestingEntityList);
 		try
 		{
-			remoteId = remoteControl.EditNesting(remoteEditNestingData, out errorMessageList);
+			remoteId = remoteControl.EditNesting(remoteEditNestingData, ref errorMessageList);
 			result = true;
 		}
 		catch (WpmTaskException ex)
