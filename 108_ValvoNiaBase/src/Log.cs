@@ -30,6 +30,11 @@ namespace ValvoNia.Base
         /// </summary>
         public const string WARNING = "WARNING";
 
+        /// <summary>
+        /// Module tag of parameter entries (the 4.1.2 R2 CAM wrapper's (102) waiting log; chosen, its own name).
+        /// </summary>
+        public const string LogParameters = "LogParameters";
+
         #endregion
 
         #region Classes

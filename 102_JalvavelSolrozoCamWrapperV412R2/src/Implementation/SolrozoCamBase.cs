@@ -285,6 +285,10 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation {
             }
         }
 
+        // Whether another command of the wrapper is running (the user interface refuses a call then); nothing sets it, so no call
+        // is refused on it (written from its callers).
+        protected bool IsCurrentCommandRun { get; set; }
+
         protected void RaiseSolrozoCAMError(string errorMesssage) {
             Error handler = this.mErrorEventHandler;
             if (handler != null) {

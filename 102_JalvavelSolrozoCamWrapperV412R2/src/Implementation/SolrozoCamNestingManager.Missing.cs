@@ -15,6 +15,14 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
     /// </summary>
     public partial class SolrozoCamNestingManager
     {
+        // The export of a nesting to edit that the user interface's path finder queues (SendToPathFinder): as 178 queues a nesting to
+        // edit at the same place, an existing nesting is queued by its own reference (no document is written here).
+        public bool ExportNesting(IEntity nesting, out long documentReferenced)
+        {
+            documentReferenced = nesting?.Id ?? 0;
+            return nesting != null;
+        }
+
         /// <summary>The engine's program and program-group (nesting) records and fields.</summary>
         private static class ActcutConstantsHelper
         {

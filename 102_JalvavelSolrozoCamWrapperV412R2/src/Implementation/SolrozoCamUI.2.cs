@@ -46,7 +46,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
 
             // A busy session skips all work, raises the in-use error and returns false. The error
             // bag is reset only on the path where the session was taken.
-            if (SetSolrozoTransactionSessionNoReplayLast())
+            if (IsOnline)
             {
                 ErrorMessageList = new System.Collections.Concurrent.ConcurrentBag<string>();
 
@@ -58,14 +58,14 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
                     // value after the editor returns.
                     var nFunctionCode = SolrozoCamHelper.ToEntity(solrozoPart).GetFieldValueAsInt(PART_FUNCTION);
 
-                    rcPartId = _remoteControlId.EditMachinablePart(SolrozoCamHelper.ToEntity(solrozoPart), ref errList);
+                    rcPartId = RemoteControl.EditMachinablePart(SolrozoCamHelper.ToEntity(solrozoPart), out errList);
 
                     Log.WriteLog(LogEventType.Information, string.Format(READ_PART_FOR_DUCATI, rcPartId), "", "");
 
                     {
                         // Any error reported by the remote call clears issuccess, and then no
                         // preview is exported.
-                        issuccess = RaiseSolrozoCAMError(rcPartId, errList, 0, null);
+                        issuccess = RemoteRequest(rcPartId, errList, 0, null);
                     }
 
                     if (issuccess)
@@ -75,7 +75,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
                         if (nFunctionCode != SolrozoCamHelper.ToEntity(solrozoPart).GetFieldValueAsInt(PART_FUNCTION))
                         {
                             //Export Part DPR/Preview on PART-FUNCITON change
-                            SolrozoCamPartManager partMgr = new SolrozoCamPartManager(rz, null);
+                            SolrozoCamPartManager partMgr = new SolrozoCamPartManager(_solrozoCamContext, null);
 
                             var partinfo = new ImplementationSolrozoCam.Entity(SolrozoCamHelper.ToEntity(solrozoPart));
 
@@ -133,18 +133,18 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
             Log.WriteLog(LogEventType.Information, string.Format(READ_OFFCUT_FOR_DUCATI, solrozoOffcut), "", "");
             var issuccess = true;
 
-            if (SetSolrozoTransactionSessionNoReplayLast())
+            if (IsOnline)
             {
                 ErrorMessageList = new System.Collections.Concurrent.ConcurrentBag<string>();
 
                 if (solrozoOffcut != null)
                 {
-                    rcOffcutId = _remoteControlId.EditOffcut(SolrozoCamHelper.ToEntity(solrozoOffcut), ref errList);
+                    rcOffcutId = RemoteControl.EditOffcut(SolrozoCamHelper.ToEntity(solrozoOffcut), out errList);
 
                     Log.WriteLog(LogEventType.Information, string.Format(READ_OFFCUT_FOR_DUCATI, rcOffcutId), "", "");
 
                     {
-                        issuccess = RaiseSolrozoCAMError(rcOffcutId, errList, 0, null);
+                        issuccess = RemoteRequest(rcOffcutId, errList, 0, null);
                     }
 
                     if(issuccess)
@@ -194,7 +194,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
             Log.WriteLog(LogEventType.Information, string.Format(READ_AGI_FOR_DUCATI, agiName), string.Empty, string.Empty);
             var isSuccess = true;
 
-            if (SetSolrozoTransactionSessionNoReplayLast())
+            if (IsOnline)
             {
                 ErrorMessageList = new System.Collections.Concurrent.ConcurrentBag<string>();
 
@@ -202,7 +202,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
                 // opening anything.
                 if (!string.IsNullOrEmpty(agiName))
                 {
-                    SolrozoCamNestingManager agiManager = new SolrozoCamNestingManager(rz);
+                    SolrozoCamNestingManager agiManager = new SolrozoCamNestingManager(_solrozoCamContext);
 
                     var nestingEntities = SolrozoCamHelper.ToEntityEnumerable(agiManager.GetNestingEntities(agiName));
 
@@ -210,13 +210,13 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
                     {
                         foreach (var nestingEnt in nestingEntities)
                         {
-                            rcNestingId = _remoteControlId.EditToolingNesting(nestingEnt, ref errList);
+                            rcNestingId = RemoteControl.EditToolingNesting(nestingEnt, out errList);
 
                             {
                                 // The success flag accumulates. After the first failure, later
                                 // nestings still open in the editor but are no longer added to the
                                 // preview list, and the method returns false.
-                                isSuccess &= RaiseSolrozoCAMError(rcNestingId, errList, 0, null);
+                                isSuccess &= RemoteRequest(rcNestingId, errList, 0, null);
                             }
 
                             Log.WriteLog(LogEventType.Information, string.Format(READ_NESTING_FOR_DUCATI, rcNestingId), string.Empty, string.Empty);

@@ -2,16 +2,12 @@ using Actcut.ActcutModelManager;
 using Actcut.ActcutRemoteControl;
 using Actcut.CommonModelManager;
 using Solrozo.BaseUI.ErrorMessage;
-using Solrozo.BaseUI.File;
-using Solrozo.BaseUI.MessageBox;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
-using Jalvavel.Solrozo.Base.Extensions;
 using Jalvavel.Solrozo.Base.Interfaces;
 using Jalvavel.Solrozo.Base.Model;
 using Jalvavel.SolrozoCam.Wrapper.Interface;
 using Jalvavel.SolrozoCam.Wrapper.Model;
-using Jalvavel.Solrozo.Base.Translate;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -47,7 +43,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
             IRemoteControlId remoteControlId = null;
             IErrorMessageList errorMessageList = null;
 
-            Log.WriteLog(LogEventType.DBG, $"Begin SendToNester with agiName = {agiName}", "", "");
+            Log.WriteLog(LogEventType.Debug, $"Begin SendToNester with agiName = {agiName}", "", "");
 
             // declare variable to return
             bool bReturn = false;
@@ -65,7 +61,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
 
                     // One manager serves the restore, the lookup of nestings by name and the
                     // renaming of created nestings after the run.
-                    SolrozoCamNestingManager solrozoCamNestingManager = new SolrozoCamNestingManager(rz);
+                    SolrozoCamNestingManager solrozoCamNestingManager = new SolrozoCamNestingManager(_solrozoCamContext);
 
                     // retrieve all existing nesting with provided name
                     nestingEntityArray = solrozoCamNestingManager.GetNestingEntities(agiName).ToEntityEnumerable();
@@ -106,7 +102,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
                             // if the stock list is providing
                             if ((stockPlates != null) && (stockPlates.Count > 0))
                                 // define the stock for the given nesting
-                                new SolrozoCamStockManager(rz).SetStockPlates(stockPlates, agiName, false);
+                                new SolrozoCamStockManager(_solrozoCamContext).SetStockPlates(stockPlates, agiName, false);
 
                             // Restoring changes which nestings exist under this name, so the list
                             // is re-read before the sequenced search; filtering the old list would
@@ -148,7 +144,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
                         if (nestingToEditEntityArray.Count() > 0)
                         {
                             // add the sequence on the given nesting
-                            bReturn = AddSequenceOnNesting(partToProduceRefList, formatToUseRefList, solrozoCamCuttingMachine, nestingToEditEntityArray, ref remoteControlId, ref errorMessageList);
+                            bReturn = TryEditNesting(partToProduceRefList, formatToUseRefList, solrozoCamCuttingMachine, nestingToEditEntityArray, ref remoteControlId, ref errorMessageList);
 
                             // When nothing is restored and no NESTING_TO_EDIT entity exists,
                             // remoteControlId stays null and the call ends as false further down
@@ -165,7 +161,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
                         // Only when no nesting carries agiName is a fresh nesting created
                         // remotely; an existing name always goes through the restore and sequence
                         // path instead.
-                        IRemoteCreateNestingData nestingData = CreateNestingData(partToProduceRefList, agiName, solrozoCamCuttingMachine, stockPlates);
+                        RemoteCreateNestingData nestingData = GetCreateNestingData(partToProduceRefList, agiName, solrozoCamCuttingMachine, stockPlates);
 
                         // call SolrozoCAM generator
                         if (nestingData != null)
@@ -185,10 +181,10 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
 
                     // From here both branches meet: remoteControlId holds whatever id the nesting
                     // or sequence request returned, or null.
-                    Log.WriteLog(LogEventType.DBG, $"IRemoteControlId is {remoteControlId}", "", "");
+                    Log.WriteLog(LogEventType.Debug, $"IRemoteControlId is {remoteControlId}", "", "");
 
                     // get the result from actcut status
-                    bReturn = ActcutMainFormResult(remoteControlId, errorMessageList, 0, null);
+                    bReturn = RemoteRequest(remoteControlId, errorMessageList, 0, null);
 
                     // if the result is ok
                     if (bReturn)
@@ -197,7 +193,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
                         if (remoteControlId != null)
                         {
                             // try to retrieve the list of nesting created
-                            if (sc.TryGetValue(remoteControlId, out IRemoteNestingResponse remoteResponse))
+                            if (_nestingResponses.TryGetValue(remoteControlId, out IRemoteNestingResponse remoteResponse))
                             {
                                 // A response stored as null still counts as found and is removed
                                 // from sc, so the call can return true without renaming or
@@ -222,7 +218,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
                                 }
 
                                 // remove the remote control from list
-                                sc.Remove(remoteControlId);
+                                _nestingResponses.Remove(remoteControlId);
                             }
                             else
                                 bReturn = false;
@@ -233,7 +229,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
                 }
 
                 // Logged only on the permitted path; a rejected call logs its own message instead.
-                Log.WriteLog(LogEventType.DBG, $"SendToNester return {bReturn}", "", "");
+                Log.WriteLog(LogEventType.Debug, $"SendToNester return {bReturn}", "", "");
             }
             else
             {
@@ -243,7 +239,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
 
                 RaiseSolrozoCAMError(message);
 
-                Log.WriteLog(LogEventType.DBG, $"SendToNester at {message}", "", "");
+                Log.WriteLog(LogEventType.Debug, $"SendToNester at {message}", "", "");
             }
 
             return bReturn;
@@ -266,7 +262,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
 
             // The counts print as empty when a list is null, since the null-conditional yields no
             // value.
-            Log.WriteLog(LogEventType.DBG, $"Begin SendToPathFinder with {nestingToSequenceList?.Count} nesting to sequence and {nestingToEditList?.Count} nesting to edit", "", "");
+            Log.WriteLog(LogEventType.Debug, $"Begin SendToPathFinder with {nestingToSequenceList?.Count} nesting to sequence and {nestingToEditList?.Count} nesting to edit", "", "");
 
             // test if the call is OK
             if (!base.IsCurrentCommandRun)
@@ -288,7 +284,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
                         {
                             // get entity from manager and not get from the ISolrozoCamContext
                             // because the user can export parameters not selected on context
-                            IEntity nesting = rz.Context.ToContext().EntityManager.GetEntity(refNesting, "NESTING_TO_EDIT");
+                            IEntity nesting = _solrozoCamContext.Context.ToContext().EntityManager.GetEntity(refNesting, "NESTING_TO_EDIT");
 
                             // test if the nesting exist
                             if (nesting != null)
@@ -299,7 +295,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
                                 Task.Run(() =>
                                 {
                                     // add nesting to end edit
-                                    nestingToExport.Add(nesting.ReferenceValue);
+                                    nestingToExport.Add(nesting.Id);
 
                                     // set the task is ok
                                     result = true;
@@ -309,7 +305,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
                     }
 
                     // build nesting helper to manage export in SolrozoCAM
-                    SolrozoCamNestingManager nestingManager = new SolrozoCamNestingManager(rz);
+                    SolrozoCamNestingManager nestingManager = new SolrozoCamNestingManager(_solrozoCamContext);
 
                     // Nestings to edit are exported first and only the returned document reference
                     // is queued, unlike the sequencing list above, which queues the nesting
@@ -320,7 +316,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
                         foreach (long refNesting in nestingToEditList)
                         {
                             // get nesting from ISolrozoCamContext
-                            IEntity nesting = rz.Context.ToContext().EntityManager.GetEntity(refNesting, "NESTING_TO_EDIT");
+                            IEntity nesting = _solrozoCamContext.Context.ToContext().EntityManager.GetEntity(refNesting, "NESTING_TO_EDIT");
 
                             // test if the reference is exist
                             if (nesting != null)
@@ -352,7 +348,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
                 }
 
                 // With both lists null or empty nothing is exported and result stays true.
-                Log.WriteLog(LogEventType.DBG, $"SendToPathFinder return {result}", "", "");
+                Log.WriteLog(LogEventType.Debug, $"SendToPathFinder return {result}", "", "");
             }
             else
             {
@@ -362,7 +358,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
 
                 RaiseSolrozoCAMError(message);
 
-                Log.WriteLog(LogEventType.DBG, $"SolrozoCAM.SendToPathFinder at [" + message + "]", "", "");
+                Log.WriteLog(LogEventType.Debug, $"SolrozoCAM.SendToPathFinder at [" + message + "]", "", "");
             }
 
             return result;

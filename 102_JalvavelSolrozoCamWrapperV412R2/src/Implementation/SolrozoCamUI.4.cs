@@ -9,8 +9,6 @@ using System.Windows.Forms;
 
 using Jalvavel.SolrozoCam.Wrapper.Interface;
 using Jalvavel.SolrozoCam.Wrapper.Model;
-using Jalvavel.SolrozoCam.Wrapper.V412.R2.CAD.Wrapper.Helper;
-using Jalvavel.SolrozoCam.Wrapper.V412.R2.Helper;
 
 using Jalvavel.Solrozo.Base;
 using Jalvavel.Solrozo.Base.Enums;
@@ -41,14 +39,14 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation {
             bd managerScope = new bd();
             managerScope.vm = this;
             Log.WriteLog(LogEventType.Debug, "SolrozoCam Wrapper SendToDocViewer : " + agiName + " requested", "", "");
-            if (aei) {
+            if (IsOnline) {
                 ErrorMessageList = new ConcurrentBag<string>();
-                managerScope.nestingManager = new SolrozoCamNestingManager(rz);
-                List<long> list = managerScope.nestingManager.FindNestingRefList(agiName, Jalvavel.Solrozo.Base.SolrozoConstants.PlateNesting.NestingStage.Received);
+                managerScope.nestingManager = new SolrozoCamNestingManager(_solrozoCamContext);
+                List<long> list = managerScope.nestingManager.FindNestingRefList(agiName, Jalvavel.Solrozo.Base.SolrozoConstants.PlateNesting.NestingStage.Sequenced);
                 if (list != null && list.Count > 0) {
                     foreach (long item in list) {
                         be nestingScope = new be {
-                            nesting = SolrozoCamHelper.ToContext(rz.Context).EntityManager.GetEntity(item, "NESTING")
+                            nesting = SolrozoCamHelper.ToContext(_solrozoCamContext.Context).EntityManager.GetEntity(item, "NESTING")
                         };
                         if (nestingScope.nesting != null) {
                             nestingScope.vn = managerScope;
@@ -73,7 +71,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation {
                 managerScope.nestingManager.DocViewerCompleted += RaiseSolrozoMessageEvent;
                 managerScope.nestingManager.SendToWorkShop(agiName, s.Token);
                 // The result is the inverse of sd as it stands once SendToWorkShop has returned.
-                flag = !sd;
+                flag = !killed;
                 managerScope.nestingManager.DocViewerCompleted -= RaiseSolrozoMessageEvent;
                 Log.WriteLog(LogEventType.Debug, $"SolrozoCam Wrapper Result : {flag}", "", "");
             } else {
@@ -93,20 +91,20 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation {
         public bool OpenDrafterTube(InterfaceSolrozoCam.IEntity solrozoTube, string emfFile) {
             Log.WriteLog(LogEventType.Debug, $"SolrozoCam Wrapper OpenDrafterTube : {solrozoTube}", "", "");
             bool flag = true;
-            if (aei) {
+            if (IsOnline) {
                 ErrorMessageList = new ConcurrentBag<string>();
                 if (solrozoTube != null) {
                     // REV is read before editing so a changed value afterwards shows that the part
                     // was actually modified.
                     int num = SolrozoCamHelper.ToEntity(solrozoTube).GetFieldValueAsInt("REV");
                     global::Solrozo.BaseUI.ErrorMessage.IErrorMessageList errorList = null;
-                    IRemoteControlId remoteControlId = this.aeh.EditReferenceTube(SolrozoCamHelper.ToEntity(solrozoTube), ref errorList);
+                    IRemoteControlId remoteControlId = RemoteControl.EditReferenceTube(SolrozoCamHelper.ToEntity(solrozoTube), ref errorList);
                     Log.WriteLog(LogEventType.Debug, $"SolrozoCam Wrapper OpenDrafterTube : {remoteControlId}", "", "");
-                    flag = sn(remoteControlId, errorList, 0, null);
+                    flag = RemoteRequest(remoteControlId, errorList, 0, null);
                     // If the edit succeeds but REV is unchanged, the result is false even though
                     // no error happened.
                     if (flag && num != SolrozoCamHelper.ToEntity(solrozoTube).GetFieldValueAsInt("REV")) {
-                        SolrozoCamPartManager solrozoCamPartManager = new SolrozoCamPartManager(rz, default(SolrozoCamCuttingMachine));
+                        SolrozoCamPartManager solrozoCamPartManager = new SolrozoCamPartManager(_solrozoCamContext, default(SolrozoCamCuttingMachine));
                         ImplementationSolrozoCam.Entity tube = new ImplementationSolrozoCam.Entity(SolrozoCamHelper.ToEntity(solrozoTube));
                         flag = solrozoCamPartManager.PartExportPreview(tube, emfFile);
                     } else {
@@ -131,9 +129,9 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation {
         public bool OpenNestingTube(string barGuid, SolrozoCamCuttingMachine solrozoCamCuttingMachine) {
             Log.WriteLog(LogEventType.Debug, "SolrozoCam Wrapper OpenNestingTube : " + barGuid + " to be developed", "", "");
             bool flag = false;
-            if (aei) {
+            if (IsOnline) {
                 ErrorMessageList = new ConcurrentBag<string>();
-                SolrozoCamTubeManager solrozoCamTubeManager = new SolrozoCamTubeManager(rz);
+                SolrozoCamTubeManager solrozoCamTubeManager = new SolrozoCamTubeManager(_solrozoCamContext);
                 IEntityList entityList = SolrozoCamHelper.ToEntityList(solrozoCamTubeManager.FindNestingTube(barGuid, ((SolrozoCamBaseModel)solrozoCamCuttingMachine).Id));
                 if (entityList != null && entityList.Count > 0) {
                     bool flag2 = false;
@@ -142,7 +140,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation {
                         // nesting. The list is then fetched again so the loop below sees the
                         // restored entities.
                         if (entity.EntityType.Key == "ALM_AGI_PDS_FILE") {
-                            solrozoCamTubeManager.RestoreToCutNesting(SolrozoCamHelper.ToContext(rz.Context), barGuid);
+                            solrozoCamTubeManager.RestoreToCutNesting(SolrozoCamHelper.ToContext(_solrozoCamContext.Context), barGuid);
                             flag2 = true;
                         }
                     }
@@ -159,15 +157,15 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation {
                             RaiseSolrozoCAMError(text);
                             val = 5000;
                         }
-                        IRemoteControlId remoteControlId = this.aeh.EditNestingTube(current, ref errorList);
+                        IRemoteControlId remoteControlId = RemoteControl.EditNestingTube(current, ref errorList);
                         Log.WriteLog(LogEventType.Debug, $"SolrozoCam Wrapper OpenNestingTube : {remoteControlId}", "", "");
-                        if (sn(remoteControlId, errorList, val, null)) {
+                        if (RemoteRequest(remoteControlId, errorList, val, null)) {
                             // The response is taken out of sc once read, so each remote id is
                             // consumed only once.
-                            if (sc.TryGetValue(remoteControlId, out IRemoteNestingResponse value)) {
-                                sc.Remove(remoteControlId);
+                            if (_nestingResponses.TryGetValue(remoteControlId, out IRemoteNestingResponse value)) {
+                                _nestingResponses.Remove(remoteControlId);
                                 if (value != null) {
-                                    flag = value.Status == RemoteStatus.Done;
+                                    flag = value.Status == RemoteStatus.SUCCESS;
                                     if (flag) {
                                         NestingTubeEditResponse nestingTubeEditResponse = new NestingTubeEditResponse {
                                             BarGuid = barGuid,
@@ -178,7 +176,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation {
                                         List<int> createdNestingIdList = nestingTubeEditResponse.CreatedNestingIdList;
                                         if (createdNestingIdList != null && createdNestingIdList.Count > 0) {
                                             // ts runs only when the edit created new nestings.
-                                            ts(nestingTubeEditResponse, barGuid);
+                                            UpdateNestingGuid(nestingTubeEditResponse, barGuid);
                                         }
                                         RaiseSolrozoMessageEvent(NestingTubeEditResponse.Serialize(nestingTubeEditResponse));
                                     }

@@ -2,15 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 using System.Windows.Forms;
-using Actcut.ActcutModel;
 using Actcut.TubeModelManager;
 using Actcut.ActcutRemoteControl;
-using Actcut.ActcutRemoteControl.RemoteArgs;
 using Solrozo.BaseUI.ErrorMessage;
 using Jalvavel.SolrozoCam.Wrapper.Interface;
 using Jalvavel.SolrozoCam.Wrapper.V412.R2.Drafter;
-using Jalvavel.SolrozoCam.Wrapper.Interface.Exception;
-using Wpm.Schema.Exception;
 using Core   = ValvoNia.Base;
 using Enum   = ValvoNia.Base.Enums;
 using Params = ValvoNia.Base.Param;
@@ -18,9 +14,6 @@ using Params = ValvoNia.Base.Param;
 namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
 {
     using System.Collections.Concurrent;
-    using Jalvavel.SolrozoCam.Wrapper.Interface.ResourceModel;
-    using Jalvavel.SolrozoCam.Wrapper.V412.R2.ResourceModel;
-    using ValvoNia.Cad.Resource;
 
     public partial class SolrozoCamUI : SolrozoCamBase, ISolrozoCamUI
     {
@@ -38,20 +31,20 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
 
             @params = new RemoteControlParamList();
             @params.AddParam(new RemoteControlParam("LAUNCH", "DEFAULT_MEASURE_UNIT",                   langue));
-            @params.AddParam(new RemoteControlParam("LAUNCH", "DEFAULT_UNIT",                           to(Core.Variables.Langue)));
+            @params.AddParam(new RemoteControlParam("LAUNCH", "DEFAULT_UNIT",                           GetLanguageString(Core.Variables.Langue)));
 
             bool ok = false;
             try
             {
             // The user id is set on the context before Init so the launched application starts
             // under this user.
-            _context.Context.ToContext().UserId = _user.Id;
+            _solrozoCamContext.Context.ToContext().UserId = _solrozoCamUser.Id;
 
             // The application is launched at most once per instance. _launchProcess is set even
             // when Init fails, so a failed launch is not retried and its events are never hooked.
             if (!_launchProcess)
             {
-                ok = _remoteCtrl.Init(_context.Context.ToContext(), util.SolrozoCamBinPath, @params, ref errorMessage);
+                ok = _remoteControl.Init(_solrozoCamContext.Context.ToContext(), util.SolrozoCamBinPath, @params, ref errorMessage);
                 _launchProcess = true;
                 if (!ok)
                 {
@@ -61,7 +54,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
                 else
                 {
                     // Callbacks are hooked only after a successful Init, because that is when
-                    // _remoteCtrl has a running connection to report on.
+                    // _remoteControl has a running connection to report on.
                     AddEvents();
                 }
             }
@@ -91,48 +84,48 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
         /// </summary>
         private void AddEvents()
         {
-            if (_remoteCtrl == null) return;
+            if (_remoteControl == null) return;
 
-            _remoteCtrl.OnConnectedStatusEvent                += OnConnectedStatusEvent;
-            _remoteCtrl.OnEditNestingTubeEvent                += EditNestingTubeEvent;
-            _remoteCtrl.OnEditToolingNestingEvent             += EditToolingResponse;
-            _remoteCtrl.OnEditMachinableTubeEvent             += EditMachinableTubeEvent;
-            _remoteCtrl.OnEditMachinablePartEvent             += EditMachinablePartEvent;
-            _remoteCtrl.OnEditOffcutEvent                     += EditOffcutEvent;
-            _remoteCtrl.OnChangeUserEvent                     += EditChangeUserEvent;
-            _remoteCtrl.OnEditResourceEvent                   += EditResourceEvent;
-            _remoteCtrl.OnEditResourceInfoEvent               += EditResourceInfoEvent;
-            _remoteCtrl.OnEdit3DResourceInfoEvent             += Edit3DResourceInfoEvent;
-            _remoteCtrl.OnEditSequencedNestingEvent           += EditNestingResponse;
-            _remoteCtrl.OnEdit3DResourceEvent                 += Edit3DResourceEvent;
-            _remoteCtrl.OnEdit3DResourceParameterEvent        += Edit3DResourceParameterEvent;
-            _remoteCtrl.OnEditReferenceTubeEvent              += Edit3DReferenceTubeEvent;
-            _remoteCtrl.OnSequenceNestingEvent                += EditNestingResponse;
-            _remoteCtrl.OnEditResourceParameterEvent          += EditResourceParameterEvent;
-            _remoteCtrl.OnEditNestingEvent                    += EditNestingNestingEvent;
-            _remoteCtrl.OnCreateNestingEvent                  += EditCreateNestingEvent;
+            _remoteControl.OnConnectedStatusEvent                += OnConnectedStatusEvent;
+            _remoteControl.OnEditNestingTubeEvent                += EditNestingTubeEvent;
+            _remoteControl.OnEditToolingNestingEvent             += EditToolingResponse;
+            _remoteControl.OnEditMachinableTubeEvent             += EditMachinableTubeResponse;
+            _remoteControl.OnEditMachinablePartEvent             += EditMachinablePartEvent;
+            _remoteControl.OnEditOffcutEvent                     += EditOffcutEvent;
+            _remoteControl.OnChangeUserEvent                     += EditChangeUserEvent;
+            _remoteControl.OnEditResourceEvent                   += EditResourceEvent;
+            _remoteControl.OnEditResourceInfoEvent               += EditResourceInfoEvent;
+            _remoteControl.OnEdit3DResourceInfoEvent             += Edit3DResourceInfoEvent;
+            _remoteControl.OnEditSequencedNestingEvent           += EditNestingResponse;
+            _remoteControl.OnEdit3DResourceEvent                 += Edit3DResourceEvent;
+            _remoteControl.OnEdit3DResourceParameterEvent        += Edit3DResourceParameterEvent;
+            _remoteControl.OnEditReferenceTubeEvent              += Edit3DReferenceTubeEvent;
+            _remoteControl.OnSequenceNestingEvent                += EditNestingResponse;
+            _remoteControl.OnEditResourceParameterEvent          += EditResourceParameterEvent;
+            _remoteControl.OnEditNestingEvent                    += EditNestingNestingEvent;
+            _remoteControl.OnCreateNestingEvent                  += EditCreateNestingEvent;
         }
 
         private void RemoveEvents()
         {
-            if (_remoteCtrl == null) return;
-            _remoteCtrl.OnConnectedStatusEvent                -= OnConnectedStatusEvent;
-            _remoteCtrl.OnEdit3DResourceInfoEvent             -= Edit3DResourceInfoEvent;
-            _remoteCtrl.OnEditNestingEvent                    -= EditNestingNestingEvent;
-            _remoteCtrl.OnEditOffcutEvent                     -= EditOffcutEvent;
-            _remoteCtrl.OnEditResourceInfoEvent               -= EditResourceInfoEvent;
-            _remoteCtrl.OnEditMachinableTubeEvent             -= EditMachinableTubeEvent;
-            _remoteCtrl.OnSequenceNestingEvent                -= EditNestingResponse;
-            _remoteCtrl.OnEditResourceParameterEvent          -= EditResourceParameterEvent;
-            _remoteCtrl.OnEditReferenceTubeEvent              -= Edit3DReferenceTubeEvent;
-            _remoteCtrl.OnEditMachinablePartEvent             -= EditMachinablePartEvent;
-            _remoteCtrl.OnChangeUserEvent                     -= EditChangeUserEvent;
-            _remoteCtrl.OnEdit3DResourceEvent                 -= Edit3DResourceEvent;
-            _remoteCtrl.OnCreateNestingEvent                  -= EditCreateNestingEvent;
-            _remoteCtrl.OnEdit3DResourceParameterEvent        -= Edit3DResourceParameterEvent;
-            _remoteCtrl.OnEditSequencedNestingEvent           -= EditNestingResponse;
-            _remoteCtrl.OnEditNestingTubeEvent                -= EditNestingTubeEvent;
-            _remoteCtrl.OnEditResourceEvent                   -= EditResourceEvent;
+            if (_remoteControl == null) return;
+            _remoteControl.OnConnectedStatusEvent                -= OnConnectedStatusEvent;
+            _remoteControl.OnEdit3DResourceInfoEvent             -= Edit3DResourceInfoEvent;
+            _remoteControl.OnEditNestingEvent                    -= EditNestingNestingEvent;
+            _remoteControl.OnEditOffcutEvent                     -= EditOffcutEvent;
+            _remoteControl.OnEditResourceInfoEvent               -= EditResourceInfoEvent;
+            _remoteControl.OnEditMachinableTubeEvent             -= EditMachinableTubeResponse;
+            _remoteControl.OnSequenceNestingEvent                -= EditNestingResponse;
+            _remoteControl.OnEditResourceParameterEvent          -= EditResourceParameterEvent;
+            _remoteControl.OnEditReferenceTubeEvent              -= Edit3DReferenceTubeEvent;
+            _remoteControl.OnEditMachinablePartEvent             -= EditMachinablePartEvent;
+            _remoteControl.OnChangeUserEvent                     -= EditChangeUserEvent;
+            _remoteControl.OnEdit3DResourceEvent                 -= Edit3DResourceEvent;
+            _remoteControl.OnCreateNestingEvent                  -= EditCreateNestingEvent;
+            _remoteControl.OnEdit3DResourceParameterEvent        -= Edit3DResourceParameterEvent;
+            _remoteControl.OnEditSequencedNestingEvent           -= EditNestingResponse;
+            _remoteControl.OnEditNestingTubeEvent                -= EditNestingTubeEvent;
+            _remoteControl.OnEditResourceEvent                   -= EditResourceEvent;
         }
 
         /// <summary>
@@ -176,7 +169,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
                         // The id is registered inside the task, just before polling starts. A
                         // reply that arrives before this point would be removed first and then
                         // re-added here, so the wait would not end.
-                        _remoteIds.TryAdd(id, id);
+                        _artifactIds.TryAdd(id, id);
                     }
 
                     try
@@ -193,15 +186,15 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
                                     // WaitForExit with the default timeout of 0 returns at once,
                                     // so the id is dropped without waiting.
                                     process.WaitForExit(timeout);
-                                    _remoteIds.TryRemove(id, out recoveryId);
+                                    _artifactIds.TryRemove(id, out recoveryId);
                                 }
                             }
                         }
 
                         // The request counts as answered only when its event handler removes the
-                        // id from _remoteIds. Every handler for a request type must call
+                        // id from _artifactIds. Every handler for a request type must call
                         // TryRemove, or this loop spins forever.
-                        while (_remoteIds.ContainsKey(id))
+                        while (_artifactIds.ContainsKey(id))
                         {
                             System.Threading.Thread.Sleep(100);
                         }
@@ -251,111 +244,111 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
         private void EditChangeUserEvent(IRemoteControlId id, IRemoteResponse response)
         {
             IRemoteControlId recoveryId; 
-            TreatedError(StringConstant.EditChangeUserEvent,id,response);
-            _remoteIds.TryRemove(id, out recoveryId);
+            ShowResponse(StringConstant.EditChangeUserEvent,id,response);
+            _artifactIds.TryRemove(id, out recoveryId);
         }
 
         private void EditResourceParameterEvent(IRemoteControlId id, IRemoteResponse response)
         {
             IRemoteControlId recoveryId; 
-            TreatedError(StringConstant.EditResourceParameterEvent, id, response);
-            _remoteIds.TryRemove(id, out recoveryId);
+            ShowResponse(StringConstant.EditResourceParameterEvent, id, response);
+            _artifactIds.TryRemove(id, out recoveryId);
         }
 
         private void EditResourceEvent(IRemoteControlId id, IRemoteResponse response)
         {
             IRemoteControlId recoveryId; 
-            TreatedError(StringConstant.EditResourceEvent, id, response);
-            _remoteIds.TryRemove(id, out recoveryId);
+            ShowResponse(StringConstant.EditResourceEvent, id, response);
+            _artifactIds.TryRemove(id, out recoveryId);
         }
 
         private void EditMachinablePartEvent(IRemoteControlId id, IRemoteResponse response)
         {
             IRemoteControlId recoveryId; 
-            TreatedError(StringConstant.EditMachinablePartEvent, id, response);
-            _remoteIds.TryRemove(id, out recoveryId);
+            ShowResponse(StringConstant.EditMachinablePartEvent, id, response);
+            _artifactIds.TryRemove(id, out recoveryId);
         }
         
         private void EditOffcutEvent(IRemoteControlId id, IRemoteResponse response)
         {
             IRemoteControlId recoveryId; 
-            TreatedError(StringConstant.EditOffcutEvent, id, response);
-            _remoteIds.TryRemove(id, out recoveryId);
+            ShowResponse(StringConstant.EditOffcutEvent, id, response);
+            _artifactIds.TryRemove(id, out recoveryId);
         }
 
         private void EditCreateNestingEvent(IRemoteControlId id, IRemoteResponse response)
         {
             IRemoteControlId recoveryId; 
-            TreatedError(StringConstant.EditCreateNestingEvent, id, response);
+            ShowResponse(StringConstant.EditCreateNestingEvent, id, response);
             // A completed reply is stored only when it carries an IRemoteNestingResponse. A
             // rejected reply stores null so readers can tell a rejection from a missing reply.
             // Other statuses store nothing.
-            if (response.Status == RemoteStatus.Complete)
+            if (response.Status == RemoteStatus.SUCCESS)
             {
                 IRemoteNestingResponse cast = response as IRemoteNestingResponse;
                 if (cast != null)
                 {
                     // Unlike EditNestingNestingEvent, a repeated id is skipped here. The Rejected
                     // branch below still uses Add and throws on a duplicate id.
-                    if (!_res.ContainsKey(id))
+                    if (!_nestingResponses.ContainsKey(id))
                     {
-                        _res.Add(id, cast);
+                        _nestingResponses.Add(id, cast);
                     }
                 }
             }
-            else if (response.Status == RemoteStatus.Rejected)
+            else if (response.Status == RemoteStatus.ERROR)
             {      
-                _res.Add(id, null);
+                _nestingResponses.Add(id, null);
             }
-            _remoteIds.TryRemove(id, out recoveryId);
+            _artifactIds.TryRemove(id, out recoveryId);
         }
         
         private void EditNestingNestingEvent(IRemoteControlId id, IRemoteResponse response)
         {
             IRemoteControlId recoveryId; 
-            TreatedError(StringConstant.EditNestingEvent, id, response);
-            if (response.Status == RemoteStatus.Complete)
+            ShowResponse(StringConstant.EditNestingEvent, id, response);
+            if (response.Status == RemoteStatus.SUCCESS)
             {
                 IRemoteNestingResponse cast = response as IRemoteNestingResponse;
                 if (cast != null)
                 {
                     // Dictionary.Add throws if the id already has a result. If it throws,
                     // TryRemove below is skipped and the matching RemoteRequest waits forever.
-                    _res.Add(id, cast);
+                    _nestingResponses.Add(id, cast);
                 }
             }
-            else if (response.Status == RemoteStatus.Rejected)
+            else if (response.Status == RemoteStatus.ERROR)
             {      
-                _res.Add(id, null);
+                _nestingResponses.Add(id, null);
             }
-            _remoteIds.TryRemove(id, out recoveryId);
+            _artifactIds.TryRemove(id, out recoveryId);
         }
 
         private void EditNestingResponse(IRemoteControlId id, IRemoteResponse response)
         {
             IRemoteControlId recoveryId; 
-            TreatedError(StringConstant.EditNestingResponse, id, response);
-            // Sequencing replies store only null, so for these requests _res records that a reply
+            ShowResponse(StringConstant.EditNestingResponse, id, response);
+            // Sequencing replies store only null, so for these requests _nestingResponses records that a reply
             // arrived but holds no nesting data.
-            if (response.Status == RemoteStatus.Complete || response.Status == RemoteStatus.Rejected)
+            if (response.Status == RemoteStatus.SUCCESS || response.Status == RemoteStatus.ERROR)
             {
-                _res.Add(id, null);
+                _nestingResponses.Add(id, null);
             }
-            _remoteIds.TryRemove(id, out recoveryId);
+            _artifactIds.TryRemove(id, out recoveryId);
         }
 
         private void EditMachinableTubeResponse(IRemoteControlId id, IRemoteResponse response)
         {
             IRemoteControlId recoveryId; 
-            TreatedError(StringConstant.EditMachinableTubeEvent, id, response);
-            _remoteIds.TryRemove(id, out recoveryId);
+            ShowResponse(StringConstant.EditMachinableTubeEvent, id, response);
+            _artifactIds.TryRemove(id, out recoveryId);
         }
 
         private void EditToolingResponse(IRemoteControlId id, IRemoteResponse response)
         {
             IRemoteControlId recoveryId; 
-            TreatedError(StringConstant.EditToolingResponse, id, response);
-            _remoteIds.TryRemove(id, out recoveryId);
+            ShowResponse(StringConstant.EditToolingResponse, id, response);
+            _artifactIds.TryRemove(id, out recoveryId);
         }
         #endregion
     }

@@ -1,8 +1,4 @@
-using Actcut.ActcutModel;
-using Actcut.ActcutModelCreator.TubeModelCreator;
 using Actcut.ActcutModelManager;
-using Actcut.ActcutModelManagerUI;
-using Actcut.ActcutModelManagerUI.Event;
 using Actcut.ActcutRemoteControl;
 using Actcut.CommonModelManager;
 using Actcut.NestingManager;
@@ -13,11 +9,7 @@ using Solrozo.BaseUI.ErrorMessage;
 using Jalvavel.Solrozo.Base;
 using Jalvavel.Solrozo.Base.Interfaces;
 using Jalvavel.Solrozo.Base.Model;
-using Jalvavel.Solrozo.Base.Model.Product.Cutting;
 using Jalvavel.SolrozoCam.Wrapper;
-using Jalvavel.SolrozoCam.Wrapper.CutMachine;
-using Jalvavel.SolrozoCam.Wrapper.Exception;
-using Jalvavel.SolrozoCam.Wrapper.Factory;
 using Jalvavel.SolrozoCam.Wrapper.Interface;
 using Jalvavel.SolrozoCam.Wrapper.Model;
 using ValvoNia.Base;
@@ -36,68 +28,68 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
 
         private void OnDrawingCreatedResponse(IRemoteControlId id, IRemoteResponse response)
         {
-            ShowResponse(LanguageSp.GetText(0x42D0), id, response);
+            ShowResponse(ca.zn(0x42D0), id, response);
 
             // Each handler logs the outcome first, then drops the task from the pending set;
             // TryRemove tolerates an id that was already removed.
-            lidRemoteTask.TryRemove(id, out IRemoteControlId outId);
+            _artifactIds.TryRemove(id, out IRemoteControlId outId);
         }
 
         private void OnNestingCreatedResponse(IRemoteControlId id, IRemoteResponse response)
         {
-            ShowResponse(LanguageSp.GetText(0x42CC), id, response);
+            ShowResponse(ca.zn(0x42CC), id, response);
 
             // Successful responses of another type are not recorded. A cancelled task is stored
             // with a null response so the id still shows as answered, and failures add no entry.
-            if (response.Status == RemoteStatus.Successed)
+            if (response.Status == RemoteStatus.SUCCESS)
             {
                 if (response is IRemoteNestingResponse nRes)
                 {
                     // Adds by id, so a second response for the same id would throw if this is a
                     // dictionary.
-                    NestingCreationResponse.Add(id, nRes);
+                    _nestingResponses.Add(id, nRes);
                 }
             }
-            else if (response.Status == RemoteStatus.Cancelled)
+            else if (response.Status == RemoteStatus.CANCELED)
             {
-                NestingCreationResponse.Add(id, null);
+                _nestingResponses.Add(id, null);
             }
 
-            lidRemoteTask.TryRemove(id, out IRemoteControlId lid);
+            _artifactIds.TryRemove(id, out IRemoteControlId lid);
         }
 
         private void OnNestingEditResponse(IRemoteControlId id, IRemoteResponse response)
         {
-            ShowResponse(LanguageSp.GetText(0x42FA), id, response);
+            ShowResponse(ca.zn(0x42FA), id, response);
 
-            lidRemoteTask.TryRemove(id, out IRemoteControlId lid);
+            _artifactIds.TryRemove(id, out IRemoteControlId lid);
         }
 
         private void OnPlateProducingResponse(IRemoteControlId id, IRemoteResponse response)
         {
-            ShowResponse(LanguageSp.GetText(0x431C), id, response);
+            ShowResponse(ca.zn(0x431C), id, response);
 
-            lidRemoteTask.TryRemove(id, out IRemoteControlId lid);
+            _artifactIds.TryRemove(id, out IRemoteControlId lid);
         }
 
         private void OnPlateOptimizingResponse(IRemoteControlId id, IRemoteResponse response)
         {
-            ShowResponse(LanguageSp.GetText(0x4337), id, response);
+            ShowResponse(ca.zn(0x4337), id, response);
 
-            lidRemoteTask.TryRemove(id, out IRemoteControlId lid);
+            _artifactIds.TryRemove(id, out IRemoteControlId lid);
         }
 
         private void OnOptimizeAllResponse(IRemoteControlId id, IRemoteResponse response)
         {
-            ShowResponse(LanguageSp.GetText(0x4353), id, response);
+            ShowResponse(ca.zn(0x4353), id, response);
 
-            lidRemoteTask.TryRemove(id, out IRemoteControlId lid);
+            _artifactIds.TryRemove(id, out IRemoteControlId lid);
         }
         private void OnPlateInformationUpdatedResponse(IRemoteControlId id, IRemoteResponse response)
         {
-            ShowResponse(LanguageSp.GetText(0x437E), id, response);
+            ShowResponse(ca.zn(0x437E), id, response);
 
-            lidRemoteTask.TryRemove(id, out IRemoteControlId lid);
+            _artifactIds.TryRemove(id, out IRemoteControlId lid);
         }
         /// <summary>
         /// Logs the outcome of a remote task and adds a message to ErrorMessageList for every
@@ -106,29 +98,29 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
         /// </summary>
         private void ShowResponse(string task, IRemoteControlId id, IRemoteResponse response)
         {
-            if (response.Status == RemoteStatus.Successed)
+            if (response.Status == RemoteStatus.SUCCESS)
             {
                 /// inserted to Log
-                Core.Base.Log.WriteLog(LogEventType.Error, string.Format(LanguageSp.GetText(0x43B6), id, task), "", "");
+                Log.WriteLog(LogEventType.Error, string.Format(ca.zn(0x43B6), id, task), "", "");
 
                 /// inserted to error list
-                ErrorMessageList.Add(string.Format(LanguageSp.GetText(0x43EA), id, task));
+                ErrorMessageList.Add(string.Format(ca.zn(0x43EA), id, task));
             }
-            else if (response.Status == RemoteStatus.Cancelled)
+            else if (response.Status == RemoteStatus.CANCELED)
             {
                 /// inserted to Log
-                Core.Base.Log.WriteLog(LogEventType.Error, string.Format(LanguageSp.GetText(0x402E), id, task), "", "");
+                Log.WriteLog(LogEventType.Error, string.Format(ca.zn(0x402E), id, task), "", "");
 
                 /// inserted to error list
-                ErrorMessageList.Add(string.Format(LanguageSp.GetText(0x4068), id, task));
+                ErrorMessageList.Add(string.Format(ca.zn(0x4068), id, task));
 
             }
             else
             {
-                Core.Base.Log.WriteLog(LogEventType.Error, string.Format(LanguageSp.GetText(0x4088), id, task), "", "");
+                Log.WriteLog(LogEventType.Error, string.Format(ca.zn(0x4088), id, task), "", "");
 
                 /// inserted to error list
-                ErrorMessageList.Add(string.Format(LanguageSp.GetText(0x40F4), id, task));
+                ErrorMessageList.Add(string.Format(ca.zn(0x40F4), id, task));
 
                 // Per-message entries are added after the summary line, so the list reads summary
                 // first, then details.
@@ -136,7 +128,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
                 {
                     foreach (var msg in response.ErrorMessageList)
                     {
-                        Core.Base.Log.WriteLog(LogEventType.Error, LanguageSp.GetText(0x4116) + msg.Message, "", "");
+                        Log.WriteLog(LogEventType.Error, ca.zn(0x4116) + msg.Message, "", "");
 
                         /// inserted to error list
                         ErrorMessageList.Add(msg.Message);
@@ -148,7 +140,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
         {
             // Copies the delegate first so that a handler unsubscribing between the null check and
             // the call cannot cause a null reference.
-            var handler = OnSolrozoCAMStarted;
+            var handler = SolrozoCAMStarted;
 
             handler?.Invoke(processId);
         }
@@ -165,17 +157,17 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
         {
             base.Dispose();
 
-            UnregisterEvents();
+            RemoveEvents();
 
-            if (bInited)
+            if (_launchProcess)
             {
-                if (bRemoteControlStarted)
+                if (_startProcessCut)
                 {
-                    if (remoteControl != null)
+                    if (_remoteControl != null)
                     {
                         try
                         {
-                            remoteControl.Close();
+                            _remoteControl.Close();
                         }
                         catch (System.Exception)
                         {
@@ -217,7 +209,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
                 orderedStockPlates.AddRange(tmpItems.ToList().FindAll(dorrevikPlt => !orderedStockPlates.Contains(dorrevikPlt)));
             }
 
-            SolrozoCamStockManager stockMgr = new SolrozoCamStockManager(context);
+            SolrozoCamStockManager stockMgr = new SolrozoCamStockManager(_solrozoCamContext);
 
             List<long> stockPlateRefList = stockMgr.GetSolrozoCamStockPlateRefList(orderedStockPlates);
 
@@ -236,9 +228,9 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
             }
 
             // Get cutmachine
-            var cutMachineMgr = new SolrozoCamCuttingMachineManager(context);
+            var cutMachineMgr = new SolrozoCamCuttingMachineManager(_solrozoCamContext);
 
-            ISolrozoCamCuttingMachineBase solrozoCAMCuttingMachine = cutMachineMgr.GetCutMachine(cutMachine.Id);
+            Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam.ICutMachine solrozoCAMCuttingMachine = cutMachineMgr.GetCutMachine(cutMachine.Id);
 
             var cutMachineModel = SolrozoCamHelper.ToCutMachine(solrozoCAMCuttingMachine);
 
@@ -255,7 +247,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
 
             // The material of the first part is used for the whole nesting and to pick the cutting
             // machine's default condition, so all parts are assumed to share it.
-            var material = iPartList.First().GetFieldValueAsEntity(LanguageSp.GetText(0x4168));
+            var material = iPartList.First().GetFieldValueAsEntity(ca.zn(0x4168));
 
             if (material is null)
             {
@@ -279,14 +271,14 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
 
             foreach (var stock in stockPlateEntities)
             {
-                var stockProperty = stock.GetType().GetProperty(LanguageSp.GetText(0x4189));
+                var stockProperty = stock.GetType().GetProperty(ca.zn(0x4189));
                 object stockValue = stockProperty is null ? null : stockProperty.GetValue(stock);
-                string referenceValue = SolrozoCamWrapperHelper.GetStringValue(stockValue, LanguageSp.GetText(0x41B0));
+                string referenceValue = SolrozoCamWrapperHelper.GetStringValue(stockValue, ca.zn(0x41B0));
 
                 // Matches a stock entity back to the requested plate by comparing StockId as text
                 // with the entity's reference value; on no match the entity's own stock quantity
                 // is used instead of the plate's quantity and gaps.
-                var dorrevikPlt = orderedStockPlates.FirstOrDefault(plt => plt.StockId.ToString() == referenceValue);
+                var dorrevikPlt = orderedStockPlates.FirstOrDefault(plt => plt.Id.ToString() == referenceValue);
 
                 if (dorrevikPlt is null)
                 {
@@ -323,8 +315,8 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
             }
 
             // Get cutmachine
-            var cutMachineMgr = new SolrozoCamCuttingMachineManager(context);
-            ISolrozoCamCuttingMachineBase solrozoCAMCuttingMachine = cutMachineMgr.GetCutMachine(cutMachine.Id);
+            var cutMachineMgr = new SolrozoCamCuttingMachineManager(_solrozoCamContext);
+            Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam.ICutMachine solrozoCAMCuttingMachine = cutMachineMgr.GetCutMachine(cutMachine.Id);
 
             var cutMachineModel = SolrozoCamHelper.ToCutMachine(solrozoCAMCuttingMachine);
 
@@ -361,14 +353,14 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
 
         private IEnumerable<IEntity> GetStockPlateEntityList(List<long> stockPlateRefList)
         {
-            var solrozoCamStockManager = new SolrozoCamStockManager(context);
+            var solrozoCamStockManager = new SolrozoCamStockManager(_solrozoCamContext);
 
             return solrozoCamStockManager.GetEntityListFromGuid(stockPlateRefList);
         }
 
         private IEnumerable<IEntity> GetPartEntityList(List<long> refList, SolrozoCamCuttingMachine cutMachine)
         {
-            var solrozoCamPartManager = new SolrozoCamPartManager(context, cutMachine);
+            var solrozoCamPartManager = new SolrozoCamPartManager(_solrozoCamContext, cutMachine);
 
             return solrozoCamPartManager.GetEntityListFromGuid(refList);
         }
@@ -376,23 +368,23 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
         {
             // Defaults to the same text as the bulgarian case; any language not listed here falls
             // back to it.
-            string lng = LanguageSp.GetText(0x4FD5);
+            string lng = ca.zn(0x4FD5);
 
             switch (langue)
             {
-                case Langue.English: lng = LanguageSp.GetText(0x4FD0); break;
-                case Langue.French: lng = LanguageSp.GetText(0x4FD9); break;
-                case Langue.German: lng = LanguageSp.GetText(0x4C5C); break;
-                case Langue.bulgarian: lng = LanguageSp.GetText(0x4FD5); break;
-                case Langue.danish: lng = LanguageSp.GetText(0x4C5B); break;
-                case Langue.finnish: lng = LanguageSp.GetText(0x4C46); break;
-                case Langue.greek: lng = LanguageSp.GetText(0x4C45); break;
-                case Langue.italian: lng = LanguageSp.GetText(0x4C40); break;
-                case Langue.norwegian: lng = LanguageSp.GetText(0x4C4F); break;
-                case Langue.portuguese: lng = LanguageSp.GetText(0x4C4A); break;
-                case Langue.russian: lng = LanguageSp.GetText(0x4C49); break;
-                case Langue.spanish: lng = LanguageSp.GetText(0x4C74); break;
-                case Langue.swedish: lng = LanguageSp.GetText(0x4C73); break;
+                case Langue.ANGLAIS: lng = ca.zn(0x4FD0); break;
+                case Langue.FRANCAIS: lng = ca.zn(0x4FD9); break;
+                case Langue.ALLEMAND: lng = ca.zn(0x4C5C); break;
+                case (Langue)26: lng = ca.zn(0x4FD5); break; // bulgarian: another version's language, in no Langue member here (chosen value)
+                case (Langue)22: lng = ca.zn(0x4C5B); break; // danish: another version's language, in no Langue member here (chosen value, as 178's)
+                case (Langue)23: lng = ca.zn(0x4C46); break; // finnish: another version's language, in no Langue member here (chosen value, as 080's)
+                case (Langue)27: lng = ca.zn(0x4C45); break; // greek: another version's language, in no Langue member here (chosen value)
+                case Langue.ITALIEN: lng = ca.zn(0x4C40); break;
+                case (Langue)28: lng = ca.zn(0x4C4F); break; // norwegian: another version's language, in no Langue member here (chosen value)
+                case Langue.PORTUGAIS: lng = ca.zn(0x4C4A); break;
+                case Langue.RUSSE: lng = ca.zn(0x4C49); break;
+                case Langue.ESPAGNOL: lng = ca.zn(0x4C74); break;
+                case (Langue)29: lng = ca.zn(0x4C73); break; // swedish: another version's language, in no Langue member here (chosen value)
             }
 
             return lng;
@@ -410,7 +402,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
 
             try
             {
-                id = solrozoCamRemoteControl.EditNesting(editData, ref errorMessageList);
+                id = RemoteControl.EditNesting(editData, ref errorMessageList);
                 result = true;
             }
             catch (WpmTaskException ex)

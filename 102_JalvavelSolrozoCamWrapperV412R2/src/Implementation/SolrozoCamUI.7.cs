@@ -5,25 +5,16 @@ using System.Linq;
 using Jalvavel.SolrozoCam.Wrapper.Model;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
-using Actcut.CommonModelManager.Nesting;
 using Jalvavel.Solrozo.Base.Enums;
 using Solrozo.BaseUI.ErrorMessage;
 using Actcut.ActcutRemoteControl;
 using Actcut.ActcutModelManager;
 using Actcut.TubeNestingManager;
-using Jalvavel.Solrozo.Base.Z_ClassesNotClassified;
 using Actcut.TubeModelManager;
-using ValvoNia.Base.Wrappers;
 using Wpm.Implement.Manager;
-using Wpm.Implement.ModelSetting;
-using Jalvavel.Solrozo.Base.Db.Bom;
 using Jalvavel.SolrozoCam.Wrapper.Interface;
-using Jalvavel.SolrozoCam.Wrapper.V412.R2.Utils;
 using Jalvavel.SolrozoCam.Wrapper.V412.R2.Drafter;
-using Jalvavel.SolrozoCam.Wrapper.Tools;
 using Jalvavel.Solrozo.Base.Model;
-using Jalvavel.Solrozo.Base.Enums.ConfigurationFile;
-using Jalvavel.SolrozoCam.Wrapper.V412.R2.Nesting_Cutting;
 
 
 
@@ -33,7 +24,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
     {
         private bool Execute_EditResourceUsignOID(SolrozoCamCuttingMachine cutMachine, Solrozo.Base.Enums.RscEditorTypeAction editorTypeAction)
         {
-            IEntity cutMachineEntity = SolrozoCamHelper.ToCutMachine(new SolrozoCamCuttingMachineManager(_context).GetCutMachine(cutMachine.Id)).MachineEntity;
+            IEntity cutMachineEntity = SolrozoCamHelper.ToCutMachine(new SolrozoCamCuttingMachineManager(_solrozoCamContext).GetCutMachine(cutMachine.Id)).MachineEntity;
 
             // An Id of -1 is how the manager reports a machine it did not find; no editor is
             // opened then.
@@ -48,20 +39,20 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
             IErrorMessageList errorMessageListGET = null;
 
             // Only the parameters editor sends the "ID" change type; the other editors send null.
-            if (editorTypeAction == RscEditorTypeAction.ParametersEditor)
+            if (editorTypeAction == RscEditorTypeAction.EditResourceParameters)
             {
                 bomChangeType = "ID";
-                remoteControlId = aeh.EditResourceParameter(cutMachineEntity, ref errorMessageListGET);
+                remoteControlId = RemoteControl.EditResourceParameter(cutMachineEntity, ref errorMessageListGET);
             }   
             else
             {
-                remoteControlId = aeh.EditResource(cutMachineEntity, ref errorMessageListGET);
+                remoteControlId = RemoteControl.EditResource(cutMachineEntity, ref errorMessageListGET);
             }
 
             Log.WriteLog(LogEventType.Info, string.Format("remoteControlId: {0}", remoteControlId), "", "");
 
             // The result depends only on the server exchange for the editor that was opened.
-            bool result = SendMessageToServer(remoteControlId, errorMessageListGET, 0, bomChangeType);
+            bool result = RemoteRequest(remoteControlId, errorMessageListGET, 0, bomChangeType);
 
             Log.WriteLog(LogEventType.Info, string.Format("result --> {0}", result), "", "");
 
@@ -70,7 +61,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
 
         private bool Execute_EditResource3DEditorParameters(SolrozoCamCuttingMachine cutMachine, Solrozo.Base.Enums.RscEditorTypeAction editorTypeAction)
         {
-            IEntity cutMachineEntity = SolrozoCamHelper.ToCutMachine(new SolrozoCam3DCuttingMachineManager(_context).GetCut3DMachine(cutMachine.Id)).MachineEntity;
+            IEntity cutMachineEntity = SolrozoCamHelper.ToCutMachine(new SolrozoCam3DCuttingMachineManager(_solrozoCamContext).GetCut3DMachine(cutMachine.Id)).MachineEntity;
 
             if (cutMachineEntity.Id == -1)
             {
@@ -86,29 +77,29 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
             // the "ID" change type.
             switch(editorTypeAction)
             {
-                case RscEditorTypeAction.ParametersEditor3D:
+                case RscEditorTypeAction.Edit3DParameters:
                     bomChangeType = "ID";
-                    remoteControlId = aeh.EditResource3DParameters(cutMachineEntity, out errorMessageListGET);
+                    remoteControlId = RemoteControl.EditResource3DParameters(cutMachineEntity, out errorMessageListGET);
                     break;
-                case RscEditorTypeAction.EditOID3D:
+                case RscEditorTypeAction.Edit3D:
                     bomChangeType = null;
-                    remoteControlId = aeh.EditResource3D(cutMachineEntity, out errorMessageListGET);
+                    remoteControlId = RemoteControl.EditResource3D(cutMachineEntity, out errorMessageListGET);
                     break;
-                case RscEditorTypeAction.InfoMachine3D:
+                case RscEditorTypeAction.Edit3DInfo:
                     bomChangeType = null;
-                    remoteControlId = aeh.EditResource3DInfo(cutMachineEntity, out errorMessageListGET);
+                    remoteControlId = RemoteControl.EditResource3DInfo(cutMachineEntity, out errorMessageListGET);
                     break;
                 // Any other action opens the same editor as EditOID3D.
                 default:
                     bomChangeType = null;
-                    remoteControlId = aeh.EditResource3D(cutMachineEntity, out errorMessageListGET);
+                    remoteControlId = RemoteControl.EditResource3D(cutMachineEntity, out errorMessageListGET);
                     break;
             }
 
 
             Log.WriteLog(LogEventType.Info, string.Format("remoteControlId: {0}", remoteControlId), "", "");
 
-            bool result = SendMessageToServer(remoteControlId, errorMessageListGET, 0, bomChangeType);
+            bool result = RemoteRequest(remoteControlId, errorMessageListGET, 0, bomChangeType);
 
             Log.WriteLog(LogEventType.Info, string.Format("result --> {0}", result), "", "");
 
@@ -119,7 +110,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
         {
             // First() throws when CreatedNestingIdList is empty, so at least one created nesting
             // id is required.
-            IEntity nestingEntity = SolrozoCamHelper.ToContext(_context.Context).EntityManager.GetEntity(nestingIds.CreatedNestingIdList.First(), NestingTLCut1DEntity.TableName);
+            IEntity nestingEntity = SolrozoCamHelper.ToContext(_solrozoCamContext.Context).EntityManager.GetEntity(nestingIds.CreatedNestingIdList.First(), NestingTLCut1DEntity.TableName);
 
             if(nestingEntity != null)
             {

@@ -6,18 +6,13 @@ using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 
-using Actcut.ActcutModel.Data;
 using Actcut.ActcutModelManager;
-using Actcut.ActcutModelManagerUI;
 using Actcut.ActcutRemoteControl;
-using Actcut.TubeModelManager.Model;
 
 using Solrozo.BaseUI.ErrorMessage;
 
 using Jalvavel.Solrozo.Base.Model;
-using Jalvavel.SolrozoCam.Wrapper.Data;
 using Jalvavel.SolrozoCam.Wrapper.V412.R2.Drafter;
-using Jalvavel.SolrozoCam.Wrapper.V412.R2.Io;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 
@@ -42,14 +37,14 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
 		private Boolean SequenceNestingRequest(long refNesting, IEntity nesting, ICollection<long> nestingToExport, Boolean result)
 		{
 			IErrorMessageList errorMessageList;
-			IRemoteControlId remoteControlId = aeh.SequenceNesting(nesting, out errorMessageList);
+			IRemoteControlId remoteControlId = RemoteControl.SequenceNesting(nesting, out errorMessageList);
 
 			Log.WriteLog(LogEventType.Info, string.Format("Remote control request {0} sent to SolrozoCAM.", remoteControlId),
 				string.Empty, string.Empty);
 
 			// The result is combined with the caller's running result, so one failed request keeps
 			// later ones reporting false.
-			result &= this.sn(remoteControlId, errorMessageList, 0, null);
+			result &= RemoteRequest(remoteControlId, errorMessageList, 0, null);
 			if (result)
 			{
 				// The nesting id is recorded for export before the response check, so it stays
@@ -58,9 +53,9 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
 				IRemoteNestingResponse nestingResponse;
 				// A missing response in sc makes the request fail; a found one is removed so sc
 				// does not keep answered requests.
-				if (sc.TryGetValue(remoteControlId, out nestingResponse))
+				if (_nestingResponses.TryGetValue(remoteControlId, out nestingResponse))
 				{
-					sc.Remove(remoteControlId);
+					_nestingResponses.Remove(remoteControlId);
 				}
 				else
 				{
@@ -98,7 +93,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
 				}
 
 				// A null result skips the edit and returns the incoming result unchanged.
-				nesting = SolrozoCamHelper.ToContext(this.rz.Context).EntityManager.GetEntity(refNesting, EntityKeys.SequencedNesting);
+				nesting = SolrozoCamHelper.ToContext(this._solrozoCamContext.Context).EntityManager.GetEntity(refNesting, EntityKeys.SequencedNesting);
 
 			}
 
@@ -106,19 +101,19 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
 			{
 				// The same error list is passed on, so restore errors are also seen by the edit
 				// request.
-				IRemoteControlId remoteControlId = aeh.EditSequencedNesting(nesting, ref errorMessageList);
+				IRemoteControlId remoteControlId = RemoteControl.EditSequencedNesting(nesting, ref errorMessageList);
 
 				Log.WriteLog(LogEventType.Info, string.Format("Remote control request {0} sent to SolrozoCAM.", remoteControlId),
 					string.Empty, string.Empty);
 
-				result &= this.sn(remoteControlId, errorMessageList, 0, null);
+				result &= RemoteRequest(remoteControlId, errorMessageList, 0, null);
 				if (result)
 				{
 					nestingToExport.Add(refNesting);
 					IRemoteNestingResponse nestingResponse;
-					if (sc.TryGetValue(remoteControlId, out nestingResponse))
+					if (_nestingResponses.TryGetValue(remoteControlId, out nestingResponse))
 					{
-						sc.Remove(remoteControlId);
+						_nestingResponses.Remove(remoteControlId);
 					}
 					else
 					{
@@ -162,7 +157,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
 		/// <returns>true if the watching has been stopped, false if time out has been reached</returns>
 		public bool WaitForProcessWithStopId(string processName, int timeout, IRemoteControlId remoteControlId)
 		{
-			this.sb.TryAdd(remoteControlId, remoteControlId);
+			_artifactIds.TryAdd(remoteControlId, remoteControlId);
 
 			Int32 watchPID = 0;
 
@@ -185,15 +180,15 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
 			else
 			{
 				// Without a process name, the already known executing PID is reported instead.
-				if (this.ExecutingPID != 0)
+				if (_processId != 0)
 				{
-					RaiseSolrozoCAMStarted(this.ExecutingPID);
+					RaiseSolrozoCAMStarted(_processId);
 				}
 			}
 
 			// Loops until the stop id is removed from sb or the timeout is exceeded; sb is seeded
 			// with this id at the start of the method.
-			while (this.sb.TryGetValue(remoteControlId, out _) && !exceed)
+			while (_artifactIds.TryGetValue(remoteControlId, out _) && !exceed)
 			{
 				// Polls every 500 ms, so a stop or timeout is noticed up to half a second late.
 				System.Threading.Thread.Sleep(500);

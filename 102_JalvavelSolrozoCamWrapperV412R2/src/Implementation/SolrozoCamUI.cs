@@ -4,14 +4,12 @@ using System.Diagnostics;
 using System.Linq;
 using System.Reflection;
 using Actcut.ActcutRemoteControl;
-using Actcut.SolrozoCAMConstants.RSC;
 using Wpm.Schema.Kernel;
 using Jalvavel.Solrozo.Base.Enums;
 using Jalvavel.Solrozo.Base.Interfaces;
 using Jalvavel.SolrozoCam.Wrapper.Interface;
 using Jalvavel.SolrozoCam.Wrapper.Model;
 using ValvoNia.Base.Enums;
-using ValvoNia.Base.Settings;
 using ValvoNia.Base;
 
 namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
@@ -122,7 +120,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
             Log.WriteLog(LogEventType.Information, "Start automatic login");
             var processSolrozoCAMTask = System.Threading.Tasks.Task.Run(() =>
             {
-                ProcessSolrozoCAM();
+                _ = InitRemote() && WaitConnection();
             });
             // Blocks the caller until ProcessSolrozoCAM finishes; an exception thrown inside the task
             // surfaces here wrapped in an AggregateException.
@@ -144,11 +142,11 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
                 // The editor type action alone decides between the 3D and 2D editor.
                 if (RscEditorTypeActionHelper.Is3DMachine(editorTypeAction))
                 {
-                    return Edit3DCutMachineParameters(solrozoCamCuttingMachine, editorTypeAction);
+                    return Execute_EditResource3DEditorParameters(solrozoCamCuttingMachine, editorTypeAction);
                 }
                 else
                 {
-                    return Edit2DCutMachineParameters(solrozoCamCuttingMachine, editorTypeAction);
+                    return Execute_EditResourceUsignOID(solrozoCamCuttingMachine, editorTypeAction);
                 }
             }
             var message = "ALMAcam is offline!";
