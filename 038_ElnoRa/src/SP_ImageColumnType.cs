@@ -160,6 +160,8 @@ namespace ElnoRa
         Sale, Ordo, Revision, ControlRequest, OfCategorie, Generic, Model,
         // the quantity progress column of 085's current-jobs list (FormListCurrentProductionJobsManager), another version's member; the cell draws no icon for it (chosen)
         RoundedBar,
+        // the material image column of 053's price enquiry lines builder (BuildStockColumns.PriceEnquiryDetails), another version's member; the cell draws no icon for it (chosen)
+        ImageMaterial,
         // the tool-check (wrench) column of 053's drilling dialog (FormDrillingManager), which ORs these three other-version members; values chosen apart so that their OR names no member: the cell draws no icon for it
         ConverterDesignTime = 0x1000, Reciprocal = 0x2000, Draw = 0x4000
     }

@@ -1,3 +1,4 @@
+using System;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 
@@ -29,5 +30,25 @@ namespace Jalvavel.Forms.Plm.Stock
         // edit that resets OnlyMoveNonbooked and checks the bookings again ("a new quantity"), is the moved quantity.
         internal const string mcg = nameof(ViewModels.StockInternalMovementViewModel.DestinationBookedQuantity);
         internal const string mci = nameof(ViewModels.StockInternalMovementViewModel.DestinationQuantity);
+
+        // (s27 d052) The price enquiry lines builder's (PriceEnquiryDetails, moved from .15) column names and formats of another version,
+        // in no part and with no id to hand on: each read throws, so the lines grid stops at run there (as LibSpLng's texts).
+        private static string CDX => throw new NotSupportedException("BuildStockColumns.CDX: its value did not come with the commit");
+        private static string E102_Rev => throw new NotSupportedException("BuildStockColumns.E102_Rev: its value did not come with the commit");
+        private static string E103_ReferenceClient => throw new NotSupportedException("BuildStockColumns.E103_ReferenceClient: its value did not come with the commit");
+        private static string IPM => throw new NotSupportedException("BuildStockColumns.IPM: its value did not come with the commit");
+        private static string M1575_ImageMaterial => throw new NotSupportedException("BuildStockColumns.M1575_ImageMaterial: its value did not come with the commit");
+        private static string M1923_Weight => throw new NotSupportedException("BuildStockColumns.M1923_Weight: its value did not come with the commit");
+        private static string M216_MaterialDesignation => throw new NotSupportedException("BuildStockColumns.M216_MaterialDesignation: its value did not come with the commit");
+        private static string M252_ItemDesignation => throw new NotSupportedException("BuildStockColumns.M252_ItemDesignation: its value did not come with the commit");
+        private static string M6897_BlankLength => throw new NotSupportedException("BuildStockColumns.M6897_BlankLength: its value did not come with the commit");
+        private static string M726_BlankWidth => throw new NotSupportedException("BuildStockColumns.M726_BlankWidth: its value did not come with the commit");
+        private static string M726_Price => throw new NotSupportedException("BuildStockColumns.M726_Price: its value did not come with the commit");
+        private static string M741_PieceReference => throw new NotSupportedException("BuildStockColumns.M741_PieceReference: its value did not come with the commit");
+        private static string M85_CustomsCode => throw new NotSupportedException("BuildStockColumns.M85_CustomsCode: its value did not come with the commit");
+        private static string M933_QuantityNeeded => throw new NotSupportedException("BuildStockColumns.M933_QuantityNeeded: its value did not come with the commit");
+        private static string NeedQty => throw new NotSupportedException("BuildStockColumns.NeedQty: its value did not come with the commit");
+        private static string PriceH2O => throw new NotSupportedException("BuildStockColumns.PriceH2O: its value did not come with the commit");
+        private static string YYYYMMDD => throw new NotSupportedException("BuildStockColumns.YYYYMMDD: its value did not come with the commit");
     }
 }

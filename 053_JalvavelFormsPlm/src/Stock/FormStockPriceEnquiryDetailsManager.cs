@@ -77,7 +77,7 @@ namespace Jalvavel.Forms.Plm.Stock
 
             this.SetFirstControl(Form.dgvDetails);
             this.SetCle1(stockPriceEnquiryContext.PriceEnquiry.Number);
-            this.OpenFormLastAction = FormStandardAction.None;
+            this.OpenFormLastAction = FormStandardAction.Undefined;
         }
 
         /// <summary>
@@ -294,7 +294,7 @@ namespace Jalvavel.Forms.Plm.Stock
             // On cancel, no need to query the back end when there was no data at all.
             if (!(this._disableCaseEvents && this._priceEnquiryDetailList is not null && this._priceEnquiryDetailList.InitialItemCount <= 0))
             {
-                var resultList = _context.StockMgrApiCaller.GetPriceEnquiryByIds(new HashSet<int> { this._idPriceEnquiry }, ZalneBex.Enums.Stock.PriceEnquiryExpandMode.Details, ZalneBex.Enums.Stock.PriceEnquiryDetailExpandMode.All, ZalneBex.Enums.Stock.PriceResponseExpandMode.Default);
+                var resultList = _context.StockMgrApiCaller.GetPriceEnquiryByIds(ZalneBex.Enums.Stock.PriceEnquiryExpandMode.Details, ZalneBex.Enums.Stock.PriceEnquiryDetailExpandMode.Full, ZalneBex.Enums.Stock.PriceResponseExpandMode.None, new HashSet<int> { this._idPriceEnquiry });
 
                 // The query asks for a single id, so only the first returned enquiry is used; a
                 // null result gives an empty list.
@@ -359,7 +359,7 @@ namespace Jalvavel.Forms.Plm.Stock
         {
             // The columns depend on whether the enquiry is in Asked status and on whether product
             // management is enabled.
-            BuildStockColumns.PriceEnquiryDetails(this.Form.dgvDetails, this._context.PriceEnquiry.Status == ZalneBex.Enums.Stock.PriceEnquiryStatusValue.Asked, this._context.IsProductManagementEnabled, ValvoNia.Base.Enums.Unite.none);
+            BuildStockColumns.PriceEnquiryDetails(this.Form.dgvDetails, this._context.PriceEnquiry.Status == ZalneBex.Enums.Stock.PriceEnquiryStatusValue.Sent, this._context.IsProductManagementEnabled, ValvoNia.Base.Enums.Unite.Undefined);
             if (this._context.CurrentFunction is not null)
             {
                 this.Form.dgvDetails.Function = this._context.CurrentFunction;
@@ -375,7 +375,7 @@ namespace Jalvavel.Forms.Plm.Stock
             base.Load();
             // Import is available only for an enquiry that already exists and whose status is not
             // Asked.
-            Form.btnImport.Enabled = !this.CreationMode && this._context.PriceEnquiry.Status != ZalneBex.Enums.Stock.PriceEnquiryStatusValue.Asked;
+            Form.btnImport.Enabled = !this.CreationMode && this._context.PriceEnquiry.Status != ZalneBex.Enums.Stock.PriceEnquiryStatusValue.Sent;
         }
 
         /// <summary>
@@ -548,7 +548,7 @@ namespace Jalvavel.Forms.Plm.Stock
             }
             else
             {
-                resultList = this._context.StockMgrApiCaller.GetPriceEnquiryByNumber(this.CpyId, this.Form.ecCle1.Text, ZalneBex.Enums.Stock.PriceEnquiryExpandMode.None, ZalneBex.Enums.Stock.PriceEnquiryDetailExpandMode.None, ZalneBex.Enums.Stock.PriceResponseExpandMode.Default);
+                resultList = this._context.StockMgrApiCaller.GetPriceEnquiryByNumber(this.CpyId, this.Form.ecCle1.Text, ZalneBex.Enums.Stock.PriceEnquiryExpandMode.None, ZalneBex.Enums.Stock.PriceEnquiryDetailExpandMode.None, ZalneBex.Enums.Stock.PriceResponseExpandMode.None);
             }
 
             return resultList is not null ? PriceEnquiryViewModelList.ToViewModelObjectList(new List<ZalneBex.Stock.IPriceEnquiryDto> { resultList }, false) : new PriceEnquiryViewModelList(false);
@@ -580,7 +580,7 @@ namespace Jalvavel.Forms.Plm.Stock
 
             // Import stays disabled while there are unsaved changes and for an enquiry in Asked
             // status.
-            Form.btnImport.Enabled = !this.IsSaveButtonEnabled() && this._context.PriceEnquiry.Status != ZalneBex.Enums.Stock.PriceEnquiryStatusValue.Asked;
+            Form.btnImport.Enabled = !this.IsSaveButtonEnabled() && this._context.PriceEnquiry.Status != ZalneBex.Enums.Stock.PriceEnquiryStatusValue.Sent;
         }
 
         protected override void OnOpenFormShown(SpFormManager<SpForm> formManager, ManagedForm managedForm)
@@ -607,7 +607,7 @@ namespace Jalvavel.Forms.Plm.Stock
 
                 // The lines are reloaded only when the import form reports an action; closing it
                 // with no action keeps the current grid.
-                if (fitm.LastAction is not Jalvavel.Forms.Data.FormStandardAction.None)
+                if (fitm.LastAction is not Jalvavel.Forms.Data.FormStandardAction.Undefined)
                 {
                     this.RefreshData();
                     this.OpenFormLastAction = fitm.LastAction;

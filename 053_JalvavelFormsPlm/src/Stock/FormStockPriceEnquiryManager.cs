@@ -81,7 +81,7 @@ namespace Jalvavel.Forms.Plm.Stock
         private void StbcProject_EntitiesListRequired(object sender, ElnoRa.SelectTextBox.EntitiesListRequiredEventArgs e)
         {
             // Only projects in execution or deferred can be picked.
-            const ZalneBex.Enums.ProjectManager.ProjectStatusFilter projectStatusFilter = ZalneBex.Enums.ProjectManager.ProjectStatusFilter.InExecution | ZalneBex.Enums.ProjectManager.ProjectStatusFilter.Deffered;
+            const ZalneBex.Enums.ProjectManager.ProjectStatusFilter projectStatusFilter = ZalneBex.Enums.ProjectManager.ProjectStatusFilter.Production | ZalneBex.Enums.ProjectManager.ProjectStatusFilter.ToProduce;
             List<ZalneBex.ProjectManager.IProjectDto> projectDtos = _stockPriceEnquiryContext.StockMgrApiCaller.GetProjectsList(CpyId, projectStatusFilter);
             e.Entities = ProjectViewModelList.ToViewModelObjectList(projectDtos, false);
         }
@@ -226,7 +226,7 @@ namespace Jalvavel.Forms.Plm.Stock
             if (e.Cancel == false)
             {
                 // Deletion goes through the batch API with a one-element id set.
-                _stockPriceEnquiryContext.StockMgrApiCaller.DeletePriceEnquiryByIds(new HashSet<int> { _priceEnquiryViewModel.Id });
+                _stockPriceEnquiryContext.StockMgrApiCaller.DeletePriceEnquiriesAndDetalsByIds(new HashSet<int> { _priceEnquiryViewModel.Id });
             }
         }
 
@@ -239,8 +239,8 @@ namespace Jalvavel.Forms.Plm.Stock
         {
             if (saveResult != null)
             {
-                DisableElementsIfInError(_priceEnquiryViewModel.Status == ZalneBex.Enums.Stock.PriceEnquiryStatusValue.InMis);
-                DisableBtnDelete = _priceEnquiryViewModel.Status == ZalneBex.Enums.Stock.PriceEnquiryStatusValue.InMis;
+                DisableElementsIfInError(_priceEnquiryViewModel.Status == ZalneBex.Enums.Stock.PriceEnquiryStatusValue.Closed);
+                DisableBtnDelete = _priceEnquiryViewModel.Status == ZalneBex.Enums.Stock.PriceEnquiryStatusValue.Closed;
                 Form.btnPriceEnquiryDetails.Enabled = true;
                 // Records the current supplier choice as the state that Cancel reverts to, so a
                 // later cancel does not undo suppliers that have just been saved.
@@ -289,8 +289,8 @@ namespace Jalvavel.Forms.Plm.Stock
         {
             base.AfterCancel();
             Form.cbStatus.SelectedValue = _priceEnquiryViewModel.IntStatus;
-            DisableElementsIfInError(_priceEnquiryViewModel.Status == ZalneBex.Enums.Stock.PriceEnquiryStatusValue.InMis);
-            DisableBtnDelete = _priceEnquiryViewModel.Status == ZalneBex.Enums.Stock.PriceEnquiryStatusValue.InMis;
+            DisableElementsIfInError(_priceEnquiryViewModel.Status == ZalneBex.Enums.Stock.PriceEnquiryStatusValue.Closed);
+            DisableBtnDelete = _priceEnquiryViewModel.Status == ZalneBex.Enums.Stock.PriceEnquiryStatusValue.Closed;
             // Restores the supplier lists to the choice recorded at the last save or load.
             Form.suppliersSelectorControl.Revert();
         }
@@ -405,7 +405,7 @@ namespace Jalvavel.Forms.Plm.Stock
         {
             base.New(entity1, newEntityName);
             SetCpyId(entity1);
-            SelectItemAsync(ZalneBex.Enums.Stock.PriceEnquiryStatusValue.NewEntry);
+            SelectItemAsync(ZalneBex.Enums.Stock.PriceEnquiryStatusValue.Pending);
             this._priceEnquiryViewModel = new PriceEnquiryViewModel(new PriceEnquiryDto())
             {
                 CompanyId = CpyId,
@@ -421,7 +421,7 @@ namespace Jalvavel.Forms.Plm.Stock
             // Reloads the enquiry with its contract and project expanded, only to refresh
             // HasDetails and HasPriceResponse. These flags drive the export button and the delete
             // warning. If the read returns nothing, both flags fall back to false.
-            var priceEnquiryList = _stockPriceEnquiryContext.StockMgrApiCaller.GetPriceEnquiryByIds(new HashSet<int> { _stockPriceEnquiryContext.PriceEnquiry.Id }, ZalneBex.Enums.Stock.PriceEnquiryExpandMode.Contract | ZalneBex.Enums.Stock.PriceEnquiryExpandMode.Project);
+            var priceEnquiryList = _stockPriceEnquiryContext.StockMgrApiCaller.GetPriceEnquiryByIds(ZalneBex.Enums.Stock.PriceEnquiryExpandMode.HasDetails | ZalneBex.Enums.Stock.PriceEnquiryExpandMode.HasPriceResponse, ZalneBex.Enums.Stock.PriceEnquiryDetailExpandMode.None, ZalneBex.Enums.Stock.PriceResponseExpandMode.None, new HashSet<int> { _stockPriceEnquiryContext.PriceEnquiry.Id });
             var priceEnquiry = priceEnquiryList?.FirstOrDefault();
             _stockPriceEnquiryContext.PriceEnquiry.HasDetails = priceEnquiry?.HasDetails ?? false;
             _stockPriceEnquiryContext.PriceEnquiry.HasPriceResponse = priceEnquiry?.HasPriceResponse ?? false;
@@ -429,8 +429,8 @@ namespace Jalvavel.Forms.Plm.Stock
             // An enquiry in the InMis status is shown read-only and cannot be deleted. The same
             // rule is applied again after save and after cancel, so the status the user just
             // changed is respected.
-            DisableElementsIfInError(_priceEnquiryViewModel.Status == ZalneBex.Enums.Stock.PriceEnquiryStatusValue.InMis);
-            DisableBtnDelete = _priceEnquiryViewModel.Status == ZalneBex.Enums.Stock.PriceEnquiryStatusValue.InMis;
+            DisableElementsIfInError(_priceEnquiryViewModel.Status == ZalneBex.Enums.Stock.PriceEnquiryStatusValue.Closed);
+            DisableBtnDelete = _priceEnquiryViewModel.Status == ZalneBex.Enums.Stock.PriceEnquiryStatusValue.Closed;
         }
 
         protected override void BeforeClose(CancelEventArgs e)
@@ -524,7 +524,7 @@ namespace Jalvavel.Forms.Plm.Stock
                 {
                     priceEnquiryDto = _stockPriceEnquiryContext.StockMgrApiCaller.GetPriceEnquiryByNumber(
                         CpyId,
-                        Form.ecCle1.Text
+                        Form.ecCle1.Text, ZalneBex.Enums.Stock.PriceEnquiryExpandMode.None, ZalneBex.Enums.Stock.PriceEnquiryDetailExpandMode.None, ZalneBex.Enums.Stock.PriceResponseExpandMode.None
                     );
                 }
             }

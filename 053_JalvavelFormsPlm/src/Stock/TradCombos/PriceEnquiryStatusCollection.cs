@@ -14,9 +14,9 @@ namespace Jalvavel.Forms.Plm.Stock.TradCombos
 		{
 			var collection = new PriceEnquiryStatusCollection();
 
-			collection.AddNewItem((int)PriceEnquiryStatusValue.Created, PriceEnquiryStatusValue.Created.GetTradEnumKeyWord());
+			collection.AddNewItem((int)PriceEnquiryStatusValue.Pending, PriceEnquiryStatusValue.Pending.GetTradEnumKeyWord());
 			collection.AddNewItem((int)PriceEnquiryStatusValue.Sent, PriceEnquiryStatusValue.Sent.GetTradEnumKeyWord());
-			collection.AddNewItem((int)PriceEnquiryStatusValue.Canceled, PriceEnquiryStatusValue.Canceled.GetTradEnumKeyWord());
+			collection.AddNewItem((int)PriceEnquiryStatusValue.Closed, PriceEnquiryStatusValue.Closed.GetTradEnumKeyWord());
 
 			return collection;
 		}
@@ -31,17 +31,17 @@ namespace Jalvavel.Forms.Plm.Stock.TradCombos
 
 			switch (status)
 			{
-				case PriceEnquiryStatusValue.Created:
-					collection.AddNewItem((int)PriceEnquiryStatusValue.Created, PriceEnquiryStatusValue.Created.GetTradEnumKeyWord());
+				case PriceEnquiryStatusValue.Pending:
+					collection.AddNewItem((int)PriceEnquiryStatusValue.Pending, PriceEnquiryStatusValue.Pending.GetTradEnumKeyWord());
 					collection.AddNewItem((int)PriceEnquiryStatusValue.Sent, PriceEnquiryStatusValue.Sent.GetTradEnumKeyWord());
-					collection.AddNewItem((int)PriceEnquiryStatusValue.Canceled, PriceEnquiryStatusValue.Canceled.GetTradEnumKeyWord());
+					collection.AddNewItem((int)PriceEnquiryStatusValue.Closed, PriceEnquiryStatusValue.Closed.GetTradEnumKeyWord());
 					break;
 				case PriceEnquiryStatusValue.Sent:
 					collection.AddNewItem((int)PriceEnquiryStatusValue.Sent, PriceEnquiryStatusValue.Sent.GetTradEnumKeyWord());
-					collection.AddNewItem((int)PriceEnquiryStatusValue.Canceled, PriceEnquiryStatusValue.Canceled.GetTradEnumKeyWord());
+					collection.AddNewItem((int)PriceEnquiryStatusValue.Closed, PriceEnquiryStatusValue.Closed.GetTradEnumKeyWord());
 					break;
-				case PriceEnquiryStatusValue.Canceled:
-					collection.AddNewItem((int)PriceEnquiryStatusValue.Canceled, PriceEnquiryStatusValue.Canceled.GetTradEnumKeyWord());
+				case PriceEnquiryStatusValue.Closed:
+					collection.AddNewItem((int)PriceEnquiryStatusValue.Closed, PriceEnquiryStatusValue.Closed.GetTradEnumKeyWord());
 					break;
 			}
 
