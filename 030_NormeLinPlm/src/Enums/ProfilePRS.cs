@@ -13,5 +13,8 @@ namespace NormeLin.Plm.Enums
         Q = 6,
         T = 7,
         U = 8,
+        // Other-version names that 053's PRS builder (FormBuildPRSManager) groups with the I/T and the angle formats (dissymmetric I, Z); no letter is pinned to them: chosen.
+        IFormeDissymetrique = 9,
+        ZForme = 10,
     }
 }

@@ -302,7 +302,7 @@ namespace Jalvavel.Forms.Plm.BuildPRS
             this.dgvAme.SupportFiltering = false;
             this.dgvAme.SupportMove = false;
             this.dgvAme.TabIndex = 0;
-            this.dgvAme.TradContext = ElnoRa.SP_DataGridView.TRAD.AUTO;
+            this.dgvAme.TradContext = 0;
             this.dgvAme.VirtualMode = false;
             // 
             // epAileS
@@ -380,7 +380,7 @@ namespace Jalvavel.Forms.Plm.BuildPRS
             this.dgvAileSup.SupportFiltering = false;
             this.dgvAileSup.SupportMove = false;
             this.dgvAileSup.TabIndex = 0;
-            this.dgvAileSup.TradContext = ElnoRa.SP_DataGridView.TRAD.AUTO;
+            this.dgvAileSup.TradContext = 0;
             this.dgvAileSup.VirtualMode = false;
             // 
             // epAileI
@@ -459,7 +459,7 @@ namespace Jalvavel.Forms.Plm.BuildPRS
             this.dgvAileInf.SupportFiltering = false;
             this.dgvAileInf.SupportMove = false;
             this.dgvAileInf.TabIndex = 0;
-            this.dgvAileInf.TradContext = ElnoRa.SP_DataGridView.TRAD.AUTO;
+            this.dgvAileInf.TradContext = 0;
             this.dgvAileInf.VirtualMode = false;
             // 
             // epAmeA
@@ -537,7 +537,7 @@ namespace Jalvavel.Forms.Plm.BuildPRS
             this.dgvAmeArriere.SupportFiltering = false;
             this.dgvAmeArriere.SupportMove = false;
             this.dgvAmeArriere.TabIndex = 0;
-            this.dgvAmeArriere.TradContext = ElnoRa.SP_DataGridView.TRAD.AUTO;
+            this.dgvAmeArriere.TradContext = 0;
             this.dgvAmeArriere.VirtualMode = false;
             // 
             // panelEx1
@@ -1109,7 +1109,7 @@ namespace Jalvavel.Forms.Plm.BuildPRS
             // 
             this.LabelKey1 = "Designation 1 :";
             this.Name = "FormBuildPRS";
-            this.PnlRechercheVisible = ValvoNia.Base.Enums.PnlRechercheStatus.Cachée;
+            this.PnlRechercheVisible = ValvoNia.Base.Enums.PnlRechercheStatus.Masque;
             this.Size = new System.Drawing.Size(1143, 734);
             this.Controls.SetChildIndex(this.toolBarDockSiteBottom, 0);
             this.Controls.SetChildIndex(this.toolBarDockSiteTop, 0);

@@ -27,6 +27,7 @@ using ProfilePRS = NormeLin.Plm.Enums.ProfilePRS;
 using ProfilePRSItem = Jalvavel.Forms.Plm.TradCombos.ProfilePRS;
 using ProfileTypeCollection = ValvoNia.Base.TradCombos.ProfileTypeCollection;
 using ToolsMath = ValvoNia.Base.Tools.Math;
+using Usinage = ValvoNia.Base.Enums.Usinage;
 
 namespace Jalvavel.Forms.Plm.BuildPRS {
     /// <summary>
@@ -334,25 +335,25 @@ namespace Jalvavel.Forms.Plm.BuildPRS {
             m_RestoreCurrentRowOnDataGridView = m_MainRow.PCE_ID.ToInt32();
             PartsOfPRS tmpDataGridOfFocusEdit = m_DatagridOnEdit;
             switch (tmpDataGridOfFocusEdit) {
-                case PartsOfPRS.Arriere: {
+                case PartsOfPRS.Web: {
                     if (form.dgvAme.CurrentRow != null) {
                         m_RestoreCurrentRowIndex = form.dgvAme.CurrentRow.Index;
                     }
                     break;
                 }
-                case PartsOfPRS.Superieur: {
+                case PartsOfPRS.TopFlange: {
                     if (form.dgvAileSup.CurrentRow != null) {
                         m_RestoreCurrentRowIndex = form.dgvAileSup.CurrentRow.Index;
                     }
                     break;
                 }
-                case PartsOfPRS.Arrivee: {
+                case PartsOfPRS.BackWeb: {
                     if (form.dgvAmeArriere.CurrentRow != null) {
                         m_RestoreCurrentRowIndex = form.dgvAmeArriere.CurrentRow.Index;
                     }
                     break;
                 }
-                case PartsOfPRS.Inferieur: {
+                case PartsOfPRS.BottomFlange: {
                     if (form.dgvAileInf.CurrentRow != null) {
                         m_RestoreCurrentRowIndex = form.dgvAileInf.CurrentRow.Index;
                     }
@@ -413,10 +414,10 @@ namespace Jalvavel.Forms.Plm.BuildPRS {
         /// Crée les collections des sous-éléments du PRS et les rattache aux datagrids
         /// </summary>
         private void LoadPartViewCollections() {
-            m_AmeCollection = new SubAssemblyLevelRowCollection(m_MainRow, PartsOfPRS.Arriere);
-            m_AileSuperieureCollection = new SubAssemblyLevelRowCollection(m_MainRow, PartsOfPRS.Superieur);
-            m_AmeArriereCollection = new SubAssemblyLevelRowCollection(m_MainRow, PartsOfPRS.Arrivee);
-            m_AileInferieureCollection = new SubAssemblyLevelRowCollection(m_MainRow, PartsOfPRS.Inferieur);
+            m_AmeCollection = new SubAssemblyLevelRowCollection(m_MainRow, PartsOfPRS.Web);
+            m_AileSuperieureCollection = new SubAssemblyLevelRowCollection(m_MainRow, PartsOfPRS.TopFlange);
+            m_AmeArriereCollection = new SubAssemblyLevelRowCollection(m_MainRow, PartsOfPRS.BackWeb);
+            m_AileInferieureCollection = new SubAssemblyLevelRowCollection(m_MainRow, PartsOfPRS.BottomFlange);
             form.dgvAme.DataSource = m_AmeCollection;
             form.dgvAileSup.DataSource = m_AileSuperieureCollection;
             form.dgvAmeArriere.DataSource = m_AmeArriereCollection;
@@ -496,17 +497,17 @@ namespace Jalvavel.Forms.Plm.BuildPRS {
         private void RefreshTbPRS_Perso() {
             if (m_CurrentProfilPRS != null) {
                 form.pbPRS.Image = m_CurrentProfilPRS.ImagePRS.ResizeImage(new Size(200, 200));
-                form.epAileI.Visible = m_CurrentProfilPRS.PartsOfPRS.Contains(PartsOfPRS.Inferieur);
-                form.epAileS.Visible = m_CurrentProfilPRS.PartsOfPRS.Contains(PartsOfPRS.Superieur);
-                form.epAmeA.Visible = m_CurrentProfilPRS.PartsOfPRS.Contains(PartsOfPRS.Arrivee);
-                form.lbl1.Enabled = m_CurrentProfilPRS.ChampsPRS.Contains(ChampsPRS.AileInferieure);
-                form.tbmPRF_PRS1.Enabled = m_CurrentProfilPRS.ChampsPRS.Contains(ChampsPRS.AileInferieure);
-                form.lbl2.Enabled = m_CurrentProfilPRS.ChampsPRS.Contains(ChampsPRS.AileInfSuperieure);
-                form.tbmPRF_PRS2.Enabled = m_CurrentProfilPRS.ChampsPRS.Contains(ChampsPRS.AileInfSuperieure);
-                form.lbl3.Enabled = m_CurrentProfilPRS.ChampsPRS.Contains(ChampsPRS.Ame);
-                form.tbmPRF_PRS3.Enabled = m_CurrentProfilPRS.ChampsPRS.Contains(ChampsPRS.Ame);
-                form.lbl4.Enabled = m_CurrentProfilPRS.ChampsPRS.Contains(ChampsPRS.AileSuperieure);
-                form.tbmPRF_PRS4.Enabled = m_CurrentProfilPRS.ChampsPRS.Contains(ChampsPRS.AileSuperieure);
+                form.epAileI.Visible = m_CurrentProfilPRS.PartsOfPRS.Contains(PartsOfPRS.BottomFlange);
+                form.epAileS.Visible = m_CurrentProfilPRS.PartsOfPRS.Contains(PartsOfPRS.TopFlange);
+                form.epAmeA.Visible = m_CurrentProfilPRS.PartsOfPRS.Contains(PartsOfPRS.BackWeb);
+                form.lbl1.Enabled = m_CurrentProfilPRS.ChampsPRS.Contains(ChampsPRS.val1);
+                form.tbmPRF_PRS1.Enabled = m_CurrentProfilPRS.ChampsPRS.Contains(ChampsPRS.val1);
+                form.lbl2.Enabled = m_CurrentProfilPRS.ChampsPRS.Contains(ChampsPRS.val2);
+                form.tbmPRF_PRS2.Enabled = m_CurrentProfilPRS.ChampsPRS.Contains(ChampsPRS.val2);
+                form.lbl3.Enabled = m_CurrentProfilPRS.ChampsPRS.Contains(ChampsPRS.val3);
+                form.tbmPRF_PRS3.Enabled = m_CurrentProfilPRS.ChampsPRS.Contains(ChampsPRS.val3);
+                form.lbl4.Enabled = m_CurrentProfilPRS.ChampsPRS.Contains(ChampsPRS.val4);
+                form.tbmPRF_PRS4.Enabled = m_CurrentProfilPRS.ChampsPRS.Contains(ChampsPRS.val4);
                 m_MainRow.PRF_CAT = m_CurrentProfilPRS.ProfileCategory.ToString();
             }
         }
@@ -848,22 +849,22 @@ namespace Jalvavel.Forms.Plm.BuildPRS {
             m_ProfileRow.PRF_PRS3 = form.tbmPRF_PRS3.Enabled ? form.tbmPRF_PRS3.SP_Val : 0.0;
             m_ProfileRow.PRF_PRS4 = form.tbmPRF_PRS4.Enabled ? form.tbmPRF_PRS4.SP_Val : 0.0;
             switch (m_CurrentProfilPRS.ProfilePRSValue) {
-                case ProfilePRS.IForme:
-                case ProfilePRS.TForme:
+                case ProfilePRS.H:
+                case ProfilePRS.T:
                 case ProfilePRS.IFormeDissymetrique: {
                     m_ProfileRow.PRF_E = m_MaxThicknesses[1];
                     break;
                 }
-                case ProfilePRS.UForme:
-                case ProfilePRS.ProfileFerme:
-                case ProfilePRS.Omega: {
+                case ProfilePRS.U:
+                case ProfilePRS.B:
+                case ProfilePRS.O: {
                     m_ProfileRow.PRF_C = m_MaxWidths[1];
                     m_ProfileRow.PRF_E = m_MaxThicknesses[1];
                     m_ProfileRow.PRF_B = m_MaxWidths[2];
                     m_ProfileRow.PRF_E1 = m_MaxThicknesses[2];
                     break;
                 }
-                case ProfilePRS.Cornieres:
+                case ProfilePRS.L:
                 case ProfilePRS.ZForme: {
                     m_ProfileRow.PRF_B1 = m_MaxWidths[1];
                     m_ProfileRow.PRF_E = m_MaxThicknesses[1];
@@ -960,7 +961,7 @@ namespace Jalvavel.Forms.Plm.BuildPRS {
         /// </summary>
         private void MvCell() {
             switch (m_DatagridOnEdit) {
-                case PartsOfPRS.Arriere: {
+                case PartsOfPRS.Web: {
                     if (form.dgvAme.CurrentRow != null) {
                         form.dgvAme.CurrentCell = form.dgvAme.CurrentRow.Cells["PCE_NAM"];
                     }
@@ -974,7 +975,7 @@ namespace Jalvavel.Forms.Plm.BuildPRS {
                     }
                     break;
                 }
-                case PartsOfPRS.Superieur: {
+                case PartsOfPRS.TopFlange: {
                     if (form.dgvAileSup.CurrentRow != null) {
                         form.dgvAileSup.CurrentCell = form.dgvAileSup.CurrentRow.Cells["PCE_NAM"];
                     }
@@ -989,7 +990,7 @@ namespace Jalvavel.Forms.Plm.BuildPRS {
                     }
                     break;
                 }
-                case PartsOfPRS.Arrivee: {
+                case PartsOfPRS.BackWeb: {
                     if (form.dgvAmeArriere.CurrentRow != null) {
                         form.dgvAmeArriere.CurrentCell = form.dgvAmeArriere.CurrentRow.Cells["PCE_NAM"];
                     }
@@ -1003,7 +1004,7 @@ namespace Jalvavel.Forms.Plm.BuildPRS {
                     }
                     break;
                 }
-                case PartsOfPRS.Inferieur: {
+                case PartsOfPRS.BottomFlange: {
                     if (form.dgvAileInf.CurrentRow != null) {
                         form.dgvAileInf.CurrentCell = form.dgvAileInf.CurrentRow.Cells["PCE_NAM"];
                     }
@@ -1027,19 +1028,19 @@ namespace Jalvavel.Forms.Plm.BuildPRS {
             if (editingItem == "PCE_NAM") {
                 DbSearchTextBoxColumn editingCell = null;
                 switch (m_DatagridOnEdit) {
-                    case PartsOfPRS.Arriere:
+                    case PartsOfPRS.Web:
                         editingCell = (DbSearchTextBoxColumn)form.dgvAme.Columns[index];
                         break;
 
-                    case PartsOfPRS.Superieur:
+                    case PartsOfPRS.TopFlange:
                         editingCell = (DbSearchTextBoxColumn)form.dgvAileSup.Columns[index];
                         break;
 
-                    case PartsOfPRS.Inferieur:
+                    case PartsOfPRS.BottomFlange:
                         editingCell = (DbSearchTextBoxColumn)form.dgvAileInf.Columns[index];
                         break;
 
-                    case PartsOfPRS.Arrivee:
+                    case PartsOfPRS.BackWeb:
                         editingCell = (DbSearchTextBoxColumn)form.dgvAmeArriere.Columns[index];
                         break;
                 }
@@ -1077,7 +1078,7 @@ namespace Jalvavel.Forms.Plm.BuildPRS {
         /// </summary>
         private void DgvAmeClickBtnNewInDataBase(object sender, EventArgs e) {
             if (form.dgvAme.EditGrid) {
-                m_DatagridOnEdit = PartsOfPRS.Arriere;
+                m_DatagridOnEdit = PartsOfPRS.Web;
                 MvCell();
             }
         }
@@ -1087,7 +1088,7 @@ namespace Jalvavel.Forms.Plm.BuildPRS {
         /// </summary>
         private void DgvAileSupClickBtnNewInDataBase(object sender, EventArgs e) {
             if (form.dgvAileSup.EditGrid) {
-                m_DatagridOnEdit = PartsOfPRS.Superieur;
+                m_DatagridOnEdit = PartsOfPRS.TopFlange;
                 MvCell();
             }
         }
@@ -1097,7 +1098,7 @@ namespace Jalvavel.Forms.Plm.BuildPRS {
         /// </summary>
         private void DgvAmeArriereClickBtnNewInDataBase(object sender, EventArgs e) {
             if (form.dgvAmeArriere.EditGrid) {
-                m_DatagridOnEdit = PartsOfPRS.Arrivee;
+                m_DatagridOnEdit = PartsOfPRS.BackWeb;
                 MvCell();
             }
         }
@@ -1107,7 +1108,7 @@ namespace Jalvavel.Forms.Plm.BuildPRS {
         /// </summary>
         private void DgvAileInfClickBtnNewInDataBase(object sender, EventArgs e) {
             if (form.dgvAileInf.EditGrid) {
-                m_DatagridOnEdit = PartsOfPRS.Inferieur;
+                m_DatagridOnEdit = PartsOfPRS.BottomFlange;
                 MvCell();
             }
         }
@@ -1122,7 +1123,7 @@ namespace Jalvavel.Forms.Plm.BuildPRS {
         /// Action sur le clic quand le dgvAme est en edition
         /// </summary>
         private void Ame_CellBeginEdit(object sender, DataGridViewCellCancelEventArgs e) {
-            m_DatagridOnEdit = PartsOfPRS.Arriere;
+            m_DatagridOnEdit = PartsOfPRS.Web;
             FillEditItem(e.ColumnIndex, form.dgvAme.Columns[e.ColumnIndex].DataPropertyName);
         }
 
@@ -1130,7 +1131,7 @@ namespace Jalvavel.Forms.Plm.BuildPRS {
         /// Action sur le clic quand le dgvAileSup est en edition
         /// </summary>
         private void AileSup_CellBeginEdit(object sender, DataGridViewCellCancelEventArgs e) {
-            m_DatagridOnEdit = PartsOfPRS.Superieur;
+            m_DatagridOnEdit = PartsOfPRS.TopFlange;
             FillEditItem(e.ColumnIndex, form.dgvAileSup.Columns[e.ColumnIndex].DataPropertyName);
         }
 
@@ -1138,7 +1139,7 @@ namespace Jalvavel.Forms.Plm.BuildPRS {
         /// Action sur le clic quand le dgvAmeArriere est en edition
         /// </summary>
         private void AmeArriere_CellBeginEdit(object sender, DataGridViewCellCancelEventArgs e) {
-            m_DatagridOnEdit = PartsOfPRS.Arrivee;
+            m_DatagridOnEdit = PartsOfPRS.BackWeb;
             FillEditItem(e.ColumnIndex, form.dgvAmeArriere.Columns[e.ColumnIndex].DataPropertyName);
         }
 
@@ -1146,7 +1147,7 @@ namespace Jalvavel.Forms.Plm.BuildPRS {
         /// Action sur le clic quand le dgvAileInf est en edition
         /// </summary>
         private void AileInf_CellBeginEdit(object sender, DataGridViewCellCancelEventArgs e) {
-            m_DatagridOnEdit = PartsOfPRS.Inferieur;
+            m_DatagridOnEdit = PartsOfPRS.BottomFlange;
             FillEditItem(e.ColumnIndex, form.dgvAileInf.Columns[e.ColumnIndex].DataPropertyName);
         }
 
@@ -1240,7 +1241,7 @@ namespace Jalvavel.Forms.Plm.BuildPRS {
                         if (m_CurrentProfilPRS.PartsOfPRS.Contains(arrayOfParts[DatagridIndice]))
                             continue;
                         switch (arrayOfParts[DatagridIndice]) {
-                            case PartsOfPRS.Inferieur: {
+                            case PartsOfPRS.BottomFlange: {
                                 if (form.dgvAileInf.Rows.Count > 1) {
                                     var pceIdOfSelectedRow = (form.dgvAileInf.Rows[0].DataBoundItem as PartView_Row).PCE_ID.ToInt32();
 
@@ -1258,7 +1259,7 @@ namespace Jalvavel.Forms.Plm.BuildPRS {
                                 }
                                 break;
                             }
-                            case PartsOfPRS.Arrivee: {
+                            case PartsOfPRS.BackWeb: {
                                 if (form.dgvAmeArriere.Rows.Count > 1) {
                                     var pceIdOfSelectedRow = (form.dgvAmeArriere.Rows[0].DataBoundItem as PartView_Row).PCE_ID.ToInt32();
 
@@ -1290,16 +1291,16 @@ namespace Jalvavel.Forms.Plm.BuildPRS {
         /// </summary>
         private (double, double) ComputeOMS_WeightVerifyDirection(PartsOfPRS subElementType) {
             switch (subElementType) {
-                case PartsOfPRS.Arriere:
+                case PartsOfPRS.Web:
                     return (m_Weights[0], m_Surfaces[0]);
 
-                case PartsOfPRS.Superieur:
+                case PartsOfPRS.TopFlange:
                     return (m_Weights[1], m_Surfaces[1]);
 
-                case PartsOfPRS.Inferieur:
+                case PartsOfPRS.BottomFlange:
                     return (m_Weights[2], m_Surfaces[2]);
 
-                case PartsOfPRS.Arrivee:
+                case PartsOfPRS.BackWeb:
                     return (m_Weights[3], m_Surfaces[3]);
 
                 default:

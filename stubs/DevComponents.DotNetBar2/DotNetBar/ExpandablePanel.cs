@@ -44,5 +44,8 @@ namespace DevComponents.DotNetBar
 
         /// <summary>The button of the title bar that opens and closes the panel.</summary>
         public System.Windows.Forms.Control ExpandButton { get; } = new System.Windows.Forms.Control();
+
+        /// <summary>Whether the title bar shows the button that opens and closes the panel.</summary>
+        public bool ExpandButtonVisible { get; set; } = true;
     }
 }
