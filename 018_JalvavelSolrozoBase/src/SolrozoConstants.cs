@@ -1027,6 +1027,10 @@ namespace Jalvavel.Solrozo.Base{
       TubeLogic,
       // Other-version member that the 4.1.3 CAM wrapper (042) names; own value (chosen: the next after TubeLogic).
       MULTITUB,
+      // Other-version member that the 4.1.2 R1 CAM wrapper (178) names; own value (chosen: the next after MULTITUB).
+      HYBRID,
+      // Other-version member that the 4.1.0 CAM wrapper (067) names; own value (chosen: the next after HYBRID).
+      Tube,
     }
     public enum TrapDoorType {
       Manual = 10,

@@ -6,5 +6,7 @@ namespace ARsc40
         public string Title { get; set; }
         public object Value { get; set; }
         public object GetValue() => Value;
+        /// <summary>The parameter's default value (the 4.1.0 resource editor (067) reads a techno parameter's so).</summary>
+        public object DefaultValue() => Value;
     }
 }

@@ -17,6 +17,15 @@ namespace ARsc40
 
         public object GetParameterValue(string key) => Parameters.TryGetValue(key, out var value) ? value : null;
 
+        /// <summary>The techno's user parameters by name.</summary>
+        public Dictionary<string, object> UserParameters { get; } = new Dictionary<string, object>();
+
+        /// <summary>A techno parameter as an entity holding its default value; null when the techno holds none of that name.</summary>
+        public Parameter GetParameterEntity(string key) => Parameters.TryGetValue(key, out var value) ? new Parameter { Title = key, Value = value } : null;
+
+        /// <summary>A user parameter as an entity holding its default value; null when the techno holds none of that name.</summary>
+        public Parameter GetParameterUserEntity(string key) => UserParameters.TryGetValue(key, out var value) ? new Parameter { Title = key, Value = value } : null;
+
         public TechnoOption GetOptionValue(string key) => Options.TryGetValue(key, out var option) ? option : null;
     }
 }

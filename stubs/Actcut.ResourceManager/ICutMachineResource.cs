@@ -3,7 +3,7 @@ using Wpm.Implement.Manager;
 
 namespace Actcut.ResourceManager
 {
-    public interface ICutMachineResource
+    public interface ICutMachineResource : IMachine
     {
         MachineResourceModel MachineResourceModel { get; }
         Evacuation Evacuation { get; }

@@ -36,5 +36,7 @@ namespace Jalvavel.Solrozo.Base.Model
         Diameter,
         Strictly,
         TypeDiameterOneOption,
+        // Other-version member that the 4.1.0 CAM wrapper (067) gives the tools it reads from a machine; own value (chosen).
+        MainCode,
     }
 }

@@ -165,7 +165,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
             var oldValue = resource.GetSimpleParameterValue(paramNameInDataBase);
 
             if (oldValue != null && !string.IsNullOrEmpty(oldValue.ToString()))
-                return MachineParameterStatus.Ok;
+                return MachineParameterStatus.OK;
 
             var techno = machine.Techno;
             object defaultValue = techno?.GetParameterEntity(paramNameInTechno)?.DefaultValue();
@@ -190,7 +190,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
                             // saved, and that resource is saved at once.
                             SetBasicMachineParameter(null, paramNameInDataBase, defaultValue);
 
-                            return MachineParameterStatus.FixingError;
+                            return MachineParameterStatus.Created;
                         }
                     }
                     else // Write the default value
@@ -198,14 +198,14 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
                         SetBasicMachineParameter(resource, paramNameInDataBase, defaultValue);
                         // This branch writes the value but leaves saving to the caller, which
                         // saves the resource when it sees NeedToAddAndSetParameter.
-                        return MachineParameterStatus.NeedToAddAndSetParameter;
+                        return MachineParameterStatus.Fixed;
                     }
                 }
 
-                return MachineParameterStatus.NeedToSetParameter;
+                return MachineParameterStatus.ToFix;
             }
 
-            return MachineParameterStatus.Ok;
+            return MachineParameterStatus.OK;
         }
 
         /// <summary>
@@ -275,7 +275,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
                             if (defaultValue != null)
                                 SetBasicMachineParameter(null, paramNameInDbMdb, defaultValue);
 
-                            return MachineParameterStatus.FixingError;
+                            return MachineParameterStatus.Created;
                         }
                     }
                     else // Write the default value
@@ -283,13 +283,13 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
                         // The parameter exists but has no value. The value written here may be
                         // null, and the caller is expected to save and then apply its own default.
                         SetBasicMachineParameter(resource, paramNameInDbMdb, defaultValue);
-                        return MachineParameterStatus.NeedToAddAndSetParameter;
+                        return MachineParameterStatus.Fixed;
                     }
                 }
 
-                return MachineParameterStatus.NeedToSetParameter;
+                return MachineParameterStatus.ToFix;
             }
-            return MachineParameterStatus.Ok;
+            return MachineParameterStatus.OK;
         }
 
         /// <summary>
@@ -569,7 +569,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
 
                 foreach (var toolType in toolTypes)
                 {
-                    var listOfActcutToolCodes = SolrozoConstants.ToolCodes.GetByType(toolType);
+                    var listOfActcutToolCodes = Jalvavel.Solrozo.Base.SolrozoConstants.ToolCodes.GetByType(toolType);
                     if (listOfActcutToolCodes != null && listOfActcutToolCodes.Count > 0)
                     {
                         foreach (var actcutToolCodes in listOfActcutToolCodes)
@@ -626,7 +626,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
 
 
                             // TechnoType is read from the new list, not from the machine.
-                            if (tmpList.TechnoType != SolrozoConstants.TechnoType.Tube)
+                            if (tmpList.TechnoType != Jalvavel.Solrozo.Base.SolrozoConstants.TechnoType.Tube)
                                 tmpParams.DefaultGap = GetParameter(cutMachineResource, themIe, materialSet, SolrozoConstants.Storage.Parameter.DefaultGap);
 
                             tmpParams.EdgeGapLeft = GetParameter(cutMachineResource, themIe, materialSet, SolrozoConstants.Storage.Parameter.EdgeGapLeft);
@@ -720,14 +720,14 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
 
                 var checkParameterResult = CheckBasicMachineParameter(fixError, machine, resource, SolrozoConstants.Storage.Turret.NumberOfCells, SolrozoConstants.Storage.ParameterMdb.Turret.NumberOfCells, "Number of cells");
 
-                if (checkParameterResult == MachineParameterStatus.NeedToAddAndSetParameter)
+                if (checkParameterResult == MachineParameterStatus.Fixed)
                 {
                     result = true;
 
                     if (fixError)
                         resource.Save();
                 }
-                else if (checkParameterResult == MachineParameterStatus.FixingError)
+                else if (checkParameterResult == MachineParameterStatus.Created)
                 {
                     result = true;
                 }
@@ -795,7 +795,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
                     #endregion
 
                     #region User parameters
-                    checkParameterResult = MachineParameterStatus.Ok;
+                    checkParameterResult = MachineParameterStatus.OK;
 
                     var hasSetOnce = false;
                     var listOfParameters = new Dictionary<string, object>();
@@ -811,7 +811,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
 
                                 checkParameterResult = CheckMachineUserYmlParam(fixError, machine, resource, functionnalityName, functionnalityDescription, MachineParameterType.Bool, null);
 
-                                if (checkParameterResult == MachineParameterStatus.NeedToAddAndSetParameter)
+                                if (checkParameterResult == MachineParameterStatus.Fixed)
                                 {
                                     result = true;
 
@@ -824,7 +824,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
                                         listOfParameters.Add(functionnalityName, false);
                                     }
                                 }
-                                else if (checkParameterResult == MachineParameterStatus.FixingError)
+                                else if (checkParameterResult == MachineParameterStatus.Created)
                                 {
                                     result = true;
 
@@ -842,7 +842,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
 
                             checkParameterResult = CheckMachineUserYmlParam(fixError, machine, resource, key, description, parameterType, null);
 
-                            if (checkParameterResult == MachineParameterStatus.NeedToAddAndSetParameter)
+                            if (checkParameterResult == MachineParameterStatus.Fixed)
                             {
                                 result = true;
 
@@ -856,7 +856,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
                                     listOfParameters.Add(key, parameter.Attributes["Default"].Value);
                                 }
                             }
-                            else if (checkParameterResult == MachineParameterStatus.FixingError || checkParameterResult == MachineParameterStatus.NeedToSetParameter)
+                            else if (checkParameterResult == MachineParameterStatus.Created || checkParameterResult == MachineParameterStatus.ToFix)
                             {
                                 result = true;
 
@@ -924,7 +924,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
 
                 foreach (var item in toolTypes)
                 {
-                    var listOfToolCodes = SolrozoConstants.ToolCodes.GetByType(item);
+                    var listOfToolCodes = Jalvavel.Solrozo.Base.SolrozoConstants.ToolCodes.GetByType(item);
 
                     if (listOfToolCodes != null && listOfToolCodes.Count > 0)
                     {

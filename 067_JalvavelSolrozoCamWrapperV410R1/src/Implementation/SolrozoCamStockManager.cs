@@ -21,7 +21,7 @@ using ISolrozoCamEntity = Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam.IEntit
 
 namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
 {
-    public class SolrozoCamStockManager : SolrozoCamBase, ISolrozoCamStockManager
+    public partial class SolrozoCamStockManager : SolrozoCamBase, ISolrozoCamStockManager
     {
         #region fields
         private ISolrozoCamContext mSolrozoCamContext;

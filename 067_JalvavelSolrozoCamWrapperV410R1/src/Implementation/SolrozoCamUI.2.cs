@@ -29,7 +29,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
 
             ValvoNia.Base.Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Information, string.Format(@"Chiamato metodo OpenDrafterPart con parametri(partId:{0})", solrozoPart), string.Empty, "");
             var success = true;
-            if (isSolrozoCamOpen)
+            if (isInitialized)
             {
                 // Each call starts a fresh error bag, so messages from an earlier call are not
                 // reported with this one.
@@ -44,18 +44,18 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
                     // afterwards.
                     var currentVersion = SolrozoCamHelper.ToEntity(solrozoPart).GetFieldValueAsInt("VERSION");
 
-                    cutCeleriId = ctlIdManager.EditMachinablePart(SolrozoCamHelper.ToEntity(solrozoPart), out bradavanMsg);
+                    cutCeleriId = remoteControl.EditMachinablePart(SolrozoCamHelper.ToEntity(solrozoPart), out bradavanMsg);
                     ValvoNia.Base.Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Information, string.Format(@"Chiamato metodo OpenDrafterPart con parametri(partId:{0})", cutCeleriId), string.Empty, "");
 
                     // The preview step runs only if closing the editing session succeeded.
-                    success = chiudiEmf(cutCeleriId, bradavanMsg);
+                    success = WaitForResult(cutCeleriId, bradavanMsg);
 
                     //genero l'anteprima solo se la versione è cambiata!
                     if (success && currentVersion != SolrozoCamHelper.ToEntity(solrozoPart).GetFieldValueAsInt("VERSION"))
                     {
                         // The part manager is built with no cutting machine because only a preview
                         // is exported here.
-                        SolrozoCamPartManager partManager = new SolrozoCamPartManager(rm, (SolrozoCamCuttingMachine)null);
+                        SolrozoCamPartManager partManager = new SolrozoCamPartManager(SolrozoCamContext, (SolrozoCamCuttingMachine)null);
                         var entity = new Entity(SolrozoCamHelper.ToEntity(solrozoPart));
                         success = partManager.PartExportPreview(entity, emfFile);
                     }
@@ -93,17 +93,17 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
             ValvoNia.Base.Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Information, string.Format(@"Chiamato metodo OpenDrafterOffcut con parametri (partId:{0})", solrozoOffcut), string.Empty, "");
 
             var success = true;
-            if (isSolrozoCamOpen)
+            if (isInitialized)
             {
                 this.ErrorMessageList = new System.Collections.Concurrent.ConcurrentBag<string>();
                 // A null offcut skips all work and the method returns true.
                 if (solrozoOffcut != null)
                 {
                     IRemoteControlId cutCeleriId;
-                    cutCeleriId = ctlIdManager.EditOffcut(SolrozoCamHelper.ToEntity(solrozoOffcut), out bradavanMsg);
+                    cutCeleriId = remoteControl.EditOffcut(SolrozoCamHelper.ToEntity(solrozoOffcut), out bradavanMsg);
                     ValvoNia.Base.Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Information, string.Format(@"Chiamato metodo OpenDrafterOffcut con parametri (partId:{0})", cutCeleriId), string.Empty, "");
 
-                    success = chiudiEmf(cutCeleriId, bradavanMsg);
+                    success = WaitForResult(cutCeleriId, bradavanMsg);
                     if (success)
                     {
                         // An empty or null path from the export counts as failure.
@@ -138,7 +138,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
             string error;
             ValvoNia.Base.Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Information, @"Chiamato metodo OpenDrafterAgi con parametri (agiName:" + agiName + @")", string.Empty, "");
             var success = true;
-            if (isSolrozoCamOpen)
+            if (isInitialized)
             {
                 this.ErrorMessageList = new System.Collections.Concurrent.ConcurrentBag<string>();
                 // An empty or null name skips all work and returns true; so does a name with no
@@ -146,7 +146,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
                 if (!string.IsNullOrEmpty(agiName))
                 {
 
-                    SolrozoCamNestingManager nm = new SolrozoCamNestingManager(rm);
+                    SolrozoCamNestingManager nm = new SolrozoCamNestingManager(SolrozoCamContext);
                     var nestings = SolrozoCamHelper.ToEntityEnumerable(nm.GetNestingEntities(agiName));
 
                     if (nestings != null && nestings.Count() > 0)
@@ -156,14 +156,14 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
                         List<int> _nestingsToPreview = new List<int>();
                         foreach (var nesting in nestings)
                         {
-                            crtlId = ctlIdManager.EditToolingNesting(nesting, out bradavanMsg);
+                            crtlId = remoteControl.EditToolingNesting(nesting, out bradavanMsg);
                             ValvoNia.Base.Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Information, string.Format(@"Valore restituito da ctlIdManager.EditToolingNesting {0}", crtlId), string.Empty, "");
 
                             // The &= makes success stick at false after the first failed nesting,
                             // so later nestings are still opened and closed but are no longer
                             // queued for preview. For example, with nestings A, B, C where B
                             // fails, only A is previewed and the method returns false.
-                            success &= chiudiEmf(crtlId, bradavanMsg);
+                            success &= WaitForResult(crtlId, bradavanMsg);
                             if (success)
                             {
                                 // Ids are collected so every preview is exported in one batch

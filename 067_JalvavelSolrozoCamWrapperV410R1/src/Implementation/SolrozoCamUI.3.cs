@@ -31,7 +31,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
 
             Log.WriteLog(LogEventType.DEBUG, "SendToNester(" + agiName + ")", "", "");
 
-            if (IsCompatible)
+            if (isInitialized)
             {
                 // Errors are collected fresh for each call.
                 ErrorMessageList = new ConcurrentBag<string>();
@@ -39,7 +39,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
                 // A null or empty part list sends nothing, and the result stays false.
                 if (partToProduceRefList?.Count() > 0)
                 {
-                    SolrozoCamNestingManager nestingManager = new SolrozoCamNestingManager(rm);
+                    SolrozoCamNestingManager nestingManager = new SolrozoCamNestingManager(SolrozoCamContext);
                     nNestings = SolrozoCamHelper.ToEntityEnumerable(nestingManager.GetNestingEntities(agiName));
 
                     if (nNestings?.Count() > 0)
@@ -67,7 +67,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
                             // and only if any plates are given.
                             if (stockPlates?.Count > 0)
                             {
-                                SolrozoCamStockManager stockManager = new SolrozoCamStockManager(rm);
+                                SolrozoCamStockManager stockManager = new SolrozoCamStockManager(SolrozoCamContext);
                                 stockManager.SetStockPlates(stockPlates, agiName, false);
                             }
                             // The list is read again because restoring changes the nestings. The
@@ -97,7 +97,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
                         IEnumerable<IEntity> nRestorableNestings = nNestings.Where(nesting => nesting.EntityType.Key == nRESTORABLE_NESTING);
                         if (nRestorableNestings.Count() > 0)
                         {
-                            result = RestoreNesting(partToProduceRefList, formatToUseRefList, solrozoCamCuttingMachine, nRestorableNestings, ref remoteControlId, ref errorList);
+                            result = EditNesting(partToProduceRefList, formatToUseRefList, solrozoCamCuttingMachine, nRestorableNestings, ref remoteControlId, ref errorList);
                             
                             if (errorList != null && errorList.Count > 0)
                             {
@@ -110,12 +110,12 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
                     {
                         // No nesting exists yet under this name, so a new one is created from the
                         // parts, machine and stock plates.
-                        IRemoteCreateNestingData nestingData = CreateNestingData(partToProduceRefList, agiName, solrozoCamCuttingMachine, stockPlates);
+                        RemoteCreateNestingData nestingData = CreateCreateNestingRemoteData(partToProduceRefList, agiName, solrozoCamCuttingMachine, stockPlates);
                         if(nestingData != null)
                         {
                             try
                             {
-                                remoteControlId = ws.CreateNesting(nestingData, ref errorList);
+                                remoteControlId = remoteControl.CreateNesting(nestingData, ref errorList);
                             }
                             catch (WpmTaskException ex)
                             {
@@ -129,7 +129,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
                     Log.WriteLog(LogEventType.DEBUG, string.Format("SendToNester : mId {0}", remoteControlId), "", "");
                     // The final outcome is decided here from the remote control id and the
                     // collected errors, whatever the restore step returned before.
-                    result = SendToNester_Validation(remoteControlId, errorList, 0, null);
+                    result = WaitForResult(remoteControlId, errorList, 0, null);
                     if (result)
                     {
                         if (remoteControlId != null)
@@ -137,7 +137,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
                             // Each response is looked up by its remote control id and removed once
                             // handled, so it is consumed only once. If no response is stored for
                             // the id, the call counts as failed.
-                            if (rp.TryGetValue(remoteControlId, out IRemoteNestingResponse response))
+                            if (remoteNestingResponses.TryGetValue(remoteControlId, out IRemoteNestingResponse response))
                             {
                                 if (response != null)
                                 {
@@ -157,7 +157,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
                                         nestingManager.ExportPreviewNestingList(response.ModifiedNestingIdList);
                                     }
                                 }
-                                rp.Remove(remoteControlId);
+                                remoteNestingResponses.Remove(remoteControlId);
                             }
                             else
                             {
@@ -192,7 +192,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
 
             Log.WriteLog(LogEventType.DEBUG, string.Format("SendToPathFinder args : nestingToSequenceList.Count {0}, nestingToEditList.Count {1}", nestingToSequenceList.Count(), nestingToEditList.Count()), "", "");
 
-            if (IsCompatible)
+            if (isInitialized)
             {
                 // Errors are collected fresh for each call.
                 ErrorMessageList = new ConcurrentBag<string>();
@@ -205,7 +205,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
                     {
                         foreach (long refNesting in nestingToSequenceList)
                         {
-                            IEntity nNesting = SolrozoCamHelper.ToContext(rm.Context).EntityManager.GetEntity(refNesting, nNESTING_TYPE_KEY);
+                            IEntity nNesting = SolrozoCamHelper.ToContext(SolrozoCamContext.Context).EntityManager.GetEntity(refNesting, nNESTING_TYPE_KEY);
                             if (nNesting != null)
                             {
                                 // The update runs on a pool thread, but Wait blocks until the
@@ -216,27 +216,27 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
                                     // The date is the UTC calendar date. The time is the UTC clock
                                     // time, written as a short string in the current culture, for
                                     // example 14:05.
-                                    nNesting.UpdateFieldValue(SolrozoCamHelper.ToPersistentIdentifier(nATTRIBUTE_KEY_NESTING_COMPIL_DATE), DateTime.UtcNow.Date);
-                                    nNesting.UpdateFieldValue(SolrozoCamHelper.ToPersistentIdentifier(nATTRIBUTE_KEY_NESTING_COMPIL_TIME), DateTime.UtcNow.ToShortTimeString());
-                                    nNesting.Commit();
+                                    nNesting.SetFieldValue(nATTRIBUTE_KEY_NESTING_COMPIL_DATE, DateTime.UtcNow.Date);
+                                    nNesting.SetFieldValue(nATTRIBUTE_KEY_NESTING_COMPIL_TIME, DateTime.UtcNow.ToShortTimeString());
+                                    nNesting.Save();
                                 }).Wait();
                             }
                         }
                     }
 
-                    SolrozoCamNestingManager nestingManager = new SolrozoCamNestingManager(rm);
+                    SolrozoCamNestingManager nestingManager = new SolrozoCamNestingManager(SolrozoCamContext);
                     foreach (long refNesting in nestingToEditList)
                     {
-                        IEntity nNesting = SolrozoCamHelper.ToContext(rm.Context).EntityManager.GetEntity(refNesting, nNESTING_TYPE_KEY);
+                        IEntity nNesting = SolrozoCamHelper.ToContext(SolrozoCamContext.Context).EntityManager.GetEntity(refNesting, nNESTING_TYPE_KEY);
                         if (nNesting != null)
                         {
                             // The update runs the same way as for sequenced nestings: the caller
                             // waits for each commit before moving on.
                             Task.Run(() =>
                             {
-                                nNesting.UpdateFieldValue(SolrozoCamHelper.ToPersistentIdentifier(nATTRIBUTE_KEY_NESTING_COMPIL_DATE), DateTime.UtcNow.Date);
-                                nNesting.UpdateFieldValue(SolrozoCamHelper.ToPersistentIdentifier(nATTRIBUTE_KEY_NESTING_COMPIL_TIME), DateTime.UtcNow.ToShortTimeString());
-                                nNesting.Commit();
+                                nNesting.SetFieldValue(nATTRIBUTE_KEY_NESTING_COMPIL_DATE, DateTime.UtcNow.Date);
+                                nNesting.SetFieldValue(nATTRIBUTE_KEY_NESTING_COMPIL_TIME, DateTime.UtcNow.ToShortTimeString());
+                                nNesting.Save();
                             }).Wait();
                         }
                     }

@@ -33,19 +33,19 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
       bool succed;
       string errorMessage;
       Log.WriteLog(LogEventType.Information, $"SendToDocViewer agiName:{agiName}");
-      if (Result)
+      if (isInitialized)
       {
         ErrorMessageList = new ConcurrentBag<string>();
 
         #region Load model
         List<long> nestings = null;
-        var nestingManager = new SolrozoCamNestingManager(this.solrozoCamContext);
-        nestings = nestingManager.FindNestingRefList(agiName, SolrozoConstants.PlateNesting.NestingStage.Fabrication);
+        var nestingManager = new SolrozoCamNestingManager(this.SolrozoCamContext);
+        nestings = nestingManager.FindNestingRefList(agiName, SolrozoConstants.PlateNesting.NestingStage.Nesting);
         if (nestings != null && nestings.Count > 0)
         {
           foreach (var nestingRef in nestings)
           {
-            dynamic nestingRefEnt = SolrozoCamHelper.ToContext(solrozoCamContext.Context).EntityManager.GetEntity(nestingRef, Constantes.EntityType.NestingField);
+            dynamic nestingRefEnt = SolrozoCamHelper.ToContext(SolrozoCamContext.Context).EntityManager.GetEntity(nestingRef, Constantes.EntityType.NestingField);
 
 
             if (nestingRefEnt != null)
@@ -56,7 +56,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
               // context.
               Task.Run(async () =>
               {
-                await solrozoCamModelManager.UpdateNestingOperationsModelAsync(SolrozoCamHelper.ToContext(this.solrozoCamContext.Context), nestingRefEnt);
+                await solrozoCamModelManager.UpdateNestingOperationsModelAsync(SolrozoCamHelper.ToContext(this.SolrozoCamContext.Context), nestingRefEnt);
               }).Wait();
             }
           } 
@@ -115,7 +115,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
       Log.WriteLog(LogEventType.Information, $"OpenUserControlDrafterTube solrozoTube:{solrozoTube}");
 
       bool succed = true;
-      if (Result)
+      if (isInitialized)
       {
         ErrorMessageList = new ConcurrentBag<string>();
 
@@ -129,17 +129,17 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
 
           IErrorMessageList eml = null;
 
-          editResult = tubeRemoteControl.EditReferenceTube(SolrozoCamHelper.ToEntity(solrozoTube), ref eml);
+          editResult = remoteControl.EditReferenceTube(SolrozoCamHelper.ToEntity(solrozoTube), ref eml);
           Log.WriteLog(LogEventType.Information, $"OpenUserControlDrafterTube solrozoTube:{editResult}");
 
           // A timeout of 0 is passed here; how it is interpreted depends on WaitRemoteResponse.
-          succed = WaitRemoteResponse(editResult, eml, 0, null);
+          succed = WaitForResult(editResult, eml, 0, null);
 
 
           if (succed && tubeID != SolrozoCamHelper.ToEntity(solrozoTube).GetFieldValueAsInt(Constantes.SolidIdentifierManager.PartIdDotRev))
           {
 
-            SolrozoCamPartManager partManager = new SolrozoCamPartManager(solrozoCamContext, null);
+            SolrozoCamPartManager partManager = new SolrozoCamPartManager(SolrozoCamContext, null);
             ImplementationSolrozoCam.Entity entity = new ImplementationSolrozoCam.Entity(SolrozoCamHelper.ToEntity(solrozoTube));
 
             succed = partManager.PartExportPreview(entity, emfFile);
@@ -179,11 +179,11 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
 
       bool succed = false;
 
-      if (Result)
+      if (isInitialized)
       {
         ErrorMessageList = new ConcurrentBag<string>();
 
-        var nestingTubeManager = new SolrozoCamTubeManager(solrozoCamContext);
+        var nestingTubeManager = new SolrozoCamTubeManager(SolrozoCamContext);
 
         IEntityList onCutEntityList = SolrozoCamHelper.ToEntityList(nestingTubeManager.FindNestingTube(barGuid, solrozoCamCuttingMachine.Id));
         if (onCutEntityList != null && onCutEntityList.Count > 0)
@@ -197,7 +197,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
             // rather than the old list.
             if (onCutEntity.EntityType.Key == Constantes.ResourceModel.LabelType.NestingSheet)
             {
-              nestingTubeManager.RestoreToCutNesting(SolrozoCamHelper.ToContext(solrozoCamContext.Context), barGuid);
+              nestingTubeManager.RestoreToCutNesting(SolrozoCamHelper.ToContext(SolrozoCamContext.Context), barGuid);
               isNestingEntity = true;
             }
           }
@@ -226,20 +226,20 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
               timeout = 5000;
             }
             #endregion
-            editResult = tubeRemoteControl.EditNestingTube(onCutEntity, ref eml);
+            editResult = remoteControl.EditNestingTube(onCutEntity, ref eml);
             Log.WriteLog(LogEventType.Information, $"OpenUserControlTubeEditor : {editResult}");
-            if (WaitRemoteResponse(editResult, eml, timeout, null))
+            if (WaitForResult(editResult, eml, timeout, null))
             {
 
               // The response is removed once it is read, so responseLists does not keep entries
               // for finished edits. A missing or null response leaves succed unchanged.
-              if (responseLists.TryGetValue(editResult, out IRemoteNestingResponse response))
+              if (remoteNestingResponses.TryGetValue(editResult, out IRemoteNestingResponse response))
               {
-                responseLists.Remove(editResult);
+                remoteNestingResponses.Remove(editResult);
 
                 if (response != null)
                 {
-                  succed = response.Status == RemoteStatus.Success;
+                  succed = response.Status == RemoteStatus.SUCCESS;
 
                   if (succed)
                   {
@@ -313,13 +313,13 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
       IRemoteControlParamList remoteControlParamList = new RemoteControlParamList();
 
       remoteControlParamList.AddParam(new RemoteControlParam(InitSolrozoCamLang1, InitSolrozoCamLang2, Param.Unite == ValvoNia.Base.Enums.Unite.Inch ? Constantes.UniteResourceManager.Inch : Constantes.UniteResourceManager.Millimetre));
-      remoteControlParamList.AddParam(new RemoteControlParam(InitSolrozoCamLang1, InitSolrozoCamLang3, TranslateLang(ValvoNia.Base.Variables.Langue)));
+      remoteControlParamList.AddParam(new RemoteControlParam(InitSolrozoCamLang1, InitSolrozoCamLang3, GetLanguageCode(ValvoNia.Base.Variables.Langue)));
       try
       {
-        SolrozoCamHelper.ToContext(solrozoCamContext.Context).UserId = solrozoCamUser.Id;
+        SolrozoCamHelper.ToContext(SolrozoCamContext.Context).UserId = SolrozoCamUser.Id;
         if (!isInit)
         {
-          result = remoteControl.Init(SolrozoCamHelper.ToContext(solrozoCamContext.Context), solrozoCamUtil.SolrozoCamBinPath, remoteControlParamList, ref erreurPath);
+          result = remoteControlInstance.Init(SolrozoCamHelper.ToContext(SolrozoCamContext.Context), solrozoCamUtil.SolrozoCamBinPath, remoteControlParamList, ref erreurPath);
           // isInit is set even when Init fails, so a failed start is not retried on later calls.
           // The error path is kept in ErrorMessageList.
           isInit = true;
@@ -330,7 +330,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
           }
           else
           {
-            InitResult();
+            AttachSolrozoCamUIEventHandling();
           }
         }
       }

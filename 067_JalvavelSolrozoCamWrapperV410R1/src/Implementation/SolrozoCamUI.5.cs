@@ -17,29 +17,29 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
     /// </summary>
     private void AttachSolrozoCamUIEventHandling()
     {
-      bool flag = this.rl == null;
+      bool flag = this.remoteControlInstance == null;
       if (!flag)
       {
-        this.rl.OnConnectedStatusEvent += this.HandleConnectedStatus;
-        this.rl.OnCreateNestingEvent += this.HandleCreateNesting;
-        this.rl.OnEditNestingEvent += this.HandleEditNesting;
-        this.rl.OnSequenceNestingEvent += this.HandleSequenceNesting;
+        this.remoteControlInstance.OnConnectedStatusEvent += this.HandleConnectedStatus;
+        this.remoteControlInstance.OnCreateNestingEvent += this.HandleCreateNesting;
+        this.remoteControlInstance.OnEditNestingEvent += this.HandleEditNesting;
+        this.remoteControlInstance.OnSequenceNestingEvent += this.HandleSequenceNesting;
         // Plain sequencing and editing an already sequenced nesting share one handler, which logs
         // both under the "OnSequenceNestingEvent" name.
-        this.rl.OnEditSequencedNestingEvent += this.HandleSequenceNesting;
-        this.rl.OnEditResourceParameterEvent += this.HandleEditResourceParameter;
-        this.rl.OnEdit3DResourceParameterEvent += this.HandleEdit3DResourceParameter;
-        this.rl.OnEditResourceEvent += this.HandleEditResource;
-        this.rl.OnEdit3DResourceEvent += this.HandleEdit3DResource;
-        this.rl.OnEditResourceInfoEvent += this.HandleEditResourceInfo;
-        this.rl.OnEdit3DResourceInfoEvent += this.HandleEdit3DResourceInfo;
-        this.rl.OnEditMachinablePartEvent += this.HandleEditMachinablePart;
-        this.rl.OnEditMachinableTubeEvent += this.HandleEditMachinableTube;
-        this.rl.OnEditOffcutEvent += this.HandleEditOffcut;
-        this.rl.OnEditToolingNestingEvent += this.HandleEditToolingNesting;
-        this.rl.OnEditNestingTubeEvent += this.HandleEditNestingTube;
-        this.rl.OnEditReferenceTubeEvent += this.HandleEditReferenceTube;
-        this.rl.OnChangeUserEvent += this.HandleChangeUser;
+        this.remoteControlInstance.OnEditSequencedNestingEvent += this.HandleSequenceNesting;
+        this.remoteControlInstance.OnEditResourceParameterEvent += this.HandleEditResourceParameter;
+        this.remoteControlInstance.OnEdit3DResourceParameterEvent += this.HandleEdit3DResourceParameter;
+        this.remoteControlInstance.OnEditResourceEvent += this.HandleEditResource;
+        this.remoteControlInstance.OnEdit3DResourceEvent += this.HandleEdit3DResource;
+        this.remoteControlInstance.OnEditResourceInfoEvent += this.HandleEditResourceInfo;
+        this.remoteControlInstance.OnEdit3DResourceInfoEvent += this.HandleEdit3DResourceInfo;
+        this.remoteControlInstance.OnEditMachinablePartEvent += this.HandleEditMachinablePart;
+        this.remoteControlInstance.OnEditMachinableTubeEvent += this.HandleEditMachinableTube;
+        this.remoteControlInstance.OnEditOffcutEvent += this.HandleEditOffcut;
+        this.remoteControlInstance.OnEditToolingNestingEvent += this.HandleEditToolingNesting;
+        this.remoteControlInstance.OnEditNestingTubeEvent += this.HandleEditNestingTube;
+        this.remoteControlInstance.OnEditReferenceTubeEvent += this.HandleEditReferenceTube;
+        this.remoteControlInstance.OnChangeUserEvent += this.HandleChangeUser;
       }
     }
 
@@ -49,27 +49,27 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
     /// </summary>
     private void DetachSolrozoCamUIEventHandling()
     {
-      bool flag = this.rl == null;
+      bool flag = this.remoteControlInstance == null;
       if (!flag)
       {
-        this.rl.OnConnectedStatusEvent -= this.HandleConnectedStatus;
-        this.rl.OnCreateNestingEvent -= this.HandleCreateNesting;
-        this.rl.OnEditNestingEvent -= this.HandleEditNesting;
-        this.rl.OnSequenceNestingEvent -= this.HandleSequenceNesting;
-        this.rl.OnEditSequencedNestingEvent -= this.HandleSequenceNesting;
-        this.rl.OnEditResourceParameterEvent -= this.HandleEditResourceParameter;
-        this.rl.OnEdit3DResourceParameterEvent -= this.HandleEdit3DResourceParameter;
-        this.rl.OnEditResourceEvent -= this.HandleEditResource;
-        this.rl.OnEdit3DResourceEvent -= this.HandleEdit3DResource;
-        this.rl.OnEditResourceInfoEvent -= this.HandleEditResourceInfo;
-        this.rl.OnEdit3DResourceInfoEvent -= this.HandleEdit3DResourceInfo;
-        this.rl.OnEditMachinablePartEvent -= this.HandleEditMachinablePart;
-        this.rl.OnEditMachinableTubeEvent -= this.HandleEditMachinableTube;
-        this.rl.OnEditOffcutEvent -= this.HandleEditOffcut;
-        this.rl.OnEditToolingNestingEvent -= this.HandleEditToolingNesting;
-        this.rl.OnEditNestingTubeEvent -= this.HandleEditNestingTube;
-        this.rl.OnEditReferenceTubeEvent -= this.HandleEditReferenceTube;
-        this.rl.OnChangeUserEvent -= this.HandleChangeUser;
+        this.remoteControlInstance.OnConnectedStatusEvent -= this.HandleConnectedStatus;
+        this.remoteControlInstance.OnCreateNestingEvent -= this.HandleCreateNesting;
+        this.remoteControlInstance.OnEditNestingEvent -= this.HandleEditNesting;
+        this.remoteControlInstance.OnSequenceNestingEvent -= this.HandleSequenceNesting;
+        this.remoteControlInstance.OnEditSequencedNestingEvent -= this.HandleSequenceNesting;
+        this.remoteControlInstance.OnEditResourceParameterEvent -= this.HandleEditResourceParameter;
+        this.remoteControlInstance.OnEdit3DResourceParameterEvent -= this.HandleEdit3DResourceParameter;
+        this.remoteControlInstance.OnEditResourceEvent -= this.HandleEditResource;
+        this.remoteControlInstance.OnEdit3DResourceEvent -= this.HandleEdit3DResource;
+        this.remoteControlInstance.OnEditResourceInfoEvent -= this.HandleEditResourceInfo;
+        this.remoteControlInstance.OnEdit3DResourceInfoEvent -= this.HandleEdit3DResourceInfo;
+        this.remoteControlInstance.OnEditMachinablePartEvent -= this.HandleEditMachinablePart;
+        this.remoteControlInstance.OnEditMachinableTubeEvent -= this.HandleEditMachinableTube;
+        this.remoteControlInstance.OnEditOffcutEvent -= this.HandleEditOffcut;
+        this.remoteControlInstance.OnEditToolingNestingEvent -= this.HandleEditToolingNesting;
+        this.remoteControlInstance.OnEditNestingTubeEvent -= this.HandleEditNestingTube;
+        this.remoteControlInstance.OnEditReferenceTubeEvent -= this.HandleEditReferenceTube;
+        this.remoteControlInstance.OnChangeUserEvent -= this.HandleChangeUser;
       }
     }
 
@@ -112,6 +112,8 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
       {
         // The polling runs on a pool thread, but task.Wait blocks the caller until that thread
         // ends, so the call behaves synchronously.
+        // Mended: the wait registers its request, as piece .8's wait does, so that the answer handler's removal ends it.
+        this.nestingIdLookUp.TryAdd(id, id);
         Task task = Task.Run(() => {
           // Elapsed time is measured as a difference of TickCount values. In the default unchecked
           // context, int subtraction still gives the right interval when TickCount wraps past
@@ -140,7 +142,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
               // and no request is pending in ro. Handlers remove their request from ro as they
               // complete, so a cancelled token alone does not end the wait while other requests
               // are still outstanding.
-              bool flag3 = this.onRemoteControlEventCancellationToken.IsCancellationRequested && this.ro.Keys.Count == 0 && !result;
+              bool flag3 = this.onRemoteControlEventCancellationToken.IsCancellationRequested && this.nestingIdLookUp.Keys.Count == 0 && !result;
               if (flag3)
               {
                 throw new OperationCanceledException(string.Concat(new string[]
@@ -150,6 +152,8 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
                   "!OnRemoteActCutApplicationClose!"
                 }));
               }
+              // Mended: the request is done once its answer handler removed it (result was never set).
+              result = !this.nestingIdLookUp.ContainsKey(id);
             }
           }
           else
@@ -178,7 +182,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
                 // reworded.
                 throw new TimeoutException("-9500:Return Value can not be received within waiting time! Timeout is " + timeout.ToString() + " second.");
               }
-              bool flag6 = this.onRemoteControlEventCancellationToken.IsCancellationRequested && this.ro.Keys.Count == 0 && !result;
+              bool flag6 = this.onRemoteControlEventCancellationToken.IsCancellationRequested && this.nestingIdLookUp.Keys.Count == 0 && !result;
               if (flag6)
               {
                 throw new OperationCanceledException(string.Concat(new string[]
@@ -188,6 +192,8 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
                   "!OnRemoteActCutApplicationClose!"
                 }));
               }
+              // Mended: the request is done once its answer handler removed it (result was never set).
+              result = !this.nestingIdLookUp.ContainsKey(id);
             }
           }
         });
@@ -210,9 +216,9 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
     /// </summary>
     private void HandleChangeUser(IRemoteControlId remoteProcessId, IRemoteResponse message)
     {
-      this.sv("OnChangeUserEvent", remoteProcessId, message);
+      this.SetErrorMessageFromRemoteResponse("OnChangeUserEvent", remoteProcessId, message);
       IRemoteControlId iRemoteControlId;
-      this.ro.TryRemove(remoteProcessId, out iRemoteControlId);
+      this.nestingIdLookUp.TryRemove(remoteProcessId, out iRemoteControlId);
     }
 
     private void HandleConnectedStatus()
@@ -223,30 +229,30 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
 
     private void HandleEditResourceParameter(IRemoteControlId remoteProcessId, IRemoteResponse message)
     {
-      this.sv("OnEditResourceParameterEvent", remoteProcessId, message);
+      this.SetErrorMessageFromRemoteResponse("OnEditResourceParameterEvent", remoteProcessId, message);
       IRemoteControlId iRemoteControlId;
-      this.ro.TryRemove(remoteProcessId, out iRemoteControlId);
+      this.nestingIdLookUp.TryRemove(remoteProcessId, out iRemoteControlId);
     }
 
     private void HandleEditResource(IRemoteControlId remoteProcessId, IRemoteResponse message)
     {
-      this.sv("OnEditResourceEvent", remoteProcessId, message);
+      this.SetErrorMessageFromRemoteResponse("OnEditResourceEvent", remoteProcessId, message);
       IRemoteControlId iRemoteControlId;
-      this.ro.TryRemove(remoteProcessId, out iRemoteControlId);
+      this.nestingIdLookUp.TryRemove(remoteProcessId, out iRemoteControlId);
     }
 
     private void HandleEditMachinablePart(IRemoteControlId remoteProcessId, IRemoteResponse message)
     {
-      this.sv("OnEditMachinablePartEvent", remoteProcessId, message);
+      this.SetErrorMessageFromRemoteResponse("OnEditMachinablePartEvent", remoteProcessId, message);
       IRemoteControlId iRemoteControlId;
-      this.ro.TryRemove(remoteProcessId, out iRemoteControlId);
+      this.nestingIdLookUp.TryRemove(remoteProcessId, out iRemoteControlId);
     }
 
     private void HandleEditOffcut(IRemoteControlId remoteProcessId, IRemoteResponse message)
     {
-      this.sv("OnEditOffcutEvent", remoteProcessId, message);
+      this.SetErrorMessageFromRemoteResponse("OnEditOffcutEvent", remoteProcessId, message);
       IRemoteControlId iRemoteControlId;
-      this.ro.TryRemove(remoteProcessId, out iRemoteControlId);
+      this.nestingIdLookUp.TryRemove(remoteProcessId, out iRemoteControlId);
     }
 
     /// <summary>
@@ -256,8 +262,8 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
     /// </summary>
     private void HandleCreateNesting(IRemoteControlId remoteProcessId, IRemoteResponse message)
     {
-      this.sv("OnCreateNestingEvent", remoteProcessId, message);
-      bool flag = message.Status == RemoteStatus.Success;
+      this.SetErrorMessageFromRemoteResponse("OnCreateNestingEvent", remoteProcessId, message);
+      bool flag = message.Status == RemoteStatus.SUCCESS;
       if (flag)
       {
         IRemoteNestingResponse iRemoteNestingResponse = message as IRemoteNestingResponse;
@@ -265,27 +271,27 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
         if (flag2)
         {
           // A second success event for the same id keeps the first stored response.
-          bool flag3 = !this.rp.ContainsKey(remoteProcessId);
+          bool flag3 = !this.remoteNestingResponses.ContainsKey(remoteProcessId);
           if (flag3)
           {
             // Only a response that is an IRemoteNestingResponse is stored; any other success
             // message stores nothing.
-            this.rp.Add(remoteProcessId, iRemoteNestingResponse);
+            this.remoteNestingResponses.Add(remoteProcessId, iRemoteNestingResponse);
           }
         }
       }
       else
       {
-        bool flag4 = message.Status == RemoteStatus.Cancelled;
+        bool flag4 = message.Status == RemoteStatus.CANCELED;
         if (flag4)
         {
-          this.rp.Add(remoteProcessId, null);
+          this.remoteNestingResponses.Add(remoteProcessId, null);
         }
       }
       IRemoteControlId iRemoteControlId;
       // Each handler removes its id from ro last, after rp has been updated. This removal is what
       // the close check in WaitForResult counts.
-      this.ro.TryRemove(remoteProcessId, out iRemoteControlId);
+      this.nestingIdLookUp.TryRemove(remoteProcessId, out iRemoteControlId);
     }
 
     /// <summary>
@@ -294,27 +300,27 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
     /// </summary>
     private void HandleEditNesting(IRemoteControlId remoteProcessId, IRemoteResponse message)
     {
-      this.sv("OnEditNestingEvent", remoteProcessId, message);
-      bool flag = message.Status == RemoteStatus.Success;
+      this.SetErrorMessageFromRemoteResponse("OnEditNestingEvent", remoteProcessId, message);
+      bool flag = message.Status == RemoteStatus.SUCCESS;
       if (flag)
       {
         IRemoteNestingResponse iRemoteNestingResponse = message as IRemoteNestingResponse;
         bool flag2 = iRemoteNestingResponse != null;
         if (flag2)
         {
-          this.rp.Add(remoteProcessId, iRemoteNestingResponse);
+          this.remoteNestingResponses.Add(remoteProcessId, iRemoteNestingResponse);
         }
       }
       else
       {
-        bool flag3 = message.Status == RemoteStatus.Cancelled;
+        bool flag3 = message.Status == RemoteStatus.CANCELED;
         if (flag3)
         {
-          this.rp.Add(remoteProcessId, null);
+          this.remoteNestingResponses.Add(remoteProcessId, null);
         }
       }
       IRemoteControlId iRemoteControlId;
-      this.ro.TryRemove(remoteProcessId, out iRemoteControlId);
+      this.nestingIdLookUp.TryRemove(remoteProcessId, out iRemoteControlId);
     }
 
     /// <summary>
@@ -323,35 +329,35 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
     /// </summary>
     private void HandleSequenceNesting(IRemoteControlId remoteProcessId, IRemoteResponse message)
     {
-      this.sv("OnSequenceNestingEvent", remoteProcessId, message);
-      bool flag = message.Status == RemoteStatus.Success || message.Status == RemoteStatus.Cancelled;
+      this.SetErrorMessageFromRemoteResponse("OnSequenceNestingEvent", remoteProcessId, message);
+      bool flag = message.Status == RemoteStatus.SUCCESS || message.Status == RemoteStatus.CANCELED;
       if (flag)
       {
-        this.rp.Add(remoteProcessId, null);
+        this.remoteNestingResponses.Add(remoteProcessId, null);
       }
       IRemoteControlId iRemoteControlId;
-      this.ro.TryRemove(remoteProcessId, out iRemoteControlId);
+      this.nestingIdLookUp.TryRemove(remoteProcessId, out iRemoteControlId);
     }
 
     private void HandleCreate3DNesting(IRemoteControlId remoteProcessId, IRemoteResponse message)
     {
-      this.sv("OnCreate3DNestingEvent", remoteProcessId, message);
+      this.SetErrorMessageFromRemoteResponse("OnCreate3DNestingEvent", remoteProcessId, message);
       IRemoteControlId iRemoteControlId;
-      this.ro.TryRemove(remoteProcessId, out iRemoteControlId);
+      this.nestingIdLookUp.TryRemove(remoteProcessId, out iRemoteControlId);
     }
 
     private void HandleEditToolingNesting(IRemoteControlId remoteProcessId, IRemoteResponse message)
     {
-      this.sv("OnEditToolingNestingEvent", remoteProcessId, message);
+      this.SetErrorMessageFromRemoteResponse("OnEditToolingNestingEvent", remoteProcessId, message);
       IRemoteControlId iRemoteControlId;
-      this.ro.TryRemove(remoteProcessId, out iRemoteControlId);
+      this.nestingIdLookUp.TryRemove(remoteProcessId, out iRemoteControlId);
     }
 
     private void HandleEditReferenceTube(IRemoteControlId remoteProcessId, IRemoteResponse message)
     {
-      this.sv("OnEditReferenceTubeEvent", remoteProcessId, message);
+      this.SetErrorMessageFromRemoteResponse("OnEditReferenceTubeEvent", remoteProcessId, message);
       IRemoteControlId iRemoteControlId;
-      this.ro.TryRemove(remoteProcessId, out iRemoteControlId);
+      this.nestingIdLookUp.TryRemove(remoteProcessId, out iRemoteControlId);
     }
 
     /// <summary>
@@ -360,62 +366,62 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
     /// </summary>
     private void HandleEditNestingTube(IRemoteControlId remoteProcessId, IRemoteResponse message)
     {
-      this.sv("OnEditNestingTubeEvent", remoteProcessId, message);
-      bool flag = message.Status == RemoteStatus.Success;
+      this.SetErrorMessageFromRemoteResponse("OnEditNestingTubeEvent", remoteProcessId, message);
+      bool flag = message.Status == RemoteStatus.SUCCESS;
       if (flag)
       {
         IRemoteNestingResponse iRemoteNestingResponse = message as IRemoteNestingResponse;
         bool flag2 = iRemoteNestingResponse != null;
         if (flag2)
         {
-          this.rp.Add(remoteProcessId, iRemoteNestingResponse);
+          this.remoteNestingResponses.Add(remoteProcessId, iRemoteNestingResponse);
         }
       }
       else
       {
-        bool flag3 = message.Status == RemoteStatus.Cancelled;
+        bool flag3 = message.Status == RemoteStatus.CANCELED;
         if (flag3)
         {
-          this.rp.Add(remoteProcessId, null);
+          this.remoteNestingResponses.Add(remoteProcessId, null);
         }
       }
       IRemoteControlId iRemoteControlId;
-      this.ro.TryRemove(remoteProcessId, out iRemoteControlId);
+      this.nestingIdLookUp.TryRemove(remoteProcessId, out iRemoteControlId);
     }
 
     private void HandleEditMachinableTube(IRemoteControlId remoteProcessId, IRemoteResponse message)
     {
-      this.sv("OnEditMachinableTubeEvent", remoteProcessId, message);
+      this.SetErrorMessageFromRemoteResponse("OnEditMachinableTubeEvent", remoteProcessId, message);
       IRemoteControlId iRemoteControlId;
-      this.ro.TryRemove(remoteProcessId, out iRemoteControlId);
+      this.nestingIdLookUp.TryRemove(remoteProcessId, out iRemoteControlId);
     }
 
     private void HandleEdit3DResourceParameter(IRemoteControlId remoteProcessId, IRemoteResponse message)
     {
-      this.sv("OnEdit3DResourceParameterEvent", remoteProcessId, message);
+      this.SetErrorMessageFromRemoteResponse("OnEdit3DResourceParameterEvent", remoteProcessId, message);
       IRemoteControlId iRemoteControlId;
-      this.ro.TryRemove(remoteProcessId, out iRemoteControlId);
+      this.nestingIdLookUp.TryRemove(remoteProcessId, out iRemoteControlId);
     }
 
     private void HandleEdit3DResourceInfo(IRemoteControlId remoteProcessId, IRemoteResponse message)
     {
-      this.sv("OnEdit3DResourceInfoEvent", remoteProcessId, message);
+      this.SetErrorMessageFromRemoteResponse("OnEdit3DResourceInfoEvent", remoteProcessId, message);
       IRemoteControlId iRemoteControlId;
-      this.ro.TryRemove(remoteProcessId, out iRemoteControlId);
+      this.nestingIdLookUp.TryRemove(remoteProcessId, out iRemoteControlId);
     }
 
     private void HandleEdit3DResource(IRemoteControlId remoteProcessId, IRemoteResponse message)
     {
-      this.sv("OnEdit3DResourceEvent", remoteProcessId, message);
+      this.SetErrorMessageFromRemoteResponse("OnEdit3DResourceEvent", remoteProcessId, message);
       IRemoteControlId iRemoteControlId;
-      this.ro.TryRemove(remoteProcessId, out iRemoteControlId);
+      this.nestingIdLookUp.TryRemove(remoteProcessId, out iRemoteControlId);
     }
 
     private void HandleEditResourceInfo(IRemoteControlId remoteProcessId, IRemoteResponse message)
     {
-      this.sv("OnEditResourceInfoEvent", remoteProcessId, message);
+      this.SetErrorMessageFromRemoteResponse("OnEditResourceInfoEvent", remoteProcessId, message);
       IRemoteControlId iRemoteControlId;
-      this.ro.TryRemove(remoteProcessId, out iRemoteControlId);
+      this.nestingIdLookUp.TryRemove(remoteProcessId, out iRemoteControlId);
     }
   }
 }

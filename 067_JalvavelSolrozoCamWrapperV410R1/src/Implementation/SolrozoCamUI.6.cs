@@ -29,24 +29,24 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
 
             // An OK status still adds an error entry, so every call that reaches this method
             // leaves a message in ErrorMessageList whatever its status.
-            if (response.Status == RemoteStatus.OK)
+            if (response.Status == RemoteStatus.SUCCESS)
             {
                 // Add custom error message
-                Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Remote, string.Format(bx.yx(7512), remoteControlId, remoteAction));
+                Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Information, string.Format(bx.yx(7512), remoteControlId, remoteAction));
                 this.ErrorMessageList.Add(string.Format(bx.yx(7932), remoteControlId, remoteAction));
             }
-            else if (response.Status == RemoteStatus.ErrorWithExceptions)
+            else if (response.Status == RemoteStatus.ERROR)
             {
                 // For ErrorWithExceptions only the summary line is recorded, and the remote's
                 // detailed messages are not read.
-                Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Remote, string.Format(bx.yx(7901), remoteControlId, remoteAction));
+                Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Information, string.Format(bx.yx(7901), remoteControlId, remoteAction));
                 this.ErrorMessageList.Add(string.Format(bx.yx(7779), remoteControlId, remoteAction));
             }
             else
             {
                 // Every status other than OK and ErrorWithExceptions comes here, and this is the
                 // only branch that copies the remote's detailed messages.
-                Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Remote, string.Format(bx.yx(7747), remoteControlId, remoteAction));
+                Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Information, string.Format(bx.yx(7747), remoteControlId, remoteAction));
 
                 this.ErrorMessageList.Add(string.Format(bx.yx(8071), remoteControlId, remoteAction));
 
@@ -58,7 +58,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
                     foreach (var remoteMessage in response.ErrorMessageList)
                     {
                         // Log remote message
-                        Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Remote, bx.yx(8165) + remoteMessage.Message);
+                        Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Information, bx.yx(8165) + remoteMessage.Message);
                         // The message is added without the log prefix, so the list holds the raw
                         // remote text.
                         this.ErrorMessageList.Add(remoteMessage.Message);
@@ -86,13 +86,13 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
                 if (this.isDisposeMethodCalled)
                 {
                     // Check if the attributr remoteControl is not null
-                    if (remoteControl != null)
+                    if (remoteControlInstance != null)
                     {
                         // Try
                         try
                         {
                             // Close the remote controller
-                            this.remoteControl.Close();
+                            this.remoteControlInstance.Close();
                         }
                         catch (Exception)
                         {
@@ -168,10 +168,10 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
             }
 
             // Create an object into the solrozo cam context
-            SolrozoCamStockManager solrozoCamStockManger = new SolrozoCamStockManager(this.wrapperContext);
+            SolrozoCamStockManager solrozoCamStockManger = new SolrozoCamStockManager(this.SolrozoCamContext);
 
             // Get the solrozo Cam Stock list
-            List<Guid> stockList = solrozoCamStockManger.GetSolrozoCamStockPlateRefList(orderedStockList);
+            List<long> stockList = solrozoCamStockManger.GetSolrozoCamStockPlateRefList(orderedStockList);
             // Every failed lookup from here on returns null, and the caller receives null in place
             // of a command, with no error message added.
             if (stockList == null || stockList.Count == 0)
@@ -184,7 +184,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
 
             // Get the cut machine
             SolrozoCamCuttingMachineManager solrozoCamCuttingMachineManager =
-                                        new SolrozoCamCuttingMachineManager(this.wrapperContext);
+                                        new SolrozoCamCuttingMachineManager(this.SolrozoCamContext);
             // The machine is looked up by the Id of the given cutting machine, so a null
             // solrozoCamCuttingMachine throws here instead of returning null.
             ICutMachine machine =
@@ -226,7 +226,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
             foreach (IEntity es in stockEntityList)
             {
                 // Get the stock plate 
-                StockPlate stockPlate = orderedStockList.FirstOrDefault(plt => plt.Guid == solrozoCamStockManger.GetGuidFromEntity(es));
+                StockPlate stockPlate = orderedStockList.FirstOrDefault(plt => plt.Id == solrozoCamStockManger.GetGuidFromEntity(es));
                     
                 // The formats are added in the order of stockEntityList, which is whatever the
                 // manager returns, not necessarily the sorted order of orderedStockList.
@@ -266,7 +266,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
 
             // Get the cut machine
             SolrozoCamCuttingMachineManager solrozoCamCuttingMachineManager =
-                                        new SolrozoCamCuttingMachineManager(this.wrapperContext);
+                                        new SolrozoCamCuttingMachineManager(this.SolrozoCamContext);
             ICutMachine machine =
                     SolrozoCamHelper.ToCutMachine(
                     solrozoCamCuttingMachineManager.GetCutMachine(solrozoCamCuttingMachine.Id));
@@ -311,7 +311,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
         private IEnumerable<IEntity> GetFormatEntityListFromListId(List<long> partIdentifierList)
         {
             // Create an object into the solrozo cam context
-            SolrozoCamStockManager solrozoCamStockManger = new SolrozoCamStockManager(this.wrapperContext);
+            SolrozoCamStockManager solrozoCamStockManger = new SolrozoCamStockManager(this.SolrozoCamContext);
 
             // return the result
             return solrozoCamStockManger.GetEntityListFromGuid(partIdentifierList);
@@ -326,7 +326,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
                                                                  SolrozoCamCuttingMachine solrozoCamCuttingMachine)
         {
             // Create an object into the solrozo cam context
-            SolrozoCamPartManager solrozoCamPartManger = new SolrozoCamPartManager(this.wrapperContext, solrozoCamCuttingMachine);
+            SolrozoCamPartManager solrozoCamPartManger = new SolrozoCamPartManager(this.SolrozoCamContext, solrozoCamCuttingMachine);
 
             // return the result
             return solrozoCamPartManger.GetEntityListFromGuid(partIdentifierList);
@@ -347,45 +347,45 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
             {
                 // Any language not listed, including the default case, keeps the initial value,
                 // which is the same code used for English.
-                case Langue.French_MonSolrozo:
+                case Langue.FRANCAIS:
                     result = bx.yx(472);
                             break;
-                case Langue.Chinese:
+                case Langue.CHINOIS:
                     result = bx.yx(351);
                             break;
-                case Langue.Italian:
+                case Langue.ITALIEN:
                     result = bx.yx(674);
                             break;
-                case Langue.English:
+                case Langue.ANGLAIS:
                     result = bx.yx(510);
                             break;
-                case Langue.Deutch:
+                case Langue.ALLEMAND:
                     result = bx.yx(683);
                     break;
-                case Langue.Russian:
+                case Langue.RUSSE:
                     result = bx.yx(686);
                     break;
-                case Langue.Swedish:
+                case (Langue)29: // Swedish: another version's language, in no Langue member here (102's chosen value)
                     result = bx.yx(689);
                     break;
-                case Langue.Spanish:
+                case Langue.ESPAGNOL:
                     result = bx.yx(692);
                     break;
-                case Langue.Korean:
+                case Langue.COREEN:
                     result = bx.yx(695);
                     break;
-                case Langue.Japanese:
+                case Langue.JAPONAIS:
                     result = bx.yx(698);
                     break;
-                case Langue.Finnish:
+                case (Langue)23: // Finnish: another version's language, in no Langue member here (080's chosen value)
                     result = bx.yx(640);
                     break;
-                case Langue.Portuguese:
+                case Langue.PORTUGAIS:
                     result = bx.yx(643);
                     break;
                 // The alignment of the break lines has no effect; each case sets the result once
                 // and then leaves the switch.
-                case Langue.Swiss:
+                case (Langue)30: // Swiss: another version's language, in no Langue member here (chosen value)
                     result = bx.yx(646);
                     break;
                 default:
@@ -405,7 +405,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
         protected void RaiseSolrozoCAMStarted(int processId)
         {
             // Get the temporary value
-            Started tempStarted = this.SolrozoStarted;
+            Started tempStarted = this.SolrozoCAMStarted;
 
             // Check if the value of the temporary delegate is not null
             if (tempStarted is null)
@@ -446,7 +446,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
             try
             {
                 // Edit the nesting
-                remoteControlId = this.EditNesting(remoteEditNestingData, out errorMessageList);
+                remoteControlId = this.remoteControl.EditNesting(remoteEditNestingData, ref errorMessageList);
 
                 // Set the result
                 resultat = true;

@@ -24,7 +24,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
         private bool ExcuteActcutAPI(SolrozoCamCuttingMachine machine, RscEditorTypeAction action)
         {
             Log.WriteLog(LogEventType.DebugLog, $"EditResource machine : {machine}, action : {action}");
-            var cuttingMachine = new SolrozoCamCuttingMachineManager(rm).GetCutMachine(machine.Id);
+            var cuttingMachine = new SolrozoCamCuttingMachineManager(SolrozoCamContext).GetCutMachine(machine.Id);
             IEntity nestingEntity = SolrozoCamHelper.ToCutMachine(cuttingMachine).MachineEntity;
             // An Id of -1 means the machine has no entity to edit, so no editor is opened and
             // false is returned.
@@ -35,16 +35,16 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
             IRemoteControlId result = null;
             IErrorMessageList errorMessageList = null;
             String expectedErrorMessage = null;
-            if (action == RscEditorTypeAction.ListAction)
+            if (action == RscEditorTypeAction.EditResourceParameters)
             {
                 // The parameter-only editor may answer with this message. It is handed to
                 // CheckApiResult as the expected error, while the full editor gets none.
                 expectedErrorMessage = "지원되지 않는 요청입니다.";
-                result = this.adt.EditResourceParameter(nestingEntity, ref errorMessageList);
+                result = this.remoteControl.EditResourceParameter(nestingEntity, ref errorMessageList);
             }
             else
             {
-                result = this.adt.EditResource(nestingEntity, ref errorMessageList);
+                result = this.remoteControl.EditResource(nestingEntity, ref errorMessageList);
             }
             Log.WriteLog(LogEventType.DebugLog, $"ExcuteActcutAPI  result : {result}");
             var checkResult = CheckApiResult(result, errorMessageList, 0, expectedErrorMessage);
@@ -55,7 +55,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
         private bool ExcuteActcutAPI3(SolrozoCamCuttingMachine machine, RscEditorTypeAction action)
         {
             Log.WriteLog(LogEventType.DebugLog, $"EditResource3D machine : {machine}, action : {action}");
-            var cuttingMachine = new SolrozoCam3DCuttingMachineManager(rm).GetCut3DMachine(machine.Id);
+            var cuttingMachine = new SolrozoCam3DCuttingMachineManager(SolrozoCamContext).GetCut3DMachine(machine.Id);
             IEntity nestingEntity = SolrozoCamHelper.ToCutMachine(cuttingMachine).MachineEntity;
             if (nestingEntity.Id == -1)
             {
@@ -66,17 +66,17 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
             String expectedErrorMessage = null;
             switch (action)
             {
-                case RscEditorTypeAction.ParameterAction:
+                case RscEditorTypeAction.Edit3DParameters:
                     // The 3D parameter editor may answer with this same message, so it is passed
                     // as the expected error. The info and full editors pass none.
                     expectedErrorMessage = "지원되지 않는 요청입니다.";
-                    result = adt.EditResource3DParameters(nestingEntity, out errorMessageList);
+                    result = remoteControl.EditResource3DParameters(nestingEntity, out errorMessageList);
                     break;
-                case RscEditorTypeAction.Tiltingonly:
-                    result = adt.EditResource3DInfo(nestingEntity, out errorMessageList);
+                case RscEditorTypeAction.Edit3DInfo:
+                    result = remoteControl.EditResource3DInfo(nestingEntity, out errorMessageList);
                     break;
                 default:
-                    result = adt.EditResource3D(nestingEntity, out errorMessageList);
+                    result = remoteControl.EditResource3D(nestingEntity, out errorMessageList);
                     break;
             }
             Log.WriteLog(LogEventType.DebugLog, $"ExcuteActcutAPI3  result : {result}");
@@ -89,7 +89,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
         {
             // First() throws when CreatedNestingIdList is empty. The method returns true whether
             // or not the nesting was found and saved.
-            IEntity nesting = SolrozoCamHelper.ToContext(rm.Context).EntityManager.GetEntity(response.CreatedNestingIdList.First(), "nesting");
+            IEntity nesting = SolrozoCamHelper.ToContext(SolrozoCamContext.Context).EntityManager.GetEntity(response.CreatedNestingIdList.First(), "nesting");
             if (nesting != null)
             {
                 int index = editNumber.IndexOf('.');

@@ -67,7 +67,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
 
                     // Connects only when no process is found running; if one is, isInitialized
                     // stays false and the next property read tries again.
-                    isInitialized = !IsRunning() && InitializeRemoteControl();
+                    isInitialized = !IsRunning() && Init();
 
                     try
                     {
@@ -183,13 +183,13 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
 
             // A 3D machine is edited as an ACSA file and any other type as an XML file; both paths
             // share the error bag reset above.
-            if (editorTypeAction.Is3DMachine())
+            if (RscEditorTypeActionHelper.Is3DMachine(editorTypeAction))
             {
-                return TryEditAcsaFile(solrozoCamCuttingMachine, editorTypeAction);
+                return ExcuteActcutAPI3(solrozoCamCuttingMachine, editorTypeAction);
             }
             else
             {
-                return TryEditXmlFile(solrozoCamCuttingMachine, editorTypeAction);
+                return ExcuteActcutAPI(solrozoCamCuttingMachine, editorTypeAction);
             }
         }
 

@@ -1601,6 +1601,8 @@ namespace ValvoNia.Base.Enums
         WarningLog = Warning,
         // The name the 4.1.2 R2 CAM wrapper's tube manager (102) logs a material-to-quality mapping failure with (chosen: Warning).
         W = Warning,
+        // The name the 4.1.0 CAM wrapper's resource editor (067) logs a turret speed fault with (Error, as 102 logs at the same place).
+        ToCheck = Error,
         /// <summary>Same as Trace.</summary>
         LOG_TRACE = Trace,
         /// <summary>Connection parameters log entry (NormeLin.Base ConnectionProvider); named by NormeLin.Base (another version); no part gives its value.</summary>

@@ -26,6 +26,10 @@ namespace ValvoNia.Base.Enums
         // The flag the 4.0.2 CAM wrapper (135) reads for a two-axis compensated tool; chosen as the next free flag.
         TwoAxisCompensation = 256,
         // The flag the 4.1.2 R2 CAM wrapper (102) gives a countersink that cuts the hole to size; chosen as the next free flag.
-        CutHoleSize = 512
+        CutHoleSize = 512,
+        // The flag the 4.1.2 R1 CAM wrapper (178) gives a helical-milling prefixed drilling tool; chosen as the next free flag.
+        HISTORICAL_PRIORITY_CENTER = 1024,
+        // The flag the 4.1.0 CAM wrapper (067) gives a helical-milling prefixed main drill; chosen as the next free flag.
+        MainToolToCenterIt = 2048
     }
 }

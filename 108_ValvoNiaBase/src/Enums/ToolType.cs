@@ -100,5 +100,13 @@ namespace ValvoNia.Base.Enums
         // The countersinks the 4.1.2 R2 CAM wrapper (102) tells apart besides the plain one; own values (chosen).
         MagnetCountersink,
         AirblowCountersink,
+        // The drilling-milling tools the 4.1.2 R1 CAM wrapper (178) reads a machine's tools by; own value (chosen).
+        DRILLING_MILLING,
+        // The tool kinds the 4.1.0 CAM wrapper (067) reads a machine's tools by; own values (chosen).
+        MainDrill,
+        FixedTool,
+        BendingTool,
+        CircleMilling,
+        DoubleCircleMilling,
     }
 }

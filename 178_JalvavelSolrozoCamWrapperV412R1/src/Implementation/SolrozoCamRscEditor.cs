@@ -256,7 +256,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
                 // below.
                 MachineParameterStatus mpsStatus = this.FixUserPermissions(fixError, pCutMachine, pCutMachineResource, sParameterName, sTechnoParameterName, SetupParamterId.FILE_YALLU_PAROI_DEFINITION);
 
-                if (mpsStatus == MachineParameterStatus.MustBeAdded)
+                if (mpsStatus == MachineParameterStatus.Fixed)
                 {
                     lbOut = true;
                     if (fixError)
@@ -264,7 +264,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
                         pCutMachineResource.Save();
                     }
                 }
-                else if (mpsStatus == MachineParameterStatus.MustBeChanged)
+                else if (mpsStatus == MachineParameterStatus.Created)
                 {
                     lbOut = true;
                 }
@@ -347,8 +347,8 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
                         string sDomaine = nDomaine.Attributes["label4trad"].Value;
                         string sLabel = string.Format("[{0}] ", sDomaine);
 
-                        status = this.FixMachineParameter(fixError, pCutMachine, pCutMachineResource, sDomaine, sLabel, MachineParameterType.TYPE_BOOL, null);
-                        if (status == MachineParameterStatus.MustBeAdded)
+                        status = this.FixMachineParameter(fixError, pCutMachine, pCutMachineResource, sDomaine, sLabel, MachineParameterType.ParamBool, null);
+                        if (status == MachineParameterStatus.Fixed)
                         {
                             correctiondone = true;
                             if (fixError)
@@ -360,7 +360,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
                                 dico.Add(sDomaine, false);
                             }
                         }
-                        else if (status == MachineParameterStatus.MustBeChanged)
+                        else if (status == MachineParameterStatus.Created)
                         {
                             correctiondone = true;
                             if (fixError)
@@ -378,7 +378,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
                         string defaultValeur = nouvrage.Attributes["id"].Value;
 
                         status = this.FixMachineParameter(fixError, pCutMachine, pCutMachineResource, name, defaultValeur, typeId, null);
-                        if (status == MachineParameterStatus.MustBeAdded)
+                        if (status == MachineParameterStatus.Fixed)
                         {
                             correctiondone = true;
                             if (fixError)
@@ -387,8 +387,8 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
                                 dico.Add(name, nouvrage.Attributes["systeme"].Value);
                             }
                         }
-                        else if (status == MachineParameterStatus.MustBeChanged
-                            || status == MachineParameterStatus.MaxDefaultValueInvalid)
+                        else if (status == MachineParameterStatus.Created
+                            || status == MachineParameterStatus.ToFix)
                         {
                             correctiondone = true;
                             if (fixError)
@@ -632,19 +632,19 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
                             // string parameter.
                             switch (paramTypeId)
                             {
-                                case MachineParameterType.TYPE_STRING:
+                                case MachineParameterType.ParamString:
                                     pCutMachineResource.MachineResourceModel.SimpleParameterList.AddStringCustomizeSimpleParameter(name, parameterLabel, pFunctionnality, ref errorMessage);
                                     break;
 
-                                case MachineParameterType.TYPE_DOUBLE:
+                                case MachineParameterType.ParamDouble:
                                     pCutMachineResource.MachineResourceModel.SimpleParameterList.AddDoubleCustomizeSimpleParameter(name, parameterLabel, pFunctionnality, "", "", ref errorMessage);
                                     break;
 
-                                case MachineParameterType.TYPE_LONG:
+                                case MachineParameterType.ParamLong:
                                     pCutMachineResource.MachineResourceModel.SimpleParameterList.AddLongCustomizeSimpleParameter(name, parameterLabel, pFunctionnality, ref errorMessage);
                                     break;
 
-                                case MachineParameterType.TYPE_BOOL:
+                                case MachineParameterType.ParamBool:
                                     pCutMachineResource.MachineResourceModel.SimpleParameterList.AddBoolCustomizeSimpleParameter(name, parameterLabel, pFunctionnality, ref errorMessage);
                                     break;
 
@@ -661,16 +661,16 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
                             // returns MustBeChanged and an existing parameter with a null value
                             // returns MustBeAdded; callers rely on this mapping to decide when to
                             // save.
-                            return MachineParameterStatus.MustBeChanged;
+                            return MachineParameterStatus.Created;
                         }
                     }
                     else
                     {
                         FixSetupParameter(pCutMachineResource, name, value);
-                        return MachineParameterStatus.MustBeAdded;
+                        return MachineParameterStatus.Fixed;
                     }
                 }
-                return MachineParameterStatus.MaxDefaultValueInvalid;
+                return MachineParameterStatus.ToFix;
             }
             return MachineParameterStatus.OK;
         }
@@ -741,16 +741,16 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
                             pCutMachineResource.MachineResourceModel.SimpleParameterList.AddStringCustomizeSimpleParameter(parameterName, parameterLabel, pFunctionnality, ref errorMessage);
                             pCutMachineResource.MachineResourceModel.SaveCustomization();
                             FixSetupParameter(null, parameterName, value);
-                            return MachineParameterStatus.MustBeChanged;
+                            return MachineParameterStatus.Created;
                         }
                     }
                     else
                     {
                         FixSetupParameter(pCutMachineResource, parameterName, value);
-                        return MachineParameterStatus.MustBeAdded;
+                        return MachineParameterStatus.Fixed;
                     }
                 }
-                return MachineParameterStatus.MaxDefaultValueInvalid;
+                return MachineParameterStatus.ToFix;
             }
             return MachineParameterStatus.OK;
         }
@@ -768,7 +768,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
                     {
                         if (ritoztool.ClassToolCode == actcutToolCode.ClassToolCode)
                         {
-                            Jalvavel.Solrozo.Base.Model.GenericTool oGenericTool = new Jalvavel.Solrozo.Base.Model.GenericTool(Jalvavel.Solrozo.Base.Model.ToolCompareType.NONE);
+                            Jalvavel.Solrozo.Base.Model.GenericTool oGenericTool = new Jalvavel.Solrozo.Base.Model.GenericTool(Jalvavel.Solrozo.Base.Model.ToolCompareType.None);
 
                             oGenericTool.Key = ritoztool.Name;
                             oGenericTool.Name = ritoztool.Name;
@@ -807,14 +807,14 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
                             // Only routing mills keep the depth as diameter; every other tool
                             // takes the diameter parameter, so Width and Diameter are equal for
                             // them.
-                            if (ritoztool.ToolType != ToolType.ROUTING_MILL)
+                            if (actcutToolCode.ToolType != ToolType.Router)
                             {
                                 oGenericTool.Diameter = ritoztool.get_Parameter(ARscConstants.SimpleParameters.ARscSimpToolDiametre) as double? ?? default(double);
                             }
 
                             oGenericTool.Type = toolType;
 
-                            if (new[] { ToolType.SAW, ToolType.MILLING, ToolType.DRILLING_MILLING }.Contains(toolType))
+                            if (new[] { ToolType.Saw, ToolType.Milling, ToolType.DRILLING_MILLING }.Contains(toolType))
                             {
                                 oGenericTool.MainCode = actcutToolCode.MainCode;
                                 // A name starting with "*" marks the tool as disabled.
