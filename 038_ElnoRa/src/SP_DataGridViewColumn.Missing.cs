@@ -23,20 +23,9 @@ namespace ElnoRa
         /// <summary>
         /// Another version's text column by name and value kind (053's stock column builders): a text column
         /// named after, bound to and headed by the translated column name, as the (name) SetColumn does;
-        /// isText values are shown as typed, so the kind adds no check.
+        /// isText values are shown as typed, so the kind adds no check; 085's current-jobs list names the column alone.
         /// </summary>
-        public static System.Windows.Forms.DataGridViewTextBoxColumn AddTextBoxColumn(string sNomColonne, SP_TypeCheck typeCheck)
-        {
-            var col = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            SetColumn(col, sNomColonne);
-            return col;
-        }
-
-        /// <summary>
-        /// Another version's text column by name alone (085's current-jobs list): a text column named after, bound to and
-        /// headed by the translated column name, as the (name) SetColumn does.
-        /// </summary>
-        public static System.Windows.Forms.DataGridViewTextBoxColumn AddTextBoxColumn(string sNomColonne)
+        public static System.Windows.Forms.DataGridViewTextBoxColumn AddTextBoxColumn(string sNomColonne, SP_TypeCheck typeCheck = default)
         {
             var col = new System.Windows.Forms.DataGridViewTextBoxColumn();
             SetColumn(col, sNomColonne);

@@ -10,7 +10,7 @@ namespace Jalvavel.WorkshopAssistant.Tests
     /// <summary>
     /// The assembly parts window: a scanned action closes it and reports the function key it stands for, and a scan of
     /// another kind reports nothing. Its grid cannot be built under Mono (038's SP_DataGridView reads a resource that did
-    /// not come) and its part columns come from 053's BuildViewColumns.Part (out), so the scans run on the manager with
+    /// not come) and its part columns come from 053's BuildViewColumns.Part, which stops at a hidden column name, so the scans run on the manager with
     /// no form (its Close then does nothing).
     /// </summary>
     public class AssemblyWindowScanTests
