@@ -8,7 +8,7 @@ using System.Threading.Tasks;
 
 namespace ZalneBex.Default.SqlData.Process
 {
-    public class WorkUnitDatabasePersistence : IWorkUnitPersistence
+    public partial class WorkUnitDatabasePersistence : IWorkUnitPersistence
     {
         private IWorkUnitRepository _workUnitRepository;
         public WorkUnitDatabasePersistence(IWorkUnitRepository workUnitRepository)

@@ -5,13 +5,6 @@ using ZalneBex.Core;
 using ZalneBex.Core.Extensions;
 using ZalneBex.Core.SqlData;
 using ZalneBex.Core.SqlData.Extensions;
-using ZalneBex.Core.SqlData.ReadModels.Filter;
-using ZalneBex.Core.SqlData.ReadModels.Paging;
-using ZalneBex.Core.SqlData.ReadModels.Sorting;
-using ZalneBex.Core.SqlData.ReadModels.TreeCategorie;
-using ZalneBex.Core.SqlData.ReadModels.TreeTable;
-using ZalneBex.Core.SqlData.ReadModels.TreeTableMComplete;
-using ZalneBex.Core.SqlData.ReadModels.TreeTableMMenu;
 using ZalneBex.Default.Entities.WorkUnit;
 using ZalneBex.Default.Enums;
 using ZalneBex.Default.SqlData.Process;
@@ -24,7 +17,7 @@ using System.Threading.Tasks;
 
 namespace ZalneBex.Default.SqlData.Entities.WorkUnit
 {
-    public class WorkUnitRepository : SqlRepository<WorkUnitEntity>, IWorkUnitRepository
+    public partial class WorkUnitRepository : SqlRepository<WorkUnitEntity>, IWorkUnitRepository
     {
         #region Constructor
 
@@ -63,7 +56,7 @@ namespace ZalneBex.Default.SqlData.Entities.WorkUnit
 
             // Returns the highest pos for this work unit, or the scalar's empty result when the
             // unit has no log rows yet.
-            var result = await ExecuteScalar<string>(sql, parameters);
+            var result = await ExecuteScalar<string>(sql, parameters, default);
 
             return result;
         }
@@ -93,7 +86,7 @@ INSERT INTO [workUnit]
             // The modification time uses local server time, not UTC.
             parameters.Add(DateTime.Now.GetDbParameter("@Modified"));
 
-            return await ExecuteScalar<Guid>(sql, parameters);
+            return await ExecuteScalar<Guid>(sql, parameters, default);
         }
 
         public async Task WriteToLog(Guid guid, string log, string result)
