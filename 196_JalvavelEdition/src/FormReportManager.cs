@@ -47,7 +47,7 @@ namespace Jalvavel.Edition
         /// <summary>
         /// Module des états
         /// </summary>
-        private TradCombos.ReportModule module = TradCombos.ReportModule.Unknown;
+        private TradCombos.ReportModule module = TradCombos.ReportModule.Undetermined;
 
         /// <summary>
         /// Délégation d'accès à un élément Listview
@@ -78,7 +78,7 @@ namespace Jalvavel.Edition
         /// </summary>
         public FormReportManager(ReportContext callingContext)
         {
-            filter = new ReportFilter(CurrentCompany.ID, callingContext.ReportModule, FilterDataType.Unknown);
+            filter = new ReportFilter(CurrentCompany.ID, callingContext.ReportModule, FilterDataType.Inconnu);
             usingContext = callingContext;
 
             //Désactiver les boutons d'exportation
@@ -106,7 +106,7 @@ namespace Jalvavel.Edition
             savedReports = new HashSet<int>();
 
             //Type de poids par défaut selon le module
-            if (module == TradCombos.ReportModule.Shipment)
+            if (module == TradCombos.ReportModule.Shipping)
             {
                 weightType = Param.ShpWeightType;
             }
@@ -133,7 +133,7 @@ namespace Jalvavel.Edition
                 // For Shipment, all stored criteria are unchecked first, so only the context's
                 // default criteria apply. Other modules merge the defaults into the saved
                 // criteria.
-                if (usingContext.ReportModule == TradCombos.ReportModule.Shipment)
+                if (usingContext.ReportModule == TradCombos.ReportModule.Shipping)
                 {
                     //On décoche tous les critères avant d'appliquer les critères par défaut
                     foreach (FilterCriteria item in filter.CriteriaList.Values)
@@ -487,15 +487,15 @@ namespace Jalvavel.Edition
             switch (cr13VersionInfo.Warning)
             {
                 case MessageType.Information:
-                    img = SP_Message_Image.imgInformation;
+                    img = SP_Message_Image.Information;
                     break;
 
                 case MessageType.Warning:
-                    img = SP_Message_Image.imgWarning;
+                    img = SP_Message_Image.Warning;
                     break;
 
                 default:
-                    img = SP_Message_Image.imgAlerte;
+                    img = SP_Message_Image.Error;
                     break;
             }
 
@@ -719,13 +719,13 @@ namespace Jalvavel.Edition
                                         stopWatch.Reset();
                                         stopWatch.Start();
 
-                                        Log.WriteLog(LogEventType.debug, this.Form.Titre + "[ShowCrystalVisual].documentBar.RecalcLayout()", "", "");
+                                        Log.WriteLog(LogEventType.Debug, this.Form.Titre + "[ShowCrystalVisual].documentBar.RecalcLayout()", "", "");
 
                                         base.Form.reportBarManager.FillDockSite.RecalcLayout();
 
                                         stopWatch.Stop();
 
-                                        Log.WriteLog(LogEventType.debug, this.Form.Titre + string.Format("[ShowCrystalVisual].documentBar.RecalcLayout(). Elapsed={0} ms", stopWatch.ElapsedMilliseconds), "", "");
+                                        Log.WriteLog(LogEventType.Debug, this.Form.Titre + string.Format("[ShowCrystalVisual].documentBar.RecalcLayout(). Elapsed={0} ms", stopWatch.ElapsedMilliseconds), "", "");
 
 
                                         //Focus sur le document affiché
@@ -1288,7 +1288,7 @@ namespace Jalvavel.Edition
                 case WeightType.Gross:
                     this.form.btnSetWeightGross.RaiseClick();
                     break;
-                case WeightType.CAD:
+                case WeightType.Cad:
                     this.form.btnSetWeightCAD.RaiseClick();
                     break;
                 case WeightType.Customer:

@@ -85,7 +85,7 @@ namespace Jalvavel.Edition
 
             // Stored per-report folders are used only when the global option allows a folder per
             // user. The OK handler checks the same option before saving them.
-            if (LocalSettings.GlobalOptions.ReportFolderForUser) InitExportPath();
+            if (ValvoNia.Base.Variables.LocalSettings.GlobalOptions.ReportFolderForUser) InitExportPath();
 
             try
             {
@@ -216,7 +216,7 @@ namespace Jalvavel.Edition
                                 }
                             }
 
-                            if (LocalSettings.GlobalOptions.ReportFolderForUser)
+                            if (ValvoNia.Base.Variables.LocalSettings.GlobalOptions.ReportFolderForUser)
                                 foreach (DataGridViewRow row in Form.dgvReport.Rows)
                                 {
                                     // Every grid row is bound to the list built in the

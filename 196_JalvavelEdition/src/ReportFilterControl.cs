@@ -10,6 +10,8 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
 using System.Windows.Forms;
+using Traduction = ValvoNia.Base.Traduction;
+using Variables = ValvoNia.Base.Variables;
 
 namespace Jalvavel.Edition {
 	public partial class ReportFilterControl : SpUserControl {
@@ -18,7 +20,7 @@ namespace Jalvavel.Edition {
 		private DataTable cachedTable2 = null;
 		private DataTable cachedTable3 = null;
 		private int companyId = -1;
-		private DrawingStatus drawingStatus = DrawingStatus.UNDEFINED;
+		private DrawingStatus drawingStatus = DrawingStatus.Null;
 		private bool expandNodeOnCheck = false;
 		public bool ExpandNodeOnCheck { get => expandNodeOnCheck; set => expandNodeOnCheck = value; }
 		private HashSet<int> idSet1 = new HashSet<int>();

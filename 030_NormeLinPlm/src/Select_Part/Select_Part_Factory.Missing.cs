@@ -14,6 +14,15 @@ namespace NormeLin.Plm.Select_Part
         }
 
         /// <summary>
+        /// Sets the weight kind (a TradCombos.Report_Weight name) of the given order, as 196's report screen does when
+        /// its weight button changes; no piece shows where the kind is kept, so it throws.
+        /// </summary>
+        public static void SetWeight(int orderId, string weightType)
+        {
+            throw new NotImplementedException("Select_Part_Factory.SetWeight: no piece shows where an order's weight kind is kept");
+        }
+
+        /// <summary>
         /// The part selection table of the given selection, as Selection_Factory.GetById gives the selection
         /// (089's and 128's Excel imports start a new selection from GetById(-1)); its body did not come with the commit.
         /// </summary>

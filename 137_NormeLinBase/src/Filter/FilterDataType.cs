@@ -55,6 +55,8 @@ namespace NormeLin.Base.Filter
         WorkOrder = 46,
         CompanyOrderWithUnallocatedPurchaseOrderComponent = 47,
         // Other-version name that the Minonix carriage export (060) builds its report filter with; own value (chosen).
-        None = 48
+        None = 48,
+        // Other-version name that Jalvavel.Edition's report filter control (196: ReportFilterControl.cs) shows its PGC node for; own value (chosen).
+        PGC = 49
     }
 }

@@ -153,6 +153,7 @@ namespace DevComponents.AdvTree
 
         protected virtual void InvokeNodeClick(TreeNodeMouseEventArgs e)
         {
+            e.Node?.OnNodeClick(System.EventArgs.Empty);
             NodeClick?.Invoke(this, e);
         }
 

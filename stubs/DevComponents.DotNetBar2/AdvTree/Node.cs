@@ -33,6 +33,15 @@ namespace DevComponents.AdvTree
         {
         }
 
+        /// <summary>Raised when the tree shows a click on this node, before its NodeClick event.</summary>
+        public event System.EventHandler NodeClick;
+
+        /// <summary>Runs when the tree shows a click on this node: raises NodeClick.</summary>
+        protected internal virtual void OnNodeClick(System.EventArgs e)
+        {
+            NodeClick?.Invoke(this, e);
+        }
+
         /// <summary>Runs when the tree shows a double click on this node, before its NodeDoubleClick event.</summary>
         protected internal virtual void OnNodeDoubleClick(System.EventArgs e)
         {
@@ -146,6 +155,9 @@ namespace DevComponents.AdvTree
 
         /// <summary>The column headers shown above the node's child rows, in their order.</summary>
         public ColumnHeaderCollection NodesColumns { get; } = new ColumnHeaderCollection();
+
+        /// <summary>Whether the header of the child-node columns shows.</summary>
+        public bool NodesColumnsHeaderVisible { get; set; } = true;
 
         public bool HasChildNodes => Nodes.Count > 0;
 

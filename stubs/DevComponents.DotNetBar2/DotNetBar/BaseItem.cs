@@ -113,7 +113,22 @@ namespace DevComponents.DotNetBar
         }
 
         /// <summary>Whether the item shows its sub-items (a side bar panel is open).</summary>
-        public virtual bool Expanded { get; set; }
+        public virtual bool Expanded
+        {
+            get { return _expanded; }
+            set
+            {
+                if (_expanded == value)
+                    return;
+                _expanded = value;
+                ExpandChange?.Invoke(this, EventArgs.Empty);
+            }
+        }
+
+        private bool _expanded;
+
+        /// <summary>Raised when the item's sub-items open or close (Expanded changes).</summary>
+        public event EventHandler ExpandChange;
 
         /// <summary>Opens the item's sub-items.</summary>
         public void Expand()

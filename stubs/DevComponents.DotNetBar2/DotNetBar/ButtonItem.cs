@@ -93,6 +93,9 @@ namespace DevComponents.DotNetBar
         /// <summary>Whether the text is underlined, and whether it is under the mouse (nothing is drawn).</summary>
         public bool FontUnderline { get; set; }
 
+        /// <summary>Whether the item's text shows in bold.</summary>
+        public bool FontBold { get; set; }
+
         public bool HotFontUnderline { get; set; }
 
         protected override void OnClick()

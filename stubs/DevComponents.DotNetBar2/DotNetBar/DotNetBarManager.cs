@@ -80,9 +80,16 @@ namespace DevComponents.DotNetBar
             BarClosing?.Invoke(bar, e);
         }
 
+        /// <summary>Raised, with the bar as sender, when a dock tab of one of the bars closes, after DockTabClosing; a handler may ask that the tab be taken out of the bar.</summary>
+        public event DockTabClosingEventHandler DockTabClosed;
+
+        /// <summary>Raised, with the dock container item as sender, for each dock tab that setting Definition builds (it holds no control yet).</summary>
+        public event EventHandler ContainerLoadControl;
+
         internal void RaiseDockTabClosing(Bar bar, DockTabClosingEventArgs e)
         {
             DockTabClosing?.Invoke(bar, e);
+            DockTabClosed?.Invoke(bar, e);
         }
 
         /// <summary>Raised when another dock container item becomes active.</summary>
@@ -261,7 +268,11 @@ namespace DevComponents.DotNetBar
                     Bar bar = new Bar(element.GetAttribute("text")) { Name = element.GetAttribute("name") };
                     foreach (XmlNode child in element.ChildNodes)
                         if (child is XmlElement tab && tab.Name == "item" && GetItem(tab.GetAttribute("name")) == null)
-                            bar.Items.Add(new DockContainerItem(tab.GetAttribute("name"), tab.GetAttribute("text")) { Visible = tab.GetAttribute("visible") != "0" });
+                        {
+                            DockContainerItem item = new DockContainerItem(tab.GetAttribute("name"), tab.GetAttribute("text")) { Visible = tab.GetAttribute("visible") != "0" };
+                            bar.Items.Add(item);
+                            ContainerLoadControl?.Invoke(item, EventArgs.Empty);
+                        }
                     if (bar.Items.Count == 0)
                         continue;
                     int size;
