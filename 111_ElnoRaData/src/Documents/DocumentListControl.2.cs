@@ -6,7 +6,6 @@ namespace ElnoRa.Data.Documents
     using System.Collections.Generic;
     using System.ComponentModel;
     using System.Drawing;
-    using ValvoNia.Base.Tasks;
     using DevComponents.DotNetBar;
     using ValvoNia.Base;
     using ZalneBex.Enums.Documents;
@@ -37,12 +36,12 @@ namespace ElnoRa.Data.Documents
                 // Lock-free add: read the current delegate, build the combined one, and publish it
                 // only if the field still holds what was read. Otherwise retry with the newer
                 // value, so concurrent subscribers are never lost.
-                UploadDocumentEventHandler uploadDocumentEvent = bju;
+                UploadDocumentEventHandler uploadDocumentEvent = UploadDocumentRequiredEvent;
                 do
                 {
                     original = uploadDocumentEvent;
                     combined = (UploadDocumentEventHandler)Delegate.Combine(original, value);
-                    uploadDocumentEvent = System.Threading.Interlocked.CompareExchange (ref bju, combined, original);
+                    uploadDocumentEvent = System.Threading.Interlocked.CompareExchange (ref UploadDocumentRequiredEvent, combined, original);
                 }
                 while ((object)uploadDocumentEvent != (object)original);
             }
@@ -52,12 +51,12 @@ namespace ElnoRa.Data.Documents
                 UploadDocumentEventHandler original;
                 // Same compare-and-swap loop as add. Removing a handler that was never added
                 // leaves the list unchanged and ends after one pass.
-                UploadDocumentEventHandler uploadDocumentEvent = bju;
+                UploadDocumentEventHandler uploadDocumentEvent = UploadDocumentRequiredEvent;
                 do
                 {
                     original = uploadDocumentEvent;
                     combined = (UploadDocumentEventHandler)Delegate.Remove(original, value);
-                    uploadDocumentEvent = System.Threading.Interlocked.CompareExchange (ref bju, combined, original);
+                    uploadDocumentEvent = System.Threading.Interlocked.CompareExchange (ref UploadDocumentRequiredEvent, combined, original);
                 }
                 while ((object)uploadDocumentEvent != (object)original);
             }
@@ -74,12 +73,12 @@ namespace ElnoRa.Data.Documents
                 DownloadDocumentEventHandler original;
                 // Same lock-free pattern as UploadDocumentRequired, applied to the download event
                 // field.
-                DownloadDocumentEventHandler downloadDocumentEvent = bjv;
+                DownloadDocumentEventHandler downloadDocumentEvent = DownloadDocumentRequiredEvent;
                 do
                 {
                     original = downloadDocumentEvent;
                     combined = (DownloadDocumentEventHandler)Delegate.Combine(original, value);
-                    downloadDocumentEvent = System.Threading.Interlocked.CompareExchange (ref bjv, combined, original);
+                    downloadDocumentEvent = System.Threading.Interlocked.CompareExchange (ref DownloadDocumentRequiredEvent, combined, original);
                 }
                 while ((object)downloadDocumentEvent != (object)original);
             }
@@ -87,12 +86,12 @@ namespace ElnoRa.Data.Documents
             {
                 DownloadDocumentEventHandler combined;
                 DownloadDocumentEventHandler original;
-                DownloadDocumentEventHandler downloadDocumentEvent = bjv;
+                DownloadDocumentEventHandler downloadDocumentEvent = DownloadDocumentRequiredEvent;
                 do
                 {
                     original = downloadDocumentEvent;
                     combined = (DownloadDocumentEventHandler)Delegate.Remove(original, value);
-                    downloadDocumentEvent = System.Threading.Interlocked.CompareExchange (ref bjv, combined, original);
+                    downloadDocumentEvent = System.Threading.Interlocked.CompareExchange (ref DownloadDocumentRequiredEvent, combined, original);
                 }
                 while ((object)downloadDocumentEvent != (object)original);
             }
@@ -110,11 +109,11 @@ namespace ElnoRa.Data.Documents
         {
             get
             {
-                return bjw;
+                return _originEntityType;
             }
             set
             {
-                bjw = value;
+                _originEntityType = value;
             }
         }
 
@@ -127,11 +126,11 @@ namespace ElnoRa.Data.Documents
         {
             get
             {
-                return bjx;
+                return _originEntityId;
             }
             set
             {
-                bjx = value;
+                _originEntityId = value;
             }
         }
 
@@ -236,7 +235,7 @@ namespace ElnoRa.Data.Documents
                 if (bjh != value)
                 {
                     bjh = value;
-                    blt (false, -1, 0);
+                    updateUIControlsState (false, -1, 0);
                     SimpleMode = value;
                     epnlDetails.Visible = !value;
                 }
@@ -247,7 +246,7 @@ namespace ElnoRa.Data.Documents
         {
             get
             {
-                return bkd.EnableWaitAnim;
+                return spTreeView.EnableWaitAnim;
             }
         }
         #endregion
@@ -256,27 +255,27 @@ namespace ElnoRa.Data.Documents
 
         public DocumentListControl ()
         {
-            bmy ();
+            InitializeComponent ();
             bkv.Visible = false;
             bku.Visible = false;
             bkg.Visible = false;
             bkj.Visible = false;
             btnEditFile.Visible = false;
             bkm.Visible = false;
-            // Button bkl moves into the slot of the hidden bkj, so no gap is left.
-            bkl.Left = bkj.Left;
+            // Button btnOpen moves into the slot of the hidden bkj, so no gap is left.
+            btnOpen.Left = bkj.Left;
             bkp.Text = "Documents";
-            blg.Text = string.Empty;
-            blf.Text = string.Empty;
+            lblStatus.Text = string.Empty;
+            lblStatusCount.Text = string.Empty;
             // Only the width is scaled for the screen DPI. The height is kept as designed.
             epnlDetails.Size = new Size (DpiManager.GetDefault ().GetX (epnlDetails.Size.Width), epnlDetails.Size.Height);
-            bky.Image = ImageExtensions.ResizeImage (bky.Image, DpiManager.GetDefault ().Get (bky.Image.Size));
-            bky.Visible = false;
+            pbIcon.Image = ImageExtensions.ResizeImage (pbIcon.Image, DpiManager.GetDefault ().Get (pbIcon.Image.Size));
+            pbIcon.Visible = false;
             // The FileOk handler is attached only outside design mode. CleanUp detaches it under
             // the same condition, so attach and detach stay paired.
             if (!DesignMode)
             {
-                bks.FileOk += bmj;
+                ofdUpload.FileOk += openFileDialog1_FileOk;
             }
         }
 
@@ -325,7 +324,7 @@ namespace ElnoRa.Data.Documents
         {
             if (!DesignMode)
             {
-                bks.FileOk -= bmj;
+                ofdUpload.FileOk -= openFileDialog1_FileOk;
             }
             try
             {
@@ -342,7 +341,7 @@ namespace ElnoRa.Data.Documents
             }
             catch (Exception ex)
             {
-                Log.WriteLog (ex);
+                ValvoNia.Base.Log.WriteLog (ex);
             }
         }
 
@@ -398,9 +397,9 @@ namespace ElnoRa.Data.Documents
                 beforeStartWorkEventArgs.WorkKind = GetWorkKind ();
                 // Subscribers may veto the work before any UI state changes. A cancelled start
                 // leaves the cursor, animation and panels untouched.
-                if (bjp != null)
+                if (BeforeStartWorkEvent != null)
                 {
-                    bjp (this, beforeStartWorkEventArgs);
+                    BeforeStartWorkEvent (this, beforeStartWorkEventArgs);
                 }
                 if (beforeStartWorkEventArgs.Cancel)
                 {
@@ -411,22 +410,22 @@ namespace ElnoRa.Data.Documents
                 // The worker is created once and reused. Handlers are removed before they are
                 // added again, so repeated starts never attach them twice. Removing a handler that
                 // is not attached has no effect.
-                if (bjj == null)
+                if (_backgroundWorker == null)
                 {
-                    bjj = new BackgroundWorker ();
-                    bjj.WorkerSupportsCancellation = false;
-                    bjj.WorkerReportsProgress = true;
+                    _backgroundWorker = new BackgroundWorker ();
+                    _backgroundWorker.WorkerSupportsCancellation = false;
+                    _backgroundWorker.WorkerReportsProgress = true;
                 }
                 else
                 {
-                    bjj.DoWork -= blj;
-                    bjj.RunWorkerCompleted -= bll;
-                    bjj.ProgressChanged -= blk;
+                    _backgroundWorker.DoWork -= blj;
+                    _backgroundWorker.RunWorkerCompleted -= bll;
+                    _backgroundWorker.ProgressChanged -= blk;
                 }
-                bjj.DoWork += blj;
-                bjj.RunWorkerCompleted += bll;
-                bjj.ProgressChanged += blk;
-                bkd.EnableWaitAnim = true;
+                _backgroundWorker.DoWork += blj;
+                _backgroundWorker.RunWorkerCompleted += bll;
+                _backgroundWorker.ProgressChanged += blk;
+                spTreeView.EnableWaitAnim = true;
                 epnlDetails.Enabled = false;
                 // The progress bar is shown only when a load, save or download flag is set.
                 if (bjl || bjm || bjk)
@@ -434,11 +433,11 @@ namespace ElnoRa.Data.Documents
                     // Value is cleared first so that it stays within range while Maximum is reset.
                     // The bar then runs as a marquee because the total amount of work is not
                     // known.
-                    ble.Value = 0;
-                    ble.Maximum = 0;
-                    ble.Maximum = 100;
-                    ble.ProgressType = eProgressItemType.Marquee;
-                    ble.Visible = true;
+                    progressLoading.Value = 0;
+                    progressLoading.Maximum = 0;
+                    progressLoading.Maximum = 100;
+                    progressLoading.ProgressType = eProgressItemType.Marquee;
+                    progressLoading.Visible = true;
                 }
                 // List change notifications and binding are suspended before the worker starts.
                 // This stops the bound list from reacting to changes made while the background
@@ -447,7 +446,7 @@ namespace ElnoRa.Data.Documents
                 bsDocumentList.SuspendBinding ();
                 // If the worker is already running, RunWorkerAsync throws. The catch below then
                 // shows the error, with the cursor, animation and disabled panel already set.
-                bjj.RunWorkerAsync (arg);
+                _backgroundWorker.RunWorkerAsync (arg);
             }
             catch (Exception ex)
             {

@@ -4,19 +4,15 @@ using System.Linq;
 using System.IO;
 using System.Windows.Forms;
 using ValvoNia.Base;
-using NormeLin.Base.Exceptions;
-using ElnoRa.Tools;
 using Jalvavel.Forms.Plm.Stock;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Exceptions;
 using ValvoNia.Base.Extensions;
 using ValvoNia.Base.Tools;
-using ValvoNia.UI.Extensions;
 using ElnoRa.Data.Properties;
 using ValvoNia.Cad.Extensions;
 using ValvoNia.UI;
 using NormeLin.Base.Document;
-using NormeLin.Base.Query;
 using ZalneBex.Documents;
 using Jalvavel.Processes.Base.BackendApi;
 using Jalvavel.Processes.Base;
@@ -38,19 +34,19 @@ namespace ElnoRa.Data.Documents
             {
                 // Several flags may be set together, and the steps then run in this order: save,
                 // then load, then download.
-                bjj.ReportProgress(-1, Traduction.TradWord(ai.cfe(22153)));
+                _backgroundWorker.ReportProgress(-1, ValvoNia.Base.Traduction.TradWord(ai.cfe(22153)));
                 blo();
             }
             // Whether loading documents from database
             if (bjk)
             {
-                bjj.ReportProgress(-1, Traduction.TradWord(ai.cfe(22202)));
+                _backgroundWorker.ReportProgress(-1, ValvoNia.Base.Traduction.TradWord(ai.cfe(22202)));
                 bln();
             }
             // Whether downloading a single document
             if (bjm)
             {
-                bjj.ReportProgress(-1, Traduction.TradWord(ai.cfe(22104)));
+                _backgroundWorker.ReportProgress(-1, ValvoNia.Base.Traduction.TradWord(ai.cfe(22104)));
                 // The download needs a DocumentViewModel as the worker argument; any other
                 // argument is passed on as null.
                 e.Result = blp(e.Argument as DocumentViewModel);
@@ -74,15 +70,15 @@ namespace ElnoRa.Data.Documents
                 MessageBox.Show(e.Error);
             Cursor = Cursors.Default;
             // Stops the wait animation
-            bkd.EnableWaitAnim = false;
+            spTreeView.EnableWaitAnim = false;
             // Enables editing of properties
             epnlDetails.Enabled = true;
             // Hides the progress bar again
-            ble.Visible = false;
+            progressLoading.Visible = false;
             // Clears the progress message
-            blg.Text = string.Empty;
+            lblStatus.Text = string.Empty;
             // Re-enables list changed events
-            bjg.RaiseListChangedEvents = true;
+            _DocumentViewModelList.RaiseListChangedEvents = true;
             bsDocumentList.ResumeBinding();
             bsDocumentList.ResetBindings(false);
             // Whether documents were loaded
@@ -92,24 +88,24 @@ namespace ElnoRa.Data.Documents
                 // the binding source.
                 blq();
                 // An empty loaded list calls bmg; a null list is skipped here.
-                if (bjg != null && bjg.Count == 0)
+                if (_DocumentViewModelList != null && _DocumentViewModelList.Count == 0)
                     bmg();
             }
             // Whether a single document was downloaded
             else if (bjm)
             {
-                // A null result skips both opening actions; bjn picks between blx with the path
-                // and blz.
+                // A null result skips both opening actions; bjn picks between DownloadFile with the path
+                // and OpenFile.
                 var res = e.Result as DocumentViewModel;
                 if (res != null)
                     if (bjn)
-                        blx(res, res.FullPath);
-                    else blz(res.FullPath);
+                        DownloadFile(res, res.FullPath);
+                    else OpenFile(res.FullPath);
             }
-            // The completion event is raised before the work flags are cleared, so blh still sees
+            // The completion event is raised before the work flags are cleared, so GetWorkKind still sees
             // which work was done.
-            if (bjq != null)
-                bjq(this, new WorkCompletedEventArgs { Error = e.Error, WorkKind = blh() });
+            if (WorkCompletedEvent != null)
+                WorkCompletedEvent(this, new WorkCompletedEventArgs { Error = e.Error, WorkKind = GetWorkKind() });
             // All flags are reset after every run, whatever work ran, so the next run starts with
             // none set.
             bjk = false;
@@ -125,11 +121,11 @@ namespace ElnoRa.Data.Documents
             // This repeats the reset done on completion, without raising the completion event and
             // without reporting errors.
             Cursor = Cursors.Default;
-            bkd.EnableWaitAnim = false;
+            spTreeView.EnableWaitAnim = false;
             epnlDetails.Enabled = true;
-            ble.Visible = false;
-            blg.Text = string.Empty;
-            bjg.RaiseListChangedEvents = true;
+            progressLoading.Visible = false;
+            lblStatus.Text = string.Empty;
+            _DocumentViewModelList.RaiseListChangedEvents = true;
             bsDocumentList.ResumeBinding();
             bsDocumentList.ResetBindings(false);
             bjk = false;
@@ -143,9 +139,9 @@ namespace ElnoRa.Data.Documents
         /// </summary>
         private void blm(object sender, ListChangedEventArgs e)
         {
-            if (bjr == null) return;
+            if (DocumentListChangedEvent == null) return;
             // Raise on outside
-            bjr(sender, e);
+            DocumentListChangedEvent(sender, e);
         }
         /// <summary>
         /// Loads documents
@@ -153,15 +149,15 @@ namespace ElnoRa.Data.Documents
         private void bln()
         {
             var e = new DocumentListEventArgs();
-            if (bjs != null)
-                bjs(this, e); // Load
-            if (bjg != null)
-                bjg.ListChanged -= blm;
+            if (LoadingDocumentsRequiredEvent != null)
+                LoadingDocumentsRequiredEvent(this, e); // Load
+            if (_DocumentViewModelList != null)
+                _DocumentViewModelList.ListChanged -= blm;
             // The handler is moved from the old list to the new one, so list changes are raised
             // only for the current list.
-            bjg = DocumentViewModelList.ToViewModelObjectList(e.Documents, false);
-            if (bjg != null)
-                bjg.ListChanged += blm;
+            _DocumentViewModelList = DocumentViewModelList.ToViewModelObjectList(e.Documents, false);
+            if (_DocumentViewModelList != null)
+                _DocumentViewModelList.ListChanged += blm;
         }
         /// <summary>
         /// Saves documents
@@ -169,10 +165,10 @@ namespace ElnoRa.Data.Documents
         private void blo()
         {
             // Gets documents to save
-            var modList = bjg.ToModelList().OfType<DocumentDto>();
+            var modList = _DocumentViewModelList.ToModelList().OfType<DocumentDto>();
             var e = new DocumentListEventArgs { Documents = modList };
-            if (bjt != null)
-                bjt(this, e);
+            if (SavingDocumentsRequiredEvent != null)
+                SavingDocumentsRequiredEvent(this, e);
             // Save documents
             var bradavan = e.Documents;
             if (bradavan == null || !bradavan.Any()) return;
@@ -185,7 +181,7 @@ namespace ElnoRa.Data.Documents
             for (var i = 0; i < lBradavan.Count; i++)
             {
                 var resDoc = lBradavan[i];
-                var selMod = bjg.FirstOrDefault(fod => fod.Number == resDoc.Number);
+                var selMod = _DocumentViewModelList.FirstOrDefault(fod => fod.Number == resDoc.Number);
                 if (selMod != null)
                 {
                     // Refresh data (they may contain changes whiwh can be imposed by data controller
@@ -201,10 +197,10 @@ namespace ElnoRa.Data.Documents
                         {
                             // Upoload file content 
                             var content = new FileParameter(fileReader.BaseStream);
-                            if (bju != null)
+                            if (UploadDocumentRequiredEvent != null)
                             {
-                                bjj.ReportProgress(-1, string.Format(ai.cfe(22129), Traduction.TradWord(ai.cfe(22017)), selMod.Number));
-                                bju(this, resDoc.Id, content);
+                                _backgroundWorker.ReportProgress(-1, string.Format(ai.cfe(22129), ValvoNia.Base.Traduction.TradWord(ai.cfe(22017)), selMod.Number));
+                                UploadDocumentRequiredEvent(this, resDoc.Id, content);
                             }
                         }
                     // The Id is set after the upload so that the upload check above still sees the
@@ -217,7 +213,7 @@ namespace ElnoRa.Data.Documents
                 // Progress runs from 100 / count up to 100; for 4 documents it reports 25, 50, 75
                 // and 100. The loop is never entered when the list is empty, because of the early
                 // return above.
-                bjj.ReportProgress((i + 1) * 100 / lBradavan.Count);
+                _backgroundWorker.ReportProgress((i + 1) * 100 / lBradavan.Count);
             }
         }
         /// <summary>
@@ -230,11 +226,11 @@ namespace ElnoRa.Data.Documents
             var tempFile = Path.Combine(Path.GetTempPath(), viewModel.FileName);
             // The file is saved into the temporary folder
             viewModel.FullPath = tempFile;
-            // The temporary path is added to bjo before the download handler runs, so it is listed
+            // The temporary path is added to _filesToDelete before the download handler runs, so it is listed
             // even when the handler throws.
-            bjo.Add(tempFile);
-            if (bjv != null)
-                bjv(this, viewModel.Id, tempFile);
+            _filesToDelete.Add(tempFile);
+            if (DownloadDocumentRequiredEvent != null)
+                DownloadDocumentRequiredEvent(this, viewModel.Id, tempFile);
             return viewModel;
         }
 
@@ -254,14 +250,14 @@ namespace ElnoRa.Data.Documents
         {
             // A bar that is not of the Standard type is switched through bna before the values are
             // set.
-            if (ble.ProgressType != DevComponents.DotNetBar.eProgressItemType.Standard)
+            if (progressLoading.ProgressType != DevComponents.DotNetBar.eProgressItemType.Standard)
                 Invoke(new Action(bna));
-            Invoke(new Action(bnb));
-            if (percentage >= ble.Minimum)
-                ble.Value = percentage;
+            Invoke(new Action(ShowProgressBar));
+            if (percentage >= progressLoading.Minimum)
+                progressLoading.Value = percentage;
             if (!string.IsNullOrWhiteSpace(message))
-                blg.Text = message;
-            bld.Refresh();
+                lblStatus.Text = message;
+            panelExStatusProgress.Refresh();
         }
 
         /// <summary>
@@ -277,9 +273,9 @@ namespace ElnoRa.Data.Documents
                 warningBox.Visible = false;
 
                 // Enables properties editing according to external condition
-                if (bjg == null) return;
-                bsDocumentList.DataSource = bjg;
-                blu(bjf);
+                if (_DocumentViewModelList == null) return;
+                bsDocumentList.DataSource = _DocumentViewModelList;
+                InitializeTreeView(bjf);
             }
             else
             {
@@ -291,7 +287,7 @@ namespace ElnoRa.Data.Documents
                 // Warn for any error or anything else
                 warningBox.Text = NormeLin.Base.Document.FilesManagement.WarningMessage;
                 // Disable control
-                bkd.Enabled = false;
+                spTreeView.Enabled = false;
                 // Show warning box
                 warningBox.Visible = true;
                 epnlDetails.Enabled = false;
@@ -304,12 +300,12 @@ namespace ElnoRa.Data.Documents
         private void blr()
         {
             // Bind component
-            bkf.DataBindings.Add(ai.cfe(22298), bsDocumentList, ai.cfe(22311), true, DataSourceUpdateMode.OnPropertyChanged);
+            tbDocLabel.DataBindings.Add(ai.cfe(22298), bsDocumentList, ai.cfe(22311), true, DataSourceUpdateMode.OnPropertyChanged);
             bkk.DataBindings.Add(ai.cfe(22298), bsDocumentList, ai.cfe(21713), true, DataSourceUpdateMode.OnPropertyChanged);
             var formatBinding = new Binding(ai.cfe(22298), bsDocumentList, ai.cfe(21738), true, DataSourceUpdateMode.OnPropertyChanged);
             formatBinding.Format += bls;
             bkn.DataBindings.Add(formatBinding);
-            bko.DataBindings.Add(ai.cfe(22298), bsDocumentList, ai.cfe(21729), true, DataSourceUpdateMode.OnPropertyChanged);
+            tbDocName.DataBindings.Add(ai.cfe(22298), bsDocumentList, ai.cfe(21729), true, DataSourceUpdateMode.OnPropertyChanged);
             lblRedDatc.DataBindings.Add(ai.cfe(22298), bsDocumentList, ai.cfe(22334), true, DataSourceUpdateMode.OnPropertyChanged);
             lblRevDatm.DataBindings.Add(ai.cfe(22298), bsDocumentList, ai.cfe(21696), true, DataSourceUpdateMode.OnPropertyChanged);
             tbRevDatFic.DataBindings.Add(ai.cfe(22298), bsDocumentList, ai.cfe(21758), true, DataSourceUpdateMode.OnPropertyChanged);

@@ -16,7 +16,7 @@ namespace ElnoRa.Data.Documents
     /// <summary>
     /// Fiche de Documents technique
     /// </summary>
-    public partial class DocumentListControl : Core.UI.SpUserControl
+    public partial class DocumentListControl : ValvoNia.UI.SpUserControl
     {
         private void InitializeTreeView(bool flag)
         {
@@ -27,10 +27,10 @@ namespace ElnoRa.Data.Documents
         {
             // These three are reset on every call, because the read-only branch below may have
             // turned them off for the previously selected document.
-            bko.ReadOnly = false;
+            tbDocName.ReadOnly = false;
             btnDocSuppr.Enabled = true;
             bkv.Enabled = true;
-            bky.Visible = isReadOnly;
+            pbIcon.Visible = isReadOnly;
 
             // The bjh flag forces the same restrictions as a read-only document, whatever the lock
             // state.
@@ -40,19 +40,19 @@ namespace ElnoRa.Data.Documents
                 bkm.Enabled = false;
                 bkg.Enabled = false;
                 btnEditFile.Enabled = false;
-                bkf.ReadOnly = true;
+                tbDocLabel.ReadOnly = true;
 
                 if (bjh)
                 {
                     bkr.Enabled = false;
-                    bkl.ShowSubItems = false;
+                    btnOpen.ShowSubItems = false;
                 }
 
                 // A lock value below -1 is the strongest lock: it also makes the main field
                 // read-only and disables deletion. A value of exactly -1 only blocks editing.
                 if (lockMode < -1)
                 {
-                    bko.ReadOnly = true;
+                    tbDocName.ReadOnly = true;
                     btnDocSuppr.Enabled = false;
                     bkv.Enabled = false;
                 }
@@ -63,19 +63,19 @@ namespace ElnoRa.Data.Documents
                 bkm.Enabled = true;
                 bkg.Enabled = true;
                 btnEditFile.Enabled = true;
-                bkf.ReadOnly = false;
+                tbDocLabel.ReadOnly = false;
             }
         }
 
         private void SetupTreeView(bool flag = false)
         {
-            bkd.GroupingMembers = "";
-            bkd.DisplayMembers = "DocFileName;DocDateDoc;DocSize;";
-            bje = Core.UI.Variables.CategoryElementStyle.Copy();
-            bkd.Styles.Add(bje);
-            bkd.GroupNodeStyle = bje;
+            spTreeView.GroupingMembers = "";
+            spTreeView.DisplayMembers = "DocFileName;DocDateDoc;DocSize;";
+            bje = ValvoNia.UI.Variables.CategoryElementStyle.Copy();
+            spTreeView.Styles.Add(bje);
+            spTreeView.GroupNodeStyle = bje;
 
-            bkd.ExpandButtonType = eExpandButtonType.Triangle;
+            spTreeView.ExpandButtonType = eExpandButtonType.Triangle;
             bjf = flag;
         }
 
@@ -92,22 +92,22 @@ namespace ElnoRa.Data.Documents
         {
             try
             {
-                bkx.DefaultExt = Path.GetExtension(viewModel.FileName);
-                bkx.FileName = viewModel.FileName;
+                sfdDownload.DefaultExt = Path.GetExtension(viewModel.FileName);
+                sfdDownload.FileName = viewModel.FileName;
 
-                if (this.bkx.ShowDialog() == DialogResult.OK)
+                if (this.sfdDownload.ShowDialog() == DialogResult.OK)
                 {
                     // The bytes are copied, then the creation and last write times are set from
                     // the view model, so the saved copy keeps the document's own dates instead of
                     // the time of saving.
-                    File.WriteAllBytes(bkx.FileName, File.ReadAllBytes(fullPath));
-                    File.SetCreationTime(bkx.FileName, viewModel.CreationTime);
-                    File.SetLastWriteTime(bkx.FileName, viewModel.LastWriteTime);
+                    File.WriteAllBytes(sfdDownload.FileName, File.ReadAllBytes(fullPath));
+                    File.SetCreationTime(sfdDownload.FileName, viewModel.CreationTime);
+                    File.SetLastWriteTime(sfdDownload.FileName, viewModel.LastWriteTime);
                 }
             }
             catch (Exception ex)
             {
-                MessageBox.Show(ex.Message, Traduction.TradWord("Echec du Téléchargement du Document"), ValvoNia.Base.Enums.SP_Message_Image.Error);
+                ElnoRa.MessageBox.Show(ex.Message, Traduction.TradWord("Echec du Téléchargement du Document"), ValvoNia.Base.Enums.SP_Message_Image.Error);
             }
         }
 
@@ -126,7 +126,7 @@ namespace ElnoRa.Data.Documents
                     // the same way instead of failing inside the shell or the copy.
                     if (!File.Exists(fullPath))
                     {
-                        MessageBox.Show(Traduction.TradWord("Le fichier est introuvable"), Traduction.TradWord("Ouverture du document"), ValvoNia.Base.Enums.SP_Message_Image.Error);
+                        ElnoRa.MessageBox.Show(Traduction.TradWord("Le fichier est introuvable"), Traduction.TradWord("Ouverture du document"), ValvoNia.Base.Enums.SP_Message_Image.Error);
                         return;
                     }
 
@@ -172,17 +172,17 @@ namespace ElnoRa.Data.Documents
                     }
                     catch (Exception retryEx)
                     {
-                        MessageBox.Show(retryEx.Message, Traduction.TradWord("Ouverture du document impossible"), ValvoNia.Base.Enums.SP_Message_Image.Error);
+                        ElnoRa.MessageBox.Show(retryEx.Message, Traduction.TradWord("Ouverture du document impossible"), ValvoNia.Base.Enums.SP_Message_Image.Error);
                     }
                 }
                 else
                 {
-                    MessageBox.Show(ex.Message, Traduction.TradWord("Ouverture du document impossible"), ValvoNia.Base.Enums.SP_Message_Image.Error);
+                    ElnoRa.MessageBox.Show(ex.Message, Traduction.TradWord("Ouverture du document impossible"), ValvoNia.Base.Enums.SP_Message_Image.Error);
                 }
             }
             catch (Exception ex)
             {
-                MessageBox.Show(ex.Message, Traduction.TradWord("Ouverture du document impossible"), ValvoNia.Base.Enums.SP_Message_Image.Error);
+                ElnoRa.MessageBox.Show(ex.Message, Traduction.TradWord("Ouverture du document impossible"), ValvoNia.Base.Enums.SP_Message_Image.Error);
             }
         }
 
@@ -256,7 +256,7 @@ namespace ElnoRa.Data.Documents
 
         private void LockOverlay(Bitmap baseIcon)
         {
-            using (Graphics g = Graphics.FromImage(baseIcon))
+            using (System.Drawing.Graphics g = System.Drawing.Graphics.FromImage(baseIcon))
             {
                 Brush bgBrush = new SolidBrush(Color.FromArgb(100, 189, 255));
                 // Drawn at 20,20 with a size of 11, the lock dot sits in the bottom right corner
@@ -287,7 +287,7 @@ namespace ElnoRa.Data.Documents
 
             if (icon != null)
             {
-                using (Graphics g = Graphics.FromImage(baseIcon))
+                using (System.Drawing.Graphics g = System.Drawing.Graphics.FromImage(baseIcon))
                 {
                     // use source over OR source copy composite mode to overlay pixel on source pixel 
                     g.CompositingMode = System.Drawing.Drawing2D.CompositingMode.SourceOver;
@@ -305,7 +305,7 @@ namespace ElnoRa.Data.Documents
             {
                 case "DocSize":
                     // A missing size converts to 0 and is shown as a zero size, not as an error.
-                    e.Value = ValvoNia.Base.Tools.FileSizeFormater.StrFormatByteSize(e.Value.ToInt32(0));
+                    e.Value = ElnoRa.FileSizeFormater.StrFormatByteSize(e.Value.ToInt32(0));
                     break;
                 case "DocDateDoc":
                     {
@@ -346,20 +346,20 @@ namespace ElnoRa.Data.Documents
 
                     OverlayDotNew(icon, viewModel.HasChanged, viewModel.Id <= 0);
 
-                    bki.Image = icon;
+                    pbFileIcon.Image = icon;
 
                     // The tree node gets the same bitmap, so its image stays in step with the
                     // preview after the selection changes.
-                    Node selectedNode = bkd.FindNodeByDataKey(viewModel);
+                    Node selectedNode = spTreeView.FindNodeByDataKey(viewModel);
 
                     if (selectedNode != null)
                         selectedNode.Image = icon;
                 }
                 else
                 {
-                    bki.Image = null;
+                    pbFileIcon.Image = null;
 
-                    Node selectedNode = bkd.FindNodeByDataKey(viewModel);
+                    Node selectedNode = spTreeView.FindNodeByDataKey(viewModel);
 
                     if (selectedNode != null)
                         selectedNode.Image = null;
@@ -376,7 +376,7 @@ namespace ElnoRa.Data.Documents
             }
             else
             {
-                bki.Image = null;
+                pbFileIcon.Image = null;
             }
 
             UpdateDocCount();
@@ -387,7 +387,7 @@ namespace ElnoRa.Data.Documents
         /// </summary>
         private void UpdateDocCount()
         {
-            this.blf.Text = string.Format("{0} fichier(s) au total", bsDocumentList.Count, Traduction.TradWord("Document technique"));
+            this.lblStatusCount.Text = string.Format("{0} fichier(s) au total", bsDocumentList.Count, Traduction.TradWord("Document technique"));
         }
 
         private void tvExterneDocumentList_ColumnHeaderConvert(object sender, DataColumnEventArgs e)

@@ -23,9 +23,9 @@ namespace ElnoRa.Data.Documents
     {
         private void btnAdd_Click(object sender, EventArgs e)
         {
-            if (bjg != null)
+            if (_DocumentViewModelList != null)
             {
-                var path = bko.Text;
+                var path = tbDocName.Text;
                 var viewModel = new DocumentViewModel();
                 viewModel.Origin = DocumentOrigin;
                 viewModel.CompanyId = CurrentCompany.ID;
@@ -35,26 +35,26 @@ namespace ElnoRa.Data.Documents
                 viewModel.OriginKey4 = DocumentOriginKey4;
                 viewModel.OriginKey5 = DocumentOriginKey5;
                 viewModel.Name = path;
-                bjg.Add(viewModel);
-                bsDocumentList.Position = bjg.IndexOf(viewModel);
+                _DocumentViewModelList.Add(viewModel);
+                bsDocumentList.Position = _DocumentViewModelList.IndexOf(viewModel);
             }
         }
 
         private void btnAddFile_Click(object sender, EventArgs e)
         {
-            bks.Multiselect = true;
+            ofdUpload.Multiselect = true;
             // A missing list is created here so files can be attached before any list was
             // assigned; plain named entries from btnAdd_Click are ignored while the list is null.
-            if (bjg == null) bjg = new DocumentViewModelList(false);
-            if (bjg != null)
+            if (_DocumentViewModelList == null) _DocumentViewModelList = new DocumentViewModelList(false);
+            if (_DocumentViewModelList != null)
             {
                 // This subscribes again on every click, so each later click adds one more call of
                 // the same handler per list change.
-                bjg.ListChanged += blm;
-                if (bks.ShowDialog() == DialogResult.OK)
+                _DocumentViewModelList.ListChanged += blm;
+                if (ofdUpload.ShowDialog() == DialogResult.OK)
                 {
                     DocumentViewModel viewModel = null;
-                    var paths = bks.FileNames;
+                    var paths = ofdUpload.FileNames;
                     for (var i = 0; i < paths.Length; i++)
                     {
                         var path = paths[i];
@@ -62,13 +62,13 @@ namespace ElnoRa.Data.Documents
                         // Each selected file gets a new view model filled with the current origin
                         // keys, company and file metadata.
                         GetNewDocument(ref viewModel, path);
-                        bjg.Add(viewModel);
+                        _DocumentViewModelList.Add(viewModel);
                     }
                     // Bindings are reset once after all files are added; the position then moves
                     // to the last added entry, and stays unchanged when the dialog returned no
                     // files.
                     bsDocumentList.ResetBindings(false);
-                    if (viewModel != null) bsDocumentList.Position = bjg.IndexOf(viewModel);
+                    if (viewModel != null) bsDocumentList.Position = _DocumentViewModelList.IndexOf(viewModel);
                 }
             }
         }
@@ -108,7 +108,7 @@ namespace ElnoRa.Data.Documents
             var viewModel = bsDocumentList.Current as DocumentViewModel;
             // Names that are empty or only whitespace are ignored, so an entry never loses its
             // name here.
-            var name = bko.Text.Trim();
+            var name = tbDocName.Text.Trim();
             if (viewModel != null && name.Length > 0)
             {
                 viewModel.Name = name;
@@ -117,19 +117,19 @@ namespace ElnoRa.Data.Documents
 
         private void btnEditFile_Click(object sender, EventArgs e)
         {
-            bks.Multiselect = false;
+            ofdUpload.Multiselect = false;
             var viewModel = bsDocumentList.Current as DocumentViewModel;
             if (viewModel != null)
             {
                 {
-                    if (bks.ShowDialog() == DialogResult.OK)
+                    if (ofdUpload.ShowDialog() == DialogResult.OK)
                     {
-                        var path = bks.FileName;
+                        var path = ofdUpload.FileName;
                         // The selected view model is overwritten in place with the new file's
                         // name, path, type, size, dates and icon; the tree is refreshed because
                         // the entry object itself does not change.
                         GetNewDocument(ref viewModel, path);
-                        bkd.Refresh();
+                        spTreeView.Refresh();
                     }
                 }
             }
@@ -138,7 +138,7 @@ namespace ElnoRa.Data.Documents
         private void btnOpenFile_Click(object sender, EventArgs e)
         {
             var viewModel = bsDocumentList.Current as DocumentViewModel;
-            bly(viewModel, false);
+            DisplayDocument(viewModel, false);
         }
 
         private void itmRefresh_Click(object sender, EventArgs e)
@@ -171,7 +171,7 @@ namespace ElnoRa.Data.Documents
         private void tvDocuments_NodeRemoved(object sender, TreeNodeMouseEventArgs e)
         {
             var viewModel = bsDocumentList.Current as DocumentViewModel;
-            bly(viewModel, false);
+            DisplayDocument(viewModel, false);
         }
 
         private void btnDelete_Click(object sender, EventArgs e)
@@ -179,9 +179,9 @@ namespace ElnoRa.Data.Documents
             var viewModel = bsDocumentList.Current as DocumentViewModel;
             if (viewModel != null)
             {
-                if (bjg != null && bjg.Count > 0)
+                if (_DocumentViewModelList != null && _DocumentViewModelList.Count > 0)
                 {
-                    bjg.Remove(viewModel);
+                    _DocumentViewModelList.Remove(viewModel);
                 }
             }
         }
@@ -193,26 +193,26 @@ namespace ElnoRa.Data.Documents
         private void itmGrpLayout_ExpandedChanged(object sender, ExpandedChangeEventArgs e)
         {
             DocumentViewModel viewModel = null;
-            if (bkd.SelectedIndex >= 0)
+            if (spTreeView.SelectedIndex >= 0)
             {
                 // The selection is read before the layout changes, because the index is reset
                 // below and the nodes are rebuilt.
-                viewModel = (DocumentViewModel) bkd.SelectedValue;
+                viewModel = (DocumentViewModel) spTreeView.SelectedValue;
             }
 
             bjf = !e.NewExpandedValue;
-            blu(bjf);
-            bkd.SelectedIndex = -1;
+            InitializeTreeView(bjf);
+            spTreeView.SelectedIndex = -1;
             if (viewModel != null)
             {
-                foreach (Node node in bkd.Nodes)
+                foreach (Node node in spTreeView.Nodes)
                 {
                     // The flag passed down is the expanded state: when expanded the match needs
                     // number and revision, otherwise number alone.
                     var target = Find(node, !bjf, viewModel.Number, viewModel.Revision);
                     if (target != null)
                     {
-                        bkd.SelectedNode = target;
+                        spTreeView.SelectedNode = target;
                         return;
                     }
                 }

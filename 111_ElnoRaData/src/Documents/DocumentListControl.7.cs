@@ -33,8 +33,8 @@ namespace ElnoRa.Data.Documents
         {
             // The check keeps a repeated call from setting Visible again on a bar that is already
             // showing.
-            if (!ble.Visible)
-                ble.Visible = true;
+            if (!progressLoading.Visible)
+                progressLoading.Visible = true;
         }
 
         #endregion ProgressBar

@@ -5,8 +5,6 @@ using System.Threading;
 using System.Windows.Forms;
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Controls;
-using ElnoRa.Base;
-using Jalvavel.Processes.Data.References;
 using ValvoNia;
 using ValvoNia.UI;
 using ZalneBex;
