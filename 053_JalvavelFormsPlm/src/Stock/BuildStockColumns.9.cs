@@ -1047,5 +1047,163 @@ namespace Jalvavel.Forms.Plm.Stock
 
         }
         #endregion
+
+        /// <summary>
+        /// Builds the stock bookings grid. Columns appear in the order they are added. The format
+        /// and group columns depend on the product management flag and on the stock management
+        /// mode.
+        /// </summary>
+        internal static void StockLevelsBookings(SP_DataGridView dgv
+             , ImageList       ilCheckBoxImages
+             , StockLevelManagement  stockLevelManagement
+             , bool            isProductManagementEnabled
+             , Unite displayUnit = Unite.Undefined
+            )
+        {
+            DevComponents.DotNetBar.Controls.DataGridViewCheckBoxXColumn colMarquage;
+
+
+            dgv.Function = BuildStockColumns.GetStockLevelsBookingsFunction();
+            dgv.EditGrid = true;
+            dgv.CanEditGrid = false;
+
+            // The unit is normalised once, before it is assigned to both quantity columns. The
+            // requested and reserved quantities are therefore always shown in the same unit.
+            displayUnit = GetDisplayUnit(displayUnit);
+
+            colMarquage = new DevComponents.DotNetBar.Controls.DataGridViewCheckBoxXColumn();
+            colMarquage.ThreeState = false;
+            colMarquage.Checked = false;
+            // Frozen, and added before every other column, so only the check column stays fixed
+            // when the grid scrolls horizontally. Added later, it would also freeze the columns to
+            // its left.
+            colMarquage.Frozen = true;
+            colMarquage.HeaderText = string.Empty;
+            colMarquage.CheckBoxImageChecked = ilCheckBoxImages.Images["Intervenant_ok.gif"];
+            colMarquage.CheckBoxImageUnChecked = ilCheckBoxImages.Images["saisie.ico"];
+            colMarquage.CheckValueUnchecked = false;
+            colMarquage.CheckState = CheckState.Unchecked;
+            colMarquage.CheckValueChecked = true;
+            colMarquage.Width = 24;
+            // Name matches the bound property, so code can find the booking's done flag by
+            // property name.
+            colMarquage.DataPropertyName = nameof(StockLevelsBookingViewModel.Selected);
+            colMarquage.Name = nameof(StockLevelsBookingViewModel.Selected);
+            colMarquage.ToolTipText = Traduction.TradWord("Réservation terminée");
+            colMarquage.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
+            dgv.Columns.Add(colMarquage);
+
+            var colTypeSource = SP_DataGridViewColumn.AddTextBoxColumn(nameof(EntityStockBooking.BookingType), "RBookingType");
+            colTypeSource.HeaderText = Traduction.TradWord("Type demande");
+            colTypeSource.DataPropertyName = nameof(EntityStockBooking.BookingType);
+            colTypeSource.Name = nameof(EntityStockBooking.BookingType);
+            colTypeSource.Width = 75;
+            dgv.Columns.Add(colTypeSource);
+
+            var col = SP_DataGridViewColumn.AddTextBoxColumn(nameof(EntityStockBooking.Code), "RBookingCode");
+            col.DataPropertyName = nameof(EntityStockBooking.Code);
+            col.Name = nameof(EntityStockBooking.Code);
+            col.Width = 75;
+            dgv.Columns.Add(col);
+
+            col = SP_DataGridViewColumn.AddTextBoxColumn(nameof(EntityStockBooking.CodeSource), "RBookingSourceCode");
+            col.DataPropertyName = nameof(EntityStockBooking.CodeSource);
+            col.Name = nameof(EntityStockBooking.CodeSource);
+            col.Width = 75;
+            dgv.Columns.Add(col);
+
+            var colValeur = SP_DataGridViewColumn.AddTextBoxColumn(nameof(EntityStockBooking.Value), "RBookingValue");
+            colValeur.DataPropertyName = nameof(EntityStockBooking.Value);
+            colValeur.Name = nameof(EntityStockBooking.Value);
+            colValeur.Width = 50;
+            dgv.Columns.Add(colValeur);
+
+            var colQteDemande = SP_DataGridViewColumn.AddTextBoxMesureColumn(nameof(StockLevelsBookingViewModel.QuantityToBook), "RBookingRequestQuantity");
+            colQteDemande.HeaderText = Traduction.TradWord("Quantité");
+            colQteDemande.Width = 75;
+            colQteDemande.DataPropertyName = nameof(StockLevelsBookingViewModel.QuantityToBook);
+            colQteDemande.Name = nameof(StockLevelsBookingViewModel.QuantityToBook);
+            colQteDemande.AffichageUnite = true;
+            colQteDemande.Unite = displayUnit;
+            colQteDemande.Type = MeasurementType.Unitaire;
+            dgv.Columns.Add(colQteDemande);
+
+            var colQteReservee = SP_DataGridViewColumn.AddTextBoxMesureColumn(nameof(EntityStockBooking.QuantityReserved), "RBookingReservedQuantity");
+            colQteReservee.HeaderText = Traduction.TradWord("Réservé");
+            colQteReservee.Width = 75;
+            colQteReservee.DataPropertyName = nameof(EntityStockBooking.QuantityReserved);
+            colQteReservee.Name = nameof(EntityStockBooking.QuantityReserved);
+            colQteReservee.AffichageUnite = true;
+            colQteReservee.Unite = displayUnit;
+            colQteReservee.Type = MeasurementType.Unitaire;
+            dgv.Columns.Add(colQteReservee);
+
+            // Unlike the two quantity columns above, the manufactured quantity is a plain text
+            // column. It therefore has no display unit or measurement type.
+            var colQteFabriquee = SP_DataGridViewColumn.AddTextBoxColumn(nameof(EntityStockBooking.QuantityManufactured), "RBookingManufacturedQuantity");
+            colQteFabriquee.HeaderText = Traduction.TradWord("Fabriqué");
+            colQteFabriquee.Name = nameof(EntityStockBooking.QuantityManufactured);
+            colQteFabriquee.DataPropertyName = nameof(EntityStockBooking.QuantityManufactured);
+            colQteFabriquee.Width = 75;
+            dgv.Columns.Add(colQteFabriquee);
+
+            // The format code column exists only when product management is enabled. Code that
+            // reads columns by index must not count on it.
+            if (isProductManagementEnabled)
+            {
+                var colFormat = SP_DataGridViewColumn.AddTextBoxColumn(nameof(EntityStockBooking.FormatCode), "RBookingConversionUniteCode");
+                colFormat.Name = nameof(EntityStockBooking.FormatCode);
+                colFormat.DataPropertyName = nameof(EntityStockBooking.FormatCode);
+                colFormat.Width = 50;
+                dgv.Columns.Add(colFormat);
+            }
+
+            var colUnitPrice = SP_DataGridViewColumn.AddTextBoxColumn(nameof(EntityStockBooking.UnitPrice), "RBookingUnitPrice");
+            colUnitPrice.HeaderText = Traduction.TradWord("Prix unitaire");
+            colUnitPrice.DataPropertyName = nameof(EntityStockBooking.UnitPrice);
+            colUnitPrice.Name = nameof(EntityStockBooking.UnitPrice);
+            dgv.Columns.Add(colUnitPrice);
+
+            var colStockDivisible = SP_DataGridViewColumn.AddTextBoxColumn(nameof(EntityStockBooking.StockInTable), "RStockTable");
+            colStockDivisible.HeaderText = Traduction.TradWord("Stock en tableau");
+            colStockDivisible.DataPropertyName = nameof(EntityStockBooking.StockInTable);
+            colStockDivisible.Name = nameof(EntityStockBooking.StockInTable);
+            dgv.Columns.Add(colStockDivisible);
+
+            var colLocaliser = SP_DataGridViewColumn.AddTextBoxColumn(nameof(StockLevelsBookingViewModel.LocationName), "RBookingLocation");
+            colLocaliser.HeaderText = Traduction.TradWord("Localiser");
+            colLocaliser.DataPropertyName = nameof(StockLevelsBookingViewModel.LocationName);
+            colLocaliser.Name = nameof(StockLevelsBookingViewModel.LocationName);
+            colLocaliser.Width = 150;
+            dgv.Columns.Add(colLocaliser);
+
+            // Only the two listed management modes add a group column. Any other mode adds
+            // neither, so code must not assume a group column exists.
+            if (stockLevelManagement == StockLevelManagement.STOCK_QUANTITY_BY_UNIT)
+            {
+                var colGroupBonCommande = SP_DataGridViewColumn.AddTextBoxColumn(nameof(EntityStockBooking.OrderGroup));
+                colGroupBonCommande.HeaderText = Traduction.TradWord("Groupe bon commande");
+                colGroupBonCommande.DataPropertyName = nameof(EntityStockBooking.OrderGroup);
+                colGroupBonCommande.Name = nameof(EntityStockBooking.OrderGroup);
+                dgv.Columns.Add(colGroupBonCommande);
+            }
+            else if (stockLevelManagement == StockLevelManagement.STOCK_QUANTITY_BY_GROUP)
+            {
+                var colGroupe = SP_DataGridViewColumn.AddTextBoxColumn(nameof(EntityStockBooking.GroupName));
+                colGroupe.HeaderText = Traduction.TradWord("Groupe");
+                // This binding uses a literal string instead of nameof. A rename of GroupName will
+                // not update it, and the column will then bind to nothing.
+                colGroupe.DataPropertyName = "GroupName";
+                colGroupe.Name = nameof(EntityStockBooking.GroupName);
+                dgv.Columns.Add(colGroupe);
+            }
+
+            var colProduit = SP_DataGridViewColumn.AddTextBoxColumn(nameof(StockLevelsBookingViewModel.ProductName));
+            colProduit.HeaderText = Traduction.TradWord("Produit");
+            colProduit.DataPropertyName = nameof(StockLevelsBookingViewModel.ProductName);
+            colProduit.Name = nameof(StockLevelsBookingViewModel.ProductName);
+            colProduit.Width = 150;
+            dgv.Columns.Add(colProduit);
+        }
     }
 }

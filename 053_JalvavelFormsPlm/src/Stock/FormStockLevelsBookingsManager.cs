@@ -84,7 +84,7 @@ namespace Jalvavel.Forms.Plm.Stock
 
         private void OnstbcProjectEntitiesListRequired(object sender, EntitiesListRequiredEventArgs e)
         {
-            List<IProjectDto> projects = _stockLevelsBookingsContext.StockMgrApiCaller.GetProjectsList(CpyId);
+            List<IProjectDto> projects = _stockLevelsBookingsContext.StockMgrApiCaller.GetProjectsList(CpyId, ZalneBex.Enums.ProjectManager.ProjectStatusFilter.AnyActive);
             e.Entities = ProjectViewModelList.ToViewModelObjectList(projects);
         }
 
@@ -472,11 +472,11 @@ namespace Jalvavel.Forms.Plm.Stock
             ClearDataBindings();
 
             Form.bsViewModel.DataSource = _stockLevelsBookingsViewModel;
-            AddViewModelDataBinding(Form.dtiDate, nameof(BookingsViewModel<IDto>.Datetime), nameof(DateTimeInput.Value));
+            AddViewModelDataBinding(Form.dtiDate, nameof(DateTimeInput.Value), nameof(StockLevelsBookingsViewModel.Datetime));
             // The contract and project selectors are both bound to the same view model property.
             // Only one of them is visible in each management mode.
-            AddViewModelDataBinding(Form.stbcContract, nameof(BookingsViewModel<IDto>.ModelObject), nameof(STSelectTextBoxBase.SelectedEntityGuid));
-            AddViewModelDataBinding(Form.stbcProject, nameof(BookingsViewModel<IDto>.ModelObject), nameof(STSelectTextBoxBase.SelectedEntityGuid));
+            AddViewModelDataBinding(Form.stbcContract, nameof(SelectTextBoxControl.SelectedEntity), nameof(StockLevelsBookingsViewModel.Contract));
+            AddViewModelDataBinding(Form.stbcProject, nameof(SelectTextBoxControl.SelectedEntity), nameof(StockLevelsBookingsViewModel.Project));
         }
 
         private SaveResult Save()
@@ -502,10 +502,10 @@ namespace Jalvavel.Forms.Plm.Stock
                                                                                          TrackingId = a.ModelObject.Tracking?.Id ?? 0,
                                                                                          PlateOffcutId = a.ModelObject.PlateOffcut?.Id ?? 0,
                                                                                          StockArticleId = a.ModelObject.StockArticleId,
-                                                                                         ProfileId = a.ModelObject.Profile?.Id ?? 0,
-                                                                                         MaterialId = a.ModelObject.Material?.Id ?? 0,
-                                                                                         TreatmentId = a.ModelObject.Treatment?.Id ?? 0,
-                                                                                         ProductId = a.ModelObject.Product?.Id ?? 0,
+                                                                                         ProfileId = a.ModelObject.StockArticle?.Profile?.Id ?? 0,
+                                                                                         MaterialId = a.ModelObject.StockArticle?.Material?.Id ?? 0,
+                                                                                         TreatmentId = a.ModelObject.StockArticle?.Treatment?.Id ?? 0,
+                                                                                         ProductId = a.ModelObject.StockArticle?.Product?.Id ?? 0,
                                                                                          Length = a.ModelObject.Length,
                                                                                          Width = a.ModelObject.Width,
                                                                                          Quantity = a.QuantityToBook,

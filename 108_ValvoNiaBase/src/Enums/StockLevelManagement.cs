@@ -43,6 +43,9 @@ namespace ValvoNia.Base.Enums
         // The pallet and loading-unit levels that 053's stock options/bookings column builders (BuildStockColumns.Options/Bookings) add their barcode/serial-number column on (another version); own values (chosen).
         PalletizedBookings = 26,
         LoadingUnits = 27,
+        // The unit and group stock levels that 053's level bookings column builder (BuildStockColumns.StockLevelsBookings) adds its order-group and group columns on (another version); own values (chosen).
+        STOCK_QUANTITY_BY_UNIT = 28,
+        STOCK_QUANTITY_BY_GROUP = 29,
         // Another version's French name of None.
         Aucune = None
     }

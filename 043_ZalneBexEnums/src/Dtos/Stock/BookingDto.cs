@@ -10,7 +10,7 @@ namespace ZalneBex.Stock
 	/// <summary>
 	/// A stock booking (BookingApiClient).
 	/// </summary>
-	public class BookingDto : IBookingDto
+	public partial class BookingDto : IBookingDto
 	{
 		public DateTime BookingDateTime { get; set; }
 		public string Comment1 { get; set; }
