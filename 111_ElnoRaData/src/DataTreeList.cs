@@ -114,6 +114,10 @@ namespace ElnoRa.Data
                             args.ColumnHeader.EditorType = eCellEditorType.NumericInteger;
 
                             break;
+                        case DataTreeListEditorType.Hide:
+                            args.ColumnHeader.Visible = false;
+
+                            break;
                         default:
                             // Any editor type without a built-in counterpart, such as DateTime, is
                             // mapped to Custom so OnProvideCustomCellEditor supplies the control.

@@ -3,7 +3,8 @@ using System;
 namespace ElnoRa.Data
 {
     /// <summary>
-    /// Default is 0, the value a new field gets.
+    /// Default is 0, the value a new field gets. Hide (chosen value, after DateTime): a listed column kept in the
+    /// row but not shown (053's connection tables explorer lists its code member so).
     /// </summary>
-    public enum DataTreeListEditorType { Default, NumericCurrency, NumericDouble, NumericInteger, DateTime }
+    public enum DataTreeListEditorType { Default, NumericCurrency, NumericDouble, NumericInteger, DateTime, Hide }
 }

@@ -45,6 +45,8 @@ namespace NormeLin
         UpdateStatIfNecessary, // chosen
         // Other-version mode that 057's OdP mapper loads its parts' Cam3D with (asynchronously); own value at the end.
         Asynchronous, // chosen
+        // Other-version mode that 053's drafter saves its part with (only the main profile from its Cam3D); own value at the end.
+        OnlyMainProfile, // chosen
     };
     /// <summary>
     /// Source des données à charger
@@ -103,6 +105,8 @@ namespace NormeLin
         FromUser,
         PlmPartToolingTable,
         REFRESH_PART,
+        // Other-version source that 053's drafter saves its part's toolings from; own value at the end.
+        Drafter, // chosen
     }
 
     /// <summary>

@@ -89,6 +89,26 @@ namespace Jalvavel.Forms.Data
         private bool aej;
         private int aga = -1;
 
+        // Whether the screen keeps a history for undo/redo (the flag the history methods test); 053's drafter turns it
+        // on, its project viewer off (written from those callers).
+        protected bool ActivateUndoRedo
+        {
+            get => aej;
+            set => aej = value;
+        }
+
+        // Whether the New and Delete buttons are offered: false keeps them off (DisableBtnNew/DisableBtnDelete), as
+        // 053's drafter and project viewer ask (written from those callers).
+        protected bool ActivateNewDelete
+        {
+            get => !DisableBtnNew && !DisableBtnDelete;
+            set
+            {
+                DisableBtnNew = !value;
+                DisableBtnDelete = !value;
+            }
+        }
+
         // Closing requested, modal, the docking of a panel being restored to full screen, the
         // messaging dialog asked for, the ribbon tools button allowed (as FormStandardForApiManager's
         // withRibbon), the first data change seen and the load running.

@@ -12,5 +12,13 @@ namespace ElnoRa.Graphics
         void EnableDraft(DraftMode draftMode);
 
         BindingList<Point3D> GetPointList();
+
+        // The draft events that ViewportEyeshot raises under its "IGraphicDraft Members" region (053's drafter screen
+        // listens to them through this interface).
+        event GraphicDraftValidatingHandleEvent DraftValidated;
+
+        event DraftModeCancelledHandleEvent DraftModeCancelled;
+
+        event System.EventHandler EntitiesDeleted;
     }
 }

@@ -38,5 +38,17 @@ namespace ElnoRa.Graphics
         void ShowDefaultContextMenu(bool activate);
 
         void AddContextMenuAction(Type target, Enum flag, bool exit);
+
+        // The selection and context-menu events that ViewportEyeshot raises (053's drafter screen listens to them
+        // through this interface).
+        event Tools.BindingEntityListSelectionChangedEventHandler OnSelectionChanged;
+
+        event System.Windows.Forms.MouseEventHandler OnEntityMouseDoubleClick;
+
+        event ViewportContextMenuButtonEventHandler ContextMenuButtonClic;
+
+        event EventHandler SelectionByBoxCancelled;
+
+        event EventHandler ContextMenuOpen;
     }
 }

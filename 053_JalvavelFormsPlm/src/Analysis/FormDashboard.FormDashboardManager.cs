@@ -6,7 +6,6 @@ using ElnoRa.Data;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
-using ValvoNia.Base.Settings;
 using ValvoNia.Base.Tools;
 using NormeLin;
 using NormeLin.Base.Lock;
@@ -32,7 +31,7 @@ namespace Jalvavel.Forms.Plm.Analysis
                 Form.tbDashNam
             });
 
-            LockStandard = new LockStandard(Name, TableDashboardGadget.TableName);
+            LockStandard = new LockStandard(Name, "plm_dashboard_gadget");
             Form.tbDashNam.MaxLength = 31;
             Form.tbDashCom.MaxLength = 31;
         }
@@ -191,7 +190,7 @@ namespace Jalvavel.Forms.Plm.Analysis
 
         private void _lvGadget_MouseDoubleClick(object sender, MouseEventArgs e)
         {
-            if (e.Button != MouseButtons.Left || Verrou == Verrou.Lock)
+            if (e.Button != MouseButtons.Left || Verrou == Verrou.BloqueEnEcriture)
                 return;
 
             ListViewItem hitItem = Form.lvGadget.GetItemAt(e.X, e.Y);
@@ -201,12 +200,12 @@ namespace Jalvavel.Forms.Plm.Analysis
 
         private void _lvCurrentGadget_ItemSelectionChanged(object sender, ListViewItemSelectionChangedEventArgs e)
         {
-            Form.btnRemove.Enabled = Form.lvCurrentGadget.SelectedItems.Count > 0 && Verrou != Verrou.Lock;
+            Form.btnRemove.Enabled = Form.lvCurrentGadget.SelectedItems.Count > 0 && Verrou != Verrou.BloqueEnEcriture;
         }
 
         private void _lvCurrentGadget_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.KeyData != Keys.Delete || Verrou == Verrou.Lock)
+            if (e.KeyData != Keys.Delete || Verrou == Verrou.BloqueEnEcriture)
                 return;
 
             RemoveFromListView();
@@ -214,7 +213,7 @@ namespace Jalvavel.Forms.Plm.Analysis
 
         private void _lvGadget_ItemSelectionChanged(object sender, ListViewItemSelectionChangedEventArgs e)
         {
-            Form.btnAdd.Enabled = Form.lvGadget.SelectedItems.Count > 0 && Verrou != Verrou.Lock;
+            Form.btnAdd.Enabled = Form.lvGadget.SelectedItems.Count > 0 && Verrou != Verrou.BloqueEnEcriture;
         }
 
         private void _btnRemove_Click(object sender, EventArgs e)

@@ -4,18 +4,18 @@ using System.Linq;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Configuration;
-using ValvoNia.Forms;
 using ElnoRa;
 using Jalvavel.Forms;
 using Jalvavel.Forms.Data;
 using NormeLin.Plm;
-using ZalneBex.Plm.Blueprints;
 using System.Windows.Forms;
-using Jalvavel.Hmi.Plm.Process;
 using System.IO;
 using ValvoNia.UI;
 using Jalvavel.Processes.Plm.Blueprints;
 using MessageBox = ElnoRa.MessageBox;
+using Transmittal = NormeLin.Plm.Transmittal;
+using Traduction = ValvoNia.Base.Traduction;
+using Log = ValvoNia.UI.Log;
 
 namespace Jalvavel.Forms.Plm.Blueprint
 {
@@ -57,9 +57,9 @@ namespace Jalvavel.Forms.Plm.Blueprint
             this.dtstTransmittal = transmittalRow;
             this.contactTypeList = new List<EmailContactType>
             {
-                EmailContactType.ResponsableDocuments,
-                EmailContactType.ResponsableTechnique,
-                EmailContactType.ResponsableVentes
+                EmailContactType.To,
+                EmailContactType.Cc,
+                EmailContactType.Cci
             };
         }
 

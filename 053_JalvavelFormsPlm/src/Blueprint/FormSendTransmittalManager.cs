@@ -19,6 +19,9 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using Traduction = ValvoNia.Base.Traduction;
+using Log = ValvoNia.UI.Log;
+using MessageBox = ElnoRa.MessageBox;
 
 namespace Jalvavel.Forms.Plm.Blueprint
 {
@@ -63,7 +66,7 @@ namespace Jalvavel.Forms.Plm.Blueprint
 			{
 				// Tier tokens come before contact tokens in every editor, and each tier token
 				// lists its contacts' emails in its tooltip.
-				var blueprintTierToken = GetToken(bpt_row, _contactData.Select($"{Contact_Table.Fields.Table.TableName}.{Contact_Table.Fields.BPT_ID.Name} = '{bpt_row.BPT_ID}'"));
+				var blueprintTierToken = GetToken(bpt_row, _contactData.Select($"{Contact_Table.Description.Name}.{Contact_Table.Description.Fields.BPT_ID} = '{bpt_row.BPT_ID}'"));
 				foreach (var item in _listContactType)
 				{
 					// The same token instance is added to all three editors, so choosing a tier
@@ -127,11 +130,11 @@ namespace Jalvavel.Forms.Plm.Blueprint
 			// The address table is registered before the tables that depend on it through ADR_ID,
 			// so new address rows get their ids before those rows are saved.
 			_database.Add(_adresses);
-			_database.AddDependency(_transmittalProjects, new String[] { Project_Address_Table.Fields.ADR_ID.Name }, _adresses, new String[] { Project_Address_Table.Fields.ADR_ID.Name });
+			_database.AddDependency(_transmittalProjects, new String[] { nameof(Project_Address_Row.ADR_ID) }, _adresses, new String[] { nameof(Project_Address_Row.ADR_ID) });
 
 			_database.Add(_transmittalProjects);
 			_database.Add(_transmittalTable);
-			_database.AddDependency(_transmittalTable, new String[] { Transmittal_Table.Fields.ADR_ID.Name }, _adresses, new String[] { Transmittal_Table.Fields.ADR_ID.Name }, "");
+			_database.AddDependency(_transmittalTable, new String[] { Transmittal_Table.Description.Fields.ADR_ID }, _adresses, new String[] { Transmittal_Table.Description.Fields.ADR_ID }, "");
 
 			this.Form.addressEditor.CountryCreationType = typeof(Jalvavel.Forms.Base.FormCountryManager);
 			this.Form.addressEditor.AddressTypeCreationType = typeof(Jalvavel.Forms.Base.FormAddressTypeManager);
@@ -139,7 +142,7 @@ namespace Jalvavel.Forms.Plm.Blueprint
 			this.Form.addressEditor.SetTooltipMessageSelection(Traduction.TradWord("Select an address"));
 			// The binding writes the selected address id into the transmittal row as soon as the
 			// selection changes, not only when OK is pressed.
-			this.Form.addressEditor.DataBindings.Add(new System.Windows.Forms.Binding(AddressEditor.PropertyNames.SelectedAddressId, this._transmittalRow, Transmittal_Table.Fields.ADR_ID.Name, true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+			this.Form.addressEditor.DataBindings.Add(new System.Windows.Forms.Binding(AddressEditor.PropertyNames.SelectedAddressId, this._transmittalRow, Transmittal_Table.Description.Fields.ADR_ID, true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
 			this.Form.addressEditor.DataSource = this._transmittalProjects;
 
 			this.Form.tsGeneral.SelectedTab = this.Form.tiGeneral;
@@ -511,7 +514,7 @@ namespace Jalvavel.Forms.Plm.Blueprint
 			if (token.Tag is BlueprintTier_Row)
 			{
 				var result = new List<Int32>();
-				var contactRows = this._contactData.Select($"{Contact_Table.Fields.Table.TableName}.{Contact_Table.Fields.BPT_ID.Name} = {((BlueprintTier_Row)token.Tag).BPT_ID}");
+				var contactRows = this._contactData.Select($"{Contact_Table.Description.Name}.{Contact_Table.Description.Fields.BPT_ID} = {((BlueprintTier_Row)token.Tag).BPT_ID}");
 
 				if (contactRows != null)
 				{

@@ -76,7 +76,7 @@ namespace Jalvavel.Forms.Plm.Blueprint
             this.tbDatM = new ElnoRa.SPTextBox();
             this.labelX12 = new DevComponents.DotNetBar.LabelX();
             this.tbDatC = new ElnoRa.SPTextBox();
-            this.backGroundWorkerForm1 = new Jalvavel.Forms.Data.BackGroundWorkerForm(this.components);
+            this.backGroundWorkerForm1 = new Jalvavel.Forms.BackGroundWorkerForm(this.components);
             ((System.ComponentModel.ISupportInitialize)(this.tsButtonBar)).BeginInit();
             this.pnlRecherche.SuspendLayout();
             this.pnlPrincipal.SuspendLayout();
@@ -966,7 +966,7 @@ namespace Jalvavel.Forms.Plm.Blueprint
         internal ElnoRa.SPTextBox tbDatM;
         internal DevComponents.DotNetBar.LabelX labelX12;
         internal ElnoRa.SPTextBox tbDatC;
-        private Jalvavel.Forms.Data.BackGroundWorkerForm backGroundWorkerForm1;
+        private Jalvavel.Forms.BackGroundWorkerForm backGroundWorkerForm1;
         internal DevComponents.DotNetBar.TabStrip tsGeneral;
         internal DevComponents.DotNetBar.TabItem tiGeneral;
         internal DevComponents.DotNetBar.TabItem tiInfo;

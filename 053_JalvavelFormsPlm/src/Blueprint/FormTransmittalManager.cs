@@ -16,6 +16,7 @@ using NormeLin.Plm.Transmittal;
 using NormeLin.Plm.TransmittalRecipient;
 using Jalvavel.Forms.Data;
 using DevComponents.DotNetBar.Controls;
+using Traduction = ValvoNia.Base.Traduction;
 
 namespace Jalvavel.Forms.Plm.Blueprint
 {
@@ -148,10 +149,10 @@ namespace Jalvavel.Forms.Plm.Blueprint
       // A row that refuses deletion disables the delete button; a row not exposing the interface
       // leaves it enabled.
       this.DisableBtnDelete = readOnlyPropertyObject != null && !readOnlyPropertyObject.CanDeleteObject();
-      TransmittalStatus enumType = this.transmittalRow.TTL_STA.ToEnumType<TransmittalStatus>(TransmittalStatus.MODEL);
+      TransmittalStatus enumType = this.transmittalRow.TTL_STA.ToEnumType<TransmittalStatus>(TransmittalStatus.Edit);
       // Shown as sent when a non-model transmittal has a sent date, or whenever the status is SENT
       // even if no date is set; only then are recipients loaded.
-      if ((enumType != TransmittalStatus.MODEL && !this.transmittalRow.TTL_SENT_DATE.IsNullOrDbNull()) || enumType == TransmittalStatus.SENT)
+      if ((enumType != TransmittalStatus.Edit && !this.transmittalRow.TTL_SENT_DATE.IsNullOrDbNull()) || enumType == TransmittalStatus.Sent)
       {
         this.Form.stiSent.Visible = true;
         this.Form.stiSent.Text = "[" + Traduction.TradWord("Sent") + "] " + this.transmittalRow.TTL_SENT_DATE.ToDateTime(true).ToShortDateString() + "";
@@ -165,7 +166,7 @@ namespace Jalvavel.Forms.Plm.Blueprint
       }
       // Shown as answered when a non-model transmittal has a reply date, or when the status is
       // APPROVE or APPROVE_BUT_CORRECT; REJECT alone needs a reply date to show.
-      if ((enumType != TransmittalStatus.MODEL && !this.transmittalRow.TTL_RESP_DATE.IsNullOrDbNull()) || enumType == TransmittalStatus.APPROVE || enumType == TransmittalStatus.APPROVE_BUT_CORRECT)
+      if ((enumType != TransmittalStatus.Edit && !this.transmittalRow.TTL_RESP_DATE.IsNullOrDbNull()) || enumType == TransmittalStatus.ReturnedOk || enumType == TransmittalStatus.ReceivedWithRemarks)
       {
         this.Form.stiResponse.Visible = true;
         this.Form.stiResponse.Text = "[" + Traduction.TradWord("Response") + "] " + this.transmittalRow.TTL_RESP_DATE.ToDateTime(true).ToShortDateString() + "";
@@ -173,13 +174,13 @@ namespace Jalvavel.Forms.Plm.Blueprint
         // other status shows no icon (-1).
         switch (enumType)
         {
-          case TransmittalStatus.APPROVE:
+          case TransmittalStatus.ReturnedOk:
             this.Form.stiResponse.ImageIndex = 2;
             break;
-          case TransmittalStatus.APPROVE_BUT_CORRECT:
+          case TransmittalStatus.ReceivedWithRemarks:
             this.Form.stiResponse.ImageIndex = 3;
             break;
-          case TransmittalStatus.REJECT:
+          case TransmittalStatus.ReturnedKo:
             this.Form.stiResponse.ImageIndex = 4;
             break;
           default:
@@ -228,7 +229,7 @@ namespace Jalvavel.Forms.Plm.Blueprint
       int comId = e.IsNewKey ? -1 : e.ValeurRetourCle.ToInt32(-1);
       // GetNextNum also writes the project index through the ref, and New later stores it on the
       // row as TTL_PRJ_IDX.
-      string nextNum = Transmittal_Factory.GetNextNum(ValvoNia.Base.CurrentCompany.ID, comId, ref this.projectIndex);
+      string nextNum = Transmittal_Factory.GetNextNum(ValvoNia.Base.CurrentCompany.ID, comId, out this.projectIndex);
       // With no proposed number, the number field keeps its current text and stays editable.
       if (string.IsNullOrWhiteSpace(nextNum))
         return;
@@ -290,9 +291,9 @@ namespace Jalvavel.Forms.Plm.Blueprint
     /// </summary>
     private SpTokenEditor GetTokenEditor(EmailContactType type) => type switch
     {
-      EmailContactType.TO => this.Form.teTo,
-      EmailContactType.CC => this.Form.teCc,
-      EmailContactType.CCI => this.Form.teCci,
+      EmailContactType.To => this.Form.teTo,
+      EmailContactType.Cc => this.Form.teCc,
+      EmailContactType.Cci => this.Form.teCci,
       _ => throw new ArgumentOutOfRangeException(nameof (type)),
     };
   }

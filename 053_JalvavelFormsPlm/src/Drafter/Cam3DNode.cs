@@ -99,14 +99,14 @@ namespace Jalvavel.Forms.Plm.Drafter
             // warnings turn it yellow and are all listed, one per line.
             if(HasErrors(out var level))
             {
-                Cells[1].Images.Image = Treeview.ImageList.Images[(int)IconType.Checked2];
+                Cells[1].Images.Image = Treeview.ImageList.Images["error16.png"];
                 var superTooltipInfo = new DevComponents.DotNetBar.SuperTooltipInfo();
                 superTooltipInfo.Color = level == CheckingErrorType.Error ?
                     DevComponents.DotNetBar.eTooltipColor.Red : DevComponents.DotNetBar.eTooltipColor.Yellow;
                 superTooltipInfo.HeaderText = level == CheckingErrorType.Error ?
                     ValvoNia.Base.Traduction.TradWord("Erreur") : ValvoNia.Base.Traduction.TradWord("Avertissement");
                 superTooltipInfo.FooterText = string.Empty;
-                superTooltipInfo.FooterImage = Treeview.ImageList.Images[(int)IconType.Checked2];
+                superTooltipInfo.FooterImage = Treeview.ImageList.Images["error16.png"];
                 if (HasErrors(CheckingErrorType.Error))
                 {
                     foreach (var key in errors.Keys)

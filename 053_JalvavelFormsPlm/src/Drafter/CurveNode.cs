@@ -85,7 +85,7 @@ namespace Jalvavel.Forms.Plm.Drafter
             }
             // Convert to lead cut is only offered for pantograph wire tooling.
             if (NodeActionType.ConvertToLeadcut == action.ActionType)
-                action.Visible = Tooling == Core.Cad.Cam3D.ToolingType.PantographWire;
+                action.Visible = Tooling == ValvoNia.Cad.Cam3D.ToolingType.Draft;
         }
 
         /// <summary>
@@ -96,8 +96,8 @@ namespace Jalvavel.Forms.Plm.Drafter
         {
             if (parentNode != null)
                 if (parentNode is ICam3DNode cam3dNode)
-                    if (cam3dNode.ItemView is Core.Cad.Cam3D.ICam3DViewToolingItem toolingItemView)
-                        return ((Core.Cad.Cam3D.ICam3DItem)cam3dNode.ItemView).Id;
+                    if (cam3dNode.ItemView is ValvoNia.Cad.Cam3D.ICam3DViewToolingItem toolingItemView)
+                        return ((ValvoNia.Cad.Cam3D.ICam3DItem)cam3dNode.ItemView).Id;
             return -1;
         }
         public ICurve3D GetCurveItem()

@@ -34,11 +34,11 @@ namespace Jalvavel.Forms.Plm.Drafter
         {
             get
             {
-                // The walk starts at this node, so a node of the wanted type returns itself. Only
-                // nodes that have a parent are tested, and the walk returns null once it reaches a
-                // node without one.
+                // The walk starts at this node, so a node of the wanted type returns itself. The
+                // part node is the tree's root, built without a parent, so the root is tested too
+                // (mended: the walk stopped before it and always gave null).
                 IDrafterNode node = this;
-                while (node.ParentNode != null)
+                while (node != null)
                 {
                     if (node.Type == NodeType.Part)
                     {

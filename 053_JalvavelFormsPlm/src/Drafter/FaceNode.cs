@@ -19,7 +19,7 @@ namespace Jalvavel.Forms.Plm.Drafter
         {
             this.plane = plane;
         }
-        public FaceNode(PartPlane plane, PartToolings toolings, ICam3DNode parentNode)
+        public FaceNode(PartPlane plane, ValvoNia.Cad.Cam3D.Toolings.PartToolings toolings, ICam3DNode parentNode)
             : this(plane, toolings.GetView(), parentNode)
         { }
 

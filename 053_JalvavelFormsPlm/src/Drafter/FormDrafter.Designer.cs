@@ -533,7 +533,7 @@ namespace Jalvavel.Forms.Plm.Drafter
             // btnDrawCircle
             // 
             this.btnDrawCircle.AutoCheckOnClick = true;
-            this.btnDrawCircle.DraftMode = ElnoRa.Graphics.DraftMode.Circle;
+            this.btnDrawCircle.DraftMode = ElnoRa.Graphics.DraftMode.CircleCenterRadius;
             this.btnDrawCircle.Icon = ((System.Drawing.Icon)(resources.GetObject("btnDrawCircle.Icon")));
             this.btnDrawCircle.Name = "btnDrawCircle";
             this.btnDrawCircle.PopupSide = DevComponents.DotNetBar.ePopupSide.Bottom;
@@ -566,7 +566,7 @@ namespace Jalvavel.Forms.Plm.Drafter
             // btnDrawArc
             // 
             this.btnDrawArc.AutoCheckOnClick = true;
-            this.btnDrawArc.DraftMode = ElnoRa.Graphics.DraftMode.Arc;
+            this.btnDrawArc.DraftMode = ElnoRa.Graphics.DraftMode.ArcCenterStartEnd;
             this.btnDrawArc.Icon = ((System.Drawing.Icon)(resources.GetObject("btnDrawArc.Icon")));
             this.btnDrawArc.Name = "btnDrawArc";
             this.btnDrawArc.PopupSide = DevComponents.DotNetBar.ePopupSide.Bottom;
@@ -591,7 +591,7 @@ namespace Jalvavel.Forms.Plm.Drafter
             // btnDrawPerpendicular
             // 
             this.btnDrawPerpendicular.AutoCheckOnClick = true;
-            this.btnDrawPerpendicular.DraftMode = ElnoRa.Graphics.DraftMode.PerpendicularLine;
+            this.btnDrawPerpendicular.DraftMode = ElnoRa.Graphics.DraftMode.Perpendicular;
             this.btnDrawPerpendicular.Icon = ((System.Drawing.Icon)(resources.GetObject("btnDrawPerpendicular.Icon")));
             this.btnDrawPerpendicular.Name = "btnDrawPerpendicular";
             this.btnDrawPerpendicular.SymbolSet = DevComponents.DotNetBar.eSymbolSet.Material;

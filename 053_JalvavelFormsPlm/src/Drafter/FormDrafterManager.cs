@@ -162,7 +162,7 @@ namespace Jalvavel.Forms.Plm.Drafter
 			{
 				this.FermetureSurAutreSaisie = true;
 
-				Verrou = LockFonction.AddVerrou(form.Name, global::aps.aicm(131262), LockKey.Key(currentPartId.ToString()), ref partLock);
+				Verrou = LockFonction.AddVerrou(form.Name, global::aps.aicm(131262), LockKey.Key(currentPartId.ToString()), out partLock);
 			}
 		}
 
@@ -606,7 +606,7 @@ namespace Jalvavel.Forms.Plm.Drafter
 			{
 				this.form.btnDrawCircle3Points.Checked = false;
 				this.form.btnDrawCircleCenterRadius.Checked = true;
-				this.form.btnDrawCircle.DraftMode = DraftMode.Circle;
+				this.form.btnDrawCircle.DraftMode = DraftMode.CircleCenterRadius;
 			}
 			else if (sender == this.form.btnDrawCircle3Points)
 			{
@@ -636,7 +636,7 @@ namespace Jalvavel.Forms.Plm.Drafter
 			{
 				this.form.btnDrawArcCenterStartEnd.Checked = true;
 				this.form.btnDrawArc3Points.Checked = false;
-				this.form.btnDrawArc.DraftMode = DraftMode.Arc;
+				this.form.btnDrawArc.DraftMode = DraftMode.ArcCenterStartEnd;
 			}
 			else if (sender == this.form.btnDrawArc3Points)
 			{
@@ -724,7 +724,7 @@ namespace Jalvavel.Forms.Plm.Drafter
 					this.Part = part.GetView();
 
 					// Le drafter ne peut pas afficher ce type de pièce
-					if (part.GetProfile() == null || part.GetProfile().Type == SectionType.CustomProfile || part.GetProfile().Type == SectionType.NotDefined)
+					if (part.GetProfile() == null || part.GetProfile().Type == SectionType.Custom || part.GetProfile().Type == SectionType.Undefined)
 					{
 						ValvoNia.UI.MultiThreading.InvokeMethod(this.form.vptDrafter, new MethodInvoker(CloseDrafter));
 						return;
@@ -766,7 +766,7 @@ namespace Jalvavel.Forms.Plm.Drafter
 		{
 			if (this.form.partToolings != null)
 			{
-				if (this.form.partToolings.HasError() != CheckingErrorType.Critical)
+				if (this.form.partToolings.HasError() != CheckingErrorType.Error)
 				{
 					// Sauvegarde des modifications dans L'historique
 					this.SaveHistory(this.partView, e.PropertyName);
@@ -823,10 +823,10 @@ namespace Jalvavel.Forms.Plm.Drafter
 			// Initialisation des points de vue et des managers
 			this.form.vptDrafter.Initialize();
 
-			this.form.vptDrafter.AddManager(ManagerType.MGT_DRAFTERPART);
+			this.form.vptDrafter.AddManager(ManagerType.PartDrafter);
 			this.form.vptDrafter.CreateViewports(
-				ViewportType.VPT_EYESHOT_2D | ViewportType.VPT_EYESHOT_3D,
-				ManagerType.MGT_DRAFTERPART,
+				ViewportType.ViewportEyeshot2D | ViewportType.ViewportEyeshot3D,
+				ManagerType.PartDrafter,
 				string.Empty);
 		}
 
@@ -877,9 +877,9 @@ namespace Jalvavel.Forms.Plm.Drafter
 				IGraphicViewport v = null;
 
 				if (this.form.btnView3D.Checked == true)
-					v = this.form.vptDrafter.GetViewport(ViewportType.VPT_EYESHOT_3D);
+					v = this.form.vptDrafter.GetViewport(ViewportType.ViewportEyeshot3D);
 				else
-					v = this.form.vptDrafter.GetViewport(ViewportType.VPT_EYESHOT_2D);
+					v = this.form.vptDrafter.GetViewport(ViewportType.ViewportEyeshot2D);
 
 				if (v != null)
 					this.form.vptDrafter.SelectViewport(v);
@@ -909,12 +909,12 @@ namespace Jalvavel.Forms.Plm.Drafter
 
 		private void ActivateDrafterManager()
 		{
-			this.form.vptDrafter.Activate(ManagerType.MGT_DRAFTERPART, true);
+			this.form.vptDrafter.Activate(ManagerType.PartDrafter, true);
 		}
 
 		private void Select2DViewport()
 		{
-			IGraphicViewport v = this.form.vptDrafter.GetViewport(ViewportType.VPT_EYESHOT_2D);
+			IGraphicViewport v = this.form.vptDrafter.GetViewport(ViewportType.ViewportEyeshot2D);
 			if (v != null)
 				this.form.vptDrafter.SelectViewport(v);
 		}
@@ -1067,7 +1067,7 @@ namespace Jalvavel.Forms.Plm.Drafter
 				switch ((DrafterActionRequest)e.ActionEnum)
 				{
 					case DrafterActionRequest.ConvertToLeadcut:
-						form.partToolings.ConvertTooling(ToolingType.LeadCut);
+						form.partToolings.ConvertTooling(ToolingType.Leadcut);
 						return;
 					case DrafterActionRequest.ReversePath:
 						form.partToolings.ReverseLeadcut();
@@ -1088,9 +1088,9 @@ namespace Jalvavel.Forms.Plm.Drafter
 				int id = ((Tuple<int, int>)entity.EntityData).Item1;
 				ToolingType tt = partView.Toolings.GetItemById(id).ToolingType;
 
-				if (tt != ToolingType.LeadCut)
+				if (tt != ToolingType.Leadcut)
 					selector.AddContextMenuAction(typeof(DrafterActionRequest), DrafterActionRequest.ConvertToLeadcut, true);
-				if (tt == ToolingType.LeadCut)
+				if (tt == ToolingType.Leadcut)
 					selector.AddContextMenuAction(typeof(DrafterActionRequest), DrafterActionRequest.ReversePath, true);
 			}
 		}
@@ -1240,7 +1240,7 @@ namespace Jalvavel.Forms.Plm.Drafter
 					// Chamfer curve indices at or after the insertion point move up by one so they
 					// keep pointing at the same curves. For example, inserting at 2 turns the
 					// indices [1, 2, 3] into [1, 3, 4].
-					if (partTooling.ToolingType == ToolingType.LeadCut)
+					if (partTooling.ToolingType == ToolingType.Leadcut)
 					{
 						List<PartChamferView> chamferSource = ((PartLeadcutView)partTooling).Chamfers;
 

@@ -102,7 +102,7 @@ namespace Jalvavel.Forms.Plm.Drafter
 					var newPath = (this.item.Path3D.Clone() as Path3D);
 
 					// desactivation auto leadcut au premier changement d'un type
-					if (item.Leadcut.AutomaticLeadIn == true) if (item.LeadInType == LeadInType.None && item.LeadOutType == LeadOutType.NONE) item.Leadcut.AutomaticLeadIn = false;
+					if (item.Leadcut.AutomaticLeadIn == true) if (item.LeadInType == LeadInType.None && item.LeadOutType == LeadOutType.None) item.Leadcut.AutomaticLeadIn = false;
 					if (item.Leadcut.AutomaticLeadIn == false)
 					{
 						// The recompute needs an effective lead, so it is skipped for NONE or for
@@ -119,7 +119,7 @@ namespace Jalvavel.Forms.Plm.Drafter
 								opt = LeadcutOptions.Deserialize(CurrentCompany.LeadcutOptions);
 							}
 							// Deserialize may return null; in that case isInPartZone stays false.
-							if (opt != null) isInPartZone = opt.LeadinLocationMode == LeadinLocationMode.InPartAndWorkZone;
+							if (opt != null) isInPartZone = opt.LeadinLocationMode == LeadinLocationMode.LowestLength;
 							newPath.UpdateOrigin(null, 0.000001, isInPartZone, 10d);
 
 							this.item.Path3D = newPath;
@@ -153,12 +153,12 @@ namespace Jalvavel.Forms.Plm.Drafter
 					var newPath = (this.item.Path3D.Clone() as Path3D);
 
 					// desactivation auto leadcut au premier changement d'un type
-					if (item.Leadcut.AutomaticLeadIn == true) if (item.LeadInType == LeadInType.None && item.LeadOutType == LeadOutType.NONE) item.Leadcut.AutomaticLeadIn = false;
+					if (item.Leadcut.AutomaticLeadIn == true) if (item.LeadInType == LeadInType.None && item.LeadOutType == LeadOutType.None) item.Leadcut.AutomaticLeadIn = false;
 					if (item.Leadcut.AutomaticLeadIn == false)
 					{
 						// Same rule as the lead-in setter, checked against the lead-out type and
 						// its dimension.
-						if (value != LeadOutType.NONE && item.Leadcut.LeadOutDimension > 0.01)
+						if (value != LeadOutType.None && item.Leadcut.LeadOutDimension > 0.01)
 						{
 							bool isInPartZone = false;
 							LeadcutOptions opt = new LeadcutOptions();
@@ -167,7 +167,7 @@ namespace Jalvavel.Forms.Plm.Drafter
 							{
 								opt = LeadcutOptions.Deserialize(CurrentCompany.LeadcutOptions);
 							}
-							if (opt != null) isInPartZone = opt.LeadinLocationMode == LeadinLocationMode.InPartAndWorkZone;
+							if (opt != null) isInPartZone = opt.LeadinLocationMode == LeadinLocationMode.LowestLength;
 							newPath.UpdateOrigin(null, 0.000001, isInPartZone, 10d);
 
 							this.item.Path3D = newPath;
@@ -207,7 +207,7 @@ namespace Jalvavel.Forms.Plm.Drafter
 							{
 								opt = LeadcutOptions.Deserialize(CurrentCompany.LeadcutOptions);
 							}
-							if (opt != null) isInPartZone = opt.LeadinLocationMode == LeadinLocationMode.InPartAndWorkZone;
+							if (opt != null) isInPartZone = opt.LeadinLocationMode == LeadinLocationMode.LowestLength;
 							newPath.UpdateOrigin(null, 0.000001, isInPartZone, 10d);
 							
 							this.item.Path3D = newPath;
@@ -234,7 +234,7 @@ namespace Jalvavel.Forms.Plm.Drafter
 					var newPath = (this.item.Path3D.Clone() as Path3D);
 					if (item.Leadcut.AutomaticLeadIn == false)
 					{
-						if (item.LeadOutType != LeadOutType.NONE)
+						if (item.LeadOutType != LeadOutType.None)
 						{
 							bool isInPartZone = false;
 							LeadcutOptions opt = new LeadcutOptions();
@@ -243,7 +243,7 @@ namespace Jalvavel.Forms.Plm.Drafter
 							{
 								opt = LeadcutOptions.Deserialize(CurrentCompany.LeadcutOptions);
 							}
-							if (opt != null) isInPartZone = opt.LeadinLocationMode == LeadinLocationMode.InPartAndWorkZone;
+							if (opt != null) isInPartZone = opt.LeadinLocationMode == LeadinLocationMode.LowestLength;
 							newPath.UpdateOrigin(null, 0.000001, isInPartZone, 10d);
 
 							this.item.Path3D = newPath;

@@ -105,7 +105,7 @@ namespace Jalvavel.Forms.Plm.Drafter
             if (curves != null && curves.Count == 0) curves = null;
 
             // The editor is shown modally, so this call returns only once the dialog is closed.
-            FormAdvancedLeadcutManager f = new FormAdvancedLeadcutManager((PartLeadcut)Item, curves);
+            FormAdvancedLeadcutManager f = new FormAdvancedLeadcutManager(Item, curves);
             f.Load();
             f.ShowDialog();
         }
@@ -155,13 +155,13 @@ namespace Jalvavel.Forms.Plm.Drafter
                         if (e.PropertyName == nameof(PartLeadcutView.Item)) RefreshTreeview();
                         break;
                     // These properties do not affect the text or the errors, so they are ignored.
-                    case nameof(PartLeadcut.PlanItemStyleId):
+                    case "PlanItemStyleId":
                         break;
-                    case nameof(PartLeadcut.Tools):
+                    case "Tools":
                         break;
-                    case nameof(PartLeadcut.Creator):
+                    case "Creator":
                         break;
-                    case nameof(PartLeadcut.Modifier):
+                    case "Modifier":
                         break;
                 }
             }

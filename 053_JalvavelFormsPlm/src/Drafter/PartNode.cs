@@ -74,7 +74,7 @@ namespace Jalvavel.Forms.Plm.Drafter
         protected override void PropertyChanged(object sender, PropertyChangedEventArgs e)
         {
             // Only a thickness change updates the text, even though the text shows the part name.
-            if (e.PropertyName == nameof(PartView.Thickness)) Text = GetNodeText();
+            if (e.PropertyName == "Thickness") Text = GetNodeText();
         }
 
         #endregion

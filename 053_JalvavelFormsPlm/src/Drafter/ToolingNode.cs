@@ -173,7 +173,7 @@ namespace Jalvavel.Forms.Plm.Drafter
         /// Wraps the toolings in their view; the group number is kept as given until a change to
         /// Item reads it again.
         /// </summary>
-        public PartLeadcutGroupNode(int group, PartToolings toolings, ICam3DNode parentNode)
+        public PartLeadcutGroupNode(int group, ValvoNia.Cad.Cam3D.Toolings.PartToolings toolings, ICam3DNode parentNode)
             : this(group, toolings.GetView(), parentNode)
         {
         }

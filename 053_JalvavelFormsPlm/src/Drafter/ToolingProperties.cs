@@ -8,6 +8,7 @@ using DevComponents.DotNetBar;
 using ElnoRa;
 using ValvoNia.Base;
 using ValvoNia.UI;
+using Traduction = ValvoNia.Base.Traduction;
 
 
 #pragma warning disable RS0022
@@ -191,7 +192,7 @@ public class ToolingProperties : SpUserControl, IDisposable
 		this.properties.Name = aps.aicm(161727);
 		this.properties.Size = new System.Drawing.Size(300, 427);
 		this.properties.SearchBoxVisible = false;
-		this.properties.SubPropertiesDefaultSort = ePropertySort.None;
+		this.properties.SubPropertiesDefaultSort = ePropertySort.NoSort;
 		this.properties.TabIndex = 0;
 		this.properties.ToolbarVisible = false;
 		this.properties.Dock = DockStyle.Fill;

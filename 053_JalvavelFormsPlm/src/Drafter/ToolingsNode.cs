@@ -35,7 +35,7 @@ namespace Jalvavel.Forms.Plm.Drafter
             this.tooling = tooling;
         }
 
-        public ToolingsNode(ToolingType tooling, PartToolings toolings, ICam3DNode parentNode) : this(tooling, toolings.GetView(), parentNode) { }
+        public ToolingsNode(ToolingType tooling, ValvoNia.Cad.Cam3D.Toolings.PartToolings toolings, ICam3DNode parentNode) : this(tooling, toolings.GetView(), parentNode) { }
 
         #endregion
 

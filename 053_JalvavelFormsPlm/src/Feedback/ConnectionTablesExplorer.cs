@@ -265,8 +265,8 @@ namespace Jalvavel.Forms.Plm.Feedback
             // other tab leaves the list empty with no columns.
             if (tabs == this.tabItem2)
             {
-                this.dtlShared.DisplayMembersExList.Add(new DisplayMembersEx(apLad.faa(19798, 2623), gridColumn, true, DataTreeListEditorType.Text));
-                this.dtlShared.DisplayMembersExList.Add(new DisplayMembersEx(apLad.faa(25120, 829), lvColumn, true, DataTreeListEditorType.Text));
+                this.dtlShared.DisplayMembersExList.Add(new DisplayMembersEx(apLad.faa(19798, 2623), gridColumn, true, DataTreeListEditorType.Default));
+                this.dtlShared.DisplayMembersExList.Add(new DisplayMembersEx(apLad.faa(25120, 829), lvColumn, true, DataTreeListEditorType.Default));
                 // The code member is added but hidden and not editable, so it is kept in the row
                 // but never shown as a column.
                 this.dtlShared.DisplayMembersExList.Add(new DisplayMembersEx(apLad.faa(1042, 603), code, false, DataTreeListEditorType.Hide));
@@ -275,64 +275,64 @@ namespace Jalvavel.Forms.Plm.Feedback
             }
             if (tabs == this.tabItem3)
             {
-                this.dtlShared.DisplayMembersExList.Add(new DisplayMembersEx(apLad.faa(19206, 2879), gridColumn, true, DataTreeListEditorType.Text));
-                this.dtlShared.DisplayMembersExList.Add(new DisplayMembersEx(apLad.faa(25120, 829), lvColumn, true, DataTreeListEditorType.Text));
+                this.dtlShared.DisplayMembersExList.Add(new DisplayMembersEx(apLad.faa(19206, 2879), gridColumn, true, DataTreeListEditorType.Default));
+                this.dtlShared.DisplayMembersExList.Add(new DisplayMembersEx(apLad.faa(25120, 829), lvColumn, true, DataTreeListEditorType.Default));
                 this.dtlShared.DisplayMembersExList.Add(new DisplayMembersEx(apLad.faa(1042, 603), code, false, DataTreeListEditorType.Hide));
                 this.dtlShared.DataSource = this.dsfbkfoundEqProj;
                 return;
             }
             if (tabs == this.tabItem4)
             {
-                this.dtlShared.DisplayMembersExList.Add(new DisplayMembersEx(apLad.faa(4297, 2617), gridColumn, true, DataTreeListEditorType.Text));
-                this.dtlShared.DisplayMembersExList.Add(new DisplayMembersEx(apLad.faa(16276, 483), lvColumn, true, DataTreeListEditorType.Text));
+                this.dtlShared.DisplayMembersExList.Add(new DisplayMembersEx(apLad.faa(4297, 2617), gridColumn, true, DataTreeListEditorType.Default));
+                this.dtlShared.DisplayMembersExList.Add(new DisplayMembersEx(apLad.faa(16276, 483), lvColumn, true, DataTreeListEditorType.Default));
                 this.dtlShared.DisplayMembersExList.Add(new DisplayMembersEx(apLad.faa(1042, 603), code, false, DataTreeListEditorType.Hide));
                 this.dtlShared.DataSource = this.dsfbkfoundEqDrg;
                 return;
             }
             if (tabs == this.tabItem5)
             {
-                this.dtlShared.DisplayMembersExList.Add(new DisplayMembersEx(apLad.faa(25168, 4777), gridColumn, true, DataTreeListEditorType.Text));
-                this.dtlShared.DisplayMembersExList.Add(new DisplayMembersEx(apLad.faa(15335, 1623), lvColumn, true, DataTreeListEditorType.Text));
+                this.dtlShared.DisplayMembersExList.Add(new DisplayMembersEx(apLad.faa(25168, 4777), gridColumn, true, DataTreeListEditorType.Default));
+                this.dtlShared.DisplayMembersExList.Add(new DisplayMembersEx(apLad.faa(15335, 1623), lvColumn, true, DataTreeListEditorType.Default));
                 this.dtlShared.DisplayMembersExList.Add(new DisplayMembersEx(apLad.faa(1042, 603), code, false, DataTreeListEditorType.Hide));
                 this.dtlShared.DataSource = this.dsfbkfoundEqAssbly;
                 return;
             }
             if (tabs == this.tabItem6)
             {
-                this.dtlShared.DisplayMembersExList.Add(new DisplayMembersEx(apLad.faa(4069, 2548), gridColumn, true, DataTreeListEditorType.Text));
-                this.dtlShared.DisplayMembersExList.Add(new DisplayMembersEx(apLad.faa(24015, 890), lvColumn, true, DataTreeListEditorType.Text));
+                this.dtlShared.DisplayMembersExList.Add(new DisplayMembersEx(apLad.faa(4069, 2548), gridColumn, true, DataTreeListEditorType.Default));
+                this.dtlShared.DisplayMembersExList.Add(new DisplayMembersEx(apLad.faa(24015, 890), lvColumn, true, DataTreeListEditorType.Default));
                 this.dtlShared.DisplayMembersExList.Add(new DisplayMembersEx(apLad.faa(1042, 603), code, false, DataTreeListEditorType.Hide));
                 this.dtlShared.DataSource = this.dsfbkfoundEqItem;
                 return;
             }
             if (tabs == this.tabItem10)
             {
-                this.dtlShared.DisplayMembersExList.Add(new DisplayMembersEx(apLad.faa(10966, 2432), gridColumn, true, DataTreeListEditorType.Text));
-                this.dtlShared.DisplayMembersExList.Add(new DisplayMembersEx(apLad.faa(12037, 1630), lvColumn, true, DataTreeListEditorType.Text));
+                this.dtlShared.DisplayMembersExList.Add(new DisplayMembersEx(apLad.faa(10966, 2432), gridColumn, true, DataTreeListEditorType.Default));
+                this.dtlShared.DisplayMembersExList.Add(new DisplayMembersEx(apLad.faa(12037, 1630), lvColumn, true, DataTreeListEditorType.Default));
                 this.dtlShared.DisplayMembersExList.Add(new DisplayMembersEx(apLad.faa(1042, 603), code, false, DataTreeListEditorType.Hide));
                 this.dtlShared.DataSource = this.dsshrProfile;
                 return;
             }
             if (tabs == this.tabItem11)
             {
-                this.dtlShared.DisplayMembersExList.Add(new DisplayMembersEx(apLad.faa(14996, 1209), gridColumn, true, DataTreeListEditorType.Text));
-                this.dtlShared.DisplayMembersExList.Add(new DisplayMembersEx(apLad.faa(7155, 763), lvColumn, true, DataTreeListEditorType.Text));
+                this.dtlShared.DisplayMembersExList.Add(new DisplayMembersEx(apLad.faa(14996, 1209), gridColumn, true, DataTreeListEditorType.Default));
+                this.dtlShared.DisplayMembersExList.Add(new DisplayMembersEx(apLad.faa(7155, 763), lvColumn, true, DataTreeListEditorType.Default));
                 this.dtlShared.DisplayMembersExList.Add(new DisplayMembersEx(apLad.faa(1042, 603), code, false, DataTreeListEditorType.Hide));
                 this.dtlShared.DataSource = this.dsshrMaterial;
                 return;
             }
             if (tabs == this.tabItem12)
             {
-                this.dtlShared.DisplayMembersExList.Add(new DisplayMembersEx(apLad.faa(13627, 3771), gridColumn, true, DataTreeListEditorType.Text));
-                this.dtlShared.DisplayMembersExList.Add(new DisplayMembersEx(apLad.faa(2762, 3003), lvColumn, true, DataTreeListEditorType.Text));
+                this.dtlShared.DisplayMembersExList.Add(new DisplayMembersEx(apLad.faa(13627, 3771), gridColumn, true, DataTreeListEditorType.Default));
+                this.dtlShared.DisplayMembersExList.Add(new DisplayMembersEx(apLad.faa(2762, 3003), lvColumn, true, DataTreeListEditorType.Default));
                 this.dtlShared.DisplayMembersExList.Add(new DisplayMembersEx(apLad.faa(1042, 603), code, false, DataTreeListEditorType.Hide));
                 this.dtlShared.DataSource = this.dsfbkfoundEqTrtms;
                 return;
             }
             if (tabs == this.tabItem7)
             {
-                this.dtlShared.DisplayMembersExList.Add(new DisplayMembersEx(apLad.faa(22187, 450), gridColumn, true, DataTreeListEditorType.Text));
-                this.dtlShared.DisplayMembersExList.Add(new DisplayMembersEx(apLad.faa(25793, 238), lvColumn, true, DataTreeListEditorType.Text));
+                this.dtlShared.DisplayMembersExList.Add(new DisplayMembersEx(apLad.faa(22187, 450), gridColumn, true, DataTreeListEditorType.Default));
+                this.dtlShared.DisplayMembersExList.Add(new DisplayMembersEx(apLad.faa(25793, 238), lvColumn, true, DataTreeListEditorType.Default));
                 this.dtlShared.DisplayMembersExList.Add(new DisplayMembersEx(apLad.faa(1042, 603), code, false, DataTreeListEditorType.Hide));
                 this.dtlShared.DataSource = this.dsfbkfoundEqEmp;
                 return;
@@ -340,8 +340,8 @@ namespace Jalvavel.Forms.Plm.Feedback
             // This is the last branch, so it needs no return; the method ends after binding.
             if (tabs == this.tabItem1)
             {
-                this.dtlShared.DisplayMembersExList.Add(new DisplayMembersEx(apLad.faa(12094, 3715), gridColumn, true, DataTreeListEditorType.Text));
-                this.dtlShared.DisplayMembersExList.Add(new DisplayMembersEx(apLad.faa(13203, 2813), lvColumn, true, DataTreeListEditorType.Text));
+                this.dtlShared.DisplayMembersExList.Add(new DisplayMembersEx(apLad.faa(12094, 3715), gridColumn, true, DataTreeListEditorType.Default));
+                this.dtlShared.DisplayMembersExList.Add(new DisplayMembersEx(apLad.faa(13203, 2813), lvColumn, true, DataTreeListEditorType.Default));
                 this.dtlShared.DisplayMembersExList.Add(new DisplayMembersEx(apLad.faa(1042, 603), code, false, DataTreeListEditorType.Hide));
                 this.dtlShared.DataSource = this.dsfbkfoundEqMef;
             }

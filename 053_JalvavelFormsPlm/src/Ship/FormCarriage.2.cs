@@ -27,15 +27,15 @@ namespace Jalvavel.Forms.Plm.Ship
             this.tbNotes = new ValvoNia.UI.SpTextBox();
             this.bsCarriage_Row = new System.Windows.Forms.BindingSource(this.components);
             this.pnlAddresses = new DevComponents.DotNetBar.PanelEx();
-            this.gpAddress2 = new DevComponents.DotNetBar.Controls.GroupPanel();
+            this.gpBillingAddress = new DevComponents.DotNetBar.Controls.GroupPanel();
             this.sP_Address2 = new ElnoRa.Data.SP_Address();
             this.bsAddress_Row2 = new System.Windows.Forms.BindingSource(this.components);
-            this.label1 = new DevComponents.DotNetBar.LabelX();
+            this.lblBillingAddress = new DevComponents.DotNetBar.LabelX();
             this.dbstbBillingAddress = new ElnoRa.Data.DBSearchTextBox();
-            this.gpAddress1 = new DevComponents.DotNetBar.Controls.GroupPanel();
+            this.gpShippingAddress = new DevComponents.DotNetBar.Controls.GroupPanel();
             this.sP_Address1 = new ElnoRa.Data.SP_Address();
             this.bsAddress_Row = new System.Windows.Forms.BindingSource(this.components);
-            this.label65 = new DevComponents.DotNetBar.LabelX();
+            this.lblShippingAddress = new DevComponents.DotNetBar.LabelX();
             this.dbstbShippingAddress = new ElnoRa.Data.DBSearchTextBox();
             this.gpDimensions = new DevComponents.DotNetBar.Controls.GroupPanel();
             this.panelEx5 = new DevComponents.DotNetBar.PanelEx();
@@ -61,10 +61,10 @@ namespace Jalvavel.Forms.Plm.Ship
             this.dlAttachments = new ElnoRa.Data.Documents.DocumentList();
             this.dgvVehicles = new ElnoRa.SP_DataGridView();
             this.bsCarriageVehicleTable = new System.Windows.Forms.BindingSource(this.components);
-            this.gpStatus = new DevComponents.DotNetBar.PanelEx();
+            this.pnlStatus = new DevComponents.DotNetBar.PanelEx();
             this.dgvStatus = new ElnoRa.SP_DataGridView();
             this.bsCarriageStatus_Table = new System.Windows.Forms.BindingSource(this.components);
-            this.gpGeneral = new DevComponents.DotNetBar.PanelEx();
+            this.pnlGeneral = new DevComponents.DotNetBar.PanelEx();
             this.spDateTimeInput1 = new ValvoNia.UI.SpDateTimeInput();
             this.labelX7 = new DevComponents.DotNetBar.LabelX();
             this.labelX6 = new DevComponents.DotNetBar.LabelX();
@@ -102,7 +102,7 @@ namespace Jalvavel.Forms.Plm.Ship
             this.tbCAR_DES = new ElnoRa.SPTextBox();
             this.lblCAR_NAM = new DevComponents.DotNetBar.LabelX();
             this.pnlInfo = new DevComponents.DotNetBar.PanelEx();
-            this.commentControl1 = new ElnoRa.CommentControl();
+            this.commentControl = new ElnoRa.CommentControl();
             this.groupPanel3 = new DevComponents.DotNetBar.Controls.GroupPanel();
             this.labelX13 = new DevComponents.DotNetBar.LabelX();
             this.labelX5 = new DevComponents.DotNetBar.LabelX();
@@ -132,17 +132,17 @@ namespace Jalvavel.Forms.Plm.Ship
             this.pnlNotes.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.bsCarriage_Row)).BeginInit();
             this.pnlAddresses.SuspendLayout();
-            this.gpAddress2.SuspendLayout();
+            this.gpBillingAddress.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.bsAddress_Row2)).BeginInit();
-            this.gpAddress1.SuspendLayout();
+            this.gpShippingAddress.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.bsAddress_Row)).BeginInit();
             this.gpDimensions.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.dgvVehicles)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.bsCarriageVehicleTable)).BeginInit();
-            this.gpStatus.SuspendLayout();
+            this.pnlStatus.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.dgvStatus)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.bsCarriageStatus_Table)).BeginInit();
-            this.gpGeneral.SuspendLayout();
+            this.pnlGeneral.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.spDateTimeInput1)).BeginInit();
             this.statusControlDelivered.WorkingArea.SuspendLayout();
             this.statusControlSent.WorkingArea.SuspendLayout();
@@ -267,8 +267,8 @@ namespace Jalvavel.Forms.Plm.Ship
             this.gpMain.Controls.Add(this.gpDimensions);
             this.gpMain.Controls.Add(this.dlAttachments);
             this.gpMain.Controls.Add(this.dgvVehicles);
-            this.gpMain.Controls.Add(this.gpStatus);
-            this.gpMain.Controls.Add(this.gpGeneral);
+            this.gpMain.Controls.Add(this.pnlStatus);
+            this.gpMain.Controls.Add(this.pnlGeneral);
             this.gpMain.Controls.Add(this.pnlInfo);
             this.gpMain.Controls.Add(this.tsGeneral);
             this.gpMain.DisabledBackColor = System.Drawing.Color.Empty;
@@ -352,8 +352,8 @@ namespace Jalvavel.Forms.Plm.Ship
             // 
             this.pnlAddresses.CanvasColor = System.Drawing.SystemColors.Control;
             this.pnlAddresses.ColorSchemeStyle = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
-            this.pnlAddresses.Controls.Add(this.gpAddress2);
-            this.pnlAddresses.Controls.Add(this.gpAddress1);
+            this.pnlAddresses.Controls.Add(this.gpBillingAddress);
+            this.pnlAddresses.Controls.Add(this.gpShippingAddress);
             this.pnlAddresses.DisabledBackColor = System.Drawing.Color.Empty;
             this.pnlAddresses.Dock = System.Windows.Forms.DockStyle.Fill;
             this.pnlAddresses.Location = new System.Drawing.Point(10, 37);
@@ -370,40 +370,40 @@ namespace Jalvavel.Forms.Plm.Ship
             // 
             // gpAddress2
             // 
-            this.gpAddress2.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(255)))), ((int)(((byte)(255)))));
-            this.gpAddress2.CanvasColor = System.Drawing.SystemColors.Control;
-            this.gpAddress2.ColorSchemeStyle = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
-            this.gpAddress2.Controls.Add(this.sP_Address2);
-            this.gpAddress2.Controls.Add(this.label1);
-            this.gpAddress2.Controls.Add(this.dbstbBillingAddress);
-            this.gpAddress2.DisabledBackColor = System.Drawing.Color.Empty;
-            this.gpAddress2.Dock = System.Windows.Forms.DockStyle.Bottom;
-            this.gpAddress2.Location = new System.Drawing.Point(10, 268);
-            this.gpAddress2.Name = "gpAddress2";
-            this.gpAddress2.Size = new System.Drawing.Size(761, 238);
+            this.gpBillingAddress.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(255)))), ((int)(((byte)(255)))));
+            this.gpBillingAddress.CanvasColor = System.Drawing.SystemColors.Control;
+            this.gpBillingAddress.ColorSchemeStyle = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
+            this.gpBillingAddress.Controls.Add(this.sP_Address2);
+            this.gpBillingAddress.Controls.Add(this.lblBillingAddress);
+            this.gpBillingAddress.Controls.Add(this.dbstbBillingAddress);
+            this.gpBillingAddress.DisabledBackColor = System.Drawing.Color.Empty;
+            this.gpBillingAddress.Dock = System.Windows.Forms.DockStyle.Bottom;
+            this.gpBillingAddress.Location = new System.Drawing.Point(10, 268);
+            this.gpBillingAddress.Name = "gpAddress2";
+            this.gpBillingAddress.Size = new System.Drawing.Size(761, 238);
             // 
             // 
             // 
-            this.gpAddress2.Style.BackColor2SchemePart = DevComponents.DotNetBar.eColorSchemePart.PanelBackground2;
-            this.gpAddress2.Style.BackColorGradientAngle = 90;
-            this.gpAddress2.Style.BackColorSchemePart = DevComponents.DotNetBar.eColorSchemePart.PanelBackground;
-            this.gpAddress2.Style.BorderBottom = DevComponents.DotNetBar.eStyleBorderType.Solid;
-            this.gpAddress2.Style.BorderBottomWidth = 1;
-            this.gpAddress2.Style.BorderColorSchemePart = DevComponents.DotNetBar.eColorSchemePart.PanelBorder;
-            this.gpAddress2.Style.BorderLeft = DevComponents.DotNetBar.eStyleBorderType.Solid;
-            this.gpAddress2.Style.BorderLeftWidth = 1;
-            this.gpAddress2.Style.BorderRight = DevComponents.DotNetBar.eStyleBorderType.Solid;
-            this.gpAddress2.Style.BorderRightWidth = 1;
-            this.gpAddress2.Style.BorderTop = DevComponents.DotNetBar.eStyleBorderType.Solid;
-            this.gpAddress2.Style.BorderTopWidth = 1;
-            this.gpAddress2.Style.CornerDiameter = 4;
-            this.gpAddress2.Style.CornerType = DevComponents.DotNetBar.eCornerType.Rounded;
-            this.gpAddress2.Style.TextAlignment = DevComponents.DotNetBar.eStyleTextAlignment.Center;
-            this.gpAddress2.Style.TextColorSchemePart = DevComponents.DotNetBar.eColorSchemePart.PanelText;
-            this.gpAddress2.Style.TextLineAlignment = DevComponents.DotNetBar.eStyleTextAlignment.Near;
-            this.gpAddress2.StyleMouseDown.CornerType = DevComponents.DotNetBar.eCornerType.Square;
-            this.gpAddress2.StyleMouseOver.CornerType = DevComponents.DotNetBar.eCornerType.Square;
-            this.gpAddress2.TabIndex = 1;
+            this.gpBillingAddress.Style.BackColor2SchemePart = DevComponents.DotNetBar.eColorSchemePart.PanelBackground2;
+            this.gpBillingAddress.Style.BackColorGradientAngle = 90;
+            this.gpBillingAddress.Style.BackColorSchemePart = DevComponents.DotNetBar.eColorSchemePart.PanelBackground;
+            this.gpBillingAddress.Style.BorderBottom = DevComponents.DotNetBar.eStyleBorderType.Solid;
+            this.gpBillingAddress.Style.BorderBottomWidth = 1;
+            this.gpBillingAddress.Style.BorderColorSchemePart = DevComponents.DotNetBar.eColorSchemePart.PanelBorder;
+            this.gpBillingAddress.Style.BorderLeft = DevComponents.DotNetBar.eStyleBorderType.Solid;
+            this.gpBillingAddress.Style.BorderLeftWidth = 1;
+            this.gpBillingAddress.Style.BorderRight = DevComponents.DotNetBar.eStyleBorderType.Solid;
+            this.gpBillingAddress.Style.BorderRightWidth = 1;
+            this.gpBillingAddress.Style.BorderTop = DevComponents.DotNetBar.eStyleBorderType.Solid;
+            this.gpBillingAddress.Style.BorderTopWidth = 1;
+            this.gpBillingAddress.Style.CornerDiameter = 4;
+            this.gpBillingAddress.Style.CornerType = DevComponents.DotNetBar.eCornerType.Rounded;
+            this.gpBillingAddress.Style.TextAlignment = DevComponents.DotNetBar.eStyleTextAlignment.Center;
+            this.gpBillingAddress.Style.TextColorSchemePart = DevComponents.DotNetBar.eColorSchemePart.PanelText;
+            this.gpBillingAddress.Style.TextLineAlignment = DevComponents.DotNetBar.eStyleTextAlignment.Near;
+            this.gpBillingAddress.StyleMouseDown.CornerType = DevComponents.DotNetBar.eCornerType.Square;
+            this.gpBillingAddress.StyleMouseOver.CornerType = DevComponents.DotNetBar.eCornerType.Square;
+            this.gpBillingAddress.TabIndex = 1;
             // 
             // sP_Address2
             // 
@@ -431,16 +431,16 @@ namespace Jalvavel.Forms.Plm.Ship
             // 
             // label1
             // 
-            this.label1.AutoSize = true;
+            this.lblBillingAddress.AutoSize = true;
             // 
             // 
             // 
-            this.label1.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
-            this.label1.Location = new System.Drawing.Point(7, 5);
-            this.label1.Name = "label1";
-            this.label1.Size = new System.Drawing.Size(97, 15);
-            this.label1.TabIndex = 38;
-            this.label1.Text = "Adresse de facturation";
+            this.lblBillingAddress.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
+            this.lblBillingAddress.Location = new System.Drawing.Point(7, 5);
+            this.lblBillingAddress.Name = "label1";
+            this.lblBillingAddress.Size = new System.Drawing.Size(97, 15);
+            this.lblBillingAddress.TabIndex = 38;
+            this.lblBillingAddress.Text = "Adresse de facturation";
             // 
             // dbstbBillingAddress
             // 
@@ -474,40 +474,40 @@ namespace Jalvavel.Forms.Plm.Ship
             // 
             // gpAddress1
             // 
-            this.gpAddress1.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(255)))), ((int)(((byte)(255)))));
-            this.gpAddress1.CanvasColor = System.Drawing.SystemColors.Control;
-            this.gpAddress1.ColorSchemeStyle = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
-            this.gpAddress1.Controls.Add(this.sP_Address1);
-            this.gpAddress1.Controls.Add(this.label65);
-            this.gpAddress1.Controls.Add(this.dbstbShippingAddress);
-            this.gpAddress1.DisabledBackColor = System.Drawing.Color.Empty;
-            this.gpAddress1.Dock = System.Windows.Forms.DockStyle.Top;
-            this.gpAddress1.Location = new System.Drawing.Point(10, 10);
-            this.gpAddress1.Name = "gpAddress1";
-            this.gpAddress1.Size = new System.Drawing.Size(761, 232);
+            this.gpShippingAddress.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(255)))), ((int)(((byte)(255)))));
+            this.gpShippingAddress.CanvasColor = System.Drawing.SystemColors.Control;
+            this.gpShippingAddress.ColorSchemeStyle = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
+            this.gpShippingAddress.Controls.Add(this.sP_Address1);
+            this.gpShippingAddress.Controls.Add(this.lblShippingAddress);
+            this.gpShippingAddress.Controls.Add(this.dbstbShippingAddress);
+            this.gpShippingAddress.DisabledBackColor = System.Drawing.Color.Empty;
+            this.gpShippingAddress.Dock = System.Windows.Forms.DockStyle.Top;
+            this.gpShippingAddress.Location = new System.Drawing.Point(10, 10);
+            this.gpShippingAddress.Name = "gpAddress1";
+            this.gpShippingAddress.Size = new System.Drawing.Size(761, 232);
             // 
             // 
             // 
-            this.gpAddress1.Style.BackColor2SchemePart = DevComponents.DotNetBar.eColorSchemePart.PanelBackground2;
-            this.gpAddress1.Style.BackColorGradientAngle = 90;
-            this.gpAddress1.Style.BackColorSchemePart = DevComponents.DotNetBar.eColorSchemePart.PanelBackground;
-            this.gpAddress1.Style.BorderBottom = DevComponents.DotNetBar.eStyleBorderType.Solid;
-            this.gpAddress1.Style.BorderBottomWidth = 1;
-            this.gpAddress1.Style.BorderColorSchemePart = DevComponents.DotNetBar.eColorSchemePart.PanelBorder;
-            this.gpAddress1.Style.BorderLeft = DevComponents.DotNetBar.eStyleBorderType.Solid;
-            this.gpAddress1.Style.BorderLeftWidth = 1;
-            this.gpAddress1.Style.BorderRight = DevComponents.DotNetBar.eStyleBorderType.Solid;
-            this.gpAddress1.Style.BorderRightWidth = 1;
-            this.gpAddress1.Style.BorderTop = DevComponents.DotNetBar.eStyleBorderType.Solid;
-            this.gpAddress1.Style.BorderTopWidth = 1;
-            this.gpAddress1.Style.CornerDiameter = 4;
-            this.gpAddress1.Style.CornerType = DevComponents.DotNetBar.eCornerType.Rounded;
-            this.gpAddress1.Style.TextAlignment = DevComponents.DotNetBar.eStyleTextAlignment.Center;
-            this.gpAddress1.Style.TextColorSchemePart = DevComponents.DotNetBar.eColorSchemePart.PanelText;
-            this.gpAddress1.Style.TextLineAlignment = DevComponents.DotNetBar.eStyleTextAlignment.Near;
-            this.gpAddress1.StyleMouseDown.CornerType = DevComponents.DotNetBar.eCornerType.Square;
-            this.gpAddress1.StyleMouseOver.CornerType = DevComponents.DotNetBar.eCornerType.Square;
-            this.gpAddress1.TabIndex = 0;
+            this.gpShippingAddress.Style.BackColor2SchemePart = DevComponents.DotNetBar.eColorSchemePart.PanelBackground2;
+            this.gpShippingAddress.Style.BackColorGradientAngle = 90;
+            this.gpShippingAddress.Style.BackColorSchemePart = DevComponents.DotNetBar.eColorSchemePart.PanelBackground;
+            this.gpShippingAddress.Style.BorderBottom = DevComponents.DotNetBar.eStyleBorderType.Solid;
+            this.gpShippingAddress.Style.BorderBottomWidth = 1;
+            this.gpShippingAddress.Style.BorderColorSchemePart = DevComponents.DotNetBar.eColorSchemePart.PanelBorder;
+            this.gpShippingAddress.Style.BorderLeft = DevComponents.DotNetBar.eStyleBorderType.Solid;
+            this.gpShippingAddress.Style.BorderLeftWidth = 1;
+            this.gpShippingAddress.Style.BorderRight = DevComponents.DotNetBar.eStyleBorderType.Solid;
+            this.gpShippingAddress.Style.BorderRightWidth = 1;
+            this.gpShippingAddress.Style.BorderTop = DevComponents.DotNetBar.eStyleBorderType.Solid;
+            this.gpShippingAddress.Style.BorderTopWidth = 1;
+            this.gpShippingAddress.Style.CornerDiameter = 4;
+            this.gpShippingAddress.Style.CornerType = DevComponents.DotNetBar.eCornerType.Rounded;
+            this.gpShippingAddress.Style.TextAlignment = DevComponents.DotNetBar.eStyleTextAlignment.Center;
+            this.gpShippingAddress.Style.TextColorSchemePart = DevComponents.DotNetBar.eColorSchemePart.PanelText;
+            this.gpShippingAddress.Style.TextLineAlignment = DevComponents.DotNetBar.eStyleTextAlignment.Near;
+            this.gpShippingAddress.StyleMouseDown.CornerType = DevComponents.DotNetBar.eCornerType.Square;
+            this.gpShippingAddress.StyleMouseOver.CornerType = DevComponents.DotNetBar.eCornerType.Square;
+            this.gpShippingAddress.TabIndex = 0;
             // 
             // sP_Address1
             // 
@@ -535,16 +535,16 @@ namespace Jalvavel.Forms.Plm.Ship
             // 
             // label65
             // 
-            this.label65.AutoSize = true;
+            this.lblShippingAddress.AutoSize = true;
             // 
             // 
             // 
-            this.label65.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
-            this.label65.Location = new System.Drawing.Point(7, 5);
-            this.label65.Name = "label65";
-            this.label65.Size = new System.Drawing.Size(96, 15);
-            this.label65.TabIndex = 38;
-            this.label65.Text = "Adresse d'expédition";
+            this.lblShippingAddress.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
+            this.lblShippingAddress.Location = new System.Drawing.Point(7, 5);
+            this.lblShippingAddress.Name = "label65";
+            this.lblShippingAddress.Size = new System.Drawing.Size(96, 15);
+            this.lblShippingAddress.TabIndex = 38;
+            this.lblShippingAddress.Text = "Adresse d'expédition";
             // 
             // dbstbShippingAddress
             // 
@@ -684,7 +684,7 @@ namespace Jalvavel.Forms.Plm.Ship
             this.tbmCAR_NET_WGT_COEFF.Name = "tbmCAR_NET_WGT_COEFF";
             this.tbmCAR_NET_WGT_COEFF.ReadOnly = true;
             this.tbmCAR_NET_WGT_COEFF.Size = new System.Drawing.Size(120, 20);
-            this.tbmCAR_NET_WGT_COEFF.SP_Type = ValvoNia.Base.Enums.MeasurementType.WEIGHT;
+            this.tbmCAR_NET_WGT_COEFF.SP_Type = ValvoNia.Base.Enums.MeasurementType.Poids;
             this.tbmCAR_NET_WGT_COEFF.SP_Type_Int = 1;
             this.tbmCAR_NET_WGT_COEFF.TabIndex = 3;
             this.tbmCAR_NET_WGT_COEFF.TabStop = false;
@@ -703,7 +703,7 @@ namespace Jalvavel.Forms.Plm.Ship
             this.tbmCAR_GRS_WGT_COEFF.Name = "tbmCAR_GRS_WGT_COEFF";
             this.tbmCAR_GRS_WGT_COEFF.ReadOnly = true;
             this.tbmCAR_GRS_WGT_COEFF.Size = new System.Drawing.Size(120, 20);
-            this.tbmCAR_GRS_WGT_COEFF.SP_Type = ValvoNia.Base.Enums.MeasurementType.WEIGHT;
+            this.tbmCAR_GRS_WGT_COEFF.SP_Type = ValvoNia.Base.Enums.MeasurementType.Poids;
             this.tbmCAR_GRS_WGT_COEFF.SP_Type_Int = 1;
             this.tbmCAR_GRS_WGT_COEFF.TabIndex = 2;
             this.tbmCAR_GRS_WGT_COEFF.TabStop = false;
@@ -840,7 +840,7 @@ namespace Jalvavel.Forms.Plm.Ship
             this.tbmCAR_NET_VOL.Name = "tbmCAR_NET_VOL";
             this.tbmCAR_NET_VOL.ReadOnly = true;
             this.tbmCAR_NET_VOL.Size = new System.Drawing.Size(122, 20);
-            this.tbmCAR_NET_VOL.SP_Type = ValvoNia.Base.Enums.MeasurementType.VOLUME;
+            this.tbmCAR_NET_VOL.SP_Type = ValvoNia.Base.Enums.MeasurementType.Volume;
             this.tbmCAR_NET_VOL.SP_Type_Int = 6;
             this.tbmCAR_NET_VOL.TabIndex = 7;
             this.tbmCAR_NET_VOL.TabStop = false;
@@ -872,7 +872,7 @@ namespace Jalvavel.Forms.Plm.Ship
             this.tbmCAR_GRS_VOL.Name = "tbmCAR_GRS_VOL";
             this.tbmCAR_GRS_VOL.ReadOnly = true;
             this.tbmCAR_GRS_VOL.Size = new System.Drawing.Size(122, 20);
-            this.tbmCAR_GRS_VOL.SP_Type = ValvoNia.Base.Enums.MeasurementType.VOLUME;
+            this.tbmCAR_GRS_VOL.SP_Type = ValvoNia.Base.Enums.MeasurementType.Volume;
             this.tbmCAR_GRS_VOL.SP_Type_Int = 6;
             this.tbmCAR_GRS_VOL.TabIndex = 6;
             this.tbmCAR_GRS_VOL.TabStop = false;
@@ -904,7 +904,7 @@ namespace Jalvavel.Forms.Plm.Ship
             this.tbmCAR_NET_WGT.Name = "tbmCAR_NET_WGT";
             this.tbmCAR_NET_WGT.ReadOnly = true;
             this.tbmCAR_NET_WGT.Size = new System.Drawing.Size(122, 20);
-            this.tbmCAR_NET_WGT.SP_Type = ValvoNia.Base.Enums.MeasurementType.WEIGHT;
+            this.tbmCAR_NET_WGT.SP_Type = ValvoNia.Base.Enums.MeasurementType.Poids;
             this.tbmCAR_NET_WGT.SP_Type_Int = 1;
             this.tbmCAR_NET_WGT.TabIndex = 1;
             this.tbmCAR_NET_WGT.TabStop = false;
@@ -936,7 +936,7 @@ namespace Jalvavel.Forms.Plm.Ship
             this.tbmCAR_GRS_WGT.Name = "tbmCAR_GRS_WGT";
             this.tbmCAR_GRS_WGT.ReadOnly = true;
             this.tbmCAR_GRS_WGT.Size = new System.Drawing.Size(122, 20);
-            this.tbmCAR_GRS_WGT.SP_Type = ValvoNia.Base.Enums.MeasurementType.WEIGHT;
+            this.tbmCAR_GRS_WGT.SP_Type = ValvoNia.Base.Enums.MeasurementType.Poids;
             this.tbmCAR_GRS_WGT.SP_Type_Int = 1;
             this.tbmCAR_GRS_WGT.TabIndex = 0;
             this.tbmCAR_GRS_WGT.TabStop = false;
@@ -1008,21 +1008,21 @@ namespace Jalvavel.Forms.Plm.Ship
             // 
             // gpStatus
             // 
-            this.gpStatus.CanvasColor = System.Drawing.SystemColors.Control;
-            this.gpStatus.ColorSchemeStyle = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
-            this.gpStatus.Controls.Add(this.dgvStatus);
-            this.gpStatus.DisabledBackColor = System.Drawing.Color.Empty;
-            this.gpStatus.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.gpStatus.Location = new System.Drawing.Point(10, 37);
-            this.gpStatus.Name = "gpStatus";
-            this.gpStatus.Size = new System.Drawing.Size(781, 516);
-            this.gpStatus.Style.Alignment = System.Drawing.StringAlignment.Center;
-            this.gpStatus.Style.BackColor1.ColorSchemePart = DevComponents.DotNetBar.eColorSchemePart.PanelBackground;
-            this.gpStatus.Style.Border = DevComponents.DotNetBar.eBorderType.SingleLine;
-            this.gpStatus.Style.BorderColor.ColorSchemePart = DevComponents.DotNetBar.eColorSchemePart.PanelBorder;
-            this.gpStatus.Style.ForeColor.ColorSchemePart = DevComponents.DotNetBar.eColorSchemePart.PanelText;
-            this.gpStatus.Style.GradientAngle = 90;
-            this.gpStatus.TabIndex = 38;
+            this.pnlStatus.CanvasColor = System.Drawing.SystemColors.Control;
+            this.pnlStatus.ColorSchemeStyle = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
+            this.pnlStatus.Controls.Add(this.dgvStatus);
+            this.pnlStatus.DisabledBackColor = System.Drawing.Color.Empty;
+            this.pnlStatus.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.pnlStatus.Location = new System.Drawing.Point(10, 37);
+            this.pnlStatus.Name = "gpStatus";
+            this.pnlStatus.Size = new System.Drawing.Size(781, 516);
+            this.pnlStatus.Style.Alignment = System.Drawing.StringAlignment.Center;
+            this.pnlStatus.Style.BackColor1.ColorSchemePart = DevComponents.DotNetBar.eColorSchemePart.PanelBackground;
+            this.pnlStatus.Style.Border = DevComponents.DotNetBar.eBorderType.SingleLine;
+            this.pnlStatus.Style.BorderColor.ColorSchemePart = DevComponents.DotNetBar.eColorSchemePart.PanelBorder;
+            this.pnlStatus.Style.ForeColor.ColorSchemePart = DevComponents.DotNetBar.eColorSchemePart.PanelText;
+            this.pnlStatus.Style.GradientAngle = 90;
+            this.pnlStatus.TabIndex = 38;
             // 
             // dgvStatus
             // 
@@ -1078,50 +1078,50 @@ namespace Jalvavel.Forms.Plm.Ship
             // 
             // gpGeneral
             // 
-            this.gpGeneral.CanvasColor = System.Drawing.SystemColors.Control;
-            this.gpGeneral.ColorSchemeStyle = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
-            this.gpGeneral.Controls.Add(this.spDateTimeInput1);
-            this.gpGeneral.Controls.Add(this.labelX7);
-            this.gpGeneral.Controls.Add(this.labelX6);
-            this.gpGeneral.Controls.Add(this.chbIncoming);
-            this.gpGeneral.Controls.Add(this.lblProjectCategory);
-            this.gpGeneral.Controls.Add(this.dbstbShipmentCategory);
-            this.gpGeneral.Controls.Add(this.tsiDurationTime);
-            this.gpGeneral.Controls.Add(this.statusControlDelivered);
-            this.gpGeneral.Controls.Add(this.statusControlSent);
-            this.gpGeneral.Controls.Add(this.lblCAR_DUR_FCAST);
-            this.gpGeneral.Controls.Add(this.tbCAR_DEP_FCAST);
-            this.gpGeneral.Controls.Add(this.lblDays);
-            this.gpGeneral.Controls.Add(this.statusControlChecked);
-            this.gpGeneral.Controls.Add(this.iiDurationDays);
-            this.gpGeneral.Controls.Add(this.lblCAR_DEP_FCAST);
-            this.gpGeneral.Controls.Add(this.tbCAR_IMM2);
-            this.gpGeneral.Controls.Add(this.tbCAR_IMM);
-            this.gpGeneral.Controls.Add(this.lblCAR_IMM);
-            this.gpGeneral.Controls.Add(this.lblCAR_IMM2);
-            this.gpGeneral.Controls.Add(this.dbstbVHC_CLS_ID);
-            this.gpGeneral.Controls.Add(this.lblVHC_ID);
-            this.gpGeneral.Controls.Add(this.dbstbVHC_ID);
-            this.gpGeneral.Controls.Add(this.label5);
-            this.gpGeneral.Controls.Add(this.panelEx2);
-            this.gpGeneral.Controls.Add(this.tbCAR_DRV);
-            this.gpGeneral.Controls.Add(this.lblCAR_DRV);
-            this.gpGeneral.Controls.Add(this.tbCAR_NAM);
-            this.gpGeneral.Controls.Add(this.lblCAR_DES);
-            this.gpGeneral.Controls.Add(this.tbCAR_DES);
-            this.gpGeneral.Controls.Add(this.lblCAR_NAM);
-            this.gpGeneral.DisabledBackColor = System.Drawing.Color.Empty;
-            this.gpGeneral.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.gpGeneral.Location = new System.Drawing.Point(10, 37);
-            this.gpGeneral.Name = "gpGeneral";
-            this.gpGeneral.Size = new System.Drawing.Size(781, 516);
-            this.gpGeneral.Style.Alignment = System.Drawing.StringAlignment.Center;
-            this.gpGeneral.Style.BackColor1.ColorSchemePart = DevComponents.DotNetBar.eColorSchemePart.PanelBackground;
-            this.gpGeneral.Style.Border = DevComponents.DotNetBar.eBorderType.SingleLine;
-            this.gpGeneral.Style.BorderColor.ColorSchemePart = DevComponents.DotNetBar.eColorSchemePart.PanelBorder;
-            this.gpGeneral.Style.ForeColor.ColorSchemePart = DevComponents.DotNetBar.eColorSchemePart.PanelText;
-            this.gpGeneral.Style.GradientAngle = 90;
-            this.gpGeneral.TabIndex = 0;
+            this.pnlGeneral.CanvasColor = System.Drawing.SystemColors.Control;
+            this.pnlGeneral.ColorSchemeStyle = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
+            this.pnlGeneral.Controls.Add(this.spDateTimeInput1);
+            this.pnlGeneral.Controls.Add(this.labelX7);
+            this.pnlGeneral.Controls.Add(this.labelX6);
+            this.pnlGeneral.Controls.Add(this.chbIncoming);
+            this.pnlGeneral.Controls.Add(this.lblProjectCategory);
+            this.pnlGeneral.Controls.Add(this.dbstbShipmentCategory);
+            this.pnlGeneral.Controls.Add(this.tsiDurationTime);
+            this.pnlGeneral.Controls.Add(this.statusControlDelivered);
+            this.pnlGeneral.Controls.Add(this.statusControlSent);
+            this.pnlGeneral.Controls.Add(this.lblCAR_DUR_FCAST);
+            this.pnlGeneral.Controls.Add(this.tbCAR_DEP_FCAST);
+            this.pnlGeneral.Controls.Add(this.lblDays);
+            this.pnlGeneral.Controls.Add(this.statusControlChecked);
+            this.pnlGeneral.Controls.Add(this.iiDurationDays);
+            this.pnlGeneral.Controls.Add(this.lblCAR_DEP_FCAST);
+            this.pnlGeneral.Controls.Add(this.tbCAR_IMM2);
+            this.pnlGeneral.Controls.Add(this.tbCAR_IMM);
+            this.pnlGeneral.Controls.Add(this.lblCAR_IMM);
+            this.pnlGeneral.Controls.Add(this.lblCAR_IMM2);
+            this.pnlGeneral.Controls.Add(this.dbstbVHC_CLS_ID);
+            this.pnlGeneral.Controls.Add(this.lblVHC_ID);
+            this.pnlGeneral.Controls.Add(this.dbstbVHC_ID);
+            this.pnlGeneral.Controls.Add(this.label5);
+            this.pnlGeneral.Controls.Add(this.panelEx2);
+            this.pnlGeneral.Controls.Add(this.tbCAR_DRV);
+            this.pnlGeneral.Controls.Add(this.lblCAR_DRV);
+            this.pnlGeneral.Controls.Add(this.tbCAR_NAM);
+            this.pnlGeneral.Controls.Add(this.lblCAR_DES);
+            this.pnlGeneral.Controls.Add(this.tbCAR_DES);
+            this.pnlGeneral.Controls.Add(this.lblCAR_NAM);
+            this.pnlGeneral.DisabledBackColor = System.Drawing.Color.Empty;
+            this.pnlGeneral.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.pnlGeneral.Location = new System.Drawing.Point(10, 37);
+            this.pnlGeneral.Name = "gpGeneral";
+            this.pnlGeneral.Size = new System.Drawing.Size(781, 516);
+            this.pnlGeneral.Style.Alignment = System.Drawing.StringAlignment.Center;
+            this.pnlGeneral.Style.BackColor1.ColorSchemePart = DevComponents.DotNetBar.eColorSchemePart.PanelBackground;
+            this.pnlGeneral.Style.Border = DevComponents.DotNetBar.eBorderType.SingleLine;
+            this.pnlGeneral.Style.BorderColor.ColorSchemePart = DevComponents.DotNetBar.eColorSchemePart.PanelBorder;
+            this.pnlGeneral.Style.ForeColor.ColorSchemePart = DevComponents.DotNetBar.eColorSchemePart.PanelText;
+            this.pnlGeneral.Style.GradientAngle = 90;
+            this.pnlGeneral.TabIndex = 0;
             // 
             // spDateTimeInput1
             // 
@@ -1264,7 +1264,7 @@ namespace Jalvavel.Forms.Plm.Ship
             this.tsiDurationTime.PreventEnterBeep = true;
             this.tsiDurationTime.Size = new System.Drawing.Size(98, 20);
             this.tsiDurationTime.TabIndex = 6;
-            this.tsiDurationTime.ValueType = ElnoRa.ValueType.HHmm;
+            this.tsiDurationTime.ValueType = ElnoRa.ValueType.Minutes;
             // 
             // statusControlDelivered
             // 
@@ -1332,7 +1332,7 @@ namespace Jalvavel.Forms.Plm.Ship
             this.tbmCAR_DST.Name = "tbmCAR_DST";
             this.tbmCAR_DST.Size = new System.Drawing.Size(163, 20);
             this.tbmCAR_DST.SP_Nb_Decimale = 0;
-            this.tbmCAR_DST.SP_Type = ValvoNia.Base.Enums.MeasurementType.DISTANCE;
+            this.tbmCAR_DST.SP_Type = ValvoNia.Base.Enums.MeasurementType.Distance;
             this.tbmCAR_DST.SP_Type_Int = 12;
             this.tbmCAR_DST.TabIndex = 3;
             this.tbmCAR_DST.TextBoxBackColor = System.Drawing.SystemColors.Window;
@@ -1435,7 +1435,7 @@ namespace Jalvavel.Forms.Plm.Ship
             this.tbmCAR_WGT_REAL.MinimumSize = new System.Drawing.Size(60, 20);
             this.tbmCAR_WGT_REAL.Name = "tbmCAR_WGT_REAL";
             this.tbmCAR_WGT_REAL.Size = new System.Drawing.Size(163, 20);
-            this.tbmCAR_WGT_REAL.SP_Type = ValvoNia.Base.Enums.MeasurementType.WEIGHT;
+            this.tbmCAR_WGT_REAL.SP_Type = ValvoNia.Base.Enums.MeasurementType.Poids;
             this.tbmCAR_WGT_REAL.SP_Type_Int = 1;
             this.tbmCAR_WGT_REAL.TabIndex = 1;
             this.tbmCAR_WGT_REAL.TextBoxBackColor = System.Drawing.SystemColors.Window;
@@ -1831,7 +1831,7 @@ namespace Jalvavel.Forms.Plm.Ship
             // 
             this.pnlInfo.CanvasColor = System.Drawing.SystemColors.Control;
             this.pnlInfo.ColorSchemeStyle = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
-            this.pnlInfo.Controls.Add(this.commentControl1);
+            this.pnlInfo.Controls.Add(this.commentControl);
             this.pnlInfo.Controls.Add(this.groupPanel3);
             this.pnlInfo.DisabledBackColor = System.Drawing.Color.Empty;
             this.pnlInfo.Dock = System.Windows.Forms.DockStyle.Fill;
@@ -1849,19 +1849,19 @@ namespace Jalvavel.Forms.Plm.Ship
             // 
             // commentControl1
             // 
-            this.commentControl1.BackColor = System.Drawing.Color.White;
-            this.commentControl1.Comment1Caption = "CMT1";
-            this.commentControl1.Comment2Caption = "CMT2";
-            this.commentControl1.Comment3Caption = "CMT3";
-            this.commentControl1.Comment4Visible = false;
-            this.commentControl1.DataBindings.Add(new System.Windows.Forms.Binding("Comment1", this.bsCarriage_Row, "CMT1", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
-            this.commentControl1.DataBindings.Add(new System.Windows.Forms.Binding("Comment2", this.bsCarriage_Row, "CMT2", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
-            this.commentControl1.DataBindings.Add(new System.Windows.Forms.Binding("Comment3", this.bsCarriage_Row, "CMT3", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
-            this.commentControl1.Location = new System.Drawing.Point(13, 4);
-            this.commentControl1.MinimumSize = new System.Drawing.Size(100, 52);
-            this.commentControl1.Name = "comments";
-            this.commentControl1.Size = new System.Drawing.Size(761, 89);
-            this.commentControl1.TabIndex = 1;
+            this.commentControl.BackColor = System.Drawing.Color.White;
+            this.commentControl.Comment1Caption = "CMT1";
+            this.commentControl.Comment2Caption = "CMT2";
+            this.commentControl.Comment3Caption = "CMT3";
+            this.commentControl.Comment4Visible = false;
+            this.commentControl.DataBindings.Add(new System.Windows.Forms.Binding("Comment1", this.bsCarriage_Row, "CMT1", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.commentControl.DataBindings.Add(new System.Windows.Forms.Binding("Comment2", this.bsCarriage_Row, "CMT2", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.commentControl.DataBindings.Add(new System.Windows.Forms.Binding("Comment3", this.bsCarriage_Row, "CMT3", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.commentControl.Location = new System.Drawing.Point(13, 4);
+            this.commentControl.MinimumSize = new System.Drawing.Size(100, 52);
+            this.commentControl.Name = "comments";
+            this.commentControl.Size = new System.Drawing.Size(761, 89);
+            this.commentControl.TabIndex = 1;
             // 
             // groupPanel3
             // 
@@ -2098,7 +2098,7 @@ namespace Jalvavel.Forms.Plm.Ship
             // 
             // tiGeneral
             // 
-            this.tiGeneral.AttachedControl = this.gpGeneral;
+            this.tiGeneral.AttachedControl = this.pnlGeneral;
             this.tiGeneral.Name = "tiGeneral";
             this.tiGeneral.Text = "Général";
             // 
@@ -2122,7 +2122,7 @@ namespace Jalvavel.Forms.Plm.Ship
             // 
             // tiStatus
             // 
-            this.tiStatus.AttachedControl = this.gpStatus;
+            this.tiStatus.AttachedControl = this.pnlStatus;
             this.tiStatus.Name = "tiStatus";
             this.tiStatus.Text = "Statuts";
             // 
@@ -2189,21 +2189,21 @@ namespace Jalvavel.Forms.Plm.Ship
             this.pnlNotes.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.bsCarriage_Row)).EndInit();
             this.pnlAddresses.ResumeLayout(false);
-            this.gpAddress2.ResumeLayout(false);
-            this.gpAddress2.PerformLayout();
+            this.gpBillingAddress.ResumeLayout(false);
+            this.gpBillingAddress.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)(this.bsAddress_Row2)).EndInit();
-            this.gpAddress1.ResumeLayout(false);
-            this.gpAddress1.PerformLayout();
+            this.gpShippingAddress.ResumeLayout(false);
+            this.gpShippingAddress.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)(this.bsAddress_Row)).EndInit();
             this.gpDimensions.ResumeLayout(false);
             this.gpDimensions.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)(this.dgvVehicles)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.bsCarriageVehicleTable)).EndInit();
-            this.gpStatus.ResumeLayout(false);
+            this.pnlStatus.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.dgvStatus)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.bsCarriageStatus_Table)).EndInit();
-            this.gpGeneral.ResumeLayout(false);
-            this.gpGeneral.PerformLayout();
+            this.pnlGeneral.ResumeLayout(false);
+            this.pnlGeneral.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)(this.spDateTimeInput1)).EndInit();
             this.statusControlDelivered.WorkingArea.ResumeLayout(false);
             this.statusControlDelivered.WorkingArea.PerformLayout();

@@ -181,14 +181,14 @@ namespace Jalvavel.Forms.Plm.Ship
             this.form.bsCarriageStatusSent.DataSource = typeof(CarriageStatus_Row);
             this.form.bsCarriageStatusDelivered.DataSource = typeof(CarriageStatus_Row);
 
-            this.form.statusControlChecked.ShippingStatusEditor.DataBindings.Add(ValvoNia.Ui.Carriage.ShippingStatusEditor.PropertyStatusDate, this.form.bsCarriageStatusChecked, CarriageStatus_Row.ColCAS_DAT.ColumnName, true, DataSourceUpdateMode.OnPropertyChanged);
-            this.form.statusControlChecked.ShippingStatusEditor.DataBindings.Add(ValvoNia.Ui.Carriage.ShippingStatusEditor.PropertyEmployeeDataSource, this.form.bsCarriageStatusChecked, CarriageStatus_Row.ColEMP_ID.ColumnName, true, DataSourceUpdateMode.OnPropertyChanged);
+            this.form.statusControlChecked.ShippingStatusEditor.DataBindings.Add(nameof(ShippingStatusEditor.StatusDate), this.form.bsCarriageStatusChecked, nameof(CarriageStatus_Row.CAS_DAT), true, DataSourceUpdateMode.OnPropertyChanged);
+            this.form.statusControlChecked.ShippingStatusEditor.DataBindings.Add(nameof(ShippingStatusEditor.EmployeeId), this.form.bsCarriageStatusChecked, nameof(CarriageStatus_Row.EMP_ID), true, DataSourceUpdateMode.OnPropertyChanged);
 
-            this.form.statusControlSent.ShippingStatusEditor.DataBindings.Add(ValvoNia.Ui.Carriage.ShippingStatusEditor.PropertyStatusDate, this.form.bsCarriageStatusSent, CarriageStatus_Row.ColCAS_DAT.ColumnName, true, DataSourceUpdateMode.OnPropertyChanged);
-            this.form.statusControlSent.ShippingStatusEditor.DataBindings.Add(ValvoNia.Ui.Carriage.ShippingStatusEditor.PropertyEmployeeDataSource, this.form.bsCarriageStatusSent, CarriageStatus_Row.ColEMP_ID.ColumnName, true, DataSourceUpdateMode.OnPropertyChanged);
+            this.form.statusControlSent.ShippingStatusEditor.DataBindings.Add(nameof(ShippingStatusEditor.StatusDate), this.form.bsCarriageStatusSent, nameof(CarriageStatus_Row.CAS_DAT), true, DataSourceUpdateMode.OnPropertyChanged);
+            this.form.statusControlSent.ShippingStatusEditor.DataBindings.Add(nameof(ShippingStatusEditor.EmployeeId), this.form.bsCarriageStatusSent, nameof(CarriageStatus_Row.EMP_ID), true, DataSourceUpdateMode.OnPropertyChanged);
 
-            this.form.statusControlDelivered.ShippingStatusEditor.DataBindings.Add(ValvoNia.Ui.Carriage.ShippingStatusEditor.PropertyStatusDate, this.form.bsCarriageStatusDelivered, CarriageStatus_Row.ColCAS_DAT.ColumnName, true, DataSourceUpdateMode.OnPropertyChanged);
-            this.form.statusControlDelivered.ShippingStatusEditor.DataBindings.Add(ValvoNia.Ui.Carriage.ShippingStatusEditor.PropertyEmployeeDataSource, this.form.bsCarriageStatusDelivered, CarriageStatus_Row.ColEMP_ID.ColumnName, true, DataSourceUpdateMode.OnPropertyChanged);
+            this.form.statusControlDelivered.ShippingStatusEditor.DataBindings.Add(nameof(ShippingStatusEditor.StatusDate), this.form.bsCarriageStatusDelivered, nameof(CarriageStatus_Row.CAS_DAT), true, DataSourceUpdateMode.OnPropertyChanged);
+            this.form.statusControlDelivered.ShippingStatusEditor.DataBindings.Add(nameof(ShippingStatusEditor.EmployeeId), this.form.bsCarriageStatusDelivered, nameof(CarriageStatus_Row.EMP_ID), true, DataSourceUpdateMode.OnPropertyChanged);
             #endregion
 
             #region Lock Standard
@@ -381,7 +381,7 @@ namespace Jalvavel.Forms.Plm.Ship
                 // The counter value is read before the last number is taken. BeforeCancelNew
                 // compares the two values to put the counter back if the new carriage is
                 // abandoned.
-                iParamNumCarrier = ValvoNia.Base.Extensions.ObjectExtensions.ToInt32Nullable(Param_Factory.ValeurParam(CurrentCompany.ID, keyName: Param.CstParamctrlauto, toCompanyId: null));
+                iParamNumCarrier = ValvoNia.Base.Extensions.ObjectExtensions.ToInt32Nullable(Param_Factory.ValeurParam(CurrentCompany.ID, Param.CstParamctrlauto, null));
                 iMaxValueNum = Carriage_Factory.GetLastNum(CurrentCompany.ID, Param.CarriageAutoPrefix);
                 // With no number available, no carriage is created and the key stays blank.
                 if (!this.iMaxValueNum.HasValue)
@@ -694,7 +694,7 @@ namespace Jalvavel.Forms.Plm.Ship
             }
 
             // A locked record keeps the vehicle grid read-only.
-            if (Verrou == Verrou.Oui)
+            if (Verrou == Verrou.BloqueEnEcriture)
             {
                 Form.dgvVehicles.AllowUserToAddRows = false;
                 Form.dgvVehicles.AllowUserToChangeEditGrid = false;
@@ -1036,7 +1036,7 @@ namespace Jalvavel.Forms.Plm.Ship
         {
             // The status column is matched here case-sensitively, so the later upper-cased status
             // branch is reached only when the name arrives in another case.
-            if (e.PropertyName == Carriage_Table.ColCAR_STA.ColumnName)
+            if (e.PropertyName == nameof(Carriage_Row.CAR_STA))
             {
                 // Every status row is kept on the carriage's current id, which matters for a new
                 // carriage whose id is assigned later.
@@ -1048,14 +1048,14 @@ namespace Jalvavel.Forms.Plm.Ship
             else 
             if (this.form != null)
             {
-                if (e.PropertyName.ToUpperInvariant() == Carriage_Table.ColVHC_ID.ColumnName)
+                if (e.PropertyName.ToUpperInvariant() == nameof(Carriage_Row.VHC_ID))
                 {
                     this.bVehiculeChange = true;
                     BuildTractorFromTable();
                     BuildVehiclesGrid();
                     return;
                 }
-                else if (e.PropertyName.ToUpperInvariant() == Carriage_Table.ColVHC_CLS_ID.ColumnName)
+                else if (e.PropertyName.ToUpperInvariant() == nameof(Carriage_Row.VHC_CLS_ID))
                 {
                     this.bVehiculeChange = true;
 
@@ -1080,7 +1080,7 @@ namespace Jalvavel.Forms.Plm.Ship
                     BuildVehiclesGrid();
                     return;
                 }
-                else if (e.PropertyName.ToUpperInvariant() == Carriage_Table.ColCAR_STA.ColumnName)
+                else if (e.PropertyName.ToUpperInvariant() == nameof(Carriage_Row.CAR_STA))
                 {
                     if (!this.bStatutModifie)
                     {
@@ -1091,12 +1091,12 @@ namespace Jalvavel.Forms.Plm.Ship
                     ShutDownTractorControls();
                     return;
                 }
-                else if (e.PropertyName.ToUpperInvariant() == Carriage_Table.ColADR_ID.ColumnName)
+                else if (e.PropertyName.ToUpperInvariant() == nameof(Carriage_Row.ADR_ID))
                 {
                     BuildAddressFromTable();
                     return;
                 }
-                else if (e.PropertyName.ToUpperInvariant() == Carriage_Table.ColADR_ID_BIL.ColumnName)
+                else if (e.PropertyName.ToUpperInvariant() == nameof(Carriage_Row.ADR_ID_BIL))
                 {
                     BuildAddressFromTable2();
                 }
@@ -1141,7 +1141,7 @@ namespace Jalvavel.Forms.Plm.Ship
         /// </summary>
         private void DurationInputsChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
         {
-            if (e.PropertyName == DevComponents.Editors.TimeSpanInput.PropertyTimeSpanValue)
+            if (e.PropertyName == nameof(LongTimeSpanEdit.TimeSpanValue))
             {
                 CalcCarriageDuration();
             }
@@ -1589,7 +1589,7 @@ namespace Jalvavel.Forms.Plm.Ship
         {
             // On a new row, only the vehicle column can be edited. The other columns come from the
             // vehicle that is chosen.
-            e.ReadOnly = e.DataPropertyName != CarriageVehicle_Table.ColVHC_ID.ColumnName;
+            e.ReadOnly = e.DataPropertyName != nameof(CarriageVehicle_Row.VHC_ID);
         }
 
         /// <summary>
@@ -1606,7 +1606,7 @@ namespace Jalvavel.Forms.Plm.Ship
             {
                 switch ((PackageStatus)_FormulaireCarriage.CAR_STA_Int)
                 {
-                    case PackageStatus.ToDo:
+                    case PackageStatus.Pending:
                         break;
                     case PackageStatus.Checked:
                         bindingSource = this.form.bsCarriageStatusChecked;
@@ -1829,8 +1829,8 @@ namespace Jalvavel.Forms.Plm.Ship
                 // up the id once the row has been saved.
                 this._DocLinkTable = NormeLin.Base.DocLink.DocLink_Factory.GetForEntity(bEnCreation ? this._FormulaireCarriage : null, bEnCreation ? new Dictionary<string, string>()
                 {
-                    { DocLink_Table.ColKey1.ColumnName, Carriage_Table.ColCAR_ID.ColumnName }
-                } : null, DocType.Carriage, bEnCreation ? this._FormulaireCarriage.CAR_ID.ToInt32(0) : this.CarriageRow.CAR_ID.ToInt32(0));
+                    { nameof(Carriage_Row.CAR_ID), nameof(DocLink_Row.DLK_KEY1) }
+                } : null, "CAR_ID", bEnCreation ? this._FormulaireCarriage.CAR_ID.ToInt32(0) : this.CarriageRow.CAR_ID.ToInt32(0));
                 SpDatabase.Add(_DocLinkTable);
 
                 base.Form.dlAttachments.DocLinkTable = _DocLinkTable;

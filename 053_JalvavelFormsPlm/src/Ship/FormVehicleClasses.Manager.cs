@@ -49,7 +49,7 @@ namespace Jalvavel.Forms.Plm.Ship
             // The combo shows slw and stores sln for the carriage mode.
             base.form.ccbMode.DisplayMember = TradComboListItem.TradTextConstant;
             base.form.ccbMode.ValueMember = TradComboListItem.ValueConstant;
-            carriageModes = ValvoNia.Base.Tools.TradComboListHelper.GetAll<ValvoNia.Base.Enums.CarriageMode>();
+            carriageModes = ValvoNia.Base.Tools.TradComboListHelper.GetAll<ValvoNia.Base.Enums.CarriageMode>(ValvoNia.Base.Enums.CarriageMode.Unknown);
             base.form.ccbMode.DataSource = carriageModes;
 
             ChampObligatoire(base.form.tbxName);

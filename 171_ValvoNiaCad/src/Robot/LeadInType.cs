@@ -20,6 +20,8 @@ namespace ValvoNia.Cad.Robot {
         [TradKeyWord("Arc avec pre trou")]
         ArcWithPreHole,
         // No lead-in, named by NormeLin.Plm's Part folders (another version, defaults of their rows); own values (chosen).
-        None
+        None,
+        // A lead-in drawn by hand on the path, named by 053's drafter lead-cut editors (another version); own value (chosen).
+        Manual
     }
 }

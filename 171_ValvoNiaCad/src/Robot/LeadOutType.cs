@@ -10,6 +10,10 @@ namespace ValvoNia.Cad.Robot {
         [TradKeyWord("Droit_")]
         Straight,
         [TradKeyWord("Arc")]
-        Arc
+        Arc,
+        // No lead-out, named by 053's drafter lead-cut views as LeadOutType.NONE (another version), as LeadInType.None; own value (chosen, as LeadInType's).
+        None = 5,
+        // A lead-out drawn by hand on the path, named by 053's drafter lead-cut editors (another version); own value (chosen, as LeadInType's).
+        Manual = 6
     }
 }

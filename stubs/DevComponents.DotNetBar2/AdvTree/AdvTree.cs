@@ -18,6 +18,9 @@ namespace DevComponents.AdvTree
 
         public AdvTree()
         {
+            // The real tree is no container control: GetContainerControl on it gives the control it sits in (053's
+            // drafter nodes find their PartToolings control so).
+            SetStyle(ControlStyles.ContainerControl, false);
             Nodes = new NodeCollection(null) { Tree = this };
             _view.Dock = DockStyle.Fill;
             _view.HideSelection = false;

@@ -45,7 +45,11 @@ namespace DevComponents.AdvTree
         /// <summary>Runs when the tree shows a double click on this node, before its NodeDoubleClick event.</summary>
         protected internal virtual void OnNodeDoubleClick(System.EventArgs e)
         {
+            NodeDoubleClick?.Invoke(this, e);
         }
+
+        /// <summary>Raised when the tree shows a double click on this node, before the tree's NodeDoubleClick event.</summary>
+        public event System.EventHandler NodeDoubleClick;
 
         public bool Enabled { get; set; } = true;
 
@@ -267,6 +271,14 @@ namespace DevComponents.AdvTree
             Expanded = true;
             foreach (Node child in Nodes)
                 child.ExpandAll();
+        }
+
+        /// <summary>Closes the row and every row under it.</summary>
+        public void CollapseAll()
+        {
+            Expanded = false;
+            foreach (Node child in Nodes)
+                child.CollapseAll();
         }
 
         /// <summary>The key of the row's picture in the tree's image list.</summary>

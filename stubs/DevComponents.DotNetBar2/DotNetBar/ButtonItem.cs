@@ -33,6 +33,9 @@ namespace DevComponents.DotNetBar
 
         public float SymbolSize { get; set; }
 
+        /// <summary>The symbol font the Symbol is taken from; the stand-in draws no symbol, so this only holds the setting.</summary>
+        public eSymbolSet SymbolSet { get; set; }
+
         /// <summary>The key that picks the item while the ribbon shows its key tips; the stand-in shows no key tips.</summary>
         public string KeyTips { get; set; } = "";
 

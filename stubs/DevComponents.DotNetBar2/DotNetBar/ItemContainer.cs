@@ -24,6 +24,9 @@ namespace DevComponents.DotNetBar
 
         public ElementStyle TitleMouseOverStyle { get; } = new ElementStyle();
 
+        /// <summary>Where the container's title is drawn; the stand-in draws no title, so this only holds the setting.</summary>
+        public eTitlePosition TitlePosition { get; set; }
+
         public eHorizontalItemsAlignment HorizontalItemAlignment { get; set; }
 
         public eVerticalItemsAlignment VerticalItemAlignment { get; set; }

@@ -42,6 +42,15 @@ namespace DevComponents.DotNetBar
 
         public Font SelectedTabFont { get; set; }
 
+        /// <summary>The images the tabs' ImageIndex picks from (held; the strip shows texts).</summary>
+        public System.Windows.Forms.ImageList ImageList { get; set; }
+
+        /// <summary>How the tabs are laid out in the strip (held).</summary>
+        public eSuperTabLayoutType TabLayoutType { get; set; }
+
+        /// <summary>The look of the tabs (held).</summary>
+        public eSuperTabStyle TabStyle { get; set; }
+
         public event EventHandler<SuperTabStripSelectedTabChangingEventArgs> SelectedTabChanging;
 
         public event EventHandler<SuperTabStripSelectedTabChangedEventArgs> SelectedTabChanged;

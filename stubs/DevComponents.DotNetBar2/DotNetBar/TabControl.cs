@@ -4,7 +4,7 @@ using System.Windows.Forms;
 
 namespace DevComponents.DotNetBar
 {
-    public class TabControl : ContainerControl
+    public class TabControl : ContainerControl, System.ComponentModel.ISupportInitialize
     {
         private readonly TabStrip _tabStrip = new TabStrip { Dock = DockStyle.Top };
 
@@ -16,6 +16,58 @@ namespace DevComponents.DotNetBar
         public TabsCollection Tabs
         {
             get { return _tabStrip.Tabs; }
+        }
+
+        /// <summary>The strip's settings and selection, as the strip holds them.</summary>
+        public bool CanReorderTabs
+        {
+            get { return _tabStrip.CanReorderTabs; }
+            set { _tabStrip.CanReorderTabs = value; }
+        }
+
+        public System.Drawing.Font SelectedTabFont
+        {
+            get { return _tabStrip.SelectedTabFont; }
+            set { _tabStrip.SelectedTabFont = value; }
+        }
+
+        public eTabStripStyle Style
+        {
+            get { return _tabStrip.Style; }
+            set { _tabStrip.Style = value; }
+        }
+
+        public eTabLayoutType TabLayoutType
+        {
+            get { return _tabStrip.TabLayoutType; }
+            set { _tabStrip.TabLayoutType = value; }
+        }
+
+        public TabItem SelectedTab
+        {
+            get { return _tabStrip.SelectedTab; }
+            set { _tabStrip.SelectedTab = value; }
+        }
+
+        public int SelectedTabIndex
+        {
+            get { return _tabStrip.SelectedTabIndex; }
+            set { _tabStrip.SelectedTabIndex = value; }
+        }
+
+        /// <summary>Raised by the strip before the selected tab changes.</summary>
+        public event TabStrip.SelectedTabChangingEventHandler SelectedTabChanging
+        {
+            add { _tabStrip.SelectedTabChanging += value; }
+            remove { _tabStrip.SelectedTabChanging -= value; }
+        }
+
+        public void BeginInit()
+        {
+        }
+
+        public void EndInit()
+        {
         }
     }
 }

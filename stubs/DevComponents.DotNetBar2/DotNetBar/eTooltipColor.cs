@@ -10,6 +10,7 @@ namespace DevComponents.DotNetBar
         Lemon,
         Red,
         Yellow,
-        System
+        System,
+        Black
     }
 }

@@ -149,7 +149,7 @@ namespace Jalvavel.Forms.Plm.Drafter.AdvancedTooling
 					var o = LeadcutOptions.Deserialize(CurrentCompany.LeadcutOptions);
 
 					if (o != null)
-						acceptEqualParts = o.LeadinLocationMode == LeadinLocationMode.Minimum;
+						acceptEqualParts = o.LeadinLocationMode == LeadinLocationMode.LowestLength;
 				}
 
 				path.UpdateOrigin(null, 1e-06, acceptEqualParts, 10d);

@@ -28,5 +28,11 @@ namespace DevComponents.DotNetBar.Controls
         public string Symbol { get; set; }
 
         public System.Drawing.Color SymbolColor { get; set; }
+
+        /// <summary>The tooltip text shown over the token.</summary>
+        public string Tooltip { get; set; }
+
+        /// <summary>The image shown before the token's text.</summary>
+        public System.Drawing.Image Image { get; set; }
     }
 }

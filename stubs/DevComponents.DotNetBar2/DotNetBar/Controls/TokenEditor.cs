@@ -48,6 +48,9 @@ namespace DevComponents.DotNetBar.Controls
         /// <summary>Whether the popup keeps a size the user gave it (kept; the stand-in shows no popup).</summary>
         public bool PreservePopupSize { get; set; } = true;
 
+        /// <summary>Whether the token popup is open (held; the stand-in shows no popup).</summary>
+        public bool IsPopupOpen { get; set; }
+
         public event EventHandler SelectedTokensChanged;
 
         public event ValidateTokenEventHandler ValidateToken;
