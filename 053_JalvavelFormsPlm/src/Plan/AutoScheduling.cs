@@ -60,7 +60,7 @@ namespace Jalvavel.Forms.Plm.Plan
                     // a single [8-14], so stored intervals never overlap.
                     foreach (var unionTimeInterval in unionTimeIntervalCollection)
                     {
-                        if ((unionTimeInterval.Intersect(workTimeInterval).HasValue))
+                        if ((unionTimeInterval.Intersect(workTimeInterval) != null))
                         {
                             if ((targetListTimeInterval == null))
                                 targetListTimeInterval = new List<TimeInterval>();

@@ -662,7 +662,7 @@ namespace Jalvavel.Forms.Plm.Plan {
                 TaskItem_Factory
                     .GetByCpyId(
                                     companyId,
-                                    NormeLin.Plm.Plan.PlanningProject.PlanningProjectMode.Mrp
+                                    NormeLin.Plm.Plan.PlanningProject.PlanningProjectMode.Production
                                 )
                                 .ProgressStateDataTable = TaskItem_Factory.GetProgressState(companyId);
             });

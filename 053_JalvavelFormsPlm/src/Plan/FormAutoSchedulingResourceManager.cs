@@ -80,7 +80,7 @@ namespace Jalvavel.Forms.Plm.Plan
 
             foreach (Task task in taskList)
             {
-                TaskItemRowTaskItem taskItemPlp = task.Item as TaskItemRowTaskItem;
+                TaskItemRowTaskItem taskItemPlp = task.TaskItem as TaskItemRowTaskItem;
                 // Tasks of any other item type get no node, so they never reach ResultTaskList.
                 if (taskItemPlp != null)
                 {

@@ -10,6 +10,8 @@ using System.Windows.Forms;
 using ElnoRa;
 using DevComponents.DotNetBar;
 using MessageBox = ElnoRa.MessageBox;
+using ValvoNia.Base.Extensions;
+using Log = ValvoNia.UI.Log;
 
 namespace Jalvavel.Forms.Plm.Plan
 {

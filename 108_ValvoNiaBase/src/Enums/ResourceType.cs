@@ -24,6 +24,8 @@ namespace ValvoNia.Base.Enums
         Ws = 13,
         // Other-version members that NormeLin.Plm's OptimizeCuttingView/WorkstationView/StockView/WorkResource pieces name; own values (chosen).
         WorkStation = 14,
+        // The company's virtual resources that 053's planning managers bind the Gantt to (BasePlanningManager); own value (chosen).
+        Virtual = 15,
         // The spelling 141's plan resources (EmployeeItem) use; same as Employe.
         Employee = Employe,
     }

@@ -463,6 +463,7 @@ namespace DevComponents.AdvTree
             string[] members = _displayMembers.Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
             Nodes.Clear();
             var groups = new System.Collections.Generic.Dictionary<string, Node>();
+            int bindingIndex = 0;
             foreach (object item in list)
             {
                 System.ComponentModel.PropertyDescriptorCollection fields = System.ComponentModel.TypeDescriptor.GetProperties(item);
@@ -485,6 +486,7 @@ namespace DevComponents.AdvTree
                 if (_valueMember.Length > 0)
                     node.DataKey = fields.Find(_valueMember, true)?.GetValue(item);
                 node.BoundItem = item;
+                node.BindingIndex = bindingIndex++;
                 OnDataNodeCreated(new DevComponents.DotNetBar.Controls.DataNodeEventArgs(node, item));
                 if (_groupingMembers.Length > 0)
                 {
@@ -683,6 +685,17 @@ namespace DevComponents.AdvTree
         }
 
         public event AdvTreeNodeCancelEventHandler BeforeExpand;
+
+        /// <summary>Whether the tree shows its waiting animation (kept; the stand-in draws none).</summary>
+        public bool EnableWaitAnim { get; set; }
+
+        /// <summary>Raised before a row is added to the tree or under one of its rows.</summary>
+        public event TreeNodeCollectionEventHandler BeforeNodeInsert;
+
+        internal void RaiseBeforeNodeInsert(Node node, Node parentNode)
+        {
+            BeforeNodeInsert?.Invoke(this, new TreeNodeCollectionEventArgs(eTreeAction.Code, node, parentNode));
+        }
 
         /// <summary>Raised after a row was added to the tree or under one of its rows.</summary>
         public event TreeNodeCollectionEventHandler AfterNodeInsert;

@@ -127,6 +127,9 @@ namespace DevComponents.AdvTree
         /// <summary>The data item a bound tree made this node from (SelectedValue's value when no ValueMember is set).</summary>
         internal object BoundItem { get; set; }
 
+        /// <summary>The index in the tree's bound list of the item the row shows; -1 for a row that shows none.</summary>
+        public int BindingIndex { get; set; } = -1;
+
         public string DataKeyString { get; set; }
 
         public object ContextMenu { get; set; }

@@ -30,6 +30,7 @@ namespace DevComponents.AdvTree
             {
                 item.Parent = _owner;
                 item.OwnerTree = Tree;
+                (Tree ?? _owner?.TreeControl)?.RaiseBeforeNodeInsert(item, _owner);
             }
             base.InsertItem(index, item);
             if (!_selection)

@@ -13,6 +13,12 @@ namespace DlhSoft.Windows.Data
 
         public TaskItem TaskItem { get; private set; }
 
+        /// <summary>The start of its item; setting it moves the item, whose finish follows from its effort.</summary>
+        public DateTime Start { get { return TaskItem.Start; } set { TaskItem.Start = value; } }
+
+        /// <summary>The finish of its item.</summary>
+        public DateTime Finish { get { return TaskItem.Finish; } }
+
         /// <summary>The working intervals of the task from its start to its finish, by its item's schedule (day by day).</summary>
         public TimeIntervalCollection WorkTimeIntervals
         {

@@ -34,6 +34,8 @@ namespace DlhSoft.Windows.Data
         public static readonly DependencyProperty IndentationProperty = DependencyProperty.Register("Indentation", typeof(int), typeof(TaskItem));
         public static readonly DependencyProperty TagProperty = DependencyProperty.Register("Tag", typeof(object), typeof(TaskItem));
 
+        // The setters also work out the finish (or effort) themselves: Mono's WindowsBase does not call the properties'
+        // change callbacks.
         private bool settingTiming;
         private Schedule schedule = Schedule.Continuous;
 
@@ -47,11 +49,11 @@ namespace DlhSoft.Windows.Data
 
         public string IndexString { get { return (string)GetValue(IndexStringProperty); } set { SetValue(IndexStringProperty, value); } }
 
-        public DateTime Start { get { return (DateTime)GetValue(StartProperty); } set { SetValue(StartProperty, value); } }
+        public DateTime Start { get { return (DateTime)GetValue(StartProperty); } set { SetValue(StartProperty, value); UpdateFinish(); } }
 
-        public DateTime Finish { get { return (DateTime)GetValue(FinishProperty); } set { SetValue(FinishProperty, value); } }
+        public DateTime Finish { get { return (DateTime)GetValue(FinishProperty); } set { SetValue(FinishProperty, value); OnFinishChanged(this, default(DependencyPropertyChangedEventArgs)); } }
 
-        public TimeSpan Effort { get { return (TimeSpan)GetValue(EffortProperty); } set { SetValue(EffortProperty, value); } }
+        public TimeSpan Effort { get { return (TimeSpan)GetValue(EffortProperty); } set { SetValue(EffortProperty, value); UpdateFinish(); } }
 
         public TimeSpan CompletedEffort { get { return (TimeSpan)GetValue(CompletedEffortProperty); } set { SetValue(CompletedEffortProperty, value); } }
 

@@ -18,6 +18,20 @@ namespace DlhSoft.Windows.Data
 
         public TimeSpan Duration { get { return Finish - Start; } }
 
+        /// <summary>The span both intervals cover, or null when they do not overlap.</summary>
+        public TimeInterval Intersect(TimeInterval other)
+        {
+            DateTime start = Start > other.Start ? Start : other.Start;
+            DateTime finish = Finish < other.Finish ? Finish : other.Finish;
+            return start < finish ? new TimeInterval(start, finish) : null;
+        }
+
+        /// <summary>The span from the earlier start to the later finish of the two intervals.</summary>
+        public TimeInterval Union(TimeInterval other)
+        {
+            return new TimeInterval(Start < other.Start ? Start : other.Start, Finish > other.Finish ? Finish : other.Finish);
+        }
+
         public override string ToString() { return Start + " - " + Finish; }
     }
 }
