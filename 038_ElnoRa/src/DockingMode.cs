@@ -15,6 +15,8 @@ namespace ElnoRa {
         None = 4,
         // Other-version members that 053's time dispatch and ship analysis designers (FormTimeDispatch, FormShipAnalysis) set; own values (chosen).
         VisualStudio2005 = 5,
-        AutoDockWindow = 6
+        AutoDockWindow = 6,
+        // Other-version member that 053's plan-shipping designer (FormPlanShipping) sets; own value (chosen).
+        BaseAutoHide = 7
     }
 }

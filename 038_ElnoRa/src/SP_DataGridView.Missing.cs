@@ -460,5 +460,13 @@ namespace ElnoRa
         }
 
         #endregion
+
+        /// <summary>
+        /// Another version's history bar of the grid, which 053's plan-shipping screen clears on load; this version's
+        /// grid shows none, so the bar is only held (type chosen: a DotNetBar bar, as SP_ContextMenuBar is one).
+        /// </summary>
+        [Browsable(false)]
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public Bar SP_HistBar { get; set; }
     }
 }

@@ -416,7 +416,7 @@ namespace Jalvavel.Forms.Plm.Ship
             this.HelpId = 116;
             this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
             this.Name = "FormPlanShipping";
-            this.PnlRechercheVisible = ValvoNia.Base.Enums.PnlRechercheStatus.NON_VIS;
+            this.PnlRechercheVisible = ValvoNia.Base.Enums.PnlRechercheStatus.Masque;
             this.spDockingExtender.GetSpDockProperties(this).ConfigSerializationName = "";
             this.spDockingExtender.GetSpDockProperties(this).DockPanel = null;
             this.spDockingExtender.GetSpDockProperties(this).ImageIndex = -1;

@@ -59,7 +59,7 @@ namespace Jalvavel.Forms.Plm.Ship
 			// Without the production scheduling feature the manager cannot be created at all.
 			if(!VelviLor.Manager.HaveAutorisation(Features.ProductionScheduling))
 			{
-				throw new VelviLor.ProtectException(null);
+				throw new VelviLor.ProtectException((string)null);
 			}
 			
 			// Carriages can be edited here but neither created nor deleted; the same rights are
@@ -258,7 +258,7 @@ namespace Jalvavel.Forms.Plm.Ship
 				{
 					// Only the first child vehicle is used; a resource with no vehicle, or whose
 					// vehicle has no schedule, gets no line on the chart.
-					var rows=rowResource.DataRow.GetChildRows(Vehicle_Factory.FieldRsc.ParentRelationName);
+					var rows=rowResource.DataRow.GetChildRows("FK_Vehicle_RSC_Del");
 					
 					if((rows!=null)&&(rows.Length>0))
 					{
@@ -327,9 +327,9 @@ namespace Jalvavel.Forms.Plm.Ship
 			{
 				var assignment = (Assignment)fe.DataContext;
 
-				if(assignment.ParentTask!=null)
+				if(assignment.Task!=null)
 				{
-					EditCarriage(assignment.ParentTask);
+					EditCarriage(assignment.Task);
 				}
 			}
        }
@@ -368,7 +368,7 @@ namespace Jalvavel.Forms.Plm.Ship
 
 		void EditCarriage(Task task)
 		{
-			var rowTaskItem = task.Item as CarriageRowTaskItem;
+			var rowTaskItem = task.TaskItem as CarriageRowTaskItem;
 
 			if(rowTaskItem!=null) {
 				EditCarriage(rowTaskItem.Row);
@@ -400,7 +400,7 @@ namespace Jalvavel.Forms.Plm.Ship
 
 				formCarriageManager.FermetureSurAutreSaisie=true;
 				
-				OpenModalManagedForm(formCarriageManager, sendFormInstance: false );
+				OpenModalManagedForm(formCarriageManager);
 			}
 		}
 		#region scheduleView_SelectedDateChange
@@ -480,13 +480,13 @@ namespace Jalvavel.Forms.Plm.Ship
 				// ones to their real departure, and any other status throws.
 				switch((PackageStatus)carriageRow.CAR_STA_Int)
 				{
-					case PackageStatus.Draft:
-					case PackageStatus.Ready:
+					case PackageStatus.Pending:
+					case PackageStatus.Checked:
 						Form.timeLineViewToolBar1.SelectedDate=carriageRow.CAR_DEP_FCAST.ToDateTime(true);
 						break;
 						
-					case PackageStatus.Done:
-					case PackageStatus.Dispatched:
+					case PackageStatus.Delivered:
+					case PackageStatus.Sent:
 						Form.timeLineViewToolBar1.SelectedDate=carriageRow.CAR_DEP_REAL.ToDateTime(true);
 						break;
 					default:

@@ -16,7 +16,7 @@ using ElnoRa;
 namespace ElnoRa.Data.Alridex.Plan.Schedule {
 	[Description("Wrapper WPF de l'objet \"WpfScheduleChartResourceListView\".")]
 	[DesignTimeVisible(true)]
-	public class ScheduleChartResourceListView : TimeLineView<WpfScheduleChartResourceListView>, ICustomTradItem, IPrintable, ITimeLineViewSyncControl {
+	public partial class ScheduleChartResourceListView : TimeLineView<WpfScheduleChartResourceListView>, ICustomTradItem, IPrintable, ITimeLineViewSyncControl {
 		[Browsable(false)]
 		[DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
 		public ContextMenu ContextMenuControl { get { return WpfControl.ContextMenu; } set { WpfControl.ContextMenu = value; } }
