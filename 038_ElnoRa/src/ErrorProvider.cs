@@ -57,5 +57,22 @@ namespace ElnoRa
         {
             Clear();
         }
+
+        /// <summary>
+        /// The highlighter that marks the controls in error (053's stock input screen reads its container to show the tab
+        /// of the first error); held only: nothing here sets one, and the screen skips the tab change while it is null.
+        /// </summary>
+        [Browsable(false)]
+        public DevComponents.DotNetBar.Validator.Highlighter Highlighter { get; set; }
+
+        /// <summary>
+        /// The panel (PanelEx) that holds the control: the control itself or the nearest of its parents; null when none is.
+        /// </summary>
+        public static DevComponents.DotNetBar.PanelEx GetContainerPanelEx(Control control)
+        {
+            while (control != null && !(control is DevComponents.DotNetBar.PanelEx))
+                control = control.Parent;
+            return (DevComponents.DotNetBar.PanelEx)control;
+        }
     }
 }

@@ -68,7 +68,9 @@ namespace Jalvavel.Forms.Data
         protected ChampObligatoire champObligatoire;
         private MultiThreading threading;
         private FormRetour formReturnValue;
-        private bool deleting, hasSaved, isReadOnly, isClosing;
+        private bool deleting, isReadOnly, isClosing;
+        // 053's certify-trackings screen asks whether its record was saved before it confirms a close or a cancel.
+        protected bool hasSaved;
         protected bool suspendEnableSaveButtons;
 
         #endregion

@@ -20,9 +20,9 @@ namespace Jalvavel.Forms.Plm.Stock
         internal static void Certificates(SP_DataGridView dgv, bool edmEnabled = false)
         {
             DataGridViewTextBoxColumn colEmployee;
-            DateTimeInputColumn       colDateRTST;
+            DataGridViewDateTimeInputColumn colDateRTST;
             DataGridViewTextBoxColumn colNumAC;
-            DateTimeInputColumn       colDateAcceptation;
+            DataGridViewDateTimeInputColumn colDateAcceptation;
             DataGridViewTextBoxColumn colHumanId;
 
 
@@ -31,7 +31,7 @@ namespace Jalvavel.Forms.Plm.Stock
 
             if (edmEnabled == true)
             {
-                var coleDocs = SP_DataGridViewColumn.AddImageColumn("AccessDoc", SP_ImageColumnType.CERTIFICATE, true);
+                var coleDocs = SP_DataGridViewColumn.AddImageColumn("AccessDoc", SP_ImageColumnType.Attachment, true);
                 coleDocs.ToolTipText = Traduction.TradWord("Documents rattachés");
                 // Added first, and only when documents are enabled, so it alone is frozen. The
                 // remaining columns shift one place to the right when this flag is set.
@@ -51,12 +51,12 @@ namespace Jalvavel.Forms.Plm.Stock
             colHumanId.Width = 150;
             dgv.Columns.Add(colHumanId);
 
-            colDateRTST = SP_DataGridViewColumn.AddDateTimeInputColumn("Creat", "#", true, true, true, DevComponents.Editors.DateTimeAdv.eDateTimeSelectorVisibility.Calendar);
+            colDateRTST = SP_DataGridViewColumn.AddDateTimeInputColumn("Creat", "#", true, true, true, DevComponents.Editors.DateTimeAdv.eDateTimeSelectorVisibility.DateSelector);
             colDateRTST.HeaderText = Traduction.TradWord("Date création");
             colDateRTST.DataPropertyName = "Creat";
             dgv.Columns.Add(colDateRTST);
 
-            colDateAcceptation = SP_DataGridViewColumn.AddDateTimeInputColumn(nameof(EntityCertificate.Date), "#", true, true, true, DevComponents.Editors.DateTimeAdv.eDateTimeSelectorVisibility.Calendar);
+            colDateAcceptation = SP_DataGridViewColumn.AddDateTimeInputColumn(nameof(EntityCertificate.Date), "#", true, true, true, DevComponents.Editors.DateTimeAdv.eDateTimeSelectorVisibility.DateSelector);
             colDateAcceptation.HeaderText = Traduction.TradWord("Date action du RTST");
             colDateAcceptation.DataPropertyName = nameof(EntityCertificate.Date);
             dgv.Columns.Add(colDateAcceptation);
@@ -89,10 +89,10 @@ namespace Jalvavel.Forms.Plm.Stock
             ElnoRa.Data.Alridex.Stock.HeatListEditor.HeatListEditorColumn colHeats;
             DataGridViewTextBoxColumn colProduct;
             SPTextBoxMesureColumn     colStockQty;
-            DateTimeInputColumn       colStockReleaseDate;
+            DataGridViewDateTimeInputColumn colStockReleaseDate;
             DataGridViewTextBoxColumn colBon;
             SPTextBoxMesureColumn     colIssueQty;
-            DateTimeInputColumn       colIssueReleaseDate;
+            DataGridViewDateTimeInputColumn colIssueReleaseDate;
             DataGridViewTextBoxColumn colIssueNumber;
             DataGridViewTextBoxColumn colStockNumber;
             DataGridViewTextBoxColumn colStatus;
@@ -107,7 +107,7 @@ namespace Jalvavel.Forms.Plm.Stock
 
             // The unit is normalised once, before it reaches both quantity columns, so stock and
             // issue quantities always share one display unit.
-            displayUnit = displayUnit.ConvertIfNotDefined();
+            displayUnit = GetDisplayUnit(displayUnit);
 
             colMarquage = new DataGridViewCheckBoxXColumn();
             colMarquage.ThreeState = false;
@@ -200,7 +200,7 @@ namespace Jalvavel.Forms.Plm.Stock
             colStockQty.AffichageUnite = true;
             colStockQty.ReadOnly = true;
             colStockQty.Unite = displayUnit;
-            colStockQty.Type = MeasurementType.QUANTITE;
+            colStockQty.Type = MeasurementType.Unitaire;
             colStockQty.Name = nameof(EntityCertificateTracking.StockQty);
             colStockQty.DataPropertyName = nameof(EntityCertificateTracking.StockQty);
             dgv.Columns.Add(colStockQty);
@@ -211,17 +211,17 @@ namespace Jalvavel.Forms.Plm.Stock
             colIssueQty.AffichageUnite = true;
             colIssueQty.ReadOnly = true;
             colIssueQty.Unite = displayUnit;
-            colIssueQty.Type = MeasurementType.QUANTITE;
+            colIssueQty.Type = MeasurementType.Unitaire;
             colIssueQty.Name = nameof(EntityCertificateTracking.IssueQty);
             colIssueQty.DataPropertyName = nameof(EntityCertificateTracking.IssueQty);
             dgv.Columns.Add(colIssueQty);
 
-            colStockReleaseDate = SP_DataGridViewColumn.AddDateTimeInputColumn(nameof(EntityCertificateTracking.StockReleaseDate), "RStockReleaseDate", true, true, true, DevComponents.Editors.DateTimeAdv.eDateTimeSelectorVisibility.Calendar);
+            colStockReleaseDate = SP_DataGridViewColumn.AddDateTimeInputColumn(nameof(EntityCertificateTracking.StockReleaseDate), "RStockReleaseDate", true, true, true, DevComponents.Editors.DateTimeAdv.eDateTimeSelectorVisibility.DateSelector);
             colStockReleaseDate.HeaderText = Traduction.TradWord("Date mise en stock de l'AC");
             colStockReleaseDate.DataPropertyName = nameof(EntityCertificateTracking.StockReleaseDate);
             dgv.Columns.Add(colStockReleaseDate);
 
-            colIssueReleaseDate = SP_DataGridViewColumn.AddDateTimeInputColumn(nameof(EntityCertificateTracking.IssueReleaseDate), "RStockReleaseDate", true, true, true, DevComponents.Editors.DateTimeAdv.eDateTimeSelectorVisibility.Calendar);
+            colIssueReleaseDate = SP_DataGridViewColumn.AddDateTimeInputColumn(nameof(EntityCertificateTracking.IssueReleaseDate), "RStockReleaseDate", true, true, true, DevComponents.Editors.DateTimeAdv.eDateTimeSelectorVisibility.DateSelector);
             colIssueReleaseDate.HeaderText = Traduction.TradWord("Date mise en sortie de l'AC");
             colIssueReleaseDate.DataPropertyName = nameof(EntityCertificateTracking.IssueReleaseDate);
             dgv.Columns.Add(colIssueReleaseDate);

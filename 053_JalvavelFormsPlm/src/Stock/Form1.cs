@@ -168,7 +168,7 @@ namespace Jalvavel.Forms.Plm.Stock
 
 
             // 4) Now at final stage : BackApiCallerStockMgr :
-            backendApiCallerStockMgr = new BackendApiCallerStockMgr(context, ContributorRole.Undefined);
+            backendApiCallerStockMgr = new BackendApiCallerStockMgr(context, ContributorRole.None);
 
 
             // Modify for testing.

@@ -57,12 +57,12 @@ namespace Jalvavel.Forms.Plm.Stock
             // Caps the certificate number at 31 characters.
             Form.tbxNumber.MaxLength = 31;
             Form.dtiShippingDate.Format = DevComponents.Editors.eDateTimePickerFormat.Custom;
-            Form.dtiShippingDate.CustomFormat = Variables.Culture.DateTimeFormat.ShortDatePattern + ' ' + Variables.Culture.DateTimeFormat.ShortTimePattern;
+            Form.dtiShippingDate.CustomFormat = ValvoNia.Base.Variables.Culture.DateTimeFormat.ShortDatePattern + ' ' + ValvoNia.Base.Variables.Culture.DateTimeFormat.ShortTimePattern;
             Form.dtiShippingDate.DateTimeSelectorVisibility = DevComponents.Editors.DateTimeAdv.eDateTimeSelectorVisibility.Both;
             Form.dtiShippingDate.CausesValidation = true;
 
             Form.dtiControlDate.Format = DevComponents.Editors.eDateTimePickerFormat.Custom;
-            Form.dtiControlDate.CustomFormat = Variables.Culture.DateTimeFormat.ShortDatePattern + ' ' + Variables.Culture.DateTimeFormat.ShortTimePattern;
+            Form.dtiControlDate.CustomFormat = ValvoNia.Base.Variables.Culture.DateTimeFormat.ShortDatePattern + ' ' + ValvoNia.Base.Variables.Culture.DateTimeFormat.ShortTimePattern;
             Form.dtiControlDate.DateTimeSelectorVisibility = DevComponents.Editors.DateTimeAdv.eDateTimeSelectorVisibility.Both;
             Form.dtiControlDate.CausesValidation = true;
 
@@ -279,7 +279,7 @@ namespace Jalvavel.Forms.Plm.Stock
 
             switch (e.WorkKind)
             {
-                case WorkKind.SaveFile:
+                case WorkKind.Save:
                     mpr = e.Error;
                     if (mpp != null)
                         mpp.Set();
@@ -318,7 +318,7 @@ namespace Jalvavel.Forms.Plm.Stock
         {
             bool enabled = !mqk();
 
-            Form.InvokeMethod((MethodInvoker)(() =>
+            Form.InvokeMethod((System.Windows.Forms.MethodInvoker)(() =>
             {
                 Form.tsGeneral.Enabled = enabled;
                 RibbonToolPanel.TabEnabled = enabled;
@@ -368,10 +368,10 @@ namespace Jalvavel.Forms.Plm.Stock
         {
             // Get trackings
             return TrackingViewModelList.ToViewModelObjectList(mpk.StockMgrApiCaller.GetCertificate(mpj.Id
-                , CertificateExpandMode.NomenclatureOriginQtyUnit
-                , TrackingExpandMode.Default
+                , CertificateExpandMode.Trackings
+                , TrackingExpandMode.None
                 , null
-                , null)?.Trackings?.OfType<ITrackingDto>());
+                , null)?.Trackings?.OfType<ITrackingDto>(), mpk.IsValuationEnabled);
 
         }
 
@@ -587,7 +587,7 @@ namespace Jalvavel.Forms.Plm.Stock
 
             mqp();
 
-            Form.documentListControl1.DocumentOrigin = DocumentOrigins.StockCertificate;
+            Form.documentListControl1.DocumentOrigin = DocumentOrigins.Certificate;
         }
 
         /// <summary>
@@ -621,12 +621,12 @@ namespace Jalvavel.Forms.Plm.Stock
             ClearDataBindings();
 
             Form.bsViewModel.DataSource = mpj;
-            AddViewModelDataBinding(Form.tbxNumber, nameof(CertificateViewModel.Entity), nameof(CertificateViewModel.Number));
-            AddViewModelDataBinding(Form.stbcSupplier, nameof(CertificateDto.SupplierId), nameof(CertificateViewModel.SupplierId));
-            AddViewModelDataBinding(Form.dtiControlDate, nameof(CertificateViewModel.Entity), nameof(CertificateViewModel.ControlDate));
-            AddViewModelDataBinding(Form.dtiShippingDate, nameof(CertificateViewModel.Entity), nameof(CertificateViewModel.ShippingDate));
-            AddViewModelDataBinding(Form.stbcCertificateType, nameof(CertificateDto.EnumValueId), nameof(CertificateViewModel.EnumValueId));
-            AddViewModelDataBinding(Form.stbcCountry, nameof(CertificateDto.CountryId), nameof(CertificateViewModel.CountryId));
+            AddViewModelDataBinding(Form.tbxNumber, "Text", nameof(CertificateViewModel.Number));
+            AddViewModelDataBinding(Form.stbcSupplier, "SelectedEntity", nameof(CertificateViewModel.Supplier));
+            AddViewModelDataBinding(Form.dtiControlDate, "Value", nameof(CertificateViewModel.ControlDateTime));
+            AddViewModelDataBinding(Form.dtiShippingDate, "Value", nameof(CertificateViewModel.ShippingDateTime));
+            AddViewModelDataBinding(Form.stbcCertificateType, "SelectedEntity", nameof(CertificateViewModel.CertificateType));
+            AddViewModelDataBinding(Form.stbcCountry, "SelectedEntity", nameof(CertificateViewModel.Country));
         }
 
         #region OnSave and futur OnFinalSave
@@ -694,7 +694,7 @@ namespace Jalvavel.Forms.Plm.Stock
         {
             WaitHandle.WaitAny(new[] { mpp }, 600000);
 
-            InvokeMethod((MethodInvoker)mqv);
+            InvokeMethod((System.Windows.Forms.MethodInvoker)mqv);
 
             return mpr == null;
         }

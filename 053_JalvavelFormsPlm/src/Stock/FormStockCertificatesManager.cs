@@ -140,13 +140,13 @@ namespace Jalvavel.Forms.Plm.Stock
                 case CertificateFilter.Supplier:
                     bindingList = this.SupplierBindingList();
                     break;
-                case CertificateFilter.Article:
+                case CertificateFilter.StockArticle:
                     bindingList = this.ArticleBindingList();
                     break;
                 case CertificateFilter.Order:
                     bindingList = this.OrderBindingList();
                     break;
-                case CertificateFilter.Tracking:
+                case CertificateFilter.TrackingID:
                     bindingList = this.TrackingBindingList();
                     break;
             }
@@ -163,8 +163,8 @@ namespace Jalvavel.Forms.Plm.Stock
             TrackingViewModelList list = null;
             try
             {
-                bool onlyNotCertified = this.StateFilter == CertificateStateFilter.NonCertified;
-                var trackingDtos = this._stockContext.StockMgrApiCaller.GetTrackingList(this._stockContext.CompanyId);
+                bool onlyNotCertified = this.StateFilter == CertificateStateFilter.MissingCertificate;
+                var trackingDtos = this._stockContext.StockMgrApiCaller.GetTrackingList(this._stockContext.CompanyId, -1, -1, -1, -1, -1);
                 if (onlyNotCertified)
                 {
                     return TrackingViewModelList.ToViewModelObjectList(trackingDtos.Where(x => x.CertificateFlag == false), this._stockContext.IsValuationEnabled);
@@ -242,7 +242,7 @@ namespace Jalvavel.Forms.Plm.Stock
             OrderViewModelList bindingList = null;
             try
             {
-                bool nonCertified = this.StateFilter == CertificateStateFilter.NonCertified;
+                bool nonCertified = this.StateFilter == CertificateStateFilter.MissingCertificate;
                 return OrderViewModelList.ToViewModelObjectList(this._stockContext.StockMgrApiCaller.GetOrdersForCertificate(this._stockContext.CompanyId, nonCertified));
             }
             catch (ApiException ex)
@@ -274,13 +274,13 @@ namespace Jalvavel.Forms.Plm.Stock
                         case CertificateFilter.Supplier:
                             supplierId = this._currentFilter.Id;
                             break;
-                        case CertificateFilter.Article:
+                        case CertificateFilter.StockArticle:
                             articleId = this._currentFilter.Id;
                             break;
                         case CertificateFilter.Order:
                             orderId = this._currentFilter.Id;
                             break;
-                        case CertificateFilter.Tracking:
+                        case CertificateFilter.TrackingID:
                             trackingId = this._currentFilter.Id;
                             break;
                     }
@@ -315,7 +315,7 @@ namespace Jalvavel.Forms.Plm.Stock
             // -1 is the "no filter" value passed by AfterOpenAndNew. The unsigned cast also sends
             // any other negative value to the else branch, so only values from 0 up to Tracking
             // show the filter level.
-            if (filter != (CertificateFilter)(-1) && (uint)filter <= (uint)CertificateFilter.Tracking)
+            if (filter != (CertificateFilter)(-1) && (uint)filter <= (uint)CertificateFilter.TrackingID)
             {
                 this.Form.btnLevelFilter.SelectedElement = string.Empty;
                 this.Form.btnLevelFilter.Visible = true;
@@ -324,7 +324,7 @@ namespace Jalvavel.Forms.Plm.Stock
                 this.BuildFilterColumns(filter);
                 // The tracking grid is the only filter grid that can be edited in place, and its
                 // rows are sent back by DoSave. New rows are not allowed there.
-                if (filter == CertificateFilter.Tracking)
+                if (filter == CertificateFilter.TrackingID)
                 {
                     this.Form.dgvFilter.CanEditGrid = true;
                     this.Form.dgvFilter.EnableButtonNewInBar = false;
@@ -341,12 +341,12 @@ namespace Jalvavel.Forms.Plm.Stock
                 }
 
                 // Order and Tracking are the filters whose loaders read StateFilter.
-                bool flag = filter == CertificateFilter.Order || filter == CertificateFilter.Tracking;
+                bool flag = filter == CertificateFilter.Order || filter == CertificateFilter.TrackingID;
                 this.Form.stockCertificatesStatesSelector.Visible = flag;
                 // Only Order and Tracking lists can be narrowed by certification state, so they
                 // start on NonCertified. The other filters get -1, which matches neither state,
                 // and their selector is hidden.
-                this.StateFilter = flag ? CertificateStateFilter.NonCertified : unchecked((CertificateStateFilter)(-1));
+                this.StateFilter = flag ? CertificateStateFilter.MissingCertificate : unchecked((CertificateStateFilter)(-1));
             }
             else
             {
@@ -683,10 +683,10 @@ namespace Jalvavel.Forms.Plm.Stock
                     case CertificateFilter.Supplier:
                         arg = Traduction.TradWord("fournisseurs");
                         break;
-                    case CertificateFilter.Article:
+                    case CertificateFilter.StockArticle:
                         arg = Traduction.TradWord("articles");
                         break;
-                    case CertificateFilter.Tracking:
+                    case CertificateFilter.TrackingID:
                         arg = Traduction.TradWord("trackings");
                         break;
                 }
@@ -729,7 +729,7 @@ namespace Jalvavel.Forms.Plm.Stock
             // DataViewClickBtnNew builds its context only in these two cases.
             function.bCreation = this.Form.spTabStrip1.SelectedTab == this.Form.btnLevelCertificates &&
                 ((this.Filter == CertificateFilter.Order && this._currentFilter is OrderViewModel) ||
-                    (this.Filter == CertificateFilter.Tracking && this._currentFilter is TrackingViewModel trk && trk.CertificateId == 0));
+                    (this.Filter == CertificateFilter.TrackingID && this._currentFilter is TrackingViewModel trk && trk.CertificateId == 0));
             // Each right is narrowed by the caller's function and never widened. Starting from
             // ReadOnlyFunction, modification and delete stay at whatever that starting function
             // grants.
@@ -759,7 +759,7 @@ namespace Jalvavel.Forms.Plm.Stock
         /// </summary>
         protected override bool DoSave()
         {
-            if (this.Filter == CertificateFilter.Tracking)
+            if (this.Filter == CertificateFilter.TrackingID)
             {
                 if (this.Form.bsFilter.DataSource is TrackingViewModelList list)
                 {
@@ -879,14 +879,14 @@ namespace Jalvavel.Forms.Plm.Stock
             // The lists reload only when the child dialog actually did something.
             if (managedForm is FormStockCertificateManager stockCertificate)
             {
-                if (stockCertificate.LastAction != FormStandardAction.Nothing)
+                if (stockCertificate.LastAction != FormStandardAction.Undefined)
                 {
                     this.UpdateUI();
                 }
             }
             else if (managedForm is FormStockCertifyTrackingsManager stockCertificateCertify)
             {
-                if (stockCertificateCertify.LastAction != FormStandardAction.Nothing)
+                if (stockCertificateCertify.LastAction != FormStandardAction.Undefined)
                 {
                     this.UpdateUI();
                 }

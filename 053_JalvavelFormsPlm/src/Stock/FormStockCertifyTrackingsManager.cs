@@ -107,11 +107,11 @@ namespace Jalvavel.Forms.Plm.Stock
 
 			this.Form.dtiShippingDate.Format = eDateTimePickerFormat.Custom;
 			this.Form.dtiShippingDate.CustomFormat = $"{Variables.Culture.DateTimeFormat.ShortDatePattern} {Variables.Culture.DateTimeFormat.ShortTimePattern}";
-			this.Form.dtiShippingDate.DateTimeSelectorVisibility = eDateTimeSelectorVisibility.Day | eDateTimeSelectorVisibility.Time;
+			this.Form.dtiShippingDate.DateTimeSelectorVisibility = eDateTimeSelectorVisibility.Both;
 
 			this.Form.dtiControlDate.Format = eDateTimePickerFormat.Custom;
 			this.Form.dtiControlDate.CustomFormat = $"{Variables.Culture.DateTimeFormat.ShortDatePattern} {Variables.Culture.DateTimeFormat.ShortTimePattern}";
-			this.Form.dtiControlDate.DateTimeSelectorVisibility = eDateTimeSelectorVisibility.Day | eDateTimeSelectorVisibility.Time;
+			this.Form.dtiControlDate.DateTimeSelectorVisibility = eDateTimeSelectorVisibility.Both;
 
 			this.Form.dtiShippingDate.CausesValidation = true;
 			this.Form.dtiControlDate.CausesValidation = true;
@@ -267,7 +267,7 @@ namespace Jalvavel.Forms.Plm.Stock
 			SupplierViewModelList sList = null;
 			try
 			{
-				sList = SupplierViewModelList.ToViewModelObjectList(this.context.StockMgrApiCaller.GetSuppliersList(this.CpyId), notify: false);
+				sList = SupplierViewModelList.ToViewModelObjectList(this.context.StockMgrApiCaller.GetSuppliersList(this.CpyId));
 			}
 			catch (ApiException ex)
 			{
@@ -283,7 +283,7 @@ namespace Jalvavel.Forms.Plm.Stock
 				MessageBox.Show(exc);
 			}
 
-			e.Entities = sList ?? new SupplierViewModelList(notify: false);
+			e.Entities = sList ?? new SupplierViewModelList();
 		}
 
 		/// <summary>
@@ -296,7 +296,7 @@ namespace Jalvavel.Forms.Plm.Stock
 			EnumValueViewModelList sList = null;
 			try
 			{
-				sList = EnumValueViewModelList.ToViewModelObjectList(this.context.BaseInfoApiCaller.GetEnumValuesByEnumIds(new HashSet<int> { 87 }), notify: false);
+				sList = EnumValueViewModelList.ToViewModelObjectList(this.context.BaseInfoApiCaller.GetEnumValuesByEnumIds(new HashSet<int> { 87 }));
 			}
 			catch (ApiException ex)
 			{
@@ -310,7 +310,7 @@ namespace Jalvavel.Forms.Plm.Stock
 				MessageBox.Show(exc);
 			}
 
-			e.Entities = sList ?? new EnumValueViewModelList(notify: false);
+			e.Entities = sList ?? new EnumValueViewModelList();
 		}
 
 		/// <summary>
@@ -323,7 +323,7 @@ namespace Jalvavel.Forms.Plm.Stock
 			CountryViewModelList sList = null;
 			try
 			{
-				sList = CountryViewModelList.ToViewModelObjectList(this.context.BaseInfoApiCaller.GetCountries(), notify: false);
+				sList = CountryViewModelList.ToViewModelObjectList(this.context.BaseInfoApiCaller.GetCountries());
 			}
 			catch (ApiException ex)
 			{
@@ -337,7 +337,7 @@ namespace Jalvavel.Forms.Plm.Stock
 				MessageBox.Show(exc);
 			}
 
-			e.Entities = sList ?? new CountryViewModelList(notify: false);
+			e.Entities = sList ?? new CountryViewModelList();
 		}
 
 		/// <summary>
@@ -524,7 +524,7 @@ namespace Jalvavel.Forms.Plm.Stock
 		private void BuildTrackingColumns()
 		{
 			BuildStockColumns.CertificateTrackings(this.Form.dgvTrackings
-				, isProductEnabled: this.context.IsProductManagementEnabled, displayUnit: this.context.DisplayUnit, ilCheckBoxImages: this.Form.ilCheckBoxImages);
+				, isProductManagementEnabled: this.context.IsProductManagementEnabled, displayUnit: this.context.DisplayUnit, ilCheckBoxImages: this.Form.ilCheckBoxImages);
 		}
 
 		/// <summary>
@@ -838,7 +838,7 @@ namespace Jalvavel.Forms.Plm.Stock
 			this.certificate = new CertificateViewModel(this.context.IsValuationEnabled);
 			this.certificate.Supplier = this.context.Supplier;
 			this.certificate.CompanyId = this.CpyId;
-			this.Form.documentListControl1.DocumentOrigin = DocumentOrigins.Feature;
+			this.Form.documentListControl1.DocumentOrigin = DocumentOrigins.Certificate;
 		}
 
 		protected override Task<bool> GetFinalSaveTask()
@@ -969,7 +969,7 @@ namespace Jalvavel.Forms.Plm.Stock
 				{
 					// When a reset is requested the entries are cleared but the form stays open
 					// unless it is closing.
-					e.Cancel = !this.isClosing;
+					e.Cancel = !this.IsClosing;
 
 					//Suppression des information de date de certificat
 					foreach (var tracking in this.viewModelList)
@@ -1194,12 +1194,12 @@ namespace Jalvavel.Forms.Plm.Stock
 			this.ClearDataBindings();//clear pour éviter les doublons
 			this.Form.bsViewModel.DataSource = this.certificate;
 			this.AddViewModelDataBinding(this.Form.stbcSupplier, "SelectedEntity", nameof(this.certificate.Supplier.ModelObject.Name));
-			this.AddViewModelDataBinding(this.Form.tbxNumber, BaseOject.ConstPropertyValueName, nameof(CertificateDto.Number));
-			this.AddViewModelDataBinding(this.Form.dtiControlDate, BaseOject.ConstPropertyValueName, nameof(this.certificate.ControlDateTime));
-			this.AddViewModelDataBinding(this.Form.dtiShippingDate, BaseOject.ConstPropertyValueName, nameof(this.certificate.ShippingDateTime));
-			this.AddViewModelDataBinding(this.Form.tbxHeats, BaseOject.ConstPropertyValueName, nameof(this.certificate.HeatNumbers));
-			this.AddViewModelDataBinding(this.Form.stbcCertificateType, "SelectedEntity", nameof(this.certificate.CertificateType.ModelObject.Value));
-			this.AddViewModelDataBinding(this.Form.stbcCountry, "SelectedEntity", nameof(this.certificate.Country.ModelObject.DisplayedName));
+			this.AddViewModelDataBinding(this.Form.tbxNumber, "Text", nameof(CertificateDto.Number));
+			this.AddViewModelDataBinding(this.Form.dtiControlDate, "Value", nameof(this.certificate.ControlDateTime));
+			this.AddViewModelDataBinding(this.Form.dtiShippingDate, "Value", nameof(this.certificate.ShippingDateTime));
+			this.AddViewModelDataBinding(this.Form.tbxHeats, "Text", nameof(this.certificate.HeatNumbers));
+			this.AddViewModelDataBinding(this.Form.stbcCertificateType, "SelectedEntity", nameof(this.certificate.CertificateType));
+			this.AddViewModelDataBinding(this.Form.stbcCountry, "SelectedEntity", nameof(this.certificate.Country));
 			this.Form.cbCertificates.DisplayMember = nameof(CertificateDto.Number);
 			this.Form.cbCertificates.ValueMember = nameof(CertificateDto.Id);
 		}

@@ -1029,7 +1029,7 @@ namespace Jalvavel.Forms.Plm.Stock
             this.LabelKey1 = "SK_L_L0_STOCK";
             this.MinimumSize = new System.Drawing.Size(940, 600);
             this.Name = "FormStockInput";
-            this.SearchPanelVisible = ValvoNia.Base.Enums.PnlRechercheStatus.NoCollapse;
+            this.SearchPanelVisible = ValvoNia.Base.Enums.PnlRechercheStatus.Visible;
             this.Size = new System.Drawing.Size(940, 600);
             this.Title = "SK_L_L1_SORTIE STOCK";
             this.Controls.SetChildIndex(this.toolBarDockSiteBottom, 0);

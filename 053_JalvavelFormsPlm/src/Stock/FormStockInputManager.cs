@@ -55,7 +55,7 @@ namespace Jalvavel.Forms.Plm.Stock
 
       this.Form.dtiDate.Format = DevComponents.Editors.eDateTimePickerFormat.Custom;
       this.Form.dtiDate.CustomFormat = string.Format("{0} {1}", Variables.Culture.DateTimeFormat.ShortDatePattern, Variables.Culture.DateTimeFormat.ShortTimePattern);
-      this.Form.dtiDate.DateTimeSelectorVisibility = DevComponents.Editors.DateTimeAdv.eDateTimeSelectorVisibility.CalendarVisible | DevComponents.Editors.DateTimeAdv.eDateTimeSelectorVisibility.TimeSelectorVisible;
+      this.Form.dtiDate.DateTimeSelectorVisibility = DevComponents.Editors.DateTimeAdv.eDateTimeSelectorVisibility.Both;
       this.Form.dtiDate.CausesValidation = true;
 
       this.Form.tsGeneral.SelectedTab = this.Form.tiGeneral;
@@ -122,7 +122,7 @@ namespace Jalvavel.Forms.Plm.Stock
 
     private void OnProductEntitiesListRequired(object sender, ElnoRa.SelectTextBox.EntitiesListRequiredEventArgs e)
     {
-      var list = this.BaseInfoApiCaller.GetProductList();
+      var list = this.BaseInfoApiCaller.GetProductList(ZalneBex.Enums.Base.ProductExpandMode.None);
 
       e.Entities = ProductViewModelList.ToViewModelObjectList(list);
     }
@@ -167,7 +167,7 @@ namespace Jalvavel.Forms.Plm.Stock
 
       try
       {
-        var expandMode = TrackingExpandMode.HeatsAndCertificates;
+        var expandMode = TrackingExpandMode.Heats | TrackingExpandMode.Certificate;
         var certificateExpandMode = CertificateExpandMode.None;
 
         if (this.stockContext.EdmEnabled)
@@ -374,7 +374,7 @@ namespace Jalvavel.Forms.Plm.Stock
       base.Load();
 
       // Width uses the same unit as length, which falls back to US when the context gives none.
-      this.Form.tbmLength.SP_Unite = this.stockContext?.ParamUnit ?? Unite.US;
+      this.Form.tbmLength.SP_Unite = this.stockContext?.ParamUnit ?? Unite.uS;
       this.Form.tbmWidth.SP_Unite = this.Form.tbmLength.SP_Unite;
     }
 
@@ -473,7 +473,7 @@ namespace Jalvavel.Forms.Plm.Stock
 
     private void OnProjectEntitiesListRequired(object sender, ElnoRa.SelectTextBox.EntitiesListRequiredEventArgs e)
     {
-      var projects = this.stockContext.StockMgrApiCaller.GetProjectsList(this.CpyId, ProjectStatusFilter.Opened);
+      var projects = this.stockContext.StockMgrApiCaller.GetProjectsList(this.CpyId, ProjectStatusFilter.AnyActive);
 
       e.Entities = ProjectViewModelList.ToViewModelObjectList(projects);
     }
@@ -659,7 +659,7 @@ namespace Jalvavel.Forms.Plm.Stock
 
       if (this.Form.stockArticleSelector.SelectedMode == StockArticleSelector.StockArticleSelectorModes.Profile)
       {
-        if (e.PropertyName is nameof(StockInput.Profile) or nameof(StockInput.Material) or nameof(StockInput.Treatment))
+        if (e.PropertyName is nameof(StockInputViewModel.Profile) or nameof(StockInputViewModel.Material) or nameof(StockInputViewModel.Treatment))
         {
           var profileId = this.stockInputViewModel.Profile?.Id ?? null;
 
@@ -684,7 +684,7 @@ namespace Jalvavel.Forms.Plm.Stock
 
       if (this.Form.stockArticleSelector.SelectedMode == StockArticleSelector.StockArticleSelectorModes.Product)
       {
-        if (e.PropertyName is nameof(StockInput.Product))
+        if (e.PropertyName is nameof(StockInputViewModel.Product))
         {
           var productId = this.stockInputViewModel.Product?.Id ?? null;
 
@@ -704,7 +704,7 @@ namespace Jalvavel.Forms.Plm.Stock
       // article at the input date. Anything other than exactly one result sets the price to 0.
       if (this.stockContext.ValuationType == StockValuationType.Pmp)
       {
-        if (e.PropertyName is nameof(StockInput.Profile) or nameof(StockInput.Material) or nameof(StockInput.Treatment) or nameof(StockInputViewModel.Product) or nameof(StockInput.Width))
+        if (e.PropertyName is nameof(StockInputViewModel.Profile) or nameof(StockInputViewModel.Material) or nameof(StockInputViewModel.Treatment) or nameof(StockInputViewModel.Product) or nameof(StockInputViewModel.Width))
         {
           // The nested article id wins over the foreign key. An id of 0 means no article has been
           // resolved yet, so the price is left untouched.
@@ -725,7 +725,7 @@ namespace Jalvavel.Forms.Plm.Stock
           }
         }
       }
-      else if (stockContext.ValuationType == StockValuationType.BatchCost)
+      else if (stockContext.ValuationType == StockValuationType.Batch)
       {
         // With batch costing, the price is taken from the selected batch (0 when it has none) and
         // locked. Without a batch the user types the price.
@@ -771,7 +771,7 @@ namespace Jalvavel.Forms.Plm.Stock
       this.certificateViewModel = new CertificateViewModel(this.stockContext.IsValuationEnabled);
       this.certificateViewModel.CompanyId = this.CpyId;
 
-      this.Form.documentListControl1.DocumentOrigin = DocumentOrigins.CertificateUserDocument;
+      this.Form.documentListControl1.DocumentOrigin = DocumentOrigins.Certificate;
     }
 
     protected override void Open(IViewModelObjectBase entity)
@@ -946,37 +946,37 @@ namespace Jalvavel.Forms.Plm.Stock
       base.ClearDataBindings();
 
       this.Form.bsViewModel.DataSource = this.stockInputViewModel;
-      this.AddViewModelDataBinding(this.Form.stbcProfile, nameof(ElnoRa.SelectTextBox.SelectTextBoxControl.SelectedEntity), nameof(StockInput.Profile));
-      this.AddViewModelDataBinding(this.Form.tbmLength, nameof(StockInputViewModel.Length));
-      this.AddViewModelDataBinding(this.Form.tbmWidth, nameof(StockInputViewModel.Width));
+      this.AddViewModelDataBinding(this.Form.stbcProfile, nameof(ElnoRa.SelectTextBox.SelectTextBoxControl.SelectedEntity), nameof(StockInputViewModel.Profile));
+      this.AddViewModelDataBinding(this.Form.tbmLength, "SP_Val", nameof(StockInputViewModel.Length));
+      this.AddViewModelDataBinding(this.Form.tbmWidth, "SP_Val", nameof(StockInputViewModel.Width));
 
       this.AddViewModelDataBinding(this.Form.dtiDate, nameof(Control.Text), nameof(StockInputViewModel.InputDateTime));
       this.AddViewModelDataBinding(this.Form.stbcStorage, nameof(ElnoRa.SelectTextBox.SelectTextBoxControl.SelectedEntity), nameof(StockInputViewModel.Storage));
 
       // Certificate
-      this.AddDataBinding(this.Form.stbcCertificateType, nameof(ElnoRa.SelectTextBox.SelectTextBoxControl.SelectedEntity), this.Form.bsCertificateViewModel, nameof(CertificateViewModel.EnumCertificateType));
+      this.AddDataBinding(this.Form.stbcCertificateType, nameof(ElnoRa.SelectTextBox.SelectTextBoxControl.SelectedEntity), this.Form.bsCertificateViewModel, nameof(CertificateViewModel.CertificateType));
       this.AddDataBinding(this.Form.stbcCertificateCountry, nameof(ElnoRa.SelectTextBox.SelectTextBoxControl.SelectedEntity), this.Form.bsCertificateViewModel, nameof(CertificateViewModel.Country));
-      this.AddDataBinding(this.Form.dtiControlDate, nameof(Control.Text), this.Form.bsCertificateViewModel, nameof(CertificateViewModel.ControlDate));
-      this.AddDataBinding(this.Form.dtiShippingDate, nameof(Control.Text), this.Form.bsCertificateViewModel, nameof(CertificateViewModel.ShippingDate));
-      this.AddViewModelDataBinding(this.Form.tbmPrice, nameof(StockInputViewModel.Price));
-      this.AddViewModelDataBinding(this.Form.tbmAmount, nameof(StockInputViewModel.Amount));
+      this.AddDataBinding(this.Form.dtiControlDate, nameof(Control.Text), this.Form.bsCertificateViewModel, nameof(CertificateViewModel.ControlDateTime));
+      this.AddDataBinding(this.Form.dtiShippingDate, nameof(Control.Text), this.Form.bsCertificateViewModel, nameof(CertificateViewModel.ShippingDateTime));
+      this.AddViewModelDataBinding(this.Form.tbmPrice, "SP_Val", nameof(StockInputViewModel.Price));
+      this.AddViewModelDataBinding(this.Form.tbmAmount, "SP_Val", nameof(StockInputViewModel.Amount));
       this.AddDataBinding(this.Form.stbcSupplier, nameof(ElnoRa.SelectTextBox.SelectTextBoxControl.SelectedEntity), this.Form.bsCertificateViewModel, nameof(CertificateViewModel.Supplier));
-      this.AddDataBinding(this.Form.tbxNumber, nameof(Control.Text), this.Form.bsCertificateViewModel, nameof(CertificateViewModel.BatchNumber));
+      this.AddDataBinding(this.Form.tbxNumber, nameof(Control.Text), this.Form.bsCertificateViewModel, nameof(CertificateViewModel.Number));
 
 
-      this.AddViewModelDataBinding(this.Form.tbmWeight, nameof(StockInputViewModel.Weight));
+      this.AddViewModelDataBinding(this.Form.tbmWeight, "SP_Val", nameof(StockInputViewModel.Weight));
       this.AddViewModelDataBinding(this.Form.stbcUnit, nameof(ElnoRa.SelectTextBox.SelectTextBoxControl.SelectedEntity), nameof(StockInputViewModel.Unit));
 
       this.AddViewModelDataBinding(this.Form.stbcMaterial, nameof(ElnoRa.SelectTextBox.SelectTextBoxControl.SelectedEntity), nameof(StockInputViewModel.Material));
       this.AddViewModelDataBinding(this.Form.stbcTreatment, nameof(ElnoRa.SelectTextBox.SelectTextBoxControl.SelectedEntity), nameof(StockInputViewModel.Treatment));
 
       this.AddViewModelDataBinding(this.Form.tbxNewTrackingRollingNumber, nameof(Control.Text), nameof(StockInputViewModel.NewTrackingRollingNumber));
-      this.AddViewModelDataBinding(this.Form.stbcProject, nameof(ElnoRa.SelectTextBox.SelectTextBoxControl.SelectedEntity), nameof(StockInput.Project));
-      this.AddViewModelDataBinding(this.Form.stbcContract, nameof(ElnoRa.SelectTextBox.SelectTextBoxControl.SelectedEntity), nameof(StockInput.Contract));
+      this.AddViewModelDataBinding(this.Form.stbcProject, nameof(ElnoRa.SelectTextBox.SelectTextBoxControl.SelectedEntity), nameof(StockInputViewModel.Project));
+      this.AddViewModelDataBinding(this.Form.stbcContract, nameof(ElnoRa.SelectTextBox.SelectTextBoxControl.SelectedEntity), nameof(StockInputViewModel.Contract));
       this.Form.bsCertificateViewModel.DataSource = certificateViewModel;
 
-      this.AddViewModelDataBinding(this.Form.stbcProduct, nameof(ElnoRa.SelectTextBox.SelectTextBoxControl.SelectedEntity), nameof(StockInput.Product));
-      this.AddViewModelDataBinding(this.Form.iiInputQuantity, nameof(StockInputViewModel.InputQuantity), nameof(StockInputViewModel.InputQuantity));
+      this.AddViewModelDataBinding(this.Form.stbcProduct, nameof(ElnoRa.SelectTextBox.SelectTextBoxControl.SelectedEntity), nameof(StockInputViewModel.Product));
+      this.AddViewModelDataBinding(this.Form.iiInputQuantity, "Value", nameof(StockInputViewModel.Quantity));
 
       this.AddViewModelDataBinding(this.Form.stbcLocation, nameof(ElnoRa.SelectTextBox.SelectTextBoxControl.SelectedEntity), nameof(StockInputViewModel.Location));
       this.AddViewModelDataBinding(this.Form.stbcTracking, nameof(ElnoRa.SelectTextBox.SelectTextBoxControl.SelectedEntity), nameof(StockInputViewModel.Tracking));
@@ -1065,7 +1065,7 @@ namespace Jalvavel.Forms.Plm.Stock
         return;
       }
 
-      this.champObligatoire.Verify();
+      this.champObligatoire.Verify(true);
 
       if (this.Form.errorProviderForm.HasError)
       {
@@ -1168,7 +1168,7 @@ namespace Jalvavel.Forms.Plm.Stock
       {
         var filter = new TrackingListFilterDto
                      {
-                       ExpandMode = TrackingExpandMode.HeatsAndCertificates,
+                       ExpandMode = TrackingExpandMode.Heats | TrackingExpandMode.Certificate,
                        CompanyId = this.stockContext.CompanyId,
                        TrackingId = this.stockInputViewModel.Tracking.Id
                      };
@@ -1442,12 +1442,12 @@ namespace Jalvavel.Forms.Plm.Stock
     {
       // A null property name matches every branch, so SetVisibility(null) refreshes all states at
       // once.
-      if (propertyName.ToStringValue(nameof(StockInput.Project)) == nameof(StockInput.Project))
+      if (propertyName.ToStringValue(nameof(StockInputViewModel.Project)) == nameof(StockInputViewModel.Project))
       {
         this.Form.stbcLocation.ClearEntitiesCache();
       }
 
-      if (propertyName.ToStringValue(nameof(StockInput.Length)) == nameof(StockInput.Length))
+      if (propertyName.ToStringValue(nameof(StockInputViewModel.Length)) == nameof(StockInputViewModel.Length))
       {
         // Width applies only to plates. For other sections it is disabled, no longer required and
         // reset to 0.
@@ -1470,15 +1470,15 @@ namespace Jalvavel.Forms.Plm.Stock
         this.SetTrackingEnabled(this.stockInputViewModel.TrackingEnabled);
       }
 
-      if (propertyName.ToStringValue(nameof(StockInput.Price)) == nameof(StockInput.Price)
-          || propertyName.ToStringValue(nameof(StockInput.Measure)) == nameof(StockInput.Measure))
+      if (propertyName.ToStringValue(nameof(StockInputViewModel.Price)) == nameof(StockInputViewModel.Price)
+          || propertyName.ToStringValue(nameof(StockInputViewModel.Unit)) == nameof(StockInputViewModel.Unit))
       {
         this.SetTrackingEnabled(this.stockInputViewModel.TrackingEnabled);
       }
 
       if (this.stockContext.IsValuationEnabled)
       {
-        if (propertyName.ToStringValue(nameof(StockInput.Price)) == nameof(StockInput.Price))
+        if (propertyName.ToStringValue(nameof(StockInputViewModel.Price)) == nameof(StockInputViewModel.Price))
         {
           var price = this.stockInputViewModel?.Price;
           // A unit is required only when a positive price is entered.

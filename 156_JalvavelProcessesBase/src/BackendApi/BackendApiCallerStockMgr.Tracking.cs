@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Net.Http;
@@ -13,6 +14,9 @@ namespace Jalvavel.Processes.Base.BackendApi
     // (Stock/FormStockPrintTrackingsManager) makes it.
     // The tracking list calls, moved here from its piece .3 (out), because 053's inventory edit dialog
     // (Stock/FormStockInventoryEditManager) makes them.
+    // The certificate save and delete calls, moved here from its piece .5 (out), because 053's certify-trackings screen
+    // (Stock/FormStockCertifyTrackingsManager) makes them; the certificates and orders-for-certificate lists too, for
+    // 053's certificates screen (Stock/FormStockCertificatesManager).
     internal partial class BackendApiCallerStockMgr
     {
         public List<IStockLevelDto> GetTrackingListForStockArticle(TrackingListFilterDto trackingListFilterDto)
@@ -90,5 +94,104 @@ namespace Jalvavel.Processes.Base.BackendApi
 
             return trackingDtos;
         }
+
+        /// <summary>
+        /// Returns null when LogIn fails. Exceptions from the service call are not caught here and
+        /// reach the caller.
+        /// </summary>
+        public ZalneBex.Stock.ICertificateDto SaveCertificate(ZalneBex.Stock.CertificateDto certificateDto, byte[] transactionToken = null)
+        {
+            ZalneBex.Stock.ICertificateDto result = null;
+
+            if (LogIn())
+            {
+                using (HttpClient httpClient = GetHttpClient())
+                {
+                    // The transaction token is sent as a Base64 string. A null token is passed on
+                    // as null rather than as an empty string.
+                    result = new TrackingApiClient(httpClient).SaveCertificate(transactionToken == null ? null : Convert.ToBase64String(transactionToken), certificateDto);
+                }
+            }
+
+            return result;
+        }
+
+        /// <summary>
+        /// Returns false only when LogIn fails. True means the delete call returned without
+        /// throwing, and a thrown exception still reaches the caller.
+        /// </summary>
+        public bool DeleteCertificate(int certificateId)
+        {
+            bool result = false;
+
+            if (LogIn())
+            {
+                using (HttpClient httpClient = GetHttpClient())
+                {
+                    new TrackingApiClient(httpClient).DeleteCertificate(certificateId);
+                    result = true;
+                }
+            }
+
+            return result;
+        }
+
+
+        /// <summary>
+        /// An id of -1 is the default for every filter. The expand mode defaults to the enum's zero
+        /// value. Returns null when LogIn fails.
+        /// </summary>
+        public List<ICertificateDto> GetCertificatesList(int cpyId = -1, int ordId = -1, int supId = -1, int staId = -1, int trkId = -1, CertificateExpandMode certificateExpandMode = new CertificateExpandMode())
+        {
+            List<ICertificateDto> result = null;
+
+            if (LogIn())
+            {
+                using (HttpClient httpClient = GetHttpClient())
+                {
+                    // The finally block does not catch anything, so an exception from
+                    // GetCertificates still propagates and no list is returned in that case.
+                    try
+                    {
+                        result = new TrackingApiClient(httpClient).GetCertificates(cpyId, ordId, supId, null, trkId, staId, certificateExpandMode).ToList<ICertificateDto>();
+                    }
+                    finally
+                    {
+                        // On the normal path ToList has already produced a list, so this
+                        // assignment leaves the result unchanged.
+                        result ??= [];
+                    }
+                }
+            }
+
+            return result;
+        }
+
+        /// <summary>
+        /// Returns null when LogIn fails and an empty or filled list otherwise. Service exceptions
+        /// propagate as in GetCertificatesList.
+        /// </summary>
+        public List<IOrderDto> GetOrdersForCertificate(int cpyId = -1, bool onlyMissingCertificate = false)
+        {
+            List<IOrderDto> result = null;
+
+            if (LogIn())
+            {
+                using (HttpClient httpClient = GetHttpClient())
+                {
+                    try
+                    {
+                        result = new TrackingApiClient(httpClient).GetOrdersForCertificate(cpyId, onlyMissingCertificate).ToList<IOrderDto>();
+                    }
+                    finally
+                    {
+                        result ??= [];
+                    }
+                }
+            }
+
+            return result;
+        }
+
     }
 }

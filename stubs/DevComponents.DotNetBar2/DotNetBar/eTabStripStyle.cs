@@ -31,6 +31,8 @@ namespace DevComponents.DotNetBar
         // set by 036's Jalnevia job import options screen
         Office2007BackstageTab,
         // set by 093's web API options screen
-        OfficeMobile2014
+        OfficeMobile2014,
+        // set by 053's stock input screen
+        Classic
     }
 }

@@ -11,6 +11,7 @@ namespace DevComponents.DotNetBar.Controls
         public MaskedTextBoxAdv()
         {
             ButtonCustom = new InputButtonSettings(this, e => ButtonCustomClick?.Invoke(this, e));
+            ButtonClear = new InputButtonSettings(this, e => Text = "");
         }
 
         public event EventHandler ButtonCustomClick;
@@ -18,6 +19,9 @@ namespace DevComponents.DotNetBar.Controls
         public ElementStyle BackgroundStyle { get; } = new ElementStyle();
 
         public InputButtonSettings ButtonCustom { get; }
+
+        // The clear button empties the text (053's stock test form Form1 shows it).
+        public InputButtonSettings ButtonClear { get; }
 
         public eDotNetBarStyle Style { get; set; }
     }
