@@ -72,4 +72,9 @@ public static partial class Param
     public static int PieceFormat => throw new NotSupportedException("Param.PieceFormat: its value did not come with the commit");
     public static DecimalSeparator LibDec => throw new NotSupportedException("Param.LibDec: its value did not come with the commit");
     public static object DecimalType => throw new NotSupportedException("Param.DecimalType: its value did not come with the commit");
+
+    // The name of the carriage counter parameter that 053's carriage screen (FormCarriageManager) reads before taking a new
+    // number and puts back when the new carriage is abandoned; no piece shows its value (chosen: named after itself, as
+    // 137's package counter Fields.PrmValuePkgCounter).
+    public const string CstParamctrlauto = "CstParamctrlauto";
 }
