@@ -14,17 +14,19 @@ namespace NormeLin.Plm.WsHoleParamset
             AllowNew = true;
         }
         /// <summary>
-        /// One row per hole-limit set, identified by WSHP_ID rather than by workstation, so a
+        /// One row per hole-limit set, identified by WSH_ID rather than by workstation, so a
         /// workstation can have several sets.
         /// </summary>
         protected override void SetDescription()
         {
             nomTable = "WsHoleParamset";
-            sChampId = "WSHP_ID";
+            // The id is WSH_ID, the column the rows' defaults and the factory's queries name (WSHP_ID names no column
+            // of the rows: adding a row threw).
+            sChampId = "WSH_ID";
             // Each limit comes as a MIN and MAX pair for each operation code (T, S, E, P), and
             // only some measures apply to each code.
             CreateColumn(new string[] { "WS_ID", "WSHP_B_T_DIAMETER_MIN", "WSHP_B_T_DIAMETER_MAX", "WSHP_B_T_OFFSET_MIN", "WSHP_B_T_OFFSET_MAX", "WSHP_B_T_HNDIST_MIN", "WSHP_B_T_HNDIST_MAX", "WSHP_B_T_THICKNESS_MIN", "WSHP_B_T_THICKNESS_MAX", "WSHP_B_S_DIAMETER_MIN", "WSHP_B_S_DIAMETER_MAX", "WSHP_B_S_OFFSET_MIN", "WSHP_B_S_OFFSET_MAX", "WSHP_B_S_HNDIST_MIN", "WSHP_B_S_HNDIST_MAX", "WSHP_B_S_LENGTH_MIN", "WSHP_B_S_LENGTH_MAX", "WSHP_B_E_DIAMETER_MIN", "WSHP_B_E_DIAMETER_MAX", "WSHP_B_E_THICKNESS_MIN", "WSHP_B_E_THICKNESS_MAX", "WSHP_B_P_DIAMETER_MIN", "WSHP_B_P_DIAMETER_MAX", "WSHP_B_P_THICKNESS_MIN", "WSHP_B_P_THICKNESS_MAX" });
-            CreateKey(new string[] { "WSHP_ID" });
+            CreateKey(new string[] { "WSH_ID" });
             CreateStandardColumn(new string[] { "Nom", "Description", "RowsStatus", "DateLastUpdate" });
         }
         /// <summary>

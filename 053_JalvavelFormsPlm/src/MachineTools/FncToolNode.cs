@@ -63,7 +63,7 @@ namespace Jalvavel.Forms.Plm.MachineTools
             }
             // For a tool marked ToDelete the cells are left as they were, so a first call creates
             // no cells at all.
-            if (this.Tool.State != FncToolState.ToDelete)
+            if (this.Tool.State != FncToolState.Dummy)
             {
                 station = this.Tool.TS.ToString();
                 diameter = this.unitConverter.SetVal(this.Tool.DN);
@@ -125,14 +125,14 @@ namespace Jalvavel.Forms.Plm.MachineTools
         {
             switch (state)
             {
-                case FncToolState.ToMerge:
-                    return StateNode.Deleted;
-                case FncToolState.ToCreate:
-                    return StateNode.NewNode;
-                case FncToolState.ToUpdate:
-                    return StateNode.Changed;
+                case FncToolState.Delete:
+                    return StateNode.ToTest;
+                case FncToolState.Insert:
+                    return StateNode.Incomplete;
+                case FncToolState.Update:
+                    return StateNode.Different;
                 default:
-                    return StateNode.Unchanged;
+                    return StateNode.Same;
             }
         }
     }

@@ -12,6 +12,7 @@ using ValvoNia.Base.Tools;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
 using Jalvavel.Forms.Plm.Actcut;
+using Core = ValvoNia;
 
 namespace Jalvavel.Forms.Plm.MachineTools
 {
@@ -24,8 +25,8 @@ namespace Jalvavel.Forms.Plm.MachineTools
 		private readonly UnitConverter UnitConverter = new UnitConverter
 		{
 			SP_Nb_Decimale = 2,
-			SP_separation_decimale = Core.Base.Enums.DecimalSeparator.POINT,
-			SP_Type = Core.Base.Enums.MeasurementType.METRIQUE,
+			SP_separation_decimale = Core.Base.Enums.DecimalSeparator.Dot,
+			SP_Type = Core.Base.Enums.MeasurementType.Distance,
 			SP_Unite = Core.Base.Param.Unite
 		};
 
@@ -107,7 +108,7 @@ namespace Jalvavel.Forms.Plm.MachineTools
 				// Changing the lock state before quitting lets the form close without going
 				// through the save prompt. The quit call is marshalled to the UI thread, because
 				// loading runs on a background worker.
-				base.Verrou = Core.Base.Enums.Verrou.AVALIDER;
+				base.Verrou = Core.Base.Enums.Verrou.BloqueEnEcriture;
 
 				Form.bgwfLoad.InvokMethod(delegate { base.Action_Quit(); });
             }
@@ -430,7 +431,7 @@ namespace Jalvavel.Forms.Plm.MachineTools
 
                 UpdateCurrentToolTypeNode(wsPlmNode, sourceFncToolNode);
 
-                if (sourceFncToolNode.StateNode == StateNode.UPDATED)
+                if (sourceFncToolNode.StateNode == StateNode.Different)
                 {
                     // Left-side nodes flagged UPDATED lose their highlight, so that only the right
                     // tree marks what changed.
@@ -460,11 +461,11 @@ namespace Jalvavel.Forms.Plm.MachineTools
 
 				// Only NEW and UPDATED tools get a small button handler. Tools in any other state
 				// on the right side cannot be acted on one at a time.
-				if (destFncNode.StateNode == StateNode.NEW)
+				if (destFncNode.StateNode == StateNode.Incomplete)
 				{
 					destFncNode.SmallAddButtonClick += FncToolNode_SmallAddButtonClick;
                 }
-				else if (destFncNode.StateNode == StateNode.UPDATED)
+				else if (destFncNode.StateNode == StateNode.Different)
 				{
                     destFncNode.CopyStateNode(null, true); /* surlignage dans l'arbre droit*/
 
@@ -537,7 +538,7 @@ namespace Jalvavel.Forms.Plm.MachineTools
 
 					// A NODELETED node moves the selection to its linked twin in the other tree.
 					// Any other state simply clears the selection there.
-					if (currentFncToolNode.StateNode == StateNode.NODELETED
+					if (currentFncToolNode.StateNode == StateNode.Synchronized
 						&& currentFncToolNode.NodeAttached != null
 						&& currentFncToolNode.NodeAttached.IsSelected == false)
 					{
@@ -646,7 +647,7 @@ namespace Jalvavel.Forms.Plm.MachineTools
 					{
 						if (actcutCompareNode is FncToolNode toolNode)
 						{
-							if (toolNode.StateNode == StateNode.NEW)
+							if (toolNode.StateNode == StateNode.Incomplete)
 							{
 								AddFromRightToLeft(toolNode);
 							}
@@ -669,7 +670,7 @@ namespace Jalvavel.Forms.Plm.MachineTools
 		{
 			foreach (ActcutCompareNode actcutCompareNode in nodes)
 			{
-				if (actcutCompareNode is FncToolNode toolNode && toolNode.StateNode == StateNode.UPDATED)
+				if (actcutCompareNode is FncToolNode toolNode && toolNode.StateNode == StateNode.Different)
 				{
 					UpdateFromRightToLeft(toolNode);
 				}
@@ -690,7 +691,7 @@ namespace Jalvavel.Forms.Plm.MachineTools
 				// Only a left node whose tool is still Missing takes the machine tool. This keeps
 				// a repeated click, or a second pass from the Add or Update buttons, from
 				// inserting the same row twice.
-				if (leftFncToolNode.Tool.State != FncToolState.Missing)
+				if (leftFncToolNode.Tool.State != FncToolState.Dummy)
 					return;
 
 				leftFncToolNode.NodeAttached = rightNode;
@@ -698,12 +699,12 @@ namespace Jalvavel.Forms.Plm.MachineTools
 				// Setting the state to Added therefore also changes the tool that the right node
 				// shows.
 				leftFncToolNode.Tool = rightNode.Tool;
-				leftFncToolNode.Tool.State = FncToolState.Added;
-				leftFncToolNode.StateNode = StateNode.NODELETED;
+				leftFncToolNode.Tool.State = FncToolState.Equal;
+				leftFncToolNode.StateNode = StateNode.Synchronized;
 				leftFncToolNode.UpdateCells();
 
 				rightNode.NodeAttached = leftFncToolNode;
-				rightNode.StateNode = StateNode.NODELETED;
+				rightNode.StateNode = StateNode.Synchronized;
 				rightNode.HideSmallButton();
 
 				// The row is built from the right node, the machine side. After line 644 it holds
@@ -744,11 +745,11 @@ namespace Jalvavel.Forms.Plm.MachineTools
 							// UpdateRowValues throws, the catch shows the error and both nodes
 							// keep their UPDATED state, so the update can be tried again.
 							leftFncToolNode.Tool = wsRightToolNode.Tool;
-							leftFncToolNode.StateNode = StateNode.NODELETED;
+							leftFncToolNode.StateNode = StateNode.Synchronized;
 							leftFncToolNode.UpdateCells();
 
 							wsRightToolNode.NodeAttached = leftFncToolNode;
-							wsRightToolNode.StateNode = StateNode.NODELETED;
+							wsRightToolNode.StateNode = StateNode.Synchronized;
 							wsRightToolNode.HideSmallButton();
 						}
 					}
@@ -866,7 +867,7 @@ namespace Jalvavel.Forms.Plm.MachineTools
 			// Only nodes marked DELETED are handled here. Every stored row whose TS, diameter and
 			// code match is removed, so duplicate rows for one tool all go. Null and empty codes
 			// compare equal, because both sides fall back to an empty string.
-			if (fncToolNode.StateNode == StateNode.DELETED)
+			if (fncToolNode.StateNode == StateNode.ToTest)
 			{
 				List<WsHoleParamset_Row>? rows = WsHoleParamsetTable
                     .Where(hr => hr.WSH_OUTIL.ToString().Trim() == fncToolNode.Tool.TS && hr.WSH_DIA.ToDouble(0d) == fncToolNode.Tool.DN

@@ -9,7 +9,7 @@ using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
 using ValvoNia.Base.Tools;
-using ValvoNia.UI.Constants;
+using static ValvoNia.UI.Constants;
 using NormeLin.Plm.Nestdet;
 using NormeLin.Plm.OptimizeCuttingView;
 using NormeLin.Plm.Production;
@@ -22,6 +22,7 @@ using DevComponents.DotNetBar;
 using Node = DevComponents.AdvTree.Node;
 using Jalvavel.Processes.Plm.Palletizing;
 using System.IO;
+using Directory = System.IO.Directory;
 using Jalvavel.Solrozo.Base.Interfaces.Palletizing;
 using ElnoRa;
 
@@ -60,7 +61,7 @@ namespace Jalvavel.Forms.Plm.Palletizing
             {
                 // The palletization button is enabled only when a palletizing version is detected.
                 // A missing installation disables it and shows the reason as its tooltip.
-                Form.btnPalletization.Enabled = PalletizingManager.DetectedVersion != PalletizingVersion.None;
+                Form.btnPalletization.Enabled = PalletizingManager.DetectedVersion != SortwareVersion.SortwareUnknown;
             }
             catch (PalletizingNotFoundException ex)
             {
@@ -351,7 +352,7 @@ namespace Jalvavel.Forms.Plm.Palletizing
             // The shared converter switches to this bar's unit, with Meter as the default. It
             // stays set afterwards, so FillGroupTree formats totals in the unit of the last bar
             // processed.
-            converterToUserUnite.SP_Unite = (Unite)bar.BAR_UNI.ToEnumType(typeof(Unite), Unite.Meter);
+            converterToUserUnite.SP_Unite = (Unite)bar.BAR_UNI.ToEnumType(typeof(Unite), Unite.Metrique);
 
             foreach (OptimizeCuttingItem item in bar.ChildRows)
             {

@@ -18,5 +18,13 @@ namespace DevComponents.AdvTree
                 return null;
             }
         }
+
+        /// <summary>The place at which the column shows: its set DisplayIndex, else its place in the collection.</summary>
+        public int GetDisplayIndex(ColumnHeader column)
+        {
+            if (column == null || !Contains(column))
+                return -1;
+            return column.DisplayIndex >= 0 ? column.DisplayIndex : IndexOf(column);
+        }
     }
 }
