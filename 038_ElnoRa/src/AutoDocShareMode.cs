@@ -15,6 +15,8 @@ namespace ElnoRa {
         Shared = 3,
         Exclusive = 4,
         // Other-version member that 053's ship analysis designer (FormShipAnalysis) sets; own value (chosen).
-        Absolute = 5
+        Absolute = 5,
+        // Other-version member that 053's workstation load designer (FormWorkstationLoad) sets on its two right panels; own value (chosen).
+        Host = 6,
     }
 }

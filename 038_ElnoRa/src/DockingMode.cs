@@ -17,6 +17,10 @@ namespace ElnoRa {
         VisualStudio2005 = 5,
         AutoDockWindow = 6,
         // Other-version member that 053's plan-shipping designer (FormPlanShipping) sets; own value (chosen).
-        BaseAutoHide = 7
+        BaseAutoHide = 7,
+        // Other-version member that 053's workstation load designer (FormWorkstationLoad) sets; own value (chosen).
+        Host = 8,
+        // Other-version member that 053's transmittal management designer (FormTransmittalManagement) sets; own value (chosen).
+        Dot_net_bar = 9,
     }
 }

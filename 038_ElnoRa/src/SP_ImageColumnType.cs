@@ -163,6 +163,8 @@ namespace ElnoRa
         // the material image column of 053's price enquiry lines builder (BuildStockColumns.PriceEnquiryDetails), another version's member; the cell draws no icon for it (chosen)
         ImageMaterial,
         // the tool-check (wrench) column of 053's drilling dialog (FormDrillingManager), which ORs these three other-version members; values chosen apart so that their OR names no member: the cell draws no icon for it
-        ConverterDesignTime = 0x1000, Reciprocal = 0x2000, Draw = 0x4000
+        ConverterDesignTime = 0x1000, Reciprocal = 0x2000, Draw = 0x4000,
+        // the transmittal and document image columns of 053's transmittal management grids (FormTransmittalManagementManager) and the action check column of its transmittal builder (FormTransmittalBuilderManager), another version's members; the cell draws no icon for them (chosen)
+        MatrixTransmitals, MatrixDocument, CircleBoldCheck
     }
 }

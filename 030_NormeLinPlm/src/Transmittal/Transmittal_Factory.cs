@@ -7,7 +7,7 @@ using ValvoNia.Base.Enums;
 
 namespace NormeLin.Plm.Transmittal
 {
-    public static class Transmittal_Factory
+    public static partial class Transmittal_Factory
     {
         #region Usings
         #endregion

@@ -12,7 +12,7 @@ namespace NormeLin.Plm.TransmittalAction
     /// All queries share one static adapter and Save uses whichever adapter was set last. Load and
     /// save the same table in sequence, or Save will write through the wrong command.
     /// </summary>
-    public static class TransmittalAction_Factory
+    public static partial class TransmittalAction_Factory
     {
         private static DbDataAdapter da;
 

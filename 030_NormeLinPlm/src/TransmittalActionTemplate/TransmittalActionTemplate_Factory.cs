@@ -9,7 +9,7 @@ namespace NormeLin.Plm.TransmittalActionTemplate
     /// Unlike the tier factory, every call here always goes to ConnexionManager.PlmMain, and no
     /// connection can be passed in.
     /// </summary>
-    public static class TransmittalActionTemplate_Factory
+    public static partial class TransmittalActionTemplate_Factory
     {
         #region Fonctions Internes
 

@@ -1,9 +1,4 @@
-using Jalvavel.Known.Plm;
-using Jalvavel.Known.Plm.Support;
-using Jalvavel.Known.Support;
 using VelviLor;
-using VelviLor.Known;
-using Jalvavel.Processes.Plm.Companies;
 
 namespace Jalvavel.Forms.Plm.Analysis
 {

@@ -12,6 +12,7 @@ using System.Resources;
 using System.Windows.Forms;
 using NormeLin.Plm;
 using System.Windows.Forms.DataVisualization.Charting;
+using ChartControl = ElnoRa.Chart.ChartControl;
 namespace Jalvavel.Forms.Plm.Analysis
 {
 	[DesignTimeVisible(false)]
@@ -261,7 +262,7 @@ namespace Jalvavel.Forms.Plm.Analysis
 			((BaseItem)this.btnRefresh).Category = aps.aicm(527516);
 			this.btnRefresh.Icon = (Icon)resources.GetObject(aps.aicm(527588));
 			((BaseItem)this.btnRefresh).Name = aps.aicm(527604);
-			((BaseItem)this.btnRefresh).Shortcuts.Add(eShortcut.F5);
+			this.btnRefresh.Shortcuts.Add(eShortcut.F5);
 			((BaseItem)this.btnRefresh).Text = aps.aicm(527615);
 			((BaseItem)this.btnRemainWsLoad).Category = aps.aicm(527457);
 			this.btnRemainWsLoad.Checked = true;

@@ -61,10 +61,10 @@ namespace Jalvavel.Forms.Plm.Analysis {
       Form.processProductionTreeView1.SetCalledBySupervisor();
       Form.processProductionTreeView1.ShowProdOut = false;
 
-      _chart = new Controls.Chart.Pie.PieChart();
+      _chart = new ElnoRa.Chart.Pie.PieChart();
       Form.wsLoadChartControl.SetChart(_chart, false);
 
-      _unsent = new Controls.Chart.Pie.PieChart();
+      _unsent = new ElnoRa.Chart.Pie.PieChart();
       // The unsent chart's visibility follows its button, here hidden at start.
       _unsent.Visible = Form.btnUnsentWsLoad.Checked;
       Form.wsLoadChartControl.SetChart(_unsent, true);
@@ -210,9 +210,9 @@ namespace Jalvavel.Forms.Plm.Analysis {
       string propertyNameUnsent;
       double remain;
       double unsent;
-      Controls.Chart.Pie.PiePoint piePoint;
-      List<Controls.Chart.Pie.PiePoint> listQty = new List<Controls.Chart.Pie.PiePoint>();
-      List<Controls.Chart.Pie.PiePoint> listQtyUnsent = new List<Controls.Chart.Pie.PiePoint>();
+      ElnoRa.Chart.Pie.PiePoint piePoint;
+      List<ElnoRa.Chart.Pie.PiePoint> listQty = new List<ElnoRa.Chart.Pie.PiePoint>();
+      List<ElnoRa.Chart.Pie.PiePoint> listQtyUnsent = new List<ElnoRa.Chart.Pie.PiePoint>();
 
       // With no workstation table or an empty one, both lists stay empty and the charts are still
       // reset below, so stale slices never remain.
@@ -221,14 +221,14 @@ namespace Jalvavel.Forms.Plm.Analysis {
         propertyNameUnsent = aps.aicm(530425);
         // Quantity is the default measure; any selection other than the time or weight item falls
         // back to it.
-        chartMeasure = ChartMeasure.Piece;
+        chartMeasure = ChartMeasure.Quantity;
         if (Form.cbChart.SelectedItem == Form.cbiTime) {
           chartMeasure = ChartMeasure.Time;
           propertyName = aps.aicm(530414);
           propertyNameUnsent = aps.aicm(530403);
         }
         else if (Form.cbChart.SelectedItem == Form.cbiWeight) {
-          chartMeasure = ChartMeasure.Weight;
+          chartMeasure = ChartMeasure.WeightKilo;
           propertyName = aps.aicm(530372);
           propertyNameUnsent = aps.aicm(530383);
         }
@@ -243,13 +243,13 @@ namespace Jalvavel.Forms.Plm.Analysis {
           // Only positive values get a slice; a zero, negative or missing value (read as 0.0)
           // would add an empty or invalid slice.
           if (remain > 0.0) {
-            piePoint = new Controls.Chart.Pie.PiePoint(ws.WS_NAM.ToString(), remain);
-            piePoint.Formatter = Controls.Chart.ChartControl.GetFormatter(chartMeasure);
+            piePoint = new ElnoRa.Chart.Pie.PiePoint(ws.WS_NAM.ToString(), remain, null);
+            piePoint.Formatter = ElnoRa.Chart.ChartControl.GetFormatter(chartMeasure);
             listQty.Add(piePoint);
           }
           if (unsent > 0.0) {
-            piePoint = new Controls.Chart.Pie.PiePoint(ws.WS_NAM.ToString(), unsent);
-            piePoint.Formatter = Controls.Chart.ChartControl.GetFormatter(chartMeasure);
+            piePoint = new ElnoRa.Chart.Pie.PiePoint(ws.WS_NAM.ToString(), unsent, null);
+            piePoint.Formatter = ElnoRa.Chart.ChartControl.GetFormatter(chartMeasure);
             listQtyUnsent.Add(piePoint);
           }
         }

@@ -9,6 +9,7 @@ using ValvoNia.UI;
 using NormeLin.Plm.TransmittalAction;
 using Jalvavel.Forms.Plm.Blueprint;
 using MessageBox = ElnoRa.MessageBox;
+using Log = ValvoNia.UI.Log;
 
 namespace Jalvavel.Forms.Plm.Blueprint
 {
@@ -41,7 +42,7 @@ namespace Jalvavel.Forms.Plm.Blueprint
             : base()
         {
             // The grid columns are created once, in the constructor, before any data is loaded.
-            this.Form.dgvData.AddTransmittalDetailColumns(true, true);
+            FormTransmittalManagementManager.AddTransmittalDetailColumns(this.Form.dgvData, true, true);
         }
 
         #endregion
@@ -93,7 +94,7 @@ namespace Jalvavel.Forms.Plm.Blueprint
         {
             base.Trad();
             // Trad.
-            this.Form.Text = Base.Traduction.TradWord(this.Form.Text);
+            this.Form.Text = ValvoNia.Base.Traduction.TradWord(this.Form.Text);
         }
 
         /// <summary>

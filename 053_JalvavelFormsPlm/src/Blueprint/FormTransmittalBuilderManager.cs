@@ -1,3 +1,6 @@
+using ValvoNia.Base.Extensions;
+using ValvoNia.Base.Tools;
+
 namespace Jalvavel.Forms.Plm.Blueprint
 {
     public sealed class FormTransmittalBuilderManager : Jalvavel.Forms.Data.FormStandardManager<Jalvavel.Forms.Plm.Blueprint.FormTransmittalBuilder>
@@ -43,7 +46,7 @@ namespace Jalvavel.Forms.Plm.Blueprint
 
         public FormTransmittalBuilderManager()
         {
-            DockingMode = Jalvavel.Forms.Data.DockMode.Docking;
+            dockingMode = Jalvavel.Forms.Data.DockMode.Internal;
             ChampObligatoire(Form.dbstbFilterProject);
             LockStandard = new NormeLin.Base.Lock.LockStandard(Form.Name, "FormTransmittalManager_FormTransmittalManager_FormTransmittalManager");
             Form.icFilterContract.Visible = ValvoNia.Base.Param.Contract;
@@ -313,7 +316,7 @@ namespace Jalvavel.Forms.Plm.Blueprint
             e.Cancel = NormeLin.Plm.Transmittal.Transmittal_Factory.ExistingTransmittal(Form.ecCle0.Text.Trim(), out NumLabel);
             if (e.Cancel)
             {
-                ElnoRa.MessageBox.Show(NumLabel.TradWord(), "", ValvoNia.Base.Enums.SP_Message_Image.Icon_Error);
+                ElnoRa.MessageBox.Show(NumLabel.TradWord(), "", ValvoNia.Base.Enums.SP_Message_Image.Error);
             }
         }
 
@@ -356,7 +359,7 @@ namespace Jalvavel.Forms.Plm.Blueprint
         {
             if (ValvoNia.Base.Param.Contract)
             {
-                if (e.PropertyName == "PRJ_ID")
+                if (e.PropertyName == nameof(ElnoRa.Data.DBSearchTextBox.ValeurCleInt))
                 {
                     Form.dbstbFilterProject.ValeurCleInt = null;
                     Form.dgvData.LoadDataAuto();
@@ -374,7 +377,7 @@ namespace Jalvavel.Forms.Plm.Blueprint
         /// </summary>
         private void DbstbFilterProject_PropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
         {
-            if (e.PropertyName == "DOC_ID")
+            if (e.PropertyName == nameof(ElnoRa.Data.DBSearchTextBox.ValeurCleInt))
             {
                 Form.dbstbFilterDrawing.ValeurCleInt = null;
                 Form.dgvData.LoadDataAuto();
@@ -392,7 +395,7 @@ namespace Jalvavel.Forms.Plm.Blueprint
             {
                 if (!Form.dbstbFilterContract.ValeurCleInt.IsNullOrDbNull())
                 {
-                    Form.dbstbFilterProject.Requete = NormeLin.Base.Project.Project_Factory.sRequeteGetByCpyIdCntIdComId(ValvoNia.Base.CurrentCompany.ID, Form.dbstbFilterContract.ValeurCleInt.ToInt32(0), -1, false);
+                    Form.dbstbFilterProject.Requete = NormeLin.Base.Project.Project_Factory.sRequeteGetByCpyIdCntIdComId(ValvoNia.Base.CurrentCompany.ID, Form.dbstbFilterContract.ValeurCleInt.ToInt32(0), -1, false, false, false, null);
                     return;
                 }
             }
@@ -402,7 +405,7 @@ namespace Jalvavel.Forms.Plm.Blueprint
 
         private void DbstbFilterDrawing_PropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
         {
-            if (e.PropertyName == "GVR_NUM")
+            if (e.PropertyName == nameof(ElnoRa.Data.DBSearchTextBox.ValeurCleInt))
             {
                 Form.dgvData.LoadDataAuto();
             }

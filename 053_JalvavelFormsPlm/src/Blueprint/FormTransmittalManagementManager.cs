@@ -19,6 +19,7 @@ using ElnoRa;
 using ElnoRa.Data;
 using ElnoRa.Data.Alridex.Blueprints;
 using NormeLin.Base.Project;
+using NormeLin.Base.Contract;
 using NormeLin.Plm.TransmittalAction;
 using NormeLin.Plm.Transmittal;
 using NormeLin.Plm.TransmittalActionTemplate;
@@ -29,6 +30,8 @@ using Jalvavel.Processes.Plm.Blueprints;
 using Jalvavel.Edition;
 
 using SP_DataGridViewColumn = ElnoRa.SP_DataGridViewColumn;
+using Traduction = ValvoNia.Base.Traduction;
+using MethodInvoker = System.Windows.Forms.MethodInvoker;
 
 namespace Jalvavel.Forms.Plm.Blueprint
 {
@@ -85,7 +88,7 @@ namespace Jalvavel.Forms.Plm.Blueprint
 		/// </summary>
 		public FormTransmittalManagementManager()
 		{
-			DockingMode = DockMode.ActiveDockableMdiDocumentOrTopLevelWindow;
+			dockingMode = DockMode.Internal;
 
 			this.Form.dgvTransmittal.SP_ContextMenuBar = this.Form.cmbTransmittalManager;
 			this.Form.dgvTransmittal.SP_ContextMenuName = this.Form.btnContextTransmittal.Name;
@@ -248,7 +251,7 @@ namespace Jalvavel.Forms.Plm.Blueprint
 
 			this.Form.dbstbProject.PropertyChanged += new PropertyChangedEventHandler(this.OnDbstbProjectChanged);
 
-			this.Form.btnContextTransmittal.PopupOpen += new DotNetBarManager.PopupOpenEventHandler(btnContextTransmittal_PopupOpen);
+			this.Form.btnContextTransmittal.PopupOpen += new DotNetBarPopupEventHandler(btnContextTransmittal_PopupOpen);
 		}
 
 		protected override void UnhandleEvents()
@@ -283,7 +286,7 @@ namespace Jalvavel.Forms.Plm.Blueprint
 			this.Form.dbstbContractFilter.PropertyChanged -= new PropertyChangedEventHandler(this.OnDbstbContractFilterChanged);
 			this.Form.dbstbProject.PropertyChanged -= new PropertyChangedEventHandler(this.OnDbstbProjectChanged);
 
-			this.Form.btnContextTransmittal.PopupOpen -= new DotNetBarManager.PopupOpenEventHandler(btnContextTransmittal_PopupOpen);
+			this.Form.btnContextTransmittal.PopupOpen -= new DotNetBarPopupEventHandler(btnContextTransmittal_PopupOpen);
 		}
 
 		/// <summary>
@@ -306,7 +309,7 @@ namespace Jalvavel.Forms.Plm.Blueprint
 		/// </returns>
 		private bool SelectTransmittalRow(int ttlId)
 		{
-			DataGridViewColumn column = GetNextVisibleColumn(this.Form.dgvTransmittal, columnName => columnName == Transmittal_Factory.TTL_ID);
+			DataGridViewColumn column = GetNextVisibleColumn(this.Form.dgvTransmittal, columnName => columnName == Transmittal_Table.Description.Fields.TTL_ID);
 
 			DataGridViewCell cell = GetCell<Transmittal_Row>(this.Form.dgvTransmittal, column, row => row.TTL_ID.ToInt32(0) == ttlId);
 
@@ -344,7 +347,7 @@ namespace Jalvavel.Forms.Plm.Blueprint
 		/// </returns>
 		private bool SelectTransmittalActionRow(int tacId)
 		{
-			DataGridViewColumn column = GetNextVisibleColumn(this.Form.dgvTransmittalDetail, columnName => columnName == TransmittalAction_Factory.TAC_ID);
+			DataGridViewColumn column = GetNextVisibleColumn(this.Form.dgvTransmittalDetail, columnName => columnName == TransmittalAction_Table.Description.Fields.TAC_ID);
 
 			DataGridViewCell cell = GetCell<TransmittalAction_Row>(this.Form.dgvTransmittalDetail, column, row => row.TAC_ID.ToInt32(0) == tacId);
 
@@ -473,7 +476,7 @@ namespace Jalvavel.Forms.Plm.Blueprint
 				throw new ArgumentNullException("transmittal");
 
 			// Pour l'instant on envoi le formulaire qu'en offre technique
-			if (transmittal.TTL_STA.ToEnumType<TransmittalStatus>() == TransmittalStatus.Offer)
+			if (transmittal.TTL_STA.ToEnumType<TransmittalStatus>() == TransmittalStatus.Edit)
 			{
 				Element trtElement = new Element(transmittal.TTL_NUM.ToString(), transmittal.TTL_ID.ToInt32(0));
 
@@ -515,7 +518,7 @@ namespace Jalvavel.Forms.Plm.Blueprint
 				// Line items can be added, edited and deleted only while the transmittal is in the
 				// Offer status. When the current row is not a transmittal, the previous
 				// permissions are kept, but the grid is emptied below.
-				this.Form.dgvTransmittalDetail.AllowUserToAddRows = transmittalRow.TTL_STA.ToEnumType<TransmittalStatus>() == TransmittalStatus.Offer;
+				this.Form.dgvTransmittalDetail.AllowUserToAddRows = transmittalRow.TTL_STA.ToEnumType<TransmittalStatus>() == TransmittalStatus.Edit;
 				this.Form.dgvTransmittalDetail.CanEditGrid = this.Form.dgvTransmittalDetail.AllowUserToAddRows;
 				this.Form.dgvTransmittalDetail.AllowUserToDeleteRows = this.Form.dgvTransmittalDetail.AllowUserToAddRows;
 			}
@@ -636,7 +639,7 @@ namespace Jalvavel.Forms.Plm.Blueprint
 			if (Param.Contract && this.Form.dbstbContractFilter.ValeurCleInt.IsNullOrDbNull() == false)
 			{
 				// The -1 passed here is the last key argument of the project query.
-				this.Form.dbstbProject.Requete = Project_Factory.sRequeteGetByCpyIdCntIdComId(CurrentCompany.ID, this.Form.dbstbContractFilter.ValeurCleInt.ToInt32(0), -1);
+				this.Form.dbstbProject.Requete = Project_Factory.sRequeteGetByCpyIdCntIdComId(CurrentCompany.ID, this.Form.dbstbContractFilter.ValeurCleInt.ToInt32(0), -1, false, false, false, null);
 			}
 			else
 			{
@@ -662,7 +665,7 @@ namespace Jalvavel.Forms.Plm.Blueprint
 		private void OnDbstbProjectChanged(object sender, PropertyChangedEventArgs evt)
 		{
             // Only a change of the key value refilters, not text or other property changes.
-            if (evt.PropertyName == nameof(DbSearchTextBox.ValeurCle))
+            if (evt.PropertyName == nameof(DBSearchTextBox.ValeurCleInt))
             {
                 this.SetBindingFilter();
             }
@@ -679,7 +682,7 @@ namespace Jalvavel.Forms.Plm.Blueprint
 			{
 				// Only EditValue changes trigger a refresh, because other property notifications
 				// from the control would rebuild the filter for nothing.
-				if (evt.PropertyName == nameof(TextBoxEdit.EditValue))
+				if (evt.PropertyName == nameof(DBSearchTextBox.ValeurCleInt))
 				{
 					// A change of contract invalidates the selected project, which might belong to
 					// another contract, so the project is reset before the filter is rebuilt.
@@ -719,7 +722,7 @@ namespace Jalvavel.Forms.Plm.Blueprint
 					filter += " and ";
 				}
 
-				filter += String.Format("PRJ_ID = {0}", this.Form.dbstbProject.ValeurCleInt.ToInt32(0));
+				filter += String.Format("COM_ID = {0}", this.Form.dbstbProject.ValeurCleInt.ToInt32(0));
 			}
 
 			// The status filter's Null value means all statuses. Any other value is compared with
@@ -760,7 +763,7 @@ namespace Jalvavel.Forms.Plm.Blueprint
 						Transmittal_Row transmittalRow = (Transmittal_Row)this.Form.dgvTransmittal.CurrentRow.DataBoundItem;
 						// A status that cannot be read counts as Offer here, so such a row can
 						// still be sent.
-						if (transmittalRow.TTL_STA.ToEnumType<TransmittalStatus>(TransmittalStatus.Offer) == TransmittalStatus.Offer)
+						if (transmittalRow.TTL_STA.ToEnumType<TransmittalStatus>(TransmittalStatus.Edit) == TransmittalStatus.Edit)
 						{
 							// Ouverture de la fenetre pour envoyer le transmittal
 							using (FormSendTransmittalManager frmSndTransManager = new FormSendTransmittalManager(transmittalRow))
@@ -773,7 +776,7 @@ namespace Jalvavel.Forms.Plm.Blueprint
 									{
 										args = frmSndTransManager.Args;
 
-										if (args.DocType == TransmittalDocType.report)
+										if (args.DocType == TransmittalDocType.Report)
 										{
 											// For a report send, the builder is reopened on the
 											// same row once the background process has finished.
@@ -828,7 +831,7 @@ namespace Jalvavel.Forms.Plm.Blueprint
 					// Regeneration applies only to transmittals that have left the Offer status.
 					// This is the opposite of the send test, and a status that cannot be read
 					// counts as Offer and is excluded.
-					if (transmittalRow.TTL_STA.ToEnumType<TransmittalStatus>(TransmittalStatus.Offer) != TransmittalStatus.Offer)
+					if (transmittalRow.TTL_STA.ToEnumType<TransmittalStatus>(TransmittalStatus.Edit) != TransmittalStatus.Edit)
 					{
 						using (FormRegenTransmittalManager formRegenTransmittalManager = new FormRegenTransmittalManager(transmittalRow))
 						{
@@ -872,13 +875,13 @@ namespace Jalvavel.Forms.Plm.Blueprint
 					// Putting the transmittal back to Offer makes it editable and sendable again.
 					// Its line items are reset as well, so that header and lines stay in the same
 					// status.
-					transmittalRow.TTL_STA = TransmittalStatus.Offer;
+					transmittalRow.TTL_STA = TransmittalStatus.Edit;
 					this.Form.bsTransmittalTable.ResetBindings(false);
 
 					TransmittalAction_Table transmittalActionTable = transmittalRow.GetTransmittalActionTable();
 					foreach (TransmittalAction_Row row in transmittalActionTable)
 					{
-						row.TAC_STA = TransmittalStatus.Offer;
+						row.TAC_STA = TransmittalStatus.Edit;
 					}
 
 					// The detail grid is bound to the fetched line-item table, which is then
@@ -933,7 +936,7 @@ namespace Jalvavel.Forms.Plm.Blueprint
 										fileStream = new FileStream(childFileName, FileMode.Open, FileAccess.Read);
 										contents.Add(new TransmittalDoc
 										{
-											DocType = TransmittalDocType.pdf,
+											DocType = TransmittalDocType.PDF,
 											FileName = Path.GetFileName(childFileName),
 											Content = fileStream
 										});
@@ -941,7 +944,7 @@ namespace Jalvavel.Forms.Plm.Blueprint
 										files.Add(fileStream);
 									}
 
-									using (FormProcess formProcess = new FormProcess(new TransmittalDocImpProcess()))
+									using (FormProcess formProcess = new FormProcess(new TransmittalDocImpProcess(true, false)))
 									{
 										// The import process runs with log mode started as false.
 										formProcess.StartLogMode(false);
@@ -1042,12 +1045,12 @@ namespace Jalvavel.Forms.Plm.Blueprint
 			function.TypeFunction = typeof(FormReportManager);
 
 			reportContext = new ReportContext();
-			reportContext.ReportModule = ReportModule.Catalog_Distribution;
+			reportContext.ReportModule = ReportModule.Transmittal;
 			reportContext.UserId = CurrentUser.ID;
 			// The report receives the transmittal ID as its only parameter, of integer type. An
 			// empty ID gives 0.
-			reportContext.AddParam(Table.ID, Traduction.TradWord("Identificateur"), ReportParamType.Int);
-			reportContext.GetParam(Table.ID).Value = transmittal.TTL_ID.ToInt32(0);
+			reportContext.AddParam(Transmittal_Table.Description.Fields.TTL_ID, Traduction.TradWord("Identificateur"), ReportParamType.Integer);
+			reportContext.GetParam(Transmittal_Table.Description.Fields.TTL_ID).Value = transmittal.TTL_ID.ToInt32(0);
 
 			function.Parameter = new object[] { reportContext };
 			function.bModification = true;
@@ -1066,7 +1069,7 @@ namespace Jalvavel.Forms.Plm.Blueprint
 
 				// The context menu shows Send for Offer transmittals, and Regenerate and Modify
 				// for all others. The three buttons are never shown together.
-				this.Form.btnSendTransmittal.Visible = transmittalRow.TTL_STA.ToEnumType<TransmittalStatus>(TransmittalStatus.Offer) == TransmittalStatus.Offer;
+				this.Form.btnSendTransmittal.Visible = transmittalRow.TTL_STA.ToEnumType<TransmittalStatus>(TransmittalStatus.Edit) == TransmittalStatus.Edit;
 				this.Form.btnRegenTtl.Visible = !this.Form.btnSendTransmittal.Visible;
 				this.Form.btnModif.Visible = !this.Form.btnSendTransmittal.Visible;
 			}
@@ -1086,7 +1089,7 @@ namespace Jalvavel.Forms.Plm.Blueprint
 
             dataGridView.Columns.Add(imgTransmittalColumn);
 
-			dataGridView.Columns.Add(SP_DataGridViewColumn.AddSPTextBoxColumn(Transmittal_Factory.TTL_NUM, Transmittal_Factory.TTL_ID));
+			dataGridView.Columns.Add(SP_DataGridViewColumn.AddSPTextBoxColumn(Transmittal_Table.Description.Fields.TTL_NUM, Transmittal_Table.Description.Fields.TTL_ID));
 			// The number column is frozen next to the image column, so the transmittal stays
 			// identifiable while scrolling horizontally.
 			dataGridView.Columns[dataGridView.Columns.Count - 1].Frozen = true;
@@ -1106,7 +1109,7 @@ namespace Jalvavel.Forms.Plm.Blueprint
 				dataGridView.Columns[dataGridView.Columns.Count - 1].SortMode = DataGridViewColumnSortMode.Automatic;
 			}
 
-			DateTimeColumn colTtlSendDatTim = SP_DataGridViewColumn.AddDateTimeColumn(Transmittal_Factory.TTL_SEND_DAT_TIM, Transmittal_Factory.TTL_ID);
+			DateTimeColumn colTtlSendDatTim = SP_DataGridViewColumn.AddDateTimeColumn(Transmittal_Table.Description.Fields.TTL_SENT_DATE, Transmittal_Table.Description.Fields.TTL_ID);
 			// Dates show the short date pattern of the current thread's culture at the time the
 			// columns are built.
 			colTtlSendDatTim.CustomFormat = Thread.CurrentThread.CurrentCulture.DateTimeFormat.ShortDatePattern;
@@ -1114,25 +1117,25 @@ namespace Jalvavel.Forms.Plm.Blueprint
 			colTtlSendDatTim.HeaderText = Traduction.TradWord("Date d'envoi");
 			dataGridView.Columns.Add(colTtlSendDatTim);
 
-			DateTimeColumn colValDat = SP_DataGridViewColumn.AddDateTimeColumn(Transmittal_Factory.VAL_DAT, Transmittal_Factory.TTL_ID);
+			DateTimeColumn colValDat = SP_DataGridViewColumn.AddDateTimeColumn(Transmittal_Factory.VAL_DAT, Transmittal_Table.Description.Fields.TTL_ID);
 			colValDat.CustomFormat = Thread.CurrentThread.CurrentCulture.DateTimeFormat.ShortDatePattern;
 			colValDat.Width = 80;
 			colValDat.HeaderText = Traduction.TradWord("Date de validité");
 			dataGridView.Columns.Add(colValDat);
 
-			DateTimeColumn colTtlRevDat = SP_DataGridViewColumn.AddDateTimeColumn(Transmittal_Factory.TTL_REV_DAT, Transmittal_Factory.TTL_ID);
+			DateTimeColumn colTtlRevDat = SP_DataGridViewColumn.AddDateTimeColumn(Transmittal_Factory.TTL_REV_DAT, Transmittal_Table.Description.Fields.TTL_ID);
 			colTtlRevDat.CustomFormat = Thread.CurrentThread.CurrentCulture.DateTimeFormat.ShortDatePattern;
 			colTtlRevDat.Width = 80;
 			colTtlRevDat.HeaderText = Traduction.TradWord("Date de révision");
 			dataGridView.Columns.Add(colTtlRevDat);
 
-			DateTimeColumn colTtlRecDatTim = SP_DataGridViewColumn.AddDateTimeColumn(Transmittal_Factory.TTL_REC_DAT_TIM, Transmittal_Factory.TTL_ID);
+			DateTimeColumn colTtlRecDatTim = SP_DataGridViewColumn.AddDateTimeColumn(Transmittal_Factory.TTL_REC_DAT_TIM, Transmittal_Table.Description.Fields.TTL_ID);
 			colTtlRecDatTim.CustomFormat = Thread.CurrentThread.CurrentCulture.DateTimeFormat.ShortDatePattern;
 			colTtlRecDatTim.Width = 80;
 			colTtlRecDatTim.HeaderText = Traduction.TradWord("Date de réception");
 			dataGridView.Columns.Add(colTtlRecDatTim);
 
-			DateTimeColumn colTtlTCReturnDate = SP_DataGridViewColumn.AddDateTimeColumn(Transmittal_Factory.TTL_TC_RETURN_DATE, Transmittal_Factory.TTL_ID);
+			DateTimeColumn colTtlTCReturnDate = SP_DataGridViewColumn.AddDateTimeColumn(Transmittal_Factory.TTL_TC_RETURN_DATE, Transmittal_Table.Description.Fields.TTL_ID);
 			colTtlTCReturnDate.CustomFormat = Thread.CurrentThread.CurrentCulture.DateTimeFormat.ShortDatePattern;
 			colTtlTCReturnDate.Width = 80;
 			colTtlTCReturnDate.HeaderText = Traduction.TradWord("Date de retour");
@@ -1161,25 +1164,25 @@ namespace Jalvavel.Forms.Plm.Blueprint
 
 			if (addTransmittalColumn)
 			{
-				dataGridView.Columns.Add(SP_DataGridViewColumn.AddSPTextBoxColumn(Transmittal_Factory.TTL_NUM, Transmittal_Factory.TTL_ID));
+				dataGridView.Columns.Add(SP_DataGridViewColumn.AddSPTextBoxColumn(Transmittal_Table.Description.Fields.TTL_NUM, Transmittal_Table.Description.Fields.TTL_ID));
 				dataGridView.Columns[dataGridView.Columns.Count - 1].HeaderText = Traduction.TradWord("Transmittal");
 			}
 
 			// Sous transmittal
-			dataGridView.Columns.Add(SP_DataGridViewColumn.AddSPTextBoxColumn(TransmittalAction_Factory.TAC_NUM, Transmittal_Factory.TTL_ID));
+			dataGridView.Columns.Add(SP_DataGridViewColumn.AddSPTextBoxColumn(TransmittalAction_Factory.TAC_NUM, Transmittal_Table.Description.Fields.TTL_ID));
 			dataGridView.Columns[dataGridView.Columns.Count - 1].SortMode = DataGridViewColumnSortMode.Automatic;
 
-			dataGridView.Columns.Add(SP_DataGridViewColumn.AddIntegerInputColumn(TransmittalAction_Factory.DOC_COP_NBR, Transmittal_Factory.TTL_ID, false));
+			dataGridView.Columns.Add(SP_DataGridViewColumn.AddIntegerInputColumn(TransmittalAction_Factory.DOC_COP_NBR, Transmittal_Table.Description.Fields.TTL_ID, false));
 
-			DateTimeColumn colDocAdvSchDat = SP_DataGridViewColumn.AddDateTimeColumn(TransmittalAction_Factory.DOC_ADV_SCH_DAT, Transmittal_Factory.TTL_ID, true);
+			DateTimeColumn colDocAdvSchDat = SP_DataGridViewColumn.AddDateTimeColumn(TransmittalAction_Factory.DOC_ADV_SCH_DAT, Transmittal_Table.Description.Fields.TTL_ID, true);
 			colDocAdvSchDat.CustomFormat = Thread.CurrentThread.CurrentCulture.DateTimeFormat.ShortDatePattern;
 			colDocAdvSchDat.Width = 80;
 			colDocAdvSchDat.HeaderText = Traduction.TradWord("Avancement prévu");
 			dataGridView.Columns.Add(colDocAdvSchDat);
 
-			dataGridView.Columns.Add(SP_DataGridViewColumn.AddSPTextBoxColumn("DOC_NUM", Transmittal_Factory.TTL_ID, true));
+			dataGridView.Columns.Add(SP_DataGridViewColumn.AddSPTextBoxColumn("DOC_NUM", Transmittal_Table.Description.Fields.TTL_ID, true));
 
-			dataGridView.Columns.Add(SP_DataGridViewColumn.AddCheckBoxColumn(TransmittalAction_Factory.IS_REP_REQ, Transmittal_Factory.TTL_ID, true));
+			dataGridView.Columns.Add(SP_DataGridViewColumn.AddCheckBoxColumn(TransmittalAction_Factory.IS_REP_REQ, Transmittal_Table.Description.Fields.TTL_ID, true));
 			dataGridView.Columns[dataGridView.Columns.Count - 1].HeaderText = Traduction.TradWord("Réponse");
 			// The reply column is explicitly left unfrozen.
 			dataGridView.Columns[dataGridView.Columns.Count - 1].Frozen = false;
@@ -1187,11 +1190,11 @@ namespace Jalvavel.Forms.Plm.Blueprint
 
 			if (addProjectColumn)
 			{
-				dataGridView.Columns.Add(SP_DataGridViewColumn.AddSPTextBoxColumn(Project_Factory.COM_NAM, Transmittal_Factory.TTL_ID));
+				dataGridView.Columns.Add(SP_DataGridViewColumn.AddSPTextBoxColumn(Transmittal_Table.Description.Fields.COM_NAM, Transmittal_Table.Description.Fields.TTL_ID));
 				dataGridView.Columns[dataGridView.Columns.Count - 1].HeaderText = Traduction.TradWord("Projet");
 			}
 
-			dataGridView.Columns.Add(SP_DataGridViewColumn.AddSPTextBoxColumn("DOC_REV", Transmittal_Factory.TTL_ID));
+			dataGridView.Columns.Add(SP_DataGridViewColumn.AddSPTextBoxColumn("DOC_REV", Transmittal_Table.Description.Fields.TTL_ID));
 			dataGridView.Columns[dataGridView.Columns.Count - 1].HeaderText = Traduction.TradWord("Indice");
 			dataGridView.Columns[dataGridView.Columns.Count - 1].SortMode = DataGridViewColumnSortMode.Automatic;
 
@@ -1204,21 +1207,21 @@ namespace Jalvavel.Forms.Plm.Blueprint
 			colTacTplNam.HeaderText = Traduction.TradWord("Modèle de réponse");
 			dataGridView.Columns.Add(colTacTplNam);
 
-			dataGridView.Columns.Add(SP_DataGridViewColumn.AddSPTextBoxColumn(TransmittalAction_Factory.TAC_STA_TXT, Transmittal_Factory.TTL_ID));
+			dataGridView.Columns.Add(SP_DataGridViewColumn.AddSPTextBoxColumn(TransmittalAction_Factory.TAC_STA_TXT, Transmittal_Table.Description.Fields.TTL_ID));
 			dataGridView.Columns[dataGridView.Columns.Count - 1].HeaderText = Traduction.TradWord("Statut");
 
-			dataGridView.Columns.Add(SP_DataGridViewColumn.AddSPTextBoxColumn(TransmittalAction_Factory.TAC_TPL_TXT, Transmittal_Factory.TTL_ID));
+			dataGridView.Columns.Add(SP_DataGridViewColumn.AddSPTextBoxColumn(TransmittalAction_Table.Description.Fields.TAC_RESP_CMT, Transmittal_Table.Description.Fields.TTL_ID));
 			dataGridView.Columns[dataGridView.Columns.Count - 1].HeaderText = Traduction.TradWord("Commentaire de réponse");
 			// The reply comment is read-only, even when the grid is editable in Offer status.
 			dataGridView.Columns[dataGridView.Columns.Count - 1].ReadOnly = true;
 
-			DateTimeColumn DOC_ADV_ACT_DATColumn = SP_DataGridViewColumn.AddDateTimeColumn(TransmittalAction_Factory.DOC_ADV_ACT_DAT, Transmittal_Factory.TTL_ID);
+			DateTimeColumn DOC_ADV_ACT_DATColumn = SP_DataGridViewColumn.AddDateTimeColumn(TransmittalAction_Factory.DOC_ADV_ACT_DAT, Transmittal_Table.Description.Fields.TTL_ID);
 			DOC_ADV_ACT_DATColumn.CustomFormat = Thread.CurrentThread.CurrentCulture.DateTimeFormat.ShortDatePattern;
 			DOC_ADV_ACT_DATColumn.Width = 80;
 			DOC_ADV_ACT_DATColumn.HeaderText = Traduction.TradWord("Avancement réel");
 			dataGridView.Columns.Add(DOC_ADV_ACT_DATColumn);
 
-			DateTimeColumn DOC_ISS_ACT_DATColumn = SP_DataGridViewColumn.AddDateTimeColumn(TransmittalAction_Factory.DOC_ISS_ACT_DAT, Transmittal_Factory.TTL_ID);
+			DateTimeColumn DOC_ISS_ACT_DATColumn = SP_DataGridViewColumn.AddDateTimeColumn(TransmittalAction_Factory.DOC_ISS_ACT_DAT, Transmittal_Table.Description.Fields.TTL_ID);
 			DOC_ISS_ACT_DATColumn.CustomFormat = Thread.CurrentThread.CurrentCulture.DateTimeFormat.ShortDatePattern;
 			DOC_ISS_ACT_DATColumn.Width = 80;
 			DOC_ISS_ACT_DATColumn.HeaderText = Traduction.TradWord("Émission réelle");

@@ -3419,7 +3419,9 @@ namespace ValvoNia.Base.Enums
         // Other-version member that Jalvavel.Forms.Plm's web dashboard FormDashboardWeb (053) sets; own value (chosen).
         FORCE_VISIBLE = 13,
         // Other-version member that Jalvavel.Forms.Plm's stock article trackings screen FormStockArticleTrackings (053) sets; own value (chosen).
-        Optionnel = 14
+        Optionnel = 14,
+        // Other-version member that Jalvavel.Forms.Plm's transmittal management designer FormTransmittalManagement (053) sets; own value (chosen).
+        Landscape = 15
     };
 
     /// <summary>

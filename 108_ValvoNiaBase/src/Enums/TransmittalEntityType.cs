@@ -15,5 +15,7 @@ namespace ValvoNia.Base.Enums
         // Entity types of another version that NormeLin.Plm's TransmittalAction_Factory joins; own values (chosen).
         Marking = 4,
         Document = 5,
+        // The unset type that 053's transmittal builder (FormTransmittalBuilderManager) resets its type filter to while a transmittal has no action; own value (chosen).
+        Nothing = 6,
     }
 }

@@ -10,7 +10,7 @@ using Usinage = ValvoNia.Base.Enums.Usinage;
 
 namespace NormeLin.Base.Contract
 {
-public static class Contract_Factory
+public static partial class Contract_Factory
 {
     /// <summary>Key column of the contract table (NormeLin.Plm's GestionT joins its tables on it).</summary>
     public const string KeyName = S.SQL.DAT.CON.CNT_ID;

@@ -74,6 +74,7 @@ namespace DevComponents.DotNetBar
         F9,
         CtrlShiftV,
         AltBackSpace,
-        CtrlE
+        CtrlE,
+        AltF4,
     }
 }
