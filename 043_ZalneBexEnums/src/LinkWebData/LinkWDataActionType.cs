@@ -10,6 +10,10 @@ namespace ZalneBex.Enums.LinkWebData
 		O,
 		/// <summary>Another version's names of U (update) and I (insert), 062's ExportDataService and ImportDataService.</summary>
 		Update = U,
-		Create = I
+		Create = I,
+		/// <summary>Another version's flow directions (PNI to web, PNI to CAD, CAD to web) that 053's web-API flows list gives its direction icon by; chosen values.</summary>
+		pn2Web = 3,
+		pn2Cad = 4,
+		cad2Web = 5
 	}
 }

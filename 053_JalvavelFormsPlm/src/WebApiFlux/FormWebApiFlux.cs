@@ -1004,7 +1004,7 @@ namespace Jalvavel.Forms.Plm.WebApiFlux
             this.ActiveKey2 = false;
             this.LabelKey1 = "Intitulé :";
             this.Name = "FormWebApiFlux";
-            this.SearchPanelVisible = ValvoNia.Base.Enums.PnlRechercheStatus.Cache;
+            this.SearchPanelVisible = ValvoNia.Base.Enums.PnlRechercheStatus.Masque;
             this.Size = new System.Drawing.Size(1257, 776);
             this.Controls.SetChildIndex(this.toolBarDockSiteBottom, 0);
             this.Controls.SetChildIndex(this.toolBarDockSiteTop, 0);

@@ -38,7 +38,7 @@ namespace Jalvavel.Forms.Plm.WebApiFlux
             {
                 // Backend mode: a non-null _context routes every data access and web call through
                 // the backend service instead of the local database.
-                BackendApiCallerStockMgr stockMgrApiCaller = new BackendApiCallerStockMgr((IContext)base.PlmContext, ContributorRole.Client);
+                BackendApiCallerStockMgr stockMgrApiCaller = new BackendApiCallerStockMgr((IContext)base.PlmContext, ContributorRole.User);
                 StockContext stockContext = new StockContext(base.BaseInfoApiCaller, stockMgrApiCaller, base.PlmContext.CpyId, base.PlmContext.UserId);
 
                 // _context must be set before GetUsers runs, because GetUsers and the other data
@@ -538,9 +538,9 @@ namespace Jalvavel.Forms.Plm.WebApiFlux
 
             base.Form.bsViewModel.DataSource = linkWebViewModelCanceled;
 
-            base.AddViewModelDataBinding(base.Form.tbFromBody, "ModelObject", "FromBody");
-            base.AddViewModelDataBinding(base.Form.tbUrlParam, "ModelObject", "UrlData");
-            base.AddViewModelDataBinding(base.Form.tbResponse, "ModelObject", "Response");
+            base.AddViewModelDataBinding(base.Form.tbFromBody, "Text", nameof(LinkWebApiViewModel.Send));
+            base.AddViewModelDataBinding(base.Form.tbUrlParam, "Text", nameof(LinkWebApiViewModel.UrlData));
+            base.AddViewModelDataBinding(base.Form.tbResponse, "Text", nameof(LinkWebApiViewModel.Response));
         }
 
         private void SetDataGridViews()
@@ -557,8 +557,8 @@ namespace Jalvavel.Forms.Plm.WebApiFlux
 
             fluxViewList = TradComboListHelper.GetAll<LinkWDataFluxShow>();
 
-            base.Form.ccbFluxView.DisplayMember = "Text";
-            base.Form.ccbFluxType.DisplayMember = "Text";
+            base.Form.ccbFluxView.DisplayMember = TradComboListItem.TradTextConstant;
+            base.Form.ccbFluxType.DisplayMember = TradComboListItem.TradTextConstant;
 
             base.Form.ccbFluxView.Items.Clear();
 
@@ -567,8 +567,8 @@ namespace Jalvavel.Forms.Plm.WebApiFlux
             // binding so the combos show translated text.
             base.Form.ccbFluxType.DataSource = fluxTypeList;
 
-            base.Form.ccbFluxType.ValueMember = "Key";
-            base.Form.ccbFluxView.ValueMember = "Key";
+            base.Form.ccbFluxType.ValueMember = TradComboListItem.ValueConstant;
+            base.Form.ccbFluxView.ValueMember = TradComboListItem.ValueConstant;
             
             fluxViewList.DoTrad();
 
@@ -650,7 +650,7 @@ namespace Jalvavel.Forms.Plm.WebApiFlux
 
             // NoAuth returns a copy of the input without any HTTP call, so the response is
             // whatever was already there.
-            if (entryPointCallerResultDataDtoIn.AuthMethod == EntryPointCaller.AuthMethod.NoAuth)
+            if (entryPointCallerResultDataDtoIn.AuthMethod == EntryPointCaller.AuthMethod.None)
             {
                 return entryPointCallerResultDataDtoOut;
             }
@@ -689,12 +689,12 @@ namespace Jalvavel.Forms.Plm.WebApiFlux
                                 contentType = global::aps.aicm(187281);
                                 break;
                             }
-                        case EntryPointCaller.MediaType.Xml:
+                        case EntryPointCaller.MediaType.ApplicationXml:
                             {
                                 contentType = global::aps.aicm(187376);
                                 break;
                             }
-                        case EntryPointCaller.MediaType.Text:
+                        case EntryPointCaller.MediaType.ApplicationText:
                             {
                                 contentType = global::aps.aicm(187337);
                                 break;

@@ -84,15 +84,15 @@ namespace Jalvavel.Forms.Plm.WebApiFlux
             listResponseFromBodyMedia.DoTrad();
             listResponseMedia.DoTrad();
 
-            Form.cbAuthMethod.DisplayMember = @"Description";
-            Form.cbCallType.DisplayMember = @"Description";
-            Form.cbFromBodyMediaType.DisplayMember = @"Description";
-            Form.cbResponseMediaType.DisplayMember = @"Description";
+            Form.cbAuthMethod.DisplayMember = TradComboListItem.TradTextConstant;
+            Form.cbCallType.DisplayMember = TradComboListItem.TradTextConstant;
+            Form.cbFromBodyMediaType.DisplayMember = TradComboListItem.TradTextConstant;
+            Form.cbResponseMediaType.DisplayMember = TradComboListItem.TradTextConstant;
 
-            Form.cbAuthMethod.ValueMember = @"Id";
-            Form.cbCallType.ValueMember = @"Id";
-            Form.cbFromBodyMediaType.ValueMember = @"Id";
-            Form.cbResponseMediaType.ValueMember = @"Id";
+            Form.cbAuthMethod.ValueMember = TradComboListItem.ValueConstant;
+            Form.cbCallType.ValueMember = TradComboListItem.ValueConstant;
+            Form.cbFromBodyMediaType.ValueMember = TradComboListItem.ValueConstant;
+            Form.cbResponseMediaType.ValueMember = TradComboListItem.ValueConstant;
 
             // The data source is set last, after display and value members, so the items bind with
             // the right columns.
@@ -165,13 +165,13 @@ namespace Jalvavel.Forms.Plm.WebApiFlux
                     Form.tbAdditionalParam.Text = _options.AdditionalParameter;
                     // The enum's integer value is used directly as the combo index, so this only
                     // holds while the translated list keeps enum order starting at 0.
-                    Form.cbAuthMethod.SelectedIndex = _options.AuthMethodAsInt;
+                    Form.cbAuthMethod.SelectedIndex = (int)_options.AuthMethod;
                     Form.tbUser.Text = _options.UserName;
                     Form.tbPwd.Text = _options.Pwd;
                     Form.chkIgnoreUriInValidation.Checked = _options.IgnoreUriInValidation;
-                    Form.cbResponseMediaType.SelectedIndex = _options.ResponseMediaTypeAsInt;
-                    Form.cbCallType.SelectedIndex = _options.CallTypeAsInt;
-                    Form.cbFromBodyMediaType.SelectedIndex = _options.FromBodyMediaTypeAsInt;
+                    Form.cbResponseMediaType.SelectedIndex = (int)_options.Response.MediaType;
+                    Form.cbCallType.SelectedIndex = (int)_options.CallType;
+                    Form.cbFromBodyMediaType.SelectedIndex = (int)_options.FromBodyParameter.MediaType;
                     Form.tbPcPort.Value = _options.PcPort;
 
                     // Run after all values are set so the enabled state matches the loaded method
@@ -190,13 +190,13 @@ namespace Jalvavel.Forms.Plm.WebApiFlux
                     _options.AdditionalParameter = Form.tbAdditionalParam.Text;
                     // Saves the combo index, not the bound Id, relying on the same
                     // index-equals-enum ordering as when loading.
-                    _options.AuthMethodAsInt = Form.cbAuthMethod.SelectedIndex;
+                    _options.AuthMethod = (AuthMethod)Form.cbAuthMethod.SelectedIndex;
                     _options.UserName = Form.tbUser.Text;
                     _options.Pwd = Form.tbPwd.Text;
                     _options.IgnoreUriInValidation = Form.chkIgnoreUriInValidation.Checked;
-                    _options.ResponseMediaTypeAsInt = Form.cbResponseMediaType.SelectedIndex;
-                    _options.CallTypeAsInt = Form.cbCallType.SelectedIndex;
-                    _options.FromBodyMediaTypeAsInt = Form.cbFromBodyMediaType.SelectedIndex;
+                    _options.Response.MediaType = (MediaType)Form.cbResponseMediaType.SelectedIndex;
+                    _options.CallType = (CallType)Form.cbCallType.SelectedIndex;
+                    _options.FromBodyParameter.MediaType = (MediaType)Form.cbFromBodyMediaType.SelectedIndex;
                     _options.PcPort = Form.tbPcPort.Value;
 
                     #endregion

@@ -74,27 +74,6 @@ namespace Jalvavel.Processes.Base.BackendApi
 
         #region BackendApi
 
-        /// <summary>
-        /// Unlike the Get-based calls, this logs in and builds the HTTP client itself. It returns
-        /// null without calling the backend when LogIn() fails, and the client is disposed once the
-        /// call returns or throws.
-        /// </summary>
-        public IEntryPointCallerResultDataDto ExecWebApiCall(EntryPointCallerResultDataDto callParam)
-        {
-            IEntryPointCallerResultDataDto result = null;
-
-            if (LogIn())
-            {
-                using (var httpClient = GetHttpClient())
-                {
-                    var api = new EntryPointCallerApiClient(httpClient);
-                    result = api.ExecWebApiCall(callParam);
-                }
-            }
-
-            return result;
-        }
-
         #endregion
 
         #region PriceEnquiry

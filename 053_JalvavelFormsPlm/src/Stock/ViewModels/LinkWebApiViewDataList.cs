@@ -10,7 +10,6 @@ using ZalneBex.Base;
 using ZalneBex.Enums.LinkWebData;
 using Jalvavel.Processes.Api.Model.ViewModels;
 
-using aps = Jalvavel.Processes.Api.Model.ViewModels;
 using sa  = System.Collections.Generic;
 using st  = System;
 
@@ -135,86 +134,86 @@ namespace Jalvavel.Forms.Plm.Stock.ViewModels
 
         public int LnkId
         {
-            set { SetPropertyValue(() => new aps.PropertySetter<ILinkWebDataDto>(this, global::Jalvavel.Pni.LocalizableProperties.LnkId), value, nameof(LnkId), true); }
+            set { SetPropertyValue(() => new PropertySetter<ILinkWebDataDto>(this, nameof(ILinkWebDataDto.LnkId)), value, nameof(LnkId), true); }
             get { return m_linkWebDataDto.LnkId; }
         }
 
         public LinkWDataAction Action
         {
-            set { SetPropertyValue(() => new aps.PropertySetter<ILinkWebDataDto>(this, global::Jalvavel.Pni.LocalizableProperties.Action), value, nameof(Action), true); }
+            set { SetPropertyValue(() => new PropertySetter<ILinkWebDataDto>(this, nameof(ILinkWebDataDto.Action)), value, nameof(Action), true); }
             get { return m_linkWebDataDto.Action; }
         }
 
         public int ActionId
         {
-            set { SetPropertyValue(() => new aps.PropertySetter<ILinkWebDataDto>(this, global::Jalvavel.Pni.LocalizableProperties.ActionId), value, nameof(ActionId), true); }
+            set { SetPropertyValue(() => new PropertySetter<ILinkWebDataDto>(this, nameof(ILinkWebDataDto.ActionId)), value, nameof(ActionId), true); }
             get { return m_linkWebDataDto.ActionId; }
         }
 
         public LinkWDataActionType Type
         {
-            // This setter passes the Direction key while the property is named Type; the getter
+            // This setter names the DTO's Type (another version's Direction key); the getter
             // reads Type from the DTO.
-            set { SetPropertyValue(() => new aps.PropertySetter<ILinkWebDataDto>(this, global::Jalvavel.Pni.LocalizableProperties.Direction), value, nameof(Type), true); }
+            set { SetPropertyValue(() => new PropertySetter<ILinkWebDataDto>(this, nameof(ILinkWebDataDto.Type)), value, nameof(Type), true); }
             get { return m_linkWebDataDto.Type; }
         }
 
         public short Status
         {
-            set { SetPropertyValue(() => new aps.PropertySetter<ILinkWebDataDto>(this, global::Jalvavel.Pni.LocalizableProperties.Status), value, nameof(Status), true); }
+            set { SetPropertyValue(() => new PropertySetter<ILinkWebDataDto>(this, nameof(ILinkWebDataDto.Status)), value, nameof(Status), true); }
             get { return m_linkWebDataDto.Status; }
         }
 
         public int? UsrId
         {
-            set { SetPropertyValue(() => new aps.PropertySetter<ILinkWebDataDto>(this, global::Jalvavel.Pni.LocalizableProperties.UsrId), value, nameof(UsrId), true); }
+            set { SetPropertyValue(() => new PropertySetter<ILinkWebDataDto>(this, nameof(ILinkWebDataDto.UsrId)), value, nameof(UsrId), true); }
             get { return m_linkWebDataDto.UsrId; }
         }
         public DateTime ActionDate
         {
-            set { SetPropertyValue(() => new aps.PropertySetter<ILinkWebDataDto>(this, global::Jalvavel.Pni.LocalizableProperties.ActionDate), value, nameof(ActionDate), true); }
+            set { SetPropertyValue(() => new PropertySetter<ILinkWebDataDto>(this, nameof(ILinkWebDataDto.ActionDate)), value, nameof(ActionDate), true); }
             get { return m_linkWebDataDto.ActionDate; }
         }
 
         public string Send
         {
-            set { SetPropertyValue(() => new aps.PropertySetter<ILinkWebDataDto>(this, global::Jalvavel.Pni.LocalizableProperties.Send), value, nameof(Send), true); }
+            set { SetPropertyValue(() => new PropertySetter<ILinkWebDataDto>(this, nameof(ILinkWebDataDto.Send)), value, nameof(Send), true); }
             get { return m_linkWebDataDto.Send; }
         }
 
         public string Response
         {
-            set { SetPropertyValue(() => new aps.PropertySetter<ILinkWebDataDto>(this, global::Jalvavel.Pni.LocalizableProperties.Response), value, nameof(Response), true); }
+            set { SetPropertyValue(() => new PropertySetter<ILinkWebDataDto>(this, nameof(ILinkWebDataDto.Response)), value, nameof(Response), true); }
             get { return m_linkWebDataDto.Response; }
         }
 
         public int? UsrIdSend
         {
-            set { SetPropertyValue(() => new aps.PropertySetter<ILinkWebDataDto>(this, global::Jalvavel.Pni.LocalizableProperties.UsrIdSend), value, nameof(UsrIdSend), true); }
+            set { SetPropertyValue(() => new PropertySetter<ILinkWebDataDto>(this, nameof(ILinkWebDataDto.UsrIdSend)), value, nameof(UsrIdSend), true); }
             get { return m_linkWebDataDto.UsrIdSend; }
         }
 
         public DateTime? DateSend
         {
-            set { SetPropertyValue(() => new aps.PropertySetter<ILinkWebDataDto>(this, global::Jalvavel.Pni.LocalizableProperties.DateSend), value, nameof(DateSend), true); }
+            set { SetPropertyValue(() => new PropertySetter<ILinkWebDataDto>(this, nameof(ILinkWebDataDto.DateSend)), value, nameof(DateSend), true); }
             get { return m_linkWebDataDto.DateSend; }
         }
 
         public int ResponseStatus
         {
-            set { SetPropertyValue(() => new aps.PropertySetter<ILinkWebDataDto>(this, global::Jalvavel.Pni.LocalizableProperties.ResponseStatus), value, nameof(ResponseStatus), true); }
+            set { SetPropertyValue(() => new PropertySetter<ILinkWebDataDto>(this, nameof(ILinkWebDataDto.ResponseStatus)), value, nameof(ResponseStatus), true); }
             get { return m_linkWebDataDto.ResponseStatus; }
         }
 
         public string UrlData
         {
-            set { SetPropertyValue(() => new aps.PropertySetter<ILinkWebDataDto>(this, global::Jalvavel.Pni.LocalizableProperties.UrlData), value, nameof(UrlData), true); }
+            set { SetPropertyValue(() => new PropertySetter<ILinkWebDataDto>(this, nameof(ILinkWebDataDto.UrlData)), value, nameof(UrlData), true); }
             get { return m_linkWebDataDto.UrlData; }
         }
 
         public bool ReadOnly
         {
-            set { SetPropertyValue(() => new aps.PropertySetter<ILinkWebDataDto>(this, global::Jalvavel.Pni.LocalizableProperties.Readonly), value, nameof(ReadOnly), true); }
+            set { SetPropertyValue(() => new PropertySetter<ILinkWebDataDto>(this, nameof(ILinkWebDataDto.ReadOnly)), value, nameof(ReadOnly), true); }
             get { return m_linkWebDataDto.ReadOnly; }
         }
 
@@ -339,7 +338,7 @@ namespace Jalvavel.Forms.Plm.Stock.ViewModels
         {
             if (linkWebDataDto == null) {
                 // A null DTO is rejected because every property reads it without a check.
-                throw new ArgumentNullException(global::Jalvavel.Pni.LocalizableProperties.LinkWebDataDto);
+                throw new ArgumentNullException(nameof(linkWebDataDto));
             }
 
             m_linkWebDataDto = linkWebDataDto;
