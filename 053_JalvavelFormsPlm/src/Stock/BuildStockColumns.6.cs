@@ -71,7 +71,7 @@ namespace Jalvavel.Forms.Plm.Stock
             if (!withDeliveryColumns)
             {
                 // Images
-                var ds = SP_DataGridViewColumn.AddImageColumn(SP_DataGridViewImageKeys.OrderDetailsStatus, SP_ImageColumnType.OrderDetailsStatus, true);
+                var ds = SP_DataGridViewColumn.AddImageColumn(SP_DataGridViewImageKeys.OrderDetailsStatus, SP_ImageColumnType.Status, true);
 
                 // Ajouter la colonne
                 dgv.Columns.Add(ds);
@@ -262,7 +262,7 @@ namespace Jalvavel.Forms.Plm.Stock
             // left blank.
             dgchbCOREQTYc.VideSiZero = false;
             dgchbCOREQTYc.Unite = displayUnit;
-            dgchbCOREQTYc.Type = MeasurementType.Quantity;
+            dgchbCOREQTYc.Type = MeasurementType.Unitaire;
             dgchbCOREQTYc.AffichageUnite = true;
             // The remaining quantity is read-only in every mode.
             dgchbCOREQTYc.ReadOnly = true;
@@ -283,7 +283,7 @@ namespace Jalvavel.Forms.Plm.Stock
                 dgchbCODEQTYc.HeaderText = Traduction.TradWord(nameof(MO_LigneCommande.ReportedQty));
                 dgchbCODEQTYc.VideSiZero = true;
                 dgchbCODEQTYc.Unite = displayUnit;
-                dgchbCODEQTYc.Type = MeasurementType.Quantity;
+                dgchbCODEQTYc.Type = MeasurementType.Unitaire;
                 dgchbCODEQTYc.AffichageUnite = true;
                 dgchbCODEQTYc.ReadOnly = false;
                 dgchbCODEQTYc.Name = "dgchbCODEQTYc";
@@ -301,7 +301,7 @@ namespace Jalvavel.Forms.Plm.Stock
             dgchbDQTYc.HeaderText = Traduction.TradWord(nameof(MO_LigneCommande.QuantityToDeliver));
             dgchbDQTYc.VideSiZero = false;
             dgchbDQTYc.Unite = displayUnit;
-            dgchbDQTYc.Type = MeasurementType.Quantity;
+            dgchbDQTYc.Type = MeasurementType.Unitaire;
             dgchbDQTYc.AffichageUnite = true;
             // Quantity to deliver (DQTYc) is read-only and shows zero explicitly. It uses the same
             // translated header as the DQTY column further down.
@@ -324,7 +324,7 @@ namespace Jalvavel.Forms.Plm.Stock
                 dgchbCODISQTY.HeaderText = Traduction.TradWord("QuantiteADispatcher");
                 dgchbCODISQTY.VideSiZero = true;
                 dgchbCODISQTY.Unite = displayUnit;
-                dgchbCODISQTY.Type = MeasurementType.Quantity;
+                dgchbCODISQTY.Type = MeasurementType.Unitaire;
                 dgchbCODISQTY.AffichageUnite = true;
                 dgchbCODISQTY.ReadOnly = false;
                 dgchbCODISQTY.Name = "dgchbCODISQTY";

@@ -3,6 +3,7 @@ using System.Linq;
 using Jalvavel.Forms.Data;
 using Jalvavel.Forms.Plm.Stock.Contexts;
 using ValvoNia.Base;
+using ValvoNia.Base.Extensions;
 using ElnoRa;
 using System.Windows.Forms;
 using ValvoNia.Base.Collections;
@@ -54,7 +55,7 @@ namespace Jalvavel.Forms.Plm.Stock
             BuildGenericColumns();
 
             // NONE until a request opened from this form reports a change when it closes.
-            OpenFormLastAction = FormStandardAction.NONE;
+            OpenFormLastAction = FormStandardAction.Undefined;
         }
 
         #endregion Constructor
@@ -115,7 +116,7 @@ namespace Jalvavel.Forms.Plm.Stock
             // without a change keeps the current rows.
             if (managedForm is FormStockPurchaseRequestManager formStockPurchaseRequestManager)
             {
-                if (formStockPurchaseRequestManager.LastAction != FormStandardAction.NONE)
+                if (formStockPurchaseRequestManager.LastAction != FormStandardAction.Undefined)
                 {
                     OpenFormLastAction = formStockPurchaseRequestManager.LastAction;
 
@@ -123,7 +124,7 @@ namespace Jalvavel.Forms.Plm.Stock
                 }
                 else
                 {
-                    if (formStockPurchaseRequestManager.OpenFormLastAction != FormStandardAction.NONE)
+                    if (formStockPurchaseRequestManager.OpenFormLastAction != FormStandardAction.Undefined)
                     {
                         OpenFormLastAction = formStockPurchaseRequestManager.OpenFormLastAction;
                         LoadData();
@@ -211,7 +212,7 @@ namespace Jalvavel.Forms.Plm.Stock
 
             // The load events may be raised off the UI thread, so control state is changed through
             // InvokeMethod.
-            InvokeExtensions.InvokeMethod((ManagedForm)Form, () =>
+            InvokeExtensions.InvokeMethod(Form, () =>
             {
                 RibbonToolPanel.TabEnabled = bEnable;
 
@@ -294,7 +295,7 @@ namespace Jalvavel.Forms.Plm.Stock
                 // fetched again in Minimal expand mode, so the editor works on server data and not
                 // on the row's view model.
                 purchaseRequest = _stockArticleContext.StockMgrApiCaller.GetPurchaseRequest((Form.bsPurchaseRequestDetails.Current as PurchaseRequestDetailViewModel).PurchaseRequestId,
-                                                                                             PurchaseRequestExpandMode.Minimal);
+                                                                                             PurchaseRequestExpandMode.None);
 
                 stockPurchaseRequestContext.PurchaseRequest = purchaseRequest;
 

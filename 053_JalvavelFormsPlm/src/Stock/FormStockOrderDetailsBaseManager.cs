@@ -73,7 +73,7 @@ namespace Jalvavel.Forms.Plm.Stock
             SetFirstControl(Form.dgvDetails);
             SetCle1(stockOrderContext.Order.Number);
 
-            OpenFormLastAction = FormStandardAction.None;
+            OpenFormLastAction = FormStandardAction.Undefined;
 
             SetEmployeeStockControl();
         }
@@ -267,7 +267,7 @@ namespace Jalvavel.Forms.Plm.Stock
         /// <param name="e"></param>
         private void OnStbcEmployeeEntitiesListRequired(object sender, ElnoRa.SelectTextBox.EntitiesListRequiredEventArgs e)
         {
-            List<IEmployeeDto> employees = _stockOrderContext.StockMgrApiCaller.GetEmployeesList(CpyId, null, null, EmployeeFilter.Active);
+            List<IEmployeeDto> employees = _stockOrderContext.StockMgrApiCaller.GetEmployeesList(CpyId, null, null, EmployeeFilter.Present);
             e.Entities = EmployeeViewModelList.ToViewModelObjectList(employees, false);
         }
 
@@ -453,7 +453,7 @@ namespace Jalvavel.Forms.Plm.Stock
 
             // Only an import that actually did something triggers a reload and the totals refresh
             // in OnLoadDataAutoCompleted.
-            if (managedForm is FormStockPurchaseRequestImportManager formPurchaseRequestImportManager && formPurchaseRequestImportManager.LastAction != FormStandardAction.None)
+            if (managedForm is FormStockPurchaseRequestImportManager formPurchaseRequestImportManager && formPurchaseRequestImportManager.LastAction != FormStandardAction.Undefined)
             {
                 LoadDetails();
                 // Set after LoadDetails so the totals are recomputed when that load completes.
@@ -558,10 +558,10 @@ namespace Jalvavel.Forms.Plm.Stock
             // with its details.
             if (!_isCancel || _orderDetailViewModelList == null || _orderDetailViewModelList.InitialItemCount > 0)
             {
-                var detailExpand = OrderDetailExpandMode.UNITE_Order_StockArticle_IndicatorList_UOM_UOM_UOM_UOM;
-                StockArticleExpandMode stockArticleExpandMode = Param.UniteDefaut ? StockArticleExpandMode.None : StockArticleExpandMode.StockArticleType;
+                var detailExpand = OrderDetailExpandMode.Product | OrderDetailExpandMode.OrderDetailProjects | OrderDetailExpandMode.Project;
+                StockArticleExpandMode stockArticleExpandMode = Param.UniteDefaut ? StockArticleExpandMode.None : StockArticleExpandMode.EqualityProfile;
 
-                IOrderDto orderDto = _backendApiCaller.GetOrder(_orderId, OrderExpandMode.IndicatorList_UOM_UOM_UOM_UOM, detailExpand, stockArticleExpandMode: stockArticleExpandMode);
+                IOrderDto orderDto = _backendApiCaller.GetOrder(_orderId, OrderExpandMode.Details, detailExpand, stockArticleExpandMode: stockArticleExpandMode);
                 orderDetails = orderDto?.Details?.OfType<IOrderDetailDto>();
             }
 

@@ -62,19 +62,19 @@ namespace Jalvavel.Forms.Plm.Stock
 
         private void Form_MaterialEntitiesListRequired(object sender, EntitiesListRequiredEventArgs e)
         {
-            var temp = _stockPurchaseRequestContext.BaseInfoApiCaller.GetMaterialsList(Model.Enums.Base.MaterialExpandMode.ExpandMode1, -1);
+            var temp = _stockPurchaseRequestContext.BaseInfoApiCaller.GetMaterialsList(ZalneBex.Enums.Base.MaterialExpandMode.None, -1);
             e.Entities = MaterialViewModelList.ToViewModelObjectList(temp, false);
         }
 
         private void Form_TreatmentEntitiesListRequired(object sender, EntitiesListRequiredEventArgs e)
         {
-            var temp = _stockPurchaseRequestContext.BaseInfoApiCaller.GetTreatmentsList(Model.Enums.Base.TreatmentExpandMode.ExpandMode1, -1);
+            var temp = _stockPurchaseRequestContext.BaseInfoApiCaller.GetTreatmentsList(ZalneBex.Enums.Base.TreatmentExpandMode.None, -1);
             e.Entities = TreatmentViewModelList.ToViewModelObjectList(temp, false);
         }
 
         private void Form_ProductEntitiesListRequired(object sender, EntitiesListRequiredEventArgs e)
         {
-            var temp = _stockPurchaseRequestContext.BaseInfoApiCaller.GetProductList(Model.Enums.Base.ProductExpandMode.ExpandMode1);
+            var temp = _stockPurchaseRequestContext.BaseInfoApiCaller.GetProductList(ZalneBex.Enums.Base.ProductExpandMode.None);
             e.Entities = ProductViewModelList.ToViewModelObjectList(temp, false);
         }
 
@@ -325,7 +325,7 @@ namespace Jalvavel.Forms.Plm.Stock
 
             _current = value;
 
-            Model.Stock.IStockArticleDto stockArticle = _current?.ModelObject?.StockArticle;
+            ZalneBex.Stock.IStockArticleDto stockArticle = _current?.ModelObject?.StockArticle;
             int? productId = stockArticle?.ProductId;
 
             // A product id above zero means the stored article is a product; null or zero falls
@@ -344,7 +344,7 @@ namespace Jalvavel.Forms.Plm.Stock
         {
             if (_current?.HasProductionChange == true)
             {
-                bool delete = (_current.ProductionChange == Model.Enums.Stock.PurchaseRequestDetailProductionChange.ProductionChangeDeleteLine);
+                bool delete = (_current.ProductionChange == ZalneBex.Enums.Stock.PurchaseRequestDetailProductionChange.Deleted);
                 // A line whose change is a deletion may go down to zero quantity; every other
                 // line, including lines without a production change, keeps a minimum of one.
                 SetMinQuantity(delete ? 0 : 1);

@@ -112,9 +112,9 @@ namespace Jalvavel.Forms.Plm.Stock
       // lines. The grid is then rebuilt from an empty item set instead of fetching again.
       if (!_forceNoFilter || _bradavan is null || _bradavan.InitialItemCount > 0)
        {
-        var res = _stockPurchaseRequestContext.StockMgrApiCaller.GetPurchaseRequest(id: _purchaseRequestId, purchaseRequestExpandMode: PurchaseRequestExpandMode.SelfAndDetails,
-         purchaseRequestDetailExpandMode: PurchaseRequestDetailExpandMode.Resource | PurchaseRequestDetailExpandMode.Documents, importStatus: ImportStatus.All,
-         unitExpandMode: (Param.UniteDefaut ? StockArticleExpandMode.None : StockArticleExpandMode.UnitDefaut));
+        var res = _stockPurchaseRequestContext.StockMgrApiCaller.GetPurchaseRequest(purId: _purchaseRequestId, expandMode: PurchaseRequestExpandMode.Details,
+         purchaseRequestDetailExpandMode: PurchaseRequestDetailExpandMode.StockArticle | PurchaseRequestDetailExpandMode.PriceEnquiryDetail, purchaseRequestDetailImportStatus: ImportStatus.All,
+         stockArticleExpandMode: (Param.UniteDefaut ? StockArticleExpandMode.None : StockArticleExpandMode.EqualityProfile));
         items = res?.Details?.OfType<IPurchaseRequestDetailDto>().ToArray();
        }
       return PurchaseRequestDetailViewModelList.ToViewModelObjectList(_purchaseRequestId, items, Form.dgvDetails.Function, _stockPurchaseRequestContext.DisplayUnit);
@@ -187,9 +187,9 @@ namespace Jalvavel.Forms.Plm.Stock
      {
       // Requests pending issue or acceptance get read-only columns. The nesting rule below then
       // leaves row adding as the column builder set it.
-      bool bStateDemandPurchase = _stockPurchaseRequestContext.PurchaseRequest.Status == PurchaseRequestStatusValue.PendingIssue || _stockPurchaseRequestContext.PurchaseRequest.Status == PurchaseRequestStatusValue.PendingAcceptance;
-      Jalvavel.Forms.Data.BuildStockColumns.PurchaseRequestDetails(Form.dgvDetails, showIconInExpandEnableCol: true, isProductManagementEnabled: _stockPurchaseRequestContext.IsProductManagementEnabled, disableEdition: bStateDemandPurchase
-       , displayUnit: _stockPurchaseRequestContext.DisplayUnit, editableUnit: true);
+      bool bStateDemandPurchase = _stockPurchaseRequestContext.PurchaseRequest.Status == PurchaseRequestStatusValue.Validated || _stockPurchaseRequestContext.PurchaseRequest.Status == PurchaseRequestStatusValue.Cleared;
+      BuildStockColumns.PurchaseRequestDetails(Form.dgvDetails, withImportedColumn: false, isProductManagementEnabled: _stockPurchaseRequestContext.IsProductManagementEnabled, readOnly: bStateDemandPurchase
+       , displayUnit: _stockPurchaseRequestContext.DisplayUnit);
 
       if (_stockPurchaseRequestContext.CurrentFunction is not null)
        Form.dgvDetails.Function = _stockPurchaseRequestContext.CurrentFunction;
@@ -241,7 +241,7 @@ namespace Jalvavel.Forms.Plm.Stock
        }
       // Marking the last action as Cancel here leads the base save to treat the form as back in
       // its unedited state.
-      LastAction = FormStandardAction.Cancel;
+      LastAction = FormStandardAction.Undefined;
       return base.DoSave();
      }
 
@@ -282,7 +282,7 @@ namespace Jalvavel.Forms.Plm.Stock
       else t = _stockPurchaseRequestContext.StockMgrApiCaller.GetPurchaseRequestByNumber(CpyId, Form.ecCle1.Text.ToString());
 
       if (t is not null)
-       return PurchaseRequestViewModelList.ToViewModelObjectList(new System.Collections.Generic.List<IPurchaseRequestDto>() { t }, showOrderCount: false);
+       return PurchaseRequestViewModelList.ToViewModelObjectList(new System.Collections.Generic.List<IPurchaseRequestDto>() { t });
       return new PurchaseRequestViewModelList(false);
      }
     #endregion Protected

@@ -28,6 +28,9 @@ using ValvoNia.Base.Extensions;
 using ZalneBex.Base;
 using Jalvavel.Processes.Api.Model;
 using Jalvavel.Processes.Base;
+using Constants = Jalvavel.Processes.Constants;
+using Traduction = ValvoNia.Base.Traduction;
+using Variables = ValvoNia.Base.Variables;
 #pragma warning disable 0162
 
 namespace Jalvavel.Forms.Plm.Stock
@@ -71,7 +74,7 @@ namespace Jalvavel.Forms.Plm.Stock
 
             _DataGridViewColonnesInitialisation();
 
-            this.OpenFormLastAction = FormStandardAction.None;
+            this.OpenFormLastAction = FormStandardAction.Undefined;
         }
 
         internal FormStockPurchaseRequestManager(IViewModelObjectBase currentFilterObject,
@@ -84,7 +87,7 @@ namespace Jalvavel.Forms.Plm.Stock
             // Only active employees are offered for assigning a status.
             var bradavanEmployee =
                 EmployeeViewModelList.ToViewModelObjectList(
-                    _stockMgrApiCaller.GetEmployeesList(CpyId, null, null, EmployeeFilter.ActiveEmployee));
+                    _stockMgrApiCaller.GetEmployeesList(CpyId, null, null, EmployeeFilter.Present));
 
             Form.grpPurchaseRequestStatus.SetEmployees(bradavanEmployee);
             Form.grpPurchaseRequestStatus.ErrorProvider = Form.errorProviderForm;
@@ -151,14 +154,14 @@ namespace Jalvavel.Forms.Plm.Stock
 
         private void _ECProjectEntitiesListRequired(object sender, EntitiesListRequiredEventArgs e)
         {
-            var bradavanProjects = _stockMgrApiCaller.GetProjectsList(CpyId, ProjectStatusFilter.notClosedAndNonCanceled);
+            var bradavanProjects = _stockMgrApiCaller.GetProjectsList(CpyId, ProjectStatusFilter.AnyActive);
 
             e.Entities = ProjectViewModelList.ToViewModelObjectList(bradavanProjects).Cast<IViewModelObjectBase>();
         }
 
         private void _ECContractEntitiesListRequired(object sender, EntitiesListRequiredEventArgs e)
         {
-            var bradavanContract = _stockMgrApiCaller.GetContractsList(CpyId, ContractExpandMode.NotClosed);
+            var bradavanContract = _stockMgrApiCaller.GetContractsList(CpyId, ContractExpandMode.None);
 
             e.Entities = ContractViewModelList.ToViewModelObjectList(bradavanContract).Cast<IViewModelObjectBase>();
         }
@@ -294,7 +297,7 @@ namespace Jalvavel.Forms.Plm.Stock
 
             // On récupère la DA selon l'Id du Lien.
             var prDto = (PurchaseRequestDto)_stockMgrApiCaller.GetPurchaseRequest(id,
-                PurchaseRequestExpandMode.All, PurchaseRequestDetailExpandMode.Nothing, ImportStatus.Nothing,
+                PurchaseRequestExpandMode.All, PurchaseRequestDetailExpandMode.None, ImportStatus.All,
                 StockArticleExpandMode.Nothing, ProductExpandMode.Nothing);
 
             _CloneReferential(prDto);
@@ -311,9 +314,9 @@ namespace Jalvavel.Forms.Plm.Stock
             // A Sent request is locked: fields read-only, delete disabled and status group
             // read-only. The same three steps appear in AfterSave and AfterCancel and must stay
             // consistent.
-            SetReadOnly(_prStatus.Status == PurchaseRequestStatusValue.Sent);
+            SetReadOnly(_prStatus.Status == PurchaseRequestStatusValue.Cleared);
 
-            DisableBtnDelete = _prStatus.Status == PurchaseRequestStatusValue.Sent;
+            DisableBtnDelete = _prStatus.Status == PurchaseRequestStatusValue.Cleared;
 
             // On rempli la liste des statuts
             var StatusWrapper = Jalvavel.Forms.Plm.Stock.TradCombos.PurchaseRequestStatusCollection.GetForPurchaseRequest(_pr.Status);
@@ -323,7 +326,7 @@ namespace Jalvavel.Forms.Plm.Stock
 
             Form.grpPurchaseRequestStatus.CreationMode = false;
 
-            Form.grpPurchaseRequestStatus.ReadOnly = _prStatus.Status == PurchaseRequestStatusValue.Sent;
+            Form.grpPurchaseRequestStatus.ReadOnly = _prStatus.Status == PurchaseRequestStatusValue.Cleared;
 
             _SetControlEnabled();
         }
@@ -377,7 +380,7 @@ namespace Jalvavel.Forms.Plm.Stock
                 // pattern, since the key field then holds the placeholder rather than a number.
                 if (_stockPurchaseRequestContext == null || !_stockPurchaseRequestContext.HasStockPurchaseRequestAutoNumPattern)
                 {
-                    entitie = _stockMgrApiCaller.GetPurchaseRequestByNumber(CpyId, Form.ecCle1.Text, PurchaseRequestExpandMode.Nothing, PurchaseRequestDetailExpandMode.Nothing, ImportStatus.Nothing, StockArticleExpandMode.Nothing,
+                    entitie = _stockMgrApiCaller.GetPurchaseRequestByNumber(CpyId, Form.ecCle1.Text, PurchaseRequestExpandMode.None, PurchaseRequestDetailExpandMode.None, ImportStatus.All, StockArticleExpandMode.Nothing,
                         ProductExpandMode.Nothing);
                 }
             }
@@ -426,17 +429,17 @@ namespace Jalvavel.Forms.Plm.Stock
 
             _pr.CompanyId = CpyId;
 
-            _pr.Status = PurchaseRequestStatusValue.Beginning;
+            _pr.Status = PurchaseRequestStatusValue.Pending;
 
             _prStatus = new PurchaseRequestStatusViewModel();
 
-            _prStatus.Status = PurchaseRequestStatusValue.Beginning;
+            _prStatus.Status = PurchaseRequestStatusValue.Pending;
 
             _prStatus.StatusDateTime = System.DateTime.Now.RemoveMs();
 
             _prStatus.IsStatusChanged = true;
 
-            var purchaseRequestStatusCollection = Jalvavel.Forms.Plm.Stock.TradCombos.PurchaseRequestStatusCollection.GetForPurchaseRequest(PurchaseRequestStatusValue.Beginning);
+            var purchaseRequestStatusCollection = Jalvavel.Forms.Plm.Stock.TradCombos.PurchaseRequestStatusCollection.GetForPurchaseRequest(PurchaseRequestStatusValue.Pending);
 
             Form.grpPurchaseRequestStatus.SetStatusCollection(purchaseRequestStatusCollection);
 
@@ -553,9 +556,9 @@ namespace Jalvavel.Forms.Plm.Stock
 
                 _prStatus.CreationUserName = null;
 
-                SetReadOnly(_prStatus.Status == PurchaseRequestStatusValue.Sent);
+                SetReadOnly(_prStatus.Status == PurchaseRequestStatusValue.Cleared);
 
-                DisableBtnDelete = _prStatus.Status == PurchaseRequestStatusValue.Sent;
+                DisableBtnDelete = _prStatus.Status == PurchaseRequestStatusValue.Cleared;
 
                 var purchaseRequestStatusCollection = Jalvavel.Forms.Plm.Stock.TradCombos.PurchaseRequestStatusCollection.GetForPurchaseRequest(_pr.Status);
 
@@ -565,7 +568,7 @@ namespace Jalvavel.Forms.Plm.Stock
 
                 Form.grpPurchaseRequestStatus.CreationMode = false;
 
-                Form.grpPurchaseRequestStatus.ReadOnly = _prStatus.Status == PurchaseRequestStatusValue.Sent;
+                Form.grpPurchaseRequestStatus.ReadOnly = _prStatus.Status == PurchaseRequestStatusValue.Cleared;
 
                 _prStatus.ClearPropertyCache();
 
@@ -585,11 +588,11 @@ namespace Jalvavel.Forms.Plm.Stock
 
             Form.grpPurchaseRequestStatus.CreationMode = false;
 
-            Form.grpPurchaseRequestStatus.ReadOnly = _prStatus.Status == PurchaseRequestStatusValue.Sent;
+            Form.grpPurchaseRequestStatus.ReadOnly = _prStatus.Status == PurchaseRequestStatusValue.Cleared;
 
-            SetReadOnly(_prStatus.Status == PurchaseRequestStatusValue.Sent);
+            SetReadOnly(_prStatus.Status == PurchaseRequestStatusValue.Cleared);
 
-            DisableBtnDelete = _prStatus.Status == PurchaseRequestStatusValue.Sent;
+            DisableBtnDelete = _prStatus.Status == PurchaseRequestStatusValue.Cleared;
 
             base.AfterCancel();
         }
@@ -686,9 +689,9 @@ namespace Jalvavel.Forms.Plm.Stock
             AddViewModelDataBinding(Form.stbcContract, nameof(PurchaseRequestViewModel.Project), nameof(PurchaseRequestViewModel.Contract));
             AddViewModelDataBinding(Form.stbcProject, nameof(PurchaseRequestViewModel.Project), nameof(ProjectViewModel.Name));
             AddViewModelDataBinding( Form.tbxNesting, nameof(PurchaseRequestViewModel.Number), nameof(PurchaseRequestViewModel.NestingNumber));
-            AddViewModelDataBinding(Form.commentControl1, nameof(PurchaseRequestViewModel.CreationDateTime), nameof(PurchaseRequestViewModel.CreationDateTime));
-            AddViewModelDataBinding(Form.commentControl1, nameof(PurchaseRequestViewModel.Comment), nameof(PurchaseRequestViewModel.Comment));
-            AddViewModelDataBinding(Form.commentControl1, nameof(_prStatus.Comment), nameof(_prStatus.Comment));
+            AddViewModelDataBinding(Form.commentControl1, nameof(PurchaseRequestViewModel.Comment1), nameof(PurchaseRequestViewModel.Comment1));
+            AddViewModelDataBinding(Form.commentControl1, nameof(PurchaseRequestViewModel.Comment2), nameof(PurchaseRequestViewModel.Comment2));
+            AddViewModelDataBinding(Form.commentControl1, nameof(PurchaseRequestViewModel.Comment3), nameof(PurchaseRequestViewModel.Comment3));
             Form.grpPurchaseRequestStatus.bsViewModel.DataSource = _prStatus;
             Form.grpPurchaseRequestStatus.SetStatusDatabinding(nameof(_prStatus.Status));
             Form.grpPurchaseRequestStatus.SetEmployeeDatabinding(nameof(_prStatus.Employee));
@@ -731,7 +734,7 @@ namespace Jalvavel.Forms.Plm.Stock
             // Si le formulaire ouvert est celui des détails de la DA
             if (managedForm is FormStockPurchaseRequestDetailsManager prDetailsForm)
             {
-                if (prDetailsForm.LastAction != FormStandardAction.None)
+                if (prDetailsForm.LastAction != FormStandardAction.Undefined)
                 {
                     OpenFormLastAction = prDetailsForm.LastAction;
 
@@ -747,7 +750,7 @@ namespace Jalvavel.Forms.Plm.Stock
 
                     // Saving the lines can change the request on the backend, so it is reloaded
                     // when it is still in the Saved status.
-                    if (prDetailsForm.LastAction == FormStandardAction.Save && _pr.Status == PurchaseRequestStatusValue.Saved)
+                    if (prDetailsForm.LastAction == FormStandardAction.Update && _pr.Status == PurchaseRequestStatusValue.Pending)
                     {
                         _OpenRef(_pr.Id);
                     }

@@ -94,7 +94,7 @@ namespace Jalvavel.Forms.Plm.Stock
 
 		public FormStockPurchaseRequestsManager() : base()
 		{
-			this.Form.btnTest.Visible = Jalvavel.Forms.Plm.Analysis.AnalysisHelper.IsOnDevMachine();
+			this.Form.btnTest.Visible = Variables.RootParameters.IsOnDev;
 			this.Form.pnlMain.Dock = DockStyle.Fill;
 
 			this.Form.tsFilter.Visible = false;
@@ -119,7 +119,7 @@ namespace Jalvavel.Forms.Plm.Stock
 			if (Param.DrawingStatus == true)
 			{
 				// Project Control Status
-				this.Form.projectMgrStateFilterSelector.Mode = ProjectManagerStateFilterSelectorMode.Project;
+				this.Form.projectMgrStateFilterSelector.Mode = ProjectManagerStateFilterSelectorMode.StockFilter;
 				this.Form.projectMgrStateFilterSelector.Visible = true;
 				// The stored selection key is the form name plus the plugin key. SaveLastFilter
 				// uses the same key, so both must change together.
@@ -128,7 +128,7 @@ namespace Jalvavel.Forms.Plm.Stock
 			else
 			{
 				this.Form.projectMgrStateFilterSelector.Visible = false;
-				this.Form.projectMgrStateFilterSelector.Value = DrawingStatus.Default;
+				this.Form.projectMgrStateFilterSelector.Value = DrawingStatus.AllStatus;
 			}
 
 			if (Param.DrawingStatus == true)
@@ -139,7 +139,7 @@ namespace Jalvavel.Forms.Plm.Stock
 
 			// Starts on Internal. This hides the filter tab and shows the request list until
 			// LoadLastFilter applies the stored choice in FormVisible.
-			this.InitStockPurchaseRequestsSelector(PurchaseRequestFilter.Internal);
+			this.InitStockPurchaseRequestsSelector(PurchaseRequestFilter.All);
 
 			this.RefreshPurchaseRequestsSelectorStateString();
 
@@ -307,7 +307,7 @@ namespace Jalvavel.Forms.Plm.Stock
 			{
 				// Reloads only if the child form did something. A plain close keeps the current
 				// grid and selection.
-				if (form.LastAction != FormStandardAction.NULL || form.OpenFormLastAction != FormStandardAction.NULL)
+				if (form.LastAction != FormStandardAction.Undefined || form.OpenFormLastAction != FormStandardAction.Undefined)
 				{
 					this.Refresh();
 				}
@@ -576,13 +576,13 @@ namespace Jalvavel.Forms.Plm.Stock
 			{
 				if (row.DataBoundItem is PurchaseRequestViewModel viewModel)
 				{
-					if (viewModel.Status == PurchaseRequestStatusValue.Transmitted)
+					if (viewModel.Status == PurchaseRequestStatusValue.Cleared)
 					{
 						string statusText = string.Format(
 							Traduction.TradWord(CstMgrWords.STRING_ERR),
 							viewModel.Status.GetTrad());
 
-						ElnoRa.MessageBox.Show(viewModel.Number + " : " + statusText, caption, SP_Message_Image.error, MessageBoxButtons.OK);
+						ElnoRa.MessageBox.Show(viewModel.Number + " : " + statusText, caption, SP_Message_Image.Error, MessageBoxButtons.OK);
 
 						e.Cancel = true;
 						break;
@@ -600,7 +600,7 @@ namespace Jalvavel.Forms.Plm.Stock
 				// per row.
 				if (deletableDgvRow.Any())
 				{
-					var response = this._stockContext.StockMgrApiCaller.GetPurchaseRequestByIds(deletableDgvRow, PurchaseRequestExpandMode.ImportInfo);
+					var response = this._stockContext.StockMgrApiCaller.GetPurchaseRequestByIds(deletableDgvRow, PurchaseRequestExpandMode.HasImportedDetails, PurchaseRequestDetailExpandMode.None, ImportStatus.All, StockArticleExpandMode.None, ProductExpandMode.None);
 
 					foreach (DataGridViewRow row in this.Form.dgvPurchaseRequests.SelectedRow)
 					{
@@ -615,7 +615,7 @@ namespace Jalvavel.Forms.Plm.Stock
 									ElnoRa.MessageBox.Show(
 										viewModel.Number + " : " + statusText,
 										caption,
-										SP_Message_Image.error,
+										SP_Message_Image.Error,
 										MessageBoxButtons.OK);
 
 									e.Cancel = true;
@@ -669,7 +669,7 @@ namespace Jalvavel.Forms.Plm.Stock
 
 			switch (this._purchaseRequestFilter)
 			{
-				case PurchaseRequestFilter.Internal:
+				case PurchaseRequestFilter.All:
 					label = CstMgrWords.STR_13130;
 					break;
 				case PurchaseRequestFilter.Contract:
@@ -711,15 +711,15 @@ namespace Jalvavel.Forms.Plm.Stock
 
 				function.TypeFunction = typeof(FormReportManager);
 				reportContext = new ReportContext();
-				reportContext.ReportModule = ReportModule.StockPurchaseRequest;
-				reportContext.FilterDataType = FilterDataType.PurchaseRequest;
+				reportContext.ReportModule = ReportModule.Stock;
+				reportContext.FilterDataType = FilterDataType.StockPurchaseRequest;
 				reportContext.UserId = CurrentUser.ID;
 
 				// The report covers only the selected rows. The cast assumes every selected row is
 				// bound to a PurchaseRequestViewModel.
 				var ids = this.Form.dgvPurchaseRequests.SelectedRow.OfType<DataGridViewRow>().Select(dgvr => ((PurchaseRequestViewModel)dgvr.DataBoundItem).Id).ToArray();
 
-				reportContext.AddIdListCriteria(FilterDataType.PurchaseRequest, true, ids);
+				reportContext.AddIdListCriteria(FilterDataType.StockPurchaseRequest, true, ids);
 				function.Parameter = new object[] { reportContext };
 				function.bModification = true;
 
@@ -931,11 +931,11 @@ namespace Jalvavel.Forms.Plm.Stock
 				{
 					if (row.DataBoundItem is PurchaseRequestViewModel viewModel)
 					{
-						if (viewModel.Status != PurchaseRequestStatusValue.Transmitted)
+						if (viewModel.Status != PurchaseRequestStatusValue.Cleared)
 						{
-							if (viewModel.Status == PurchaseRequestStatusValue.Creation)
+							if (viewModel.Status == PurchaseRequestStatusValue.Pending)
 							{
-								selectedStatus = PurchaseRequestStatusValue.Creation;
+								selectedStatus = PurchaseRequestStatusValue.Pending;
 							}
 
 							idsToChange.Add(viewModel.Id);
@@ -1106,8 +1106,8 @@ namespace Jalvavel.Forms.Plm.Stock
 
 			// Non-short-circuit &, so both operands are always evaluated.
 			purchaseRequestsFunction.bCreation = purchaseRequestsFunction.bCreation &
-					(purchaseRequestStatusFilterMultiSelectValue.Contains(PurchaseRequestStatusFilter.All) ||
-					purchaseRequestStatusFilterMultiSelectValue.Contains(PurchaseRequestStatusFilter.Creation));
+					(purchaseRequestStatusFilterMultiSelectValue.Contains(PurchaseRequestStatusFilter.None) ||
+					purchaseRequestStatusFilterMultiSelectValue.Contains(PurchaseRequestStatusFilter.Pending));
 
 			purchaseRequestsFunction.bDelete = true;
 
@@ -1173,13 +1173,13 @@ namespace Jalvavel.Forms.Plm.Stock
 		{
 			try
 			{
-				var drawingStatus = ProjectStatusFilter.no;
+				var drawingStatus = ProjectStatusFilter.None;
 				// When the project state selector is hidden, for example without drawing status or
 				// with contract management, projects are not filtered by state.
 				if (this.Form.projectMgrStateFilterSelector.Visible)
 					drawingStatus = this.Form.projectMgrStateFilterSelector.GetSelectedValues().ToProjectStatusFilter();
 				else
-					drawingStatus = ProjectStatusFilter.no;
+					drawingStatus = ProjectStatusFilter.None;
 
 				var projectAsDtos = this._stockContext.StockMgrApiCaller.GetProjectsList(this._selectedProjectId, drawingStatus);
 				return ProjectViewModelList.ToViewModelObjectList(projectAsDtos, false);
@@ -1230,7 +1230,7 @@ namespace Jalvavel.Forms.Plm.Stock
 					-1,
 					this.Form.stockPurchaseRequestsStatusSelector.GetCombinedValue(),
 					type,
-					PurchaseRequestExpandMode.ForList);
+					PurchaseRequestExpandMode.AllExceptDetails);
 
 				purchaseRequests = PurchaseRequestViewModelList.ToViewModelObjectList(purchaseRequestAsDtos, false);
 			}

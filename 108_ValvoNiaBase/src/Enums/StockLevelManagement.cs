@@ -46,6 +46,9 @@ namespace ValvoNia.Base.Enums
         // The unit and group stock levels that 053's level bookings column builder (BuildStockColumns.StockLevelsBookings) adds its order-group and group columns on (another version); own values (chosen).
         STOCK_QUANTITY_BY_UNIT = 28,
         STOCK_QUANTITY_BY_GROUP = 29,
+        // The component (bill of materials) and operation-with-component levels that 053's order lines column builder (BuildStockColumns.OrderDetails) adds its component/operation column on (another version); own values (chosen).
+        Component = 30,
+        OperationWithComponent = 31,
         // Another version's French name of None.
         Aucune = None
     }

@@ -18,5 +18,8 @@ namespace ZalneBex.Stock
 		public DateTime CreationDateTime { get; set; }
 
 		public string CreationUserName { get; set; }
+
+		// A copy of the entry (053's purchase-request screen edits a copy of the last one); as the other stock data objects' Clone.
+		public PurchaseRequestStatusDto Clone() => (PurchaseRequestStatusDto)MemberwiseClone();
 	}
 }

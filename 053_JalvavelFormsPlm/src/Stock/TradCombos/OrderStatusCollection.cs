@@ -13,9 +13,9 @@ namespace Jalvavel.Forms.Plm.Stock.TradCombos
 		{
 			var collection = new OrderStatusCollection();
 
-			collection.AddNewItem((int)OrderStatusValue.NotSell, Trad.TradPurchaseOrder.NotOrder);
-			collection.AddNewItem((int)OrderStatusValue.ResponseSell, Trad.TradPurchaseOrder.OrderResponse);
-			collection.AddNewItem((int)OrderStatusValue.CanceledSell, Trad.CommonWord.Canceled);
+			collection.AddNewItem((int)OrderStatusValue.Pending, Trad.TradPurchaseOrder.NotOrder);
+			collection.AddNewItem((int)OrderStatusValue.Validated, Trad.TradPurchaseOrder.OrderResponse);
+			collection.AddNewItem((int)OrderStatusValue.Cleared, Trad.CommonWord.Canceled);
 
 			return collection;
 		}
@@ -27,16 +27,16 @@ namespace Jalvavel.Forms.Plm.Stock.TradCombos
 		{
 			var collection = new OrderStatusCollection();
 
-			collection.AddNewItem((int)OrderStatusValue.NotSell, Trad.TradPurchaseOrder.ToResponse);
-			collection.AddNewItem((int)OrderStatusValue.ResponseSell, Trad.TradPurchaseOrder.Ordered);
-			collection.AddNewItem((int)OrderStatusValue.CanceledSell, Trad.TradPurchaseOrder.WithoutResponse);
+			collection.AddNewItem((int)OrderStatusValue.Pending, Trad.TradPurchaseOrder.ToResponse);
+			collection.AddNewItem((int)OrderStatusValue.Validated, Trad.TradPurchaseOrder.Ordered);
+			collection.AddNewItem((int)OrderStatusValue.Cleared, Trad.TradPurchaseOrder.WithoutResponse);
 
 			return collection;
 		}
 
 		/// <summary>
 		/// Only the current status and the ones after it are offered, so a status never moves
-		/// backwards: NotSell offers three entries, ResponseSell two, CanceledSell one. Any other
+		/// backwards: Pending offers three entries, Validated two, Cleared one. Any other
 		/// value gives an empty list.
 		/// </summary>
 		public static OrderStatusCollection GetForOrder(OrderStatusValue status)
@@ -45,17 +45,17 @@ namespace Jalvavel.Forms.Plm.Stock.TradCombos
 
 			switch (status)
 			{
-				case OrderStatusValue.NotSell:
-					collection.AddNewItem((int)OrderStatusValue.NotSell, Trad.TradPurchaseOrder.ToResponse);
-					collection.AddNewItem((int)OrderStatusValue.ResponseSell, Trad.TradPurchaseOrder.Ordered);
-					collection.AddNewItem((int)OrderStatusValue.CanceledSell, Trad.TradPurchaseOrder.WithoutResponse);
+				case OrderStatusValue.Pending:
+					collection.AddNewItem((int)OrderStatusValue.Pending, Trad.TradPurchaseOrder.ToResponse);
+					collection.AddNewItem((int)OrderStatusValue.Validated, Trad.TradPurchaseOrder.Ordered);
+					collection.AddNewItem((int)OrderStatusValue.Cleared, Trad.TradPurchaseOrder.WithoutResponse);
 					break;
-				case OrderStatusValue.ResponseSell:
-					collection.AddNewItem((int)OrderStatusValue.ResponseSell, Trad.TradPurchaseOrder.Ordered);
-					collection.AddNewItem((int)OrderStatusValue.CanceledSell, Trad.TradPurchaseOrder.WithoutResponse);
+				case OrderStatusValue.Validated:
+					collection.AddNewItem((int)OrderStatusValue.Validated, Trad.TradPurchaseOrder.Ordered);
+					collection.AddNewItem((int)OrderStatusValue.Cleared, Trad.TradPurchaseOrder.WithoutResponse);
 					break;
-				case OrderStatusValue.CanceledSell:
-					collection.AddNewItem((int)OrderStatusValue.CanceledSell, Trad.TradPurchaseOrder.WithoutResponse);
+				case OrderStatusValue.Cleared:
+					collection.AddNewItem((int)OrderStatusValue.Cleared, Trad.TradPurchaseOrder.WithoutResponse);
 					break;
 			}
 

@@ -13,9 +13,9 @@ namespace Jalvavel.Forms.Plm.Stock.TradCombos
 		{
 			var collection = new PurchaseRequestStatusCollection();
 
-			collection.AddNewItem((int)PurchaseRequestStatusValue.NotTreat, Trad.TradPurchaseRequest.NotTreat);
-			collection.AddNewItem((int)PurchaseRequestStatusValue.Treated, Trad.TradPurchaseRequest.Treated);
-			collection.AddNewItem((int)PurchaseRequestStatusValue.Canceled, Trad.CommonWord.Canceled);
+			collection.AddNewItem((int)PurchaseRequestStatusValue.Pending, Trad.TradPurchaseRequest.NotTreat);
+			collection.AddNewItem((int)PurchaseRequestStatusValue.Validated, Trad.TradPurchaseRequest.Treated);
+			collection.AddNewItem((int)PurchaseRequestStatusValue.Cleared, Trad.CommonWord.Canceled);
 
 			return collection;
 		}
@@ -27,9 +27,9 @@ namespace Jalvavel.Forms.Plm.Stock.TradCombos
 		{
 			var collection = new PurchaseRequestStatusCollection();
 
-			collection.AddNewItem((int)PurchaseRequestStatusValue.NotTreat, Trad.TradPurchaseRequest.ToTreat);
-			collection.AddNewItem((int)PurchaseRequestStatusValue.Treated, Trad.TradPurchaseRequest.IsTreated);
-			collection.AddNewItem((int)PurchaseRequestStatusValue.Canceled, Trad.TradPurchaseRequest.WithoutResponse);
+			collection.AddNewItem((int)PurchaseRequestStatusValue.Pending, Trad.TradPurchaseRequest.ToTreat);
+			collection.AddNewItem((int)PurchaseRequestStatusValue.Validated, Trad.TradPurchaseRequest.IsTreated);
+			collection.AddNewItem((int)PurchaseRequestStatusValue.Cleared, Trad.TradPurchaseRequest.WithoutResponse);
 
 			return collection;
 		}
@@ -44,17 +44,17 @@ namespace Jalvavel.Forms.Plm.Stock.TradCombos
 
 			switch (status)
 			{
-				case PurchaseRequestStatusValue.NotTreat:
-					collection.AddNewItem((int)PurchaseRequestStatusValue.NotTreat, Trad.TradPurchaseRequest.ToTreat);
-					collection.AddNewItem((int)PurchaseRequestStatusValue.Treated, Trad.TradPurchaseRequest.IsTreated);
-					collection.AddNewItem((int)PurchaseRequestStatusValue.Canceled, Trad.TradPurchaseRequest.WithoutResponse);
+				case PurchaseRequestStatusValue.Pending:
+					collection.AddNewItem((int)PurchaseRequestStatusValue.Pending, Trad.TradPurchaseRequest.ToTreat);
+					collection.AddNewItem((int)PurchaseRequestStatusValue.Validated, Trad.TradPurchaseRequest.IsTreated);
+					collection.AddNewItem((int)PurchaseRequestStatusValue.Cleared, Trad.TradPurchaseRequest.WithoutResponse);
 					break;
-				case PurchaseRequestStatusValue.Treated:
-					collection.AddNewItem((int)PurchaseRequestStatusValue.Treated, Trad.TradPurchaseRequest.IsTreated);
-					collection.AddNewItem((int)PurchaseRequestStatusValue.Canceled, Trad.TradPurchaseRequest.WithoutResponse);
+				case PurchaseRequestStatusValue.Validated:
+					collection.AddNewItem((int)PurchaseRequestStatusValue.Validated, Trad.TradPurchaseRequest.IsTreated);
+					collection.AddNewItem((int)PurchaseRequestStatusValue.Cleared, Trad.TradPurchaseRequest.WithoutResponse);
 					break;
-				case PurchaseRequestStatusValue.Canceled:
-					collection.AddNewItem((int)PurchaseRequestStatusValue.Canceled, Trad.TradPurchaseRequest.WithoutResponse);
+				case PurchaseRequestStatusValue.Cleared:
+					collection.AddNewItem((int)PurchaseRequestStatusValue.Cleared, Trad.TradPurchaseRequest.WithoutResponse);
 					break;
 			}
 

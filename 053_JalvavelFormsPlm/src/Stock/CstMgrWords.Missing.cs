@@ -1,0 +1,20 @@
+// CstMgrWords: the word keys of another version that the purchase requests list (FormStockPurchaseRequestsManager) translates its messages and state text with; in no part, written from its caller.
+using System;
+
+namespace Jalvavel.Forms.Plm.Stock
+{
+    // Each key read by Traduction.TradWord as a word holds its own name (chosen), as WordProgResources and ValidationMessages.
+    // STR_13050 is used as the state text's format itself, not as a word; its text did not come with the commit, so its read throws.
+    internal static class CstMgrWords
+    {
+        internal const string STRING_ERROR = "STRING_ERROR";
+        internal const string STRING_ERR = "STRING_ERR";
+        internal const string STRING_CONFIRMATION = "STRING_CONFIRMATION";
+        internal const string STRING_CHANGE_STATUS_CONFIRMATION = "STRING_CHANGE_STATUS_CONFIRMATION";
+        internal const string STR_10071 = "STR_10071";
+        internal const string STR_12450 = "STR_12450";
+        internal const string STR_13070 = "STR_13070";
+        internal const string STR_13130 = "STR_13130";
+        internal static string STR_13050 => throw new NotSupportedException("CstMgrWords.STR_13050: the state text's format did not come with the commit");
+    }
+}
