@@ -18,5 +18,7 @@ namespace ElnoRa {
         Absolute = 5,
         // Other-version member that 053's workstation load designer (FormWorkstationLoad) sets on its two right panels; own value (chosen).
         Host = 6,
+        // Other-version member that 053's main packaging designer (FormMainPackaging) sets on its three panels; own value (chosen).
+        YAxisShared = 7
     }
 }

@@ -22,5 +22,7 @@ namespace ElnoRa {
         Host = 8,
         // Other-version member that 053's transmittal management designer (FormTransmittalManagement) sets; own value (chosen).
         Dot_net_bar = 9,
+        // Other-version member that 053's main packaging designer (FormMainPackaging) sets; own value (chosen).
+        MultiDockPanels = 10
     }
 }

@@ -169,7 +169,7 @@ namespace Jalvavel.Forms.Plm.Ship
             this.btnCmbProject = new DevComponents.DotNetBar.ButtonItem();
             this.btnCmbNewEmptyPackages = new DevComponents.DotNetBar.ButtonItem();
             this.btnCmbDeleteEmptyPackages = new DevComponents.DotNetBar.ButtonItem();
-            this.bgwfAddToCompo = new Jalvavel.Forms.Plm.Ship.BackGroundWorkerForm(this.components);
+            this.bgwfAddToCompo = new Jalvavel.Forms.BackGroundWorkerForm(this.components);
             this.ilDock = new System.Windows.Forms.ImageList(this.components);
             this.icVertical = new DevComponents.DotNetBar.ItemContainer();
             this.icHorizontal = new DevComponents.DotNetBar.ItemContainer();
@@ -1354,7 +1354,7 @@ namespace Jalvavel.Forms.Plm.Ship
             this.projectMgrStateFilterSelector.Name = "projectMgrStateFilterSelector";
             this.projectMgrStateFilterSelector.ReadOnly = false;
             this.projectMgrStateFilterSelector.TitleMouseOverStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
-            this.projectMgrStateFilterSelector.Value = ValvoNia.Base.Enums.DrawingStatus.All;
+            this.projectMgrStateFilterSelector.Value = ValvoNia.Base.Enums.DrawingStatus.AllStatus;
             // 
             // ilCheckBox16
             // 

@@ -173,6 +173,9 @@ namespace DevComponents.DotNetBar
 
         public string Tooltip { get; set; } = "";
 
+        /// <summary>The item's role reported to accessibility clients (053's packaging screen sets CheckButton).</summary>
+        public System.Windows.Forms.AccessibleRole AccessibleRole { get; set; } = System.Windows.Forms.AccessibleRole.Default;
+
         /// <summary>Where the item is drawn in its container (the container sets it as it lays the item out).</summary>
         public System.Drawing.Rectangle Bounds { get; set; }
 

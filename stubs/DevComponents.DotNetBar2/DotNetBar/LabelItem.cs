@@ -27,6 +27,9 @@ namespace DevComponents.DotNetBar
         /// <summary>The icon the label shows beside its text, or null.</summary>
         public Icon Icon { get; set; }
 
+        /// <summary>Where the icon stands against the text (053's packaging screen sets Top).</summary>
+        public eImagePosition ImagePosition { get; set; }
+
         /// <summary>The width of the label in pixels; 0 sizes it to its text.</summary>
         public int Width { get; set; }
 

@@ -76,5 +76,9 @@ namespace DevComponents.DotNetBar
         AltBackSpace,
         CtrlE,
         AltF4,
+        CtrlShiftC,
+        CtrlShiftQ,
+        CtrlShiftS,
+        CtrlShiftB
     }
 }

@@ -1,0 +1,18 @@
+// The shipping explorer tree (DbTvShipExplorer, in no part), written from its callers: only the members the built screens set.
+using System.Windows.Forms;
+
+namespace Jalvavel.Forms.Plm.Ship
+{
+    /// <summary>
+    /// The tree of carriages, shipments and filters that the shipping, packaging, stock-tracking and inventory screens
+    /// dock on their left. The designers set its state filter (a SQL clause, null for none) and whether carriage nodes show.
+    /// </summary>
+    public class DbTvShipExplorer : UserControl
+    {
+        /// <summary>The state clause the screens pass to the tree (null: no state filter).</summary>
+        public string Filter { get; set; }
+
+        /// <summary>Whether the filter nodes show their carriages node (FilterNode.Create's showCarriagesNode).</summary>
+        public bool ShowCarriageNodes { get; set; }
+    }
+}
