@@ -74,14 +74,14 @@ namespace Jalvavel.Forms.Plm.Stock
 			SetBtnTrackingLabelEnabled(enabled: false);
 			base.Form.tsGeneral.SelectedTab = base.Form.tiGeneral;
 			SetFirstControl(base.Form.tbxDeliveryNumber);
-			base.Form.dlcDocuments.DocumentOrigin = DocumentOrigins.StockStockDelivery;
+			base.Form.dlcDocuments.DocumentOrigin = DocumentOrigins.Delivery;
 		}
 
 		internal FormStockDeliveryManager(StockDeliveryContext stockDeliveryContext) : this()
 		{
 			context = stockDeliveryContext;
 			InitKit();
-			SetCle0(stockDeliveryContext.Order.Number, forceReload: true);
+			SetCle0(stockDeliveryContext.Order.Number, lockValue: true);
 			string cle = string.Empty;
 			if (stockDeliveryContext != null && !string.IsNullOrWhiteSpace(stockDeliveryContext.DeliveryNumber))
 			{
@@ -108,7 +108,7 @@ namespace Jalvavel.Forms.Plm.Stock
 		private void StbcStorage_EntitiesListRequired(object sender, EntitiesListRequiredEventArgs e)
 		{
 			List<ZalneBex.Base.IStorageDto> list = base.BaseInfoApiCaller.GetStoragesList(base.CpyId);
-			e.Entities = StorageViewModelList.ToViewModelObjectList(list, addUnknown: false);
+			e.Entities = StorageViewModelList.ToViewModelObjectList(list);
 		}
 
 		private void StbcLocation_EntitiesListRequired(object sender, EntitiesListRequiredEventArgs e)
@@ -120,25 +120,25 @@ namespace Jalvavel.Forms.Plm.Stock
 				idStor = dto.Storage.Id;
 			}
 			List<ZalneBex.Base.ILocationDto> list = base.BaseInfoApiCaller.GetLocationsList(base.CpyId, idStor);
-			e.Entities = LocationViewModelList.ToViewModelObjectList(list, addUnknown: false);
+			e.Entities = LocationViewModelList.ToViewModelObjectList(list);
 		}
 
 		private void StbcEmployee_EntitiesListRequired(object sender, EntitiesListRequiredEventArgs e)
 		{
-			List<ZalneBex.Base.IEmployeeDto> employeesList = context.StockMgrApiCaller.GetEmployeesList(base.CpyId, null, null, EmployeeFilter.WithoutAdmin);
-			e.Entities = EmployeeViewModelList.ToViewModelObjectList(employeesList, addUnknown: false);
+			List<ZalneBex.Base.IEmployeeDto> employeesList = context.StockMgrApiCaller.GetEmployeesList(base.CpyId, null, null, EmployeeFilter.Present);
+			e.Entities = EmployeeViewModelList.ToViewModelObjectList(employeesList);
 		}
 
 		private void StbcUnit_EntitiesListRequired(object sender, EntitiesListRequiredEventArgs e)
 		{
 			List<ZalneBex.Base.IUnitDto> activeUnitsList = context.BaseInfoApiCaller.GetActiveUnitsList();
-			e.Entities = UnitViewModelList.ToViewModelObjectList(activeUnitsList, addUnknown: false);
+			e.Entities = UnitViewModelList.ToViewModelObjectList(activeUnitsList);
 		}
 
 		private void StbcDirectOutputProject_EntitiesListRequired(object sender, EntitiesListRequiredEventArgs e)
 		{
 			List<ZalneBex.ProjectManager.IProjectDto> activeProjectsList = context.StockMgrApiCaller.GetProjectsList(base.CpyId, ProjectStatusFilter.All);
-			e.Entities = ProjectViewModelList.ToViewModelObjectList(activeProjectsList, addUnknown: false);
+			e.Entities = ProjectViewModelList.ToViewModelObjectList(activeProjectsList);
 		}
 
 		private void InitKit()
@@ -214,7 +214,7 @@ namespace Jalvavel.Forms.Plm.Stock
 			if (!_checkForPackageAfterCancel || detailVmList == null)
 			{
 				OrderDetailExpandMode value = OrderDetailExpandMode.All;
-				order = context.StockMgrApiCaller.GetOrder(dto.OrderId, OrderExpandMode.Simple, value, null, null, null, null, StockArticleExpandMode.Simple, null);
+				order = context.StockMgrApiCaller.GetOrder(dto.OrderId, OrderExpandMode.Details, value, null, null, null, null, StockArticleExpandMode.None, null);
 			}
 			return DeliveryDetailViewModelList.ToViewModelObjectList(dto.OrderId, order, base.Form.dgvDetails.Function, context.IsValuationEnabled, context.DisplayUnit);
 		}
@@ -670,7 +670,7 @@ namespace Jalvavel.Forms.Plm.Stock
 			{
 				return;
 			}
-			if (formStockDeliveryMultipleTrackingsManager.LastAction == FormStandardAction.Modify && formStockDeliveryMultipleTrackingsManager.TrackingViewModels != null)
+			if (formStockDeliveryMultipleTrackingsManager.LastAction == FormStandardAction.Update && formStockDeliveryMultipleTrackingsManager.TrackingViewModels != null)
 			{
 				style.MultipleTrackings = formStockDeliveryMultipleTrackingsManager.TrackingViewModels;
 			}
@@ -892,9 +892,9 @@ namespace Jalvavel.Forms.Plm.Stock
                 _uploadedDocumentList = stockDeliveryDto2.Documents;
                 // If this delivery leaves the order with AllDictributors status, LastAction is
                 // marked Modify so the caller sees that the order changed.
-                if (stockDeliveryDto2.Order != null && stockDeliveryDto2.Order.Status == OrderStatusValue.AllDictributors && LastAction == FormStandardAction.None)
+                if (stockDeliveryDto2.Order != null && stockDeliveryDto2.Order.Status == OrderStatusValue.FullyDelivered && LastAction == FormStandardAction.Undefined)
                 {
-                    LastAction = FormStandardAction.Modify;
+                    LastAction = FormStandardAction.Update;
                 }
                 return new SaveResult(stockDeliveryDto2, stockDeliveryDto.Id);
             };
@@ -948,7 +948,7 @@ namespace Jalvavel.Forms.Plm.Stock
 								// The progress is a percentage of documents finished. For example,
 								// with 3 documents the values are 33, 66 and 100, using integer
 								// division.
-								base.Form.dlcDocuments.ReportProgress(++index * 100 / nbDocs);
+								base.Form.dlcDocuments.ReportProgress(++index * 100 / nbDocs, null);
 							});
 						}
 						allOk = true;
@@ -1169,9 +1169,9 @@ namespace Jalvavel.Forms.Plm.Stock
 				return OrderViewModelList.ToViewModelObjectList(new List<IOrderDto>
 				{
 					orderDto
-				}, addUnknown: false);
+				});
 			}
-			return new OrderViewModelList(addUnknown: false);
+			return new OrderViewModelList();
 		}
 
 		protected override IEnumerable<IViewModelObjectBase> OnEcCle1EntitiesListRequired()
@@ -1199,9 +1199,9 @@ namespace Jalvavel.Forms.Plm.Stock
 				return DeliveryViewModelList.ToViewModelObjectList(new List<IDeliveryDto>
 				{
 					deliveryDto
-				}, addUnknown: false);
+				});
 			}
-			return new DeliveryViewModelList(addUnknown: false);
+			return new DeliveryViewModelList();
 		}
 
 		protected override void New(IViewModelObjectBase entity1, string newEntityName)
@@ -1243,12 +1243,12 @@ namespace Jalvavel.Forms.Plm.Stock
 		{
 			base.ClearDataBindings();
 			base.Form.bsViewModel.DataSource = dto;
-			AddViewModelDataBinding(base.Form.tbxDeliveryNumber, "Number");
-			AddViewModelDataBinding(base.Form.dtiDate, "DeliveryDateTime");
-			AddViewModelDataBinding(base.Form.stbcStorage, "Storage");
-			AddViewModelDataBinding(base.Form.stbcLocation, "Location");
-			AddViewModelDataBinding(base.Form.stbcEmployee, "Employee");
-			AddViewModelDataBinding(base.Form.stbcDirectOutputProject, "DirectOutputProject");
+			AddViewModelDataBinding(base.Form.tbxDeliveryNumber, "Text", "Number");
+			AddViewModelDataBinding(base.Form.dtiDate, "Value", "DeliveryDateTime");
+			AddViewModelDataBinding(base.Form.stbcStorage, "SelectedEntity", "Storage");
+			AddViewModelDataBinding(base.Form.stbcLocation, "SelectedEntity", "Location");
+			AddViewModelDataBinding(base.Form.stbcEmployee, "SelectedEntity", "Employee");
+			AddViewModelDataBinding(base.Form.stbcDirectOutputProject, "SelectedEntity", "DirectOutputProject");
 			AddViewModelDataBinding(base.Form.commentControl1, "Comment", "Comment");
 		}
 

@@ -57,7 +57,7 @@ namespace Jalvavel.Forms.Plm.Stock
             // the form is cancelled.
             IDeliveryDetailDto deliveryDetailDtoCopy = deliveryDetailDto.Clone() as IDeliveryDetailDto;
             this._deliveryDetailViewModel = new DeliveryDetailViewModel(this._stockDeliveryContext.IsValuationEnabled, deliveryDetailDtoCopy, _stockDeliveryContext.DisplayUnit, false);
-            this._trackingViewModelList = new TrackingViewModelList(_stockDeliveryContext.DisplayUnit, editMode: false, true);
+            this._trackingViewModelList = new TrackingViewModelList(_stockDeliveryContext.DisplayUnit, readOnly: false, true);
 
             if (this._deliveryDetailViewModel != null)
             {
@@ -82,7 +82,7 @@ namespace Jalvavel.Forms.Plm.Stock
         {
             IDeliveryDetailDto deliveryDetailDtoCopy = deliveryDetailDto.Clone() as IDeliveryDetailDto;
             this._deliveryDetailViewModel = new DeliveryDetailViewModel(this._stockDeliveryContext.IsValuationEnabled, deliveryDetailDtoCopy, _stockDeliveryContext.DisplayUnit, false);
-            this._trackingViewModelList = TrackingViewModelList.ToViewModelObjectList(trackingsList, _stockDeliveryContext.IsValuationEnabled, _stockDeliveryContext.DisplayUnit, editMode: false, isMultiple: true);
+            this._trackingViewModelList = TrackingViewModelList.ToViewModelObjectList(trackingsList, _stockDeliveryContext.IsValuationEnabled, _stockDeliveryContext.DisplayUnit, readOnly: false, forMultiple: true);
 
             if (this._deliveryDetailViewModel != null)
                 _deliveryDetailViewModel.TrackingQuantity = _trackingViewModelList.Count;
@@ -274,7 +274,7 @@ namespace Jalvavel.Forms.Plm.Stock
 
             base.BeforeSave(e);
 
-            this.LastAction = FormStandardAction.Accept;
+            this.LastAction = FormStandardAction.Update;
 
             // Capture the final cancel state after base.BeforeSave, which can also cancel.
             // BeforeClose reads this flag to decide whether the edited list survives.
@@ -323,17 +323,16 @@ namespace Jalvavel.Forms.Plm.Stock
         {
             base.ClearDataBindings();
 
-            base.AddViewModelDataBinding(this.Form.tbxOrderDetailNumber, $"{nameof(PalletDeliveryDetailDto.StockOrderDetail)}.{nameof(PalletDeliveryDetailDto.StockOrderDetail.OrderDtlNumber)}");
-            base.AddViewModelDataBinding(this.Form.tbxStockArtName, $"{nameof(PalletDeliveryDetailDto.StockOrderDetail)}.{nameof(PalletDeliveryDetailDto.StockOrderDetail.StockCode)}");
-            base.AddViewModelDataBinding(this.Form.tbmLength, $"{nameof(PalletDeliveryDetailDto.Length)}");
-            base.AddViewModelDataBinding(this.Form.tbmWidth, $"{nameof(PalletDeliveryDetailDto.Width)}");
-            base.AddViewModelDataBinding(this.Form.iiDeliveredQuantity, $"{nameof(DeliveryDetailViewModel.DeliveredQuantity)}");
-            base.AddViewModelDataBinding(this.Form.iiOrderedQuantity, $"{nameof(PalletDeliveryDetailDto.StockOrderDetail)}.{nameof(PalletDeliveryDetailDto.StockOrderDetail.OrderDtlQuantity)}");
-            // Bound to DeliveredQuantity, the same property used by iiDeliveredQuantity.
-            base.AddViewModelDataBinding(this.Form.iiAlreadyDeliveredQuantity, $"{nameof(DeliveryDetailViewModel.DeliveredQuantity)}");
+            base.AddViewModelDataBinding(this.Form.tbxOrderDetailNumber, "Text", nameof(DeliveryDetailViewModel.OrderDetailNumberForDisplay));
+            base.AddViewModelDataBinding(this.Form.tbxStockArtName, "Text", nameof(DeliveryDetailViewModel.StockArticleName));
+            base.AddViewModelDataBinding(this.Form.tbmLength, "SP_Val", nameof(DeliveryDetailViewModel.Length));
+            base.AddViewModelDataBinding(this.Form.tbmWidth, "SP_Val", nameof(DeliveryDetailViewModel.Width));
+            base.AddViewModelDataBinding(this.Form.iiDeliveredQuantity, "Value", nameof(DeliveryDetailViewModel.DeliveredQuantity));
+            base.AddViewModelDataBinding(this.Form.iiOrderedQuantity, "Value", nameof(DeliveryDetailViewModel.Quantity));
+            base.AddViewModelDataBinding(this.Form.iiAlreadyDeliveredQuantity, "Value", nameof(DeliveryDetailViewModel.AlreadyDeliveredQuantity));
             // Set the view-model source before the last binding is added.
             base.Form.bsViewModel.DataSource = this._deliveryDetailViewModel;
-            base.AddViewModelDataBinding(this.Form.iiTrackingQuantity, $"{nameof(DeliveryDetailViewModel.TrackingQuantity)}");
+            base.AddViewModelDataBinding(this.Form.iiTrackingQuantity, "Value", nameof(DeliveryDetailViewModel.TrackingQuantity));
         }
     }
 }

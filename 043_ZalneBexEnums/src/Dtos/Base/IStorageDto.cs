@@ -5,7 +5,7 @@ namespace ZalneBex.Base
 	/// <summary>
 	/// A storage.
 	/// </summary>
-	public interface IStorageDto : IDto
+	public interface IStorageDto : IDto, System.ICloneable
 	{
 		int CompanyId { get; set; }
 

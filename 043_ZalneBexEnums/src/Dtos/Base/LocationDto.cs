@@ -3,7 +3,7 @@ namespace ZalneBex.Base
 	/// <summary>
 	/// A location in a storage (BaseInfosApiClient.GetLocations).
 	/// </summary>
-	public class LocationDto : ILocationDto
+	public class LocationDto : ILocationDto, System.ICloneable
 	{
 		public int Id { get; set; }
 
@@ -14,5 +14,10 @@ namespace ZalneBex.Base
 		public IStorageDto Storage { get; set; }
 
 		public int StorageId { get; set; }
+
+		/// <summary>
+		/// A shallow copy (053's delivery screen gives each line its own copy of the company's default location).
+		/// </summary>
+		public object Clone() => MemberwiseClone();
 	}
 }

@@ -16,5 +16,10 @@ namespace ZalneBex.Base
 		public string Name { get; set; }
 
 		public List<LocationDto> Locations { get; set; }
+
+		/// <summary>
+		/// A shallow copy (053's delivery screen gives each line its own copy of the company's default storage).
+		/// </summary>
+		public object Clone() => MemberwiseClone();
 	}
 }

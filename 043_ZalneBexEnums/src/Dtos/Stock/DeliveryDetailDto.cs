@@ -37,5 +37,10 @@ namespace ZalneBex.Stock
 		public DeliveryDetailProjectDtoList DeliveryDetailProjects { get; set; }
 
 		public StorageDto Storage { get; set; }
+
+		/// <summary>
+		/// A shallow copy (053's delivery trackings dialog edits a copy of the line, so a cancel leaves the line as it was).
+		/// </summary>
+		public object Clone() => MemberwiseClone();
 	}
 }

@@ -6,7 +6,7 @@ namespace ZalneBex.Stock
 	/// <summary>
 	/// A data object of the stock services (Jalvavel.Logic Services/Stock).
 	/// </summary>
-	public interface IDeliveryDetailDto : IDto
+	public interface IDeliveryDetailDto : IDto, System.ICloneable
 	{
 		double? AdditionalCost { get; set; }
 		double? Amount { get; set; }

@@ -121,7 +121,7 @@ namespace Jalvavel.Forms.Plm.Stock.ViewModels
                     TrackingDto tracking = value?.ModelObject as TrackingDto;
                     this.trackingOrigin = value;
 
-                    this.SetPropertyValue(() => new PropertySetter<ITrackingOriginDto>(this, "ModelObject.TrackingIdOrigin"), tracking);
+                    this.SetPropertyValue(() => new PropertySetter<ITrackingOriginDto>(this, "TrackingIdOrigin"), tracking);
                 }
             }
         }

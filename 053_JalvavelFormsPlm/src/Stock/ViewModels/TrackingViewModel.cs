@@ -90,7 +90,7 @@ namespace Jalvavel.Forms.Plm.Stock.ViewModels
         public string Number
         {
             get { return ModelObject.Number; }
-            set { SetPropertyValue(() => new PropertySetter<ITrackingDto>(this, "ModelObject.Number"), value); }
+            set { SetPropertyValue(() => new PropertySetter<ITrackingDto>(this, "Number"), value); }
         }
 
         public int CompanyId
@@ -225,7 +225,7 @@ namespace Jalvavel.Forms.Plm.Stock.ViewModels
         public string CertificateNumber
         {
             get { return ModelObject.CertificateNumber; }
-            set { SetPropertyValue(() => new PropertySetter<ITrackingDto>(this, "ModelObject.CertificateNumber"), value); }
+            set { SetPropertyValue(() => new PropertySetter<ITrackingDto>(this, "CertificateNumber"), value); }
         }
 
         public String CertificateTypeDisplayText
@@ -327,7 +327,7 @@ namespace Jalvavel.Forms.Plm.Stock.ViewModels
 
                 // The model's certificate is replaced with the view model's object. A null view
                 // model, or one whose object is not a CertificateDto, stores null.
-                SetPropertyValue(() => new PropertySetter<ITrackingDto>(this, "ModelObject.Certificate"), mdl);
+                SetPropertyValue(() => new PropertySetter<ITrackingDto>(this, "Certificate"), mdl);
                 RaisePropertyChanged("CertificateId");
             }
         }
@@ -355,7 +355,7 @@ namespace Jalvavel.Forms.Plm.Stock.ViewModels
                 if (_deliveryDetailViewModel != null)
                     mdl = _deliveryDetailViewModel.ModelObject as DeliveryDetailDto;
 
-                SetPropertyValue(() => new PropertySetter<ITrackingDto>(this, "ModelObject.DeliveryDetail"), mdl);
+                SetPropertyValue(() => new PropertySetter<ITrackingDto>(this, "DeliveryDetail"), mdl);
             }
         }
 
@@ -554,7 +554,7 @@ namespace Jalvavel.Forms.Plm.Stock.ViewModels
                 if (ModelObject != null)
                 {
                     if (ModelObject.Comment != value)
-                        SetPropertyValue(() => new PropertySetter<ITrackingDto>(this, "ModelObject.Comment"), value);
+                        SetPropertyValue(() => new PropertySetter<ITrackingDto>(this, "Comment"), value);
                 }
             }
         }
@@ -571,7 +571,7 @@ namespace Jalvavel.Forms.Plm.Stock.ViewModels
                 if (ModelObject != null)
                 {
                     if (ModelObject.RollingNumber != value)
-                        SetPropertyValue(() => new PropertySetter<ITrackingDto>(this, "ModelObject.RollingNumber"), value);
+                        SetPropertyValue(() => new PropertySetter<ITrackingDto>(this, "RollingNumber"), value);
                 }
             }
         }
