@@ -269,7 +269,7 @@ namespace NormeLin
         /// <summary>Donne l'état de la ligne.</summary>
         public DataRowState State { get { return _DataRow.RowState; } }
         /// <summary>Donne L'état interne de la ligne.</summary>
-        internal DataRowState RowInternalState { get { return _RowState; } set { _RowState = value; } }
+        public DataRowState RowInternalState { get { return _RowState; } internal set { _RowState = value; } }
         /// <summary>Donne la référence a la ligne courant.</summary>
         public DataRow DataRow { get { return _DataRow; } set { _DataRow = value; } }
         /// <summary>Change l'état de la ligne à <see cref="DataRowState.Added"/></summary>

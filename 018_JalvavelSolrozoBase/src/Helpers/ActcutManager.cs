@@ -381,6 +381,19 @@ namespace Jalvavel.Solrozo.Base.Helpers
             return result;
         }
 
+        // Other-version routine that 053's Actcut tool compare screen reads a workstation's tools by; written from its caller
+        // as its sibling GetTechnoParametersList: the tool list of the editor opened for the technology, every tool type.
+        public static GenericToolList GetToolList(ActcutVersion actcutVersion, string defaultTechnology)
+        {
+            GenericToolList result = null;
+
+            var rscEditor = GetRscEditorInstance(defaultTechnology, actcutVersion);
+            if (rscEditor != null)
+                result = rscEditor.GetToolList();
+
+            return result;
+        }
+
         public static GenericTechnoParamsList GetTubeTechnoParametersList(ActcutVersion actcutVersion, string defaultTechnology)
         {
             GenericTechnoParamsList result = null;

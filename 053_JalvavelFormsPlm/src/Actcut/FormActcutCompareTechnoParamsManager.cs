@@ -61,8 +61,8 @@ namespace Jalvavel.Forms.Plm.Actcut
 		{
 			unitConverter = new UnitConverter();
 			unitConverter.SP_Nb_Decimale = 2;
-			unitConverter.SP_separation_decimale = DecimalSeparator.DecimalPoint;
-			unitConverter.SP_Type = MeasurementType.millimetres;
+			unitConverter.SP_separation_decimale = DecimalSeparator.Dot;
+			unitConverter.SP_Type = MeasurementType.Distance;
 			unitConverter.SP_Unite = Param.Unite;
 			Form.btnBarUpdate.Visible = true;
 			InitializeColumns();
@@ -161,7 +161,7 @@ namespace Jalvavel.Forms.Plm.Actcut
 				ElnoRa.MessageBox.Show( exception );
 				// If loading fails the form is locked and then closed on the loader thread, so the
 				// user cannot edit half-loaded data.
-				base.Verrou = Verrou.Lock;
+				base.Verrou = Verrou.BloqueEnEcriture;
 				Form.bgwfLoad.InvokMethod( new System.Windows.Forms.MethodInvoker( QuitForm ) );
 			}
 		}
@@ -348,7 +348,7 @@ namespace Jalvavel.Forms.Plm.Actcut
 				if ( node is TechnoParamsNode )
 				{
 					TechnoParamsNode technoParamsNode = node as TechnoParamsNode;
-					if ( technoParamsNode.StateNode == StateNode.Addition )
+					if ( technoParamsNode.StateNode == StateNode.Incomplete )
 					{
 						AddTechnoParams( technoParamsNode );
 					}
@@ -376,7 +376,7 @@ namespace Jalvavel.Forms.Plm.Actcut
 				correspondingNode = wsNodes[ 0 ] as TechnoParamsNode;
 				// Only a left node whose parameters are in the Added state is filled; once it is
 				// filled it is set to Deleted, so a second click on the same entry does nothing.
-				if ( correspondingNode.TechnoParams.State == ItemState.Added )
+				if ( correspondingNode.TechnoParams.State == ItemState.Dummy )
 				{
 					try
 					{
@@ -417,10 +417,10 @@ namespace Jalvavel.Forms.Plm.Actcut
 						// Both nodes point to each other so that selecting either one also selects
 						// its partner in the other tree.
 						correspondingNode.NodeAttached = sender;
-						correspondingNode.TechnoParams.State = ItemState.Deleted;
+						correspondingNode.TechnoParams.State = ItemState.Normal;
 						correspondingNode.UpdateCells();
 						sender.NodeAttached = correspondingNode;
-						sender.StateNode = StateNode.None;
+						sender.StateNode = StateNode.Same;
 						sender.HideSmallButton();
 					}
 					catch ( Exception exception )
@@ -438,7 +438,7 @@ namespace Jalvavel.Forms.Plm.Actcut
 				if ( node is TechnoParamsNode )
 				{
 					TechnoParamsNode technoParamsNode = node as TechnoParamsNode;
-					if ( technoParamsNode.StateNode == StateNode.UnequalGaps )
+					if ( technoParamsNode.StateNode == StateNode.Different )
 					{
 						UpdateTechnoParams( technoParamsNode );
 					}
@@ -482,10 +482,10 @@ namespace Jalvavel.Forms.Plm.Actcut
 						// The left node takes the same parameter object as the right node, so both
 						// show the same values afterwards.
 						technoParamsNode.TechnoParams = sender.TechnoParams;
-						technoParamsNode.StateNode = StateNode.None;
+						technoParamsNode.StateNode = StateNode.Same;
 						technoParamsNode.UpdateCells();
 						sender.NodeAttached = technoParamsNode;
-						sender.StateNode = StateNode.None;
+						sender.StateNode = StateNode.Same;
 						sender.HideSmallButton();
 					}
 				}
@@ -515,7 +515,7 @@ namespace Jalvavel.Forms.Plm.Actcut
 				sourceNode = sourceControl.SelectedNode as TechnoParamsNode;
 				// The partner is followed only for nodes with no pending difference; for other
 				// nodes the selection in the other tree is cleared instead.
-				if ( sourceNode.StateNode == StateNode.None
+				if ( sourceNode.StateNode == StateNode.Same
 						&& sourceNode.NodeAttached != null
 						&& !sourceNode.NodeAttached.IsSelected )
 				{
@@ -655,10 +655,10 @@ namespace Jalvavel.Forms.Plm.Actcut
 				AddTechnoParamsNode( leftWsNode, technoParamsNode, false );
 				// A stored entry that appears among the differences has no external counterpart,
 				// so it is marked for deletion.
-				if ( item.State == ItemState.None
+				if ( item.State == ItemState.Normal
 						&& technoParamsComparer.Differences.Contains( item ) )
 				{
-					technoParamsNode.StateNode = StateNode.Deletion;
+					technoParamsNode.StateNode = StateNode.ToTest;
 				}
 			}
 			foreach ( GenericTechnoParams item in technoParamsComparer.TechnoParamsList2 )
@@ -668,11 +668,11 @@ namespace Jalvavel.Forms.Plm.Actcut
 				// An external entry found among the differences is missing from the program and
 				// can be added. Entries that are not among the differences are paired by name and
 				// flagged only when their gap values differ.
-				if ( item.State == ItemState.None )
+				if ( item.State == ItemState.Normal )
 				{
 					if ( technoParamsComparer.Differences.Contains( item ) )
 					{
-						technoParamsNode.StateNode = StateNode.Addition;
+						technoParamsNode.StateNode = StateNode.Incomplete;
 						technoParamsNode.SmallAddButtonClick += TechnoParamsNode_SmallAddButtonClick;
 					}
 					else
@@ -687,8 +687,8 @@ namespace Jalvavel.Forms.Plm.Actcut
 							correspondingTechnoParamsNode.NodeAttached = technoParamsNode;
 							if ( !technoParamsNode.TechnoParams.CompareGapValues( correspondingTechnoParamsNode.TechnoParams ) )
 							{
-								technoParamsNode.StateNode = StateNode.UnequalGaps;
-								correspondingTechnoParamsNode.StateNode = StateNode.UnequalGaps;
+								technoParamsNode.StateNode = StateNode.Different;
+								correspondingTechnoParamsNode.StateNode = StateNode.Different;
 								technoParamsNode.CopyStateNode( technoParamsNode.TechnoParams.UnequalGapProperties, true );
 								correspondingTechnoParamsNode.CopyStateNode( correspondingTechnoParamsNode.TechnoParams.UnequalGapProperties, false );
 								technoParamsNode.SmallUpdateButtonClick += TechnoParamsNode_SmallUpdateButtonClick;
@@ -724,7 +724,7 @@ namespace Jalvavel.Forms.Plm.Actcut
 				if ( node is TechnoParamsNode )
 				{
 					TechnoParamsNode technoParamsNode = node as TechnoParamsNode;
-					if ( technoParamsNode.StateNode == StateNode.Deletion )
+					if ( technoParamsNode.StateNode == StateNode.ToTest )
 					{
 						// Every gap row of this workstation that equals the node's parameters is
 						// removed. The list is never null, so the node is queued for removal even

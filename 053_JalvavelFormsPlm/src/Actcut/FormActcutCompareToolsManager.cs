@@ -1,13 +1,10 @@
 using Jalvavel.Solrozo.Base.Helpers;
 using Jalvavel.Solrozo.Base.Model;
 using ValvoNia.Base.Enums;
-using ValvoNia.Cn.Sinfin;
 using ValvoNia.UI;
-using NormeLin.Plm.Nesting.Parameter;
 using NormeLin.Plm.PlateNesting;
 using NormeLin.Plm.WorkstationView;
 using NormeLin.Plm.WsHoleParamset;
-using Jalvavel.Logic.Plm.Nesting;
 
 using ZalneBex.Enums;
 
@@ -18,9 +15,7 @@ using DevComponents.AdvTree;
 using DevComponents.DotNetBar.SuperGrid;
 
 using ValvoNia.Base;
-using ValvoNia.Base.Variables;
 using NormeLin;
-using NormeLin.Plm.Filter;
 using Jalvavel.Processes.Plm.Nesting;
 using Jalvavel.Processes.Plm.Ship;
 
@@ -36,7 +31,7 @@ namespace Jalvavel.Forms.Plm.Actcut
     {
         #region Attributs privées
 
-        private ActcutVersion _version = LocalSettings.GlobalOptions.ActcutVersion;
+        private ActcutVersion _version = ValvoNia.Base.Variables.LocalSettings.GlobalOptions.ActcutVersion;
 
         #endregion
 
@@ -265,13 +260,13 @@ namespace Jalvavel.Forms.Plm.Actcut
         protected override void DoTraitements()
         {
             // The workstation name is the key under which the software's tool list is looked up.
-            var existingPlate = ActcutManager.GetToolList(LocalSettings.GlobalOptions.ActcutVersion, workstationViewRow.WS_NAM.ToString());
+            var existingPlate = ActcutManager.GetToolList(ValvoNia.Base.Variables.LocalSettings.GlobalOptions.ActcutVersion, workstationViewRow.WS_NAM.ToString());
             if (existingPlate != null)
             {
                 #region create the From
                 var existingPlateActcut = PlateNestingHelper.CreateFrom(
                     wsHoleParamsetTable,
-                    ToolCompareType.Actcut);
+                    ToolCompareType.ActCut);
 
                 #endregion
 
@@ -319,7 +314,7 @@ namespace Jalvavel.Forms.Plm.Actcut
             #region SELECTION OUTILS TARAUDAGE
             // The thread value is copied only for hole piloting tools whose code matches one of
             // the two formatted codes; every other tool leaves WSH_DEBH untouched on the new row.
-            if (rightToolNode.Tool.Type == ToolType.HolePiloting)
+            if (rightToolNode.Tool.Type == ToolType.Drilling)
             {
                 if (
                     rightToolNode.Tool.Code == string.Format("OUT_{0}", 71)
@@ -361,7 +356,7 @@ namespace Jalvavel.Forms.Plm.Actcut
             #region SELECTION OUTILS TARAUDAGE
             // As when building a new row, the thread value is refreshed only for hole piloting
             // tools matching one of the two formatted codes.
-            if (rightNode.Tool.Type == ToolType.HolePiloting)
+            if (rightNode.Tool.Type == ToolType.Drilling)
             {
                 if (
                     rightNode.Tool.Code == string.Format("BIT_REP_{0}", 71)

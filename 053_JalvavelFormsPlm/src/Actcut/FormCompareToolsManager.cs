@@ -34,8 +34,8 @@ namespace Jalvavel.Forms.Plm.Actcut
         private readonly UnitConverter formatter = new UnitConverter()
         {
             SP_Nb_Decimale = 2,
-            SP_separation_decimale = DecimalSeparator.Virgule,
-            SP_Type = MeasurementType.Aucun,
+            SP_separation_decimale = DecimalSeparator.Comma,
+            SP_Type = MeasurementType.Autre,
             SP_Unite = Param.Unite,
         };
 
@@ -119,7 +119,7 @@ namespace Jalvavel.Forms.Plm.Actcut
                 ElnoRa.MessageBox.Show(e);
                 // If loading fails, the form is partly locked and closed through the loader
                 // worker, so nothing is left half built.
-                Verrou = Verrou.Partiel;
+                Verrou = Verrou.BloqueEnEcriture;
                 Form.bgwfLoad.InvokMethod(new MethodInvoker(() => Action_Quit()));
             }
         }
@@ -150,11 +150,11 @@ namespace Jalvavel.Forms.Plm.Actcut
 
                 // A left-side tool in the Default state that appears in Differences has no
                 // counterpart on the right, so it is shown as Deleted.
-                if (tool.State == ItemState.Default)
+                if (tool.State == ItemState.Normal)
                 {
                     if (genericToolListComparer.Differences.Contains(tool))
                     {
-                        toolNode.StateNode = StateNode.Deleted;
+                        toolNode.StateNode = StateNode.ToTest;
                     }
                 }
             }
@@ -177,11 +177,11 @@ namespace Jalvavel.Forms.Plm.Actcut
 
                 // A right-side tool found in Differences is new to the left side. It gets a small
                 // add button so it can be copied on its own.
-                if (tool.State == ItemState.Default)
+                if (tool.State == ItemState.Normal)
                 {
                     if (genericToolListComparer.Differences.Contains(tool))
                     {
-                        toolNode.StateNode = StateNode.Added;
+                        toolNode.StateNode = StateNode.Incomplete;
                         toolNode.SmallAddButtonClick += OnSmallAddButtonClick;
                     }
                     else
@@ -204,8 +204,8 @@ namespace Jalvavel.Forms.Plm.Actcut
                                 // Modified, and only the right node gets the small update button.
                                 if (!toolNode.Tool.CompareOtherValues(rightToolNode.Tool))
                                 {
-                                    toolNode.StateNode = StateNode.Modified;
-                                    rightToolNode.StateNode = StateNode.Modified;
+                                    toolNode.StateNode = StateNode.Different;
+                                    rightToolNode.StateNode = StateNode.Different;
                                     toolNode.CopyStateNode(null, true);
                                     rightToolNode.CopyStateNode(null, false);
 
@@ -266,7 +266,7 @@ namespace Jalvavel.Forms.Plm.Actcut
                     // Only unchanged tools mirror their selection onto the paired node. For added,
                     // deleted or modified tools, any selection in the other tree is cleared
                     // instead, so no unrelated row stays highlighted.
-                    if (node.StateNode == StateNode.Default &&
+                    if (node.StateNode == StateNode.Same &&
                         node.NodeAttached != null &&
                         node.NodeAttached.IsSelected == false)
                     {
@@ -328,7 +328,7 @@ namespace Jalvavel.Forms.Plm.Actcut
             {
                 if (node is ToolNode toolNode)
                 {
-                    if (toolNode.StateNode == StateNode.Added)
+                    if (toolNode.StateNode == StateNode.Incomplete)
                     {
                         AddRow(toolNode);
                     }
@@ -350,7 +350,7 @@ namespace Jalvavel.Forms.Plm.Actcut
 
                     // The row is copied across only when the left node exists and its tool is in
                     // the Del state. Otherwise this returns and nothing is written to the table.
-                    if (rightToolNode.Tool.State != ItemState.Del)
+                    if (rightToolNode.Tool.State != ItemState.Dummy)
                     {
                         return;
                     }
@@ -361,13 +361,13 @@ namespace Jalvavel.Forms.Plm.Actcut
                     rightToolNode.Tool = toolNode.Tool;
                     // Marked Add so that saving inserts it, while the node state goes back to
                     // Default so it is no longer shown as a difference.
-                    rightToolNode.Tool.State = ItemState.Add;
-                    rightToolNode.StateNode = StateNode.Default;
+                    rightToolNode.Tool.State = ItemState.Added;
+                    rightToolNode.StateNode = StateNode.Same;
                     rightToolNode.UpdateCells();
 
                     // clean
                     toolNode.NodeAttached = rightToolNode;
-                    toolNode.StateNode = StateNode.Default;
+                    toolNode.StateNode = StateNode.Same;
                     toolNode.HideSmallButton();
 
                     WsHoleParamset_Row wshpRow = NodeToRow(toolNode);
@@ -432,7 +432,7 @@ namespace Jalvavel.Forms.Plm.Actcut
             {
                 if (node is ToolNode toolNode)
                 {
-                    if (toolNode.StateNode == StateNode.Deleted)
+                    if (toolNode.StateNode == StateNode.ToTest)
                     {
                         // Every table row equal to the deleted tool is removed, not only the first
                         // one.
@@ -467,7 +467,7 @@ namespace Jalvavel.Forms.Plm.Actcut
             {
                 if (node is ToolNode toolNode)
                 {
-                    if (toolNode.StateNode == StateNode.Modified)
+                    if (toolNode.StateNode == StateNode.Different)
                     {
                         UpdateRow(toolNode);
                     }
@@ -506,10 +506,10 @@ namespace Jalvavel.Forms.Plm.Actcut
                             UpdateRowValues(toolNode, wshpRow);
 
                             leftNode.Tool = toolNode.Tool;
-                            leftNode.StateNode = StateNode.Default;
+                            leftNode.StateNode = StateNode.Same;
                             leftNode.UpdateCells();
                             toolNode.NodeAttached = leftNode;
-                            toolNode.StateNode = StateNode.Default;
+                            toolNode.StateNode = StateNode.Same;
                             toolNode.HideSmallButton();
                         }
                     }

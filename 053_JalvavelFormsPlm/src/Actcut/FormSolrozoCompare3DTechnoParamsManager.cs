@@ -1,12 +1,9 @@
 using System;
 using System.Collections.Generic;
-using DevComponents.SuperGrid;
 using DevComponents.AdvTree;
 using Jalvavel.Forms.Data;
 using ElnoRa.Data;
-using ValvoNia.Base.Variables;
 using Jalvavel.Processes.Base;
-using ValvoNia.Base.Math;
 using Jalvavel.Forms;
 using Jalvavel.Forms.Base;
 using NormeLin.Base;
@@ -23,6 +20,8 @@ using ElnoRa;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Attributes;
 using ExtensionsMethodsToDoc;
+using Core = ValvoNia;
+using Traduction = ValvoNia.Base.Traduction;
 
 namespace Jalvavel.Forms.Plm.Actcut
 {
@@ -49,8 +48,8 @@ namespace Jalvavel.Forms.Plm.Actcut
             // Gaps are shown with 2 decimals and a comma separator, in the unit configured for the
             // module.
             unitConverter.SP_Nb_Decimale = 2;
-            unitConverter.SP_separation_decimale = Core.Base.Enums.DecimalSeparator.Virgule;
-            unitConverter.SP_Type = Core.Base.Enums.MeasurementType.Metric;
+            unitConverter.SP_separation_decimale = Core.Base.Enums.DecimalSeparator.Comma;
+            unitConverter.SP_Type = Core.Base.Enums.MeasurementType.Distance;
             unitConverter.SP_Unite = Core.Base.Param.Unite;
 
             Form.btnBarUpdate.Visible = true;
@@ -81,7 +80,7 @@ namespace Jalvavel.Forms.Plm.Actcut
         {
             base.AfterOpenAndNew();
 
-            ReportLoadingProgress(-1, Traduction.TradWord("Lecture des paramètres techniques Actcut", 2150, Core.Base.Enums.SmartPartTradTypeConv.Rien));
+            ReportLoadingProgress(-1, Traduction.TradWord("Lecture des paramètres techniques Actcut"));
 
             try
             {
@@ -104,8 +103,8 @@ namespace Jalvavel.Forms.Plm.Actcut
                     // Dependencies are registered parent to child, material, then thickness, then
                     // gap rows, so new parent rows and their keys exist before child rows refer to
                     // them.
-                    SpDatabase.AddDependency(this.materialCodThkTable, new string[] { Material_Cod_Thk.MAT_COD_ID }, this.materialCodTable, new string[] { Material_Cod_Thk.MAT_COD_ID }, "MATERIAL_COD -> MATERIAL_COD_THK");
-                    SpDatabase.AddDependency(this.wsPlateGapTable, new string[] { Material_Cod.MAT_COD_NAM }, this.materialCodThkTable, new string[] { Material_Cod.MAT_COD_NAM }, "ACTCUT -> WS_PLATE_GAP");
+                    SpDatabase.AddDependency(this.materialCodThkTable, new string[] { Material_Cod_Table.Description.Fields.MAT_COD_ID }, this.materialCodTable, new string[] { Material_Cod_Table.Description.Fields.MAT_COD_ID }, "MATERIAL_COD -> MATERIAL_COD_THK");
+                    SpDatabase.AddDependency(this.wsPlateGapTable, new string[] { Material_Cod_Table.Description.Fields.MAT_COD_NAM }, this.materialCodThkTable, new string[] { Material_Cod_Table.Description.Fields.MAT_COD_NAM }, "ACTCUT -> WS_PLATE_GAP");
 
                     this.automaticComparer = new GenericTechnoParamsListComparer(technolist2, technolist);
 
@@ -120,7 +119,7 @@ namespace Jalvavel.Forms.Plm.Actcut
                 ElnoRa.MessageBox.Show(ex);
                 // The lock is released before the window closes after a load failure, so the
                 // record is not left locked.
-                this.Verrou = Core.Base.Enums.Verrou.Libre;
+                this.Verrou = Core.Base.Enums.Verrou.No;
                 Form.bgwfLoad.InvokMethod(new System.Windows.Forms.MethodInvoker(CloseForm));
             }
 
@@ -146,7 +145,7 @@ namespace Jalvavel.Forms.Plm.Actcut
                     row.RevertGapValues();
 
                 else if (row.State == System.Data.DataRowState.Added)
-                    row.Delete();
+                    row.DataRow.Delete();
 
                 else
                     row.DataRow.AcceptChanges();
@@ -390,11 +389,11 @@ namespace Jalvavel.Forms.Plm.Actcut
                 // A stored entry in the Deleted state that the comparer lists as a difference
                 // exists only on the stored side. It is coloured so that "update all" deletes its
                 // row.
-                if (technoParamsSolrozo.State == ItemState.Deleted)
+                if (technoParamsSolrozo.State == ItemState.Normal)
                 {
                     //Check different
                     if (this.automaticComparer.Differences.Contains(technoParamsSolrozo))
-                        technoParamsNodeSolrozo.StateNode = StateNode.DifferentColor;
+                        technoParamsNodeSolrozo.StateNode = StateNode.ToTest;
                 }
             }
 
@@ -408,12 +407,12 @@ namespace Jalvavel.Forms.Plm.Actcut
                 // The others are paired with the single stored node of the same name and, if any
                 // gap value differs, both are marked unequal and per-property cells are
                 // highlighted.
-                if (technoParamsActcut.State == ItemState.Deleted)
+                if (technoParamsActcut.State == ItemState.Normal)
                 {
                     //Check different
                     if (this.automaticComparer.Differences.Contains(technoParamsActcut))
                     {
-                        technoParamsNodeActcut.StateNode = StateNode.ToolWithAlert;
+                        technoParamsNodeActcut.StateNode = StateNode.Incomplete;
                         technoParamsNodeActcut.SmallAddButtonClick += new EventHandler(OnAddClick);
                     }
                     else if (this.treenodeSolrozoWS.Nodes.Find(technoParamsNodeActcut.Name, true) is DevComponents.AdvTree.Node[] items && items.Length == 1 && items[0] is TechnoParamsNode technoParams)
@@ -425,8 +424,8 @@ namespace Jalvavel.Forms.Plm.Actcut
                         // does the outside node offer the update button.
                         if (!technoParamsNodeActcut.TechnoParams.CompareGapValues(technoParams.TechnoParams))
                         {
-                            technoParamsNodeActcut.StateNode = StateNode.OneUnequal;
-                            technoParams.StateNode = StateNode.OneUnequal;
+                            technoParamsNodeActcut.StateNode = StateNode.Different;
+                            technoParams.StateNode = StateNode.Different;
                             technoParamsNodeActcut.CopyStateNode(technoParamsNodeActcut.TechnoParams.UnequalGapProperties, true);
                             technoParams.CopyStateNode(technoParams.TechnoParams.UnequalGapProperties, false);
                             technoParamsNodeActcut.SmallUpdateButtonClick += new EventHandler(TechnoParamNodeUpdateEvent);
@@ -496,7 +495,7 @@ namespace Jalvavel.Forms.Plm.Actcut
             // entry from being added twice.
             if (this.treenodeSolrozoWS.Nodes.Find(sender.Name, true) is DevComponents.AdvTree.Node[] technoparms && technoparms.Length == 1 && technoparms[0] is TechnoParamsNode technoParamsNodeLeft)
             {
-                if (technoParamsNodeLeft.TechnoParams.State == ItemState.Added)
+                if (technoParamsNodeLeft.TechnoParams.State == ItemState.Dummy)
                 {
                     try
                     {
@@ -542,8 +541,8 @@ namespace Jalvavel.Forms.Plm.Actcut
 
                         // After the row is written, both nodes are linked and shown as equal, and
                         // the add button is hidden so the same click cannot insert a second row.
-                        sender.StateNode = StateNode.AllEqual;
-                        technoParamsNodeLeft.TechnoParams.State = ItemState.Identical;
+                        sender.StateNode = StateNode.Same;
+                        technoParamsNodeLeft.TechnoParams.State = ItemState.Normal;
                         technoParamsNodeLeft.NodeAttached = sender;
                         sender.NodeAttached = technoParamsNodeLeft;
 
@@ -599,9 +598,9 @@ namespace Jalvavel.Forms.Plm.Actcut
                         // The stored-side node takes the outside parameters, so both sides now
                         // show the same values.
                         technoParamsNodeLeft.TechnoParams = sender.TechnoParams;
-                        technoParamsNodeLeft.StateNode = StateNode.AllEqual;
+                        technoParamsNodeLeft.StateNode = StateNode.Same;
                         sender.NodeAttached = technoParamsNodeLeft;
-                        sender.StateNode = StateNode.AllEqual;
+                        sender.StateNode = StateNode.Same;
 
                         sender.HideSmallButton();
 
@@ -652,7 +651,7 @@ namespace Jalvavel.Forms.Plm.Actcut
 
                     // Only fully equal pairs are mirrored. For any other state the other tree's
                     // selection is cleared, so an unrelated node is not left highlighted.
-                    if (technoParamsNode.StateNode == StateNode.AllEqual && technoParamsNode.NodeAttached != null && !technoParamsNode.NodeAttached.IsSelected)
+                    if (technoParamsNode.StateNode == StateNode.Same && technoParamsNode.NodeAttached != null && !technoParamsNode.NodeAttached.IsSelected)
                     {
                         technoParamsNode.NodeAttached.TreeControl.SelectedNode = technoParamsNode.NodeAttached;
                         technoParamsNode.NodeAttached.TreeControl.SelectedNode.EnsureVisible();
@@ -738,7 +737,7 @@ namespace Jalvavel.Forms.Plm.Actcut
             {
                 if (nodeCompare is TechnoParamsNode technoParamNodeRight)
                 {
-                    if (technoParamNodeRight.StateNode == StateNode.ToolWithAlert)
+                    if (technoParamNodeRight.StateNode == StateNode.Incomplete)
                     {
                         // Adds every outside-only entry, the same as clicking each small add
                         // button.
@@ -758,7 +757,7 @@ namespace Jalvavel.Forms.Plm.Actcut
                 if (nodeCompare is TechnoParamsNode)
                 {
                     TechnoParamsNode technoParamNode = (TechnoParamsNode)nodeCompare;
-                    if (technoParamNode.StateNode == StateNode.DifferentColor)
+                    if (technoParamNode.StateNode == StateNode.ToTest)
                     {
                         // Every gap row for this workstation that matches the node's parameters is
                         // removed, so duplicates are dropped together. ToList() takes a snapshot
@@ -789,7 +788,7 @@ namespace Jalvavel.Forms.Plm.Actcut
             {
                 if (nodeCompare is TechnoParamsNode technoParamNodeRight)
                 {
-                    if (technoParamNodeRight.StateNode == StateNode.OneUnequal)
+                    if (technoParamNodeRight.StateNode == StateNode.Different)
                     {
                         // Copies the outside values for every unequal pair, the same as clicking
                         // each update button.

@@ -10,7 +10,7 @@ namespace Jalvavel.Forms.Plm.Actcut
     /// <summary>
     /// Noeud de paramètres technologiques
     /// </summary>
-    internal class TechnoParamsNode : ActcutCompareNode
+    internal partial class TechnoParamsNode : ActcutCompareNode
     {
         private GenericTechnoParams _technoParams;
         private UnitConverter _uc = new UnitConverter();  //Convertisseur d'unité;
@@ -46,7 +46,7 @@ namespace Jalvavel.Forms.Plm.Actcut
 
             // Locked parameters leave all gaps, common cut and skeleton gap as empty strings,
             // which still overwrite earlier cell text.
-            if(TechnoParams.State != ItemState.LOCK)
+            if(TechnoParams.State != ItemState.Dummy)
             {
                 defaultGap = _uc.SetVal(TechnoParams.DefaultGap);
                 leftGap = _uc.SetVal(TechnoParams.EdgeGapLeft);

@@ -11,7 +11,7 @@ namespace Jalvavel.Forms.Plm.Actcut
     /// <summary>
     /// Noeud de type Outil
     /// </summary>
-    public class ToolNode : ActcutCompareNode
+    public partial class ToolNode : ActcutCompareNode
     {
         private UnitConverter _uc = new UnitConverter();  //Convertisseur d'unité;
         private GenericTool _tool;
@@ -49,7 +49,7 @@ namespace Jalvavel.Forms.Plm.Actcut
 
             // A locked tool keeps every value empty except its key columns, which still get
             // written below as empty strings so old text is cleared.
-            if (Tool.State != ItemState.LOCK)
+            if (Tool.State != ItemState.Dummy)
             {
                 diameter = _uc.SetVal(Tool.Diameter);
 
@@ -62,7 +62,7 @@ namespace Jalvavel.Forms.Plm.Actcut
                 drillType = Tool.DrillType; 
                 // Screw thread is filled for a drill with code 71, or for code 72 of any type,
                 // because the first condition binds only the drill check to 71.
-                if((Tool.Type == ToolType.Drill && code.ToInt32() == 71) || code.ToInt32() == 72)
+                if((Tool.Type == ToolType.Drilling && code.ToInt32() == 71) || code.ToInt32() == 72)
                     screwThread = _uc.SetVal(Tool.ScrewThread);
             }
             #endregion
@@ -75,7 +75,7 @@ namespace Jalvavel.Forms.Plm.Actcut
 
             // Properties and description are written only for saw tools; other compare types never
             // get these cells.
-            if (Tool.ToolCompareType == ToolCompareType.Saw)
+            if (Tool.ToolCompareType == ToolCompareType.ActCut)
             {
                 AssignCellValue("Properties", properties, false);
                 AssignCellValue("Description", desc, false);
@@ -83,7 +83,7 @@ namespace Jalvavel.Forms.Plm.Actcut
             #endregion
 
             #region ToolLength
-            if (Tool.ToolCompareType == ToolCompareType.Mill)
+            if (Tool.ToolCompareType == ToolCompareType.CNCImport)
             {
                 // A zero value is shown as an empty cell rather than "0", so unset numbers stay
                 // blank; the same rule applies to every numeric column below.
@@ -97,7 +97,7 @@ namespace Jalvavel.Forms.Plm.Actcut
             #endregion
 
             #region Saw
-            if (Tool.ToolCompareType == ToolCompareType.Saw)
+            if (Tool.ToolCompareType == ToolCompareType.ActCut)
             {
                 // An angle list of exactly "0," means every angle and is shown as the translated
                 // "All"; a blank list stays empty.
@@ -110,7 +110,7 @@ namespace Jalvavel.Forms.Plm.Actcut
             #endregion
 
             #region Mill
-            if (Tool.ToolCompareType == ToolCompareType.Mill)
+            if (Tool.ToolCompareType == ToolCompareType.CNCImport)
             {
                 string val = Tool.EMin==0 ? "" : Tool.EMin.ToStringValue();
                 AssignCellValue("EMin", val, false);
