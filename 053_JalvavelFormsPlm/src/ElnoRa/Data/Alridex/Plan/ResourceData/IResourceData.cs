@@ -68,9 +68,10 @@ namespace ElnoRa.Data.Alridex.Plan.ResourceData
 		/// <summary>
 		/// Applies the background styling of resources to the calendar view.
 		/// </summary>
-		void ApplyBackgroundStyle(CalendarView calendarView);
+		void ApplyBackgroundStyle(DevComponents.DotNetBar.Schedule.CalendarView calendarView);
 	}
 
+#if PLANRESOURCEDATA_REPEATED_MEMBERS // repeats the interface of the same name in ResourcesData.cs, which also holds its typed Param and AddTasks; one copy is built
 	/// <summary>
 	/// Typed version of IResourcesData, with a list of T as well as the untyped list of IResource.
 	/// </summary>
@@ -92,4 +93,5 @@ namespace ElnoRa.Data.Alridex.Plan.ResourceData
 		#region FUNCTIONS
 		#endregion
 	}
+#endif
 }

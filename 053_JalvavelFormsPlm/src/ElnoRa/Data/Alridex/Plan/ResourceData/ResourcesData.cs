@@ -9,6 +9,7 @@ using System.Data;
 
 namespace ElnoRa.Data.Alridex.Plan.ResourceData
 {
+#if PLANRESOURCEDATA_REPEATED_MEMBERS // repeats the interface of the same name in IResourceData.cs, which also holds ResourceType and ResourceDataList; one copy is built
     public interface IResourcesData
     {
         IResourceDataParam Param { get; set; }
@@ -16,6 +17,7 @@ namespace ElnoRa.Data.Alridex.Plan.ResourceData
         void AddTasks(CalendarModel calendarModel, System.DateTime startDateTime, System.DateTime endDateTime,
             IResourceDataParam param);
     }
+#endif
 
     public interface IResourcesData<T, U> : IResourcesData where T : IResource where U : IResourceDataParam
     {
