@@ -19,6 +19,8 @@ namespace ElnoRa {
         // Other-version member that 053's workstation load designer (FormWorkstationLoad) sets on its two right panels; own value (chosen).
         Host = 6,
         // Other-version member that 053's main packaging designer (FormMainPackaging) sets on its three panels; own value (chosen).
-        YAxisShared = 7
+        YAxisShared = 7,
+        // Other-version member that 053's analysis stock-tracking designer (FormStockTracking) sets on its tree panel; own value (chosen).
+        IfMdiDockTop = 8
     }
 }

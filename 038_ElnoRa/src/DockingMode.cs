@@ -23,6 +23,10 @@ namespace ElnoRa {
         // Other-version member that 053's transmittal management designer (FormTransmittalManagement) sets; own value (chosen).
         Dot_net_bar = 9,
         // Other-version member that 053's main packaging designer (FormMainPackaging) sets; own value (chosen).
-        MultiDockPanels = 10
+        MultiDockPanels = 10,
+        // Other-version member that 053's main inventory designer (FormMainInventory) sets; own value (chosen).
+        UsingMargins = 11,
+        // Other-version member that 053's analysis stock-tracking designer (FormStockTracking) sets; own value (chosen).
+        Replace = 12
     }
 }

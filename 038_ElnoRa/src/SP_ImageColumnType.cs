@@ -165,6 +165,8 @@ namespace ElnoRa
         // the tool-check (wrench) column of 053's drilling dialog (FormDrillingManager), which ORs these three other-version members; values chosen apart so that their OR names no member: the cell draws no icon for it
         ConverterDesignTime = 0x1000, Reciprocal = 0x2000, Draw = 0x4000,
         // the transmittal and document image columns of 053's transmittal management grids (FormTransmittalManagementManager) and the action check column of its transmittal builder (FormTransmittalBuilderManager), another version's members; the cell draws no icon for them (chosen)
-        MatrixTransmitals, MatrixDocument, CircleBoldCheck
+        MatrixTransmitals, MatrixDocument, CircleBoldCheck,
+        // the assembly, need, origin colour, part check and part state image columns of 053's project analysis column builder (BuildProjectAnalysisColumns), another version's members; the cell draws no icon for them (chosen)
+        GhostB, Besoin, ModeleColor, PartCheck, EyePart
     }
 }

@@ -370,7 +370,7 @@ namespace Jalvavel.Forms.Plm.Analysis
             DataGridViewTextBoxColumn noteCol = null;
             SPTextBoxMesureColumn TMC = null;
 
-            var imageCol = SP_DataGridViewColumn.AddImageColumn(Strings.SpColumnImage, SP_ImageColumnType.Image, true);
+            var imageCol = SP_DataGridViewColumn.AddImageColumn(Strings.SpColumnImage, SP_ImageColumnType.BinaryImage, true);
             imageCol.Frozen = true;
             dgv.Columns.Add(imageCol);
             searchCol = SP_DataGridViewColumn.AddTextBoxColumn(Strings.SpColumnReference, Strings.SpColumnInformation, true, true, true);

@@ -31,6 +31,7 @@ using ValvoNia.Base.Extensions;
 using ValvoNia.Base.Tools;
 using NormeLin;
 using ElnoRa.Data;
+using Traduction = ValvoNia.Base.Traduction;
 
 namespace Jalvavel.Forms.Plm.Analysis
 {
@@ -76,7 +77,7 @@ namespace Jalvavel.Forms.Plm.Analysis
 			this.unitConverter = new ValvoNia.Base.Tools.UnitConverter();
 			this.unitConverter.SP_Unite = ValvoNia.Base.Param.Unite;
 			this.unitConverter.SP_Nb_Decimale = 2;
-			this.unitConverter.SP_Type = ValvoNia.Base.Enums.MeasurementType.AccumulationOfMass;
+			this.unitConverter.SP_Type = ValvoNia.Base.Enums.MeasurementType.Poids;
 			this.form.pnlMain.Dock = DockStyle.Fill;
 
 			// The stock is handled inside this module only when stock management is licensed and
@@ -101,7 +102,7 @@ namespace Jalvavel.Forms.Plm.Analysis
 			else
 			{
 				this.form.projectMgrStateFilterSelector.Visible = false;
-				this.form.projectMgrStateFilterSelector.Value = ValvoNia.Base.Enums.DrawingStatus.All;
+				this.form.projectMgrStateFilterSelector.Value = ValvoNia.Base.Enums.DrawingStatus.AllStatus;
 			}
 
 			var mStockTrackingFilter = this.form.stockTrackingFilterSelector.GetLastSelectionUser(this.form.Name + "StockTrackingFilter");
@@ -110,19 +111,19 @@ namespace Jalvavel.Forms.Plm.Analysis
 			// kind selector is fixed to Casting and hidden.
 			if (Param.StockLinkId > 0 || this.isStockPlm)
 			{
-				this.form.stockKindFilterSelector.Value = StockKindFilter.Casting;
+				this.form.stockKindFilterSelector.Value = StockKindFilter.Stock;
 				this.form.stockKindFilterSelector.Visible = false;
 			}
 
 			// The last filter the user chose decides the starting tab. Project or contract filters
 			// open on the filter level, and no filter opens on the casting level.
-			if (mStockTrackingFilter == StockTrackingFilter.Projet)
+			if (mStockTrackingFilter == StockTrackingFilter.Project)
 			{
 				this.form.btnLevelFilter.Visible = true;
 				this.form.spTabStrip1.SelectedTab = this.form.btnLevelFilter;
 				this.form.tsFilter.SelectedTab = this.form.tiProjectFilter;
 			}
-			else if (mStockTrackingFilter == StockTrackingFilter.Contrat)
+			else if (mStockTrackingFilter == StockTrackingFilter.Contract)
 			{
 				this.form.btnLevelFilter.Visible = true;
 				this.form.spTabStrip1.SelectedTab = this.form.btnLevelFilter;
@@ -388,7 +389,7 @@ namespace Jalvavel.Forms.Plm.Analysis
 				table.Filter = e.Filter.Value;
 
 				// Contracts are sorted by name, ascending, before they are bound.
-				PropertyDescriptor propertyDescriptor = TypeDescriptor.GetProperties(typeof(NormeLin.Base.Contract.Contract_Row))[NormeLin.Base.Contract.Contract_Row.CNT_NAM_4345Field.Name];
+				PropertyDescriptor propertyDescriptor = TypeDescriptor.GetProperties(typeof(NormeLin.Base.Contract.Contract_Row))[nameof(NormeLin.Base.Contract.Contract_Row.CNT_NAM)];
 				table.Sort(propertyDescriptor, ListSortDirection.Ascending);
 			}
 
@@ -449,12 +450,12 @@ namespace Jalvavel.Forms.Plm.Analysis
 					stockCastingProcessArgs.Filter = NormeLin.Plm.Enums.ProjectAnalysisFilter.None;
 					stockCastingProcessArgs.Ids = new[] { this.companyId };
 					break;
-				case StockTrackingFilter.Projet:
-					stockCastingProcessArgs.Filter = NormeLin.Plm.Enums.ProjectAnalysisFilter.AnalysisResultsList;
+				case StockTrackingFilter.Project:
+					stockCastingProcessArgs.Filter = NormeLin.Plm.Enums.ProjectAnalysisFilter.Project;
 					stockCastingProcessArgs.Ids = new[] { this.selectedElement.ID };
 					break;
-				case StockTrackingFilter.Contrat:
-					stockCastingProcessArgs.Filter = NormeLin.Plm.Enums.ProjectAnalysisFilter.ContractAnalysisResultsList;
+				case StockTrackingFilter.Contract:
+					stockCastingProcessArgs.Filter = NormeLin.Plm.Enums.ProjectAnalysisFilter.Contract;
 					stockCastingProcessArgs.Ids = new[] { this.selectedElement.ID };
 					break;
 			}
@@ -562,7 +563,7 @@ namespace Jalvavel.Forms.Plm.Analysis
 				trad = cstsup = null;
 			}
 
-			if (this.form.stockKindFilterSelector.Value == StockKindFilter.Casting)
+			if (this.form.stockKindFilterSelector.Value == StockKindFilter.Stock)
 			{
 				switch (this.form.stockTrackingFilterSelector.Value)
 				{
@@ -574,21 +575,21 @@ namespace Jalvavel.Forms.Plm.Analysis
 							itemsCastingItems = CastingItems_Factory.GetByCstNamAndCstSup(this.companyId, trad, cstsup, branoLiaLink);
 						}
 						break;
-					case StockTrackingFilter.Projet:
+					case StockTrackingFilter.Project:
 					{
 						int idProject = this.selectedElement.ID;
 						itemsCastingItems = CastingItems_Factory.GetByAnalysisItemId(
-							this.companyId, NormeLin.Plm.Enums.ProjectAnalysisFilter.AnalysisResultsList, new int[] { idProject },
+							this.companyId, NormeLin.Plm.Enums.ProjectAnalysisFilter.Project, new int[] { idProject },
 							trad,
 							cstsup,
 							branoLiaLink);
 						break;
 					}
-					case StockTrackingFilter.Contrat:
+					case StockTrackingFilter.Contract:
 					{
 						int idContract = this.selectedElement.ID;
 						itemsCastingItems = CastingItems_Factory.GetByAnalysisItemId(
-							this.companyId, NormeLin.Plm.Enums.ProjectAnalysisFilter.ContractAnalysisResultsList, new int[] { idContract },
+							this.companyId, NormeLin.Plm.Enums.ProjectAnalysisFilter.Contract, new int[] { idContract },
 							trad,
 							cstsup,
 							branoLiaLink);
@@ -607,7 +608,7 @@ namespace Jalvavel.Forms.Plm.Analysis
 								branoLiaLink, -1, -1);
 						}
 						break;
-					case StockTrackingFilter.Projet:
+					case StockTrackingFilter.Project:
 					{
 						int idProject = this.selectedElement.ID;
 						// The consumable query takes the contract id and the project id in
@@ -617,7 +618,7 @@ namespace Jalvavel.Forms.Plm.Analysis
 								branoLiaLink, -1, idProject);
 						break;
 					}
-					case StockTrackingFilter.Contrat:
+					case StockTrackingFilter.Contract:
 					{
 						int idContract = this.selectedElement.ID;
 						itemsProjectPartAnalysis = ProjectPartAnalysis_Factory.GetConsumableByCstNamAndCstSup(this.companyId, trad, cstsup,
@@ -818,13 +819,13 @@ namespace Jalvavel.Forms.Plm.Analysis
 			if (e.Table is ProjectFilter_Table)
 			{
 				System.Data.DataView viewCount = null;
-				if (this.form.stockKindFilterSelector.Value == StockKindFilter.Casting)
+				if (this.form.stockKindFilterSelector.Value == StockKindFilter.Stock)
 				{
-					viewCount = ProjectFilter_Factory.GetCastingCount(this.companyId, e.Connection);
+					viewCount = ProjectFilter_Factory.GetCastingCount(this.companyId, e.Connection as ConnectionMsSql);
 				}
 				else if (this.form.stockKindFilterSelector.Value == StockKindFilter.Consumable)
 				{
-					viewCount = ProjectFilter_Factory.GetConsumableCount(this.companyId, e.Connection);
+					viewCount = ProjectFilter_Factory.GetConsumableCount(this.companyId, e.Connection as ConnectionMsSql);
 				}
 
 				if (viewCount != null)
@@ -835,7 +836,7 @@ namespace Jalvavel.Forms.Plm.Analysis
 			else if (e.Table is ContractFilter_Table)
 			{
 				System.Data.DataView viewCount = null;
-				if (this.form.stockKindFilterSelector.Value == StockKindFilter.Casting)
+				if (this.form.stockKindFilterSelector.Value == StockKindFilter.Stock)
 				{
 					viewCount = ContractFilter_Factory.GetCastingCount(this.companyId);
 				}
@@ -890,7 +891,7 @@ namespace Jalvavel.Forms.Plm.Analysis
 		/// </summary>
 		private void InitCastingItemsColumns()
 		{
-			if (this.form.stockKindFilterSelector.Value == StockKindFilter.Casting)
+			if (this.form.stockKindFilterSelector.Value == StockKindFilter.Stock)
 			{
 				BuildStockTrackingColumns.CastingItems(this.form.dgvItems);
 			}
@@ -1007,7 +1008,7 @@ namespace Jalvavel.Forms.Plm.Analysis
 
 		private void ClearItemInfo()
 		{
-			if (this.form.stockKindFilterSelector.Value == StockKindFilter.Casting)
+			if (this.form.stockKindFilterSelector.Value == StockKindFilter.Stock)
 			{
 				this.form.bsCastingItems.DataSource = typeof(NormeLin.Plm.Analysis.CastingItems.CastingItems_Table);
 			}
@@ -1092,7 +1093,7 @@ namespace Jalvavel.Forms.Plm.Analysis
 					}
 					break;
 
-				case StockTrackingFilter.Projet:
+				case StockTrackingFilter.Project:
 					if (this.form.tsFilter.SelectedTab != this.form.tiProjectFilter)
 					{
 						this.form.tsFilter.SelectedTab = this.form.tiProjectFilter;
@@ -1100,7 +1101,7 @@ namespace Jalvavel.Forms.Plm.Analysis
 					}
 					break;
 
-				case StockTrackingFilter.Contrat:
+				case StockTrackingFilter.Contract:
 					if (this.form.tsFilter.SelectedTab != this.form.tiContractFilter)
 					{
 						this.form.tsFilter.SelectedTab = this.form.tiContractFilter;
@@ -1160,14 +1161,14 @@ namespace Jalvavel.Forms.Plm.Analysis
 			if (this.form.spTabStrip1.SelectedTab == this.form.btnLevelFilter)
 			{
 				StockTrackingFilter filter = this.form.stockTrackingFilterSelector.Value;
-				if (filter == StockTrackingFilter.Projet)
+				if (filter == StockTrackingFilter.Project)
 				{
 					stateString = string.Format(
 						Jalvavel.Forms.Plm.Analysis.Translations.ItemsFormatter,
 						this.form.bsProject.Count,
 						Traduction.TradWord(Jalvavel.Forms.Plm.Analysis.Translations.ProjectsCount));
 				}
-				else if (filter == StockTrackingFilter.Contrat)
+				else if (filter == StockTrackingFilter.Contract)
 				{
 					stateString = string.Format(
 						Jalvavel.Forms.Plm.Analysis.Translations.ItemsFormatter,
@@ -1193,7 +1194,7 @@ namespace Jalvavel.Forms.Plm.Analysis
 			this.SetStateString(stateString);
 
 			// The traceability folder can only be generated for one selected project.
-			this.form.btnGenerateTracabilityFolder.Enabled = this.form.stockTrackingFilterSelector.Value == StockTrackingFilter.Projet && this.selectedElement.ID > 0;
+			this.form.btnGenerateTracabilityFolder.Enabled = this.form.stockTrackingFilterSelector.Value == StockTrackingFilter.Project && this.selectedElement.ID > 0;
 		}
 
 		private void OpenCad()

@@ -1,5 +1,6 @@
 using ElnoRa;
 using ElnoRa.Data;
+using SP_DataGridViewColumn = ElnoRa.SP_DataGridViewColumn;
 
 namespace Jalvavel.Forms.Plm.Inventory
 {

@@ -657,7 +657,7 @@ namespace Jalvavel.Forms.Plm.Inventory
             // 
             this.inventoryViewSelector.GlobalItem = false;
             this.inventoryViewSelector.Name = "inventoryViewSelector";
-            this.inventoryViewSelector.Value = ElnoRa.Data.Alridex.Inventory.InventoryView.All;
+            this.inventoryViewSelector.Value = ElnoRa.Data.Alridex.Inventory.InventoryView.Any;
             // 
             // btnShowContainers
             // 

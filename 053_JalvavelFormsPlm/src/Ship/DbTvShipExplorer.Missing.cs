@@ -14,5 +14,14 @@ namespace Jalvavel.Forms.Plm.Ship
 
         /// <summary>Whether the filter nodes show their carriages node (FilterNode.Create's showCarriagesNode).</summary>
         public bool ShowCarriageNodes { get; set; }
+
+        /// <summary>Whether a tree load runs; the screens cancel it when they close or hide the tree. No load is written here, so none runs.</summary>
+        public bool IsLoading { get; private set; }
+
+        /// <summary>Stops the running load (the inventory and stock-tracking screens call it on close and when the tree panel hides).</summary>
+        public void CancelLoading()
+        {
+            IsLoading = false;
+        }
     }
 }

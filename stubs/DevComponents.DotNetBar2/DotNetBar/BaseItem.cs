@@ -27,6 +27,15 @@ namespace DevComponents.DotNetBar
         /// <summary>Raised when the item is double-clicked.</summary>
         public event EventHandler DoubleClick;
 
+        /// <summary>Raised when a mouse button goes down on the item (053's analysis stock-tracking screen listens on its level buttons).</summary>
+        public event System.Windows.Forms.MouseEventHandler MouseDown;
+
+        /// <summary>Passes a mouse press on to the item: raises MouseDown.</summary>
+        public virtual void InternalMouseDown(System.Windows.Forms.MouseEventArgs objArg)
+        {
+            MouseDown?.Invoke(this, objArg);
+        }
+
         public SubItemsCollection SubItems { get; private set; }
 
         /// <summary>

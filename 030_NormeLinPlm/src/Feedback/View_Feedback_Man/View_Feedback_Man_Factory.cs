@@ -24,6 +24,9 @@ namespace NormeLin.Plm.Feedback.View_Feedback_Man
 	/// </summary>
 	public static class View_Feedback_Man_Factory
 	{
+		// Another version's names of the next-process table's piece and project-reference columns, which 053's analysis stock-tracking screen reads; GetNextProcessWs's columns are hidden strings here (s29, g054i).
+		public static string PieceIndexFieldName => throw new NotSupportedException("View_Feedback_Man_Factory.PieceIndexFieldName: no query here gives this column");
+		public static string ReferenceAffaireFieldName => throw new NotSupportedException("View_Feedback_Man_Factory.ReferenceAffaireFieldName: no query here gives this column");
 		/// <summary>
 		/// Shared by every load method in this class. Save passes it to SaveTable, so loading a
 		/// second table between a load and its Save makes Save use the adapter of the second query.
