@@ -59,6 +59,8 @@ namespace ZalneBex.Enums.Stock
         WebService = 42,
         // A set's movements and a recovery's (053's stock movement view model tells their origin; another version); own values (chosen).
         Set = 43,
-        Recover = 44
+        Recover = 44,
+        // An input that created its tracking (053's stock movements screen prints the labels of these; another version); own value (chosen).
+        TrackingCreation = 45
     }
 }

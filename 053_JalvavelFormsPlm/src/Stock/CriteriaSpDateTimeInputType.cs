@@ -28,6 +28,7 @@ using Jalvavel.Processes.Base;
 using Jalvavel.Processes.Plm.Ship;
 using Jalvavel.RabbitMQ;
 using TeldaRia;
+using Variables = ValvoNia.Base.Variables;
 
 namespace Jalvavel.Forms.Plm.Stock;
 
@@ -136,9 +137,9 @@ public class CriteriaSpDateTimeInputType : IFilterCriteriaType, INotifyPropertyC
 	public void InitializeControl()
 	{
 		BindingSource bindingSource = new BindingSource();
-		((VisualControlBase)_control).DisabledBackColor = Color.White;
+		((DateTimeInput)_control).DisabledBackColor = Color.White;
 		((Control)_control).Height = 22;
-		((VisualControlBase)_control).FocusHighlightEnabled = true;
+		((DateTimeInput)_control).FocusHighlightEnabled = true;
 		// The source is this criterion itself, and the binding pushes control edits back on every
 		// property change, so typing in the control goes through the Value setter and its change
 		// notification.
@@ -150,13 +151,13 @@ public class CriteriaSpDateTimeInputType : IFilterCriteriaType, INotifyPropertyC
 		// current time, and the constructor then applies the default.
 		SetDefaultValue();
 		((Control)_control).Font = new Font(aps.aicm(189585), 8.25f, FontStyle.Regular, GraphicsUnit.Point, 0);
-		((VisualControlBase)_control).BackgroundStyle.CornerType = eCornerType.Square;
+		((DateTimeInput)_control).BackgroundStyle.CornerType = eCornerType.Square;
 		((DateTimeInput)_control).ButtonDropDown.Visible = true;
 		((Control)_control).BackColor = Color.Transparent;
 		((DateTimeInput)_control).IsPopupCalendarOpen = false;
 		((DateTimeInput)_control).DateTimeSelectorVisibility = eDateTimeSelectorVisibility.Both;
-		((VisualControlBase)_control).BackgroundStyle.Class = aps.aicm(189670);
-		((VisualControlBase)_control).FocusHighlightColor = SystemColors.Window;
+		((DateTimeInput)_control).BackgroundStyle.Class = aps.aicm(189670);
+		((DateTimeInput)_control).FocusHighlightColor = SystemColors.Window;
 		((DateTimeInput)_control).Format = eDateTimePickerFormat.Short;
 	}
 

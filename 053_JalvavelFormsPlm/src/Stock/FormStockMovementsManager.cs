@@ -5,7 +5,7 @@ using ValvoNia.Base;
 using ValvoNia.Base.Collections;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
-using ValvoNia.UI.Constants;
+using static ValvoNia.UI.Constants;
 using Jalvavel.Forms.Data;
 using Jalvavel.Forms.Plm.Stock.Contexts;
 using Jalvavel.Forms.Plm.Stock.ViewModels;
@@ -652,19 +652,19 @@ namespace Jalvavel.Forms.Plm.Stock
 
         private void OnEcMatMvtEntitiesListRequired(object sender, ElnoRa.SelectTextBox.EntitiesListRequiredEventArgs e)
         {
-            var materialDtos = _campaignContext.BaseInfoApiCaller.GetMaterialsList(MaterialExpandMode.UseCompanyProduct);
+            var materialDtos = _campaignContext.BaseInfoApiCaller.GetMaterialsList(MaterialExpandMode.None);
             e.Entities = MaterialViewModelList.ToViewModelObjectList(materialDtos, false);
         }
 
         private void OnEcTreatEntitiesListRequired(object sender, ElnoRa.SelectTextBox.EntitiesListRequiredEventArgs e)
         {
-            var treatmentDtos = _campaignContext.BaseInfoApiCaller.GetTreatmentsList(TreatmentExpandMode.UseCompanyProduct);
+            var treatmentDtos = _campaignContext.BaseInfoApiCaller.GetTreatmentsList(TreatmentExpandMode.None);
             e.Entities = TreatmentViewModelList.ToViewModelObjectList(treatmentDtos, false);
         }
 
         private void OnProductEntitiesListRequired(object sender, ElnoRa.SelectTextBox.EntitiesListRequiredEventArgs e)
         {
-            var productListDtos = _campaignContext.BaseInfoApiCaller.GetProductList(ProductExpandMode.UseCompanyProduct);
+            var productListDtos = _campaignContext.BaseInfoApiCaller.GetProductList(ProductExpandMode.None);
             e.Entities = ProductViewModelList.ToViewModelObjectList(productListDtos, false);
         }
 

@@ -30,6 +30,13 @@ namespace DevComponents.Editors.DateTimeAdv
         // Whether the watermark text shows while the input is empty (053's stock inventory dialogs turn it off); the stand-in draws no watermark.
         public bool WatermarkEnabled { get; set; } = true;
 
+        // The back colour when disabled and the focus highlight (053's stock date filter criterion sets them): held, as VisualControlBase and TextBoxX hold theirs.
+        public System.Drawing.Color DisabledBackColor { get; set; } = System.Drawing.Color.Empty;
+
+        public bool FocusHighlightEnabled { get; set; }
+
+        public System.Drawing.Color FocusHighlightColor { get; set; } = System.Drawing.Color.FromArgb(255, 255, 213);
+
         private bool _popupCalendarOpen;
 
         /// <summary>
