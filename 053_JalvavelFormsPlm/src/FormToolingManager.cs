@@ -5,6 +5,7 @@ using System.Text;
 using System.Windows.Forms;
 using ElnoRa.Data;
 using ValvoNia.Base;
+using ValvoNia.Base.Extensions;
 using NormeLin.Base.Lock;
 using NormeLin.Base.Tooling;
 using NormeLin.Plm.PartTool;

@@ -8,6 +8,8 @@ using ValvoNia.Base;
 using ValvoNia.UI;
 using NormeLin.Base.Tooling;
 using ValvoNia.Base.Enums;
+using Usinage = ValvoNia.Base.Enums.Usinage;
+using Traduction = ValvoNia.Base.Traduction;
 using System.Data.Common;
 using DevComponents.DotNetBar.Controls;
 using DevComponents.DotNetBar;
@@ -113,7 +115,7 @@ namespace ElnoRa.Data
             checkBoxX12.Tag = Usinage.BURIED_NUTS;
             checkBoxX13.Tag = Usinage.SPLIT;
             checkBoxX15.Tag = Usinage.MATRIX;
-            checkBoxX16.Tag = Usinage.PIERCING;
+            checkBoxX16.Tag = Usinage.Percage;
             checkBox8.Tag = Usinage.BOMBING;
         }
 
@@ -146,12 +148,12 @@ namespace ElnoRa.Data
             checkBox3.Enabled = bradavanUsinageTol.FindIndex(delegate (int myID) { return myID == (int)Usinage.WASH_AND_DRY; }) >= 0;
             checkBoxX13.Enabled = bradavanUsinageTol.FindIndex(delegate (int myID) { return myID == (int)Usinage.SPLIT; }) >= 0;
             checkBoxX15.Enabled = bradavanUsinageTol.FindIndex(delegate (int myID) { return myID == (int)Usinage.MATRIX; }) >= 0;
-            checkBoxX16.Enabled = bradavanUsinageTol.FindIndex(delegate (int myID) { return myID == (int)Usinage.PIERCING; }) >= 0;
+            checkBoxX16.Enabled = bradavanUsinageTol.FindIndex(delegate (int myID) { return myID == (int)Usinage.Percage; }) >= 0;
 
 
             #region Ajout Combo
             cbxFinition.Items.Clear();
-            AddToCombo(cbxFinition, Usinage.DONE, "---Aucune---", bradavanUsinageTol);
+            AddToCombo(cbxFinition, Usinage.Finition, "---Aucune---", bradavanUsinageTol);
             AddToCombo(cbxFinition, Usinage.ZINC_PLATED, Traduction.TradWord("Zingué"), bradavanUsinageTol);
             AddToCombo(cbxFinition, Usinage.ZINC_PLATED_YELLOW, Traduction.TradWord("Zingué jaune"), bradavanUsinageTol);
             AddToCombo(cbxFinition, Usinage.ZINC_PLATED_BLUE, Traduction.TradWord("Zingué bleu"), bradavanUsinageTol);
@@ -168,10 +170,10 @@ namespace ElnoRa.Data
             AddToCombo(cbxAutreFinition, Usinage.ANODISATION_VERTE, Traduction.TradWord("Anodisation verte"), bradavanUsinageTol);
             AddToCombo(cbxAutreFinition, Usinage.ANODISATION_OR, Traduction.TradWord("Anodisation or"), bradavanUsinageTol);
             AddToCombo(cbxAutreFinition, Usinage.OTHER_FINISH_TYPE_E, Traduction.TradWord("Type E"), bradavanUsinageTol);
-            AddToCombo(cbxAutreFinition, Usinage.PAINTING, Traduction.TradWord("Peinture"), bradavanUsinageTol);
+            AddToCombo(cbxAutreFinition, Usinage.Painting, Traduction.TradWord("Peinture"), bradavanUsinageTol);
             AddToCombo(cbxAutreFinition, Usinage.POWDER_COATING, Traduction.TradWord("Peinture poudre"), bradavanUsinageTol);
             AddToCombo(cbxAutreFinition, Usinage.OTHER_FINISH_TYPE_C, Traduction.TradWord("Type C"), bradavanUsinageTol);
-            AddToCombo(cbxAutreFinition, Usinage.POLISHING, Traduction.TradWord("Polissage"), bradavanUsinageTol);
+            AddToCombo(cbxAutreFinition, Usinage.Polishing, Traduction.TradWord("Polissage"), bradavanUsinageTol);
             AddToCombo(cbxAutreFinition, Usinage.BRUSHING, Traduction.TradWord("Brossage"), bradavanUsinageTol);
 
             checkBox10.Enabled = cbxAutreFinition.Items.Count > 0;
@@ -187,7 +189,7 @@ namespace ElnoRa.Data
             checkBox12.Enabled = cbxFacette.Items.Count > 0;
 
             cbxMarquage.Items.Clear();
-            AddToCombo(cbxMarquage, Usinage.IDENTIFICATION, "---Aucune---", bradavanUsinageTol);
+            AddToCombo(cbxMarquage, Usinage.Marquage, "---Aucune---", bradavanUsinageTol);
             AddToCombo(cbxMarquage, Usinage.Indentification_LASER, Traduction.TradWord("Marquage Laser"), bradavanUsinageTol);
             AddToCombo(cbxMarquage, Usinage.Indentification_GRAVAGE, Traduction.TradWord("Gravage"), bradavanUsinageTol);
             AddToCombo(cbxMarquage, Usinage.Indentification_INCRUSTATION, Traduction.TradWord("Incrustation"), bradavanUsinageTol);

@@ -15,6 +15,13 @@ namespace DevComponents.DotNetBar
             _combo.SelectedIndexChanged += (s, e) => SelectedIndexChanged?.Invoke(this, e);
         }
 
+        /// <summary>An item with the given name and text.</summary>
+        public ComboBoxItem(string sItemName, string ItemText) : this()
+        {
+            Name = sItemName;
+            Text = ItemText;
+        }
+
         public event EventHandler SelectedIndexChanged;
 
         /// <summary>The combo box the item shows (its list, its value and display members).</summary>

@@ -20,6 +20,14 @@ namespace DevComponents.DotNetBar
             Color = color;
         }
 
+        public SuperTooltipInfo(string headerText, string footerText, string bodyText, Image bodyImage, Image footerImage, eTooltipColor color, bool headerVisible, bool footerVisible, Size customSize)
+            : this(headerText, footerText, bodyText, bodyImage, footerImage, color)
+        {
+            HeaderVisible = headerVisible;
+            FooterVisible = footerVisible;
+            CustomSize = customSize;
+        }
+
         public string HeaderText { get; set; } = "";
 
         public string BodyText { get; set; } = "";

@@ -11,6 +11,7 @@ namespace DevComponents.DotNetBar
         Red,
         Yellow,
         System,
-        Black
+        Black,
+        White
     }
 }
