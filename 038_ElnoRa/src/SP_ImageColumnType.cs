@@ -167,6 +167,8 @@ namespace ElnoRa
         // the transmittal and document image columns of 053's transmittal management grids (FormTransmittalManagementManager) and the action check column of its transmittal builder (FormTransmittalBuilderManager), another version's members; the cell draws no icon for them (chosen)
         MatrixTransmitals, MatrixDocument, CircleBoldCheck,
         // the assembly, need, origin colour, part check and part state image columns of 053's project analysis column builder (BuildProjectAnalysisColumns), another version's members; the cell draws no icon for them (chosen)
-        GhostB, Besoin, ModeleColor, PartCheck, EyePart
+        GhostB, Besoin, ModeleColor, PartCheck, EyePart,
+        // the colour and type image columns of 053's messaging configuration screen (FormConfigurationMessagerieManager), another version's members; the cell draws no icon for them (chosen)
+        colColor, colMessageType
     }
 }

@@ -92,10 +92,6 @@ namespace DevComponents.DotNetBar.Schedule
         {
         }
 
-        public virtual void InternalMouseDown(MouseEventArgs objArg)
-        {
-        }
-
         /// <summary>Called when the item is double-clicked; the stand-in's view hit-tests no items, so nothing calls it.</summary>
         protected virtual void InvokeDoubleClick()
         {

@@ -18,6 +18,7 @@ using System.Windows.Forms;
 using DevComponents.AdvTree;
 using DevComponents.DotNetBar;
 using ElnoRa;
+using Core = ValvoNia;
 
 namespace Jalvavel.Forms.Plm.RabbitMQ
 {
@@ -257,7 +258,7 @@ namespace Jalvavel.Forms.Plm.RabbitMQ
                 if (messageType != null)
                 {
                     //On affiche le message d'une durée type
-                    Helper.ShowMessageAlert(row.MGS_NAM.ToStringValue(), row.MGS_MESSAGE.ToStringValue(), messageType.MTP_TYP.ToEnumType(MessageType.Normal), messageType.MTP_COL.ToEnumType(MessageColor.Blue), messageType.MTP_DUR.ToInt32());
+                    Helper.ShowMessageAlert(row.MGS_NAM.ToStringValue(), row.MGS_MESSAGE.ToStringValue(), messageType.MTP_TYP.ToEnumType(MessageType.Information), messageType.MTP_COL.ToEnumType(MessageColor.Blue), messageType.MTP_DUR.ToInt32());
 
                 }
                 return;
@@ -295,7 +296,7 @@ namespace Jalvavel.Forms.Plm.RabbitMQ
             if (targetNode != null)
             {
                 // Cas de la hiérarchie de groupe de messages
-                if (draggedNode.TypeEx == MessageTypeEx.MessageGroup)
+                if (draggedNode.TypeEx == MessageTypeEx.MessageGroupe)
                 {
                     e.AllowDrop = false;
                     return;
@@ -318,7 +319,7 @@ namespace Jalvavel.Forms.Plm.RabbitMQ
             else
             {
                 // Cas des racines
-                if (draggedNode.TypeEx == MessageTypeEx.MessageGroup)
+                if (draggedNode.TypeEx == MessageTypeEx.MessageGroupe)
                     e.AllowDrop = IsNotTitleOfAnotherDragNode(draggedNode.Text);
                 else
                     e.AllowDrop = false;
@@ -560,7 +561,7 @@ namespace Jalvavel.Forms.Plm.RabbitMQ
 
             SP_ButtonDataGridViewColumn buttonShowType = new SP_ButtonDataGridViewColumn()
             {
-                ico = Resources.Messagerie_ShowMsgType
+                ico = Properties.Resources.Messagerie_ShowMsgType
             };
             buttonShowType.ActionClick += cmdShowMessageType_Click;
             buttonShowType.Width = 32;
@@ -593,7 +594,7 @@ namespace Jalvavel.Forms.Plm.RabbitMQ
 
             SP_ButtonDataGridViewColumn buttonConfigSee = new SP_ButtonDataGridViewColumn()
             {
-                ico = Resources.Find
+                ico = Properties.Resources.Find
             };
             buttonConfigSee.ActionClick += cmdConfigSee_Click;
             buttonConfigSee.ToolTipText = Traduction.TradWord(ListeColMessage.SHOW_MSG_TYPE);
@@ -739,7 +740,7 @@ namespace Jalvavel.Forms.Plm.RabbitMQ
             }
 
             // Suppression du parent
-            switch (p_Node.UnderlyingMessageGroup.MGP_TYP.ToInt32().ToEnumType(MessageTypeEx.MessageGroup))
+            switch (p_Node.UnderlyingMessageGroup.MGP_TYP.ToInt32().ToEnumType(MessageTypeEx.MessageGroupe))
             {
                 case MessageTypeEx.Employee:
                     ClearListEmployee();
@@ -932,7 +933,7 @@ namespace Jalvavel.Forms.Plm.RabbitMQ
                     case WsType.Site:
                         Form.sbpiSite.SubItems.Add(new WorkstationItem(ws));
                         break;
-                    case WsType.Departement:
+                    case WsType.Department:
                         Form.sbpiDepartement.SubItems.Add(new WorkstationItem(ws));
                         break;
 

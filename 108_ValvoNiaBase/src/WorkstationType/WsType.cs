@@ -190,5 +190,7 @@ namespace ValvoNia.Base.WorkstationType
         Light = 4126,
         // Other-version member: the cutting workstation kind for which 053's nesting secondary parameters panel shows the technology and amperage and lets the cut length be set only when the workstation has no cut parameter sets; own value (chosen).
         BandCut = 4127,
+        // Other-version member: the virtual workstation kind that 053's messaging configuration screen keeps out of its workstation list; own value (chosen).
+        Virtual = 4128,
     }
 }
