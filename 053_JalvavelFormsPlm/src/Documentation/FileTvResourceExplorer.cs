@@ -19,6 +19,9 @@ using DevComponents.AdvTree;
 using DevComponents.DotNetBar;
 
 using MessageBox = ElnoRa.Data.MessageBox;
+using Traduction = ValvoNia.Base.Traduction;
+using Variables = ValvoNia.Base.Variables;
+using Log = ValvoNia.Base.Log;
 
 #endregion
 
@@ -145,7 +148,7 @@ namespace Jalvavel.Forms.Plm.Documentation
             this.rootNod.ExpandVisibility = eNodeExpandVisibility.Visible;
             this.rootNod.ID = -1;
             this.rootNod.Image = global::Jalvavel.Forms.Plm.Properties.Resources.RootNod_Image;
-            this.rootNod.Level = Level.Aucun;
+            this.rootNod.Level = Level.Null;
             this.rootNod.Name = "rootNod";
             this.rootNod.NodesColumnsHeaderVisible = false;
             this.rootNod.NodesIndent = -1;
@@ -229,13 +232,13 @@ namespace Jalvavel.Forms.Plm.Documentation
             string dirLangue = dirpath + Variables.Langue.GetDescription() + @"\";
             if (!RecupNomDossier(dirLangue))
             {
-                dirLangue = dirpath + Langue.MSK.GetDescription() + @"\";
+                dirLangue = dirpath + ((Langue)31).GetDescription() /* MSK: another version's language (the fallback folder msk), in no Langue member here (chosen value) */ + @"\";
                 if (!RecupNomDossier(dirLangue))
                     dirLangue = dirpath;
             }
             if (dirLangue != dirpath)
             {
-                AjouteSousStructure(dirLangue, nodeRacine, Level.niveau1);
+                AjouteSousStructure(dirLangue, nodeRacine, (Level)1 /* niveau1 (another version): the document node, image 1 of the explorer's list */);
                 return;
             }
 
@@ -257,12 +260,12 @@ namespace Jalvavel.Forms.Plm.Documentation
                         dirLangueFr = valueItem[0];
                         var langueParDescription = dirLangueFr.GetEnumValueFromDescription<Langue>();
 
-                        var nodeLangue = new SpNodeLevel(Traduction.TradWord(langueParDescription.ToString()), 3, Level.niveau0);
+                        var nodeLangue = new SpNodeLevel(Traduction.TradWord(langueParDescription.ToString()), 3, (Level)0 /* niveau0 (another version): the group node, image 0 of the explorer's list */);
                         nodeLangue.Tag = dirLangueFr;
                         nodeRacine.Nodes.Add(nodeLangue);
 
                         //les dossiers de la langue
-                        AjouteSousStructure(dirLangue + dirLangueFr + @"\", nodeLangue, Level.niveau1);
+                        AjouteSousStructure(dirLangue + dirLangueFr + @"\", nodeLangue, (Level)1 /* niveau1 */);
                         // A language node with no granted documents is removed so that no empty
                         // group is shown.
                         if (nodeLangue.Nodes.Count == 0)
@@ -273,7 +276,7 @@ namespace Jalvavel.Forms.Plm.Documentation
                 {
                     // With two parts or fewer, the whole name is used as the prefix, so only that
                     // resource is added.
-                    AjouteSousStructure(dirLangue + restonom, nodeRacine, Level.niveau1);
+                    AjouteSousStructure(dirLangue + restonom, nodeRacine, (Level)1 /* niveau1 */);
                 }
             }
         }
@@ -310,9 +313,9 @@ namespace Jalvavel.Forms.Plm.Documentation
             IEnumerable<FileInfo> items = dir.EnumerateFiles(pattern);
             if (!items.Any())
             {
-                if (Variables.Langue != Langue.MSK)
+                if (Variables.Langue != (Langue)31 /* MSK (chosen value) */)
                 {
-                    pattern = GetDir(Langue.MSK);
+                    pattern = GetDir((Langue)31 /* MSK (chosen value) */);
                     items = dir.EnumerateFiles(pattern);
                 }
                 if (!items.Any())
@@ -338,7 +341,7 @@ namespace Jalvavel.Forms.Plm.Documentation
             SupprimeDoublons(ref superResult, extByOrder);
 
             var nodeRacine = TestNode(rootNod, emplacement);
-            AjouteStructure(superResult, nodeRacine, Level.niveau1);
+            AjouteStructure(superResult, nodeRacine, (Level)1 /* niveau1 */);
         }
 
         /// <summary>
@@ -476,12 +479,12 @@ namespace Jalvavel.Forms.Plm.Documentation
 
             switch (aLangue)
             {
-                case Langue.MSK:
+                case (Langue)31 /* MSK (chosen value) */:
                     {
                         result = result + @"\msk" + pMask;
                     }
                     break;
-                case Langue.Fr:
+                case Langue.FRANCAIS:
                     {
                         result = result + @"\fr" + pMask;
                     }
@@ -506,7 +509,7 @@ namespace Jalvavel.Forms.Plm.Documentation
 
             if (ObjetName != null)
             {
-                var newNode = new SpNodeLevel(ObjetName, 2, Level.niveau0);
+                var newNode = new SpNodeLevel(ObjetName, 2, (Level)0 /* niveau0 */);
 
                 newNode.Tag = ObjetName;
                 RootNode.Nodes.Add(newNode);
@@ -520,7 +523,7 @@ namespace Jalvavel.Forms.Plm.Documentation
             // The error is logged and shown, but the tree is still re-enabled and marked as done.
             if (e.Error != null)
             {
-                Log.WriteLog(e.Error, Log.TraceOperationType.WPF_DATA, "", false);
+                Log.WriteLog(e.Error, "", "", false);
                 MessageBox.Show(e.Error);
             }
 

@@ -137,7 +137,7 @@ namespace Jalvavel.Forms.Plm.Documentation
             // FormDocumentationCHM
             // 
             this.Name = "FormDocumentationCHM";
-            this.PnlRechercheVisible = PnlRechercheStatus.Hidden;
+            this.PnlRechercheVisible = PnlRechercheStatus.Masque;
             this.Titre = "Documentation";
             this.Controls.SetChildIndex(this.toolBarDockSiteBottom, 0);
             this.Controls.SetChildIndex(this.toolBarDockSiteTop, 0);

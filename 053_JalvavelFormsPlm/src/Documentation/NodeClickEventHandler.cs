@@ -1,5 +1,3 @@
-using ElnoRa.Mvvm;
-
 namespace Jalvavel.Forms.Plm.Documentation {
 	/// <summary>
 	/// Signature for documentation tree node clicks.

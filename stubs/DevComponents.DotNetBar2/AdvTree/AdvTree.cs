@@ -631,6 +631,9 @@ namespace DevComponents.AdvTree
 
         public ImageList ImageList { get; set; }
 
+        /// <summary>The default image index of the nodes, in ImageList.</summary>
+        public int ImageIndex { get; set; } = -1;
+
         public string LicenseKey { get; set; } = "";
 
         public bool MultiNodeDragCountVisible { get; set; }
