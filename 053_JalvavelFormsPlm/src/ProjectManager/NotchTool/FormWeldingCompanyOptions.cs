@@ -116,7 +116,7 @@ namespace Jalvavel.Forms.Plm.ProjectManager.NotchTool
             this.toolBarDockSiteRight.Size = new System.Drawing.Size(0, 492);
             this.toolBarDockSiteTop.Size = new System.Drawing.Size(949, 0);
             this.notchToolsControl.Config = null;
-            this.notchToolsControl.DataBindings.Add(new System.Windows.Forms.Binding("Data", bsCompanyRow, "NotchToolsCompanyOptions", true, DataSourceUpdateMode.OnPropertyChanged));
+            this.notchToolsControl.DataBindings.Add(new System.Windows.Forms.Binding("Data", bsCompanyRow, "CPY_NOTCH_TOOL_OPT", true, DataSourceUpdateMode.OnPropertyChanged));
             this.Size = new System.Drawing.Size(949, 492);
             this.Controls.SetChildIndex(this.toolBarDockSiteBottom, 0);
             this.Controls.SetChildIndex(this.toolBarDockSiteTop, 0);
@@ -159,7 +159,7 @@ namespace Jalvavel.Forms.Plm.ProjectManager.NotchTool
         protected override void FormVisible()
         {
             base.FormVisible();
-            if(!this.Verrou)
+            if(this.Verrou != ValvoNia.Base.Enums.Verrou.BloqueEnEcriture)
                 return;
 
         }

@@ -111,7 +111,7 @@ namespace Jalvavel.Forms.Plm.ProjectManager.NotchTool
                     parameterTree.Nodes[index].Cells[1].HostedControl.DataBindings.Clear();
                     // OnPropertyChanged writes each edit back to the parameter at once; formatting
                     // is enabled so the measurement box converts the value type.
-                    parameterTree.Nodes[index].Cells[1].HostedControl.DataBindings.Add(new Binding("Value", source, "Value", true, DataSourceUpdateMode.OnPropertyChanged));
+                    parameterTree.Nodes[index].Cells[1].HostedControl.DataBindings.Add(new Binding("SP_Val", source, "Value", true, DataSourceUpdateMode.OnPropertyChanged));
                 }
             }
             //On cleare les assignations de valeurs aux nodes restants
