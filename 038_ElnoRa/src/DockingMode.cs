@@ -27,6 +27,8 @@ namespace ElnoRa {
         // Other-version member that 053's main inventory designer (FormMainInventory) sets; own value (chosen).
         UsingMargins = 11,
         // Other-version member that 053's analysis stock-tracking designer (FormStockTracking) sets; own value (chosen).
-        Replace = 12
+        Replace = 12,
+        // Other-version member that 053's bundle-tracking designer (FormBundleTracking) sets; own value (chosen).
+        AutoDockingWithoutPersistency = 13,
     }
 }

@@ -37,6 +37,12 @@ namespace ElnoRa
         private bool stringAlphaNumeric;
 
         /// <summary>
+        /// Set by 053's bundle-tracking designer (FormBundleTracking) on its grids; no piece shows what it acts on: held.
+        /// </summary>
+        [DefaultValue(false)]
+        public bool ForcedFirstColumn { get; set; }
+
+        /// <summary>
         /// True while the bound list is processing (between its ProcessStarting and ProcessEnded, which this grid follows
         /// in anh).
         /// </summary>

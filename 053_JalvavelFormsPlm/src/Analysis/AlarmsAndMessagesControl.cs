@@ -1,6 +1,5 @@
 using ElnoRa;
 using ElnoRa.Data.Alridex.Dashboard.Config;
-using ElnoRa.Style;
 using ValvoNia.Base;
 using ValvoNia.Base.Configuration;
 using ValvoNia.Base.Enums;
@@ -220,7 +219,7 @@ namespace Jalvavel.Forms.Plm.Analysis
         private void BgwNbHoursAlr_RunWorkerCompleted(object sender, BilanAnalysisLoaderResult result)
         {
             IBilanAnalysisLoaderWorker worker = (IBilanAnalysisLoaderWorker)sender;
-            IBilanAnalysisLoaderProcess process = (IBilanAnalysisLoaderProcess)worker.LoaderProcess;
+            BilanAnalysisLoader process = (BilanAnalysisLoader)worker.LoaderProcess;
             // When cancellation was requested, errors from the run are not shown, so an abandoned
             // load raises no message box.
             if (!worker.IsCancellationRequested)
@@ -251,12 +250,12 @@ namespace Jalvavel.Forms.Plm.Analysis
                 if (_cnvEnergy == null)
                 {
                     _cnvEnergy = new UnitConverter();
-                    _cnvEnergy.SP_Type = MeasurementType.Mass;
+                    _cnvEnergy.SP_Type = MeasurementType.Poids;
                     _cnvEnergy.SP_Unite = Param.Unite;
                 }
                 unit = _cnvEnergy.SetVal(sVal) + " " + _cnvEnergy.sLibUnit();
             }
-            else if (uMeasure == ChartMeasure.Temps)
+            else if (uMeasure == ChartMeasure.TimeSeconds)
             {
                 // A time of zero or less gets no formatted text. For 3600 seconds,
                 // TimeSpan.FromSeconds gives one hour, which is then formatted.

@@ -707,13 +707,13 @@ namespace Jalvavel.Forms.Plm.Analysis
             // 
             this.BundleTrackingFilterSelector.GlobalItem = false;
             this.BundleTrackingFilterSelector.Name = "BundleTrackingFilterSelector";
-            this.BundleTrackingFilterSelector.Value = ElnoRa.Data.Alridex.Analysis.BundleTrackingFilter.FILTER_AnyKeyWord;
+            this.BundleTrackingFilterSelector.Value = ElnoRa.Data.Alridex.Analysis.BundleTrackingFilter.None;
             // 
             // projectMgrStateFilterSelector
             // 
             this.projectMgrStateFilterSelector.GlobalItem = false;
             this.projectMgrStateFilterSelector.Name = "projectMgrStateFilterSelector";
-            this.projectMgrStateFilterSelector.Value = ValvoNia.Base.Enums.DrawingStatus.All; 
+            this.projectMgrStateFilterSelector.Value = ValvoNia.Base.Enums.DrawingStatus.AllStatus; 
             // 
             // tsBtnTools
             // 

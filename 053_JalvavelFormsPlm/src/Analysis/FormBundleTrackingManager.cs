@@ -88,7 +88,7 @@ namespace Jalvavel.Forms.Plm.Analysis
             _convertisseur = new ValvoNia.Base.Tools.UnitConverter();
             _convertisseur.SP_Unite = Param.Unite;
             _convertisseur.SP_Nb_Decimale = 2;
-            _convertisseur.SP_Type = Enums.MeasurementType.Amount;
+            _convertisseur.SP_Type = ValvoNia.Base.Enums.MeasurementType.Amount;
 
             form.pnlMain.Dock = DockStyle.Fill;
 
@@ -97,7 +97,7 @@ namespace Jalvavel.Forms.Plm.Analysis
             //
             // Filter DrawingStatus
             //
-            Enums.DrawingStatus[] savedStates = form.projectMgrStateFilterSelector.GetLastSelectionUser(form.Name + "_StateSelector");
+            ValvoNia.Base.Enums.DrawingStatus[] savedStates = form.projectMgrStateFilterSelector.GetLastSelectionUser(form.Name + "_StateSelector");
             // When drawing status filtering is off the selector is hidden and forced to a fixed
             // set of states, so project and contract queries still receive a state value.
             if (Param.DrawingStatus)
@@ -108,25 +108,24 @@ namespace Jalvavel.Forms.Plm.Analysis
             else
             {
                 form.projectMgrStateFilterSelector.Visible = false;
-                // The saved user selection is not applied in this case; only these three states
-                // are used.
-                form.projectMgrStateFilterSelector.Value = Enums.DrawingStatus.Inactif | Enums.DrawingStatus.CancelledActif | Enums.DrawingStatus.FinalRevision;
+                // The saved user selection is not applied in this case; every state is used.
+                form.projectMgrStateFilterSelector.Value = ValvoNia.Base.Enums.DrawingStatus.AllStatus;
             }
 
             BundleTrackingFilter filterSaved = form.BundleTrackingFilterSelector.GetLastSelectionUser(form.Name + "_BundleTrackingFilterSelector");
             switch (filterSaved)
             {
-                case BundleTrackingFilter.Toutes:
+                case BundleTrackingFilter.None:
                     form.tsFilter.SelectedTab = form.tiAnyFilter;
                     form.btnLevelFilter.Visible = false;
                     form.spTabStrip1.SelectedTab = form.btnLevelBundleTracking;
                     break;
-                case BundleTrackingFilter.Projet:
+                case BundleTrackingFilter.Project:
                     form.btnLevelFilter.Visible = true;
                     form.spTabStrip1.SelectedTab = form.btnLevelFilter;
                     form.tsFilter.SelectedTab = form.tiProjectFilter;
                     break;
-                case BundleTrackingFilter.Contrat:
+                case BundleTrackingFilter.Contract:
                     form.btnLevelFilter.Visible = true;
                     form.spTabStrip1.SelectedTab = form.btnLevelFilter;
                     form.tsFilter.SelectedTab = form.tiContractFilter;
@@ -429,18 +428,18 @@ namespace Jalvavel.Forms.Plm.Analysis
 
             switch (form.BundleTrackingFilterSelector.Value)
             {
-                case BundleTrackingFilter.Toutes:
+                case BundleTrackingFilter.None:
                     trackTable = BundleTracking_Factory.GetByCpyId(_cpyId);
                     break;
-                case BundleTrackingFilter.Projet:
+                case BundleTrackingFilter.Project:
                     // With the project, contract or tooling filter and no element chosen,
                     // _element.ID is -1 and that id is passed to the query.
                     trackTable = BundleTracking_Factory.GetByComId(_element.ID);
                     break;
-                case BundleTrackingFilter.Contrat:
+                case BundleTrackingFilter.Contract:
                     trackTable = BundleTracking_Factory.GetByCntId(_element.ID);
                     break;
-                case BundleTrackingFilter.Outillage:
+                case BundleTrackingFilter.Tooling:
                     trackTable = BundleTracking_Factory.GetByTolId(_element.ID);
                     break;
             }
@@ -624,10 +623,10 @@ namespace Jalvavel.Forms.Plm.Analysis
             // Right-click on the filter level button resets the filter to "all", but only when
             // another level is selected, so the filter list in view is not pulled from under the
             // user.
-            if ( form.BundleTrackingFilterSelector.Value != BundleTrackingFilter.Toutes )
+            if ( form.BundleTrackingFilterSelector.Value != BundleTrackingFilter.None )
             {
                 if ( form.spTabStrip1.SelectedTab != form.btnLevelFilter && e.Button == MouseButtons.Right )
-                    form.BundleTrackingFilterSelector.Value = BundleTrackingFilter.Toutes;
+                    form.BundleTrackingFilterSelector.Value = BundleTrackingFilter.None;
             }
         }
 
@@ -712,7 +711,7 @@ namespace Jalvavel.Forms.Plm.Analysis
         {
             // The filter level is made visible and selected before the switch below, so it is
             // already the current level when a filter list is loaded.
-            if (form.BundleTrackingFilterSelector.Value != BundleTrackingFilter.Toutes)
+            if (form.BundleTrackingFilterSelector.Value != BundleTrackingFilter.None)
             {
                 form.btnLevelFilter.SelectedElement = String.Empty;
                 form.btnLevelFilter.Visible = true;
@@ -723,7 +722,7 @@ namespace Jalvavel.Forms.Plm.Analysis
             
             switch (form.BundleTrackingFilterSelector.Value)
             {
-                case BundleTrackingFilter.Toutes:
+                case BundleTrackingFilter.None:
                     form.btnLevelFilter.Visible = false;
                     _element = Element.Null;
                     // Setting SelectedTab to the bundle level raises the tab change, which
@@ -743,7 +742,7 @@ namespace Jalvavel.Forms.Plm.Analysis
                         ReloadCurrentTab();
                     }
                     break;
-                case BundleTrackingFilter.Projet:
+                case BundleTrackingFilter.Project:
                     // Filter data is loaded only when the filter tab really changes; choosing the
                     // same filter again does not reload.
                     if (form.tsFilter.SelectedTab != form.tiProjectFilter)
@@ -752,14 +751,14 @@ namespace Jalvavel.Forms.Plm.Analysis
                         LoadProjectFilterData();
                     }
                     break;
-                case BundleTrackingFilter.Contrat:
+                case BundleTrackingFilter.Contract:
                     if (form.tsFilter.SelectedTab != form.tiContractFilter)
                     {
                         form.tsFilter.SelectedTab = form.tiContractFilter;
                         LoadContractFilterData();
                     }
                     break;
-                case BundleTrackingFilter.Outillage:
+                case BundleTrackingFilter.Tooling:
                     if (form.tsFilter.SelectedTab != form.tiToolingFilter)
                     {
                         form.tsFilter.SelectedTab = form.tiToolingFilter;
@@ -799,7 +798,7 @@ namespace Jalvavel.Forms.Plm.Analysis
                     // Si Lien avec tracé existe
                     if ( !String.IsNullOrWhiteSpace( form.btnLevelBundleTracking.SelectedElement ) )
                     {
-                        if ( form.BundleTrackingFilterSelector.Value == BundleTrackingFilter.Toutes )
+                        if ( form.BundleTrackingFilterSelector.Value == BundleTrackingFilter.None )
                             return;
 
                         ClearCurrentRow();
@@ -850,25 +849,25 @@ namespace Jalvavel.Forms.Plm.Analysis
                 traceabilityFilter = _bundleTracking.FFI_TRA.ToString();
             }
 
-            Controls.Data.Plm.Analysis.BundleTrackingFilter filter = form.BundleTrackingFilterSelector.Value;
+            BundleTrackingFilter filter = form.BundleTrackingFilterSelector.Value;
             switch (filter)
             {
                 // With no filter, items are fetched only when a bundle is selected; with no bundle
                 // the table stays null and the grid shows nothing.
-                case BundleTrackingFilter.Toutes:
+                case BundleTrackingFilter.None:
                     if(_bundleTracking != null)
                         trackItemTable = BundleTracking_Factory.GetByTraceability(traceabilityFilter, 0, 0, 0);
                     break;
-                case BundleTrackingFilter.Projet:
+                case BundleTrackingFilter.Project:
                     // For the project, contract and tooling filters the query runs even with no
                     // bundle selected, using an empty traceability string and the current element
                     // id in the matching position.
                     trackItemTable = BundleTracking_Factory.GetByTraceability(traceabilityFilter, _element.ID, 0, 0);
                     break;
-                case BundleTrackingFilter.Contrat:
+                case BundleTrackingFilter.Contract:
                     trackItemTable = BundleTracking_Factory.GetByTraceability(traceabilityFilter, 0, _element.ID, 0);
                     break;
-                case BundleTrackingFilter.Outillage:
+                case BundleTrackingFilter.Tooling:
                     trackItemTable = BundleTracking_Factory.GetByTraceability(traceabilityFilter, 0, 0, _element.ID);
                     break;
             }
@@ -1044,18 +1043,18 @@ namespace Jalvavel.Forms.Plm.Analysis
             BundleTrackingFilter itemChild = form.BundleTrackingFilterSelector.Value;
             switch (itemChild)
             {
-                case BundleTrackingFilter.Toutes:
+                case BundleTrackingFilter.None:
                     // Under the "all" filter there is no filter list, so the caller treats the
                     // null binding source as nothing to select.
                     tabName = null;
                     return null;
-                case BundleTrackingFilter.Projet:
+                case BundleTrackingFilter.Project:
                     tabName = "COM_NAM";
                     return form.bsProject;
-                case BundleTrackingFilter.Contrat:
+                case BundleTrackingFilter.Contract:
                     tabName = "CNT_NAM";
                     return form.bsContract;
-                case BundleTrackingFilter.Outillage:
+                case BundleTrackingFilter.Tooling:
                     tabName = "TOL_NAM";
                     return form.bsTooling;
             }
@@ -1243,13 +1242,13 @@ namespace Jalvavel.Forms.Plm.Analysis
                 BundleTrackingFilter filter = form.BundleTrackingFilterSelector.Value;
                 switch (filter)
                 {
-                    case BundleTrackingFilter.Projet:
+                    case BundleTrackingFilter.Project:
                         message = string.Format(ValvoNia.Base.LangTrad.ResultFound5, form.bsProject.Count, Traduction.TradWord("Projet(s)"));
                         break;
-                    case BundleTrackingFilter.Contrat:
+                    case BundleTrackingFilter.Contract:
                         message = string.Format(ValvoNia.Base.LangTrad.ResultFound5, form.bsContract.Count, Traduction.TradWord("Contrat(s)"));
                         break;
-                    case BundleTrackingFilter.Outillage:
+                    case BundleTrackingFilter.Tooling:
                         message = string.Format(ValvoNia.Base.LangTrad.ResultFound5, form.bsTooling.Count, Traduction.TradWord("Outillage(s)"));
                         break;
                 }

@@ -24,6 +24,8 @@ namespace ValvoNia.Base.Enums
         Time = 12,
         Money = 13,
         // The name 038's XyChart gives a percentage axis (fixed to 0-100), as Percent.
-        Prct = Percent
+        Prct = Percent,
+        // Other-version member that 053's alarms/messages control (AlarmsAndMessagesControl) labels energy points with; own value (chosen).
+        Energie = 14,
     }
 }

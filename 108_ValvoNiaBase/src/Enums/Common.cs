@@ -2068,6 +2068,8 @@ namespace ValvoNia.Base.Enums
         // Other-version members that 053's affair-screen column builder (BuildViewColumns) gives its read-only weight/hour and natural-unit columns; own values.
         Keyboard = 68, // chosen
         Natural = 69, // chosen
+        // Other-version member that 053's bundle-tracking screen (FormBundleTrackingManager) gives its unit converter; own value.
+        Amount = 70, // chosen
     };
 
     /// <summary>

@@ -8,6 +8,8 @@ namespace DevComponents.DotNetBar
         None,
         Caption,
         // the grab handle of 053's add-weld dialog's state bar (FormAddWeld)
-        Lines
+        Lines,
+        // the grab handle of 053's alarms/messages control's dock bars (AlarmsAndMessagesControl); chosen
+        Office2003
     }
 }

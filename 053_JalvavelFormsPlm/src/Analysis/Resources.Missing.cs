@@ -1,0 +1,31 @@
+// The icons and images of the bundle-tracking screen's designer (FormBundleTracking) in the part's resource table, written from that caller. Their entries did not come with the commit: each is read by its name from the table, as the generated members are.
+namespace Jalvavel.Forms.Plm.Properties
+{
+    internal partial class Resources
+    {
+        internal static System.Drawing.Bitmap ProjectGroup_16x16
+        {
+            get { return (System.Drawing.Bitmap)ResourceManager.GetObject("ProjectGroup_16x16", trf); }
+        }
+
+        internal static System.Drawing.Bitmap tool2
+        {
+            get { return (System.Drawing.Bitmap)ResourceManager.GetObject("tool2", trf); }
+        }
+
+        internal static System.Drawing.Icon Valider1616
+        {
+            get { return (System.Drawing.Icon)ResourceManager.GetObject("Valider1616", trf); }
+        }
+
+        internal static System.Drawing.Icon Actualiser
+        {
+            get { return (System.Drawing.Icon)ResourceManager.GetObject("Actualiser", trf); }
+        }
+
+        internal static System.Drawing.Icon BI
+        {
+            get { return (System.Drawing.Icon)ResourceManager.GetObject("BI", trf); }
+        }
+    }
+}
