@@ -55,7 +55,7 @@ namespace Jalvavel.Forms.Plm.WorkResource
 
             // In read-only mode without a lock, the side panels and toolbar are disabled, so
             // nothing can be dragged in or converted.
-            if (this.Verrou == ValvoNia.Base.Enums.Verrou.PAS_DE_VERROU_ET_LECTURE_SEULE)
+            if (this.Verrou == ValvoNia.Base.Enums.Verrou.BloqueEnEcriture)
             {
                 this.Form.toolBarSidePanel.Enabled = false;
                 this.Form.bar2.Enabled = false;
@@ -393,7 +393,7 @@ namespace Jalvavel.Forms.Plm.WorkResource
                     case ValvoNia.Base.WorkstationType.WsType.Site:
                         this.Form.sbpiSite.SubItems.Add(new ElnoRa.Data.Alridex.Plan.WorkstationItem(ws_row));
                         break;
-                    case ValvoNia.Base.WorkstationType.WsType.Departement:
+                    case ValvoNia.Base.WorkstationType.WsType.Department:
                         this.Form.sbpiDepartement.SubItems.Add(new ElnoRa.Data.Alridex.Plan.WorkstationItem(ws_row));
                         break;
                     case ValvoNia.Base.WorkstationType.WsType.Access:

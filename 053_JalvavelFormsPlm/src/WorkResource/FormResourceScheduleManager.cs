@@ -67,7 +67,7 @@ namespace Jalvavel.Forms.Plm.WorkResource
 
             if (MessageBox.Show(Traduction.TradWord("La planification doit être liée à un scheduler pour un suivi facilité"),
                 Traduction.TradWord("Information"),
-                Enums.SP_Message_Image.Information,
+                ValvoNia.Base.Enums.SP_Message_Image.Information,
                 System.Windows.Forms.MessageBoxButtons.OKCancel) != System.Windows.Forms.DialogResult.OK)
                 throw new CancelOpenException("");
 
@@ -296,7 +296,7 @@ namespace Jalvavel.Forms.Plm.WorkResource
 
             // The binding position is moved to the new row so PositionChanged scrolls to and
             // selects its appointment before the edit dialog opens.
-            Form.ResourceEvent_TableBindingSource.Position = Form.ResourceEvent_TableBindingSource.Find(Form.ResourceEvent_TableBindingSource.SortedColumn,
+            Form.ResourceEvent_TableBindingSource.Position = Form.ResourceEvent_TableBindingSource.Find(nameof(ResourceEvent_Row.REV_ID),
                 spAppt.DataRow.REV_ID);
 
             EditResourceEvent(spAppt, true);
@@ -359,7 +359,7 @@ namespace Jalvavel.Forms.Plm.WorkResource
                 SpAppointment spAppt = ScheduleModelFactory.AddEventToModelAndTable(_model, _resourceEventTable,
                     "", this._rsc_id, startDate, endDate, 0, 1);
 
-                Form.ResourceEvent_TableBindingSource.Position = Form.ResourceEvent_TableBindingSource.Find(Form.ResourceEvent_TableBindingSource.SortedColumn,
+                Form.ResourceEvent_TableBindingSource.Position = Form.ResourceEvent_TableBindingSource.Find(nameof(ResourceEvent_Row.REV_ID),
                      spAppt.DataRow.REV_ID);
 
                 EditResourceEvent(spAppt, true);

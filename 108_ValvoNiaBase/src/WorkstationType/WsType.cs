@@ -192,5 +192,8 @@ namespace ValvoNia.Base.WorkstationType
         BandCut = 4127,
         // Other-version member: the virtual workstation kind that 053's messaging configuration screen keeps out of its workstation list; own value (chosen).
         Virtual = 4128,
+        // Other-version members: the access-point and external workstation kinds that 053's resource hierarchy screen keeps out of its side panels (with None); own values (chosen).
+        Access = 4129,
+        External = 4130,
     }
 }
