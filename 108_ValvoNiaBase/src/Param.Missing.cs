@@ -35,6 +35,9 @@ public static partial class Param
     // The brackets around a project's index in the revision comparison's tree (053's FormCompareRevisionManager: number + Separator4 + index + Separator6); nothing shows their values.
     public static string Separator4 => throw new NotSupportedException("Param.Separator4: its value did not come with the commit");
 
+    // The kilogram unit suffix of 053's stock levels columns that equality and dimension details show; nothing shows its value.
+    public static string DspUnitKg => throw new NotSupportedException("Param.DspUnitKg: its value did not come with the commit");
+
     // The delimiter 093's stock import strips from a profile name before it looks the profile up; nothing shows its value.
     public static string Delimiter => throw new NotSupportedException("Param.Delimiter: its value did not come with the commit");
 

@@ -48,7 +48,7 @@ namespace Jalvavel.Forms.Plm.Stock {
 
             BuildOrderDetailsColumns();
 
-            OpenFormLastAction = FormStandardAction.None;
+            OpenFormLastAction = FormStandardAction.Undefined;
         }
         #endregion constructors
 
@@ -101,11 +101,11 @@ namespace Jalvavel.Forms.Plm.Stock {
             // made further down the chain still refresh this list.
             if (managedForm is FormStockOrderManager formStockOrderManager) {
 
-                if (formStockOrderManager.LastAction != FormStandardAction.None) {
+                if (formStockOrderManager.LastAction != FormStandardAction.Undefined) {
                     OpenFormLastAction = formStockOrderManager.LastAction;
                     BackActionResearch();
                 } else {
-                    if (formStockOrderManager.OpenFormLastAction != FormStandardAction.None) {
+                    if (formStockOrderManager.OpenFormLastAction != FormStandardAction.Undefined) {
                         OpenFormLastAction = formStockOrderManager.OpenFormLastAction;
                         BackActionResearch();
                     }
@@ -260,7 +260,7 @@ namespace Jalvavel.Forms.Plm.Stock {
                     SuspendBindingNormeLinBase = true;
 
                     StockOrderContext formContext;
-                    IOrderDto stockOrder = mybStockArticleContext.StockMgrApiCaller.GetOrder(((OrderDetailViewModel)this.Form.bsOrderDetails.Current).OrderId, OrderExpandMode.Customer | OrderExpandMode.Supplier | OrderExpandMode.StockArticle);
+                    IOrderDto stockOrder = mybStockArticleContext.StockMgrApiCaller.GetOrder(((OrderDetailViewModel)this.Form.bsOrderDetails.Current).OrderId, OrderExpandMode.Customer | OrderExpandMode.Supplier | OrderExpandMode.ExpandStockArticleInfo);
 
                     formContext = new StockOrderContext(mybStockArticleContext) {
                         Order = stockOrder,

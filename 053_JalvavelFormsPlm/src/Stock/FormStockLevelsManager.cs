@@ -31,7 +31,7 @@ namespace Jalvavel.Forms.Plm.Stock;
 /// chosen criteria, and opens the stock input, output, internal move, booking, detail and label
 /// printing forms from the grid.
 /// </summary>
-public class FormStockLevelsManager : FormStandardForApiManager<FormStockLevels>
+public partial class FormStockLevelsManager : FormStandardForApiManager<FormStockLevels>
 {
     private IBackendApiCallerBaseInfo _bkdApiCallerInfo;
     private BackendApiCallerStockMgr _bkdApiCaller;
@@ -63,8 +63,8 @@ public class FormStockLevelsManager : FormStandardForApiManager<FormStockLevels>
         SetTradControlRecursifException(Form.filterTreeView);
         Form.dgvStockLevels.SP_ContextMenuBar = Form.cmbLevels;
         Form.dgvStockLevels.SP_ContextMenuName = nameof(Trad.StockLevels);
-        _bkdApiCallerInfo ??= new BackendApiCallerBaseInfo(PlmContext, ContributorRole.StockMgr);
-        _bkdApiCaller ??= new BackendApiCallerStockMgr(PlmContext, ContributorRole.StockMgr);
+        _bkdApiCallerInfo ??= new BackendApiCallerBaseInfo(PlmContext, ContributorRole.User);
+        _bkdApiCaller ??= new BackendApiCallerStockMgr(PlmContext, ContributorRole.User);
         Form.bsStockLevels.DataSource = typeof(StockLevelViewModelList);
         SetFirstControl(Form.dgvStockLevels);
         if (Param.UniteDefaut)
@@ -127,16 +127,16 @@ public class FormStockLevelsManager : FormStandardForApiManager<FormStockLevels>
             {
                 var cell = Form.dgvStockLevels.Rows[info.RowIndex].Cells[info.ColumnIndex];
                 string colName = Form.dgvStockLevels.Columns[info.ColumnIndex].Name;
-                if (colName == nameof(StockLevel.StockQuantityString)
+                if (colName == nameof(StockLevelViewModel.StockQuantity)
                     || colName == StockLevel.colAvailableQuantityString
-                    || colName == nameof(StockLevel.RequestQuantityString)
+                    || colName == nameof(StockLevelViewModel.OptionQuantity)
                     || colName == StockLevel.colPurchaseRequestDetailsCount
                     || colName == StockLevel.colOrderDetailsCount)
                 {
                     // An available or requested quantity of zero or less opens nothing. Stock
                     // quantity and the purchase request and order counts still open their views at
                     // zero.
-                    if (cell.Value.ToDouble(0) <= 0 && (colName == StockLevel.colAvailableQuantityString || colName == nameof(StockLevel.RequestQuantityString)))
+                    if (cell.Value.ToDouble(0) <= 0 && (colName == StockLevel.colAvailableQuantityString || colName == nameof(StockLevelViewModel.OptionQuantity)))
                         return;
                     var dorrevikArtContext = new StockArticleContext(_stockContext);
                     // This reads the row by its grid row index, so it relies on the grid rows
@@ -161,7 +161,7 @@ public class FormStockLevelsManager : FormStandardForApiManager<FormStockLevels>
 
                     // Tracking, purchase request and order detail views open read-only. Bookings
                     // and options take their rights from the stock context.
-                    if (colName == nameof(StockLevel.StockQuantityString))
+                    if (colName == nameof(StockLevelViewModel.StockQuantity))
                     {
                         var formTrk = new FormStockArticleTrackingsManager(dorrevikArtContext);
                         try
@@ -185,7 +185,7 @@ public class FormStockLevelsManager : FormStandardForApiManager<FormStockLevels>
                         }
                         finally { formBk?.Dispose(); }
                     }
-                    else if (colName == nameof(StockLevel.RequestQuantityString))
+                    else if (colName == nameof(StockLevelViewModel.OptionQuantity))
                     {
                         var formOpt = new FormStockArticleOptionsManager(dorrevikArtContext);
                         try
@@ -319,7 +319,7 @@ public class FormStockLevelsManager : FormStandardForApiManager<FormStockLevels>
                         Width = dorrevik.Width,
                         Length = dorrevik.Length,
                         LocationId = dorrevik.Location?.Id,
-                        PlateOffcut = dorrevik.PlateOffcut?.ModelObject,
+                        PlateOffcut = dorrevik.PlateOffcut?.ModelObject as ZalneBex.Nesting.PlateOffcutDto,
                         Quantity = (int?)dorrevik.StockQuantity
                     };
                     var item = trackings.FirstOrDefault(trk => trk.Id == trkItem.Id && trk.LocationId == trkItem.LocationId
@@ -558,7 +558,7 @@ public class FormStockLevelsManager : FormStandardForApiManager<FormStockLevels>
                 WithThresholds = withThresholds,
                 TrackingDetail = _critTrackingDetail.Checked,
                 StorageDetail = _critStorageDetail.Checked,
-                LanguageNumber = Variables.Langue,
+                LanguageNumber = (int)Variables.Langue,
                 WithEqualityProfile = !Param.UniteDefaut
             };
             // The contract and project criteria exist only for the matching StockLevelManagement
@@ -810,17 +810,17 @@ public class FormStockLevelsManager : FormStandardForApiManager<FormStockLevels>
     }
     private void TrSelect_MaterialList_EntitiesListRequired(object a, ElnoRa.SelectTextBox.EntitiesListRequiredEventArgs b)
     {
-        var bradavan = _bkdApiCallerInfo.GetMaterialsList(MaterialExpandMode.ForAll);
+        var bradavan = _bkdApiCallerInfo.GetMaterialsList(MaterialExpandMode.None);
         b.Entities = MaterialViewModelList.ToViewModelObjectList(bradavan);
     }
     private void TrSelect_TreatmentList_EntitiesListRequired(object a, ElnoRa.SelectTextBox.EntitiesListRequiredEventArgs b)
     {
-        var bradavan = _bkdApiCallerInfo.GetTreatmentsList(TreatmentExpandMode.ForList);
+        var bradavan = _bkdApiCallerInfo.GetTreatmentsList(TreatmentExpandMode.None);
         b.Entities = TreatmentViewModelList.ToViewModelObjectList(bradavan);
     }
     private void TrSelect_ProductList_EntitiesListRequired(object a, ElnoRa.SelectTextBox.EntitiesListRequiredEventArgs b)
     {
-        var bradavan = _bkdApiCallerInfo.GetProductList(ProductExpandMode.Simple);
+        var bradavan = _bkdApiCallerInfo.GetProductList(ProductExpandMode.None);
         b.Entities = ProductViewModelList.ToViewModelObjectList(bradavan);
     }
     private void TrSelect_StorageList_EntitiesListRequired(object a, ElnoRa.SelectTextBox.EntitiesListRequiredEventArgs b)
@@ -842,12 +842,12 @@ public class FormStockLevelsManager : FormStandardForApiManager<FormStockLevels>
     {
         if (_stockContext.StockLevelManagement == StockLevelManagement.Contract)
         {
-            var bradavan = _bkdApiCaller.GetContractsList(CpyId, ContractExpandMode.ForList);
+            var bradavan = _bkdApiCaller.GetContractsList(CpyId, ContractExpandMode.None);
             b.Entities = ContractViewModelList.ToViewModelObjectList(bradavan);
         }
         else if (_stockContext.StockLevelManagement == StockLevelManagement.Project)
         {
-            var bradavan = _bkdApiCaller.GetProjectsList(CpyId);
+            var bradavan = _bkdApiCaller.GetProjectsList(CpyId, ProjectStatusFilter.AnyActive);
             b.Entities = ProjectViewModelList.ToViewModelObjectList(bradavan);
         }
     }
@@ -930,44 +930,44 @@ public class FormStockLevelsManager : FormStandardForApiManager<FormStockLevels>
         base.OnOpenFormClosed(formManager, managedForm);
         if (managedForm is FormStockInputManager frmStockInputManager)
         {
-            if (frmStockInputManager.LastAction != FormStandardAction.QUITTER)
+            if (frmStockInputManager.LastAction != FormStandardAction.Undefined)
                 RefreshList();
         }
         else if (managedForm is FormStockOutputManager frmStockOutputManager)
         {
-            if (frmStockOutputManager.LastAction != FormStandardAction.QUITTER)
+            if (frmStockOutputManager.LastAction != FormStandardAction.Undefined)
                 RefreshList();
         }
         else if (managedForm is FormStockInternalMovementManager frmStockInternalMovementManager)
         {
-            if (frmStockInternalMovementManager.LastAction != FormStandardAction.QUITTER)
+            if (frmStockInternalMovementManager.LastAction != FormStandardAction.Undefined)
                 RefreshList();
         }
         else if (managedForm is FormStockLevelsBookingsManager frmStockBookingsMvtManager)
         {
-            if (frmStockBookingsMvtManager.LastAction != FormStandardAction.QUITTER)
+            if (frmStockBookingsMvtManager.LastAction != FormStandardAction.Undefined)
                 RefreshList();
         }
         else if (managedForm is FormStockArticlePurchaseRequestDetailsManager frmStockArtPurchaseRequestDetailsManager)
         {
-            if (frmStockArtPurchaseRequestDetailsManager.OpenFormLastAction != FormStandardAction.QUITTER)
+            if (frmStockArtPurchaseRequestDetailsManager.OpenFormLastAction != FormStandardAction.Undefined)
                 RefreshList();
         }
         else if (managedForm is FormStockArticleOrderDetailsManager frmStockArktOrderDetailsManager)
         {
-            if (frmStockArktOrderDetailsManager.OpenFormLastAction != FormStandardAction.QUITTER)
+            if (frmStockArktOrderDetailsManager.OpenFormLastAction != FormStandardAction.Undefined)
                 RefreshList();
         }
         else if (managedForm is FormStockArticleBookingsManager frmStockArticleBookingsManager)
         {
             // For bookings and options, an action in either the opened child form or the form
             // itself triggers a reload.
-            if (frmStockArticleBookingsManager.OpenFormLastAction != FormStandardAction.QUITTER || frmStockArticleBookingsManager.LastAction != FormStandardAction.QUITTER)
+            if (frmStockArticleBookingsManager.OpenFormLastAction != FormStandardAction.Undefined || frmStockArticleBookingsManager.LastAction != FormStandardAction.Undefined)
                 RefreshList();
         }
         else if (managedForm is FormStockArticleOptionsManager frmStockArticleOptionsManager)
         {
-            if (frmStockArticleOptionsManager.OpenFormLastAction != FormStandardAction.QUITTER || frmStockArticleOptionsManager.LastAction != FormStandardAction.QUITTER)
+            if (frmStockArticleOptionsManager.OpenFormLastAction != FormStandardAction.Undefined || frmStockArticleOptionsManager.LastAction != FormStandardAction.Undefined)
                 RefreshList();
         }
     }

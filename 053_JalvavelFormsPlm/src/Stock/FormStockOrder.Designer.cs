@@ -1109,7 +1109,7 @@ namespace Jalvavel.Forms.Plm.Stock
             this.sP_Address2.MinimumSize = new System.Drawing.Size(672, 189);
             this.sP_Address2.Name = "sP_Address2";
             this.sP_Address2.ReadOnly = true;
-            this.sP_Address2.AddressType = ElnoRa.Data.SP_Address.SP_AddressType.Standard;
+            this.sP_Address2.AddressType = (int)NormeLin.Base.Enums.AddressType.Customer;
             this.sP_Address2.Size = new System.Drawing.Size(672, 193);
             this.sP_Address2.TabIndex = 1;
             // 
@@ -1183,7 +1183,7 @@ namespace Jalvavel.Forms.Plm.Stock
             this.sP_Address1.MinimumSize = new System.Drawing.Size(672, 189);
             this.sP_Address1.Name = "sP_Address1";
             this.sP_Address1.ReadOnly = true;
-            this.sP_Address1.AddressType = ElnoRa.Data.SP_Address.SP_AddressType.Standard;
+            this.sP_Address1.AddressType = (int)NormeLin.Base.Enums.AddressType.Customer;
             this.sP_Address1.Size = new System.Drawing.Size(672, 189);
             this.sP_Address1.TabIndex = 1;
             // 

@@ -26,20 +26,20 @@ namespace Jalvavel.Forms.Plm.Stock {
     public partial class FormStockOrderManager : FormStandardForApiManager<FormStockOrder>, IOrderTotalsUpdate {
 
         private void DeliveryDocumentResearchAsync(object sender, DocumentListEventArgs e) {
-            if (currentDelivery != null) {
+            if (selectedDelivery != null) {
                 // Documents are fetched once per delivery; AreDocumentsLoaded stops later requests
                 // from calling the API again.
-                if (!currentDelivery.AreDocumentsLoaded) {
+                if (!selectedDelivery.AreDocumentsLoaded) {
                     var id = new DocLinkDto() {
                         Origin = Form.dlcDeliveryDocuments.DocumentOrigin,
-                        Key1 = currentDelivery.Id
+                        Key1 = selectedDelivery.Id
                     };
                     // A null result from the API becomes an empty list, so the grid always gets a
                     // list once the delivery is loaded.
-                    currentDelivery.Documents = stockOrderContext.BaseInfoApiCaller.GetDocuments(stockOrderContext.CompanyId, new List<DocLinkDto> { id })?.ToList() ?? new List<DocumentDto>();
-                    currentDelivery.AreDocumentsLoaded = true;
+                    selectedDelivery.Documents = Context.BaseInfoApiCaller.GetDocuments(Context.CompanyId, new List<DocLinkDto> { id })?.ToList() ?? new List<DocumentDto>();
+                    selectedDelivery.AreDocumentsLoaded = true;
                 }
-                e.Documents = currentDelivery.Documents;
+                e.Documents = selectedDelivery.Documents;
             } else {
                 // With no selected delivery the grid gets null instead of the previous delivery's
                 // documents.
@@ -48,7 +48,7 @@ namespace Jalvavel.Forms.Plm.Stock {
         }
 
         private void DeliveryOrDocumentsubset__ListChanged(object sender, ListChangedEventArgs e) {
-            if (currentDelivery != null) {
+            if (selectedDelivery != null) {
                 switch (e.ListChangedType) {
                     case ListChangedType.ItemAdded:
                     case ListChangedType.ItemDeleted:
@@ -57,16 +57,16 @@ namespace Jalvavel.Forms.Plm.Stock {
                         // Any list change means the grid now holds the delivery's documents, so
                         // the lazy load in DeliveryDocumentResearchAsync must not run again and
                         // overwrite them.
-                        currentDelivery.AreDocumentsLoaded = true;
+                        selectedDelivery.AreDocumentsLoaded = true;
                         DocumentViewModelList mml = Form.dlcDeliveryDocuments.GetDocumentViewModelList();
                         // A Reset only reloads the list and is not a user edit, so it does not
                         // mark the documents as changed.
                         if (e.ListChangedType != ListChangedType.Reset) {
-                            currentDelivery.AreDocumentsChanged = true;
+                            selectedDelivery.AreDocumentsChanged = true;
                         } if ((mml != null && mml.Count > 0)) {
-                            currentDelivery.ModelObject.Documents = mml.ToModelList().OfType<DocumentDto>().ToList();
+                            selectedDelivery.ModelObject.Documents = mml.ToModelList().OfType<DocumentDto>().ToList();
                         } else {
-                            currentDelivery.ModelObject.Documents = null;
+                            selectedDelivery.ModelObject.Documents = null;
                         } break;
                     default:
                         break;
@@ -76,21 +76,21 @@ namespace Jalvavel.Forms.Plm.Stock {
         }
 
         private void Form_DocumentOpening(object sender, int documentId, string filename) {
-            stockOrderContext.BaseInfoApiCaller.DownloadDocument(documentId, filename);
+            Context.BaseInfoApiCaller.DownloadDocument(documentId, filename);
         }
 
         private void FormStock_ApproveButtonClick(object sender, EventArgs e) {
             string title = Traduction.TradWord(Form.Title);
-            if (ElnoRa.MessageBox.Show(string.Format(Traduction.TradWord("Voulez-vous approuver la commande {0} numéro  ?"), currentOrder.Number), title, SP_Message_Image.QUESTION, System.Windows.Forms.MessageBoxButtons.OKCancel) == System.Windows.Forms.DialogResult.OK) {
+            if (ElnoRa.MessageBox.Show(string.Format(Traduction.TradWord("Voulez-vous approuver la commande {0} numéro  ?"), viewModel.Number), title, SP_Message_Image.Question, System.Windows.Forms.MessageBoxButtons.OKCancel) == System.Windows.Forms.DialogResult.OK) {
                 try {
-                    if (supplierOrderApi.ApproveOrder(currentOrder.Id, stockOrderContext.UserId).OrderApproved) {
-                        currentOrder.ModelObject.ApprovalStatus = OrderApprovalStatus.Approved;
+                    if (apiDorrevik.ApproveOrder(viewModel.Id, Context.UserId).OrderApproved) {
+                        viewModel.ModelObject.ApprovalStatus = OrderApprovalStatus.Approved;
                         // The approval is already stored by the API, so the form goes through the
                         // close-or-not-save path; wantClose is then reset so the window stays
                         // open.
                         CloseAfterSaveOrWithoutSaveProcess();
                         wantClose = false;
-                        LastAction = FormStandardAction.Modify;
+                        LastAction = FormStandardAction.Update;
                     }
                 } catch (Exception ex) {
                     ElnoRa.MessageBox.Show(ex);
@@ -103,7 +103,7 @@ namespace Jalvavel.Forms.Plm.Stock {
         }
 
         private void FormStockOrderManager_LoadApiCallerDataCompletedAction(object sender, ElnoRa.LoadingDataAutoEventArgs e) {
-            var data = SetDataSourceViewModelListForFirstLevel();
+            var data = LoadOrderApprovals();
             e.DataSource = data;
         }
 
@@ -117,8 +117,8 @@ namespace Jalvavel.Forms.Plm.Stock {
                     // same approval.
                     OrderApprovalDto ap = av.OrderByDescending(apr => apr.DateTime).First().ModelObject as OrderApprovalDto;
                     if (ap != null) {
-                        if (currentOrder.ModelObject.LastApproval == null || currentOrder.ModelObject.LastApproval.DateTime != ap.DateTime) {
-                            currentOrder.ModelObject.LastApproval = ap;
+                        if (viewModel.ModelObject.LastApproval == null || viewModel.ModelObject.LastApproval.DateTime != ap.DateTime) {
+                            viewModel.ModelObject.LastApproval = ap;
                         }
                     }
                 }
@@ -156,21 +156,21 @@ namespace Jalvavel.Forms.Plm.Stock {
         private void StockOrder_EnableComponents() {
             // The delivery function's rights take priority over the current function's; with
             // neither, deletion of deliveries is allowed.
-            Function f = stockOrderContext.GetDeliveryFunction() ?? stockOrderContext.CurrentFunction;
+            Function f = Context.GetDeliveryFunction() ?? Context.CurrentFunction;
             BuildStockColumns.OrderStatuses(Form.dgvStatuses);
             BuildStockColumns.Deliveries(Form.dgvDeliveries, f?.bDelete ?? true);
-            BuildStockColumns.DeliveryDetails(Form.dgvDeliveryDetails, stockOrderContext.DisplayUnit);
+            BuildStockColumns.DeliveryDetails(Form.dgvDeliveryDetails, Context.DisplayUnit);
             BuildStockColumns.OrderApprovals(Form.dgvApprovals);
         }
 
         private void SubscribeModelChangedHandlers() {
-            if (currentOrder != null) { currentOrder.PropertyChanged += CurrentSupplierOrder_PropertyChanged; }
-            if (currentStatus != null) { currentStatus.PropertyChanged += CurrentStatus_PropertyChanged; }
+            if (viewModel != null) { viewModel.PropertyChanged += CurrentSupplierOrder_PropertyChanged; }
+            if (viewModelForStatus != null) { viewModelForStatus.PropertyChanged += CurrentStatus_PropertyChanged; }
         }
 
         private void UnSubscribeModelChangedHandlers() {
-            if (currentOrder != null) { currentOrder.PropertyChanged -= CurrentSupplierOrder_PropertyChanged; }
-            if (currentStatus != null) { currentStatus.PropertyChanged -= CurrentStatus_PropertyChanged; }
+            if (viewModel != null) { viewModel.PropertyChanged -= CurrentSupplierOrder_PropertyChanged; }
+            if (viewModelForStatus != null) { viewModelForStatus.PropertyChanged -= CurrentStatus_PropertyChanged; }
         }
 
         private void CurrentSupplierOrder_PropertyChanged(object sender, PropertyChangedEventArgs e) {
@@ -182,55 +182,55 @@ namespace Jalvavel.Forms.Plm.Stock {
             if (e.PropertyName == nameof(OrderStatusViewModel.IsStatusChanged)) {
                 // The flag is only raised when it is still false, so setting it here raises
                 // PropertyChanged again but does not run this block twice.
-                if (!currentStatus.IsStatusChanged) {
+                if (!viewModelForStatus.IsStatusChanged) {
                     // The first status change switches the status group to creation mode and
                     // stamps the current employee on the new status.
                     Form.grpOrderStatus.CreationMode = true;
-                    currentStatus.IsStatusChanged = true;
-                    currentStatus.Employee = currentEmployee;
+                    viewModelForStatus.IsStatusChanged = true;
+                    viewModelForStatus.Employee = currentEmployee;
                     EnableSaveButtons();
                 }
             }
         }
 
         private void EnableDisableEntityControls(string attribut = null) {
-            Function f = stockOrderContext.CurrentFunction;
+            Function f = Context.CurrentFunction;
             // Without a current function, editing is allowed.
             bool watch = f?.bModification ?? true;
             // A null attribut refreshes every field group below, while a property name refreshes
             // only its own group; ToStringValue is assumed to return the given default when
             // attribut is null.
-            if (attribut.ToStringValue(nameof(SupplierOrderDto.Supplier)) == nameof(SupplierOrderDto.Supplier)) {
+            if (attribut.ToStringValue(nameof(OrderDto.Supplier)) == nameof(OrderDto.Supplier)) {
                 Form.stbcContact.ClearEntitiesCache();
-                Form.stbcContact.Enabled = watch && currentOrder.Supplier != null;
-                Form.stbcBillingAddress.Enabled = watch && currentOrder.Supplier != null;
+                Form.stbcContact.Enabled = watch && viewModel.Supplier != null;
+                Form.stbcBillingAddress.Enabled = watch && viewModel.Supplier != null;
                 Form.stbcBillingAddress.ClearEntitiesCache();
-            } if (attribut.ToStringValue(nameof(SupplierOrderDto.Project)) == nameof(SupplierOrderDto.Project)) {
+            } if (attribut.ToStringValue(nameof(OrderDto.Project)) == nameof(OrderDto.Project)) {
                 // Project and contract exclude each other: choosing one disables the other field.
-                Form.stbcContract.Enabled = watch && currentOrder.Project == null;
+                Form.stbcContract.Enabled = watch && viewModel.Project == null;
                 Form.stbcDeliveryAddress.ClearEntitiesCache();
-            } if (attribut.ToStringValue(nameof(SupplierOrderDto.Contract)) == nameof(SupplierOrderDto.Contract)) {
-                Form.stbcProject.Enabled = watch && currentOrder.Contract == null;
+            } if (attribut.ToStringValue(nameof(OrderDto.Contract)) == nameof(OrderDto.Contract)) {
+                Form.stbcProject.Enabled = watch && viewModel.Contract == null;
                 Form.stbcDeliveryAddress.ClearEntitiesCache();
             } if (attribut.ToStringValue(nameof(SupplierOrderDto.ContractDeliveryAddress)) == nameof(SupplierOrderDto.ContractDeliveryAddress)) {
                 UpdateDeliveryAddressFromContract();
-            } if (attribut.ToStringValue(nameof(SupplierOrderDto.BillingAddress)) == nameof(SupplierOrderDto.BillingAddress)) {
+            } if (attribut.ToStringValue(nameof(OrderDto.BillingAddress)) == nameof(OrderDto.BillingAddress)) {
                 // An empty AddressDto keeps the binding source from being null when the order has
                 // no address.
-                Form.bsBillingAddress.DataSource = currentOrder?.ModelObject?.BillingAddress ?? new AddressDto();
-            } if (attribut.ToStringValue(nameof(SupplierOrderDto.DeliveryAddress)) == nameof(SupplierOrderDto.DeliveryAddress)) {
-                Form.bsDeliveryAddress.DataSource = currentOrder?.ModelObject?.DeliveryAddress ?? new AddressDto();
+                Form.bsBillingAddress.DataSource = viewModel?.ModelObject?.BillingAddress ?? new AddressDto();
+            } if (attribut.ToStringValue(nameof(OrderDto.DeliveryAddress)) == nameof(OrderDto.DeliveryAddress)) {
+                Form.bsDeliveryAddress.DataSource = viewModel?.ModelObject?.DeliveryAddress ?? new AddressDto();
             }
             EnableAproveButton();
         }
 
         private void EnableAproveButton() {
-            Function f = stockOrderContext.CurrentFunction;
+            Function f = Context.CurrentFunction;
             bool watch = f?.bModification ?? true;
             // Approval needs modify rights, a saved order (Id above zero), Validated status, no
             // earlier approval, and no pending changes or creation mode, so the approved order is
             // the one stored.
-            Form.btnApprove.Enabled = watch && currentOrder?.Id > 0 && !currentOrder.IsApproved() && currentOrder.Status == OrderStatusValue.Validated && (!IsSaveButtonEnabled() && !CreationMode);
+            Form.btnApprove.Enabled = watch && viewModel?.Id > 0 && !viewModel.IsApproved() && viewModel.Status == OrderStatusValue.Validated && (!IsSaveButtonEnabled() && !CreationMode);
         }
     }
 }

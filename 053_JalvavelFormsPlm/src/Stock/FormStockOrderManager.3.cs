@@ -27,61 +27,61 @@ namespace Jalvavel.Forms.Plm.Stock
     public partial class FormStockOrderManager : FormStandardForApiManager<FormStockOrder>, IOrderTotalsUpdate
     {
         #region Methodes helper
-        private void LoadOrderStatus(Model.Stock.IOrderDto orderDto)
+        private void LoadOrderStatus(ZalneBex.Stock.IOrderDto orderDto)
         {
             // When there are statuses, the last one in the list is taken as the current approval
             // signature and cloned, so editing orderStatus never changes the DTO held by the
             // order.
-            order = new OrderViewModel(orderDto);
+            viewModel = new OrderViewModel(orderDto);
 
             if (orderDto.Statuses != null && orderDto.Statuses.Count > 0)
             {
                 //statut : on prend la dernière signature d'approbation
-                var orderStatusDto = (Model.Stock.OrderStatusDto)orderDto.Statuses[orderDto.Statuses.Count - 1].Clone();
-                orderStatus = new OrderStatusViewModel(orderStatusDto);
+                var orderStatusDto = (ZalneBex.Stock.OrderStatusDto)orderDto.Statuses[orderDto.Statuses.Count - 1].Clone();
+                viewModelForStatus = new OrderStatusViewModel(orderStatusDto);
             }
             else
             {
-                orderStatus = new OrderStatusViewModel();
+                viewModelForStatus = new OrderStatusViewModel();
             }
 
             // The status is a fresh signature for the next save, so its timestamp is reset to now
             // (milliseconds removed) and the user name is cleared even when it was copied from the
             // last existing status.
-            orderStatus.CreationDateTime = DateTime.Now.RemoveMs();
-            orderStatus.CreationUserName = null; 
+            viewModelForStatus.CreationDateTime = DateTime.Now.RemoveMs();
+            viewModelForStatus.CreationUserName = null; 
         }
 
         private void LoadDeliveries()
         {
             // Deliveries are fetched only while the deliveries tab is visible, and at most once
             // until deliveriesLoaded is reset by SelectedTabChanged.
-            if (Form.tsGeneral.SelectedTab == Form.tiDeliveries && !deliveriesLoaded)
+            if (Form.tsGeneral.SelectedTab == Form.tiDeliveries && !deliveriesTabLoaded)
             {
                 // Affichage des détails des articles selon l'unité définie par défaut
                 StockArticleExpandMode expandArticleMode = Param.UniteDefaut
                     ? StockArticleExpandMode.None
-                    : StockArticleExpandMode.ExpandQtiesInMass;
+                    : StockArticleExpandMode.EqualityProfile;
 
                 // Cleared before reloading so no selection from the previous list outlives the
                 // data it pointed to.
-                deliveryViewModel = null;
-                List<Model.Stock.IDeliveryDto> deliveries = context.StockMgrApiCaller.GetDeliveries(order.Id,
-                    DeliveryExpandMode.ExpandForView,
-                    DeliveryDetailExpandMode.ExpandForEdit,
-                    TrackingExpandMode.ExpandQuantities,
-                    expandArticleMode: expandArticleMode);
+                selectedDelivery = null;
+                List<ZalneBex.Stock.IDeliveryDto> deliveries = Context.StockMgrApiCaller.GetDeliveries(viewModel.Id,
+                    DeliveryExpandMode.AllExceptDocuments,
+                    DeliveryDetailExpandMode.All,
+                    TrackingExpandMode.None,
+                    stockArticleExpandMode: expandArticleMode);
 
                 // GetDeliveries may return null; the pro forma values are applied only to a real
                 // list, before the tracking view models are built from it.
                 if (deliveries != null)
                     deliveries.ForEach(cd => { ApplyProFormaValueOnDeliveryDetails(cd); });
-                deliveryDetailTrackingViewModelList = DeliveryDetailTrackingViewModelList.ToViewModelObjectList(deliveries, context.DisplayUnit);
+                deliveryDetailTrackingViewModelList = DeliveryDetailTrackingViewModelList.ToViewModelObjectList(deliveries, Context.DisplayUnit);
 
-                deliveryViewModelList = new DeliveryViewModelList(addDefaultItem: false);
+                deliveryViewModelList = new DeliveryViewModelList(false);
                 Form.dgvDeliveries.DataSource = deliveryViewModelList;
                 Form.dgvDeliveryDetails.EditGrid = false;
-                deliveriesLoaded = true;
+                deliveriesTabLoaded = true;
             }
         }
 
@@ -91,7 +91,7 @@ namespace Jalvavel.Forms.Plm.Stock
 
             try
             {
-                var approvalDtoList = apiCaller.GetOrderApprovals(order.Id);
+                var approvalDtoList = apiDorrevik.GetOrderApprovals(viewModel.Id);
                 approvals = OrderApprovalViewModelList.ToViewModelObjectList(approvalDtoList, true);
             }
             catch (ApiException api)
@@ -122,11 +122,11 @@ namespace Jalvavel.Forms.Plm.Stock
             // The selected delivery id is kept before the reset so the same row can be selected
             // again after the reload; 0 means nothing to restore, because real ids are tested as
             // greater than 0.
-            int deliveryId = deliveryViewModel != null ? deliveryViewModel.Id : 0;
-            deliveryViewModel = null;
+            int deliveryId = selectedDelivery != null ? selectedDelivery.Id : 0;
+            selectedDelivery = null;
             deliveryDetailTrackingViewModelList = new DeliveryDetailTrackingViewModelList(false);
             undeletedDeliveryViewModelList = new List<DeliveryViewModel>();
-            deliveriesLoaded = false;
+            deliveriesTabLoaded = false;
             if (Form.tsGeneral.SelectedTab == Form.tiDeliveries)
             {
                 // The details sub-tab is shown first so the reload always starts from the same
@@ -151,9 +151,9 @@ namespace Jalvavel.Forms.Plm.Stock
         {
             // Documents are loaded only when a delivery is selected, its documents sub-tab is
             // showing, and the document management system is enabled.
-            if (deliveryViewModel != null && Form.tsDeliveries.SelectedTab == Form.tiDeliveryDocuments)
+            if (selectedDelivery != null && Form.tsDeliveries.SelectedTab == Form.tiDeliveryDocuments)
             {
-                if (context.EdmEnabled)
+                if (Context.EdmEnabled)
                     Form.dlcDeliveryDocuments.StartLoadDocuments();
             }
         }
@@ -162,12 +162,12 @@ namespace Jalvavel.Forms.Plm.Stock
         {
             // The banner needs all three conditions, because an order can count as approved while
             // LastApproval is still null.
-            if (order != null && order.IsApproved() && order.ModelObject.LastApproval != null)
+            if (viewModel != null && viewModel.IsApproved() && viewModel.ModelObject.LastApproval != null)
             {
                 Form.pnlApproval.Visible = true;
                 Form.lblApprovalText.Text = string.Format(Traduction.TradWord("Approuvé par {0} le {1}"),
-                    order.ModelObject.LastApproval.UserName,
-                    order.ModelObject.LastApproval.DateTime.ToLongDateString());
+                    viewModel.ModelObject.LastApproval.UserName,
+                    viewModel.ModelObject.LastApproval.DateTime.ToLongDateString());
             }
             else
             {
@@ -185,7 +185,7 @@ namespace Jalvavel.Forms.Plm.Stock
             Form.btnDetails1.Enabled = !CreationMode;
             Form.btnApprove.Enabled = !CreationMode;
             // Without a context the weight box falls back to Poids1.
-            Form.tbmWeight.SP_Unite = context == null ? Unite.Poids1 : context.DisplayUnit;
+            Form.tbmWeight.SP_Unite = Context == null ? Unite.Metrique : Context.DisplayUnit;
         }
 
 
@@ -194,14 +194,14 @@ namespace Jalvavel.Forms.Plm.Stock
             base.DoDelete(e);
             // The delete is cancelled when the API reports failure, so the form keeps the order
             // displayed.
-            e.Cancel = !apiCaller.DeleteOrderByIds(new HashSet<int>() { order.Id });
+            e.Cancel = !apiDorrevik.DeleteOrderByIds(new HashSet<int>() { viewModel.Id });
         }
 
         protected override Func<SaveResult> GetSaveFunction()
         {
             // The order and its new status signature are sent in one call, so the status prepared
             // in LoadOrderStatus is what is stored.
-            return () => apiCaller.CreateOrder(context.Project.Id, order.ModelObject, orderStatus.ModelObject);
+            return SaveOrderAndDeliveries;
         }
 
         protected override Task<bool> GetFinalSaveTask()
@@ -213,27 +213,27 @@ namespace Jalvavel.Forms.Plm.Stock
 
         protected override IEnumerable<IViewModelObjectBase> OnEcCle1EntitiesListRequired()
         {
-            Model.Stock.IOrderDto orderDto = null;
+            ZalneBex.Stock.IOrderDto orderDto = null;
 
             if (CreationMode)
             {
                 // With an automatic numbering pattern the number is assigned on save, so typed
                 // text is not looked up; otherwise the typed number is checked for an existing
                 // order.
-                if (context == null || !context.HasStockOrderAutoNumPattern)
+                if (Context == null || !Context.HasStockOrderAutoNumPattern)
                 {
-                    orderDto = apiCaller.GetOrderByNumber(CpyId, Form.ecCle1.Text);
+                    orderDto = apiDorrevik.GetOrderByNumber(CpyId, Form.ecCle1.Text);
                 }
             }
-            else if (context != null)
+            else if (Context != null)
             {
                 // Outside creation mode the order comes from the context, not from the typed key.
-                orderDto = context.Order;
+                orderDto = Context.Order;
             }
 
             if (orderDto != null)
             {
-                return OrderViewModelList.ToViewModelObjectList(new List<Model.Stock.IOrderDto>(){orderDto}, false);
+                return OrderViewModelList.ToViewModelObjectList(new List<ZalneBex.Stock.IOrderDto>(){orderDto}, false);
             }
 
             return new OrderViewModelList(false);
@@ -244,40 +244,40 @@ namespace Jalvavel.Forms.Plm.Stock
         {
             base.HandleEvents();
 
-            Form.btnOrderDetails.Click += BtnOrderDetails_Click;
-            Form.btnDetails1.Click += BtnOrderDetails_Click;
-            Form.btnQty0.Click += BtnQty0_Click;
-            Form.tsDeliveries.SelectedTabChanged += Form_SelectedTabChanged;
-            Form.tbxPropertyPlanarityTolerance.QueryRequired += PointsGrid_QueryRequired;
-            Form.tbxPropertyTestCertificate.QueryRequired += PointsGrid_QueryRequired;
-            Form.stbcDeliveryAddress.EntitiesListRequired += StbcDeliveryAddress_EntitiesListRequired;
-            Form.stbcBillingAddress.EntitiesListRequired += StbcBillingAddress_EntitiesListRequired;
+            Form.btnOrderDetails.Click += commandDetail_Click;
+            Form.btnDetails1.Click += commandDetail_Click;
+            Form.btnQty0.Click += tsBtnNoCancelDel_Click;
+            Form.tsDeliveries.SelectedTabChanged += orderTabCtrl_SelectedTabChanged;
+            Form.tbxPropertyPlanarityTolerance.QueryRequired += QueryRequired2;
+            Form.tbxPropertyTestCertificate.QueryRequired += QueryRequired2;
+            Form.stbcDeliveryAddress.EntitiesListRequired += stbc_EntitiesListRequired;
+            Form.stbcBillingAddress.EntitiesListRequired += StbcAddressNameDelivery_EntitiesListRequired;
             Form.stbcSupplier.EntitiesListRequired += StbcSupplier_EntitiesListRequired;
             Form.stbcContract.EntitiesListRequired += StbcContract_EntitiesListRequired;
-            Form.tbxPropertyMaterialQuality.QueryRequired += PointsGrid_QueryRequired;
-            Form.tbxPropertyMaterialIdentification.QueryRequired += PointsGrid_QueryRequired;
-            Form.tbxPropertyExecutionClass.QueryRequired += PointsGrid_QueryRequired;
-            Form.tbxPropertyOther.QueryRequired += PointsGrid_QueryRequired;
+            Form.tbxPropertyMaterialQuality.QueryRequired += QueryRequired2;
+            Form.tbxPropertyMaterialIdentification.QueryRequired += QueryRequired2;
+            Form.tbxPropertyExecutionClass.QueryRequired += QueryRequired2;
+            Form.tbxPropertyOther.QueryRequired += QueryRequired2;
             Form.stbcProject.EntitiesListRequired += StbcProject_EntitiesListRequired;
             Form.stbcContact.EntitiesListRequired += StbcContact_EntitiesListRequired;
-            Form.tbxPropertyType.QueryRequired += PointsGrid_QueryRequired;
-            Form.tbxPropertyThicknessTolerance.QueryRequired += PointsGrid_QueryRequired;
-            Form.btnApprove.Click += BtnApprove_Click;
-            Form.tsGeneral.SelectedTabChanged += FormSelectedTabChanged;
-            Form.dgvApprovals.BeginLoadDataAuto += DgvApprovals_BeginLoadDataAuto;
-            Form.dgvApprovals.LoadingDataAuto += DgvApprovals_LoadingDataAuto;
-            Form.dgvApprovals.LoadDataAutoCompleted += DgvApprovals_LoadDataAutoCompleted;
-            Form.tbxDeliveryMethod.QueryRequired += TbxDeliveryMethod_QueryRequired;
-            Form.tbxPaymentTerms.QueryRequired += TbxPaymentTerms_QueryRequired;
-            Form.tbxPropertySurfaceState.QueryRequired += PointsGrid_QueryRequired;
-            Form.tbxPropertySupplyStatus.QueryRequired += PointsGrid_QueryRequired;
-            Form.dlcDeliveryDocuments.LoadingDocumentsRequired += DeliveryDocument_LoadDocumentsRequired;
-            Form.dlcDeliveryDocuments.DocumentListChanged += DeliveryDocument_DocumentListChanged;
-            Form.dlcDeliveryDocuments.DownloadDocumentRequired += DeliveryDocument_DownloadDocumentRequired;
+            Form.tbxPropertyType.QueryRequired += QueryRequired2;
+            Form.tbxPropertyThicknessTolerance.QueryRequired += QueryRequired2;
+            Form.btnApprove.Click += FormStock_ApproveButtonClick;
+            Form.tsGeneral.SelectedTabChanged += tsGeneral_SelectedTabChanged;
+            Form.dgvApprovals.BeginLoadDataAuto += FormStockOrderManager_LoadApiCallerDataCompletedAction;
+            Form.dgvApprovals.LoadingDataAuto += FormStockOrderManager_LoadApiCallerDataCompletedAction;
+            Form.dgvApprovals.LoadDataAutoCompleted += FormStockOrderManager_LoadDataCompletedAction;
+            Form.tbxDeliveryMethod.QueryRequired += QueryRequired;
+            Form.tbxPaymentTerms.QueryRequired += QueryRequired1;
+            Form.tbxPropertySurfaceState.QueryRequired += QueryRequired2;
+            Form.tbxPropertySupplyStatus.QueryRequired += QueryRequired2;
+            Form.dlcDeliveryDocuments.LoadingDocumentsRequired += DeliveryDocumentResearchAsync;
+            Form.dlcDeliveryDocuments.DocumentListChanged += DeliveryOrDocumentsubset__ListChanged;
+            Form.dlcDeliveryDocuments.DownloadDocumentRequired += Form_DocumentOpening;
             Form.dgvDeliveries.SelectionChanged += DgvDeliveries_SelectionChanged;
-            Form.dgvDeliveries.BeforeDelete += DgvDeliveries_BeforeDelete;
-            Form.dgvDeliveryDetails.ClickEditGrid += DgvDeliveryDetails_ClickNew;
-            Form.btnQtyMax.Click += BtnQtyMax_Click;
+            Form.dgvDeliveries.BeforeDelete += DgvApprovals_RowValidated;
+            Form.dgvDeliveryDetails.ClickEditGrid += DgvDeliveryDetails_RowValidated;
+            Form.btnQtyMax.Click += tsBtnCancelAll_Click;
         }
         #endregion
     }

@@ -28,8 +28,8 @@ namespace Jalvavel.Forms.Plm.Stock
 
             Form.stbcSupplier.EntitiesListRequired -= StbcSupplier_EntitiesListRequired;
             Form.stbcContract.EntitiesListRequired -= StbcContract_EntitiesListRequired;
-            Form.stbcDeliveryAddress.EntitiesListRequired -= StbcDeliveryAddress_EntitiesListRequired;
-            Form.stbcBillingAddress.EntitiesListRequired -= StbcBillingAddress_EntitiesListRequired;
+            Form.stbcDeliveryAddress.EntitiesListRequired -= stbc_EntitiesListRequired;
+            Form.stbcBillingAddress.EntitiesListRequired -= StbcAddressNameDelivery_EntitiesListRequired;
 
             Form.tbxDeliveryMethod.QueryRequired -= QueryRequired;
             Form.tbxPaymentTerms.QueryRequired -= QueryRequired1;
@@ -46,31 +46,31 @@ namespace Jalvavel.Forms.Plm.Stock
             Form.tbxPropertyMaterialIdentification.QueryRequired -= QueryRequired2;
             Form.tbxPropertyOther.QueryRequired -= QueryRequired2;
 
-            Form.btnOrderDetails.Click -= BtnOrderDetails_Click;
+            Form.btnOrderDetails.Click -= commandDetail_Click;
             // Both detail buttons share one click handler.
-            Form.btnDetails1.Click -= BtnOrderDetails_Click;
+            Form.btnDetails1.Click -= commandDetail_Click;
 
             Form.stbcProject.EntitiesListRequired -= StbcProject_EntitiesListRequired;
             Form.stbcContact.EntitiesListRequired -= StbcContact_EntitiesListRequired;
-            Form.btnQty0.Click -= BtnQty0_Click;
-            Form.btnQtyMax.Click -= BtnQtyMax_Click;
+            Form.btnQty0.Click -= tsBtnNoCancelDel_Click;
+            Form.btnQtyMax.Click -= tsBtnCancelAll_Click;
 
-            Form.tsGeneral.SelectedTabChanged -= TsGeneral_SelectedTabChanged;
+            Form.tsGeneral.SelectedTabChanged -= tsGeneral_SelectedTabChanged;
 
-            Form.btnApprove.Click -= BtnApprove_Click;
-            Form.dgvDeliveryDetails.ClickEditGrid -= DgvDeliveryDetails_ClickEditGrid;
+            Form.btnApprove.Click -= FormStock_ApproveButtonClick;
+            Form.dgvDeliveryDetails.ClickEditGrid -= DgvDeliveryDetails_RowValidated;
 
             Form.dgvDeliveries.SelectionChanged -= DgvDeliveries_SelectionChanged;
-            Form.dgvDeliveries.BeforeDelete -= DgvDeliveries_BeforeDelete;
+            Form.dgvDeliveries.BeforeDelete -= DgvApprovals_RowValidated;
 
-            Form.dgvApprovals.BeginLoadDataAuto -= DgvApprovals_BeginLoadDataAuto;
-            Form.dgvApprovals.LoadingDataAuto -= DgvApprovals_LoadingDataAuto;
-            Form.dgvApprovals.LoadDataAutoCompleted -= DgvApprovals_LoadDataAutoCompleted;
+            Form.dgvApprovals.BeginLoadDataAuto -= FormStockOrderManager_LoadApiCallerDataCompletedAction;
+            Form.dgvApprovals.LoadingDataAuto -= FormStockOrderManager_LoadApiCallerDataCompletedAction;
+            Form.dgvApprovals.LoadDataAutoCompleted -= FormStockOrderManager_LoadDataCompletedAction;
 
-            Form.dlcDeliveryDocuments.LoadingDocumentsRequired -= DlcDeliveryDocuments_LoadingDocumentsRequired;
-            Form.dlcDeliveryDocuments.DownloadDocumentRequired -= DlcDeliveryDocuments_DownloadDocumentRequired;
-            Form.dlcDeliveryDocuments.DocumentListChanged -= DlcDeliveryDocuments_DocumentListChanged;
-            Form.tsDeliveries.SelectedTabChanged -= TsDeliveries_SelectedTabChanged;
+            Form.dlcDeliveryDocuments.LoadingDocumentsRequired -= DeliveryDocumentResearchAsync;
+            Form.dlcDeliveryDocuments.DownloadDocumentRequired -= Form_DocumentOpening;
+            Form.dlcDeliveryDocuments.DocumentListChanged -= DeliveryOrDocumentsubset__ListChanged;
+            Form.tsDeliveries.SelectedTabChanged -= orderTabCtrl_SelectedTabChanged;
         }
 
         private void QueryRequired(object o1, QueryRequiredEventArgs args)
@@ -155,20 +155,20 @@ namespace Jalvavel.Forms.Plm.Stock
 
             SetCpyId(entity1);
 
-            pku = new Jalvavel.Forms.Plm.Stock.ViewModels.OrderViewModel();
-            pku.Number = newEntityName;
-            pku.CompanyId = CpyId;
-            pku.Status = OrderStatusValue.Draft;
+            viewModel = new Jalvavel.Forms.Plm.Stock.ViewModels.OrderViewModel();
+            viewModel.Number = newEntityName;
+            viewModel.CompanyId = CpyId;
+            viewModel.Status = OrderStatusValue.Pending;
 
-            pkv = new Jalvavel.Forms.Plm.Stock.ViewModels.OrderStatusViewModel();
-            pkv.Status = OrderStatusValue.Draft;
+            viewModelForStatus = new Jalvavel.Forms.Plm.Stock.ViewModels.OrderStatusViewModel();
+            viewModelForStatus.Status = OrderStatusValue.Pending;
             // Milliseconds are stripped from the initial status time.
-            pkv.StatusDateTime = DateTime.Now.RemoveMs();
-            pkv.IsStatusChanged = true;
+            viewModelForStatus.StatusDateTime = DateTime.Now.RemoveMs();
+            viewModelForStatus.IsStatusChanged = true;
 
             // A new order always starts in Draft, so its status choices are those offered from
             // Draft.
-            orderStatusCollection = OrderStatusCollection.GetForOrder(OrderStatusValue.Draft);
+            orderStatusCollection = OrderStatusCollection.GetForOrder(OrderStatusValue.Pending);
 
             Form.grpOrderStatus.SetStatusCollection(orderStatusCollection);
             Form.grpOrderStatus.CreationMode = true;
@@ -185,38 +185,38 @@ namespace Jalvavel.Forms.Plm.Stock
             int id = (entity2 != null) ? entity2.Id : -1;
             if (id > 0)
             {
-                IOrderDto order = pkw.GetOrder(id, OrderExpandMode.All);
-                PrepareOrderViewModel(order);
+                IOrderDto order = apiDorrevik.GetOrder(id, OrderExpandMode.All);
+                LoadOrderStatus(order);
             }
             else
             {
                 throw new ArgumentOutOfRangeException("The ID of the order should not be 0 !");
             }
             // Guards against the order view model not being filled by the loading step above.
-            if (pku == null)
+            if (viewModel == null)
             {
-                throw new ArgumentNullException(nameof(pku));
+                throw new ArgumentNullException(nameof(viewModel));
             }
             // A closed order opens read-only, with Delete disabled and the status group locked.
-            SetReadOnly(pkv.Status == OrderStatusValue.Closed);
+            SetReadOnly(viewModelForStatus.Status == OrderStatusValue.Closed);
 
-            DisableBtnDelete = pkv.Status == OrderStatusValue.Closed;
+            DisableBtnDelete = viewModelForStatus.Status == OrderStatusValue.Closed;
             // Available statuses depend on the order's current status, read from the loaded order.
-            orderStatusCollection = OrderStatusCollection.GetForOrder(pku.Status);
+            orderStatusCollection = OrderStatusCollection.GetForOrder(viewModel.Status);
             Form.grpOrderStatus.SetStatusCollection(orderStatusCollection);
             Form.grpOrderStatus.CreationMode = false;
-            Form.grpOrderStatus.ReadOnly = pkv.Status == OrderStatusValue.Closed;
+            Form.grpOrderStatus.ReadOnly = viewModelForStatus.Status == OrderStatusValue.Closed;
         }
 
         protected override void BeforeSave(CancelEventArgs e)
         {
             // Clear the propagation token and dispose the scope left from a previous save before
             // anything else, so each save attempt starts with its own scope and token.
-            plg = null;
-            if (plf != null)
+            _bytes = null;
+            if (transCancel != null)
             {
-                plf.Dispose();
-                plf = null;
+                transCancel.Dispose();
+                transCancel = null;
             }
             // An ambient transaction that has already aborted cannot be joined; it is disposed and
             // cleared so the scope created below starts fresh instead of failing against a dead
@@ -236,9 +236,9 @@ namespace Jalvavel.Forms.Plm.Stock
             }
             // Only a new, unsaved order (Id zero or less) while in creation mode takes its
             // creation time from the status date; existing orders keep theirs.
-            if (Form.grpOrderStatus.CreationMode && pku.Id <= 0)
+            if (Form.grpOrderStatus.CreationMode && viewModel.Id <= 0)
             {
-                pku.CreationDateTime = (DateTime)Form.grpOrderStatus.StatusDate;
+                viewModel.CreationDateTime = (DateTime)Form.grpOrderStatus.StatusDate;
             }
 
             // If the user answers No, the save is cancelled; answering Yes lets the save proceed.
@@ -258,9 +258,9 @@ namespace Jalvavel.Forms.Plm.Stock
             {
                 // Switching to the delivery documents tab when loaded documents were changed
                 // brings that tab into view before the save continues.
-                if (pky.EdmEnabled)
+                if (Context.EdmEnabled)
                 {
-                    if (plb != null && plb.Where(dlv => dlv.AreDocumentsLoaded && dlv.AreDocumentsChanged).Any() == true)
+                    if (deliveryViewModelList != null && deliveryViewModelList.Where(dlv => dlv.AreDocumentsLoaded && dlv.AreDocumentsChanged).Any() == true)
                     {
                         if (Form.tsDeliveries.SelectedTab != Form.tiDeliveryDocuments)
                         {
@@ -275,13 +275,13 @@ namespace Jalvavel.Forms.Plm.Stock
                 // otherwise it starts a new one.
                 transactionOptions.IsolationLevel = System.Transactions.IsolationLevel.Serializable;
                 transactionOptions.Timeout = TimeSpan.FromMinutes(2);
-                plf = new TransactionScope(TransactionScopeOption.Required, transactionOptions);
+                transCancel = new TransactionScope(TransactionScopeOption.Required, transactionOptions);
 
                 // The token is taken only when an ambient transaction exists, so plg stays null
                 // when no transaction is in force.
                 if (System.Transactions.Transaction.Current != null)
                 {
-                    plg = System.Transactions.TransactionInterop.GetTransmitterPropagationToken(System.Transactions.Transaction.Current);
+                    _bytes = System.Transactions.TransactionInterop.GetTransmitterPropagationToken(System.Transactions.Transaction.Current);
                 }
             }
             base.BeforeSave(e);

@@ -22,21 +22,21 @@ namespace Jalvavel.Forms.Plm.Stock
         {
             if (saveResult != null)
             {
-                plg = null;
-                plh = null;
+                _bytes = null;
+                _documentsAddedToDelivery = null;
                 
                 // The queued totals refresh runs only when pli is set; the cached plg and plh
                 // values above are dropped first in any case.
-                if (pli)
+                if (_isAnythingSentToDb)
                 {
-                    pmu();
+                    SelectedTabChanged();
                 }
 
                 var dto = saveResult.Dto as OrderDto;
 
                 // set number, which was computed at server side:
-                if (saveResult != null && pky.HasStockOrderAutoNumPattern && pku != null && dto != null &&
-                    pku.Number != dto.Number)
+                if (saveResult != null && Context.HasStockOrderAutoNumPattern && viewModel != null && dto != null &&
+                    viewModel.Number != dto.Number)
                 {
                     // suspendEnableSaveButtons stays true while the number is written back, so the
                     // server value does not mark the order as edited; the finally resets it even
@@ -44,8 +44,8 @@ namespace Jalvavel.Forms.Plm.Stock
                     try
                     {
                         suspendEnableSaveButtons = true;
-                        pku.Number = dto.Number;
-                        Form.ecCle1.Text = pku.DisplayName;
+                        viewModel.Number = dto.Number;
+                        Form.ecCle1.Text = viewModel.DisplayName;
                     }
                     finally
                     {
@@ -54,19 +54,19 @@ namespace Jalvavel.Forms.Plm.Stock
                 }
 
                 // Bindings for status:
-                pku.OrderStatuses = OrderStatusViewModelList.ToViewModelObjectList(dto.Statuses, false);
+                viewModel.OrderStatuses = OrderStatusViewModelList.ToViewModelObjectList(dto.Statuses, false);
                 // The status list is rebuilt from the DTO and the grid is rebound to the new list,
                 // since the old list object is replaced.
-                Form.dgvStatuses.DataSource = pku.OrderStatuses;
+                Form.dgvStatuses.DataSource = viewModel.OrderStatuses;
                 #region bindings for order status form
 
                 // dto is used here without a null check, so a save result whose Dto is not an
                 // OrderDto fails from this point on.
-                pkv.OrderId = dto.Id;
+                viewModelForStatus.OrderId = dto.Id;
 
                 // Last() throws on an empty status list, so the server must return at least one
                 // status for a saved order.
-                if (pkv.Status != dto.Statuses.Last().Status)
+                if (viewModelForStatus.Status != dto.Statuses.Last().Status)
                 {
                     var lastStatus = dto.Statuses.Last();
                     try
@@ -76,11 +76,11 @@ namespace Jalvavel.Forms.Plm.Stock
                         // edit.
                         suspendEnableSaveButtons = true;
 
-                        pkv.Status = lastStatus.Status;
-                        pku.Status = lastStatus.Status;
-                        pkv.Employee = lastStatus.Employee == null ? null :
+                        viewModelForStatus.Status = lastStatus.Status;
+                        viewModel.Status = lastStatus.Status;
+                        viewModelForStatus.Employee = lastStatus.Employee == null ? null :
                             new EmployeeViewModel(lastStatus.Employee);
-                        pkv.StatusDateTime = lastStatus.StatusDateTime;
+                        viewModelForStatus.StatusDateTime = lastStatus.StatusDateTime;
                     }
                     finally
                     {
@@ -94,38 +94,38 @@ namespace Jalvavel.Forms.Plm.Stock
 
                 // Resets the status editor for the next entry: no pending change, creation time
                 // now with milliseconds removed, no creation user.
-                pkv.IsStatusChanged = false;
-                pkv.CreationDateTime = DateTime.Now.RemoveMs();
-                pkv.CreationUserName = null;
+                viewModelForStatus.IsStatusChanged = false;
+                viewModelForStatus.CreationDateTime = DateTime.Now.RemoveMs();
+                viewModelForStatus.CreationUserName = null;
 
                 // set the ReadOnly-mode of the entire order
-                SetReadOnly(pkv.Status == OrderStatusValue.Complete);
+                SetReadOnly(viewModelForStatus.Status == OrderStatusValue.Closed);
 
                 // A completed order can no longer be deleted and the whole form turns read-only.
                 DisableBtnDelete = 
-                    pkv.Status == OrderStatusValue.Complete;
+                    viewModelForStatus.Status == OrderStatusValue.Closed;
 
                 // The selectable statuses depend on the current status, so the collection is
                 // reloaded before the status binding is set again.
                 var adequateStatusCollection =
-                    OrderStatusCollection.GetForOrder(pku.Status);
+                    OrderStatusCollection.GetForOrder(viewModel.Status);
 
                 Form.grpOrderStatus.SetStatusCollection(adequateStatusCollection);
 
                 Form.grpOrderStatus.SetStatusDatabinding(
-                    nameof(pkv.Status));
+                    nameof(viewModelForStatus.Status));
 
                 Form.grpOrderStatus.ReadOnly =
-                    pkv.Status == OrderStatusValue.Complete;
+                    viewModelForStatus.Status == OrderStatusValue.Closed;
 
                 Form.grpOrderStatus.CreationMode = false;
 
                 // Caches are cleared last, after every property above has taken its final value.
-                pkv.ClearPropertyCache();
+                viewModelForStatus.ClearPropertyCache();
                 #endregion
 
 
-                pku.ClearPropertyCache();
+                viewModel.ClearPropertyCache();
             }
 
             base.AfterSave(null);
@@ -135,13 +135,13 @@ namespace Jalvavel.Forms.Plm.Stock
         {
             // Reverts the status editor and then applies the same Complete-based lock rules as
             // after a save, so cancel and save leave the form in the same state.
-            pkv.Revert();
-            pkv.IsStatusChanged = false;
+            viewModelForStatus.Revert();
+            viewModelForStatus.IsStatusChanged = false;
             Form.grpOrderStatus.CreationMode = false;
-            Form.grpOrderStatus.ReadOnly = pkv.Status == OrderStatusValue.Complete;
-            SetReadOnly(pkv.Status == OrderStatusValue.Complete);
-            DisableBtnDelete = pkv.Status == OrderStatusValue.Complete;
-            pmu();
+            Form.grpOrderStatus.ReadOnly = viewModelForStatus.Status == OrderStatusValue.Closed;
+            SetReadOnly(viewModelForStatus.Status == OrderStatusValue.Closed);
+            DisableBtnDelete = viewModelForStatus.Status == OrderStatusValue.Closed;
+            SelectedTabChanged();
             
             base.AfterCancel();
         }
@@ -151,7 +151,7 @@ namespace Jalvavel.Forms.Plm.Stock
             // Bindings are removed only after the base close logic has run, then pmm runs.
             base.BeforeClose(e);
             base.ClearDataBindings();
-            pmm();
+            UnSubscribeModelChangedHandlers();
         }
 
         protected override void AfterOpenAndNew()
@@ -159,30 +159,30 @@ namespace Jalvavel.Forms.Plm.Stock
             base.AfterOpenAndNew();
             // pkx is the object the order was opened from; the matching field is prefilled and
             // locked so the link cannot be changed. Only the first matching type applies.
-            pml();
+            SubscribeModelChangedHandlers();
 
-            if (pkx != null)
+            if (currentFilterObject != null)
             {
-                if (pkx is SupplierViewModel)
+                if (currentFilterObject is SupplierViewModel)
                 {
-                    pku.Supplier = pkx as SupplierViewModel;
+                    viewModel.Supplier = currentFilterObject as SupplierViewModel;
                     Form.stbcSupplier.Enabled = false;
                 }
-                else if (pkx is ContractViewModel)
+                else if (currentFilterObject is ContractViewModel)
                 {
-                    pku.Contract = pkx as ContractViewModel;
+                    viewModel.Contract = currentFilterObject as ContractViewModel;
                     Form.stbcContract.Enabled = false;
 
                 }
-                else if (pkx is ProjectViewModel)
+                else if (currentFilterObject is ProjectViewModel)
                 {
-                    pku.Project = pkx as ProjectViewModel;
+                    viewModel.Project = currentFilterObject as ProjectViewModel;
                     Form.stbcProject.Enabled = false;
                 }
             }
 
             // prevent user from creating the OrderNumber, if Pattern is filled 
-            if (pky != null && pky.HasStockOrderAutoNumPattern)
+            if (Context != null && Context.HasStockOrderAutoNumPattern)
             {
                 // With an auto-number pattern the server assigns the number, so the field is
                 // locked; AfterSave writes the result back.
@@ -196,15 +196,15 @@ namespace Jalvavel.Forms.Plm.Stock
             {
                 // The employee matching pnf becomes the default for the status entry, but only on
                 // a new order (Id <= 0) so an existing status is not overwritten.
-                pkz = employees.FirstOrDefault(pnf);
+                currentEmployee = employees.FirstOrDefault(IsLoggedUser);
 
-                if (pkz != null && pku.Id <= 0)
+                if (currentEmployee != null && viewModel.Id <= 0)
                 {
-                    pkv.Employee = pkz;
+                    viewModelForStatus.Employee = currentEmployee;
                 }
             }
 
-            pmp(null);
+            EnableDisableEntityControls(null);
         }
 
         protected override void AfterNextInputWithSave()
@@ -231,51 +231,51 @@ namespace Jalvavel.Forms.Plm.Stock
 
             // Bindings are rebuilt from scratch on every call; the order form binds to pku and the
             // status group binds to pkv.
-            Form.bsViewModel.DataSource = pku;
+            Form.bsViewModel.DataSource = viewModel;
 
-            AddViewModelDataBinding(this.Form.tbxOrderNumber, "fOrderViewModel", nameof(pku.Number));
+            AddViewModelDataBinding(this.Form.tbxOrderNumber, "fOrderViewModel", nameof(viewModel.Number));
             
-            AddViewModelDataBinding(this.Form.stbcSupplier, "fOrderViewModel", nameof(pku.Supplier));
+            AddViewModelDataBinding(this.Form.stbcSupplier, "fOrderViewModel", nameof(viewModel.Supplier));
 
-            AddViewModelDataBinding(this.Form.stbcContact, "fOrderViewModel", nameof(pku.Contact));
-            AddViewModelDataBinding(this.Form.stbcProject, "fOrderViewModel", nameof(pku.Project));
-            AddViewModelDataBinding(this.Form.stbcContract, "fOrderViewModel", nameof(pku.Contract));
-            AddViewModelDataBinding(this.Form.dtiDeliveryDate, "fOrderViewModel", nameof(pku.DeliveryDate));
-            AddViewModelDataBinding(this.Form.tbxDeliveryMethod, "fOrderViewModel", nameof(pku.DeliveryMethod));
-            AddViewModelDataBinding(this.Form.tbxPaymentTerms, "fOrderViewModel", nameof(pku.PaymentTerms));
-            AddViewModelDataBinding(this.Form.tbSupplierReference, "fOrderViewModel", nameof(pku.SupplierReference));
-            AddViewModelDataBinding(this.Form.tbxPropertyType, "fOrderViewModel", nameof(pku.PropertyType));
-            AddViewModelDataBinding(this.Form.tbxPropertyThicknessTolerance, "fOrderViewModel", nameof(pku.PropertyThicknessTolerance));
-            AddViewModelDataBinding(this.Form.tbxPropertySurfaceState, "fOrderViewModel", nameof(pku.PropertySurfaceState));
-            AddViewModelDataBinding(this.Form.tbxPropertySupplyStatus, "fOrderViewModel", nameof(pku.PropertySupplyStatus));
-            AddViewModelDataBinding(this.Form.tbxPropertyMaterialQuality, "fOrderViewModel", nameof(pku.PropertyMaterialQuality));
-            AddViewModelDataBinding(this.Form.tbxPropertyExecutionClass, "fOrderViewModel", nameof(pku.PropertyExecutionClass));
-            AddViewModelDataBinding(this.Form.tbxPropertyPlanarityTolerance, "fOrderViewModel", nameof(pku.PropertyPlanarityTolerance));
-            AddViewModelDataBinding(this.Form.tbxPropertyTestCertificate, "fOrderViewModel", nameof(pku.PropertyTestCertificate));
-            AddViewModelDataBinding(this.Form.tbxPropertyMaterialIdentification, "fOrderViewModel", nameof(pku.PropertyMaterialIdentification));
-            AddViewModelDataBinding(this.Form.tbxPropertyOther, "fOrderViewModel", nameof(pku.PropertyOther));
+            AddViewModelDataBinding(this.Form.stbcContact, "fOrderViewModel", nameof(viewModel.Contact));
+            AddViewModelDataBinding(this.Form.stbcProject, "fOrderViewModel", nameof(viewModel.Project));
+            AddViewModelDataBinding(this.Form.stbcContract, "fOrderViewModel", nameof(viewModel.Contract));
+            AddViewModelDataBinding(this.Form.dtiDeliveryDate, "fOrderViewModel", nameof(viewModel.DeliveryDateTime));
+            AddViewModelDataBinding(this.Form.tbxDeliveryMethod, "fOrderViewModel", nameof(viewModel.DeliveryMethod));
+            AddViewModelDataBinding(this.Form.tbxPaymentTerms, "fOrderViewModel", nameof(viewModel.PaymentTerms));
+            AddViewModelDataBinding(this.Form.tbSupplierReference, "fOrderViewModel", nameof(viewModel.SupplierReference));
+            AddViewModelDataBinding(this.Form.tbxPropertyType, "fOrderViewModel", nameof(viewModel.PropertyType));
+            AddViewModelDataBinding(this.Form.tbxPropertyThicknessTolerance, "fOrderViewModel", nameof(viewModel.PropertyThicknessTolerance));
+            AddViewModelDataBinding(this.Form.tbxPropertySurfaceState, "fOrderViewModel", nameof(viewModel.PropertySurfaceState));
+            AddViewModelDataBinding(this.Form.tbxPropertySupplyStatus, "fOrderViewModel", nameof(viewModel.PropertySupplyStatus));
+            AddViewModelDataBinding(this.Form.tbxPropertyMaterialQuality, "fOrderViewModel", nameof(viewModel.PropertyMaterialQuality));
+            AddViewModelDataBinding(this.Form.tbxPropertyExecutionClass, "fOrderViewModel", nameof(viewModel.PropertyExecutionClass));
+            AddViewModelDataBinding(this.Form.tbxPropertyPlanarityTolerance, "fOrderViewModel", nameof(viewModel.PropertyPlanarityTolerance));
+            AddViewModelDataBinding(this.Form.tbxPropertyTestCertificate, "fOrderViewModel", nameof(viewModel.PropertyTestCertificate));
+            AddViewModelDataBinding(this.Form.tbxPropertyMaterialIdentification, "fOrderViewModel", nameof(viewModel.PropertyMaterialIdentification));
+            AddViewModelDataBinding(this.Form.tbxPropertyOther, "fOrderViewModel", nameof(viewModel.PropertyOther));
             // The comment control uses the property name as its own binding member, unlike the
             // other controls, which use "fOrderViewModel".
             AddViewModelDataBinding(this.Form.commentControl1, "Comments3", "Comments3");
-            AddViewModelDataBinding(this.Form.commentControl1, nameof(pku.Comments1), nameof(pku.Comments1));
-            AddViewModelDataBinding(this.Form.commentControl1, nameof(pku.Comments2), nameof(pku.Comments2));
-            AddViewModelDataBinding(this.Form.tbmWeight, "fOrderViewModel", nameof(pku.Weight));
-            AddViewModelDataBinding(this.Form.tbmAmount, "fOrderViewModel", nameof(pku.Amount));
+            AddViewModelDataBinding(this.Form.commentControl1, nameof(viewModel.Comment1), nameof(viewModel.Comment1));
+            AddViewModelDataBinding(this.Form.commentControl1, nameof(viewModel.Comment2), nameof(viewModel.Comment2));
+            AddViewModelDataBinding(this.Form.tbmWeight, "fOrderViewModel", nameof(viewModel.TotalWeight));
+            AddViewModelDataBinding(this.Form.tbmAmount, "fOrderViewModel", nameof(viewModel.TotalAmount));
 
             #endregion
 
             #region order status form
 
-            Form.grpOrderStatus.bsViewModel.DataSource = pkv;
+            Form.grpOrderStatus.bsViewModel.DataSource = viewModelForStatus;
 
-            Form.grpOrderStatus.SetStatusDatabinding(nameof(pkv.Status));
-            Form.grpOrderStatus.SetEmployeeDatabinding(nameof(this.pkv.Employee));
-            Form.grpOrderStatus.SetDateDatabinding(nameof(this.pkv.StatusDateTime));
+            Form.grpOrderStatus.SetStatusDatabinding(nameof(viewModelForStatus.Status));
+            Form.grpOrderStatus.SetEmployeeDatabinding(nameof(this.viewModelForStatus.Employee));
+            Form.grpOrderStatus.SetDateDatabinding(nameof(this.viewModelForStatus.StatusDateTime));
 
             #endregion order status form
 
-            AddViewModelDataBinding(this.Form.stbcDeliveryAddress, "fOrderViewModel", nameof(pku.DeliveryAddress));
-            AddViewModelDataBinding(this.Form.stbcBillingAddress, "fOrderViewModel", nameof(pku.BillingAddress));
+            AddViewModelDataBinding(this.Form.stbcDeliveryAddress, "fOrderViewModel", nameof(viewModel.DeliveryAddress));
+            AddViewModelDataBinding(this.Form.stbcBillingAddress, "fOrderViewModel", nameof(viewModel.BillingAddress));
             // The address panels bind to their own binding sources, which follow the selected
             // delivery and billing address.
             AddDataBinding(Form.sP_Address1, "Name", Form.bsDeliveryAddress, "Name");
@@ -302,7 +302,7 @@ namespace Jalvavel.Forms.Plm.Stock
 
             // The grid is bound to the current list; AfterSave rebinds it after replacing the
             // list.
-            Form.dgvStatuses.DataSource = pku.OrderStatuses;
+            Form.dgvStatuses.DataSource = viewModel.OrderStatuses;
         }
 
         protected override void OnSaveButtonEnabledChanged()
@@ -311,12 +311,12 @@ namespace Jalvavel.Forms.Plm.Stock
 
             // Details stay disabled while changes are unsaved or the order has no stored Id;
             // pku?.Id > 0 is false when pku is null.
-            var enableBtnDetails1And2 = IsSaveButtonEnabled() == false && pku?.Id > 0;
+            var enableBtnDetails1And2 = IsSaveButtonEnabled() == false && viewModel?.Id > 0;
 
             Form.btnDetails1.Enabled = enableBtnDetails1And2;
 
             Form.btnOrderDetails.Enabled = enableBtnDetails1And2;
-            pmq();
+            EnableAproveButton();
         }
 
         /// <summary>

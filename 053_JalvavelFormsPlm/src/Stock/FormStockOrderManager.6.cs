@@ -23,11 +23,11 @@ namespace Jalvavel.Forms.Plm.Stock
             base.OnOpenFormClosed(formManager, managedForm);
             if (managedForm is FormStockOrderDetailsManager formDetailsManager)
             {
-                if (formDetailsManager.LastAction != FormStandardAction.None)
+                if (formDetailsManager.LastAction != FormStandardAction.Undefined)
                 {
                     this.OpenFormLastAction = formDetailsManager.LastAction;
                 }
-                else if (formDetailsManager.OpenFormLastAction != FormStandardAction.None)
+                else if (formDetailsManager.OpenFormLastAction != FormStandardAction.Undefined)
                 {
                     this.OpenFormLastAction = formDetailsManager.OpenFormLastAction;
                 }
@@ -52,9 +52,9 @@ namespace Jalvavel.Forms.Plm.Stock
             this.Form.lblPaymentTerms.Top = this.Form.lblDeliveryDate.Top + 70;
             this.Form.tbxPaymentTerms.Top = this.Form.dtiDeliveryDate.Top + 70;
 
-            var stockLevelManagement = this.pky.StockLevelManagement;
+            var stockLevelManagement = this.Context.StockLevelManagement;
 
-            if (stockLevelManagement == StockLevelManagement.Article)
+            if (stockLevelManagement == StockLevelManagement.Contract)
             {
                 this.Form.lblProject.Visible = false;
                 this.Form.stbcProject.Visible = false;
@@ -76,22 +76,22 @@ namespace Jalvavel.Forms.Plm.Stock
         {
             try
             {
-                if (this.pku != null)
+                if (this.viewModel != null)
                 {
-                    var totalWeightCurrent = this.pku.TotalWeight;
+                    var totalWeightCurrent = this.viewModel.TotalWeight;
                     if (totalWeightCurrent != totalWeight)
                     {
                         // Suppresses save-button re-enabling while the property setter raises
                         // change notifications; it is cleared in the finally block even if the
                         // setter throws.
                         this.suspendEnableSaveButtons = true;
-                        this.pku.TotalWeight = totalWeight;
+                        this.viewModel.TotalWeight = totalWeight;
 
                         // An existing Create action is kept; only an untouched form is promoted to
                         // Edit.
-                        if (this.LastAction == FormStandardAction.None)
+                        if (this.LastAction == FormStandardAction.Undefined)
                         {
-                            this.LastAction = FormStandardAction.Edit;
+                            this.LastAction = FormStandardAction.Update;
                         }
                     }
                 }
@@ -118,21 +118,21 @@ namespace Jalvavel.Forms.Plm.Stock
         /// </summary>
         public void UpdateTotalAmount(double totalAmount)
         {
-            if (this.pky.IsValuationEnabled)
+            if (this.Context.IsValuationEnabled)
             {
                 try
                 {
-                    if (this.pku != null)
+                    if (this.viewModel != null)
                     {
-                        var totalAmountCurrent = this.pku.TotalAmount;
+                        var totalAmountCurrent = this.viewModel.TotalAmount;
                         if (totalAmountCurrent != totalAmount)
                         {
                             this.suspendEnableSaveButtons = true;
-                            this.pku.TotalAmount = totalAmount;
+                            this.viewModel.TotalAmount = totalAmount;
 
-                            if (this.LastAction == FormStandardAction.None)
+                            if (this.LastAction == FormStandardAction.Undefined)
                             {
-                                this.LastAction = FormStandardAction.Edit;
+                                this.LastAction = FormStandardAction.Update;
                             }
                         }
                     }
@@ -157,17 +157,17 @@ namespace Jalvavel.Forms.Plm.Stock
         /// </summary>
         private void LoadApproval()
         {
-            if (this.pky.StockOrderApprovalEnabled)
+            if (this.Context.StockOrderApprovalEnabled)
             {
-                if (this.pku.ApprovalStatus == OrderApprovalStatus.Pending)
+                if (this.viewModel.ApprovalStatus == OrderApprovalStatus.AwaitingApproval)
                 {
-                    var orderDto = this.pky.StockMgrApiCaller.GetOrder(this.pku.Id);
+                    var orderDto = this.Context.StockMgrApiCaller.GetOrder(this.viewModel.Id);
 
                     if (orderDto.ApprovalStatus == OrderApprovalStatus.Approved)
                     {
-                        this.pku.ModelObject.ApprovalStatus = orderDto.ApprovalStatus;
+                        this.viewModel.ModelObject.ApprovalStatus = orderDto.ApprovalStatus;
 
-                        this.UpdateStatusRelatedControls("ApprovalStatus");
+                        this.EnableDisableEntityControls("ApprovalStatus");
                     }
                 }
             }
@@ -179,12 +179,12 @@ namespace Jalvavel.Forms.Plm.Stock
         /// </summary>
         public void RefreshOrderFromDetails()
         {
-            if (this.pky.Order.Status == OrderStatusValue.Complete)
+            if (this.Context.Order.Status == OrderStatusValue.Closed)
             {
-                var orderDto = this.pkw.GetOrder(this.pky.Order.Id, OrderExpandMode.Base | OrderExpandMode.OrderArticles | OrderExpandMode.Statuses);
+                var orderDto = this.apiDorrevik.GetOrder(this.Context.Order.Id, OrderExpandMode.None | OrderExpandMode.Details | OrderExpandMode.Statuses);
 
-                this.pku.OrderStatuses = OrderStatusViewModelList.ToViewModelObjectList(orderDto.Statuses, false);
-                this.Form.dgvStatuses.DataSource = this.pku.OrderStatuses;
+                this.viewModel.OrderStatuses = OrderStatusViewModelList.ToViewModelObjectList(orderDto.Statuses, false);
+                this.Form.dgvStatuses.DataSource = this.viewModel.OrderStatuses;
 
                 // Last() throws if the server returns no statuses; a complete order is expected to
                 // have at least one.
@@ -193,16 +193,16 @@ namespace Jalvavel.Forms.Plm.Stock
                 try
                 {
                     this.suspendEnableSaveButtons = true;
-                    this.pkv.Status = previousStatus.Status;
+                    this.viewModelForStatus.Status = previousStatus.Status;
                     if (previousStatus.Employee != null)
                     {
-                        this.pkv.Employee = new EmployeeViewModel(previousStatus.Employee);
+                        this.viewModelForStatus.Employee = new EmployeeViewModel(previousStatus.Employee);
                     }
                     else
                     {
-                        this.pkv.Employee = null;
+                        this.viewModelForStatus.Employee = null;
                     }
-                    this.pkv.StatusDateTime = previousStatus.StatusDateTime;
+                    this.viewModelForStatus.StatusDateTime = previousStatus.StatusDateTime;
                 }
                 finally
                 {
@@ -211,16 +211,16 @@ namespace Jalvavel.Forms.Plm.Stock
 
                 // Editing, the status group and deletion are all locked together when the latest
                 // status is Complete.
-                this.SetReadOnly(this.pkv.Status == OrderStatusValue.Complete);
+                this.SetReadOnly(this.viewModelForStatus.Status == OrderStatusValue.Closed);
 
                 this.Form.grpOrderStatus.CreationMode = false;
-                this.Form.grpOrderStatus.ReadOnly = this.pkv.Status == OrderStatusValue.Complete;
-                this.DisableBtnDelete = this.pkv.Status == OrderStatusValue.Complete;
+                this.Form.grpOrderStatus.ReadOnly = this.viewModelForStatus.Status == OrderStatusValue.Closed;
+                this.DisableBtnDelete = this.viewModelForStatus.Status == OrderStatusValue.Closed;
 
-                this.UpdateStatusRelatedControls(null);
+                this.EnableDisableEntityControls(null);
 
                 // Forces Edit so the reloaded status is treated as a pending change.
-                this.LastAction = FormStandardAction.Edit;
+                this.LastAction = FormStandardAction.Update;
             }
         }
 
@@ -228,14 +228,14 @@ namespace Jalvavel.Forms.Plm.Stock
         {
             this.Form.pnlGeneral.Enabled = !value;
 
-            this.SetControlsEnabled(this.Form.commentControl1, !value);
-            this.SetControlsEnabled(this.Form.pnlStatus, !value);
+            this.enableComponents(this.Form.commentControl1, value);
+            this.enableComponents(this.Form.pnlStatus, value);
             this.Form.pnlStatus.Enabled = !value;
         }
 
         private void AddDeliveryToViewModelList(IDeliveryDto deliveryDto)
         {
-            this.plb.Add(new DeliveryViewModel(deliveryDto));
+            this.deliveryViewModelList.Add(new DeliveryViewModel(deliveryDto));
         }
     }
 }

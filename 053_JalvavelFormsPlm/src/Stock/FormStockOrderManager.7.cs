@@ -30,19 +30,19 @@ namespace Jalvavel.Forms.Plm.Stock
             // The status list holds the status view model only when the status changed; otherwise
             // it is sent empty.
             IOrderDto savedOrderDto;
-            if (_orderStatusViewModel.IsStatusChanged)
+            if (viewModelForStatus.IsStatusChanged)
             {
-                _viewModel.Status = _orderStatusViewModel.Status;
-                _viewModel.OrderStatuses = new OrderStatusViewModelList(false) { _orderStatusViewModel, };
+                viewModel.Status = viewModelForStatus.Status;
+                viewModel.OrderStatuses = new OrderStatusViewModelList(false) { viewModelForStatus, };
             }
             else
             {
-                _viewModel.OrderStatuses = new OrderStatusViewModelList(false);
+                viewModel.OrderStatuses = new OrderStatusViewModelList(false);
             }
 
             try
             {
-                var contextId = _newModelContext.CompanyId;
+                var contextId = Context.CompanyId;
                 _documentsAddedToDelivery = new List<IDocumentDto>();
                 List<DeliveryDto> deliveriesToSave = null;
                 if (_newDeliveryViewModelList != null)
@@ -59,7 +59,7 @@ namespace Jalvavel.Forms.Plm.Stock
                     if (deliveriesToSave.Any())
                     {
                         IEnumerable<IDeliveryDto> deliveriesSaved =
-                            _newModelContext.StockMgrApiCaller.SaveDeliveriesDocuments(contextId, deliveriesToSave, _bytes);
+                            Context.StockMgrApiCaller.SaveDeliveriesDocuments(contextId, deliveriesToSave, _bytes);
                         if (deliveriesSaved != null)
                         {
                             if (deliveriesSaved.Any())
@@ -101,18 +101,18 @@ namespace Jalvavel.Forms.Plm.Stock
                     }
                 }
 
-                savedOrderDto = _stockMgrApiCaller.SaveOrder(_viewModel.ModelObject as OrderDto, _bytes);
+                savedOrderDto = apiDorrevik.SaveOrder(viewModel.ModelObject as OrderDto, _bytes);
 
                 if (HasCanceledDeliveries)
                 {
                     List<CancelDeliveriesDto> dataToSend = new List<CancelDeliveriesDto>();
 
-                    foreach (DeliveryDetailTrackingViewModel dld in _currentDeliveryDetailTrackingViewModelList)
+                    foreach (DeliveryDetailTrackingViewModel dld in deliveryDetailTrackingViewModelList)
                     {
                         // A tracking line whose delivery is still listed cancels its whole
                         // delivered quantity; one whose delivery is gone cancels only a positive
                         // QuantityToCancel, and lines with zero or less are skipped.
-                        DeliveryViewModel dlv = _currentDeliveryViewModelList.FirstOrDefault(de => de.Id == dld.DeliveryId);
+                        DeliveryViewModel dlv = selectedCanceledDeliveries.FirstOrDefault(de => de.Id == dld.DeliveryId);
                         if (dlv != null)
                         {
                             dataToSend.Add(new CancelDeliveriesDto()
@@ -137,7 +137,7 @@ namespace Jalvavel.Forms.Plm.Stock
 
                     // Cancelling runs after the order save, and its updated order, when there is
                     // one, replaces the saved order in the result.
-                    CancelDeliveriesResultDto result = _stockMgrApiCaller.CancelDeliveries(contextId, dataToSend, _bytes);
+                    CancelDeliveriesResultDto result = apiDorrevik.CancelDeliveries(contextId, dataToSend, _bytes);
                     if (result.IsSuccess)
                     {
                         if (result.UpdatedOrders?.Any() == true)
@@ -202,7 +202,7 @@ namespace Jalvavel.Forms.Plm.Stock
                             FileParameter file =
                                 new FileParameter(fileStream.BaseStream);
 
-                            _newModelContext.BaseInfoApiCaller.UploadDocument(document.Id, file, _bytes);
+                            Context.BaseInfoApiCaller.UploadDocument(document.Id, file, _bytes);
 
                             // Signal that the document has been sent 
                             // to the db.
@@ -230,15 +230,15 @@ namespace Jalvavel.Forms.Plm.Stock
             InvokeMethod(() =>
             {
                 //Complete/Close the Transaction Scope if allOk is true else it automatically Rollbacks.
-                if (_localTransactionScope != null)
+                if (transCancel != null)
                 {
                     // Disposing without Complete rolls back; the field still refers to the
                     // disposed scope afterwards.
-                    using (_localTransactionScope)
+                    using (transCancel)
                     {
                         if (allOk == true)
                         {
-                            _localTransactionScope.Complete();
+                            transCancel.Complete();
                         }
                     }
                 }
@@ -251,7 +251,7 @@ namespace Jalvavel.Forms.Plm.Stock
         private bool IsLoggedUser(EmployeeViewModel employeeViewModel)
         {
             // Compares the employee's UserId with the user of the current context.
-            return employeeViewModel.ModelObject.UserId == _newModelContext.UserId;
+            return employeeViewModel.ModelObject.UserId == Context.UserId;
         }
 
     }

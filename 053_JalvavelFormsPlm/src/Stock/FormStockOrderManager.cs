@@ -133,7 +133,7 @@ namespace Jalvavel.Forms.Plm.Stock
             // Order number and supplier are the required fields of the header.
             ChampObligatoire(this.Form.tbxOrderNumber, this.Form.stbcSupplier);
 
-            this.Form.tbxOrderNumber.ForbiddenChar = Constants.HtmlSpecialChars;
+            this.Form.tbxOrderNumber.ForbiddenChar = Jalvavel.Processes.Constants.HtmlSpecialChars;
             // Order numbers are limited to 31 characters and may not contain HTML special
             // characters.
             this.Form.tbxOrderNumber.MaxLength = 31;
@@ -154,10 +154,10 @@ namespace Jalvavel.Forms.Plm.Stock
             this.Form.pnlApproval.Visible = false;
 
 
-            this.OpenFormLastAction = FormStandardAction.None;
+            this.OpenFormLastAction = FormStandardAction.Undefined;
             this.SetTradControlException(new object[] { this.Form.lblApprovalText });
 
-            this.Form.dlcDeliveryDocuments.DocumentOrigin = DocumentOrigins.StockOrderDelivery;
+            this.Form.dlcDeliveryDocuments.DocumentOrigin = DocumentOrigins.Delivery;
             this.Form.sP_Address1.ShowAddressType = false;
             this.Form.sP_Address1.ShowAddressTypeId = false;
             this.Form.sP_Address2.ShowAddressType = false;
@@ -175,9 +175,9 @@ namespace Jalvavel.Forms.Plm.Stock
             this.apiDorrevik = stockOrderContext.StockMgrApiCaller;
 
             // Must run before the employee call below, which uses CpyId.
-            GetSingletons();
+            StockOrder_EnableComponents();
 
-            EmployeeViewModelList employees = EmployeeViewModelList.ToViewModelObjectList(this.apiDorrevik.GetEmployeesList(CpyId, null, null, EmployeeFilter.Active), false);
+            EmployeeViewModelList employees = EmployeeViewModelList.ToViewModelObjectList(this.apiDorrevik.GetEmployeesList(CpyId, null, null, EmployeeFilter.Present), false);
 
             Form.grpOrderStatus.SetEmployees(employees);
             Form.grpOrderStatus.ErrorProvider = Form.errorProviderForm;
@@ -328,7 +328,7 @@ namespace Jalvavel.Forms.Plm.Stock
         /// </summary>
         private void StbcContract_EntitiesListRequired(object? sender, EntitiesListRequiredEventArgs e)
         {
-            var contracts = this.apiDorrevik.GetContractsList(CpyId, ContractExpandMode.OrderByNumber);
+            var contracts = this.apiDorrevik.GetContractsList(CpyId, ContractExpandMode.None);
 
             e.Entities = ContractViewModelList.ToViewModelObjectList(contracts, false);
         }
@@ -338,7 +338,7 @@ namespace Jalvavel.Forms.Plm.Stock
         /// </summary>
         private void StbcProject_EntitiesListRequired(object? sender, EntitiesListRequiredEventArgs e)
         {
-            var projects = this.apiDorrevik.GetProjectsList(CpyId, ProjectStatusFilter.ByStatus);
+            var projects = this.apiDorrevik.GetProjectsList(CpyId, ProjectStatusFilter.AnyActive);
 
             e.Entities = ProjectViewModelList.ToViewModelObjectList(projects, false); 
         }
@@ -383,7 +383,7 @@ namespace Jalvavel.Forms.Plm.Stock
                     projectid = this.viewModel.Project != null ? this.viewModel.Project.Id : -1;
                     // Flags are combined, so the company scope is kept and the project scope is
                     // added.
-                    scope = scope | AddressScope.CustomerCompanyOrProject;
+                    scope = scope | (AddressScope.Customer | AddressScope.Project);
                 }
             }
 
@@ -399,7 +399,7 @@ namespace Jalvavel.Forms.Plm.Stock
         {
             if (e.NewTab == this.Form.tiDeliveries)
             {
-                FillDeliveryGrid();
+                SelectedTabChanged();
                 return;
             }
             if (e.NewTab == this.Form.tiApprovals)
@@ -449,7 +449,7 @@ namespace Jalvavel.Forms.Plm.Stock
                         // Set before the documents refresh so that it reads the newly selected
                         // delivery.
                         selectedDelivery = delivery;
-                        RefreshDeliveryDocuments();
+                        FileChanged();
                         this.Form.dgvDeliveryDetails.DataSource = deliveryDetails;
                         return;
                     }
@@ -537,7 +537,7 @@ namespace Jalvavel.Forms.Plm.Stock
 
         private void orderTabCtrl_SelectedTabChanged(object sender, TabStripTabChangedEventArgs e)
         {
-            RefreshDeliveryDocuments();
+            FileChanged();
         }
         #endregion
     }

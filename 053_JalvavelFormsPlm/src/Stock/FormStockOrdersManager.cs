@@ -73,7 +73,7 @@ namespace Jalvavel.Forms.Plm.Stock
         /// </summary>
         public FormStockOrdersManager()
 	    {
-		    Form.btnTest.Visible = Analysis.AnalysisHelper.IsOnDevMachine();
+		    Form.btnTest.Visible = Variables.RootParameters.IsOnDev;
 		    Form.pnlMain.Dock = DockStyle.Fill;
 		    Form.tsFilter.Visible = false;
 		    DisableBtnDelete = true;
@@ -96,7 +96,7 @@ namespace Jalvavel.Forms.Plm.Stock
 		    if (Param.DrawingStatus)
 		    {
 		        // Commandes que l'on souhaite visible initialement : hors archivés
-		        Form.projectMgrStateFilterSelector.Mode = ProjectManagerStateFilterSelectorMode.ConfirmedOpeningWorkflow;
+		        Form.projectMgrStateFilterSelector.Mode = ProjectManagerStateFilterSelectorMode.StockFilter;
 		        Form.projectMgrStateFilterSelector.Visible = true;
 		        
 		        // Restores the user's last project status selection under the same key used when
@@ -141,13 +141,13 @@ namespace Jalvavel.Forms.Plm.Stock
 			// selector; active-and-stock hides the contract filter button.
 			switch (_stockContext.StockLevelManagement)
 			{
-				case StockLevelManagement.ActiveOnly:
-					Form.stockOrdersSelector.HideButton(OrderFilter.OrderCommand);
+				case StockLevelManagement.Contract:
+					Form.stockOrdersSelector.HideButton(OrderFilter.Project);
 					Form.projectMgrStateFilterSelector.Visible = false;
 					break;
 
-				case StockLevelManagement.ActiveAndStock:
-					Form.stockOrdersSelector.HideButton(OrderFilter.StockInput);
+				case StockLevelManagement.Project:
+					Form.stockOrdersSelector.HideButton(OrderFilter.Contract);
 					break;
 			}
 		}
@@ -331,15 +331,15 @@ namespace Jalvavel.Forms.Plm.Stock
 			{
 				// A refresh is needed if the order form or any form opened from it performed an
 				// action.
-				if (frm.LastAction != FormStandardAction.None
-				    || frm.OpenFormLastAction != FormStandardAction.None)
+				if (frm.LastAction != FormStandardAction.Undefined
+				    || frm.OpenFormLastAction != FormStandardAction.Undefined)
 				{
 					RefreshDisplay();
 				}
 			}
 			else if (managedForm is FormStockDeliveryManager frmLivraison)
 			{
-				if (frmLivraison.LastAction != FormStandardAction.None)
+				if (frmLivraison.LastAction != FormStandardAction.Undefined)
 				{
 					RefreshDisplay();
 				}
@@ -531,7 +531,7 @@ namespace Jalvavel.Forms.Plm.Stock
 
 	            objReportContext.FilterDataType = FilterDataType.StockOrder;
 	            objReportContext.UserId = CurrentUser.ID;
-				objReportContext.ReportModule = ValvoNia.Base.TradCombos.ReportModule.TrackingPlm;
+				objReportContext.ReportModule = ValvoNia.Base.TradCombos.ReportModule.Stock;
 
 				// On prépare les données sélectionnées
 				objReportContext.AddIdListCriteria(FilterDataType.StockOrder, true, Form.dgvOrders.SelectedRow.OfType<DataGridViewRow>().Select(dgvr => ((OrderViewModel)dgvr.DataBoundItem).Id).ToArray());
@@ -636,7 +636,7 @@ namespace Jalvavel.Forms.Plm.Stock
 			// Delivery is allowed only for one current order in Production, with nothing unsaved.
 			Form.btnOrderDelivery.Enabled = blnActives == false
 				                               && vm != null
-				                               && vm.Status == OrderStatusValue.Production
+				                               && vm.Status == OrderStatusValue.Validated
 				;
 			// When order approval is enabled, delivery also requires the order to be approved.
 			if (_stockContext.StockOrderApprovalEnabled)
@@ -722,13 +722,13 @@ namespace Jalvavel.Forms.Plm.Stock
 		private void ApplyOrderFilter(OrderFilter obj)
 		{
 			// Filtre des statuts de projet actif uniquement avec le filtre par projet
-			Form.projectMgrStateFilterSelector.Enabled = (obj == OrderFilter.OrderCommand);
+			Form.projectMgrStateFilterSelector.Enabled = (obj == OrderFilter.Project);
 
 			switch (obj)
 			{
-				case OrderFilter.OrderCommand:
-				case OrderFilter.StockInput:
-				case OrderFilter.MinStock:
+				case OrderFilter.Project:
+				case OrderFilter.Contract:
+				case OrderFilter.Supplier:
 					// The previous selection text is cleared because the filter list is about to
 					// be reloaded.
 					Form.btnLevelFilter.SelectedElement = string.Empty;
@@ -1052,11 +1052,11 @@ namespace Jalvavel.Forms.Plm.Stock
 					sUnite = ValvoNia.Base.Traduction.TradWord("commandes");
 					break;
 
-				case OrderFilter.OrderCommand:
+				case OrderFilter.Project:
 					sUnite = ValvoNia.Base.Traduction.TradWord("Affaires");
 					break;
 
-				case OrderFilter.StockInput:
+				case OrderFilter.Contract:
 					sUnite = ValvoNia.Base.Traduction.TradWord("Fournisseurs");
 					break;
 			}
@@ -1120,15 +1120,15 @@ namespace Jalvavel.Forms.Plm.Stock
 
 			switch (CurrentOrderFilter)
 			{
-				case OrderFilter.OrderCommand:
+				case OrderFilter.Project:
 					bradavanReturn = GetProjectsList();
 					break;
 
-				case OrderFilter.StockInput:
+				case OrderFilter.Contract:
 					bradavanReturn = GetContractsList();
 					break;
 
-				case OrderFilter.MinStock:
+				case OrderFilter.Supplier:
 					bradavanReturn = GetSuppliersList();
 					break;
 			}
@@ -1186,7 +1186,7 @@ namespace Jalvavel.Forms.Plm.Stock
 				}
 				else
 				{
-					projectStatusFilter = ProjectStatusFilter.WithArchived;
+					projectStatusFilter = ProjectStatusFilter.All;
 				}
 
 				bradavanReturn = ProjectViewModelList.ToViewModelObjectList(_stockContext.StockMgrApiCaller.GetProjectsList(_key, projectStatusFilter), false);
@@ -1257,15 +1257,15 @@ namespace Jalvavel.Forms.Plm.Stock
 				{
 					switch (CurrentOrderFilter)
 					{
-						case OrderFilter.OrderCommand:
+						case OrderFilter.Project:
 							projectId = _selectedFilterItem.Id;
 							break;
 
-						case OrderFilter.StockInput:
+						case OrderFilter.Contract:
 							contractId = _selectedFilterItem.Id;
 							break;
 
-						case OrderFilter.MinStock:
+						case OrderFilter.Supplier:
 							supplierId = _selectedFilterItem.Id;
 							break;
 					}
@@ -1276,7 +1276,7 @@ namespace Jalvavel.Forms.Plm.Stock
 				// Multiple selected statuses are merged into one combined filter value for the API
 				// call.
 				objOrderStatusFilter = Form.stockOrdersStatusSelector.GetCombinedValue();
-				bradavanReturn = OrderViewModelList.ToViewModelObjectList(_stockContext.StockMgrApiCaller.GetOrdersList(_key, contractId, projectId, supplierId, objOrderStatusFilter, objOrderProductionChangeFilter, OrderExpandMode.Full), false);
+				bradavanReturn = OrderViewModelList.ToViewModelObjectList(_stockContext.StockMgrApiCaller.GetOrdersList(_key, contractId, projectId, supplierId, objOrderStatusFilter, objOrderProductionChangeFilter, OrderExpandMode.All), false);
             }
             catch (ApiException exApi)
             {
@@ -1409,7 +1409,7 @@ namespace Jalvavel.Forms.Plm.Stock
 
 			// Creation is only allowed when the status filter includes Open or Production, since a
 			// new order would otherwise not appear in the current list.
-			objFunction.bCreation &= selectedStatus.Contains(OrderStatusFilter.Open) || selectedStatus.Contains(OrderStatusFilter.Production);
+			objFunction.bCreation &= selectedStatus.Contains(OrderStatusFilter.Pending) || selectedStatus.Contains(OrderStatusFilter.Validated);
 			// Deletion is re-enabled here and then narrowed by the forced value and by the current
 			// function's rights, in that order.
 			objFunction.bDelete = true;
@@ -1481,7 +1481,7 @@ namespace Jalvavel.Forms.Plm.Stock
 
 				// The status list offered depends on the highest status among selected orders: if
 				// any one is in Production, the choices for Production apply to all.
-				OrderStatusValue objStatusMaximum = OrderStatusValue.Open;
+				OrderStatusValue objStatusMaximum = OrderStatusValue.Pending;
 				var hsSelectedRows = new HashSet<int>();
 
 				var selection = Form.dgvOrders.SelectedRow.OfType<DataGridViewRow>().Select(row => row.DataBoundItem as OrderViewModel);
@@ -1492,9 +1492,9 @@ namespace Jalvavel.Forms.Plm.Stock
 					// out of the status change.
 					if (objViewModel != null && objViewModel.Status != OrderStatusValue.Closed)
 					{
-						if (objViewModel.Status == OrderStatusValue.Production)
+						if (objViewModel.Status == OrderStatusValue.Validated)
 						{
-							objStatusMaximum = OrderStatusValue.Production;
+							objStatusMaximum = OrderStatusValue.Validated;
 						}
 
 						hsSelectedRows.Add(objViewModel.Id);

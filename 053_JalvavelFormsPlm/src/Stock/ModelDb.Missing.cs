@@ -24,5 +24,6 @@ namespace Jalvavel.Forms.Plm.Stock
         internal const string FIELD_DOC_NUM_SYS = "DOC_NUM_SYS";
         internal const string FIELD_CMD_DTL_CODE = "CMD_DTL_CODE";
         internal const string FIELD_CMD_DESIGNATION = "CMD_DESIGNATION";
+        internal const string VIEW_CMD_DORREVIK__DESIGNATION = "CMD_DORREVIK__DESIGNATION";
     }
 }

@@ -47,6 +47,9 @@ namespace DevComponents.DotNetBar
 
         /// <summary>Whether the button shows its drop-down part apart from its click part; the stand-in's item opens its menu the same way either way, so this only holds the setting.</summary>
         public bool SplitButton { get; set; }
+
+        // Held only (053's order screen); the stand-in draws no pulse.
+        public bool StopPulseOnMouseOver { get; set; }
         public eButtonImageListSelection ImageListSizeSelection { get; set; }
 
         public eButtonStyle ButtonStyle { get; set; }

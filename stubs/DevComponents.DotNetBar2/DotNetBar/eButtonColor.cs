@@ -11,6 +11,7 @@ namespace DevComponents.DotNetBar
         OfficeSkyBlue,
         Magenta,
         BlueOrb,
-        MagentaWithBackground
+        MagentaWithBackground,
+        Orange // chosen: 053's order screen names it
     }
 }

@@ -36,5 +36,8 @@ namespace ZalneBex.Stock
 		double Width { get; set; }
 
 		double? Price { get; set; }
+
+		// another version's member (053's stock levels screen shows it on a level under its threshold)
+		string StockQuantityThresholdMessage { get; set; }
 	}
 }

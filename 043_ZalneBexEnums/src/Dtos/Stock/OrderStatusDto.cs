@@ -19,5 +19,8 @@ namespace ZalneBex.Stock
 		public string CreationUserName { get; set; }
 
 		public IEmployeeDto Employee { get; set; }
+
+		// A copy that 053's order screen takes of the last status (as OrderDetailProjectDto's).
+		public object Clone() => MemberwiseClone();
 	}
 }

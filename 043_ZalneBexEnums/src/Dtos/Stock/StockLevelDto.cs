@@ -37,6 +37,9 @@ namespace ZalneBex.Stock
 
 		public double? Price { get; set; }
 
+		// another version's member (053's stock levels screen shows it on a level under its threshold; the threshold transform of 062 whose body did not come would set it)
+		public string StockQuantityThresholdMessage { get; set; }
+
 		/// <summary>
 		/// A shallow copy (ShipmentService copies a stock level before it sets the quantity to take out).
 		/// </summary>

@@ -43,5 +43,7 @@ namespace ZalneBex.Stock
 		public bool WithProfiles { get; set; }
 		public bool WithThresholds { get; set; }
 		public bool WithoutDimensionDetail { get; set; }
+		// another version's member (053's stock levels screen sends the user's language with its filter; nothing here reads it)
+		public int LanguageNumber { get; set; }
 	}
 }
