@@ -8,6 +8,7 @@ using ZalneBex.Enums.Stock;
 using ElnoRa.Data;
 using static ValvoNia.Base.Function;
 using Jalvavel.Forms.Plm.Nesting;
+using SP_DataGridViewColumn = ElnoRa.SP_DataGridViewColumn;
 
 namespace Jalvavel.Forms.Plm.Stock
 {
@@ -30,7 +31,7 @@ namespace Jalvavel.Forms.Plm.Stock
             dgv.Function = GetPriceEnquiriesFunction();
 
             // The status image column is added first, so it appears before the data columns.
-            DataGridViewColumn colImage = SP_DataGridViewColumn.AddImageColumn(CDX, SP_ImageColumnType.ImageStatus, true);
+            DataGridViewColumn colImage = SP_DataGridViewColumn.AddImageColumn(CDX, SP_ImageColumnType.Status, true);
             dgv.Columns.Add(colImage);
             var colRev = SP_DataGridViewColumn.AddTextBoxColumn(REV, E103_ReferenceClient);
             colRev.HeaderText = Traduction.TradWord(@"Révision");

@@ -50,5 +50,16 @@ namespace Jalvavel.Forms.Plm.Stock
         private static string NeedQty => throw new NotSupportedException("BuildStockColumns.NeedQty: its value did not come with the commit");
         private static string PriceH2O => throw new NotSupportedException("BuildStockColumns.PriceH2O: its value did not come with the commit");
         private static string YYYYMMDD => throw new NotSupportedException("BuildStockColumns.YYYYMMDD: its value did not come with the commit");
+
+        // (s30 k052p) the price enquiries list builder's (PriceEnquiries, piece .15) column names and formats of another version, in
+        // no part and with no id to hand on: each read throws, as the lines builder's above (its first column already reads CDX).
+        private static string CreationDate => throw new NotSupportedException("BuildStockColumns.CreationDate: its value did not come with the commit");
+        private static string M253_Devise => throw new NotSupportedException("BuildStockColumns.M253_Devise: its value did not come with the commit");
+        private static string M253_Weight => throw new NotSupportedException("BuildStockColumns.M253_Weight: its value did not come with the commit");
+        private static string M270_ValidityDate => throw new NotSupportedException("BuildStockColumns.M270_ValidityDate: its value did not come with the commit");
+        private static string M663_Project => throw new NotSupportedException("BuildStockColumns.M663_Project: its value did not come with the commit");
+        private static string MillyM => throw new NotSupportedException("BuildStockColumns.MillyM: its value did not come with the commit");
+        private static string REV => throw new NotSupportedException("BuildStockColumns.REV: its value did not come with the commit");
+        private static string Weight => throw new NotSupportedException("BuildStockColumns.Weight: its value did not come with the commit");
     }
 }

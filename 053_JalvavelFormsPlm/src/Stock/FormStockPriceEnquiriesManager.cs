@@ -21,7 +21,6 @@ using System.ComponentModel;
 using System.Linq;
 using System.Net;
 using System.Windows.Forms;
-using aps = global::aps;
 using MessageBox = ElnoRa.MessageBox;
 
 namespace Jalvavel.Forms.Plm.Stock
@@ -118,7 +117,7 @@ namespace Jalvavel.Forms.Plm.Stock
             // columns. Otherwise the selector is hidden and set to Undefined.
             if (Param.DrawingStatus)
             {
-                Form.projectMgrStateFilterSelector.Mode = ProjectManagerStateFilterSelectorMode.Bpe;
+                Form.projectMgrStateFilterSelector.Mode = ProjectManagerStateFilterSelectorMode.StockFilter;
                 Form.projectMgrStateFilterSelector.Visible = true;
                 Form.projectMgrStateFilterSelector.SetSelectedValues(Form.projectMgrStateFilterSelector.GetLastSelectionUser($"{Form.Name}{ProjectStateLoadSuffix}"));
                 drawingStatusCollection = NormeLin.Base.Param.Param_Factory.GetDrawingStatusCollection();
@@ -127,9 +126,9 @@ namespace Jalvavel.Forms.Plm.Stock
             else
             {
                 Form.projectMgrStateFilterSelector.Visible = false;
-                Form.projectMgrStateFilterSelector.Value = DrawingStatus.Undefined;
+                Form.projectMgrStateFilterSelector.Value = DrawingStatus.AllStatus;
             }
-            ApplyFilter(PriceEnquiryFilter.Undefined);
+            ApplyFilter(PriceEnquiryFilter.None);
             ReloadPriceEnquiries();
         }
 
@@ -142,14 +141,14 @@ namespace Jalvavel.Forms.Plm.Stock
         {
             this.stockContext = stockContext;
             BuildPriceEnquiriesColumns();
-            if (this.stockContext.StockLevelManagement == StockLevelManagement.NomenclatureUsage)
+            if (this.stockContext.StockLevelManagement == StockLevelManagement.Contract)
             {
-                Form.stockPriceEnquiriesSelector.HideButton(PriceEnquiryFilter.All);
+                Form.stockPriceEnquiriesSelector.HideButton(PriceEnquiryFilter.Project);
                 Form.projectMgrStateFilterSelector.Visible = false;
             }
-            else if (this.stockContext.StockLevelManagement == StockLevelManagement.BillOfMaterial)
+            else if (this.stockContext.StockLevelManagement == StockLevelManagement.Project)
             {
-                Form.stockPriceEnquiriesSelector.HideButton(PriceEnquiryFilter.Nomenclature);
+                Form.stockPriceEnquiriesSelector.HideButton(PriceEnquiryFilter.Contract);
             }
         }
 
@@ -231,7 +230,7 @@ namespace Jalvavel.Forms.Plm.Stock
             base.FormVisible();
             // The display unit, settings and first load wait until the form is visible, because
             // they depend on the stock context and the form name.
-            stockContext.DisplayUnit = StockContext.GetDisplayUnit(Form.Name);
+            stockContext.DisplayUnit = StockContext.GetDisplayUnit(Form.Name, false);
             LoadSettings();
             RefreshCurrentTab();
         }
@@ -254,18 +253,18 @@ namespace Jalvavel.Forms.Plm.Stock
 
             if (managedForm is FormStockPriceEnquiryManager priceEnquiryManager)
             {
-                if (priceEnquiryManager.LastAction != FormStandardAction.Cancel)
+                if (priceEnquiryManager.LastAction != FormStandardAction.Undefined)
                 {
                     RefreshCurrentTab();
                 }
-                else if (priceEnquiryManager.OpenFormLastAction != FormStandardAction.Cancel)
+                else if (priceEnquiryManager.OpenFormLastAction != FormStandardAction.Undefined)
                 {
                     RefreshCurrentTab();
                 }
             }
             else if (managedForm is FormStockPriceResponseManager priceResponseManager)
             {
-                if (priceResponseManager.LastAction != FormStandardAction.Cancel)
+                if (priceResponseManager.LastAction != FormStandardAction.Undefined)
                 {
                     RefreshCurrentTab();
                 }
@@ -281,7 +280,7 @@ namespace Jalvavel.Forms.Plm.Stock
             {
                 try
                 {
-                    stockContext.StockMgrApiCaller.DeletePriceEnquiryByIds(priceEnquiryIdsToDelete);
+                    stockContext.StockMgrApiCaller.DeletePriceEnquiriesAndDetalsByIds(priceEnquiryIdsToDelete);
                 }
                 catch (Exception e)
                 {
@@ -421,7 +420,7 @@ namespace Jalvavel.Forms.Plm.Stock
             bool hasDetails = false;
             if (Form.bsPriceEnquiries.Current is PriceEnquiryViewModel priceEnquiry)
             {
-                canExportAndResponse = priceEnquiry.Status != PriceEnquiryStatusValue.Ordered;
+                canExportAndResponse = priceEnquiry.Status != PriceEnquiryStatusValue.Closed;
                 hasDetails = priceEnquiry.HasDetails;
             }
 
@@ -605,7 +604,7 @@ namespace Jalvavel.Forms.Plm.Stock
                         // One Ordered enquiry anywhere in the selection cancels the whole
                         // deletion, not just that row. The loop stops at the first one, so only
                         // that number is reported.
-                        if (priceEnquiry.Status == PriceEnquiryStatusValue.Ordered)
+                        if (priceEnquiry.Status == PriceEnquiryStatusValue.Closed)
                         {
                             string statusName = string.Format(Traduction.TradWord(CannotDeleteStatusWord), priceEnquiry.Status.GetTrad());
                             e.Cancel = true;
@@ -625,10 +624,10 @@ namespace Jalvavel.Forms.Plm.Stock
                     // The grid rows do not carry response data, so the selected enquiries are
                     // fetched again with their price responses. This lets the user be warned
                     // before enquiries with answers are removed.
-                    var responses = stockContext.StockMgrApiCaller.GetPriceEnquiryByIds(idsToDelete,
-                                                                                        PriceEnquiryExpandMode.WithPriceResponse,
+                    var responses = stockContext.StockMgrApiCaller.GetPriceEnquiryByIds(PriceEnquiryExpandMode.HasPriceResponse,
                                                                                         PriceEnquiryDetailExpandMode.None,
-                                                                                        PriceResponseExpandMode.None);
+                                                                                        PriceResponseExpandMode.None,
+                                                                                        idsToDelete);
                     var hasAtLeastOnePriceResponse = false;
                     foreach (DataGridViewRow row in Form.dgvPriceEnquiries.SelectedRow)
                     {
@@ -695,10 +694,10 @@ namespace Jalvavel.Forms.Plm.Stock
         {
             // The project state selector only makes sense for the project (All) filter, so it is
             // disabled for every other filter.
-            Form.projectMgrStateFilterSelector.Enabled = filter == PriceEnquiryFilter.All;
+            Form.projectMgrStateFilterSelector.Enabled = filter == PriceEnquiryFilter.Project;
             // All and Nomenclature first show the filter tab to pick a project or contract. Any
             // other filter goes straight to the enquiry list with no filter item.
-            if (filter == PriceEnquiryFilter.All || filter == PriceEnquiryFilter.Nomenclature)
+            if (filter == PriceEnquiryFilter.Project || filter == PriceEnquiryFilter.Contract)
             {
                 Form.btnLevelFilter.SelectedElement = string.Empty;
                 Form.btnLevelFilter.Visible = true;
@@ -762,13 +761,13 @@ namespace Jalvavel.Forms.Plm.Stock
             ISortableBindingList ret = null;
             switch (SelectedFilter)
             {
-                case PriceEnquiryFilter.All:
+                case PriceEnquiryFilter.Project:
                 {
                     ret = GetProjects();
                     break;
                 }
 
-                case PriceEnquiryFilter.Nomenclature:
+                case PriceEnquiryFilter.Contract:
                 {
                     ret = GetContracts();
                     break;
@@ -847,13 +846,13 @@ namespace Jalvavel.Forms.Plm.Stock
                 {
                     switch (SelectedFilter)
                     {
-                        case PriceEnquiryFilter.All:
+                        case PriceEnquiryFilter.Project:
                         {
                             ids_prxData = selectedFilterItem.Id;
                             break;
                         }
 
-                        case PriceEnquiryFilter.Nomenclature:
+                        case PriceEnquiryFilter.Contract:
                         {
                             ids_objData = selectedFilterItem.Id;
                             break;
@@ -868,7 +867,7 @@ namespace Jalvavel.Forms.Plm.Stock
                                                                                                                                   ids_prxData,
                                                                                                                                   combinedValue,
                                                                                                                                   ids_typeData,
-                                                                                                                                  PriceEnquiryExpandMode.WithSupplier | PriceEnquiryExpandMode.WithStockObject,
+                                                                                                                                  PriceEnquiryExpandMode.Suppliers | PriceEnquiryExpandMode.ProjectManager,
                                                                                                                                   PriceEnquiryDetailExpandMode.None,
                                                                                                                                   PriceResponseExpandMode.None),
                                                                                  false);
@@ -968,15 +967,15 @@ namespace Jalvavel.Forms.Plm.Stock
                 // The status offered depends on the whole selection: it becomes PriceResponse as
                 // soon as one selected enquiry has a response. Ordered enquiries are left out of
                 // the update entirely.
-                var totalStatus = PriceEnquiryStatusValue.NoPriceResponse;
+                var totalStatus = PriceEnquiryStatusValue.Pending;
                 var ids = new HashSet<int>();
                 foreach (DataGridViewRow row in Form.dgvPriceEnquiries.SelectedRow)
                 {
-                    if (row.DataBoundItem is PriceEnquiryViewModel priceEnquiry && priceEnquiry.Status != PriceEnquiryStatusValue.Ordered)
+                    if (row.DataBoundItem is PriceEnquiryViewModel priceEnquiry && priceEnquiry.Status != PriceEnquiryStatusValue.Closed)
                     {
-                        if (priceEnquiry.Status == PriceEnquiryStatusValue.PriceResponse)
+                        if (priceEnquiry.Status == PriceEnquiryStatusValue.Sent)
                         {
-                            totalStatus = PriceEnquiryStatusValue.PriceResponse;
+                            totalStatus = PriceEnquiryStatusValue.Sent;
                         }
 
                         ids.Add(priceEnquiry.Id);
@@ -1031,7 +1030,7 @@ namespace Jalvavel.Forms.Plm.Stock
             var statuses = Form.stockPriceEnquiriesStatusSelector.GetSelectedValues();
             var function = BuildStockColumns.GetPriceEnquiriesFunction();
             function.bCreation &= statuses.Contains(PriceEnquiryStatusFilter.All)
-                                  || statuses.Contains(PriceEnquiryStatusFilter.NoResponse);
+                                  || statuses.Contains(PriceEnquiryStatusFilter.Pending);
             // Delete starts as allowed whatever the base function says; only the override and the
             // user's rights can turn it off.
             function.bDelete = true;
@@ -1107,19 +1106,19 @@ namespace Jalvavel.Forms.Plm.Stock
             string itemsText = Traduction.TradWord(DefaultItemsWord);
             switch (SelectedFilter)
             {
-                case PriceEnquiryFilter.Undefined:
+                case PriceEnquiryFilter.None:
                 {
                     itemsText = Traduction.TradWord(NoFilterItemsWord);
                     break;
                 }
 
-                case PriceEnquiryFilter.All:
+                case PriceEnquiryFilter.Project:
                 {
                     itemsText = Traduction.TradWord(AllFilterItemsWord);
                     break;
                 }
 
-                case PriceEnquiryFilter.Nomenclature:
+                case PriceEnquiryFilter.Contract:
                 {
                     itemsText = Traduction.TradWord(NomenclatureFilterItemsWord);
                     break;

@@ -49,6 +49,9 @@ namespace ValvoNia.Base.Enums
         // The component (bill of materials) and operation-with-component levels that 053's order lines column builder (BuildStockColumns.OrderDetails) adds its component/operation column on (another version); own values (chosen).
         Component = 30,
         OperationWithComponent = 31,
+        // The plate and bar levels that 053's price enquiries column builder (BuildStockColumns.PriceEnquiries) adds its weight, resp. length column on (another version); own values (chosen).
+        Plate = 32,
+        Bar = 33,
         // Another version's French name of None.
         Aucune = None
     }

@@ -117,32 +117,9 @@ namespace Jalvavel.Processes.Base.BackendApi
 
         #region Status
 
-        public List<IPriceEnquiryDto> UpdatePriceEnquiryStatus(HashSet<int> priceEnquiryIds, PriceEnquiryStatusValue priceEnquiryStatus)
-        {
-            return Get(httpClient =>
-            {
-                PriceEnquiryApiClient priceEnquiryApiClient = new(httpClient);
-
-                return priceEnquiryApiClient.UpdatePriceEnquiryStatus(priceEnquiryIds, priceEnquiryStatus).ToList();
-            });
-        }
-
         #endregion
 
         #region Duplcated
-
-        /// <summary>
-        /// The new number and the supplier id set are forwarded unchanged to the duplicate call.
-        /// </summary>
-        public IPriceEnquiryDto DuplicatePriceEnquiry(int id, string newNumber, HashSet<int> supplierIds)
-        {
-            return Get(httpClient =>
-            {
-                PriceEnquiryApiClient priceEnquiryApiClient = new(httpClient);
-
-                return priceEnquiryApiClient.DuplicatePriceEnquiry(id, newNumber, supplierIds);
-            });
-        }
 
         #endregion
     }

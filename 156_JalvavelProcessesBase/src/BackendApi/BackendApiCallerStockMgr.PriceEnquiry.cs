@@ -144,5 +144,30 @@ namespace Jalvavel.Processes.Base.BackendApi
                 return api.AutoSelectPriceResponses(priceResponseAutoSelection as PriceResponseAutoSelectionDto);
             });
         }
+
+        // (s30 k052p) the status change and the copy of the price enquiries list (053's FormStockPriceEnquiriesManager), moved
+        // unchanged from .5 (the caller's argument order).
+        public List<IPriceEnquiryDto> UpdatePriceEnquiryStatus(HashSet<int> priceEnquiryIds, ZalneBex.Enums.Stock.PriceEnquiryStatusValue priceEnquiryStatus)
+        {
+            return Get(httpClient =>
+            {
+                PriceEnquiryApiClient priceEnquiryApiClient = new(httpClient);
+
+                return priceEnquiryApiClient.UpdatePriceEnquiryStatus(priceEnquiryIds, priceEnquiryStatus).ToList();
+            });
+        }
+
+        /// <summary>
+        /// The new number and the supplier id set are forwarded unchanged to the duplicate call.
+        /// </summary>
+        public IPriceEnquiryDto DuplicatePriceEnquiry(int id, string newNumber, HashSet<int> supplierIds)
+        {
+            return Get(httpClient =>
+            {
+                PriceEnquiryApiClient priceEnquiryApiClient = new(httpClient);
+
+                return priceEnquiryApiClient.DuplicatePriceEnquiry(id, newNumber, supplierIds);
+            });
+        }
     }
 }

@@ -51,6 +51,18 @@ namespace Jalvavel.Processes.Base.BackendApi
             return SendAsync<IEnumerable<PriceEnquiryDetailDto>>(_httpClient, "POST", url, details, cancellationToken);
         }
 
+        // (s30 k052p) the status change and the copy that the stock caller's price enquiry piece makes (moved from .5), run on the
+        // requests of PriceEnquiryApiClient.Missing.cs (the status sent as its number, as piece .2's overload sends it).
+        public virtual IEnumerable<IPriceEnquiryDto> UpdatePriceEnquiryStatus(IEnumerable<int> priceEnquiryIds, ZalneBex.Enums.Stock.PriceEnquiryStatusValue priceEnquiryStatus)
+        {
+            return Task.Run(() => UpdatePriceEnquiryStatusAsync((int)priceEnquiryStatus, priceEnquiryIds, CancellationToken.None)).GetAwaiter().GetResult();
+        }
+
+        public virtual PriceEnquiryDto DuplicatePriceEnquiry(int id, string newNumber, IEnumerable<int> supplierIds)
+        {
+            return Task.Run(() => DuplicatePriceEnquiryAsync(id, newNumber, supplierIds, CancellationToken.None)).GetAwaiter().GetResult();
+        }
+
         // The suppliers that none of the given enquiries holds yet: 177 holds no such route (its priceenquiries/suppliers
         // answers the suppliers the enquiries hold).
         public virtual Task<IEnumerable<PriceEnquirySupplierDto>> GetNotExistingSuppliersForPriceEnquiriesAsync(bool withSupplierName, IEnumerable<int> priceEnquiryIds, CancellationToken cancellationToken)
