@@ -30,5 +30,7 @@ namespace ElnoRa {
         Replace = 12,
         // Other-version member that 053's bundle-tracking designer (FormBundleTracking) sets; own value (chosen).
         AutoDockingWithoutPersistency = 13,
+        // Other-version member that 053's tool-path designer (FormToolPath) sets; own value (chosen).
+        Free = 14
     }
 }

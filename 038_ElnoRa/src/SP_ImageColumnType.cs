@@ -169,6 +169,8 @@ namespace ElnoRa
         // the assembly, need, origin colour, part check and part state image columns of 053's project analysis column builder (BuildProjectAnalysisColumns), another version's members; the cell draws no icon for them (chosen)
         GhostB, Besoin, ModeleColor, PartCheck, EyePart,
         // the colour and type image columns of 053's messaging configuration screen (FormConfigurationMessagerieManager), another version's members; the cell draws no icon for them (chosen)
-        colColor, colMessageType
+        colColor, colMessageType,
+        // the validation status column of 053's job screen parts grid (FormFabJobManager), another version's member; the cell draws no icon for it (chosen)
+        FabDetValStatus
     }
 }

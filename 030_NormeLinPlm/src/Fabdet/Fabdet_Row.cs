@@ -13,7 +13,7 @@ using System.Linq;
 namespace NormeLin.Plm.Fabdet
 {
     [DebuggerDisplay("{DebuggerDisplay,nq}")]
-    public class Fabdet_Row : Row, SOLVEVAN_ProgressMonitorRow, IReadOnlyPropertyObject
+    public partial class Fabdet_Row : Row, SOLVEVAN_ProgressMonitorRow, IReadOnlyPropertyObject
     {
         // Id field the single-row query (Fabdet_SELECT_BY_ID) reads by; named after itself (chosen).
         public const string S_ID_FABDET = "S_ID_FABDET";

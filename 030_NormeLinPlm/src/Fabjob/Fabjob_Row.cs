@@ -13,7 +13,7 @@ using System.Linq;
 namespace NormeLin.Plm.Fabjob
 {
     [DebuggerDisplay("{this.MEF_NAM}")]
-    public class Fabjob_Row : Row,
+    public partial class Fabjob_Row : Row,
         SOLVEVAN_ProgressMonitorRow,
         SOLVEVAN_LateLoading
     {

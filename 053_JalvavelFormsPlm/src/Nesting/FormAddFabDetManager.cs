@@ -19,6 +19,7 @@ using Jalvavel.Edition;
 using ElnoRa;
 using ValvoNia.Base;
 using ElnoRa.Data;
+using SP_DataGridViewColumn = ElnoRa.SP_DataGridViewColumn;
 
 namespace Jalvavel.Forms.Plm.Nesting
 {
@@ -194,7 +195,7 @@ namespace Jalvavel.Forms.Plm.Nesting
             {
                 minStatus = Nesting_Factory.GetMinStatusForMefId(mefId);
             }
-            Fabdet_Table dtDatasSelected = new Fabdet_Table(Part_Factory.GetPartForSelectMEF(cle.ToInt32(), mefId, minStatus, CurrentCompany.ID));
+            Fabdet_Table dtDatasSelected = new Fabdet_Table((NormeLin.SP_DataTable)Part_Factory.GetPartForSelectMEF(cle.ToInt32(), mefId, minStatus, CurrentCompany.ID));
             dtDatasSelected.SetEditableFields(new string[] { aps.aicm(374305) });
             dtDatasSelected.AllowEdit = true;
             if (Param.bPhase)
@@ -410,13 +411,13 @@ namespace Jalvavel.Forms.Plm.Nesting
             bool retour = false;
             if ((fabdetTable != null) && (fabdetTable.Count > 0))
             {
-                if (fabdetTable.Any(fd => fd.PRF_CAT.ToEnumType<Profile_Category>() == Profile_Category.FI || fd.PRF_CAT.ToEnumType<Profile_Category>() == Profile_Category.TZ || fd.PRF_CAT.ToEnumType<Profile_Category>() == Profile_Category.TR))
+                if (fabdetTable.Any(fd => fd.PRF_CAT.ToEnumType<Profile_Category>().IsPlate()))
                 {
                     retour = Param.MetDistinctMaterial;
                 }
                 if (retour == false)
                 {
-                    if (fabdetTable.Any(fd => fd.PRF_CAT.ToEnumType<Profile_Category>() != Profile_Category.FI && fd.PRF_CAT.ToEnumType<Profile_Category>() != Profile_Category.TZ && fd.PRF_CAT.ToEnumType<Profile_Category>() != Profile_Category.TR))
+                    if (fabdetTable.Any(fd => !fd.PRF_CAT.ToEnumType<Profile_Category>().IsPlate()))
                     {
                         retour = Param.MebDistinctMaterial;
                     }
@@ -467,7 +468,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                 minStatus = Nesting_Factory.GetMinStatusForMefId(mefId);
             }
             // minStatus is passed by ref, so the call may change it.
-            Fabdet_Table dt = new Fabdet_Table(Part_Factory.GetPartForSelectFilter(filterStringList, mefId, dateStart, dateEnd, ref minStatus, CurrentCompany.ID));
+            Fabdet_Table dt = new Fabdet_Table((NormeLin.SP_DataTable)Part_Factory.GetPartForSelectFilter(filterStringList, mefId, dateStart, dateEnd, ref minStatus, CurrentCompany.ID));
             dt.SetEditableFields(new string[] { aps.aicm(373486) });
             dt.AllowEdit = true;
             if (Param.GestionGuid)

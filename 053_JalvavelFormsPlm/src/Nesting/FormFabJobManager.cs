@@ -30,6 +30,9 @@ using Jalvavel.Processes.Api.Link;
 using Jalvavel.Processes.Plm.Link;
 using Jalvavel.Processes.Plm.Met;
 using use = ValvoNia.Base.Tools;
+using Traduction = ValvoNia.Base.Traduction;
+using LinkHelper = Jalvavel.Forms.Data.Link.LinkHelper;
+using DateTimeInputColumn = DevComponents.DotNetBar.Controls.DataGridViewDateTimeInputColumn;
 
 namespace Jalvavel.Forms.Plm.Nesting
 {
@@ -107,7 +110,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 			unitConverter = new use.UnitConverter();
 			unitConverter.SP_Unite = Param.Unite;
 			unitConverter.SP_Nb_Decimale = 2;
-			unitConverter.SP_Type = MeasurementType.Lengthmm;
+			unitConverter.SP_Type = MeasurementType.Length;
 			this.form.tbmPoids.SP_Unite = Param.Unite;
 			this.form.tbmSurface.SP_Unite = Param.Unite;
 			form.cbiQty.Value = ChartMeasure.QTY;

@@ -302,7 +302,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 			//
 			this.DockingExtender = this.spDockingExtender;
 			this.Name = "FormGenerique";
-			this.PnlRechercheVisible = ValvoNia.Base.Enums.PnlRechercheStatus.Hidden;
+			this.PnlRechercheVisible = ValvoNia.Base.Enums.PnlRechercheStatus.Hide;
 			this.spDockingExtender.GetSpDockProperties(this).ConfigSerializationName = "";
 			this.spDockingExtender.GetSpDockProperties(this).DockPanel = null;
 			this.spDockingExtender.GetSpDockProperties(this).ImageIndex = -1;

@@ -9,6 +9,8 @@ using System.Windows.Forms;
 using ValvoNia.UI;
 using ValvoNia.Base;
 using System.IO;
+using Traduction = ValvoNia.Base.Traduction;
+using Log = ValvoNia.UI.Log;
 
 namespace Jalvavel.Forms.Plm.Nesting
 {
@@ -22,7 +24,7 @@ namespace Jalvavel.Forms.Plm.Nesting
         string path;
        
         string name;
-        ToolPathTypeImport type = ToolPathTypeImport.NcFile;
+        ToolPathTypeImport type = ToolPathTypeImport.Iso;
         int brand = -1;
       
         ToolPathFile file;
@@ -34,7 +36,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 
         public FormToolPathManager(string path,string name,int wsBrand)
         {
-            DockingMode = DockMode.BottomFillDockContainer;
+            dockingMode = DockMode.Internal;
             this.path = path;
             this.name = name;
             brand = wsBrand;

@@ -27,5 +27,10 @@ namespace ValvoNia.Base.Enums
         Prct = Percent,
         // Other-version member that 053's alarms/messages control (AlarmsAndMessagesControl) labels energy points with; own value (chosen).
         Energie = 14,
+        // Other-version members that 053's job screen (FormFabJobManager) offers in its chart picker: each item's value is
+        // also the workstation summary column it charts (qty, weight, time), its upper-case name the measure; own values (chosen).
+        QTY = 15,
+        WEIGHT = 16,
+        TIME = 17
     }
 }

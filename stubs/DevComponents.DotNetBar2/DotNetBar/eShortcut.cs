@@ -79,6 +79,8 @@ namespace DevComponents.DotNetBar
         CtrlShiftC,
         CtrlShiftQ,
         CtrlShiftS,
-        CtrlShiftB
+        CtrlShiftB,
+        // The centring button's shortcut on 053's tool-path screen (FormToolPath).
+        CtrlB
     }
 }

@@ -1,0 +1,11 @@
+// The column name under which 053's job screen (FormFabJobManager, another version) gives its parts grid's load column
+// its unit. No query of this tree gives it, so the name throws.
+using System;
+
+namespace NormeLin.Plm.Fabjob
+{
+    public partial class Fabjob_Row
+    {
+        public static string NES_BON_QTY_UNITName => throw new NotImplementedException("Fabjob_Row.NES_BON_QTY_UNITName: no query gives this column");
+    }
+}
