@@ -63,6 +63,9 @@ namespace DevComponents.DotNetBar.Schedule
         /// <summary>The owner keys of the model whose entries the view shows.</summary>
         public DisplayedOwnerCollection DisplayedOwners { get; } = new DisplayedOwnerCollection();
 
+        /// <summary>The key of the selected owner (held; the stand-in selects no row by clicks).</summary>
+        public string SelectedOwner { get; set; }
+
         /// <summary>The items the program adds to the view itself.</summary>
         public CustomCalendarItemCollection CustomItems { get; } = new CustomCalendarItemCollection();
 

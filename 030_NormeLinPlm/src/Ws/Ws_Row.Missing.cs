@@ -13,5 +13,10 @@ namespace NormeLin.Plm.Ws
         public object WS_LIA { get { return ContainProperty(nameof(WS_LIA)) ? this[nameof(WS_LIA)] : System.DBNull.Value; } }
         public object WS_IDENTIFIER_RACINE { get { return ContainProperty(nameof(WS_IDENTIFIER_RACINE)) ? this[nameof(WS_IDENTIFIER_RACINE)] : System.DBNull.Value; } }
         public object WS_ASSOCIATED_WS_ID { get { return ContainProperty(nameof(WS_ASSOCIATED_WS_ID)) ? this[nameof(WS_ASSOCIATED_WS_ID)] : System.DBNull.Value; } }
+
+        // Another version's column names that 053's fabjob and project workstation loaders (Plan.cs) read by nameof; no query of this
+        // tree gives them.
+        public object ws_id { get { throw new System.NotImplementedException("Ws_Row.ws_id: another version's column; no query of this tree gives it"); } }
+        public object ws_nm { get { throw new System.NotImplementedException("Ws_Row.ws_nm: another version's column; no query of this tree gives it"); } }
     }
 }

@@ -28,5 +28,10 @@ namespace ValvoNia.Base.Enums
         Virtual = 15,
         // The spelling 141's plan resources (EmployeeItem) use; same as Employe.
         Employee = Employe,
+        // The contract and article plans of another version that 053's feedback Gantt (FormFeebbackProdGantt) shows and reports double-clicks for; own values (chosen).
+        Contract = 16,
+        Article = 17,
+        // The resource grouping of another version that 053's workstation loader (WorkstationResourcesData.AddTasksGroup) gives its merged intervals when grouped by workstation; own value (chosen).
+        Resource = 18,
     }
 }

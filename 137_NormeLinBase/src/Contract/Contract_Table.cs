@@ -5,7 +5,7 @@ namespace NormeLin.Base.Contract
     /// <summary>
     /// Describes the contracts table: its columns, key and audit fields.
     /// </summary>
-    public class Contract_Table : Table<Contract_Row>
+    public partial class Contract_Table : Table<Contract_Row>
     {
         public Contract_Table(SP_DataTable dt) : base(dt) { }
         public Contract_Table()

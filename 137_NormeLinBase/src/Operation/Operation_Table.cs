@@ -12,7 +12,7 @@ namespace NormeLin.Base.Operation
     /// <summary>
     /// Typed table of recorded operations, with checks on input completeness and a duration total.
     /// </summary>
-    public class Operation_Table : Table<Operation_Row>
+    public partial class Operation_Table : Table<Operation_Row>
     {
         #region Methods
 

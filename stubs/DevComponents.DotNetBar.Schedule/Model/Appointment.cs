@@ -15,6 +15,8 @@ namespace DevComponents.Schedule.Model
         public const string CategoryYellow = "Yellow";
         public const string TimerMarkerTentative = "Tentative";
         public const string TimerMarkerBusy = "Busy";
+        /// <summary>No marker: the time shows as the entry's own (a new entry's TimeMarkedAs).</summary>
+        public const string TimerMarkerDefault = null;
 
         private string subject;
         private string tooltip;

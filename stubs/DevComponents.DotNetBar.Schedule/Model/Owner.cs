@@ -4,8 +4,23 @@ namespace DevComponents.Schedule.Model
 {
     public class Owner
     {
+        public Owner()
+        {
+        }
+
+        public Owner(string key)
+        {
+            Key = key;
+        }
+
         public string Key { get; set; }
 
         public string DisplayName { get; set; }
+
+        /// <summary>The colour scheme the owner's row is shown with (held).</summary>
+        public DevComponents.DotNetBar.Schedule.eCalendarColor ColorScheme { get; set; }
+
+        /// <summary>Any object the program ties to the owner.</summary>
+        public object Tag { get; set; }
     }
 }

@@ -37,6 +37,9 @@ namespace DevComponents.DotNetBar
             set { Padding = new Padding(value, Padding.Top, Padding.Right, Padding.Bottom); }
         }
 
+        /// <summary>The space between the image and the text (held).</summary>
+        public int ImageTextSpacing { get; set; }
+
         public int PaddingRight
         {
             get { return Padding.Right; }

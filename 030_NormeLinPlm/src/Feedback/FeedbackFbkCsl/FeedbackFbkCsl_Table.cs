@@ -16,7 +16,7 @@ namespace NormeLin.Plm.Feedback.FeedbackFbkCsl
     /// <summary>
     /// Description de FEEDBACK_FBK_CSL.
     /// </summary>
-    public class FeedbackFbkCsl_Table : Table<FeedbackFbkCsl_Row>
+    public partial class FeedbackFbkCsl_Table : Table<FeedbackFbkCsl_Row>
     {
         #region Description
         /// <summary>

@@ -5,7 +5,6 @@ using ValvoNia.Base.Collections;
 using ValvoNia.Base.Extensions;
 using NormeLin;
 using NormeLin.Base.Employee;
-using NormeLin.Plm.Dsg;
 using NormeLin.Plm.Feedback.FeedbackFbkCsl;
 using NormeLin.Plm.Plan;
 using NormeLin.Plm.Plan.CalendarEventColor;
@@ -34,7 +33,7 @@ namespace ElnoRa.Data.Alridex.Plan
         //-------------------------------------------------------------------------------
         // CONSTRUCTOR
         //-------------------------------------------------------------------------------
-        public EmployeeResourcesData() : base(Core.Base.Enums.ResourceType.Employe2) { }
+        public EmployeeResourcesData() : base(ValvoNia.Base.Enums.ResourceType.Employe) { }
 
         //-------------------------------------------------------------------------------
         // GET ITEMS

@@ -367,7 +367,7 @@ namespace ElnoRa.Data.Alridex.Plan {
             // Null data or any other resource type counts as nothing to display.
             if (_resourcesData == null) {
                 return false;
-            } else if (_resourcesData.ResourceType != ResourceType.CONTRACT && _resourcesData.ResourceType != ResourceType.WORKSTATION && _resourcesData.ResourceType != ResourceType.ARTICLE) {
+            } else if (_resourcesData.ResourceType != ResourceType.Contract && _resourcesData.ResourceType != ResourceType.Workstation && _resourcesData.ResourceType != ResourceType.Article) {
                 return false;
             }
             return true;
@@ -518,7 +518,7 @@ namespace ElnoRa.Data.Alridex.Plan {
             // lblNoData
             // 
             this.lblNoData.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
-            this.lblNoData.Image = Resources.Error__warning_;
+            this.lblNoData.Image = global::Jalvavel.Forms.Plm.Properties.Resources.Error__warning_;
             this.lblNoData.ImageTextSpacing = 10;
             this.lblNoData.Location = new System.Drawing.Point(106, 79);
             this.lblNoData.Name = "lblNoData";
@@ -548,7 +548,7 @@ namespace ElnoRa.Data.Alridex.Plan {
             // An appointment with a positive Id and no Tag is reported as a CONTRACT double-click,
             // and the appointment itself is not passed on.
             if (e.Appointment != null && e.Appointment.Appointment != null && e.Appointment.Appointment.Id > 0 && e.Appointment.Appointment.Tag.IsNullOrDbNull()) {
-                OnItemDoubleClick(e.Appointment.Appointment.Id, ResourceType.CONTRACT, null);
+                OnItemDoubleClick(e.Appointment.Appointment.Id, ResourceType.Contract, null);
                 return;
             } else if (e.Appointment != null && e.Appointment.Appointment != null) {
 
@@ -557,11 +557,11 @@ namespace ElnoRa.Data.Alridex.Plan {
                 if (e.Appointment.Appointment.Tag is ResourceType) {
                     ResourceType resourceType = (ResourceType)e.Appointment.Appointment.Tag;
                     switch (resourceType) {
-                        case ResourceType.WORKSTATION:
-                            OnItemDoubleClick(e.Appointment.Appointment.Id, ResourceType.WORKSTATION, e.Appointment.Appointment);
+                        case ResourceType.Workstation:
+                            OnItemDoubleClick(e.Appointment.Appointment.Id, ResourceType.Workstation, e.Appointment.Appointment);
                             break;
-                        case ResourceType.OPERATION:
-                            OnItemDoubleClick(e.Appointment.Appointment.Id, ResourceType.OPERATION, e.Appointment.Appointment);
+                        case ResourceType.Operation:
+                            OnItemDoubleClick(e.Appointment.Appointment.Id, ResourceType.Operation, e.Appointment.Appointment);
                             break;
                         default:
                             break;
@@ -702,7 +702,7 @@ namespace ElnoRa.Data.Alridex.Plan {
                 // changes. Only new owners start out checked.
                 if (getItems == true) continue;
 
-                ButtonItem subItem = new ButtonItem(Resources._Et + resourceKey, resourceKey);
+                ButtonItem subItem = new ButtonItem(global::Jalvavel.Forms.Plm.Properties.Resources._Et + resourceKey, resourceKey);
                 subItem.Checked = true;
                 subItem.Click += buttonItemGroup_Ressources_Filtre_Click;
                 buttonItemGroup_resource.SubItems.Add(subItem);
@@ -855,7 +855,7 @@ namespace ElnoRa.Data.Alridex.Plan {
             // Operations, attendance and production feedback are added for these three types even
             // when ResourceDataList is empty and the no-data label is shown.
             if (_resourcesData != null) {
-                if (_resourcesData.ResourceType == ResourceType.WORKSTATION || _resourcesData.ResourceType == ResourceType.ARTICLE || _resourcesData.ResourceType == ResourceType.CONTRACT) {
+                if (_resourcesData.ResourceType == ResourceType.Workstation || _resourcesData.ResourceType == ResourceType.Article || _resourcesData.ResourceType == ResourceType.Contract) {
                     if (_showOperations == true)
                     {
                         // Ajout des opération
@@ -878,7 +878,7 @@ namespace ElnoRa.Data.Alridex.Plan {
 
             e.Result = newCalendarModel;
             if (_bgw != null) {
-                _bgw.ReportProgress(100, Resources.Chargé);
+                _bgw.ReportProgress(100, global::Jalvavel.Forms.Plm.Properties.Resources.Chargé);
             }
         }
 
@@ -906,11 +906,11 @@ namespace ElnoRa.Data.Alridex.Plan {
             {
                 while (reader.Read())
                 {
-                    int opId = reader[Operation_Table.OPE_ID].ToInt32(0);
+                    int opId = reader[Operation_Table.Description.Fields.OPE_ID].ToInt32(0);
                     bool anomaly = reader[Operation_Table.OPE_ANOMALIE].ToBoolean(false);
 
                     CalendarEventColorName eventColor = CalendarEventColorName.Operation;
-                    String cont = reader[Contract_Table.Column_CON_NUMBER].ToString().Trim();
+                    String cont = reader[NormeLin.Base.Contract.Contract_Table.Column_CON_NUMBER].ToString().Trim();
                     String resNumber = reader[Ope_Gamme_Res_Table.Column_RES_NUMBER].ToString().Trim();
                     String pno = reader[Panier_Table.COL_PNO].ToString().Trim();
                     #region adape to bPhase
@@ -946,16 +946,16 @@ namespace ElnoRa.Data.Alridex.Plan {
                     // with basket "P7" gives "P7", while "C1" gives "C1 - P7".
                     cont = cont + (string.IsNullOrWhiteSpace(cont) ? "" : " - ") + pno;
 
-                    System.DateTime deb = reader[Operation_Table.OPE_DE].ToDateTime(true);
-                    System.DateTime fin = reader[Operation_Table.OPE_FINT].ToDateTime(true);
+                    System.DateTime deb = reader[Operation_Table.Description.Fields.OPE_DAT_STA].ToDateTime(true);
+                    System.DateTime fin = reader[Operation_Table.Description.Fields.OPE_DAT_END].ToDateTime(true);
 
                     // With no end date, the terminated-operation colour and label are used. The
                     // end becomes start plus the time spent in seconds, so 08:00 plus 5400 gives
                     // 09:30. With no time spent, the end becomes 23:59:59 of the start day.
                     if (fin == DateTime.MinValue)
                     {
-                        eventColor = CalendarEventColorName.OperationFin;
-                        int tempsPasse = reader[Operation_Table.OPE_TEMPS_PASSE].ToInt32(0);
+                        eventColor = CalendarEventColorName.OperationDone;
+                        int tempsPasse = reader[Operation_Table.Description.Fields.OPE_DUR].ToInt32(0);
                         if (tempsPasse > 0)
                         {
                             fin = deb.AddSeconds(tempsPasse);
@@ -974,14 +974,14 @@ namespace ElnoRa.Data.Alridex.Plan {
                     String tooltipText = reader[ResourcesData_Tables.Column_TooltipText].ToString().Trim();
                     // Workstation data groups rows under the employee's full name. Other resource
                     // types group them under the basket number.
-                    String resource = (_resourcesData != null && _resourcesData.ResourceType == ResourceType.WORKSTATION ? reader[Employee2_Table.Column_EMP_FULL_NAME] : reader[Panier_Table.COL_PNO]).ToString().Trim();
-                    CalendarEventColorUtil.AddTaskFromRow(opId, calendarModel, resNumber, deb, fin, resource, eventColor, ResourceType.WORKSTATION, tooltipText, cont, true);
+                    String resource = (_resourcesData != null && _resourcesData.ResourceType == ResourceType.Workstation ? reader[Employee2_Table.Column_EMP_FULL_NAME] : reader[Panier_Table.COL_PNO]).ToString().Trim();
+                    CalendarEventColorUtil.AddTaskFromRow(opId, calendarModel, resNumber, deb, fin, resource, eventColor, ResourceType.Workstation, tooltipText, cont, true);
 
                     // The Tag is set on the last appointment in the model, which is taken to be
                     // the one AddTaskFromRow just appended. OPERATION lets a double-click pass the
                     // appointment on.
                     Appointment app = calendarModel.Appointments.Last();
-                    app.Tag = ResourceType.OPERATION;
+                    app.Tag = ResourceType.Operation;
                 }
             }
             finally
@@ -1065,8 +1065,8 @@ namespace ElnoRa.Data.Alridex.Plan {
                     string tt = reader[ResourcesData_Tables.Column_TooltipText].ToString().Trim();
                     // Workstation data groups by employee name. Other types group by the reference
                     // number.
-                    string resource = (_resourcesData != null && _resourcesData.ResourceType == ResourceType.WORKSTATION ? reader[Employee2_Table.Column_EMP_FULL_NAME] : reader[Ftref_Table.Column_FDF_NUMBER]).ToString().Trim();
-                    CalendarEventColorUtil.AddTaskFromRow(id, calendarModel, Fdference, deb, fin, resource, ceID, ResourceType.WORKSTATION, tt, MethodeCodeDes, false);
+                    string resource = (_resourcesData != null && _resourcesData.ResourceType == ResourceType.Workstation ? reader[Employee2_Table.Column_EMP_FULL_NAME] : reader[Ftref_Table.Column_FDF_NUMBER]).ToString().Trim();
+                    CalendarEventColorUtil.AddTaskFromRow(id, calendarModel, Fdference, deb, fin, resource, ceID, ResourceType.Workstation, tt, MethodeCodeDes, false);
                 }
             }
             finally
@@ -1093,8 +1093,8 @@ namespace ElnoRa.Data.Alridex.Plan {
             string resource = ((object)row.EMP_FULL_NAME).ToString().Trim();
             String cont = "";
 
-            System.DateTime deb = row[EmployeeActivity_Table.COL_EMA_DEBUT].ToDateTime(true);
-            System.DateTime fin = row[EmployeeActivity_Table.COL_EMA_FIN].ToDateTime(true);
+            System.DateTime deb = row[EmployeeActivity_Table.Description.Fields.EMA_DAT_IN].ToDateTime(true);
+            System.DateTime fin = row[EmployeeActivity_Table.Description.Fields.EMA_DAT_OUT].ToDateTime(true);
             String tooltipText = string.Empty;
             // With no end date, the activity is drawn until 23:59:59 of its start day, and the
             // terminated label is put on a new line.
@@ -1112,8 +1112,8 @@ namespace ElnoRa.Data.Alridex.Plan {
                 tooltipText = ValvoNia.Base.Traduction.TradWord("trad.Temps") + ": " + default(System.DateTime).AddSeconds((fin - deb).TotalSeconds).ToShortTimeString() + System.Environment.NewLine;
             }
 
-            CalendarEventColorUtil.AddTaskFromRow(appId, calendarModel, ValvoNia.Base.Traduction.TradWord("trad.OperationPlanCodeStart"), deb, fin, resource, ceID, ResourceType.WORKSTATION, tooltipText, cont, false);
-            calendarModel.Appointments.Last().Tag = ResourceType.WORKSTATION;
+            CalendarEventColorUtil.AddTaskFromRow(appId, calendarModel, ValvoNia.Base.Traduction.TradWord("trad.OperationPlanCodeStart"), deb, fin, resource, ceID, ResourceType.Workstation, tooltipText, cont, false);
+            calendarModel.Appointments.Last().Tag = ResourceType.Workstation;
 
         }
 
@@ -1169,14 +1169,14 @@ namespace ElnoRa.Data.Alridex.Plan {
                 calendarView = CalendarView.Month;
             }
             uint nbPeriod = 1;
-            Helpers.GetTimeLineInterval(calendarView, dateStart, nbPeriod, ref startDate, ref endDate, scheduleDotNetBar.FirstDayOfWeek);
+            Helpers.GetTimeLineInterval(calendarView, dateStart, nbPeriod, out startDate, out endDate, scheduleDotNetBar.FirstDayOfWeek);
 
             // Periods are added one at a time until the page end reaches finishDate. For instance,
             // ten days starting on the 25th of a month outrun one month page, so nbPeriod becomes
             // 2.
             while (finishDate > endDate) {
                 nbPeriod++;
-                Helpers.GetTimeLineInterval(calendarView, dateStart, nbPeriod, ref startDate, ref endDate, scheduleDotNetBar.FirstDayOfWeek);
+                Helpers.GetTimeLineInterval(calendarView, dateStart, nbPeriod, out startDate, out endDate, scheduleDotNetBar.FirstDayOfWeek);
             }
             // When a selector is attached, the view is changed through it so the selector and the
             // schedule stay in agreement.

@@ -9,20 +9,14 @@ namespace ElnoRa.Data.Alridex.Plan
     using ElnoRa.Data.Alridex.Plan.ResourceData;
     using NormeLin;
     using NormeLin.Base.Enums;
-    using NormeLin.Plm.Contract;
     using NormeLin.Plm.Enums;
-    using NormeLin.Plm.Fabjob.Fbj;
-    using NormeLin.Plm.Mef.Effort;
     using NormeLin.Plm.Plan;
     using NormeLin.Plm.Plan.CalendarEventColor;
     using NormeLin.Plm.WorkResource.Resource;
-    using NormeLin.Plm.Wp.Wp;
-    using NormeLin.Plm.Ws.Wsr;
     using System;
     using System.Collections.Generic;
     using System.Data.Common;
     using NormeLin.Plm.Ws;
-    using NormeLin.Plm.Op;
 
     public class ItemEventArgs : EventArgs
     {
@@ -139,10 +133,10 @@ namespace ElnoRa.Data.Alridex.Plan
                         Appointment wsTask = null, operationTask = null;
                         // The station period and the operation period come from separate columns
                         // of the same row. They are read with ToDateTime(best: true).
-                        DateTime wsStartDateTime = reader["feedback_wsr_dtetime_st"].ToDateTime(best: true);
-                        DateTime wsEndDateTime = reader["feedback_wsr_dtetime_en"].ToDateTime(best: true);
-                        DateTime operationStartDateTime = reader["feedback_opr_dtetime_st"].ToDateTime(best: true);
-                        DateTime operationEndDateTime = reader["feedback_opr_dtetime_en"].ToDateTime(best: true);
+                        DateTime wsStartDateTime = reader["feedback_wsr_dtetime_st"].ToDateTime(fallbackMin: true);
+                        DateTime wsEndDateTime = reader["feedback_wsr_dtetime_en"].ToDateTime(fallbackMin: true);
+                        DateTime operationStartDateTime = reader["feedback_opr_dtetime_st"].ToDateTime(fallbackMin: true);
+                        DateTime operationEndDateTime = reader["feedback_opr_dtetime_en"].ToDateTime(fallbackMin: true);
                         wsTask = CalendarEventColorUtil.GetTaskFromRow(wsId, jobName, wsStartDateTime, wsEndDateTime, subJob, CalendarEventColorName.Workstation, ResourceType, "", "");
                         // The operation entry uses the same station id and sub-job as the station
                         // entry. It differs in its period, its color group and the "^^" suffix on
@@ -249,7 +243,7 @@ namespace ElnoRa.Data.Alridex.Plan
             {
                 // A project filter id exists only at ALL_PROJECT level, and then only the first
                 // item id is used. Any other level, or a null or empty array, gives -1.
-                if (level == ProjectAnalysisFilter.ALL_PROJECT)
+                if (level == ProjectAnalysisFilter.Project)
                 {
                     if (itemIds != null && itemIds.Length > 0)
                     {
@@ -266,7 +260,7 @@ namespace ElnoRa.Data.Alridex.Plan
             {
                 // A contract filter id exists only at BY_CONTRACT level, and then only the first
                 // item id is used. Any other level, or a null or empty array, gives -1.
-                if (level == ProjectAnalysisFilter.BY_CONTRACT)
+                if (level == ProjectAnalysisFilter.Contract)
                 {
                     if (itemIds != null && itemIds.Length > 0)
                     {
@@ -315,8 +309,8 @@ namespace ElnoRa.Data.Alridex.Plan
                         string projectName = reader["project_nm"].ToTrim();
                         string wsName = reader[nameof(NormeLin.Plm.Ws.Ws_Row.ws_nm)].ToTrim();
                         string empName = reader["emp_fullnm"].ToTrim();
-                        DateTime startTime = reader["wsr_dtetime_st"].ToDateTime(best: true);
-                        DateTime endTime = reader["wsr_dtetime_en"].ToDateTime(best: true);
+                        DateTime startTime = reader["wsr_dtetime_st"].ToDateTime(fallbackMin: true);
+                        DateTime endTime = reader["wsr_dtetime_en"].ToDateTime(fallbackMin: true);
                         int feedbackWsrAllocatedQty = reader["feedback_wsr_allocated_qty"].ToInt32();
                         // A new block starts when the employee differs from the previous row's
                         // employee, or when this row's allocated quantity exceeds
@@ -324,7 +318,7 @@ namespace ElnoRa.Data.Alridex.Plan
                         // current block. Rows are grouped only if they arrive consecutively, so
                         // the reader's ordering decides how blocks form. For example, rows for
                         // employees 5, 5, 7, 5 give three blocks, not two.
-                        if (empId != currentEmpId || feedbackWsrAllocatedQty > Param.AnalysisProjectDowntime)
+                        if (empId != currentEmpId || feedbackWsrAllocatedQty > ValvoNia.Base.Param.AnalysisProjectDowntime)
                         {
                             projectAppointment = new ProjectAppointment(startTime, endTime)
                             {

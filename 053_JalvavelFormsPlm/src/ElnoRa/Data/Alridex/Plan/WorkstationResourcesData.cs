@@ -14,6 +14,7 @@ using NormeLin.Plm.Feedback;
 using NormeLin.Plm.Feedback.FeedbackFbkCsl;
 using NormeLin.Plm.Plan;
 using NormeLin.Plm.WsActivity;
+using CalendarEventColor = NormeLin.Plm.Plan.CalendarEventColor;
 
 using DevComponents.Schedule.Model;
 
@@ -36,7 +37,7 @@ namespace ElnoRa.Data.Alridex.Plan
          * Constructor 
          ***************************/
         public WorkstationResourcesData()
-            : base(ValvoNia.Base.Enums.ResourceType.WORKSTATION)
+            : base(ValvoNia.Base.Enums.ResourceType.Workstation)
         {
         }
 
@@ -60,7 +61,7 @@ namespace ElnoRa.Data.Alridex.Plan
             // A null param skips the whole calendar fill, activity periods included.
             if (param == null) { return; }
 
-            if (param.EventGroupMode == Core.Base.Enums.AnalysisEventGroupMode.NONE)
+            if (param.EventGroupMode == ValvoNia.Base.Enums.AnalysisEventGroupMode.None)
                 AddTasksOld(calendarModel, startDateTime, endDateTime, param);
             else
                 AddTasksGroup(calendarModel, startDateTime, endDateTime, param);
@@ -166,7 +167,7 @@ namespace ElnoRa.Data.Alridex.Plan
 
             ProjectAppointment mergedApp = null;
 
-            ValvoNia.Base.Enums.AnalysisEventGroupMode eventGroupMode = ValvoNia.Base.Enums.AnalysisEventGroupMode.WS;
+            ValvoNia.Base.Enums.AnalysisEventGroupMode eventGroupMode = ValvoNia.Base.Enums.AnalysisEventGroupMode.Workstation;
 
             if (param != null)
             {
@@ -174,10 +175,10 @@ namespace ElnoRa.Data.Alridex.Plan
             }
 
             // Any grouping mode other than WS groups by employee. A null param falls back to WS.
-            bool doEmp = (eventGroupMode != ValvoNia.Base.Enums.AnalysisEventGroupMode.WS);
+            bool doEmp = (eventGroupMode != ValvoNia.Base.Enums.AnalysisEventGroupMode.Workstation);
 
             int cnt = 0;
-            DbDataReader dr = FeedbackFbkCsl_Factory.GetReaderForWSPlanForGroup(Core.Base.CurrentCompany.ID, startDateTime, endDateTime, 
+            DbDataReader dr = FeedbackFbkCsl_Factory.GetReaderForWSPlanForGroup(ValvoNia.Base.CurrentCompany.ID, startDateTime, endDateTime, 
                                                                                 (param != null) ? param.LoadWaitingTime : false,
                                                                                 eventGroupMode);
             try
@@ -235,7 +236,7 @@ namespace ElnoRa.Data.Alridex.Plan
                         // time. Otherwise the open interval would be split by unrelated rows in
                         // between, because only the last opened interval is ever compared.
                         if ((doEmp ? endEmployeeId == startEmployeeId : endWsId == startWsId) && endEmpId == startEmpId &&
-                            (mergeIntervalSeconds <= Core.Base.Param.AnalysisWorkstationDowntime))
+                            (mergeIntervalSeconds <= ValvoNia.Base.Param.AnalysisWorkstationDowntime))
                         {
                             /**************************************************
                                  * same ws/emp and the downtime < downtime limit( default 30 minutes):   merge into the current interval 
@@ -260,7 +261,7 @@ namespace ElnoRa.Data.Alridex.Plan
                             // current taskId, which can repeat an interval's id or be 0.
                             mergedApp.Id = --taskId;
 
-                            mergedApp.ResType = doEmp ? ValvoNia.Base.Enums.ResourceType.OPERATOR : ValvoNia.Base.Enums.ResourceType.RESOURCE;
+                            mergedApp.ResType = doEmp ? ValvoNia.Base.Enums.ResourceType.Operateur : ValvoNia.Base.Enums.ResourceType.Resource;
 
                             mergedApp.ItemCount = 1;
 
@@ -552,7 +553,7 @@ namespace ElnoRa.Data.Alridex.Plan
                 wsActRow.WSA_DAT_IN = startDate;
                 wsActRow.WSA_DAT_OUT = endDate;
                 // An explicit end marks the exit as manual; no end marks it as automatic.
-                wsActRow.WSA_OUT_MANUAL = (endDate != null) ? ValvoNia.Base.Enums.InformationSourceType.MANUAL : ValvoNia.Base.Enums.InformationSourceType.AUTO;
+                wsActRow.WSA_OUT_MANUAL = (endDate != null) ? ValvoNia.Base.Enums.InformationSourceType.Manual : ValvoNia.Base.Enums.InformationSourceType.Automatic;
                 wsActRow.WS_NAM = wsRes.Name;
                 wsActRow.WS_DES = wsRes.Description;
 
