@@ -171,6 +171,8 @@ namespace ElnoRa
         // the colour and type image columns of 053's messaging configuration screen (FormConfigurationMessagerieManager), another version's members; the cell draws no icon for them (chosen)
         colColor, colMessageType,
         // the validation status column of 053's job screen parts grid (FormFabJobManager), another version's member; the cell draws no icon for it (chosen)
-        FabDetValStatus
+        FabDetValStatus,
+        // the two assembly image columns (ready, finished) of 053's part production detail column builder (BuildProjectPartProductionDetailColumns), another version's member; the cell draws no icon for it (chosen)
+        Panel,
     }
 }

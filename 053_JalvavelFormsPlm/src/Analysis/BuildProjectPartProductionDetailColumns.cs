@@ -30,6 +30,8 @@ using Jalvavel.Pni;
 using Jalvavel.Forms.Plm.Analysis;
 
 using Jalvavel.Forms.Plm.Plan;
+using SP_DataGridViewColumn = ElnoRa.SP_DataGridViewColumn;
+using Traduction = ValvoNia.Base.Traduction;
 
 namespace Jalvavel.Forms.Plm.Analysis
 {

@@ -341,7 +341,7 @@ namespace Jalvavel.Forms.Plm.Analysis
         {
             // Keeps only the pallets whose status type lies between Prepared and InExecution
             // inclusive. Pallets with no status row count as type 0 through IFNULL.
-            Carriage_Table ct = Carriage_Factory.GetByCpyId(this.spCpyId, String.Format("LEFT JOIN peu_package_status ON pks_id = pal_status WHERE IFNULL(pks_type, 0) <= {1} AND IFNULL(pks_type, 0) >= {0}", (Int32)PackageStatus.InExecution, (Int32)PackageStatus.Prepared), this.form.periodToolBar1.StartDate, this.form.periodToolBar1.EndDate, true);
+            Carriage_Table ct = Carriage_Factory.GetByCpyId(this.spCpyId, String.Format("LEFT JOIN peu_package_status ON pks_id = pal_status WHERE IFNULL(pks_type, 0) <= {1} AND IFNULL(pks_type, 0) >= {0}", (Int32)PackageStatus.Pending, (Int32)PackageStatus.Prepared), this.form.periodToolBar1.StartDate, this.form.periodToolBar1.EndDate, true);
 
             e.DataSource = ct;
         }
@@ -462,7 +462,7 @@ namespace Jalvavel.Forms.Plm.Analysis
         {
             // CalendarView.None is skipped so that clearing the selector does not trigger a
             // reload.
-            if (this.form.periodSelector.Value != CalendarView.None)
+            if (this.form.periodSelector.Value != CalendarView.Null)
                 this.LoadControls(true, true);
         }
 
@@ -603,7 +603,7 @@ namespace Jalvavel.Forms.Plm.Analysis
 
             List<PiePoint> values = new List<PiePoint>();
 
-            System.Data.Common.DbDataReader dr = Carriage_Factory.GetDistinctCarriageCount(this.spCpyId, PackageStatus.InExecution, this.form.periodToolBar1.StartDate, this.form.periodToolBar1.EndDate);
+            System.Data.Common.DbDataReader dr = Carriage_Factory.GetDistinctCarriageCount(this.spCpyId, PackageStatus.Pending, this.form.periodToolBar1.StartDate, this.form.periodToolBar1.EndDate);
 
             if (dr != null)
             {
@@ -655,7 +655,7 @@ namespace Jalvavel.Forms.Plm.Analysis
                 // DATE column is read back as an integer.
                 String format = view == CalendarView.Day ? "%Y%j" : view == CalendarView.Week ? "%Y%v" : "%Y%m";
 
-                System.Data.Common.DbDataReader dr = Carriage_Factory.GetCarriageWeightGroupByInterval(this.spCpyId, PackageStatus.InExecution, format, this.form.periodToolBar1.StartDate, this.form.periodToolBar1.EndDate);
+                System.Data.Common.DbDataReader dr = Carriage_Factory.GetCarriageWeightGroupByInterval(this.spCpyId, PackageStatus.Pending, format, this.form.periodToolBar1.StartDate, this.form.periodToolBar1.EndDate);
 
                 if (dr != null)
                 {
@@ -704,8 +704,8 @@ namespace Jalvavel.Forms.Plm.Analysis
                 }
             }
 
-            this.chart2.SetPoints(Traduction.TradWord("Poids net (Kg)"), dtWeightPoint, ChartMeasure.Weight);
-            this.chart2.SetPoints(Traduction.TradWord("Nb colis"), dtNbrPoint, ChartMeasure.Weight, true, PointsType.Normal);
+            this.chart2.SetPoints(Traduction.TradWord("Poids net (Kg)"), dtWeightPoint, ChartMeasure.WeightKilo);
+            this.chart2.SetPoints(Traduction.TradWord("Nb colis"), dtNbrPoint, ChartMeasure.WeightKilo, true, PointsType.Normal);
         }
 
         /// <summary>

@@ -9,7 +9,7 @@ namespace NormeLin.Plm.Ship.Carriage
 {
       /// 车厢表
 
-      public class Carriage_Table : Table<Carriage_Row>
+      public partial class Carriage_Table : Table<Carriage_Row>
       {
             /// 车厢表
 

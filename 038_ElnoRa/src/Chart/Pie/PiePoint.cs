@@ -25,6 +25,11 @@ namespace ElnoRa.Chart.Pie
             this.color = color;
         }
 
+        // A slice with no colour of its own (the palette's), as 053's ship analysis screen (FormShipAnalysisManager) builds its status slices.
+        public PiePoint(string name, double value) : this(name, value, null)
+        {
+        }
+
         public string Name
         {
             get { return name; }

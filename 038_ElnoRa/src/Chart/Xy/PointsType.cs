@@ -10,6 +10,8 @@ namespace ElnoRa.Chart.Xy {
         // Other-version members that Jalvavel.Processes.Plm's GadgetLoader (082) passes; own values (chosen).
         Undefined,
         Comparison,
-        Staircase
+        Staircase,
+        // Other-version member that 053's ship analysis screen (FormShipAnalysisManager) draws its package-count series with; own value (chosen).
+        Normal
     }
 }
