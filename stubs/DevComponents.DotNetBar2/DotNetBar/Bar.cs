@@ -38,6 +38,9 @@ namespace DevComponents.DotNetBar
 
         public eTabStripAlignment DockTabAlignment { get; set; }
 
+        /// <summary>Whether a docked bar shows its tab strip at all; kept (the stand-in draws no tabs).</summary>
+        public bool DockTabVisible { get; set; } = true;
+
         public bool DockTabCloseButtonVisible { get; set; }
         // Whether a single docked tab shows its close button (053's text-entry dialog sets it).
         public bool CloseSingleTab { get; set; }

@@ -27,7 +27,7 @@ namespace DevComponents.DotNetBar
         }
 
         /// <summary>The bars the manager owns; a bar put in one of its dock sites joins them.</summary>
-        public List<Bar> Bars { get; } = new List<Bar>();
+        public Bars Bars { get; } = new Bars();
 
         /// <summary>The items the manager holds for its bars.</summary>
         public SubItemsCollection Items { get; } = new SubItemsCollection();
