@@ -20,6 +20,8 @@ using Jalvavel.Forms.Plm.WorkResource;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using CalendarView = DevComponents.DotNetBar.Schedule.CalendarView;
+using Math = System.Math;
 
 namespace Jalvavel.Forms.Plm.Sequencing
 {
@@ -96,7 +98,7 @@ namespace Jalvavel.Forms.Plm.Sequencing
         #endregion
 
         #region Constructeurs
-        public MixedResourcesData() : base(ResourceType.NULL)
+        public MixedResourcesData() : base(ResourceType.Undefined)
         {
             Schedule_Factory.GetSchedules4CpyByRsc(1);
         }
@@ -204,7 +206,7 @@ namespace Jalvavel.Forms.Plm.Sequencing
             TimeSpan? wklRealPlantDurTs = null;
             TimeSpan? wklResidualDurTs = null;
             TimeSpan? startGapTs = null;
-            if (wklSta == WorkloadStatus.InProduction)
+            if (wklSta == WorkloadStatus.Processing)
             {
                 isOutOfOffice = true;
                 markedAs = Appointment.TimerMarkerOutOfOffice;
@@ -452,7 +454,7 @@ namespace Jalvavel.Forms.Plm.Sequencing
 
                         switch (rscTyp)
                         {
-                            case (int)ResourceType.NULL:
+                            case (int)ResourceType.Undefined:
                                 var rsc = GetItem(node.UnderlyingResource, node.UnderlyingResource);
                                 // Colour indexes wrap every 13, so resources further apart in the
                                 // tree can share a colour.
@@ -460,7 +462,7 @@ namespace Jalvavel.Forms.Plm.Sequencing
                                 if (rsc != null)
                                     _mixedResources.Add(rsc);
                                 break;
-                            case (int)ResourceType.Operator:
+                            case (int)ResourceType.Workstation:
                                 var refWs = wsTable.Where(w => w.RSC_ID.ToInt32(0) == rscId).FirstOrDefault();
                                 // An operator with no matching row in the ws table is left out.
                                 if (refWs == null) continue;
@@ -471,7 +473,7 @@ namespace Jalvavel.Forms.Plm.Sequencing
                                     _mixedResources.Add(wsRes);
                                 }
                                 break;
-                            case (int)ResourceType.Plm:
+                            case (int)ResourceType.Employe:
                                 var wsE = empTable.Where(e => e.RSC_ID.ToInt32(0) == rscId).FirstOrDefault();
                                 if (wsE != null)
                                 {

@@ -10,5 +10,7 @@ namespace ValvoNia.Base.Enums
         Produced=10,
         // Other-version state that Jalvavel.Processes.Plm's FeedbackProcess (082) sets; own value (chosen).
         Processing=11,
+        // Other-version state that 053's workload calendar (MixedResourcesData) shows as parked; own value (chosen).
+        OnHold=12,
     }
 }

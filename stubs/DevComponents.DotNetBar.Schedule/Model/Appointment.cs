@@ -15,6 +15,7 @@ namespace DevComponents.Schedule.Model
         public const string CategoryYellow = "Yellow";
         public const string TimerMarkerTentative = "Tentative";
         public const string TimerMarkerBusy = "Busy";
+        public const string TimerMarkerOutOfOffice = "OutOfOffice";
         /// <summary>No marker: the time shows as the entry's own (a new entry's TimeMarkedAs).</summary>
         public const string TimerMarkerDefault = null;
 
@@ -32,6 +33,19 @@ namespace DevComponents.Schedule.Model
         private string description;
 
         public event PropertyChangedEventHandler PropertyChanged;
+
+        public Appointment()
+        {
+        }
+
+        /// <summary>An entry of the given times and subject, shown under the given owner.</summary>
+        public Appointment(DateTime startTime, DateTime endTime, string subject, string ownerKey)
+        {
+            this.startTime = startTime;
+            this.endTime = endTime;
+            this.subject = subject;
+            this.ownerKey = ownerKey;
+        }
 
         public string Subject { get => subject; set { subject = value; OnPropertyChanged(new PropertyChangedEventArgs(nameof(Subject))); } }
 

@@ -22,5 +22,8 @@ namespace DevComponents.Schedule.Model
 
         /// <summary>Any object the program ties to the owner.</summary>
         public object Tag { get; set; }
+
+        /// <summary>The owner's own working days (held; empty unless the program adds some).</summary>
+        public WorkDayCollection WorkDays { get; } = new WorkDayCollection();
     }
 }

@@ -213,6 +213,9 @@ namespace DevComponents.AdvTree
 
         public bool ShowToolTips { get; set; } = true;
 
+        /// <summary>The style the column cells are shown with (053's workload sequencing screen): held, nothing is drawn.</summary>
+        public ElementStyle ColumnStyleNormal { get; set; }
+
         // Whether typing selects the node whose text starts with the keys (053's stock-element picker turns it off): held, no search is run here.
         public bool KeyboardSearchEnabled { get; set; } = true;
 

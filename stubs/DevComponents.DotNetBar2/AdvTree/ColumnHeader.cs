@@ -16,6 +16,9 @@ namespace DevComponents.AdvTree
 
         public string Text { get; set; }
 
+        /// <summary>Whether the column's cells show their tooltips (053's workload sequencing screen turns it off): held.</summary>
+        public bool ShowToolTips { get; set; } = true;
+
         public string Name { get; set; } = "";
 
         /// <summary>The column's name as the column lists give it (053's pallet and slot compare screens set it beside Name); the stand-in only keeps it.</summary>

@@ -33,6 +33,8 @@ namespace DevComponents.DotNetBar
         // set by 093's web API options screen
         OfficeMobile2014,
         // set by 053's stock input screen
-        Classic
+        Classic,
+        // set by 053's workload sequencing screen (appended)
+        VS2010Dock
     }
 }

@@ -10,18 +10,18 @@ namespace NormeLin.Plm.Sequencing.Workload
 	/// </summary>
 	public class Workload_Row : Row
 	{
-		public object WKL_ID { get { return base["WKL-ID"]; } }
-		public object RSC_ID { get { return base["RSC-ID"]; } set { base["RSCID"] = value; } }
-		public object PCS_ID { get { return base["PCS-ID"]; } set { base["PCSID"] = value; } }
-		public object PCF_ORD { get { return base["PCFORD"]; } set { base["PCF-ORD"] = value; } }
-		public object WKL_NAM { get { return base["WKLNAM"]; } set { base["WKL-NAM"] = value; } }
+		public object WKL_ID { get { return base[Workload_Table.WKL_ID]; } }
+		public object RSC_ID { get { return base[Workload_Table.RSC_ID]; } set { base[Workload_Table.RSC_ID] = value; } }
+		public object PCS_ID { get { return base[Workload_Table.PCS_ID]; } set { base[Workload_Table.PCS_ID] = value; } }
+		public object PCF_ORD { get { return base[Workload_Table.PCF_ORD]; } set { base[Workload_Table.PCF_ORD] = value; } }
+		public object WKL_NAM { get { return base[Workload_Table.WKL_NAM]; } set { base[Workload_Table.WKL_NAM] = value; } }
 		/// <summary>
 		/// Reads and writes the same column name.
 		/// </summary>
-		public object WKL_DATE_START { get { return base["WKLDATESTART"]; } set { base["WKLDATESTART"] = value; } }
-		public object WKL_DATE_END { get { return base["WKL-DATE-END"]; } set { base["WKLDATEEND"] = value; } }
-		public object WKL_DUR { get { return base["WKLDUR"]; } set { base["WKL-DUR"] = value; } }
-		public object WKL_STA { get { return base["WKLSTA"]; } set { base["WKL-STA"] = value; } }
+		public object WKL_DATE_START { get { return base[Workload_Table.WKL_DATE_START]; } set { base[Workload_Table.WKL_DATE_START] = value; } }
+		public object WKL_DATE_END { get { return base[Workload_Table.WKL_DATE_END]; } set { base[Workload_Table.WKL_DATE_END] = value; } }
+		public object WKL_DUR { get { return base[Workload_Table.WKL_DUR]; } set { base[Workload_Table.WKL_DUR] = value; } }
+		public object WKL_STA { get { return base[Workload_Table.WKL_STA]; } set { base[Workload_Table.WKL_STA] = value; } }
 	
 		public Workload_Row(DataRow dtRow)
 			: base(dtRow)
