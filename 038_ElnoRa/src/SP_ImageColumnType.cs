@@ -174,5 +174,7 @@ namespace ElnoRa
         FabDetValStatus,
         // the two assembly image columns (ready, finished) of 053's part production detail column builder (BuildProjectPartProductionDetailColumns), another version's member; the cell draws no icon for it (chosen)
         Panel,
+        // the "changed less than 24h ago" marker column of 053's workstation feedback parts grid (BuildWorkstationsFbkColumns.WorkstationsPartsFeedback), another version's member; the cell draws no icon for it (chosen)
+        Value
     }
 }

@@ -218,6 +218,12 @@ namespace DevComponents.DotNetBar.Schedule
 
         public DateTime YearViewEndDate { get; set; } = new DateTime(DateTime.Today.Year, 12, 31);
 
+        /// <summary>Brings the appointment's day into the week and month ranges, as ShowDate does (the stand-in scrolls no view).</summary>
+        public void EnsureVisible(DevComponents.Schedule.Model.Appointment appointment)
+        {
+            ShowDate(appointment.StartTime);
+        }
+
         /// <summary>Moves the week and month ranges so that they hold the given date (their lengths kept).</summary>
         public void ShowDate(DateTime date)
         {

@@ -7,7 +7,7 @@ using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 using System.Windows.Forms;
-using static NormeLin.Plm.Plan.CalendarEventColor;
+using NormeLin.Plm.Plan.CalendarEventColor;
 using CE = NormeLin.Plm.Plan.CalendarEventColor;
 
 
@@ -185,9 +185,9 @@ namespace Jalvavel.Forms.Plm.Analysis
                                     {
                                         // There is no style for Aucune, and unknown colours fall
                                         // back to the default too.
-                                        case CalendarEventColorName.Aucune:
+                                        case CalendarEventColorName.None:
                                             break;
-                                        case CalendarEventColorName.Bleu:
+                                        case CalendarEventColorName.Blue:
                                             style = elementStyleBlue;
                                             break;
                                         case CalendarEventColorName.Orange:

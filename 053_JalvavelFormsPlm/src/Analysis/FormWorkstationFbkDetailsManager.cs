@@ -20,6 +20,7 @@ using ValvoNia.Base.Enums;
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Controls;
 using ValvoNia.Base.Tools;
+using Jalvavel.Forms.Plm.Analysis.Workstations;
 
 /// <summary>
 /// A details window for one feedback record. It shows the general tab right away and loads the
@@ -38,7 +39,7 @@ public class FormWorkstationFbkDetailsManager : FormEditBindingSourceManager<For
 
         // The record shown is whatever the binding source holds as current when the window opens.
         // A row of another type leaves it null.
-        feedbackFbkCslCurrent = base.Form.bsFormEdit.Current as FeedbackFbkCsl.FeedbackFbkCsl_Row;
+        feedbackFbkCslCurrent = base.Form.bsFormEdit.Current as FeedbackFbkCsl_Row;
         if (feedbackFbkCslCurrent != null) feedbackTypeString = feedbackFbkCslCurrent.FFC_TYP.ToString();
 
         SetTitle();
@@ -215,7 +216,7 @@ public class FormWorkstationFbkDetailsManager : FormEditBindingSourceManager<For
             // period, so both dates must be present.
             if (feedBeginning.HasValue && feedFinish.HasValue)
             {
-                e.DataSource = FeedbackAlrCsl.FeedbackAlrCsl_Factory.GetByWsIdAndPeriod(
+                e.DataSource = NormeLin.Plm.Feedback.FeedbackAlrCsl.FeedbackAlrCsl_Factory.GetByWsIdAndPeriod(
                     feedbackFbkCslCurrent.WS_ID.ToInt32(0),
                     feedBeginning.Value, feedFinish.Value,
                     -1, -1);

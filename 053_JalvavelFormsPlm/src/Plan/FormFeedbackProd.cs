@@ -248,7 +248,7 @@ namespace Jalvavel.Forms.Plm.Plan {
             this.HelpId = 199;
             this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
             this.Name = "Frm_FeedBackProd";
-            this.PnlRechercheVisible = ValvoNia.Base.Enums.PnlRechercheStatus.Fermer;
+            this.PnlRechercheVisible = ValvoNia.Base.Enums.PnlRechercheStatus.Collapsed;
             this.Titre = "Feedback de production";
             this.Controls.SetChildIndex(this.toolBarDockSiteBottom, 0);
             this.Controls.SetChildIndex(this.toolBarDockSiteTop, 0);

@@ -21,6 +21,8 @@ namespace Jalvavel.Forms.Plm.Plan
     using System.Windows.Forms;
     using Resource = NormeLin.Plm.WorkResource.Resource.Resource_Factory;
     using Enums = ValvoNia.Base.Enums;
+    using Traduction = ValvoNia.Base.Traduction;
+    using WorkstationType = ValvoNia.Base.WorkstationType;
     
     public sealed class FormFeedbackProdManager : FormStandardManager<FormFeedbackProd>
     {
@@ -231,7 +233,7 @@ namespace Jalvavel.Forms.Plm.Plan
         private bool AccessActivityBtn(object ctrl)
         {
             bool access = false;
-            ValvoNia.Base.Log.WriteLine(Enums.LogEventType.METHOD, "AccessActivityBtn");
+            ValvoNia.Base.Log.WriteLine(Enums.LogEventType.Trace, "AccessActivityBtn");
             if (ctrl == this.Form.btnCalendarAddActivity)
             {
                 // ON VERIFIE SEULEMENT LA LICENCE DU BOUTON
@@ -248,7 +250,7 @@ namespace Jalvavel.Forms.Plm.Plan
         private bool VisibiliteBtn(object ctrl)
         {
             bool access = false;
-            ValvoNia.Base.Log.WriteLine(Enums.LogEventType.METHOD, "EnableBtn");
+            ValvoNia.Base.Log.WriteLine(Enums.LogEventType.Trace, "EnableBtn");
 
             // Cas bouton add enabled uniquement si l'utilisateur à un droit de création
             if (ctrl == this.Form.btnCalendarAddActivity)
@@ -515,8 +517,8 @@ namespace Jalvavel.Forms.Plm.Plan
                 && this.Form.frmFeebbackProdGantt.scheduleDotNetBar.CalendarModel.Appointments.Count > 0)
             {
                 // The field s_Activity (db id) has been assigned by the database - set Appointment id
-                int tempId = e.datarow[NormeLin.Plm.WsActivity.WsActivity_Table.ID, DataRowVersion.Original].ToInt32();
-                int newId = e.datarow[NormeLin.Plm.WsActivity.WsActivity_Table.ID, DataRowVersion.Current].ToInt32();
+                int tempId = e.datarow[NormeLin.Plm.WsActivity.WsActivity_Table.Description.Fields.WSA_ID, DataRowVersion.Original].ToInt32();
+                int newId = e.datarow[NormeLin.Plm.WsActivity.WsActivity_Table.Description.Fields.WSA_ID, DataRowVersion.Current].ToInt32();
 
                 if (tempId != newId && tempId < 0)
                 {
@@ -570,8 +572,8 @@ namespace Jalvavel.Forms.Plm.Plan
             if (frmApptMgr.ProjectAppt != null)
             {
                 ProjectAppointment projectAppt = frmApptMgr.ProjectAppt;
-                Enums.AnalysisEventGroupMode groupMode = (this.Form.btnGroupByProject.Checked) ? Enums.AnalysisEventGroupMode.GROUP_BY_PROJECT : Enums.AnalysisEventGroupMode.GROUP_BY_EMP;
-                int filterId = groupMode == Enums.AnalysisEventGroupMode.GROUP_BY_PROJECT ? projectAppt.ProjectId : projectAppt.EmpId;
+                Enums.AnalysisEventGroupMode groupMode = (this.Form.btnGroupByProject.Checked) ? Enums.AnalysisEventGroupMode.Project : Enums.AnalysisEventGroupMode.Employee;
+                int filterId = groupMode == Enums.AnalysisEventGroupMode.Project ? projectAppt.ProjectId : projectAppt.EmpId;
 
                 DataTable table = FeedbackFbkCsl_Factory.GetDetailsForWSPlan(CurrentCompany.ID
                     , projectAppt.StartTime, projectAppt.EndTime, groupMode, projectAppt.WsId, filterId);
@@ -586,7 +588,7 @@ namespace Jalvavel.Forms.Plm.Plan
                         string projectName = null;
                         // The project column is filled only when the rows are not already grouped
                         // by project.
-                        if (groupMode != Enums.AnalysisEventGroupMode.GROUP_BY_PROJECT)
+                        if (groupMode != Enums.AnalysisEventGroupMode.Project)
                         {
                             projectName = tableRow[FeedbackFbkCsl_Table.ProjectName].ToString();
                         }
@@ -612,7 +614,7 @@ namespace Jalvavel.Forms.Plm.Plan
                         DevComponents.AdvTree.Cell c_action = new DevComponents.AdvTree.Cell(string.Empty);
                         c_action.Name = FeedbackFbkCsl_Table.SoBaseId;
                         // Duration is in seconds. For example, 5400 gives a span of 1 h 30 min.
-                        DevComponents.AdvTree.Cell c_duration = new DevComponents.AdvTree.Cell(TimeSpan.FromSeconds(duration).TimeSpanToString(true, true));
+                        DevComponents.AdvTree.Cell c_duration = new DevComponents.AdvTree.Cell(ConversionFunctions.TimeSpanToString(TimeSpan.FromSeconds(duration), true, true));
                         DevComponents.AdvTree.Cell c_baseName = new DevComponents.AdvTree.Cell(gotoBaseName);
                         DevComponents.AdvTree.Cell c_page = new DevComponents.AdvTree.Cell(gotoPage);
                         DevComponents.AdvTree.Cell c_comment = new DevComponents.AdvTree.Cell(comment);
@@ -679,16 +681,16 @@ namespace Jalvavel.Forms.Plm.Plan
         {
             RemoveActivityTable();
 
-            Enums.AnalysisEventGroupMode groupMode = Enums.AnalysisEventGroupMode.NONE;
+            Enums.AnalysisEventGroupMode groupMode = Enums.AnalysisEventGroupMode.None;
             // When both checks are set, project grouping wins because it is tested last. If
             // neither is set, NONE is used.
             if (this.Form.btnGroupByEmp.Checked)
             {
-                groupMode = Enums.AnalysisEventGroupMode.GROUP_BY_EMP;
+                groupMode = Enums.AnalysisEventGroupMode.Employee;
             }
             if (this.Form.btnGroupByProject.Checked)
             {
-                groupMode = Enums.AnalysisEventGroupMode.GROUP_BY_PROJECT;
+                groupMode = Enums.AnalysisEventGroupMode.Project;
             }
 
             this.Form.frmFeebbackProdGantt.Param = new WorkstationResourcesDataParam(this.Form.btnDisplayWaitingTime.Checked, this.Form.btnDisplayActivityTime.Checked, this.Form.btnDisplayInactivityTime.Checked, groupMode);

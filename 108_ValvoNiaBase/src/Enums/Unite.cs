@@ -72,5 +72,7 @@ namespace ValvoNia.Base.Enums
         // The display units of the registered and remaining quantity columns of 085's current-jobs list (FormListCurrentProductionJobsManager: time when the feedback unit setting is not 0, else quantity; another version); own values.
         TimeUnit = 124, // chosen
         QuantityUnit = 125, // chosen
+        // The best-units display mode that 053's workstation feedback column builder (BuildWorkstationsFbkColumns) tests Param.Unite against to mark its time headers "(Bonnes unités)" (another version); own value.
+        Best = 126, // chosen
     }
 }

@@ -195,5 +195,13 @@ namespace ValvoNia.Base.WorkstationType
         // Other-version members: the access-point and external workstation kinds that 053's resource hierarchy screen keeps out of its side panels (with None); own values (chosen).
         Access = 4129,
         External = 4130,
+        // Other-version members: the reception, putting, folding, scanner, package, parcel and storage kinds among the workstations whose feedback 053's feedback screen (Plan/FormFeedbackProdManager) plans; own values (chosen).
+        Reception = 4131,
+        Putting = 4132,
+        Folding = 4133,
+        Scanner = 4134,
+        Package = 4135,
+        Paquet = 4136,
+        Storage = 4137,
     }
 }

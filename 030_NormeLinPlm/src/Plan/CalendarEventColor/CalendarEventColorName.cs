@@ -106,6 +106,13 @@ namespace NormeLin.Plm.Plan.CalendarEventColor
         Plan_ActionInProd,
 
         [Description( "Plan_ActionFini" )]
-        Plan_ActionFini
+        Plan_ActionFini,
+
+        // The orange and green detail lines that 053's appointment details dialog (FormAppointmentDetailsManager) styles (another version; its Bleu and Aucune are this enum's Blue and None); chosen, described by their colours.
+        [Description( "Orange" )]
+        Orange,
+
+        [Description( "Green" )]
+        Vert
     }
 }

@@ -75,7 +75,7 @@ namespace Jalvavel.Forms.Plm.Analysis.Workstations
         /// </summary>
         internal static void WorkstationsBarsFeedback(SP_DataGridView dgv, Boolean canEditGrid = false)
         {
-            SP_ImageColumn stateIm = SP_DataGridViewColumn.AddImageColumn(HmiFbkFieldNames.ComAlmStatusImage, SP_ImageColumnType.Image, true);
+            SP_ImageColumn stateIm = SP_DataGridViewColumn.AddImageColumn(HmiFbkFieldNames.ComAlmStatusImage, SP_ImageColumnType.BinaryImage, true);
             dgv.Columns.Add(stateIm);
 
             DataGridViewColumn dgcWksId = SP_DataGridViewColumn.AddTextBoxColumn(HmiFbkFieldNames.WksId, TypeNC.String, false);
@@ -148,7 +148,7 @@ namespace Jalvavel.Forms.Plm.Analysis.Workstations
 
             LongTimeSpanEditColumn y_c4Column = new LongTimeSpanEditColumn();
             y_c4Column.EditSecond = true;
-            y_c4Column.CellValueType = ValueType.Double;
+            y_c4Column.CellValueType = ValueType.Seconds;
             y_c4Column.HeaderText = Traduction.TradWord("Fin");
             y_c4Column.DataPropertyName = HmiFbkFieldNames.Y_C4Time;
             y_c4Column.Name = "Y_C4_Time";
@@ -256,7 +256,7 @@ namespace Jalvavel.Forms.Plm.Analysis.Workstations
         /// </summary>
         internal static void WorkstationsPartsFeedback(SP_DataGridView dgv, Boolean canEditGrid = false)
         {
-            SP_ImageColumn infoColumn = SP_DataGridViewColumn.AddImageColumn("MiddleProcessingEx", SP_ImageColumnType.Image, true);
+            SP_ImageColumn infoColumn = SP_DataGridViewColumn.AddImageColumn("MiddleProcessingEx", SP_ImageColumnType.BinaryImage, true);
             dgv.Columns.Add(infoColumn);
 
             SP_ImageColumn newColumn = SP_DataGridViewColumn.AddImageColumn("New", SP_ImageColumnType.Value, true);
@@ -316,7 +316,7 @@ namespace Jalvavel.Forms.Plm.Analysis.Workstations
             dgv.Columns.Add(estColumn);
 
             LongTimeSpanEditColumn updatedTimeColumn = new LongTimeSpanEditColumn();
-            updatedTimeColumn.CellValueType = ValueType.Double;
+            updatedTimeColumn.CellValueType = ValueType.Seconds;
             updatedTimeColumn.HeaderText = Traduction.TradWord("Temps ouvrable depuis maj");
             updatedTimeColumn.DataPropertyName = "Updated";
             updatedTimeColumn.Name = "Updated_Time";
@@ -437,7 +437,7 @@ namespace Jalvavel.Forms.Plm.Analysis.Workstations
             dgv.Columns.Add(dgcQte);
 
             LongTimeSpanEditColumn applyTimeColumn = new LongTimeSpanEditColumn();
-            applyTimeColumn.CellValueType = ValueType.Double;
+            applyTimeColumn.CellValueType = ValueType.Seconds;
             applyTimeColumn.HeaderText = Traduction.TradWord("Temps appliqué");
             applyTimeColumn.DataPropertyName = "OpeApply";
             applyTimeColumn.MinimumWidth = 150;
@@ -541,7 +541,7 @@ namespace Jalvavel.Forms.Plm.Analysis.Workstations
             dgv.Columns.Add(dgcName);
 
             LongTimeSpanEditColumn dgcTime = new LongTimeSpanEditColumn();
-            dgcTime.CellValueType = ValueType.Double;
+            dgcTime.CellValueType = ValueType.Seconds;
             dgcTime.HeaderText = Traduction.TradWord("Entrée");
             // Both the binding and the column name use the same field constant, so cells can be
             // looked up by that field name.
@@ -552,14 +552,14 @@ namespace Jalvavel.Forms.Plm.Analysis.Workstations
 
             LongTimeSpanEditColumn dgcSqlTime = new LongTimeSpanEditColumn();
             dgcSqlTime.HeaderText = Traduction.TradWord( "Sortie temps");
-            dgcSqlTime.CellValueType = ValueType.Double;
+            dgcSqlTime.CellValueType = ValueType.Seconds;
             dgcSqlTime.DataPropertyName = LinkAppetitFieldNames.SqlFieldQuery;
             dgcSqlTime.Name = LinkAppetitFieldNames.SqlFieldQuery;
             dgcSqlTime.ReadOnly = true;
             dgv.Columns.Add(dgcSqlTime);
 
             LongTimeSpanEditColumn dgcDiff = new LongTimeSpanEditColumn();
-            dgcDiff.CellValueType = ValueType.Double;
+            dgcDiff.CellValueType = ValueType.Seconds;
             dgcDiff.HeaderText = Traduction.TradWord( "Temps diff" );
             dgcDiff.DataPropertyName = LinkAppetitFieldNames.BarSqlDiffTime;
             dgcDiff.Name = LinkAppetitFieldNames.BarSqlDiffTime;
