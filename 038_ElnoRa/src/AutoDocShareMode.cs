@@ -21,6 +21,8 @@ namespace ElnoRa {
         // Other-version member that 053's main packaging designer (FormMainPackaging) sets on its three panels; own value (chosen).
         YAxisShared = 7,
         // Other-version member that 053's analysis stock-tracking designer (FormStockTracking) sets on its tree panel; own value (chosen).
-        IfMdiDockTop = 8
+        IfMdiDockTop = 8,
+        // Other-version member that 053's workstations feedback designer (FormWorkstationsFeedback) sets on its seven chart panels; own value (chosen).
+        Set = 9
     }
 }

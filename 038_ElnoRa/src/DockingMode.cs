@@ -31,6 +31,8 @@ namespace ElnoRa {
         // Other-version member that 053's bundle-tracking designer (FormBundleTracking) sets; own value (chosen).
         AutoDockingWithoutPersistency = 13,
         // Other-version member that 053's tool-path designer (FormToolPath) sets; own value (chosen).
-        Free = 14
+        Free = 14,
+        // Other-version member that 053's workstations feedback designer (FormWorkstationsFeedback) sets; own value (chosen).
+        DockingMode = 15
     }
 }

@@ -75,7 +75,7 @@ namespace Jalvavel.Forms.Plm.Analysis.Workstation
         internal BackgroundWorkerChart bgwChart6;
         internal PanelEx pnlChart5;
         internal BackgroundWorkerChart bgwChart5;
-        internal ElnoRa.Data.Alridex.PeriodSelector periodSelector;
+        internal ElnoRa.Data.Alridex.Plan.PeriodSelector periodSelector;
         internal ButtonItem btnOee;
         internal ContextMenuBar cmbBars;
         internal ButtonItem cmBtnBars;
@@ -138,7 +138,7 @@ namespace Jalvavel.Forms.Plm.Analysis.Workstation
             this.btnLevelOperations = new ElnoRa.Data.ButtonLevel( );
             this.btnLevelFilter = new DevComponents.DotNetBar.ButtonItem( );
             this.btnWsPrincipalLike = new DevComponents.DotNetBar.ButtonItem( );
-            this.periodSelector = new ElnoRa.Data.Alridex.PeriodSelector( );
+            this.periodSelector = new ElnoRa.Data.Alridex.Plan.PeriodSelector( );
             this.btnRefresh = new DevComponents.DotNetBar.ButtonItem( );
             this.periodToolBar1 = new ElnoRa.Data.Alridex.PeriodToolBar( );
             this.spDockingExtender = new ElnoRa.SpDockingExtender( );
@@ -387,7 +387,7 @@ namespace Jalvavel.Forms.Plm.Analysis.Workstation
             this.periodToolBar1.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
             this.periodToolBar1.TabIndex = 4;
             this.periodToolBar1.TabStop = false;
-            this.periodToolBar1.View = ElnoRa.Data.Alridex.Plan.CalendarView.Fields;
+            this.periodToolBar1.View = ElnoRa.Data.Alridex.Plan.CalendarView.Custom;
             this.spDockingExtender.FormDockingMode = ElnoRa.DockingMode.DockingMode;
             this.pnlAlarms.CanvasColor = System.Drawing.SystemColors.Control;
             this.pnlAlarms.ColorSchemeStyle = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
@@ -478,7 +478,7 @@ namespace Jalvavel.Forms.Plm.Analysis.Workstation
             this.dgvWorkstationFilter.SupportFiltering = false;
             this.dgvWorkstationFilter.SupportMove = false;
             this.dgvWorkstationFilter.TabIndex = 0;
-            this.dgvWorkstationFilter.TradContext = Controls.TypeContext.Contexte;
+            this.dgvWorkstationFilter.TradContext = ElnoRa.EnumGridContext.Tradionnel;
             this.dgvWorkstationFilter.VirtualMode = false;
             this.spDockingExtender.GetSpDockProperties( this.dgvWorkstationFilter ).ConfigSerializationName = "";
             this.spDockingExtender.GetSpDockProperties( this.dgvWorkstationFilter ).DockPanel = null;
@@ -735,7 +735,7 @@ namespace Jalvavel.Forms.Plm.Analysis.Workstation
             this.dgvBars.SupportFiltering = false;
             this.dgvBars.SupportMove = false;
             this.dgvBars.TabIndex = 0;
-            this.dgvBars.TradContext = Controls.TypeContext.Contexte;
+            this.dgvBars.TradContext = ElnoRa.EnumGridContext.Tradionnel;
             this.dgvBars.VirtualMode = false;
             this.spDockingExtender.GetSpDockProperties( this.dgvBars ).ConfigSerializationName = "";
             this.spDockingExtender.GetSpDockProperties( this.dgvBars ).DockPanel = null;
@@ -786,7 +786,7 @@ namespace Jalvavel.Forms.Plm.Analysis.Workstation
             this.dgvParts.SupportFiltering = false;
             this.dgvParts.SupportMove = false;
             this.dgvParts.TabIndex = 5;
-            this.dgvParts.TradContext = Controls.TypeContext.Contexte;
+            this.dgvParts.TradContext = ElnoRa.EnumGridContext.Tradionnel;
             this.dgvParts.VirtualMode = false;
             this.spDockingExtender.GetSpDockProperties( this.dgvParts ).ConfigSerializationName = "";
             this.spDockingExtender.GetSpDockProperties( this.dgvParts ).DockPanel = null;
@@ -837,7 +837,7 @@ namespace Jalvavel.Forms.Plm.Analysis.Workstation
             this.dgvOperations.SupportFiltering = false;
             this.dgvOperations.SupportMove = false;
             this.dgvOperations.TabIndex = 6;
-            this.dgvOperations.TradContext = Controls.TypeContext.Contexte;
+            this.dgvOperations.TradContext = ElnoRa.EnumGridContext.Tradionnel;
             this.dgvOperations.VirtualMode = false;
             this.spDockingExtender.GetSpDockProperties( this.dgvOperations ).ConfigSerializationName = "";
             this.spDockingExtender.GetSpDockProperties( this.dgvOperations ).DockPanel = null;
@@ -980,7 +980,7 @@ namespace Jalvavel.Forms.Plm.Analysis.Workstation
             this.periodSelector.Name = "periodSelector";
             this.periodSelector.ReadOnly = false;
             this.periodSelector.TitleMouseOverStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
-            this.periodSelector.Value = ElnoRa.Data.Alridex.Plan.CalendarView.Fields;
+            this.periodSelector.Value = ElnoRa.Data.Alridex.Plan.CalendarView.Custom;
             // 
             // btnWaiting
             // 
