@@ -197,5 +197,7 @@ namespace NormeLin
         Surfaces,
         // Other-version level that 087's Trumpf export loads its parts' Cam3D at; own value at the end (chosen).
         Part,
+        // Other-version level that 053's project viewer loads a project's Cam3D at outside production (its toolings and more); own value at the end (chosen).
+        OperationsAndVoices,
 	}
 }

@@ -27,6 +27,9 @@ namespace ElnoRa.Graphics
 
         EntityList GetSelectedEntities();
 
+        // The viewport's entities: 053's project viewer keys them by their parts (ViewportEyeshot holds it).
+        List<Entity> GetEntities();
+
         void ActivateSelection();
 
         void DeactivateSelection();

@@ -427,7 +427,7 @@ namespace Jalvavel.Forms.Plm.ProjectManager
             this.ActiveKey2 = false;
             this.DockingExtender = this.dockingExtender;
             this.Name = "ProjectViewer";
-            this.PnlRechercheVisible = ValvoNia.Base.Enums.PnlRechercheStatus.Hidden;
+            this.PnlRechercheVisible = ValvoNia.Base.Enums.PnlRechercheStatus.Masque;
             this.dockingExtender.GetSpDockProperties(this).ConfigSerializationName = "";
             this.dockingExtender.GetSpDockProperties(this).DockPanel = null;
             this.dockingExtender.GetSpDockProperties(this).ImageIndex = -1;

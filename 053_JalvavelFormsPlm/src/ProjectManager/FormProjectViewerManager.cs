@@ -9,12 +9,9 @@ using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
 using ValvoNia.Cad.Cam3D;
 using ValvoNia.Cad.Cam3D.CompanyData;
-using ValvoNia.Cad.LocalSettings;
-using ValvoNia.Services.Cad.LocalSettings;
 using ValvoNia.UI;
 using NormeLin;
 using NormeLin.Base.Project;
-using NormeLin.Base.System;
 using NormeLin.Plm;
 using NormeLin.Plm.Cam3D;
 using NormeLin.Plm.Drawing;
@@ -170,7 +167,7 @@ namespace Jalvavel.Forms.Plm.ProjectManager
                 }
                 else
                 {
-                    cam3D = cam3DRowManager.GetCam3D(Cam3DUpdateLevel.Operations);
+                    cam3D = cam3DRowManager.GetCam3D(Cam3DUpdateLevel.Toolings);
                 }
             }
         }
@@ -215,9 +212,9 @@ namespace Jalvavel.Forms.Plm.ProjectManager
         /// </summary>
         private void SetViewerPreview()
         {
-            if (form.previewControl.GetManager(ManagerType.Select) == null)
+            if (form.previewControl.GetManager(ManagerType.ProjectPreview) == null)
             {
-                form.previewControl.Options.LoadFromLocalSettings(GraphicOptions.DefaultName, false, false, true);
+                form.previewControl.Options.LoadFromLocalSettings("DefaultName", false, false, true);
 
                 form.previewControl.Options.ControlOptions.TabOptions.Enabled = false;
                 form.previewControl.Options.ControlOptions.MenuOptions.Enabled = false;
@@ -228,11 +225,11 @@ namespace Jalvavel.Forms.Plm.ProjectManager
 
                 form.previewControl.Initialize();
 
-                form.previewControl.AddManager(ManagerType.Select);
+                form.previewControl.AddManager(ManagerType.ProjectPreview);
 
-                form.previewControl.CreateViewports(ViewportType.Viewport3DTop, ManagerType.All, "", DataType.None, "", "");
+                form.previewControl.CreateViewports(ViewportType.ViewportEyeshot3D, ManagerType.All, "", DataType.None, "", "");
 
-                form.previewControl.Activate(ManagerType.Select, true);
+                form.previewControl.Activate(ManagerType.ProjectPreview, true);
 
                 // Must come after CreateViewports, since it looks up the 3D top viewport created
                 // there.
@@ -298,7 +295,7 @@ namespace Jalvavel.Forms.Plm.ProjectManager
             }
             catch (Exception ex)
             {
-                Log.WriteLog(LogEventType.SystemCatchError, ex.Message, this.GetType().FullName + " " + ValvoNia.Base.Reflection.GetCurrentMethod().Name, "");
+                ValvoNia.UI.Log.WriteLog(LogEventType.Error, ex.Message, this.GetType().FullName + " " + System.Reflection.MethodBase.GetCurrentMethod().Name, "");
             }
         }
 
@@ -424,10 +421,10 @@ namespace Jalvavel.Forms.Plm.ProjectManager
             // override does not persist. In production mode it holds the user's last feedback
             // choice.
             form.previewControl.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ModelingOptions.ActivateCustomColors = lastActivateCustomColors;
-            form.previewControl.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot2D.Style = GraphicOptions.Style2D;
+            form.previewControl.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot2D.Style = ValvoNia.Cad.LocalSettings.GraphicOptions.Style2D;
             // Options are saved under ViewerSelect2, while SetViewerPreview loads from
             // DefaultName.
-            form.previewControl.Options.SaveToLocalSettings(GraphicOptions.ViewerSelect2, false, false, true);
+            form.previewControl.Options.SaveToLocalSettings("ViewerSelect2", false, false, true);
 
             SaveSettingsPreview();
 
@@ -483,12 +480,12 @@ namespace Jalvavel.Forms.Plm.ProjectManager
         
         private void SetUIActivate()
         {
-            form.previewControl.Activate(ManagerType.Select, true);
+            form.previewControl.Activate(ManagerType.ProjectPreview, true);
         }
 
         private void SelectPreviewViewport()
         {
-            IGraphicViewport viewport = form.previewControl.GetViewport(ViewportType.Viewport3DTop);
+            IGraphicViewport viewport = form.previewControl.GetViewport(ViewportType.ViewportEyeshot3D);
 
             if (viewport != null)
             {
@@ -501,7 +498,7 @@ namespace Jalvavel.Forms.Plm.ProjectManager
             // The viewport is looked up once and kept. Its context menus are turned off.
             if (selectViewport == null)
             {
-                selectViewport = form.previewControl.GetViewport(ViewportType.Viewport3DTop) as IGraphicSelector;
+                selectViewport = form.previewControl.GetViewport(ViewportType.ViewportEyeshot3D) as IGraphicSelector;
 
                 selectViewport.ShowContextMenu(false);
 

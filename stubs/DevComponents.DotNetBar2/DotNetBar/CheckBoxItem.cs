@@ -18,6 +18,11 @@ namespace DevComponents.DotNetBar
         /// <summary>Whether the item shows its Text beside the check box.</summary>
         public bool TextVisible { get; set; } = true;
 
+        /// <summary>The images shown for the checked and unchecked states (kept).</summary>
+        public System.Drawing.Image CheckBoxImageChecked { get; set; }
+
+        public System.Drawing.Image CheckBoxImageUnChecked { get; set; }
+
         public bool Checked
         {
             get { return _checked; }

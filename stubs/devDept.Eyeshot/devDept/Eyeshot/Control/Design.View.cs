@@ -115,6 +115,12 @@ namespace devDept.Eyeshot.Control
         {
         }
 
+        /// <summary>Fits the given entities with the default margin.</summary>
+        public void ZoomFit(System.Collections.Generic.IList<Entities.Entity> entities, bool selectedOnly)
+        {
+            ZoomFit(entities, selectedOnly, 0);
+        }
+
         /// <summary>Turns the camera of the active viewport to the given standard view.</summary>
         public void SetView(viewType view)
         {
