@@ -4,10 +4,6 @@ namespace DevComponents.Schedule.Model
 {
     public class Owner
     {
-        public Owner()
-        {
-        }
-
         public Owner(string key)
         {
             Key = key;
