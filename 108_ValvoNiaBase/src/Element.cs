@@ -152,6 +152,15 @@ namespace ValvoNia.Base
         }
 
         /// <summary>
+        /// (s31) Sets the element from a search result's identifier, as another version of 053's subcontracting screen
+        /// does; no piece shows what an identifier holds, so it throws.
+        /// </summary>
+        public void SetIdentifier(object identifier)
+        {
+            throw new NotImplementedException("Element.SetIdentifier: no piece shows what an identifier holds");
+        }
+
+        /// <summary>
         /// Create an Element object.
         /// </summary>
         /// <returns>Returns new Element object which has the same variables as the source Element object.</returns>

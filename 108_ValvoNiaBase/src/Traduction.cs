@@ -171,6 +171,10 @@ namespace ValvoNia.Base
 			return TradWord(key, defaultValue, true);
 		}
 
+		// (s31) The form of another version that 053's subcontracting screen calls: its French key with the English and
+		// Spanish texts; the key is looked up as the two-text form does, the English text being the default.
+		public static string TradWord(string key, string englishText, string spanishText) => TradWord(key, englishText);
+
 		// The form of another version that Jalvavel.Edition (196) calls: the key given as its number.
 		public static string TradWord(int key) => TradWord(key.ToString(CultureInfo.InvariantCulture));
 

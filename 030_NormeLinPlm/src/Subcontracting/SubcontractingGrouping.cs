@@ -29,6 +29,13 @@ namespace NormeLin.Plm.Subcontracting
         // Members of another version that 053's subcontracting column builder (BuildSubcontractingColumns) orders its
         // columns by: grouping by the physical file and by the file; values of their own (chosen).
         PhysicalFile = 103,
-        File = 104
+        File = 104,
+
+        // (s31) groupings another version of the subcontracting screen names; chosen values
+        Cpy = 105,
+        Note = 106,
+        CodeArticle = 107,
+        Employees = 108,
+        NatureOperation = 109
     }
 }

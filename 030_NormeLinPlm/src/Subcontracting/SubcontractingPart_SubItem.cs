@@ -7,6 +7,13 @@ namespace NormeLin.Plm.Subcontracting
     public class SubcontractingPart_SubItem : SubcontractingPart_Row, IExpandChildObject, IEquatable<SubcontractingPart_SubItem>
     {
         /// <summary>
+        /// (s31) The column another version of the subcontracting screen watches for changes; no query here gives it,
+        /// so a read throws.
+        /// </summary>
+        [System.ComponentModel.Browsable(false)]
+        public object CLA_NAM => throw new NotImplementedException("CLA_NAM: no query gives this column");
+
+        /// <summary>
         /// Reads the value the row was loaded with, so a supplier change still shows what was
         /// stored before the edit.
         /// </summary>

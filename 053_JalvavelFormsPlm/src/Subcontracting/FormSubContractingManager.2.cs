@@ -10,11 +10,11 @@ using ElnoRa.Data.Alridex;
 using ElnoRa.Data.Alridex.Subcontracting;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
+using ValvoNia.Base.Extensions;
 using ValvoNia.UI;
 using NormeLin;
 using NormeLin.Base;
 using NormeLin.Base.Enums;
-using NormeLin.Plm.Analysis.Employee;
 using NormeLin.Plm.Analysis.FabjobFilter;
 using NormeLin.Plm.Analysis.ProjectFilter;
 using NormeLin.Plm.Analysis.SubcontractingFilter;
@@ -33,7 +33,7 @@ namespace Jalvavel.Forms.Plm.Subcontracting
         /// </summary>
         private void UpdateToolingLinks(int pos, int tolId, Processing_Row fabjobRow)
         {
-            Processing_Tooling_Row toolingRow = _toolingTable.FindPrimaryKey(pos, tolId);
+            Processing_Tooling_Row toolingRow = mProcessingToolingTable.FindPrimaryKey(pos, tolId);
 
             // When no tooling row exists for (pos, tolId), nothing is re-linked and the call does
             // nothing.
@@ -42,7 +42,7 @@ namespace Jalvavel.Forms.Plm.Subcontracting
                 // Builds a copy of the tooling row keyed on the new PCS_ID, adds it, then removes
                 // the old one; the key cannot be changed in place, so the copy must be added
                 // before the original is dropped.
-                Processing_Tooling_Row newTollingRow = new Processing_Tooling_Row(_toolingTable.GetTable());
+                Processing_Tooling_Row newTollingRow = new Processing_Tooling_Row(mProcessingToolingTable.GetTable());
 
                 newTollingRow.PCT_ACT = toolingRow.PCT_ACT;
                 newTollingRow.PCT_QTY = toolingRow.PCT_QTY;
@@ -50,8 +50,8 @@ namespace Jalvavel.Forms.Plm.Subcontracting
                 newTollingRow.PCS_ID = fabjobRow.PCS_ID;
                 newTollingRow.TOL_ID = toolingRow.TOL_ID;
 
-                _toolingTable.NewRow(newTollingRow);
-                _toolingTable.Remove(toolingRow);
+                mProcessingToolingTable.NewRow(newTollingRow);
+                mProcessingToolingTable.Remove(toolingRow);
             }
         }
 
@@ -66,9 +66,9 @@ namespace Jalvavel.Forms.Plm.Subcontracting
             // always reloads.
             int cacheMefId = -1;
 
-            if (_fabjobTable?.Count > 0)
+            if (mProcessingTable?.Count > 0)
             {
-                cacheMefId = _fabjobTable.GetFirst().MEF_ID.ToInt32();
+                cacheMefId = mProcessingTable.GetFirst().MEF_ID.ToInt32();
             }
 
 
@@ -86,53 +86,53 @@ namespace Jalvavel.Forms.Plm.Subcontracting
             // All tables are reset together so that the null checks below rebuild the full set for
             // the new mefId; a table left over from the old job would stay registered with the
             // wrong job.
-            _fabjobTable = null;
-            _fabdetTable = null;
-            _toolingTable = null;
-            _srcTable = null;
-            _prodEntityTable = null;
+            mProcessingTable = null;
+            mProcessingFabdetTable = null;
+            mProcessingToolingTable = null;
+            mProcessingSrcTable = null;
+            mProcessingProdEntityTable = null;
 
-            if (_fabjobTable == null)
+            if (mProcessingTable == null)
             {
                 // The job table is loaded first because every other table declares its dependency
                 // on it through MEF_ID; adding a dependency before the job table exists would have
                 // no parent to point at.
                 SpDatabase.DataSetMode = true;
-                _fabjobTable = Processing_Factory.GetByMefIdWithQtyPart(mefId);
-                SpDatabase.Add(_fabjobTable);
+                mProcessingTable = Processing_Factory.GetByMefIdWithQtyPart(mefId);
+                SpDatabase.Add(mProcessingTable);
             }
 
-            if (_prodEntityTable == null)
+            if (mProcessingProdEntityTable == null)
             {
-                _prodEntityTable = Processing_Prod_Entity_Factory.GetByMefId(mefId);
-                SpDatabase.Add(_prodEntityTable);
-                SpDatabase.AddDependency(_prodEntityTable, @"MEF_ID", _fabjobTable, @"MEF_ID");
+                mProcessingProdEntityTable = Processing_Prod_Entity_Factory.GetByMefId(mefId);
+                SpDatabase.Add(mProcessingProdEntityTable);
+                SpDatabase.AddDependency(mProcessingProdEntityTable, @"MEF_ID", mProcessingTable, @"MEF_ID");
             }
 
-            if (_fabdetTable == null)
+            if (mProcessingFabdetTable == null)
             {
-                _fabdetTable = Processing_Fabdet_Factory.GetByMefId(mefId);
+                mProcessingFabdetTable = Processing_Fabdet_Factory.GetByMefId(mefId);
                 // Index on (MEF_ID, MPP_ID, MIC_ID) for lookups of detail rows within the job.
-                _fabdetTable.AddIndex(@"MEF_ID", @"MPP_ID", @"MIC_ID");
-                SpDatabase.Add(_fabdetTable);
-                SpDatabase.AddDependency(_fabdetTable, @"MEF_ID", _fabjobTable, @"MEF_ID");
+                mProcessingFabdetTable.AddIndex(@"MEF_ID", @"MPP_ID", @"MIC_ID");
+                SpDatabase.Add(mProcessingFabdetTable);
+                SpDatabase.AddDependency(mProcessingFabdetTable, @"MEF_ID", mProcessingTable, @"MEF_ID");
             }
 
-            if (_toolingTable == null)
+            if (mProcessingToolingTable == null)
             {
-                _toolingTable = Processing_Tooling_Factory.GetByMefId(mefId);
-                SpDatabase.Add(_toolingTable);
-                SpDatabase.AddDependency(_toolingTable, @"MEF_ID", _fabjobTable, @"MEF_ID");
+                mProcessingToolingTable = Processing_Tooling_Factory.GetByMefId(mefId);
+                SpDatabase.Add(mProcessingToolingTable);
+                SpDatabase.AddDependency(mProcessingToolingTable, @"MEF_ID", mProcessingTable, @"MEF_ID");
             }
 
-            if (_srcTable == null)
+            if (mProcessingSrcTable == null)
             {
-                _srcTable = Processing_Src_Factory.GetByMefId(mefId);
-                SpDatabase.Add(_srcTable);
-                SpDatabase.AddDependency(_srcTable, @"MEF_ID", _fabjobTable, @"MEF_ID");
+                mProcessingSrcTable = Processing_Src_Factory.GetByMefId(mefId);
+                SpDatabase.Add(mProcessingSrcTable);
+                SpDatabase.AddDependency(mProcessingSrcTable, @"MEF_ID", mProcessingTable, @"MEF_ID");
                 // The source table depends on the job table through two columns, its own MEF_ID
                 // and MEF_ID_SRC, so both sides of a source link follow changes to the jobs.
-                SpDatabase.AddDependency(_srcTable, @"MEF_ID_SRC", _fabjobTable, @"MEF_ID");
+                SpDatabase.AddDependency(mProcessingSrcTable, @"MEF_ID_SRC", mProcessingTable, @"MEF_ID");
             }
         }
 
@@ -141,15 +141,15 @@ namespace Jalvavel.Forms.Plm.Subcontracting
             SOLVEVAN_Table ret = null;
 
             // ByPce has no case here, so that filter returns null and no filter table is shown.
-            switch (SelectedFilter)
+            switch (SubcontractingFilter)
             {
-                case SubcontractingFilter.ByCpy:
+                case SubcontractingFilter.Project:
                     ret = CreateOrRetrieveSubcontractingFabjobFilter();
                     break;
-                case SubcontractingFilter.ByProj:
+                case SubcontractingFilter.Fabjob:
                     ret = CreateOrRetrieveSubcontractingProjectFilter();
                     break;
-                case SubcontractingFilter.BySupplier:
+                case SubcontractingFilter.Subcontractor:
                     ret = CreateOrRetrieveSubcontractingCompagnyFilter();
                     break;
             }
@@ -167,28 +167,28 @@ namespace Jalvavel.Forms.Plm.Subcontracting
 
             // ByPce and any unlisted filter value fall back to loading every subcontracted part of
             // the company.
-            switch (SelectedFilter)
+            switch (SubcontractingFilter)
             {
-                case SubcontractingFilter.ByCpy:
-                    ret = SubcontractingPart_Factory.GetByComId(_currentCom.ID, IncludePceData);
+                case SubcontractingFilter.Project:
+                    ret = SubcontractingPart_Factory.GetByComId(mSelectedElement.ID, SubcontractingGrouping);
                     break;
-                case SubcontractingFilter.ByProj:
-                    ret = SubcontractingPart_Factory.GetByMefId(_currentCom.ID, _currentPce, IncludePceData);
+                case SubcontractingFilter.Fabjob:
+                    ret = SubcontractingPart_Factory.GetByMefId(mSelectedElement.ID, mEtaSelectedElement, SubcontractingGrouping);
                     break;
-                case SubcontractingFilter.BySupplier:
-                    ret = SubcontractingPart_Factory.GetByCpyIdAndSupId(_cpyId, _currentCom.ID, IncludePceData);
+                case SubcontractingFilter.Subcontractor:
+                    ret = SubcontractingPart_Factory.GetByCpyIdAndSupId(_cpyId, mSelectedElement.ID, SubcontractingGrouping);
                     break;
-                case SubcontractingFilter.ByPce:
+                case SubcontractingFilter.None:
                 default:
-                    ret = SubcontractingPart_Factory.GetByCpyId(_cpyId, IncludePceData);
+                    ret = SubcontractingPart_Factory.GetByCpyId(_cpyId, SubcontractingGrouping);
                     break;
             }
 
             // The late-loading manager is optional; when present it starts filling the deferred
             // columns of the table just fetched.
-            if (_lateLoadingManager != null)
+            if (mLateLoadingManager != null)
             {
-                _lateLoadingManager.StartLoading(ret);
+                mLateLoadingManager.StartLoading(ret);
             }
 
             return ret;
@@ -203,13 +203,13 @@ namespace Jalvavel.Forms.Plm.Subcontracting
         /// <returns></returns>
         private ProjectFilter_Table CreateOrRetrieveSubcontractingFabjobFilter()
         {
-            if (Form.subcontractingFilterSelector.Value == SubcontractingFilter.ByCpy)
+            if (Form.subcontractingFilterSelector.Value == SubcontractingFilter.Project)
             {
                 // A positive project id narrows the list to that one project; zero or negative
                 // falls back to the status filters.
-                if (_projectIdToFilter > 0)
+                if (mRowFilterId > 0)
                 {
-                    return ProjectFilter_Factory.GetProjectFilterTableByProjectIds(_cpyId, _projectIdToFilter);
+                    return ProjectFilter_Factory.GetProjectFilterTableByProjectIds(_cpyId, new[] { mRowFilterId });
                 }
                 else
                 {
@@ -218,7 +218,7 @@ namespace Jalvavel.Forms.Plm.Subcontracting
                     var ret = ProjectFilter_Factory.GetProjectFilterTableByProjectStatus(
                         _cpyId,
                         -1,
-                        new[] { DrawingStatus.NotDefined },
+                        new[] { DrawingStatus.AllStatus },
                         Form.mefStateFilterSelector.Value,
                         fjobStatusFilter.Length > 0 ? fjobStatusFilter.ToList() : new List<MefStatusFilter> { MefStatusFilter.None },
                         true);
@@ -231,7 +231,7 @@ namespace Jalvavel.Forms.Plm.Subcontracting
                 var ret = ProjectFilter_Factory.GetProjectFilterTableByProjectStatus(
                     _cpyId,
                     -1,
-                    new[] { DrawingStatus.NotDefined },
+                    new[] { DrawingStatus.AllStatus },
                     Form.mefStateFilterSelector.Value,
                     Form.fabjobStateFilterSelector.GetSelectedValues().ToList(),
                     true);
@@ -248,8 +248,8 @@ namespace Jalvavel.Forms.Plm.Subcontracting
         {
             // The table is always reloaded and cached in the field; nothing is retrieved from a
             // previous call despite the name.
-            _subcontractingFilterTable = SubcontractingFilter_Factory.GetSubcontractingFilterTableByCompagny(_cpyId);
-            return _subcontractingFilterTable;
+            mSubcontractingFilter = SubcontractingFilter_Factory.GetSubcontractingFilterTableByCompagny(_cpyId);
+            return mSubcontractingFilter;
         }
 
         /// <summary>
@@ -258,16 +258,16 @@ namespace Jalvavel.Forms.Plm.Subcontracting
         /// <returns></returns>
         private FabjobFilter_Table CreateOrRetrieveSubcontractingProjectFilter()
         {
-            if (_projectIdToFilter > 0)
+            if (mRowFilterId > 0)
             {
-                return FabjobFilter_Factory.GetFabjobFilterTable(_cpyId, _projectIdToFilter);
+                return FabjobFilter_Factory.GetFabjobFilterTable(_cpyId, new[] { mRowFilterId });
             }
             else
             {
                 var ret = FabjobFilter_Factory.GetFabjobFilterTable(_cpyId,
-                    new[] { DrawingStatus.NotDefined },
+                    new[] { DrawingStatus.AllStatus },
                     Form.mefStateFilterSelector.Value,
-                    Form.fabjobStateFilterSelector.GetSelectedValues().ToList(), _projectIdToFilter < 0);
+                    Form.fabjobStateFilterSelector.GetSelectedValues().ToList(), mRowFilterId < 0);
 
                 return ret;
             }
@@ -295,10 +295,10 @@ namespace Jalvavel.Forms.Plm.Subcontracting
             if (Form.subcontractingGroupingSelector.Enabled)
             {
                 Form.subcontractingGroupingSelector.EnableButton(
-                    SubcontractingGrouping.Cpy, _subcontractingTable?.Any(row => row.PCE_ID.ToInt32() > 0) ?? false);
+                    SubcontractingGrouping.Cpy, mSubcontractingPartTable?.Any(row => row.PCE_ID.ToInt32() > 0) ?? false);
 
                 Form.subcontractingGroupingSelector.EnableButton(
-                    SubcontractingGrouping.Fabjob, _subcontractingTable?.GetTable().AsEnumerable().Any(row => row[@"MEF_ID"].ToInt32() > 0) ?? false);
+                    SubcontractingGrouping.Jobs, mSubcontractingPartTable?.GetTable().AsEnumerable().Any(row => row[@"MEF_ID"].ToInt32() > 0) ?? false);
 
                 Form.subcontractingGroupingSelector.EnableButton(
                     SubcontractingGrouping.Note, _isForByCai);
@@ -310,7 +310,7 @@ namespace Jalvavel.Forms.Plm.Subcontracting
         /// </summary>
         private void SetColumnVisibilityState()
         {
-            BuildSubcontractingColumns.Subcontracting(Form.dgvSubcontracting, _lateLoading);
+            BuildSubcontractingColumns.Subcontracting(Form.dgvSubcontracting, mHaveShippinModule);
         }
 
         /// <summary>

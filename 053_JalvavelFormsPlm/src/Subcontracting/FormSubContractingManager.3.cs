@@ -9,11 +9,12 @@ using ValvoNia.Base;
 using ValvoNia.Base.Collections;
 using ValvoNia.Base.Extensions;
 using ValvoNia.UI;
+using Traduction = ValvoNia.Base.Traduction;
+using Log = ValvoNia.UI.Log;
 
 using ElnoRa;
 using ElnoRa.Data;
 using ElnoRa.Data.Alridex.Subcontracting;
-using ElnoRa.Grid;
 
 using NormeLin;
 using NormeLin.Plm;
@@ -21,18 +22,13 @@ using NormeLin.Plm.Subcontracting;
 using NormeLin.Plm.Analysis.ProjectFilter;
 using NormeLin.Plm.Analysis.FabjobFilter;
 using NormeLin.Plm.Analysis.SubcontractingFilter;
-using NormeLin.Processes;
-using NormeLin.Processes.Plm;
 
 using Jalvavel.Forms.Data;
-using Jalvavel.Forms.Processes.Plm;
 using Jalvavel.Forms.Plm.Subcontracting.Search;
-using Jalvavel.Forms.Processes.Plm.Pps;
 
 using ValvoNia.Cn;
 using Jalvavel.Processes;
 using ValvoNia.UI.Cad;
-using ValvoNia.Cad.Block;
 
 namespace Jalvavel.Forms.Plm.Subcontracting
 {
@@ -47,16 +43,16 @@ namespace Jalvavel.Forms.Plm.Subcontracting
             SubcontractingFilter filter = SubcontractingFilter.None;
 
             // Affichage du nombre d'élément affiché et le filtre appliqué
-            filter = aihk;
+            filter = SubcontractingFilter;
             switch (filter)
             {
-                case SubcontractingFilter.BO:
+                case SubcontractingFilter.Fabjob:
                     st = Traduction.TradWord("BO");
                     break;
                 case SubcontractingFilter.None:
                     st = Traduction.TradWord("Pas de filtre");
                     break;
-                case SubcontractingFilter.Projects:
+                case SubcontractingFilter.Project:
                     st = Traduction.TradWord("PG", "Projets");
                     break;
                 default:
@@ -83,13 +79,13 @@ namespace Jalvavel.Forms.Plm.Subcontracting
             {
                 int nbOnSubcontracting = 0;
                 int nbNoSubcontracting = 0;
-                if (llw != null)
+                if (mSubcontractingPartTable != null)
                 {
-                    nbOnSubcontracting = llw.GetOnSubcontracting();
+                    nbOnSubcontracting = mSubcontractingPartTable.GetOnSubcontracting();
                     // Parts not subcontracted are derived as the total children minus the
                     // subcontracted ones, e.g. 12 children with 5 subcontracted show "7 Fab, 5
                     // Sous-traitées".
-                    nbNoSubcontracting = llw.GetChildrenCount() - nbOnSubcontracting;
+                    nbNoSubcontracting = mSubcontractingPartTable.GetChildrenCount() - nbOnSubcontracting;
                 }
                 st += string.Format(", {0} {1}, {2} {3}", nbNoSubcontracting, Traduction.TradWord("Fab"), nbOnSubcontracting, Traduction.TradWord("Sous-traitées"));
 
@@ -125,7 +121,7 @@ namespace Jalvavel.Forms.Plm.Subcontracting
                 return string.Empty;
             }
 
-            switch (aihl)
+            switch (SubcontractingGrouping)
             {
                 case SubcontractingGrouping.CodeArticle:
                     return item[SubcontractingPart.sArticle].ToStringValue();
@@ -150,16 +146,16 @@ namespace Jalvavel.Forms.Plm.Subcontracting
             form.dgvSubcontracting.EditGrid = false;
             // BO, Projects and Operations each show the filter tab with their own table type and
             // edit rights; any other filter goes back to the grouped subcontracting tab.
-            if (filter == SubcontractingFilter.BO || filter == SubcontractingFilter.Projects || filter == SubcontractingFilter.Operations)
+            if (filter == SubcontractingFilter.Fabjob || filter == SubcontractingFilter.Project || filter == SubcontractingFilter.Subcontractor)
             {
                 form.btnExport.Visible = false;
 
-                if (filter == SubcontractingFilter.Projects)
+                if (filter == SubcontractingFilter.Project)
                 {
                     form.bsFilter.DataSource = typeof(ProjectFilter_Table);
                     form.dgvSubcontracting.Function = Function.ReadOnlyFunction();
                 }
-                else if (filter != SubcontractingFilter.Operations)
+                else if (filter != SubcontractingFilter.Subcontractor)
                 {
                     form.bsFilter.DataSource = typeof(FabjobFilter_Table);
                     form.dgvSubcontracting.Function = new Function() { bCreation = false, bModification = true, bDelete = false };
@@ -178,13 +174,13 @@ namespace Jalvavel.Forms.Plm.Subcontracting
                 form.btnLevelFilter.Icon = form.subcontractingFilterSelector.GetCurrentIcon();
                 form.btnLevelFilter.LevelText = form.subcontractingFilterSelector.Value.GetDescription();
                 form.spTabStrip1.SelectedTab = form.btnLevelFilter;
-                BuildSubcontractingColumns.Filter(form.dgvFilter, filter, llo);
+                BuildSubcontractingColumns.Filter(form.dgvFilter, filter, mDrawingStatusCollection);
                 form.spTabStrip1.SelectedTab = form.btnLevelFilter;
                 if (form.tsFilter.SelectedTab != form.tiFilter)
                 {
                     form.tsFilter.SelectedTab = form.tiFilter;
                 }
-                lmz();
+                LoadSubContDataGrid();
             }
             else
             {
@@ -193,14 +189,14 @@ namespace Jalvavel.Forms.Plm.Subcontracting
                 form.btnLevelFilter.Visible = false;
                 // Both remembered elements are cleared because the filter tab is hidden and its
                 // selection no longer applies.
-                lll = Element.Null;
-                lma = Element.Null;
+                mSelectedElement = Element.Null;
+                mEtaSelectedElement = Element.Null;
 
                 if (form.spTabStrip1.SelectedTab != form.btnLevelSubContracting)
                 {
                     form.spTabStrip1.SelectedTab = form.btnLevelSubContracting;
                 }
-                lmy();
+                LoadGridData();
             }
         }
         private void OnSelectedTabChanged(object sender, SelectedTabChangedEventArgs e)
@@ -214,11 +210,11 @@ namespace Jalvavel.Forms.Plm.Subcontracting
             {
                 form.mefStateFilterSelector.Enabled = true;
                 form.fabjobStateFilterSelector.Enabled = true;
-                if (lmc && lmd)
+                if (mHaveShippinModule && mHaveShippinAutorisation)
                 {
                     // Shipping is offered only for a filter that is neither None nor Operations,
-                    // and only when both lmc and lmd hold.
-                    form.btnShipping.Enabled = form.subcontractingFilterSelector.Value != SubcontractingFilter.None && form.subcontractingFilterSelector.Value != SubcontractingFilter.Operations;
+                    // and only when both mHaveShippinModule and mHaveShippinAutorisation hold.
+                    form.btnShipping.Enabled = form.subcontractingFilterSelector.Value != SubcontractingFilter.None && form.subcontractingFilterSelector.Value != SubcontractingFilter.Subcontractor;
                 }
             }
 
@@ -227,10 +223,10 @@ namespace Jalvavel.Forms.Plm.Subcontracting
             {
                 // Returning from the grouped view to the filter view forgets the last element
                 // read, so the filter list is not tied to a stale selection.
-                lma = Element.Null;
+                mEtaSelectedElement = Element.Null;
             }
 
-            lmy();
+            LoadGridData();
         }
         private void OnSelectedTabChanging(object sender, SelectedTabChangingEventArgs e)
         {
@@ -252,11 +248,11 @@ namespace Jalvavel.Forms.Plm.Subcontracting
         }
         private void OnSubcontractingFilterChanged(object sender, EventArgs e)
         {
-            OnSubcontractingFilterChanged(aihk);
-            if (lmc && lmd)
+            OnSubcontractingFilterChanged(SubcontractingFilter);
+            if (mHaveShippinModule && mHaveShippinAutorisation)
             {
-                form.btnShipping.Enabled = aihk != SubcontractingFilter.None
-                                                && aihk != SubcontractingFilter.Operations;
+                form.btnShipping.Enabled = SubcontractingFilter != SubcontractingFilter.None
+                                                && SubcontractingFilter != SubcontractingFilter.Subcontractor;
             }
             form.spTabStrip1.Refresh();
         }
@@ -270,11 +266,11 @@ namespace Jalvavel.Forms.Plm.Subcontracting
                 // applied, so user choices survive a rebuild.
                 BuildSubcontractingColumns.RestoreSubContractingDisplayIndex();
 
-                BuildSubcontractingColumns.ApplySubContractingDisplayIndex(aihl);
+                BuildSubcontractingColumns.ApplySubContractingDisplayIndex(SubcontractingGrouping);
 
                 form.dgvSubcontracting.EnableWaitAnim = true;
 
-                llw.DoBuildTable(aihl);
+                mSubcontractingPartTable.DoBuildTable(SubcontractingGrouping);
             }
             finally
             {
@@ -288,7 +284,7 @@ namespace Jalvavel.Forms.Plm.Subcontracting
             {
                 // Runs once the save button turns disabled, so the data reload waits until pending
                 // changes are gone.
-                lmy();
+                LoadGridData();
             }
         }
         private void OnBtnFindClick(object sender, EventArgs e)
@@ -300,31 +296,31 @@ namespace Jalvavel.Forms.Plm.Subcontracting
             {
                 // One search dialog is created and reused; it is disposed and cleared when it
                 // closes.
-                if (llz == null)
+                if (mFormSearchManager == null)
                 {
-                    llz = new FormSubContractingSearchManager(OnSearch);
-                    llz.FormClosed += new FormClosedEventHandler(SMFormSearch_FormClosed);
-                    llz.Load();
+                    mFormSearchManager = new FormSubContractingSearchManager(OnSearch);
+                    mFormSearchManager.FormClosed += new FormClosedEventHandler(SMFormSearch_FormClosed);
+                    mFormSearchManager.Load();
                 }
-                llz.ShowDialog();
+                mFormSearchManager.ShowDialog();
             }
         }
 
         private void SMFormSearch_FormClosed(object sender, FormClosedEventArgs e)
         {
-            llz.FormClosed -= new FormClosedEventHandler(SMFormSearch_FormClosed);
-            llz.Dispose();
-            llz = null;
+            mFormSearchManager.FormClosed -= new FormClosedEventHandler(SMFormSearch_FormClosed);
+            mFormSearchManager.Dispose();
+            mFormSearchManager = null;
         }
 
         private void OnSearch(SubContractingSearchResultArgs args)
         {
-            lnr();
-            if (lme == null)
+            CancelOldThreadMefList();
+            if (mSearchThread == null)
             {
                 // Parts are opened on a separate thread; a search that arrives while that thread
-                // is still running is ignored, because lme is only cleared once the loop ends.
-                lme = new Thread(() =>
+                // is still running is ignored, because mSearchThread is only cleared once the loop ends.
+                mSearchThread = new Thread(() =>
                 {
                     foreach (SubContractingSearchResult result in args.Results)
                     {
@@ -338,10 +334,10 @@ namespace Jalvavel.Forms.Plm.Subcontracting
                     }
                     // Cleared from the worker thread itself, which lets the next search start a
                     // new thread.
-                    lme = null;
+                    mSearchThread = null;
                 });
-                lme.Priority = ThreadPriority.Normal;
-                lme.Start();
+                mSearchThread.Priority = ThreadPriority.Normal;
+                mSearchThread.Start();
             }
         }
         #endregion

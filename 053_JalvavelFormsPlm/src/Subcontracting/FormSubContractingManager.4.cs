@@ -25,14 +25,14 @@ namespace Jalvavel.Forms.Plm.Subcontracting
         {
             if (searchResult.MEF_ID > 0 && (searchResult.PCE_ID > 0 || searchResult.ASS_ID > 0))
             {
-                InvokeMethod(new MethodInvoker(PrepareRestoreElementConcerned));
+                InvokeMethod(new MethodInvoker(lot));
                 bool itemFound = false;
                 // Polls until SelectItemMef reports the row is present, with a 300 ms wait between
                 // attempts. There is no retry limit, so this blocks for as long as the MEF never
                 // appears in the list.
                 while (!itemFound)
                 {
-                    itemFound = SelectItemMef(searchResult.MEF_ID.ToInt32(0));
+                    itemFound = SetCurrentFilterRow(searchResult.MEF_ID.ToInt32(0));
                     int criteriaLoopDelay = 300;
                     Thread.Sleep(criteriaLoopDelay);
                 }
@@ -40,17 +40,17 @@ namespace Jalvavel.Forms.Plm.Subcontracting
                 // is ever set here.
                 if (searchResult.PCE_ID > 0)
                 {
-                    lma.Set(NormeLin.Base.TradCombos.ModuleFeatures.FAB_STEP, searchResult.PCE_ID);
+                    mEtaSelectedElement.Set(NormeLin.Base.TradCombos.ModuleFeatures.FAB_STEP, searchResult.PCE_ID);
                 }
                 else if (searchResult.ASS_ID > 0)
                 {
-                    lma.Set(NormeLin.Base.TradCombos.ModuleFeatures.FAB_MAIN, searchResult.ASS_ID);
+                    mEtaSelectedElement.Set(NormeLin.Base.TradCombos.ModuleFeatures.FAB_MAIN, searchResult.ASS_ID);
                 }
-                // The fabjob is selected through InvokeMethod, and only after lma has been set, so
+                // The fabjob is selected through InvokeMethod, and only after mEtaSelectedElement has been set, so
                 // the selection uses the step or main value chosen just above.
                 InvokeMethod(new MethodInvoker(delegate
                 {
-                    SelectItemFabjob();
+                    lou();
                 }));
             }
 
@@ -59,20 +59,20 @@ namespace Jalvavel.Forms.Plm.Subcontracting
         #region Functions
 
         /// <summary>
-        /// Stops the MEF list load that is still running before a new one replaces it. lme is
+        /// Stops the MEF list load that is still running before a new one replaces it. mSearchThread is
         /// cleared even when it is no longer alive, so a later call never cancels a finished
         /// command.
         /// </summary>
         private void CancelOldThreadMefList()
         {
-            if (this.lme != null)
+            if (this.mSearchThread != null)
             {
-                if (this.lme.IsAlive)
+                if (this.mSearchThread.IsAlive)
                 {
-                    NormeLin.ConnexionManager.PlmMain.CancelThreadCommand(this.lme);
+                    NormeLin.ConnexionManager.PlmMain.CancelThreadCommand(this.mSearchThread);
                 }
             }
-            this.lme = null;
+            this.mSearchThread = null;
         }
 
         /// <summary>
@@ -97,8 +97,8 @@ namespace Jalvavel.Forms.Plm.Subcontracting
                     function.TypeFunction = typeof(FormReportManager);
                     reportContext = new ReportContext();
                     reportContext.UserId = ValvoNia.Base.CurrentUser.ID;
-                    reportContext.ReportModule = ValvoNia.Base.TradCombos.ReportModule.SUBCONTRACTING;
-                    subcontractingFilterCurrent = this.SubcontractingFilterCurrent;
+                    reportContext.ReportModule = ValvoNia.Base.TradCombos.ReportModule.Subcontracting;
+                    subcontractingFilterCurrent = this.SubcontractingFilter;
                         
                     currentFilterDataType = NormeLin.Base.Filter.FilterDataType.None;
 
@@ -108,16 +108,16 @@ namespace Jalvavel.Forms.Plm.Subcontracting
                     // run.
                     switch (subcontractingFilterCurrent)
                     {
-                        case ElnoRa.Data.Alridex.Subcontracting.SubcontractingFilter.Mef:
+                        case ElnoRa.Data.Alridex.Subcontracting.SubcontractingFilter.Fabjob:
                             selectedId = Form.dgvFilter.SelectedRow.OfType<DataGridViewRow>().Select(dgvf => (((NormeLin.Plm.Fabjob.Fabjob_Row)dgvf.DataBoundItem).MEF_ID.ToInt32(0))).ToArray();
-                            currentFilterDataType = NormeLin.Base.Filter.FilterDataType.MefId;
+                            currentFilterDataType = NormeLin.Base.Filter.FilterDataType.Mef;
                             if (currentFilterDataType != NormeLin.Base.Filter.FilterDataType.None)
                                 break;
                             goto case ElnoRa.Data.Alridex.Subcontracting.SubcontractingFilter.Project;
 
                         case ElnoRa.Data.Alridex.Subcontracting.SubcontractingFilter.Project:
                             selectedId = Form.dgvFilter.SelectedRow.OfType<DataGridViewRow>().Select(dgvf => (((NormeLin.Base.Project.Project_Row)dgvf.DataBoundItem).COM_ID.ToInt32(0))).ToArray();
-                            currentFilterDataType = NormeLin.Base.Filter.FilterDataType.ComId;
+                            currentFilterDataType = NormeLin.Base.Filter.FilterDataType.Project;
 
                             if (currentFilterDataType != NormeLin.Base.Filter.FilterDataType.None)
                                 break;
@@ -125,7 +125,7 @@ namespace Jalvavel.Forms.Plm.Subcontracting
 
                         case ElnoRa.Data.Alridex.Subcontracting.SubcontractingFilter.Subcontractor:
                             selectedId = Form.dgvFilter.SelectedRow.OfType<DataGridViewRow>().Select(dgvf => (((NormeLin.Base.Supplier.Supplier_Row)dgvf.DataBoundItem).SUP_ID.ToInt32(0))).ToArray();
-                            currentFilterDataType = NormeLin.Base.Filter.FilterDataType.Supple;
+                            currentFilterDataType = NormeLin.Base.Filter.FilterDataType.Supplier;
                             break;
                     }
 
@@ -179,7 +179,7 @@ namespace Jalvavel.Forms.Plm.Subcontracting
                 }
                 else
                 {
-                    Form.mefStateFilterSelector.Value = NormeLin.Base.Enums.MefArchiveStatusFilter.ActiveAndArchived;
+                    Form.mefStateFilterSelector.Value = NormeLin.Base.Enums.MefArchiveStatusFilter.All;
                 }
             }
             else
@@ -218,7 +218,7 @@ namespace Jalvavel.Forms.Plm.Subcontracting
             {
                 if (!this.ForceUserToSave())
                 {
-                    using (Jalvavel.Forms.Plm.Production.FormExportProductionManager exportProduction = new Jalvavel.Forms.Plm.Production.FormExportProductionManager(new ValvoNia.Base.Element(lll.Name.ToTrim(), lll.ID.ToInt32(0)),true))
+                    using (Jalvavel.Forms.Plm.Production.FormExportProductionManager exportProduction = new Jalvavel.Forms.Plm.Production.FormExportProductionManager(new ValvoNia.Base.Element(mSelectedElement.Name.ToTrim(), mSelectedElement.ID.ToInt32(0)),true))
                     {
                        
                         exportProduction.Load();
@@ -228,13 +228,13 @@ namespace Jalvavel.Forms.Plm.Subcontracting
                             // SubconGetDataGridViewColumns.
                             List<DataGridViewColumn> cols = SubconGetDataGridViewColumns();
 
-                            Jalvavel.Processes.Plm.SubContracting.ExportSubConToProductionArgs Options = new Jalvavel.Processes.Plm.SubContracting.ExportSubConToProductionArgs(exportProduction.ExportToProductionProcess, exportProduction.SelectedSubcontractorExport, exportProduction.CurrentMef, llw, cols);
+                            Jalvavel.Processes.Plm.SubContracting.ExportSubConToProductionArgs Options = new Jalvavel.Processes.Plm.SubContracting.ExportSubConToProductionArgs(exportProduction.ExportToProductionProcess, exportProduction.SelectedSubcontractorExport, exportProduction.CurrentMef, mSubcontractingPartTable, cols);
                             using (FormProcess frmprocess = new FormProcess(new Jalvavel.Processes.Plm.SubContracting.ExportSubConToProduction(), false, true, false, false))
                             {
                                 frmprocess.RunWorkerAsync(Options);
                             }
 
-                            this.LoadListMef();
+                            this.LoadGridData();
 
                         }
                     }
@@ -307,7 +307,7 @@ namespace Jalvavel.Forms.Plm.Subcontracting
         /// </summary>
         private void LoadContextMenuActions(object sender, PopupOpenEventArgs e)
         {
-            bool isTabAssignSubcont = (this.SubcontractingFilterCurrent == SubcontractingFilter.Mef);
+            bool isTabAssignSubcont = (this.SubcontractingFilter == SubcontractingFilter.Fabjob);
             this.Form.btnAssignSubcontractor.Enabled = isTabAssignSubcont;
         }
         #endregion

@@ -33,7 +33,7 @@ namespace Jalvavel.Forms.Plm.Subcontracting
             int supId = 0;
             List<SubcontractingPart_SubItem> partList = null;
 
-            FormSelectSubcontractorManager f = new FormSelectSubcontractorManager(llh);
+            FormSelectSubcontractorManager f = new FormSelectSubcontractorManager(_cpyId);
             try
             {
                 HashSet<int> toIds = new HashSet<int>();
@@ -120,7 +120,7 @@ namespace Jalvavel.Forms.Plm.Subcontracting
                             // llr, then reused for every later assignment.
                             if (llr == null)
                             {
-                                llr = Supplier_Factory.GetSubcontractorsWithTooling(llh);
+                                llr = Supplier_Factory.GetSubcontractorsWithTooling(_cpyId);
                             }
                             // A part takes the chosen supplier only when llr holds the (supplier,
                             // tooling) pair. Parts whose tooling that supplier lacks keep their
@@ -170,8 +170,8 @@ namespace Jalvavel.Forms.Plm.Subcontracting
         #region Filter
         private void form_CurrentFilterChanged(object sender, EventArgs e)
         {
-            // A read-only filter clears the displayed level but leaves lll unchanged. Otherwise, a
-            // missing row or a FilterId of -1 resets lll to ("", -1).
+            // A read-only filter clears the displayed level but leaves mSelectedElement unchanged. Otherwise, a
+            // missing row or a FilterId of -1 resets mSelectedElement to ("", -1).
             if (!IsFilterReadOnly())
             {
                 int filterId = -1;
@@ -182,17 +182,17 @@ namespace Jalvavel.Forms.Plm.Subcontracting
                     {
                         Form.btnLevelFilter.SelectedElement = currentFilter.DisplayName;
                         llj = new List<string>() { currentFilter.DisplayName };
-                        lll.Set(currentFilter.DisplayName, filterId);
+                        mSelectedElement.Set(currentFilter.DisplayName, filterId);
                     }
                     else
                     {
-                        lll.Set("", -1);
+                        mSelectedElement.Set("", -1);
                         Form.btnLevelFilter.SelectedElement = string.Empty;
                     }
                 }
                 else
                 {
-                    lll.Set("", -1);
+                    mSelectedElement.Set("", -1);
                     Form.btnLevelFilter.SelectedElement = string.Empty;
                 }
             }
@@ -239,15 +239,15 @@ namespace Jalvavel.Forms.Plm.Subcontracting
         {
             // The returned name is the key column that SetCurrentFilterRow searches in bsFilter.
             // NO, and any value without a case, gives no binding source.
-            switch (_SubcontractingFilter)
+            switch (SubcontractingFilter)
             {
-                case SubcontractingFilter.NO:
+                case SubcontractingFilter.None:
                     sortValue = null;
                     return null;
-                case SubcontractingFilter.PROJECT:
+                case SubcontractingFilter.Project:
                     sortValue = "COM_ID";
                     return Form.bsFilter;
-                case SubcontractingFilter.FABJOB:
+                case SubcontractingFilter.Fabjob:
                     sortValue = "MEF_ID";
                     return Form.bsFilter;
                 case SubcontractingFilter.MARMAT:
@@ -262,14 +262,14 @@ namespace Jalvavel.Forms.Plm.Subcontracting
         {
             // Grouping is reset and the cached filter tables are dropped before a reload, so stale
             // project or fabjob data is not used for the group tabs.
-            Form.subcontractingGroupingSelector.Value = SubcontractingGrouping.NO;
-            lln = null;
-            llm = null;
+            Form.subcontractingGroupingSelector.Value = SubcontractingGrouping.None;
+            mFabjobFilter = null;
+            mProjectFilter = null;
             SetGroupTab();
         }
         void form_LoadingDataAuto(object sender, LoadingDataAutoEventArgs e)
         {
-            SOLVEVAN_Table dt = GetTableForLoadingDataAuto();
+            SOLVEVAN_Table dt = GetTableByFilter();
             if (dt != null)
             {
                 dt.Filter = e.Filter.Value;
@@ -289,16 +289,16 @@ namespace Jalvavel.Forms.Plm.Subcontracting
             else
             {
                 isMultiselect = true;
-                var filter = _SubcontractingFilter;
-                if (filter == SubcontractingFilter.PROJECT)
+                var filter = SubcontractingFilter;
+                if (filter == SubcontractingFilter.Project)
                 {
                     // Each table is cached only for its own filter type. Any other filter leaves
-                    // llm and lln as they were.
-                    llm = e.DataSource as ProjectFilter_Table;
+                    // mProjectFilter and mFabjobFilter as they were.
+                    mProjectFilter = e.DataSource as ProjectFilter_Table;
                 }
-                else if (filter == SubcontractingFilter.FABJOB)
+                else if (filter == SubcontractingFilter.Fabjob)
                 {
-                    lln = e.DataSource as FabjobFilter_Table;
+                    mFabjobFilter = e.DataSource as FabjobFilter_Table;
                 }
             }
 
@@ -306,31 +306,31 @@ namespace Jalvavel.Forms.Plm.Subcontracting
             if (Form.bsFilter.DataSource != null)
             {
                 Form.bsFilter.ResetCurrentItem();
-                // An empty result clears lll, so no filter id from the previous data stays active.
+                // An empty result clears mSelectedElement, so no filter id from the previous data stays active.
                 if (Form.bsFilter.Count <= 0)
                 {
-                    lll.Set("", -1);
+                    mSelectedElement.Set("", -1);
                 }
             }
-            // When lly holds an id, the matching filter row is selected and the filter is then
+            // When mRowFilterId holds an id, the matching filter row is selected and the filter is then
             // locked: the selector becomes read-only and the level button is disabled. The loop
             // stops at the first match.
-            if (lly > 0)
+            if (mRowFilterId > 0)
             {
                 foreach (DataGridViewRow row in Form.dgvFilter.Rows)
                 {
                     int filterId = 0;
-                    if (_SubcontractingFilter == SubcontractingFilter.FABJOB)
+                    if (SubcontractingFilter == SubcontractingFilter.Fabjob)
                     {
                         // The cast assumes the grid is bound to rows of the type for the current
                         // filter. A row of another type throws here.
                         filterId = ObjectExtensions.ToInt32(((FabjobFilter_Row)row.DataBoundItem).MEF_ID, 0);
                     }
-                    else if (_SubcontractingFilter == SubcontractingFilter.PROJECT)
+                    else if (SubcontractingFilter == SubcontractingFilter.Project)
                     {
                         filterId = ObjectExtensions.ToInt32(((Project_Row)row.DataBoundItem).COM_ID, 0);
                     }
-                    if (filterId == lly)
+                    if (filterId == mRowFilterId)
                     {
                         Form.dgvFilter.ClearSelection();
                         row.Selected = true;
@@ -345,7 +345,7 @@ namespace Jalvavel.Forms.Plm.Subcontracting
 
             // Columns and group tabs are rebuilt after the selection above, so they reflect the
             // final filter.
-            BuildSubcontractingColumns.ShowHideColumns(_SubcontractingFilter);
+            BuildSubcontractingColumns.ShowHideColumns(SubcontractingFilter);
             SetGroupTab();
             SetGroupByPart();
         }

@@ -26,7 +26,7 @@ namespace Jalvavel.Forms.Plm.Subcontracting
         {
             // Only grouped layouts have parent rows to summarise, and negative indexes mean header
             // cells.
-            if (b.RowIndex >= 0 && b.ColumnIndex >= 0 && dgvSubcontractingEasGrouping != SubcontractingGrouping.Flat)
+            if (b.RowIndex >= 0 && b.ColumnIndex >= 0 && SubcontractingGrouping != SubcontractingGrouping.None)
             {
                 DataGridViewColumn column = Form.dgvSubcontracting.Columns[b.ColumnIndex];
                 
@@ -53,16 +53,16 @@ namespace Jalvavel.Forms.Plm.Subcontracting
             lmg = false;
             // Detach from the old table so its change events stop reaching this screen once a new
             // table replaces it.
-            if (llw != null)
+            if (mSubcontractingPartTable != null)
             {
-                llw.ListChanged -= Proxy_ListChanged;
+                mSubcontractingPartTable.ListChanged -= Proxy_ListChanged;
             }
 
             Load();
         }
         private void LateLoadingManager_LoadingAuto(object a, LoadingDataAutoEventArgs b)
         {
-            SubcontractingPart_Table subcontractingTable = GetSubContractingTable();
+            SubcontractingPart_Table subcontractingTable = GetSubcontractingPartByFilter();
             
             b.DataSource = subcontractingTable;
         }
@@ -71,23 +71,23 @@ namespace Jalvavel.Forms.Plm.Subcontracting
         {
             if (b.Error != null)
             {
-                Controls.Data.MessageBox.Show(b.Error);
+                ElnoRa.Data.MessageBox.Show(b.Error);
             }
             else
             {
                 // Subscribe only after a successful load; on error the previous table stays
                 // detached.
-                llw = b.DataSource as SubcontractingPart_Table;
-                if (llw != null) llw.ListChanged += Proxy_ListChanged;
+                mSubcontractingPartTable = b.DataSource as SubcontractingPart_Table;
+                if (mSubcontractingPartTable != null) mSubcontractingPartTable.ListChanged += Proxy_ListChanged;
             }
 
             // Restore the user's position: the matching parent is expanded but left unselected,
             // and only matching child rows end up selected.
-            if (lma != null && lma.Name != "" && lma.ID > 0)
+            if (mEtaSelectedElement != null && mEtaSelectedElement.Name != "" && mEtaSelectedElement.ID > 0)
             {
                 foreach (DataGridViewRow r in Form.dgvSubcontracting.Rows)
                 {
-                    if (r.DataBoundItem is SubcontractingPart_Row row && row[lma.Name].ToInt32(0) == lma.ID)
+                    if (r.DataBoundItem is SubcontractingPart_Row row && row[mEtaSelectedElement.Name].ToInt32(0) == mEtaSelectedElement.ID)
                     {
                         if (row is SubcontractingPart_Item subContractingItem)
                         {
@@ -101,17 +101,17 @@ namespace Jalvavel.Forms.Plm.Subcontracting
                     }
                 }
             }
-            // Guarded on lmf so a second load is only started when lmf has not been set.
-            if (lmf == null) Load();
+            // Guarded on mLateLoadingManager so a second load is only started when mLateLoadingManager has not been set.
+            if (mLateLoadingManager == null) Load();
 
-            // Column display order is rebuilt only once per raised lmh, after data is bound, then
+            // Column display order is rebuilt only once per raised mFirstLoading, after data is bound, then
             // cleared so later reloads keep the user's order.
-            if (lmh)
+            if (mFirstLoading)
             {
-                lmh = false;
+                mFirstLoading = false;
                 BuildSubcontractingColumns.UpdateNoFrozenSubContractingDisplayIndex();
                 BuildSubcontractingColumns.RestoreSubContractingDisplayIndex();
-                BuildSubcontractingColumns.ApplySubContractingDisplayIndex(dgvSubcontractingEasGrouping);
+                BuildSubcontractingColumns.ApplySubContractingDisplayIndex(SubcontractingGrouping);
             }
             
             // Runs after expansion changes above so hidden child rows match each parent's Expand
@@ -131,9 +131,9 @@ namespace Jalvavel.Forms.Plm.Subcontracting
                         // aggregates and child indicators.
                         if (b.PropertyDescriptor.Name == nameof(SubcontractingPart_SubItem.CLA_NAM))
                         {
-                            if (llw[b.NewIndex] is SubcontractingPart_SubItem item)
+                            if (mSubcontractingPartTable[b.NewIndex] is SubcontractingPart_SubItem item)
                             {
-                                RefreshRowAgregates(lll.ID);
+                                RefreshRowAgregates(mSelectedElement.ID);
                                 RefreshChildIndicatorsOnSave(item);
                             }
                         }
@@ -154,7 +154,7 @@ namespace Jalvavel.Forms.Plm.Subcontracting
                     values = Form.dgvFilter.SelectedRow.OfType<DataGridViewRow>()
                         .Select(dgvr => ((Fabjob_Row)dgvr.DataBoundItem).MEF_ID.ToInt32(0)).ToArray();
                 }
-                else if (Form.subcontractingFilterSelector.Value == SubcontractingFilter.Quotation)
+                else if (Form.subcontractingFilterSelector.Value == SubcontractingFilter.Project)
                 {
                     values = Form.dgvFilter.SelectedRow.OfType<DataGridViewRow>()
                         .Select(dgvr => ((Project_Row)dgvr.DataBoundItem).COM_ID.ToInt32(0)).ToArray();
@@ -168,7 +168,8 @@ namespace Jalvavel.Forms.Plm.Subcontracting
                     {
                         lmb = SendRibbonDroitManager(new Function()
                         {
-                            TypeFunction = typeof(FormMainShippingManager),
+                            // The main shipping screen, found by its full name (it is not in this build yet).
+                            TypeFunction = Type.GetType("Jalvavel.Forms.Plm.Ship.FormMainShippingManager"),
                             bModification = true,
                             Parameter = new object[]
                             {
@@ -192,11 +193,11 @@ namespace Jalvavel.Forms.Plm.Subcontracting
                         {
                             message = Traduction.TradWord("Sélectionnez la ligne d'un Ordre de Fabrication");
                         }
-                        if (Form.subcontractingFilterSelector.Value == SubcontractingFilter.Quotation)
+                        if (Form.subcontractingFilterSelector.Value == SubcontractingFilter.Project)
                         {
                             message = Traduction.TradWord("Sélectionnez la ligne d'un Devis");
                         }
-                        Controls.MessageBox.Show(message, caption, SP_Message_Image.warning);
+                        ElnoRa.MessageBox.Show(message, caption, SP_Message_Image.Warning);
                     }
                 }
             }
@@ -278,7 +279,7 @@ namespace Jalvavel.Forms.Plm.Subcontracting
 
             // Pending changes are captured here, before the base cancel runs, so Cancel knows
             // whether to roll back the process tables afterwards.
-            if (llq != null && llq.PendingChanges)
+            if (mProcessingTable != null && mProcessingTable.PendingChanges)
             {
                 llx = true;
             }
@@ -298,9 +299,9 @@ namespace Jalvavel.Forms.Plm.Subcontracting
 
             // Process edits are discarded only once the save left nothing pending, keeping the
             // proxy in step with stored data.
-            if (llq != null)
+            if (mProcessingTable != null)
             {
-                if (!llq.PendingChanges)
+                if (!mProcessingTable.PendingChanges)
                 {
                     CancelTablesProxy();
                 }
@@ -311,14 +312,14 @@ namespace Jalvavel.Forms.Plm.Subcontracting
         {
             base.BeforeSave(e);
 
-            if (llq != null)
+            if (mProcessingTable != null)
             {
                 // Pending process edits are prepared before the base save proceeds; the wait
                 // animation covers that work.
-                if(llq.PendingChanges)
+                if(mProcessingTable.PendingChanges)
                 {
                     Form.dgvSubcontracting.EnableWaitAnim = true;
-                    InitializeProcessingTable();
+                    UpdateSuppIdWithSubcontracting();
                 }
             }
         }

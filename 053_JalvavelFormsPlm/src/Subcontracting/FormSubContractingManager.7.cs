@@ -18,8 +18,8 @@ namespace Jalvavel.Forms.Plm.Subcontracting
         protected override void FormVisible()
         {
             base.FormVisible();
-            lnt();
-            lmy();
+            SelectMefStateFilter();
+            LoadGridData();
             // With threaded loading, progress is reported as complete at 100 once lnt and lmy have
             // run.
             if (threadLoadingEnabled) { 
@@ -31,7 +31,7 @@ namespace Jalvavel.Forms.Plm.Subcontracting
         {
             // The key must parse as an integer through ToInt32; it is stored before base.Open so
             // the loading that base.Open starts can already read it.
-            llh = Key.ToInt32();
+            _cpyId = Key.ToInt32();
             base.Open(Key);
         }
 
@@ -39,28 +39,28 @@ namespace Jalvavel.Forms.Plm.Subcontracting
         {
             base.HandleEvents();
 
-            this.Form.dgvFilter.LoadingDataAuto += loh;
-            this.Form.dgvFilter.LoadDataAutoCompleted += loi;
-            this.Form.dgvSubcontracting.LoadingDataAuto += lol;
-            this.Form.dgvSubcontracting.LoadDataAutoCompleted += lom;
-            this.Form.dgvFilter.BeginLoadDataAuto += log;
-            this.Form.dgvSubcontracting.BeginLoadDataAuto += lok;
-            this.Form.dgvSubcontracting.CellFormatting += loj;
+            this.Form.dgvFilter.LoadingDataAuto += form_LoadingDataAuto;
+            this.Form.dgvFilter.LoadDataAutoCompleted += form_LoadDataAutoCompleted;
+            this.Form.dgvSubcontracting.LoadingDataAuto += LateLoadingManager_LoadingAuto;
+            this.Form.dgvSubcontracting.LoadDataAutoCompleted += LateLoadingManager_LoadAutoCompleted;
+            this.Form.dgvFilter.BeginLoadDataAuto += form_BeginLoadDataAuto;
+            this.Form.dgvSubcontracting.BeginLoadDataAuto += LateLoadingManager_BeginLoadAuto;
+            this.Form.dgvSubcontracting.CellFormatting += DgvSubcontractingOnCellFormatting;
             
-            this.Form.spTabStrip1.SelectedTabChanging += lni;
-            this.Form.spTabStrip1.SelectedTabChanged += lnh;
+            this.Form.spTabStrip1.SelectedTabChanging += OnSelectedTabChanging;
+            this.Form.spTabStrip1.SelectedTabChanged += OnSelectedTabChanged;
 
-            this.Form.bsFilter.CurrentItemChanged += lod;
+            this.Form.bsFilter.CurrentItemChanged += form_CurrentFilterChanged;
             this.Form.btnRefresh.Click += lnm;
-            this.Form.btnFind.Click += lnn;
-            this.Form.dgvSubcontracting.SelectionChanged += lnf;
+            this.Form.btnFind.Click += OnBtnFindClick;
+            this.Form.dgvSubcontracting.SelectionChanged += OnSubcontractingsChanged;
             
-            this.Form.btnExport.Click += lnv;
+            this.Form.btnExport.Click += LoadDialogExport;
 
-            SpDatabase.OnSaveError += lnj;
+            SpDatabase.OnSaveError += This_SaveError;
 
-            ((EnumSelectorItem<SubcontractingGrouping>)Form.subcontractingGroupingSelector).ValueChanged += lnl;
-            ((EnumSelectorItem<SubcontractingFilter>)Form.subcontractingFilterSelector).ValueChanged += lnk;
+            ((EnumSelectorItem<SubcontractingGrouping>)Form.subcontractingGroupingSelector).ValueChanged += BuildColumns;
+            ((EnumSelectorItem<SubcontractingFilter>)Form.subcontractingFilterSelector).ValueChanged += OnSubcontractingFilterChanged;
             // DrawingStatus must not change while the screen is open, or UnhandleEvents would
             // detach from the selector that was never attached.
             if (Param.DrawingStatus)
@@ -71,29 +71,29 @@ namespace Jalvavel.Forms.Plm.Subcontracting
                 ((EnumSelectorItem<MefArchiveStatusFilter>)Form.mefStateFilterSelector).ValueChanged += loa;
             }
 
-            this.Form.btnEdition.Click += lns;
-            (this.Form.cmbSubContracting as Bar).PopupOpen += lnx;
+            this.Form.btnEdition.Click += LoadDialogReport;
+            (this.Form.cmbSubContracting as Bar).PopupOpen += LoadContextMenuActions;
             // The supplier-name column may not exist, so the Enter handler is attached only when
             // it does; UnhandleEvents repeats the same null check.
             if (BuildSubcontractingColumns.dgcSubcontractingSupName != null)
             {
-                BuildSubcontractingColumns.dgcSubcontractingSupName.Enter += lnz;
+                BuildSubcontractingColumns.dgcSubcontractingSupName.Enter += form_EndEdit;
             }
             
-            this.Form.btnAssignSubcontractor.Click += lny;
+            this.Form.btnAssignSubcontractor.Click += form_AttributionSupplier;
 
-            // The shipping button is wired only when lmd is set, and UnhandleEvents tests lmd
-            // again, so lmd must hold the same value for the screen's whole lifetime.
-            if (lmd) {
-                ((BaseItem)this.Form.btnShipping).Click += loo;
+            // The shipping button is wired only when mHaveShippinAutorisation is set, and UnhandleEvents tests mHaveShippinAutorisation
+            // again, so mHaveShippinAutorisation must hold the same value for the screen's whole lifetime.
+            if (mHaveShippinAutorisation) {
+                ((BaseItem)this.Form.btnShipping).Click += subcontractingFilterSelector_ValueChanged;
             }
 
             // The deferred loader is optional, so its DataRequired and EndLoad handlers are
             // attached only when it exists.
-            if (lmf != null)
+            if (mLateLoadingManager != null)
             {
-                this.lmf.DataRequired += lor;
-                this.lmf.EndLoad += los;
+                this.mLateLoadingManager.DataRequired += LateLoadingManager_LateLoadingDataRequright;
+                this.mLateLoadingManager.EndLoad += LateLoadingManager_LateDataLoadRequright;
             }
         }
 
@@ -104,31 +104,31 @@ namespace Jalvavel.Forms.Plm.Subcontracting
         protected override void UnhandleEvents()
         {
             base.UnhandleEvents();
-            this.Form.dgvFilter.LoadingDataAuto -= loh;
-            this.Form.dgvFilter.LoadDataAutoCompleted -= loi;
-            this.Form.dgvSubcontracting.LoadingDataAuto -= lol;
-            this.Form.dgvSubcontracting.LoadDataAutoCompleted -= lom;
-            this.Form.dgvFilter.BeginLoadDataAuto -= log;
-            this.Form.dgvSubcontracting.BeginLoadDataAuto -= lok;
-            this.Form.dgvSubcontracting.CellFormatting -= loj;
+            this.Form.dgvFilter.LoadingDataAuto -= form_LoadingDataAuto;
+            this.Form.dgvFilter.LoadDataAutoCompleted -= form_LoadDataAutoCompleted;
+            this.Form.dgvSubcontracting.LoadingDataAuto -= LateLoadingManager_LoadingAuto;
+            this.Form.dgvSubcontracting.LoadDataAutoCompleted -= LateLoadingManager_LoadAutoCompleted;
+            this.Form.dgvFilter.BeginLoadDataAuto -= form_BeginLoadDataAuto;
+            this.Form.dgvSubcontracting.BeginLoadDataAuto -= LateLoadingManager_BeginLoadAuto;
+            this.Form.dgvSubcontracting.CellFormatting -= DgvSubcontractingOnCellFormatting;
             
-            this.Form.spTabStrip1.SelectedTabChanging -= lni;
-            this.Form.spTabStrip1.SelectedTabChanged -= lnh;
+            this.Form.spTabStrip1.SelectedTabChanging -= OnSelectedTabChanging;
+            this.Form.spTabStrip1.SelectedTabChanged -= OnSelectedTabChanged;
 
-            this.Form.bsFilter.CurrentItemChanged -= lod;
+            this.Form.bsFilter.CurrentItemChanged -= form_CurrentFilterChanged;
             this.Form.btnRefresh.Click -= lnm;
-            this.Form.btnFind.Click -= lnn;
-            this.Form.dgvSubcontracting.SelectionChanged -= lnf;
+            this.Form.btnFind.Click -= OnBtnFindClick;
+            this.Form.dgvSubcontracting.SelectionChanged -= OnSubcontractingsChanged;
             
-            this.Form.btnExport.Click -= lnv;
+            this.Form.btnExport.Click -= LoadDialogExport;
 
             // OnSaveError is accessed through the type rather than an instance, so this handler
             // must be removed or the database keeps the controller reachable after the screen
             // closes.
-            SpDatabase.OnSaveError -= lnj;
+            SpDatabase.OnSaveError -= This_SaveError;
 
-            ((EnumSelectorItem<SubcontractingGrouping>)Form.subcontractingGroupingSelector).ValueChanged -= lnl;
-            ((EnumSelectorItem<SubcontractingFilter>)Form.subcontractingFilterSelector).ValueChanged -= lnk;
+            ((EnumSelectorItem<SubcontractingGrouping>)Form.subcontractingGroupingSelector).ValueChanged -= BuildColumns;
+            ((EnumSelectorItem<SubcontractingFilter>)Form.subcontractingFilterSelector).ValueChanged -= OnSubcontractingFilterChanged;
             if (Param.DrawingStatus)
             {
                 ((EnumSelectorItem<MefStatusFilter>)Form.fabjobStateFilterSelector).ValueChanged -= lob;
@@ -137,22 +137,22 @@ namespace Jalvavel.Forms.Plm.Subcontracting
             {
                 ((EnumSelectorItem<MefArchiveStatusFilter>)Form.mefStateFilterSelector).ValueChanged -= loa;
             }
-            this.Form.btnEdition.Click -= lns;
-            (this.Form.cmbSubContracting as Bar).PopupOpen -= lnx;
+            this.Form.btnEdition.Click -= LoadDialogReport;
+            (this.Form.cmbSubContracting as Bar).PopupOpen -= LoadContextMenuActions;
             if (BuildSubcontractingColumns.dgcSubcontractingSupName != null)
             {
-                BuildSubcontractingColumns.dgcSubcontractingSupName.Enter -= lnz;
+                BuildSubcontractingColumns.dgcSubcontractingSupName.Enter -= form_EndEdit;
             }
-            this.Form.btnAssignSubcontractor.Click -= lny;
+            this.Form.btnAssignSubcontractor.Click -= form_AttributionSupplier;
 
-            if (lmd) {
-                ((BaseItem)this.Form.btnShipping).Click -= loo;
+            if (mHaveShippinAutorisation) {
+                ((BaseItem)this.Form.btnShipping).Click -= subcontractingFilterSelector_ValueChanged;
             }
 
-            if (lmf != null)
+            if (mLateLoadingManager != null)
             {
-                this.lmf.DataRequired -= lor;
-                this.lmf.EndLoad -= los;
+                this.mLateLoadingManager.DataRequired -= LateLoadingManager_LateLoadingDataRequright;
+                this.mLateLoadingManager.EndLoad -= LateLoadingManager_LateDataLoadRequright;
             }
         }
 
@@ -162,9 +162,9 @@ namespace Jalvavel.Forms.Plm.Subcontracting
             // returns false and the loader is left alone.
             if (base.Dispose())
             {
-                if (lmf != null)
+                if (mLateLoadingManager != null)
                 {
-                    lmf.Dispose();
+                    mLateLoadingManager.Dispose();
                 }
                 return true;
             }
@@ -174,9 +174,9 @@ namespace Jalvavel.Forms.Plm.Subcontracting
         private void lot()
         {
             // The value is assigned only when it differs, so ValueChanged, and the reload it
-            // drives through lnk, is not raised for no change.
-            if (((EnumSelectorItem<SubcontractingFilter>)Form.subcontractingFilterSelector).Value != SubcontractingFilter.AllOpen)
-                ((EnumSelectorItem<SubcontractingFilter>)Form.subcontractingFilterSelector).Value = SubcontractingFilter.AllOpen;
+            // drives through OnSubcontractingFilterChanged, is not raised for no change.
+            if (((EnumSelectorItem<SubcontractingFilter>)Form.subcontractingFilterSelector).Value != SubcontractingFilter.Fabjob)
+                ((EnumSelectorItem<SubcontractingFilter>)Form.subcontractingFilterSelector).Value = SubcontractingFilter.Fabjob;
 
             Form.dgvFilter.ClearSelection();
         }

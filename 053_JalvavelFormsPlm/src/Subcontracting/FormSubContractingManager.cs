@@ -5,7 +5,6 @@ using ElnoRa;
 using ValvoNia.Base;
 using ValvoNia.Base.Collections;
 using ValvoNia.Base.Enums;
-using ValvoNia.Base.ExceptionHelper;
 using ValvoNia.Base.Extensions;
 using ValvoNia.Base.Module;
 using ValvoNia.Base.Tools;
@@ -17,21 +16,10 @@ using NormeLin.Plm.Analysis.FabjobFilter;
 using NormeLin.Plm.Analysis.ProjectFilter;
 using NormeLin.Plm.Analysis.SubcontractingFilter;
 using NormeLin.Plm.Production;
-using NormeLin.Plm.Sale;
 using NormeLin.Plm.Subcontracting;
 using Jalvavel.Forms.Data;
 using Jalvavel.Forms.Plm.Subcontracting.Search;
-using Jalvavel.Forms.SpReporting;
 using Jalvavel.Logic;
-using Jalvavel.Logic.Data.Plm.Sale;
-using Jalvavel.Logic.Data.Threads;
-using ValvoNia.Base.Plm;
-using ValvoNia.Plm;
-using NormeLin.Plm.Project;
-using Jalvavel.Logic.Data.Plm;
-using Jalvavel.Logic.Data.Plm.Analysis;
-using ZalneBex.Plm.ControlResult;
-using ZalneBex.Plm.Ml;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -39,21 +27,12 @@ using System.IO;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
-using ElnoRa.Data.Alridex.ExchangeManager;
 using NormeLin;
-using NormeLin.Typed.Plm.Analysis;
-using NormeLin.Typed.Plm.Sale;
-using Jalvavel.Forms.Plm.Purchase;
 using VelviLor;
+using Licensing = VelviLor;
+using Directory = System.IO.Directory;
 using ValvoNia.Services;
-using NormeLin.Plm.DetailsLine;
-using NormeLin.Plm.Logistique;
-using NormeLin.Plm.TimeTrack;
-using Jalvavel.Forms.Plm.Style;
-using Jalvavel.Logic.Data.Plm.DetailsLine;
-using Jalvavel.Logic.Data.Plm.Production;
 using ZalneBex;
-using ValvoNia.Single.Exchange;
 
 namespace Jalvavel.Forms.Plm.Subcontracting
 {
@@ -171,7 +150,7 @@ namespace Jalvavel.Forms.Plm.Subcontracting
             if (Param.DrawingStatus)
             {
                 mDrawingStatusCollection = Param_Factory.GetDrawingStatusCollection();
-                Controls.SP_Traduction.TradProjectStatusTypeCollection(mDrawingStatusCollection, false);
+                SP_Traduction.TradProjectStatusTypeCollection(mDrawingStatusCollection, false);
 
                 Form.mefStateFilterSelector.Visible = false;
             }
@@ -183,13 +162,13 @@ namespace Jalvavel.Forms.Plm.Subcontracting
             // With no filter passed in, the user's last saved choice is restored, falling back to
             // BySubcontractor.
             if (subcontractingFilter is null)
-                subcontractingFilter = Form.subcontractingFilterSelector.GetLastSelectionUser(Form.Name + nameof(Form.subcontractingFilterSelector)) ?? SubcontractingFilter.BySubcontractor;
+                subcontractingFilter = Form.subcontractingFilterSelector.GetLastSelectionUser(Form.Name + nameof(Form.subcontractingFilterSelector)) ?? SubcontractingFilter.Subcontractor;
 
             // Grouping is disabled before the filter is applied; FilterSubcontracting decides
             // whether it is enabled for the chosen filter.
             Form.subcontractingGroupingSelector.Enabled = false;
             SubcontractingFilter = subcontractingFilter.Value;
-            FilterSubcontracting(SubcontractingFilter);
+            OnSubcontractingFilterChanged(SubcontractingFilter);
 
             Form.spTabStrip1.SelectedTab = Form.btnLevelFilter;
             Form.tsFilter.SelectedTab = Form.tiFilter;
@@ -207,7 +186,7 @@ namespace Jalvavel.Forms.Plm.Subcontracting
             }
             else
             {
-               Form.subcontractingGroupingSelector.HideButton(SubcontractingGrouping.FromPackage);
+               Form.subcontractingGroupingSelector.HideButton(SubcontractingGrouping.Shipping);
             }
         }
 
@@ -373,7 +352,7 @@ namespace Jalvavel.Forms.Plm.Subcontracting
                             // copied from the original PCS_ID before orphan cleanup runs.
                             if (isChange)
                             {
-                                UpdateNomenclature(PCS_ID, tooling, pcsRow);
+                                UpdateToolingLinks(PCS_ID, tooling, pcsRow);
                                 // Processing records with no tooling row after the nomenclature
                                 // update are treated as orphans; if the source PCS_ID is among
                                 // them, its child rows are moved rather than copied.
@@ -469,7 +448,7 @@ namespace Jalvavel.Forms.Plm.Subcontracting
 
             // A source link can point to pcsId from either side, so both columns are searched and
             // the side that matched is swapped for pcsRow.PCS_ID.
-            filfab = mProcessingSrcTable.SelectDataRows(string.Format("PCS_ID_SRC={0} OR PCS_ID_FAB={0}", pcsId));
+            filfab = mProcessingSrcTable.SelectDataRows(string.Format("PCS_ID_SRC={0} OR PCS_ID={0}", pcsId));
 
             if (filfab.Length > 0)
             {
@@ -483,11 +462,11 @@ namespace Jalvavel.Forms.Plm.Subcontracting
                     if (row.PCS_ID_SRC.ToInt32() == pcsId)
                     {
                         name1 = nameof(Processing_Src_Row.PCS_ID_SRC);
-                        name2 = nameof(Processing_Src_Row.PCS_ID_FAB);
+                        name2 = nameof(Processing_Src_Row.PCS_ID);
                     }
                     else
                     {
-                        name1 = nameof(Processing_Src_Row.PCS_ID_FAB);
+                        name1 = nameof(Processing_Src_Row.PCS_ID);
                         name2 = nameof(Processing_Src_Row.PCS_ID_SRC);
                     }
 
